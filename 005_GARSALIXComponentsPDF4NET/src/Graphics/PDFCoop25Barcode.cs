@@ -1,0 +1,52 @@
+using GARSALIX.Components.PDF4NET.NetStandard;
+
+namespace GARSALIX.Components.PDF4NET.Graphics
+{
+    /// <summary>
+    /// Two-of-five barcode variant that accepts digits only. It has its own start and stop patterns
+    /// and a wide element twice the width of a narrow one.
+    /// </summary>
+    public class PDFCoop25Barcode : PDFCode25Barcode
+    {
+        public PDFCoop25Barcode() : base()
+        {
+        }
+
+        public PDFCoop25Barcode(string data) : base(data)
+        {
+        }
+
+        /// <summary>
+        /// The base Initialize is not called, so every field this variant relies on is set here.
+        /// That includes the start and stop symbols, the digit set, the width ratio and all outline
+        /// tables.
+        /// </summary>
+        protected override void Initialize()
+        {
+            this.startSymbol = 'þ';
+            this.stopSymbol = 'ÿ';
+            this.allowedSymbols = "0123456789";
+            // Widths in the tables below are 1 for narrow and 2 for wide, and this ratio scales
+            // the 2 entries.
+            this.wideToNarrowRatio = 2;
+
+            // Each digit is five elements, and exactly two of them are wide. For example, '0' is
+            // wide, wide, narrow, narrow, narrow.
+            categoryCollection['0'] = new OutlineTable('0', 0, new byte[] { 2, 2, 1, 1, 1 });
+            categoryCollection['1'] = new OutlineTable('1', 1, new byte[] { 1, 1, 1, 2, 2 });
+            categoryCollection['2'] = new OutlineTable('2', 2, new byte[] { 1, 1, 2, 1, 2 });
+            categoryCollection['3'] = new OutlineTable('3', 3, new byte[] { 1, 1, 2, 2, 1 });
+            categoryCollection['4'] = new OutlineTable('4', 4, new byte[] { 1, 2, 1, 1, 2 });
+            categoryCollection['5'] = new OutlineTable('5', 5, new byte[] { 1, 2, 1, 2, 1 });
+            categoryCollection['6'] = new OutlineTable('6', 6, new byte[] { 1, 2, 2, 1, 1 });
+            categoryCollection['7'] = new OutlineTable('7', 7, new byte[] { 2, 1, 1, 1, 2 });
+            categoryCollection['8'] = new OutlineTable('8', 8, new byte[] { 2, 1, 1, 2, 1 });
+            categoryCollection['9'] = new OutlineTable('9', 9, new byte[] { 2, 1, 2, 1, 1 });
+
+            // Start and stop patterns are three elements each, with value 0, and are keyed by
+            // characters outside the digit set so they cannot collide with data.
+            categoryCollection['þ'] = new OutlineTable('þ', 0, new byte[] { 2, 1, 2 });
+            categoryCollection['ÿ'] = new OutlineTable('ÿ', 0, new byte[] { 1, 2, 2 });
+        }
+    }
+}

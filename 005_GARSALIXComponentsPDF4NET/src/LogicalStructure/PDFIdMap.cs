@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using GARSALIX.Components.PDF4NET.Core.Cos;
+using GARSALIX.Components.PDF4NET.NetStandard;
+
+namespace GARSALIX.Components.PDF4NET.LogicalStructure
+{
+    /// <summary>
+    /// Defines an <see cref="PDFIdMap">PDF id map</see> object.
+    /// Id maps are used to map element ids to actual element objects.
+    /// </summary>
+    public class PDFIdMap
+    {
+        /// <summary>
+        /// In-memory lookup of elements by id; only the public constructor creates it.
+        /// </summary>
+        private Dictionary<string, PDFStructureElement>? activeManager;
+        /// <summary>
+        /// Holds the stored form of the id map, kept in step with the in-memory lookup by the
+        /// indexer.
+        /// </summary>
+        private StoreResolver parentSyncObject;
+
+        public PDFIdMap()
+        {
+            parentSyncObject = new StoreResolver();
+            activeManager = new Dictionary<string, PDFStructureElement>();
+        }
+
+        internal PDFIdMap(PDFCosDictionary activeManager)
+        {
+            this.parentSyncObject = new StoreResolver(activeManager);
+        }
+
+        internal PDFCosObject AddAddin
+        {
+            get
+            {
+                return parentSyncObject.CloneServer;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the structure element with the specified identifier.
+        /// </summary>
+        public PDFStructureElement? this[string identifier]
+        {
+            get
+            {
+                if (identifier == null)
+                {
+                    throw new ArgumentNullException("identifier cannot be null.");
+                }
+
+                PDFStructureElement? value = null;
+
+                // An unknown id returns null instead of throwing.
+                if (activeManager!.ContainsKey(identifier))
+                {
+                    value = activeManager[identifier];
+                }
+
+                return value;
+            }
+            set
+            {
+                if (identifier == null)
+                {
+                    throw new ArgumentNullException("identifier cannot be null.");
+                }
+
+                // Setting a value writes both the lookup and the stored entry; setting null
+                // removes the id from both.
+                if (value != null)
+                {
+                    activeManager![identifier] = value;
+                    parentSyncObject.AddAddin(identifier, value.CosDictionary);
+                }
+                else
+                {
+                    // Removing an id that is absent is not an error.
+                    bool _ = activeManager!.Remove(identifier);
+                    parentSyncObject.ResolvePartition(identifier);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,76 @@
+using System.IO;
+using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
+
+namespace GARSALIX.Components.PDF4NET.NetStandard {
+                
+        internal class ActionStream : IconSerializer {
+
+                protected ushort userDataHandle;
+                private DockingPaneStack keywordsToken;
+
+                public ActionStream() {
+                }
+
+                internal ushort EditControl {
+                        get {
+                                return userDataHandle;
+                        }
+                        set {
+                                userDataHandle = value;
+                        }
+                }
+
+                internal DockingPaneStack RemoveStream {
+                        get {
+                                return keywordsToken;
+                        }
+                        set {
+                                keywordsToken = value;
+                        }
+                }
+
+                internal static ActionStream ViewAddin(Stream activeManager, DockingPaneStack parentSyncObject) {
+
+                        long position = activeManager.Position;
+
+                        ActionStream act = null;
+                        bool isValid = true;
+                        ushort format = QuoteComponent(activeManager, ref isValid);
+                        
+                        if (isValid) {
+                                
+                                long seekPos = activeManager.Seek(-2, SeekOrigin.Current);
+                                switch (format) {
+
+                                        case 1:
+                                        act = TreeNodeSite.FindDockingPane(activeManager);
+                                        break;
+
+                                        case 2:
+                                        act = IconToken.ProcessPartition(activeManager);
+                                        break;
+
+                                        case 3:
+                                        act = CommandType.SaveMethod(activeManager);
+                                        break;
+                                }    
+                        }
+
+                        if (act != null) {
+                                act.keywordsToken = parentSyncObject;
+                        }
+
+                        return act;
+                }
+
+                internal override ushort[] ClearMenu(params ushort[] activeManager) {
+                        
+                        return null;
+                }
+
+                public virtual string PublishClient() {
+
+                        return "Chaining context lookup";
+                }
+        }
+}

@@ -1,0 +1,64 @@
+using System;
+using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
+
+namespace GARSALIX.Components.PDF4NET.NetStandard
+{
+    internal class AspectResolver : IconSerializer
+    {
+        public AspectResolver()
+        {
+        }
+
+        internal static IconSerializer ViewAddin(System.IO.Stream activeManager, DockingPaneStack parentSyncObject, out ushort currentHandler)
+        {
+            long startPos = activeManager.Position;
+            bool isValid = true;
+            ushort svnVersion = OtfTable.QuoteComponent(activeManager, ref isValid);
+            currentHandler = OtfTable.QuoteComponent(activeManager, ref isValid);
+
+            uint lookupType = OtfTable.SaveFunction(activeManager, ref isValid);
+            long pos = activeManager.Seek(startPos + lookupType, System.IO.SeekOrigin.Begin);
+
+            switch (currentHandler)
+            {
+                case 1:
+                    // Single substitution
+                    return EditorDictionary.ViewAddin(activeManager);
+
+                case 2:
+                    // Multiple substitution
+                    return ContextContext.ViewAddin(activeManager);
+
+                case 3:
+                    // Alternate substitution
+                    return ViewEditor.ViewAddin(activeManager);
+
+                case 4:
+                    // Ligature substitution
+                    return TemplateTable.ViewAddin(activeManager);
+
+                case 5:
+                    // Context substitution
+                    return PageManager.ViewAddin(activeManager, parentSyncObject);
+
+                case 6:
+                    // Chaining context substitution
+                    return ActionStream.ViewAddin(activeManager, parentSyncObject);
+
+                case 7:
+                    return null;
+
+                case 8:
+                    // Reverse chaining context single substitution
+                    return null;
+            }
+
+            return null;
+        }
+
+        public virtual string PublishClient()
+        {
+            return "Extension substitution lookup";
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+
+namespace GARSALIX.Components.PDF4NET.NetStandard
+{
+    /// <summary>
+    /// Represents a collection of form fields.
+    /// </summary>
+    class CommandDesigner : List<BitmapInfo>
+    {
+        /// <summary>
+        /// Constructor.
+        /// </summary>
+        internal CommandDesigner()
+        {
+        }
+    }
+}

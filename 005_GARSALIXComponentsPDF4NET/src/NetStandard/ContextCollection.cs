@@ -1,0 +1,45 @@
+using System.IO;
+using GARSALIX.Components.PDF4NET.NetStandard;
+
+namespace GARSALIX.Components.PDF4NET.NetStandard
+{
+    /// <summary>
+    /// Little-endian reader: bytes 0x01 0x02 give 513.
+    /// </summary>
+    class ContextCollection : MenuSet
+    {
+        byte[] cache;
+
+        internal ContextCollection(Stream stream)
+            : base(stream)
+        {
+            this.cache = new byte[8];
+        }
+
+        internal override short AddAddin()
+        {
+            int cnt = parent.Read(cache, 0, 2);
+            return (short)(cache[0] + cache[1] * 256);
+        }
+
+        internal override ushort ResolvePartition()
+        {
+            int cnt = parent.Read(cache, 0, 2);
+            return (ushort)(cache[0] + cache[1] * 256);
+        }
+
+        internal override int OpenIcon()
+        {
+            int cnt = parent.Read(cache, 0, 4);
+            return cache[0] + cache[1] * 256 + cache[2] * 256 * 256 + cache[3] * 256 * 256 * 256;
+        }
+
+        internal override uint ResolveDisk()
+        {
+            int cnt = parent.Read(cache, 0, 4);
+            // Computed in int and then cast, so 0xFF 0xFF 0xFF 0xFF wraps to -1 and becomes
+            // 4294967295.
+            return (uint)(cache[0] + cache[1] * 256 + cache[2] * 256 * 256 + cache[3] * 256 * 256 * 256);
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using System.IO;
+
+namespace GARSALIX.Components.PDF4NET.NetStandard
+{
+	/// <summary>
+	/// Pushes raw input through ConditionResolver in 16 KB chunks into outputStream.
+	/// </summary>
+	internal class DeploymentCollection
+	{
+		/// <summary>
+		/// Constructor
+		/// </summary>
+		/// <param name="outputStream">Output stream</param>
+		internal DeploymentCollection(Stream outputStream)
+		{
+			this.outputStream = outputStream;
+			this.encoder = new ConditionResolver(outputStream, StubLoader.activeManager, NetworkContext.addressInitialized);
+		}
+
+		internal void ResolvePartition(System.IO.Stream inputStream)
+		{
+			//Read the encoded data
+			int readCount = inputStream.Read(this.buffer, 0, this.buffer.Length) ;
+			// Only the counted bytes of each read go to the encoder, so a short read never passes
+			// stale buffer data on. The loop ends when Read returns 0.
+			while (readCount > 0)
+			{
+				encoder.ResolveContext(this.buffer, 0, readCount);
+				//Read part of the encoded data
+				readCount = inputStream.Read(this.buffer, 0, this.buffer.Length) ;
+			}
+		}
+
+		/// <summary>
+		/// Call once after all input has been passed. Rewinding afterwards requires a seekable
+		/// output stream.
+		/// </summary>
+		internal void OpenIcon()
+		{
+			encoder.ChangeMemory();
+			encoder.UnregisterDisk();
+			this.outputStream.Position = 0;
+		}
+
+		#region private data member
+		private System.IO.Stream outputStream;
+		private ConditionResolver encoder;
+		private byte[] buffer = new byte[16384];
+		#endregion
+	}
+}

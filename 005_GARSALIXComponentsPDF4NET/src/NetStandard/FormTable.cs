@@ -1,0 +1,115 @@
+namespace GARSALIX.Components.PDF4NET.NetStandard
+{
+    using GARSALIX.Components.PDF4NET.Core.Cos;
+    using GARSALIX.Components.PDF4NET.Core.Encodings;
+
+    /// <summary>
+    /// 自定义编码
+    /// </summary>
+    internal class FormTable : Core.Encodings.PDFEncoding
+    {
+        /// <summary> 编码中包含的所有字符
+        /// </summary>
+        protected string valuesPosition;
+
+        /// <summary> 反向映射表
+        /// </summary>
+        protected byte[] lastCaption;
+
+        /// <summary> 构造函数
+        /// </summary>
+        internal FormTable():base()
+        {
+            // Maps position in valuesPosition to a byte code; a subclass must also fill
+            // valuesPosition with one character per entry.
+            lastCaption = new byte[256];
+        }
+
+        internal override void ChangeMemory(int activeManager, string parentSyncObject)
+        {
+            // Only codes already present in the table can be remapped; an unknown code is ignored.
+            int index = System.Array.IndexOf(lastCaption, (byte)activeManager);
+            if (index != -1)
+            {
+                string before = valuesPosition.Substring(0, index);
+                string after = valuesPosition.Substring(index + 1);
+                // Replacing one character with a longer string shifts every later index, breaking
+                // the position alignment with lastCaption.
+                valuesPosition = before + parentSyncObject + after;
+            }
+        }
+
+        internal override int BuildTextFile(char activeManager)
+        {
+            // The character's position is returned as the code, which equals the byte only if
+            // lastCaption is the identity table.
+            return valuesPosition.IndexOf(activeManager);
+        }
+
+        internal override char[] ConnectResource(int activeManager)
+        {
+            int n = System.Array.IndexOf(lastCaption, (byte)activeManager);
+            // A code absent from lastCaption gives n = -1 and the indexer throws.
+            return new char[] { valuesPosition[n] };
+        }
+
+        internal override byte[] HideActivator(string activeManager)
+        {
+            if (activeManager == null)
+                return null;
+
+            byte[] buffer = new byte[activeManager.Length];
+            for (int i = 0; i < activeManager.Length; ++i)
+            {
+                int index = valuesPosition.IndexOf(activeManager[i]);
+                // Unmapped characters up to 0xff pass through as their own byte; anything higher
+                // becomes a space (0x20).
+                buffer[i] = (index < 0) ? ((activeManager[i] <= 0xff) ? (byte)activeManager[i] : (byte)0x20) : lastCaption[index];
+            }
+            return buffer;
+        }
+
+        internal override int HideActivator(string activeManager, byte[] parentSyncObject)
+        {
+            if (string.IsNullOrEmpty(activeManager))
+                return 0;
+
+            // Output is cut to the shorter of the string and the buffer; the return value is the
+            // count actually written.
+            int length = System.Math.Min(activeManager.Length, parentSyncObject.Length);
+            for (int i = 0; i < length; ++i)
+            {
+                int index = valuesPosition.IndexOf(activeManager[i]);
+                parentSyncObject[i] = (index < 0) ? ((activeManager[i] <= 0xff) ? (byte)activeManager[i] : (byte)0x20) : lastCaption[index];
+            }
+            return length;
+        }
+
+        internal override string ResolveContext(byte[] activeManager, int parentSyncObject, int currentHandler)
+        {
+            if (activeManager == null)
+                return null;
+
+            char[] ptr = new char[currentHandler];
+            for (int i = parentSyncObject; i < parentSyncObject + currentHandler; ++i)
+            {
+                int index = System.Array.IndexOf(lastCaption, activeManager[i]);
+                ptr[i - parentSyncObject] = valuesPosition[index];
+            }
+            return new string(ptr);
+        }
+
+        internal override bool CleanProject(string activeManager)
+        {
+            if (activeManager != null)
+            {
+                for (int i = 0; i < activeManager.Length; ++i)
+                {
+                    if (valuesPosition.IndexOf(activeManager[i]) == -1)
+                        return false;
+                }
+            }
+            return true;
+        }
+    }
+}

@@ -1,0 +1,367 @@
+using System;
+using System.Collections.Generic;
+
+namespace GARSALIX.Components.PDF4NET.NetStandard
+{
+    /// <summary>
+    /// Holds the values read from a font metrics file; the defaults set in the constructor remain
+    /// for any key the file lacks.
+    /// </summary>
+    internal class ImageAttribute
+    {
+        private string activeManager;
+        private string parentSyncObject;
+        private string currentHandler;
+        private string variableInstance;
+        private double parentUri;
+        private bool filterMap;
+        private string valuesPosition;
+        /// <summary>
+        /// Any scheme other than the two standard names sets the symbolic flag in EnablePciture.
+        /// </summary>
+        private string fontSet = "FontSpecific";
+        private double[] lastCaption;
+        private double addressInitialized;
+        private double generatorHeader;
+        private double reason;
+        private double containerToken;
+        private double firstColor;
+        private double wrapperHeader;
+        private double keywordsAvailable;
+        private double colorPosition;
+        /// <summary>
+        /// Char code to width; filled from the CharMetrics section, where a later entry for a code
+        /// overwrites the earlier one.
+        /// </summary>
+        private Dictionary<int, double> rootFilter;
+        private double nameSet;
+        private double userDataDisposed;
+        private int versionToken;
+        private int firstUri;
+
+        internal ImageAttribute()
+        {
+            activeManager = "";
+            parentSyncObject = "";
+            currentHandler = "";
+            variableInstance = "";
+            parentUri = 0;
+            filterMap = false;
+            valuesPosition = "";
+            // Default box is llx, lly, urx, ury = -50, -200, 1000, 900.
+            lastCaption = new double[4] { -50, -200, 1000, 900 };
+            addressInitialized = -100;
+            generatorHeader = 50;
+            fontSet = "FontSpecific";
+            reason = 700;
+            containerToken = 480;
+            firstColor = 800;
+            wrapperHeader = -200;
+            keywordsAvailable = 0;
+            colorPosition = 80;
+            rootFilter = new Dictionary<int, double>();
+        }
+
+        internal string SplitSymbol
+        {
+            get
+            {
+                return activeManager;
+            }
+            set
+            {
+                activeManager = value;
+            }
+        }
+
+        internal string RegisterMethod
+        {
+            get
+            {
+                return parentSyncObject;
+            }
+            set
+            {
+                parentSyncObject = value;
+            }
+        }
+        internal string DisposeVector
+        {
+            get
+            {
+                return currentHandler;
+            }
+            set
+            {
+                currentHandler = value;
+            }
+        }
+
+        internal string TestTextFile
+        {
+            get
+            {
+                return variableInstance;
+            }
+            set
+            {
+                variableInstance = value;
+            }
+        }
+
+        internal double DisposeReference
+        {
+            get
+            {
+                return parentUri;
+            }
+            set
+            {
+                parentUri = value;
+            }
+        }
+
+        internal bool BuildWindow
+        {
+            get
+            {
+                return filterMap;
+            }
+            set
+            {
+                filterMap = value;
+            }
+        }
+
+        internal string CloseComponent
+        {
+            get
+            {
+                return valuesPosition;
+            }
+            set
+            {
+                valuesPosition = value;
+            }
+        }
+
+        internal double[] DeployAction
+        {
+            get
+            {
+                return lastCaption;
+            }
+            set
+            {
+                lastCaption = value;
+            }
+        }
+        internal double EnableFunction
+        {
+            get
+            {
+                return addressInitialized;
+            }
+            set
+            {
+                addressInitialized = value;
+            }
+        }
+        internal double CleanConnection
+        {
+            get
+            {
+                return generatorHeader;
+            }
+            set
+            {
+                generatorHeader = value;
+            }
+        }
+
+        internal string CloseNode
+        {
+            get
+            {
+                return fontSet;
+            }
+            set
+            {
+                fontSet = value;
+            }
+        }
+
+        internal double RemoveMenu
+        {
+            get
+            {
+                return reason;
+            }
+            set
+            {
+                reason = value;
+            }
+        }
+
+        internal double SortCommand
+        {
+            get
+            {
+                return containerToken;
+            }
+            set
+            {
+                containerToken = value;
+            }
+        }
+
+        internal double AddConnection
+        {
+            get
+            {
+                return firstColor;
+            }
+            set
+            {
+                firstColor = value;
+            }
+        }
+
+        internal double CopyCondition
+        {
+            get
+            {
+                return wrapperHeader;
+            }
+            set
+            {
+                wrapperHeader = value;
+            }
+        }
+
+        internal double HideFile
+        {
+            get
+            {
+                return keywordsAvailable;
+            }
+            set
+            {
+                keywordsAvailable = value;
+            }
+        }
+
+        internal double EnableOutline
+        {
+            get
+            {
+                return colorPosition;
+            }
+            set
+            {
+                colorPosition = value;
+            }
+        }
+
+        /// <summary>
+        /// Read-only; the parser fills the same dictionary rather than replacing it.
+        /// </summary>
+        internal Dictionary<int, double> InsertTreeNode
+        {
+            get
+            {
+                return rootFilter;
+            }
+        }
+
+        /// <summary>
+        /// PDF font descriptor flags, with bit n of the specification at 1 &lt;&lt; (n - 1).
+        /// </summary>
+        internal int EnablePciture
+        {
+            get
+            {
+                int nFlags = 0;
+                //bit 1
+                if (BuildWindow)
+                {
+                    nFlags |= 1 << 0;
+                }
+                //bit 6 or bit 3
+                if (CloseNode == "AdobeStandardEncoding" || CloseNode == "StandardEncoding")
+                {
+                    nFlags |= 1 << 5;
+                }
+                else
+                {
+                    nFlags |= 1 << 2;
+                }
+                //bit 7
+                if (DisposeReference < 0)
+                {
+                    nFlags |= 1 << 6;
+                }
+                //bit 18
+                if (SplitSymbol.IndexOf("Caps") >= 0 || SplitSymbol.EndsWith("SC"))
+                {
+                    nFlags |= 1 << 17;
+                }
+                //bit 19
+                if (TestTextFile == "Bold")
+                {
+                    nFlags |= 1 << 18;
+                }
+                // For example fixed pitch, a custom encoding and a negative angle give 1 + 4 + 64
+                // = 69.
+                return nFlags;
+            }
+        }
+
+        internal double ViewContext
+        {
+            get
+            {
+                return nameSet;
+            }
+            set
+            {
+                nameSet = value;
+            }
+        }
+        internal double OpenAspect
+        {
+            get
+            {
+                return userDataDisposed;
+            }
+            set
+            {
+                userDataDisposed = value;
+            }
+        }
+        internal int BuildEmulator
+        {
+            get
+            {
+                return versionToken;
+            }
+            set
+            {
+                versionToken = value;
+            }
+        }
+        internal int PublishDatabase
+        {
+            get
+            {
+                return firstUri;
+            }
+            set
+            {
+                firstUri = value;
+            }
+        }
+
+
+    }
+}

@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using GARSALIX.Components.PDF4NET.NetStandard;
+
+namespace GARSALIX.Components.PDF4NET.NetStandard
+{
+    /// <summary>
+    /// Base stream reader. Here the multi-byte reads return -1 or 0; the subclasses give them a
+    /// byte order.
+    /// </summary>
+    class MenuSet
+    {
+        protected Stream parent;
+
+        internal MenuSet(Stream stream)
+        {
+            parent = stream;
+        }
+
+        internal Stream UncheckForm
+        {
+            get { return parent; }
+        }
+
+        /// <summary>
+        /// Returns -1 at end of stream.
+        /// </summary>
+        internal virtual int ClearEditor()
+        {
+            return parent.ReadByte();
+        }
+
+        /// <summary>
+        /// Makes one Read call. Returns null at end of stream, or an array trimmed to the bytes
+        /// read when fewer than HASH_SIZE arrive.
+        /// </summary>
+        internal byte[] AddProcess(int HASH_SIZE)
+        {
+            byte[] tmphash = new byte[HASH_SIZE];
+
+            int bytesread = parent.Read(tmphash, 0, tmphash.Length);
+
+            if (bytesread <= 0)
+                return null;
+
+            if (bytesread != HASH_SIZE)
+            {
+                byte[] tmpbuf = new byte[bytesread];
+                Buffer.BlockCopy(tmphash, 0, tmpbuf, 0, bytesread);
+                tmphash = tmpbuf;
+            }
+
+            return tmphash;
+        }
+
+        internal virtual short AddAddin()
+        {
+            return -1;
+        }
+        internal virtual ushort ResolvePartition()
+        {
+            return 0;
+        }
+        internal virtual int OpenIcon()
+        {
+            return -1;
+        }
+        internal virtual uint ResolveDisk()
+        {
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,1138 @@
+using System;
+using System.IO;
+using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
+
+namespace GARSALIX.Components.PDF4NET.NetStandard
+{
+    /// <summary>
+    /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#7.4
+    /// </summary>
+    internal class NodeConverter : DiskOptions
+    {
+        private ToolboxStack[]  firstFilter;        //Coverage tables for the input positions
+        private ushort[] uriInstance;               //Sequence index / lookup index pairs
+
+        internal NodeConverter()
+            : base()
+        {
+        }
+
+        /// <summary>
+        /// Reads a context positioning subtable in format 3 starting at the current stream
+        /// position; every coverage offset is relative to that start, so it is captured before any
+        /// read.
+        /// </summary>
+        internal static NodeConverter SaveMethod(Stream activeManager)
+        {
+            long streamStart = activeManager.Position;
+
+            NodeConverter newLookupSubtable = new NodeConverter();
+
+            newLookupSubtable.userDataHandle = OtfTable.QuoteComponent(activeManager, ref newLookupSubtable.isValid);
+            ushort substitutionPos = OtfTable.QuoteComponent(activeManager, ref newLookupSubtable.isValid);
+            ushort codeCount = OtfTable.QuoteComponent(activeManager, ref newLookupSubtable.isValid);
+            // Bound check before allocating: glyphCount 16-bit coverage offsets plus posCount
+            // 4-byte records must fit in the bytes left, else the subtable is marked invalid and
+            // both counts drop to zero so no array is sized from bad data. The products are
+            // widened to long so 65535 * 4 cannot overflow.
+            if ((long)substitutionPos * 2 + (long)codeCount * 4 > activeManager.Length - activeManager.Position)
+            {
+                newLookupSubtable.isValid = false;
+                substitutionPos = 0;
+                codeCount = 0;
+            }
+            ushort[] substArray = new ushort[substitutionPos];
+            // The coverage offsets are read first, then the sequence/lookup pairs, because both
+            // arrays sit back to back right after the header; seeking to a coverage table before
+            // reading the pairs would lose their position.
+            OtfTable.CheckClient(activeManager, substArray, ref newLookupSubtable.isValid);
+            newLookupSubtable.firstFilter = new ToolboxStack[substitutionPos];
+            // Each record holds two 16-bit values, a sequence index and a lookup index, so the
+            // flat array is twice the record count; for 3 records it holds 6 values.
+            newLookupSubtable.uriInstance = new ushort[codeCount*2];
+            OtfTable.CheckClient(activeManager, newLookupSubtable.uriInstance, ref newLookupSubtable.isValid);
+            for (int i = 0; i < substArray.Length; i++)
+            {
+                // A zero offset leaves that coverage slot null rather than pointing back at the
+                // subtable header.
+                if (substArray[i] > 0)
+                {
+                    long lRead = activeManager.Seek(streamStart + substArray[i], SeekOrigin.Begin);
+                    newLookupSubtable.firstFilter[i] = ToolboxStack.ViewAddin(activeManager);                    
+                }
+            }
+
+            return newLookupSubtable; 
+        }
+
+        public override string PublishClient()
+        {
+            return "Context lookup - format 3";
+        }
+    }
+
+    /// <summary>
+    /// Cursive attachment positioning subtable...        
+    /// </summary>
+    /// <remarks>
+    /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#7.8
+    /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#anchor
+    /// </remarks>
+    internal class ConnectionProvider : ActivatorToken
+    {        
+        protected ushort userDataHandle;                  //Subtable format
+        protected ToolboxStack propStorePosition;                  //Coverage table
+        protected PackageSerializer[] syncObjectCount;
+
+        public ConnectionProvider()
+            : base()
+        {
+        }
+
+        internal ushort EditControl
+        {
+            get { return userDataHandle; }
+            set { userDataHandle = value; }
+        }
+
+        /// <summary>
+        /// Reads a cursive attachment subtable; anchor offsets are relative to the subtable start
+        /// captured here.
+        /// </summary>
+        internal static ConnectionProvider ViewAddin(Stream activeManager)
+        {
+            long baseOffset = activeManager.Position;
+            ConnectionProvider result = new ConnectionProvider();
+
+            result.userDataHandle = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+            ushort injectHandler = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+            ushort subLevel = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+            // Each entry/exit record is two 16-bit anchor offsets, 4 bytes, so the count is
+            // checked against the remaining bytes before the arrays are sized.
+            if ((long)subLevel * 4 > activeManager.Length - activeManager.Position)
+            {
+                result.isValid = false;
+                subLevel = 0;
+            }
+            // Entry and exit anchors are kept in one flat array: index 2*n is the entry anchor of
+            // record n and 2*n+1 its exit anchor.
+            result.syncObjectCount = new PackageSerializer[subLevel*2];
+            ushort[] markArray = new ushort[subLevel*2];
+            // The anchor offsets must be read before the coverage seek below, since that seek
+            // moves the stream away from the record array.
+            OtfTable.CheckClient(activeManager, markArray, ref result.isValid);
+
+            if (injectHandler > 0)
+            {
+                long lRead = activeManager.Seek(baseOffset + injectHandler, SeekOrigin.Begin);
+                result.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+            }
+
+            for (int i = 0; i < markArray.Length; i++)
+            {
+                // A zero offset means that glyph has no entry or exit anchor, so the slot stays
+                // null.
+                if (markArray[i] != 0)
+                {
+                    long lRead = activeManager.Seek(baseOffset + markArray[i], SeekOrigin.Begin);
+                    result.syncObjectCount[i] = PackageSerializer.ViewAddin(activeManager);
+                }
+            }
+
+            return result;
+        }
+
+        public virtual string PublishClient()
+        {
+            return "Cursive attachment lookup - format 1";
+        }
+    }
+
+    internal class ToolboxInvoker : IconSerializer
+    {
+
+        public ToolboxInvoker()
+            : base()
+        {
+        }
+
+
+        /// <summary>
+        /// Reads an extension positioning subtable: after the format word come the real lookup
+        /// type, returned through currentHandler, and a 32-bit offset to the wrapped subtable,
+        /// relative to the extension subtable start.
+        /// </summary>
+        internal static ActivatorToken ViewAddin(Stream activeManager, DialogCollection parentSyncObject, out ushort currentHandler)
+        {
+            long baseOffset = activeManager.Position;
+            bool resultValid = true;
+
+            // The format word is read only to advance the stream; its value is not checked.
+            OtfTable.QuoteComponent(activeManager, ref resultValid);
+            currentHandler = OtfTable.QuoteComponent(activeManager, ref resultValid);
+            uint offset = OtfTable.SaveFunction(activeManager, ref resultValid);
+            activeManager.Seek(baseOffset + offset, SeekOrigin.Begin);
+
+            switch (currentHandler)
+            {
+                case ConditionFactory.activeManager:
+                    return AssemblyDictionary.ViewAddin(activeManager);
+
+                case ConditionFactory.parentSyncObject:
+                    return IconCollection.ViewAddin(activeManager);
+
+                case ConditionFactory.currentHandler:
+                    return ConnectionProvider.ViewAddin(activeManager);
+
+                case ConditionFactory.variableInstance:
+                    return AddinDesigner.ViewAddin(activeManager);
+
+                case ConditionFactory.parentUri:
+                    return PartitionSite.ViewAddin(activeManager);
+
+                case ConditionFactory.filterMap:
+                    return DialogContext.ViewAddin(activeManager);
+
+                case ConditionFactory.valuesPosition:
+                    return DiskOptions.ViewAddin(activeManager, parentSyncObject);
+
+                case ConditionFactory.lastCaption:
+                    return SelectionSite.ViewAddin(activeManager, parentSyncObject);
+
+                // Type 9 is not listed, so an extension pointing to another extension, or any
+                // unknown type, yields null.
+                default:
+                    return null;
+            }
+        }
+
+        public virtual string PublishClient()
+        {
+            return "Extension positioning lookup";
+        }
+    }
+
+    internal class ActivatorToken : OtfTable
+    {
+        public ActivatorToken()
+        {
+        }
+    }
+
+    internal class NetworkLoader : DeploymentEventArgs
+    {
+        private ActivatorToken[] sessionHandle;
+
+        internal NetworkLoader()
+            : base()
+        {
+        }
+
+        internal ActivatorToken[] HideMethod
+        {
+            get { return sessionHandle; }
+        }
+
+        /// <summary>
+        /// Reads one lookup table and all of its subtables. When a table length is given, the table
+        /// is flagged invalid if it would run past the end of the stream.
+        /// </summary>
+        internal static NetworkLoader ViewAddin(Stream activeManager, int parentSyncObject, DialogCollection currentHandler)
+        {            
+            long streamStart = activeManager.Position;
+            NetworkLoader lookupTable = new NetworkLoader();
+
+            if (parentSyncObject > 0)
+            {
+                lookupTable.IsValid = (streamStart + parentSyncObject <= activeManager.Length);
+            }
+
+            DeploymentEventArgs.DeleteControl(lookupTable, activeManager);
+
+            // One slot per subtable offset read by the base class; offsets are relative to the
+            // lookup table start.
+            lookupTable.sessionHandle = new ActivatorToken[lookupTable.lockInitialized.Length];
+            for (int i = 0; i < lookupTable.lockInitialized.Length; i++)            
+            {
+                long lRead = activeManager.Seek(streamStart + lookupTable.lockInitialized[i], SeekOrigin.Begin);
+                // All subtables of a lookup share the lookup type, so the same switch value
+                // applies to every offset.
+                ushort type = lookupTable.filterToken;
+                switch (type)
+                {
+                    case ConditionFactory.activeManager:                        
+                        lookupTable.sessionHandle[i] = AssemblyDictionary.ViewAddin(activeManager);
+                        break;
+
+                    case ConditionFactory.parentSyncObject:                        
+                        lookupTable.sessionHandle[i] = IconCollection.ViewAddin(activeManager);
+                        break;
+
+                    case ConditionFactory.currentHandler:
+                        lookupTable.sessionHandle[i] = ConnectionProvider.ViewAddin(activeManager);
+                        break;
+
+                    case ConditionFactory.variableInstance:                        
+                        lookupTable.sessionHandle[i] = AddinDesigner.ViewAddin(activeManager);
+                        break;
+
+                    case ConditionFactory.parentUri:                        
+                        lookupTable.sessionHandle[i] = PartitionSite.ViewAddin(activeManager);
+                        break;
+
+                    case ConditionFactory.filterMap:                        
+                        lookupTable.sessionHandle[i] = DialogContext.ViewAddin(activeManager);
+                        break;
+
+                    case ConditionFactory.valuesPosition:                        
+                        lookupTable.sessionHandle[i] = DiskOptions.ViewAddin(activeManager, currentHandler);
+                        break;
+
+                    case ConditionFactory.lastCaption:                        
+                        lookupTable.sessionHandle[i] = SelectionSite.ViewAddin(activeManager, currentHandler);
+                        break;
+
+                    case ConditionFactory.addressInitialized:
+                        {
+                            ushort temp;
+                            // The real type returned by the extension subtable is not kept here;
+                            // the unwrapped subtable is stored in its place.
+                            lookupTable.sessionHandle[i] = ToolboxInvoker.ViewAddin(activeManager, currentHandler, out temp);
+                        }
+                        break;
+                }
+            }
+
+            return lookupTable;
+        }
+
+        public virtual string PublishClient()
+        {
+            return "Unknown lookup type";
+        }
+    }
+
+    /// <summary>
+    /// Lookup type numbers used to select the subtable reader: 1 single, 2 pair, 3 cursive, 4
+    /// mark-to-base, 5 mark-to-ligature, 6 mark-to-mark, 7 context, 8 chained context, 9 extension.
+    /// </summary>
+    internal class ConditionFactory
+    {
+        internal const ushort activeManager = 1;
+        internal const ushort parentSyncObject = 2;
+        internal const ushort currentHandler = 3;
+        internal const ushort variableInstance = 4;
+        internal const ushort parentUri = 5;
+        internal const ushort filterMap = 6;
+        internal const ushort valuesPosition = 7;
+        internal const ushort lastCaption = 8;
+        internal const ushort addressInitialized = 9;
+
+        public ConditionFactory()
+        {
+        }
+    }
+
+    internal class PackageService : OtfTable
+    {
+        public PackageService()
+            : base()
+        {
+        }
+
+        /// <summary>
+        /// Reads a mark array: a count followed by mark records, whose anchor offsets are relative
+        /// to the mark array start captured here.
+        /// </summary>
+        internal static SymbolOptions[] ViewAddin(Stream activeManager)
+        {
+            SymbolOptions[] anchorResult = null;            
+            bool resultValid = true;
+            uint startAt = (uint)activeManager.Position;
+
+            ushort count = OtfTable.QuoteComponent(activeManager, ref resultValid);
+            // Each mark record is a class and an anchor offset, 4 bytes, hence the bound of count
+            // * 4.
+            if ((long)count * 4 > activeManager.Length - activeManager.Position)
+            {
+                resultValid = false;
+                count = 0;
+            }
+            anchorResult = new SymbolOptions[count];
+            for (ushort i = 0; i < count; i++)
+            {
+                // Records are read in sequence; each record reader restores the position after
+                // following its anchor offset, so the next record starts where the last one ended.
+                anchorResult[i] = SymbolOptions.ViewAddin(activeManager, startAt);                
+            }
+
+            return anchorResult;
+        }
+    }
+
+    internal class SymbolOptions : OtfTable
+    {
+        private ushort rootValues;
+        private PackageSerializer lineToken;
+
+        public SymbolOptions()
+            : base()
+        {
+        }
+
+        /// <summary>
+        /// Reads one mark record; parentSyncObject is the mark array start that the anchor offset
+        /// is measured from.
+        /// </summary>
+        internal static SymbolOptions ViewAddin(Stream activeManager, uint parentSyncObject)
+        {
+            SymbolOptions result = new SymbolOptions();            
+
+            result.rootValues = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+            ushort pos = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+            
+            if (pos != 0)
+            {
+                // The position is saved and restored so that the caller can keep reading
+                // consecutive records after the jump to the anchor.
+                long current = activeManager.Position;
+
+                long lRead = activeManager.Seek(parentSyncObject + pos, SeekOrigin.Begin);
+                result.lineToken = PackageSerializer.ViewAddin(activeManager);
+                activeManager.Position = current;
+            }
+
+            return result;
+        }
+    }
+
+    /// <summary>
+    /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#7.9
+    /// </summary>
+    internal class AddinDesigner : ActivatorToken
+    {        
+        protected ushort userDataHandle;
+        private ToolboxStack messageMap;
+        private ToolboxStack outputEnabled;
+        private SymbolOptions[] uriID;
+        private PackageSerializer[][] timerToken;
+
+        public AddinDesigner()
+            : base()
+        {
+        }
+
+        internal ushort EditControl
+        {
+            get { return userDataHandle; }
+            set { userDataHandle = value; }
+        }
+
+        /// <summary>
+        /// Reads a mark-to-base subtable; all four offsets are relative to the subtable start.
+        /// </summary>
+        internal static AddinDesigner ViewAddin(Stream activeManager)
+        {
+            long baseOffset = activeManager.Position;
+            AddinDesigner result = new AddinDesigner();
+
+            result.userDataHandle = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+            ushort markCoverageOffset = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+            ushort baseCoverOffset = OtfTable.QuoteComponent(activeManager, ref result.isValid);            
+            ushort classCount = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+            ushort markArrayOffset = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+            ushort baseArrayOffset = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+
+            if (markCoverageOffset > 0)
+            {
+                long lRead = activeManager.Seek(baseOffset + markCoverageOffset, SeekOrigin.Begin);
+                result.messageMap = ToolboxStack.ViewAddin(activeManager);
+            }
+
+            if (baseCoverOffset > 0)
+            {
+                long lRead = activeManager.Seek(baseOffset + baseCoverOffset, SeekOrigin.Begin);
+                result.outputEnabled = ToolboxStack.ViewAddin(activeManager);
+            }
+
+            if (markArrayOffset > 0)
+            {
+                long lRead = activeManager.Seek(baseOffset + markArrayOffset, SeekOrigin.Begin);                
+                result.uriID = PackageService.ViewAddin(activeManager);
+            }
+
+            if (baseArrayOffset > 0)
+            {
+                long lRead = activeManager.Seek(baseOffset + baseArrayOffset, SeekOrigin.Begin);
+                ushort baseCount = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+                // The base array holds baseCount rows of classCount 16-bit anchor offsets; for 3
+                // bases and 2 classes that is 6 offsets, 12 bytes.
+                if ((long)baseCount * classCount * 2 > activeManager.Length - activeManager.Position)
+                {
+                    result.isValid = false;
+                    baseCount = 0;
+                }
+                // The offsets are read flat and indexed as i * classCount + j, row by base and
+                // column by mark class.
+                ushort[] sublevel = new ushort[baseCount * classCount];
+                OtfTable.CheckClient(activeManager, sublevel, ref result.isValid);
+                result.timerToken = new PackageSerializer[baseCount][];
+                for (int i = 0; i < baseCount; i++)
+                {
+                    result.timerToken[i] = new PackageSerializer[classCount];
+                    for (int j = 0; j < classCount; j++)
+                    {
+                        if (sublevel[i * classCount + j] != 0)
+                        {
+                            // Base anchor offsets are relative to the base array, not to the
+                            // subtable.
+                            long lRead2 = activeManager.Seek(baseOffset + baseArrayOffset + sublevel[i * classCount + j], SeekOrigin.Begin);
+                            result.timerToken[i][j] = PackageSerializer.ViewAddin(activeManager);
+                        }
+                    }
+                }
+            }
+
+            return result;
+        }
+
+        public virtual string PublishClient()
+        {
+            return "Mark-to-Base attachment lookup - format 1";
+        }
+    }
+
+    internal class PartitionSite : ActivatorToken
+    {
+        protected ushort userDataHandle;
+        private ToolboxStack messageMap;
+        private ToolboxStack activeQuery;
+        private SymbolOptions[] uriID;
+        //some members are an array of anchor tables refering to each ligature component, this arrayvaries per component separately
+        private PackageSerializer[][][] filterDisposed;
+
+        public PartitionSite()
+            : base()
+        {
+        }
+
+        internal ushort EditControl
+        {
+            get { return userDataHandle; }
+            set { userDataHandle = value; }
+        }
+
+        /// <summary>
+        /// Reads a mark-to-ligature subtable: each ligature has its own attach table with one row
+        /// per component, so the anchor array has three levels: ligature, component, mark class.
+        /// </summary>
+        internal static PartitionSite ViewAddin(Stream activeManager)
+        {
+            long baseOffset = activeManager.Position;
+            PartitionSite result = new PartitionSite();
+
+            result.userDataHandle = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+            ushort markCoverageOffset = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+            ushort ligatureCoverOffset = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+            ushort classCount = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+            ushort markArrayOffset = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+            ushort ligatureArrayOffset = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+            
+            if (markCoverageOffset > 0)
+            {
+                long lRead = activeManager.Seek(baseOffset + markCoverageOffset, SeekOrigin.Begin);
+                result.messageMap = ToolboxStack.ViewAddin(activeManager);
+            }
+
+            if (ligatureCoverOffset > 0)
+            {
+                long lRead = activeManager.Seek(baseOffset + ligatureCoverOffset, SeekOrigin.Begin);
+                result.activeQuery = ToolboxStack.ViewAddin(activeManager);
+            }
+
+            if (markArrayOffset > 0)
+            {
+                long lRead = activeManager.Seek(baseOffset + markArrayOffset, SeekOrigin.Begin);                
+                result.uriID = PackageService.ViewAddin(activeManager);
+            }
+
+            if (ligatureArrayOffset > 0)
+            {
+                long lRead = activeManager.Seek(baseOffset + ligatureArrayOffset, SeekOrigin.Begin);
+                ushort ligatureCount = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+                // Each ligature attach offset is 2 bytes; the count is checked before the offsets
+                // are allocated.
+                if ((long)ligatureCount * 2 > activeManager.Length - activeManager.Position)
+                {
+                    result.isValid = false;
+                    ligatureCount = 0;
+                }
+                ushort[] ligatureOffset = new ushort[ligatureCount];
+                OtfTable.CheckClient(activeManager, ligatureOffset, ref result.isValid);
+                result.filterDisposed = new PackageSerializer[ligatureCount][][];
+                for (int i = 0; i < ligatureCount; i++)
+                {
+                    // Attach table offsets are relative to the ligature array start.
+                    long lRead2 = activeManager.Seek(baseOffset + ligatureArrayOffset + ligatureOffset[i], SeekOrigin.Begin);
+                    ushort componentCount = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+                    // Component rows are checked separately because each ligature may have its own
+                    // component count.
+                    if ((long)componentCount * classCount * 2 > activeManager.Length - activeManager.Position)
+                    {
+                        result.isValid = false;
+                        componentCount = 0;
+                    }
+                    result.filterDisposed[i] = new PackageSerializer[componentCount][];
+                    ushort[] sublevel = new ushort[componentCount * classCount];
+                    OtfTable.CheckClient(activeManager, sublevel, ref result.isValid);
+                    for (int j = 0; j < componentCount; j++)
+                    {
+                        result.filterDisposed[i][j] = new PackageSerializer[classCount];
+                        for (int k = 0; k < classCount; k++)
+                        {
+                            if (sublevel[j * classCount + k] != 0)
+                            {
+                                // Anchor offsets are relative to the ligature attach table, so
+                                // three offsets add up: subtable, ligature array and attach table.
+                                long lRead3 = activeManager.Seek(baseOffset + ligatureArrayOffset + ligatureOffset[i] + sublevel[j * classCount + k], SeekOrigin.Begin);
+                                result.filterDisposed[i][j][k] = PackageSerializer.ViewAddin(activeManager);
+                            }    
+                        }
+                    }
+                }
+            }
+
+            return result;
+        }
+
+        public virtual string PublishClient()
+        {
+            return "Mark-to-Ligature attachment lookup - format 1";
+        }
+    }
+
+    internal class DialogContext : ActivatorToken
+    {
+        protected ushort userDataHandle;
+        private ToolboxStack currentSession;
+        private ToolboxStack managerCollection;
+        private SymbolOptions[] timerCache;
+        private PackageSerializer[][] activeLog;
+
+        public DialogContext()
+            : base()
+        {
+        }
+
+        internal ushort EditControl
+        {
+            get { return userDataHandle; }
+            set { userDataHandle = value; }
+        }
+
+        /// <summary>
+        /// Reads a mark-to-mark subtable, laid out like mark-to-base with a second mark taking the
+        /// place of the base.
+        /// </summary>
+        internal static DialogContext ViewAddin(Stream activeManager)
+        {
+            long baseOffset = activeManager.Position;
+            DialogContext result = new DialogContext();
+
+            result.userDataHandle = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+            ushort markCoverageOffset = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+            ushort mark2CoverOffset = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+            ushort classCount = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+            ushort mark1ArrayOffset = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+            ushort mark2ArrayOffset = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+
+            if (markCoverageOffset > 0)
+            {
+                long lRead = activeManager.Seek(baseOffset + markCoverageOffset, SeekOrigin.Begin);
+                result.currentSession = ToolboxStack.ViewAddin(activeManager);
+            }
+
+            if (mark2CoverOffset > 0)
+            {
+                long lRead = activeManager.Seek(baseOffset + mark2CoverOffset, SeekOrigin.Begin);
+                result.managerCollection = ToolboxStack.ViewAddin(activeManager);
+            }
+
+            if (mark1ArrayOffset > 0)
+            {
+                long lRead = activeManager.Seek(baseOffset + mark1ArrayOffset, SeekOrigin.Begin);                
+                result.timerCache = PackageService.ViewAddin(activeManager);
+            }
+
+            if (mark2ArrayOffset > 0)
+            {
+                long lRead = activeManager.Seek(baseOffset + mark2ArrayOffset, SeekOrigin.Begin);
+                ushort mark2Count = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+                // mark2Count rows of classCount 16-bit anchor offsets must fit in the bytes left.
+                if ((long)mark2Count * classCount * 2 > activeManager.Length - activeManager.Position)
+                {
+                    result.isValid = false;
+                    mark2Count = 0;
+                }
+                ushort[] sublevel = new ushort[mark2Count * classCount];
+                OtfTable.CheckClient(activeManager, sublevel, ref result.isValid);
+                result.activeLog = new PackageSerializer[mark2Count][];
+                for (int i = 0; i < mark2Count; i++)
+                {
+                    result.activeLog[i] = new PackageSerializer[classCount];
+                    for (int j = 0; j < classCount; j++)
+                    {
+                        if (sublevel[i * classCount + j] != 0)
+                        {
+                            // Mark2 anchor offsets are relative to the mark2 array start.
+                            long lRead2 = activeManager.Seek(baseOffset + mark2ArrayOffset + sublevel[i * classCount + j], SeekOrigin.Begin);
+                            result.activeLog[i][j] = PackageSerializer.ViewAddin(activeManager);
+                        }
+                    }
+                }
+            }
+
+            return result;
+        }
+
+        public virtual string PublishClient()
+        {
+            return "Mark-to-Mark attachment lookup - format 1";
+        }
+    }
+
+    /// <summary>
+    /// Base class for the pair adjustment positioning subtables; reads the format and creates the matching subtable...    
+    /// </summary>
+    internal class IconCollection : ActivatorToken
+    {
+        protected ushort userDataHandle;                  //Subtable format
+        protected ushort namesCache;        //Value format for the first glyph
+        protected ushort urlHandle;        //Value format for the second glyph
+        protected ToolboxStack propStorePosition;                
+
+        public IconCollection()
+            : base()
+        {
+        }
+
+        internal ushort EditControl
+        {
+            get { return userDataHandle; }
+            set { userDataHandle = value; }
+        }
+
+        /// <summary>
+        /// Peeks at the format word and steps back two bytes, so the chosen reader sees the
+        /// subtable from its first byte and can measure its own offsets from there. An unknown
+        /// format or a failed read returns null.
+        /// </summary>
+        internal static IconCollection ViewAddin(Stream activeManager)
+        {
+            long baseOffset = activeManager.Position;
+            IconCollection result = null;
+            bool formatValid = true;
+
+            ushort format = OtfTable.QuoteComponent(activeManager, ref formatValid);
+            if (formatValid)
+            {
+                long lRead = activeManager.Seek(-2, SeekOrigin.Current);
+                switch (format)
+                {
+                    case 1: //FORMAT 1
+                        result = BookmarkToken.FindDockingPane(activeManager);
+                        break;
+
+                    case 2: //FORMAT 2
+                        result = PageEditor.ProcessPartition(activeManager);
+                        break;
+
+                    default:
+                        break;
+                }
+            }
+
+            return result;
+        }
+    }
+
+    /// <summary>
+    /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#6.2.2
+    /// </summary>
+    internal class BookmarkToken : IconCollection
+    {
+        private ActivitySite[][] nextUserData; 
+
+        internal BookmarkToken()
+            : base()
+        {
+        }
+
+        /// <summary>
+        /// Reads a pair positioning subtable in format 1: pair sets read in sequence after the
+        /// header, then the coverage table.
+        /// </summary>
+        internal static BookmarkToken FindDockingPane(Stream activeManager)
+        {
+            long streamStart = activeManager.Position;
+            BookmarkToken lookupSubtable = new BookmarkToken();
+          
+            lookupSubtable.userDataHandle = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
+            ushort substitutionPos = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
+            
+            lookupSubtable.namesCache = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
+            lookupSubtable.urlHandle = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
+            ushort rulesCount = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
+            // One pair value record is the second glyph id (2 bytes) plus a value record for each
+            // glyph whose value format is non-zero; the record reader always takes 16 bytes, so
+            // with both formats set a record is 34 bytes.
+            int recordSize = 2 + (lookupSubtable.namesCache != 0 ? 16 : 0) + (lookupSubtable.urlHandle != 0 ? 16 : 0);
+            // This reads the pair set counts inline right after the header rather than seeking to
+            // each set by offset, so the bound is checked against the two bytes each count takes.
+            if ((long)rulesCount * 2 > activeManager.Length - activeManager.Position)
+            {
+                lookupSubtable.isValid = false;
+                rulesCount = 0;
+            }
+
+            lookupSubtable.nextUserData = new ActivitySite[rulesCount][];
+            for (int i = 0; i < rulesCount; i++)
+            {
+                ushort count = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
+                if ((long)count * recordSize > activeManager.Length - activeManager.Position)
+                {
+                    lookupSubtable.isValid = false;
+                    count = 0;
+                }
+                lookupSubtable.nextUserData[i] = new ActivitySite[count];
+                for (int j = 0; j < count; j++)
+                {
+                    lookupSubtable.nextUserData[i][j] = ActivitySite.ViewAddin(activeManager, true, lookupSubtable.namesCache, lookupSubtable.urlHandle);
+                }
+            }            
+
+            // The coverage table is read last because seeking to it would lose the place in the
+            // inline pair set data.
+            if (substitutionPos > 0)
+            {
+                long lRead = activeManager.Seek(streamStart + substitutionPos, SeekOrigin.Begin);                
+                lookupSubtable.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+            }
+
+            return lookupSubtable;
+        }
+
+        public virtual string PublishClient()
+        {
+            return "Pair adjustment lookup - format 1";
+        }
+    }
+
+    /// <summary>
+    /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#6.2.2
+    /// </summary>
+    internal class PageEditor : IconCollection
+    {
+        private ControlLayout versionInstance;
+        private ControlLayout categoryHeader;
+        private ActivitySite[][] previousWrapper;        
+
+        internal PageEditor()
+            : base()
+        {
+        }
+
+        /// <summary>
+        /// Reads a pair positioning subtable in format 2: class records read inline, then coverage
+        /// and the two class definition tables.
+        /// </summary>
+        internal static PageEditor ProcessPartition(Stream activeManager)
+        {
+            long streamStart = activeManager.Position;
+            PageEditor lookupSubtable = new PageEditor();
+           
+            lookupSubtable.userDataHandle = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
+            ushort substitutionPos = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
+
+            lookupSubtable.namesCache = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
+            lookupSubtable.urlHandle = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
+
+            // In this layout these two words are the offsets to the class definition tables for
+            // the first and second glyph, read after coverage below.
+            ushort valFmtA = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
+            ushort valFmtB = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
+            ushort classmmtA = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
+            ushort classCount = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
+            // A Class2 record holds only value records, 16 bytes each for every non-zero value
+            // format; with both set a row of 3 classes is 96 bytes. When both formats are zero the
+            // size is zero and the bound always passes.
+            int recordSize = (lookupSubtable.namesCache != 0 ? 16 : 0) + (lookupSubtable.urlHandle != 0 ? 16 : 0);
+            if ((long)classmmtA * classCount * recordSize > activeManager.Length - activeManager.Position)
+            {
+                lookupSubtable.isValid = false;
+                classmmtA = 0;
+            }
+
+            lookupSubtable.previousWrapper = new ActivitySite[classmmtA][];
+            for (int i = 0; i < classmmtA; i++)
+            {                
+                lookupSubtable.previousWrapper[i] = new ActivitySite[classCount];
+                for (int j = 0; j < classCount; j++)
+                {
+                    lookupSubtable.previousWrapper[i][j] = ActivitySite.ViewAddin(activeManager, false, lookupSubtable.namesCache, lookupSubtable.urlHandle);
+                }
+            }
+
+            if (substitutionPos > 0)
+            {
+                long lRead = activeManager.Seek(streamStart + substitutionPos, SeekOrigin.Begin);                
+                lookupSubtable.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+            }
+
+            if (valFmtA > 0)
+            {
+                long lRead = activeManager.Seek(streamStart + valFmtA, SeekOrigin.Begin);
+                lookupSubtable.versionInstance = ControlLayout.ViewAddin(activeManager);                
+            }
+
+            if (valFmtB > 0)
+            {
+                long lRead = activeManager.Seek(streamStart + valFmtB, SeekOrigin.Begin);
+                lookupSubtable.categoryHeader = ControlLayout.ViewAddin(activeManager);                
+            }
+
+            return lookupSubtable;
+        }
+
+        public virtual string PublishClient()
+        {
+            return "Pair adjustment lookup - format 2";
+        }
+    }
+
+    /// <summary>
+    /// General class for pair value records and Class2Record...
+    /// </summary>
+    internal class ActivitySite : OtfTable
+    {
+        private ushort timerCount;     //second glyph, only in pair value records
+        private BitmapLayout variable;
+        private BitmapLayout pathCollection;
+       
+        public ActivitySite()
+            : base()
+        {}
+
+        /// <summary>
+        /// Reads one pair value record (parentSyncObject true, with the second glyph id) or one
+        /// Class2 record (false); a value record is present only when its value format is non-zero.
+        /// </summary>
+        internal static ActivitySite ViewAddin(Stream activeManager, bool parentSyncObject, ushort currentHandler, ushort variableInstance)
+        {            
+            ActivitySite lookupSubtable = new ActivitySite();
+
+            if (parentSyncObject == true)
+            {
+                lookupSubtable.timerCount = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
+            }
+
+            if (currentHandler != 0)
+            {
+                lookupSubtable.variable = BitmapLayout.ViewAddin(activeManager);
+            }
+
+            if (variableInstance != 0)
+            {
+                lookupSubtable.pathCollection = BitmapLayout.ViewAddin(activeManager);                
+            }
+
+            return lookupSubtable;
+        }
+    }
+
+    /// <summary>
+    /// Base class for the single adjustment positioning subtables; reads the format and creates the matching subtable...    
+    /// </summary>
+    internal class AssemblyDictionary : ActivatorToken
+    {
+        protected ushort userDataHandle;                  //Subtable format
+        protected ushort captionToken;        //Value format
+        protected ToolboxStack propStorePosition;                
+
+        public AssemblyDictionary()
+            : base()
+        {
+        }
+
+        internal ushort EditControl
+        {
+            get { return userDataHandle; }
+            set { userDataHandle = value; }
+        }
+
+        /// <summary>
+        /// Peeks at the format word and steps back, as for pair adjustment, so each reader starts
+        /// at the subtable start.
+        /// </summary>
+        internal static AssemblyDictionary ViewAddin(Stream activeManager)
+        {
+            long baseOffset = activeManager.Position;
+            AssemblyDictionary result = null;
+            bool formatValid = true;
+
+            ushort format = OtfTable.QuoteComponent(activeManager, ref formatValid);
+            if (formatValid)
+            {
+                long lRead = activeManager.Seek(-2, SeekOrigin.Current);
+                switch (format)
+                {
+                    case 1: //FORMAT 1
+                        result = TreeNodeLoader.FindDockingPane(activeManager);
+                        break;
+
+                    case 2: //FORMAT 2
+                        result = PackageSet.ProcessPartition(activeManager);
+                        break;
+
+                    default:
+                        break;
+                }
+            }
+
+            return result;
+        }
+    }
+
+    /// <summary>
+    /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#6.2.1
+    /// </summary>
+    internal class TreeNodeLoader : AssemblyDictionary
+    {
+        private BitmapLayout cancelCache; 
+
+        internal TreeNodeLoader()
+            : base()
+        {
+        }
+
+        /// <summary>
+        /// Reads a single positioning subtable in format 1: one value record shared by every
+        /// covered glyph, then the coverage table.
+        /// </summary>
+        internal static TreeNodeLoader FindDockingPane(Stream activeManager)
+        {
+            long streamStart = activeManager.Position;
+            TreeNodeLoader lookupSubtable = new TreeNodeLoader();
+          
+            lookupSubtable.userDataHandle = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
+            ushort substitutionPos = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
+            lookupSubtable.captionToken = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
+            // The value record is read inline before seeking to coverage, since it follows the
+            // header directly.
+            lookupSubtable.cancelCache = BitmapLayout.ViewAddin(activeManager);
+            
+            if (substitutionPos > 0)
+            {
+                long lRead = activeManager.Seek(streamStart + substitutionPos, SeekOrigin.Begin);                
+                lookupSubtable.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+            }
+
+        return lookupSubtable;
+        }
+
+        public virtual string PublishClient()
+        {
+            return "Single adjustment lookup - format 1";
+        }
+    }
+
+    /// <summary>
+    /// http://partners.adobe.com/public/developer/opentype/index_lookup.html#6.2.1
+    /// </summary>
+    internal class PackageSet : AssemblyDictionary
+    {
+        private BitmapLayout[] lineCache; 
+
+        internal PackageSet()
+            : base()
+        {
+        }
+
+        internal static PackageSet ProcessPartition(Stream activeManager)
+        {
+            long streamStart = activeManager.Position;
+            PackageSet lookupSubtable = new PackageSet();
+           
+            lookupSubtable.userDataHandle = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
+            ushort substitutionPos = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
+            lookupSubtable.captionToken = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
+            ushort codeCount = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
+            // Each value record read here takes 16 bytes, so valueCount * 16 is checked against
+            // the remaining bytes.
+            if ((long)codeCount * 16 > activeManager.Length - activeManager.Position)
+            {
+                lookupSubtable.isValid = false;
+                codeCount = 0;
+            }
+            
+            lookupSubtable.lineCache = new BitmapLayout[codeCount];
+            for (int i = 0; i < codeCount; i++)
+            {
+                lookupSubtable.lineCache[i] = BitmapLayout.ViewAddin(activeManager);
+            }
+
+            if (substitutionPos > 0)
+            {
+                long lRead = activeManager.Seek(streamStart + substitutionPos, SeekOrigin.Begin);                
+                lookupSubtable.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+            }
+
+            return lookupSubtable;
+        }
+
+        public virtual string PublishClient()
+        {
+            return "Single adjustment lookup - format 2";
+        }
+    }
+
+    /// <summary>
+    /// table with value...
+    /// </summary>
+    internal class BitmapLayout : OtfTable
+    {
+        private short syncObjectAvailable;
+        private short sessionMap;
+        private short uriLength;
+        private short dataDisposed;
+        
+        public BitmapLayout()
+            : base()
+        {
+        }
+
+        /// <summary>
+        /// Reads a value record at a fixed 16 bytes: four signed placement and advance values, then
+        /// four 16-bit words that are read and dropped. The value format is not consulted, so
+        /// exactly 16 bytes are always consumed.
+        /// </summary>
+        internal static BitmapLayout ViewAddin(Stream activeManager)
+        {
+            BitmapLayout result = new BitmapLayout();
+
+            result.syncObjectAvailable = OtfTable.QuoteView(activeManager, ref result.isValid);
+            result.sessionMap = OtfTable.QuoteView(activeManager, ref result.isValid);
+            result.uriLength = OtfTable.QuoteView(activeManager, ref result.isValid);
+            result.dataDisposed = OtfTable.QuoteView(activeManager, ref result.isValid);
+            
+            // These reads only advance the stream over the last four words; their values are
+            // discarded.
+            ushort dummy = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+            dummy = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+            dummy = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+            dummy = OtfTable.QuoteComponent(activeManager, ref result.isValid);
+
+            return result;
+        }
+    }
+}

@@ -1,0 +1,71 @@
+using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
+
+namespace GARSALIX.Components.PDF4NET.NetStandard
+{
+    internal class PageManager : IconSerializer
+    {
+        // Principal member variables
+        protected ushort userDataHandle;
+        private DockingPaneStack keywordsToken;
+
+        public PageManager()
+        {
+        }
+
+        internal ushort EditControl
+        {
+            get { return userDataHandle; }
+            set { userDataHandle = value; }
+        }
+
+        internal DockingPaneStack RemoveStream
+        {
+            get { return keywordsToken; }
+            set { keywordsToken = value; }
+        }
+
+        internal static PageManager ViewAddin(System.IO.Stream activeManager, DockingPaneStack parentSyncObject)
+        {
+            long startPos = activeManager.Position;
+            PageManager chain = null;
+            bool isValid = true;
+
+            ushort lookupType = OtfTable.QuoteComponent(activeManager, ref isValid);
+
+            if (isValid)
+            {
+                // Return back 2 bytes
+                long pos = activeManager.Seek(-2, System.IO.SeekOrigin.Current);
+                switch (lookupType)
+                {
+                    case 1:
+                        chain = PluginScope.FindDockingPane(activeManager);
+                        break;
+                    case 2:
+                        chain = ProjectSerializer.ProcessPartition(activeManager);
+                        break;
+                    case 3:
+                        chain = MethodLoader.SaveMethod(activeManager);
+                        break;
+                }
+            }
+
+            if (chain != null)
+            {
+                chain.keywordsToken = parentSyncObject;
+            }
+
+            return chain;
+        }
+
+        internal override ushort[] ClearMenu(params ushort[] activeManager)
+        {
+            return null;
+        }
+
+        public virtual string PublishClient()
+        {
+            return "Context lookup";
+        }
+    }
+}

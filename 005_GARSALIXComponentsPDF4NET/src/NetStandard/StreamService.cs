@@ -1,0 +1,163 @@
+using System;
+using System.IO;
+
+
+namespace GARSALIX.Components.PDF4NET.NetStandard
+{
+    /// <summary>
+    /// Reads font metrics files.
+    /// </summary>
+    internal class StreamService
+    {
+        /// <summary>
+        /// The path of the font metrics file.
+        /// </summary>
+        protected string filePath;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="StreamService"/> class.
+        /// </summary>
+        /// <param name="filePath">The file path.</param>
+        internal StreamService(string filePath)
+        {
+            this.filePath = filePath;
+        }
+
+        /// <summary>
+        /// Parses the font metrics file.
+        /// </summary>
+        /// <param name="stream">The stream.</param>
+        internal ImageAttribute CloneServer(Stream stream)
+        {
+            ContextCollection rdr = new ContextCollection(stream);
+            PaneToken tt = AddAddin(rdr);
+            DatabaseSettings extMetrics = ResolvePartition(rdr, (long)tt.extMetricsOffset);
+            //Font name     
+            string fontBaseName = OpenIcon(rdr, (long)tt.driverInfo);
+            if (fontBaseName == "")
+            {
+                int lastIndexOfSlash = filePath.LastIndexOf("\\");
+                lastIndexOfSlash = (lastIndexOfSlash == -1) ? 0 : (lastIndexOfSlash + 1);
+                int lastIndexOfDot = filePath.LastIndexOf(".");
+                lastIndexOfDot = (lastIndexOfDot == -1) ? filePath.Length : lastIndexOfDot;
+                fontBaseName = filePath.Substring(lastIndexOfSlash, lastIndexOfDot - lastIndexOfSlash);
+            }
+            int[] charWidths = ResolveDisk(rdr, (long)tt.extentTable, tt.firstChar, tt.lastChar);
+
+            ImageAttribute fnt = new ImageAttribute();
+            fnt.SplitSymbol = fontBaseName;
+            fnt.BuildWindow = ((tt.pitchAndFamily & 0x01) == 0x01) || (tt.avgWidth == tt.maxWidth);
+            fnt.AddConnection = tt.ascent;
+            fnt.RemoveMenu = extMetrics.capHeight;
+            fnt.CopyCondition = extMetrics.lowerCaseDescent;
+            fnt.DeployAction = new double[] { (fnt.BuildWindow ? -20 : -100), (-(extMetrics.lowerCaseDescent + 5)), (tt.maxWidth + 10), (tt.ascent + 5) };
+            fnt.DisposeReference = (extMetrics.slant / 10.0f);
+            fnt.EnableOutline = 80;
+            fnt.SortCommand = extMetrics.xHeight;
+            fnt.BuildEmulator = tt.firstChar;
+            fnt.PublishDatabase = tt.lastChar;
+            double w = 0;
+            for (int i = tt.firstChar; i <= tt.lastChar; i++)
+            {
+                fnt.InsertTreeNode[i] = charWidths[i - tt.firstChar];
+                if (i == 32)
+                {
+                    w = charWidths[i - tt.firstChar];
+                }
+            }
+            fnt.ViewContext = w;
+            return fnt;
+        }
+
+
+        private PaneToken AddAddin(MenuSet reader)
+        {
+            PaneToken tt = new PaneToken();
+            tt.version = reader.ResolvePartition();
+            tt.size = reader.ResolveDisk();
+            tt.copyright = reader.AddProcess(60);
+            tt.type = reader.ResolvePartition();
+            tt.points = reader.ResolvePartition();
+            tt.vertRes = reader.ResolvePartition();
+            tt.horizRes = reader.ResolvePartition();
+            tt.ascent = reader.ResolvePartition();
+            tt.internalLeading = reader.ResolvePartition();
+            tt.externalLeading = reader.ResolvePartition();
+            tt.italic = (byte)reader.ClearEditor();//sizeof(byte)
+            tt.underline = (byte)reader.ClearEditor();//sizeof(byte)
+            tt.strikeOut = (byte)reader.ClearEditor();//sizeof(byte)
+            tt.weight = reader.ResolvePartition();
+            tt.charSet = (byte)reader.ClearEditor();//sizeof(byte)
+            tt.pixWidth = reader.ResolvePartition();
+            tt.pixHeight = reader.ResolvePartition();
+            tt.pitchAndFamily = (byte)reader.ClearEditor();//sizeof(byte)
+            tt.avgWidth = reader.ResolvePartition();
+            tt.maxWidth = reader.ResolvePartition();
+            tt.firstChar = (byte)reader.ClearEditor();//sizeof(byte)
+            tt.lastChar = (byte)reader.ClearEditor();//sizeof(byte)
+            tt.defaultChar = (byte)reader.ClearEditor();//sizeof(byte)
+            tt.breakChar = (byte)reader.ClearEditor();//sizeof(byte)
+            tt.widthBytes = reader.ResolvePartition();
+            tt.device = reader.ResolveDisk();
+            tt.face = reader.ResolveDisk();
+            tt.bitsPointer = reader.ResolveDisk();
+            tt.bitsOffset = reader.ResolveDisk();
+            tt.sizeFields = reader.ResolvePartition();
+            tt.extMetricsOffset = reader.ResolveDisk();
+            tt.extentTable = reader.ResolveDisk();
+            tt.originTable = reader.ResolveDisk();
+            tt.pairKernTable = reader.ResolveDisk();
+            tt.trackKernTable = reader.ResolveDisk();
+            tt.driverInfo = reader.ResolveDisk();
+            return tt;
+        }
+
+        private DatabaseSettings ResolvePartition(MenuSet reader, long extMetricsOffset)
+        {
+            long lastCheck = reader.UncheckForm.Seek(extMetricsOffset, SeekOrigin.Begin);
+            DatabaseSettings nt = new DatabaseSettings();
+            nt.size = reader.ResolvePartition();
+            nt.scaleData = reader.AddProcess(12);
+            nt.capHeight = reader.ResolvePartition();
+            nt.xHeight = reader.ResolvePartition();
+            nt.lowerCaseAscent = reader.ResolvePartition();
+            nt.lowerCaseDescent = reader.ResolvePartition();
+            nt.slant = reader.AddAddin();
+            nt.superScript = reader.AddAddin();
+            nt.subScript = reader.AddAddin();
+            nt.superScriptSize = reader.AddAddin();
+            nt.subScriptSize = reader.AddAddin();
+            nt.underlineOffset = reader.AddAddin();
+            nt.underlineWidth = reader.AddAddin();
+            return nt;
+        }
+
+        private string OpenIcon(MenuSet reader, long offset)
+        {
+            long lastCheck = reader.UncheckForm.Seek(offset, SeekOrigin.Begin);
+
+            byte[] buffer = reader.AddProcess(256);
+
+            int length = 0;
+            for (; length < 256; length++)
+            {
+                if (buffer[length] == 0)
+                {
+                    break;
+                }
+            }
+            return MenuItemEditor.FindTreeNode.ResolveContext(buffer, 0, length);
+        }
+
+        private int[] ResolveDisk(MenuSet reader, long offset, byte startIndex, byte endIndex)
+        {
+            int[] glyphOffsets = new int[(endIndex - startIndex) + 1];
+            long lastCheck = reader.UncheckForm.Seek(offset, SeekOrigin.Begin);
+            for (int i = 0; i < glyphOffsets.Length; i++)
+            {
+                glyphOffsets[i] = reader.ResolvePartition();
+            }
+            return glyphOffsets;
+        }
+    }
+}

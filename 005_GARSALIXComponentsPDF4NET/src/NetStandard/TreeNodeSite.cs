@@ -1,0 +1,134 @@
+using GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+
+namespace GARSALIX.Components.PDF4NET.NetStandard {
+                
+        internal class TreeNodeSite : ActionStream {
+
+                private ToolboxStack propStorePosition;
+                private DriveToken[][] logInitialized;
+
+                internal TreeNodeSite() {
+                }
+
+                internal static TreeNodeSite FindDockingPane(Stream activeManager) {
+
+                        long position = activeManager.Position;
+
+                        TreeNodeSite lookup = new TreeNodeSite();
+                        lookup.userDataHandle = QuoteComponent(activeManager, ref lookup.isValid);
+                        ushort scCoverage = QuoteComponent(activeManager, ref lookup.isValid);
+                        ushort scCount = QuoteComponent(activeManager, ref lookup.isValid);
+
+                        ushort[] scOffArr = new ushort[scCount];
+                        CheckClient(activeManager, scOffArr, ref lookup.isValid);
+
+                        if (scCoverage > 0) {
+                                activeManager.Seek(position + scCoverage, SeekOrigin.Begin);
+                                lookup.propStorePosition = ToolboxStack.ViewAddin(activeManager);
+
+                        }
+
+                        lookup.logInitialized = new DriveToken[scCount][];
+                        for (int i = 0; i < scCount; i++) {
+                                if (scOffArr[i] == 0) {
+                                        continue;
+                                }
+
+                                long fp = activeManager.Seek(position + scOffArr[i], SeekOrigin.Begin);
+
+                                ushort rCount = QuoteComponent(activeManager, ref lookup.isValid);
+
+                                ushort[] rOffArr = new ushort[rCount];
+                                CheckClient(activeManager, rOffArr, ref lookup.isValid);
+
+                                lookup.logInitialized[i] = new DriveToken[rCount];
+                                for (int j = 0; j < rCount; j++) {
+                                        activeManager.Seek(position + scOffArr[i] + rOffArr[j], SeekOrigin.Begin);
+                                        lookup.logInitialized[i][j] = DriveToken.ViewAddin(activeManager);
+                                }
+                        }
+
+                        return lookup;
+                }
+
+                internal override ushort[] ClearMenu(params ushort[] activeManager) {
+
+                        List<ushort> list = new List<ushort>(activeManager.Length);
+
+                        for (int i = 0; i < activeManager.Length; i++) {
+                                
+                                bool bApply = false;
+                                int altScIdx = propStorePosition.SplitEmulator(activeManager[i]);
+                                if (altScIdx != -1 && altScIdx < logInitialized.Length) {
+                                       
+                                        DriveToken[] scRuleArr = logInitialized[altScIdx];
+                                        foreach (DriveToken scRule in scRuleArr) {
+
+                                                // Check if rule fires
+                                                int ip; int k;
+                                                for (ip = 0, k = i + 1; k < activeManager.Length && ip < scRule.ExitProject.Length; k++, ip++) {
+                                                        if (activeManager[k] != scRule.ExitProject[ip]) {
+                                                                break;
+                                                        }
+                                                }
+
+                                                if (ip != scRule.ExitProject.Length) {
+                                                        continue;
+                                                }
+                                                for (ip = 0, k = i - 1; k >= 0 && ip < scRule.ResolveOptions.Length; k--, ip++) {
+                                                        if (activeManager[k] != scRule.ResolveOptions[ip]) {
+                                                                break;
+                                                        }
+                                                }
+
+                                                if (ip != scRule.ResolveOptions.Length) {
+                                                        continue;
+                                                }
+                                                for (ip = 0, k = i + scRule.ExitProject.Length + 1; k < activeManager.Length && ip < scRule.CopyServer.Length; k++, ip++) {
+                                                        if (activeManager[k] != scRule.CopyServer[ip]) {
+                                                                break;
+                                                        }
+                                                }
+
+                                                if (ip != scRule.CopyServer.Length) {
+                                                        continue;
+                                                }
+
+                                                // Entire rule matches, apply
+                                                ushort[] substArr = scRule.DeleteWindow;
+                                                for (ip = 0; ip + 1 < substArr.Length; ip += 2) {
+                                                        
+                                                        ushort cur = substArr[ip];
+                                                        ushort seqIdx = substArr[ip+1];
+                                                        if (cur > scRule.ExitProject.Length) {
+                                                                continue;
+                                                        }
+                                                        ushort gid = (cur == 0 ? activeManager[i] : scRule.ExitProject[cur - 1]);
+                                                        if (seqIdx < ((ICollection) RemoveStream.CheckConnection.CopyTextFile).Count) {
+                                                                gid = (ushort)((DialogStream) RemoveStream.CheckConnection.CopyTextFile[seqIdx]).OpenStream(gid);
+                                                        }
+                                                        list.Add(gid);
+                                                }
+                                                bApply = true;
+                                                i += scRule.ExitProject.Length;
+                                                break;
+                                        }
+                                }
+
+                                if (!bApply) {
+                                        list.Add(activeManager[i]);
+                                }
+                        }
+
+                        return list.ToArray();
+                }
+
+                public override string PublishClient() {
+
+                        return "Chaining context lookup - format 1";
+                }
+        }
+}

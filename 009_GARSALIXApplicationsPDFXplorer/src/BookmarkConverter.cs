@@ -1,0 +1,71 @@
+namespace GARSALIX.Applications.PDFXplorer
+{
+    /// <summary>
+    /// Keeps the list of viewports and the underlying array in the same order; each override edits
+    /// both.
+    /// </summary>
+    public class         BookmarkConverter : System.Collections.ObjectModel.Collection < BitmapHelper >
+    {
+        private ReferenceType           keywordsID ;
+
+        public BookmarkConverter ()
+        {
+            keywordsID = new ReferenceType () ;
+        }
+        internal BookmarkConverter (ReferenceType keywordsID)
+        {
+            this.keywordsID = keywordsID ;
+
+            // Initialize items.
+            //
+            for (int   i = QueueHelper.SearchFile (12632) ; i < keywordsID.JoinTextFile ; i += QueueHelper.SearchFile (12636))
+            {
+                ConnectionList    viewportID = keywordsID[i] as ConnectionList ;
+                if (viewportID != null)
+                {
+                    BitmapHelper     viewport = new BitmapHelper (viewportID) ;
+                    // Calls the base insert directly so loading does not add the item to the array
+                    // a second time.
+                    base.InsertItem (i, viewport) ;
+                }
+            }
+        }
+        internal ReferenceType           ExtractControl
+        {
+            get
+            {
+                return keywordsID ;
+            }
+        }
+        protected override void InsertItem (int index, BitmapHelper newViewport)
+        {
+            base.InsertItem (index, newViewport) ;
+
+            // Insert in the view.
+            if (keywordsID.ConnectAction (newViewport.ToggleDialog) == QueueHelper.SearchFile (12628))
+            {
+                keywordsID.TestCondition (index, newViewport.ToggleDialog) ;
+            }
+        }
+        /// <summary>
+        /// Replacing an item changes only the list; the array keeps the old dictionary.
+        /// </summary>
+        protected override void SetItem (int index, BitmapHelper viewport)
+        {
+            base.SetItem (index, viewport) ;
+        }
+        protected override void RemoveItem (int index)
+        {
+            // The item is fetched before removal because its dictionary is needed afterwards to
+            // remove it from the array.
+            BitmapHelper     viewport = base[index] ;
+            base.RemoveItem (index);
+            keywordsID.ExitIcon (viewport.ToggleDialog) ;
+        }
+        protected override void ClearItems ()
+        {
+            base.ClearItems () ;
+            keywordsID.SearchNode () ;
+        }
+    }
+}

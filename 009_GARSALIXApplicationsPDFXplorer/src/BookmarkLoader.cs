@@ -1,0 +1,18 @@
+namespace GARSALIX.Applications.PDFXplorer
+{
+	/// <summary>
+	/// Base for codeword encoders; the default returns null for any input.
+	/// </summary>
+	internal class BookmarkLoader
+	{
+		public BookmarkLoader()
+		{
+		}
+
+		internal virtual byte[] ExtractControl(byte[] data)
+		{
+			return null;
+		}
+
+	}
+}

@@ -1,0 +1,14 @@
+using System.Drawing.Imaging;
+
+namespace GARSALIX.Applications.PDFXplorer {
+	public abstract class BuilderScope {
+		public BuilderScope( ) {
+		}
+		/// <summary>
+		/// Returns null by default; subclasses supply the parameter object.
+		/// </summary>
+		internal virtual ComponentLoader RebuildToolbar( ) {
+			return null;
+		}
+	} // BuilderScope
+}

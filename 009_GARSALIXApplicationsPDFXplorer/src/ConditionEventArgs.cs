@@ -1,0 +1,60 @@
+namespace GARSALIX.Applications.PDFXplorer
+{
+    /// <summary>
+    /// Members take implicit values 0 to 49 in declaration order. Inserting or reordering members
+    /// shifts every later value, which breaks stored or cast integers.
+    /// </summary>
+    public enum ConditionEventArgs
+    {
+        keywordsID,
+        windowAvailable,
+        firstCategory,
+        lastHandler,
+        previousLock,
+        uriSet,
+        urlCollection,
+        urlLength,
+        firstPropStore,
+        linePosition,
+        managerCache,
+        activeWrapper,
+        nextUrl,
+        activePropStore,
+        rootVariable,
+        versionMap,
+        pathCollection,
+        reasonList,
+        logCount,
+        nodeInitialized,
+        firstValues,
+        categoryCount,
+        cancelAvailable,
+        windowMap,
+        rootReason,
+        wrapperInitialized,
+        lineID,
+        keywordsList,
+        captionPosition,
+        propStoreInitialized,
+        dataMap,
+        activeLog,
+        handlerEnabled,
+        address,
+        captionCache,
+        nodeHeader,
+        lineCache,
+        nextCancel,
+        colorHeader,
+        idLength,
+        dataInitialized,
+        childLog,
+        keywordsDisposed,
+        containerToken,
+        lastOptions,
+        queryDisposed,
+        nameDisposed,
+        lastUserData,
+        messageLength,
+        firstReason
+    }
+}

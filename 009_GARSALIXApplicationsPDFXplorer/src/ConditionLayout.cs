@@ -1,0 +1,778 @@
+using System;
+using System.IO;
+
+namespace GARSALIX.Applications.PDFXplorer
+{
+    /// <summary>
+    /// Static helpers for form layout data: settings lookup up the parent chain, dialog defaults,
+    /// dotted names turned into nested nodes, typed field objects, and item placement written to
+    /// content streams.
+    /// </summary>
+    class ConditionLayout
+    {
+        public ConditionLayout()
+        {
+
+        }
+
+        /// <summary>
+        /// Move a reusable item based on Id from one list to another
+        /// </summary>
+        static void SearchFile(string keywordsID, ConnectionList windowAvailable, ConnectionList firstCategory)
+        {
+            // The move happens only when the source holds the item. The source slot is cleared
+            // before the target is set, so when both lists are the same the item stays in place.
+            ComponentLoader reuse = windowAvailable[keywordsID];
+            if (reuse != null)
+            {
+                windowAvailable[keywordsID] = null;
+                firstCategory[keywordsID] = reuse;
+            }
+        }
+
+        /// <summary>
+        /// Look up a string entry, walking up the parent chain while it is empty
+        /// </summary>
+        internal static string RebuildToolbar(ConnectionList keywordsID)
+        {
+            ConnectionList layout1;
+            layout1 = keywordsID[AspectSettings.userDataInitialized] as ConnectionList;
+            string layout_string = keywordsID.BuildEmulator(LineManager.ExtractControl(347048), "");
+            // Keeps climbing while the value is still empty and a parent exists. The first
+            // non-empty value found wins.
+            while (layout_string == "" && layout1 != null)
+            {
+                layout_string = layout1.BuildEmulator(LineManager.ExtractControl(347048), "");
+                // A node that is its own parent ends the walk, which prevents an endless loop.
+                if (layout1 != layout1[AspectSettings.userDataInitialized])
+                {
+                    layout1 = layout1[AspectSettings.userDataInitialized] as ConnectionList;
+                }
+                else
+                {
+                    break;
+                }
+            }
+            return layout_string;
+        }
+
+        /// <summary>
+        /// Find a dialog entry by name, or create a default one
+        /// </summary>
+        internal static ConnectionList ToggleDialog(ConnectionList keywordsID, string windowAvailable)
+        {
+            ConnectionList dialog = null;
+            ConnectionList windows = keywordsID[AspectSettings.previousNames] as ConnectionList;
+            if (windows != null)
+            {
+                ConnectionList window = windows[AspectSettings.containerDisposed] as ConnectionList;
+                if (window != null)
+                {
+                    ConnectionList dialog_pane = window[AspectSettings.captionHeader] as ConnectionList;
+                    if (dialog_pane != null)
+                    {
+                        ConnectionList dlg = dialog_pane[AspectSettings.addressInstance] as ConnectionList;
+                        if (dlg != null)
+                        {
+                            dialog = dlg[windowAvailable] as ConnectionList;
+                        }
+                    }
+                }
+            }
+            // Candidate names are tried in order: the requested one first, then the fixed
+            // fallbacks. The search stops once all four entries have been tried.
+            string[] dlg_names = new string[4] { windowAvailable, LineManager.ExtractControl(347055), LineManager.ExtractControl(347066), null };
+            int i = 0;
+            bool create_dialog = false;
+            while (dialog == null)
+            {
+                ConnectionList layoutx = keywordsID;
+                while (layoutx != null)
+                {
+                    ConnectionList dx1;
+                    dx1 = layoutx[AspectSettings.versionPosition] as ConnectionList;
+                    if (dx1 != null)
+                    {
+                        ConnectionList dlgx1;
+                        dlgx1 = dx1[AspectSettings.addressInstance] as ConnectionList;
+                        if (dlgx1 != null)
+                        {
+                            dialog = dlgx1.LoadReference(dlg_names[i], null);
+                        }
+                    }
+                    if (dialog != null)
+                    {
+                        break;
+                    }
+                    // A self-parented node ends the climb for the current candidate name.
+                    if (layoutx[AspectSettings.userDataInitialized] == layoutx)
+                    {
+                        break;
+                    }
+                    layoutx = layoutx[AspectSettings.userDataInitialized] as ConnectionList;
+                    // Set once the search has moved past the starting node, which means any dialog
+                    // found is inherited. It is then cached on the starting node below.
+                    create_dialog = true;
+                }
+                if (dialog != null)
+                {
+                    break;
+                }
+                i += 1;
+                if (i == dlg_names.Length)
+                {
+                    break;
+                }
+            }
+            // When nothing is found, defaults are built only for the recognised names. Any other
+            // name returns null.
+            if (dialog == null)
+            {
+                string layoutxx = windowAvailable;
+                if (layoutxx == LineManager.ExtractControl(347087))
+                {
+                    dialog = new ReferenceManager();
+                    dialog[AspectSettings.dataCount] = AspectSettings.addressInstance;
+                    dialog[AspectSettings.logDisposed] = AspectSettings.childValues;
+                    dialog[AspectSettings.currentNode] = AspectSettings.colorToken;
+                    dialog[AspectSettings.rootOptions] = AspectSettings.containerCache;
+                }
+                else if (layoutxx == LineManager.ExtractControl(347100))
+                {
+                    dialog = new ReferenceManager();
+                    dialog[AspectSettings.dataCount] = AspectSettings.addressInstance;
+                    dialog[AspectSettings.logDisposed] = AspectSettings.childValues;
+                    dialog[AspectSettings.currentNode] = AspectSettings.colorToken;
+                    dialog[AspectSettings.rootOptions] = AspectSettings.containerCache;
+                }
+                else if (layoutxx == LineManager.ExtractControl(347055))
+                {
+                    dialog = new ReferenceManager();
+                    dialog[AspectSettings.dataCount] = AspectSettings.addressInstance;
+                    dialog[AspectSettings.logDisposed] = AspectSettings.childValues;
+                    dialog[AspectSettings.currentNode] = AspectSettings.colorToken;
+                    dialog[AspectSettings.rootOptions] = AspectSettings.containerCache;
+                }
+                else if (layoutxx == LineManager.ExtractControl(347066))
+                {
+                    dialog = new ReferenceManager();
+                    dialog[AspectSettings.dataCount] = AspectSettings.addressInstance;
+                    dialog[AspectSettings.logDisposed] = AspectSettings.childValues;
+                    dialog[AspectSettings.currentNode] = AspectSettings.colorToken;
+                    dialog[AspectSettings.rootOptions] = AspectSettings.containerCache;
+                }
+                else if (layoutxx == LineManager.ExtractControl(347117))
+                {
+                    dialog = new ReferenceManager();
+                    dialog[AspectSettings.dataCount] = AspectSettings.addressInstance;
+                    dialog[AspectSettings.logDisposed] = AspectSettings.childValues;
+                    dialog[AspectSettings.currentNode] = AspectSettings.colorToken;
+                    dialog[AspectSettings.rootOptions] = AspectSettings.previousSyncObject;
+                }
+                else if (layoutxx == LineManager.ExtractControl(347128))
+                {
+                    dialog = new ReferenceManager();
+                    dialog[AspectSettings.dataCount] = AspectSettings.addressInstance;
+                    dialog[AspectSettings.logDisposed] = AspectSettings.childValues;
+                    dialog[AspectSettings.currentNode] = AspectSettings.colorToken;
+                    dialog[AspectSettings.rootOptions] = AspectSettings.previousSyncObject;
+                }
+            }
+            else
+            {
+                // Stores the inherited dialog on the starting node, creating the intermediate
+                // lists as needed, so the next lookup finds it directly.
+                if (create_dialog)
+                {
+                    ConnectionList dx2 = keywordsID[AspectSettings.versionPosition] as ConnectionList;
+                    if (dx2 == null)
+                    {
+                        dx2 = new ConnectionList();
+                        keywordsID[AspectSettings.versionPosition] = dx2;
+                    }
+                    ConnectionList dlgx2 = dx2[AspectSettings.addressInstance] as ConnectionList;
+                    if (dlgx2 == null)
+                    {
+                        dlgx2 = new ConnectionList();
+                        dx2[AspectSettings.addressInstance] = dlgx2;
+                    }
+                    dlgx2[windowAvailable] = dialog;
+                }
+            }
+            return dialog;
+        }
+
+        /// <summary>
+        /// Deploy the items of a list, descending into nested documents
+        /// </summary>
+        internal static void BuildFile(ReferenceType keywordsID, DialogScope windowAvailable, bool firstCategory)
+        {
+            for (int i = 0; i < keywordsID.JoinTextFile; i += 1)
+            {
+                ConnectionList layout1 = keywordsID[i] as ConnectionList;
+                if (layout1 != null)
+                {
+                    ReferenceType child2 = layout1[AspectSettings.filterToken] as ReferenceType;
+                    // A child list counts as a nested document only when its first entry has the
+                    // expected name and a non-empty value. Otherwise the item itself is deployed.
+                    bool is_document = child2 != null && child2.JoinTextFile > 0;
+                    if (is_document)
+                    {
+                        ConnectionList child2property = child2[0] as ConnectionList;
+                        if (child2property != null)
+                        {
+                            string child2property_name = child2property.BuildEmulator(LineManager.ExtractControl(2322), "");
+                            string child2property_value = child2property.BuildEmulator(LineManager.ExtractControl(24365), "");
+                            if (child2property_name != LineManager.ExtractControl(14638) || child2property_value.Length == 0)
+                            {
+                                is_document = false;
+                            }
+                        }
+                        else
+                        {
+                            is_document = false;
+                        }
+                    }
+                    if (is_document)
+                    {
+                        // Nested documents are flattened into the same target with the same flag.
+                        BuildFile(child2, windowAvailable, firstCategory);
+                    }
+                    else
+                    {
+                        AssemblyInvoker item = DeployEditor(layout1, true, firstCategory);
+                        windowAvailable.DeleteDomain(item);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Converts a dotted name into a chain of parent nodes and returns the topmost one
+        /// </summary>
+        internal static ConnectionList DeleteDomain(ConnectionList keywordsID)
+        {
+            string name_parts = keywordsID.BuildEmulator(LineManager.ExtractControl(24365), "");
+            // For "a.b.c", "c" stays on the given node, and "b" and "a" become new parents. The
+            // node for "a" is returned. A name without dots leaves the node unchanged apart from
+            // its own name.
+            string[] name_arr = name_parts.Split(new char[1] { '.' });
+            ConnectionList exec;
+            exec = keywordsID;
+            keywordsID[AspectSettings.currentFilter] = new SolutionService(name_arr[name_arr.Length - 1]);
+            for (int i = name_arr.Length - 2; i >= 0; i -= 1)
+            {
+                ReferenceManager node = new ReferenceManager();
+                node[AspectSettings.currentFilter] = new SolutionService(name_arr[i]);
+                // Each new parent receives a one-element child list holding the node below it, so
+                // the chain can be walked both ways.
+                exec[AspectSettings.userDataInitialized] = node;
+                ReferenceType children = new ReferenceType();
+                children.CheckDeployment(exec);
+                node[AspectSettings.filterToken] = children;
+                exec = node;
+            }
+            return exec;
+        }
+
+        /// <summary>
+        /// Deploy an object using layout
+        /// </summary>
+        internal static AssemblyInvoker DeployEditor(ConnectionList keywordsID, bool windowAvailable, bool firstCategory)
+        {
+            string name = keywordsID.BuildEmulator(LineManager.ExtractControl(24365), "");
+            string value = keywordsID.BuildEmulator(LineManager.ExtractControl(24030), "");
+            int version = keywordsID.ToggleMemory(LineManager.ExtractControl(28778), 0);
+            WindowSet @class = LoadOutline(value, version);
+            // An entry of this kind takes its name, type and flags from its parent when a parent
+            // list exists.
+            if (@class == WindowSet.urlLength)
+            {
+                if (keywordsID[AspectSettings.userDataInitialized] != null)
+                {
+                    ConnectionList layoutx = keywordsID[AspectSettings.userDataInitialized] as ConnectionList;
+                    if (layoutx != null)
+                    {
+                        name = layoutx.BuildEmulator(LineManager.ExtractControl(24365), "");
+                        value = layoutx.BuildEmulator(LineManager.ExtractControl(24030), "");
+                        version = layoutx.ToggleMemory(LineManager.ExtractControl(28778), 0);
+                        @class = LoadOutline(value, version);
+                    }
+                }
+            }
+            name = name.Replace(LineManager.ExtractControl(28772), LineManager.ExtractControl(28775));
+            if (name == "")
+            {
+                // An empty name becomes a fresh GUID, so every object gets a distinct name.
+                name = System.Guid.NewGuid().ToString();
+            }
+            AssemblyInvoker obj = null;
+            // Kinds not listed here, including the default from LoadOutline, return null.
+            switch (@class)
+            {
+                case WindowSet.keywordsID:
+                    obj = new ProcessDesigner(name, keywordsID, windowAvailable, firstCategory);
+                    break;
+                case WindowSet.windowAvailable:
+                    obj = new ViewTable(name, keywordsID, windowAvailable, firstCategory);
+                    break;
+                case WindowSet.firstCategory:
+                    obj = new DomainStack(name, keywordsID, windowAvailable, firstCategory);
+                    break;
+                case WindowSet.lastHandler:
+                    obj = new Selection(name, keywordsID, windowAvailable, firstCategory);
+                    break;
+                case WindowSet.previousLock:
+                    obj = new PluginConverter(name, keywordsID, windowAvailable, firstCategory);
+                    break;
+                case WindowSet.uriSet:
+                    obj = new NetworkFactory(name, keywordsID, windowAvailable, firstCategory);
+                    break;
+                case WindowSet.urlCollection:
+                    obj = new ContextProvider(name, keywordsID, windowAvailable, firstCategory);
+                    break;
+                case WindowSet.urlLength:
+                    obj = new AssemblyInvoker(name);
+                    break;
+            }
+            return obj;
+        }
+
+        /// <summary>
+        /// Determine the kind of object from its type name and flags
+        /// </summary>
+        static WindowSet LoadOutline(string keywordsID, int windowAvailable)
+        {
+            // The checks run in order and a later match overwrites an earlier one. Flags 0x48 on
+            // the second type name match three rules and end as lastHandler. Flags 0x28 end as
+            // firstCategory. A name with no matching rule keeps the default.
+            WindowSet obj = WindowSet.colorToken;
+            if (keywordsID == LineManager.ExtractControl(347171))
+            {
+                obj = WindowSet.keywordsID;
+            }
+            if (keywordsID == LineManager.ExtractControl(347178) && (windowAvailable & 0x20) == 0)
+            {
+                obj = WindowSet.windowAvailable;
+            }
+            if (keywordsID == LineManager.ExtractControl(347178) && (windowAvailable & 0x8) != 0 && (windowAvailable & 0x10) == 0)
+            {
+                obj = WindowSet.firstCategory;
+            }
+            if (keywordsID == LineManager.ExtractControl(347178) && (windowAvailable & 0x8) != 0 && (windowAvailable & 0x40) != 0)
+            {
+                obj = WindowSet.lastHandler;
+            }
+            if (keywordsID == LineManager.ExtractControl(347187) && (windowAvailable & 0x20) == 0)
+            {
+                obj = WindowSet.previousLock;
+            }
+            if (keywordsID == LineManager.ExtractControl(347187) && (windowAvailable & 0x8) != 0 && (windowAvailable & 0x10) == 0)
+            {
+                obj = WindowSet.uriSet;
+            }
+            if (keywordsID == LineManager.ExtractControl(347194))
+            {
+                obj = WindowSet.urlCollection;
+            }
+            return obj;
+        }
+
+
+        /// <summary>
+        /// Find the item of an entry in its window list
+        /// </summary>
+        internal static ViewEditor IncreaseXmlFile(AssistantConverter keywordsID, ConnectionList windowAvailable, bool firstCategory)
+        {
+            ViewEditor create = null;
+            ConnectionList windows = windowAvailable[AspectSettings.previousNames] as ConnectionList;
+            // The window list is built on demand, and only when a converter is supplied.
+            if (windows == null && keywordsID != null)
+            {
+                keywordsID.FormatRegistry(firstCategory);
+                windows = windowAvailable[AspectSettings.previousNames] as ConnectionList;
+            }
+            if (windows != null)
+            {
+                ConnectionList window = windows[AspectSettings.containerDisposed] as ConnectionList;
+                string window_name = windowAvailable.BuildEmulator(AspectSettings.keywordsEnabled, "");
+                // Without a window name, the window list itself is what is cast to the result.
+                if (window_name != "" && window != null)
+                {
+                    window = window[window_name] as ConnectionList;
+                }
+                create = window as ViewEditor;
+            }
+            if (create != null)
+            {
+                // Marks the found item before returning it to the caller.
+                create[AspectSettings.logDisposed] = AspectSettings.rootNames;
+            }
+            return create;
+        }
+
+
+        /// <summary>
+        /// Write the placement of an item to a stream
+        /// </summary>
+        internal static void OpenNetwork(AssistantConverter keywordsID, ConnectionList windowAvailable, Stream firstCategory, bool lastHandler, bool previousLock)
+        {
+            // For items of the first type, the item is skipped when no option list can be found on
+            // it or its parent and no key or value arrays exist.
+            if (lastHandler)
+            {
+                string self_type = "";
+                bool inherited = false;
+                if (windowAvailable[AspectSettings.logEnabled] != null)
+                {
+                    self_type = windowAvailable.BuildEmulator(AspectSettings.logEnabled, "");
+                }
+                else
+                {
+                    ConnectionList layoutx = windowAvailable[AspectSettings.userDataInitialized] as ConnectionList;
+                    if (layoutx != null)
+                    {
+                        self_type = layoutx.BuildEmulator(AspectSettings.logEnabled, "");
+                        inherited = true;
+                    }
+                }
+                if (self_type == LineManager.ExtractControl(347171))
+                {
+                    string enum_list = "";
+                    if (windowAvailable[AspectSettings.propStoreCollection] != null)
+                    {
+                        enum_list = windowAvailable.BuildEmulator(AspectSettings.propStoreCollection, "");
+                        // An empty local list falls back to the parent only when the type itself
+                        // was inherited.
+                        if (enum_list == "" && inherited)
+                        {
+                            ConnectionList layoutxx = windowAvailable[AspectSettings.userDataInitialized] as ConnectionList;
+                            enum_list = layoutxx.BuildEmulator(AspectSettings.propStoreCollection, "");
+                        }
+                    }
+                    else if (inherited)
+                    {
+                        ConnectionList layoutxx = windowAvailable[AspectSettings.userDataInitialized] as ConnectionList;
+                        enum_list = layoutxx.BuildEmulator(AspectSettings.propStoreCollection, "");
+                    }
+                    if (enum_list == "")
+                    {
+                        ConnectionList enums = windowAvailable[AspectSettings.outputEnabled] as ConnectionList;
+                        if (enums == null)
+                        {
+                            return;
+                        }
+                        ReferenceType key_list = enums[AspectSettings.nameMap] as ReferenceType;
+                        ReferenceType value_list = enums[AspectSettings.timerCollection] as ReferenceType;
+                        if (key_list == null && value_list == null)
+                        {
+                            return;
+                        }
+                    }
+                }
+            }
+            ReferenceType line = windowAvailable[AspectSettings.versionInitialized] as ReferenceType;
+            // A placement needs exactly four numbers. With any other count, or none, nothing is
+            // written.
+            if (line == null || line.JoinTextFile != 4)
+            {
+                return;
+            }
+            double line_x1 = line.OrderTreeNode(0);
+            double line_y1 = line.OrderTreeNode(1);
+            double line_x2 = line.OrderTreeNode(2);
+            double line_y2 = line.OrderTreeNode(3);
+            // Normalises the corners so their order does not matter. Corners (30, 40, 10, 20) give
+            // x = 10, y = 20, w = 20, h = 20.
+            double x = Math.Min(line_x1, line_x2);
+            double y = Math.Min(line_y1, line_y2);
+            double w = Math.Abs(line_x2 - line_x1);
+            double h = Math.Abs(line_y2 - line_y1);
+            ViewEditor rect = IncreaseXmlFile(keywordsID, windowAvailable, false);
+            // An item is written only when it has a window entry and its box is wider and taller
+            // than the thresholds. Otherwise neither the stream nor the resource lists change.
+            if (rect != null && w > QueueHelper.ToggleAssistant(61965) && h > QueueHelper.ToggleAssistant(61973))
+            {
+                ConnectionList mark = windowAvailable[AspectSettings.lockCollection] as ConnectionList;
+                ConnectionList lpsx = mark[AspectSettings.captionHeader] as ConnectionList;
+                // Looks for a resource dictionary up the parent chain. A new one is attached to
+                // the starting node only when no ancestor has one, so inherited dictionaries are
+                // shared, not copied.
+                if (lpsx == null)
+                {
+                    ConnectionList layoutx = mark;
+                    ConnectionList node = layoutx[AspectSettings.captionHeader] as ConnectionList;
+                    while (node == null)
+                    {
+                        layoutx = layoutx[AspectSettings.userDataInitialized] as ConnectionList;
+                        if (layoutx == null)
+                        {
+                            break;
+                        }
+                        node = layoutx[AspectSettings.captionHeader] as ConnectionList;
+                    }
+                    if (node == null)
+                    {
+                        lpsx = new ConnectionList();
+                        mark[AspectSettings.captionHeader] = lpsx;
+                    }
+                    else
+                    {
+                        lpsx = node;
+                    }
+                }
+                ConnectionList curves = lpsx[AspectSettings.lineInstance] as ConnectionList;
+                if (curves == null)
+                {
+                    curves = new ConnectionList();
+                    lpsx[AspectSettings.lineInstance] = curves;
+                }
+                double[] rect_list = null;
+                StoreScope lpsx2 = new StoreScope();
+                ReferenceType prop = rect[AspectSettings.lineList] as ReferenceType;
+                if (prop != null)
+                {
+                    rect_list = prop.IncreaseDomain();
+                    // Indexes 0 to 5 are read below, so a short array is zero-padded to the
+                    // required length. The padded array is stored back on the item, so later reads
+                    // see the full length.
+                    if (rect_list.Length < QueueHelper.SearchFile(61985))
+                    {
+                        double[] rect_list2 = new double[QueueHelper.SearchFile(61989)];
+                        Array.Copy(rect_list, rect_list2, rect_list.Length);
+                        rect_list = rect_list2;
+                        rect[AspectSettings.lineList] = new ReferenceType(rect_list);
+                    }
+                    lpsx2 = new StoreScope(rect_list[0], rect_list[1], rect_list[2], rect_list[3], rect_list[4], rect_list[5]);
+                }
+                ReferenceType orig_proportionals_prop = rect[AspectSettings.sessionHandle] as ReferenceType;
+                // A default proportional box is created once and stored on the item, so later
+                // placements of the same item reuse the same values.
+                if (orig_proportionals_prop == null)
+                {
+                    double[] ls = new double[QueueHelper.SearchFile(62017)];
+                    ls[QueueHelper.SearchFile(62021)] = QueueHelper.ToggleAssistant(62025);
+                    ls[QueueHelper.SearchFile(62033)] = QueueHelper.ToggleAssistant(62037);
+                    orig_proportionals_prop = new ReferenceType(ls);
+                    rect[AspectSettings.sessionHandle] = orig_proportionals_prop;
+                }
+                double[] orig_proportionals = orig_proportionals_prop.IncreaseDomain();
+                // The stored proportional box is mapped through the item's six-value matrix before
+                // scaling, so the scale factors use the transformed box.
+                orig_proportionals = lpsx2.SelectResource(orig_proportionals[0], orig_proportionals[1], orig_proportionals[2], orig_proportionals[3]);
+                // A box with zero width falls back to the constant and avoids dividing by zero.
+                // Otherwise the scale is the target width over the box width: w = 100 with corners
+                // 0 and 50 gives prop_x = 2.
+                double prop_x = orig_proportionals[0] == orig_proportionals[2] ? QueueHelper.ToggleAssistant(62077) : w / (orig_proportionals[2] - orig_proportionals[0]);
+                double prop_y = orig_proportionals[1] == orig_proportionals[3] ? QueueHelper.ToggleAssistant(62101) : h / (orig_proportionals[3] - orig_proportionals[1]);
+                // Shifts the origin so the box's first corner lands on (x, y). With x = 10, a
+                // first corner of 5 and prop_x = 2, the origin is 10 - 5 * 2 = 0.
+                double prop_orig_x = x - orig_proportionals[0] * prop_x;
+                double prop_orig_y = y - orig_proportionals[1] * prop_y;
+                // Positions the stream before the placement text is written, so the text lands at
+                // a fixed point, not after earlier writes.
+                firstCategory.Seek(QueueHelper.SearchFile(62117), (SeekOrigin)QueueHelper.SearchFile(62121));
+                PaneSerializer.SearchFile(firstCategory, LineManager.ExtractControl(347411));
+                PaneSerializer.RebuildToolbar(firstCategory, prop_x, prop_y, prop_orig_x, prop_orig_y);
+                PaneSerializer.SearchFile(firstCategory, LineManager.ExtractControl(347416));
+                int count = QueueHelper.SearchFile(62145);
+                // Finds the first unused name by counting up from the start value. If names for
+                // the start value and the next one are taken, the one after is used.
+                string name = LineManager.ExtractControl(347425) + count;
+                while (curves[name] != null)
+                {
+                    count += 1;
+                    name = LineManager.ExtractControl(347425) + count;
+                }
+                PaneSerializer.SearchFile(firstCategory, name + LineManager.ExtractControl(347432));
+                // The item is registered under the new name after its reference is written, so the
+                // next item placed in this dictionary gets a different name.
+                curves[name] = rect;
+            }
+        }
+
+
+        /// <summary>
+        /// Write the placement of an item to a stream, reusing its appearance where requested
+        /// </summary>
+        internal static void ListActivity(AssistantConverter keywordsID, ConnectionList windowAvailable, Stream firstCategory, bool lastHandler, bool previousLock)
+        {
+            if (lastHandler)
+            {
+                string self_type = "";
+                bool inherited = false;
+                if (windowAvailable[AspectSettings.logEnabled] != null)
+                {
+                    self_type = windowAvailable.BuildEmulator(AspectSettings.logEnabled, "");
+                }
+                else
+                {
+                    ConnectionList layoutx = windowAvailable[AspectSettings.userDataInitialized] as ConnectionList;
+                    if (layoutx != null)
+                    {
+                        self_type = layoutx.BuildEmulator(AspectSettings.logEnabled, "");
+                        inherited = true;
+                    }
+                }
+                if (self_type == LineManager.ExtractControl(347171))
+                {
+                    string enum_list = "";
+                    if (windowAvailable[AspectSettings.propStoreCollection] != null)
+                    {
+                        enum_list = windowAvailable.BuildEmulator(AspectSettings.propStoreCollection, "");
+                        if (enum_list == "" && inherited)
+                        {
+                            ConnectionList layoutxx = windowAvailable[AspectSettings.userDataInitialized] as ConnectionList;
+                            enum_list = layoutxx.BuildEmulator(AspectSettings.propStoreCollection, "");
+                        }
+                    }
+                    else if (inherited)
+                    {
+                        ConnectionList layoutxx = windowAvailable[AspectSettings.userDataInitialized] as ConnectionList;
+                        enum_list = layoutxx.BuildEmulator(AspectSettings.propStoreCollection, "");
+                    }
+                    if (enum_list == "")
+                    {
+                        ConnectionList enums = windowAvailable[AspectSettings.outputEnabled] as ConnectionList;
+                        if (enums == null)
+                        {
+                            return;
+                        }
+                        ReferenceType key_list = enums[AspectSettings.nameMap] as ReferenceType;
+                        ReferenceType value_list = enums[AspectSettings.timerCollection] as ReferenceType;
+                        if (key_list == null && value_list == null)
+                        {
+                            return;
+                        }
+                    }
+                }
+            }
+            ReferenceType line = windowAvailable[AspectSettings.versionInitialized] as ReferenceType;
+            if (line == null || line.JoinTextFile != 4)
+            {
+                return;
+            }
+            double line_x1 = line.OrderTreeNode(0);
+            double line_y1 = line.OrderTreeNode(1);
+            double line_x2 = line.OrderTreeNode(2);
+            double line_y2 = line.OrderTreeNode(3);
+            double x = Math.Min(line_x1, line_x2);
+            double y = Math.Min(line_y1, line_y2);
+            double w = Math.Abs(line_x2 - line_x1);
+            double h = Math.Abs(line_y2 - line_y1);
+            // The previousLock flag is passed through, so the window lookup follows the same mode
+            // as the inline writing below.
+            ViewEditor rect = IncreaseXmlFile(keywordsID, windowAvailable, previousLock ? true : false);
+            if (rect != null && w > QueueHelper.ToggleAssistant(62197) && h > QueueHelper.ToggleAssistant(62205))
+            {
+                ConnectionList mark = windowAvailable[AspectSettings.lockCollection] as ConnectionList;
+                ConnectionList lpsx = mark[AspectSettings.captionHeader] as ConnectionList;
+                if (lpsx == null)
+                {
+                    ConnectionList layoutxx = mark;
+                    ConnectionList node = layoutxx[AspectSettings.captionHeader] as ConnectionList;
+                    while (node == null)
+                    {
+                        layoutxx = layoutxx[AspectSettings.userDataInitialized] as ConnectionList;
+                        if (layoutxx == null)
+                        {
+                            break;
+                        }
+                        node = layoutxx[AspectSettings.captionHeader] as ConnectionList;
+                    }
+                    if (node == null)
+                    {
+                        lpsx = new ConnectionList();
+                        mark[AspectSettings.captionHeader] = lpsx;
+                    }
+                    else
+                    {
+                        lpsx = node;
+                    }
+                }
+                ConnectionList curves = lpsx[AspectSettings.lineInstance] as ConnectionList;
+                if (curves == null)
+                {
+                    curves = new ConnectionList();
+                    lpsx[AspectSettings.lineInstance] = curves;
+                }
+                double[] rect_list = null;
+                StoreScope lpsx2 = new StoreScope();
+                ReferenceType prop = rect[AspectSettings.lineList] as ReferenceType;
+                if (prop != null)
+                {
+                    rect_list = prop.IncreaseDomain();
+                    if (rect_list.Length < QueueHelper.SearchFile(62217))
+                    {
+                        double[] rect_list2 = new double[QueueHelper.SearchFile(62221)];
+                        Array.Copy(rect_list, rect_list2, rect_list.Length);
+                        rect_list = rect_list2;
+                        rect[AspectSettings.lineList] = new ReferenceType(rect_list);
+                    }
+                    lpsx2 = new StoreScope(rect_list[0], rect_list[1], rect_list[2], rect_list[3], rect_list[4], rect_list[5]);
+                }
+                ReferenceType orig_proportionals_prop = rect[AspectSettings.sessionHandle] as ReferenceType;
+                if (orig_proportionals_prop == null)
+                {
+                    double[] ls = new double[QueueHelper.SearchFile(62249)];
+                    ls[QueueHelper.SearchFile(62253)] = QueueHelper.ToggleAssistant(62257);
+                    ls[QueueHelper.SearchFile(62265)] = QueueHelper.ToggleAssistant(62269);
+                    orig_proportionals_prop = new ReferenceType(ls);
+                    rect[AspectSettings.sessionHandle] = orig_proportionals_prop;
+                }
+                double[] orig_proportionals = orig_proportionals_prop.IncreaseDomain();
+                orig_proportionals = lpsx2.SelectResource(orig_proportionals[0], orig_proportionals[1], orig_proportionals[2], orig_proportionals[3]);
+                double prop_x = orig_proportionals[0] == orig_proportionals[2] ? QueueHelper.ToggleAssistant(62309) : w / (orig_proportionals[2] - orig_proportionals[0]);
+                double prop_y = orig_proportionals[1] == orig_proportionals[3] ? QueueHelper.ToggleAssistant(62333) : h / (orig_proportionals[3] - orig_proportionals[1]);
+                double prop_orig_x = x - orig_proportionals[0] * prop_x;
+                double prop_orig_y = y - orig_proportionals[1] * prop_y;
+                firstCategory.Seek(QueueHelper.SearchFile(62349), (SeekOrigin)QueueHelper.SearchFile(62353));
+                PaneSerializer.SearchFile(firstCategory, LineManager.ExtractControl(347411));
+                PaneSerializer.RebuildToolbar(firstCategory, prop_x, prop_y, prop_orig_x, prop_orig_y);
+                PaneSerializer.SearchFile(firstCategory, LineManager.ExtractControl(347416));
+                // With previousLock set and the item's appearance present, the appearance content
+                // is written inline instead of being referenced by name. Its matrix is emitted
+                // first only when CheckBookmark is set.
+                if (previousLock && rect[(GroupEditor)FunctionToken.urlLength] != null)
+                {
+                    if (lpsx2.CheckBookmark)
+                    {
+                        PaneSerializer.RebuildToolbar(firstCategory, lpsx2.BuildFile, lpsx2.DeleteDomain, lpsx2.DeployEditor, lpsx2.LoadOutline, lpsx2.ToggleBitmap, lpsx2.IncreaseXmlFile);
+                        PaneSerializer.SearchFile(firstCategory, LineManager.ExtractControl(31891));
+                    }
+                    rect.Enable.WriteTo(firstCategory);
+                    ConnectionList attrs = lpsx[AspectSettings.addressInstance] as ConnectionList;
+                    if (attrs == null)
+                    {
+                        attrs = new ConnectionList();
+                        lpsx[AspectSettings.addressInstance] = attrs;
+                    }
+                    ConnectionList extra_attrs = rect[AspectSettings.captionHeader] as ConnectionList;
+                    ConnectionList lpsx_attrs = extra_attrs[AspectSettings.addressInstance] as ConnectionList;
+                    string[] attr_names = lpsx_attrs.HideNode;
+                    // Copies the appearance's resource entries into the page dictionary. An entry
+                    // with the same name is overwritten by the item's entry.
+                    foreach (string attr_name in attr_names)
+                    {
+                        attrs[attr_name] = lpsx_attrs[attr_name];
+                    }
+                }
+                else
+                {
+                    int count = QueueHelper.SearchFile(62421);
+                    string name = LineManager.ExtractControl(347425) + count;
+                    while (curves[name] != null)
+                    {
+                        count += 1;
+                        name = LineManager.ExtractControl(347425) + count;
+                    }
+                    PaneSerializer.SearchFile(firstCategory, name + LineManager.ExtractControl(31900));
+                    curves[name] = rect;
+                }
+                // The closing text is written in both branches, so inline and named output end the
+                // same way.
+                PaneSerializer.SearchFile(firstCategory, LineManager.ExtractControl(31909));
+            }
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace GARSALIX.Applications.PDFXplorer
+{
+    /// <summary>
+    /// Values are implicit, 0 to 4. Add new members only at the end to keep existing values.
+    /// </summary>
+    internal enum ConditionScope
+    {
+        keywordsID,
+        windowAvailable,
+        firstCategory,
+        lastHandler,
+        previousLock
+    }
+}

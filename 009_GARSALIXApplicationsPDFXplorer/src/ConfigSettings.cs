@@ -1,0 +1,40 @@
+using GARSALIX.Applications.PDFXplorer.Shapes;
+using GARSALIX.Components.PDF4NET;
+using GARSALIX.Components.PDF4NET.PDFFile;
+using GARSALIX.Components.PDF4NET.IO;
+
+namespace GARSALIX.Applications.PDFXplorer
+{
+	/// <summary>
+	/// Base entry holding two loaders and a one-character Type tag set by subclasses. Label stays
+	/// null until assigned.
+	/// </summary>
+	internal class ConfigSettings
+	{
+		public ConfigSettings(ComponentLoader keywordsID, ComponentLoader windowAvailable)
+		{
+			Owner = keywordsID;
+			Data = windowAvailable;
+		}
+		public ComponentLoader Owner
+		{
+			get;
+			set;
+		}
+		public ComponentLoader Data
+		{
+			get;
+			set;
+		}
+		public char Type
+		{
+			get;
+			set;
+		}
+		public string Label
+		{
+			get;
+			set;
+		}
+	}
+}

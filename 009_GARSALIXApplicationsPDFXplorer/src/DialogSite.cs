@@ -1,0 +1,9 @@
+namespace GARSALIX.Applications.PDFXplorer
+{
+	public class DialogSite : IconOptions	
+	{
+		public DialogSite (string message) : base(message)
+		{
+		}
+	}	
+}

@@ -1,0 +1,49 @@
+namespace GARSALIX.Applications.PDFXplorer {
+ using System.IO;
+ /// <summary>
+ /// Collection mirrored into an underlying array; adds and removals are applied to both.
+ /// </summary>
+ public class Directory : System.Collections.ObjectModel.Collection<EditorManager> {
+  private ReferenceType keywordsID;
+  public Directory() {
+   this.keywordsID = new ReferenceType();
+  }
+  internal Directory(ReferenceType keywordsID) {
+   this.keywordsID = keywordsID;
+   // Non-dictionary entries are skipped while the base index still uses the array position, so
+   // positions can drift from the list.
+   for (int memento = QueueHelper.SearchFile(12512); memento < keywordsID.JoinTextFile; memento += QueueHelper.SearchFile(12516)) {
+    ConnectionList array = keywordsID[memento] as ConnectionList;
+    if (array != null) {
+     EditorManager port = new EditorManager(array);
+     // Calling base here avoids re-inserting into the array the item was read from.
+     base.InsertItem(memento, port);
+    }
+   }
+  }
+  internal ReferenceType ExtractControl {
+   get {
+    return this.keywordsID;
+   }
+  }
+  protected override void InsertItem(int index, EditorManager numberFormat) {
+   base.InsertItem(index, numberFormat);
+   // Inserts into the array only when the dictionary is not already present, avoiding duplicates.
+   if (this.keywordsID.ConnectAction(numberFormat.ExtractControl) == QueueHelper.SearchFile(12508)) this.keywordsID.TestCondition(index, numberFormat.ExtractControl);
+  }
+  protected override void SetItem(int index, EditorManager viewport) {
+   // Replacement updates only the list; the array keeps the old entry.
+   base.SetItem(index, viewport);
+  }
+  protected override void RemoveItem(int index) {
+   EditorManager removed = this[index];
+   base.RemoveItem(index);
+   // Removes by identity of the wrapped dictionary, not by index.
+   this.keywordsID.ExitIcon(removed.ExtractControl);
+  }
+  protected override void ClearItems() {
+   base.ClearItems();
+   this.keywordsID.SearchNode();
+  }
+ }
+}

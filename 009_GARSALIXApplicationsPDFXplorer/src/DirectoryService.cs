@@ -1,0 +1,7 @@
+namespace GARSALIX.Applications.PDFXplorer
+{
+    /// <summary>
+    /// Callback that receives only a gs object.
+    /// </summary>
+    internal delegate void DirectoryService(ConditionFactory gs);
+}

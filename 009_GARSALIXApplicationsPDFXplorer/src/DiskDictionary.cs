@@ -1,0 +1,16 @@
+namespace GARSALIX.Applications.PDFXplorer
+{
+	public class DiskDictionary : MemoryService
+	{
+		// Constructor
+		public DiskDictionary()
+		{
+			keywordsID[AspectSettings.dataCount] = (ComponentLoader)AspectSettings.idList;
+		}
+
+		/// <summary>
+		/// Uses the given connection list as is, without reading shared settings.
+		/// </summary>
+		internal DiskDictionary(ConnectionList keywordsID) { this.keywordsID = keywordsID; }
+	}
+}

@@ -1,0 +1,38 @@
+namespace GARSALIX.Applications.PDFXplorer
+{
+    /// <summary>
+    /// Loader that sets its defaults in the constructors and hands out DialogDictionary objects
+    /// tied to itself.
+    /// </summary>
+    public class DomainLoader : BitmapInvoker
+    {
+        private MenuItemAttribute logCount;
+        /// <summary>
+        /// The public constructor also registers two settings on the shared ReferenceType; the
+        /// internal one below does not.
+        /// </summary>
+        public DomainLoader(MenuItemAttribute keywordsID) : base(new ReferenceType())
+        {
+            logCount = keywordsID;
+            urlLength = (StoreStream)QueueHelper.SearchFile(1379962);
+            lastHandler = LineManager.ExtractControl(372348);
+            previousLock = LineManager.ExtractControl(372355);
+            JoinTextFile.CheckDeployment(AspectSettings.addressEnabled);
+            JoinTextFile.CheckDeployment(AspectSettings.idToken);
+        }
+        /// <summary>
+        /// Sets the same three defaults as the public constructor, but keeps the passed
+        /// ReferenceType and stores no MenuItemAttribute.
+        /// </summary>
+        internal DomainLoader(ReferenceType keywordsID) : base(keywordsID) { urlLength = (StoreStream)QueueHelper.SearchFile(1379966); lastHandler = LineManager.ExtractControl(372348); previousLock = LineManager.ExtractControl(372355); }
+        /// <summary>
+        /// Null when the base object is not a ReferenceType, because of the "as" cast.
+        /// </summary>
+        internal ReferenceType JoinTextFile { get { return DisconnectBitmap as ReferenceType; } }
+        public MenuItemAttribute FindDialog { get { return logCount; } }
+        /// <summary>
+        /// The argument is not used; every call returns a new object tied to this loader.
+        /// </summary>
+        internal override MethodSerializer BatchBuildToolbar(double[] keywordsID) { return new DialogDictionary(this); }
+    }
+}

@@ -1,0 +1,14 @@
+namespace GARSALIX.Applications.PDFXplorer
+{
+    /// <summary>
+    /// Values are implicit, 0 to 4. Append new members at the end.
+    /// </summary>
+    internal enum DomainQueue
+    {
+        keywordsID,
+        windowAvailable,
+        firstCategory,
+        lastHandler,
+        previousLock
+    }
+}

@@ -1,0 +1,9 @@
+namespace GARSALIX.Applications.PDFXplorer
+{
+    public class DriveCollection : IconOptions
+    {
+        public DriveCollection(string message) : base(message)
+        {
+        }
+    }
+}

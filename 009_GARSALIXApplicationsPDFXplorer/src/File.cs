@@ -1,0 +1,83 @@
+using System;
+namespace GARSALIX.Applications.PDFXplorer
+{
+	/// <summary>
+	/// Named embedded data item; both the name and the bytes are required.
+	/// </summary>
+	public class File
+	{
+		private BitmapService _bitBlt;
+		
+		public File()
+		{
+			_bitBlt = new BitmapService();
+			_bitBlt.AllocateMenu = new SymbolConverter();
+			_bitBlt.AllocateMenu.DetachSolution = new AspectTable();
+		}
+		
+		public File(string update, byte[] generics) : this()
+		{
+			ProcessOutline = update;
+			DetachSolution = generics;
+		}
+		
+		/// <summary>
+		/// Builds on an existing set, so the byte payload comes from that set instead of the
+		/// defaults.
+		/// </summary>
+		internal File(string update, MethodStack generics)
+		{
+			_bitBlt = new BitmapService(generics);
+			ProcessOutline = update;
+		}
+		
+		
+		// internal property
+		// -----------------
+		internal BitmapService FindCondition
+		{
+			get{return(_bitBlt);}
+			set{_bitBlt = value;}
+		}
+		
+		
+		// public properties
+		// -----------------
+		public string ProcessOutline
+		{
+			get{return(_bitBlt.DetachSolution);}
+			set
+			{
+				// Null and empty names are both rejected.
+				if (string.IsNullOrEmpty(value))
+					throw new ArgumentNullException(DeploymentProvider.FindCondition(580243));
+				_bitBlt.DetachSolution = value;
+			}
+		}
+		
+		public byte[] DetachSolution
+		{
+			get{return(_bitBlt.AllocateMenu.DetachSolution.ProcessOutline);}
+			set
+			{
+				// Null payload is rejected; an empty array is accepted.
+				if (value==null)
+					throw new ArgumentNullException();
+				_bitBlt.AllocateMenu.DetachSolution.ProcessOutline = value;
+			}
+		}
+		
+		public string AllocateStub
+		{
+			get{return(_bitBlt.AllocateMenu.DetachSolution.DetachSolution);}
+			set
+			{
+				if (string.IsNullOrEmpty(value))
+					throw new ArgumentNullException(DeploymentProvider.FindCondition(561618), DeploymentProvider.FindCondition(561635));
+				_bitBlt.AllocateMenu.DetachSolution.DetachSolution = value;
+			}
+		}
+
+	}
+
+}

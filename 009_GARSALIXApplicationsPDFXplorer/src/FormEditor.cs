@@ -1,0 +1,23 @@
+namespace GARSALIX.Applications.PDFXplorer
+{
+    /// <summary>
+    /// Values are implicit, 0 to 13. Reordering shifts the value of every later member.
+    /// </summary>
+    public enum FormEditor
+    {
+        keywordsID,
+        windowAvailable,
+        firstCategory,
+        lastHandler,
+        previousLock,
+        uriSet,
+        urlCollection,
+        urlLength,
+        firstPropStore,
+        linePosition,
+        managerCache,
+        activeWrapper,
+        nextUrl,
+        activePropStore
+    }
+}

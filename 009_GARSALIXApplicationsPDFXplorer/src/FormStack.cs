@@ -1,0 +1,7 @@
+namespace GARSALIX.Applications.PDFXplorer
+{
+    /// <summary>
+    /// Same parameter shape as DeviceToken, but a distinct delegate type.
+    /// </summary>
+    internal delegate void FormStack(OutlineStream path, ConditionFactory gs, TextFileInfo fillMode, bool isTextPath);
+}

@@ -1,0 +1,20 @@
+namespace GARSALIX.Applications.PDFXplorer
+{
+    /// <summary>
+    /// Values are implicit, 0 to 10. Reordering changes the numeric value of every later member.
+    /// </summary>
+    internal enum FunctionFactory
+    {
+        keywordsID,
+        windowAvailable,
+        firstCategory,
+        lastHandler,
+        previousLock,
+        uriSet,
+        urlCollection,
+        urlLength,
+        firstPropStore,
+        linePosition,
+        managerCache
+    }
+}

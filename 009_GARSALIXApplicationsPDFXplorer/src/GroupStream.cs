@@ -1,0 +1,80 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+
+namespace GARSALIX.Applications.PDFXplorer
+{
+	/// <summary>
+	/// Keeps a list of actions in step with a backing array of their dictionaries.
+	/// </summary>
+	public class GroupStream : Collection<PageResolver>
+	{
+		private ReferenceType keywordsID;
+
+		internal ReferenceType ExtractControl => keywordsID;
+
+		public GroupStream()
+		{
+			keywordsID = new ReferenceType();
+		}
+
+		/// <summary>
+		/// The shared map makes a dictionary that is referenced more than once resolve to one
+		/// action object, and it keeps cycles from recursing without end.
+		/// </summary>
+		internal GroupStream(ReferenceType keywordsID, Dictionary<ConnectionList, PageResolver> windowAvailable)
+		{
+			PageResolver pageResolver = null;
+			this.keywordsID = keywordsID;
+			for (var i = QueueHelper.SearchFile(48405); i < keywordsID.JoinTextFile; i += QueueHelper.SearchFile(48409))
+			{
+				if (keywordsID[i] is ConnectionList connectionList)
+				{
+					if (windowAvailable.ContainsKey(connectionList))
+					{
+						pageResolver = windowAvailable[connectionList];
+					}
+					else
+					{
+						pageResolver = PageResolver.OpenNetwork(connectionList, windowAvailable);
+					}
+					// Only dictionary elements become items, but each is inserted at its array
+					// index, so any other element in the array would move later items out of line.
+					base.InsertItem(i, pageResolver);
+				}
+			}
+		}
+
+		protected override void InsertItem(int index, PageResolver newAction)
+		{
+			base.InsertItem(index, newAction);
+			// The dictionary is written into the array only when the array does not already hold
+			// it, so loaded items are not added twice.
+			if (keywordsID.ConnectAction(newAction.ToggleBitmap) == QueueHelper.SearchFile(48401))
+			{
+				keywordsID.TestCondition(index, newAction.ToggleBitmap);
+			}
+		}
+
+		/// <summary>
+		/// Replacing an item leaves the backing array unchanged.
+		/// </summary>
+		protected override void SetItem(int index, PageResolver action)
+		{
+			base.SetItem(index, action);
+		}
+
+		protected override void RemoveItem(int index)
+		{
+			PageResolver removed = this[index];
+			base.RemoveItem(index);
+			// The dictionary is removed from the array by identity, not by position.
+			keywordsID.ExitIcon(removed.ToggleBitmap);
+		}
+
+		protected override void ClearItems()
+		{
+			base.ClearItems();
+			keywordsID.SearchNode();
+		}
+	}
+}

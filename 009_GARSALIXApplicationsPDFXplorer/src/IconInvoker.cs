@@ -1,0 +1,15 @@
+namespace GARSALIX.Applications.PDFXplorer
+{
+    /// <summary>
+    /// Values are implicit, 0 to 5. Append new members at the end.
+    /// </summary>
+    public enum IconInvoker
+    {
+        keywordsID,
+        windowAvailable,
+        firstCategory,
+        lastHandler,
+        previousLock,
+        uriSet
+    }
+}

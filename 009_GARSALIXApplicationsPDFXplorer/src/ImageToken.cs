@@ -1,0 +1,354 @@
+using System.Collections.Generic;
+
+namespace GARSALIX.Applications.PDFXplorer
+{
+    /// <summary>
+    /// Tree of number keys to objects. Each node holds either a flat list of key/value pairs or a
+    /// list of child nodes, and each child records the lowest and highest key it covers.
+    /// </summary>
+    internal class ImageToken
+    {
+        ConnectionList keywordsID;
+
+        /// <summary>
+        /// Builds an empty tree: a root whose single child owns an empty pair list plus a two-entry
+        /// range array.
+        /// </summary>
+        internal ImageToken()
+        {
+            ReferenceManager atom = new ReferenceManager();
+
+            atom[AspectSettings.messageEnabled] = new ReferenceType();
+
+            ReferenceType keywordsHeader = new ReferenceType();
+            keywordsHeader.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(1872838)));
+            keywordsHeader.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(1872846)));
+
+            atom[AspectSettings.keywordsHeader] = keywordsHeader;
+
+            ReferenceType filterToken = new ReferenceType();
+            filterToken.CheckDeployment(atom);
+
+            keywordsID = new ReferenceManager();
+            keywordsID[AspectSettings.filterToken] = filterToken;
+        }
+
+        /// <summary>
+        /// Wraps a tree that already exists without checking its shape.
+        /// </summary>
+        internal ImageToken(ConnectionList keywordsID)
+        {
+            this.keywordsID = keywordsID;
+        }
+
+        internal ConnectionList ExtractControl
+        {
+            get { return keywordsID; }
+        }
+
+        /// <summary>
+        /// Adds a key/value pair. A root that holds pairs directly is updated in place; otherwise
+        /// the child path for the key is found first.
+        /// </summary>
+        internal void SearchFile(int keywordsID, ComponentLoader windowAvailable)
+        {
+            if (this.keywordsID[AspectSettings.messageEnabled] != null)
+            {
+                ToggleAssistant(this.keywordsID[AspectSettings.messageEnabled] as ReferenceType, keywordsID, windowAvailable);
+            }
+            else
+            {
+                ReferenceType rowCount = this.keywordsID[AspectSettings.filterToken] as ReferenceType;
+                // The path runs from the root down to the leaf that should hold the key. The range
+                // bounds along it are widened before the pair is added.
+                List<ConnectionList> stack = DeployEditor(rowCount, keywordsID);
+                LoadOutline(stack, keywordsID);
+
+                // The last node on the path is the leaf. A leaf without a pair list gets an empty
+                // one.
+                ConnectionList current = stack[stack.Count - QueueHelper.SearchFile(1872690)];
+
+                ReferenceType data = current[AspectSettings.messageEnabled]
+                    as ReferenceType;
+
+                if (data == null)
+                {
+                    data = new ReferenceType();
+                    current[AspectSettings.messageEnabled] = data;
+                }
+
+                ToggleAssistant(data, keywordsID, windowAvailable);
+            }
+        }
+
+        /// <summary>
+        /// Removes the pair for a key if present. Range bounds are left as they were after removal.
+        /// </summary>
+        internal void RebuildToolbar(int keywordsID)
+        {
+            if (this.keywordsID[AspectSettings.messageEnabled] != null)
+            {
+                BuildFile(this.keywordsID[AspectSettings.messageEnabled] as ReferenceType, keywordsID);
+            }
+            else
+            {
+                ReferenceType nextPane = this.keywordsID[AspectSettings.filterToken] as ReferenceType;
+
+                List<ConnectionList> range = ToggleBitmap(nextPane, keywordsID);
+                // The path ends in null when no child range holds the key; nothing is removed
+                // then.
+                ConnectionList target = range[range.Count - QueueHelper.SearchFile(1872694)];
+
+                if (target != null)
+                {
+                    ReferenceType pane = target[AspectSettings.messageEnabled]
+                        as ReferenceType;
+
+                    BuildFile(pane, keywordsID);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns the value stored for a key, or null when the key is absent or no child range
+        /// holds it.
+        /// </summary>
+        internal ComponentLoader ToggleDialog(int keywordsID)
+        {
+            ComponentLoader eventData = null;
+
+            if (this.keywordsID[AspectSettings.messageEnabled] != null)
+            {
+                eventData = DeleteDomain(this.keywordsID[AspectSettings.messageEnabled]
+                    as ReferenceType, keywordsID);
+            }
+            else
+            {
+                ReferenceType windowAvailable = this.keywordsID[AspectSettings.filterToken]
+                    as ReferenceType;
+
+                List<ConnectionList> firstCategory = ToggleBitmap(windowAvailable, keywordsID);
+                ConnectionList end = firstCategory[firstCategory.Count - QueueHelper.SearchFile(1872698)];
+
+                if (end != null)
+                {
+                    ReferenceType name = end[AspectSettings.messageEnabled] as ReferenceType;
+
+                    eventData = DeleteDomain(name, keywordsID);
+                }
+            }
+
+            return eventData;
+        }
+
+        /// <summary>
+        /// Pairs are stored flat as key, value, key, value. The scan stops at the first larger key,
+        /// so the list stays sorted by key. A key that is already present is inserted again, not
+        /// replaced.
+        /// </summary>
+        private void ToggleAssistant(ReferenceType keywordsID, int windowAvailable,
+            ComponentLoader firstCategory)
+        {
+            int index = QueueHelper.SearchFile(1872702);
+            index = QueueHelper.SearchFile(1872706);
+
+            while (index < keywordsID.JoinTextFile)
+            {
+                ImageLoader data = keywordsID[index]
+                    as ImageLoader;
+
+                if (data.EditPage > windowAvailable) { break; }
+
+                index += QueueHelper.SearchFile(1872710);
+            }
+
+            keywordsID.TestCondition(index, new ImageLoader(windowAvailable));
+
+            keywordsID.TestCondition(index + QueueHelper.SearchFile(1872714), firstCategory);
+        }
+
+        /// <summary>
+        /// Only the first matching pair is removed. The value goes first, so the key's index is
+        /// still right when the key itself is removed.
+        /// </summary>
+        private void BuildFile(ReferenceType keywordsID, int windowAvailable)
+        {
+            int index = QueueHelper.SearchFile(1872718);
+            index = QueueHelper.SearchFile(1872722);
+
+            while (index < keywordsID.JoinTextFile)
+            {
+                ImageLoader data = keywordsID[index]
+                    as ImageLoader;
+
+                if (data.EditPage == windowAvailable)
+                {
+                    keywordsID.DisposeDockingPane(index + QueueHelper.SearchFile(1872726));
+
+                    keywordsID.DisposeDockingPane(index);
+
+                    return;
+                }
+
+                index += QueueHelper.SearchFile(1872730);
+            }
+        }
+
+        /// <summary>
+        /// Linear scan over key slots only; the value follows its key in the next slot.
+        /// </summary>
+        private ComponentLoader DeleteDomain(ReferenceType keywordsID, int windowAvailable)
+        {
+            ComponentLoader value = null;
+
+            for (int index = QueueHelper.SearchFile(1872734); index < keywordsID.JoinTextFile; index += QueueHelper.SearchFile(1872742))
+            {
+                ImageLoader wrapEnabled = keywordsID[index]
+                    as ImageLoader;
+
+                if (wrapEnabled.EditPage == windowAvailable)
+                {
+                    value = keywordsID[index + QueueHelper.SearchFile(1872738)];
+
+                    break;
+                }
+            }
+
+            return value;
+        }
+
+        private List<ConnectionList> DeployEditor(ReferenceType keywordsID,
+            int windowAvailable)
+        {
+            List<ConnectionList> state =
+                new List<ConnectionList>();
+
+            DeployEditor(keywordsID, windowAvailable, state);
+
+            return state;
+        }
+
+        /// <summary>
+        /// Walks down by taking the first child whose upper bound is not below the key. When the
+        /// key is above every child, the last child is taken, so an insert always finds a leaf.
+        /// </summary>
+        private void DeployEditor(ReferenceType keywordsID, int windowAvailable,
+          List<ConnectionList> firstCategory)
+        {
+            ConnectionList aR = null;
+
+            for (int index = QueueHelper.SearchFile(1872746); index < keywordsID.JoinTextFile; index += QueueHelper.SearchFile(1872766))
+            {
+                aR = null;
+
+                ConnectionList range = keywordsID[index]
+                    as ConnectionList;
+
+                ReferenceType number = range[AspectSettings.keywordsHeader]
+                    as ReferenceType;
+
+                // Each child's range array holds the lower bound then the upper bound.
+                int rangeArgs = (int)(number[QueueHelper.SearchFile(1872750)] as ImageLoader).EditPage;
+                int que = (int)(number[QueueHelper.SearchFile(1872754)] as ImageLoader).EditPage;
+
+                if ((windowAvailable > que ? 1 : 0) == QueueHelper.SearchFile(1872758))
+                { aR = range; }
+                else
+                {
+                    if (index == keywordsID.JoinTextFile - QueueHelper.SearchFile(1872762))
+                    { aR = range; }
+                }
+
+                if (aR != null)
+                {
+                    firstCategory.Add(aR);
+
+                    ReferenceType bd = aR[AspectSettings.filterToken] as ReferenceType;
+
+                    if (bd != null) { DeployEditor(bd, windowAvailable, firstCategory); }
+
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Stretches each node's bounds on the path to include the new key and sets the range
+        /// array's flag after any change.
+        /// </summary>
+        private void LoadOutline(List<ConnectionList> keywordsID, int windowAvailable)
+        {
+            for (int index = QueueHelper.SearchFile(1872770); index < keywordsID.Count; index += QueueHelper.SearchFile(1872798))
+            {
+                ReferenceType citation = keywordsID[index][AspectSettings.keywordsHeader]
+                    as ReferenceType;
+
+                int eventData = (int)(citation[QueueHelper.SearchFile(1872774)] as ImageLoader).EditPage;
+                int wrapEnabled = (int)(citation[QueueHelper.SearchFile(1872778)] as ImageLoader).EditPage;
+
+                if (windowAvailable < eventData)
+                {
+                    (citation[QueueHelper.SearchFile(1872782)] as ImageLoader).EditPage = windowAvailable;
+                    citation.NavigateStub = QueueHelper.SearchFile(1872786) != 0;
+                }
+
+                if (windowAvailable > wrapEnabled)
+                {
+                    (citation[QueueHelper.SearchFile(1872790)] as ImageLoader).EditPage = windowAvailable;
+                    citation.NavigateStub = QueueHelper.SearchFile(1872794) != 0;
+                }
+            }
+        }
+
+        private List<ConnectionList> ToggleBitmap(ReferenceType keywordsID,
+            int windowAvailable)
+        {
+            List<ConnectionList> data =
+                new List<ConnectionList>();
+
+            ToggleBitmap(keywordsID, windowAvailable, data);
+
+            return data;
+        }
+
+        /// <summary>
+        /// Unlike the insert path, only a child whose range actually contains the key is followed.
+        /// If none matches, null is added at the end as a not-found marker.
+        /// </summary>
+        private void ToggleBitmap(ReferenceType keywordsID, int windowAvailable,
+           List<ConnectionList> firstCategory)
+        {
+            bool next = QueueHelper.SearchFile(1872802) != 0;
+            for (int index = QueueHelper.SearchFile(1872806); index < keywordsID.JoinTextFile; index += QueueHelper.SearchFile(1872830))
+            {
+                ConnectionList archetype = keywordsID[index]
+                    as ConnectionList;
+
+                ReferenceType bF = archetype[AspectSettings.keywordsHeader]
+                    as ReferenceType;
+
+                int wizardInfo = (int)(bF[QueueHelper.SearchFile(1872810)] as ImageLoader).EditPage;
+                int eventData = (int)(bF[QueueHelper.SearchFile(1872814)] as ImageLoader).EditPage;
+
+                if ((windowAvailable < wizardInfo ? QueueHelper.SearchFile(1872822) : ((windowAvailable > eventData ? 1 : 0) == QueueHelper.SearchFile(1872818) ? 1 : 0)) != 0)
+                {
+                    firstCategory.Add(archetype);
+
+                    ReferenceType pane = archetype[AspectSettings.filterToken]
+                        as ReferenceType;
+
+                    if (pane != null)
+                    {
+                        ToggleBitmap(pane, windowAvailable, firstCategory);
+                    }
+
+                    next = QueueHelper.SearchFile(1872826) != 0;
+
+                    break;
+                }
+            }
+
+            if ((next ? 1 : 0) == QueueHelper.SearchFile(1872834)) { firstCategory.Add(null); }
+        }
+    }
+}

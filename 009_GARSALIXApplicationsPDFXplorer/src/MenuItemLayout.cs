@@ -1,0 +1,27 @@
+using System;
+using GARSALIX.Components.PDF4NET;
+using GARSALIX.Components.PDF4NET.PDFFile;
+using GARSALIX.Components.PDF4NET.IO;
+using ActiproSoftware.SyntaxEditor;
+using GARSALIX.Components.PDF4NET.Graphics;
+
+namespace GARSALIX.Applications.PDFXplorer
+{
+	/// <summary>
+	/// Entry in the recorded list that carries a GroupEditor key; the constructor fixes its Type
+	/// tag.
+	/// </summary>
+	internal class MenuItemLayout : ConfigSettings
+	{
+		public MenuItemLayout(ComponentLoader keywordsID, ComponentLoader windowAvailable, GroupEditor firstCategory) : base(keywordsID, windowAvailable)
+		{
+			Key = firstCategory;
+			Type = (char)QueueHelper.SearchFile(2671499);
+		}
+		public GroupEditor Key
+		{
+			get;
+			set;
+		}
+	}
+}

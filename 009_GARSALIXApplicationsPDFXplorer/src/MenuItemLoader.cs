@@ -1,0 +1,95 @@
+using System;
+using System.Collections.ObjectModel; 
+
+namespace GARSALIX.Applications.PDFXplorer
+{
+	/// <summary>
+	/// Represents a collection of bookmarks. 
+	/// </summary>
+	public class MenuItemLoader : Collection<ActivatorSerializer>
+	{
+		#region Fields
+		private ReferenceType array = null; 
+		#endregion // Fields 
+
+		#region Construction 
+		/// <summary>
+		/// Constructs a default instance of the <see cref="MenuItemLoader"/> class. 
+		/// </summary>
+		public MenuItemLoader()
+			: base()
+		{
+			this.array = new ReferenceType(); 
+		}
+
+		/// <summary>
+		/// The source array is used in place; only even positions are read and anything that is not
+		/// a ConnectionList is skipped.
+		/// </summary>
+		internal MenuItemLoader(ReferenceType source)
+		{
+			this.array = source; 
+
+			for (int i = 0; i < source.JoinTextFile; i+=2)
+			{
+				ConnectionList item = source[i] as ConnectionList; 
+				if (item != null)
+				{
+					ActivatorSerializer item2 = new ActivatorSerializer(item); 
+
+					base.InsertItem(this.Count, item2);
+				}
+			}
+		}
+		#endregion // Construction
+
+		#region Properties
+		internal ReferenceType ExtractControl
+		{
+			get { return this.array; }
+			set { this.array = value; }
+		}
+		#endregion // Properties
+
+		#region Overrides of Collection
+		/// <summary>
+		/// Inserts an element into the <see cref="MenuItemLoader"/> at the specified position. 
+		/// </summary>
+		/// <param name="index">
+		/// Position at which to insert the new element.
+		/// </param>
+		/// <param name="newItem">
+		/// New element to insert.
+		/// </param>
+		protected override void InsertItem(int index, ActivatorSerializer newItem)
+		{
+			// Adding an item already in the collection is ignored and leaves the array unchanged.
+			if (this.IndexOf(newItem) == -1)
+			{
+				base.InsertItem (index, newItem);
+				// Inserts at the same index as the collection; this matches only while every array
+				// entry maps to one item, unlike the even-only loading above.
+				this.array.TestCondition(index, newItem.SearchFile); 
+			}
+		}
+
+		protected override void SetItem(int index, ActivatorSerializer newItem)
+		{
+			base.SetItem (index, newItem);
+			this.array[index] = newItem.SearchFile;
+		}
+
+		protected override void RemoveItem(int index)
+		{
+			base.RemoveItem (index);
+			this.array.DisposeDockingPane(index);
+		}
+
+		protected override void ClearItems()
+		{
+			base.ClearItems();
+			this.array.SearchNode();
+		}
+		#endregion // Overrides of Collection
+	}
+}

@@ -1,0 +1,11 @@
+namespace GARSALIX.Applications.PDFXplorer
+{
+    /// <summary>
+    /// Two members with implicit values 0 and 1.
+    /// </summary>
+    public enum NodeQueue
+    {
+        keywordsID,
+        windowAvailable
+    }
+}

@@ -1,0 +1,641 @@
+using System;
+using System.Linq;
+
+namespace GARSALIX.Applications.PDFXplorer
+{
+    /// <summary>
+    /// Six-value affine transform laid out as [a b c d e f], mapping (x, y) to (a*x + c*y + e, b*x
+    /// + d*y + f). The default state is the identity 1 0 0 1 0 0.
+    /// </summary>
+    public class StoreScope
+    {
+        private double keywordsID;
+        private double windowAvailable;
+        private double firstCategory;
+        private double lastHandler;
+        private double previousLock;
+        private double uriSet;
+
+        public StoreScope()
+        {
+            this.keywordsID = 1;
+            this.windowAvailable = 0;
+            this.firstCategory = 0;
+            this.lastHandler = 1;
+            this.previousLock = 0;
+            this.uriSet = 0;
+        }
+
+        public StoreScope(double keywordsID, double windowAvailable, double firstCategory, double lastHandler,
+                          double previousLock, double uriSet)
+        {
+            this.keywordsID = keywordsID;
+            this.windowAvailable = windowAvailable;
+            this.firstCategory = firstCategory;
+            this.lastHandler = lastHandler;
+            this.previousLock = previousLock;
+            this.uriSet = uriSet;
+        }
+
+        /// <summary>
+        /// Reads elements 0 to 5 in order, so the array needs at least six entries or this throws
+        /// IndexOutOfRangeException.
+        /// </summary>
+        internal StoreScope(double[] keywordsID)
+        {
+            this.keywordsID = keywordsID[0];
+            this.windowAvailable = keywordsID[1];
+            this.firstCategory = keywordsID[2];
+            this.lastHandler = keywordsID[3];
+            this.previousLock = keywordsID[4];
+            this.uriSet = keywordsID[5];
+        }
+
+        /// <summary>
+        /// A null source leaves the identity that the chained parameterless constructor set.
+        /// </summary>
+        public StoreScope(StoreScope keywordsID) : this()
+        {
+            if (keywordsID != null)
+            {
+                this.keywordsID = keywordsID.BuildFile;
+                this.windowAvailable = keywordsID.DeleteDomain;
+                this.firstCategory = keywordsID.DeployEditor;
+                this.lastHandler = keywordsID.LoadOutline;
+                this.previousLock = keywordsID.ToggleBitmap;
+                this.uriSet = keywordsID.IncreaseXmlFile;
+            }
+        }
+
+        public double BuildFile
+        {
+            get
+            {
+                return this.keywordsID;
+            }
+            set
+            {
+                this.keywordsID = value;
+            }
+        }
+
+        public double DeleteDomain
+        {
+            get
+            {
+                return this.windowAvailable;
+            }
+            set
+            {
+                this.windowAvailable = value;
+            }
+        }
+
+        public double DeployEditor
+        {
+            get
+            {
+                return this.firstCategory;
+            }
+            set
+            {
+                this.firstCategory = value;
+            }
+        }
+
+        public double LoadOutline
+        {
+            get
+            {
+                return this.lastHandler;
+            }
+            set
+            {
+                this.lastHandler = value;
+            }
+        }
+
+        public double ToggleBitmap
+        {
+            get
+            {
+                return this.previousLock;
+            }
+            set
+            {
+                this.previousLock = value;
+            }
+        }
+
+        public double IncreaseXmlFile
+        {
+            get
+            {
+                return this.uriSet;
+            }
+            set
+            {
+                this.uriSet = value;
+            }
+        }
+
+        /// <summary>
+        /// Length of the first column (a, b), which is the x scale factor when no skew is present.
+        /// The single-axis branches skip the square root, so a = -3, b = 0 gives 3 exactly.
+        /// </summary>
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        public double OpenNetwork
+        {
+            get
+            {
+                if (this.windowAvailable == 0)
+                {
+                    return this.keywordsID > 0? this.keywordsID : -this.keywordsID;
+                }
+                else if (this.keywordsID == 0)
+                {
+                    return this.windowAvailable > 0? this.windowAvailable : -this.windowAvailable;
+                }
+                else
+                    return Math.Sqrt(this.keywordsID * this.keywordsID + this.windowAvailable * this.windowAvailable);
+            }
+        }
+
+        /// <summary>
+        /// Length of the second column (c, d), which is the y scale factor. For example c = 4, d =
+        /// 3 gives 5.
+        /// </summary>
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        public double ListActivity
+        {
+            get
+            {
+                if (this.firstCategory == 0)
+                {
+                    return this.lastHandler > 0? this.lastHandler : -this.lastHandler;
+                }
+                else if (this.lastHandler == 0)
+                {
+                    return this.firstCategory > 0? this.firstCategory : -this.firstCategory;
+                }
+                else
+                    return Math.Sqrt(this.firstCategory * this.firstCategory + this.lastHandler * this.lastHandler);
+            }
+        }
+
+        /// <summary>
+        /// Square root of |det|, which is the geometric mean scale. For example a = 2, d = 8 with b
+        /// = c = 0 gives 4.
+        /// </summary>
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        public double AttachView
+        {
+            get
+            {
+                return Math.Sqrt(Math.Abs(this.keywordsID * this.lastHandler - this.windowAvailable * this.firstCategory));
+            }
+        }
+
+        /// <summary>
+        /// True when the transform is axis-aligned (b and c near 0) or a pure 90-degree-style swap
+        /// (a and d near 0). The 1e-5 tolerance absorbs rounding from cos and sin.
+        /// </summary>
+        internal bool ExitProject
+        {
+            get
+            {
+                return (Math.Abs(this.windowAvailable) < 1e-5 && Math.Abs(this.firstCategory) < 1e-5) || (Math.Abs(this.keywordsID) < 1e-5 && Math.Abs(this.lastHandler) < 1e-5);
+            }
+        }
+
+        /// <summary>
+        /// This is an exact comparison with no tolerance, so a rotation by 360 degrees, for
+        /// example, is not reported as identity.
+        /// </summary>
+        internal bool CheckBookmark
+        {
+            get
+            {
+                return ((this.keywordsID == 1) && (this.windowAvailable == 0) && (this.firstCategory == 0) && (this.lastHandler == 1) && (this.previousLock == 0)) && (this.uriSet == 0)
+                    ? true
+                    : false;
+            }
+        }
+
+        /// <summary>
+        /// Inverts in place using the adjugate over the determinant. A singular matrix (det 0)
+        /// gives infinite or NaN values rather than an exception. The translation is computed from
+        /// the new linear part, so the inverse linear values must be ready before the last two
+        /// assignments.
+        /// </summary>
+        public void ResolvePane()
+        {
+            double backPath = 1 / (this.keywordsID * this.lastHandler - this.windowAvailable * this.firstCategory);
+
+            double g00b = backPath * this.lastHandler;
+            double g01b = -backPath * this.windowAvailable;
+            double g10b = -backPath * this.firstCategory;
+            double g11b = backPath * this.keywordsID;
+            double t0b = -this.previousLock * g00b - this.uriSet * g10b;
+            double t1b = -this.previousLock * g01b - this.uriSet * g11b;
+
+            this.keywordsID = g00b;
+            this.windowAvailable = g01b;
+            this.firstCategory = g10b;
+            this.lastHandler = g11b;
+            this.previousLock = t0b;
+            this.uriSet = t1b;
+        }
+
+        /// <summary>
+        /// Defaults to prepending, so the argument is applied to points before this transform.
+        /// </summary>
+        public void OpenOutline(StoreScope keywordsID)
+        {
+            this.OpenOutline(keywordsID, true);
+        }
+
+        /// <summary>
+        /// When true the result is this * arg, which applies arg first. When false the result is
+        /// arg * this, which applies this first. All six results are computed into locals before
+        /// any field is overwritten, because every formula reads the old fields.
+        /// </summary>
+        public void OpenOutline(StoreScope keywordsID, bool windowAvailable)
+        {
+            double g00b, g01b, g10b, g11b, t0b, t1b;
+            if (windowAvailable == true)
+            {
+                g00b = this.keywordsID * keywordsID.keywordsID + this.firstCategory * keywordsID.windowAvailable;
+                g01b = this.windowAvailable * keywordsID.keywordsID + this.lastHandler * keywordsID.windowAvailable;
+                t0b = this.keywordsID * keywordsID.previousLock + this.firstCategory * keywordsID.uriSet + this.previousLock;
+                g10b = this.keywordsID * keywordsID.firstCategory + this.firstCategory * keywordsID.lastHandler;
+                g11b = this.windowAvailable * keywordsID.firstCategory + this.lastHandler * keywordsID.lastHandler;
+                t1b = this.windowAvailable * keywordsID.previousLock + this.lastHandler * keywordsID.uriSet + this.uriSet;
+            }
+            else
+            {
+                g00b = this.keywordsID * keywordsID.keywordsID + this.windowAvailable * keywordsID.firstCategory;
+                g01b = this.keywordsID * keywordsID.windowAvailable + this.windowAvailable * keywordsID.lastHandler;
+                g10b = this.firstCategory * keywordsID.keywordsID + this.lastHandler * keywordsID.firstCategory;
+                g11b = this.firstCategory * keywordsID.windowAvailable + this.lastHandler * keywordsID.lastHandler;
+                t0b = this.previousLock * keywordsID.keywordsID + this.uriSet * keywordsID.firstCategory + keywordsID.previousLock;
+                t1b = this.previousLock * keywordsID.windowAvailable + this.uriSet * keywordsID.lastHandler + keywordsID.uriSet;
+            }
+
+            this.keywordsID = g00b;
+            this.windowAvailable = g01b;
+            this.firstCategory = g10b;
+            this.lastHandler = g11b;
+            this.previousLock = t0b;
+            this.uriSet = t1b;
+        }
+
+        /// <summary>
+        /// Appends a translation, so it moves points after the existing mapping.
+        /// </summary>
+        public void JoinStub(double keywordsID, double windowAvailable)
+        {
+            StoreScope g = new StoreScope(1, 0, 0, 1, keywordsID, windowAvailable);
+            this.OpenOutline(g, false);
+        }
+
+        /// <summary>
+        /// The angle is in degrees and the rotation is appended. For example, 90 gives c = 0 and s
+        /// = 1, which maps (1, 0) to (0, 1).
+        /// </summary>
+        public void FormatTextFile(double keywordsID)
+        {
+            double c = Math.Cos(Math.PI * keywordsID / 180);
+            double s = Math.Sin(Math.PI * keywordsID / 180);
+            StoreScope g = new StoreScope(c, s, -s, c, 0, 0);
+            this.OpenOutline(g, false);
+        }
+
+        /// <summary>
+        /// Appends a per-axis scale applied after the existing mapping.
+        /// </summary>
+        public void DisableOutline(double keywordsID, double windowAvailable)
+        {
+            StoreScope g = new StoreScope(keywordsID, 0, 0, windowAvailable, 0, 0);
+            this.OpenOutline(g, false);
+        }
+
+        public void SortEmulator(PartitionCollection[] keywordsID)
+        {
+            for (int i = 0; i < keywordsID.Length; i++)
+            {
+                this.DeleteEditor(keywordsID[i]);
+            }
+        }
+
+        public void SortEmulator(double[] keywordsID)
+        {
+            this.SortEmulator(keywordsID, 0, keywordsID.Length);
+        }
+
+        /// <summary>
+        /// Transforms interleaved x,y pairs in place, starting at windowAvailable over
+        /// firstCategory values. An odd trailing value is left untouched. Both new coordinates are
+        /// computed before either is written, because y depends on the old x.
+        /// </summary>
+        public void SortEmulator(double[] keywordsID, int windowAvailable, int firstCategory)
+        {
+            double x, y;
+            int c = windowAvailable;
+            while (c < windowAvailable + firstCategory - 1)
+            {
+                x = this.keywordsID * keywordsID[c] + this.firstCategory * keywordsID[(c + 1)] + this.previousLock;
+                y = this.windowAvailable * keywordsID[c] + this.lastHandler * keywordsID[(c + 1)] + this.uriSet;
+
+                keywordsID[c] = x;
+                keywordsID[(c + 1)] = y;
+                c = c + 2;
+            }
+        }
+
+        /// <summary>
+        /// Applies only the linear part, with no translation, so these values are treated as
+        /// direction vectors.
+        /// </summary>
+        public void PublishReference(PartitionCollection[] keywordsID)
+        {
+            for (int i = 0; i < keywordsID.Length; i++)
+            {
+                keywordsID[i] = this.SaveComponent(keywordsID[i]);
+            }
+        }
+
+        public PartitionCollection BatchBuildToolbar(double keywordsID, double windowAvailable)
+        {
+            PartitionCollection result = new PartitionCollection(keywordsID, windowAvailable);
+            this.DeleteEditor(result);
+            return result;
+        }
+
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        public void BatchBuildToolbar(ref double keywordsID, ref double windowAvailable)
+        {
+            double x, y;
+
+            x = this.keywordsID * keywordsID + this.firstCategory * windowAvailable + this.previousLock;
+            y = this.windowAvailable * keywordsID + this.lastHandler * windowAvailable + this.uriSet;
+
+            keywordsID = x;
+            windowAvailable = y;
+        }
+
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        public void BatchBuildToolbar(double keywordsID, double windowAvailable, out double firstCategory, out double lastHandler)
+        {
+            firstCategory = this.keywordsID * keywordsID + this.firstCategory * windowAvailable + this.previousLock;
+            lastHandler = this.windowAvailable * keywordsID + this.lastHandler * windowAvailable + this.uriSet;
+        }
+
+        /// <summary>
+        /// True when the off-diagonal terms are under 1/100 of their diagonal partners, so the
+        /// transform can be treated as non-rotated.
+        /// </summary>
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        public bool BuildDevice()
+        {
+            return (Math.Abs(this.DeleteDomain * 1e2) < Math.Abs(this.BuildFile)) && (Math.Abs(this.DeployEditor * 1e2) < Math.Abs(this.LoadOutline));
+        }
+
+        /// <summary>
+        /// The opposite check: the diagonal terms are negligible next to b and c, which means a
+        /// near-quarter-turn layout.
+        /// </summary>
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        public bool IncreaseForm()
+        {
+            return (Math.Abs(this.BuildFile * 1e2) < Math.Abs(this.DeleteDomain)) && (Math.Abs(this.LoadOutline * 1e2) < Math.Abs(this.DeployEditor));
+        }
+
+        public PartitionCollection BatchBuildToolbar(PartitionCollection keywordsID)
+        {
+            return this.BatchBuildToolbar(keywordsID.keywordsID, keywordsID.windowAvailable);
+        }
+
+        /// <summary>
+        /// Linear part only. Translation is ignored, as suits vectors or distances.
+        /// </summary>
+        public PartitionCollection SaveComponent(double keywordsID, double windowAvailable)
+        {
+            PartitionCollection result = new PartitionCollection();
+            result.SearchFile = this.keywordsID * keywordsID + this.firstCategory * windowAvailable;
+            result.RebuildToolbar = this.windowAvailable * keywordsID + this.lastHandler * windowAvailable;
+            return result;
+        }
+
+        public PartitionCollection SaveComponent(PartitionCollection keywordsID)
+        {
+            return this.SaveComponent(keywordsID.SearchFile, keywordsID.RebuildToolbar);
+        }
+
+        public PartitionCollection NavigateAssembly(PartitionCollection keywordsID)
+        {
+            return this.NavigateAssembly(keywordsID.SearchFile, keywordsID.RebuildToolbar);
+        }
+
+        /// <summary>
+        /// Maps a point back through the inverse without building it. The x formula divides by det,
+        /// so a singular transform yields NaN or infinity. y is then recovered from whichever row
+        /// has a nonzero coefficient, falling back to d when c is 0.
+        /// </summary>
+        public PartitionCollection NavigateAssembly(double keywordsID, double windowAvailable)
+        {
+            PartitionCollection result = new PartitionCollection();
+            result.SearchFile = (this.lastHandler * (keywordsID - this.previousLock) - this.firstCategory * (windowAvailable - this.uriSet)) / (this.lastHandler * this.keywordsID - this.firstCategory * this.windowAvailable);
+            if (this.firstCategory != 0)
+            {
+                result.RebuildToolbar = (keywordsID - this.previousLock - this.keywordsID * result.SearchFile) / this.firstCategory;
+            }
+            else
+            {
+                result.RebuildToolbar = (windowAvailable - this.uriSet - this.windowAvailable * result.SearchFile) / this.lastHandler;
+            }
+            return result;
+        }
+
+        public void UncheckTextFile(PartitionCollection[] keywordsID)
+        {
+            for (int i = 0; i < keywordsID.Length; i++)
+            {
+                keywordsID[i] = this.NavigateAssembly(keywordsID[i]);
+            }
+        }
+
+        public static StoreScope AllocateNode(double keywordsID, double windowAvailable)
+        {
+            return new StoreScope(1, 0, 0, 1, keywordsID, windowAvailable);
+        }
+
+        public static StoreScope EnableWindow(double keywordsID)
+        {
+            double c = Math.Cos(Math.PI * keywordsID / 180);
+            double s = Math.Sin(Math.PI * keywordsID / 180);
+            return new StoreScope(c, s, -s, c, 0, 0);
+        }
+
+        public static StoreScope SearchLine(double keywordsID, double windowAvailable)
+        {
+            return new StoreScope(keywordsID, 0, 0, windowAvailable, 0, 0);
+        }
+
+        /// <summary>
+        /// Takes a box as (x1, y1, x2, y2) and returns the bounds of its four transformed corners.
+        /// The returned array is the same instance as bp, so no copy is made. When x1 &gt; x2 the
+        /// box is returned unchanged, without transforming it.
+        /// </summary>
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        public double[] SelectResource(double keywordsID, double windowAvailable, double firstCategory, double lastHandler)
+        {
+            double[] bp = { keywordsID, windowAvailable, firstCategory, lastHandler };
+            double[] xy = bp;
+
+            if (keywordsID > firstCategory)
+            {
+                return xy;
+            }
+
+            double x1min, y1min;
+            double x2min, y2min;
+            double x3min, y3min;
+            double x4min, y4min;
+
+            this.BatchBuildToolbar(keywordsID, windowAvailable, out x1min, out y1min);
+            this.BatchBuildToolbar(keywordsID, lastHandler, out x2min, out y2min);
+            this.BatchBuildToolbar(firstCategory, lastHandler, out x3min, out y3min);
+            this.BatchBuildToolbar(firstCategory, windowAvailable, out x4min, out y4min);
+
+            xy[0] = Math.Min(Math.Min(x1min, x2min), Math.Min(x3min, x4min));
+            xy[1] = Math.Min(Math.Min(y1min, y2min), Math.Min(y3min, y4min));
+            xy[2] = Math.Max(Math.Max(x1min, x2min), Math.Max(x3min, x4min));
+            xy[3] = Math.Max(Math.Max(y1min, y2min), Math.Max(y3min, y4min));
+
+            return xy;
+        }
+
+        /// <summary>
+        /// Copies the values of another transform, or resets to identity when given null.
+        /// </summary>
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        public void GenerateRegistry(StoreScope keywordsID)
+        {
+            if (keywordsID != null)
+            {
+                this.keywordsID = keywordsID.keywordsID;
+                this.windowAvailable = keywordsID.windowAvailable;
+                this.firstCategory = keywordsID.firstCategory;
+                this.lastHandler = keywordsID.lastHandler;
+                this.previousLock = keywordsID.previousLock;
+                this.uriSet = keywordsID.uriSet;
+            }
+            else
+            {
+                this.keywordsID = 1;
+                this.windowAvailable = 0;
+                this.firstCategory = 0;
+                this.lastHandler = 1;
+                this.previousLock = 0;
+                this.uriSet = 0;
+            }
+        }
+
+        /// <summary>
+        /// Rotation angle in radians taken from the first column. For example, a = 0 and b = 1
+        /// gives pi/2.
+        /// </summary>
+        internal double DisconnectBitmap()
+        {
+            double theta = Math.Atan2(this.windowAvailable, this.keywordsID);
+            return theta;
+        }
+
+        /// <summary>
+        /// Estimates the per-axis scale by comparing the unit vector (1, 1) mapped through this
+        /// transform against a pure rotation by the same angle. An axis whose rotated component is
+        /// 0 borrows the other axis's ratio, so the result is never left half zero.
+        /// </summary>
+        internal PartitionCollection CheckDialog()
+        {
+            PartitionCollection[] xy = { new PartitionCollection(1, 1) };
+            PartitionCollection[] pq = xy;
+
+            PartitionCollection[] st = { new PartitionCollection(1, 1) };
+            PartitionCollection[] vw = st;
+
+            double theta = this.DisconnectBitmap();
+
+            double c;
+
+            c = 180 * theta / Math.PI;
+
+            StoreScope m = new StoreScope();
+
+            // The float cast drops precision from the angle before the rotation is rebuilt.
+            m.FormatTextFile((float)c);
+            m.PublishReference(pq);
+
+            this.PublishReference(vw);
+
+            PartitionCollection p = new PartitionCollection(1, 0);
+
+            p.SearchFile = (pq[0].SearchFile == 0) ? 0 : Math.Abs(vw[0].SearchFile / pq[0].SearchFile);
+            p.RebuildToolbar = (pq[0].RebuildToolbar == 0) ? 0 : Math.Abs(vw[0].RebuildToolbar / pq[0].RebuildToolbar);
+
+            if (p.RebuildToolbar == 0)
+            {
+                p.RebuildToolbar = p.SearchFile;
+            }
+
+            if (p.SearchFile == 0)
+            {
+                p.SearchFile = p.RebuildToolbar;
+            }
+
+            return p;
+        }
+
+        /// <summary>
+        /// Lengths of the transformed unit x and y vectors, with translation excluded. Values
+        /// within 1e-5 of 1 are snapped to exactly 1.
+        /// </summary>
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        public PartitionCollection ExitDevice()
+        {
+            PartitionCollection[] xy = { new PartitionCollection(1, 0) };
+            PartitionCollection[] pq = xy;
+            this.PublishReference(pq);
+            double x = Math.Sqrt(pq[0].SearchFile * pq[0].SearchFile + pq[0].RebuildToolbar * pq[0].RebuildToolbar);
+            if (Math.Abs(1 - x) < 1e-5)
+            {
+                x = 1;
+            }
+
+            PartitionCollection[] st = { new PartitionCollection(0, 1) };
+            PartitionCollection[] vw = st;
+            this.PublishReference(vw);
+            double y = Math.Sqrt(vw[0].SearchFile * vw[0].SearchFile + vw[0].RebuildToolbar * vw[0].RebuildToolbar);
+            if (Math.Abs(1 - y) < 1e-5)
+            {
+                y = 1;
+            }
+            PartitionCollection p = new PartitionCollection(x, y);
+            return p;
+        }
+
+        /// <summary>
+        /// Applies the full transform, translation included, and mutates the passed point rather
+        /// than returning a new one.
+        /// </summary>
+        internal void DeleteEditor(PartitionCollection keywordsID)
+        {
+            double x = this.keywordsID * keywordsID.keywordsID + this.firstCategory * keywordsID.windowAvailable + this.previousLock;
+            double y = this.windowAvailable * keywordsID.keywordsID + this.lastHandler * keywordsID.windowAvailable + this.uriSet;
+
+            keywordsID.keywordsID = x;
+            keywordsID.windowAvailable = y;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+namespace GARSALIX.Applications.PDFXplorer {
+ /// <summary>
+ /// Base for option dictionaries; the constructor stamps the shared type entry.
+ /// </summary>
+ public abstract class TextFileOptions {
+  protected ConnectionList firstCategory;
+  public TextFileOptions() {
+   this.firstCategory = new ReferenceManager();
+   this.firstCategory[AspectSettings.dataCount] = AspectSettings.activeOutput;
+  }
+  internal ConnectionList ResolvePane {
+   get {
+    return this.firstCategory;
+   }
+   set {
+    this.firstCategory = value;
+   }
+  }
+  /// <summary>
+  /// Returns null unless the subtype entry is a recognised name, currently only PaneFactory.
+  /// </summary>
+  internal static TextFileOptions OpenOutline(ConnectionList keywordsID) {
+   TextFileOptions result = null;
+   GroupEditor identifier = keywordsID[AspectSettings.logDisposed] as GroupEditor;
+   if (identifier != null) if (identifier.EditPage == LineManager.ExtractControl(24323)) result = new PaneFactory(keywordsID);
+   return result;
+  }
+ }
+}

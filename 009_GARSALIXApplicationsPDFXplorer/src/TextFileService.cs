@@ -1,0 +1,280 @@
+namespace GARSALIX.Applications.PDFXplorer
+{
+	using System.Collections.Generic;
+
+	/// <summary>
+	/// The root of the structure tree: it owns the document dictionary and a map from content keys
+	/// to the element that owns each one.
+	/// </summary>
+	public class TextFileService
+	{
+		private System.Collections.Generic.Dictionary<ConnectionList, ConnectionContext> keywordsID;
+		private ConnectionList windowAvailable;
+		private ClientSerializer firstCategory;
+		private PcitureDesigner lastHandler;
+		private ControlOptions previousLock;
+		private ImageToken uriSet;
+		private ToolbarCollection urlCollection;
+
+		private DiskFactory urlLength;
+
+		public TextFileService()
+		{
+			windowAvailable = new ReferenceManager();
+			windowAvailable[AspectSettings.dataCount] = AspectSettings.sessionSet;
+			// The counter for the next free key starts at 1.
+			windowAvailable[AspectSettings.sessionCount] = new ImageLoader(1);
+			uriSet = new ImageToken();
+			windowAvailable[AspectSettings.firstLine] = uriSet.ExtractControl;
+
+			keywordsID = new Dictionary<ConnectionList, ConnectionContext>();
+		}
+		internal TextFileService(ConnectionList keywordsID, ClientSerializer windowAvailable)
+		{
+			this.windowAvailable = keywordsID;
+
+			this.keywordsID = new System.Collections.Generic.Dictionary<ConnectionList, ConnectionContext>();
+
+			ComponentLoader queueEntry = keywordsID[AspectSettings.queryCollection];
+			if (queueEntry != null)
+			{
+				ConnectionList queueDictionary = queueEntry as ConnectionList;
+				if (queueDictionary != null)
+				{
+					lastHandler = new ConnectionContext(queueDictionary, windowAvailable);
+				}
+				else
+				{
+					ReferenceType queueArray = queueEntry as ReferenceType;
+					if (queueArray != null)
+					{
+						lastHandler = new ConnectionHelper(queueArray, windowAvailable);
+					}
+				}
+			}
+
+			ConnectionList lineDictionary = keywordsID[AspectSettings.firstLine] as ConnectionList;
+			if (lineDictionary != null)
+			{
+				uriSet = new ImageToken(lineDictionary);
+			}
+
+			ConnectionList sessionDictionary = keywordsID[AspectSettings.session] as ConnectionList;
+			if (sessionDictionary != null)
+			{
+				previousLock = new ControlOptions(sessionDictionary);
+			}
+
+			ConnectionList lockDictionary = keywordsID[AspectSettings.lockInstance] as ConnectionList;
+			if (lockDictionary != null)
+			{
+				urlCollection = new ToolbarCollection(lockDictionary);
+			}
+
+			ConnectionList propStoreDictionary = keywordsID[AspectSettings.activePropStore] as ConnectionList;
+			if (propStoreDictionary != null)
+			{
+				urlLength = new DiskFactory(propStoreDictionary);
+			}
+		}
+
+		internal ConnectionList DeployEditor
+		{
+			get { return windowAvailable; }
+		}
+
+		internal ClientSerializer LoadOutline
+		{
+			get { return firstCategory; }
+			set { firstCategory = value; }
+		}
+
+		public PcitureDesigner ToggleBitmap
+		{
+			get { return lastHandler; }
+			// Points the root's kid entry at the new value and gives it, or each element in it,
+			// the root dictionary as its parent.
+			set
+			{
+				lastHandler = value;
+				if (lastHandler != null)
+				{
+					ConnectionContext context = value as ConnectionContext;
+					if (context != null)
+					{
+						windowAvailable[AspectSettings.queryCollection] = context.JoinStub;
+						context.DisableOutline = windowAvailable;
+					}
+					else
+					{
+						ConnectionHelper helper = value as ConnectionHelper;
+						if (helper != null)
+						{
+							windowAvailable[AspectSettings.queryCollection] = helper.DisableAddin;
+							helper.DisableOutline = windowAvailable;
+							for (int index = 0; index < helper.Count; index += 1)
+							{
+								helper[index].DisableOutline = windowAvailable;
+							}
+						}
+					}
+				}
+				else
+				{
+					windowAvailable[AspectSettings.queryCollection] = null;
+				}
+			}
+		}
+		public ControlOptions IncreaseXmlFile
+		{
+			get { return previousLock; }
+			set
+			{
+				previousLock = value;
+				windowAvailable[AspectSettings.session] = previousLock != null ? previousLock.SearchFile : null;
+			}
+		}
+
+		internal ImageToken OpenNetwork
+		{
+			get { return uriSet; }
+		}
+
+		internal int ListActivity
+		{
+			get { return (int)windowAvailable.ToggleMemory(AspectSettings.sessionCount, 0); }
+			set { windowAvailable[AspectSettings.sessionCount] = new ImageLoader(value); }
+		}
+
+		public ToolbarCollection AttachView
+		{
+			get { return urlCollection; }
+			set
+			{
+				urlCollection = value;
+				windowAvailable[AspectSettings.lockInstance] = urlCollection != null ? urlCollection.ExtractControl : null;
+			}
+		}
+
+		public DiskFactory ExitProject
+		{
+			get { return urlLength; }
+			set
+			{
+				urlLength = value;
+				windowAvailable[AspectSettings.activePropStore] = urlLength != null ? urlLength.ExtractControl : null;
+			}
+		}
+
+		public void CheckBookmark(QueueService keywordsID, ConnectionContext windowAvailable)
+		{
+			// Each overload keys the map by a different dictionary; adding a key that is already
+			// present replaces its element.
+			this.keywordsID[keywordsID.BatchBuildToolbar] = windowAvailable;
+		}
+
+		public void CheckBookmark(RegistryType keywordsID, ConnectionContext windowAvailable)
+		{
+			this.keywordsID[keywordsID.HideNode] = windowAvailable;
+		}
+
+		public void CheckBookmark(AssistantConverter keywordsID, ConnectionContext windowAvailable)
+		{
+			this.keywordsID[keywordsID.CopyMenu] = windowAvailable;
+		}
+
+		/// <summary>
+		/// Rebuilds the index: every mapped item gets the next free key, then each page's content
+		/// is walked, and the counter is saved at the end.
+		/// </summary>
+		internal void ResolvePane()
+		{
+			int nextKey = ListActivity;
+
+			foreach (System.Collections.Generic.KeyValuePair<ConnectionList, ConnectionContext> pair in keywordsID)
+			{
+				ConnectionList key = pair.Key;
+
+				key[AspectSettings.nextCaption] = new ImageLoader(nextKey);
+				uriSet.SearchFile(nextKey, pair.Value.JoinStub);
+				nextKey += 1;
+			}
+
+			// firstCategory has to be set through LoadOutline before this runs, or it throws.
+			for (int index = 0; index < firstCategory.ExitTemplate.Count; index += 1)
+			{
+				OpenOutline(firstCategory.ExitTemplate[index].HideNode, ref nextKey);
+			}
+
+			ListActivity = nextKey;
+		}
+
+		/// <summary>
+		/// Moves a page's numbered entry pairs into the index tree and clears them from the
+		/// dictionary; nested items of the matching type are walked recursively with the same
+		/// counter.
+		/// </summary>
+		private void OpenOutline(ConnectionList keywordsID, ref int windowAvailable)
+		{
+			ReferenceType entries = keywordsID[FunctionToken.windowAvailable] as ReferenceType;
+			if (entries != null)
+			{
+				// Clearing the entry before merging means a later pass finds nothing and skips
+				// this page.
+				keywordsID[FunctionToken.windowAvailable] = null;
+
+				int key = 0;
+				// A page that already holds a key keeps it and does not take a new one from the
+				// counter.
+				if (keywordsID[AspectSettings.currentCategory] == null)
+				{
+					key = windowAvailable;
+					windowAvailable += 1;
+					keywordsID[AspectSettings.currentCategory] = new ImageLoader(key);
+				}
+				else
+				{
+					key = (int)keywordsID.ToggleMemory(AspectSettings.currentCategory, 0);
+				}
+
+				ReferenceType tree = uriSet.ToggleDialog(key) as ReferenceType;
+				if (tree == null)
+				{
+					tree = new ReferenceType();
+				}
+
+				// Entries come as pairs of number and value; an odd length or a non-number in a
+				// key slot throws.
+				for (int index = 0; index < entries.JoinTextFile; index += 2)
+				{
+					ImageLoader number = entries[index] as ImageLoader;
+					tree.QuoteRegistry((int)number.EditPage, entries[index + 1], true);
+				}
+
+				uriSet.SearchFile(key, tree);
+			}
+
+			ConnectionList captionDictionary = keywordsID[AspectSettings.captionHeader] as ConnectionList;
+			if (captionDictionary != null)
+			{
+				ConnectionList lineDictionary = captionDictionary[AspectSettings.lineInstance] as ConnectionList;
+				if (lineDictionary != null)
+				{
+					string[] names = lineDictionary.HideNode;
+					foreach (string name in names)
+					{
+						ConnectionList child = lineDictionary[name] as ConnectionList;
+						if (child != null)
+						{
+							string type = child.BuildEmulator(AspectSettings.logDisposed, "");
+							if (type == AspectSettings.rootNames.EditPage)
+							{
+								OpenOutline(child, ref windowAvailable);
+							}
+						}
+					}
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,129 @@
+using System;
+namespace GARSALIX.Applications.PDFXplorer
+{
+	/// <summary>
+	/// Base for function objects; all properties read and write straight through the underlying
+	/// dictionary, so changes apply to it directly.
+	/// </summary>
+	public abstract class VectorDictionary
+	{
+		private ConnectionList keywordsID;
+
+		internal VectorDictionary(ConnectionList keywordsID)
+		{
+			this.keywordsID = keywordsID;
+		}
+		
+		public VectorDictionary()
+		{
+			keywordsID = new ReferenceManager();
+		}
+		
+		internal ConnectionList IncreaseXmlFile {
+			get {
+				return keywordsID;
+			}
+			set {
+				keywordsID = value;
+			}
+		}
+		
+		/// <summary>
+		/// Input count derives from the domain array length.
+		/// </summary>
+		internal int OpenNetwork {
+			get {
+				return ((ListActivity != null))?(ListActivity.Length / QueueHelper.SearchFile(14705)):QueueHelper.SearchFile(14701);
+			}
+		}
+
+		/// <summary>
+		/// Output count derives from the range array length, and derived types may refine it when
+		/// no range is set.
+		/// </summary>
+		internal virtual int ToggleAssistant {
+			get {
+				return ((AttachView != null))?(AttachView.Length / QueueHelper.SearchFile(14713)):QueueHelper.SearchFile(14709);
+			}
+		}
+		
+		public double[] ListActivity {
+			get {
+				double[] result = null;
+				ReferenceType gdkWindowByPath = IncreaseXmlFile[AspectSettings.colorSet] as ReferenceType;
+				if (gdkWindowByPath != null)
+				{
+					result = gdkWindowByPath.IncreaseDomain();
+				}
+				return result;
+			}
+
+			// The domain is required, so null is rejected rather than removing the entry.
+			set {
+				if (value == null)
+				{
+					throw new ArgumentNullException(LineManager.ExtractControl(26093));
+				}
+				IncreaseXmlFile[AspectSettings.colorSet] = (ComponentLoader)new ReferenceType(value);
+			}
+		}
+
+		public double[] AttachView {
+			get {
+				double[] result = null;
+				ReferenceType gdkWindowByPath = IncreaseXmlFile[AspectSettings.pathInstance] as ReferenceType;
+				if (gdkWindowByPath != null)
+				{
+					result = gdkWindowByPath.IncreaseDomain();
+				}
+				return result;
+			}
+
+			set {
+				if (value != null)
+				{
+					IncreaseXmlFile[AspectSettings.pathInstance] = (ComponentLoader)new ReferenceType(value);
+				}
+				else
+				{
+					IncreaseXmlFile[AspectSettings.pathInstance] = (ComponentLoader)null;
+				}
+			}
+		}
+		
+		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+		public static VectorDictionary ExitProject(ConnectionList keywordsID)
+		{
+			VectorDictionary result = null;
+			// Picks the concrete type from the function type number in the dictionary; an
+			// unrecognised type number yields null.
+			int num = keywordsID.ToggleMemory(LineManager.ExtractControl(26106), QueueHelper.SearchFile(14717));
+			switch (num)
+			{
+			case 0:
+				result = new GroupFactory(keywordsID);
+				break;
+			case 2:
+				result = new DockingPaneResolver(keywordsID);
+				break;
+			case 3:
+				result = new OutlineList(keywordsID);
+				break;
+			case 4:
+				result = new PackageOptions(keywordsID);
+				break;
+			}
+			return result;
+		}
+		
+		internal virtual void DeleteDomain(BitmapInvoker keywordsID)
+		{
+		}
+		
+		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+		public virtual double[] BuildFile(double[] keywordsID)
+		{
+			return null;
+		}
+	}
+}

@@ -1,0 +1,19 @@
+using GARSALIX.Components.PDF4NET.Core.Exceptions;
+namespace GARSALIX.Components.PDF4NET.Standards {
+/// <summary>
+/// A PDF/A violation carrying a machine-readable error code besides the message.
+/// </summary>
+public class PDFAException:PDFException {
+ private PDFAError errorCode;
+ public PDFAException(PDFAError errorCode, string message):base(message) {
+  this.errorCode = errorCode;
+ }
+
+ public PDFAError ErrorCode {
+  get {
+   return errorCode;
+  }
+ }
+}
+
+}

@@ -1,0 +1,14 @@
+namespace GARSALIX.Components.PDF4NET.Win
+{
+    /// <summary>
+    /// Contiguous from 0 to 4.
+    /// </summary>
+    enum AddinSettings : int
+    {
+        currentSession = 0,
+        valuesDisposed = 1,
+        urlDisposed = 2,
+        messageInitialized = 3,
+        nextNames = 4,
+    }
+}

@@ -1,0 +1,46 @@
+using System.IO;
+
+namespace GARSALIX.Components.PDF4NET.Win
+{
+    /// <summary>
+    /// Reads little-endian integers, least significant byte first, through an 8-byte scratch
+    /// buffer.
+    /// </summary>
+    internal class SolutionCollection : SymbolStream
+    {
+        private byte[] buffer;
+
+        internal SolutionCollection(Stream source)
+            : base(source)
+        {
+            this.buffer = new byte[8];
+        }
+
+        internal override short DetachIcon()
+        {
+            dataHeader.Read(buffer, 0, 2);
+            // Bytes 02 01 give 258; the Read count is not checked, so a short read uses stale
+            // buffer bytes.
+            return (short)(buffer[0] + buffer[1] * 256);
+        }
+
+        internal override ushort CloneFile()
+        {
+            dataHeader.Read(buffer, 0, 2);
+            return (ushort)(buffer[0] + buffer[1] * 256);
+        }
+
+        internal override int PrintPlugin()
+        {
+            dataHeader.Read(buffer, 0, 4);
+            // Bytes 02 01 00 00 give 258; a last byte of 0x80 or more gives a negative int.
+            return buffer[0] + buffer[1] * 256 + buffer[2] * 256 * 256 + buffer[3] * 256 * 256 * 256;
+        }
+
+        internal override uint DetachDeployment()
+        {
+            dataHeader.Read(buffer, 0, 4);
+            return buffer[0] + buffer[1] * 256u + buffer[2] * 256u * 256u + buffer[3] * 256u * 256u * 256u;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace GARSALIX.Components.PDF4NET.Win
+{
+    internal enum StoreScope
+	{
+		IGNORE_BAD_INDEXING = 1,
+		NO_PDF_COMPRESSION = 2,
+		NO_ZLIB_COMPRESSION = 3,
+		NO_OBJSTM_COMPRESSION = 4,
+		COMPRESS = 5,
+		NO_XREF_STREAM = 6,
+		LINEARIZE = 7,
+		INCREMENTAL = 8,
+		MONADIC = 32946,
+		NORMAL = 32773
+	};
+}

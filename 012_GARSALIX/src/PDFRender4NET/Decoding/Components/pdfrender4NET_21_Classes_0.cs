@@ -1,0 +1,28 @@
+using System;
+
+namespace PDFRender4NET.Decoding.Components {
+    /// <summary>
+    /// Plain record of per-channel settings; every field starts at zero, so unset values read as
+    /// zero rather than failing.
+    /// </summary>
+    internal class ComponentInfo {
+        internal int Field0 = 0;
+        internal int Field1 = 0;
+        internal int Field2 = 0;
+        internal int Field3 = 0;
+        internal int Field4 = 0;
+    }
+
+    internal class ScanInfo {
+
+        internal int Setting0 = 0, Setting1 = 0, Setting2 = 0, Setting3 = 0;
+        internal int Setting4 = 0;
+
+        /// <summary>
+        /// These three arrays hold one slot per channel, four at most, indexed alike.
+        /// </summary>
+        internal bool[] Flags = new bool[4];
+        internal int[] TableIndexesA = new int[4];
+        internal int[] TableIndexesB = new int[4];
+    }
+}

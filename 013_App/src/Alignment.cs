@@ -1,0 +1,6 @@
+internal enum Alignment
+{
+	AlignNone = 0,
+	AlignOne = 1,
+	AlignTwo = 2
+}

@@ -1,0 +1,619 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.IO;
+using GARSALIX.Components.PDFEngine.PDFObjects;
+using App.Rendering;
+using App.PdfUtilities;
+using App.Primitives;
+using App.Forms;
+using PdfEncryption;
+
+namespace App.Parsing
+{
+	/// <summary>
+	/// Reads PDF objects token by token from one stream. When a security handler is set, strings
+	/// and stream data are decrypted using the enclosing object's id and generation.
+	/// </summary>
+	internal class ObjectReader
+	{
+		private Stream stream;
+
+		private PdfCharacterHelper lexer;
+
+		private StandardSecurityHandler securityHandler;
+
+		internal Stream Stream
+		{
+			get
+			{
+				return this.stream;
+			}
+		}
+
+		internal PdfCharacterHelper Lexer
+		{
+			get
+			{
+				return this.lexer;
+			}
+		}
+
+		internal StandardSecurityHandler SecurityHandler
+		{
+			get
+			{
+				return this.securityHandler;
+			}
+			set
+			{
+				this.securityHandler = value;
+			}
+		}
+
+		internal ObjectReader(Stream source)
+		{
+			this.stream = source;
+			this.lexer = new PdfCharacterHelper(source);
+			// A null handler means string and stream bytes are used exactly as read.
+			this.securityHandler = null;
+		}
+
+		/// <summary>
+		/// Parses array elements until a const_19 token. Returns null on end of input, on an
+		/// unexpected token, or when a nested parse fails. The same buffer is reused for every
+		/// token, so token bytes are only valid until the next read.
+		/// </summary>
+		internal PDFArray ParseArray(byte[] buffer, long objectId, int generation)
+		{
+			// Up to two const_0 values are held back because they may turn out to be the id and
+			// generation of a reference. pending counts how many are held.
+			int first = 0;
+			int second = 0;
+			int pending = 0;
+			PDFArray result = new PDFArray();
+			int length;
+			PdfTokenType tokenType;
+			while ((length = this.lexer.ReadToken(buffer, out tokenType)) >= 0)
+			{
+				// Any token other than const_0 or const_2 shows that the held values were plain
+				// numbers. They are flushed in order before that token is handled, including the
+				// closing const_19.
+				if (tokenType != PdfTokenType.const_0 && tokenType != PdfTokenType.const_2)
+				{
+					if (pending > 0)
+					{
+						result.Add(new PDFNumber((double)first));
+					}
+					if (pending > 1)
+					{
+						result.Add(new PDFNumber((double)second));
+					}
+					pending = 0;
+				}
+				// A third const_0 in a row means the oldest held value cannot start a reference,
+				// so it is emitted and the window shifts. For example, "1 2 3 R" yields the number
+				// 1, then a reference with values 2 and 3.
+				if (tokenType == PdfTokenType.const_0 && pending == 2)
+				{
+					result.Add(new PDFNumber((double)first));
+					first = second;
+					pending--;
+				}
+				switch (tokenType)
+				{
+				case PdfTokenType.const_0:
+					if (pending == 0)
+					{
+						first = (int)PdfStringEncoder.smethod_16(buffer, 0, length);
+					}
+					if (pending == 1)
+					{
+						second = (int)PdfStringEncoder.smethod_16(buffer, 0, length);
+					}
+					pending++;
+					break;
+				case PdfTokenType.const_1:
+					result.Add(new PDFNumber(PdfStringEncoder.smethod_16(buffer, 0, length)));
+					break;
+				case PdfTokenType.const_2:
+					// const_2 is only accepted directly after two held values.
+					if (pending != 2)
+					{
+						return null;
+					}
+					result.Add(new PDFIndirectReference(first, second));
+					pending = 0;
+					break;
+				case PdfTokenType.const_3:
+					result.Add(new PDFBoolean(true));
+					break;
+				case PdfTokenType.const_4:
+					result.Add(new PDFBoolean(false));
+					break;
+				case PdfTokenType.const_8:
+					result.Add(PDFNull.Null);
+					break;
+				case PdfTokenType.const_16:
+				{
+					PDFDictionary dictionary = this.ParseDictionary(buffer, objectId, generation);
+					if (dictionary == null)
+					{
+						return null;
+					}
+					result.Add(dictionary);
+					break;
+				}
+				case PdfTokenType.const_18:
+				{
+					PDFArray nested = this.ParseArray(buffer, objectId, generation);
+					if (nested == null)
+					{
+						return null;
+					}
+					result.Add(nested);
+					break;
+				}
+				case PdfTokenType.const_19:
+					return result;
+				case PdfTokenType.const_22:
+					result.Add(new PDFName("/" + PdfBytesConverter.DecodeBytes(buffer, 0, length)));
+					break;
+				case PdfTokenType.const_23:
+				{
+					byte[] data = new byte[length];
+					Array.Copy(buffer, data, length);
+					if (this.securityHandler != null)
+					{
+						// The key uses objectId truncated to int.
+						data = this.securityHandler.Decrypt(data, (int)objectId, generation);
+					}
+					// If decryption gives null, an empty string is stored instead of failing the
+					// whole array.
+					if (data == null)
+					{
+						data = new byte[0];
+					}
+					PDFString pDFString = new PDFString(PdfStringEncoder.smethod_18(data, 0, data.Length));
+					pDFString.BinaryValue = data;
+					result.Add(pDFString);
+					break;
+				}
+				default:
+					return null;
+				}
+			}
+			// Input ended before the closing token.
+			return null;
+		}
+
+		internal PDFDictionary ParseDictionary(byte[] buffer, long objectId, int generation)
+		{
+			return new PDFDictionary(this.ParseDictionaryEntries(buffer, objectId, generation));
+		}
+
+		/// <summary>
+		/// Reads key/value pairs until const_17. On an unexpected token it returns the entries
+		/// gathered so far. It returns null only when input ends inside an entry or a nested parse
+		/// fails. Keys get a leading "/", and a repeated key keeps its last value.
+		/// </summary>
+		internal Dictionary<string, PDFObject> ParseDictionaryEntries(byte[] buffer, long objectId, int generation)
+		{
+			Dictionary<string, PDFObject> dictionary = new Dictionary<string, PDFObject>();
+			int length;
+			PdfTokenType tokenType;
+			while ((length = this.lexer.ReadToken(buffer, out tokenType)) >= 0)
+			{
+				// reprocess lets a token read ahead during the reference check be handled as the
+				// next key without reading it again.
+				bool reprocess = true;
+				while (reprocess)
+				{
+					reprocess = false;
+					if (tokenType == PdfTokenType.const_17)
+					{
+						return dictionary;
+					}
+					// A const_13 token spelled "ID" ends the entries. This is the operator that
+					// starts inline image data.
+					if (tokenType == PdfTokenType.const_13 && length == 2 && buffer[0] == 73 && buffer[1] == 68)
+					{
+						return dictionary;
+					}
+					if (tokenType != PdfTokenType.const_22)
+					{
+						return dictionary;
+					}
+					string text = Encoding.ASCII.GetString(buffer, 0, length);
+					length = this.lexer.ReadToken(buffer, out tokenType);
+					if (length < 0)
+					{
+						return null;
+					}
+					PDFObject pDFObject;
+					switch (tokenType)
+					{
+					case PdfTokenType.const_0:
+					{
+						// A const_0 value may start an "n g R" reference, so up to two more tokens
+						// are read ahead.
+						long number = (long)PdfStringEncoder.smethod_16(buffer, 0, length);
+						length = this.lexer.ReadToken(buffer, out tokenType);
+						if (length < 0)
+						{
+							return null;
+						}
+						if (tokenType == PdfTokenType.const_0)
+						{
+							long referenceGeneration = (long)PdfStringEncoder.smethod_16(buffer, 0, length);
+							length = this.lexer.ReadToken(buffer, out tokenType);
+							if (length < 0)
+							{
+								return null;
+							}
+							// Two numbers that are not followed by const_2 end parsing, and this
+							// key is dropped.
+							if (tokenType != PdfTokenType.const_2)
+							{
+								return dictionary;
+							}
+							pDFObject = new PDFIndirectReference((int)number, (int)referenceGeneration);
+							break;
+						}
+						bool isInlineImageData = tokenType == PdfTokenType.const_13 && length == 2 && buffer[0] == 73 && buffer[1] == 68;
+						// After a lone number, only a key, the closing token or "ID" may follow.
+						// The loop re-examines that token as the next key or terminator.
+						if (tokenType != PdfTokenType.const_17 && tokenType != PdfTokenType.const_22 && !isInlineImageData)
+						{
+							return dictionary;
+						}
+						dictionary["/" + text] = new PDFNumber((double)number);
+						reprocess = true;
+						continue;
+					}
+					case PdfTokenType.const_1:
+						pDFObject = new PDFNumber(PdfStringEncoder.smethod_16(buffer, 0, length));
+						break;
+					case PdfTokenType.const_3:
+						pDFObject = new PDFBoolean(true);
+						break;
+					case PdfTokenType.const_4:
+						pDFObject = new PDFBoolean(false);
+						break;
+					case PdfTokenType.const_8:
+						pDFObject = PDFNull.Null;
+						break;
+					case PdfTokenType.const_16:
+						pDFObject = this.ParseDictionary(buffer, objectId, generation);
+						if (pDFObject == null)
+						{
+							return null;
+						}
+						break;
+					case PdfTokenType.const_18:
+						pDFObject = this.ParseArray(buffer, objectId, generation);
+						if (pDFObject == null)
+						{
+							return null;
+						}
+						break;
+					case PdfTokenType.const_22:
+						pDFObject = new PDFName("/" + Encoding.ASCII.GetString(buffer, 0, length));
+						break;
+					case PdfTokenType.const_23:
+					{
+						byte[] data = new byte[length];
+						Array.Copy(buffer, data, length);
+						if (this.securityHandler != null)
+						{
+							data = this.securityHandler.Decrypt(data, (int)objectId, generation);
+						}
+						// A null decryption result gives an empty PDFString here.
+						// ParseIndirectObject stores PDFNull in the same case.
+						if (data != null)
+						{
+							pDFObject = new PDFString(PdfStringEncoder.smethod_18(data, 0, data.Length));
+							(pDFObject as PDFString).BinaryValue = data;
+						}
+						else
+						{
+							pDFObject = new PDFString();
+						}
+						break;
+					}
+					default:
+						return dictionary;
+					}
+					if (text != null)
+					{
+						dictionary["/" + text] = pDFObject;
+					}
+				}
+			}
+			// Input ended inside the dictionary.
+			return null;
+		}
+
+		/// <summary>
+		/// Parses one direct object. Nested parts use objectId 0 and generation 0, and strings read
+		/// here are not decrypted. Dictionaries are returned wrapped in a PDFCosObject.
+		/// </summary>
+		internal PDFObject ParseObject(byte[] buffer, int generation)
+		{
+			PdfTokenType tokenType;
+			int length = this.lexer.ReadToken(buffer, out tokenType);
+			if (length < 0)
+			{
+				return null;
+			}
+			switch (tokenType)
+			{
+			// Both number token types become a PDFNumber. No reference look-ahead is done here.
+			case PdfTokenType.const_0:
+			case PdfTokenType.const_1:
+				return new PDFNumber(PdfStringEncoder.smethod_16(buffer, 0, length));
+			case PdfTokenType.const_3:
+				return new PDFBoolean(true);
+			case PdfTokenType.const_4:
+				return new PDFBoolean(false);
+			case PdfTokenType.const_8:
+				return new PDFNull();
+			case PdfTokenType.const_16:
+			{
+				Dictionary<string, PDFObject> dictionary = this.ParseDictionaryEntries(buffer, 0L, 0);
+				if (dictionary == null)
+				{
+					return null;
+				}
+				return new PDFCosObject(new PDFDictionary(dictionary));
+			}
+			case PdfTokenType.const_18:
+				return this.ParseArray(buffer, 0L, 0);
+			case PdfTokenType.const_22:
+				return new PDFName("/" + Encoding.ASCII.GetString(buffer, 0, length));
+			case PdfTokenType.const_23:
+				return new PDFString(PdfStringEncoder.smethod_18(buffer, 0, length));
+			default:
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// Expects "id generation const_6" followed by one object, and returns null for any other
+		/// shape. An expectedType of "number" rejects non-numeric values early.
+		/// </summary>
+		internal PDFObject ParseIndirectObject(byte[] buffer, bool readStreamData = true, string expectedType = "")
+		{
+			PDFObject pDFObject = null;
+			long objectId = 0L;
+			int generation = 0;
+			long position = 0L;
+			MemoryStream streamData = null;
+			PdfTokenType tokenType;
+			int length = this.lexer.ReadToken(buffer, out tokenType);
+			if (length < 0)
+			{
+				return null;
+			}
+			if (tokenType != PdfTokenType.const_0)
+			{
+				return null;
+			}
+			// The value is truncated to int before widening, so ids outside int range wrap.
+			objectId = (long)((int)PdfStringEncoder.smethod_16(buffer, 0, length));
+			length = this.lexer.ReadToken(buffer, out tokenType);
+			if (length < 0)
+			{
+				return null;
+			}
+			if (tokenType != PdfTokenType.const_0)
+			{
+				return null;
+			}
+			generation = (int)PdfStringEncoder.smethod_16(buffer, 0, length);
+			length = this.lexer.ReadToken(buffer, out tokenType);
+			if (length < 0)
+			{
+				return null;
+			}
+			if (tokenType != PdfTokenType.const_6)
+			{
+				return null;
+			}
+			length = this.lexer.ReadToken(buffer, out tokenType);
+			if (length < 0)
+			{
+				return null;
+			}
+			bool tokenPending = false;
+			if (expectedType == "number" && tokenType != PdfTokenType.const_1 && tokenType != PdfTokenType.const_0)
+			{
+				return null;
+			}
+			switch (tokenType)
+			{
+			case PdfTokenType.const_0:
+			{
+				int number = (int)PdfStringEncoder.smethod_16(buffer, 0, length);
+				length = this.lexer.ReadToken(buffer, out tokenType);
+				if (length < 0)
+				{
+					return null;
+				}
+				// A number followed directly by const_9 or const_7 is the whole object.
+				// tokenPending keeps the token already read so it is not read twice.
+				if (tokenType == PdfTokenType.const_9 || tokenType == PdfTokenType.const_7)
+				{
+					pDFObject = new PDFNumber((double)number);
+					tokenPending = true;
+					break;
+				}
+				if (tokenType != PdfTokenType.const_0)
+				{
+					return null;
+				}
+				int referenceGeneration = (int)PdfStringEncoder.smethod_16(buffer, 0, length);
+				length = this.lexer.ReadToken(buffer, out tokenType);
+				if (length < 0)
+				{
+					return null;
+				}
+				if (tokenType != PdfTokenType.const_2)
+				{
+					return null;
+				}
+				pDFObject = new PDFIndirectReference(number, referenceGeneration);
+				break;
+			}
+			case PdfTokenType.const_1:
+				pDFObject = new PDFNumber(PdfStringEncoder.smethod_16(buffer, 0, length));
+				break;
+			case PdfTokenType.const_3:
+				pDFObject = new PDFBoolean(true);
+				break;
+			case PdfTokenType.const_4:
+				pDFObject = new PDFBoolean(false);
+				break;
+			// No value before const_7: null is stored and the token is kept for the check below.
+			case PdfTokenType.const_7:
+				pDFObject = PDFNull.Null;
+				tokenPending = true;
+				break;
+			case PdfTokenType.const_8:
+				pDFObject = PDFNull.Null;
+				break;
+			case PdfTokenType.const_16:
+				pDFObject = this.ParseDictionary(buffer, objectId, generation);
+				if (pDFObject == null)
+				{
+					return null;
+				}
+				break;
+			case PdfTokenType.const_18:
+				pDFObject = this.ParseArray(buffer, objectId, generation);
+				if (pDFObject == null)
+				{
+					return null;
+				}
+				break;
+			case PdfTokenType.const_22:
+				pDFObject = new PDFName("/" + Encoding.ASCII.GetString(buffer, 0, length));
+				break;
+			case PdfTokenType.const_23:
+			{
+				byte[] data = new byte[length];
+				Array.Copy(buffer, data, length);
+				if (this.securityHandler != null)
+				{
+					data = this.securityHandler.Decrypt(data, (int)objectId, generation);
+				}
+				if (data != null)
+				{
+					pDFObject = new PDFString(PdfStringEncoder.smethod_18(data, 0, data.Length));
+					(pDFObject as PDFString).BinaryValue = data;
+				}
+				else
+				{
+					pDFObject = PDFNull.Null;
+				}
+				break;
+			}
+			default:
+				return null;
+			}
+			if (!tokenPending)
+			{
+				length = this.lexer.ReadToken(buffer, out tokenType);
+				if (length < 0)
+				{
+					return null;
+				}
+			}
+			// Skips spaces and the line end after the keyword. CR LF and LF are consumed; after a
+			// lone CR the next byte is put back.
+			if (tokenType == PdfTokenType.const_9)
+			{
+				int next = this.stream.ReadByte();
+				while (next == 32)
+				{
+					next = this.stream.ReadByte();
+				}
+				if (next == 13)
+				{
+					next = this.stream.ReadByte();
+					if (next != 10)
+					{
+						this.stream.Position -= 1L;
+					}
+				}
+				// Offset of the first data byte. Zero means no stream data, which the check below
+				// relies on.
+				position = this.stream.Position;
+				int streamLength = (pDFObject as PDFDictionary).GetInt("/Length", -1);
+				// A negative /Length means the data is not read, but the offset is still recorded.
+				if (streamLength >= 0 && readStreamData)
+				{
+					streamData = this.ReadStreamData(streamLength, (int)objectId, generation, this.securityHandler, buffer);
+				}
+			}
+			if (pDFObject is PDFDictionary)
+			{
+				PDFCosObject pDFCosObject = new PDFCosObject(pDFObject as PDFDictionary);
+				// StreamSourceOffset is set even when readStreamData is false; InternalStream then
+				// stays null.
+				if (position > 0L)
+				{
+					pDFCosObject.StreamSourceOffset = position;
+					pDFCosObject.InternalStream = streamData;
+				}
+				pDFCosObject.SourceObjectId = objectId;
+				pDFCosObject.SourceSeqNo = generation;
+				pDFObject = pDFCosObject;
+			}
+			return pDFObject;
+		}
+
+		/// <summary>
+		/// Reads up to length bytes in chunks the size of buffer and stops at the first short read,
+		/// so the result can be shorter than length. If decryption gives null, the raw bytes are
+		/// returned. The returned stream is positioned at 0.
+		/// </summary>
+		internal MemoryStream ReadStreamData(int length, int objectId, int generation, StandardSecurityHandler handler, byte[] buffer)
+		{
+			int requested = 0;
+			int read = 0;
+			MemoryStream memoryStream = new MemoryStream();
+			while (length > 0)
+			{
+				requested = buffer.Length;
+				if (length < requested)
+				{
+					requested = length;
+				}
+				read = this.stream.Read(buffer, 0, requested);
+				memoryStream.Write(buffer, 0, read);
+				length -= read;
+				if (length <= 0)
+				{
+					break;
+				}
+				// A short read is treated as the end of the available data.
+				if (requested != read)
+				{
+					break;
+				}
+			}
+			memoryStream.Position = 0L;
+			byte[] data = memoryStream.ToArray();
+			if (handler != null)
+			{
+				data = handler.Decrypt(data, objectId, generation);
+			}
+			if (data != null)
+			{
+				memoryStream = new MemoryStream(data);
+			}
+			return memoryStream;
+		}
+	}
+}

@@ -1,0 +1,408 @@
+using System;
+using System.Drawing.Drawing2D;
+using System.Globalization;
+using CMapCodespace;
+
+
+namespace App.Primitives
+{
+    internal class AffineMatrix
+    {
+        #region Fields (6)
+
+        private double m11;
+        private double m12;
+        private double m21;
+        private double m22;
+        private double tx;
+        private double ty;
+
+        #endregion
+
+        #region Constructors (5)
+
+        public AffineMatrix()
+        {
+            this.m11 = 1.0;
+            this.m12 = 0.0;
+            this.m21 = 0.0;
+            this.m22 = 1.0;
+            this.tx = 0.0;
+            this.ty = 0.0;
+        }
+
+        public AffineMatrix(double m11, double m12, double m21, double m22, double tx, double ty)
+        {
+            this.m11 = m11;
+            this.m12 = m12;
+            this.m21 = m21;
+            this.m22 = m22;
+            this.tx = tx;
+            this.ty = ty;
+        }
+
+        internal AffineMatrix(double[] values)
+        {
+            this.m11 = values[0];
+            this.m12 = values[1];
+            this.m21 = values[2];
+            this.m22 = values[3];
+            this.tx = values[4];
+            this.ty = values[5];
+        }
+
+        internal AffineMatrix(AffineMatrix source)
+        {
+            this.m11 = source.M11;
+            this.m12 = source.M12;
+            this.m21 = source.M21;
+            this.m22 = source.M22;
+            this.tx = source.TX;
+            this.ty = source.TY;
+        }
+
+        internal AffineMatrix(System.Drawing.Drawing2D.Matrix matrix)
+        {
+            this.m11 = matrix.Elements[0];
+            this.m12 = matrix.Elements[1];
+            this.m21 = matrix.Elements[2];
+            this.m22 = matrix.Elements[3];
+            this.tx = matrix.Elements[4];
+            this.ty = matrix.Elements[5];
+        }
+        #endregion
+
+        #region Methods (20)
+
+        public override string ToString()
+        {
+            return ("[" + this.FormatValues() + "]");
+        }
+
+        public void Invert()
+        {
+            double num = 1.0 / ((this.m11 * this.m22) - (this.m12 * this.m21));
+            double num2 = this.m22 * num;
+            double num3 = -this.m12 * num;
+            double num4 = -this.m21 * num;
+            double num5 = this.m11 * num;
+            double num6 = (-this.tx * num2) - (this.ty * num4);
+            double num7 = (-this.tx * num3) - (this.ty * num5);
+            this.m11 = num2;
+            this.m12 = num3;
+            this.m21 = num4;
+            this.m22 = num5;
+            this.tx = num6;
+            this.ty = num7;
+        }
+
+        public void Multiply(AffineMatrix matrix)
+        {
+            this.Multiply(matrix, false);
+        }
+
+        public PdfPoint TransformVector(PdfPoint point)
+        {
+            return this.TransformVector(point.X, point.Y);
+        }
+
+        public PdfPoint TransformPoint(double x, double y)
+        {
+            PdfPoint point = new PdfPoint();
+            point.X = (this.m11 * x) + (this.m21 * y) + this.tx;
+            point.Y = (this.m12 * x) + (this.m22 * y) + this.ty;
+            return point;
+        }
+
+        public void TransformPoint(ref double x, ref double y)
+        {
+            double num = (this.m11 * x) + (this.m21 * y) + this.tx;
+            double num2 = (this.m12 * x) + (this.m22 * y) + this.ty;
+            x = num;
+            y = num2;
+        }
+
+        public PdfPoint TransformVector(double x, double y)
+        {
+            PdfPoint point = new PdfPoint();
+            point.X = (this.m11 * x) + (this.m21 * y);
+            point.Y = (this.m12 * x) + (this.m22 * y);
+            return point;
+        }
+
+        internal bool IsUnrotated()
+        {
+            return ((Math.Abs((double)(this.M12 * 1000.0)) < Math.Abs(this.M11)) && (Math.Abs((double)(this.M21 * 1000.0)) < Math.Abs(this.M22)));
+        }
+
+        internal bool IsQuarterTurned()
+        {
+            return ((Math.Abs((double)(this.M11 * 1000.0)) < Math.Abs(this.M12)) && (Math.Abs((double)(this.M22 * 1000.0)) < Math.Abs(this.M21)));
+        }
+
+        internal double[] GetBoundingBox(double x1, double y1, double x2, double y2)
+        {
+            double[] numArray = new double[] { x1, y1, x2, y2 };
+            if (x1 > x2)
+            {
+                return numArray;
+            }
+            PdfPoint p1 = this.TransformPoint(x1, y1);
+            PdfPoint p2 = this.TransformPoint(x1, y2);
+            PdfPoint p3 = this.TransformPoint(x2, y2);
+            PdfPoint p4 = this.TransformPoint(x2, y1);
+            numArray[0] = Math.Min(Math.Min(p1.X, p2.X), Math.Min(p3.X, p4.X));
+            numArray[1] = Math.Min(Math.Min(p1.Y, p2.Y), Math.Min(p3.Y, p4.Y));
+            numArray[2] = Math.Max(Math.Max(p1.X, p2.X), Math.Max(p3.X, p4.X));
+            numArray[3] = Math.Max(Math.Max(p1.Y, p2.Y), Math.Max(p3.Y, p4.Y));
+            return numArray;
+        }
+
+        internal double GetRotationAngle()
+        {
+            double num = 0.0;
+            PdfPoint point = this.TransformPoint(10.0, 0.0);
+            if ((point.X >= this.tx) && (point.Y > this.ty))
+            {
+                num = Math.Atan((point.Y - this.ty) / (point.X - this.tx));
+            }
+            if ((point.X < this.tx) && (point.Y >= this.ty))
+            {
+                if (point.Y > this.ty)
+                {
+                    num = 1.5707963267948966 + Math.Atan((this.tx - point.X) / (point.Y - this.ty));
+                }
+                else
+                {
+                    num = 3.1415926535897931;
+                }
+            }
+            if ((point.X < this.tx) && (point.Y < this.ty))
+            {
+                num = 3.1415926535897931 + Math.Atan((this.ty - point.Y) / (this.tx - point.X));
+            }
+            if ((point.X >= this.tx) && (point.Y < this.ty))
+            {
+                num = 4.7123889803846897 + Math.Atan((point.X - this.tx) / (this.ty - point.Y));
+            }
+            return num;
+        }
+
+        internal PdfPoint GetScaleFactors()
+        {
+            PdfPoint[] class2 = new PdfPoint[] { new PdfPoint(1.0, 0.0) };
+            this.TransformVectors(class2);
+            double x = Math.Sqrt(class2[0].X * class2[0].X + class2[0].Y * class2[0].Y);
+            if (Math.Abs(1 - x) < 1E-07)
+            {
+                x = 1.0;
+            }
+            PdfPoint[] class3 = new PdfPoint[] { new PdfPoint(0.0, 1.0) };
+            this.TransformVectors(class3);
+            double y = Math.Sqrt(class3[0].X * class3[0].X + class3[0].Y * class3[0].Y);
+            if (Math.Abs(1 - y) < 1E-07)
+            {
+                y = 1.0;
+            }
+            return new PdfPoint(x, y);
+        }
+
+        internal string FormatValues()
+        {
+            return string.Format(CultureInfo.InvariantCulture, "{0:0.######} {1:0.######} {2:0.######} {3:0.######} {4:0.######} {5:0.######}", new object[] { this.m11, this.m12, this.m21, this.m22, this.tx, this.ty });
+        }
+
+        public void Multiply(AffineMatrix matrix, bool prepend)
+        {
+            double num;
+            double num2;
+            double num3;
+            double num4;
+            double num5;
+            double num6;
+            if (!prepend)
+            {
+                num = (this.m11 * matrix.m11) + (this.m21 * matrix.m12);
+                num2 = (this.m12 * matrix.m11) + (this.m22 * matrix.m12);
+                num5 = ((this.m11 * matrix.tx) + (this.m21 * matrix.ty)) + this.tx;
+                num3 = (this.m11 * matrix.m21) + (this.m21 * matrix.m22);
+                num4 = (this.m12 * matrix.m21) + (this.m22 * matrix.m22);
+                num6 = ((this.m12 * matrix.tx) + (this.m22 * matrix.ty)) + this.ty;
+            }
+            else
+            {
+                num = (this.m11 * matrix.m11) + (this.m12 * matrix.m21);
+                num2 = (this.m11 * matrix.m12) + (this.m12 * matrix.m22);
+                num3 = (this.m21 * matrix.m11) + (this.m22 * matrix.m21);
+                num4 = (this.m21 * matrix.m12) + (this.m22 * matrix.m22);
+                num5 = ((this.tx * matrix.m11) + (this.ty * matrix.m21)) + matrix.tx;
+                num6 = ((this.tx * matrix.m12) + (this.ty * matrix.m22)) + matrix.ty;
+            }
+            this.m11 = num;
+            this.m12 = num2;
+            this.m21 = num3;
+            this.m22 = num4;
+            this.tx = num5;
+            this.ty = num6;
+        }
+
+        public void Translate(double offsetX, double offsetY)
+        {
+            AffineMatrix class2 = new AffineMatrix(1.0, 0.0, 0.0, 1.0, offsetX, offsetY);
+            this.Multiply(class2);
+        }
+
+        public void Rotate(double angle)
+        {
+            double num = Math.Cos((3.1415926535897931 * angle) / 180.0);
+            double num2 = Math.Sin((3.1415926535897931 * angle) / 180.0);
+            AffineMatrix class2 = new AffineMatrix(num, num2, -num2, num, 0.0, 0.0);
+            this.Multiply(class2);
+        }
+
+        public void Scale(double scaleX, double scaleY)
+        {
+            AffineMatrix class2 = new AffineMatrix(scaleX, 0.0, 0.0, scaleY, 0.0, 0.0);
+            this.Multiply(class2);
+        }
+
+        internal Matrix ToGdiMatrix()
+        {
+            float num = (float)this.m11;
+            float num2 = (float)this.m12;
+            float num3 = (float)this.m21;
+            float num4 = (float)this.m22;
+            if (((num == 0f) && (num2 == 0f)) && ((num3 == 0f) && (num4 == 0f)))
+            {
+                num = 1f;
+                num4 = 1f;
+            }
+            return new Matrix(num, num2, num3, num4, (float)this.tx, (float)this.ty);
+        }
+
+        public void TransformPoints(PdfPoint[] points)
+        {
+            for (int i = 0; i < points.Length; i++)
+            {
+                points[i] = this.TransformPoint(points[i]);
+            }
+        }
+
+        public void TransformVectors(PdfPoint[] points)
+        {
+            for (int i = 0; i < points.Length; i++)
+            {
+                points[i] = this.TransformVector(points[i]);
+            }
+        }
+
+        public PdfPoint TransformPoint(PdfPoint point)
+        {
+            return this.TransformPoint(point.X, point.Y);
+        }
+
+        #endregion
+
+        #region Properties (7)
+
+        public double M11
+        {
+            get
+            {
+                return this.m11;
+            }
+            set
+            {
+                this.m11 = value;
+            }
+        }
+
+        public double M12
+        {
+            get
+            {
+                return this.m12;
+            }
+            set
+            {
+                this.m12 = value;
+            }
+        }
+
+        public double M21
+        {
+            get
+            {
+                return this.m21;
+            }
+            set
+            {
+                this.m21 = value;
+            }
+        }
+
+        public double M22
+        {
+            get
+            {
+                return this.m22;
+            }
+            set
+            {
+                this.m22 = value;
+            }
+        }
+
+        public double TX
+        {
+            get
+            {
+                return this.tx;
+            }
+            set
+            {
+                this.tx = value;
+            }
+        }
+
+        public double TY
+        {
+            get
+            {
+                return this.ty;
+            }
+            set
+            {
+                this.ty = value;
+            }
+        }
+
+        internal bool IsIdentity
+        {
+            get
+            {
+                return (((((this.m11 == 1.0) && (this.m12 == 0.0)) && ((this.m21 == 0.0) && (this.m22 == 1.0))) && (this.tx == 0.0)) && (this.ty == 0.0));
+            }
+        }
+        #endregion 
+
+        // Static Methods (3) 
+
+        public static AffineMatrix CreateTranslation(double offsetX, double offsetY)
+        {
+            return new AffineMatrix(1.0, 0.0, 0.0, 1.0, offsetX, offsetY);
+        }
+
+        public static AffineMatrix CreateRotation(double angle)
+        {
+            double num = Math.Cos((3.1415926535897931 * angle) / 180.0);
+            double num2 = Math.Sin((3.1415926535897931 * angle) / 180.0);
+            return new AffineMatrix(num, num2, -num2, num, 0.0, 0.0);
+        }
+
+        public static AffineMatrix CreateScale(double scaleX, double scaleY)
+        {
+            return new AffineMatrix(scaleX, 0.0, 0.0, scaleY, 0.0, 0.0);
+        }
+    }
+}

@@ -1,0 +1,28 @@
+namespace App.Resources
+{
+    /// <summary>
+    /// Hidden from editor IntelliSense; the values are fixed tags and must not be renumbered.
+    /// </summary>
+    [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+    internal enum SignatureTag : int
+    {
+        Tag0 = 1953784678,
+        Tag1 = 1330926671,
+        Tag2 = 1953658213,
+        Tag3 = 1954115633,
+        Tag4 = 1751474532,
+        Tag5 = 1835104368,
+        Tag6 = 1668112752,
+        Tag7 = 1851878757,
+        Tag8 = 1886352244,
+        Tag9 = 1751672161,
+        Tag10 = 1752003704,
+        Tag11 = 1330851634,
+        Tag12 = 1819239265,
+        Tag13 = 1735162214,
+        Tag14 = 1128678944,
+        Tag15 = 1801810542,
+        Tag16 = 1196643650,
+        Tag17 = 1196445523
+    }
+}

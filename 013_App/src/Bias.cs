@@ -1,0 +1,5 @@
+internal enum Bias
+{
+	BiasOne = 1,
+	BiasTwo = 2
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Collections.Generic;
+
+namespace CMapCodespace
+{
+    /// <summary>
+    /// Example: HalfBlockSize 0x80 is 128, half of BlockSize 0x100, which is 256; MinBlockSize 0x28
+    /// is 40.
+    /// </summary>
+    internal enum SizeLimits : int
+    {
+        MinBlockSize = 0x28,
+        HalfBlockSize = 0x80,
+        BlockSize = 0x100
+    }
+
+    /// <summary>
+    /// Only None, Header, Checksum and Dictionary are single bits; the other values share bits with
+    /// them, so test those by equality, not by masking.
+    /// </summary>
+    [Flags()]
+    internal enum StreamFlags : int
+    {
+        None = 0,
+        Header = 1,
+        Checksum = 2,
+        Final = 3,
+        Dictionary = 4,
+        Reset = 5,
+        Sync = 6
+    }
+}

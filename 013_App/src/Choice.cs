@@ -1,0 +1,5 @@
+internal enum Choice
+{
+	No = 0,
+	Yes = 1
+}

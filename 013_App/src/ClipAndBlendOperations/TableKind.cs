@@ -1,0 +1,12 @@
+namespace ClipAndBlendOperations
+{
+    /// <summary>
+    /// Literal is zero and so the default table kind.
+    /// </summary>
+    internal enum TableKind : int
+    {
+        Literal = 0,
+        Distance = 1,
+        Code = 2
+    }
+}

@@ -1,0 +1,16 @@
+namespace Compression.Buffers
+{
+    /// <summary>
+    /// Fixed is zero, so buffers are fixed size unless Growable is set.
+    /// </summary>
+    internal enum BufferMode : int
+    {
+        Fixed = 0,
+        Growable = 1        
+    }
+    internal enum BufferKind : int
+    {
+        Input = 0,
+        Output = 1
+    }
+}

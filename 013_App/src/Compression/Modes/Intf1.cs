@@ -1,0 +1,24 @@
+namespace Compression.Modes
+{
+    /// <summary>
+    /// Values 0 to 3 fit a two-bit block type field; Error lies outside that range.
+    /// </summary>
+    internal enum BlockKind : int
+    {
+        Stored = 0,
+        Fixed = 1,
+        Dynamic = 2,
+        Reserved = 3,
+        Error = 4
+    }
+
+    /// <summary>
+    /// Default is zero, so an uninitialized mode reads as Default.
+    /// </summary>
+    internal enum ModeKind : int
+    {
+        Default = 0,
+        Fast = 1,
+        Best = 2
+    }
+}

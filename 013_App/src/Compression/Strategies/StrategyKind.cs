@@ -1,0 +1,12 @@
+namespace Compression.Strategies
+{
+    /// <summary>
+    /// Normal is zero and so the default strategy.
+    /// </summary>
+    internal enum StrategyKind : int
+    {
+        Normal = 0,
+        Filtered = 1,
+        HuffmanOnly = 2
+    }
+}

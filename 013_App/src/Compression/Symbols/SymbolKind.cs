@@ -1,0 +1,23 @@
+namespace Compression.Symbols
+{
+    /// <summary>
+    /// Several names share a value, so converting a number back to a name returns only one of them.
+    /// </summary>
+    internal enum SymbolKind : int
+    {
+        Symbol0 = 0,
+        Symbol1 = 0,
+        Symbol2 = 1,
+        Symbol3 = 1,
+        Symbol4 = 2,
+        Symbol5 = 3,
+        Symbol6 = 4,
+        Symbol7 = 5,
+        Symbol8 = 6,
+        Symbol9 = 6,
+        Symbol10 = 7,
+        Symbol11 = 8,
+        Symbol12 = 9,
+        Symbol13 = 9
+    }
+}

@@ -1,0 +1,5 @@
+internal enum Direction
+{
+	Forward = 1,
+	Backward = 2
+}

@@ -1,0 +1,5 @@
+internal enum Format
+{
+	Raw = 1,
+	Compressed = 2
+}

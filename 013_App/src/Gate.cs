@@ -1,0 +1,5 @@
+internal enum Gate
+{
+	Closed = 0,
+	Open = 1
+}

@@ -1,0 +1,8 @@
+internal struct PacketHeader
+{
+	public ushort Identifier;
+
+	public long Position;
+
+	public int Length;
+}

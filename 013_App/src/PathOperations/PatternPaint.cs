@@ -1,0 +1,48 @@
+namespace PathOperations
+{
+	/// <summary>
+	/// Pattern paint that carries its pattern bytes as given; the array is shared, not copied.
+	/// </summary>
+	internal class PatternPaint : ColorCore.ColorSpace
+	{
+		#region Fields
+
+		private byte[] byte_0;
+
+		#endregion
+
+		#region Instance Constructors
+
+		public PatternPaint(byte[] bData)
+		{
+			byte_0= bData;
+		}
+
+		#endregion
+
+		#region Instance Properties
+
+		public byte[] PatternData
+		{
+			get{ return byte_0;}
+		}
+
+		#endregion
+
+		#region Instance Methods
+
+		public override string Describe()
+		{
+			return "Pattern color";
+		}
+		/// <summary>
+		/// The copy shares the same byte array as the original.
+		/// </summary>
+		internal override ColorCore.ColorSpace Clone()
+		{
+			return new PatternPaint(byte_0);
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,402 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using GARSALIX.Components.PDFEngine.Core;
+
+namespace Pens
+{
+	/// <summary>
+	/// The content is a list of 1024-byte blocks, and byte p lives in block p / 1024 at offset p %
+	/// 1024. Capacity is whole blocks, so it can be larger than Length.
+	/// </summary>
+	internal class BlockStream : PDFStream
+	{
+		internal BlockStream()
+		{
+			this.blocks = new List<byte[]>();
+			this.blocks.Add(new byte[1024]);
+			this.position = 0L;
+			this.length = 0L;
+		}
+
+		internal BlockStream(Stream source) : this()
+		{
+			if (source == null)
+			{
+				throw new ArgumentNullException("stream");
+			}
+			this.AppendFrom(source);
+			// AppendFrom leaves the position at the end, so it is rewound here to read from the
+			// start.
+			this.position = 0L;
+		}
+
+		internal List<byte[]> Blocks
+		{
+			get
+			{
+				return this.blocks;
+			}
+		}
+
+		public override long Length
+		{
+			get
+			{
+				return this.length;
+			}
+		}
+
+		public override long Position
+		{
+			get
+			{
+				return this.position;
+			}
+			set
+			{
+				// Ignored while the stream is empty. Otherwise the value is clamped to Length.
+				if (this.length > 0L)
+				{
+					this.position = ((value > this.length) ? this.length : value);
+				}
+			}
+		}
+
+		public override bool CanRead
+		{
+			get
+			{
+				return true;
+			}
+		}
+
+		public override bool CanWrite
+		{
+			get
+			{
+				return true;
+			}
+		}
+
+		public override bool CanSeek
+		{
+			get
+			{
+				return true;
+			}
+		}
+
+		public override int Read(byte[] buffer, int offset, int count)
+		{
+			if (this.length != 0L)
+			{
+				if (this.position != this.length)
+				{
+					int num = (int)(this.position / 1024L);
+					int num2 = (int)(this.position - (long)num * 1024L);
+					// Reads never go past Length. At position 1000 with count 100, 24 bytes come
+					// from the current block and 76 from the next.
+					int num3 = (int)Math.Min(this.length - this.position, (long)count);
+					if (num3 <= 1024 - num2)
+					{
+						Array.Copy(this.blocks[num], num2, buffer, offset, num3);
+					}
+					else
+					{
+						Array.Copy(this.blocks[num], num2, buffer, offset, 1024 - num2);
+						offset += 1024 - num2;
+						num++;
+						int num4 = num3 - (1024 - num2);
+						while (num4 > 0)
+						{
+							int num5 = Math.Min(num4, 1024);
+							Array.Copy(this.blocks[num], 0, buffer, offset, num5);
+							offset += num5;
+							num++;
+							num4 -= num5;
+						}
+					}
+					this.position += (long)num3;
+					return num3;
+				}
+			}
+			return 0;
+		}
+
+		public override int ReadByte()
+		{
+			if (this.position == this.length)
+			{
+				return -1;
+			}
+			int num = (int)(this.position / 1024L);
+			int num2 = (int)(this.position - (long)num * 1024L);
+			this.position += 1L;
+			return (int)this.blocks[num][num2];
+		}
+
+		public override void Write(byte[] buffer, int offset, int count)
+		{
+			if (count <= 0)
+			{
+				return;
+			}
+			// Adds blocks only for the bytes beyond current capacity. Writing 100 bytes at 1000
+			// into one block overflows by 76, so one block is added.
+			if (this.position + (long)count > (long)this.blocks.Count * 1024L)
+			{
+				long val = this.position + (long)count - (long)this.blocks.Count * 1024L;
+				if (val > (long)count)
+				{
+					val = (long)count;
+				}
+				long num = (val + 1024L - 1L) / 1024L;
+				for (int i = 0; i < (int)num; i++)
+				{
+					this.blocks.Add(new byte[1024]);
+				}
+			}
+			int num2 = (int)(this.position / 1024L);
+			int num3 = (int)(this.position - (long)num2 * 1024L);
+			if (count <= 1024 - num3)
+			{
+				Array.Copy(buffer, offset, this.blocks[num2], num3, count);
+			}
+			else
+			{
+				Array.Copy(buffer, offset, this.blocks[num2], num3, 1024 - num3);
+				offset += 1024 - num3;
+				num2++;
+				int num4 = count - (1024 - num3);
+				while (num4 > 0)
+				{
+					int num5 = Math.Min(num4, 1024);
+					Array.Copy(buffer, offset, this.blocks[num2], 0, num5);
+					offset += num5;
+					num2++;
+					num4 -= num5;
+				}
+			}
+			this.position += (long)count;
+			if (this.position > this.length)
+			{
+				this.length = this.position;
+			}
+		}
+
+		public override void WriteByte(byte value)
+		{
+			// At a block boundary past the last block, a new block is appended with the byte in
+			// slot 0. On a fresh stream this happens at position 1024.
+			if (this.position == (long)this.blocks.Count * 1024L)
+			{
+				byte[] array = new byte[1024];
+				array[0] = value;
+				this.blocks.Add(array);
+			}
+			else
+			{
+				int num = (int)(this.position / 1024L);
+				int num2 = (int)(this.position - (long)num * 1024L);
+				this.blocks[num][num2] = value;
+			}
+			this.position += 1L;
+			if (this.position > this.length)
+			{
+				this.length = this.position;
+			}
+		}
+
+		public override void SetLength(long value)
+		{
+			// Rounds up to whole blocks, so 1025 bytes needs 2. A value of 0 removes every block,
+			// and the write methods re-add blocks as needed.
+			long num = (value + 1024L - 1L) / 1024L;
+			if (num >= (long)this.blocks.Count)
+			{
+				num -= (long)this.blocks.Count;
+				for (int i = 0; i < (int)num; i++)
+				{
+					this.blocks.Add(new byte[1024]);
+				}
+			}
+			else
+			{
+				for (int j = this.blocks.Count - 1; j >= (int)num; j--)
+				{
+					this.blocks.RemoveAt(j);
+				}
+			}
+			this.length = value;
+			if (this.position > this.length)
+			{
+				this.position = this.length;
+			}
+		}
+
+		/// <summary>
+		/// When reallocate is false, only Length and Position change and the block list is left as
+		/// it is.
+		/// </summary>
+		public void ResizeTo(long newLength, bool reallocate)
+		{
+			if (reallocate)
+			{
+				this.SetLength(newLength);
+				return;
+			}
+			this.length = newLength;
+			if (this.position > this.length)
+			{
+				this.position = this.length;
+			}
+		}
+
+		public override void Flush()
+		{
+		}
+
+		public override long Seek(long offset, SeekOrigin origin)
+		{
+			switch (origin)
+			{
+			case SeekOrigin.Begin:
+				this.position = offset;
+				break;
+			case SeekOrigin.Current:
+				this.position += offset;
+				break;
+			case SeekOrigin.End:
+				// End subtracts the offset from Length, so offset 10 on a 100-byte stream lands at
+				// 90. Every result is clamped to the range 0..Length.
+				this.position = this.length - offset;
+				break;
+			}
+			if (this.position < 0L)
+			{
+				this.position = 0L;
+			}
+			if (this.position > this.length)
+			{
+				this.position = this.length;
+			}
+			return this.position;
+		}
+
+		public override int Peek()
+		{
+			if (this.position == this.length)
+			{
+				return -1;
+			}
+			int num = (int)(this.position / 1024L);
+			int num2 = (int)(this.position - (long)num * 1024L);
+			return (int)this.blocks[num][num2];
+		}
+
+		public override void WriteTo(Stream stream)
+		{
+			int num = 0;
+			// Full blocks are written except the last, which is trimmed to Length. For example,
+			// 2500 bytes go out as 1024, 1024 and 452.
+			for (long num2 = this.length; num2 > 0L; num2 -= (long)Math.Min(num2, 1024L))
+			{
+				int count = (int)Math.Min(num2, 1024L);
+				stream.Write(this.blocks[num], 0, count);
+				num++;
+			}
+		}
+
+		public override PDFStream Clone()
+		{
+			// The clone shares the same block list, so a write through either stream shows in
+			// both. Length and position are kept separately.
+			return new BlockStream
+			{
+				blocks = this.blocks,
+				length = this.length,
+				position = 0L
+			};
+		}
+
+		internal void AppendFrom(Stream source)
+		{
+			byte[] buffer = new byte[65536];
+			int num = source.Read(buffer, 0, buffer.Length);
+			while (num > 0)
+			{
+				this.Write(buffer, 0, num);
+				num = source.Read(buffer, 0, buffer.Length);
+			}
+		}
+
+		public override byte[] ToArray()
+		{
+			byte[] array = new byte[this.length];
+			int num = 0;
+			int num2 = 0;
+			for (long num3 = this.length; num3 > 0L; num3 -= (long)Math.Min(num3, 1024L))
+			{
+				int num4 = (int)Math.Min(num3, 1024L);
+				Array.Copy(this.blocks[num2], 0, array, num, num4);
+				num += num4;
+				num2++;
+			}
+			return array;
+		}
+
+		internal void CopyContentsTo(byte[] destination)
+		{
+			int num = 0;
+			int num2 = 0;
+			// Copies at most destination.Length bytes, starting from the beginning of the stream,
+			// whatever the current position.
+			for (long num3 = Math.Min(this.length, (long)destination.Length); num3 > 0L; num3 -= (long)Math.Min(num3, 1024L))
+			{
+				int num4 = (int)Math.Min(num3, 1024L);
+				Array.Copy(this.blocks[num2], 0, destination, num, num4);
+				num += num4;
+				num2++;
+			}
+		}
+
+		/// <summary>
+		/// Reads up to and including a line end (LF, CR or CR LF), and the end bytes are kept in
+		/// the buffer. Returns the number of bytes stored, which is 0 at end of stream. The buffer
+		/// must hold the whole line.
+		/// </summary>
+		internal int ReadLine(byte[] lineBuffer)
+		{
+			int num = 0;
+			for (int num2 = this.ReadByte(); num2 != -1; num2 = this.ReadByte())
+			{
+				lineBuffer[num++] = (byte)num2;
+				if (num2 == 13)
+				{
+					num2 = this.Peek();
+					if (num2 == 10)
+					{
+						num2 = this.ReadByte();
+						lineBuffer[num++] = (byte)num2;
+					}
+					// Setting 10 here makes a lone CR end the line as well.
+					num2 = 10;
+				}
+				if (num2 == 10)
+				{
+					break;
+				}
+			}
+			return num;
+		}
+
+		internal const int BlockSize = 1024;
+
+		private List<byte[]> blocks;
+
+		private long length;
+
+		private long position;
+	}
+}

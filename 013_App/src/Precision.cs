@@ -1,0 +1,6 @@
+internal enum Precision
+{
+	Low = 0,
+	Medium = 1,
+	High = 2
+}

@@ -1,0 +1,6 @@
+internal enum Region
+{
+	RegionZero = 0,
+	RegionOne = 1,
+	RegionTwo = 2
+}

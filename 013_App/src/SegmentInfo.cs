@@ -1,0 +1,8 @@
+internal struct SegmentInfo
+{
+	public ComponentBuffer Buffer;
+
+	public int Count;
+
+	public byte[] Data;
+}

@@ -1,0 +1,6 @@
+internal enum Sign
+{
+	Positive = 1,
+	Negative = 2,
+	Neutral = 3
+}

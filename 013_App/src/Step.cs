@@ -1,0 +1,6 @@
+internal enum Step
+{
+	StepOne = 1,
+	StepTwo = 2,
+	StepThree = 3
+}

@@ -1,0 +1,5 @@
+internal enum Toggle
+{
+	Off = 0,
+	On = 1
+}

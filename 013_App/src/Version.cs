@@ -1,0 +1,5 @@
+internal enum Version
+{
+	Version1 = 1,
+	Version14 = 14
+}

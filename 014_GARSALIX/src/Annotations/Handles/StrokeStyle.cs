@@ -1,0 +1,284 @@
+using System;
+using System.IO;
+using GARSALIX.Components.EvmeLix;
+using GARSALIX.Components.EvmeLix.Graphics;
+
+namespace Annotations.Handles
+{
+    /// <summary>
+    /// Tracks the stroke and fill state already written to a content stream, so each Apply call
+    /// emits only the operators whose values differ from it.
+    /// </summary>
+    internal class StrokeStyle
+    {
+        /// <summary>
+        /// Starting values are matched against incoming pens, so a pen with width 1.0 writes no
+        /// width operator on the first call.
+        /// </summary>
+        internal StrokeStyle()
+        {
+            this.strokeColor = new PDFGrayColor();
+            this.fillColor = new PDFGrayColor();
+            this.lineWidth = 1.0;
+            this.lineCap = LineCap2.const_0;
+            this.lineJoin = LineJoin2.const_0;
+            this.dashPhase = 0.0;
+            this.dashArray = null;
+            this.scaleX = this.scaleY = 1.0;
+            this.xAxisDirection = PDFXAxisDirection.LeftToRight;
+            this.yAxisDirection = PDFYAxisDirection.TopToBottom;
+        }
+
+        internal PDFColor GetStrokeColor()
+        {
+            return this.strokeColor;
+        }
+
+        internal void SetStrokeColor(PDFColor color)
+        {
+            this.strokeColor = color;
+        }
+
+        internal PDFColor GetFillColor()
+        {
+            return this.fillColor;
+        }
+
+        internal void SetFillColor(PDFColor color)
+        {
+            this.fillColor = color;
+        }
+
+        internal double LineWidth
+        {
+            get
+            {
+                return this.lineWidth;
+            }
+            set
+            {
+                this.lineWidth = value;
+            }
+        }
+
+        internal LineCap2 GetLineCap()
+        {
+            return this.lineCap;
+        }
+
+        internal void SetLineCap(LineCap2 value)
+        {
+            this.lineCap = value;
+        }
+
+        internal LineJoin2 GetLineJoin()
+        {
+            return this.lineJoin;
+        }
+
+        internal void SetLineJoin(LineJoin2 value)
+        {
+            this.lineJoin = value;
+        }
+
+        internal DashStyle2 GetDashStyle()
+        {
+            return this.dashStyle;
+        }
+
+        internal void SetDashStyle(DashStyle2 value)
+        {
+            this.dashStyle = value;
+        }
+
+        internal double GetDashPhase()
+        {
+            return this.dashPhase;
+        }
+
+        internal void SetDashPhase(double value)
+        {
+            this.dashPhase = value;
+        }
+
+        internal double[] GetDashArray()
+        {
+            return this.dashArray;
+        }
+
+        internal void SetDashArray(double[] value)
+        {
+            this.dashArray = value;
+        }
+
+        /// <summary>
+        /// Does nothing when the pen or its colour is null. Each changed setting writes its
+        /// operator and updates the tracked state, so a repeat call with the same pen writes
+        /// nothing.
+        /// </summary>
+        internal void ApplyStrokeSettings(MemoryStream stream, StrokePen pen, PDFGraphicsContainer container)
+        {
+            bool flag = pen != null && pen.Color != null;
+            if (flag)
+            {
+                string text = null;
+                // The colour space is registered with the container before any comparison, so a
+                // resource name it returns is on the colour before the colour operators write it.
+                pen.Color.GetColorSpace().method_1(container.GetColorSpaceObject(pen.Color.GetColorSpace(), out text));
+                bool flag2 = text != null;
+                if (flag2)
+                {
+                    pen.Color.GetColorSpace().Name = text;
+                }
+                bool flag3 = !pen.Color.Equals(this.GetStrokeColor());
+                if (flag3)
+                {
+                    // The colour space operator goes out only when the space itself changes, and
+                    // always before the colour value that depends on it.
+                    bool flag4 = !pen.Color.GetColorSpace().Equals(this.GetStrokeColor().GetColorSpace());
+                    if (flag4)
+                    {
+                        ContentOperators.smethod_7(stream, pen.Color);
+                    }
+                    // A clone is stored so later changes to the pen's colour object cannot alter
+                    // the tracked state.
+                    this.SetStrokeColor((PDFColor)pen.Color.Clone());
+                    ContentOperators.smethod_9(stream, this.GetStrokeColor());
+                }
+                bool flag5 = pen.Width != this.LineWidth;
+                if (flag5)
+                {
+                    this.LineWidth = pen.Width;
+                    ContentOperators.smethod_1(stream, this.LineWidth);
+                }
+                bool flag6 = pen.method_2() != this.GetLineCap();
+                if (flag6)
+                {
+                    this.SetLineCap(pen.method_2());
+                    ContentOperators.smethod_2(stream, this.GetLineCap());
+                }
+                bool flag7 = pen.method_0() != this.GetLineJoin();
+                if (flag7)
+                {
+                    this.SetLineJoin(pen.method_0());
+                    ContentOperators.smethod_3(stream, this.GetLineJoin());
+                }
+                // The dash pattern comes from the style with phase 0. Solid writes an empty array,
+                // which gives a continuous line.
+                bool flag8 = pen.method_4() != this.GetDashStyle();
+                if (flag8)
+                {
+                    this.SetDashStyle(pen.method_4());
+                    double[] array = null;
+                    // Undefined has no case, so the array stays null and is passed on as null.
+                    switch (this.GetDashStyle())
+                    {
+                        case DashStyle2.Solid:
+                            array = new double[0];
+                            break;
+                        case DashStyle2.Dash:
+                            array = new double[]
+                            {
+                                3.0
+                            };
+                            break;
+                        case DashStyle2.Dot:
+                            array = new double[]
+                            {
+                                1.0
+                            };
+                            break;
+                        case DashStyle2.DashDot:
+                            array = new double[]
+                            {
+                                3.0,
+                                3.0,
+                                1.0,
+                                3.0
+                            };
+                            break;
+                        case DashStyle2.DashDotDot:
+                            array = new double[]
+                            {
+                                3.0,
+                                3.0,
+                                1.0,
+                                3.0,
+                                1.0,
+                                3.0
+                            };
+                            break;
+                    }
+                    ContentOperators.smethod_4(stream, array, 0.0);
+                }
+                // The array test compares references, so an array with equal contents but a
+                // different instance still writes the operator again.
+                bool flag9 = pen.method_6() != this.GetDashPhase() || pen.method_8() != this.GetDashArray();
+                if (flag9)
+                {
+                    this.SetDashPhase(pen.method_6());
+                    // The stored array is a clone, so later changes to the pen's array are not
+                    // seen as the tracked state.
+                    this.SetDashArray((pen.method_8() != null) ? ((double[])pen.method_8().Clone()) : null);
+                    ContentOperators.smethod_4(stream, this.GetDashArray(), this.GetDashPhase());
+                }
+            }
+        }
+
+        /// <summary>
+        /// Does nothing when the holder or its colour is null. Only the fill colour is tracked and
+        /// written here.
+        /// </summary>
+        internal void ApplyFillSettings(MemoryStream stream, ColorHolder holder, PDFGraphicsContainer container)
+        {
+            bool flag = holder == null || holder.Color == null;
+            if (!flag)
+            {
+                string text = null;
+                holder.Color.GetColorSpace().method_1(container.GetColorSpaceObject(holder.Color.GetColorSpace(), out text));
+                bool flag2 = text != null;
+                if (flag2)
+                {
+                    holder.Color.GetColorSpace().Name = text;
+                }
+                bool flag3 = !holder.Color.Equals(this.GetFillColor());
+                if (flag3)
+                {
+                    // This compares the colour space with the tracked space's Type, not with the
+                    // space object as the stroke path does.
+                    bool flag4 = !holder.Color.GetColorSpace().Equals(this.GetFillColor().GetColorSpace().Type);
+                    if (flag4)
+                    {
+                        ContentOperators.smethod_8(stream, holder.Color);
+                    }
+                    this.SetFillColor((PDFColor)holder.Color.Clone());
+                    ContentOperators.smethod_10(stream, this.GetFillColor());
+                }
+            }
+        }
+
+        private PDFXAxisDirection xAxisDirection;
+
+        private PDFYAxisDirection yAxisDirection;
+
+        private double scaleX;
+
+        private double scaleY;
+
+        private PDFColor strokeColor;
+
+        private PDFColor fillColor;
+
+        private double lineWidth;
+
+        private LineCap2 lineCap;
+
+        private LineJoin2 lineJoin;
+
+        private DashStyle2 dashStyle;
+
+        private double dashPhase;
+
+        private double[] dashArray;
+    }
+}

@@ -1,0 +1,106 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.IO.Compression;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+
+namespace FontParsing
+{
+	internal class GdiFontTableLoader : FontTableLoader
+	{
+		private Font font;
+
+		private IntPtr deviceContext;
+
+		private IntPtr fontHandle;
+
+		[DllImport("gdi32.dll", EntryPoint = "CreateDC")]
+		public static extern IntPtr CreateDC(string driver, string device, string output, IntPtr initData);
+
+		[DllImport("gdi32.dll", EntryPoint = "DeleteDC")]
+		public static extern int DeleteDC(IntPtr hdc);
+
+		[DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+		public static extern int DeleteObject(IntPtr handle);
+
+		[DllImport("gdi32.dll", EntryPoint = "SelectObject")]
+		public static extern IntPtr SelectObject(IntPtr hdc, IntPtr handle);
+
+		[DllImport("gdi32.dll", EntryPoint = "GetFontData")]
+		public static extern uint GetFontData(IntPtr hdc, uint table, uint offset, [In] [Out] byte[] buffer, uint length);
+
+		internal GdiFontTableLoader(Font font)
+		{
+			this.font = font;
+		}
+
+		protected override void LoadTables()
+		{
+			try
+			{
+				this.deviceContext = GdiFontTableLoader.CreateDC("DISPLAY", null, null, IntPtr.Zero);
+				this.fontHandle = this.font.ToHfont();
+				GdiFontTableLoader.SelectObject(this.deviceContext, this.fontHandle);
+				this.dictionary_1 = new Dictionary<string, FontTable>();
+				this.method_14();
+				this.dictionary_1["loca"] = this.GetTable("loca");
+				this.dictionary_1["glyf"] = this.GetTable("glyf");
+				this.dictionary_1["cvt "] = this.GetTable("cvt ");
+				this.dictionary_1["fpgm"] = this.GetTable("fpgm");
+				this.dictionary_1["prep"] = this.GetTable("prep");
+				this.binaryReader_0 = null;
+			}
+			finally
+			{
+				GdiFontTableLoader.DeleteObject(this.fontHandle);
+				GdiFontTableLoader.DeleteDC(this.deviceContext);
+			}
+		}
+
+		protected override FontTable GetTable(string tableName)
+		{
+			FontTable result = null;
+			bool found = this.method_3().ContainsKey(tableName);
+			if (found)
+			{
+				result = this.method_3()[tableName];
+			}
+			else
+			{
+				byte[] data = this.ReadFontData(tableName);
+				if (data != null)
+				{
+					this.stream_0 = new MemoryStream(data);
+					this.binaryReader_0 = new BinaryReader(this.stream_0);
+					result = new FontTable();
+					result.uint_3 = (uint)data.Length;
+					result.byte_0 = data;
+					this.method_3()[tableName] = result;
+				}
+			}
+			return result;
+		}
+
+		private byte[] ReadFontData(string tableName)
+		{
+			uint tag = this.method_11(tableName);
+			uint size = GdiFontTableLoader.GetFontData(this.deviceContext, tag, 0u, null, 0u);
+			byte[] result;
+			if (size != uint.MaxValue)
+			{
+				byte[] data = new byte[size + 1u];
+				GdiFontTableLoader.GetFontData(this.deviceContext, tag, 0u, data, size);
+				result = data;
+			}
+			else
+			{
+				result = null;
+			}
+			return result;
+		}
+	}
+}

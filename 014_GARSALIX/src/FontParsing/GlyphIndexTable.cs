@@ -1,0 +1,12 @@
+using System.CodeDom.Compiler;
+using System.IO.Compression;
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+
+namespace FontParsing
+{
+	internal class GlyphIndexTable
+	{
+		public ushort[] GlyphIndices;
+	}
+}

@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace FontParsing
+{
+	internal class StreamFontTableLoader : FontTableLoader
+	{
+		private int fontIndex;
+
+		[System.Runtime.CompilerServices.SpecialName]
+		internal void SetFontIndex(int index)
+		{
+			this.fontIndex = index;
+		}
+
+		internal StreamFontTableLoader(Stream stream)
+		{
+			this.stream_0 = stream;
+		}
+
+		protected override void LoadTables()
+		{
+			bool isValid = true;
+			if (this.stream_0 != null)
+			{
+				this.binaryReader_0 = new BinaryReader(this.stream_0);
+				uint trueTag = 1953658213u;
+				uint openTypeTag = 1330926671u;
+				uint version = this.method_29(this.binaryReader_0);
+				bool isCollection = version == 1953784678u;
+				if (isCollection)
+				{
+					this.method_29(this.binaryReader_0);
+					uint fontCount = this.method_29(this.binaryReader_0);
+					bool indexInRange = this.fontIndex >= 0 && (long)this.fontIndex < (long)((ulong)fontCount);
+					if (indexInRange)
+					{
+						uint[] offsets = new uint[fontCount];
+						for (int i = 0; i < (int)fontCount; i++)
+						{
+							offsets[i] = this.method_29(this.binaryReader_0);
+						}
+						this.binaryReader_0.BaseStream.Seek((long)((ulong)offsets[this.fontIndex]), SeekOrigin.Begin);
+						version = this.method_29(this.binaryReader_0);
+					}
+					else
+					{
+						throw new ArgumentOutOfRangeException("fontIndex", "Font index cannot be less than zero or greater than number of fonts in the collection.");
+					}
+				}
+				this.class320_0 = new FontFileHeader();
+				this.class320_0.Version = (float)version / 65536f;
+				bool unknownVersion = this.class320_0.Version != 1.0 && version != trueTag;
+				if (unknownVersion)
+				{
+					bool notOpenType = version != openTypeTag;
+					if (notOpenType)
+					{
+						isValid = false;
+					}
+				}
+				if (isValid)
+				{
+					this.class320_0.NumTables = this.method_31(this.binaryReader_0);
+					this.class320_0.SearchRange = this.method_31(this.binaryReader_0);
+					this.class320_0.EntrySelector = this.method_31(this.binaryReader_0);
+					this.class320_0.RangeShift = this.method_31(this.binaryReader_0);
+					this.dictionary_1 = new Dictionary<string, FontTable>();
+					for (int j = 0; j < (int)this.class320_0.NumTables; j++)
+					{
+						FontTable table = new FontTable();
+						table.uint_0 = this.method_29(this.binaryReader_0);
+						table.uint_1 = this.method_29(this.binaryReader_0);
+						table.uint_2 = this.method_29(this.binaryReader_0);
+						table.uint_3 = this.method_29(this.binaryReader_0);
+						this.method_3()[table.method_0()] = table;
+					}
+				}
+			}
+			if (isValid)
+			{
+				this.method_14();
+				this.binaryReader_0 = null;
+			}
+		}
+
+		protected override FontTable GetTable(string tableName)
+		{
+			FontTable result = null;
+			bool found = this.method_3().ContainsKey(tableName);
+			if (found)
+			{
+				result = this.method_3()[tableName];
+			}
+			return result;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace GARSALIX.Components.EvmeLix.Actions
+{
+    public enum NamedAction
+    {
+        NextPage,
+        PrevPage,
+        FirstPage,
+        LastPage,
+        Print
+    }
+}

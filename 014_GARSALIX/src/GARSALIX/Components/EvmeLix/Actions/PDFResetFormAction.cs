@@ -1,0 +1,85 @@
+using GARSALIX.Components.PDFEngine.PDFObjects;
+namespace GARSALIX.Components.EvmeLix.Actions
+{
+    using System;
+    using System.Collections.Generic;
+
+    public class PDFResetFormAction : PDFAction
+    {
+        public PDFResetFormAction()
+        {
+            base.GetDictionary().SetName("/S", "/ResetForm");
+            this.fields = new List<string>();
+        }
+
+        internal PDFResetFormAction(PDFDictionary pdfdictionary_1) : base(pdfdictionary_1)
+        {
+            this.fields = new List<string>();
+            PDFArray array = pdfdictionary_1.GetArray("/Fields", null);
+            if (array != null)
+            {
+                for (int i = 0; i < array.Count(); i++)
+                {
+                    // Only string entries are read; other item types in /Fields are skipped.
+                    PDFString @string = array.ItemAt(i) as PDFString;
+                    if (@string != null)
+                    {
+                        this.fields.Add(@string.Value);
+                    }
+                }
+            }
+        }
+
+        public List<string> Fields
+        {
+            get
+            {
+                return this.fields;
+            }
+            set
+            {
+                // A null value drops /Fields from the dictionary but leaves the previous list in
+                // place for the getter.
+                if (value == null)
+                {
+                    base.GetDictionary().Remove("/Fields");
+                }
+                else
+                {
+                    this.fields = value;
+                    // The stored array is rewritten only when /Fields already exists; on a new
+                    // action the list is kept in memory but never written to the dictionary.
+                    PDFArray array = base.GetDictionary().GetArray("/Fields", null);
+                    if (array != null)
+                    {
+                        array.Clear();
+                        for (int i = 0; i < this.fields.Count; i++)
+                        {
+                            PDFString @string = new PDFString(this.fields[i]);
+                            array.Add(@string);
+                        }
+                    }
+                }
+            }
+        }
+
+        public bool ResetFields
+        {
+            get
+            {
+                int num = base.GetDictionary().GetInt("/Flags", 0);
+                // Bit 1 of /Flags set means the listed fields are excluded, so this returns true
+                // only when the flag is clear (absent reads as 0) and the list names the fields to
+                // reset.
+                return ((num & 1) != 1);
+            }
+            set
+            {
+                int num = value ? 0 : 1;
+                base.GetDictionary().SetInt("/Flags", num);
+            }
+        }
+
+        protected List<string> fields;
+    }
+}

@@ -1,0 +1,177 @@
+using System;
+using System.Security.Cryptography.X509Certificates;
+
+using GARSALIX.Components.PDFEngine.PDFObjects;
+using PdfCore;
+using PdfUtilities;
+
+namespace GARSALIX.Components.EvmeLix
+{
+	/// <summary>
+	/// Represents a digital signature stored in a PDFSignature annotation.
+	/// </summary>
+	public class PDFDigitalSignature 
+	{
+		PDFCosObject cosObject;
+		X509Certificate2 certificate;
+		/// <summary>
+		/// The /Contents placeholder holds this many zero bytes, written in hex, so it reserves
+		/// room for the signature data that is added later.
+		/// </summary>
+		int contentsSize = 0x800;
+
+		/// <summary>
+		/// Constructs a new PDFDigitalSignature instance.
+		/// </summary>
+		public PDFDigitalSignature()
+		{
+            SignatureDictionary dictionary = new SignatureDictionary();
+			this.cosObject = new PDFCosObject(dictionary);
+			// The blank-filled value reserves room in /ByteRange so the real offsets can be
+			// written in later without moving any bytes.
+			this.cosObject.Dictionary.SetNameValue("/ByteRange", "[                                ]");
+            this.cosObject.Dictionary.SetName("/Type", "/Sig");
+            this.cosObject.Dictionary.SetName("/Filter", "/Adobe.PPKMS");
+            this.cosObject.Dictionary.SetName("/SubFilter", "/adbe.pkcs7.sha1");
+            this.cosObject.Dictionary.SetDate("/M", DateTime.Now);
+			string value = PdfStringUtilities.ToHexLiteral(new byte[this.contentsSize]);
+            this.cosObject.Dictionary.SetNameValue("/Contents", value);			
+		}
+
+		internal PDFDigitalSignature(PDFCosObject cosObject)
+		{
+            // The existing entries are copied into a SignatureDictionary before it replaces the
+            // object's dictionary, so the range and contents offset helpers below can cast to it.
+            SignatureDictionary dictionary = new SignatureDictionary(cosObject.Dictionary);
+			this.cosObject = cosObject;
+			cosObject.Dictionary = dictionary;
+		}
+
+		internal PDFCosObject GetCosObject()
+		{
+			return this.cosObject;
+		}
+
+		internal int GetContentsSize() 
+		{ 
+			return contentsSize; 
+		}
+
+		internal long GetRangeStart()
+		{
+            // These casts rely on both constructors having installed a SignatureDictionary.
+            SignatureDictionary dictionary = this.cosObject.Dictionary as SignatureDictionary;
+            return dictionary.GetRangeStart();
+		}
+
+		internal long GetRangeEnd()
+		{
+            SignatureDictionary dictionary = this.cosObject.Dictionary as SignatureDictionary;
+            return dictionary.GetRangeEnd();
+		}
+		
+		internal long GetContentsOffset()
+		{
+            SignatureDictionary dictionary = this.cosObject.Dictionary as SignatureDictionary;
+            return dictionary.GetContentsOffset();
+		}
+
+		/// <summary>
+		/// Gets or sets the <see cref="PDFDocument">document</see> location.
+		/// </summary>
+		public string Location
+		{
+			get{ return this.cosObject.Dictionary.GetString("/Location", ""); }
+            set
+            {
+                // Null removes the entry, while the getter returns an empty string in that case,
+                // so an empty string and null read back the same.
+                if (value == null)
+                {
+                    this.cosObject.Dictionary.Remove("/Location");
+                }
+                else
+                {
+                    this.cosObject.Dictionary.SetString("/Location", value);
+                }
+            }
+		}
+
+		/// <summary>
+		/// Gets or sets the <see cref="PDFDocument">document</see> reason.
+		/// </summary>
+		public string Reason
+		{
+            get { return this.cosObject.Dictionary.GetString("/Reason", ""); }
+            set
+            {
+                if (value == null)
+                {
+                    this.cosObject.Dictionary.Remove("/Reason");
+                }
+                else
+                {
+                    this.cosObject.Dictionary.SetString("/Reason", value);
+                }
+            }
+		}
+
+		/// <summary>
+		/// Gets or sets the name of the signer.
+		/// </summary>
+		public string Name
+		{
+            get { return this.cosObject.Dictionary.GetString("/Name", ""); }
+            set
+            {
+                if (value == null)
+                {
+                    this.cosObject.Dictionary.Remove("/Name");
+                }
+                else
+                {
+                    this.cosObject.Dictionary.SetString("/Name", value);
+                }
+            }
+		}
+
+		/// <summary>
+		/// Gets or sets the <see cref="PDFDocument">document</see> contact info.
+		/// </summary>
+		public string ContactInfo
+		{
+            get { return this.cosObject.Dictionary.GetString("/ContactInfo", ""); }
+            set
+            {
+                if (value == null)
+                {
+                    this.cosObject.Dictionary.Remove("/ContactInfo");
+                }
+                else
+                {
+                    this.cosObject.Dictionary.SetString("/ContactInfo", value);
+                }
+            }
+		}
+
+		/// <summary>
+        /// Gets the X509 certificate used to create the signature.
+		/// </summary>
+		public X509Certificate2 Certificate
+		{
+            get { return certificate; }
+
+            set
+            {
+                certificate = value;
+
+                if (certificate != null)
+                {
+                    // Overwrites Name with the certificate's e-mail name, which can be empty; a
+                    // null certificate leaves Name unchanged.
+                    Name = certificate.GetNameInfo(X509NameType.EmailName, false);
+                }
+            }
+		}
+	}
+}

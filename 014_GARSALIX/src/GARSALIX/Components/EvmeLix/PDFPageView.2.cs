@@ -1,0 +1,840 @@
+namespace GARSALIX.Components.EvmeLix
+{
+    /// <summary>
+    /// Displays a single page of PDF document.
+    /// </summary>
+    public partial class PDFPageView : System.Windows.Forms.UserControl
+    {
+        /// <summary>
+        /// A value of -1 means no page is hovered. UnloadPageViews resets it to -1 when the
+        /// document goes away.
+        /// </summary>
+        private int lastHoveredPageIndex = -1;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="PDFPageView"/> class.
+        /// </summary>
+        public PDFPageView()
+        {
+            this.horizontalPageSpacing = GetSystemMetrics(3);
+            this.verticalPageSpacing = GetSystemMetrics(20);
+            // Opaque and AllPaintingInWmPaint stop the background being erased separately, so
+            // painting has to cover the whole client area itself. UpdateStyles makes the new
+            // styles take effect at once.
+            this.SetStyle(System.Windows.Forms.ControlStyles.UserPaint | System.Windows.Forms.ControlStyles.Opaque | System.Windows.Forms.ControlStyles.AllPaintingInWmPaint | System.Windows.Forms.ControlStyles.OptimizedDoubleBuffer, true);
+            this.UpdateStyles();
+            // The Graphics object is only needed to read the screen DPI and is disposed straight
+            // away.
+            System.Drawing.Graphics graphics = this.CreateGraphics();
+            this.minimumZoom = graphics.DpiX;
+            this.maximumZoom = graphics.DpiY;
+            graphics.Dispose();
+            this.zoomValue = 100.0;
+            this.pageAnnotationLists = new System.Collections.Generic.List<AnnotationEditing.PageRenderer>();
+            this.showAnnotationsValue = true;
+            this.previousCursor = System.Windows.Forms.Cursors.Arrow;
+            this.popupDelayTimer = new System.Windows.Forms.Timer();
+            this.popupDelayTimer.Tick += new System.EventHandler(this.popupDelayTimer_Tick);
+            // Both timer intervals are in milliseconds. Each timer's Tick handler is attached
+            // here, but neither timer is started in the constructor.
+            this.popupDelayTimer.Interval = 220;
+            this.popupHideTimer = new System.Windows.Forms.Timer();
+            this.popupHideTimer.Interval = 55;
+            this.popupHideTimer.Tick += new System.EventHandler(this.popupHideTimer_Tick);
+            this.lineColor = System.Drawing.Color.Red;
+            this.interiorColor = System.Drawing.Color.Transparent;
+            this.lineBorderWidth = 1.0;
+            this.ellipseBorderColor = System.Drawing.Color.Red;
+            this.ellipseInteriorColor = System.Drawing.Color.Transparent;
+            this.ellipseBorderWidth = 1.0;
+            this.rectangleBorderColor = System.Drawing.Color.Red;
+            this.rectangleBorderWidth = 1.0;
+            this.rectangleInteriorColor = System.Drawing.Color.Yellow;
+            this.lastStatusText = "1 pt = 1 pt";
+            this.popupToolTip = new System.Windows.Forms.ToolTip();
+            this.popupToolTip.UseAnimation = false;
+            this.popupToolTip.UseFading = false;
+            // An empty tip string still registers this control with the tooltip, so its Popup and
+            // Draw handlers are connected to this control.
+            this.popupToolTip.SetToolTip(this, "");
+            this.popupToolTip.Popup += new System.Windows.Forms.PopupEventHandler(this.popupToolTip_Popup);
+            this.popupToolTip.Draw += new System.Windows.Forms.DrawToolTipEventHandler(this.popupToolTip_Draw);
+            this.popupWindows = new System.Collections.Generic.List<ns51.AnnotationPopupWindow>();
+            this.pageOffsets = new double[] { 8.329999923706055, 12.5, 25.0, 50.0, 100.0, 125.0, 150.0, 200.0, 400.0, 800.0, 1600.0, 2400.0, 3200.0, 6400.0 };
+            this.hoverColor = System.Drawing.Color.FromArgb(96, 255, 255, 0);
+            this.selectionColor = System.Drawing.Color.FromArgb(96, 0, 0, 0);
+            this.fieldHighlightColor = System.Drawing.Color.FromArgb(64, 173, 216, 230);
+            this.fieldBorderColor = System.Drawing.Color.Black;
+            this.fieldBackgroundColor = System.Drawing.Color.Black;
+            this.isFieldResizing = true;
+            this.isResizing = true;
+            this.isPanning = false;
+            this.highlightSelectedAnnotationValue = true;
+            this.isMouseDown = true;
+            this.namedColors = new System.Collections.Generic.Dictionary<string, System.Drawing.Color>();
+            this.searchResultColors = new System.Collections.Generic.Dictionary<GARSALIX.Components.EvmeLix.Text.PDFSearchTextResult, System.Drawing.Color>();
+            this.progressDisplayMode = PDFRenderingProgressDisplayMode.RectangularProgressBar;
+            this.progressColor = System.Drawing.Color.Empty;
+        }
+
+        /// <summary>
+        /// Occurs when the page number changes.
+        /// </summary>
+        public event System.EventHandler<System.EventArgs> PageNumberChanged
+        {
+            add { this.pageLoadedHandler += value; }
+            remove { this.pageLoadedHandler -= value; }
+        }
+
+        /// <summary>
+        /// Occurs when the work mode changes.
+        /// </summary>
+        public event System.EventHandler<System.EventArgs> WorkModeChanged
+        {
+            add { this.documentLoadedHandler += value; }
+            remove { this.documentLoadedHandler -= value; }
+        }
+
+        /// <summary>
+        /// Occurs when the zoom mode changes.
+        /// </summary>
+        public event System.EventHandler<System.EventArgs> ZoomModeChanged
+        {
+            add { this.layoutChangedHandler += value; }
+            remove { this.layoutChangedHandler -= value; }
+        }
+
+        /// <summary>
+        /// Occurs when the zoom changes.
+        /// </summary>
+        public event System.EventHandler<System.EventArgs> ZoomChanged
+        {
+            add { this.zoomChangedHandler += value; }
+            remove { this.zoomChangedHandler -= value; }
+        }
+
+        /// <summary>
+        /// Occurs when a page is clicked.
+        /// </summary>
+        public event System.EventHandler<PageClickEventArgs> PageClick
+        {
+            add { this.pageClickHandler += value; }
+            remove { this.pageClickHandler -= value; }
+        }
+
+        /// <summary>
+        /// Occurs when a page is double clicked.
+        /// </summary>
+        public event System.EventHandler<PageClickEventArgs> PageDoubleClick
+        {
+            add { this.pageDoubleClickHandler += value; }
+            remove { this.pageDoubleClickHandler -= value; }
+        }
+
+        /// <summary>
+        /// scrollOffset is used as the index of the current page. This returns null when no
+        /// document is loaded or the index is past the last page, so callers that build annotations
+        /// need a loaded document.
+        /// </summary>
+        internal PDFPage Page
+        {
+            get
+            {
+                if (this.document != null && this.document.GetInternalDocument() != null && this.scrollOffset < this.document.PageCount)
+                {
+                    return this.document.Pages[this.scrollOffset];
+                }
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// The tooltip handlers are detached before the base dispose runs, so the tooltip holds no
+        /// delegates that point back to a disposed view.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            this.popupToolTip.Popup -= new System.Windows.Forms.PopupEventHandler(this.popupToolTip_Popup);
+            this.popupToolTip.Draw -= new System.Windows.Forms.DrawToolTipEventHandler(this.popupToolTip_Draw);
+            base.Dispose(disposing);
+        }
+
+        #region Private
+        /// <summary>
+        /// A drag that starts and ends on the same point creates nothing, so a plain click never
+        /// leaves a zero-length line.
+        /// </summary>
+        private void AddLineAnnotation(PDFPoint startPoint, PDFPoint endPoint)
+        {
+            if (startPoint.X != endPoint.X || startPoint.Y != endPoint.Y)
+            {
+                GARSALIX.Components.EvmeLix.Annotations.PDFLineAnnotation pdflineAnnotation = new GARSALIX.Components.EvmeLix.Annotations.PDFLineAnnotation();
+                pdflineAnnotation.AttachToPage(this.Page);
+                pdflineAnnotation.SetLinePoints(startPoint, endPoint);
+                this.AddAnnotation(pdflineAnnotation);
+            }
+        }
+
+        /// <summary>
+        /// Same zero-length rule as for lines. The measure annotation takes the page rotation and
+        /// the current scale text, so its label shows the scale that was active when it was drawn.
+        /// </summary>
+        private void AddMeasureAnnotation(PDFPoint startPoint, PDFPoint endPoint)
+        {
+            if (startPoint.X != endPoint.X || startPoint.Y != endPoint.Y)
+            {
+                GARSALIX.Components.EvmeLix.Annotations.PDFMeasureAnnotation pdfmeasureAnnotation = new GARSALIX.Components.EvmeLix.Annotations.PDFMeasureAnnotation();
+                pdfmeasureAnnotation.AttachToPage(this.Page);
+                pdfmeasureAnnotation.Rotation = (PDFRotationMode)this.Page.Rotation;
+                pdfmeasureAnnotation.PDFRectangle = new PDFRectangle(startPoint, endPoint);
+                pdfmeasureAnnotation.ScaleAndUnit = this.lastStatusText;
+                pdfmeasureAnnotation.SetLinePoints(startPoint, endPoint);
+                this.AddAnnotation(pdfmeasureAnnotation);
+            }
+        }
+
+        /// <summary>
+        /// The markup type selects the subclass. Only a highlight takes a colour, which is the
+        /// interior colour of the rectangle tool.
+        /// </summary>
+        private void AddTextMarkupAnnotation(PDFPoint startPoint, PDFPoint endPoint, GARSALIX.Components.EvmeLix.Annotations.PDFTextMarkupType markupType)
+        {
+            GARSALIX.Components.EvmeLix.Annotations.PDFTextMarkupAnnotation pdftextMarkupAnnotation = null;
+            switch (markupType)
+            {
+                case GARSALIX.Components.EvmeLix.Annotations.PDFTextMarkupType.Highlight:
+                    pdftextMarkupAnnotation = new GARSALIX.Components.EvmeLix.Annotations.PDFHighlightAnnotation();
+                    pdftextMarkupAnnotation.Color = new GARSALIX.Components.EvmeLix.Graphics.PDFRgbColor(this.rectangleInteriorColor.R, this.rectangleInteriorColor.G, this.rectangleInteriorColor.B);
+                    break;
+                case GARSALIX.Components.EvmeLix.Annotations.PDFTextMarkupType.Underline:
+                    pdftextMarkupAnnotation = new GARSALIX.Components.EvmeLix.Annotations.PDFUnderlineAnnotation();
+                    break;
+                case GARSALIX.Components.EvmeLix.Annotations.PDFTextMarkupType.Squiggly:
+                    pdftextMarkupAnnotation = new GARSALIX.Components.EvmeLix.Annotations.PDFSquigglyAnnotation();
+                    break;
+                case GARSALIX.Components.EvmeLix.Annotations.PDFTextMarkupType.StrikeOut:
+                    pdftextMarkupAnnotation = new GARSALIX.Components.EvmeLix.Annotations.PDFStrikeOutAnnotation();
+                    break;
+            }
+            // The drag corners are sorted into left, bottom, right and top, so any drag direction
+            // gives the same box. For example, dragging from (300,100) to (100,200) gives left
+            // 100, bottom 100, right 300, top 200.
+            double left = startPoint.X<endPoint.X ? startPoint.X : endPoint.X;
+            double bottom = startPoint.Y<endPoint.Y ? startPoint.Y : endPoint.Y;
+            double right = startPoint.X<endPoint.X ? endPoint.X : startPoint.X;
+            double top = startPoint.Y<endPoint.Y ? endPoint.Y : startPoint.Y;
+            double[] array = null;
+            // The four quad corners are listed starting from a different corner for each page
+            // rotation, so the markup follows the direction of the rotated text. With 0 degrees
+            // the order is bottom-left, bottom-right, top-right, top-left. With 90 degrees it
+            // starts at bottom-right.
+            switch (this.Page.Rotation)
+            {
+                case PDFPageRotation.Rotate0Degrees:
+                    array = new double[]
+					{
+						left,
+						bottom,
+						right,
+						bottom,
+						right,
+						top,
+						left,
+						top
+					};
+                    break;
+                case PDFPageRotation.Rotate90Degrees:
+                    array = new double[]
+					{
+						right,
+						bottom,
+						right,
+						top,
+						left,
+						top,
+						left,
+						bottom
+					};
+                    break;
+                case PDFPageRotation.Rotate180Degrees:
+                    array = new double[]
+					{
+						right,
+						top,
+						left,
+						top,
+						left,
+						bottom,
+						right,
+						bottom
+					};
+                    break;
+                case PDFPageRotation.Rotate270Degrees:
+                    array = new double[]
+					{
+						left,
+						top,
+						left,
+						bottom,
+						right,
+						bottom,
+						right,
+						top
+					};
+                    break;
+            }
+            pdftextMarkupAnnotation.AttachToPage(this.Page);
+            // The rotation cast relies on PDFPageRotation and PDFRotationMode sharing the same
+            // underlying values.
+            pdftextMarkupAnnotation.Rotation = (PDFRotationMode)this.Page.Rotation;
+            pdftextMarkupAnnotation.QuadPoints = array;
+            this.AddAnnotation(pdftextMarkupAnnotation);
+        }
+
+        /// <summary>
+        /// All points become one stroke. They are flattened into x,y pairs, so n points give an
+        /// array of 2n values.
+        /// </summary>
+        private void AddInkAnnotation(System.Collections.Generic.List<PDFPoint> points)
+        {
+            GARSALIX.Components.EvmeLix.Annotations.PDFInkAnnotation pdfinkAnnotation = new GARSALIX.Components.EvmeLix.Annotations.PDFInkAnnotation();
+            pdfinkAnnotation.Color = new GARSALIX.Components.EvmeLix.Graphics.PDFRgbColor(this.rectangleBorderColor.R, this.rectangleBorderColor.G, this.rectangleBorderColor.B);
+            // The alpha value from 0 to 255 is scaled to an opacity from 0 to 100. For example, A
+            // = 128 gives about 50.2, and a fully opaque colour gives 100.
+            pdfinkAnnotation.Opacity = (double)this.rectangleBorderColor.A / 255.0 * 100.0;
+            pdfinkAnnotation.InkWidth = this.rectangleBorderWidth;
+            pdfinkAnnotation.AttachToPage(this.Page);
+            double[] array = new double[points.Count * 2];
+            for (int i = 0; i < points.Count; i++)
+            {
+                array[2 * i] = points[i].X;
+                array[2 * i + 1] = points[i].Y;
+            }
+            pdfinkAnnotation.Points.Add(array);
+            this.AddAnnotation(pdfinkAnnotation);
+        }
+
+        private bool TryAddPolygonAnnotation(System.Collections.Generic.List<PDFPoint> points)
+        {
+            bool result = false;
+            // More than three points are required because the closing point is dropped below,
+            // which leaves at least three vertices.
+            if (points.Count > 3)
+            {
+                PDFPoint firstPoint = points[0];
+                PDFPoint lastPoint = points[points.Count - 1];
+                // The shape counts as closed when the last point lies within 4 units of the first
+                // on either axis, because the test uses OR and not AND. If neither axis is that
+                // close, nothing is added and the method returns false.
+                if (System.Math.Abs(firstPoint.X - lastPoint.X) <= 4.0 || System.Math.Abs(firstPoint.Y - lastPoint.Y) <= 4.0)
+                {
+                    result = true;
+                    // This changes the caller's list, so the caller sees one point fewer after a
+                    // successful call.
+                    points.Remove(lastPoint);
+                    GARSALIX.Components.EvmeLix.Annotations.PDFPolygonAnnotation pdfpolygonAnnotation = new GARSALIX.Components.EvmeLix.Annotations.PDFPolygonAnnotation();
+                    pdfpolygonAnnotation.Color = new GARSALIX.Components.EvmeLix.Graphics.PDFRgbColor(byte.MaxValue, 0, 0);
+                    pdfpolygonAnnotation.Border.Width = 1.0;
+                    pdfpolygonAnnotation.AttachToPage(this.Page);
+                    double[] array = new double[points.Count * 2];
+                    for (int i = 0; i < points.Count; i++)
+                    {
+                        array[2 * i] = points[i].X;
+                        array[2 * i + 1] = points[i].Y;
+                    }
+                    pdfpolygonAnnotation.Points = array;
+                    this.AddAnnotation(pdfpolygonAnnotation);
+                }
+            }
+            return result;
+        }
+
+        private bool TryAddPolyLineAnnotation(System.Collections.Generic.List<PDFPoint> points)
+        {
+            bool result = false;
+            // At least three points are needed for a polyline. With fewer points, nothing is added
+            // and the method returns false.
+            if (points.Count > 2)
+            {
+                result = true;
+                GARSALIX.Components.EvmeLix.Annotations.PDFPolyLineAnnotation pdfpolyLineAnnotation = new GARSALIX.Components.EvmeLix.Annotations.PDFPolyLineAnnotation();
+                pdfpolyLineAnnotation.Color = new GARSALIX.Components.EvmeLix.Graphics.PDFRgbColor(byte.MaxValue, 0, 0);
+                pdfpolyLineAnnotation.Border.Width = 1.0;
+                pdfpolyLineAnnotation.AttachToPage(this.Page);
+                double[] array = new double[points.Count * 2];
+                for (int i = 0; i < points.Count; i++)
+                {
+                    array[2 * i] = points[i].X;
+                    array[2 * i + 1] = points[i].Y;
+                }
+                pdfpolyLineAnnotation.Points = array;
+                this.AddAnnotation(pdfpolyLineAnnotation);
+            }
+            return result;
+        }
+
+        private bool TryAddPolyMeasureAnnotation(System.Collections.Generic.List<PDFPoint> points)
+        {
+            bool result = false;
+            // Same three-point minimum as the polyline. The measure also copies the current scale
+            // text.
+            if (points.Count > 2)
+            {
+                result = true;
+                GARSALIX.Components.EvmeLix.Annotations.PDFPolyMeasureAnnotation pdfpolyMeasureAnnotation = new GARSALIX.Components.EvmeLix.Annotations.PDFPolyMeasureAnnotation();
+                pdfpolyMeasureAnnotation.Color = new GARSALIX.Components.EvmeLix.Graphics.PDFRgbColor(byte.MaxValue, 0, 0);
+                pdfpolyMeasureAnnotation.Border.Width = 1.0;
+                pdfpolyMeasureAnnotation.ScaleAndUnit = this.lastStatusText;
+                pdfpolyMeasureAnnotation.AttachToPage(this.Page);
+                double[] array = new double[points.Count * 2];
+                for (int i = 0; i < points.Count; i++)
+                {
+                    array[2 * i] = points[i].X;
+                    array[2 * i + 1] = points[i].Y;
+                }
+                pdfpolyMeasureAnnotation.Points = array;
+                this.AddAnnotation(pdfpolyMeasureAnnotation);
+            }
+            return result;
+        }
+
+        private void AddFreeTextAnnotation(PDFPoint startPoint, PDFPoint endPoint)
+        {
+            PDFRectangle annotationRectangle = new PDFRectangle(startPoint, endPoint);
+            // The annotation is created when either side is at least 1 unit, so a very thin but
+            // tall or wide drag still produces a box.
+            if (annotationRectangle.Width >= 1.0 || annotationRectangle.Height >= 1.0)
+            {
+                GARSALIX.Components.EvmeLix.Annotations.PDFFreeTextAnnotation pdffreeTextAnnotation = new GARSALIX.Components.EvmeLix.Annotations.PDFFreeTextAnnotation();
+                pdffreeTextAnnotation.AttachToPage(this.Page);
+                pdffreeTextAnnotation.PDFRectangle = annotationRectangle;
+                pdffreeTextAnnotation.Rotation = (PDFRotationMode)this.Page.Rotation;
+                this.AddAnnotation(pdffreeTextAnnotation);
+                // Page is checked again after AddAnnotation. The editor is opened only when the
+                // annotation is still attached to a page after being added.
+                if (pdffreeTextAnnotation.Page != null)
+                {
+                    FormFieldBindings.FreeTextFieldBinding field = new FormFieldBindings.FreeTextFieldBinding("FreeTextAnnotation", pdffreeTextAnnotation);
+                    field.AttachCosObject(pdffreeTextAnnotation.GetCosObject());
+                    field.Multiline = true;
+                    GARSALIX.Components.EvmeLix.Forms.PDFFieldWidget pdffieldWidget = new GARSALIX.Components.EvmeLix.Forms.PDFFieldWidget(pdffreeTextAnnotation.GetCosObject());
+                    pdffieldWidget.Rotation = (PDFRotationMode)this.Page.Rotation;
+                    field.Widgets.Add(pdffieldWidget);
+                    // Index 1 is used for the widget added just above. This relies on the binding
+                    // already holding one widget at index 0.
+                    field.Widgets[1].AttachToPage(this.Page);
+                    ns51.FieldTextEditor control = new ns51.FieldTextEditor();
+                    control.PageView = this;
+                    control.AttachWidget(field.Widgets[1]);
+                    control.Text = pdffreeTextAnnotation.Contents;
+                    // zoomValue is a percentage, so 150 becomes a factor of 1.5.
+                    control.SetZoom(this.zoomValue / 100.0);
+                    control.Visible = true;
+                    control.SetResolution(this.minimumZoom);
+                    // This overload takes no page index, unlike BeginFreeTextEdit, which passes
+                    // the annotation's page index.
+                    System.Drawing.Rectangle rectangle = this.ConvertPDFRectangleToScreenRectangle(pdffreeTextAnnotation.PDFRectangle);
+                    control.Location = rectangle.Location;
+                    control.Size = rectangle.Size;
+                    control.AddFocusChanged(new System.EventHandler<ns51.AnnotationEditorEventArgs>(this.OnEditorFocusChanged));
+                    base.Controls.Add(control);
+                    control.Focus();
+                    // Only one editor is tracked at a time. UnloadPageViews removes and disposes
+                    // it.
+                    this.activeFieldEditor = control;
+                }
+            }
+        }
+
+        private void ExecuteLinkAnnotation(GARSALIX.Components.EvmeLix.Annotations.PDFLinkAnnotation linkAnnotation)
+        {
+            // Links run only in pan, interactive-annotation and text-select modes. In any other
+            // mode a click on a link does nothing.
+            if (this.interactionMode == UserInteractiveWorkMode.PanAndScan || this.interactionMode == UserInteractiveWorkMode.AnnotationsInteractive || this.interactionMode == UserInteractiveWorkMode.TextSelect)
+            {
+                // A GoTo action that carries only a destination name has its destination looked up
+                // in the document and stored on the action before it runs.
+                if (linkAnnotation.Action != null && linkAnnotation.Action.Type == GARSALIX.Components.EvmeLix.Actions.PDFActionType.GoTo)
+                {
+                    if (linkAnnotation.Action.Type == GARSALIX.Components.EvmeLix.Actions.PDFActionType.GoTo)
+                    {
+                        GARSALIX.Components.EvmeLix.Actions.PDFGoToAction pdfgoToAction = linkAnnotation.Action as GARSALIX.Components.EvmeLix.Actions.PDFGoToAction;
+                        if (pdfgoToAction.Destination == null)
+                        {
+                            pdfgoToAction.Destination = (App.Pdf.PdfNameTreeReader.FindDestination(this.document, pdfgoToAction.DestinationName) as PDFPageDestination);
+                        }
+                    }
+                    if (linkAnnotation.Action.Type == GARSALIX.Components.EvmeLix.Actions.PDFActionType.RemoteGoTo)
+                    {
+                        GARSALIX.Components.EvmeLix.Actions.PDFRemoteGoToAction pdfremoteGoToAction = linkAnnotation.Action as GARSALIX.Components.EvmeLix.Actions.PDFRemoteGoToAction;
+                        if (pdfremoteGoToAction.Destination == null)
+                        {
+                            pdfremoteGoToAction.Destination = (App.Pdf.PdfNameTreeReader.FindDestination(this.document, pdfremoteGoToAction.DestinationName) as PDFRemotePageDestination);
+                        }
+                    }
+                }
+                // Despite its name, this flag holds the handler's Cancel choice. When it is set,
+                // the action is not executed and the after-link event is not raised.
+                bool renderingCanceled = false;
+                if (this.beforeLinkExecuteHandler != null)
+                {
+                    BeforeLinkExecuteEventArgs beforeLinkExecuteEventArgs = new BeforeLinkExecuteEventArgs(linkAnnotation);
+                    this.beforeLinkExecuteHandler(this, beforeLinkExecuteEventArgs);
+                    renderingCanceled = beforeLinkExecuteEventArgs.Cancel;
+                }
+                if (!renderingCanceled)
+                {
+                    if (linkAnnotation.Action != null)
+                    {
+                        linkAnnotation.Action.Execute(this.document, this);
+                    }
+                    if (this.afterLinkExecuteHandler != null)
+                    {
+                        AfterLinkExecuteEventArgs e = new AfterLinkExecuteEventArgs(linkAnnotation);
+                        this.afterLinkExecuteHandler(this, e);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// No editor opens when the annotation has the LockedContents or ReadOnly flag set, or when
+        /// the mode is anything other than pan or interactive annotations.
+        /// </summary>
+        private void BeginFreeTextEdit(GARSALIX.Components.EvmeLix.Annotations.PDFFreeTextAnnotation freeTextAnnotation)
+        {
+            if (this.interactionMode == UserInteractiveWorkMode.PanAndScan || this.interactionMode == UserInteractiveWorkMode.AnnotationsInteractive)
+            {
+                if ((freeTextAnnotation.Flags & GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.LockedContents) != GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.LockedContents)
+                {
+                    if ((freeTextAnnotation.Flags & GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.ReadOnly) != GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.ReadOnly)
+                    {
+                        FormFieldBindings.FreeTextFieldBinding field = new FormFieldBindings.FreeTextFieldBinding("FreeTextAnnotation", freeTextAnnotation);
+                        field.AttachCosObject(freeTextAnnotation.GetCosObject());
+                        field.Multiline = true;
+                        FieldWidgets.RotatableFieldWidget widget = new FieldWidgets.RotatableFieldWidget(freeTextAnnotation.GetCosObject());
+                        field.Widgets.Add(widget);
+                        widget.AttachToPage(this.Page);
+                        ns51.FieldTextEditor control = new ns51.FieldTextEditor();
+                        control.PageView = this;
+                        control.AttachWidget(field.Widgets[1]);
+                        control.Text = freeTextAnnotation.Contents;
+                        control.SetZoom(this.zoomValue / 100.0);
+                        control.Visible = true;
+                        control.SetResolution(this.minimumZoom);
+                        // The screen rectangle is computed from the annotation's own page, which
+                        // need not be the current page.
+                        int pageIndex = this.document.Pages.IndexOf(freeTextAnnotation.Page);
+                        System.Drawing.Rectangle rectangle = this.ConvertPDFRectangleToScreenRectangle(pageIndex, freeTextAnnotation.PDFRectangle);
+                        control.Location = rectangle.Location;
+                        control.Size = rectangle.Size;
+                        control.AddFocusChanged(new System.EventHandler<ns51.AnnotationEditorEventArgs>(this.OnEditorFocusChanged));
+                        base.Controls.Add(control);
+                        control.Focus();
+                        this.activeFieldEditor = control;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Renderers are created in page order, so an index in pageAnnotationLists always matches
+        /// the page index. An empty document creates nothing.
+        /// </summary>
+        internal void LoadPageViews()
+        {
+            if (this.document != null && this.document.GetInternalDocument() != null && this.document.PageCount > 0)
+            {
+                for (int i = 0; i < this.document.Pages.Count; i++)
+                {
+                    AnnotationEditing.PageRenderer renderer = new AnnotationEditing.PageRenderer(this.document.Pages[i], this);
+                    renderer.Changed += new System.EventHandler<System.EventArgs>(this.OnPageViewChanged);
+                    renderer.RenderStarting += new System.EventHandler<System.EventArgs>(this.OnPageRenderStarting);
+                    renderer.Rendered += new System.EventHandler<System.EventArgs>(this.OnPageRendered);
+                    renderer.ImageRendered += new System.EventHandler<System.EventArgs>(this.OnPageImageRendered);
+                    this.pageAnnotationLists.Add(renderer);
+                }
+                // There is one search-result slot per page, sized to the current page count.
+                this.searchResultCollections = new GARSALIX.Components.EvmeLix.Text.PDFSearchTextResultCollection[this.document.PageCount];
+                // The current page and the scroll position are reset before the scroll size and
+                // views are rebuilt for the new document.
+                this.scrollOffset = 0;
+                this.ScrollPosition = new System.Drawing.Point(0, 0);
+                this.SetScrollSize(this.CalculateDocumentSize());
+                this.UpdatePageViews(AnnotationEditing.PageRenderer.UpdateKind.Rebuild);
+                this.Refresh();
+            }
+        }
+
+        /// <summary>
+        /// Each renderer first waits for its annotations and cancels any rendering, then its
+        /// handlers are removed, and only then is it disposed. This keeps disposed renderers from
+        /// raising events back into this view.
+        /// </summary>
+        internal void UnloadPageViews()
+        {
+            this.pageState = null;
+            this.lastHoveredPageIndex = -1;
+            this.popupHideTimer.Stop();
+            for (int i = 0; i < this.pageAnnotationLists.Count; i++)
+            {
+                AnnotationEditing.PageRenderer renderer = this.pageAnnotationLists[i];
+                renderer.WaitForAnnotations();
+                renderer.CancelImageRender();
+                renderer.CancelContentRender();
+                renderer.Changed -= new System.EventHandler<System.EventArgs>(this.OnPageViewChanged);
+                renderer.RenderStarting -= new System.EventHandler<System.EventArgs>(this.OnPageRenderStarting);
+                renderer.Rendered -= new System.EventHandler<System.EventArgs>(this.OnPageRendered);
+                renderer.ImageRendered -= new System.EventHandler<System.EventArgs>(this.OnPageImageRendered);
+                renderer.Dispose();
+            }
+            // The editor is removed from Controls before it is disposed, so the collection never
+            // holds a disposed child.
+            if (this.activeFieldEditor != null)
+            {
+                System.Windows.Forms.Control editorControl = this.activeFieldEditor as System.Windows.Forms.Control;
+                base.Controls.Remove(editorControl);
+                editorControl.Dispose();
+                this.activeFieldEditor = null;
+            }
+            this.pageAnnotationLists.Clear();
+            this.pageSize = new System.Drawing.Size(0, 0);
+            this.AutoScrollMinSize = new System.Drawing.Size(0, 0);
+            this.Refresh();
+        }
+
+        /// <summary>
+        /// Returns -1 when no page is under the point. The bounds check is inclusive, so a point
+        /// exactly on the right or bottom edge still counts as inside the page.
+        /// </summary>
+        private int GetPageAtPoint(System.Drawing.Point point, bool includeAnnotations)
+        {
+            int result = -1;
+            // In single-page layout only the current page is tested.
+            if (this.GetPageDisplayLayout() == PDFPageDisplayLayout.SinglePage)
+            {
+                if (this.scrollOffset < this.pageAnnotationLists.Count)
+                {
+                    AnnotationEditing.PageRenderer renderer = this.pageAnnotationLists[this.scrollOffset];
+                    System.Drawing.Point location = renderer.GetViewLocation();
+                    System.Drawing.Size size = renderer.GetViewSize();
+                    if (location.X <= point.X && location.Y <= point.Y && point.X <= location.X + size.Width && point.Y <= location.Y + size.Height)
+                    {
+                        result = this.scrollOffset;
+                    }
+                }
+            }
+            else
+            {
+                for (int i = 0; i < this.pageAnnotationLists.Count; i++)
+                {
+                    AnnotationEditing.PageRenderer renderer = this.pageAnnotationLists[i];
+                    // Pages without a back buffer are skipped and can never be reported here.
+                    if (renderer.GetBackBuffer() == null)
+                    {
+                        continue;
+                    }
+                    System.Drawing.Point location = renderer.GetViewLocation();
+                    System.Drawing.Size size = renderer.GetViewSize();
+                    if (location.X <= point.X && location.Y <= point.Y && point.X <= location.X + size.Width && point.Y <= location.Y + size.Height)
+                    {
+                        result = i;
+                        break;
+                    }
+                    // An annotation view that extends past the page edge still selects its page
+                    // when annotations are included.
+                    if (includeAnnotations)
+                    {
+                        bool found = false;
+                        System.Collections.Generic.List<AnnotationEditing.AnnotationEditor> views = renderer.GetAnnotationViews();
+                        for (int j = 0; j < views.Count; j++)
+                        {
+                            System.Drawing.Point viewLocation = new System.Drawing.Point(location.X + views[j].GetLocation().X, location.Y + views[j].GetLocation().Y);
+                            System.Drawing.Size viewSize = views[j].GetSize();
+                            if (viewLocation.X <= point.X && viewLocation.Y <= point.Y && point.X <= viewLocation.X + viewSize.Width && point.Y <= viewLocation.Y + viewSize.Height)
+                            {
+                                found = true;
+                                break;
+                            }
+                        }
+                        if (found)
+                        {
+                            result = i;
+                            break;
+                        }
+                    }
+                }
+            }
+            return result;
+        }
+
+        private AnnotationEditing.AnnotationEditor GetAnnotationAtPoint(int pageIndex, System.Drawing.Point point, bool onlyInteractive)
+        {
+            return this.HitTestAnnotations(pageIndex, point, onlyInteractive, false);
+        }
+
+        /// <summary>
+        /// Returns null when annotations are hidden. pageIndex must be a valid renderer index.
+        /// </summary>
+        private AnnotationEditing.AnnotationEditor HitTestAnnotations(int pageIndex, System.Drawing.Point point, bool onlyInteractive, bool includeLockedLinks)
+        {
+            if (!this.ShowAnnotations)
+            {
+                return null;
+            }
+            System.Collections.Generic.List<AnnotationEditing.AnnotationEditor> hits = new System.Collections.Generic.List<AnnotationEditing.AnnotationEditor>();
+            AnnotationEditing.PageRenderer renderer = this.pageAnnotationLists[pageIndex];
+            System.Collections.Generic.List<AnnotationEditing.AnnotationEditor> views = renderer.GetAnnotationViews();
+            // The loop walks backwards while inserting at the front, so hits keep the same order
+            // as the views.
+            for (int i = views.Count - 1; i >= 0; i--)
+            {
+                System.Drawing.Point pageLocation = renderer.GetViewLocation();
+                System.Drawing.Point viewLocation = new System.Drawing.Point(pageLocation.X + views[i].GetLocation().X, pageLocation.Y + views[i].GetLocation().Y);
+                if (viewLocation.X <= point.X && viewLocation.Y <= point.Y && point.X <= viewLocation.X + views[i].GetSize().Width && point.Y <= viewLocation.Y + views[i].GetSize().Height)
+                {
+                    hits.Insert(0, views[i]);
+                }
+            }
+            // Free-text annotations take priority over every other annotation. The last one in
+            // view order is checked first. When only interactive annotations are wanted, hidden,
+            // NoView, read-only and locked free text is skipped.
+            for (int i = hits.Count - 1; i >= 0; i--)
+            {
+                GARSALIX.Components.EvmeLix.Annotations.PDFFreeTextAnnotation freeTextAnnotation = hits[i].Annotation as GARSALIX.Components.EvmeLix.Annotations.PDFFreeTextAnnotation;
+                if (freeTextAnnotation != null && onlyInteractive)
+                {
+                    GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags flags = freeTextAnnotation.Flags;
+                    if ((flags & GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.Hidden) == GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.Hidden ||
+                        (flags & GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.NoView) == GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.NoView ||
+                        (flags & GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.ReadOnly) == GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.ReadOnly ||
+                        (flags & GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.Locked) == GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.Locked)
+                    {
+                        freeTextAnnotation = null;
+                    }
+                }
+                if (freeTextAnnotation != null)
+                {
+                    return hits[i];
+                }
+            }
+            // Box hits are only candidates. The final test uses the annotation's own geometry in
+            // PDF coordinates.
+            PDFPoint pdfPoint = renderer.ToPdfPoint(point);
+            for (int i = hits.Count - 1; i >= 0; i--)
+            {
+                GARSALIX.Components.EvmeLix.Annotations.PDFAnnotation annotation = hits[i].Annotation;
+                GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags flags = annotation.Flags;
+                bool interactive =
+                    (flags & GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.Hidden) != GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.Hidden &&
+                    (flags & GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.NoView) != GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.NoView &&
+                    (flags & GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.ReadOnly) != GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.ReadOnly &&
+                    (flags & GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.Locked) != GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.Locked &&
+                    annotation.Type != GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationType.Popup;
+                // A locked link can still be hit when includeLockedLinks is set, so locked links
+                // stay clickable. Popup annotations are never interactive.
+                bool lockedLink = includeLockedLinks &&
+                    (flags & GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.Locked) == GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.Locked &&
+                    annotation.Type == GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationType.Link;
+                if ((!onlyInteractive || interactive || lockedLink) && annotation.HitTest(pdfPoint.X, pdfPoint.Y))
+                {
+                    return hits[i];
+                }
+            }
+            return null;
+        }
+
+        internal void OnPagesChanged(object sender, PDFCollectionChangedEventArgs<PDFPage> e)
+        {
+            // Cached search results are dropped because page indices shift after an insert.
+            // Clearing pageSize forces the document size to be recomputed.
+            if (e.ChangeType == ChangeType.Add || e.ChangeType == ChangeType.Insert)
+            {
+                AnnotationEditing.PageRenderer renderer = new AnnotationEditing.PageRenderer(e.NewItem, this);
+                this.pageAnnotationLists.Insert(e.Position, renderer);
+                if (this.searchResultCollections != null)
+                {
+                    this.searchResultCollections = null;
+                }
+                this.pageSize = default(System.Drawing.Size);
+                this.SetScrollSize(this.CalculateDocumentSize());
+                this.pageAnnotationLists[e.Position].SetUsingCachedBitmap(false);
+            }
+            if (e.ChangeType == ChangeType.ItemUpdate && e.ChangedProperty.StartsWith("Rotation"))
+            {
+                int.Parse(e.ChangedProperty.Substring(9));
+                // In Custom zoom mode the zoom value is left unchanged.
+                if (this.zoomMode != PDFZoomMode.Custom)
+                {
+                    PDFSize size = this.document.GetInternalDocument().GetPageSize(this.document.Pages.IndexOf(e.OldItem));
+                    // Page points are converted to 96-DPI pixels, and the 0.5 rounds the result.
+                    // For example, 612 pt becomes 816 px.
+                    double width = (int)(size.Width * 96.0 / 72.0 + 0.5);
+                    double height = (int)(size.Height * 96.0 / 72.0 + 0.5);
+                    // The fit scale is the client size minus a margin on each side, divided by the
+                    // page size in pixels. For example, with a 1000 px client, a 10 px margin and
+                    // an 816 px page, the scale is 980 / 816, about 1.2, or a zoom of 120 percent.
+                    double horizontalScale = (this.ClientRectangle.Width - 2 * this.firstVisiblePage) / width;
+                    double verticalScale = (this.ClientRectangle.Height - 2 * this.cachedPageCount) / height;
+                    if (this.zoomMode == PDFZoomMode.FitWidth)
+                    {
+                        this.zoomValue = horizontalScale * 100.0;
+                    }
+                    if (this.zoomMode == PDFZoomMode.FitHeight)
+                    {
+                        this.zoomValue = verticalScale * 100.0;
+                    }
+                    if (this.zoomMode == PDFZoomMode.FitVisible)
+                    {
+                        this.zoomValue = System.Math.Min(horizontalScale, verticalScale) * 100.0;
+                    }
+                }
+                this.pageSize = default(System.Drawing.Size);
+                this.SetScrollSize(this.CalculateDocumentSize());
+                this.pageAnnotationLists[e.Position].SetUsingCachedBitmap(false);
+                this.UpdatePageViews(AnnotationEditing.PageRenderer.UpdateKind.Rebuild);
+            }
+            if (e.ChangeType == ChangeType.Move)
+            {
+                // The page collection already holds the moved page in its new place, so the new
+                // index is read from it. The renderer is then moved to match.
+                int newIndex = this.document.Pages.IndexOf(e.OldItem);
+                int oldIndex = e.Position;
+                AnnotationEditing.PageRenderer renderer = this.pageAnnotationLists[oldIndex];
+                this.pageAnnotationLists.RemoveAt(oldIndex);
+                this.pageAnnotationLists.Insert(newIndex, renderer);
+                this.UpdatePageViews(AnnotationEditing.PageRenderer.UpdateKind.Rebuild);
+            }
+            if (e.ChangeType == ChangeType.Remove)
+            {
+                AnnotationEditing.PageRenderer renderer = this.pageAnnotationLists[e.Position];
+                renderer.Dispose();
+                this.pageAnnotationLists.RemoveAt(e.Position);
+                // If the removed page was the last one being shown, the view falls back to the new
+                // last page. For example, with 5 pages, removing page index 4 while it is shown
+                // moves the view to index 3.
+                int pageNumber = this.PageNumber;
+                if (this.PageNumber == e.Position)
+                {
+                    if (this.PageNumber == this.Document.PageCount)
+                    {
+                        pageNumber = this.Document.PageCount - 1;
+                    }
+                }
+                else if (this.PageNumber >= this.Document.PageCount)
+                {
+                    pageNumber = this.Document.PageCount - 1;
+                }
+                // scrollOffset is set to the target page while the views are rebuilt, then reset
+                // to 0 so that ShowPage navigates to the target page from the first page.
+                this.scrollOffset = pageNumber;
+                this.pageSize = default(System.Drawing.Size);
+                this.SetScrollSize(this.CalculateDocumentSize());
+                this.UpdatePageViews(AnnotationEditing.PageRenderer.UpdateKind.Rebuild);
+                this.scrollOffset = 0;
+                this.ShowPage(pageNumber);
+            }
+        }
+        #endregion
+    }
+}

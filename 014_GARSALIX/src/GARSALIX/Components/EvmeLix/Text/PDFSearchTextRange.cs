@@ -1,0 +1,11 @@
+namespace GARSALIX.Components.EvmeLix.Text
+{
+    /// <summary>
+    /// Which pages a search covers.
+    /// </summary>
+    public enum PDFSearchTextRange
+    {
+        CurrentPage,
+        VisiblePages
+    }
+}

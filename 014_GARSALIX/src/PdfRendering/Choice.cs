@@ -1,0 +1,12 @@
+namespace PdfRendering
+{
+    /// <summary>
+    /// Primary is 0.
+    /// </summary>
+    internal enum Choice
+    {
+        Primary,
+        Secondary,
+        Tertiary
+    }
+}

@@ -1,0 +1,12 @@
+namespace PdfRendering
+{
+    /// <summary>
+    /// Default is 0.
+    /// </summary>
+    internal enum Mode
+    {
+        Default,
+        Alternate,
+        Extended
+    }
+}

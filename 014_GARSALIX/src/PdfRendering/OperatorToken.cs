@@ -1,0 +1,342 @@
+namespace PdfRendering
+{
+    using System;
+
+    /// <summary>
+    /// Holds the operator kind of a content-stream token. ClassifyOperator turns raw keyword bytes
+    /// into that kind.
+    /// </summary>
+    internal class OperatorToken : IDisposable
+    {
+        private GraphicOperator kind;
+
+        internal OperatorToken()
+        {
+        }
+
+        internal OperatorToken(GraphicOperator kind)
+        {
+            this.kind = kind;
+        }
+
+        internal GraphicOperator Kind
+        {
+            get
+            {
+                return this.kind;
+            }
+            set
+            {
+                this.kind = value;
+            }
+        }
+
+        /// <summary>
+        /// Derived tokens override this to release what they hold. Dispose only forwards here.
+        /// </summary>
+        protected virtual void DisposeResources()
+        {
+        }
+
+        /// <summary>
+        /// Looks at length first and then the exact bytes, so a byte match is only tried for tokens
+        /// of the same length. Null or empty input gives const_1. An unmatched token of length 1 to
+        /// 3 gives const_3, and any token longer than 3 bytes gives const_2 whatever it contains.
+        /// </summary>
+        internal static GraphicOperator ClassifyOperator(byte[] token)
+        {
+            if ((token != null) && (token.Length != 0))
+            {
+                // Single-byte keywords are compared case-sensitively, so two keywords that differ
+                // only in case map to different kinds unless a branch says otherwise.
+                if (token.Length == 1)
+                {
+                    if (token[0] == 0x71)
+                    {
+                        return GraphicOperator.const_4;
+                    }
+                    if (token[0] == 0x51)
+                    {
+                        return GraphicOperator.const_5;
+                    }
+                    if (token[0] == 0x77)
+                    {
+                        return GraphicOperator.const_8;
+                    }
+                    if (token[0] == 0x4d)
+                    {
+                        return GraphicOperator.const_9;
+                    }
+                    if (token[0] == 0x4a)
+                    {
+                        return GraphicOperator.const_10;
+                    }
+                    if (token[0] == 0x6a)
+                    {
+                        return GraphicOperator.const_11;
+                    }
+                    if (token[0] == 100)
+                    {
+                        return GraphicOperator.const_12;
+                    }
+                    if (token[0] == 0x4b)
+                    {
+                        return GraphicOperator.const_17;
+                    }
+                    if (token[0] == 0x6b)
+                    {
+                        return GraphicOperator.const_18;
+                    }
+                    if (token[0] == 0x47)
+                    {
+                        return GraphicOperator.const_19;
+                    }
+                    if (token[0] == 0x67)
+                    {
+                        return GraphicOperator.const_20;
+                    }
+                    if (token[0] == 0x53)
+                    {
+                        return GraphicOperator.const_37;
+                    }
+                    if (token[0] == 0x73)
+                    {
+                        return GraphicOperator.const_38;
+                    }
+                    // Two different single bytes both map to const_39.
+                    if (token[0] == 0x66)
+                    {
+                        return GraphicOperator.const_39;
+                    }
+                    if (token[0] == 0x46)
+                    {
+                        return GraphicOperator.const_39;
+                    }
+                    if (token[0] == 0x42)
+                    {
+                        return GraphicOperator.const_41;
+                    }
+                    if (token[0] == 0x62)
+                    {
+                        return GraphicOperator.const_42;
+                    }
+                    if (token[0] == 0x57)
+                    {
+                        return GraphicOperator.const_45;
+                    }
+                    // This byte maps to const_3, the same kind that is returned for an unmatched
+                    // short token.
+                    if (token[0] == 110)
+                    {
+                        return GraphicOperator.const_3;
+                    }
+                    if (token[0] == 0x6d)
+                    {
+                        return GraphicOperator.const_26;
+                    }
+                    if (token[0] == 0x6c)
+                    {
+                        return GraphicOperator.const_27;
+                    }
+                    if (token[0] == 0x63)
+                    {
+                        return GraphicOperator.const_28;
+                    }
+                    if (token[0] == 0x76)
+                    {
+                        return GraphicOperator.const_29;
+                    }
+                    if (token[0] == 0x79)
+                    {
+                        return GraphicOperator.const_30;
+                    }
+                    if (token[0] == 0x68)
+                    {
+                        return GraphicOperator.const_31;
+                    }
+                    if (token[0] == 0x27)
+                    {
+                        return GraphicOperator.const_62;
+                    }
+                    if (token[0] == 0x22)
+                    {
+                        return GraphicOperator.const_63;
+                    }
+                }
+                // Two-byte keywords are checked by both bytes. A two-byte token that shares a
+                // first byte with a one-byte keyword is never taken for it, because the length
+                // check comes first.
+                if (token.Length == 2)
+                {
+                    if ((token[0] == 0x67) && (token[1] == 0x73))
+                    {
+                        return GraphicOperator.const_7;
+                    }
+                    if ((token[0] == 0x66) && (token[1] == 0x2a))
+                    {
+                        return GraphicOperator.const_40;
+                    }
+                    if ((token[0] == 0x42) && (token[1] == 0x2a))
+                    {
+                        return GraphicOperator.const_43;
+                    }
+                    if ((token[0] == 0x62) && (token[1] == 0x2a))
+                    {
+                        return GraphicOperator.const_44;
+                    }
+                    if ((token[0] == 0x57) && (token[1] == 0x2a))
+                    {
+                        return GraphicOperator.const_46;
+                    }
+                    if ((token[0] == 0x63) && (token[1] == 0x6d))
+                    {
+                        return GraphicOperator.const_6;
+                    }
+                    if ((token[0] == 0x53) && (token[1] == 0x43))
+                    {
+                        return GraphicOperator.const_21;
+                    }
+                    if ((token[0] == 0x73) && (token[1] == 0x63))
+                    {
+                        return GraphicOperator.const_23;
+                    }
+                    if ((token[0] == 0x73) && (token[1] == 0x68))
+                    {
+                        return GraphicOperator.const_25;
+                    }
+                    if ((token[0] == 0x43) && (token[1] == 0x53))
+                    {
+                        return GraphicOperator.const_13;
+                    }
+                    if ((token[0] == 0x63) && (token[1] == 0x73))
+                    {
+                        return GraphicOperator.const_14;
+                    }
+                    if ((token[0] == 0x52) && (token[1] == 0x47))
+                    {
+                        return GraphicOperator.const_15;
+                    }
+                    if ((token[0] == 0x72) && (token[1] == 0x67))
+                    {
+                        return GraphicOperator.const_16;
+                    }
+                    if ((token[0] == 0x72) && (token[1] == 0x65))
+                    {
+                        return GraphicOperator.const_32;
+                    }
+                    if ((token[0] == 0x44) && (token[1] == 0x6f))
+                    {
+                        return GraphicOperator.const_33;
+                    }
+                    if ((token[0] == 0x42) && (token[1] == 0x49))
+                    {
+                        return GraphicOperator.const_34;
+                    }
+                    if ((token[0] == 0x49) && (token[1] == 0x44))
+                    {
+                        return GraphicOperator.const_35;
+                    }
+                    if ((token[0] == 0x45) && (token[1] == 0x49))
+                    {
+                        return GraphicOperator.const_36;
+                    }
+                    if ((token[0] == 0x42) && (token[1] == 0x54))
+                    {
+                        return GraphicOperator.const_47;
+                    }
+                    if ((token[0] == 0x45) && (token[1] == 0x54))
+                    {
+                        return GraphicOperator.const_48;
+                    }
+                    if ((token[0] == 0x54) && (token[1] == 0x6d))
+                    {
+                        return GraphicOperator.const_49;
+                    }
+                    if ((token[0] == 0x54) && (token[1] == 0x63))
+                    {
+                        return GraphicOperator.const_50;
+                    }
+                    if ((token[0] == 0x54) && (token[1] == 0x77))
+                    {
+                        return GraphicOperator.const_51;
+                    }
+                    if ((token[0] == 0x54) && (token[1] == 0x7a))
+                    {
+                        return GraphicOperator.const_52;
+                    }
+                    if ((token[0] == 0x54) && (token[1] == 0x4c))
+                    {
+                        return GraphicOperator.const_53;
+                    }
+                    if ((token[0] == 0x54) && (token[1] == 0x72))
+                    {
+                        return GraphicOperator.const_54;
+                    }
+                    if ((token[0] == 0x54) && (token[1] == 0x73))
+                    {
+                        return GraphicOperator.const_55;
+                    }
+                    if ((token[0] == 0x54) && (token[1] == 0x66))
+                    {
+                        return GraphicOperator.const_56;
+                    }
+                    if ((token[0] == 0x54) && (token[1] == 100))
+                    {
+                        return GraphicOperator.const_57;
+                    }
+                    if ((token[0] == 0x54) && (token[1] == 0x44))
+                    {
+                        return GraphicOperator.const_58;
+                    }
+                    if ((token[0] == 0x54) && (token[1] == 0x2a))
+                    {
+                        return GraphicOperator.const_59;
+                    }
+                    if ((token[0] == 0x54) && (token[1] == 0x6a))
+                    {
+                        return GraphicOperator.const_60;
+                    }
+                    if ((token[0] == 0x54) && (token[1] == 0x4a))
+                    {
+                        return GraphicOperator.const_61;
+                    }
+                    // This pair returns const_2, the same kind that is returned for every token
+                    // longer than three bytes.
+                    if ((token[0] == 0x62) && (token[1] == 0x79))
+                    {
+                        return GraphicOperator.const_2;
+                    }
+                }
+                // Only two three-byte keywords are recognised. Every other three-byte token falls
+                // through to const_3.
+                if (token.Length == 3)
+                {
+                    if (((token[0] == 0x73) && (token[1] == 0x63)) && (token[2] == 0x6e))
+                    {
+                        return GraphicOperator.const_24;
+                    }
+                    if (((token[0] == 0x53) && (token[1] == 0x43)) && (token[2] == 0x4e))
+                    {
+                        return GraphicOperator.const_22;
+                    }
+                }
+                // Tokens longer than three bytes are not compared at all and are always given
+                // const_2.
+                if (token.Length > 3)
+                {
+                    return GraphicOperator.const_2;
+                }
+                return GraphicOperator.const_3;
+            }
+            return GraphicOperator.const_1;
+        }
+
+        /// <summary>
+        /// Does not release anything itself. Cleanup happens only through DisposeResources.
+        /// </summary>
+        public void Dispose()
+        {
+            this.DisposeResources();
+        }
+    }
+}
