@@ -127,10 +127,7 @@ namespace Obnevio.WebtoolsAgent.PluginContainer
                             // will fail.
                             if (method.Name == functionName)
                             {
-                                // A null target makes an open-instance delegate, so a method with
-                                // parameters may come back null from MakeDelegate; the later
-                                // DynamicInvoke then throws and the call reports failure.
-                                var dFunc = ExtensionUtil.MakeDelegate(method, null);
+                                var dFunc = ExtensionUtil.MakeDelegate(method, extension.extensionObj);
                                 List<object> args = new List<object>();
                                 JavaScriptSerializer serializer = new JavaScriptSerializer();
                                 Logger.LogDebugMessage($"Launching {functionName}, arguments: {(options == null ? "<null>" : options)}");
@@ -338,10 +335,9 @@ namespace Obnevio.WebtoolsAgent.PluginContainer
 
                                 // call its Initialize method
                                 var initMethodInfo = thisType.GetMethod("Initialize");
-                                // With a null target this only binds for a static or parameterless
-                                // Initialize; a missing Initialize makes GetParameters throw and
-                                // the extension is rejected.
-                                var dInitialize = MakeDelegate(initMethodInfo, null);
+                                // A missing Initialize makes GetParameters throw and the extension
+                                // is rejected.
+                                var dInitialize = MakeDelegate(initMethodInfo, obj);
                                 dInitialize.DynamicInvoke();
 
                                 // get currentVersion value
@@ -391,7 +387,7 @@ namespace Obnevio.WebtoolsAgent.PluginContainer
                                     // languageVersions without rejecting the extension.
                                     try
                                     {
-                                        var d = MakeDelegate(thisType.GetMethod("GetLanguageVersion"), null);
+                                        var d = MakeDelegate(thisType.GetMethod("GetLanguageVersion"), obj);
                                         var langVersion = (string)d.DynamicInvoke(language);
                                         langVersions[language] = langVersion;
                                     }
