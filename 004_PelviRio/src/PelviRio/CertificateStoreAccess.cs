@@ -743,7 +743,7 @@ namespace PelviRio
 			}
 
 			int numDocumentsSigned = 0;
-			string cert = savedCert != null ? savedCert.Thumbprint : "";
+			string certThumbprint = savedCert != null ? savedCert.Thumbprint : "";
 			foreach (int iD in IdList)
 			{
 				byte[] manifest = null;
@@ -782,8 +782,8 @@ namespace PelviRio
 				}
 				string imageType = Util.GetMimeType(imagePath);
 				string signingInfo = string.Empty;
-				byte[] signature = CertificateSigning.SignManifestByCertThumbprint(cert, manifest, image, comment, out signingInfo);
-				byte[] pubcert = CertificateSigning.GetPublicCertificateByThumbprint(cert);
+				byte[] signature = CertificateSigning.SignManifestByCertThumbprint(certThumbprint, manifest, image, comment, out signingInfo);
+				byte[] pubcert = CertificateSigning.GetPublicCertificateByThumbprint(certThumbprint);
 				bool bSuccess = false;
 				if (signature != null)
 				{
