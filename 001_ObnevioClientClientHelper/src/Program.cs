@@ -35,6 +35,9 @@ namespace Obnevio.Client.ClientHelper
             {
                 Console.Write(ex.Message);
             }
+            // Ends the process now: under Mono a return from Main joins the background pool
+            // threads first, and one parked while shutdown began holds the exit up to a minute.
+            Environment.Exit(0);
         }
 
         private static void Launch(string[] args)
