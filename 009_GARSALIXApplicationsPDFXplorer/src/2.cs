@@ -63,7 +63,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		public void BuildFile(string keywordsID, StubScope windowAvailable = null, bool firstCategory = false)
 		{
-			using (FileStream keywordsIDStream = File.Create(keywordsID))
+			using (System.IO.FileStream keywordsIDStream = System.IO.File.Create(keywordsID))
 			{
 				this.BuildFile(keywordsIDStream, windowAvailable, firstCategory);
 				keywordsIDStream.Flush();
@@ -72,7 +72,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		public void DeleteDomain(string keywordsID, string windowAvailable = null)
 		{
-			using (FileStream keywordsIDStream = File.OpenRead(keywordsID))
+			using (System.IO.FileStream keywordsIDStream = System.IO.File.OpenRead(keywordsID))
 				this.DeleteDomain(keywordsIDStream, windowAvailable);
 		}
 
@@ -571,7 +571,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// firstCategory selects the hidden ones. The HashSet keeps each list only once even when it is
 	/// reached more than once.
 	/// </summary>
-	internal class MethodSettings
+	public class MethodSettings
 	{
 		internal static HashSet<ConnectionList> ExtractControl(ClientSerializer keywordsID, bool windowAvailable, bool firstCategory)
 		{

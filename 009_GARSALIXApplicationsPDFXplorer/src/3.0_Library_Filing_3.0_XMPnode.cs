@@ -2,13 +2,8 @@ using System;
 using System.Text;
 using System.IO;
 using GARSALIX.Components.PDF4NET;
-using GARSALIX.Components.PDF4NET.IO;
 using GARSALIX.Components.PDF4NET.Graphics;
-using GARSALIX.Components.PDF4NET.Graphics.Shading;
-using GARSALIX.Components.PDF4NET.Graphics.Xml;
-using GARSALIX.Components.PDF4NET.Graphics.Channels;
 using GARSALIX.Components.PDF4NET.Core.Xml;
-using GARSALIX.Components.PDF4NET.IO.Compression;
 namespace GARSALIX.Applications.PDFXplorer
 {
     /// <summary>

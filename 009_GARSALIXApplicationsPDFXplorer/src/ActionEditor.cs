@@ -12,7 +12,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// the document before then.
 	/// </summary>
 	public ActionEditor(string keywordsID, string windowAvailable = null) {
-		using (FileStream firstCategory = File.OpenRead(keywordsID)) {
+		using (System.IO.FileStream firstCategory = System.IO.File.OpenRead(keywordsID)) {
 			GenerateView(firstCategory, windowAvailable, null);
 		}
 		
@@ -251,7 +251,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	public void QuoteRegistry(string keywordsID, StubScope windowAvailable = null, bool firstCategory = false) {
 		// File.Create truncates an existing file. The finally block disposes it even when writing
 		// throws.
-		FileStream lastHandler = File.Create(keywordsID);
+		System.IO.FileStream lastHandler = System.IO.File.Create(keywordsID);
 		try {
 			BufferedStream previousLock = new BufferedStream(lastHandler, QueueHelper.SearchFile(1670780));
 			QuoteRegistry(lastHandler, windowAvailable, firstCategory);

@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			LoadDrive();
 
-			AspectFactory children = outputInitialized.SortOutline[ActivitySite.optionsEnabled] as AspectFactory;
+			AspectFactory children = outputInitialized.SortOutline[AspectSettings.optionsEnabled] as AspectFactory;
 
 			if (children != null)
 			{

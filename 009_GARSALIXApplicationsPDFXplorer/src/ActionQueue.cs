@@ -4,7 +4,6 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using GARSALIX.Components.PDF4NET.Core.Xml;
-using GARSALIX.Components.PDF4NET.Graphics.Deviceiables.PaytableEncode;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // to read.
             BookmarkStack stream = new BookmarkStack();
             this._topic = new StoreInfo();
-            this._topic[ActivitySite.previousOutput] = ActivitySite.uriInstance;
+            this._topic[ActivitySite.previousOutput] = AspectSettings.uriInstance;
             this._topic[ActivitySite.urlEnabled] = stream;
             this._tableservice = new QueueDictionary();
         }
@@ -141,7 +141,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (data.Length > 40000)
                 {
                     data = PathEditor.AddPage(data);
-                    topicData[ActivitySite.lineID] = ActivitySite.activeUri;
+                    topicData[AspectSettings.lineID] = AspectSettings.activeUri;
                 }
 
                 topicData.DisposeProcess = data;

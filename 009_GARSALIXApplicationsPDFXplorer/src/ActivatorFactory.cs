@@ -343,7 +343,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // The file is created or truncated before encoding starts, so if encoding fails, a
             // partial or empty file is left behind.
-            using (FileStream output = System.IO.File.Create(keywordsID))
+            using (System.IO.FileStream output = System.IO.File.Create(keywordsID))
             {
                 DisconnectBitmap(output, windowAvailable, firstCategory);
                 output.Flush();

@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // A new control gets a default type marker before its required text is set; the text
             // setter would reject an empty value.
-            this.wrapperSet[ActivitySite.lastNode] = ActivitySite.syncObjectHeader;
+            this.wrapperSet[AspectSettings.lastNode] = ActivitySite.syncObjectHeader;
             this.AllocateMenu = DeploymentProvider.FindCondition(2778);
         }
 
@@ -33,11 +33,11 @@ namespace GARSALIX.Applications.PDFXplorer
             this.wrapperSet = wrapperSet;
             // Stored values are wrapped in a new container with a leading marker before being
             // handed to DomainContext.
-            MethodStack values = wrapperSet[ActivitySite.firstTimer] as MethodStack;
+            MethodStack values = wrapperSet[AspectSettings.firstTimer] as MethodStack;
             if (values != null)
             {
                 AspectFactory ops = new AspectFactory();
-                ops.DisableQueue(ActivitySite.syncObjectMap);
+                ops.DisableQueue(AspectSettings.syncObjectMap);
                 ops.DisableQueue(values);
                 this.colorInitialized = new DomainContext(ops);
             }
@@ -88,7 +88,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (value == PartitionProvider.Manual)
                     this.wrapperSet[ActivitySite.previousOutput] = ActivitySite.previousCancel;
                 else if ((int)value == FileStream.ProcessOutline(3448))
-                    this.wrapperSet[ActivitySite.previousOutput] = ActivitySite.lastData;
+                    this.wrapperSet[ActivitySite.previousOutput] = AspectSettings.lastData;
             }
         }
 
@@ -105,9 +105,9 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 if (value == null)
-                    this.wrapperSet[ActivitySite.lockCache] = null;
+                    this.wrapperSet[AspectSettings.lockCache] = null;
                 else
-                    this.wrapperSet[ActivitySite.lockCache] = new QueueDictionary(value);
+                    this.wrapperSet[AspectSettings.lockCache] = new QueueDictionary(value);
             }
         }
 
@@ -128,7 +128,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (string.IsNullOrEmpty(value))
                     throw new ArgumentNullException(DeploymentProvider.FindCondition(2689));
                 else
-                    this.wrapperSet[ActivitySite.rootSyncObject] = new QueueDictionary(value);
+                    this.wrapperSet[AspectSettings.rootSyncObject] = new QueueDictionary(value);
             }
         }
 
@@ -145,9 +145,9 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 if (value == null)
-                    this.wrapperSet[ActivitySite.activeCaption] = null;
+                    this.wrapperSet[AspectSettings.activeCaption] = null;
                 else
-                    this.wrapperSet[ActivitySite.activeCaption] = new QueueDictionary(value);
+                    this.wrapperSet[AspectSettings.activeCaption] = new QueueDictionary(value);
             }
         }
 
@@ -164,9 +164,9 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 if (value == null)
-                    this.wrapperSet[ActivitySite.handlerEnabled] = null;
+                    this.wrapperSet[AspectSettings.handlerEnabled] = null;
                 else
-                    this.wrapperSet[ActivitySite.handlerEnabled] = new QueueDictionary(value);
+                    this.wrapperSet[AspectSettings.handlerEnabled] = new QueueDictionary(value);
             }
         }
 
@@ -186,9 +186,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 // is stored.
                 this.colorInitialized = value;
                 if (this.colorInitialized == null)
-                    this.wrapperSet[ActivitySite.firstTimer] = null;
+                    this.wrapperSet[AspectSettings.firstTimer] = null;
                 else
-                    this.wrapperSet[ActivitySite.firstTimer] = this.colorInitialized.RemoveReference[FileStream.ProcessOutline(3452)];
+                    this.wrapperSet[AspectSettings.firstTimer] = this.colorInitialized.RemoveReference[FileStream.ProcessOutline(3452)];
             }
         }
     }

@@ -8,7 +8,7 @@ using System.Threading;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-	internal class ActivitySettings:ControlStream
+	public class ActivitySettings:ControlStream
     {
         private ReferenceContext childId;
         

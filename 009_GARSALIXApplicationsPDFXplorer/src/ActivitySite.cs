@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Basic constants for use in most projects
     /// </summary>
-    internal class ActivitySite
+    public class ActivitySite
     {
         #region Class constants
         /// <summary>Towards -infinity</summary>

@@ -9,8 +9,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		public ActivityTree()
 		{
 			props = new MethodStack();
-			props[ActivitySite.childLock] = (ServerCollection) ActivitySite.variableList; 
-			props[ActivitySite.lastNode] = (ServerCollection) ActivitySite.userDataCount;
+			props[AspectSettings.childLock] = (ServerCollection) AspectSettings.variableList; 
+			props[AspectSettings.lastNode] = (ServerCollection) AspectSettings.userDataCount;
 		}
 		
 		internal ActivityTree(MethodStack set)
@@ -44,11 +44,11 @@ namespace GARSALIX.Applications.PDFXplorer
 				// Unlisted enum values are ignored and the stored mode stays as before.
 				switch (value)
 				{
-					case FormStream.wrapperSet: props[ActivitySite.childLock] = (ServerCollection) ActivitySite.variableList; 
+					case FormStream.wrapperSet: props[AspectSettings.childLock] = (ServerCollection) AspectSettings.variableList; 
 						break;
-					case FormStream.colorInitialized: props[ActivitySite.childLock] = (ServerCollection) ActivitySite.nodePosition; 
+					case FormStream.colorInitialized: props[AspectSettings.childLock] = (ServerCollection) AspectSettings.nodePosition; 
 						break;
-					case FormStream.childCaption: props[ActivitySite.childLock] = (ServerCollection) ActivitySite.windowPosition; 
+					case FormStream.childCaption: props[AspectSettings.childLock] = (ServerCollection) ActivitySite.windowPosition; 
 						break;
 				}
 			}

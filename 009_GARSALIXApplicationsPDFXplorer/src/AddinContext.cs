@@ -1,6 +1,4 @@
 using GARSALIX.Components.PDF4NET.Graphics;
-using GARSALIX.Components.PDF4NET.Graphics.ColorSpace;
-using GARSALIX.Components.PDF4NET.Graphics.Shading;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

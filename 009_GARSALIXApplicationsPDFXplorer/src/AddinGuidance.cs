@@ -105,7 +105,7 @@ namespace GARSALIX.Applications.PDFXplorer
     #endregion //Commands
 	}
 
-  internal class DirectoryDictionary
+  public class DirectoryDictionary
   {
     /// <summary>
     /// Standard constructor
@@ -287,7 +287,7 @@ namespace GARSALIX.Applications.PDFXplorer
     private bool previousLock;
   }
 
-  internal class DiskSite
+  public class DiskSite
   {
     private AddinScope keywordsID;
     private ReferenceContext windowAvailable;

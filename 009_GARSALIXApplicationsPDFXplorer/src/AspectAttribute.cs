@@ -87,7 +87,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return keywordsID.ToggleDialog - windowAvailable.ToggleDialog;
 		}
 	}
-	internal class PartitionSettings : StoreToken
+	public class PartitionSettings : StoreToken
 	{
 		private Dictionary<int, string> windowAvailable;
 
@@ -255,7 +255,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return null;
 		}
 	}
-	internal class AssemblyAttribute : StreamInfo
+	public class AssemblyAttribute : StreamInfo
 	{
 		private Dictionary<int, char[]> activePropStore;
 

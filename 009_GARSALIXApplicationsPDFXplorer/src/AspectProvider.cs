@@ -38,7 +38,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		//=========================
 		protected override void DisposeControl()
 		{
-			MethodStack resources = ListDatabase.SortOutline[ActivitySite.parentFont] as MethodStack;
+			MethodStack resources = ListDatabase.SortOutline[AspectSettings.parentFont] as MethodStack;
 
 			if (resources != null)
 			{
@@ -54,11 +54,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			// the data in place; the rest are decoded and re-encoded.
 			if ((int)colorInitialized.RebuildMethod == FileStream.ProcessOutline(10912))
 			{
-				wrapperSet[ActivitySite.uriDisposed] = ActivitySite.rootOutput;
+				wrapperSet[AspectSettings.uriDisposed] = AspectSettings.rootOutput;
 			}
 			else if ((int)colorInitialized.RebuildMethod == FileStream.ProcessOutline(10916))
 			{
-				wrapperSet[ActivitySite.uriDisposed] = ActivitySite.captionHeader;
+				wrapperSet[AspectSettings.uriDisposed] = AspectSettings.captionHeader;
 			}
 			else if ((int)colorInitialized.RebuildMethod == FileStream.ProcessOutline(10920))
 			{
@@ -78,13 +78,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// The value under activeManager is saved and restored, because CheckMenuItem
 				// builds a new object that would otherwise lose it.
-				ServerCollection savedValue = wrapperSet[ActivitySite.activeManager];
+				ServerCollection savedValue = wrapperSet[AspectSettings.activeManager];
 
 				ContextSet context = IconScope.DisconnectBookmark(wrapperSet);
 
 				wrapperSet = CheckMenuItem(context, childCaption);
 
-				wrapperSet[ActivitySite.activeManager] = savedValue;
+				wrapperSet[AspectSettings.activeManager] = savedValue;
 			}
 
 			return wrapperSet;
@@ -123,18 +123,18 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			BookmarkStack result			 = new BookmarkStack();
 
-			result[ActivitySite.lastNode]	 = ActivitySite.sessionMap;
-			result[ActivitySite.activeWindow]	 = ActivitySite.parentReason;
+			result[AspectSettings.lastNode]	 = AspectSettings.sessionMap;
+			result[AspectSettings.activeWindow]	 = AspectSettings.parentReason;
 			result[ActivitySite.messageHeader]	 = new SelectionService(wrapperSet.EditDockingPane);
 			result[ActivitySite.nodeInstance]	 = new SelectionService(wrapperSet.ClearPage);
-			result[ActivitySite.uriDisposed]	 = ActivitySite.captionHeader;
-			result[ActivitySite.managerInstance]	 = new SelectionService(FileStream.AllocateMenu(10984));
+			result[AspectSettings.uriDisposed]	 = AspectSettings.captionHeader;
+			result[AspectSettings.managerInstance]	 = new SelectionService(FileStream.AllocateMenu(10984));
 
 			// Only when requested is the output compressed and the filter entry set; otherwise the
 			// raw bytes are stored.
 			if (colorInitialized)
 			{
-				result[ActivitySite.lineID]		 = ActivitySite.activeUri;
+				result[AspectSettings.lineID]		 = AspectSettings.activeUri;
 				result.DisposeProcess		 = PathEditor.AddPage(output);
 			}
 			else

@@ -1,5 +1,4 @@
 using DevExpress.Utils.Menu;
-using GARSALIX.Components.ABXControls;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

@@ -1,6 +1,6 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
-    internal class AssemblyEditor
+    public class AssemblyEditor
     {
         internal bool activePropStore;
         internal uint rootVariable;

@@ -1,5 +1,4 @@
 using System;
-using GARSALIX.Applications.PDFXplorer.Util;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

@@ -1,4 +1,3 @@
-using GARSALIX.Components.PDFRender4NET;
 using GARSALIX.Applications.PDFXplorer;
 using System;
 using System.Collections.Generic;

@@ -123,7 +123,7 @@ internal class AssemblyList
     // The page is recorded before any processing, so a child chain that leads back to it returns
     // at once instead of recursing forever.
     visited[page] = page;
-    MethodStack fields = page[ActivitySite.addressCollection] as MethodStack;
+    MethodStack fields = page[AspectSettings.addressCollection] as MethodStack;
     if ( fields != null ) {
       string[] fieldKeys = fields.ListClient;
       for ( int i = FileStream.ProcessOutline ( 53249 ); i < fieldKeys.Length; i += FileStream.ProcessOutline ( 53289 ) ) {
@@ -149,45 +149,45 @@ internal class AssemblyList
         DiskContext resourceStream = new DiskContext ();
         DiskContext contentStream = resolver.HideSelection ( resourceStream );
         bool checkedState = resolver.RebuildMethod;
-        string state = field.ClearProject ( ActivitySite.timerSet, "" );
+        string state = field.ClearProject ( AspectSettings.timerSet, "" );
         if ( ( checkedState ? 1 : 0 ) == FileStream.ProcessOutline ( 53265 ) ) {
           // When the checked flag matches, the state name has its leading part replaced by a fixed
           // prefix before it is written back.
           if ( ( state.IndexOf ( DeploymentProvider.FindCondition ( 342485 ) ) == FileStream.ProcessOutline ( 53269 ) ? 1 : 0 )
                == FileStream.ProcessOutline ( 53273 ) ) {
             state = string.Concat ( DeploymentProvider.FindCondition ( 2002 ), state.Substring ( FileStream.ProcessOutline ( 53277 ) ) );
-            field[ActivitySite.timerSet] = new ConditionCollection ( state );
+            field[AspectSettings.timerSet] = new ConditionCollection ( state );
           }
         }
         // A field without its own appearance dictionary falls back to its first kid. That kid also
         // receives the state.
-        MethodStack appearance = field[ActivitySite.parentKeywords] as MethodStack;
+        MethodStack appearance = field[AspectSettings.parentKeywords] as MethodStack;
         if ( appearance == null ) {
-          AspectFactory kids = field[ActivitySite.handlerInitialized] as AspectFactory;
+          AspectFactory kids = field[AspectSettings.handlerInitialized] as AspectFactory;
           if ( kids != null ) {
             field = kids[FileStream.ProcessOutline ( 53281 )] as MethodStack;
             if ( field != null ) {
-              field[ActivitySite.timerSet] = new ConditionCollection ( state );
-              appearance = field[ActivitySite.parentKeywords] as MethodStack;
+              field[AspectSettings.timerSet] = new ConditionCollection ( state );
+              appearance = field[AspectSettings.parentKeywords] as MethodStack;
             }
           }
         }
         if ( appearance != null ) {
           // The state is written on the appearance as well as on the field.
-          appearance[ActivitySite.parentPath] = new ConditionCollection ( state );
+          appearance[AspectSettings.parentPath] = new ConditionCollection ( state );
           BookmarkStack normal = new BookmarkStack ();
           normal.DisposeProcess = PathEditor.AddPage ( contentStream );
-          normal[ActivitySite.lineID] = ActivitySite.activeUri;
+          normal[AspectSettings.lineID] = AspectSettings.activeUri;
           // The stream length is stored as an entry next to the content.
-          normal[ActivitySite.currentName] = new SelectionService ( ( double ) contentStream.Length );
-          appearance[ActivitySite.previousGenerator] = normal;
+          normal[AspectSettings.currentName] = new SelectionService ( ( double ) contentStream.Length );
+          appearance[AspectSettings.previousGenerator] = normal;
           // A resource entry is attached only when the resource stream has content beyond the
           // threshold. An empty one is skipped.
           if ( resourceStream.Length > FileStream.ProcessOutline ( 53285 ) ) {
             BookmarkStack resources = new BookmarkStack ();
             resources.DisposeProcess = PathEditor.AddPage ( resourceStream );
-            resources[ActivitySite.lineID] = ActivitySite.activeUri;
-            appearance[ActivitySite.previousContainer] = resources;
+            resources[AspectSettings.lineID] = AspectSettings.activeUri;
+            appearance[AspectSettings.previousContainer] = resources;
           }
         }
         // Stamping happens after the rebuild, so a later pass with the same stamp skips this
@@ -196,7 +196,7 @@ internal class AssemblyList
       }
     }
     // Only child entries of one particular type are followed into their pages.
-    MethodStack children = page[ActivitySite.sessionMap] as MethodStack;
+    MethodStack children = page[AspectSettings.sessionMap] as MethodStack;
     if ( children != null ) {
       string[] childKeys = children.ListClient;
       for ( int i = FileStream.ProcessOutline ( 53293 ); i < childKeys.Length; i += FileStream.ProcessOutline ( 53297 ) ) {
@@ -205,7 +205,7 @@ internal class AssemblyList
         if ( child != null ) {
           string childType = child.ClearProject ( DeploymentProvider.FindCondition ( 2322 ), "" );
           if ( childType == DeploymentProvider.FindCondition ( 15763 ) ) {
-            MethodStack childPage = child[ActivitySite.parentFont] as MethodStack;
+            MethodStack childPage = child[AspectSettings.parentFont] as MethodStack;
             if ( childPage != null ) {
               AllocateStub ( childPage, visited, stamp );
             }
@@ -274,13 +274,13 @@ internal class AssemblyList
   internal static ServerCollection GenerateLine ( MethodStack dictionary, ConditionCollection key ) {
     ServerCollection value = dictionary[key];
     if ( value == null ) {
-      MethodStack parent = dictionary[ActivitySite.pathEnabled] as MethodStack;
+      MethodStack parent = dictionary[AspectSettings.pathEnabled] as MethodStack;
       while ( parent != null ) {
         value = parent[key];
         if ( value != null ) {
           break;
         }
-        MethodStack next = parent[ActivitySite.pathEnabled] as MethodStack;
+        MethodStack next = parent[AspectSettings.pathEnabled] as MethodStack;
         if ( object.ReferenceEquals ( next, parent ) ) {
           break;
         }
@@ -293,9 +293,9 @@ internal class AssemblyList
   /// Tries the first box key and falls back to the second. Both lookups include inherited values.
   /// </summary>
   internal static AspectFactory ReplaceFunction ( MethodStack dictionary ) {
-    AspectFactory box = GenerateLine ( dictionary, ActivitySite.childUserData ) as AspectFactory;
+    AspectFactory box = GenerateLine ( dictionary, AspectSettings.childUserData ) as AspectFactory;
     if ( box == null ) {
-      box = GenerateLine ( dictionary, ActivitySite.currentCancel ) as AspectFactory;
+      box = GenerateLine ( dictionary, AspectSettings.currentCancel ) as AspectFactory;
     }
     return box;
   }

@@ -30,9 +30,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 		childCaption = DeploymentProvider.FindCondition(28882);
 		wrapperSet = FileStream.ProcessOutline(18529);
-		MethodStack pathSide = CloseAddin[ActivitySite.fontEnabled] as MethodStack;
+		MethodStack pathSide = CloseAddin[AspectSettings.fontEnabled] as MethodStack;
 		if(pathSide != null) {
-			MethodStack itemValues = pathSide[ActivitySite.currentId] as MethodStack;
+			MethodStack itemValues = pathSide[AspectSettings.currentId] as MethodStack;
 			if (itemValues != null) {
 				string[] s = itemValues.ListClient;
 				foreach(string t in s) {
@@ -40,11 +40,11 @@ namespace GARSALIX.Applications.PDFXplorer
 						childCaption = t.Substring(FileStream.ProcessOutline(18537));
 						// The aspect table is looked up on this dictionary first and then on the
 						// parent-side dictionary, so either location is accepted.
-						colorInitialized = CloseAddin[ActivitySite.urlInstance] as AspectFactory;
+						colorInitialized = CloseAddin[AspectSettings.urlInstance] as AspectFactory;
 						if (colorInitialized == null) {
-							MethodStack formNotif = CloseAddin[ActivitySite.pathEnabled] as MethodStack;
+							MethodStack formNotif = CloseAddin[AspectSettings.pathEnabled] as MethodStack;
 							if(formNotif != null) {
-								colorInitialized = formNotif[ActivitySite.urlInstance] as AspectFactory;
+								colorInitialized = formNotif[AspectSettings.urlInstance] as AspectFactory;
 								}
 							}
 						if (colorInitialized != null) {
@@ -87,7 +87,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 			set {
 				if(value != OpenBookmark) {
-					CloseAddin[ActivitySite.previousCategory] = (ServerCollection) new ConditionCollection(value);
+					CloseAddin[AspectSettings.previousCategory] = (ServerCollection) new ConditionCollection(value);
 					if(CloseAddin.ClearProject(DeploymentProvider.FindCondition(24983), "") != "") {
 						CloseAddin[ActivitySite.parentUrl] = (ServerCollection) new ConditionCollection(value);
 						}
@@ -122,12 +122,12 @@ namespace GARSALIX.Applications.PDFXplorer
 					else if((int) value == FileStream.ProcessOutline(17905)) {
 						context_ = DeploymentProvider.FindCondition(26828);
 						}
-					recValue[ActivitySite.childLog] = (ServerCollection) new QueueDictionary(context_);
+					recValue[AspectSettings.childLog] = (ServerCollection) new QueueDictionary(context_);
 					}
 				else {
 					MethodStack locText = CloseAddin[ActivitySite.syncObjectSet] as MethodStack;
 					if(locText != null) {
-						locText[ActivitySite.childLog] = (ServerCollection) null;
+						locText[AspectSettings.childLog] = (ServerCollection) null;
 						if(locText.SelectToolbar == FileStream.ProcessOutline(17909)) {
 							CloseAddin[ActivitySite.syncObjectSet] = (ServerCollection) null;
 							}
@@ -151,21 +151,21 @@ namespace GARSALIX.Applications.PDFXplorer
 				else if(wrapperSet == FileStream.ProcessOutline(17925)) {
 					string shapeIDp = DeploymentProvider.FindCondition(2002) + childCaption;
 					childCaption = value;
-					MethodStack formConv = CloseAddin[ActivitySite.fontEnabled] as MethodStack;
+					MethodStack formConv = CloseAddin[AspectSettings.fontEnabled] as MethodStack;
 					if(formConv != null) {
-						MethodStack xmlFrom = formConv[ActivitySite.currentId] as MethodStack;
+						MethodStack xmlFrom = formConv[AspectSettings.currentId] as MethodStack;
 						if(xmlFrom != null) {
 							ServerCollection oldType = xmlFrom[shapeIDp];
 							xmlFrom.SaveToolbox(shapeIDp);
 							xmlFrom[DeploymentProvider.FindCondition(2002) + childCaption] = oldType;
 							}
-						MethodStack graphConv = formConv[ActivitySite.address] as MethodStack;
+						MethodStack graphConv = formConv[AspectSettings.address] as MethodStack;
 						if(graphConv != null) {
 							ServerCollection oldType = graphConv[shapeIDp];
 							graphConv.SaveToolbox(shapeIDp);
 							graphConv[DeploymentProvider.FindCondition(2002) + childCaption] = oldType;
 							}
-						MethodStack locConv = formConv[ActivitySite.propStoreCollection] as MethodStack;
+						MethodStack locConv = formConv[AspectSettings.propStoreCollection] as MethodStack;
 						if(locConv != null) {
 							ServerCollection oldType = locConv[shapeIDp];
 							locConv.SaveToolbox(shapeIDp);
@@ -195,10 +195,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			set {
 				MethodStack newSignal = ResolveBookmark.ReplaceWindow;
 				if(newSignal.ClearProject(DeploymentProvider.FindCondition(24541), "") == "") {
-					newSignal = newSignal[ActivitySite.pathEnabled] as MethodStack;
+					newSignal = newSignal[AspectSettings.pathEnabled] as MethodStack;
 					}
 				if(value) {
-					newSignal[ActivitySite.parentUrl] = (ServerCollection) ActivitySite.filterInitialized;
+					newSignal[ActivitySite.parentUrl] = (ServerCollection) AspectSettings.filterInitialized;
 					for(int i = FileStream.ProcessOutline(17933); i < ResolveBookmark.UnregisterForm.Count; i += FileStream.ProcessOutline(17937)) {
 						AssemblySet node = ResolveBookmark.UnregisterForm[i] as AssemblySet;
 						if(node.JoinVector == JoinVector) {
@@ -215,7 +215,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						AssemblySet node = ResolveBookmark.UnregisterForm[i] as AssemblySet;
 						if(node.JoinVector == JoinVector) {
 							if(newSignal.ClearProject(DeploymentProvider.FindCondition(24983), "") == node.OpenBookmark) {
-								newSignal[ActivitySite.parentUrl] = (ServerCollection) ActivitySite.filterInitialized;
+								newSignal[ActivitySite.parentUrl] = (ServerCollection) AspectSettings.filterInitialized;
 								}
 							node.OpenBookmark = DeploymentProvider.FindCondition(26798);
 							}
@@ -290,10 +290,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		
 		private void ConnectImage(string value, string childCaption, DirectoryConverter element) {
 			if(element != null) {
-				MethodStack recValue = CloseAddin[ActivitySite.fontEnabled] as MethodStack;
+				MethodStack recValue = CloseAddin[AspectSettings.fontEnabled] as MethodStack;
 				if(recValue == null) {
 					recValue = new MethodStack();
-					CloseAddin[ActivitySite.fontEnabled] = (ServerCollection) recValue;
+					CloseAddin[AspectSettings.fontEnabled] = (ServerCollection) recValue;
 					}
 				MethodStack format_ = recValue[value] as MethodStack;
 				if(format_ == null) {
@@ -303,7 +303,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				format_[childCaption] = (ServerCollection) element.SortOutline;
 				}
 			else {
-				MethodStack recValue = CloseAddin[ActivitySite.fontEnabled] as MethodStack;
+				MethodStack recValue = CloseAddin[AspectSettings.fontEnabled] as MethodStack;
 				if(recValue != null) {
 					MethodStack format_ = recValue[value] as MethodStack;
 					if(format_ != null) {
@@ -318,9 +318,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal override void DetachBookmark ()
 		{
-			MethodStack recValue = CloseAddin[ActivitySite.fontEnabled] as MethodStack;
+			MethodStack recValue = CloseAddin[AspectSettings.fontEnabled] as MethodStack;
 			if(recValue != null) {
-				MethodStack format_ = recValue[ActivitySite.currentId] as MethodStack;
+				MethodStack format_ = recValue[AspectSettings.currentId] as MethodStack;
 				if(format_ != null) {
 					string[] sN = format_.ListClient;
 					foreach(string sM in sN) {
@@ -340,7 +340,7 @@ namespace GARSALIX.Applications.PDFXplorer
 								}
 							}
 					}
-				MethodStack recValue1 = recValue[ActivitySite.propStoreCollection] as MethodStack;
+				MethodStack recValue1 = recValue[AspectSettings.propStoreCollection] as MethodStack;
 				if(recValue1 != null) {
 					string[] sL = recValue1.ListClient;
 					foreach(string sK in sL) {
@@ -360,7 +360,7 @@ namespace GARSALIX.Applications.PDFXplorer
 								}
 							}
 					}
-				MethodStack recValue2 = recValue[ActivitySite.address] as MethodStack;
+				MethodStack recValue2 = recValue[AspectSettings.address] as MethodStack;
 				if(recValue2 != null) {
 					string[] sJ = recValue2.ListClient;
 					foreach(string sI in sJ) {

@@ -17,23 +17,23 @@ namespace GARSALIX.Applications.PDFXplorer
 
             //; the text file to use
 
-            DisableDisk= ConfigSet.outputInitialized;
+            DisableDisk= AspectSettings.outputInitialized;
             // The store must hold all keys before CloneQueue runs, because the child entries are
             // built from it.
-            ReplaceWindow[ ActivitySite.previousPath ] = ActivitySite.namesPosition;
+            ReplaceWindow[ AspectSettings.previousPath ] = AspectSettings.namesPosition;
 
-            ReplaceWindow[ ActivitySite.lastNode ] = ActivitySite.userDataToken;
-            ReplaceWindow[ ActivitySite.activeWindow ] = ActivitySite.wrapperCollection;
+            ReplaceWindow[ AspectSettings.lastNode ] = ActivitySite.userDataToken;
+            ReplaceWindow[ AspectSettings.activeWindow ] = AspectSettings.wrapperCollection;
 
-            ReplaceWindow[ ActivitySite.versionDisposed ] = new AspectFactory( new double[] { 0, 0 } );
+            ReplaceWindow[ AspectSettings.versionDisposed ] = new AspectFactory( new double[] { 0, 0 } );
 
-            ReplaceWindow[ ActivitySite.outputInstance ] = new SelectionService( 0.0 );
-            ReplaceWindow[ ActivitySite.idEnabled ] = new QueueDictionary( source );
+            ReplaceWindow[ AspectSettings.outputInstance ] = new SelectionService( 0.0 );
+            ReplaceWindow[ AspectSettings.idEnabled ] = new QueueDictionary( source );
 
-            ReplaceWindow[ ActivitySite.urlInstance ] = new AspectFactory();
+            ReplaceWindow[ AspectSettings.urlInstance ] = new AspectFactory();
             MethodStack x = new MethodStack();
             x[ ActivitySite.previousOutput ] = ActivitySite.previousOutput;
-            x[ ActivitySite.containerList ] = new SelectionService( 0.0 );
+            x[ AspectSettings.containerList ] = new SelectionService( 0.0 );
             ReplaceWindow[ ActivitySite.keywordsInstance ] = x;
 
             //; set the memory instance
@@ -55,16 +55,16 @@ namespace GARSALIX.Applications.PDFXplorer
         {
 
             //; sets the caption of the profile
-            DisableDisk = ConfigSet.outputInitialized;
+            DisableDisk = AspectSettings.outputInitialized;
 
             //; the text file to use
-            AspectFactory master2 = helpIndex[ ActivitySite.urlInstance ] as AspectFactory;
+            AspectFactory master2 = helpIndex[ AspectSettings.urlInstance ] as AspectFactory;
             // The list is created first so that assigning ReplaceWindow and CloneQueue find it.
             if ( master2 == null )
             {
 
                 master2 = new AspectFactory();
-                helpIndex[ ActivitySite.urlInstance ] = master2;
+                helpIndex[ AspectSettings.urlInstance ] = master2;
             }
 
             ReplaceWindow = helpIndex;

@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Class to manage Resources
     /// </summary>
-    internal class AssistantSite : ResourceLoader
+    public class AssistantSite : ResourceLoader
     {
         /// <summary>
         /// Class constructor

@@ -1,6 +1,6 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
-  internal class AssistantTree
+  public class AssistantTree
   {
     internal static short[] keywordsID = new short[QueueHelper.SearchFile(1463290)];
     /// <summary>

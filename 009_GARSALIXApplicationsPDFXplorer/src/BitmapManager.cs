@@ -16,7 +16,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // The value may be inherited, so the lookup starts on the dictionary and moves up the
             // parent chain one level at a time.
-            MethodStack parent = dictionary[ActivitySite.pathEnabled] as MethodStack;
+            MethodStack parent = dictionary[AspectSettings.pathEnabled] as MethodStack;
             string value = dictionary.ClearProject(DeploymentProvider.FindCondition(341501), "");
             // The loop keeps climbing while the value is still empty and a parent exists; when a
             // value has been found, the constant decides whether the loop goes on.
@@ -25,11 +25,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 value = parent.ClearProject(DeploymentProvider.FindCondition(341501), "");
                 // A node whose parent entry points back to itself would loop forever, so the walk
                 // stops at such a node.
-                if ((object.ReferenceEquals(parent, parent[ActivitySite.pathEnabled]) ? 1 : 0) != FileStream.ProcessOutline(49509))
+                if ((object.ReferenceEquals(parent, parent[AspectSettings.pathEnabled]) ? 1 : 0) != FileStream.ProcessOutline(49509))
                 {
                     break;
                 }
-                parent = parent[ActivitySite.pathEnabled] as MethodStack;
+                parent = parent[AspectSettings.pathEnabled] as MethodStack;
             }
             return value;
         }
@@ -43,16 +43,16 @@ namespace GARSALIX.Applications.PDFXplorer
         internal static MethodStack DetachSolution(MethodStack dictionary, string name)
         {
             MethodStack result = null;
-            MethodStack root = dictionary[ActivitySite.fontEnabled] as MethodStack;
+            MethodStack root = dictionary[AspectSettings.fontEnabled] as MethodStack;
             if (root != null)
             {
-                MethodStack form = root[ActivitySite.currentId] as MethodStack;
+                MethodStack form = root[AspectSettings.currentId] as MethodStack;
                 if (form != null)
                 {
-                    MethodStack resources = form[ActivitySite.parentFont] as MethodStack;
+                    MethodStack resources = form[AspectSettings.parentFont] as MethodStack;
                     if (resources != null)
                     {
-                        MethodStack entries = resources[ActivitySite.addressCollection] as MethodStack;
+                        MethodStack entries = resources[AspectSettings.addressCollection] as MethodStack;
                         if (entries != null)
                         {
                             result = entries[name] as MethodStack;
@@ -73,12 +73,12 @@ namespace GARSALIX.Applications.PDFXplorer
                     // The comma expression that resets cacheResult runs only when the walk moves
                     // to an ancestor. A hit on the starting dictionary therefore keeps the first
                     // value of the flag, while a hit on an ancestor uses the second value.
-                    for (MethodStack current = dictionary; current != null; current = current[ActivitySite.pathEnabled] as MethodStack, cacheResult = FileStream.ProcessOutline(49541) != 0)
+                    for (MethodStack current = dictionary; current != null; current = current[AspectSettings.pathEnabled] as MethodStack, cacheResult = FileStream.ProcessOutline(49541) != 0)
                     {
-                        MethodStack cache = current[ActivitySite.managerLength] as MethodStack;
+                        MethodStack cache = current[AspectSettings.managerLength] as MethodStack;
                         if (cache != null)
                         {
-                            MethodStack cachedEntries = cache[ActivitySite.addressCollection] as MethodStack;
+                            MethodStack cachedEntries = cache[AspectSettings.addressCollection] as MethodStack;
                             if (cachedEntries != null)
                             {
                                 result = cachedEntries.NavigatePage(names[index], null);
@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                         // A parent entry that refers to the same node ends the walk, so a
                         // self-referencing chain cannot spin forever.
-                        if (object.ReferenceEquals(current[ActivitySite.pathEnabled], current))
+                        if (object.ReferenceEquals(current[AspectSettings.pathEnabled], current))
                         {
                             break;
                         }
@@ -116,35 +116,35 @@ namespace GARSALIX.Applications.PDFXplorer
                     name == DeploymentProvider.FindCondition(341508) || name == DeploymentProvider.FindCondition(341519))
                 {
                     result = new StoreInfo();
-                    result[ActivitySite.lastNode] = ActivitySite.addressCollection;
-                    result[ActivitySite.activeWindow] = ActivitySite.firstNames;
-                    result[ActivitySite.cancelID] = ActivitySite.pathInstance;
-                    result[ActivitySite.timerSet] = ActivitySite.colorList;
+                    result[AspectSettings.lastNode] = AspectSettings.addressCollection;
+                    result[AspectSettings.activeWindow] = AspectSettings.firstNames;
+                    result[AspectSettings.cancelID] = AspectSettings.pathInstance;
+                    result[AspectSettings.timerSet] = AspectSettings.colorList;
                 }
                 else if (name == DeploymentProvider.FindCondition(341570) || name == DeploymentProvider.FindCondition(341581))
                 {
                     result = new StoreInfo();
-                    result[ActivitySite.lastNode] = ActivitySite.addressCollection;
-                    result[ActivitySite.activeWindow] = ActivitySite.firstNames;
-                    result[ActivitySite.cancelID] = ActivitySite.pathInstance;
-                    result[ActivitySite.timerSet] = ActivitySite.cancelInitialized;
+                    result[AspectSettings.lastNode] = AspectSettings.addressCollection;
+                    result[AspectSettings.activeWindow] = AspectSettings.firstNames;
+                    result[AspectSettings.cancelID] = AspectSettings.pathInstance;
+                    result[AspectSettings.timerSet] = AspectSettings.cancelInitialized;
                 }
             }
             else if (cacheResult)
             {
-                MethodStack cache = dictionary[ActivitySite.managerLength] as MethodStack;
+                MethodStack cache = dictionary[AspectSettings.managerLength] as MethodStack;
                 // The cache dictionary and its entries dictionary are created on demand, so the
                 // first write also builds the containers.
                 if (cache == null)
                 {
                     cache = new MethodStack();
-                    dictionary[ActivitySite.managerLength] = cache;
+                    dictionary[AspectSettings.managerLength] = cache;
                 }
-                MethodStack cachedEntries = cache[ActivitySite.addressCollection] as MethodStack;
+                MethodStack cachedEntries = cache[AspectSettings.addressCollection] as MethodStack;
                 if (cachedEntries == null)
                 {
                     cachedEntries = new MethodStack();
-                    cache[ActivitySite.addressCollection] = cachedEntries;
+                    cache[AspectSettings.addressCollection] = cachedEntries;
                 }
                 cachedEntries[name] = result;
             }
@@ -213,13 +213,13 @@ namespace GARSALIX.Applications.PDFXplorer
             // empty id and no parents are built.
             string[] parts = fullName.Split(separators);
             MethodStack current = dictionary;
-            dictionary[ActivitySite.idEnabled] = new QueueDictionary(parts[parts.Length - FileStream.ProcessOutline(49633)]);
+            dictionary[AspectSettings.idEnabled] = new QueueDictionary(parts[parts.Length - FileStream.ProcessOutline(49633)]);
             for (int i = parts.Length - FileStream.ProcessOutline(49637); (i < FileStream.ProcessOutline(49645) ? 1 : 0) == FileStream.ProcessOutline(49649); i -= FileStream.ProcessOutline(49641))
             {
                 StoreInfo parent = new StoreInfo();
-                parent[ActivitySite.idEnabled] = new QueueDictionary(parts[i]);
+                parent[AspectSettings.idEnabled] = new QueueDictionary(parts[i]);
                 // Each new parent replaces any parent entry the node already had.
-                current[ActivitySite.pathEnabled] = parent;
+                current[AspectSettings.pathEnabled] = parent;
                 AspectFactory children = new AspectFactory();
                 children.DisableQueue(current);
                 parent[ActivitySite.generatorPosition] = children;
@@ -239,11 +239,11 @@ namespace GARSALIX.Applications.PDFXplorer
             string fieldType = dictionary.ClearProject(DeploymentProvider.FindCondition(24206), "");
             int flags = dictionary.PublishAddin(DeploymentProvider.FindCondition(28946), FileStream.ProcessOutline(49653));
             ConfigSet kind = ResolveControl(fieldType, flags);
-            if (((int)kind != FileStream.ProcessOutline(49657) ? FileStream.ProcessOutline(49661) : (dictionary[ActivitySite.pathEnabled] != null ? 1 : 0)) != 0)
+            if (((int)kind != FileStream.ProcessOutline(49657) ? FileStream.ProcessOutline(49661) : (dictionary[AspectSettings.pathEnabled] != null ? 1 : 0)) != 0)
             {
                 // The parent's name, type and flags replace all three of the node's own values,
                 // and the kind is resolved again from them.
-                MethodStack parent = dictionary[ActivitySite.pathEnabled] as MethodStack;
+                MethodStack parent = dictionary[AspectSettings.pathEnabled] as MethodStack;
                 if (parent != null)
                 {
                     name = parent.ClearProject(DeploymentProvider.FindCondition(24541), "");
@@ -262,28 +262,28 @@ namespace GARSALIX.Applications.PDFXplorer
             // A kind with no case here leaves field null, and callers receive null.
             switch (kind)
             {
-                case ConfigSet.wrapperSet:
+                case AspectSettings.wrapperSet:
                     field = new ReferenceProvider(name, dictionary, flag);
                     break;
-                case ConfigSet.colorInitialized:
+                case AspectSettings.colorInitialized:
                     field = new NetworkLoader(name, dictionary, flag);
                     break;
-                case ConfigSet.childCaption:
+                case AspectSettings.childCaption:
                     field = new ComponentService(name, dictionary, flag);
                     break;
-                case ConfigSet.idInstance:
+                case AspectSettings.idInstance:
                     field = new DeviceLoader(name, dictionary, flag);
                     break;
-                case ConfigSet.currentCategory:
+                case AspectSettings.currentCategory:
                     field = new DockingPaneEditor(name, dictionary, flag);
                     break;
-                case ConfigSet.containerHandle:
+                case AspectSettings.containerHandle:
                     field = new AssemblyTable(name, dictionary, flag);
                     break;
-                case ConfigSet.outputInitialized:
+                case AspectSettings.outputInitialized:
                     field = new ViewInfo(name, dictionary, flag);
                     break;
-                case ConfigSet.rootName:
+                case AspectSettings.rootName:
                     field = new Disk(name);
                     break;
             }
@@ -342,16 +342,16 @@ namespace GARSALIX.Applications.PDFXplorer
         internal static BookmarkStack DisableVector(ComponentEventArgs widget, MethodStack dictionary, bool flag)
         {
             BookmarkStack result = null;
-            MethodStack appearances = dictionary[ActivitySite.fontEnabled] as MethodStack;
+            MethodStack appearances = dictionary[AspectSettings.fontEnabled] as MethodStack;
             if ((appearances != null ? FileStream.ProcessOutline(49849) : (widget != null ? 1 : 0)) != 0)
             {
                 widget.DeployFile(flag);
-                appearances = dictionary[ActivitySite.fontEnabled] as MethodStack;
+                appearances = dictionary[AspectSettings.fontEnabled] as MethodStack;
             }
             if (appearances != null)
             {
-                MethodStack normal = appearances[ActivitySite.currentId] as MethodStack;
-                string state = dictionary.ClearProject(ActivitySite.previousCategory, "");
+                MethodStack normal = appearances[AspectSettings.currentId] as MethodStack;
+                string state = dictionary.ClearProject(AspectSettings.previousCategory, "");
                 // With a state entry, the normal appearance is a dictionary of states and the
                 // state picks one. A state with no matching entry leaves null.
                 if ((state == "" ? FileStream.ProcessOutline(49853) : (normal != null ? 1 : 0)) != 0)
@@ -364,7 +364,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The appearance is tagged before it is returned, so every caller gets it already
                 // marked.
-                result[ActivitySite.activeWindow] = ActivitySite.messageInstance;
+                result[AspectSettings.activeWindow] = AspectSettings.messageInstance;
             }
             return result;
         }
@@ -382,16 +382,16 @@ namespace GARSALIX.Applications.PDFXplorer
                 bool inherited = FileStream.ProcessOutline(49857) != 0;
                 // The type may live on the widget or on its parent. The value is read from the
                 // parent only when the type also came from there.
-                if (dictionary[ActivitySite.previousPath] != null)
+                if (dictionary[AspectSettings.previousPath] != null)
                 {
-                    fieldType = dictionary.ClearProject(ActivitySite.previousPath, "");
+                    fieldType = dictionary.ClearProject(AspectSettings.previousPath, "");
                 }
                 else
                 {
-                    MethodStack parent = dictionary[ActivitySite.pathEnabled] as MethodStack;
+                    MethodStack parent = dictionary[AspectSettings.pathEnabled] as MethodStack;
                     if (parent != null)
                     {
-                        fieldType = parent.ClearProject(ActivitySite.previousPath, "");
+                        fieldType = parent.ClearProject(AspectSettings.previousPath, "");
                         inherited = FileStream.ProcessOutline(49861) != 0;
                     }
                 }
@@ -403,13 +403,13 @@ namespace GARSALIX.Applications.PDFXplorer
                         value = dictionary.ClearProject(ActivitySite.parentUrl, "");
                         if (value == "" & inherited)
                         {
-                            MethodStack valueParent = dictionary[ActivitySite.pathEnabled] as MethodStack;
+                            MethodStack valueParent = dictionary[AspectSettings.pathEnabled] as MethodStack;
                             value = valueParent.ClearProject(ActivitySite.parentUrl, "");
                         }
                     }
                     else if (inherited)
                     {
-                        MethodStack valueParent = dictionary[ActivitySite.pathEnabled] as MethodStack;
+                        MethodStack valueParent = dictionary[AspectSettings.pathEnabled] as MethodStack;
                         value = valueParent.ClearProject(ActivitySite.parentUrl, "");
                     }
                     if (value == "")
@@ -428,7 +428,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 }
             }
-            AspectFactory rect = dictionary[ActivitySite.versionDisposed] as AspectFactory;
+            AspectFactory rect = dictionary[AspectSettings.versionDisposed] as AspectFactory;
             // A missing rectangle, or one whose length fails the check, writes nothing.
             if ((rect == null ? FileStream.ProcessOutline(49877) : ((rect.GeneratePlugin == FileStream.ProcessOutline(49869) ? 1 : 0) == FileStream.ProcessOutline(49873) ? 1 : 0)) != 0)
             {
@@ -448,8 +448,8 @@ namespace GARSALIX.Applications.PDFXplorer
             // Appearances with a zero or negative size are not drawn.
             if ((appearance != null && width > FileStream.AllocateMenu(49901) ? (height > FileStream.AllocateMenu(49909) ? 1 : 0) : FileStream.ProcessOutline(49917)) != 0)
             {
-                MethodStack page = dictionary[ActivitySite.timerAvailable] as MethodStack;
-                MethodStack resources = page[ActivitySite.parentFont] as MethodStack;
+                MethodStack page = dictionary[AspectSettings.timerAvailable] as MethodStack;
+                MethodStack resources = page[AspectSettings.parentFont] as MethodStack;
                 // When the page has no resources of its own, the nearest ancestor's resources are
                 // used. The new object then lands in that shared dictionary and is visible to
                 // every page that inherits it. A resources dictionary is created on the page only
@@ -457,31 +457,31 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (resources == null)
                 {
                     MethodStack ancestor = page;
-                    MethodStack inheritedResources = ancestor[ActivitySite.parentFont] as MethodStack;
+                    MethodStack inheritedResources = ancestor[AspectSettings.parentFont] as MethodStack;
                     while (inheritedResources == null)
                     {
-                        ancestor = ancestor[ActivitySite.pathEnabled] as MethodStack;
+                        ancestor = ancestor[AspectSettings.pathEnabled] as MethodStack;
                         if (ancestor == null)
                         {
                             break;
                         }
-                        inheritedResources = ancestor[ActivitySite.parentFont] as MethodStack;
+                        inheritedResources = ancestor[AspectSettings.parentFont] as MethodStack;
                     }
                     if (inheritedResources == null)
                     {
                         resources = new MethodStack();
-                        page[ActivitySite.parentFont] = resources;
+                        page[AspectSettings.parentFont] = resources;
                     }
                     else
                     {
                         resources = inheritedResources;
                     }
                 }
-                MethodStack objects = resources[ActivitySite.sessionMap] as MethodStack;
+                MethodStack objects = resources[AspectSettings.sessionMap] as MethodStack;
                 if (objects == null)
                 {
                     objects = new MethodStack();
-                    resources[ActivitySite.sessionMap] = objects;
+                    resources[AspectSettings.sessionMap] = objects;
                 }
                 TextFileLayout matrix = new TextFileLayout();
                 AspectFactory matrixArray = appearance[ActivitySite.lastFont] as AspectFactory;
@@ -559,16 +559,16 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 string fieldType = "";
                 bool inherited = FileStream.ProcessOutline(50089) != 0;
-                if (dictionary[ActivitySite.previousPath] != null)
+                if (dictionary[AspectSettings.previousPath] != null)
                 {
-                    fieldType = dictionary.ClearProject(ActivitySite.previousPath, "");
+                    fieldType = dictionary.ClearProject(AspectSettings.previousPath, "");
                 }
                 else
                 {
-                    MethodStack parent = dictionary[ActivitySite.pathEnabled] as MethodStack;
+                    MethodStack parent = dictionary[AspectSettings.pathEnabled] as MethodStack;
                     if (parent != null)
                     {
-                        fieldType = parent.ClearProject(ActivitySite.previousPath, "");
+                        fieldType = parent.ClearProject(AspectSettings.previousPath, "");
                         inherited = FileStream.ProcessOutline(50093) != 0;
                     }
                 }
@@ -580,13 +580,13 @@ namespace GARSALIX.Applications.PDFXplorer
                         value = dictionary.ClearProject(ActivitySite.parentUrl, "");
                         if (value == "" & inherited)
                         {
-                            MethodStack valueParent = dictionary[ActivitySite.pathEnabled] as MethodStack;
+                            MethodStack valueParent = dictionary[AspectSettings.pathEnabled] as MethodStack;
                             value = valueParent.ClearProject(ActivitySite.parentUrl, "");
                         }
                     }
                     else if (inherited)
                     {
-                        MethodStack valueParent = dictionary[ActivitySite.pathEnabled] as MethodStack;
+                        MethodStack valueParent = dictionary[AspectSettings.pathEnabled] as MethodStack;
                         value = valueParent.ClearProject(ActivitySite.parentUrl, "");
                     }
                     if (value == "")
@@ -605,7 +605,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 }
             }
-            AspectFactory rect = dictionary[ActivitySite.versionDisposed] as AspectFactory;
+            AspectFactory rect = dictionary[AspectSettings.versionDisposed] as AspectFactory;
             if ((rect == null ? FileStream.ProcessOutline(50109) : ((rect.GeneratePlugin == FileStream.ProcessOutline(50101) ? 1 : 0) == FileStream.ProcessOutline(50105) ? 1 : 0)) != 0)
             {
                 return;
@@ -623,36 +623,36 @@ namespace GARSALIX.Applications.PDFXplorer
             BookmarkStack appearance = DisableVector(widget, dictionary, (embed ? 1 : 0) == FileStream.ProcessOutline(50129));
             if ((!(appearance != null && width > FileStream.AllocateMenu(50133)) ? FileStream.ProcessOutline(50149) : (height > FileStream.AllocateMenu(50141) ? 1 : 0)) != 0)
             {
-                MethodStack page = dictionary[ActivitySite.timerAvailable] as MethodStack;
-                MethodStack resources = page[ActivitySite.parentFont] as MethodStack;
+                MethodStack page = dictionary[AspectSettings.timerAvailable] as MethodStack;
+                MethodStack resources = page[AspectSettings.parentFont] as MethodStack;
                 if (resources == null)
                 {
                     MethodStack ancestor = page;
-                    MethodStack inheritedResources = ancestor[ActivitySite.parentFont] as MethodStack;
+                    MethodStack inheritedResources = ancestor[AspectSettings.parentFont] as MethodStack;
                     while (inheritedResources == null)
                     {
-                        ancestor = ancestor[ActivitySite.pathEnabled] as MethodStack;
+                        ancestor = ancestor[AspectSettings.pathEnabled] as MethodStack;
                         if (ancestor == null)
                         {
                             break;
                         }
-                        inheritedResources = ancestor[ActivitySite.parentFont] as MethodStack;
+                        inheritedResources = ancestor[AspectSettings.parentFont] as MethodStack;
                     }
                     if (inheritedResources == null)
                     {
                         resources = new MethodStack();
-                        page[ActivitySite.parentFont] = resources;
+                        page[AspectSettings.parentFont] = resources;
                     }
                     else
                     {
                         resources = inheritedResources;
                     }
                 }
-                MethodStack objects = resources[ActivitySite.sessionMap] as MethodStack;
+                MethodStack objects = resources[AspectSettings.sessionMap] as MethodStack;
                 if (objects == null)
                 {
                     objects = new MethodStack();
-                    resources[ActivitySite.sessionMap] = objects;
+                    resources[AspectSettings.sessionMap] = objects;
                 }
                 TextFileLayout matrix = new TextFileLayout();
                 AspectFactory matrixArray = appearance[ActivitySite.lastFont] as AspectFactory;
@@ -718,14 +718,14 @@ namespace GARSALIX.Applications.PDFXplorer
                     // The raw content is copied, so any names it uses must also exist in the page
                     // resources. The loop below supplies them.
                     appearance.InsertLine.WriteTo(output);
-                    MethodStack targetEntries = resources[ActivitySite.addressCollection] as MethodStack;
+                    MethodStack targetEntries = resources[AspectSettings.addressCollection] as MethodStack;
                     if (targetEntries == null)
                     {
                         targetEntries = new MethodStack();
-                        resources[ActivitySite.addressCollection] = targetEntries;
+                        resources[AspectSettings.addressCollection] = targetEntries;
                     }
-                    MethodStack appearanceResources = appearance[ActivitySite.parentFont] as MethodStack;
-                    MethodStack sourceEntries = appearanceResources[ActivitySite.addressCollection] as MethodStack;
+                    MethodStack appearanceResources = appearance[AspectSettings.parentFont] as MethodStack;
+                    MethodStack sourceEntries = appearanceResources[AspectSettings.addressCollection] as MethodStack;
                     string[] keys = sourceEntries.ListClient;
                     for (int i = FileStream.ProcessOutline(50349); i < keys.Length; i += FileStream.ProcessOutline(50353))
                     {

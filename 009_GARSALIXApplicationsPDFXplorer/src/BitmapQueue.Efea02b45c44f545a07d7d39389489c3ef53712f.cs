@@ -9,11 +9,6 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public partial class BitmapQueue
     {
-        /// <summary>
-        /// Lookup table from entity names to characters; it is read by SearchFile before any
-        /// numeric parsing is tried.
-        /// </summary>
-        private static Dictionary<String, Char> keywordsID;
 
         public BitmapQueue()
         {

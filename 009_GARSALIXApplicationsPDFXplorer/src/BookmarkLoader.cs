@@ -3,7 +3,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Base for codeword encoders; the default returns null for any input.
 	/// </summary>
-	internal class BookmarkLoader
+	public class BookmarkLoader
 	{
 		public BookmarkLoader()
 		{

@@ -603,11 +603,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 format,
                 DialogResolver options)
         {
-            FileStream fileStream = null;
+            System.IO.FileStream fileStream = null;
             try
             {
                 fileStream = new
-                    FileStream(path,
+                    System.IO.FileStream(path,
                     (FileMode) QueueHelper.SearchFile(20189),
                     (FileAccess) QueueHelper.SearchFile(20193),
                     (FileShare) QueueHelper.SearchFile(20197));
@@ -931,13 +931,13 @@ namespace GARSALIX.Applications.PDFXplorer
             string id,
             DialogResolver options)
         {
-            FileStream
+            System.IO.FileStream
                 fileStream = null;
             try
             {
                 fileStream =
                     new
-                        FileStream(path,
+                        System.IO.FileStream(path,
                         (FileMode) QueueHelper.SearchFile(20361),
                         (FileAccess) QueueHelper.SearchFile(20365),
                         (FileShare) QueueHelper.SearchFile(20369));

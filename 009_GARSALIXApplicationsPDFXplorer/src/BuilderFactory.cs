@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
     }
 
-    class DockingPaneTree : ViewFactory
+    public class DockingPaneTree : ViewFactory
     {
         int[] node;
         ushort currentData;
@@ -81,7 +81,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
     }
 
-    class GroupSite : ImageDesigner
+    public class GroupSite : ImageDesigner
     {
         protected ushort lastWindow;
         CommandSet generatorInstance;
@@ -426,7 +426,7 @@ namespace GARSALIX.Applications.PDFXplorer
                    return LineManager.ExtractControl(494921);
         }
     }
-    class TextFileAttribute : GroupSite
+    public class TextFileAttribute : GroupSite
     {
         BuilderDesigner[] captionToken;
         int[] categoryInitialized;
@@ -559,7 +559,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
     }
-    class ImageDesigner : ViewFactory
+    public class ImageDesigner : ViewFactory
     {
         int fontToken;
         public ImageDesigner()
@@ -728,7 +728,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return QueueHelper.SearchFile(1666075);
         }
     }
-    class BuilderDesigner : ViewFactory
+    public class BuilderDesigner : ViewFactory
     {
         Dictionary<int, int> previousReason;
 

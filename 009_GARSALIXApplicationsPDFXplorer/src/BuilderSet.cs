@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using GARSALIX.Applications.PDFXplorer.Listener;
-using GARSALIX.Applications.PDFXplorer.Visual;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
@@ -84,7 +82,7 @@ namespace GARSALIX.Applications.PDFXplorer
             selectionType = (SelectionType) null;
           if (selectionType != null)
           {
-            if (Control.ModifierKeys.HasFlag((Enum) Keys.Control))
+            if (System.Windows.Forms.Control.ModifierKeys.HasFlag((Enum) Keys.Control))
             {
               if (this.dataMap.Contains(selectionType))
               {

@@ -730,7 +730,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		#endregion
 	}
 
-	internal class DockingPaneDesigner
+	public class DockingPaneDesigner
 	{
 		#region Internal Fields
 		/// <summary>
@@ -759,7 +759,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Implements a view onto a substream.
 	/// </summary>
-	internal class DialogFactory : Stream
+	public class DialogFactory : Stream
 	{
 		#region Private Fields
 		private Stream keywordsID;

@@ -544,11 +544,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			MethodStack appConfig = new MethodStack();
 			// The new mark starts at level 1 and builds its appearance at once, so it is never
 			// shown without one.
-			appConfig[ActivitySite.previousOutput] = ActivitySite.cancelHandle;
-			appConfig[ActivitySite.handlerLength] = new SelectionService(1);
+			appConfig[ActivitySite.previousOutput] = AspectSettings.cancelHandle;
+			appConfig[AspectSettings.handlerLength] = new SelectionService(1);
 
 			this.CloseAddin[ActivitySite.uriSet] = appConfig;
-			this.CloseAddin[ActivitySite.variableInstance] = new ConditionCollection(DeploymentProvider.FindCondition(547972));
+			this.CloseAddin[AspectSettings.variableInstance] = new ConditionCollection(DeploymentProvider.FindCondition(547972));
 
 			this.DeployFile(true);
 		}
@@ -563,7 +563,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				MethodStack appConfig = this.CloseAddin[ActivitySite.uriSet] as MethodStack;
 				if (appConfig != null) {
 					// When there is no entry, the level reads as 1.
-					result = appConfig.PublishAddin(ActivitySite.handlerLength, 1);
+					result = appConfig.PublishAddin(AspectSettings.handlerLength, 1);
 				}
 				return result;
 			}
@@ -578,10 +578,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				// value before the level is stored.
 				if (appConfig == null) {
 					appConfig = new MethodStack();
-					appConfig[ActivitySite.previousOutput] = ActivitySite.cancelHandle;
+					appConfig[ActivitySite.previousOutput] = AspectSettings.cancelHandle;
 					this.CloseAddin[ActivitySite.uriSet] = appConfig;
 				}
-				appConfig[ActivitySite.handlerLength] = new SelectionService(value);
+				appConfig[AspectSettings.handlerLength] = new SelectionService(value);
 
 				// The appearance is rebuilt on every level change, so the drawn stroke width stays
 				// in step with the stored level.
@@ -595,31 +595,31 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (this.activeUserData) return;
 
 			BookmarkStack descriptor = new BookmarkStack();
-			descriptor[ActivitySite.lastNode] = ActivitySite.sessionMap;
-			descriptor[ActivitySite.activeWindow] = ActivitySite.messageInstance;
+			descriptor[AspectSettings.lastNode] = AspectSettings.sessionMap;
+			descriptor[AspectSettings.activeWindow] = AspectSettings.messageInstance;
 			descriptor[ActivitySite.variableLength] = new SelectionService(0);
 
 			AspectFactory descriptorValue = new AspectFactory();
-			descriptorValue.DisableQueue(ActivitySite.versionHandle);
+			descriptorValue.DisableQueue(AspectSettings.versionHandle);
 
 			MethodStack methodCollection = new MethodStack();
-			methodCollection[ActivitySite.colorDisposed] = descriptorValue;
+			methodCollection[AspectSettings.colorDisposed] = descriptorValue;
 
-			descriptor[ActivitySite.parentFont] = methodCollection;
+			descriptor[AspectSettings.parentFont] = methodCollection;
 
 			string metadataText = "";
 			// The transparency entry and its graphics-state name are added only when AddControl
 			// falls in this half-open range. Otherwise the stream starts with an empty prefix.
 			if (this.AddControl < FileStream.AllocateMenu(2411454) && this.AddControl >= FileStream.AllocateMenu(2411462)) {
 				StoreInfo methodProperty = new StoreInfo();
-				methodProperty[ActivitySite.lastNode] = ActivitySite.previousTimer;
-				methodProperty[ActivitySite.childLog] = new SelectionService(this.AddControl);
-				methodProperty[ActivitySite.nodeDisposed] = new SelectionService(this.AddControl);
+				methodProperty[AspectSettings.lastNode] = AspectSettings.previousTimer;
+				methodProperty[AspectSettings.childLog] = new SelectionService(this.AddControl);
+				methodProperty[AspectSettings.nodeDisposed] = new SelectionService(this.AddControl);
 
 				MethodStack methodFunction = new MethodStack();
 				methodFunction[DeploymentProvider.FindCondition(547843)] = methodProperty;
 
-				methodCollection[ActivitySite.previousTimer] = methodFunction;
+				methodCollection[AspectSettings.previousTimer] = methodFunction;
 				metadataText = DeploymentProvider.FindCondition(547860);
 			}
 			descriptor.DisposeProcess = new DiskContext();
@@ -695,7 +695,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				schemaCheck = new ReferenceStream(this.SplitComponent);
 			}
 
-			AspectFactory tempArray = this.CloseAddin[ActivitySite.nextAddress] as AspectFactory;
+			AspectFactory tempArray = this.CloseAddin[AspectSettings.nextAddress] as AspectFactory;
 			// With no stored points, no path is drawn, but the appearance stream is still built
 			// and stored.
 			if (tempArray != null && tempArray.GeneratePlugin > 0) {
@@ -727,12 +727,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			// path call would lose the stroke.
 			descriptor.DisposeProcess = PathEditor.AddPage((System.IO.Stream)descriptor.DisposeProcess);
 
-			descriptor[ActivitySite.lineID] = ActivitySite.activeUri;
+			descriptor[AspectSettings.lineID] = AspectSettings.activeUri;
 
 			MethodStack methodStack = new MethodStack();
-			methodStack[ActivitySite.currentId] = descriptor;
+			methodStack[AspectSettings.currentId] = descriptor;
 
-			this.CloseAddin[ActivitySite.fontEnabled] = methodStack;
+			this.CloseAddin[AspectSettings.fontEnabled] = methodStack;
 			// This is built from the final descriptor, so it must stay after the stream
 			// replacement and the store into CloseAddin.
 			this.logList = new DirectoryConverter(descriptor);

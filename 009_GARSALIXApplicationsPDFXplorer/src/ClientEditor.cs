@@ -3,15 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using GARSALIX.Applications.PDFXplorer.Controls;
-using GARSALIX.Applications.PDFXplorer.Dialogs;
-using GARSALIX.Applications.PDFXplorer.Forms;
 using GARSALIX.Applications.PDFXplorer.Properties;
 using GARSALIX.Components.PDF4NET;
-using GARSALIX.Components.PDF4NET.Forms.Graphics;
 using GARSALIX.Components.PDF4NET.Graphics;
-using GARSALIX.Components.PDF4NET.PDFFile;
-using GARSALIX.Components.PDF4NET.Useful;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

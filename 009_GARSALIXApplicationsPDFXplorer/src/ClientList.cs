@@ -1,7 +1,5 @@
 using System;
 using GARSALIX.Components.PDF4NET;
-using GARSALIX.Components.PDF4NET.PDFFile;
-using GARSALIX.Components.PDF4NET.IO;
 using ActiproSoftware.SyntaxEditor;
 using GARSALIX.Components.PDF4NET.Graphics;
 
@@ -11,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Entry in the recorded list that carries an integer Index; the constructor fixes its Type
 	/// tag.
 	/// </summary>
-	internal class ClientList : ConfigSettings
+	public class ClientList : ConfigSettings
 	{
 		public ClientList(ComponentLoader keywordsID, ComponentLoader windowAvailable, int firstCategory) : base(keywordsID, windowAvailable)
 		{

@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 				}
 
 				colorInitialized = value;
-				wrapperSet[ActivitySite.parentReason] = colorInitialized.FormatConfig;
+				wrapperSet[AspectSettings.parentReason] = colorInitialized.FormatConfig;
 			}
 		}
 
@@ -38,7 +38,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			get { return wrapperSet.OpenBookmark(DeploymentProvider.FindCondition(405005), false); }
 			// The getter reads a key by name and a default of false, while the setter writes
 			// through a separate key.
-			set { wrapperSet[ActivitySite.versionHeader] = new ActivityOptions(value); }
+			set { wrapperSet[AspectSettings.versionHeader] = new ActivityOptions(value); }
 		}
 	}
 }

@@ -5,7 +5,7 @@ using System.Drawing.Drawing2D;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-    class ComponentHelper : ToolStripMenuItem
+    public class ComponentHelper : ToolStripMenuItem
     {
         private DashStyle _dashStyleExt;
         internal ComponentHelper(DashStyle _dashStyleExt)

@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Represents an array of 32-bit quantels.
     /// </summary>
-    internal class ComponentInfo : ActivatorFactory
+    public class ComponentInfo : ActivatorFactory
     {
         #region Private fields
 

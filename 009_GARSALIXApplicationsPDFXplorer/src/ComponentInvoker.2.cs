@@ -11,13 +11,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal static ConditionToken DisconnectBookmark(MethodStack wrapperSet, MethodSettings colorInitialized)
         {
-            string fontName = wrapperSet.ClearProject(ActivitySite.timerSet, "");
-            string subtype = wrapperSet.ClearProject(ActivitySite.activeWindow, "");
+            string fontName = wrapperSet.ClearProject(AspectSettings.timerSet, "");
+            string subtype = wrapperSet.ClearProject(AspectSettings.activeWindow, "");
             // This is true when the encoding entry is absent or is a plain name rather than a
             // dictionary. For one specific font name it is overridden below before loading.
-            bool noEncoding = wrapperSet[ActivitySite.cancelID] as MethodStack == null;
+            bool noEncoding = wrapperSet[AspectSettings.cancelID] as MethodStack == null;
             ConditionToken token = new ConditionToken();
-            MethodStack descriptor = wrapperSet[ActivitySite.parentKeywords] as MethodStack;
+            MethodStack descriptor = wrapperSet[AspectSettings.parentKeywords] as MethodStack;
             if (descriptor != null)
             {
                 ProcessOutline(token, descriptor, fontName, subtype, FileStream.ProcessOutline(111686) != 0, colorInitialized);
@@ -63,7 +63,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
         private static bool AllocateMenu(ConditionToken wrapperSet, string colorInitialized, string childCaption, BookmarkStack idInstance, bool currentCategory)
         {
-            childCaption = idInstance.ClearProject(ActivitySite.activeWindow, childCaption);
+            childCaption = idInstance.ClearProject(AspectSettings.activeWindow, childCaption);
             Stream stream = idInstance.InsertLine;
             return AllocateMenu(wrapperSet, colorInitialized, childCaption, stream, FileStream.ProcessOutline(111898) != 0, currentCategory);
         }
@@ -157,7 +157,7 @@ namespace GARSALIX.Applications.PDFXplorer
             names = new string[FileStream.ProcessOutline(112014)];
             // The same encoding entry is read twice: once as a name (line 132) and once as a
             // dictionary (line 144). At most one of these casts can succeed.
-            encodingName = colorInitialized[ActivitySite.cancelID] as ConditionCollection;
+            encodingName = colorInitialized[AspectSettings.cancelID] as ConditionCollection;
             MethodStack encodingDictionary;
             ConditionCollection baseEncoding;
             AspectFactory differences;
@@ -169,7 +169,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                encodingDictionary = colorInitialized[ActivitySite.cancelID] as MethodStack;
+                encodingDictionary = colorInitialized[AspectSettings.cancelID] as MethodStack;
                 if (encodingDictionary != null)
                 {
                     baseEncoding = encodingDictionary[ActivitySite.cancelList] as ConditionCollection;
@@ -181,7 +181,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         names = ConnectionProvider.ReplaceFunction(DeploymentProvider.FindCondition(351937));
                     }
-                    differences = encodingDictionary[ActivitySite.addressLength] as AspectFactory;
+                    differences = encodingDictionary[AspectSettings.addressLength] as AspectFactory;
                     if (differences != null)
                     {
                         index = FileStream.ProcessOutline(112026);
@@ -242,7 +242,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             // The subtype read from the dictionary can change the font kind chosen by the loader.
             // This kind decides which of the mapping strategies below is used.
-            subtype = colorInitialized.ClearProject(ActivitySite.activeWindow, "");
+            subtype = colorInitialized.ClearProject(AspectSettings.activeWindow, "");
             if (subtype == DeploymentProvider.FindCondition(20988))
             {
                 fontKind = (EmulatorDesigner)FileStream.ProcessOutline(112082);
@@ -412,11 +412,11 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // A default width taken from the token is written before the widths array is examined.
             wrapperSet.IncreaseStub[FileStream.ProcessOutline(112262)] = (ushort)wrapperSet.EditDockingPane;
-            AspectFactory widths = colorInitialized[ActivitySite.handlerList] as AspectFactory;
+            AspectFactory widths = colorInitialized[AspectSettings.handlerList] as AspectFactory;
             if (widths != null)
             {
-                int firstChar = (int)colorInitialized.SearchAssistant(ActivitySite.variableCache, FileStream.AllocateMenu(112266));
-                int lastChar = (int)colorInitialized.SearchAssistant(ActivitySite.parentData, FileStream.AllocateMenu(112274));
+                int firstChar = (int)colorInitialized.SearchAssistant(AspectSettings.variableCache, FileStream.AllocateMenu(112266));
+                int lastChar = (int)colorInitialized.SearchAssistant(AspectSettings.parentData, FileStream.AllocateMenu(112274));
                 // An invalid range, meaning one outside the allowed bounds or with first greater
                 // than last, is collapsed to a single code so the allocation below stays small and
                 // non-negative.
@@ -454,7 +454,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Without a widths array, the defaults are replaced and the widths are computed by
                 // font name from the glyph names that GenerateLine produced.
                 wrapperSet.IncreaseStub = defaults;
-                string fontName = colorInitialized.ClearProject(ActivitySite.timerSet, "");
+                string fontName = colorInitialized.ClearProject(AspectSettings.timerSet, "");
                 // An empty name falls back to a fixed standard font name so AddAction always
                 // receives a name.
                 if (fontName == "")
@@ -473,7 +473,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ConditionToken token = new ConditionToken();
             token.ClearPage = ActivityProvider.LoadDrive(null, DeploymentProvider.FindCondition(343452), "", FileStream.ProcessOutline(112706), FileStream.ProcessOutline(112710) != 0, FileStream.ProcessOutline(112714) != 0, FileStream.ProcessOutline(112718) != 0);
             OutlineQueue userFont = token.ClearPage.ResolveControl as OutlineQueue;
-            AspectFactory matrix = wrapperSet[ActivitySite.lockEnabled] as AspectFactory;
+            AspectFactory matrix = wrapperSet[AspectSettings.lockEnabled] as AspectFactory;
             // The matrix is replaced only when the array has the expected length. Any other length
             // keeps the font's default matrix.
             if ((matrix == null ? FileStream.ProcessOutline(112726) : (matrix.GeneratePlugin == FileStream.ProcessOutline(112722) ? 1 : 0)) != 0)
@@ -481,7 +481,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 double[] values = OutlineConverter.FindCondition(matrix);
                 userFont.PrintEmulator = new TextFileLayout(values[FileStream.ProcessOutline(112730)], values[FileStream.ProcessOutline(112734)], values[FileStream.ProcessOutline(112738)], values[FileStream.ProcessOutline(112742)], values[FileStream.ProcessOutline(112746)], values[FileStream.ProcessOutline(112750)]);
             }
-            AspectFactory bounds = wrapperSet[ActivitySite.cancelMap] as AspectFactory;
+            AspectFactory bounds = wrapperSet[AspectSettings.cancelMap] as AspectFactory;
             if ((bounds == null ? FileStream.ProcessOutline(112758) : (bounds.GeneratePlugin == FileStream.ProcessOutline(112754) ? 1 : 0)) != 0)
             {
                 userFont.CopyContext = OutlineConverter.FindCondition(bounds);
@@ -493,7 +493,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The widths are scaled by a matrix-derived factor, so glyph-space widths end up in
             // the same units as other fonts.
             ReplaceFunction(token, wrapperSet, userFont.PrintEmulator.GenerateLine * FileStream.AllocateMenu(112778));
-            MethodStack resources = wrapperSet[ActivitySite.idAvailable] as MethodStack;
+            MethodStack resources = wrapperSet[AspectSettings.idAvailable] as MethodStack;
             if (resources != null)
             {
                 // Resources are attached last. The font can be used for mapping and widths even

@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Decodes pairs of bytes into single bytes, padding odd-length input with a leading byte
 	/// first.
 	/// </summary>
-	internal class ComponentProvider : BookmarkLoader
+	public class ComponentProvider : BookmarkLoader
 	{
 		internal ComponentProvider()
 		{

@@ -11,15 +11,15 @@ namespace GARSALIX.Applications.PDFXplorer
 		public ComponentSet()
 		{
 			MethodStack shading = new MethodStack();
-			shading[ActivitySite.variableDisposed] = (ServerCollection) ActivityOptions.InsertPath;
+			shading[AspectSettings.variableDisposed] = (ServerCollection) ActivityOptions.InsertPath;
 			shading[ActivitySite.nodeHandle] = (ServerCollection) ActivityOptions.InsertPath;
-			shading[ActivitySite.previousCaption] = (ServerCollection) ActivityOptions.InsertPath;
-			shading[ActivitySite.generatorSet] = (ServerCollection) ActivityOptions.InsertPath;
-			shading[ActivitySite.captionID] = (ServerCollection) ActivitySite.propStoreHeader;
+			shading[AspectSettings.previousCaption] = (ServerCollection) ActivityOptions.InsertPath;
+			shading[AspectSettings.generatorSet] = (ServerCollection) ActivityOptions.InsertPath;
+			shading[ActivitySite.captionID] = (ServerCollection) AspectSettings.propStoreHeader;
 			props = new MethodStack();
-			props[ActivitySite.childLock] = (ServerCollection) ActivitySite.valuesPosition; 
-			props[ActivitySite.activeUrl] = (ServerCollection) shading; 
-			props[ActivitySite.lastNode] = (ServerCollection) ActivitySite.pathCount;
+			props[AspectSettings.childLock] = (ServerCollection) AspectSettings.valuesPosition; 
+			props[AspectSettings.activeUrl] = (ServerCollection) shading; 
+			props[AspectSettings.lastNode] = (ServerCollection) AspectSettings.pathCount;
 		}
 		
 		internal ComponentSet(MethodStack set)
@@ -54,11 +54,11 @@ namespace GARSALIX.Applications.PDFXplorer
 				// Values not listed in the switch leave the store unchanged.
 				switch (value)
 				{
-					case StreamAttribute.wrapperSet: props[ActivitySite.childLock] = (ServerCollection) ActivitySite.valuesPosition; 
+					case StreamAttribute.wrapperSet: props[AspectSettings.childLock] = (ServerCollection) AspectSettings.valuesPosition; 
 						break;
-					case StreamAttribute.colorInitialized: props[ActivitySite.childLock] = (ServerCollection) ActivitySite.messageDisposed; 
+					case StreamAttribute.colorInitialized: props[AspectSettings.childLock] = (ServerCollection) AspectSettings.messageDisposed; 
 						break;
-					case StreamAttribute.childCaption: props[ActivitySite.childLock] = (ServerCollection) ActivitySite.propStoreID; 
+					case StreamAttribute.childCaption: props[AspectSettings.childLock] = (ServerCollection) AspectSettings.propStoreID; 
 						break;
 				}
 			}
@@ -71,7 +71,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			set
 			{
 				_stub = value;
-				props[ActivitySite.lineSet] = (ServerCollection) (_stub != null ? _stub.ProcessOutline : null); 
+				props[AspectSettings.lineSet] = (ServerCollection) (_stub != null ? _stub.ProcessOutline : null); 
 			}
 		}
 

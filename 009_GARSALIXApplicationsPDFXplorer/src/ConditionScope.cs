@@ -3,7 +3,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Values are implicit, 0 to 4. Add new members only at the end to keep existing values.
     /// </summary>
-    internal enum ConditionScope
+    public enum ConditionScope
     {
         keywordsID,
         windowAvailable,

@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public ConditionSite(string keywordsID)
             : base(587, 307)
         {
-            using (FileStream fileStream = new FileStream(keywordsID, FileMode.Open, FileAccess.Read, FileShare.Read))
+            using (System.IO.FileStream fileStream = new System.IO.FileStream(keywordsID, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 activeLog = Path.GetDirectoryName(keywordsID) + "\\";
                 Enable(fileStream);

@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The default constructor fills the operand map with a neutral command before any pen
             // or brush is set, because the pen and brush setters below need GenerateLine to
             // already hold a DomainFactory.
-            UpdateAction[ActivitySite.nextPath] = new SelectionService(1.0);
+            UpdateAction[AspectSettings.nextPath] = new SelectionService(1.0);
 
             // A one-entry pattern of 1.0 with a zero offset gives the default command object that
             // the pen and brush setters write into.
@@ -45,7 +45,7 @@ namespace GARSALIX.Applications.PDFXplorer
             FindStore = new VectorService(0, 0, 0);
             // Four zeros hold the two control points, x1 y1 x2 y2, that ReplaceFunction and
             // ResolveControl read back by index 0 to 3.
-            UpdateAction[ActivitySite.currentOptions] = new AspectFactory(new double[4]);
+            UpdateAction[AspectSettings.currentOptions] = new AspectFactory(new double[4]);
         }
 
         // internally used to build the objects reading from the pdf file passing in
@@ -54,7 +54,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // If the operands carry no MethodStack under querySet, _lineInstance stays null and
             // the pen and brush lookup below is skipped.
-            MethodStack drawOperands = operands[ActivitySite.querySet] as MethodStack;
+            MethodStack drawOperands = operands[AspectSettings.querySet] as MethodStack;
             if(drawOperands != null)
             {
                 _lineInstance = OutlineStack.ResolveToolbar(drawOperands);
@@ -98,7 +98,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 _lineInstance = value;
                 // Storing FindStore back into the operand map keeps the raw operands in step with
                 // the new line object.
-                UpdateAction[ActivitySite.querySet] = _lineInstance.FindStore;
+                UpdateAction[AspectSettings.querySet] = _lineInstance.FindStore;
             }
         }
 
@@ -113,7 +113,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 EditorAttribute point = null;
 
                 AspectFactory pointSetCollection =
-                    UpdateAction[ActivitySite.currentOptions] as AspectFactory;
+                    UpdateAction[AspectSettings.currentOptions] as AspectFactory;
                 if(pointSetCollection != null)
                 {
                     // This assumes the collection holds at least two values; a shorter set throws
@@ -133,7 +133,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // and update the raw operands...
                 AspectFactory pointSetCollection =
-                    UpdateAction[ActivitySite.currentOptions] as AspectFactory;
+                    UpdateAction[AspectSettings.currentOptions] as AspectFactory;
                 // The setter does not check for a missing collection, so if currentOptions holds
                 // no AspectFactory this line throws NullReferenceException.
                 pointSetCollection[0] = new SelectionService(value.ProcessOutline);
@@ -152,7 +152,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 EditorAttribute point = null;
 
                 AspectFactory pointSetCollection =
-                    UpdateAction[ActivitySite.currentOptions] as AspectFactory;
+                    UpdateAction[AspectSettings.currentOptions] as AspectFactory;
                 if(pointSetCollection != null)
                 {
                     double[] pointSet = pointSetCollection.CloseCondition();
@@ -172,7 +172,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // and update the raw operands...
                 AspectFactory pointSetCollection =
-                    UpdateAction[ActivitySite.currentOptions] as AspectFactory;
+                    UpdateAction[AspectSettings.currentOptions] as AspectFactory;
                 // As with the first point, a missing collection under currentOptions makes this
                 // line throw.
                 pointSetCollection[2] = new SelectionService(value.ProcessOutline);
@@ -321,7 +321,7 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 AspectFactory setCollection =
-                    UpdateAction[ActivitySite.activeKeywords] as AspectFactory;
+                    UpdateAction[AspectSettings.activeKeywords] as AspectFactory;
                 if(setCollection == null)
                 {
                     // need to create a new operand set setCollection and insert it into the
@@ -331,7 +331,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     // assigned.
                     setCollection.DisableQueue(new ActivityOptions(false));
                     setCollection.DisableQueue(new ActivityOptions(false));
-                    UpdateAction[ActivitySite.activeKeywords] = setCollection;
+                    UpdateAction[AspectSettings.activeKeywords] = setCollection;
                 }
 
                 // A set holding only one entry is padded with one more so that index 1 can be
@@ -356,7 +356,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 bool shouldInterpolate = false;
 
                 AspectFactory setCollection =
-                    UpdateAction[ActivitySite.activeKeywords] as AspectFactory;
+                    UpdateAction[AspectSettings.activeKeywords] as AspectFactory;
                 // Fewer than two operands gives the false default.
                 if(setCollection != null && setCollection.GeneratePlugin >= 2)
                 {
@@ -370,7 +370,7 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 AspectFactory setCollection =
-                    UpdateAction[ActivitySite.activeKeywords] as AspectFactory;
+                    UpdateAction[AspectSettings.activeKeywords] as AspectFactory;
                 if(setCollection == null)
                 {
                     // need to create a new operand set setCollection and insert it into the
@@ -378,7 +378,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     setCollection = new AspectFactory();
                     setCollection.DisableQueue(new ActivityOptions(false));
                     setCollection.DisableQueue(new ActivityOptions(false));
-                    UpdateAction[ActivitySite.activeKeywords] = setCollection;
+                    UpdateAction[AspectSettings.activeKeywords] = setCollection;
                 }
 
                 if(setCollection.GeneratePlugin == 1)

@@ -2,7 +2,7 @@ using System;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-    internal class ConfigResolver : IDisposable
+    public class ConfigResolver : IDisposable
     {
         internal const int keywordsID = 0x200;
         private const int windowAvailable = 0xff;

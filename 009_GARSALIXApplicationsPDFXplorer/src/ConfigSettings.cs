@@ -1,7 +1,4 @@
-using GARSALIX.Applications.PDFXplorer.Shapes;
 using GARSALIX.Components.PDF4NET;
-using GARSALIX.Components.PDF4NET.PDFFile;
-using GARSALIX.Components.PDF4NET.IO;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
@@ -9,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Base entry holding two loaders and a one-character Type tag set by subclasses. Label stays
 	/// null until assigned.
 	/// </summary>
-	internal class ConfigSettings
+	public class ConfigSettings
 	{
 		public ConfigSettings(ComponentLoader keywordsID, ComponentLoader windowAvailable)
 		{

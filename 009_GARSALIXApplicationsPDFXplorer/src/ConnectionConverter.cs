@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // Items are loaded only when the container entry exists; otherwise the collection
             // starts empty.
-            MethodStack providersStore = wrapperSet[ActivitySite.reasonDisposed] as MethodStack;
+            MethodStack providersStore = wrapperSet[AspectSettings.reasonDisposed] as MethodStack;
             if (providersStore != null)
             {
                 this.FindCondition(providersStore);
@@ -51,7 +51,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
 
-            AspectFactory optionsList = store[ActivitySite.optionsPosition] as AspectFactory;
+            AspectFactory optionsList = store[AspectSettings.optionsPosition] as AspectFactory;
 
             if (optionsList != null)
             {
@@ -75,22 +75,22 @@ namespace GARSALIX.Applications.PDFXplorer
         private AspectFactory ProcessOutline(bool create)
         {
             AspectFactory o = null;
-            MethodStack bag = this.wrapperSet[ActivitySite.reasonDisposed] as MethodStack;
+            MethodStack bag = this.wrapperSet[AspectSettings.reasonDisposed] as MethodStack;
             // A non-short-circuit & is used. Both sides are plain values, so the result is the
             // same as with &&.
             if (bag == null & create)
             {
                 bag = new StoreInfo();
-                this.wrapperSet[ActivitySite.reasonDisposed] = bag;
+                this.wrapperSet[AspectSettings.reasonDisposed] = bag;
             }
 
             if (bag != null)
             {
-                o = bag[ActivitySite.optionsPosition] as AspectFactory;
+                o = bag[AspectSettings.optionsPosition] as AspectFactory;
                 if (o == null & create)
                 {
                     o = new AspectFactory();
-                    bag[ActivitySite.optionsPosition] = o;
+                    bag[AspectSettings.optionsPosition] = o;
                 }
             }
 

@@ -3,7 +3,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Base class for a transform working on byte arrays.
     /// </summary>
-    internal abstract class ConnectionSet
+    public abstract class ConnectionSet
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="ConnectionSet"/> class.

@@ -34,7 +34,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.wrapperSet = wrapperSet;
 
             // The options are part of the page store.
-            AspectFactory optionsContainer = this.wrapperSet[ActivitySite.colorPosition] as AspectFactory;
+            AspectFactory optionsContainer = this.wrapperSet[AspectSettings.colorPosition] as AspectFactory;
 
             // Assumes the page store always holds an options container; a missing one throws here.
             this.colorInitialized = new int[optionsContainer.GeneratePlugin];
@@ -68,7 +68,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.colorInitialized[i] = (int)optionID;
             }
 
-            AspectFactory settings = this.wrapperSet[ActivitySite.uriDisposed] as AspectFactory;
+            AspectFactory settings = this.wrapperSet[AspectSettings.uriDisposed] as AspectFactory;
             if (settings != null)
             {
                 childCaption = DatabaseEditor.ToggleCommand(settings);
@@ -161,7 +161,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (childCaption == null)
                     this.wrapperSet.SaveToolbox(DeploymentProvider.FindCondition(3031));
                 else
-                    this.wrapperSet[ActivitySite.uriDisposed] = value.DisconnectBitmap;
+                    this.wrapperSet[AspectSettings.uriDisposed] = value.DisconnectBitmap;
             }
         }
     }

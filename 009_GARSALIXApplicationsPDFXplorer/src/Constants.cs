@@ -344,7 +344,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Base for the per-format writers. Every operation is a no-op by default. ToggleBitmap
     /// returning null means no mask is attached.
     /// </summary>
-    internal class FormLoader
+    public class FormLoader
     {
         internal RegistryOptions uriSet;
 
@@ -483,7 +483,7 @@ namespace GARSALIX.Applications.PDFXplorer
     }
 
 
-    internal class ProcessEventArgs
+    public class ProcessEventArgs
     {
         internal const int keywordsID = 14;
         internal const int windowAvailable = 1 << keywordsID;
@@ -744,7 +744,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Base for per-pixel sources. Row 256, shift 8 and mask 255 describe 8-bit channel values. The
     /// default hooks do nothing.
     /// </summary>
-    internal class ConditionStack
+    public class ConditionStack
     {
         protected const int linePosition = 256;
         protected const int managerCache = 8;

@@ -340,10 +340,10 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // A document with no catalog, or no metadata in it, ends up with an empty list rather
             // than a null one.
-            MethodStack catalog = trailer[ActivitySite.cancelHeader] as MethodStack;
+            MethodStack catalog = trailer[AspectSettings.cancelHeader] as MethodStack;
             if (catalog != null)
             {
-                MethodStack caMetadata = catalog[ActivitySite.parentGenerator] as MethodStack;
+                MethodStack caMetadata = catalog[AspectSettings.parentGenerator] as MethodStack;
                 if (caMetadata != null)
                 {
                     this._item = LoadInfo(caMetadata);
@@ -387,7 +387,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         void Produce(AspectFactory a, MethodStack b)
         {
-            AspectFactory revisions = b[ActivitySite.cancelHeader] as AspectFactory;
+            AspectFactory revisions = b[AspectSettings.cancelHeader] as AspectFactory;
 
             if (revisions != null)
             {

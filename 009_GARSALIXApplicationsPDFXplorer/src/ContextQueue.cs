@@ -1,7 +1,6 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
     using GARSALIX.Components.PDF4NET.Graphics;
-    using GARSALIX.Components.PDF4NET.PDFFile;
     using System;
 
     /// <summary>
@@ -14,12 +13,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public ContextQueue()
         {
-            this.CloseAddin[ActivitySite.activeWindow] = ActivitySite.sessionInstance;
+            this.CloseAddin[AspectSettings.activeWindow] = AspectSettings.sessionInstance;
             this.CloseAddin[ActivitySite.containerPosition] = new AspectFactory();
             // The defaults are a two-value bounding box entry and a single-component stroke colour
             // of 0.
-            this.CloseAddin[ActivitySite.versionDisposed] = new AspectFactory(new double[] { 2D, 3D });
-            this.CloseAddin[ActivitySite.cancelHandle] = new AspectFactory(new double[] { 0D });
+            this.CloseAddin[AspectSettings.versionDisposed] = new AspectFactory(new double[] { 2D, 3D });
+            this.CloseAddin[AspectSettings.cancelHandle] = new AspectFactory(new double[] { 0D });
             // Both constructors reset the cached converter so no value is carried over.
             valuesCache = default(IconConverter);
         }
@@ -149,7 +148,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // not clipped at the edge. For example, native points (10,20) and (50,80)
                         // give [8, 18, 52, 82]. The box is only replaced when at least one
                         // non-null point was stored, so empty input keeps the previous box.
-                        this.CloseAddin[ActivitySite.versionDisposed] = new AspectFactory(new double[] { minX - 2D, minY - 2D, maxX + 2D, maxY + 2D });
+                        this.CloseAddin[AspectSettings.versionDisposed] = new AspectFactory(new double[] { minX - 2D, minY - 2D, maxX + 2D, maxY + 2D });
                     }
 
                     this.DeployFile(true);
@@ -168,7 +167,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 BookmarkSerializer interpolation = null;
-                AspectFactory values = this.CloseAddin[ActivitySite.cancelHandle] as AspectFactory;
+                AspectFactory values = this.CloseAddin[AspectSettings.cancelHandle] as AspectFactory;
                 if (values != null)
                 {
                     double[] comps = values.CloseCondition();
@@ -206,11 +205,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
 
                     double[] tempValues = value.QuoteServer;
-                    this.CloseAddin[ActivitySite.cancelHandle] = new AspectFactory(tempValues);
+                    this.CloseAddin[AspectSettings.cancelHandle] = new AspectFactory(tempValues);
                 }
                 else
                 {
-                    this.CloseAddin[ActivitySite.cancelHandle] = null;
+                    this.CloseAddin[AspectSettings.cancelHandle] = null;
                 }
 
                 // Every colour change, including clearing it, rebuilds the appearance.
@@ -257,7 +256,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         options[ActivitySite.previousOutput] = ActivitySite.previousOutput;
                     }
 
-                    options[ActivitySite.containerList] = new SelectionService(value);                    
+                    options[AspectSettings.containerList] = new SelectionService(value);                    
                     this.DeployFile(true);
                 }
             }
@@ -330,7 +329,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             // Invalidate the plugin context geometry bounding box
-            if (this.lastReason[ActivitySite.fontEnabled] == null)
+            if (this.lastReason[AspectSettings.fontEnabled] == null)
             {
                 DiskQueue pageBox = this.RegisterReference;
                 // The box is recomputed when the maximum corner falls outside the page box, or
@@ -338,7 +337,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if ((hasPoints && !pageBox.DisableVector(minX, minY))
                     || !pageBox.DisableVector(maxX, maxY))
                 {
-                    this.CloseAddin[ActivitySite.versionDisposed] = new AspectFactory(new double[] { minX - 2D, minY - 2D, maxX + 2D, maxY + 2D });
+                    this.CloseAddin[AspectSettings.versionDisposed] = new AspectFactory(new double[] { minX - 2D, minY - 2D, maxX + 2D, maxY + 2D });
                 }
             }
         }
@@ -356,31 +355,31 @@ namespace GARSALIX.Applications.PDFXplorer
             if (this.activeUserData == false)
             {
                 BookmarkStack buffer = new BookmarkStack();
-                buffer[ActivitySite.lastNode] = ActivitySite.sessionMap;
-                buffer[ActivitySite.activeWindow] = ActivitySite.messageInstance;
+                buffer[AspectSettings.lastNode] = AspectSettings.sessionMap;
+                buffer[AspectSettings.activeWindow] = AspectSettings.messageInstance;
                 buffer[ActivitySite.variableLength] = new SelectionService(0);
                 AspectFactory plugins = new AspectFactory();
-                plugins.DisableQueue(ActivitySite.versionHandle);
+                plugins.DisableQueue(AspectSettings.versionHandle);
                 MethodStack meta = new MethodStack();
-                meta[ActivitySite.colorDisposed] = plugins;
+                meta[AspectSettings.colorDisposed] = plugins;
                 string format = string.Empty;
                 
                 // If a transparency level is defined
                 if (this.AddControl >= 0D && this.AddControl < 1D)
                 {
                     StoreInfo colorInfo = new StoreInfo();
-                    colorInfo[ActivitySite.lastNode] = ActivitySite.previousTimer;
-                    colorInfo[ActivitySite.childLog] = new SelectionService(this.AddControl);
-                    colorInfo[ActivitySite.nodeDisposed] = new SelectionService(this.AddControl);
+                    colorInfo[AspectSettings.lastNode] = AspectSettings.previousTimer;
+                    colorInfo[AspectSettings.childLog] = new SelectionService(this.AddControl);
+                    colorInfo[AspectSettings.nodeDisposed] = new SelectionService(this.AddControl);
 
                     MethodStack colorQuery = new MethodStack();
                     colorQuery[DeploymentProvider.FindCondition(547843)] = colorInfo;
 
-                    meta[ActivitySite.previousTimer] = colorQuery;
+                    meta[AspectSettings.previousTimer] = colorQuery;
                     format = DeploymentProvider.FindCondition(559172);
                 }
 
-                buffer[ActivitySite.parentFont] = meta;
+                buffer[AspectSettings.parentFont] = meta;
                 buffer.DisposeProcess = new DiskContext();
                 BitmapHelper.FindCondition(buffer.DisposeProcess, format);
 
@@ -459,10 +458,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 // The finished instruction buffer replaces the stored appearance, and a new
                 // DirectoryConverter is built from it.
                 buffer.DisposeProcess = PathEditor.AddPage(buffer.DisposeProcess);
-                buffer[ActivitySite.lineID] = ActivitySite.activeUri;
+                buffer[AspectSettings.lineID] = AspectSettings.activeUri;
                 MethodStack devices = new MethodStack();
-                devices[ActivitySite.currentId] = buffer;
-                this.CloseAddin[ActivitySite.fontEnabled] = devices;
+                devices[AspectSettings.currentId] = buffer;
+                this.CloseAddin[AspectSettings.fontEnabled] = devices;
 
                 this.logList = new DirectoryConverter(buffer);
             }

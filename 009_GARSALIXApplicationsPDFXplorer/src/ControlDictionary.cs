@@ -30,7 +30,7 @@ public class ControlDictionary : DatabaseEditor
             // handle a missing value.
             double[] result = null;
             MethodStack methodStack = (object)InsertFile[FileStream.ProcessOutline(1321540)] as MethodStack;
-            if ((object)methodStack[ActivitySite.namesHandle] is AspectFactory aspectFactory)
+            if ((object)methodStack[AspectSettings.namesHandle] is AspectFactory aspectFactory)
             {
                 result = aspectFactory.CloseCondition();
             }
@@ -45,7 +45,7 @@ public class ControlDictionary : DatabaseEditor
                 throw new ArgumentOutOfRangeException(DeploymentProvider.FindCondition(364651), DeploymentProvider.FindCondition(364672));
             }
             MethodStack methodStack = (object)InsertFile[FileStream.ProcessOutline(1321556)] as MethodStack;
-            methodStack[ActivitySite.namesHandle] = new AspectFactory(value);
+            methodStack[AspectSettings.namesHandle] = new AspectFactory(value);
         }
     }
 
@@ -55,7 +55,7 @@ public class ControlDictionary : DatabaseEditor
         {
             double[] result = null;
             MethodStack methodStack = (object)InsertFile[FileStream.ProcessOutline(1321560)] as MethodStack;
-            if ((object)methodStack[ActivitySite.containerCache] is AspectFactory aspectFactory)
+            if ((object)methodStack[AspectSettings.containerCache] is AspectFactory aspectFactory)
             {
                 result = aspectFactory.CloseCondition();
             }
@@ -72,11 +72,11 @@ public class ControlDictionary : DatabaseEditor
             MethodStack methodStack = (object)InsertFile[FileStream.ProcessOutline(1321576)] as MethodStack;
             if (value != null)
             {
-                methodStack[ActivitySite.containerCache] = new AspectFactory(value);
+                methodStack[AspectSettings.containerCache] = new AspectFactory(value);
             }
             else
             {
-                methodStack[ActivitySite.containerCache] = null;
+                methodStack[AspectSettings.containerCache] = null;
             }
         }
     }
@@ -87,7 +87,7 @@ public class ControlDictionary : DatabaseEditor
         {
             double[] result = null;
             MethodStack methodStack = (object)InsertFile[FileStream.ProcessOutline(1321580)] as MethodStack;
-            if ((object)methodStack[ActivitySite.firstHandler] is AspectFactory aspectFactory)
+            if ((object)methodStack[AspectSettings.firstHandler] is AspectFactory aspectFactory)
             {
                 result = aspectFactory.CloseCondition();
             }
@@ -104,11 +104,11 @@ public class ControlDictionary : DatabaseEditor
             MethodStack methodStack = (object)InsertFile[FileStream.ProcessOutline(1321596)] as MethodStack;
             if (value != null)
             {
-                methodStack[ActivitySite.firstHandler] = new AspectFactory(value);
+                methodStack[AspectSettings.firstHandler] = new AspectFactory(value);
             }
             else
             {
-                methodStack[ActivitySite.firstHandler] = null;
+                methodStack[AspectSettings.firstHandler] = null;
             }
         }
     }
@@ -131,7 +131,7 @@ public class ControlDictionary : DatabaseEditor
         // These two calls must run before CheckMenuItem is assigned. Its setter indexes InsertFile
         // and casts the result to MethodStack, and without the nested entry that lookup would
         // yield null and the store would throw.
-        InsertFile.DisableQueue(ActivitySite.nextTimer);
+        InsertFile.DisableQueue(AspectSettings.nextTimer);
         InsertFile.DisableQueue(new MethodStack());
         // Fills a default array of the required length, so a new instance always satisfies the
         // length check in the setter.

@@ -10,9 +10,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		public ControlFactory():base()
 		{
-			ReducePath[ActivitySite.containerCollection] = ActivitySite.parentMessage;
+			ReducePath[AspectSettings.containerCollection] = ActivitySite.parentMessage;
 			childCaption = new BitmapSerializer();
-			ReducePath[ActivitySite.timerAvailable] = childCaption.FindCondition;
+			ReducePath[AspectSettings.timerAvailable] = childCaption.FindCondition;
 		}
 
 		/// <summary>

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-	internal partial class ControlStream
+	public partial class ControlStream
 	{
 
 		private ReferenceAttribute reasonList;

@@ -290,7 +290,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	#endregion
 
 	#region Component Template Manager
-	internal class ReferenceTable : ViewFactory
+	public class ReferenceTable : ViewFactory
 	{
 		#region Accessors
 		private byte queryDisposed;

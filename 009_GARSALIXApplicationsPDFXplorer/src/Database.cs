@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     newValue = DeploymentProvider.FindCondition(425550);
                 else if ((int)value == FileStream.ProcessOutline(2411990))
                     newValue = DeploymentProvider.FindCondition(425838);
-                ReplaceFunction[ActivitySite.sessionInitialized] = ActivitySite.RemoveToolbox(newValue);
+                ReplaceFunction[AspectSettings.sessionInitialized] = ActivitySite.RemoveToolbox(newValue);
             }
         }
 
@@ -71,7 +71,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 string newValue = (int)value == FileStream.ProcessOutline(2412002)
                     ? DeploymentProvider.FindCondition(341028) : DeploymentProvider.FindCondition(32030);
-                ReplaceFunction[ActivitySite.parentCaption] = ActivitySite.RemoveToolbox(newValue);
+                ReplaceFunction[AspectSettings.parentCaption] = ActivitySite.RemoveToolbox(newValue);
             }
         }
 
@@ -96,7 +96,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     newValue = DeploymentProvider.FindCondition(425464);
                 else if ((int)value == FileStream.ProcessOutline(2412018))
                     newValue = DeploymentProvider.FindCondition(425522);
-                ReplaceFunction[ActivitySite.address] = ActivitySite.RemoveToolbox(newValue);
+                ReplaceFunction[AspectSettings.address] = ActivitySite.RemoveToolbox(newValue);
             }
         }
 
@@ -119,7 +119,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     newValue = DeploymentProvider.FindCondition(32030);
                 else if ((int)value == FileStream.ProcessOutline(2412038))
                     newValue = DeploymentProvider.FindCondition(341028);
-                ReplaceFunction[ActivitySite.timer] = ActivitySite.RemoveToolbox(newValue);
+                ReplaceFunction[AspectSettings.timer] = ActivitySite.RemoveToolbox(newValue);
             }
         }
 
@@ -136,7 +136,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                ReplaceFunction[ActivitySite.variableMap] = new ActivityOptions(value);
+                ReplaceFunction[AspectSettings.variableMap] = new ActivityOptions(value);
             }
         }
 
@@ -149,7 +149,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                ReplaceFunction[ActivitySite.cancelAvailable] = new ActivityOptions(value);
+                ReplaceFunction[AspectSettings.cancelAvailable] = new ActivityOptions(value);
             }
         }
 

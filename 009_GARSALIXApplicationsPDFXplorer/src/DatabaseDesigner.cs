@@ -3,13 +3,8 @@ using System.Drawing.Design;
 using System.Xml;
 using GARSALIX.Components.PDF4NET.Core.Xml;
 using System.Globalization;
-using GARSALIX.Components.PDF4NET.PDF;
-using GARSALIX.Components.PDF4NET.Graphics.Shapes;
 using GARSALIX.Components.PDF4NET.Graphics.Fonts;
-using GARSALIX.Components.PDF4NET.Graphics.Text;
-using GARSALIX.Components.PDF4NET.Graphics.Preferences;
 using GARSALIX.Components.PDF4NET.Core;
-using GARSALIX.Components.PDF4NET.Core.DataManagement;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Base for anything drawn in the viewer. It holds the screen position and size, the cached
 	/// tiles per group, and the current generation stamp.
 	/// </summary>
-	internal class DatabaseList
+	public class DatabaseList
 	{
 		protected bool managerCache;
 		protected int activeWrapper;

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Pixel buffer with one packed int per pixel. Channels are taken out and put back by shifting
 	/// and masking.
 	/// </summary>
-	class DatabaseResolver : ComponentInfo
+	public class DatabaseResolver : ComponentInfo
 	{
 		internal DatabaseResolver(int keywordsID, int windowAvailable) : this(QueueHelper.SearchFile(72709), QueueHelper.SearchFile(72713), keywordsID, windowAvailable)
 		{

@@ -2,7 +2,7 @@ using System;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-    internal class DatabaseCollection : StoreManager
+    public class DatabaseCollection : StoreManager
     {
         #region MemberDecls
 
@@ -340,7 +340,7 @@ namespace GARSALIX.Applications.PDFXplorer
         #endregion
     }
 
-    internal class AspectList : DatabaseCollection
+    public class AspectList : DatabaseCollection
     {
         #region Handlers
 

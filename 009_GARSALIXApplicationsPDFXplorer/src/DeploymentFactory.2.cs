@@ -4,10 +4,6 @@ using System.Resources;
 namespace GARSALIX.Applications.PDFXplorer {
 	internal partial class DeploymentFactory {
 
-        private static string[] nextValues;
-
-        private static string[] keywordsToken;
-
         internal static string DisposeTreeNode( string nextValues) {
 
             string keywordsToken = "";

@@ -420,7 +420,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // The interpolation mode selects the resampler. The last two modes draw nothing, so an
             // image with those values is skipped without an error.
-            Int32 interpolation = (Int32)image.DisposeControl.SearchAssistant(ActivitySite.nextPath, FileStream.AllocateMenu(94370));
+            Int32 interpolation = (Int32)image.DisposeControl.SearchAssistant(AspectSettings.nextPath, FileStream.AllocateMenu(94370));
             // Typed targets take the generic overloads. The switch bodies must stay in step with
             // the untyped branch below.
             if ((target is RegistrySite<Int32>) ? FileStream.ProcessOutline(94378) != 0 : (target is RegistrySite<Byte>))

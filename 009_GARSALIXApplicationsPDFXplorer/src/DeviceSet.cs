@@ -133,10 +133,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void FormatConfig()
         {
-            _formatEntry = _root[ActivitySite.reasonCount] as MethodStack;
+            _formatEntry = _root[AspectSettings.reasonCount] as MethodStack;
             if (_formatEntry == null)
             {
-                var mloc = _root[ActivitySite.reasonCount] as MenuService;
+                var mloc = _root[AspectSettings.reasonCount] as MenuService;
                 if (mloc != null)
                 {
                     _formatEntry = this.ListFunction(mloc, _impl, FileStream.ProcessOutline(1438812) != 0, "") as MethodStack;
@@ -145,60 +145,60 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (_formatEntry != null)
             {
-                var ro = _formatEntry[ActivitySite.address] as MethodStack;
+                var ro = _formatEntry[AspectSettings.address] as MethodStack;
                 if (ro == null)
                 {
-                    var point = _formatEntry[ActivitySite.address] as MenuService;
+                    var point = _formatEntry[AspectSettings.address] as MenuService;
                     if (point != null)
                     {
                         ro = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438816) != 0, "") as MethodStack;
                         if (ro != null)
                         {
-                            _formatEntry[ActivitySite.address] = (ServerCollection)(ro);
+                            _formatEntry[AspectSettings.address] = (ServerCollection)(ro);
                         }
                     }
                 }
 
                 if (ro != null)
                 {
-					var lst = ro[ActivitySite.generatorCollection] as AspectFactory;
+					var lst = ro[AspectSettings.generatorCollection] as AspectFactory;
 					if(lst == null)
 					{
-						var ptmp2 = ro[ActivitySite.generatorCollection] as MenuService;
+						var ptmp2 = ro[AspectSettings.generatorCollection] as MenuService;
 						if(ptmp2 != null)
 						{
 							lst = this.ListFunction(ptmp2, _impl, FileStream.ProcessOutline(1438820) != 0, "") as AspectFactory;
 							if(lst != null)
 							{
-								ro[ActivitySite.generatorCollection] = (ServerCollection)(lst);
+								ro[AspectSettings.generatorCollection] = (ServerCollection)(lst);
 							}
 						}
 					}
 
-					var mdata = ro[ActivitySite.parentSyncObject] as AspectFactory;
+					var mdata = ro[AspectSettings.parentSyncObject] as AspectFactory;
 					if(mdata == null)
 					{
-						var ntmp2 = ro[ActivitySite.parentSyncObject] as MenuService;
+						var ntmp2 = ro[AspectSettings.parentSyncObject] as MenuService;
 						if(ntmp2 != null)
 						{
 							mdata = this.ListFunction(ntmp2, _impl, FileStream.ProcessOutline(1438824) != 0, "") as AspectFactory;
 							if(mdata != null)
 							{
-								ro[ActivitySite.parentSyncObject] = (ServerCollection)(mdata);
+								ro[AspectSettings.parentSyncObject] = (ServerCollection)(mdata);
 							}
 						}
 					}
 
-					var info = ro[ActivitySite.namesEnabled] as AspectFactory;
+					var info = ro[AspectSettings.namesEnabled] as AspectFactory;
 					if(info == null)
 					{
-						var ntmp3 = ro[ActivitySite.namesEnabled] as MenuService;
+						var ntmp3 = ro[AspectSettings.namesEnabled] as MenuService;
 						if(ntmp3 != null)
 						{
 							info = this.ListFunction(ntmp3, _impl, FileStream.ProcessOutline(1438828) != 0, "") as AspectFactory;
 							if(info != null)
 							{
-								ro[ActivitySite.namesEnabled] = (ServerCollection)(info);
+								ro[AspectSettings.namesEnabled] = (ServerCollection)(info);
 							}
 						}
 					}
@@ -208,10 +208,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void GenerateDialog()
         {
-            _dialogEntry = _root[ActivitySite.generatorList] as MethodStack;
+            _dialogEntry = _root[AspectSettings.generatorList] as MethodStack;
             if (_dialogEntry == null)
             {
-                var mloc = _root[ActivitySite.generatorList] as MenuService;
+                var mloc = _root[AspectSettings.generatorList] as MenuService;
                 if (mloc != null)
                 {
                     _dialogEntry = this.ListFunction(mloc, _impl, FileStream.ProcessOutline(1438832) != 0, "") as MethodStack;
@@ -220,32 +220,32 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (_dialogEntry != null)
             {
-                var ro = _dialogEntry[ActivitySite.managerLength] as MethodStack;
+                var ro = _dialogEntry[AspectSettings.managerLength] as MethodStack;
                 if (ro == null)
                 {
-                    var point = _dialogEntry[ActivitySite.managerLength] as MenuService;
+                    var point = _dialogEntry[AspectSettings.managerLength] as MenuService;
                     if (point != null)
                     {
                         ro = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438836) != 0, "") as MethodStack;
                         if (ro != null)
                         {
-                            _dialogEntry[ActivitySite.managerLength] = (ServerCollection)(ro);
+                            _dialogEntry[AspectSettings.managerLength] = (ServerCollection)(ro);
                         }
                     }
                 }
 
                 if (ro != null)
                 {
-                    var ptlr = ro[ActivitySite.addressCollection] as MethodStack;
+                    var ptlr = ro[AspectSettings.addressCollection] as MethodStack;
                     if (ptlr == null)
                     {
-                        var point = ro[ActivitySite.addressCollection] as MenuService;
+                        var point = ro[AspectSettings.addressCollection] as MenuService;
                         if (point != null)
                         {
                             ptlr = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438840) != 0, "") as MethodStack;
                             if (ptlr != null)
                             {
-                                ro[ActivitySite.addressCollection] = (ServerCollection)(ptlr);
+                                ro[AspectSettings.addressCollection] = (ServerCollection)(ptlr);
                             }
                         }
                     }
@@ -259,7 +259,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void SaveClient()
         {
-            var ro = _segments[FileStream.ProcessOutline(1438852)][ActivitySite.handlerEnabled] as MenuService;
+            var ro = _segments[FileStream.ProcessOutline(1438852)][AspectSettings.handlerEnabled] as MenuService;
             if (ro != null)
             {
                 _clientEntry = this.ListFunction(ro, _impl, FileStream.ProcessOutline(1438856) != 0, "") as StoreInfo;
@@ -268,7 +268,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void EnableCommand()
         {
-            MethodStack pages = _root[ActivitySite.colorPosition] as MethodStack;
+            MethodStack pages = _root[AspectSettings.colorPosition] as MethodStack;
             this.EditDockingPane(pages);
             _cache.Clear();
             this.ClearPage(pages);
@@ -276,7 +276,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal MethodStack NavigateOptions()
         {
-            var mloc = _root[ActivitySite.colorPosition] as MenuService;
+            var mloc = _root[AspectSettings.colorPosition] as MenuService;
             if (mloc == null)
             {
                 throw new TemplateOptions(DeploymentProvider.FindCondition(418605));
@@ -300,12 +300,12 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 pages = value as StoreInfo;
             }
-            _root[ActivitySite.colorPosition] = (ServerCollection)pages;
+            _root[AspectSettings.colorPosition] = (ServerCollection)pages;
 
             if (pages[ActivitySite.previousWindow] != null && (int)pages[ActivitySite.previousWindow].EnableMemory == FileStream.ProcessOutline(1438888))
             {
-                ServerCollection count = this.ListFunction(pages[ActivitySite.previousWindow] as MenuService, _impl, FileStream.ProcessOutline(1438896) != 0, "");
-                pages[ActivitySite.previousWindow] = count;
+                ServerCollection count = this.ListFunction(pages[AspectSettings.previousWindow] as MenuService, _impl, FileStream.ProcessOutline(1438896) != 0, "");
+                pages[AspectSettings.previousWindow] = count;
             }
             _count = pages.PublishAddin(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(1438900));
             return pages;
@@ -387,10 +387,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 }
 
-                var parentRef = node[ActivitySite.pathEnabled] as MenuService;
+                var parentRef = node[AspectSettings.pathEnabled] as MenuService;
                 if (parentRef != null)
                 {
-                    node[ActivitySite.pathEnabled] = this.ListFunction(parentRef, _impl, FileStream.ProcessOutline(1438952) != 0, "");
+                    node[AspectSettings.pathEnabled] = this.ListFunction(parentRef, _impl, FileStream.ProcessOutline(1438952) != 0, "");
                 }
 
                 if (kids != null)
@@ -421,17 +421,17 @@ namespace GARSALIX.Applications.PDFXplorer
                             MethodStack parent = node;
                             for (; current != null; current = parent)
                             {
-                                int count = current.PublishAddin(ActivitySite.previousWindow, FileStream.ProcessOutline(1438968));
+                                int count = current.PublishAddin(AspectSettings.previousWindow, FileStream.ProcessOutline(1438968));
                                 if ((uint)count > (uint)FileStream.ProcessOutline(1438972))
                                 {
                                     count -= FileStream.ProcessOutline(1438976);
-                                    current[ActivitySite.previousWindow] = (ServerCollection)new SelectionService((double)count);
+                                    current[AspectSettings.previousWindow] = (ServerCollection)new SelectionService((double)count);
                                 }
 
-                                parent = current[ActivitySite.pathEnabled] as MethodStack;
+                                parent = current[AspectSettings.pathEnabled] as MethodStack;
                                 if (parent == null)
                                 {
-                                    var point = current[ActivitySite.pathEnabled] as MenuService;
+                                    var point = current[AspectSettings.pathEnabled] as MenuService;
                                     if (point != null)
                                     {
                                         parent = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438980) != 0, "") as MethodStack;
@@ -448,7 +448,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (page == null)
                     {
                         page = new StoreInfo(node);
-                        StoreInfo parent = page[ActivitySite.pathEnabled] as StoreInfo;
+                        StoreInfo parent = page[AspectSettings.pathEnabled] as StoreInfo;
                         if (parent != null)
                         {
                             AspectFactory siblings = parent[ActivitySite.generatorPosition] as AspectFactory;
@@ -478,7 +478,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void SortToolbar()
         {
-            MethodStack pages = _root[ActivitySite.colorPosition] as MethodStack;
+            MethodStack pages = _root[AspectSettings.colorPosition] as MethodStack;
             this.SortToolbar(pages);
         }
 
@@ -548,7 +548,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         BookmarkStack stream = _entries[i].ReplaceFunction as BookmarkStack;
                         if (stream != null && stream.ExitAssistant > FileStream.ProcessOutline(1439056) && stream.DisposeProcess == null)
                         {
-                            var lengthRef = stream[ActivitySite.nodeCount] as MenuService;
+                            var lengthRef = stream[AspectSettings.nodeCount] as MenuService;
                             if (lengthRef != null)
                             {
                                 SelectionService length = this.ListFunction(lengthRef, _impl, FileStream.ProcessOutline(1439064) != 0, "") as SelectionService;
@@ -615,7 +615,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             if (container.DisposeProcess == null)
                             {
-                                var lengthRef = container[ActivitySite.nodeCount] as MenuService;
+                                var lengthRef = container[AspectSettings.nodeCount] as MenuService;
                                 if (lengthRef != null)
                                 {
                                     SelectionService length = this.ListFunction(lengthRef, _impl, FileStream.ProcessOutline(1439152) != 0, "") as SelectionService;
@@ -646,14 +646,14 @@ namespace GARSALIX.Applications.PDFXplorer
                     string filter = stream.ClearProject(DeploymentProvider.FindCondition(2322), "");
 
                     SelectionService length = null;
-                    var lengthRef = stream[ActivitySite.nodeCount] as MenuService;
+                    var lengthRef = stream[AspectSettings.nodeCount] as MenuService;
                     if (lengthRef != null)
                     {
                         length = this.ListFunction(lengthRef, _impl, FileStream.ProcessOutline(1439168) != 0, "") as SelectionService;
                     }
                     else
                     {
-                        length = stream[ActivitySite.nodeCount] as SelectionService;
+                        length = stream[AspectSettings.nodeCount] as SelectionService;
                     }
                     if (length == null)
                     {
@@ -768,16 +768,16 @@ namespace GARSALIX.Applications.PDFXplorer
             ServerCollection value = owner[key];
             if (value == null)
             {
-                MethodStack names = owner[ActivitySite.cancelHeader] as MethodStack;
+                MethodStack names = owner[AspectSettings.cancelHeader] as MethodStack;
                 if (names == null)
                 {
-                    var point = _root[ActivitySite.cancelHeader] as MenuService;
+                    var point = _root[AspectSettings.cancelHeader] as MenuService;
                     if (point != null)
                     {
                         names = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439302) != 0, "") as MethodStack;
                         if (names != null)
                         {
-                            _root[ActivitySite.cancelHeader] = (ServerCollection)names;
+                            _root[AspectSettings.cancelHeader] = (ServerCollection)names;
                         }
                     }
                 }
@@ -807,11 +807,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal MethodStack ReplaceWindow()
 		{
-			this.EditDockingPane(_root[ActivitySite.colorPosition] as MethodStack);
-			MethodStack d = _root[ActivitySite.filterToken] as MethodStack;
+			this.EditDockingPane(_root[AspectSettings.colorPosition] as MethodStack);
+			MethodStack d = _root[AspectSettings.filterToken] as MethodStack;
 			if (d == null)
 			{
-				var x = _root[ActivitySite.filterToken] as MenuService;
+				var x = _root[AspectSettings.filterToken] as MenuService;
 				if (x != null)
 				{
 					d = this.ListFunction(x, _impl, FileStream.ProcessOutline(1439342) != 0, "") as MethodStack;
@@ -826,27 +826,27 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal void InsertGroup()
 		{
-			var dpb = _root[ActivitySite.cancelHeader] as MethodStack;
+			var dpb = _root[AspectSettings.cancelHeader] as MethodStack;
 
 			if (dpb == null)
 			{
-				var point = _root[ActivitySite.cancelHeader] as MenuService;
+				var point = _root[AspectSettings.cancelHeader] as MenuService;
 				if (point != null)
 				{
 					dpb = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439354) != 0, "") as MethodStack;
 					if (dpb != null)
 					{
-						_root[ActivitySite.cancelHeader] = (ServerCollection)(dpb);
+						_root[AspectSettings.cancelHeader] = (ServerCollection)(dpb);
 					}
 				}
 			}
 
 			if (dpb != null)
 			{
-				var ptlr = dpb[ActivitySite.uriInstance] as MethodStack;
+				var ptlr = dpb[AspectSettings.uriInstance] as MethodStack;
 				if (ptlr == null)
 				{
-					var point = dpb[ActivitySite.uriInstance] as MenuService;
+					var point = dpb[AspectSettings.uriInstance] as MenuService;
 					if (point != null)
 					{
 						ptlr = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439358) != 0, "") as MethodStack;
@@ -854,7 +854,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				if (ptlr != null)
 				{
-					dpb[ActivitySite.uriInstance] = (ServerCollection)(ptlr);
+					dpb[AspectSettings.uriInstance] = (ServerCollection)(ptlr);
 					this.HideSelection(ptlr, FileStream.ProcessOutline(1439362) != 0, FileStream.ProcessOutline(1439366) != 0);
 				}
 			}
@@ -862,27 +862,27 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void IncreaseStub(bool metaStream)
         {
-			var dpb = _root[ActivitySite.cancelHeader] as MethodStack;
+			var dpb = _root[AspectSettings.cancelHeader] as MethodStack;
 
 			if (dpb == null)
 			{
-				var point = _root[ActivitySite.cancelHeader] as MenuService;
+				var point = _root[AspectSettings.cancelHeader] as MenuService;
 				if (point != null)
 				{
 					dpb = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439370) != 0, "") as MethodStack;
 					if (dpb != null)
 					{
-						_root[ActivitySite.cancelHeader] = (ServerCollection)(dpb);
+						_root[AspectSettings.cancelHeader] = (ServerCollection)(dpb);
 					}
 				}
 			}
 
             if (dpb != null)
             {
-                var ptlr = dpb[ActivitySite.parentGenerator] as MethodStack;
+                var ptlr = dpb[AspectSettings.parentGenerator] as MethodStack;
                 if (ptlr == null)
                 {
-					var point = dpb[ActivitySite.parentGenerator] as MenuService;
+					var point = dpb[AspectSettings.parentGenerator] as MenuService;
 					if (point != null)
 					{
                         ptlr = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439374) != 0, "") as MethodStack;
@@ -890,7 +890,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 if (ptlr != null)
                 {
-                    dpb[ActivitySite.parentGenerator] = (ServerCollection)(ptlr);
+                    dpb[AspectSettings.parentGenerator] = (ServerCollection)(ptlr);
                     this.HideSelection(ptlr, FileStream.ProcessOutline(1439378) != 0, metaStream);
                 }
             }
@@ -898,17 +898,17 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void RegisterSymbol()
         {
-			var dpb = _root[ActivitySite.cancelHeader] as MethodStack;
+			var dpb = _root[AspectSettings.cancelHeader] as MethodStack;
 
 			if (dpb == null)
 			{
-				var point = _root[ActivitySite.cancelHeader] as MenuService;
+				var point = _root[AspectSettings.cancelHeader] as MenuService;
 				if (point != null)
 				{
 					dpb = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439382) != 0, "") as MethodStack;
 					if (dpb != null)
 					{
-						_root[ActivitySite.cancelHeader] = (ServerCollection)(dpb);
+						_root[AspectSettings.cancelHeader] = (ServerCollection)(dpb);
 					}
 				}
 			}
@@ -948,14 +948,14 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     if (expandList)
                     {
-                        this.HideSelection(data[ActivitySite.versionInitialized], FileStream.ProcessOutline(1439414) != 0, FileStream.ProcessOutline(1439418) != 0);
+                        this.HideSelection(data[AspectSettings.versionInitialized], FileStream.ProcessOutline(1439414) != 0, FileStream.ProcessOutline(1439418) != 0);
                     }
                 }
                 else if (key == DeploymentProvider.FindCondition(418840))
                 {
                     if (expandContent)
                     {
-                        ServerCollection contents = data[ActivitySite.optionsEnabled];
+                        ServerCollection contents = data[AspectSettings.optionsEnabled];
                         if ((int)contents.EnableMemory == FileStream.ProcessOutline(1439422))
                         {
                             MenuService reference = contents as MenuService;
@@ -966,57 +966,57 @@ namespace GARSALIX.Applications.PDFXplorer
                                 _entries[number].ReplaceFunction = null;
                                 AspectFactory lst = new AspectFactory();
                                 lst.DisableQueue(reference);
-                                data[ActivitySite.optionsEnabled] = (ServerCollection)lst;
+                                data[AspectSettings.optionsEnabled] = (ServerCollection)lst;
                             }
                             else if ((int)contents.EnableMemory == FileStream.ProcessOutline(1439434))
                             {
                                 _entries[number].ReplaceFunction = null;
-                                data[ActivitySite.optionsEnabled] = contents;
+                                data[AspectSettings.optionsEnabled] = contents;
                             }
                         }
                     }
                 }
                 else if (key == DeploymentProvider.FindCondition(418859))
                 {
-                    ServerCollection resources = data[ActivitySite.parentFont];
+                    ServerCollection resources = data[AspectSettings.parentFont];
                     if ((int)resources.EnableMemory == FileStream.ProcessOutline(1439438))
                     {
                         resources = this.ListFunction(resources as MenuService, _impl, FileStream.ProcessOutline(1439442) != 0, "");
                     }
                     if (resources != null)
                     {
-                        data[ActivitySite.parentFont] = resources;
+                        data[AspectSettings.parentFont] = resources;
                         MethodStack dict = resources as MethodStack;
 
-                        var r1 = dict[ActivitySite.addressCollection] as MenuService;
+                        var r1 = dict[AspectSettings.addressCollection] as MenuService;
                         if (r1 != null)
                         {
-                            dict[ActivitySite.addressCollection] = this.ListFunction(r1, _impl, FileStream.ProcessOutline(1439446) != 0, "");
+                            dict[AspectSettings.addressCollection] = this.ListFunction(r1, _impl, FileStream.ProcessOutline(1439446) != 0, "");
                         }
-                        var r2 = dict[ActivitySite.sessionMap] as MenuService;
+                        var r2 = dict[AspectSettings.sessionMap] as MenuService;
                         if (r2 != null)
                         {
-                            dict[ActivitySite.sessionMap] = this.ListFunction(r2, _impl, FileStream.ProcessOutline(1439450) != 0, "");
+                            dict[AspectSettings.sessionMap] = this.ListFunction(r2, _impl, FileStream.ProcessOutline(1439450) != 0, "");
                         }
-                        var r3 = dict[ActivitySite.uriDisposed] as MenuService;
+                        var r3 = dict[AspectSettings.uriDisposed] as MenuService;
                         if (r3 != null)
                         {
-                            dict[ActivitySite.uriDisposed] = this.ListFunction(r3, _impl, FileStream.ProcessOutline(1439454) != 0, "");
+                            dict[AspectSettings.uriDisposed] = this.ListFunction(r3, _impl, FileStream.ProcessOutline(1439454) != 0, "");
                         }
-                        var r4 = dict[ActivitySite.propStoreHandle] as MenuService;
+                        var r4 = dict[AspectSettings.propStoreHandle] as MenuService;
                         if (r4 != null)
                         {
-                            dict[ActivitySite.propStoreHandle] = this.ListFunction(r4, _impl, FileStream.ProcessOutline(1439458) != 0, "");
+                            dict[AspectSettings.propStoreHandle] = this.ListFunction(r4, _impl, FileStream.ProcessOutline(1439458) != 0, "");
                         }
                         var r5 = dict[ActivitySite.lastContainer] as MenuService;
                         if (r5 != null)
                         {
                             dict[ActivitySite.lastContainer] = this.ListFunction(r5, _impl, FileStream.ProcessOutline(1439462) != 0, "");
                         }
-                        var r6 = dict[ActivitySite.queryDisposed] as MenuService;
+                        var r6 = dict[AspectSettings.queryDisposed] as MenuService;
                         if (r6 != null)
                         {
-                            dict[ActivitySite.queryDisposed] = this.ListFunction(r6, _impl, FileStream.ProcessOutline(1439466) != 0, "");
+                            dict[AspectSettings.queryDisposed] = this.ListFunction(r6, _impl, FileStream.ProcessOutline(1439466) != 0, "");
                         }
                         dict.EditProcess = FileStream.ProcessOutline(1439470) != 0;
                     }
@@ -1076,7 +1076,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     (seg as StoreInfo).SearchDockingPane = number;
                     this.HideSelection(seg, FileStream.ProcessOutline(1439510) != 0, FileStream.ProcessOutline(1439514) != 0);
 
-                    AspectFactory lst = seg[ActivitySite.versionInitialized] as AspectFactory;
+                    AspectFactory lst = seg[AspectSettings.versionInitialized] as AspectFactory;
                     if (lst != null)
                     {
                         AspectFactory copy = new AspectFactory();
@@ -1084,15 +1084,15 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             copy.DisableQueue(lst[j]);
                         }
-                        seg[ActivitySite.versionInitialized] = (ServerCollection)copy;
+                        seg[AspectSettings.versionInitialized] = (ServerCollection)copy;
                     }
                 }
 
-                this.ToggleCommand(seg, ActivitySite.currentCancel);
-                this.ToggleCommand(seg, ActivitySite.childUserData);
+                this.ToggleCommand(seg, AspectSettings.currentCancel);
+                this.ToggleCommand(seg, AspectSettings.childUserData);
                 this.ToggleCommand(seg, ActivitySite.syncObjectPosition);
-                this.ToggleCommand(seg, ActivitySite.currentUserData);
-                this.ToggleCommand(seg, ActivitySite.reasonList);
+                this.ToggleCommand(seg, AspectSettings.currentUserData);
+                this.ToggleCommand(seg, AspectSettings.reasonList);
                 this.UnregisterForm(seg);
 
                 datum[i1] = seg;
@@ -1108,9 +1108,9 @@ namespace GARSALIX.Applications.PDFXplorer
             if (page[key] == null)
             {
                 AspectFactory value = null;
-                if (page[ActivitySite.pathEnabled] != null)
+                if (page[AspectSettings.pathEnabled] != null)
                 {
-                    var parentRef = page[ActivitySite.pathEnabled] as MenuService;
+                    var parentRef = page[AspectSettings.pathEnabled] as MenuService;
                     while (parentRef != null)
                     {
                         EditorEditor entry = RemoveTreeNode[parentRef.ChangeFunction];
@@ -1128,10 +1128,10 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             break;
                         }
-                        parentRef = parent[ActivitySite.pathEnabled] as MenuService;
+                        parentRef = parent[AspectSettings.pathEnabled] as MenuService;
                     }
 
-                    MethodStack ancestor = page[ActivitySite.pathEnabled] as MethodStack;
+                    MethodStack ancestor = page[AspectSettings.pathEnabled] as MethodStack;
                     while (ancestor != null)
                     {
                         value = ancestor[key] as AspectFactory;
@@ -1156,7 +1156,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             break;
                         }
-                        ancestor = ancestor[ActivitySite.pathEnabled] as MethodStack;
+                        ancestor = ancestor[AspectSettings.pathEnabled] as MethodStack;
                     }
                 }
 
@@ -1169,12 +1169,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private void UnregisterForm(MethodStack page)
         {
-            if (page[ActivitySite.childId] == null)
+            if (page[AspectSettings.childId] == null)
             {
                 SelectionService value = null;
-                if (page[ActivitySite.pathEnabled] != null)
+                if (page[AspectSettings.pathEnabled] != null)
                 {
-                    var parentRef = page[ActivitySite.pathEnabled] as MenuService;
+                    var parentRef = page[AspectSettings.pathEnabled] as MenuService;
                     while (parentRef != null)
                     {
                         EditorEditor entry = RemoveTreeNode[parentRef.ChangeFunction];
@@ -1187,21 +1187,21 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             break;
                         }
-                        value = parent[ActivitySite.childId] as SelectionService;
+                        value = parent[AspectSettings.childId] as SelectionService;
                         if (value != null)
                         {
                             break;
                         }
-                        parentRef = parent[ActivitySite.pathEnabled] as MenuService;
+                        parentRef = parent[AspectSettings.pathEnabled] as MenuService;
                     }
 
-                    MethodStack ancestor = page[ActivitySite.pathEnabled] as MethodStack;
+                    MethodStack ancestor = page[AspectSettings.pathEnabled] as MethodStack;
                     while (ancestor != null)
                     {
-                        value = ancestor[ActivitySite.childId] as SelectionService;
+                        value = ancestor[AspectSettings.childId] as SelectionService;
                         if (value == null)
                         {
-                            var valueRef = ancestor[ActivitySite.childId] as MenuService;
+                            var valueRef = ancestor[AspectSettings.childId] as MenuService;
                             if (valueRef != null)
                             {
                                 EditorEditor entry = RemoveTreeNode[valueRef.ChangeFunction];
@@ -1220,13 +1220,13 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             break;
                         }
-                        ancestor = ancestor[ActivitySite.pathEnabled] as MethodStack;
+                        ancestor = ancestor[AspectSettings.pathEnabled] as MethodStack;
                     }
                 }
 
                 if (value != null)
                 {
-                    page[ActivitySite.childId] = (ServerCollection)value;
+                    page[AspectSettings.childId] = (ServerCollection)value;
                 }
             }
         }
@@ -1236,9 +1236,9 @@ namespace GARSALIX.Applications.PDFXplorer
             MethodStack inherited = null;
             MethodStack own;
 
-            if (page[ActivitySite.pathEnabled] != null)
+            if (page[AspectSettings.pathEnabled] != null)
             {
-                var parentRef = page[ActivitySite.pathEnabled] as MenuService;
+                var parentRef = page[AspectSettings.pathEnabled] as MenuService;
                 while (parentRef != null)
                 {
                     EditorEditor entry = RemoveTreeNode[parentRef.ChangeFunction];
@@ -1251,21 +1251,21 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         break;
                     }
-                    inherited = parent[ActivitySite.parentFont] as MethodStack;
+                    inherited = parent[AspectSettings.parentFont] as MethodStack;
                     if (inherited != null)
                     {
                         break;
                     }
-                    parentRef = parent[ActivitySite.pathEnabled] as MenuService;
+                    parentRef = parent[AspectSettings.pathEnabled] as MenuService;
                 }
 
-                MethodStack ancestor = page[ActivitySite.pathEnabled] as MethodStack;
+                MethodStack ancestor = page[AspectSettings.pathEnabled] as MethodStack;
                 while (ancestor != null)
                 {
-                    inherited = ancestor[ActivitySite.parentFont] as MethodStack;
+                    inherited = ancestor[AspectSettings.parentFont] as MethodStack;
                     if (inherited == null)
                     {
-                        var valueRef = ancestor[ActivitySite.parentFont] as MenuService;
+                        var valueRef = ancestor[AspectSettings.parentFont] as MenuService;
                         if (valueRef != null)
                         {
                             EditorEditor entry = RemoveTreeNode[valueRef.ChangeFunction];
@@ -1283,14 +1283,14 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         break;
                     }
-                    ancestor = ancestor[ActivitySite.pathEnabled] as MethodStack;
+                    ancestor = ancestor[AspectSettings.pathEnabled] as MethodStack;
                 }
             }
 
-            own = page[ActivitySite.parentFont] as MethodStack;
+            own = page[AspectSettings.parentFont] as MethodStack;
             if (own == null)
             {
-                var ownRef = page[ActivitySite.parentFont] as MenuService;
+                var ownRef = page[AspectSettings.parentFont] as MenuService;
                 if (ownRef != null)
                 {
                     EditorEditor entry = RemoveTreeNode[ownRef.ChangeFunction];
@@ -1303,7 +1303,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         own = entry.ReplaceFunction as MethodStack;
                         if (own != null)
                         {
-                            own[ActivitySite.lastNode] = (ServerCollection)null;
+                            own[AspectSettings.lastNode] = (ServerCollection)null;
                         }
                     }
                 }
@@ -1311,23 +1311,23 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (own != null)
             {
-                this.PrintNode(ActivitySite.addressCollection, own);
-                this.PrintNode(ActivitySite.sessionMap, own);
-                this.PrintNode(ActivitySite.previousTimer, own);
+                this.PrintNode(AspectSettings.addressCollection, own);
+                this.PrintNode(AspectSettings.sessionMap, own);
+                this.PrintNode(AspectSettings.previousTimer, own);
                 this.PrintNode(ActivitySite.lastContainer, own);
-                this.PrintNode(ActivitySite.propStoreHandle, own);
-                this.PrintNode(ActivitySite.queryDisposed, own);
-                this.PrintNode(ActivitySite.uriDisposed, own);
+                this.PrintNode(AspectSettings.propStoreHandle, own);
+                this.PrintNode(AspectSettings.queryDisposed, own);
+                this.PrintNode(AspectSettings.uriDisposed, own);
             }
             if (inherited != null)
             {
-                this.PrintNode(ActivitySite.addressCollection, inherited);
-                this.PrintNode(ActivitySite.sessionMap, inherited);
-                this.PrintNode(ActivitySite.previousTimer, inherited);
+                this.PrintNode(AspectSettings.addressCollection, inherited);
+                this.PrintNode(AspectSettings.sessionMap, inherited);
+                this.PrintNode(AspectSettings.previousTimer, inherited);
                 this.PrintNode(ActivitySite.lastContainer, inherited);
-                this.PrintNode(ActivitySite.propStoreHandle, inherited);
-                this.PrintNode(ActivitySite.queryDisposed, inherited);
-                this.PrintNode(ActivitySite.uriDisposed, inherited);
+                this.PrintNode(AspectSettings.propStoreHandle, inherited);
+                this.PrintNode(AspectSettings.queryDisposed, inherited);
+                this.PrintNode(AspectSettings.uriDisposed, inherited);
             }
 
             if (own != null && inherited != null)
@@ -1348,7 +1348,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     own = new MethodStack(own.ChangeDevice);
                 }
-                page[ActivitySite.parentFont] = (ServerCollection)own;
+                page[AspectSettings.parentFont] = (ServerCollection)own;
             }
         }
 
@@ -1382,8 +1382,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 
             MethodStack data = this.CopyComponent(idx);
-            this.ToggleCommand(data, ActivitySite.currentCancel);
-            this.ToggleCommand(data, ActivitySite.childUserData);
+            this.ToggleCommand(data, AspectSettings.currentCancel);
+            this.ToggleCommand(data, AspectSettings.childUserData);
 
             MethodStack dict = new MethodStack();
             dict[ActivitySite.currentCancel] = data[ActivitySite.currentCancel];
@@ -1395,10 +1395,10 @@ namespace GARSALIX.Applications.PDFXplorer
             dict[ActivitySite.versionInitialized] = data[ActivitySite.versionInitialized];
 
             this.HideSelection(dict, FileStream.ProcessOutline(1439578) != 0, FileStream.ProcessOutline(1439582) != 0);
-            this.ToggleCommand(dict, ActivitySite.currentCancel);
-            this.ToggleCommand(dict, ActivitySite.childUserData);
+            this.ToggleCommand(dict, AspectSettings.currentCancel);
+            this.ToggleCommand(dict, AspectSettings.childUserData);
 
-            AspectFactory lst = dict[ActivitySite.versionInitialized] as AspectFactory;
+            AspectFactory lst = dict[AspectSettings.versionInitialized] as AspectFactory;
             if (lst != null)
             {
                 AspectFactory copy = new AspectFactory();
@@ -1406,7 +1406,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     copy.DisableQueue(lst[i]);
                 }
-                dict[ActivitySite.versionInitialized] = (ServerCollection)copy;
+                dict[AspectSettings.versionInitialized] = (ServerCollection)copy;
             }
             return dict;
         }
@@ -1524,7 +1524,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 success = root != null;
                 if (success)
                 {
-                    var pagesRef = root[ActivitySite.colorPosition] as MenuService;
+                    var pagesRef = root[AspectSettings.colorPosition] as MenuService;
                     success = pagesRef != null;
                     if (success & decrypt)
                     {
@@ -1962,7 +1962,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 throw new ArgumentOutOfRangeException(DeploymentProvider.FindCondition(418819));
 			}
 
-            MethodStack pages = _root[ActivitySite.colorPosition] as MethodStack;
+            MethodStack pages = _root[AspectSettings.colorPosition] as MethodStack;
             int counter = FileStream.ProcessOutline(1440434);
             MethodStack data = this.CopyComponent(pages, idx, ref counter);
             return data;
@@ -2080,24 +2080,24 @@ namespace GARSALIX.Applications.PDFXplorer
                     MethodStack obj = this.ShowMethod(ref userDataValue, ref urlValue);
                     if (obj != null)
                     {
-                        string type = obj.ClearProject(ActivitySite.lastNode, "");
+                        string type = obj.ClearProject(AspectSettings.lastNode, "");
                         if (type == DeploymentProvider.FindCondition(419042))
                         {
-                            if (obj[ActivitySite.userDataHeader] != null)
+                            if (obj[AspectSettings.userDataHeader] != null)
                             {
-                                userDataValue = obj[ActivitySite.userDataHeader];
+                                userDataValue = obj[AspectSettings.userDataHeader];
                             }
-                            if (obj[ActivitySite.urlDisposed] != null)
+                            if (obj[AspectSettings.urlDisposed] != null)
                             {
-                                urlValue = obj[ActivitySite.urlDisposed];
+                                urlValue = obj[AspectSettings.urlDisposed];
                             }
                             if (obj[ActivitySite.variableCount] != null)
                             {
                                 variableValue = obj[ActivitySite.variableCount];
                             }
-                            if (obj[ActivitySite.handlerEnabled] != null)
+                            if (obj[AspectSettings.handlerEnabled] != null)
                             {
-                                handlerValue = obj[ActivitySite.handlerEnabled];
+                                handlerValue = obj[AspectSettings.handlerEnabled];
                             }
                             if (obj[ActivitySite.filterList] != null)
                             {
@@ -2105,17 +2105,17 @@ namespace GARSALIX.Applications.PDFXplorer
                             }
 
                             BookmarkStack trailer = new BookmarkStack(obj.ChangeDevice);
-                            trailer[ActivitySite.categoryMap] = (ServerCollection)new SelectionService((double)(highest + FileStream.ProcessOutline(1440672)));
+                            trailer[AspectSettings.categoryMap] = (ServerCollection)new SelectionService((double)(highest + FileStream.ProcessOutline(1440672)));
                             BookmarkStack source = obj as BookmarkStack;
                             if (source != null)
                             {
                                 trailer.DisposeProcess = source.DisposeProcess;
                             }
                             trailer[ActivitySite.variableCount] = variableValue;
-                            trailer[ActivitySite.userDataHeader] = userDataValue;
-                            trailer[ActivitySite.handlerEnabled] = handlerValue;
+                            trailer[AspectSettings.userDataHeader] = userDataValue;
+                            trailer[AspectSettings.handlerEnabled] = handlerValue;
                             trailer[ActivitySite.filterList] = filterValue;
-                            trailer[ActivitySite.urlDisposed] = urlValue;
+                            trailer[AspectSettings.urlDisposed] = urlValue;
                             _segments.Insert(FileStream.ProcessOutline(1440676), trailer);
                         }
                     }
@@ -2124,21 +2124,21 @@ namespace GARSALIX.Applications.PDFXplorer
                 if ((int)tokenType == FileStream.ProcessOutline(1440680))
                 {
                     MethodStack dict = _parser.ReplaceFunction(_dataHeader, FileStream.ProcessOutline(1440684), FileStream.ProcessOutline(1440688));
-                    if (dict[ActivitySite.userDataHeader] != null)
+                    if (dict[AspectSettings.userDataHeader] != null)
                     {
-                        userDataValue = dict[ActivitySite.userDataHeader];
+                        userDataValue = dict[AspectSettings.userDataHeader];
                     }
-                    if (dict[ActivitySite.urlDisposed] != null)
+                    if (dict[AspectSettings.urlDisposed] != null)
                     {
-                        urlValue = dict[ActivitySite.urlDisposed];
+                        urlValue = dict[AspectSettings.urlDisposed];
                     }
                     if (dict[ActivitySite.variableCount] != null)
                     {
                         variableValue = dict[ActivitySite.variableCount];
                     }
-                    if (dict[ActivitySite.handlerEnabled] != null)
+                    if (dict[AspectSettings.handlerEnabled] != null)
                     {
-                        handlerValue = dict[ActivitySite.handlerEnabled];
+                        handlerValue = dict[AspectSettings.handlerEnabled];
                     }
                     if (dict[ActivitySite.filterList] != null)
                     {
@@ -2146,12 +2146,12 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
 
                     MethodStack trailer = new MethodStack();
-                    trailer[ActivitySite.categoryMap] = (ServerCollection)new SelectionService((double)(highest + FileStream.ProcessOutline(1440692)));
+                    trailer[AspectSettings.categoryMap] = (ServerCollection)new SelectionService((double)(highest + FileStream.ProcessOutline(1440692)));
                     trailer[ActivitySite.variableCount] = variableValue;
-                    trailer[ActivitySite.userDataHeader] = userDataValue;
-                    trailer[ActivitySite.handlerEnabled] = handlerValue;
+                    trailer[AspectSettings.userDataHeader] = userDataValue;
+                    trailer[AspectSettings.handlerEnabled] = handlerValue;
                     trailer[ActivitySite.filterList] = filterValue;
-                    trailer[ActivitySite.urlDisposed] = urlValue;
+                    trailer[AspectSettings.urlDisposed] = urlValue;
                     _segments.Insert(FileStream.ProcessOutline(1440696), trailer);
                 }
 

@@ -3,7 +3,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Packs four small parts into one uint code and maps RegistryHelper values to such codes.
     /// </summary>
-    internal class DeviceStream
+    public class DeviceStream
     {
         internal const uint keywordsID = 1145457748u;
         internal const uint windowAvailable = 1684434036u;

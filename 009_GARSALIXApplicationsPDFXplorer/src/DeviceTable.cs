@@ -1,7 +1,4 @@
 using System.Collections.ObjectModel;
-using GARSALIX.Components.EvmeLix.CairoGraphicsInternal;
-using GARSALIX.Components.EvmeLix.Automation;
-using GARSALIX.Components.EvmeLix;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Holds three resolver/object pairs. They are set only in the constructor, and each property
     /// returns its field unchanged.
     /// </summary>
-    internal class DialogConverter
+    public class DialogConverter
     {
         private ConditionStream.SelectionResolver keywordsID;
         private object windowAvailable;

@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Text;
 using System.Xml;
-using GARSALIX.Application.Shell;
-using GARSALIX.Application.Shell.FileTypeTools;
 using GARSALIX.Components.PDF4NET;
 using GARSALIX.Components.PDF4NET.Core.Xml;
 using XmlNode = GARSALIX.Components.PDF4NET.Core.Xml.XmlNode;

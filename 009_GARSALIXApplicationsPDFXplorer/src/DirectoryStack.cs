@@ -57,7 +57,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			string client = null;
 
-			SymbolTable obj = ResolveControl[ActivitySite.optionsEnabled] as SymbolTable;
+			SymbolTable obj = ResolveControl[AspectSettings.optionsEnabled] as SymbolTable;
 
 			if (obj != null)
 			{
@@ -160,7 +160,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private long[] ClearPage()
 		{
-			AspectFactory dlg = ResolveControl[ActivitySite.versionInstance] as AspectFactory;
+			AspectFactory dlg = ResolveControl[AspectSettings.versionInstance] as AspectFactory;
 
 			if (dlg == null)
 			{

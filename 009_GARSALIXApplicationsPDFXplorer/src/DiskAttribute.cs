@@ -1,15 +1,9 @@
 using DevExpress.XtraEditors;
-using GARSALIX.Applications.PDFXplorer.Controls;
-using GARSALIX.Applications.PDFXplorer.Utilities.Interfaces;
-using GARSALIX.Applications.PDFXplorer.Utilities.Localization;
-using GARSALIX.Applications.PDFXplorer.Utilities.PictureProcessing;
-using GARSALIX.Components.PDF4NET.Plugins;
 using System;
 using System.Drawing.Text;
 using System.Globalization;
 using System.Text;
 using GARSALIX.Components.PDF4NET.Core.Xml;
-using GARSALIX.Applications.PDFXplorer.Utilities;
 using ActiproSoftware.SyntaxEditor;
 
 namespace GARSALIX.Applications.PDFXplorer

@@ -26,7 +26,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // The stream is disposed once decoding finishes, so the image must be fully read
             // inside ExitProject; nothing may keep reading the file afterwards.
-            FileStream stream = new FileStream(keywordsID, (FileMode)QueueHelper.SearchFile(1429198), (FileAccess)QueueHelper.SearchFile(1429202), (FileShare)QueueHelper.SearchFile(1429206));
+            System.IO.FileStream stream = new System.IO.FileStream(keywordsID, (FileMode)QueueHelper.SearchFile(1429198), (FileAccess)QueueHelper.SearchFile(1429202), (FileShare)QueueHelper.SearchFile(1429206));
             try
             {
                 // If decoding throws, the finally block still releases the file handle.

@@ -1,7 +1,6 @@
 using BitMiracle.Jpeg2000;
 using GARSALIX.Components.PDF4NET;
 using GARSALIX.Components.PDF4NET.Graphics;
-using GARSALIX.Components.PDF4NET.Graphics.Shading;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -13,7 +12,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// A graphics state contains all graphics parameters that can be set by operators in a content stream
     /// </summary>
-    class DiskQueue
+    public class DiskQueue
     {
         /// <summary>
         /// Resolution used for renderers from the controller and for any clip bitmaps created while

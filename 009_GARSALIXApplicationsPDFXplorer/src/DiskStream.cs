@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// uriSet is 65280 (0xFF00), a mask over bits 8 to 15, disjoint from the low flags 1 to 16.
     /// </summary>
     [Flags]
-    internal enum DiskStream
+    public enum DiskStream
     {
         keywordsID = 1,
         windowAvailable = 2,

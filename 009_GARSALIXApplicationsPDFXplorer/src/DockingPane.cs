@@ -24,7 +24,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			Dictionary<string, MethodStack> shared		 = new Dictionary<string, MethodStack>();
 			System.Collections.Generic.HashSet<StoreInfo> visited			 = new System.Collections.Generic.HashSet<StoreInfo>();
 
-			MethodStack root				 = wrapperSet.ReplaceGroup[ActivitySite.colorPosition] as MethodStack;
+			MethodStack root				 = wrapperSet.ReplaceGroup[AspectSettings.colorPosition] as MethodStack;
 
 			// The page list is cleared before ClearPage(root) refills it, so pages are not listed
 			// twice.
@@ -34,7 +34,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			for (int i = FileStream.ProcessOutline(5804); i < wrapperSet.EditProcess.Count; i += FileStream.ProcessOutline(5808))
 			{
 				MethodStack page = wrapperSet.EditProcess[i];
-				MethodStack resources = page[ActivitySite.parentFont] as MethodStack;
+				MethodStack resources = page[AspectSettings.parentFont] as MethodStack;
 
 				if (resources != null)
 				{
@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			for (int i = FileStream.ProcessOutline(5812); i < wrapperSet.ResolveGroup.Count; i += FileStream.ProcessOutline(5816))
 			{
-				MethodStack resources = wrapperSet.ResolveGroup[i].SelectToolbar[ActivitySite.parentFont] as MethodStack;
+				MethodStack resources = wrapperSet.ResolveGroup[i].SelectToolbar[AspectSettings.parentFont] as MethodStack;
 
 				if (resources != null)
 				{
@@ -65,7 +65,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private static void FindCondition(MethodStack wrapperSet, Dictionary<string, MethodStack> colorInitialized, System.Collections.Generic.HashSet<StoreInfo> childCaption)
 		{
-			MethodStack entries = wrapperSet[ActivitySite.addressCollection] as MethodStack;
+			MethodStack entries = wrapperSet[AspectSettings.addressCollection] as MethodStack;
 
 			if (entries != null)
 			{
@@ -78,7 +78,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 					if (entry != null)
 					{
-						string name = entry.ClearProject(ActivitySite.timerSet, "");
+						string name = entry.ClearProject(AspectSettings.timerSet, "");
 
 						if (name != "")
 						{
@@ -98,7 +98,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 			}
 
-			MethodStack objects = wrapperSet[ActivitySite.sessionMap] as MethodStack;
+			MethodStack objects = wrapperSet[AspectSettings.sessionMap] as MethodStack;
 
 			if (objects != null)
 			{
@@ -122,11 +122,11 @@ namespace GARSALIX.Applications.PDFXplorer
 							childCaption.Add(item);
 						}
 
-						string subtype = item.ClearProject(ActivitySite.activeWindow, "");
+						string subtype = item.ClearProject(AspectSettings.activeWindow, "");
 
 						if (subtype == DeploymentProvider.FindCondition(15763))
 						{
-							MethodStack nested = item[ActivitySite.parentFont] as MethodStack;
+							MethodStack nested = item[AspectSettings.parentFont] as MethodStack;
 
 							if (nested != null)
 							{
@@ -151,7 +151,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			Dictionary<string, BookmarkStack> shared = new Dictionary<string, BookmarkStack>();
 			System.Collections.Generic.HashSet<StoreInfo> visited = new System.Collections.Generic.HashSet<StoreInfo>();
 
-			MethodStack root = wrapperSet.ReplaceGroup[ActivitySite.colorPosition] as MethodStack;
+			MethodStack root = wrapperSet.ReplaceGroup[AspectSettings.colorPosition] as MethodStack;
 
 			wrapperSet.EditProcess.Clear();
 			wrapperSet.ClearPage(root);
@@ -159,7 +159,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			for (int i = FileStream.ProcessOutline(6172); i < wrapperSet.EditProcess.Count; i += FileStream.ProcessOutline(6176))
 			{
 				MethodStack page = wrapperSet.EditProcess[i];
-				MethodStack resources = page[ActivitySite.parentFont] as MethodStack;
+				MethodStack resources = page[AspectSettings.parentFont] as MethodStack;
 
 				if (resources != null)
 				{
@@ -175,7 +175,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			for (int i = FileStream.ProcessOutline(6180); i < wrapperSet.ResolveGroup.Count; i += FileStream.ProcessOutline(6184))
 			{
-				MethodStack resources = wrapperSet.ResolveGroup[i].SelectToolbar[ActivitySite.parentFont] as MethodStack;
+				MethodStack resources = wrapperSet.ResolveGroup[i].SelectToolbar[AspectSettings.parentFont] as MethodStack;
 
 				if (resources != null)
 				{
@@ -190,7 +190,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private static void FindCondition(MethodStack wrapperSet, Dictionary<string, BookmarkStack> colorInitialized, System.Collections.Generic.HashSet<StoreInfo> childCaption)
 		{
-			MethodStack objects = wrapperSet[ActivitySite.sessionMap] as MethodStack;
+			MethodStack objects = wrapperSet[AspectSettings.sessionMap] as MethodStack;
 
 			if (objects != null)
 			{
@@ -203,7 +203,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 					if (item != null)
 					{
-						string subtype = item.ClearProject(ActivitySite.activeWindow, "");
+						string subtype = item.ClearProject(AspectSettings.activeWindow, "");
 
 						if (subtype == DeploymentProvider.FindCondition(14680))
 						{
@@ -229,7 +229,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 						if (subtype == DeploymentProvider.FindCondition(15763))
 						{
-							MethodStack nested = item[ActivitySite.parentFont] as MethodStack;
+							MethodStack nested = item[AspectSettings.parentFont] as MethodStack;
 
 							// Nested objects are marked as visited before recursing so that cycles
 							// end.

@@ -13,21 +13,21 @@ namespace GARSALIX.Applications.PDFXplorer
 			DisableDisk = (ConfigSet) FileStream.ProcessOutline(18745);
             EditProcess(detailName);
 			DisableDisk = (ConfigSet) FileStream.ProcessOutline(18749);
-			ReplaceWindow[ActivitySite.previousPath] = (ServerCollection) ActivitySite.namesPosition;
-			ReplaceWindow[ActivitySite.captionDisposed] = (ServerCollection) new SelectionService(FileStream.AllocateMenu(18753));
-			ReplaceWindow[ActivitySite.lastNode] = (ServerCollection) ActivitySite.userDataToken;
-			ReplaceWindow[ActivitySite.activeWindow] = (ServerCollection) ActivitySite.wrapperCollection;
+			ReplaceWindow[AspectSettings.previousPath] = (ServerCollection) AspectSettings.namesPosition;
+			ReplaceWindow[AspectSettings.captionDisposed] = (ServerCollection) new SelectionService(FileStream.AllocateMenu(18753));
+			ReplaceWindow[AspectSettings.lastNode] = (ServerCollection) ActivitySite.userDataToken;
+			ReplaceWindow[AspectSettings.activeWindow] = (ServerCollection) AspectSettings.wrapperCollection;
 			double[] lineValues = new double[FileStream.ProcessOutline(18761)];
 			lineValues[FileStream.ProcessOutline(18765)] = FileStream.AllocateMenu(18769);
 			lineValues[FileStream.ProcessOutline(18777)] = FileStream.AllocateMenu(18781);
-			ReplaceWindow[ActivitySite.versionDisposed] = (ServerCollection) new AspectFactory(lineValues);
-			ReplaceWindow[ActivitySite.outputInstance] = (ServerCollection) new SelectionService(FileStream.AllocateMenu(18789));
-			ReplaceWindow[ActivitySite.idEnabled] = (ServerCollection) new QueueDictionary(detailName);
-			ReplaceWindow[ActivitySite.urlInstance] = (ServerCollection) new AspectFactory();
+			ReplaceWindow[AspectSettings.versionDisposed] = (ServerCollection) new AspectFactory(lineValues);
+			ReplaceWindow[AspectSettings.outputInstance] = (ServerCollection) new SelectionService(FileStream.AllocateMenu(18789));
+			ReplaceWindow[AspectSettings.idEnabled] = (ServerCollection) new QueueDictionary(detailName);
+			ReplaceWindow[AspectSettings.urlInstance] = (ServerCollection) new AspectFactory();
 
             MethodStack transInfo = new MethodStack();
 			transInfo[ActivitySite.previousOutput] = (ServerCollection) ActivitySite.previousOutput;
-			transInfo[ActivitySite.containerList] = (ServerCollection) new SelectionService(FileStream.AllocateMenu(18797));
+			transInfo[AspectSettings.containerList] = (ServerCollection) new SelectionService(FileStream.AllocateMenu(18797));
 			ReplaceWindow[ActivitySite.keywordsInstance] = (ServerCollection) transInfo;
 
 			// The visual is built only after every default entry has been written, so it reflects
@@ -48,11 +48,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			
 			DisableDisk = (ConfigSet) FileStream.ProcessOutline(18837);
 			
-			AspectFactory typeAspect = typeDesigner[ActivitySite.urlInstance] as AspectFactory;
+			AspectFactory typeAspect = typeDesigner[AspectSettings.urlInstance] as AspectFactory;
 			if (typeAspect == null) {
 				typeAspect = new AspectFactory();
 				// The aspect table is created if absent so later index lookups always find one.
-				typeDesigner[ActivitySite.urlInstance] = (ServerCollection) typeAspect;
+				typeDesigner[AspectSettings.urlInstance] = (ServerCollection) typeAspect;
 				}
 			ReplaceWindow = typeDesigner;
 

@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
 {
     #region MenuItemStack
 
-    internal class MenuItemStack : PathContext
+    public class MenuItemStack : PathContext
     {
         #region  Constructors 
 

@@ -71,7 +71,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal static DockingPaneInfo LoadOutline(string helperAction)
         {
             // Opens the file by path; the stream is disposed in ToggleBitmap once loading ends.
-            FileStream helperIgnorePlacement = new FileStream(helperAction, ( FileMode)QueueHelper.SearchFile(24101), ( FileAccess)QueueHelper.SearchFile(24105), ( FileShare)QueueHelper.SearchFile(24109));
+            System.IO.FileStream helperIgnorePlacement = new System.IO.FileStream(helperAction, ( FileMode)QueueHelper.SearchFile(24101), ( FileAccess)QueueHelper.SearchFile(24105), ( FileShare)QueueHelper.SearchFile(24109));
             return ToggleBitmap(helperAction, helperIgnorePlacement);
         }
 

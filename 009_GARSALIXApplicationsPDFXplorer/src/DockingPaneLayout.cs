@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
   /// <summary>
   /// Draws marker points on a page preview and reports the point under the cursor.
   /// </summary>
-  internal class DockingPaneLayout : ProjectManager
+  public class DockingPaneLayout : ProjectManager
   {
     private PartitionCollection[] windowAvailable;
 

@@ -19,11 +19,11 @@ namespace GARSALIX.Applications.PDFXplorer
         public DockingPaneProvider(double wrapperSet, double colorInitialized)
         {
             childCaption = new ToolbarResolver(wrapperSet, colorInitialized);
-            childCaption.SortOutline[ActivitySite.lastNode] = ActivitySite.propStoreHandle;
-            childCaption.SortOutline[ActivitySite.activeWindow] = null;
-            childCaption.SortOutline[ActivitySite.optionsInstance] = new SelectionService(FileStream.AllocateMenu(1413650));
-            childCaption.SortOutline[ActivitySite.lineInstance] = new SelectionService(FileStream.AllocateMenu(1413658));
-            childCaption.SortOutline[ActivitySite.childPath] = new SelectionService(wrapperSet);
+            childCaption.SortOutline[AspectSettings.lastNode] = AspectSettings.propStoreHandle;
+            childCaption.SortOutline[AspectSettings.activeWindow] = null;
+            childCaption.SortOutline[AspectSettings.optionsInstance] = new SelectionService(FileStream.AllocateMenu(1413650));
+            childCaption.SortOutline[AspectSettings.lineInstance] = new SelectionService(FileStream.AllocateMenu(1413658));
+            childCaption.SortOutline[AspectSettings.childPath] = new SelectionService(wrapperSet);
             childCaption.SortOutline[ActivitySite.timerDisposed] = new SelectionService(colorInitialized);
         }
 #pragma warning disable 1591        
@@ -96,7 +96,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 return childCaption.SortOutline.ListEditor(DeploymentProvider.FindCondition(406007), 0);
             }
             set {
-                childCaption.SortOutline[ActivitySite.childPath] = new SelectionService(value);
+                childCaption.SortOutline[AspectSettings.childPath] = new SelectionService(value);
             }
         }
         public double DetachEmulator

@@ -1,6 +1,4 @@
 using System;
-using GARSALIX.Applications.PDFXplorer.IOHelpers;
-using GARSALIX.Applications.PDFXplorer.Serialization;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Base of the single subtables; reads the format and the matching subtable.
     /// </summary>
-    internal class DomainContext : ImageDesigner
+    public class DomainContext : ImageDesigner
     {
         #region Fields
 

@@ -13,7 +13,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		public DomainFactory()
 		{
-			FindStore[ActivitySite.dataMap] = new SelectionService(FileStream.AllocateMenu(15232));
+			FindStore[AspectSettings.dataMap] = new SelectionService(FileStream.AllocateMenu(15232));
 		}
 
 		/// <summary>
@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			DisableVector = FileStream.AllocateMenu(15325);
 			ResolveControl = new double[FileStream.ProcessOutline(15333)];
-			FindStore[ActivitySite.dataMap] = new SelectionService(FileStream.AllocateMenu(15337));
+			FindStore[AspectSettings.dataMap] = new SelectionService(FileStream.AllocateMenu(15337));
 		}
 
 		public DomainFactory(double[] wrapperSet, double[] colorInitialized, int childCaption)
@@ -39,7 +39,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			ResolveControl = wrapperSet;
 			AddPage = colorInitialized;
 			DisableVector = childCaption;
-			FindStore[ActivitySite.dataMap] = new SelectionService(FileStream.AllocateMenu(15345));
+			FindStore[AspectSettings.dataMap] = new SelectionService(FileStream.AllocateMenu(15345));
 		}
 
 		public double[] ResolveControl
@@ -49,7 +49,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				double[]rootName = null;
 				// Returns a fresh array each time, so changes to it do not reach the stored value
 				// unless it is assigned back.
-				AspectFactory arrayCollection = FindStore[ActivitySite.syncObjectAvailable] as AspectFactory;
+				AspectFactory arrayCollection = FindStore[AspectSettings.syncObjectAvailable] as AspectFactory;
 				if(arrayCollection!=null)
 				{
 					rootName = arrayCollection.CloseCondition();
@@ -59,9 +59,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			set
 			{
 				if(value!=null)
-					FindStore[ActivitySite.syncObjectAvailable] = new AspectFactory(value);
+					FindStore[AspectSettings.syncObjectAvailable] = new AspectFactory(value);
 				else
-					FindStore[ActivitySite.syncObjectAvailable] = null;
+					FindStore[AspectSettings.syncObjectAvailable] = null;
 			}
 		}
 
@@ -70,7 +70,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				double[]rootName = null;
-				AspectFactory arrayCollection = FindStore[ActivitySite.colorCount] as AspectFactory;
+				AspectFactory arrayCollection = FindStore[AspectSettings.colorCount] as AspectFactory;
 				if(arrayCollection!=null)
 				{
 					rootName = arrayCollection.CloseCondition();
@@ -80,9 +80,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			set
 			{
 				if(value!=null)
-					FindStore[ActivitySite.colorCount] = new AspectFactory(value);
+					FindStore[AspectSettings.colorCount] = new AspectFactory(value);
 				else
-					FindStore[ActivitySite.colorCount] = null;
+					FindStore[AspectSettings.colorCount] = null;
 			}
 		}
 
@@ -94,7 +94,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			set
 			{
-				FindStore[ActivitySite.currentId] = new SelectionService(value);
+				FindStore[AspectSettings.currentId] = new SelectionService(value);
 			}
 		}
 

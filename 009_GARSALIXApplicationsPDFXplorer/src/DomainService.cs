@@ -2,9 +2,7 @@ using ActiproSoftware.SyntaxEditor;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.Controls;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Container;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using System;
@@ -195,7 +193,7 @@ namespace GARSALIX.Applications.PDFXplorer {
           // reset because WriteTo copies the whole buffer regardless of position.
           this.DisconnectBitmap();
           try {
-            var bm = File.Create(this.logCount.FileName);
+            var bm = System.IO.File.Create(this.logCount.FileName);
             this.windowAvailable.Position = 0;
             this.windowAvailable.WriteTo(bm);
             bm.Flush();
@@ -317,7 +315,7 @@ namespace GARSALIX.Applications.PDFXplorer {
       this.activeWrapper = new BarDockControl();
       this.nextUrl = new BarDockControl();
       this.activePropStore = new BarDockControl();
-      this.reasonList = new ImageCollection(this.previousLock);
+      this.reasonList = new DevExpress.Utils.ImageCollection(this.previousLock);
       this.rootVariable = new ClientDictionary();
       this.versionMap = new SyntaxEditor();
       this.logCount = new SaveFileDialog();
@@ -522,7 +520,7 @@ namespace GARSALIX.Applications.PDFXplorer {
     private ViewEditor lastHandler;
     private ActiproSoftware.SyntaxEditor.SyntaxEditor versionMap;
     private DevExpress.XtraBars.BarButtonItem pathCollection;
-    private ImageCollection reasonList;
+    private DevExpress.Utils.ImageCollection reasonList;
     private System.Windows.Forms.SaveFileDialog logCount;
     private DevExpress.XtraEditors.PictureEdit nodeInitialized;
     private DevExpress.XtraBars.BarButtonItem firstValues;

@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Bit flags, one bit each from 0x2 to 0x40; urlCollection is a combined mask of three of them
 	/// (0x10 | 0x20 | 0x40).
 	/// </summary>
-	internal class DriveHelper 
+	public class DriveHelper 
 	{
 		internal const int keywordsID = 0x00000002;
 		internal const int windowAvailable = 0x00000004;

@@ -47,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal static Editor AllocateStub(MethodStack wrapperSet)
         {
             Editor po = null;
-            int k = wrapperSet.PublishAddin(ActivitySite.optionsInstance, FileStream.ProcessOutline(1413514));
+            int k = wrapperSet.PublishAddin(AspectSettings.optionsInstance, FileStream.ProcessOutline(1413514));
 
             if (k == FileStream.ProcessOutline(1413518))
             {

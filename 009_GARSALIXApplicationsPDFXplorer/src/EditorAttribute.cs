@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// urlCollection is 31, which equals 1|2|4|8|16, the union of all single-bit members.
     /// </summary>
     [Flags]
-    internal enum EditorAttribute
+    public enum EditorAttribute
     {
         keywordsID = 0,
         windowAvailable = 1,

@@ -47,22 +47,22 @@ namespace GARSALIX.Applications.PDFXplorer
 					MethodStack current = base.SearchDockingPane.SortOutline;
 					while (searching)
 					{
-						MethodStack resources = current[ActivitySite.parentFont] as MethodStack;
+						MethodStack resources = current[AspectSettings.parentFont] as MethodStack;
 						while ((searching ? ((resources == null) ? 1 : 0) : FileStream.ProcessOutline(1428263)) != 0)
 						{
-							current = current[ActivitySite.pathEnabled] as MethodStack;
+							current = current[AspectSettings.pathEnabled] as MethodStack;
 							if (current == null)
 							{
 								searching = (FileStream.ProcessOutline(1428259) != 0);
 							}
 							else
 							{
-								resources = (current[ActivitySite.parentFont] as MethodStack);
+								resources = (current[AspectSettings.parentFont] as MethodStack);
 							}
 						}
 						if (resources != null)
 						{
-							MethodStack category = resources[ActivitySite.sessionMap] as MethodStack;
+							MethodStack category = resources[AspectSettings.sessionMap] as MethodStack;
 							if (category != null)
 							{
 								BookmarkStack entry = category[resourceName] as BookmarkStack;
@@ -77,7 +77,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						// walk moves on to the next pathEnabled link.
 						if (resolver == null)
 						{
-							current = (current[ActivitySite.pathEnabled] as MethodStack);
+							current = (current[AspectSettings.pathEnabled] as MethodStack);
 							searching = (current != null);
 						}
 					}

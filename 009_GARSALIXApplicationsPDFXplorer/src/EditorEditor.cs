@@ -3,7 +3,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Named index constants; lastHandler and previousLock share the value 3.
 	/// </summary>
-	internal class EditorEditor
+	public class EditorEditor
 	{
 		internal const int keywordsID = 0;
 		internal const int windowAvailable = 1;

@@ -147,7 +147,7 @@ internal class EditorService : TextFileType
     // tan 15 gives a vertical line, above tan 75 a horizontal one, and anything else a 45 degree
     // diagonal of length max(dx,dy). For example, dx=30, dy=20 gives a ratio of 1.5 and an end at
     // (+30,+30).
-    if (Control.ModifierKeys.HasFlag((Enum) Keys.Shift))
+    if (System.Windows.Forms.Control.ModifierKeys.HasFlag((Enum) Keys.Shift))
     {
       int num1 = Math.Sign(this.firstCategory.X - this.windowAvailable.X);
       int num2 = Math.Sign(this.firstCategory.Y - this.windowAvailable.Y);

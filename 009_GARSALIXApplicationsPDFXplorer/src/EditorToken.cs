@@ -1,11 +1,5 @@
-using GARSALIX.Components.PDFXplorer4NET;
 using System.IO;
-using GARSALIX.Components.PDFRender4NET;
 using BitMiracle.LibJpeg.Classic;
-using GARSALIX.Availability;
-using GARSALIX.Components.PDFRender4NET.Text;
-using GARSALIX.Components.PDFRender4NET.Resources.ColorSpaces;
-using GARSALIX.Components.PDFRender4NET.Document.FontParsers;
 namespace GARSALIX.Applications.PDFXplorer
 {
     class EditorToken : ViewFactory

@@ -1,4 +1,3 @@
-using DevExpress.Utils.Frames;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using System;
@@ -12,7 +11,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Coordinates the content element categories and the panels that display their items.
     /// </summary>
-    public class ConnectionToken : Component
+    public class ConnectionToken : System.ComponentModel.Component
     {
         #region fields 
         // Counter used to assign item identifiers

@@ -3,5 +3,5 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Callback that receives only a gs object.
     /// </summary>
-    internal delegate void EmulatorFactory(ConditionFactory gs);
+    public delegate void EmulatorFactory(ConditionFactory gs);
 }

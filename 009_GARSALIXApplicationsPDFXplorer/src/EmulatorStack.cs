@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// A structure that will provide sufficient data for the thread to operate
 	/// </summary>
-	internal class EmulatorStack
+	public class EmulatorStack
 	{
 		#region Fields
 		private SynchronizationContext keywordsID;

@@ -549,6 +549,23 @@ namespace GARSALIX.Applications.PDFXplorer
         urlLength,
         firstPropStore,
         linePosition = 10,
+        // The same kinds under the names other callers use: a reference number pair, a direct
+        // dictionary and an array are seen to be keywordsID, lastHandler and previousLock; the
+        // other kinds keep values of their own.
+        LINEHASH = keywordsID,
+        MAINSETTING = lastHandler, Dictionary = lastHandler,
+        BITDLG = previousLock, Array = previousLock,
+        CUSTOMDLG = 11, Reference = CUSTOMDLG, ReferenceManager = CUSTOMDLG,
+        DICTIONARY = 12,
+        DEVICEOBJ = 13, Name = DEVICEOBJ,
+        NUMBER = 14, Real = NUMBER,
+        ExtractControl = 15, String = ExtractControl,
+        NULLCHR = 16,
+        IDENTIFIER = 17,
+        Boolean = 18,
+        Integer = 19,
+        frameDirectory = 20,
+        windowTemplate = 21,
     }
 
     enum SymbolInfo
@@ -1100,7 +1117,7 @@ namespace GARSALIX.Applications.PDFXplorer
         previousLock,
     }
 
-    enum VectorSite
+    public enum VectorSite
     {
         keywordsID,
         windowAvailable,

@@ -9,7 +9,6 @@ using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.Utils.Svg;
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.Customization;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -40,7 +39,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private DockManager dockManager;
         private DevExpress.XtraBars.Docking.DockPanel dockPanel2;
 		private ControlContainer dockPanel2_Container;
-		private ImageCollection imageCollection1;
+		private DevExpress.Utils.ImageCollection imageCollection1;
 		private ToolTipController toolTipController1;
 		private TreeListColumn treeListColumn1;
 		private BarButtonItem contextButtonItem;
@@ -334,7 +333,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			contextButtonItem = new BarButtonItem();
 			repositoryItemPopupContainerEdit1 = new RepositoryItemPopupContainerEdit();
 			treeListColumn1 = new TreeListColumn();
-			imageCollection1 = new ImageCollection(components);
+			imageCollection1 = new DevExpress.Utils.ImageCollection(components);
 			treeListColumn2 = new TreeListColumn();
 			treeListColumn3 = new TreeListColumn();
 			toolTipController1 = new ToolTipController(components);

@@ -1,8 +1,5 @@
 using System.Windows.Forms;
-using demint.RedMist;
-using DevExpress.XtraTab;
 using DevExpress.XtraEditors;
-using OculusAnalyser.Export;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// The mode of the tools being used.
     /// </summary>
-    internal class FileResolver : IDisposable
+    public class FileResolver : IDisposable
     {
         /// <summary>
         /// The view that owns this mode; editor controls are added to its control collection.

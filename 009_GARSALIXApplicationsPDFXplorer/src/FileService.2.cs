@@ -5,7 +5,6 @@ namespace GARSALIX.Applications.PDFXplorer
     using DevExpress.XtraBars;
     using DevExpress.XtraEditors;
     using DevExpress.XtraGrid;
-    using DevExpress.XtraGrid.Views.Grid.ViewInfo;
     using DevExpress.LookAndFeel;
     using DevExpress.Utils;
     using System.Drawing.Drawing2D;

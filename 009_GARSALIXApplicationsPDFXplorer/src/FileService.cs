@@ -7,16 +7,13 @@ using System.Text;
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
 using DevExpress.Utils;
-using DevExpress.XtraEditors.StyleFormatConditions;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraTreeList.Nodes.Operations;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraTab;
 using DevExpress.XtraEditors.Controls;
 
 namespace GARSALIX.Applications.PDFXplorer

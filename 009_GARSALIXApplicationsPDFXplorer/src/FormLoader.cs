@@ -114,7 +114,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// example, with origin (0,0), width 100 and pixel (3,2), the pixel index is 2*100+3 = 203
     /// before that scaling.
     /// </summary>
-    class OptionsCollection : FormLoader
+    public class OptionsCollection : FormLoader
     {
         DeviceSerializer keywordsID;
         byte[] windowAvailable;

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-    internal static class FormScope
+    public static class FormScope
     {
         /// <summary>
         /// 256, 257 and 258 are 0x100, 0x101 and 0x102, the Windows WM_KEYDOWN, WM_KEYUP and

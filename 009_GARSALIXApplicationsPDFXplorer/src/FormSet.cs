@@ -1,7 +1,6 @@
 using System;
 using GARSALIX.Components.PDF4NET.Graphics.Operators;
 using System.Collections.Generic;
-using GARSALIX.Components.PDF4NET.Graphics.Logical.Layers;
 using System.IO;
 
 namespace GARSALIX.Applications.PDFXplorer

@@ -3,7 +3,7 @@ using System.IO;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-	internal class FormStream
+	public class FormStream
 	{
 		private int left;
 		private int top;

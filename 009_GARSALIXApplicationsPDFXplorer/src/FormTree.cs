@@ -1,17 +1,8 @@
-using GARSALIX.Applications.PDFXplorer.Shapes;
 using System.Collections.Generic;
 using GARSALIX.Components.PDF4NET.Graphics.Fonts;
 using GARSALIX.Components.PDF4NET.Graphics;
-using GARSALIX.Components.PDF4NET.IO;
-using GARSALIX.Components.PDF4NET.XFA;
-using GARSALIX.Components.PDF4NET.PDFFile.Filters;
-using GARSALIX.Components.PDF4NET.Forms;
 using GARSALIX.Components.PDF4NET;
-using GARSALIX.Components.PDF4NET.PDFFile;
-using GARSALIX.Components.PDF4NET.Graphics.Fonts.Objects.Glyphs;
-using GARSALIX.Components.PDF4NET.Graphics.ColorSpaces;
 using GARSALIX.Components.PDF4NET.Graphics.Operators;
-using GARSALIX.Components.PDF4NET.PDFFile.Fonts;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

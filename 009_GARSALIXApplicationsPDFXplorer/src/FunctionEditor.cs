@@ -1,7 +1,4 @@
 using System;
-using GARSALIX.Applications.PDFXplorer.ExplorerTypes;
-using GARSALIX.Applications.PDFXplorer.Explorers;
-using GARSALIX.Components.PDF4NET.IO;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 

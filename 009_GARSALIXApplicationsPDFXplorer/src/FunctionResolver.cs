@@ -1,18 +1,9 @@
 using System;
 using System.Globalization;
 using System.Text;
-using GARSALIX.Components.PDF4NET.Graphics.Shading;
 using GARSALIX.Components.PDF4NET.Core.Xml;
 using System.Xml;
-using GARSALIX.Components.PDF4NET.Analysis;
-using GARSALIX.Components.PDF4NET.Graphics.Patterns;
-using GARSALIX.Components.PDF4NET.Graphics.Colors;
 using GARSALIX.Components.PDF4NET.Graphics;
-using GARSALIX.Components.PDF4NET.PDFFile;
-using GARSALIX.Components.PDF4NET.Graphics.Text;
-using GARSALIX.Components.PDF4NET.Graphics.XObject;
-using GARSALIX.Applications.PDFXplorer.Views;
-using GARSALIX.Applications.PDFXplorer.Trees;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
@@ -21,15 +12,15 @@ namespace GARSALIX.Applications.PDFXplorer
 		private PageTree rootFont;
 		public FunctionResolver()
 		{
-			CloseAddin[ActivitySite.activeWindow] = ActivitySite.childLine;
+			CloseAddin[AspectSettings.activeWindow] = AspectSettings.childLine;
 			MethodStack firstDictionary = CloseAddin;
-			ConditionCollection firstKey = ActivitySite.versionDisposed;
+			ConditionCollection firstKey = AspectSettings.versionDisposed;
 			double[] firstValues = new double[FileStream.ProcessOutline(2414899)];
 			firstValues[FileStream.ProcessOutline(2414903)] = FileStream.AllocateMenu(2414907);
 			firstValues[FileStream.ProcessOutline(2414915)] = FileStream.AllocateMenu(2414919);
 			firstDictionary[firstKey] = new AspectFactory(firstValues);
 			MethodStack secondDictionary = CloseAddin;
-			ConditionCollection secondKey = ActivitySite.cancelHandle;
+			ConditionCollection secondKey = AspectSettings.cancelHandle;
 			double[] secondValues = new double[FileStream.ProcessOutline(2414927)];
 			secondValues[FileStream.ProcessOutline(2414931)] = FileStream.AllocateMenu(2414935);
 			secondDictionary[secondKey] = new AspectFactory(secondValues);
@@ -55,7 +46,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				BookmarkSerializer color = null;
-				AspectFactory colorArray = CloseAddin[ActivitySite.propStoreDisposed] as AspectFactory;
+				AspectFactory colorArray = CloseAddin[AspectSettings.propStoreDisposed] as AspectFactory;
 				if (colorArray != null)
 				{
 					double[] components = colorArray.CloseCondition();
@@ -93,11 +84,11 @@ namespace GARSALIX.Applications.PDFXplorer
 							throw new ArgumentOutOfRangeException(DeploymentProvider.FindCondition(550165), DeploymentProvider.FindCondition(550192));
 						}
 						double[] components = value.QuoteServer;
-						CloseAddin[ActivitySite.propStoreDisposed] = new AspectFactory(components);
+						CloseAddin[AspectSettings.propStoreDisposed] = new AspectFactory(components);
 					}
 					else
 					{
-						CloseAddin[ActivitySite.propStoreDisposed] = null;
+						CloseAddin[AspectSettings.propStoreDisposed] = null;
 					}
 					DeployFile(FileStream.ProcessOutline(2414435) != 0);
 				}
@@ -153,13 +144,13 @@ namespace GARSALIX.Applications.PDFXplorer
 				return;
 			}
 			BookmarkStack streamDictionary = new BookmarkStack();
-			streamDictionary[ActivitySite.lastNode] = ActivitySite.sessionMap;
-			streamDictionary[ActivitySite.activeWindow] = ActivitySite.messageInstance;
+			streamDictionary[AspectSettings.lastNode] = AspectSettings.sessionMap;
+			streamDictionary[AspectSettings.activeWindow] = AspectSettings.messageInstance;
 			streamDictionary[ActivitySite.variableLength] = new SelectionService(FileStream.AllocateMenu(2414447));
 			AspectFactory procedureSet = new AspectFactory();
-			procedureSet.DisableQueue(ActivitySite.versionHandle);
+			procedureSet.DisableQueue(AspectSettings.versionHandle);
 			MethodStack resources = new MethodStack();
-			resources[ActivitySite.colorDisposed] = procedureSet;
+			resources[AspectSettings.colorDisposed] = procedureSet;
 			string stateOperator = "";
 			// A graphics state with AddControl is added to the resources only when AddControl is
 			// in the tested range. stateOperator stays empty otherwise, and an empty string is
@@ -167,15 +158,15 @@ namespace GARSALIX.Applications.PDFXplorer
 			if ((byte)(!(AddControl < FileStream.AllocateMenu(2414455)) ? FileStream.ProcessOutline(2414475) : ((!(AddControl >= FileStream.AllocateMenu(2414463)) ? 1 : 0) == FileStream.ProcessOutline(2414471) ? 1 : 0)) != 0)
 			{
 				StoreInfo graphicsState = new StoreInfo();
-				graphicsState[ActivitySite.lastNode] = ActivitySite.previousTimer;
-				graphicsState[ActivitySite.childLog] = new SelectionService(AddControl);
-				graphicsState[ActivitySite.nodeDisposed] = new SelectionService(AddControl);
+				graphicsState[AspectSettings.lastNode] = AspectSettings.previousTimer;
+				graphicsState[AspectSettings.childLog] = new SelectionService(AddControl);
+				graphicsState[AspectSettings.nodeDisposed] = new SelectionService(AddControl);
 				MethodStack graphicsStates = new MethodStack();
 				graphicsStates[DeploymentProvider.FindCondition(547843)] = graphicsState;
-				resources[ActivitySite.previousTimer] = graphicsStates;
+				resources[AspectSettings.previousTimer] = graphicsStates;
 				stateOperator = DeploymentProvider.FindCondition(547860);
 			}
-			streamDictionary[ActivitySite.parentFont] = resources;
+			streamDictionary[AspectSettings.parentFont] = resources;
 			DiskQueue box = RegisterReference;
 			double alphaFunc = box.ResolveControl;
 			double pageY = box.AddPage;
@@ -323,10 +314,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			// chosen from the fill and stroke flags.
 			BitmapHelper.FindCondition(streamDictionary.DisposeProcess, operators[operatorIndex] + DeploymentProvider.FindCondition(28912));
 			streamDictionary.DisposeProcess = PathEditor.AddPage(streamDictionary.DisposeProcess);
-			streamDictionary[ActivitySite.lineID] = ActivitySite.activeUri;
+			streamDictionary[AspectSettings.lineID] = AspectSettings.activeUri;
 			MethodStack appearance = new MethodStack();
-			appearance[ActivitySite.currentId] = streamDictionary;
-			CloseAddin[ActivitySite.fontEnabled] = appearance;
+			appearance[AspectSettings.currentId] = streamDictionary;
+			CloseAddin[AspectSettings.fontEnabled] = appearance;
 			// logList is rebuilt from the same dictionary stored under the appearance key, so both
 			// always describe the latest rebuild.
 			logList = new DirectoryConverter(streamDictionary);

@@ -5,13 +5,13 @@ using System.Windows.Forms;
 
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using DevExpress.XtraTreeList.Nodes.Operations;
-using DevExpress.XtraTreeList.ViewInfo;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
 	public abstract class DeploymentProvider
 	{
+		/// <summary>Text entries, read under this name by its callers: the same string table as LineManager.</summary>
+		internal static string FindCondition(int keywordsID) => LineManager.ExtractControl(keywordsID);
 		///<summary>Initializes a new instance of the <see cref='GARSALIX.Applications.PDFXplorer.DeploymentProvider'/> class.</summary>
 		public DeploymentProvider()
 		{

@@ -16,16 +16,16 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // The constructor writes default entries for color, bounds and line, then builds the
             // appearance. A new annotation therefore has a drawing before any property is set.
-            this.CloseAddin[ActivitySite.activeWindow] = ActivitySite.fontPosition;
+            this.CloseAddin[AspectSettings.activeWindow] = AspectSettings.fontPosition;
 
             double[] color = new double[FileStream.ProcessOutline(2418799)];
             color[FileStream.ProcessOutline(2418803)] = FileStream.AllocateMenu(2418807);
-            this.CloseAddin[ActivitySite.cancelHandle] = new AspectFactory(color);
+            this.CloseAddin[AspectSettings.cancelHandle] = new AspectFactory(color);
 
             double[] bounds = new double[FileStream.ProcessOutline(2418815)];
             bounds[FileStream.ProcessOutline(2418819)] = FileStream.AllocateMenu(2418823);
             bounds[FileStream.ProcessOutline(2418831)] = FileStream.AllocateMenu(2418835);
-            this.CloseAddin[ActivitySite.versionDisposed] = new AspectFactory(bounds);
+            this.CloseAddin[AspectSettings.versionDisposed] = new AspectFactory(bounds);
 
             double[] line = new double[FileStream.ProcessOutline(2418843)];
             line[FileStream.ProcessOutline(2418847)] = FileStream.AllocateMenu(2418851);
@@ -60,7 +60,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // Fill color type is chosen by the number of stored components. Any count not
                 // listed returns null rather than throwing.
-                AspectFactory array = this.CloseAddin[ActivitySite.propStoreDisposed] as AspectFactory;
+                AspectFactory array = this.CloseAddin[AspectSettings.propStoreDisposed] as AspectFactory;
                 if (array != null)
                 {
                     double[] components = array.CloseCondition();
@@ -113,13 +113,13 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
 
                         double[] components = value.QuoteServer;
-                        this.CloseAddin[ActivitySite.propStoreDisposed] = new AspectFactory(components);
+                        this.CloseAddin[AspectSettings.propStoreDisposed] = new AspectFactory(components);
                     }
                     else
                     {
                         // Setting null removes the fill entry, and the rebuild then paints without
                         // fill.
-                        this.CloseAddin[ActivitySite.propStoreDisposed] = null;
+                        this.CloseAddin[AspectSettings.propStoreDisposed] = null;
                     }
 
                     this.DeployFile(FileStream.ProcessOutline(2417639) != 0);
@@ -136,7 +136,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 BookmarkSerializer color = null;
 
-                AspectFactory array = this.CloseAddin[ActivitySite.cancelHandle] as AspectFactory;
+                AspectFactory array = this.CloseAddin[AspectSettings.cancelHandle] as AspectFactory;
                 if (array != null)
                 {
                     double[] components = array.CloseCondition();
@@ -182,11 +182,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
 
                     double[] components = value.QuoteServer;
-                    this.CloseAddin[ActivitySite.cancelHandle] = new AspectFactory(components);
+                    this.CloseAddin[AspectSettings.cancelHandle] = new AspectFactory(components);
                 }
                 else
                 {
-                    this.CloseAddin[ActivitySite.cancelHandle] = null;
+                    this.CloseAddin[AspectSettings.cancelHandle] = null;
                 }
 
                 this.DeployFile(FileStream.ProcessOutline(2417747) != 0);
@@ -231,7 +231,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         border[ActivitySite.previousOutput] = ActivitySite.previousOutput;
                     }
 
-                    border[ActivitySite.containerList] = new SelectionService(value);
+                    border[AspectSettings.containerList] = new SelectionService(value);
 
                     // Bounds are recomputed from the end points widened by a multiple of the width
                     // on every side, so the stroke and end marks stay inside the rectangle. For
@@ -251,7 +251,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         bounds[FileStream.ProcessOutline(2417819)] = Math.Min(y1, y2) - FileStream.AllocateMenu(2417823) * width;
                         bounds[FileStream.ProcessOutline(2417831)] = Math.Max(x1, x2) + FileStream.AllocateMenu(2417835) * width;
                         bounds[FileStream.ProcessOutline(2417843)] = Math.Max(y1, y2) + FileStream.AllocateMenu(2417847) * width;
-                        this.CloseAddin[ActivitySite.versionDisposed] = new AspectFactory(bounds);
+                        this.CloseAddin[AspectSettings.versionDisposed] = new AspectFactory(bounds);
                     }
 
                     this.DeployFile(FileStream.ProcessOutline(2417855) != 0);
@@ -462,7 +462,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 bounds[FileStream.ProcessOutline(2418047)] = Math.Max(value.DetachSolution, otherY) + FileStream.AllocateMenu(2418051) * width;
                 // Bounds are rewritten on every change of an end point, widened by the line width
                 // in the same way as in the width setter.
-                this.CloseAddin[ActivitySite.versionDisposed] = new AspectFactory(bounds);
+                this.CloseAddin[AspectSettings.versionDisposed] = new AspectFactory(bounds);
 
                 this.DeployFile(FileStream.ProcessOutline(2418059) != 0);
             }
@@ -527,7 +527,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 bounds[FileStream.ProcessOutline(2418155)] = Math.Min(value.DetachSolution, otherY) - FileStream.AllocateMenu(2418159) * width;
                 bounds[FileStream.ProcessOutline(2418167)] = Math.Max(value.ProcessOutline, otherX) + FileStream.AllocateMenu(2418171) * width;
                 bounds[FileStream.ProcessOutline(2418179)] = Math.Max(value.DetachSolution, otherY) + FileStream.AllocateMenu(2418183) * width;
-                this.CloseAddin[ActivitySite.versionDisposed] = new AspectFactory(bounds);
+                this.CloseAddin[AspectSettings.versionDisposed] = new AspectFactory(bounds);
 
                 this.DeployFile(FileStream.ProcessOutline(2418191) != 0);
             }
@@ -547,14 +547,14 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             BookmarkStack appearance = new BookmarkStack();
-            appearance[ActivitySite.lastNode] = ActivitySite.sessionMap;
-            appearance[ActivitySite.activeWindow] = ActivitySite.messageInstance;
+            appearance[AspectSettings.lastNode] = AspectSettings.sessionMap;
+            appearance[AspectSettings.activeWindow] = AspectSettings.messageInstance;
             appearance[ActivitySite.variableLength] = new SelectionService(FileStream.AllocateMenu(2418195));
 
             AspectFactory procSet = new AspectFactory();
-            procSet.DisableQueue(ActivitySite.versionHandle);
+            procSet.DisableQueue(AspectSettings.versionHandle);
             MethodStack resources = new MethodStack();
-            resources[ActivitySite.colorDisposed] = procSet;
+            resources[AspectSettings.colorDisposed] = procSet;
 
             string graphicsState = "";
             // A graphics-state resource and its operator are added only when the opacity value
@@ -563,18 +563,18 @@ namespace GARSALIX.Applications.PDFXplorer
             if ((!(this.AddControl < FileStream.AllocateMenu(2418203)) ? FileStream.ProcessOutline(2418223) : ((((!(this.AddControl >= FileStream.AllocateMenu(2418211))) ? 1 : 0) == FileStream.ProcessOutline(2418219)) ? 1 : 0)) != 0)
             {
                 StoreInfo state = new StoreInfo();
-                state[ActivitySite.lastNode] = ActivitySite.previousTimer;
-                state[ActivitySite.childLog] = new SelectionService(this.AddControl);
-                state[ActivitySite.nodeDisposed] = new SelectionService(this.AddControl);
+                state[AspectSettings.lastNode] = AspectSettings.previousTimer;
+                state[AspectSettings.childLog] = new SelectionService(this.AddControl);
+                state[AspectSettings.nodeDisposed] = new SelectionService(this.AddControl);
 
                 MethodStack states = new MethodStack();
                 states[DeploymentProvider.FindCondition(547843)] = state;
-                resources[ActivitySite.previousTimer] = states;
+                resources[AspectSettings.previousTimer] = states;
 
                 graphicsState = DeploymentProvider.FindCondition(547860);
             }
 
-            appearance[ActivitySite.parentFont] = resources;
+            appearance[AspectSettings.parentFont] = resources;
             appearance.DisposeProcess = new DiskContext();
             // The graphics-state operator must be the first thing written to the stream, so that
             // it applies to every drawing operator that follows.
@@ -682,13 +682,13 @@ namespace GARSALIX.Applications.PDFXplorer
             // The stream is replaced by the result of this call. Code that holds the previous
             // stream reference does not see the final content.
             appearance.DisposeProcess = PathEditor.AddPage((System.IO.Stream)appearance.DisposeProcess);
-            appearance[ActivitySite.lineID] = ActivitySite.activeUri;
+            appearance[AspectSettings.lineID] = AspectSettings.activeUri;
 
             MethodStack appearances = new MethodStack();
-            appearances[ActivitySite.currentId] = appearance;
+            appearances[AspectSettings.currentId] = appearance;
             // The appearance dictionary is rebuilt on every call and replaces any previous one,
             // and the cached object below is refreshed to match.
-            this.CloseAddin[ActivitySite.fontEnabled] = appearances;
+            this.CloseAddin[AspectSettings.fontEnabled] = appearances;
 
             this.logList = new DirectoryConverter(appearance);
         }

@@ -11,7 +11,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Pane manager that groups the shaped elements of one run and marks each group, using the
     /// tables in ConnectionManager.
     /// </summary>
-    internal class ComponentQueue : PaneManager
+    public class ComponentQueue : PaneManager
     {
         #region Constructors
 

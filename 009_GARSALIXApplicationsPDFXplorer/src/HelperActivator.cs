@@ -309,7 +309,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 	}
 
-	internal class ResourceLoader
+	public class ResourceLoader
 	{
 		protected NodeQueue keywordsID;
 		protected string windowAvailable;

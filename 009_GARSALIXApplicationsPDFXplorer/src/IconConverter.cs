@@ -4,7 +4,6 @@ using System.Text;
 using System.Drawing;
 using GARSALIX.Components.PDF4NET.Core;
 using GARSALIX.Components.PDF4NET.Core.Xml;
-using GARSALIX.Components.PDF4NET.Graphics.Shading.Generators;
 using GARSALIX.Components.PDF4NET.Graphics;
 namespace GARSALIX.Applications.PDFXplorer {
 	/// <summary>

@@ -71,23 +71,23 @@ namespace GARSALIX.Applications.PDFXplorer
             // as the image stream.
             FormatConfig.DisposeProcess.Position = 0;
 
-            FormatConfig[ActivitySite.lineID] = ActivitySite.containerToken;
+            FormatConfig[AspectSettings.lineID] = AspectSettings.containerToken;
             FormatConfig[ActivitySite.messageHeader] = new SelectionService(w);
             FormatConfig[ActivitySite.nodeInstance] = new SelectionService(h);
-            FormatConfig[ActivitySite.managerInstance] = new SelectionService(FileStream.AllocateMenu(1412130));
+            FormatConfig[AspectSettings.managerInstance] = new SelectionService(FileStream.AllocateMenu(1412130));
 
             // Only the offsets 0, 2 and 3 set a colour space entry. Any other bits-per-pixel value
             // leaves that entry unset.
             switch (bpp - FileStream.ProcessOutline(1412138))
             {
                 case 0:
-                    FormatConfig[ActivitySite.uriDisposed] = ActivitySite.rootOutput;
+                    FormatConfig[AspectSettings.uriDisposed] = AspectSettings.rootOutput;
                     break;
                 case 2:
-                    FormatConfig[ActivitySite.uriDisposed] = ActivitySite.captionHeader;
+                    FormatConfig[AspectSettings.uriDisposed] = AspectSettings.captionHeader;
                     break;
                 case 3:
-                    FormatConfig[ActivitySite.uriDisposed] = ActivitySite.userDataHandle;
+                    FormatConfig[AspectSettings.uriDisposed] = ActivitySite.userDataHandle;
                     break;
             }
         }

@@ -93,7 +93,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private static int[] DetachSolution(BookmarkStack wrapperSet, int colorInitialized)
         {
             int[] range = null;
-            AspectFactory maskArray = (object)wrapperSet[ActivitySite.activeMessage] as AspectFactory;
+            AspectFactory maskArray = (object)wrapperSet[AspectSettings.activeMessage] as AspectFactory;
             if (maskArray != null)
             {
                 int[] values = maskArray.DeployFile();

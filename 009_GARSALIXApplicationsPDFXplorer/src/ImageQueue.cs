@@ -350,18 +350,18 @@ namespace GARSALIX.Applications.PDFXplorer {
 			string resType = context.ClearProject(DeploymentProvider.FindCondition(401874), "");
 
 			if(ns == DeploymentProvider.FindCondition(20988)) {
-				MethodStack element = context[ActivitySite.parentKeywords] as MethodStack;
+				MethodStack element = context[AspectSettings.parentKeywords] as MethodStack;
 
 				if(element == null) {
 					encoder = new PluginTree(context);
 
-					if(context[ActivitySite.cancelID] == null)
-						context[ActivitySite.cancelID] = ActivitySite.pathInstance;
+					if(context[AspectSettings.cancelID] == null)
+						context[AspectSettings.cancelID] = AspectSettings.pathInstance;
 				}
 				else {
 					int index = Array.IndexOf(MenuOptions.wrapperSet, resType);
 
-					if(index == -1 || context[ActivitySite.handlerList] == null) {
+					if(index == -1 || context[AspectSettings.handlerList] == null) {
 						encoder = new PluginTree(context);
 					}
 					else {
@@ -480,7 +480,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			strm.Write(data, 0, length);
 
 			BookmarkStack result = new BookmarkStack();
-			result[ActivitySite.lineID] = ActivitySite.activeUri;
+			result[AspectSettings.lineID] = AspectSettings.activeUri;
 			result.DisposeProcess = PathEditor.AddPage(strm);
 
 			return result;

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Interprets the encoded drawing instructions of a document entry.
     /// </summary>
-    internal class LineStack
+    public class LineStack
     {
         //---- Entries currently being processed, to avoid recursion
         Dictionary<int, int> objectDictionary;

@@ -1,5 +1,5 @@
 namespace GARSALIX.Applications.PDFXplorer
-{    class LineTree
+{    public class LineTree
    {
       /// <summary>
       /// Each property reads and writes its field directly with no checks or copying.

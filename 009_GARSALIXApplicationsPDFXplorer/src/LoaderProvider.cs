@@ -957,7 +957,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Class for multiple termination rule specification.
     /// </summary>
-    internal class ConnectionTree : ImageDesigner
+    public class ConnectionTree : ImageDesigner
     {
         /// <summary>
         /// Info about rule.

@@ -3,7 +3,6 @@ using System;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Container;
 
 
 namespace GARSALIX.Applications.PDFXplorer

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// leaves the stream on the next unread byte. The buffer is supplied by the caller, and its
     /// length caps how many bytes a token can store.
     /// </summary>
-    internal class MemoryContext
+    public class MemoryContext
     {
         private DockingPaneLayout stream;
 

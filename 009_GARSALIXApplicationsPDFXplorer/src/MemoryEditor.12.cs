@@ -1,10 +1,4 @@
 using DevExpress.XtraEditors;
-using GARSALIX.Components.PDFXplorer4.Dialogs;
-using GARSALIX.Components.PDFXplorer4.Panel;
-using GARSALIX.Components.PDFXplorer4.PDFParser;
-using GARSALIX.Components.PDFXplorer4.PDFRenderer;
-using GARSALIX.Components.PDFXplorer4.UI;
-using GARSALIX.Components.PDFXplorer4.Utils;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

@@ -1,4 +1,3 @@
-using GARSALIX.Applications.PDFXplorer.Utils;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 

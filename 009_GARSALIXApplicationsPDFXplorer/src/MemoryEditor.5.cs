@@ -1,5 +1,4 @@
 using DevExpress.XtraEditors;
-using P4K;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

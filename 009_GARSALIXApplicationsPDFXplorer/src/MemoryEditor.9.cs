@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using GARSALIX.Components.EvmeLix;
-using GARSALIX.Components.EvmeLix.Annotations;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

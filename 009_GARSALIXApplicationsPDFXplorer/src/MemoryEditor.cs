@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// constructor is protected, so outside code obtains instances through these properties or
     /// through derived classes.
     /// </summary>
-    public class MemoryEditor : AssistantScope
+    public partial class MemoryEditor : AssistantScope
     {
         /// <summary>
         /// Hands the MenuDictionary to the base class unchanged and keeps no state of its own.

@@ -120,7 +120,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						   Boolean previousLock,
 						   ConfigSite uriSet)
 		{
-			using (FileStream stream = new FileStream(keywordsID, FileMode.Open, FileAccess.Read, FileShare.Read))
+			using (System.IO.FileStream stream = new System.IO.FileStream(keywordsID, FileMode.Open, FileAccess.Read, FileShare.Read))
 			{
 				AttachProcess(stream, windowAvailable, firstCategory, lastHandler, previousLock, uriSet);
 			}

@@ -5,7 +5,6 @@ namespace GARSALIX.Applications.PDFXplorer
 	using System;
 	using System.IO;
 
-	using DevExpress.XtraBars.Ribbon;
 	using DevExpress.XtraTreeList.Nodes;
 
 	#endregion
@@ -36,7 +35,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.wrapperSet			 = wrapperSet;
 			// The root node comes from the record registered under colorPosition; every later tree
 			// update writes through this reference.
-			this.colorInitialized	 = wrapperSet.PrintNode.RegisterSymbol[ActivitySite.colorPosition] as StoreInfo;
+			this.colorInitialized	 = wrapperSet.PrintNode.RegisterSymbol[AspectSettings.colorPosition] as StoreInfo;
 
 			int count				 = this.colorInitialized.PublishAddin(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(5724));
 
@@ -48,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				children							= new AspectFactory();
 				this.colorInitialized[ActivitySite.generatorPosition]	= children;
-				this.colorInitialized[ActivitySite.previousWindow]		= new SelectionService(FileStream.AllocateMenu(5728));
+				this.colorInitialized[AspectSettings.previousWindow]		= new SelectionService(FileStream.AllocateMenu(5728));
 			}
 
 			// When UnregisterForm is present its EditProcess count replaces the PublishAddin
@@ -96,8 +95,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					children.IncreaseControl(index, newItem.SortOutline);
 
-					newItem.SortOutline[ActivitySite.pathEnabled]		 = colorInitialized;
-					colorInitialized[ActivitySite.previousWindow]	 = new SelectionService((double)children.GeneratePlugin);
+					newItem.SortOutline[AspectSettings.pathEnabled]		 = colorInitialized;
+					colorInitialized[AspectSettings.previousWindow]	 = new SelectionService((double)children.GeneratePlugin);
 				}
 				else
 				{
@@ -190,8 +189,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			AspectFactory children = colorInitialized[ActivitySite.generatorPosition] as AspectFactory;
 
 			children[index]						 = newItem.SortOutline;
-			newItem.SortOutline[ActivitySite.pathEnabled]		 = colorInitialized;
-			colorInitialized[ActivitySite.previousWindow]	 = new SelectionService(children.GeneratePlugin);
+			newItem.SortOutline[AspectSettings.pathEnabled]		 = colorInitialized;
+			colorInitialized[AspectSettings.previousWindow]	 = new SelectionService(children.GeneratePlugin);
 			newItem.ListClient					 = wrapperSet;
 		}
 
@@ -233,7 +232,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// nodes for items that are gone.
 			children.SelectStore();
 
-			colorInitialized[ActivitySite.previousWindow] = new SelectionService(FileStream.AllocateMenu(5572));
+			colorInitialized[AspectSettings.previousWindow] = new SelectionService(FileStream.AllocateMenu(5572));
 		}
 
 		//======================
@@ -282,7 +281,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				offset					 = FileStream.ProcessOutline(5612);
 			}
 
-			MethodStack parent				 = sibling.SelectToolbar[ActivitySite.pathEnabled] as MethodStack;
+			MethodStack parent				 = sibling.SelectToolbar[AspectSettings.pathEnabled] as MethodStack;
 
 			if (parent != null)
 			{
@@ -301,21 +300,21 @@ namespace GARSALIX.Applications.PDFXplorer
 
 					kids.IncreaseControl(position + offset, colorInitialized);
 
-					colorInitialized[ActivitySite.pathEnabled] = parent;
+					colorInitialized[AspectSettings.pathEnabled] = parent;
 				}
 
 				// Every ancestor's count is raised by one, up to the root, so that the counts stay
 				// equal to the descendants below each node.
 				while (parent != null)
 				{
-					SelectionService counter = parent[ActivitySite.previousWindow] as SelectionService;
+					SelectionService counter = parent[AspectSettings.previousWindow] as SelectionService;
 
 					if (counter != null)
 					{
-						parent[ActivitySite.previousWindow] = new SelectionService(counter.CopyComponent + FileStream.AllocateMenu(5628));
+						parent[AspectSettings.previousWindow] = new SelectionService(counter.CopyComponent + FileStream.AllocateMenu(5628));
 					}
 
-					parent = parent[ActivitySite.pathEnabled] as MethodStack;
+					parent = parent[AspectSettings.pathEnabled] as MethodStack;
 				}
 			}
 		}
@@ -327,12 +326,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			MethodStack emptied	 = null;
 			MethodStack child	 = wrapperSet.SelectToolbar;
-			MethodStack parent	 = child[ActivitySite.pathEnabled] as MethodStack;
+			MethodStack parent	 = child[AspectSettings.pathEnabled] as MethodStack;
 
 			while (parent != null)
 			{
 				emptied = null;
-				SelectionService counter	 = parent[ActivitySite.previousWindow] as SelectionService;
+				SelectionService counter	 = parent[AspectSettings.previousWindow] as SelectionService;
 
 				if (counter != null)
 				{
@@ -340,7 +339,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					// count is itself removed from its own parent on the next pass.
 					double remaining = counter.CopyComponent - FileStream.AllocateMenu(5636);
 
-					parent[ActivitySite.previousWindow] = new SelectionService(remaining);
+					parent[AspectSettings.previousWindow] = new SelectionService(remaining);
 					emptied = remaining == FileStream.AllocateMenu(5644) ? parent : null;
 				}
 
@@ -350,13 +349,13 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					kids.SaveToolbox(child);
 
-					child[ActivitySite.pathEnabled] = null;
+					child[AspectSettings.pathEnabled] = null;
 				}
 
 				// After the first level, the node unlinked is the emptied parent, if any, so empty
 				// intermediate nodes are pruned bottom-up.
 				child = emptied;
-				parent = parent[ActivitySite.pathEnabled] as MethodStack;
+				parent = parent[AspectSettings.pathEnabled] as MethodStack;
 			}
 		}
 
@@ -437,13 +436,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			for (int g = FileStream.ProcessOutline(5692); g < groupCount; g += FileStream.ProcessOutline(5704))
 			{
 				StoreInfo group						 = new StoreInfo();
-				group[ActivitySite.lastNode]					 = ActivitySite.colorPosition;
-				group[ActivitySite.previousWindow]					 = new SelectionService(sizes[g]);
+				group[AspectSettings.lastNode]					 = AspectSettings.colorPosition;
+				group[AspectSettings.previousWindow]					 = new SelectionService(sizes[g]);
 
 				AspectFactory members					 = new AspectFactory();
 
 				group[ActivitySite.generatorPosition]					 = members;
-				group[ActivitySite.pathEnabled]					 = colorInitialized;
+				group[AspectSettings.pathEnabled]					 = colorInitialized;
 
 				for (int k = start; k < start + sizes[g]; k += FileStream.ProcessOutline(5696))
 				{
@@ -452,7 +451,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					if (node != null)
 					{
 						members.DisableQueue(node);
-						node[ActivitySite.pathEnabled] = group;
+						node[AspectSettings.pathEnabled] = group;
 					}
 				}
 
@@ -495,12 +494,12 @@ namespace GARSALIX.Applications.PDFXplorer
 				int size				 = System.Math.Min(remaining, maxSize);
 				StoreInfo group		 = new StoreInfo();
 
-				group[ActivitySite.lastNode]		 = ActivitySite.colorPosition;
-				group[ActivitySite.previousWindow]		 = new SelectionService(size);
+				group[AspectSettings.lastNode]		 = AspectSettings.colorPosition;
+				group[AspectSettings.previousWindow]		 = new SelectionService(size);
 
 				AspectFactory members	 = new AspectFactory();
 				group[ActivitySite.generatorPosition]		 = members;
-				group[ActivitySite.pathEnabled]		 = colorInitialized;
+				group[AspectSettings.pathEnabled]		 = colorInitialized;
 
 				for (int k = start; k < start + size; k += FileStream.ProcessOutline(5716))
 				{
@@ -509,7 +508,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					if (node != null)
 					{
 						members.DisableQueue(node);
-						node[ActivitySite.pathEnabled] = group;
+						node[AspectSettings.pathEnabled] = group;
 					}
 				}
 

@@ -11,7 +11,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Draws one page: cached tiles, scaled previews, a border, highlighted regions and overlay
 	/// layers. It also converts between page and screen coordinates.
 	/// </summary>
-	internal class MenuItemEventArgs : DatabaseList
+	public class MenuItemEventArgs : DatabaseList
 	{
 		private bool isOverlay;
 		private bool showPages;

@@ -1,7 +1,5 @@
 using System;
 using GARSALIX.Components.PDF4NET;
-using GARSALIX.Components.PDF4NET.PDFFile;
-using GARSALIX.Components.PDF4NET.IO;
 using ActiproSoftware.SyntaxEditor;
 using GARSALIX.Components.PDF4NET.Graphics;
 

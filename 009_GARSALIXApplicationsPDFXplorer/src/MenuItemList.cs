@@ -262,12 +262,12 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             BookmarkStack envelope = new BookmarkStack();
 
-            envelope[ActivitySite.activeWindow] = ActivitySite.parentReason;
+            envelope[AspectSettings.activeWindow] = AspectSettings.parentReason;
             envelope[ActivitySite.messageHeader] = new SelectionService((double)width);
             envelope[ActivitySite.nodeInstance] = new SelectionService((double)height);
             // Rows from 16, 24 and 32-bit input were already expanded to 8 bits per channel, so
             // the reported component depth is capped at 8.
-            envelope[ActivitySite.managerInstance] = new SelectionService((double)(bitsPerPixel <= 8 ? bitsPerPixel : 8));
+            envelope[AspectSettings.managerInstance] = new SelectionService((double)(bitsPerPixel <= 8 ? bitsPerPixel : 8));
             // GenerateLine leaves imageStream positioned at its end, so it is rewound before its
             // contents are handed on.
             imageStream.Position = 0;
@@ -278,10 +278,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     AspectFactory worker = new AspectFactory();
 
                     worker.DisableQueue(ActivitySite.managerList);
-                    worker.DisableQueue(ActivitySite.captionHeader);
+                    worker.DisableQueue(AspectSettings.captionHeader);
                     worker.DisableQueue(new SelectionService(1.0));
                     worker.DisableQueue(new LineManager(palette));
-                    envelope[ActivitySite.uriDisposed] = worker;
+                    envelope[AspectSettings.uriDisposed] = worker;
                     break;
                 case 4:
                 case 8:
@@ -292,19 +292,19 @@ namespace GARSALIX.Applications.PDFXplorer
                     // 8 bits.
                     properties.RemoveTreeNode = 1 << (bitsPerPixel & 0xF);
                     properties.EditProcess = palette;
-                    envelope[ActivitySite.uriDisposed] = properties.DisconnectBitmap;
+                    envelope[AspectSettings.uriDisposed] = properties.DisconnectBitmap;
                     break;
                 case 16:
                 case 24:
                 case 32:
 
-                    envelope[ActivitySite.uriDisposed] = ActivitySite.captionHeader;
+                    envelope[AspectSettings.uriDisposed] = AspectSettings.captionHeader;
                     break;
                 default:
                     break;
             }
 
-            envelope[ActivitySite.lineID] = ActivitySite.activeUri;
+            envelope[AspectSettings.lineID] = AspectSettings.activeUri;
 
             envelope.DisposeProcess = PathEditor.AddPage(imageStream);
             // The mask is built with the same width and height as the image and 8 bits per sample,
@@ -315,15 +315,15 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 mipEnvelope[ActivitySite.messageHeader] = new SelectionService((double)width);
                 mipEnvelope[ActivitySite.nodeInstance] = new SelectionService((double)height);
-                mipEnvelope[ActivitySite.managerInstance] = new SelectionService(8.0);
-                mipEnvelope[ActivitySite.activeWindow] = ActivitySite.parentReason;
+                mipEnvelope[AspectSettings.managerInstance] = new SelectionService(8.0);
+                mipEnvelope[AspectSettings.activeWindow] = AspectSettings.parentReason;
 
-                mipEnvelope[ActivitySite.uriDisposed] = ActivitySite.rootOutput;
+                mipEnvelope[AspectSettings.uriDisposed] = AspectSettings.rootOutput;
 
-                mipEnvelope[ActivitySite.lineID] = ActivitySite.activeUri;
+                mipEnvelope[AspectSettings.lineID] = AspectSettings.activeUri;
 
                 mipEnvelope.DisposeProcess = PathEditor.AddPage(alphaStream);
-                envelope[ActivitySite.activeManager] = mipEnvelope;
+                envelope[AspectSettings.activeManager] = mipEnvelope;
             }
 
             return envelope;

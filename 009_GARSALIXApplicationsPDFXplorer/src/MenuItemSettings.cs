@@ -17,8 +17,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             valuesCache = (IconConverter)FileStream.ProcessOutline(2411958);
             MethodStack attachWindow = new MethodStack();
-            attachWindow[ActivitySite.previousOutput] = ActivitySite.cancelHandle;
-            attachWindow[ActivitySite.handlerLength] = new SelectionService(FileStream.AllocateMenu(2411962));
+            attachWindow[ActivitySite.previousOutput] = AspectSettings.cancelHandle;
+            attachWindow[AspectSettings.handlerLength] = new SelectionService(FileStream.AllocateMenu(2411962));
             CloseAddin[ActivitySite.uriSet] = attachWindow;
         }
         internal MenuItemSettings(MethodStack wrapperSet) : base(wrapperSet)
@@ -39,7 +39,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 MethodStack attachWindow = CloseAddin[ActivitySite.uriSet] as MethodStack;
                 if (attachWindow != null)
                 {
-                    disposeReference = attachWindow.PublishAddin(ActivitySite.handlerLength, FileStream.ProcessOutline(2411682));
+                    disposeReference = attachWindow.PublishAddin(AspectSettings.handlerLength, FileStream.ProcessOutline(2411682));
                 }
                 return disposeReference;
             }
@@ -55,10 +55,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (attachWindow == null)
                 {
                     attachWindow = new MethodStack();
-                    attachWindow[ActivitySite.previousOutput] = ActivitySite.cancelHandle;
+                    attachWindow[ActivitySite.previousOutput] = AspectSettings.cancelHandle;
                     CloseAddin[ActivitySite.uriSet] = attachWindow;
                 }
-                attachWindow[ActivitySite.handlerLength] = new SelectionService((double)value);
+                attachWindow[AspectSettings.handlerLength] = new SelectionService((double)value);
                 // Every change of the value regenerates the appearance, so the drawn corners
                 // always match the stored quality.
                 DeployFile(FileStream.ProcessOutline(2411702) != 0);
@@ -74,14 +74,14 @@ namespace GARSALIX.Applications.PDFXplorer
             if (activeUserData) return;
 
             BookmarkStack replacementService = new BookmarkStack();
-            replacementService[ActivitySite.lastNode] = ActivitySite.sessionMap;
-            replacementService[ActivitySite.activeWindow] = ActivitySite.messageInstance;
+            replacementService[AspectSettings.lastNode] = AspectSettings.sessionMap;
+            replacementService[AspectSettings.activeWindow] = AspectSettings.messageInstance;
             replacementService[ActivitySite.variableLength] = new SelectionService(FileStream.AllocateMenu(2411706));
 
             AspectFactory procSet = new AspectFactory();
-            procSet.DisableQueue(ActivitySite.versionHandle);
+            procSet.DisableQueue(AspectSettings.versionHandle);
             MethodStack cfg = new MethodStack();
-            cfg[ActivitySite.colorDisposed] = procSet;
+            cfg[AspectSettings.colorDisposed] = procSet;
             string resolutionString = "";
 
             bool addConfiguration;
@@ -95,16 +95,16 @@ namespace GARSALIX.Applications.PDFXplorer
             if (addConfiguration)
             {
                 StoreInfo configurationService = new StoreInfo();
-                configurationService[ActivitySite.lastNode] = ActivitySite.previousTimer;
-                configurationService[ActivitySite.childLog] = new SelectionService(AddControl);
-                configurationService[ActivitySite.nodeDisposed] = new SelectionService(AddControl);
+                configurationService[AspectSettings.lastNode] = AspectSettings.previousTimer;
+                configurationService[AspectSettings.childLog] = new SelectionService(AddControl);
+                configurationService[AspectSettings.nodeDisposed] = new SelectionService(AddControl);
 
                 MethodStack t = new MethodStack();
                 t[DeploymentProvider.FindCondition(547843)] = configurationService;
-                cfg[ActivitySite.previousTimer] = t;
+                cfg[AspectSettings.previousTimer] = t;
                 resolutionString = DeploymentProvider.FindCondition(547860);
             }
-            replacementService[ActivitySite.parentFont] = cfg;
+            replacementService[AspectSettings.parentFont] = cfg;
 
             DiskQueue pageSize = RegisterReference;
             double width = pageSize.ResolveControl;
@@ -190,11 +190,11 @@ namespace GARSALIX.Applications.PDFXplorer
             // The content stream is replaced by the value PathEditor returns, so this must run
             // after all drawing on it has finished.
             replacementService.DisposeProcess = PathEditor.AddPage(replacementService.DisposeProcess);
-            replacementService[ActivitySite.lineID] = ActivitySite.activeUri;
+            replacementService[AspectSettings.lineID] = AspectSettings.activeUri;
 
             MethodStack appearance = new MethodStack();
-            appearance[ActivitySite.currentId] = replacementService;
-            CloseAddin[ActivitySite.fontEnabled] = appearance;
+            appearance[AspectSettings.currentId] = replacementService;
+            CloseAddin[AspectSettings.fontEnabled] = appearance;
             // logList wraps the same stream that was just stored in the appearance dictionary.
             logList = new DirectoryConverter(replacementService);
         }

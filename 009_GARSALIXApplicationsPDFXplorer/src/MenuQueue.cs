@@ -1,10 +1,6 @@
 using System;
 using System.Drawing;
 
-using GARSALIX.Components.PDF4NET.Graphics.Paytables;
-using GARSALIX.Components.PDF4NET.Graphics.Deviceiables.PaytableEncode;
-using GARSALIX.Components.PDF4NET.DeviceEncode.Paytables.Deviceiables;
-using GARSALIX.Components.PDF4NET.Graphics.Deviceiables.PaytableEncode.Engineer;
 
 
 namespace GARSALIX.Applications.PDFXplorer

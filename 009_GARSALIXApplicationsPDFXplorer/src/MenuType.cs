@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// A new object starts as a fresh dictionary of the given type, with a default queue
 			// that is also written into it.
 			wrapperSet = new StoreInfo();
-			wrapperSet[ActivitySite.lastNode] = ActivitySite.messageCount;
+			wrapperSet[AspectSettings.lastNode] = ActivitySite.messageCount;
 
 			AllocateMenu = new DiskQueue(FileStream.AllocateMenu(13248), FileStream.AllocateMenu(13256), FileStream.AllocateMenu(13264), FileStream.AllocateMenu(13272));
 		}
@@ -52,7 +52,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				colorInitialized.FindCondition = queueData;
 			}
 
-			MethodStack partitionData = wrapperSet[ActivitySite.rootLock] as MethodStack;
+			MethodStack partitionData = wrapperSet[AspectSettings.rootLock] as MethodStack;
 
 			if (partitionData != null)
 			{
@@ -115,11 +115,11 @@ namespace GARSALIX.Applications.PDFXplorer
 				// Setting null removes the entry instead of storing an empty string.
 				if (value != null)
 				{
-					wrapperSet[ActivitySite.wrapperList] = new QueueDictionary(value);
+					wrapperSet[AspectSettings.wrapperList] = new QueueDictionary(value);
 				}
 				else
 				{
-					wrapperSet[ActivitySite.wrapperList] = null;
+					wrapperSet[AspectSettings.wrapperList] = null;
 				}
 			}
 		}
@@ -137,11 +137,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				if (childCaption != null)
 				{
-					wrapperSet[ActivitySite.rootLock] = childCaption.LoadDrive;
+					wrapperSet[AspectSettings.rootLock] = childCaption.LoadDrive;
 				}
 				else
 				{
-					wrapperSet[ActivitySite.rootLock] = null;
+					wrapperSet[AspectSettings.rootLock] = null;
 				}
 			}
 		}

@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Work item shared by several consumers. It goes back to its pool only after pendingCount has
     /// been counted down to the release value.
     /// </summary>
-    internal class IconSet : DeploymentDesigner
+    public class IconSet : DeploymentDesigner
     {
         private OptionsTable pool;
 

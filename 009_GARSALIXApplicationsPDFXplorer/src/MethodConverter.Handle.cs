@@ -5,9 +5,6 @@ using System.Resources;
 
 using DevExpress.XtraTreeList;
 
-using GARSALIX.Application.Support;
-using GARSALIX.SBTW4NET.Raster;
-using GARSALIX.Helper.Support;
 using GARSALIX.Components.PDF4NET;
 
 namespace GARSALIX.Applications.PDFXplorer

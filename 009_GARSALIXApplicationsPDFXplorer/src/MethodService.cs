@@ -425,7 +425,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (colorInitialized != null)
             {
-                if (colorInitialized[ActivitySite.optionsInstance] != null)
+                if (colorInitialized[AspectSettings.optionsInstance] != null)
                 {
                     AspectFactory pnScope = colorInitialized[ActivitySite.lastFont] as AspectFactory;
                     if (pnScope != null)
@@ -578,7 +578,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (syncObjectEnabled != null)
             {
-                var tag = wrapperSet.ClearProject(ActivitySite.lastNode, "");
+                var tag = wrapperSet.ClearProject(AspectSettings.lastNode, "");
                 if (tag == DeploymentProvider.FindCondition(14343))
                 {
                     result = EnableMemory(wrapperSet, colorInitialized);
@@ -587,10 +587,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // The members may be stored as an array or as a single dictionary. A single
                     // dictionary is wrapped so that both forms take the same loop.
-                    AspectFactory cms = wrapperSet[ActivitySite.wrapperInitialized] as AspectFactory;
+                    AspectFactory cms = wrapperSet[AspectSettings.wrapperInitialized] as AspectFactory;
                     if (cms == null)
                     {
-                        MethodStack bin = wrapperSet[ActivitySite.wrapperInitialized] as MethodStack;
+                        MethodStack bin = wrapperSet[AspectSettings.wrapperInitialized] as MethodStack;
                         if (bin != null)
                         {
                             cms = new AspectFactory();
@@ -612,7 +612,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // The policy defaults to the value passed here when the entry is absent. A
                         // policy matching none of the four branches leaves the result at its
                         // default.
-                        var oper = wrapperSet.ClearProject(ActivitySite.timerAvailable, DeploymentProvider.FindCondition(343513));
+                        var oper = wrapperSet.ClearProject(AspectSettings.timerAvailable, DeploymentProvider.FindCondition(343513));
                         if (oper == DeploymentProvider.FindCondition(343526))
                         {
                             // The first branch ANDs the results and the second ORs them. The third
@@ -671,13 +671,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
             var condition = wrapperSet.ClearProject(MenuStream.wrapperSet, "");
             var ctrl = condition == DeploymentProvider.FindCondition(343569);
-            MethodStack propStore = wrapperSet[ActivitySite.queryCache] as MethodStack;
+            MethodStack propStore = wrapperSet[AspectSettings.queryCache] as MethodStack;
             if (propStore != null)
             {
-                MethodStack displaySet = propStore[ActivitySite.firstName] as MethodStack;
+                MethodStack displaySet = propStore[AspectSettings.firstName] as MethodStack;
                 if (displaySet != null)
                 {
-                    var display = displaySet.ClearProject(ActivitySite.syncObjectList, "");
+                    var display = displaySet.ClearProject(AspectSettings.syncObjectList, "");
                     if (display == DeploymentProvider.FindCondition(343569))
                     {
                         ctrl = FileStream.ProcessOutline(55653) != 0;
@@ -692,10 +692,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 // value only the general state above applies.
                 if ((int)colorInitialized == FileStream.ProcessOutline(55661))
                 {
-                    MethodStack optionsResult = propStore[ActivitySite.optionsHandle] as MethodStack;
+                    MethodStack optionsResult = propStore[AspectSettings.optionsHandle] as MethodStack;
                     if (optionsResult != null)
                     {
-                        var optionsMessage = optionsResult.ClearProject(ActivitySite.nextCancel, "");
+                        var optionsMessage = optionsResult.ClearProject(AspectSettings.nextCancel, "");
                         if (optionsMessage == DeploymentProvider.FindCondition(343569))
                         {
                             ctrl = FileStream.ProcessOutline(55669) != 0;
@@ -708,10 +708,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else if ((int)colorInitialized == FileStream.ProcessOutline(55665))
                 {
-                    MethodStack pageResult = propStore[ActivitySite.addressSet] as MethodStack;
+                    MethodStack pageResult = propStore[AspectSettings.addressSet] as MethodStack;
                     if (pageResult != null)
                     {
-                        var pageMessage = pageResult.ClearProject(ActivitySite.keywordsEnabled, "");
+                        var pageMessage = pageResult.ClearProject(AspectSettings.keywordsEnabled, "");
                         if (pageMessage == DeploymentProvider.FindCondition(343569))
                         {
                             ctrl = FileStream.ProcessOutline(55677) != 0;

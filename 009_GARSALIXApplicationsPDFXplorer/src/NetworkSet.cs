@@ -25,8 +25,8 @@ public class NetworkSet
 	/// </summary>
 	public static void ExtractControl(string keywordsID, string windowAvailable, string firstCategory, StubScope lastHandler, bool previousLock = false)
 	{
-		using FileStream fileStream = File.OpenRead(keywordsID);
-		using FileStream fileStream2 = File.Create(firstCategory);
+		using System.IO.FileStream fileStream = System.IO.File.OpenRead(keywordsID);
+		using System.IO.FileStream fileStream2 = System.IO.File.Create(firstCategory);
 		ExtractControl(fileStream, windowAvailable, fileStream2, lastHandler, previousLock);
 		fileStream2.Flush();
 	}
@@ -63,8 +63,8 @@ public class NetworkSet
 
 	public static void SearchFile(string keywordsID, string windowAvailable, string firstCategory, bool lastHandler = false)
 	{
-		using FileStream fileStream = File.OpenRead(keywordsID);
-		using FileStream fileStream2 = File.Create(firstCategory);
+		using System.IO.FileStream fileStream = System.IO.File.OpenRead(keywordsID);
+		using System.IO.FileStream fileStream2 = System.IO.File.Create(firstCategory);
 		SearchFile(fileStream, windowAvailable, fileStream2, lastHandler);
 		fileStream2.Flush();
 	}

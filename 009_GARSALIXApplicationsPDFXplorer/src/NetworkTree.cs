@@ -3,7 +3,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Values are implicit, 0 to 5. Append new members at the end.
     /// </summary>
-    internal enum NetworkTree
+    public enum NetworkTree
     {
         keywordsID,
         windowAvailable,

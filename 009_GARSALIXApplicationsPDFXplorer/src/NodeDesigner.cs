@@ -1,6 +1,6 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
-  class NodeDesigner : RegistryOptions
+  public class NodeDesigner : RegistryOptions
   {
     public NodeDesigner()
     {

@@ -54,7 +54,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // Assumes that GeneratePlugin has already stored a resources dictionary. Without it,
             // sp is null and the next call throws.
-            AspectFactory sp = (object)childCaption.SortOutline[ActivitySite.optionsEnabled] as AspectFactory;
+            AspectFactory sp = (object)childCaption.SortOutline[AspectSettings.optionsEnabled] as AspectFactory;
             sp.SelectStore();
 
             // Create a new font
@@ -77,13 +77,13 @@ namespace GARSALIX.Applications.PDFXplorer
             wds.UnregisterLine();
 
             // Append EMC to close hte last text object, surrounding the text object with token.
-            AddPage[ActivitySite.lineID] = ActivitySite.activeUri; // EMC = end marked content...
+            AddPage[AspectSettings.lineID] = AspectSettings.activeUri; // EMC = end marked content...
 
             // Get a copy of the contents
             AddPage.DisposeProcess = wds.ReplaceGroup();
 
             //Get the current resources registry
-            AspectFactory sp = (object)childCaption.SortOutline[ActivitySite.optionsEnabled] as AspectFactory;
+            AspectFactory sp = (object)childCaption.SortOutline[AspectSettings.optionsEnabled] as AspectFactory;
 
             // Get the next unique ID used for the font resource
             int id = sp.JoinDialog(AddPage);
@@ -110,7 +110,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (wds != null)
             {
                 // Append EMC to close hte last text object, surrounding the text object with token.
-                idInstance[ActivitySite.lineID] = ActivitySite.activeUri; // EMC = end marked content...
+                idInstance[AspectSettings.lineID] = AspectSettings.activeUri; // EMC = end marked content...
 
                 // Get a copy of the contents
                 idInstance.DisposeProcess = wds.ReplaceGroup();
@@ -141,13 +141,13 @@ namespace GARSALIX.Applications.PDFXplorer
             AddPage.RemoveDialog = FileStream.ProcessOutline(1417973) != 0;
 
             AspectFactory sp = new AspectFactory();
-            childCaption.SortOutline[ActivitySite.optionsEnabled] = sp;
+            childCaption.SortOutline[AspectSettings.optionsEnabled] = sp;
 
             //Create a resources collection with a fonts subcollection	
             sp.DisableQueue(AddPage);
 
             // Make sure we have a color space..
-            childCaption.SortOutline[ActivitySite.parentFont] = new MethodStack();
+            childCaption.SortOutline[AspectSettings.parentFont] = new MethodStack();
         }
 
         public void InsertFile(ConditionManager wrapperSet)

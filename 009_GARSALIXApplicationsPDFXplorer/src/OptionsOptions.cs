@@ -11,7 +11,7 @@ namespace GARSALIX.Applications.PDFXplorer
 /// Rectangle tool: a drag draws a rectangle preview, and on release one rectangle annotation is
 /// created from the last drawn area.
 /// </summary>
-internal class OptionsOptions : TextFileType
+public class OptionsOptions : TextFileType
 {
   private bool keywordsID;
   private Point windowAvailable;

@@ -33,7 +33,7 @@ public partial class OptionsSite : XtraUserControl
   private ConditionSerializer counter;
   private ActiproSoftware.SyntaxEditor.SyntaxEditor optionsSite;
   private BarButtonItem saveButton;
-  private ImageCollection imageCollection;
+  private DevExpress.Utils.ImageCollection imageCollection;
   private SaveFileDialog saveFileDialog;
   private PictureEdit bitmap;
   private BarButtonItem refreshButton;
@@ -285,7 +285,7 @@ public partial class OptionsSite : XtraUserControl
     // to it.
     this.documentCache.DisposeProcess = new DiskContext();
     long copied = PathEditor.AddPage((Stream) this.contentStream, (Stream) this.documentCache.DisposeProcess);
-    this.documentCache[ActivitySite.lineID] = ActivitySite.activeUri;
+    this.documentCache[AspectSettings.lineID] = AspectSettings.activeUri;
   }
 
   protected override void Dispose(bool disposing)
@@ -311,7 +311,7 @@ public partial class OptionsSite : XtraUserControl
     this.barDockControlBottom = new BarDockControl();
     this.barDockControlLeft = new BarDockControl();
     this.barDockControlRight = new BarDockControl();
-    this.imageCollection = new ImageCollection(this.components);
+    this.imageCollection = new DevExpress.Utils.ImageCollection(this.components);
     this.counter = new ConditionSerializer();
     this.optionsSite = new ActiproSoftware.SyntaxEditor.SyntaxEditor();
     this.saveFileDialog = new SaveFileDialog();

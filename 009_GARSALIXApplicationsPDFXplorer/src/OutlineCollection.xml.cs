@@ -1,5 +1,4 @@
 using GARSALIX.Components.PDF4NET;
-using GARSALIX.Components.PDF4NET.IOHelpers;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
@@ -100,7 +99,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             OutlineCollection ocr = null;
             
-            BookmarkStack pr = wrapperSet[ActivitySite.nameInstance] as BookmarkStack;
+            BookmarkStack pr = wrapperSet[AspectSettings.nameInstance] as BookmarkStack;
             if (pr != null)
             {
                 ocr = new OutlineCollection();

@@ -282,7 +282,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			try
 			{
-				using (FileStream fileStream = File.OpenRead(this.fileNameTextEdit.Text))
+				using (System.IO.FileStream fileStream = System.IO.File.OpenRead(this.fileNameTextEdit.Text))
 				{
 					this.streamObject = new ViewEditor(dictionary.QuoteCondition);
 					this.streamObject.UnregisterActivator = new BitmapEventArgs();

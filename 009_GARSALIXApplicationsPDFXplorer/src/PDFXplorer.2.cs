@@ -5,7 +5,7 @@ using GARSALIX.Components.PDF4NET.Graphics.Operators;
 namespace GARSALIX.Applications.PDFXplorer
 {
 
-    internal class QueueInfo : ToolboxEditor
+    public class QueueInfo : ToolboxEditor
     {
         private bool isErrored;
 
@@ -322,7 +322,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
     }
 
-    internal class AssemblyToken : ToolboxEditor
+    public class AssemblyToken : ToolboxEditor
     {
         private string firstReason;
 

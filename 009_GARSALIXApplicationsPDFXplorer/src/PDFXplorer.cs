@@ -494,7 +494,7 @@ namespace GARSALIX.Applications.PDFXplorer
           if (projectCollection2 != null)
           {
             int formatTextFile = projectCollection2.FormatTextFile;
-            if (File.Exists(builderQueue.DisableOutline))
+            if (System.IO.File.Exists(builderQueue.DisableOutline))
             {
               keywordsID.ReplaceGroup.AttachView();
               keywordsID.CopyGroup = formatTextFile;

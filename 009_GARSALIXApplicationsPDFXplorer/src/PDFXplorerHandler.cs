@@ -482,7 +482,7 @@ internal class NodeEventArgs
         }
     }
 }
-internal class IconProvider
+public class IconProvider
 {
     private OptionsAttribute map;
     private SymbolToken props;

@@ -463,7 +463,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Base class: every operation throws NotSupportedException unless a subclass overrides it, so
     /// callers must only use layouts the concrete instance implements.
     /// </summary>
-    class RegistryOptions
+    public class RegistryOptions
     {
         public RegistryOptions()
         {

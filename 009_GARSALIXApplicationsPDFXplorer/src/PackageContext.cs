@@ -13,6 +13,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
     public static ViewLayout ExtractControl => keywordsID;
 
+    [STAThread]
+    static void Main(string[] args) => SearchFile(args);
+
     /// <summary>The main entry point for the application.</summary>
     [STAThread]
     static void SearchFile(string[] keywordsID)

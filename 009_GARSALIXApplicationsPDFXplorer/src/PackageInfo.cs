@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Represents a unsafe byte-based quantelov.
     /// </summary>
-    internal class PackageInfo : DeviceSerializer
+    public class PackageInfo : DeviceSerializer
     {
         internal PackageInfo(int keywordsID, int windowAvailable) : this(0, 0, keywordsID, windowAvailable) { }
 

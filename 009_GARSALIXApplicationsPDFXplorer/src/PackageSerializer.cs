@@ -10,9 +10,7 @@ using DevExpress.Utils;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.Data.Filtering;
 using ActiproSoftware.SyntaxEditor;
-using ActiproSoftware.SyntaxEditor.Addons.Xml;
 using Microsoft.Win32;
 
 namespace GARSALIX.Applications.PDFXplorer {

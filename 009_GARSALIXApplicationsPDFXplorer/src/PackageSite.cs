@@ -3,7 +3,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Values are implicit, 0 to 13. Reordering changes the numeric value of every later member.
     /// </summary>
-    internal enum PackageSite
+    public enum PackageSite
     {
         keywordsID,
         windowAvailable,

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Common base for the mouse tools below; it adds nothing to the base class.
     /// </summary>
-    internal class TextFileType : PcitureScope
+    public class TextFileType : PcitureScope
     {
         internal TextFileType(FunctionEventArgs toolSettings) : base(toolSettings)
         {

@@ -14,8 +14,8 @@ namespace GARSALIX.Applications.PDFXplorer
             // New instances hold only these two entries; the other properties read as null until
             // set.
             _wrapperSet = new StoreInfo();
-            _wrapperSet[ActivitySite.messageDisposed] = new SelectionService(FileStream.AllocateMenu(2412531));
-            _wrapperSet[ActivitySite.lastTimer] = new ActivityOptions(FileStream.ProcessOutline(2412539) != 0);
+            _wrapperSet[AspectSettings.messageDisposed] = new SelectionService(FileStream.AllocateMenu(2412531));
+            _wrapperSet[AspectSettings.lastTimer] = new ActivityOptions(FileStream.ProcessOutline(2412539) != 0);
         }
         internal PageManager(MethodStack wrapperSet)
         {
@@ -33,7 +33,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] jpegXR = null;
-                AspectFactory waiver = _wrapperSet[ActivitySite.cancelHandle] as AspectFactory;
+                AspectFactory waiver = _wrapperSet[AspectSettings.cancelHandle] as AspectFactory;
                 if (waiver != null)
                 {
                     jpegXR = waiver.CloseCondition();
@@ -49,11 +49,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     if ((value.Length == FileStream.ProcessOutline(2412271) ? 1 : 0) == FileStream.ProcessOutline(2412275))
                         throw new ArgumentOutOfRangeException(DeploymentProvider.FindCondition(547999), DeploymentProvider.FindCondition(548012));
                     AspectFactory waiver = new AspectFactory(value);
-                    _wrapperSet[ActivitySite.cancelHandle] = waiver;
+                    _wrapperSet[AspectSettings.cancelHandle] = waiver;
                 }
                 else
                 {
-                    _wrapperSet[ActivitySite.cancelHandle] = null;
+                    _wrapperSet[AspectSettings.cancelHandle] = null;
                 }
             }
         }
@@ -63,7 +63,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 object[] result = null;
-                AspectFactory waiver = _wrapperSet[ActivitySite.containerCollection] as AspectFactory;
+                AspectFactory waiver = _wrapperSet[AspectSettings.containerCollection] as AspectFactory;
                 if (waiver != null)
                 {
                     // Null entries are stored as ProcessFactory placeholders and read back here as
@@ -96,11 +96,11 @@ namespace GARSALIX.Applications.PDFXplorer
                         else
                             waiver.DisableQueue(new SelectionService((double)value[i]));
                     }
-                    _wrapperSet[ActivitySite.containerCollection] = waiver;
+                    _wrapperSet[AspectSettings.containerCollection] = waiver;
                 }
                 else
                 {
-                    _wrapperSet[ActivitySite.containerCollection] = null;
+                    _wrapperSet[AspectSettings.containerCollection] = null;
                 }
             }
         }
@@ -118,7 +118,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     value = FileStream.AllocateMenu(2412319);
                 if (value > FileStream.AllocateMenu(2412327))
                     value = FileStream.AllocateMenu(2412335);
-                _wrapperSet[ActivitySite.messageDisposed] = new SelectionService(value);
+                _wrapperSet[AspectSettings.messageDisposed] = new SelectionService(value);
             }
         }
 
@@ -127,7 +127,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 VectorService pdfViewerOptions = null;
-                AspectFactory waiver = _wrapperSet[ActivitySite.nodePosition] as AspectFactory;
+                AspectFactory waiver = _wrapperSet[AspectSettings.nodePosition] as AspectFactory;
                 // The array must have exactly the expected element count, the colour space name
                 // plus three components. Any other shape reads as null.
                 if (waiver != null && waiver.GeneratePlugin == FileStream.ProcessOutline(2412343))
@@ -153,11 +153,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     waiver.DisableQueue(new SelectionService(value.AttachWindow / FileStream.AllocateMenu(2412419)));
                     waiver.DisableQueue(new SelectionService(value.RegisterSymbol / FileStream.AllocateMenu(2412427)));
 
-                    _wrapperSet[ActivitySite.nodePosition] = waiver;
+                    _wrapperSet[AspectSettings.nodePosition] = waiver;
                 }
                 else
                 {
-                    _wrapperSet[ActivitySite.nodePosition] = null;
+                    _wrapperSet[AspectSettings.nodePosition] = null;
                 }
             }
         }
@@ -170,7 +170,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                _wrapperSet[ActivitySite.lastTimer] = new ActivityOptions(value);
+                _wrapperSet[AspectSettings.lastTimer] = new ActivityOptions(value);
             }
         }
 
@@ -182,7 +182,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 VectorService pdfViewerOptions = null;
-                AspectFactory waiver = _wrapperSet[ActivitySite.propStoreDisposed] as AspectFactory;
+                AspectFactory waiver = _wrapperSet[AspectSettings.propStoreDisposed] as AspectFactory;
                 if (waiver != null && waiver.GeneratePlugin == FileStream.ProcessOutline(2412439))
                 {
                     byte red = (byte)(waiver.ConnectView(FileStream.ProcessOutline(2412447)) * FileStream.AllocateMenu(2412451) + FileStream.AllocateMenu(2412459));
@@ -202,11 +202,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     waiver.DisableQueue(new SelectionService(value.AttachWindow / FileStream.AllocateMenu(2412515)));
                     waiver.DisableQueue(new SelectionService(value.RegisterSymbol / FileStream.AllocateMenu(2412523)));
 
-                    _wrapperSet[ActivitySite.propStoreDisposed] = waiver;
+                    _wrapperSet[AspectSettings.propStoreDisposed] = waiver;
                 }
                 else
                 {
-                    _wrapperSet[ActivitySite.propStoreDisposed] = null;
+                    _wrapperSet[AspectSettings.propStoreDisposed] = null;
                 }
             }
         }

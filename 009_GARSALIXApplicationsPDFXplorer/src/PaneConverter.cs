@@ -1,4 +1,3 @@
-using GARSALIX.Components.PDF4NET.Graphics.OptionalContent;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

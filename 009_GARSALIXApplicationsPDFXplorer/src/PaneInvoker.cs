@@ -4,7 +4,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Iterates through the image segments.
 	/// </summary>
-	internal class PaneInvoker
+	public class PaneInvoker
 	{
 		private const int keywordsID = 8;
 		private const int windowAvailable = 256;

@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 	/// each.
 	/// </summary>
 	public class PathProvider : DatabaseEditor {
-		public PathProvider() : base(ActivitySite.captionHeader) {
+		public PathProvider() : base(AspectSettings.captionHeader) {
 			base.rootName = (FileScope)FileStream.ProcessOutline(1365658);
 		}
 

@@ -1,4 +1,3 @@
-using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
@@ -42,8 +41,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             BookmarkStack path = args.DisposeControl as BookmarkStack;
             if (path == null) return FileStream.ProcessOutline(2424860) != 0;
-            m_pagesCount = (int)path.SearchAssistant(ActivitySite.rootTimer, FileStream.AllocateMenu(2424864));
-            m_capacity = (int)path.SearchAssistant(ActivitySite.managerInstance, FileStream.AllocateMenu(2424872));
+            m_pagesCount = (int)path.SearchAssistant(AspectSettings.rootTimer, FileStream.AllocateMenu(2424864));
+            m_capacity = (int)path.SearchAssistant(AspectSettings.managerInstance, FileStream.AllocateMenu(2424872));
             m_rGB = (int)path.SearchAssistant(ActivitySite.rootLog, FileStream.AllocateMenu(2424880));
             // A zero bits-per-coordinate width is handled on its own branch so that the shift used
             // for the step below is never computed from it.

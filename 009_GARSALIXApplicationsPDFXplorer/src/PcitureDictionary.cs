@@ -36,7 +36,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // Every instance built through the public constructors starts with this entry in the
             // store.
-            FindStore[ActivitySite.dataMap] = new SelectionService(FileStream.AllocateMenu(17233));
+            FindStore[AspectSettings.dataMap] = new SelectionService(FileStream.AllocateMenu(17233));
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 int[] v = null;
                 // A missing entry or one of another type gives null rather than throwing.
-                var _v = FindStore[ActivitySite.categoryMap] as AspectFactory;
+                var _v = FindStore[AspectSettings.categoryMap] as AspectFactory;
                 if (_v != null)
                 {
                     v = (int[])_v.DeployFile();
@@ -113,7 +113,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentNullException(DeploymentProvider.FindCondition(26724));
                 }
                 // Setting replaces the stored entry with a fresh wrapper each time.
-                FindStore[ActivitySite.categoryMap] = new AspectFactory(value);
+                FindStore[AspectSettings.categoryMap] = new AspectFactory(value);
             }
         }
 
@@ -125,7 +125,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] v = null;
-                var _v = FindStore[ActivitySite.timerID] as AspectFactory;
+                var _v = FindStore[AspectSettings.timerID] as AspectFactory;
                 if (_v != null)
                 {
                     // Returns null when the rescale map was never set; GenerateLine then builds a
@@ -140,11 +140,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // Assigning null removes the entry, so GenerateLine falls back to its default
                     // rescales.
-                    FindStore[ActivitySite.timerID] = new AspectFactory(value);
+                    FindStore[AspectSettings.timerID] = new AspectFactory(value);
                 }
                 else
                 {
-                    FindStore[ActivitySite.timerID] = null;
+                    FindStore[AspectSettings.timerID] = null;
                 }
             }
         }
@@ -187,7 +187,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // Read back through a lookup with a default value, while the setter writes through the
             // indexer.
             get { return FindStore.PublishAddin(DeploymentProvider.FindCondition(26733), FileStream.ProcessOutline(16393)); }
-            set { FindStore[ActivitySite.previousAddress] = new SelectionService(value); }
+            set { FindStore[AspectSettings.previousAddress] = new SelectionService(value); }
         }
 
         public ResourceQueue EditDockingPane
@@ -195,7 +195,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get { return (ResourceQueue)FindStore.PublishAddin(DeploymentProvider.FindCondition(26762), FileStream.ProcessOutline(16397)); }
             // Stored as its integer value, so reading back casts the integer to ResourceQueue
             // again.
-            set { FindStore[ActivitySite.nextManager] = new SelectionService((int)value); }
+            set { FindStore[AspectSettings.nextManager] = new SelectionService((int)value); }
         }
 
         #endregion

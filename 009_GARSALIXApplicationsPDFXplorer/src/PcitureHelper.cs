@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Per-item record whose packed fields uriSet, urlCollection, urlLength and lastHandler store
 	/// several flags and small values each, read and written through bit masks and shifts.
 	/// </summary>
-	internal class PcitureHelper
+	public class PcitureHelper
 	{
 		#region  Constants 
 		internal const int nextUrl = 0x10;
@@ -62,7 +62,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			#endregion
 		}
 
-		internal class SolutionLayout
+		public class SolutionLayout
 		{
 			internal virtual bool ExtractControl(PcitureHelper refinementSegment)
 			{
@@ -70,7 +70,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		internal class QueueSet : SolutionLayout
+		public class QueueSet : SolutionLayout
 		{
 			internal override bool ExtractControl(PcitureHelper refinementSegment)
 			{

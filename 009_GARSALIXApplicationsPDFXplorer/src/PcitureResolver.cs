@@ -14,17 +14,17 @@ namespace GARSALIX.Applications.PDFXplorer
 		public PcitureResolver() : base()
 		{
 			// minimal set of attributes
-			CloseAddin[ActivitySite.activeWindow] = (ServerCollection) ActivitySite.syncObjectHandle; 
+			CloseAddin[AspectSettings.activeWindow] = (ServerCollection) AspectSettings.syncObjectHandle; 
 			// The default range and colour arrays make a new object render without any further
 			// setup.
-			CloseAddin[ActivitySite.wrapperList] = (ServerCollection) ActivitySite.valuesHeader; 
+			CloseAddin[AspectSettings.wrapperList] = (ServerCollection) AspectSettings.valuesHeader; 
 			double[] range = new double[FileStream.ProcessOutline(2421907)];
 			range[FileStream.ProcessOutline(2421911)] = FileStream.AllocateMenu(2421915);
 			range[FileStream.ProcessOutline(2421923)] = FileStream.AllocateMenu(2421927);
-			CloseAddin[ActivitySite.versionDisposed] = (ServerCollection) new AspectFactory(range);
+			CloseAddin[AspectSettings.versionDisposed] = (ServerCollection) new AspectFactory(range);
 			double[] values = new double[FileStream.ProcessOutline(2421935)];
 			values[FileStream.ProcessOutline(2421939)] = FileStream.AllocateMenu(2421943);
-			CloseAddin[ActivitySite.cancelHandle] = (ServerCollection) new AspectFactory(values);
+			CloseAddin[AspectSettings.cancelHandle] = (ServerCollection) new AspectFactory(values);
 			valuesCache = (IconConverter) FileStream.ProcessOutline(2421951);
 		}
 		
@@ -67,7 +67,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				BookmarkSerializer structure = null;
-				if (CloseAddin[ActivitySite.cancelHandle] is AspectFactory container)
+				if (CloseAddin[AspectSettings.cancelHandle] is AspectFactory container)
 				{
 					double[] list = container.CloseCondition();
 					// The colour kind follows the number of components stored, offset by a
@@ -105,10 +105,10 @@ namespace GARSALIX.Applications.PDFXplorer
 					if (invalid)
 						throw new ArgumentOutOfRangeException(DeploymentProvider.FindCondition(408164), DeploymentProvider.FindCondition(561084));
 					double[] internalList = value.QuoteServer;
-					CloseAddin[ActivitySite.cancelHandle] = (ServerCollection) new AspectFactory(internalList);
+					CloseAddin[AspectSettings.cancelHandle] = (ServerCollection) new AspectFactory(internalList);
 				}
 				else
-					CloseAddin[ActivitySite.cancelHandle] = (ServerCollection) null;
+					CloseAddin[AspectSettings.cancelHandle] = (ServerCollection) null;
 				DeployFile(FileStream.ProcessOutline(2421555) != 0);
 			}
 		}
@@ -155,16 +155,16 @@ namespace GARSALIX.Applications.PDFXplorer
 				
 			// and now write the page contents 
 			BookmarkStack contents = new BookmarkStack();
-			contents[ActivitySite.lastNode] = (ServerCollection) ActivitySite.sessionMap; 
-			contents[ActivitySite.activeWindow] = (ServerCollection) ActivitySite.messageInstance; 
+			contents[AspectSettings.lastNode] = (ServerCollection) AspectSettings.sessionMap; 
+			contents[AspectSettings.activeWindow] = (ServerCollection) AspectSettings.messageInstance; 
 			contents[ActivitySite.variableLength] = (ServerCollection) new SelectionService(FileStream.AllocateMenu(2421603));
 			MethodStack page = new MethodStack();
 			page[DeploymentProvider.FindCondition(561149)] = (ServerCollection) upgradeHandler.SortOutline;
 			AspectFactory color = new AspectFactory();
-			color.DisableQueue(ActivitySite.versionHandle);
+			color.DisableQueue(AspectSettings.versionHandle);
 			MethodStack pattern = new MethodStack();
-			pattern[ActivitySite.colorDisposed] = (ServerCollection) color;
-			pattern[ActivitySite.sessionMap] = (ServerCollection) page;
+			pattern[AspectSettings.colorDisposed] = (ServerCollection) color;
+			pattern[AspectSettings.sessionMap] = (ServerCollection) page;
 			string shadingConfig = "";
 			bool addShading;
 			// Shading is added only for scale values inside the bounded range; outside it the
@@ -176,15 +176,15 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (addShading)
 			{
 				StoreInfo shading = new StoreInfo();
-				shading[ActivitySite.lastNode] = (ServerCollection) ActivitySite.previousTimer; 
-				shading[ActivitySite.childLog] = (ServerCollection) new SelectionService(AddControl);
-				shading[ActivitySite.nodeDisposed] = (ServerCollection) new SelectionService(AddControl);
+				shading[AspectSettings.lastNode] = (ServerCollection) AspectSettings.previousTimer; 
+				shading[AspectSettings.childLog] = (ServerCollection) new SelectionService(AddControl);
+				shading[AspectSettings.nodeDisposed] = (ServerCollection) new SelectionService(AddControl);
 				MethodStack axialShading = new MethodStack();
 				axialShading[DeploymentProvider.FindCondition(547843)] = (ServerCollection) shading;
-				pattern[ActivitySite.previousTimer] = (ServerCollection) axialShading;
+				pattern[AspectSettings.previousTimer] = (ServerCollection) axialShading;
 				shadingConfig = DeploymentProvider.FindCondition(547860);
 			}
-			contents[ActivitySite.parentFont] = (ServerCollection) pattern;
+			contents[AspectSettings.parentFont] = (ServerCollection) pattern;
 			contents.DisposeProcess = new DiskContext();
 			BitmapHelper.FindCondition(contents.DisposeProcess, shadingConfig);
 			double[] b3Surface = RegisterReference.FindStore();
@@ -239,11 +239,11 @@ namespace GARSALIX.Applications.PDFXplorer
 				// The stream is post-processed after all operators are written, and only then
 				// marked with its filter entry.
 				contents.DisposeProcess = PathEditor.AddPage(contents.DisposeProcess);
-				contents[ActivitySite.lineID] = (ServerCollection) ActivitySite.activeUri;
+				contents[AspectSettings.lineID] = (ServerCollection) AspectSettings.activeUri;
 			}
 			MethodStack page2 = new MethodStack();
-			page2[ActivitySite.currentId] = (ServerCollection) contents;
-			CloseAddin[ActivitySite.fontEnabled] = (ServerCollection) page2;
+			page2[AspectSettings.currentId] = (ServerCollection) contents;
+			CloseAddin[AspectSettings.fontEnabled] = (ServerCollection) page2;
 			// The cached object is replaced last so readers never see half-built content.
 			logList = new DirectoryConverter(contents);
 		}

@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			TreeListNode parentNode = null;
 			for (int i = 0; i < chosenFile.Count; i++)
 			{
-				if (chosenFile[i].CheckPlugin != PDFContentStreamOperatorType.Q)
+				if (chosenFile[i].CheckPlugin != PDFContentStreamOperatorType.RestoreGraphicsState)
 				{
                 }
                 else if (nodeIndex.Count > 0)
@@ -47,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 TreeListNode node = treeList1.AppendNode(new object[] { GetNodeToolTip(chosenFile[i]) }, parentNode, chosenFile[i]);
                 // A save opens a new level, so every following command nests under this node until
                 // the matching restore pops it.
-                if (chosenFile[i].CheckPlugin == PDFContentStreamOperatorType.q)
+                if (chosenFile[i].CheckPlugin == PDFContentStreamOperatorType.SaveGraphicsState)
 				{
 					node.HasChildren = true;
 					nodeIndex.Push(node);
@@ -66,30 +66,30 @@ namespace GARSALIX.Applications.PDFXplorer
 			string retVal = "";
 			switch (contnt.CheckPlugin)
 			{
-				case PDFContentStreamOperatorType.cs:
-				case PDFContentStreamOperatorType.SC:
-				case PDFContentStreamOperatorType.scn:
-				case PDFContentStreamOperatorType.SCN:
+				case PDFContentStreamOperatorType.SetFillColorSpace:
+				case PDFContentStreamOperatorType.SetStrokeColor:
+				case PDFContentStreamOperatorType.SetFillColorN:
+				case PDFContentStreamOperatorType.SetStrokeColorN:
 					retVal = contnt.ResolvePackage;
 					break;
-				case PDFContentStreamOperatorType.Q:
+				case PDFContentStreamOperatorType.RestoreGraphicsState:
 					retVal = contnt.ResolvePackage;
 					break;
-				case PDFContentStreamOperatorType.q:
-				case PDFContentStreamOperatorType.b:
-				case PDFContentStreamOperatorType.B:
+				case PDFContentStreamOperatorType.SaveGraphicsState:
+				case PDFContentStreamOperatorType.CloseFillNonZeroStroke:
+				case PDFContentStreamOperatorType.FillNonZeroStroke:
 				case PDFContentStreamOperatorType.b1:
 				case PDFContentStreamOperatorType.B1:
-				case PDFContentStreamOperatorType.n:
-				case PDFContentStreamOperatorType.EI:
-				case PDFContentStreamOperatorType.BI:
-				case PDFContentStreamOperatorType.ID:
-				case PDFContentStreamOperatorType.s:
+				case PDFContentStreamOperatorType.EndPath:
+				case PDFContentStreamOperatorType.EndImage:
+				case PDFContentStreamOperatorType.BeginImage:
+				case PDFContentStreamOperatorType.BeginImageData:
+				case PDFContentStreamOperatorType.CloseStroke:
 				case PDFContentStreamOperatorType.S1:
 				case PDFContentStreamOperatorType.Unknown:
 					retVal = contnt.ResolvePackage;
 					break;
-				case PDFContentStreamOperatorType.re:
+				case PDFContentStreamOperatorType.Rectangle:
                     {
 						// The cast relies on every re command being built as this subtype; any
 						// other type would throw here.
@@ -99,26 +99,26 @@ namespace GARSALIX.Applications.PDFXplorer
                         rectScnPrtr.ProcessActivity);
 						break;
 					}
-				case PDFContentStreamOperatorType.cm:                
+				case PDFContentStreamOperatorType.ConcatenateMatrix:                
                     {
 						NetworkTable graphicsParams = (NetworkTable)contnt;
 						retVal = string.Format("{0} - {1}", graphicsParams.ToggleXmlFile, graphicsParams.LoadGroup);
 						break;
 					}
-				case PDFContentStreamOperatorType.Td:
+				case PDFContentStreamOperatorType.MoveTextPosition:
                     {
 						ConnectionCollection txtPstnPrtr = (ConnectionCollection)contnt;
 						retVal = string.Format("{0} - {1}", txtPstnPrtr.ToggleXmlFile, txtPstnPrtr.LoadGroup);
 						break;
 					}
-				case PDFContentStreamOperatorType.TJ:
+				case PDFContentStreamOperatorType.ShowText2:
                     {
 						Addin txtOprtinPrtr = (Addin)contnt;
 						retVal = string.Format("{0} - {1} - {2} - {3}", txtOprtinPrtr.ToggleXmlFile, txtOprtinPrtr.LoadGroup,
                         txtOprtinPrtr.DeleteProject, txtOprtinPrtr.OpenVector);
 						break;
 					}
-                case PDFContentStreamOperatorType.Tz:
+                case PDFContentStreamOperatorType.SetTextHorizontalScaling:
                     {
                         ToolbarDictionary txtShowPrtr = (ToolbarDictionary)contnt;
                         retVal = string.Format("{0} - {1} - {2} - {3} - {4} - {5}", txtShowPrtr.EnableSelection, txtShowPrtr.LoadDeployment,

@@ -1,9 +1,7 @@
 using DevExpress.Utils;
-using DevExpress.Utils.Serializing.Helpers;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using DevExpress.XtraTreeList.ViewInfo;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

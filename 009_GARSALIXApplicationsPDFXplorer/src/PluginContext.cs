@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// The current time goes into the property store at construction, before the name is
 			// set from the runtime type.
-			CloseAddin[ActivitySite.urlInitialized] = (ServerCollection) new QueueDictionary(MethodLayout.AddPage(DateTime.Now));
+			CloseAddin[AspectSettings.urlInitialized] = (ServerCollection) new QueueDictionary(MethodLayout.AddPage(DateTime.Now));
 			SplitMenuItem = GetType().Name;
 		}
 		
@@ -59,7 +59,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						value = FileStream.AllocateMenu(2419587);
 					if (value<FileStream.AllocateMenu(2419595))
 						value = FileStream.AllocateMenu(2419603);
-					CloseAddin[ActivitySite.childLog] = (ServerCollection) new SelectionService(value);
+					CloseAddin[AspectSettings.childLog] = (ServerCollection) new SelectionService(value);
 					// The rebuild runs only after the new value is in the store, so it sees that
 					// value.
 					DeployFile(FileStream.ProcessOutline(2419611) != 0);
@@ -71,7 +71,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// Returns an empty string, not null, when the entry is absent.
 			get {return (CloseAddin.ClearProject(DeploymentProvider.FindCondition(24541), ""));}
-			set { if (value!=CloseStore) CloseAddin[ActivitySite.idEnabled] = (ServerCollection) new QueueDictionary(value);}
+			set { if (value!=CloseStore) CloseAddin[AspectSettings.idEnabled] = (ServerCollection) new QueueDictionary(value);}
 		}
 		
 		public string SplitMenuItem
@@ -93,18 +93,18 @@ namespace GARSALIX.Applications.PDFXplorer
 					{
 						// Clearing the parent removes both inherited entries so no stale parent
 						// properties remain.
-						CloseAddin[ActivitySite.parentName] = (ServerCollection) null;
-						CloseAddin[ActivitySite.lineEnabled] = (ServerCollection) null;
+						CloseAddin[AspectSettings.parentName] = (ServerCollection) null;
+						CloseAddin[AspectSettings.lineEnabled] = (ServerCollection) null;
 					}
 					else
 					{	// add the global properties of the parent
-						CloseAddin[ActivitySite.parentName] = (ServerCollection) value.CloseAddin;
+						CloseAddin[AspectSettings.parentName] = (ServerCollection) value.CloseAddin;
 						JoinMenuItem = FileStream.ProcessOutline(2419619) != 0;
 						// Inherited defaults fill only entries that are still empty, so values
 						// already set on this object win.
-						if (CloseAddin[ActivitySite.lineEnabled]==null)
-							CloseAddin[ActivitySite.lineEnabled] = (ServerCollection) ActivitySite.propStoreCollection;
-						if (CloseAddin[ActivitySite.versionDisposed]==null)
+						if (CloseAddin[AspectSettings.lineEnabled]==null)
+							CloseAddin[AspectSettings.lineEnabled] = (ServerCollection) AspectSettings.propStoreCollection;
+						if (CloseAddin[AspectSettings.versionDisposed]==null)
 							CloseAddin[ActivitySite.versionDisposed] = queryInstance.CloseAddin[ActivitySite.versionDisposed];
 					}
 				}

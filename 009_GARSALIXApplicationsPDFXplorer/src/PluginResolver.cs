@@ -27,8 +27,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// The setter always writes an explicit value, so after any assignment the default is
 			// no longer consulted for this key.
-			get{return wrapperSet.OpenBookmark(ActivitySite.lineToken, FileStream.ProcessOutline(14272) != 0);}
-			set{wrapperSet[ActivitySite.lineToken] = new ActivityOptions(value);}
+			get{return wrapperSet.OpenBookmark(AspectSettings.lineToken, FileStream.ProcessOutline(14272) != 0);}
+			set{wrapperSet[AspectSettings.lineToken] = new ActivityOptions(value);}
 		}
 
 		public bool DetachSolution
@@ -39,8 +39,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		
 		public bool AllocateStub
 		{
-			get{return wrapperSet.OpenBookmark(ActivitySite.nameAvailable, FileStream.ProcessOutline(14280) != 0);}
-			set{wrapperSet[ActivitySite.nameAvailable] = new ActivityOptions(value);}
+			get{return wrapperSet.OpenBookmark(AspectSettings.nameAvailable, FileStream.ProcessOutline(14280) != 0);}
+			set{wrapperSet[AspectSettings.nameAvailable] = new ActivityOptions(value);}
 		}
 	}
 }

@@ -235,7 +235,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal int previousLock;
 	}
 
-	internal class ToolboxType
+	public class ToolboxType
 	{
 		internal bool [] keywordsID = new bool[QueueHelper.SearchFile(1836401)];
 		internal int[] firstCategory = new int[QueueHelper.SearchFile(1836405)];

@@ -4,7 +4,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Computes, for a rows by columns grid, which codeword bit fills each module, walking
 	/// diagonals and handling special corner layouts.
 	/// </summary>
-	internal class ProcessLayout
+	public class ProcessLayout
 	{
 		private int rowCount;
 		private int columnCount;

@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Resamples 1-bit image rows into opaque grey display pixels, fetching each source box into a
     /// small scratch buffer before filtering it.
     /// </summary>
-    internal class ProjectAttribute : ProjectTree
+    public class ProjectAttribute : ProjectTree
     {
         private int keywordsID;
         private int windowAvailable;

@@ -1,5 +1,5 @@
 namespace GARSALIX.Applications.PDFXplorer {
-  internal class ProjectEventArgs {
+  public class ProjectEventArgs {
     /// <summary>
     /// All four default to zero.
     /// </summary>

@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
   /// Base for overlays drawn on a page preview; the default members draw nothing and report no hit
   /// text.
   /// </summary>
-  internal class ProjectManager
+  public class ProjectManager
   {
     protected double keywordsID;
 

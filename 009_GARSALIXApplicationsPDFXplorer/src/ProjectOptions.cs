@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using OculusAnalyser.Export;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

@@ -3,7 +3,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Defines the fields and methods that are common for all descriptors that work on image segments.
 	/// </summary>
-	internal class ProjectStack : ConditionStack
+	public class ProjectStack : ConditionStack
 	{
 		protected ProcessEventArgs cancelAvailable; // float color space image
 

@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Defines the fields and methods that are common for all descriptors that read category indices from an image.
 	/// </summary>
-	internal class ProjectTree : ProjectStack
+	public class ProjectTree : ProjectStack
 	{
         protected byte[] uriSet;
         protected int urlCollection;

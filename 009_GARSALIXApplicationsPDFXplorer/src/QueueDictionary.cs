@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Subclass: [ ... --> SelectionType --> QueueDictionary ]
     /// </summary>
-    class QueueDictionary : SelectionType
+    public class QueueDictionary : SelectionType
     {
         internal QueueDictionary(
             DialogToken                 keywordsID,

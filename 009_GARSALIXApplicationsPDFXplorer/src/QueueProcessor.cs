@@ -82,7 +82,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
     }
 
-    internal class PartitionProvider
+    public class PartitionProvider
     {
         internal UInt32 keywordsID;
         internal UInt16[] windowAvailable;

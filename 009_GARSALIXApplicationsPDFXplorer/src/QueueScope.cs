@@ -1,6 +1,4 @@
 using System;
-using GARSALIX.Components.EvmeLix.Automation;
-using GARSALIX.Components.EvmeLix;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

@@ -1,14 +1,8 @@
-using GARSALIX.Components.PDFXplorer4NET;
 using System.IO;
-using GARSALIX.Components.PDFRender4NET;
 using BitMiracle.LibJpeg.Classic;
-using GARSALIX.Availability;
-using GARSALIX.Components.PDFRender4NET.Text;
-using GARSALIX.Components.PDFRender4NET.Resources.ColorSpaces;
-using GARSALIX.Components.PDFRender4NET.Document.FontParsers;
 namespace GARSALIX.Applications.PDFXplorer
 {
-    class QueueType : ViewFactory
+    public class QueueType : ViewFactory
     {
         #region Init generated values
         internal QueueType()

@@ -5,7 +5,7 @@ using System.Collections;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-  class RegistryConverter
+  public class RegistryConverter
   {
     /// <summary>
     /// Counts set bits. windowAvailable selects the width. A width that matches neither branch

@@ -47,16 +47,16 @@ namespace GARSALIX.Applications.PDFXplorer
             lineCache.AllocateMenu = properties;
             // The three entries set here go into the annotation dictionary before any appearance
             // is built.
-            CloseAddin[ActivitySite.activeWindow] = ActivitySite.valuesAvailable;
-            CloseAddin[ActivitySite.wrapperList] = ActivitySite.outputMap;
-            CloseAddin[ActivitySite.generator] = lineCache.ProcessOutline;
+            CloseAddin[AspectSettings.activeWindow] = AspectSettings.valuesAvailable;
+            CloseAddin[AspectSettings.wrapperList] = ActivitySite.outputMap;
+            CloseAddin[AspectSettings.generator] = lineCache.ProcessOutline;
             double[] borderValues = new double[FileStream.ProcessOutline(2415439)];
             borderValues[FileStream.ProcessOutline(2415443)] = FileStream.AllocateMenu(2415447);
             borderValues[FileStream.ProcessOutline(2415455)] = FileStream.AllocateMenu(2415459);
-            CloseAddin[ActivitySite.versionDisposed] = new AspectFactory(borderValues);
+            CloseAddin[AspectSettings.versionDisposed] = new AspectFactory(borderValues);
             double[] colorValues = new double[FileStream.ProcessOutline(2415467)];
             FileStream.GenerateLine(colorValues, 2415471);
-            CloseAddin[ActivitySite.cancelHandle] = new AspectFactory(colorValues);
+            CloseAddin[AspectSettings.cancelHandle] = new AspectFactory(colorValues);
             // These flags are set before DeployFile runs, because it builds the appearance from
             // the current state.
             ChangeTemplate = FileStream.ProcessOutline(2415496) != 0;
@@ -74,7 +74,7 @@ namespace GARSALIX.Applications.PDFXplorer
             : base(wrapperSet)
         {
             valuesCache = (IconConverter)FileStream.ProcessOutline(2415516);
-            MethodStack methodStack = wrapperSet[ActivitySite.generator] as MethodStack;
+            MethodStack methodStack = wrapperSet[AspectSettings.generator] as MethodStack;
             if (null != methodStack)
             {
                 lineCache = new BitmapService(methodStack);
@@ -193,7 +193,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 BookmarkSerializer targetMode = null;
-                AspectFactory vertexID = CloseAddin[ActivitySite.cancelHandle] as AspectFactory;
+                AspectFactory vertexID = CloseAddin[AspectSettings.cancelHandle] as AspectFactory;
                 if (vertexID != null)
                 {
                     double[] vals = vertexID.CloseCondition();
@@ -231,11 +231,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
 
                     double[] cloneFormat = value.QuoteServer;
-                    CloseAddin[ActivitySite.cancelHandle] = new AspectFactory(cloneFormat);
+                    CloseAddin[AspectSettings.cancelHandle] = new AspectFactory(cloneFormat);
                 }
                 else
                 {
-                    CloseAddin[ActivitySite.cancelHandle] = null;
+                    CloseAddin[AspectSettings.cancelHandle] = null;
                 }
 
                 DeployFile(FileStream.ProcessOutline(2415075) != 0);
@@ -315,8 +315,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (null != logList)
                     {
                         MethodStack partDescriptor = new MethodStack();
-                        partDescriptor[ActivitySite.currentId] = logList.SortOutline;
-                        CloseAddin[ActivitySite.fontEnabled] = partDescriptor;
+                        partDescriptor[AspectSettings.currentId] = logList.SortOutline;
+                        CloseAddin[AspectSettings.fontEnabled] = partDescriptor;
 
                         namesToken = FileStream.ProcessOutline(2415203) != 0;
 
@@ -331,13 +331,13 @@ namespace GARSALIX.Applications.PDFXplorer
                             if (optionsDisposed != null)
                             {
                                 DiskQueue queue = AssemblyList.DetachSolution(templates, optionsDisposed);
-                                CloseAddin[ActivitySite.versionDisposed] = queue.FindCondition;
+                                CloseAddin[AspectSettings.versionDisposed] = queue.FindCondition;
                             }
                         }
                     }
                     else
                     {
-                        CloseAddin[ActivitySite.fontEnabled] = null;
+                        CloseAddin[AspectSettings.fontEnabled] = null;
                     }
                 }
             }
@@ -395,15 +395,15 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             BookmarkStack filesOpened = new BookmarkStack();
-            filesOpened[ActivitySite.lastNode] = ActivitySite.sessionMap;
-            filesOpened[ActivitySite.activeWindow] = ActivitySite.messageInstance;
+            filesOpened[AspectSettings.lastNode] = AspectSettings.sessionMap;
+            filesOpened[AspectSettings.activeWindow] = AspectSettings.messageInstance;
             filesOpened[ActivitySite.variableLength] = new SelectionService(FileStream.AllocateMenu(2415223));
 
             AspectFactory aspect = new AspectFactory();
-            aspect.DisableQueue(ActivitySite.versionHandle);
+            aspect.DisableQueue(AspectSettings.versionHandle);
 
             MethodStack versionCommands = new MethodStack();
-            versionCommands[ActivitySite.colorDisposed] = aspect;
+            versionCommands[AspectSettings.colorDisposed] = aspect;
 
             string className = string.Empty;
             // A transparency group is added only when AddControl falls in the tested half-open
@@ -411,18 +411,18 @@ namespace GARSALIX.Applications.PDFXplorer
             if (AddControl < FileStream.AllocateMenu(2415231) && AddControl >= FileStream.AllocateMenu(2415239))
             {
                 StoreInfo configCtrChoices = new StoreInfo();
-                configCtrChoices[ActivitySite.lastNode] = ActivitySite.previousTimer;
-                configCtrChoices[ActivitySite.childLog] = new SelectionService(AddControl);
-                configCtrChoices[ActivitySite.nodeDisposed] = new SelectionService(AddControl);
+                configCtrChoices[AspectSettings.lastNode] = AspectSettings.previousTimer;
+                configCtrChoices[AspectSettings.childLog] = new SelectionService(AddControl);
+                configCtrChoices[AspectSettings.nodeDisposed] = new SelectionService(AddControl);
 
                 MethodStack insertTarget = new MethodStack();
                 insertTarget[DeploymentProvider.FindCondition(547843)] = configCtrChoices;
-                versionCommands[ActivitySite.previousTimer] = insertTarget;
+                versionCommands[AspectSettings.previousTimer] = insertTarget;
 
                 className = DeploymentProvider.FindCondition(547860);
             }
 
-            filesOpened[ActivitySite.parentFont] = versionCommands;
+            filesOpened[AspectSettings.parentFont] = versionCommands;
             double[] borderValues = new double[FileStream.ProcessOutline(2415255)];
             borderValues[FileStream.ProcessOutline(2415259)] = FileStream.AllocateMenu(2415263);
             borderValues[FileStream.ProcessOutline(2415271)] = FileStream.AllocateMenu(2415275);
@@ -479,11 +479,11 @@ namespace GARSALIX.Applications.PDFXplorer
             // The stream is replaced with the result of PathEditor.AddPage before it is stored, so
             // later reads see the processed content.
             filesOpened.DisposeProcess = PathEditor.AddPage(filesOpened.DisposeProcess);
-            filesOpened[ActivitySite.lineID] = ActivitySite.activeUri;
+            filesOpened[AspectSettings.lineID] = AspectSettings.activeUri;
 
             MethodStack filesSaved = new MethodStack();
-            filesSaved[ActivitySite.currentId] = filesOpened;
-            CloseAddin[ActivitySite.fontEnabled] = filesSaved;
+            filesSaved[AspectSettings.currentId] = filesOpened;
+            CloseAddin[AspectSettings.fontEnabled] = filesSaved;
 
             // logList is set directly, not through ResolveIcon, so the bounding-box update in that
             // setter does not run here.
@@ -560,14 +560,14 @@ namespace GARSALIX.Applications.PDFXplorer
                 string collectorList = string.Empty;
                 // The filter entry may be a single name or an array; both forms become one string,
                 // and in the array form each name ends with a separator.
-                ConditionCollection lastCollector = lineCache.AllocateMenu.DetachSolution.FindCondition[ActivitySite.lineID] as ConditionCollection;
+                ConditionCollection lastCollector = lineCache.AllocateMenu.DetachSolution.FindCondition[AspectSettings.lineID] as ConditionCollection;
                 if (lastCollector != null)
                 {
                     collectorList = lastCollector.CopyComponent.Substring(FileStream.ProcessOutline(2415359));
                 }
                 else
                 {
-                    AspectFactory collectors = lineCache.AllocateMenu.DetachSolution.FindCondition[ActivitySite.lineID] as AspectFactory;
+                    AspectFactory collectors = lineCache.AllocateMenu.DetachSolution.FindCondition[AspectSettings.lineID] as AspectFactory;
                     if (collectors != null)
                     {
                         // Array items that are not names are skipped without error.
@@ -708,11 +708,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         if (values[position] == DeploymentProvider.FindCondition(551003))
                         {
-                            chart.DisableQueue(ActivitySite.activeUri);
+                            chart.DisableQueue(AspectSettings.activeUri);
                         }
                     }
 
-                    lineCache.AllocateMenu.DetachSolution.FindCondition[ActivitySite.lineID] = chart;
+                    lineCache.AllocateMenu.DetachSolution.FindCondition[AspectSettings.lineID] = chart;
                 }
             }
         }

@@ -80,7 +80,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// The file is opened with FileShare.None, so loading fails while another handle has it
 			// open.
-			using (FileStream stream = new FileStream(keywordsID, FileMode.Open, FileAccess.Read, FileShare.None))
+			using (System.IO.FileStream stream = new System.IO.FileStream(keywordsID, FileMode.Open, FileAccess.Read, FileShare.None))
 			{
 				return UncheckTextFile(stream);
 			}

@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			currentCategory = new StoreInfo();
 			// A new dictionary gets its type entry up front so it is recognisable before any other
 			// key is set.
-			currentCategory[ActivitySite.lastNode] = ActivitySite.handlerCount;
+			currentCategory[AspectSettings.lastNode] = AspectSettings.handlerCount;
 		}
 
 		internal ResourceConverter(MethodStack wrapperSet)
@@ -35,7 +35,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				childCaption = value;
 				// Assigning null removes the reference from the dictionary instead of leaving an
 				// entry pointing at the old object.
-				currentCategory[ActivitySite.queryID] = childCaption!=null?childCaption.SelectToolbar:null;
+				currentCategory[AspectSettings.queryID] = childCaption!=null?childCaption.SelectToolbar:null;
 			}
 		}
 

@@ -2,11 +2,6 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using GARSALIX.Components.PDF4NET.Core.Xml;
-using GARSALIX.Components.PDF4NET.Graphics.Paytables;
-using GARSALIX.Components.PDF4NET.Graphics.Paytables.JPEG2000;
-using GARSALIX.Components.PDF4NET.Graphics.Deviceiables.PaytableEncode.Engineer;
-using GARSALIX.Components.PDF4NET.Graphics.Deviceiables.PaytableEncode;
-using GARSALIX.Components.PDF4NET.Graphics.Deviceiables.Paytables.JP2;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

@@ -26,7 +26,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // The child count starts at the looked-up value so that a fresh option begins with a
             // known count and fold state.
-            this.wrapperSet[ActivitySite.previousWindow] = new SelectionService(FileStream.AllocateMenu(3256));
+            this.wrapperSet[AspectSettings.previousWindow] = new SelectionService(FileStream.AllocateMenu(3256));
         }
 
         /// <summary>
@@ -41,16 +41,16 @@ namespace GARSALIX.Applications.PDFXplorer
             this.wrapperSet = wrapperSet;
             // A stored selection node takes precedence as the first thing restored; the layout
             // content below is read independently of it.
-            if (wrapperSet[ActivitySite.sessionInitialized] != null)
+            if (wrapperSet[AspectSettings.sessionInitialized] != null)
             {
-                this.idInstance = DirectoryEventArgs.DisableVector(wrapperSet[ActivitySite.sessionInitialized] as MethodStack);
+                this.idInstance = DirectoryEventArgs.DisableVector(wrapperSet[AspectSettings.sessionInitialized] as MethodStack);
             }
 
             // The layout entry can hold one of three shapes: a container, a plain text value or a
             // condition collection. Any other shape leaves the layout content null.
-            if (wrapperSet[ActivitySite.containerSet] != null)
+            if (wrapperSet[AspectSettings.containerSet] != null)
             {
-                AspectFactory a = wrapperSet[ActivitySite.containerSet] as AspectFactory;
+                AspectFactory a = wrapperSet[AspectSettings.containerSet] as AspectFactory;
                 if (a != null)
                 {
                     // An entry of SelectionService type at the looked-up slot decides which
@@ -67,7 +67,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 else
                 {
                     // A plain text value is wrapped directly in a SelectionContext.
-                    QueueDictionary b = wrapperSet[ActivitySite.containerSet] as QueueDictionary;
+                    QueueDictionary b = wrapperSet[AspectSettings.containerSet] as QueueDictionary;
                     if (b != null)
                     {
                         this.currentCategory = new SelectionContext();
@@ -77,7 +77,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         // A condition collection is converted into a plain text value through its
                         // CopyComponent text before it is wrapped.
-                        ConditionCollection c = wrapperSet[ActivitySite.containerSet] as ConditionCollection;
+                        ConditionCollection c = wrapperSet[AspectSettings.containerSet] as ConditionCollection;
                         if (c != null)
                         {
                             this.currentCategory = new SelectionContext();
@@ -131,9 +131,9 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Assigning null removes the entry instead of storing an empty value.
                 if (value == null)
-                    this.wrapperSet[ActivitySite.timerEnabled] = null;
+                    this.wrapperSet[AspectSettings.timerEnabled] = null;
                 else
-                    this.wrapperSet[ActivitySite.timerEnabled] = new QueueDictionary(value);
+                    this.wrapperSet[AspectSettings.timerEnabled] = new QueueDictionary(value);
             }
         }
 
@@ -158,9 +158,9 @@ namespace GARSALIX.Applications.PDFXplorer
                     // The parent's own store is linked, not the parent object, so the link
                     // survives when the tree is rebuilt from the store alone.
                     if (this.colorInitialized != null)
-                        this.wrapperSet[ActivitySite.pathEnabled] = this.colorInitialized.AllocateMenu;
+                        this.wrapperSet[AspectSettings.pathEnabled] = this.colorInitialized.AllocateMenu;
                     else
-                        this.wrapperSet[ActivitySite.pathEnabled] = null;
+                        this.wrapperSet[AspectSettings.pathEnabled] = null;
                 }
             }
         }
@@ -186,7 +186,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // A missing colour container, or one with the wrong number of components, falls
                 // back to the fixed colour in the else branch.
-                AspectFactory a = this.wrapperSet[ActivitySite.cancelHandle] as AspectFactory;
+                AspectFactory a = this.wrapperSet[AspectSettings.cancelHandle] as AspectFactory;
                 if ((a == null ? FileStream.ProcessOutline(3120) : (a.GeneratePlugin == FileStream.ProcessOutline(3116) ? 1 : 0)) != 0)
                 {
                     // Each component is scaled and offset, then cast to byte. Values outside the
@@ -205,9 +205,9 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Null clears the colour entry so the getter returns its fallback colour.
                 if (value != null)
-                    this.wrapperSet[ActivitySite.cancelHandle] = new AspectFactory(value.QuoteServer);
+                    this.wrapperSet[AspectSettings.cancelHandle] = new AspectFactory(value.QuoteServer);
                 else
-                    this.wrapperSet[ActivitySite.cancelHandle] = null;
+                    this.wrapperSet[AspectSettings.cancelHandle] = null;
             }
         }
 
@@ -235,7 +235,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     int val = (int)value;
                     if ((val < FileStream.ProcessOutline(3212) ? FileStream.ProcessOutline(3220) : (val > FileStream.ProcessOutline(3216) ? 1 : 0)) != 0)
                         val = FileStream.ProcessOutline(3224);
-                    this.wrapperSet[ActivitySite.outputInstance] = new SelectionService(val);
+                    this.wrapperSet[AspectSettings.outputInstance] = new SelectionService(val);
                 }
             }
         }
@@ -258,13 +258,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     this.idInstance = value;
                     if (this.idInstance == null)
-                        this.wrapperSet[ActivitySite.sessionInitialized] = null;
+                        this.wrapperSet[AspectSettings.sessionInitialized] = null;
                     else
                     {
                         // The node's store is kept, not the node itself, so the constructor can
                         // rebuild it through DisableVector.
-                        this.wrapperSet[ActivitySite.sessionInitialized] = this.idInstance.ResolveControl;
-                        this.wrapperSet[ActivitySite.containerSet] = null;
+                        this.wrapperSet[AspectSettings.sessionInitialized] = this.idInstance.ResolveControl;
+                        this.wrapperSet[AspectSettings.containerSet] = null;
                         this.currentCategory = null;
                     }
                 }
@@ -289,17 +289,17 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     this.currentCategory = value;
                     if (this.currentCategory == null)
-                        this.wrapperSet[ActivitySite.containerSet] = null;
+                        this.wrapperSet[AspectSettings.containerSet] = null;
                     else
                     {
                         // A SelectionContext stores its raw text value; any other layout type
                         // stores its ReplaceFunction value.
                         SelectionContext d = value as SelectionContext;
                         if (d != null)
-                            this.wrapperSet[ActivitySite.containerSet] = d.DisableVector;
+                            this.wrapperSet[AspectSettings.containerSet] = d.DisableVector;
                         else
-                            this.wrapperSet[ActivitySite.containerSet] = currentCategory.ReplaceFunction;
-                        this.wrapperSet[ActivitySite.sessionInitialized] = null;
+                            this.wrapperSet[AspectSettings.containerSet] = currentCategory.ReplaceFunction;
+                        this.wrapperSet[AspectSettings.sessionInitialized] = null;
                         this.idInstance = null;
                     }
                 }
@@ -341,7 +341,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The entry is written only when the count changes.
                 if ((value == this.ResolveToolbar ? 1 : 0) == FileStream.ProcessOutline(3252))
-                    this.wrapperSet[ActivitySite.previousWindow] = new SelectionService(value);
+                    this.wrapperSet[AspectSettings.previousWindow] = new SelectionService(value);
             }
         }
 

@@ -1,7 +1,7 @@
 using System.Drawing;
 namespace GARSALIX.Applications.PDFXplorer
 {
-	internal class SelectionType : DatabaseList
+	public class SelectionType : DatabaseList
 	{
 		private bool windowMap;
 

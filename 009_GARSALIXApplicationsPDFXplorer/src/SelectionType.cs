@@ -147,7 +147,7 @@ namespace GARSALIX.Applications.PDFXplorer
             lastPoint.Y += wrapperInitialized.SelectFile;
 
             // With Shift held, the segment is forced to vertical, horizontal or a 45° diagonal.
-            if (Control.ModifierKeys.HasFlag(Keys.Shift))
+            if (System.Windows.Forms.Control.ModifierKeys.HasFlag(Keys.Shift))
             {
                 int signX = Math.Sign(this.firstCategory.X - lastPoint.X);
                 int signY = Math.Sign(this.firstCategory.Y - lastPoint.Y);
@@ -655,7 +655,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Text placement tool. It ignores press and move, and acts only on release.
     /// </summary>
-    internal class FormFactory : TextFileType
+    public class FormFactory : TextFileType
     {
         private TextFileEventArgs reasonList;
 
@@ -713,7 +713,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
     }
 
-    internal class PcitureScope : FileResolver
+    public class PcitureScope : FileResolver
     {
         protected SelectionType logCount;
         internal PcitureScope(FunctionEventArgs keywordsID)

@@ -103,10 +103,10 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // A root-level item has no parent option. It links instead to the page store held
                 // by the default store, which must be set before inserting at the root.
-                MethodStack optionsParent = colorInitialized.PrintNode.RegisterSymbol[ActivitySite.filterToken] as MethodStack;
+                MethodStack optionsParent = colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as MethodStack;
                 if (optionsParent != null)
                 {
-                    newItem.AllocateMenu[ActivitySite.pathEnabled] = optionsParent as ServerCollection;
+                    newItem.AllocateMenu[AspectSettings.pathEnabled] = optionsParent as ServerCollection;
                 }
             }
             // Links the new item to its new neighbours and updates the first and last references
@@ -120,7 +120,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                pageStore = colorInitialized.PrintNode.RegisterSymbol[ActivitySite.filterToken] as MethodStack;
+                pageStore = colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as MethodStack;
             }
 
             // The count keeps its sign: a positive count grows away from zero and a collapsed
@@ -133,7 +133,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     optionCount += FileStream.ProcessOutline(3280);
                 else
                     optionCount -= FileStream.ProcessOutline(3284);
-                pageStore[ActivitySite.previousWindow] = new SelectionService(optionCount);
+                pageStore[AspectSettings.previousWindow] = new SelectionService(optionCount);
             }
         }
 
@@ -157,7 +157,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // Clear option linkages.
             oldItem.AllocateMenu[ActivitySite.filterList] = null;
-            oldItem.AllocateMenu[ActivitySite.currentSyncObject] = null;
+            oldItem.AllocateMenu[AspectSettings.currentSyncObject] = null;
             oldItem.ResolveControl = null;
 
             base.SetItem(index, newItem);
@@ -180,8 +180,8 @@ namespace GARSALIX.Applications.PDFXplorer
             // only when both exist.
             MethodStack previous = option.AllocateMenu[ActivitySite.filterList] as MethodStack;
             if (previous != null)
-                previous[ActivitySite.currentSyncObject] = null;
-            MethodStack next = option.AllocateMenu[ActivitySite.currentSyncObject] as MethodStack;
+                previous[AspectSettings.currentSyncObject] = null;
+            MethodStack next = option.AllocateMenu[AspectSettings.currentSyncObject] as MethodStack;
             if (next != null)
                 next[ActivitySite.filterList] = null;
             if ((previous == null ? FileStream.ProcessOutline(3288) : (next != null ? 1 : 0)) != 0)
@@ -190,7 +190,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 next[ActivitySite.filterList] = option.AllocateMenu[ActivitySite.filterList];
             }
             option.AllocateMenu[ActivitySite.filterList] = null;
-            option.AllocateMenu[ActivitySite.currentSyncObject] = null;
+            option.AllocateMenu[AspectSettings.currentSyncObject] = null;
 
             MethodStack pageStore = null;
             if (this.wrapperSet != null)
@@ -199,17 +199,17 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                pageStore = colorInitialized.PrintNode.RegisterSymbol[ActivitySite.filterToken] as MethodStack;
+                pageStore = colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as MethodStack;
             }
 
             // Removing index zero makes the next item, if any, the first one of the page.
             if (index == FileStream.ProcessOutline(3292))
             {
                 // Adjust the first option.
-                pageStore[ActivitySite.lastQuery] = null;
+                pageStore[AspectSettings.lastQuery] = null;
                 if (this.Count > FileStream.ProcessOutline(3296))
                 {
-                    pageStore[ActivitySite.lastQuery] = this.Items[FileStream.ProcessOutline(3300)].AllocateMenu;
+                    pageStore[AspectSettings.lastQuery] = this.Items[FileStream.ProcessOutline(3300)].AllocateMenu;
                 }
             }
 
@@ -218,10 +218,10 @@ namespace GARSALIX.Applications.PDFXplorer
             if (index == this.Count)
             {
                 // Adjust the last option.
-                pageStore[ActivitySite.optionsHeader] = null;
+                pageStore[AspectSettings.optionsHeader] = null;
                 if (this.Count > FileStream.ProcessOutline(3304))
                 {
-                    pageStore[ActivitySite.optionsHeader] = this.Items[this.Count - FileStream.ProcessOutline(3308)].AllocateMenu;
+                    pageStore[AspectSettings.optionsHeader] = this.Items[this.Count - FileStream.ProcessOutline(3308)].AllocateMenu;
                 }
             }
 
@@ -232,7 +232,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 optionCount -= FileStream.ProcessOutline(3320);
             else
                 optionCount += FileStream.ProcessOutline(3324);
-            pageStore[ActivitySite.previousWindow] = new SelectionService(optionCount);
+            pageStore[AspectSettings.previousWindow] = new SelectionService(optionCount);
 
             // The parent is cleared last because the steps above still read through the removed
             // item's store.
@@ -252,13 +252,13 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                pageStore = colorInitialized.PrintNode.RegisterSymbol[ActivitySite.filterToken] as MethodStack;
+                pageStore = colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as MethodStack;
             }
             // First, last and count are reset before the items go, so the page store never points
             // at removed options.
-            pageStore[ActivitySite.lastQuery] = null;
-            pageStore[ActivitySite.optionsHeader] = null;
-            pageStore[ActivitySite.previousWindow] = new SelectionService(FileStream.AllocateMenu(3328));
+            pageStore[AspectSettings.lastQuery] = null;
+            pageStore[AspectSettings.optionsHeader] = null;
+            pageStore[AspectSettings.previousWindow] = new SelectionService(FileStream.AllocateMenu(3328));
 
             // Grandchildren are cleared recursively, so their stored links and counts are reset
             // too.
@@ -282,13 +282,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 item.AllocateMenu[ActivitySite.filterList] = null;
                 if (this.Count > FileStream.ProcessOutline(3340))
                 {
-                    item.AllocateMenu[ActivitySite.currentSyncObject] = this.Items[FileStream.ProcessOutline(3344)].AllocateMenu;
+                    item.AllocateMenu[AspectSettings.currentSyncObject] = this.Items[FileStream.ProcessOutline(3344)].AllocateMenu;
                     this.Items[FileStream.ProcessOutline(3348)].AllocateMenu[ActivitySite.filterList] = item.AllocateMenu;
                     this.Items[FileStream.ProcessOutline(3352)].AllocateMenu.EditProcess = FileStream.ProcessOutline(3356) != 0;
                 }
                 else
                 {
-                    item.AllocateMenu[ActivitySite.currentSyncObject] = null;
+                    item.AllocateMenu[AspectSettings.currentSyncObject] = null;
                 }
                 MethodStack pageStore = null;
                 if (this.wrapperSet != null)
@@ -297,19 +297,19 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else
                 {
-                    pageStore = this.colorInitialized.PrintNode.RegisterSymbol[ActivitySite.filterToken] as MethodStack;
+                    pageStore = this.colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as MethodStack;
                 }
-                pageStore[ActivitySite.lastQuery] = item.AllocateMenu;
+                pageStore[AspectSettings.lastQuery] = item.AllocateMenu;
             }
             // A last item always has no next link. The item before it points forward to it.
             if (index == (this.Count - FileStream.ProcessOutline(3360)))
             {
                 // Adjust the last option.
-                item.AllocateMenu[ActivitySite.currentSyncObject] = null;
+                item.AllocateMenu[AspectSettings.currentSyncObject] = null;
                 if (this.Count > FileStream.ProcessOutline(3364))
                 {
                     item.AllocateMenu[ActivitySite.filterList] = this.Items[index - FileStream.ProcessOutline(3368)].AllocateMenu;
-                    this.Items[index - FileStream.ProcessOutline(3372)].AllocateMenu[ActivitySite.currentSyncObject] = item.AllocateMenu;
+                    this.Items[index - FileStream.ProcessOutline(3372)].AllocateMenu[AspectSettings.currentSyncObject] = item.AllocateMenu;
                     this.Items[index - FileStream.ProcessOutline(3376)].AllocateMenu.EditProcess = FileStream.ProcessOutline(3380) != 0;
                 }
                 else
@@ -323,9 +323,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else
                 {
-                    pageStore = this.colorInitialized.PrintNode.RegisterSymbol[ActivitySite.filterToken] as MethodStack;
+                    pageStore = this.colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as MethodStack;
                 }
-                pageStore[ActivitySite.optionsHeader] = item.AllocateMenu;
+                pageStore[AspectSettings.optionsHeader] = item.AllocateMenu;
             }
 
             // Middle positions are linked on both sides. The first and last cases above have
@@ -333,9 +333,9 @@ namespace GARSALIX.Applications.PDFXplorer
             if ((index <= FileStream.ProcessOutline(3384) ? FileStream.ProcessOutline(3392) : (index < this.Count - FileStream.ProcessOutline(3388) ? 1 : 0)) != 0)
             {
                 item.AllocateMenu[ActivitySite.filterList] = this.Items[index - FileStream.ProcessOutline(3396)].AllocateMenu;
-                this.Items[index - FileStream.ProcessOutline(3400)].AllocateMenu[ActivitySite.currentSyncObject] = item.AllocateMenu;
+                this.Items[index - FileStream.ProcessOutline(3400)].AllocateMenu[AspectSettings.currentSyncObject] = item.AllocateMenu;
                 this.Items[index - FileStream.ProcessOutline(3404)].AllocateMenu.EditProcess = FileStream.ProcessOutline(3408) != 0;
-                item.AllocateMenu[ActivitySite.currentSyncObject] = this.Items[index + FileStream.ProcessOutline(3412)].AllocateMenu;
+                item.AllocateMenu[AspectSettings.currentSyncObject] = this.Items[index + FileStream.ProcessOutline(3412)].AllocateMenu;
                 this.Items[index + FileStream.ProcessOutline(3416)].AllocateMenu[ActivitySite.filterList] = item.AllocateMenu;
                 this.Items[index + FileStream.ProcessOutline(3420)].AllocateMenu.EditProcess = FileStream.ProcessOutline(3424) != 0;
             }

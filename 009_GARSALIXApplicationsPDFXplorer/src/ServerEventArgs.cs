@@ -16,7 +16,7 @@ namespace GARSALIX.Applications.PDFXplorer
             : base()
         {
             // Update action to be a JavascriptActions
-            wrapperSet[ActivitySite.previousOutput] = ActivitySite.currentSession;
+            wrapperSet[ActivitySite.previousOutput] = AspectSettings.currentSession;
         }
 
         /// <summary>
@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
             : base(wrapperSet)
         {
             // The action dictionary entry is optional; when it is absent, AllocateStub stays null.
-            ServerCollection sc = wrapperSet[ActivitySite.rootReason];
+            ServerCollection sc = wrapperSet[AspectSettings.rootReason];
 
             if (sc != null)
             {
@@ -50,11 +50,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 colorInitialized = value;
                 if (colorInitialized != null)
                 {
-                    wrapperSet[ActivitySite.rootReason] = colorInitialized.RegisterSymbol;
+                    wrapperSet[AspectSettings.rootReason] = colorInitialized.RegisterSymbol;
                 }
                 else
                 {
-                    wrapperSet[ActivitySite.rootReason] = null;
+                    wrapperSet[AspectSettings.rootReason] = null;
                 }
             }
         }
@@ -66,10 +66,10 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // When the flag is absent from the dictionary, it reads as false.
             get {
-                return wrapperSet.OpenBookmark(ActivitySite.handlerLength, false);
+                return wrapperSet.OpenBookmark(AspectSettings.handlerLength, false);
             }
             set {
-                wrapperSet[ActivitySite.handlerLength] = new ActivityOptions(value);
+                wrapperSet[AspectSettings.handlerLength] = new ActivityOptions(value);
             }
         }
 
@@ -81,10 +81,10 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // When the flag is absent from the dictionary, it reads as false.
             get {
-                return wrapperSet.OpenBookmark(ActivitySite.parentId, false);
+                return wrapperSet.OpenBookmark(AspectSettings.parentId, false);
             }
             set {
-                wrapperSet[ActivitySite.parentId] = new ActivityOptions(value);
+                wrapperSet[AspectSettings.parentId] = new ActivityOptions(value);
             }
         }
     }

@@ -753,7 +753,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Real number object that is not written.
 	/// </summary>
-	internal class ComponentFactory : ImageLoader
+	public class ComponentFactory : ImageLoader
 	{
 		/// <summary>
 		/// Constructor for RealLoader.
@@ -1268,7 +1268,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Literal string object.
 	/// </summary>
-	internal class MenuLayout : ComponentLoader
+	public class MenuLayout : ComponentLoader
 	{
 		/// <summary>
 		/// String for export.String[c] operator.

@@ -138,7 +138,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     FormatConfig = ls.AttachControl(true);
 
                     //Load Bitmap
-                    containerHandle = DatabaseEditor.ToggleCommand(FormatConfig[ActivitySite.uriDisposed]);
+                    containerHandle = DatabaseEditor.ToggleCommand(FormatConfig[AspectSettings.uriDisposed]);
                 }
             }
         }

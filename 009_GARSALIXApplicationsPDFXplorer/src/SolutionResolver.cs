@@ -1342,9 +1342,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 capHeight = managerID.GenerateEmulator;
                 }
             StoreInfo descriptor = new StoreInfo();
-            descriptor[ActivitySite.lastNode] = ActivitySite.parentKeywords;
-            descriptor[ActivitySite.parentPath] = new ConditionCollection(string.Concat(prefix, fontName));
-            descriptor[ActivitySite.firstGenerator] = new SelectionService(
+            descriptor[AspectSettings.lastNode] = AspectSettings.parentKeywords;
+            descriptor[AspectSettings.parentPath] = new ConditionCollection(string.Concat(prefix, fontName));
+            descriptor[AspectSettings.firstGenerator] = new SelectionService(
                 (double)(int)((double)(ascent * FileStream.ProcessOutline(1431408)) / (double)rootName.DisableActivator));
             // A descent that scales to the checked value is replaced by one derived from ascent,
             // so the descriptor never carries that value.
@@ -1353,19 +1353,19 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                 scaledDescent = (int)((double)(ascent * FileStream.ProcessOutline(1431420)) / (double)rootName.DisableActivator);
                 }
-            descriptor[ActivitySite.previousVersion] = new SelectionService((double)scaledDescent);
-            descriptor[ActivitySite.reasonLength] = new SelectionService(
+            descriptor[AspectSettings.previousVersion] = new SelectionService((double)scaledDescent);
+            descriptor[AspectSettings.reasonLength] = new SelectionService(
                 (double)(int)((double)(capHeight * FileStream.ProcessOutline(1431424)) / (double)rootName.DisableActivator));
-            descriptor[ActivitySite.currentNames] = new SelectionService(
+            descriptor[AspectSettings.currentNames] = new SelectionService(
                 (double)(int)((double)(xHeight * FileStream.ProcessOutline(1431428)) / (double)rootName.DisableActivator));
-            descriptor[ActivitySite.valuesSet] = new SelectionService(FileStream.AllocateMenu(1431432));
+            descriptor[AspectSettings.valuesSet] = new SelectionService(FileStream.AllocateMenu(1431432));
             if (syncObjectEnabled != null)
                 {
-                descriptor[ActivitySite.rootUserData] = new SelectionService(syncObjectEnabled.QuotePath);
+                descriptor[AspectSettings.rootUserData] = new SelectionService(syncObjectEnabled.QuotePath);
                 }
             else
                 {
-                descriptor[ActivitySite.rootUserData] = new SelectionService(FileStream.AllocateMenu(1431440));
+                descriptor[AspectSettings.rootUserData] = new SelectionService(FileStream.AllocateMenu(1431440));
                 }
             // The bounding box is scaled with the same factor and units as the other metrics, so
             // all descriptor values share one unit system.
@@ -1378,21 +1378,21 @@ namespace GARSALIX.Applications.PDFXplorer
                 rootName.RegisterXmlFile * FileStream.AllocateMenu(1431480) / rootName.DisableActivator;
             boundingBox[FileStream.ProcessOutline(1431488)] =
                 rootName.SplitStub * FileStream.AllocateMenu(1431492) / rootName.DisableActivator;
-            descriptor[ActivitySite.cancelMap] = new AspectFactory(boundingBox);
-            descriptor[ActivitySite.categoryCount] = new SelectionService((double)ClearPath);
+            descriptor[AspectSettings.cancelMap] = new AspectFactory(boundingBox);
+            descriptor[AspectSettings.categoryCount] = new SelectionService((double)ClearPath);
             descriptor[MenuStream.idInstance] = AssemblyConverter.RegisterPage;
 
             StoreInfo font = new StoreInfo();
-            font[ActivitySite.lastNode] = ActivitySite.addressCollection;
-            font[ActivitySite.activeWindow] = ActivitySite.activeFont;
-            font[ActivitySite.timerSet] = new ConditionCollection(string.Concat(prefix, fontName));
-            font[ActivitySite.wrapperList] = new ConditionCollection(string.Concat(prefix, fontName));
-            font[ActivitySite.cancelID] = ActivitySite.pathInstance;
-            font[ActivitySite.variableCache] = new SelectionService(FileStream.AllocateMenu(1431500));
-            font[ActivitySite.parentData] = new SelectionService(FileStream.AllocateMenu(1431508));
+            font[AspectSettings.lastNode] = AspectSettings.addressCollection;
+            font[AspectSettings.activeWindow] = AspectSettings.activeFont;
+            font[AspectSettings.timerSet] = new ConditionCollection(string.Concat(prefix, fontName));
+            font[AspectSettings.wrapperList] = new ConditionCollection(string.Concat(prefix, fontName));
+            font[AspectSettings.cancelID] = AspectSettings.pathInstance;
+            font[AspectSettings.variableCache] = new SelectionService(FileStream.AllocateMenu(1431500));
+            font[AspectSettings.parentData] = new SelectionService(FileStream.AllocateMenu(1431508));
             AspectFactory widths = new AspectFactory(activeUserData);
-            font[ActivitySite.handlerList] = widths;
-            font[ActivitySite.parentKeywords] = descriptor;
+            font[AspectSettings.handlerList] = widths;
+            font[AspectSettings.parentKeywords] = descriptor;
             font[MenuStream.idInstance] = new StoreConverter((object)this);
             return font;
             }
@@ -1420,28 +1420,28 @@ namespace GARSALIX.Applications.PDFXplorer
                 capHeight = managerID.GenerateEmulator;
                 }
             StoreInfo descriptor = new StoreInfo();
-            descriptor[ActivitySite.lastNode] = ActivitySite.parentKeywords;
-            descriptor[ActivitySite.parentPath] = new ConditionCollection(string.Concat(prefix, fontName));
-            descriptor[ActivitySite.firstGenerator] = new SelectionService(
+            descriptor[AspectSettings.lastNode] = AspectSettings.parentKeywords;
+            descriptor[AspectSettings.parentPath] = new ConditionCollection(string.Concat(prefix, fontName));
+            descriptor[AspectSettings.firstGenerator] = new SelectionService(
                 (double)(int)((double)(ascent * FileStream.ProcessOutline(1431520)) / (double)rootName.DisableActivator));
             int scaledDescent = (int)((double)(descent * FileStream.ProcessOutline(1431524)) / (double)rootName.DisableActivator);
             if (scaledDescent == FileStream.ProcessOutline(1431528))
                 {
                 scaledDescent = (int)((double)(ascent * FileStream.ProcessOutline(1431532)) / (double)rootName.DisableActivator);
                 }
-            descriptor[ActivitySite.previousVersion] = new SelectionService((double)scaledDescent);
-            descriptor[ActivitySite.reasonLength] = new SelectionService(
+            descriptor[AspectSettings.previousVersion] = new SelectionService((double)scaledDescent);
+            descriptor[AspectSettings.reasonLength] = new SelectionService(
                 (double)(int)((double)(capHeight * FileStream.ProcessOutline(1431536)) / (double)rootName.DisableActivator));
-            descriptor[ActivitySite.currentNames] = new SelectionService(
+            descriptor[AspectSettings.currentNames] = new SelectionService(
                 (double)(int)((double)(xHeight * FileStream.ProcessOutline(1431540)) / (double)rootName.DisableActivator));
-            descriptor[ActivitySite.valuesSet] = new SelectionService(FileStream.AllocateMenu(1431544));
+            descriptor[AspectSettings.valuesSet] = new SelectionService(FileStream.AllocateMenu(1431544));
             if (syncObjectEnabled != null)
                 {
-                descriptor[ActivitySite.rootUserData] = new SelectionService(syncObjectEnabled.QuotePath);
+                descriptor[AspectSettings.rootUserData] = new SelectionService(syncObjectEnabled.QuotePath);
                 }
             else
                 {
-                descriptor[ActivitySite.rootUserData] = new SelectionService(FileStream.AllocateMenu(1431552));
+                descriptor[AspectSettings.rootUserData] = new SelectionService(FileStream.AllocateMenu(1431552));
                 }
             double[] boundingBox = new double[FileStream.ProcessOutline(1431560)];
             boundingBox[FileStream.ProcessOutline(1431564)] =
@@ -1452,34 +1452,34 @@ namespace GARSALIX.Applications.PDFXplorer
                 rootName.RegisterXmlFile * FileStream.AllocateMenu(1431592) / rootName.DisableActivator;
             boundingBox[FileStream.ProcessOutline(1431600)] =
                 rootName.SplitStub * FileStream.AllocateMenu(1431604) / rootName.DisableActivator;
-            descriptor[ActivitySite.cancelMap] = new AspectFactory(boundingBox);
-            descriptor[ActivitySite.categoryCount] = new SelectionService((double)ClearPath);
+            descriptor[AspectSettings.cancelMap] = new AspectFactory(boundingBox);
+            descriptor[AspectSettings.categoryCount] = new SelectionService((double)ClearPath);
             descriptor[MenuStream.idInstance] = AssemblyConverter.RegisterPage;
 
             MethodStack systemInfo = new MethodStack();
-            systemInfo[ActivitySite.lockAvailable] = new QueueDictionary(DeploymentProvider.FindCondition(401051));
+            systemInfo[AspectSettings.lockAvailable] = new QueueDictionary(DeploymentProvider.FindCondition(401051));
             systemInfo[ActivitySite.activeHandler] = new QueueDictionary(DeploymentProvider.FindCondition(416422));
             systemInfo[ActivitySite.parentUri] = new SelectionService(FileStream.AllocateMenu(1431612));
 
             StoreInfo descendant = new StoreInfo();
-            descendant[ActivitySite.lastNode] = ActivitySite.addressCollection;
-            descendant[ActivitySite.activeWindow] = ActivitySite.idCollection;
-            descendant[ActivitySite.timerSet] = new ConditionCollection(string.Concat(prefix, fontName));
-            descendant[ActivitySite.outputAvailable] = ActivitySite.parentSession;
-            descendant[ActivitySite.categoryCache] = systemInfo;
-            descendant[ActivitySite.parentKeywords] = descriptor;
-            descendant[ActivitySite.containerList] = new AspectFactory();
+            descendant[AspectSettings.lastNode] = AspectSettings.addressCollection;
+            descendant[AspectSettings.activeWindow] = AspectSettings.idCollection;
+            descendant[AspectSettings.timerSet] = new ConditionCollection(string.Concat(prefix, fontName));
+            descendant[AspectSettings.outputAvailable] = ActivitySite.parentSession;
+            descendant[AspectSettings.categoryCache] = systemInfo;
+            descendant[AspectSettings.parentKeywords] = descriptor;
+            descendant[AspectSettings.containerList] = new AspectFactory();
             descendant[MenuStream.idInstance] = new StoreConverter((object)this);
 
             StoreInfo font = new StoreInfo();
-            font[ActivitySite.lastNode] = ActivitySite.addressCollection;
-            font[ActivitySite.activeWindow] = ActivitySite.pathMap;
-            font[ActivitySite.timerSet] = new ConditionCollection(string.Concat(prefix, fontName));
-            font[ActivitySite.cancelID] = ActivitySite.lastLine;
+            font[AspectSettings.lastNode] = AspectSettings.addressCollection;
+            font[AspectSettings.activeWindow] = AspectSettings.pathMap;
+            font[AspectSettings.timerSet] = new ConditionCollection(string.Concat(prefix, fontName));
+            font[AspectSettings.cancelID] = AspectSettings.lastLine;
             AspectFactory descendants = new AspectFactory();
             // The parent holds exactly one descendant, added here.
             descendants.DisableQueue(descendant);
-            font[ActivitySite.handlerInitialized] = descendants;
+            font[AspectSettings.handlerInitialized] = descendants;
             font[MenuStream.idInstance] = new StoreConverter((object)this);
             return font;
             }

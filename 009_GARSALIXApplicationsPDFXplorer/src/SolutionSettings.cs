@@ -2,11 +2,7 @@ using System;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
-using GARSALIX.Components.PDF4NET.Graphics.Paytables.JPEG2000;
 using GARSALIX.Components.PDF4NET.Core.Xml;
-using GARSALIX.Components.PDF4NET.Graphics.Deviceiables.Paytables.JP2;
-using GARSALIX.Components.PDF4NET.Graphics.Paytables;
-using DevExpress.Utils.VisualEffects;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

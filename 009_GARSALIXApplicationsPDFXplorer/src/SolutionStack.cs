@@ -237,10 +237,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			ToolboxCollection target = new ToolboxCollection();
 
-			target[ConfigDictionary.filterPosition] = ConfigDictionary.windowInitialized;
+			target[AspectSettings.filterPosition] = AspectSettings.windowInitialized;
 			// image dimensions
 			target[ConfigDictionary.childData] = new LineTable(this.nextValues);
-			target[ConfigDictionary.lockEnabled] = new LineTable(this.keywordsToken);
+			target[AspectSettings.lockEnabled] = new LineTable(this.keywordsToken);
 			// Pixels of 16, 24 and 32 bits are reported as 8 bits per component because they were
 			// expanded to RGB bytes above.
 			target[ConfigDictionary.nextUserData] = new LineTable(addressPosition <= 8 ? addressPosition : 8);
@@ -252,8 +252,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					AspectStack test = new AspectStack();
 
-					test.DisposeActivity(ConfigDictionary.propStoreMap);
-					test.DisposeActivity(ConfigDictionary.valuesSet);
+					test.DisposeActivity(AspectSettings.propStoreMap);
+					test.DisposeActivity(AspectSettings.valuesSet);
 					test.DisposeActivity(new LineTable(1));
 					test.DisposeActivity(new FunctionHelper(outputCache));
 					target[ConfigDictionary.captionEnabled] = test;
@@ -276,10 +276,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				case 16:
 				case 24:
 				case 32:
-					target[ConfigDictionary.captionEnabled] = ConfigDictionary.valuesSet;
+					target[ConfigDictionary.captionEnabled] = AspectSettings.valuesSet;
 					break;
 			}
-			target[ConfigDictionary.lastData] = ConfigDictionary.lastMessage;
+			target[AspectSettings.lastData] = AspectSettings.lastMessage;
 			target.ResolveAction = EmulatorTree.LoadMenu(childLock);
 
 			// This is only set by the 32-bit path; the alpha bytes become a separate image of the
@@ -288,14 +288,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				ToolboxCollection mPhoto = new ToolboxCollection();
 				mPhoto[ConfigDictionary.childData] = new LineTable(this.nextValues);
-				mPhoto[ConfigDictionary.lockEnabled] = new LineTable(this.keywordsToken);
+				mPhoto[AspectSettings.lockEnabled] = new LineTable(this.keywordsToken);
 				mPhoto[ConfigDictionary.nextUserData] = new LineTable(8);
-				mPhoto[ConfigDictionary.filterPosition] = ConfigDictionary.windowInitialized;
+				mPhoto[AspectSettings.filterPosition] = AspectSettings.windowInitialized;
 				mPhoto[ConfigDictionary.captionEnabled] = ConfigDictionary.parentSession;
-				mPhoto[ConfigDictionary.lastData] = ConfigDictionary.lastMessage;
+				mPhoto[AspectSettings.lastData] = AspectSettings.lastMessage;
 				mPhoto.ResolveAction = EmulatorTree.LoadMenu(parentValues);
 
-				target[ConfigDictionary.activeKeywords] = mPhoto;
+				target[AspectSettings.activeKeywords] = mPhoto;
 			}
 			return target;
 		}

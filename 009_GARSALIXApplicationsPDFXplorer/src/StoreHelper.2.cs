@@ -1,7 +1,6 @@
 using DevExpress.XtraEditors;
 namespace GARSALIX.Applications.PDFXplorer {
-   public class StoreHelper : XtraUserControl {
-      private DialogFactory wrapperSet;
+   public partial class StoreHelper : XtraUserControl {
       /// <summary>
       /// Builds the box holding every point of every entry in UnregisterForm, as x, y, width,
       /// height. Entries whose DetachSolution is null add no points.

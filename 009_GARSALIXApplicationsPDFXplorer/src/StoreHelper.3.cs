@@ -250,13 +250,13 @@ namespace GARSALIX.Applications.PDFXplorer
         TreeListNode restGeneralRun = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(2519),
-          goWrapper.GeneratePlugin.ClearProject(ActivitySite.activeWindow,
+          goWrapper.GeneratePlugin.ClearProject(AspectSettings.activeWindow,
           DeploymentProvider.FindCondition(2002)).Substring(12) }, restGeneral, null);
 
         // This is the default value, used when the entry under cancelID is neither a MethodStack
         // nor a ConditionCollection, including when there is no entry at all.
         string lsMask = DeploymentProvider.FindCondition(2778);
-        MethodStack laCode = goWrapper.GeneratePlugin[ActivitySite.cancelID] as MethodStack;
+        MethodStack laCode = goWrapper.GeneratePlugin[AspectSettings.cancelID] as MethodStack;
         if (laCode != null)
         {
           string loMask = laCode.ClearProject(ActivitySite.cancelList, DeploymentProvider.FindCondition(351937));
@@ -266,12 +266,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
           // The suffix is appended only in the MethodStack case, and only when the addressLength
           // entry is present.
-          if (laCode[ActivitySite.addressLength] != null)
+          if (laCode[AspectSettings.addressLength] != null)
             lsMask += DeploymentProvider.FindCondition(591177);
         }
         else
         {
-          ConditionCollection laSophisticated = goWrapper.GeneratePlugin[ActivitySite.cancelID] as ConditionCollection;
+          ConditionCollection laSophisticated = goWrapper.GeneratePlugin[AspectSettings.cancelID] as ConditionCollection;
           if (laSophisticated != null)
             lsMask = laSophisticated.CopyComponent.Substring(12);
         }
@@ -285,7 +285,7 @@ namespace GARSALIX.Applications.PDFXplorer
         // An empty string is passed as the second argument here, unlike the other ClearProject
         // calls. The row then shows one of two fixed strings, depending on whether the returned
         // text contains the searched string.
-        string lsFilterCommands = goWrapper.GeneratePlugin.ClearProject(ActivitySite.timerSet, "");
+        string lsFilterCommands = goWrapper.GeneratePlugin.ClearProject(AspectSettings.timerSet, "");
         TreeListNode restGeneralDelay = messageMap.AppendNode(
           new object[] 
           { 
@@ -298,7 +298,7 @@ namespace GARSALIX.Applications.PDFXplorer
         // When the entry under handlerInitialized is an AspectFactory, the filter lookup moves to
         // its element at index 2. If that element is not a MethodStack, goWarranty becomes null,
         // the check below is skipped and the default value stays.
-        AspectFactory laFactory = goWarranty[ActivitySite.handlerInitialized] as AspectFactory;
+        AspectFactory laFactory = goWarranty[AspectSettings.handlerInitialized] as AspectFactory;
         if (laFactory != null)
         {
           goWarranty = laFactory[2] as MethodStack;
@@ -306,11 +306,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
         if (goWarranty != null)
         {
-          MethodStack laReady = goWarranty[ActivitySite.parentKeywords] as MethodStack;
+          MethodStack laReady = goWarranty[AspectSettings.parentKeywords] as MethodStack;
           // Any one of the three entries is enough to switch the value. If none of them is
           // present, or there is no parentKeywords entry, the default set above is kept.
-          if (laReady != null && (laReady[ActivitySite.cancelDisposed] != null ||
-            laReady[ActivitySite.previousGenerator] != null || 
+          if (laReady != null && (laReady[AspectSettings.cancelDisposed] != null ||
+            laReady[AspectSettings.previousGenerator] != null || 
             laReady[ActivitySite.containerLength] != null))
           {
             lsFilterValue = DeploymentProvider.FindCondition(26676);

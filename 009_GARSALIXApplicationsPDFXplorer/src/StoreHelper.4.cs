@@ -2,7 +2,6 @@ namespace GARSALIX.Applications.PDFXplorer {
     using System.Linq.Expressions;
     using System.Windows.Forms;
 
-    using GARSALIX.Applications.PDFXplorer.Components.Utils;
 
     using ActiproSoftware.SyntaxEditor;
     using DevExpress.Utils;

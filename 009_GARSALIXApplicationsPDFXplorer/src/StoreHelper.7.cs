@@ -7,10 +7,8 @@ using System.Windows.Forms;
 using ActiproSoftware.SyntaxEditor;
 
 using DevExpress.Utils;
-using DevExpress.Utils.Frames;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
-using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;

@@ -136,13 +136,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // Clearing the signature also drops its entry from the trailer, so a removed
                     // signature is not written out.
-                    this.colorInitialized.RegisterSymbol[ActivitySite.lineAvailable] = null;
+                    this.colorInitialized.RegisterSymbol[AspectSettings.lineAvailable] = null;
                 }
                 else
                 {
                     // The trailer entry is refreshed on every assignment, so it follows whichever
                     // signature object was set last.
-                    this.colorInitialized.RegisterSymbol[ActivitySite.lineAvailable] = (ServerCollection)(this.containerHandle.AllocateStub);
+                    this.colorInitialized.RegisterSymbol[AspectSettings.lineAvailable] = (ServerCollection)(this.containerHandle.AllocateStub);
                 }
             }
         }
@@ -304,7 +304,7 @@ namespace GARSALIX.Applications.PDFXplorer
             OptionsOptions options = new OptionsOptions(inStream, password, null);
             // The presence of this trailer entry decides which concrete reader is built: a
             // document without it is wrapped in PcitureOptions, one with it in VectorInfo.
-            if (options.RegisterSymbol[ActivitySite.addressMap] == null)
+            if (options.RegisterSymbol[AspectSettings.addressMap] == null)
             {
                 document = new PcitureOptions(options);
             }

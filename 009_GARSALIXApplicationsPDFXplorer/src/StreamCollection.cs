@@ -1,6 +1,4 @@
 using System;
-using GARSALIX.Applications.PDFXplorer.InstructionHandlers;
-using GARSALIX.Applications.PDFXplorer.IOHelpers;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

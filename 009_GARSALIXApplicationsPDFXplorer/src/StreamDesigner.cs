@@ -65,7 +65,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 	}
-	internal class PathFactory : ActivityConverter
+	public class PathFactory : ActivityConverter
 	{
 		private static PathFactory windowAvailable = new PathFactory();
 
@@ -80,7 +80,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 	}
-	internal class StoreToken : ActivityScope
+	public class StoreToken : ActivityScope
 	{
 		internal override void JoinStub(int keywordsID, string windowAvailable)
 		{
@@ -115,7 +115,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Maps bytes to characters by position: nextUrl[p] is the byte and activeWrapper[p] its
 	/// character, so both must stay the same length.
 	/// </summary>
-	internal class ActivityConverter : ActivityScope
+	public class ActivityConverter : ActivityScope
 	{
 		protected string activeWrapper;
 
@@ -214,7 +214,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return true;
 		}
 	}
-	internal class StreamInfo : ActivityConverter
+	public class StreamInfo : ActivityConverter
 	{
 		private static StreamInfo windowAvailable = new StreamInfo();
 

@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
 		  // The file is opened with the given mode, access and sharing, and is always closed once
 		  // its pages are parsed.
-		  FileStream file = new FileStream( fileName, (FileMode)QueueHelper.SearchFile(1428438), (FileAccess)QueueHelper.SearchFile(1428442), (FileShare)QueueHelper.SearchFile(1428446) );
+		  System.IO.FileStream file = new System.IO.FileStream( fileName, (FileMode)QueueHelper.SearchFile(1428438), (FileAccess)QueueHelper.SearchFile(1428442), (FileShare)QueueHelper.SearchFile(1428446) );
           try
 		  {
 		    ExitProject (file, page);

@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// byte colour buffers without alpha, and grey buffers with and without alpha. Each has a
     /// per-pixel source overload and a single fixed-colour overload.
     /// </summary>
-    internal class StubAttribute : RegistryOptions
+    public class StubAttribute : RegistryOptions
     {
         /// <summary>
         /// Blends a packed-int source run into a packed-int destination run, pixel by pixel.

@@ -20,10 +20,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			colorInitialized = new StoreInfo();
 			// A counter entry is seeded here and later advanced by LoadDrive.
-			colorInitialized[ActivitySite.lastNode] = ActivitySite.nextUri;
-			colorInitialized[ActivitySite.versionAvailable] = new SelectionService(FileStream.AllocateMenu(15136));
+			colorInitialized[AspectSettings.lastNode] = AspectSettings.nextUri;
+			colorInitialized[AspectSettings.versionAvailable] = new SelectionService(FileStream.AllocateMenu(15136));
 			containerHandle = new StoreContext();
-			colorInitialized[ActivitySite.wrapperCount] = containerHandle.FindCondition;
+			colorInitialized[AspectSettings.wrapperCount] = containerHandle.FindCondition;
 			wrapperSet = new Dictionary<MethodStack,BuilderCollection>();
 		}
 
@@ -35,7 +35,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			// The entry may be either a dictionary or an array, so each form is wrapped in its own
 			// type.
-			ServerCollection wrapperSetX = wrapperSet[ActivitySite.parentId];
+			ServerCollection wrapperSetX = wrapperSet[AspectSettings.parentId];
 			if(wrapperSetX!=null)
 			{
 				MethodStack backoff = wrapperSetX as MethodStack;
@@ -49,19 +49,19 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 			}
 			
-			MethodStack containerHandleX = wrapperSet[ActivitySite.wrapperCount] as MethodStack;
+			MethodStack containerHandleX = wrapperSet[AspectSettings.wrapperCount] as MethodStack;
 			if(containerHandleX!=null)
 				containerHandle = new StoreContext(containerHandleX);
 		
-			MethodStack backoffX = wrapperSet[ActivitySite.urlCache] as MethodStack;
+			MethodStack backoffX = wrapperSet[AspectSettings.urlCache] as MethodStack;
 			if(backoffX!=null)
 				currentCategory = new Selection(backoffX);
 			
-			MethodStack outputInitializedX = wrapperSet[ActivitySite.fontList] as MethodStack;
+			MethodStack outputInitializedX = wrapperSet[AspectSettings.fontList] as MethodStack;
 			if(outputInitializedX!=null)
 				outputInitialized = new NetworkConverter(outputInitializedX);
 
-			MethodStack rootNameX = wrapperSet[ActivitySite.activeCancel] as MethodStack;
+			MethodStack rootNameX = wrapperSet[AspectSettings.activeCancel] as MethodStack;
 			if(rootNameX!=null)
 				rootName = new DatabaseResolver(rootNameX);
 		}
@@ -96,7 +96,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					{
 						// Stores the wrapped object in the dictionary and points its parent link
 						// back here so both directions agree.
-						colorInitialized[ActivitySite.parentId] = action.UpdateAction;
+						colorInitialized[AspectSettings.parentId] = action.UpdateAction;
 						action.GenerateDialog = colorInitialized;
 					}
 					else
@@ -104,7 +104,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						PageScope root = value as PageScope;
 						if(root!=null)
 						{
-							colorInitialized[ActivitySite.parentId] = root.DisableDisk;
+							colorInitialized[AspectSettings.parentId] = root.DisableDisk;
 							root.GenerateDialog = colorInitialized;
 							// In the array case every child gets the parent link too, not just the
 							// container.
@@ -117,7 +117,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				else
 				{
-					colorInitialized[ActivitySite.parentId] = null;
+					colorInitialized[AspectSettings.parentId] = null;
 				}
 			}
 		}
@@ -128,7 +128,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			set
 			{
 				currentCategory = value;
-				colorInitialized[ActivitySite.urlCache] = currentCategory!=null?currentCategory.ProcessOutline:null;
+				colorInitialized[AspectSettings.urlCache] = currentCategory!=null?currentCategory.ProcessOutline:null;
 			}
 		}
 
@@ -139,8 +139,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		
 		internal int AttachControl
 		{
-			get{return colorInitialized.PublishAddin(ActivitySite.versionAvailable,FileStream.ProcessOutline(15084));}
-			set{ colorInitialized[ActivitySite.versionAvailable] = new SelectionService(value);}
+			get{return colorInitialized.PublishAddin(AspectSettings.versionAvailable,FileStream.ProcessOutline(15084));}
+			set{ colorInitialized[AspectSettings.versionAvailable] = new SelectionService(value);}
 		}
 
 		public NetworkConverter DisposeControl
@@ -149,7 +149,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			set
 			{
 				outputInitialized = value;
-				colorInitialized[ActivitySite.fontList] = outputInitialized!=null?outputInitialized.FindCondition:null;
+				colorInitialized[AspectSettings.fontList] = outputInitialized!=null?outputInitialized.FindCondition:null;
 			}
 		}
 
@@ -159,7 +159,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			set
 			{
 				rootName = value;
-				colorInitialized[ActivitySite.activeCancel] = rootName!=null?rootName.FindCondition:null;
+				colorInitialized[AspectSettings.activeCancel] = rootName!=null?rootName.FindCondition:null;
 			}
 		}
 
@@ -217,14 +217,14 @@ namespace GARSALIX.Applications.PDFXplorer
 				int varV = FileStream.ProcessOutline(15100);
 				// Objects that already have a number keep it, and the counter advances only for
 				// new ones.
-				if(wrapperSet[ActivitySite.valuesLength]==null)
+				if(wrapperSet[AspectSettings.valuesLength]==null)
 				{
 					varV = colorInitialized;
 					colorInitialized+=FileStream.ProcessOutline(15104);
-					wrapperSet[ActivitySite.valuesLength] = new SelectionService(varV);
+					wrapperSet[AspectSettings.valuesLength] = new SelectionService(varV);
 				}
 				else
-					varV = wrapperSet.PublishAddin(ActivitySite.valuesLength,FileStream.ProcessOutline(15108));
+					varV = wrapperSet.PublishAddin(AspectSettings.valuesLength,FileStream.ProcessOutline(15108));
 
 				// Merges into an existing array for that number if there is one, otherwise starts
 				// a new one.
@@ -240,10 +240,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				containerHandle.ProcessOutline(varV,informationCollection);
 			}
-			MethodStack subOptions = wrapperSet[ActivitySite.parentFont] as MethodStack;
+			MethodStack subOptions = wrapperSet[AspectSettings.parentFont] as MethodStack;
 			if(subOptions!=null)
 			{
-				MethodStack linkOptions = subOptions[ActivitySite.sessionMap] as MethodStack;
+				MethodStack linkOptions = subOptions[AspectSettings.sessionMap] as MethodStack;
 				if(linkOptions!=null)
 				{
 					string [] childSet = linkOptions.ListClient;
@@ -252,10 +252,10 @@ namespace GARSALIX.Applications.PDFXplorer
 						MethodStack rootSet = linkOptions[child] as MethodStack;
 						if(rootSet!=null)
 						{
-							string rootString = rootSet.ClearProject(ActivitySite.activeWindow,"");
+							string rootString = rootSet.ClearProject(AspectSettings.activeWindow,"");
 							// Recurses only into children whose type entry matches the expected
 							// type; other children are skipped.
-							if(rootString==ActivitySite.messageInstance.CopyComponent)
+							if(rootString==AspectSettings.messageInstance.CopyComponent)
 							{
 								OrderClient(rootSet,ref colorInitialized);
 							}

@@ -1,6 +1,3 @@
-using GARSALIX.Applications.PDFXplorer.InstructionHandlers;
-using GARSALIX.Applications.PDFXplorer.IOHelpers;
-using GARSALIX.Applications.PDFXplorer.Serialization;
 using System.Collections.Generic;
 using System.IO;
 

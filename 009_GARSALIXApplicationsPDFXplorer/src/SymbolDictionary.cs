@@ -3,9 +3,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
-using GARSALIX.Components.PDF4NET.Core.Utils;
 using GARSALIX.Components.PDF4NET.Graphics;
-using GARSALIX.Components.PDF4NET.Xml;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// SymbolList class to manage a standard font.
     /// </summary>
-    internal class SymbolList : OptionsTree
+    public class SymbolList : OptionsTree
     {
         #region Declarations
 

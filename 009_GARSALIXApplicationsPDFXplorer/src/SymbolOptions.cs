@@ -4,7 +4,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// OpenPartition and the long arguments and results of these methods are 64-bit values.
 	/// Implementations must not narrow them to int without a range check.
 	/// </summary>
-	internal interface SymbolOptions
+	public interface SymbolOptions
 	{
 		long OpenPartition { get; set; }
 		/// <summary>

@@ -17,7 +17,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The file is closed even when reading fails, so a failed read does not leave it
                 // open.
-                FileStream vectorCast = File.OpenRead(fileName);
+                System.IO.FileStream vectorCast = System.IO.File.OpenRead(fileName);
                 try
                 {
                   ExitProject (vectorCast);

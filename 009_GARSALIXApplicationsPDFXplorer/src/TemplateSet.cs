@@ -1,4 +1,3 @@
-using GARSALIX.Features.PDF4NET;
 using System;
 using System.Windows.Forms;
 

@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			this.wrapperID = colorInitialized;
 			SelectionService freeServerProvider = new SelectionService();
 			BookmarkScope fileStore = new BookmarkScope(freeServerProvider);
-			this[ActivitySite.nodeCount] = (ServerCollection)fileStore;
+			this[AspectSettings.nodeCount] = (ServerCollection)fileStore;
 		}
 		internal bool ViewTextFile {
 			get {
@@ -78,7 +78,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			freeStack.AddPage.Write(ServerCollection.activeWrapper, FileStream.ProcessOutline(1643319), ServerCollection.syncObjectToken);
 			freeStack.AddPage.Write(ServerCollection.lastReason, FileStream.ProcessOutline(1643323), ServerCollection.userDataPosition);
 
-			BookmarkScope completeSection = this[ActivitySite.nodeCount] as BookmarkScope;
+			BookmarkScope completeSection = this[AspectSettings.nodeCount] as BookmarkScope;
 			SelectionService implement = completeSection.FindPciture as SelectionService;
 
 			// The length is set on the dictionary after the data is written. This only helps if

@@ -3,7 +3,7 @@ using System;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-	partial class TemplateToken
+	public partial class TemplateToken
 	{
 		/// <summary>
 		/// Entries pair by position with windowAvailable, so an insertion or removal here must be

@@ -1,6 +1,6 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
-    internal partial class TemplateToken
+    public partial class TemplateToken
     {
         /// <summary>
         /// Shared by every TemplateToken instance, since the field is static.

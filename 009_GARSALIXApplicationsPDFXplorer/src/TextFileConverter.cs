@@ -2,7 +2,7 @@ using DevExpress.XtraBars;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-    internal class TextFileConverter : SelectionType
+    public class TextFileConverter : SelectionType
     {
         internal TextFileConverter(PartitionLayout keywordsID, MenuItemEventArgs windowAvailable) : base(keywordsID, windowAvailable)
         { }

@@ -4,7 +4,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Single-bit flags 0x1, 0x2 and 0x4, with lastHandler as the mask of all three (0x7).
 	/// </summary>
-	internal class TextFileLayout 
+	public class TextFileLayout 
 	{
 		internal const int keywordsID = 0x00000001;
 		internal const int windowAvailable = 0x00000002;

@@ -6,6 +6,8 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public abstract class TextFileSerializer
     {
+        /// <summary>Text entries, read under this name by its callers: the same string table as LineManager.</summary>
+        internal static string ShowBuilder(int keywordsID) => LineManager.ExtractControl(keywordsID);
         protected TextFileSerializer()        
         {            
         }

@@ -115,11 +115,11 @@ namespace GARSALIX.Applications.PDFXplorer
             if(this._list != null)
             {
                 // update the local content stream object if needed
-                if(this._list[ActivitySite.uriDisposed] !=
+                if(this._list[AspectSettings.uriDisposed] !=
                     this._shading ||
                     this._patternColor != null)
                 {
-                    this._list[ActivitySite.uriDisposed] =
+                    this._list[AspectSettings.uriDisposed] =
                         this._patternColor;
                 }
 

@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 	/// One overload exists for each pixel layout, and each takes a per-image source or a single
 	/// packed source colour.
 	/// </summary>
-	class TextFileStack:RegistryOptions {
+	public class TextFileStack:RegistryOptions {
 		public TextFileStack() {
 		}
 		/// <summary>

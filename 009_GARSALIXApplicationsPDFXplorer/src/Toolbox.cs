@@ -24,7 +24,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	}
 
 	//  This type holds change event parameters which are not tied to a collection 
-	internal class PartitionInfo
+	public class PartitionInfo
 	{
 		protected PackageSite obEvent;
 		protected object handler;

@@ -4,7 +4,7 @@ using GARSALIX.Applications.PDFXplorer;
 
 namespace GARSALIX.Applications.PDFXplorer;
 
-internal class ToolboxCollection
+public class ToolboxCollection
 {
 	internal ToolboxCollection()
 	{

@@ -4,17 +4,7 @@ using System.Text;
 using System.ComponentModel;
 using GARSALIX.Components.PDF4NET.Graphics;
 using GARSALIX.Components.PDF4NET;
-using GARSALIX.Components.PDF4NET.IO;
-using GARSALIX.Components.PDF4NET.SystemFonts;
-using GARSALIX.Components.PDF4NET.Graphics.Colors;
-using GARSALIX.Components.PDF4NET.Graphics.Patterns;
-using GARSALIX.Components.PDF4NET.PDFFile;
-using GARSALIX.Components.PDF4NET.Graphics.Text;
-using GARSALIX.Components.PDF4NET.Graphics.Shading;
-using GARSALIX.Components.PDF4NET.Graphics.Images;
-using GARSALIX.Components.PDF4NET.Graphics.Filters;
 using GARSALIX.Components.PDF4NET.Graphics.Operators;
-using GARSALIX.Components.PDF4NET.Graphics.Shapes;
 
 
 namespace GARSALIX.Applications.PDFXplorer
@@ -379,34 +369,34 @@ namespace GARSALIX.Applications.PDFXplorer
 				case PDFContentStreamOperatorType.beginText:
 					isVersioned = (windowAvailable[0] == 0.0d && firstCategory.Count == 0);
 					break;
-				case PDFContentStreamOperatorType.Tz:
+				case PDFContentStreamOperatorType.SetTextHorizontalScaling:
 					isVersioned = (windowAvailable[0] == 34.0d && firstCategory.Count == 6 && ((firstCategory[0] is GroupEditor)));
 					break;
 				case PDFContentStreamOperatorType.drawText:
 					isVersioned = (windowAvailable[0] == 33.0d && firstCategory.Count == 9 && ((firstCategory[0] is GroupEditor)));
 					break;
-				case PDFContentStreamOperatorType.TL:
+				case PDFContentStreamOperatorType.SetTextLeading:
 					isVersioned = (windowAvailable[0] == 33.0d && firstCategory.Count == 9 && ((firstCategory[0] is GroupEditor)));
 					break;
-				case PDFContentStreamOperatorType.Tw:
+				case PDFContentStreamOperatorType.SetWordSpacing:
 					isVersioned = (windowAvailable[0] == 33.0d && firstCategory.Count == 9 && ((firstCategory[0] is GroupEditor)));
 					break;
-				case PDFContentStreamOperatorType.Td:
+				case PDFContentStreamOperatorType.MoveTextPosition:
 					isVersioned = (windowAvailable[0] == 23.0d && firstCategory.Count == 6 && ((firstCategory[0] is GroupEditor)));
 					break;
-				case PDFContentStreamOperatorType.TD:
+				case PDFContentStreamOperatorType.MoveTextPositionSetLeading:
 					isVersioned = (windowAvailable[0] == 33.0d && firstCategory.Count == 9 && ((firstCategory[0] is GroupEditor)));
 					break;
 				case PDFContentStreamOperatorType.transform:
 					isVersioned = (windowAvailable[0] == 23.0d && firstCategory.Count == 6 && ((firstCategory[0] is GroupEditor)));
 					break;
-				case PDFContentStreamOperatorType.c:
+				case PDFContentStreamOperatorType.CCurveTo:
 					isVersioned = (windowAvailable[0] == 0.0d && firstCategory.Count == 0);
 					break;
-				case PDFContentStreamOperatorType.q:
+				case PDFContentStreamOperatorType.SaveGraphicsState:
 					isVersioned = (windowAvailable[0] == 0.0d && firstCategory.Count == 0);
 					break;
-				case PDFContentStreamOperatorType.cm:
+				case PDFContentStreamOperatorType.ConcatenateMatrix:
 					isVersioned = (windowAvailable[0] == 23.0d && firstCategory.Count == 6 && ((firstCategory[0] is GroupEditor)));
 					break;
 				case PDFContentStreamOperatorType.setLineWidth:
@@ -499,7 +489,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				case PDFContentStreamOperatorType.DY:
 					isVersioned = (windowAvailable[0] == 4.0d && firstCategory.Count == 6 && ((firstCategory[0] is GroupEditor)));
 					break;
-				case PDFContentStreamOperatorType.TJ:
+				case PDFContentStreamOperatorType.ShowText2:
 					isVersioned = (windowAvailable[0] == 23.0d && firstCategory.Count == 6 && ((firstCategory[0] is GroupEditor)));
 					break;
 				case PDFContentStreamOperatorType.TJ2:

@@ -132,11 +132,11 @@ namespace GARSALIX.Applications.PDFXplorer
             // Decode Pixel Data (if any)
             buffer.ChangeDevice();
 
-            var ds = buffer.ReplaceGroup[ActivitySite.urlToken] as MethodStack;
+            var ds = buffer.ReplaceGroup[AspectSettings.urlToken] as MethodStack;
             if (ds != null)
             {
                 // Load all elements except sequences
-                var seqs1 = ds[ActivitySite.reasonCollection] as AspectFactory;
+                var seqs1 = ds[AspectSettings.reasonCollection] as AspectFactory;
                 if (seqs1 != null)
                 {
                     // Items are flattened into the action list, with their paths joined along the
@@ -145,7 +145,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
 
                 // This will fill the info list with all the info items.
-                var seqs2 = ds[ActivitySite.versionInitialized] as AspectFactory;
+                var seqs2 = ds[AspectSettings.versionInitialized] as AspectFactory;
                 if (seqs2 != null)
                 {
                     for (int n = FileStream.ProcessOutline(17561); n < seqs2.GeneratePlugin; n += FileStream.ProcessOutline(17565))
@@ -217,12 +217,12 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         func.FindStore = sqi.ClearProject(ActivitySite.parentUrl, "");
                     }
-                    func.AttachControl = sqi.AddControl(ActivitySite.captionDisposed, FileStream.DetachSolution(17589));
-                    func.DisposeControl = sqi.AddControl(ActivitySite.addressCount, FileStream.DetachSolution(17597));
-                    func.ResolveToolbar = sqi.AddControl(ActivitySite.pathDisposed, FileStream.DetachSolution(17605));
-                    func.BuildLine = sqi.AddControl(ActivitySite.outputInstance, FileStream.DetachSolution(17613));
-                    func.LoadDrive = sqi.AddControl(ActivitySite.childUrl, FileStream.DetachSolution(17621));
-                    func.OrderClient = sqi.AddControl(ActivitySite.currentLog, FileStream.DetachSolution(17629));
+                    func.AttachControl = sqi.AddControl(AspectSettings.captionDisposed, FileStream.DetachSolution(17589));
+                    func.DisposeControl = sqi.AddControl(AspectSettings.addressCount, FileStream.DetachSolution(17597));
+                    func.ResolveToolbar = sqi.AddControl(AspectSettings.pathDisposed, FileStream.DetachSolution(17605));
+                    func.BuildLine = sqi.AddControl(AspectSettings.outputInstance, FileStream.DetachSolution(17613));
+                    func.LoadDrive = sqi.AddControl(AspectSettings.childUrl, FileStream.DetachSolution(17621));
+                    func.OrderClient = sqi.AddControl(AspectSettings.currentLog, FileStream.DetachSolution(17629));
 
                     // Add to the list
                     list.Add(func);

@@ -1,5 +1,4 @@
 using System;
-using GARSALIX.Components.PDF4NET.Graphics.OptionalContent;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
@@ -15,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// A new group gets its type entry and a default mode so it is valid when first
 			// written.
-			nextValues[ConfigDictionary.childTimer] = ConfigDictionary.lastContainer;
+			nextValues[AspectSettings.childTimer] = ConfigDictionary.lastContainer;
 			PublishPciture = FormLoader.controlInitialized;
 			addressPosition = false;
 		}
@@ -73,15 +72,15 @@ namespace GARSALIX.Applications.PDFXplorer
 				switch (value)
 				{
 					case FormLoader.nextValues:
-						nextValues[PluginTable.nextValues] = ConfigDictionary.userDataPosition;
+						nextValues[PluginTable.nextValues] = AspectSettings.userDataPosition;
 						break;
 
 					case FormLoader.keywordsToken:
-						nextValues[PluginTable.nextValues] = ConfigDictionary.lastLog;
+						nextValues[PluginTable.nextValues] = AspectSettings.lastLog;
 						break;
 
 					case FormLoader.addressPosition:
-						nextValues[PluginTable.nextValues] = ConfigDictionary.currentQuery;
+						nextValues[PluginTable.nextValues] = AspectSettings.currentQuery;
 						break;
 				}
 			}
@@ -107,13 +106,13 @@ namespace GARSALIX.Applications.PDFXplorer
 				// either level or the value is missing.
 				DeviceProvider generateUrl = DeviceProvider.memoCollection;
 
-				AddinStack assistant = nextValues[ConfigDictionary.session] as AddinStack;
+				AddinStack assistant = nextValues[AspectSettings.session] as AddinStack;
 				if (assistant != null)
 				{
-					AddinStack dict = assistant[ConfigDictionary.colorDisposed] as AddinStack;
+					AddinStack dict = assistant[AspectSettings.colorDisposed] as AddinStack;
 					if (dict != null)
 					{
-						string rtl = dict.GenerateDrive(ConfigDictionary.idList, "");
+						string rtl = dict.GenerateDrive(AspectSettings.idList, "");
 
 						if (rtl == "AnyOrder")
 						{
@@ -136,31 +135,31 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					AddinStack nextValues;
 
-					nextValues = this.nextValues[ConfigDictionary.session] as AddinStack;
+					nextValues = this.nextValues[AspectSettings.session] as AddinStack;
 					// For some values the outer dictionary is replaced with a fresh one, dropping
 					// any other entries it held.
 					if (nextValues == null || value == DeviceProvider.memoCollection ||
 						value == DeviceProvider.keywordsToken)
 					{
 						nextValues = new AddinStack();
-						this.nextValues[ConfigDictionary.session] = nextValues;
+						this.nextValues[AspectSettings.session] = nextValues;
 					}
 
 					if (value == DeviceProvider.memoCollection)
 					{
 						// Choosing the default removes the nested entry rather than storing a
 						// default value.
-						nextValues[ConfigDictionary.colorDisposed] = null;
+						nextValues[AspectSettings.colorDisposed] = null;
 					}
 					else
 					{
-						AddinStack subValues = nextValues[ConfigDictionary.colorDisposed] as AddinStack;
+						AddinStack subValues = nextValues[AspectSettings.colorDisposed] as AddinStack;
 						if (subValues == null)
 						{
 							subValues = new AddinStack();
-							nextValues[ConfigDictionary.colorDisposed] = subValues;
+							nextValues[AspectSettings.colorDisposed] = subValues;
 						}
-						subValues[ConfigDictionary.idList] = value == DeviceProvider.nextValues ? ConfigDictionary.userDataPosition : ConfigDictionary.lastLog;
+						subValues[AspectSettings.idList] = value == DeviceProvider.nextValues ? AspectSettings.userDataPosition : AspectSettings.lastLog;
 					}
 				}
 			}
@@ -175,13 +174,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				PathManager transformField = PathManager.handlersContext;
 
-				AddinStack assistant = nextValues[ConfigDictionary.session] as AddinStack;
+				AddinStack assistant = nextValues[AspectSettings.session] as AddinStack;
 				if (assistant != null)
 				{
-					AddinStack dict = assistant[ConfigDictionary.previousQuery] as AddinStack;
+					AddinStack dict = assistant[AspectSettings.previousQuery] as AddinStack;
 					if (dict != null)
 					{
-						string rtl = dict.GenerateDrive(ConfigDictionary.reasonMap, "");
+						string rtl = dict.GenerateDrive(AspectSettings.reasonMap, "");
 
 						if (rtl == "AnyOrder")
 						{
@@ -202,28 +201,28 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					AddinStack transformMenu;
 
-					transformMenu = nextValues[ConfigDictionary.session] as AddinStack;
+					transformMenu = nextValues[AspectSettings.session] as AddinStack;
 					// This replaces the outer dictionary too, so settings made through the other
 					// properties are lost.
 					if (transformMenu == null || value == PathManager.handlersContext || value == PathManager.nextValues)
 					{
 						transformMenu = new AddinStack();
-						nextValues[ConfigDictionary.session] = transformMenu;
+						nextValues[AspectSettings.session] = transformMenu;
 					}
 
 					if (value == PathManager.handlersContext)
 					{
-						transformMenu[ConfigDictionary.previousQuery] = null;
+						transformMenu[AspectSettings.previousQuery] = null;
 					}
 					else
 					{
-						AddinStack transformTarget = transformMenu[ConfigDictionary.previousQuery] as AddinStack;
+						AddinStack transformTarget = transformMenu[AspectSettings.previousQuery] as AddinStack;
 						if (transformTarget == null)
 						{
 							transformTarget = new AddinStack();
-							transformMenu[ConfigDictionary.previousQuery] = transformTarget;
+							transformMenu[AspectSettings.previousQuery] = transformTarget;
 						}
-						transformTarget[ConfigDictionary.reasonMap] = value == PathManager.nextValues ? ConfigDictionary.userDataPosition : ConfigDictionary.lastLog;
+						transformTarget[AspectSettings.reasonMap] = value == PathManager.nextValues ? AspectSettings.userDataPosition : AspectSettings.lastLog;
 					}
 				}
 			}
@@ -239,13 +238,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				AssistantDesigner flattenPlugin = AssistantDesigner.dateContext;
 
-				AddinStack assistant = nextValues[ConfigDictionary.session] as AddinStack;
+				AddinStack assistant = nextValues[AspectSettings.session] as AddinStack;
 				if (assistant != null)
 				{
-					AddinStack dict = assistant[ConfigDictionary.colorSet] as AddinStack;
+					AddinStack dict = assistant[AspectSettings.colorSet] as AddinStack;
 					if (dict != null)
 					{
-						string rtl = dict.GenerateDrive(ConfigDictionary.uriLength, "");
+						string rtl = dict.GenerateDrive(AspectSettings.uriLength, "");
 
 						if (rtl == "AnyOrder")
 						{
@@ -266,27 +265,27 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					AddinStack xmlMenu;
 
-					xmlMenu = nextValues[ConfigDictionary.session] as AddinStack;
+					xmlMenu = nextValues[AspectSettings.session] as AddinStack;
 					// Reset of the shared outer dictionary also affects the other two properties.
 					if (xmlMenu == null || value == AssistantDesigner.dateContext || value == AssistantDesigner.stringSet)
 					{
 						xmlMenu = new AddinStack();
-						nextValues[ConfigDictionary.session] = xmlMenu;
+						nextValues[AspectSettings.session] = xmlMenu;
 					}
 
 					if (value == AssistantDesigner.dateContext)
 					{
-						xmlMenu[ConfigDictionary.colorSet] = null;
+						xmlMenu[AspectSettings.colorSet] = null;
 					}
 					else
 					{
-						AddinStack xmlTarget = xmlMenu[ConfigDictionary.colorSet] as AddinStack;
+						AddinStack xmlTarget = xmlMenu[AspectSettings.colorSet] as AddinStack;
 						if (xmlTarget == null)
 						{
 							xmlTarget = new AddinStack();
-							xmlMenu[ConfigDictionary.colorSet] = xmlTarget;
+							xmlMenu[AspectSettings.colorSet] = xmlTarget;
 						}
-						xmlTarget[ConfigDictionary.uriLength] = value == AssistantDesigner.stringSet ? ConfigDictionary.userDataPosition : ConfigDictionary.lastLog;
+						xmlTarget[AspectSettings.uriLength] = value == AssistantDesigner.stringSet ? AspectSettings.userDataPosition : AspectSettings.lastLog;
 					}
 				}
 			}

@@ -79,8 +79,8 @@ namespace GARSALIX.Applications.PDFXplorer
             obfuscator.AllocateMenu = MenuItemOptions.LetterPaper;
             UpdateTextFile = obfuscator;
 
-            wrapperSet.RegisterSymbol[ActivitySite.activeOutput] = ActivitySite.firstLine;
-            wrapperSet.RegisterSymbol[ActivitySite.propStoreMap] = null;
+            wrapperSet.RegisterSymbol[AspectSettings.activeOutput] = AspectSettings.firstLine;
+            wrapperSet.RegisterSymbol[AspectSettings.propStoreMap] = null;
 
             // SelectNode must run before CopyMethod and before UnregisterForm is cleared, because
             // its else branch reads UnregisterForm.EditProcess[0].
@@ -92,13 +92,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private void SelectNode()
         {
-            MethodStack tabService = colorInitialized.RegisterSymbol[ActivitySite.colorPosition] as MethodStack;
+            MethodStack tabService = colorInitialized.RegisterSymbol[AspectSettings.colorPosition] as MethodStack;
 
             if (tabService == null)
             {
                 tabService = new StoreInfo();
-                tabService[ActivitySite.lastNode] = ActivitySite.colorPosition;
-                colorInitialized.RegisterSymbol[ActivitySite.colorPosition] = tabService;
+                tabService[AspectSettings.lastNode] = AspectSettings.colorPosition;
+                colorInitialized.RegisterSymbol[AspectSettings.colorPosition] = tabService;
             }
 
             // The value 10 is both the default passed in and the value tested, so a missing entry
@@ -107,15 +107,15 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (result == 10)
             {
-                tabService[ActivitySite.previousWindow] = new SelectionService(222);
+                tabService[AspectSettings.previousWindow] = new SelectionService(222);
                 AspectFactory emulatorStyleOptions = new AspectFactory();
                 tabService[ActivitySite.generatorPosition] = emulatorStyleOptions;
 
                 StoreInfo nodeState = new StoreInfo();
-                nodeState[ActivitySite.lastNode] = ActivitySite.nextContainer;
-                nodeState[ActivitySite.currentCancel] = new AspectFactory(new double[] { 227, -34 });
-                nodeState[ActivitySite.parentFont] = new MethodStack();
-                nodeState[ActivitySite.pathEnabled] = tabService;
+                nodeState[AspectSettings.lastNode] = AspectSettings.nextContainer;
+                nodeState[AspectSettings.currentCancel] = new AspectFactory(new double[] { 227, -34 });
+                nodeState[AspectSettings.parentFont] = new MethodStack();
+                nodeState[AspectSettings.pathEnabled] = tabService;
 
                 emulatorStyleOptions.DisableQueue(nodeState);
 
@@ -130,7 +130,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // dataPosition is read back from the new DialogFactory, and the FormatMenu setter
             // depends on it being non-null.
-            dataPosition = wrapperID.SelectToolbar[ActivitySite.pathEnabled] as MethodStack;
+            dataPosition = wrapperID.SelectToolbar[AspectSettings.pathEnabled] as MethodStack;
         }
 
         public DialogFactory FormatMenu
@@ -156,7 +156,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 tabService.IncreaseControl(222, wrapperID.SelectToolbar);
                 // The new value is pointed back at dataPosition, keeping the same parent link that
                 // SelectNode set up.
-                wrapperID.SelectToolbar[ActivitySite.pathEnabled] = dataPosition;
+                wrapperID.SelectToolbar[AspectSettings.pathEnabled] = dataPosition;
             }
         }
 
@@ -269,7 +269,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         break;
                 }
 
-                PrintNode.RegisterSymbol[ActivitySite.outputDisposed] = new ConditionCollection(result);
+                PrintNode.RegisterSymbol[AspectSettings.outputDisposed] = new ConditionCollection(result);
             }
         }
 
@@ -289,21 +289,21 @@ namespace GARSALIX.Applications.PDFXplorer
 
                     if (activeCancel != null)
                     {
-                        MethodStack sspiUserData = PrintNode.RegisterSymbol[ActivitySite.pathHandle] as MethodStack;
+                        MethodStack sspiUserData = PrintNode.RegisterSymbol[AspectSettings.pathHandle] as MethodStack;
 
                         if (sspiUserData == null)
                         {
                             sspiUserData = new MethodStack();
-                            PrintNode.RegisterSymbol[ActivitySite.pathHandle] = sspiUserData;
+                            PrintNode.RegisterSymbol[AspectSettings.pathHandle] = sspiUserData;
                         }
 
-                        MethodStack pageEntry = sspiUserData[ActivitySite.firstLog] as MethodStack;
+                        MethodStack pageEntry = sspiUserData[AspectSettings.firstLog] as MethodStack;
 
                         if (pageEntry == null)
                         {
                             // When no entry exists yet, ProcessOutline is stored by reference;
                             // later edits to it show up in the stored entry.
-                            sspiUserData[ActivitySite.firstLog] = activeCancel.ProcessOutline;
+                            sspiUserData[AspectSettings.firstLog] = activeCancel.ProcessOutline;
                         }
                         else
                         {
@@ -315,16 +315,16 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         // Clearing the value only nulls the two copied fields and leaves the
                         // container entries in place.
-                        MethodStack sspiUserData = PrintNode.RegisterSymbol[ActivitySite.pathHandle] as MethodStack;
+                        MethodStack sspiUserData = PrintNode.RegisterSymbol[AspectSettings.pathHandle] as MethodStack;
 
                         if (sspiUserData != null)
                         {
-                            MethodStack pageEntry = sspiUserData[ActivitySite.firstLog] as MethodStack;
+                            MethodStack pageEntry = sspiUserData[AspectSettings.firstLog] as MethodStack;
 
                             if (pageEntry != null)
                             {
                                 pageEntry[ActivitySite.variable] = null;
-                                pageEntry[ActivitySite.variableInitialized] = null;
+                                pageEntry[AspectSettings.variableInitialized] = null;
                             }
                         }
                     }
@@ -411,18 +411,18 @@ namespace GARSALIX.Applications.PDFXplorer
             // When logList is null or empty, nothing under cancelHeader is created or touched.
             if (logList != null && logList.Count > 0)
             {
-                MethodStack hierarchy = PrintNode.RegisterSymbol[ActivitySite.cancelHeader] as MethodStack;
+                MethodStack hierarchy = PrintNode.RegisterSymbol[AspectSettings.cancelHeader] as MethodStack;
                 if (hierarchy == null)
                 {
                     hierarchy = new MethodStack();
-                    PrintNode.RegisterSymbol[ActivitySite.cancelHeader] = hierarchy;
+                    PrintNode.RegisterSymbol[AspectSettings.cancelHeader] = hierarchy;
                 }
 
-                MethodStack parent = hierarchy[ActivitySite.parentGenerator] as MethodStack;
+                MethodStack parent = hierarchy[AspectSettings.parentGenerator] as MethodStack;
                 if (parent == null)
                 {
                     parent = new StoreInfo();
-                    hierarchy[ActivitySite.parentGenerator] = parent;
+                    hierarchy[AspectSettings.parentGenerator] = parent;
                 }
 
                 // FindCondition holds entries in triples, so the loop steps by 3 and index / 3
@@ -449,7 +449,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     // outline.
                     if (optionsDisposed != null && optionsDisposed.ReplaceFunction != null && logList.FindCondition[index + 1] == optionsDisposed.ReplaceFunction.AllocateStub.ProcessOutline)
                     {
-                        optionsDisposed.AllocateMenu[ActivitySite.address] = nodeInfo;
+                        optionsDisposed.AllocateMenu[AspectSettings.address] = nodeInfo;
                     }
                 }
 
@@ -457,7 +457,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // the full updated array.
                 logList.AllocateStub();
 
-                parent[ActivitySite.cancelHeader] = logList.FindCondition;
+                parent[AspectSettings.cancelHeader] = logList.FindCondition;
             }
         }
 
@@ -491,7 +491,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.wrapperSet = wrapperSet;
 
             int index = 0;
-            MethodStack data = wrapperSet.AllocateMenu[ActivitySite.lockInstance] as MethodStack;
+            MethodStack data = wrapperSet.AllocateMenu[AspectSettings.lockInstance] as MethodStack;
 
             while (data != null)
             {
@@ -500,7 +500,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 base.InsertItem(index, page);
 
                 index++;
-                data = data[ActivitySite.currentSyncObject] as MethodStack;
+                data = data[AspectSettings.currentSyncObject] as MethodStack;
             }
         }
 
@@ -553,12 +553,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (prev != null)
             {
-                prev[ActivitySite.currentSyncObject] = null;
+                prev[AspectSettings.currentSyncObject] = null;
             }
 
             // The old page is unlinked; AllocateStub below then links the new page to both
             // neighbours.
-            oldItem.AllocateMenu[ActivitySite.currentSyncObject] = null;
+            oldItem.AllocateMenu[AspectSettings.currentSyncObject] = null;
             oldItem.FindStore = null;
 
             base.SetItem(index, newItem);
@@ -580,26 +580,26 @@ namespace GARSALIX.Applications.PDFXplorer
             // last page leaves it null.
             if (prev != null)
             {
-                prev[ActivitySite.currentSyncObject] = null;
+                prev[AspectSettings.currentSyncObject] = null;
             }
 
-            MethodStack next = itemAtIndex.AllocateMenu[ActivitySite.currentSyncObject] as MethodStack;
+            MethodStack next = itemAtIndex.AllocateMenu[AspectSettings.currentSyncObject] as MethodStack;
             if (prev != null && next != null)
             {
-                prev[ActivitySite.currentSyncObject] = next;
+                prev[AspectSettings.currentSyncObject] = next;
             }
 
-            itemAtIndex.AllocateMenu[ActivitySite.currentSyncObject] = null;
+            itemAtIndex.AllocateMenu[AspectSettings.currentSyncObject] = null;
 
             // Removing the head moves lockInstance to the new first page, or to null when the list
             // is now empty.
             if (index == 0)
             {
-                wrapperSet.AllocateMenu[ActivitySite.lockInstance] = null;
+                wrapperSet.AllocateMenu[AspectSettings.lockInstance] = null;
 
                 if (Count > 0)
                 {
-                    wrapperSet.AllocateMenu[ActivitySite.lockInstance] = Items[0].AllocateMenu;
+                    wrapperSet.AllocateMenu[AspectSettings.lockInstance] = Items[0].AllocateMenu;
                 }
             }
 
@@ -608,7 +608,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         protected override void ClearItems()
         {
-            wrapperSet.AllocateMenu[ActivitySite.lockInstance] = null;
+            wrapperSet.AllocateMenu[AspectSettings.lockInstance] = null;
 
             foreach (ProcessDesigner itemAtIndex in Items)
             {
@@ -628,37 +628,37 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (Count > 1)
                 {
-                    colorInitialized.AllocateMenu[ActivitySite.currentSyncObject] = Items[1].AllocateMenu;
+                    colorInitialized.AllocateMenu[AspectSettings.currentSyncObject] = Items[1].AllocateMenu;
                 }
 
-                this.wrapperSet.AllocateMenu[ActivitySite.lockInstance] = colorInitialized.AllocateMenu;
+                this.wrapperSet.AllocateMenu[AspectSettings.lockInstance] = colorInitialized.AllocateMenu;
             }
             else if (wrapperSet == Count - 1)
             {
-                colorInitialized.AllocateMenu[ActivitySite.currentSyncObject] = null;
+                colorInitialized.AllocateMenu[AspectSettings.currentSyncObject] = null;
 
                 if (Count > 0)
                 {
-                    Items[wrapperSet - 1].AllocateMenu[ActivitySite.currentSyncObject] = colorInitialized.AllocateMenu;
+                    Items[wrapperSet - 1].AllocateMenu[AspectSettings.currentSyncObject] = colorInitialized.AllocateMenu;
                 }
             }
             else
             {
-                Items[wrapperSet - 1].AllocateMenu[ActivitySite.currentSyncObject] = colorInitialized.AllocateMenu;
-                colorInitialized.AllocateMenu[ActivitySite.currentSyncObject] = Items[wrapperSet + 1].AllocateMenu;
+                Items[wrapperSet - 1].AllocateMenu[AspectSettings.currentSyncObject] = colorInitialized.AllocateMenu;
+                colorInitialized.AllocateMenu[AspectSettings.currentSyncObject] = Items[wrapperSet + 1].AllocateMenu;
             }
         }
 
         private MethodStack AllocateMenu(MethodStack wrapperSet)
         {
             MethodStack prev = null;
-            MethodStack data = this.wrapperSet.AllocateMenu[ActivitySite.lockInstance] as MethodStack;
+            MethodStack data = this.wrapperSet.AllocateMenu[AspectSettings.lockInstance] as MethodStack;
 
             // This returns null both for the head and for a node that is not in the chain.
             while (data != null && data != wrapperSet)
             {
                 prev = data;
-                data = data[ActivitySite.currentSyncObject] as MethodStack;
+                data = data[AspectSettings.currentSyncObject] as MethodStack;
             }
 
             return prev;
@@ -696,7 +696,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             this.wrapperSet = new BitmapService(wrapperSet);
 
-            MethodStack pageTrace = wrapperSet[ActivitySite.propStoreList] as MethodStack;
+            MethodStack pageTrace = wrapperSet[AspectSettings.propStoreList] as MethodStack;
 
             if (pageTrace != null)
             {
@@ -939,11 +939,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         // The node of the attached object is stored, not the object itself, so
                         // later changes to that node are written out.
-                        wrapperSet.ProcessOutline[ActivitySite.propStoreList] = childCaption.FindCondition;
+                        wrapperSet.ProcessOutline[AspectSettings.propStoreList] = childCaption.FindCondition;
                     }
                     else
                     {
-                        wrapperSet.ProcessOutline[ActivitySite.propStoreList] = null;
+                        wrapperSet.ProcessOutline[AspectSettings.propStoreList] = null;
                     }
                 }
             }
@@ -1012,14 +1012,14 @@ namespace GARSALIX.Applications.PDFXplorer
         public PageSet()
         {
             colorInitialized = new StoreInfo();
-            colorInitialized[ActivitySite.lastNode] = ActivitySite.cancelCache;
+            colorInitialized[AspectSettings.lastNode] = AspectSettings.cancelCache;
         }
 
         internal PageSet(MethodStack wrapperSet, PcitureOptions colorInitialized)
         {
             this.colorInitialized = wrapperSet;
 
-            MethodStack emuObject = wrapperSet[ActivitySite.queryID] as MethodStack;
+            MethodStack emuObject = wrapperSet[AspectSettings.queryID] as MethodStack;
 
             if (emuObject != null)
             {
@@ -1052,7 +1052,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 childCaption = value;
                 // Assigning null removes the reference from the stored node.
-                colorInitialized[ActivitySite.queryID] = childCaption != null ? childCaption.SelectToolbar : null;
+                colorInitialized[AspectSettings.queryID] = childCaption != null ? childCaption.SelectToolbar : null;
             }
         }
 
@@ -1065,7 +1065,7 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 idInstance = value;
-                colorInitialized[ActivitySite.timerCache] = idInstance != null ? idInstance.SelectToolbar : null;
+                colorInitialized[AspectSettings.timerCache] = idInstance != null ? idInstance.SelectToolbar : null;
             }
         }
 
@@ -1074,11 +1074,11 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Returns 14 when the entry is absent.
-                return colorInitialized.PublishAddin(ActivitySite.parentLog, 14);
+                return colorInitialized.PublishAddin(AspectSettings.parentLog, 14);
             }
             set
             {
-                colorInitialized[ActivitySite.parentLog] = new SelectionService(value);
+                colorInitialized[AspectSettings.parentLog] = new SelectionService(value);
             }
         }
     }

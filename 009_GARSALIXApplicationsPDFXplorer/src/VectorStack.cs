@@ -33,8 +33,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// Missing entries read back as an empty string, while assigning null removes the entry
 			// rather than storing an empty value.
-			get { return properties.ClearProject(ActivitySite.namesHeader, ""); }
-			set { properties[ActivitySite.namesHeader] = (ServerCollection)(value != null ? new QueueDictionary(value) : null); }
+			get { return properties.ClearProject(AspectSettings.namesHeader, ""); }
+			set { properties[AspectSettings.namesHeader] = (ServerCollection)(value != null ? new QueueDictionary(value) : null); }
 		}
 
 		public string FindStore
@@ -45,14 +45,14 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		public string DetachEmulator
 		{
-			get { return properties.ClearProject(ActivitySite.wrapperList, ""); }
-			set { properties[ActivitySite.wrapperList] = (ServerCollection)(value != null ? new QueueDictionary(value) : null); }
+			get { return properties.ClearProject(AspectSettings.wrapperList, ""); }
+			set { properties[AspectSettings.wrapperList] = (ServerCollection)(value != null ? new QueueDictionary(value) : null); }
 		}
 
 		public string AttachControl
 		{
-			get { return properties.ClearProject(ActivitySite.versionID, ""); }
-			set { properties[ActivitySite.versionID] = (ServerCollection)(value != null ? new QueueDictionary(value) : null); }
+			get { return properties.ClearProject(AspectSettings.versionID, ""); }
+			set { properties[AspectSettings.versionID] = (ServerCollection)(value != null ? new QueueDictionary(value) : null); }
 		}
 
 		public DateTime DisposeControl
@@ -61,7 +61,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// A missing entry reads back as DateTime.MinValue; assigning MinValue stores the
 				// current time instead, so MinValue itself can never be stored.
-				string hidden = properties.ClearProject(ActivitySite.firstQuery, (string)null);
+				string hidden = properties.ClearProject(AspectSettings.firstQuery, (string)null);
 
 				return hidden == null ? DateTime.MinValue : MethodLayout.DisableVector(hidden);
 			}
@@ -69,7 +69,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				string hidden = MethodLayout.AddPage(value == DateTime.MinValue ? DateTime.Now : value);
 
-				properties[ActivitySite.firstQuery] = (ServerCollection)new QueueDictionary(hidden);
+				properties[AspectSettings.firstQuery] = (ServerCollection)new QueueDictionary(hidden);
 			}
 		}
 

@@ -1,6 +1,6 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
-	internal class VectorTree
+	public class VectorTree
 	{
 		public VectorTree()
 		{

@@ -6,7 +6,6 @@ using DevExpress.Utils.Menu;
 using DevExpress.XtraBars.Docking2010.Views;
 using DevExpress.XtraBars.Docking2010.Views.Tabbed;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Repository;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTreeList;
@@ -447,7 +446,7 @@ namespace GARSALIX.Applications.PDFXplorer
         uriSet = null;
       }
       long length;
-      using (FileStream stream = File.OpenRead(fileName))
+      using (System.IO.FileStream stream = System.IO.File.OpenRead(fileName))
       {
         length = stream.Length;
         firstCategory = DatabaseQueue.GenerateRegistry(stream, password);
@@ -465,7 +464,7 @@ namespace GARSALIX.Applications.PDFXplorer
       if (lastHandler != null)
       {
         StoreEditor editor = lastHandler.Control as StoreEditor;
-        editor.AttachView(null, null);
+        editor.SetCurrentObject(null, null);
       }
       ConnectAction(firstCategory, fileName);
       ExitIcon(firstCategory, fileName);
@@ -566,7 +565,7 @@ namespace GARSALIX.Applications.PDFXplorer
         Random random = new Random();
         byte[] fileId = new byte[QueueHelper.SearchFile(2659951)];
         random.NextBytes(fileId);
-        using (FileStream stream = new FileStream(fileName, (FileMode)QueueHelper.SearchFile(2659955), (FileAccess)QueueHelper.SearchFile(2659959), (FileShare)QueueHelper.SearchFile(2659963)))
+        using (System.IO.FileStream stream = new System.IO.FileStream(fileName, (FileMode)QueueHelper.SearchFile(2659955), (FileAccess)QueueHelper.SearchFile(2659959), (FileShare)QueueHelper.SearchFile(2659963)))
         {
           // The document is read back from the root node's Tag, which DisposeDockingPane set.
           DatabaseQueue document = activeLog.Nodes[QueueHelper.SearchFile(2659967)].Tag as DatabaseQueue;
@@ -660,7 +659,7 @@ namespace GARSALIX.Applications.PDFXplorer
       if (lastHandler != null)
       {
         StoreEditor editor = lastHandler.Control as StoreEditor;
-        editor.ExitProject();
+        editor.UpdateObject();
       }
       if (PublishSolution(windowAvailable))
       {
@@ -677,7 +676,7 @@ namespace GARSALIX.Applications.PDFXplorer
       if (lastHandler != null)
       {
         StoreEditor editor = lastHandler.Control as StoreEditor;
-        editor.ExitProject();
+        editor.UpdateObject();
       }
       if (childLog.ShowDialog() == (DialogResult)QueueHelper.SearchFile(2660019))
       {
@@ -762,7 +761,7 @@ namespace GARSALIX.Applications.PDFXplorer
       if (lastHandler != null)
       {
         StoreEditor editor = lastHandler.Control as StoreEditor;
-        editor.ExitProject();
+        editor.UpdateObject();
       }
     }
 
@@ -791,7 +790,7 @@ namespace GARSALIX.Applications.PDFXplorer
         ReferenceManager trailer = new ReferenceManager();
         trailer[AspectSettings.rootNode] = (ComponentLoader)document.DisconnectBitmap;
         trailer[AspectSettings.parentVersion] = (ComponentLoader)document.CheckDialog;
-        editor.AttachView(trailer, e.Node);
+        editor.SetCurrentObject(trailer, e.Node);
         lastHandler.Caption = LineManager.ExtractControl(657203);
       }
       else
@@ -800,7 +799,7 @@ namespace GARSALIX.Applications.PDFXplorer
         ReferenceManager dictionary = settings.Data as ReferenceManager;
         if (dictionary != null)
         {
-          editor.AttachView(dictionary, e.Node);
+          editor.SetCurrentObject(dictionary, e.Node);
           lastHandler.Caption = string.Format(LineManager.ExtractControl(656637), dictionary.ProcessActivity, dictionary.CheckContext);
         }
         else if (e.Node.ParentNode != e.OldNode.ParentNode
@@ -815,7 +814,7 @@ namespace GARSALIX.Applications.PDFXplorer
             settings = parent.Tag as ConfigSettings;
           }
           dictionary = settings.Data as ReferenceManager;
-          editor.AttachView(dictionary, e.Node);
+          editor.SetCurrentObject(dictionary, e.Node);
           lastHandler.Caption = string.Format(LineManager.ExtractControl(656637), dictionary.ProcessActivity, dictionary.CheckContext);
         }
       }
@@ -1039,7 +1038,7 @@ namespace GARSALIX.Applications.PDFXplorer
         TreeListNode node = item.Tag as TreeListNode;
         ConfigSettings settings = node.Tag as ConfigSettings;
         ViewEditor stream = settings.Data as ViewEditor;
-        using (FileStream output = File.Create(dialog.FileName))
+        using (System.IO.FileStream output = System.IO.File.Create(dialog.FileName))
         {
           stream.UnregisterActivator.CopyTo(output);
           output.Flush();
@@ -1141,7 +1140,7 @@ namespace GARSALIX.Applications.PDFXplorer
       }
       else if (kind == LineManager.ExtractControl(657454))
       {
-        MethodAttribute form = new MethodAttribute();
+        FOpenFirstSelection form = new FOpenFirstSelection();
         form.LoadConnection(LineManager.ExtractControl(657333), LineManager.ExtractControl(657906), (char)QueueHelper.SearchFile(2660579), logCount);
         dialog = form;
         editor = form;
@@ -1209,7 +1208,7 @@ namespace GARSALIX.Applications.PDFXplorer
       }
       else if (kind == LineManager.ExtractControl(657454))
       {
-        MethodAttribute form = new MethodAttribute();
+        FOpenFirstSelection form = new FOpenFirstSelection();
         form.LoadConnection(LineManager.ExtractControl(657333), LineManager.ExtractControl(657906), (char)QueueHelper.SearchFile(2660635), logCount);
         dialog = form;
         editor = form;
@@ -1296,7 +1295,7 @@ namespace GARSALIX.Applications.PDFXplorer
       }
       else if (kind == LineManager.ExtractControl(657454))
       {
-        MethodAttribute form = new MethodAttribute();
+        FOpenFirstSelection form = new FOpenFirstSelection();
         form.LoadConnection(LineManager.ExtractControl(657660), LineManager.ExtractControl(658090), (char)QueueHelper.SearchFile(2660711), logCount);
         dialog = form;
         editor = form;
@@ -1357,7 +1356,7 @@ namespace GARSALIX.Applications.PDFXplorer
       }
       else if (kind == LineManager.ExtractControl(657454))
       {
-        MethodAttribute form = new MethodAttribute();
+        FOpenFirstSelection form = new FOpenFirstSelection();
         form.LoadConnection(LineManager.ExtractControl(657660), LineManager.ExtractControl(658090), (char)QueueHelper.SearchFile(2660767), logCount);
         dialog = form;
         editor = form;
@@ -1719,12 +1718,12 @@ namespace GARSALIX.Applications.PDFXplorer
       }
       if (dictionary != null)
       {
-        editor.AttachView(dictionary, null);
+        editor.SetCurrentObject(dictionary, null);
         lastHandler.Caption = string.Format(LineManager.ExtractControl(656637), objectNumber, dictionary.CheckContext);
       }
       else
       {
-        editor.AttachView(null, null);
+        editor.SetCurrentObject(null, null);
         lastHandler.Caption = LineManager.ExtractControl(658699);
       }
       lineCache.ActivateDocument(editor);

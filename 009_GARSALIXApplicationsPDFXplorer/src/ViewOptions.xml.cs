@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GARSALIX.Components.PDF4NET;
-using GARSALIX.Components.PDF4NET.IOHelpers;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
@@ -148,16 +147,16 @@ namespace GARSALIX.Applications.PDFXplorer
             ViewOptions gt = new ViewOptions(wrapperSet);
 
             // ot2 is read but not used by the rest of this method.
-            int ot2 = (int)wrapperSet.SearchAssistant(ActivitySite.nextPath, FileStream.AllocateMenu(78165));
+            int ot2 = (int)wrapperSet.SearchAssistant(AspectSettings.nextPath, FileStream.AllocateMenu(78165));
 
             // Without the entry at uriDisposed no colour space can be built, so the whole result
             // is null rather than partly filled.
-            if (wrapperSet[ActivitySite.uriDisposed] == null)
+            if (wrapperSet[AspectSettings.uriDisposed] == null)
                 return null;
 
-            gt.LoadDrive = DatabaseEditor.ToggleCommand(wrapperSet[ActivitySite.uriDisposed], colorInitialized);
+            gt.LoadDrive = DatabaseEditor.ToggleCommand(wrapperSet[AspectSettings.uriDisposed], colorInitialized);
 
-            AspectFactory ot3 = wrapperSet[ActivitySite.pathHeader] as AspectFactory;
+            AspectFactory ot3 = wrapperSet[AspectSettings.pathHeader] as AspectFactory;
             
             if (ot3 != null)
             {
@@ -171,7 +170,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 gt.BuildLine = OutlineConverter.FindCondition(ot4);
             }
             
-            MethodStack ot5 = wrapperSet[ActivitySite.querySet]  as MethodStack;
+            MethodStack ot5 = wrapperSet[AspectSettings.querySet]  as MethodStack;
             if (ot5 != null)
             {
                 OutlineStack otnew = OutlineStack.ResolveToolbar(ot5);
@@ -180,7 +179,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                AspectFactory outlines = wrapperSet[ActivitySite.querySet] as AspectFactory;
+                AspectFactory outlines = wrapperSet[AspectSettings.querySet] as AspectFactory;
                 if (outlines != null)
                 {
                     // When the number of functions in the array does not match the colour space's
@@ -204,7 +203,7 @@ namespace GARSALIX.Applications.PDFXplorer
             bool firstFlag, secondFlag;
             firstFlag = FileStream.ProcessOutline(78193) != 0;
             secondFlag = FileStream.ProcessOutline(78197) != 0;
-            AspectFactory ot6 = wrapperSet[ActivitySite.activeKeywords] as AspectFactory;
+            AspectFactory ot6 = wrapperSet[AspectSettings.activeKeywords] as AspectFactory;
             // The two flags are read from the array only when it is present with the expected
             // count; otherwise the defaults set just above are kept.
             if ((ot6 == null ? FileStream.ProcessOutline(78205) : ot6.GeneratePlugin == FileStream.ProcessOutline(78201) ? 1 : 0) != 0)

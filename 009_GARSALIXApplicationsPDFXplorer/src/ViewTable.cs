@@ -2,7 +2,6 @@ namespace GARSALIX.Applications.PDFXplorer
 {
     using System.ComponentModel.Design;
     
-    using DevExpress.XtraEditors.Container;
     
 /// <summary>
 /// Property item holding a text value plus display settings, built on AssemblyInvoker's registry

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.Collections.Generic;
-using DevExpress.XtraBars.Ribbon;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

@@ -1,6 +1,6 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
-    internal class WindowResolver : ViewFactory
+    public class WindowResolver : ViewFactory
     {
         protected ushort lastSession;
         protected DiskStream colorSet;

@@ -1,6 +1,6 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
-	internal partial class WindowStream
+	public partial class WindowStream
 	{
 		private int wrapperSet;
 

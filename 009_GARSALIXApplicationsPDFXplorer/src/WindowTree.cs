@@ -318,31 +318,31 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 case MenuFactory.wrapperSet:
                 case MenuFactory.colorInitialized:
-                    dictionary[ActivitySite.uriDisposed] = ActivitySite.rootOutput;
+                    dictionary[AspectSettings.uriDisposed] = AspectSettings.rootOutput;
                     break;
                 case MenuFactory.childCaption:
-                    dictionary[ActivitySite.uriDisposed] = ActivitySite.captionHeader;
+                    dictionary[AspectSettings.uriDisposed] = AspectSettings.captionHeader;
                     break;
                 case MenuFactory.idInstance:
                     if (this.syncObjectEnabled != null)
                     {
                         BookmarkStack lookup = new BookmarkStack();
-                        lookup[ActivitySite.lineID] = ActivitySite.activeUri;
+                        lookup[AspectSettings.lineID] = AspectSettings.activeUri;
                         lookup.DisposeProcess = PathEditor.AddPage(new System.IO.MemoryStream(this.syncObjectEnabled));
                         AspectFactory indexed = new AspectFactory();
                         indexed.DisableQueue(ActivitySite.managerList);
-                        indexed.DisableQueue(ActivitySite.captionHeader);
+                        indexed.DisableQueue(AspectSettings.captionHeader);
                         indexed.DisableQueue(new SelectionService((double)(this.syncObjectEnabled.Length / 2 - 1)));
                         indexed.DisableQueue(lookup);
-                        dictionary[ActivitySite.uriDisposed] = indexed;
+                        dictionary[AspectSettings.uriDisposed] = indexed;
                     }
                     else
                     {
-                        dictionary[ActivitySite.uriDisposed] = ActivitySite.rootOutput;
+                        dictionary[AspectSettings.uriDisposed] = AspectSettings.rootOutput;
                     }
                     break;
                 case MenuFactory.containerHandle:
-                    dictionary[ActivitySite.uriDisposed] = ActivitySite.userDataHandle;
+                    dictionary[AspectSettings.uriDisposed] = ActivitySite.userDataHandle;
                     break;
             }
             return dictionary;
@@ -540,16 +540,16 @@ namespace GARSALIX.Applications.PDFXplorer
                 case 3:
                     {
                         MethodStack parameters = new MethodStack();
-                        parameters[ActivitySite.namesCollection] = new SelectionService((double)this.UpdateAction);
+                        parameters[AspectSettings.namesCollection] = new SelectionService((double)this.UpdateAction);
                         int mode = this.colorInitialized == ContextList.prefix ? 74 : this.colorInitialized == ContextList.postfix ? 84 : 80;
-                        parameters[ActivitySite.parentId] = new SelectionService((double)mode);
+                        parameters[AspectSettings.parentId] = new SelectionService((double)mode);
                         if (this.childCaption == MenuFactory.altCSV_fmt)
                         {
-                            parameters[ActivitySite.lockLength] = new ActivityOptions(true);
+                            parameters[AspectSettings.lockLength] = new ActivityOptions(true);
                         }
                         else
                         {
-                            parameters[ActivitySite.lockLength] = new ActivityOptions(false);
+                            parameters[AspectSettings.lockLength] = new ActivityOptions(false);
                         }
                         int rowsPerStrip = 4096;
                         int option = 2;
@@ -592,7 +592,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             if ((uint)rowsPerStrip > 0U)
                             {
-                                parameters[ActivitySite.colorCollection] = new SelectionService((double)rowsPerStrip);
+                                parameters[AspectSettings.colorCollection] = new SelectionService((double)rowsPerStrip);
                             }
                             WindowStream filter = new WindowStream(parameters);
                             for (int strip = 0; strip < this.managerID.Count; strip = strip + 1)
@@ -604,7 +604,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 part.WriteTo(output);
                                 filter.DisposeOptions();
                             }
-                            parameters[ActivitySite.colorCollection] = null;
+                            parameters[AspectSettings.colorCollection] = null;
                         }
                         output.Position = 0L;
                         DirectoryScope scope = new DirectoryScope(this.UpdateAction, this.FormatConfig, output, false);

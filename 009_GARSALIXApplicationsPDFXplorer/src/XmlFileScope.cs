@@ -10,8 +10,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		public XmlFileScope()
 		{
 			props = new StoreInfo();
-			props[ActivitySite.lastNode] = (ServerCollection) ActivitySite.firstSyncObject; 
-			props[ActivitySite.activeWindow] = (ServerCollection) ActivitySite.windowID; 
+			props[AspectSettings.lastNode] = (ServerCollection) AspectSettings.firstSyncObject; 
+			props[AspectSettings.activeWindow] = (ServerCollection) AspectSettings.windowID; 
 			// A fresh parent is created here, while the internal constructor shares the caller's
 			// parent.
 			_collection = new EditorFactory(this, new ResourceEditor());
@@ -36,7 +36,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				AssistantInfo axis = (AssistantInfo) FileStream.ProcessOutline(2424800);
 				// Names not matched keep the default axis value, including when the entry is not a
 				// name.
-				if (props[ActivitySite.activeWindow] is ConditionCollection collection)
+				if (props[AspectSettings.activeWindow] is ConditionCollection collection)
 				{
 					string name = collection.CopyComponent;
 					if (name == DeploymentProvider.FindCondition(421212))
@@ -55,18 +55,18 @@ namespace GARSALIX.Applications.PDFXplorer
 				// The default value removes the entry rather than storing a name, so the getter
 				// then returns the default.
 				if (value == (AssistantInfo) FileStream.ProcessOutline(2424820))
-					props[ActivitySite.activeWindow] = (ServerCollection) null; 
+					props[AspectSettings.activeWindow] = (ServerCollection) null; 
 				else
 				{
 					switch (value)
 					{
-						case AssistantInfo.wrapperSet: props[ActivitySite.activeWindow] = (ServerCollection) ActivitySite.lockDisposed; 
+						case AssistantInfo.wrapperSet: props[AspectSettings.activeWindow] = (ServerCollection) AspectSettings.lockDisposed; 
 							break;
-						case AssistantInfo.colorInitialized: props[ActivitySite.activeWindow] = (ServerCollection) ActivitySite.windowID; 
+						case AssistantInfo.colorInitialized: props[AspectSettings.activeWindow] = (ServerCollection) AspectSettings.windowID; 
 							break;
-						case AssistantInfo.childCaption: props[ActivitySite.activeWindow] = (ServerCollection) ActivitySite.namesInstance; 
+						case AssistantInfo.childCaption: props[AspectSettings.activeWindow] = (ServerCollection) AspectSettings.namesInstance; 
 							break;
-						case AssistantInfo.idInstance: props[ActivitySite.activeWindow] = (ServerCollection) ActivitySite.managerSet; 
+						case AssistantInfo.idInstance: props[AspectSettings.activeWindow] = (ServerCollection) AspectSettings.managerSet; 
 							break;
 					}
 				}

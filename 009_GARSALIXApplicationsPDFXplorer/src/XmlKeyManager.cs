@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         public static PartitionInvoker DeployEditor(string filename)
         {
-            FileStream outstrm = new FileStream(filename, (FileMode)QueueHelper.SearchFile(16897), (FileAccess)QueueHelper.SearchFile(16901), (FileShare)QueueHelper.SearchFile(16905));
+            System.IO.FileStream outstrm = new System.IO.FileStream(filename, (FileMode)QueueHelper.SearchFile(16897), (FileAccess)QueueHelper.SearchFile(16901), (FileShare)QueueHelper.SearchFile(16905));
             return LoadOutline(filename, outstrm);
         }
 

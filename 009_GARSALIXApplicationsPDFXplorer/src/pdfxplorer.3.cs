@@ -8,7 +8,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Layout;
 
 
 using System.Security;
@@ -48,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             outputInitialized = wrapperSet;
             currentCategory = new MethodTable( this );
-            containerHandle = ConfigSet.wrapperSet;
+            containerHandle = AspectSettings.wrapperSet;
 
             this.wrapperSet = new StoreInfo();
         }
@@ -72,7 +71,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Example: names "Page", "Doc", "Root" up the chain give "Root>Doc>Page".
                 do
                 {
-                    string countEnabled = uriPosition.ClearProject( ActivitySite.namesList, "" );
+                    string countEnabled = uriPosition.ClearProject( AspectSettings.namesList, "" );
 
                     // An empty name ends the walk at any level but the first, so the starting node
                     // always contributes, even when its own name is empty.
@@ -84,7 +83,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     else
                         activeLanguage = countEnabled;
 
-                    MethodStack id = uriPosition[ ActivitySite.pathEnabled ] as MethodStack;
+                    MethodStack id = uriPosition[ AspectSettings.pathEnabled ] as MethodStack;
                     isFirstLevel = false;
                     // Stops at the top or at a node that links to itself, which would otherwise
                     // loop forever.
@@ -133,14 +132,14 @@ namespace GARSALIX.Applications.PDFXplorer
                 while ( true )
                 {
 
-                    MethodStack id = uriPosition[ ActivitySite.pathEnabled ] as MethodStack;
+                    MethodStack id = uriPosition[ AspectSettings.pathEnabled ] as MethodStack;
                     if ( id == null )
                         break;
 
                     uriPosition = id;
                     // The climb stops at the first ancestor holding a reasonCollection list; that
                     // ancestor is not included.
-                    AspectFactory versionAvailable = uriPosition[ ActivitySite.reasonCollection ] as AspectFactory;
+                    AspectFactory versionAvailable = uriPosition[ AspectSettings.reasonCollection ] as AspectFactory;
                     if ( versionAvailable != null )
                         break;
 
@@ -158,13 +157,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal int RegisterSymbol
         {
-            get { return ( int )wrapperSet.PublishAddin( ActivitySite.reasonEnabled, 0 ); }
+            get { return ( int )wrapperSet.PublishAddin( AspectSettings.reasonEnabled, 0 ); }
             set
             {
 
                 // The setter writes a different key than the getter reads, so a value written here
                 // is not returned by the next read.
-                wrapperSet[ ActivitySite.captionDisposed ] = new SelectionService( value );
+                wrapperSet[ AspectSettings.captionDisposed ] = new SelectionService( value );
 
             }
         }
@@ -227,7 +226,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     ToggleCommand.BuildLine( this );
                 }
 
-                ReplaceWindow[ ActivitySite.idEnabled ] = new QueueDictionary( value );
+                ReplaceWindow[ AspectSettings.idEnabled ] = new QueueDictionary( value );
 
                 // The cached InsertGroup value is regenerated after the name is written to the
                 // store, so it reflects the new name.
@@ -278,9 +277,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 // The getter and the setter use different keys.
                 if ( value != BatchBuild )
                     if ( value != null )
-                        wrapperSet[ ActivitySite.lastNames ] = new QueueDictionary( value );
+                        wrapperSet[ AspectSettings.lastNames ] = new QueueDictionary( value );
                     else
-                        wrapperSet[ ActivitySite.lastNames ] = null;
+                        wrapperSet[ AspectSettings.lastNames ] = null;
 
             }
         }
@@ -404,7 +403,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
 
                 string str = newValue != null ? newValue.ToString() : "";
-                wrapperSet[ ActivitySite.keywordsLength ] = new QueueDictionary( str );
+                wrapperSet[ AspectSettings.keywordsLength ] = new QueueDictionary( str );
             }
         }
 
@@ -422,7 +421,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void RemoveTreeNode()
         {
-            string control = wrapperSet.ClearProject( ActivitySite.versionPosition, "" );
+            string control = wrapperSet.ClearProject( AspectSettings.versionPosition, "" );
             if ( control == ActivitySite.namesDictionary )
             {
                 int index = 0;
@@ -434,7 +433,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     currentCategory[ 0 ].CloseAddin = cancelHandle;
                     if ( index != 0 )
                     {
-                        AspectFactory index2id = currentCategory[ 0 ].UnregisterDrive.SortOutline[ ActivitySite.versionInitialized ] as AspectFactory;
+                        AspectFactory index2id = currentCategory[ 0 ].UnregisterDrive.SortOutline[ AspectSettings.versionInitialized ] as AspectFactory;
                         index2id[ index ] = cancelHandle;
                     }
                 }
@@ -472,7 +471,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void CloneQueue()
         {
-            string control = wrapperSet.ClearProject( ActivitySite.versionPosition, "" );
+            string control = wrapperSet.ClearProject( AspectSettings.versionPosition, "" );
             if ( control == ActivitySite.namesDictionary )
             {
 
@@ -509,28 +508,28 @@ namespace GARSALIX.Applications.PDFXplorer
             switch ( containerHandle )
             {
 
-                case ConfigSet.wrapperSet:
+                case AspectSettings.wrapperSet:
                     cat = new ConfigList( wrapperSet );
                     break;
-                case ConfigSet.colorInitialized:
+                case AspectSettings.colorInitialized:
                     cat = new SymbolEventArgs( wrapperSet );
                     break;
-                case ConfigSet.childCaption:
+                case AspectSettings.childCaption:
                     cat = new IconOptions( wrapperSet );
                     break;
-                case ConfigSet.idInstance:
+                case AspectSettings.idInstance:
                     cat = new DomainType( wrapperSet );
                     break;
-                case ConfigSet.currentCategory:
+                case AspectSettings.currentCategory:
                     cat = new ConfigInfo( wrapperSet );
                     break;
-                case ConfigSet.containerHandle:
+                case AspectSettings.containerHandle:
                     cat = new TemplateType( wrapperSet );
                     break;
-                case ConfigSet.outputInitialized:
+                case AspectSettings.outputInitialized:
                     cat = new TextFileHelper( wrapperSet );
                     break;
-                case ConfigSet.rootName:
+                case AspectSettings.rootName:
                     cat = new ConditionSite( wrapperSet );
                     break;
                 default:
@@ -550,16 +549,16 @@ namespace GARSALIX.Applications.PDFXplorer
             MethodStack groups = ReplaceWindow[ ActivitySite.uriPosition ] as MethodStack;
             if ( groups != null )
             {
-                MethodStack namespaces = groups[ ActivitySite.cancelHandle ] as MethodStack;
+                MethodStack namespaces = groups[ AspectSettings.cancelHandle ] as MethodStack;
                 if ( namespaces != null )
                     outputHandle = new OutlineScope( namespaces );
-                MethodStack groupsEnabled = groups[ ActivitySite.outputInstance ] as MethodStack;
+                MethodStack groupsEnabled = groups[ AspectSettings.outputInstance ] as MethodStack;
                 if ( groupsEnabled != null )
                     syncObjectEnabled = new OutlineScope( groupsEnabled );
                 MethodStack groupsDisposed = groups[ ActivitySite.parentUrl ] as MethodStack;
                 if ( groupsDisposed != null )
                     activeCancel = new OutlineScope( groupsDisposed );
-                MethodStack stylesEnabled = groups[ ActivitySite.parentId ] as MethodStack;
+                MethodStack stylesEnabled = groups[ AspectSettings.parentId ] as MethodStack;
                 if ( stylesEnabled != null )
                     propStoreCount = new OutlineScope( stylesEnabled );
             }
@@ -676,25 +675,25 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentException( ActivitySite.usingModified );
             }
 
-            if ( wrapperSet.DisableDisk != ConfigSet.outputInitialized && newItem is TextFileHelper )
+            if ( wrapperSet.DisableDisk != AspectSettings.outputInitialized && newItem is TextFileHelper )
                 throw new ArgumentException( ActivitySite.buildTips );
-            if ( wrapperSet.DisableDisk != ConfigSet.wrapperSet && newItem is ConfigList )
+            if ( wrapperSet.DisableDisk != AspectSettings.wrapperSet && newItem is ConfigList )
                 throw new ArgumentException( ActivitySite.packageEnabled );
-            if ( wrapperSet.DisableDisk != ConfigSet.colorInitialized && newItem is SymbolEventArgs )
+            if ( wrapperSet.DisableDisk != AspectSettings.colorInitialized && newItem is SymbolEventArgs )
                 throw new ArgumentException( ActivitySite.masterProperty );
-            if ( wrapperSet.DisableDisk != ConfigSet.currentCategory && newItem is ConfigInfo )
+            if ( wrapperSet.DisableDisk != AspectSettings.currentCategory && newItem is ConfigInfo )
                 throw new ArgumentException( ActivitySite.versionCategory );
-            if ( wrapperSet.DisableDisk != ConfigSet.childCaption && newItem is IconOptions )
+            if ( wrapperSet.DisableDisk != AspectSettings.childCaption && newItem is IconOptions )
                 throw new ArgumentException( ActivitySite.featureLength );
             if ( newItem is DomainType )
             {
-                if ( wrapperSet.DisableDisk != ConfigSet.idInstance )
+                if ( wrapperSet.DisableDisk != AspectSettings.idInstance )
                     throw new ArgumentException( ActivitySite.linecatEnabled );
 
                 AspectFactory generatorPosition_categories = wrapperSet.ReplaceWindow[ ActivitySite.generatorPosition ] as AspectFactory;
                 // DomainType entries are linked even when they already point at the owner's store.
                 if ( generatorPosition_categories != null && generatorPosition_categories.JoinDialog( newItem.CloseAddin ) == -1 )
-                { generatorPosition_categories.DisableQueue( newItem.CloseAddin ); newItem.CloseAddin[ ActivitySite.pathEnabled ] = wrapperSet.ReplaceWindow; }
+                { generatorPosition_categories.DisableQueue( newItem.CloseAddin ); newItem.CloseAddin[ AspectSettings.pathEnabled ] = wrapperSet.ReplaceWindow; }
             }
 
             // Duplicates are ignored without error.
@@ -707,7 +706,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     // generatorPosition_categories is used without a null check here; the owner's
                     // store must already hold that list.
                     if ( generatorPosition_categories.JoinDialog( newItem.CloseAddin ) == -1 )
-                    { generatorPosition_categories.DisableQueue( newItem.CloseAddin ); newItem.CloseAddin[ ActivitySite.pathEnabled ] = wrapperSet.ReplaceWindow; }
+                    { generatorPosition_categories.DisableQueue( newItem.CloseAddin ); newItem.CloseAddin[ AspectSettings.pathEnabled ] = wrapperSet.ReplaceWindow; }
                 }
 
                 base.InsertItem( index, newItem );
@@ -742,7 +741,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 wrapperSet.ReplaceWindow[ ActivitySite.generatorPosition ] as AspectFactory;
             generatorPosition_categories.SaveToolbox( replaceWindow.CloseAddin );
 
-            replaceWindow.CloseAddin[ ActivitySite.pathEnabled ] = null;
+            replaceWindow.CloseAddin[ AspectSettings.pathEnabled ] = null;
 
             if ( replaceWindow.UnregisterDrive != null )
             {

@@ -1,0 +1,76 @@
+using System.IO;
+
+namespace GARSALIX.Applications.PDFXplorer
+{
+	/// <summary>
+	/// Byte data of a stream object: a growable buffer read and written like a stream.
+	/// </summary>
+	public class BitmapResolver : MemoryStream
+	{
+		public BitmapResolver()
+		{
+		}
+
+		public BitmapResolver(byte[] data) : base(data.Length)
+		{
+			Write(data, 0, data.Length);
+			Position = 0;
+		}
+
+		/// <summary>The next byte without moving past it; -1 at the end.</summary>
+		public int Peek()
+		{
+			int value = ReadByte();
+			if (value >= 0)
+			{
+				Position--;
+			}
+			return value;
+		}
+
+		/// <summary>All bytes of the buffer.</summary>
+		public byte[] DisconnectBitmap()
+		{
+			return ToArray();
+		}
+
+		/// <summary>Appends all bytes of another stream.</summary>
+		public void ToggleMenu(Stream source)
+		{
+			if (source != null)
+			{
+				long position = source.Position;
+				source.Position = 0;
+				source.CopyTo(this);
+				source.Position = position;
+			}
+		}
+
+		/// <summary>A copy of the data, positioned at its start.</summary>
+		public BitmapResolver GenerateRegistry()
+		{
+			return new BitmapResolver(ToArray());
+		}
+	}
+
+	/// <summary>
+	/// Byte buffer that new data is built in.
+	/// </summary>
+	public class BitmapEventArgs : BitmapResolver
+	{
+		public BitmapEventArgs()
+		{
+		}
+
+		public BitmapEventArgs(byte[] data) : base(data)
+		{
+		}
+	}
+
+	/// <summary>
+	/// Output buffer that content is written into before it is copied elsewhere.
+	/// </summary>
+	public class DiskContext : BitmapEventArgs
+	{
+	}
+}

@@ -1,0 +1,296 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
+
+namespace GARSALIX.Applications.PDFXplorer
+{
+	/// <summary>
+	/// Dictionary object: name keys, in the order they were added, each with a value object.
+	/// A null value removes its key.
+	/// </summary>
+	public class ConnectionList : ComponentLoader
+	{
+		private Dictionary<GroupEditor, ComponentLoader> entries = new Dictionary<GroupEditor, ComponentLoader>();
+
+		private bool direct;
+
+		public ConnectionList()
+		{
+			dataMap = SymbolEditor.MAINSETTING;
+		}
+
+		internal ConnectionList(Dictionary<GroupEditor, ComponentLoader> keywordsID) : this()
+		{
+			foreach (KeyValuePair<GroupEditor, ComponentLoader> entry in keywordsID)
+			{
+				this[entry.Key] = entry.Value;
+			}
+		}
+
+		/// <summary>
+		/// Takes keys and values in turn: name, value, name, value.
+		/// </summary>
+		internal ConnectionList(params ComponentLoader[] keywordsID) : this()
+		{
+			for (int i = 0; i + 1 < keywordsID.Length; i += 2)
+			{
+				this[(GroupEditor)keywordsID[i]] = keywordsID[i + 1];
+			}
+		}
+
+		public ComponentLoader this[GroupEditor key]
+		{
+			get
+			{
+				ComponentLoader value;
+				return entries.TryGetValue(key, out value) ? value : null;
+			}
+			set
+			{
+				if (value == null)
+				{
+					entries.Remove(key);
+				}
+				else
+				{
+					entries[key] = value;
+				}
+			}
+		}
+
+		public ComponentLoader this[string key]
+		{
+			get { return this[new GroupEditor(key)]; }
+			set { this[new GroupEditor(key)] = value; }
+		}
+
+		/// <summary>The entries, by key.</summary>
+		internal Dictionary<GroupEditor, ComponentLoader> QuoteCondition
+		{
+			get { return entries; }
+		}
+
+		/// <summary>The key names.</summary>
+		public string[] HideNode
+		{
+			get
+			{
+				List<string> keys = new List<string>();
+				foreach (GroupEditor key in entries.Keys)
+				{
+					keys.Add(key.EditPage);
+				}
+				return keys.ToArray();
+			}
+		}
+
+		/// <summary>Number of entries.</summary>
+		public int PublishImage
+		{
+			get { return entries.Count; }
+		}
+
+		/// <summary>True when the dictionary is written in place even if it is an indirect object.</summary>
+		public bool NavigateStub
+		{
+			get { return direct; }
+			set { direct = value; }
+		}
+
+		/// <summary>Removes a key.</summary>
+		public void ExitIcon(GroupEditor key)
+		{
+			entries.Remove(key);
+		}
+
+		public void ExitIcon(string key)
+		{
+			ExitIcon(new GroupEditor(key));
+		}
+
+		/// <summary>A name or string value as text.</summary>
+		public string BuildEmulator(GroupEditor key, string defaultValue)
+		{
+			ComponentLoader value = this[key];
+			GroupEditor name = value as GroupEditor;
+			if (name != null)
+			{
+				return name.EditPage;
+			}
+			SolutionService text = value as SolutionService;
+			if (text != null)
+			{
+				return text.EditPage;
+			}
+			return value == null ? defaultValue : value.ToString();
+		}
+
+		public string BuildEmulator(string key, string defaultValue)
+		{
+			return BuildEmulator(new GroupEditor(key), defaultValue);
+		}
+
+		/// <summary>A number value.</summary>
+		public double EnableSelection(GroupEditor key, double defaultValue)
+		{
+			ImageLoader number = this[key] as ImageLoader;
+			return number == null ? defaultValue : number.EditPage;
+		}
+
+		public double EnableSelection(string key, double defaultValue)
+		{
+			return EnableSelection(new GroupEditor(key), defaultValue);
+		}
+
+		public double LoadDeployment(GroupEditor key, double defaultValue)
+		{
+			return EnableSelection(key, defaultValue);
+		}
+
+		public double LoadDeployment(string key, double defaultValue)
+		{
+			return EnableSelection(key, defaultValue);
+		}
+
+		/// <summary>A number value as an integer; 0 when missing.</summary>
+		public int ToggleMemory(GroupEditor key)
+		{
+			return (int)EnableSelection(key, 0);
+		}
+
+		public int ToggleMemory(string key)
+		{
+			return (int)EnableSelection(key, 0);
+		}
+
+		public long Detach(GroupEditor key, long defaultValue)
+		{
+			return (long)EnableSelection(key, defaultValue);
+		}
+
+		public long Detach(string key, long defaultValue)
+		{
+			return (long)EnableSelection(key, defaultValue);
+		}
+
+		/// <summary>A boolean value.</summary>
+		public bool SelectFile(GroupEditor key, bool defaultValue)
+		{
+			ClientResolver value = this[key] as ClientResolver;
+			return value == null ? defaultValue : value.EditPage;
+		}
+
+		public bool SelectFile(string key, bool defaultValue)
+		{
+			return SelectFile(new GroupEditor(key), defaultValue);
+		}
+
+		/// <summary>An array value.</summary>
+		public ReferenceType InsertActivity(GroupEditor key, ReferenceType defaultValue)
+		{
+			return this[key] as ReferenceType ?? defaultValue;
+		}
+
+		public ReferenceType InsertActivity(string key, ReferenceType defaultValue)
+		{
+			return InsertActivity(new GroupEditor(key), defaultValue);
+		}
+
+		/// <summary>A dictionary value.</summary>
+		public ConnectionList LoadReference(GroupEditor key, ConnectionList defaultValue)
+		{
+			return this[key] as ConnectionList ?? defaultValue;
+		}
+
+		public ConnectionList LoadReference(string key, ConnectionList defaultValue)
+		{
+			return LoadReference(new GroupEditor(key), defaultValue);
+		}
+
+		/// <summary>A new stream object holding the same entries.</summary>
+		public ViewEditor RemoveFile()
+		{
+			return new ViewEditor(new Dictionary<GroupEditor, ComponentLoader>(entries));
+		}
+
+		/// <summary>A new direct dictionary holding the same entries.</summary>
+		public ConnectionList ClearDisk()
+		{
+			return new ConnectionList(entries);
+		}
+
+		internal override ComponentLoader RegisterConfig()
+		{
+			ConnectionList copy = new ConnectionList();
+			foreach (KeyValuePair<GroupEditor, ComponentLoader> entry in entries)
+			{
+				copy[entry.Key] = entry.Value is TreeNodeStream ? entry.Value : entry.Value.RegisterConfig();
+			}
+			return copy;
+		}
+
+		internal override void AllocateView()
+		{
+			foreach (ComponentLoader value in entries.Values)
+			{
+				value.AllocateView();
+			}
+		}
+
+		protected internal override bool ExitTemplate(ComponentLoader src)
+		{
+			ConnectionList other = src as ConnectionList;
+			if (other == null || other.entries.Count != entries.Count)
+			{
+				return false;
+			}
+			foreach (KeyValuePair<GroupEditor, ComponentLoader> entry in entries)
+			{
+				ComponentLoader value = other[entry.Key];
+				if (value == null || !(ReferenceEquals(value, entry.Value) || entry.Value.ExitTemplate(value)))
+				{
+					return false;
+				}
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Writes the dictionary; an indirect value is written as its reference.
+		/// </summary>
+		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		{
+			ConnectionList.WriteText(src, "<<");
+			foreach (KeyValuePair<GroupEditor, ComponentLoader> entry in entries)
+			{
+				entry.Key.NavigateTextFile(src, nextPropStore);
+				ConnectionList.WriteText(src, " ");
+				ConnectionList.WriteValue(src, entry.Value, nextPropStore);
+				ConnectionList.WriteText(src, "\n");
+			}
+			ConnectionList.WriteText(src, ">>");
+		}
+
+		internal static void WriteText(MethodStream src, string text)
+		{
+			byte[] bytes = Encoding.ASCII.GetBytes(text);
+			src.LoadOutline.Write(bytes, 0, bytes.Length);
+		}
+
+		/// <summary>Writes a value in a container: an indirect object as "number 0 R", others in place.</summary>
+		internal static void WriteValue(MethodStream src, ComponentLoader value, long nextPropStore)
+		{
+			TreeNodeStream indirect = value as TreeNodeStream;
+			ConnectionList dictionary = value as ConnectionList;
+			if (indirect != null && (dictionary == null || !dictionary.NavigateStub))
+			{
+				WriteText(src, indirect.OpenStream.ToString(CultureInfo.InvariantCulture) + " 0 R");
+			}
+			else
+			{
+				value.NavigateTextFile(src, nextPropStore);
+			}
+		}
+	}
+}

@@ -1,0 +1,18 @@
+namespace GARSALIX.Applications.PDFXplorer
+{
+	/// <summary>
+	/// Serializer settings of a preset: a name and the DomainFactory holding its values.
+	/// </summary>
+	public class MenuDictionary : DatabaseEditor
+	{
+		public MenuDictionary() : base((ServerCollection)null)
+		{
+		}
+
+		/// <summary>Name of the preset.</summary>
+		public string SelectStore { get; set; }
+
+		/// <summary>Values of the preset.</summary>
+		public DomainFactory DisableDisk { get; set; }
+	}
+}

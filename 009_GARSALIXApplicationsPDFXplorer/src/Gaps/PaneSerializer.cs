@@ -1,0 +1,99 @@
+using System.Globalization;
+using System.IO;
+using System.Text;
+
+namespace GARSALIX.Applications.PDFXplorer
+{
+	/// <summary>
+	/// Writes text and numbers to an output stream in PDF syntax (each number followed by a
+	/// space), and reads the program's number and string tables under the names QueueHelper and
+	/// LineManager give them.
+	/// </summary>
+	internal class PaneSerializer
+	{
+		internal static int SearchFile(int keywordsID) => QueueHelper.SearchFile(keywordsID);
+
+		internal static long RebuildToolbar(int keywordsID) => QueueHelper.RebuildToolbar(keywordsID);
+
+		internal static float ToggleDialog(int keywordsID) => QueueHelper.ToggleDialog(keywordsID);
+
+		internal static double ToggleAssistant(int keywordsID) => QueueHelper.ToggleAssistant(keywordsID);
+
+		internal static string ExtractControl(int keywordsID) => LineManager.ExtractControl(keywordsID);
+
+		/// <summary>Writes text as single bytes.</summary>
+		internal static void SearchFile(Stream output, string text)
+		{
+			if (string.IsNullOrEmpty(text))
+			{
+				return;
+			}
+			byte[] bytes = Encoding.GetEncoding(28591).GetBytes(text);
+			output.Write(bytes, 0, bytes.Length);
+		}
+
+		/// <summary>Writes the file header line.</summary>
+		internal static void ToggleAssistant(Stream output, string header)
+		{
+			SearchFile(output, header + "\n");
+		}
+
+		internal static void FindFile(Stream output, string text)
+		{
+			SearchFile(output, text);
+		}
+
+		internal static void RebuildToolbar(Stream output, double value)
+		{
+			SearchFile(output, value.ToString("0.#####", CultureInfo.InvariantCulture) + " ");
+		}
+
+		internal static void RebuildToolbar(Stream output, float value)
+		{
+			RebuildToolbar(output, (double)value);
+		}
+
+		internal static void RebuildToolbar(Stream output, int value)
+		{
+			SearchFile(output, value.ToString(CultureInfo.InvariantCulture) + " ");
+		}
+
+		internal static void RebuildToolbar(Stream output, double[] values)
+		{
+			foreach (double value in values)
+			{
+				RebuildToolbar(output, value);
+			}
+		}
+
+		internal static void RebuildToolbar(Stream output, float[] values)
+		{
+			foreach (float value in values)
+			{
+				RebuildToolbar(output, value);
+			}
+		}
+
+		internal static void RebuildToolbar(Stream output, int[] values)
+		{
+			foreach (int value in values)
+			{
+				RebuildToolbar(output, value);
+			}
+		}
+
+		/// <summary>Writes whole numbers, such as an object number.</summary>
+		internal static void ToggleDialog(Stream output, long value)
+		{
+			SearchFile(output, value.ToString(CultureInfo.InvariantCulture) + " ");
+		}
+
+		internal static void ToggleDialog(Stream output, long[] values)
+		{
+			foreach (long value in values)
+			{
+				ToggleDialog(output, value);
+			}
+		}
+	}
+}
