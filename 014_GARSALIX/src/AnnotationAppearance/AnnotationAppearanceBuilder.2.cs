@@ -20,9 +20,9 @@ namespace AnnotationAppearance
 		internal static PDFCosObject CreateImageStampForm(Bitmap bitmap, int rotation)
 		{
 			PDFCosObject form = new PDFCosObject();
-			form.Dictionary().SetName("/Type", "/XObject");
-			form.Dictionary().SetName("/Subtype", "/Form");
-			form.Dictionary().SetInt("/FormType", 1);
+			form.Dictionary.SetName("/Type", "/XObject");
+			form.Dictionary.SetName("/Subtype", "/Form");
+			form.Dictionary.SetInt("/FormType", 1);
 			double[] bbox = new double[]
 			{
 				0.0,
@@ -30,7 +30,7 @@ namespace AnnotationAppearance
 				bitmap.Width,
 				bitmap.Height
 			};
-			form.Dictionary().SetDoubleArray("/BBox", bbox);
+			form.Dictionary.SetDoubleArray("/BBox", bbox);
 			double[] matrix = null;
 			// Each matrix rotates the BBox about the origin and shifts it back into the positive
 			// quadrant. For 90 with BBox 0 0 w h it maps (x,y) to (h-y, x), so the corners land in
@@ -85,7 +85,7 @@ namespace AnnotationAppearance
 				};
 				break;
 			}
-			form.Dictionary().SetDoubleArray("/Matrix", matrix);
+			form.Dictionary.SetDoubleArray("/Matrix", matrix);
 			PDFArray procSet = new PDFArray();
 			procSet.Add(new PDFName("/PDF"));
 			procSet.Add(new PDFName("/Text"));
@@ -97,7 +97,7 @@ namespace AnnotationAppearance
 			PDFDictionary resources = new PDFDictionary();
 			resources["/ProcSet"] = procSet;
 			resources["/XObject"] = xObjects;
-			form.Dictionary()["/Resources"] = resources;
+			form.Dictionary["/Resources"] = resources;
 			// Image XObjects are drawn into the unit square, so the cm operator scales them up to
 			// the BBox. A 200x100 bitmap gives "200 0 0 100 0 0 cm". Invariant culture keeps '.'
 			// as the decimal separator that PDF syntax requires.
@@ -107,7 +107,7 @@ namespace AnnotationAppearance
 				bitmap.Height
 			});
 			form.StreamData(Encoding.ASCII.GetBytes(s));
-			form.Dictionary().SetInt("/Length", form.StreamData().Length);
+			form.Dictionary.SetInt("/Length", form.StreamData().Length);
 			return form;
 		}
 		/// <summary>
@@ -374,9 +374,9 @@ namespace AnnotationAppearance
 		{
 			PDFSize iconSize = AnnotationAppearanceBuilder.GetIconSize("/FileAttachment", iconName, width, height);
 			PDFCosObject form = new PDFCosObject();
-			form.Dictionary().SetName("/Type", "/XObject");
-			form.Dictionary().SetName("/Subtype", "/Form");
-			form.Dictionary().SetInt("/FormType", 1);
+			form.Dictionary.SetName("/Type", "/XObject");
+			form.Dictionary.SetName("/Subtype", "/Form");
+			form.Dictionary.SetInt("/FormType", 1);
 			PDFArray procSet = new PDFArray();
 			procSet.Add(new PDFName("/PDF"));
 			PDFDictionary resources = new PDFDictionary();
@@ -388,15 +388,15 @@ namespace AnnotationAppearance
 			if (opacity < 1.0 && opacity >= 0.0)
 			{
 				PDFCosObject graphicsState = new PDFCosObject();
-				graphicsState.Dictionary().SetName("/Type", "/ExtGState");
-				graphicsState.Dictionary().SetNumber("/CA", opacity);
-				graphicsState.Dictionary().SetNumber("/ca", opacity);
+				graphicsState.Dictionary.SetName("/Type", "/ExtGState");
+				graphicsState.Dictionary.SetNumber("/CA", opacity);
+				graphicsState.Dictionary.SetNumber("/ca", opacity);
 				PDFDictionary graphicsStates = new PDFDictionary();
 				graphicsStates["/Opacity"] = graphicsState;
 				resources["/ExtGState"] = graphicsStates;
 				opacityOperator = "/Opacity gs\r\n";
 			}
-			form.Dictionary().SetDictionary("/Resources", resources);
+			form.Dictionary.SetDictionary("/Resources", resources);
 			double[] bbox = new double[]
 			{
 				0.0,
@@ -404,9 +404,9 @@ namespace AnnotationAppearance
 				iconSize.Width,
 				iconSize.Height
 			};
-			form.Dictionary().SetDoubleArray("/BBox", bbox);
+			form.Dictionary.SetDoubleArray("/BBox", bbox);
 			double[] matrix = AnnotationAppearanceBuilder.GetRotationMatrix(bbox, rotation);
-			form.Dictionary().SetDoubleArray("/Matrix", matrix);
+			form.Dictionary.SetDoubleArray("/Matrix", matrix);
 			string colorText = AnnotationAppearanceBuilder.FormatColor(color);
 			// Only these four names produce stream data. Any other name leaves the form without
 			// content.
@@ -443,7 +443,7 @@ namespace AnnotationAppearance
 				form = (dictionary["/N"] as PDFCosObject);
 				if (form != null)
 				{
-					dictionary = form.Dictionary();
+					dictionary = form.Dictionary;
 					PDFDictionary existingResources = dictionary.GetDictionary("/Resources", null);
 					if (existingResources != null)
 					{
@@ -455,10 +455,10 @@ namespace AnnotationAppearance
 							if (existingFonts.Count() == 0)
 							{
 								font = new PDFCosObject();
-								font.Dictionary().SetName("/Type", "/Font");
-								font.Dictionary().SetName("/Subtype", "/Type1");
-								font.Dictionary().SetName("/Encoding", "/WinAnsiEncoding");
-								font.Dictionary().SetName("/BaseFont", "/Courier");
+								font.Dictionary.SetName("/Type", "/Font");
+								font.Dictionary.SetName("/Subtype", "/Type1");
+								font.Dictionary.SetName("/Encoding", "/WinAnsiEncoding");
+								font.Dictionary.SetName("/BaseFont", "/Courier");
 							}
 							else
 							{
@@ -476,10 +476,10 @@ namespace AnnotationAppearance
 			if (font == null)
 			{
 				font = new PDFCosObject();
-				font.Dictionary().SetName("/Type", "/Font");
-				font.Dictionary().SetName("/Subtype", "/Type1");
-				font.Dictionary().SetName("/Encoding", "/WinAnsiEncoding");
-				font.Dictionary().SetName("/BaseFont", "/Courier");
+				font.Dictionary.SetName("/Type", "/Font");
+				font.Dictionary.SetName("/Subtype", "/Type1");
+				font.Dictionary.SetName("/Encoding", "/WinAnsiEncoding");
+				font.Dictionary.SetName("/BaseFont", "/Courier");
 			}
 			PDFDictionary fontResources = new PDFDictionary();
 			fontResources.SetCosObject(fontName, font);
@@ -494,16 +494,16 @@ namespace AnnotationAppearance
 			if (opacity < 1.0 && opacity >= 0.0)
 			{
 				PDFCosObject graphicsState = new PDFCosObject();
-				graphicsState.Dictionary().SetName("/Type", "/ExtGState");
-				graphicsState.Dictionary().SetDouble("/CA", opacity);
-				graphicsState.Dictionary().SetDouble("/ca", opacity);
+				graphicsState.Dictionary.SetName("/Type", "/ExtGState");
+				graphicsState.Dictionary.SetDouble("/CA", opacity);
+				graphicsState.Dictionary.SetDouble("/ca", opacity);
 				PDFDictionary graphicsStates = new PDFDictionary();
 				graphicsStates["/Opacity"] = graphicsState;
 				resources["/ExtGState"] = graphicsStates;
 				opacityOperator = "/Opacity gs\r\n";
 			}
 			form = new PDFCosObject();
-			dictionary = form.Dictionary();
+			dictionary = form.Dictionary;
 			dictionary.SetName("/Type", "/XObject");
 			dictionary.SetName("/Subtype", "/Form");
 			dictionary.SetInt("/FormType", 1);
@@ -529,7 +529,7 @@ namespace AnnotationAppearance
 			dictionary.SetDoubleArray("/BBox", bbox);
 			double[] matrix = AnnotationAppearanceBuilder.GetRotationMatrix(bbox, rotation);
 			dictionary.SetDoubleArray("/Matrix", matrix);
-			form.StreamData(AnnotationAppearanceBuilder.BuildFreeTextStream(annotation, font.Dictionary(), fontName, opacityOperator, rotation));
+			form.StreamData(AnnotationAppearanceBuilder.BuildFreeTextStream(annotation, font.Dictionary, fontName, opacityOperator, rotation));
 			return form;
 		}
 		private static byte[] BuildFreeTextStream(PDFDictionary annotation, PDFDictionary fontDictionary, string fontName, string opacityOperator, int rotation)

@@ -1,4 +1,5 @@
 using System;
+using App.Pdf.PageMerging;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
@@ -157,7 +158,7 @@ namespace AnnotationAppearance
 							offsetY
 						});
 						byte[] array;
-						if (StreamDecoder.NeedsUnicode(lines[i]))
+						if (FilterHelpers.ContainsWideChar(lines[i]))
 						{
 							// Text outside code page 1252 is written as UTF-16BE with a byte order
 							// mark, the PDF form for Unicode text strings.
@@ -285,7 +286,7 @@ namespace AnnotationAppearance
 			for (int j = 0; j < items.Count; j++)
 			{
 				byte[] bytes;
-				if (StreamDecoder.NeedsUnicode(items[j]))
+				if (FilterHelpers.ContainsWideChar(items[j]))
 				{
 					bytes = Encoding.BigEndianUnicode.GetBytes("\uFEFF" + items[j]);
 				}
@@ -394,7 +395,7 @@ namespace AnnotationAppearance
 				offsetY
 			});
 			byte[] bytes;
-			if (StreamDecoder.NeedsUnicode(displayText))
+			if (FilterHelpers.ContainsWideChar(displayText))
 			{
 				bytes = Encoding.BigEndianUnicode.GetBytes("\uFEFF" + displayText);
 			}

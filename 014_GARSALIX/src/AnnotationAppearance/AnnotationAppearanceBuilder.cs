@@ -12,9 +12,9 @@ namespace AnnotationAppearance
 		private static PDFCosObject BuildInkAppearance(PDFDictionary annotation, string appearanceName, double[] color, double width, double height, int rotation)
 		{
 			PDFCosObject result = new PDFCosObject();
-			result.Dictionary().SetName("/Type", "/XObject");
-			result.Dictionary().SetName("/Subtype", "/Form");
-			result.Dictionary().SetInt("/FormType", 1);
+			result.Dictionary.SetName("/Type", "/XObject");
+			result.Dictionary.SetName("/Subtype", "/Form");
+			result.Dictionary.SetInt("/FormType", 1);
 			PDFArray procSet = new PDFArray();
 			procSet.Add(new PDFName("/PDF"));
 			PDFDictionary resources = new PDFDictionary
@@ -26,9 +26,9 @@ namespace AnnotationAppearance
 			if (opacity < 1.0 && opacity >= 0.0)
 			{
 				PDFCosObject extGState = new PDFCosObject();
-				extGState.Dictionary().SetName("/Type", "/ExtGState");
-				extGState.Dictionary().SetNumber("/CA", opacity);
-				extGState.Dictionary().SetNumber("/ca", opacity);
+				extGState.Dictionary.SetName("/Type", "/ExtGState");
+				extGState.Dictionary.SetNumber("/CA", opacity);
+				extGState.Dictionary.SetNumber("/ca", opacity);
 				PDFDictionary extGStates = new PDFDictionary
 				{
 					["/Opacity"] = extGState
@@ -36,7 +36,7 @@ namespace AnnotationAppearance
 				resources["/ExtGState"] = extGStates;
 				opacityOperator = "/Opacity gs\r\n";
 			}
-			result.Dictionary().SetDictionary("/Resources", resources);
+			result.Dictionary.SetDictionary("/Resources", resources);
 			double[] bbox = new double[4]
 			{
 				0.0,
@@ -44,7 +44,7 @@ namespace AnnotationAppearance
 				width,
 				height
 			};
-			result.Dictionary().SetDoubleArray("/BBox", bbox);
+			result.Dictionary.SetDoubleArray("/BBox", bbox);
 			ValidateColor(color);
 			double lineWidth = 1.0;
 			PDFDictionary borderStyle = annotation.GetDictionary("/BS", null);
@@ -88,9 +88,9 @@ namespace AnnotationAppearance
 		private static PDFCosObject BuildPolygonAppearance(PDFDictionary annotation, string appearanceName, double[] color, double width, double height, int rotation)
 		{
 			PDFCosObject result = new PDFCosObject();
-			result.Dictionary().SetName("/Type", "/XObject");
-			result.Dictionary().SetName("/Subtype", "/Form");
-			result.Dictionary().SetInt("/FormType", 1);
+			result.Dictionary.SetName("/Type", "/XObject");
+			result.Dictionary.SetName("/Subtype", "/Form");
+			result.Dictionary.SetInt("/FormType", 1);
 			PDFArray procSet = new PDFArray();
 			procSet.Add(new PDFName("/PDF"));
 			PDFDictionary resources = new PDFDictionary
@@ -102,9 +102,9 @@ namespace AnnotationAppearance
 			if (opacity < 1.0 && opacity >= 0.0)
 			{
 				PDFCosObject extGState = new PDFCosObject();
-				extGState.Dictionary().SetName("/Type", "/ExtGState");
-				extGState.Dictionary().SetNumber("/CA", opacity);
-				extGState.Dictionary().SetNumber("/ca", opacity);
+				extGState.Dictionary.SetName("/Type", "/ExtGState");
+				extGState.Dictionary.SetNumber("/CA", opacity);
+				extGState.Dictionary.SetNumber("/ca", opacity);
 				PDFDictionary extGStates = new PDFDictionary
 				{
 					["/Opacity"] = extGState
@@ -112,7 +112,7 @@ namespace AnnotationAppearance
 				resources["/ExtGState"] = extGStates;
 				opacityOperator = "/Opacity gs\r\n";
 			}
-			result.Dictionary().SetDictionary("/Resources", resources);
+			result.Dictionary.SetDictionary("/Resources", resources);
 			switch (rotation)
 			{
 			case 90:
@@ -138,9 +138,9 @@ namespace AnnotationAppearance
 				width,
 				height
 			};
-			result.Dictionary().SetDoubleArray("/BBox", bbox);
+			result.Dictionary.SetDoubleArray("/BBox", bbox);
 			double[] matrix = GetRotationMatrix(bbox, rotation);
-			result.Dictionary().SetDoubleArray("/Matrix", matrix);
+			result.Dictionary.SetDoubleArray("/Matrix", matrix);
 			ValidateColor(color);
 			double lineWidth = 1.0;
 			PDFDictionary borderStyle = annotation.GetDictionary("/BS", null);
@@ -311,9 +311,9 @@ namespace AnnotationAppearance
 		private static PDFCosObject BuildPolylineAppearance(PDFDictionary annotation, string appearanceName, double[] color, double width, double height, int rotation)
 		{
 			PDFCosObject result = new PDFCosObject();
-			result.Dictionary().SetName("/Type", "/XObject");
-			result.Dictionary().SetName("/Subtype", "/Form");
-			result.Dictionary().SetInt("/FormType", 1);
+			result.Dictionary.SetName("/Type", "/XObject");
+			result.Dictionary.SetName("/Subtype", "/Form");
+			result.Dictionary.SetInt("/FormType", 1);
 			PDFArray procSet = new PDFArray();
 			procSet.Add(new PDFName("/PDF"));
 			PDFDictionary resources = new PDFDictionary
@@ -325,9 +325,9 @@ namespace AnnotationAppearance
 			if (opacity < 1.0 && opacity >= 0.0)
 			{
 				PDFCosObject extGState = new PDFCosObject();
-				extGState.Dictionary().SetName("/Type", "/ExtGState");
-				extGState.Dictionary().SetNumber("/CA", opacity);
-				extGState.Dictionary().SetNumber("/ca", opacity);
+				extGState.Dictionary.SetName("/Type", "/ExtGState");
+				extGState.Dictionary.SetNumber("/CA", opacity);
+				extGState.Dictionary.SetNumber("/ca", opacity);
 				PDFDictionary extGStates = new PDFDictionary
 				{
 					["/Opacity"] = extGState
@@ -335,7 +335,7 @@ namespace AnnotationAppearance
 				resources["/ExtGState"] = extGStates;
 				opacityOperator = "/Opacity gs\r\n";
 			}
-			result.Dictionary().SetDictionary("/Resources", resources);
+			result.Dictionary.SetDictionary("/Resources", resources);
 			switch (rotation)
 			{
 			case 90:
@@ -361,9 +361,9 @@ namespace AnnotationAppearance
 				width,
 				height
 			};
-			result.Dictionary().SetDoubleArray("/BBox", bbox);
+			result.Dictionary.SetDoubleArray("/BBox", bbox);
 			double[] matrix = GetRotationMatrix(bbox, rotation);
-			result.Dictionary().SetDoubleArray("/Matrix", matrix);
+			result.Dictionary.SetDoubleArray("/Matrix", matrix);
 			ValidateColor(color);
 			double lineWidth = 1.0;
 			PDFDictionary borderStyle = annotation.GetDictionary("/BS", null);

@@ -1,4 +1,5 @@
 using System;
+using App.Pdf.PageMerging;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
@@ -240,7 +241,7 @@ namespace AnnotationAppearance
 			PDFCosObject contentStream = page["/Contents"] as PDFCosObject;
 			if (contentStream != null)
 			{
-				result = StreamDecoder.DecodeStream(contentStream.StreamData(), contentStream.Dictionary().GetString("/Filter", ""));
+				result = FilterHelpers.ApplyFilters(contentStream.StreamData(), contentStream.Dictionary.GetString("/Filter", ""));
 				if (result != null)
 				{
 					memoryStream.Write(result, 0, result.Length);
@@ -257,8 +258,8 @@ namespace AnnotationAppearance
 						if (contentStream.StreamData() != null)
 						{
 							byte[] data = contentStream.StreamData();
-							string filter = contentStream.Dictionary().GetString("/Filter", "");
-							result = StreamDecoder.DecodeStream(data, filter);
+							string filter = contentStream.Dictionary.GetString("/Filter", "");
+							result = FilterHelpers.ApplyFilters(data, filter);
 							if (result != null)
 							{
 								memoryStream.Write(result, 0, result.Length);

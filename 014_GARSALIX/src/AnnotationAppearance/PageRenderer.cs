@@ -1,4 +1,10 @@
 using System;
+using App.Rendering;
+using App.Pdf.PageMerging;
+using ColorModels;
+using PdfGrayColors;
+using App.Primitives;
+using CMapMapping;
 using System.Collections.Generic;
 using System.Collections;
 using System.Drawing.Drawing2D;
@@ -619,7 +625,7 @@ namespace AnnotationAppearance
 				return;
 			}
 			PDFCosObject pattern = patterns[patternName] as PDFCosObject;
-			if (pattern != null && pattern.Dictionary()["/Shading"] == null)
+			if (pattern != null && pattern.Dictionary["/Shading"] == null)
 			{
 				double[] patternMatrix = new double[]
 				{
@@ -630,12 +636,12 @@ namespace AnnotationAppearance
 					0.0,
 					0.0
 				};
-				if (pattern.Dictionary()["/Matrix"] != null)
+				if (pattern.Dictionary["/Matrix"] != null)
 				{
-					patternMatrix = (pattern.Dictionary()["/Matrix"] as PDFArray).ToDoubleArray();
+					patternMatrix = (pattern.Dictionary["/Matrix"] as PDFArray).ToDoubleArray();
 				}
 				this.CurrentState().method_62(new PDFMatrix(patternMatrix[0], patternMatrix[1], patternMatrix[2], patternMatrix[3], patternMatrix[4], patternMatrix[5]));
-				double[] bbox = (pattern.Dictionary()["/BBox"] as PDFArray).ToDoubleArray();
+				double[] bbox = (pattern.Dictionary["/BBox"] as PDFArray).ToDoubleArray();
 				int tileWidth = (int)(Math.Abs(bbox[2] - bbox[0]) * 96.0 / 72.0 + 0.5);
 				int tileHeight = (int)(Math.Abs(bbox[3] - bbox[1]) * 96.0 / 72.0 + 0.5);
 				Bitmap bitmap = new Bitmap(tileWidth, tileHeight, this.graphics);
@@ -643,8 +649,8 @@ namespace AnnotationAppearance
 				tileGraphics.Clear(Color.White);
 				tileGraphics.PageUnit = GraphicsUnit.Point;
 				PageGeometry.SetGraphicsTransform(bbox[0], bbox[1], bbox[2], bbox[3], 0, tileGraphics);
-				byte[] tileContent = StreamDecoder.smethod_16(pattern.StreamData(), pattern.Dictionary().GetString("/Filter", ""));
-				PDFDictionary tileResources = pattern.Dictionary().GetDictionary("/Resources", null);
+				byte[] tileContent = FilterHelpers.ApplyFilters(pattern.StreamData(), pattern.Dictionary.GetString("/Filter", ""));
+				PDFDictionary tileResources = pattern.Dictionary.GetDictionary("/Resources", null);
 				PageRenderer tileRenderer = new PageRenderer(tileContent, tileResources, this.sharedCache, tileGraphics, 1.0, 0.0, true, false);
 				tileRenderer.Execute();
 				MemoryStream memoryStream = new MemoryStream();
@@ -671,7 +677,7 @@ namespace AnnotationAppearance
 					PDFCosObject shading = shadings[name] as PDFCosObject;
 					if (shading != null)
 					{
-						shading.Dictionary().GetInt("/ShadingType", 0);
+						shading.Dictionary.GetInt("/ShadingType", 0);
 					}
 				}
 			}
@@ -1004,7 +1010,7 @@ namespace AnnotationAppearance
 					PDFCosObject xObject = xObjects[name] as PDFCosObject;
 					if (xObject != null)
 					{
-						string subtype = xObject.Dictionary().GetString("/Subtype", "");
+						string subtype = xObject.Dictionary.GetString("/Subtype", "");
 						if (subtype == "/Form")
 						{
 							this.PaintForm(xObject);
@@ -1018,7 +1024,7 @@ namespace AnnotationAppearance
 
 		private void PaintForm(PDFCosObject form)
 		{
-			PDFDictionary optionalContent = form.Dictionary().GetDictionary("/OC", null);
+			PDFDictionary optionalContent = form.Dictionary.GetDictionary("/OC", null);
 			if (optionalContent != null)
 			{
 				string type = optionalContent.GetString("/Type", "");
@@ -1032,7 +1038,7 @@ namespace AnnotationAppearance
 					PDFArray groups = optionalContent["/OCGs"] as PDFArray;
 					if (groups != null && groups.Count() > 0)
 					{
-						group = ((groups[0] as PDFCosObject).Dictionary() as PDFDictionary);
+						group = ((groups[0] as PDFCosObject).Dictionary as PDFDictionary);
 					}
 					else
 					{
@@ -1065,7 +1071,7 @@ namespace AnnotationAppearance
 					}
 				}
 			}
-			double[] bbox = (form.Dictionary()["/BBox"] as PDFArray).ToDoubleArray();
+			double[] bbox = (form.Dictionary["/BBox"] as PDFArray).ToDoubleArray();
 			double[] formMatrix = new double[]
 			{
 				1.0,
@@ -1075,13 +1081,13 @@ namespace AnnotationAppearance
 				0.0,
 				0.0
 			};
-			PDFArray matrixArray = form.Dictionary()["/Matrix"] as PDFArray;
+			PDFArray matrixArray = form.Dictionary["/Matrix"] as PDFArray;
 			if (matrixArray != null)
 			{
 				formMatrix = matrixArray.ToDoubleArray();
 			}
-			byte[] formContent = StreamDecoder.smethod_16(form.StreamData(), form.Dictionary().GetString("/Filter", ""));
-			PDFDictionary dict = ResourceMerger.MergeResources(form.Dictionary().GetDictionary("/Resources", null), this.resources);
+			byte[] formContent = FilterHelpers.ApplyFilters(form.StreamData(), form.Dictionary.GetString("/Filter", ""));
+			PDFDictionary dict = ResourceMerger.MergeResources(form.Dictionary.GetDictionary("/Resources", null), this.resources);
 			GraphicsState savedState = this.graphics.Save();
 			Matrix matrix = new Matrix((float)formMatrix[0], (float)formMatrix[1], (float)formMatrix[2], (float)formMatrix[3], (float)formMatrix[4], (float)formMatrix[5]);
 			this.graphics.MultiplyTransform(matrix, MatrixOrder.Prepend);
@@ -1105,8 +1111,8 @@ namespace AnnotationAppearance
 
 		private void PaintImage(string name, PDFCosObject image)
 		{
-			image.Dictionary().GetInt("/Width", 1);
-			image.Dictionary().GetInt("/Height", 1);
+			image.Dictionary.GetInt("/Width", 1);
+			image.Dictionary.GetInt("/Height", 1);
 			bool isMask = false;
 			ImageDecoder decoder = new ImageDecoder(image);
 			int messageCode = -1;
@@ -1115,10 +1121,10 @@ namespace AnnotationAppearance
 			{
 				this.RaiseMessage((MessageLevel)messageCode);
 			}
-			image.Dictionary().GetInt("/BitsPerComponent", isMask ? 1 : 8);
+			image.Dictionary.GetInt("/BitsPerComponent", isMask ? 1 : 8);
 			if (bitmap != null && !this.cancelled)
 			{
-				string interpolate = image.Dictionary().GetString("/Interpolate", "");
+				string interpolate = image.Dictionary.GetString("/Interpolate", "");
 				int width = bitmap.Width;
 				int height = bitmap.Height;
 				Matrix transform = this.graphics.Transform;
@@ -1609,7 +1615,7 @@ namespace AnnotationAppearance
 		private void SetTextRenderMode()
 		{
 			double mode = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
-			this.CurrentState().method_38((BlendMode)((int)mode));
+			this.CurrentState().method_38((TextRenderingMode)((int)mode));
 		}
 
 		private void SetTextRise()
@@ -1635,7 +1641,7 @@ namespace AnnotationAppearance
 					PDFCosObject fontObject = fonts[fontName] as PDFCosObject;
 					if (fontObject != null)
 					{
-						font = PdfFont.Build(fontObject.Dictionary(), true, this.substituteFonts);
+						font = PdfFont.Build(fontObject.Dictionary, true, this.substituteFonts);
 					}
 					else
 					{
@@ -1767,8 +1773,8 @@ namespace AnnotationAppearance
 			PdfFont font = state.method_47();
 			if (font != null && state.FontSize != 0.0)
 			{
-				font.get_FontProgram().method_1(state);
-				if (font.get_FontProgram() is Type3Font)
+				font.FontProgram.method_1(state);
+				if (font.FontProgram is Type3Font)
 				{
 					this.DrawType3Text(font, text);
 					return;
@@ -1781,7 +1787,7 @@ namespace AnnotationAppearance
 		{
 			GraphicsState2 state = this.CurrentState();
 			double textSpaceUnits = 1000.0;
-			bool vertical = font.get_FontEncoding() == EncodingKind.const_7;
+			bool vertical = font.FontEncoding == EncodingKind.const_7;
 			ArrayList segments = null;
 			if (text[0] == 91)
 			{
@@ -1801,7 +1807,7 @@ namespace AnnotationAppearance
 				offsetY = -880.0;
 			}
 			double advance = 0.0;
-			double fontScale = font.get_FontProgram().vmethod_6();
+			double fontScale = font.FontProgram.vmethod_6();
 			GraphicsPath textPath = new GraphicsPath();
 			for (int i = 0; i < segments.Count; i++)
 			{
@@ -1830,8 +1836,8 @@ namespace AnnotationAppearance
 						text = padded;
 					}
 				}
-				EncodingKind encodingKind = font.get_FontEncoding();
-				if (font.get_IsCidFont())
+				EncodingKind encodingKind = font.FontEncoding;
+				if (font.IsCidFont)
 				{
 					if (encodingKind == EncodingKind.const_11)
 					{
@@ -1848,11 +1854,11 @@ namespace AnnotationAppearance
 					{
 						advance = 0.0;
 						int code = (int)text[j] * 256 + (int)text[j + 1];
-						if (font.get_CidToGidMap() != null && font.get_CidToGidMap().Length != 0)
+						if (font.CidToGidMap != null && font.CidToGidMap.Length != 0)
 						{
-							if (code * 2 < font.get_CidToGidMap().Length)
+							if (code * 2 < font.CidToGidMap.Length)
 							{
-								int glyphId = (int)font.get_CidToGidMap()[code * 2] * 256 + (int)font.get_CidToGidMap()[code * 2 + 1];
+								int glyphId = (int)font.CidToGidMap[code * 2] * 256 + (int)font.CidToGidMap[code * 2 + 1];
 								glyphName = "CID2GID:" + glyphId.ToString(CultureInfo.InvariantCulture);
 							}
 						}
@@ -1860,35 +1866,35 @@ namespace AnnotationAppearance
 						{
 							glyphName = "GID:" + code.ToString(CultureInfo.InvariantCulture);
 						}
-						if (font.get_CidWidths() != null)
+						if (font.CidWidths != null)
 						{
 							string key = "CID:" + code.ToString(CultureInfo.InvariantCulture);
-							if (font.get_CidWidths()[key] != null)
+							if (font.CidWidths[key] != null)
 							{
-								advance = (double)font.get_CidWidths()[key];
+								advance = (double)font.CidWidths[key];
 							}
 							else if (state.method_39() == 0.0)
 							{
-								advance = font.get_FontProgram().vmethod_2(code);
+								advance = font.FontProgram.vmethod_2(code);
 							}
 						}
 						else if (state.method_39() == 0.0)
 						{
-							advance = font.get_FontProgram().vmethod_2(code);
+							advance = font.FontProgram.vmethod_2(code);
 						}
 						if (advance == 0.0)
 						{
-							advance = font.get_DefaultWidth();
+							advance = font.DefaultWidth;
 						}
 						GraphicsPath glyphPath = null;
 						if (encodingKind != EncodingKind.const_10)
 						{
-							glyphPath = font.get_FontProgram().vmethod_0(glyphName);
+							glyphPath = font.FontProgram.vmethod_0(glyphName);
 						}
 						else
 						{
-							advance = (double)font.get_FontProgram().vmethod_3((char)code) / font.get_FontProgram().method_2();
-							glyphPath = font.get_FontProgram().vmethod_4((char)code);
+							advance = (double)font.FontProgram.vmethod_3((char)code) / font.FontProgram.method_2();
+							glyphPath = font.FontProgram.vmethod_4((char)code);
 						}
 						advance += state.method_39() * textSpaceUnits / state.FontSize;
 						if (glyphPath != null)
@@ -1897,7 +1903,7 @@ namespace AnnotationAppearance
 						}
 						if (vertical)
 						{
-							offsetY -= font.get_CapHeight();
+							offsetY -= font.CapHeight;
 						}
 						else
 						{
@@ -1919,17 +1925,17 @@ namespace AnnotationAppearance
 						string decoded = PdfStringUtilities.DecodeText(unicodeBytes);
 						for (int j = 0; j < decoded.Length; j++)
 						{
-							advance = font.get_FontProgram().vmethod_3(decoded[j]) / font.get_FontProgram().method_2();
+							advance = font.FontProgram.vmethod_3(decoded[j]) / font.FontProgram.method_2();
 							if (advance == 0.0)
 							{
-								advance = font.get_MissingWidth();
+								advance = font.MissingWidth;
 							}
 							advance += state.method_39() * textSpaceUnits / state.FontSize;
 							if (text[j] == 32)
 							{
 								advance += state.method_41() * textSpaceUnits / state.FontSize;
 							}
-							GraphicsPath glyphPath = font.get_FontProgram().vmethod_4(decoded[j]);
+							GraphicsPath glyphPath = font.FontProgram.vmethod_4(decoded[j]);
 							if (glyphPath != null)
 							{
 								this.AppendGlyph(textPath, glyphPath, offsetX / fontScale, state.method_43() * textSpaceUnits / state.FontSize / fontScale + offsetY / fontScale);
@@ -1948,13 +1954,13 @@ namespace AnnotationAppearance
 					{
 						for (int j = 1; j < text.Length; j++)
 						{
-							advance = font.get_Widths()[(int)text[j]] / font.get_FontProgram().method_2();
+							advance = font.Widths[(int)text[j]] / font.FontProgram.method_2();
 							advance += state.method_39() * textSpaceUnits / state.FontSize;
 							if (text[j] == 32)
 							{
 								advance += state.method_41() * textSpaceUnits / state.FontSize;
 							}
-							GraphicsPath glyphPath = font.get_FontProgram().vmethod_0(font.Encoding[(int)text[j]]);
+							GraphicsPath glyphPath = font.FontProgram.vmethod_0(font.Encoding[(int)text[j]]);
 							if (glyphPath != null)
 							{
 								this.AppendGlyph(textPath, glyphPath, offsetX / fontScale, state.method_43() * textSpaceUnits / state.FontSize / fontScale + offsetY / fontScale);
@@ -1975,15 +1981,15 @@ namespace AnnotationAppearance
 			textPath.Transform(matrix);
 			matrix.Dispose();
 			textPath.FillMode = FillMode.Winding;
-			if (state.method_37() == BlendMode.const_1 || state.method_37() == BlendMode.const_5)
+			if (state.method_37() == TextRenderingMode.const_1 || state.method_37() == TextRenderingMode.const_5)
 			{
 				this.StrokePath(state, this.graphics, textPath, true);
 			}
-			if (state.method_37() == BlendMode.const_0 || state.method_37() == BlendMode.const_4)
+			if (state.method_37() == TextRenderingMode.const_0 || state.method_37() == TextRenderingMode.const_4)
 			{
 				this.FillPath(state, this.graphics, textPath);
 			}
-			if (state.method_37() == BlendMode.const_2 || state.method_37() == BlendMode.const_6)
+			if (state.method_37() == TextRenderingMode.const_2 || state.method_37() == TextRenderingMode.const_6)
 			{
 				this.FillPath(state, this.graphics, textPath);
 				this.StrokePath(state, this.graphics, textPath, true);
@@ -1998,8 +2004,8 @@ namespace AnnotationAppearance
 		private void DrawType3Text(PdfFont font, byte[] text)
 		{
 			GraphicsState2 state = this.CurrentState();
-			Type3Font type3Font = font.get_FontProgram() as Type3Font;
-			font.get_FontEncoding();
+			Type3Font type3Font = font.FontProgram as Type3Font;
+			font.FontEncoding;
 			ArrayList segments = null;
 			if (text[0] == 91)
 			{
@@ -2036,10 +2042,10 @@ namespace AnnotationAppearance
 						text = padded;
 					}
 				}
-				font.get_FontEncoding();
+				font.FontEncoding;
 				for (int j = 1; j < text.Length; j++)
 				{
-					advance = font.get_Widths()[(int)text[j]];
+					advance = font.Widths[(int)text[j]];
 					advance += state.method_39() * type3Font.vmethod_6() / state.FontSize;
 					if (text[j] == 32)
 					{

@@ -1,4 +1,5 @@
 using System;
+using Compression.Modes;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
@@ -10,7 +11,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
-using ns1;
 using PdfCore;
 using PdfTextExtraction;
 using GARSALIX.Components.PDFEngine.PDFObjects;
@@ -23,7 +23,7 @@ namespace AnnotationAppearance
 	{
 		private bool passwordRequested;
 
-		private EventHandler<PasswordEventArgs> passwordRequiredHandler;
+		private EventHandler<PasswordRequestEventArgs> passwordRequiredHandler;
 
 		private Stream documentStream;
 
@@ -104,7 +104,7 @@ namespace AnnotationAppearance
 			return null;
 		}
 
-		internal void HandlePasswordRequired(object sender, PasswordEventArgs e)
+		internal void HandlePasswordRequired(object sender, PasswordRequestEventArgs e)
 		{
 			if (passwordRequiredHandler != null)
 			{
@@ -116,7 +116,7 @@ namespace AnnotationAppearance
 			e.Cancel = true;
 		}
 
-		internal event EventHandler<PasswordEventArgs> PasswordRequired
+		internal event EventHandler<PasswordRequestEventArgs> PasswordRequired
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add

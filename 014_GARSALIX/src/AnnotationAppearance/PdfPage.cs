@@ -1,8 +1,6 @@
 namespace AnnotationAppearance
 {
-	using GARSALIX.Components.PDFEngine.Interfaces;
 	using GARSALIX.Components.PDFEngine.PDFObjects;
-	using GARSALIX.Components.PDFEngine.PDFProperties;
 	using PdfTextExtraction;
 	using System;
 	using System.Collections;
@@ -85,7 +83,7 @@ namespace AnnotationAppearance
 					PDFCosObject pdfcosObject = pdfarray[i] as PDFCosObject;
 					if (pdfcosObject != null)
 					{
-						pdfdictionary = pdfcosObject.Dictionary();
+						pdfdictionary = pdfcosObject.Dictionary;
 					}
 					else
 					{

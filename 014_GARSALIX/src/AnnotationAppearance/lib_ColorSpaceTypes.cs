@@ -1,4 +1,9 @@
 using System;
+using App.Pdf.PageMerging;
+using PdfColor = ColorCore.ColorSpace;
+using ColorModels;
+using PdfGrayColors;
+using App.Primitives;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
@@ -229,7 +234,7 @@ namespace AnnotationAppearance
 				if (pDFCosObject != null)
 				{
 					string filter = pDFCosObject.Dictionary.GetString("/Filter", "");
-					lookupTable = PdfUtilities.StreamDecoder.Decode(pDFCosObject.StreamData, filter);
+					lookupTable = FilterHelpers.ApplyFilters(pDFCosObject.StreamData, filter);
 				}
 			}
 		}

@@ -138,10 +138,10 @@ namespace AnnotationEditing
                     }
                     if (cosObjectAP != null)
                     {
-                        PDFDictionary resourcesDictionary = cosObjectAP.Dictionary().GetDictionary("/Resources", null) as PDFDictionary;
+                        PDFDictionary resourcesDictionary = cosObjectAP.Dictionary.GetDictionary("/Resources", null) as PDFDictionary;
                         PdfGraphicsState matrixBase = new PdfGraphicsState();
                         // Identity is the default when the form has no /Matrix.
-                        PDFArray matrix = cosObjectAP.Dictionary().GetArray("/Matrix", new PDFArray(new double[] { 1, 0, 0, 1, 0, 0 }));
+                        PDFArray matrix = cosObjectAP.Dictionary.GetArray("/Matrix", new PDFArray(new double[] { 1, 0, 0, 1, 0, 0 }));
 
                         PDFMatrix formMatrix = new PDFMatrix(matrix.ToRawDoubleArray());
                         double scale = MatrixMath.GetRotationAngle(formMatrix);
@@ -149,7 +149,7 @@ namespace AnnotationEditing
                         this.appearanceWidth = width;
                         this.appearanceHeight = height;
 
-                        PDFArray arrayForm = cosObjectAP.Dictionary().GetArray("/BBox", null);
+                        PDFArray arrayForm = cosObjectAP.Dictionary.GetArray("/BBox", null);
                         double[] bboxForm = arrayForm.ToRawDoubleArray();
 
                         // With an identity matrix, the BBox origin is moved to 0,0 so the content
@@ -219,7 +219,7 @@ namespace AnnotationEditing
                 PDFCosObject cosObjectAP = this.annotation.GetAppearanceStream();
                 if (cosObjectAP != null)
                 {
-                    PDFArray arrayAP = cosObjectAP.Dictionary().GetArray("/BBox", null);
+                    PDFArray arrayAP = cosObjectAP.Dictionary.GetArray("/BBox", null);
                     if (arrayAP != null)
                     {
                         double[] bboxAPForm = arrayAP.ToRawDoubleArray();

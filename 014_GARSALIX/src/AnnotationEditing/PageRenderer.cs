@@ -1,4 +1,5 @@
 using AnnotationAppearance;
+using GARSALIX.Components.EvmeLix.Graphics;
 using PdfRendering;
 using GARSALIX.Components.EvmeLix;
 using GARSALIX.Components.EvmeLix.Annotations;

@@ -21,7 +21,7 @@ namespace FieldWidgets
         {
             get
             {
-                int flags = GetDictionary().GetInt("/Rotate", 0);
+                int flags = GetAnnotationDictionary().GetInt("/Rotate", 0);
                 // A /Rotate value of -90 is read as 270. Other negative or non-right-angle values
                 // are cast to the enum unchanged.
                 if (flags == -90)
@@ -34,7 +34,7 @@ namespace FieldWidgets
             {
                 if (value != Rotation)
                 {
-                    GetDictionary().SetInt("/Rotate", (int)value);
+                    GetAnnotationDictionary().SetInt("/Rotate", (int)value);
                     NotifyPropertyChanged("Rotation", true);
                 }
             }

@@ -15,15 +15,15 @@ namespace FormFieldBindings
         internal static PDFCosObject CreateWidget(PDFCosObject field)
         {
             PDFCosObject widget = (PDFCosObject)null;
-            PDFArray kids = field.Dictionary().GetArray("/Kids", null);
+            PDFArray kids = field.Dictionary.GetArray("/Kids", null);
             if (kids == null)
             {
                 kids = new PDFArray();
-                field.Dictionary().SetArray("/Kids", kids);
+                field.Dictionary.SetArray("/Kids", kids);
                 widget = new PDFCosObject();
-                widget.Dictionary().SetName("/Type", "/Annot");
-                widget.Dictionary().SetName("/Subtype", "/Widget");
-                widget.Dictionary().SetCosObject("/Parent", field);
+                widget.Dictionary.SetName("/Type", "/Annot");
+                widget.Dictionary.SetName("/Subtype", "/Widget");
+                widget.Dictionary.SetCosObject("/Parent", field);
                 // The widget is attached before the moves so the field's kid list and the widget's
                 // /Parent already point at each other.
                 kids.Add(widget);
@@ -44,13 +44,13 @@ namespace FormFieldBindings
 
         private static void MoveEntry(string key, PDFCosObject source, PDFCosObject target)
         {
-            PDFObject pdfobject = source.Dictionary().GetObject(key);
+            PDFObject pdfobject = source.Dictionary.GetObject(key);
             if (pdfobject == null)
                 return;
             // Removal comes first, so an entry lives on only one of the two objects. Keys the
             // source lacks are skipped and leave the target untouched.
-            source.Dictionary().Remove(key);
-            target.Dictionary().SetObject(key, pdfobject);
+            source.Dictionary.Remove(key);
+            target.Dictionary.SetObject(key, pdfobject);
         }
 
         internal static string GetInheritedDefaultAppearance(PDFDictionary da_owner)
@@ -63,8 +63,8 @@ namespace FormFieldBindings
             // one.
             while (str == "" && parent != null && visited.Add(parent))
             {
-                str = parent.Dictionary().GetString("/DA", "");
-                parent = parent.Dictionary().GetCosObject("/Parent", null);
+                str = parent.Dictionary.GetString("/DA", "");
+                parent = parent.Dictionary.GetCosObject("/Parent", null);
             }
             return str;
         }
@@ -89,7 +89,7 @@ namespace FormFieldBindings
                 HashSet<PDFCosObject> visited = new HashSet<PDFCosObject>();
                 while (current != null && visited.Add(current))
                 {
-                    PDFDictionary resources = current.Dictionary().GetDictionary("/DR", null);
+                    PDFDictionary resources = current.Dictionary.GetDictionary("/DR", null);
                     if (resources != null)
                     {
                         PDFDictionary fonts = resources.GetDictionary("/Font", null);
@@ -98,7 +98,7 @@ namespace FormFieldBindings
                         if (font != null)
                             break;
                     }
-                    current = current.Dictionary().GetCosObject("/Parent", null);
+                    current = current.Dictionary.GetCosObject("/Parent", null);
                 }
                 ++index;
             }
@@ -117,14 +117,14 @@ namespace FormFieldBindings
                 PDFCosObject pdfCosObject = fields.CosObjectAt(index);
                 if (pdfCosObject != null)
                 {
-                    PDFArray kids = pdfCosObject.Dictionary().GetArray("/Kids", null);
+                    PDFArray kids = pdfCosObject.Dictionary.GetArray("/Kids", null);
                     // A node counts as a container only when it has non-empty /Kids.
                     bool flag = kids != null && kids.Count() != 0;
                     if (flag)
                     {
                         PDFCosObject firstKid = kids.CosObjectAt(0);
-                        string subtype = firstKid.Dictionary().GetString("/Subtype", "");
-                        string title = firstKid.Dictionary().GetString("/T", "");
+                        string subtype = firstKid.Dictionary.GetString("/Subtype", "");
+                        string title = firstKid.Dictionary.GetString("/T", "");
                         // Kids that are untitled widgets are widgets of this field, not subfields,
                         // so the node itself becomes the field.
                         if (subtype == "/Widget" && title.Length == 0)
@@ -160,17 +160,17 @@ namespace FormFieldBindings
             // A dotted name becomes a parent chain: "a.b.c" leaves this field titled "c" under new
             // parents "b" then "a", and "a" is returned. A name without dots returns the field
             // itself.
-            string[] strArray = field.Dictionary().GetString("/T", "").Split(chArray);
+            string[] strArray = field.Dictionary.GetString("/T", "").Split(chArray);
             PDFCosObject current = field;
-            field.Dictionary().SetString("/T", strArray[strArray.Length - 1]);
+            field.Dictionary.SetString("/T", strArray[strArray.Length - 1]);
             for (int index = strArray.Length - 2; index >= 0; --index)
             {
                 PDFCosObject parent = new PDFCosObject();
-                parent.Dictionary().SetString("/T", strArray[index]);
-                current.Dictionary().SetCosObject("/Parent", parent);
+                parent.Dictionary.SetString("/T", strArray[index]);
+                current.Dictionary.SetCosObject("/Parent", parent);
                 PDFArray arr = new PDFArray();
                 arr.Add(current);
-                parent.Dictionary().SetArray("/Kids", arr);
+                parent.Dictionary.SetArray("/Kids", arr);
                 current = parent;
             }
             return current;
@@ -178,10 +178,10 @@ namespace FormFieldBindings
 
         internal static PDFField CreateField(PDFCosObject fieldObject, bool isNew)
         {
-            string type = fieldObject.Dictionary().GetString("/FT", "");
-            int flags = fieldObject.Dictionary().GetInt("/Ff", 0);
+            string type = fieldObject.Dictionary.GetString("/FT", "");
+            int flags = fieldObject.Dictionary.GetInt("/Ff", 0);
             PDFFieldType pdfFieldType = GetFieldType(type, flags);
-            string name = fieldObject.Dictionary().GetString("/T", "");
+            string name = fieldObject.Dictionary.GetString("/T", "");
             // Unnamed fields are rejected before any type-specific object is built.
             if (name == "")
                 return (PDFField)null;

@@ -1,4 +1,5 @@
 using System;
+using App.Pdf.PageMerging;
 using System.Xml;
 using System.Collections;
 using GARSALIX.Components.EvmeLix.Forms;
@@ -46,7 +47,7 @@ namespace FormFieldBindings
             nsManager.AddNamespace("xfdf", "http://ns.adobe.com/xfdf/"); 
 
             XmlElement xRoot = document.DocumentElement;
-            XmlNode xnF = StreamDecoder.SelectNode(xRoot, "f");
+            XmlNode xnF = FilterHelpers.SelectNode(xRoot, "f");
 
             if (xnF != null && xnF.Attributes["href"] != null)
             {
@@ -55,7 +56,7 @@ namespace FormFieldBindings
             }
 
             // Read fields info
-            XmlNode xnFields = StreamDecoder.SelectNode(xRoot, "fields");
+            XmlNode xnFields = FilterHelpers.SelectNode(xRoot, "fields");
             if (xnFields != null)
             {
                 // Only the first 'fields' element is read; if there is none, Fields stays null.
@@ -107,7 +108,7 @@ namespace FormFieldBindings
                         }
                         else
                         {
-                            XmlNode valNode = StreamDecoder.SelectNode(node, "value");
+                            XmlNode valNode = FilterHelpers.SelectNode(node, "value");
                             if (valNode != null)
                             {
                                 // InnerText joins the text of all descendants, so a value with

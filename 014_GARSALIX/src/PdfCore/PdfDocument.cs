@@ -1,4 +1,7 @@
 using PdfEncryption;
+using App.Rendering;
+using App.Pdf.PageMerging;
+using Compression.Modes;
 using PdfUtilities;
 using System;
 using System.Collections;
@@ -22,7 +25,7 @@ namespace PdfCore
 		private int xrefEntryCount;
 		private bool processingNames;
 		private bool loadEmbeddedFiles;
-		private EventHandler<PasswordRequiredEventArgs2> passwordRequired;
+		private EventHandler<PasswordRequestEventArgs> passwordRequired;
 		private byte[] password;
 		private bool rebuiltFromScan;
 		private byte[] fileId;
@@ -44,17 +47,17 @@ namespace PdfCore
 		{
 			return this.id;
 		}
-		public event EventHandler<PasswordRequiredEventArgs2> PasswordRequired
+		public event EventHandler<PasswordRequestEventArgs> PasswordRequired
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			add
 			{
-				this.passwordRequired = (EventHandler<PasswordRequiredEventArgs2>)Delegate.Combine(this.passwordRequired, value);
+				this.passwordRequired = (EventHandler<PasswordRequestEventArgs>)Delegate.Combine(this.passwordRequired, value);
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.passwordRequired = (EventHandler<PasswordRequiredEventArgs2>)Delegate.Remove(this.passwordRequired, value);
+				this.passwordRequired = (EventHandler<PasswordRequestEventArgs>)Delegate.Remove(this.passwordRequired, value);
 			}
 		}
 		[System.Runtime.CompilerServices.SpecialName]
@@ -457,7 +460,7 @@ namespace PdfCore
 						{
 							throw;
 						}
-						PasswordRequiredEventArgs2 eventArgs = new PasswordRequiredEventArgs2();
+						PasswordRequestEventArgs eventArgs = new PasswordRequestEventArgs();
 						this.passwordRequired(this, eventArgs);
 						if (eventArgs.Cancel)
 						{
@@ -635,28 +638,28 @@ namespace PdfCore
 			int referenceGeneration = -1;
 			PDFObject result = null;
 			byte[] objectData = data;
-			if (PdfTokenizer.IsReference(objectData))
+			if (PdfLexer.IsIndirectReference(objectData))
 			{
 				result = this.GetCachedObject(objectData, table);
 				if (result != null)
 				{
 					return result;
 				}
-				PdfTokenizer.ParseReference(data, out referenceNumber, out referenceGeneration);
+				PdfLexer.ReadObjectId(data, out referenceNumber, out referenceGeneration);
 				objectData = this.GetObjectBytes(data);
 			}
-			TokenKind kind = PdfTokenizer.GetTokenKind(objectData);
-			if (kind == TokenKind.IndirectObject)
+			ColorSpaceKind kind = PdfLexer.GetTokenType(objectData);
+			if (kind == ColorSpaceKind.ObjectStart)
 			{
-				byte[] body = PdfTokenizer.GetObjectBody(objectData);
-				kind = PdfTokenizer.GetTokenKind(body);
-				if (kind == TokenKind.Dictionary)
+				byte[] body = PdfLexer.ParseObject(objectData);
+				kind = PdfLexer.GetTokenType(body);
+				if (kind == ColorSpaceKind.Dictionary)
 				{
 					int position = 0;
 					PDFCosObject cosObject = new PDFCosObject();
 					this.CacheObject(objectData, cosObject, table);
-					cosObject.ObjectNumber = PdfTokenizer.ReadObjectNumber(objectData, out position);
-					cosObject.GenerationNumber = PdfTokenizer.ReadInt(objectData, position, out position);
+					cosObject.ObjectNumber = PdfLexer.ParseInt(objectData, out position);
+					cosObject.GenerationNumber = PdfLexer.ParseIntAt(objectData, position, out position);
 					cosObject.Dictionary = this.ParseObject(body, cosObject.ObjectNumber, cosObject.GenerationNumber, resolve, table) as PDFDictionary;
 					if (cosObject.Dictionary["/Length"] != null)
 					{
@@ -671,7 +674,7 @@ namespace PdfCore
 						}
 						if (length != null && length.Value > 0.0)
 						{
-							cosObject.StreamData = PdfTokenizer.GetStreamData(objectData, (int)length.Value);
+							cosObject.StreamData = PdfLexer.ExtractStreamContent(objectData, (int)length.Value);
 							StandardSecurityHandler handler = this.securityHandler;
 							if (handler != null)
 							{
@@ -681,7 +684,7 @@ namespace PdfCore
 									handler = null;
 								}
 							}
-							cosObject.StreamData = StreamDecoder.Decrypt(handler, (int)cosObject.ObjectNumber, (int)cosObject.GenerationNumber, cosObject.StreamData);
+							cosObject.StreamData = FilterHelpers.ApplyCipherInverse(handler, (int)cosObject.ObjectNumber, (int)cosObject.GenerationNumber, cosObject.StreamData);
 						}
 					}
 					result = cosObject;
@@ -695,16 +698,16 @@ namespace PdfCore
 			{
 				switch (kind)
 				{
-				case TokenKind.Null:
+				case ColorSpaceKind.Null:
 					result = new PDFNull();
 					break;
-				case TokenKind.Name:
+				case ColorSpaceKind.Name:
 				{
 					string name = Encoding.ASCII.GetString(objectData);
 					result = new PDFName(name);
 					break;
 				}
-				case TokenKind.Number:
+				case ColorSpaceKind.Number:
 				{
 					string s = Encoding.ASCII.GetString(objectData);
 					double number = 0.0;
@@ -712,31 +715,31 @@ namespace PdfCore
 					result = new PDFNumber(number);
 					break;
 				}
-				case TokenKind.String:
+				case ColorSpaceKind.String:
 				{
 					byte[] stringBytes = this.DecryptString(objectData, "", (int)objectNumber, (int)generation);
 					result = new PDFString(PdfStringUtilities.DecodeText(stringBytes));
 					(result as PDFString).SetRawBytes(stringBytes);
 					break;
 				}
-				case TokenKind.Boolean:
+				case ColorSpaceKind.Boolean:
 				{
 					bool value = Encoding.ASCII.GetString(objectData) == "true";
 					result = new PDFBoolean(value);
 					break;
 				}
-				case TokenKind.Array:
+				case ColorSpaceKind.Array:
 				{
-					ArrayList rawItems = PdfTokenizer.SplitArray(objectData);
+					List<object> rawItems = PdfLexer.ParseArrayElements(objectData);
 					List<PDFObject> items = new List<PDFObject>();
 					for (int i = 0; i < rawItems.Count; i++)
 					{
 						byte[] itemData = (byte[])rawItems[i];
-						if (PdfTokenizer.IsReference(itemData))
+						if (PdfLexer.IsIndirectReference(itemData))
 						{
 							int itemNumber = 0;
 							int itemGeneration = 0;
-							PdfTokenizer.ParseReference(itemData, out itemNumber, out itemGeneration);
+							PdfLexer.ReadObjectId(itemData, out itemNumber, out itemGeneration);
 							if (resolve)
 							{
 								PDFObject item = this.ParseObject(itemData, (long)itemNumber, (long)itemGeneration, resolve, table);
@@ -762,7 +765,7 @@ namespace PdfCore
 					result = new PDFArray(items);
 					break;
 				}
-				case TokenKind.Dictionary:
+				case ColorSpaceKind.Dictionary:
 				{
 					PDFCosObject dictionaryObject = null;
 					Hashtable entries = new Hashtable();
@@ -789,11 +792,11 @@ namespace PdfCore
 						}
 						byte[] valueData = (byte[])dictionaryEntry.Value;
 						PDFObject item = null;
-						if (PdfTokenizer.IsReference(valueData))
+						if (PdfLexer.IsIndirectReference(valueData))
 						{
 							int itemNumber = 0;
 							int itemGeneration = 0;
-							PdfTokenizer.ParseReference(valueData, out itemNumber, out itemGeneration);
+							PdfLexer.ReadObjectId(valueData, out itemNumber, out itemGeneration);
 							if (resolve)
 							{
 								item = this.ParseObject(valueData, (long)itemNumber, (long)itemGeneration, resolve, table);
@@ -809,7 +812,7 @@ namespace PdfCore
 						}
 						if (item != null)
 						{
-							key = StreamDecoder.NormalizeName(key);
+							key = FilterHelpers.UnescapeName(key);
 							entries[key] = item;
 						}
 					}
@@ -1046,7 +1049,7 @@ namespace PdfCore
 		}
 		private PDFObject GetCachedObject(byte[] data, Hashtable table)
 		{
-			int objectNumber = PdfTokenizer.GetObjectNumber(data);
+			int objectNumber = PdfLexer.ParseInt(data);
 			string key = objectNumber.ToString(CultureInfo.InvariantCulture);
 			object[] entry = (object[])table[key];
 			PDFObject result = (entry == null) ? null : (entry[2] as PDFObject);
@@ -1054,7 +1057,7 @@ namespace PdfCore
 		}
 		private void CacheObject(byte[] data, PDFObject value, Hashtable table)
 		{
-			int objectNumber = PdfTokenizer.GetObjectNumber(data);
+			int objectNumber = PdfLexer.ParseInt(data);
 			string key = objectNumber.ToString(CultureInfo.InvariantCulture);
 			object[] entry = (object[])table[key];
 			if (entry == null)
@@ -1081,31 +1084,31 @@ namespace PdfCore
 			Array.Copy(data, 1, result, 0, result.Length);
 			if (decrypt)
 			{
-				result = StreamDecoder.Decrypt(this.securityHandler, objectNumber, generation, result);
+				result = FilterHelpers.ApplyCipherInverse(this.securityHandler, objectNumber, generation, result);
 			}
 			return result;
 		}
 		public byte[] GetObjectStreamData(int streamNumber, int index)
 		{
-			PdfObjectStream objectStream = null;
+			ObjectStream objectStream = null;
 			Hashtable streams = (Hashtable)this.objectTable["objectStreams"];
 			if (streams[streamNumber.ToString(CultureInfo.InvariantCulture)] == null)
 			{
 				string reference = streamNumber + " 0 R";
 				PDFCosObject streamObject = this.ParseObject(Encoding.ASCII.GetBytes(reference), (long)streamNumber, 0L, true, this.objectTable) as PDFCosObject;
 				byte[] objectBytes = this.GetObjectBytes(Encoding.ASCII.GetBytes(reference));
-				byte[] body = PdfTokenizer.GetObjectBody(objectBytes);
+				byte[] body = PdfLexer.ParseObject(objectBytes);
 				PdfTokenizer.ParseDictionary(body, null);
-				objectStream = new PdfObjectStream();
+				objectStream = new ObjectStream();
 				streamObject.Dictionary.GetInt("/Length", 0);
-				objectStream.SetFilter(streamObject.Dictionary.GetString("/Filter", ""));
-				objectStream.SetObjectCount(streamObject.Dictionary.GetInt("/N", -1));
-				objectStream.SetFirstOffset(streamObject.Dictionary.GetInt("/First", -1));
-				objectStream.SetData(StreamDecoder.Decode(streamObject.StreamData, objectStream.GetFilter()));
+				objectStream.set_Tag(streamObject.Dictionary.GetString("/Filter", ""));
+				objectStream.set_ObjectCount(streamObject.Dictionary.GetInt("/N", -1));
+				objectStream.set_DataStart(streamObject.Dictionary.GetInt("/First", -1));
+				objectStream.set_Data(FilterHelpers.ApplyFilters(streamObject.StreamData, objectStream.get_Tag()));
 				objectStream.ReadOffsets();
 				streams[streamNumber.ToString(CultureInfo.InvariantCulture)] = objectStream;
 			}
-			objectStream = (PdfObjectStream)streams[streamNumber.ToString(CultureInfo.InvariantCulture)];
+			objectStream = (ObjectStream)streams[streamNumber.ToString(CultureInfo.InvariantCulture)];
 			return objectStream.GetObjectData(index);
 		}
 		private byte[] GetObjectBytes(byte[] data)
@@ -1114,9 +1117,9 @@ namespace PdfCore
 		}
 		private byte[] ReadObjectBytes(byte[] data, bool useOffsets)
 		{
-			if (PdfTokenizer.IsReference(data))
+			if (PdfLexer.IsIndirectReference(data))
 			{
-				int objectNumber = PdfTokenizer.GetObjectNumber(data);
+				int objectNumber = PdfLexer.ParseInt(data);
 				string key = objectNumber.ToString(CultureInfo.InvariantCulture);
 				object[] entry = (object[])this.objectTable[key];
 				if (entry == null)
@@ -1188,7 +1191,7 @@ namespace PdfCore
 					string text = Encoding.ASCII.GetString(tail).Trim();
 					if (text.ToLower().EndsWith("endobj"))
 					{
-						if (PdfTokenizer.IsWhitespace(tail[0]) || PdfTokenizer.IsDelimiter(tail[0]))
+						if (PdfLexer.IsWhiteSpace(tail[0]) || PdfLexer.IsDelimiter(tail[0]))
 						{
 							break;
 						}
@@ -1345,11 +1348,11 @@ namespace PdfCore
 					break;
 				}
 				lineStart = i;
-				TokenKind kind = PdfTokenizer.GetTokenKindAt(data, i, 0);
-				if (kind == TokenKind.IndirectObject)
+				ColorSpaceKind kind = PdfLexer.GetTokenTypeAt(data, i, 0);
+				if (kind == ColorSpaceKind.ObjectStart)
 				{
-					objectNumber = PdfTokenizer.ReadInt(data, i, out i);
-					generation = PdfTokenizer.ReadInt(data, i, out i);
+					objectNumber = PdfLexer.ParseIntAt(data, i, out i);
+					generation = PdfLexer.ParseIntAt(data, i, out i);
 					object[] entry = new object[4];
 					this.objectTable[objectNumber.ToString(CultureInfo.InvariantCulture)] = entry;
 					entry[0] = lineStart;
@@ -1358,7 +1361,7 @@ namespace PdfCore
 					entry[3] = null;
 					offsets.Add(lineStart);
 				}
-				if (kind != TokenKind.Trailer)
+				if (kind != ColorSpaceKind.Trailer)
 				{
 					while (i < data.Length && data[i] != 10 && data[i] != 13)
 					{
@@ -1367,11 +1370,11 @@ namespace PdfCore
 				}
 				else
 				{
-					PdfTokenizer.SkipToken(data, i, out i);
-					kind = PdfTokenizer.GetTokenKindAt(data, i, 0);
-					if (kind == TokenKind.Dictionary)
+					PdfLexer.ParseTokenAt(data, i, out i);
+					kind = PdfLexer.GetTokenTypeAt(data, i, 0);
+					if (kind == ColorSpaceKind.Dictionary)
 					{
-						byte[] trailer = PdfTokenizer.ReadDictionaryBytes(data, i, out i);
+						byte[] trailer = PdfLexer.ParseDictionaryAt(data, i, out i);
 						trailers.Add(trailer);
 						offsets.Add(lineStart);
 					}
@@ -1496,9 +1499,9 @@ namespace PdfCore
 				{
 					try
 					{
-						double offset = PdfTokenizer.ReadDouble(data, cursor, out cursor);
-						int generation = PdfTokenizer.ReadInt(data, cursor, out cursor);
-						while (PdfTokenizer.IsWhitespace(data[cursor]))
+						double offset = PdfLexer.ParseDoubleAt(data, cursor, out cursor);
+						int generation = PdfLexer.ParseIntAt(data, cursor, out cursor);
+						while (PdfLexer.IsWhiteSpace(data[cursor]))
 						{
 							cursor++;
 						}
@@ -1836,7 +1839,7 @@ namespace PdfCore
 			PDFCosObject xrefStream = this.ParseObjectBytes(data, 0L, 0L, false) as PDFCosObject;
 			xrefStream.Dictionary.GetInt("/Length", 0);
 			string filter = xrefStream.Dictionary.GetString("/Filter", "");
-			byte[] decoded = StreamDecoder.Decode(xrefStream.StreamData, filter);
+			byte[] decoded = FilterHelpers.ApplyFilters(xrefStream.StreamData, filter);
 			if (xrefStream.Dictionary["/DecodeParms"] != null)
 			{
 				PDFDictionary parameters = null;
@@ -1854,7 +1857,7 @@ namespace PdfCore
 				if (predictor > 1)
 				{
 					int rows = (predictor < 10) ? (decoded.Length / columns) : (decoded.Length / (columns + 1));
-					decoded = StreamDecoder.ApplyPredictor(decoded, predictor, 8, rows, columns, 1);
+					decoded = FilterHelpers.ApplyPredictor(decoded, predictor, 8, rows, columns, 1, 0);
 				}
 			}
 			PDFArray widthsArray = xrefStream.Dictionary["/W"] as PDFArray;
@@ -1871,7 +1874,7 @@ namespace PdfCore
 				{
 					string size = xrefStream.Dictionary.GetString("/Size", "");
 					string s = "[0 " + size + "]";
-					index = PdfTokenizer.ParseIntArray(Encoding.ASCII.GetBytes(s));
+					index = PdfLexer.ParseIntArray(Encoding.ASCII.GetBytes(s));
 				}
 				this.ReadXrefStreamEntries(decoded, widths, index);
 			}
@@ -1894,9 +1897,9 @@ namespace PdfCore
 				int objectNumber = firstNumber;
 				while (objectNumber < firstNumber + count)
 				{
-					int entryType = StreamDecoder.ReadBigEndian(data, position, widths[0]);
-					int field2 = StreamDecoder.ReadBigEndian(data, position + widths[0], widths[1]);
-					int field3 = StreamDecoder.ReadBigEndian(data, position + widths[0] + widths[1], widths[2]);
+					int entryType = FilterHelpers.ReadBigEndianInt(data, position, widths[0]);
+					int field2 = FilterHelpers.ReadBigEndianInt(data, position + widths[0], widths[1]);
+					int field3 = FilterHelpers.ReadBigEndianInt(data, position + widths[0] + widths[1], widths[2]);
 					object[] entry = (object[])this.objectTable[objectNumber.ToString(CultureInfo.InvariantCulture)];
 					if (entry == null)
 					{

@@ -1,4 +1,6 @@
 using System;
+using App.Pdf.PageMerging;
+using Compression.Levels;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
@@ -232,7 +234,7 @@ namespace PdfFonts
             int plusIndex;
             if (baseFont.Length > 0)
             {
-                fontName = StreamDecoder.smethod_5(baseFont.Substring(1));
+                fontName = FilterHelpers.UnescapeName(baseFont.Substring(1));
                 font.FontName = fontName;
                 font.BaseFont = fontName;
                 // A subset tag ends at '+'. BaseFont drops everything up to and including it,
@@ -350,7 +352,7 @@ namespace PdfFonts
                         if (loadFontProgram)
                         {
                             GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject fontFile = descriptor["/FontFile"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject;
-                            byte[] fontData = StreamDecoder.smethod_16(fontFile.StreamData(), fontFile.Dictionary().GetString("/Filter", ""));
+                            byte[] fontData = FilterHelpers.ApplyFilters(fontFile.StreamData(), fontFile.Dictionary.GetString("/Filter", ""));
                             MemoryStream stream = new MemoryStream(fontData);
                             Type1Parser parser = new Type1Parser(stream);
                             parser.method_14();
@@ -360,9 +362,9 @@ namespace PdfFonts
                             font.FontProgram = type1Font;
                             font.FontProgram.Encoding = font.FontEncoding;
                             // The program's built-in encoding replaces the base names only when
-                            // smethod_6 accepts encodingName. It is called with an empty string
+                            // IsEmptyString accepts encodingName. It is called with an empty string
                             // when the dictionary named no encoding.
-                            if (StreamDecoder.smethod_6(encodingName))
+                            if (FilterHelpers.IsEmptyString(encodingName))
                             {
                                 encoderNames = parser.Encoding;
                             }
@@ -373,10 +375,10 @@ namespace PdfFonts
                         if (loadFontProgram)
                         {
                             GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject fontFile3 = descriptor["/FontFile3"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject;
-                            byte[] fontData = StreamDecoder.smethod_16(fontFile3.StreamData(), fontFile3.Dictionary().GetString("/Filter", ""));
+                            byte[] fontData = FilterHelpers.ApplyFilters(fontFile3.StreamData(), fontFile3.Dictionary.GetString("/Filter", ""));
                             MemoryStream stream = new MemoryStream(fontData);
                             FontFile program = null;
-                            string fontFileSubtype = fontFile3.Dictionary().GetString("/Subtype", "");
+                            string fontFileSubtype = fontFile3.Dictionary.GetString("/Subtype", "");
                             if (fontFileSubtype == "/OpenType")
                             {
                                 OpenTypeParser parser = null;
@@ -397,7 +399,7 @@ namespace PdfFonts
                                 {
                                     // Flag bit 4 (value 4) in the descriptor makes the program's
                                     // own encoding win even when the dictionary named one.
-                                    if (StreamDecoder.smethod_6(encodingName) || ((flags & 4) == 4))
+                                    if (FilterHelpers.IsEmptyString(encodingName) || ((flags & 4) == 4))
                                     {
                                         encoderNames = parser.method_2().Encoding;
                                     }
@@ -425,7 +427,7 @@ namespace PdfFonts
                                     cffParser.method_1();
                                     stream.Close();
                                     stream = null;
-                                    if (StreamDecoder.smethod_6(encodingName))
+                                    if (FilterHelpers.IsEmptyString(encodingName))
                                     {
                                         encoderNames = cffParser.Encoding;
                                     }
@@ -510,7 +512,7 @@ namespace PdfFonts
                         if (loadFontProgram)
                         {
                             GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject fontFile2 = descriptor["/FontFile2"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject;
-                            byte[] fontData = StreamDecoder.smethod_16(fontFile2.StreamData(), fontFile2.Dictionary().GetString("/Filter", ""));
+                            byte[] fontData = FilterHelpers.ApplyFilters(fontFile2.StreamData(), fontFile2.Dictionary.GetString("/Filter", ""));
                             // When stream decoding returns null, no program is set and the
                             // fallback below loads a system font.
                             if (fontData != null)
@@ -559,7 +561,7 @@ namespace PdfFonts
                                     font.FontProgram.Encoding = font.FontEncoding;
                                     if (parser.method_1())
                                     {
-                                        if (StreamDecoder.smethod_6(encodingName) || ((flags & 4) == 4))
+                                        if (FilterHelpers.IsEmptyString(encodingName) || ((flags & 4) == 4))
                                         {
                                             encoderNames = parser.method_2().Encoding;
                                         }
@@ -581,10 +583,10 @@ namespace PdfFonts
                         if (loadFontProgram)
                         {
                             GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject fontFile3 = descriptor["/FontFile3"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject;
-                            byte[] fontData = StreamDecoder.smethod_16(fontFile3.StreamData(), fontFile3.Dictionary().GetString("/Filter", ""));
+                            byte[] fontData = FilterHelpers.ApplyFilters(fontFile3.StreamData(), fontFile3.Dictionary.GetString("/Filter", ""));
                             MemoryStream stream = new MemoryStream(fontData);
                             FontFile program = null;
-                            string fontFileSubtype = fontFile3.Dictionary().GetString("/Subtype", "");
+                            string fontFileSubtype = fontFile3.Dictionary.GetString("/Subtype", "");
                             // The /Subtype may be missing, so OpenType data is also recognised
                             // from its first four bytes. Data shorter than four bytes throws here.
                             if ((fontFileSubtype == "/OpenType") || ((fontData[0] == 0x4f) && (fontData[1] == 0x54) && (fontData[2] == 0x54) && (fontData[3] == 0x4f)))
@@ -605,7 +607,7 @@ namespace PdfFonts
                                 program = new OpenTypeFont(parser, flags);
                                 if (parser.method_1())
                                 {
-                                    if (StreamDecoder.smethod_6(encodingName) || ((flags & 4) == 4))
+                                    if (FilterHelpers.IsEmptyString(encodingName) || ((flags & 4) == 4))
                                     {
                                         encoderNames = parser.method_2().Encoding;
                                     }
@@ -627,7 +629,7 @@ namespace PdfFonts
                                     cffParser.method_1();
                                     stream.Close();
                                     stream = null;
-                                    if (StreamDecoder.smethod_6(encodingName))
+                                    if (FilterHelpers.IsEmptyString(encodingName))
                                     {
                                         encoderNames = cffParser.Encoding;
                                     }
@@ -671,7 +673,7 @@ namespace PdfFonts
                 GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject descendantObject = descendantFonts[0] as GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject;
                 if (descendantObject != null)
                 {
-                    descendantDictionary = descendantObject.Dictionary();
+                    descendantDictionary = descendantObject.Dictionary;
                 }
                 if (descendantDictionary == null)
                 {
@@ -799,7 +801,7 @@ namespace PdfFonts
                 GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject cidToGid = fontDictionary["/CIDToGIDMap"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject;
                 if (cidToGid != null)
                 {
-                    cidToGidData = StreamDecoder.smethod_16(cidToGid.StreamData(), cidToGid.Dictionary().GetString("/Filter", ""));
+                    cidToGidData = FilterHelpers.ApplyFilters(cidToGid.StreamData(), cidToGid.Dictionary.GetString("/Filter", ""));
                 }
             }
             else if (subtype == "CIDFontType2")
@@ -812,7 +814,7 @@ namespace PdfFonts
                 GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject cidToGid = fontDictionary["/CIDToGIDMap"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject;
                 if (cidToGid != null)
                 {
-                    cidToGidData = StreamDecoder.smethod_16(cidToGid.StreamData(), cidToGid.Dictionary().GetString("/Filter", ""));
+                    cidToGidData = FilterHelpers.ApplyFilters(cidToGid.StreamData(), cidToGid.Dictionary.GetString("/Filter", ""));
                 }
             }
             else
@@ -885,7 +887,7 @@ namespace PdfFonts
             GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject toUnicode = fontDictionary["/ToUnicode"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject;
             if (toUnicode != null)
             {
-                byte[] cmapData = StreamDecoder.smethod_16(toUnicode.StreamData(), toUnicode.Dictionary().GetString("/Filter", ""));
+                byte[] cmapData = FilterHelpers.ApplyFilters(toUnicode.StreamData(), toUnicode.Dictionary.GetString("/Filter", ""));
                 try
                 {
                     font.UnicodeMap = ToUnicodeCMap.Create(cmapData);

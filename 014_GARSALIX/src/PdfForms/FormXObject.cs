@@ -23,12 +23,12 @@ namespace PdfForms
 			Guid f = System.Guid.NewGuid();
 			string formId = f.ToString("N").ToUpper();
 
-			GetCosObject().Dictionary().SetName("/Type", "/XObject");
-			GetCosObject().Dictionary().SetName("/Subtype", "/Form");
-			GetCosObject().Dictionary().SetName("/Name", "/Form_" + formId);
+			GetCosObject().Dictionary.SetName("/Type", "/XObject");
+			GetCosObject().Dictionary.SetName("/Subtype", "/Form");
+			GetCosObject().Dictionary.SetName("/Name", "/Form_" + formId);
 			// A unit bounding box is used until Width and Height are set.
 			PDFArray bbox = new PDFArray(new double[] { 0, 0, 1, 1 });
-			GetCosObject().Dictionary().SetArray("/BBox", bbox);
+			GetCosObject().Dictionary.SetArray("/BBox", bbox);
 			PDFArray array = new PDFArray();
 			array.Add(new PDFName("/PDF"));
 			array.Add(new PDFName("/Text"));
@@ -36,7 +36,7 @@ namespace PdfForms
 			array.Add(new PDFName("/ImageC"));
 			PDFDictionary dictionary = new PDFDictionary();
 			dictionary["/ProcSet"] = array;
-			GetCosObject().Dictionary()["/Resources"] = dictionary;
+			GetCosObject().Dictionary["/Resources"] = dictionary;
 			// The source string is built from Name, so /Name must already be set.
 			SetSource("XO:" + Name);
 			contentWriter = new ContentWriter(this);
@@ -51,11 +51,11 @@ namespace PdfForms
 		{
 			Guid f = System.Guid.NewGuid();
 			string formId = f.ToString("N").ToUpper();
-			GetCosObject().Dictionary().SetName("/Subtype", "/Form");
+			GetCosObject().Dictionary.SetName("/Subtype", "/Form");
 			// A loaded form is renamed with a new GUID, replacing any /Name it had.
-			GetCosObject().Dictionary().SetName("/Name", "/Form_" + formId);
+			GetCosObject().Dictionary.SetName("/Name", "/Form_" + formId);
 			SetSource("XO:" + Name);
-			PDFArray array = GetCosObject().Dictionary().GetObject("/BBox") as PDFArray;
+			PDFArray array = GetCosObject().Dictionary.GetObject("/BBox") as PDFArray;
 			if (array != null)
 			{
 				double num = array.GetDouble(1);
@@ -71,7 +71,7 @@ namespace PdfForms
 			}
 			else
 			{
-				GetCosObject().Dictionary()["/BBox"] = new PDFArray(new double[]{0, 0, 1, 1});
+				GetCosObject().Dictionary["/BBox"] = new PDFArray(new double[]{0, 0, 1, 1});
 			}
 
 			contentWriter = new ContentWriter(this);
@@ -82,14 +82,14 @@ namespace PdfForms
 		#region Global Properties
 		internal void SetSource(string source)
 		{
-			GetCosObject().Dictionary().SetString("/Src", source);
+			GetCosObject().Dictionary.SetString("/Src", source);
 		}
 
 		internal string Name
 		{
 			get
 			{
-				 return GetCosObject().Dictionary().GetString("/Name", "");
+				 return GetCosObject().Dictionary.GetString("/Name", "");
 			}
 		}
 
@@ -97,7 +97,7 @@ namespace PdfForms
 		{
 			get
 			{
-				PDFArray bbox = GetCosObject().Dictionary().GetObject("/BBox") as PDFArray;
+				PDFArray bbox = GetCosObject().Dictionary.GetObject("/BBox") as PDFArray;
 				double num = bbox.GetDouble(0);
 				double num2 = bbox.GetDouble(2);				
 				return (num2 - num);
@@ -110,7 +110,7 @@ namespace PdfForms
 				{
 					throw new ArgumentOutOfRangeException("Width", "Width cannt be less than zero.");
 				}
-				PDFArray bbox = GetCosObject().Dictionary().GetObject("/BBox") as PDFArray;
+				PDFArray bbox = GetCosObject().Dictionary.GetObject("/BBox") as PDFArray;
 				double num = bbox.GetDouble(0);
 				bbox[2] = new PDFNumber(num + value);
 
@@ -122,7 +122,7 @@ namespace PdfForms
 		{
 			get
 			{
-				PDFArray bbox = GetCosObject().Dictionary().GetObject("/BBox") as PDFArray;
+				PDFArray bbox = GetCosObject().Dictionary.GetObject("/BBox") as PDFArray;
 				double num = bbox.GetDouble(1);
 				double num2 = bbox.GetDouble(3);
 				return (num2 - num);
@@ -133,7 +133,7 @@ namespace PdfForms
 				{
 					throw new ArgumentOutOfRangeException("Height", "Height cannot be less than zero.");
 				}
-				PDFArray bbox = GetCosObject().Dictionary().GetObject("/BBox") as PDFArray;
+				PDFArray bbox = GetCosObject().Dictionary.GetObject("/BBox") as PDFArray;
 				double num = bbox.GetDouble(1);
 				bbox[3] = new PDFNumber(num + value);
 

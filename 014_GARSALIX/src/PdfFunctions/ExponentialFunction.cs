@@ -26,7 +26,7 @@ namespace PdfFunctions
 				PDFCosObject cosObject = pdfObject as PDFCosObject;
 				if (cosObject != null)
 				{
-					dictionary = cosObject.Dictionary();
+					dictionary = cosObject.Dictionary;
 				}
 			}
 			int exponent = dictionary.GetInt("/N", 1);

@@ -60,7 +60,7 @@ namespace PdfFunctions
 				PDFCosObject cosObject = pdfObject as PDFCosObject;
 				if (cosObject != null)
 				{
-					dictionary = cosObject.Dictionary();
+					dictionary = cosObject.Dictionary;
 				}
 			}
 			if (dictionary != null)

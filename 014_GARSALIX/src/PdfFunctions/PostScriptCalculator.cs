@@ -1,4 +1,5 @@
 using System;
+using App.Pdf.PageMerging;
 
 namespace PdfFunctions
 {
@@ -14,7 +15,7 @@ namespace PdfFunctions
 		public static PdfFunction FromPdfObject(GARSALIX.Components.PDFEngine.PDFObjects.PDFObject pdfObject)
 		{
 			GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject pDFStream = pdfObject as GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject;
-			byte[] array = PdfUtilities.StreamDecoder.Decode(pDFStream.StreamData, pDFStream.Dictionary.GetString("/Filter", ""));
+			byte[] array = FilterHelpers.ApplyFilters(pDFStream.StreamData, pDFStream.Dictionary.GetString("/Filter", ""));
 			PostScriptCalculator result = new PostScriptCalculator(array);
 			return result;
 		}
@@ -22,7 +23,7 @@ namespace PdfFunctions
 		internal override double[] Evaluate(double[] inputs)
 		{
 			int outputCount = Range.Length / 2;
-			ns48.OperandStack stack = new ns48.OperandStack(128, true);
+			App.PdfUtilities.CharStringStack stack = new App.PdfUtilities.CharStringStack(128, true);
 			double[] outputs = new double[outputCount];
 			for (int i = 0; i < inputs.Length; i++)
 			{
@@ -51,7 +52,7 @@ namespace PdfFunctions
 			return outputs;
 		}
 
-		private void Execute(byte[] code, int position, ns48.OperandStack stack)
+		private void Execute(byte[] code, int position, App.PdfUtilities.CharStringStack stack)
 		{
 			System.Collections.Specialized.StringCollection procedures = new System.Collections.Specialized.StringCollection();
 			for (string token = ReadToken(code, ref position); token.Length > 0; token = ReadToken(code, ref position))
@@ -367,7 +368,7 @@ namespace PdfFunctions
 				else if (token == "copy")
 				{
 					int count = (int)stack.Pop();
-					int start = stack.GetCount() - count;
+					int start = stack.Count - count;
 					for (int i = 0; i < count; i++)
 					{
 						stack.Push(stack[start + i]);
@@ -376,7 +377,7 @@ namespace PdfFunctions
 				else if (token == "index")
 				{
 					int index = (int)stack.Pop();
-					stack.Push(stack[stack.GetCount() - index - 1]);
+					stack.Push(stack[stack.Count - index - 1]);
 				}
 				else if (token == "roll")
 				{

@@ -1,4 +1,5 @@
 using System;
+using App.Pdf.PageMerging;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 using PdfUtilities;
 
@@ -35,16 +36,16 @@ namespace PdfFunctions
 			{
 				return null;
 			}
-			byte[] samples = StreamDecoder.DecodeStream(stream.StreamData(), stream.Dictionary().GetString("/Filter", ""));
+			byte[] samples = FilterHelpers.ApplyFilters(stream.StreamData(), stream.Dictionary.GetString("/Filter", ""));
 			int[] sizes = null;
-			PDFArray sizeArray = stream.Dictionary()["/Size"] as PDFArray;
+			PDFArray sizeArray = stream.Dictionary["/Size"] as PDFArray;
 			if (sizeArray != null)
 			{
 				sizes = sizeArray.ToIntArray();
 			}
 			else
 			{
-				PDFNumber sizeNumber = stream.Dictionary()["/Size"] as PDFNumber;
+				PDFNumber sizeNumber = stream.Dictionary["/Size"] as PDFNumber;
 				if (sizeNumber == null)
 				{
 					return null;
@@ -52,12 +53,12 @@ namespace PdfFunctions
 				sizes = new int[1];
 				sizes[0] = (int)sizeNumber.Value;
 			}
-			int bitsPerSample = stream.Dictionary().GetInt("/BitsPerSample", 1);
-			int order = stream.Dictionary().GetInt("/Order", 1);
+			int bitsPerSample = stream.Dictionary.GetInt("/BitsPerSample", 1);
+			int order = stream.Dictionary.GetInt("/Order", 1);
 			double[] encode = null;
-			if (stream.Dictionary()["/Encode"] != null)
+			if (stream.Dictionary["/Encode"] != null)
 			{
-				encode = (stream.Dictionary()["/Encode"] as PDFArray).ToRawDoubleArray();
+				encode = (stream.Dictionary["/Encode"] as PDFArray).ToRawDoubleArray();
 			}
 			else
 			{
@@ -68,15 +69,15 @@ namespace PdfFunctions
 				}
 			}
 			double[] decode = null;
-			if (stream.Dictionary()["/Decode"] != null)
+			if (stream.Dictionary["/Decode"] != null)
 			{
-				decode = (stream.Dictionary()["/Decode"] as PDFArray).ToRawDoubleArray();
+				decode = (stream.Dictionary["/Decode"] as PDFArray).ToRawDoubleArray();
 			}
-			else if (stream.Dictionary()["/Range"] != null)
+			else if (stream.Dictionary["/Range"] != null)
 			{
-				decode = (stream.Dictionary()["/Range"] as PDFArray).ToRawDoubleArray();
+				decode = (stream.Dictionary["/Range"] as PDFArray).ToRawDoubleArray();
 			}
-			if (!SampledFunction.HasValidLayout(stream.Dictionary(), sizes, bitsPerSample, encode, decode, samples))
+			if (!SampledFunction.HasValidLayout(stream.Dictionary, sizes, bitsPerSample, encode, decode, samples))
 			{
 				return null;
 			}

@@ -1,10 +1,11 @@
 using System;
+using App.Rendering;
+using App.Pdf.PageMerging;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using System.Globalization;
 using GARSALIX.Components.PDFEngine.PDFObjects;
-using GARSALIX.Components.PDFEngine.Exceptions;
 using GARSALIX.Components.EvmeLix;
 using System.Threading;
 using System.Resources;
@@ -512,15 +513,15 @@ namespace PdfRendering
 				colorSpace = new AnnotationAppearance.DeviceColorSpace(name);
 				if (name == "/DeviceRGB")
 				{
-					state.SetStrokeColor(new AnnotationAppearance.RgbColor());
+					state.SetStrokeColor(new App.Primitives.RgbColor());
 				}
 				if (name == "/DeviceCMYK")
 				{
-					state.SetStrokeColor(new AnnotationAppearance.CmykColor());
+					state.SetStrokeColor(new ColorModels.CmykColor());
 				}
 				if (name == "/DeviceGray")
 				{
-					state.SetStrokeColor(new AnnotationAppearance.GrayColor());
+					state.SetStrokeColor(new PdfGrayColors.GrayColor());
 				}
 			}
 			state.SetStrokeColorSpace(colorSpace);
@@ -558,15 +559,15 @@ namespace PdfRendering
 				colorSpace = new AnnotationAppearance.DeviceColorSpace(name);
 				if (name == "/DeviceRGB")
 				{
-					state.SetFillColor(new AnnotationAppearance.RgbColor());
+					state.SetFillColor(new App.Primitives.RgbColor());
 				}
 				if (name == "/DeviceCMYK")
 				{
-					state.SetFillColor(new AnnotationAppearance.CmykColor());
+					state.SetFillColor(new ColorModels.CmykColor());
 				}
 				if (name == "/DeviceGray")
 				{
-					state.SetFillColor(new AnnotationAppearance.GrayColor());
+					state.SetFillColor(new PdfGrayColors.GrayColor());
 				}
 			}
 			state.SetFillColorSpace(colorSpace);
@@ -718,7 +719,7 @@ namespace PdfRendering
 						Graphics graphics = Graphics.FromImage(bitmap);
 						graphics.Clear(Color.Transparent);
 						graphics.PageUnit = GraphicsUnit.Point;
-						byte[] patternContent = PdfUtilities.StreamDecoder.smethod_16(pattern.StreamData, pattern.Dictionary.GetString("/Filter", ""));
+						byte[] patternContent = FilterHelpers.ApplyFilters(pattern.StreamData, pattern.Dictionary.GetString("/Filter", ""));
 						PDFDictionary patternResources = pattern.Dictionary.GetDictionary("/Resources", null);
 						AnnotationAppearance.PageRenderer patternRenderer = new AnnotationAppearance.PageRenderer(patternContent, patternResources, this.sharedCache, graphics, 1.0, 0.0, true, false);
 						patternRenderer.Execute();
@@ -971,7 +972,7 @@ namespace PdfRendering
 		private void PaintXObject()
 		{
 			string name = Encoding.ASCII.GetString((byte[])this.operands.Pop());
-			name = "/" + PdfUtilities.StreamDecoder.smethod_5(name.Substring(1));
+			name = "/" + FilterHelpers.UnescapeName(name.Substring(1));
 			if (this.resources != null)
 			{
 				PDFDictionary xObjects = this.resources.GetDictionary("/XObject", null);
@@ -1000,7 +1001,7 @@ namespace PdfRendering
 			{
 				return;
 			}
-			byte[] formContent = PdfUtilities.StreamDecoder.smethod_16(form.StreamData, form.Dictionary.GetString("/Filter", ""));
+			byte[] formContent = FilterHelpers.ApplyFilters(form.StreamData, form.Dictionary.GetString("/Filter", ""));
 			PDFDictionary formResources = AnnotationAppearance.ResourceMerger.MergeResources(form.Dictionary.GetDictionary("/Resources", null), this.resources);
 			PDFMatrix savedMatrix = new PDFMatrix(this.CurrentState.GetLineMatrix());
 			double[] matrixValues = new double[]
@@ -1436,7 +1437,7 @@ namespace PdfRendering
 		private void ApplyRenderMode()
 		{
 			double value = PdfUtilities.PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
-			this.CurrentState.SetBlendMode((AnnotationAppearance.BlendMode)((int)value));
+			this.CurrentState.SetBlendMode((TextRenderingMode)((int)value));
 		}
 
 		private void ApplyTextRise()
@@ -1614,7 +1615,7 @@ namespace PdfRendering
 			PdfFonts.PdfFont font = fontState.GetFont();
 			if (font != null && fontState.FontSize != 0.0)
 			{
-				if (fontState.GetBlendMode() != AnnotationAppearance.BlendMode.const_3)
+				if (fontState.GetBlendMode() != TextRenderingMode.const_3)
 				{
 					if (font.FontProgram is PdfFonts.Type3Font)
 					{
@@ -1635,7 +1636,7 @@ namespace PdfRendering
 			}
 			PdfGraphicsState state = this.CurrentState;
 			double scale = 1000.0;
-			bool isVertical = font.FontEncoding == PdfFonts.EncodingKind.const_7;
+			bool isVertical = font.FontEncoding == Compression.Levels.EncodingKind.const_7;
 			ArrayList segments = new ArrayList();
 			if (text[0] == 91)
 			{
@@ -1682,17 +1683,17 @@ namespace PdfRendering
 						text = literal;
 					}
 				}
-				PdfFonts.EncodingKind encodingKind = font.FontEncoding;
+				Compression.Levels.EncodingKind encodingKind = font.FontEncoding;
 				if (font.IsCidFont)
 				{
-					if (encodingKind == PdfFonts.EncodingKind.const_11)
+					if (encodingKind == Compression.Levels.EncodingKind.const_11)
 					{
 						Encoding shiftJis = Encoding.GetEncoding(932);
 						string decoded = shiftJis.GetString(text, 1, text.Length - 1);
 						text = new byte[decoded.Length * 2 + 1];
 						text[0] = 35;
 						Encoding.BigEndianUnicode.GetBytes(decoded, 0, decoded.Length, text, 1);
-						encodingKind = PdfFonts.EncodingKind.const_10;
+						encodingKind = Compression.Levels.EncodingKind.const_10;
 					}
 					int code = 0;
 					string glyphKey = "";
@@ -1746,7 +1747,7 @@ namespace PdfRendering
 							advance = font.DefaultWidth;
 						}
 						AnnotationAppearance.Class94 glyph = null;
-						if (encodingKind != PdfFonts.EncodingKind.const_10)
+						if (encodingKind != Compression.Levels.EncodingKind.const_10)
 						{
 							if (font.BaseFont.Contains("Calibri") && code == 3)
 							{
@@ -1791,7 +1792,7 @@ namespace PdfRendering
 						{
 							advance += state.GetWordSpacing() * scale / state.FontSize;
 						}
-						if (font.FontEncoding == PdfFonts.EncodingKind.const_0 && !font.HasDifferences)
+						if (font.FontEncoding == Compression.Levels.EncodingKind.const_0 && !font.HasDifferences)
 						{
 							AnnotationAppearance.Class94 glyph = font.FontProgram.vmethod_1(font.Encoding[(int)text[k]]);
 							this.AppendGlyph(textPath, glyph, x / font.FontProgram.vmethod_6(), state.GetTextRise() * scale / state.FontSize / font.FontProgram.vmethod_6() + y / font.FontProgram.vmethod_6());

@@ -20,7 +20,7 @@ namespace PdfRendering
 
 		internal ImageObject()
 		{
-			this.set_Kind(GraphicOperator.DrawImage);
+			this.Kind = GraphicOperator.DrawImage;
 		}
 		/// <summary>
 		/// Chains to the parameterless constructor so the kind is always DrawImage.

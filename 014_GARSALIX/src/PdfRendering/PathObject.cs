@@ -22,7 +22,7 @@ namespace PdfRendering
 		/// </summary>
 		internal PathObject(GraphicOperator kind,GraphicsPath path,PdfGraphicsState graphicsState)
 		{
-			this.set_Kind(kind);
+			this.Kind = kind;
 			this.path = path;
 			this.graphicsState = graphicsState;
 		}

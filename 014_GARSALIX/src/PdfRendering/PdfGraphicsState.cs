@@ -1,4 +1,7 @@
 using System;
+using App.Rendering;
+using PdfColor = ColorCore.ColorSpace;
+using PdfGrayColors;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Collections.Generic;
@@ -43,7 +46,7 @@ namespace PdfRendering
 		private Choice lineJoinStyle;
 		double[] dashPattern;
 		double dashPhase;
-		private BlendMode blendMode;
+		private TextRenderingMode blendMode;
 		private double characterSpacing;
 		private double wordSpacing;
 		private double textRise;
@@ -66,10 +69,10 @@ namespace PdfRendering
 		{
 			this.strokeColorSpace = new AnnotationAppearance.DeviceColorSpace("/DeviceGray");
 			this.itColor = new double[]{0};
-			this.strokeColor = new AnnotationAppearance.GrayColor(0);
+			this.strokeColor = new PdfGrayColors.GrayColor(0);
 			this.fillColorSpace = new AnnotationAppearance.DeviceColorSpace("/DeviceGray");
 			this.fillColor = new double[]{0};
-			this.fillColorObject = new AnnotationAppearance.GrayColor(0);
+			this.fillColorObject = new PdfGrayColors.GrayColor(0);
 			this.brushColorChanged = true;
 			this.strokeAlpha = 1;
 			this.fillAlpha = 1;
@@ -80,7 +83,7 @@ namespace PdfRendering
 			this.dashPhase = 0;
 			this.dashPattern = null;
 			this.graphicsState = null;
-			this.blendMode = BlendMode.Normal;
+			this.blendMode = TextRenderingMode.Fill;
 			this.font = null;
 			this.fontSize = 0;
 			this.fontName = "";
@@ -432,12 +435,12 @@ namespace PdfRendering
 			}
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		internal BlendMode GetBlendMode()
+		internal TextRenderingMode GetBlendMode()
 		{
 			return this.blendMode;
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		internal void SetBlendMode(BlendMode value)
+		internal void SetBlendMode(TextRenderingMode value)
 		{
 			if(this.blendMode != value)
 			{

@@ -1,4 +1,5 @@
 using AnnotationAppearance;
+using App.Rendering;
 using GARSALIX.Components.EvmeLix;
 using System;
 using System.Collections.Generic;
@@ -492,15 +493,15 @@ internal class PdfPageRenderer : IDisposable
 	{
 		// Each pair of modes selects stroke, fill, or fill then stroke. The clip variants draw the
 		// same way here.
-		if (pathObject.GetGraphicsState().GetBlendMode() == BlendMode.Stroke || pathObject.GetGraphicsState().GetBlendMode() == BlendMode.StrokeClip)
+		if (pathObject.GetGraphicsState().GetBlendMode() == TextRenderingMode.Stroke || pathObject.GetGraphicsState().GetBlendMode() == TextRenderingMode.StrokeClip)
 		{
 			StrokePath(pathObject.GetGraphicsState(), graphics, pathObject.GetPath(), useTextMatrix: true);
 		}
-		if (pathObject.GetGraphicsState().GetBlendMode() == BlendMode.Fill || pathObject.GetGraphicsState().GetBlendMode() == BlendMode.FillClip)
+		if (pathObject.GetGraphicsState().GetBlendMode() == TextRenderingMode.Fill || pathObject.GetGraphicsState().GetBlendMode() == TextRenderingMode.FillClip)
 		{
 			FillPath(pathObject.GetGraphicsState(), graphics, pathObject.GetPath(), useTextMatrix: true);
 		}
-		if (pathObject.GetGraphicsState().GetBlendMode() == BlendMode.FillStroke || pathObject.GetGraphicsState().GetBlendMode() == BlendMode.FillStrokeClip)
+		if (pathObject.GetGraphicsState().GetBlendMode() == TextRenderingMode.FillStroke || pathObject.GetGraphicsState().GetBlendMode() == TextRenderingMode.FillStrokeClip)
 		{
 			FillPath(pathObject.GetGraphicsState(), graphics, pathObject.GetPath(), useTextMatrix: true);
 			StrokePath(pathObject.GetGraphicsState(), graphics, pathObject.GetPath(), useTextMatrix: true);

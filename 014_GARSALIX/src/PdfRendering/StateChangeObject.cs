@@ -11,7 +11,7 @@ namespace PdfRendering
 		/// </summary>
 		internal StateChangeObject(GraphicOperator kind)
 		{
-			this.set_Kind(kind);
+			this.Kind = kind;
 		}
 	}
 }

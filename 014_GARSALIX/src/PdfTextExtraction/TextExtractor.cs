@@ -1,4 +1,6 @@
 using System;
+using App.Pdf.PageMerging;
+using CMapMapping;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
@@ -387,7 +389,7 @@ namespace PdfTextExtraction
                         // that refers to itself, directly or indirectly, from recursing forever.
                         if ((subtype == "/Form") && !this.activeForms.Contains(formKey))
                         {
-                            byte[] formContent = StreamDecoder.smethod_16(xobject.StreamData, xobject.Dictionary.GetString("/Filter", ""));
+                            byte[] formContent = FilterHelpers.ApplyFilters(xobject.StreamData, xobject.Dictionary.GetString("/Filter", ""));
                             TextExtractor formExtractor = new TextExtractor(formContent, xobject.Dictionary.GetDictionary("/Resources", null), this.fontCache);
                             // The set is shared by reference, not copied, so the nested extractor
                             // sees every form on the current path.

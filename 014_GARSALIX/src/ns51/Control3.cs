@@ -1,4 +1,8 @@
 using GARSALIX.Components.EvmeLix;
+using PdfColor = ColorCore.ColorSpace;
+using ColorModels;
+using PdfGrayColors;
+using App.Primitives;
 using GARSALIX.Components.EvmeLix.Forms;
 using GARSALIX.Components.PDFEngine;
 using GARSALIX.Components.PDFEngine.PDFObjects;
@@ -372,24 +376,24 @@ namespace ns51
         protected override void OnWidgetAssigned()
         {
 
-            SetSize(new SizeF(FieldWidget.method_8().Width, FieldWidget.method_8().Height));
+            SetSize(new SizeF(FieldWidget.PDFRectangle.Width, FieldWidget.PDFRectangle.Height));
             SetRotation((Int32)FieldWidget.Rotation);
             SetPageRotation((Int32)this.FieldWidget.Page.Rotation);
             // For 90 and 270 the widget's width and height swap, so GetSize stays in the field's
             // unrotated frame; this replaces the size set just above.
             if(GetRotation() == 0 || GetRotation() == 180 || GetRotation() == -180)
             {
-                SetSize(new SizeF((Single)(this.FieldWidget.method_8().Width),
-                                    (Single)(this.FieldWidget.method_8().Height)));
+                SetSize(new SizeF((Single)(this.FieldWidget.PDFRectangle.Width),
+                                    (Single)(this.FieldWidget.PDFRectangle.Height)));
             }
             else
             {
-                SetSize(new SizeF((Single)(this.FieldWidget.method_8().Height),
-                                    (Single)(this.FieldWidget.method_8().Width)));
+                SetSize(new SizeF((Single)(this.FieldWidget.PDFRectangle.Height),
+                                    (Single)(this.FieldWidget.PDFRectangle.Width)));
             }
 
             // get appearance stream
-            PDFCosObject appearance = FieldWidget.method_10();//normalAppearance
+            PDFCosObject appearance = FieldWidget.GetAppearanceStream();//normalAppearance
 
             // if no appearance stream presents then we create it from widget dictionary
             if (appearance != null)
@@ -404,25 +408,25 @@ namespace ns51
                 }
             }
             else
-                appearance = AnnotationAppearanceBuilder.CreateAnnotationAppearance(this.FieldWidget.method_4(),
+                appearance = AnnotationAppearanceBuilder.CreateAnnotationAppearance(this.FieldWidget.GetAnnotationDictionary(),
                     null, null);
 
             // Set up default appearance
-            SetFontResource(CreateFontResource(FieldWidget.method_5()));
+            SetFontResource(CreateFontResource(FieldWidget.GetAnnotationCosObject()));
 
             // Defaults are a white background and no border unless /MK gives /BC.
             this.BackColor = Color.White;
             this.BorderColor = Color.Empty;
 
             // applies border and background colours
-            PDFDictionary dict1 = this.FieldWidget.method_4().GetDictionary("/MK", null);
+            PDFDictionary dict1 = this.FieldWidget.GetAnnotationDictionary().GetDictionary("/MK", null);
             if (dict1 != null)
             {
                 // background colour
                 PDFArray dictbg = dict1["/BG"] as PDFArray;
                 if (dictbg != null)
                 {
-                    AnnotationAppearance.PdfColor col = null;
+                    ColorCore.ColorSpace col = null;
                     // A component count of 1, 3 or 4 selects gray, RGB or CMYK.
                     Double[] crgb = dictbg.ToDoubleArray();
                     if (crgb.Length == 1)
@@ -439,7 +443,7 @@ namespace ns51
                 PDFArray dictbc = dict1["/BC"] as PDFArray;
                 if (dictbc != null)
                 {
-                    AnnotationAppearance.PdfColor col = null;
+                    ColorCore.ColorSpace col = null;
                     Double[] crgb = dictbc.ToDoubleArray();
                     if (crgb.Length == 1)
                         col = new GrayColor(crgb[0]);
@@ -454,16 +458,16 @@ namespace ns51
 
             // border width
             this.BorderWidth = 1;
-            PDFDictionary dict2 = FieldWidget.method_4().GetDictionary("/BS", null);
+            PDFDictionary dict2 = FieldWidget.GetAnnotationDictionary().GetDictionary("/BS", null);
             if (dict2 != null)
                 BorderWidth = dict2.GetFloat("/W", 1);
 
             // default appearance
-            String da1 = FieldWidget.method_4().GetString("/DA", "");
+            String da1 = FieldWidget.GetAnnotationDictionary().GetString("/DA", "");
             // /DA is inherited, so the /Parent chain is walked until one is found.
             if (da1.Length == 0)
             {
-                PDFDictionary field = FieldWidget.method_4().GetDictionary("/Parent", null);
+                PDFDictionary field = FieldWidget.GetAnnotationDictionary().GetDictionary("/Parent", null);
                 while (field != null)
                 {
                     da1 = field.GetString("/DA", "");
@@ -493,7 +497,7 @@ namespace ns51
                     if (da[i] == "g")
                     {
                         Double g = Double.Parse(da[i - 1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
-                        AnnotationAppearance.GrayColor col = new AnnotationAppearance.GrayColor(g);
+                        PdfGrayColors.GrayColor col = new PdfGrayColors.GrayColor(g);
                         this.ForeColor = col.ToGdiColor();
                     }
                     if (da[i] == "rg")
@@ -501,7 +505,7 @@ namespace ns51
                         Double r = Double.Parse(da[i - 3], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
                         Double g = Double.Parse(da[i - 2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
                         Double b = Double.Parse(da[i - 1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
-                        AnnotationAppearance.RgbColor col = new AnnotationAppearance.RgbColor(r, g, b);
+                        App.Primitives.RgbColor col = new App.Primitives.RgbColor(r, g, b);
                         this.ForeColor = col.ToGdiColor();
                     }
                     if (da[i] == "k")
@@ -510,7 +514,7 @@ namespace ns51
                         Double m = Double.Parse(da[i - 3], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
                         Double y = Double.Parse(da[i - 2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
                         Double k = Double.Parse(da[i - 1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
-                        AnnotationAppearance.CmykColor col = new AnnotationAppearance.CmykColor(c, m, y, k);
+                        ColorModels.CmykColor col = new ColorModels.CmykColor(c, m, y, k);
                         this.ForeColor = col.ToGdiColor();
                     }
                 }

@@ -462,7 +462,7 @@ namespace ns51
                     int index = 0;
                     while (index < this.annotation.Page.Annotations.Count)
                     {
-                        if (this.annotation.Page.Annotations[index].CosObject == obj2)
+                        if (this.annotation.Page.Annotations[index].GetAnnotationCosObject() == obj2)
                         {
                             this.popupAnnotation = this.annotation.Page.Annotations[index];
                             return;
@@ -497,7 +497,7 @@ namespace ns51
         {
             // This assumes a popup annotation was found. Clearing /Open in the dictionary keeps
             // the popup closed the next time the page is shown.
-            this.popupAnnotation.CosDictionary.SetBooleanValue("/Open", false);
+            this.popupAnnotation.InternalDictionary.SetBooleanValue("/Open", false);
             this.ClearAnnotation();
             if (this.closed != null)
             {
@@ -542,7 +542,7 @@ namespace ns51
                         // 200 zoom, a 10-pixel move comes to about 3.75 points.
                         double xDistance = PageGeometry.ScaleToPoints((double) num, 96.0, this.zoom / 100.0);
                         double yDistance = PageGeometry.ScaleToPoints((double) num2, 96.0, this.zoom / 100.0);
-                        this.popupAnnotation.UpdateBoundsRectangle(AnnotationEditOperation.Translate, xDistance, yDistance);
+                        this.popupAnnotation.ApplyEditOperation(AnnotationEditOperation.Translate, xDistance, yDistance);
                     }
                 }
                 this.lastLeft = base.Left;
@@ -575,11 +575,11 @@ namespace ns51
                     // when they actually changed.
                     if (num != 0)
                     {
-                        this.popupAnnotation.UpdateBoundsRectangle(AnnotationEditOperation.ResizeRight, width, 0.0);
+                        this.popupAnnotation.ApplyEditOperation(AnnotationEditOperation.ResizeRight, width, 0.0);
                     }
                     if (num2 != 0)
                     {
-                        this.popupAnnotation.UpdateBoundsRectangle(AnnotationEditOperation.ResizeBottom, 0.0, height);
+                        this.popupAnnotation.ApplyEditOperation(AnnotationEditOperation.ResizeBottom, 0.0, height);
                     }
                 }
                 this.lastWidth = base.Width;

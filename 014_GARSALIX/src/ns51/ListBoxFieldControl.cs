@@ -1,4 +1,8 @@
 using System;
+using PdfColor = ColorCore.ColorSpace;
+using ColorModels;
+using PdfGrayColors;
+using App.Primitives;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
@@ -63,7 +67,7 @@ namespace ns51
 		{
 			// Whole items only: a 50 pt tall area with 10 pt items (FontSize 9.09 gives 10) shows
 			// 5 rows, and a partly visible sixth row is dropped.
-			return (int)(this.method_10().Height / this.ItemHeight());
+			return (int)(this.GetSize().Height / this.ItemHeight());
 		}
 
 		public double ItemHeight()
@@ -113,7 +117,7 @@ namespace ns51
 			this.topIndex = e.NewValue;
 			// /TI is written before the value is clamped below, so the stored value can be higher
 			// than the top index actually used.
-			this.Field.GetCosObject().Dictionary().SetInt("/TI", this.topIndex);
+			this.Field.GetCosObject().Dictionary.SetInt("/TI", this.topIndex);
 			if (this.topIndex + this.VisibleItemCount() > this.Field.Items.Count)
 			{
 				this.topIndex = this.Field.Items.Count - this.VisibleItemCount();
@@ -140,7 +144,7 @@ namespace ns51
 			base.OnLostFocus(e);
 		}
 
-		protected override void OnCommitted(bool commitState)
+		protected override void OnTabNavigate(bool commitState)
 		{
 			// Nothing is raised when the page view rejects the widget.
 			if (!base.PageView.method_42(base.FieldWidget))
@@ -178,7 +182,7 @@ namespace ns51
 						{
 							this.topIndex = this.SelectedIndex;
 							(base.Controls[0] as ScrollBar).Value = this.topIndex;
-							this.Field.GetCosObject().Dictionary().SetInt("/TI", this.topIndex);
+							this.Field.GetCosObject().Dictionary.SetInt("/TI", this.topIndex);
 						}
 					}
 					break;
@@ -192,7 +196,7 @@ namespace ns51
 						{
 							this.topIndex++;
 							(base.Controls[0] as ScrollBar).Value = this.topIndex;
-							this.Field.GetCosObject().Dictionary().SetInt("/TI", this.topIndex);
+							this.Field.GetCosObject().Dictionary.SetInt("/TI", this.topIndex);
 						}
 					}
 					break;
@@ -222,11 +226,11 @@ namespace ns51
 			Bitmap image = new Bitmap(base.Width, base.Height, PixelFormat.Format24bppRgb);
 			// The bitmap resolution is scaled by the same factor as the layout, so point units map
 			// to the right number of pixels.
-			image.SetResolution(target.DpiX * (float)this.method_2(), target.DpiY * (float)this.method_2());
+			image.SetResolution(target.DpiX * (float)this.GetScaleFactor(), target.DpiY * (float)this.GetScaleFactor());
 			Graphics graphics = Graphics.FromImage(image);
 			graphics.SmoothingMode = SmoothingMode.AntiAlias;
 			graphics.PageUnit = GraphicsUnit.Point;
-			PageGeometry.SetGraphicsTransform(0.0, 0.0, this.method_10().Width, this.method_10().Height, this.method_7(), graphics);
+			PageGeometry.SetGraphicsTransform(0.0, 0.0, this.GetSize().Width, this.GetSize().Height, this.GetEffectiveRotation(), graphics);
 			graphics.Clear(this.BackColor);
 			// Color.Empty or a zero width means no border is drawn.
 			if (!this.BorderColor.Equals(Color.Empty) && this.BorderWidth > 0.0)
@@ -234,7 +238,7 @@ namespace ns51
 				Pen pen = new Pen(this.BorderColor, (float)this.BorderWidth);
 				// The stroke is centred on the path, so it is inset by half its width to stay
 				// inside the control.
-				graphics.DrawRectangle(pen, (float)this.BorderWidth / 2f, (float)this.BorderWidth / 2f, this.method_10().Width - (float)this.BorderWidth, this.method_10().Height - (float)this.BorderWidth);
+				graphics.DrawRectangle(pen, (float)this.BorderWidth / 2f, (float)this.BorderWidth / 2f, this.GetSize().Width - (float)this.BorderWidth, this.GetSize().Height - (float)this.BorderWidth);
 				pen.Dispose();
 			}
 			this.DrawItems(graphics);
@@ -247,7 +251,7 @@ namespace ns51
 		{
 			// The page transform has y growing upward, so the first row starts one item height
 			// below the top edge.
-			double top = (double)this.method_10().Height - this.ItemHeight();
+			double top = (double)this.GetSize().Height - this.ItemHeight();
 			graphics.TranslateTransform((float)this.BorderWidth + 2f, (float)top, MatrixOrder.Prepend);
 			// When too few items remain below the top index to fill the view, the list is shown
 			// from the start instead.
@@ -266,7 +270,7 @@ namespace ns51
 				{
 					// The highlight starts 10% of a row below the baseline so it covers
 					// descenders.
-					graphics.FillRectangle(SystemBrushes.Highlight, 0f, (float)(-(float)this.ItemHeight()) * 0.1f, (float)this.method_10().Width, (float)this.ItemHeight());
+					graphics.FillRectangle(SystemBrushes.Highlight, 0f, (float)(-(float)this.ItemHeight()) * 0.1f, (float)this.GetSize().Width, (float)this.ItemHeight());
 				}
 				this.DrawText(graphics, this.Field.Items[i].Name);
 				// Each row moves down by one item height in the flipped coordinate space.
@@ -284,24 +288,24 @@ namespace ns51
 			double unitsPerEm = 1000.0;
 			for (int i = 0; i < text.Length; i++)
 			{
-				advance = this.method_0().method_37().vmethod_3(text[i]) / this.method_0().method_37().method_2();
+				advance = this.GetFontResource().method_37().vmethod_3(text[i]) / this.GetFontResource().method_37().method_2();
 				int code = (int)text[i];
 				// A zero width from the font program falls back to the width table, and only for
 				// codes inside that table.
-				if (advance == 0.0 && code < this.method_0().method_5().Length)
+				if (advance == 0.0 && code < this.GetFontResource().method_5().Length)
 				{
-					advance = this.method_0().method_5()[code] / this.method_0().method_37().method_2();
+					advance = this.GetFontResource().method_5()[code] / this.GetFontResource().method_37().method_2();
 				}
 				// Control characters still move the pen forward, but no outline is drawn for them.
 				if (text[i] >= ' ')
 				{
-					GraphicsPath glyphPath = this.method_0().method_37().vmethod_4(text[i]);
-					this.AppendGlyph(textPath, glyphPath, offset / (double)this.method_0().method_37().vmethod_6());
+					GraphicsPath glyphPath = this.GetFontResource().method_37().vmethod_4(text[i]);
+					this.AppendGlyph(textPath, glyphPath, offset / (double)this.GetFontResource().method_37().vmethod_6());
 				}
 				offset += advance;
 			}
 			// At 10 pt the factor is 10 / 1000 times the font's own scale.
-			double scale = (double)this.FontSize / unitsPerEm * (double)this.method_0().method_37().vmethod_6();
+			double scale = (double)this.FontSize / unitsPerEm * (double)this.GetFontResource().method_37().vmethod_6();
 			Matrix matrix = new Matrix((float)scale, 0f, 0f, (float)scale, 0f, 0f);
 			textPath.Transform(matrix);
 			textPath.FillMode = FillMode.Winding;
@@ -325,45 +329,45 @@ namespace ns51
 			}
 		}
 
-		protected override void LoadAppearance()
+		protected override void OnWidgetAssigned()
 		{
 			// A negative stored top index is reset to 0.
-			this.topIndex = this.Field.GetCosObject().Dictionary().GetInt("/TI", 0);
+			this.topIndex = this.Field.GetCosObject().Dictionary.GetInt("/TI", 0);
 			if (this.topIndex < 0)
 			{
 				this.topIndex = 0;
 			}
-			this.method_11(new SizeF(base.FieldWidget.method_8().Width, base.FieldWidget.method_8().Height));
-			this.method_5((int)base.FieldWidget.Rotation);
-			this.method_6((int)base.FieldWidget.Page.Rotation);
+			this.SetSize(new SizeF(base.FieldWidget.PDFRectangle.Width, base.FieldWidget.PDFRectangle.Height));
+			this.SetRotation((int)base.FieldWidget.Rotation);
+			this.SetPageRotation((int)base.FieldWidget.Page.Rotation);
 			// At 90 or 270 degrees the width and height are swapped, so the layout uses the
 			// rotated size.
-			if (this.method_4() == 0 || this.method_4() == 180 || this.method_4() == -180)
+			if (this.GetRotation() == 0 || this.GetRotation() == 180 || this.GetRotation() == -180)
 			{
-				this.method_11(new SizeF(base.FieldWidget.method_8().Width, base.FieldWidget.method_8().Height));
+				this.SetSize(new SizeF(base.FieldWidget.PDFRectangle.Width, base.FieldWidget.PDFRectangle.Height));
 			}
 			else
 			{
-				this.method_11(new SizeF(base.FieldWidget.method_8().Height, base.FieldWidget.method_8().Width));
+				this.SetSize(new SizeF(base.FieldWidget.PDFRectangle.Height, base.FieldWidget.PDFRectangle.Width));
 			}
-			GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject appearanceStream = base.FieldWidget.method_10();
+			GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject appearanceStream = base.FieldWidget.GetAppearanceStream();
 			if (appearanceStream != null)
 			{
-				if (appearanceStream.Dictionary()["/Matrix"] != null)
+				if (appearanceStream.Dictionary["/Matrix"] != null)
 				{
-					double[] matrixValues = (appearanceStream.Dictionary()["/Matrix"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray).ToDoubleArray();
-					this.method_9(new Matrix((float)matrixValues[0], (float)matrixValues[1], (float)matrixValues[2], (float)matrixValues[3], (float)matrixValues[4], (float)matrixValues[5]));
+					double[] matrixValues = (appearanceStream.Dictionary["/Matrix"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray).ToDoubleArray();
+					this.SetMatrix(new Matrix((float)matrixValues[0], (float)matrixValues[1], (float)matrixValues[2], (float)matrixValues[3], (float)matrixValues[4], (float)matrixValues[5]));
 				}
 			}
 			else
 			{
-				appearanceStream = AnnotationAppearanceBuilder.CreateAnnotationAppearance(base.FieldWidget.method_4(), null, null);
+				appearanceStream = AnnotationAppearanceBuilder.CreateAnnotationAppearance(base.FieldWidget.GetAnnotationDictionary(), null, null);
 			}
-			this.method_1(this.method_14(base.FieldWidget.method_5()));
+			this.SetFontResource(this.CreateFontResource(base.FieldWidget.GetAnnotationCosObject()));
 			// These defaults apply when /MK gives no background or border colour.
 			base.BackColor = Color.White;
 			this.BorderColor = Color.Empty;
-			GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary appearanceCharacteristics = base.FieldWidget.method_4().GetDictionary("/MK", null);
+			GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary appearanceCharacteristics = base.FieldWidget.GetAnnotationDictionary().GetDictionary("/MK", null);
 			if (appearanceCharacteristics != null)
 			{
 				GARSALIX.Components.PDFEngine.PDFObjects.PDFArray backgroundArray = appearanceCharacteristics["/BG"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
@@ -415,17 +419,17 @@ namespace ns51
 			}
 			// The border width is 1 unless /BS gives /W.
 			this.BorderWidth = 1.0;
-			GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary borderStyle = base.FieldWidget.method_4().GetDictionary("/BS", null);
+			GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary borderStyle = base.FieldWidget.GetAnnotationDictionary().GetDictionary("/BS", null);
 			if (borderStyle != null)
 			{
 				this.BorderWidth = borderStyle.GetFloat("/W", 1.0);
 			}
-			string text = base.FieldWidget.method_4().GetString("/DA", "");
+			string text = base.FieldWidget.GetAnnotationDictionary().GetString("/DA", "");
 			// When the widget has no /DA, the parent chain is searched and the first non-empty
 			// value is used.
 			if (text.Length == 0)
 			{
-				GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary parent = base.FieldWidget.method_4().GetDictionary("/Parent", null);
+				GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary parent = base.FieldWidget.GetAnnotationDictionary().GetDictionary("/Parent", null);
 				while (parent != null)
 				{
 					text = parent.GetString("/DA", "");
@@ -445,11 +449,11 @@ namespace ns51
 				{
 					if (tokens[i] == "Tf")
 					{
-						this.method_8(double.Parse(tokens[i - 1], NumberStyles.Float, CultureInfo.InvariantCulture));
+						this.SetFontSize(double.Parse(tokens[i - 1], NumberStyles.Float, CultureInfo.InvariantCulture));
 						// A size of 0 means auto size; 10 pt is used in its place.
 						if (FontSize == 0.0)
 						{
-							this.method_8(10.0);
+							this.SetFontSize(10.0);
 						}
 					}
 					if (tokens[i] == "g")
@@ -482,7 +486,7 @@ namespace ns51
 		private int GetItemIndexAt(int x, int y)
 		{
 			int position = y;
-			switch (this.method_7())
+			switch (this.GetEffectiveRotation())
 			{
 				case 90:
 					position = base.Width - x;
@@ -496,7 +500,7 @@ namespace ns51
 			}
 			// Converts the row height from points to pixels: 11 pt at a 96 dpi scale of 1 is 11 *
 			// 96 / 72 + 0.5, which rounds down to 15 px.
-			int itemHeight = (int)((double)this.ItemHeight() * (double)this.method_2() * this.method_12() / 72.0 + 0.5);
+			int itemHeight = (int)((double)this.ItemHeight() * (double)this.GetScaleFactor() * this.GetPageZoom() / 72.0 + 0.5);
 			// Clicks below the last item select the last item.
 			int index = this.topIndex + position / itemHeight;
 			if (index >= this.Field.Items.Count)

@@ -1,4 +1,8 @@
 using System;
+using PdfColor = ColorCore.ColorSpace;
+using ColorModels;
+using PdfGrayColors;
+using App.Primitives;
 using System.Collections.Generic;
 using System.Text;
 using System.Drawing;
@@ -87,7 +91,7 @@ namespace ns51
         {
             // At least one line is always reported, so that scrolling arithmetic never works with
             // a zero-line window.
-            int result = (int)(method_10().Height / GetLineHeight());
+            int result = (int)(GetSize().Height / GetLineHeight());
 
             if (result <= 0)
             {
@@ -139,23 +143,23 @@ namespace ns51
             // bottom edge.
             if (multiline) //get text start from bottom
             {
-                SizeF size = method_10();
+                SizeF size = GetSize();
 
                 result = size.Height - 2 - GetLineHeight();
             }
             else
             {
-                double capHeight = method_0().method_18();
+                double capHeight = GetFontResource().method_18();
 
                 // Cap heights under 100 font units are treated as unusable and method_24 is used
                 // instead. The single line is then centred vertically: (height -
                 // capHeight*FontSize/1000)/2.
                 if (capHeight < 100)
                 {
-                    capHeight = method_0().method_24();
+                    capHeight = GetFontResource().method_24();
                 }
 
-                result = (method_10().Height - capHeight * FontSize / 1000) / 2;
+                result = (GetSize().Height - capHeight * FontSize / 1000) / 2;
             }
 
             // A negative inset, meaning the text is taller than the field, is clamped to 1 point.
@@ -178,7 +182,7 @@ namespace ns51
             // as scale factors, rounding to the nearest pixel. For example, 12pt at spacing 1.2
             // gives 14.4pt, which at a factor of 1 is (int)(14.4/72+0.5) = 0 pixels. Real factors
             // are therefore expected to include the DPI.
-            return (int)(GetLineHeight() * method_2() * method_12() / 72 + 0.5);
+            return (int)(GetLineHeight() * GetScaleFactor() * GetPageZoom() / 72 + 0.5);
         }
 
         protected override void OnGotFocus(EventArgs e)
@@ -187,7 +191,7 @@ namespace ns51
             
             int caretHeight = GetLineHeightPixels();
 
-            int rotation = method_7();
+            int rotation = GetEffectiveRotation();
 
             if (rotation == 90 || rotation == 270)
             {
@@ -239,9 +243,9 @@ namespace ns51
         {
             // Converts mouse pixels to points. y is flipped because line positions are measured
             // upward from the bottom.
-            double mouseX = e.X / (method_2() * method_12()) * 72;
+            double mouseX = e.X / (GetScaleFactor() * GetPageZoom()) * 72;
                         
-            double mouseY = (Height - e.Y) / (method_2() * method_12()) * 72;
+            double mouseY = (Height - e.Y) / (GetScaleFactor() * GetPageZoom()) * 72;
 
             int selectedLineIndex = -1; //start with 0
 
@@ -321,7 +325,7 @@ namespace ns51
             base.OnMouseDown(e);
         }
 
-        protected override void OnFocusTransfer(bool value)
+        protected override void OnTabNavigate(bool value)
         {
             // Focus transfer is only acted on when the page view accepts this widget.
             if (!PageView.method_42(FieldWidget))
@@ -400,7 +404,7 @@ namespace ns51
             {
                 string strNew = textBuffer.ToString() + e.KeyChar;
 
-                if (FieldWidget.Font.MeasureString(strNew) > method_10().Width - 2)
+                if (FieldWidget.Font.MeasureString(strNew) > GetSize().Width - 2)
                 {
                     bSet = false;
                 }
@@ -967,7 +971,7 @@ namespace ns51
 
             // Writes the value straight into the field's /V entry on every processed key,
             // including navigation keys.
-            Field.GetCosObject().Dictionary().SetString("/V", GetTextBuffer().ToString());
+            Field.GetCosObject().Dictionary.SetString("/V", GetTextBuffer().ToString());
 
             if (bRepaintText)
             {
@@ -1033,13 +1037,13 @@ namespace ns51
             // copied in one step to avoid flicker.
             Bitmap bitmap = new Bitmap(Width, Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
-            bitmap.SetResolution(graphics.DpiX * (float)method_2(), graphics.DpiY * (float)method_2());
+            bitmap.SetResolution(graphics.DpiX * (float)GetScaleFactor(), graphics.DpiY * (float)GetScaleFactor());
 
             Graphics graphic = Graphics.FromImage(bitmap);
 
             graphic.Clear(base.BackColor);
 
-            if (FieldWidget.method_4().GetString("/Subtype", "") == "/FreeText")
+            if (FieldWidget.GetAnnotationDictionary().GetString("/Subtype", "") == "/FreeText")
             {
                 graphic.DrawRectangle(SystemPens.WindowText, 0, 0, ClientSize.Width - 1, ClientSize.Height - 1);
             }
@@ -1049,7 +1053,7 @@ namespace ns51
             graphic.PageUnit = GraphicsUnit.Point;
             
             //page rotation    
-            PageGeometry.SetGraphicsTransform(0, 0, method_10().Width, method_10().Height, method_7(), graphic);
+            PageGeometry.SetGraphicsTransform(0, 0, GetSize().Width, GetSize().Height, GetEffectiveRotation(), graphic);
 
             Color borderColor = this.BorderColor;
 
@@ -1059,7 +1063,7 @@ namespace ns51
             {
                 Pen pen3 = new Pen(borderColor, (float)borderWidth);
 
-                graphic.DrawRectangle(pen3, (float)borderWidth / 2, (float)borderWidth / 2, method_10().Width - (float)borderWidth, method_10().Height - (float)borderWidth);
+                graphic.DrawRectangle(pen3, (float)borderWidth / 2, (float)borderWidth / 2, GetSize().Width - (float)borderWidth, GetSize().Height - (float)borderWidth);
 
                 pen3.Dispose();
             }
@@ -1087,7 +1091,7 @@ namespace ns51
             
             double y = GetTopInset();
 
-            double x = lineOffsets[0] / (method_2() * method_12()) * 72; //x position of the first line
+            double x = lineOffsets[0] / (GetScaleFactor() * GetPageZoom()) * 72; //x position of the first line
 
             // The transform uses Prepend so that the later per-line translations act in text space
             // after the page-rotation transform that PaintField has already set.
@@ -1120,7 +1124,7 @@ namespace ns51
                     // sized to lines.Count, so the last line never advances.
                     if (rowIndex + 1 < lineOffsets.Length)
                     {
-                        x -= (double)(lineOffsets[rowIndex + 1] / (method_2() * method_12()) * 72); //x position for wrapping
+                        x -= (double)(lineOffsets[rowIndex + 1] / (GetScaleFactor() * GetPageZoom()) * 72); //x position for wrapping
 
                         graphics.TranslateTransform(0, -(float)GetLineHeight(), MatrixOrder.Prepend);
 
@@ -1163,15 +1167,15 @@ namespace ns51
                 // The glyph advance is in font units divided by the font's unit scale. If it is
                 // zero the character is missing from the embedded font, and the fallback width
                 // table below is used when the character code is within its range.
-                charWidth = method_0().method_37().vmethod_3(lineText[i]) / method_0().method_37().method_2();
+                charWidth = GetFontResource().method_37().vmethod_3(lineText[i]) / GetFontResource().method_37().method_2();
 
                 int charCode = lineText[i];
 
                 if (charWidth == 0)//not contains
                 {
-                    if (charCode < method_0().method_5().Length)
+                    if (charCode < GetFontResource().method_5().Length)
                     {
-                        charWidth = method_0().method_5()[charCode] / method_0().method_37().method_2();
+                        charWidth = GetFontResource().method_5()[charCode] / GetFontResource().method_37().method_2();
                     }
                 }
 
@@ -1179,7 +1183,7 @@ namespace ns51
                 {
                     GraphicsPath glyphPath;
 
-                    glyphPath = method_0().method_37().vmethod_4(lineText[i]); //prepare character graphicsPath
+                    glyphPath = GetFontResource().method_37().vmethod_4(lineText[i]); //prepare character graphicsPath
 
                     // Each line is split into at most three paths, leading unselected, selected
                     // and trailing unselected, so the selected run can be drawn over a highlight
@@ -1200,7 +1204,7 @@ namespace ns51
                         // The offset is the running advance of the characters before this one, so
                         // each glyph is placed after the previous one in glyph space before the
                         // whole path is scaled.
-                        AppendGlyph(selectedPath, glyphPath, widthSum / method_0().method_37().vmethod_6());
+                        AppendGlyph(selectedPath, glyphPath, widthSum / GetFontResource().method_37().vmethod_6());
 
                         currentPath = selectedPath;
                     }
@@ -1213,7 +1217,7 @@ namespace ns51
                                 normalPath = new GraphicsPath();
                             }
 
-                            AppendGlyph(normalPath, glyphPath, widthSum / method_0().method_37().vmethod_6());
+                            AppendGlyph(normalPath, glyphPath, widthSum / GetFontResource().method_37().vmethod_6());
 
                             currentPath = normalPath;
                         }
@@ -1229,7 +1233,7 @@ namespace ns51
                                 trailingPath = new GraphicsPath();
                             }
 
-                            AppendGlyph(trailingPath, glyphPath, widthSum / method_0().method_37().vmethod_6());
+                            AppendGlyph(trailingPath, glyphPath, widthSum / GetFontResource().method_37().vmethod_6());
 
                             currentPath = trailingPath;
                         }
@@ -1251,7 +1255,7 @@ namespace ns51
                     }
                     else
                     {
-                        listX.Add(listX[listX.Count - 1] + charWidth / method_0().method_37().vmethod_6());
+                        listX.Add(listX[listX.Count - 1] + charWidth / GetFontResource().method_37().vmethod_6());
                     }
                 }
                 else
@@ -1266,7 +1270,7 @@ namespace ns51
                     // Control characters such as the "\r" kept at line ends get no width. They
                     // reuse the previous edge divided by vmethod_6, because every entry is
                     // multiplied by scale below.
-                    listX.Add(lastX / method_0().method_37().vmethod_6());                    
+                    listX.Add(lastX / GetFontResource().method_37().vmethod_6());                    
 
                     charWidth = 0;
                 }
@@ -1276,7 +1280,7 @@ namespace ns51
 
             // Converts glyph units to points. glyphUnits is 1000 units per em, so at FontSize 12
             // one unit is 0.012 pt times the font's vmethod_6 factor.
-            double scale = FontSize / glyphUnits * method_0().method_37().vmethod_6();
+            double scale = FontSize / glyphUnits * GetFontResource().method_37().vmethod_6();
 
             Matrix matrix0 = new Matrix((float)scale, 0, 0, (float)scale, 0, 0);
 
@@ -1379,7 +1383,7 @@ namespace ns51
 
             if (this.multiline)
             {
-                this.lines = this.method_0().method_40(this.GetTextBuffer().ToString(), this.method_10().Width - 2 - 2 * this.BorderWidth, FontSize);
+                this.lines = this.GetFontResource().method_40(this.GetTextBuffer().ToString(), this.GetSize().Width - 2 - 2 * this.BorderWidth, FontSize);
 
                 if (iCount != this.lines.Count)
                 {
@@ -1406,14 +1410,14 @@ namespace ns51
                 // number. With no border the text is inset 2 pixels, otherwise by 1 plus the
                 // border width. For example, a border width of 1 gives 2 pixels, and at a zoom and
                 // DPI factor of 1 that is (int)(72*2/1+0.5) = 144.
-                this.lineOffsets[i] = (int)(72 * borderOffset / (method_2() * method_12()) + 0.5);
+                this.lineOffsets[i] = (int)(72 * borderOffset / (GetScaleFactor() * GetPageZoom()) + 0.5);
             }
 
             double bottomSpace;
 
-            bottomSpace = (this.method_10().Height - (this.GetTopInset() + this.GetLineHeight()));
+            bottomSpace = (this.GetSize().Height - (this.GetTopInset() + this.GetLineHeight()));
 
-            this.bottomMargin = (int)(bottomSpace * method_2()*method_12() / 72 + 0.5);
+            this.bottomMargin = (int)(bottomSpace * GetScaleFactor()*GetPageZoom() / 72 + 0.5);
         }
 
         private Point GetCaretLinePosition()
@@ -1471,7 +1475,7 @@ namespace ns51
             // linePositions holds baselines in points measured up from the bottom, so the value is
             // flipped against the control height. The caret's top is then one line height above
             // that.
-            int canvasY = Height - (int)(posY * method_2() * method_12() / 72 + 0.5);
+            int canvasY = Height - (int)(posY * GetScaleFactor() * GetPageZoom() / 72 + 0.5);
                                
             canvasY = canvasY - (int)GetLineHeightPixels();
 
@@ -1484,14 +1488,14 @@ namespace ns51
             {
                 // Converts the glyph x position from points to device pixels and adds the pixel
                 // offset of the line, which ScrollToCaret shifts for horizontal scrolling.
-                canvasX = (int)((listX[point.X] + listX[0]) * method_2() * method_12() / 72 + 0.5) + (int)lineOffsets[point.Y];
+                canvasX = (int)((listX[point.X] + listX[0]) * GetScaleFactor() * GetPageZoom() / 72 + 0.5) + (int)lineOffsets[point.Y];
             }
             else
             {
                 canvasX = 0;
             }
 
-            int pageRotation = method_7();
+            int pageRotation = GetEffectiveRotation();
 
             // For rotated pages the caret point is rotated into control coordinates to match the
             // transform applied in PaintField. At 90 and 270 degrees OnGotFocus makes the caret
@@ -1530,7 +1534,7 @@ namespace ns51
 
             bool retVal = false;
 
-            int pageRotation = method_7();
+            int pageRotation = GetEffectiveRotation();
 
             if (pageRotation == 0)
             {
@@ -1655,48 +1659,48 @@ namespace ns51
             return retVal;
         }
 
-        protected override void ApplyFieldAppearance()
+        protected override void OnWidgetAssigned()
         {
             Multiline = (this.FieldWidget.Field as PDFTextBoxField).Multiline;
 
-            method_5((int)FieldWidget.Rotation);
+            SetRotation((int)FieldWidget.Rotation);
 
-            method_6((int)FieldWidget.Page.Rotation);
+            SetPageRotation((int)FieldWidget.Page.Rotation);
 
             // The widget's own rotation decides whether width and height swap for the editor's
             // layout size.
-            if (method_4() == 0 || method_4() == 180 || method_4() == -180)
+            if (GetRotation() == 0 || GetRotation() == 180 || GetRotation() == -180)
             {
-                method_11(new SizeF(FieldWidget.method_8().Width, FieldWidget.method_8().Height));
+                SetSize(new SizeF(FieldWidget.PDFRectangle.Width, FieldWidget.PDFRectangle.Height));
             }
             else
             {
-                method_11(new SizeF(FieldWidget.method_8().Height, FieldWidget.method_8().Width));
+                SetSize(new SizeF(FieldWidget.PDFRectangle.Height, FieldWidget.PDFRectangle.Width));
             }
 
             PDFCosObject pDFCosObject;
 
-            pDFCosObject = FieldWidget.method_10();
+            pDFCosObject = FieldWidget.GetAppearanceStream();
 
             if (pDFCosObject != null)
             {
-                if (pDFCosObject.Dictionary()["/Matrix"] != null)
+                if (pDFCosObject.Dictionary["/Matrix"] != null)
                 {
                     double[] matrixValues;
 
-                    matrixValues = (pDFCosObject.Dictionary()["/Matrix"] as PDFArray).ToDoubleArray();
+                    matrixValues = (pDFCosObject.Dictionary["/Matrix"] as PDFArray).ToDoubleArray();
 
                     // A /Matrix entry in the appearance stream is read as six numbers and applied
                     // as a GDI+ Matrix.
-                    method_9(new Matrix((float)matrixValues[0], (float)matrixValues[1], (float)matrixValues[2], (float)matrixValues[3], (float)matrixValues[4], (float)matrixValues[5]));
+                    SetMatrix(new Matrix((float)matrixValues[0], (float)matrixValues[1], (float)matrixValues[2], (float)matrixValues[3], (float)matrixValues[4], (float)matrixValues[5]));
                 }
             }
             else
             {
-                pDFCosObject = AnnotationAppearanceBuilder.CreateAnnotationAppearance(FieldWidget.method_4(), null, null);
+                pDFCosObject = AnnotationAppearanceBuilder.CreateAnnotationAppearance(FieldWidget.GetAnnotationDictionary(), null, null);
             }
 
-            method_1(this.method_14(FieldWidget.method_5()));
+            SetFontResource(this.CreateFontResource(FieldWidget.GetAnnotationCosObject()));
 
             base.BackColor = Color.White;
 
@@ -1704,7 +1708,7 @@ namespace ns51
 
             PDFArray pDFArray;
 
-            pDFArray = FieldWidget.method_4()["/C"] as PDFArray;
+            pDFArray = FieldWidget.GetAnnotationDictionary()["/C"] as PDFArray;
 
             if (pDFArray != null && pDFArray.Count() > 0)
             {
@@ -1739,7 +1743,7 @@ namespace ns51
 
             PDFDictionary characteristicsDict;
 
-            characteristicsDict = FieldWidget.method_4().GetDictionary("/MK", null);
+            characteristicsDict = FieldWidget.GetAnnotationDictionary().GetDictionary("/MK", null);
 
             if (characteristicsDict != null)
             {
@@ -1817,7 +1821,7 @@ namespace ns51
 
             PDFDictionary pDFDict;
 
-            pDFDict = FieldWidget.method_4().GetDictionary("/BS", null);
+            pDFDict = FieldWidget.GetAnnotationDictionary().GetDictionary("/BS", null);
 
             if (pDFDict != null)
             {
@@ -1826,13 +1830,13 @@ namespace ns51
 
             String strDA;
 
-            strDA = FieldWidget.method_4().GetString("/DA", "");
+            strDA = FieldWidget.GetAnnotationDictionary().GetString("/DA", "");
 
             if (strDA.Length == 0)
             {
                 PDFDictionary parentDictionary;
 
-                parentDictionary = FieldWidget.method_4().GetDictionary("/Parent",null);
+                parentDictionary = FieldWidget.GetAnnotationDictionary().GetDictionary("/Parent",null);
 
                 // When the widget has no /DA of its own, the nearest /DA found up the /Parent
                 // chain is used.
@@ -1852,7 +1856,7 @@ namespace ns51
        
             // The font size defaults to 12 when /DA has no Tf operator, and to 10 when Tf gives a
             // size of 0.
-            this.method_8(12);
+            this.SetFontSize(12);
 
             if (strDA.Length > 0)
             {
@@ -1864,11 +1868,11 @@ namespace ns51
                     {
                         // Operands come just before their operator, so the size is the token
                         // before "Tf". A "Tf" appearing as the first token would index -1.
-                        this.method_8(double.Parse(strArrays[i - 1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture));
+                        this.SetFontSize(double.Parse(strArrays[i - 1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture));
 
                         if (this.FontSize == 0)
                         {
-                            method_8(10);
+                            SetFontSize(10);
                         }                        
                     }
 
@@ -1902,7 +1906,7 @@ namespace ns51
                         base.ForeColor = rgbColor.ToGdiColor();
 
                         // FreeText annotations draw their border in the text colour.
-                        if (FieldWidget.method_4().GetString("/Subtype", "") == "/FreeText")
+                        if (FieldWidget.GetAnnotationDictionary().GetString("/Subtype", "") == "/FreeText")
                         {
                             BorderColor = base.ForeColor;
                         }

@@ -1,4 +1,8 @@
 using System;
+using PdfColor = ColorCore.ColorSpace;
+using ColorModels;
+using PdfGrayColors;
+using App.Primitives;
 using System.Collections.Generic;
 using System.Text;
 using GARSALIX.Components.EvmeLix.Forms;
@@ -83,7 +87,7 @@ namespace ns51
       {
         // Tab moves to another field instead of being typed; marking it an input key keeps the
         // form from taking it for its own focus change.
-        this.HandleTab(e.Shift);
+        this.OnTabNavigate(e.Shift);
         e.IsInputKey = true;
       }
     }
@@ -92,33 +96,33 @@ namespace ns51
     /// Reads the widget dictionary in a fixed order: later sources override earlier ones, so /MK
     /// /BG wins over /C for the background.
     /// </summary>
-    protected override void ApplyFieldSettings()
+    protected override void OnWidgetAssigned()
     {
       this.textBox.Multiline = (this.FieldWidget.Field as PDFTextBoxField).Multiline;
-      this.method_5((int)this.FieldWidget.Rotation);
-      this.method_6((int)this.FieldWidget.Page.Rotation);
+      this.SetRotation((int)this.FieldWidget.Rotation);
+      this.SetPageRotation((int)this.FieldWidget.Page.Rotation);
       // At 90 or 270 degrees the editor lies sideways, so width and height of the widget rectangle
       // are swapped.
-      if (this.method_4() != 0 && this.method_4() != 180 && this.method_4() != -180)
-        this.method_11(new System.Drawing.SizeF(this.FieldWidget.method_8().Height, this.FieldWidget.method_8().Width));
+      if (this.GetRotation() != 0 && this.GetRotation() != 180 && this.GetRotation() != -180)
+        this.SetSize(new System.Drawing.SizeF(this.FieldWidget.PDFRectangle.Height, this.FieldWidget.PDFRectangle.Width));
       else
-        this.method_11(new System.Drawing.SizeF(this.FieldWidget.method_8().Width, this.FieldWidget.method_8().Height));
-      GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject appearance = this.FieldWidget.method_10();
+        this.SetSize(new System.Drawing.SizeF(this.FieldWidget.PDFRectangle.Width, this.FieldWidget.PDFRectangle.Height));
+      GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject appearance = this.FieldWidget.GetAppearanceStream();
       if (appearance != null)
       {
-        if (appearance.Dictionary()["/Matrix"] != null)
+        if (appearance.Dictionary["/Matrix"] != null)
         {
-          double[] array = (appearance.Dictionary()["/Matrix"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray).ToDoubleArray();
-          this.method_9(new System.Drawing.Drawing2D.Matrix((float)array[0], (float)array[1], (float)array[2], (float)array[3], (float)array[4], (float)array[5]));
+          double[] array = (appearance.Dictionary["/Matrix"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray).ToDoubleArray();
+          this.SetMatrix(new System.Drawing.Drawing2D.Matrix((float)array[0], (float)array[1], (float)array[2], (float)array[3], (float)array[4], (float)array[5]));
         }
       }
       else
-        appearance = AnnotationAppearanceBuilder.CreateAnnotationAppearance(this.FieldWidget.method_4(), null, null);
-      this.method_1(this.method_14(this.FieldWidget.method_5()));
+        appearance = AnnotationAppearanceBuilder.CreateAnnotationAppearance(this.FieldWidget.GetAnnotationDictionary(), null, null);
+      this.SetFontResource(this.CreateFontResource(this.FieldWidget.GetAnnotationCosObject()));
       this.BackColor = System.Drawing.Color.White;
       this.BorderColor = System.Drawing.Color.Empty;
       PdfColor color= null;
-      GARSALIX.Components.PDFEngine.PDFObjects.PDFArray colorArray = this.FieldWidget.method_4()["/C"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
+      GARSALIX.Components.PDFEngine.PDFObjects.PDFArray colorArray = this.FieldWidget.GetAnnotationDictionary()["/C"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
       // Colour arrays of 1, 3 or 4 numbers map to gray, RGB and CMYK; any other non-zero length
       // leaves the colour null and ToGdiColor then throws.
       if (colorArray != null && colorArray.Count() > 0)
@@ -132,7 +136,7 @@ namespace ns51
            color = new CmykColor(param[0], param[1], param[2], param[3]);
         this.BackColor = color.ToGdiColor();
       }
-      GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary appearanceCharacteristics = this.FieldWidget.method_4().GetDictionary("/MK", null);
+      GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary appearanceCharacteristics = this.FieldWidget.GetAnnotationDictionary().GetDictionary("/MK", null);
       if (appearanceCharacteristics != null)
       {
         colorArray = appearanceCharacteristics["/BG"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
@@ -167,14 +171,14 @@ namespace ns51
       // Border width defaults to 1 and is reset to 0 at the end when no /BC border colour was
       // found.
       base.BorderWidth = 1.0;
-      GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary borderStyle = this.FieldWidget.method_4().GetDictionary("/BS", null);
+      GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary borderStyle = this.FieldWidget.GetAnnotationDictionary().GetDictionary("/BS", null);
       if (borderStyle != null)
         base.BorderWidth = borderStyle.GetFloat("/W", 1.0);
-      string defaultAppearance = this.FieldWidget.method_4().GetString("/DA", ""); 
+      string defaultAppearance = this.FieldWidget.GetAnnotationDictionary().GetString("/DA", ""); 
       if (defaultAppearance.Length == 0)
       {
         // An empty /DA is inherited from the nearest ancestor field that has one.
-        for (GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary parent = this.FieldWidget.method_4().GetDictionary("/Parent", null); parent != null; parent = parent.GetDictionary("/Parent", null))
+        for (GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary parent = this.FieldWidget.GetAnnotationDictionary().GetDictionary("/Parent", null); parent != null; parent = parent.GetDictionary("/Parent", null))
         {
           defaultAppearance = parent.GetString("/DA", "");
           if (defaultAppearance.Length > 0)
@@ -184,7 +188,7 @@ namespace ns51
 
       // 12 is the font size when /DA has no Tf operator; an explicit size of 0 means auto size and
       // becomes 10.
-      this.method_8(12.0);
+      this.SetFontSize(12.0);
       if (defaultAppearance.Length > 0)
       {
         // /DA is a small content stream: each operator follows its operands, so "/Helv 9 Tf 0 0 1
@@ -196,9 +200,9 @@ namespace ns51
           // tokens throws on the negative index or on double.Parse.
           if (strArray[index] == "Tf")
           {
-            this.method_8(double.Parse(strArray[index - 1], System.Globalization.NumberStyles.Float, CultureInfo.InvariantCulture));
+            this.SetFontSize(double.Parse(strArray[index - 1], System.Globalization.NumberStyles.Float, CultureInfo.InvariantCulture));
             if (this.FontSize == 0.0)
-              this.method_8(10.0);
+              this.SetFontSize(10.0);
           }
           if (strArray[index] == "g")
           {
@@ -214,7 +218,7 @@ namespace ns51
             RgbColor rgbColor = new RgbColor(param1, param2, param3);
             base.ForeColor = rgbColor.ToGdiColor();
             // Free text annotations draw their border in the text colour.
-            if(this.FieldWidget.method_4().GetString("/Subtype", "") == "/FreeText")
+            if(this.FieldWidget.GetAnnotationDictionary().GetString("/Subtype", "") == "/FreeText")
               this.BorderColor = this.ForeColor;
           }
           if (strArray[index] == "k")
@@ -274,7 +278,7 @@ namespace ns51
         editComplete(this, new AnnotationEditorEventArgs( false, false, new Point(0,0)));
     }
 
-    protected override void HandleTab(bool shift)
+    protected override void OnTabNavigate(bool shift)
     {
       // Only when the page view accepts the tab move for this widget is completion signalled with
       // the tab flag and Shift direction.

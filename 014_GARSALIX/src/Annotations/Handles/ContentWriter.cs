@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using PdfUtilities;
 using System.IO;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 using GARSALIX.Components.EvmeLix;

@@ -1,6 +1,7 @@
 namespace Annotations.Handles {
 
     using GARSALIX.Components.EvmeLix.Annotations;
+    using GARSALIX.Components.EvmeLix.Graphics;
     using GARSALIX.Components.EvmeLix;
     using System.Drawing;
     using System.Windows.Forms;
@@ -73,28 +74,28 @@ namespace Annotations.Handles {
                 case AnnotationEditOperation.Translate:
                     cursor = Cursors.SizeAll;
                     break;
-                case AnnotationEditOperation.const_2:
+                case AnnotationEditOperation.ResizeLeft:
                     cursor = Cursors.SizeWE;
                     break;
-                case AnnotationEditOperation.const_3:
+                case AnnotationEditOperation.ResizeTopLeft:
                     cursor = Cursors.SizeNWSE;
                     break;
-                case AnnotationEditOperation.const_4:
+                case AnnotationEditOperation.ResizeTop:
                     cursor = Cursors.SizeNS;
                     break;
-                case AnnotationEditOperation.const_5:
+                case AnnotationEditOperation.ResizeTopRight:
                     cursor = Cursors.SizeNESW;
                     break;
-                case AnnotationEditOperation.const_6:
+                case AnnotationEditOperation.ResizeRight:
                     cursor = Cursors.SizeWE;
                     break;
-                case AnnotationEditOperation.const_7:
+                case AnnotationEditOperation.ResizeBottomRight:
                     cursor = Cursors.SizeNWSE;
                     break;
-                case AnnotationEditOperation.const_8:
+                case AnnotationEditOperation.ResizeBottom:
                     cursor = Cursors.SizeNS;
                     break;
-                case AnnotationEditOperation.const_9:
+                case AnnotationEditOperation.ResizeBottomLeft:
                     cursor = Cursors.SizeNESW;
                     break;
                 case AnnotationEditOperation.const_10:
@@ -108,14 +109,14 @@ namespace Annotations.Handles {
         }
 
         /// <summary>
-        /// Returns const_0 when the point misses the annotation, Translate inside its area, or a
+        /// Returns None when the point misses the annotation, Translate inside its area, or a
         /// resize operation when it lands on a handle.
         /// </summary>
         internal static AnnotationEditOperation HitTestHandle(PDFPoint point, PDFAnnotation annotation, PDFPageRotation rotation) {
-            annotation.vmethod_1();
-            bool resizable = annotation.method_0();
-            AnnotationEditOperation operation = AnnotationEditOperation.const_0;
-            if (annotation.vmethod_4(point.X, point.Y)) {
+            annotation.GetIconBounds();
+            bool resizable = annotation.isResizable;
+            AnnotationEditOperation operation = AnnotationEditOperation.None;
+            if (annotation.HitTest(point.X, point.Y)) {
                 operation = AnnotationEditOperation.Translate;
                 if (resizable) {
                     PDFRectangle[] handles = GetHandleRectangles(annotation, 0);
@@ -149,9 +150,9 @@ namespace Annotations.Handles {
                     } else if ((handles[1].Contains(point.X, point.Y) ? true : false)) {
                         // Endpoints keep fixed operations whatever the rotation, because they
                         // follow the line's own coordinates rather than a box edge.
-                        operation = AnnotationEditOperation.const_3;
+                        operation = AnnotationEditOperation.ResizeTopLeft;
                     } else if (handles[5].Contains(point.X, point.Y)) {
-                        operation = AnnotationEditOperation.const_7;
+                        operation = AnnotationEditOperation.ResizeBottomRight;
                     }
                 }
             }
@@ -171,26 +172,26 @@ namespace Annotations.Handles {
             double endX;
             double endY;
             if ((annotation.Type == PDFAnnotationType.Measure ? false : annotation.Type != PDFAnnotationType.Line)) {
-                PDFRectangle bounds = annotation.vmethod_1();
+                PDFRectangle bounds = annotation.GetIconBounds();
                 double left = bounds.LLX;
                 double bottom = bounds.LLY;
                 double width = bounds.Width;
                 double height = bounds.Height;
                 double right = left + width;
                 double top = bottom + height;
-                handles[0] = new GARSALIX.Components.EvmeLix.PDFRectangle(left, bottom + (height / 2) - (HandleSize / 2), left + HandleSize, bottom + (height / 2) + (HandleSize / 2));
-                handles[1] = new GARSALIX.Components.EvmeLix.PDFRectangle(left, top - HandleSize, left + HandleSize, top);
-                handles[2] = new GARSALIX.Components.EvmeLix.PDFRectangle(left + (width / 2) - (HandleSize / 2), top - HandleSize, left + (width / 2) + (HandleSize / 2), top);
-                handles[3] = new GARSALIX.Components.EvmeLix.PDFRectangle(right - HandleSize, top - HandleSize, right, top);
-                handles[4] = new GARSALIX.Components.EvmeLix.PDFRectangle(right - HandleSize, bottom + (height / 2) - (HandleSize / 2), right, bottom + (height / 2) + (HandleSize / 2));
-                handles[5] = new GARSALIX.Components.EvmeLix.PDFRectangle(right - HandleSize, bottom, right, bottom + HandleSize);
-                handles[6] = new GARSALIX.Components.EvmeLix.PDFRectangle(left + (width / 2) - (HandleSize / 2), bottom, left + (width / 2) + (HandleSize / 2), bottom + HandleSize);
-                handles[7] = new GARSALIX.Components.EvmeLix.PDFRectangle(left, bottom, left + HandleSize, bottom + HandleSize);
+                handles[0] = new PDFRectangle(left, bottom + (height / 2) - (HandleSize / 2), left + HandleSize, bottom + (height / 2) + (HandleSize / 2));
+                handles[1] = new PDFRectangle(left, top - HandleSize, left + HandleSize, top);
+                handles[2] = new PDFRectangle(left + (width / 2) - (HandleSize / 2), top - HandleSize, left + (width / 2) + (HandleSize / 2), top);
+                handles[3] = new PDFRectangle(right - HandleSize, top - HandleSize, right, top);
+                handles[4] = new PDFRectangle(right - HandleSize, bottom + (height / 2) - (HandleSize / 2), right, bottom + (height / 2) + (HandleSize / 2));
+                handles[5] = new PDFRectangle(right - HandleSize, bottom, right, bottom + HandleSize);
+                handles[6] = new PDFRectangle(left + (width / 2) - (HandleSize / 2), bottom, left + (width / 2) + (HandleSize / 2), bottom + HandleSize);
+                handles[7] = new PDFRectangle(left, bottom, left + HandleSize, bottom + HandleSize);
             } else {
                 double[] coordinates = null;
                 // A Line or Measure annotation takes its endpoints from the /L array, which holds
                 // x1, y1, x2, y2.
-                item = annotation.method_4()["/L"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
+                item = annotation.GetAnnotationDictionary()["/L"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
                 if (item != null) {
                     coordinates = item.ToRawDoubleArray();
                 }
@@ -200,14 +201,14 @@ namespace Annotations.Handles {
                 endY = coordinates[3];
                 // Unused slots are empty rectangles, so the array keeps eight entries and indexes
                 // 1 and 5 stay aligned with the boxed layout.
-                handles[0] = new GARSALIX.Components.EvmeLix.PDFRectangle(0, 0, 0, 0);
-                handles[1] = new GARSALIX.Components.EvmeLix.PDFRectangle(startX - 3, startY - 3, startX + 3, startY + 3);
-                handles[2] = new GARSALIX.Components.EvmeLix.PDFRectangle(0, 0, 0, 0);
-                handles[3] = new GARSALIX.Components.EvmeLix.PDFRectangle(0, 0, 0, 0);
-                handles[4] = new GARSALIX.Components.EvmeLix.PDFRectangle(0, 0, 0, 0);
-                handles[5] = new GARSALIX.Components.EvmeLix.PDFRectangle(endX - 3, endY - 3, endX + 3, endY + 3);
-                handles[6] = new GARSALIX.Components.EvmeLix.PDFRectangle(0, 0, 0, 0);
-                handles[7] = new GARSALIX.Components.EvmeLix.PDFRectangle(0, 0, 0, 0);
+                handles[0] = new PDFRectangle(0, 0, 0, 0);
+                handles[1] = new PDFRectangle(startX - 3, startY - 3, startX + 3, startY + 3);
+                handles[2] = new PDFRectangle(0, 0, 0, 0);
+                handles[3] = new PDFRectangle(0, 0, 0, 0);
+                handles[4] = new PDFRectangle(0, 0, 0, 0);
+                handles[5] = new PDFRectangle(endX - 3, endY - 3, endX + 3, endY + 3);
+                handles[6] = new PDFRectangle(0, 0, 0, 0);
+                handles[7] = new PDFRectangle(0, 0, 0, 0);
             }
             return handles;
         }

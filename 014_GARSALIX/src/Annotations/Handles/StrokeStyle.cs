@@ -1,4 +1,5 @@
 using System;
+using PdfUtilities;
 using System.IO;
 using GARSALIX.Components.EvmeLix;
 using GARSALIX.Components.EvmeLix.Graphics;

@@ -1,6 +1,7 @@
 namespace App.Pdf
 {
 	using GARSALIX.Components.PDFEngine;
+	using App.Pdf.PageMerging;
 	using GARSALIX.Components.PDFEngine.PDFObjects;
 	using GARSALIX.Components.EvmeLix;
 	using PdfUtilities;
@@ -16,7 +17,7 @@ namespace App.Pdf
 		internal static PDFDestination FindDestination(PDFDocument document, string name)
 		{
 			PDFPageDestination destination = null;
-			PDFArray array = FindDestinationArray(document.method_1().method_3(), name);
+			PDFArray array = FindDestinationArray(document.GetPdfFile().method_3(), name);
 			if (array != null)
 			{
 				destination = new PDFPageDestination(array);
@@ -26,7 +27,7 @@ namespace App.Pdf
 				PDFCosObject item = array[0] as PDFCosObject;
 				if (item != null)
 				{
-					int index = document.method_1().Pages.IndexOf(item);
+					int index = document.GetPdfFile().Pages.IndexOf(item);
 					// IndexOf gives -1 when the object is not in the page list; the PageCount
 					// check keeps the index inside document.Pages.
 					if ((index != -1) && (index < document.PageCount))
@@ -43,7 +44,7 @@ namespace App.Pdf
 			PDFArray array;
 			// A /Names dictionary in the catalog takes precedence: when it exists the flat /Dests
 			// table is never consulted, even if /Names has no /Dests tree.
-			PDFDictionary dictionary = catalog.Dictionary().GetDictionary("/Names", null);
+			PDFDictionary dictionary = catalog.Dictionary.GetDictionary("/Names", null);
 			if (dictionary != null)
 			{
 				PDFDictionary destsDictionary = dictionary.GetDictionary("/Dests", null);
@@ -58,12 +59,12 @@ namespace App.Pdf
 			}
 			else
 			{
-				PDFDictionary oldDestsDictionary = catalog.Dictionary().GetDictionary("/Dests", null);
+				PDFDictionary oldDestsDictionary = catalog.Dictionary.GetDictionary("/Dests", null);
 				if (oldDestsDictionary != null)
 				{
 					// Keys in the flat table are names with a leading slash, so the lookup name is
-					// passed through StreamDecoder.smethod_4 and prefixed with "/" to match.
-					array = oldDestsDictionary["/" + StreamDecoder.smethod_4(name)] as PDFArray;
+					// passed through FilterHelpers.EscapeName and prefixed with "/" to match.
+					array = oldDestsDictionary["/" + FilterHelpers.EscapeName(name)] as PDFArray;
 				}
 				else
 				{
@@ -120,7 +121,7 @@ namespace App.Pdf
 						PDFCosObject cosObject = names[num + 1] as PDFCosObject;
 						if (cosObject != null)
 						{
-							dictionary = cosObject.Dictionary();
+							dictionary = cosObject.Dictionary;
 						}
 					}
 					if (dictionary != null)
@@ -144,7 +145,7 @@ namespace App.Pdf
 					PDFCosObject kid = kids[i] as PDFCosObject;
 					if (kid != null)
 					{
-						array = FindDestinationInTree(kid.Dictionary(), name, path);
+						array = FindDestinationInTree(kid.Dictionary, name, path);
 						if (array != null)
 						{
 							break;
@@ -161,7 +162,7 @@ namespace App.Pdf
 
 		internal static void ListDestinationNames(PDFCosObject catalog, List<string> destinationNames)
 		{
-			PDFDictionary dictionary = catalog.Dictionary().GetDictionary("/Names", null);
+			PDFDictionary dictionary = catalog.Dictionary.GetDictionary("/Names", null);
 			if (dictionary != null)
 			{
 				PDFDictionary destsDictionary = dictionary.GetDictionary("/Dests", null);
@@ -172,14 +173,14 @@ namespace App.Pdf
 			}
 			else
 			{
-				PDFDictionary oldDestsDictionary = catalog.Dictionary().GetDictionary("/Dests", null);
+				PDFDictionary oldDestsDictionary = catalog.Dictionary.GetDictionary("/Dests", null);
 				if (oldDestsDictionary != null)
 				{
 					foreach (string str in oldDestsDictionary.Keys())
 					{
 						// Substring(1) drops the leading slash of each key before
-						// StreamDecoder.smethod_5 turns it back into a display name.
-						string item = StreamDecoder.smethod_5(str.Substring(1));
+						// FilterHelpers.UnescapeName turns it back into a display name.
+						string item = FilterHelpers.UnescapeName(str.Substring(1));
 						destinationNames.Add(item);
 					}
 				}
@@ -220,7 +221,7 @@ namespace App.Pdf
 					PDFCosObject kid = kids[j] as PDFCosObject;
 					if (kid != null)
 					{
-						CollectNamesFromTree(kid.Dictionary(), destinationNames, path);
+						CollectNamesFromTree(kid.Dictionary, destinationNames, path);
 					}
 				}
 			}
@@ -229,7 +230,7 @@ namespace App.Pdf
 
 		internal static void LoadNamedDestinations(PDFCosObject catalog, PDFNamedDestinationCollection namedDestinations)
 		{
-			PDFDictionary dictionary = catalog.Dictionary().GetDictionary("/Names", null);
+			PDFDictionary dictionary = catalog.Dictionary.GetDictionary("/Names", null);
 			if (dictionary != null)
 			{
 				PDFDictionary destsDictionary = dictionary.GetDictionary("/Dests", null);
@@ -240,7 +241,7 @@ namespace App.Pdf
 			}
 			else
 			{
-				PDFDictionary oldDestsDictionary = catalog.Dictionary().GetDictionary("/Dests", null);
+				PDFDictionary oldDestsDictionary = catalog.Dictionary.GetDictionary("/Dests", null);
 				if (oldDestsDictionary != null)
 				{
 					foreach (string str in oldDestsDictionary.Keys())
@@ -297,7 +298,7 @@ namespace App.Pdf
 						PDFCosObject cosObject = names[num + 1] as PDFCosObject;
 						if (cosObject != null)
 						{
-							dictionary = cosObject.Dictionary();
+							dictionary = cosObject.Dictionary;
 						}
 					}
 					if (dictionary != null)
@@ -335,7 +336,7 @@ namespace App.Pdf
 					PDFCosObject kid = kids[i] as PDFCosObject;
 					if (kid != null)
 					{
-						CollectNamedDestinationsFromTree(kid.Dictionary(), namedDestinations, path);
+						CollectNamedDestinationsFromTree(kid.Dictionary, namedDestinations, path);
 					}
 				}
 			}
@@ -344,7 +345,7 @@ namespace App.Pdf
 
 		internal static void LoadEmbeddedFiles(PDFCosObject catalog, PDFFileAttachmentCollection fileAttachments)
 		{
-			PDFDictionary dictionary = catalog.Dictionary().GetDictionary("/Names", null);
+			PDFDictionary dictionary = catalog.Dictionary.GetDictionary("/Names", null);
 			if (dictionary != null)
 			{
 				PDFDictionary embeddedFilesDictionary = dictionary.GetDictionary("/EmbeddedFiles", null);
@@ -395,7 +396,7 @@ namespace App.Pdf
 					PDFCosObject kid = kids[j] as PDFCosObject;
 					if (kid != null)
 					{
-						CollectEmbeddedFilesFromTree(kid.Dictionary(), fileAttachments, path);
+						CollectEmbeddedFilesFromTree(kid.Dictionary, fileAttachments, path);
 					}
 				}
 			}

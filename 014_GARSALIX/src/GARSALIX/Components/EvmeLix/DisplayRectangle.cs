@@ -149,5 +149,10 @@ namespace GARSALIX.Components.EvmeLix
 			return (string.Format(CultureInfo.InvariantCulture, "[L:{0:0.######} T:{1:0.######} W:{2:0.######} H:{3:0.######}]", 
 				_left, _top, _width, _height));
 		}
+
+		internal RectangleF ToRectangleF()
+		{
+			return new RectangleF((float)_left, (float)_top, (float)_width, (float)_height);
+		}
 	}
 }

@@ -182,7 +182,7 @@ namespace GARSALIX.Components.EvmeLix
                             return;
                         }
                         engineDocument.GetPdfFile().SetInfo(null);
-                        engineDocument.GetPdfFile().GetCatalog().Dictionary().Remove("/Metadata");
+                        engineDocument.GetPdfFile().GetCatalog().Dictionary.Remove("/Metadata");
                     }
                 }
             }
@@ -209,10 +209,10 @@ namespace GARSALIX.Components.EvmeLix
                     {
                         if (viewerPreferences != null)
                         {
-                            engineDocument.GetPdfFile().GetCatalog().Dictionary().SetDictionary("/ViewerPreferences", viewerPreferences.method_0());
+                            engineDocument.GetPdfFile().GetCatalog().Dictionary.SetDictionary("/ViewerPreferences", viewerPreferences.method_0());
                             return;
                         }
-                        engineDocument.GetPdfFile().GetCatalog().Dictionary().Remove("/ViewerPreferences");
+                        engineDocument.GetPdfFile().GetCatalog().Dictionary.Remove("/ViewerPreferences");
                     }
                 }
             }
@@ -257,7 +257,7 @@ namespace GARSALIX.Components.EvmeLix
                 {
                     if (engineDocument != null)
                     {
-                        string name = engineDocument.GetPdfFile().GetCatalog().Dictionary().GetString("/PageMode", "/UseNone").Substring(1);
+                        string name = engineDocument.GetPdfFile().GetCatalog().Dictionary.GetString("/PageMode", "/UseNone").Substring(1);
                         pageMode = (PDFPageMode) Enum.Parse(typeof(PDFPageMode), name, true);
                     }
                 }
@@ -270,7 +270,7 @@ namespace GARSALIX.Components.EvmeLix
             {
                 if (PageMode != value && engineDocument != null)
                 {
-                    engineDocument.GetPdfFile().GetCatalog().Dictionary().SetName("/PageMode", "/" + value.ToString());
+                    engineDocument.GetPdfFile().GetCatalog().Dictionary.SetName("/PageMode", "/" + value.ToString());
                 }
             }
         }
@@ -285,7 +285,7 @@ namespace GARSALIX.Components.EvmeLix
                 {
                     if (engineDocument != null)
                     {
-                        string name = engineDocument.GetPdfFile().GetCatalog().Dictionary().GetString("/PageLayout", "/SinglePage").Substring(1);
+                        string name = engineDocument.GetPdfFile().GetCatalog().Dictionary.GetString("/PageLayout", "/SinglePage").Substring(1);
                         pageLayout = (PDFPageLayout) Enum.Parse(typeof(PDFPageLayout), name, true);
                     }
                 }
@@ -298,7 +298,7 @@ namespace GARSALIX.Components.EvmeLix
             {
                 if (PageLayout != value && engineDocument != null)
                 {
-                    engineDocument.GetPdfFile().GetCatalog().Dictionary().SetName("/PageLayout", "/" + value.ToString());
+                    engineDocument.GetPdfFile().GetCatalog().Dictionary.SetName("/PageLayout", "/" + value.ToString());
                 }
             }
         }
@@ -444,24 +444,24 @@ namespace GARSALIX.Components.EvmeLix
 
         private void LoadDocumentContent()
         {
-            GetPdfFile().GetCatalog().Dictionary().Remove("/Perms");
+            GetPdfFile().GetCatalog().Dictionary.Remove("/Perms");
 
             if (engineDocument.GetPdfFile().GetInfo() != null)
             {
                 documentInformation = new PDFDocumentInformation(engineDocument.GetPdfFile().GetInfo());
             }
 
-            engineDocument.GetPdfFile().GetCatalog().Dictionary()["/OpenAction"] = null;
+            engineDocument.GetPdfFile().GetCatalog().Dictionary["/OpenAction"] = null;
 
-            var pdfdictionary = engineDocument.GetPdfFile().GetCatalog().Dictionary().GetDictionary("/ViewerPreferences", null);
+            var pdfdictionary = engineDocument.GetPdfFile().GetCatalog().Dictionary.GetDictionary("/ViewerPreferences", null);
             if (pdfdictionary != null)
             {
                 viewerPreferences = new PDFViewerPreferences(pdfdictionary);
             }
 
-            if (engineDocument.GetPdfFile().GetCatalog().Dictionary()["/Metadata"] as PDFCosObject != null)
+            if (engineDocument.GetPdfFile().GetCatalog().Dictionary["/Metadata"] as PDFCosObject != null)
             {
-                metadata = new PDFXMPMetadata(engineDocument.GetPdfFile().GetCatalog().Dictionary()["/Metadata"] as PDFCosObject);
+                metadata = new PDFXMPMetadata(engineDocument.GetPdfFile().GetCatalog().Dictionary["/Metadata"] as PDFCosObject);
             }
             else
             {
@@ -484,7 +484,7 @@ namespace GARSALIX.Components.EvmeLix
             {
                 bookmarkViews[i].method_0(true);
             }
-            var pdfdictionary = GetPdfFile().GetCatalog().Dictionary().GetDictionary("/Outlines", null);
+            var pdfdictionary = GetPdfFile().GetCatalog().Dictionary.GetDictionary("/Outlines", null);
             if (pdfdictionary != null)
             {
                 var pdfcosObject = pdfdictionary["/First"] as PDFCosObject;
@@ -501,9 +501,9 @@ namespace GARSALIX.Components.EvmeLix
         {
             while (outlineItem != null)
             {
-                var next = outlineItem.Dictionary()["/Next"] as PDFCosObject;
+                var next = outlineItem.Dictionary["/Next"] as PDFCosObject;
 
-                var prev = outlineItem.Dictionary()["/Prev"] as PDFCosObject;
+                var prev = outlineItem.Dictionary["/Prev"] as PDFCosObject;
 
                 var isInfiniteLoop = false;
                 Dictionary<PDFCosObject, Byte> visitedObjects = new Dictionary<PDFCosObject, Byte>();
@@ -520,7 +520,7 @@ namespace GARSALIX.Components.EvmeLix
                     }
 
                     visitedObjects[prev] = 1;
-                    prev = prev.Dictionary()["/Prev"] as PDFCosObject;
+                    prev = prev.Dictionary["/Prev"] as PDFCosObject;
                 }
 
                 if (isInfiniteLoop)
@@ -549,10 +549,10 @@ namespace GARSALIX.Components.EvmeLix
                     }
                 }
 
-                var first = outlineItem.Dictionary()["/First"] as PDFCosObject;
+                var first = outlineItem.Dictionary["/First"] as PDFCosObject;
                 if ((first != null) && (first.ObjectNumber() != outlineItem.ObjectNumber()))
                 {
-                    LoadBookmarks(outlineItem.Dictionary()["/First"] as PDFCosObject, pdfbookmark.Bookmarks);
+                    LoadBookmarks(outlineItem.Dictionary["/First"] as PDFCosObject, pdfbookmark.Bookmarks);
                 }
 
                 outlineItem = next;
@@ -590,7 +590,7 @@ namespace GARSALIX.Components.EvmeLix
                     attachmentCollection[i].Load();
                 }
             }
-            var dictionary = catalog.Dictionary().GetDictionary("/Names", null);
+            var dictionary = catalog.Dictionary.GetDictionary("/Names", null);
             if (attachmentCollection.Count == 0)
             {
                 if (dictionary != null)
@@ -602,7 +602,7 @@ namespace GARSALIX.Components.EvmeLix
             if (dictionary == null)
             {
                 dictionary = new PDFDictionary();
-                catalog.Dictionary().SetDictionary("/Names", dictionary);
+                catalog.Dictionary.SetDictionary("/Names", dictionary);
             }
             var pdfdictionary = dictionary.GetDictionary("/EmbeddedFiles", null);
             if (pdfdictionary == null)
@@ -638,14 +638,14 @@ namespace GARSALIX.Components.EvmeLix
             if (bookmarkCollection.Count > 0)
             {
                 var obj3 = new PDFCosObject();
-                obj3.Dictionary()["/First"] = bookmarkCollection[0].GetCosObject();
-                obj3.Dictionary()["/Last"] = bookmarkCollection[bookmarkCollection.Count - 1].GetCosObject();
-                obj3.Dictionary().SetInt("/Count", bookmarkCollection.Count);
-                catalog.Dictionary()["/Outlines"] = obj3;
+                obj3.Dictionary["/First"] = bookmarkCollection[0].GetCosObject();
+                obj3.Dictionary["/Last"] = bookmarkCollection[bookmarkCollection.Count - 1].GetCosObject();
+                obj3.Dictionary.SetInt("/Count", bookmarkCollection.Count);
+                catalog.Dictionary["/Outlines"] = obj3;
             }
             else
             {
-                catalog.Dictionary().Remove("/Outlines");
+                catalog.Dictionary.Remove("/Outlines");
             }
         }
 
@@ -682,12 +682,12 @@ namespace GARSALIX.Components.EvmeLix
                         {
                             break;
                         }
-                        var f = b.Dictionary().GetArray("/MediaBox", null);
+                        var f = b.Dictionary.GetArray("/MediaBox", null);
                         if (f != null)
                         {
                             item.GetPageDictionary()["/MediaBox"] = f;
                         }
-                        b = b.Dictionary().GetCosObject("/Parent", null);
+                        b = b.Dictionary.GetCosObject("/Parent", null);
                     }
                 }
                 if ((item.GetPageDictionary()["/MediaBox"] == null) && (item.GetPageDictionary()["/CropBox"] == null))
@@ -754,11 +754,11 @@ namespace GARSALIX.Components.EvmeLix
             if (metadata != null)
             {
                 metadata.method_1(this);
-                engineDocument.GetPdfFile().GetCatalog().Dictionary()["/Metadata"] = metadata.method_0();
+                engineDocument.GetPdfFile().GetCatalog().Dictionary["/Metadata"] = metadata.method_0();
             }
             else
             {
-                engineDocument.GetPdfFile().GetCatalog().Dictionary().Remove("/Metadata");
+                engineDocument.GetPdfFile().GetCatalog().Dictionary.Remove("/Metadata");
             }
         }
 
@@ -820,7 +820,7 @@ namespace GARSALIX.Components.EvmeLix
         {
             for (int i = 0; i < pageViews.Count; i++)
             {
-                pageViews[i].method_27();
+                pageViews[i].UnloadPageViews();
             }
             objectTable.Clear();
             valueCache.Clear();
@@ -859,7 +859,7 @@ namespace GARSALIX.Components.EvmeLix
             }
         }
 
-        private void OnPasswordRequired(object sender, PdfCore.PasswordEventArgs e)
+        private void OnPasswordRequired(object sender, Compression.Modes.PasswordRequestEventArgs e)
         {
             if (passwordRequiredHandler != null)
             {
@@ -890,7 +890,7 @@ namespace GARSALIX.Components.EvmeLix
         {
             for (int i = 0; i < pageViews.Count; i++)
             {
-                pageViews[i].method_30(sender, e);
+                pageViews[i].OnPagesChanged(sender, e);
             }
         }
 
@@ -898,7 +898,7 @@ namespace GARSALIX.Components.EvmeLix
         {
             for (int i = 0; i < pageViews.Count; i++)
             {
-                pageViews[i].method_0(sender, e);
+                pageViews[i].OnAnnotationCollectionChanged(sender, e);
             }
         }
 
@@ -1003,7 +1003,7 @@ namespace GARSALIX.Components.EvmeLix
             {
                 for (int i = 0; i < pageViews.Count; i++)
                 {
-                    pageViews[i].method_26();
+                    pageViews[i].LoadPageViews();
                 }
             }
         }
@@ -1133,7 +1133,7 @@ namespace GARSALIX.Components.EvmeLix
         {
             if (engineDocument != null && engineDocument.GetPdfFile() != null && engineDocument.GetPdfFile().GetCatalog() != null)
             {
-                return engineDocument.GetPdfFile().GetCatalog().Dictionary().GetString(key, null);
+                return engineDocument.GetPdfFile().GetCatalog().Dictionary.GetString(key, null);
             }
             return null;
         }

@@ -1,4 +1,5 @@
 using System;
+using App.Pdf.PageMerging;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 using PdfUtilities;
 
@@ -16,7 +17,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			get
 			{
-				return this.cosObject.Dictionary().method_12("/Title", "");
+				return this.cosObject.Dictionary.method_12("/Title", "");
 			}
 			set
 			{
@@ -28,7 +29,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			get
 			{
-				return this.cosObject.Dictionary().method_12("/Author", "");
+				return this.cosObject.Dictionary.method_12("/Author", "");
 			}
 			set
 			{
@@ -40,7 +41,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			get
 			{
-				return this.cosObject.Dictionary().method_12("/Subject", "");
+				return this.cosObject.Dictionary.method_12("/Subject", "");
 			}
 			set
 			{
@@ -52,7 +53,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			get
 			{
-				return this.cosObject.Dictionary().method_12("/Keywords", "");
+				return this.cosObject.Dictionary.method_12("/Keywords", "");
 			}
 			set
 			{
@@ -64,7 +65,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			get
 			{
-				return this.cosObject.Dictionary().method_12("/Creator", "");
+				return this.cosObject.Dictionary.method_12("/Creator", "");
 			}
 			set
 			{
@@ -76,7 +77,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			get
 			{
-				return this.cosObject.Dictionary().method_12("/Producer", "");
+				return this.cosObject.Dictionary.method_12("/Producer", "");
 			}
 			set
 			{
@@ -88,7 +89,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			get
 			{
-				string text = this.cosObject.Dictionary().method_12("/CreationDate", "");
+				string text = this.cosObject.Dictionary.method_12("/CreationDate", "");
 				// A missing date is reported as DateTime.MinValue rather than failing the parse.
 				if (text.Length == 0)
 				{
@@ -109,7 +110,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			get
 			{
-				string text = this.cosObject.Dictionary().method_12("/ModDate", "");
+				string text = this.cosObject.Dictionary.method_12("/ModDate", "");
 				if (text.Length == 0)
 				{
 					return DateTime.MinValue;
@@ -141,10 +142,10 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			if (value == null)
 			{
-				this.cosObject.Dictionary().Remove(key);
+				this.cosObject.Dictionary.Remove(key);
 				return;
 			}
-			this.cosObject.Dictionary().method_24(key, value);
+			this.cosObject.Dictionary.method_24(key, value);
 		}
 
 		/// <summary>
@@ -175,14 +176,14 @@ namespace GARSALIX.Components.EvmeLix
 			}
 			if (key.StartsWith("/"))
 			{
-				key = "/" + StreamDecoder.smethod_4(key.Substring(1));
+				key = "/" + FilterHelpers.EscapeName(key.Substring(1));
 			}
 			else
 			{
-				key = StreamDecoder.smethod_4(key);
+				key = FilterHelpers.EscapeName(key);
 				key = "/" + key;
 			}
-			this.cosObject.Dictionary().method_24(key, value);
+			this.cosObject.Dictionary.method_24(key, value);
 		}
 
 		/// <summary>
@@ -197,14 +198,14 @@ namespace GARSALIX.Components.EvmeLix
 			}
 			if (key.StartsWith("/"))
 			{
-				key = "/" + StreamDecoder.smethod_4(key.Substring(1));
+				key = "/" + FilterHelpers.EscapeName(key.Substring(1));
 			}
 			else
 			{
-				key = StreamDecoder.smethod_4(key);
+				key = FilterHelpers.EscapeName(key);
 				key = "/" + key;
 			}
-			return this.cosObject.Dictionary().method_12(key, null);
+			return this.cosObject.Dictionary.method_12(key, null);
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using App.Pdf.PageMerging;
 using System.IO;
 using System.Text;
 using System.Drawing;
@@ -96,7 +97,7 @@ namespace GARSALIX.Components.EvmeLix
                     if (stream != null)
                     {
                     	string filter = stream.Dictionary.GetString("/Filter", "");
-                        return StreamDecoder.Decode(stream.StreamData, filter);
+                        return FilterHelpers.ApplyFilters(stream.StreamData, filter);
 					}
 				}
 
@@ -134,7 +135,7 @@ namespace GARSALIX.Components.EvmeLix
                 }
 
                 // Data is always stored Flate-compressed, whatever filter the stream had before.
-                stream.StreamData = StreamDecoder.Compress(value, null, 0);
+                stream.StreamData = FilterHelpers.Compress(value, null, 0);
 
                 stream.Dictionary["/Filter"] = new PDFName("/FlateDecode");
 

@@ -43,19 +43,19 @@ namespace GARSALIX.Components.EvmeLix
                         string key = keys[i];
                         // This assumes every font entry resolves to an object with a dictionary.
                         PDFCosObject cosObject = font.GetCosObject(key, null);
-                        string subType = cosObject.Dictionary().GetString("/Subtype", "");
-                        string subType2 = fontObject.Dictionary().GetString("/Subtype", "");
-                        string baseFont = cosObject.Dictionary().GetString("/BaseFont", "");
-                        string baseFont2 = fontObject.Dictionary().GetString("/BaseFont", "");
-                        string encoding = cosObject.Dictionary().GetString("/Encoding", "");
-                        string encoding2 = fontObject.Dictionary().GetString("/Encoding", "");                    
+                        string subType = cosObject.Dictionary.GetString("/Subtype", "");
+                        string subType2 = fontObject.Dictionary.GetString("/Subtype", "");
+                        string baseFont = cosObject.Dictionary.GetString("/BaseFont", "");
+                        string baseFont2 = fontObject.Dictionary.GetString("/BaseFont", "");
+                        string encoding = cosObject.Dictionary.GetString("/Encoding", "");
+                        string encoding2 = fontObject.Dictionary.GetString("/Encoding", "");                    
                         if (subType == subType2 && baseFont == baseFont2 && encoding == encoding2)
                         {
                             // The resource key is recorded on the reused font only once; an
                             // existing /ResName is not overwritten.
-                            if (cosObject.Dictionary()["/ResName"] == null)
+                            if (cosObject.Dictionary["/ResName"] == null)
                             {
-                                cosObject.Dictionary().SetName("/ResName", key);
+                                cosObject.Dictionary.SetName("/ResName", key);
                             }
                             return cosObject;                        
                         }
@@ -79,11 +79,11 @@ namespace GARSALIX.Components.EvmeLix
                 }
                 // Missing /Resources and /ColorSpace dictionaries are created on demand so the
                 // name can be registered.
-                PDFDictionary streamDict = GetCosObject().Dictionary().GetDictionary("/Resources", null);
+                PDFDictionary streamDict = GetCosObject().Dictionary.GetDictionary("/Resources", null);
                 if (streamDict == null)
                 {
                     streamDict = new PDFDictionary();
-                    GetCosObject().Dictionary().SetDictionary("/Resources", streamDict);
+                    GetCosObject().Dictionary.SetDictionary("/Resources", streamDict);
                 }
                 PDFDictionary colorSpace = streamDict.GetDictionary("/ColorSpace", null);
                 if (colorSpace == null)

@@ -1,4 +1,5 @@
 using System;
+using GARSALIX.Components.EvmeLix.Graphics;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -209,10 +210,10 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 			new PDFName("/ImageI")
 		});
 		PDFCosObject pageObject = new PDFCosObject();
-		pageObject.Dictionary().SetName("/Type", "/Page");
-		pageObject.Dictionary().SetDoubleArray("/MediaBox", new double[4] { 0.0, 0.0, 612.0, 792.0 });
-		pageObject.Dictionary().SetDictionary("/Resources", resources);
-		pageObject.Dictionary().SetCosObject("/Contents", contentObject);
+		pageObject.Dictionary.SetName("/Type", "/Page");
+		pageObject.Dictionary.SetDoubleArray("/MediaBox", new double[4] { 0.0, 0.0, 612.0, 792.0 });
+		pageObject.Dictionary.SetDictionary("/Resources", resources);
+		pageObject.Dictionary.SetCosObject("/Contents", contentObject);
 		base.pdfObject = pageObject;
 		annotations = new PDFAnnotationCollection(this);
 		fields = new PDFFieldCollection(null);
@@ -231,7 +232,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 
 	internal PDFDictionary GetPageDictionary()
 	{
-		return GetPageObject().Dictionary();
+		return GetPageObject().Dictionary;
 	}
 
 	internal PDFCosObject GetPageObject()
@@ -279,21 +280,21 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 			PDFAnnotation annotation = null;
 			// Widgets are first matched against the page's fields, so a field and its widget share
 			// one annotation instance.
-			if (annotationObject.Dictionary().GetString("/Subtype", "") == "/Widget")
+			if (annotationObject.Dictionary.GetString("/Subtype", "") == "/Widget")
 			{
 				annotation = fields.FindWidget(annotationObject);
 			}
 			if (annotation == null)
 			{
-				annotation = PDFAnnotation.smethod_0(annotationObject);
+				annotation = PDFAnnotation.CreateAnnotation(annotationObject);
 			}
 			if (annotation != null)
 			{
 				// Keeps PDFRectangle equal to the rectangle the annotation reports, copying its
 				// four corners when they differ.
-				if (!annotation.vmethod_1().Equals(annotation.PDFRectangle))
+				if (!annotation.GetIconBounds().Equals(annotation.PDFRectangle))
 				{
-					annotation.PDFRectangle = new PDFRectangle(annotation.vmethod_1().LLX, annotation.vmethod_1().LLY, annotation.vmethod_1().URX, annotation.vmethod_1().URY);
+					annotation.PDFRectangle = new PDFRectangle(annotation.GetIconBounds().LLX, annotation.GetIconBounds().LLY, annotation.GetIconBounds().URX, annotation.GetIconBounds().URY);
 				}
 				annotations.Add(annotation);
 			}
@@ -315,7 +316,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 			int k;
 			// Match is by object identity; when no annotation owns that object, InReplyTo is left
 			// unchanged.
-			for (k = 0; k < annotations.Count && annotations[k].method_5() != replyTarget; k++)
+			for (k = 0; k < annotations.Count && annotations[k].GetAnnotationCosObject() != replyTarget; k++)
 			{
 			}
 			if (k < annotations.Count)
@@ -337,7 +338,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 				continue;
 			}
 			int m;
-			for (m = 0; m < annotations.Count && annotations[m].method_5() != parentObject; m++)
+			for (m = 0; m < annotations.Count && annotations[m].GetAnnotationCosObject() != parentObject; m++)
 			{
 			}
 			if (m < annotations.Count)
@@ -354,7 +355,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 		// Null when none matches.
 		for (int i = annotations.Count - 1; i >= 0; i--)
 		{
-			if (annotations[i].Type == PDFAnnotationType.Link && annotations[i].vmethod_4(x, y))
+			if (annotations[i].Type == PDFAnnotationType.Link && annotations[i].HitTest(x, y))
 			{
 				result = annotations[i] as PDFLinkAnnotation;
 				break;
@@ -635,7 +636,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 	{
 		List<PDFTextRun> textRuns = new List<PDFTextRun>();
 		// The engine works by page index, so this page must be in document.Pages.
-		List<TextRun> engineRuns = document.method_0().ExtractTextRuns(document.Pages.IndexOf(this));
+		List<TextRun> engineRuns = document.GetEngineDocument().ExtractTextRuns(document.Pages.IndexOf(this));
 		int i;
 		for (i = 0; i < engineRuns.Count; i++)
 		{
@@ -672,16 +673,16 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 
 	public string ExtractText()
 	{
-		return document.method_0().ExtractText(document.Pages.IndexOf(this));
+		return document.GetEngineDocument().ExtractText(document.Pages.IndexOf(this));
 	}
 
 	public PDFSearchTextResultCollection SearchText(string text)
 	{
 		PDFSearchTextResultCollection result = null;
-		if (document != null && document.method_0() != null)
+		if (document != null && document.GetEngineDocument() != null)
 		{
 			List<SearchHitData> hits = null;
-			hits = document.method_0().SearchText(document.Pages.IndexOf(this), text);
+			hits = document.GetEngineDocument().SearchText(document.Pages.IndexOf(this), text);
 			// No hits gives null, not an empty collection, and so does a missing document or
 			// engine.
 			if (hits.Count > 0)
@@ -702,7 +703,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 	public PDFSearchTextResultCollection SearchText(PDFTextRunCollection textRuns, string text)
 	{
 		PDFSearchTextResultCollection result = null;
-		if (document != null && document.method_0() != null)
+		if (document != null && document.GetEngineDocument() != null)
 		{
 			List<TextRun> engineRuns = new List<TextRun>();
 			for (int i = 0; i < textRuns.Count; i++)
@@ -710,7 +711,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 				engineRuns.Add(textRuns[i].method_0());
 			}
 			List<SearchHitData> hits = null;
-			hits = document.method_0().SearchText(engineRuns, document.Pages.IndexOf(this), text);
+			hits = document.GetEngineDocument().SearchText(engineRuns, document.Pages.IndexOf(this), text);
 			if (hits.Count > 0)
 			{
 				List<PDFSearchTextResult> results = new List<PDFSearchTextResult>();
@@ -734,11 +735,11 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 
 	public void Render(System.Drawing.Graphics g, double x, double y, PDFPrintContent printContent)
 	{
-		if (document != null && document.method_0() != null)
+		if (document != null && document.GetEngineDocument() != null)
 		{
 			int pageIndex = document.Pages.IndexOf(this);
-			document.method_0().method_2(true);
-			document.method_0().method_32(pageIndex, g, x, y, printContent);
+			document.GetEngineDocument().method_2(true);
+			document.GetEngineDocument().method_32(pageIndex, g, x, y, printContent);
 		}
 	}
 
@@ -749,14 +750,14 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 
 	public Bitmap ConvertToImage(double resolution, PDFRectangle convertArea)
 	{
-		if (document != null && document.method_0() != null && convertArea != null)
+		if (document != null && document.GetEngineDocument() != null && convertArea != null)
 		{
-			document.method_0().method_2(true);
+			document.GetEngineDocument().method_2(true);
 			// /CropBox is swapped for the requested area only while rendering and put back
 			// afterwards. When there was none, the key is set back to null.
 			PDFArray cropBox = GetPageDictionary()["/CropBox"] as PDFArray;
 			GetPageDictionary()["/CropBox"] = convertArea.method_0();
-			Bitmap result = document.method_0().method_33(document.Pages.IndexOf(this), resolution);
+			Bitmap result = document.GetEngineDocument().method_33(document.Pages.IndexOf(this), resolution);
 			GetPageDictionary()["/CropBox"] = cropBox;
 			return result;
 		}
@@ -765,9 +766,9 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 
 	public Bitmap ConvertToImage(double resolution, PDFSearchTextResultCollection searchResults, Color highlightColor)
 	{
-		if (document != null && document.method_0() != null)
+		if (document != null && document.GetEngineDocument() != null)
 		{
-			document.method_0().method_2(true);
+			document.GetEngineDocument().method_2(true);
 			int pageIndex = document.Pages.IndexOf(this);
 			// A clone is not in document.Pages, so it renders through the page it was cloned from.
 			if (pageIndex == -1)
@@ -778,7 +779,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 			{
 				return null;
 			}
-			Bitmap bitmap = document.method_0().method_33(pageIndex, resolution);
+			Bitmap bitmap = document.GetEngineDocument().method_33(pageIndex, resolution);
 			if (searchResults != null)
 			{
 				System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap);
@@ -822,7 +823,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 	{
 		if (document != null)
 		{
-			document.method_0().method_12(document.Pages.IndexOf(this));
+			document.GetEngineDocument().method_12(document.Pages.IndexOf(this));
 		}
 		// /Parent and /Annots are dropped so the copy is detached from the page tree and gets its
 		// own annotation list below.
@@ -843,7 +844,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 		}
 		for (int i = 0; i < Annotations.Count; i++)
 		{
-			string subtype = Annotations[i].method_4().GetString("/Subtype", "");
+			string subtype = Annotations[i].GetAnnotationDictionary().GetString("/Subtype", "");
 			// Widgets and popups are not copied, only the other annotations, each as its own
 			// clone.
 			if (!(subtype == "/Widget") && !(subtype == "/Popup"))
@@ -859,7 +860,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 	{
 		if (document != null)
 		{
-			document.method_0().method_12(document.Pages.IndexOf(this));
+			document.GetEngineDocument().method_12(document.Pages.IndexOf(this));
 		}
 		PDFDictionary pageDictionary = GetPageDictionary().Copy(false) as PDFDictionary;
 		pageDictionary.Remove("/Parent");
@@ -871,7 +872,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 		int count = 0;
 		for (int i = 0; i < Annotations.Count; i++)
 		{
-			string subtype = Annotations[i].method_4().GetString("/Subtype", "");
+			string subtype = Annotations[i].GetAnnotationDictionary().GetString("/Subtype", "");
 			if (!(subtype == "/Widget") && !(subtype == "/Popup"))
 			{
 				PDFAnnotation annotation = Annotations[i].Clone() as PDFAnnotation;

@@ -641,7 +641,7 @@ namespace GARSALIX.Components.EvmeLix
 
                 if (thumbnails[i] == null)
                 {
-                    thumbnails[i] = document.method_0().method_23(i, 7.0, true);
+                    thumbnails[i] = document.GetEngineDocument().method_23(i, 7.0, true);
                 }
 
                 // The control may only be touched from the UI thread, so the repaint is queued
@@ -656,7 +656,7 @@ namespace GARSALIX.Components.EvmeLix
         #endregion
 
         #region Private methods
-        private void DrawThumbnails(Graphics graphics)
+        private void DrawThumbnails(System.Drawing.Graphics graphics)
         {
             graphics.Clear(this.BackColor);
 
@@ -1004,7 +1004,7 @@ namespace GARSALIX.Components.EvmeLix
                 }
                 // The new page's thumbnail is made at once on this thread, not by the background
                 // renderer.
-                bitmapArray1[e.Position] = document.method_0().method_23(e.Position, 7.0, false);
+                bitmapArray1[e.Position] = document.GetEngineDocument().method_23(e.Position, 7.0, false);
                 thumbnails = bitmapArray1;
                 this.Refresh();
             }

@@ -823,17 +823,17 @@ namespace GARSALIX.Components.EvmeLix
 			}
 			AnnotationPopupWindow annotationPopupWindow = new AnnotationPopupWindow();
 			annotationPopupWindow.Zoom = Zoom;
-			annotationPopupWindow.set_Annotation(annotation);
+			annotationPopupWindow.Annotation = annotation;
 			// The window keeps the annotation only when it finds a parent annotation for it;
 			// without one, the window is thrown away so no empty popup is shown or tracked.
-			if (annotationPopupWindow.get_ParentAnnotation() != null)
+			if (annotationPopupWindow.ParentAnnotation != null)
 			{
 				annotationPopupWindow.Location = rectangle.Location;
 				annotationPopupWindow.Size = size;
 				annotationPopupWindow.Visible = true;
-				annotationPopupWindow.add_Closed(OnPopupWindowClosed);
-				annotationPopupWindow.add_ResizeStarted(OnPopupWindowRefresh);
-				annotationPopupWindow.add_ResizeEnded(OnPopupWindowRefresh);
+				annotationPopupWindow.Closed += OnPopupWindowClosed;
+				annotationPopupWindow.ResizeStarted += OnPopupWindowRefresh;
+				annotationPopupWindow.ResizeEnded += OnPopupWindowRefresh;
 				base.Controls.Add(annotationPopupWindow);
 				// Puts the popup first in the child order so it is drawn above the other child
 				// controls.
@@ -856,9 +856,9 @@ namespace GARSALIX.Components.EvmeLix
 		/// </summary>
 		private void ClosePopupWindow(AnnotationPopupWindow popupWindow)
 		{
-			popupWindow.remove_Closed(OnPopupWindowClosed);
-			popupWindow.remove_ResizeStarted(OnPopupWindowRefresh);
-			popupWindow.remove_ResizeEnded(OnPopupWindowRefresh);
+			popupWindow.Closed -= OnPopupWindowClosed;
+			popupWindow.ResizeStarted -= OnPopupWindowRefresh;
+			popupWindow.ResizeEnded -= OnPopupWindowRefresh;
 			popupWindows.Remove(popupWindow);
 			base.Controls.Remove(popupWindow);
 			popupWindow.ClearAnnotation();
@@ -872,12 +872,12 @@ namespace GARSALIX.Components.EvmeLix
 		private void OnPopupWindowClosed(object sender, EventArgs e)
 		{
 			AnnotationPopupWindow annotationPopupWindow = sender as AnnotationPopupWindow;
-			annotationPopupWindow.remove_Closed(OnPopupWindowClosed);
-			annotationPopupWindow.remove_ResizeStarted(OnPopupWindowRefresh);
-			annotationPopupWindow.remove_ResizeEnded(OnPopupWindowRefresh);
+			annotationPopupWindow.Closed -= OnPopupWindowClosed;
+			annotationPopupWindow.ResizeStarted -= OnPopupWindowRefresh;
+			annotationPopupWindow.ResizeEnded -= OnPopupWindowRefresh;
 			popupWindows.Remove(annotationPopupWindow);
 			base.Controls.Remove(annotationPopupWindow);
-			annotationPopupWindow.set_Annotation(null);
+			annotationPopupWindow.Annotation = null;
 			annotationPopupWindow.Dispose();
 			Refresh();
 		}

@@ -26,7 +26,7 @@ namespace GARSALIX.Components.EvmeLix.Actions
 						PDFCosObject cosObject = nextArray.ItemAt(i) as PDFCosObject;
 						if (cosObject != null)
 						{
-							actionDictionary = cosObject.Dictionary();
+							actionDictionary = cosObject.Dictionary;
 						}
 					}
 					if (actionDictionary != null)

@@ -105,7 +105,7 @@ namespace GARSALIX.Components.EvmeLix.Actions
 			PDFCosObject pageObject = destinationArray[0] as PDFCosObject;
 			if (pageObject != null)
 			{
-				pageIndex = document.method_1().Pages.IndexOf(pageObject);
+				pageIndex = document.GetPdfFile().Pages.IndexOf(pageObject);
 			}
 			else
 			{
@@ -160,7 +160,7 @@ namespace GARSALIX.Components.EvmeLix.Actions
 		private void GoToNamedDestination(PDFString nameString, PDFDocument document, PDFPageView pageView)
 		{
 			string text = nameString.Value;
-			PDFArray destinationArray = PdfNameTreeReader.FindDestinationArray(document.method_1().method_3(), text);
+			PDFArray destinationArray = PdfNameTreeReader.FindDestinationArray(document.GetPdfFile().method_3(), text);
 			if (destinationArray != null)
 			{
 				this.GoToExplicitDestination(destinationArray, document, pageView);

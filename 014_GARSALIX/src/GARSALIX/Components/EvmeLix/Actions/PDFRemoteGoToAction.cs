@@ -173,7 +173,7 @@ namespace GARSALIX.Components.EvmeLix.Actions
 			string text = nameString.Value;
 			// The name is looked up in the current document, which is the newly loaded one if
 			// FilePath was just changed.
-			PDFArray destinationArray = PdfNameTreeReader.FindDestinationArray(document.method_1().method_3(), text);
+			PDFArray destinationArray = PdfNameTreeReader.FindDestinationArray(document.GetPdfFile().method_3(), text);
 			if (destinationArray != null)
 			{
 				this.GoToExplicitDestination(destinationArray, document, pageView);

@@ -1,10 +1,10 @@
 using System;
+using GARSALIX.Components.EvmeLix.Graphics;
 using System.Runtime.Serialization;
 using ColorSpaces;
 using Annotations.Handles;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 using GARSALIX.Components.EvmeLix.Graphics.Barcodes;
-using GARSALIX.Components.PDFEngine.Utils;
 
 namespace GARSALIX.Components.EvmeLix.Annotations
 {
@@ -81,10 +81,10 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     if (appearance != null)
                     {
                         PDFDictionary apDict = new PDFDictionary();
-                        apDict["/N"] = appearance.InternalDictionary;
+                        apDict["/N"] = appearance.GetCosObject();
                         // The same stream serves as both normal and down appearance, so pressing
                         // the annotation does not change its look.
-                        apDict["/D"] = appearance.InternalDictionary;
+                        apDict["/D"] = appearance.GetCosObject();
                         InternalDictionary["/AP"] = apDict;
                         // The appearance takes the annotation's current rotation, so a later
                         // rotation change has to update both.

@@ -1,4 +1,6 @@
 using System;
+using App.Pdf.PageMerging;
+using GARSALIX.Components.EvmeLix.Graphics;
 using System.Drawing;
 using System.Text;
 using System.IO;
@@ -7,7 +9,6 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.Serialization;
 using GARSALIX.Components.PDFEngine.PDFObjects;
-using GARSALIX.Components.EvmeLix.Drawing;
 using AnnotationAppearance;
 using PdfUtilities;
 
@@ -55,10 +56,10 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             fileSpecificationDictionary.SetDictionary("/EF", efDictionary);
 
             //6. Set subtype of this markup annotation
-            GetStandardAppearanceDictionary().SetName("/Subtype", "/FileAttachment");
+            GetAnnotationDictionary().SetName("/Subtype", "/FileAttachment");
             // New attachments start with the standard PushPin icon.
-            GetStandardAppearanceDictionary().SetName("/Name", "/PushPin");
-            GetStandardAppearanceDictionary().SetDictionary("/FS", fileSpecificationDictionary);
+            GetAnnotationDictionary().SetName("/Name", "/PushPin");
+            GetAnnotationDictionary().SetDictionary("/FS", fileSpecificationDictionary);
 
             //7. Denotes whether a file attachment annotation is resizable
             isResizable = false;
@@ -131,7 +132,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 //1. Default icon is PDFFileAttachmentAnnotationIcon.Custom
                 PDFFileAttachmentAnnotationIcon icon = PDFFileAttachmentAnnotationIcon.Custom;
                 //2. Get string
-                string strIcon = GetStandardAppearanceDictionary().GetString("/Name", "");
+                string strIcon = GetAnnotationDictionary().GetString("/Name", "");
                 //3. Check string
                 if (strIcon.Length > 0)
                 {
@@ -156,7 +157,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 if (value != Icon)
                 {
                     //1.1. Save string icon value
-                    GetStandardAppearanceDictionary().SetName("/Name", "/" + value.ToString());
+                    GetAnnotationDictionary().SetName("/Name", "/" + value.ToString());
                     //1.2. Mark as dirty
                     NotifyPropertyChanged("Icon", true);
                 }
@@ -177,9 +178,9 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             get
             {
                 //1. Get string
-                string strIcon = GetStandardAppearanceDictionary().GetString("/Name", "/Custom").Substring(1);
+                string strIcon = GetAnnotationDictionary().GetString("/Name", "/Custom").Substring(1);
                 // Gives back the unescaped text that the setter escaped.
-                string res = StreamDecoder.GetUnescapedString(strIcon);
+                string res = FilterHelpers.UnescapeName(strIcon);
                 //2. Return result icon
                 return res;
             }
@@ -201,13 +202,13 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     // Only exact enum names are stored unescaped and treated as standard.
                     if (Enum.IsDefined(typeof(PDFFileAttachmentAnnotationIcon), value))
                     {
-                        GetStandardAppearanceDictionary().SetName("/Name", "/" + value);
+                        GetAnnotationDictionary().SetName("/Name", "/" + value);
                         standardIcon = true;
                     }
                     else
                     {
                         // Other names are escaped so that they form a legal PDF name.
-                        GetStandardAppearanceDictionary().SetName("/Name", "/" + StreamDecoder.GetEscapedString(value));
+                        GetAnnotationDictionary().SetName("/Name", "/" + FilterHelpers.EscapeName(value));
                     }; 
 
                     //2.2. Mark as dirty
@@ -258,10 +259,10 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     }
 
                     //4. Change annotation opacity value
-                    GetStandardAppearanceDictionary().SetNumber("/CA", value / 100);
+                    GetAnnotationDictionary().SetNumber("/CA", value / 100);
 
                     //5. Change image opacity in appearance object
-                    PDFDictionary appearanceDictionary = GetStandardAppearanceDictionary().GetDictionary("/AP", null);
+                    PDFDictionary appearanceDictionary = GetAnnotationDictionary().GetDictionary("/AP", null);
                     // Any missing link in the AP, Resources, XObject and ImageStamp chain skips
                     // the image update, and /CA is still saved.
                     if (appearanceDictionary != null)
@@ -332,10 +333,10 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         //3. Create new appearance dictionary
                         PDFDictionary appearanceDictionary = new PDFDictionary();
                         // One form object is used for both the normal and the down appearance.
-                        appearanceDictionary["/N"] = appearance.GetObject();
-                        appearanceDictionary["/D"] = appearance.GetObject();
+                        appearanceDictionary["/N"] = appearance.GetCosObject();
+                        appearanceDictionary["/D"] = appearance.GetCosObject();
                         // Replaces the whole /AP dictionary.
-                        GetStandardAppearanceDictionary()["/AP"] = appearanceDictionary;
+                        GetAnnotationDictionary()["/AP"] = appearanceDictionary;
 
                         //5. Set rotation for form object
                         appearance.Rotation = Rotation;
@@ -349,7 +350,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     else
                     {
                         //6.1. Remove AP key from standard dictionary
-                        GetStandardAppearanceDictionary()["/AP"] = null;
+                        GetAnnotationDictionary()["/AP"] = null;
 
                         // Clearing the appearance sets /Draft, which is not a PushPin-style
                         // default.
@@ -401,7 +402,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     appearance.Rotation = value;
 
                     // 4. Write /Rotate to dictionary
-                    GetStandardAppearanceDictionary().SetInt("/Rotate", (int)value);
+                    GetAnnotationDictionary().SetInt("/Rotate", (int)value);
 
                     //5. Set flag
                     hasAppearanceChanged = true;
@@ -423,7 +424,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             {
                 byte[] data = null;
                 //Get file specification dictionary
-                PDFDictionary fileSpecificationDictionary = GetStandardAppearanceDictionary().GetDictionary("/FS", null);
+                PDFDictionary fileSpecificationDictionary = GetAnnotationDictionary().GetDictionary("/FS", null);
                 if (fileSpecificationDictionary != null)
                 {
                     //Get embedded file dictionary
@@ -439,7 +440,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                             string encryption = dataCosObject.Dictionary.GetString("/Filter", "");
                             // Decoded bytes are returned on every read, so each access decodes the
                             // stream again.
-                            data = StreamDecoder.DecodeStreamData(dataCosObject.StreamData, encryption);
+                            data = FilterHelpers.ApplyFilters(dataCosObject.StreamData, encryption);
                         }
                     }
                 }
@@ -451,7 +452,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             set
             {
                 //Get file specification dictionary
-                PDFDictionary fileSpecificationDictionary = GetStandardAppearanceDictionary().GetDictionary("/FS", null);
+                PDFDictionary fileSpecificationDictionary = GetAnnotationDictionary().GetDictionary("/FS", null);
                 //Get file data
                 PDFDictionary efDictionary = fileSpecificationDictionary.GetDictionary("/EF", null);
                 // A missing /EF is created and attached before the stream is written into it.
@@ -473,7 +474,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 }
 
                 //Compress data
-                dataCosObject.StreamData = StreamDecoder.CompressData(value, null, 0);
+                dataCosObject.StreamData = FilterHelpers.CompressWithCipher(value, null, 0);
                 dataCosObject.Dictionary.SetName("/Filter", "/FlateDecode");
                 //Insert additional parameters
                 PDFDictionary paramDictionary = dataCosObject.Dictionary.GetDictionary("/Params", null);
@@ -507,7 +508,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             get
             {
                 //Get file specification dictionary
-                PDFDictionary fileSpecificationDictionary = GetStandardAppearanceDictionary().GetDictionary("/FS", null);
+                PDFDictionary fileSpecificationDictionary = GetAnnotationDictionary().GetDictionary("/FS", null);
                 // Returns an empty string when /F is absent.
                 return fileSpecificationDictionary.GetString("/F", "");
             }
@@ -518,7 +519,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 if (value != FileName)
                 {
                     //Get file specification dictionary
-                    PDFDictionary fileSpecificationDictionary = GetStandardAppearanceDictionary().GetDictionary("/FS", null);
+                    PDFDictionary fileSpecificationDictionary = GetAnnotationDictionary().GetDictionary("/FS", null);
 
                     // A text string identifying the file
                     fileSpecificationDictionary.SetString("/F", value);
@@ -553,7 +554,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             get
             {
                 //Get file specification dictionary
-                PDFDictionary fileSpecificationDictionary = GetStandardAppearanceDictionary().GetDictionary("/FS", null);
+                PDFDictionary fileSpecificationDictionary = GetAnnotationDictionary().GetDictionary("/FS", null);
                 return fileSpecificationDictionary.GetString("/Desc", "");
             }
             set
@@ -563,7 +564,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 if (value != Description)
                 {
                     //Get file specification dictionary
-                    PDFDictionary fileSpecificationDictionary = GetStandardAppearanceDictionary().GetDictionary("/FS", null);
+                    PDFDictionary fileSpecificationDictionary = GetAnnotationDictionary().GetDictionary("/FS", null);
                     // A text string identifying the file
                     fileSpecificationDictionary.SetString("/Desc", value);
 
@@ -611,14 +612,14 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             {
                 // The appearance is built from the annotation's own dictionary, so /Name and /Rect
                 // must already be set.
-                PDFCosObject cosObject = AnnotationAppearanceBuilder.CreateAnnotationAppearance(GetStandardAppearanceDictionary(), null, null);
+                PDFCosObject cosObject = AnnotationAppearanceBuilder.CreateAnnotationAppearance(GetAnnotationDictionary(), null, null);
                 appearance = new PDFAnnotationAppearance(cosObject);
 
                 //Now create the appearance dictionary
                 PDFDictionary appearanceDictionary = new PDFDictionary();
-                appearanceDictionary["/N"] = appearance.GetObject();
+                appearanceDictionary["/N"] = appearance.GetCosObject();
                 // Only /N is written here, unlike the Appearance setter, which also sets /D.
-                GetStandardAppearanceDictionary()["/AP"] = appearanceDictionary;
+                GetAnnotationDictionary()["/AP"] = appearanceDictionary;
 
                 // Marks the generated appearance as standard.
                 isStandardAppearance = true;

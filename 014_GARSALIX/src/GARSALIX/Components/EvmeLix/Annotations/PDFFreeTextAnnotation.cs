@@ -1,4 +1,5 @@
 using System;
+using App.Pdf.PageMerging;
 using System.Collections.Generic;
 using System.Security;
 using System.Text;
@@ -27,8 +28,8 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		/// </summary>
 		public PDFFreeTextAnnotation()
 		{
-			Dictionary().SetName("/Subtype", "/FreeText");
-			Dictionary().SetString("/DA", "/Courier 12 Tf 0 0 0 rg");
+			GetAnnotationDictionary().SetName("/Subtype", "/FreeText");
+			GetAnnotationDictionary().SetString("/DA", "/Courier 12 Tf 0 0 0 rg");
 			BorderColor = new PDFRgbColor(0, 0, 0);
 			BorderWidth = 1;
 			Font = new GARSALIX.Components.EvmeLix.Graphics.Fonts.PDFFont(PDFFontFace.Courier, 12);
@@ -64,13 +65,13 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		{
 			get
 			{
-				return Dictionary().GetString("/T", "");
+				return GetAnnotationDictionary().GetString("/T", "");
 			}
 			set
 			{
 				if (value != Author)
 				{
-					Dictionary().SetString("/T", value);
+					GetAnnotationDictionary().SetString("/T", value);
 
 					NotifyPropertyChanged("Author");
 				}
@@ -84,13 +85,13 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		{
 			get
 			{
-				return (PDFFieldTextAlign)Dictionary().GetInt("/Q", 0);
+				return (PDFFieldTextAlign)GetAnnotationDictionary().GetInt("/Q", 0);
 			}
 			set
 			{
 				if (value != Align)
 				{
-					Dictionary().SetInt("/Q", (int)value);
+					GetAnnotationDictionary().SetInt("/Q", (int)value);
 
 					NotifyPropertyChanged("Align", true);
 				}
@@ -104,13 +105,13 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		{
 			get
 			{
-				return Dictionary().GetString("/Subj", "");
+				return GetAnnotationDictionary().GetString("/Subj", "");
 			}
 			set
 			{
 				if (value != Subject)
 				{
-					Dictionary().SetString("/Subj", value);
+					GetAnnotationDictionary().SetString("/Subj", value);
 
 					NotifyPropertyChanged("Subject");
 				}
@@ -130,7 +131,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			{
 				if (value != Contents)
 				{
-					Dictionary().SetString("/Contents", value);
+					GetAnnotationDictionary().SetString("/Contents", value);
 					NotifyPropertyChanged("Contents", true);
 				}
 			}
@@ -144,7 +145,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			get
 			{
 				double width = 0;
-				PDFDictionary dictBorderStyle = Dictionary().GetDictionary("/BS", null);
+				PDFDictionary dictBorderStyle = GetAnnotationDictionary().GetDictionary("/BS", null);
 				if (dictBorderStyle != null)
 					width = dictBorderStyle.GetDouble("/W", 0);
 				return width;
@@ -153,11 +154,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			{
 				if (value < 0)
 					value = 0;
-				PDFDictionary dictBorderStyle = Dictionary().GetDictionary("/BS", null);
+				PDFDictionary dictBorderStyle = GetAnnotationDictionary().GetDictionary("/BS", null);
 				if (dictBorderStyle == null)
 				{
 					dictBorderStyle = new PDFDictionary();
-					Dictionary().SetDictionary("/BS", dictBorderStyle);
+					GetAnnotationDictionary().SetDictionary("/BS", dictBorderStyle);
 				}
 				dictBorderStyle.SetDouble("/W", value);
 				NotifyPropertyChanged("BorderWidth", true);
@@ -172,7 +173,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			get
 			{
 				PDFBorderStyle style = PDFBorderStyle.Solid;
-				PDFDictionary dictBorderStyle = Dictionary().GetDictionary("/BS", null);
+				PDFDictionary dictBorderStyle = GetAnnotationDictionary().GetDictionary("/BS", null);
 				if (dictBorderStyle != null)
 				{
 					string value = dictBorderStyle.GetString("/S", "/S");
@@ -191,11 +192,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			}
 			set
 			{
-				PDFDictionary dictBorderStyle = Dictionary().GetDictionary("/BS", null);
+				PDFDictionary dictBorderStyle = GetAnnotationDictionary().GetDictionary("/BS", null);
 				if (dictBorderStyle == null)
 				{
 					dictBorderStyle = new PDFDictionary();
-					Dictionary().SetDictionary("/BS", dictBorderStyle);
+					GetAnnotationDictionary().SetDictionary("/BS", dictBorderStyle);
 				}
 				// The PDF name is the first letter of the enum name, so Solid, Dashed, Underline,
 				// Beveled and Inset map to /S, /D, /U, /B and /I; a new enum member must keep its
@@ -220,7 +221,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			get
 			{
 				PDFDeviceColor color = null;
-				PDFDictionary dictMk = Dictionary().GetDictionary("/MK", null);
+				PDFDictionary dictMk = GetAnnotationDictionary().GetDictionary("/MK", null);
 				if (dictMk != null)
 				{
 					PDFArray array = dictMk.GetArray("/BC", null);
@@ -232,11 +233,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			{
 				if (value != null)
 				{
-					PDFDictionary dictMk = Dictionary().GetDictionary("/MK", null);
+					PDFDictionary dictMk = GetAnnotationDictionary().GetDictionary("/MK", null);
 					if (dictMk == null)
 					{
 						dictMk = new PDFDictionary();
-						Dictionary().SetDictionary("/MK", dictMk);
+						GetAnnotationDictionary().SetDictionary("/MK", dictMk);
 					}
 					double[] bc = value.GetComponents();
 					// Three components are taken as 0-255 RGB and scaled to the 0-1 range PDF
@@ -254,7 +255,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				}
 				else
 				{
-					PDFDictionary dictMk = Dictionary().GetDictionary("/MK", null);
+					PDFDictionary dictMk = GetAnnotationDictionary().GetDictionary("/MK", null);
 					if (dictMk != null)
 					{
 						dictMk.Remove("/BC");
@@ -262,7 +263,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 						// appearance-characteristic keys survive.
 						if (dictMk.Count() == 0)
 						{
-							Dictionary().Remove("/MK");
+							GetAnnotationDictionary().Remove("/MK");
 						}
 					}
 				}
@@ -301,7 +302,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			get
 			{
 				PDFRgbColor color = new PDFRgbColor(0, 0, 0);
-				string da = Dictionary().GetString("/DA", "");
+				string da = GetAnnotationDictionary().GetString("/DA", "");
 				if (da.Length > 0)
 				{
 					string[] list = da.Split(new[] { ' ', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
@@ -358,15 +359,15 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 					if (value != null)
 					{
 						//set DA //rg RGB colours
-						string da = Dictionary().GetString("/DA", "");
+						string da = GetAnnotationDictionary().GetString("/DA", "");
 						// The new rg operator is appended to the end of /DA, so the getter, which
 						// reads only the last operator, returns this colour.
 						da += string.Format(System.Globalization.CultureInfo.InvariantCulture, " {0} {1} {2} rg ", value.R / 255f, value.G / 255f, value.B / 255f);
-						Dictionary().SetString("/DA", da);
+						GetAnnotationDictionary().SetString("/DA", da);
 					}
 					else
 					{
-						Dictionary().Remove("/DA");
+						GetAnnotationDictionary().Remove("/DA");
 					}
 					NotifyPropertyChanged("TextColor", true);
 				}
@@ -400,7 +401,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 					value.LLY = value.URY;
 					value.URY = temp;
 				}
-				Dictionary()["/Rect"] = value.Clone();
+				GetAnnotationDictionary()["/Rect"] = value.Clone();
 				NotifyPropertyChanged("PDFRectangle", true);
 			}
 		}
@@ -410,7 +411,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			base.LoadDefaultFont();
 			string fontname = "";
 			double size = 0;
-			string da = FormFieldUtilities.GetInheritedDefaultAppearance(Dictionary());
+			string da = FormFieldUtilities.GetInheritedDefaultAppearance(GetAnnotationDictionary());
 			if (da != "")
 			{
 				string[] toks = da.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -474,14 +475,14 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		private void SetFont(PDFFontBase font, PDFDeviceColor color)
 		{
 			string DA = GetDA(font, color);
-			Dictionary().SetString("/DA", DA);
+			GetAnnotationDictionary().SetString("/DA", DA);
 			if (font != null)
 			{
-				PDFDictionary dr = Dictionary().GetDictionary("/DR", null);
+				PDFDictionary dr = GetAnnotationDictionary().GetDictionary("/DR", null);
 				if (dr == null)
 				{
 					dr = new PDFDictionary();
-					Dictionary()["/DR"] = dr;
+					GetAnnotationDictionary()["/DR"] = dr;
 				}
 				PDFDictionary dictFont = new PDFDictionary();
 				// /DR/Font is replaced with a dictionary that holds only this font.
@@ -524,7 +525,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				return;
 			if (appearance != null)
 			{
-				appearance.GetNormal().SetMetafileImage(null);
+				appearance.GetCosObject().SetMetafileImage(null);
 				appearance = null;
 			}
 			// Notification is turned off so replacing the appearance does not raise a change event
@@ -535,14 +536,14 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			PDFRectangle rect = GetRectangle();
 			if (rect.Width > 0) Appearance.Width = rect.Width;
 			if (rect.Height > 0) Appearance.Height = rect.Height;
-			appearance.GetCanvas().SaveState();
+			appearance.GetContentWriter().SaveState();
 			PDFArray matrix = GetMatrix();
-			appearance.GetNormal().Dictionary().SetArray("/Matrix", matrix);
+			appearance.GetCosObject().Dictionary.SetArray("/Matrix", matrix);
 
 			if (Color != null)
 			{
 				ColorHolder brush = new ColorHolder(Color);
-				appearance.GetCanvas().FillRectangle(brush, 0, 0, appearance.Width, appearance.Height);
+				appearance.GetContentWriter().FillRectangle(brush, 0, 0, appearance.Width, appearance.Height);
 			}
 			double myBorder = 0;
 			// The inner rectangle returned by DrawBorder is ignored; text is placed using
@@ -550,33 +551,33 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			DrawBorder(appearance);
 			// Clipping to the full box stops long words or lines from drawing outside the
 			// annotation.
-			ContentOperators.AddRectangle(appearance.GetCanvas().GetContentObject().StreamBuffer(), 0, 0, appearance.Width, appearance.Height, 0);
-			ContentOperators.Clip(appearance.GetCanvas().GetContentObject().StreamBuffer());
+			ContentOperators.AddRectangle(appearance.GetContentWriter().GetContentObject().StreamBuffer(), 0, 0, appearance.Width, appearance.Height, 0);
+			ContentOperators.Clip(appearance.GetContentWriter().GetContentObject().StreamBuffer());
 
 			if (this.Font == null) return;
 
-			PDFDictionary dr = Dictionary().GetDictionary("/DR", null);
+			PDFDictionary dr = GetAnnotationDictionary().GetDictionary("/DR", null);
 			if (dr == null)
 			{
 				dr = new PDFDictionary();
-				Dictionary().SetDictionary("/DR", dr);
+				GetAnnotationDictionary().SetDictionary("/DR", dr);
 			}
 			PDFDictionary dictFont = new PDFDictionary();
 			dr.SetDictionary("/Font", dictFont);
 			dictFont.SetCosObject(this.Font.FontName, this.Font.GetCosObject());
 			string DA = GetDA(this.Font, this.TextColor);
-			Dictionary().SetString("/DA", DA);
+			GetAnnotationDictionary().SetString("/DA", DA);
 
 			// The resolved font may differ from Font, so it is registered separately in the
 			// appearance resources.
 			PDFFontBase appFont = PDFFontBase.ResolveFont(this.Font, this.Contents, null);
 			appFont.RegisterText(this.Contents);
 
-			PDFDictionary dictApResources = appearance.GetNormal().Dictionary().GetDictionary("/Resources", null);
+			PDFDictionary dictApResources = appearance.GetCosObject().Dictionary.GetDictionary("/Resources", null);
 			if (dictApResources == null)
 			{
 				dictApResources = new PDFDictionary();
-				appearance.GetNormal().Dictionary().SetDictionary("/Resources", dictApResources);
+				appearance.GetCosObject().Dictionary.SetDictionary("/Resources", dictApResources);
 			}
 			PDFDictionary dictApFont = new PDFDictionary();
 			dictApResources.SetDictionary("/Font", dictApFont);
@@ -589,7 +590,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			procset.Add(new PDFName("/ImageI"));
 			dictApResources.SetArray("/ProcSet", procset);
 
-			StreamDecoder.WriteText(appearance.GetCanvas().GetContentObject().StreamBuffer(), "/Tx BMC\nBT\n");
+			FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), "/Tx BMC\nBT\n");
 
 			DA = GetDA(appFont, this.TextColor);
 			// A zero size from /DA would make every line collapse onto the same baseline, so 10 is
@@ -599,8 +600,8 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				appFont.Size = 10;
 				DA = GetDA(appFont, this.TextColor);
 			}
-			StreamDecoder.WriteText(appearance.GetCanvas().GetContentObject().StreamBuffer(), DA);
-			StreamDecoder.WriteText(appearance.GetCanvas().GetContentObject().StreamBuffer(), "\n");
+			FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), DA);
+			FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), "\n");
 
 			List<string> lines = null;
 			double y = 0;
@@ -636,19 +637,19 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				// Td moves relative to the previous line start, so x is given as a difference and
 				// y after the first line is -1.2 times the size.
 				string textMove = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.######} {1:0.######} Td\n", startX - currentX, initY);
-				StreamDecoder.WriteText(appearance.GetCanvas().GetContentObject().StreamBuffer(), textMove);
+				FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), textMove);
 				byte[] textBytes = appFont.EncodeText(lines[i].TrimEnd(new[] { '\r', '\n' }));
-				appearance.GetCanvas().GetContentObject().StreamBuffer().Write(textBytes, 0, textBytes.Length);
-				StreamDecoder.WriteText(appearance.GetCanvas().GetContentObject().StreamBuffer(), " Tj\n");
+				appearance.GetContentWriter().GetContentObject().StreamBuffer().Write(textBytes, 0, textBytes.Length);
+				FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), " Tj\n");
 				currentX = startX;
 				initY = -appFont.Size * factor;
 			}
 
-			StreamDecoder.WriteText(appearance.GetCanvas().GetContentObject().StreamBuffer(), "ET\nEMC\n");
+			FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), "ET\nEMC\n");
 			// The content is compressed after all text is written, and /Filter must name
 			// FlateDecode to match.
-			appearance.GetCanvas().GetContentObject().StreamData(StreamDecoder.Compress(appearance.GetCanvas().GetContentObject().StreamData(), null, 0));
-			appearance.GetCanvas().GetContentObject().Dictionary().SetName("/Filter", "/FlateDecode");
+			appearance.GetContentWriter().GetContentObject().StreamData(FilterHelpers.Compress(appearance.GetContentWriter().GetContentObject().StreamData(), null, 0));
+			appearance.GetContentWriter().GetContentObject().Dictionary.SetName("/Filter", "/FlateDecode");
 		}
 
 		internal PDFRectangle DrawBorder(PDFAnnotationAppearance appearance)
@@ -671,7 +672,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				{
 					// The line is centred on half the pen width so the full stroke stays inside
 					// the box.
-					appearance.GetCanvas().DrawLine(pen, 0, bw / 2, appearance.Width, bw / 2);
+					appearance.GetContentWriter().DrawLine(pen, 0, bw / 2, appearance.Width, bw / 2);
 					bottomWidth = bw;
 				}
 				else
@@ -685,7 +686,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 					}
 					// Inset by half the width on every side so the stroke is not clipped at the
 					// edges.
-					appearance.GetCanvas().DrawRectangle(pen, bw / 2, bw / 2, appearance.Width - bw, appearance.Height - bw);
+					appearance.GetContentWriter().DrawRectangle(pen, bw / 2, bw / 2, appearance.Width - bw, appearance.Height - bw);
 					rightWidth = leftWidth = bottomWidth = topWidth = bw;
 				}
 			}
@@ -713,7 +714,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				lightPoints[3] = new PDFPoint(appearance.Width - rightWidth - bw, appearance.Height - topWidth - bw);
 				lightPoints[4] = new PDFPoint(leftWidth + bw, appearance.Height - topWidth - bw);
 				lightPoints[5] = new PDFPoint(leftWidth + bw, bottomWidth + bw);
-				appearance.GetCanvas().DrawPolygon(null, lightBrush, lightPoints, Pair.Beta);
+				appearance.GetContentWriter().DrawPolygon(null, lightBrush, lightPoints, Pair.Beta);
 
 				PDFPoint[] darkPoints = new PDFPoint[6];
 				darkPoints[0] = new PDFPoint(leftWidth, bottomWidth);
@@ -722,7 +723,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				darkPoints[3] = new PDFPoint(appearance.Width - rightWidth - bw, appearance.Height - topWidth - bw);
 				darkPoints[4] = new PDFPoint(appearance.Width - rightWidth - bw, bottomWidth + bw);
 				darkPoints[5] = new PDFPoint(leftWidth + bw, bottomWidth + bw);
-				appearance.GetCanvas().DrawPolygon(null, darkBrush, darkPoints, Pair.Beta);
+				appearance.GetContentWriter().DrawPolygon(null, darkBrush, darkPoints, Pair.Beta);
 				leftWidth += bw;
 				bottomWidth += bw;
 				rightWidth += bw;

@@ -59,7 +59,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             {
                 // /BBox is read as [llx lly urx ury]. Each matrix rotates the box and then moves
                 // it back to the origin; for example, at 90 degrees the x offset is ury.
-                double[] points = (GetCosObject().Dictionary()["/BBox"] as PDFArray).ToDoubleArray();
+                double[] points = (GetCosObject().Dictionary["/BBox"] as PDFArray).ToDoubleArray();
                 double[] matrixValues = null;
 
                 switch(value)
@@ -81,7 +81,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         break;
                 }
 
-                GetCosObject().Dictionary().SetDoubleArray("/Matrix", matrixValues);
+                GetCosObject().Dictionary.SetDoubleArray("/Matrix", matrixValues);
                 if (GetCosObject().MetafileImage() != null)
                 {
                     // A cached metafile rendering is cleared so that it is redrawn with the new

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using GARSALIX.Components.EvmeLix.Graphics;
 using GARSALIX.Components.PDFEngine.PDFObjects;
-using GARSALIX.Components.EvmeLix.IO;
 using GARSALIX.Components.EvmeLix;
 using Annotations.Handles;
 using AnnotationAppearance;
@@ -26,11 +25,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			: base()
 		{
 			// set annotation subtype
-			Dictionary.SetName("/Subtype", "/Ink");
+			InternalDictionary.SetName("/Subtype", "/Ink");
 
 			// The entry must exist from the start: ChildPointsCollectionChanged and the page-bound
 			// DisplayPoints setter add to this array without a null check.
-			Dictionary["/InkList"] = new PDFArray();
+			InternalDictionary["/InkList"] = new PDFArray();
 
 			// set Color with RGB red
 			Color = new PDFRgbColor(255, 0, 0);
@@ -50,7 +49,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		internal PDFInkAnnotation(PDFCosObject cosObject) : base(cosObject)
 		{
 			pointsCollection = new PDFPointsCollection(this);
-			PDFArray array = Dictionary["/InkList"] as PDFArray;
+			PDFArray array = InternalDictionary["/InkList"] as PDFArray;
 			if (array != null)
 			{
 				for (int i = 0; i < array.Count(); i++)
@@ -78,7 +77,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		{
 			isResizable = false;
 			pointsCollection = new PDFPointsCollection(this);
-			PDFArray array = Dictionary["/InkList"] as PDFArray;
+			PDFArray array = InternalDictionary["/InkList"] as PDFArray;
 			if (array != null)
 			{
 				for (int i = 0; i < array.Count(); i++)
@@ -114,7 +113,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 
 				// A stored display list wins over /InkList; it exists only while an annotation has
 				// no page or is being copied between pages.
-				PDFArray pdfDisplayPointsCollection = Dictionary["/GARSALIX:DisplayInkList"] as PDFArray;
+				PDFArray pdfDisplayPointsCollection = InternalDictionary["/GARSALIX:DisplayInkList"] as PDFArray;
 				if (pdfDisplayPointsCollection != null)
 				{
 					displayPoints = new List<PDFPoint[]>();
@@ -143,7 +142,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				{
 					// calculate display points collection
 
-					PDFArray pdfPoints = Dictionary["/InkList"] as PDFArray;
+					PDFArray pdfPoints = InternalDictionary["/InkList"] as PDFArray;
 					if (pdfPoints != null)
 					{
 						displayPoints = new List<PDFPoint[]>();
@@ -176,10 +175,10 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				if (value == null)
 				{
 					pointsCollection.Clear();
-					Dictionary["/GARSALIX:DisplayInkList"] = null;
+					InternalDictionary["/GARSALIX:DisplayInkList"] = null;
 					// A null value empties the strokes and leaves a 1 by 1 placeholder rectangle
 					// at the origin.
-					Dictionary["/Rect"] = new PDFArray(new double[] { 0, 0, 1, 1 });
+					InternalDictionary["/Rect"] = new PDFArray(new double[] { 0, 0, 1, 1 });
 
 					return;
 				}
@@ -192,7 +191,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				{
 					// This array is not cleared before the loop, so it receives each stroke on top
 					// of whatever entries it already holds, and it must not be null here.
-					PDFArray pdfPoints = Dictionary["/InkList"] as PDFArray;
+					PDFArray pdfPoints = InternalDictionary["/InkList"] as PDFArray;
 
 					// Detached so Clear and the Adds below do not echo into /InkList through
 					// ChildPointsCollectionChanged; this loop writes /InkList itself.
@@ -228,10 +227,10 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 
 					pointsCollection.CollectionChanged += new EventHandler<PDFCollectionChangedEventArgs<double[]>>(ChildPointsCollectionChanged);
 
-					Dictionary["/Rect"] = new PDFArray(rect);
+					InternalDictionary["/Rect"] = new PDFArray(rect);
 					// The display copy is dropped once page coordinates are written, so the getter
 					// computes from /InkList instead of returning stale points.
-					Dictionary["/GARSALIX:DisplayInkList"] = null;
+					InternalDictionary["/GARSALIX:DisplayInkList"] = null;
 
 					NotifyPropertyChanged("Points", true);
 				}
@@ -242,8 +241,8 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 					// Without a page the strokes are kept only in display coordinates, and
 					// /InkList is dropped until UpdateFromDisplayPoints converts them once a page
 					// exists.
-					Dictionary["/GARSALIX:DisplayInkList"] = pdfDisplayPoints;
-					Dictionary["/InkList"] = null;
+					InternalDictionary["/GARSALIX:DisplayInkList"] = pdfDisplayPoints;
+					InternalDictionary["/InkList"] = null;
 
 					pointsCollection.CollectionChanged -= new EventHandler<PDFCollectionChangedEventArgs<double[]>>(ChildPointsCollectionChanged);
 					pointsCollection.Clear();
@@ -281,7 +280,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 					// store 10, 20, 30, 50.
 					rect[2] = rect[2] - rect[0];
 					rect[3] = rect[3] - rect[1];
-					Dictionary["/GARSALIX:DisplayRect"] = new PDFArray(rect);
+					InternalDictionary["/GARSALIX:DisplayRect"] = new PDFArray(rect);
 				}
 			}
 		}
@@ -295,7 +294,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			get 
 			{
 				double w = 0;
-				PDFDictionary bs = Dictionary.GetDictionary("/BS", null);
+				PDFDictionary bs = InternalDictionary.GetDictionary("/BS", null);
 				if (bs != null)
 					w = bs.GetDouble("/W", 0);
 
@@ -311,11 +310,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				// BS dictionary
 				if (value != 0)
 				{
-					PDFDictionary bs = Dictionary.GetDictionary("/BS", null);
+					PDFDictionary bs = InternalDictionary.GetDictionary("/BS", null);
 					if (bs == null)
 					{
 						bs = new PDFDictionary();
-						Dictionary.SetDictionary("/BS", bs);
+						InternalDictionary.SetDictionary("/BS", bs);
 					}
 
 					// set width
@@ -323,12 +322,12 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				}
 				else
 				{
-					PDFDictionary bs = Dictionary.GetDictionary("/BS", null);
+					PDFDictionary bs = InternalDictionary.GetDictionary("/BS", null);
 					if (bs != null)
 					{
 						bs.Remove("/W");
 						if (bs.Count() == 0)
-							Dictionary.Remove("/BS");
+							InternalDictionary.Remove("/BS");
 					}
 				}
 
@@ -367,7 +366,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			rect[2] = rect[2] + borderWidth;
 			rect[3] = rect[3] + borderWidth;
 
-			Dictionary.SetDoubleArray("/Rect", rect);
+			InternalDictionary.SetDoubleArray("/Rect", rect);
 		}
 
 		void ChildPointsCollectionChanged(object sender, PDFCollectionChangedEventArgs<double[]> e)
@@ -403,10 +402,10 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			rect[2] = rect[2] + width;
 			rect[3] = rect[3] + width;
 
-			Dictionary.SetDoubleArray("/Rect", rect);
+			InternalDictionary.SetDoubleArray("/Rect", rect);
 
 			// update page after the points changed
-			PDFArray pdfPoints = Dictionary["/InkList"] as PDFArray;
+			PDFArray pdfPoints = InternalDictionary["/InkList"] as PDFArray;
 
 			// Mirrors each collection change into /InkList so the dictionary and pointsCollection
 			// hold the same strokes.
@@ -439,7 +438,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			}
 
 			// remove DisplayInkList
-			Dictionary["/GARSALIX:DisplayInkList"] = null;
+			InternalDictionary["/GARSALIX:DisplayInkList"] = null;
 
 			// update page
 			NotifyPropertyChanged("Points", true);
@@ -451,9 +450,9 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		/// <param name="operation">Indicates the edit operation for which the transformation is used.</param>
 		/// <param name="deltaX">The X translatation factor.</param>
 		/// <param name="deltaY">The Y translatation factor.</param>
-		internal override void ApplyTransform(AnnotationEditOperation operation, double deltaX, double deltaY)
+		internal override void ApplyEditOperation(AnnotationEditOperation operation, double deltaX, double deltaY)
 		{
-			base.ApplyTransform(operation, deltaX, deltaY);
+			base.ApplyEditOperation(operation, deltaX, deltaY);
 			// Only a translation moves the strokes; other operations leave them as they are since
 			// the annotation is not resizable.
 			if (operation == AnnotationEditOperation.Translate)
@@ -464,7 +463,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				// remove
 				pointsCollection.Clear();
 
-				PDFArray pdfPoints = Dictionary["/InkList"] as PDFArray;
+				PDFArray pdfPoints = InternalDictionary["/InkList"] as PDFArray;
 				if (pdfPoints != null)
 				{
 					for (int i = 0; i < pdfPoints.Count(); i++)
@@ -508,15 +507,15 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		{
 			// Builds the appearance from the current dictionary, so /InkList, /Rect and /BS should
 			// be up to date before this is called.
-			PDFCosObject pdfcosObject = AnnotationAppearanceBuilder.CreateAnnotationAppearance(Dictionary, null, null);
+			PDFCosObject pdfcosObject = AnnotationAppearanceBuilder.CreateAnnotationAppearance(InternalDictionary, null, null);
 
 			// annotation apperance
 			appearance = new PDFAnnotationAppearance(pdfcosObject);
 
 			PDFDictionary ap = new PDFDictionary();
-			ap["/N"] = appearance.NIndirectReference;
+			ap["/N"] = appearance.GetCosObject();
 
-			Dictionary["/AP"] = ap;
+			InternalDictionary["/AP"] = ap;
 
 			// Marks the appearance as the one built here rather than one read from the file.
 			isStandardAppearance = true;
@@ -562,7 +561,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 					pdfDisplayPoints.Add(pdfPoints);
 				}
 
-				Dictionary["/GARSALIX:DisplayInkList"] = pdfDisplayPoints;
+				InternalDictionary["/GARSALIX:DisplayInkList"] = pdfDisplayPoints;
 			}
 		}
 
@@ -573,7 +572,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		{
 			base.UpdateFromDisplayPoints();
 			// if DisplayInkList exists, recalculate InkList and Rect objects. Fires Points changed event
-			PDFArray pdfDisplayPoints = Dictionary["/GARSALIX:DisplayInkList"] as PDFArray;
+			PDFArray pdfDisplayPoints = InternalDictionary["/GARSALIX:DisplayInkList"] as PDFArray;
 
 			// Runs only when a display list was stored and a page now exists to convert it;
 			// otherwise /InkList is left alone.
@@ -621,10 +620,10 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				rect[2] = rect[2] + width;
 				rect[3] = rect[3] + width;
 
-				Dictionary.SetDoubleArray("/Rect", rect);
+				InternalDictionary.SetDoubleArray("/Rect", rect);
 
 				// set Points
-				Dictionary.SetArray("/InkList", pdfPoints);
+				InternalDictionary.SetArray("/InkList", pdfPoints);
 
 				// update page
 				NotifyPropertyChanged("Points", true);

@@ -22,11 +22,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         /// </summary>
         public PDFLinkAnnotation()
         {
-            base.method_4().SetName("/Subtype", "/Link");
-            base.method_4().SetName("/H", "/I");
+            base.GetAnnotationDictionary().SetName("/Subtype", "/Link");
+            base.GetAnnotationDictionary().SetName("/H", "/I");
             // A placeholder one unit square so a new link always has a rectangle before the caller
             // positions it.
-            base.method_4().SetDoubleArray("/Rect", new double[] { 0.0, 0.0, 1.0, 1.0 });
+            base.GetAnnotationDictionary().SetDoubleArray("/Rect", new double[] { 0.0, 0.0, 1.0, 1.0 });
             base.Color = null;
             // Writing the width through the property also creates the BS dictionary, so every new
             // link has a border style entry.
@@ -53,12 +53,12 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         /// </summary>
         private void LoadFromDictionary()
         {
-            PDFDictionary dictionary = base.method_4().GetDictionary("/BS", null);
+            PDFDictionary dictionary = base.GetAnnotationDictionary().GetDictionary("/BS", null);
             // The older Border array is read only when no BS dictionary exists; otherwise BS wins
             // and Border is left untouched.
             if (dictionary == null)
             {
-                PDFArray array = base.method_4()["/Border"] as PDFArray;
+                PDFArray array = base.GetAnnotationDictionary()["/Border"] as PDFArray;
                 if (array != null)
                 {
                     double num = 0.0;
@@ -74,13 +74,13 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     }
                     // Border is removed before the width is written so only BS carries it
                     // afterwards and the two entries cannot disagree.
-                    base.method_4().Remove("/Border");
+                    base.GetAnnotationDictionary().Remove("/Border");
                     this.BorderWidth = num;
                 }
             }
             // An A dictionary that is missing leaves linkAction null and the Action property
             // returns null.
-            PDFDictionary dictionary1 = base.method_4().GetDictionary("/A", null);
+            PDFDictionary dictionary1 = base.GetAnnotationDictionary().GetDictionary("/A", null);
             if (dictionary1 != null)
             {
                 this.linkAction = PDFAction.Create(dictionary1);
@@ -93,7 +93,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             PDFArray array = null;
             // A string Dest is treated as a named destination; anything else is tried as an
             // explicit destination array.
-            PDFString str = base.method_4()["/Dest"] as PDFString;
+            PDFString str = base.GetAnnotationDictionary()["/Dest"] as PDFString;
             string str2 = "";
             if (str != null)
             {
@@ -101,7 +101,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             }
             else
             {
-                array = base.method_4()["/Dest"] as PDFArray;
+                array = base.GetAnnotationDictionary()["/Dest"] as PDFArray;
             }
             if (array != null)
             {
@@ -142,7 +142,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 // With no BS dictionary the width reads as zero, which matches what a new link
                 // gets.
                 double num = 0.0;
-                PDFDictionary dictionary = base.method_4().GetDictionary("/BS", null);
+                PDFDictionary dictionary = base.GetAnnotationDictionary().GetDictionary("/BS", null);
                 if (dictionary != null)
                 {
                     num = dictionary.GetDouble("/W", 0.0);
@@ -156,11 +156,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 {
                     value = 0.0;
                 }
-                PDFDictionary dictionary = base.method_4().GetDictionary("/BS", null);
+                PDFDictionary dictionary = base.GetAnnotationDictionary().GetDictionary("/BS", null);
                 if (dictionary == null)
                 {
                     dictionary = new PDFDictionary();
-                    base.method_4().SetDictionary("/BS", dictionary);
+                    base.GetAnnotationDictionary().SetDictionary("/BS", dictionary);
                 }
                 dictionary.SetDouble("/W", value);
                 // Raised even when the value has not changed.
@@ -185,11 +185,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     this.linkAction = value;
                     if (this.linkAction != null)
                     {
-                        base.method_4().SetDictionary("/A", this.linkAction.GetDictionary());
+                        base.GetAnnotationDictionary().SetDictionary("/A", this.linkAction.GetDictionary());
                     }
                     else
                     {
-                        base.method_4().Remove("/A");
+                        base.GetAnnotationDictionary().Remove("/A");
                     }
                 }
             }
@@ -202,14 +202,14 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         {
             get
             {
-                return base.method_4().GetString("/T", "");
+                return base.GetAnnotationDictionary().GetString("/T", "");
             }
             set
             {
                 // Setting the same author text raises no change notification.
                 if (value != this.Author)
                 {
-                    base.method_4().SetString("/T", value);
+                    base.GetAnnotationDictionary().SetString("/T", value);
                     this.NotifyPropertyChanged("Author");
                 }
             }
@@ -234,18 +234,18 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         PDFDictionary dictionary = new PDFDictionary();
                         // The same stream serves as both normal and down appearance, so the link
                         // looks the same while pressed.
-                        dictionary["/N"] = this.appearance.method_0();
-                        dictionary["/D"] = this.appearance.method_0();
-                        base.method_4()["/AP"] = dictionary;
+                        dictionary["/N"] = this.appearance.GetCosObject();
+                        dictionary["/D"] = this.appearance.GetCosObject();
+                        base.GetAnnotationDictionary()["/AP"] = dictionary;
                         this.appearance.Rotation = base.Rotation;
-                        base.method_4().SetName("/Name", "/Image");
+                        base.GetAnnotationDictionary().SetName("/Name", "/Image");
                         // Marks the appearance as custom so it is not replaced by a generated one.
                         base.isStandardAppearance = false;
                     }
                     else
                     {
                         // Clearing AP hands rendering back to the standard generated appearance.
-                        base.method_4()["/AP"] = null;
+                        base.GetAnnotationDictionary()["/AP"] = null;
                         base.isStandardAppearance = true;
                     }
                     base.hasAppearanceChanged = true;
@@ -272,7 +272,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     if (this.appearance != null)
                     {
                         this.appearance.Rotation = value;
-                        base.method_4().SetInt("/Rotate", (int) value);
+                        base.GetAnnotationDictionary().SetInt("/Rotate", (int) value);
                         base.hasAppearanceChanged = true;
                         this.NotifyPropertyChanged("Rotation", false);
                     }
@@ -288,11 +288,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         {
             // Builds the standard appearance from this dictionary, and it becomes the only normal
             // appearance with no down state.
-            PDFCosObject data = AnnotationAppearanceBuilder.CreateAnnotationAppearance(base.method_4(), null, null);
+            PDFCosObject data = AnnotationAppearanceBuilder.CreateAnnotationAppearance(base.GetAnnotationDictionary(), null, null);
             base.appearance = new PDFAnnotationAppearance(data);
             PDFDictionary dictionary = new PDFDictionary();
-            dictionary["/N"] = this.Appearance.method_0();
-            base.method_4()["/AP"] = dictionary;
+            dictionary["/N"] = this.Appearance.GetCosObject();
+            base.GetAnnotationDictionary()["/AP"] = dictionary;
             base.isStandardAppearance = true;
         }
 
@@ -305,7 +305,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             // travel with a copied annotation.
             string str = ";/Parent;/P;/Popup;";
             string str2 = "";
-            string[] strArray = base.method_4().Keys();
+            string[] strArray = base.GetAnnotationDictionary().Keys();
             for (int i = 0; i < strArray.Length; i++)
             {
                 if (str.IndexOf(";" + strArray[i] + ";") == -1)
@@ -313,7 +313,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     // Keys records every stored entry name followed by a semicolon, for example
                     // "/Subtype;/Rect;", so they can be read back by name.
                     str2 = str2 + strArray[i] + ";";
-                    info.AddValue(strArray[i], base.method_4()[strArray[i]]);
+                    info.AddValue(strArray[i], base.GetAnnotationDictionary()[strArray[i]]);
                 }
             }
             info.AddValue("Keys", str2);

@@ -164,7 +164,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             bool popUpIsVisible = false;
 
             if (popUpCosObj != null)
-                popUpIsVisible = popUpCosObj.Dictionary().method_14("/Open", false);
+                popUpIsVisible = popUpCosObj.Dictionary.method_14("/Open", false);
 
             // Returns early when the popup is already in the requested state, so no change notice
             // is raised.
@@ -199,9 +199,9 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 this.cosObject["/Popup"] = popUpCosObj;
 
                 // /Parent links the popup back to this annotation.
-                popUpCosObj.Dictionary()["/Parent"] = this.GetIndirectReference();
-                popUpCosObj.Dictionary().method_21("/Subtype", "/Popup");
-                popUpCosObj.Dictionary().method_28("/Rect", popUpBounds);
+                popUpCosObj.Dictionary["/Parent"] = this.GetIndirectReference();
+                popUpCosObj.Dictionary.method_21("/Subtype", "/Popup");
+                popUpCosObj.Dictionary.method_28("/Rect", popUpBounds);
 
                 PDFPopupAnnotation popUp = (PDFPopupAnnotation)PDFAnnotation.CreateAnnotation(popUpCosObj);
                 popUp.Parent = this;
@@ -210,7 +210,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             }
 
             // Only /Open changes when the popup already exists; its rectangle is left as stored.
-            popUpCosObj.Dictionary().method_25("/Open", showPopup);
+            popUpCosObj.Dictionary.method_25("/Open", showPopup);
             NotifyPropertyChanged("Popup");
         }
 

@@ -20,10 +20,10 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         public PDFMeasureAnnotation()
             : base()
         {
-            this.mdictAnnotation.SetName("/Subtype", "/Line");
+            this.InternalDictionary.SetName("/Subtype", "/Line");
             // /L must exist before LineWidth is assigned on the next line, because the LineWidth
             // setter rebuilds /Rect from the /L points.
-            this.mdictAnnotation["/L"] = new PDFArray(new double[]{0, 0, 0, 0});
+            this.InternalDictionary["/L"] = new PDFArray(new double[]{0, 0, 0, 0});
             // Assigning LineWidth here also writes /Rect from the all-zero line, so a new
             // annotation starts with a rectangle around the origin.
             this.LineWidth = 1;
@@ -33,17 +33,17 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             PDFArray arrayLE = new PDFArray();
             arrayLE.Add(new PDFName("/ClosedArrow"));
             arrayLE.Add(new PDFName("/ClosedArrow"));
-            this.mdictAnnotation["/LE"] = arrayLE;
-            this.mdictAnnotation["/IT"] = new PDFName("/LineDimension");
+            this.InternalDictionary["/LE"] = arrayLE;
+            this.InternalDictionary["/IT"] = new PDFName("/LineDimension");
             // Leader lines are 30 units long, and the negative sign places them on the opposite
             // side. The leader line extension is 20 units.
-            this.mdictAnnotation["/LL"] = new PDFNumber(-30);
-            this.mdictAnnotation["/LLE"] = new PDFNumber(20);
+            this.InternalDictionary["/LL"] = new PDFNumber(-30);
+            this.InternalDictionary["/LLE"] = new PDFNumber(20);
             // /Cap true asks for the measured text to be drawn as a caption on the line.
-            this.mdictAnnotation["/Cap"] = new PDFBoolean(true);
+            this.InternalDictionary["/Cap"] = new PDFBoolean(true);
 
             PDFDictionary dict = new PDFDictionary();
-            this.mdictAnnotation["/Measure"] = dict;
+            this.InternalDictionary["/Measure"] = dict;
             dict["/Type"] = new PDFName("/Measure");
             // The default ratio maps 1 pt on the page to 1 pt, so the displayed length equals the
             // geometric length.
@@ -81,7 +81,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         internal PDFMeasureAnnotation(PDFCosObject pdfcosObject)
             : base(pdfcosObject)
         {
-            this.mdictAnnotation.GetDictionary("/BS", null);
+            this.InternalDictionary.GetDictionary("/BS", null);
             annotationType = PDFAnnotationType.Measure;
             this.isResizable = true;
         }
@@ -111,7 +111,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 // dictionary exists but /R is missing, the default "1 pt = 1 pt" ratio is
                 // returned.
                 string ratio = string.Empty;
-                PDFDictionary dict = this.mdictAnnotation.GetDictionary("/Measure", null);
+                PDFDictionary dict = this.InternalDictionary.GetDictionary("/Measure", null);
                 if (dict != null)
                 {
                     ratio = dict.GetString("/R", "1 pt = 1 pt");
@@ -122,7 +122,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             {
                 // The whole setter depends on /Measure already existing. Without it the value is
                 // ignored and no change notification is raised.
-                PDFDictionary dict = this.mdictAnnotation.GetDictionary("/Measure", null);
+                PDFDictionary dict = this.InternalDictionary.GetDictionary("/Measure", null);
                 if (dict != null)
                 {
                     dict["/R"] = new PDFString(value);
@@ -164,7 +164,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         {
             get
             {
-                return new PDFRectangle(this.mdictAnnotation["/Rect"] as PDFArray);
+                return new PDFRectangle(this.InternalDictionary["/Rect"] as PDFArray);
             }
             set
             {
@@ -187,7 +187,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     value.LLY = value.URY;
                     value.URY = temp;
                 }
-                this.mdictAnnotation["/Rect"] = value.GetPDFArray();
+                this.InternalDictionary["/Rect"] = value.GetPDFArray();
                 NotifyPropertyChanged("PDFRectangle", true);
             }
         }
@@ -199,7 +199,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         {
             get
             {
-                return PDFDeviceColor.FromPdfArray(this.mdictAnnotation["/IC"] as PDFArray) as PDFRgbColor;
+                return PDFDeviceColor.FromPdfArray(this.InternalDictionary["/IC"] as PDFArray) as PDFRgbColor;
             }
             set
             {
@@ -211,12 +211,12 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     {
                         // Components are scaled from 0–255 to 0–1 as the PDF format expects. For
                         // example, 255 becomes 1.0 and 128 becomes about 0.502.
-                        this.mdictAnnotation.SetDoubleArray("/IC", new double[] { value.R / 255.0f, value.G / 255.0f, value.B / 255.0f });
+                        this.InternalDictionary.SetDoubleArray("/IC", new double[] { value.R / 255.0f, value.G / 255.0f, value.B / 255.0f });
                     }
                     else
                     {
                         // A null color removes /IC entirely instead of storing an empty array.
-                        this.mdictAnnotation.Remove("/IC");
+                        this.InternalDictionary.Remove("/IC");
                     }
                     NotifyPropertyChanged("InteriorColor", true);
                 }
@@ -231,7 +231,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             get
             {
                 double width = 0;
-                PDFDictionary bsdict = this.mdictAnnotation.GetDictionary("/BS", null);
+                PDFDictionary bsdict = this.InternalDictionary.GetDictionary("/BS", null);
                 if (bsdict != null)
                 {
                     width = bsdict.GetDouble("/W", 0.0);
@@ -247,17 +247,17 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 }
                 if (value != 0)
                 {
-                    PDFDictionary bsdict = this.mdictAnnotation.GetDictionary("/BS", null);
+                    PDFDictionary bsdict = this.InternalDictionary.GetDictionary("/BS", null);
                     if (bsdict == null)
                     {
                         bsdict = new PDFDictionary();
-                        mdictAnnotation.SetDictionary("/BS", bsdict);
+                        InternalDictionary.SetDictionary("/BS", bsdict);
                     }
                     bsdict.SetDouble("/W", value);
                 }
                 else
                 {
-                    PDFDictionary bsdict = this.mdictAnnotation.GetDictionary("/BS", null);
+                    PDFDictionary bsdict = this.InternalDictionary.GetDictionary("/BS", null);
                     if (bsdict != null)
                     {
                         bsdict.Remove("/W");
@@ -265,14 +265,14 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         // well, so no empty border style remains.
                         if (bsdict.Count() == 0)
                         {
-                            this.mdictAnnotation.Remove("/BS");
+                            this.InternalDictionary.Remove("/BS");
                         }
                     }
                 }
                 // /Rect is recomputed from /L for the new width, so /L must already be present
                 // whenever this setter runs.
                 double[] linePoints = GetLinePoints();
-                this.mdictAnnotation.SetDoubleArray("/Rect", linePoints);
+                this.InternalDictionary.SetDoubleArray("/Rect", linePoints);
                 NotifyPropertyChanged("LineWidth", true);
             }
         }
@@ -287,7 +287,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 // The default direction is bottom-left to top-right. It is used when /L is missing
                 // or when the direction string matches none of the cases.
                 PDFLineDirection direction = PDFLineDirection.BottomLeftToTopRight;
-                PDFArray LPoints = this.mdictAnnotation["/L"] as PDFArray;
+                PDFArray LPoints = this.InternalDictionary["/L"] as PDFArray;
                 if (LPoints != null)
                 {
                     double[] points = LPoints.ToDoubleArray();
@@ -334,7 +334,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             get
             {
                 double[] lines = null;
-                PDFArray entry = this.mdictAnnotation["/L"] as PDFArray;
+                PDFArray entry = this.InternalDictionary["/L"] as PDFArray;
                 if (entry != null)
                 {
                     // The stored /L values are used as they are. Only when /L is missing are the
@@ -359,7 +359,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             get
             {
                 double[] lines = null;
-                PDFArray entry = this.mdictAnnotation["/L"] as PDFArray;
+                PDFArray entry = this.InternalDictionary["/L"] as PDFArray;
                 if (entry != null)
                 {
                     lines = entry.ToRawDoubleArray();
@@ -381,7 +381,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             {
                 // A missing /Contents reads as an empty string. Setting an empty string when no
                 // entry exists therefore writes nothing.
-                return this.mdictAnnotation.GetString("/Contents", "");
+                return this.InternalDictionary.GetString("/Contents", "");
             }
             set
             {
@@ -389,12 +389,12 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 {
                     if (value != null)
                     {
-                        this.mdictAnnotation.SetString("/Contents", value);
+                        this.InternalDictionary.SetString("/Contents", value);
                     }
                     else
                     {
                         // Null removes /Contents instead of storing an empty string.
-                        this.mdictAnnotation.Remove("/Contents");
+                        this.InternalDictionary.Remove("/Contents");
                     }
                     NotifyPropertyChanged("Contents", true);
                 }
@@ -416,7 +416,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 {
                     PDFLineDirection lineDir = this.LineDirection;
                     // Only the /Rotate entry is written; /L and /Rect are left as they are.
-                    this.mdictAnnotation.SetInt("/Rotate", (int)value);
+                    this.InternalDictionary.SetInt("/Rotate", (int)value);
                     // The notification passes false, unlike the other setters in this class, which
                     // pass true.
                     NotifyPropertyChanged("Rotation", false);
@@ -433,7 +433,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             // measurement.
             double[] lines = new double[] { startPoint.X, startPoint.Y, endPoint.X, endPoint.Y };
             PDFArray arraylines = new PDFArray(lines);
-            this.mdictAnnotation["/L"] = arraylines;
+            this.InternalDictionary["/L"] = arraylines;
             double left = startPoint.X < endPoint.X ? startPoint.X : endPoint.X;
             double right = startPoint.X > endPoint.X ? startPoint.X : endPoint.X;
             double bottom = startPoint.Y < endPoint.Y ? startPoint.Y : endPoint.Y;
@@ -442,7 +442,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             // leaving room for leader lines and the caption. For example, points (100, 100) and
             // (200, 150) give the rectangle (20, 20, 280, 230).
             PDFRectangle rect = new PDFRectangle(left - 80, bottom - 80, right + 80, top + 80);
-            this.mdictAnnotation["/Rect"] = rect.GetPDFArray();
+            this.InternalDictionary["/Rect"] = rect.GetPDFArray();
 
             // The measured text is refreshed only after /L and /Rect are written, and before the
             // change notification, so listeners see the new text.
@@ -462,7 +462,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 
             string unitName = "pt";
 
-            PDFDictionary dict = this.mdictAnnotation.GetDictionary("/Measure", null);
+            PDFDictionary dict = this.InternalDictionary.GetDictionary("/Measure", null);
             if (dict != null)
             {
                 string ratio = dict.GetString("/R", "1 pt = 1 pt");
@@ -473,7 +473,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             // keeps at most three decimals. For example, 5 gives "5 pt" and 2.34567 gives "2.346
             // pt".
             string text = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.###} {1}", length, unitName);
-            this.mdictAnnotation.SetString("/Contents", text);
+            this.InternalDictionary.SetString("/Contents", text);
         }
 
         internal override bool HitTest(double x, double y)
@@ -484,7 +484,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             if (result = base.HitTest(x, y))
             {
                 double[] points = null;
-                PDFArray entry = this.mdictAnnotation["/L"] as PDFArray;
+                PDFArray entry = this.InternalDictionary["/L"] as PDFArray;
                 if (entry != null)
                 {
                     points = entry.ToRawDoubleArray();
@@ -573,11 +573,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         {
             // When /L is missing, it is first seeded from the old rectangle so there are points to
             // rotate.
-            PDFArray jsatts = this.mdictAnnotation["/L"] as PDFArray;
+            PDFArray jsatts = this.InternalDictionary["/L"] as PDFArray;
             if (jsatts == null)
             {
                 jsatts = new PDFArray(oldRectangle);
-                this.mdictAnnotation["/L"] = jsatts;
+                this.InternalDictionary["/L"] = jsatts;
             }
 
             double[] atts = jsatts.ToDoubleArray();
@@ -619,7 +619,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             atts[2] = p.X;
             atts[3] = p.Y;
 
-            this.mdictAnnotation["/L"] = new PDFArray(atts);
+            this.InternalDictionary["/L"] = new PDFArray(atts);
         }
 
         /// <summary>
@@ -903,7 +903,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         private double[] GetLinePoints()
         {
             double width = (float)this.LineWidth;
-            PDFArray array = this.mdictAnnotation["/L"] as PDFArray;
+            PDFArray array = this.InternalDictionary["/L"] as PDFArray;
             double[] points = array.ToDoubleArray();
             double[] rectPoints = null;
 
@@ -1383,11 +1383,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         /// </summary>
         internal override void CreateAppearance()
         {
-            PDFCosObject appearanceReference = AnnotationAppearanceBuilder.CreateAnnotationAppearance(mdictAnnotation, null, null);
+            PDFCosObject appearanceReference = AnnotationAppearanceBuilder.CreateAnnotationAppearance(InternalDictionary, null, null);
             appearance = new PDFAnnotationAppearance(appearanceReference);
             PDFDictionary dict = new PDFDictionary();
-            dict["/N"] = appearance.GetPDFObject();
-            mdictAnnotation["/AP"] = dict;
+            dict["/N"] = appearance.GetCosObject();
+            InternalDictionary["/AP"] = dict;
             isStandardAppearance = true;
         }
 

@@ -6,11 +6,9 @@ using System.Runtime.Serialization;
 using AnnotationAppearance;
 using ColorSpaces;
 using Annotations.Handles;
-using GARSALIX.Components.PDFEngine.PDFCrypto;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 using GARSALIX.Components.EvmeLix.Graphics;
 using GARSALIX.Components.EvmeLix.Graphics.Barcodes;
-using GARSALIX.Components.PDFEngine.Utils;
 
 namespace GARSALIX.Components.EvmeLix.Annotations
 {
@@ -390,9 +388,9 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			}
 		}
 
-		internal override void AdjustRectangle(AnnotationEditOperation adjustment, double adjustX, double adjustY)
+		internal override void ApplyEditOperation(AnnotationEditOperation adjustment, double adjustX, double adjustY)
 		{
-			base.AdjustRectangle (adjustment, adjustX, adjustY);
+			base.ApplyEditOperation(adjustment, adjustX, adjustY);
 
 			// Only a translate moves the vertices; other edit operations change the rectangle
 			// alone, which fits the annotation not being resizable by handles.
@@ -424,7 +422,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             PDFDictionary apDict = new PDFDictionary();
             // The appearance builder works from the dictionary, so vertices and border must
             // already be stored before this is called.
-            apDict["/N"] = appearance.InternalDictionary;
+            apDict["/N"] = appearance.GetCosObject();
             //set appearance
             InternalDictionary["/AP"] = apDict;
             //adjust flag

@@ -21,9 +21,9 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             annotationType = PDFAnnotationType.PolyMeasure;
             // Intent, scale text and unit formats are set together so the measurement code finds a
             // complete /Measure dictionary.
-            dictionary["/IT"] = new PDFName("/LineDimension"); // set the line dimension intent
+            InternalDictionary["/IT"] = new PDFName("/LineDimension"); // set the line dimension intent
             PDFDictionary measureDict = new PDFDictionary();
-            dictionary["/Measure"] = measureDict; // defines the scaling constant, actively used to calculate or measure the perimeter and area of the polyline annotation
+            InternalDictionary["/Measure"] = measureDict; // defines the scaling constant, actively used to calculate or measure the perimeter and area of the polyline annotation
             measureDict["/Type"] = new PDFName("/Measure");
             // The default scale is one to one in points, so the perimeter is shown unchanged.
             measureDict["/R"] = new PDFString("1 pt = 1 pt"); // The representative text string
@@ -83,7 +83,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             get
             {
                 string scaleAndUnit = "";
-                PDFDictionary d = dictionary.GetDictionary("/Measure", null);
+                PDFDictionary d = InternalDictionary.GetDictionary("/Measure", null);
                 if (d != null)
                 {
                     // An empty string means there is no /Measure dictionary; a missing /R defaults
@@ -94,7 +94,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             }
             set
             {
-                PDFDictionary d = dictionary.GetDictionary("/Measure", null);
+                PDFDictionary d = InternalDictionary.GetDictionary("/Measure", null);
                 // Without a /Measure dictionary the new scale is ignored and no notification is
                 // raised.
                 if (d != null)
@@ -144,7 +144,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 perimeter += Math.Sqrt((vertices[i] - vertices[i + 2]) * (vertices[i] - vertices[i + 2]) + (vertices[i + 1] - vertices[i + 3]) * (vertices[i + 1] - vertices[i + 3]));
             }
             string unit = "pt";
-            PDFDictionary d = dictionary.GetDictionary("/Measure", null);
+            PDFDictionary d = InternalDictionary.GetDictionary("/Measure", null);
             if (d != null)
             {
                 string scaleAndUnit = d.GetString("/R", "1 pt = 1 pt");
@@ -153,7 +153,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             // Invariant culture keeps a dot as decimal separator; up to three decimals are shown,
             // so 11.25 reads "11.25 pt".
             string distance = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.###} {1}", perimeter, unit);
-            dictionary.SetString("/Contents", distance);
+            InternalDictionary.SetString("/Contents", distance);
         }
     }
 }

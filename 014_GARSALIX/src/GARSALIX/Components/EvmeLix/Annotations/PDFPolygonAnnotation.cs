@@ -23,8 +23,8 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		/// </summary>
 		public PDFPolygonAnnotation()
 		{
-            dictionary.SetName("/Subtype", "/Polygon");
-            dictionary["/Vertices"] = new PDFArray();
+            InternalDictionary.SetName("/Subtype", "/Polygon");
+            InternalDictionary["/Vertices"] = new PDFArray();
 
             // set the default properties
             Border = new PDFAnnotationBorder();
@@ -40,7 +40,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		internal PDFPolygonAnnotation(PDFCosObject obj)
 			: base(obj)
 		{
-			PDFDictionary borderStyleDict = dictionary.GetDictionary("/BS", null);
+			PDFDictionary borderStyleDict = InternalDictionary.GetDictionary("/BS", null);
 			if (borderStyleDict != null)
 			{
 				borders = new PDFAnnotationBorder(borderStyleDict);
@@ -58,7 +58,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             : base(info, context)
         {
             annotationType = PDFAnnotationType.Polygon;
-            PDFDictionary borderStyleDict = dictionary.GetDictionary("/BS", null);
+            PDFDictionary borderStyleDict = InternalDictionary.GetDictionary("/BS", null);
             if (borderStyleDict != null)
             {
                 borders = new PDFAnnotationBorder(borderStyleDict);
@@ -74,7 +74,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             get
             {
                 PDFHatchType hatchType = PDFHatchType.None;
-                string sHatchType = dictionary.GetString("/GARSALIX:HatchType", "");
+                string sHatchType = InternalDictionary.GetString("/GARSALIX:HatchType", "");
                 if (sHatchType.Length > 0)
                 {
                     // Stored as a PDF name, so the leading slash is stripped before parsing.
@@ -94,7 +94,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             {
                 if (value != HatchType)
                 {
-                    dictionary.SetName("/GARSALIX:HatchType", "/" + value.ToString());
+                    InternalDictionary.SetName("/GARSALIX:HatchType", "/" + value.ToString());
                     NotifyPropertyChanged("HatchType", true);
                 }
             }
@@ -107,7 +107,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         {
             get
             {
-                PDFArray colorValues = dictionary["/GARSALIX:HatchColor"] as PDFArray;
+                PDFArray colorValues = InternalDictionary["/GARSALIX:HatchColor"] as PDFArray;
                 return PDFDeviceColor.FromPdfArray(colorValues) as PDFRgbColor;
             }
             set
@@ -121,11 +121,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 						colorValue[0] = (value.R / 255F);
 						colorValue[1] = (value.G / 255F);
 						colorValue[2] = (value.B / 255F);
-						dictionary.SetDoubleArray("/GARSALIX:HatchColor", colorValue);
+						InternalDictionary.SetDoubleArray("/GARSALIX:HatchColor", colorValue);
 					}
 					else
 					{
-						dictionary.Remove("/GARSALIX:HatchColor");
+						InternalDictionary.Remove("/GARSALIX:HatchColor");
 					}
                     NotifyPropertyChanged("HatchColor", true);
                 }
@@ -139,13 +139,13 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         {
             get
             {
-                return dictionary.GetDouble("/GARSALIX:HatchWidth", 0);
+                return InternalDictionary.GetDouble("/GARSALIX:HatchWidth", 0);
             }
             set
             {
                 // Negative widths are clamped to zero.
                 if (value < 0) value = 0; // Negative values are not allowed!
-                dictionary.SetDouble("/GARSALIX:HatchWidth", value);
+                InternalDictionary.SetDouble("/GARSALIX:HatchWidth", value);
                 NotifyPropertyChanged("HatchWidth", true);
             }
         }
@@ -158,7 +158,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             get
             {
                 double[] points = null;
-                PDFArray vertices = dictionary["/Vertices"] as PDFArray;
+                PDFArray vertices = InternalDictionary["/Vertices"] as PDFArray;
                 if (vertices != null)
                 {
                     points = vertices.ToRawDoubleArray();
@@ -173,11 +173,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     // inverted sentinel rectangle.
                     throw new ArgumentException("Vertices cannot be null", "Vertices");
                 }
-                dictionary.SetDoubleArray("/Vertices", value);
+                InternalDictionary.SetDoubleArray("/Vertices", value);
                 // Cached display geometry no longer matches the new page-space vertices, so it is
                 // dropped.
-                dictionary["/GARSALIX:DisplayRect"] = null; // No need for this anymore!
-                dictionary["/GARSALIX:DisplayVertices"] = null;
+                InternalDictionary["/GARSALIX:DisplayRect"] = null; // No need for this anymore!
+                InternalDictionary["/GARSALIX:DisplayVertices"] = null;
                 UpdatePageRectangle();
             }
         }
@@ -210,7 +210,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 {
                     // Without a page there is no transform, so the display vertices saved by the
                     // page-less setter or by PrepareForCopyPaste are returned as stored.
-                    PDFArray pdfPoints = dictionary["/GARSALIX:DisplayVertices"] as PDFArray;
+                    PDFArray pdfPoints = InternalDictionary["/GARSALIX:DisplayVertices"] as PDFArray;
                     if (pdfPoints != null)
                     {
                         double[] values = pdfPoints.ToRawDoubleArray();
@@ -234,8 +234,8 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     // known.
                     if (page != null)
                     {
-                        dictionary["/GARSALIX:DisplayRect"] = null; // No need for this anymore!
-                        dictionary["/GARSALIX:DisplayVertices"] = null; // No need for this anymore!
+                        InternalDictionary["/GARSALIX:DisplayRect"] = null; // No need for this anymore!
+                        InternalDictionary["/GARSALIX:DisplayVertices"] = null; // No need for this anymore!
                         for (int i = 0; i < value.Length; i++)
                         {
                             PDFPoint docPoint = page.TransformDislayToDoc(value[i]);
@@ -281,8 +281,8 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         rect[0] = rect[0] - 2 * borderWidth;
                         rect[1] = rect[1] - 2 * borderWidth;
 
-                        dictionary["/GARSALIX:DisplayRect"] = new PDFArray(rect);
-                        dictionary["/GARSALIX:DisplayVertices"] = new PDFArray(vertices);
+                        InternalDictionary["/GARSALIX:DisplayRect"] = new PDFArray(rect);
+                        InternalDictionary["/GARSALIX:DisplayVertices"] = new PDFArray(vertices);
                     }
                 }
                 else
@@ -311,8 +311,8 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 // scaling below is relative to it.
                 PDFRectangle oldRect = this.PDFRectangle;
                 value.ReOrder();
-                dictionary["/Rect"] = value.ToPDFArray();
-                dictionary["/GARSALIX:DisplayRect"] = null; // No need for this anymore!
+                InternalDictionary["/Rect"] = value.ToPDFArray();
+                InternalDictionary["/GARSALIX:DisplayRect"] = null; // No need for this anymore!
 
                 // update polygon points
                 double[] points = Points;
@@ -326,7 +326,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 }
                 // Vertices are written straight to the dictionary rather than through Points, so
                 // the rectangle just set is not recomputed from the vertices.
-                dictionary.SetDoubleArray("/Vertices", points);
+                InternalDictionary.SetDoubleArray("/Vertices", points);
                 
                 // force property changed notification
                 NotifyPropertyChanged("PDFRectangle");
@@ -357,11 +357,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         borders.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(Borders_PropertyChanged);
                         // The /BS entry holds a snapshot; later border changes reach the
                         // annotation through the handler.
-                        dictionary.SetDictionary("/BS", borders.ToPDFDictionary());
+                        InternalDictionary.SetDictionary("/BS", borders.ToPDFDictionary());
                     }
                     else
                     {
-                        dictionary.Remove("/BS");
+                        InternalDictionary.Remove("/BS");
                     }
                     NotifyPropertyChanged("Border");
                 }
@@ -375,7 +375,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		{
 			get
 			{
-				PDFArray colorValues = dictionary["/PIC"] as PDFArray;
+				PDFArray colorValues = InternalDictionary["/PIC"] as PDFArray;
 				return PDFDeviceColor.FromPdfArray(colorValues) as PDFRgbColor;
 			}
 			set
@@ -388,11 +388,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 						colorValue[0] = (value.R / 255F);
 						colorValue[1] = (value.G / 255F);
 						colorValue[2] = (value.B / 255F);
-						dictionary.SetDoubleArray("/PIC", colorValue);
+						InternalDictionary.SetDoubleArray("/PIC", colorValue);
 					}
 					else
 					{
-						dictionary.Remove("/PIC");
+						InternalDictionary.Remove("/PIC");
 					}
 					NotifyPropertyChanged("PolygonInteriorColor", true);
 				}
@@ -403,11 +403,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         {
             // The normal appearance stream is rebuilt from the current dictionary, so it must run
             // after geometry and colour changes.
-            PDFCosObject normalApDict = AnnotationAppearanceBuilder.CreateAnnotationAppearance(dictionary, null, null);
+            PDFCosObject normalApDict = AnnotationAppearanceBuilder.CreateAnnotationAppearance(InternalDictionary, null, null);
             appearance = new PDFAnnotationAppearance(normalApDict);
             PDFDictionary apDict = new PDFDictionary();
-            apDict["/N"] = appearance.ToPDFCosObject();
-            dictionary["/AP"] = apDict;
+            apDict["/N"] = appearance.GetCosObject();
+            InternalDictionary["/AP"] = apDict;
             isStandardAppearance = true;
         }
 
@@ -452,7 +452,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 rect[1] = rect[1] - borderWidth;
                 rect[2] = rect[2] + borderWidth;
                 rect[3] = rect[3] + borderWidth;
-                dictionary.SetDoubleArray("/Rect", rect);
+                InternalDictionary.SetDoubleArray("/Rect", rect);
             }
 
             NotifyPropertyChanged("Border", true);
@@ -491,7 +491,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			rect[1] = rect[1] - 2 * borderWidth;
 			rect[2] = rect[2] + 2 * borderWidth;
 			rect[3] = rect[3] + 2 * borderWidth;
-            dictionary.SetDoubleArray("/Rect", rect);
+            InternalDictionary.SetDoubleArray("/Rect", rect);
 
 			// Points is raised here because every change to the vertices through the Points setter
 			// ends in this method.
@@ -520,7 +520,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     break;
             }
 
-            PDFArray pdfArrayPoints = dictionary["/Vertices"] as PDFArray;
+            PDFArray pdfArrayPoints = InternalDictionary["/Vertices"] as PDFArray;
             if (pdfArrayPoints != null)
             {
                 double[] points = pdfArrayPoints.ToRawDoubleArray();
@@ -545,7 +545,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			base.ApplyEditOperation(op, x, y);
 			if (op == AnnotationEditOperation.Translate)
 			{
-				PDFArray pdfArrayPoints = dictionary["/Vertices"] as PDFArray;
+				PDFArray pdfArrayPoints = InternalDictionary["/Vertices"] as PDFArray;
 				if (pdfArrayPoints != null)
 				{
 					double[] points = pdfArrayPoints.ToRawDoubleArray();
@@ -556,7 +556,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 					}
 					// Written directly so the translated rectangle from the base call is not
 					// rebuilt from the vertices.
-					dictionary["/Vertices"] = new PDFArray(points);
+					InternalDictionary["/Vertices"] = new PDFArray(points);
 				}
 			}
 		}
@@ -588,7 +588,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     vertices[2 * i] = displayPoints[i].X;
                     vertices[2 * i + 1] = displayPoints[i].Y;
                 }
-                dictionary["/GARSALIX:DisplayVertices"] = new PDFArray(vertices);
+                InternalDictionary["/GARSALIX:DisplayVertices"] = new PDFArray(vertices);
             }
         }
 
@@ -598,7 +598,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		internal override void RestoreDisplayPoints()
 		{
 			base.RestoreDisplayPoints();
-			PDFArray displayVertices = dictionary["/GARSALIX:DisplayVertices"] as PDFArray;
+			PDFArray displayVertices = InternalDictionary["/GARSALIX:DisplayVertices"] as PDFArray;
 			// Restoring needs a page to map display points back to page space.
 			if (displayVertices != null && page != null)
 			{

@@ -19,7 +19,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         {
             // The PDF subtype for a rectangle is /Square. Drawing and styling come from the base
             // class.
-            GetStandardAppearanceDictionary().SetName("/Subtype", "/Square");
+            GetAnnotationDictionary().SetName("/Subtype", "/Square");
             // The enum value is Rectangle while the PDF subtype is /Square, so these two names
             // differ.
             annotationType = PDFAnnotationType.Rectangle;

@@ -18,7 +18,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         // 构造函数
         internal PDFSCAnnotation() : base()
         {
-            this.method_4().SetName("/Subtype", "/Square");
+            this.GetAnnotationDictionary().SetName("/Subtype", "/Square");
 
             // 默认线宽为1
             this.BorderWidth = 1;
@@ -55,13 +55,13 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                                 value.G / 255f, 
                                 value.B / 255f
                             };
-                        this.method_4().SetDoubleArray("/IC", rgb);
+                        this.GetAnnotationDictionary().SetDoubleArray("/IC", rgb);
                     }
                     else
                     {
                         // Setting null removes /IC, so the getter then returns whatever
                         // FromPdfArray yields for a missing array.
-                        this.method_4().Remove("/IC");
+                        this.GetAnnotationDictionary().Remove("/IC");
                     }
 
                     this.NotifyPropertyChanged("InteriorColor", true);
@@ -69,7 +69,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             }
             get
             {
-                PDFArray pdfArray = this.method_4()["/IC"] as PDFArray;
+                PDFArray pdfArray = this.GetAnnotationDictionary()["/IC"] as PDFArray;
 
                 return PDFDeviceColor.FromPdfArray(pdfArray) as PDFRgbColor;
             }
@@ -83,7 +83,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 
                 // The hatch type is stored as a name value such as "/Cross". Substring(1) strips
                 // the leading slash before parsing.
-                string value = this.method_4().GetString("/GARSALIX:HatchType", "");
+                string value = this.GetAnnotationDictionary().GetString("/GARSALIX:HatchType", "");
                 if (value.Length > 0)
                 {
                     value = value.Substring(1);
@@ -102,7 +102,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             {
                 if (value != this.HatchType)
                 {
-                    this.method_4().SetName("/GARSALIX:HatchType", "/" + value.ToString());
+                    this.GetAnnotationDictionary().SetName("/GARSALIX:HatchType", "/" + value.ToString());
 
                     this.NotifyPropertyChanged("HatchType", true);
                 }
@@ -125,11 +125,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                                 value.B / 255f 
                             };
 
-                        this.method_4().SetDoubleArray("/GARSALIX:HatchColor", rgb);
+                        this.GetAnnotationDictionary().SetDoubleArray("/GARSALIX:HatchColor", rgb);
                     }
                     else
                     {
-                        this.method_4().Remove("/GARSALIX:HatchColor");
+                        this.GetAnnotationDictionary().Remove("/GARSALIX:HatchColor");
                     }
 
                     this.NotifyPropertyChanged("HatchColor", true);
@@ -137,7 +137,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             }
             get
             {
-                return PDFDeviceColor.FromPdfArray(this.method_4()["/GARSALIX:HatchColor"] as PDFArray) as PDFRgbColor;
+                return PDFDeviceColor.FromPdfArray(this.GetAnnotationDictionary()["/GARSALIX:HatchColor"] as PDFArray) as PDFRgbColor;
             }
         }
 
@@ -145,14 +145,14 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         {
             get
             {
-                return this.method_4().GetDouble("/GARSALIX:HatchWidth", 0);
+                return this.GetAnnotationDictionary().GetDouble("/GARSALIX:HatchWidth", 0);
             }
             set
             {
                 // 线宽不能小于0
                 if (value < 0) value = 0;
 
-                this.method_4().SetDouble("/GARSALIX:HatchWidth", value);
+                this.GetAnnotationDictionary().SetDouble("/GARSALIX:HatchWidth", value);
 
                 this.NotifyPropertyChanged("HatchWidth", true);
             }
@@ -173,24 +173,24 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 // left behind.
                 if (value != 0)
                 {
-                    PDFDictionary dict = this.method_4().GetDictionary("/BS", null);
+                    PDFDictionary dict = this.GetAnnotationDictionary().GetDictionary("/BS", null);
                     if (dict == null)
                     {
                         dict = new PDFDictionary();
-                        this.method_4().SetDictionary("/BS", dict);
+                        this.GetAnnotationDictionary().SetDictionary("/BS", dict);
                     }
 
                     dict.SetDouble("/W", value);
                 }
                 else
                 {
-                    PDFDictionary dict = this.method_4().GetDictionary("/BS", null);
+                    PDFDictionary dict = this.GetAnnotationDictionary().GetDictionary("/BS", null);
                     if (dict != null)
                     {
                         dict.Remove("/W");
                         if (dict.Count() == 0)
                         {
-                            this.method_4().Remove("/BS");
+                            this.GetAnnotationDictionary().Remove("/BS");
                         }
                     }
                 }
@@ -201,7 +201,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             {
                 double result = 0;
 
-                PDFDictionary pdfDictionary = this.method_4().GetDictionary("/BS", null);
+                PDFDictionary pdfDictionary = this.GetAnnotationDictionary().GetDictionary("/BS", null);
                 if (pdfDictionary != null)
                 {
                     result = pdfDictionary.GetDouble("/W", 0);
@@ -242,7 +242,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     }
                 }
 
-                this.method_4()["/Rect"] = value.method_0();
+                this.GetAnnotationDictionary()["/Rect"] = value.method_0();
 
                 this.NotifyPropertyChanged("PDFRectangle", true);
             }
@@ -252,12 +252,12 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         {
             // Rebuilds the normal appearance stream from the current dictionary and replaces any
             // existing /AP entry with a dictionary holding only /N.
-            PDFCosObject appearanceObject = AnnotationAppearanceBuilder.CreateAnnotationAppearance(this.method_4(), null, null);
+            PDFCosObject appearanceObject = AnnotationAppearanceBuilder.CreateAnnotationAppearance(this.GetAnnotationDictionary(), null, null);
             this.appearance = new PDFAnnotationAppearance(appearanceObject);
 
             PDFDictionary dict = new PDFDictionary();
-            dict["/N"] = this.appearance.method_0();
-            this.method_4()["/AP"] = dict;
+            dict["/N"] = this.appearance.GetCosObject();
+            this.GetAnnotationDictionary()["/AP"] = dict;
 
             this.isStandardAppearance = true;
         }

@@ -1,10 +1,11 @@
 using System;
+using App.Pdf.PageMerging;
+using GARSALIX.Components.EvmeLix.Graphics;
 using System.Drawing;
 using System.Text;
 using System.Reflection;
 using System.Runtime.Serialization;
 using GARSALIX.Components.PDFEngine.PDFObjects;
-using GARSALIX.Components.EvmeLix.Drawing;
 using AnnotationAppearance;
 using PdfUtilities;
 
@@ -23,9 +24,9 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             : base()
         {
             //Set subtype of this markup annotation
-            GetStandardAppearanceDictionary().SetName("/Subtype", "/Stamp");
+            GetAnnotationDictionary().SetName("/Subtype", "/Stamp");
             // New stamps default to the standard Draft stamp icon.
-            GetStandardAppearanceDictionary().SetName("/Name", "/Draft");
+            GetAnnotationDictionary().SetName("/Name", "/Draft");
 
             //Denotes type of an annotation
             annotationType = PDFAnnotationType.Stamp;
@@ -43,7 +44,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             //Denotes type of an annotation
             annotationType = PDFAnnotationType.Stamp;
             //Get appearance object from a dictionary
-            PDFDictionary appearanceDictionary = GetStandardAppearanceDictionary().GetDictionary("/AP", null);
+            PDFDictionary appearanceDictionary = GetAnnotationDictionary().GetDictionary("/AP", null);
             // Only an indirect /N stream is wrapped, and otherwise appearance stays null and
             // Rotation uses the base setter.
             if (appearanceDictionary != null && appearanceDictionary["/N"] is PDFCosObject)
@@ -79,7 +80,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 //1. Default icon is PDFStampAnnotationIcon.Custom
                 PDFStampAnnotationIcon icon = PDFStampAnnotationIcon.Custom;
                 //2. Get string
-                string strIcon = GetStandardAppearanceDictionary().GetString("/Name", "");
+                string strIcon = GetAnnotationDictionary().GetString("/Name", "");
                 //3. Check string
                 if (strIcon.Length > 0)
                 {
@@ -107,7 +108,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 if (value != Icon)
                 {
                     //1.1. Save string icon value
-                    GetStandardAppearanceDictionary().SetName("/Name", "/" + value.ToString());
+                    GetAnnotationDictionary().SetName("/Name", "/" + value.ToString());
                     //1.2. Mark as dirty
                     NotifyPropertyChanged("Icon", true);
                 }
@@ -129,9 +130,9 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             get
             {
                 //1. Get string
-                string strIcon = GetStandardAppearanceDictionary().GetString("/Name", "/Custom").Substring(1);
+                string strIcon = GetAnnotationDictionary().GetString("/Name", "/Custom").Substring(1);
                 // Gives back the unescaped text that the setter escaped.
-                string res = StreamDecoder.GetUnescapedString(strIcon);
+                string res = FilterHelpers.UnescapeName(strIcon);
                 //2. Return result icon
                 return res;
             }
@@ -154,13 +155,13 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     // and treated as standard.
                     if (Enum.IsDefined(typeof(PDFStampAnnotationIcon), value))
                     {
-                        GetStandardAppearanceDictionary().SetName("/Name", "/" + value);
+                        GetAnnotationDictionary().SetName("/Name", "/" + value);
                         standardIcon = true;
                     }
                     else
                     {
                         // Other names are escaped so that they form a legal PDF name.
-                        GetStandardAppearanceDictionary().SetName("/Name", "/" + StreamDecoder.GetEscapedString(value));
+                        GetAnnotationDictionary().SetName("/Name", "/" + FilterHelpers.EscapeName(value));
                     };
                     
                     //2.2. Mark as dirty
@@ -212,10 +213,10 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     }
 
                     //4. Change annotation opacity value
-                    GetStandardAppearanceDictionary().SetNumber("/CA", value / 100);
+                    GetAnnotationDictionary().SetNumber("/CA", value / 100);
 
                     //5. Change image opacity in appearance object
-                    PDFDictionary appearanceDictionary = GetStandardAppearanceDictionary().GetDictionary("/AP", null);
+                    PDFDictionary appearanceDictionary = GetAnnotationDictionary().GetDictionary("/AP", null);
                     // A missing link anywhere in the AP, Resources, XObject and ImageStamp chain
                     // skips the image update, and /CA is still saved.
                     if (appearanceDictionary != null)
@@ -286,10 +287,10 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         //3. Create new appearance dictionary
                         PDFDictionary appearanceDictionary = new PDFDictionary();
                         // One form object is used for both the normal and the down appearance.
-                        appearanceDictionary["/N"] = appearance.GetObject();
-                        appearanceDictionary["/D"] = appearance.GetObject();
+                        appearanceDictionary["/N"] = appearance.GetCosObject();
+                        appearanceDictionary["/D"] = appearance.GetCosObject();
                         // Replaces the whole /AP dictionary, dropping any other states.
-                        GetStandardAppearanceDictionary()["/AP"] = appearanceDictionary;
+                        GetAnnotationDictionary()["/AP"] = appearanceDictionary;
 
                         //5. Set rotation for form object
                         appearance.Rotation = Rotation;
@@ -303,10 +304,10 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     else
                     {
                         //6.1. Remove AP key from standard dictionary
-                        GetStandardAppearanceDictionary()["/AP"] = null;
+                        GetAnnotationDictionary()["/AP"] = null;
                         // Clearing the appearance restores the Draft stamp, which matches the
                         // constructor's default.
-                        GetStandardAppearanceDictionary().SetName("/Name", "/Draft");
+                        GetAnnotationDictionary().SetName("/Name", "/Draft");
                         // The listener is told this is standard so a Draft appearance can be
                         // regenerated.
                         isStandardAppearance = true;
@@ -356,7 +357,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     appearance.Rotation = value;
 
                     // 4. Write /Rotate to dictionary
-                    GetStandardAppearanceDictionary().SetInt("/Rotate", (int)value);
+                    GetAnnotationDictionary().SetInt("/Rotate", (int)value);
 
                     //5. Set flag
                     hasAppearanceChanged = true;
@@ -408,10 +409,10 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 }
 
                 //4. Set RECT key
-                GetStandardAppearanceDictionary()["/Rect"] = value.GetObject();
+                GetAnnotationDictionary()["/Rect"] = value.GetObject();
                 // The cached display rectangle is removed so that it is recalculated from the new
                 // /Rect.
-                GetStandardAppearanceDictionary()["/GARSALIX:DisplayRect"] = null; //delete calculated display rectangle;
+                GetAnnotationDictionary()["/GARSALIX:DisplayRect"] = null; //delete calculated display rectangle;
 
                 //5. Set dirty flag
                 hasAppearanceChanged = true;
@@ -431,14 +432,14 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             {
                 // The appearance is built from the annotation's own dictionary, so /Name and /Rect
                 // must already be set.
-                PDFCosObject cosObject = AnnotationAppearanceBuilder.CreateAnnotationAppearance(GetStandardAppearanceDictionary(), null, null);
+                PDFCosObject cosObject = AnnotationAppearanceBuilder.CreateAnnotationAppearance(GetAnnotationDictionary(), null, null);
                 appearance = new PDFAnnotationAppearance(cosObject);
 
                 //Now create the appearance dictionary
                 PDFDictionary appearanceDictionary = new PDFDictionary();
-                appearanceDictionary["/N"] = appearance.GetObject();
+                appearanceDictionary["/N"] = appearance.GetCosObject();
                 // Only /N is written here, unlike the Appearance setter, which also sets /D.
-                GetStandardAppearanceDictionary()["/AP"] = appearanceDictionary;
+                GetAnnotationDictionary()["/AP"] = appearanceDictionary;
 
                 // Marks the generated appearance as standard.
                 isStandardAppearance = true;
@@ -479,7 +480,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     displayRotation += 360; // not less than 0
                 }
                 // Stored under a private key that RestoreDisplayRotation reads back after pasting.
-                GetStandardAppearanceDictionary()["/GARSALIX:DisplayRotation"] = new PDFNumber(displayRotation);
+                GetAnnotationDictionary()["/GARSALIX:DisplayRotation"] = new PDFNumber(displayRotation);
             }
         }
 
@@ -496,7 +497,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             base.RestoreDisplayRotation();
 
             //Get saved rotation
-            int displayRotation = GetStandardAppearanceDictionary().GetInt("/GARSALIX:DisplayRotation", -1);
+            int displayRotation = GetAnnotationDictionary().GetInt("/GARSALIX:DisplayRotation", -1);
             //Check rotation and new page
             if (displayRotation != -1 && page != null)
             {

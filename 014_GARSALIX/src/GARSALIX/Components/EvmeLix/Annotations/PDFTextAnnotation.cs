@@ -1,11 +1,12 @@
 using System;
+using App.Pdf.PageMerging;
+using GARSALIX.Components.EvmeLix.Graphics;
 using System.Drawing;
 using System.Text;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.Serialization;
 using GARSALIX.Components.PDFEngine.PDFObjects;
-using GARSALIX.Components.EvmeLix.Drawing;
 using AnnotationAppearance;
 using PdfUtilities;
 
@@ -23,10 +24,10 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         public PDFTextAnnotation() : base()
         {
             //Set subtype of this markup annotation
-            GetStandardAppearanceDictionary().SetName("/Subtype", "/Text");
+            GetAnnotationDictionary().SetName("/Subtype", "/Text");
             // New text notes start with the standard Note icon, so Icon reads Note rather than
             // Custom until it is changed.
-            GetStandardAppearanceDictionary().SetName("/Name", "/Note");
+            GetAnnotationDictionary().SetName("/Name", "/Note");
             
             //Denotes whether a text annotation is resizable
             isResizable = false;
@@ -47,7 +48,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             //Denotes type of an annotation
             annotationType = PDFAnnotationType.Text;
             //Get appearance object from a dictionary
-            PDFDictionary appearanceDictionary = GetStandardAppearanceDictionary().GetDictionary("/AP", null);
+            PDFDictionary appearanceDictionary = GetAnnotationDictionary().GetDictionary("/AP", null);
             // Only an indirect /N stream is wrapped, and a missing or direct /N leaves appearance
             // null, which makes Rotation fall back to the base setter.
             if (appearanceDictionary != null && appearanceDictionary["/N"] is PDFCosObject)
@@ -98,7 +99,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 //1. Default return state is PDFTextAnnotationState.NoState
                 PDFTextAnnotationState textState = PDFTextAnnotationState.NoState;
                 //2. Check annotation milestone
-                string eStateModel = GetStandardAppearanceDictionary().GetString("/StateModel", "");
+                string eStateModel = GetAnnotationDictionary().GetString("/StateModel", "");
                 // The state model only sets a default here, and a /State key that parses
                 // successfully overrides it below.
                 if (eStateModel == "/Review")
@@ -113,7 +114,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 }
 
                 //3. Check annotation state
-                string eState = GetStandardAppearanceDictionary().GetString("/State", "");
+                string eState = GetAnnotationDictionary().GetString("/State", "");
                 // The state values are written without a leading slash, so a plain name such as
                 // "Accepted" parses directly into the enum.
                 if (eState.Length > 0)
@@ -140,25 +141,25 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     if (value == PDFTextAnnotationState.NoState)
                     {
                         //2.1. Delete state and state model keys
-                        GetStandardAppearanceDictionary().Remove("/State");
+                        GetAnnotationDictionary().Remove("/State");
                         // Both keys are removed together, so the getter never sees a /State
                         // without its model and always returns NoState here.
-                        GetStandardAppearanceDictionary().Remove("/StateModel");
+                        GetAnnotationDictionary().Remove("/StateModel");
                     }
                     else
                     {
                         //2.2. Check key
-                        GetStandardAppearanceDictionary().SetString("/State", value.ToString());
+                        GetAnnotationDictionary().SetString("/State", value.ToString());
                         // Marked and Unmarked belong to the Marked model, and every other state
                         // belongs to Review. Keep this split in step with the getter's model
                         // defaults.
                         if (value == PDFTextAnnotationState.Marked || value == PDFTextAnnotationState.Unmarked)
                         {
-                            GetStandardAppearanceDictionary().SetString("/StateModel", "Marked");
+                            GetAnnotationDictionary().SetString("/StateModel", "Marked");
                         }
                         else
                         {
-                            GetStandardAppearanceDictionary().SetString("/StateModel", "Review");
+                            GetAnnotationDictionary().SetString("/StateModel", "Review");
                         }
                     }
                     //3. Mark as dirty
@@ -180,7 +181,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 //1. Default icon is PDFTextAnnotationIcon.Custom
                 PDFTextAnnotationIcon icon = PDFTextAnnotationIcon.Custom;
                 //2. Get string
-                string strIcon = GetStandardAppearanceDictionary().GetString("/Name", "");
+                string strIcon = GetAnnotationDictionary().GetString("/Name", "");
 
                 //3. Check string
                 if (strIcon.Length > 0)
@@ -209,7 +210,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 if (value != Icon)
                 {
                     //1.1. Save string icon value
-                    GetStandardAppearanceDictionary().SetName("/Name", "/" + value.ToString());
+                    GetAnnotationDictionary().SetName("/Name", "/" + value.ToString());
                     //1.2. Mark as dirty
                     NotifyPropertyChanged("Icon", true);
                 }
@@ -231,10 +232,10 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             get
             {
                 //1. Get string
-                string strIcon = GetStandardAppearanceDictionary().GetString("/Name", "/Custom").Substring(1);
+                string strIcon = GetAnnotationDictionary().GetString("/Name", "/Custom").Substring(1);
                 // Custom names are stored escaped, so they are unescaped to give back exactly the
                 // text the setter received.
-                string res = StreamDecoder.GetUnescapedString(strIcon);
+                string res = FilterHelpers.UnescapeName(strIcon);
                 //2. Return result icon
                 return res;
             }
@@ -257,14 +258,14 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     // tells NotifyPropertyChanged that the standard appearance can be regenerated.
                     if (Enum.IsDefined(typeof(PDFTextAnnotationIcon), value))
                     {
-                        GetStandardAppearanceDictionary().SetName("/Name", "/" + value);
+                        GetAnnotationDictionary().SetName("/Name", "/" + value);
                         standardIcon = true;
                     }
                     else
                     {
                         // Any other text is escaped so that characters which are not legal in a
                         // PDF name survive as /Name.
-                        GetStandardAppearanceDictionary().SetName("/Name", "/" + StreamDecoder.GetEscapedString(value));
+                        GetAnnotationDictionary().SetName("/Name", "/" + FilterHelpers.EscapeName(value));
                     }; 
                         
                     //2.2. Mark as dirty
@@ -316,10 +317,10 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     }
 
                     //4. Change annotation opacity value
-                    GetStandardAppearanceDictionary().SetNumber("/CA", value / 100);
+                    GetAnnotationDictionary().SetNumber("/CA", value / 100);
 
                     //5. Change image opacity in appearance object
-                    PDFDictionary appearanceDictionary = GetStandardAppearanceDictionary().GetDictionary("/AP", null);
+                    PDFDictionary appearanceDictionary = GetAnnotationDictionary().GetDictionary("/AP", null);
                     // Each level of the AP, Resources, XObject and ImageStamp chain may be absent.
                     // Any gap skips the image update, but /CA is still written.
                     if (appearanceDictionary != null)
@@ -393,11 +394,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         PDFDictionary appearanceDictionary = new PDFDictionary();
                         // The same form object serves as both the normal (/N) and the down (/D)
                         // appearance.
-                        appearanceDictionary["/N"] = appearance.GetObject();
-                        appearanceDictionary["/D"] = appearance.GetObject();
+                        appearanceDictionary["/N"] = appearance.GetCosObject();
+                        appearanceDictionary["/D"] = appearance.GetCosObject();
                         // The whole /AP dictionary is replaced, so any existing /R or other
                         // appearance entries are dropped.
-                        GetStandardAppearanceDictionary()["/AP"] = appearanceDictionary;
+                        GetAnnotationDictionary()["/AP"] = appearanceDictionary;
 
                         //5. Set rotation for form object
                         appearance.Rotation = Rotation;
@@ -411,7 +412,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     else
                     {
                         //6.1. Remove AP key from standard dictionary
-                        GetStandardAppearanceDictionary()["/AP"] = null;
+                        GetAnnotationDictionary()["/AP"] = null;
 
                         // Clearing the appearance resets the icon to /Draft and not to the
                         // constructor's /Note.
@@ -463,7 +464,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     appearance.Rotation = value;
 
                     // 4. Write /Rotate to dictionary
-                    GetStandardAppearanceDictionary().SetInt("/Rotate", (int)value);
+                    GetAnnotationDictionary().SetInt("/Rotate", (int)value);
 
                     //5. Set flag
                     hasAppearanceChanged = true;
@@ -485,14 +486,14 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             {
                 // The appearance is built from the annotation dictionary itself, so /Name, /CA and
                 // the rectangle must be set before this runs.
-                PDFCosObject cosObject = AnnotationAppearanceBuilder.CreateAnnotationAppearance(GetStandardAppearanceDictionary(), null, null);
+                PDFCosObject cosObject = AnnotationAppearanceBuilder.CreateAnnotationAppearance(GetAnnotationDictionary(), null, null);
                 appearance = new PDFAnnotationAppearance(cosObject);
 
                 //Now create the appearance dictionary
                 PDFDictionary appearanceDictionary = new PDFDictionary();
-                appearanceDictionary["/N"] = appearance.GetObject();
+                appearanceDictionary["/N"] = appearance.GetCosObject();
                 // Only /N is written here, unlike the Appearance setter, which also sets /D.
-                GetStandardAppearanceDictionary()["/AP"] = appearanceDictionary;
+                GetAnnotationDictionary()["/AP"] = appearanceDictionary;
 
                 // Marks the generated appearance as standard, so later icon or opacity changes may
                 // regenerate it.

@@ -1,4 +1,5 @@
 using System;
+using GARSALIX.Components.EvmeLix.Graphics;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
 using GARSALIX.Components.PDFEngine.PDFObjects;
@@ -18,7 +19,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         protected PDFTextMarkupAnnotation()
         {
             // Eight zeros form one empty quadrilateral, so /QuadPoints is always present.
-            GetDictionary().SetDoubleArray("/QuadPoints", new double[8]);
+            GetAnnotationDictionary().SetDoubleArray("/QuadPoints", new double[8]);
         }
 
         internal PDFTextMarkupAnnotation(PDFCosObject cosObject): base(cosObject)
@@ -46,7 +47,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             get
             {
                 PDFTextMarkupType type = PDFTextMarkupType.Highlight;
-                string subtype = GetDictionary().GetString("/Subtype", "");
+                string subtype = GetAnnotationDictionary().GetString("/Subtype", "");
                 if (subtype.Length > 0)
                 {
                     // The leading slash of the PDF name is removed before the case-insensitive
@@ -78,7 +79,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 // Corners are written in the order LL, LR, UR, UL to make one quadrilateral
                 // covering the rectangle.
                 double[] points = new double[] { rec.LLX, rec.LLY, rec.URX, rec.LLY, rec.URX, rec.URY, rec.LLX, rec.URY };
-                 GetDictionary().SetDoubleArray("/QuadPoints", points);
+                 GetAnnotationDictionary().SetDoubleArray("/QuadPoints", points);
                  base.PDFRectangle = value;
                  NotifyPropertyChanged("/PDFRectangle", true);
             }
@@ -92,7 +93,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             get
             {
                 double[] points = null;
-                PDFArray p = GetDictionary()["/QuadPoints"] as PDFArray;
+                PDFArray p = GetAnnotationDictionary()["/QuadPoints"] as PDFArray;
                 if (p != null)
                 {
                     points = p.ToRawDoubleArray();
@@ -103,9 +104,9 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             set
             {
                 if (value == null)
-                    GetDictionary().Remove("/QuadPoints");
+                    GetAnnotationDictionary().Remove("/QuadPoints");
                 else
-                    GetDictionary().SetDoubleArray("/QuadPoints", value);
+                    GetAnnotationDictionary().SetDoubleArray("/QuadPoints", value);
 
                 //recalculate rect
                 if (value != null)
@@ -135,7 +136,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         }
                         // /Rect becomes the bounding box of all the points. For example, points
                         // (10,20) and (30,5) give [10 5 30 20].
-                        GetDictionary()["/Rect"] = new PDFArray(new double[] { minX, minY, maxX, maxY });
+                        GetAnnotationDictionary()["/Rect"] = new PDFArray(new double[] { minX, minY, maxX, maxY });
                     }
                 }
 
@@ -223,7 +224,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     else
                     {
                         appearance.Rotation = value;
-                        GetDictionary().SetInt("/Rotate", (int)value);
+                        GetAnnotationDictionary().SetInt("/Rotate", (int)value);
                         hasAppearanceChanged = true;
                         NotifyPropertyChanged("Rotation", false);
                     }
@@ -236,11 +237,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         /// </summary>
         internal override void CreateAppearance()
         {
-             PDFCosObject apObj = AnnotationAppearanceBuilder.CreateAnnotationAppearance(GetDictionary(), null, null);
+             PDFCosObject apObj = AnnotationAppearanceBuilder.CreateAnnotationAppearance(GetAnnotationDictionary(), null, null);
              appearance = new PDFAnnotationAppearance(apObj);
              PDFDictionary apDict = new PDFDictionary();
              apDict["/N"] = appearance.GetCosObject();
-             GetDictionary()["/AP"] = apDict;
+             GetAnnotationDictionary()["/AP"] = apDict;
              this.isStandardAppearance = true;
         }
 

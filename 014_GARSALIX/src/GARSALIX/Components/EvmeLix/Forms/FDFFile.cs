@@ -110,7 +110,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
             // The catalog of an FDF document holds its data under /FDF; the fields and the target
             // PDF name are read from there.
-            PDFDictionary fdfDict = document.GetCatalog().Dictionary().GetDictionary("/FDF", null);
+            PDFDictionary fdfDict = document.GetCatalog().Dictionary.GetDictionary("/FDF", null);
 
             PDFArray fields = fdfDict.GetArray("/Fields", null);
             // An FDF file with no /Fields array gives an empty collection.

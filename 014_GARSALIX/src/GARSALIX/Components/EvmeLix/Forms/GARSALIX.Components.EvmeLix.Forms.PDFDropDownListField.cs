@@ -19,17 +19,17 @@ namespace GARSALIX.Components.EvmeLix.Forms
             // zero-sized rectangle.
             ValidateName(name);
             Type = PDFFieldType.DropDownList;
-            GetCosObject().Dictionary().SetName("/FT", "/Ch");
-            GetCosObject().Dictionary().SetName("/Type", "/Annot");
+            GetCosObject().Dictionary.SetName("/FT", "/Ch");
+            GetCosObject().Dictionary.SetName("/Type", "/Annot");
             // Combo box flag.
-            GetCosObject().Dictionary().SetInt("/Ff", 0x20000);
-            GetCosObject().Dictionary().SetName("/Subtype", "/Widget");
+            GetCosObject().Dictionary.SetInt("/Ff", 0x20000);
+            GetCosObject().Dictionary.SetName("/Subtype", "/Widget");
             GARSALIX.Components.PDFEngine.PDFObjects.PDFArray arr = new GARSALIX.Components.PDFEngine.PDFObjects.PDFArray(new double[] { 0, 0, 0, 0 });
-            GetCosObject().Dictionary().SetArray("/Rect", arr);
+            GetCosObject().Dictionary.SetArray("/Rect", arr);
             // Annotation flag 4 is the print flag.
-            GetCosObject().Dictionary().SetInt("/F", 4);
-            GetCosObject().Dictionary().SetString("/T", name);
-            GetCosObject().Dictionary().SetArray("/Opt", new GARSALIX.Components.PDFEngine.PDFObjects.PDFArray());
+            GetCosObject().Dictionary.SetInt("/F", 4);
+            GetCosObject().Dictionary.SetString("/T", name);
+            GetCosObject().Dictionary.SetArray("/Opt", new GARSALIX.Components.PDFEngine.PDFObjects.PDFArray());
             SetShadowCosObject(FormFieldUtilities.BuildFieldHierarchy(GetCosObject()));
             CreateWidgets();
             Widgets[0].Font = new Graphics.Fonts.PDFFont(Graphics.Fonts.PDFFontFace.Helvetica, 10);
@@ -45,11 +45,11 @@ namespace GARSALIX.Components.EvmeLix.Forms
         {
             this.Type = PDFFieldType.DropDownList;
             // An /Opt array is created if missing, because item edits write into it directly.
-            GARSALIX.Components.PDFEngine.PDFObjects.PDFArray arr = cosObject.Dictionary().GetArray("/Opt", null);
+            GARSALIX.Components.PDFEngine.PDFObjects.PDFArray arr = cosObject.Dictionary.GetArray("/Opt", null);
             if (arr == null)
             {
                 arr = new GARSALIX.Components.PDFEngine.PDFObjects.PDFArray();
-                cosObject.Dictionary().SetArray("/Opt", arr);
+                cosObject.Dictionary.SetArray("/Opt", arr);
             }
             AttachCosObject(cosObject);
             if (addWidget)

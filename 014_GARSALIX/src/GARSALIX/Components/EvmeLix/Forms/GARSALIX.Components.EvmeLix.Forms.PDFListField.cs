@@ -131,11 +131,11 @@ namespace GARSALIX.Components.EvmeLix.Forms
                         values[0] = this.selectedIndex;
                         GARSALIX.Components.PDFEngine.PDFObjects.PDFArray value2 = new GARSALIX.Components.PDFEngine.PDFObjects.PDFArray(values);
 						// /I holds the selected index; it is removed when nothing is selected.
-						this.GetCosObject().Dictionary().SetArray("/I", value2);
+						this.GetCosObject().Dictionary.SetArray("/I", value2);
 					}
 					else
 					{
-						this.GetCosObject().Dictionary().Remove("/I");
+						this.GetCosObject().Dictionary.Remove("/I");
 					}
 					return;
 				}
@@ -241,7 +241,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
 		protected internal void PopulateField()
 		{
-			GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary pDFDictionary = this.GetCosObject().Dictionary();
+			GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary pDFDictionary = this.GetCosObject().Dictionary;
 			string text = pDFDictionary.GetString("/V", null);
 			this.edit = ((this.Flags & 0x40000) == 0x40000);
 			// Populating mode stops InsertItem from writing items back into /Opt while they are
@@ -379,7 +379,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             // step with the collection.
             if (!this.isPopulating)
             {
-                GARSALIX.Components.PDFEngine.PDFObjects.PDFArray array = this.parent.GetCosObject().Dictionary().GetArray("/Opt", null);
+                GARSALIX.Components.PDFEngine.PDFObjects.PDFArray array = this.parent.GetCosObject().Dictionary.GetArray("/Opt", null);
                 GARSALIX.Components.PDFEngine.PDFObjects.PDFArray value = new GARSALIX.Components.PDFEngine.PDFObjects.PDFArray();
                 value.Add(new GARSALIX.Components.PDFEngine.PDFObjects.PDFString(newItem.Value));
                 value.Add(new GARSALIX.Components.PDFEngine.PDFObjects.PDFString(newItem.Name));
@@ -398,7 +398,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             PDFListItem oldItem = this[index];
             if (!this.isPopulating)
             {
-                GARSALIX.Components.PDFEngine.PDFObjects.PDFArray array = this.parent.GetCosObject().Dictionary().GetArray("/Opt", null);
+                GARSALIX.Components.PDFEngine.PDFObjects.PDFArray array = this.parent.GetCosObject().Dictionary.GetArray("/Opt", null);
                 GARSALIX.Components.PDFEngine.PDFObjects.PDFArray value = new GARSALIX.Components.PDFEngine.PDFObjects.PDFArray();
                 value.Add(new GARSALIX.Components.PDFEngine.PDFObjects.PDFString(newItem.Value));
                 value.Add(new GARSALIX.Components.PDFEngine.PDFObjects.PDFString(newItem.Name));
@@ -417,7 +417,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             PDFListItem oldItem = this[index];
             if (!this.isPopulating)
             {
-                GARSALIX.Components.PDFEngine.PDFObjects.PDFArray array = this.parent.GetCosObject().Dictionary().GetArray("/Opt", null);
+                GARSALIX.Components.PDFEngine.PDFObjects.PDFArray array = this.parent.GetCosObject().Dictionary.GetArray("/Opt", null);
                 array.RemoveAt(index);
             }
             base.RemoveItem(index);

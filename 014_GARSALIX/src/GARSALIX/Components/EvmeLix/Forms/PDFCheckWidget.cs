@@ -1,6 +1,7 @@
 namespace GARSALIX.Components.EvmeLix.Forms
 {
 	using global::Annotations.Handles;
+	using App.Pdf.PageMerging;
 	using PdfUtilities;
 	using GARSALIX.Components.PDFEngine.PDFObjects;
 	using GARSALIX.Components.EvmeLix.Annotations;
@@ -45,7 +46,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		{
 			// default export value
 			this.exportValue = "Yes";
-			PDFDictionary pdfdictionary = method_4().GetDictionary("/AP", null);
+			PDFDictionary pdfdictionary = GetAnnotationDictionary().GetDictionary("/AP", null);
 			if (pdfdictionary != null) {
 				PDFDictionary pdfdictionary2 = pdfdictionary.GetDictionary("/N", null);
 				if (pdfdictionary2 != null) {
@@ -67,7 +68,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		{
 			string result;
 
-			PDFDictionary obsoleteDict = this.method_4();
+			PDFDictionary obsoleteDict = this.GetAnnotationDictionary();
 			result = obsoleteDict.GetString("/AS", "/Off");
 			return result;
 		}
@@ -79,12 +80,12 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		internal void SetAppearanceState(string state)
 		{
 			if (state != this.GetAppearanceState()) {
-				PDFDictionary obsoleteDict = this.method_4();
+				PDFDictionary obsoleteDict = this.GetAnnotationDictionary();
 				obsoleteDict.SetName("/AS", state);
 
-				obsoleteDict = this.method_4();
+				obsoleteDict = this.GetAnnotationDictionary();
 				if (obsoleteDict.GetString("/V", "") != "") {
-					obsoleteDict = this.method_4();
+					obsoleteDict = this.GetAnnotationDictionary();
 					obsoleteDict.SetName("/V", state);
 				}
 			}
@@ -114,7 +115,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 						value.LLY = value.URY;
 						value.URY = num;
 					}
-					this.method_4()["/Rect"] = value.method_0();
+					this.GetAnnotationDictionary()["/Rect"] = value.method_0();
 					// Only a change in width or height is flagged; a pure move is reported with
 					// false.
 					bool flag = pdfrectangle.Width != value.Width || pdfrectangle.Height != value.Height;
@@ -128,7 +129,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				// An absent /MK, an absent /CA or an unrecognised /CA character all read back as
 				// Custom.
 				PDFCheckSymbolStyle result = PDFCheckSymbolStyle.Custom;
-				PDFDictionary pdfdictionary = this.method_4().GetDictionary("/MK", null);
+				PDFDictionary pdfdictionary = this.GetAnnotationDictionary().GetDictionary("/MK", null);
 				if (pdfdictionary != null) {
 					// /CA holds a single symbol character that the setter below maps back and
 					// forth; the two switches must be kept in step.
@@ -169,10 +170,10 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				// Setting any style other than Custom creates /MK if it is missing. Custom removes
 				// /CA, and removes /MK as well once it is left empty.
 				if (value != PDFCheckSymbolStyle.Custom) {
-					PDFDictionary pdfdictionary = this.method_4().GetDictionary("/MK", null);
+					PDFDictionary pdfdictionary = this.GetAnnotationDictionary().GetDictionary("/MK", null);
 					if (pdfdictionary == null) {
 						pdfdictionary = new PDFDictionary();
-						PDFDictionary obsoleteDict = this.method_4();
+						PDFDictionary obsoleteDict = this.GetAnnotationDictionary();
 						obsoleteDict.SetDictionary("/MK", pdfdictionary);
 					}
 					// Any enum value not listed below falls back to the Check character.
@@ -209,11 +210,11 @@ namespace GARSALIX.Components.EvmeLix.Forms
 					pdfdictionary.SetString("/CA", value2);
 				}
 				else {
-					PDFDictionary pdfdictionary = this.method_4().GetDictionary("/MK", null);
+					PDFDictionary pdfdictionary = this.GetAnnotationDictionary().GetDictionary("/MK", null);
 					if (pdfdictionary != null) {
 						pdfdictionary.Remove("/CA");
 						if (pdfdictionary.Count() == 0) {
-							PDFDictionary obsoleteDict = this.method_4();
+							PDFDictionary obsoleteDict = this.GetAnnotationDictionary();
 							obsoleteDict.Remove("/MK");
 						}
 					}
@@ -233,15 +234,15 @@ namespace GARSALIX.Components.EvmeLix.Forms
 					// The old key is captured before the field is overwritten. The checked /N
 					// appearance is then moved from the old name key to the new one. Only /N is
 					// re-keyed; /R and /D keep their old keys.
-					string text = "/" + StreamDecoder.smethod_4(this.exportValue);
+					string text = "/" + FilterHelpers.EscapeName(this.exportValue);
 					this.exportValue = value;
-					PDFDictionary pdfdictionary = this.method_4().GetDictionary("/AP", null);
+					PDFDictionary pdfdictionary = this.GetAnnotationDictionary().GetDictionary("/AP", null);
 					if (pdfdictionary != null) {
 						PDFDictionary pdfdictionary2 = pdfdictionary.GetDictionary("/N", null);
 						if (pdfdictionary2 != null) {
 							PDFObject pdfobject = pdfdictionary2.GetObject(text);
 							pdfdictionary2.Remove(text);
-							pdfdictionary2.SetObject("/" + StreamDecoder.smethod_4(this.exportValue), pdfobject);
+							pdfdictionary2.SetObject("/" + FilterHelpers.EscapeName(this.exportValue), pdfobject);
 						}
 					}
 				}
@@ -259,12 +260,12 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				// For a kid widget whose field dictionary has no /T, the value is stored on the
 				// /Parent, which holds the field's /V.
 				PDFCosObject pdfcosObject = base.Field.GetCosObject();
-				if (pdfcosObject.Dictionary().GetString("/T", "") == "") {
-					pdfcosObject = pdfcosObject.Dictionary().GetCosObject("/Parent", null);
+				if (pdfcosObject.Dictionary.GetString("/T", "") == "") {
+					pdfcosObject = pdfcosObject.Dictionary.GetCosObject("/Parent", null);
 				}
 				if (value != this.Checked) {
 					if (value) {
-						PDFDictionary obsoleteDict = pdfcosObject.Dictionary();
+						PDFDictionary obsoleteDict = pdfcosObject.Dictionary;
 						// /V is reset before the loop. Only widgets whose export value matches are
 						// switched on, and all others are set to /Off, which gives radio-button
 						// exclusivity.
@@ -274,8 +275,8 @@ namespace GARSALIX.Components.EvmeLix.Forms
 							// other type yields null here.
 							PDFCheckWidget pdfcheckWidget = base.Field.Widgets[i] as PDFCheckWidget;
 							if (pdfcheckWidget.ExportValue == this.ExportValue) {
-								pdfcheckWidget.SetAppearanceState("/" + StreamDecoder.smethod_4(this.ExportValue));
-								obsoleteDict = pdfcosObject.Dictionary();
+								pdfcheckWidget.SetAppearanceState("/" + FilterHelpers.EscapeName(this.ExportValue));
+								obsoleteDict = pdfcosObject.Dictionary;
 								obsoleteDict.SetName("/V", pdfcheckWidget.GetAppearanceState());
 							}
 							else {
@@ -292,9 +293,9 @@ namespace GARSALIX.Components.EvmeLix.Forms
 						for (int i = 0; i < base.Field.Widgets.Count; i++) {
 							PDFCheckWidget pdfcheckWidget = base.Field.Widgets[i] as PDFCheckWidget;
 							if (pdfcheckWidget.ExportValue == this.ExportValue) {
-								PDFDictionary obsoleteDict = pdfcosObject.Dictionary();
+								PDFDictionary obsoleteDict = pdfcosObject.Dictionary;
 								if (obsoleteDict.GetString("/V", "") == pdfcheckWidget.GetAppearanceState()) {
-									obsoleteDict = pdfcosObject.Dictionary();
+									obsoleteDict = pdfcosObject.Dictionary;
 									obsoleteDict.SetName("/V", "/Off");
 								}
 								pdfcheckWidget.SetAppearanceState("/Off");
@@ -413,11 +414,11 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		private void SetAppearanceEntry(string appearanceType, string state, PDFAnnotationAppearance targetAppearance)
 		{
 			if (targetAppearance != null) {
-				PDFDictionary obsoleteDict = this.method_4();
+				PDFDictionary obsoleteDict = this.GetAnnotationDictionary();
 				PDFDictionary pdfdictionary = obsoleteDict.GetDictionary("/AP", null);
 				if (pdfdictionary == null) {
 					pdfdictionary = new PDFDictionary();
-					obsoleteDict = this.method_4();
+					obsoleteDict = this.GetAnnotationDictionary();
 					obsoleteDict.SetDictionary("/AP", pdfdictionary);
 				}
 				PDFDictionary pdfdictionary2 = pdfdictionary.GetDictionary(appearanceType, null);
@@ -425,10 +426,10 @@ namespace GARSALIX.Components.EvmeLix.Forms
 					pdfdictionary2 = new PDFDictionary();
 					pdfdictionary.SetDictionary(appearanceType, pdfdictionary2);
 				}
-				pdfdictionary2.SetCosObject(state, targetAppearance.method_0());
+				pdfdictionary2.SetCosObject(state, targetAppearance.GetCosObject());
 			}
 			else {
-				PDFDictionary obsoleteDict = this.method_4();
+				PDFDictionary obsoleteDict = this.GetAnnotationDictionary();
 				PDFDictionary pdfdictionary = obsoleteDict.GetDictionary("/AP", null);
 				if (pdfdictionary != null) {
 					PDFDictionary pdfdictionary2 = pdfdictionary.GetDictionary(appearanceType, null);
@@ -448,7 +449,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		/// </summary>
 		internal override void LoadAppearances()
 		{
-			PDFDictionary obsoleteDict = this.method_4();
+			PDFDictionary obsoleteDict = this.GetAnnotationDictionary();
 			PDFDictionary pdfdictionary = obsoleteDict.GetDictionary("/AP", null);
 			if (pdfdictionary != null) {
 				PDFDictionary pdfdictionary2 = pdfdictionary.GetDictionary("/N", null);
@@ -513,7 +514,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			// The checked normal appearance is always rebuilt from scratch. The metafile image is
 			// cleared first so that a cached rendering is not reused.
 			if (this.appearance != null) {
-				this.appearance.method_0().SetMetafileImage(null);
+				this.appearance.GetCosObject().SetMetafileImage(null);
 				this.appearance = null;
 			}
 			this.enableAppearanceChangedNotification = false;
@@ -521,7 +522,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			this.enableAppearanceChangedNotification = true;
 			this.RenderAppearance(this.appearance, "/N", true);
 			if (this.uncheckedNormalAppearance != null) {
-				this.uncheckedNormalAppearance.method_0().SetMetafileImage(null);
+				this.uncheckedNormalAppearance.GetCosObject().SetMetafileImage(null);
 			}
 			else {
 				this.enableAppearanceChangedNotification = false;
@@ -532,19 +533,19 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			// Rollover and down appearances are re-rendered only if they already exist; this
 			// method never creates them.
 			if (this.checkedRolloverAppearance != null) {
-				this.checkedRolloverAppearance.method_0().SetMetafileImage(null);
+				this.checkedRolloverAppearance.GetCosObject().SetMetafileImage(null);
 				this.RenderAppearance(this.checkedRolloverAppearance, "/R", true);
 			}
 			if (this.uncheckedRolloverAppearance != null) {
-				this.uncheckedRolloverAppearance.method_0().SetMetafileImage(null);
+				this.uncheckedRolloverAppearance.GetCosObject().SetMetafileImage(null);
 				this.RenderAppearance(this.uncheckedRolloverAppearance, "/R", false);
 			}
 			if (this.checkedDownAppearance != null) {
-				this.checkedDownAppearance.method_0().SetMetafileImage(null);
+				this.checkedDownAppearance.GetCosObject().SetMetafileImage(null);
 				this.RenderAppearance(this.checkedDownAppearance, "/D", true);
 			}
 			if (this.uncheckedDownAppearance != null) {
-				this.uncheckedDownAppearance.method_0().SetMetafileImage(null);
+				this.uncheckedDownAppearance.GetCosObject().SetMetafileImage(null);
 				this.RenderAppearance(this.uncheckedDownAppearance, "/D", false);
 			}
 			this.hasAppearanceChanged = true;
@@ -567,9 +568,9 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			if (pdfrectangle.Height > 0.0) {
 				targetAppearance.Height = pdfrectangle.Height;
 			}
-			targetAppearance.method_1().method_3();
+			targetAppearance.GetContentWriter().method_3();
 			PDFArray pdfarray = this.method_13();
-			PDFDictionary obsoleteDict = targetAppearance.method_0().Dictionary();
+			PDFDictionary obsoleteDict = targetAppearance.GetCosObject().Dictionary;
 			obsoleteDict.SetArray("/Matrix", pdfarray);
 			this.vmethod_8(targetAppearance);
 			// The down state passes true here, which the content rectangle calculation receives as
@@ -580,8 +581,8 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			}
 			// The finished content stream is replaced by its compressed form, and /Filter must
 			// name /FlateDecode to match it.
-			targetAppearance.method_1().method_0().StreamData(StreamDecoder.smethod_20(targetAppearance.method_1().method_0().StreamData(), null, 0));
-			obsoleteDict = targetAppearance.method_1().method_0().Dictionary();
+			targetAppearance.GetContentWriter().GetContentObject().StreamData(FilterHelpers.CompressWithCipher(targetAppearance.GetContentWriter().GetContentObject().StreamData(), null, 0));
+			obsoleteDict = targetAppearance.GetContentWriter().GetContentObject().Dictionary;
 			obsoleteDict.SetName("/Filter", "/FlateDecode");
 		}
 
@@ -597,59 +598,59 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			// Without a text color nothing is drawn, so a checked appearance then shows only the
 			// border and background.
 			if (textColor != null) {
-				ContentOperators.smethod_8(targetAppearance.method_1().method_0().StreamBuffer(), textColor);
-				ContentOperators.smethod_10(targetAppearance.method_1().method_0().StreamBuffer(), textColor);
-				ContentOperators.smethod_7(targetAppearance.method_1().method_0().StreamBuffer(), textColor);
-				ContentOperators.smethod_9(targetAppearance.method_1().method_0().StreamBuffer(), textColor);
+				ContentOperators.smethod_8(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), textColor);
+				ContentOperators.smethod_10(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), textColor);
+				ContentOperators.smethod_7(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), textColor);
+				ContentOperators.smethod_9(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), textColor);
 				switch (this.CheckSymbolStyle) {
 					case PDFCheckSymbolStyle.Check:
-						ContentOperators.smethod_5(targetAppearance.method_1().method_0().StreamBuffer(), 1.0, 0.0, 0.0, 1.0, symbolRectangle.LLX, symbolRectangle.URY);
+						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), 1.0, 0.0, 0.0, 1.0, symbolRectangle.LLX, symbolRectangle.URY);
 						// The path below is drawn in its own units and scaled to fit the
 						// rectangle. For example, a width of 23.66 gives an x scale of 2.
-						ContentOperators.smethod_5(targetAppearance.method_1().method_0().StreamBuffer(), symbolRectangle.Width / 11.83, 0.0, 0.0, symbolRectangle.Height / 11.426, 0.0, 0.0);
+						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), symbolRectangle.Width / 11.83, 0.0, 0.0, symbolRectangle.Height / 11.426, 0.0, 0.0);
 						// The four transforms are cumulative: move to the top-left corner, scale,
 						// offset the path's origin, then flip the y axis.
-						ContentOperators.smethod_5(targetAppearance.method_1().method_0().StreamBuffer(), 1.0, 0.0, 0.0, 1.0, -1.3007813, 1.4000387);
-						ContentOperators.smethod_5(targetAppearance.method_1().method_0().StreamBuffer(), 1.0, 0.0, 0.0, -1.0, 0.0, 0.0);
+						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), 1.0, 0.0, 0.0, 1.0, -1.3007813, 1.4000387);
+						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), 1.0, 0.0, 0.0, -1.0, 0.0, 0.0);
 						string text = "12.867188 1.4000387 m 13.130859 1.85707 l 11.414063 3.0699606 9.8232422 4.6051168 8.3583984 6.4625387 c 6.8935547 8.3199606 5.8359375 10.139297 5.1855469 11.920547 c 4.7988281 12.175429 l 4.4648438 12.392226 4.1777344 12.609023 3.9375 12.82582 c 3.8964844 12.614882 3.7822266 12.275039 3.5947266 11.806289 c 3.3925781 11.305312 l 2.953125 10.221328 2.5825195 9.4640036 2.2807617 9.0333395 c 1.9790039 8.6026754 1.6523438 8.3697653 1.3007813 8.334609 c 1.7753906 7.9010153 2.1884766 7.6842184 2.5400391 7.6842184 c 3.0263672 7.6842184 3.5595703 8.3375387 4.1396484 9.6441793 c 4.4560547 10.347304 l 5.4931641 8.4898825 6.7456055 6.778945 8.2133789 5.2144918 c 9.6811523 3.6500387 11.232422 2.3785543 12.867188 1.4000387 f ";
-						StreamDecoder.smethod_2(targetAppearance.method_1().method_0().StreamBuffer(), text);
+						FilterHelpers.WriteAsciiString(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), text);
 						return;
 					case PDFCheckSymbolStyle.Circle:
-						ContentOperators.smethod_23(targetAppearance.method_1().method_0().StreamBuffer(), symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.Width, symbolRectangle.Height, 0.0);
-						ContentOperators.smethod_12(targetAppearance.method_1().method_0().StreamBuffer());
+						ContentOperators.smethod_23(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.Width, symbolRectangle.Height, 0.0);
+						ContentOperators.smethod_12(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer());
 						return;
 					case PDFCheckSymbolStyle.Cross:
 					case PDFCheckSymbolStyle.Cross2:
 					case PDFCheckSymbolStyle.Cross3:
-						ContentOperators.smethod_1(targetAppearance.method_1().method_0().StreamBuffer(), 1.0);
-						ContentOperators.smethod_20(targetAppearance.method_1().method_0().StreamBuffer(), symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.URX, symbolRectangle.URY);
-						ContentOperators.smethod_20(targetAppearance.method_1().method_0().StreamBuffer(), symbolRectangle.LLX, symbolRectangle.URY, symbolRectangle.URX, symbolRectangle.LLY);
-						ContentOperators.smethod_11(targetAppearance.method_1().method_0().StreamBuffer());
+						ContentOperators.smethod_1(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), 1.0);
+						ContentOperators.smethod_20(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.URX, symbolRectangle.URY);
+						ContentOperators.smethod_20(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), symbolRectangle.LLX, symbolRectangle.URY, symbolRectangle.URX, symbolRectangle.LLY);
+						ContentOperators.smethod_11(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer());
 						return;
 					case PDFCheckSymbolStyle.Dash:
 						// The dash is a bar 2 units tall, vertically centred and inset 2 more
 						// units on each side. For example, a width of 10 gives a bar 6 wide.
-						ContentOperators.smethod_21(targetAppearance.method_1().method_0().StreamBuffer(), symbolRectangle.LLX + 2.0, symbolRectangle.LLY + (symbolRectangle.Height - 2.0) / 2.0, symbolRectangle.Width - 4.0, 2.0, 0.0);
-						ContentOperators.smethod_12(targetAppearance.method_1().method_0().StreamBuffer());
+						ContentOperators.smethod_21(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), symbolRectangle.LLX + 2.0, symbolRectangle.LLY + (symbolRectangle.Height - 2.0) / 2.0, symbolRectangle.Width - 4.0, 2.0, 0.0);
+						ContentOperators.smethod_12(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer());
 						return;
 					case PDFCheckSymbolStyle.Diamond:
-						ContentOperators.smethod_17(targetAppearance.method_1().method_0().StreamBuffer(), symbolRectangle.LLX, symbolRectangle.LLY + symbolRectangle.Height / 2.0);
-						ContentOperators.smethod_18(targetAppearance.method_1().method_0().StreamBuffer(), symbolRectangle.LLX + symbolRectangle.Width / 2.0, symbolRectangle.URY);
-						ContentOperators.smethod_18(targetAppearance.method_1().method_0().StreamBuffer(), symbolRectangle.URX, symbolRectangle.LLY + symbolRectangle.Height / 2.0);
-						ContentOperators.smethod_18(targetAppearance.method_1().method_0().StreamBuffer(), symbolRectangle.LLX + symbolRectangle.Width / 2.0, symbolRectangle.LLY);
-						ContentOperators.smethod_12(targetAppearance.method_1().method_0().StreamBuffer());
+						ContentOperators.smethod_17(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), symbolRectangle.LLX, symbolRectangle.LLY + symbolRectangle.Height / 2.0);
+						ContentOperators.smethod_18(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), symbolRectangle.LLX + symbolRectangle.Width / 2.0, symbolRectangle.URY);
+						ContentOperators.smethod_18(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), symbolRectangle.URX, symbolRectangle.LLY + symbolRectangle.Height / 2.0);
+						ContentOperators.smethod_18(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), symbolRectangle.LLX + symbolRectangle.Width / 2.0, symbolRectangle.LLY);
+						ContentOperators.smethod_12(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer());
 						return;
 					case PDFCheckSymbolStyle.Square:
-						ContentOperators.smethod_21(targetAppearance.method_1().method_0().StreamBuffer(), symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.Width, symbolRectangle.Height, 0.0);
-						ContentOperators.smethod_12(targetAppearance.method_1().method_0().StreamBuffer());
+						ContentOperators.smethod_21(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.Width, symbolRectangle.Height, 0.0);
+						ContentOperators.smethod_12(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer());
 						return;
 					case PDFCheckSymbolStyle.Star:
-						ContentOperators.smethod_5(targetAppearance.method_1().method_0().StreamBuffer(), 1.0, 0.0, 0.0, 1.0, symbolRectangle.LLX, symbolRectangle.URY);
-						ContentOperators.smethod_5(targetAppearance.method_1().method_0().StreamBuffer(), symbolRectangle.Width / 11.9, 0.0, 0.0, symbolRectangle.Height / 11.324, 0.0, 0.0);
-						ContentOperators.smethod_5(targetAppearance.method_1().method_0().StreamBuffer(), 1.0, 0.0, 0.0, 1.0, -1.7688802, 3.052578);
-						ContentOperators.smethod_5(targetAppearance.method_1().method_0().StreamBuffer(), 1.0, 0.0, 0.0, -1.0, 0.0, 0.0);
+						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), 1.0, 0.0, 0.0, 1.0, symbolRectangle.LLX, symbolRectangle.URY);
+						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), symbolRectangle.Width / 11.9, 0.0, 0.0, symbolRectangle.Height / 11.324, 0.0, 0.0);
+						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), 1.0, 0.0, 0.0, 1.0, -1.7688802, 3.052578);
+						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), 1.0, 0.0, 0.0, -1.0, 0.0, 0.0);
 						string text2 = "7.71875 3.052578 m 9.1236982 7.3774481 l 13.66862 7.3774481 l 9.9954424 10.051928 l 11.400391 14.376797 l 7.71875 11.702318 l 4.0371094 14.376797 l 5.4420571 10.051928 l 1.7688802 7.3774481 l 6.3138022 7.3774481 l f";
-						StreamDecoder.smethod_2(targetAppearance.method_1().method_0().StreamBuffer(), text2);
+						FilterHelpers.WriteAsciiString(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), text2);
 						return;
 				}
 			}

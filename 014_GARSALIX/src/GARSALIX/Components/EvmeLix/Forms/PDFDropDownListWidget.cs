@@ -1,4 +1,5 @@
 using System;
+using App.Pdf.PageMerging;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
@@ -82,7 +83,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             PDFArray pdfArrayMatrix = GetMatrix();
             // The matrix is set before painting so the drawn content and the crop rectangle share
             // the widget's orientation.
-            appearance.GetCosObject().Dictionary().SetArray("/Matrix", pdfArrayMatrix);
+            appearance.GetCosObject().Dictionary.SetArray("/Matrix", pdfArrayMatrix);
 
             // Overlay and/or caption graphical objects
             OnNormalPaint(appearance);
@@ -105,7 +106,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             string color = GetDefaultAppearance(Font, TextColor);
             // The /DA string is written with the widget font, which may have size 0 (auto size);
             // the content stream gets a sized copy further down.
-            GetDictionary().SetString("/DA", color);
+            GetAnnotationDictionary().SetString("/DA", color);
 
             // Document fonts are only available when the field belongs to a form; with no form,
             // font resolution gets null.
@@ -121,11 +122,11 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 fontBase.RegisterText(DropDownField().SelectedItem.Name);
 
             // Create the resource dictionary
-            PDFDictionary dicResources = appearance.GetCosObject().Dictionary().GetDictionary("/Resources", null);
+            PDFDictionary dicResources = appearance.GetCosObject().Dictionary.GetDictionary("/Resources", null);
             if (dicResources == null)
             {
                 dicResources = new PDFDictionary();
-                appearance.GetCosObject().Dictionary().SetDictionary("/Resources", dicResources);
+                appearance.GetCosObject().Dictionary.SetDictionary("/Resources", dicResources);
             }
 
             // Add the resource font
@@ -147,13 +148,13 @@ namespace GARSALIX.Components.EvmeLix.Forms
             dicResources.SetArray("/ProcSet", pdfArrayProcSets);
 
             // Update the DR-dictionary
-            PDFDictionary dicDR = GetDictionary().GetDictionary("/DR", null);
+            PDFDictionary dicDR = GetAnnotationDictionary().GetDictionary("/DR", null);
             // /DR on the widget is created on demand; its /Font entry is replaced each time, like
             // the appearance resources.
             if (dicDR == null)
             {
                 dicDR = new PDFDictionary();
-                GetDictionary().SetDictionary("/DR", dicDR);
+                GetAnnotationDictionary().SetDictionary("/DR", dicDR);
             }
 
             PDFDictionary dicDRFont = new PDFDictionary();
@@ -167,7 +168,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 itemValue = DropDownField().SelectedItem.Name;
 
             // begin text - set color and font
-            StreamDecoder.Write(appearance.GetContentWriter().GetContentObject().StreamBuffer(), "/Tx BMC\nBT\n");
+            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), "/Tx BMC\nBT\n");
 
             // Check the font size
             if (fontBase.Size == 0)
@@ -180,7 +181,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 fontBase.Size = 0;
             }
 
-            StreamDecoder.Write(appearance.GetContentWriter().GetContentObject().StreamBuffer(), color);
+            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), color);
 
             // Move the point
             double dPos = (rect.Height - fontBase.GetAscent()) / 2;
@@ -195,23 +196,23 @@ namespace GARSALIX.Components.EvmeLix.Forms
             // The invariant culture keeps the decimal point a '.', which PDF syntax requires
             // whatever the system locale is.
             string text = string.Format(CultureInfo.InvariantCulture, "{0:0.######} {1:0.######} Td\n", x, dPos);
-            StreamDecoder.Write(appearance.GetContentWriter().GetContentObject().StreamBuffer(), text);
+            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), text);
 
             // Write text
             byte[] cb = fontBase.EncodeText(itemValue);
             // The encoded bytes go into the stream without escaping, so EncodeText has to return a
             // complete PDF string operand.
             appearance.GetContentWriter().GetContentObject().StreamBuffer().Write(cb, 0, cb.Length);
-            StreamDecoder.Write(appearance.GetContentWriter().GetContentObject().StreamBuffer(), " Tj\n");
+            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), " Tj\n");
 
             // end text
-            StreamDecoder.Write(appearance.GetContentWriter().GetContentObject().StreamBuffer(), "ET\nEMC\n");
+            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), "ET\nEMC\n");
 
             // Compress the content
-            appearance.GetContentWriter().GetContentObject().StreamData(StreamDecoder.Compress(appearance.GetContentWriter().GetContentObject().StreamData(), null, 0));
+            appearance.GetContentWriter().GetContentObject().StreamData(FilterHelpers.Compress(appearance.GetContentWriter().GetContentObject().StreamData(), null, 0));
 
             // Add the filter
-            appearance.GetContentWriter().GetContentObject().Dictionary().SetName("/Filter", "/FlateDecode");
+            appearance.GetContentWriter().GetContentObject().Dictionary.SetName("/Filter", "/FlateDecode");
         }
     }
 }

@@ -14,7 +14,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 	{
 		#region Fields
 
-		protected PDFCosObject pdfcosObject;
+		internal PDFCosObject pdfcosObject;
 		private PDFCosObject kidsPdfcosObject;
 		protected bool updateInProgress = false;
 
@@ -62,7 +62,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			// have an empty /T and still be included.
 			while (true)
 			{
-				string xname = current.Dictionary().GetString("/T", "");
+				string xname = current.Dictionary.GetString("/T", "");
 				if (xname == "" && !isFirst)
 					break;
 
@@ -71,7 +71,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				else
 					fieldName = xname;
 
-				PDFCosObject parent = current.Dictionary().GetCosObject("/Parent", null);
+				PDFCosObject parent = current.Dictionary.GetCosObject("/Parent", null);
 				isFirst = false;
 				if (parent == null)
 					break;
@@ -99,13 +99,13 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			PDFCosObject kid = pdfcosObject;
 			while (true)
 			{
-				PDFCosObject parent = kid.Dictionary().GetCosObject("/Parent", null);
+				PDFCosObject parent = kid.Dictionary.GetCosObject("/Parent", null);
 				if (parent != null)
 				{
 					if (ReferenceEquals(parent, kid))
 						break;
 					kid = parent;
-					PDFArray array = kid.Dictionary().GetArray("/Fields", null);
+					PDFArray array = kid.Dictionary.GetArray("/Fields", null);
 					if (array != null)
 						break;
 					list.Insert(0, kid);
@@ -122,11 +122,11 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		{
 			get
 			{
-				return pdfcosObject.Dictionary().GetInt("/Ff", 0);
+				return pdfcosObject.Dictionary.GetInt("/Ff", 0);
 			}
 			set
 			{
-				pdfcosObject.Dictionary().SetInt("/Ff", value);
+				pdfcosObject.Dictionary.SetInt("/Ff", value);
 			}
 		}
 
@@ -173,7 +173,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 						}
 						Form.RenameField(this);
 					}
-					this.GetCosObject().Dictionary().SetString("/T", value);
+					this.GetCosObject().Dictionary.SetString("/T", value);
 					// The field hierarchy is rebuilt after /T changes so that the stored object
 					// matches the new dotted name.
 					this.kidsPdfcosObject = FormFieldUtilities.BuildFieldHierarchy(pdfcosObject);
@@ -202,19 +202,19 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
 		public virtual string Tooltip
 		{
-			get { return pdfcosObject.Dictionary().GetString("/TU",""); }
-			set { pdfcosObject.Dictionary().SetString("/TU", (value == null) ? "" : value); }
+			get { return pdfcosObject.Dictionary.GetString("/TU",""); }
+			set { pdfcosObject.Dictionary.SetString("/TU", (value == null) ? "" : value); }
 		}
 
 		public string MappingName
 		{
 			get
 			{
-				return pdfcosObject.Dictionary().GetString("/TM", "");
+				return pdfcosObject.Dictionary.GetString("/TM", "");
 			}
 			set
 			{
-				pdfcosObject.Dictionary().SetString("/TM", (value == null) ? "" : value);
+				pdfcosObject.Dictionary.SetString("/TM", (value == null) ? "" : value);
 			}
 		}
 
@@ -336,7 +336,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
 		protected virtual object GetFieldValue()
 		{
-			return pdfcosObject.Dictionary().GetString("/V", "");
+			return pdfcosObject.Dictionary.GetString("/V", "");
 		}
 
 		protected virtual void SetFieldValue(object value)
@@ -346,7 +346,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			if (value != this.Value)
 			{
 				string valuestr = value != null ? value.ToString() : ""; 
-				pdfcosObject.Dictionary().SetString("/V", valuestr);
+				pdfcosObject.Dictionary.SetString("/V", valuestr);
 			}
 		}
 		#endregion
@@ -360,7 +360,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		{
 			// This only applies when the field and its single widget share one object. The new
 			// widget object replaces the old one at the same index in the page's /Annots array.
-			if (pdfcosObject.Dictionary().GetString("/Subtype", "") == "/Widget")
+			if (pdfcosObject.Dictionary.GetString("/Subtype", "") == "/Widget")
 			{
 				int index = -1;
 				if (widgets[0].Page != null)
@@ -402,7 +402,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		{
 			// A merged field/widget object gives one widget; otherwise each /Kids entry gives one
 			// widget of the field's type.
-			string subtype = pdfcosObject.Dictionary().GetString("/Subtype", "");
+			string subtype = pdfcosObject.Dictionary.GetString("/Subtype", "");
 			if (subtype == "/Widget")
 			{
 				PDFFieldWidget item = CreateWidget(this.pdfcosObject);
@@ -410,7 +410,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			}
 			else 
 			{
-				PDFArray array = pdfcosObject.Dictionary().GetArray("/Kids", null);
+				PDFArray array = pdfcosObject.Dictionary.GetArray("/Kids", null);
 				if (array != null)
 				{
 					for (int i = 0; i < array.Count(); i++)
@@ -460,7 +460,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
 		private void ProcessActions()
 		{
-			PDFDictionary actionDict = this.GetCosObject().Dictionary().GetDictionary("/AA", null);
+			PDFDictionary actionDict = this.GetCosObject().Dictionary.GetDictionary("/AA", null);
 			if (actionDict != null)
 			{
 				PDFDictionary obj = actionDict.GetDictionary("/C", null);
@@ -491,23 +491,23 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			// entirely.
 			if (action != null)
 			{
-				PDFDictionary pdfdictionary = this.GetCosObject().Dictionary().GetDictionary("/AA", null);
+				PDFDictionary pdfdictionary = this.GetCosObject().Dictionary.GetDictionary("/AA", null);
 				if (pdfdictionary == null)
 				{
 					pdfdictionary = new PDFDictionary();
-					this.GetCosObject().Dictionary().SetDictionary("/AA", pdfdictionary);
+					this.GetCosObject().Dictionary.SetDictionary("/AA", pdfdictionary);
 				}
 				pdfdictionary.SetDictionary(key, action.GetDictionary());
 			}
 			else
 			{
-				PDFDictionary pdfdictionary = this.GetCosObject().Dictionary().GetDictionary("/AA", null);
+				PDFDictionary pdfdictionary = this.GetCosObject().Dictionary.GetDictionary("/AA", null);
 				if (pdfdictionary != null)
 				{
 					pdfdictionary.Remove(key);
 					if (pdfdictionary.Count() == 0)
 					{
-						this.GetCosObject().Dictionary().Remove("/AA");
+						this.GetCosObject().Dictionary.Remove("/AA");
 					}
 				}
 			}

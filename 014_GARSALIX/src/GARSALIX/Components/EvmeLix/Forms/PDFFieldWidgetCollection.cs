@@ -57,11 +57,11 @@ namespace GARSALIX.Components.EvmeLix.Forms
 					}
 					// Radio items are linked into /Kids before the duplicate check, so an item
 					// already in the collection is still linked if it was missing from the array.
-					PDFArray radioKids = this.parent.GetCosObject().Dictionary().GetArray("/Kids", null);
-					if (radioKids != null && radioKids.IndexOf(newItem.method_5()) == -1)
+					PDFArray radioKids = this.parent.GetCosObject().Dictionary.GetArray("/Kids", null);
+					if (radioKids != null && radioKids.IndexOf(newItem.GetAnnotationCosObject()) == -1)
 					{
-						radioKids.Add(newItem.method_5());
-						newItem.method_5().Dictionary().SetCosObject("/Parent", this.parent.GetCosObject());
+						radioKids.Add(newItem.GetAnnotationCosObject());
+						newItem.GetAnnotationCosObject().Dictionary.SetCosObject("/Parent", this.parent.GetCosObject());
 					}
 				}
 				if (this.IndexOf(newItem) != -1)
@@ -70,22 +70,22 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				}
 				// When the widget shares the field's own object, the field and widget are merged,
 				// so no /Kids entry is added.
-				if (newItem.method_5() != this.parent.GetCosObject())
+				if (newItem.GetAnnotationCosObject() != this.parent.GetCosObject())
 				{
 					this.parent.RefreshWidgetPlacement();
-					PDFArray kids = this.parent.GetCosObject().Dictionary().GetArray("/Kids", null);
-					if (kids.IndexOf(newItem.method_5()) == -1)
+					PDFArray kids = this.parent.GetCosObject().Dictionary.GetArray("/Kids", null);
+					if (kids.IndexOf(newItem.GetAnnotationCosObject()) == -1)
 					{
-						kids.Add(newItem.method_5());
-						newItem.method_5().Dictionary().SetCosObject("/Parent", this.parent.GetCosObject());
+						kids.Add(newItem.GetAnnotationCosObject());
+						newItem.GetAnnotationCosObject().Dictionary.SetCosObject("/Parent", this.parent.GetCosObject());
 					}
 				}
 				base.InsertItem(index, newItem);
 				newItem.Field = this.parent;
 				// The appearance is rebuilt when the widget has none, or when the top ancestor's
 				// /Parent holds /XFA.
-				PDFCosObject parentObject = this.parent.GetAncestorChain()[0].Dictionary()["/Parent"] as PDFCosObject;
-				if (newItem.Appearance != null && (parentObject == null || parentObject.Dictionary()["/XFA"] == null))
+				PDFCosObject parentObject = this.parent.GetAncestorChain()[0].Dictionary["/Parent"] as PDFCosObject;
+				if (newItem.Appearance != null && (parentObject == null || parentObject.Dictionary["/XFA"] == null))
 				{
 					return;
 				}
@@ -112,9 +112,9 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			PDFFieldWidget widget = base.Items[index];
 			widget.Field.RefreshWidgetPlacement();
 			widget.Field = null;
-			PDFArray kids = this.parent.GetCosObject().Dictionary().GetArray("/Kids", null);
-			kids.Remove(widget.method_5());
-			widget.method_5().Dictionary().Remove("/Parent");
+			PDFArray kids = this.parent.GetCosObject().Dictionary.GetArray("/Kids", null);
+			kids.Remove(widget.GetAnnotationCosObject());
+			widget.GetAnnotationCosObject().Dictionary.Remove("/Parent");
 			if (widget.Page != null)
 			{
 				widget.Page.Annotations.Remove(widget);

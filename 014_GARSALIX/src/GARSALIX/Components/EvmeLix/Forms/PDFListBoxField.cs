@@ -14,15 +14,15 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		{
 			base.ValidateName(name);
 			this.Type = PDFFieldType.ListBox;
-			base.GetCosObject().Dictionary().SetName("/FT", "/Ch");
-			base.GetCosObject().Dictionary().SetName("/Type", "/Annot");
-			base.GetCosObject().Dictionary().SetName("/Subtype", "/Widget");
+			base.GetCosObject().Dictionary.SetName("/FT", "/Ch");
+			base.GetCosObject().Dictionary.SetName("/Type", "/Annot");
+			base.GetCosObject().Dictionary.SetName("/Subtype", "/Widget");
 			// A zero-sized /Rect; the caller is expected to place the widget afterwards.
 			PDFArray pdfarray = new PDFArray(new double[4]);
-			base.GetCosObject().Dictionary().SetArray("/Rect", pdfarray);
-			base.GetCosObject().Dictionary().SetInt("/F", 4);
-			base.GetCosObject().Dictionary().SetString("/T", name);
-			base.GetCosObject().Dictionary().SetArray("/Opt", new PDFArray());
+			base.GetCosObject().Dictionary.SetArray("/Rect", pdfarray);
+			base.GetCosObject().Dictionary.SetInt("/F", 4);
+			base.GetCosObject().Dictionary.SetString("/T", name);
+			base.GetCosObject().Dictionary.SetArray("/Opt", new PDFArray());
 			base.SetShadowCosObject(FormFieldUtilities.BuildFieldHierarchy(base.GetCosObject()));
 			base.CreateWidgets();
 			base.Widgets[0].Font = new GARSALIX.Components.EvmeLix.Graphics.Fonts.PDFFont(GARSALIX.Components.EvmeLix.Graphics.Fonts.PDFFontFace.Helvetica, 10.0);
@@ -37,10 +37,10 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			this.Type = PDFFieldType.ListBox;
 			// Loaded dictionaries lacking /Opt get an empty one so that option code always finds
 			// an array.
-			PDFArray pdfarray = cosObject.Dictionary().GetArray("/Opt", null);
+			PDFArray pdfarray = cosObject.Dictionary.GetArray("/Opt", null);
 			if (pdfarray == null) {
 				pdfarray = new PDFArray();
-				cosObject.Dictionary().SetArray("/Opt", pdfarray);
+				cosObject.Dictionary.SetArray("/Opt", pdfarray);
 			}
 			base.AttachCosObject(cosObject);
 			if (buildHierarchy) {

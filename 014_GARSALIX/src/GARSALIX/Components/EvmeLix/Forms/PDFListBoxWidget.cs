@@ -1,4 +1,5 @@
 using System;
+using App.Pdf.PageMerging;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Drawing;
@@ -76,7 +77,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
             // Set the matrix
             PDFArray pdfArrayMatrix = GetMatrix();
-            appearance.GetCosObject().Dictionary().SetArray("/Matrix", pdfArrayMatrix);
+            appearance.GetCosObject().Dictionary.SetArray("/Matrix", pdfArrayMatrix);
 
             // Overlay and/or caption graphical objects
             OnNormalPaint(appearance);
@@ -101,11 +102,11 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 return;
 
             // Create the resource dictionary
-            PDFDictionary dicResources = appearance.GetCosObject().Dictionary().GetDictionary("/Resources", null);
+            PDFDictionary dicResources = appearance.GetCosObject().Dictionary.GetDictionary("/Resources", null);
             if (dicResources == null)
             {
                 dicResources = new PDFDictionary();
-                appearance.GetCosObject().Dictionary().SetDictionary("/Resources", dicResources);
+                appearance.GetCosObject().Dictionary.SetDictionary("/Resources", dicResources);
             }
 
             // Add the resource font
@@ -126,11 +127,11 @@ namespace GARSALIX.Components.EvmeLix.Forms
             dicResources.SetArray("/ProcSet", pdfArrayProcSets);
 
             // Update the DR-dictionary
-            PDFDictionary dicDR = GetDictionary().GetDictionary("/DR", null);
+            PDFDictionary dicDR = GetAnnotationDictionary().GetDictionary("/DR", null);
             if (dicDR == null)
             {
                 dicDR = new PDFDictionary();
-                GetDictionary().SetDictionary("/DR", dicDR);
+                GetAnnotationDictionary().SetDictionary("/DR", dicDR);
             }
 
             PDFDictionary dicDRFont = new PDFDictionary();
@@ -173,10 +174,10 @@ namespace GARSALIX.Components.EvmeLix.Forms
             }
 
             // begin text - set color and font
-            StreamDecoder.Write(appearance.GetContentWriter().GetContentObject().StreamBuffer(), "/Tx BMC\nBT\n");
+            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), "/Tx BMC\nBT\n");
 
             string color = GetDefaultAppearance(Font, TextColor);
-            StreamDecoder.Write(appearance.GetContentWriter().GetContentObject().StreamBuffer(), color);
+            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), color);
 
             double pos1 = pos;
             double x = Math.Max(rectCrop.LLX * 2, 2);
@@ -188,12 +189,12 @@ namespace GARSALIX.Components.EvmeLix.Forms
             {
                 // Move the point
                 text = string.Format(CultureInfo.InvariantCulture, "{0:0.######} {1:0.######} Td\n", x, pos1);
-                StreamDecoder.Write(appearance.GetContentWriter().GetContentObject().StreamBuffer(), text);
+                FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), text);
 
                 // Write text
                 byte[] cb = Font.EncodeText(ListBoxField().Items[i].Name);
                 appearance.GetContentWriter().GetContentObject().StreamBuffer().Write(cb, 0, cb.Length);
-                StreamDecoder.Write(appearance.GetContentWriter().GetContentObject().StreamBuffer(), " Tj\n");
+                FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), " Tj\n");
 
                 // After the first row there is no horizontal shift, so the rows keep the first
                 // row's left indent.
@@ -202,13 +203,13 @@ namespace GARSALIX.Components.EvmeLix.Forms
             }
 
             // end text
-            StreamDecoder.Write(appearance.GetContentWriter().GetContentObject().StreamBuffer(), "ET\nEMC\n");
+            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), "ET\nEMC\n");
 
             // Compress the content
-            appearance.GetContentWriter().GetContentObject().StreamData(StreamDecoder.Compress(appearance.GetContentWriter().GetContentObject().StreamData(), null, 0));
+            appearance.GetContentWriter().GetContentObject().StreamData(FilterHelpers.Compress(appearance.GetContentWriter().GetContentObject().StreamData(), null, 0));
 
             // Add the filter
-            appearance.GetContentWriter().GetContentObject().Dictionary().SetName("/Filter", "/FlateDecode");
+            appearance.GetContentWriter().GetContentObject().Dictionary.SetName("/Filter", "/FlateDecode");
         }
     }
 }

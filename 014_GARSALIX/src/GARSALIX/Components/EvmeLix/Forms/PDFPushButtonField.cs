@@ -14,18 +14,18 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		{
 			base.ValidateName(name);
 			this.Type = PDFFieldType.PushButton;
-			base.GetCosObject().Dictionary().SetName("/FT", "/Btn");
-			base.GetCosObject().Dictionary().SetString("/T", name);
-			base.GetCosObject().Dictionary().SetName("/Type", "/Annot");
-			base.GetCosObject().Dictionary().SetName("/Subtype", "/Widget");
+			base.GetCosObject().Dictionary.SetName("/FT", "/Btn");
+			base.GetCosObject().Dictionary.SetString("/T", name);
+			base.GetCosObject().Dictionary.SetName("/Type", "/Annot");
+			base.GetCosObject().Dictionary.SetName("/Subtype", "/Widget");
 			// A highlight mode is set explicitly on new buttons.
-			base.GetCosObject().Dictionary().SetName("/H", "/I");
+			base.GetCosObject().Dictionary.SetName("/H", "/I");
 			PDFArray pdfarray = new PDFArray(new double[4]);
-			base.GetCosObject().Dictionary().SetArray("/Rect", pdfarray);
-			base.GetCosObject().Dictionary().SetInt("/F", 4);
+			base.GetCosObject().Dictionary.SetArray("/Rect", pdfarray);
+			base.GetCosObject().Dictionary.SetInt("/F", 4);
 			// 65536 is the field flag that marks the button as a push button rather than a check
 			// box or radio button.
-			base.GetCosObject().Dictionary().SetInt("/Ff", 65536);
+			base.GetCosObject().Dictionary.SetInt("/Ff", 65536);
 			base.SetShadowCosObject(FormFieldUtilities.BuildFieldHierarchy(base.GetCosObject()));
 			base.CreateWidgets();
 			base.Widgets[0].Font = new GARSALIX.Components.EvmeLix.Graphics.Fonts.PDFFont(GARSALIX.Components.EvmeLix.Graphics.Fonts.PDFFontFace.Helvetica, 10.0);
@@ -54,7 +54,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				// The caption is read from the first widget only; an empty string is returned if
 				// it has no /MK or /CA.
 				PDFFieldWidget pdffieldWidget = base.Widgets[0];
-				PDFDictionary pdfdictionary = pdffieldWidget.method_4().GetDictionary("/MK", null);
+				PDFDictionary pdfdictionary = pdffieldWidget.GetAnnotationDictionary().GetDictionary("/MK", null);
 				if (pdfdictionary != null) {
 					result = pdfdictionary.GetString("/CA", "");
 				}

@@ -1,4 +1,6 @@
 using System;
+using App.Pdf.PageMerging;
+using GARSALIX.Components.EvmeLix.Graphics;
 using System.Collections.Generic;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 using GARSALIX.Components.EvmeLix.Graphics.Fonts;
@@ -58,7 +60,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                     value.URY = tmp;
                 }
 
-                GetDictionary()["/Rect"] = value.GetPDFObject();
+                GetAnnotationDictionary()["/Rect"] = value.GetPDFObject();
 
                 // Only a change of size calls for a new appearance; a plain move keeps the
                 // existing one.
@@ -86,22 +88,22 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
                     if (_rolloverAppearance != null)
                     {
-                        PDFDictionary apDict = GetDictionary().GetDictionary("/AP", null);
+                        PDFDictionary apDict = GetAnnotationDictionary().GetDictionary("/AP", null);
                         if (apDict == null)
                         {
                             apDict = new PDFDictionary();
-                            GetDictionary().SetDictionary("/AP", apDict);
+                            GetAnnotationDictionary().SetDictionary("/AP", apDict);
                         }
                         apDict.SetCosObject("/R", _rolloverAppearance.GetCosObject());
                     }
                     else
                     {
-                        PDFDictionary apDict = GetDictionary().GetDictionary("/AP", null);
+                        PDFDictionary apDict = GetAnnotationDictionary().GetDictionary("/AP", null);
                         if (apDict != null)
                         {
                             apDict.Remove("/R");
                             if (apDict.Count() == 0)
-                                GetDictionary().Remove("/AP");
+                                GetAnnotationDictionary().Remove("/AP");
                         }
                     }
                 }
@@ -126,22 +128,22 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
                     if (_downAppearance != null)
                     {
-                        PDFDictionary apDict = GetDictionary().GetDictionary("/AP", null);
+                        PDFDictionary apDict = GetAnnotationDictionary().GetDictionary("/AP", null);
                         if (apDict == null)
                         {
                             apDict = new PDFDictionary();
-                            GetDictionary().SetDictionary("/AP", apDict);
+                            GetAnnotationDictionary().SetDictionary("/AP", apDict);
                         }
                         apDict.SetCosObject("/D", _downAppearance.GetCosObject());
                     }
                     else
                     {
-                        PDFDictionary apDict = GetDictionary().GetDictionary("/AP", null);
+                        PDFDictionary apDict = GetAnnotationDictionary().GetDictionary("/AP", null);
                         if (apDict != null)
                         {
                             apDict.Remove("/D");
                             if (apDict.Count() == 0)
-                                GetDictionary().Remove("/AP");
+                                GetAnnotationDictionary().Remove("/AP");
                         }
                     }
                 }
@@ -153,7 +155,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             get
             {
                 PDFPushButtonHighlightMode pdfPushButtonHighlightMode = PDFPushButtonHighlightMode.None;
-                string highlightMode = GetDictionary().GetString("/H", "");
+                string highlightMode = GetAnnotationDictionary().GetString("/H", "");
                 // A missing or unknown /H value reads as None.
                 switch (highlightMode)
                 {
@@ -176,7 +178,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             {
                 // Writes the first letter of the enum name as the /H name, so Invert becomes /I;
                 // this depends on the enum names starting with the letters checked above.
-                GetDictionary().SetName("/H", "/" + value.ToString().Substring(0,1));
+                GetAnnotationDictionary().SetName("/H", "/" + value.ToString().Substring(0,1));
             }
         }
 
@@ -188,7 +190,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             get
             {
                 string captionText = "";
-                PDFDictionary mkDict = GetDictionary().GetDictionary("/MK", null);
+                PDFDictionary mkDict = GetAnnotationDictionary().GetDictionary("/MK", null);
                 if (mkDict != null)
                 {
                     captionText = mkDict.GetString("/CA", "");
@@ -201,24 +203,24 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 // case the appearance is redrawn.
                 if (!String.IsNullOrEmpty(value))
                 {
-                    PDFDictionary mkDict = GetDictionary().GetDictionary("/MK", null);
+                    PDFDictionary mkDict = GetAnnotationDictionary().GetDictionary("/MK", null);
                     if (mkDict == null)
                     {
                         mkDict = new PDFDictionary();
-                        GetDictionary().SetDictionary("/MK", mkDict);
+                        GetAnnotationDictionary().SetDictionary("/MK", mkDict);
                     }
 
                     mkDict.SetString("/CA", value);
                 }
                 else
                 {
-                    PDFDictionary mkDict = GetDictionary().GetDictionary("/MK", null);
+                    PDFDictionary mkDict = GetAnnotationDictionary().GetDictionary("/MK", null);
                     if (mkDict != null)
                     {
                         mkDict.Remove("/CA");
 
                         if (mkDict.Count() == 0)
-                            GetDictionary().Remove("/MK");
+                            GetAnnotationDictionary().Remove("/MK");
                     }
                 }
                 CreateAppearance();
@@ -231,13 +233,13 @@ namespace GARSALIX.Components.EvmeLix.Forms
             {
                 // Push buttons are centred when /Q is missing, unlike text boxes, which fall back
                 // to the field's /Q or left.
-                return (PDFFieldTextAlign)GetDictionary().GetInt("/Q", (int)PDFFieldTextAlign.Center);
+                return (PDFFieldTextAlign)GetAnnotationDictionary().GetInt("/Q", (int)PDFFieldTextAlign.Center);
             }
             set
             {
                 if (value != this.Align)
                 {
-                    GetDictionary().SetInt("/Q", (int)value);
+                    GetAnnotationDictionary().SetInt("/Q", (int)value);
                     this.CreateAppearance();
                 }
             }
@@ -251,7 +253,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
         {
             base.WriteForSave();
 
-            PDFDictionary apDict = GetDictionary().GetDictionary("/AP", null);
+            PDFDictionary apDict = GetAnnotationDictionary().GetDictionary("/AP", null);
             if (apDict != null)
             {
                 PDFCosObject normalApperance = apDict.GetCosObject("/N", null);
@@ -321,7 +323,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             pdfAnnotationAppearance.GetContent().Reset();
 
             PDFArray matrixArray = this.GetAppearanceMatrix();
-            pdfAnnotationAppearance.GetCosObject().Dictionary().SetArray("/Matrix", matrixArray);
+            pdfAnnotationAppearance.GetCosObject().Dictionary.SetArray("/Matrix", matrixArray);
 
             this.DrawBackground(pdfAnnotationAppearance);
 
@@ -338,16 +340,16 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 Dictionary<string, object> dicDoc = Field.Form == null ? null : Field.Form.Document.GetProperties();
                 PDFFontBase embeddedFont = PDFFontBase.ResolveFont(Font, sCaption, dicDoc);
                 if (embeddedFont != Font ||
-                    embeddedFont.GetCosObject().Dictionary()["/DescendantFonts"] != null)
+                    embeddedFont.GetCosObject().Dictionary["/DescendantFonts"] != null)
                 {
                     embeddedFont.RegisterText(sCaption);
                 }
 
-                PDFDictionary appResources = pdfAnnotationAppearance.GetCosObject().Dictionary().GetDictionary("/Resources", null);
+                PDFDictionary appResources = pdfAnnotationAppearance.GetCosObject().Dictionary.GetDictionary("/Resources", null);
                 if (appResources == null)
                 {
                     appResources = new PDFDictionary();
-                    pdfAnnotationAppearance.GetCosObject().Dictionary().SetDictionary("/Resources", appResources);
+                    pdfAnnotationAppearance.GetCosObject().Dictionary.SetDictionary("/Resources", appResources);
                 }
                 PDFDictionary appFontDict = new PDFDictionary();
                 appResources.SetDictionary("/Font", appFontDict);
@@ -362,7 +364,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
                 appResources.SetArray("/ProcSet", procSetArray);
 
-                StreamDecoder.Write(pdfAnnotationAppearance.GetContent().GetCosObject().StreamBuffer(), "BT\n");
+                FilterHelpers.WriteAsciiString(pdfAnnotationAppearance.GetContent().GetCosObject().StreamBuffer(), "BT\n");
 
                 string sAppearance = BuildDefaultAppearance(embeddedFont, TextColor);
 
@@ -373,7 +375,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                     sAppearance = BuildDefaultAppearance(embeddedFont, TextColor);
                 }
 
-                StreamDecoder.Write(pdfAnnotationAppearance.GetContent().GetCosObject().StreamBuffer(), sAppearance + "\n");
+                FilterHelpers.WriteAsciiString(pdfAnnotationAppearance.GetContent().GetCosObject().StreamBuffer(), sAppearance + "\n");
 
                 double ty = (PDFRectangle.Height - embeddedFont.GetAscent()) / 2;
                 if (ty < 0)
@@ -396,12 +398,12 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 }
 
                 string sPosition = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.######} {1:0.######} Td\n", tx , ty);
-                StreamDecoder.Write(pdfAnnotationAppearance.GetContent().GetCosObject().StreamBuffer(), sPosition);
+                FilterHelpers.WriteAsciiString(pdfAnnotationAppearance.GetContent().GetCosObject().StreamBuffer(), sPosition);
                 byte[] textBuff = embeddedFont.EncodeText(sCaption);
                 pdfAnnotationAppearance.GetContent().GetCosObject().StreamBuffer().Write(textBuff, 0, textBuff.Length);
-                StreamDecoder.Write(pdfAnnotationAppearance.GetContent().GetCosObject().StreamBuffer(), " Tj\n");
+                FilterHelpers.WriteAsciiString(pdfAnnotationAppearance.GetContent().GetCosObject().StreamBuffer(), " Tj\n");
 
-                StreamDecoder.Write(pdfAnnotationAppearance.GetContent().GetCosObject().StreamBuffer(), "ET\n");
+                FilterHelpers.WriteAsciiString(pdfAnnotationAppearance.GetContent().GetCosObject().StreamBuffer(), "ET\n");
             }
         }
     }

@@ -1,5 +1,4 @@
 using GARSALIX.Components.PDFEngine;
-using GARSALIX.Components.PDFEngine.Functions;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 using GARSALIX.Components.EvmeLix.Annotations;
 using GARSALIX.Components.EvmeLix.Graphics;
@@ -18,24 +17,24 @@ namespace GARSALIX.Components.EvmeLix.Forms
         /// </summary>
         public PDFRadioButtonItem()
         {
-            method_4().SetName("/Type", "/Annot");
-            method_4().SetName("/Subtype", "/Widget");
+            GetAnnotationDictionary().SetName("/Type", "/Annot");
+            GetAnnotationDictionary().SetName("/Subtype", "/Widget");
 
             //set default values
-            method_4().SetName("/H", "/I");
+            GetAnnotationDictionary().SetName("/H", "/I");
             // A new item starts unchecked, with its appearance state set to /Off.
-            method_4().SetName("/AS", "/Off");
+            GetAnnotationDictionary().SetName("/AS", "/Off");
             GARSALIX.Components.PDFEngine.PDFObjects.PDFArray array = new GARSALIX.Components.PDFEngine.PDFObjects.PDFArray(new[] { 0.0, 0.0, 0.0, 0.0 });
-            method_4().SetArray("/Rect", array);
+            GetAnnotationDictionary().SetArray("/Rect", array);
             // Annotation flag 4 is the Print bit.
-            method_4().SetInt("/F", 4);
+            GetAnnotationDictionary().SetInt("/F", 4);
             GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary normaldictionary = new GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary();
             // This reads ExportValue before the assignment further down, so the key it produces
             // comes from whatever the base class holds at this point.
             normaldictionary.SetObject("/" + this.ExportValue, new PDFNull());
             GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary apdictionary = new GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary();
             apdictionary.SetDictionary("/N", normaldictionary);
-            method_4().SetDictionary("/AP", apdictionary);
+            GetAnnotationDictionary().SetDictionary("/AP", apdictionary);
             //appearance
             CheckedNormalAppearance = new PDFAnnotationAppearance();
             UncheckedNormalAppearance = new PDFAnnotationAppearance();
@@ -63,9 +62,9 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 // Circle-style items fill an ellipse, and all other styles fill a rectangle over
                 // the whole appearance.
                 if (CheckSymbolStyle == PDFCheckSymbolStyle.Circle)
-                    annotationAppearance.method_1().method_11(brush, 0, 0, annotationAppearance.Width, annotationAppearance.Height);
+                    annotationAppearance.GetContentWriter().method_11(brush, 0, 0, annotationAppearance.Width, annotationAppearance.Height);
                 else
-                    annotationAppearance.method_1().method_6(brush, 0, 0, annotationAppearance.Width, annotationAppearance.Height);
+                    annotationAppearance.GetContentWriter().method_6(brush, 0, 0, annotationAppearance.Width, annotationAppearance.Height);
             }
         }
 
@@ -91,24 +90,24 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 {
                     // The line is offset by half the pen width so the whole stroke falls inside
                     // the box. Only the bottom inset grows.
-                    annotationAppearance.method_1().method_4(pdfPen, 0.0, borderWidth / 2.0, (double)annotationAppearance.Width, borderWidth / 2.0);
+                    annotationAppearance.GetContentWriter().method_4(pdfPen, 0.0, borderWidth / 2.0, (double)annotationAppearance.Width, borderWidth / 2.0);
                     squareTopLeftPointY = borderWidth;
                 }
                 else
                 {
                     if (borderStyle == PDFBorderStyle.Dashed)
                     {
-                        pdfPen.method_5(DashStyle2.Undefined);
+                        pdfPen.SetDashStyle(DashStyle2.Undefined);
                         // The dash length grows with the width. For example, a width of 2 gives
                         // dashes and gaps of 6.
-                        pdfPen.method_9(new double[] {
+                        pdfPen.SetDashPattern(new double[] {
               3.0 * borderWidth
             });
                     }
                     if (this.CheckSymbolStyle == PDFCheckSymbolStyle.Circle)
-                        annotationAppearance.method_1().method_10(pdfPen, borderWidth / 2.0, borderWidth / 2.0, (double)(annotationAppearance.Width) - borderWidth, (double)(annotationAppearance.Height) - borderWidth);
+                        annotationAppearance.GetContentWriter().method_10(pdfPen, borderWidth / 2.0, borderWidth / 2.0, (double)(annotationAppearance.Width) - borderWidth, (double)(annotationAppearance.Height) - borderWidth);
                     else
-                        annotationAppearance.method_1().method_5(pdfPen, borderWidth / 2.0, borderWidth / 2.0, (double)(annotationAppearance.Width) - borderWidth, (double)(annotationAppearance.Height) - borderWidth);
+                        annotationAppearance.GetContentWriter().method_5(pdfPen, borderWidth / 2.0, borderWidth / 2.0, (double)(annotationAppearance.Width) - borderWidth, (double)(annotationAppearance.Height) - borderWidth);
                     // After a full outline, all four insets equal the border width.
                     squareBottomRightPointX = squareTopRightPointY = (squareTopLeftPointY = (squareBottomLeftPointX = borderWidth));
                 }
@@ -151,8 +150,8 @@ namespace GARSALIX.Components.EvmeLix.Forms
                     StrokePen darkPen = new StrokePen((PDFColor)pdfGrayColor2, borderWidth);
                     // Each arc covers half the circle, starting at 45 and at 225 degrees, and they
                     // are drawn inside the outer border.
-                    annotationAppearance.method_1().method_12(lightPen, borderWidth / 2.0 + squareBottomLeftPointX, borderWidth / 2.0 + squareTopLeftPointY, (double)(annotationAppearance.Width) - borderWidth - squareBottomRightPointX, (double)(annotationAppearance.Height) - borderWidth - squareTopRightPointY, 45.0, 180.0);
-                    annotationAppearance.method_1().method_12(darkPen, borderWidth / 2.0 + squareBottomLeftPointX, borderWidth / 2.0 + squareTopLeftPointY, (double)(annotationAppearance.Width) - borderWidth - squareBottomRightPointX, (double)(annotationAppearance.Height) - borderWidth - squareTopRightPointY, 225.0, 180.0);
+                    annotationAppearance.GetContentWriter().method_12(lightPen, borderWidth / 2.0 + squareBottomLeftPointX, borderWidth / 2.0 + squareTopLeftPointY, (double)(annotationAppearance.Width) - borderWidth - squareBottomRightPointX, (double)(annotationAppearance.Height) - borderWidth - squareTopRightPointY, 45.0, 180.0);
+                    annotationAppearance.GetContentWriter().method_12(darkPen, borderWidth / 2.0 + squareBottomLeftPointX, borderWidth / 2.0 + squareTopLeftPointY, (double)(annotationAppearance.Width) - borderWidth - squareBottomRightPointX, (double)(annotationAppearance.Height) - borderWidth - squareTopRightPointY, 225.0, 180.0);
                 }
                 else
                 {
@@ -168,7 +167,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                         new PDFPoint(squareBottomLeftPointX + borderWidth, (double)annotationAppearance.Height - squareTopRightPointY - borderWidth),
                         new PDFPoint(squareBottomLeftPointX + borderWidth, squareTopLeftPointY + borderWidth)
                         };
-                    annotationAppearance.method_1().method_8(null, light_Brush, points, Pair.Beta);
+                    annotationAppearance.GetContentWriter().method_8(null, light_Brush, points, Pair.Beta);
                     // This is the bottom and right L-shaped band, drawn with the second gray.
                     var points2 = new[]{
                         new PDFPoint(squareBottomLeftPointX, squareTopLeftPointY), 
@@ -178,7 +177,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                         new PDFPoint((double)annotationAppearance.Width - squareBottomRightPointX - borderWidth, squareTopLeftPointY + borderWidth),
                         new PDFPoint(squareBottomLeftPointX + borderWidth, squareTopLeftPointY + borderWidth)
                         };
-                    annotationAppearance.method_1().method_8(null, dark_Brush, points2, Pair.Beta);
+                    annotationAppearance.GetContentWriter().method_8(null, dark_Brush, points2, Pair.Beta);
                 }
 
                 // Beveled and Inset take a second border width. For example, a width of 1 leaves

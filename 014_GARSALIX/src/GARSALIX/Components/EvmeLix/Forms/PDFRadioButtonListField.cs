@@ -22,15 +22,15 @@ namespace GARSALIX.Components.EvmeLix.Forms
             // dictionary entries behind.
             ValidateName(name);
             Type = PDFFieldType.RadioButton;
-            GetCosObject().Dictionary().SetName("/FT", "/Btn");
+            GetCosObject().Dictionary.SetName("/FT", "/Btn");
             //field name
-            GetCosObject().Dictionary().SetString("/T", name);
+            GetCosObject().Dictionary.SetString("/T", name);
             //field add value - default is off
-            GetCosObject().Dictionary().SetName("/V", "/Off");
+            GetCosObject().Dictionary.SetName("/V", "/Off");
             // set flag - radio
-            GetCosObject().Dictionary().SetInt("/Ff", 32768);
+            GetCosObject().Dictionary.SetInt("/Ff", 32768);
             GARSALIX.Components.PDFEngine.PDFObjects.PDFArray array = new GARSALIX.Components.PDFEngine.PDFObjects.PDFArray();
-            GetCosObject().Dictionary().SetArray("/Kids", array);
+            GetCosObject().Dictionary.SetArray("/Kids", array);
             // The shadow object is built only after /FT, /T, /V, /Ff and an empty /Kids are in
             // place, so the hierarchy it is built from already holds every entry.
             SetShadowCosObject(FormFieldUtilities.BuildFieldHierarchy(GetCosObject()));

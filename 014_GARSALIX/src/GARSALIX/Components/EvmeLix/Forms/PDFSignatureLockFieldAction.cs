@@ -22,8 +22,8 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			: this(new PDFCosObject())
         {
 			// A new action defaults to locking all fields, which matches the getter's fallback.
-			this.pdfcosObject.Dictionary().SetName("/Type", "/SigFieldLock");
-			this.pdfcosObject.Dictionary().SetName("/Action", "/All");
+			this.pdfcosObject.Dictionary.SetName("/Type", "/SigFieldLock");
+			this.pdfcosObject.Dictionary.SetName("/Action", "/All");
         }
 
 		/// <summary>
@@ -59,7 +59,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				{
 					// Reads the action name, such as "/Include", and strips the leading slash
 					// before matching enum names without regard to case.
-					string sMode = this.pdfcosObject.Dictionary().GetString("/Action", "/All");
+					string sMode = this.pdfcosObject.Dictionary.GetString("/Action", "/All");
 					if (sMode.Length > 1) sMode = sMode.Substring(1);
 					mode = (PDFSignatureLockFieldMode)Enum.Parse(typeof(PDFSignatureLockFieldMode), sMode, true);
 				}
@@ -73,7 +73,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			{
 				// The name is written from the enum member name, so renaming a member changes what
 				// is written to the PDF.
-				this.pdfcosObject.Dictionary().SetName("/Action", "/" + value.ToString());
+				this.pdfcosObject.Dictionary.SetName("/Action", "/" + value.ToString());
 			}
         }
 
@@ -88,7 +88,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			get
 			{
 				List<string> fieldList = new List<string>();
-				PDFArray pdfArray = this.pdfcosObject.Dictionary().GetArray("/Fields", null);
+				PDFArray pdfArray = this.pdfcosObject.Dictionary.GetArray("/Fields", null);
 				if (pdfArray != null)
 				{
 					for (int i = 0; i < pdfArray.Count(); ++i)
@@ -106,7 +106,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				// empty /Fields.
 				if (value == null)
 				{
-					this.pdfcosObject.Dictionary().Remove("/Fields");
+					this.pdfcosObject.Dictionary.Remove("/Fields");
 					return;
 				}
 				PDFArray array = new PDFArray();
@@ -114,7 +114,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				{
 					array.Add(new PDFString(value[i]));
 				}
-				this.pdfcosObject.Dictionary().SetArray("/Fields", array);
+				this.pdfcosObject.Dictionary.SetArray("/Fields", array);
 			}
 		}
     }

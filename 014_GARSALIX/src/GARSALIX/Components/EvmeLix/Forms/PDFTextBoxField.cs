@@ -20,15 +20,15 @@ namespace GARSALIX.Components.EvmeLix.Forms
 	{
       this.ValidateName(name);
       this.Type = PDFFieldType.TextBox;
-      this.GetCosObject().Dictionary().SetName("/FT", "/Tx");
-      this.GetCosObject().Dictionary().SetName("/Type", "/Annot");
-      this.GetCosObject().Dictionary().SetName("/Subtype", "/Widget");
+      this.GetCosObject().Dictionary.SetName("/FT", "/Tx");
+      this.GetCosObject().Dictionary.SetName("/Type", "/Annot");
+      this.GetCosObject().Dictionary.SetName("/Subtype", "/Widget");
       double[] param = new double[4];
       GARSALIX.Components.PDFEngine.PDFObjects.PDFArray rectArray = new GARSALIX.Components.PDFEngine.PDFObjects.PDFArray(param);
-      this.GetCosObject().Dictionary().SetArray("/Rect", rectArray);
+      this.GetCosObject().Dictionary.SetArray("/Rect", rectArray);
       // Annotation flag 4 is the print bit, so a new field shows in printed output.
-      this.GetCosObject().Dictionary().SetInt("/F", 4);
-      this.GetCosObject().Dictionary().SetString("/T", name);
+      this.GetCosObject().Dictionary.SetInt("/F", 4);
+      this.GetCosObject().Dictionary.SetString("/T", name);
       this.ScrollLongText = true;
       this.ReadOnly = false;
       this.SetShadowCosObject(FormFieldUtilities.BuildFieldHierarchy(this.GetCosObject()));
@@ -59,14 +59,14 @@ namespace GARSALIX.Components.EvmeLix.Forms
         {
             get
             {
-                return this.GetCosObject().Dictionary().GetString("/DV", "");
+                return this.GetCosObject().Dictionary.GetString("/DV", "");
             }
             set
             {
                 if (value != null)
-                    this.GetCosObject().Dictionary().SetString("/DV", value);
+                    this.GetCosObject().Dictionary.SetString("/DV", value);
                 else
-                    this.GetCosObject().Dictionary().Remove("/DV");
+                    this.GetCosObject().Dictionary.Remove("/DV");
             }
         }
 
@@ -74,7 +74,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
         {
             get
             {
-                return this.GetCosObject().Dictionary().GetString("/V", "");
+                return this.GetCosObject().Dictionary.GetString("/V", "");
             }
             set
             {
@@ -223,13 +223,13 @@ namespace GARSALIX.Components.EvmeLix.Forms
       get
       {
         // 0 means no length limit.
-        return this.GetCosObject().Dictionary().GetInt("/MaxLen", 0);
+        return this.GetCosObject().Dictionary.GetInt("/MaxLen", 0);
       }
       set
       {
         if (this.MaxLength == value)
           return;
-        this.GetCosObject().Dictionary().SetInt("/MaxLen", value);
+        this.GetCosObject().Dictionary.SetInt("/MaxLen", value);
       }
     }
     
@@ -242,7 +242,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             str = "";
         // Null is stored as an empty string, and every widget is told so its appearance follows
         // the new value.
-        this.GetCosObject().Dictionary().SetString("/V", str);
+        this.GetCosObject().Dictionary.SetString("/V", str);
      
         for (int i = 0; i < Widgets.Count; i++)
         {

@@ -1,4 +1,5 @@
 using System;
+using App.Pdf.PageMerging;
 using System.Collections.Generic;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 using GARSALIX.Components.EvmeLix.Graphics;
@@ -39,16 +40,16 @@ namespace GARSALIX.Components.EvmeLix.Forms
         {
             get
             {
-                int nAlign = GetDictionary().GetInt("/Q", -1);
+                int nAlign = GetAnnotationDictionary().GetInt("/Q", -1);
                 if (nAlign == -1)
-                    nAlign = Field.GetCosObject().Dictionary().GetInt("/Q", 0);
+                    nAlign = Field.GetCosObject().Dictionary.GetInt("/Q", 0);
                 return (PDFFieldTextAlign)nAlign;
             }
             set
             {
                 if (value != this.Align)
                 {
-                    GetDictionary().SetInt("/Q", (int)value);
+                    GetAnnotationDictionary().SetInt("/Q", (int)value);
                     NotifyPropertyChanged("Align", true);
                 }
             }
@@ -86,7 +87,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             appearance.GetContent().Reset();
 
             PDFArray matrixArray = this.GetAppearanceMatrix();
-            appearance.GetCosObject().Dictionary().SetArray("/Matrix", matrixArray);
+            appearance.GetCosObject().Dictionary.SetArray("/Matrix", matrixArray);
 
             this.DrawBackground(appearance);
 
@@ -105,11 +106,11 @@ namespace GARSALIX.Components.EvmeLix.Forms
             if (Font == null)
                 return;
 
-            PDFDictionary drDict = GetDictionary().GetDictionary("/DR", null);
+            PDFDictionary drDict = GetAnnotationDictionary().GetDictionary("/DR", null);
             if (drDict == null)
             {
                 drDict = new PDFDictionary();
-                GetDictionary().SetDictionary("/DR", drDict);
+                GetAnnotationDictionary().SetDictionary("/DR", drDict);
             }
 
             PDFDictionary fontDict = drDict.GetDictionary("/Font", null);
@@ -124,23 +125,23 @@ namespace GARSALIX.Components.EvmeLix.Forms
             fontDict.SetCosObject(Font.FontName, Font.GetCosObject());
 
             string sAppearance = BuildDefaultAppearance(Font, TextColor);
-            GetDictionary().SetString("/DA", sAppearance);
+            GetAnnotationDictionary().SetString("/DA", sAppearance);
 
             Dictionary<string, object> dicDoc = Field.Form == null ? null : Field.Form.Document.GetProperties();
             PDFFontBase embeddedFont = PDFFontBase.ResolveFont(Font, GetTextBoxField().Value as string, dicDoc);
             // A substituted font, or a composite font with /DescendantFonts, needs the text
             // registered so its glyphs are included.
             if (embeddedFont != Font ||
-                embeddedFont.GetCosObject().Dictionary()["/DescendantFonts"] != null)
+                embeddedFont.GetCosObject().Dictionary["/DescendantFonts"] != null)
             {
                 embeddedFont.RegisterText(GetTextBoxField().Value as string);
             }
 
-            PDFDictionary appResources = appearance.GetCosObject().Dictionary().GetDictionary("/Resources", null);
+            PDFDictionary appResources = appearance.GetCosObject().Dictionary.GetDictionary("/Resources", null);
             if (appResources == null)
             {
                 appResources = new PDFDictionary();
-                appearance.GetCosObject().Dictionary().SetDictionary("/Resources", appResources);
+                appearance.GetCosObject().Dictionary.SetDictionary("/Resources", appResources);
             }
             // The appearance gets its own /Font dictionary holding only the font used, replacing
             // any earlier one.
@@ -157,7 +158,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
             appResources.SetArray("/ProcSet", procSetArray);
 
-            StreamDecoder.Write(appearance.GetContent().GetCosObject().StreamBuffer(), "/Tx BMC\nBT\n");
+            FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().StreamBuffer(), "/Tx BMC\nBT\n");
 
             sAppearance = BuildDefaultAppearance(embeddedFont, TextColor);
 
@@ -184,8 +185,8 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 }
                 sAppearance = BuildDefaultAppearance(embeddedFont, TextColor);
             }
-            StreamDecoder.Write(appearance.GetContent().GetCosObject().StreamBuffer(), sAppearance);
-            StreamDecoder.Write(appearance.GetContent().GetCosObject().StreamBuffer(), "\n");
+            FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().StreamBuffer(), sAppearance);
+            FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().StreamBuffer(), "\n");
 
             List<string> text = null;
             double ty = 0;
@@ -234,10 +235,10 @@ namespace GARSALIX.Components.EvmeLix.Forms
                     // Td moves relative to the previous line start, so the last x (tx1) is taken
                     // off; InvariantCulture keeps the decimal point a dot.
                     string sPosition = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.######} {1:0.######} Td\n", tx - tx1, y);
-                    StreamDecoder.Write(appearance.GetContent().GetCosObject().StreamBuffer(), sPosition);
+                    FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().StreamBuffer(), sPosition);
                     byte[] textBuff = embeddedFont.EncodeText(text[i].TrimEnd('\r', '\n'));
                     appearance.GetContent().GetCosObject().StreamBuffer().Write(textBuff, 0, textBuff.Length);
-                    StreamDecoder.Write(appearance.GetContent().GetCosObject().StreamBuffer(), " Tj\n");
+                    FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().StreamBuffer(), " Tj\n");
 
                     tx1 = tx;
                     // From the second line on, y is a relative step down by one line height.
@@ -269,11 +270,11 @@ namespace GARSALIX.Components.EvmeLix.Forms
                     double deltaX = symbolPositionX - lastPosition;
 
                     string sPosition = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.######} {1:0.######} Td\n", deltaX, y);
-                    StreamDecoder.Write(appearance.GetContent().GetCosObject().StreamBuffer(), sPosition);
+                    FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().StreamBuffer(), sPosition);
 
                     byte[] textBuff = embeddedFont.EncodeText(GetTextBoxField().Text.Substring(j, 1));
                     appearance.GetContent().GetCosObject().StreamBuffer().Write(textBuff, 0, textBuff.Length);
-                    StreamDecoder.Write(appearance.GetContent().GetCosObject().StreamBuffer(), " Tj\n");
+                    FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().StreamBuffer(), " Tj\n");
 
                     lastPosition = symbolPositionX;
                     // After the first character, which sets the vertical position, all later moves
@@ -282,11 +283,11 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 }
             }
 
-            StreamDecoder.Write(appearance.GetContent().GetCosObject().StreamBuffer(), "ET\nEMC\n");
+            FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().StreamBuffer(), "ET\nEMC\n");
 
             // Compresses the finished content stream and marks it /FlateDecode to match.
-            appearance.GetContent().GetCosObject().StreamData(StreamDecoder.Encode(appearance.GetContent().GetCosObject().StreamData(), null, 0));
-            appearance.GetContent().GetCosObject().Dictionary().SetName("/Filter", "/FlateDecode");
+            appearance.GetContent().GetCosObject().StreamData(FilterHelpers.CompressWithCipher(appearance.GetContent().GetCosObject().StreamData(), null, 0));
+            appearance.GetContent().GetCosObject().Dictionary.SetName("/Filter", "/FlateDecode");
 
             if (autoSize)
                 embeddedFont.Size = 0;

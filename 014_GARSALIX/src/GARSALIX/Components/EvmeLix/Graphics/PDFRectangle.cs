@@ -1,6 +1,5 @@
 using System;
-using evmelix_symbol011;
-using evmelix_symbol031;
+using GARSALIX.Components.PDFEngine.PDFObjects;
 using System.Globalization;
 
 namespace GARSALIX.Components.EvmeLix.Graphics
@@ -11,14 +10,14 @@ namespace GARSALIX.Components.EvmeLix.Graphics
 	/// </summary>
     public class PDFRectangle
     {
-        private ah rectArray;
+        private PDFArray rectArray;
 
         /// <summary>
         /// A new rectangle has all four coordinates at 0, which IsEmpty reports as empty.
         /// </summary>
         public PDFRectangle()
         {
-            rectArray = new ah(new double[4]);
+            rectArray = new PDFArray(new double[4]);
         }
 
         public PDFRectangle(double llx, double lly, double urx, double ury)
@@ -45,7 +44,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics
         /// The raw array is wrapped as it is. It is not normalized, and the coordinate setters
         /// write into it.
         /// </summary>
-        internal PDFRectangle(ah rawRectArray)
+        internal PDFRectangle(PDFArray rawRectArray)
         {
             this.rectArray = rawRectArray;
         }
@@ -65,10 +64,10 @@ namespace GARSALIX.Components.EvmeLix.Graphics
                 double temp = rectArray[1]; rectArray[1] = rectArray[3]; rectArray[3] = temp;
             }
 
-            this.rectArray = new ah(rectArray);
+            this.rectArray = new PDFArray(rectArray);
         }
 
-        internal ah RawRectArray
+        internal PDFArray RawRectArray
         {
             get { return this.rectArray; }
             set { this.rectArray = value; }
@@ -82,8 +81,8 @@ namespace GARSALIX.Components.EvmeLix.Graphics
         {
             // Each slot is expected to hold an ak number. Any other element makes the cast yield
             // null and the access throw.
-            get { return (this.rectArray[0] as ak).Value; }
-            set { (this.rectArray[0] as ak).Value = value; }
+            get { return (this.rectArray[0] as PDFNumber).Value; }
+            set { (this.rectArray[0] as PDFNumber).Value = value; }
         }
 
         /// <summary>
@@ -91,8 +90,8 @@ namespace GARSALIX.Components.EvmeLix.Graphics
         /// </summary>
         public double LLY
         {
-            get { return (this.rectArray[1] as ak).Value; }
-            set { (this.rectArray[1] as ak).Value = value; }
+            get { return (this.rectArray[1] as PDFNumber).Value; }
+            set { (this.rectArray[1] as PDFNumber).Value = value; }
         }
 
         /// <summary>
@@ -100,8 +99,8 @@ namespace GARSALIX.Components.EvmeLix.Graphics
         /// </summary>
         public double URX
         {
-            get { return (this.rectArray[2] as ak).Value; }
-            set { (this.rectArray[2] as ak).Value = value; }
+            get { return (this.rectArray[2] as PDFNumber).Value; }
+            set { (this.rectArray[2] as PDFNumber).Value = value; }
         }
 
         /// <summary>
@@ -109,8 +108,8 @@ namespace GARSALIX.Components.EvmeLix.Graphics
         /// </summary>
         public double URY
         {
-            get { return (this.rectArray[3] as ak).Value; }
-            set { (this.rectArray[3] as ak).Value = value; }
+            get { return (this.rectArray[3] as PDFNumber).Value; }
+            set { (this.rectArray[3] as PDFNumber).Value = value; }
         }
 
 
@@ -175,7 +174,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics
         #region Internal Members
         internal double[] GetRawRectArray()
         {
-            return this.rectArray.cya();
+            return this.rectArray.ToDoubleArray();
         }
 
         internal bool IntersectsWith(PDFRectangle rect)

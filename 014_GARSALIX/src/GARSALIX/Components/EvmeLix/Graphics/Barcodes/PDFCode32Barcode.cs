@@ -5,7 +5,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 
 	using GARSALIX.Components.EvmeLix.Graphics;
 	using GARSALIX.Components.EvmeLix.Graphics.Barcodes;
-	using Rendering.Encoding;
+	using global::Rendering.Encoding;
 
 
 	#region PDFCode32Barcode Component

@@ -753,20 +753,20 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				// The correction is in modules, so it is scaled by the module width.
 				double cWidth = x * correction;
 
-				for(int i = 0; i < barSymbol.GetBars().Length; i++)
+				for(int i = 0; i < barSymbol.GetSymbols().Length; i++)
 				{
 					// Even indexes are bars and odd indexes are spaces; bars no wider than
 					// barWidthReduction are skipped.
 					if(i % 2 == 0)
-						if(barSymbol.GetBars()[i] * x - barWidthReduction > 0)
+						if(barSymbol.GetSymbols()[i] * x - barWidthReduction > 0)
                             renderer.DrawRect(startX + barWidthReduction / 2, startY
-                                , barSymbol.GetBars()[i] * x - barWidthReduction - cWidth, height, barColor);
+                                , barSymbol.GetSymbols()[i] * x - barWidthReduction - cWidth, height, barColor);
 
 					// Zero-width entries, such as the leading 0 of left-half symbols, neither move
 					// the pen nor flip the correction sign.
-					if(barSymbol.GetBars()[i] > 0)
+					if(barSymbol.GetSymbols()[i] > 0)
 					{
-						startX += barSymbol.GetBars()[i] * x;
+						startX += barSymbol.GetSymbols()[i] * x;
 						// What one element gains the next loses, so the symbol's total width stays
 						// the same.
 						startX += MULTIPLIER * cWidth;

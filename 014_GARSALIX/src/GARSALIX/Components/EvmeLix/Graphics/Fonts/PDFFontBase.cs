@@ -83,7 +83,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
         
         internal string GetResourceName()
         {
-            return this.cosObject.Dictionary().GetString("/ResName", "");
+            return this.cosObject.Dictionary.GetString("/ResName", "");
         }
 
         internal string FontName
@@ -109,7 +109,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
         // PDF规范：5.5.2 Specifying Fonts
         internal string GetBaseFontName()
         {
-            return this.cosObject.Dictionary().GetString("/BaseFont", "");
+            return this.cosObject.Dictionary.GetString("/BaseFont", "");
         }
 
         // 获得字体的规定高度
@@ -378,12 +378,12 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
             // font without /DescendantFonts.
             PDFFontBase pdfFont = null;
 
-            string fontType = cosObject.Dictionary().GetString("/Subtype", "");
+            string fontType = cosObject.Dictionary.GetString("/Subtype", "");
             PDFCosObject fontDescriptor;
 
             if (fontType == "/Type1")
             {
-                fontDescriptor = cosObject.Dictionary().GetCosObject("/FontDescriptor", null);
+                fontDescriptor = cosObject.Dictionary.GetCosObject("/FontDescriptor", null);
 
                 if (fontDescriptor == null)
                 {
@@ -405,7 +405,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
             else if (fontType == "/Type0")
             {
                 // 组合字体，一定包含DescendantFonts项目
-                PDFArray array = cosObject.Dictionary().GetArray("/DescendantFonts", null);
+                PDFArray array = cosObject.Dictionary.GetArray("/DescendantFonts", null);
                 if (array != null)
                 {
                     // 组合字的第一种子字体最重要

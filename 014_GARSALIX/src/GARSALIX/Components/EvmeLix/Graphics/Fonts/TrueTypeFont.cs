@@ -1,4 +1,5 @@
 using System;
+using App.Pdf.PageMerging;
 using System.Drawing;
 using System.IO;
 using System.Text;
@@ -430,7 +431,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
             if (fontDescriptor != null)
             {
                 string strName = fontDescriptor.GetString("/FontName", "/").Substring(1);
-                StreamDecoder.DecodeName(strName);
+                FilterHelpers.UnescapeName(strName);
                 fontDescriptor.GetString("/FontBBox", "[0 0 0 0]");
                 fontDescriptor.GetDouble("/Ascent", 0);
                 fontDescriptor.GetDouble("/Descent", 0);
@@ -662,7 +663,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 								PDFCosObject fontFile = new PDFCosObject();						
 								// The font program is stored Flate-compressed, and /Length1
 								// records the uncompressed byte count.
-								fontFile.StreamData = StreamDecoder.Compress(byData);
+								fontFile.StreamData = FilterHelpers.Compress(byData);
 								fontFile.Dictionary.SetName("/Filter", "/FlateDecode");
 								fontFile.Dictionary.SetInt("/Length1", byData.Length);								
 								fontDescriptor.SetCosObject("/FontFile2", fontFile);							
@@ -670,7 +671,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 								if (fontDescriptor["/CIDSet"]!=null)
 								{
 									PDFCosObject fontHmtx = new PDFCosObject();
-									fontHmtx.StreamData = StreamDecoder.Compress(byDataHmtx);
+									fontHmtx.StreamData = FilterHelpers.Compress(byDataHmtx);
 									fontHmtx.Dictionary.SetName("/Filter", "/FlateDecode");
 									fontDescriptor["/CIDSet"] = fontHmtx;
 								}

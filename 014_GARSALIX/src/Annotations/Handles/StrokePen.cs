@@ -1,0 +1,120 @@
+using System;
+using GARSALIX.Components.EvmeLix.Graphics;
+
+namespace Annotations.Handles
+{
+	/// <summary>
+	/// The pen the annotation drawers stroke with: colour, width, line cap and join, dash style,
+	/// dash phase and dash array (read by StrokeStyle through method_0 to method_8).
+	/// </summary>
+	internal class StrokePen : IDisposable
+	{
+		private LineJoin2 lineJoin = LineJoin2.const_0;
+
+		private LineCap2 lineCap = LineCap2.const_0;
+
+		private DashStyle2 dashStyle = DashStyle2.Solid;
+
+		private double dashPhase;
+
+		private double[] dashArray;
+
+		internal StrokePen(PDFColor color, double width)
+		{
+			this.Color = color;
+			this.Width = width;
+		}
+
+		internal PDFColor Color { get; set; }
+
+		internal double Width { get; set; }
+
+		internal LineJoin2 method_0()
+		{
+			return this.lineJoin;
+		}
+
+		internal LineCap2 method_2()
+		{
+			return this.lineCap;
+		}
+
+		internal DashStyle2 method_4()
+		{
+			return this.dashStyle;
+		}
+
+		internal double method_6()
+		{
+			return this.dashPhase;
+		}
+
+		internal double[] method_8()
+		{
+			return this.dashArray;
+		}
+
+		internal void SetDashStyle(DashStyle2 style)
+		{
+			this.dashStyle = style;
+		}
+
+		/// <summary>
+		/// A user dash array; the style becomes Undefined (custom).
+		/// </summary>
+		internal void SetDashPattern(double[] pattern)
+		{
+			this.dashArray = pattern;
+			this.dashStyle = DashStyle2.Undefined;
+		}
+
+		public void Dispose()
+		{
+		}
+	}
+
+	/// <summary>
+	/// PDF line cap styles (J operator values 0 to 2).
+	/// </summary>
+	internal enum LineCap2
+	{
+		const_0,
+		const_1,
+		const_2
+	}
+
+	/// <summary>
+	/// PDF line join styles (j operator values 0 to 2).
+	/// </summary>
+	internal enum LineJoin2
+	{
+		const_0,
+		const_1,
+		const_2
+	}
+
+	/// <summary>
+	/// Text placement used by the barcode and annotation text drawers, both as an alignment within
+	/// a line and as a position within a box.
+	/// </summary>
+	internal enum TextAlignment
+	{
+		Left,
+		Center,
+		Right,
+		Justify,
+		TopLeft,
+		TopCenter,
+		BottomLeft,
+		BottomCenter,
+		LeftTop,
+		CenterTop,
+		RightTop,
+		LeftMiddle,
+		CenterMiddle,
+		RightMiddle,
+		LeftBottom,
+		CenterBottom,
+		RightBottom
+	}
+}

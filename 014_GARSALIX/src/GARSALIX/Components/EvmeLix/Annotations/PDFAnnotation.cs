@@ -1,0 +1,361 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.Serialization;
+using GARSALIX.Components.EvmeLix.Graphics;
+using GARSALIX.Components.PDFEngine.PDFObjects;
+using Annotations.Handles;
+
+namespace GARSALIX.Components.EvmeLix.Annotations
+{
+	/// <summary>
+	/// Base of all annotations: wraps the annotation's COS object (/Rect, /Contents, /Rotate, /AP)
+	/// and declares the members the annotation types override. Written from its callers.
+	/// </summary>
+	[Serializable]
+	public class PDFAnnotation : ISerializable, INotifyPropertyChanged, ICloneable
+	{
+		private DisplayRectangle displayRectangle;
+
+		private bool selected;
+
+		private PDFAnnotationReplyCollection replies;
+
+		internal PDFCosObject cosObject;
+
+		internal PDFAnnotationAppearance appearance;
+
+		internal PDFAnnotationType annotationType;
+
+		internal PDFPage page;
+
+		internal bool isStandardAppearance = true;
+
+		internal bool hasAppearanceChanged;
+
+		internal bool enableAppearanceChangedNotification = true;
+
+		internal bool isResizable = true;
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		protected PDFAnnotation()
+			: this(new PDFCosObject())
+		{
+			this.InternalDictionary.SetNameValue("/Type", "/Annot");
+			this.InternalDictionary.SetArray("/Rect", new PDFArray(new double[4]));
+		}
+
+		internal PDFAnnotation(PDFCosObject cosObject)
+		{
+			this.cosObject = cosObject;
+		}
+
+		protected PDFAnnotation(SerializationInfo info, StreamingContext context)
+		{
+			this.cosObject = (PDFCosObject)info.GetValue("CosObject", typeof(PDFCosObject));
+		}
+
+		internal PDFDictionary InternalDictionary
+		{
+			get { return this.cosObject.Dictionary; }
+		}
+
+		internal PDFDictionary GetAnnotationDictionary()
+		{
+			return this.cosObject.Dictionary;
+		}
+
+		internal PDFCosObject GetAnnotationCosObject()
+		{
+			return this.cosObject;
+		}
+
+		/// <summary>
+		/// The normal appearance stream (/AP /N), or null.
+		/// </summary>
+		internal PDFCosObject GetAppearanceStream()
+		{
+			PDFDictionary ap = this.InternalDictionary.GetDictionary("/AP", null);
+			return ap == null ? null : ap["/N"] as PDFCosObject;
+		}
+
+		/// <summary>
+		/// Whether the annotation is shown: not hidden and not NoView.
+		/// </summary>
+		internal bool IsVisible()
+		{
+			return (this.Flags & (PDFAnnotationFlags.Hidden | PDFAnnotationFlags.NoView)) == 0;
+		}
+
+		/// <summary>
+		/// The annotation colour (/C); null removes it.
+		/// </summary>
+		public PDFDeviceColor Color
+		{
+			get { return PDFDeviceColor.FromPdfArray(this.InternalDictionary.GetArray("/C", null)); }
+			set
+			{
+				if (value == null)
+				{
+					this.InternalDictionary.SetArray("/C", null);
+				}
+				else
+				{
+					string[] parts = value.ToString().Split(' ');
+					double[] components = new double[parts.Length];
+					for (int i = 0; i < parts.Length; i++)
+					{
+						components[i] = double.Parse(parts[i], System.Globalization.CultureInfo.InvariantCulture);
+					}
+					this.InternalDictionary.SetArray("/C", new PDFArray(components));
+				}
+				this.NotifyPropertyChanged("Color", true);
+			}
+		}
+
+		/// <summary>
+		/// Bounds in display coordinates, set by the page view for an annotation not yet placed on
+		/// a page.
+		/// </summary>
+		public DisplayRectangle DisplayRectangle
+		{
+			get { return this.displayRectangle; }
+			set { this.displayRectangle = value; }
+		}
+
+		/// <summary>
+		/// The markup annotations that reply to this one (their /IRT points here).
+		/// </summary>
+		public PDFAnnotationReplyCollection Replies
+		{
+			get
+			{
+				if (this.replies == null)
+				{
+					this.replies = new PDFAnnotationReplyCollection(this);
+				}
+				return this.replies;
+			}
+		}
+
+		internal bool IsSelected()
+		{
+			return this.selected;
+		}
+
+		internal void SetSelected(bool selected)
+		{
+			this.selected = selected;
+		}
+
+		/// <summary>
+		/// Whether a change needs the page to be drawn again: only an appearance change does.
+		/// </summary>
+		internal bool RequiresRefresh()
+		{
+			return this.hasAppearanceChanged;
+		}
+
+		/// <summary>
+		/// The object other entries refer to (the engine writes a reference for it).
+		/// </summary>
+		internal PDFCosObject GetIndirectReference()
+		{
+			return this.cosObject;
+		}
+
+		/// <summary>
+		/// A copy with its own annotation dictionary, not yet on a page.
+		/// </summary>
+		public virtual object Clone()
+		{
+			PDFAnnotation copy = CreateAnnotation((PDFCosObject)this.cosObject.Clone(new System.Collections.Hashtable()));
+			copy.appearance = this.appearance;
+			copy.isStandardAppearance = this.isStandardAppearance;
+			return copy;
+		}
+
+		public PDFAnnotationFlags Flags
+		{
+			get { return (PDFAnnotationFlags)this.InternalDictionary.GetInt("/F", 0); }
+			set
+			{
+				this.InternalDictionary.SetInt("/F", (int)value);
+				this.NotifyPropertyChanged("Flags");
+			}
+		}
+
+		public PDFAnnotationType Type
+		{
+			get { return this.annotationType; }
+		}
+
+		public PDFPage Page
+		{
+			get { return this.page; }
+		}
+
+		public virtual PDFRectangle PDFRectangle
+		{
+			get { return new PDFRectangle(this.InternalDictionary.GetArray("/Rect", new PDFArray(new double[4])).ToDoubleArray()); }
+			set
+			{
+				this.InternalDictionary.SetArray("/Rect", new PDFArray(new double[] { value.LLX, value.LLY, value.URX, value.URY }));
+				this.NotifyPropertyChanged("PDFRectangle", true);
+			}
+		}
+
+		/// <summary>
+		/// Rotation in /Rotate as multiples of 90 degrees.
+		/// </summary>
+		public virtual PDFRotationMode Rotation
+		{
+			get { return (PDFRotationMode)(((this.InternalDictionary.GetInt("/Rotate", 0) % 360) + 360) % 360 / 90); }
+			set
+			{
+				this.InternalDictionary.SetInt("/Rotate", (int)value * 90);
+				this.NotifyPropertyChanged("Rotation", true);
+			}
+		}
+
+		public virtual string Contents
+		{
+			get { return (this.InternalDictionary["/Contents"] as PDFString) != null ? ((PDFString)this.InternalDictionary["/Contents"]).Value : ""; }
+			set
+			{
+				this.InternalDictionary.SetString("/Contents", value);
+				this.NotifyPropertyChanged("Contents");
+			}
+		}
+
+		public virtual PDFAnnotationAppearance Appearance
+		{
+			get { return this.appearance; }
+			set
+			{
+				this.appearance = value;
+				this.isStandardAppearance = value == null;
+				this.NotifyPropertyChanged("Appearance", true);
+			}
+		}
+
+		/// <summary>
+		/// Creates the annotation object that matches the dictionary's /Subtype; unknown subtypes
+		/// get a plain PDFAnnotation.
+		/// </summary>
+		internal static PDFAnnotation CreateAnnotation(PDFCosObject cosObject)
+		{
+			PDFName subtype = cosObject.Dictionary["/Subtype"] as PDFName;
+			switch (subtype == null ? "" : subtype.Value)
+			{
+				case "/Text": return new PDFTextAnnotation(cosObject);
+				case "/FreeText": return new PDFFreeTextAnnotation(cosObject);
+				case "/Stamp": return new PDFStampAnnotation(cosObject);
+				case "/Barcode": return new PDFBarcodeAnnotation(cosObject);
+				case "/FileAttachment": return new PDFFileAttachmentAnnotation(cosObject);
+				case "/Square": return new PDFRectangleAnnotation(cosObject);
+				case "/Circle": return new PDFEllipseAnnotation(cosObject);
+				case "/Line": return new PDFMeasureAnnotation(cosObject);
+				case "/Link": return new PDFLinkAnnotation(cosObject);
+				case "/Ink": return new PDFInkAnnotation(cosObject);
+				case "/Polygon": return new PDFPolygonAnnotation(cosObject);
+				case "/PolyLine":
+					if (cosObject.Dictionary["/Measure"] != null)
+					{
+						return new PDFPolyMeasureAnnotation(cosObject);
+					}
+					return new PDFPolyLineAnnotation(cosObject);
+				case "/Highlight": return new PDFHighlightAnnotation(cosObject);
+				case "/Underline": return new PDFUnderlineAnnotation(cosObject);
+				case "/StrikeOut": return new PDFStrikeOutAnnotation(cosObject);
+				case "/Squiggly": return new PDFSquigglyAnnotation(cosObject);
+				case "/Popup": return new PDFPopupAnnotation(cosObject);
+			}
+			return new PDFAnnotation(cosObject);
+		}
+
+		internal void NotifyPropertyChanged(string propertyName)
+		{
+			this.NotifyPropertyChanged(propertyName, false);
+		}
+
+		/// <summary>
+		/// With appearanceChanged the standard appearance is rebuilt before listeners are told.
+		/// </summary>
+		internal void NotifyPropertyChanged(string propertyName, bool appearanceChanged)
+		{
+			if (appearanceChanged && this.enableAppearanceChangedNotification)
+			{
+				this.hasAppearanceChanged = true;
+				if (this.isStandardAppearance)
+				{
+					this.CreateAppearance();
+				}
+			}
+			if (this.PropertyChanged != null)
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+
+		internal virtual void CreateAppearance()
+		{
+		}
+
+		internal virtual PDFRectangle GetIconBounds()
+		{
+			return this.PDFRectangle;
+		}
+
+		internal virtual bool HitTest(double x, double y)
+		{
+			PDFRectangle r = this.PDFRectangle;
+			return x >= r.LLX && x <= r.URX && y >= r.LLY && y <= r.URY;
+		}
+
+		internal virtual void ApplyEditOperation(AnnotationEditOperation operation, double deltaX, double deltaY)
+		{
+		}
+
+		protected virtual void AdjustAnnotationAttributesToRotation(double[] oldRectangle, double[] newRectangle, PDFRotationMode oldRotation, int sweep)
+		{
+		}
+
+		public virtual void PrepareForCopyPaste()
+		{
+		}
+
+		internal virtual void CopyPasteFinalize()
+		{
+		}
+
+		internal virtual void UpdateFromDisplayPoints()
+		{
+		}
+
+		internal virtual void RestoreDisplayPoints()
+		{
+		}
+
+		internal virtual void RestoreDisplayRotation()
+		{
+		}
+
+		protected virtual void DisposeResources()
+		{
+		}
+
+		internal virtual void LoadDefaultFont()
+		{
+		}
+
+		protected virtual void OnRepliesCollectionChanged(object sender, PDFCollectionChangedEventArgs<PDFMarkupAnnotation> e)
+		{
+		}
+
+		public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			info.AddValue("CosObject", this.cosObject);
+		}
+	}
+}

@@ -1,0 +1,97 @@
+using FormFieldBindings;
+using GARSALIX.Components.PDFEngine.PDFObjects;
+
+namespace GARSALIX.Components.EvmeLix.Forms
+{
+	/// <summary>
+	/// The document's interactive form (/AcroForm in the catalog) and its fields. Written from its
+	/// callers (PDFDocument, PDFField, PDFFieldCollection).
+	/// </summary>
+	public class PDFForm
+	{
+		private PDFDocument document;
+
+		private PDFCosObject acroForm;
+
+		private PDFFieldCollection fields;
+
+		/// <summary>
+		/// Uses the catalog's /AcroForm, creating an empty one when the document has none.
+		/// </summary>
+		internal PDFForm(PDFDocument document, PDFCosObject catalog)
+		{
+			this.document = document;
+			this.acroForm = catalog.Dictionary.GetCosObject("/AcroForm", null);
+			if (this.acroForm == null)
+			{
+				this.acroForm = new PDFCosObject();
+				catalog.Dictionary.SetCosObject("/AcroForm", this.acroForm);
+			}
+			this.fields = new PDFFieldCollection(this);
+		}
+
+		public PDFDocument Document
+		{
+			get { return this.document; }
+		}
+
+		public PDFFieldCollection Fields
+		{
+			get { return this.fields; }
+		}
+
+		internal PDFCosObject GetCosObject()
+		{
+			return this.acroForm;
+		}
+
+		/// <summary>
+		/// Loads the fields of the /Fields tree.
+		/// </summary>
+		internal void method_3()
+		{
+			PDFArray array = this.acroForm.Dictionary.GetArray("/Fields", null);
+			if (array != null)
+			{
+				FormFieldUtilities.CollectFields(array, this.fields);
+			}
+			for (int i = 0; i < this.fields.Count; i++)
+			{
+				this.fields[i].Form = this;
+			}
+		}
+
+		/// <summary>
+		/// Registers the field's object in /Fields (once).
+		/// </summary>
+		internal void AddFieldObject(PDFField field, string name)
+		{
+			PDFArray array = this.acroForm.Dictionary.GetArray("/Fields", null);
+			if (array.IndexOf(field.GetCosObject()) == -1)
+			{
+				array.Add(field.GetCosObject());
+			}
+		}
+
+		/// <summary>
+		/// Takes the field's object out of /Fields before its name changes.
+		/// </summary>
+		internal void RenameField(PDFField field)
+		{
+			PDFArray array = this.acroForm.Dictionary.GetArray("/Fields", null);
+			int index = array == null ? -1 : array.IndexOf(field.GetCosObject());
+			if (index != -1)
+			{
+				array.RemoveAt(index);
+			}
+		}
+
+		/// <summary>
+		/// Puts the renamed field back into /Fields.
+		/// </summary>
+		internal void NotifyFieldRenamed(PDFField field, string newName)
+		{
+			this.AddFieldObject(field, newName);
+		}
+	}
+}

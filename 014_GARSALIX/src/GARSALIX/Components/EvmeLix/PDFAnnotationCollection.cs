@@ -1,0 +1,76 @@
+using System;
+using GARSALIX.Components.EvmeLix.Annotations;
+
+namespace GARSALIX.Components.EvmeLix
+{
+	/// <summary>
+	/// The annotations of a page. Each change is reported through CollectionChanged unless
+	/// notifications are held back (method_0(true)) while the page loads.
+	/// </summary>
+	public class PDFAnnotationCollection : PDFCollection<PDFAnnotation, PDFPage>
+	{
+		private bool suppressNotifications;
+
+		public event EventHandler<PDFCollectionChangedEventArgs<PDFAnnotation>> CollectionChanged;
+
+		internal PDFAnnotationCollection(PDFPage page) : base(page)
+		{
+		}
+
+		internal void method_0(bool suppress)
+		{
+			this.suppressNotifications = suppress;
+		}
+
+		/// <summary>
+		/// Moves the annotation by offset places (negative towards the start).
+		/// </summary>
+		public void MoveItem(PDFAnnotation annotation, int offset)
+		{
+			int index = this.IndexOf(annotation);
+			if (index < 0 || offset == 0)
+			{
+				return;
+			}
+			base.RemoveItem(index);
+			base.InsertItem(index + offset, annotation);
+			this.Notify(ChangeType.Move, annotation, annotation, index + offset);
+		}
+
+		protected override void InsertItem(int index, PDFAnnotation newItem)
+		{
+			base.InsertItem(index, newItem);
+			newItem.page = this.parent;
+			this.Notify(ChangeType.Insert, default(PDFAnnotation), newItem, index);
+		}
+
+		protected override void SetItem(int index, PDFAnnotation newItem)
+		{
+			PDFAnnotation oldItem = this.Items[index];
+			base.SetItem(index, newItem);
+			newItem.page = this.parent;
+			this.Notify(ChangeType.Replace, oldItem, newItem, index);
+		}
+
+		protected override void RemoveItem(int index)
+		{
+			PDFAnnotation oldItem = this.Items[index];
+			base.RemoveItem(index);
+			this.Notify(ChangeType.Remove, oldItem, null, index);
+		}
+
+		protected override void ClearItems()
+		{
+			base.ClearItems();
+			this.Notify(ChangeType.Clear, null, null, 0);
+		}
+
+		private void Notify(ChangeType type, PDFAnnotation oldItem, PDFAnnotation newItem, int position)
+		{
+			if (!this.suppressNotifications && this.CollectionChanged != null)
+			{
+				this.CollectionChanged(this, new PDFCollectionChangedEventArgs<PDFAnnotation>(type, oldItem, newItem, position));
+			}
+		}
+	}
+}

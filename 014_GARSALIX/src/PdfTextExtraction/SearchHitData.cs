@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+
+namespace PdfTextExtraction
+{
+	/// <summary>
+	/// One search hit: the run and character offset where it starts and the run fragments it
+	/// covers (filled by the document's text search).
+	/// </summary>
+	internal class SearchHitData
+	{
+		private int runIndex;
+
+		private int offset;
+
+		internal List<TextRun> TextRuns = new List<TextRun>();
+
+		internal int method_0()
+		{
+			return this.runIndex;
+		}
+
+		internal void method_1(int runIndex)
+		{
+			this.runIndex = runIndex;
+		}
+
+		internal int method_2()
+		{
+			return this.offset;
+		}
+
+		internal void method_3(int offset)
+		{
+			this.offset = offset;
+		}
+	}
+}
