@@ -11,6 +11,8 @@ namespace GARSALIX.Components.PDF4NET
     public abstract class PDFDocument
     {
         protected PDFFile pdfFile;
+        internal PDFFile Interpreter { get { return this.pdfFile; } }
+        internal PDFFile BuildEmulator { get { return this.pdfFile; } }
         protected byte[] id;
         protected PDFSecurityHandler securityHandler;
         protected PDFDocumentSecurityStore documentSecurityStore;

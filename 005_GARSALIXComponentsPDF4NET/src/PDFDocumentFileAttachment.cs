@@ -55,6 +55,7 @@ namespace GARSALIX.Components.PDF4NET
             set{this.cosDictionary = value;}
         }
 
+        internal GARSALIX.Components.PDF4NET.Core.Cos.PDFCosString ResolvePartition { get { return NameCosString; } }
         internal GARSALIX.Components.PDF4NET.Core.Cos.PDFCosString NameCosString
         {
             get {return this.nameCosString;} 

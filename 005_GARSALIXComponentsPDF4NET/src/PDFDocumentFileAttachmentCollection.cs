@@ -43,6 +43,8 @@ namespace GARSALIX.Components.PDF4NET
             }
         }
 
+        internal GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray AddAddin { get { return GetCosArray; } }
+        internal void ResolveDisk() { Sort(); }
         internal GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray GetCosArray 
         { 
             get {return this.namesCosArray;} 

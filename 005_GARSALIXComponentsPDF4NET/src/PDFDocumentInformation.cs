@@ -24,6 +24,7 @@ namespace GARSALIX.Components.PDF4NET
         {
             this.dictionary = dictionary;
         }
+        internal GARSALIX.Components.PDF4NET.Core.Cos.PDFCosDictionaryContainer CloneServer { get { return GetDictionary; } }
         internal GARSALIX.Components.PDF4NET.Core.Cos.PDFCosDictionaryContainer GetDictionary
         {
             get{ return this.dictionary; }

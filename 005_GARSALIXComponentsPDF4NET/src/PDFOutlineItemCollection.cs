@@ -52,6 +52,9 @@ namespace GARSALIX.Components.PDF4NET
 			}
 		}
 
+		internal PDFFixedDocument OpenIcon { get { return Document; } set { Document = value; } }
+		internal bool ResolveDisk { get { return HandleCountRetrieval; } set { HandleCountRetrieval = value; } }
+		internal PDFOutlineItem ResolvePartition { get { return ParentItem; } }
 		/// <summary>
 		/// Gets or Sets the document to which this collection belongs.
 		/// </summary>

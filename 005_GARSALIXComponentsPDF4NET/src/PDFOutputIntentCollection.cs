@@ -51,6 +51,7 @@ namespace GARSALIX.Components.PDF4NET
 
 		#region Properties
 
+		internal PDFCosArray CloneServer { get { return OutputIntentsArray; } }
 		/// <summary>
 		/// Gets or sets the Output intent array.
 		/// </summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using GARSALIX.Components.PDF4NET.Assertions;
 using GARSALIX.Components.PDF4NET.Core;
 using GARSALIX.Components.PDF4NET.Core.Cos;
 using GARSALIX.Components.PDF4NET.Forms;

@@ -1,12 +1,9 @@
 namespace GARSALIX.Components.PDF4NET.Annotations
 {
     using GARSALIX.Components.PDF4NET.Actions;
-    using GARSALIX.Components.PDF4NET.Interactive.Forms;
     using GARSALIX.Components.PDF4NET.Core;
     using GARSALIX.Components.PDF4NET.Core.Cos;
-    using GARSALIX.Components.PDF4NET.Geom;
     using GARSALIX.Components.PDF4NET.Graphics;
-    using GARSALIX.Components.PDF4NET.Interactive;
 
 
     /// <summary>

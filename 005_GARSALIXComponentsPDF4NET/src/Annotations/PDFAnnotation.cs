@@ -33,6 +33,9 @@ namespace GARSALIX.Components.PDF4NET.Annotations
         /// Keeps the PDFCosDictionary object which holds the data of the annotation.
         /// </summary>
         private PDFCosDictionary rootFilter;
+        // The annotation dictionary under the names the subclasses use.
+        internal PDFCosDictionary cosDictionary { get { return rootFilter; } set { rootFilter = value; } }
+        internal PDFCosDictionary dictionary { get { return rootFilter; } set { rootFilter = value; } }
 
         /// <summary>
         /// Keeps the PDFAction object associated to the MouseEnter event of the annotation.
@@ -545,6 +548,9 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 			get{return SaveConfig(512);}
             set { OrderMenu(512, value); }		 
 		}
+
+        internal PDFStandardRectangle VisibleRectangle { get { return ClearConnection; } set { ClearConnection = value; } }
+        internal PDFStandardRectangle Field { get { return ClearConnection; } set { ClearConnection = value; } }
 
 		/// <summary>
 		/// Gets the annotation bounding rectangle, defined in default user space coordinates.

@@ -71,7 +71,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             cosDictionary[PDFNames.IC] = new PDFCosArray(new double[3]);
             annotationType = PDFAnnotationType.Redaction;
             // prepare the appearance state
-            UpdateAppearance();
+            ProcessStub();
         }
 
         /// <summary>
@@ -144,7 +144,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                         this.cosDictionary[PDFNames.IC] = null;
                     }
                     // invalidate the appearance
-                    UpdateAppearance();
+                    ProcessStub();
                 }
             }
         }
@@ -216,7 +216,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                     cosDictionary[PDFNames.C] = null;
                 }
                 // invalidate the appearance
-                UpdateAppearance();
+                ProcessStub();
             }
         }
 
@@ -260,7 +260,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                     cosDictionary[PDFNames.W] = new PDFCosNumber(value);
 
                     // invalidate the appearance
-                    UpdateAppearance();
+                    ProcessStub();
                 }
             }
         }
@@ -296,7 +296,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
         /// <summary>
         /// Gets or sets the visible rectangle.
         /// </summary>
-        internal override PDFStandardRectangle VisibleRectangle
+        internal override PDFStandardRectangle ClearConnection
         {
             get
             {
@@ -307,7 +307,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                 // The base rectangle is set first, because UpdateAppearance reads VisibleRectangle
                 // back to size the bounding box.
                 base.VisibleRectangle = value;
-                UpdateAppearance();
+                ProcessStub();
             }
         }
 
@@ -316,7 +316,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
         /// </summary>
         /// <remarks>This method builds the redaction annotation normal 
         /// appearance stream.</remarks>
-        internal override void UpdateAppearance()
+        internal override void ProcessStub()
         {
             PDFCosStream normalAppearance = new PDFCosStream();
 
@@ -369,7 +369,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             normalAppearance[PDFNames.BBox] = new PDFCosArray(bBox);
 
             // Matrix
-            double[] matrix = MatrixHelper.ComputeRotationMatrix(bBox, rotation);
+            double[] matrix = CosFactory.RotateRectangle(bBox, rotation);
             normalAppearance[PDFNames.Matrix] = new PDFCosArray(matrix);
 
             normalAppearance.InternalStream = new PDFBlockStream();
@@ -487,7 +487,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             appearance[PDFNames.BBox] = new PDFCosArray(bBox);
 
             // Matrix
-            double[] matrix = MatrixHelper.ComputeRotationMatrix(bBox, rotation);
+            double[] matrix = CosFactory.RotateRectangle(bBox, rotation);
             appearance[PDFNames.Matrix] = new PDFCosArray(matrix);
 
             appearance.InternalStream = new PDFBlockStream();

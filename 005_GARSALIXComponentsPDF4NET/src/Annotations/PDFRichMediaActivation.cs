@@ -36,6 +36,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 			this.dictionary = dictionary;
 		}
 
+		internal PDFCosDictionary CosActivation { get { return AddAddin; } }
 		internal PDFCosDictionary AddAddin
 		{
 			get

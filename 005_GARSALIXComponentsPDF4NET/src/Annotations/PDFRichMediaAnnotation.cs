@@ -189,10 +189,10 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                 // is no content, no asset, or no embedded file.
                 if (this.content != null && this.content.Assets != null &&
                     this.content.Assets.Count > 0 &&
-                    this.content.Assets[0].FileSpecification.EmbeddedFile != null)
+                    this.content.Assets[0].CosAsset.ResolveDisk != null)
                 {
-                    payload = this.content.Assets[0].FileSpecification.
-                        EmbeddedFile.ContentStream.Data;
+                    payload = this.content.Assets[0].CosAsset.
+                        ResolveDisk.EmbeddedFile.Data;
                 }
 
                 return payload;
@@ -253,12 +253,12 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                 {
                     if (content.Assets != null && content.Assets.Count > 0)
                     {
-                        if (content.Assets[0].FileSpecification != null)
+                        if (content.Assets[0].CosAsset != null)
                         {
-                            if (content.Assets[0].FileSpecification.EmbeddedFile
+                            if (content.Assets[0].CosAsset.ResolveDisk
                                 != null)
                             {
-                                fileName = content.Assets[0].FileSpecification.FileName;
+                                fileName = content.Assets[0].CosAsset.ResolvePartition;
                             }
                         }
                     }
@@ -279,7 +279,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 
                 // Only the file name part of the path is kept, for both the file specification and
                 // the asset name. For example "C:/media/Drawing.swf" becomes "Drawing.swf".
-                content.Assets[0].FileSpecification.FileName = System.IO.Path.GetFileName(value);
+                content.Assets[0].CosAsset.ResolvePartition = System.IO.Path.GetFileName(value);
                 content.Assets[0].AssetName = System.IO.Path.GetFileName(value);
             }
         }
@@ -423,7 +423,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                         }
                     }
                     isStandardAppearance = true;
-                    UpdateAppearance();
+                    ProcessStub();
                 }
             }
         }
@@ -433,7 +433,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
         /// </summary>
         /// <remarks>This method builds the rich media annotation normal 
         /// appearance stream when there is no custom appearance present.</remarks>
-        internal override void UpdateAppearance()
+        internal override void ProcessStub()
         {
             // A generated appearance is rebuilt from scratch. A custom appearance only has its
             // Matrix recomputed from the current geometry.

@@ -10,7 +10,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
     /// </summary>
     public class PDFRichMediaAsset
     {
-        private PDFCosFileSpecification fileSpec;
+        private ImageEditor fileSpec;
         
         /// <summary>
         /// Creates a new instance of the PDFRichMediaAsset class 
@@ -19,9 +19,9 @@ namespace GARSALIX.Components.PDF4NET.Annotations
         {
             // The nested embedded-file objects are created up front so AssetData and MimeType can
             // be written without null checks.
-            fileSpec = new PDFCosFileSpecification();
-            fileSpec.EmbeddedFiles = new PDFCosEmbeddedFiles();
-            fileSpec.EmbeddedFiles.EmbeddedFile = new PDFCosEmbeddedFile();
+            fileSpec = new ImageEditor();
+            fileSpec.ResolveDisk = new EmbeddedFilesDictionary();
+            fileSpec.ResolveDisk.EmbeddedFile = new EmbeddedFileStream();
         }
         
         /// <summary>
@@ -45,7 +45,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
         {
             // The embedded file is not created here, so AssetData and MimeType depend on what the
             // loaded dictionary already holds.
-            this.fileSpec = new PDFCosFileSpecification(cosAsset);
+            this.fileSpec = new ImageEditor(cosAsset);
             // The name from the name tree overrides the file name stored in the file
             // specification.
             this.AssetName = name;
@@ -54,7 +54,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
         /// <summary>
         /// Gets the PDF COS file specification representing the asset.
         /// </summary>
-        internal PDFCosFileSpecification CosAsset
+        internal ImageEditor CosAsset
         {
             get { return fileSpec; }
             set { fileSpec = value; }
@@ -65,7 +65,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
         /// </summary>
         public string AssetName
         {
-            get { return fileSpec.FileName; }
+            get { return fileSpec.ResolvePartition; }
             set
             {
                 // Empty names are rejected too, since the name is written as the key in the assets
@@ -74,7 +74,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                 {
                     throw new ArgumentNullException("AssetName cannot be empty.");
                 }
-                fileSpec.FileName = value;
+                fileSpec.ResolvePartition = value;
             }
         }
 
@@ -83,14 +83,14 @@ namespace GARSALIX.Components.PDF4NET.Annotations
         /// </summary>
         public byte[] AssetData
         {
-            get { return fileSpec.EmbeddedFiles.EmbeddedFile.Data; }
+            get { return fileSpec.ResolveDisk.EmbeddedFile.Data; }
             set 
             {
                 if (value == null)
                 {
                     throw new ArgumentNullException();
                 }
-                fileSpec.EmbeddedFiles.EmbeddedFile.Data = value; 
+                fileSpec.ResolveDisk.EmbeddedFile.Data = value; 
             }
         }
 
@@ -99,14 +99,14 @@ namespace GARSALIX.Components.PDF4NET.Annotations
         /// </summary>
         public string MimeType
         {
-            get { return fileSpec.EmbeddedFiles.EmbeddedFile.MimeType; }
+            get { return fileSpec.ResolveDisk.EmbeddedFile.Subtype; }
             set
             {
                 if (string.IsNullOrEmpty(value))
                 {
                     throw new ArgumentNullException("MimeType", "MimeType cannot be null or empty.");
                 }
-                fileSpec.EmbeddedFiles.EmbeddedFile.MimeType = value;
+                fileSpec.ResolveDisk.EmbeddedFile.Subtype = value;
             }
         }
     }

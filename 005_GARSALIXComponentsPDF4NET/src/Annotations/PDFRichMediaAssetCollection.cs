@@ -76,12 +76,12 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             PDFCosArray cosNameTree = cosAssets[PDFNames.Names] as PDFCosArray;
             // An asset already in the tree is ignored entirely, so it is not added to the list
             // either and indexes stay aligned.
-            if (cosNameTree.IndexOf(newItem.CosAsset.BaseDataObject) == -1)
+            if (cosNameTree.IndexOf(newItem.CosAsset.AddAddin) == -1)
             {
                 // Item i lives at array positions 2i and 2i+1; for example, index 3 goes to 6 and
                 // 7.
                 cosNameTree.Insert(2 * index, new PDFCosString(newItem.AssetName));
-                cosNameTree.Insert(2 * index + 1, newItem.CosAsset.BaseDataObject);
+                cosNameTree.Insert(2 * index + 1, newItem.CosAsset.AddAddin);
                 base.InsertItem(index, newItem);
             }
         }
@@ -96,10 +96,10 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             PDFCosArray cosNameTree = cosAssets[PDFNames.Names] as PDFCosArray;
             // Setting an asset already present in the tree is ignored, leaving the old item in
             // place.
-            if (cosNameTree.IndexOf(newItem.CosAsset.BaseDataObject) == -1)
+            if (cosNameTree.IndexOf(newItem.CosAsset.AddAddin) == -1)
             {
                 cosNameTree[2*index] = new PDFCosString(newItem.AssetName);
-                cosNameTree[2*index+1] = newItem.CosAsset.BaseDataObject;
+                cosNameTree[2*index+1] = newItem.CosAsset.AddAddin;
                 base.SetItem(index, newItem);
             }
         }

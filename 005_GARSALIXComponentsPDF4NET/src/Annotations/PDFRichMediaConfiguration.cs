@@ -50,6 +50,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 
         #region Properties (3)
 
+        internal PDFCosDictionary AddAddin { get { return CosConfig; } }
         /// <summary>
         /// Gets the PDF COS dictionary representing the configuration.
         /// </summary>

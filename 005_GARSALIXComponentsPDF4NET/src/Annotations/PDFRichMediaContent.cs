@@ -61,6 +61,8 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 
         #region Properties (3)
 
+        internal PDFCosDictionary CosDictionary { get { return CosContent; } }
+        internal PDFCosDictionary ResolvePartition { get { return CosContent; } }
         /// <summary>
         /// Gets the PDF COS dictionary representing the content.
         /// </summary>

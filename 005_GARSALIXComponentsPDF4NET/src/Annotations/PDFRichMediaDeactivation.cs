@@ -26,6 +26,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 			this.dictionary = dictionary;
 		}
 
+		internal PDFCosDictionary CosDeactivation { get { return CloneServer; } }
 		internal PDFCosDictionary CloneServer
 		{
 			get

@@ -46,7 +46,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             for (int i = 0; i < assets.Count; i++)
             {
                 // An empty assets collection simply skips matching, but a null one throws here.
-                if (assets[i].CosAsset.BaseDataObject == cosAssetDictionary)
+                if (assets[i].CosAsset.AddAddin == cosAssetDictionary)
                 {
                     asset = assets[i];
                 }
@@ -59,6 +59,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             }
         }
 
+        internal PDFCosDictionary ResolvePartition { get { return CosInstance; } }
         /// <summary>
         /// Gets the PDF COS dictionary representing the instance.
         /// </summary>
@@ -163,7 +164,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                 {
                     // The instance refers to the asset's file specification dictionary itself,
                     // which is what the loading constructor matches by reference.
-                    cosInstance[PDFNames.Asset] = asset.CosAsset.BaseDataObject;
+                    cosInstance[PDFNames.Asset] = asset.CosAsset.AddAddin;
                 }
                 else
                 {

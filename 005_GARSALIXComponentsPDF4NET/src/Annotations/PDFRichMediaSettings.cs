@@ -55,6 +55,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             }
         }
 
+        internal PDFCosDictionary CosDictionary { get { return CosSettings; } }
         /// <summary>
         /// Gets the cos dictionary for the settings.
         /// </summary>

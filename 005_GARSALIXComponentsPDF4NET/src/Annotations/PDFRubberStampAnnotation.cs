@@ -165,7 +165,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             }
         }
 
-        internal override PDFStandardRectangle Field
+        internal override PDFStandardRectangle ClearConnection
         {
             get
             {

@@ -35,9 +35,9 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 
             movieInfo.Rendition = new MediaRendition();
             movieInfo.Rendition.MediaClip = new MediaClipData();
-            movieInfo.Rendition.MediaClip.FileSpecification = new MediaFileSpecification();
-            movieInfo.Rendition.MediaClip.FileSpecification.EmbeddedFiles = new MediaEmbeddedFiles();
-            movieInfo.Rendition.MediaClip.FileSpecification.EmbeddedFiles.File = new MediaEmbeddedFile();
+            movieInfo.Rendition.MediaClip.FileSpecification = new ImageEditor();
+            movieInfo.Rendition.MediaClip.FileSpecification.ResolveDisk = new EmbeddedFilesDictionary();
+            movieInfo.Rendition.MediaClip.FileSpecification.ResolveDisk.EmbeddedFile = new EmbeddedFileStream();
 
             // The movie action is attached immediately so that playback settings live in the
             // annotation dictionary.
@@ -105,7 +105,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                 byte[] payload = null;
                 if (movieInfo != null)
                 {
-                    payload = movieInfo.Rendition.MediaClip.FileSpecification.EmbeddedFiles.File.Data;
+                    payload = movieInfo.Rendition.MediaClip.FileSpecification.ResolveDisk.EmbeddedFile.Data;
                 }
                 return payload;
             }
@@ -120,7 +120,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 
                 if (movieInfo != null)
                 {
-                    movieInfo.Rendition.MediaClip.FileSpecification.EmbeddedFiles.File.Data = value;
+                    movieInfo.Rendition.MediaClip.FileSpecification.ResolveDisk.EmbeddedFile.Data = value;
                 }
             }
         }
@@ -136,7 +136,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                 string name = "";
                 if (movieInfo != null)
                 {
-                    name = movieInfo.Rendition.MediaClip.FileSpecification.FileName;
+                    name = movieInfo.Rendition.MediaClip.FileSpecification.ResolvePartition;
                 }
                 return name;
             }
@@ -152,7 +152,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                     // Only the file name is stored, without directories, and the same name is
                     // shared by the rendition and the clip.
                     string name = Path.GetFileName(value);
-                    movieInfo.Rendition.MediaClip.FileSpecification.FileName = name;
+                    movieInfo.Rendition.MediaClip.FileSpecification.ResolvePartition = name;
                     movieInfo.Rendition.Name = name;
                     movieInfo.Rendition.MediaClip.Name = name;
                 }
@@ -170,7 +170,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                 string mime = null;
                 if (movieInfo != null)
                 {
-                    mime = movieInfo.Rendition.MediaClip.FileSpecification.EmbeddedFiles.File.Subtype;
+                    mime = movieInfo.Rendition.MediaClip.FileSpecification.ResolveDisk.EmbeddedFile.Subtype;
                 }
                 return mime;
             }
@@ -186,7 +186,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                     // The MIME type is written to both the clip content type and the embedded file
                     // subtype so the two cannot diverge.
                     movieInfo.Rendition.MediaClip.ContentType = value;
-                    movieInfo.Rendition.MediaClip.FileSpecification.EmbeddedFiles.File.Subtype = value;
+                    movieInfo.Rendition.MediaClip.FileSpecification.ResolveDisk.EmbeddedFile.Subtype = value;
                 }
             }
         }

@@ -350,7 +350,7 @@ namespace GARSALIX.Components.PDF4NET.Content {
 			}
 			else if (colorSpaceID.Value == "/Pattern") {
 				gs.StrokePatternColorID = "/Pattern";
-				gs.StrokeColorSpace = new PDFPatternColorSpace(null);
+				gs.StrokeColorSpace = new PDFPatternColorSpace((PDFPattern)null);
 				gs.StrokeColorSpace.FindTreeNode = colorSpaceID.Value;
 			}
 		}
@@ -402,7 +402,7 @@ namespace GARSALIX.Components.PDF4NET.Content {
 			}
 			else if (colorSpaceID.Value == "/Pattern") {
 				gs.FillPatternColorID = "/Pattern";
-				gs.FillColorSpace = new PDFPatternColorSpace(null);
+				gs.FillColorSpace = new PDFPatternColorSpace((PDFPattern)null);
 				gs.FillColorSpace.FindTreeNode = colorSpaceID.Value;
 			}
 		}

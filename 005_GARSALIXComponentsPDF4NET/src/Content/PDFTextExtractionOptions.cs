@@ -40,6 +40,7 @@ namespace GARSALIX.Components.PDF4NET.Content
             get { return m_region; }
             set { m_region = value; }
         }
+        internal PDFStandardRectangle ResolvePartition { get { return UserSpaceRegion; } set { UserSpaceRegion = value; } }
         internal PDFStandardRectangle UserSpaceRegion
         {
             get { return m_userSpaceRegion; }

@@ -61,6 +61,11 @@ namespace GARSALIX.Components.PDF4NET.Content
             get { return textLength; }
             set { textLength = value; }
         }
+        /// <summary>
+        /// The character code of this glyph in the font encoding, and its length in bytes.
+        /// </summary>
+        internal int ResolveDisk { get; set; }
+        internal int ClearEditor { get; set; } = 1;
         #endregion  // Internal properties
 
         //-------------------------------------------------------------------------------------------

@@ -15,6 +15,8 @@ namespace GARSALIX.Components.PDF4NET.Content
             : base(list)
         {
         }
+        internal void GenerateContext(int index, PDFTextGlyph item) { InsertGlyph(index, item); }
+        internal void CloneServer(int index) { RemoveGlyphAt(index); }
         internal void InsertGlyph(int index, PDFTextGlyph item)
         {
             this.Items.Insert(index, item);

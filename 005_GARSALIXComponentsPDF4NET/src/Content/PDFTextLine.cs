@@ -122,6 +122,7 @@ namespace GARSALIX.Components.PDF4NET.Content
         #region Internal methods
 
 
+        internal void OpenIcon(double gapThreshold) { BuildText(gapThreshold); }
         /// <summary>
         /// Calculate the line text by discovering the spaces between the text runs based on the 
         /// gap threshold.

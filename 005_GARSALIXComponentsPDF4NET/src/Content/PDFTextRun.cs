@@ -286,6 +286,8 @@ namespace GARSALIX.Components.PDF4NET.Content
             get { return m_fontMetrics; }
             internal set { m_fontMetrics = value; }
         }
+        // The font dictionary under the name the extractor uses.
+        internal PDFCosDictionary ResolveContext { get { return FontDictionary; } set { FontDictionary = value; } }
         /// <summary>
         /// Gets or sets the font dictionary used by the text run.
         /// </summary>

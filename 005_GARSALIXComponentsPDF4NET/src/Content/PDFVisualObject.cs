@@ -67,6 +67,7 @@ namespace GARSALIX.Components.PDF4NET.Content {
             internal set { this.graphicsState = value; }
         }
 
+        internal int CloseNode { get { return MarkedContentId; } set { MarkedContentId = value; } }
         internal int MarkedContentId  {
             get { return this.markedContentId; }
             set { this.markedContentId = value; }

@@ -1,9 +1,7 @@
 namespace GARSALIX.Components.PDF4NET.Content
 {
     using GARSALIX.Components.PDF4NET.Content;
-    using GARSALIX.Components.PDF4NET.Content.Operations;
 
-    using GARSALIX.Components.PDF4NET.Shadings;
 
     /// <summary>
     /// Represents the PDF visual object graphics state.

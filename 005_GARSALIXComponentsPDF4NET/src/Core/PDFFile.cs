@@ -804,6 +804,7 @@ namespace GARSALIX.Components.PDF4NET.Core
             }
         }
 
+        internal AssemblyInfo Dictionary { get { return UnregisterDisk; } }
         /// <summary>
         /// Gets the root dictionary.
         /// </summary>

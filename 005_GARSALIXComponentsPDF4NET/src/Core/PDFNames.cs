@@ -13,6 +13,10 @@ namespace GARSALIX.Components.PDF4NET.Core
     /// </summary>
     public class PDFNames
     {
+        // ZapfDingbats characters of the check box styles (/MK /CA), as the check widget reads them.
+        internal const string CheckCharValue = "4", CircleCharValue = "l", CrossCharValue = "8", NCrossCharValue1 = "7",
+            NCrossCharValue2 = "6", DiamondCharValue = "u", SquareCharValue = "n", StarCharValue = "H";
+
         /// <summary>
         /// Maps the full name text, leading slash included, to its shared object. Keys are
         /// case-sensitive, so "/max" and "/Max", "/Off" and "/OFF", "/ca" and "/CA", and "/op" and

@@ -2,7 +2,6 @@ namespace GARSALIX.Components.PDF4NET.Destinations
 {
 	using System;
 	using GARSALIX.Components.PDF4NET.Core.Cos;
-	using GARSALIX.Components.PDF4NET.Core.Misc;
 
 	/// <summary>
 	/// 	<para>Represents the base class for a Page Destination.</para>

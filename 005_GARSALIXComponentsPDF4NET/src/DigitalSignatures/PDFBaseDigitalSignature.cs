@@ -10,8 +10,9 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
     /// </summary>
     public abstract class PDFBaseDigitalSignature
     {
-        PDFSignatureCosDictionary _sigDict;
-        internal PDFSignatureCosDictionary SignatureCosDictionary { get { return _sigDict; } set { _sigDict = value; } }
+        AspectSettings _sigDict;
+        internal AspectSettings SignatureCosDictionary { get { return _sigDict; } set { _sigDict = value; } }
+        internal AspectSettings ClearEditor { get { return _sigDict; } set { _sigDict = value; } }
 
         /// <summary>
         /// Gets the cos dictionary of the digital signature.
@@ -102,18 +103,22 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
         protected PDFDigitalSignatureDigestAlgorithm digestAlgorithm;
 
         ///<summary>Gets or sets the contents length. The initial value is 4.</summary>
-        internal int ContentsOffset { get { return contentsLength; } set { contentsLength = value; } }
+        internal int UncheckForm { get { return contentsLength; } set { contentsLength = value; } }
         protected int contentsLength = 4;
 
-        internal long ByteRangeOffset { get { return _sigDict.ByteRangeOffset; } }
-        internal long ContentsStartOffset { get { return _sigDict.ContentsOffset; } }
-        internal long LengthsOffset { get { return _sigDict.Offset; } }
+        internal long BuildTextFile { get { return _sigDict.ByteRangeStart; } }
+        internal long AddProcess { get { return _sigDict.ContentsStart; } }
+        internal long ConnectQueue { get { return _sigDict.ByteRangeLength; } }
 
-        internal virtual byte[] ComputeHash(StreamIndexManager doc)
+        internal virtual byte[] ComputeHash(AddinResolver doc)
         {
             return null;
         }
  
+        // The signing calls under the names the document writer and AspectSettings use.
+        internal byte[] AddAddin(AddinResolver doc) { return ComputeHash(doc); }
+        internal int ResolvePartition() { return GetEstimatedPKCS1SignatureLength(); }
+
         internal virtual int GetEstimatedPKCS1SignatureLength()
         {
             // Default estimate of the PKCS#1 signature size used to reserve space; derived classes

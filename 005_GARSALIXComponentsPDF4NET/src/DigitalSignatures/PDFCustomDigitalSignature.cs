@@ -44,7 +44,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
 		/// Intercept the computation of the signature
 		/// </summary>
 		/// <param name="reader">The content to be signed</param>
-		internal override byte[] AddAddin(AddinResolver reader)
+		internal override byte[] ComputeHash(AddinResolver reader)
 		{
 			return CreateSignature(reader);
 		}
@@ -52,7 +52,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
 		/// <summary>
 		/// Returns the size of the signature container.
 		/// </summary>
-		internal override int ResolvePartition()
+		internal override int GetEstimatedPKCS1SignatureLength()
 		{
 			return this.contentsLength;
 		}

@@ -194,7 +194,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
         /// Works out the bytes to reserve for Contents. With one 1,500-byte OCSP response, a
         /// 20,000-byte CRL and a timestamp callback: 8192 + 4096 + 1516 + 20016 = 33,820.
         /// </summary>
-        internal override int ResolvePartition()
+        internal override int GetEstimatedPKCS1SignatureLength()
         {
             contentsLength = 8192;   // Base container length
 

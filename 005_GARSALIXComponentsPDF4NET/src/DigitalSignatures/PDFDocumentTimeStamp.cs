@@ -19,7 +19,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
             this.ClearEditor[PDFNames.M] = null;
         }
 
-        internal override int ResolvePartition()
+        internal override int GetEstimatedPKCS1SignatureLength()
         {
             // Fixed 4,224-byte reservation, so callbacks and collected revocation data do not
             // change its size.
@@ -28,7 +28,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
             return this.UncheckForm;
         }
 
-        internal override byte[] AddAddin(AddinResolver pdfSigner)
+        internal override byte[] ComputeHash(AddinResolver pdfSigner)
         {
             ActionSerializer controller = new ActionSerializer(pdfSigner);
             return controller.HideActivator(this.timeStampDigestAlgorithm, this.OnSignatureTimestampNeeded);

@@ -385,7 +385,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 			return this.result;
 		}
 
-		internal override void UnregisterPlugin(PDFCanvas canvas, double x, double y, double width, double height, double newHeight, PDFDisplayRectangle[] bounds)
+		internal override void UnregisterPlugin(PDFCanvas canvas, double x, double y, double width, double height, PDFDisplayRectangle[] bounds)
 		{
             // The canvas must be a page canvas, otherwise the cast throws.
             this.OnBeforeContentDraw(((PDFPageCanvas)canvas).Page as PDFPage, bounds);

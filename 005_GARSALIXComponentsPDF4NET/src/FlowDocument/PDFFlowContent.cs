@@ -183,6 +183,11 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 		/// </summary>
 		public event EventHandler<PDFFlowContentDrawEventArgs> AfterContentDraw;
 
+		// Layout and drawing under the names PDFFlowDocument calls.
+		internal void PreparePaint() { CloneMethod(); }
+		internal int Paint(double x, double y, double width, double height, PDFDisplayRectangle[] bounds, ref double newHeight) { return UpdateTemplate(x, y, width, height, bounds, ref newHeight); }
+		internal void Draw(PDFCanvas canvas, double x, double y, double width, double height, PDFDisplayRectangle[] bounds) { UnregisterPlugin(canvas, x, y, width, height, bounds); }
+		internal void SetParentStructureElement(PDFStructureElement parent) { ReduceIcon(parent); }
 		/// <summary>
 		/// Returns the alignment used for the content.
 		/// </summary>
@@ -348,14 +353,13 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 		/// <param name="y">Position of the page part on which form element needs to be drawn.</param>
 		/// <param name="width">Form element width.</param>
 		/// <param name="height">Form element height.</param>
-		/// <param name="newHeight">New item height.</param>
 		/// <param name="bounds">Array of rectangles that form plugin.</param>
 		/// <remarks>
 		/// This method is provided for future extensions of the functionality, 
 		/// in particular, for implementing classes derived from the class <see cref="FlowDocument.PDFFlowContent" />.
 		/// In the base class <see cref="FlowDocument.PDFFlowContent" />, it does not do anything.
 		/// </remarks>
-		internal virtual void UnregisterPlugin(PDFCanvas canvas, double x, double y, double width, double height, double newHeight, PDFDisplayRectangle[] bounds)
+		internal virtual void UnregisterPlugin(PDFCanvas canvas, double x, double y, double width, double height, PDFDisplayRectangle[] bounds)
 		{
 		}
 

@@ -93,6 +93,11 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 			this.Left = border;
 		}
 
+		// Whether each side was set explicitly, under the names the table cells use.
+		internal bool AddProcess { get { return TopBorderExistsv; } set { TopBorderExistsv = value; } }
+		internal bool ConnectQueue { get { return RightBorderExists; } set { RightBorderExists = value; } }
+		internal bool BuildTextFile { get { return BottomBorderExists; } set { BottomBorderExists = value; } }
+		internal bool ConnectResource { get { return LeftBorderExists; } set { LeftBorderExists = value; } }
 		/// <summary>
 		/// Gets or sets the color of the top border.
 		/// </summary>

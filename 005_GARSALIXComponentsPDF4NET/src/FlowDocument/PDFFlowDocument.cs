@@ -752,9 +752,9 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
                         }
                     }
 
-                    PDFFormattedPageNumberBlock rightPart = new PDFFormattedPageNumberBlock(pageNumberText, tocSettings.ContentsTextFont);
+                    BookmarkSite rightPart = new BookmarkSite(pageNumberText, tocSettings.ContentsTextFont);
                     rightPart.TextColor = tocSettings.ContentsTextColor;
-                    rightPart.Filler = tocSettings.ContentsEntryFiller;
+                    rightPart.DisableLine = tocSettings.ContentsEntryFiller;
 
                     PDFFormattedParagraph tableOfContentParagraph = new PDFFormattedParagraph();
                     tableOfContentParagraph.Blocks.Add(leftPart);
@@ -893,9 +893,9 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
                         }
                     }
 
-                    PDFFormattedPageNumberBlock rightPart = new PDFFormattedPageNumberBlock(pageNumberText, tocSettings.ContentsTextFont);
+                    BookmarkSite rightPart = new BookmarkSite(pageNumberText, tocSettings.ContentsTextFont);
                     rightPart.TextColor = tocSettings.ContentsTextColor;
-                    rightPart.Filler = tocSettings.ContentsEntryFiller;
+                    rightPart.DisableLine = tocSettings.ContentsEntryFiller;
                     rightPart.Action = action;
                     rightPart.StructureElement = linkStructureElement;
 

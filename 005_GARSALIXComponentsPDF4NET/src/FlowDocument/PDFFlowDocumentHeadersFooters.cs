@@ -105,6 +105,8 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 			}
 		}
 
+		internal PDFFlowDocumentHeader GetHeader(bool isFirstPage, bool isEvenPage) { return ClearEditor(isFirstPage, isEvenPage); }
+		internal PDFFlowDocumentFooter GetFooter(bool isFirstPage, bool isEvenPage) { return UncheckForm(isFirstPage, isEvenPage); }
 		/// <summary>
 		/// Picks the header for a page. The first-page flag wins over the even flag, so a first
 		/// page that is also even gets the first-page header. The result may be null when nothing

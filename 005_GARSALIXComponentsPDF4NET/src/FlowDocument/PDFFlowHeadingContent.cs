@@ -77,6 +77,14 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 			}
 		}
 
+		// Numbering, destination and text under the names PDFFlowDocument uses.
+		internal int[] ContentHierarchy { get { return JoinDockingPane; } set { JoinDockingPane = value; } }
+		internal string HierarchyText { get { return ExtractIcon; } }
+		internal string HeadingDestinationName { get { return AllocateBuilder; } set { AllocateBuilder = value; } }
+		internal PDFFlowHeadingContent Parent { get { return UncheckAddin; } set { UncheckAddin = value; } }
+		internal PDFPage DestinationPage { get { return DetachResource; } set { DetachResource = value; } }
+		internal PDFFormattedContent HeadingText { get { return FormattedContent; } }
+		internal PDFFormattedContent ShowPath { get { return FormattedContent; } }
 		internal int[] JoinDockingPane
 		{
 			get

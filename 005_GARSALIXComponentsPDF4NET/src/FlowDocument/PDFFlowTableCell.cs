@@ -177,6 +177,18 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
       set { m_bInsertTreeNode = value; }
     }
 
+    // Alignment, background and border helpers under the names the cell subclasses call.
+    internal bool HorizontalAlignSpecified { get { return CopyCondition; } set { CopyCondition = value; } }
+    internal bool VerticalAlignSpecified { get { return HideFile; } set { HideFile = value; } }
+    internal PDFGraphicAlign GetHorizontalAlign (int nColIndex) { return UpdateTemplate (nColIndex); }
+    internal PDFGraphicAlign GetVerticalAlign (int nColIndex) { return UnregisterPlugin (nColIndex); }
+    internal PDFGraphicAlign GetActualHorizontalAlign (int nColIndex) { return UpdateTemplate (nColIndex); }
+    internal PDFGraphicAlign GetActualVerticalAlign (int nColIndex) { return UnregisterPlugin (nColIndex); }
+    internal void BackgroundDraw (PDFCanvas canvas, int nColIndex, double left, double top, double width, double height) { EnablePciture (canvas, nColIndex, left, top, width, height); }
+    internal void BorderDraw (PDFCanvas canvas, PDFPen top, PDFPen right, PDFPen bottom, PDFPen left, double x, double y, double width, double height) { ViewContext (canvas, top, right, bottom, left, x, y, width, height); }
+    internal void DrawBorders (PDFCanvas canvas, PDFPen top, PDFPen right, PDFPen bottom, PDFPen left, double x, double y, double width, double height) { ViewContext (canvas, top, right, bottom, left, x, y, width, height); }
+    internal PDFFlowTableCell Clone () { return EnableFunction (); }
+    internal double GetHeight (double width) { return CloseNode (width); }
     internal virtual PDFFlowTableCell EnableFunction ()
     {
       return null;
@@ -198,6 +210,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
       return null;
     }
 
+    internal void Draw (PDFCanvas canvas, int nColIndex, double left, double top, double width, double height) { SortCommand (canvas, nColIndex, left, top, width, height); }
     internal virtual void SortCommand (PDFCanvas canvas, int nColIndex,
           double left, double top, double width, double height)
     {
@@ -293,7 +306,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
       if (coRightPen != null) {
         double deltaHalfTopAngleCorrection = deltaHalfTopBorderWidth;
         double deltaHalfBottomAngleCorrection = deltaHalfBottomBorderWidth;
-        if (coRightPen.LineCap != PDFPenLineCap.Flat) {
+        if (coRightPen.LineCap != PDFLineCap.Flat) {
           deltaHalfTopAngleCorrection = 0;
           deltaHalfBottomAngleCorrection = 0;
         }
@@ -304,7 +317,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
       if (coLeftPen != null) {
         double deltaHalfTopAngleCorrection = deltaHalfTopBorderWidth;
         double deltaHalfBottomAngleCorrection = deltaHalfBottomBorderWidth;
-        if (coLeftPen.LineCap != PDFPenLineCap.Flat) {
+        if (coLeftPen.LineCap != PDFLineCap.Flat) {
           deltaHalfTopAngleCorrection = 0;
           deltaHalfBottomAngleCorrection = 0;
         }
@@ -322,6 +335,15 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
       return m_Row.Table.ClearConnection (this);
     }
 
+    // Border pens under the names the cell subclasses call.
+    internal PDFPen GetTopPen () { return BuildEmulator (); }
+    internal PDFPen GetRightPen () { return PublishDatabase (); }
+    internal PDFPen GetBottomPen () { return DisableCondition (); }
+    internal PDFPen GetLeftPen () { return DisconnectConfig (); }
+    internal PDFPen GetTopBorderPen () { return BuildEmulator (); }
+    internal PDFPen GetRightBorderPen () { return PublishDatabase (); }
+    internal PDFPen GetBottomBorderPen () { return DisableCondition (); }
+    internal PDFPen GetLeftBorderPen () { return DisconnectConfig (); }
     /// <summary>
     /// Top pen resolution: an explicit cell pen first. Otherwise the table border, unless the cell
     /// disabled outlines without a Borders object or its Borders flags this side off. Returns null

@@ -23,7 +23,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 		/// </summary>
 		private double lastWidthForImageFrame;
                
-		public PDFFlowTableImageCell () : this(null) 
+		public PDFFlowTableImageCell () : this((PDFImage)null) 
 		{
 		}
 
@@ -160,12 +160,12 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 			}
 		}
               
-		internal override PDFFlowTableCell Clone () 
+		internal override PDFFlowTableCell EnableFunction () 
 		{
 			return new PDFFlowTableImageCell(this);
 		}
 
-		internal override PDFFlowTableCell CloneAsEmpty () 
+		internal override PDFFlowTableCell CleanConnection () 
 		{
 			PDFFlowTableImageCell emptyCell = Clone() as PDFFlowTableImageCell;
 			emptyCell.content = null;
@@ -176,7 +176,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 		/// Height is cached per width; the frame and the cell height are only recomputed when the
 		/// width changes.
 		/// </summary>
-		internal override double GetHeight (double width) 
+		internal override double CloseNode (double width) 
 		{
 			if (widthForCellHeight != width) 
 			{
@@ -201,7 +201,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 		/// When the cell fits, the first part holds the image and the second is left empty.
 		/// Otherwise the image moves whole to the second part. The image is never cut.
 		/// </summary>
-		internal override PDFFlowTableCell[] Split (double width, double maxHeight) 
+		internal override PDFFlowTableCell[] RemoveMenu (double width, double maxHeight) 
 		{
 			PDFFlowTableImageCell cell1 = null;
 			PDFFlowTableImageCell cell2 = this;
@@ -246,7 +246,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 			return new PDFFlowTableCell[] {cell1, cell2};
 		}
 
-		internal override void Draw (PDFCanvas canvas, int rowSpan, double xpos, double ypos, double width, double height) 
+		internal override void SortCommand (PDFCanvas canvas, int rowSpan, double xpos, double ypos, double width, double height) 
 		{
 			this.BackgroundDraw(canvas, rowSpan, xpos, ypos, width, height);
 

@@ -159,7 +159,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
         }
 
         //overrides
-        internal override PDFFlowTableCell Clone()
+        internal override PDFFlowTableCell EnableFunction()
         {
             return new PDFFlowTableStringCell(this);
         }
@@ -167,14 +167,14 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
         /// <summary>
         /// The continuation on a new page keeps formatting, borders and spans but carries no text.
         /// </summary>
-        internal override PDFFlowTableCell CloneForNewPage()
+        internal override PDFFlowTableCell CleanConnection()
         {
             PDFFlowTableStringCell cloneCellForNewPage = Clone() as PDFFlowTableStringCell;
             cloneCellForNewPage._string = "";
             return cloneCellForNewPage;
         }
 
-        internal override double GetHeight(double width)
+        internal override double CloseNode(double width)
         {
             // The height is cached per width, so a change to Content, Font or the margins after a
             // query at the same width is not seen until the width changes.
@@ -214,7 +214,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
         /// page second. The page part loses its bottom margin and the remainder loses its top
         /// margin, so the split looks like one continuous cell.
         /// </summary>
-        internal override PDFFlowTableCell[] BreakContent(double width, double maxHeight)
+        internal override PDFFlowTableCell[] RemoveMenu(double width, double maxHeight)
         {
             PDFFlowTableStringCell newContentElement = null;
             PDFFlowTableStringCell oldContentElement = this;
@@ -306,7 +306,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
             return new PDFFlowTableCell[] { newContentElement, oldContentElement };
         }
 
-        internal override void Draw(PDFCanvas canvas, int nRow, double x, double y, double width, double height)
+        internal override void SortCommand(PDFCanvas canvas, int nRow, double x, double y, double width, double height)
         {
             base.Draw(canvas, nRow, x, y, width, height);
 

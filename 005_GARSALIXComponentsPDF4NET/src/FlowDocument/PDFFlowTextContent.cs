@@ -51,10 +51,10 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
                 widthForContentHeight = width;
                 double pageStartY = 0;
                 PDFDisplayRectangle[] drs = new PDFDisplayRectangle[] { new PDFDisplayRectangle(), new PDFDisplayRectangle(), new PDFDisplayRectangle() };
-                ResetLayout();
+                CloneMethod();
                 // The very large height forces everything onto one page, so drs[2].Height becomes
                 // the full unsplit height, outer margins included.
-                ComputeLayout(0, 0, width, 9.99999999E8/*a big number, to rectify page settings*/, drs, ref pageStartY);
+                UpdateTemplate(0, 0, width, 9.99999999E8/*a big number, to rectify page settings*/, drs, ref pageStartY);
                 // Measuring resets the row counter, so a following page-break pass again counts as
                 // a first row.
                 _nRow = 0;
@@ -64,15 +64,15 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
             return contentHeight;
         }
 
-        internal override PDFFlowContent[] PageBreakMethod(double width, double height)
+        internal override PDFFlowContent[] DisconnectConfig(double width, double height)
         {
             //split into two content parts
             PDFFlowContent[] ret = new PDFFlowContent[2];
             double pageStartY = 0;
             PDFDisplayRectangle[] drs = new PDFDisplayRectangle[] { new PDFDisplayRectangle(), new PDFDisplayRectangle(), new PDFDisplayRectangle() };
-            ResetLayout();
+            CloneMethod();
 
-            int stage = ComputeLayout(0, 0, width, height, drs, ref pageStartY);
+            int stage = UpdateTemplate(0, 0, width, height, drs, ref pageStartY);
             _nRow = 0;
 
             if (stage == 1)//all the content are in the same page
@@ -117,12 +117,12 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
             return ret;
         }
 
-        internal override void ResetLayout()
+        internal override void CloneMethod()
         {
             _nRow = 0;
         }
 
-        internal override int ComputeLayout(double x, double y, double width, double height, PDFDisplayRectangle[] drs, ref double pageStartY)
+        internal override int UpdateTemplate(double x, double y, double width, double height, PDFDisplayRectangle[] drs, ref double pageStartY)
         {
             // The first call after a reset gets _nRow equal to 1. Only then are the top outer and
             // inner margins charged; later calls treat the content as a continuation that starts
@@ -220,7 +220,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
             return _nStage;
         }
 
-        internal override void DrawContent(PDFCanvas canvas, double x, double y, double width, double height, PDFDisplayRectangle[] drs)
+        internal override void UnregisterPlugin(PDFCanvas canvas, double x, double y, double width, double height, PDFDisplayRectangle[] drs)
         {
             OnBeforeContentDraw((canvas as PDFPageCanvas).OwnerPage as PDFPage, drs);
 
@@ -252,7 +252,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
             OnAfterContentDraw((canvas as PDFPageCanvas).OwnerPage as PDFPage, drs);
         }
 
-        internal override void BuildStructureTree(PDFStructureElement parentStructureElement)
+        internal override void ReduceIcon(PDFStructureElement parentStructureElement)
         {
             if (structureElement == null)
                structureElement = new PDFStructureElement("Div");

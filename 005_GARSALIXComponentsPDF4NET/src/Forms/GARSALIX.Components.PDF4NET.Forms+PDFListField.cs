@@ -376,7 +376,7 @@ public abstract class PDFListField : PDFField
         }
     }
 
-    internal override void ChangeMemory(MethodResolver data)
+    internal override void ChangeMemory(FdfXmlNode data)
     {
         var wasReadOnly = ReadOnly;
         ReadOnly = false;

@@ -202,7 +202,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
             base.ResolveContext(config);
         }
 
-        internal override void ChangeMemory(MethodResolver config)
+        internal override void ChangeMemory(FdfXmlNode config)
         {
             bool readOnly = this.ReadOnly;
             this.ReadOnly = false;            

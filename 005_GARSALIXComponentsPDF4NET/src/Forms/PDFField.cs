@@ -13,6 +13,9 @@ namespace GARSALIX.Components.PDF4NET.Forms
     public class PDFField 
     {
         private PDFCosDictionary cosDictionary;
+        // The field dictionary and its /Ff flags under the names the subclasses use.
+        internal PDFCosDictionary m_cosDictionary { get { return cosDictionary; } set { cosDictionary = value; } }
+        internal int Flags { get { return InsertQueue; } set { InsertQueue = value; } }
 
         private PDFCosDictionary originalDictionary;
 
@@ -669,9 +672,9 @@ namespace GARSALIX.Components.PDF4NET.Forms
             }
         }
 
-        internal virtual void ChangeMemory(GARSALIX.Components.PDF4NET.NetStandard.MethodResolver source)
+        internal virtual void ChangeMemory(GARSALIX.Components.PDF4NET.NetStandard.FdfXmlNode source)
         {
-            Value = source.ResolveDisk;
+            Value = source.Value;
         }
 
         internal virtual void UnregisterDisk(string[] values)

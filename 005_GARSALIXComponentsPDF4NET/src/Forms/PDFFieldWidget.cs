@@ -43,7 +43,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 			annotationType = PDFAnnotationType.Widget;
 			// Loads the focus and blur actions when the widget is read from an existing
 			// dictionary.
-			GetAdditionalActions();
+			QuoteContext();
 		}
 
 		/// <summary>
@@ -543,9 +543,9 @@ namespace GARSALIX.Components.PDF4NET.Forms
 		// Attaches font to widget,
 		// Needs when file is opened from file, not in the same session, when fields was created.
 
-		internal override void InitializeFromCos()
+		internal override void DisconnectGroup()
 		{
-			base.InitializeFromCos();
+			base.DisconnectGroup();
 
 			// Restores the font from the Tf operator in DA when the document is loaded; without it
 			// Font is null for existing fields.
@@ -582,9 +582,9 @@ namespace GARSALIX.Components.PDF4NET.Forms
 			}
 		}
 
-		internal override void GetAdditionalActions()
+		internal override void QuoteContext()
 		{
-			base.GetAdditionalActions();
+			base.QuoteContext();
 
 			PDFCosDictionary aa = cosDictionary[PDFNames.AA] as PDFCosDictionary;
 			if (aa != null)
@@ -656,6 +656,20 @@ namespace GARSALIX.Components.PDF4NET.Forms
 			}
 		}
 
+		// Dictionary, rectangle, matrix and padding under the names the text box widget uses.
+		internal PDFCosDictionary m_fieldNode { get { return cosDictionary; } }
+		internal PDFStandardRectangle m_rectBounds { get { return ClearConnection; } }
+		internal PDFCosArray InitResources() { return EnableActivity(); }
+		internal double[] DrawPadding(PDFAnnotationAppearance appearance, bool addToAcroForm) { return DrawBorder(appearance, addToAcroForm); }
+		// Appearance, default appearance and actions under the names the widgets call.
+		private void EnsureSynchroniered() { ProcessStub(); }
+		internal string RegisterWindow(PDFFont font, PDFColor color) { return BuildDefaultAppearance(font, color); }
+		internal string ResolveFontString(PDFFont font, PDFColor color) { return BuildDefaultAppearance(font, color); }
+		private void SetActionDictionaryEntry(string key, PDFAction action) { UnregisterControl(key, action); }
+		private void GetActionForAdditionalActionDictionaryEntry(PDFCosDictionary aa, string key, ref PDFAction action) { InitAdditionalAction(aa, key, ref action); }
+		// Background and border drawing under the names the widgets call.
+		internal void DisposePartition(PDFAnnotationAppearance appearance) { DrawBackground(appearance); }
+		internal double[] LoadNetwork(PDFAnnotationAppearance appearance, bool addToAcroForm) { return DrawBorder(appearance, addToAcroForm); }
 		internal virtual void DrawBackground(PDFAnnotationAppearance dictionary)
 		{
 			PDFColor backgroundColor = BackgroundColor;

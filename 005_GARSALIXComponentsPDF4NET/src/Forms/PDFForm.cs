@@ -474,7 +474,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 
 			if (dataFormat == PDFFormDataFormat.XFDF)
 			{
-				PathEditor formImportProcessor = PathEditor.AddProcess(stream);
+				FdfXmlData formImportProcessor = FdfXmlData.OpenFDF(stream);
 				UnregisterDisk(formImportProcessor);
 			}
 
@@ -503,14 +503,14 @@ namespace GARSALIX.Components.PDF4NET.Forms
 				}
 			}
 		}
-        internal void UnregisterDisk(PathEditor xfdfData)
+        internal void UnregisterDisk(FdfXmlData xfdfData)
 		{
-			var xfdfFields = xfdfData.ClearEditor;
+			var xfdfFields = xfdfData.Tree;
 			if (xfdfFields != null)
 			{
 				for (int i = 0; i < xfdfFields.Count; i++)
 				{
-				    PDFField field = formFields[xfdfFields[i].OpenIcon];
+				    PDFField field = formFields[xfdfFields[i].Name];
 				    if (field != null)
 				    {
 				        try

@@ -266,7 +266,7 @@ namespace GARSALIX.Components.PDF4NET.Forms {
         /// <summary>
         /// ReadOnly is lifted around the assignment as in ResolveContext, then restored.
         /// </summary>
-        internal override void ChangeMemory(MethodResolver componentData) {
+        internal override void ChangeMemory(FdfXmlNode componentData) {
 			bool readOnly = this.ReadOnly;
 			this.ReadOnly = false;
 			this.BuildWindow = componentData.ResolveDisk;

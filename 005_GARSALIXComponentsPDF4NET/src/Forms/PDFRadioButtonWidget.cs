@@ -43,7 +43,7 @@ namespace GARSALIX.Components.PDF4NET.Forms {
         }
 
         #region ProcessStubs
-        internal override void DisposePartition(PDFAnnotationAppearance appearance) {
+        internal override void DrawBackground(PDFAnnotationAppearance appearance) {
             PDFColor backColor = BackgroundColor;
 
             if (backColor != null) {
@@ -59,7 +59,7 @@ namespace GARSALIX.Components.PDF4NET.Forms {
         }
         #endregion
 
-        internal override double[] LoadNetwork(PDFAnnotationAppearance appearance, bool addCreatedBy) {
+        internal override double[] DrawBorder(PDFAnnotationAppearance appearance, bool addCreatedBy) {
             PDFColor outlineColor = BorderColor;
             double outlineWidth = BorderWidth;
 

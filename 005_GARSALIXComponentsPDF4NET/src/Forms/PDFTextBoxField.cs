@@ -384,54 +384,54 @@ namespace GARSALIX.Components.PDF4NET.Forms
 		/// Resolves all changes from the FDF object to this tree node.
 		/// </summary>
 		/// <param name="fdfTreeNode">FDF tree node.</param>
-		internal override void ResolveFDFTreeNode(FdfTreeNode fdfTreeNode)
+		internal override void ResolveContext(BitmapInfo fdfTreeNode)
 		{
 			bool isReadOnly = this.ReadOnly;
 			// ReadOnly is lifted briefly so imported data can set the value, then restored. Base
 			// processing runs after this.
 			this.ReadOnly = false;
-			this.Value = fdfTreeNode.Value;
-			this.Text = fdfTreeNode.Value;
+			this.Value = fdfTreeNode.HideActivator;
+			this.Text = fdfTreeNode.HideActivator;
 			this.ReadOnly = isReadOnly;
-			base.ResolveFDFTreeNode(fdfTreeNode);
+			base.ResolveContext(fdfTreeNode);
 
 			// Int64.MaxValue marks a flag set that is absent from the FDF. A full flag set
 			// replaces the others, so the changed and clear sets are skipped.
-			if (fdfTreeNode.WindowJustificationFlags != Int64.MaxValue)
+			if (fdfTreeNode.ChangeMemory != Int64.MaxValue)
 			{
-				Multiline = (fdfTreeNode.WindowJustificationFlags & (0x1000)) == (0x1000);
-				Password = (fdfTreeNode.WindowJustificationFlags & (0x2000)) == (0x2000);
-				SpellCheck = !((fdfTreeNode.WindowJustificationFlags & (0x400000)) == (0x400000));
-				Scroll = !((fdfTreeNode.WindowJustificationFlags & (0x800000)) == (0x800000));
-				Comb = ((fdfTreeNode.WindowJustificationFlags & (0x1000000)) == (0x1000000));
+				Multiline = (fdfTreeNode.ChangeMemory & (0x1000)) == (0x1000);
+				Password = (fdfTreeNode.ChangeMemory & (0x2000)) == (0x2000);
+				SpellCheck = !((fdfTreeNode.ChangeMemory & (0x400000)) == (0x400000));
+				Scroll = !((fdfTreeNode.ChangeMemory & (0x800000)) == (0x800000));
+				Comb = ((fdfTreeNode.ChangeMemory & (0x1000000)) == (0x1000000));
 				return;
 			}
 
-			if (fdfTreeNode.ChangedFlags != Int64.MaxValue)
+			if (fdfTreeNode.UnregisterDisk != Int64.MaxValue)
 			{
-				Multiline = (fdfTreeNode.ChangedFlags & (0x1000)) == (0x1000);
-				Password = (fdfTreeNode.ChangedFlags & (0x2000)) == (0x2000);
-				SpellCheck = !((fdfTreeNode.ChangedFlags & (0x400000)) == (0x400000));
-				Scroll = !((fdfTreeNode.ChangedFlags & (0x800000)) == (0x800000));
-				Comb = ((fdfTreeNode.ChangedFlags & (0x1000000)) == (0x1000000));
+				Multiline = (fdfTreeNode.UnregisterDisk & (0x1000)) == (0x1000);
+				Password = (fdfTreeNode.UnregisterDisk & (0x2000)) == (0x2000);
+				SpellCheck = !((fdfTreeNode.UnregisterDisk & (0x400000)) == (0x400000));
+				Scroll = !((fdfTreeNode.UnregisterDisk & (0x800000)) == (0x800000));
+				Comb = ((fdfTreeNode.UnregisterDisk & (0x1000000)) == (0x1000000));
 			}
 
 			// Bits present in ClearFlags turn options off. The clear set runs after the changed
 			// set, so its result wins.
-			if (fdfTreeNode.ClearFlags != Int64.MaxValue)
+			if (fdfTreeNode.CleanProject != Int64.MaxValue)
 			{
-				Multiline = !((fdfTreeNode.ClearFlags & (0x1000)) == (0x1000));
-				Password = !((fdfTreeNode.ClearFlags & (0x2000)) == (0x2000));
-				SpellCheck = (fdfTreeNode.ClearFlags & (0x400000)) == (0x400000);
-				Scroll = (fdfTreeNode.ClearFlags & (0x800000)) == (0x800000);
-				Comb = !((fdfTreeNode.ClearFlags & (0x1000000)) == (0x1000000));
+				Multiline = !((fdfTreeNode.CleanProject & (0x1000)) == (0x1000));
+				Password = !((fdfTreeNode.CleanProject & (0x2000)) == (0x2000));
+				SpellCheck = (fdfTreeNode.CleanProject & (0x400000)) == (0x400000);
+				Scroll = (fdfTreeNode.CleanProject & (0x800000)) == (0x800000);
+				Comb = !((fdfTreeNode.CleanProject & (0x1000000)) == (0x1000000));
 			}
 		}
     /// <summary>
     /// Change the field value.
     /// </summary>
     /// <param name="fdfNode">Node holding the new field value.</param>
-		internal override void ChangeValue(FdfXmlNode fdfNode)
+		internal override void ChangeMemory(FdfXmlNode fdfNode)
 		{
 			// As in the FDF tree path, read-only fields still accept imported values.
 			bool isReadOnly = this.ReadOnly;

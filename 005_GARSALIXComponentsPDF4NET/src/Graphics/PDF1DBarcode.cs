@@ -18,6 +18,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		protected double barWidthReduction;
 
 
+		// Layout gaps, in modules, of the EAN/UPC and postal layouts (0 unless a barcode sets them).
+		protected double quietZoneSize, supplementGap, minimalGapBeforeBars, minimalGapAfterBars;
+
 		/// <summary>
 		/// Indicates whether check-sum characters are computed and included in the encoded symbols.
 		/// </summary>
@@ -70,7 +73,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		/// <summary>
 		/// The encoding table of the symbols.
 		/// </summary>
-		internal Dictionary<char, BarcodeSymbol> symbolTable;
+		internal Dictionary<char, OutlineTable> categoryCollection;
 
 		/// <summary>
 		/// Initializes a new instance of the PDF1DBarcode class.
@@ -90,7 +93,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			this.startSymbol = '\0';
 			this.stopSymbol = '\0';
 			this.allowedSymbols = "";
-			this.symbolTable = new Dictionary<char, BarcodeSymbol>();
+			this.categoryCollection = new Dictionary<char, OutlineTable>();
 			this.barWidthReduction = 0;
 			// This virtual call runs the subclass override before the subclass constructor body.
 			// Overrides must only fill the tables and symbols.
@@ -188,6 +191,11 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		}
 
 
+		// Start and stop symbols and the allowed symbols under the names Code 128 uses.
+		internal char filterMap { get { return startSymbol; } }
+		internal char valuesPosition { get { return stopSymbol; } }
+		internal string CloneFile { get { return allowedSymbols; } }
+
 		/// <summary>
 		/// Gets or sets the length of the required.
 		/// </summary>
@@ -272,15 +280,15 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		/// Gets or sets the encoding table of the symbols.
 		/// </summary>
 		/// <value>The symbol table.</value>
-		internal Dictionary<char, BarcodeSymbol> SymbolTable
+		internal Dictionary<char, OutlineTable> AllocateSelection
 		{
 			get
 			{
-				return this.symbolTable;
+				return this.categoryCollection;
 			}
 			set
 			{
-				this.symbolTable = value;
+				this.categoryCollection = value;
 			}
 		}
 
@@ -418,7 +426,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		internal override double DrawSymbol(char symbol, double x, double y, double barHeight, double moduleWidth)
 		{
 			// The indexer throws for a character that has no entry in the table.
-			BarcodeSymbol barcodeSymbol = this.symbolTable[symbol];
+			OutlineTable barcodeSymbol = this.categoryCollection[symbol];
 			double startX = x;
 			x = (double)this.left + x;
 			if (barcodeSymbol != null)
@@ -450,9 +458,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		internal virtual double GetSymbolWidth(char symbol)
 		{
 			double width = 0;
-			if (this.symbolTable.ContainsKey(symbol))
+			if (this.categoryCollection.ContainsKey(symbol))
 			{
-				width = this.symbolTable[symbol].GetWidth(1);
+				width = this.categoryCollection[symbol].GetWidth(1);
 			}
 			return width;
 		}
@@ -487,7 +495,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		protected char GetSymbolByValue(int checkValue)
 		{
 			// Returns the first table entry whose value matches, or '\0' when none does.
-			foreach (KeyValuePair<char, BarcodeSymbol> kvp in this.symbolTable)
+			foreach (KeyValuePair<char, OutlineTable> kvp in this.categoryCollection)
 			{
 				if (kvp.Value.Value == checkValue)
 				{

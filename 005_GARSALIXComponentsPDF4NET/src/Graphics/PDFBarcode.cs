@@ -14,6 +14,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		/// </summary>
 		internal LineOptions renderer;
 
+		internal LineOptions graphics { get { return renderer; } }
+
 		/// <summary>
 		/// The horizontal position of the barcode.
 		/// </summary>
@@ -76,6 +78,17 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			this.quietZones.Left = this.quietZones.Right = this.quietZones.Top = this.quietZones.Bottom = 3;
 		}
 
+		internal double categoryPosition { get { return top; } }
+		// Quiet zones and renderer under the names the 2D and postal barcodes use.
+		internal double RebuildMenuItem { get { return LeftQuietZone; } }
+		internal double JoinNetwork { get { return RightQuietZone; } }
+		internal double ExitMethod { get { return TopQuietZone; } }
+		internal double ProcessAction { get { return BottomQuietZone; } }
+		internal LineOptions syncObjectToken { get { return renderer; } }
+		// Position and canvas under the names PDFCanvas.DrawBarcode uses.
+		internal double Allocate { get { return left; } set { left = value; } }
+		internal double TestPane { get { return top; } set { top = value; } }
+		internal PDFCanvas ExitRegistry { get { return Canvas; } set { Canvas = value; } }
 		/// <summary>
 		/// Gets or sets the canvas the barcode is drawn on.
 		/// </summary>

@@ -93,6 +93,17 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         }
 
         private PDFCosStream contentStream;
+        // The same stream under the names the content writer and widgets use.
+        protected PDFCosStream transitionExecutor { get { return this.contentStream; } set { this.contentStream = value; } }
+        internal PDFCanvasResourceManager ResourceManager { get { return new PDFCanvasResourceManager(this); } }
+        internal void ClearContent() { ResolvePartition(); }
+        internal PDFContentStreamContainer Surface { get { return this.graphicsContainer; } }
+        internal void ShowPane() { ResolvePartition(); }
+        internal void Init() { ResolvePartition(); }
+        internal PDFCosStream Writer { get { return this.contentStream; } }
+        internal PDFCosStream ToggleFunction { get { return this.contentStream; } }
+        internal PDFCosStream CurrentContent { get { return this.contentStream; } }
+        internal PDFCosStream ContentStream { get { return this.contentStream; } }
 
         /// <summary>
         /// Content stream container

@@ -109,7 +109,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		/// Width of a symbol in narrow units with the current ratio applied; unknown characters
 		/// count as zero width.
 		/// </summary>
-		internal override double DetachResource(char activeManager)
+		internal override double GetSymbolWidth(char activeManager)
 		{
 			OutlineTable item = (OutlineTable) this.categoryCollection[activeManager];
 			if (item == null)
@@ -123,7 +123,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		/// Draws one symbol starting at left plus the given offset, and returns the width it used.
 		/// Only even-index elements are filled; odd ones only move the position forward.
 		/// </summary>
-		internal override double UncheckAddin(char activeManager, double parentSyncObject, double currentHandler, double variableInstance, double parentUri)
+		internal override double DrawSymbol(char activeManager, double parentSyncObject, double currentHandler, double variableInstance, double parentUri)
 		{
 			OutlineTable item = (OutlineTable) this.categoryCollection[activeManager];
 			// The starting offset is kept so the returned width does not include it.

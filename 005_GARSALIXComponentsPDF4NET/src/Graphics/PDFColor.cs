@@ -86,6 +86,12 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             return base.GetHashCode();
         }
 
+        internal double[] Components { get { return InsertQueue; } }
+        internal int CopyTo(double[] color, int offset) { return IncreaseDirectory(color, offset); }
+        internal double[] ColorComponents { get { return InsertQueue; } }
+        internal int WriteToBuffer(double[] color, int offset) { return IncreaseDirectory(color, offset); }
+        internal int GetComponents(double[] color, int offset) { return IncreaseDirectory(color, offset); }
+
         /// <summary>
         ///     Stores the components of this color in the specified array.
         /// </summary>

@@ -162,6 +162,14 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             }
         }
 
+        internal PDFCosObject CosColorSpace { get { return SplitSymbol; } }
+        internal void ConvertToColorSpace(double[] color, int colorOffset, double[] rgb, int rgbOffset) { UnregisterDisk(color, colorOffset, rgb, rgbOffset); }
+        internal void ConvertToRGB_NotScaled(double[] color, int colorOffset, double[] rgb, int rgbOffset) { UnregisterDisk(color, colorOffset, rgb, rgbOffset); }
+        internal PDFColorSpaceType ShadingType { get { return ChangeMemory; } }
+        internal string Name { get { return FindTreeNode; } }
+        internal string ColorSpace { get { return FindTreeNode; } }
+        internal PDFColorSpaceType ConversionType { get { return ChangeMemory; } }
+
         /// <summary>
         /// The base default is Gray, matching the default component count of 1.
         /// </summary>

@@ -202,7 +202,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// <summary>
         /// Used internally. 
         /// </summary>
-        internal override PDFColorSpaceType ShadingType
+        internal override PDFColorSpaceType ChangeMemory
         {
             get { return this.alternateColorSpace.ShadingType; }
         }
@@ -255,7 +255,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// <summary>
         /// colorOffset is not applied here; the tint transform always reads the color from index 0.
         /// </summary>
-        internal override void ConvertToColorSpace(double[] color, int colorOffset, double[] outColor, int outOffset)
+        internal override void UnregisterDisk(double[] color, int colorOffset, double[] outColor, int outOffset)
         {
             double[] alternateColor = this.tintTransform.Calculate(color);
             this.alternateColorSpace.ConvertToColorSpace(alternateColor, 0, outColor, outOffset);
@@ -266,7 +266,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// </summary>
         /// <param name="color">The color.</param>
         /// <returns></returns>
-        internal override PDFColor CopyColor(double[] color)
+        internal override PDFColor CleanProject(double[] color)
         {
             PDFDeviceNColor dnc = new PDFDeviceNColor(this);
             // The copy is sized by the colorant count, so color must hold at least that many

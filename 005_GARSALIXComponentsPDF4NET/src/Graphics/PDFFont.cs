@@ -110,6 +110,27 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
 		#endregion
 
+		// Members every font overrides: ascent, line height, simple (non-composite) font, kerning.
+		internal abstract double DisableLine { get; }
+		internal PDFEncoding BuildEmulator { get { return encoding; } }
+		internal string DisableCondition { get { return PlainBaseFontName; } }
+		internal string ResourceName { get { return DisableCondition; } }
+		internal string Name { get { return DisableCondition; } }
+		internal PDFCosDictionary Dictionary { get { return fontDictionary; } }
+		internal PDFCosDictionary CosDictionary { get { return fontDictionary; } }
+		internal double LineHeight { get { return RemoveCondition; } }
+		internal byte[] BuildText(string text, bool option) { return RegisterMethod(text, option); }
+		internal void RegisterGlyphs(string text) { BuildWindow(text); }
+		internal string CloseComponent(string text) { return EscapeText(text); }
+		internal static PDFFont CloneMethod(PDFCosDictionary fontDictionary) { return CreateFromDictionary(fontDictionary); }
+		internal static PDFFont FromDictionary(PDFCosDictionary fontDictionary) { return CreateFromDictionary(fontDictionary); }
+		internal double Height { get { return RemoveCondition; } }
+		internal PDFCosDictionary PublishDatabase { get { return fontDictionary; } set { fontDictionary = value; } }
+		internal double GetStringWidth(string text) { return DisposeReference(text); }
+		internal abstract double RemoveCondition { get; }
+		internal abstract bool SplitSymbol { get; }
+		internal virtual bool TestTextFile { get { return false; } }
+
 		internal virtual bool IsUnicode
 		{
 			get { return false; }
@@ -169,7 +190,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
 			// The first and last bytes of the EncodeText output are dropped. This needs at least
 			// two bytes, or the array length goes negative.
-			byte[] result = EncodeText(text, false);
+			byte[] result = RegisterMethod(text, false);
 			byte[] bytes = new byte[result.Length - 2];
 			Array.Copy(result, 1, bytes, 0, bytes.Length);
 			return bytes;
@@ -180,7 +201,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			get { return false; }
 		}
 
-		internal virtual byte[] EncodeText(string text, bool option)
+		internal virtual byte[] RegisterMethod(string text, bool option)
 		{
 			return null;
 		}
@@ -191,7 +212,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		/// 100, text width 90, 2 spaces and size 10 give 1000*10/2/10 = 500, so each space becomes
 		/// ")-500( ".
 		/// </summary>
-		internal virtual byte[] EncodeJustifiedText(string text, double width, bool option)
+		internal virtual byte[] DisposeVector(string text, double width, bool option)
 		{
 			// word spacing
 			int count = 0;
@@ -208,7 +229,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			double spacing = 0;
 			if(count > 0)
 			{
-				spacing = 1000 * (width - GetTextWidth(text)) / count / Size;
+				spacing = 1000 * (width - DisposeReference(text)) / count / Size;
 				string x = String.Format(System.Globalization.CultureInfo.InvariantCulture, ")-{0:0.######}( ", spacing);
 				text = text.Replace(" ", x); ;
 			}
@@ -236,7 +257,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			return btmp.ToString();		// return the escaped string
 		}
 
-		internal virtual void PrepareText(string text)
+		internal virtual void BuildWindow(string text)
 		{
 		}
 
@@ -307,7 +328,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 					partialWord = true;
 				}
 
-				double w = GetTextWidth(nextWord);
+				double w = DisposeReference(nextWord);
 
 				// Only words can end the line; separators never do, so trailing spaces may run
 				// past the width. The first word is always taken, even when it is too wide.
@@ -334,7 +355,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 							result = 0;
 							for (; result < nextWord.Length; result++)
 							{
-								symbolWidth = GetTextWidth(nextWord.Substring(result, 1));
+								symbolWidth = DisposeReference(nextWord.Substring(result, 1));
 								if (wordWidth + symbolWidth > width)
 									break;
 
@@ -419,7 +440,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		}
 
 
-		internal virtual double GetTextWidth(string text)
+		internal virtual double DisposeReference(string text)
 		{
 			double result = 0;
 			double offset = 0;
@@ -433,7 +454,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
 				// calc raw width
 				for (int i = 0; i < text.Length; i++)
-					result += GetCharWidth(text[i]);
+					result += SaveEditor(text[i]);
 			}
 
 			double boldOffset = 0;
@@ -446,7 +467,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			return (result * Size) / 1000.0 + boldOffset + offset;
 		}
 
-		internal virtual double GetCharWidth(char c)
+		internal virtual double SaveEditor(char c)
 		{
 			return 0;
 		}
@@ -486,8 +507,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 					break;
 
 				case "/Type0":
-					if (Array.IndexOf(FileSettings.activeManager, fontName) > 0)
-						newFont = new MemoryEditor(fontDictionary);
+					if (Array.IndexOf(ActivatorHelper.activeManager, fontName) > 0)
+						newFont = new AsianStandardFont(fontDictionary);
 
 					else
 					{

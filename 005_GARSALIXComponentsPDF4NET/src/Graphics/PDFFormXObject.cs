@@ -236,6 +236,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
 		#region Public Properties
 
+		internal PDFCosDictionary ContentStreamDictionary { get { return CosDictionary; } }
 		/// <summary>
 		/// Gets the dictionary representing the PDF object.
 		/// </summary>

@@ -800,5 +800,67 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         }
 
         #endregion
+        #region Writing pens and brushes
+
+        // The clipping path and marked content tag under the names the content extractor uses.
+        internal PDFPathVisualObject BuildEmulator { get { return pathVisualObject; } set { pathVisualObject = value; } }
+        internal string PublishDatabase { get { return customTag; } set { customTag = value; } }
+
+        /// <summary>
+        /// Writes the stroke operators of the pen (colour, width, cap, join, dash) and records them
+        /// in this state. A null pen writes nothing.
+        /// </summary>
+        internal void DisableCondition(GARSALIX.Components.PDF4NET.Core.PDFStream stream, PDFPen pen, PDFContentStreamContainer container)
+        {
+            if (pen == null) return;
+            WriteColor(stream, pen.Color, true, container);
+            this.lineWidth = pen.Width;
+            this.lineCap = pen.LineCap;
+            this.lineJoin = pen.LineJoin;
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            sb.Append(Core.PDFStreamWriter.Num(pen.Width)).Append(" w\n");
+            sb.Append((int)pen.LineCap).Append(" J\n").Append((int)pen.LineJoin).Append(" j\n[");
+            if (pen.DashPattern != null)
+                foreach (double d in pen.DashPattern) sb.Append(Core.PDFStreamWriter.Num(d)).Append(' ');
+            sb.Append("] ").Append(Core.PDFStreamWriter.Num(pen.DashOffset)).Append(" d\n");
+            Core.PDFStreamWriter.WriteString(stream, sb.ToString());
+        }
+
+        /// <summary>
+        /// Writes the fill colour of the brush and records it in this state. A null brush writes
+        /// nothing.
+        /// </summary>
+        internal void DisableCondition(GARSALIX.Components.PDF4NET.Core.PDFStream stream, PDFBrush brush, PDFContentStreamContainer container)
+        {
+            if (brush == null) return;
+            WriteColor(stream, brush.Color, false, container);
+        }
+
+        private void WriteColor(GARSALIX.Components.PDF4NET.Core.PDFStream stream, PDFColor color, bool stroke, PDFContentStreamContainer container)
+        {
+            PDFColorSpace colorSpace = color.ColorSpace;
+            PDFPatternColorSpace patternSpace = colorSpace as PDFPatternColorSpace;
+            string text;
+            if (patternSpace != null)
+            {
+                string patternName = container.DisableCondition(patternSpace.Pattern);
+                text = "/Pattern " + (stroke ? "CS " : "cs ") + patternName + (stroke ? " SCN\n" : " scn\n");
+            }
+            else
+            {
+                string spaceName = container.OpenAspect(colorSpace);
+                double[] components = color.InsertQueue;
+                System.Text.StringBuilder sb = new System.Text.StringBuilder();
+                sb.Append(spaceName).Append(stroke ? " CS " : " cs ");
+                foreach (double c in components) sb.Append(Core.PDFStreamWriter.Num(c)).Append(' ');
+                sb.Append(stroke ? "SCN\n" : "scn\n");
+                text = sb.ToString();
+                if (stroke) { this.strokeColorSpace = colorSpace; this.strokeColor = components; }
+                else { this.fillColorSpace = colorSpace; this.fillColor = components; }
+            }
+            Core.PDFStreamWriter.WriteString(stream, text);
+        }
+
+        #endregion
     }
 }

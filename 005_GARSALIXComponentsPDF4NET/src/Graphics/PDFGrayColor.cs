@@ -100,7 +100,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// <param name="colorTo">The color to.</param>
         /// <param name="colorToOffset">The color to offset.</param>
         /// <returns></returns>
-        internal override int CopyComponentsTo(double[] colorTo, int colorToOffset)
+        internal override int IncreaseDirectory(double[] colorTo, int colorToOffset)
         {
             colorTo[colorToOffset] = this.gray;
             // Returns the number of slots written so callers can advance their offset.

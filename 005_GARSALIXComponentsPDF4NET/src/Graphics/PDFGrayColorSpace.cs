@@ -50,7 +50,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// Gets the dictionary entry.
         /// </summary>
         /// <value></value>
-        internal override string DictionaryEntry
+        internal override string FindTreeNode
         {
             get { return "/DeviceGray"; }
         }
@@ -67,7 +67,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// <summary>
         /// Used internally. 
         /// </summary>
-        internal override PDFColorSpaceType ShadingType
+        internal override PDFColorSpaceType ChangeMemory
         {
             get { return PDFColorSpaceType.Gray; }
         }
@@ -98,7 +98,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             rgb[rgbOffset] = rgb[rgbOffset + 1] = rgb[rgbOffset + 2] = (byte)(color[colorOffset]*255.0 + 0.5);
         }
 
-        internal override void ConvertToColorSpace(double[] color, int colorOffset, double[] outColor, int outOffset)
+        internal override void UnregisterDisk(double[] color, int colorOffset, double[] outColor, int outOffset)
         {
             // Gray is passed through unchanged; no clamping happens on this path.
             outColor[outOffset] = color[colorOffset];
@@ -109,7 +109,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// </summary>
         /// <param name="color">The color.</param>
         /// <returns></returns>
-        internal override PDFColor CopyColor(double[] color)
+        internal override PDFColor CleanProject(double[] color)
         {
             // A null or empty input gives black (0.0) rather than throwing.
             if (color == null || color.Length == 0)

@@ -181,7 +181,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// <summary>
         /// Used internally. 
         /// </summary>
-        internal override PDFColorSpaceType ShadingType
+        internal override PDFColorSpaceType ChangeMemory
         {
             get { return this.alternateColorSpace.ShadingType; }
         }
@@ -201,7 +201,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             this.alternateColorSpace.ConvertToRgb(color, colorOffset, rgb, rgbOffset);
         }
 
-        internal override void ConvertToColorSpace(double[] color, int colorOffset, double[] outColor, int outOffset)
+        internal override void UnregisterDisk(double[] color, int colorOffset, double[] outColor, int outOffset)
         {
             this.alternateColorSpace.ConvertToColorSpace(color, colorOffset, outColor, outOffset);
         }
@@ -211,7 +211,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// </summary>
         /// <param name="color">The color.</param>
         /// <returns></returns>
-        internal override PDFColor CopyColor(double[] color)
+        internal override PDFColor CleanProject(double[] color)
         {
             PDFIccColor ic = new PDFIccColor(this);
             ic.ColorComponents = new double[this.ColorComponents];

@@ -33,6 +33,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             orientation = PDFImageOrientation.TopLeft;
         }
 
+        internal PDFCosStream ImageDictionary { get { return imageStream; } }
+        internal PDFCosStream HideActivator { get { return imageStream; } set { imageStream = value; } }
         internal PDFCosStream ImageStream
         {
             get

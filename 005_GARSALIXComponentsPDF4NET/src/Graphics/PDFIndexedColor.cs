@@ -101,7 +101,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// <param name="colorTo">The color to.</param>
         /// <param name="colorToOffset">The color to offset.</param>
         /// <returns></returns>
-        internal override int CopyComponentsTo(double[] colorTo, int colorToOffset)
+        internal override int IncreaseDirectory(double[] colorTo, int colorToOffset)
         {
             // The index is written as a double; the indexed colorspace converts it back with an
             // int cast.

@@ -230,7 +230,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// <summary>
         /// Used internally. 
         /// </summary>
-        internal override PDFColorSpaceType ShadingType
+        internal override PDFColorSpaceType ChangeMemory
         {
             get { return this.baseColorSpace.ShadingType; }
         }
@@ -385,7 +385,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             }
         }
 
-        internal override void ConvertToColorSpace(double[] color, int colorOffset, double[] outColor, int outOffset)
+        internal override void UnregisterDisk(double[] color, int colorOffset, double[] outColor, int outOffset)
         {
             int index = (int)color[colorOffset];
             int comp = this.baseColorSpace.ColorComponentCount;
@@ -407,7 +407,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// </summary>
         /// <param name="color">The color.</param>
         /// <returns></returns>
-        internal override PDFColor CopyColor(double[] color)
+        internal override PDFColor CleanProject(double[] color)
         {
             // The double component is truncated to an int index, e.g. 2.9 becomes 2.
             return new PDFIndexedColor(this) { ColorIndex = (int)color[0] };

@@ -54,6 +54,11 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			endContent.InternalStream.WriteLatin1Text(" Q\n");
 		}
 
+		internal PDFCosStream FindTreeNode { get { return StartContent; } }
+		internal PDFCosStream IncreaseDirectory { get { return EndContent; } }
+		internal PDFContentStreamContainer OwnerPage { get { return ResolveDisk; } }
+		internal void InsertQueue(PDFStandardRectangle cropBox) { AdjustDrawingArea(cropBox); }
+		internal PDFContentStreamContainer Page { get { return ResolveDisk; } }
 		internal void AdjustDrawingArea(PDFStandardRectangle cropBox)
 		{
 			// Rewrites the start stream from empty so repeated calls never stack extra saves or
@@ -65,7 +70,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			startContent.InternalStream.WriteClipTransform(cropBox.LLX, cropBox.LLY, cropBox.URX, cropBox.URY, rotation);
 		}
 
-		internal override void ChangeCanvasResources()
+		internal override void ResolvePartition()
 		{
 			(graphicsContainer as PDFPage).UnregisterPlugin = false;
 			(graphicsContainer as PDFPage).SetCanvasPosition(PDFPageCanvasPosition.UnderExistingPageContent);

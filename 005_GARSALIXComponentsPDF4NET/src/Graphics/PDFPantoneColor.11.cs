@@ -1,4 +1,3 @@
-using GARSALIX.Components.PDF4NET.Graphics.ColorSpace;
 
 using GARSALIX.Components.PDF4NET.PDFFunctions;
 

@@ -1,4 +1,3 @@
-using GARSALIX.Components.PDF4NET.PDFFile;
 using GARSALIX.Components.PDF4NET.PDFFunctions;
 
 namespace GARSALIX.Components.PDF4NET.Graphics

@@ -5,7 +5,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 	/// <summary>
 	/// Provides predefined pantone separation colors.
 	/// </summary>
-	public class PDFPantoneColor : PDFSeparationColor
+	public partial class PDFPantoneColor : PDFSeparationColor
 	{
 		/// <summary>
 		/// Gets a pantone color with 7515 color name.

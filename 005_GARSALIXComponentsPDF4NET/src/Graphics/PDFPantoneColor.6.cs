@@ -1,6 +1,5 @@
 using System.Drawing;
 using GARSALIX.Components.PDF4NET.PDFFunctions;
-using GARSALIX.Components.PDF4NET.Util;
 
 namespace GARSALIX.Components.PDF4NET.Graphics
 {

@@ -8,6 +8,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		internal double x;
 
 		internal double y;
+		// The coordinates under the names the text and glyph code uses.
+		internal double activeManager { get { return x; } set { x = value; } }
+		internal double parentSyncObject { get { return y; } set { y = value; } }
 
 		public double X
 		{

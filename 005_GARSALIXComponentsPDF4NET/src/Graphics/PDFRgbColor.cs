@@ -154,7 +154,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		/// array must have room for offSet + 3 elements. Example: r = 255, g = 128, b = 0 gives
 		/// 1.0, about 0.502 and 0.0.
 		/// </summary>
-		internal override int GetColorComponents(double[] array, int offSet)
+		internal override int IncreaseDirectory(double[] array, int offSet)
 		{
 			array[offSet] = r / 255.0;
 			array[offSet + 1] = g / 255.0;

@@ -47,7 +47,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
 		//---------Internal Properties---------    
 
-		internal override string ColorSpaceName
+		internal override string FindTreeNode
 		{
 			get
 			{
@@ -70,7 +70,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			}
 		}
 
-		internal override PDFColorSpaceType ProcessColorSpaceType
+		internal override PDFColorSpaceType ChangeMemory
 		{
 			get
 			{
@@ -110,14 +110,14 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		/// Components are passed through unchanged and are not clamped, because the values are
 		/// already RGB in the 0 to 1 scale.
 		/// </summary>
-		internal override void ConvertToRgb(double[] array, int offSet, double[] rgb, int rgbOffSet)
+		internal override void UnregisterDisk(double[] array, int offSet, double[] rgb, int rgbOffSet)
 		{
 			rgb[rgbOffSet] = array[offSet];
 			rgb[rgbOffSet + 1] = array[offSet + 1];
 			rgb[rgbOffSet + 2] = array[offSet + 2];
 		}
 
-		internal override PDFColor CreateColor(double[] floats)
+		internal override PDFColor CleanProject(double[] floats)
 		{
 			// Input that is null or does not have exactly three values yields black instead of
 			// throwing.

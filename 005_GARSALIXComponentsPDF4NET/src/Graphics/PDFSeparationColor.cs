@@ -76,7 +76,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			return tint.GetHashCode();
 		}
 
-		internal override int GetColorComponents(double[] array, int offSet)
+		internal override int IncreaseDirectory(double[] array, int offSet)
 		{
 			// A separation colour has a single component, the tint, so this writes one slot and
 			// returns 1.

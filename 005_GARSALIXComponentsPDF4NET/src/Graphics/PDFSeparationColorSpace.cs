@@ -163,7 +163,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			}
 		}
 
-		internal override PDFColorSpaceType ProcessColorSpaceType
+		internal override PDFColorSpaceType ChangeMemory
 		{
 			get
 			{
@@ -207,14 +207,14 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			cache[color[0]] = temp;
 		}
 
-		internal override void ConvertToRgb(double[] array, int offSet, double[] rgb, int rgbOffset)
+		internal override void UnregisterDisk(double[] array, int offSet, double[] rgb, int rgbOffset)
 		{
 			// This double-valued path always calls the function and does not use the byte cache.
 			double[] temp = function.Calculate(array);
 			alternateSpace.ConvertToRgb(temp, 0, rgb, rgbOffset);
 		}
 
-		internal override PDFColor CreateColor(double[] floats)
+		internal override PDFColor CleanProject(double[] floats)
 		{
 			// The value passes through the Tint setter, so values outside 0 to 1 are clamped.
 			return new PDFSeparationColor(this){Tint = floats[0]};

@@ -36,6 +36,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			}
 		}
 
+		internal PDFCosDictionary ClearEditor { get { return theDictionary; } }
 		internal PDFCosDictionary UriProperty
 		{
 			get

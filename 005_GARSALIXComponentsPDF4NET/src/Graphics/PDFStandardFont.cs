@@ -14,7 +14,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		/// Set only when the face index is 100 or more; while null, widths, metrics and text
 		/// encoding come from the built-in tables indexed by the face.
 		/// </summary>
-		private MemoryEditor nonStandardFont;
+		private AsianStandardFont nonStandardFont;
 		private PDFStandardFontFace face;
 
 		/// <summary>
@@ -321,7 +321,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			}
 			else
 			{
-				return nonStandardFont.EnableFunction(ch);
+				return nonStandardFont.SaveEditor(ch);
 			}
 		}
 
@@ -400,7 +400,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			}
 			else
 			{
-				nonStandardFont = new MemoryEditor(this.face, Size);
+				nonStandardFont = new AsianStandardFont(this.face, Size);
 				fontDictionary = nonStandardFont.PublishDatabase as PDFCosDictionaryContainer;
 				encoding = new PcitureType();
 			}

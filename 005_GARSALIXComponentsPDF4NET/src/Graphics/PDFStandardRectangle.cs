@@ -109,6 +109,10 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		}
 		#endregion
 		#region Properties
+		internal double[] ToArray() { return new double[] { LLX, LLY, URX, URY }; }
+		internal GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray Clone() { return new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray(new double[] { LLX, LLY, URX, URY }); }
+		internal GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray CloneServer { get { return mArray; } set { mArray = value; } }
+
 		/// <summary>
 		///     Gets or sets the array associated with this object.
 		/// </summary>
@@ -305,6 +309,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		}
 		#endregion
 
+		internal bool IsEmpty { get { return ResolvePartition; } }
 		internal bool ResolvePartition
 		{
 			get 

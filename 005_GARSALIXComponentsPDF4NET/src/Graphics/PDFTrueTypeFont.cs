@@ -42,7 +42,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 PDFCosStream stream = referral as PDFCosStream;
                 if (stream != null  && embeded)
                 {
-                    OtfStreamParser parser = new OtfStreamParser(stream.DecodedStream, 0, (OtfTableTag[])null);
+                    OtfStreamParser parser = new OtfStreamParser(stream.DecodedStream, 0, (int[])null);
                     otfFont = parser.LoadFont();
                     fontName = otfFont.SaveEditor;
                 }
@@ -118,6 +118,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             get { return currentHandler != null && currentHandler.HideActivator && otfFont != null && otfFont.IncreaseDirectory.ContainsKey(OtfTableTag.Kern); }
         }
 
+        internal bool IsSubset { get { return SortCommand; } set { SortCommand = value; } }
         internal bool SortCommand
         {
             get { return subset; }
@@ -224,14 +225,14 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             currentHandler = props;
             // Optional tables requested by the options are appended to the required list so the
             // parser keeps them.
-            OtfTableTag[] requiredTables = OtfParser.activeManager;
+            int[] requiredTables = OtfParser.activeManager;
             if (currentHandler != null)
             {
                 // Ensure that specific tables that may be useful are always included.
-                OtfTableTag[] optionalTables = currentHandler.DisableLine();
+                int[] optionalTables = currentHandler.DisableLine();
                 if (optionalTables.Length != 0)
                 {
-                    OtfTableTag[] combined = new OtfTableTag[requiredTables.Length + optionalTables.Length];
+                    int[] combined = new int[requiredTables.Length + optionalTables.Length];
                     Array.Copy(requiredTables, combined, requiredTables.Length);
                     Array.Copy(optionalTables, 0, combined, requiredTables.Length, optionalTables.Length);
                     requiredTables = combined;
@@ -397,7 +398,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                     PDFCosStream fontFile2 = fontDescriptor[PDFNames.FontFile2] as PDFCosStream;
                     if (fontFile2 != null)
                     {
-                        OtfStreamParser parser = new OtfStreamParser(fontFile2.DecodedStream, 0, (OtfTableTag[])null);
+                        OtfStreamParser parser = new OtfStreamParser(fontFile2.DecodedStream, 0, (int[])null);
                         otfFont = parser.LoadFont();
                     }
                     else
@@ -812,7 +813,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// </summary>
         internal int[] OpenAspect(string text)
         {
-            var textBytes = Encoding.UTF32.GetBytes(text);
+            var textBytes = System.Text.Encoding.UTF32.GetBytes(text);
             var result = new Int32[textBytes.Length / 4];
             Buffer.BlockCopy(textBytes, 0, result, 0, textBytes.Length);
             return result;

@@ -24,6 +24,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging
         {
         }
 
+        internal static PDFVisualImage DecodeImage(PDFCosStream imageObject) { return GenerateContext(imageObject); }
         internal static PDFVisualImage GenerateContext(PDFCosStream imageObject)
         {
             return Decode(imageObject, true, false, false, null);

@@ -543,7 +543,7 @@ internal class BookmarkInfo : PDFContentParser
                         {
                             PDFCosName pdfcosName5 = objectOperands[0] as PDFCosName;
                             pdfgraphicsState.StrokePatternColorID = pdfcosName5.Value;
-                            pdfgraphicsState.StrokeColorSpace = new PDFPatternColorSpace(null);
+                            pdfgraphicsState.StrokeColorSpace = new PDFPatternColorSpace((PDFPattern)null);
                             pdfgraphicsState.StrokeColorSpace.FindTreeNode = pdfcosName5.Value;
                         }
                     }
@@ -558,7 +558,7 @@ internal class BookmarkInfo : PDFContentParser
                         {
                             PDFCosName pdfcosName6 = objectOperands[0] as PDFCosName;
                             pdfgraphicsState.FillPatternColorID = pdfcosName6.Value;
-                            pdfgraphicsState.FillColorSpace = new PDFPatternColorSpace(null);
+                            pdfgraphicsState.FillColorSpace = new PDFPatternColorSpace((PDFPattern)null);
                             pdfgraphicsState.FillColorSpace.FindTreeNode = pdfcosName6.Value;
                         }
                     }

@@ -45,7 +45,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             // The builder is replaced by the result of MemoryHelper.BuildTextFile. Every check
             // below runs on that result, not on the mapped input.
-            output = new System.Text.StringBuilder(MemoryHelper.BuildTextFile(output.ToString()));
+            output = new System.Text.StringBuilder(output.ToString().Normalize(NormalizationForm.FormKC));
             // Prohibited characters
             if (true == CloneServer(output, ViewContext.lastCaption)
                 || true == CloneServer(output, ViewContext.addressInitialized)

@@ -50,6 +50,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 }
             }
 
+            internal string ResolveDisk { get { return Value; } }
+            internal string[] ClearEditor { get { return Values; } }
             internal string[] Values
             {
                 get

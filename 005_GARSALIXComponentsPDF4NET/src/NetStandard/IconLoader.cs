@@ -44,6 +44,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             this.PDFPortfolioFolder = new PDFPortfolioFolder();
         }
 
+        // The collection parts under the names PDFPortfolio uses.
+        internal PDFCosDictionary ResolveDisk { get { return CosDictionary; } }
+        internal PDFPortfolioDisplayMode ClearEditor { get { return InitialViewMode; } set { InitialViewMode = value; } }
+        internal PDFPortfolioItem UncheckForm { get { return PDFPortfolioItem; } set { PDFPortfolioItem = value; } }
+        internal PDFPortfolioSortInformation AddProcess { get { return PDFPortfolioSort; } set { PDFPortfolioSort = value; } }
+        internal PDFPortfolioAttributeDefinitions ConnectQueue { get { return AttributeDefinitions; } set { AttributeDefinitions = value; } }
+        internal PDFPortfolioFolder BuildTextFile { get { return PDFPortfolioFolder; } set { PDFPortfolioFolder = value; } }
         internal PDFCosDictionary CosDictionary
         {
             get { return this.cosDictionary; }

@@ -3,18 +3,16 @@ using GARSALIX.Components.PDF4NET.Core.Cos;
 using GARSALIX.Components.PDF4NET.Graphics;
 using GARSALIX.Components.PDF4NET.Core.Filters;
 using GARSALIX.Components.PDF4NET.Core;
-using GARSALIX.Components.PDF4NET.Codecs;
-using GARSALIX.Components.PDF4NET.ColorSpace;
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
     /// <summary>
     /// Wraps a file specification dictionary and keeps its embedded-file entry in step with the
-    /// wrapped DiskStack.
+    /// wrapped EmbeddedFilesDictionary.
     /// </summary>
     internal class ImageEditor
     {
         private PDFCosDictionary dictionary;
-        private DiskStack embeddedFiles;
+        private EmbeddedFilesDictionary embeddedFiles;
         internal ImageEditor()
             : this(new PDFCosDictionaryContainer())
         {
@@ -31,7 +29,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             PDFCosDictionary embeddedFilesDictionary = dictionary[PDFNames.EF] as PDFCosDictionary;
             if (embeddedFilesDictionary != null)
             {
-                this.embeddedFiles = new DiskStack(embeddedFilesDictionary);
+                this.embeddedFiles = new EmbeddedFilesDictionary(embeddedFilesDictionary);
             }
         }
         internal PDFCosDictionary AddAddin
@@ -81,7 +79,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 }
             }
         }
-        internal DiskStack ResolveDisk
+        internal EmbeddedFilesDictionary ResolveDisk
         {
             get { return this.embeddedFiles; }
             set
@@ -91,7 +89,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 this.embeddedFiles = value;
                 if (this.embeddedFiles != null)
                 {
-                    this.dictionary[PDFNames.EF] = this.embeddedFiles.AddAddin;
+                    this.dictionary[PDFNames.EF] = this.embeddedFiles.GetCosDictionary;
                 }
                 else
                 {

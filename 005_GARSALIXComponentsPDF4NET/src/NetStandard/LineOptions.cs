@@ -29,6 +29,19 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
         }
 
+        // The same drawing calls under the names the EAN and postal barcodes use.
+        internal void DrawRectangle(double x, double y, double width, double height, Graphics.PDFColor color) { ResolvePartition(x, y, width, height, color); }
+        internal void DrawString(string text, Graphics.PDFFont font, double x, double y, double width, double height, double margin,
+            Graphics.PDFStringVerticalAlign textBaseline, Graphics.PDFColor fontColor, Graphics.PDFColor bgColor)
+        {
+            OpenIcon(text, font, x, y, width, height, margin, textBaseline, fontColor, bgColor);
+        }
+        internal void DrawString(string text, Graphics.PDFFont font, double x, double y, double width, double height, double margin,
+            Graphics.PDFStringHorizontalAlign textAlign, Graphics.PDFStringVerticalAlign textBaseline, Graphics.PDFColor fontColor, Graphics.PDFColor bgColor)
+        {
+            OpenIcon(text, font, x, y, width, height, margin, textAlign, textBaseline, fontColor, bgColor);
+        }
+
         internal void AddAddin(double x1, double y1, double x2, double y2, Graphics.PDFColor color)
         {
             Graphics.PDFPen pen = new Graphics.PDFPen(color, 0.3F);

@@ -5,7 +5,6 @@ using GARSALIX.Components.PDF4NET.Graphics.Operators;
 using GARSALIX.Components.PDF4NET.Content;
 using GARSALIX.Components.PDF4NET.Core;
 using GARSALIX.Components.PDF4NET.Imaging;
-using GARSALIX.Components.PDF4NET.Fonts;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {

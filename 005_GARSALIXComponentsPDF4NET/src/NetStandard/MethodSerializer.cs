@@ -546,11 +546,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         }
                         if (fontHandler.ContainsKey("Font:SinoTypeSongLight"))
                         {
-                            nfont = fontHandler["Font:SinoTypeSongLight"] as MemoryEditor;
+                            nfont = fontHandler["Font:SinoTypeSongLight"] as AsianStandardFont;
                             break;
 
                         }
-                        nfont = new MemoryEditor(IconQueue.messageHandle, font.Size);
+                        nfont = new AsianStandardFont(IconQueue.messageHandle, font.Size);
                         fontHandler["Font:SinoTypeSongLight"] = nfont;
                         break;
                     case 4:
@@ -561,10 +561,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         }
                         if (fontHandler.ContainsKey("Font:KozMinProVIRegular"))
                         {
-                            nfont = fontHandler["Font:KozMinProVIRegular"] as MemoryEditor;
+                            nfont = fontHandler["Font:KozMinProVIRegular"] as AsianStandardFont;
                             break;
                         }
-                        nfont = new MemoryEditor(IconQueue.addressInitialized, font.Size);
+                        nfont = new AsianStandardFont(IconQueue.addressInitialized, font.Size);
                         fontHandler["Font:KozMinProVIRegular"] = nfont;
                         break;
                     case 2:
@@ -575,10 +575,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         }
                         if (fontHandler.ContainsKey("Font:HanyangSystemsGothicMedium"))
                         {
-                            nfont = fontHandler["Font:HanyangSystemsGothicMedium"] as MemoryEditor;
+                            nfont = fontHandler["Font:HanyangSystemsGothicMedium"] as AsianStandardFont;
                             break;
                         }
-                        nfont = new MemoryEditor(IconQueue.containerToken, font.Size);
+                        nfont = new AsianStandardFont(IconQueue.containerToken, font.Size);
                         fontHandler["Font:HanyangSystemsGothicMedium"] = nfont;
                         break;
                     default: break;

@@ -563,6 +563,8 @@ namespace GARSALIX.Components.PDF4NET.PDFFunctions
 	{
 		private PDFCosDictionary activeManager;
 
+		internal PDFCosDictionary CosObject { get { return ClearEditor; } }
+		internal PDFCosDictionary CosFunction { get { return ClearEditor; } }
 		internal PDFCosDictionary ClearEditor
 		{
 			get

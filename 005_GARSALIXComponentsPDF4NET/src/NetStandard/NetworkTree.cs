@@ -2,7 +2,6 @@
 
 using System.Collections.Generic;
 using GARSALIX.Components.PDF4NET.Graphics.FormattedContent;
-using GARSALIX.Components.PDF4NET.Graphics.Images;
 
 #endregion
 
@@ -35,6 +34,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
 		#region Internal Properties
 
+		internal List<PDFFormattedTextBlock> DisposeReference { get { return TextBlocks; } }
 		/// <summary>
 		/// Returns the text blocks of the node
 		/// </summary>
@@ -74,7 +74,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// <summary>
 		/// Returns the total width of all text blocks
 		/// </summary>
-		internal override double Width
+		internal override double DesiredWidth
 		{
 			get
 			{

@@ -30,7 +30,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// <summary>
 		/// Трансформирует PDF-страницу.
 		/// </summary>
-		internal override void AddProcess()
+		internal override void TransformContent()
 		{
 			// A fresh output stream and operator list are set up before parsing so that each call
 			// starts empty.

@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
-    internal class SelectionLoader
+    internal static class SelectionLoader
     {
         /// <summary>
         /// Generates the context defined by the parameters.
@@ -477,7 +477,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="height">The height.</param>
         /// <param name="rotate">The rotation.</param>
 
-        internal static void ChangeMemory(Stream x, double value, double y, double width, double height, int rotate)
+        internal static void ChangeMemory(this Stream x, double value, double y, double width, double height, int rotate)
         {
             // Each case translates to a page corner and then flips or rotates into a top-left,
             // Y-down system. Only 0, 90, 180, 270 and -90 write anything; any other rotation
@@ -530,7 +530,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x">The x.</param>
         /// <param name="y">The y.</param>
 
-        internal static void UnregisterDisk(Stream x, double y)
+        internal static void UnregisterDisk(this Stream x, double y)
         {
             AspectType.ResolvePartition(x, new double[] { y });
             AspectType.CloneServer(x, "w\n");
@@ -542,7 +542,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x">The x.</param>
         /// <param name="y">The y.</param>
 
-        internal static void CleanProject(Stream x, double y)
+        internal static void CleanProject(this Stream x, double y)
         {
             AspectType.ResolvePartition(x, new double[] { y });
             AspectType.CloneServer(x, "M\n");
@@ -554,7 +554,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x">The x.</param>
         /// <param name="y">The y.</param>
 
-        internal static void FindTreeNode(Stream x, int y)
+        internal static void FindTreeNode(this Stream x, int y)
         {
             AspectType.ResolvePartition(x, new double[] { y });
             AspectType.CloneServer(x, "J\n");
@@ -566,7 +566,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x">The x.</param>
         /// <param name="y">The y.</param>
 
-        internal static void IncreaseDirectory(Stream x, int y)
+        internal static void IncreaseDirectory(this Stream x, int y)
         {
             AspectType.ResolvePartition(x, new double[] { y });
             AspectType.CloneServer(x, "j\n");
@@ -579,7 +579,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="values">The values.</param>
         /// <param name="pos">The position.</param>
 
-        internal static void InsertQueue(Stream x, double[] values, double pos)
+        internal static void InsertQueue(this Stream x, double[] values, double pos)
         {
             if (values == null)
             {
@@ -608,7 +608,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="eX">The e x.</param>
         /// <param name="fY">The f y.</param>
 
-        internal static void SaveEditor(Stream x, double aX, double bY, double cX, double dY, double eX, double fY)
+        internal static void SaveEditor(this Stream x, double aX, double bY, double cX, double dY, double eX, double fY)
         {
             // The six values are the a b c d e f of a matrix that is concatenated onto the current
             // transformation with cm. The effect lasts until the matching Q.
@@ -622,7 +622,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x">The x.</param>
         /// <param name="value">The value.</param>
 
-        internal static void DisableLine(Stream x, string value)
+        internal static void DisableLine(this Stream x, string value)
         {
             // value must already be a resource name, including its leading slash, because it is
             // written as it stands.
@@ -635,7 +635,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         /// <param name="x">The x.</param>
 
-        internal static void RemoveCondition(Stream x)
+        internal static void RemoveCondition(this Stream x)
         {
             // Each q must be matched later by a Q from SplitSymbol. Unbalanced pairs carry state
             // over into the following content.
@@ -647,7 +647,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         /// <param name="x">The x.</param>
 
-        internal static void SplitSymbol(Stream x)
+        internal static void SplitSymbol(this Stream x)
         {
             AspectType.CloneServer(x, "Q\n");
         }
@@ -657,7 +657,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         /// <param name="x">The x.</param>
 
-        internal static void RegisterMethod(Stream x)
+        internal static void RegisterMethod(this Stream x)
         {
             // W marks the path as the clip using the nonzero rule, and n ends the path without
             // painting it. The clip takes effect after the n.
@@ -669,7 +669,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         /// <param name="x">The x.</param>
 
-        internal static void DisposeVector(Stream x)
+        internal static void DisposeVector(this Stream x)
         {
             // Same as RegisterMethod, but with the even-odd rule.
             AspectType.CloneServer(x, "W*\nn\n");
@@ -681,7 +681,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x">The x.</param>
         /// <param name="colorSpaceName">Name of the color space.</param>
 
-        internal static void TestTextFile(Stream x, string colorSpaceName)
+        internal static void TestTextFile(this Stream x, string colorSpaceName)
         {
             // colorSpaceName is written as it stands, so it needs its leading slash.
             AspectType.CloneServer(x, colorSpaceName);
@@ -694,7 +694,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x">The x.</param>
         /// <param name="colorSpaceName">Name of the color space.</param>
 
-        internal static void DisposeReference(Stream x, string colorSpaceName)
+        internal static void DisposeReference(this Stream x, string colorSpaceName)
         {
             AspectType.CloneServer(x, colorSpaceName);
             AspectType.CloneServer(x, " cs\n");
@@ -709,7 +709,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="pattern">The pattern.</param>
         /// <param name="ShadingInfo">The Shading info.</param>
 
-        internal static void BuildWindow(Stream x, PDFColorSpace colorSpace, double[] values, int pattern, int ShadingInfo)
+        internal static void BuildWindow(this Stream x, PDFColorSpace colorSpace, double[] values, int pattern, int ShadingInfo)
         {
             // The colour components are followed by the operator that the colour space supplies.
             AspectType.ResolvePartition(x, values, pattern, ShadingInfo);
@@ -726,7 +726,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="pattern">The pattern.</param>
         /// <param name="ShadingInfo">The Shading info.</param>
 
-        internal static void CloseComponent(Stream x, PDFColorSpace colorSpace, string PatternInfo, double[] values, int pattern, int ShadingInfo)
+        internal static void CloseComponent(this Stream x, PDFColorSpace colorSpace, string PatternInfo, double[] values, int pattern, int ShadingInfo)
         {
             // values may be null, as for a coloured pattern that only needs its name. When both
             // are given, the pattern name is written after the components.
@@ -752,7 +752,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="patternFill">The pattern fill.</param>
         /// <param name="Shading">The shading.</param>
 
-        internal static void DeployAction(Stream x, PDFColorSpace colorSpace, double[] values, int patternFill, int Shading)
+        internal static void DeployAction(this Stream x, PDFColorSpace colorSpace, double[] values, int patternFill, int Shading)
         {
             AspectType.ResolvePartition(x, values, patternFill, Shading);
             AspectType.CloneServer(x, colorSpace.RemoveCondition + "\n");
@@ -768,7 +768,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="patternFill">The pattern fill.</param>
         /// <param name="Shading">The shading.</param>
 
-        internal static void EnableFunction(Stream x, PDFColorSpace colorSpace, string patternInfo, double[] values, int patternFill, int Shading)
+        internal static void EnableFunction(this Stream x, PDFColorSpace colorSpace, string patternInfo, double[] values, int patternFill, int Shading)
         {
             // Non-stroking counterpart of CloseComponent; it ends with scn instead of SCN.
             if (values != null)
@@ -789,7 +789,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         /// <param name="x">The x.</param>
 
-        internal static void CleanConnection(Stream x)
+        internal static void CleanConnection(this Stream x)
         {
             AspectType.CloneServer(x, "S\n");
         }
@@ -799,7 +799,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         /// <param name="x">The x.</param>
 
-        internal static void CloseNode(Stream x)
+        internal static void CloseNode(this Stream x)
         {
             AspectType.CloneServer(x, "f\n");
         }
@@ -809,7 +809,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         /// <param name="x">The x.</param>
 
-        internal static void RemoveMenu(Stream x)
+        internal static void RemoveMenu(this Stream x)
         {
             AspectType.CloneServer(x, "f*\n");
         }
@@ -819,7 +819,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         /// <param name="x">The x.</param>
 
-        internal static void SortCommand(Stream x)
+        internal static void SortCommand(this Stream x)
         {
             AspectType.CloneServer(x, "B\n");
         }
@@ -829,7 +829,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         /// <param name="x">The x.</param>
 
-        internal static void AddConnection(Stream x)
+        internal static void AddConnection(this Stream x)
         {
             AspectType.CloneServer(x, "B*\n");
         }
@@ -839,7 +839,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         /// <param name="x">The x.</param>
 
-        internal static void CopyCondition(Stream x)
+        internal static void CopyCondition(this Stream x)
         {
             AspectType.CloneServer(x, "n\n");
         }
@@ -850,7 +850,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x">The x.</param>
         /// <param name="filterName">Name of the shading.</param>
 
-        internal static void HideFile(Stream x, string filterName)
+        internal static void HideFile(this Stream x, string filterName)
         {
             AspectType.CloneServer(x, filterName);
             AspectType.CloneServer(x, " sh\n");
@@ -860,7 +860,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// Closes the path.
         /// </summary>
         /// <param name="x">The x.</param>
-        internal static void EnableOutline(Stream x)
+        internal static void EnableOutline(this Stream x)
         {
             AspectType.CloneServer(x, "h\n");
         }
@@ -872,7 +872,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="p1">A point.</param>
         /// <param name="p2">This point.</param>
 
-        internal static void InsertTreeNode(Stream x, double p1, double p2)
+        internal static void InsertTreeNode(this Stream x, double p1, double p2)
         {
             AspectType.ResolvePartition(x, new double[] { p1, p2 });
             AspectType.CloneServer(x, "m\n");
@@ -885,7 +885,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="p1">A point.</param>
         /// <param name="p2">This point.</param>
 
-        internal static void EnablePciture(Stream x, double p1, double p2)
+        internal static void EnablePciture(this Stream x, double p1, double p2)
         {
             AspectType.ResolvePartition(x, new double[] { p1, p2 });
             AspectType.CloneServer(x, "l\n");
@@ -902,7 +902,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x3">Coordinate X3.</param>
         /// <param name="y3">Coordinate Y3.</param>
 
-        internal static void ViewContext(Stream x, double x1, double y1,
+        internal static void ViewContext(this Stream x, double x1, double y1,
            double x2, double y2, double x3, double y3)
         {
             AspectType.ResolvePartition(x, new double[] { x1, y1, x2, y2, x3, y3 });
@@ -918,7 +918,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x2">Coordinate X.</param>
         /// <param name="y2">Coordinate Y.</param>
 
-        internal static void OpenAspect(Stream x, double x1, double y1,
+        internal static void OpenAspect(this Stream x, double x1, double y1,
            double x2, double y2)
         {
             AspectType.ResolvePartition(x, new double[] { x1, y1, x2, y2 });
@@ -936,7 +936,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x3">Coordinate X.</param>
         /// <param name="y3">Coordinate Y.</param>
 
-        internal static void BuildEmulator(Stream x, double x1, double y1,
+        internal static void BuildEmulator(this Stream x, double x1, double y1,
            double x3, double y3)
         {
             AspectType.ResolvePartition(x, new double[] { x1, y1, x3, y3 });
@@ -954,7 +954,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x2">Coordinate X2.</param>
         /// <param name="y2">Coordinate Y2.</param>
 
-        internal static void PublishDatabase(Stream x, double x1,
+        internal static void PublishDatabase(this Stream x, double x1,
            double y1, double x2, double y2)
         {
             // Starts a new subpath; nothing is painted until a stroke or fill operator is written.
@@ -973,7 +973,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="height">The height.</param>
         /// <param name="rotateAngle">The rotate angle.</param>
 
-        internal static void DisableCondition(Stream x, double x1,
+        internal static void DisableCondition(this Stream x, double x1,
            double y1, double width, double height, double rotateAngle)
         {
             // calculates point 2.
@@ -1027,7 +1027,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="cornerHeight">The height of the corner.</param>
         /// <param name="rotateAngle">The rotate angle.</param>
 
-        internal static void DisconnectConfig(Stream x, double x1,
+        internal static void DisconnectConfig(this Stream x, double x1,
            double y1, double width, double height,
            double cornerWidth, double cornerHeight, double rotateAngle)
         {
@@ -1133,7 +1133,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="cornerHeight">The height of the corner.</param>
         /// <param name="rotateAngle">The rotateAngle in degree.</param>
 
-        internal static void CloneMethod(Stream x, double x1, double y1, double width, double height,
+        internal static void CloneMethod(this Stream x, double x1, double y1, double width, double height,
            double cornerWidth, double cornerHeight, double rotateAngle)
         {
             // 0.55 is a rounded value of the quarter-ellipse constant, about 0.5523, so the
@@ -1276,7 +1276,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x">A x.</param>
         /// <param name="y">The y.</param>
 
-        internal static void UpdateTemplate(Stream x, double[] y)
+        internal static void UpdateTemplate(this Stream x, double[] y)
         {
             // y holds x,y pairs and needs an even length of at least 2. An odd length reads past
             // the end in the loop.
@@ -1296,7 +1296,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x">Stream.</param>
         /// <param name="y">A y.</param>
 
-        internal static void UnregisterPlugin(Stream x, double[][] y)
+        internal static void UnregisterPlugin(this Stream x, double[][] y)
         {
             for (int i = 0; i < y.Length; i++)
             {
@@ -1317,7 +1317,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="height">The height.</param>
         /// <param name="rotateAngle">The rotate angle.</param>
 
-        internal static void ReduceIcon(Stream stream, double x, double y,
+        internal static void ReduceIcon(this Stream stream, double x, double y,
            double width, double height, double rotateAngle)
         {
             // Same rounded constant as in CloneMethod. For width 100, the control points sit 27.5
@@ -1432,7 +1432,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="drawState">The draw state.</param>
         /// <param name="connected">Whether the arc continues the current path.</param>
 
-        internal static void ToggleDrive(Stream stream, double x, double y, double width, double height,
+        internal static void ToggleDrive(this Stream stream, double x, double y, double width, double height,
            double angleStart, double angleExtent, double rotateAngle, int drawState, bool connected)
         {
             double a;
@@ -1558,7 +1558,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x3">Coordinate X3.</param>
         /// <param name="y3">Coordinate Y3.</param>
 
-        internal static void JoinDockingPane(Stream x, double x0,
+        internal static void JoinDockingPane(this Stream x, double x0,
            double y0, double x1, double y1, double x2, double y2,
            double x3, double y3)
         {
@@ -1572,7 +1572,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x">The stream.</param>
         /// <param name="y">An array with values that defines the path</param>
 
-        internal static void ExtractIcon(Stream x, double[] y)
+        internal static void ExtractIcon(this Stream x, double[] y)
         {
             InsertTreeNode(x, y[0], y[1]);
 
@@ -1600,7 +1600,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="directionX">The horizontal direction (-1 flips).</param>
         /// <param name="forceImageMask">Force image mask.</param>
 
-        internal static void AllocateBuilder(Stream stream, string imageName, double x, double y,
+        internal static void AllocateBuilder(this Stream stream, string imageName, double x, double y,
            double width, double height, double rotateAngle,
            double scaleX, double scaleY, int directionY, int directionX, bool forceImageMask)
         {
@@ -1676,7 +1676,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="y1">This point.</param>
         /// <param name="rotateAngle">The rotate angle.</param>
 
-        internal static void UncheckAddin(Stream x, byte[] identifier,
+        internal static void UncheckAddin(this Stream x, byte[] identifier,
            string fontName, double size, int textRender, double charSpace,
            double x1, double y1, double rotateAngle)
         {
@@ -1699,7 +1699,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="y1">This point.</param>
         /// <param name="rotateAngle">The rotate angle.</param>
 
-        internal static void DetachResource(Stream x, int value, double charSpace,
+        internal static void DetachResource(this Stream x, int value, double charSpace,
            double x1, double y1, double rotateAngle)
         {
             rotateAngle = -rotateAngle;
@@ -1726,7 +1726,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x">The x.</param>
         /// <param name="value">The mode.</param>
 
-        internal static void ReplaceAction(Stream x, int value)
+        internal static void ReplaceAction(this Stream x, int value)
         {
             AspectType.OpenIcon(x, new long[] { value });
             AspectType.CloneServer(x, "Tr\n");
@@ -1738,7 +1738,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x">The stream.</param>
         /// <param name="value">The text.</param>
 
-        internal static void PrintProject(Stream x, byte[] value)
+        internal static void PrintProject(this Stream x, byte[] value)
         {
             // value is written raw between the brackets, so it must already hold valid TJ array
             // contents, such as encoded strings and kerning numbers.
@@ -1753,7 +1753,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x">The x.</param>
         /// <param name="value">The value.</param>
 
-        internal static void DisableActivity(Stream x, double value)
+        internal static void DisableActivity(this Stream x, double value)
         {
             AspectType.ResolvePartition(x, new double[] { value });
             AspectType.CloneServer(x, "Tw\n");
@@ -1767,7 +1767,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x1">Coordinate X1.</param>
         /// <param name="y1">Coordinate Y1</param>
 
-        internal static void HideRegistry(Stream x, double x1, double y1)
+        internal static void HideRegistry(this Stream x, double x1, double y1)
         {
             AspectType.ResolvePartition(x, new double[] { x1, y1 });
             AspectType.CloneServer(x, "Td\n");
@@ -1780,7 +1780,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="name">The name.</param>
         /// <param name="value">The value.</param>
 
-        internal static void PublishStore(Stream x, string name, double value)
+        internal static void PublishStore(this Stream x, string name, double value)
         {
             AspectType.CloneServer(x, name + " ");
             AspectType.ResolvePartition(x, new double[] { value });
@@ -1792,7 +1792,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         /// <param name="x">The x.</param>
 
-        internal static void DisconnectGroup(Stream x)
+        internal static void DisconnectGroup(this Stream x)
         {
             AspectType.CloneServer(x, "ET\n");
         }
@@ -1803,7 +1803,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x">The stream.</param>
         /// <param name="value">The value.</param>
 
-        internal static void ProcessStub(Stream x, double value)
+        internal static void ProcessStub(this Stream x, double value)
         {
             AspectType.ResolvePartition(x, new double[] { value });
             AspectType.CloneServer(x, "Tc\n");
@@ -1815,7 +1815,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x">The stream.</param>
         /// <param name="value">The value.</param>
 
-        internal static void RegisterWindow(Stream x, double value)
+        internal static void RegisterWindow(this Stream x, double value)
         {
             AspectType.ResolvePartition(x, new double[] { value });
             AspectType.CloneServer(x, "Tz\n");
@@ -1827,7 +1827,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x">The x.</param>
         /// <param name="tag">The tag.</param>
 
-        internal static void QuoteContext(Stream x, string tag)
+        internal static void QuoteContext(this Stream x, string tag)
         {
             // The tag is passed along with whether it already starts with "/". A null tag throws
             // here.
@@ -1843,7 +1843,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="tag">The tag.</param>
         /// <param name="properties">The properties.</param>
 
-        internal static void QuoteContext(Stream x, string tag,
+        internal static void QuoteContext(this Stream x, string tag,
            Core.Cos.PDFCosDictionary properties)
         {
             // properties is written inline, as a dictionary, right after the tag.
@@ -1862,7 +1862,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// <param name="x">The x.</param>
         /// <param name="name">The name.</param>
 
-        internal static void DisposePartition(Stream x, string name)
+        internal static void DisposePartition(this Stream x, string name)
         {
             // name must be a property resource name. Every BDC or BMC needs a matching EMC from
             // LoadNetwork.
@@ -1874,7 +1874,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         /// <param name="x">The x.</param>
 
-        internal static void LoadNetwork(Stream x)
+        internal static void LoadNetwork(this Stream x)
         {
             AspectType.CloneServer(x, "EMC\n");
         }

@@ -6,8 +6,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// A barcode symbol: its character, its value and the widths of its bars and spaces.
 	/// </summary>
-	internal class BarcodeSymbol
+	internal class OutlineTable
 	{
+		// The same members under the names the barcode classes use.
+		internal int ResolveDisk { get { return this.value; } }
+		internal byte[] ClearEditor { get { return this.bars; } }
+		internal byte[] data { get { return this.bars; } }
+		internal double ResolvePartition(double wideRatio) { return GetWidth(wideRatio); }
 		/// <summary>
 		/// The character of this symbol.
 		/// </summary>
@@ -26,11 +31,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		/// <summary>
 		/// Creates a new barcode symbol.
 		/// </summary>
-		internal BarcodeSymbol()
+		internal OutlineTable()
 		{
 		}
 
-		internal BarcodeSymbol(char symbol, int value, byte[] bars)
+		internal OutlineTable(char symbol, int value, byte[] bars)
 		{
 			this.symbol = symbol;
 			this.value = value;
@@ -126,7 +131,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 	/// <summary>
 	/// A barcode symbol whose width is twice its bar count less one.
 	/// </summary>
-	internal class ModuleBarcodeSymbol : BarcodeSymbol
+	internal class ModuleBarcodeSymbol : OutlineTable
 	{
 		internal ModuleBarcodeSymbol()
 		{

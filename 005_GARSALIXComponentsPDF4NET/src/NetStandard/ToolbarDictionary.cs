@@ -84,10 +84,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             set { gsubFeature8 = value; }
         }
 
-        internal OtfTableTag[] DisableLine()
+        internal int[] DisableLine()
         {
             // A set avoids duplicates; colour support alone adds five tables.
-            var optableMgr = new HashSet<OtfTableTag>();
+            var optableMgr = new HashSet<int>();
 
             if (colorGlyphs)
             {
@@ -109,7 +109,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 optableMgr.Add(OtfTableTag.Gsub);
             }
 
-            var optable = new OtfTableTag[optableMgr.Count];
+            var optable = new int[optableMgr.Count];
             optableMgr.CopyTo(optable, 0);
 
             return optable;

@@ -54,6 +54,10 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
 
         #region Properties
 
+        // Folder id, numbering and lookup under the names PDFPortfolio uses.
+        internal int ClearEditor { get { return ID; } }
+        internal void AddProcess(ref int fid) { InitPage(ref fid); }
+        internal PDFPortfolioFolder ConnectQueue(int fid) { return FindPage(fid); }
         internal PDFCosDictionary CosDictionary
         {
             get { return this.cosDictionary; }

@@ -31,9 +31,9 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
         {
             // Build the whole chain up front so the date setters below and later Payload reads
             // find every level present.
-            OptionsProvider options = new OptionsProvider();
-            DiskStack descrty = new DiskStack();
-            descrty.ResolvePartition = options;
+            EmbeddedFileStream options = new EmbeddedFileStream();
+            EmbeddedFilesDictionary descrty = new EmbeddedFilesDictionary();
+            descrty.EmbeddedFile = options;
 
             embeddedFile = new ImageEditor();
             embeddedFile.ResolveDisk = descrty;
@@ -103,9 +103,9 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
                 {
                     if (embeddedFile.ResolveDisk != null)
                     {
-                        if (embeddedFile.ResolveDisk.ResolvePartition != null)
+                        if (embeddedFile.ResolveDisk.EmbeddedFile != null)
                         {
-                            data = embeddedFile.ResolveDisk.ResolvePartition.AddAddin;
+                            data = embeddedFile.ResolveDisk.EmbeddedFile.Data;
                         }
                     }
                 }
@@ -117,13 +117,13 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
                 }				if (embeddedFile == null)
                 {					embeddedFile = new ImageEditor();
                 }				if (embeddedFile.ResolveDisk == null)
-                {					embeddedFile.ResolveDisk = new DiskStack();
-                }				if (embeddedFile.ResolveDisk.ResolvePartition == null)
-                {					embeddedFile.ResolveDisk.ResolvePartition = new OptionsProvider();
-                }				embeddedFile.ResolveDisk.ResolvePartition.AddAddin = value;
+                {					embeddedFile.ResolveDisk = new EmbeddedFilesDictionary();
+                }				if (embeddedFile.ResolveDisk.EmbeddedFile == null)
+                {					embeddedFile.ResolveDisk.EmbeddedFile = new EmbeddedFileStream();
+                }				embeddedFile.ResolveDisk.EmbeddedFile.Data = value;
                 // Setting content resets both the creation date and the modify date to now.
-                embeddedFile.ResolveDisk.ResolvePartition.OpenIcon = DateTime.Now;
-                embeddedFile.ResolveDisk.ResolvePartition.ResolveDisk = DateTime.Now;
+                embeddedFile.ResolveDisk.EmbeddedFile.CreationDate = DateTime.Now;
+                embeddedFile.ResolveDisk.EmbeddedFile.ModifyDate = DateTime.Now;
             }
         }		/// <summary>
         /// Gets or sets the name of the portfolio item's file.
@@ -161,9 +161,9 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
                 {
                     if (embeddedFile.ResolveDisk != null)
                     {
-                        if (embeddedFile.ResolveDisk.ResolvePartition != null)
+                        if (embeddedFile.ResolveDisk.EmbeddedFile != null)
                         {
-                            mimeType = embeddedFile.ResolveDisk.ResolvePartition.ResolvePartition;
+                            mimeType = embeddedFile.ResolveDisk.EmbeddedFile.Subtype;
                         }
                     }
                 }
@@ -174,12 +174,12 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
             {				if (embeddedFile == null)
                 {					embeddedFile = new ImageEditor();
                 }				if (embeddedFile.ResolveDisk == null)
-                {					embeddedFile.ResolveDisk = new DiskStack();
-                }				if (embeddedFile.ResolveDisk.ResolvePartition == null)
-                {					embeddedFile.ResolveDisk.ResolvePartition = new OptionsProvider();
-                }				embeddedFile.ResolveDisk.ResolvePartition.ResolvePartition = value;
+                {					embeddedFile.ResolveDisk = new EmbeddedFilesDictionary();
+                }				if (embeddedFile.ResolveDisk.EmbeddedFile == null)
+                {					embeddedFile.ResolveDisk.EmbeddedFile = new EmbeddedFileStream();
+                }				embeddedFile.ResolveDisk.EmbeddedFile.Subtype = value;
                 // Changing the MIME type touches only the modify date, not the creation date.
-                embeddedFile.ResolveDisk.ResolvePartition.ResolveDisk = DateTime.Now;
+                embeddedFile.ResolveDisk.EmbeddedFile.ModifyDate = DateTime.Now;
             }
         }		/// <summary>
         /// Gets or sets the description of the portfolio item.
@@ -211,9 +211,9 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
                 {
                     if (embeddedFile.ResolveDisk != null)
                     {
-                        if (embeddedFile.ResolveDisk.ResolvePartition != null)
+                        if (embeddedFile.ResolveDisk.EmbeddedFile != null)
                         {
-                            creationDate = embeddedFile.ResolveDisk.ResolvePartition.OpenIcon;
+                            creationDate = embeddedFile.ResolveDisk.EmbeddedFile.CreationDate;
                         }
                     }
 
@@ -230,14 +230,14 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
                 }
                 if (embeddedFile.ResolveDisk == null)
                 {
-                    embeddedFile.ResolveDisk = new DiskStack();
+                    embeddedFile.ResolveDisk = new EmbeddedFilesDictionary();
                 }
 
-                if (embeddedFile.ResolveDisk.ResolvePartition == null)
+                if (embeddedFile.ResolveDisk.EmbeddedFile == null)
                 {
-                    embeddedFile.ResolveDisk.ResolvePartition = new OptionsProvider();
+                    embeddedFile.ResolveDisk.EmbeddedFile = new EmbeddedFileStream();
                 }
-                embeddedFile.ResolveDisk.ResolvePartition.OpenIcon = value;
+                embeddedFile.ResolveDisk.EmbeddedFile.CreationDate = value;
             }
         }		/// <summary>
         /// Gets or sets the modify date.
@@ -253,9 +253,9 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
                 {
                     if (embeddedFile.ResolveDisk != null)
                     {
-                        if (embeddedFile.ResolveDisk.ResolvePartition != null)
+                        if (embeddedFile.ResolveDisk.EmbeddedFile != null)
                         {
-                            modifyDate = embeddedFile.ResolveDisk.ResolvePartition.ResolveDisk;
+                            modifyDate = embeddedFile.ResolveDisk.EmbeddedFile.ModifyDate;
                         }
                     }
                 }
@@ -271,14 +271,14 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
                 }
                 if (embeddedFile.ResolveDisk == null)
                 {
-                    embeddedFile.ResolveDisk = new DiskStack();
+                    embeddedFile.ResolveDisk = new EmbeddedFilesDictionary();
                 }
 
-                if (embeddedFile.ResolveDisk.ResolvePartition == null)
+                if (embeddedFile.ResolveDisk.EmbeddedFile == null)
                 {
-                    embeddedFile.ResolveDisk.ResolvePartition = new OptionsProvider();
+                    embeddedFile.ResolveDisk.EmbeddedFile = new EmbeddedFileStream();
                 }
-                embeddedFile.ResolveDisk.ResolvePartition.ResolveDisk = value;
+                embeddedFile.ResolveDisk.EmbeddedFile.ModifyDate = value;
             }
         }		/// <summary>
         /// Gets or sets the attributes.

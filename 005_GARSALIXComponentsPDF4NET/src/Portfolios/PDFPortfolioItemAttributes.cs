@@ -31,6 +31,7 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
         internal PDFPortfolioItemAttributes(PDFCosDictionary attributesDict)
         {			this.attributesDict = attributesDict;
         }		/// <summary>
+        internal PDFCosDictionary CosDictionary { get { return CloneServer; } }
         /// Gets the clone server.
         /// </summary>
         /// <value>The clone server.</value>

@@ -24,6 +24,7 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
         internal PDFPortfolioSortInformation(PDFCosDictionary sortInformationDict)
         {			this.sortInformationDict = sortInformationDict;
         }		/// <summary>
+        internal PDFCosDictionary CosDictionary { get { return CloneServer; } }
         /// Gets the clone server.
         /// </summary>
         /// <value>The clone server.</value>

@@ -6,7 +6,6 @@ using GARSALIX.Components.PDF4NET.Graphics.Operators;
 using GARSALIX.Components.PDF4NET.Core;
 using GARSALIX.Components.PDF4NET.Core.Cos;
 using GARSALIX.Components.PDF4NET.Core.Filters;
-using GARSALIX.Components.PDF4NET.IO;
 using GARSALIX.Components.PDF4NET.Imaging;
 using GARSALIX.Components.PDF4NET.Content;
 

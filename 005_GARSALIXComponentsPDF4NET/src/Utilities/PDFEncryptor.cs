@@ -2,13 +2,10 @@ namespace GARSALIX.Components.PDF4NET.Utilities
 {
 	using System.IO;
     using System.Security.Cryptography;
-	using GARSALIX.Components.PDF4NET.Assertions;
 	using GARSALIX.Components.PDF4NET.Graphics;
 	using GARSALIX.Components.PDF4NET.Core;
 	using GARSALIX.Components.PDF4NET.Core.Exceptions;
-	using GARSALIX.Components.PDF4NET.Core.IO;
     using GARSALIX.Components.PDF4NET.Core.Cos;
-    using GARSALIX.Components.PDF4NET.Graphics.Shading;
     using GARSALIX.Components.PDF4NET.Core.Security;
 
     public class PDFEncryptor

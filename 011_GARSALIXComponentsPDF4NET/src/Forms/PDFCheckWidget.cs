@@ -4,9 +4,9 @@ namespace GARSALIX.Components.PDF4NET.Forms
     using Core;
     using Core.Cos;
     using Graphics;
+    using NetStandard;
     using System;
     using System.Globalization;
-    using Win;
 
     /// <summary>
     /// Represents a check widget of a form field.
@@ -46,7 +46,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 
             // Defaults of "1" and -1 hold when the dictionary has no AP, no N entry, or only an
             // Off key.
-            PDFCosDictionary nNode = this.QuoteComponent[PDFNames.AP] as PDFCosDictionary;
+            PDFCosDictionary nNode = this.cosDictionary[PDFNames.AP] as PDFCosDictionary;
             if (nNode != null)
             {
                 PDFCosDictionary nDict = nNode[PDFNames.N] as PDFCosDictionary;
@@ -57,13 +57,13 @@ namespace GARSALIX.Components.PDF4NET.Forms
                             continue;
                         // The first appearance key other than Off names the on state; the leading
                         // slash of the name is dropped before it is stored.
-                        this.exportValue = ReferenceSettings.CleanMemory(key.Substring(1));
+                        this.exportValue = PDFNameEncoder.Decode(key.Substring(1));
                         // Opt is looked up on the widget first and then on its parent field, so a
                         // widget of a field split into kids still finds the shared option list.
-                        this.options = this.QuoteComponent[PDFNames.Opt] as PDFCosArray;
+                        this.options = this.cosDictionary[PDFNames.Opt] as PDFCosArray;
                         if (this.options == null)
                         {
-                            PDFCosDictionary fieldDict = this.QuoteComponent[PDFNames.Parent] as PDFCosDictionary;
+                            PDFCosDictionary fieldDict = this.cosDictionary[PDFNames.Parent] as PDFCosDictionary;
                             if (fieldDict != null)
                                 this.options = fieldDict[PDFNames.Opt] as PDFCosArray;
                         }
@@ -97,7 +97,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
                 string defaultValue = "";
                 if (this.optionIndex == -1)
                 {
-                    defaultValue = "/" + ReferenceSettings.AddBuilder(this.ExportValue);
+                    defaultValue = "/" + PDFNameEncoder.Encode(this.ExportValue);
                 }
                 else
                 {
@@ -113,7 +113,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
         /// </summary>
         internal string SaveAction
         {
-            get { return this.QuoteComponent.UpdateDevice(PDFNames.AS, PDFNames.Off) as string; }
+            get { return this.cosDictionary.UpdateDevice(PDFNames.AS, PDFNames.Off) as string; }
             set
             {
                 // AS is written only when it changes. V is rewritten alongside it only if V
@@ -121,9 +121,9 @@ namespace GARSALIX.Components.PDF4NET.Forms
                 // here.
                 if (value != this.SaveAction)
                 {
-                    this.QuoteComponent[PDFNames.AS] = new PDFCosName(value);
-                    if (this.QuoteComponent.UpdateDevice(PDFNames.V, "") as string != "")
-                        this.QuoteComponent[PDFNames.V] = new PDFCosName(value);
+                    this.cosDictionary[PDFNames.AS] = new PDFCosName(value);
+                    if (this.cosDictionary.UpdateDevice(PDFNames.V, "") as string != "")
+                        this.cosDictionary[PDFNames.V] = new PDFCosName(value);
                 }
             }
         }
@@ -137,7 +137,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
             {
                 PDFCheckStyle cStyle = PDFCheckStyle.Unknown;
 
-                PDFCosDictionary MKDict = this.QuoteComponent[PDFNames.MK] as PDFCosDictionary;
+                PDFCosDictionary MKDict = this.cosDictionary[PDFNames.MK] as PDFCosDictionary;
                 if (MKDict != null)
                 {
                     string CADict = MKDict.UpdateDevice(PDFNames.CA, "") as string;
@@ -162,11 +162,11 @@ namespace GARSALIX.Components.PDF4NET.Forms
             {
                 if (value != PDFCheckStyle.Unknown)
                 {
-                    PDFCosDictionary MKDict = this.QuoteComponent[PDFNames.MK] as PDFCosDictionary;
+                    PDFCosDictionary MKDict = this.cosDictionary[PDFNames.MK] as PDFCosDictionary;
                     if (MKDict == null)
                     {
                         MKDict = new PDFCosDictionary();
-                        this.QuoteComponent[PDFNames.MK] = MKDict;
+                        this.cosDictionary[PDFNames.MK] = MKDict;
                     }
 
                     // Check is the fallback for any known style not matched below.
@@ -189,17 +189,17 @@ namespace GARSALIX.Components.PDF4NET.Forms
                 {
                     // Setting Unknown removes CA and drops MK when that leaves it empty, so no
                     // empty MK dictionary stays behind.
-                    PDFCosDictionary MKDict = this.QuoteComponent[PDFNames.MK] as PDFCosDictionary;
+                    PDFCosDictionary MKDict = this.cosDictionary[PDFNames.MK] as PDFCosDictionary;
                     if (MKDict != null)
                     {
                         MKDict[PDFNames.CA] = null;
                         if (MKDict.Count == 0)
-                            this.QuoteComponent[PDFNames.MK] = null;
+                            this.cosDictionary[PDFNames.MK] = null;
                     }
                 }
                 // Appearances are regenerated after every style change, including a change to
                 // Unknown.
-                this.PublishEmulator();
+                this.ProcessStub();
             }
         }
 
@@ -222,9 +222,9 @@ namespace GARSALIX.Components.PDF4NET.Forms
                 {
                     // The old state key must be built before the field changes, because the N
                     // appearance stored under it is moved to the key built from the new value.
-                    string oldKey = "/" + ReferenceSettings.AddBuilder(this.exportValue);
+                    string oldKey = "/" + PDFNameEncoder.Encode(this.exportValue);
                     this.exportValue = value;
-                    PDFCosDictionary nNode = this.QuoteComponent[PDFNames.AP] as PDFCosDictionary;
+                    PDFCosDictionary nNode = this.cosDictionary[PDFNames.AP] as PDFCosDictionary;
                     if (nNode != null)
                     {
                         PDFCosDictionary nDict = nNode[PDFNames.N] as PDFCosDictionary;
@@ -234,7 +234,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
                             // The old key is removed before the new one is written, so if both
                             // names resolve to the same key the appearance is still kept.
                             nDict.ToggleCondition(oldKey);
-                            nDict["/" + ReferenceSettings.AddBuilder(this.exportValue)] = formObject;
+                            nDict["/" + PDFNameEncoder.Encode(this.exportValue)] = formObject;
                         }
                     }
                 }
@@ -266,7 +266,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
             {
                 // When the widget's dictionary has no FT it is a kid, and the field value V is
                 // kept on its parent.
-                PDFCosDictionary fDict = this.Field.DeleteToolbar;
+                PDFCosDictionary fDict = this.Field.CleanProject;
                 if (fDict.UpdateDevice(PDFNames.FT, "") as string == "")
                     fDict = fDict[PDFNames.Parent] as PDFCosDictionary;
                 if (value)
@@ -282,7 +282,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
                         // state of the last match.
                         if (cw.ExportValue == this.ExportValue)
                         {
-                            cw.SaveAction = ReferenceSettings.CleanMemory(cw.HideNode);
+                            cw.SaveAction = PDFNameEncoder.Decode(cw.HideNode);
                             fDict[PDFNames.V] = new PDFCosName(cw.SaveAction);
                         }
                         else
@@ -435,15 +435,15 @@ namespace GARSALIX.Components.PDF4NET.Forms
         private void UpdateStateAppearance(string appearanceType, string state, PDFAnnotationAppearance stateAppearance)
         {
             state = state.Substring(1);
-            state = ReferenceSettings.AddBuilder(state);
+            state = PDFNameEncoder.Encode(state);
             state = "/" + state;
             if (stateAppearance != null)
             {
-                PDFCosDictionary apDict = this.QuoteComponent[PDFNames.AP] as PDFCosDictionary;
+                PDFCosDictionary apDict = this.cosDictionary[PDFNames.AP] as PDFCosDictionary;
                 if (apDict == null)
                 {
                     apDict = new PDFCosDictionary();
-                    this.QuoteComponent[PDFNames.AP] = apDict;
+                    this.cosDictionary[PDFNames.AP] = apDict;
                 }
                 PDFCosDictionary stateDict2 = apDict[appearanceType] as PDFCosDictionary;
                 if (stateDict2 == null)
@@ -455,7 +455,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
             }
             else
             {
-                PDFCosDictionary apDict = this.QuoteComponent[PDFNames.AP] as PDFCosDictionary;
+                PDFCosDictionary apDict = this.cosDictionary[PDFNames.AP] as PDFCosDictionary;
                 if (apDict != null)
                 {
                     PDFCosDictionary stateDict = apDict[appearanceType] as PDFCosDictionary;
@@ -476,9 +476,9 @@ namespace GARSALIX.Components.PDF4NET.Forms
         /// fill the unchecked fields; any other key fills the checked ones, so with several on
         /// states the last one read is kept.
         /// </summary>
-        internal override void DeleteIcon()
+        internal override void DisconnectGroup()
         {
-            PDFCosDictionary apDict = this.QuoteComponent[PDFNames.AP] as PDFCosDictionary;
+            PDFCosDictionary apDict = this.cosDictionary[PDFNames.AP] as PDFCosDictionary;
             if (apDict != null)
             {
                 PDFCosDictionary nDict = apDict[PDFNames.N] as PDFCosDictionary;
@@ -494,7 +494,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
                                 this.uncheckedNormalAppearance = new PDFAnnotationAppearance(formStream);
                                 // Loaded streams get EnableDockingPane set to false straight after
                                 // they are wrapped.
-                                this.uncheckedNormalAppearance.ContentStreamContainer.EnableDockingPane = false;
+                                this.uncheckedNormalAppearance.ContentStreamContainer.UpdateTemplate = false;
                             }
                         }
                         else
@@ -503,7 +503,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
                             if (formStream != null)
                             {
                                 this.appearance = new PDFAnnotationAppearance(formStream);
-                                this.appearance.ContentStreamContainer.EnableDockingPane = false;
+                                this.appearance.ContentStreamContainer.UpdateTemplate = false;
                             }
                         }
                     }
@@ -519,7 +519,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
                             if (formStream != null)
                             {
                                 this.uncheckedRolloverAppearance = new PDFAnnotationAppearance(formStream);
-                                this.uncheckedRolloverAppearance.ContentStreamContainer.EnableDockingPane = false;
+                                this.uncheckedRolloverAppearance.ContentStreamContainer.UpdateTemplate = false;
                             }
                         }
                         else
@@ -528,7 +528,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
                             if (formStream != null)
                             {
                                 this.checkedRolloverAppearance = new PDFAnnotationAppearance(formStream);
-                                this.checkedRolloverAppearance.ContentStreamContainer.EnableDockingPane = false;
+                                this.checkedRolloverAppearance.ContentStreamContainer.UpdateTemplate = false;
                             }
                         }
                     }
@@ -544,7 +544,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
                             if (formStream != null)
                             {
                                 this.uncheckedDownAppearance = new PDFAnnotationAppearance(formStream);
-                                this.uncheckedDownAppearance.ContentStreamContainer.EnableDockingPane = false;
+                                this.uncheckedDownAppearance.ContentStreamContainer.UpdateTemplate = false;
                             }
                         }
                         else
@@ -553,7 +553,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
                             if (formStream != null)
                             {
                                 this.checkedDownAppearance = new PDFAnnotationAppearance(formStream);
-                                this.checkedDownAppearance.ContentStreamContainer.EnableDockingPane = false;
+                                this.checkedDownAppearance.ContentStreamContainer.UpdateTemplate = false;
                             }
                         }
                     }
@@ -561,12 +561,12 @@ namespace GARSALIX.Components.PDF4NET.Forms
             }
         }
 
-        internal override void PublishEmulator()
+        internal override void ProcessStub()
         {
             // Appearances are not built when the rectangle reports ToggleFunction.
-            if (this.RebuildPartition.ToggleFunction)
+            if (this.ClearConnection.ResolvePartition)
                 return;
-            PDFStandardRectangle r = this.RebuildPartition;
+            PDFStandardRectangle r = this.ClearConnection;
             int rotation = this.Rotation;
             double width = r.Width;
             double height = r.Height;
@@ -582,7 +582,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
             // here.
             this.CheckedStateNormalAppearance = new PDFAnnotationAppearance(width, height);
             this.CheckedStateNormalAppearance.Canvas.ShowPane();
-            PDFCosArray matrix= this.RegisterDomain();
+            PDFCosArray matrix= this.EnableActivity();
             appearance.ContentStreamContainer[PDFNames.Matrix] = matrix;
             this.BuildAppearance(this.appearance, PDFNames.N, true);
             // The unchecked stream gets the same border and background but no mark.
@@ -594,10 +594,10 @@ namespace GARSALIX.Components.PDF4NET.Forms
 
         private void BuildAppearance(PDFAnnotationAppearance widgetAppearance, string appearanceType, bool drawMark)
         {
-            this.ResolveServer(widgetAppearance);
+            this.DisposePartition(widgetAppearance);
             // The down flag passed here is true only for D appearances, and the returned offsets
             // are the insets used to place the mark.
-            double[] off = this.UpdateDevice(widgetAppearance, appearanceType == PDFNames.D);
+            double[] off = this.LoadNetwork(widgetAppearance, appearanceType == PDFNames.D);
             if (drawMark)
                 this.DrawCheckMark(widgetAppearance, off);
             widgetAppearance.Canvas.CompressAndClose();
@@ -615,11 +615,11 @@ namespace GARSALIX.Components.PDF4NET.Forms
             // No mark is drawn when there is no text color.
             if (color != null)
             {
-                int resourceIndex = color.BuildForm(this.doubleBuffer, 0);
-                PageHelper.ShowTextFile(widgetAppearance.Canvas.ToggleFunction.InternalStream, color.ColorSpace.OrderNetwork);
-                PageHelper.CheckAssembly(widgetAppearance.Canvas.ToggleFunction.InternalStream, color.ColorSpace, this.doubleBuffer, 0, resourceIndex);
-                PageHelper.DisconnectCondition(widgetAppearance.Canvas.ToggleFunction.InternalStream, color.ColorSpace.OrderNetwork);
-                PageHelper.FindControl(widgetAppearance.Canvas.ToggleFunction.InternalStream, color.ColorSpace, this.doubleBuffer, 0, resourceIndex);
+                int resourceIndex = color.CopyTo(this.doubleBuffer, 0);
+                ContentStreamOperators.SetFillColorSpace(widgetAppearance.Canvas.ToggleFunction.InternalStream, color.ColorSpace.Name);
+                ContentStreamOperators.SetFillColor(widgetAppearance.Canvas.ToggleFunction.InternalStream, color.ColorSpace, this.doubleBuffer, 0, resourceIndex);
+                ContentStreamOperators.SetStrokeColorSpace(widgetAppearance.Canvas.ToggleFunction.InternalStream, color.ColorSpace.Name);
+                ContentStreamOperators.SetStrokeColor(widgetAppearance.Canvas.ToggleFunction.InternalStream, color.ColorSpace, this.doubleBuffer, 0, resourceIndex);
 
                 switch (this.CheckStyle)
                 {
@@ -628,44 +628,44 @@ namespace GARSALIX.Components.PDF4NET.Forms
                         // move to the top-left of the mark box, scale that space to the box size,
                         // shift the glyph and flip the y axis. For example, a 14-unit-wide box
                         // scales the check by 14 / 11.83, about 1.18.
-                        PageHelper.SplitWindow(widgetAppearance.Canvas.ToggleFunction.InternalStream, 1, 0, 0, 1, apBounds.LLX, apBounds.URY);
-                        PageHelper.SplitWindow(widgetAppearance.Canvas.ToggleFunction.InternalStream, apBounds.Width / 11.83, 0, 0, apBounds.Height / 11.426, 0, 0);
-                        PageHelper.SplitWindow(widgetAppearance.Canvas.ToggleFunction.InternalStream, 1, 0, 0, 1, -1.3007813, 1.4000387);
-                        PageHelper.SplitWindow(widgetAppearance.Canvas.ToggleFunction.InternalStream, 1, 0, 0, -1, 0, 0);
+                        SelectionLoader.SaveEditor(widgetAppearance.Canvas.ToggleFunction.InternalStream, 1, 0, 0, 1, apBounds.LLX, apBounds.URY);
+                        SelectionLoader.SaveEditor(widgetAppearance.Canvas.ToggleFunction.InternalStream, apBounds.Width / 11.83, 0, 0, apBounds.Height / 11.426, 0, 0);
+                        SelectionLoader.SaveEditor(widgetAppearance.Canvas.ToggleFunction.InternalStream, 1, 0, 0, 1, -1.3007813, 1.4000387);
+                        SelectionLoader.SaveEditor(widgetAppearance.Canvas.ToggleFunction.InternalStream, 1, 0, 0, -1, 0, 0);
                         mark = "0.57421082 w 1 0 0 RG 1 0 0 rg 9.98 m 8.1914062 11.257813 6.9023438 12.71875 5.4511719 13.4375 c 4.2324219 13.042969 3.1113281 11.761719 2.46875 10.660156 c 1.1738281 9.5429688 0.81835938 9.1347656 -0.05859375 8.53125 c -0.01953125 8.6445312 -0.02734375 8.9433594 0 9.43 c 0.07421875 10.662422 0.56374985 11.893829 1.9785156 14.361328 c 3.1640625 15.453125 5.7792969 16.558594 7.9960938 16.558594 c 9.5429688 16.558594 11.136719 15.507813 12.753906 13.640625 c 16.498047 7.4433594 21.623047 1.0058594 24.777344 -0.40039063 c 26.200573 -0.89024735 27.422185 -0.71046562 27.902344 -0.37695313 c 28.071289 -0.25914717 28.370117 0.025390625 28.5 0.16015625 c 27.787109 -1.3378906 26.631836 -3.1308594 25.839844 -3.7441406 c 22.1875 0.91210938 15.90625 8.4101562 10.261719 16.142578 c 9.9785156 15.400391 9.7363281 14.607422 9.1132406 13.865215 c 9.7324219 13.123047 9.9199219 12.892578 9.98 11.257812 c h f";
-                        ToolboxService.SortEmulator(widgetAppearance.Canvas.ToggleFunction.InternalStream, mark);
+                        ContentWriter.WriteRaw(widgetAppearance.Canvas.ToggleFunction.InternalStream, mark);
                         break;
                     case PDFCheckStyle.Circle:
-                        PageHelper.HideNetwork(widgetAppearance.Canvas.ToggleFunction.InternalStream, apBounds.LLX, apBounds.LLY, apBounds.Width, apBounds.Height, 0);
-                        PageHelper.AllocateStore(widgetAppearance.Canvas.ToggleFunction.InternalStream);
+                        SelectionLoader.ReduceIcon(widgetAppearance.Canvas.ToggleFunction.InternalStream, apBounds.LLX, apBounds.LLY, apBounds.Width, apBounds.Height, 0);
+                        SelectionLoader.CloseNode(widgetAppearance.Canvas.ToggleFunction.InternalStream);
                         break;
                     case PDFCheckStyle.Cross:
                         // The cross is two stroked diagonals with a line width of 1.
-                        PageHelper.DeleteToolbar(widgetAppearance.Canvas.ToggleFunction.InternalStream, 1);
-                        PageHelper.FreeStream(widgetAppearance.Canvas.ToggleFunction.InternalStream, apBounds.LLX, apBounds.LLY, apBounds.URX, apBounds.URY);
-                        PageHelper.FreeStream(widgetAppearance.Canvas.ToggleFunction.InternalStream, apBounds.LLX, apBounds.URY, apBounds.URX, apBounds.LLY);
-                        PageHelper.GenerateWindow(widgetAppearance.Canvas.ToggleFunction.InternalStream);
+                        SelectionLoader.UnregisterDisk(widgetAppearance.Canvas.ToggleFunction.InternalStream, 1);
+                        SelectionLoader.PublishDatabase(widgetAppearance.Canvas.ToggleFunction.InternalStream, apBounds.LLX, apBounds.LLY, apBounds.URX, apBounds.URY);
+                        SelectionLoader.PublishDatabase(widgetAppearance.Canvas.ToggleFunction.InternalStream, apBounds.LLX, apBounds.URY, apBounds.URX, apBounds.LLY);
+                        SelectionLoader.CleanConnection(widgetAppearance.Canvas.ToggleFunction.InternalStream);
                         break;
                     case PDFCheckStyle.Diamond:
                         // The diamond runs through the midpoints of the four sides of the mark
                         // box.
-                        PageHelper.RemoveWindow(widgetAppearance.Canvas.ToggleFunction.InternalStream, apBounds.LLX, apBounds.LLY + apBounds.Height / 2);
-                        PageHelper.SaveDirectory(widgetAppearance.Canvas.ToggleFunction.InternalStream, apBounds.LLX + apBounds.Width / 2, apBounds.URY);
-                        PageHelper.SaveDirectory(widgetAppearance.Canvas.ToggleFunction.InternalStream, apBounds.URX, apBounds.LLY + apBounds.Height / 2);
-                        PageHelper.SaveDirectory(widgetAppearance.Canvas.ToggleFunction.InternalStream, apBounds.LLX + apBounds.Width / 2, apBounds.LLY);
-                        PageHelper.AllocateStore(widgetAppearance.Canvas.ToggleFunction.InternalStream);
+                        SelectionLoader.InsertTreeNode(widgetAppearance.Canvas.ToggleFunction.InternalStream, apBounds.LLX, apBounds.LLY + apBounds.Height / 2);
+                        SelectionLoader.EnablePciture(widgetAppearance.Canvas.ToggleFunction.InternalStream, apBounds.LLX + apBounds.Width / 2, apBounds.URY);
+                        SelectionLoader.EnablePciture(widgetAppearance.Canvas.ToggleFunction.InternalStream, apBounds.URX, apBounds.LLY + apBounds.Height / 2);
+                        SelectionLoader.EnablePciture(widgetAppearance.Canvas.ToggleFunction.InternalStream, apBounds.LLX + apBounds.Width / 2, apBounds.LLY);
+                        SelectionLoader.CloseNode(widgetAppearance.Canvas.ToggleFunction.InternalStream);
                         break;
                     case PDFCheckStyle.Square:
-                        PageHelper.FreeEditor(widgetAppearance.Canvas.ToggleFunction.InternalStream, apBounds.LLX, apBounds.LLY, apBounds.Width, apBounds.Height, 0);
-                        PageHelper.AllocateStore(widgetAppearance.Canvas.ToggleFunction.InternalStream);
+                        SelectionLoader.DisableCondition(widgetAppearance.Canvas.ToggleFunction.InternalStream, apBounds.LLX, apBounds.LLY, apBounds.Width, apBounds.Height, 0);
+                        SelectionLoader.CloseNode(widgetAppearance.Canvas.ToggleFunction.InternalStream);
                         break;
                     case PDFCheckStyle.Star:
-                        PageHelper.SplitWindow(widgetAppearance.Canvas.ToggleFunction.InternalStream, 1, 0, 0, 1, apBounds.LLX, apBounds.URY);
-                        PageHelper.SplitWindow(widgetAppearance.Canvas.ToggleFunction.InternalStream, apBounds.Width / 11.9,  0, 0, apBounds.Height / 11.324,  0, 0);
-                        PageHelper.SplitWindow(widgetAppearance.Canvas.ToggleFunction.InternalStream, 1, 0, 0, 1, -1.7688802, 3.052578);
-                        PageHelper.SplitWindow(widgetAppearance.Canvas.ToggleFunction.InternalStream, 1, 0, 0, -1, 0, 0);
+                        SelectionLoader.SaveEditor(widgetAppearance.Canvas.ToggleFunction.InternalStream, 1, 0, 0, 1, apBounds.LLX, apBounds.URY);
+                        SelectionLoader.SaveEditor(widgetAppearance.Canvas.ToggleFunction.InternalStream, apBounds.Width / 11.9,  0, 0, apBounds.Height / 11.324,  0, 0);
+                        SelectionLoader.SaveEditor(widgetAppearance.Canvas.ToggleFunction.InternalStream, 1, 0, 0, 1, -1.7688802, 3.052578);
+                        SelectionLoader.SaveEditor(widgetAppearance.Canvas.ToggleFunction.InternalStream, 1, 0, 0, -1, 0, 0);
                         string mark2 = "0.56250262 w 1 0 0 RG 1 0 0 rg 4.98 m 2.9804687 7.6816406 1.5288086 6.3510256 0.16015625 4.6933594 c -1.0410156 5.6054688 -1.4375 7.2480469 -0.84375 9.1308594 c -1.4257813 8.3925781 -1.6308594 6.9375 -1.6308594 6.9375 c -4.1230469 6.5078125 -4.7402344 9.0683594 -3.4902344 8.8320313 c -6.328125 8.5097656 -5.9375 7.4980469 -5.9375 7.4980469 c -12.746094 7.2890625 -8.6308594 10.716797 -5.859375 10.621094 c -6.8808594 13.757812 -11.384766 17.78177 -10.421875 17.953125 c -7.4707031 18.119141 -2.3769531 16.808594 1.3984375 12.490234 c 1.1660156 16.681641 -1.5644531 18.109375 -1.5644531 18.109375 c 0.67382812 20.552734 -3.0449219 16.566406 -2.5644531 15.005859 c 0.83984375 15.359375 0.06396485 17.677734 0.39648438 18.679688 c 1.4023438 16.845703 2.2050781 15.875 2.2050781 15.875 c 2.8730469 16.482422 5.1191406 16.451172 5.1191406 16.451172 c 7.1503906 16.525391 9.7011719 15.580078 9.7011719 15.580078 c 1.6718597 16.397017 1.7079029 15.478328 2.7890625 14.21875 c 2.8417969 17.64883 2.4375 16.96875 3.5625 17.164063 c 5.6992188 16.818359 4.6484375 16.535156 4.6484375 16.535156 c 7.5039062 16.753906 3.3457031 13.181641 3.2578125 10.017578 c 6.6113281 9.7382812 6.7734375 9.7734375 6.7734375 9.7734375 c 10.865234 7.5957031 5.3984375 5.5166016 4.9804687 4.9804687 c h f";
-                        ToolboxService.SortEmulator(widgetAppearance.Canvas.ToggleFunction.InternalStream, mark2);
+                        ContentWriter.WriteRaw(widgetAppearance.Canvas.ToggleFunction.InternalStream, mark2);
                         break;
                 }
             }
@@ -683,11 +683,11 @@ namespace GARSALIX.Components.PDF4NET.Forms
         /// <returns>
         /// The graphics operators to be used to code a check widget.
         /// </returns>
-        internal override string DeleteDomain(PDFFont font, PDFColor textColor)
+        internal override string BuildDefaultAppearance(PDFFont font, PDFColor textColor)
         {
             // When no font is given, red stroke and fill operators are put in front of the base
             // default appearance.
-            string content = base.DeleteDomain(font, textColor);
+            string content = base.BuildDefaultAppearance(font, textColor);
             if (font == null)
                 content = " 1 0 0 RG 1 0 0 rg\n" + content;
             return content;

@@ -461,6 +461,12 @@ namespace GARSALIX.Components.PDF4NET.Core.Cos
             }
             return indices;
         }
+        internal PDFCosObject GetDirectObject(int index) { return this[index]; }
+        internal PDFCosObject GetResolvedElement(int index) { return this[index]; }
+        internal int GetInteger(int index) { return (int)((PDFCosNumber)this[index]).Value; }
+        internal int GetInt(int index) { return GetInteger(index); }
+        internal double[] ToArray() { return AllocateBuilder(); }
+        internal double[] ToDoubleArray() { return AllocateBuilder(); }
         /// <summary>
         /// Retrieves the elements of the array as doubles; elements that are not numbers are zero.
         /// </summary>

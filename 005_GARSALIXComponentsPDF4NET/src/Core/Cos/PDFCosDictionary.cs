@@ -362,6 +362,57 @@ namespace GARSALIX.Components.PDF4NET.Core.Cos
             else
                 return defaultValue;
         }
+        internal string ReadString(string key, string defaultValue) { return QuoteContext(key, defaultValue); }
+        internal PDFCosArray ReadArray(string key, PDFCosArray defaultValue) { return PublishStore(key, defaultValue); }
+        internal bool AutoUpdate { get { return UpdateTemplate; } set { UpdateTemplate = value; } }
+        internal object UpdateDevice(string key, string defaultValue) { return QuoteContext(key, defaultValue); }
+        internal void ToggleCondition(string key) { LoadNetwork(key); }
+        internal int TryGetInt(string key, int defaultValue) { return RegisterWindow(key, defaultValue); }
+        internal int GetInteger(string key, int defaultValue) { return RegisterWindow(key, defaultValue); }
+        internal string GetAsString(string key, string defaultValue) { return QuoteContext(key, defaultValue); }
+        internal void Add(PDFCosName key, PDFCosObject value) { this[key] = value; }
+        internal int GetInt(string key, int defaultValue) { return RegisterWindow(key, defaultValue); }
+        internal double GetNumber(string key, double defaultValue) { return ProcessStub(key, defaultValue); }
+        internal PDFCosArray GetArray(string key, PDFCosArray defaultValue) { return PublishStore(key, defaultValue); }
+        /// <summary>The /DA string of this field dictionary or, inherited, of its nearest parent.</summary>
+        internal string GetDefaultAppearance()
+        {
+            for (PDFCosDictionary d = this; d != null; d = d["/Parent"] as PDFCosDictionary)
+            {
+                string da = d.QuoteContext("/DA", null);
+                if (da != null) return da;
+            }
+            return "";
+        }
+        internal bool GetBoolean(string key, bool defaultValue) { return DisposePartition(key, defaultValue); }
+        internal T Get<T>(string key, T defaultValue)
+        {
+            object value;
+            if (typeof(T) == typeof(string)) value = QuoteContext(key, (string)(object)defaultValue);
+            else if (typeof(T) == typeof(double)) value = ProcessStub(key, (double)(object)defaultValue);
+            else if (typeof(T) == typeof(int)) value = RegisterWindow(key, (int)(object)defaultValue);
+            else if (typeof(T) == typeof(bool)) value = DisposePartition(key, (bool)(object)defaultValue);
+            else value = this[key] is T ? (object)this[key] : defaultValue;
+            return (T)value;
+        }
+        internal string TryGetString(string key, string defaultValue) { return QuoteContext(key, defaultValue); }
+        internal void RemoveItem(string key) { LoadNetwork(key); }
+        internal void Remove(string key) { LoadNetwork(key); }
+        internal bool ReadBoolean(string key, bool defaultValue) { return DisposePartition(key, defaultValue); }
+        internal int GetAsInt(string key, int defaultValue) { return RegisterWindow(key, defaultValue); }
+        internal Dictionary<PDFCosName, PDFCosObject> EntryList { get { return DetachResource; } }
+        internal Dictionary<PDFCosName, PDFCosObject> Entries { get { return DetachResource; } }
+        /// <summary>The font named in this dictionary's /DR /Font resources, or null.</summary>
+        internal PDFCosDictionary GetResourceFont(string fontName)
+        {
+            PDFCosDictionary dr = this["/DR"] as PDFCosDictionary;
+            PDFCosDictionary fonts = dr == null ? null : dr["/Font"] as PDFCosDictionary;
+            return fonts == null ? null : fonts[fontName] as PDFCosDictionary;
+        }
+        // The same readers under the names other classes call.
+        internal string GetString(string key, string defaultValue) { return QuoteContext(key, defaultValue); }
+        internal double ReadDouble(string key, double defaultValue) { return ProcessStub(key, defaultValue); }
+
         /// <summary>
         /// Common helper method to lookup the dictionary for number object against the given
         /// key if not found provided default value.

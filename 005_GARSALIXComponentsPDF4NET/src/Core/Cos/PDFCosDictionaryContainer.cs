@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using GARSALIX.Components.PDF4NET.NetStandard;
-using static GARSALIX.Components.PDF4NET.Core.Cos.PDFNames;
 
 namespace GARSALIX.Components.PDF4NET.Core.Cos
 {
@@ -57,6 +56,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Cos
             this.UpdateTemplate = false;
 		}
 
+		internal long ObjectNumber { get { return this.objNumber; } }
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public long Number
 		{

@@ -53,6 +53,14 @@ namespace GARSALIX.Components.PDF4NET.Core.Cos
         }
         #endregion
 
+        /// <summary>
+        /// The name text (with its leading slash), where the code reads a name as a string key.
+        /// </summary>
+        public static implicit operator string(PDFCosName name)
+        {
+            return name == null ? null : name.value;
+        }
+
         #region Overrides
         /// <summary>
         /// Returns the string representation of the PDF name.

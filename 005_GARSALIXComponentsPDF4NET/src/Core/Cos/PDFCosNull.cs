@@ -18,6 +18,8 @@ namespace GARSALIX.Components.PDF4NET.Core.Cos
 
         #region Internal properties
 
+        internal static PDFCosNull AttachPane { get { return Null; } }
+
         /// <summary>
         /// Gets the common instance of the class.
         /// </summary>

@@ -23,6 +23,16 @@ namespace GARSALIX.Components.PDF4NET.Core.Cos
         internal static int STREAM_LENGTH = STREAM.Length;
         internal static byte[] ENDSTREAM = Encoding.UTF8.GetBytes("\nendstream"); // stream_last_line
         internal static int ENDSTREAM_LENGTH = ENDSTREAM.Length;
+        // The same markers and the object type under the names the writers use.
+        internal static byte[] optionsHeader { get { return OBJ; } }
+        internal static int optionsID { get { return OBJECT_LENGTH; } }
+        internal static byte[] variableLength { get { return ENDOBJ; } }
+        internal static int logInstance { get { return ENDOBJECT_LENGTH; } }
+        internal static byte[] messageHandle { get { return STREAM; } }
+        internal static int variableMap { get { return STREAM_LENGTH; } }
+        internal static byte[] pathHeader { get { return ENDSTREAM; } }
+        internal static int filterID { get { return ENDSTREAM_LENGTH; } }
+        internal PDFCosObjectType activeVersion { get { return _type; } set { _type = value; } }
         #endregion
 
         #region Constructors

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
-using GARSALIX.Components.PDF4NET.Document.Graphics.Text;
 using GARSALIX.Components.PDF4NET.Graphics.Fonts;
 
 namespace GARSALIX.Components.PDF4NET.Core.Encodings

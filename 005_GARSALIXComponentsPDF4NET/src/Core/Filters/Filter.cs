@@ -1004,6 +1004,9 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
             RunFlate(input, output, StubLoader.parentSyncObject);
         }
 
+        internal static PDFBlockStream FlateEncode(Stream input) { return ConnectQueue(input); }
+        internal static PDFBlockStream Compress(Stream input) { return ConnectQueue(input); }
+        internal static PDFBlockStream CreateStream(Stream input) { return ConnectQueue(input); }
         internal static PDFBlockStream ConnectQueue(Stream input)
         {
             input.Position = 0;

@@ -60,6 +60,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
       else
         this.bitStream = new BitStreamReader();
     }
+		internal void ConnectQueue(PDFCosDictionary parms, bool syncAccess) { ConfigureParameters(parms, syncAccess); }
 		internal void BuildTextFile()
     {
 			this.parametersReader.ConnectResource = false;

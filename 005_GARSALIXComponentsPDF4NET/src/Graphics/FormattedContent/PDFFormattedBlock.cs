@@ -68,6 +68,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.FormattedContent
 
         #region Dynamic dimension
 
+        internal double ResolveContext { get { return DesiredWidth; } }
         /// <summary>
         /// The base block reports no size; derived blocks override this to give their width.
         /// </summary>
@@ -132,6 +133,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics.FormattedContent
             }
         }
 
+        // Merging under the names PDFFormattedContent calls.
+        internal bool CleanProject(PDFFormattedBlock next) { return Restore(next); }
+        internal void FindTreeNode(PDFFormattedBlock next) { CalculateDimensions(next); }
         /// <summary>
         /// By default there is nothing to merge back, so false is returned.
         /// </summary>

@@ -126,7 +126,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.FormattedContent
 		/// <summary>
 		/// Property, which returns width of the block unclipped object
 		/// </summary>
-		override internal double UnclippedWidth
+		override internal double PositionX
 		{
 			get
 			{
@@ -141,7 +141,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.FormattedContent
 		/// <summary>
 		/// Property, which returns height of the rich text block block
 		/// </summary>
-		override internal double Height
+		override internal double DesiredHeight
 		{
 			get
 			{
@@ -155,7 +155,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.FormattedContent
 		/// <summary>
 		/// Property, which returns width of the rich text block block
 		/// </summary>
-		override internal double Width
+		override internal double DesiredWidth
 		{
 			get
 			{
@@ -178,6 +178,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics.FormattedContent
 			}
 		}
 
+		internal double Width { get { return DesiredWidth; } }
+		internal double Height { get { return DesiredHeight; } }
 		/// <summary>
 		/// Property, which returns width of block component
 		/// </summary>
@@ -254,7 +256,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.FormattedContent
 		/// <summary>
 		/// Property, which returns or sets the character spacing
 		/// </summary>
-		internal override double CharSpacing
+		internal override double PositionY
 		{
 			get
 			{
@@ -270,7 +272,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.FormattedContent
 		/// <summary>
 		/// Property, which tells whether the text contains a space
 		/// </summary>
-		internal override bool ContainsSingleSpaceOrTab
+		internal override bool IsInstanceOfType
 		{
 			get
 			{
@@ -501,7 +503,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.FormattedContent
 		/// </summary>
 		/// <param name="obj">Block to check</param>
 		/// <returns>True, if the block can be merged</returns>
-		internal override bool SetUpTextFileObject(PDFFormattedBlock obj)
+		internal override bool Restore(PDFFormattedBlock obj)
 		{
 			bool inCommon = false;
 			PDFFormattedTextBlock block = obj as PDFFormattedTextBlock;
@@ -532,7 +534,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.FormattedContent
 		/// Function appends the text, superscripts and subscripts of a block to this one
 		/// </summary>
 		/// <param name="obj">Block to merge</param>
-		internal override void ConvertToSingleTestFile(PDFFormattedBlock obj)
+		internal override void CalculateDimensions(PDFFormattedBlock obj)
 		{
 			PDFFormattedTextBlock block = obj as PDFFormattedTextBlock;
 			if (block != null)

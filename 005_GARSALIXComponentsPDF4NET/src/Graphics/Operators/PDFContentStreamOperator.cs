@@ -147,6 +147,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
 			}
 		}
 
+		internal void Write(Stream outputStream) { WriteOperator(outputStream); }
 		/// <summary>
 		/// The base writes only the opcode with no leading or trailing whitespace; subclasses write
 		/// their operands, with a trailing space, before calling it.
@@ -157,6 +158,10 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
 			PDFSyntaxWriter.WriteString(outputStream, m_typeToString[m_type]);
 		}
 
+		// Operator lookups and writing under the names the parser, transforms and vector code call.
+		internal static PDFContentStreamOperatorType AttachPane(byte[] buffer, int length) { return GetOperatorType(buffer, length); }
+		internal static string GenerateXmlFile(PDFContentStreamOperatorType opType) { return GetOperatorName(opType); }
+		internal void OpenBookmark(Stream outputStream) { WriteOperator(outputStream); }
 		/// <summary>
 		/// Packs the opcode characters big-endian into an int, one byte per character. Example:
 		/// "cm" gives 'c'*256 + 'm' = 99*256 + 109 = 25453. This relies on the enum values being

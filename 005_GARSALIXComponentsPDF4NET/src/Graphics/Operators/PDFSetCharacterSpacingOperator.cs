@@ -64,12 +64,12 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// Operands come before the operator, so the value is written first and base then appends
         /// the operator itself.
         /// </summary>
-        internal override void OpenBookmark(Stream stream)
+        internal override void WriteOperator(Stream stream)
         {
             // ResolvePartition here takes a single double; other operators in this group pass
             // several doubles or an array to it.
             AspectType.ResolvePartition(stream, this.characterSpacing);
-            base.OpenBookmark(stream);
+            base.WriteOperator(stream);
         }
     }
 }

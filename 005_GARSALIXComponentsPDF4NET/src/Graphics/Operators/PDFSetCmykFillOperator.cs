@@ -132,7 +132,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// Writes the four components in C, M, Y, K order, as the operator expects, and then the
         /// operator name via base.
         /// </summary>
-        internal override void OpenBookmark(Stream stream)
+        internal override void WriteOperator(Stream stream)
         {
             // The fields are read directly; they were already clamped when set, so no further
             // range check is needed here.
@@ -141,7 +141,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
                 this.m,
                 this.y,
                 this.k);
-            base.OpenBookmark(stream);
+            base.WriteOperator(stream);
         }
 
     }

@@ -112,7 +112,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// Writes the name and the operator first, then optionally registers the colour space
         /// object in the container's resources.
         /// </summary>
-        internal override void OpenBookmark(Stream stream)
+        internal override void WriteOperator(Stream stream)
         {
             // A null ID writes nothing, not even the operator.
             if (this.colorSpaceID != null)
@@ -122,7 +122,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
 
                 // The operator is emitted before the resource bookkeeping; registration does not
                 // affect the bytes written to this stream.
-                base.OpenBookmark(stream);
+                base.WriteOperator(stream);
 
                 // Registration needs both a changed colour space and a non-null one; clearing it
                 // to null removes no existing entry.

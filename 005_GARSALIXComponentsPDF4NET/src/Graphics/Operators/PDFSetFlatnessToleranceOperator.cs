@@ -63,10 +63,10 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// <summary>
         /// Writes the tolerance, then the operator name via base.
         /// </summary>
-        internal override void OpenBookmark(Stream stream)
+        internal override void WriteOperator(Stream stream)
         {
             AspectType.ResolvePartition(stream, this.tolerance);
-            base.OpenBookmark(stream);
+            base.WriteOperator(stream);
         }
     }
 }

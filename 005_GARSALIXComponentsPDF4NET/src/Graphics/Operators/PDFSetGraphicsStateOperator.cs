@@ -69,14 +69,14 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// With a null ID the method writes nothing, not even the operator, so no operator without
         /// an operand is emitted.
         /// </summary>
-        internal override void OpenBookmark(Stream stream)
+        internal override void WriteOperator(Stream stream)
         {
             if (this.graphicsStateID != null)
             {
                 AspectType.CloneServer(stream, this.graphicsStateID.Value);
                 // Separates the name operand from the operator appended by base.
                 stream.WriteByte((byte)' ');                
-                base.OpenBookmark(stream);
+                base.WriteOperator(stream);
             }
         }
 

@@ -67,10 +67,10 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// <summary>
         /// Writes the gray level, then the operator name via base.
         /// </summary>
-        internal override void OpenBookmark(Stream stream)
+        internal override void WriteOperator(Stream stream)
         {
             AspectType.ResolvePartition(stream, this.g);
-            base.OpenBookmark(stream);
+            base.WriteOperator(stream);
         }
 
     }

@@ -65,11 +65,11 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// The cap style is written as the underlying integer of the enum, so its numeric values
         /// must match the operand codes.
         /// </summary>
-        internal override void OpenBookmark(Stream stream)
+        internal override void WriteOperator(Stream stream)
         {
             // OpenIcon writes an integer; this operator does not use the double writer.
             AspectType.OpenIcon(stream, (int)this.lineCap );
-            base.OpenBookmark(stream);
+            base.WriteOperator(stream);
         }
     }
 }

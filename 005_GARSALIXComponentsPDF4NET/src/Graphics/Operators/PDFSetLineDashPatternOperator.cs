@@ -90,7 +90,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// phase 0 gives "[3 2 ] 0 " plus the operator, assuming the number writer appends a space
         /// after each value.
         /// </summary>
-        internal override void OpenBookmark(Stream stream)
+        internal override void WriteOperator(Stream stream)
         {
             stream.WriteByte((byte)'[');
             // A null array yields "[]", an empty dash array, which means a solid line.
@@ -102,7 +102,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
             // Separates the closing bracket from the phase.
             stream.WriteByte((byte)' ');
             AspectType.ResolvePartition(stream, this.dashPhase);
-            base.OpenBookmark(stream);
+            base.WriteOperator(stream);
         }
 
     }

@@ -61,10 +61,10 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// <summary>
         /// Writes the width, then the operator name via base.
         /// </summary>
-        internal override void OpenBookmark(Stream stream)
+        internal override void WriteOperator(Stream stream)
         {
             AspectType.ResolvePartition(stream, this.w);
-            base.OpenBookmark(stream);
+            base.WriteOperator(stream);
         }
     }
 }

@@ -63,10 +63,10 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// <summary>
         /// Writes the limit unchanged, then the operator name via base.
         /// </summary>
-        internal override void OpenBookmark(Stream stream)
+        internal override void WriteOperator(Stream stream)
         {
             AspectType.ResolvePartition(stream, this.m);
-            base.OpenBookmark(stream);
+            base.WriteOperator(stream);
         }
 
     }

@@ -69,13 +69,13 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// <summary>
         /// Emits the name plus a space, then the operator; skipped entirely when no intent is set.
         /// </summary>
-        internal override void OpenBookmark(Stream stream)
+        internal override void WriteOperator(Stream stream)
         {
             if (this.renderingIntent != null)
             {
                 AspectType.CloneServer(stream, this.renderingIntent.Value);
                 stream.WriteByte((byte)' ');
-                base.OpenBookmark(stream);
+                base.WriteOperator(stream);
             }
         }
 

@@ -108,10 +108,10 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// <summary>
         /// Writes R, G, B in that order, then the operator name via base.
         /// </summary>
-        internal override void OpenBookmark(Stream stream)
+        internal override void WriteOperator(Stream stream)
         {
             AspectType.ResolvePartition(stream, this.r, this.g, this.b);
-            base.OpenBookmark(stream);
+            base.WriteOperator(stream);
         }
 
     }

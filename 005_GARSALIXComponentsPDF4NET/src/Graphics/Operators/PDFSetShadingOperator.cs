@@ -123,14 +123,14 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// Only the shading name is written, followed by the operator; with no ID nothing is
         /// written at all.
         /// </summary>
-        internal override void OpenBookmark(Stream stream)
+        internal override void WriteOperator(Stream stream)
         {
             if (this.shadingID != null)
             {
                 AspectType.CloneServer(stream, this.shadingID.Value);
                 // Separates the name operand from the operator appended by base.
                 stream.WriteByte((byte)' ');
-                base.OpenBookmark(stream);
+                base.WriteOperator(stream);
             }
         }
 

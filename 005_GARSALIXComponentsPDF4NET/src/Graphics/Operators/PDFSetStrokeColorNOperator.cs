@@ -94,7 +94,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// Order matters: component values first, then the pattern name, then the operator,
         /// matching the operand layout of SCN.
         /// </summary>
-        internal override void OpenBookmark(Stream stream)
+        internal override void WriteOperator(Stream stream)
         {
             // A null array writes no components at all rather than failing.
             if (this.colorComponents != null)
@@ -110,7 +110,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
             }
             // The operator is written even when both members are null, which leaves it with no
             // operands.
-            base.OpenBookmark(stream);
+            base.WriteOperator(stream);
         }
     }
 }

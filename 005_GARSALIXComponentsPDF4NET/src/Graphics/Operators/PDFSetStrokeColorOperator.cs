@@ -69,12 +69,12 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// <summary>
         /// Writes the components, then the operator name via base.
         /// </summary>
-        internal override void OpenBookmark(Stream stream)
+        internal override void WriteOperator(Stream stream)
         {
             // Unlike the N variant there is no null guard, so a null array reaches
             // ResolvePartition unchecked.
             AspectType.ResolvePartition(stream, this.colorComponents);
-            base.OpenBookmark(stream);
+            base.WriteOperator(stream);
         }
     }
 }

@@ -115,7 +115,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// 
         /// </summary>
         /// <param name="dest"></param>
-        internal override void Save(System.IO.Stream dest)
+        internal override void WriteOperator(System.IO.Stream dest)
         {
             // Without a resource name there is nothing to write, so neither the operands nor the
             // operator are emitted.
@@ -126,7 +126,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
                 PDFSyntax.SaveName(dest, _fontID.Value);
                 dest.WriteByte((byte)' ');
                 PDFSyntax.SaveReal(dest, new double[] { _fontSize });
-                base.Save(dest);
+                base.WriteOperator(dest);
                 // Register the font in the resources of the content stream container.
                 if (_updateCosDictionary && this.Font != null)
                 {

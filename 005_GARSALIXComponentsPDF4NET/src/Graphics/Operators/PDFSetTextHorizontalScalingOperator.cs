@@ -56,11 +56,11 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// 
         /// </summary>
         /// <param name="dest"></param>
-        internal override void Save(System.IO.Stream dest)
+        internal override void WriteOperator(System.IO.Stream dest)
         {
             // The operand is written before the operator keyword appended by base.Save.
             PDFSyntax.SaveReal(dest, new double[] { _horizontalScaling });
-            base.Save(dest);
+            base.WriteOperator(dest);
         }
     }
 }

@@ -50,11 +50,11 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// 
         /// </summary>
         /// <param name="dest"></param>
-        internal override void Save(System.IO.Stream dest)
+        internal override void WriteOperator(System.IO.Stream dest)
         {
             // The single operand is followed by the operator keyword from base.Save.
             PDFSyntax.SaveReal(dest, new double[] { _textLeading });
-            base.Save(dest);
+            base.WriteOperator(dest);
         }
     }
 }

@@ -147,11 +147,11 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// 
         /// </summary>
         /// <param name="dest"></param>
-        internal override void Save(System.IO.Stream dest)
+        internal override void WriteOperator(System.IO.Stream dest)
         {
             // The order of the operands must match the matrix array order, indices 0 to 5.
             PDFSyntax.SaveReal(dest, new double[] { _m11, _m12, _m21, _m22, _dx, _dy });
-            base.Save(dest);
+            base.WriteOperator(dest);
         }
     }
 }

@@ -53,11 +53,11 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// 
         /// </summary>
         /// <param name="dest"></param>
-        internal override void Save(System.IO.Stream dest)
+        internal override void WriteOperator(System.IO.Stream dest)
         {
             // The mode is written as an integer, not a real.
             PDFSyntax.SaveInteger(dest, new long[] { _textRendering });
-            base.Save(dest);
+            base.WriteOperator(dest);
         }
     }
 }

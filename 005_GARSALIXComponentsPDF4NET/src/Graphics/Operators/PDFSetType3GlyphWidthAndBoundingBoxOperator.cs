@@ -142,12 +142,12 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// 
         /// </summary>
         /// <param name="dest"></param>
-        internal override void Save(System.IO.Stream dest)
+        internal override void WriteOperator(System.IO.Stream dest)
         {
             // The operands must be written in the order wx wy llx lly urx ury.
             PDFSyntax.SaveReal(dest, new double[] { _wx, _wy, _llx, _lly, _urx, _ury });
 
-            base.Save(dest);
+            base.WriteOperator(dest);
         }
     }
 }

@@ -71,12 +71,12 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// 
         /// </summary>
         /// <param name="dest"></param>
-        internal override void Save(System.IO.Stream dest)
+        internal override void WriteOperator(System.IO.Stream dest)
         {
             // Both width components are written before the operator keyword.
             PDFSyntax.SaveReal(dest, new double[] { _wx, _wy });
 
-            base.Save(dest);
+            base.WriteOperator(dest);
         }
     }
 }

@@ -52,7 +52,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// 
         /// </summary>
         /// <param name="dest"></param>
-        internal override void Save(System.IO.Stream dest)
+        internal override void WriteOperator(System.IO.Stream dest)
         {
             // With a null array nothing is written, including the operator.
             if (_text != null)
@@ -78,7 +78,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
                 }
                 // An empty array still produces "[]" followed by the operator.
                 dest.WriteByte((byte)']');
-                base.Save(dest);
+                base.WriteOperator(dest);
             }
         }
     }

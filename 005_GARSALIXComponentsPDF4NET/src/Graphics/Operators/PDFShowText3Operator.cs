@@ -49,7 +49,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// 
         /// </summary>
         /// <param name="dest"></param>
-        internal override void Save(System.IO.Stream dest)
+        internal override void WriteOperator(System.IO.Stream dest)
         {
             // With null text, neither the string nor the operator is written.
             if (_text != null)
@@ -59,7 +59,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
                 byte[] bytes = _text.BinaryValue != null ? _text.BinaryValue
                     : PDFTextEncoding.GetBytes(_text.Value);
                 _text.Save(dest, bytes);
-                base.Save(dest);
+                base.WriteOperator(dest);
             }
         }
     }

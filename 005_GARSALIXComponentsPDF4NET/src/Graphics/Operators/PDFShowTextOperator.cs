@@ -48,7 +48,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// 
         /// </summary>
         /// <param name="dest"></param>
-        internal override void Save(System.IO.Stream dest)
+        internal override void WriteOperator(System.IO.Stream dest)
         {
             // With null text, nothing is written.
             if (_text != null)
@@ -58,7 +58,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
                 byte[] bytes = _text.BinaryValue != null ? _text.BinaryValue
                     : PDFTextEncoding.GetBytes(_text.Value);
                 _text.Save(dest, bytes);
-                base.Save(dest);
+                base.WriteOperator(dest);
             }
         }
     }

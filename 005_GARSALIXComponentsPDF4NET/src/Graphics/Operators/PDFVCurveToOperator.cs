@@ -111,13 +111,13 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// 
         /// </summary>
         /// <param name="dest"></param>
-        internal override void Save(System.IO.Stream dest)
+        internal override void WriteOperator(System.IO.Stream dest)
         {
             // The operands are written in the order x2 y2 x3 y3; swapping the pairs would change
             // the curve's shape.
             PDFSyntax.SaveReal(dest, new double[] { _x2, _y2, _x3, _y3 });
 
-            base.Save(dest);
+            base.WriteOperator(dest);
         }
     }
 }

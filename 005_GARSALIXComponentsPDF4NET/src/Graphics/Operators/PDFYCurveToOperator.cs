@@ -112,12 +112,12 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
         /// 
         /// </summary>
         /// <param name="dest"></param>
-        internal override void Save(System.IO.Stream dest)
+        internal override void WriteOperator(System.IO.Stream dest)
         {
             // The operands are written in the order x1 y1 x3 y3.
             PDFSyntax.SaveReal(dest, new double[] { _x1, _y1, _x3, _y3 });
 
-            base.Save(dest);
+            base.WriteOperator(dest);
         }
     }
 }

@@ -59,6 +59,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.OptionalContent
         /// </summary>
         internal PDFCosDictionary OpenIcon { get => this.cosOCG; set => this.cosOCG = value; }
 
+        internal string Identifier { get => this.ocgKey; set => this.ocgKey = value; }
         /// <summary>
         /// Represents the unique key used when storing the OCG in a PDF document.
         /// </summary>

@@ -76,7 +76,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <summary>
         /// The tables
         /// </summary>
-        private Dictionary<OtfTableTag, OtfTable> fTables;
+        private Dictionary<int, OtfTable> fTables;
         /// <summary>
         /// The maxp table
         /// </summary>
@@ -138,7 +138,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// </summary>
         internal OtfFont()
         {
-            this.fTables = new Dictionary<OtfTableTag, OtfTable>();
+            this.fTables = new Dictionary<int, OtfTable>();
         }
 
         #endregion // End of Construction Deconstruction
@@ -166,7 +166,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         /// <value>
         /// The font tables.
         /// </value>
-        internal Dictionary<OtfTableTag, OtfTable> IncreaseDirectory
+        internal Dictionary<int, OtfTable> IncreaseDirectory
         {
             get
             {
@@ -340,21 +340,21 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         }
         #endregion
 
-        #region OtfTable GetFontTable(OtfTableTag tableTag)
+        #region OtfTable GetFontTable(int tableTag)
         /// <summary>
         /// Gets the table with the specified table tag.
         /// </summary>
         /// <param name="tableTag">The table tag.</param>
         /// <returns>OtfTable.</returns>
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public OtfTable GetFontTable(OtfTableTag tableTag)
+        public OtfTable GetFontTable(int tableTag)
         {
             OtfTable tbl = null;
             this.fTables.TryGetValue(tableTag, out tbl);
 
             return tbl;
         }
-        #endregion // End of OtfTable GetFontTable(OtfTableTag tableTag)
+        #endregion // End of OtfTable GetFontTable(int tableTag)
 
 
         #region short GetKerningPair(int leftIndex, int rightIndex)

@@ -17,7 +17,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 		/// <summary>
 		/// Specifies which tables, and which order, the parser will load from the font.
 		/// </summary>
-		protected OtfTableTag[] tableTags;
+		protected int[] tableTags;
 
 		/// <summary>
 		/// Stream for the parser to open fonts from.
@@ -30,13 +30,13 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 		/// Constructs a parser for OpenType fonts found in a stream.
 		/// </summary>
 		/// <param name="tableTags">Specifies which tables, and which order, the parser will load from the font.</param>
-		protected OtfParser(params OtfTableTag[] tableTags)
+		protected OtfParser(params int[] tableTags)
 		{
 			this.tableTags = tableTags;
 			otfFont = new OtfFont();
 		}
 
-		internal static OtfTableTag[] activeManager = new OtfTableTag[]
+		internal static int[] activeManager = new int[]
 			{ OtfTableTag.Cmap, OtfTableTag.Head, OtfTableTag.Hhea,
 				OtfTableTag.Maxp, OtfTableTag.Os2, OtfTableTag.Loca,
 				OtfTableTag.Post, OtfTableTag.Hmtx, OtfTableTag.Name,
@@ -71,7 +71,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 		/// Positions the stream at the start of a table and returns the table length.
 		/// </summary>
 		/// <returns>The length of the table in bytes.</returns>
-		protected virtual uint PrepareOtfTableRead(OtfTableTag tableTag)
+		protected virtual uint PrepareOtfTableRead(int tableTag)
 		{
 			return 0;
 		}
@@ -82,7 +82,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 		/// <param name="tableTag">Tag for the table to look for.</param>
 		/// <returns><c>true</c> if the font has a table associated with
 		/// <paramref name="tableTag"/>; otherwise <c>false</c>.</returns>
-		protected virtual bool IsOtfTableAvailable(OtfTableTag tableTag)
+		protected virtual bool IsOtfTableAvailable(int tableTag)
 		{
 			return false;
 		}

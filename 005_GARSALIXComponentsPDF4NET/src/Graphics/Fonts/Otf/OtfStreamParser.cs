@@ -14,7 +14,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 	{
 		private int fontIndex;
 
-		private System.Collections.Generic.Dictionary<OtfTableTag, OtfStreamParser.TableRecord> tableDirectory;
+		private System.Collections.Generic.Dictionary<int, OtfStreamParser.TableRecord> tableDirectory;
 
 		internal OtfStreamParser(Stream stream)
 			: this(stream, 0, OtfParser.activeManager)
@@ -36,12 +36,12 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 		/// <param name="tableTags">Specifies which tables, and which order,
 		///  the parser will load from the font.</param>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public OtfStreamParser(Stream otfStream, int fontIndex, params OtfTableTag[] tableTags)
+		public OtfStreamParser(Stream otfStream, int fontIndex, params int[] tableTags)
 			: base(tableTags)
 		{
 			this.otfStream = otfStream;
 			this.fontIndex = fontIndex;
-			tableDirectory = new System.Collections.Generic.Dictionary<OtfTableTag, OtfStreamParser.TableRecord>();
+			tableDirectory = new System.Collections.Generic.Dictionary<int, OtfStreamParser.TableRecord>();
 		}
 
 		internal override void ResolvePartition(ToolbarDictionary options)
@@ -80,7 +80,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 
 				if (tableTags == null)
 				{
-					tableTags = new OtfTableTag[numTables];
+					tableTags = new int[numTables];
 					tableTags[0] = OtfTableTag.Head;
 					tableTags[1] = OtfTableTag.Maxp;
 					tableTags[2] = OtfTableTag.Hhea;
@@ -91,7 +91,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 				{
 					var entry = new TableRecord();
 					// 4-byte table name
-					entry.tag = (OtfTableTag) OtfTable.SaveFunction(otfStream, ref isValid);
+					entry.tag = (int) OtfTable.SaveFunction(otfStream, ref isValid);
 					// 4-byte checksum
 					entry.checksum = OtfTable.SaveFunction(otfStream, ref isValid);
 					// 4-byte offset
@@ -116,14 +116,14 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 
 			if (isValid) ResolveDisk(options);
 
-			foreach (System.Collections.Generic.KeyValuePair<OtfTableTag, TableRecord> entry in tableDirectory)
+			foreach (System.Collections.Generic.KeyValuePair<int, TableRecord> entry in tableDirectory)
 			{
 				if (otfFont.IncreaseDirectory.ContainsKey(entry.Key))
 					otfFont.IncreaseDirectory[entry.Key].Show = entry.Value.checksum;
 			}
 		}
 
-		protected override uint PrepareOtfTableRead(OtfTableTag tableTag)
+		protected override uint PrepareOtfTableRead(int tableTag)
 		{
 			TableRecord entry = tableDirectory[tableTag];
 
@@ -132,14 +132,14 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 			return entry.length;
 		}
 
-		protected override bool IsOtfTableAvailable(OtfTableTag tableTag)
+		protected override bool IsOtfTableAvailable(int tableTag)
 		{
 			return tableDirectory.ContainsKey(tableTag);
 		}
 
 		private class TableRecord
 		{
-			internal OtfTableTag tag;
+			internal int tag;
 			internal uint checksum;
 			internal uint offset;
 			internal uint length;

@@ -9,7 +9,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf {
         [System.ThreadStatic]
         private static byte[] firstQuery;
         protected bool isValid;
-        protected OtfTableTag tag;
+        protected int tag;
         protected byte[] tableData;
         protected uint checkSum;
 
@@ -36,7 +36,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf {
             }
         }
 
-        internal OtfTableTag OpenDrive {
+        internal int OpenDrive {
             get {
                 return tag;
             }

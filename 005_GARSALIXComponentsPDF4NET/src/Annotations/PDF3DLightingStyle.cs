@@ -1,0 +1,19 @@
+namespace GARSALIX.Components.PDF4NET.Annotations
+{
+	/// <summary>Written from its uses in this library (no part holds it).</summary>
+	public enum PDF3DLightingStyle
+	{
+		Artwork,
+		None,
+		White,
+		Day,
+		Night,
+		Hard,
+		Primary,
+		Blue,
+		Red,
+		Cube,
+		CAD,
+		Headlamp
+	}
+}

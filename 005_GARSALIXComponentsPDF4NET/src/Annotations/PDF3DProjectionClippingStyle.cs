@@ -1,0 +1,9 @@
+namespace GARSALIX.Components.PDF4NET.Annotations
+{
+	/// <summary>Written from its uses in this library (no part holds it).</summary>
+	public enum PDF3DProjectionClippingStyle
+	{
+		AutomaticNearFar,
+		ExplicitNearFar
+	}
+}

@@ -1,0 +1,12 @@
+namespace GARSALIX.Components.PDF4NET.Annotations
+{
+	/// <summary>Written from its uses in this library (no part holds it).</summary>
+	public enum PDF3DProjectionOrthoScaleStrategy
+	{
+		Absolute,
+		Width,
+		Height,
+		Min,
+		Max
+	}
+}

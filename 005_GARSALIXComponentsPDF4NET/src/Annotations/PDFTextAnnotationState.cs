@@ -1,0 +1,15 @@
+namespace GARSALIX.Components.PDF4NET.Annotations
+{
+	/// <summary>Written from its uses in this library (no part holds it).</summary>
+	public enum PDFTextAnnotationState
+	{
+		NoState,
+		None,
+		Unmarked,
+		Marked,
+		Accepted,
+		Rejected,
+		Cancelled,
+		Completed
+	}
+}

@@ -1,0 +1,10 @@
+namespace GARSALIX.Components.PDF4NET.Content
+{
+	/// <summary>Written from its uses in this library (no part holds it).</summary>
+	public enum PDFVisualImageFormat
+	{
+		Jpeg,
+		Jpeg2000,
+		Raw
+	}
+}

@@ -1,0 +1,15 @@
+namespace GARSALIX.Components.PDF4NET.Destinations
+{
+	/// <summary>Written from its uses in this library (no part holds it).</summary>
+	public enum PDFDestinationZoomMode
+	{
+		XYZ,
+		Fit,
+		FitH,
+		FitV,
+		FitB,
+		FitR,
+		FitBH,
+		FitBV
+	}
+}

@@ -1,0 +1,14 @@
+namespace GARSALIX.Components.PDF4NET.Forms
+{
+	/// <summary>Written from its uses in this library (no part holds it).</summary>
+	public enum PDFCheckStyle
+	{
+		Unknown,
+		Check,
+		Circle,
+		Cross,
+		Diamond,
+		Square,
+		Star
+	}
+}

@@ -1,0 +1,16 @@
+namespace GARSALIX.Components.PDF4NET.Forms
+{
+	/// <summary>Written from its uses in this library (no part holds it).</summary>
+	public enum PDFFieldType
+	{
+		Unknown,
+		TextBox,
+		PushButton,
+		CheckBox,
+		RadioButton,
+		ComboBox,
+		ListBox,
+		Signature,
+		Text = TextBox
+	}
+}

@@ -1,0 +1,10 @@
+namespace GARSALIX.Components.PDF4NET.Forms
+{
+	/// <summary>Written from its uses in this library (no part holds it).</summary>
+	public enum PDFFormDataFormat
+	{
+		FDF,
+		XFDF,
+		XML
+	}
+}

@@ -1,0 +1,10 @@
+namespace GARSALIX.Components.PDF4NET.Graphics
+{
+	/// <summary>Written from its uses in this library (no part holds it).</summary>
+	public enum PDFPageCanvasPosition
+	{
+		OverExistingPageContent,
+		UnderExistingPageContent,
+		OnTop = OverExistingPageContent
+	}
+}

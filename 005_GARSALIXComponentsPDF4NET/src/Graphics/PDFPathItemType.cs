@@ -1,0 +1,14 @@
+namespace GARSALIX.Components.PDF4NET.Graphics
+{
+	/// <summary>Written from its uses in this library (no part holds it).</summary>
+	public enum PDFPathItemType
+	{
+		MoveTo,
+		LineTo,
+		CCurveTo,
+		VCurveTo,
+		YCurveTo,
+		Rectangle,
+		CloseSubpath
+	}
+}

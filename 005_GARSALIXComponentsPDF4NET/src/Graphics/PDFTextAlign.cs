@@ -1,0 +1,19 @@
+namespace GARSALIX.Components.PDF4NET.Graphics
+{
+	/// <summary>Written from its uses in this library (no part holds it).</summary>
+	public enum PDFTextAlign
+	{
+		TopLeft,
+		TopCenter,
+		TopRight,
+		TopJustified,
+		MiddleLeft,
+		MiddleCenter,
+		MiddleRight,
+		MiddleJustified,
+		BottomLeft,
+		BottomCenter,
+		BottomRight,
+		BottomJustified
+	}
+}

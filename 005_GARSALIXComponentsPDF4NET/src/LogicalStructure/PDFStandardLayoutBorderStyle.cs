@@ -1,0 +1,17 @@
+namespace GARSALIX.Components.PDF4NET.LogicalStructure
+{
+	/// <summary>Written from its uses in this library (no part holds it).</summary>
+	public enum PDFStandardLayoutBorderStyle
+	{
+		None,
+		Hidden,
+		Dotted,
+		Dashed,
+		Solid,
+		Double,
+		Groove,
+		Ridge,
+		Inset,
+		Outset
+	}
+}

@@ -1,0 +1,12 @@
+namespace GARSALIX.Components.PDF4NET.LogicalStructure
+{
+	/// <summary>Written from its uses in this library (no part holds it).</summary>
+	public enum PDFStandardLayoutPlacement
+	{
+		Block,
+		Inline,
+		Before,
+		Start,
+		End
+	}
+}

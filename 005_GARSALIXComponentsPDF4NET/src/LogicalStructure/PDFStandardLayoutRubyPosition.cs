@@ -1,0 +1,11 @@
+namespace GARSALIX.Components.PDF4NET.LogicalStructure
+{
+	/// <summary>Written from its uses in this library (no part holds it).</summary>
+	public enum PDFStandardLayoutRubyPosition
+	{
+		Before,
+		After,
+		Warichu,
+		Inline
+	}
+}

@@ -1,0 +1,15 @@
+namespace GARSALIX.Components.PDF4NET.LogicalStructure
+{
+	/// <summary>Written from its uses in this library (no part holds it).</summary>
+	public enum PDFStandardLayoutWritingMode
+	{
+		LeftToRightTopToBottom,
+		RightToLeftTopToBottom,
+		TopToBottomRightToLeft,
+		TopToBottomLeftToRight,
+		LeftToRightBottomToTop,
+		RightToLeftBottomToTop,
+		BottomToTopRightToLeft,
+		BottomToTopLeftToRight
+	}
+}

@@ -1,0 +1,16 @@
+namespace GARSALIX.Components.PDF4NET.LogicalStructure
+{
+	/// <summary>Written from its uses in this library (no part holds it).</summary>
+	public enum PDFStandardListNumbering
+	{
+		None,
+		Disc,
+		Circle,
+		Square,
+		Decimal,
+		UpperRoman,
+		LowerRoman,
+		UpperAlpha,
+		LowerAlpha
+	}
+}

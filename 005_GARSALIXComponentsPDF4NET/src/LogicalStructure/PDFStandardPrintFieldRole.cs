@@ -1,0 +1,13 @@
+namespace GARSALIX.Components.PDF4NET.LogicalStructure
+{
+	/// <summary>Written from its uses in this library (no part holds it).</summary>
+	public enum PDFStandardPrintFieldRole
+	{
+		NotSet,
+		Radiobutton,
+		Checkbox,
+		Pushbutton,
+		Textbox,
+		Listbox
+	}
+}

@@ -1,0 +1,103 @@
+using System.IO;
+using System.IO.Compression;
+
+namespace GARSALIX.Components.PDF4NET.NetStandard
+{
+    /// <summary>Direction of a ConditionResolver: compress or decompress.</summary>
+    internal enum StubLoader
+    {
+        activeManager,
+        parentSyncObject
+    }
+
+    /// <summary>Compression level of a ConditionResolver.</summary>
+    internal enum NetworkContext
+    {
+        addressInitialized
+    }
+
+    /// <summary>
+    /// zlib (RFC 1950) stream codec that writes its result to the output stream: data is pushed
+    /// with ResolveContext, ChangeMemory finishes and UnregisterDisk ends (written from its uses;
+    /// the deflate work is handed to System.IO.Compression).
+    /// </summary>
+    internal class ConditionResolver
+    {
+        private readonly Stream output;
+        private readonly bool compress;
+        private DeflateStream deflate;
+        private MemoryStream input;
+        private long adler = 1;
+        private readonly Adler32 checksum = new Adler32();
+        private bool finished;
+
+        internal ConditionResolver(Stream output, StubLoader mode, NetworkContext level)
+        {
+            this.output = output;
+            this.compress = mode == StubLoader.activeManager;
+            if (compress)
+            {
+                output.WriteByte(0x78);
+                output.WriteByte(0x9C);
+                deflate = new DeflateStream(output, CompressionMode.Compress, true);
+            }
+            else
+            {
+                input = new MemoryStream();
+            }
+        }
+
+        /// <summary>Pushes data; returns the count of input bytes left unused (always 0 here).</summary>
+        internal int ResolveContext(byte[] buffer, int offset, int count)
+        {
+            if (compress)
+            {
+                adler = checksum.ComputeChecksum(adler, buffer, offset, count);
+                deflate.Write(buffer, offset, count);
+            }
+            else
+            {
+                input.Write(buffer, offset, count);
+            }
+            return 0;
+        }
+
+        /// <summary>Finishes: writes the compressed tail and checksum, or inflates the data.</summary>
+        internal void ChangeMemory()
+        {
+            if (finished) return;
+            finished = true;
+            if (compress)
+            {
+                deflate.Dispose();
+                output.WriteByte((byte)(adler >> 24));
+                output.WriteByte((byte)(adler >> 16));
+                output.WriteByte((byte)(adler >> 8));
+                output.WriteByte((byte)adler);
+            }
+            else if (input.Length > 2)
+            {
+                input.Position = 2;
+                try
+                {
+                    using (DeflateStream inflate = new DeflateStream(input, CompressionMode.Decompress, true))
+                    {
+                        byte[] buffer = new byte[4096];
+                        int read;
+                        while ((read = inflate.Read(buffer, 0, buffer.Length)) > 0) output.Write(buffer, 0, read);
+                    }
+                }
+                catch (InvalidDataException)
+                {
+                    // A damaged stream keeps what was inflated before the damage.
+                }
+            }
+        }
+
+        /// <summary>Ends the codec.</summary>
+        internal void UnregisterDisk()
+        {
+            ChangeMemory();
+        }
+    }
+}

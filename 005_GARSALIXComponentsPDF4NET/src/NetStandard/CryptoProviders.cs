@@ -1,0 +1,95 @@
+using System.Security.Cryptography;
+
+namespace GARSALIX.Components.PDF4NET.NetStandard
+{
+    // The hash and AES helpers of the security handlers (written from their calls); the work is
+    // handed to System.Security.Cryptography.
+
+    /// <summary>A hash function used by the AES-256 key derivation.</summary>
+    internal abstract class BookmarkProvider
+    {
+        protected abstract HashAlgorithm Create();
+
+        internal byte[] SplitSymbol(byte[] data)
+        {
+            return SplitSymbol(data, 0, data.Length);
+        }
+
+        internal byte[] SplitSymbol(byte[] data, int offset, int count)
+        {
+            using (HashAlgorithm hash = Create()) return hash.ComputeHash(data, offset, count);
+        }
+    }
+
+    /// <summary>SHA-256.</summary>
+    internal class DeploymentLoader : BookmarkProvider
+    {
+        protected override HashAlgorithm Create() { return SHA256.Create(); }
+    }
+
+    /// <summary>SHA-384 or SHA-512.</summary>
+    internal class DiskList : BookmarkProvider
+    {
+        private readonly int bits;
+
+        internal DiskList(int bits) { this.bits = bits; }
+
+        protected override HashAlgorithm Create() { return bits == 384 ? (HashAlgorithm)SHA384.Create() : SHA512.Create(); }
+    }
+
+    /// <summary>MD5 of the standard security handler.</summary>
+    internal class BuilderTable
+    {
+        internal byte[] PublishDatabase(byte[] data) { return PublishDatabase(data, 0, data.Length); }
+
+        internal byte[] PublishDatabase(byte[] data, int offset, int count)
+        {
+            using (MD5 md5 = MD5.Create()) return md5.ComputeHash(data, offset, count);
+        }
+
+        /// <summary>Starts a new hash; each PublishDatabase call already hashes on its own.</summary>
+        internal void EnableFunction() { }
+    }
+
+    /// <summary>AES in CBC mode without padding, one 16-byte block per call.</summary>
+    internal class ActivatorService
+    {
+        private ICryptoTransform transform;
+
+        internal void UncheckForm(bool encrypt, byte[] iv, byte[] key)
+        {
+            using (Aes aes = Aes.Create())
+            {
+                aes.Mode = CipherMode.CBC;
+                aes.Padding = PaddingMode.None;
+                transform = encrypt ? aes.CreateEncryptor(key, iv) : aes.CreateDecryptor(key, iv);
+            }
+        }
+
+        internal void BuildTextFile(byte[] input, int inputOffset, byte[] output, int outputOffset)
+        {
+            transform.TransformBlock(input, inputOffset, 16, output, outputOffset);
+        }
+    }
+
+    /// <summary>AES in ECB mode without padding, one 16-byte block per call (the /Perms value).</summary>
+    internal class PageTree
+    {
+        private ICryptoTransform transform;
+
+        internal void BuildWindow(bool encrypt, byte[] key)
+        {
+            using (Aes aes = Aes.Create())
+            {
+                aes.Mode = CipherMode.ECB;
+                aes.Padding = PaddingMode.None;
+                transform = encrypt ? aes.CreateEncryptor(key, new byte[16]) : aes.CreateDecryptor(key, new byte[16]);
+            }
+        }
+
+        internal void EnableFunction(byte[] input, int inputOffset, byte[] output, int outputOffset)
+        {
+            transform.TransformBlock(input, inputOffset, 16, output, outputOffset);
+        }
+    }
+}

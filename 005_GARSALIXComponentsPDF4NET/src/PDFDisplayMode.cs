@@ -1,0 +1,13 @@
+namespace GARSALIX.Components.PDF4NET
+{
+	/// <summary>Written from its uses in this library (no part holds it).</summary>
+	public enum PDFDisplayMode
+	{
+		UseNone,
+		UseOutlines,
+		UseThumbs,
+		FullScreen,
+		UseOC,
+		UseAttachments
+	}
+}

@@ -1,0 +1,13 @@
+namespace GARSALIX.Components.PDF4NET
+{
+	/// <summary>Written from its uses in this library (no part holds it).</summary>
+	public enum PDFPageLayout
+	{
+		SinglePage,
+		OneColumn,
+		TwoColumnLeft,
+		TwoColumnRight,
+		TwoPageLeft,
+		TwoPageRight
+	}
+}
