@@ -11,6 +11,8 @@ namespace GARSALIX.Samples.EvmeLix.PrintPDF
 			// Relative path resolves against the working directory, so the tool must be launched
 			// from its output folder.
 			var doc = PDFFile.Open("..\\SupportFiles\\multicolumntextandimages.pdf");
+			// The GDI+ engine; the default Quadrifoglio engine needs its native library.
+			doc.GraphicEngine = PDFGraphicEngine.GdiPlus;
 			// A new PrinterSettings targets the default printer.
 			var settings = new PrinterSettings();
 			var printSetting = new PDFPrintSettings(settings);

@@ -87,7 +87,7 @@ namespace CMapCodespace
 			}
 		}
 
-		public override ColorCore.ColorSpace ToPdfColor(double[] components)
+		public override ColorCore.ColorSpace GetColorFromComponents(double[] components)
 		{
 			// The single grey component is used unchanged for all three channels.
 			return new RgbColor(components[0], components[0], components[0]);

@@ -2,6 +2,7 @@ using App.Pdf.PageMerging;
 using App.Resources;
 using ColorCore;
 using System;
+using GARSALIX.Components.PDFRender4NET.Exceptions;
 using System.Text;
 
 namespace CMapCodespace

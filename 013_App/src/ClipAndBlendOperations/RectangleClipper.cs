@@ -40,7 +40,7 @@ namespace ClipAndBlendOperations {
                                     , new PdfPoint(0, 1)
                                 };
             for (int i = 0; i < points.Length; i++) {
-                points[i] = matrix.method_9(points[i]);
+                points[i] = matrix.TransformPoint(points[i]);
             }
             return points;
         }
@@ -53,12 +53,12 @@ namespace ClipAndBlendOperations {
         private static PdfPoint[] GetRotatedBounds(PdfPoint[] polygon, App.Primitives.AffineMatrix ctm) {
             // The centre is the plain average of the vertices, not the polygon's area centroid.
             PdfPoint centre = GetCentre(polygon);
-            double rotAngle = ctm.method_17();
+            double rotAngle = ctm.GetRotationAngle();
 
             App.Primitives.AffineMatrix matrix = new App.Primitives.AffineMatrix();
-            matrix.method_3(-centre.X, -centre.Y);
-            matrix.method_4(360 - rotAngle);
-            matrix.method_7(polygon);
+            matrix.Translate(-centre.X, -centre.Y);
+            matrix.Rotate(360 - rotAngle);
+            matrix.TransformPoints(polygon);
 
             // These sentinels assume every coordinate lies within ±999999. A point beyond that
             // range would leave a bound stuck at its sentinel.
@@ -82,9 +82,9 @@ namespace ClipAndBlendOperations {
             // The steps here run in the opposite order to the earlier ones: rotate first, then
             // move back to the centre. This undoes the centring and rotation done above.
             App.Primitives.AffineMatrix mat2 = new App.Primitives.AffineMatrix();
-            mat2.method_4(rotAngle);
-            mat2.method_3(centre.X, centre.Y);
-            mat2.method_7(polygon);
+            mat2.Rotate(rotAngle);
+            mat2.Translate(centre.X, centre.Y);
+            mat2.TransformPoints(polygon);
 
             return polygon;
         }

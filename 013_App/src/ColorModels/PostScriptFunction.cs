@@ -3,6 +3,7 @@ using System.Collections.Specialized;
 using System.Globalization;
 using System.Text;
 using App.Rendering;
+using App.PdfUtilities;
 using Signing;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 using Imaging.Tiff;

@@ -51,7 +51,7 @@ namespace ColorSpaces
 			}
 		}
 
-		public override ColorCore.ColorSpace ToColor(double[] components)
+		public override ColorCore.ColorSpace GetColorFromComponents(double[] components)
 		{
 			ColorCore.ColorSpace color = null;
 			int count = components.Length;

@@ -2,7 +2,7 @@ using System;
 using System.Drawing.Imaging;
 using System.Collections;
 using System.Collections.Generic;
-using GARSALIX.Components.EvmeLix;
+using System.Reflection;
 using App.Streams;
 using App.Pdf.PageMerging;
 using PdfAppearance;
@@ -226,7 +226,7 @@ namespace PageModel
 			// The flag makes repeated Dispose calls do nothing after the first.
 			if (!this.disposed)
 			{
-				this.pageDictionary.Release();
+				this.pageDictionary.Clear();
 				if (this.metafile != null)
 				{
 					this.metafile.Dispose();

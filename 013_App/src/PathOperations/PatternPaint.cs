@@ -31,7 +31,7 @@ namespace PathOperations
 
 		#region Instance Methods
 
-		public override string Describe()
+		public override string ToString()
 		{
 			return "Pattern color";
 		}

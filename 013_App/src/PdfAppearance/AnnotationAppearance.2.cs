@@ -18,7 +18,7 @@ namespace PdfAppearance
 			formObject.Dictionary.SetNameValue("/Subtype", "/Form");
 			formObject.Dictionary.SetInt("/FormType", 1);
 			PDFArray procSet = new PDFArray();
-			procSet.method_3(new PDFName("/PDF"));
+			procSet.Add(new PDFName("/PDF"));
 			PDFDictionary resources = new PDFDictionary();
 			resources["/ProcSet"] = procSet;
 			// /CA defaults to 1. Only values in [0, 1) add a graphics state; anything else draws
@@ -77,10 +77,10 @@ namespace PdfAppearance
 				PDFArray interiorColorArray = annotation.GetArray("/PIC", null);
 				if (interiorColorArray != null)
 				{
-					interiorColor = interiorColorArray.method_18();
+					interiorColor = interiorColorArray.ToDoubleArray();
 				}
 			}
-			double[] rect = (annotation["/Rect"] as PDFArray).method_17();
+			double[] rect = (annotation["/Rect"] as PDFArray).ToFloatArray();
 			builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} w\n", new object[]
 			{
 				borderWidth
@@ -91,7 +91,7 @@ namespace PdfAppearance
 			// can be written.
 			if (vertexArray != null && vertexArray.Length >= 2)
 			{
-				double[] vertices = vertexArray.method_17();
+				double[] vertices = vertexArray.ToFloatArray();
 				switch (rotation)
 				{
 				// For a 90 turn, form x is the vertex's offset from the rectangle bottom and form
@@ -194,7 +194,7 @@ namespace PdfAppearance
 				PDFArray hatchColorArray = annotation["/GARSALIX:HatchColor"] as PDFArray;
 				if (hatchColorArray != null)
 				{
-					hatchColor = hatchColorArray.method_17();
+					hatchColor = hatchColorArray.ToFloatArray();
 				}
 				// Hatching needs both a colour array and a positive width. A zero width would also
 				// make the step 0, and the loops below would never end.
@@ -392,7 +392,7 @@ namespace PdfAppearance
 			formObject.Dictionary.SetNameValue("/Subtype", "/Form");
 			formObject.Dictionary.SetInt("/FormType", 1);
 			PDFArray procSet = new PDFArray();
-			procSet.method_3(new PDFName("/PDF"));
+			procSet.Add(new PDFName("/PDF"));
 			PDFDictionary resources = new PDFDictionary();
 			resources["/ProcSet"] = procSet;
 			double opacity = annotation.GetReal("/CA", 1.0);
@@ -456,7 +456,7 @@ namespace PdfAppearance
 			// path.
 			if (paintIndex != 0)
 			{
-				double[] rect = (annotation["/Rect"] as PDFArray).method_17();
+				double[] rect = (annotation["/Rect"] as PDFArray).ToFloatArray();
 				builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} w\n", new object[]
 				{
 					borderWidth
@@ -464,7 +464,7 @@ namespace PdfAppearance
 				PDFArray vertexArray = annotation["/Vertices"] as PDFArray;
 				if (vertexArray != null && vertexArray.Length >= 2)
 				{
-					double[] vertices = vertexArray.method_17();
+					double[] vertices = vertexArray.ToFloatArray();
 					switch (rotation)
 					{
 					case -270:
@@ -612,10 +612,10 @@ namespace PdfAppearance
 			}
 			formObject.Dictionary.SetNumberArray("/Matrix", matrix);
 			PDFArray procSet = new PDFArray();
-			procSet.method_3(new PDFName("/PDF"));
-			procSet.method_3(new PDFName("/Text"));
-			procSet.method_3(new PDFName("/ImageB"));
-			procSet.method_3(new PDFName("/ImageC"));
+			procSet.Add(new PDFName("/PDF"));
+			procSet.Add(new PDFName("/Text"));
+			procSet.Add(new PDFName("/ImageB"));
+			procSet.Add(new PDFName("/ImageC"));
 			PDFCosObject image = BitmapImageFactory.smethod_1(bitmap);
 			PDFDictionary xObjects = new PDFDictionary();
 			xObjects["/ImageStamp"] = image;
@@ -661,7 +661,7 @@ namespace PdfAppearance
 					return null;
 				}
 			}
-			double[] rect = rectArray.method_17();
+			double[] rect = rectArray.ToFloatArray();
 			double width = rect[2] - rect[0];
 			double height = rect[3] - rect[1];
 			double[] color = null;
@@ -675,7 +675,7 @@ namespace PdfAppearance
 			}
 			if (colorArray != null)
 			{
-				color = colorArray.method_17();
+				color = colorArray.ToFloatArray();
 			}
 			double opacity = annotation.GetReal("/CA", 1.0);
 			string subtype = annotation.GetText("/Subtype", "");
@@ -748,7 +748,7 @@ namespace PdfAppearance
 		/// </summary>
 		internal static PdfPoint GetIconLocation(PDFDictionary annotation)
 		{
-			double[] rect = (annotation["/Rect"] as PDFArray).method_17();
+			double[] rect = (annotation["/Rect"] as PDFArray).ToFloatArray();
 			// The corners are reordered first so a rectangle stored right-to-left or top-to-bottom
 			// still yields the true bottom and height.
 			if (rect[0] > rect[2])
@@ -928,7 +928,7 @@ namespace PdfAppearance
 			formObject.Dictionary.SetNameValue("/Subtype", "/Form");
 			formObject.Dictionary.SetInt("/FormType", 1);
 			PDFArray procSet = new PDFArray();
-			procSet.method_3(new PDFName("/PDF"));
+			procSet.Add(new PDFName("/PDF"));
 			PDFDictionary resources = new PDFDictionary();
 			resources["/ProcSet"] = procSet;
 			string opacityOperator = "";

@@ -120,8 +120,8 @@ namespace PdfAppearance
             GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary fonts = new GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary();
             fonts.SetCosObject(fontName, font);
             GARSALIX.Components.PDFEngine.PDFObjects.PDFArray procSet = new GARSALIX.Components.PDFEngine.PDFObjects.PDFArray();
-            procSet.method_3(new GARSALIX.Components.PDFEngine.PDFObjects.PDFName("/PDF"));
-            procSet.method_3(new GARSALIX.Components.PDFEngine.PDFObjects.PDFName("/Text"));
+            procSet.Add(new GARSALIX.Components.PDFEngine.PDFObjects.PDFName("/PDF"));
+            procSet.Add(new GARSALIX.Components.PDFEngine.PDFObjects.PDFName("/Text"));
             GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary resources = new GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary();
             resources["/ProcSet"] = procSet;
             resources.SetDictionary("/Font", fonts);
@@ -148,7 +148,7 @@ namespace PdfAppearance
             dictionary.SetNameValue("/Subtype", "/Form");
             dictionary.SetInt("/FormType", 1);
             dictionary.SetDictionary("/Resources", resources);
-            double[] rect = (annotation["/Rect"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray).method_18();
+            double[] rect = (annotation["/Rect"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray).ToDoubleArray();
             // Abs keeps the size positive when /Rect corners are stored in reverse order.
             double width = Math.Abs(rect[2] - rect[0]);
             double height = Math.Abs(rect[3] - rect[1]);
@@ -185,7 +185,7 @@ namespace PdfAppearance
             bool drawBorder = true;
             // The size is worked out again here, with the same swap rule as the caller, because
             // the content must match the /BBox exactly.
-            PdfRectangle rectangle = (annotation["/Rect"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray).method_19();
+            PdfRectangle rectangle = (annotation["/Rect"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray).GetRectangle();
             double width = rectangle.Width;
             double height = rectangle.Height;
             switch (rotation)
@@ -211,7 +211,7 @@ namespace PdfAppearance
             GARSALIX.Components.PDFEngine.PDFObjects.PDFArray color = annotation["/C"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
             if (color != null)
             {
-                double[] components = color.method_17();
+                double[] components = color.ToFloatArray();
                 hasBackground = true;
                 if (components.Length == 1)
                 {
@@ -285,7 +285,7 @@ namespace PdfAppearance
                 {
                     // Windows-1252 bytes match the /WinAnsiEncoding set on the generated fonts.
                     // Characters outside it become the encoder's replacement byte.
-                    string encoded = PdfStringEncoder.smethod_9(Encoding.GetEncoding("windows-1252").GetBytes(lines[i]));
+                    string encoded = global::PdfUtilities.PdfStringUtilities.ToHexLiteral(Encoding.GetEncoding("windows-1252").GetBytes(lines[i]));
                     sb.AppendFormat(CultureInfo.InvariantCulture, "{0} Tj\n", new object[] { encoded });
                 }
                 // The advance is written only between lines, never after the last one.
@@ -452,7 +452,7 @@ namespace PdfAppearance
             appearance.Dictionary.SetNameValue("/Subtype", "/Form");
             appearance.Dictionary.SetInt("/FormType", 1);
             GARSALIX.Components.PDFEngine.PDFObjects.PDFArray procSet = new GARSALIX.Components.PDFEngine.PDFObjects.PDFArray();
-            procSet.method_3(new GARSALIX.Components.PDFEngine.PDFObjects.PDFName("/PDF"));
+            procSet.Add(new GARSALIX.Components.PDFEngine.PDFObjects.PDFName("/PDF"));
             GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary resources = new GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary();
             resources["/ProcSet"] = procSet;
             double opacity = annotation.GetReal("/CA", 1.0);
@@ -519,7 +519,7 @@ namespace PdfAppearance
             GARSALIX.Components.PDFEngine.PDFObjects.PDFArray interiorColorArray = annotation["/IC"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
             if (interiorColorArray != null)
             {
-                interiorColor = interiorColorArray.method_17();
+                interiorColor = interiorColorArray.ToFloatArray();
             }
             // An interior colour fills the closed arrowheads. It turns S into B, or into a plain
             // fill when there is no stroke.
@@ -548,11 +548,11 @@ namespace PdfAppearance
                 GARSALIX.Components.PDFEngine.PDFObjects.PDFArray lineArray = annotation["/L"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
                 if (lineArray != null)
                 {
-                    lineCoordinates = lineArray.method_17();
+                    lineCoordinates = lineArray.ToFloatArray();
                 }
                 if ((lineCoordinates != null) && (lineCoordinates.Length >= 4))
                 {
-                    double[] rect = (annotation["/Rect"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray).method_17();
+                    double[] rect = (annotation["/Rect"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray).ToFloatArray();
                     // The /L page coordinates are moved into the form's rotated space. The default
                     // case just subtracts the /Rect origin, so (110, 220) on a rect starting at
                     // (100, 200) becomes (10, 20).

@@ -170,7 +170,7 @@ namespace PdfAppearance
             bool hasBorderColor = false;
             int rotation = 0;
             // A widget without /Rect throws here.
-            PdfRectangle rect = (widget["/Rect"] as PDFArray).ToRectangle();
+            PdfRectangle rect = (widget["/Rect"] as PDFArray).GetRectangle();
             PDFDictionary characteristics = widget.GetDictionary("/MK", null);
             if (characteristics != null)
             {
@@ -323,7 +323,7 @@ namespace PdfAppearance
         {
             StringBuilder builder = new StringBuilder();
             int fieldFlags = field.GetInt("/Ff", 0);
-            PdfRectangle rect = (widget["/Rect"] as PDFArray).ToRectangle();
+            PdfRectangle rect = (widget["/Rect"] as PDFArray).GetRectangle();
             int rotation = 0;
             PDFDictionary characteristics = widget.GetDictionary("/MK", null);
             if (characteristics != null)
@@ -435,7 +435,7 @@ namespace PdfAppearance
                             builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.###} {1:0.###} Td\n", new object[] { offsetX, offsetY });
                             // Comb characters are always written in code page 1252, even when they
                             // are wide characters.
-                            string encoded = PdfStringEncoder.ToPdfString(Encoding.GetEncoding(0x4e4).GetBytes(lines[i].Substring(j, 1)));
+                            string encoded = global::PdfUtilities.PdfStringUtilities.ToHexLiteral(Encoding.GetEncoding(0x4e4).GetBytes(lines[i].Substring(j, 1)));
                             builder.AppendFormat(CultureInfo.InvariantCulture, "{0} Tj\n", new object[] { encoded });
                             offsetX = cellWidth;
                             offsetY = 0.0;
@@ -457,7 +457,7 @@ namespace PdfAppearance
                         {
                             bytes = Encoding.GetEncoding(0x4e4).GetBytes(lines[i]);
                         }
-                        string encoded = PdfStringEncoder.ToPdfString(bytes);
+                        string encoded = global::PdfUtilities.PdfStringUtilities.ToHexLiteral(bytes);
                         builder.AppendFormat(CultureInfo.InvariantCulture, "{0} Tj\n", new object[] { encoded });
                     }
                     previousX = offsetX;
@@ -479,7 +479,7 @@ namespace PdfAppearance
         {
             StringBuilder builder = new StringBuilder();
             field.GetInt("/Ff", 0);
-            PdfRectangle rect = (widget["/Rect"] as PDFArray).ToRectangle();
+            PdfRectangle rect = (widget["/Rect"] as PDFArray).GetRectangle();
             int rotation = 0;
             PDFDictionary characteristics = widget.GetDictionary("/MK", null);
             if (characteristics != null)
@@ -578,7 +578,7 @@ namespace PdfAppearance
                 {
                     bytes = Encoding.GetEncoding(0x4e4).GetBytes(items[j]);
                 }
-                string encoded = PdfStringEncoder.ToPdfString(bytes);
+                string encoded = global::PdfUtilities.PdfStringUtilities.ToHexLiteral(bytes);
                 builder.AppendFormat(CultureInfo.InvariantCulture, "{0} Tj\n", new object[] { encoded });
                 builder.AppendFormat(CultureInfo.InvariantCulture, "0 {0:0.#####} Td\n", new object[] { -font.FontSize * 1.100000023841858 });
             }
@@ -594,7 +594,7 @@ namespace PdfAppearance
         {
             StringBuilder builder = new StringBuilder();
             field.GetInt("/Ff", 0);
-            PdfRectangle rect = (widget["/Rect"] as PDFArray).ToRectangle();
+            PdfRectangle rect = (widget["/Rect"] as PDFArray).GetRectangle();
             int rotation = 0;
             PDFDictionary characteristics = widget.GetDictionary("/MK", null);
             if (characteristics != null)
@@ -678,7 +678,7 @@ namespace PdfAppearance
             {
                 bytes = Encoding.GetEncoding(0x4e4).GetBytes(displayText);
             }
-            string encoded = PdfStringEncoder.ToPdfString(bytes);
+            string encoded = global::PdfUtilities.PdfStringUtilities.ToHexLiteral(bytes);
             builder.AppendFormat(CultureInfo.InvariantCulture, "{0} Tj\n", new object[] { encoded });
             builder.Append("ET\nEMC\n");
             

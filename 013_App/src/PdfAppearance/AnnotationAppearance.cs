@@ -352,7 +352,7 @@ namespace PdfAppearance
 			form.Dictionary.SetNameValue("/Filter", "/FlateDecode");
 			form.Dictionary.SetInt("/FormType", 1);
 			PDFArray procSet = new PDFArray();
-			procSet.method_3(new PDFName("/PDF"));
+			procSet.Add(new PDFName("/PDF"));
 			PDFDictionary resources = new PDFDictionary();
 			resources["/ProcSet"] = procSet;
 			string opacityCommand = "";
@@ -455,7 +455,7 @@ namespace PdfAppearance
 			form.Dictionary.SetNameValue("/Subtype", "/Form");
 			form.Dictionary.SetInt("/FormType", 1);
 			PDFArray procSet = new PDFArray();
-			procSet.method_3(new PDFName("/PDF"));
+			procSet.Add(new PDFName("/PDF"));
 			PDFDictionary resources = new PDFDictionary();
 			resources["/ProcSet"] = procSet;
 			double opacity = annotation.GetReal("/CA", 1.0);
@@ -506,7 +506,7 @@ namespace PdfAppearance
 			PDFArray interiorArray = annotation["/IC"] as PDFArray;
 			if (interiorArray != null)
 			{
-				interiorColor = interiorArray.method_17();
+				interiorColor = interiorArray.ToFloatArray();
 			}
 			if (interiorColor != null)
 			{
@@ -553,7 +553,7 @@ namespace PdfAppearance
 			form.Dictionary.SetNameValue("/Subtype", "/Form");
 			form.Dictionary.SetInt("/FormType", 1);
 			PDFArray procSet = new PDFArray();
-			procSet.method_3(new PDFName("/PDF"));
+			procSet.Add(new PDFName("/PDF"));
 			PDFDictionary resources = new PDFDictionary();
 			resources["/ProcSet"] = procSet;
 			double opacity = annotation.GetReal("/CA", 1.0);
@@ -618,7 +618,7 @@ namespace PdfAppearance
 			PDFArray interiorArray = annotation["/IC"] as PDFArray;
 			if (interiorArray != null)
 			{
-				interiorColor = interiorArray.method_17();
+				interiorColor = interiorArray.ToFloatArray();
 			}
 			if (interiorColor != null)
 			{
@@ -634,7 +634,7 @@ namespace PdfAppearance
 				PDFArray hatchArray = annotation["/GARSALIX:HatchColor"] as PDFArray;
 				if (hatchArray != null)
 				{
-					hatchColor = hatchArray.method_17();
+					hatchColor = hatchArray.ToFloatArray();
 				}
 				if ((hatchColor != null) && (hatchWidth > 0.0))
 				{

@@ -79,7 +79,7 @@ namespace PdfAppearance
 			}
 		}
 
-		public override ColorCore.ColorSpace ToColor(byte[] data)
+		public override ColorCore.ColorSpace GetColorFromBytes(byte[] data)
 		{
 			double[] array = new double[data.Length];
 			for (int i = 0; i < array.Length; i++)
@@ -87,10 +87,10 @@ namespace PdfAppearance
 				// Scales bytes into 0..1; for example, 128 becomes about 0.502.
 				array[i] = (double)((float)data[i] / 255f);
 			}
-			return this.ToColor(array);
+			return this.GetColorFromComponents(array);
 		}
 
-		public override ColorCore.ColorSpace ToColor(double[] components)
+		public override ColorCore.ColorSpace GetColorFromComponents(double[] components)
 		{
 			ColorCore.ColorSpace color = new RgbColor(0.0, 0.0, 0.0);
 			// A transform whose input count differs from the colorant count is ignored, and the

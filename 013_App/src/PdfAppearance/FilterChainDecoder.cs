@@ -10,8 +10,7 @@ using Compression.Constants;
 using Compression.Filters;
 using Compression.Strategies;
 using Compression.Symbols;
-using ns32;
-using ns36;
+using ColorSpaces;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 using Bitmap = System.Drawing.Bitmap;
 
@@ -27,14 +26,14 @@ namespace PdfAppearance
                 PDFName filterName = stream["/Filter"] as PDFName;
                 if (filterName != null)
                 {
-                    filters.method_3(filterName);
+                    filters.Add(filterName);
                 }
             }
             else
             {
                 for (int index = 0; index < filterArray.Length; index++)
                 {
-                    filters.method_3(filterArray[index]);
+                    filters.Add(filterArray[index]);
                 }
             }
             PDFArray parmsArray = stream["/DecodeParms"] as PDFArray;
@@ -43,19 +42,19 @@ namespace PdfAppearance
                 PDFDictionary parmsDictionary = stream["/DecodeParms"] as PDFDictionary;
                 if (parmsDictionary != null)
                 {
-                    decodeParms.method_3(parmsDictionary);
+                    decodeParms.Add(parmsDictionary);
                 }
             }
             else
             {
                 for (int index = 0; index < parmsArray.Length; index++)
                 {
-                    decodeParms.method_3(parmsArray[index]);
+                    decodeParms.Add(parmsArray[index]);
                 }
             }
             for (int index = 0; index < filters.Length; index++)
             {
-                decodeParms.method_3(PDFNull.Null);
+                decodeParms.Add(PDFNull.Null);
             }
             for (int index = 0; index < filters.Length; index++)
             {
@@ -70,8 +69,8 @@ namespace PdfAppearance
                             if (flateParms != null)
                             {
                                 decodeParms[index] = PDFNull.Null;
-                                filters.method_4(index + 1, new PDFName("/Prediction"));
-                                decodeParms.method_4(index + 1, flateParms);
+                                filters.Insert(index + 1, new PDFName("/Prediction"));
+                                decodeParms.Insert(index + 1, flateParms);
                             }
                         }
                     }

@@ -63,7 +63,7 @@ namespace PdfAppearance
                         short contourCount = CidGidReader.smethod_7(font.GlyphStream, buffer);
                         // Maps font units to a unit em box; with UnitsPerEm 2048, a point at x
                         // 1024 becomes 0.5.
-                        FontMatrix matrix = new FontMatrix(1d / font.UnitsPerEm, 0.0, 0.0, 1d / font.UnitsPerEm, 0.0, 0.0);
+                        App.Primitives.AffineMatrix matrix = new App.Primitives.AffineMatrix(1d / font.UnitsPerEm, 0.0, 0.0, 1d / font.UnitsPerEm, 0.0, 0.0);
                         // The width fit works on the glyph's advance from the horizontal metrics
                         // table, and is skipped when that table has no entry for the glyph or the
                         // advance is zero.
@@ -139,7 +139,7 @@ namespace PdfAppearance
         /// <param name="glyphIndex">Index of the glyph.</param>
         /// <param name="outline">Outline that receives the contour.</param>
         /// <param name="matrix">Optional transformation applied to the points.</param>
-        private void ReadSimpleGlyph(int glyphIndex, GlyphOutline outline, FontMatrix matrix)
+        private void ReadSimpleGlyph(int glyphIndex, GlyphOutline outline, App.Primitives.AffineMatrix matrix)
         {
             MemoryStream glyphStream = font.GlyphStream;
             if (((glyphIndex >= 0) &&
@@ -264,7 +264,7 @@ namespace PdfAppearance
                         // before the contour is built.
                         if (matrix != null)
                         {
-                            matrix.method_6(points);
+                            matrix.ToGdiMatrix(points);
                         }
                         // Invalid point data adds nothing for this glyph while the outline keeps
                         // contours from other components.
@@ -286,7 +286,7 @@ namespace PdfAppearance
         /// </summary>
         /// <param name="outline">Outline that receives the contours.</param>
         /// <param name="parentMatrix">Optional transformation of the enclosing glyph.</param>
-        private void ReadCompositeGlyph(GlyphOutline outline, FontMatrix parentMatrix)
+        private void ReadCompositeGlyph(GlyphOutline outline, App.Primitives.AffineMatrix parentMatrix)
         {
             MemoryStream glyphStream = font.GlyphStream;
             CompositeComponent component = null;
@@ -372,12 +372,12 @@ namespace PdfAppearance
                     scale10 = component.double_3;
                     scaleY = component.double_1;
                 }
-                FontMatrix matrix = new FontMatrix(scaleX, scale01, scale10, scaleY, offsetX, offsetY);
+                App.Primitives.AffineMatrix matrix = new App.Primitives.AffineMatrix(scaleX, scale01, scale10, scaleY, offsetX, offsetY);
                 if (parentMatrix != null)
                 {
                     // Combines this component's transform with the enclosing glyph's, so nested
                     // components land in the parent's coordinates.
-                    matrix.method_1(parentMatrix);
+                    matrix.Multiply(parentMatrix);
                 }
                 if ((componentGlyph >= 0) && (componentGlyph + 1 < offsets.Length))
                 {

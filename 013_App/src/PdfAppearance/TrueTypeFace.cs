@@ -79,13 +79,11 @@ namespace PdfAppearance
 
 		private static byte[][] nonaryEncodedBlocks;
 
-		private static Dictionary<string,int> denaryGlyphCodes;
 
 		private static int[] denaryGlyphOffsets;
 
 		private static byte[][] denaryEncodedBlocks;
 
-		private static Dictionary<string,int> standardGlyphCodes;
 
 		private static int[] undenaryGlyphOffsets;
 

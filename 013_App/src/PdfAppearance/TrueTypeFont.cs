@@ -182,7 +182,7 @@ namespace PdfAppearance
 				fontUnderlinePosition = (short)(postTable.underlinePosition - postTable.underlineThickness / 2);
 				fontUnderlineThickness = (short)postTable.underlineThickness;
 			}
-			transformMatrix = new FontMatrix();
+			transformMatrix = new App.Primitives.AffineMatrix();
 			SelectBestCharMap();
 		}
 

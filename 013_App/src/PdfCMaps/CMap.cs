@@ -344,7 +344,7 @@ namespace PdfCMaps
 			PdfTokenType tokenType = PdfTokenType.const_14;
 			while (!done)
 			{
-				length = parser.method_6(tokenBuffer, out tokenType);
+				length = parser.ReadToken(tokenBuffer, out tokenType);
 				if (length < 0)
 				{
 					done = true;

@@ -1,4 +1,7 @@
 using System;
+using GARSALIX.Components.PDFRender4NET.Exceptions;
+using App.Forms;
+using App.Errors;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
@@ -10,7 +13,6 @@ using CMapCodespace;
 using CMapMapping;
 using Compression.Constants;
 using Compression.Symbols;
-using ns21;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 
 namespace PdfEncryption
@@ -484,7 +486,7 @@ namespace PdfEncryption
 
 		private void ComputeAesUserValues(byte[] key)
 		{
-			string prepared = PasswordPreparer.smethod_0(unicodeUserPassword);
+			string prepared = PasswordPreparer.Prepare(unicodeUserPassword);
 			byte[] passwordBytes = Encoding.UTF8.GetBytes(prepared);
 			int length = ((passwordBytes.Length <= 127) ? passwordBytes.Length : 127);
 			byte[] salts = new byte[16];
@@ -519,7 +521,7 @@ namespace PdfEncryption
 
 		private void ComputeAesOwnerValues(byte[] key)
 		{
-			string prepared = PasswordPreparer.smethod_0(unicodeOwnerPassword);
+			string prepared = PasswordPreparer.Prepare(unicodeOwnerPassword);
 			byte[] passwordBytes = Encoding.UTF8.GetBytes(prepared);
 			int length = ((passwordBytes.Length <= 127) ? passwordBytes.Length : 127);
 			byte[] salts = new byte[16];
@@ -785,7 +787,7 @@ namespace PdfEncryption
 				byte[] keySalt = new byte[8];
 				Array.Copy(userEntry, 32, validationSalt, 0, 8);
 				Array.Copy(userEntry, 40, keySalt, 0, 8);
-				string prepared = PasswordPreparer.smethod_0(unicodeUserPassword);
+				string prepared = PasswordPreparer.Prepare(unicodeUserPassword);
 				byte[] passwordBytes = Encoding.UTF8.GetBytes(prepared);
 				int length = ((passwordBytes.Length <= 127) ? passwordBytes.Length : 127);
 				byte[] input = new byte[length + 8];
@@ -840,7 +842,7 @@ namespace PdfEncryption
 				byte[] keySalt = new byte[8];
 				Array.Copy(ownerEntry, 32, validationSalt, 0, 8);
 				Array.Copy(ownerEntry, 40, keySalt, 0, 8);
-				string prepared = PasswordPreparer.smethod_0(unicodeOwnerPassword);
+				string prepared = PasswordPreparer.Prepare(unicodeOwnerPassword);
 				byte[] passwordBytes = Encoding.UTF8.GetBytes(prepared);
 				int length = ((passwordBytes.Length <= 127) ? passwordBytes.Length : 127);
 				byte[] input = new byte[length + 8 + 48];
@@ -979,7 +981,7 @@ namespace PdfEncryption
 			{
 				password = "";
 			}
-			string prepared = PasswordPreparer.smethod_0(password);
+			string prepared = PasswordPreparer.Prepare(password);
 			byte[] passwordBytes = Encoding.UTF8.GetBytes(prepared);
 			int length = ((passwordBytes.Length <= 127) ? passwordBytes.Length : 127);
 			if (userEntry.Length > 48)

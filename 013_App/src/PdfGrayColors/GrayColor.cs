@@ -46,7 +46,7 @@ namespace PdfGrayColors
 			gray = grayLevel;
 		}
 
-		public override string ToFormattedString()
+		public override string ToString()
 		{
 			// Invariant culture keeps the decimal point as '.', with at most six decimals. For
 			// example, 0.5 gives "0.5".

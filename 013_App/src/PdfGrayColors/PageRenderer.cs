@@ -205,7 +205,7 @@ namespace PdfGrayColors
 
             ColorModels.PageRendererBase renderer = null;
 
-            if (this.graphicEngine == PDFGraphicEngine.GDI)
+            if (this.graphicEngine == PDFGraphicEngine.GdiPlus)
             {
                 renderer = new App.Forms.GdiPageRenderer(graphics, operators, this.page.VisualBox, printing);
             }
@@ -293,7 +293,7 @@ namespace PdfGrayColors
                                         // The /N entry is resolved through the file and written
                                         // back as the direct object, so later lookups skip the
                                         // indirection.
-                                        PDFCosObject normalAppearance = this.document.CosFile.method_33(appearance, "/N", null) as PDFCosObject;
+                                        PDFCosObject normalAppearance = this.document.CosFile.GetResolvedValue(appearance, "/N", null) as PDFCosObject;
                                         if (normalAppearance != null)
                                         {
                                             appearance["/N"] = normalAppearance;
@@ -342,17 +342,17 @@ namespace PdfGrayColors
                                             {
                                                 string state = annotation.GetText("/AS", "/Off");
                                                 state = App.Pdf.PageMerging.FilterHelpers.UnescapeName(state);
-                                                appearanceStream = (this.document.CosFile.method_33(stateDictionary, state, null) as PDFCosObject);
+                                                appearanceStream = (this.document.CosFile.GetResolvedValue(stateDictionary, state, null) as PDFCosObject);
                                             }
                                             if (appearanceStream != null)
                                             {
-                                                PDFArray rectArray = this.document.CosFile.method_33(annotation, "/Rect", null) as PDFArray;
+                                                PDFArray rectArray = this.document.CosFile.GetResolvedValue(annotation, "/Rect", null) as PDFArray;
                                                 if (rectArray != null)
                                                 {
-                                                    double x1 = rectArray.method_11(0);
-                                                    double y1 = rectArray.method_11(1);
-                                                    double x2 = rectArray.method_11(2);
-                                                    double y2 = rectArray.method_11(3);
+                                                    double x1 = rectArray.GetDouble(0);
+                                                    double y1 = rectArray.GetDouble(1);
+                                                    double x2 = rectArray.GetDouble(2);
+                                                    double y2 = rectArray.GetDouble(3);
                                                     double left = Math.Min(x1, x2);
                                                     double bottom = Math.Min(y1, y2);
                                                     double right = Math.Max(x1, x2);
@@ -379,7 +379,7 @@ namespace PdfGrayColors
                                                         PDFArray matrixArray = appearanceStream["/Matrix"] as PDFArray;
                                                         if (matrixArray != null)
                                                         {
-                                                            matrixValues = matrixArray.method_18();
+                                                            matrixValues = matrixArray.ToDoubleArray();
                                                             matrix = new App.Primitives.AffineMatrix(matrixValues[0], matrixValues[1], matrixValues[2], matrixValues[3], matrixValues[4], matrixValues[5]);
                                                         }
                                                         PDFArray bboxArray = appearanceStream["/BBox"] as PDFArray;
@@ -397,12 +397,12 @@ namespace PdfGrayColors
 															});
                                                             appearanceStream["/BBox"] = bboxArray;
                                                         }
-                                                        double[] bbox = bboxArray.method_18();
+                                                        double[] bbox = bboxArray.ToDoubleArray();
                                                         // The BBox is mapped through the form's /Matrix
                                                         // before scaling, so the fitted area is the
                                                         // transformed box. For example, bbox 0 0 100 50
                                                         // fitted into a 200x25 Rect gives scale 2 and 0.5.
-                                                        bbox = matrix.method_16(bbox[0], bbox[1], bbox[2], bbox[3]);
+                                                        bbox = matrix.GetBoundingBox(bbox[0], bbox[1], bbox[2], bbox[3]);
                                                         // A degenerate box dimension gives scale 0 instead
                                                         // of dividing by zero. That axis then collapses, and
                                                         // the appearance draws nothing.
@@ -531,7 +531,7 @@ namespace PdfGrayColors
                                         PDFDictionary appearance = annotation.GetDictionary("/AP", null);
                                         if (appearance != null)
                                         {
-                                            PDFCosObject normalAppearance = this.document.CosFile.method_33(appearance, "/N", null) as PDFCosObject;
+                                            PDFCosObject normalAppearance = this.document.CosFile.GetResolvedValue(appearance, "/N", null) as PDFCosObject;
                                             if (normalAppearance != null)
                                             {
                                                 appearance["/N"] = normalAppearance;
@@ -569,7 +569,7 @@ namespace PdfGrayColors
                                                 {
                                                     string state = annotation.GetText("/AS", "/Off");
                                                     state = App.Pdf.PageMerging.FilterHelpers.UnescapeName(state);
-                                                    appearanceStream = (this.document.CosFile.method_33(stateDictionary, state, null) as PDFCosObject);
+                                                    appearanceStream = (this.document.CosFile.GetResolvedValue(stateDictionary, state, null) as PDFCosObject);
                                                 }
                                                 if (appearanceStream != null)
                                                 {
@@ -579,10 +579,10 @@ namespace PdfGrayColors
                                                     // A missing Rect restores nothing here, and the
                                                     // state is left saved.
                                                     GraphicsState gstate = graphics.Save();
-                                                    PDFArray rectArray = this.document.CosFile.method_33(annotation, "/Rect", null) as PDFArray;
+                                                    PDFArray rectArray = this.document.CosFile.GetResolvedValue(annotation, "/Rect", null) as PDFArray;
                                                     if (rectArray != null)
                                                     {
-                                                        App.Resources.PdfRectangle rect = rectArray.method_19();
+                                                        App.Resources.PdfRectangle rect = rectArray.GetRectangle();
                                                         CMapCodespace.PdfPoint point = PdfAppearance.AnnotationAppearance.GetIconLocation(annotation);
                                                         // The origin moves to the annotation's icon
                                                         // location, and the clip is given in the moved
@@ -673,7 +673,7 @@ namespace PdfGrayColors
                                 rotation = 360 - rotation;
                             }
                         }
-                        App.Resources.PdfRectangle rect = ((annotation["/Rect"] as PDFArray)).method_19();
+                        App.Resources.PdfRectangle rect = ((annotation["/Rect"] as PDFArray)).GetRectangle();
                         // Rects smaller than one point in either direction get no metafile.
                         if (rect.Width >= 1.0 && rect.Height >= 1.0)
                         {
@@ -700,7 +700,7 @@ namespace PdfGrayColors
         private void DrawAppearanceStream(PDFDictionary annotation, PDFCosObject appearanceStream, Graphics graphics, bool applyRotation)
         {
             bool isHighlight = annotation.GetText("/Subtype", "") == "/Highlight";
-            App.Resources.PdfRectangle rect = ((annotation["/Rect"] as PDFArray)).method_19();
+            App.Resources.PdfRectangle rect = ((annotation["/Rect"] as PDFArray)).GetRectangle();
             int rotation = 0;
             PDFDictionary appearanceCharacteristics = annotation.GetDictionary("/MK", null);
             if (appearanceCharacteristics != null)
@@ -716,22 +716,22 @@ namespace PdfGrayColors
             PDFArray matrixArray = appearanceStream.Dictionary["/Matrix"] as PDFArray;
             if (matrixArray != null)
             {
-                double[] matrixValues = matrixArray.method_17();
+                double[] matrixValues = matrixArray.ToFloatArray();
                 // With no /MK rotation, a matrix translation equal to the Rect's lower-left corner
                 // is removed. The caller has already placed the origin at the annotation.
-                if (rotation == 0 && matrixValues[4] == rect.LLX)
+                if (rotation == 0 && matrixValues[4] == rect.LowerLeftX)
                 {
                     matrixValues[4] = 0;
                 }
-                if (rotation == 0 && matrixValues[5] == rect.LLY)
+                if (rotation == 0 && matrixValues[5] == rect.LowerLeftY)
                 {
                     matrixValues[5] = 0;
                 }
                 matrix = new App.Primitives.AffineMatrix(matrixValues);
             }
-            double matrixValue = matrix.method_17();
+            double matrixValue = matrix.GetRotationAngle();
 
-            App.Resources.PdfRectangle bbox = ((appearanceStream.Dictionary["/BBox"] as PDFArray)).method_19();
+            App.Resources.PdfRectangle bbox = ((appearanceStream.Dictionary["/BBox"] as PDFArray)).GetRectangle();
             // An empty BBox in either direction draws nothing. This return also guards the scale
             // divisions below.
             if (bbox.Width == 0 || bbox.Height == 0)
@@ -739,8 +739,8 @@ namespace PdfGrayColors
                 return;
             }
 
-            CMapCodespace.PdfPoint[] corners = bbox.method_0();
-            matrix.method_7(corners);
+            CMapCodespace.PdfPoint[] corners = bbox.ToPoints();
+            matrix.TransformPoints(corners);
             // The scale fits the matrix-transformed BBox to the Rect size. It is applied only when
             // both factors are positive, so a zero Rect dimension leaves the scale as it is.
             double scaleX = rect.Width / Math.Abs((corners[1].X - corners[0].X));
@@ -750,7 +750,7 @@ namespace PdfGrayColors
                 graphics.ScaleTransform((float)scaleX, (float)scaleY, MatrixOrder.Prepend);
             }
 
-            System.Drawing.Drawing2D.Matrix transform = matrix.method_6();
+            System.Drawing.Drawing2D.Matrix transform = matrix.ToGdiMatrix();
             graphics.MultiplyTransform(transform, MatrixOrder.Prepend);
             transform.Dispose();
 

@@ -15,7 +15,7 @@ namespace PdfGrayColors
     internal class Type3Font : FontProgram
     {
         private Dictionary<int, MemoryStream> charProcStreams;
-        private FontMatrix fontMatrix;
+        private App.Primitives.AffineMatrix fontMatrix;
         private double[] bbox;
 
         private CharMap[] charMaps;
@@ -23,7 +23,7 @@ namespace PdfGrayColors
         internal Type3Font()
         {
             this.filterKind = FilterKind.Paeth;
-            this.fontMatrix = new FontMatrix();
+            this.fontMatrix = new App.Primitives.AffineMatrix();
             // The default bbox is a unit square until the font's own box is assigned.
             this.bbox = new double[4]
             {
@@ -36,7 +36,7 @@ namespace PdfGrayColors
             this.charMaps = new CharMap[1];
         }
 
-        internal FontMatrix FontMatrix
+        internal App.Primitives.AffineMatrix FontMatrix
         {
             get
             {

@@ -22,6 +22,7 @@ namespace App.Forms
     using PathOperations;
     using PdfAppearance;
     using PdfCMaps;
+    using OperatorType = App.Forms.ContentOperator;
 
     internal class GdiPageRenderer : PageRendererBase
     {
@@ -69,7 +70,7 @@ namespace App.Forms
             pageBox = box;
         }
 
-        internal static bool TryGetRectangleBounds(PathData path, out double minX, out double minY, out double maxX, out double maxY)
+        internal static bool TryGetRectangleBounds(Compression.Filters.PathData path, out double minX, out double minY, out double maxX, out double maxY)
         {
             double initialMinimum = 999999.0;
             minY = initialMinimum;
@@ -174,36 +175,36 @@ namespace App.Forms
             switch (rotation)
             {
                 case -270:
-                    matrix.method_4(90.0);
-                    matrix.method_5(scaleX, -scaleY);
-                    matrix.method_3(0.0 - left, 0.0 - bottom);
+                    matrix.Rotate(90.0);
+                    matrix.Scale(scaleX, -scaleY);
+                    matrix.Translate(0.0 - left, 0.0 - bottom);
                     break;
                 case -180:
-                    matrix.method_5(0.0 - scaleX, scaleY);
-                    matrix.method_3(0.0 - right, 0.0 - bottom);
+                    matrix.Scale(0.0 - scaleX, scaleY);
+                    matrix.Translate(0.0 - right, 0.0 - bottom);
                     break;
                 case -90:
-                    matrix.method_4(-90.0);
-                    matrix.method_5(scaleX, -scaleY);
-                    matrix.method_3(0.0 - right, 0.0 - top);
+                    matrix.Rotate(-90.0);
+                    matrix.Scale(scaleX, -scaleY);
+                    matrix.Translate(0.0 - right, 0.0 - top);
                     break;
                 case 0:
-                    matrix.method_3(0.0 - left, top);
-                    matrix.method_5(scaleX, -scaleY);
+                    matrix.Translate(0.0 - left, top);
+                    matrix.Scale(scaleX, -scaleY);
                     break;
                 case 90:
-                    matrix.method_4(90.0);
-                    matrix.method_5(scaleX, -scaleY);
-                    matrix.method_3(0.0 - left, 0.0 - bottom);
+                    matrix.Rotate(90.0);
+                    matrix.Scale(scaleX, -scaleY);
+                    matrix.Translate(0.0 - left, 0.0 - bottom);
                     break;
                 case 180:
-                    matrix.method_5(0.0 - scaleX, scaleY);
-                    matrix.method_3(0.0 - right, 0.0 - bottom);
+                    matrix.Scale(0.0 - scaleX, scaleY);
+                    matrix.Translate(0.0 - right, 0.0 - bottom);
                     break;
                 case 270:
-                    matrix.method_4(-90.0);
-                    matrix.method_5(scaleX, -scaleY);
-                    matrix.method_3(0.0 - right, 0.0 - top);
+                    matrix.Rotate(-90.0);
+                    matrix.Scale(scaleX, -scaleY);
+                    matrix.Translate(0.0 - right, 0.0 - top);
                     break;
             }
             return matrix;
@@ -315,7 +316,7 @@ namespace App.Forms
                 usesPlaceholderBitmap = true;
             }
             deviceMatrix = CreatePageMatrix(left, bottom, right, top, rotation);
-            deviceMatrix.method_2(AffineMatrix.smethod_2(resolutionScale * zoom, resolutionScale * zoom), true);
+            deviceMatrix.Multiply(AffineMatrix.CreateScale(resolutionScale * zoom, resolutionScale * zoom), true);
             initialDeviceMatrix = new AffineMatrix(deviceMatrix);
             IsStopped = true;
         }
@@ -415,26 +416,26 @@ namespace App.Forms
             }
         }
 
-        private void StrokePath(PdfGraphicsState state, GraphicsPath graphicsPath, PathData pathData)
+        private void StrokePath(PdfGraphicsState state, GraphicsPath graphicsPath, Compression.Filters.PathData pathData)
         {
             StrokePath(state, graphicsPath, pathData, false);
         }
 
-        private void StrokePath(PdfGraphicsState state, GraphicsPath graphicsPath, PathData pathData, bool isText)
+        private void StrokePath(PdfGraphicsState state, GraphicsPath graphicsPath, Compression.Filters.PathData pathData, bool isText)
         {
             double textScale = 1.0;
             AffineMatrix pathMatrix = new AffineMatrix(state.CurrentTransformationMatrix);
             if (isText)
             {
                 textScale = Math.Sqrt(Math.Abs(state.TextDrawMatrix.M11 * state.TextDrawMatrix.M22 - state.TextDrawMatrix.M12 * state.TextDrawMatrix.M21));
-                pathMatrix.method_1(state.TextDrawMatrix);
+                pathMatrix.Multiply(state.TextDrawMatrix);
             }
             using (Pen pen = state.GdiPen)
             {
                 AffineMatrix combined = new AffineMatrix(deviceMatrix);
-                combined.method_1(pathMatrix);
+                combined.Multiply(pathMatrix);
                 pen.Width /= (float)textScale;
-                using (Matrix matrix = combined.method_6())
+                using (Matrix matrix = combined.ToGdiMatrix())
                 {
                     matrix.Multiply(baseTransform, MatrixOrder.Append);
                     canvas.Transform = matrix;
@@ -510,12 +511,12 @@ namespace App.Forms
             }
         }
 
-        private void FillPath(PdfGraphicsState state, GraphicsPath graphicsPath, PathData pathData, bool isText)
+        private void FillPath(PdfGraphicsState state, GraphicsPath graphicsPath, Compression.Filters.PathData pathData, bool isText)
         {
             AffineMatrix pathMatrix = new AffineMatrix(state.CurrentTransformationMatrix);
             if (isText)
             {
-                pathMatrix.method_1(state.TextDrawMatrix);
+                pathMatrix.Multiply(state.TextDrawMatrix);
             }
             using (Brush brush = state.GdiBrush)
             {
@@ -524,8 +525,8 @@ namespace App.Forms
                     return;
                 }
                 AffineMatrix combined = new AffineMatrix(deviceMatrix);
-                combined.method_1(pathMatrix);
-                using (Matrix matrix = combined.method_6())
+                combined.Multiply(pathMatrix);
+                using (Matrix matrix = combined.ToGdiMatrix())
                 {
                     matrix.Multiply(baseTransform, MatrixOrder.Append);
                     canvas.Transform = matrix;
@@ -535,15 +536,15 @@ namespace App.Forms
             }
         }
 
-        private void ClipPath(PdfGraphicsState state, GraphicsPath graphicsPath, PathData pathData, bool clipToStroke, bool isText)
+        private void ClipPath(PdfGraphicsState state, GraphicsPath graphicsPath, Compression.Filters.PathData pathData, bool clipToStroke, bool isText)
         {
             AffineMatrix pathMatrix = new AffineMatrix(state.CurrentTransformationMatrix);
             if (isText)
             {
-                pathMatrix.method_1(state.TextDrawMatrix);
+                pathMatrix.Multiply(state.TextDrawMatrix);
             }
             AffineMatrix combined = new AffineMatrix(deviceMatrix);
-            combined.method_1(pathMatrix);
+            combined.Multiply(pathMatrix);
             if (clipToStroke)
             {
                 using (Pen pen = state.GdiPen)
@@ -551,7 +552,7 @@ namespace App.Forms
                     using (GraphicsPath widenedPath = (GraphicsPath)graphicsPath.Clone())
                     {
                         widenedPath.Widen(pen);
-                        using (Matrix strokeMatrix = combined.method_6())
+                        using (Matrix strokeMatrix = combined.ToGdiMatrix())
                         {
                             strokeMatrix.Multiply(baseTransform, MatrixOrder.Append);
                             canvas.Transform = strokeMatrix;
@@ -562,7 +563,7 @@ namespace App.Forms
                     }
                 }
             }
-            using (Matrix clipMatrix = combined.method_6())
+            using (Matrix clipMatrix = combined.ToGdiMatrix())
             {
                 clipMatrix.Multiply(baseTransform, MatrixOrder.Append);
                 canvas.Transform = clipMatrix;
@@ -770,12 +771,12 @@ namespace App.Forms
                 }
                 AffineMatrix imageMatrix = new AffineMatrix(operation.GraphicState.CurrentTransformationMatrix);
                 AffineMatrix combined = new AffineMatrix(deviceMatrix);
-                combined.method_1(imageMatrix);
-                using (Matrix matrix = combined.method_6())
+                combined.Multiply(imageMatrix);
+                using (Matrix matrix = combined.ToGdiMatrix())
                 {
-                    PdfPoint origin = combined.method_11(0.0, 0.0);
-                    PdfPoint rightEdge = combined.method_11(1.0, 0.0);
-                    PdfPoint corner = combined.method_11(1.0, 1.0);
+                    PdfPoint origin = combined.TransformPoint(0.0, 0.0);
+                    PdfPoint rightEdge = combined.TransformPoint(1.0, 0.0);
+                    PdfPoint corner = combined.TransformPoint(1.0, 1.0);
                     int deviceWidth = (int)(Math.Sqrt((rightEdge.X - origin.X) * (rightEdge.X - origin.X) + (rightEdge.Y - origin.Y) * (rightEdge.Y - origin.Y)) + 0.5);
                     int deviceHeight = (int)(Math.Sqrt((corner.X - rightEdge.X) * (corner.X - rightEdge.X) + (corner.Y - rightEdge.Y) * (corner.Y - rightEdge.Y)) + 0.5);
                     if (printMode)
@@ -878,7 +879,7 @@ namespace App.Forms
                 return;
             }
             AffineMatrix shadingMatrix = new AffineMatrix(deviceMatrix);
-            shadingMatrix.method_1(shading.CTM);
+            shadingMatrix.Multiply(shading.CTM);
             RectangleF clipBounds = canvas.ClipBounds;
             PixelRect area = new PixelRect(clipBounds.Left, clipBounds.Top, clipBounds.Right, clipBounds.Bottom);
             byte[] background = null;
@@ -892,7 +893,7 @@ namespace App.Forms
             }
             if (shading.Bbox[0] < shading.Bbox[2] && shading.Bbox[1] < shading.Bbox[3])
             {
-                double[] box = shadingMatrix.method_16(shading.Bbox[0], shading.Bbox[1], shading.Bbox[2], shading.Bbox[3]);
+                double[] box = shadingMatrix.GetBoundingBox(shading.Bbox[0], shading.Bbox[1], shading.Bbox[2], shading.Bbox[3]);
                 PixelRect boxArea = new PixelRect(box[0], box[1], box[2], box[3]);
                 area = PixelRect.smethod_0(area, boxArea);
                 if (area.Width == 0 || area.Height == 0)
@@ -900,11 +901,11 @@ namespace App.Forms
                     return;
                 }
             }
-            AffineMatrix rasterMatrix = AffineMatrix.smethod_0(-area.int_0, -area.int_1);
-            double[] corners = rasterMatrix.method_16(area.int_0, area.int_1, area.int_2, area.int_3);
+            AffineMatrix rasterMatrix = AffineMatrix.CreateTranslation(-area.int_0, -area.int_1);
+            double[] corners = rasterMatrix.GetBoundingBox(area.int_0, area.int_1, area.int_2, area.int_3);
             PixelRect target = new PixelRect(corners[0], corners[1], corners[2], corners[3]);
             int[] pixels = new int[target.Width * target.Height];
-            rasterMatrix.method_1(shadingMatrix);
+            rasterMatrix.Multiply(shadingMatrix);
             if (background != null)
             {
                 int backgroundColor = -16777216 + (background[0] << 16) + (background[1] << 8) + background[2];
@@ -954,7 +955,7 @@ namespace App.Forms
         {
             PatternData pattern = patternOperator.Pattern;
             AffineMatrix patternMatrix = new AffineMatrix(deviceMatrix);
-            patternMatrix.method_1(pattern.Matrix);
+            patternMatrix.Multiply(pattern.Matrix);
             bool clippedToPage = false;
             double[] bounds = pattern.Bbox;
             bounds = pattern.Matrix.method_16(bounds[0], bounds[1], bounds[2], bounds[3]);
@@ -964,19 +965,19 @@ namespace App.Forms
                 bounds = pattern.Matrix.method_16(bounds[0], bounds[1], bounds[2], bounds[3]);
                 clippedToPage = true;
             }
-            bounds = deviceMatrix.method_16(bounds[0], bounds[1], bounds[2], bounds[3]);
+            bounds = deviceMatrix.GetBoundingBox(bounds[0], bounds[1], bounds[2], bounds[3]);
             double[] tileBox = pattern.Bbox;
             if (clippedToPage)
             {
                 tileBox = pattern.method_0(pageBox);
             }
-            double[] tileBounds = patternMatrix.method_16(tileBox[0], tileBox[1], tileBox[2], tileBox[3]);
+            double[] tileBounds = patternMatrix.GetBoundingBox(tileBox[0], tileBox[1], tileBox[2], tileBox[3]);
             tileBounds[2] -= tileBounds[0];
             tileBounds[0] = 0.0;
             tileBounds[3] -= tileBounds[1];
             tileBounds[1] = 0.0;
             AffineMatrix tileMatrix = CreateMappingMatrix(bounds, tileBounds);
-            tileMatrix.method_1(deviceMatrix);
+            tileMatrix.Multiply(deviceMatrix);
             int width = (int)(tileBounds[2] - tileBounds[0] + 0.5);
             int height = (int)(tileBounds[3] - tileBounds[1] + 0.5);
             canvasBitmap.Tag = deviceMatrix;
@@ -1036,9 +1037,9 @@ namespace App.Forms
                 if (clipArea.Width > 0 && clipArea.Height > 0)
                 {
                     AffineMatrix patternMatrix = new AffineMatrix(initialDeviceMatrix);
-                    patternMatrix.method_1(pattern.Matrix);
+                    patternMatrix.Multiply(pattern.Matrix);
                     bool alignedTiles = pattern.Bbox[0] == 0.0 && pattern.Bbox[1] == 0.0 && pattern.Bbox[2] == pattern.XStep && pattern.Bbox[3] == pattern.YStep && (patternMatrix.method_14() || patternMatrix.method_15());
-                    double[] tileBounds = patternMatrix.method_16(pattern.Bbox[0], pattern.Bbox[1], pattern.Bbox[2], pattern.Bbox[3]);
+                    double[] tileBounds = patternMatrix.GetBoundingBox(pattern.Bbox[0], pattern.Bbox[1], pattern.Bbox[2], pattern.Bbox[3]);
                     double tileStepX = tileBounds[2] - tileBounds[0];
                     double tileStepY = tileBounds[3] - tileBounds[1];
                     int tileWidth = pattern.TileWidth;
@@ -1052,8 +1053,8 @@ namespace App.Forms
                         tileHeight = 1;
                     }
                     AffineMatrix inverseMatrix = new AffineMatrix(patternMatrix);
-                    inverseMatrix.method_0();
-                    double[] patternArea = inverseMatrix.method_16(clipArea.int_0, clipArea.int_1, clipArea.int_2, clipArea.int_3);
+                    inverseMatrix.Invert();
+                    double[] patternArea = inverseMatrix.GetBoundingBox(clipArea.int_0, clipArea.int_1, clipArea.int_2, clipArea.int_3);
                     int firstColumn = (int)Math.Ceiling((patternArea[0] - pattern.Bbox[2]) / pattern.XStep);
                     int lastColumn = (int)Math.Floor((patternArea[2] - pattern.Bbox[0]) / pattern.XStep);
                     int firstRow = (int)Math.Ceiling((patternArea[1] - pattern.Bbox[3]) / pattern.YStep);

@@ -4,7 +4,7 @@ using App.Resources;
 using ColorModels;
 using Compression.Filters;
 using Compression.Strategies;
-using ns36;
+using ColorSpaces;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 using GARSALIX.Components.PDFRender4NET.Images;
 using PdfAppearance;
@@ -91,7 +91,7 @@ namespace App.Forms
 							for (int i = 0; i < grayTable.Length; i++)
 							{
 								components[0] = (double)i / 255.0;
-								deviceN.ToColor(components).WriteTo(rgb);
+								deviceN.GetColorFromComponents(components).WriteTo(rgb);
 								grayTable[i] = (byte)(((double)rgb[0] + (double)rgb[1] + (double)rgb[2]) / 3.0 + 0.5);
 							}
 							stream.Position = 0L;
@@ -114,7 +114,7 @@ namespace App.Forms
 								{
 									components[k] = (double)pixel[k] / 255.0;
 								}
-								deviceN.ToColor(components).WriteTo(rgb);
+								deviceN.GetColorFromComponents(components).WriteTo(rgb);
 								rgbStream.Write(rgb, 0, 3);
 								read = stream.Read(pixel, 0, inkCount);
 							}

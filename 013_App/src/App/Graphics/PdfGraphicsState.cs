@@ -4,7 +4,7 @@ using Compression.Modes;
 using Compression.Strategies;
 using Compression.Symbols;
 using Imaging.Tiff;
-using ns36;
+using ColorSpaces;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 using PathOperations;
 using PdfCMaps;
@@ -1102,7 +1102,7 @@ namespace App.Graphics
 		/// Disposes only the brush last made by GdiBrush; the pens from GdiPen are not kept here
 		/// and must be disposed by whoever asked for them.
 		/// </summary>
-		[GARSALIX.Components.EvmeLix.Obfuscation(Exclude = true)]
+		[System.Reflection.Obfuscation(Exclude = true)]
 		void IDisposable.Dispose()
 		{
 			if (brush != null)

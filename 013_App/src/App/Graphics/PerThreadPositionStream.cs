@@ -4,7 +4,7 @@ namespace App.Graphics
     using System.IO;
     using System.Threading;
 
-    using GARSALIX.Components.EvmeLix;
+    using System.Reflection;
 
 
     /// <summary>

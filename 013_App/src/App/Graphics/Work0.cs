@@ -165,14 +165,14 @@ namespace GraphicStateOperations
         {
         }
 
-        internal virtual FontMatrix GetTransform()
+        internal virtual App.Primitives.AffineMatrix GetTransform()
         {
-            return new FontMatrix();
+            return new App.Primitives.AffineMatrix();
         }
 
-        internal virtual FontMatrix GetBaseTransform()
+        internal virtual App.Primitives.AffineMatrix GetBaseTransform()
         {
-            return new FontMatrix();
+            return new App.Primitives.AffineMatrix();
         }
 
         internal virtual void StrokePath(NativePen pen, NativePath path)
@@ -350,7 +350,7 @@ namespace App.Parsing
             QuadrifoglioApi.SetMatrix(Handle, matrAa, matrAb, matrBa, matrBb, matrCa, matrCb);
         }
 
-        internal override FontMatrix GetTransform()
+        internal override App.Primitives.AffineMatrix GetTransform()
         {
             // Defaults to the identity, so if the engine leaves the refs untouched the caller
             // still gets a usable matrix.
@@ -363,10 +363,10 @@ namespace App.Parsing
 
             QuadrifoglioApi.GetMatrix(Handle, 
                 ref matrAa, ref matrAb, ref matrBa, ref matrBb, ref matrCa, ref matrCb);
-            return new FontMatrix(matrAa, matrAb, matrBa, matrBb, matrCa, matrCb);
+            return new App.Primitives.AffineMatrix(matrAa, matrAb, matrBa, matrBb, matrCa, matrCb);
         }
 
-        internal override FontMatrix GetBaseTransform()
+        internal override App.Primitives.AffineMatrix GetBaseTransform()
         {
             double matrAa = 1.0;
             double matrAb = 0.0;
@@ -377,7 +377,7 @@ namespace App.Parsing
 
             QuadrifoglioApi.GetRenderingMatrix(Handle,
                 ref matrAa, ref matrAb, ref matrBa, ref matrBb, ref matrCa, ref matrCb);
-            return new FontMatrix(matrAa, matrAb, matrBa, matrBb, matrCa, matrCb);
+            return new App.Primitives.AffineMatrix(matrAa, matrAb, matrBa, matrBb, matrCa, matrCb);
         }
 
         internal override void StrokePath(NativePen pen, NativePath path)

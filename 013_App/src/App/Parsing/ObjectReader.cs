@@ -105,16 +105,16 @@ namespace App.Parsing
 				case PdfTokenType.const_0:
 					if (pending == 0)
 					{
-						first = (int)PdfStringEncoder.smethod_16(buffer, 0, length);
+						first = (int)global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length);
 					}
 					if (pending == 1)
 					{
-						second = (int)PdfStringEncoder.smethod_16(buffer, 0, length);
+						second = (int)global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length);
 					}
 					pending++;
 					break;
 				case PdfTokenType.const_1:
-					result.Add(new PDFNumber(PdfStringEncoder.smethod_16(buffer, 0, length)));
+					result.Add(new PDFNumber(global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length)));
 					break;
 				case PdfTokenType.const_2:
 					// const_2 is only accepted directly after two held values.
@@ -174,7 +174,7 @@ namespace App.Parsing
 					{
 						data = new byte[0];
 					}
-					PDFString pDFString = new PDFString(PdfStringEncoder.smethod_18(data, 0, data.Length));
+					PDFString pDFString = new PDFString(global::PdfUtilities.PdfStringUtilities.DecodeText(data));
 					pDFString.BinaryValue = data;
 					result.Add(pDFString);
 					break;
@@ -237,7 +237,7 @@ namespace App.Parsing
 					{
 						// A const_0 value may start an "n g R" reference, so up to two more tokens
 						// are read ahead.
-						long number = (long)PdfStringEncoder.smethod_16(buffer, 0, length);
+						long number = (long)global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length);
 						length = this.lexer.ReadToken(buffer, out tokenType);
 						if (length < 0)
 						{
@@ -245,7 +245,7 @@ namespace App.Parsing
 						}
 						if (tokenType == PdfTokenType.const_0)
 						{
-							long referenceGeneration = (long)PdfStringEncoder.smethod_16(buffer, 0, length);
+							long referenceGeneration = (long)global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length);
 							length = this.lexer.ReadToken(buffer, out tokenType);
 							if (length < 0)
 							{
@@ -272,7 +272,7 @@ namespace App.Parsing
 						continue;
 					}
 					case PdfTokenType.const_1:
-						pDFObject = new PDFNumber(PdfStringEncoder.smethod_16(buffer, 0, length));
+						pDFObject = new PDFNumber(global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length));
 						break;
 					case PdfTokenType.const_3:
 						pDFObject = new PDFBoolean(true);
@@ -312,7 +312,7 @@ namespace App.Parsing
 						// ParseIndirectObject stores PDFNull in the same case.
 						if (data != null)
 						{
-							pDFObject = new PDFString(PdfStringEncoder.smethod_18(data, 0, data.Length));
+							pDFObject = new PDFString(global::PdfUtilities.PdfStringUtilities.DecodeText(data));
 							(pDFObject as PDFString).BinaryValue = data;
 						}
 						else
@@ -351,7 +351,7 @@ namespace App.Parsing
 			// Both number token types become a PDFNumber. No reference look-ahead is done here.
 			case PdfTokenType.const_0:
 			case PdfTokenType.const_1:
-				return new PDFNumber(PdfStringEncoder.smethod_16(buffer, 0, length));
+				return new PDFNumber(global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length));
 			case PdfTokenType.const_3:
 				return new PDFBoolean(true);
 			case PdfTokenType.const_4:
@@ -372,7 +372,7 @@ namespace App.Parsing
 			case PdfTokenType.const_22:
 				return new PDFName("/" + Encoding.ASCII.GetString(buffer, 0, length));
 			case PdfTokenType.const_23:
-				return new PDFString(PdfStringEncoder.smethod_18(buffer, 0, length));
+				return new PDFString(global::PdfUtilities.PdfStringUtilities.DecodeText(buffer, 0, length));
 			default:
 				return null;
 			}
@@ -400,7 +400,7 @@ namespace App.Parsing
 				return null;
 			}
 			// The value is truncated to int before widening, so ids outside int range wrap.
-			objectId = (long)((int)PdfStringEncoder.smethod_16(buffer, 0, length));
+			objectId = (long)((int)global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length));
 			length = this.lexer.ReadToken(buffer, out tokenType);
 			if (length < 0)
 			{
@@ -410,7 +410,7 @@ namespace App.Parsing
 			{
 				return null;
 			}
-			generation = (int)PdfStringEncoder.smethod_16(buffer, 0, length);
+			generation = (int)global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length);
 			length = this.lexer.ReadToken(buffer, out tokenType);
 			if (length < 0)
 			{
@@ -434,7 +434,7 @@ namespace App.Parsing
 			{
 			case PdfTokenType.const_0:
 			{
-				int number = (int)PdfStringEncoder.smethod_16(buffer, 0, length);
+				int number = (int)global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length);
 				length = this.lexer.ReadToken(buffer, out tokenType);
 				if (length < 0)
 				{
@@ -452,7 +452,7 @@ namespace App.Parsing
 				{
 					return null;
 				}
-				int referenceGeneration = (int)PdfStringEncoder.smethod_16(buffer, 0, length);
+				int referenceGeneration = (int)global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length);
 				length = this.lexer.ReadToken(buffer, out tokenType);
 				if (length < 0)
 				{
@@ -466,7 +466,7 @@ namespace App.Parsing
 				break;
 			}
 			case PdfTokenType.const_1:
-				pDFObject = new PDFNumber(PdfStringEncoder.smethod_16(buffer, 0, length));
+				pDFObject = new PDFNumber(global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length));
 				break;
 			case PdfTokenType.const_3:
 				pDFObject = new PDFBoolean(true);
@@ -509,7 +509,7 @@ namespace App.Parsing
 				}
 				if (data != null)
 				{
-					pDFObject = new PDFString(PdfStringEncoder.smethod_18(data, 0, data.Length));
+					pDFObject = new PDFString(global::PdfUtilities.PdfStringUtilities.DecodeText(data));
 					(pDFObject as PDFString).BinaryValue = data;
 				}
 				else

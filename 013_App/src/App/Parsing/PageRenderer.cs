@@ -889,7 +889,7 @@ namespace App.Parsing
 			}
 		}
 
-		[GARSALIX.Components.EvmeLix.Obfuscation(Exclude = true)]
+		[System.Reflection.Obfuscation(Exclude = true)]
 		void IDisposable.Dispose()
 		{
 			if (!this.disposed)

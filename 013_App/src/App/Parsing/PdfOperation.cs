@@ -77,7 +77,7 @@ namespace App.Parsing
             }
             if (this.operands is byte[])
             {
-                string text = PdfStringEncoder.smethod_11(this.operands as byte[]) + " ";
+                string text = global::PdfUtilities.PdfStringUtilities.DecodeText(this.operands as byte[]) + " ";
                 stringBuilder.Append(text);
             }
             stringBuilder.AppendFormat("{0}", this.graphicOperator);

@@ -182,7 +182,7 @@ namespace App.Parsing
             if (width > 0 && height > 0)
             {
                 retValue = new Bitmap(width, height);
-                Graphics g = Graphics.FromImage(retValue);
+                System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(retValue);
                 g.PageUnit = GraphicsUnit.Point;
                 PageTransforms.ApplyRotation(_fontBBox[0], _fontBBox[1], _fontBBox[2], _fontBBox[3], 0, g);
 

@@ -3,7 +3,7 @@ namespace App.PdfUtilities
     using App.Rendering;
     using CMapMapping;
     using Compression.Levels;
-    using GARSALIX.Components.EvmeLix;
+    using System.Reflection;
     using PathOperations;
     using System;
     using System.Collections;

@@ -101,7 +101,7 @@ namespace App.PdfUtilities
 			return outline;
 		}
 
-		internal override void DrawText(Graphics graphics, double x, double y, string glyphName)
+		internal override void DrawText(System.Drawing.Graphics graphics, double x, double y, string glyphName)
 		{
 			GraphicsPath graphicsPath = this.GetGlyphPath(glyphName, -1);
 			if (graphicsPath != null)
@@ -113,7 +113,7 @@ namespace App.PdfUtilities
 			}
 		}
 
-		private void RenderPath(Graphics graphics, Matrix matrix, GraphicsPath graphicsPath)
+		private void RenderPath(System.Drawing.Graphics graphics, Matrix matrix, GraphicsPath graphicsPath)
 		{
 			// Saves the graphics state so that the prepended glyph transform does not leak into
 			// later drawing.

@@ -6,7 +6,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
-using GARSALIX.Components.EvmeLix;
+using System.Reflection;
 
 using PdfCMaps;
 using PdfAppearance;
@@ -14,7 +14,7 @@ using App.Resources;
 using Compression.Options;
 using App.Rendering;
 using ColorModels;
-using ns36;
+using ColorSpaces;
 using Compression.Strategies;
 using Compression.Constants;
 using App.Pdf.PageMerging;
@@ -784,7 +784,7 @@ namespace App.Primitives
                             {
                                 (double)lookup[n]
                             };
-                            Color color = baseColorSpace.ColorFromComponents(components).FullColor();
+                            Color color = baseColorSpace.GetColorFromBytes(components).FullColor();
                             rgbLookup[3 * n] = color.R;
                             rgbLookup[3 * n + 1] = color.G;
                             rgbLookup[3 * n + 2] = color.B;
@@ -1398,7 +1398,7 @@ namespace App.Primitives
                 if (parms != null)
                 {
                     decodeParms = new PDFArray();
-                    decodeParms.AppendItem(parms);
+                    decodeParms.Add(parms);
                 }
             }
             byte[] data = imageObject.Stream;
@@ -1908,7 +1908,7 @@ namespace App.Primitives
         private Bitmap ApplySoftMaskToBitmap(Bitmap source, PDFCosObject softMask)
         {
             Bitmap bitmap = new Bitmap(source.Width, source.Height, PixelFormat.Format32bppArgb);
-            Graphics graphics = Graphics.FromImage(bitmap);
+            System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap);
 
             graphics.DrawImage(source, 0, 0, source.Width, source.Height);
             graphics.Dispose();
@@ -1937,7 +1937,7 @@ namespace App.Primitives
         {
             Bitmap bitmap = new Bitmap(source.Width, source.Height, PixelFormat.Format32bppArgb);
             bitmap.SetResolution(source.HorizontalResolution, source.VerticalResolution);
-            Graphics graphics = Graphics.FromImage(bitmap);
+            System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap);
             graphics.DrawImage(source, 0, 0);
             graphics.Dispose();
             source.Dispose();
@@ -1965,7 +1965,7 @@ namespace App.Primitives
         {
             Bitmap bitmap = new Bitmap(source.Width, source.Height, PixelFormat.Format32bppArgb);
             source.SetResolution(bitmap.HorizontalResolution, bitmap.VerticalResolution);
-            Graphics graphics = Graphics.FromImage(bitmap);
+            System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap);
             graphics.DrawImage(source, 0, 0, source.Width, source.Height);
             graphics.Dispose();
             source.Dispose();
@@ -2240,7 +2240,7 @@ namespace App.Primitives
             bitmap.UnlockBits(bitmapData);
 
             Bitmap resized = new Bitmap(newWidth, newHeight, PixelFormat.Format32bppArgb);
-            Graphics graphics = Graphics.FromImage(resized);
+            System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(resized);
             graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
             graphics.DrawImage(bitmap, new Rectangle(0, 0, newWidth, newHeight), new Rectangle(0, 0, width, height), GraphicsUnit.Pixel);
             graphics.Dispose();

@@ -63,7 +63,7 @@ namespace App.Primitives
             }
         }
 
-        public override string Describe()
+        public override string ToString()
         {
             return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.######} {1:0.######} {2:0.######}", double_0, double_1, double_2);
         }

@@ -1,6 +1,7 @@
 namespace App.Primitives
 {
     using App.Fonts;
+    using global::Fonts.Parsing;
     using App.PdfUtilities;
     using App.Rendering;
     using CMapMapping;

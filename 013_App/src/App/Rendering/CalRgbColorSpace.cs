@@ -123,7 +123,7 @@ namespace App.Rendering
 			}
 		}
 
-		public override ColorCore.ColorSpace ToPdfColor(double[] components)
+		public override ColorCore.ColorSpace GetColorFromComponents(double[] components)
 		{
 			// Black is returned unless exactly three components are given.
 			ColorCore.ColorSpace color = new RgbColor(0.0, 0.0, 0.0);

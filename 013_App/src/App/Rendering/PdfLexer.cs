@@ -1,11 +1,11 @@
 using System;
+using Caching;
 using System.Collections.Generic;
 using System.Collections;
 using System.Globalization;
 using System.Text;
 using App.Forms;
 using CMapMapping;
-using ns21;
 using PdfAppearance;
 
 namespace App.Rendering {
@@ -499,7 +499,7 @@ namespace App.Rendering {
       ++end;
       byte[] token = new byte[end - begin];
       Array.Copy(data, begin, token, 0, token.Length);
-      byte[] decoded = PdfStringEncoder.DecodeString(token);
+      byte[] decoded = global::PdfUtilities.PdfStringUtilities.ParseStringBytes(token);
       // The decoded bytes are prefixed with 35 so that later classification sees the value as a
       // String.
       byte[] result = new byte[decoded.Length + 1];

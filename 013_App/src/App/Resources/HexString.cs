@@ -21,7 +21,7 @@ namespace App.Resources
 		/// Writes each byte as two uppercase hex digits, high nibble first, between &lt; and &gt;.
 		/// For example, 0x3A is written as 3A.
 		/// </summary>
-		public override void WritePdf(int sessionId, StandardSecurityHandler securityHandler, global::System.IO.Stream stream, long objectNumber)
+		public override void Write(int sessionId, StandardSecurityHandler securityHandler, global::System.IO.Stream stream, long objectNumber)
 		{
 			byte[] array = this.binaryData;
 			stream.WriteByte(60);

@@ -50,7 +50,7 @@ namespace App.Resources
 			colorIndex = index;
 		}
 
-		public override string ToFormattedString()
+		public override string ToString()
 		{
 			// Writes the index as an integer, using invariant culture.
 			return string.Format(CultureInfo.InvariantCulture, "{0:0.######}", colorIndex);

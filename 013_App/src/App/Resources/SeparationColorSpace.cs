@@ -4,7 +4,7 @@ using PdfGrayColors;
 using App.Primitives;
 using ColorModels;
 using ColorCore;
-using ns36;
+using ColorSpaces;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 using System;
 using System.Collections.Generic;
@@ -33,7 +33,7 @@ namespace App.Resources
             this.colorantName = (pDFArray[1] as GARSALIX.Components.PDFEngine.PDFObjects.PDFName).Value;
             // With only two entries the alternate stays CMYK and the tint transform stays null, so
             // every lookup yields black.
-            this.alternateSpace = new ns36.DeviceColorSpace("/DeviceCMYK");
+            this.alternateSpace = new ColorSpaces.DeviceColorSpace("/DeviceCMYK");
             if (pDFArray.Length > 2)
             {
                 this.alternateSpace = PdfAppearance.ColorSpace.smethod_0("", pDFArray[2]);

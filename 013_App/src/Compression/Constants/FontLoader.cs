@@ -539,7 +539,7 @@ namespace Compression.Constants
                 int count = Math.Min(lastChar - firstChar + 1, arr.Length);
                 for (int i = 0; i < count; i++)
                 {
-                    width = (ushort)(arr.method_11(i) * scale);
+                    width = (ushort)(arr.GetDouble(i) * scale);
                     metrics.HMetrics[3 * i] = (ushort)(i + firstChar);
                     metrics.HMetrics[3 * i + 1] = (ushort)(i + firstChar);
                     metrics.HMetrics[3 * i + 2] = width;
@@ -710,7 +710,7 @@ namespace Compression.Constants
                 int index = 0;
                 for (int i = 0; i + 1 < arr.Length; i++)
                 {
-                    cid = (ushort)arr.method_11(i);
+                    cid = (ushort)arr.GetDouble(i);
                     widthRange = arr[i + 1] as PDFArray;
                     if (widthRange == null && i + 2 >= arr.Length)
                     {
@@ -730,7 +730,7 @@ namespace Compression.Constants
                         int count = widthRange.Length;
                         for (ushort j = 0; j < count; j++)
                         {
-                            cidWidth = (ushort)widthRange.method_11(j);
+                            cidWidth = (ushort)widthRange.GetDouble(j);
                             widths.Insert(index++, (ushort)(cid + j));
                             widths.Insert(index++, (ushort)(cid + j));
                             widths.Insert(index++, cidWidth);
@@ -739,8 +739,8 @@ namespace Compression.Constants
                     }
                     else
                     {
-                        lastCid = (ushort)arr.method_11(i + 1);
-                        cidWidth = (ushort)arr.method_11(i + 2);
+                        lastCid = (ushort)arr.GetDouble(i + 1);
+                        cidWidth = (ushort)arr.GetDouble(i + 2);
                         widths.Insert(index++, (int)cid);
                         widths.Insert(index++, (int)lastCid);
                         widths.Insert(index++, (int)cidWidth);
@@ -767,7 +767,7 @@ namespace Compression.Constants
                 int index2 = 0;
                 for (int i = 0; i + 1 < arr2.Length; i++)
                 {
-                    cid = (ushort)arr2.method_11(i);
+                    cid = (ushort)arr2.GetDouble(i);
                     metricsRange = arr2[i + 1] as PDFArray;
                     if (metricsRange == null && i + 4 >= arr2.Length)
                     {
@@ -787,9 +787,9 @@ namespace Compression.Constants
                         int count = metricsRange.Length / 3;
                         for (int k = 0; k < count; k++)
                         {
-                            verticalWidth = (int)metricsRange.method_11(3 * k);
-                            positionX = (int)metricsRange.method_11(3 * k + 1);
-                            positionY = (int)metricsRange.method_11(3 * k + 2);
+                            verticalWidth = (int)metricsRange.GetDouble(3 * k);
+                            positionX = (int)metricsRange.GetDouble(3 * k + 1);
+                            positionY = (int)metricsRange.GetDouble(3 * k + 2);
                             verticalMetrics.Insert(index2++, (int)(ushort)(cid + k));
                             verticalMetrics.Insert(index2++, (int)(ushort)(cid + k));
                             verticalMetrics.Insert(index2++, verticalWidth);
@@ -800,10 +800,10 @@ namespace Compression.Constants
                     }
                     else
                     {
-                        lastCid = (int)arr2.method_11(i + 1);
-                        verticalWidth = (int)arr2.method_11(i + 2);
-                        positionX = (int)arr2.method_11(i + 3);
-                        positionY = (int)arr2.method_11(i + 4);
+                        lastCid = (int)arr2.GetDouble(i + 1);
+                        verticalWidth = (int)arr2.GetDouble(i + 2);
+                        positionX = (int)arr2.GetDouble(i + 3);
+                        positionY = (int)arr2.GetDouble(i + 4);
                         verticalMetrics.Insert(index2++, cid);
                         verticalMetrics.Insert(index2++, lastCid);
                         verticalMetrics.Insert(index2++, verticalWidth);
@@ -848,16 +848,16 @@ namespace Compression.Constants
 
             if (fontMatrix != null && fontMatrix.Length == 6)
             {
-                double[] matrix = fontMatrix.method_18();
-                type3.FontMatrix = new PageModel.FontMatrix(matrix[0], matrix[1], matrix[2], matrix[3], matrix[4], matrix[5]);
+                double[] matrix = fontMatrix.ToDoubleArray();
+                type3.FontMatrix = new App.Primitives.AffineMatrix(matrix[0], matrix[1], matrix[2], matrix[3], matrix[4], matrix[5]);
             }
             PDFArray fontBBox = dictionary["/FontBBox"] as PDFArray;
             if (fontBBox != null && fontBBox.Length == 6)
             {
-                type3.Type3BBox = fontBBox.method_18();
+                type3.Type3BBox = fontBBox.ToDoubleArray();
             }
 
-            type3.Type3BBox = type3.FontMatrix.method_17(type3.Type3BBox[0], type3.Type3BBox[1], type3.Type3BBox[2], type3.Type3BBox[3]);
+            type3.Type3BBox = type3.FontMatrix.GetBoundingBox(type3.Type3BBox[0], type3.Type3BBox[1], type3.Type3BBox[2], type3.Type3BBox[3]);
 
             LoadEncoding(m, dictionary);
             LoadScaledWidths(m, dictionary, type3.FontMatrix.M11 * 1000.0);

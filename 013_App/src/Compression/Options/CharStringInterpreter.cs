@@ -56,7 +56,7 @@ namespace Compression.Options
                 this.Execute(charString, 0, operandStack, psStack, contour, this.subroutineGuard);
                 // Charstring coordinates are in font units; scaling by 1/UnitsPerEm maps them to a
                 // one-unit em. With 1000 units, a point at 500 becomes 0.5.
-                FontMatrix matrix = new FontMatrix(1.0 / this.font.UnitsPerEm, 0.0, 0.0, 1.0 / this.font.UnitsPerEm, 0.0, 0.0);
+                App.Primitives.AffineMatrix matrix = new App.Primitives.AffineMatrix(1.0 / this.font.UnitsPerEm, 0.0, 0.0, 1.0 / this.font.UnitsPerEm, 0.0, 0.0);
                 contour.Transform(matrix);
                 result.Contours.Add(contour);
             }

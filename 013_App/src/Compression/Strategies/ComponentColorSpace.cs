@@ -44,13 +44,13 @@ namespace Compression.Strategies
                     default:
                         break;
                     case 1:
-                        _alternate = new ns36.DeviceColorSpace("/DeviceGray");
+                        _alternate = new ColorSpaces.DeviceColorSpace("/DeviceGray");
                         break;
                     case 3:
-                        _alternate = new ns36.DeviceColorSpace("/DeviceRGB");
+                        _alternate = new ColorSpaces.DeviceColorSpace("/DeviceRGB");
                         break;
                     case 4:
-                        _alternate = new ns36.DeviceColorSpace("/DeviceCMYK");
+                        _alternate = new ColorSpaces.DeviceColorSpace("/DeviceCMYK");
                         break;
                 }
             }

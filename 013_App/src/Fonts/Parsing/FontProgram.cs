@@ -60,7 +60,7 @@ namespace Fonts.Parsing
 
 		protected short fontUnderlineThickness;
 
-		protected FontMatrix transformMatrix;
+		protected App.Primitives.AffineMatrix transformMatrix;
 
 		private Dictionary<int, GlyphOutline> glyphCache;
 
@@ -308,7 +308,7 @@ namespace Fonts.Parsing
 			}
 		}
 
-		internal FontMatrix TransformMatrix
+		internal App.Primitives.AffineMatrix TransformMatrix
 		{
 			get
 			{

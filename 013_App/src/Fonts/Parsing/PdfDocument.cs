@@ -1,4 +1,5 @@
 using System;
+using GARSALIX.Components.PDFRender4NET.Exceptions;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -751,7 +752,7 @@ namespace Fonts.Parsing
 								{
 									this.stream.Seek(objectStream.StreamSourceOffset, SeekOrigin.Begin);
 									int length = (int)lengthNumber.Value;
-									objectStream.InternalStream = this.reader.ReadStream(length, (int)objectStream.SourceObjectId, (int)objectStream.SourceSeqNo, this.securityHandler, this.buffer);
+									objectStream.InternalStream = this.reader.ReadStreamData(length, (int)objectStream.SourceObjectId, (int)objectStream.SourceSeqNo, this.securityHandler, this.buffer);
 									pendingStreams.Remove((int)objectStream.SourceObjectId);
 								}
 							}
@@ -765,7 +766,7 @@ namespace Fonts.Parsing
 					case 'n':
 					{
 						this.stream.Seek(entry.Offset, SeekOrigin.Begin);
-						entry.ReferencedObject = this.reader.ReadIndirectObject(this.buffer, true, "");
+						entry.ReferencedObject = this.reader.ParseIndirectObject(this.buffer, true, "");
 						PDFCosObject streamObject = entry.ReferencedObject as PDFCosObject;
 						if (streamObject != null && streamObject.StreamSourceOffset > 0L && (streamObject.InternalStream == null || streamObject.InternalStream.Length == 0L))
 						{
@@ -856,7 +857,7 @@ namespace Fonts.Parsing
 				}
 				if (readRaw)
 				{
-					streamObject.InternalStream = this.reader.ReadStream(length, (int)streamObject.SourceObjectId, (int)streamObject.SourceSeqNo, null, this.buffer);
+					streamObject.InternalStream = this.reader.ReadStreamData(length, (int)streamObject.SourceObjectId, (int)streamObject.SourceSeqNo, null, this.buffer);
 					byte[] endStream = new byte[]
 					{
 						101,
@@ -910,7 +911,7 @@ namespace Fonts.Parsing
 				}
 				else
 				{
-					streamObject.InternalStream = this.reader.ReadStream(length, (int)streamObject.SourceObjectId, (int)streamObject.SourceSeqNo, this.securityHandler, this.buffer);
+					streamObject.InternalStream = this.reader.ReadStreamData(length, (int)streamObject.SourceObjectId, (int)streamObject.SourceSeqNo, this.securityHandler, this.buffer);
 				}
 			}
 			else
@@ -1026,7 +1027,7 @@ namespace Fonts.Parsing
 						{
 							i++;
 						}
-						offset = (long)PdfStringEncoder.ParseInteger(tail, digitsStart, i - digitsStart);
+						offset = (long)global::PdfUtilities.PdfStringUtilities.ParseNumber(tail, digitsStart, i - digitsStart);
 						break;
 					}
 				}
@@ -1105,7 +1106,7 @@ namespace Fonts.Parsing
 		private bool ReadXrefTable(byte[] work, int shift)
 		{
 			PdfTokenType tokenType;
-			int length = this.reader.Lexer.NextToken(work, out tokenType);
+			int length = this.reader.Lexer.ReadToken(work, out tokenType);
 			if (tokenType != PdfTokenType.Xref)
 			{
 				return false;
@@ -1119,18 +1120,18 @@ namespace Fonts.Parsing
 				{
 					break;
 				}
-				length = this.reader.Lexer.NextToken(work, out tokenType);
+				length = this.reader.Lexer.ReadToken(work, out tokenType);
 				if (tokenType != PdfTokenType.Number)
 				{
 					return false;
 				}
-				int firstObject = (int)PdfStringEncoder.ParseInteger(work, 0, length);
-				length = this.reader.Lexer.NextToken(work, out tokenType);
+				int firstObject = (int)global::PdfUtilities.PdfStringUtilities.ParseNumber(work, 0, length);
+				length = this.reader.Lexer.ReadToken(work, out tokenType);
 				if (tokenType != PdfTokenType.Number)
 				{
 					return false;
 				}
-				int count = (int)PdfStringEncoder.ParseInteger(work, 0, length);
+				int count = (int)global::PdfUtilities.PdfStringUtilities.ParseNumber(work, 0, length);
 				if (firstObject < 0 || count < 0 || firstObject > int.MaxValue - count || (long)count > this.stream.Length - this.stream.Position)
 				{
 					return false;
@@ -1138,19 +1139,19 @@ namespace Fonts.Parsing
 				this.EnsureXrefCapacity((long)firstObject + (long)count);
 				for (int i = firstObject; i < firstObject + count; i++)
 				{
-					length = this.reader.Lexer.NextToken(work, out tokenType);
+					length = this.reader.Lexer.ReadToken(work, out tokenType);
 					if (tokenType != PdfTokenType.Number)
 					{
 						return false;
 					}
-					long entryOffset = (long)PdfStringEncoder.ParseInteger(work, 0, length);
-					length = this.reader.Lexer.NextToken(work, out tokenType);
+					long entryOffset = (long)global::PdfUtilities.PdfStringUtilities.ParseNumber(work, 0, length);
+					length = this.reader.Lexer.ReadToken(work, out tokenType);
 					if (tokenType != PdfTokenType.Number)
 					{
 						return false;
 					}
-					int generation = (int)PdfStringEncoder.ParseInteger(work, 0, length);
-					length = this.reader.Lexer.NextToken(work, out tokenType);
+					int generation = (int)global::PdfUtilities.PdfStringUtilities.ParseNumber(work, 0, length);
+					length = this.reader.Lexer.ReadToken(work, out tokenType);
 					char type = (char)work[0];
 					if (entryOffset == 0L && generation == 65535 && type == 'f' && i == 1)
 					{
@@ -1162,17 +1163,17 @@ namespace Fonts.Parsing
 					}
 				}
 			}
-			length = this.reader.Lexer.NextToken(work, out tokenType);
+			length = this.reader.Lexer.ReadToken(work, out tokenType);
 			if (tokenType != PdfTokenType.Trailer)
 			{
 				return false;
 			}
-			length = this.reader.Lexer.NextToken(work, out tokenType);
+			length = this.reader.Lexer.ReadToken(work, out tokenType);
 			if (tokenType != PdfTokenType.DictionaryStart)
 			{
 				return false;
 			}
-			PDFDictionary trailer = this.reader.ReadDictionary(work, 0L, 0);
+			PDFDictionary trailer = this.reader.ParseDictionary(work, 0L, 0);
 			if (trailer == null)
 			{
 				return false;
@@ -1185,7 +1186,7 @@ namespace Fonts.Parsing
 		private bool ReadXrefStream(byte[] work, int shift)
 		{
 			bool result = false;
-			PDFCosObject xrefStream = this.reader.ReadIndirectObject(work, true, "") as PDFCosObject;
+			PDFCosObject xrefStream = this.reader.ParseIndirectObject(work, true, "") as PDFCosObject;
 			if (xrefStream != null)
 			{
 				this.trailers.Add(xrefStream);
@@ -1313,7 +1314,7 @@ namespace Fonts.Parsing
 						case 'n':
 						{
 							this.stream.Seek(entry.Offset, SeekOrigin.Begin);
-							resolved = this.reader.ReadIndirectObject(this.buffer, readStreams, hint);
+							resolved = this.reader.ParseIndirectObject(this.buffer, readStreams, hint);
 							PDFCosObject streamObject = resolved as PDFCosObject;
 							if (streamObject != null && streamObject.StreamSourceOffset > 0L && (streamObject.InternalStream == null || streamObject.InternalStream.Length == 0L))
 							{
@@ -1361,15 +1362,15 @@ namespace Fonts.Parsing
 			PdfTokenType tokenType = PdfTokenType.Name;
 			for (int i = 0; i < count; i++)
 			{
-				int length = streamReader.Lexer.NextToken(this.buffer, out tokenType);
+				int length = streamReader.Lexer.ReadToken(this.buffer, out tokenType);
 				if (tokenType == PdfTokenType.Number)
 				{
-					objectNumbers[i] = (int)PdfStringEncoder.ParseInteger(this.buffer, 0, length);
+					objectNumbers[i] = (int)global::PdfUtilities.PdfStringUtilities.ParseNumber(this.buffer, 0, length);
 				}
-				length = streamReader.Lexer.NextToken(this.buffer, out tokenType);
+				length = streamReader.Lexer.ReadToken(this.buffer, out tokenType);
 				if (tokenType == PdfTokenType.Number)
 				{
-					objectOffsets[i] = (int)PdfStringEncoder.ParseInteger(this.buffer, 0, length);
+					objectOffsets[i] = (int)global::PdfUtilities.PdfStringUtilities.ParseNumber(this.buffer, 0, length);
 				}
 			}
 			for (int j = 0; j < count; j++)
@@ -1379,7 +1380,7 @@ namespace Fonts.Parsing
 					throw new FilterException(string.Format("Object {0} is out of range (1..{1})", objectNumbers[j], this.xrefEntries.Length - 1));
 				}
 				data.Seek((long)(first + objectOffsets[j]), SeekOrigin.Begin);
-				PDFObject pdfobject = streamReader.ReadObject(this.buffer, objectNumbers[j]);
+				PDFObject pdfobject = streamReader.ParseObject(this.buffer, objectNumbers[j]);
 				if (this.xrefEntries[objectNumbers[j]].Type == 'o' && this.xrefEntries[objectNumbers[j]].Offset == objectStream.SourceObjectId)
 				{
 					this.xrefEntries[objectNumbers[j]].ReferencedObject = pdfobject;
@@ -1690,13 +1691,13 @@ namespace Fonts.Parsing
 			while (true)
 			{
 				tokenStart = this.stream.Position;
-				int length = this.reader.Lexer.NextToken(this.buffer, out tokenType);
+				int length = this.reader.Lexer.ReadToken(this.buffer, out tokenType);
 				if (tokenType == PdfTokenType.Number)
 				{
 					previousNumberStart = lastNumberStart;
 					previousNumber = lastNumber;
 					lastNumberStart = tokenStart;
-					lastNumber = (long)(int)PdfStringEncoder.ParseInteger(this.buffer, 0, length);
+					lastNumber = (long)(int)global::PdfUtilities.PdfStringUtilities.ParseNumber(this.buffer, 0, length);
 				}
 				if (tokenType == PdfTokenType.Obj)
 				{
@@ -1745,7 +1746,7 @@ namespace Fonts.Parsing
 				}
 				if (tokenType == PdfTokenType.DictionaryStart)
 				{
-					PDFDictionary pdfdictionary2 = this.reader.ReadDictionary(this.buffer, 0L, 0);
+					PDFDictionary pdfdictionary2 = this.reader.ParseDictionary(this.buffer, 0L, 0);
 					if (pdfdictionary2["/Encrypt"] != null)
 					{
 						encrypt = pdfdictionary2["/Encrypt"];
@@ -1800,14 +1801,14 @@ namespace Fonts.Parsing
 		private PDFDictionary ReadObjectBody(ref PDFObject encrypt, ref PDFObject id)
 		{
 			PdfTokenType tokenType;
-			this.reader.Lexer.NextToken(this.buffer, out tokenType);
+			this.reader.Lexer.ReadToken(this.buffer, out tokenType);
 			long streamLength = 0L;
 			long streamStart = 0L;
 			PDFDictionary pdfdictionary = null;
 			if (tokenType == PdfTokenType.DictionaryStart)
 			{
 				this.parsedDictionaryCount++;
-				pdfdictionary = this.reader.ReadDictionary(this.buffer, 0L, 0);
+				pdfdictionary = this.reader.ParseDictionary(this.buffer, 0L, 0);
 				if (pdfdictionary == null || pdfdictionary.Items == null)
 				{
 					Console.WriteLine(this.parsedDictionaryCount);
@@ -1832,7 +1833,7 @@ namespace Fonts.Parsing
 				}
 			}
 			long position = this.reader.Stream.Position;
-			this.reader.Lexer.NextToken(this.buffer, out tokenType);
+			this.reader.Lexer.ReadToken(this.buffer, out tokenType);
 			if (tokenType == PdfTokenType.Number && pdfdictionary != null)
 			{
 				this.reader.Stream.Position = position;
@@ -1841,7 +1842,7 @@ namespace Fonts.Parsing
 			{
 				while (tokenType != PdfTokenType.Stream && tokenType != PdfTokenType.EndObj && tokenType != PdfTokenType.Unknown && tokenType != PdfTokenType.EndOfFile)
 				{
-					this.reader.Lexer.NextToken(this.buffer, out tokenType);
+					this.reader.Lexer.ReadToken(this.buffer, out tokenType);
 				}
 				if (tokenType == PdfTokenType.Stream)
 				{
@@ -1858,7 +1859,7 @@ namespace Fonts.Parsing
 					if (streamLength > 0L)
 					{
 						this.stream.Position = streamStart + streamLength;
-						this.reader.Lexer.NextToken(this.buffer, out tokenType);
+						this.reader.Lexer.ReadToken(this.buffer, out tokenType);
 						if (tokenType != PdfTokenType.EndStream)
 						{
 							this.stream.Position = streamStart;

@@ -13,7 +13,7 @@ namespace Fonts.Parsing
 			{
 				new PdfPoint(10.0, 0.0)
 			};
-			matrix.method_7(array);
+			matrix.TransformPoints(array);
 			// The probe (10,0) is transformed and measured against the translation (TX,TY), so the
 			// angle is that of the transformed x axis, in radians within [0, 2π).
 			if (array[0].X >= matrix.TX && array[0].Y > matrix.TY)
@@ -67,9 +67,9 @@ namespace Fonts.Parsing
 			else
 			{
 				AffineMatrix rotation = new AffineMatrix();
-				rotation.method_4(num);
-				rotation.method_8(array);
-				matrix.method_8(array2);
+				rotation.Rotate(num);
+				rotation.TransformVectors(array);
+				matrix.TransformVectors(array2);
 				// A zero component would divide by zero, so that axis falls back to a scale of 1.
 				result.X = ((array[0].X != 0.0) ? Math.Abs(array2[0].X / array[0].X) : 1.0);
 				result.Y = ((array[0].Y != 0.0) ? Math.Abs(array2[0].Y / array[0].Y) : 1.0);

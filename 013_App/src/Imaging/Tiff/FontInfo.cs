@@ -790,7 +790,7 @@ namespace Imaging.Tiff
 				PDFArray matrixArray = fontDictionary.GetArray("/FontMatrix", null);
 				if (matrixArray == null)
 				{
-					// With no FontMatrix given, the Type3 default of 0.001 maps 1000 glyph units
+					// With no App.Primitives.AffineMatrix given, the Type3 default of 0.001 maps 1000 glyph units
 					// onto one text-space unit.
 					matrixArray = new PDFArray(new double[]
 					{
@@ -802,7 +802,7 @@ namespace Imaging.Tiff
 						0.0
 					});
 				}
-				font.FontMatrix = matrixArray.ToRealArray();
+				font.FontMatrix = matrixArray.ToFloatArray();
 				Type3Rasterizer type3Rasterizer = new Type3Rasterizer(charProcs, resources, boundingBox, font.FontMatrix);
 				font.Rasterizer = type3Rasterizer;
 				font.Rasterizer.Encoding = font.FontEncoding;

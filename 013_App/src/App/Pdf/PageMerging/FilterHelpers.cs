@@ -897,19 +897,19 @@ namespace App.Pdf.PageMerging
 		public static string ApplyCipherToString(StandardSecurityHandler handler, int objectNumber, int generation, byte[] data)
 		{
 			byte[] bytes = FilterHelpers.ApplyCipher(handler, objectNumber, generation, data);
-			return PdfStringEncoder.smethod_9(bytes);
+			return global::PdfUtilities.PdfStringUtilities.ToHexLiteral(bytes);
 		}
 
 		public static string ApplyCipherPassToString(StandardSecurityHandler handler, int objectNumber, int generation, byte[] data)
 		{
 			byte[] bytes = FilterHelpers.ApplyCipherPass(handler, objectNumber, generation, data);
-			return PdfStringEncoder.smethod_9(bytes);
+			return global::PdfUtilities.PdfStringUtilities.ToHexLiteral(bytes);
 		}
 
 		public static string ApplyCipherInverseToString(StandardSecurityHandler handler, int objectNumber, int generation, byte[] data)
 		{
 			byte[] bytes = FilterHelpers.ApplyCipherInverse(handler, objectNumber, generation, data);
-			return PdfStringEncoder.smethod_9(bytes);
+			return global::PdfUtilities.PdfStringUtilities.ToHexLiteral(bytes);
 		}
 
 		/// <summary>

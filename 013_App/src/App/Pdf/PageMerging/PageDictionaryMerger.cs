@@ -35,14 +35,14 @@ namespace App.Pdf.PageMerging
                     if (annotation != null)
                     {
                         annotation = CloneDictionary(annotation, false);
-                        copiedAnnotations.method_3(annotation);
+                        copiedAnnotations.Add(annotation);
                     }
                     else
                     {
                         PDFIndirectReference reference = annotations[index] as PDFIndirectReference;
                         if (reference != null)
                         {
-                            copiedAnnotations.method_3(reference);
+                            copiedAnnotations.Add(reference);
                         }
                     }
                 }
@@ -58,7 +58,7 @@ namespace App.Pdf.PageMerging
                 PDFArray copiedContents = new PDFArray();
                 for (int index = 0; index < contents.Length; index++)
                 {
-                    copiedContents.method_3(contents[index]);
+                    copiedContents.Add(contents[index]);
                 }
                 page["/Contents"] = copiedContents;
             }
@@ -82,10 +82,10 @@ namespace App.Pdf.PageMerging
             MergeResourceCategory("/Properties", merged, secondResources);
             MergeResourceCategory("/ColorSpace", merged, secondResources);
             PDFArray procSet = new PDFArray();
-            procSet.method_3(new PDFName("/PDF"));
-            procSet.method_3(new PDFName("/Text"));
-            procSet.method_3(new PDFName("/ImageB"));
-            procSet.method_3(new PDFName("/ImageC"));
+            procSet.Add(new PDFName("/PDF"));
+            procSet.Add(new PDFName("/Text"));
+            procSet.Add(new PDFName("/ImageB"));
+            procSet.Add(new PDFName("/ImageC"));
             merged["/ProcSet"] = procSet;
             return merged;
         }

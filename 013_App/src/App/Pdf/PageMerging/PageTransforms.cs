@@ -315,7 +315,7 @@ namespace App.Pdf.PageMerging
 			double[] cropBox = null;
 			if (boxArray != null)
 			{
-				cropBox = boxArray.method_19().method_1();
+				cropBox = boxArray.GetRectangle().ToArray();
 			}
 			// If neither key is found in the chain, cropBox is still null here and indexing it
 			// throws.
@@ -374,7 +374,7 @@ namespace App.Pdf.PageMerging
 			double[] mediaBox = null;
 			if (boxArray != null)
 			{
-				mediaBox = boxArray.method_19().method_1();
+				mediaBox = boxArray.GetRectangle().ToArray();
 			}
 			if (mediaBox[0] > mediaBox[2])
 			{
@@ -508,28 +508,28 @@ namespace App.Pdf.PageMerging
 		{
 			if (rotation == 0)
 			{
-				matrix.method_3((float)(-left), (float)top);
+				matrix.Translate((float)(-left), (float)top);
 			}
 			AffineMatrix flip = new AffineMatrix(1.0, 0.0, 0.0, -1.0, 0.0, 0.0);
-			matrix.method_1(flip);
+			matrix.Multiply(flip);
 			if (rotation == 90 || rotation == -270)
 			{
-				matrix.method_3(-bottom, left);
-				matrix.method_4(-90.0);
+				matrix.Translate(-bottom, left);
+				matrix.Rotate(-90.0);
 			}
 			if (rotation == 180 || rotation == -180)
 			{
-				matrix.method_3(right, bottom);
-				matrix.method_4(180.0);
+				matrix.Translate(right, bottom);
+				matrix.Rotate(180.0);
 			}
 			if (rotation == 270 || rotation == -90)
 			{
-				matrix.method_3(top, -right);
-				matrix.method_4(90.0);
+				matrix.Translate(top, -right);
+				matrix.Rotate(90.0);
 			}
 		}
 
-		internal static void ApplyPageRotation(PDFDictionary page, Graphics graphics)
+		internal static void ApplyPageRotation(PDFDictionary page, System.Drawing.Graphics graphics)
 		{
 			double[] box = PageTransforms.GetPageCropBox(page);
 			if (box == null)
@@ -546,7 +546,7 @@ namespace App.Pdf.PageMerging
 			PageTransforms.ApplyRotation(box[0], box[1], box[2], box[3], rotation, graphics);
 		}
 
-		internal static void ApplyRotation(double left, double bottom, double right, double top, int rotation, Graphics graphics)
+		internal static void ApplyRotation(double left, double bottom, double right, double top, int rotation, System.Drawing.Graphics graphics)
 		{
 			Matrix transform = graphics.Transform;
 			PageTransforms.AppendRotation(left, bottom, right, top, rotation, transform);
@@ -594,7 +594,7 @@ namespace App.Pdf.PageMerging
 		/// device pixels and converted to points using the device DPI. Zoom is a percentage, so 100
 		/// means 1:1.
 		/// </summary>
-		internal static void PrepareGraphicsForPage(Graphics graphics, Point offset, double zoom, PDFDictionary page)
+		internal static void PrepareGraphicsForPage(System.Drawing.Graphics graphics, Point offset, double zoom, PDFDictionary page)
 		{
 			graphics.PageUnit = GraphicsUnit.Point;
 			graphics.SmoothingMode = SmoothingMode.AntiAlias;

@@ -10,11 +10,11 @@ using System.Runtime.InteropServices;
 using System.Threading;
 
 using Compression.Modes;
-using ns32;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 using GARSALIX.Components.PDFRender4NET.Dithering;
 using GARSALIX.Components.PDFRender4NET.Printing;
 using PageModel;
+using PdfDocuments;
 using PdfGrayColors;
 
 namespace GARSALIX.Components.PDFRender4NET
@@ -732,7 +732,7 @@ namespace GARSALIX.Components.PDFRender4NET
 			}
 			GraphicsUnit pageUnit = graphics.PageUnit;
 			graphics.PageUnit = GraphicsUnit.Point;
-			PDFDictionary acroForm = this.corePdfFile.CosFile.method_33(this.corePdfFile.CosFile.DocumentCatalog, "/AcroForm", null) as PDFDictionary;
+			PDFDictionary acroForm = this.corePdfFile.CosFile.GetResolvedValue(this.corePdfFile.CosFile.DocumentCatalog, "/AcroForm", null) as PDFDictionary;
 			if (acroForm != null)
 			{
 				// The result is discarded. Only the side effect of reading the flag, if there is
@@ -780,7 +780,7 @@ namespace GARSALIX.Components.PDFRender4NET
                 PDFDictionary dictionary2 = this.corePdfFile.method_2(pageIndex, true, false);
                 corePdfPage = new AnnotatedPage(dictionary2);
             }
-			PDFDictionary acroForm = this.corePdfFile.CosFile.method_33(this.corePdfFile.CosFile.DocumentCatalog, "/AcroForm", null) as PDFDictionary;
+			PDFDictionary acroForm = this.corePdfFile.CosFile.GetResolvedValue(this.corePdfFile.CosFile.DocumentCatalog, "/AcroForm", null) as PDFDictionary;
 			if (acroForm != null)
 			{
 				acroForm.GetBool("/NeedAppearances", false);
@@ -853,7 +853,7 @@ namespace GARSALIX.Components.PDFRender4NET
 			renderer.RenderPage(graphics);
 			if (releaseAfterDraw)
 			{
-				corePdfPage.PageDictionary.Release();
+				corePdfPage.PageDictionary.Clear();
 			}
 			corePdfPage = null;
 			hashtable.Clear();
@@ -1319,7 +1319,7 @@ namespace GARSALIX.Components.PDFRender4NET
 			}
 			// The page's origin is moved to the physical page edge, so the page prints at 100
 			// percent and is not shifted by the printable-area offset.
-			if (pageScaling == PageScaling.ActualSize)
+			if (pageScaling == PageScaling.None)
 			{
 				graphics.TranslateTransform(-printArea.Left, -printArea.Top, MatrixOrder.Prepend);
 			}
@@ -1398,7 +1398,7 @@ namespace GARSALIX.Components.PDFRender4NET
 			// The default target rectangle is the page size in points, which is the ActualSize
 			// result.
 			RectangleF rectOrigin = new RectangleF(0f, 0f, (float)pageSize.Width, (float)pageSize.Height);
-            if (pageScaling == PageScaling.ActualSize)
+            if (pageScaling == PageScaling.None)
             {
                 graphics.TranslateTransform(-printArea.Left, -printArea.Top, MatrixOrder.Prepend);
             }
@@ -1464,7 +1464,7 @@ namespace GARSALIX.Components.PDFRender4NET
         /// <summary>
         /// The attribute keeps the Dispose name unchanged in the built assembly.
         /// </summary>
-        [GARSALIX.Components.EvmeLix.Obfuscation(Exclude = true)]
+        [System.Reflection.Obfuscation(Exclude = true)]
 		public void Dispose()
 		{
 			// Disposes the cached pages and the shared render cache. The stream is closed only if
@@ -1473,7 +1473,7 @@ namespace GARSALIX.Components.PDFRender4NET
 			{
 				if (this.pages[i] != null)
 				{
-					this.pages[i].Dispose();
+					((IDisposable)this.pages[i]).Dispose();
 				}
 			}
 			this.globalCache.Clear();
@@ -1559,7 +1559,7 @@ namespace GARSALIX.Components.PDFRender4NET
 			{
 				if (current[key] != null)
 				{
-					this.corePdfFile.CosFile.method_33(current, key, null);
+					this.corePdfFile.CosFile.GetResolvedValue(current, key, null);
 					break;
 				}
 				PDFDictionary parent = current.GetDictionary("/Parent", null);
@@ -1641,7 +1641,7 @@ namespace GARSALIX.Components.PDFRender4NET
 				System.Drawing.Imaging.BitmapData bitmapData2 = bw.LockBits(rect, ImageLockMode.WriteOnly, PixelFormat.Format1bppIndexed);
 				length = bitmapData2.Stride * bitmapData2.Height;
 				byte[] targetBytes = new byte[length];
-				filter.vmethod_0(sourceBytes, rect.Width * 4, rect.Width, rect.Height, targetBytes, bitmapData2.Stride);
+				filter.Binarization(sourceBytes, rect.Width * 4, rect.Width, rect.Height, targetBytes, bitmapData2.Stride);
 				Marshal.Copy(targetBytes, 0, bitmapData2.Scan0, length);
 				bw.UnlockBits(bitmapData2);
 				bw.SetResolution((float)resolution, (float)resolution);

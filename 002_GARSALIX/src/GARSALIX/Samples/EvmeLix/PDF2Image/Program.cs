@@ -7,6 +7,8 @@ namespace GARSALIX.Samples.EvmeLix.PDF2Image
         static void Main(string[] args)
         {
             PDFFile file = PDFFile.Open(@"..\SupportFiles\MultiColumnTextAndImages.pdf");
+            // The GDI+ engine; the default Quadrifoglio engine needs its native library.
+            file.GraphicEngine = PDFGraphicEngine.GdiPlus;
             for (int i = 0; i < file.PageCount; i++)
             {
                 // 96 is the resolution in DPI.

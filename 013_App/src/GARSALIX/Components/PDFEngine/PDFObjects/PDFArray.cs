@@ -1,7 +1,7 @@
 using App.Fonts;
 using App.Resources;
 using Fonts.Parsing;
-using GARSALIX.Components.EvmeLix;
+using System.Reflection;
 using PdfEncryption;
 using System;
 using System.Collections;

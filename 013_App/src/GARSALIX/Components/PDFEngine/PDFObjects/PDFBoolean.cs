@@ -1,6 +1,6 @@
 using App.Fonts;
 using Fonts.Parsing;
-using GARSALIX.Components.EvmeLix;
+using System.Reflection;
 using PdfEncryption;
 using System;
 using System.IO;

@@ -36,14 +36,14 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
     public PDFCosObject()
     {
       isDirectObject = false;
-      objectKind = CosKind.CosObject;
+      this.cosKind = CosKind.CosObject;
     }
 
     public PDFCosObject(PDFDictionary dictionary) : base(dictionary.Items)
     {
       // Initialize member vars
       this.isDirectObject = false;
-      objectKind = CosKind.CosObject;
+      this.cosKind = CosKind.CosObject;
     }
 
     protected PDFCosObject(SerializationInfo info, StreamingContext context)
@@ -64,7 +64,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
       Stream = (byte[])info.GetValue("Stream", typeof(byte[]));
 
       this.isDirectObject = false;
-      objectKind = CosKind.CosObject;
+      this.cosKind = CosKind.CosObject;
     }
 
     internal int AssignSessionId
@@ -267,10 +267,10 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
     internal void WriteObject(WriterContext session)
     {
       // Check if current object has been already saved
-      if(HasBeenSaved(session.ID))
+      if(MatchesObjectNumber(session.ID))
         return;
       // Initialize
-      writeSessionId = session.ID;
+      this.objectNumber = session.ID;
 
       byte[] _stream = Stream;
       // Encrypt stream (if necessary)
@@ -290,7 +290,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
       session.XrefEntries[objectId] = writeOffset;
 
       // Write object Id
-      WriteText(session.OutputStream, string.Format(CultureInfo.InvariantCulture, "{0} 0 obj\n", objectId));
+      WriteAscii(session.OutputStream, string.Format(CultureInfo.InvariantCulture, "{0} 0 obj\n", objectId));
 
       this.WriteToContext(session, objectId);
 
@@ -303,31 +303,31 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
         // length is zero), the keywords are skipped.
         if((length != 0 || _stream != null) ? (length != 0 && _stream != null) : true)
         {
-          WriteText(session.OutputStream, "\nstream\n");
+          WriteAscii(session.OutputStream, "\nstream\n");
           // Write original (decoded/encrypted) stream data
           if(_stream != null)
           {
             session.OutputStream.Write(_stream, 0, _stream.Length);
           }
-          WriteText(session.OutputStream, "\nendstream");
+          WriteAscii(session.OutputStream, "\nendstream");
         }
       }
-      WriteText(session.OutputStream, "\nendobj\n");
+      WriteAscii(session.OutputStream, "\nendobj\n");
     }
 
-    public override void WriteXrefEntry(int sessionId, Stream outputStream)
+    public override void WriteIndirect(int sessionId, Stream outputStream)
     {
-      if(IsXrefWritten(sessionId))
+      if(MatchesGenerationNumber(sessionId))
         return;
 
       // Initialize data
-      xrefSessionId = sessionId;
+      this.generationNumber = sessionId;
 
       // Update x-ref section
-      WriteText(outputStream, string.Format("{0:0000000000} 00000 n \n", (object)writeOffset));
+      WriteAscii(outputStream, string.Format("{0:0000000000} 00000 n \n", (object)writeOffset));
     }
 
-    public override void Release()
+    public override void Clear()
     {
       // Release is idempotent. The disposed flag is set first, so repeated calls do nothing.
       if(disposed)
@@ -343,7 +343,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
       }
 
       // Dispose dictionary
-      base.Release();
+      base.Clear();
 
       // Let's not forget to get rid of the metafile
       // which is used.
@@ -354,7 +354,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
       }
     }
 
-    public override PDFObject DeepCopy(Hashtable exportedObjects)
+    public override PDFObject Clone(Hashtable exportedObjects)
     {
       PDFObject output = null;
 
@@ -364,7 +364,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
         output = exportedObjects[this] as PDFObject;
       else
       {
-        PDFCosObject copy = new PDFCosObject(base.DeepCopy(exportedObjects) as PDFDictionary);
+        PDFCosObject copy = new PDFCosObject(base.Clone(exportedObjects) as PDFDictionary);
         // The copy is registered right after its dictionary is copied. Nested entries reached
         // during that dictionary copy do not yet see this copy.
         exportedObjects[this] = copy;
@@ -378,7 +378,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
     /// When pushCosObjects is set, the object becomes a reference to its source ids, narrowed to
     /// int. When it is not set, the object itself is returned, not a copy.
     /// </summary>
-    public override PDFObject ConvertReferences(bool pushCosObjects)
+    public override PDFObject CloneWithOptions(bool pushCosObjects)
     {
       // If asked, push cos objects only
       if(pushCosObjects)
@@ -395,7 +395,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
 
     public PDFObject GetBaseReference(bool pushCosObjects)
     {
-      return base.ConvertReferences(pushCosObjects);
+      return base.CloneWithOptions(pushCosObjects);
     }
 
     internal override void WriteXml(XmlTextWriter xmlWriter)
@@ -444,7 +444,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
       this.entries = dictionary.Items;
     }
 
-    [GARSALIX.Components.EvmeLix.Obfuscation(Exclude = true)]
+    [System.Reflection.Obfuscation(Exclude = true)]
     public override void GetObjectData(SerializationInfo info, StreamingContext context)
     {
       // The streaming context may carry a ";"-delimited list of keys to exclude. Each key is
@@ -482,14 +482,14 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
     public PDFDictionary()
     {
       entries = new System.Collections.Generic.Dictionary<string, PDFObject>();
-      objectKind = CosKind.Dictionary;
+      this.cosKind = CosKind.Dictionary;
       isDirectObject = true;
     }
 
     public PDFDictionary(System.Collections.Generic.Dictionary<string, PDFObject> items)
     {
       entries = (items != null) ? items : new System.Collections.Generic.Dictionary<string, PDFObject>();
-      objectKind = CosKind.Dictionary;
+      this.cosKind = CosKind.Dictionary;
       isDirectObject = true;
     }
 
@@ -508,7 +508,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
         this.entries[keys[i]] = (PDFObject)info.GetValue(keys[i], typeof(PDFObject));
       }
 
-      objectKind = CosKind.Dictionary;
+      this.cosKind = CosKind.Dictionary;
       isDirectObject = true;
     }
 
@@ -550,7 +550,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
     internal void WriteToContext(WriterContext session, long currentObjectId)
     {
       // Initialize result
-      WriteText(session.OutputStream, "<<");
+      WriteAscii(session.OutputStream, "<<");
 
       // Iterate and go
       foreach(System.Collections.Generic.KeyValuePair<string, PDFObject> de in entries)
@@ -563,24 +563,24 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
         PDFCosObject _innerObject = de.Value as PDFCosObject;
         if(_innerObject != null)
         {
-          WriteText(session.OutputStream, string.Format("{0} {1} 0 R\n", key, _innerObject.ObjectId));
+          WriteAscii(session.OutputStream, string.Format("{0} {1} 0 R\n", key, _innerObject.ObjectId));
           continue;
         }
         // Is a PDFObject
-        WriteText(session.OutputStream, string.Format("{0} ", key));
-        de.Value.WriteValue(session.ID, session.SecurityHandler, session.OutputStream, currentObjectId);
-        WriteText(session.OutputStream, "\n");
+        WriteAscii(session.OutputStream, string.Format("{0} ", key));
+        de.Value.Write(session.ID, session.SecurityHandler, session.OutputStream, currentObjectId);
+        WriteAscii(session.OutputStream, "\n");
       }
 
       // End / Close
-      WriteText(session.OutputStream, ">>");
+      WriteAscii(session.OutputStream, ">>");
     }
 
     // PDFObject overrides
-    public override void WriteValue(int sessionId, StandardSecurityHandler securityHandler, Stream outputStream, long currentObjectId)
+    public override void Write(int sessionId, StandardSecurityHandler securityHandler, Stream outputStream, long currentObjectId)
     {
       // Initialize result
-      WriteText(outputStream, "<<");
+      WriteAscii(outputStream, "<<");
 
       // Iterate and go
       foreach(System.Collections.Generic.KeyValuePair<string, PDFObject> de in entries)
@@ -591,20 +591,20 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
         PDFCosObject _innerObject = de.Value as PDFCosObject;
         if(_innerObject != null)
         {
-          WriteText(outputStream, string.Format("{0} {1} 0 R\n", key, _innerObject.ObjectId));
+          WriteAscii(outputStream, string.Format("{0} {1} 0 R\n", key, _innerObject.ObjectId));
           continue;
         }
         // Is a PDFObject
-        WriteText(outputStream, string.Format("{0} ", key));
-        de.Value.WriteValue(sessionId, securityHandler, outputStream, currentObjectId);
-        WriteText(outputStream, "\n");
+        WriteAscii(outputStream, string.Format("{0} ", key));
+        de.Value.Write(sessionId, securityHandler, outputStream, currentObjectId);
+        WriteAscii(outputStream, "\n");
       }
 
       // End / Close
-      WriteText(outputStream, ">>");
+      WriteAscii(outputStream, ">>");
     }
 
-    public override void Release()
+    public override void Clear()
     {
       if(disposed)
         return;
@@ -615,27 +615,27 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
       entries.Clear();
     }
 
-    public override PDFObject DeepCopy(Hashtable exportedObjects)
+    public override PDFObject Clone(Hashtable exportedObjects)
     {
       PDFDictionary output = new PDFDictionary();
 
       foreach (System.Collections.Generic.KeyValuePair<string, PDFObject> de in entries)
       {
         PDFObject pdfObj = (PDFObject)de.Value;
-        output[de.Key] = pdfObj.DeepCopy(exportedObjects);
+        output[de.Key] = pdfObj.Clone(exportedObjects);
       }
 
       return output;
     }
 
-    public override PDFObject ConvertReferences(bool pushCosObjects)
+    public override PDFObject CloneWithOptions(bool pushCosObjects)
     {
       PDFDictionary output = new PDFDictionary();
 
       foreach (System.Collections.Generic.KeyValuePair<string, PDFObject> de in entries)
       {
         PDFObject pdfObj = (PDFObject)de.Value;
-        output[de.Key] = pdfObj.ConvertReferences(pushCosObjects);
+        output[de.Key] = pdfObj.CloneWithOptions(pushCosObjects);
       }
 
       return output;
@@ -692,7 +692,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
               // A key element with no child is read as PDFNull.
               if(nodeKey.ChildNodes.Count > 0)
               {
-                obj = PDFObject.ReadXml(nodeKey.ChildNodes[0]);
+                obj = PDFObject.CreateFromXml(nodeKey.ChildNodes[0]);
               }
               dict[keyValue] = obj;
             }
@@ -702,7 +702,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
       return dict;
     }
 
-    [GARSALIX.Components.EvmeLix.Obfuscation(Exclude = true)]
+    [System.Reflection.Obfuscation(Exclude = true)]
     public override void GetObjectData(SerializationInfo info, StreamingContext context)
     {
       string members = (context.Context != null) ? (string)context.Context : "";
@@ -929,7 +929,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
 
     public void SetDate(string key, DateTime value)
     {
-      SetString(key, PdfStringEncoder.FormatDate(value));
+      SetString(key, global::PdfUtilities.PdfStringUtilities.FormatPdfDate(value));
     }
 
     public void SetString(string key, string value)
@@ -990,7 +990,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
         this.entries[key] = _value;
       }
       else
-        _value.Release();
+        _value.Clear();
       // A null value throws here.
       for(int i = 0; i < value.Length; i++)
       {
@@ -1045,20 +1045,20 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
     }
 
     // Overrides
-    public override void WriteValue(int sessionId, StandardSecurityHandler securityHandler, Stream outputStream, long currentObjectId)
+    public override void Write(int sessionId, StandardSecurityHandler securityHandler, Stream outputStream, long currentObjectId)
     {
       // The wrapped value is never written to the file. It is always written as null.
-      WriteText(outputStream, "null");
+      WriteAscii(outputStream, "null");
     }
 
     // Methods
-    public override PDFObject DeepCopy(Hashtable exportedObjects)
+    public override PDFObject Clone(Hashtable exportedObjects)
     {
       // The same instance is returned, so copies share the wrapped value.
       return this;
     }
 
-    [GARSALIX.Components.EvmeLix.Obfuscation(Exclude = true)]
+    [System.Reflection.Obfuscation(Exclude = true)]
     public override void GetObjectData(SerializationInfo info, StreamingContext context)
     {}
   }
@@ -1085,16 +1085,16 @@ namespace Signing {
 
     internal SignatureDictionary(PDFDictionary dictionary)
     {
-      // Entries are copied with ConvertReferences(false), so nested values are rebuilt and not
+      // Entries are copied with CloneWithOptions(false), so nested values are rebuilt and not
       // shared with the source dictionary.
       foreach(string key in dictionary.Keys)
-        SetEntry(key, dictionary[key].ConvertReferences(false));
+        SetEntry(key, dictionary[key].CloneWithOptions(false));
       PDFString contents = dictionary["/Contents"] as PDFString;
       if(contents != null && contents.BinaryValue != null)
       {
         // /Contents is rewritten as a name entry holding hex text, so it is written verbatim and
         // not as an encrypted string.
-        string hex = PdfStringEncoder.ToHexString(contents.BinaryValue);
+        string hex = global::PdfUtilities.PdfStringUtilities.ToHexString(contents.BinaryValue);
         SetNameEntry("/Contents", hex);
       }
       // The placeholder reserves a fixed run of spaces, so the real byte range can be written over
@@ -1139,19 +1139,19 @@ namespace Signing {
       }
     }
 
-    public override void WriteValue(int sessionId, StandardSecurityHandler securityHandler, Stream outputStream, long currentObjectId)
+    public override void Write(int sessionId, StandardSecurityHandler securityHandler, Stream outputStream, long currentObjectId)
     {
       // Each signature object is written once per session. The header and offsets are emitted
       // here, not by WriteObject.
-      if(HasBeenSaved(sessionId))
+      if(MatchesObjectNumber(sessionId))
         return;
-      writeSessionId = sessionId;
+      this.objectNumber = sessionId;
       this.writeOffset = outputStream.Position;
-      WriteText(outputStream, string.Format(CultureInfo.InvariantCulture, "{0} 0 obj\n", (object)objectId));
+      WriteAscii(outputStream, string.Format(CultureInfo.InvariantCulture, "{0} 0 obj\n", (object)objectId));
 
       string[] keys = Keys;
       // Initialize result
-      WriteText(outputStream, "<<\r\n");
+      WriteAscii(outputStream, "<<\r\n");
 
       // Iterate and go
       foreach(string key in keys)
@@ -1162,12 +1162,12 @@ namespace Signing {
         PDFCosObject _innerObject = _innerValue as PDFCosObject;
         if(_innerObject != null)
         {
-          WriteText(outputStream, string.Format(CultureInfo.InvariantCulture, "{0} {1} 0 R\n", key, _innerObject.ObjectId));
+          WriteAscii(outputStream, string.Format(CultureInfo.InvariantCulture, "{0} {1} 0 R\n", key, _innerObject.ObjectId));
           continue;
         }
 
         // Is a PDFObject
-        WriteText(outputStream, string.Format(CultureInfo.InvariantCulture, "{0} ", (object)key));
+        WriteAscii(outputStream, string.Format(CultureInfo.InvariantCulture, "{0} ", (object)key));
         // The /ByteRange and /Contents offsets are taken after the key and its space are written,
         // so they mark where the value starts. Code that later patches the value uses these
         // offsets.
@@ -1176,18 +1176,18 @@ namespace Signing {
         if(key == "/Contents")
           this.contentsStartOffset = outputStream.Position;
 
-        _innerValue.WriteValue(sessionId, securityHandler, outputStream, currentObjectId);
+        _innerValue.Write(sessionId, securityHandler, outputStream, currentObjectId);
 
         // The /Contents value spans contentsStartOffset up to (but not including)
         // contentsEndOffset.
         if(key == "/Contents")
           this.contentsEndOffset = outputStream.Position;
-        WriteText(outputStream, "\n");
+        WriteAscii(outputStream, "\n");
       }
 
       // End / Close
-      WriteText(outputStream, ">>");
-      WriteText(outputStream, "\nendobj\n");
+      WriteAscii(outputStream, ">>");
+      WriteAscii(outputStream, "\nendobj\n");
     }
   }
 }
@@ -1213,7 +1213,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
 
     public PDFIndirectReference()
     {
-      objectKind = CosKind.IndirectReference;
+      this.cosKind = CosKind.Reference;
     }
 
     public PDFIndirectReference(int refObjectId, int refSeqNo) : this()
@@ -1259,18 +1259,18 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
     }
 
     // Overrides
-    public override string ToPdfSyntax()
+    public override string ToString()
     {
       return string.Format(CultureInfo.InvariantCulture, "{0} {1} R", m_RefObjectId, m_RefSeqNo);
     }
 
-    public override void WriteValue(int sessionId, StandardSecurityHandler securityHandler, Stream outputStream, long currentObjectId)
+    public override void Write(int sessionId, StandardSecurityHandler securityHandler, Stream outputStream, long currentObjectId)
     {
       // This writes ToString(), not ToPdfSyntax().
-      WriteText(outputStream, ToString());
+      WriteAscii(outputStream, ToString());
     }
 
-    public override PDFObject DeepCopy(Hashtable exportedObjects)
+    public override PDFObject Clone(Hashtable exportedObjects)
     {
       return new PDFIndirectReference()
                  {
@@ -1286,7 +1286,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects {
       xmlWriter.WriteEndElement();
     }
 
-    [GARSALIX.Components.EvmeLix.Obfuscation(Exclude = true)]
+    [System.Reflection.Obfuscation(Exclude = true)]
     public override void GetObjectData(SerializationInfo info, StreamingContext context)
     {
       info.AddValue("RefObjectId", RefObjectId);

@@ -21,7 +21,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects
 
         public PDFName()
         {
-            this.kind = CosKind.Name;
+            this.cosKind = CosKind.Name;
         }
 
         public PDFName(string _value) : this()
@@ -51,7 +51,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects
             }
         }
 
-        public override string ToPdfString()
+        public override string ToString()
         {
             // Returned as stored, with its prefix and without escaping.
             return this.nameValue;
@@ -79,7 +79,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects
             writer.WriteEndElement();
         }
 
-        [GARSALIX.Components.EvmeLix.Obfuscation(Exclude=true)]
+        [System.Reflection.Obfuscation(Exclude=true)]
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             info.AddValue("Name", this.Value);

@@ -18,7 +18,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects
 
         public PDFNull()
         {
-            this.kind = CosKind.Null;
+            this.cosKind = CosKind.Null;
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects
             }
         }
 
-        public override string ToPdfString()
+        public override string ToString()
         {
             return "null";
         }
@@ -64,7 +64,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects
             writer.WriteElementString("null", "");
         }
 
-        [GARSALIX.Components.EvmeLix.Obfuscation(Exclude=true)]
+        [System.Reflection.Obfuscation(Exclude=true)]
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             info.AddValue("Null", this.ToString());

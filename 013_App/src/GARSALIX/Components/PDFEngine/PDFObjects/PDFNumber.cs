@@ -21,7 +21,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects
 
         public PDFNumber()
         {
-            this.kind = CosKind.Number;
+            this.cosKind = CosKind.Number;
         }
 
         public PDFNumber(double _value) : this()
@@ -51,7 +51,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects
             }
         }
 
-        public override string ToPdfString()
+        public override string ToString()
         {
             // Invariant culture keeps '.' as the decimal separator whatever the thread culture is.
             // At most six decimals are kept and trailing zeros are dropped: 2.0 gives "2", 1.50
@@ -79,7 +79,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects
             writer.WriteEndElement();
         }
 
-        [GARSALIX.Components.EvmeLix.Obfuscation(Exclude=true)]
+        [System.Reflection.Obfuscation(Exclude=true)]
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             info.AddValue("Number", this.Value);

@@ -1,5 +1,5 @@
 using Fonts.Parsing;
-using GARSALIX.Components.EvmeLix;
+using System.Reflection;
 using PdfEncryption;
 using System;
 using System.Collections;

@@ -8,7 +8,7 @@ using Fonts.Parsing;
 using App.Forms;
 using App.Fonts;
 using PdfEncryption;
-using GARSALIX.Components.EvmeLix;
+using System.Reflection;
 
 namespace GARSALIX.Components.PDFEngine.PDFObjects
 {
@@ -17,7 +17,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects
 	{
 		public PDFString()
 		{
-			this.enum27_0 = CosKind.String;
+			this.cosKind = CosKind.String;
 		}
 
 		public PDFString(string _value) : this()
@@ -69,11 +69,11 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects
 			return this.text;
 		}
 
-		public override void WritePdf(int sessionId, StandardSecurityHandler securityHandler, Stream stream, long objectNumber)
+		public override void Write(int sessionId, StandardSecurityHandler securityHandler, Stream stream, long objectNumber)
 		{
 			// The text is always encoded. When binary data is present it replaces that result, so
 			// BinaryValue takes priority over Value.
-			byte[] array = PdfStringEncoder.smethod_13(this.text);
+			byte[] array = global::PdfUtilities.PdfStringUtilities.EncodeText(this.text);
 			if (this.binaryData != null)
 			{
 				array = this.binaryData;
@@ -136,7 +136,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects
 			stream.WriteByte(41);
 		}
 
-		public override PDFObject DeepCopy(Hashtable copiedObjects)
+		public override PDFObject Clone(Hashtable copiedObjects)
 		{
 			PDFString pdfstring = new PDFString();
 			if (this.BinaryValue != null)

@@ -1,0 +1,6 @@
+namespace App.Forms
+{
+	internal class SkippedOperator : App.Primitives.ContentOperator
+	{
+	}
+}

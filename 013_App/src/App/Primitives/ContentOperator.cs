@@ -1,0 +1,19 @@
+namespace App.Primitives
+{
+	/// <summary>
+	/// Base of a parsed content operation; OperatorType tells its kind, aj() frees what it holds.
+	/// </summary>
+	internal class ContentOperator
+	{
+		internal App.Forms.ContentOperator OperatorType { get; set; }
+
+		internal void aj()
+		{
+			this.ReleaseResources();
+		}
+
+		protected virtual void ReleaseResources()
+		{
+		}
+	}
+}

@@ -1,0 +1,54 @@
+namespace App.Primitives
+{
+	/// <summary>
+	/// Kind of a token read by the PDF tokenizer (PdfCharacterHelper). The const_N names are the ones
+	/// the object reader and content parser test; each stands for the readable kind it is set to.
+	/// </summary>
+	internal enum PdfTokenType
+	{
+		Unknown,
+		Integer,
+		Real,
+		Reference,
+		True,
+		False,
+		Keyword,
+		Obj,
+		EndObj,
+		Null,
+		Stream,
+		EndStream,
+		Xref,
+		Trailer,
+		StartXref,
+		DictionaryStart,
+		DictionaryEnd,
+		ArrayStart,
+		ArrayEnd,
+		ProcedureStart,
+		ProcedureEnd,
+		Name,
+		String,
+		EndOfFile,
+		Invalid,
+		Number = Integer,
+		const_0 = Integer,
+		const_1 = Real,
+		const_2 = Reference,
+		const_3 = True,
+		const_4 = False,
+		const_6 = Obj,
+		const_7 = EndObj,
+		const_8 = Null,
+		const_9 = Stream,
+		const_10 = Invalid,
+		const_13 = Keyword,
+		const_14 = EndOfFile,
+		const_16 = DictionaryStart,
+		const_17 = DictionaryEnd,
+		const_18 = ArrayStart,
+		const_19 = ArrayEnd,
+		const_22 = Name,
+		const_23 = String
+	}
+}

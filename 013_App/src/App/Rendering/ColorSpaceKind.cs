@@ -1,0 +1,48 @@
+namespace App.Rendering
+{
+	/// <summary>
+	/// Kind of the object that PdfLexer.GetTokenType finds at the start of a byte run.
+	/// </summary>
+	internal enum ColorSpaceKind
+	{
+		Unknown,
+		EndOfData,
+		Comment,
+		Number,
+		String,
+		Name,
+		Boolean,
+		Null,
+		Array,
+		Dictionary,
+		Reference,
+		ObjectStart,
+		ObjectEnd,
+		Trailer,
+		Operator,
+		PostScriptFunction
+	}
+
+	/// <summary>
+	/// Text rendering mode set by the Tr operator (PDF 1.7, 9.3.6); const_N is mode N.
+	/// </summary>
+	internal enum TextRenderingMode
+	{
+		Fill = 0,
+		Stroke = 1,
+		FillStroke = 2,
+		Invisible = 3,
+		FillClip = 4,
+		StrokeClip = 5,
+		FillStrokeClip = 6,
+		Clip = 7,
+		const_0 = 0,
+		const_1 = 1,
+		const_2 = 2,
+		const_3 = 3,
+		const_4 = 4,
+		const_5 = 5,
+		const_6 = 6,
+		const_7 = 7
+	}
+}

@@ -1,0 +1,81 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using Compression.Symbols;
+
+namespace Compression.Buffers
+{
+	/// <summary>
+	/// The zlib (RFC 1950) stream for the FlateDecode filter, handing on to
+	/// System.IO.Compression.DeflateStream: with BufferMode.Fixed the bytes written are compressed
+	/// into the output (2-byte header, deflate data, Adler-32), with BufferMode.Growable they are
+	/// inflated into it. method_1 writes, method_2 finishes, method_3 closes.
+	/// </summary>
+	internal class Deflater
+	{
+		private readonly Stream output;
+
+		private readonly BufferMode mode;
+
+		private readonly SymbolKind level;
+
+		private readonly MemoryStream input = new MemoryStream();
+
+		internal Deflater(Stream output, BufferMode mode, SymbolKind level)
+		{
+			this.output = output;
+			this.mode = mode;
+			this.level = level;
+		}
+
+		internal void method_1(byte[] buffer, int offset, int count)
+		{
+			this.input.Write(buffer, offset, count);
+		}
+
+		internal void method_2()
+		{
+			byte[] data = this.input.ToArray();
+			this.input.SetLength(0);
+			if (this.mode == BufferMode.Fixed)
+			{
+				this.output.WriteByte(0x78);
+				this.output.WriteByte(0x9C);
+				using (DeflateStream deflate = new DeflateStream(this.output, CompressionLevel.Optimal, true))
+				{
+					deflate.Write(data, 0, data.Length);
+				}
+				uint adler = Adler32(data);
+				this.output.WriteByte((byte)(adler >> 24));
+				this.output.WriteByte((byte)(adler >> 16));
+				this.output.WriteByte((byte)(adler >> 8));
+				this.output.WriteByte((byte)adler);
+			}
+			else
+			{
+				// The 2-byte zlib header is skipped; the trailing checksum is left unread.
+				int start = data.Length >= 2 && (data[0] & 0x0F) == 8 ? 2 : 0;
+				using (DeflateStream inflate = new DeflateStream(new MemoryStream(data, start, data.Length - start), CompressionMode.Decompress))
+				{
+					inflate.CopyTo(this.output);
+				}
+			}
+		}
+
+		internal void method_3()
+		{
+			this.output.Flush();
+		}
+
+		private static uint Adler32(byte[] data)
+		{
+			uint a = 1, b = 0;
+			foreach (byte value in data)
+			{
+				a = (a + value) % 65521;
+				b = (b + a) % 65521;
+			}
+			return (b << 16) | a;
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using System.Security.Cryptography;
+
+namespace PdfEncryption
+{
+	/// <summary>
+	/// The MD5 digest the standard security handler uses to derive keys (PDF 1.7, 7.6.3.3).
+	/// </summary>
+	internal class HashTransform
+	{
+		private MD5 md5 = MD5.Create();
+
+		internal byte[] method_2(byte[] data)
+		{
+			return this.md5.ComputeHash(data);
+		}
+
+		/// <summary>Starts a fresh digest.</summary>
+		internal virtual void vmethod_0()
+		{
+			this.md5.Initialize();
+		}
+	}
+}
