@@ -57,11 +57,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				for (int i = FileStream.ProcessOutline(10996); i < children.GeneratePlugin; i += FileStream.ProcessOutline(11008))
 				{
-					BookmarkStack item = children[i] as BookmarkStack;
+					ViewEditor item = children[i] as ViewEditor;
 
 					if (item != null)
 					{
-						invoker.CleanRegistry(item.InsertLine, FileStream.ProcessOutline(11000) != 0, FileStream.ProcessOutline(11004) != 0);
+						invoker.CleanRegistry(item.Enable, FileStream.ProcessOutline(11000) != 0, FileStream.ProcessOutline(11004) != 0);
 					}
 				}
 

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class ActivatorEventArgs
     {
-        private MethodStack _topic;
+        private ConnectionList _topic;
         private QueueDictionary _tableservice;
 
         /// <summary>
@@ -18,8 +18,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // A new instance always starts with an empty stream, so the text getter has a stream
             // to read.
-            BookmarkStack stream = new BookmarkStack();
-            this._topic = new StoreInfo();
+            ViewEditor stream = new ViewEditor();
+            this._topic = new ReferenceManager();
             this._topic[ActivitySite.previousOutput] = AspectSettings.uriInstance;
             this._topic[ActivitySite.urlEnabled] = stream;
             this._tableservice = new QueueDictionary();
@@ -39,13 +39,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Creates an SDL revision instance over the trailer.
         /// </summary>
         /// <param name="trailer">The document trailer that contains the latest revision.</param>
-        internal ActivatorEventArgs(MethodStack trailer)
+        internal ActivatorEventArgs(ConnectionList trailer)
             : this()
         {
-            ServerCollection data = trailer[ActivitySite.urlEnabled];
+            ComponentLoader data = trailer[ActivitySite.urlEnabled];
             if (data == null)
             {
-                data = new BookmarkStack();
+                data = new ViewEditor();
                 this._topic[ActivitySite.urlEnabled] = data;
             }
             else
@@ -55,7 +55,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 QueueDictionary series = data as QueueDictionary;
                 if (series != null)
                 {
-                    data = new BookmarkStack();
+                    data = new ViewEditor();
                     this._topic[ActivitySite.urlEnabled] = data;
                     this.AllocateMenu = series.CopyComponent;
                 }
@@ -68,9 +68,9 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         /// <summary>
-        /// Gets the MethodStack for this revision.
+        /// Gets the ConnectionList for this revision.
         /// </summary>
-        internal MethodStack ProcessOutline
+        internal ConnectionList ProcessOutline
         {
             get { return _topic; }
         }
@@ -113,10 +113,10 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 string data = "";
-                BookmarkStack tempData = this._topic[ActivitySite.urlEnabled] as BookmarkStack;
+                ViewEditor tempData = this._topic[ActivitySite.urlEnabled] as ViewEditor;
                 // Assumes the slot holds a stream whose content is a DiskContext; anything else
                 // fails here with a null reference.
-                byte[] array = (tempData.InsertLine as DiskContext).InsertGroup();
+                byte[] array = (tempData.Enable as DiskContext).DisconnectBitmap();
                 data = MethodLayout.AllocateStub(array, 0, array.Length);
 
                 return data;
@@ -134,7 +134,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 data.Write(temp, 0, temp.Length);
                 temp = null;
 
-                BookmarkStack topicData = this._topic[ActivitySite.urlEnabled] as BookmarkStack;
+                ViewEditor topicData = this._topic[ActivitySite.urlEnabled] as ViewEditor;
                 // Content over 40000 bytes after encoding is compressed and flagged with a filter
                 // entry. Smaller content is stored as it is, and the flag is not cleared if it was
                 // set earlier.
@@ -144,7 +144,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     topicData[AspectSettings.lineID] = AspectSettings.activeUri;
                 }
 
-                topicData.DisposeProcess = data;
+                topicData.UnregisterActivator = data;
             }
         }
     }

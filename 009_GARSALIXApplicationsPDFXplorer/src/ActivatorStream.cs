@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     public class ActivatorStream
     {
         // The options store.
-        private MethodStack wrapperSet;
+        private ConnectionList wrapperSet;
 
         private DomainContext colorInitialized;
 
@@ -16,7 +16,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Initializes a new instance of the <see cref="ActivatorStream"/> class.
         /// </summary>
         public ActivatorStream()
-            : this(new StoreInfo())
+            : this(new ReferenceManager())
         {
             // A new control gets a default type marker before its required text is set; the text
             // setter would reject an empty value.
@@ -28,17 +28,17 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Initializes a new instance of the <see cref="ActivatorStream"/> class.
         /// </summary>
         /// <param name="wrapperSet">The options store.</param>
-        internal ActivatorStream(MethodStack wrapperSet)
+        internal ActivatorStream(ConnectionList wrapperSet)
         {
             this.wrapperSet = wrapperSet;
             // Stored values are wrapped in a new container with a leading marker before being
             // handed to DomainContext.
-            MethodStack values = wrapperSet[AspectSettings.firstTimer] as MethodStack;
+            ConnectionList values = wrapperSet[AspectSettings.firstTimer] as ConnectionList;
             if (values != null)
             {
                 AspectFactory ops = new AspectFactory();
-                ops.DisableQueue(AspectSettings.syncObjectMap);
-                ops.DisableQueue(values);
+                ops.CheckDeployment(AspectSettings.syncObjectMap);
+                ops.CheckDeployment(values);
                 this.colorInitialized = new DomainContext(ops);
             }
         }
@@ -47,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Gets or sets the store that holds the options.
         /// </summary>
         /// <value>The options store.</value>
-        internal MethodStack ProcessOutline
+        internal ConnectionList ProcessOutline
         {
             get
             {
@@ -69,7 +69,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 PartitionProvider lt = (PartitionProvider)FileStream.ProcessOutline(3432);
-                string column = this.wrapperSet.ClearProject(DeploymentProvider.FindCondition(2474), "");
+                string column = this.wrapperSet.BuildEmulator(DeploymentProvider.FindCondition(2474), "");
                 // Unknown or missing column text falls back to the default layout type.
                 if (column == DeploymentProvider.FindCondition(2479))
                     lt = (PartitionProvider)FileStream.ProcessOutline(3436);
@@ -99,7 +99,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return this.wrapperSet.ClearProject(DeploymentProvider.FindCondition(2603), null);
+                return this.wrapperSet.BuildEmulator(DeploymentProvider.FindCondition(2603), null);
             }
 
             set
@@ -118,7 +118,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return this.wrapperSet.ClearProject(DeploymentProvider.FindCondition(2636), null);
+                return this.wrapperSet.BuildEmulator(DeploymentProvider.FindCondition(2636), null);
             }
 
             set
@@ -139,7 +139,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return this.wrapperSet.ClearProject(DeploymentProvider.FindCondition(2740), null);
+                return this.wrapperSet.BuildEmulator(DeploymentProvider.FindCondition(2740), null);
             }
 
             set
@@ -158,7 +158,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return this.wrapperSet.ClearProject(DeploymentProvider.FindCondition(2767), null);
+                return this.wrapperSet.BuildEmulator(DeploymentProvider.FindCondition(2767), null);
             }
 
             set

@@ -8,13 +8,13 @@ namespace GARSALIX.Applications.PDFXplorer {
 	public class AddinResolver {
 		ImageQueue wrapperSet;
 		ReferenceStream colorInitialized;
-		EditorAttribute childCaption;
+		PartitionCollection childCaption;
 		TextFileStack idInstance;
 		PackageTable currentCategory;
 		public AddinResolver() {
 			wrapperSet = new PluginTree((PackageLayout)FileStream.ProcessOutline(2400053), FileStream.AllocateMenu(2400057));
 			colorInitialized = new ReferenceStream((BookmarkSerializer)new VectorService());
-			childCaption = new EditorAttribute(FileStream.AllocateMenu(2400065), FileStream.AllocateMenu(2400073));
+			childCaption = new PartitionCollection(FileStream.AllocateMenu(2400065), FileStream.AllocateMenu(2400073));
 		}
 		public ImageQueue AllocateMenu {
 			get {
@@ -40,7 +40,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 				colorInitialized = value;
 			}
 		}
-		public EditorAttribute ReplaceFunction {
+		public PartitionCollection ReplaceFunction {
 			get {
 				return childCaption;
 			}

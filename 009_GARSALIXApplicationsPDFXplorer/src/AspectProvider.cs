@@ -13,7 +13,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private List<DatabaseEditor>		wrapperSet;
 		private List<DatabaseEditor>		colorInitialized;
-		private	Dictionary<ActionLayout, Dictionary<ConditionCollection, DatabaseEditor>>
+		private	Dictionary<ActionLayout, Dictionary<GroupEditor, DatabaseEditor>>
 									idInstance;
 
 		private bool						currentCategory;
@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			wrapperSet.Add(new ComponentManager());
 			colorInitialized	= new List<DatabaseEditor>();
 			colorInitialized.Add(new ComponentManager());
-			idInstance	 = new Dictionary<ActionLayout, Dictionary<ConditionCollection, DatabaseEditor>>();
+			idInstance	 = new Dictionary<ActionLayout, Dictionary<GroupEditor, DatabaseEditor>>();
 			currentCategory	 = FileStream.ProcessOutline(10992) != 0;
 		}
 
@@ -38,7 +38,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		//=========================
 		protected override void DisposeControl()
 		{
-			MethodStack resources = ListDatabase.SortOutline[AspectSettings.parentFont] as MethodStack;
+			ConnectionList resources = ListDatabase.SortOutline[AspectSettings.parentFont] as ConnectionList;
 
 			if (resources != null)
 			{
@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		//=========================
 		// SortToolbar()
 		//=========================
-		private BookmarkStack SortToolbar(BookmarkStack wrapperSet, DatabaseEditor colorInitialized, bool childCaption)
+		private ViewEditor SortToolbar(ViewEditor wrapperSet, DatabaseEditor colorInitialized, bool childCaption)
 		{
 			// Converts an image according to its type. Some types are only tagged; one converts
 			// the data in place; the rest are decoded and re-encoded.
@@ -78,7 +78,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// The value under activeManager is saved and restored, because CheckMenuItem
 				// builds a new object that would otherwise lose it.
-				ServerCollection savedValue = wrapperSet[AspectSettings.activeManager];
+				ComponentLoader savedValue = wrapperSet[AspectSettings.activeManager];
 
 				ContextSet context = IconScope.DisconnectBookmark(wrapperSet);
 
@@ -93,7 +93,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		//=========================
 		// CheckMenuItem()
 		//=========================
-		private BookmarkStack CheckMenuItem(ContextSet wrapperSet, bool colorInitialized)
+		private ViewEditor CheckMenuItem(ContextSet wrapperSet, bool colorInitialized)
 		{
 			DiskContext output = new DiskContext();
 
@@ -121,25 +121,25 @@ namespace GARSALIX.Applications.PDFXplorer
 			// The output is rewound so the stream is read from its start when the result is used.
 			output.Position	 = FileStream.ProcessOutline(10980);
 
-			BookmarkStack result			 = new BookmarkStack();
+			ViewEditor result			 = new ViewEditor();
 
 			result[AspectSettings.lastNode]	 = AspectSettings.sessionMap;
 			result[AspectSettings.activeWindow]	 = AspectSettings.parentReason;
-			result[ActivitySite.messageHeader]	 = new SelectionService(wrapperSet.EditDockingPane);
-			result[ActivitySite.nodeInstance]	 = new SelectionService(wrapperSet.ClearPage);
+			result[ActivitySite.messageHeader]	 = new ImageLoader(wrapperSet.EditDockingPane);
+			result[ActivitySite.nodeInstance]	 = new ImageLoader(wrapperSet.ClearPage);
 			result[AspectSettings.uriDisposed]	 = AspectSettings.captionHeader;
-			result[AspectSettings.managerInstance]	 = new SelectionService(FileStream.AllocateMenu(10984));
+			result[AspectSettings.managerInstance]	 = new ImageLoader(FileStream.AllocateMenu(10984));
 
 			// Only when requested is the output compressed and the filter entry set; otherwise the
 			// raw bytes are stored.
 			if (colorInitialized)
 			{
 				result[AspectSettings.lineID]		 = AspectSettings.activeUri;
-				result.DisposeProcess		 = PathEditor.AddPage(output);
+				result.UnregisterActivator		 = PathEditor.AddPage(output);
 			}
 			else
 			{
-				result.DisposeProcess		 = output;
+				result.UnregisterActivator		 = output;
 			}
 
 			return result;

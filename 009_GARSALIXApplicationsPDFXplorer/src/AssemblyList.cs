@@ -16,10 +16,10 @@ internal class AssemblyList
   /// when ListEditor is null) and its rotation. A copy is converted, so the caller's point is left
   /// unchanged.
   /// </summary>
-  internal static EditorAttribute DisconnectBookmark ( EditorAttribute point, DialogFactory pageView ) {
+  internal static PartitionCollection DisconnectBookmark ( PartitionCollection point, DialogFactory pageView ) {
     DiskQueue box = pageView.ListEditor;
     if ( box == null ) box = pageView.NavigatePage;
-    EditorAttribute result = new EditorAttribute ( point.wrapperSet, point.colorInitialized );
+    PartitionCollection result = new PartitionCollection ( point.keywordsID, point.windowAvailable );
     DisconnectBookmark ( result, box.ProcessOutline, box.DetachSolution, box.AllocateMenu, box.GenerateLine, pageView.OpenPartition );
     return result;
   }
@@ -27,37 +27,37 @@ internal class AssemblyList
   /// Converts in place. Each rotation branch accepts two values. A rotation that matches no branch
   /// leaves x and y at their initial constants, not at the input point.
   /// </summary>
-  internal static void DisconnectBookmark ( EditorAttribute point, double lowerLeftX, double lowerLeftY, double upperRightX,
+  internal static void DisconnectBookmark ( PartitionCollection point, double lowerLeftX, double lowerLeftY, double upperRightX,
                                             double upperRightY, int rotation ) {
     double x = FileStream.AllocateMenu ( 53153 );
     double y = FileStream.AllocateMenu ( 53161 );
     // With no rotation, x is the offset from the left edge and y is measured down from the top.
     // Example: upperRightY 792 and point y 700 give y 92.
     if ( rotation == 0 ) {
-      x = point.wrapperSet - lowerLeftX;
-      y = upperRightY - point.colorInitialized;
+      x = point.keywordsID - lowerLeftX;
+      y = upperRightY - point.windowAvailable;
     }
     else if ( rotation == FileStream.ProcessOutline ( 53173 ) || rotation == FileStream.ProcessOutline ( 53189 ) ) {
-      x = point.colorInitialized - lowerLeftY;
-      y = point.wrapperSet - lowerLeftX;
+      x = point.windowAvailable - lowerLeftY;
+      y = point.keywordsID - lowerLeftX;
     }
     else if ( rotation == FileStream.ProcessOutline ( 53177 ) || rotation == FileStream.ProcessOutline ( 53193 ) ) {
-      x = upperRightX - point.wrapperSet;
-      y = point.colorInitialized - lowerLeftY;
+      x = upperRightX - point.keywordsID;
+      y = point.windowAvailable - lowerLeftY;
     }
     else if ( rotation == FileStream.ProcessOutline ( 53181 ) || rotation == FileStream.ProcessOutline ( 53197 ) ) {
-      x = upperRightY - point.colorInitialized;
-      y = upperRightX - point.wrapperSet;
+      x = upperRightY - point.windowAvailable;
+      y = upperRightX - point.keywordsID;
     }
     // The point is written back only after the branch runs, so every formula reads the original
     // coordinates.
-    point.wrapperSet = x;
-    point.colorInitialized = y;
+    point.keywordsID = x;
+    point.windowAvailable = y;
   }
   /// <summary>
   /// Inverse of DisconnectBookmark. It returns a new point and does not modify the input.
   /// </summary>
-  internal static EditorAttribute FindCondition ( EditorAttribute point, DialogFactory pageView ) {
+  internal static PartitionCollection FindCondition ( PartitionCollection point, DialogFactory pageView ) {
     DiskQueue box = pageView.ListEditor;
     if ( box == null ) box = pageView.NavigatePage;
     return FindCondition ( point, box.ProcessOutline, box.DetachSolution, box.AllocateMenu, box.GenerateLine, pageView.OpenPartition );
@@ -66,27 +66,27 @@ internal class AssemblyList
   /// Each branch undoes the matching branch of DisconnectBookmark. For example, x = lowerLeftX + px
   /// reverses px - lowerLeftX. Keep the two sets of rotation cases in step.
   /// </summary>
-  internal static EditorAttribute FindCondition ( EditorAttribute point, double lowerLeftX, double lowerLeftY, double upperRightX,
+  internal static PartitionCollection FindCondition ( PartitionCollection point, double lowerLeftX, double lowerLeftY, double upperRightX,
                                                   double upperRightY, int rotation ) {
     double x = FileStream.AllocateMenu ( 53201 );
     double y = FileStream.AllocateMenu ( 53209 );
     if ( rotation == 0 ) {
-      x = lowerLeftX + point.ProcessOutline;
-      y = upperRightY - point.DetachSolution;
+      x = lowerLeftX + point.SearchFile;
+      y = upperRightY - point.RebuildToolbar;
     }
     else if ( rotation == FileStream.ProcessOutline ( 53221 ) || rotation == FileStream.ProcessOutline ( 53237 ) ) {
-      x = lowerLeftX + point.DetachSolution;
-      y = lowerLeftY + point.ProcessOutline;
+      x = lowerLeftX + point.RebuildToolbar;
+      y = lowerLeftY + point.SearchFile;
     }
     else if ( rotation == FileStream.ProcessOutline ( 53225 ) || rotation == FileStream.ProcessOutline ( 53241 ) ) {
-      x = upperRightX - point.ProcessOutline;
-      y = lowerLeftY + point.DetachSolution;
+      x = upperRightX - point.SearchFile;
+      y = lowerLeftY + point.RebuildToolbar;
     }
     else if ( rotation == FileStream.ProcessOutline ( 53229 ) || rotation == FileStream.ProcessOutline ( 53245 ) ) {
-      x = upperRightX - point.DetachSolution;
-      y = upperRightY - point.ProcessOutline;
+      x = upperRightX - point.RebuildToolbar;
+      y = upperRightY - point.SearchFile;
     }
-    return new EditorAttribute ( x, y );
+    return new PartitionCollection ( x, y );
   }
   /// <summary>
   /// Builds a view rectangle from two converted corners. Rotation can swap which corner is smaller,
@@ -94,12 +94,12 @@ internal class AssemblyList
   /// 20, width 60, height 60.
   /// </summary>
   internal static OptionsCollection ProcessOutline ( DiskQueue box, DialogFactory pageView ) {
-    EditorAttribute first = DisconnectBookmark ( box.AllocateStub, pageView );
-    EditorAttribute second = DisconnectBookmark ( box.ReplaceFunction, pageView );
-    double left = Math.Min ( first.ProcessOutline, second.ProcessOutline );
-    double top = Math.Min ( first.DetachSolution, second.DetachSolution );
-    double width = Math.Abs ( second.ProcessOutline - first.ProcessOutline );
-    double height = Math.Abs ( second.DetachSolution - first.DetachSolution );
+    PartitionCollection first = DisconnectBookmark ( box.AllocateStub, pageView );
+    PartitionCollection second = DisconnectBookmark ( box.ReplaceFunction, pageView );
+    double left = Math.Min ( first.SearchFile, second.SearchFile );
+    double top = Math.Min ( first.RebuildToolbar, second.RebuildToolbar );
+    double width = Math.Abs ( second.SearchFile - first.SearchFile );
+    double height = Math.Abs ( second.RebuildToolbar - first.RebuildToolbar );
     return new OptionsCollection ( left, top, width, height );
   }
   /// <summary>
@@ -107,39 +107,39 @@ internal class AssemblyList
   /// normalised, so its corner order depends on the rotation.
   /// </summary>
   internal static DiskQueue DetachSolution ( OptionsCollection bounds, DialogFactory pageView ) {
-    EditorAttribute first = FindCondition ( new EditorAttribute ( bounds.AllocateStub, bounds.AllocateMenu ), pageView );
-    EditorAttribute second = FindCondition ( new EditorAttribute ( bounds.AllocateStub + bounds.GenerateLine,
+    PartitionCollection first = FindCondition ( new PartitionCollection ( bounds.AllocateStub, bounds.AllocateMenu ), pageView );
+    PartitionCollection second = FindCondition ( new PartitionCollection ( bounds.AllocateStub + bounds.GenerateLine,
                                                                    bounds.AllocateMenu + bounds.ReplaceFunction ), pageView );
-    return new DiskQueue ( first.ProcessOutline, first.DetachSolution, second.ProcessOutline, second.DetachSolution );
+    return new DiskQueue ( first.SearchFile, first.RebuildToolbar, second.SearchFile, second.RebuildToolbar );
   }
   /// <summary>
   /// Walks a page and its child pages and rebuilds the appearance of each field whose stored stamp
   /// is out of date. Every field that gets rebuilt is given the current stamp.
   /// </summary>
-  internal static void AllocateStub ( MethodStack page, Dictionary< MethodStack, MethodStack > visited, int stamp ) {
+  internal static void AllocateStub ( ConnectionList page, Dictionary< ConnectionList, ConnectionList > visited, int stamp ) {
     if ( visited.ContainsKey ( page ) ) {
       return;
     }
     // The page is recorded before any processing, so a child chain that leads back to it returns
     // at once instead of recursing forever.
     visited[page] = page;
-    MethodStack fields = page[AspectSettings.addressCollection] as MethodStack;
+    ConnectionList fields = page[AspectSettings.addressCollection] as ConnectionList;
     if ( fields != null ) {
-      string[] fieldKeys = fields.ListClient;
+      string[] fieldKeys = fields.HideNode;
       for ( int i = FileStream.ProcessOutline ( 53249 ); i < fieldKeys.Length; i += FileStream.ProcessOutline ( 53289 ) ) {
-        ConditionCollection fieldName = ActivitySite.RemoveToolbox ( fieldKeys[i] );
-        MethodStack field = fields[fieldName] as MethodStack;
+        GroupEditor fieldName = ActivitySite.RemoveToolbox ( fieldKeys[i] );
+        ConnectionList field = fields[fieldName] as ConnectionList;
         if ( field == null ) continue;
         StoreConverter owner = field[MenuStream.idInstance] as StoreConverter;
         if ( owner == null ) continue;
-        SelectionService fieldStamp = field[MenuStream.currentCategory] as SelectionService;
+        ImageLoader fieldStamp = field[MenuStream.currentCategory] as ImageLoader;
         // Compares the field's stored stamp with the current one. A field with no stamp entry
         // takes the constant branch instead of the comparison.
         bool outdated = fieldStamp == null ? FileStream.ProcessOutline ( 53257 ) != 0 :
-                        ( fieldStamp.CopyComponent == stamp ? 1 : 0 ) == FileStream.ProcessOutline ( 53253 );
+                        ( fieldStamp.EditPage == stamp ? 1 : 0 ) == FileStream.ProcessOutline ( 53253 );
         if ( !outdated ) continue;
         SolutionResolver resolver = owner.ShowMethod as SolutionResolver;
-        string kind = field.ClearProject ( DeploymentProvider.FindCondition ( 342422 ), "" );
+        string kind = field.BuildEmulator ( DeploymentProvider.FindCondition ( 342422 ), "" );
         if ( kind == DeploymentProvider.FindCondition ( 342441 ) ) {
           field[DeploymentProvider.FindCondition ( 342464 )] = resolver.ListClient ();
         }
@@ -149,43 +149,43 @@ internal class AssemblyList
         DiskContext resourceStream = new DiskContext ();
         DiskContext contentStream = resolver.HideSelection ( resourceStream );
         bool checkedState = resolver.RebuildMethod;
-        string state = field.ClearProject ( AspectSettings.timerSet, "" );
+        string state = field.BuildEmulator ( AspectSettings.timerSet, "" );
         if ( ( checkedState ? 1 : 0 ) == FileStream.ProcessOutline ( 53265 ) ) {
           // When the checked flag matches, the state name has its leading part replaced by a fixed
           // prefix before it is written back.
           if ( ( state.IndexOf ( DeploymentProvider.FindCondition ( 342485 ) ) == FileStream.ProcessOutline ( 53269 ) ? 1 : 0 )
                == FileStream.ProcessOutline ( 53273 ) ) {
             state = string.Concat ( DeploymentProvider.FindCondition ( 2002 ), state.Substring ( FileStream.ProcessOutline ( 53277 ) ) );
-            field[AspectSettings.timerSet] = new ConditionCollection ( state );
+            field[AspectSettings.timerSet] = new GroupEditor ( state );
           }
         }
         // A field without its own appearance dictionary falls back to its first kid. That kid also
         // receives the state.
-        MethodStack appearance = field[AspectSettings.parentKeywords] as MethodStack;
+        ConnectionList appearance = field[AspectSettings.parentKeywords] as ConnectionList;
         if ( appearance == null ) {
           AspectFactory kids = field[AspectSettings.handlerInitialized] as AspectFactory;
           if ( kids != null ) {
-            field = kids[FileStream.ProcessOutline ( 53281 )] as MethodStack;
+            field = kids[FileStream.ProcessOutline ( 53281 )] as ConnectionList;
             if ( field != null ) {
-              field[AspectSettings.timerSet] = new ConditionCollection ( state );
-              appearance = field[AspectSettings.parentKeywords] as MethodStack;
+              field[AspectSettings.timerSet] = new GroupEditor ( state );
+              appearance = field[AspectSettings.parentKeywords] as ConnectionList;
             }
           }
         }
         if ( appearance != null ) {
           // The state is written on the appearance as well as on the field.
-          appearance[AspectSettings.parentPath] = new ConditionCollection ( state );
-          BookmarkStack normal = new BookmarkStack ();
-          normal.DisposeProcess = PathEditor.AddPage ( contentStream );
+          appearance[AspectSettings.parentPath] = new GroupEditor ( state );
+          ViewEditor normal = new ViewEditor ();
+          normal.UnregisterActivator = PathEditor.AddPage ( contentStream );
           normal[AspectSettings.lineID] = AspectSettings.activeUri;
           // The stream length is stored as an entry next to the content.
-          normal[AspectSettings.currentName] = new SelectionService ( ( double ) contentStream.Length );
+          normal[AspectSettings.currentName] = new ImageLoader ( ( double ) contentStream.Length );
           appearance[AspectSettings.previousGenerator] = normal;
           // A resource entry is attached only when the resource stream has content beyond the
           // threshold. An empty one is skipped.
           if ( resourceStream.Length > FileStream.ProcessOutline ( 53285 ) ) {
-            BookmarkStack resources = new BookmarkStack ();
-            resources.DisposeProcess = PathEditor.AddPage ( resourceStream );
+            ViewEditor resources = new ViewEditor ();
+            resources.UnregisterActivator = PathEditor.AddPage ( resourceStream );
             resources[AspectSettings.lineID] = AspectSettings.activeUri;
             appearance[AspectSettings.previousContainer] = resources;
           }
@@ -196,16 +196,16 @@ internal class AssemblyList
       }
     }
     // Only child entries of one particular type are followed into their pages.
-    MethodStack children = page[AspectSettings.sessionMap] as MethodStack;
+    ConnectionList children = page[AspectSettings.sessionMap] as ConnectionList;
     if ( children != null ) {
-      string[] childKeys = children.ListClient;
+      string[] childKeys = children.HideNode;
       for ( int i = FileStream.ProcessOutline ( 53293 ); i < childKeys.Length; i += FileStream.ProcessOutline ( 53297 ) ) {
-        ConditionCollection childName = ActivitySite.RemoveToolbox ( childKeys[i] );
-        MethodStack child = children[childName] as MethodStack;
+        GroupEditor childName = ActivitySite.RemoveToolbox ( childKeys[i] );
+        ConnectionList child = children[childName] as ConnectionList;
         if ( child != null ) {
-          string childType = child.ClearProject ( DeploymentProvider.FindCondition ( 2322 ), "" );
+          string childType = child.BuildEmulator ( DeploymentProvider.FindCondition ( 2322 ), "" );
           if ( childType == DeploymentProvider.FindCondition ( 15763 ) ) {
-            MethodStack childPage = child[AspectSettings.parentFont] as MethodStack;
+            ConnectionList childPage = child[AspectSettings.parentFont] as ConnectionList;
             if ( childPage != null ) {
               AllocateStub ( childPage, visited, stamp );
             }
@@ -218,8 +218,8 @@ internal class AssemblyList
   /// Merges the resource categories of two dictionaries. The first dictionary wins on duplicate
   /// keys because entries are added only when absent. Either source may be null.
   /// </summary>
-  internal static MethodStack AllocateMenu ( MethodStack first, MethodStack second ) {
-    MethodStack resources = new MethodStack ();
+  internal static ConnectionList AllocateMenu ( ConnectionList first, ConnectionList second ) {
+    ConnectionList resources = new ConnectionList ();
     string[] categories = new string[] {
       DeploymentProvider.FindCondition ( 342488 ),
       DeploymentProvider.FindCondition ( 342499 ),
@@ -229,35 +229,35 @@ internal class AssemblyList
       DeploymentProvider.FindCondition ( 342554 ),
       DeploymentProvider.FindCondition ( 3031 )
     };
-    foreach ( MethodStack source in new MethodStack[] { first, second } ) {
+    foreach ( ConnectionList source in new ConnectionList[] { first, second } ) {
       foreach ( string category in categories ) {
         AllocateMenu ( category, resources, source );
       }
     }
     // The procedure set list is always rebuilt from fixed names, whatever the sources contain.
     AspectFactory procedureSets = new AspectFactory ();
-    procedureSets.DisableQueue ( new ConditionCollection ( DeploymentProvider.FindCondition ( 342577 ) ) );
-    procedureSets.DisableQueue ( new ConditionCollection ( DeploymentProvider.FindCondition ( 17037 ) ) );
-    procedureSets.DisableQueue ( new ConditionCollection ( DeploymentProvider.FindCondition ( 342586 ) ) );
-    procedureSets.DisableQueue ( new ConditionCollection ( DeploymentProvider.FindCondition ( 342601 ) ) );
+    procedureSets.CheckDeployment ( new GroupEditor ( DeploymentProvider.FindCondition ( 342577 ) ) );
+    procedureSets.CheckDeployment ( new GroupEditor ( DeploymentProvider.FindCondition ( 17037 ) ) );
+    procedureSets.CheckDeployment ( new GroupEditor ( DeploymentProvider.FindCondition ( 342586 ) ) );
+    procedureSets.CheckDeployment ( new GroupEditor ( DeploymentProvider.FindCondition ( 342601 ) ) );
     resources[DeploymentProvider.FindCondition ( 342616 )] = procedureSets;
     return resources;
   }
-  private static void AllocateMenu ( string category, MethodStack target, MethodStack source ) {
+  private static void AllocateMenu ( string category, ConnectionList target, ConnectionList source ) {
     // A null source, or one without this category, contributes nothing.
     bool missing = source == null ? FileStream.ProcessOutline ( 53301 ) != 0 : source[category] == null;
     if ( missing ) {
       return;
     }
-    ConditionCollection categoryName = ActivitySite.RemoveToolbox ( category );
-    MethodStack merged = target[categoryName] as MethodStack;
+    GroupEditor categoryName = ActivitySite.RemoveToolbox ( category );
+    ConnectionList merged = target[categoryName] as ConnectionList;
     if ( merged == null ) {
-      merged = new MethodStack ();
+      merged = new ConnectionList ();
       target[category] = merged;
     }
-    MethodStack entries = source[categoryName] as MethodStack;
+    ConnectionList entries = source[categoryName] as ConnectionList;
     if ( entries != null ) {
-      string[] keys = entries.ListClient;
+      string[] keys = entries.HideNode;
       for ( int i = FileStream.ProcessOutline ( 53305 ); i < keys.Length; i += FileStream.ProcessOutline ( 53309 ) ) {
         string key = keys[i];
         // An existing key is never overwritten.
@@ -271,16 +271,16 @@ internal class AssemblyList
   /// Looks up a key, then walks the parent chain for an inherited value. A parent that points to
   /// itself ends the walk.
   /// </summary>
-  internal static ServerCollection GenerateLine ( MethodStack dictionary, ConditionCollection key ) {
-    ServerCollection value = dictionary[key];
+  internal static ComponentLoader GenerateLine ( ConnectionList dictionary, GroupEditor key ) {
+    ComponentLoader value = dictionary[key];
     if ( value == null ) {
-      MethodStack parent = dictionary[AspectSettings.pathEnabled] as MethodStack;
+      ConnectionList parent = dictionary[AspectSettings.pathEnabled] as ConnectionList;
       while ( parent != null ) {
         value = parent[key];
         if ( value != null ) {
           break;
         }
-        MethodStack next = parent[AspectSettings.pathEnabled] as MethodStack;
+        ConnectionList next = parent[AspectSettings.pathEnabled] as ConnectionList;
         if ( object.ReferenceEquals ( next, parent ) ) {
           break;
         }
@@ -292,7 +292,7 @@ internal class AssemblyList
   /// <summary>
   /// Tries the first box key and falls back to the second. Both lookups include inherited values.
   /// </summary>
-  internal static AspectFactory ReplaceFunction ( MethodStack dictionary ) {
+  internal static AspectFactory ReplaceFunction ( ConnectionList dictionary ) {
     AspectFactory box = GenerateLine ( dictionary, AspectSettings.childUserData ) as AspectFactory;
     if ( box == null ) {
       box = GenerateLine ( dictionary, AspectSettings.currentCancel ) as AspectFactory;

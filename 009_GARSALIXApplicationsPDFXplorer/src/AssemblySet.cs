@@ -26,15 +26,15 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Initializes a new instance of the <see cref="AssemblySet"/> class.
 		/// </summary>
-		internal AssemblySet(MethodStack subCaption) : base(subCaption)
+		internal AssemblySet(ConnectionList subCaption) : base(subCaption)
 		{
 		childCaption = DeploymentProvider.FindCondition(28882);
 		wrapperSet = FileStream.ProcessOutline(18529);
-		MethodStack pathSide = CloseAddin[AspectSettings.fontEnabled] as MethodStack;
+		ConnectionList pathSide = CloseAddin[AspectSettings.fontEnabled] as ConnectionList;
 		if(pathSide != null) {
-			MethodStack itemValues = pathSide[AspectSettings.currentId] as MethodStack;
+			ConnectionList itemValues = pathSide[AspectSettings.currentId] as ConnectionList;
 			if (itemValues != null) {
-				string[] s = itemValues.ListClient;
+				string[] s = itemValues.HideNode;
 				foreach(string t in s) {
 					if(t != DeploymentProvider.FindCondition(26798)) {
 						childCaption = t.Substring(FileStream.ProcessOutline(18537));
@@ -42,7 +42,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						// parent-side dictionary, so either location is accepted.
 						colorInitialized = CloseAddin[AspectSettings.urlInstance] as AspectFactory;
 						if (colorInitialized == null) {
-							MethodStack formNotif = CloseAddin[AspectSettings.pathEnabled] as MethodStack;
+							ConnectionList formNotif = CloseAddin[AspectSettings.pathEnabled] as ConnectionList;
 							if(formNotif != null) {
 								colorInitialized = formNotif[AspectSettings.urlInstance] as AspectFactory;
 								}
@@ -87,9 +87,9 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 			set {
 				if(value != OpenBookmark) {
-					CloseAddin[AspectSettings.previousCategory] = (ServerCollection) new ConditionCollection(value);
+					CloseAddin[AspectSettings.previousCategory] = (ComponentLoader) new GroupEditor(value);
 					if(CloseAddin.ClearProject(DeploymentProvider.FindCondition(24983), "") != "") {
-						CloseAddin[ActivitySite.parentUrl] = (ServerCollection) new ConditionCollection(value);
+						CloseAddin[ActivitySite.parentUrl] = (ComponentLoader) new GroupEditor(value);
 						}
 					}
 				}
@@ -98,10 +98,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		public NodeDesigner DisconnectDevice {
 			set {
 				if((uint) value > (uint) FileStream.ProcessOutline(17881)) {
-					MethodStack recValue = CloseAddin[ActivitySite.syncObjectSet] as MethodStack;
+					ConnectionList recValue = CloseAddin[ActivitySite.syncObjectSet] as ConnectionList;
 					if(recValue == null) {
-						recValue = new MethodStack();
-						CloseAddin[ActivitySite.syncObjectSet] = (ServerCollection) recValue;
+						recValue = new ConnectionList();
+						CloseAddin[ActivitySite.syncObjectSet] = (ComponentLoader) recValue;
 						}
 					string context_ = DeploymentProvider.FindCondition(26807);
 					if((int) value == FileStream.ProcessOutline(17885)) {
@@ -122,14 +122,14 @@ namespace GARSALIX.Applications.PDFXplorer
 					else if((int) value == FileStream.ProcessOutline(17905)) {
 						context_ = DeploymentProvider.FindCondition(26828);
 						}
-					recValue[AspectSettings.childLog] = (ServerCollection) new QueueDictionary(context_);
+					recValue[AspectSettings.childLog] = (ComponentLoader) new QueueDictionary(context_);
 					}
 				else {
-					MethodStack locText = CloseAddin[ActivitySite.syncObjectSet] as MethodStack;
+					ConnectionList locText = CloseAddin[ActivitySite.syncObjectSet] as ConnectionList;
 					if(locText != null) {
-						locText[AspectSettings.childLog] = (ServerCollection) null;
-						if(locText.SelectToolbar == FileStream.ProcessOutline(17909)) {
-							CloseAddin[ActivitySite.syncObjectSet] = (ServerCollection) null;
+						locText[AspectSettings.childLog] = (ComponentLoader) null;
+						if(locText.PublishImage == FileStream.ProcessOutline(17909)) {
+							CloseAddin[ActivitySite.syncObjectSet] = (ComponentLoader) null;
 							}
 						}
 					}
@@ -151,24 +151,24 @@ namespace GARSALIX.Applications.PDFXplorer
 				else if(wrapperSet == FileStream.ProcessOutline(17925)) {
 					string shapeIDp = DeploymentProvider.FindCondition(2002) + childCaption;
 					childCaption = value;
-					MethodStack formConv = CloseAddin[AspectSettings.fontEnabled] as MethodStack;
+					ConnectionList formConv = CloseAddin[AspectSettings.fontEnabled] as ConnectionList;
 					if(formConv != null) {
-						MethodStack xmlFrom = formConv[AspectSettings.currentId] as MethodStack;
+						ConnectionList xmlFrom = formConv[AspectSettings.currentId] as ConnectionList;
 						if(xmlFrom != null) {
-							ServerCollection oldType = xmlFrom[shapeIDp];
-							xmlFrom.SaveToolbox(shapeIDp);
+							ComponentLoader oldType = xmlFrom[shapeIDp];
+							xmlFrom.ExitIcon(shapeIDp);
 							xmlFrom[DeploymentProvider.FindCondition(2002) + childCaption] = oldType;
 							}
-						MethodStack graphConv = formConv[AspectSettings.address] as MethodStack;
+						ConnectionList graphConv = formConv[AspectSettings.address] as ConnectionList;
 						if(graphConv != null) {
-							ServerCollection oldType = graphConv[shapeIDp];
-							graphConv.SaveToolbox(shapeIDp);
+							ComponentLoader oldType = graphConv[shapeIDp];
+							graphConv.ExitIcon(shapeIDp);
 							graphConv[DeploymentProvider.FindCondition(2002) + childCaption] = oldType;
 							}
-						MethodStack locConv = formConv[AspectSettings.propStoreCollection] as MethodStack;
+						ConnectionList locConv = formConv[AspectSettings.propStoreCollection] as ConnectionList;
 						if(locConv != null) {
-							ServerCollection oldType = locConv[shapeIDp];
-							locConv.SaveToolbox(shapeIDp);
+							ComponentLoader oldType = locConv[shapeIDp];
+							locConv.ExitIcon(shapeIDp);
 							locConv[DeploymentProvider.FindCondition(2002) + childCaption] = oldType;
 							}
 						}
@@ -193,17 +193,17 @@ namespace GARSALIX.Applications.PDFXplorer
 			// as state while others are reset to the fixed key. Closing only clears the parent's
 			// entry if it still points at this node's state.
 			set {
-				MethodStack newSignal = ResolveBookmark.ReplaceWindow;
-				if(newSignal.ClearProject(DeploymentProvider.FindCondition(24541), "") == "") {
-					newSignal = newSignal[AspectSettings.pathEnabled] as MethodStack;
+				ConnectionList newSignal = ResolveBookmark.ReplaceWindow;
+				if(newSignal.BuildEmulator(DeploymentProvider.FindCondition(24541), "") == "") {
+					newSignal = newSignal[AspectSettings.pathEnabled] as ConnectionList;
 					}
 				if(value) {
-					newSignal[ActivitySite.parentUrl] = (ServerCollection) AspectSettings.filterInitialized;
+					newSignal[ActivitySite.parentUrl] = (ComponentLoader) AspectSettings.filterInitialized;
 					for(int i = FileStream.ProcessOutline(17933); i < ResolveBookmark.UnregisterForm.Count; i += FileStream.ProcessOutline(17937)) {
 						AssemblySet node = ResolveBookmark.UnregisterForm[i] as AssemblySet;
 						if(node.JoinVector == JoinVector) {
 							node.OpenBookmark = ActivatorScope.GenerateLine(node.ClearProject);
-							newSignal[ActivitySite.parentUrl] = (ServerCollection) new ConditionCollection(node.OpenBookmark);
+							newSignal[ActivitySite.parentUrl] = (ComponentLoader) new GroupEditor(node.OpenBookmark);
 							}
 						else {
 							node.OpenBookmark = DeploymentProvider.FindCondition(26798);
@@ -214,8 +214,8 @@ namespace GARSALIX.Applications.PDFXplorer
 					for(int i = FileStream.ProcessOutline(17941); i < ResolveBookmark.UnregisterForm.Count; i += FileStream.ProcessOutline(17945)) {
 						AssemblySet node = ResolveBookmark.UnregisterForm[i] as AssemblySet;
 						if(node.JoinVector == JoinVector) {
-							if(newSignal.ClearProject(DeploymentProvider.FindCondition(24983), "") == node.OpenBookmark) {
-								newSignal[ActivitySite.parentUrl] = (ServerCollection) AspectSettings.filterInitialized;
+							if(newSignal.BuildEmulator(DeploymentProvider.FindCondition(24983), "") == node.OpenBookmark) {
+								newSignal[ActivitySite.parentUrl] = (ComponentLoader) AspectSettings.filterInitialized;
 								}
 							node.OpenBookmark = DeploymentProvider.FindCondition(26798);
 							}
@@ -290,26 +290,26 @@ namespace GARSALIX.Applications.PDFXplorer
 		
 		private void ConnectImage(string value, string childCaption, DirectoryConverter element) {
 			if(element != null) {
-				MethodStack recValue = CloseAddin[AspectSettings.fontEnabled] as MethodStack;
+				ConnectionList recValue = CloseAddin[AspectSettings.fontEnabled] as ConnectionList;
 				if(recValue == null) {
-					recValue = new MethodStack();
-					CloseAddin[AspectSettings.fontEnabled] = (ServerCollection) recValue;
+					recValue = new ConnectionList();
+					CloseAddin[AspectSettings.fontEnabled] = (ComponentLoader) recValue;
 					}
-				MethodStack format_ = recValue[value] as MethodStack;
+				ConnectionList format_ = recValue[value] as ConnectionList;
 				if(format_ == null) {
-					format_ = new MethodStack();
-					recValue[value] = (ServerCollection) format_;
+					format_ = new ConnectionList();
+					recValue[value] = (ComponentLoader) format_;
 					}
-				format_[childCaption] = (ServerCollection) element.SortOutline;
+				format_[childCaption] = (ComponentLoader) element.SortOutline;
 				}
 			else {
-				MethodStack recValue = CloseAddin[AspectSettings.fontEnabled] as MethodStack;
+				ConnectionList recValue = CloseAddin[AspectSettings.fontEnabled] as ConnectionList;
 				if(recValue != null) {
-					MethodStack format_ = recValue[value] as MethodStack;
+					ConnectionList format_ = recValue[value] as ConnectionList;
 					if(format_ != null) {
-						format_.SaveToolbox(childCaption);
-						if(format_.SelectToolbar == FileStream.ProcessOutline(17973)) {
-							recValue.SaveToolbox(value);
+						format_.ExitIcon(childCaption);
+						if(format_.PublishImage == FileStream.ProcessOutline(17973)) {
+							recValue.ExitIcon(value);
 							}
 						}
 					}
@@ -318,21 +318,21 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal override void DetachBookmark ()
 		{
-			MethodStack recValue = CloseAddin[AspectSettings.fontEnabled] as MethodStack;
+			ConnectionList recValue = CloseAddin[AspectSettings.fontEnabled] as ConnectionList;
 			if(recValue != null) {
-				MethodStack format_ = recValue[AspectSettings.currentId] as MethodStack;
+				ConnectionList format_ = recValue[AspectSettings.currentId] as ConnectionList;
 				if(format_ != null) {
-					string[] sN = format_.ListClient;
+					string[] sN = format_.HideNode;
 					foreach(string sM in sN) {
 							if(sM == DeploymentProvider.FindCondition(26798)) {
-								BookmarkStack item1 = format_[sM] as BookmarkStack;
+								ViewEditor item1 = format_[sM] as ViewEditor;
 								if(item1 != null) {
 									idInstance = new DirectoryConverter(item1);
 									idInstance.SortOutline.EditProcess = FileStream.ProcessOutline(17981) != 0;
 									}
 								}
 							else {
-								BookmarkStack item1 = format_[sM] as BookmarkStack;
+								ViewEditor item1 = format_[sM] as ViewEditor;
 								if(item1 != null) {
 									logList = new DirectoryConverter(item1);
 									logList.SortOutline.EditProcess = FileStream.ProcessOutline(17985) != 0;
@@ -340,19 +340,19 @@ namespace GARSALIX.Applications.PDFXplorer
 								}
 							}
 					}
-				MethodStack recValue1 = recValue[AspectSettings.propStoreCollection] as MethodStack;
+				ConnectionList recValue1 = recValue[AspectSettings.propStoreCollection] as ConnectionList;
 				if(recValue1 != null) {
-					string[] sL = recValue1.ListClient;
+					string[] sL = recValue1.HideNode;
 					foreach(string sK in sL) {
 							if(sK == DeploymentProvider.FindCondition(26798)) {
-								BookmarkStack item4 = recValue1[sK] as BookmarkStack;
+								ViewEditor item4 = recValue1[sK] as ViewEditor;
 								if(item4 != null) {
 									containerHandle = new DirectoryConverter(item4);
 									containerHandle.SortOutline.EditProcess = FileStream.ProcessOutline(17997) != 0;
 									}
 								}
 							else {
-								BookmarkStack item4 = recValue1[sK] as BookmarkStack;
+								ViewEditor item4 = recValue1[sK] as ViewEditor;
 								if(item4 != null) {
 									currentCategory = new DirectoryConverter(item4);
 									currentCategory.SortOutline.EditProcess = FileStream.ProcessOutline(18001) != 0;
@@ -360,19 +360,19 @@ namespace GARSALIX.Applications.PDFXplorer
 								}
 							}
 					}
-				MethodStack recValue2 = recValue[AspectSettings.address] as MethodStack;
+				ConnectionList recValue2 = recValue[AspectSettings.address] as ConnectionList;
 				if(recValue2 != null) {
-					string[] sJ = recValue2.ListClient;
+					string[] sJ = recValue2.HideNode;
 					foreach(string sI in sJ) {
 							if(sI == DeploymentProvider.FindCondition(26798)) {
-								BookmarkStack item7 = recValue2[sI] as BookmarkStack;
+								ViewEditor item7 = recValue2[sI] as ViewEditor;
 								if(item7 != null) {
 									rootName = new DirectoryConverter(item7);
 									rootName.SortOutline.EditProcess = FileStream.ProcessOutline(18013) != 0;
 									}
 								}
 							else {
-								BookmarkStack item7 = recValue2[sI] as BookmarkStack;
+								ViewEditor item7 = recValue2[sI] as ViewEditor;
 								if(item7 != null) {
 									outputInitialized = new DirectoryConverter(item7);
 									outputInitialized.SortOutline.EditProcess = FileStream.ProcessOutline(18017) != 0;
@@ -406,13 +406,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			RemoveActivator.ResolveIcon.AllocateMenu();
 			AspectFactory lineProp = UnregisterNetwork();
 			// Both streams share one aspect object so their settings stay consistent.
-			logList.SortOutline[ActivitySite.lastFont] = (ServerCollection) lineProp;
+			logList.SortOutline[ActivitySite.lastFont] = (ComponentLoader) lineProp;
 			SelectNode(logList, DeploymentProvider.FindCondition(16822), FileStream.ProcessOutline(18045) != 0);
 			
 			
 			InsertActivity = new DirectoryConverter(addinNode, otherDoc) ;
 			InsertActivity.ResolveIcon.AllocateMenu();
-			idInstance.SortOutline[ActivitySite.lastFont] = (ServerCollection) lineProp;
+			idInstance.SortOutline[ActivitySite.lastFont] = (ComponentLoader) lineProp;
 			SelectNode(idInstance, DeploymentProvider.FindCondition(16822), FileStream.ProcessOutline(18049) != 0);
 			
 			}
@@ -456,7 +456,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						FunctionEventArgs.FormatConfig(wrapperSet.ResolveIcon.AddPage.DisposeProcess, FileStream.AllocateMenu(18245), FileStream.AllocateMenu(18253), FileStream.AllocateMenu(18261), FileStream.AllocateMenu(18269), FileStream.AllocateMenu(18277), FileStream.AllocateMenu(18285));
 						
 						docName = DeploymentProvider.FindCondition(26963);
-                        BitmapHelper.FindCondition(wrapperSet.ResolveIcon.AddPage.DisposeProcess, docName);
+                        PaneSerializer.SearchFile(wrapperSet.ResolveIcon.AddPage.DisposeProcess, docName);
 					}break;
 					case NodeDesigner.ClosedTool :{
 						
@@ -492,7 +492,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						FunctionEventArgs.FormatConfig(wrapperSet.ResolveIcon.AddPage.DisposeProcess, FileStream.AllocateMenu(18477), FileStream.AllocateMenu(18485), FileStream.AllocateMenu(18493), FileStream.AllocateMenu(18501), FileStream.AllocateMenu(18509), FileStream.AllocateMenu(18517));
 						
 						clickScript = DeploymentProvider.FindCondition(28411);
-                        BitmapHelper.FindCondition(wrapperSet.ResolveIcon.AddPage.DisposeProcess, clickScript);
+                        PaneSerializer.SearchFile(wrapperSet.ResolveIcon.AddPage.DisposeProcess, clickScript);
 					}break;
 					}				
 				}

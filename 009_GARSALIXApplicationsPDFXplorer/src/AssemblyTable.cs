@@ -27,13 +27,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
             ReplaceWindow[ AspectSettings.versionDisposed ] = new AspectFactory( new double[] { 0, 0 } );
 
-            ReplaceWindow[ AspectSettings.outputInstance ] = new SelectionService( 0.0 );
+            ReplaceWindow[ AspectSettings.outputInstance ] = new ImageLoader( 0.0 );
             ReplaceWindow[ AspectSettings.idEnabled ] = new QueueDictionary( source );
 
             ReplaceWindow[ AspectSettings.urlInstance ] = new AspectFactory();
-            MethodStack x = new MethodStack();
+            ConnectionList x = new ConnectionList();
             x[ ActivitySite.previousOutput ] = ActivitySite.previousOutput;
-            x[ AspectSettings.containerList ] = new SelectionService( 0.0 );
+            x[ AspectSettings.containerList ] = new ImageLoader( 0.0 );
             ReplaceWindow[ ActivitySite.keywordsInstance ] = x;
 
             //; set the memory instance
@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
             UnregisterForm[ 1 ].ViewTextFile = new VectorService( 0, 0, 0 );
         }
 
-        internal AssemblyTable( string source, MethodStack helpIndex, bool wrapperSet )
+        internal AssemblyTable( string source, ConnectionList helpIndex, bool wrapperSet )
             : base( source )
         {
 

@@ -87,17 +87,17 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		public OptionsCollection AllocateStub {
 			get {
-				EditorAttribute firstPoint = this.DetachSolution[FileStream.ProcessOutline(2408930)].SaveClient[FileStream.ProcessOutline(2408934)];
-				EditorAttribute secondPoint = this.DetachSolution[FileStream.ProcessOutline(2408938)].SaveClient[FileStream.ProcessOutline(2408942)];
-				EditorAttribute thirdPoint = this.DetachSolution[this.DetachSolution.Count - FileStream.ProcessOutline(2408946)].SaveClient[FileStream.ProcessOutline(2408950)];
-				EditorAttribute fourthPoint = this.DetachSolution[this.DetachSolution.Count - FileStream.ProcessOutline(2408954)].SaveClient[FileStream.ProcessOutline(2408958)];
+				PartitionCollection firstPoint = this.DetachSolution[FileStream.ProcessOutline(2408930)].SaveClient[FileStream.ProcessOutline(2408934)];
+				PartitionCollection secondPoint = this.DetachSolution[FileStream.ProcessOutline(2408938)].SaveClient[FileStream.ProcessOutline(2408942)];
+				PartitionCollection thirdPoint = this.DetachSolution[this.DetachSolution.Count - FileStream.ProcessOutline(2408946)].SaveClient[FileStream.ProcessOutline(2408950)];
+				PartitionCollection fourthPoint = this.DetachSolution[this.DetachSolution.Count - FileStream.ProcessOutline(2408954)].SaveClient[FileStream.ProcessOutline(2408958)];
 
 				// The box is taken from the first two and last two entries. Min and max make it
 				// correct for any orientation or order of the corners.
-				double x1 = System.Math.Min(System.Math.Min(firstPoint.ProcessOutline, thirdPoint.ProcessOutline), System.Math.Min(fourthPoint.ProcessOutline, secondPoint.ProcessOutline));
-				double y1 = System.Math.Min(System.Math.Min(firstPoint.DetachSolution, thirdPoint.DetachSolution), System.Math.Min(fourthPoint.DetachSolution, secondPoint.DetachSolution));
-				double x2 = System.Math.Max(System.Math.Max(firstPoint.ProcessOutline, thirdPoint.ProcessOutline), System.Math.Max(fourthPoint.ProcessOutline, secondPoint.ProcessOutline));
-				double y2 = System.Math.Max(System.Math.Max(firstPoint.DetachSolution, thirdPoint.DetachSolution), System.Math.Max(fourthPoint.DetachSolution, secondPoint.DetachSolution));
+				double x1 = System.Math.Min(System.Math.Min(firstPoint.SearchFile, thirdPoint.SearchFile), System.Math.Min(fourthPoint.SearchFile, secondPoint.SearchFile));
+				double y1 = System.Math.Min(System.Math.Min(firstPoint.RebuildToolbar, thirdPoint.RebuildToolbar), System.Math.Min(fourthPoint.RebuildToolbar, secondPoint.RebuildToolbar));
+				double x2 = System.Math.Max(System.Math.Max(firstPoint.SearchFile, thirdPoint.SearchFile), System.Math.Max(fourthPoint.SearchFile, secondPoint.SearchFile));
+				double y2 = System.Math.Max(System.Math.Max(firstPoint.RebuildToolbar, thirdPoint.RebuildToolbar), System.Math.Max(fourthPoint.RebuildToolbar, secondPoint.RebuildToolbar));
 
 				// Width and height are the max minus the min, so they are never negative.
 				return new OptionsCollection(x1, y1, x2 - x1, y2 - y1);
@@ -121,7 +121,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private double _leftWidth;
 		private double _topHeight;
 		private ConfigTable _textItem;
-		private EditorAttribute[] _path;
+		private PartitionCollection[] _path;
 		private AspectEditor _listViewItem;
 
 		internal ResourceToken(ActionLayout colors) : base(colors) {
@@ -149,7 +149,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			internal set { this._textItem = value; }
 		}
 
-		public EditorAttribute[] DisconnectBitmap {
+		public PartitionCollection[] DisconnectBitmap {
 			get { return this._path; }
 			internal set { this._path = value; }
 		}
@@ -167,7 +167,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	public class AssemblyType
 	{
 		private QueueInfo _schemaType;
-		private EditorAttribute[] _points;
+		private PartitionCollection[] _points;
 
 		internal AssemblyType(QueueInfo colors) {
 			this._schemaType = colors;
@@ -178,9 +178,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (colors.DetachSolution != null) {
 				// The points are copied into new instances, so edits to this copy leave the source
 				// untouched. Null points stay null.
-				this._points = new EditorAttribute[colors.DetachSolution.Length];
+				this._points = new PartitionCollection[colors.DetachSolution.Length];
 				for (int counter = 0; counter < this._points.Length; counter++) {
-					this._points[counter] = new EditorAttribute(colors.DetachSolution[counter].ProcessOutline, colors.DetachSolution[counter].DetachSolution);
+					this._points[counter] = new PartitionCollection(colors.DetachSolution[counter].SearchFile, colors.DetachSolution[counter].RebuildToolbar);
 				}
 			}
 		}
@@ -189,7 +189,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get { return this._schemaType; }
 		}
 
-		public EditorAttribute[] DetachSolution {
+		public PartitionCollection[] DetachSolution {
 			get { return this._points; }
 			internal set { this._points = value; }
 		}
@@ -198,24 +198,24 @@ namespace GARSALIX.Applications.PDFXplorer
 			string bufferText = null;
 			switch (this._schemaType) {
 				case QueueInfo.Rectangle:
-					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547250), this._points[FileStream.ProcessOutline(2409082)].ProcessOutline, this._points[FileStream.ProcessOutline(2409090)].DetachSolution);
+					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547250), this._points[FileStream.ProcessOutline(2409082)].SearchFile, this._points[FileStream.ProcessOutline(2409090)].RebuildToolbar);
 					break;
 				case QueueInfo.Ellipse:
-					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547305), this._points[FileStream.ProcessOutline(2409102)].ProcessOutline, this._points[FileStream.ProcessOutline(2409110)].DetachSolution);
+					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547305), this._points[FileStream.ProcessOutline(2409102)].SearchFile, this._points[FileStream.ProcessOutline(2409110)].RebuildToolbar);
 					break;
 				case QueueInfo.Text:
 					// For text, the extra two values are a width and a height taken as differences
 					// between points.
-					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547360), this._points[FileStream.ProcessOutline(2409122)].ProcessOutline, this._points[FileStream.ProcessOutline(2409130)].DetachSolution, this._points[FileStream.ProcessOutline(2409138)].ProcessOutline - this._points[FileStream.ProcessOutline(2409142)].ProcessOutline, this._points[FileStream.ProcessOutline(2409150)].DetachSolution - this._points[FileStream.ProcessOutline(2409154)].DetachSolution);
+					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547360), this._points[FileStream.ProcessOutline(2409122)].SearchFile, this._points[FileStream.ProcessOutline(2409130)].RebuildToolbar, this._points[FileStream.ProcessOutline(2409138)].SearchFile - this._points[FileStream.ProcessOutline(2409142)].SearchFile, this._points[FileStream.ProcessOutline(2409150)].RebuildToolbar - this._points[FileStream.ProcessOutline(2409154)].RebuildToolbar);
 					break;
 				case QueueInfo.Triangle:
-					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547469), this._points[FileStream.ProcessOutline(2409166)].ProcessOutline, this._points[FileStream.ProcessOutline(2409174)].DetachSolution, this._points[FileStream.ProcessOutline(2409182)].ProcessOutline, this._points[FileStream.ProcessOutline(2409190)].DetachSolution, this._points[FileStream.ProcessOutline(2409198)].ProcessOutline, this._points[FileStream.ProcessOutline(2409206)].DetachSolution);
+					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547469), this._points[FileStream.ProcessOutline(2409166)].SearchFile, this._points[FileStream.ProcessOutline(2409174)].RebuildToolbar, this._points[FileStream.ProcessOutline(2409182)].SearchFile, this._points[FileStream.ProcessOutline(2409190)].RebuildToolbar, this._points[FileStream.ProcessOutline(2409198)].SearchFile, this._points[FileStream.ProcessOutline(2409206)].RebuildToolbar);
 					break;
 				case QueueInfo.Arrow:
-					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547629), this._points[FileStream.ProcessOutline(2409218)].ProcessOutline, this._points[FileStream.ProcessOutline(2409226)].DetachSolution, this._points[FileStream.ProcessOutline(2409234)].ProcessOutline, this._points[FileStream.ProcessOutline(2409242)].DetachSolution);
+					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547629), this._points[FileStream.ProcessOutline(2409218)].SearchFile, this._points[FileStream.ProcessOutline(2409226)].RebuildToolbar, this._points[FileStream.ProcessOutline(2409234)].SearchFile, this._points[FileStream.ProcessOutline(2409242)].RebuildToolbar);
 					break;
 				case QueueInfo.Line:
-					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547736), this._points[FileStream.ProcessOutline(2409254)].ProcessOutline, this._points[FileStream.ProcessOutline(2409262)].DetachSolution, this._points[FileStream.ProcessOutline(2409270)].ProcessOutline, this._points[FileStream.ProcessOutline(2409278)].DetachSolution);
+					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547736), this._points[FileStream.ProcessOutline(2409254)].SearchFile, this._points[FileStream.ProcessOutline(2409262)].RebuildToolbar, this._points[FileStream.ProcessOutline(2409270)].SearchFile, this._points[FileStream.ProcessOutline(2409278)].RebuildToolbar);
 					break;
 				case QueueInfo.Free:
 					// A freehand shape gets a fixed description with no coordinates.
@@ -285,14 +285,14 @@ namespace GARSALIX.Applications.PDFXplorer
 					// The box is the union of all child points. Children with null points are
 					// skipped.
 					for (int i = 0; i < this._children.Count; i++) {
-						EditorAttribute[] pts = this._children[i].DetachSolution;
+						PartitionCollection[] pts = this._children[i].DetachSolution;
 						if (pts != null) {
 							for (int j = 0; j < pts.Length; j++) {
-								if (x1 > pts[j].ProcessOutline) x1 = pts[j].ProcessOutline;
-								if (y1 > pts[j].DetachSolution) y1 = pts[j].DetachSolution;
+								if (x1 > pts[j].SearchFile) x1 = pts[j].SearchFile;
+								if (y1 > pts[j].RebuildToolbar) y1 = pts[j].RebuildToolbar;
 
-								if (x2 < pts[j].ProcessOutline) x2 = pts[j].ProcessOutline;
-								if (y2 < pts[j].DetachSolution) y2 = pts[j].DetachSolution;
+								if (x2 < pts[j].SearchFile) x2 = pts[j].SearchFile;
+								if (y2 < pts[j].RebuildToolbar) y2 = pts[j].RebuildToolbar;
 							}
 						}
 					}
@@ -333,7 +333,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private double _addItemText;
 		private TextFileLayout _activeUserData;
 		private string _addItemValue;
-		private MethodStack _customizedTag;
+		private ConnectionList _customizedTag;
 
 		internal GroupTree(ConnectionDictionary colors, ActionLayout points) : base(points) {
 			this._lists = colors;
@@ -389,7 +389,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			set { this._addItemValue = value; }
 		}
 
-		public MethodStack GeneratePlugin {
+		public ConnectionList GeneratePlugin {
 			get { return this._customizedTag; }
 			set { this._customizedTag = value; }
 		}
@@ -460,14 +460,14 @@ namespace GARSALIX.Applications.PDFXplorer
 						StoreContext descriptor = schema.DetachEmulator;
 						// A zero value means there is nothing to look up.
 						if (descriptor != null && wrapLevel != 0) {
-							ServerCollection item = descriptor.AllocateStub(wrapLevel);
-							MethodStack editor = item as MethodStack;
+							ComponentLoader item = descriptor.AllocateStub(wrapLevel);
+							ConnectionList editor = item as ConnectionList;
 							AspectFactory table = item as AspectFactory;
 
 							// The stored index is used only when it is inside the table's range.
 							// Otherwise the direct cast result stands.
 							if (table != null && this._addItemFont >= 0 && this._addItemFont < table.GeneratePlugin) {
-								editor = table[this._addItemFont] as MethodStack;
+								editor = table[this._addItemFont] as ConnectionList;
 							}
 
 							if (editor != null) {
@@ -541,29 +541,29 @@ namespace GARSALIX.Applications.PDFXplorer
 		public EditorQueue() {
 			this.valuesCache = IconConverter.Polyline;
 
-			MethodStack appConfig = new MethodStack();
+			ConnectionList appConfig = new ConnectionList();
 			// The new mark starts at level 1 and builds its appearance at once, so it is never
 			// shown without one.
 			appConfig[ActivitySite.previousOutput] = AspectSettings.cancelHandle;
-			appConfig[AspectSettings.handlerLength] = new SelectionService(1);
+			appConfig[AspectSettings.handlerLength] = new ImageLoader(1);
 
 			this.CloseAddin[ActivitySite.uriSet] = appConfig;
-			this.CloseAddin[AspectSettings.variableInstance] = new ConditionCollection(DeploymentProvider.FindCondition(547972));
+			this.CloseAddin[AspectSettings.variableInstance] = new GroupEditor(DeploymentProvider.FindCondition(547972));
 
 			this.DeployFile(true);
 		}
 
-		internal EditorQueue(MethodStack colors) : base(colors) {
+		internal EditorQueue(ConnectionList colors) : base(colors) {
 			this.valuesCache = IconConverter.Polyline;
 		}
 
 		public int DisposeReference {
 			get {
 				int result = 1;
-				MethodStack appConfig = this.CloseAddin[ActivitySite.uriSet] as MethodStack;
+				ConnectionList appConfig = this.CloseAddin[ActivitySite.uriSet] as ConnectionList;
 				if (appConfig != null) {
 					// When there is no entry, the level reads as 1.
-					result = appConfig.PublishAddin(AspectSettings.handlerLength, 1);
+					result = appConfig.ToggleMemory(AspectSettings.handlerLength, 1);
 				}
 				return result;
 			}
@@ -573,15 +573,15 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (value < 1) value = 1;
 				if (value > 2) value = 2;
 
-				MethodStack appConfig = this.CloseAddin[ActivitySite.uriSet] as MethodStack;
+				ConnectionList appConfig = this.CloseAddin[ActivitySite.uriSet] as ConnectionList;
 				// If the entry is missing or of another type, it is recreated with the fixed type
 				// value before the level is stored.
 				if (appConfig == null) {
-					appConfig = new MethodStack();
+					appConfig = new ConnectionList();
 					appConfig[ActivitySite.previousOutput] = AspectSettings.cancelHandle;
 					this.CloseAddin[ActivitySite.uriSet] = appConfig;
 				}
-				appConfig[AspectSettings.handlerLength] = new SelectionService(value);
+				appConfig[AspectSettings.handlerLength] = new ImageLoader(value);
 
 				// The appearance is rebuilt on every level change, so the drawn stroke width stays
 				// in step with the stored level.
@@ -594,15 +594,15 @@ namespace GARSALIX.Applications.PDFXplorer
 			// descriptor stay in place.
 			if (this.activeUserData) return;
 
-			BookmarkStack descriptor = new BookmarkStack();
+			ViewEditor descriptor = new ViewEditor();
 			descriptor[AspectSettings.lastNode] = AspectSettings.sessionMap;
 			descriptor[AspectSettings.activeWindow] = AspectSettings.messageInstance;
-			descriptor[ActivitySite.variableLength] = new SelectionService(0);
+			descriptor[ActivitySite.variableLength] = new ImageLoader(0);
 
 			AspectFactory descriptorValue = new AspectFactory();
-			descriptorValue.DisableQueue(AspectSettings.versionHandle);
+			descriptorValue.CheckDeployment(AspectSettings.versionHandle);
 
-			MethodStack methodCollection = new MethodStack();
+			ConnectionList methodCollection = new ConnectionList();
 			methodCollection[AspectSettings.colorDisposed] = descriptorValue;
 
 			descriptor[AspectSettings.parentFont] = methodCollection;
@@ -611,19 +611,19 @@ namespace GARSALIX.Applications.PDFXplorer
 			// The transparency entry and its graphics-state name are added only when AddControl
 			// falls in this half-open range. Otherwise the stream starts with an empty prefix.
 			if (this.AddControl < FileStream.AllocateMenu(2411454) && this.AddControl >= FileStream.AllocateMenu(2411462)) {
-				StoreInfo methodProperty = new StoreInfo();
+				ReferenceManager methodProperty = new ReferenceManager();
 				methodProperty[AspectSettings.lastNode] = AspectSettings.previousTimer;
-				methodProperty[AspectSettings.childLog] = new SelectionService(this.AddControl);
-				methodProperty[AspectSettings.nodeDisposed] = new SelectionService(this.AddControl);
+				methodProperty[AspectSettings.childLog] = new ImageLoader(this.AddControl);
+				methodProperty[AspectSettings.nodeDisposed] = new ImageLoader(this.AddControl);
 
-				MethodStack methodFunction = new MethodStack();
+				ConnectionList methodFunction = new ConnectionList();
 				methodFunction[DeploymentProvider.FindCondition(547843)] = methodProperty;
 
 				methodCollection[AspectSettings.previousTimer] = methodFunction;
 				metadataText = DeploymentProvider.FindCondition(547860);
 			}
-			descriptor.DisposeProcess = new DiskContext();
-			BitmapHelper.FindCondition(descriptor.DisposeProcess, metadataText);
+			descriptor.UnregisterActivator = new DiskContext();
+			PaneSerializer.SearchFile(descriptor.UnregisterActivator, metadataText);
 
 			DiskQueue queue = this.RegisterReference;
 
@@ -643,10 +643,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				double widthScale = (double)queue.ResolveControl / queueBaseX;
 				double heightScale = (double)queue.AddPage / queueBaseY;
 
-				DockingPaneLayout tempStream = descriptor.DisposeProcess;
-				BitmapHelper.ProcessOutline(tempStream, new[] { heightScale, widthScale });
+				BitmapResolver tempStream = descriptor.UnregisterActivator;
+				PaneSerializer.RebuildToolbar(tempStream, new[] { heightScale, widthScale });
 
-				BitmapHelper.FindCondition(descriptor.DisposeProcess, DeploymentProvider.FindCondition(547887));
+				PaneSerializer.SearchFile(descriptor.UnregisterActivator, DeploymentProvider.FindCondition(547887));
 			}
 
 			// The box uses the possibly swapped size, so a rotated mark keeps its drawn extent.
@@ -712,12 +712,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				// The flat array holds x,y pairs. An odd trailing value is dropped by the integer
 				// division.
-				EditorAttribute[] pt = new EditorAttribute[baseX.Length / 2];
+				PartitionCollection[] pt = new PartitionCollection[baseX.Length / 2];
 				for (int counter = 0; counter < pt.Length; counter++) {
 					// Points are shifted by the origin and the y axis is flipped against the base
 					// height. For example, with origin (10, 20), base height 300 and point (50,
 					// 70), the stored point is (40, 250).
-					pt[counter] = new EditorAttribute(baseX[2 * counter] - queue.ProcessOutline, queueBaseY - (baseX[2 * counter + 1] - queue.DetachSolution));
+					pt[counter] = new PartitionCollection(baseX[2 * counter] - queue.ProcessOutline, queueBaseY - (baseX[2 * counter + 1] - queue.DetachSolution));
 				}
 
 				schemaResolver.ResolveIcon.SaveClient(resultLog, schemaCheck, pt, strokeSize, 0.0002, false);
@@ -725,11 +725,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			// The stream is replaced only after all drawing into it is done. Moving this above the
 			// path call would lose the stroke.
-			descriptor.DisposeProcess = PathEditor.AddPage((System.IO.Stream)descriptor.DisposeProcess);
+			descriptor.UnregisterActivator = PathEditor.AddPage((System.IO.Stream)descriptor.UnregisterActivator);
 
 			descriptor[AspectSettings.lineID] = AspectSettings.activeUri;
 
-			MethodStack methodStack = new MethodStack();
+			ConnectionList methodStack = new ConnectionList();
 			methodStack[AspectSettings.currentId] = descriptor;
 
 			this.CloseAddin[AspectSettings.fontEnabled] = methodStack;

@@ -41,7 +41,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			double[] operands = new double[FileStream.ProcessOutline(1429531)];
 			operands[FileStream.ProcessOutline(1429535)] = operand;
-			BitmapHelper.ProcessOutline(stream, operands);
+			PaneSerializer.RebuildToolbar(stream, operands);
 			base.InsertPath(stream);
 		}
 	}

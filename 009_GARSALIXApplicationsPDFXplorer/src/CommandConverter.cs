@@ -40,7 +40,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			double[] operands = new double[FileStream.ProcessOutline(1428991)];
 			operands[FileStream.ProcessOutline(1428995)] = operand;
-			BitmapHelper.ProcessOutline(stream, operands);
+			PaneSerializer.RebuildToolbar(stream, operands);
 			base.InsertPath(stream);
 		}
 	}

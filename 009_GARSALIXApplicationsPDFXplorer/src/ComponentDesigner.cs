@@ -3,7 +3,7 @@ using System;
 
 namespace GARSALIX.Applications.PDFXplorer {
 	public class ComponentDesigner {
-		private MethodStack wrapperSet = null;
+		private ConnectionList wrapperSet = null;
 		private DialogStack colorInitialized;
 
 		/// <summary>
@@ -11,11 +11,11 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// </summary>
 		public ComponentDesigner(DialogStack colorInitialized) {
 			// The backing dictionary exists from construction on and is never replaced.
-			this.wrapperSet = new MethodStack();
+			this.wrapperSet = new ConnectionList();
 			DetachSolution = colorInitialized;
 		}
 
-		internal MethodStack ProcessOutline {
+		internal ConnectionList ProcessOutline {
 			get { return wrapperSet; }
 		}
 
@@ -35,7 +35,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		}
 
 		public bool AllocateStub {
-			get { return wrapperSet.OpenBookmark(DeploymentProvider.FindCondition(405005), false); }
+			get { return wrapperSet.SelectFile(DeploymentProvider.FindCondition(405005), false); }
 			// The getter reads a key by name and a default of false, while the setter writes
 			// through a separate key.
 			set { wrapperSet[AspectSettings.versionHeader] = new ActivityOptions(value); }

@@ -9,15 +9,15 @@ namespace GARSALIX.Applications.PDFXplorer
         /// font; otherwise the font is loaded by name alone. Returns null when no font object could
         /// be resolved, so callers must handle a null token.
         /// </summary>
-        internal static ConditionToken DisconnectBookmark(MethodStack wrapperSet, MethodSettings colorInitialized)
+        internal static ConditionToken DisconnectBookmark(ConnectionList wrapperSet, MethodSettings colorInitialized)
         {
-            string fontName = wrapperSet.ClearProject(AspectSettings.timerSet, "");
-            string subtype = wrapperSet.ClearProject(AspectSettings.activeWindow, "");
+            string fontName = wrapperSet.BuildEmulator(AspectSettings.timerSet, "");
+            string subtype = wrapperSet.BuildEmulator(AspectSettings.activeWindow, "");
             // This is true when the encoding entry is absent or is a plain name rather than a
             // dictionary. For one specific font name it is overridden below before loading.
-            bool noEncoding = wrapperSet[AspectSettings.cancelID] as MethodStack == null;
+            bool noEncoding = wrapperSet[AspectSettings.cancelID] as ConnectionList == null;
             ConditionToken token = new ConditionToken();
-            MethodStack descriptor = wrapperSet[AspectSettings.parentKeywords] as MethodStack;
+            ConnectionList descriptor = wrapperSet[AspectSettings.parentKeywords] as ConnectionList;
             if (descriptor != null)
             {
                 ProcessOutline(token, descriptor, fontName, subtype, FileStream.ProcessOutline(111686) != 0, colorInitialized);
@@ -61,10 +61,10 @@ namespace GARSALIX.Applications.PDFXplorer
             wrapperSet.SortToolbar = FileStream.ProcessOutline(111882) != 0;
             wrapperSet.ClearPage = ActivityProvider.LoadDrive(null, childCaption, colorInitialized, FileStream.ProcessOutline(111886), FileStream.ProcessOutline(111890) != 0, currentCategory, FileStream.ProcessOutline(111894) != 0);
         }
-        private static bool AllocateMenu(ConditionToken wrapperSet, string colorInitialized, string childCaption, BookmarkStack idInstance, bool currentCategory)
+        private static bool AllocateMenu(ConditionToken wrapperSet, string colorInitialized, string childCaption, ViewEditor idInstance, bool currentCategory)
         {
-            childCaption = idInstance.ClearProject(AspectSettings.activeWindow, childCaption);
-            Stream stream = idInstance.InsertLine;
+            childCaption = idInstance.BuildEmulator(AspectSettings.activeWindow, childCaption);
+            Stream stream = idInstance.Enable;
             return AllocateMenu(wrapperSet, colorInitialized, childCaption, stream, FileStream.ProcessOutline(111898) != 0, currentCategory);
         }
         private static bool AllocateMenu(ConditionToken wrapperSet, string colorInitialized, string childCaption, Stream idInstance, bool currentCategory, bool containerHandle)
@@ -84,7 +84,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// encoding and its differences, and then maps each code to a glyph index. The result goes
         /// into ReplaceWindow, and the final names go back onto the font.
         /// </summary>
-        private static void GenerateLine(ConditionToken wrapperSet, MethodStack colorInitialized)
+        private static void GenerateLine(ConditionToken wrapperSet, ConnectionList colorInitialized)
         {
             FormManager font = wrapperSet.ClearPage.ResolveControl;
             int index = FileStream.ProcessOutline(111914);
@@ -100,7 +100,7 @@ namespace GARSALIX.Applications.PDFXplorer
             int code;
             ushort[] glyphs;
             string[] names;
-            ConditionCollection encodingName;
+            GroupEditor encodingName;
             string subtype;
             DirectoryType map;
             if (font.InsertActivity != null)
@@ -157,25 +157,25 @@ namespace GARSALIX.Applications.PDFXplorer
             names = new string[FileStream.ProcessOutline(112014)];
             // The same encoding entry is read twice: once as a name (line 132) and once as a
             // dictionary (line 144). At most one of these casts can succeed.
-            encodingName = colorInitialized[AspectSettings.cancelID] as ConditionCollection;
-            MethodStack encodingDictionary;
-            ConditionCollection baseEncoding;
+            encodingName = colorInitialized[AspectSettings.cancelID] as GroupEditor;
+            ConnectionList encodingDictionary;
+            GroupEditor baseEncoding;
             AspectFactory differences;
-            SelectionService codeEntry;
-            ConditionCollection nameEntry;
+            ImageLoader codeEntry;
+            GroupEditor nameEntry;
             if (encodingName != null)
             {
-                names = ConnectionProvider.ReplaceFunction(encodingName.CopyComponent);
+                names = ConnectionProvider.ReplaceFunction(encodingName.EditPage);
             }
             else
             {
-                encodingDictionary = colorInitialized[AspectSettings.cancelID] as MethodStack;
+                encodingDictionary = colorInitialized[AspectSettings.cancelID] as ConnectionList;
                 if (encodingDictionary != null)
                 {
-                    baseEncoding = encodingDictionary[ActivitySite.cancelList] as ConditionCollection;
+                    baseEncoding = encodingDictionary[ActivitySite.cancelList] as GroupEditor;
                     if (baseEncoding != null)
                     {
-                        names = ConnectionProvider.ReplaceFunction(baseEncoding.CopyComponent);
+                        names = ConnectionProvider.ReplaceFunction(baseEncoding.EditPage);
                     }
                     else if ((wrapperSet.SortToolbar ? FileStream.ProcessOutline(112022) : ((symbolic ? 1 : 0) == FileStream.ProcessOutline(112018) ? 1 : 0)) != 0)
                     {
@@ -190,24 +190,24 @@ namespace GARSALIX.Applications.PDFXplorer
                         // lets one number be followed by a run of consecutive names.
                         for (; index < differences.GeneratePlugin; index += FileStream.ProcessOutline(112050))
                         {
-                            codeEntry = differences[index] as SelectionService;
+                            codeEntry = differences[index] as ImageLoader;
                             if (codeEntry != null)
                             {
-                                code = (int)codeEntry.CopyComponent;
+                                code = (int)codeEntry.EditPage;
                             }
-                            nameEntry = differences[index] as ConditionCollection;
+                            nameEntry = differences[index] as GroupEditor;
                             // A name is stored only after a number has set a code, and only when
                             // that code lies inside the names table. Out-of-range codes are
                             // skipped without error, but the counter still advances.
                             if ((!(nameEntry != null && code >= FileStream.ProcessOutline(112030)) ? FileStream.ProcessOutline(112034) : (code < names.Length ? 1 : 0)) != 0)
                             {
-                                if (nameEntry.CopyComponent.Length > FileStream.ProcessOutline(112038))
+                                if (nameEntry.EditPage.Length > FileStream.ProcessOutline(112038))
                                 {
                                     int target = code;
                                     code = target + FileStream.ProcessOutline(112042);
                                     // The first characters of the name token are dropped before
                                     // storing, so the table holds bare glyph names.
-                                    names[target] = nameEntry.CopyComponent.Substring(FileStream.ProcessOutline(112046));
+                                    names[target] = nameEntry.EditPage.Substring(FileStream.ProcessOutline(112046));
                                 }
                             }
                         }
@@ -242,7 +242,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             // The subtype read from the dictionary can change the font kind chosen by the loader.
             // This kind decides which of the mapping strategies below is used.
-            subtype = colorInitialized.ClearProject(AspectSettings.activeWindow, "");
+            subtype = colorInitialized.BuildEmulator(AspectSettings.activeWindow, "");
             if (subtype == DeploymentProvider.FindCondition(20988))
             {
                 fontKind = (EmulatorDesigner)FileStream.ProcessOutline(112082);
@@ -397,10 +397,10 @@ namespace GARSALIX.Applications.PDFXplorer
             wrapperSet.QuoteServer = ServerLayout.UpdateAction(FileStream.ProcessOutline(112246) != 0, FileStream.ProcessOutline(112250));
             if (encodingName != null)
             {
-                wrapperSet.QuoteServer.GenerateLine = encodingName.CopyComponent;
+                wrapperSet.QuoteServer.GenerateLine = encodingName.EditPage;
             }
         }
-        private static void ReplaceFunction(ConditionToken wrapperSet, MethodStack colorInitialized)
+        private static void ReplaceFunction(ConditionToken wrapperSet, ConnectionList colorInitialized)
         {
             ReplaceFunction(wrapperSet, colorInitialized, FileStream.AllocateMenu(112254));
         }
@@ -408,15 +408,15 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Fills the width table. childCaption scales the stored widths; for user-defined fonts
         /// AddPage derives it from the font matrix.
         /// </summary>
-        private static void ReplaceFunction(ConditionToken wrapperSet, MethodStack colorInitialized, double childCaption)
+        private static void ReplaceFunction(ConditionToken wrapperSet, ConnectionList colorInitialized, double childCaption)
         {
             // A default width taken from the token is written before the widths array is examined.
             wrapperSet.IncreaseStub[FileStream.ProcessOutline(112262)] = (ushort)wrapperSet.EditDockingPane;
             AspectFactory widths = colorInitialized[AspectSettings.handlerList] as AspectFactory;
             if (widths != null)
             {
-                int firstChar = (int)colorInitialized.SearchAssistant(AspectSettings.variableCache, FileStream.AllocateMenu(112266));
-                int lastChar = (int)colorInitialized.SearchAssistant(AspectSettings.parentData, FileStream.AllocateMenu(112274));
+                int firstChar = (int)colorInitialized.EnableSelection(AspectSettings.variableCache, FileStream.AllocateMenu(112266));
+                int lastChar = (int)colorInitialized.EnableSelection(AspectSettings.parentData, FileStream.AllocateMenu(112274));
                 // An invalid range, meaning one outside the allowed bounds or with first greater
                 // than last, is collapsed to a single code so the allocation below stays small and
                 // non-negative.
@@ -440,7 +440,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // The cast truncates toward zero after scaling. For example, 0.6 × 1000 gives
                     // 600.
-                    width = (int)(widths.ConnectView(i) * childCaption);
+                    width = (int)(widths.OrderTreeNode(i) * childCaption);
                     wrapperSet.RegisterSymbol[FileStream.ProcessOutline(112318) * i] = i + firstChar;
                     wrapperSet.RegisterSymbol[FileStream.ProcessOutline(112322) * i + FileStream.ProcessOutline(112326)] = i + firstChar;
                     wrapperSet.RegisterSymbol[FileStream.ProcessOutline(112330) * i + FileStream.ProcessOutline(112334)] = width;
@@ -454,7 +454,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Without a widths array, the defaults are replaced and the widths are computed by
                 // font name from the glyph names that GenerateLine produced.
                 wrapperSet.IncreaseStub = defaults;
-                string fontName = colorInitialized.ClearProject(AspectSettings.timerSet, "");
+                string fontName = colorInitialized.BuildEmulator(AspectSettings.timerSet, "");
                 // An empty name falls back to a fixed standard font name so AddAction always
                 // receives a name.
                 if (fontName == "")
@@ -468,7 +468,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Sets up a user-defined font: its matrix, its bounding box mapped through that matrix,
         /// its glyph mapping and widths, and then its resources.
         /// </summary>
-        internal static ConditionToken AddPage(MethodStack wrapperSet)
+        internal static ConditionToken AddPage(ConnectionList wrapperSet)
         {
             ConditionToken token = new ConditionToken();
             token.ClearPage = ActivityProvider.LoadDrive(null, DeploymentProvider.FindCondition(343452), "", FileStream.ProcessOutline(112706), FileStream.ProcessOutline(112710) != 0, FileStream.ProcessOutline(112714) != 0, FileStream.ProcessOutline(112718) != 0);
@@ -493,7 +493,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The widths are scaled by a matrix-derived factor, so glyph-space widths end up in
             // the same units as other fonts.
             ReplaceFunction(token, wrapperSet, userFont.PrintEmulator.GenerateLine * FileStream.AllocateMenu(112778));
-            MethodStack resources = wrapperSet[AspectSettings.idAvailable] as MethodStack;
+            ConnectionList resources = wrapperSet[AspectSettings.idAvailable] as ConnectionList;
             if (resources != null)
             {
                 // Resources are attached last. The font can be used for mapping and widths even

@@ -7,21 +7,21 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         #region member variables
 
-        protected MethodStack _drawingElements;
+        protected ConnectionList _drawingElements;
         #endregion
 
         #region constructor, destructor functions
 
         internal ConditionManager()
         {
-            // The elements start out as an empty StoreInfo, and DetachSolution returns that same
+            // The elements start out as an empty ReferenceManager, and DetachSolution returns that same
             // instance.
-            _drawingElements = new StoreInfo();
+            _drawingElements = new ReferenceManager();
         }
         #endregion
         #region internal functions and properties
 
-        internal MethodStack DetachSolution => _drawingElements;
+        internal ConnectionList DetachSolution => _drawingElements;
 
         #endregion
     }

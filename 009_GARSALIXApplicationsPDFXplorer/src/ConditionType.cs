@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The default constructor fills the operand map with a neutral command before any pen
             // or brush is set, because the pen and brush setters below need GenerateLine to
             // already hold a DomainFactory.
-            UpdateAction[AspectSettings.nextPath] = new SelectionService(1.0);
+            UpdateAction[AspectSettings.nextPath] = new ImageLoader(1.0);
 
             // A one-entry pattern of 1.0 with a zero offset gives the default command object that
             // the pen and brush setters write into.
@@ -50,11 +50,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
         // internally used to build the objects reading from the pdf file passing in
         // the operands for the curve and the format for the command object
-        internal ConditionType(MethodStack operands) : base(operands)
+        internal ConditionType(ConnectionList operands) : base(operands)
         {
-            // If the operands carry no MethodStack under querySet, _lineInstance stays null and
+            // If the operands carry no ConnectionList under querySet, _lineInstance stays null and
             // the pen and brush lookup below is skipped.
-            MethodStack drawOperands = operands[AspectSettings.querySet] as MethodStack;
+            ConnectionList drawOperands = operands[AspectSettings.querySet] as ConnectionList;
             if(drawOperands != null)
             {
                 _lineInstance = OutlineStack.ResolveToolbar(drawOperands);
@@ -106,11 +106,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Use this property to get/set the first control point used to define the
         /// curve
         /// </summary>
-        public EditorAttribute ReplaceFunction
+        public PartitionCollection ReplaceFunction
         {
             get
             {
-                EditorAttribute point = null;
+                PartitionCollection point = null;
 
                 AspectFactory pointSetCollection =
                     UpdateAction[AspectSettings.currentOptions] as AspectFactory;
@@ -119,7 +119,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     // This assumes the collection holds at least two values; a shorter set throws
                     // IndexOutOfRangeException here.
                     double[] pointSet = pointSetCollection.CloseCondition();
-                    point = new EditorAttribute(pointSet[0], pointSet[1]);
+                    point = new PartitionCollection(pointSet[0], pointSet[1]);
                 }
 
                 return point;
@@ -136,8 +136,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     UpdateAction[AspectSettings.currentOptions] as AspectFactory;
                 // The setter does not check for a missing collection, so if currentOptions holds
                 // no AspectFactory this line throws NullReferenceException.
-                pointSetCollection[0] = new SelectionService(value.ProcessOutline);
-                pointSetCollection[1] = new SelectionService(value.DetachSolution);
+                pointSetCollection[0] = new ImageLoader(value.SearchFile);
+                pointSetCollection[1] = new ImageLoader(value.RebuildToolbar);
             }
         }
 
@@ -145,11 +145,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Use this property to get/set the second control point used to define the
         /// curve
         /// </summary>
-        public EditorAttribute ResolveControl
+        public PartitionCollection ResolveControl
         {
             get
             {
-                EditorAttribute point = null;
+                PartitionCollection point = null;
 
                 AspectFactory pointSetCollection =
                     UpdateAction[AspectSettings.currentOptions] as AspectFactory;
@@ -158,7 +158,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     double[] pointSet = pointSetCollection.CloseCondition();
                     // The second control point takes indexes 2 and 3, so the collection needs four
                     // values, such as the four the default constructor creates.
-                    point = new EditorAttribute(pointSet[2], pointSet[3]);
+                    point = new PartitionCollection(pointSet[2], pointSet[3]);
                 }
 
                 return point;
@@ -175,8 +175,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     UpdateAction[AspectSettings.currentOptions] as AspectFactory;
                 // As with the first point, a missing collection under currentOptions makes this
                 // line throw.
-                pointSetCollection[2] = new SelectionService(value.ProcessOutline);
-                pointSetCollection[3] = new SelectionService(value.DetachSolution);
+                pointSetCollection[2] = new ImageLoader(value.SearchFile);
+                pointSetCollection[3] = new ImageLoader(value.RebuildToolbar);
             }
         }
 
@@ -329,15 +329,15 @@ namespace GARSALIX.Applications.PDFXplorer
                     setCollection = new AspectFactory();
                     // A new set gets two false entries so that index 1 exists before it is
                     // assigned.
-                    setCollection.DisableQueue(new ActivityOptions(false));
-                    setCollection.DisableQueue(new ActivityOptions(false));
+                    setCollection.CheckDeployment(new ActivityOptions(false));
+                    setCollection.CheckDeployment(new ActivityOptions(false));
                     UpdateAction[AspectSettings.activeKeywords] = setCollection;
                 }
 
                 // A set holding only one entry is padded with one more so that index 1 can be
                 // written.
                 if(setCollection.GeneratePlugin == 1)
-                    setCollection.DisableQueue(new ActivityOptions(false));
+                    setCollection.CheckDeployment(new ActivityOptions(false));
 
                 if(setCollection != null)
                     setCollection[1] = new ActivityOptions(value);
@@ -376,13 +376,13 @@ namespace GARSALIX.Applications.PDFXplorer
                     // need to create a new operand set setCollection and insert it into the
                     // operator map...
                     setCollection = new AspectFactory();
-                    setCollection.DisableQueue(new ActivityOptions(false));
-                    setCollection.DisableQueue(new ActivityOptions(false));
+                    setCollection.CheckDeployment(new ActivityOptions(false));
+                    setCollection.CheckDeployment(new ActivityOptions(false));
                     UpdateAction[AspectSettings.activeKeywords] = setCollection;
                 }
 
                 if(setCollection.GeneratePlugin == 1)
-                    setCollection.DisableQueue(new ActivityOptions(false));
+                    setCollection.CheckDeployment(new ActivityOptions(false));
 
                 if(setCollection != null)
                     setCollection[1] = new ActivityOptions(value);

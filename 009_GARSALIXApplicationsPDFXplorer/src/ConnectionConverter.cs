@@ -9,19 +9,19 @@ namespace GARSALIX.Applications.PDFXplorer
     public class ConnectionConverter: Collection<BuilderHelper>
     {
         // The options store.
-        private MethodStack wrapperSet;
+        private ConnectionList wrapperSet;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="ConnectionConverter"/> class.
         /// </summary>
         /// <param name="wrapperSet">The options store.</param>
-        internal ConnectionConverter(MethodStack wrapperSet)
+        internal ConnectionConverter(ConnectionList wrapperSet)
         {
             this.wrapperSet = wrapperSet;
 
             // Items are loaded only when the container entry exists; otherwise the collection
             // starts empty.
-            MethodStack providersStore = wrapperSet[AspectSettings.reasonDisposed] as MethodStack;
+            ConnectionList providersStore = wrapperSet[AspectSettings.reasonDisposed] as ConnectionList;
             if (providersStore != null)
             {
                 this.FindCondition(providersStore);
@@ -32,7 +32,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Initializes new items from the options in the store.
         /// </summary>
         /// <param name="store">The options store.</param>
-        private void FindCondition(MethodStack store)
+        private void FindCondition(ConnectionList store)
         {
             AspectFactory childrenList = store[ActivitySite.generatorPosition] as AspectFactory;
 
@@ -42,7 +42,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // added ahead of their parents.
                 for (int i = FileStream.ProcessOutline(3484); i < childrenList.GeneratePlugin; i += FileStream.ProcessOutline(3488))
                 {
-                    MethodStack child = childrenList[i] as MethodStack;
+                    ConnectionList child = childrenList[i] as ConnectionList;
                     if (child != null)
                     {
                         // Recursively initialize child options.
@@ -60,7 +60,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 for (int i = FileStream.ProcessOutline(3492); i < optionsList.GeneratePlugin - FileStream.ProcessOutline(3504); i += FileStream.ProcessOutline(3500))
                 {
                     int nestingLevel = optionsList.ListFunction(i);
-                    MethodStack settings = optionsList[i + FileStream.ProcessOutline(3496)] as MethodStack;
+                    ConnectionList settings = optionsList[i + FileStream.ProcessOutline(3496)] as ConnectionList;
 
                     BuilderHelper option = new BuilderHelper(settings);
                     option.DetachSolution = nestingLevel;
@@ -75,12 +75,12 @@ namespace GARSALIX.Applications.PDFXplorer
         private AspectFactory ProcessOutline(bool create)
         {
             AspectFactory o = null;
-            MethodStack bag = this.wrapperSet[AspectSettings.reasonDisposed] as MethodStack;
+            ConnectionList bag = this.wrapperSet[AspectSettings.reasonDisposed] as ConnectionList;
             // A non-short-circuit & is used. Both sides are plain values, so the result is the
             // same as with &&.
             if (bag == null & create)
             {
-                bag = new StoreInfo();
+                bag = new ReferenceManager();
                 this.wrapperSet[AspectSettings.reasonDisposed] = bag;
             }
 
@@ -117,7 +117,7 @@ namespace GARSALIX.Applications.PDFXplorer
             AspectFactory optionsContainer = this.ProcessOutline(FileStream.ProcessOutline(3508) != 0);
 
             // Store the nesting number and the options.
-            optionsContainer.IncreaseControl(FileStream.ProcessOutline(3512) * index, new SelectionService(newItem.DetachSolution));
+            optionsContainer.IncreaseControl(FileStream.ProcessOutline(3512) * index, new ImageLoader(newItem.DetachSolution));
             optionsContainer.IncreaseControl(FileStream.ProcessOutline(3516) * index + FileStream.ProcessOutline(3520), newItem.ProcessOutline);
         }
 
@@ -140,7 +140,7 @@ namespace GARSALIX.Applications.PDFXplorer
             AspectFactory optionsContainer = this.ProcessOutline(FileStream.ProcessOutline(3524) != 0);
 
             // Store the nesting number and the options.
-            optionsContainer[FileStream.ProcessOutline(3528) * index] = new SelectionService(newItem.DetachSolution);
+            optionsContainer[FileStream.ProcessOutline(3528) * index] = new ImageLoader(newItem.DetachSolution);
             optionsContainer[FileStream.ProcessOutline(3532) * index + FileStream.ProcessOutline(3536)] = newItem.ProcessOutline;
         }
 
@@ -159,8 +159,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Removing the same slot twice drops the pair, because the second slot shifts down
                 // into place after the first removal.
-                optionsContainer.ReplaceDevice(FileStream.ProcessOutline(3544) * index);
-                optionsContainer.ReplaceDevice(FileStream.ProcessOutline(3548) * index);
+                optionsContainer.DisposeDockingPane(FileStream.ProcessOutline(3544) * index);
+                optionsContainer.DisposeDockingPane(FileStream.ProcessOutline(3548) * index);
             }
         }
 

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     public class ConnectionType
     {
         // The page settings store.
-        private MethodStack wrapperSet;
+        private ConnectionList wrapperSet;
 
         private int[] colorInitialized;
 
@@ -19,9 +19,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public ConnectionType()
         {
-            this.wrapperSet = new MethodStack();
+            this.wrapperSet = new ConnectionList();
             // A new page starts with a default text entry, so the AllocateMenu getter has a value.
-            this.wrapperSet[DeploymentProvider.FindCondition(2892)] = new ConditionCollection(DeploymentProvider.FindCondition(3054));
+            this.wrapperSet[DeploymentProvider.FindCondition(2892)] = new GroupEditor(DeploymentProvider.FindCondition(3054));
         }
 
         /// <summary>
@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="wrapperSet">The page store.</param>
         /// <param name="optionMetadata">The metadata for the page options.</param>
-        internal ConnectionType(MethodStack wrapperSet, DeviceSet optionMetadata)
+        internal ConnectionType(ConnectionList wrapperSet, DeviceSet optionMetadata)
         {
             this.wrapperSet = wrapperSet;
 
@@ -51,10 +51,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else
                 {
-                    StoreInfo LID = optionsContainer[i] as StoreInfo;
+                    ReferenceManager LID = optionsContainer[i] as ReferenceManager;
                     if (LID != null)
                     {
-                        optionID = LID.SearchDockingPane;
+                        optionID = LID.ProcessActivity;
                     }
                 }
 
@@ -79,7 +79,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Gets or sets the store that holds the options.
         /// </summary>
         /// <value>The options store.</value>
-        internal MethodStack DetachSolution
+        internal ConnectionList DetachSolution
         {
             get
             {
@@ -118,7 +118,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                string text = this.wrapperSet.ClearProject(DeploymentProvider.FindCondition(2892), "");
+                string text = this.wrapperSet.BuildEmulator(DeploymentProvider.FindCondition(2892), "");
                 // Text that passes this check is decoded without its leading part. Empty text
                 // returns unchanged.
                 if ((text.Length <= FileStream.ProcessOutline(3580) ? FileStream.ProcessOutline(3592) : (text[FileStream.ProcessOutline(3584)] == FileStream.ProcessOutline(3588) ? 1 : 0)) != 0)
@@ -138,7 +138,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Text with this prefix is saved as a condition collection; other text is saved as
                 // a plain value.
                 if (value.StartsWith(DeploymentProvider.FindCondition(2002)))
-                    this.wrapperSet[DeploymentProvider.FindCondition(2892)] = new ConditionCollection(value);
+                    this.wrapperSet[DeploymentProvider.FindCondition(2892)] = new GroupEditor(value);
                 else
                     this.wrapperSet[DeploymentProvider.FindCondition(2892)] = new QueueDictionary(value);
             }
@@ -159,7 +159,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 childCaption = value;
                 // Null removes the icon entry through the store instead of storing null.
                 if (childCaption == null)
-                    this.wrapperSet.SaveToolbox(DeploymentProvider.FindCondition(3031));
+                    this.wrapperSet.ExitIcon(DeploymentProvider.FindCondition(3031));
                 else
                     this.wrapperSet[AspectSettings.uriDisposed] = value.DisconnectBitmap;
             }

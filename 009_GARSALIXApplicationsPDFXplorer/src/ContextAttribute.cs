@@ -6,17 +6,17 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class ContextAttribute
 	{
-		MethodStack colorInitialized;
+		ConnectionList colorInitialized;
 
 		public ContextAttribute()
 		{
-			colorInitialized = new StoreInfo();
+			colorInitialized = new ReferenceManager();
 		}
 
 		/// <summary>
 		/// Wraps an existing dictionary without copying, so edits go straight to it.
 		/// </summary>
-		internal ContextAttribute(MethodStack wrapperSet)
+		internal ContextAttribute(ConnectionList wrapperSet)
 		{
 			colorInitialized = wrapperSet;
 		}
@@ -24,7 +24,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Gets the underlying dictionary.
 		/// </summary>
-		public MethodStack ReducePath
+		public ConnectionList ReducePath
 		{
 			get{return colorInitialized;}
 		}

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Wraps the dictionary the same way DirectoryStack does but with a different flag.
 		/// </summary>
-		internal ContextInfo(MethodStack dictionary)
+		internal ContextInfo(ConnectionList dictionary)
 		{
 			ResolveControl = new PluginInfo(dictionary);
 			ResolveControl.EditProcess = FileStream.ProcessOutline(25161) != 0;

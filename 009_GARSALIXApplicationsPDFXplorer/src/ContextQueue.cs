@@ -23,7 +23,7 @@ namespace GARSALIX.Applications.PDFXplorer
             valuesCache = default(IconConverter);
         }
 
-        internal ContextQueue(MethodStack wrapperSet) : base(wrapperSet)
+        internal ContextQueue(ConnectionList wrapperSet) : base(wrapperSet)
         {
             valuesCache = default(IconConverter);
         }
@@ -34,15 +34,15 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <exception cref="System.ArgumentException">
         /// The geometry cannot be set while no coordinate transformation is available.
         /// </exception>
-        public EditorAttribute[][] EnableAssembly
+        public PartitionCollection[][] EnableAssembly
         {
             get
             {
-                EditorAttribute[][] coords = null;
+                PartitionCollection[][] coords = null;
                 AspectFactory elementsContainer = this.CloseAddin[ActivitySite.containerPosition] as AspectFactory;
                 if (elementsContainer?.GeneratePlugin > 0)
                 {
-                    coords = new EditorAttribute[elementsContainer.GeneratePlugin][];
+                    coords = new PartitionCollection[elementsContainer.GeneratePlugin][];
                     for (int i = 0; i < coords.Length; ++i)
                     {
                         AspectFactory elementCoords = (elementsContainer[i] as AspectFactory);
@@ -51,18 +51,18 @@ namespace GARSALIX.Applications.PDFXplorer
                             // Coordinates are stored as a flat x,y sequence, so the point count is
                             // half the value count. An odd trailing value is ignored: 7 stored
                             // values give 3 points.
-                            coords[i] = new EditorAttribute[elementCoords.GeneratePlugin >> 1];
+                            coords[i] = new PartitionCollection[elementCoords.GeneratePlugin >> 1];
                             for (int j = 0; j < coords[i].Length; ++j)
                             {
-                                double startX = (double)elementCoords.ConnectView(2 * j);
-                                double startY = (double)elementCoords.ConnectView(2 * j + 1);
+                                double startX = (double)elementCoords.OrderTreeNode(2 * j);
+                                double startY = (double)elementCoords.OrderTreeNode(2 * j + 1);
                                 if (UnregisterDrive != null)
                                 {
-                                    coords[i][j] = AssemblyList.DisconnectBookmark(new EditorAttribute(startX, startY), UnregisterDrive);
+                                    coords[i][j] = AssemblyList.DisconnectBookmark(new PartitionCollection(startX, startY), UnregisterDrive);
                                 }
                                 else
                                 {
-                                    coords[i][j] = new EditorAttribute(startX, startY);
+                                    coords[i][j] = new PartitionCollection(startX, startY);
                                 }
                             }
                         }
@@ -111,34 +111,34 @@ namespace GARSALIX.Applications.PDFXplorer
                                     // Points are stored in native coordinates. The getter maps
                                     // them back through DisconnectBookmark whenever a
                                     // transformation exists.
-                                    EditorAttribute nativePoint = AssemblyList.FindCondition(value[i][j], UnregisterDrive);
-                                    points.DisableQueue(new SelectionService(nativePoint.ProcessOutline));
-                                    points.DisableQueue(new SelectionService(nativePoint.DetachSolution));
-                                    if (nativePoint.ProcessOutline < minX)
+                                    PartitionCollection nativePoint = AssemblyList.FindCondition(value[i][j], UnregisterDrive);
+                                    points.CheckDeployment(new ImageLoader(nativePoint.SearchFile));
+                                    points.CheckDeployment(new ImageLoader(nativePoint.RebuildToolbar));
+                                    if (nativePoint.SearchFile < minX)
                                     {
-                                        minX = nativePoint.ProcessOutline;
+                                        minX = nativePoint.SearchFile;
                                     }
 
-                                    if (nativePoint.ProcessOutline > maxX)
+                                    if (nativePoint.SearchFile > maxX)
                                     {
-                                        maxX = nativePoint.ProcessOutline;
+                                        maxX = nativePoint.SearchFile;
                                     }
 
-                                    if (nativePoint.DetachSolution < minY)
+                                    if (nativePoint.RebuildToolbar < minY)
                                     {
-                                        minY = nativePoint.DetachSolution;
+                                        minY = nativePoint.RebuildToolbar;
                                     }
 
-                                    if (nativePoint.DetachSolution > maxY)
+                                    if (nativePoint.RebuildToolbar > maxY)
                                     {
-                                        maxY = nativePoint.DetachSolution;
+                                        maxY = nativePoint.RebuildToolbar;
                                     }
 
                                     geometryChanged = true;
                                 }
                             }
 
-                            elementCoords.DisableQueue(points);
+                            elementCoords.CheckDeployment(points);
                         }
                     }
 
@@ -226,10 +226,10 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The width defaults to 1 when no options dictionary or width entry exists.
                 double strokeWidth = 1;
-                MethodStack options = this.CloseAddin[ActivitySite.keywordsInstance] as MethodStack;
+                ConnectionList options = this.CloseAddin[ActivitySite.keywordsInstance] as ConnectionList;
                 if (options != null)
                 {
-                    strokeWidth = options.ListEditor(DeploymentProvider.FindCondition(14969), 1.0);
+                    strokeWidth = options.EnableSelection(DeploymentProvider.FindCondition(14969), 1.0);
                 }
                 
                 return strokeWidth;
@@ -246,17 +246,17 @@ namespace GARSALIX.Applications.PDFXplorer
                 // An unchanged width skips both the dictionary update and the rebuild.
                 if (value != PrintDevice)
                 {
-                    MethodStack options = this.CloseAddin[ActivitySite.keywordsInstance] as MethodStack;
+                    ConnectionList options = this.CloseAddin[ActivitySite.keywordsInstance] as ConnectionList;
                     if (options == null)
                     {
-                        options = new MethodStack();
+                        options = new ConnectionList();
                         this.CloseAddin[ActivitySite.keywordsInstance] = options;
                         // A newly created options dictionary gets its type entry before the width
                         // is stored.
                         options[ActivitySite.previousOutput] = ActivitySite.previousOutput;
                     }
 
-                    options[AspectSettings.containerList] = new SelectionService(value);                    
+                    options[AspectSettings.containerList] = new ImageLoader(value);                    
                     this.DeployFile(true);
                 }
             }
@@ -298,8 +298,8 @@ namespace GARSALIX.Applications.PDFXplorer
                         int pointCount = elementCoords.GeneratePlugin >> 1;
                         for (int pointIndex = 0; pointIndex < pointCount; ++pointIndex)
                         {
-                            nativeX = (double)elementCoords.ConnectView(2 * pointIndex);
-                            nativeY = (double)elementCoords.ConnectView(2 * pointIndex + 1);
+                            nativeX = (double)elementCoords.OrderTreeNode(2 * pointIndex);
+                            nativeY = (double)elementCoords.OrderTreeNode(2 * pointIndex + 1);
 
                             // Update the boundaries of the shape
                             if (nativeX < minX)
@@ -354,25 +354,25 @@ namespace GARSALIX.Applications.PDFXplorer
             // drawing stays in place.
             if (this.activeUserData == false)
             {
-                BookmarkStack buffer = new BookmarkStack();
+                ViewEditor buffer = new ViewEditor();
                 buffer[AspectSettings.lastNode] = AspectSettings.sessionMap;
                 buffer[AspectSettings.activeWindow] = AspectSettings.messageInstance;
-                buffer[ActivitySite.variableLength] = new SelectionService(0);
+                buffer[ActivitySite.variableLength] = new ImageLoader(0);
                 AspectFactory plugins = new AspectFactory();
-                plugins.DisableQueue(AspectSettings.versionHandle);
-                MethodStack meta = new MethodStack();
+                plugins.CheckDeployment(AspectSettings.versionHandle);
+                ConnectionList meta = new ConnectionList();
                 meta[AspectSettings.colorDisposed] = plugins;
                 string format = string.Empty;
                 
                 // If a transparency level is defined
                 if (this.AddControl >= 0D && this.AddControl < 1D)
                 {
-                    StoreInfo colorInfo = new StoreInfo();
+                    ReferenceManager colorInfo = new ReferenceManager();
                     colorInfo[AspectSettings.lastNode] = AspectSettings.previousTimer;
-                    colorInfo[AspectSettings.childLog] = new SelectionService(this.AddControl);
-                    colorInfo[AspectSettings.nodeDisposed] = new SelectionService(this.AddControl);
+                    colorInfo[AspectSettings.childLog] = new ImageLoader(this.AddControl);
+                    colorInfo[AspectSettings.nodeDisposed] = new ImageLoader(this.AddControl);
 
-                    MethodStack colorQuery = new MethodStack();
+                    ConnectionList colorQuery = new ConnectionList();
                     colorQuery[DeploymentProvider.FindCondition(547843)] = colorInfo;
 
                     meta[AspectSettings.previousTimer] = colorQuery;
@@ -380,8 +380,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
 
                 buffer[AspectSettings.parentFont] = meta;
-                buffer.DisposeProcess = new DiskContext();
-                BitmapHelper.FindCondition(buffer.DisposeProcess, format);
+                buffer.UnregisterActivator = new DiskContext();
+                PaneSerializer.SearchFile(buffer.UnregisterActivator, format);
 
                 DiskQueue aFile = this.RegisterReference;
                 double sourceWidth = aFile.ResolveControl, sourceHeight = aFile.AddPage;
@@ -394,8 +394,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     sourceHeight = aFile.ResolveControl;
                     double scaleX = aFile.ResolveControl / sourceWidth;
                     double scaleY = aFile.AddPage / sourceHeight;
-                    BitmapHelper.ProcessOutline(buffer.DisposeProcess, new double[] { scaleY, scaleX });
-                    BitmapHelper.FindCondition(buffer.DisposeProcess, DeploymentProvider.FindCondition(547887));
+                    PaneSerializer.RebuildToolbar(buffer.UnregisterActivator, new double[] { scaleY, scaleX });
+                    PaneSerializer.SearchFile(buffer.UnregisterActivator, DeploymentProvider.FindCondition(547887));
                 }
 
                 double[] geometrySize = new double[] { sourceWidth, sourceHeight };
@@ -412,10 +412,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (this.PrintTreeNode != null && widthInPoints > 0D)
                 {
                     int argbColor = this.PrintTreeNode.OrderClient(this.activeLog, ColorSpaceType.RGB);
-                    BitmapHelper.DisconnectBookmark(buffer.DisposeProcess, this.activeLog, 255, argbColor, true);
-                    BitmapHelper.ProcessOutline(buffer.DisposeProcess, new double[] { widthInPoints });
-                    BitmapHelper.FindCondition(buffer.DisposeProcess, DeploymentProvider.FindCondition(342077));
-                    BitmapHelper.FindCondition(buffer.DisposeProcess, DeploymentProvider.FindCondition(559197));
+                    BitmapHelper.DisconnectBookmark(buffer.UnregisterActivator, this.activeLog, 255, argbColor, true);
+                    PaneSerializer.RebuildToolbar(buffer.UnregisterActivator, new double[] { widthInPoints });
+                    PaneSerializer.SearchFile(buffer.UnregisterActivator, DeploymentProvider.FindCondition(342077));
+                    PaneSerializer.SearchFile(buffer.UnregisterActivator, DeploymentProvider.FindCondition(559197));
                     AspectFactory elementsContainer = this.CloseAddin[ActivitySite.containerPosition] as AspectFactory;
                     if (elementsContainer?.GeneratePlugin > 0)
                     {
@@ -434,21 +434,21 @@ namespace GARSALIX.Applications.PDFXplorer
                                     // appearance has its own coordinate space.
                                     double startX = coords[0] - aFile.ProcessOutline;
                                     double startY = coords[1] - aFile.DetachSolution;
-                                    BitmapHelper.ProcessOutline(buffer.DisposeProcess, new double[] { startX, startY });
-                                    BitmapHelper.FindCondition(buffer.DisposeProcess, DeploymentProvider.FindCondition(342243));
+                                    PaneSerializer.RebuildToolbar(buffer.UnregisterActivator, new double[] { startX, startY });
+                                    PaneSerializer.SearchFile(buffer.UnregisterActivator, DeploymentProvider.FindCondition(342243));
                                 }
 
                                 for (int j = 2; j < coords.Length; j += 2)
                                 {
                                     double pointX = coords[j] - aFile.ProcessOutline;
                                     double pointY = coords[j + 1] - aFile.DetachSolution;
-                                    BitmapHelper.ProcessOutline(buffer.DisposeProcess, new double[] { pointX, pointY });
-                                    BitmapHelper.FindCondition(buffer.DisposeProcess, DeploymentProvider.FindCondition(342248));
+                                    PaneSerializer.RebuildToolbar(buffer.UnregisterActivator, new double[] { pointX, pointY });
+                                    PaneSerializer.SearchFile(buffer.UnregisterActivator, DeploymentProvider.FindCondition(342248));
                                 }
 
                                 if (coords.Length > 1)
                                 {
-                                    BitmapHelper.FindCondition(buffer.DisposeProcess, DeploymentProvider.FindCondition(342195));
+                                    PaneSerializer.SearchFile(buffer.UnregisterActivator, DeploymentProvider.FindCondition(342195));
                                 }
                             }
                         }
@@ -457,9 +457,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // The finished instruction buffer replaces the stored appearance, and a new
                 // DirectoryConverter is built from it.
-                buffer.DisposeProcess = PathEditor.AddPage(buffer.DisposeProcess);
+                buffer.UnregisterActivator = PathEditor.AddPage(buffer.UnregisterActivator);
                 buffer[AspectSettings.lineID] = AspectSettings.activeUri;
-                MethodStack devices = new MethodStack();
+                ConnectionList devices = new ConnectionList();
                 devices[AspectSettings.currentId] = buffer;
                 this.CloseAddin[AspectSettings.fontEnabled] = devices;
 
@@ -595,13 +595,13 @@ namespace GARSALIX.Applications.PDFXplorer
                             double.TryParse(pointCoords[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out y);
                         }
 
-                        points.DisableQueue(new SelectionService(x));
-                        points.DisableQueue(new SelectionService(y));
+                        points.CheckDeployment(new ImageLoader(x));
+                        points.CheckDeployment(new ImageLoader(y));
                     }
 
                     // Coordinates are stored exactly as read, with no conversion and no update of
                     // the bounding box.
-                    elementsContainer.DisableQueue(points);
+                    elementsContainer.CheckDeployment(points);
                 }
             }
         }

@@ -29,7 +29,7 @@ public class ControlDictionary : DatabaseEditor
             // Stays null when the entry is absent or is not an AspectFactory, so callers must
             // handle a missing value.
             double[] result = null;
-            MethodStack methodStack = (object)InsertFile[FileStream.ProcessOutline(1321540)] as MethodStack;
+            ConnectionList methodStack = (object)InsertFile[FileStream.ProcessOutline(1321540)] as ConnectionList;
             if ((object)methodStack[AspectSettings.namesHandle] is AspectFactory aspectFactory)
             {
                 result = aspectFactory.CloseCondition();
@@ -44,7 +44,7 @@ public class ControlDictionary : DatabaseEditor
             {
                 throw new ArgumentOutOfRangeException(DeploymentProvider.FindCondition(364651), DeploymentProvider.FindCondition(364672));
             }
-            MethodStack methodStack = (object)InsertFile[FileStream.ProcessOutline(1321556)] as MethodStack;
+            ConnectionList methodStack = (object)InsertFile[FileStream.ProcessOutline(1321556)] as ConnectionList;
             methodStack[AspectSettings.namesHandle] = new AspectFactory(value);
         }
     }
@@ -54,7 +54,7 @@ public class ControlDictionary : DatabaseEditor
         get
         {
             double[] result = null;
-            MethodStack methodStack = (object)InsertFile[FileStream.ProcessOutline(1321560)] as MethodStack;
+            ConnectionList methodStack = (object)InsertFile[FileStream.ProcessOutline(1321560)] as ConnectionList;
             if ((object)methodStack[AspectSettings.containerCache] is AspectFactory aspectFactory)
             {
                 result = aspectFactory.CloseCondition();
@@ -69,7 +69,7 @@ public class ControlDictionary : DatabaseEditor
             {
                 throw new ArgumentOutOfRangeException(DeploymentProvider.FindCondition(364749), DeploymentProvider.FindCondition(364770));
             }
-            MethodStack methodStack = (object)InsertFile[FileStream.ProcessOutline(1321576)] as MethodStack;
+            ConnectionList methodStack = (object)InsertFile[FileStream.ProcessOutline(1321576)] as ConnectionList;
             if (value != null)
             {
                 methodStack[AspectSettings.containerCache] = new AspectFactory(value);
@@ -86,7 +86,7 @@ public class ControlDictionary : DatabaseEditor
         get
         {
             double[] result = null;
-            MethodStack methodStack = (object)InsertFile[FileStream.ProcessOutline(1321580)] as MethodStack;
+            ConnectionList methodStack = (object)InsertFile[FileStream.ProcessOutline(1321580)] as ConnectionList;
             if ((object)methodStack[AspectSettings.firstHandler] is AspectFactory aspectFactory)
             {
                 result = aspectFactory.CloseCondition();
@@ -101,7 +101,7 @@ public class ControlDictionary : DatabaseEditor
             {
                 throw new ArgumentOutOfRangeException(DeploymentProvider.FindCondition(367244), DeploymentProvider.FindCondition(367255));
             }
-            MethodStack methodStack = (object)InsertFile[FileStream.ProcessOutline(1321596)] as MethodStack;
+            ConnectionList methodStack = (object)InsertFile[FileStream.ProcessOutline(1321596)] as ConnectionList;
             if (value != null)
             {
                 methodStack[AspectSettings.firstHandler] = new AspectFactory(value);
@@ -129,10 +129,10 @@ public class ControlDictionary : DatabaseEditor
         : base(new AspectFactory())
     {
         // These two calls must run before CheckMenuItem is assigned. Its setter indexes InsertFile
-        // and casts the result to MethodStack, and without the nested entry that lookup would
+        // and casts the result to ConnectionList, and without the nested entry that lookup would
         // yield null and the store would throw.
-        InsertFile.DisableQueue(AspectSettings.nextTimer);
-        InsertFile.DisableQueue(new MethodStack());
+        InsertFile.CheckDeployment(AspectSettings.nextTimer);
+        InsertFile.CheckDeployment(new ConnectionList());
         // Fills a default array of the required length, so a new instance always satisfies the
         // length check in the setter.
         double[] checkMenuItem = new double[FileStream.ProcessOutline(1322304)];

@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Adopts an existing dictionary as is; the nested serializer is not created on this path.
 		/// </summary>
-		internal ControlFactory(MethodStack wrapperSet):base(wrapperSet){}
+		internal ControlFactory(ConnectionList wrapperSet):base(wrapperSet){}
 
 		public BitmapSerializer UpdateTextFile
 		{

@@ -19,7 +19,7 @@ namespace GARSALIX.Applications.PDFXplorer
             AllocateMenu = FileStream.ProcessOutline(2412066) != 0;
             GenerateLine = FileStream.ProcessOutline(2412070) != 0;
         }
-        internal Database(MethodStack wrapperSet) : base(wrapperSet)
+        internal Database(ConnectionList wrapperSet) : base(wrapperSet)
         {
         }
 

@@ -8,11 +8,11 @@ namespace GARSALIX.Applications.PDFXplorer
         protected byte[] m_Buffer;
         protected string m_Id;
         protected string m_IdToSave;
-        private ServerCollection m_Descriptor;
+        private ComponentLoader m_Descriptor;
         protected string m_UniqueId;
         protected FileScope m_NodeType;
 
-        internal DatabaseEditor(ServerCollection descriptor)
+        internal DatabaseEditor(ComponentLoader descriptor)
         {
             m_Descriptor = descriptor;
             m_NodeType = FileScope.None;
@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal ServerCollection RegisterSymbol
+        internal ComponentLoader RegisterSymbol
         {
             get
             {
@@ -58,7 +58,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets the descriptor of the serializer.
         /// </summary>
-        public ServerCollection DisconnectBitmap
+        public ComponentLoader DisconnectBitmap
         {
             get
             {
@@ -176,7 +176,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="descriptor">The descriptor.</param>
         /// <returns>The serializer.</returns>
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public static DatabaseEditor ToggleCommand(ServerCollection descriptor)
+        public static DatabaseEditor ToggleCommand(ComponentLoader descriptor)
         {
             return ToggleCommand(descriptor, FileStream.ProcessOutline(1319549));
         }

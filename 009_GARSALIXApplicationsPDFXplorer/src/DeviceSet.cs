@@ -12,13 +12,13 @@ namespace GARSALIX.Applications.PDFXplorer
         private long _startOffset;
         private bool _sectionFound;
         private bool _streamSection;
-        private List<MethodStack> _segments;
+        private List<ConnectionList> _segments;
         private StreamHelper _root;
-        private MethodStack _formatEntry;
-        private MethodStack _dialogEntry;
-        private StoreInfo _clientEntry;
+        private ConnectionList _formatEntry;
+        private ConnectionList _dialogEntry;
+        private ReferenceManager _clientEntry;
         private EditorEditor[] _entries;
-        private List<StoreInfo> _cache;
+        private List<ReferenceManager> _cache;
         private List<long> _offsets;
         private int _count;
         private byte[] _dataHeader = new byte[FileStream.ProcessOutline(1440953)];
@@ -27,8 +27,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             _bitStream = new DiskCollection(stm);
             _parser = new ClientType(_bitStream);
-            _segments = new List<MethodStack>();
-            _cache = new List<StoreInfo>();
+            _segments = new List<ConnectionList>();
+            _cache = new List<ReferenceManager>();
             _offsets = new List<long>();
         }
 
@@ -40,17 +40,17 @@ namespace GARSALIX.Applications.PDFXplorer
                 throw new TemplateOptions(DeploymentProvider.FindCondition(418347));
             }
 
-            MethodStack segment = null;
+            ConnectionList segment = null;
             _impl = new EditorOptions();
 
 			var mloc = _segments[FileStream.ProcessOutline(1438724)][DeploymentProvider.FindCondition(418440)] as MenuService;
 			if(mloc != null)
 			{
-				segment = this.ListFunction(mloc, _impl, FileStream.ProcessOutline(1438728) != 0, "") as MethodStack;
+				segment = this.ListFunction(mloc, _impl, FileStream.ProcessOutline(1438728) != 0, "") as ConnectionList;
 			}
 			else
 			{
-				segment = _segments[FileStream.ProcessOutline(1438732)][DeploymentProvider.FindCondition(418440)] as MethodStack;
+				segment = _segments[FileStream.ProcessOutline(1438732)][DeploymentProvider.FindCondition(418440)] as ConnectionList;
 			}
 
             if (segment != null)
@@ -79,7 +79,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			var mloc = _segments[FileStream.ProcessOutline(1438764)][DeploymentProvider.FindCondition(418440)] as MenuService;
 			if(mloc != null)
 			{
-				StoreInfo ptmp1 = this.ListFunction(mloc, _impl, FileStream.ProcessOutline(1438768) != 0, "") as StoreInfo;
+				ReferenceManager ptmp1 = this.ListFunction(mloc, _impl, FileStream.ProcessOutline(1438768) != 0, "") as ReferenceManager;
 
 				if(ptmp1 != null)
 				{
@@ -118,43 +118,43 @@ namespace GARSALIX.Applications.PDFXplorer
                 throw new TemplateOptions(DeploymentProvider.FindCondition(418457));
             }
 
-            StoreInfo info = this.ListFunction(ro, _impl, FileStream.ProcessOutline(1438808) != 0, "") as StoreInfo;
+            ReferenceManager info = this.ListFunction(ro, _impl, FileStream.ProcessOutline(1438808) != 0, "") as ReferenceManager;
 
             if (info == null)
             {
                 throw new TemplateOptions(DeploymentProvider.FindCondition(418534));
             }
 
-            _root = new StreamHelper((MethodStack)info);
-            _root.InsertActivity = info.InsertActivity;
-            _root.SearchDockingPane = info.InsertActivity;
-            _entries[info.InsertActivity].ReplaceFunction = _root;
+            _root = new StreamHelper((ConnectionList)info);
+            _root.InsertActivity = info.BatchBuildPciture;
+            _root.SearchDockingPane = info.BatchBuildPciture;
+            _entries[info.BatchBuildPciture].ReplaceFunction = _root;
         }
 
         internal void FormatConfig()
         {
-            _formatEntry = _root[AspectSettings.reasonCount] as MethodStack;
+            _formatEntry = _root[AspectSettings.reasonCount] as ConnectionList;
             if (_formatEntry == null)
             {
                 var mloc = _root[AspectSettings.reasonCount] as MenuService;
                 if (mloc != null)
                 {
-                    _formatEntry = this.ListFunction(mloc, _impl, FileStream.ProcessOutline(1438812) != 0, "") as MethodStack;
+                    _formatEntry = this.ListFunction(mloc, _impl, FileStream.ProcessOutline(1438812) != 0, "") as ConnectionList;
                 }
             }
 
             if (_formatEntry != null)
             {
-                var ro = _formatEntry[AspectSettings.address] as MethodStack;
+                var ro = _formatEntry[AspectSettings.address] as ConnectionList;
                 if (ro == null)
                 {
                     var point = _formatEntry[AspectSettings.address] as MenuService;
                     if (point != null)
                     {
-                        ro = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438816) != 0, "") as MethodStack;
+                        ro = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438816) != 0, "") as ConnectionList;
                         if (ro != null)
                         {
-                            _formatEntry[AspectSettings.address] = (ServerCollection)(ro);
+                            _formatEntry[AspectSettings.address] = (ComponentLoader)(ro);
                         }
                     }
                 }
@@ -170,7 +170,7 @@ namespace GARSALIX.Applications.PDFXplorer
 							lst = this.ListFunction(ptmp2, _impl, FileStream.ProcessOutline(1438820) != 0, "") as AspectFactory;
 							if(lst != null)
 							{
-								ro[AspectSettings.generatorCollection] = (ServerCollection)(lst);
+								ro[AspectSettings.generatorCollection] = (ComponentLoader)(lst);
 							}
 						}
 					}
@@ -184,7 +184,7 @@ namespace GARSALIX.Applications.PDFXplorer
 							mdata = this.ListFunction(ntmp2, _impl, FileStream.ProcessOutline(1438824) != 0, "") as AspectFactory;
 							if(mdata != null)
 							{
-								ro[AspectSettings.parentSyncObject] = (ServerCollection)(mdata);
+								ro[AspectSettings.parentSyncObject] = (ComponentLoader)(mdata);
 							}
 						}
 					}
@@ -198,7 +198,7 @@ namespace GARSALIX.Applications.PDFXplorer
 							info = this.ListFunction(ntmp3, _impl, FileStream.ProcessOutline(1438828) != 0, "") as AspectFactory;
 							if(info != null)
 							{
-								ro[AspectSettings.namesEnabled] = (ServerCollection)(info);
+								ro[AspectSettings.namesEnabled] = (ComponentLoader)(info);
 							}
 						}
 					}
@@ -208,44 +208,44 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void GenerateDialog()
         {
-            _dialogEntry = _root[AspectSettings.generatorList] as MethodStack;
+            _dialogEntry = _root[AspectSettings.generatorList] as ConnectionList;
             if (_dialogEntry == null)
             {
                 var mloc = _root[AspectSettings.generatorList] as MenuService;
                 if (mloc != null)
                 {
-                    _dialogEntry = this.ListFunction(mloc, _impl, FileStream.ProcessOutline(1438832) != 0, "") as MethodStack;
+                    _dialogEntry = this.ListFunction(mloc, _impl, FileStream.ProcessOutline(1438832) != 0, "") as ConnectionList;
                 }
             }
 
             if (_dialogEntry != null)
             {
-                var ro = _dialogEntry[AspectSettings.managerLength] as MethodStack;
+                var ro = _dialogEntry[AspectSettings.managerLength] as ConnectionList;
                 if (ro == null)
                 {
                     var point = _dialogEntry[AspectSettings.managerLength] as MenuService;
                     if (point != null)
                     {
-                        ro = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438836) != 0, "") as MethodStack;
+                        ro = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438836) != 0, "") as ConnectionList;
                         if (ro != null)
                         {
-                            _dialogEntry[AspectSettings.managerLength] = (ServerCollection)(ro);
+                            _dialogEntry[AspectSettings.managerLength] = (ComponentLoader)(ro);
                         }
                     }
                 }
 
                 if (ro != null)
                 {
-                    var ptlr = ro[AspectSettings.addressCollection] as MethodStack;
+                    var ptlr = ro[AspectSettings.addressCollection] as ConnectionList;
                     if (ptlr == null)
                     {
                         var point = ro[AspectSettings.addressCollection] as MenuService;
                         if (point != null)
                         {
-                            ptlr = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438840) != 0, "") as MethodStack;
+                            ptlr = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438840) != 0, "") as ConnectionList;
                             if (ptlr != null)
                             {
-                                ro[AspectSettings.addressCollection] = (ServerCollection)(ptlr);
+                                ro[AspectSettings.addressCollection] = (ComponentLoader)(ptlr);
                             }
                         }
                     }
@@ -262,19 +262,19 @@ namespace GARSALIX.Applications.PDFXplorer
             var ro = _segments[FileStream.ProcessOutline(1438852)][AspectSettings.handlerEnabled] as MenuService;
             if (ro != null)
             {
-                _clientEntry = this.ListFunction(ro, _impl, FileStream.ProcessOutline(1438856) != 0, "") as StoreInfo;
+                _clientEntry = this.ListFunction(ro, _impl, FileStream.ProcessOutline(1438856) != 0, "") as ReferenceManager;
             }
         }
 
         internal void EnableCommand()
         {
-            MethodStack pages = _root[AspectSettings.colorPosition] as MethodStack;
+            ConnectionList pages = _root[AspectSettings.colorPosition] as ConnectionList;
             this.EditDockingPane(pages);
             _cache.Clear();
             this.ClearPage(pages);
         }
 
-        internal MethodStack NavigateOptions()
+        internal ConnectionList NavigateOptions()
         {
             var mloc = _root[AspectSettings.colorPosition] as MenuService;
             if (mloc == null)
@@ -282,40 +282,40 @@ namespace GARSALIX.Applications.PDFXplorer
                 throw new TemplateOptions(DeploymentProvider.FindCondition(418605));
             }
 
-            StoreInfo pages = null;
-            ServerCollection value = this.ListFunction(mloc, _impl, FileStream.ProcessOutline(1438860) != 0, "");
+            ReferenceManager pages = null;
+            ComponentLoader value = this.ListFunction(mloc, _impl, FileStream.ProcessOutline(1438860) != 0, "");
             if (value == null ||
-                ((int)value.EnableMemory != FileStream.ProcessOutline(1438864) && (int)value.EnableMemory != FileStream.ProcessOutline(1438868)))
+                ((int)value.ToggleXmlFile != FileStream.ProcessOutline(1438864) && (int)value.ToggleXmlFile != FileStream.ProcessOutline(1438868)))
             {
                 throw new TemplateOptions(DeploymentProvider.FindCondition(418692));
             }
 
-            if ((int)value.EnableMemory == FileStream.ProcessOutline(1438884))
+            if ((int)value.ToggleXmlFile == FileStream.ProcessOutline(1438884))
             {
-                pages = new StoreInfo(value as MethodStack);
-                pages.InsertActivity = mloc.ChangeFunction;
-                pages.SearchDockingPane = mloc.ChangeFunction;
+                pages = new ReferenceManager(value as ConnectionList);
+                pages.BatchBuildPciture = mloc.ChangeFunction;
+                pages.ProcessActivity = mloc.ChangeFunction;
             }
             else
             {
-                pages = value as StoreInfo;
+                pages = value as ReferenceManager;
             }
-            _root[AspectSettings.colorPosition] = (ServerCollection)pages;
+            _root[AspectSettings.colorPosition] = (ComponentLoader)pages;
 
-            if (pages[ActivitySite.previousWindow] != null && (int)pages[ActivitySite.previousWindow].EnableMemory == FileStream.ProcessOutline(1438888))
+            if (pages[ActivitySite.previousWindow] != null && (int)pages[ActivitySite.previousWindow].ToggleXmlFile == FileStream.ProcessOutline(1438888))
             {
-                ServerCollection count = this.ListFunction(pages[AspectSettings.previousWindow] as MenuService, _impl, FileStream.ProcessOutline(1438896) != 0, "");
+                ComponentLoader count = this.ListFunction(pages[AspectSettings.previousWindow] as MenuService, _impl, FileStream.ProcessOutline(1438896) != 0, "");
                 pages[AspectSettings.previousWindow] = count;
             }
-            _count = pages.PublishAddin(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(1438900));
+            _count = pages.ToggleMemory(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(1438900));
             return pages;
         }
 
-        private void EditDockingPane(MethodStack node)
+        private void EditDockingPane(ConnectionList node)
         {
             if (node[DeploymentProvider.FindCondition(418765)] == null)
             {
-                node[DeploymentProvider.FindCondition(418765)] = (ServerCollection)ProcessFactory.ResolveBookmark;
+                node[DeploymentProvider.FindCondition(418765)] = (ComponentLoader)ProcessFactory.ResolveBookmark;
 
                 AspectFactory kids = node[ActivitySite.generatorPosition] as AspectFactory;
                 if (kids == null)
@@ -327,7 +327,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 }
 
-                int count = node.PublishAddin(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(1438908));
+                int count = node.ToggleMemory(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(1438908));
                 if (kids != null)
                 {
                     if (kids.GeneratePlugin != count)
@@ -337,7 +337,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             var point = kids[i] as MenuService;
                             if (point != null)
                             {
-                                MethodStack child = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438920) != 0, "") as MethodStack;
+                                ConnectionList child = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438920) != 0, "") as ConnectionList;
                                 if (child != null)
                                 {
                                     kids[i] = child;
@@ -345,19 +345,19 @@ namespace GARSALIX.Applications.PDFXplorer
                                 }
                             }
                         }
-                        kids.EditProcess = FileStream.ProcessOutline(1438928) != 0;
+                        kids.NavigateStub = FileStream.ProcessOutline(1438928) != 0;
                     }
                     else
                     {
                         for (int i = FileStream.ProcessOutline(1438932); i < kids.GeneratePlugin; i += FileStream.ProcessOutline(1438936))
                         {
-                            MethodStack child = kids[i] as MethodStack;
+                            ConnectionList child = kids[i] as ConnectionList;
                             if (child != null)
                             {
-                                StoreInfo page = child as StoreInfo;
+                                ReferenceManager page = child as ReferenceManager;
                                 if (page == null)
                                 {
-                                    page = new StoreInfo(child);
+                                    page = new ReferenceManager(child);
                                 }
                                 _cache.Add(page);
                             }
@@ -365,17 +365,17 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 }
 
-                node.SaveToolbox(DeploymentProvider.FindCondition(418765));
-                node.EditProcess = FileStream.ProcessOutline(1438940) != 0;
+                node.ExitIcon(DeploymentProvider.FindCondition(418765));
+                node.NavigateStub = FileStream.ProcessOutline(1438940) != 0;
             }
         }
 
-        internal void ClearPage(MethodStack node)
+        internal void ClearPage(ConnectionList node)
         {
             if (node[DeploymentProvider.FindCondition(418765)] == null)
             {
                 bool modified = FileStream.ProcessOutline(1438944) != 0;
-                node[DeploymentProvider.FindCondition(418765)] = (ServerCollection)ProcessFactory.ResolveBookmark;
+                node[DeploymentProvider.FindCondition(418765)] = (ComponentLoader)ProcessFactory.ResolveBookmark;
 
                 AspectFactory kids = node[ActivitySite.generatorPosition] as AspectFactory;
                 if (kids == null)
@@ -397,13 +397,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     for (int i = FileStream.ProcessOutline(1438956); i < kids.GeneratePlugin; i += FileStream.ProcessOutline(1438984))
                     {
-                        MethodStack child = kids[i] as MethodStack;
+                        ConnectionList child = kids[i] as ConnectionList;
                         if (child == null)
                         {
                             var point = kids[i] as MenuService;
                             if (point != null)
                             {
-                                child = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438960) != 0, "") as MethodStack;
+                                child = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438960) != 0, "") as ConnectionList;
                             }
                         }
 
@@ -414,41 +414,41 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                         else
                         {
-                            kids.ReplaceDevice(i);
+                            kids.DisposeDockingPane(i);
                             i -= FileStream.ProcessOutline(1438964);
 
-                            MethodStack current = node;
-                            MethodStack parent = node;
+                            ConnectionList current = node;
+                            ConnectionList parent = node;
                             for (; current != null; current = parent)
                             {
-                                int count = current.PublishAddin(AspectSettings.previousWindow, FileStream.ProcessOutline(1438968));
+                                int count = current.ToggleMemory(AspectSettings.previousWindow, FileStream.ProcessOutline(1438968));
                                 if ((uint)count > (uint)FileStream.ProcessOutline(1438972))
                                 {
                                     count -= FileStream.ProcessOutline(1438976);
-                                    current[AspectSettings.previousWindow] = (ServerCollection)new SelectionService((double)count);
+                                    current[AspectSettings.previousWindow] = (ComponentLoader)new ImageLoader((double)count);
                                 }
 
-                                parent = current[AspectSettings.pathEnabled] as MethodStack;
+                                parent = current[AspectSettings.pathEnabled] as ConnectionList;
                                 if (parent == null)
                                 {
                                     var point = current[AspectSettings.pathEnabled] as MenuService;
                                     if (point != null)
                                     {
-                                        parent = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438980) != 0, "") as MethodStack;
+                                        parent = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438980) != 0, "") as ConnectionList;
                                     }
                                 }
                             }
                         }
                     }
-                    kids.EditProcess = FileStream.ProcessOutline(1438988) != 0;
+                    kids.NavigateStub = FileStream.ProcessOutline(1438988) != 0;
                 }
                 else
                 {
-                    StoreInfo page = node as StoreInfo;
+                    ReferenceManager page = node as ReferenceManager;
                     if (page == null)
                     {
-                        page = new StoreInfo(node);
-                        StoreInfo parent = page[AspectSettings.pathEnabled] as StoreInfo;
+                        page = new ReferenceManager(node);
+                        ReferenceManager parent = page[AspectSettings.pathEnabled] as ReferenceManager;
                         if (parent != null)
                         {
                             AspectFactory siblings = parent[ActivitySite.generatorPosition] as AspectFactory;
@@ -458,7 +458,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 if (index != FileStream.ProcessOutline(1438992))
                                 {
                                     siblings[index] = page;
-                                    page.SaveToolbox(DeploymentProvider.FindCondition(418765));
+                                    page.ExitIcon(DeploymentProvider.FindCondition(418765));
                                     modified = FileStream.ProcessOutline(1439000) != 0;
                                 }
                             }
@@ -467,26 +467,26 @@ namespace GARSALIX.Applications.PDFXplorer
                     _cache.Add(page);
                     if (page != null)
                     {
-                        _offsets.Add(page.SearchDockingPane);
+                        _offsets.Add(page.ProcessActivity);
                     }
                 }
 
-                node.SaveToolbox(DeploymentProvider.FindCondition(418765));
-                node.EditProcess = modified;
+                node.ExitIcon(DeploymentProvider.FindCondition(418765));
+                node.NavigateStub = modified;
             }
         }
 
         internal void SortToolbar()
         {
-            MethodStack pages = _root[AspectSettings.colorPosition] as MethodStack;
+            ConnectionList pages = _root[AspectSettings.colorPosition] as ConnectionList;
             this.SortToolbar(pages);
         }
 
-        private void SortToolbar(MethodStack node)
+        private void SortToolbar(ConnectionList node)
         {
             if (node[DeploymentProvider.FindCondition(418765)] == null)
             {
-                node[DeploymentProvider.FindCondition(418765)] = (ServerCollection)ProcessFactory.ResolveBookmark;
+                node[DeploymentProvider.FindCondition(418765)] = (ComponentLoader)ProcessFactory.ResolveBookmark;
 
                 AspectFactory kids = node[ActivitySite.generatorPosition] as AspectFactory;
                 if (kids == null)
@@ -502,13 +502,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     for (int i = FileStream.ProcessOutline(1439008); i < kids.GeneratePlugin; i += FileStream.ProcessOutline(1439016))
                     {
-                        MethodStack child = kids[i] as MethodStack;
+                        ConnectionList child = kids[i] as ConnectionList;
                         if (child == null)
                         {
                             var point = kids[i] as MenuService;
                             if (point != null)
                             {
-                                child = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439012) != 0, "") as MethodStack;
+                                child = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439012) != 0, "") as ConnectionList;
                             }
                         }
                         if (child != null)
@@ -517,15 +517,15 @@ namespace GARSALIX.Applications.PDFXplorer
                             this.ClearPage(child);
                         }
                     }
-                    kids.EditProcess = FileStream.ProcessOutline(1439020) != 0;
+                    kids.NavigateStub = FileStream.ProcessOutline(1439020) != 0;
                 }
                 else
                 {
-                    _offsets.Add((node as StoreInfo).SearchDockingPane);
+                    _offsets.Add((node as ReferenceManager).ProcessActivity);
                 }
 
-                node.SaveToolbox(DeploymentProvider.FindCondition(418765));
-                node.EditProcess = FileStream.ProcessOutline(1439024) != 0;
+                node.ExitIcon(DeploymentProvider.FindCondition(418765));
+                node.NavigateStub = FileStream.ProcessOutline(1439024) != 0;
             }
         }
 
@@ -545,24 +545,24 @@ namespace GARSALIX.Applications.PDFXplorer
                         _bitStream.Seek(_entries[i].AllocateStub, (System.IO.SeekOrigin)FileStream.ProcessOutline(1439048));
                         _entries[i].ReplaceFunction = _parser.DisableVector(_dataHeader, FileStream.ProcessOutline(1439052) != 0, "");
 
-                        BookmarkStack stream = _entries[i].ReplaceFunction as BookmarkStack;
-                        if (stream != null && stream.ExitAssistant > FileStream.ProcessOutline(1439056) && stream.DisposeProcess == null)
+                        ViewEditor stream = _entries[i].ReplaceFunction as ViewEditor;
+                        if (stream != null && stream.ExtractOptions > FileStream.ProcessOutline(1439056) && stream.UnregisterActivator == null)
                         {
                             var lengthRef = stream[AspectSettings.nodeCount] as MenuService;
                             if (lengthRef != null)
                             {
-                                SelectionService length = this.ListFunction(lengthRef, _impl, FileStream.ProcessOutline(1439064) != 0, "") as SelectionService;
+                                ImageLoader length = this.ListFunction(lengthRef, _impl, FileStream.ProcessOutline(1439064) != 0, "") as ImageLoader;
                                 if (length == null)
                                 {
                                     int width = stream.PublishAddin(ActivitySite.messageHeader, FileStream.ProcessOutline(1439068));
                                     int height = stream.PublishAddin(ActivitySite.nodeInstance, FileStream.ProcessOutline(1439072));
-                                    length = new SelectionService((double)(width * height * FileStream.ProcessOutline(1439076)));
+                                    length = new ImageLoader((double)(width * height * FileStream.ProcessOutline(1439076)));
                                 }
                                 if (length != null)
                                 {
-                                    _bitStream.Seek(stream.ExitAssistant, (System.IO.SeekOrigin)FileStream.ProcessOutline(1439080));
-                                    int size = (int)length.CopyComponent;
-                                    stream.DisposeProcess = _parser.FindStore(size, (int)stream.InsertActivity, (int)stream.RemoveActivator, _impl, _dataHeader);
+                                    _bitStream.Seek(stream.ExtractOptions, (System.IO.SeekOrigin)FileStream.ProcessOutline(1439080));
+                                    int size = (int)length.EditPage;
+                                    stream.UnregisterActivator = _parser.FindStore(size, (int)stream.BatchBuildPciture, (int)stream.CheckContext, _impl, _dataHeader);
                                 }
                             }
                         }
@@ -570,7 +570,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     else if (kind == FileStream.ProcessOutline(1439044))
                     {
                         MenuService reference = new MenuService((int)_entries[i].AllocateStub, FileStream.ProcessOutline(1439088));
-                        BookmarkStack container = this.ListFunction(reference, _impl, FileStream.ProcessOutline(1439092) != 0, "") as BookmarkStack;
+                        ViewEditor container = this.ListFunction(reference, _impl, FileStream.ProcessOutline(1439092) != 0, "") as ViewEditor;
                         if (container != null)
                         {
                             this.ClearOptions(container, i);
@@ -582,7 +582,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void QuoteServer()
         {
-            Dictionary<int, BookmarkStack> pending = new Dictionary<int, BookmarkStack>();
+            Dictionary<int, ViewEditor> pending = new Dictionary<int, ViewEditor>();
             for (int i = FileStream.ProcessOutline(1439100); i < _entries.Length; i += FileStream.ProcessOutline(1439160))
             {
                 if (_entries[i] != null && _entries[i].ReplaceFunction == null)
@@ -597,11 +597,11 @@ namespace GARSALIX.Applications.PDFXplorer
                         _bitStream.Seek(_entries[i].AllocateStub, (System.IO.SeekOrigin)FileStream.ProcessOutline(1439120));
                         _entries[i].ReplaceFunction = _parser.DisableVector(_dataHeader, FileStream.ProcessOutline(1439124) != 0, "");
 
-                        BookmarkStack stream = _entries[i].ReplaceFunction as BookmarkStack;
+                        ViewEditor stream = _entries[i].ReplaceFunction as ViewEditor;
                         if (stream != null)
                         {
-                            if (stream.ExitAssistant > FileStream.ProcessOutline(1439128) &&
-                                (stream.DisposeProcess == null || stream.DisposeProcess.Length == FileStream.ProcessOutline(1439132)))
+                            if (stream.ExtractOptions > FileStream.ProcessOutline(1439128) &&
+                                (stream.UnregisterActivator == null || stream.UnregisterActivator.Length == FileStream.ProcessOutline(1439132)))
                             {
                                 pending[i] = stream;
                             }
@@ -610,25 +610,25 @@ namespace GARSALIX.Applications.PDFXplorer
                     else if (kind == FileStream.ProcessOutline(1439116))
                     {
                         MenuService reference = new MenuService((int)_entries[i].AllocateStub, FileStream.ProcessOutline(1439144));
-                        BookmarkStack container = this.ListFunction(reference, _impl, FileStream.ProcessOutline(1439148) != 0, "") as BookmarkStack;
+                        ViewEditor container = this.ListFunction(reference, _impl, FileStream.ProcessOutline(1439148) != 0, "") as ViewEditor;
                         if (container != null)
                         {
-                            if (container.DisposeProcess == null)
+                            if (container.UnregisterActivator == null)
                             {
                                 var lengthRef = container[AspectSettings.nodeCount] as MenuService;
                                 if (lengthRef != null)
                                 {
-                                    SelectionService length = this.ListFunction(lengthRef, _impl, FileStream.ProcessOutline(1439152) != 0, "") as SelectionService;
+                                    ImageLoader length = this.ListFunction(lengthRef, _impl, FileStream.ProcessOutline(1439152) != 0, "") as ImageLoader;
                                     if (length != null)
                                     {
-                                        _bitStream.Seek(container.ExitAssistant, (System.IO.SeekOrigin)FileStream.ProcessOutline(1439156));
-                                        int size = (int)length.CopyComponent;
-                                        container.DisposeProcess = _parser.FindStore(size, (int)container.InsertActivity, (int)container.RemoveActivator, _impl, _dataHeader);
-                                        pending.Remove((int)container.SearchDockingPane);
+                                        _bitStream.Seek(container.ExtractOptions, (System.IO.SeekOrigin)FileStream.ProcessOutline(1439156));
+                                        int size = (int)length.EditPage;
+                                        container.UnregisterActivator = _parser.FindStore(size, (int)container.BatchBuildPciture, (int)container.CheckContext, _impl, _dataHeader);
+                                        pending.Remove((int)container.ProcessActivity);
                                     }
                                 }
                             }
-                            if (container.DisposeProcess != null)
+                            if (container.UnregisterActivator != null)
                             {
                                 this.ClearOptions(container, i);
                             }
@@ -640,29 +640,29 @@ namespace GARSALIX.Applications.PDFXplorer
             if (pending.Count > FileStream.ProcessOutline(1439164))
             {
                 long[] offsets = this.ListDatabase();
-                foreach (KeyValuePair<int, BookmarkStack> pair in pending)
+                foreach (KeyValuePair<int, ViewEditor> pair in pending)
                 {
-                    BookmarkStack stream = pair.Value;
-                    string filter = stream.ClearProject(DeploymentProvider.FindCondition(2322), "");
+                    ViewEditor stream = pair.Value;
+                    string filter = stream.BuildEmulator(DeploymentProvider.FindCondition(2322), "");
 
-                    SelectionService length = null;
+                    ImageLoader length = null;
                     var lengthRef = stream[AspectSettings.nodeCount] as MenuService;
                     if (lengthRef != null)
                     {
-                        length = this.ListFunction(lengthRef, _impl, FileStream.ProcessOutline(1439168) != 0, "") as SelectionService;
+                        length = this.ListFunction(lengthRef, _impl, FileStream.ProcessOutline(1439168) != 0, "") as ImageLoader;
                     }
                     else
                     {
-                        length = stream[AspectSettings.nodeCount] as SelectionService;
+                        length = stream[AspectSettings.nodeCount] as ImageLoader;
                     }
                     if (length == null)
                     {
-                        length = new SelectionService(FileStream.AllocateMenu(1439172));
+                        length = new ImageLoader(FileStream.AllocateMenu(1439172));
                     }
 
                     bool guessed = FileStream.ProcessOutline(1439180) != 0;
-                    _bitStream.Seek(stream.ExitAssistant, (System.IO.SeekOrigin)FileStream.ProcessOutline(1439184));
-                    int size = (int)length.CopyComponent;
+                    _bitStream.Seek(stream.ExtractOptions, (System.IO.SeekOrigin)FileStream.ProcessOutline(1439184));
+                    int size = (int)length.EditPage;
                     int available = FileStream.ProcessOutline(1439188);
                     long start = _entries[pair.Key].AllocateStub;
                     int index = Array.IndexOf(offsets, start);
@@ -674,11 +674,11 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                         if (index == offsets.Length)
                         {
-                            available = (int)(_parser.DetachSolution.Length - stream.ExitAssistant);
+                            available = (int)(_parser.DetachSolution.Length - stream.ExtractOptions);
                         }
                         else
                         {
-                            available = (int)(offsets[index] - stream.ExitAssistant);
+                            available = (int)(offsets[index] - stream.ExtractOptions);
                         }
                         if (size == FileStream.ProcessOutline(1439208))
                         {
@@ -699,18 +699,18 @@ namespace GARSALIX.Applications.PDFXplorer
 
                         if (trim)
                         {
-                            stream.DisposeProcess = _parser.FindStore(size, (int)stream.InsertActivity, (int)stream.RemoveActivator, new EditorOptions(), _dataHeader);
+                            stream.UnregisterActivator = _parser.FindStore(size, (int)stream.BatchBuildPciture, (int)stream.CheckContext, new EditorOptions(), _dataHeader);
 
                             byte[] marker = new byte[FileStream.ProcessOutline(1439228)];
                             FileStream.GenerateLine(marker, 1439232);
                             byte[] window = new byte[marker.Length];
-                            if (stream.DisposeProcess.Length > marker.Length)
+                            if (stream.UnregisterActivator.Length > marker.Length)
                             {
-                                long pos = stream.DisposeProcess.Length - marker.Length;
+                                long pos = stream.UnregisterActivator.Length - marker.Length;
                                 for (; pos > FileStream.ProcessOutline(1439258); pos -= FileStream.ProcessOutline(1439254))
                                 {
-                                    stream.DisposeProcess.Position = pos;
-                                    stream.DisposeProcess.Read(window, FileStream.ProcessOutline(1439242), window.Length);
+                                    stream.UnregisterActivator.Position = pos;
+                                    stream.UnregisterActivator.Read(window, FileStream.ProcessOutline(1439242), window.Length);
                                     if (ActivatorScope.ProcessOutline(marker, FileStream.ProcessOutline(1439246), window, FileStream.ProcessOutline(1439250), marker.Length))
                                     {
                                         break;
@@ -718,31 +718,31 @@ namespace GARSALIX.Applications.PDFXplorer
                                 }
                                 if (pos > FileStream.ProcessOutline(1439262))
                                 {
-                                    stream.DisposeProcess.SetLength(pos);
+                                    stream.UnregisterActivator.SetLength(pos);
                                 }
-                                else if (stream.DisposeProcess.Length <= FileStream.ProcessOutline(1439266))
+                                else if (stream.UnregisterActivator.Length <= FileStream.ProcessOutline(1439266))
                                 {
-                                    stream.DisposeProcess.SetLength((long)FileStream.ProcessOutline(1439274));
+                                    stream.UnregisterActivator.SetLength((long)FileStream.ProcessOutline(1439274));
                                 }
                             }
                             else
                             {
-                                stream.DisposeProcess.SetLength((long)FileStream.ProcessOutline(1439278));
+                                stream.UnregisterActivator.SetLength((long)FileStream.ProcessOutline(1439278));
                             }
 
-                            if (stream.DisposeProcess.Length > FileStream.ProcessOutline(1439282) && !(_impl is EditorOptions))
+                            if (stream.UnregisterActivator.Length > FileStream.ProcessOutline(1439282) && !(_impl is EditorOptions))
                             {
-                                stream.DisposeProcess = _impl.AttachWindow((System.IO.Stream)stream.DisposeProcess, (int)stream.InsertActivity, (int)stream.RemoveActivator) as DockingPaneLayout;
+                                stream.UnregisterActivator = _impl.AttachWindow((System.IO.Stream)stream.UnregisterActivator, (int)stream.BatchBuildPciture, (int)stream.CheckContext) as DockingPaneLayout;
                             }
                         }
                         else
                         {
-                            stream.DisposeProcess = _parser.FindStore(size, (int)stream.InsertActivity, (int)stream.RemoveActivator, _impl, _dataHeader);
+                            stream.UnregisterActivator = _parser.FindStore(size, (int)stream.BatchBuildPciture, (int)stream.CheckContext, _impl, _dataHeader);
                         }
                     }
                     else
                     {
-                        stream.DisposeProcess = new DiskContext();
+                        stream.UnregisterActivator = new DiskContext();
                     }
                 }
             }
@@ -764,20 +764,20 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void AttachWindow(string key)
         {
-            MethodStack owner = _root;
-            ServerCollection value = owner[key];
+            ConnectionList owner = _root;
+            ComponentLoader value = owner[key];
             if (value == null)
             {
-                MethodStack names = owner[AspectSettings.cancelHeader] as MethodStack;
+                ConnectionList names = owner[AspectSettings.cancelHeader] as ConnectionList;
                 if (names == null)
                 {
                     var point = _root[AspectSettings.cancelHeader] as MenuService;
                     if (point != null)
                     {
-                        names = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439302) != 0, "") as MethodStack;
+                        names = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439302) != 0, "") as ConnectionList;
                         if (names != null)
                         {
-                            _root[AspectSettings.cancelHeader] = (ServerCollection)names;
+                            _root[AspectSettings.cancelHeader] = (ComponentLoader)names;
                         }
                     }
                 }
@@ -788,7 +788,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
 
-            if (value != null && (int)value.EnableMemory == FileStream.ProcessOutline(1439306))
+            if (value != null && (int)value.ToggleXmlFile == FileStream.ProcessOutline(1439306))
             {
                 value = this.ListFunction(value as MenuService, _impl, FileStream.ProcessOutline(1439314) != 0, "");
             }
@@ -796,25 +796,25 @@ namespace GARSALIX.Applications.PDFXplorer
             if (value != null)
             {
                 owner[key] = value;
-                if ((int)value.EnableMemory == FileStream.ProcessOutline(1439318) ||
-                    (int)value.EnableMemory == FileStream.ProcessOutline(1439322) ||
-                    (int)value.EnableMemory == FileStream.ProcessOutline(1439326))
+                if ((int)value.ToggleXmlFile == FileStream.ProcessOutline(1439318) ||
+                    (int)value.ToggleXmlFile == FileStream.ProcessOutline(1439322) ||
+                    (int)value.ToggleXmlFile == FileStream.ProcessOutline(1439326))
                 {
                     this.HideSelection(value, FileStream.ProcessOutline(1439334) != 0, FileStream.ProcessOutline(1439338) != 0);
                 }
             }
         }
 
-		internal MethodStack ReplaceWindow()
+		internal ConnectionList ReplaceWindow()
 		{
-			this.EditDockingPane(_root[AspectSettings.colorPosition] as MethodStack);
-			MethodStack d = _root[AspectSettings.filterToken] as MethodStack;
+			this.EditDockingPane(_root[AspectSettings.colorPosition] as ConnectionList);
+			ConnectionList d = _root[AspectSettings.filterToken] as ConnectionList;
 			if (d == null)
 			{
 				var x = _root[AspectSettings.filterToken] as MenuService;
 				if (x != null)
 				{
-					d = this.ListFunction(x, _impl, FileStream.ProcessOutline(1439342) != 0, "") as MethodStack;
+					d = this.ListFunction(x, _impl, FileStream.ProcessOutline(1439342) != 0, "") as ConnectionList;
 				}
 			}
 			if (d != null)
@@ -826,35 +826,35 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal void InsertGroup()
 		{
-			var dpb = _root[AspectSettings.cancelHeader] as MethodStack;
+			var dpb = _root[AspectSettings.cancelHeader] as ConnectionList;
 
 			if (dpb == null)
 			{
 				var point = _root[AspectSettings.cancelHeader] as MenuService;
 				if (point != null)
 				{
-					dpb = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439354) != 0, "") as MethodStack;
+					dpb = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439354) != 0, "") as ConnectionList;
 					if (dpb != null)
 					{
-						_root[AspectSettings.cancelHeader] = (ServerCollection)(dpb);
+						_root[AspectSettings.cancelHeader] = (ComponentLoader)(dpb);
 					}
 				}
 			}
 
 			if (dpb != null)
 			{
-				var ptlr = dpb[AspectSettings.uriInstance] as MethodStack;
+				var ptlr = dpb[AspectSettings.uriInstance] as ConnectionList;
 				if (ptlr == null)
 				{
 					var point = dpb[AspectSettings.uriInstance] as MenuService;
 					if (point != null)
 					{
-						ptlr = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439358) != 0, "") as MethodStack;
+						ptlr = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439358) != 0, "") as ConnectionList;
 					}
 				}
 				if (ptlr != null)
 				{
-					dpb[AspectSettings.uriInstance] = (ServerCollection)(ptlr);
+					dpb[AspectSettings.uriInstance] = (ComponentLoader)(ptlr);
 					this.HideSelection(ptlr, FileStream.ProcessOutline(1439362) != 0, FileStream.ProcessOutline(1439366) != 0);
 				}
 			}
@@ -862,35 +862,35 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void IncreaseStub(bool metaStream)
         {
-			var dpb = _root[AspectSettings.cancelHeader] as MethodStack;
+			var dpb = _root[AspectSettings.cancelHeader] as ConnectionList;
 
 			if (dpb == null)
 			{
 				var point = _root[AspectSettings.cancelHeader] as MenuService;
 				if (point != null)
 				{
-					dpb = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439370) != 0, "") as MethodStack;
+					dpb = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439370) != 0, "") as ConnectionList;
 					if (dpb != null)
 					{
-						_root[AspectSettings.cancelHeader] = (ServerCollection)(dpb);
+						_root[AspectSettings.cancelHeader] = (ComponentLoader)(dpb);
 					}
 				}
 			}
 
             if (dpb != null)
             {
-                var ptlr = dpb[AspectSettings.parentGenerator] as MethodStack;
+                var ptlr = dpb[AspectSettings.parentGenerator] as ConnectionList;
                 if (ptlr == null)
                 {
 					var point = dpb[AspectSettings.parentGenerator] as MenuService;
 					if (point != null)
 					{
-                        ptlr = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439374) != 0, "") as MethodStack;
+                        ptlr = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439374) != 0, "") as ConnectionList;
 					}
                 }
                 if (ptlr != null)
                 {
-                    dpb[AspectSettings.parentGenerator] = (ServerCollection)(ptlr);
+                    dpb[AspectSettings.parentGenerator] = (ComponentLoader)(ptlr);
                     this.HideSelection(ptlr, FileStream.ProcessOutline(1439378) != 0, metaStream);
                 }
             }
@@ -898,49 +898,49 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void RegisterSymbol()
         {
-			var dpb = _root[AspectSettings.cancelHeader] as MethodStack;
+			var dpb = _root[AspectSettings.cancelHeader] as ConnectionList;
 
 			if (dpb == null)
 			{
 				var point = _root[AspectSettings.cancelHeader] as MenuService;
 				if (point != null)
 				{
-					dpb = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439382) != 0, "") as MethodStack;
+					dpb = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439382) != 0, "") as ConnectionList;
 					if (dpb != null)
 					{
-						_root[AspectSettings.cancelHeader] = (ServerCollection)(dpb);
+						_root[AspectSettings.cancelHeader] = (ComponentLoader)(dpb);
 					}
 				}
 			}
 
             if (dpb != null)
             {
-                var lst = dpb[ActivitySite.nextLock] as MethodStack;
+                var lst = dpb[ActivitySite.nextLock] as ConnectionList;
                 if (lst == null)
                 {
 					var point = dpb[ActivitySite.nextLock] as MenuService;
 					if (point != null)
 					{
-                        lst = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439386) != 0, "") as MethodStack;
+                        lst = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439386) != 0, "") as ConnectionList;
 					}
                 }
                 if (lst != null)
                 {
-                    dpb[ActivitySite.nextLock] = (ServerCollection)(lst);
+                    dpb[ActivitySite.nextLock] = (ComponentLoader)(lst);
                     this.HideSelection(lst, FileStream.ProcessOutline(1439390) != 0, FileStream.ProcessOutline(1439394) != 0);
                 }
             }
         }
 
-        internal MethodStack DisconnectBitmap(int idx, bool expandList, bool expandContent)
+        internal ConnectionList DisconnectBitmap(int idx, bool expandList, bool expandContent)
         {
 			if(idx < FileStream.ProcessOutline(1439398) || idx >= _count)
 			{
                 throw new ArgumentOutOfRangeException(DeploymentProvider.FindCondition(418819));
 			}
 
-            MethodStack data = this.CopyComponent(idx);
-            string[] keys = data.ListClient;
+            ConnectionList data = this.CopyComponent(idx);
+            string[] keys = data.HideNode;
             for (int i = FileStream.ProcessOutline(1439410); i < keys.Length; i += FileStream.ProcessOutline(1439482))
             {
                 string key = keys[i];
@@ -955,20 +955,20 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     if (expandContent)
                     {
-                        ServerCollection contents = data[AspectSettings.optionsEnabled];
-                        if ((int)contents.EnableMemory == FileStream.ProcessOutline(1439422))
+                        ComponentLoader contents = data[AspectSettings.optionsEnabled];
+                        if ((int)contents.ToggleXmlFile == FileStream.ProcessOutline(1439422))
                         {
                             MenuService reference = contents as MenuService;
                             long number = reference.ChangeFunction;
                             contents = this.ListFunction(reference, _impl, FileStream.ProcessOutline(1439426) != 0, "");
-                            if ((int)contents.EnableMemory == FileStream.ProcessOutline(1439430))
+                            if ((int)contents.ToggleXmlFile == FileStream.ProcessOutline(1439430))
                             {
                                 _entries[number].ReplaceFunction = null;
                                 AspectFactory lst = new AspectFactory();
-                                lst.DisableQueue(reference);
-                                data[AspectSettings.optionsEnabled] = (ServerCollection)lst;
+                                lst.CheckDeployment(reference);
+                                data[AspectSettings.optionsEnabled] = (ComponentLoader)lst;
                             }
-                            else if ((int)contents.EnableMemory == FileStream.ProcessOutline(1439434))
+                            else if ((int)contents.ToggleXmlFile == FileStream.ProcessOutline(1439434))
                             {
                                 _entries[number].ReplaceFunction = null;
                                 data[AspectSettings.optionsEnabled] = contents;
@@ -978,15 +978,15 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else if (key == DeploymentProvider.FindCondition(418859))
                 {
-                    ServerCollection resources = data[AspectSettings.parentFont];
-                    if ((int)resources.EnableMemory == FileStream.ProcessOutline(1439438))
+                    ComponentLoader resources = data[AspectSettings.parentFont];
+                    if ((int)resources.ToggleXmlFile == FileStream.ProcessOutline(1439438))
                     {
                         resources = this.ListFunction(resources as MenuService, _impl, FileStream.ProcessOutline(1439442) != 0, "");
                     }
                     if (resources != null)
                     {
                         data[AspectSettings.parentFont] = resources;
-                        MethodStack dict = resources as MethodStack;
+                        ConnectionList dict = resources as ConnectionList;
 
                         var r1 = dict[AspectSettings.addressCollection] as MenuService;
                         if (r1 != null)
@@ -1018,13 +1018,13 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             dict[AspectSettings.queryDisposed] = this.ListFunction(r6, _impl, FileStream.ProcessOutline(1439466) != 0, "");
                         }
-                        dict.EditProcess = FileStream.ProcessOutline(1439470) != 0;
+                        dict.NavigateStub = FileStream.ProcessOutline(1439470) != 0;
                     }
                 }
                 else
                 {
-                    ServerCollection value = data[key];
-                    if ((int)value.EnableMemory == FileStream.ProcessOutline(1439474))
+                    ComponentLoader value = data[key];
+                    if ((int)value.ToggleXmlFile == FileStream.ProcessOutline(1439474))
                     {
                         value = this.ListFunction(value as MenuService, _impl, FileStream.ProcessOutline(1439478) != 0, "");
                         data[key] = value;
@@ -1032,11 +1032,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
 
-            data.EditProcess = FileStream.ProcessOutline(1439486) != 0;
+            data.NavigateStub = FileStream.ProcessOutline(1439486) != 0;
             return data;
         }
 
-        internal MethodStack[] RebuildMethod(int[] segments, bool detach, bool shareEntries)
+        internal ConnectionList[] RebuildMethod(int[] segments, bool detach, bool shareEntries)
         {
             EditorEditor[] memento = _entries;
 
@@ -1053,10 +1053,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 _entries = attempt;
             }
 
-            MethodStack[] datum = new MethodStack[segments.Length];
+            ConnectionList[] datum = new ConnectionList[segments.Length];
             for (int i1 = FileStream.ProcessOutline(1439506); i1 < segments.Length; i1 += FileStream.ProcessOutline(1439526))
             {
-                MethodStack seg = null;
+                ConnectionList seg = null;
                 if (segments[i1] < _cache.Count)
                 {
                     seg = _cache[segments[i1]];
@@ -1071,9 +1071,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 if (detach)
                 {
-                    long number = (seg as StoreInfo).SearchDockingPane;
+                    long number = (seg as ReferenceManager).ProcessActivity;
                     seg = BookmarkManager.DisconnectBookmark(seg);
-                    (seg as StoreInfo).SearchDockingPane = number;
+                    (seg as ReferenceManager).ProcessActivity = number;
                     this.HideSelection(seg, FileStream.ProcessOutline(1439510) != 0, FileStream.ProcessOutline(1439514) != 0);
 
                     AspectFactory lst = seg[AspectSettings.versionInitialized] as AspectFactory;
@@ -1082,9 +1082,9 @@ namespace GARSALIX.Applications.PDFXplorer
                         AspectFactory copy = new AspectFactory();
                         for (int j = FileStream.ProcessOutline(1439518); j < lst.GeneratePlugin; j += FileStream.ProcessOutline(1439522))
                         {
-                            copy.DisableQueue(lst[j]);
+                            copy.CheckDeployment(lst[j]);
                         }
-                        seg[AspectSettings.versionInitialized] = (ServerCollection)copy;
+                        seg[AspectSettings.versionInitialized] = (ComponentLoader)copy;
                     }
                 }
 
@@ -1103,7 +1103,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return datum;
         }
 
-        private void ToggleCommand(MethodStack page, ConditionCollection key)
+        private void ToggleCommand(ConnectionList page, GroupEditor key)
         {
             if (page[key] == null)
             {
@@ -1118,7 +1118,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             break;
                         }
-                        MethodStack parent = entry.ReplaceFunction as MethodStack;
+                        ConnectionList parent = entry.ReplaceFunction as ConnectionList;
                         if (parent == null)
                         {
                             break;
@@ -1131,7 +1131,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         parentRef = parent[AspectSettings.pathEnabled] as MenuService;
                     }
 
-                    MethodStack ancestor = page[AspectSettings.pathEnabled] as MethodStack;
+                    ConnectionList ancestor = page[AspectSettings.pathEnabled] as ConnectionList;
                     while (ancestor != null)
                     {
                         value = ancestor[key] as AspectFactory;
@@ -1156,22 +1156,22 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             break;
                         }
-                        ancestor = ancestor[AspectSettings.pathEnabled] as MethodStack;
+                        ancestor = ancestor[AspectSettings.pathEnabled] as ConnectionList;
                     }
                 }
 
                 if (value != null)
                 {
-                    page[key] = (ServerCollection)value;
+                    page[key] = (ComponentLoader)value;
                 }
             }
         }
 
-        private void UnregisterForm(MethodStack page)
+        private void UnregisterForm(ConnectionList page)
         {
             if (page[AspectSettings.childId] == null)
             {
-                SelectionService value = null;
+                ImageLoader value = null;
                 if (page[AspectSettings.pathEnabled] != null)
                 {
                     var parentRef = page[AspectSettings.pathEnabled] as MenuService;
@@ -1182,12 +1182,12 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             break;
                         }
-                        MethodStack parent = entry.ReplaceFunction as MethodStack;
+                        ConnectionList parent = entry.ReplaceFunction as ConnectionList;
                         if (parent == null)
                         {
                             break;
                         }
-                        value = parent[AspectSettings.childId] as SelectionService;
+                        value = parent[AspectSettings.childId] as ImageLoader;
                         if (value != null)
                         {
                             break;
@@ -1195,10 +1195,10 @@ namespace GARSALIX.Applications.PDFXplorer
                         parentRef = parent[AspectSettings.pathEnabled] as MenuService;
                     }
 
-                    MethodStack ancestor = page[AspectSettings.pathEnabled] as MethodStack;
+                    ConnectionList ancestor = page[AspectSettings.pathEnabled] as ConnectionList;
                     while (ancestor != null)
                     {
-                        value = ancestor[AspectSettings.childId] as SelectionService;
+                        value = ancestor[AspectSettings.childId] as ImageLoader;
                         if (value == null)
                         {
                             var valueRef = ancestor[AspectSettings.childId] as MenuService;
@@ -1213,28 +1213,28 @@ namespace GARSALIX.Applications.PDFXplorer
                                 {
                                     entry.ReplaceFunction = this.ListFunction(valueRef, _impl, FileStream.ProcessOutline(1439534) != 0, "");
                                 }
-                                value = entry.ReplaceFunction as SelectionService;
+                                value = entry.ReplaceFunction as ImageLoader;
                             }
                         }
                         if (value != null)
                         {
                             break;
                         }
-                        ancestor = ancestor[AspectSettings.pathEnabled] as MethodStack;
+                        ancestor = ancestor[AspectSettings.pathEnabled] as ConnectionList;
                     }
                 }
 
                 if (value != null)
                 {
-                    page[AspectSettings.childId] = (ServerCollection)value;
+                    page[AspectSettings.childId] = (ComponentLoader)value;
                 }
             }
         }
 
-        private void DisableDisk(MethodStack page)
+        private void DisableDisk(ConnectionList page)
         {
-            MethodStack inherited = null;
-            MethodStack own;
+            ConnectionList inherited = null;
+            ConnectionList own;
 
             if (page[AspectSettings.pathEnabled] != null)
             {
@@ -1246,12 +1246,12 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         break;
                     }
-                    MethodStack parent = entry.ReplaceFunction as MethodStack;
+                    ConnectionList parent = entry.ReplaceFunction as ConnectionList;
                     if (parent == null)
                     {
                         break;
                     }
-                    inherited = parent[AspectSettings.parentFont] as MethodStack;
+                    inherited = parent[AspectSettings.parentFont] as ConnectionList;
                     if (inherited != null)
                     {
                         break;
@@ -1259,10 +1259,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     parentRef = parent[AspectSettings.pathEnabled] as MenuService;
                 }
 
-                MethodStack ancestor = page[AspectSettings.pathEnabled] as MethodStack;
+                ConnectionList ancestor = page[AspectSettings.pathEnabled] as ConnectionList;
                 while (ancestor != null)
                 {
-                    inherited = ancestor[AspectSettings.parentFont] as MethodStack;
+                    inherited = ancestor[AspectSettings.parentFont] as ConnectionList;
                     if (inherited == null)
                     {
                         var valueRef = ancestor[AspectSettings.parentFont] as MenuService;
@@ -1275,7 +1275,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 {
                                     entry.ReplaceFunction = this.ListFunction(valueRef, _impl, FileStream.ProcessOutline(1439538) != 0, "");
                                 }
-                                inherited = entry.ReplaceFunction as MethodStack;
+                                inherited = entry.ReplaceFunction as ConnectionList;
                             }
                         }
                     }
@@ -1283,11 +1283,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         break;
                     }
-                    ancestor = ancestor[AspectSettings.pathEnabled] as MethodStack;
+                    ancestor = ancestor[AspectSettings.pathEnabled] as ConnectionList;
                 }
             }
 
-            own = page[AspectSettings.parentFont] as MethodStack;
+            own = page[AspectSettings.parentFont] as ConnectionList;
             if (own == null)
             {
                 var ownRef = page[AspectSettings.parentFont] as MenuService;
@@ -1300,10 +1300,10 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             entry.ReplaceFunction = this.ListFunction(ownRef, _impl, FileStream.ProcessOutline(1439542) != 0, "");
                         }
-                        own = entry.ReplaceFunction as MethodStack;
+                        own = entry.ReplaceFunction as ConnectionList;
                         if (own != null)
                         {
-                            own[AspectSettings.lastNode] = (ServerCollection)null;
+                            own[AspectSettings.lastNode] = (ComponentLoader)null;
                         }
                     }
                 }
@@ -1344,15 +1344,15 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (own != null)
             {
-                if ((int)own.EnableMemory == FileStream.ProcessOutline(1439554))
+                if ((int)own.ToggleXmlFile == FileStream.ProcessOutline(1439554))
                 {
-                    own = new MethodStack(own.ChangeDevice);
+                    own = new ConnectionList(own.QuoteCondition);
                 }
-                page[AspectSettings.parentFont] = (ServerCollection)own;
+                page[AspectSettings.parentFont] = (ComponentLoader)own;
             }
         }
 
-        private void PrintNode(ConditionCollection key, MethodStack owner)
+        private void PrintNode(GroupEditor key, ConnectionList owner)
         {
             var reference = owner[key] as MenuService;
             if (reference != null)
@@ -1364,28 +1364,28 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         entry.ReplaceFunction = this.ListFunction(reference, _impl, FileStream.ProcessOutline(1439558) != 0, "");
                     }
-                    MethodStack dict = entry.ReplaceFunction as MethodStack;
+                    ConnectionList dict = entry.ReplaceFunction as ConnectionList;
                     if (dict != null)
                     {
-                        dict.PrintProject = FileStream.ProcessOutline(1439562) != 0;
+                        dict.DisableEmulator = FileStream.ProcessOutline(1439562) != 0;
                     }
                     owner[key] = entry.ReplaceFunction;
                 }
             }
         }
 
-        internal MethodStack OpenPartition(int idx)
+        internal ConnectionList OpenPartition(int idx)
         {
 			if(idx < FileStream.ProcessOutline(1439566) || idx >= _count)
 			{
                 throw new ArgumentOutOfRangeException(DeploymentProvider.FindCondition(418819));
 			}
 
-            MethodStack data = this.CopyComponent(idx);
+            ConnectionList data = this.CopyComponent(idx);
             this.ToggleCommand(data, AspectSettings.currentCancel);
             this.ToggleCommand(data, AspectSettings.childUserData);
 
-            MethodStack dict = new MethodStack();
+            ConnectionList dict = new ConnectionList();
             dict[ActivitySite.currentCancel] = data[ActivitySite.currentCancel];
             dict[ActivitySite.childUserData] = data[ActivitySite.childUserData];
             dict[ActivitySite.childId] = data[ActivitySite.childId];
@@ -1404,9 +1404,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 AspectFactory copy = new AspectFactory();
                 for (int i = FileStream.ProcessOutline(1439586); i < lst.GeneratePlugin; i += FileStream.ProcessOutline(1439590))
                 {
-                    copy.DisableQueue(lst[i]);
+                    copy.CheckDeployment(lst[i]);
                 }
-                dict[AspectSettings.versionInitialized] = (ServerCollection)copy;
+                dict[AspectSettings.versionInitialized] = (ComponentLoader)copy;
             }
             return dict;
         }
@@ -1441,17 +1441,17 @@ namespace GARSALIX.Applications.PDFXplorer
             get { return _root; }
         }
 
-        internal MethodStack ReducePath
+        internal ConnectionList ReducePath
         {
             get { return _formatEntry; }
         }
 
-        internal MethodStack UpdateTextFile
+        internal ConnectionList UpdateTextFile
         {
             get { return _dialogEntry; }
         }
 
-        internal StoreInfo ResolveGroup
+        internal ReferenceManager ResolveGroup
         {
             get { return _clientEntry; }
         }
@@ -1461,7 +1461,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get { return _entries; }
         }
 
-        public List<StoreInfo> EditProcess
+        public List<ReferenceManager> EditProcess
         {
             get { return _cache; }
         }
@@ -1515,11 +1515,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     _impl = new EditorOptions();
                 }
 
-                StoreInfo root = null;
+                ReferenceManager root = null;
                 var rootRef = _segments[FileStream.ProcessOutline(1439646)][ActivitySite.variableCount] as MenuService;
                 if (rootRef != null)
                 {
-                    root = this.ListFunction(rootRef, _impl, FileStream.ProcessOutline(1439650) != 0, "") as StoreInfo;
+                    root = this.ListFunction(rootRef, _impl, FileStream.ProcessOutline(1439650) != 0, "") as ReferenceManager;
                 }
                 success = root != null;
                 if (success)
@@ -1528,7 +1528,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     success = pagesRef != null;
                     if (success & decrypt)
                     {
-                        MethodStack pages = this.ListFunction(pagesRef, _impl, FileStream.ProcessOutline(1439654) != 0, "") as StoreInfo;
+                        ConnectionList pages = this.ListFunction(pagesRef, _impl, FileStream.ProcessOutline(1439654) != 0, "") as ReferenceManager;
                         success = pages != null;
                     }
                 }
@@ -1570,9 +1570,9 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (this.ReplaceDevice(buffer, offset, headerOffset))
             {
-                MethodStack trailer = _segments[_segments.Count - FileStream.ProcessOutline(1439798)];
+                ConnectionList trailer = _segments[_segments.Count - FileStream.ProcessOutline(1439798)];
 
-                long previous = (long)trailer.ListEditor(DeploymentProvider.FindCondition(418880), FileStream.AllocateMenu(1439802));
+                long previous = (long)trailer.EnableSelection(DeploymentProvider.FindCondition(418880), FileStream.AllocateMenu(1439802));
                 if (previous > FileStream.ProcessOutline(1439810))
                 {
                     if (!this.SelectStore(buffer, previous, headerOffset))
@@ -1581,7 +1581,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 }
 
-                long streamOffset = (long)trailer.ListEditor(DeploymentProvider.FindCondition(418897), FileStream.AllocateMenu(1439822));
+                long streamOffset = (long)trailer.EnableSelection(DeploymentProvider.FindCondition(418897), FileStream.AllocateMenu(1439822));
                 if (streamOffset > FileStream.ProcessOutline(1439830))
                 {
                     if (streamOffset == offset || streamOffset >= _bitStream.Length)
@@ -1727,13 +1727,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 return FileStream.ProcessOutline(1440070) != 0;
             }
 
-            MethodStack trailer = _parser.ReplaceFunction(buffer, FileStream.ProcessOutline(1440074), FileStream.ProcessOutline(1440078));
+            ConnectionList trailer = _parser.ReplaceFunction(buffer, FileStream.ProcessOutline(1440074), FileStream.ProcessOutline(1440078));
             if (trailer == null)
             {
                 return FileStream.ProcessOutline(1440082) != 0;
             }
 
-            BookmarkStack copy = trailer.JoinVector();
+            ViewEditor copy = trailer.RemoveFile();
             _segments.Add(copy);
             return FileStream.ProcessOutline(1440086) != 0;
         }
@@ -1741,22 +1741,22 @@ namespace GARSALIX.Applications.PDFXplorer
         internal bool JoinDialog(byte[] buffer, int shift)
         {
             bool success = FileStream.ProcessOutline(1440090) != 0;
-            BookmarkStack stream = _parser.DisableVector(buffer, FileStream.ProcessOutline(1440094) != 0, "") as BookmarkStack;
+            ViewEditor stream = _parser.DisableVector(buffer, FileStream.ProcessOutline(1440094) != 0, "") as ViewEditor;
             if (stream != null)
             {
                 _segments.Add(stream);
                 int size = stream.PublishAddin(DeploymentProvider.FindCondition(24993), FileStream.ProcessOutline(1440098));
                 this.DisableQueue(size);
-                if (stream.InsertActivity >= _entries.Length)
+                if (stream.BatchBuildPciture >= _entries.Length)
                 {
-                    this.DisableQueue(stream.InsertActivity + FileStream.ProcessOutline(1440106));
+                    this.DisableQueue(stream.BatchBuildPciture + FileStream.ProcessOutline(1440106));
                 }
                 success = this.BuildDialog(stream, size, shift);
             }
             return success;
         }
 
-        internal bool BuildDialog(BookmarkStack stream, int size, int shift)
+        internal bool BuildDialog(ViewEditor stream, int size, int shift)
         {
             bool success = FileStream.ProcessOutline(1440110) != 0;
             AspectFactory widths = stream[DeploymentProvider.FindCondition(14969)] as AspectFactory;
@@ -1765,7 +1765,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 int typeWidth = widths.ListFunction(FileStream.ProcessOutline(1440114));
                 int offsetWidth = widths.ListFunction(FileStream.ProcessOutline(1440118));
                 int generationWidth = widths.ListFunction(FileStream.ProcessOutline(1440122));
-                DiskContext data = stream.InsertLine as DiskContext;
+                DiskContext data = stream.Enable as DiskContext;
 
                 AspectFactory index = stream[DeploymentProvider.FindCondition(418908)] as AspectFactory;
                 if (index == null)
@@ -1834,13 +1834,13 @@ namespace GARSALIX.Applications.PDFXplorer
             return FileStream.ProcessOutline(1440238) != 0;
         }
 
-        private void ClearOptions(BookmarkStack stream, int index)
+        private void ClearOptions(ViewEditor stream, int index)
         {
             int count = stream.PublishAddin(DeploymentProvider.FindCondition(16822), FileStream.ProcessOutline(1440290));
             int first = stream.PublishAddin(DeploymentProvider.FindCondition(418934), FileStream.ProcessOutline(1440294));
             int[] numbers = new int[count];
             int[] offsets = new int[count];
-            DiskContext data = stream.InsertLine as DiskContext;
+            DiskContext data = stream.Enable as DiskContext;
             ClientType parser = new ClientType(data);
             StreamLoader tokenType;
 
@@ -1865,8 +1865,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new TemplateOptions(string.Format(DeploymentProvider.FindCondition(418947), numbers[i], _entries.Length - FileStream.ProcessOutline(1440342)));
                 }
                 data.Seek((long)(first + offsets[i]), (System.IO.SeekOrigin)FileStream.ProcessOutline(1440346));
-                ServerCollection value = parser.AddPage(_dataHeader, numbers[i]);
-                if (_entries[numbers[i]].GenerateLine == FileStream.ProcessOutline(1440350) && _entries[numbers[i]].AllocateStub == stream.InsertActivity)
+                ComponentLoader value = parser.AddPage(_dataHeader, numbers[i]);
+                if (_entries[numbers[i]].GenerateLine == FileStream.ProcessOutline(1440350) && _entries[numbers[i]].AllocateStub == stream.BatchBuildPciture)
                 {
                     _entries[numbers[i]].ReplaceFunction = value;
                 }
@@ -1882,7 +1882,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     AspectInfo type = _entries[i].ReplaceFunction.EnableMemory;
                     if ((uint)((int)type - FileStream.ProcessOutline(1440370)) <= (uint)FileStream.ProcessOutline(1440374))
                     {
-                        this.DetachBookmark(_entries[i].ReplaceFunction as MethodStack);
+                        this.DetachBookmark(_entries[i].ReplaceFunction as ConnectionList);
                     }
                     else if ((int)type == FileStream.ProcessOutline(1440378))
                     {
@@ -1893,23 +1893,23 @@ namespace GARSALIX.Applications.PDFXplorer
 
             for (int i = FileStream.ProcessOutline(1440386); i < _cache.Count; i += FileStream.ProcessOutline(1440394))
             {
-                if (_cache[i].SearchDockingPane == FileStream.ProcessOutline(1440390))
+                if (_cache[i].ProcessActivity == FileStream.ProcessOutline(1440390))
                 {
                     this.DetachBookmark(_cache[i]);
                 }
             }
         }
 
-        private void DetachBookmark(MethodStack dict)
+        private void DetachBookmark(ConnectionList dict)
         {
-            string[] keys = dict.ListClient;
+            string[] keys = dict.HideNode;
             for (int i = FileStream.ProcessOutline(1440398); i < keys.Length; i += FileStream.ProcessOutline(1440406))
             {
                 string key = keys[i];
-                switch (dict[key].EnableMemory)
+                switch (dict[key].ToggleXmlFile)
                 {
                     case AspectInfo.wrapperSet:
-                        ServerCollection value = this.ListFunction(dict[key] as MenuService, _impl, FileStream.ProcessOutline(1440402) != 0, "");
+                        ComponentLoader value = this.ListFunction(dict[key] as MenuService, _impl, FileStream.ProcessOutline(1440402) != 0, "");
                         if (value == null)
                         {
                             value = ProcessFactory.ResolveBookmark;
@@ -1917,7 +1917,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         dict[key] = value;
                         break;
                     case AspectInfo.idInstance:
-                        this.DetachBookmark(dict[key] as MethodStack);
+                        this.DetachBookmark(dict[key] as ConnectionList);
                         break;
                     case AspectInfo.currentCategory:
                         this.DeployFile(dict[key] as AspectFactory);
@@ -1933,7 +1933,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 switch (lst[i].EnableMemory)
                 {
                     case AspectInfo.wrapperSet:
-                        ServerCollection value = this.ListFunction(lst[i] as MenuService, _impl, FileStream.ProcessOutline(1440414) != 0, "");
+                        ComponentLoader value = this.ListFunction(lst[i] as MenuService, _impl, FileStream.ProcessOutline(1440414) != 0, "");
                         if (value == null)
                         {
                             value = ProcessFactory.ResolveBookmark;
@@ -1941,7 +1941,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         lst[i] = value;
                         break;
                     case AspectInfo.idInstance:
-                        this.DetachBookmark(lst[i] as MethodStack);
+                        this.DetachBookmark(lst[i] as ConnectionList);
                         break;
                     case AspectInfo.currentCategory:
                         this.DeployFile(lst[i] as AspectFactory);
@@ -1955,29 +1955,29 @@ namespace GARSALIX.Applications.PDFXplorer
             return _offsets.IndexOf(number);
         }
 
-        internal MethodStack CopyComponent(int idx)
+        internal ConnectionList CopyComponent(int idx)
         {
 			if(idx < FileStream.ProcessOutline(1440422) || idx >= _count)
 			{
                 throw new ArgumentOutOfRangeException(DeploymentProvider.FindCondition(418819));
 			}
 
-            MethodStack pages = _root[AspectSettings.colorPosition] as MethodStack;
+            ConnectionList pages = _root[AspectSettings.colorPosition] as ConnectionList;
             int counter = FileStream.ProcessOutline(1440434);
-            MethodStack data = this.CopyComponent(pages, idx, ref counter);
+            ConnectionList data = this.CopyComponent(pages, idx, ref counter);
             return data;
         }
 
-        private MethodStack CopyComponent(MethodStack node, int idx, ref int counter)
+        private ConnectionList CopyComponent(ConnectionList node, int idx, ref int counter)
         {
-            if ((node.ClearProject(DeploymentProvider.FindCondition(25387), "") == DeploymentProvider.FindCondition(419018) || node[ActivitySite.generatorPosition] == null) &&
+            if ((node.BuildEmulator(DeploymentProvider.FindCondition(25387), "") == DeploymentProvider.FindCondition(419018) || node[ActivitySite.generatorPosition] == null) &&
                 idx == counter)
             {
                 return node;
             }
             else
             {
-                int count = node.PublishAddin(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(1440442));
+                int count = node.ToggleMemory(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(1440442));
                 if (idx >= counter && idx < counter + count)
                 {
                     AspectFactory kids = node[ActivitySite.generatorPosition] as AspectFactory;
@@ -1994,16 +1994,16 @@ namespace GARSALIX.Applications.PDFXplorer
                         return null;
                     }
 
-                    MethodStack child = null;
+                    ConnectionList child = null;
                     for (int i = FileStream.ProcessOutline(1440454); i < kids.GeneratePlugin; i += FileStream.ProcessOutline(1440462))
                     {
-                        child = kids[i] as MethodStack;
+                        child = kids[i] as ConnectionList;
                         if (child == null)
                         {
                             var point = kids[i] as MenuService;
                             if (point != null)
                             {
-                                child = this.ListFunction(point, _impl, FileStream.ProcessOutline(1440458) != 0, "") as MethodStack;
+                                child = this.ListFunction(point, _impl, FileStream.ProcessOutline(1440458) != 0, "") as ConnectionList;
                             }
                         }
                         child = this.CopyComponent(child, idx, ref counter);
@@ -2037,11 +2037,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 _bitStream.Position = start + found + FileStream.ProcessOutline(1440612);
             }
 
-            ServerCollection userDataValue = null;
-            ServerCollection urlValue = null;
-            ServerCollection variableValue = null;
-            ServerCollection handlerValue = null;
-            ServerCollection filterValue = null;
+            ComponentLoader userDataValue = null;
+            ComponentLoader urlValue = null;
+            ComponentLoader variableValue = null;
+            ComponentLoader handlerValue = null;
+            ComponentLoader filterValue = null;
             long tokenStart = FileStream.ProcessOutline(1440616);
             long number = FileStream.ProcessOutline(1440620);
             long highest = FileStream.ProcessOutline(1440624);
@@ -2077,10 +2077,10 @@ namespace GARSALIX.Applications.PDFXplorer
                         highest = number;
                     }
 
-                    MethodStack obj = this.ShowMethod(ref userDataValue, ref urlValue);
+                    ConnectionList obj = this.ShowMethod(ref userDataValue, ref urlValue);
                     if (obj != null)
                     {
-                        string type = obj.ClearProject(AspectSettings.lastNode, "");
+                        string type = obj.BuildEmulator(AspectSettings.lastNode, "");
                         if (type == DeploymentProvider.FindCondition(419042))
                         {
                             if (obj[AspectSettings.userDataHeader] != null)
@@ -2104,12 +2104,12 @@ namespace GARSALIX.Applications.PDFXplorer
                                 filterValue = obj[ActivitySite.filterList];
                             }
 
-                            BookmarkStack trailer = new BookmarkStack(obj.ChangeDevice);
-                            trailer[AspectSettings.categoryMap] = (ServerCollection)new SelectionService((double)(highest + FileStream.ProcessOutline(1440672)));
-                            BookmarkStack source = obj as BookmarkStack;
+                            ViewEditor trailer = new ViewEditor(obj.QuoteCondition);
+                            trailer[AspectSettings.categoryMap] = (ComponentLoader)new ImageLoader((double)(highest + FileStream.ProcessOutline(1440672)));
+                            ViewEditor source = obj as ViewEditor;
                             if (source != null)
                             {
-                                trailer.DisposeProcess = source.DisposeProcess;
+                                trailer.UnregisterActivator = source.UnregisterActivator;
                             }
                             trailer[ActivitySite.variableCount] = variableValue;
                             trailer[AspectSettings.userDataHeader] = userDataValue;
@@ -2123,7 +2123,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 if ((int)tokenType == FileStream.ProcessOutline(1440680))
                 {
-                    MethodStack dict = _parser.ReplaceFunction(_dataHeader, FileStream.ProcessOutline(1440684), FileStream.ProcessOutline(1440688));
+                    ConnectionList dict = _parser.ReplaceFunction(_dataHeader, FileStream.ProcessOutline(1440684), FileStream.ProcessOutline(1440688));
                     if (dict[AspectSettings.userDataHeader] != null)
                     {
                         userDataValue = dict[AspectSettings.userDataHeader];
@@ -2145,8 +2145,8 @@ namespace GARSALIX.Applications.PDFXplorer
                         filterValue = dict[ActivitySite.filterList];
                     }
 
-                    MethodStack trailer = new MethodStack();
-                    trailer[AspectSettings.categoryMap] = (ServerCollection)new SelectionService((double)(highest + FileStream.ProcessOutline(1440692)));
+                    ConnectionList trailer = new ConnectionList();
+                    trailer[AspectSettings.categoryMap] = (ComponentLoader)new ImageLoader((double)(highest + FileStream.ProcessOutline(1440692)));
                     trailer[ActivitySite.variableCount] = variableValue;
                     trailer[AspectSettings.userDataHeader] = userDataValue;
                     trailer[AspectSettings.handlerEnabled] = handlerValue;
@@ -2178,7 +2178,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             for (int i = FileStream.ProcessOutline(1440740); i < _segments.Count; i += FileStream.ProcessOutline(1440752))
             {
-                BookmarkStack stream = _segments[i] as BookmarkStack;
+                ViewEditor stream = _segments[i] as ViewEditor;
                 if (stream != null)
                 {
                     int size = stream.PublishAddin(DeploymentProvider.FindCondition(24993), FileStream.ProcessOutline(1440744));
@@ -2192,12 +2192,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void ChangeDevice()
         {
-            MethodStack trailer = _segments[FileStream.ProcessOutline(1440949)];
+            ConnectionList trailer = _segments[FileStream.ProcessOutline(1440949)];
             var rootRef = trailer[ActivitySite.variableCount] as MenuService;
             if (rootRef != null)
             {
                 EditorEditor entry = RemoveTreeNode[rootRef.ChangeFunction];
-                _root = new StreamHelper(entry.ReplaceFunction as MethodStack);
+                _root = new StreamHelper(entry.ReplaceFunction as ConnectionList);
             }
         }
 

@@ -11,7 +11,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
         #region Constructors
 
-        internal DirectoryConverter(BookmarkStack wrapperSet)
+        internal DirectoryConverter(ViewEditor wrapperSet)
             : base(wrapperSet)
         {
         }

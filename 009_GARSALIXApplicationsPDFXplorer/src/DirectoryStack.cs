@@ -8,13 +8,13 @@ namespace GARSALIX.Applications.PDFXplorer
 {
 	public partial class DirectoryStack : VectorStack
 	{
-		internal DirectoryStack(MethodStack dictionary)
+		internal DirectoryStack(ConnectionList dictionary)
 		{
 			ResolveControl = new PluginInfo(dictionary);
 			ResolveControl.EditProcess = FileStream.ProcessOutline(25157) != 0;
 		}
 
-		public MethodStack UpdateAction
+		public ConnectionList UpdateAction
 		{
 			get { return ResolveControl; }
 		}
@@ -86,7 +86,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				if (client != null)
 				{
-					BitmapHelper.FindCondition(target, client);
+					PaneSerializer.SearchFile(target, client);
 				}
 
 				SortToolbar(source, offsets[FileStream.ProcessOutline(24865)], offsets[FileStream.ProcessOutline(24869)], target, updated);

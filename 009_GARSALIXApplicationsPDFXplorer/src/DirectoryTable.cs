@@ -93,12 +93,12 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// Each slot is filled only when its condition holds; slots with no match stay null, and
         /// callers get the array as is.
         /// </summary>
-        public ServerCollection[] DisableDisk() {
-            ServerCollection[] results = new ServerCollection[FileStream.ProcessOutline(2442272)];
+        public ComponentLoader[] DisableDisk() {
+            ComponentLoader[] results = new ComponentLoader[FileStream.ProcessOutline(2442272)];
             // The declaration entry depends on the mode character stored by PrintNode, not on the
             // chosen type.
             if (this.colorInitialized == FileStream.ProcessOutline(2442276)) {
-                results[FileStream.ProcessOutline(2442280)] = new ConditionCollection(DeploymentProvider.FindCondition(2002) + this.rootName.Text);
+                results[FileStream.ProcessOutline(2442280)] = new GroupEditor(DeploymentProvider.FindCondition(2002) + this.rootName.Text);
             }
 
             // Only one value branch runs, chosen by the type last stored in ResolveGroup; if no
@@ -107,11 +107,11 @@ namespace GARSALIX.Applications.PDFXplorer {
             if (type == DeploymentProvider.FindCondition(600562)) {
                 results[FileStream.ProcessOutline(2442284)] = new ActivityOptions(this.namesToken.SelectedIndex == FileStream.ProcessOutline(2442288));
             } else if (type == DeploymentProvider.FindCondition(25707)) {
-                results[FileStream.ProcessOutline(2442292)] = new ConditionCollection(DeploymentProvider.FindCondition(2002) + this.activeLog.Text);
+                results[FileStream.ProcessOutline(2442292)] = new GroupEditor(DeploymentProvider.FindCondition(2002) + this.activeLog.Text);
             } else if (type == DeploymentProvider.FindCondition(449900)) {
                 results[FileStream.ProcessOutline(2442296)] = new ProcessFactory();
             } else if (type == DeploymentProvider.FindCondition(418921)) {
-                results[FileStream.ProcessOutline(2442300)] = new SelectionService((double)this.currentColor.EditValue);
+                results[FileStream.ProcessOutline(2442300)] = new ImageLoader((double)this.currentColor.EditValue);
             } else if (type == DeploymentProvider.FindCondition(600571)) {
                 results[FileStream.ProcessOutline(2442304)] = new QueueDictionary(this.activeLog.Text);
             }

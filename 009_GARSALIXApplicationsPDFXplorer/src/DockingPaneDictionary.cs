@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 
-		internal ServerCollection FindCondition
+		internal ComponentLoader FindCondition
 		{
 			get{return wrapperSet;}
 		}
@@ -52,7 +52,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			base.RemoveItem (index);
 			// Removal by position relies on the array and the list never drifting apart.
-			wrapperSet.ReplaceDevice(index);
+			wrapperSet.DisposeDockingPane(index);
 		}
 
 		/// <summary>

@@ -9,11 +9,11 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class DomainFactory : OutlineStack
 	{
-		internal DomainFactory(MethodStack wrapperSet ):base(wrapperSet){}
+		internal DomainFactory(ConnectionList wrapperSet ):base(wrapperSet){}
 
 		public DomainFactory()
 		{
-			FindStore[AspectSettings.dataMap] = new SelectionService(FileStream.AllocateMenu(15232));
+			FindStore[AspectSettings.dataMap] = new ImageLoader(FileStream.AllocateMenu(15232));
 		}
 
 		/// <summary>
@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			DisableVector = FileStream.AllocateMenu(15325);
 			ResolveControl = new double[FileStream.ProcessOutline(15333)];
-			FindStore[AspectSettings.dataMap] = new SelectionService(FileStream.AllocateMenu(15337));
+			FindStore[AspectSettings.dataMap] = new ImageLoader(FileStream.AllocateMenu(15337));
 		}
 
 		public DomainFactory(double[] wrapperSet, double[] colorInitialized, int childCaption)
@@ -39,7 +39,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			ResolveControl = wrapperSet;
 			AddPage = colorInitialized;
 			DisableVector = childCaption;
-			FindStore[AspectSettings.dataMap] = new SelectionService(FileStream.AllocateMenu(15345));
+			FindStore[AspectSettings.dataMap] = new ImageLoader(FileStream.AllocateMenu(15345));
 		}
 
 		public double[] ResolveControl
@@ -94,7 +94,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			set
 			{
-				FindStore[AspectSettings.currentId] = new SelectionService(value);
+				FindStore[AspectSettings.currentId] = new ImageLoader(value);
 			}
 		}
 

@@ -10,11 +10,11 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class EditorCollection : ToolbarSet
 	{
-		private ConditionCollection resourceName;
+		private GroupEditor resourceName;
 
 		private ToolbarResolver resolver;
 
-		public ConditionCollection CopyMethod
+		public GroupEditor CopyMethod
 		{
 			get
 			{
@@ -44,28 +44,28 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (resolver == null)
 				{
 					bool searching = FileStream.ProcessOutline(1428255) != 0;
-					MethodStack current = base.SearchDockingPane.SortOutline;
+					ConnectionList current = base.SearchDockingPane.SortOutline;
 					while (searching)
 					{
-						MethodStack resources = current[AspectSettings.parentFont] as MethodStack;
+						ConnectionList resources = current[AspectSettings.parentFont] as ConnectionList;
 						while ((searching ? ((resources == null) ? 1 : 0) : FileStream.ProcessOutline(1428263)) != 0)
 						{
-							current = current[AspectSettings.pathEnabled] as MethodStack;
+							current = current[AspectSettings.pathEnabled] as ConnectionList;
 							if (current == null)
 							{
 								searching = (FileStream.ProcessOutline(1428259) != 0);
 							}
 							else
 							{
-								resources = (current[AspectSettings.parentFont] as MethodStack);
+								resources = (current[AspectSettings.parentFont] as ConnectionList);
 							}
 						}
 						if (resources != null)
 						{
-							MethodStack category = resources[AspectSettings.sessionMap] as MethodStack;
+							ConnectionList category = resources[AspectSettings.sessionMap] as ConnectionList;
 							if (category != null)
 							{
-								BookmarkStack entry = category[resourceName] as BookmarkStack;
+								ViewEditor entry = category[resourceName] as ViewEditor;
 								if (entry != null)
 								{
 									resolver = new ToolbarResolver(entry);
@@ -77,7 +77,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						// walk moves on to the next pathEnabled link.
 						if (resolver == null)
 						{
-							current = (current[AspectSettings.pathEnabled] as MethodStack);
+							current = (current[AspectSettings.pathEnabled] as ConnectionList);
 							searching = (current != null);
 						}
 					}
@@ -100,7 +100,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 		}
 
-		public EditorCollection(ConditionCollection name)
+		public EditorCollection(GroupEditor name)
 			: base((PDFContentStreamOperatorType)FileStream.ProcessOutline(1428279))
 		{
 			resourceName = name;
@@ -114,7 +114,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			if (resourceName != null)
 			{
-				BitmapHelper.FindCondition(stream, resourceName.CopyComponent);
+				PaneSerializer.SearchFile(stream, resourceName.EditPage);
 				stream.WriteByte((byte)FileStream.ProcessOutline(1428271));
 				base.InsertPath(stream);
 			}

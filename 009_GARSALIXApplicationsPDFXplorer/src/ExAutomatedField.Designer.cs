@@ -562,6 +562,9 @@ namespace GARSALIX.Applications.PDFXplorer
         ExtractControl = 15, String = ExtractControl,
         NULLCHR = 16,
         IDENTIFIER = 17,
+        // Names from the files whose object model was joined to ComponentLoader's: each is set
+        // by the constructor of the class now joined to the one that sets the value named here.
+        TYPE_MAP = MAINSETTING, CUSTOM = CUSTOMDLG, DOUBLE = NUMBER, Number = NUMBER, Null = NULLCHR,
         Boolean = 18,
         Integer = 19,
         frameDirectory = 20,

@@ -13,14 +13,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		public FunctionResolver()
 		{
 			CloseAddin[AspectSettings.activeWindow] = AspectSettings.childLine;
-			MethodStack firstDictionary = CloseAddin;
-			ConditionCollection firstKey = AspectSettings.versionDisposed;
+			ConnectionList firstDictionary = CloseAddin;
+			GroupEditor firstKey = AspectSettings.versionDisposed;
 			double[] firstValues = new double[FileStream.ProcessOutline(2414899)];
 			firstValues[FileStream.ProcessOutline(2414903)] = FileStream.AllocateMenu(2414907);
 			firstValues[FileStream.ProcessOutline(2414915)] = FileStream.AllocateMenu(2414919);
 			firstDictionary[firstKey] = new AspectFactory(firstValues);
-			MethodStack secondDictionary = CloseAddin;
-			ConditionCollection secondKey = AspectSettings.cancelHandle;
+			ConnectionList secondDictionary = CloseAddin;
+			GroupEditor secondKey = AspectSettings.cancelHandle;
 			double[] secondValues = new double[FileStream.ProcessOutline(2414927)];
 			secondValues[FileStream.ProcessOutline(2414931)] = FileStream.AllocateMenu(2414935);
 			secondDictionary[secondKey] = new AspectFactory(secondValues);
@@ -28,13 +28,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			DeployFile(FileStream.ProcessOutline(2414947) != 0);
 		}
 
-        internal FunctionResolver(MethodStack wrapperSet)
+        internal FunctionResolver(ConnectionList wrapperSet)
             : base(wrapperSet)
         {
             valuesCache = (IconConverter)FileStream.ProcessOutline(2414951);
             // The border object is created only when the loaded dictionary holds a border entry.
             // Otherwise rootFont stays null and defaults apply when drawing.
-            MethodStack borderStyle = wrapperSet[ActivitySite.keywordsInstance] as MethodStack;
+            ConnectionList borderStyle = wrapperSet[ActivitySite.keywordsInstance] as ConnectionList;
             if (borderStyle != null)
             {
                 rootFont = new PageTree(borderStyle);
@@ -143,13 +143,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				return;
 			}
-			BookmarkStack streamDictionary = new BookmarkStack();
+			ViewEditor streamDictionary = new ViewEditor();
 			streamDictionary[AspectSettings.lastNode] = AspectSettings.sessionMap;
 			streamDictionary[AspectSettings.activeWindow] = AspectSettings.messageInstance;
-			streamDictionary[ActivitySite.variableLength] = new SelectionService(FileStream.AllocateMenu(2414447));
+			streamDictionary[ActivitySite.variableLength] = new ImageLoader(FileStream.AllocateMenu(2414447));
 			AspectFactory procedureSet = new AspectFactory();
-			procedureSet.DisableQueue(AspectSettings.versionHandle);
-			MethodStack resources = new MethodStack();
+			procedureSet.CheckDeployment(AspectSettings.versionHandle);
+			ConnectionList resources = new ConnectionList();
 			resources[AspectSettings.colorDisposed] = procedureSet;
 			string stateOperator = "";
 			// A graphics state with AddControl is added to the resources only when AddControl is
@@ -157,11 +157,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			// written to the content in that case.
 			if ((byte)(!(AddControl < FileStream.AllocateMenu(2414455)) ? FileStream.ProcessOutline(2414475) : ((!(AddControl >= FileStream.AllocateMenu(2414463)) ? 1 : 0) == FileStream.ProcessOutline(2414471) ? 1 : 0)) != 0)
 			{
-				StoreInfo graphicsState = new StoreInfo();
+				ReferenceManager graphicsState = new ReferenceManager();
 				graphicsState[AspectSettings.lastNode] = AspectSettings.previousTimer;
-				graphicsState[AspectSettings.childLog] = new SelectionService(AddControl);
-				graphicsState[AspectSettings.nodeDisposed] = new SelectionService(AddControl);
-				MethodStack graphicsStates = new MethodStack();
+				graphicsState[AspectSettings.childLog] = new ImageLoader(AddControl);
+				graphicsState[AspectSettings.nodeDisposed] = new ImageLoader(AddControl);
+				ConnectionList graphicsStates = new ConnectionList();
 				graphicsStates[DeploymentProvider.FindCondition(547843)] = graphicsState;
 				resources[AspectSettings.previousTimer] = graphicsStates;
 				stateOperator = DeploymentProvider.FindCondition(547860);
@@ -187,8 +187,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			// must be built in this order.
 			double[] matrix = FunctionEventArgs.ProcessOutline(size, rotation);
 			streamDictionary[ActivitySite.lastFont] = new AspectFactory(matrix);
-			streamDictionary.DisposeProcess = new DiskContext();
-			BitmapHelper.FindCondition(streamDictionary.DisposeProcess, stateOperator);
+			streamDictionary.UnregisterActivator = new DiskContext();
+			PaneSerializer.SearchFile(streamDictionary.UnregisterActivator, stateOperator);
 			string[] operatorValues = new string[FileStream.ProcessOutline(2414511)];
 			operatorValues[FileStream.ProcessOutline(2414515)] = "";
 			operatorValues[FileStream.ProcessOutline(2414519)] = DeploymentProvider.FindCondition(31440);
@@ -214,7 +214,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			if ((byte)(fillColor == null ? FileStream.ProcessOutline(2414555) : (lineWidth > FileStream.AllocateMenu(2414547) ? 1 : 0)) != 0)
 			{
 				int fillColorSpace = fillColor.OrderClient(activeLog, FileStream.ProcessOutline(2414559));
-				BitmapHelper.DisconnectBookmark(streamDictionary.DisposeProcess, activeLog, FileStream.ProcessOutline(2414563), fillColorSpace, FileStream.ProcessOutline(2414567) != 0);
+				BitmapHelper.DisconnectBookmark(streamDictionary.UnregisterActivator, activeLog, FileStream.ProcessOutline(2414563), fillColorSpace, FileStream.ProcessOutline(2414567) != 0);
 				operatorIndex = FileStream.ProcessOutline(2414571);
 			}
 			// The stroke colour is always set after the fill colour, so the += on operatorIndex
@@ -222,18 +222,18 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (SplitComponent != null)
 			{
 				int strokeColorSpace = SplitComponent.OrderClient(activeLog, FileStream.ProcessOutline(2414575));
-				BitmapHelper.DisconnectBookmark(streamDictionary.DisposeProcess, activeLog, FileStream.ProcessOutline(2414579), strokeColorSpace, FileStream.ProcessOutline(2414583) != 0);
+				BitmapHelper.DisconnectBookmark(streamDictionary.UnregisterActivator, activeLog, FileStream.ProcessOutline(2414579), strokeColorSpace, FileStream.ProcessOutline(2414583) != 0);
 				operatorIndex += FileStream.ProcessOutline(2414587);
 			}
 			// The width operator is written only for widths above the threshold. Otherwise the
 			// content keeps the default line width.
 			if (lineWidth > FileStream.AllocateMenu(2414591))
 			{
-				DockingPaneLayout lineWidthContent = streamDictionary.DisposeProcess;
+				BitmapResolver lineWidthContent = streamDictionary.UnregisterActivator;
 				double[] lineWidthOperands = new double[FileStream.ProcessOutline(2414599)];
 				lineWidthOperands[FileStream.ProcessOutline(2414603)] = lineWidth;
-				BitmapHelper.ProcessOutline(lineWidthContent, lineWidthOperands);
-				BitmapHelper.FindCondition(streamDictionary.DisposeProcess, DeploymentProvider.FindCondition(342077));
+				PaneSerializer.RebuildToolbar(lineWidthContent, lineWidthOperands);
+				PaneSerializer.SearchFile(streamDictionary.UnregisterActivator, DeploymentProvider.FindCondition(342077));
 			}
 			// A dash operator is written only for this one border style. With no dash pattern
 			// stored, a two-entry default pattern is used.
@@ -246,9 +246,9 @@ namespace GARSALIX.Applications.PDFXplorer
 					defaultDash[FileStream.ProcessOutline(2414627)] = FileStream.AllocateMenu(2414631);
 					dashPattern = defaultDash;
 				}
-				BitmapHelper.FindCondition(streamDictionary.DisposeProcess, DeploymentProvider.FindCondition(342112));
-				BitmapHelper.ProcessOutline(streamDictionary.DisposeProcess, dashPattern);
-				BitmapHelper.FindCondition(streamDictionary.DisposeProcess, DeploymentProvider.FindCondition(550273));
+				PaneSerializer.SearchFile(streamDictionary.UnregisterActivator, DeploymentProvider.FindCondition(342112));
+				PaneSerializer.RebuildToolbar(streamDictionary.UnregisterActivator, dashPattern);
+				PaneSerializer.SearchFile(streamDictionary.UnregisterActivator, DeploymentProvider.FindCondition(550273));
 			}
 			// curveFactor sets how far the Bézier control points sit from each axis point. The
 			// four curves below use it the same way to approximate one quarter of the ellipse
@@ -262,15 +262,15 @@ namespace GARSALIX.Applications.PDFXplorer
 			// reach zero or go negative.
 			double radiusX = (alphaFunc - lineWidth) / FileStream.AllocateMenu(2414663) - FileStream.AllocateMenu(2414671);
 			double radiusY = (pageY - lineWidth) / FileStream.AllocateMenu(2414679) - FileStream.AllocateMenu(2414687);
-			DockingPaneLayout startContent = streamDictionary.DisposeProcess;
+			BitmapResolver startContent = streamDictionary.UnregisterActivator;
 			// The path starts at the rightmost point (centerX + radiusX, centerY). The fourth
 			// curve ends there again, which closes the outline.
 			double[] startPoint = new double[FileStream.ProcessOutline(2414695)];
 			startPoint[FileStream.ProcessOutline(2414699)] = centerX + radiusX;
 			startPoint[FileStream.ProcessOutline(2414703)] = centerY;
-			BitmapHelper.ProcessOutline(startContent, startPoint);
-			BitmapHelper.FindCondition(streamDictionary.DisposeProcess, DeploymentProvider.FindCondition(342243));
-			DockingPaneLayout firstCurveContent = streamDictionary.DisposeProcess;
+			PaneSerializer.RebuildToolbar(startContent, startPoint);
+			PaneSerializer.SearchFile(streamDictionary.UnregisterActivator, DeploymentProvider.FindCondition(342243));
+			BitmapResolver firstCurveContent = streamDictionary.UnregisterActivator;
 			double[] firstCurve = new double[FileStream.ProcessOutline(2414707)];
 			firstCurve[FileStream.ProcessOutline(2414711)] = centerX + radiusX;
 			firstCurve[FileStream.ProcessOutline(2414715)] = centerY + radiusY * curveFactor;
@@ -278,9 +278,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			firstCurve[FileStream.ProcessOutline(2414723)] = centerY + radiusY;
 			firstCurve[FileStream.ProcessOutline(2414727)] = centerX;
 			firstCurve[FileStream.ProcessOutline(2414731)] = centerY + radiusY;
-			BitmapHelper.ProcessOutline(firstCurveContent, firstCurve);
-			BitmapHelper.FindCondition(streamDictionary.DisposeProcess, DeploymentProvider.FindCondition(342253));
-			DockingPaneLayout secondCurveContent = streamDictionary.DisposeProcess;
+			PaneSerializer.RebuildToolbar(firstCurveContent, firstCurve);
+			PaneSerializer.SearchFile(streamDictionary.UnregisterActivator, DeploymentProvider.FindCondition(342253));
+			BitmapResolver secondCurveContent = streamDictionary.UnregisterActivator;
 			double[] secondCurve = new double[FileStream.ProcessOutline(2414735)];
 			secondCurve[FileStream.ProcessOutline(2414739)] = centerX - radiusX * curveFactor;
 			secondCurve[FileStream.ProcessOutline(2414743)] = centerY + radiusY;
@@ -288,9 +288,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			secondCurve[FileStream.ProcessOutline(2414751)] = centerY + radiusY * curveFactor;
 			secondCurve[FileStream.ProcessOutline(2414755)] = centerX - radiusX;
 			secondCurve[FileStream.ProcessOutline(2414759)] = centerY;
-			BitmapHelper.ProcessOutline(secondCurveContent, secondCurve);
-			BitmapHelper.FindCondition(streamDictionary.DisposeProcess, DeploymentProvider.FindCondition(342253));
-			DockingPaneLayout thirdCurveContent = streamDictionary.DisposeProcess;
+			PaneSerializer.RebuildToolbar(secondCurveContent, secondCurve);
+			PaneSerializer.SearchFile(streamDictionary.UnregisterActivator, DeploymentProvider.FindCondition(342253));
+			BitmapResolver thirdCurveContent = streamDictionary.UnregisterActivator;
 			double[] thirdCurve = new double[FileStream.ProcessOutline(2414763)];
 			thirdCurve[FileStream.ProcessOutline(2414767)] = centerX - radiusX;
 			thirdCurve[FileStream.ProcessOutline(2414771)] = centerY - radiusY * curveFactor;
@@ -298,9 +298,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			thirdCurve[FileStream.ProcessOutline(2414779)] = centerY - radiusY;
 			thirdCurve[FileStream.ProcessOutline(2414783)] = centerX;
 			thirdCurve[FileStream.ProcessOutline(2414787)] = centerY - radiusY;
-			BitmapHelper.ProcessOutline(thirdCurveContent, thirdCurve);
-			BitmapHelper.FindCondition(streamDictionary.DisposeProcess, DeploymentProvider.FindCondition(342253));
-			DockingPaneLayout fourthCurveContent = streamDictionary.DisposeProcess;
+			PaneSerializer.RebuildToolbar(thirdCurveContent, thirdCurve);
+			PaneSerializer.SearchFile(streamDictionary.UnregisterActivator, DeploymentProvider.FindCondition(342253));
+			BitmapResolver fourthCurveContent = streamDictionary.UnregisterActivator;
 			double[] fourthCurve = new double[FileStream.ProcessOutline(2414791)];
 			fourthCurve[FileStream.ProcessOutline(2414795)] = centerX + radiusX * curveFactor;
 			fourthCurve[FileStream.ProcessOutline(2414799)] = centerY - radiusY;
@@ -308,14 +308,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			fourthCurve[FileStream.ProcessOutline(2414807)] = centerY - radiusY * curveFactor;
 			fourthCurve[FileStream.ProcessOutline(2414811)] = centerX + radiusX;
 			fourthCurve[FileStream.ProcessOutline(2414815)] = centerY;
-			BitmapHelper.ProcessOutline(fourthCurveContent, fourthCurve);
-			BitmapHelper.FindCondition(streamDictionary.DisposeProcess, DeploymentProvider.FindCondition(342253));
+			PaneSerializer.RebuildToolbar(fourthCurveContent, fourthCurve);
+			PaneSerializer.SearchFile(streamDictionary.UnregisterActivator, DeploymentProvider.FindCondition(342253));
 			// Painting is emitted only after the full path has been built, using the operator
 			// chosen from the fill and stroke flags.
-			BitmapHelper.FindCondition(streamDictionary.DisposeProcess, operators[operatorIndex] + DeploymentProvider.FindCondition(28912));
-			streamDictionary.DisposeProcess = PathEditor.AddPage(streamDictionary.DisposeProcess);
+			PaneSerializer.SearchFile(streamDictionary.UnregisterActivator, operators[operatorIndex] + DeploymentProvider.FindCondition(28912));
+			streamDictionary.UnregisterActivator = PathEditor.AddPage(streamDictionary.UnregisterActivator);
 			streamDictionary[AspectSettings.lineID] = AspectSettings.activeUri;
-			MethodStack appearance = new MethodStack();
+			ConnectionList appearance = new ConnectionList();
 			appearance[AspectSettings.currentId] = streamDictionary;
 			CloseAddin[AspectSettings.fontEnabled] = appearance;
 			// logList is rebuilt from the same dictionary stored under the appearance key, so both

@@ -6,6 +6,9 @@ namespace GARSALIX.Applications.PDFXplorer
     public enum IconType
     {
         keywordsID,
-        windowAvailable
+        windowAvailable,
+        // The names ViewEditor.HideWindow uses, in the same order.
+        IncreaseStart = keywordsID,
+        Web = windowAvailable,
     }
 }

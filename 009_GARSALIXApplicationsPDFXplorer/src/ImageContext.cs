@@ -14,10 +14,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.wrapperSet = wrapperSet;
 			for(int i = FileStream.ProcessOutline(15377);i<wrapperSet.GeneratePlugin;i+=FileStream.ProcessOutline(15381))
 			{
-				StoreInfo bookmark = wrapperSet[i] as StoreInfo;
+				ReferenceManager bookmark = wrapperSet[i] as ReferenceManager;
 				if(bookmark == null)
 				{	
-					MethodStack fileSet = wrapperSet.BuildDialog(i) as MethodStack;
+					ConnectionList fileSet = wrapperSet.BuildDialog(i) as ConnectionList;
 					if(fileSet!=null)
 					{
 						bookmark = fileSet.DisconnectDevice();

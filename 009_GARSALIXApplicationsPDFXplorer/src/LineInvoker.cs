@@ -143,8 +143,8 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets the associated store information.
         /// </summary>
-        /// <returns>StoreInfo.</returns>
-        internal virtual StoreInfo DisconnectBitmap()
+        /// <returns>ReferenceManager.</returns>
+        internal virtual ReferenceManager DisconnectBitmap()
         {
             // No store information exists at this level, so the base always returns null.
             return null;

@@ -10,9 +10,9 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class MemoryContext
     {
-        private DockingPaneLayout stream;
+        private BitmapResolver stream;
 
-        internal MemoryContext(DockingPaneLayout stream)
+        internal MemoryContext(BitmapResolver stream)
         {
             this.stream = stream;
         }

@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	#endregion
 
 	/// <summary>
-	/// Page collection that mirrors its items into a tree of StoreInfo nodes, keeping each node's
+	/// Page collection that mirrors its items into a tree of ReferenceManager nodes, keeping each node's
 	/// child list, parent link and descendant count in step with the collection.
 	/// </summary>
 	public class MemoryTable : System.Collections.ObjectModel.Collection<DialogFactory>
@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		#region Members
 
 		private PcitureOptions			wrapperSet;
-		private StoreInfo				 colorInitialized;
+		private ReferenceManager				 colorInitialized;
 
 		#endregion
 
@@ -35,9 +35,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.wrapperSet			 = wrapperSet;
 			// The root node comes from the record registered under colorPosition; every later tree
 			// update writes through this reference.
-			this.colorInitialized	 = wrapperSet.PrintNode.RegisterSymbol[AspectSettings.colorPosition] as StoreInfo;
+			this.colorInitialized	 = wrapperSet.PrintNode.RegisterSymbol[AspectSettings.colorPosition] as ReferenceManager;
 
-			int count				 = this.colorInitialized.PublishAddin(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(5724));
+			int count				 = this.colorInitialized.ToggleMemory(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(5724));
 
 			AspectFactory children = this.colorInitialized[ActivitySite.generatorPosition] as AspectFactory;
 
@@ -47,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				children							= new AspectFactory();
 				this.colorInitialized[ActivitySite.generatorPosition]	= children;
-				this.colorInitialized[AspectSettings.previousWindow]		= new SelectionService(FileStream.AllocateMenu(5728));
+				this.colorInitialized[AspectSettings.previousWindow]		= new ImageLoader(FileStream.AllocateMenu(5728));
 			}
 
 			// When UnregisterForm is present its EditProcess count replaces the PublishAddin
@@ -96,7 +96,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					children.IncreaseControl(index, newItem.SortOutline);
 
 					newItem.SortOutline[AspectSettings.pathEnabled]		 = colorInitialized;
-					colorInitialized[AspectSettings.previousWindow]	 = new SelectionService((double)children.GeneratePlugin);
+					colorInitialized[AspectSettings.previousWindow]	 = new ImageLoader((double)children.GeneratePlugin);
 				}
 				else
 				{
@@ -190,7 +190,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			children[index]						 = newItem.SortOutline;
 			newItem.SortOutline[AspectSettings.pathEnabled]		 = colorInitialized;
-			colorInitialized[AspectSettings.previousWindow]	 = new SelectionService(children.GeneratePlugin);
+			colorInitialized[AspectSettings.previousWindow]	 = new ImageLoader(children.GeneratePlugin);
 			newItem.ListClient					 = wrapperSet;
 		}
 
@@ -232,13 +232,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			// nodes for items that are gone.
 			children.SelectStore();
 
-			colorInitialized[AspectSettings.previousWindow] = new SelectionService(FileStream.AllocateMenu(5572));
+			colorInitialized[AspectSettings.previousWindow] = new ImageLoader(FileStream.AllocateMenu(5572));
 		}
 
 		//======================
 		// DetachSolution()
 		//======================
-		internal int DetachSolution(MethodStack wrapperSet)
+		internal int DetachSolution(ConnectionList wrapperSet)
 		{
 			for (int i = FileStream.ProcessOutline(5580); i < Count; i += FileStream.ProcessOutline(5584))
 			{
@@ -263,7 +263,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		//=========================
 		// AllocateMenu()
 		//=========================
-		private void AllocateMenu(int wrapperSet, MethodStack colorInitialized)
+		private void AllocateMenu(int wrapperSet, ConnectionList colorInitialized)
 		{
 			DialogFactory sibling			 = null;
 			int offset					 = FileStream.ProcessOutline(5592);
@@ -281,7 +281,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				offset					 = FileStream.ProcessOutline(5612);
 			}
 
-			MethodStack parent				 = sibling.SelectToolbar[AspectSettings.pathEnabled] as MethodStack;
+			ConnectionList parent				 = sibling.SelectToolbar[AspectSettings.pathEnabled] as ConnectionList;
 
 			if (parent != null)
 			{
@@ -307,14 +307,14 @@ namespace GARSALIX.Applications.PDFXplorer
 				// equal to the descendants below each node.
 				while (parent != null)
 				{
-					SelectionService counter = parent[AspectSettings.previousWindow] as SelectionService;
+					ImageLoader counter = parent[AspectSettings.previousWindow] as ImageLoader;
 
 					if (counter != null)
 					{
-						parent[AspectSettings.previousWindow] = new SelectionService(counter.CopyComponent + FileStream.AllocateMenu(5628));
+						parent[AspectSettings.previousWindow] = new ImageLoader(counter.EditPage + FileStream.AllocateMenu(5628));
 					}
 
-					parent = parent[AspectSettings.pathEnabled] as MethodStack;
+					parent = parent[AspectSettings.pathEnabled] as ConnectionList;
 				}
 			}
 		}
@@ -324,22 +324,22 @@ namespace GARSALIX.Applications.PDFXplorer
 		//=========================
 		private void GenerateLine(DialogFactory wrapperSet)
 		{
-			MethodStack emptied	 = null;
-			MethodStack child	 = wrapperSet.SelectToolbar;
-			MethodStack parent	 = child[AspectSettings.pathEnabled] as MethodStack;
+			ConnectionList emptied	 = null;
+			ConnectionList child	 = wrapperSet.SelectToolbar;
+			ConnectionList parent	 = child[AspectSettings.pathEnabled] as ConnectionList;
 
 			while (parent != null)
 			{
 				emptied = null;
-				SelectionService counter	 = parent[AspectSettings.previousWindow] as SelectionService;
+				ImageLoader counter	 = parent[AspectSettings.previousWindow] as ImageLoader;
 
 				if (counter != null)
 				{
 					// Each ancestor loses one from its count; an ancestor that drops to the tested
 					// count is itself removed from its own parent on the next pass.
-					double remaining = counter.CopyComponent - FileStream.AllocateMenu(5636);
+					double remaining = counter.EditPage - FileStream.AllocateMenu(5636);
 
-					parent[AspectSettings.previousWindow] = new SelectionService(remaining);
+					parent[AspectSettings.previousWindow] = new ImageLoader(remaining);
 					emptied = remaining == FileStream.AllocateMenu(5644) ? parent : null;
 				}
 
@@ -355,7 +355,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// After the first level, the node unlinked is the emptied parent, if any, so empty
 				// intermediate nodes are pruned bottom-up.
 				child = emptied;
-				parent = parent[AspectSettings.pathEnabled] as MethodStack;
+				parent = parent[AspectSettings.pathEnabled] as ConnectionList;
 			}
 		}
 
@@ -410,7 +410,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		//=========================
 		// AddPage()
 		//=========================
-		private void AddPage(AspectFactory wrapperSet, MethodStack colorInitialized)
+		private void AddPage(AspectFactory wrapperSet, ConnectionList colorInitialized)
 		{
 			AspectFactory groups	 = new AspectFactory();
 
@@ -435,9 +435,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			for (int g = FileStream.ProcessOutline(5692); g < groupCount; g += FileStream.ProcessOutline(5704))
 			{
-				StoreInfo group						 = new StoreInfo();
+				ReferenceManager group						 = new ReferenceManager();
 				group[AspectSettings.lastNode]					 = AspectSettings.colorPosition;
-				group[AspectSettings.previousWindow]					 = new SelectionService(sizes[g]);
+				group[AspectSettings.previousWindow]					 = new ImageLoader(sizes[g]);
 
 				AspectFactory members					 = new AspectFactory();
 
@@ -446,16 +446,16 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				for (int k = start; k < start + sizes[g]; k += FileStream.ProcessOutline(5696))
 				{
-					MethodStack node = wrapperSet[k] as MethodStack;
+					ConnectionList node = wrapperSet[k] as ConnectionList;
 
 					if (node != null)
 					{
-						members.DisableQueue(node);
+						members.CheckDeployment(node);
 						node[AspectSettings.pathEnabled] = group;
 					}
 				}
 
-				groups.DisableQueue(group);
+				groups.CheckDeployment(group);
 
 				// Groups that are still too large are split again, so every level ends within the
 				// size limit.
@@ -480,7 +480,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		//=========================
 		// DisableVector()
 		//=========================
-		private void DisableVector(AspectFactory wrapperSet, MethodStack colorInitialized)
+		private void DisableVector(AspectFactory wrapperSet, ConnectionList colorInitialized)
 		{
 			AspectFactory groups	 = new AspectFactory();
 
@@ -492,10 +492,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// Groups are filled up to maxSize, and the last one takes what remains.
 				int size				 = System.Math.Min(remaining, maxSize);
-				StoreInfo group		 = new StoreInfo();
+				ReferenceManager group		 = new ReferenceManager();
 
 				group[AspectSettings.lastNode]		 = AspectSettings.colorPosition;
-				group[AspectSettings.previousWindow]		 = new SelectionService(size);
+				group[AspectSettings.previousWindow]		 = new ImageLoader(size);
 
 				AspectFactory members	 = new AspectFactory();
 				group[ActivitySite.generatorPosition]		 = members;
@@ -503,16 +503,16 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				for (int k = start; k < start + size; k += FileStream.ProcessOutline(5716))
 				{
-					MethodStack node = wrapperSet[k] as MethodStack;
+					ConnectionList node = wrapperSet[k] as ConnectionList;
 
 					if (node != null)
 					{
-						members.DisableQueue(node);
+						members.CheckDeployment(node);
 						node[AspectSettings.pathEnabled] = group;
 					}
 				}
 
-				groups.DisableQueue(group);
+				groups.CheckDeployment(group);
 
 				remaining					-= size;
 				start						+= size;

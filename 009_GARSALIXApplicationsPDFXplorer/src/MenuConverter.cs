@@ -62,7 +62,7 @@ namespace GARSALIX.Applications.PDFXplorer
             oldItem.UnregisterDrive = null;
             base.RemoveItem(index);
             AspectFactory indexDict = this.wrapperSet.SortOutline[AspectSettings.versionInitialized] as AspectFactory;
-            indexDict.ReplaceDevice(index);
+            indexDict.DisposeDockingPane(index);
         }
 
         protected override void ClearItems()
@@ -99,8 +99,8 @@ namespace GARSALIX.Applications.PDFXplorer
             base.RemoveItem(index);
             base.InsertItem(index + offset, item);
             AspectFactory indexDict = this.wrapperSet.SortOutline[AspectSettings.versionInitialized] as AspectFactory;
-            ServerCollection client = indexDict[index];
-            indexDict.ReplaceDevice(index);
+            ComponentLoader client = indexDict[index];
+            indexDict.DisposeDockingPane(index);
             indexDict.IncreaseControl(index + offset, client);
             return FileStream.ProcessOutline(2414323) != 0;
         }

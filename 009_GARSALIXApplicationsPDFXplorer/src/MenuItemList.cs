@@ -258,16 +258,16 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Builds the image dictionary from the fields set by GenerateLine, so GenerateLine must
         /// run first.
         /// </summary>
-        internal BookmarkStack ReplaceFunction()
+        internal ViewEditor ReplaceFunction()
         {
-            BookmarkStack envelope = new BookmarkStack();
+            ViewEditor envelope = new ViewEditor();
 
             envelope[AspectSettings.activeWindow] = AspectSettings.parentReason;
-            envelope[ActivitySite.messageHeader] = new SelectionService((double)width);
-            envelope[ActivitySite.nodeInstance] = new SelectionService((double)height);
+            envelope[ActivitySite.messageHeader] = new ImageLoader((double)width);
+            envelope[ActivitySite.nodeInstance] = new ImageLoader((double)height);
             // Rows from 16, 24 and 32-bit input were already expanded to 8 bits per channel, so
             // the reported component depth is capped at 8.
-            envelope[AspectSettings.managerInstance] = new SelectionService((double)(bitsPerPixel <= 8 ? bitsPerPixel : 8));
+            envelope[AspectSettings.managerInstance] = new ImageLoader((double)(bitsPerPixel <= 8 ? bitsPerPixel : 8));
             // GenerateLine leaves imageStream positioned at its end, so it is rewound before its
             // contents are handed on.
             imageStream.Position = 0;
@@ -277,10 +277,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
                     AspectFactory worker = new AspectFactory();
 
-                    worker.DisableQueue(ActivitySite.managerList);
-                    worker.DisableQueue(AspectSettings.captionHeader);
-                    worker.DisableQueue(new SelectionService(1.0));
-                    worker.DisableQueue(new LineManager(palette));
+                    worker.CheckDeployment(ActivitySite.managerList);
+                    worker.CheckDeployment(AspectSettings.captionHeader);
+                    worker.CheckDeployment(new ImageLoader(1.0));
+                    worker.CheckDeployment(new LineManager(palette));
                     envelope[AspectSettings.uriDisposed] = worker;
                     break;
                 case 4:
@@ -306,23 +306,23 @@ namespace GARSALIX.Applications.PDFXplorer
 
             envelope[AspectSettings.lineID] = AspectSettings.activeUri;
 
-            envelope.DisposeProcess = PathEditor.AddPage(imageStream);
+            envelope.UnregisterActivator = PathEditor.AddPage(imageStream);
             // The mask is built with the same width and height as the image and 8 bits per sample,
             // one byte per pixel.
             if (alphaStream != null)
             {
-                BookmarkStack mipEnvelope = new BookmarkStack();
+                ViewEditor mipEnvelope = new ViewEditor();
 
-                mipEnvelope[ActivitySite.messageHeader] = new SelectionService((double)width);
-                mipEnvelope[ActivitySite.nodeInstance] = new SelectionService((double)height);
-                mipEnvelope[AspectSettings.managerInstance] = new SelectionService(8.0);
+                mipEnvelope[ActivitySite.messageHeader] = new ImageLoader((double)width);
+                mipEnvelope[ActivitySite.nodeInstance] = new ImageLoader((double)height);
+                mipEnvelope[AspectSettings.managerInstance] = new ImageLoader(8.0);
                 mipEnvelope[AspectSettings.activeWindow] = AspectSettings.parentReason;
 
                 mipEnvelope[AspectSettings.uriDisposed] = AspectSettings.rootOutput;
 
                 mipEnvelope[AspectSettings.lineID] = AspectSettings.activeUri;
 
-                mipEnvelope.DisposeProcess = PathEditor.AddPage(alphaStream);
+                mipEnvelope.UnregisterActivator = PathEditor.AddPage(alphaStream);
                 envelope[AspectSettings.activeManager] = mipEnvelope;
             }
 

@@ -15,7 +15,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	{
 		#region Members
 
-		private MethodStack					wrapperSet;
+		private ConnectionList					wrapperSet;
 		private DiskQueue					 colorInitialized;
 		private PartitionEditor					childCaption;
 		private EmulatorFactory					idInstance;
@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// A new object starts as a fresh dictionary of the given type, with a default queue
 			// that is also written into it.
-			wrapperSet = new StoreInfo();
+			wrapperSet = new ReferenceManager();
 			wrapperSet[AspectSettings.lastNode] = ActivitySite.messageCount;
 
 			AllocateMenu = new DiskQueue(FileStream.AllocateMenu(13248), FileStream.AllocateMenu(13256), FileStream.AllocateMenu(13264), FileStream.AllocateMenu(13272));
@@ -38,7 +38,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		//================================
 		// Constructor: MenuType()
 		//================================
-		internal MenuType(MethodStack wrapperSet)
+		internal MenuType(ConnectionList wrapperSet)
 		{
 			this.wrapperSet = wrapperSet;
 
@@ -52,14 +52,14 @@ namespace GARSALIX.Applications.PDFXplorer
 				colorInitialized.FindCondition = queueData;
 			}
 
-			MethodStack partitionData = wrapperSet[AspectSettings.rootLock] as MethodStack;
+			ConnectionList partitionData = wrapperSet[AspectSettings.rootLock] as ConnectionList;
 
 			if (partitionData != null)
 			{
 				childCaption = PartitionEditor.OrderClient(partitionData);
 			}
 
-			MethodStack emulatorData = wrapperSet[ActivitySite.url] as MethodStack;
+			ConnectionList emulatorData = wrapperSet[ActivitySite.url] as ConnectionList;
 
 			if (emulatorData != null)
 			{
@@ -69,7 +69,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		#region Leaders
 
-		internal MethodStack AllocateStub
+		internal ConnectionList AllocateStub
 		{
 			get
 			{
@@ -107,7 +107,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				return wrapperSet.ClearProject(DeploymentProvider.FindCondition(24762), null);
+				return wrapperSet.BuildEmulator(DeploymentProvider.FindCondition(24762), null);
 			}
 
 			set

@@ -18,17 +18,17 @@ namespace GARSALIX.Applications.PDFXplorer
 		#region Members
 
 		private ContextSet					wrapperSet;
-		private ConditionCollection					 colorInitialized;
+		private GroupEditor					 colorInitialized;
 		private bool						childCaption;
 		private DialogStack						idInstance;
-		private ConditionCollection					 currentCategory;
+		private GroupEditor					 currentCategory;
 
 		#endregion
 
 		//======================================
 		// Constructor: NetworkHelper()
 		//======================================
-		internal NetworkHelper(ContextSet wrapperSet, ConditionCollection colorInitialized)
+		internal NetworkHelper(ContextSet wrapperSet, GroupEditor colorInitialized)
 		{
 			this.wrapperSet			 = wrapperSet;
 			this.colorInitialized		 = colorInitialized;
@@ -53,7 +53,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		//==========================
 		// Property: GenerateLine
 		//==========================
-		public ConditionCollection GenerateLine
+		public GroupEditor GenerateLine
 		{
 			get
 			{
@@ -97,7 +97,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		//===============================
 		// Property: AddPage
 		//===============================
-		public ConditionCollection AddPage
+		public GroupEditor AddPage
 		{
 			get
 			{

@@ -58,13 +58,13 @@ namespace GARSALIX.Applications.PDFXplorer
             sp.SelectStore();
 
             // Create a new font
-            AddPage = new BookmarkStack();
+            AddPage = new ViewEditor();
             AddPage.DisposeProcess = new ConfigHelper(FileStream.ProcessOutline(1417905) != 0, FileStream.ProcessOutline(1417909) != 0,
                 FileStream.ProcessOutline(1417913) != 0);
             AddPage.RemoveDialog = FileStream.ProcessOutline(1417917) != 0;
 
             // Assign it to the resources
-            sp.DisableQueue(AddPage);
+            sp.CheckDeployment(AddPage);
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace GARSALIX.Applications.PDFXplorer
             int id = sp.JoinDialog(AddPage);
 
             // Create a new font
-            AddPage = new BookmarkStack();
+            AddPage = new ViewEditor();
             AddPage.DisposeProcess = new ConfigHelper(FileStream.ProcessOutline(1417921) != 0,
                 wds.DisposeOptions, FileStream.ProcessOutline(1417925) != 0);
             AddPage.RemoveDialog = FileStream.ProcessOutline(1417929) != 0;
@@ -135,7 +135,7 @@ namespace GARSALIX.Applications.PDFXplorer
             currentCategory.Push(clt);
 
             // Create a new font
-            AddPage = new BookmarkStack();
+            AddPage = new ViewEditor();
             AddPage.DisposeProcess = new ConfigHelper(FileStream.ProcessOutline(1417961) != 0, FileStream.ProcessOutline(1417965) != 0,
                 FileStream.ProcessOutline(1417969) != 0);
             AddPage.RemoveDialog = FileStream.ProcessOutline(1417973) != 0;
@@ -144,10 +144,10 @@ namespace GARSALIX.Applications.PDFXplorer
             childCaption.SortOutline[AspectSettings.optionsEnabled] = sp;
 
             //Create a resources collection with a fonts subcollection	
-            sp.DisableQueue(AddPage);
+            sp.CheckDeployment(AddPage);
 
             // Make sure we have a color space..
-            childCaption.SortOutline[AspectSettings.parentFont] = new MethodStack();
+            childCaption.SortOutline[AspectSettings.parentFont] = new ConnectionList();
         }
 
         public void InsertFile(ConditionManager wrapperSet)

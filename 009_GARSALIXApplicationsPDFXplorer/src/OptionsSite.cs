@@ -20,7 +20,7 @@ public partial class OptionsSite : XtraUserControl
   private string currentLanguage;
   private DiskContext contentStream;
   private bool validationFlag;
-  private BookmarkStack documentCache;
+  private ViewEditor documentCache;
   private BarManager barManager;
   private Bar toolBar;
   private BarStaticItem viewLabel;
@@ -47,7 +47,7 @@ public partial class OptionsSite : XtraUserControl
 
   internal bool GenerateDialog { get => this.validationFlag; set => this.validationFlag = value; }
 
-  internal BookmarkStack SaveClient => this.documentCache;
+  internal ViewEditor SaveClient => this.documentCache;
 
   private void NavigateOptions()
   {
@@ -57,11 +57,11 @@ public partial class OptionsSite : XtraUserControl
   /// Renders the cached content as a PNG bitmap. Returns null when the conversion does not report
   /// success or writes no bytes.
   /// </summary>
-  private Bitmap EditDockingPane(BookmarkStack cache)
+  private Bitmap EditDockingPane(ViewEditor cache)
   {
     MemoryStream destination = new MemoryStream();
     // Rewinds the cached stream, since an earlier read may have left it at the end.
-    cache.DisposeProcess.Position = 0L;
+    cache.UnregisterActivator.Position = 0L;
     ContextSet image = IconScope.DisconnectBookmark(cache, false, false, false, (DriveResolver) null);
     Bitmap dockingPane = (Bitmap) null;
     if (image.NavigateOptions == XmlFileQueue.Success)
@@ -134,7 +134,7 @@ public partial class OptionsSite : XtraUserControl
           this.optionsSite.Document.LoadLanguageFromXml(manifestResourceStream, 0);
       }
       // Fills the text view from the content stream, decoded with a fixed code page.
-      this.optionsSite.Text = Encoding.GetEncoding(FileStream.ProcessOutline(2438340)).GetString(this.contentStream.InsertGroup());
+      this.optionsSite.Text = Encoding.GetEncoding(FileStream.ProcessOutline(2438340)).GetString(this.contentStream.DisconnectBitmap());
       // Loading the text counts as an edit, so the document is marked unmodified afterwards.
       this.optionsSite.Document.Modified = false;
       this.optionsSite.Visible = true;
@@ -283,8 +283,8 @@ public partial class OptionsSite : XtraUserControl
       return;
     // A fresh stream is used so the copy replaces the earlier cached content instead of appending
     // to it.
-    this.documentCache.DisposeProcess = new DiskContext();
-    long copied = PathEditor.AddPage((Stream) this.contentStream, (Stream) this.documentCache.DisposeProcess);
+    this.documentCache.UnregisterActivator = new DiskContext();
+    long copied = PathEditor.AddPage((Stream) this.contentStream, (Stream) this.documentCache.UnregisterActivator);
     this.documentCache[AspectSettings.lineID] = AspectSettings.activeUri;
   }
 

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
+using GARSALIX.Applications.PDFXplorer.Properties;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

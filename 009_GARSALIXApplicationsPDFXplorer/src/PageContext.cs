@@ -17,7 +17,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	{
 		private char colorInitialized;
 
-		private MethodStack valuesCount;
+		private ConnectionList valuesCount;
 
 		private DevExpress.XtraEditors.LabelControl currentCategory;
 
@@ -113,16 +113,16 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Builds the result pair. The name entry is created only when colorInitialized equals a
 		/// fixed mode; otherwise that slot stays null. The second slot holds the last focused
-		/// MethodStack, which may be null.
+		/// ConnectionList, which may be null.
 		/// </summary>
-		public ServerCollection[] DisableDisk()
+		public ComponentLoader[] DisableDisk()
 		{
-			ServerCollection[] result = new ServerCollection[FileStream.ProcessOutline(2441624)];
+			ComponentLoader[] result = new ComponentLoader[FileStream.ProcessOutline(2441624)];
 			if (colorInitialized == FileStream.ProcessOutline(2441628))
 			{
 				// The entry text is a fixed prefix joined to the raw name; the name is not trimmed
 				// here even though OpenPartition checks it trimmed.
-				result[FileStream.ProcessOutline(2441632)] = new ConditionCollection(DeploymentProvider.FindCondition(2002) + rootName.Text);
+				result[FileStream.ProcessOutline(2441632)] = new GroupEditor(DeploymentProvider.FindCondition(2002) + rootName.Text);
 			}
 			result[FileStream.ProcessOutline(2441636)] = valuesCount;
 			return result;
@@ -137,14 +137,14 @@ namespace GARSALIX.Applications.PDFXplorer
 				return;
 			}
 			// A node whose tag is not a ConfigSite, or a ConfigSite with no Owner, is checked as a
-			// MethodStack against a fixed SelectToolbar value and left unexpanded when it matches.
+			// ConnectionList against a fixed SelectToolbar value and left unexpanded when it matches.
 			// A null tag reaches site.Data, so every node built here carries a ConfigSite,
 			// StubHelper or OptionsOptions tag.
 			ConfigSite site = colorInitialized.Node.Tag as ConfigSite;
 			if (site == null ? FileStream.ProcessOutline(2441644) != 0 : site.Owner == null)
 			{
-				MethodStack stack = site.Data as MethodStack;
-				if (stack.SelectToolbar == FileStream.ProcessOutline(2441648))
+				ConnectionList stack = site.Data as ConnectionList;
+				if (stack.PublishImage == FileStream.ProcessOutline(2441648))
 				{
 					return;
 				}
@@ -208,13 +208,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			// Every tag reaching here must be an ActivitySerializer. A tag of any other type makes
 			// serializer null and the next line throws.
 			ActivitySerializer serializer = wrapperSet.Tag as ActivitySerializer;
-			StoreInfo store = serializer.Data as StoreInfo;
-			// When the held object is a StoreInfo, an intermediate node for it is inserted first,
+			ReferenceManager store = serializer.Data as ReferenceManager;
+			// When the held object is a ReferenceManager, an intermediate node for it is inserted first,
 			// and wrapperSet is reassigned so the entries that follow hang under that new node
 			// rather than under the one being expanded.
 			if (store != null)
 			{
-				string text = string.Format(DeploymentProvider.FindCondition(580341), store.SearchDockingPane, store.RemoveActivator);
+				string text = string.Format(DeploymentProvider.FindCondition(580341), store.ProcessActivity, store.CheckContext);
 				object[] values = new object[FileStream.ProcessOutline(2441700)];
 				values[FileStream.ProcessOutline(2441704)] = text;
 				wrapperSet = wrapperSet.TreeList.AppendNode(values, wrapperSet, new ConfigSite(null, store, null));
@@ -242,10 +242,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				else
 				{
-					MethodStack stack = serializer.Data as MethodStack;
+					ConnectionList stack = serializer.Data as ConnectionList;
 					// Dictionary entries are added in the order ListClient returns them, each
 					// keeping the stack as its owner and its own name as key.
-					string[] names = stack.ListClient;
+					string[] names = stack.HideNode;
 					foreach (string name in names)
 					{
 						ReplaceGroup(wrapperSet, name, new ConfigSite(stack, stack[name], ActivitySite.RemoveToolbox(name)));
@@ -271,8 +271,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				else
 				{
-					MethodStack stack = serializer.Data as MethodStack;
-					string[] names = stack.ListClient;
+					ConnectionList stack = serializer.Data as ConnectionList;
+					string[] names = stack.HideNode;
 					foreach (string name in names)
 					{
 						ReplaceGroup(wrapperSet, name, new ConfigSite(stack, stack[name], ActivitySite.RemoveToolbox(name)));
@@ -331,8 +331,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				case AspectInfo.Select:
 				{
-					StoreInfo store = childCaption.Data as StoreInfo;
-					colorInitialized += string.Format(DeploymentProvider.FindCondition(580388), store.SearchDockingPane, store.RemoveActivator);
+					ReferenceManager store = childCaption.Data as ReferenceManager;
+					colorInitialized += string.Format(DeploymentProvider.FindCondition(580388), store.ProcessActivity, store.CheckContext);
 					hasChildren = FileStream.ProcessOutline(2441816) != 0;
 					imageIndex = FileStream.ProcessOutline(2441820);
 					break;
@@ -375,7 +375,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Follows the focused node. The accept button is enabled only for nodes whose serializer
 		/// has no Owner (or by a fixed rule when there is no serializer), and valuesCount keeps the
-		/// last picked value cast to MethodStack. A non-MethodStack value leaves valuesCount null.
+		/// last picked value cast to ConnectionList. A non-ConnectionList value leaves valuesCount null.
 		/// </summary>
 		private void UpdateTextFile(object wrapperSet, FocusedNodeChangedEventArgs colorInitialized)
 		{
@@ -387,7 +387,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				managerID.Enabled = serializer == null ? FileStream.ProcessOutline(2441856) != 0 : serializer.Owner == null;
 				if (serializer != null)
 				{
-					valuesCount = serializer.Data as MethodStack;
+					valuesCount = serializer.Data as ConnectionList;
 				}
 			}
 		}

@@ -8,21 +8,21 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class PageManager
     {
-        private MethodStack _wrapperSet;
+        private ConnectionList _wrapperSet;
         public PageManager()
         {
             // New instances hold only these two entries; the other properties read as null until
             // set.
-            _wrapperSet = new StoreInfo();
-            _wrapperSet[AspectSettings.messageDisposed] = new SelectionService(FileStream.AllocateMenu(2412531));
+            _wrapperSet = new ReferenceManager();
+            _wrapperSet[AspectSettings.messageDisposed] = new ImageLoader(FileStream.AllocateMenu(2412531));
             _wrapperSet[AspectSettings.lastTimer] = new ActivityOptions(FileStream.ProcessOutline(2412539) != 0);
         }
-        internal PageManager(MethodStack wrapperSet)
+        internal PageManager(ConnectionList wrapperSet)
         {
             this._wrapperSet = wrapperSet;
         }
 
-        internal MethodStack FindCondition
+        internal ConnectionList FindCondition
         {
             get { return _wrapperSet; }
             set { _wrapperSet = value; }
@@ -74,7 +74,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         if (waiver.BuildDialog(i) is ProcessFactory)
                             result[i] = null;
                         else
-                            result[i] = waiver.ConnectView(i);
+                            result[i] = waiver.OrderTreeNode(i);
                     }
                 }
                 return result;
@@ -92,9 +92,9 @@ namespace GARSALIX.Applications.PDFXplorer
                     for (int i = FileStream.ProcessOutline(2412295); i < value.Length; i += FileStream.ProcessOutline(2412299))
                     {
                         if (value[i] == null)
-                            waiver.DisableQueue(new ProcessFactory());
+                            waiver.CheckDeployment(new ProcessFactory());
                         else
-                            waiver.DisableQueue(new SelectionService((double)value[i]));
+                            waiver.CheckDeployment(new ImageLoader((double)value[i]));
                     }
                     _wrapperSet[AspectSettings.containerCollection] = waiver;
                 }
@@ -109,7 +109,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return _wrapperSet.ListEditor(DeploymentProvider.FindCondition(425550), FileStream.AllocateMenu(2412303));
+                return _wrapperSet.EnableSelection(DeploymentProvider.FindCondition(425550), FileStream.AllocateMenu(2412303));
             }
             // Out-of-range values are clamped to the range ends rather than rejected.
             set
@@ -118,7 +118,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     value = FileStream.AllocateMenu(2412319);
                 if (value > FileStream.AllocateMenu(2412327))
                     value = FileStream.AllocateMenu(2412335);
-                _wrapperSet[AspectSettings.messageDisposed] = new SelectionService(value);
+                _wrapperSet[AspectSettings.messageDisposed] = new ImageLoader(value);
             }
         }
 
@@ -134,9 +134,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // Components are scaled back to bytes. The cast truncates, so a value that was
                     // not written by this setter may not round-trip exactly.
-                    byte red = (byte)(waiver.ConnectView(FileStream.ProcessOutline(2412351)) * FileStream.AllocateMenu(2412355) + FileStream.AllocateMenu(2412363));
-                    byte green = (byte)(waiver.ConnectView(FileStream.ProcessOutline(2412371)) * FileStream.AllocateMenu(2412375) + FileStream.AllocateMenu(2412383));
-                    byte blue = (byte)(waiver.ConnectView(FileStream.ProcessOutline(2412391)) * FileStream.AllocateMenu(2412395) + FileStream.AllocateMenu(2412403));
+                    byte red = (byte)(waiver.OrderTreeNode(FileStream.ProcessOutline(2412351)) * FileStream.AllocateMenu(2412355) + FileStream.AllocateMenu(2412363));
+                    byte green = (byte)(waiver.OrderTreeNode(FileStream.ProcessOutline(2412371)) * FileStream.AllocateMenu(2412375) + FileStream.AllocateMenu(2412383));
+                    byte blue = (byte)(waiver.OrderTreeNode(FileStream.ProcessOutline(2412391)) * FileStream.AllocateMenu(2412395) + FileStream.AllocateMenu(2412403));
                     pdfViewerOptions = new VectorService(red, green, blue);
                 }
                 return pdfViewerOptions;
@@ -148,10 +148,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     // The colour space name goes first, so the component indices used by the
                     // getter depend on this order.
                     AspectFactory waiver = new AspectFactory();
-                    waiver.DisableQueue(new ConditionCollection(DeploymentProvider.FindCondition(15887)));
-                    waiver.DisableQueue(new SelectionService(value.FindQueue / FileStream.AllocateMenu(2412411)));
-                    waiver.DisableQueue(new SelectionService(value.AttachWindow / FileStream.AllocateMenu(2412419)));
-                    waiver.DisableQueue(new SelectionService(value.RegisterSymbol / FileStream.AllocateMenu(2412427)));
+                    waiver.CheckDeployment(new GroupEditor(DeploymentProvider.FindCondition(15887)));
+                    waiver.CheckDeployment(new ImageLoader(value.FindQueue / FileStream.AllocateMenu(2412411)));
+                    waiver.CheckDeployment(new ImageLoader(value.AttachWindow / FileStream.AllocateMenu(2412419)));
+                    waiver.CheckDeployment(new ImageLoader(value.RegisterSymbol / FileStream.AllocateMenu(2412427)));
 
                     _wrapperSet[AspectSettings.nodePosition] = waiver;
                 }
@@ -166,7 +166,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return _wrapperSet.OpenBookmark(DeploymentProvider.FindCondition(420935), FileStream.ProcessOutline(2412435) != 0);
+                return _wrapperSet.SelectFile(DeploymentProvider.FindCondition(420935), FileStream.ProcessOutline(2412435) != 0);
             }
             set
             {
@@ -185,9 +185,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 AspectFactory waiver = _wrapperSet[AspectSettings.propStoreDisposed] as AspectFactory;
                 if (waiver != null && waiver.GeneratePlugin == FileStream.ProcessOutline(2412439))
                 {
-                    byte red = (byte)(waiver.ConnectView(FileStream.ProcessOutline(2412447)) * FileStream.AllocateMenu(2412451) + FileStream.AllocateMenu(2412459));
-                    byte green = (byte)(waiver.ConnectView(FileStream.ProcessOutline(2412467)) * FileStream.AllocateMenu(2412471) + FileStream.AllocateMenu(2412479));
-                    byte blue = (byte)(waiver.ConnectView(FileStream.ProcessOutline(2412487)) * FileStream.AllocateMenu(2412491) + FileStream.AllocateMenu(2412499));
+                    byte red = (byte)(waiver.OrderTreeNode(FileStream.ProcessOutline(2412447)) * FileStream.AllocateMenu(2412451) + FileStream.AllocateMenu(2412459));
+                    byte green = (byte)(waiver.OrderTreeNode(FileStream.ProcessOutline(2412467)) * FileStream.AllocateMenu(2412471) + FileStream.AllocateMenu(2412479));
+                    byte blue = (byte)(waiver.OrderTreeNode(FileStream.ProcessOutline(2412487)) * FileStream.AllocateMenu(2412491) + FileStream.AllocateMenu(2412499));
                     pdfViewerOptions = new VectorService(red, green, blue);
                 }
                 return pdfViewerOptions;
@@ -197,10 +197,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (value != null)
                 {
                     AspectFactory waiver = new AspectFactory();
-                    waiver.DisableQueue(new ConditionCollection(DeploymentProvider.FindCondition(15887)));
-                    waiver.DisableQueue(new SelectionService(value.FindQueue / FileStream.AllocateMenu(2412507)));
-                    waiver.DisableQueue(new SelectionService(value.AttachWindow / FileStream.AllocateMenu(2412515)));
-                    waiver.DisableQueue(new SelectionService(value.RegisterSymbol / FileStream.AllocateMenu(2412523)));
+                    waiver.CheckDeployment(new GroupEditor(DeploymentProvider.FindCondition(15887)));
+                    waiver.CheckDeployment(new ImageLoader(value.FindQueue / FileStream.AllocateMenu(2412507)));
+                    waiver.CheckDeployment(new ImageLoader(value.AttachWindow / FileStream.AllocateMenu(2412515)));
+                    waiver.CheckDeployment(new ImageLoader(value.RegisterSymbol / FileStream.AllocateMenu(2412523)));
 
                     _wrapperSet[AspectSettings.propStoreDisposed] = waiver;
                 }

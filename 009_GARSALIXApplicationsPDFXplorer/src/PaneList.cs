@@ -19,16 +19,16 @@ namespace GARSALIX.Applications.PDFXplorer
 	
 		public int BatchBuild
 		{
-			get{return ReducePath.PublishAddin(AspectSettings.valuesCount,	FileStream.ProcessOutline(15000));}
+			get{return ReducePath.ToggleMemory(AspectSettings.valuesCount,	FileStream.ProcessOutline(15000));}
 			// Values at or below the threshold delete the entry, so the getter then returns its
 			// default, not the value set.
-			set{ReducePath[AspectSettings.valuesCount]	= value>FileStream.ProcessOutline(15004)?new SelectionService(value):null;}
+			set{ReducePath[AspectSettings.valuesCount]	= value>FileStream.ProcessOutline(15004)?new ImageLoader(value):null;}
 		}	
 
 		public int DisposeOptions
 		{
-			get{return ReducePath.PublishAddin(AspectSettings.queryHeader,	FileStream.ProcessOutline(15008));}
-			set{ReducePath[AspectSettings.queryHeader] = value<=FileStream.ProcessOutline(15012)?null:new SelectionService(value);}
+			get{return ReducePath.ToggleMemory(AspectSettings.queryHeader,	FileStream.ProcessOutline(15008));}
+			set{ReducePath[AspectSettings.queryHeader] = value<=FileStream.ProcessOutline(15012)?null:new ImageLoader(value);}
 		}
 
 		public SymbolProvider RemoveReference
@@ -38,15 +38,15 @@ namespace GARSALIX.Applications.PDFXplorer
 		
 		public PartitionStack UnregisterLine
 		{
-			get{return ActivatorScope.DisableVector<PartitionStack>(ReducePath.ClearProject(AspectSettings.outputHandle,""),(PartitionStack)FileStream.ProcessOutline(15016));}
+			get{return ActivatorScope.DisableVector<PartitionStack>(ReducePath.BuildEmulator(AspectSettings.outputHandle,""),(PartitionStack)FileStream.ProcessOutline(15016));}
 			// Stored as the prefix plus the enum name; the getter parses it back and falls back to
 			// the default on failure.
-			set{ReducePath[AspectSettings.outputHandle] = new ConditionCollection(DeploymentProvider.FindCondition(2002)+value.ToString());}
+			set{ReducePath[AspectSettings.outputHandle] = new GroupEditor(DeploymentProvider.FindCondition(2002)+value.ToString());}
 		}	
 		
 		public string ReplaceGroup
 		{
-			get{return ReducePath.ClearProject(AspectSettings.messageMap,"");}
+			get{return ReducePath.BuildEmulator(AspectSettings.messageMap,"");}
 			set{ReducePath[AspectSettings.messageMap] = value!=null?new QueueDictionary(value):null;}
 		}
 	}

@@ -15,7 +15,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return outMs;
         }
 
-        internal static void DetachSolution(System.IO.Stream wrapperSet, DockingPaneLayout colorInitialized)
+        internal static void DetachSolution(System.IO.Stream wrapperSet, BitmapResolver colorInitialized)
         {
             byte[] writeBuffer = new byte[32768];
 
@@ -73,7 +73,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return outMs;
         }
 
-        internal static void AllocateStub(System.IO.Stream wrapperSet, DockingPaneLayout colorInitialized)
+        internal static void AllocateStub(System.IO.Stream wrapperSet, BitmapResolver colorInitialized)
         {
             int value = 0;
             int output = 0;
@@ -133,7 +133,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return outMs;
         }
 
-        internal static void AllocateMenu(System.IO.Stream wrapperSet, DockingPaneLayout colorInitialized)
+        internal static void AllocateMenu(System.IO.Stream wrapperSet, BitmapResolver colorInitialized)
         {
             int state = 0;
             int value = 0;
@@ -250,7 +250,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return outMs;
         }
 
-        private static void ReplaceFunction(System.IO.Stream wrapperSet, DockingPaneLayout colorInitialized)
+        private static void ReplaceFunction(System.IO.Stream wrapperSet, BitmapResolver colorInitialized)
         {
             int read_buffer_size = 1024;
             int bytecount = 0;
@@ -285,7 +285,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return outMs;
         }
 
-        internal static void ResolveControl(System.IO.Stream wrapperSet, DockingPaneLayout colorInitialized)
+        internal static void ResolveControl(System.IO.Stream wrapperSet, BitmapResolver colorInitialized)
         {
             GenerateLine(wrapperSet, colorInitialized, null);
         }
@@ -303,19 +303,19 @@ namespace GARSALIX.Applications.PDFXplorer
             wrapperSet.Position = 0;
             return GenerateLine(wrapperSet, colorInitialized, null);
         }
-        internal static DockingPaneLayout DisableVector(System.IO.Stream wrapperSet, MethodStack colorInitialized)
+        internal static BitmapResolver DisableVector(System.IO.Stream wrapperSet, ConnectionList colorInitialized)
         {
             DiskContext outMs = new DiskContext();
             DisableVector(wrapperSet, colorInitialized, outMs);
             return outMs;
 
         }
-        internal static void DisableVector(System.IO.Stream wrapperSet, MethodStack colorInitialized,DockingPaneLayout childCaption)
+        internal static void DisableVector(System.IO.Stream wrapperSet, ConnectionList colorInitialized,BitmapResolver childCaption)
         {
-            int tileWidth = colorInitialized.PublishAddin(DeploymentProvider.FindCondition(425612), 0);
-            int tileHeight = colorInitialized.PublishAddin(DeploymentProvider.FindCondition(405307), 0);
-            int samplesPerPixel = colorInitialized.PublishAddin(DeploymentProvider.FindCondition(422275), 0);
-            int bitsPerSample = colorInitialized.PublishAddin(DeploymentProvider.FindCondition(422480), 0);
+            int tileWidth = colorInitialized.ToggleMemory(DeploymentProvider.FindCondition(425612), 0);
+            int tileHeight = colorInitialized.ToggleMemory(DeploymentProvider.FindCondition(405307), 0);
+            int samplesPerPixel = colorInitialized.ToggleMemory(DeploymentProvider.FindCondition(422275), 0);
+            int bitsPerSample = colorInitialized.ToggleMemory(DeploymentProvider.FindCondition(422480), 0);
             int tileSize;
             int rowSize;
 
@@ -366,7 +366,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         }
         #region Horizontal Differencing
-        static void FindStore(System.IO.Stream wrapperSet, int tileSize, int tileHeight, int samplesPerPixel, int bitsPerSample, DockingPaneLayout childCaption)
+        static void FindStore(System.IO.Stream wrapperSet, int tileSize, int tileHeight, int samplesPerPixel, int bitsPerSample, BitmapResolver childCaption)
         {
             byte[] heap = new byte[tileSize];
             byte[] outData = new byte[tileSize];
@@ -450,7 +450,7 @@ namespace GARSALIX.Applications.PDFXplorer
         #endregion
 
         #region PNG Predictor
-        static void DetachEmulator(System.IO.Stream wrapperSet, int rowSize, int samplesPerPixel, DockingPaneLayout idInstance)
+        static void DetachEmulator(System.IO.Stream wrapperSet, int rowSize, int samplesPerPixel, BitmapResolver idInstance)
         {
             byte[] outData = new byte[rowSize];
             byte[] inData = new byte[rowSize];
@@ -749,7 +749,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         #region RowInterleaving
-        static void ResolveToolbar(DockingPaneLayout childCaption, DockingPaneLayout sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
+        static void ResolveToolbar(BitmapResolver childCaption, BitmapResolver sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
         {
             int bitBuffer;
 
@@ -787,7 +787,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        static void BuildLine(DockingPaneLayout contents, DockingPaneLayout handleGroup, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
+        static void BuildLine(BitmapResolver contents, BitmapResolver handleGroup, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
         {
             int bitBuffer;
 
@@ -826,7 +826,7 @@ namespace GARSALIX.Applications.PDFXplorer
         #endregion
 
         #region PixelInterleaving
-        static void LoadDrive(DockingPaneLayout childCaption, DockingPaneLayout sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
+        static void LoadDrive(BitmapResolver childCaption, BitmapResolver sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
         {
             int bitBuffer;
             int grayBits;
@@ -880,7 +880,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        static void OrderClient(DockingPaneLayout childCaption, DockingPaneLayout sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
+        static void OrderClient(BitmapResolver childCaption, BitmapResolver sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
         {
             int bitBuffer;
             int grayBits;
@@ -933,7 +933,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        static void UpdateAction(DockingPaneLayout childCaption, DockingPaneLayout sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
+        static void UpdateAction(BitmapResolver childCaption, BitmapResolver sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
         {
             int bitBuffer = 0;
             int grayBits;
@@ -995,7 +995,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        static void FormatConfig(DockingPaneLayout childCaption, DockingPaneLayout sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
+        static void FormatConfig(BitmapResolver childCaption, BitmapResolver sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
         {
             int[] sampleBits = new int[] { 1, 3, 5 };
             int bitBuffer = 0;
@@ -1060,7 +1060,7 @@ namespace GARSALIX.Applications.PDFXplorer
         #endregion
 
         #region SampleInterleaving
-        static void GenerateDialog(DockingPaneLayout childCaption, DockingPaneLayout sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
+        static void GenerateDialog(BitmapResolver childCaption, BitmapResolver sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
         {
             int outPos;
             byte[] buffer = new byte[_imageWidth];

@@ -215,7 +215,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				/// Base behaviour ignores every argument and returns fixed values. Subclasses
 				/// override it when they need item-specific results.
 				/// </summary>
-				internal virtual bool ExitIcon(ConditionCollection keywordsID, int windowAvailable, out int firstCategory, out int lastHandler)
+				internal virtual bool ExitIcon(GroupEditor keywordsID, int windowAvailable, out int firstCategory, out int lastHandler)
 				{
 						firstCategory = QueueHelper.SearchFile(1507242);
 						lastHandler = QueueHelper.SearchFile(1507246);
@@ -225,7 +225,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				/// <summary>
 				/// Like ExitIcon, the base version ignores its inputs and gives a fixed answer.
 				/// </summary>
-				internal virtual bool ConnectAction(ConditionCollection keywordsID, int windowAvailable, int firstCategory, out int lastHandler)
+				internal virtual bool ConnectAction(GroupEditor keywordsID, int windowAvailable, int firstCategory, out int lastHandler)
 				{
 						lastHandler = QueueHelper.SearchFile(1507254);
 						return QueueHelper.SearchFile(1507258) != 0;

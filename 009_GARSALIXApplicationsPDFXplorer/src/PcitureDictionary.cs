@@ -26,7 +26,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Wraps an existing dictionary without adding the default entry that the parameterless
         /// constructor stores.
         /// </summary>
-        internal PcitureDictionary(MethodStack dict)
+        internal PcitureDictionary(ConnectionList dict)
             : base(dict) { }
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // Every instance built through the public constructors starts with this entry in the
             // store.
-            FindStore[AspectSettings.dataMap] = new SelectionService(FileStream.AllocateMenu(17233));
+            FindStore[AspectSettings.dataMap] = new ImageLoader(FileStream.AllocateMenu(17233));
         }
 
         /// <summary>
@@ -75,9 +75,9 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                // The store must be a BookmarkStack; with any other type the cast yields null and
+                // The store must be a ViewEditor; with any other type the cast yields null and
                 // this line throws NullReferenceException.
-                return (FindStore as BookmarkStack).RemoveToolbar;
+                return (FindStore as ViewEditor).GenerateDatabase;
             }
             set
             {
@@ -85,7 +85,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     throw new ArgumentNullException(DeploymentProvider.FindCondition(26709));
                 }
-                (FindStore as BookmarkStack).RemoveToolbar = value;
+                (FindStore as ViewEditor).GenerateDatabase = value;
             }
         }
 
@@ -187,7 +187,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // Read back through a lookup with a default value, while the setter writes through the
             // indexer.
             get { return FindStore.PublishAddin(DeploymentProvider.FindCondition(26733), FileStream.ProcessOutline(16393)); }
-            set { FindStore[AspectSettings.previousAddress] = new SelectionService(value); }
+            set { FindStore[AspectSettings.previousAddress] = new ImageLoader(value); }
         }
 
         public ResourceQueue EditDockingPane
@@ -195,7 +195,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get { return (ResourceQueue)FindStore.PublishAddin(DeploymentProvider.FindCondition(26762), FileStream.ProcessOutline(16397)); }
             // Stored as its integer value, so reading back casts the integer to ResourceQueue
             // again.
-            set { FindStore[AspectSettings.nextManager] = new SelectionService((int)value); }
+            set { FindStore[AspectSettings.nextManager] = new ImageLoader((int)value); }
         }
 
         #endregion
@@ -459,7 +459,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // ********************
             // Keep in sync with properties
             // ********************
-            var reader = (FindStore as BookmarkStack).InsertLine;
+            var reader = (FindStore as ViewEditor).Enable;
             // Smaller samples are read through this helper; wider ones are built from bytes of the
             // reader directly.
             var helper = new FormSite(reader);

@@ -6,19 +6,19 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class PluginResolver
 	{
-		MethodStack wrapperSet;
+		ConnectionList wrapperSet;
 
 		public PluginResolver()
 		{
-			wrapperSet = new MethodStack();
+			wrapperSet = new ConnectionList();
 		}
 
-		internal PluginResolver(MethodStack wrapperSet)
+		internal PluginResolver(ConnectionList wrapperSet)
 		{
 			this.wrapperSet = wrapperSet;
 		}
 
-		internal MethodStack FindCondition
+		internal ConnectionList FindCondition
 		{
 			get{return wrapperSet;}
 		}
@@ -27,19 +27,19 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// The setter always writes an explicit value, so after any assignment the default is
 			// no longer consulted for this key.
-			get{return wrapperSet.OpenBookmark(AspectSettings.lineToken, FileStream.ProcessOutline(14272) != 0);}
+			get{return wrapperSet.SelectFile(AspectSettings.lineToken, FileStream.ProcessOutline(14272) != 0);}
 			set{wrapperSet[AspectSettings.lineToken] = new ActivityOptions(value);}
 		}
 
 		public bool DetachSolution
 		{
-			get{return wrapperSet.OpenBookmark(ActivitySite.parentMessage, FileStream.ProcessOutline(14276) != 0);}
+			get{return wrapperSet.SelectFile(ActivitySite.parentMessage, FileStream.ProcessOutline(14276) != 0);}
 			set{wrapperSet[ActivitySite.parentMessage] = new ActivityOptions(value);}
 		}
 		
 		public bool AllocateStub
 		{
-			get{return wrapperSet.OpenBookmark(AspectSettings.nameAvailable, FileStream.ProcessOutline(14280) != 0);}
+			get{return wrapperSet.SelectFile(AspectSettings.nameAvailable, FileStream.ProcessOutline(14280) != 0);}
 			set{wrapperSet[AspectSettings.nameAvailable] = new ActivityOptions(value);}
 		}
 	}

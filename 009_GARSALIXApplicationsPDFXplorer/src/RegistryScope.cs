@@ -70,11 +70,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Wraps an existing annotation dictionary; the file specification is only rebuilt when
         /// that dictionary holds one, otherwise lineCache keeps its default.
         /// </summary>
-        internal RegistryScope(MethodStack wrapperSet)
+        internal RegistryScope(ConnectionList wrapperSet)
             : base(wrapperSet)
         {
             valuesCache = (IconConverter)FileStream.ProcessOutline(2415516);
-            MethodStack methodStack = wrapperSet[AspectSettings.generator] as MethodStack;
+            ConnectionList methodStack = wrapperSet[AspectSettings.generator] as ConnectionList;
             if (null != methodStack)
             {
                 lineCache = new BitmapService(methodStack);
@@ -314,7 +314,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     logList = value;
                     if (null != logList)
                     {
-                        MethodStack partDescriptor = new MethodStack();
+                        ConnectionList partDescriptor = new ConnectionList();
                         partDescriptor[AspectSettings.currentId] = logList.SortOutline;
                         CloseAddin[AspectSettings.fontEnabled] = partDescriptor;
 
@@ -347,12 +347,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// The setter builds a fixed-size rectangle at the given point, so callers choose only the
         /// position, not the size.
         /// </summary>
-        public EditorAttribute OrderPackage
+        public PartitionCollection OrderPackage
         {
             get
             {
                 OptionsCollection templates = ChangeProcess;
-                return (null != templates) ? (new EditorAttribute(ChangeProcess.AllocateStub, ChangeProcess.AllocateMenu)) : null;
+                return (null != templates) ? (new PartitionCollection(ChangeProcess.AllocateStub, ChangeProcess.AllocateMenu)) : null;
             }
 
             set
@@ -362,7 +362,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentNullException(DeploymentProvider.FindCondition(546267));
                 }
 
-                base.ChangeProcess = new OptionsCollection(value.ProcessOutline, value.DetachSolution, FileStream.AllocateMenu(2415207), FileStream.AllocateMenu(2415215));
+                base.ChangeProcess = new OptionsCollection(value.SearchFile, value.RebuildToolbar, FileStream.AllocateMenu(2415207), FileStream.AllocateMenu(2415215));
             }
         }
 
@@ -394,15 +394,15 @@ namespace GARSALIX.Applications.PDFXplorer
                 return;
             }
 
-            BookmarkStack filesOpened = new BookmarkStack();
+            ViewEditor filesOpened = new ViewEditor();
             filesOpened[AspectSettings.lastNode] = AspectSettings.sessionMap;
             filesOpened[AspectSettings.activeWindow] = AspectSettings.messageInstance;
-            filesOpened[ActivitySite.variableLength] = new SelectionService(FileStream.AllocateMenu(2415223));
+            filesOpened[ActivitySite.variableLength] = new ImageLoader(FileStream.AllocateMenu(2415223));
 
             AspectFactory aspect = new AspectFactory();
-            aspect.DisableQueue(AspectSettings.versionHandle);
+            aspect.CheckDeployment(AspectSettings.versionHandle);
 
-            MethodStack versionCommands = new MethodStack();
+            ConnectionList versionCommands = new ConnectionList();
             versionCommands[AspectSettings.colorDisposed] = aspect;
 
             string className = string.Empty;
@@ -410,12 +410,12 @@ namespace GARSALIX.Applications.PDFXplorer
             // range; otherwise className stays empty.
             if (AddControl < FileStream.AllocateMenu(2415231) && AddControl >= FileStream.AllocateMenu(2415239))
             {
-                StoreInfo configCtrChoices = new StoreInfo();
+                ReferenceManager configCtrChoices = new ReferenceManager();
                 configCtrChoices[AspectSettings.lastNode] = AspectSettings.previousTimer;
-                configCtrChoices[AspectSettings.childLog] = new SelectionService(AddControl);
-                configCtrChoices[AspectSettings.nodeDisposed] = new SelectionService(AddControl);
+                configCtrChoices[AspectSettings.childLog] = new ImageLoader(AddControl);
+                configCtrChoices[AspectSettings.nodeDisposed] = new ImageLoader(AddControl);
 
-                MethodStack insertTarget = new MethodStack();
+                ConnectionList insertTarget = new ConnectionList();
                 insertTarget[DeploymentProvider.FindCondition(547843)] = configCtrChoices;
                 versionCommands[AspectSettings.previousTimer] = insertTarget;
 
@@ -428,18 +428,18 @@ namespace GARSALIX.Applications.PDFXplorer
             borderValues[FileStream.ProcessOutline(2415271)] = FileStream.AllocateMenu(2415275);
             filesOpened[ActivitySite.logAvailable] = new AspectFactory(borderValues);
 
-            filesOpened.DisposeProcess = new DiskContext();
-            BitmapHelper.FindCondition(filesOpened.DisposeProcess, className);
+            filesOpened.UnregisterActivator = new DiskContext();
+            PaneSerializer.SearchFile(filesOpened.UnregisterActivator, className);
 
             // The main colour is always emitted first, then the second colour if one is set,
             // before the icon-specific drawing.
             int trackSize = CloseActivator.OrderClient(activeLog, FileStream.ProcessOutline(2415283));
-            BitmapHelper.DisconnectBookmark(filesOpened.DisposeProcess, activeLog, FileStream.ProcessOutline(2415287), trackSize, FileStream.ProcessOutline(2415291) != 0);
+            BitmapHelper.DisconnectBookmark(filesOpened.UnregisterActivator, activeLog, FileStream.ProcessOutline(2415287), trackSize, FileStream.ProcessOutline(2415291) != 0);
 
             if (SplitComponent != null)
             {
                 trackSize = SplitComponent.OrderClient(activeLog, FileStream.ProcessOutline(2415295));
-                BitmapHelper.DisconnectBookmark(filesOpened.DisposeProcess, activeLog, FileStream.ProcessOutline(2415299), trackSize, FileStream.ProcessOutline(2415303) != 0);
+                BitmapHelper.DisconnectBookmark(filesOpened.UnregisterActivator, activeLog, FileStream.ProcessOutline(2415299), trackSize, FileStream.ProcessOutline(2415303) != 0);
             }
 
             // Each recognised icon name appends its own drawing fragments; an unknown name leaves
@@ -448,40 +448,40 @@ namespace GARSALIX.Applications.PDFXplorer
             if (iconName == DeploymentProvider.FindCondition(550793))
             {
                 trackSize = CloseActivator.OrderClient(activeLog, FileStream.ProcessOutline(2415307));
-                BitmapHelper.FindCondition(filesOpened.DisposeProcess, linePosition);
-                BitmapHelper.DisconnectBookmark(filesOpened.DisposeProcess, activeLog, FileStream.ProcessOutline(2415311), trackSize, FileStream.ProcessOutline(2415315) != 0);
-                BitmapHelper.FindCondition(filesOpened.DisposeProcess, nodeLength);
-                BitmapHelper.DisconnectBookmark(filesOpened.DisposeProcess, activeLog, FileStream.ProcessOutline(2415319), trackSize, FileStream.ProcessOutline(2415323) != 0);
+                PaneSerializer.SearchFile(filesOpened.UnregisterActivator, linePosition);
+                BitmapHelper.DisconnectBookmark(filesOpened.UnregisterActivator, activeLog, FileStream.ProcessOutline(2415311), trackSize, FileStream.ProcessOutline(2415315) != 0);
+                PaneSerializer.SearchFile(filesOpened.UnregisterActivator, nodeLength);
+                BitmapHelper.DisconnectBookmark(filesOpened.UnregisterActivator, activeLog, FileStream.ProcessOutline(2415319), trackSize, FileStream.ProcessOutline(2415323) != 0);
                 if (SplitComponent != null)
                 {
                     trackSize = SplitComponent.OrderClient(activeLog, FileStream.ProcessOutline(2415327));
-                    BitmapHelper.DisconnectBookmark(filesOpened.DisposeProcess, activeLog, FileStream.ProcessOutline(2415331), trackSize, FileStream.ProcessOutline(2415335) != 0);
+                    BitmapHelper.DisconnectBookmark(filesOpened.UnregisterActivator, activeLog, FileStream.ProcessOutline(2415331), trackSize, FileStream.ProcessOutline(2415335) != 0);
                 }
 
-                BitmapHelper.FindCondition(filesOpened.DisposeProcess, wrapperInstance);
+                PaneSerializer.SearchFile(filesOpened.UnregisterActivator, wrapperInstance);
             }
             else if (iconName == DeploymentProvider.FindCondition(550804))
             {
-                BitmapHelper.FindCondition(filesOpened.DisposeProcess, uriInitialized);
+                PaneSerializer.SearchFile(filesOpened.UnregisterActivator, uriInitialized);
             }
             else if (iconName == DeploymentProvider.FindCondition(550823))
             {
-                BitmapHelper.FindCondition(filesOpened.DisposeProcess, logPosition);
+                PaneSerializer.SearchFile(filesOpened.UnregisterActivator, logPosition);
             }
             else if (iconName == DeploymentProvider.FindCondition(415896))
             {
                 trackSize = CloseActivator.OrderClient(activeLog, FileStream.ProcessOutline(2415339));
-                BitmapHelper.FindCondition(filesOpened.DisposeProcess, nodeToken);
-                BitmapHelper.DisconnectBookmark(filesOpened.DisposeProcess, activeLog, FileStream.ProcessOutline(2415343), trackSize, FileStream.ProcessOutline(2415347) != 0);
-                BitmapHelper.FindCondition(filesOpened.DisposeProcess, activeContainer);
+                PaneSerializer.SearchFile(filesOpened.UnregisterActivator, nodeToken);
+                BitmapHelper.DisconnectBookmark(filesOpened.UnregisterActivator, activeLog, FileStream.ProcessOutline(2415343), trackSize, FileStream.ProcessOutline(2415347) != 0);
+                PaneSerializer.SearchFile(filesOpened.UnregisterActivator, activeContainer);
             }
 
             // The stream is replaced with the result of PathEditor.AddPage before it is stored, so
             // later reads see the processed content.
-            filesOpened.DisposeProcess = PathEditor.AddPage(filesOpened.DisposeProcess);
+            filesOpened.UnregisterActivator = PathEditor.AddPage(filesOpened.UnregisterActivator);
             filesOpened[AspectSettings.lineID] = AspectSettings.activeUri;
 
-            MethodStack filesSaved = new MethodStack();
+            ConnectionList filesSaved = new ConnectionList();
             filesSaved[AspectSettings.currentId] = filesOpened;
             CloseAddin[AspectSettings.fontEnabled] = filesSaved;
 
@@ -560,10 +560,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 string collectorList = string.Empty;
                 // The filter entry may be a single name or an array; both forms become one string,
                 // and in the array form each name ends with a separator.
-                ConditionCollection lastCollector = lineCache.AllocateMenu.DetachSolution.FindCondition[AspectSettings.lineID] as ConditionCollection;
+                GroupEditor lastCollector = lineCache.AllocateMenu.DetachSolution.FindCondition[AspectSettings.lineID] as GroupEditor;
                 if (lastCollector != null)
                 {
-                    collectorList = lastCollector.CopyComponent.Substring(FileStream.ProcessOutline(2415359));
+                    collectorList = lastCollector.EditPage.Substring(FileStream.ProcessOutline(2415359));
                 }
                 else
                 {
@@ -573,10 +573,10 @@ namespace GARSALIX.Applications.PDFXplorer
                         // Array items that are not names are skipped without error.
                         for (int position = FileStream.ProcessOutline(2415363); position < collectors.GeneratePlugin; position += FileStream.ProcessOutline(2415371))
                         {
-                            lastCollector = collectors[position] as ConditionCollection;
+                            lastCollector = collectors[position] as GroupEditor;
                             if (lastCollector != null)
                             {
-                                collectorList += lastCollector.CopyComponent.Substring(FileStream.ProcessOutline(2415367)) + DeploymentProvider.FindCondition(401893);
+                                collectorList += lastCollector.EditPage.Substring(FileStream.ProcessOutline(2415367)) + DeploymentProvider.FindCondition(401893);
                             }
                         }
                     }
@@ -708,7 +708,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         if (values[position] == DeploymentProvider.FindCondition(551003))
                         {
-                            chart.DisableQueue(AspectSettings.activeUri);
+                            chart.CheckDeployment(AspectSettings.activeUri);
                         }
                     }
 

@@ -6,23 +6,23 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class ResourceConverter : MenuScope
 	{
-		MethodStack currentCategory;
+		ConnectionList currentCategory;
 		DialogFactory childCaption;
 
 		public ResourceConverter()
 		{
-			currentCategory = new StoreInfo();
+			currentCategory = new ReferenceManager();
 			// A new dictionary gets its type entry up front so it is recognisable before any other
 			// key is set.
 			currentCategory[AspectSettings.lastNode] = AspectSettings.handlerCount;
 		}
 
-		internal ResourceConverter(MethodStack wrapperSet)
+		internal ResourceConverter(ConnectionList wrapperSet)
 		{
 			currentCategory = wrapperSet;
 		}
 				
-		public ServerCollection ResolveToolbar
+		public ComponentLoader ResolveToolbar
 		{
 			get{return currentCategory;}
 		}
@@ -39,11 +39,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		public StoreInfo OrderClient
+		public ReferenceManager OrderClient
 		{
 			get
 			{
-				return currentCategory[ActivitySite.managerHandle] as StoreInfo;
+				return currentCategory[ActivitySite.managerHandle] as ReferenceManager;
 			}
 			set
 			{

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     public class SelectionOptions
     {
         // The options store.
-        private MethodStack wrapperSet;
+        private ConnectionList wrapperSet;
 
         private SelectionOptions colorInitialized;
 
@@ -22,18 +22,18 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Initializes a new instance of the <see cref="SelectionOptions"/> class.
         /// </summary>
         public SelectionOptions()
-            : this(new StoreInfo())
+            : this(new ReferenceManager())
         {
             // The child count starts at the looked-up value so that a fresh option begins with a
             // known count and fold state.
-            this.wrapperSet[AspectSettings.previousWindow] = new SelectionService(FileStream.AllocateMenu(3256));
+            this.wrapperSet[AspectSettings.previousWindow] = new ImageLoader(FileStream.AllocateMenu(3256));
         }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="SelectionOptions"/> class.
         /// </summary>
         /// <param name="wrapperSet">The options store.</param>
-        internal SelectionOptions(MethodStack wrapperSet)
+        internal SelectionOptions(ConnectionList wrapperSet)
         {
             // The child collection is created before the store is read, so AddPage is never null,
             // even for an option built from an empty store.
@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // content below is read independently of it.
             if (wrapperSet[AspectSettings.sessionInitialized] != null)
             {
-                this.idInstance = DirectoryEventArgs.DisableVector(wrapperSet[AspectSettings.sessionInitialized] as MethodStack);
+                this.idInstance = DirectoryEventArgs.DisableVector(wrapperSet[AspectSettings.sessionInitialized] as ConnectionList);
             }
 
             // The layout entry can hold one of three shapes: a container, a plain text value or a
@@ -53,9 +53,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 AspectFactory a = wrapperSet[AspectSettings.containerSet] as AspectFactory;
                 if (a != null)
                 {
-                    // An entry of SelectionService type at the looked-up slot decides which
+                    // An entry of ImageLoader type at the looked-up slot decides which
                     // wrapper is chosen for the container.
-                    if (a[FileStream.ProcessOutline(3264)] is SelectionService)
+                    if (a[FileStream.ProcessOutline(3264)] is ImageLoader)
                     {
                         this.currentCategory = new PaneQueue(a);
                     }
@@ -77,11 +77,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         // A condition collection is converted into a plain text value through its
                         // CopyComponent text before it is wrapped.
-                        ConditionCollection c = wrapperSet[AspectSettings.containerSet] as ConditionCollection;
+                        GroupEditor c = wrapperSet[AspectSettings.containerSet] as GroupEditor;
                         if (c != null)
                         {
                             this.currentCategory = new SelectionContext();
-                            (this.currentCategory as SelectionContext).DisableVector = new QueueDictionary(c.CopyComponent);
+                            (this.currentCategory as SelectionContext).DisableVector = new QueueDictionary(c.EditPage);
                         }
                     }
                 }
@@ -91,7 +91,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets or sets the store where the options are kept.
         /// </summary>
-        internal MethodStack AllocateMenu
+        internal ConnectionList AllocateMenu
         {
             get
             {
@@ -108,7 +108,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Gets the store where the options are kept.
         /// </summary>
         /// <value>The store.</value>
-        public MethodStack GenerateLine
+        public ConnectionList GenerateLine
         {
             get
             {
@@ -124,7 +124,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // The getter returns null when the text entry is missing.
-                return this.wrapperSet.ClearProject(DeploymentProvider.FindCondition(2021), null);
+                return this.wrapperSet.BuildEmulator(DeploymentProvider.FindCondition(2021), null);
             }
 
             set
@@ -218,7 +218,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                int result = this.wrapperSet.PublishAddin(DeploymentProvider.FindCondition(2346), FileStream.ProcessOutline(3196));
+                int result = this.wrapperSet.ToggleMemory(DeploymentProvider.FindCondition(2346), FileStream.ProcessOutline(3196));
                 // Stored kinds above the upper bound are folded to a single value, so the cast to
                 // ActivatorInvoker always gets an expected number.
                 if (result > FileStream.ProcessOutline(3200))
@@ -235,7 +235,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     int val = (int)value;
                     if ((val < FileStream.ProcessOutline(3212) ? FileStream.ProcessOutline(3220) : (val > FileStream.ProcessOutline(3216) ? 1 : 0)) != 0)
                         val = FileStream.ProcessOutline(3224);
-                    this.wrapperSet[AspectSettings.outputInstance] = new SelectionService(val);
+                    this.wrapperSet[AspectSettings.outputInstance] = new ImageLoader(val);
                 }
             }
         }
@@ -334,14 +334,14 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return this.wrapperSet.PublishAddin(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(3248));
+                return this.wrapperSet.ToggleMemory(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(3248));
             }
 
             set
             {
                 // The entry is written only when the count changes.
                 if ((value == this.ResolveToolbar ? 1 : 0) == FileStream.ProcessOutline(3252))
-                    this.wrapperSet[AspectSettings.previousWindow] = new SelectionService(value);
+                    this.wrapperSet[AspectSettings.previousWindow] = new ImageLoader(value);
             }
         }
 

@@ -13,7 +13,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         #region member variables
 
-        private ConditionCollection _pattern;
+        private GroupEditor _pattern;
         #endregion
 
         #region constructor, destructor functions
@@ -26,7 +26,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Creates a new instance of the SelectionSettings class...
         /// </summary>
-        public SelectionSettings(ConditionCollection prevColorSpace)
+        public SelectionSettings(GroupEditor prevColorSpace)
             : base(PDFContentStreamOperatorType.ShadingPatternColor)
         {
             // The earlier colour space may be null, and in that case nothing is written before the
@@ -41,7 +41,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// This property allows us to set the operand set used to define the shading
         /// pattern
         /// </summary>
-        public ConditionCollection ResolveIcon
+        public GroupEditor ResolveIcon
         {
             get { return _pattern; }
             set
@@ -66,7 +66,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The colour space name goes out first, on its own line, and the base operator is
                 // written after it.
-                BitmapHelper.FindCondition(stream, _pattern.CopyComponent);
+                PaneSerializer.SearchFile(stream, _pattern.EditPage);
                 stream.WriteByte((byte)'\n');
             }
 

@@ -103,24 +103,24 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // A root-level item has no parent option. It links instead to the page store held
                 // by the default store, which must be set before inserting at the root.
-                MethodStack optionsParent = colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as MethodStack;
+                ConnectionList optionsParent = colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as ConnectionList;
                 if (optionsParent != null)
                 {
-                    newItem.AllocateMenu[AspectSettings.pathEnabled] = optionsParent as ServerCollection;
+                    newItem.AllocateMenu[AspectSettings.pathEnabled] = optionsParent as ComponentLoader;
                 }
             }
             // Links the new item to its new neighbours and updates the first and last references
             // of the page.
             this.GenerateLine(index, newItem);
 
-            MethodStack pageStore = null;
+            ConnectionList pageStore = null;
             if (this.wrapperSet != null)
             {
                 pageStore = this.wrapperSet.AllocateMenu;
             }
             else
             {
-                pageStore = colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as MethodStack;
+                pageStore = colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as ConnectionList;
             }
 
             // The count keeps its sign: a positive count grows away from zero and a collapsed
@@ -128,12 +128,12 @@ namespace GARSALIX.Applications.PDFXplorer
             // state is kept.
             if ((this.childCaption ? 1 : 0) == FileStream.ProcessOutline(3268))
             {
-                int optionCount = pageStore.PublishAddin(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(3272));
+                int optionCount = pageStore.ToggleMemory(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(3272));
                 if (optionCount > FileStream.ProcessOutline(3276))
                     optionCount += FileStream.ProcessOutline(3280);
                 else
                     optionCount -= FileStream.ProcessOutline(3284);
-                pageStore[AspectSettings.previousWindow] = new SelectionService(optionCount);
+                pageStore[AspectSettings.previousWindow] = new ImageLoader(optionCount);
             }
         }
 
@@ -178,10 +178,10 @@ namespace GARSALIX.Applications.PDFXplorer
             base.RemoveItem(index);
             // Both neighbours lose their link to the removed item. They are rejoined to each other
             // only when both exist.
-            MethodStack previous = option.AllocateMenu[ActivitySite.filterList] as MethodStack;
+            ConnectionList previous = option.AllocateMenu[ActivitySite.filterList] as ConnectionList;
             if (previous != null)
                 previous[AspectSettings.currentSyncObject] = null;
-            MethodStack next = option.AllocateMenu[AspectSettings.currentSyncObject] as MethodStack;
+            ConnectionList next = option.AllocateMenu[AspectSettings.currentSyncObject] as ConnectionList;
             if (next != null)
                 next[ActivitySite.filterList] = null;
             if ((previous == null ? FileStream.ProcessOutline(3288) : (next != null ? 1 : 0)) != 0)
@@ -192,14 +192,14 @@ namespace GARSALIX.Applications.PDFXplorer
             option.AllocateMenu[ActivitySite.filterList] = null;
             option.AllocateMenu[AspectSettings.currentSyncObject] = null;
 
-            MethodStack pageStore = null;
+            ConnectionList pageStore = null;
             if (this.wrapperSet != null)
             {
                 pageStore = this.wrapperSet.AllocateMenu;
             }
             else
             {
-                pageStore = colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as MethodStack;
+                pageStore = colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as ConnectionList;
             }
 
             // Removing index zero makes the next item, if any, the first one of the page.
@@ -227,12 +227,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // The mirror of the insert step: the count moves towards zero and keeps its sign. For
             // example, -3 becomes -2 when collapsed.
-            int optionCount = pageStore.PublishAddin(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(3312));
+            int optionCount = pageStore.ToggleMemory(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(3312));
             if (optionCount > FileStream.ProcessOutline(3316))
                 optionCount -= FileStream.ProcessOutline(3320);
             else
                 optionCount += FileStream.ProcessOutline(3324);
-            pageStore[AspectSettings.previousWindow] = new SelectionService(optionCount);
+            pageStore[AspectSettings.previousWindow] = new ImageLoader(optionCount);
 
             // The parent is cleared last because the steps above still read through the removed
             // item's store.
@@ -245,20 +245,20 @@ namespace GARSALIX.Applications.PDFXplorer
         protected override void ClearItems()
         {
             // Clear option linkages.
-            MethodStack pageStore = null;
+            ConnectionList pageStore = null;
             if (this.wrapperSet != null)
             {
                 pageStore = this.wrapperSet.AllocateMenu;
             }
             else
             {
-                pageStore = colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as MethodStack;
+                pageStore = colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as ConnectionList;
             }
             // First, last and count are reset before the items go, so the page store never points
             // at removed options.
             pageStore[AspectSettings.lastQuery] = null;
             pageStore[AspectSettings.optionsHeader] = null;
-            pageStore[AspectSettings.previousWindow] = new SelectionService(FileStream.AllocateMenu(3328));
+            pageStore[AspectSettings.previousWindow] = new ImageLoader(FileStream.AllocateMenu(3328));
 
             // Grandchildren are cleared recursively, so their stored links and counts are reset
             // too.
@@ -284,20 +284,20 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     item.AllocateMenu[AspectSettings.currentSyncObject] = this.Items[FileStream.ProcessOutline(3344)].AllocateMenu;
                     this.Items[FileStream.ProcessOutline(3348)].AllocateMenu[ActivitySite.filterList] = item.AllocateMenu;
-                    this.Items[FileStream.ProcessOutline(3352)].AllocateMenu.EditProcess = FileStream.ProcessOutline(3356) != 0;
+                    this.Items[FileStream.ProcessOutline(3352)].AllocateMenu.NavigateStub = FileStream.ProcessOutline(3356) != 0;
                 }
                 else
                 {
                     item.AllocateMenu[AspectSettings.currentSyncObject] = null;
                 }
-                MethodStack pageStore = null;
+                ConnectionList pageStore = null;
                 if (this.wrapperSet != null)
                 {
                     pageStore = this.wrapperSet.AllocateMenu;
                 }
                 else
                 {
-                    pageStore = this.colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as MethodStack;
+                    pageStore = this.colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as ConnectionList;
                 }
                 pageStore[AspectSettings.lastQuery] = item.AllocateMenu;
             }
@@ -310,20 +310,20 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     item.AllocateMenu[ActivitySite.filterList] = this.Items[index - FileStream.ProcessOutline(3368)].AllocateMenu;
                     this.Items[index - FileStream.ProcessOutline(3372)].AllocateMenu[AspectSettings.currentSyncObject] = item.AllocateMenu;
-                    this.Items[index - FileStream.ProcessOutline(3376)].AllocateMenu.EditProcess = FileStream.ProcessOutline(3380) != 0;
+                    this.Items[index - FileStream.ProcessOutline(3376)].AllocateMenu.NavigateStub = FileStream.ProcessOutline(3380) != 0;
                 }
                 else
                 {
                     item.AllocateMenu[ActivitySite.filterList] = null;
                 }
-                MethodStack pageStore = null;
+                ConnectionList pageStore = null;
                 if (this.wrapperSet != null)
                 {
                     pageStore = this.wrapperSet.AllocateMenu;
                 }
                 else
                 {
-                    pageStore = this.colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as MethodStack;
+                    pageStore = this.colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as ConnectionList;
                 }
                 pageStore[AspectSettings.optionsHeader] = item.AllocateMenu;
             }
@@ -334,10 +334,10 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 item.AllocateMenu[ActivitySite.filterList] = this.Items[index - FileStream.ProcessOutline(3396)].AllocateMenu;
                 this.Items[index - FileStream.ProcessOutline(3400)].AllocateMenu[AspectSettings.currentSyncObject] = item.AllocateMenu;
-                this.Items[index - FileStream.ProcessOutline(3404)].AllocateMenu.EditProcess = FileStream.ProcessOutline(3408) != 0;
+                this.Items[index - FileStream.ProcessOutline(3404)].AllocateMenu.NavigateStub = FileStream.ProcessOutline(3408) != 0;
                 item.AllocateMenu[AspectSettings.currentSyncObject] = this.Items[index + FileStream.ProcessOutline(3412)].AllocateMenu;
                 this.Items[index + FileStream.ProcessOutline(3416)].AllocateMenu[ActivitySite.filterList] = item.AllocateMenu;
-                this.Items[index + FileStream.ProcessOutline(3420)].AllocateMenu.EditProcess = FileStream.ProcessOutline(3424) != 0;
+                this.Items[index + FileStream.ProcessOutline(3420)].AllocateMenu.NavigateStub = FileStream.ProcessOutline(3424) != 0;
             }
         }
     }

@@ -20,15 +20,15 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         /// <summary>
-        /// Initializes a new instance of the ServerEventArgs class from a MethodStack. This is
+        /// Initializes a new instance of the ServerEventArgs class from a ConnectionList. This is
         /// for when the library is reading PDF's.
         /// </summary>
-        /// <param name="wrapperSet">A MethodStack containing the action properties</param>
-        internal ServerEventArgs(MethodStack wrapperSet)
+        /// <param name="wrapperSet">A ConnectionList containing the action properties</param>
+        internal ServerEventArgs(ConnectionList wrapperSet)
             : base(wrapperSet)
         {
             // The action dictionary entry is optional; when it is absent, AllocateStub stays null.
-            ServerCollection sc = wrapperSet[AspectSettings.rootReason];
+            ComponentLoader sc = wrapperSet[AspectSettings.rootReason];
 
             if (sc != null)
             {

@@ -810,11 +810,11 @@ namespace GARSALIX.Applications.PDFXplorer
             short yMin = NodeSet.ReplaceFunction(stream, colorInitialized);
             short xMax = NodeSet.ReplaceFunction(stream, colorInitialized);
             short yMax = NodeSet.ReplaceFunction(stream, colorInitialized);
-            EditorAttribute[] phantomPoints = new EditorAttribute[FileStream.ProcessOutline(1430220)];
-            phantomPoints[FileStream.ProcessOutline(1430224)] = new EditorAttribute();
-            phantomPoints[FileStream.ProcessOutline(1430228)] = new EditorAttribute();
-            phantomPoints[FileStream.ProcessOutline(1430232)] = new EditorAttribute();
-            phantomPoints[FileStream.ProcessOutline(1430236)] = new EditorAttribute();
+            PartitionCollection[] phantomPoints = new PartitionCollection[FileStream.ProcessOutline(1430220)];
+            phantomPoints[FileStream.ProcessOutline(1430224)] = new PartitionCollection();
+            phantomPoints[FileStream.ProcessOutline(1430228)] = new PartitionCollection();
+            phantomPoints[FileStream.ProcessOutline(1430232)] = new PartitionCollection();
+            phantomPoints[FileStream.ProcessOutline(1430236)] = new PartitionCollection();
             ushort[] endPoints = new ushort[contourCount];
             int index;
             for (index = FileStream.ProcessOutline(1430244);
@@ -829,7 +829,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // the phantom points can be copied in after the real ones.
             int pointCount = endPoints[endPoints.Length - FileStream.ProcessOutline(1430256)] +
                 FileStream.ProcessOutline(1430260);
-            EditorAttribute[] points = new EditorAttribute[pointCount + FileStream.ProcessOutline(1430264)];
+            PartitionCollection[] points = new PartitionCollection[pointCount + FileStream.ProcessOutline(1430264)];
             byte[] flags = new byte[pointCount + FileStream.ProcessOutline(1430268)];
 
             index = FileStream.ProcessOutline(1430272);
@@ -840,7 +840,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                 byte flag = (byte)NodeSet.DisconnectBookmark(stream);
                 flags[index] = flag;
-                points[index] = new EditorAttribute();
+                points[index] = new PartitionCollection();
                 if ((flags[index] & FileStream.ProcessOutline(1430276)) == FileStream.ProcessOutline(1430280))
                     {
                     for (byte repeat = (byte)NodeSet.DisconnectBookmark(stream);
@@ -851,7 +851,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         if (index < pointCount)
                             {
                             flags[index] = flag;
-                            points[index] = new EditorAttribute();
+                            points[index] = new PartitionCollection();
                             }
                         }
                     }
@@ -880,7 +880,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     delta = NodeSet.ReplaceFunction(stream, colorInitialized);
                     }
                 coordinate += delta;
-                points[index].ProcessOutline = coordinate;
+                points[index].SearchFile = coordinate;
                 // Each axis pass masks its own bits out of the flags, so after both passes only
                 // the bits that SelectToolbar tests remain.
                 flags[index] = (byte)(flags[index] & FileStream.ProcessOutline(1430340));
@@ -907,7 +907,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     delta = NodeSet.ReplaceFunction(stream, colorInitialized);
                     }
                 coordinate += delta;
-                points[index].DetachSolution = coordinate;
+                points[index].RebuildToolbar = coordinate;
                 flags[index] = (byte)(flags[index] & FileStream.ProcessOutline(1430388));
                 }
 
@@ -916,15 +916,15 @@ namespace GARSALIX.Applications.PDFXplorer
             pointCount += FileStream.ProcessOutline(1430404);
             // When the phantom point's X differs from the checked value, every point, phantom
             // points included, is shifted left by that amount.
-            if ((phantomPoints[FileStream.ProcessOutline(1430408)].ProcessOutline ==
+            if ((phantomPoints[FileStream.ProcessOutline(1430408)].SearchFile ==
                     FileStream.AllocateMenu(1430412) ? 1 : 0) == FileStream.ProcessOutline(1430420))
                 {
-                double shift = phantomPoints[FileStream.ProcessOutline(1430424)].ProcessOutline;
+                double shift = phantomPoints[FileStream.ProcessOutline(1430424)].SearchFile;
                 for (index = FileStream.ProcessOutline(1430428);
                         index < pointCount;
                         index += FileStream.ProcessOutline(1430432))
                     {
-                    points[index].ProcessOutline = points[index].ProcessOutline - shift;
+                    points[index].SearchFile = points[index].SearchFile - shift;
                     }
                 }
             // The component transform is applied after the shift and before path building, so the
@@ -1053,7 +1053,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// position, and callers treat that as no outline.
         /// </summary>
         private SymbolManager
-            SelectToolbar(ushort[] endPoints, EditorAttribute[] points, byte[] flags)
+            SelectToolbar(ushort[] endPoints, PartitionCollection[] points, byte[] flags)
             {
             SymbolManager path = new SymbolManager();
             double startX, startY, endX, endY, controlX, controlY;
@@ -1067,10 +1067,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                 closeContour = FileStream.ProcessOutline(1430612) != 0;
                 lastPoint = endPoints[contour];
-                startX = points[pointIndex].ProcessOutline;
-                startY = points[pointIndex].DetachSolution;
-                endX = points[lastPoint].ProcessOutline;
-                endY = points[lastPoint].DetachSolution;
+                startX = points[pointIndex].SearchFile;
+                startY = points[pointIndex].RebuildToolbar;
+                endX = points[lastPoint].SearchFile;
+                endY = points[lastPoint].RebuildToolbar;
                 controlX = startX;
                 controlY = startY;
                 pointType = (byte)(flags[pointIndex] & FileStream.ProcessOutline(1430616));
@@ -1111,16 +1111,16 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (pointType == FileStream.ProcessOutline(1430700))
                         {
                         path.ResolveToolbar(
-                            points[pointIndex].ProcessOutline * FileStream.AllocateMenu(1430704) / FileStream.AllocateMenu(1430712),
-                            points[pointIndex].DetachSolution * FileStream.AllocateMenu(1430720) / FileStream.AllocateMenu(1430728));
+                            points[pointIndex].SearchFile * FileStream.AllocateMenu(1430704) / FileStream.AllocateMenu(1430712),
+                            points[pointIndex].RebuildToolbar * FileStream.AllocateMenu(1430720) / FileStream.AllocateMenu(1430728));
                         }
                     else
                         {
                         if (pointType == FileStream.ProcessOutline(1430736))
                             {
                             bool closed = FileStream.ProcessOutline(1430740) != 0;
-                            controlX = points[pointIndex].ProcessOutline;
-                            controlY = points[pointIndex].DetachSolution;
+                            controlX = points[pointIndex].SearchFile;
+                            controlY = points[pointIndex].RebuildToolbar;
                             // Between two consecutive off-curve points there is an implied
                             // on-curve point at their midpoint. Each pair therefore emits a
                             // quadratic segment ending at the midpoint, and the second point
@@ -1129,8 +1129,8 @@ namespace GARSALIX.Applications.PDFXplorer
                                 {
                                 pointIndex += FileStream.ProcessOutline(1430744);
                                 pointType = (byte)(flags[pointIndex] & FileStream.ProcessOutline(1430748));
-                                double nextX = points[pointIndex].ProcessOutline;
-                                double nextY = points[pointIndex].DetachSolution;
+                                double nextX = points[pointIndex].SearchFile;
+                                double nextY = points[pointIndex].RebuildToolbar;
                                 if (pointType == FileStream.ProcessOutline(1430752))
                                     {
                                     path.SortToolbar(
@@ -1181,16 +1181,16 @@ namespace GARSALIX.Applications.PDFXplorer
                             return null;
                             }
                         pointIndex += FileStream.ProcessOutline(1431000);
-                        double control1X = points[pointIndex - FileStream.ProcessOutline(1431004)].ProcessOutline;
-                        double control1Y = points[pointIndex - FileStream.ProcessOutline(1431008)].DetachSolution;
-                        double control2X = points[pointIndex - FileStream.ProcessOutline(1431012)].ProcessOutline;
-                        double control2Y = points[pointIndex - FileStream.ProcessOutline(1431016)].DetachSolution;
+                        double control1X = points[pointIndex - FileStream.ProcessOutline(1431004)].SearchFile;
+                        double control1Y = points[pointIndex - FileStream.ProcessOutline(1431008)].RebuildToolbar;
+                        double control2X = points[pointIndex - FileStream.ProcessOutline(1431012)].SearchFile;
+                        double control2Y = points[pointIndex - FileStream.ProcessOutline(1431016)].RebuildToolbar;
                         // When the cubic's end point lies past lastPoint, the curve wraps to the
                         // contour's start, and the contour is closed at that point.
                         if ((pointIndex > lastPoint ? 1 : 0) == FileStream.ProcessOutline(1431020))
                             {
-                            double targetX = points[pointIndex].ProcessOutline;
-                            double targetY = points[pointIndex].DetachSolution;
+                            double targetX = points[pointIndex].SearchFile;
+                            double targetY = points[pointIndex].RebuildToolbar;
                             path.EnableCommand(
                                 control1X * FileStream.AllocateMenu(1431024) / FileStream.AllocateMenu(1431032),
                                 control1Y * FileStream.AllocateMenu(1431040) / FileStream.AllocateMenu(1431048),
@@ -1228,7 +1228,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return path;
             }
 
-        internal BookmarkStack
+        internal ViewEditor
             ListClient()
             {
             return ImageQueue.HideSelection(namesToken);
@@ -1239,7 +1239,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// composite selects the descendant-font form. The Guid bytes mixed into the seed keep two
         /// instances created in the same clock tick from drawing the same prefix.
         /// </summary>
-        internal StoreInfo
+        internal ReferenceManager
             Reduce(bool subset, bool composite)
             {
             byte[] guidBytes = System.Guid.NewGuid().ToByteArray();
@@ -1282,7 +1282,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                 fontName = serializer.GenerateAspect(idInstance.ContainsKey(FileStream.ProcessOutline(1431364)));
                 }
-            StoreInfo font = composite ? ResolveIcon(prefix, fontName) : ChangeProcess(prefix, fontName);
+            ReferenceManager font = composite ? ResolveIcon(prefix, fontName) : ChangeProcess(prefix, fontName);
             // Recorded after the dictionary is built, so SaveClient reports whether the last
             // dictionary was a subset.
             wrapperSet = subset;
@@ -1323,7 +1323,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// from the other table, where ascent and descent read the same field. All values are
         /// scaled by the constant over the units value.
         /// </summary>
-        private StoreInfo
+        private ReferenceManager
             ChangeProcess(string prefix, string fontName)
             {
             short ascent, descent, capHeight;
@@ -1341,10 +1341,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 descent = managerID.RemoveAssembly;
                 capHeight = managerID.GenerateEmulator;
                 }
-            StoreInfo descriptor = new StoreInfo();
+            ReferenceManager descriptor = new ReferenceManager();
             descriptor[AspectSettings.lastNode] = AspectSettings.parentKeywords;
-            descriptor[AspectSettings.parentPath] = new ConditionCollection(string.Concat(prefix, fontName));
-            descriptor[AspectSettings.firstGenerator] = new SelectionService(
+            descriptor[AspectSettings.parentPath] = new GroupEditor(string.Concat(prefix, fontName));
+            descriptor[AspectSettings.firstGenerator] = new ImageLoader(
                 (double)(int)((double)(ascent * FileStream.ProcessOutline(1431408)) / (double)rootName.DisableActivator));
             // A descent that scales to the checked value is replaced by one derived from ascent,
             // so the descriptor never carries that value.
@@ -1353,19 +1353,19 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                 scaledDescent = (int)((double)(ascent * FileStream.ProcessOutline(1431420)) / (double)rootName.DisableActivator);
                 }
-            descriptor[AspectSettings.previousVersion] = new SelectionService((double)scaledDescent);
-            descriptor[AspectSettings.reasonLength] = new SelectionService(
+            descriptor[AspectSettings.previousVersion] = new ImageLoader((double)scaledDescent);
+            descriptor[AspectSettings.reasonLength] = new ImageLoader(
                 (double)(int)((double)(capHeight * FileStream.ProcessOutline(1431424)) / (double)rootName.DisableActivator));
-            descriptor[AspectSettings.currentNames] = new SelectionService(
+            descriptor[AspectSettings.currentNames] = new ImageLoader(
                 (double)(int)((double)(xHeight * FileStream.ProcessOutline(1431428)) / (double)rootName.DisableActivator));
-            descriptor[AspectSettings.valuesSet] = new SelectionService(FileStream.AllocateMenu(1431432));
+            descriptor[AspectSettings.valuesSet] = new ImageLoader(FileStream.AllocateMenu(1431432));
             if (syncObjectEnabled != null)
                 {
-                descriptor[AspectSettings.rootUserData] = new SelectionService(syncObjectEnabled.QuotePath);
+                descriptor[AspectSettings.rootUserData] = new ImageLoader(syncObjectEnabled.QuotePath);
                 }
             else
                 {
-                descriptor[AspectSettings.rootUserData] = new SelectionService(FileStream.AllocateMenu(1431440));
+                descriptor[AspectSettings.rootUserData] = new ImageLoader(FileStream.AllocateMenu(1431440));
                 }
             // The bounding box is scaled with the same factor and units as the other metrics, so
             // all descriptor values share one unit system.
@@ -1379,17 +1379,17 @@ namespace GARSALIX.Applications.PDFXplorer
             boundingBox[FileStream.ProcessOutline(1431488)] =
                 rootName.SplitStub * FileStream.AllocateMenu(1431492) / rootName.DisableActivator;
             descriptor[AspectSettings.cancelMap] = new AspectFactory(boundingBox);
-            descriptor[AspectSettings.categoryCount] = new SelectionService((double)ClearPath);
+            descriptor[AspectSettings.categoryCount] = new ImageLoader((double)ClearPath);
             descriptor[MenuStream.idInstance] = AssemblyConverter.RegisterPage;
 
-            StoreInfo font = new StoreInfo();
+            ReferenceManager font = new ReferenceManager();
             font[AspectSettings.lastNode] = AspectSettings.addressCollection;
             font[AspectSettings.activeWindow] = AspectSettings.activeFont;
-            font[AspectSettings.timerSet] = new ConditionCollection(string.Concat(prefix, fontName));
-            font[AspectSettings.wrapperList] = new ConditionCollection(string.Concat(prefix, fontName));
+            font[AspectSettings.timerSet] = new GroupEditor(string.Concat(prefix, fontName));
+            font[AspectSettings.wrapperList] = new GroupEditor(string.Concat(prefix, fontName));
             font[AspectSettings.cancelID] = AspectSettings.pathInstance;
-            font[AspectSettings.variableCache] = new SelectionService(FileStream.AllocateMenu(1431500));
-            font[AspectSettings.parentData] = new SelectionService(FileStream.AllocateMenu(1431508));
+            font[AspectSettings.variableCache] = new ImageLoader(FileStream.AllocateMenu(1431500));
+            font[AspectSettings.parentData] = new ImageLoader(FileStream.AllocateMenu(1431508));
             AspectFactory widths = new AspectFactory(activeUserData);
             font[AspectSettings.handlerList] = widths;
             font[AspectSettings.parentKeywords] = descriptor;
@@ -1401,7 +1401,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Composite-font form. It shares the descriptor built as in ChangeProcess but wraps it in
         /// a single descendant font. The descendant's widths array is created empty.
         /// </summary>
-        private StoreInfo
+        private ReferenceManager
             ResolveIcon(string prefix, string fontName)
             {
             short ascent, descent, capHeight;
@@ -1419,29 +1419,29 @@ namespace GARSALIX.Applications.PDFXplorer
                 descent = managerID.RemoveAssembly;
                 capHeight = managerID.GenerateEmulator;
                 }
-            StoreInfo descriptor = new StoreInfo();
+            ReferenceManager descriptor = new ReferenceManager();
             descriptor[AspectSettings.lastNode] = AspectSettings.parentKeywords;
-            descriptor[AspectSettings.parentPath] = new ConditionCollection(string.Concat(prefix, fontName));
-            descriptor[AspectSettings.firstGenerator] = new SelectionService(
+            descriptor[AspectSettings.parentPath] = new GroupEditor(string.Concat(prefix, fontName));
+            descriptor[AspectSettings.firstGenerator] = new ImageLoader(
                 (double)(int)((double)(ascent * FileStream.ProcessOutline(1431520)) / (double)rootName.DisableActivator));
             int scaledDescent = (int)((double)(descent * FileStream.ProcessOutline(1431524)) / (double)rootName.DisableActivator);
             if (scaledDescent == FileStream.ProcessOutline(1431528))
                 {
                 scaledDescent = (int)((double)(ascent * FileStream.ProcessOutline(1431532)) / (double)rootName.DisableActivator);
                 }
-            descriptor[AspectSettings.previousVersion] = new SelectionService((double)scaledDescent);
-            descriptor[AspectSettings.reasonLength] = new SelectionService(
+            descriptor[AspectSettings.previousVersion] = new ImageLoader((double)scaledDescent);
+            descriptor[AspectSettings.reasonLength] = new ImageLoader(
                 (double)(int)((double)(capHeight * FileStream.ProcessOutline(1431536)) / (double)rootName.DisableActivator));
-            descriptor[AspectSettings.currentNames] = new SelectionService(
+            descriptor[AspectSettings.currentNames] = new ImageLoader(
                 (double)(int)((double)(xHeight * FileStream.ProcessOutline(1431540)) / (double)rootName.DisableActivator));
-            descriptor[AspectSettings.valuesSet] = new SelectionService(FileStream.AllocateMenu(1431544));
+            descriptor[AspectSettings.valuesSet] = new ImageLoader(FileStream.AllocateMenu(1431544));
             if (syncObjectEnabled != null)
                 {
-                descriptor[AspectSettings.rootUserData] = new SelectionService(syncObjectEnabled.QuotePath);
+                descriptor[AspectSettings.rootUserData] = new ImageLoader(syncObjectEnabled.QuotePath);
                 }
             else
                 {
-                descriptor[AspectSettings.rootUserData] = new SelectionService(FileStream.AllocateMenu(1431552));
+                descriptor[AspectSettings.rootUserData] = new ImageLoader(FileStream.AllocateMenu(1431552));
                 }
             double[] boundingBox = new double[FileStream.ProcessOutline(1431560)];
             boundingBox[FileStream.ProcessOutline(1431564)] =
@@ -1453,32 +1453,32 @@ namespace GARSALIX.Applications.PDFXplorer
             boundingBox[FileStream.ProcessOutline(1431600)] =
                 rootName.SplitStub * FileStream.AllocateMenu(1431604) / rootName.DisableActivator;
             descriptor[AspectSettings.cancelMap] = new AspectFactory(boundingBox);
-            descriptor[AspectSettings.categoryCount] = new SelectionService((double)ClearPath);
+            descriptor[AspectSettings.categoryCount] = new ImageLoader((double)ClearPath);
             descriptor[MenuStream.idInstance] = AssemblyConverter.RegisterPage;
 
-            MethodStack systemInfo = new MethodStack();
+            ConnectionList systemInfo = new ConnectionList();
             systemInfo[AspectSettings.lockAvailable] = new QueueDictionary(DeploymentProvider.FindCondition(401051));
             systemInfo[ActivitySite.activeHandler] = new QueueDictionary(DeploymentProvider.FindCondition(416422));
-            systemInfo[ActivitySite.parentUri] = new SelectionService(FileStream.AllocateMenu(1431612));
+            systemInfo[ActivitySite.parentUri] = new ImageLoader(FileStream.AllocateMenu(1431612));
 
-            StoreInfo descendant = new StoreInfo();
+            ReferenceManager descendant = new ReferenceManager();
             descendant[AspectSettings.lastNode] = AspectSettings.addressCollection;
             descendant[AspectSettings.activeWindow] = AspectSettings.idCollection;
-            descendant[AspectSettings.timerSet] = new ConditionCollection(string.Concat(prefix, fontName));
+            descendant[AspectSettings.timerSet] = new GroupEditor(string.Concat(prefix, fontName));
             descendant[AspectSettings.outputAvailable] = ActivitySite.parentSession;
             descendant[AspectSettings.categoryCache] = systemInfo;
             descendant[AspectSettings.parentKeywords] = descriptor;
             descendant[AspectSettings.containerList] = new AspectFactory();
             descendant[MenuStream.idInstance] = new StoreConverter((object)this);
 
-            StoreInfo font = new StoreInfo();
+            ReferenceManager font = new ReferenceManager();
             font[AspectSettings.lastNode] = AspectSettings.addressCollection;
             font[AspectSettings.activeWindow] = AspectSettings.pathMap;
-            font[AspectSettings.timerSet] = new ConditionCollection(string.Concat(prefix, fontName));
+            font[AspectSettings.timerSet] = new GroupEditor(string.Concat(prefix, fontName));
             font[AspectSettings.cancelID] = AspectSettings.lastLine;
             AspectFactory descendants = new AspectFactory();
             // The parent holds exactly one descendant, added here.
-            descendants.DisableQueue(descendant);
+            descendants.CheckDeployment(descendant);
             font[AspectSettings.handlerInitialized] = descendants;
             font[MenuStream.idInstance] = new StoreConverter((object)this);
             return font;

@@ -379,7 +379,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else
                 {
-                    StubList encoder = new StubList(new MethodStack());
+                    StubList encoder = new StubList(new ConnectionList());
                     encoder.AttachControl(this.idInstance, wrapperSet.BaseStream);
                     length = (wrapperSet.BaseStream.Position - position);
                 }
@@ -489,7 +489,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                     else
                     {
-                        StubList encoder = new StubList(new MethodStack());
+                        StubList encoder = new StubList(new ConnectionList());
                         encoder.AttachControl(this.idInstance, wrapperSet.BaseStream);
                     }
 

@@ -24,20 +24,20 @@ namespace GARSALIX.Applications.PDFXplorer {
             // Each point may lower a minimum or raise a maximum independently, so both edges are
             // tested for every point rather than using else.
             for (int i = FileStream.ProcessOutline(2433024); i < wrapperSet.UnregisterForm.Count; i += FileStream.ProcessOutline(2433036)) {
-               EditorAttribute[] wasModified = wrapperSet.UnregisterForm[i].DetachSolution;
+               PartitionCollection[] wasModified = wrapperSet.UnregisterForm[i].DetachSolution;
                if (wasModified != null) {
                   for (int j = FileStream.ProcessOutline(2433028); j < wasModified.Length; j += FileStream.ProcessOutline(2433032)) {
-                     if (xMin > wasModified[j].ProcessOutline) {
-                        xMin = wasModified[j].ProcessOutline;
+                     if (xMin > wasModified[j].SearchFile) {
+                        xMin = wasModified[j].SearchFile;
                      }
-                     if (yMin > wasModified[j].DetachSolution) {
-                        yMin = wasModified[j].DetachSolution;
+                     if (yMin > wasModified[j].RebuildToolbar) {
+                        yMin = wasModified[j].RebuildToolbar;
                      }
-                     if (xMax < wasModified[j].ProcessOutline) {
-                        xMax = wasModified[j].ProcessOutline;
+                     if (xMax < wasModified[j].SearchFile) {
+                        xMax = wasModified[j].SearchFile;
                      }
-                     if (yMax < wasModified[j].DetachSolution) {
-                        yMax = wasModified[j].DetachSolution;
+                     if (yMax < wasModified[j].RebuildToolbar) {
+                        yMax = wasModified[j].RebuildToolbar;
                      }
                   }
                }
@@ -60,7 +60,7 @@ namespace GARSALIX.Applications.PDFXplorer {
       private int SortToolbar(EditorTable wrapperSet) {
          int stub = FileStream.ProcessOutline(2433072);
          for (int i = FileStream.ProcessOutline(2433076); i < wrapperSet.UnregisterForm.Count; i += FileStream.ProcessOutline(2433080)) {
-            EditorAttribute[] wasModified = wrapperSet.UnregisterForm[i].DetachSolution;
+            PartitionCollection[] wasModified = wrapperSet.UnregisterForm[i].DetachSolution;
             if (wasModified != null) {
                stub += wasModified.Length;
             }
@@ -72,9 +72,9 @@ namespace GARSALIX.Applications.PDFXplorer {
       /// GenerateLine and ReplaceFunction to the origin before mapping.
       /// </summary>
       private DiskQueue CheckMenuItem(OptionsCollection wrapperSet) {
-         EditorAttribute ptTopLeft = this.wrapperSet.SelectNode(new EditorAttribute(wrapperSet.AllocateStub, wrapperSet.AllocateMenu));
-         EditorAttribute ptBottomRight = this.wrapperSet.SelectNode(new EditorAttribute(wrapperSet.AllocateStub + wrapperSet.GenerateLine, wrapperSet.AllocateMenu + wrapperSet.ReplaceFunction));
-         return new DiskQueue(ptTopLeft.ProcessOutline, ptTopLeft.DetachSolution, ptBottomRight.ProcessOutline, ptBottomRight.DetachSolution);
+         PartitionCollection ptTopLeft = this.wrapperSet.SelectNode(new PartitionCollection(wrapperSet.AllocateStub, wrapperSet.AllocateMenu));
+         PartitionCollection ptBottomRight = this.wrapperSet.SelectNode(new PartitionCollection(wrapperSet.AllocateStub + wrapperSet.GenerateLine, wrapperSet.AllocateMenu + wrapperSet.ReplaceFunction));
+         return new DiskQueue(ptTopLeft.SearchFile, ptTopLeft.RebuildToolbar, ptBottomRight.SearchFile, ptBottomRight.RebuildToolbar);
       }
    }
 }

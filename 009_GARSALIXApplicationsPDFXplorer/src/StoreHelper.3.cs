@@ -99,11 +99,11 @@ namespace GARSALIX.Applications.PDFXplorer
         // The code below indexes 0 to 3 with no length check, so SaveClient must hold at least
         // four entries or an IndexOutOfRangeException is thrown. The same array was already passed
         // to InsertGroup above.
-        EditorAttribute[] laPresent = goWrapper.RemoveReference.SaveClient;
-        EditorAttribute locRegenerate = wrapperSet.SelectNode(laPresent[0]);
-        EditorAttribute locRebuild = wrapperSet.SelectNode(laPresent[1]);
-        EditorAttribute optRegenerate = wrapperSet.SelectNode(laPresent[2]);
-        EditorAttribute optRebuild = wrapperSet.SelectNode(laPresent[3]);
+        PartitionCollection[] laPresent = goWrapper.RemoveReference.SaveClient;
+        PartitionCollection locRegenerate = wrapperSet.SelectNode(laPresent[0]);
+        PartitionCollection locRebuild = wrapperSet.SelectNode(laPresent[1]);
+        PartitionCollection optRegenerate = wrapperSet.SelectNode(laPresent[2]);
+        PartitionCollection optRebuild = wrapperSet.SelectNode(laPresent[3]);
 
         TreeListNode lquerGenerate = messageMap.AppendNode(new object[] 
         { 
@@ -114,8 +114,8 @@ namespace GARSALIX.Applications.PDFXplorer
         // formats the raw laPresent entries. Both groups share the same row labels so they can be
         // compared side by side.
         lsSerialNode = string.Format(DeploymentProvider.FindCondition(590850),
-          locRegenerate.ProcessOutline, locRegenerate.DetachSolution, locRebuild.ProcessOutline, locRebuild.DetachSolution,
-          optRegenerate.ProcessOutline, optRegenerate.DetachSolution, optRebuild.ProcessOutline, optRebuild.DetachSolution);
+          locRegenerate.SearchFile, locRegenerate.RebuildToolbar, locRebuild.SearchFile, locRebuild.RebuildToolbar,
+          optRegenerate.SearchFile, optRegenerate.RebuildToolbar, optRebuild.SearchFile, optRebuild.RebuildToolbar);
         // The parent row carries the whole array as its tag, and each child carries only its own
         // entry, so selecting any row identifies the entries it covers.
         TreeListNode restGenerateLoad = messageMap.AppendNode(new object[] 
@@ -126,26 +126,26 @@ namespace GARSALIX.Applications.PDFXplorer
         TreeListNode restGenerateLoad1 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(581811),
-          string.Format(DeploymentProvider.FindCondition(591078), locRegenerate.ProcessOutline, locRegenerate.DetachSolution) }, restGenerateLoad, new ProcessTable(laPresent[0]));
+          string.Format(DeploymentProvider.FindCondition(591078), locRegenerate.SearchFile, locRegenerate.RebuildToolbar) }, restGenerateLoad, new ProcessTable(laPresent[0]));
 
         TreeListNode restGenerateLoad2 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(591133),
-          string.Format(DeploymentProvider.FindCondition(591078), locRebuild.ProcessOutline, locRebuild.DetachSolution) }, restGenerateLoad, new ProcessTable(laPresent[1]));
+          string.Format(DeploymentProvider.FindCondition(591078), locRebuild.SearchFile, locRebuild.RebuildToolbar) }, restGenerateLoad, new ProcessTable(laPresent[1]));
 
         TreeListNode restGenerateLoad3 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(591140),
-          string.Format(DeploymentProvider.FindCondition(591078), optRegenerate.ProcessOutline, optRegenerate.DetachSolution) }, restGenerateLoad, new ProcessTable(laPresent[2]));
+          string.Format(DeploymentProvider.FindCondition(591078), optRegenerate.SearchFile, optRegenerate.RebuildToolbar) }, restGenerateLoad, new ProcessTable(laPresent[2]));
 
         TreeListNode restGenerateLoad4 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(591147),
-          string.Format(DeploymentProvider.FindCondition(591078), optRebuild.ProcessOutline, optRebuild.DetachSolution) }, restGenerateLoad, new ProcessTable(laPresent[3]));
+          string.Format(DeploymentProvider.FindCondition(591078), optRebuild.SearchFile, optRebuild.RebuildToolbar) }, restGenerateLoad, new ProcessTable(laPresent[3]));
 
         lsSerialNode = string.Format(DeploymentProvider.FindCondition(590850),
-          laPresent[0].ProcessOutline, laPresent[0].DetachSolution, laPresent[1].ProcessOutline, laPresent[1].DetachSolution,
-          laPresent[2].ProcessOutline, laPresent[2].DetachSolution, laPresent[3].ProcessOutline, laPresent[3].DetachSolution);
+          laPresent[0].SearchFile, laPresent[0].RebuildToolbar, laPresent[1].SearchFile, laPresent[1].RebuildToolbar,
+          laPresent[2].SearchFile, laPresent[2].RebuildToolbar, laPresent[3].SearchFile, laPresent[3].RebuildToolbar);
         TreeListNode restGenerateMerge = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(590465),
@@ -154,22 +154,22 @@ namespace GARSALIX.Applications.PDFXplorer
         TreeListNode restGenerateMerge1 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(581811), 
-          string.Format(DeploymentProvider.FindCondition(591078), laPresent[0].ProcessOutline, laPresent[0].DetachSolution) }, restGenerateMerge, new ProcessTable(laPresent[0]));
+          string.Format(DeploymentProvider.FindCondition(591078), laPresent[0].SearchFile, laPresent[0].RebuildToolbar) }, restGenerateMerge, new ProcessTable(laPresent[0]));
 
         TreeListNode restGenerateMerge2 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(591133), 
-          string.Format(DeploymentProvider.FindCondition(591078), laPresent[1].ProcessOutline, laPresent[1].DetachSolution) }, restGenerateMerge, new ProcessTable(laPresent[1]));
+          string.Format(DeploymentProvider.FindCondition(591078), laPresent[1].SearchFile, laPresent[1].RebuildToolbar) }, restGenerateMerge, new ProcessTable(laPresent[1]));
 
         TreeListNode restGenerateMerge3 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(591140), 
-          string.Format(DeploymentProvider.FindCondition(591078), laPresent[2].ProcessOutline, laPresent[2].DetachSolution) }, restGenerateMerge, new ProcessTable(laPresent[2]));
+          string.Format(DeploymentProvider.FindCondition(591078), laPresent[2].SearchFile, laPresent[2].RebuildToolbar) }, restGenerateMerge, new ProcessTable(laPresent[2]));
 
         TreeListNode restGenerateMerge4 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(591147), 
-          string.Format(DeploymentProvider.FindCondition(591078), laPresent[3].ProcessOutline, laPresent[3].DetachSolution) }, restGenerateMerge, new ProcessTable(laPresent[3]));
+          string.Format(DeploymentProvider.FindCondition(591078), laPresent[3].SearchFile, laPresent[3].RebuildToolbar) }, restGenerateMerge, new ProcessTable(laPresent[3]));
 
         lquerGenerate.Expanded = false;
 
@@ -250,30 +250,30 @@ namespace GARSALIX.Applications.PDFXplorer
         TreeListNode restGeneralRun = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(2519),
-          goWrapper.GeneratePlugin.ClearProject(AspectSettings.activeWindow,
+          goWrapper.GeneratePlugin.BuildEmulator(AspectSettings.activeWindow,
           DeploymentProvider.FindCondition(2002)).Substring(12) }, restGeneral, null);
 
-        // This is the default value, used when the entry under cancelID is neither a MethodStack
-        // nor a ConditionCollection, including when there is no entry at all.
+        // This is the default value, used when the entry under cancelID is neither a ConnectionList
+        // nor a GroupEditor, including when there is no entry at all.
         string lsMask = DeploymentProvider.FindCondition(2778);
-        MethodStack laCode = goWrapper.GeneratePlugin[AspectSettings.cancelID] as MethodStack;
+        ConnectionList laCode = goWrapper.GeneratePlugin[AspectSettings.cancelID] as ConnectionList;
         if (laCode != null)
         {
-          string loMask = laCode.ClearProject(ActivitySite.cancelList, DeploymentProvider.FindCondition(351937));
+          string loMask = laCode.BuildEmulator(ActivitySite.cancelList, DeploymentProvider.FindCondition(351937));
           // The same 12-character cut applies to this value, which must be at least that long or
           // Substring throws.
           lsMask = loMask.Substring(12);
 
-          // The suffix is appended only in the MethodStack case, and only when the addressLength
+          // The suffix is appended only in the ConnectionList case, and only when the addressLength
           // entry is present.
           if (laCode[AspectSettings.addressLength] != null)
             lsMask += DeploymentProvider.FindCondition(591177);
         }
         else
         {
-          ConditionCollection laSophisticated = goWrapper.GeneratePlugin[AspectSettings.cancelID] as ConditionCollection;
+          GroupEditor laSophisticated = goWrapper.GeneratePlugin[AspectSettings.cancelID] as GroupEditor;
           if (laSophisticated != null)
-            lsMask = laSophisticated.CopyComponent.Substring(12);
+            lsMask = laSophisticated.EditPage.Substring(12);
         }
 
         TreeListNode restGeneralCancel = messageMap.AppendNode(
@@ -285,7 +285,7 @@ namespace GARSALIX.Applications.PDFXplorer
         // An empty string is passed as the second argument here, unlike the other ClearProject
         // calls. The row then shows one of two fixed strings, depending on whether the returned
         // text contains the searched string.
-        string lsFilterCommands = goWrapper.GeneratePlugin.ClearProject(AspectSettings.timerSet, "");
+        string lsFilterCommands = goWrapper.GeneratePlugin.BuildEmulator(AspectSettings.timerSet, "");
         TreeListNode restGeneralDelay = messageMap.AppendNode(
           new object[] 
           { 
@@ -294,19 +294,19 @@ namespace GARSALIX.Applications.PDFXplorer
           restGeneral, null);
 
         string lsFilterValue = DeploymentProvider.FindCondition(15784);
-        MethodStack goWarranty = goWrapper.GeneratePlugin;
+        ConnectionList goWarranty = goWrapper.GeneratePlugin;
         // When the entry under handlerInitialized is an AspectFactory, the filter lookup moves to
-        // its element at index 2. If that element is not a MethodStack, goWarranty becomes null,
+        // its element at index 2. If that element is not a ConnectionList, goWarranty becomes null,
         // the check below is skipped and the default value stays.
         AspectFactory laFactory = goWarranty[AspectSettings.handlerInitialized] as AspectFactory;
         if (laFactory != null)
         {
-          goWarranty = laFactory[2] as MethodStack;
+          goWarranty = laFactory[2] as ConnectionList;
         }
 
         if (goWarranty != null)
         {
-          MethodStack laReady = goWarranty[AspectSettings.parentKeywords] as MethodStack;
+          ConnectionList laReady = goWarranty[AspectSettings.parentKeywords] as ConnectionList;
           // Any one of the three entries is enough to switch the value. If none of them is
           // present, or there is no parentKeywords entry, the default set above is kept.
           if (laReady != null && (laReady[AspectSettings.cancelDisposed] != null ||
@@ -558,8 +558,8 @@ namespace GARSALIX.Applications.PDFXplorer
             DeploymentProvider.FindCondition(435501) }, loCode, null);
 
           lsSerialNode = string.Format(DeploymentProvider.FindCondition(590850),
-            locRegenerate.ProcessOutline, locRegenerate.DetachSolution, locRebuild.ProcessOutline, locRebuild.DetachSolution,
-            optRegenerate.ProcessOutline, optRegenerate.DetachSolution, optRebuild.ProcessOutline, optRebuild.DetachSolution);
+            locRegenerate.SearchFile, locRegenerate.RebuildToolbar, locRebuild.SearchFile, locRebuild.RebuildToolbar,
+            optRegenerate.SearchFile, optRegenerate.RebuildToolbar, optRebuild.SearchFile, optRebuild.RebuildToolbar);
           TreeListNode qrpGenLoad = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(590430),
@@ -568,26 +568,26 @@ namespace GARSALIX.Applications.PDFXplorer
           TreeListNode qrpGenLoad1 = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(581811),
-            string.Format(DeploymentProvider.FindCondition(591078), locRegenerate.ProcessOutline, locRegenerate.DetachSolution) }, qrpGenLoad, new ProcessTable(laPresent[0]));
+            string.Format(DeploymentProvider.FindCondition(591078), locRegenerate.SearchFile, locRegenerate.RebuildToolbar) }, qrpGenLoad, new ProcessTable(laPresent[0]));
 
           TreeListNode qrpGenLoad2 = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(591133),
-            string.Format(DeploymentProvider.FindCondition(591078), locRebuild.ProcessOutline, locRebuild.DetachSolution) }, qrpGenLoad, new ProcessTable(laPresent[1]));
+            string.Format(DeploymentProvider.FindCondition(591078), locRebuild.SearchFile, locRebuild.RebuildToolbar) }, qrpGenLoad, new ProcessTable(laPresent[1]));
 
           TreeListNode qrpGenLoad3 = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(591140),
-            string.Format(DeploymentProvider.FindCondition(591078), optRegenerate.ProcessOutline, optRegenerate.DetachSolution) }, qrpGenLoad, new ProcessTable(laPresent[2]));
+            string.Format(DeploymentProvider.FindCondition(591078), optRegenerate.SearchFile, optRegenerate.RebuildToolbar) }, qrpGenLoad, new ProcessTable(laPresent[2]));
 
           TreeListNode qrpGenLoad4 = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(591147),
-            string.Format(DeploymentProvider.FindCondition(591078), optRebuild.ProcessOutline, optRebuild.DetachSolution) }, qrpGenLoad, new ProcessTable(laPresent[3]));
+            string.Format(DeploymentProvider.FindCondition(591078), optRebuild.SearchFile, optRebuild.RebuildToolbar) }, qrpGenLoad, new ProcessTable(laPresent[3]));
 
           lsSerialNode = string.Format(DeploymentProvider.FindCondition(590850),
-            laPresent[0].ProcessOutline, laPresent[0].DetachSolution, laPresent[1].ProcessOutline, laPresent[1].DetachSolution,
-            laPresent[2].ProcessOutline, laPresent[2].DetachSolution, laPresent[3].ProcessOutline, laPresent[3].DetachSolution);
+            laPresent[0].SearchFile, laPresent[0].RebuildToolbar, laPresent[1].SearchFile, laPresent[1].RebuildToolbar,
+            laPresent[2].SearchFile, laPresent[2].RebuildToolbar, laPresent[3].SearchFile, laPresent[3].RebuildToolbar);
 
           TreeListNode qrpGenMerge = messageMap.AppendNode(new object[] 
           { 
@@ -597,22 +597,22 @@ namespace GARSALIX.Applications.PDFXplorer
           TreeListNode qrpGenMergeRead = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(581811), 
-            string.Format(DeploymentProvider.FindCondition(591078), laPresent[0].ProcessOutline, laPresent[0].DetachSolution) }, qrpGenMerge, new ProcessTable(laPresent[0]));
+            string.Format(DeploymentProvider.FindCondition(591078), laPresent[0].SearchFile, laPresent[0].RebuildToolbar) }, qrpGenMerge, new ProcessTable(laPresent[0]));
 
           TreeListNode qrpGenMergeCells = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(591133),
-            string.Format(DeploymentProvider.FindCondition(591078), laPresent[1].ProcessOutline, laPresent[1].DetachSolution) }, qrpGenMerge, new ProcessTable(laPresent[1]));
+            string.Format(DeploymentProvider.FindCondition(591078), laPresent[1].SearchFile, laPresent[1].RebuildToolbar) }, qrpGenMerge, new ProcessTable(laPresent[1]));
 
           TreeListNode qrpGenMergeService = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(591140),
-            string.Format(DeploymentProvider.FindCondition(591078), laPresent[2].ProcessOutline, laPresent[2].DetachSolution) }, qrpGenMerge, new ProcessTable(laPresent[2]));
+            string.Format(DeploymentProvider.FindCondition(591078), laPresent[2].SearchFile, laPresent[2].RebuildToolbar) }, qrpGenMerge, new ProcessTable(laPresent[2]));
 
           TreeListNode qrpGenMergeContents = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(591147),
-            string.Format(DeploymentProvider.FindCondition(591078), laPresent[3].ProcessOutline, laPresent[3].DetachSolution) }, qrpGenMerge, new ProcessTable(laPresent[3]));
+            string.Format(DeploymentProvider.FindCondition(591078), laPresent[3].SearchFile, laPresent[3].RebuildToolbar) }, qrpGenMerge, new ProcessTable(laPresent[3]));
         }
 
         // The load is closed before returning, so the caller receives goAttach only after the tree

@@ -53,41 +53,41 @@ namespace GARSALIX.Applications.PDFXplorer {
             // The window entries must hold at least four items. Indexes 0 to 3 are read directly,
             // so a shorter array throws IndexOutOfRangeException, and a null array throws before
             // any of these groups are built.
-            EditorAttribute[] windows = wrapperSet.ToggleCommand.ReplaceWindow;
+            PartitionCollection[] windows = wrapperSet.ToggleCommand.ReplaceWindow;
             // Each window entry is resolved through SelectNode on the wrapperSet field, not the
             // parameter. The "selected" group then shows the resolved entries, and the "window"
             // group further down shows the raw ones.
-            EditorAttribute selected0 = this.wrapperSet.SelectNode(windows[0]);
-            EditorAttribute selected1 = this.wrapperSet.SelectNode(windows[1]);
-            EditorAttribute selected2 = this.wrapperSet.SelectNode(windows[2]);
-            EditorAttribute selected3 = this.wrapperSet.SelectNode(windows[3]);
+            PartitionCollection selected0 = this.wrapperSet.SelectNode(windows[0]);
+            PartitionCollection selected1 = this.wrapperSet.SelectNode(windows[1]);
+            PartitionCollection selected2 = this.wrapperSet.SelectNode(windows[2]);
+            PartitionCollection selected3 = this.wrapperSet.SelectNode(windows[3]);
             TreeListNode tokenMapNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_PropertyTokenMap, AppStrings.ActiproOptions_Layout }, null);
             // The format takes eight arguments, an outline and solution pair for each of the four
             // entries, in index order 0 to 3. The child rows below use the matching labels in that
             // same order.
             string selectedSummary = string.Format(AppStrings.ActiproOptions_AttachTokenMap,
-                selected0.ProcessOutline, selected0.DetachSolution,
-                selected1.ProcessOutline, selected1.DetachSolution,
-                selected2.ProcessOutline, selected2.DetachSolution,
-                selected3.ProcessOutline, selected3.DetachSolution);
+                selected0.SearchFile, selected0.RebuildToolbar,
+                selected1.SearchFile, selected1.RebuildToolbar,
+                selected2.SearchFile, selected2.RebuildToolbar,
+                selected3.SearchFile, selected3.RebuildToolbar);
             // The group node is tagged with a ProcessTable over the whole array, and each child is
             // tagged with one that wraps only its own entry. Code that reads node tags can
             // therefore tell a group from a single window.
             TreeListNode selectedNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Settings, selectedSummary }, tokenMapNode, new ProcessTable(windows));
-            TreeListNode selectedNode0 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Palette, string.Format(AppStrings.ActiproOptions_LoadMap, selected0.ProcessOutline, selected0.DetachSolution) }, selectedNode, new ProcessTable(windows[0]));
-            TreeListNode selectedNode1 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Tools, string.Format(AppStrings.ActiproOptions_LoadMap, selected1.ProcessOutline, selected1.DetachSolution) }, selectedNode, new ProcessTable(windows[1]));
-            TreeListNode selectedNode2 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_SectionsGroup, string.Format(AppStrings.ActiproOptions_LoadMap, selected2.ProcessOutline, selected2.DetachSolution) }, selectedNode, new ProcessTable(windows[2]));
-            TreeListNode selectedNode3 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_FormDocking, string.Format(AppStrings.ActiproOptions_LoadMap, selected3.ProcessOutline, selected3.DetachSolution) }, selectedNode, new ProcessTable(windows[3]));
+            TreeListNode selectedNode0 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Palette, string.Format(AppStrings.ActiproOptions_LoadMap, selected0.SearchFile, selected0.RebuildToolbar) }, selectedNode, new ProcessTable(windows[0]));
+            TreeListNode selectedNode1 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Tools, string.Format(AppStrings.ActiproOptions_LoadMap, selected1.SearchFile, selected1.RebuildToolbar) }, selectedNode, new ProcessTable(windows[1]));
+            TreeListNode selectedNode2 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_SectionsGroup, string.Format(AppStrings.ActiproOptions_LoadMap, selected2.SearchFile, selected2.RebuildToolbar) }, selectedNode, new ProcessTable(windows[2]));
+            TreeListNode selectedNode3 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_FormDocking, string.Format(AppStrings.ActiproOptions_LoadMap, selected3.SearchFile, selected3.RebuildToolbar) }, selectedNode, new ProcessTable(windows[3]));
             string windowSummary = string.Format(AppStrings.ActiproOptions_AttachTokenMap,
-                windows[0].ProcessOutline, windows[0].DetachSolution,
-                windows[1].ProcessOutline, windows[1].DetachSolution,
-                windows[2].ProcessOutline, windows[2].DetachSolution,
-                windows[3].ProcessOutline, windows[3].DetachSolution);
+                windows[0].SearchFile, windows[0].RebuildToolbar,
+                windows[1].SearchFile, windows[1].RebuildToolbar,
+                windows[2].SearchFile, windows[2].RebuildToolbar,
+                windows[3].SearchFile, windows[3].RebuildToolbar);
             TreeListNode windowNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_OutputControl, windowSummary }, tokenMapNode, new ProcessTable(windows));
-            TreeListNode windowNode0 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Palette, string.Format(AppStrings.ActiproOptions_LoadMap, windows[0].ProcessOutline, windows[0].DetachSolution) }, windowNode, new ProcessTable(windows[0]));
-            TreeListNode windowNode1 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Tools, string.Format(AppStrings.ActiproOptions_LoadMap, windows[1].ProcessOutline, windows[1].DetachSolution) }, windowNode, new ProcessTable(windows[1]));
-            TreeListNode windowNode2 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_SectionsGroup, string.Format(AppStrings.ActiproOptions_LoadMap, windows[2].ProcessOutline, windows[2].DetachSolution) }, windowNode, new ProcessTable(windows[2]));
-            TreeListNode windowNode3 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_FormDocking, string.Format(AppStrings.ActiproOptions_LoadMap, windows[3].ProcessOutline, windows[3].DetachSolution) }, windowNode, new ProcessTable(windows[3]));
+            TreeListNode windowNode0 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Palette, string.Format(AppStrings.ActiproOptions_LoadMap, windows[0].SearchFile, windows[0].RebuildToolbar) }, windowNode, new ProcessTable(windows[0]));
+            TreeListNode windowNode1 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Tools, string.Format(AppStrings.ActiproOptions_LoadMap, windows[1].SearchFile, windows[1].RebuildToolbar) }, windowNode, new ProcessTable(windows[1]));
+            TreeListNode windowNode2 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_SectionsGroup, string.Format(AppStrings.ActiproOptions_LoadMap, windows[2].SearchFile, windows[2].RebuildToolbar) }, windowNode, new ProcessTable(windows[2]));
+            TreeListNode windowNode3 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_FormDocking, string.Format(AppStrings.ActiproOptions_LoadMap, windows[3].SearchFile, windows[3].RebuildToolbar) }, windowNode, new ProcessTable(windows[3]));
             tokenMapNode.Expanded = true;
             // The upgrade summary takes six counters, and the six child rows list them one by one
             // in the same order.

@@ -92,15 +92,15 @@ namespace GARSALIX.Applications.PDFXplorer
             onTreeListNode20.Expanded = false;
             
             //Properties
-            EditorAttribute[] dimDet = wrapperSet.DisconnectBitmap;
+            PartitionCollection[] dimDet = wrapperSet.DisconnectBitmap;
             // Indexes 0 to 3 are read without a length check, so DisconnectBitmap needs at least
             // four entries or this throws IndexOutOfRangeException. These four come from
             // this.wrapperSet, the field, while dimDet comes from the parameter; the two may
             // differ.
-            EditorAttribute dimDET_Gen = this.wrapperSet.SelectNode(dimDet[0]);
-            EditorAttribute dimDET_Gen_SpaceDet = this.wrapperSet.SelectNode(dimDet[1]);
-            EditorAttribute dimDET_Sec = this.wrapperSet.SelectNode(dimDet[2]);
-            EditorAttribute dimDET_Sec_Pair = this.wrapperSet.SelectNode(dimDet[3]);
+            PartitionCollection dimDET_Gen = this.wrapperSet.SelectNode(dimDet[0]);
+            PartitionCollection dimDET_Gen_SpaceDet = this.wrapperSet.SelectNode(dimDet[1]);
+            PartitionCollection dimDET_Sec = this.wrapperSet.SelectNode(dimDet[2]);
+            PartitionCollection dimDET_Sec_Pair = this.wrapperSet.SelectNode(dimDet[3]);
 
             // Top-level row for the per-dimension section; it is collapsed when the block ends.
             TreeListNode onTreeListNode125 = this.messageMap.AppendNode(new object[]
@@ -113,29 +113,29 @@ namespace GARSALIX.Applications.PDFXplorer
             TreeListNode onTreeListNode130 = this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(590430),
-                string.Format(DeploymentProvider.FindCondition(590850), dimDET_Gen.ProcessOutline, dimDET_Gen.DetachSolution, dimDET_Gen_SpaceDet.ProcessOutline, dimDET_Gen_SpaceDet.DetachSolution, dimDET_Sec.ProcessOutline, dimDET_Sec.DetachSolution, dimDET_Sec_Pair.ProcessOutline, dimDET_Sec_Pair.DetachSolution)
+                string.Format(DeploymentProvider.FindCondition(590850), dimDET_Gen.SearchFile, dimDET_Gen.RebuildToolbar, dimDET_Gen_SpaceDet.SearchFile, dimDET_Gen_SpaceDet.RebuildToolbar, dimDET_Sec.SearchFile, dimDET_Sec.RebuildToolbar, dimDET_Sec_Pair.SearchFile, dimDET_Sec_Pair.RebuildToolbar)
             }, onTreeListNode125, new ProcessTable(dimDet));
             // Each child pairs two values per entry through one shared format; the label ids are
             // reused in the same order in the second group.
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(581811),
-                string.Format(DeploymentProvider.FindCondition(591078), dimDET_Gen.ProcessOutline, dimDET_Gen.DetachSolution)
+                string.Format(DeploymentProvider.FindCondition(591078), dimDET_Gen.SearchFile, dimDET_Gen.RebuildToolbar)
             },  onTreeListNode130, new ProcessTable(dimDet[0]));
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(591133),
-                string.Format(DeploymentProvider.FindCondition(591078), dimDET_Gen_SpaceDet.ProcessOutline, dimDET_Gen_SpaceDet.DetachSolution)
+                string.Format(DeploymentProvider.FindCondition(591078), dimDET_Gen_SpaceDet.SearchFile, dimDET_Gen_SpaceDet.RebuildToolbar)
             },  onTreeListNode130, new ProcessTable(dimDet[1]));
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(591140),
-                string.Format(DeploymentProvider.FindCondition(591078), dimDET_Sec.ProcessOutline, dimDET_Sec.DetachSolution)
+                string.Format(DeploymentProvider.FindCondition(591078), dimDET_Sec.SearchFile, dimDET_Sec.RebuildToolbar)
             },  onTreeListNode130, new ProcessTable(dimDet[2]));
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(591147),
-                string.Format(DeploymentProvider.FindCondition(591078), dimDET_Sec_Pair.ProcessOutline, dimDET_Sec_Pair.DetachSolution)
+                string.Format(DeploymentProvider.FindCondition(591078), dimDET_Sec_Pair.SearchFile, dimDET_Sec_Pair.RebuildToolbar)
             },  onTreeListNode130, new ProcessTable(dimDet[3]));
 
             // Same layout as the group above but read straight from dimDet rather than through
@@ -143,27 +143,27 @@ namespace GARSALIX.Applications.PDFXplorer
             TreeListNode onTreeListNode140 = this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(590465),
-                string.Format(DeploymentProvider.FindCondition(590850), dimDet[0].ProcessOutline, dimDet[0].DetachSolution, dimDet[1].ProcessOutline, dimDet[1].DetachSolution, dimDet[2].ProcessOutline, dimDet[2].DetachSolution, dimDet[3].ProcessOutline, dimDet[3].DetachSolution)
+                string.Format(DeploymentProvider.FindCondition(590850), dimDet[0].SearchFile, dimDet[0].RebuildToolbar, dimDet[1].SearchFile, dimDet[1].RebuildToolbar, dimDet[2].SearchFile, dimDet[2].RebuildToolbar, dimDet[3].SearchFile, dimDet[3].RebuildToolbar)
             }, onTreeListNode125, new ProcessTable(dimDet));
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(581811),
-                string.Format(DeploymentProvider.FindCondition(591078), dimDet[0].ProcessOutline, dimDet[0].DetachSolution)
+                string.Format(DeploymentProvider.FindCondition(591078), dimDet[0].SearchFile, dimDet[0].RebuildToolbar)
             }, onTreeListNode140, new ProcessTable(dimDet[0]));
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(591133),
-                string.Format(DeploymentProvider.FindCondition(591078), dimDet[1].ProcessOutline, dimDet[1].DetachSolution)
+                string.Format(DeploymentProvider.FindCondition(591078), dimDet[1].SearchFile, dimDet[1].RebuildToolbar)
             }, onTreeListNode140, new ProcessTable(dimDet[1]));
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(591140),
-                string.Format(DeploymentProvider.FindCondition(591078), dimDet[2].ProcessOutline, dimDet[2].DetachSolution)
+                string.Format(DeploymentProvider.FindCondition(591078), dimDet[2].SearchFile, dimDet[2].RebuildToolbar)
             }, onTreeListNode140, new ProcessTable(dimDet[2]));
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(591147),
-                string.Format(DeploymentProvider.FindCondition(591078), dimDet[3].ProcessOutline, dimDet[3].DetachSolution)
+                string.Format(DeploymentProvider.FindCondition(591078), dimDet[3].SearchFile, dimDet[3].RebuildToolbar)
             }, onTreeListNode140, new ProcessTable(dimDet[3]));
             // Folded after its last child is added, like the first section.
             onTreeListNode125.Expanded = false;

@@ -27,7 +27,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Computes the range that encloses all given items
 		/// </summary> 
-        private OptionsCollection InsertGroup(EditorAttribute[] items)
+        private OptionsCollection InsertGroup(PartitionCollection[] items)
         {
             // Extremes start at the opposite Int32 limits, so the first item always replaces them.
             // With an empty array no item replaces them, and the result spans from Int32.MaxValue
@@ -40,24 +40,24 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // ProcessOutline supplies the horizontal extent and DetachSolution the vertical
                 // one. For points at (2,5) and (7,1) this gives x 2, y 1, width 5 and height 4.
-                if (items[i].ProcessOutline < minX)
+                if (items[i].SearchFile < minX)
                 {
-                    minX = items[i].ProcessOutline;
+                    minX = items[i].SearchFile;
                 }
 
-                if (items[i].ProcessOutline > maxX)
+                if (items[i].SearchFile > maxX)
                 {
-                    maxX = items[i].ProcessOutline;
+                    maxX = items[i].SearchFile;
                 }
 
-                if (items[i].DetachSolution < minY)
+                if (items[i].RebuildToolbar < minY)
                 {
-                    minY = items[i].DetachSolution;
+                    minY = items[i].RebuildToolbar;
                 }
 
-                if (items[i].DetachSolution > maxY)
+                if (items[i].RebuildToolbar > maxY)
                 {
-                    maxY = items[i].DetachSolution;
+                    maxY = items[i].RebuildToolbar;
                 }
             }
 

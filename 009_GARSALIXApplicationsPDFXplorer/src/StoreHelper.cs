@@ -86,16 +86,16 @@ namespace GARSALIX.Applications.PDFXplorer
         /// clicked point. Otherwise the full list stays and focus moves to the matching node, which
         /// may be null.
         /// </summary>
-        internal void EnableCommand(EditorAttribute point)
+        internal void EnableCommand(PartitionCollection point)
         {
             if(syncObjectEnabled.Down)
             {
-                List<EditorSettings> items = PrintNode(point.ProcessOutline, point.DetachSolution);
+                List<EditorSettings> items = PrintNode(point.SearchFile, point.RebuildToolbar);
                 ToggleCommand(outputHandle, items, true);       
             }
             else
             {
-                TreeListNode node = DisableDisk(outputHandle.Nodes, point.ProcessOutline, point.DetachSolution);
+                TreeListNode node = DisableDisk(outputHandle.Nodes, point.SearchFile, point.RebuildToolbar);
                 outputHandle.FocusedNode = node;
             }
         }
@@ -308,8 +308,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     // such a form must carry at least two points.
                     if(forms[k].ProcessOutline == SBSDataStorageFileType2017.ExtentOptions15723)
                     {
-                        EditorAttribute lowerPoint = new EditorAttribute(Math.Min(forms[k].DetachSolution[0].ProcessOutline, forms[k].DetachSolution[1].ProcessOutline), Math.Min(forms[k].DetachSolution[0].DetachSolution, forms[k].DetachSolution[1].DetachSolution));
-                        EditorAttribute upperPoint = new EditorAttribute(Math.Max(forms[k].DetachSolution[0].ProcessOutline, forms[k].DetachSolution[1].ProcessOutline), Math.Max(forms[k].DetachSolution[0].DetachSolution, forms[k].DetachSolution[1].DetachSolution));
+                        PartitionCollection lowerPoint = new PartitionCollection(Math.Min(forms[k].DetachSolution[0].SearchFile, forms[k].DetachSolution[1].SearchFile), Math.Min(forms[k].DetachSolution[0].RebuildToolbar, forms[k].DetachSolution[1].RebuildToolbar));
+                        PartitionCollection upperPoint = new PartitionCollection(Math.Max(forms[k].DetachSolution[0].SearchFile, forms[k].DetachSolution[1].SearchFile), Math.Max(forms[k].DetachSolution[0].RebuildToolbar, forms[k].DetachSolution[1].RebuildToolbar));
                         forms[k].DetachSolution[0] = lowerPoint;
                         
                         forms[k].DetachSolution[1] = upperPoint;

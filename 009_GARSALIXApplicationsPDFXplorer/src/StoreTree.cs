@@ -71,7 +71,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets the trailer object created by the file parsing.
         /// </summary>
-        public MethodStack OpenPartition
+        public ConnectionList OpenPartition
         {
             get { return this.colorInitialized.RegisterSymbol; }
         }
@@ -142,7 +142,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // The trailer entry is refreshed on every assignment, so it follows whichever
                     // signature object was set last.
-                    this.colorInitialized.RegisterSymbol[AspectSettings.lineAvailable] = (ServerCollection)(this.containerHandle.AllocateStub);
+                    this.colorInitialized.RegisterSymbol[AspectSettings.lineAvailable] = (ComponentLoader)(this.containerHandle.AllocateStub);
                 }
             }
         }
@@ -161,7 +161,7 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 StreamHelper encoding = this.colorInitialized.RegisterSymbol;
-                ConditionCollection codePosition = ActivitySite.previousColor;
+                GroupEditor codePosition = ActivitySite.previousColor;
                 // Assigning null stores null under the key, which takes the encoding out of the
                 // trailer instead of writing an empty string.
                 QueueDictionary item = value == null ? null : new QueueDictionary(value);

@@ -15,7 +15,7 @@ namespace GARSALIX.Applications.PDFXplorer
     public class StreamEventArgs : XtraUserControl
     {
         private TreeListNode _sheetProcess = null;
-        private StoreInfo _treeNodeDetached = null;
+        private ReferenceManager _treeNodeDetached = null;
 
         private TreeListColumn _layoutSupplement = null;
         private TreeListColumn _treeNodeQueue = null;
@@ -35,7 +35,7 @@ namespace GARSALIX.Applications.PDFXplorer
             InitializeComponent();
         }
 
-        internal StoreInfo AttachControl
+        internal ReferenceManager AttachControl
         {
             get
             {
@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal void DisposeControl(StoreInfo treeNodePanel, TreeListNode treeNodeActiveLayer)
+        internal void DisposeControl(ReferenceManager treeNodePanel, TreeListNode treeNodeActiveLayer)
         {
             // The owner node is updated on every call. The tree is rebuilt only when a different
             // object is passed in, so passing the same object again keeps the expanded state.
@@ -65,13 +65,13 @@ namespace GARSALIX.Applications.PDFXplorer
             _appSync.Nodes.Clear();
             if (_treeNodeDetached != null)
             {
-                string[] featureWithIssues = _treeNodeDetached.ListClient;
+                string[] featureWithIssues = _treeNodeDetached.HideNode;
                 foreach (string pvcWithIssues in featureWithIssues)
                 {
                     RemoveChild(null, pvcWithIssues, _treeNodeDetached[pvcWithIssues]);
                 }
 
-                BookmarkStack publishingStore = _treeNodeDetached as BookmarkStack;
+                ViewEditor publishingStore = _treeNodeDetached as ViewEditor;
                 if (publishingStore != null)
                 {
                     // A stream shows both panes and fills the second pane. Other objects show only
@@ -92,12 +92,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private void LoadSize(TreeListNode nodePath)
         {
-            ServerCollection package = nodePath.Tag as ServerCollection;
+            ComponentLoader package = nodePath.Tag as ComponentLoader;
             // Only arrays, streams and dictionaries have children. Any other kind adds nothing
             // when expanded.
-            switch (package.EnableMemory)
+            switch (package.ToggleXmlFile)
             {
-                case AspectInfo.Array:
+                case SymbolEditor.Array:
                     string parent = nodePath.GetDisplayText(_treeNodeQueue);
                     AspectFactory indexList = package as AspectFactory;
                     for (int index = 0; index < indexList.GeneratePlugin;index++)
@@ -108,69 +108,69 @@ namespace GARSALIX.Applications.PDFXplorer
                         RemoveChild(nodePath, index1, indexList[index]);
                     }
                     return;
-                case AspectInfo.Stream:
-                case AspectInfo.Dictionary:
+                case SymbolEditor.Stream:
+                case SymbolEditor.Dictionary:
                     break;
                 default:
                     return;
             }
-            StoreInfo messageSender = package as StoreInfo;
+            ReferenceManager messageSender = package as ReferenceManager;
             if (messageSender != null)
             {
                 // For a stream, an extra "property" node is added first. nodePath is then
                 // reassigned, so the dictionary entries below go under that node, not under the
                 // stream node itself.
-                string text = string.Format("{0} ({1})", messageSender.SearchDockingPane, messageSender.RemoveActivator);
+                string text = string.Format("{0} ({1})", messageSender.ProcessActivity, messageSender.CheckContext);
                 nodePath = _appSync.AppendNode(new object[] { text, "property", "" }, nodePath, package);
                 // This extra node never has children of its own. Turning HasChildren off hides its
                 // expand button.
                 nodePath.HasChildren = false;
                 nodePath.StateImageIndex = 3;
             }
-            MethodStack data = package as MethodStack;
-            string[] container = data.ListClient;
+            ConnectionList data = package as ConnectionList;
+            string[] container = data.HideNode;
             foreach (string containerId in container)
             {
                 RemoveChild(nodePath, containerId, data[containerId]);
             }
         }
 
-        private void RemoveChild(TreeListNode newParentNode, string key, ServerCollection dsObject)
+        private void RemoveChild(TreeListNode newParentNode, string key, ComponentLoader dsObject)
         {
             bool hasNestedDs = false;
             string type = "";
             // This token is stripped from the ToString text before it is shown. The same stripping
             // is repeated when ancestors are refreshed.
             string value = dsObject.ToString().Replace("DActivityOptions", "");
-            switch (dsObject.EnableMemory)
+            switch (dsObject.ToggleXmlFile)
             {
-                case AspectInfo.Array:
+                case SymbolEditor.Array:
                     type = "array";
                     hasNestedDs = true;
                     break;
-                case AspectInfo.Stream:
-                    StoreInfo publicationStore = dsObject as StoreInfo;
+                case SymbolEditor.Stream:
+                    ReferenceManager publicationStore = dsObject as ReferenceManager;
                     type = "primitive";
-                    value = string.Format("{0} ({1})", publicationStore.SearchDockingPane, publicationStore.RemoveActivator);
+                    value = string.Format("{0} ({1})", publicationStore.ProcessActivity, publicationStore.CheckContext);
                     hasNestedDs = true;
                     break;
-                case AspectInfo.Dictionary:
+                case SymbolEditor.Dictionary:
                     type = "Object";
                     hasNestedDs = true;
                     break;
-                case AspectInfo.Boolean:
+                case SymbolEditor.Boolean:
                     type = "string";
                     break;
-                case AspectInfo.Name:
+                case SymbolEditor.Name:
                     type = "boolean";
                     break;
-                case AspectInfo.Null:
+                case SymbolEditor.Null:
                     type = "null";
                     break;
-                case AspectInfo.Number:
+                case SymbolEditor.Number:
                     type = "undefined";
                     break;
-                case AspectInfo.String:
+                case SymbolEditor.String:
                     type = "function";
                     break;
             }
@@ -197,12 +197,12 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (subBranchInfo.Column.FieldName == "Value")
             {
-                ServerCollection dsObject = subBranchInfo.Node.Tag as ServerCollection;
+                ComponentLoader dsObject = subBranchInfo.Node.Tag as ComponentLoader;
                 if (dsObject != null)
                 {
-                    switch (dsObject.EnableMemory)
+                    switch (dsObject.ToggleXmlFile)
                     {
-                        case AspectInfo.Boolean:
+                        case SymbolEditor.Boolean:
                             subBranchInfo.RepositoryItem = _propList;
                             // The check editor is mapped to the strings "true" and "false". The
                             // value-changed handler compares against "true", so both places must
@@ -210,11 +210,11 @@ namespace GARSALIX.Applications.PDFXplorer
                             _propList.ValueChecked = "true";
                             _propList.ValueUnchecked = "false";
                             break;
-                        case AspectInfo.Number:
+                        case SymbolEditor.Number:
                             subBranchInfo.RepositoryItem = _notificationElements;
                             break;
-                        case AspectInfo.String:
-                        case AspectInfo.Name:
+                        case SymbolEditor.String:
+                        case SymbolEditor.Name:
                             subBranchInfo.RepositoryItem = _positiveEngine;
                             break;
                         default:
@@ -231,24 +231,24 @@ namespace GARSALIX.Applications.PDFXplorer
         private void TreeListNodeValueChangedHandler(object sender, CellValueChangedEventArgs subBranchInfo)
         {
 
-            ServerCollection dsObject = subBranchInfo.Node.Tag as ServerCollection;
+            ComponentLoader dsObject = subBranchInfo.Node.Tag as ComponentLoader;
             if (dsObject != null)
             {
-                switch (dsObject.EnableMemory)
+                switch (dsObject.ToggleXmlFile)
                 {
-                    case AspectInfo.Boolean:
+                    case SymbolEditor.Boolean:
                         ActivityOptions primitiveDField = dsObject as ActivityOptions;
                         primitiveDField.CopyComponent = subBranchInfo.Value.ToString() == "true";
                         break;
-                    case AspectInfo.Number:
-                        SelectionService nDField = dsObject as SelectionService;
+                    case SymbolEditor.Number:
+                        ImageLoader nDField = dsObject as ImageLoader;
                         // The spin editor hands back a boxed decimal. It must be unboxed as
                         // decimal before converting; a direct (double) cast of the boxed value
                         // throws InvalidCastException.
-                        nDField.CopyComponent = (double)(decimal)subBranchInfo.Value;
+                        nDField.EditPage = (double)(decimal)subBranchInfo.Value;
                         break;
-                    case AspectInfo.Name:
-                        ConditionCollection dDField = dsObject as ConditionCollection;
+                    case SymbolEditor.Name:
+                        GroupEditor dDField = dsObject as GroupEditor;
                         string v = (string)subBranchInfo.Value;
                         // Name values are kept with a leading "#". If the user types "Type", it is
                         // stored as "#Type", and the cell is rewritten so the grid shows the same
@@ -259,9 +259,9 @@ namespace GARSALIX.Applications.PDFXplorer
                             subBranchInfo.Node.SetValue(2, v);
                         }
 
-                        dDField.CopyComponent = v;
+                        dDField.EditPage = v;
                         break;
-                    case AspectInfo.String:
+                    case SymbolEditor.String:
                         QueueDictionary sDField = dsObject as QueueDictionary;
                         sDField.CopyComponent = (string)subBranchInfo.Value;
                         break;
@@ -273,10 +273,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 TreeListNode parentNode = subBranchInfo.Node.ParentNode;
                 while (parentNode != null)
                 {
-                    dsObject = parentNode.Tag as ServerCollection;
+                    dsObject = parentNode.Tag as ComponentLoader;
                     if (dsObject != null)
                     {
-                        if (dsObject.EnableMemory == AspectInfo.Array) { break; }
+                        if (dsObject.ToggleXmlFile == SymbolEditor.Array) { break; }
                         string parentNodeValue = dsObject.ToString().Replace("DActivityOptions", "");
                         parentNode.SetValue(2, parentNodeValue);
                     }
@@ -300,8 +300,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 Brush textColor = subBranchInfo.Appearance.GetForeBrush(subBranchInfo.Cache);
 
                 subBranchInfo.Cache.FillRectangle(backgroundColor, subBranchInfo.Bounds);
-                ServerCollection dsObject = subBranchInfo.Node.Tag as ServerCollection;
-                int imageOffset = BitmapLoader.DialogLayout.EditDockingPane(dsObject.EnableMemory);
+                ComponentLoader dsObject = subBranchInfo.Node.Tag as ComponentLoader;
+                int imageOffset = BitmapLoader.DialogLayout.EditDockingPane(dsObject.ToggleXmlFile);
                 Image image = MethodConverter.FindCondition.DisableQueue.ImageSource.Images[imageOffset];
                 Rectangle newBoundsRect = subBranchInfo.Bounds;
                 // The icon is drawn 5 px from the left edge and centred vertically. The text

@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private ConfigTable pageContent;
         private Size imageSize;
         private Point imageOrigin;
-        private EditorAttribute clickPoint;
+        private PartitionCollection clickPoint;
         private Bitmap pageImage;
         private Size availableSize;
         private Size displaySize;
@@ -182,7 +182,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 double x = (e.Location.X - imageOrigin.X) * 72.0 / resolution;
                 double y = (e.Location.Y - imageOrigin.Y) * 72.0 / resolution;
 
-                clickPoint = new EditorAttribute(x, y);
+                clickPoint = new PartitionCollection(x, y);
 
                 // Any click inside the image records clickPoint, but only the left button passes
                 // it to the content view.
@@ -483,17 +483,17 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private Rectangle GetBoxRectangle(DiskQueue box)
         {
-            EditorAttribute point1 = currentPage.CopyMethod(box.AllocateStub);
-            EditorAttribute point2 = currentPage.CopyMethod(box.ReplaceFunction);
+            PartitionCollection point1 = currentPage.CopyMethod(box.AllocateStub);
+            PartitionCollection point2 = currentPage.CopyMethod(box.ReplaceFunction);
 
             // The two converted corners can arrive in any order, for example after rotation.
             // Taking the min and max gives a proper top-left and bottom-right pair.
-            EditorAttribute pleft = new EditorAttribute(Math.Min(point1.ProcessOutline, point2.ProcessOutline), Math.Min(point1.DetachSolution, point2.DetachSolution));
-            EditorAttribute pright = new EditorAttribute(Math.Max(point1.ProcessOutline, point2.ProcessOutline), Math.Max(point1.DetachSolution, point2.DetachSolution));
+            PartitionCollection pleft = new PartitionCollection(Math.Min(point1.SearchFile, point2.SearchFile), Math.Min(point1.RebuildToolbar, point2.RebuildToolbar));
+            PartitionCollection pright = new PartitionCollection(Math.Max(point1.SearchFile, point2.SearchFile), Math.Max(point1.RebuildToolbar, point2.RebuildToolbar));
 
             // Same conversion as the highlight rectangle: units * resolution / 72 + 5. The width
             // and height come from the normalized corners, so they are never negative.
-            Rectangle r = new Rectangle((int)(pleft.ProcessOutline * resolution / 72 + 5), (int)(pleft.DetachSolution * resolution / 72 + 5), (int)((pright.ProcessOutline - pleft.ProcessOutline) * resolution / 72 + 5), (int)((pright.DetachSolution - pleft.DetachSolution) * resolution / 72 + 5));
+            Rectangle r = new Rectangle((int)(pleft.SearchFile * resolution / 72 + 5), (int)(pleft.RebuildToolbar * resolution / 72 + 5), (int)((pright.SearchFile - pleft.SearchFile) * resolution / 72 + 5), (int)((pright.RebuildToolbar - pleft.RebuildToolbar) * resolution / 72 + 5));
 
             return r;
         }

@@ -7,8 +7,8 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class StubTable
 	{
-		Dictionary<MethodStack,BuilderCollection> wrapperSet;
-		MethodStack colorInitialized;
+		Dictionary<ConnectionList,BuilderCollection> wrapperSet;
+		ConnectionList colorInitialized;
 		PcitureOptions childCaption;
 		DeviceAttribute idInstance;
 		Selection currentCategory;
@@ -18,27 +18,27 @@ namespace GARSALIX.Applications.PDFXplorer
 		
 		public StubTable()
 		{
-			colorInitialized = new StoreInfo();
+			colorInitialized = new ReferenceManager();
 			// A counter entry is seeded here and later advanced by LoadDrive.
 			colorInitialized[AspectSettings.lastNode] = AspectSettings.nextUri;
-			colorInitialized[AspectSettings.versionAvailable] = new SelectionService(FileStream.AllocateMenu(15136));
+			colorInitialized[AspectSettings.versionAvailable] = new ImageLoader(FileStream.AllocateMenu(15136));
 			containerHandle = new StoreContext();
 			colorInitialized[AspectSettings.wrapperCount] = containerHandle.FindCondition;
-			wrapperSet = new Dictionary<MethodStack,BuilderCollection>();
+			wrapperSet = new Dictionary<ConnectionList,BuilderCollection>();
 		}
 
-		internal StubTable(MethodStack wrapperSet, PcitureOptions colorInitialized)
+		internal StubTable(ConnectionList wrapperSet, PcitureOptions colorInitialized)
 		{
 			this.colorInitialized = wrapperSet;
 
-			this.wrapperSet = new Dictionary<MethodStack,BuilderCollection>();
+			this.wrapperSet = new Dictionary<ConnectionList,BuilderCollection>();
 
 			// The entry may be either a dictionary or an array, so each form is wrapped in its own
 			// type.
-			ServerCollection wrapperSetX = wrapperSet[AspectSettings.parentId];
+			ComponentLoader wrapperSetX = wrapperSet[AspectSettings.parentId];
 			if(wrapperSetX!=null)
 			{
-				MethodStack backoff = wrapperSetX as MethodStack;
+				ConnectionList backoff = wrapperSetX as ConnectionList;
 				if(backoff!=null)
 					idInstance = new BuilderCollection(backoff,colorInitialized);
 				else
@@ -49,24 +49,24 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 			}
 			
-			MethodStack containerHandleX = wrapperSet[AspectSettings.wrapperCount] as MethodStack;
+			ConnectionList containerHandleX = wrapperSet[AspectSettings.wrapperCount] as ConnectionList;
 			if(containerHandleX!=null)
 				containerHandle = new StoreContext(containerHandleX);
 		
-			MethodStack backoffX = wrapperSet[AspectSettings.urlCache] as MethodStack;
+			ConnectionList backoffX = wrapperSet[AspectSettings.urlCache] as ConnectionList;
 			if(backoffX!=null)
 				currentCategory = new Selection(backoffX);
 			
-			MethodStack outputInitializedX = wrapperSet[AspectSettings.fontList] as MethodStack;
+			ConnectionList outputInitializedX = wrapperSet[AspectSettings.fontList] as ConnectionList;
 			if(outputInitializedX!=null)
 				outputInitialized = new NetworkConverter(outputInitializedX);
 
-			MethodStack rootNameX = wrapperSet[AspectSettings.activeCancel] as MethodStack;
+			ConnectionList rootNameX = wrapperSet[AspectSettings.activeCancel] as ConnectionList;
 			if(rootNameX!=null)
 				rootName = new DatabaseResolver(rootNameX);
 		}
 
-		internal MethodStack ResolveControl
+		internal ConnectionList ResolveControl
 		{
 			get{return colorInitialized;}
 		}
@@ -139,8 +139,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		
 		internal int AttachControl
 		{
-			get{return colorInitialized.PublishAddin(AspectSettings.versionAvailable,FileStream.ProcessOutline(15084));}
-			set{ colorInitialized[AspectSettings.versionAvailable] = new SelectionService(value);}
+			get{return colorInitialized.ToggleMemory(AspectSettings.versionAvailable,FileStream.ProcessOutline(15084));}
+			set{ colorInitialized[AspectSettings.versionAvailable] = new ImageLoader(value);}
 		}
 
 		public NetworkConverter DisposeControl
@@ -187,10 +187,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal void LoadDrive()
 		{
 			int varV = AttachControl;
-			foreach(KeyValuePair<MethodStack,BuilderCollection> elementID in wrapperSet)
+			foreach(KeyValuePair<ConnectionList,BuilderCollection> elementID in wrapperSet)
 			{
-				MethodStack element = elementID.Key;
-				element[ActivitySite.rootCaption] = new SelectionService(varV);
+				ConnectionList element = elementID.Key;
+				element[ActivitySite.rootCaption] = new ImageLoader(varV);
 				containerHandle.ProcessOutline(varV,elementID.Value.UpdateAction);
 				varV+=FileStream.ProcessOutline(15088);
 			}
@@ -205,7 +205,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// The counter is passed by ref so numbers stay unique across the recursion.
 		/// </summary>
-		private void OrderClient(MethodStack wrapperSet, ref int colorInitialized)
+		private void OrderClient(ConnectionList wrapperSet, ref int colorInitialized)
 		{
 			AspectFactory pageList = wrapperSet[MenuStream.colorInitialized] as AspectFactory;
 			
@@ -221,10 +221,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					varV = colorInitialized;
 					colorInitialized+=FileStream.ProcessOutline(15104);
-					wrapperSet[AspectSettings.valuesLength] = new SelectionService(varV);
+					wrapperSet[AspectSettings.valuesLength] = new ImageLoader(varV);
 				}
 				else
-					varV = wrapperSet.PublishAddin(AspectSettings.valuesLength,FileStream.ProcessOutline(15108));
+					varV = wrapperSet.ToggleMemory(AspectSettings.valuesLength,FileStream.ProcessOutline(15108));
 
 				// Merges into an existing array for that number if there is one, otherwise starts
 				// a new one.
@@ -233,29 +233,29 @@ namespace GARSALIX.Applications.PDFXplorer
 					informationCollection = new AspectFactory();
 				for(int i=FileStream.ProcessOutline(15112);i<pageList.GeneratePlugin;i+=FileStream.ProcessOutline(15124))
 				{
-					SelectionService currentLine = pageList[i] as SelectionService;
+					ImageLoader currentLine = pageList[i] as ImageLoader;
 					// Entries are read in pairs, a number then its value, so an odd-length array
 					// would read one slot past the end.
-					informationCollection.DetachBookmark((int)currentLine.CopyComponent,pageList[i+FileStream.ProcessOutline(15116)],FileStream.ProcessOutline(15120) != 0);
+					informationCollection.DetachBookmark((int)currentLine.EditPage,pageList[i+FileStream.ProcessOutline(15116)],FileStream.ProcessOutline(15120) != 0);
 				}
 				containerHandle.ProcessOutline(varV,informationCollection);
 			}
-			MethodStack subOptions = wrapperSet[AspectSettings.parentFont] as MethodStack;
+			ConnectionList subOptions = wrapperSet[AspectSettings.parentFont] as ConnectionList;
 			if(subOptions!=null)
 			{
-				MethodStack linkOptions = subOptions[AspectSettings.sessionMap] as MethodStack;
+				ConnectionList linkOptions = subOptions[AspectSettings.sessionMap] as ConnectionList;
 				if(linkOptions!=null)
 				{
-					string [] childSet = linkOptions.ListClient;
+					string [] childSet = linkOptions.HideNode;
 					foreach(string child in childSet)
 					{
-						MethodStack rootSet = linkOptions[child] as MethodStack;
+						ConnectionList rootSet = linkOptions[child] as ConnectionList;
 						if(rootSet!=null)
 						{
-							string rootString = rootSet.ClearProject(AspectSettings.activeWindow,"");
+							string rootString = rootSet.BuildEmulator(AspectSettings.activeWindow,"");
 							// Recurses only into children whose type entry matches the expected
 							// type; other children are skipped.
-							if(rootString==AspectSettings.messageInstance.CopyComponent)
+							if(rootString==AspectSettings.messageInstance.EditPage)
 							{
 								OrderClient(rootSet,ref colorInitialized);
 							}

@@ -5,10 +5,10 @@ namespace GARSALIX.Applications.PDFXplorer {
     /// Name object identified by a non-empty string. Equality compares the strings and ignores
     /// object identity.
     /// </summary>
-    class SymbolTable : ServerCollection {
+    class SymbolTable : ComponentLoader {
 		string idInstance;
 		internal SymbolTable() {
-			this.valuesMap = (AspectInfo)FileStream.ProcessOutline(1643339);
+			this.dataMap = (AspectInfo)FileStream.ProcessOutline(1643339);
 		}
 		internal SymbolTable(string wrapperSet)
 			: this() {
@@ -30,10 +30,10 @@ namespace GARSALIX.Applications.PDFXplorer {
 		public override string ToString() {
 			return idInstance;
 		}
-		internal override void ReplaceGroup(EmulatorStack wrapperSet, long colorInitialized) {
-			GARSALIX.Applications.PDFXplorer.BitmapHelper.FindCondition(wrapperSet.AddPage, this.ToString());
+		internal override void NavigateTextFile(MethodStream wrapperSet, long colorInitialized) {
+			GARSALIX.Applications.PDFXplorer.PaneSerializer.SearchFile(wrapperSet.LoadOutline, this.ToString());
 		}
-		protected internal override bool ResolveGroup(ServerCollection wrapperSet) {
+		protected internal override bool ExitTemplate(ComponentLoader wrapperSet) {
 			SymbolTable serverCollection = wrapperSet as SymbolTable;
 			// A value of any other type is never equal to a name, so the result is the constant in
 			// place of a cast failure.

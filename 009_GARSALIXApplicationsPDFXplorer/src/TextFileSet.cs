@@ -12,9 +12,9 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         #region member variables
 
-        private MethodStack _list;
-        private ConditionCollection _patternColor;
-        private ServerCollection _shading;
+        private ConnectionList _list;
+        private GroupEditor _patternColor;
+        private ComponentLoader _shading;
         private byte[] _uninterpreted;
         private VectorToken _shadingTransform;
 
@@ -32,12 +32,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// constructor allows the new object to useExisting entries from the given
         /// content stream of data...
         /// </summary>
-        public TextFileSet(MethodStack setCollection, byte[] uninterpreted)
+        public TextFileSet(ConnectionList setCollection, byte[] uninterpreted)
             : this(setCollection, uninterpreted, null)
         {
         }
 
-        internal TextFileSet(MethodStack setCollection, byte[] uninterpreted,
+        internal TextFileSet(ConnectionList setCollection, byte[] uninterpreted,
                                      VectorToken shadingTransform)
             : base(PDFContentStreamOperatorType.ShadingPattern)
         {
@@ -53,7 +53,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// This property allows us to set the operand set used to define how coordinates
         /// being supplied to the shading operation should be treated.
         /// </summary>
-        public MethodStack SelectToolbar
+        public ConnectionList SelectToolbar
         {
             get { return _list; }
             set
@@ -70,7 +70,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// This property allows us to set the operand set used to define the shading
         /// pattern
         /// </summary>
-        public ConditionCollection ListClient
+        public GroupEditor ListClient
         {
             get { return _patternColor; }
             set { _patternColor = value; }
@@ -79,7 +79,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// This property allows access to the shading object used with this operator...
         /// </summary>
-        public ServerCollection Reduce
+        public ComponentLoader Reduce
         {
             get { return _shading; }
             set { _shading = value; }
@@ -123,38 +123,38 @@ namespace GARSALIX.Applications.PDFXplorer
                         this._patternColor;
                 }
 
-                BitmapHelper.FindCondition(stream, "shp ");
+                PaneSerializer.SearchFile(stream, "shp ");
 
                 // and now update all shading pattern color spaces...
-                EmulatorStack context = new EmulatorStack(
+                MethodStream context = new MethodStream(
                     0,
                     stream, new EditorOptions(), false);
                 // Each colour space is written as its key, then either an object number followed
                 // by " cs " or the object written inline, then a newline.
-                foreach(var entry in _list.ChangeDevice)
+                foreach(var entry in _list.QuoteCondition)
                 {
-                    ConditionCollection cs = entry.Key;
-                    BitmapHelper.FindCondition(stream, cs.CopyComponent);
+                    GroupEditor cs = entry.Key;
+                    PaneSerializer.SearchFile(stream, cs.EditPage);
                     stream.WriteByte((byte)' ');
 
-                    StoreInfo name = (object)entry.Value as
-                        StoreInfo;
+                    ReferenceManager name = (object)entry.Value as
+                        ReferenceManager;
                     if(name != null)
                     {
-                        BitmapHelper.DetachSolution(stream, (long) name.ChangeFunction);
-                        BitmapHelper.FindCondition(stream, " cs ");
+                        PaneSerializer.ToggleDialog(stream, (long) name.BatchBuildEditor);
+                        PaneSerializer.SearchFile(stream, " cs ");
                     }
                     else
                     {
-                        ServerCollection obj = (ServerCollection) entry.Value;
-                        obj.ReplaceGroup(context, 0);
+                        ComponentLoader obj = (ComponentLoader) entry.Value;
+                        obj.NavigateTextFile(context, 0);
                     }
 
                     stream.WriteByte((byte)'\n');
                 }
 
                 // write the shading pattern ' sh' command operand
-                BitmapHelper.FindCondition(stream, "sh");
+                PaneSerializer.SearchFile(stream, "sh");
 
                 // write any remaining data...
                 stream.Write(_uninterpreted, 0,
@@ -162,7 +162,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 stream.WriteByte((byte)'\n');
 
                 // write the shading operator...
-                BitmapHelper.FindCondition(stream, "scn ");
+                PaneSerializer.SearchFile(stream, "scn ");
             }
         }
         #endregion

@@ -36,13 +36,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public TextFileStream()
         {
-            // Each list starts with one ConditionCollection entry, so neither list is empty when
+            // Each list starts with one GroupEditor entry, so neither list is empty when
             // first used.
             transformList = new System.Collections.Generic.List<SymbolOptions>();
-            transformList.Add(new ConditionCollection());
+            transformList.Add(new GroupEditor());
 
             alternateTransformList = new System.Collections.Generic.List<SymbolOptions>();
-            alternateTransformList.Add(new ConditionCollection());
+            alternateTransformList.Add(new GroupEditor());
 
             transformCache = new System.Collections.Generic.Dictionary<MenuItemInfo, System.Collections.Generic.Dictionary<ActivitySettings, SymbolOptions>>();
             // The buffer is allocated once and reused by every transform call, so its length must

@@ -86,7 +86,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal virtual void InsertPath(Stream stream)
 		{
-			BitmapHelper.FindCondition(stream, operatorNames[operatorType]);
+			PaneSerializer.SearchFile(stream, operatorNames[operatorType]);
 		}
 
 		/// <summary>

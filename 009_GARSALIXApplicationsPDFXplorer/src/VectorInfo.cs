@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     public class VectorInfo : StoreTree
     {
         private LineType optionsDisposed;
-        private MethodStack dataPosition;
+        private ConnectionList dataPosition;
         private DialogFactory wrapperID;
         private AssemblyAttribute activeCancel;
         private NetworkTree logList;
@@ -92,32 +92,32 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private void SelectNode()
         {
-            MethodStack tabService = colorInitialized.RegisterSymbol[AspectSettings.colorPosition] as MethodStack;
+            ConnectionList tabService = colorInitialized.RegisterSymbol[AspectSettings.colorPosition] as ConnectionList;
 
             if (tabService == null)
             {
-                tabService = new StoreInfo();
+                tabService = new ReferenceManager();
                 tabService[AspectSettings.lastNode] = AspectSettings.colorPosition;
                 colorInitialized.RegisterSymbol[AspectSettings.colorPosition] = tabService;
             }
 
             // The value 10 is both the default passed in and the value tested, so a missing entry
             // and a stored 10 both take the branch that builds a new structure.
-            int result = tabService.PublishAddin("UseCommonFontsDefault", 10);
+            int result = tabService.ToggleMemory("UseCommonFontsDefault", 10);
 
             if (result == 10)
             {
-                tabService[AspectSettings.previousWindow] = new SelectionService(222);
+                tabService[AspectSettings.previousWindow] = new ImageLoader(222);
                 AspectFactory emulatorStyleOptions = new AspectFactory();
                 tabService[ActivitySite.generatorPosition] = emulatorStyleOptions;
 
-                StoreInfo nodeState = new StoreInfo();
+                ReferenceManager nodeState = new ReferenceManager();
                 nodeState[AspectSettings.lastNode] = AspectSettings.nextContainer;
                 nodeState[AspectSettings.currentCancel] = new AspectFactory(new double[] { 227, -34 });
-                nodeState[AspectSettings.parentFont] = new MethodStack();
+                nodeState[AspectSettings.parentFont] = new ConnectionList();
                 nodeState[AspectSettings.pathEnabled] = tabService;
 
-                emulatorStyleOptions.DisableQueue(nodeState);
+                emulatorStyleOptions.CheckDeployment(nodeState);
 
                 wrapperID = new DialogFactory(nodeState, 10, false, false);
             }
@@ -130,7 +130,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // dataPosition is read back from the new DialogFactory, and the FormatMenu setter
             // depends on it being non-null.
-            dataPosition = wrapperID.SelectToolbar[AspectSettings.pathEnabled] as MethodStack;
+            dataPosition = wrapperID.SelectToolbar[AspectSettings.pathEnabled] as ConnectionList;
         }
 
         public DialogFactory FormatMenu
@@ -269,7 +269,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         break;
                 }
 
-                PrintNode.RegisterSymbol[AspectSettings.outputDisposed] = new ConditionCollection(result);
+                PrintNode.RegisterSymbol[AspectSettings.outputDisposed] = new GroupEditor(result);
             }
         }
 
@@ -289,15 +289,15 @@ namespace GARSALIX.Applications.PDFXplorer
 
                     if (activeCancel != null)
                     {
-                        MethodStack sspiUserData = PrintNode.RegisterSymbol[AspectSettings.pathHandle] as MethodStack;
+                        ConnectionList sspiUserData = PrintNode.RegisterSymbol[AspectSettings.pathHandle] as ConnectionList;
 
                         if (sspiUserData == null)
                         {
-                            sspiUserData = new MethodStack();
+                            sspiUserData = new ConnectionList();
                             PrintNode.RegisterSymbol[AspectSettings.pathHandle] = sspiUserData;
                         }
 
-                        MethodStack pageEntry = sspiUserData[AspectSettings.firstLog] as MethodStack;
+                        ConnectionList pageEntry = sspiUserData[AspectSettings.firstLog] as ConnectionList;
 
                         if (pageEntry == null)
                         {
@@ -315,11 +315,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         // Clearing the value only nulls the two copied fields and leaves the
                         // container entries in place.
-                        MethodStack sspiUserData = PrintNode.RegisterSymbol[AspectSettings.pathHandle] as MethodStack;
+                        ConnectionList sspiUserData = PrintNode.RegisterSymbol[AspectSettings.pathHandle] as ConnectionList;
 
                         if (sspiUserData != null)
                         {
-                            MethodStack pageEntry = sspiUserData[AspectSettings.firstLog] as MethodStack;
+                            ConnectionList pageEntry = sspiUserData[AspectSettings.firstLog] as ConnectionList;
 
                             if (pageEntry != null)
                             {
@@ -411,17 +411,17 @@ namespace GARSALIX.Applications.PDFXplorer
             // When logList is null or empty, nothing under cancelHeader is created or touched.
             if (logList != null && logList.Count > 0)
             {
-                MethodStack hierarchy = PrintNode.RegisterSymbol[AspectSettings.cancelHeader] as MethodStack;
+                ConnectionList hierarchy = PrintNode.RegisterSymbol[AspectSettings.cancelHeader] as ConnectionList;
                 if (hierarchy == null)
                 {
-                    hierarchy = new MethodStack();
+                    hierarchy = new ConnectionList();
                     PrintNode.RegisterSymbol[AspectSettings.cancelHeader] = hierarchy;
                 }
 
-                MethodStack parent = hierarchy[AspectSettings.parentGenerator] as MethodStack;
+                ConnectionList parent = hierarchy[AspectSettings.parentGenerator] as ConnectionList;
                 if (parent == null)
                 {
-                    parent = new StoreInfo();
+                    parent = new ReferenceManager();
                     hierarchy[AspectSettings.parentGenerator] = parent;
                 }
 
@@ -491,7 +491,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.wrapperSet = wrapperSet;
 
             int index = 0;
-            MethodStack data = wrapperSet.AllocateMenu[AspectSettings.lockInstance] as MethodStack;
+            ConnectionList data = wrapperSet.AllocateMenu[AspectSettings.lockInstance] as ConnectionList;
 
             while (data != null)
             {
@@ -500,7 +500,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 base.InsertItem(index, page);
 
                 index++;
-                data = data[AspectSettings.currentSyncObject] as MethodStack;
+                data = data[AspectSettings.currentSyncObject] as ConnectionList;
             }
         }
 
@@ -549,7 +549,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ProcessDesigner oldItem = Items[index];
             // The predecessor is found by walking the chain from the head, which costs O(n) per
             // replacement.
-            MethodStack prev = AllocateMenu(oldItem.AllocateMenu);
+            ConnectionList prev = AllocateMenu(oldItem.AllocateMenu);
 
             if (prev != null)
             {
@@ -574,7 +574,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // the node can still be found.
             base.RemoveItem(index);
 
-            MethodStack prev = AllocateMenu(itemAtIndex.AllocateMenu);
+            ConnectionList prev = AllocateMenu(itemAtIndex.AllocateMenu);
 
             // The predecessor's link is cleared first and then bridged to next, so removing the
             // last page leaves it null.
@@ -583,7 +583,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 prev[AspectSettings.currentSyncObject] = null;
             }
 
-            MethodStack next = itemAtIndex.AllocateMenu[AspectSettings.currentSyncObject] as MethodStack;
+            ConnectionList next = itemAtIndex.AllocateMenu[AspectSettings.currentSyncObject] as ConnectionList;
             if (prev != null && next != null)
             {
                 prev[AspectSettings.currentSyncObject] = next;
@@ -649,16 +649,16 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        private MethodStack AllocateMenu(MethodStack wrapperSet)
+        private ConnectionList AllocateMenu(ConnectionList wrapperSet)
         {
-            MethodStack prev = null;
-            MethodStack data = this.wrapperSet.AllocateMenu[AspectSettings.lockInstance] as MethodStack;
+            ConnectionList prev = null;
+            ConnectionList data = this.wrapperSet.AllocateMenu[AspectSettings.lockInstance] as ConnectionList;
 
             // This returns null both for the head and for a node that is not in the chain.
             while (data != null && data != wrapperSet)
             {
                 prev = data;
-                data = data[AspectSettings.currentSyncObject] as MethodStack;
+                data = data[AspectSettings.currentSyncObject] as ConnectionList;
             }
 
             return prev;
@@ -690,13 +690,13 @@ namespace GARSALIX.Applications.PDFXplorer
             FindStore = now;
         }
 
-        internal ContextDictionary(MethodStack wrapperSet)
+        internal ContextDictionary(ConnectionList wrapperSet)
         {
             colorInitialized = new QueueDictionary();
 
             this.wrapperSet = new BitmapService(wrapperSet);
 
-            MethodStack pageTrace = wrapperSet[AspectSettings.propStoreList] as MethodStack;
+            ConnectionList pageTrace = wrapperSet[AspectSettings.propStoreList] as ConnectionList;
 
             if (pageTrace != null)
             {
@@ -964,24 +964,24 @@ namespace GARSALIX.Applications.PDFXplorer
 
     public class EmulatorSet : MenuScope
     {
-        private SelectionService wrapperSet;
+        private ImageLoader wrapperSet;
 
         public EmulatorSet()
         {
-            wrapperSet = new SelectionService();
+            wrapperSet = new ImageLoader();
         }
 
         public EmulatorSet(int wrapperSet)
         {
-            this.wrapperSet = new SelectionService(wrapperSet);
+            this.wrapperSet = new ImageLoader(wrapperSet);
         }
 
-        internal EmulatorSet(SelectionService wrapperSet)
+        internal EmulatorSet(ImageLoader wrapperSet)
         {
             this.wrapperSet = wrapperSet;
         }
 
-        public ServerCollection ResolveToolbar
+        public ComponentLoader ResolveToolbar
         {
             get
             {
@@ -994,32 +994,32 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // The cast drops any fractional part of the stored number.
-                return (int)wrapperSet.CopyComponent;
+                return (int)wrapperSet.EditPage;
             }
             set
             {
-                wrapperSet.CopyComponent = value;
+                wrapperSet.EditPage = value;
             }
         }
     }
 
     public class PageSet : MenuScope
     {
-        private MethodStack colorInitialized;
+        private ConnectionList colorInitialized;
         private DialogFactory childCaption;
         private ToolbarResolver idInstance;
 
         public PageSet()
         {
-            colorInitialized = new StoreInfo();
+            colorInitialized = new ReferenceManager();
             colorInitialized[AspectSettings.lastNode] = AspectSettings.cancelCache;
         }
 
-        internal PageSet(MethodStack wrapperSet, PcitureOptions colorInitialized)
+        internal PageSet(ConnectionList wrapperSet, PcitureOptions colorInitialized)
         {
             this.colorInitialized = wrapperSet;
 
-            MethodStack emuObject = wrapperSet[AspectSettings.queryID] as MethodStack;
+            ConnectionList emuObject = wrapperSet[AspectSettings.queryID] as ConnectionList;
 
             if (emuObject != null)
             {
@@ -1034,7 +1034,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public ServerCollection ResolveToolbar
+        public ComponentLoader ResolveToolbar
         {
             get
             {
@@ -1074,11 +1074,11 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Returns 14 when the entry is absent.
-                return colorInitialized.PublishAddin(AspectSettings.parentLog, 14);
+                return colorInitialized.ToggleMemory(AspectSettings.parentLog, 14);
             }
             set
             {
-                colorInitialized[AspectSettings.parentLog] = new SelectionService(value);
+                colorInitialized[AspectSettings.parentLog] = new ImageLoader(value);
             }
         }
     }

@@ -24,7 +24,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			set { properties = value; }
 		}
 
-		public MethodStack AddPage
+		public ConnectionList AddPage
 		{
 			get { return properties; }
 		}
@@ -34,25 +34,25 @@ namespace GARSALIX.Applications.PDFXplorer
 			// Missing entries read back as an empty string, while assigning null removes the entry
 			// rather than storing an empty value.
 			get { return properties.ClearProject(AspectSettings.namesHeader, ""); }
-			set { properties[AspectSettings.namesHeader] = (ServerCollection)(value != null ? new QueueDictionary(value) : null); }
+			set { properties[AspectSettings.namesHeader] = (ComponentLoader)(value != null ? new QueueDictionary(value) : null); }
 		}
 
 		public string FindStore
 		{
 			get { return properties.ClearProject(ActivitySite.queryInitialized, ""); }
-			set { properties[ActivitySite.queryInitialized] = (ServerCollection)(value != null ? new QueueDictionary(value) : null); }
+			set { properties[ActivitySite.queryInitialized] = (ComponentLoader)(value != null ? new QueueDictionary(value) : null); }
 		}
 
 		public string DetachEmulator
 		{
 			get { return properties.ClearProject(AspectSettings.wrapperList, ""); }
-			set { properties[AspectSettings.wrapperList] = (ServerCollection)(value != null ? new QueueDictionary(value) : null); }
+			set { properties[AspectSettings.wrapperList] = (ComponentLoader)(value != null ? new QueueDictionary(value) : null); }
 		}
 
 		public string AttachControl
 		{
 			get { return properties.ClearProject(AspectSettings.versionID, ""); }
-			set { properties[AspectSettings.versionID] = (ServerCollection)(value != null ? new QueueDictionary(value) : null); }
+			set { properties[AspectSettings.versionID] = (ComponentLoader)(value != null ? new QueueDictionary(value) : null); }
 		}
 
 		public DateTime DisposeControl
@@ -69,7 +69,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				string hidden = MethodLayout.AddPage(value == DateTime.MinValue ? DateTime.Now : value);
 
-				properties[AspectSettings.firstQuery] = (ServerCollection)new QueueDictionary(hidden);
+				properties[AspectSettings.firstQuery] = (ComponentLoader)new QueueDictionary(hidden);
 			}
 		}
 

@@ -99,10 +99,10 @@ namespace GARSALIX.Applications.PDFXplorer
             if(_spotColor != null)
             {
                 // write the object name to the collection...
-                cs.DisableQueue(_spotColor.DetachSolution);
+                cs.CheckDeployment(_spotColor.DetachSolution);
                 if(_colorComponents.Count > 0)
                 {
-                    cs.DisableQueue(_colorComponents.DisconnectBookmark());
+                    cs.CheckDeployment(_colorComponents.DisconnectBookmark());
                 }
             }
             else
@@ -112,18 +112,18 @@ namespace GARSALIX.Applications.PDFXplorer
                 if(_colorComponents.Count > 0)
                 {
                     AspectFactory csName = new AspectFactory();
-                    csName.DisableQueue(new QueueDictionary(_name));
+                    csName.CheckDeployment(new QueueDictionary(_name));
                     AspectFactory ops = _colorComponents.DisconnectBookmark();
                     for(int index = 0; index < ops.GeneratePlugin; ++index)
                     {
-                        csName.DisableQueue(ops[index]);
+                        csName.CheckDeployment(ops[index]);
                     }
-                    cs.DisableQueue(csName);
+                    cs.CheckDeployment(csName);
                 }
                 else
                 {
                     // With no components, only the name operand is written.
-                    cs.DisableQueue(new QueueDictionary(_name));
+                    cs.CheckDeployment(new QueueDictionary(_name));
                 }
             }
             return cs;

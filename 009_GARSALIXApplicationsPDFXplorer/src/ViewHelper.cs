@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// In-memory stream made of linked segments: an optional prefix, an optional replaceable header,
     /// the body written by the caller and a suffix.
     /// </summary>
-    internal class ViewHelper : MenuLayout
+    internal class ViewHelper : BitmapResolver
     {
         /// <summary>
         /// Prefix and suffix arrays are shared by every instance and linked directly as segment
@@ -436,12 +436,12 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public override MenuLayout ListPartition()
+        public override BitmapResolver GenerateRegistry()
         {
             return new ViewHelper(this);
         }
 
-        public override byte[] BuildStub()
+        public override byte[] DisconnectBitmap()
         {
             throw new NotSupportedException();
         }
@@ -450,7 +450,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Feeds every segment from the chain start into the table and collects the output in a new
         /// ServerLoader.
         /// </summary>
-        public override MenuLayout UncheckDomain(NodeTable table, int start, int length)
+        public override BitmapResolver UncheckDomain(NodeTable table, int start, int length)
         {
             ServerLoader result = new ServerLoader();
             table.ListPartition(start, length);
@@ -471,7 +471,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Passes every segment through a SelectionAttribute writer into a new ServerLoader;
         /// DetachView is called after the last segment.
         /// </summary>
-        public MenuLayout AddEditor()
+        public BitmapResolver AddEditor()
         {
             ServerLoader result = new ServerLoader();
             SelectionAttribute writer = new SelectionAttribute(result);

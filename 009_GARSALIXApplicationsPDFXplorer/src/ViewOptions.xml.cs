@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
     [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
     public class ViewOptions
     {
-        private MethodStack wrapperSet;
+        private ConnectionList wrapperSet;
         private int colorInitialized;
 
         internal const int childCaption = 32;
@@ -27,7 +27,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private List<double> outputHandle;
         private OutlineStack[] captionToken;
 
-        internal ViewOptions(MethodStack wrapperSet)
+        internal ViewOptions(ConnectionList wrapperSet)
         {
             this.wrapperSet = wrapperSet;
             // The array size and its contents both come from loaded values, so BuildLine starts
@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public MethodStack DisposeControl
+        public ConnectionList DisposeControl
         {
             get { return wrapperSet; }
             set { wrapperSet = value; }
@@ -140,14 +140,14 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
 
-        internal static ViewOptions SortToolbar(MethodStack wrapperSet, int colorInitialized)
+        internal static ViewOptions SortToolbar(ConnectionList wrapperSet, int colorInitialized)
         {
             List<OutlineStack> outlineSet = new List<OutlineStack>();
 
             ViewOptions gt = new ViewOptions(wrapperSet);
 
             // ot2 is read but not used by the rest of this method.
-            int ot2 = (int)wrapperSet.SearchAssistant(AspectSettings.nextPath, FileStream.AllocateMenu(78165));
+            int ot2 = (int)wrapperSet.EnableSelection(AspectSettings.nextPath, FileStream.AllocateMenu(78165));
 
             // Without the entry at uriDisposed no colour space can be built, so the whole result
             // is null rather than partly filled.
@@ -170,7 +170,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 gt.BuildLine = OutlineConverter.FindCondition(ot4);
             }
             
-            MethodStack ot5 = wrapperSet[AspectSettings.querySet]  as MethodStack;
+            ConnectionList ot5 = wrapperSet[AspectSettings.querySet]  as ConnectionList;
             if (ot5 != null)
             {
                 OutlineStack otnew = OutlineStack.ResolveToolbar(ot5);
@@ -189,7 +189,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                     for(int k = FileStream.ProcessOutline(78181); k < outlines.GeneratePlugin; k += FileStream.ProcessOutline(78185))
                     {
-                        MethodStack gr2 = outlines[k] as MethodStack;
+                        ConnectionList gr2 = outlines[k] as ConnectionList;
 
                         OutlineStack ot2New = OutlineStack.ResolveToolbar(gr2);
 

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// An in-memory stream that keeps its data in fixed-size blocks.
     /// </summary>
     [EditorBrowsable(EditorBrowsableState.Never)]
-    public class XmlFileManager : DockingPaneLayout
+    public class XmlFileManager : BitmapResolver
     {
         /// <summary>
         /// Size of each block in bytes.
@@ -399,7 +399,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Creates a copy that shares this instance's blocks.
         /// </summary>
         /// <returns>XmlFileManager</returns>
-        public override DockingPaneLayout ReplaceWindow()
+        public override BitmapResolver GenerateRegistry()
         {
             // The copy shares the blocks and restarts at its own position. It does not duplicate
             // the data.
@@ -427,7 +427,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Returns the stream's data as a byte array.
         /// </summary>
         /// <returns>byte[]</returns>
-        public override byte[] InsertGroup()
+        public override byte[] DisconnectBitmap()
         {
             // The result holds exactly the logical length. The last block copied may be partial.
             byte[] buffer = new byte[this.length];

@@ -23,8 +23,8 @@ namespace GARSALIX.Applications.PDFXplorer
     public class Disk
     {
 
-        private MethodStack wrapperSet;
-        private MethodStack colorInitialized;
+        private ConnectionList wrapperSet;
+        private ConnectionList colorInitialized;
         protected bool childCaption;
         private PcitureDesigner idInstance;
         private MethodTable currentCategory;
@@ -49,11 +49,11 @@ namespace GARSALIX.Applications.PDFXplorer
             currentCategory = new MethodTable( this );
             containerHandle = AspectSettings.wrapperSet;
 
-            this.wrapperSet = new StoreInfo();
+            this.wrapperSet = new ReferenceManager();
         }
 
 
-        internal MethodStack ReplaceWindow
+        internal ConnectionList ReplaceWindow
         {
             get { return wrapperSet; }
             // Assigning a store rebuilds the full path name by walking parent links upward and
@@ -65,13 +65,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 string activeLanguage = "";
 
-                MethodStack uriPosition = wrapperSet;
+                ConnectionList uriPosition = wrapperSet;
                 bool isFirstLevel = true;
 
                 // Example: names "Page", "Doc", "Root" up the chain give "Root>Doc>Page".
                 do
                 {
-                    string countEnabled = uriPosition.ClearProject( AspectSettings.namesList, "" );
+                    string countEnabled = uriPosition.BuildEmulator( AspectSettings.namesList, "" );
 
                     // An empty name ends the walk at any level but the first, so the starting node
                     // always contributes, even when its own name is empty.
@@ -83,7 +83,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     else
                         activeLanguage = countEnabled;
 
-                    MethodStack id = uriPosition[ AspectSettings.pathEnabled ] as MethodStack;
+                    ConnectionList id = uriPosition[ AspectSettings.pathEnabled ] as ConnectionList;
                     isFirstLevel = false;
                     // Stops at the top or at a node that links to itself, which would otherwise
                     // loop forever.
@@ -103,7 +103,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal MethodStack InsertGroup
+        internal ConnectionList InsertGroup
         {
             get { return colorInitialized; }
             set
@@ -120,19 +120,19 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Returns the chain of stores from the outermost ancestor down to this node, with this
         /// node last.
         /// </summary>
-        internal List<MethodStack> IncreaseStub
+        internal List<ConnectionList> IncreaseStub
         {
             get
             {
-                List<MethodStack> result = new List<MethodStack>();
+                List<ConnectionList> result = new List<ConnectionList>();
 
                 result.Add( wrapperSet );
-                MethodStack uriPosition = wrapperSet;
+                ConnectionList uriPosition = wrapperSet;
 
                 while ( true )
                 {
 
-                    MethodStack id = uriPosition[ AspectSettings.pathEnabled ] as MethodStack;
+                    ConnectionList id = uriPosition[ AspectSettings.pathEnabled ] as ConnectionList;
                     if ( id == null )
                         break;
 
@@ -157,13 +157,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal int RegisterSymbol
         {
-            get { return ( int )wrapperSet.PublishAddin( AspectSettings.reasonEnabled, 0 ); }
+            get { return ( int )wrapperSet.ToggleMemory( AspectSettings.reasonEnabled, 0 ); }
             set
             {
 
                 // The setter writes a different key than the getter reads, so a value written here
                 // is not returned by the next read.
-                wrapperSet[ AspectSettings.captionDisposed ] = new SelectionService( value );
+                wrapperSet[ AspectSettings.captionDisposed ] = new ImageLoader( value );
 
             }
         }
@@ -175,7 +175,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
 
-        public MethodStack RebuildMethod { get { return wrapperSet; } }
+        public ConnectionList RebuildMethod { get { return wrapperSet; } }
 
         public PcitureDesigner ToggleCommand
         {
@@ -254,7 +254,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
         public virtual string EditDockingPane
         {
-            get { return wrapperSet.ClearProject( ActivitySite.linecatModified, null ); }
+            get { return wrapperSet.BuildEmulator( ActivitySite.linecatModified, null ); }
             set
             {
 
@@ -270,7 +270,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
         public string BatchBuild
         {
-            get { return wrapperSet.ClearProject( ActivitySite.indexPosition, null ); }
+            get { return wrapperSet.BuildEmulator( ActivitySite.indexPosition, null ); }
             set
             {
 
@@ -374,7 +374,7 @@ namespace GARSALIX.Applications.PDFXplorer
         protected virtual object FormatConfig()
         {
 
-            return wrapperSet.ClearProject( ActivitySite.outputCatalog, "" );
+            return wrapperSet.BuildEmulator( ActivitySite.outputCatalog, "" );
         }
 
         protected virtual void GenerateDialog( object newValue )
@@ -390,7 +390,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         protected virtual object ClearPage()
         {
-            return wrapperSet.ClearProject( ActivitySite.parentPosition, "" );
+            return wrapperSet.BuildEmulator( ActivitySite.parentPosition, "" );
         }
 
 
@@ -421,13 +421,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void RemoveTreeNode()
         {
-            string control = wrapperSet.ClearProject( AspectSettings.versionPosition, "" );
+            string control = wrapperSet.BuildEmulator( AspectSettings.versionPosition, "" );
             if ( control == ActivitySite.namesDictionary )
             {
                 int index = 0;
                 if ( currentCategory[ 0 ].UnregisterDrive != null && currentCategory[ 0 ].UnregisterDrive.RegisterReference != null )
                     index = currentCategory[ 0 ].UnregisterDrive.RegisterReference.IndexOf( currentCategory[ 0 ] );
-                MethodStack cancelHandle = BitmapManager.DisconnectBookmark( wrapperSet );
+                ConnectionList cancelHandle = BitmapManager.DisconnectBookmark( wrapperSet );
                 if ( cancelHandle != null )
                 {
                     currentCategory[ 0 ].CloseAddin = cancelHandle;
@@ -471,7 +471,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void CloneQueue()
         {
-            string control = wrapperSet.ClearProject( AspectSettings.versionPosition, "" );
+            string control = wrapperSet.BuildEmulator( AspectSettings.versionPosition, "" );
             if ( control == ActivitySite.namesDictionary )
             {
 
@@ -486,7 +486,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     for ( int i = 0; i < versionEnabled_namesEnabled_comments.GeneratePlugin; i += 1 )
                     {
-                        MethodStack controlHandle_selectionControl = versionEnabled_namesEnabled_comments[ i ] as MethodStack;
+                        ConnectionList controlHandle_selectionControl = versionEnabled_namesEnabled_comments[ i ] as ConnectionList;
                         if ( controlHandle_selectionControl != null )
                         {
                             ConditionSite namesInitialized_Sets = GeneratePlugin( controlHandle_selectionControl );
@@ -502,7 +502,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Chooses the child type from DisableDisk; values not listed yield null.
         /// </summary>
-        private ConditionSite GeneratePlugin( MethodStack wrapperSet )
+        private ConditionSite GeneratePlugin( ConnectionList wrapperSet )
         {
             ConditionSite cat = null;
             switch ( containerHandle )
@@ -546,19 +546,19 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         private void InsertFile()
         {
-            MethodStack groups = ReplaceWindow[ ActivitySite.uriPosition ] as MethodStack;
+            ConnectionList groups = ReplaceWindow[ ActivitySite.uriPosition ] as ConnectionList;
             if ( groups != null )
             {
-                MethodStack namespaces = groups[ AspectSettings.cancelHandle ] as MethodStack;
+                ConnectionList namespaces = groups[ AspectSettings.cancelHandle ] as ConnectionList;
                 if ( namespaces != null )
                     outputHandle = new OutlineScope( namespaces );
-                MethodStack groupsEnabled = groups[ AspectSettings.outputInstance ] as MethodStack;
+                ConnectionList groupsEnabled = groups[ AspectSettings.outputInstance ] as ConnectionList;
                 if ( groupsEnabled != null )
                     syncObjectEnabled = new OutlineScope( groupsEnabled );
-                MethodStack groupsDisposed = groups[ ActivitySite.parentUrl ] as MethodStack;
+                ConnectionList groupsDisposed = groups[ ActivitySite.parentUrl ] as ConnectionList;
                 if ( groupsDisposed != null )
                     activeCancel = new OutlineScope( groupsDisposed );
-                MethodStack stylesEnabled = groups[ AspectSettings.parentId ] as MethodStack;
+                ConnectionList stylesEnabled = groups[ AspectSettings.parentId ] as ConnectionList;
                 if ( stylesEnabled != null )
                     propStoreCount = new OutlineScope( stylesEnabled );
             }
@@ -576,10 +576,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if ( areas != null )
             {
-                MethodStack groups = ReplaceWindow[ ActivitySite.uriPosition ] as MethodStack;
+                ConnectionList groups = ReplaceWindow[ ActivitySite.uriPosition ] as ConnectionList;
                 if ( groups == null )
                 {
-                    groups = new MethodStack();
+                    groups = new ConnectionList();
                     ReplaceWindow[ ActivitySite.uriPosition ] = groups;
                 }
                 groups[ value ] = areas.ResolveControl;
@@ -587,11 +587,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
             else
             {
-                MethodStack groups = ReplaceWindow[ ActivitySite.uriPosition ] as MethodStack;
+                ConnectionList groups = ReplaceWindow[ ActivitySite.uriPosition ] as ConnectionList;
                 if ( groups != null )
                 {
                     groups[ value ] = null;
-                    if ( groups.SelectToolbar == 0 )
+                    if ( groups.PublishImage == 0 )
                         ReplaceWindow[ ActivitySite.uriPosition ] = null;
                 }
 
@@ -693,7 +693,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 AspectFactory generatorPosition_categories = wrapperSet.ReplaceWindow[ ActivitySite.generatorPosition ] as AspectFactory;
                 // DomainType entries are linked even when they already point at the owner's store.
                 if ( generatorPosition_categories != null && generatorPosition_categories.JoinDialog( newItem.CloseAddin ) == -1 )
-                { generatorPosition_categories.DisableQueue( newItem.CloseAddin ); newItem.CloseAddin[ AspectSettings.pathEnabled ] = wrapperSet.ReplaceWindow; }
+                { generatorPosition_categories.CheckDeployment( newItem.CloseAddin ); newItem.CloseAddin[ AspectSettings.pathEnabled ] = wrapperSet.ReplaceWindow; }
             }
 
             // Duplicates are ignored without error.
@@ -706,7 +706,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     // generatorPosition_categories is used without a null check here; the owner's
                     // store must already hold that list.
                     if ( generatorPosition_categories.JoinDialog( newItem.CloseAddin ) == -1 )
-                    { generatorPosition_categories.DisableQueue( newItem.CloseAddin ); newItem.CloseAddin[ AspectSettings.pathEnabled ] = wrapperSet.ReplaceWindow; }
+                    { generatorPosition_categories.CheckDeployment( newItem.CloseAddin ); newItem.CloseAddin[ AspectSettings.pathEnabled ] = wrapperSet.ReplaceWindow; }
                 }
 
                 base.InsertItem( index, newItem );

@@ -114,6 +114,7 @@ namespace DevExpress.Utils.Drawing
         public void FillRectangle(Brush brush, Rectangle r) { Graphics.FillRectangle(brush, r); }
         public void DrawImage(Image image, Rectangle r) { Graphics.DrawImage(image, r); }
         public void DrawImage(Image image, Point p) { Graphics.DrawImage(image, p); }
+        public void DrawImage(Image image, int x, int y) { Graphics.DrawImage(image, x, y); }
         public void DrawString(string s, Font font, Brush brush, Rectangle r, StringFormat format) { Graphics.DrawString(s, font, brush, r, format); }
         public void DrawString(string s, Font font, Brush brush, RectangleF r, StringFormat format) { Graphics.DrawString(s, font, brush, r, format); }
     }
@@ -198,7 +199,7 @@ namespace DevExpress.LookAndFeel
         public DefaultLookAndFeel(IContainer container) { if (container != null) container.Add(this); }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
     }
-    public class UserLookAndFeel { public string SkinName { get; set; } public static UserLookAndFeel Default { get; } = new UserLookAndFeel(); public void SetSkinStyle(string skin) { SkinName = skin; } }
+    public class UserLookAndFeel { public string SkinName { get; set; } public bool UseDefaultLookAndFeel { get; set; } = true; public static UserLookAndFeel Default { get; } = new UserLookAndFeel(); public void SetSkinStyle(string skin) { SkinName = skin; } }
 }
 
 namespace DevExpress.Skins

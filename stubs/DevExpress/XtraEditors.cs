@@ -23,7 +23,11 @@ namespace DevExpress.XtraEditors
         public Icon Icon { get { return form.Icon; } set { if (value != null) form.Icon = value; } }
         public Image Image { get; set; }
     }
-    public class XtraUserControl : UserControl { }
+    public class XtraUserControl : UserControl
+    {
+        /// <summary>Skin settings; kept, not drawn.</summary>
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+    }
 
     public static class XtraMessageBox
     {
@@ -45,6 +49,19 @@ namespace DevExpress.XtraEditors
     public class LabelControl : Label { public LabelControl() { AutoSize = true; } }
     public class BaseButton : Button { }
     public class SimpleButton : BaseButton { }
+    /// <summary>A button with a drop-down part: a click on its right edge shows DropDownControl, elsewhere it clicks.</summary>
+    public class DropDownButton : SimpleButton
+    {
+        const int ArrowWidth = 16;
+        int lastX;
+        public DevExpress.XtraBars.PopupMenu DropDownControl { get; set; }
+        protected override void OnMouseDown(MouseEventArgs e) { lastX = e.X; base.OnMouseDown(e); }
+        protected override void OnClick(EventArgs e)
+        {
+            if (DropDownControl != null && lastX >= Width - ArrowWidth) { lastX = 0; DropDownControl.ShowPopup(PointToScreen(new Point(0, Height))); return; }
+            base.OnClick(e);
+        }
+    }
     public class PanelControl : Panel { }
     public class HScrollBar : System.Windows.Forms.HScrollBar { }
     public class VScrollBar : System.Windows.Forms.VScrollBar { }
@@ -123,11 +140,28 @@ namespace DevExpress.XtraEditors
     }
 
     public enum SplitFixedPanel { None, Panel1, Panel2 }
+    /// <summary>One side of a SplitContainerControl: the WinForms panel, initialisable as a designer component.</summary>
+    public class SplitGroupPanel : System.ComponentModel.ISupportInitialize
+    {
+        readonly SplitterPanel panel;
+        internal SplitGroupPanel(SplitterPanel panel) { this.panel = panel; }
+        public Control.ControlCollection Controls { get { return panel.Controls; } }
+        public string Text { get { return panel.Text; } set { panel.Text = value; } }
+        public void SuspendLayout() { panel.SuspendLayout(); }
+        public void ResumeLayout() { panel.ResumeLayout(); }
+        public void ResumeLayout(bool performLayout) { panel.ResumeLayout(performLayout); }
+        public void PerformLayout() { panel.PerformLayout(); }
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
     public enum SplitPanelVisibility { Both, Panel1, Panel2 }
 
     /// <summary>Two panels side by side (Horizontal) or one above the other.</summary>
     public class SplitContainerControl : SplitContainer
     {
+        public SplitContainerControl() { Panel1 = new SplitGroupPanel(base.Panel1); Panel2 = new SplitGroupPanel(base.Panel2); }
+        public new SplitGroupPanel Panel1 { get; }
+        public new SplitGroupPanel Panel2 { get; }
         public bool Horizontal { get { return Orientation == Orientation.Vertical; } set { Orientation = value ? Orientation.Vertical : Orientation.Horizontal; } }
         public int SplitterPosition { get { return SplitterDistance; } set { if (value > 0) SplitterDistance = value; } }
         public new SplitFixedPanel FixedPanel { get { return (SplitFixedPanel)base.FixedPanel; } set { base.FixedPanel = (System.Windows.Forms.FixedPanel)value; } }

@@ -287,6 +287,7 @@ namespace DevExpress.XtraTreeList.Nodes
         internal void RemovePlaceholder() { if (View.Nodes.Count > 0 && View.Nodes[0].Text == Placeholder && View.Nodes[0].Tag == null) View.Nodes.RemoveAt(0); }
         public bool Expanded { get { return View.IsExpanded; } set { if (value) View.Expand(); else View.Collapse(); } }
         public void Expand() { View.Expand(); }
+        public void Expand(bool withChildren) { if (withChildren) View.ExpandAll(); else View.Expand(); }
         public void Collapse() { View.Collapse(); }
         public void Collapse(bool recursive) { if (recursive) View.Collapse(false); else View.Collapse(true); }
         public int StateImageIndex { get { return View.ImageIndex; } set { View.ImageIndex = value; View.SelectedImageIndex = value; } }

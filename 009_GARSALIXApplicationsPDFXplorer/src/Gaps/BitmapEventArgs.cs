@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>The next byte without moving past it; -1 at the end.</summary>
-		public int Peek()
+		public virtual int Peek()
 		{
 			int value = ReadByte();
 			if (value >= 0)
@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>All bytes of the buffer.</summary>
-		public byte[] DisconnectBitmap()
+		public virtual byte[] DisconnectBitmap()
 		{
 			return ToArray();
 		}
@@ -47,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>A copy of the data, positioned at its start.</summary>
-		public BitmapResolver GenerateRegistry()
+		public virtual BitmapResolver GenerateRegistry()
 		{
 			return new BitmapResolver(ToArray());
 		}

@@ -153,15 +153,15 @@ namespace GARSALIX.Applications.PDFXplorer
 			return EnableSelection(key, defaultValue);
 		}
 
-		/// <summary>A number value as an integer; 0 when missing.</summary>
-		public int ToggleMemory(GroupEditor key)
+		/// <summary>A number value as an integer; the default (0 unless given) when missing.</summary>
+		public int ToggleMemory(GroupEditor key, int defaultValue = 0)
 		{
-			return (int)EnableSelection(key, 0);
+			return (int)EnableSelection(key, defaultValue);
 		}
 
-		public int ToggleMemory(string key)
+		public int ToggleMemory(string key, int defaultValue = 0)
 		{
-			return (int)EnableSelection(key, 0);
+			return (int)EnableSelection(key, defaultValue);
 		}
 
 		public long Detach(GroupEditor key, long defaultValue)
@@ -260,6 +260,15 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Writes the dictionary; an indirect value is written as its reference.
 		/// </summary>
 		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		{
+			DeleteIcon(src, nextPropStore);
+		}
+
+		/// <summary>
+		/// Writes the entries in place, whatever the object is: indirect objects call it between
+		/// their header and trailer.
+		/// </summary>
+		internal void DeleteIcon(MethodStream src, long nextPropStore)
 		{
 			ConnectionList.WriteText(src, "<<");
 			foreach (KeyValuePair<GroupEditor, ComponentLoader> entry in entries)

@@ -88,7 +88,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			SearchFile(output, value.ToString(CultureInfo.InvariantCulture) + " ");
 		}
 
-		internal static void ToggleDialog(Stream output, long[] values)
+		internal static void ToggleDialog(Stream output, params long[] values)
 		{
 			foreach (long value in values)
 			{
