@@ -19,7 +19,7 @@ namespace AnnotationAppearance
 		{
 			StringBuilder stringBuilder = new StringBuilder();
 			int flags = field.GetInt("/Ff", 0);
-			PdfRectangle rect = (widget["/Rect"] as PDFArray).ToRectangle();
+			PdfRectangle rect = new PdfRectangle((widget["/Rect"] as PDFArray).GetRectangle().ToArray());
 			int rotation = 0;
 			PDFDictionary appearanceCharacteristics = widget.GetDictionary("/MK", null);
 			if (appearanceCharacteristics != null)
@@ -38,10 +38,10 @@ namespace AnnotationAppearance
 			}
 			// When there is no current value the default value is shown, and an empty string when
 			// neither exists.
-			string text = field.GetString("/V", null);
+			string text = field.GetText("/V", null);
 			if (text == null)
 			{
-				text = field.GetString("/DV", "");
+				text = field.GetText("/DV", "");
 			}
 			List<string> lines = new List<string>();
 			stringBuilder.Append("/Tx BMC\nBT\n");
@@ -187,7 +187,7 @@ namespace AnnotationAppearance
 		private static StringBuilder BuildListBoxAppearance(PDFDictionary field, PDFDictionary widget, FontInfo font)
 		{
 			StringBuilder stringBuilder = new StringBuilder();
-			PdfRectangle rect = (widget["/Rect"] as PDFArray).ToRectangle();
+			PdfRectangle rect = new PdfRectangle((widget["/Rect"] as PDFArray).GetRectangle().ToArray());
 			int rotation = 0;
 			PDFDictionary appearanceCharacteristics = widget.GetDictionary("/MK", null);
 			if (appearanceCharacteristics != null)
@@ -202,7 +202,7 @@ namespace AnnotationAppearance
 				width = height;
 				height = swap;
 			}
-			string text = field.GetString("/V", null);
+			string text = field.GetText("/V", null);
 			int topIndex = field.GetInt("/TI", 0);
 			int selectedIndex = -1;
 			List<string> items = new List<string>();
@@ -211,7 +211,7 @@ namespace AnnotationAppearance
 			{
 				// Options above /TI are skipped, so each item's index still counts from the start
 				// of /Opt while drawing starts at the top index.
-				for (int i = topIndex; i < options.Count(); i++)
+				for (int i = topIndex; i < options.Length; i++)
 				{
 					string exportValue = null;
 					string displayValue = null;
@@ -311,7 +311,7 @@ namespace AnnotationAppearance
 		private static StringBuilder BuildComboBoxAppearance(PDFDictionary field, PDFDictionary widget, FontInfo font)
 		{
 			StringBuilder stringBuilder = new StringBuilder();
-			PdfRectangle rect = (widget["/Rect"] as PDFArray).ToRectangle();
+			PdfRectangle rect = new PdfRectangle((widget["/Rect"] as PDFArray).GetRectangle().ToArray());
 			int rotation = 0;
 			PDFDictionary appearanceCharacteristics = widget.GetDictionary("/MK", null);
 			if (appearanceCharacteristics != null)
@@ -326,12 +326,12 @@ namespace AnnotationAppearance
 				width = height;
 				height = swap;
 			}
-			string text = field.GetString("/V", null);
+			string text = field.GetText("/V", null);
 			string displayText = (text == null) ? "" : text;
 			PDFArray options = field["/Opt"] as PDFArray;
 			if (options != null)
 			{
-				for (int i = 0; i < options.Count(); i++)
+				for (int i = 0; i < options.Length; i++)
 				{
 					string exportValue = null;
 					string value = null;

@@ -12,8 +12,8 @@ namespace AnnotationAppearance
 		private static PDFCosObject BuildInkAppearance(PDFDictionary annotation, string appearanceName, double[] color, double width, double height, int rotation)
 		{
 			PDFCosObject result = new PDFCosObject();
-			result.Dictionary.SetName("/Type", "/XObject");
-			result.Dictionary.SetName("/Subtype", "/Form");
+			result.Dictionary.SetNameEntry("/Type", "/XObject");
+			result.Dictionary.SetNameEntry("/Subtype", "/Form");
 			result.Dictionary.SetInt("/FormType", 1);
 			PDFArray procSet = new PDFArray();
 			procSet.Add(new PDFName("/PDF"));
@@ -21,12 +21,12 @@ namespace AnnotationAppearance
 			{
 				["/ProcSet"] = procSet
 			};
-			double opacity = annotation.GetFloat("/CA", 1.0);
+			double opacity = annotation.GetReal("/CA", 1.0);
 			string opacityOperator = "";
 			if (opacity < 1.0 && opacity >= 0.0)
 			{
 				PDFCosObject extGState = new PDFCosObject();
-				extGState.Dictionary.SetName("/Type", "/ExtGState");
+				extGState.Dictionary.SetNameEntry("/Type", "/ExtGState");
 				extGState.Dictionary.SetNumber("/CA", opacity);
 				extGState.Dictionary.SetNumber("/ca", opacity);
 				PDFDictionary extGStates = new PDFDictionary
@@ -44,13 +44,13 @@ namespace AnnotationAppearance
 				width,
 				height
 			};
-			result.Dictionary.SetDoubleArray("/BBox", bbox);
+			result.Dictionary.SetNumberArray("/BBox", bbox);
 			ValidateColor(color);
 			double lineWidth = 1.0;
 			PDFDictionary borderStyle = annotation.GetDictionary("/BS", null);
 			if (borderStyle != null)
 			{
-				lineWidth = borderStyle.GetFloat("/W", 1.0);
+				lineWidth = borderStyle.GetReal("/W", 1.0);
 			}
 			StringBuilder content = new StringBuilder();
 			content.Append(opacityOperator);
@@ -60,14 +60,14 @@ namespace AnnotationAppearance
 			}
 			if (lineWidth > 0.0)
 			{
-				double[] rect = (annotation["/Rect"] as PDFArray).ToDoubleArray();
+				double[] rect = (annotation["/Rect"] as PDFArray).ToFloatArray();
 				content.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} w\n", lineWidth);
 				PDFArray inkList = annotation["/InkList"] as PDFArray;
 				if (inkList != null)
 				{
-					for (int i = 0; i < inkList.Count(); i++)
+					for (int i = 0; i < inkList.Length; i++)
 					{
-						double[] points = (inkList[i] as PDFArray).ToDoubleArray();
+						double[] points = (inkList[i] as PDFArray).ToFloatArray();
 						if (points.Length < 2)
 						{
 							continue;
@@ -81,15 +81,15 @@ namespace AnnotationAppearance
 				}
 				content.Append("S \n");
 			}
-			result.StreamData(System.Text.Encoding.ASCII.GetBytes(content.ToString()));
+			result.Stream = System.Text.Encoding.ASCII.GetBytes(content.ToString());
 			return result;
 		}
 
 		private static PDFCosObject BuildPolygonAppearance(PDFDictionary annotation, string appearanceName, double[] color, double width, double height, int rotation)
 		{
 			PDFCosObject result = new PDFCosObject();
-			result.Dictionary.SetName("/Type", "/XObject");
-			result.Dictionary.SetName("/Subtype", "/Form");
+			result.Dictionary.SetNameEntry("/Type", "/XObject");
+			result.Dictionary.SetNameEntry("/Subtype", "/Form");
 			result.Dictionary.SetInt("/FormType", 1);
 			PDFArray procSet = new PDFArray();
 			procSet.Add(new PDFName("/PDF"));
@@ -97,12 +97,12 @@ namespace AnnotationAppearance
 			{
 				["/ProcSet"] = procSet
 			};
-			double opacity = annotation.GetFloat("/CA", 1.0);
+			double opacity = annotation.GetReal("/CA", 1.0);
 			string opacityOperator = "";
 			if (opacity < 1.0 && opacity >= 0.0)
 			{
 				PDFCosObject extGState = new PDFCosObject();
-				extGState.Dictionary.SetName("/Type", "/ExtGState");
+				extGState.Dictionary.SetNameEntry("/Type", "/ExtGState");
 				extGState.Dictionary.SetNumber("/CA", opacity);
 				extGState.Dictionary.SetNumber("/ca", opacity);
 				PDFDictionary extGStates = new PDFDictionary
@@ -138,15 +138,15 @@ namespace AnnotationAppearance
 				width,
 				height
 			};
-			result.Dictionary.SetDoubleArray("/BBox", bbox);
+			result.Dictionary.SetNumberArray("/BBox", bbox);
 			double[] matrix = GetRotationMatrix(bbox, rotation);
-			result.Dictionary.SetDoubleArray("/Matrix", matrix);
+			result.Dictionary.SetNumberArray("/Matrix", matrix);
 			ValidateColor(color);
 			double lineWidth = 1.0;
 			PDFDictionary borderStyle = annotation.GetDictionary("/BS", null);
 			if (borderStyle != null)
 			{
-				lineWidth = borderStyle.GetFloat("/W", 1.0);
+				lineWidth = borderStyle.GetReal("/W", 1.0);
 			}
 			StringBuilder content = new StringBuilder();
 			content.Append(opacityOperator);
@@ -156,16 +156,16 @@ namespace AnnotationAppearance
 				PDFArray interiorColorArray = annotation.GetArray("/PIC", null);
 				if (interiorColorArray != null)
 				{
-					interiorColor = interiorColorArray.ToRawDoubleArray();
+					interiorColor = interiorColorArray.ToDoubleArray();
 				}
 			}
-			double[] rect = (annotation["/Rect"] as PDFArray).ToDoubleArray();
+			double[] rect = (annotation["/Rect"] as PDFArray).ToFloatArray();
 			content.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} w\n", lineWidth);
 			StringBuilder path = new StringBuilder();
 			PDFArray vertices = annotation["/Vertices"] as PDFArray;
-			if (vertices != null && vertices.Count() >= 2)
+			if (vertices != null && vertices.Length >= 2)
 			{
-				double[] points = vertices.ToDoubleArray();
+				double[] points = vertices.ToFloatArray();
 				switch (rotation)
 				{
 				case 0:
@@ -217,15 +217,15 @@ namespace AnnotationAppearance
 				content.Append(pathText);
 				content.Append("f\n");
 			}
-			string hatchType = annotation.GetString("/GARSALIX:HatchType", "/None");
+			string hatchType = annotation.GetText("/GARSALIX:HatchType", "/None");
 			if (hatchType != "/None")
 			{
-				double hatchWidth = annotation.GetDouble("/GARSALIX:HatchWidth", 0.0);
+				double hatchWidth = annotation.GetNumber("/GARSALIX:HatchWidth", 0.0);
 				double[] hatchColor = null;
 				PDFArray hatchColorArray = annotation["/GARSALIX:HatchColor"] as PDFArray;
 				if (hatchColorArray != null)
 				{
-					hatchColor = hatchColorArray.ToDoubleArray();
+					hatchColor = hatchColorArray.ToFloatArray();
 				}
 				if (hatchColor != null && hatchColor.Length >= 3 && hatchWidth > 0.0)
 				{
@@ -304,15 +304,15 @@ namespace AnnotationAppearance
 				content.Append(pathText);
 				content.Append("S\n");
 			}
-			result.StreamData(System.Text.Encoding.ASCII.GetBytes(content.ToString()));
+			result.Stream = System.Text.Encoding.ASCII.GetBytes(content.ToString());
 			return result;
 		}
 
 		private static PDFCosObject BuildPolylineAppearance(PDFDictionary annotation, string appearanceName, double[] color, double width, double height, int rotation)
 		{
 			PDFCosObject result = new PDFCosObject();
-			result.Dictionary.SetName("/Type", "/XObject");
-			result.Dictionary.SetName("/Subtype", "/Form");
+			result.Dictionary.SetNameEntry("/Type", "/XObject");
+			result.Dictionary.SetNameEntry("/Subtype", "/Form");
 			result.Dictionary.SetInt("/FormType", 1);
 			PDFArray procSet = new PDFArray();
 			procSet.Add(new PDFName("/PDF"));
@@ -320,12 +320,12 @@ namespace AnnotationAppearance
 			{
 				["/ProcSet"] = procSet
 			};
-			double opacity = annotation.GetFloat("/CA", 1.0);
+			double opacity = annotation.GetReal("/CA", 1.0);
 			string opacityOperator = "";
 			if (opacity < 1.0 && opacity >= 0.0)
 			{
 				PDFCosObject extGState = new PDFCosObject();
-				extGState.Dictionary.SetName("/Type", "/ExtGState");
+				extGState.Dictionary.SetNameEntry("/Type", "/ExtGState");
 				extGState.Dictionary.SetNumber("/CA", opacity);
 				extGState.Dictionary.SetNumber("/ca", opacity);
 				PDFDictionary extGStates = new PDFDictionary
@@ -361,15 +361,15 @@ namespace AnnotationAppearance
 				width,
 				height
 			};
-			result.Dictionary.SetDoubleArray("/BBox", bbox);
+			result.Dictionary.SetNumberArray("/BBox", bbox);
 			double[] matrix = GetRotationMatrix(bbox, rotation);
-			result.Dictionary.SetDoubleArray("/Matrix", matrix);
+			result.Dictionary.SetNumberArray("/Matrix", matrix);
 			ValidateColor(color);
 			double lineWidth = 1.0;
 			PDFDictionary borderStyle = annotation.GetDictionary("/BS", null);
 			if (borderStyle != null)
 			{
-				lineWidth = borderStyle.GetFloat("/W", 1.0);
+				lineWidth = borderStyle.GetReal("/W", 1.0);
 			}
 			StringBuilder content = new StringBuilder();
 			content.Append(opacityOperator);
@@ -386,12 +386,12 @@ namespace AnnotationAppearance
 			}
 			if (operatorIndex != 0)
 			{
-				double[] rect = (annotation["/Rect"] as PDFArray).ToDoubleArray();
+				double[] rect = (annotation["/Rect"] as PDFArray).ToFloatArray();
 				content.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} w\n", lineWidth);
 				PDFArray vertices = annotation["/Vertices"] as PDFArray;
-				if (vertices != null && vertices.Count() >= 2)
+				if (vertices != null && vertices.Length >= 2)
 				{
-					double[] points = vertices.ToDoubleArray();
+					double[] points = vertices.ToFloatArray();
 					switch (rotation)
 					{
 					case 0:
@@ -437,7 +437,7 @@ namespace AnnotationAppearance
 				}
 				content.AppendFormat(CultureInfo.InvariantCulture, " {0} \n", paintOperators[operatorIndex]);
 			}
-			result.StreamData(System.Text.Encoding.ASCII.GetBytes(content.ToString()));
+			result.Stream = System.Text.Encoding.ASCII.GetBytes(content.ToString());
 			return result;
 		}
 	}

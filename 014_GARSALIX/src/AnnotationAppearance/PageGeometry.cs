@@ -9,6 +9,7 @@ using PdfUtilities;
 
 namespace AnnotationAppearance
 {
+	using Point = System.Drawing.Point; // the renderer declares a global Point
 	internal class PageGeometry
 	{
 		internal static PDFPoint DisplayToPdfPoint(PDFPoint point, DisplayRectangle displayRect, double resolution, double zoom, int rotation, double[] box)
@@ -149,7 +150,7 @@ namespace AnnotationAppearance
 			double[] cropBox = null;
 			if (boxArray != null)
 			{
-				cropBox = boxArray.ToRectangle().ToArray();
+				cropBox = boxArray.GetRectangle().ToArray();
 			}
 			if (cropBox[0] > cropBox[2])
 			{
@@ -197,7 +198,7 @@ namespace AnnotationAppearance
 			double[] mediaBox = null;
 			if (boxArray != null)
 			{
-				mediaBox = boxArray.ToRectangle().ToArray();
+				mediaBox = boxArray.GetRectangle().ToArray();
 			}
 			if (mediaBox[0] > mediaBox[2])
 			{
@@ -241,7 +242,7 @@ namespace AnnotationAppearance
 			PDFCosObject contentStream = page["/Contents"] as PDFCosObject;
 			if (contentStream != null)
 			{
-				result = FilterHelpers.ApplyFilters(contentStream.StreamData(), contentStream.Dictionary.GetString("/Filter", ""));
+				result = FilterHelpers.ApplyFilters(contentStream.Stream, contentStream.Dictionary.GetText("/Filter", ""));
 				if (result != null)
 				{
 					memoryStream.Write(result, 0, result.Length);
@@ -252,13 +253,13 @@ namespace AnnotationAppearance
 				PDFArray contentArray = page["/Contents"] as PDFArray;
 				if (contentArray != null)
 				{
-					for (int i = 0; i < contentArray.Count(); i++)
+					for (int i = 0; i < contentArray.Length; i++)
 					{
 						contentStream = (contentArray[i] as PDFCosObject);
-						if (contentStream.StreamData() != null)
+						if (contentStream.Stream != null)
 						{
-							byte[] data = contentStream.StreamData();
-							string filter = contentStream.Dictionary.GetString("/Filter", "");
+							byte[] data = contentStream.Stream;
+							string filter = contentStream.Dictionary.GetText("/Filter", "");
 							result = FilterHelpers.ApplyFilters(data, filter);
 							if (result != null)
 							{

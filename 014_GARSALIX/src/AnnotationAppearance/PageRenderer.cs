@@ -28,6 +28,7 @@ using GARSALIX.Components.PDFRender4NET;
 
 namespace AnnotationAppearance
 {
+	using Point = System.Drawing.Point; // the renderer declares a global Point
 	internal class PageRenderer : IDisposable
 	{
 		internal PageRenderer(byte[] content, PDFDictionary resources, Hashtable sharedCache, Graphics graphics, double alpha, double stateValue, bool stateFlag, bool isPrinting)
@@ -93,11 +94,11 @@ namespace AnnotationAppearance
 			PdfGraphicOperator currentOperator = PdfGraphicOperator.UnknownOp;
 			try
 			{
-				ContentTokenKind tokenKind = ContentParser.smethod_10(this.content, position);
-				while (tokenKind != ContentTokenKind.const_1 && !this.cancelled)
+				App.Rendering.ColorSpaceKind tokenKind = App.Rendering.PdfLexer.PeekTokenType(this.content, position);
+				while (tokenKind != App.Rendering.ColorSpaceKind.EndOfData && !this.cancelled)
 				{
-					byte[] token = ContentParser.smethod_24(tokenKind, this.content, position, out position);
-					if (tokenKind == ContentTokenKind.const_9)
+					byte[] token = App.Rendering.PdfLexer.ParseTypedToken(tokenKind, this.content, position, out position);
+					if (tokenKind == App.Rendering.ColorSpaceKind.Operator)
 					{
 						currentOperator = OperatorParser.smethod_0(token);
 						if (currentOperator != PdfGraphicOperator.UnknownOp)
@@ -114,11 +115,11 @@ namespace AnnotationAppearance
 							this.operandStack.Push(token);
 						}
 					}
-					else if (tokenKind != ContentTokenKind.const_0)
+					else if (tokenKind != App.Rendering.ColorSpaceKind.Unknown)
 					{
 						this.operandStack.Push(token);
 					}
-					tokenKind = ContentParser.smethod_10(this.content, position);
+					tokenKind = App.Rendering.PdfLexer.PeekTokenType(this.content, position);
 				}
 			}
 			catch (Exception ex)
@@ -388,22 +389,22 @@ namespace AnnotationAppearance
 						GraphicsState2 state = this.CurrentState();
 						if (extGState["/CA"] != null)
 						{
-							state.method_24(extGState.GetFloat("/CA", 1.0));
+							state.method_24(extGState.GetReal("/CA", 1.0));
 						}
 						if (extGState["/ca"] != null)
 						{
-							state.method_26(extGState.GetFloat("/ca", 1.0));
+							state.method_26(extGState.GetReal("/ca", 1.0));
 						}
 						if (extGState["/BM"] != null)
 						{
-						    state.method_58(extGState.GetString("/BM", "/Normal"));
+						    state.method_58(extGState.GetText("/BM", "/Normal"));
 						}
 						if (extGState["/TR"] != null)
 						{
 							PDFArray transfers = extGState["/TR"] as PDFArray;
 							if (transfers != null)
 							{
-								for (int i = 0; i < transfers.Count(); i++)
+								for (int i = 0; i < transfers.Length; i++)
 								{
 									PdfFunction function = PdfFunction.CreateFunction(transfers[i]);
 									if (function != null)
@@ -638,10 +639,10 @@ namespace AnnotationAppearance
 				};
 				if (pattern.Dictionary["/Matrix"] != null)
 				{
-					patternMatrix = (pattern.Dictionary["/Matrix"] as PDFArray).ToDoubleArray();
+					patternMatrix = (pattern.Dictionary["/Matrix"] as PDFArray).ToFloatArray();
 				}
 				this.CurrentState().method_62(new PDFMatrix(patternMatrix[0], patternMatrix[1], patternMatrix[2], patternMatrix[3], patternMatrix[4], patternMatrix[5]));
-				double[] bbox = (pattern.Dictionary["/BBox"] as PDFArray).ToDoubleArray();
+				double[] bbox = (pattern.Dictionary["/BBox"] as PDFArray).ToFloatArray();
 				int tileWidth = (int)(Math.Abs(bbox[2] - bbox[0]) * 96.0 / 72.0 + 0.5);
 				int tileHeight = (int)(Math.Abs(bbox[3] - bbox[1]) * 96.0 / 72.0 + 0.5);
 				Bitmap bitmap = new Bitmap(tileWidth, tileHeight, this.graphics);
@@ -649,7 +650,7 @@ namespace AnnotationAppearance
 				tileGraphics.Clear(Color.White);
 				tileGraphics.PageUnit = GraphicsUnit.Point;
 				PageGeometry.SetGraphicsTransform(bbox[0], bbox[1], bbox[2], bbox[3], 0, tileGraphics);
-				byte[] tileContent = FilterHelpers.ApplyFilters(pattern.StreamData(), pattern.Dictionary.GetString("/Filter", ""));
+				byte[] tileContent = FilterHelpers.ApplyFilters(pattern.Stream, pattern.Dictionary.GetText("/Filter", ""));
 				PDFDictionary tileResources = pattern.Dictionary.GetDictionary("/Resources", null);
 				PageRenderer tileRenderer = new PageRenderer(tileContent, tileResources, this.sharedCache, tileGraphics, 1.0, 0.0, true, false);
 				tileRenderer.Execute();
@@ -736,7 +737,7 @@ namespace AnnotationAppearance
 		{
 			double phase = PdfStringUtilities.ParseNumber((byte[])this.operandStack.Pop());
 			byte[] arr = (byte[])this.operandStack.Pop();
-			double[] dashes = ContentParser.smethod_6(arr);
+			double[] dashes = App.Rendering.PdfLexer.ParseDoubleArray(arr);
 			if (dashes.Length == 1)
 			{
 				dashes = new double[]
@@ -1010,7 +1011,7 @@ namespace AnnotationAppearance
 					PDFCosObject xObject = xObjects[name] as PDFCosObject;
 					if (xObject != null)
 					{
-						string subtype = xObject.Dictionary.GetString("/Subtype", "");
+						string subtype = xObject.Dictionary.GetText("/Subtype", "");
 						if (subtype == "/Form")
 						{
 							this.PaintForm(xObject);
@@ -1027,7 +1028,7 @@ namespace AnnotationAppearance
 			PDFDictionary optionalContent = form.Dictionary.GetDictionary("/OC", null);
 			if (optionalContent != null)
 			{
-				string type = optionalContent.GetString("/Type", "");
+				string type = optionalContent.GetText("/Type", "");
 				PDFDictionary group = null;
 				if (type == "/OCG")
 				{
@@ -1036,7 +1037,7 @@ namespace AnnotationAppearance
 				else if (type == "/OCMD")
 				{
 					PDFArray groups = optionalContent["/OCGs"] as PDFArray;
-					if (groups != null && groups.Count() > 0)
+					if (groups != null && groups.Length > 0)
 					{
 						group = ((groups[0] as PDFCosObject).Dictionary as PDFDictionary);
 					}
@@ -1053,7 +1054,7 @@ namespace AnnotationAppearance
 						PDFDictionary print = usage.GetDictionary("/Print", null);
 						if (print != null)
 						{
-							string printState = print.GetString("/PrintState", "");
+							string printState = print.GetText("/PrintState", "");
 							if (printState.ToLower() == "/off" && this.isPrinting)
 							{
 								return;
@@ -1062,7 +1063,7 @@ namespace AnnotationAppearance
 						PDFDictionary view = usage.GetDictionary("/View", null);
 						if (view != null)
 						{
-							string viewState = view.GetString("/ViewState", "");
+							string viewState = view.GetText("/ViewState", "");
 							if (viewState.ToLower() == "/off" && !this.isPrinting)
 							{
 								return;
@@ -1071,7 +1072,7 @@ namespace AnnotationAppearance
 					}
 				}
 			}
-			double[] bbox = (form.Dictionary["/BBox"] as PDFArray).ToDoubleArray();
+			double[] bbox = (form.Dictionary["/BBox"] as PDFArray).ToFloatArray();
 			double[] formMatrix = new double[]
 			{
 				1.0,
@@ -1084,9 +1085,9 @@ namespace AnnotationAppearance
 			PDFArray matrixArray = form.Dictionary["/Matrix"] as PDFArray;
 			if (matrixArray != null)
 			{
-				formMatrix = matrixArray.ToDoubleArray();
+				formMatrix = matrixArray.ToFloatArray();
 			}
-			byte[] formContent = FilterHelpers.ApplyFilters(form.StreamData(), form.Dictionary.GetString("/Filter", ""));
+			byte[] formContent = FilterHelpers.ApplyFilters(form.Stream, form.Dictionary.GetText("/Filter", ""));
 			PDFDictionary dict = ResourceMerger.MergeResources(form.Dictionary.GetDictionary("/Resources", null), this.resources);
 			GraphicsState savedState = this.graphics.Save();
 			Matrix matrix = new Matrix((float)formMatrix[0], (float)formMatrix[1], (float)formMatrix[2], (float)formMatrix[3], (float)formMatrix[4], (float)formMatrix[5]);
@@ -1124,7 +1125,7 @@ namespace AnnotationAppearance
 			image.Dictionary.GetInt("/BitsPerComponent", isMask ? 1 : 8);
 			if (bitmap != null && !this.cancelled)
 			{
-				string interpolate = image.Dictionary.GetString("/Interpolate", "");
+				string interpolate = image.Dictionary.GetText("/Interpolate", "");
 				int width = bitmap.Width;
 				int height = bitmap.Height;
 				Matrix transform = this.graphics.Transform;
@@ -1151,7 +1152,7 @@ namespace AnnotationAppearance
 							{
 								if (this.CurrentState().method_21() != null)
 								{
-									palette.Entries[0] = this.CurrentState().method_21().ToGdiColor();
+									palette.Entries[0] = this.CurrentState().method_21().FullColor();
 								}
 								else
 								{
@@ -1162,7 +1163,7 @@ namespace AnnotationAppearance
 							{
 								if (this.CurrentState().method_21() != null)
 								{
-									palette.Entries[1] = this.CurrentState().method_21().ToGdiColor();
+									palette.Entries[1] = this.CurrentState().method_21().FullColor();
 								}
 								else
 								{
@@ -1178,7 +1179,7 @@ namespace AnnotationAppearance
 						BitmapData bitmapData = bitmap.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 						byte[] pixels = new byte[bitmapData.Stride * height];
 						Marshal.Copy(bitmapData.Scan0, pixels, 0, pixels.Length);
-						Color gdiColor = this.CurrentState().method_21().ToGdiColor();
+						Color gdiColor = this.CurrentState().method_21().FullColor();
 						for (int row = 0; row < height; row++)
 						{
 							for (int column = 0; column < width; column++)
@@ -1289,10 +1290,10 @@ namespace AnnotationAppearance
 
 		private void ReadInlineImageData(PDFDictionary imageDictionary, byte[] data, ref int position)
 		{
-			string filter = imageDictionary.GetString("/Filter", "").ToLower();
+			string filter = imageDictionary.GetText("/Filter", "").ToLower();
 			if (filter.Length == 0)
 			{
-				filter = imageDictionary.GetString("/F", "").ToLower();
+				filter = imageDictionary.GetText("/F", "").ToLower();
 			}
 			bool isAscii85 = filter.IndexOf("/asciidecode85") != -1 || filter.IndexOf("/a85") != -1;
 			position++;
@@ -1327,7 +1328,7 @@ namespace AnnotationAppearance
 						if (isAscii85)
 						{
 							int back = position - 2;
-							while (ContentParser.smethod_1(data[back]))
+							while (App.Rendering.PdfLexer.IsWhiteSpace(data[back]))
 							{
 								back--;
 							}
@@ -1382,10 +1383,10 @@ namespace AnnotationAppearance
 			{
 				dictionary.SetInt("/BitsPerComponent", bitsPerComponent);
 			}
-			string colorSpaceName = inlineDictionary.GetString("/CS", "");
+			string colorSpaceName = inlineDictionary.GetText("/CS", "");
 			if (colorSpaceName == "")
 			{
-				colorSpaceName = inlineDictionary.GetString("/ColorSpace", "");
+				colorSpaceName = inlineDictionary.GetText("/ColorSpace", "");
 			}
 			if (colorSpaceName != "")
 			{
@@ -1407,7 +1408,7 @@ namespace AnnotationAppearance
 				}
 				if (isDeviceSpace)
 				{
-					dictionary.SetName("/ColorSpace", colorSpaceName);
+					dictionary.SetNameEntry("/ColorSpace", colorSpaceName);
 				}
 				else
 				{
@@ -1465,7 +1466,7 @@ namespace AnnotationAppearance
 					PDFArray filters = filter as PDFArray;
 					if (filters != null)
 					{
-						for (int i = 0; i < filters.Count(); i++)
+						for (int i = 0; i < filters.Length; i++)
 						{
 							filterName = (filters[i] as PDFName);
 							filterName.Value = this.ExpandFilterName(filterName.Value);
@@ -1502,8 +1503,8 @@ namespace AnnotationAppearance
 				dictionary.SetInt("/Width", width);
 			}
 			PDFCosObject image = new PDFCosObject(dictionary);
-			image.StreamData(data);
-			image.ObjectNumber(1000000 + new Random().Next(100000000));
+			image.Stream = data;
+			image.SourceObjectId = 1000000 + new Random().Next(100000000);
 			return image;
 		}
 
@@ -1791,7 +1792,7 @@ namespace AnnotationAppearance
 			ArrayList segments = null;
 			if (text[0] == 91)
 			{
-				segments = ContentParser.smethod_5(text);
+				segments = new ArrayList(App.Rendering.PdfLexer.ParseArrayElements(text));
 			}
 			else
 			{
@@ -1812,11 +1813,11 @@ namespace AnnotationAppearance
 			for (int i = 0; i < segments.Count; i++)
 			{
 				text = (byte[])segments[i];
-				if (ContentParser.smethod_8(text) == ContentTokenKind.const_4)
+				if (App.Rendering.PdfLexer.GetTokenType(text) == App.Rendering.ColorSpaceKind.Number)
 				{
 					try
 					{
-						double adjustment = ContentParser.smethod_14(text);
+						double adjustment = App.Rendering.PdfLexer.ParseDouble(text);
 						if (vertical)
 						{
 							offsetY -= adjustment;
@@ -2009,7 +2010,7 @@ namespace AnnotationAppearance
 			ArrayList segments = null;
 			if (text[0] == 91)
 			{
-				segments = ContentParser.smethod_5(text);
+				segments = new ArrayList(App.Rendering.PdfLexer.ParseArrayElements(text));
 			}
 			else
 			{
@@ -2024,11 +2025,11 @@ namespace AnnotationAppearance
 			for (int i = 0; i < segments.Count; i++)
 			{
 				text = (byte[])segments[i];
-				if (ContentParser.smethod_8(text) == ContentTokenKind.const_4)
+				if (App.Rendering.PdfLexer.GetTokenType(text) == App.Rendering.ColorSpaceKind.Number)
 				{
 					try
 					{
-						double adjustment = ContentParser.smethod_14(text);
+						double adjustment = App.Rendering.PdfLexer.ParseDouble(text);
 						totalAdvance -= adjustment;
 						this.graphics.TranslateTransform((float)(-adjustment * state.FontSize * 0.001 * (type3Font.method_3()[2] - type3Font.method_3()[0]) * (state.method_52() / 100.0)), 0f, MatrixOrder.Prepend);
 						continue;

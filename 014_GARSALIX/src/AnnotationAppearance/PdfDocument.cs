@@ -19,6 +19,7 @@ using GARSALIX.Components.EvmeLix.Printing;
 
 namespace AnnotationAppearance
 {
+	using Version = System.Version; // the renderer declares a global Version
 	internal class PdfDocument : IDisposable
 	{
 		private bool passwordRequested;
@@ -719,7 +720,7 @@ namespace AnnotationAppearance
 			renderer = null;
 			if (detached)
 			{
-				pdfpage.GetPageDictionary().Dispose();
+				pdfpage.GetPageDictionary().Clear();
 			}
 			pdfpage = null;
 			htable.Clear();

@@ -75,7 +75,7 @@ namespace AnnotationAppearance
 			PDFArray pdfarray = this.pageDictionary["/Annots"] as PDFArray;
 			if (pdfarray != null)
 			{
-				for (int i = 0; i < pdfarray.Count(); i++)
+				for (int i = 0; i < pdfarray.Length; i++)
 				{
 					PDFDictionary pdfdictionary = null;
 					// An /Annots entry may be an indirect object or an inline dictionary, and both
@@ -104,7 +104,7 @@ namespace AnnotationAppearance
 				PDFCosObject pdfcosObject = AnnotationAppearanceBuilder.CreateAnnotationAppearance(annotation, null, cache);
 				if (pdfcosObject != null)
 				{
-					Hashtable entries = new Hashtable();
+					System.Collections.Generic.Dictionary<string, PDFObject> entries = new System.Collections.Generic.Dictionary<string, PDFObject>();
 					// The generated stream becomes the normal (/N) appearance only.
 					entries["/N"] = pdfcosObject;
 					appearance = new PDFDictionary(entries);

@@ -39,7 +39,7 @@ namespace AnnotationAppearance
 				source = source.GetDictionary(category, null);
 				if (source != null)
 				{
-					string[] keys = source.Keys();
+					string[] keys = source.Keys;
 					for (int i = 0; i < keys.Length; i++)
 					{
 						string key = keys[i];

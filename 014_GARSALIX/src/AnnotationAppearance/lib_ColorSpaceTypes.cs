@@ -55,7 +55,7 @@ namespace AnnotationAppearance
 					return result;
 				}
 				GARSALIX.Components.PDFEngine.PDFObjects.PDFArray pDFArray = pdfObject as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
-				if (pDFArray != null && pDFArray.Count > 0)
+				if (pDFArray != null && pDFArray.Length > 0)
 				{
 					pDFName = (pDFArray[0] as GARSALIX.Components.PDFEngine.PDFObjects.PDFName);
 					if (pDFName != null)
@@ -132,7 +132,7 @@ namespace AnnotationAppearance
 			GARSALIX.Components.PDFEngine.PDFObjects.PDFArray pDFArray = pdfObject as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
 			GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject pDFCosObject = pDFArray[1] as GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject;
 			int num = pDFCosObject.Dictionary.GetInt("/N", 3);
-			alternateName = pDFCosObject.Dictionary.GetString("/Alternate", "");
+			alternateName = pDFCosObject.Dictionary.GetText("/Alternate", "");
 			if (alternateName.Length == 0)
 			{
 				switch (num)
@@ -226,15 +226,15 @@ namespace AnnotationAppearance
 			GARSALIX.Components.PDFEngine.PDFObjects.PDFString pDFString = pDFArray[3] as GARSALIX.Components.PDFEngine.PDFObjects.PDFString;
 			if (pDFString != null)
 			{
-				lookupTable = pDFString.GetRawBytes();
+				lookupTable = pDFString.BinaryValue;
 			}
 			else
 			{
 				GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject pDFCosObject = pDFArray[3] as GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject;
 				if (pDFCosObject != null)
 				{
-					string filter = pDFCosObject.Dictionary.GetString("/Filter", "");
-					lookupTable = FilterHelpers.ApplyFilters(pDFCosObject.StreamData, filter);
+					string filter = pDFCosObject.Dictionary.GetText("/Filter", "");
+					lookupTable = FilterHelpers.ApplyFilters(pDFCosObject.Stream, filter);
 				}
 			}
 		}
@@ -271,7 +271,7 @@ namespace AnnotationAppearance
 			for (int i = 0; i < array.Length; i++)
 			{
 				components[0] = i;
-				array[i] = ConvertComponents(components).ToGdiColor();
+				array[i] = ConvertComponents(components).FullColor();
 			}
 			return array;
 		}
@@ -372,10 +372,10 @@ namespace AnnotationAppearance
 			GARSALIX.Components.PDFEngine.PDFObjects.PDFArray pDFArray = pdfObject as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
 			colorantName = (pDFArray[1] as GARSALIX.Components.PDFEngine.PDFObjects.PDFName).Value;
 			alternateColorSpace = new DeviceColorSpace("/DeviceCMYK");
-			if (pDFArray.Count > 2)
+			if (pDFArray.Length > 2)
 			{
 				alternateColorSpace = ColorSpace.Create("", pDFArray[2]);
-				if (pDFArray.Count > 3)
+				if (pDFArray.Length > 3)
 				{
 					tintTransform = PdfFunctions.PdfFunction.CreateFunction(pDFArray[3]);
 				}
@@ -462,7 +462,7 @@ namespace AnnotationAppearance
 		{
 			GARSALIX.Components.PDFEngine.PDFObjects.PDFArray pDFArray = pdfObject as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
 			alternateName = "/DeviceRGB";
-			if (pDFArray.Count > 1)
+			if (pDFArray.Length > 1)
 			{
 				GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary pDFDictionary = pDFArray[1] as GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary;
 				if (pDFDictionary == null)
@@ -478,17 +478,17 @@ namespace AnnotationAppearance
 					GARSALIX.Components.PDFEngine.PDFObjects.PDFArray pDFArray2 = pDFDictionary["/WhitePoint"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
 					if (pDFArray2 != null)
 					{
-						whitePoint = pDFArray2.ToRawDoubleArray();
+						whitePoint = pDFArray2.ToDoubleArray();
 					}
 					GARSALIX.Components.PDFEngine.PDFObjects.PDFArray pDFArray3 = pDFDictionary["/BlackPoint"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
 					if (pDFArray3 != null)
 					{
-						blackPoint = pDFArray3.ToRawDoubleArray();
+						blackPoint = pDFArray3.ToDoubleArray();
 					}
 					GARSALIX.Components.PDFEngine.PDFObjects.PDFArray pDFArray4 = pDFDictionary["/Range"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
 					if (pDFArray4 != null)
 					{
-						range = pDFArray4.ToRawDoubleArray();
+						range = pDFArray4.ToDoubleArray();
 					}
 				}
 			}
@@ -622,7 +622,7 @@ namespace AnnotationAppearance
 		{
 			GARSALIX.Components.PDFEngine.PDFObjects.PDFArray pDFArray = pdfObject as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
 			alternateName = "/DeviceRGB";
-			if (pDFArray.Count > 2)
+			if (pDFArray.Length > 2)
 			{
 				GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary pDFDictionary = pDFArray[1] as GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary;
 				if (pDFDictionary == null)
@@ -638,12 +638,12 @@ namespace AnnotationAppearance
 					GARSALIX.Components.PDFEngine.PDFObjects.PDFArray pDFArray2 = pDFDictionary["/WhitePoint"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
 					if (pDFArray2 != null)
 					{
-						whitePoint = pDFArray2.ToRawDoubleArray();
+						whitePoint = pDFArray2.ToDoubleArray();
 					}
 					GARSALIX.Components.PDFEngine.PDFObjects.PDFArray pDFArray3 = pDFDictionary["/BlackPoint"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
 					if (pDFArray3 != null)
 					{
-						blackPoint = pDFArray3.ToRawDoubleArray();
+						blackPoint = pDFArray3.ToDoubleArray();
 					}
 					gamma = pDFDictionary.GetInt("/Gamma", 1);
 				}

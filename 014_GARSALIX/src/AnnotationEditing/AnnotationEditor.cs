@@ -18,6 +18,7 @@ using Annotations.Handles;
 
 namespace AnnotationEditing
 {
+    using Point = System.Drawing.Point; // the renderer declares a global Point
     /// <summary>
     /// Keeps an annotation's rendered appearance in a bitmap, with its display bounds, and applies
     /// interactive moves and resizes to it. It owns the bitmap and the operator tokens and releases
@@ -106,7 +107,7 @@ namespace AnnotationEditing
         {
             // Assumes /Rect is present; ToRawDoubleArray is called on it without a null check.
             PDFArray array = this.annotation.GetAnnotationDictionary().GetArray("/Rect", null);
-            double[] rect = array.ToRawDoubleArray();
+            double[] rect = array.ToDoubleArray();
             double width = Math.Abs(rect[2] - rect[0]);
             double height = Math.Abs(rect[3] - rect[1]);
             // A zero-width or zero-height rectangle would give infinite scale factors below, so
@@ -143,14 +144,14 @@ namespace AnnotationEditing
                         // Identity is the default when the form has no /Matrix.
                         PDFArray matrix = cosObjectAP.Dictionary.GetArray("/Matrix", new PDFArray(new double[] { 1, 0, 0, 1, 0, 0 }));
 
-                        PDFMatrix formMatrix = new PDFMatrix(matrix.ToRawDoubleArray());
+                        PDFMatrix formMatrix = new PDFMatrix(matrix.ToDoubleArray());
                         double scale = MatrixMath.GetRotationAngle(formMatrix);
 
                         this.appearanceWidth = width;
                         this.appearanceHeight = height;
 
                         PDFArray arrayForm = cosObjectAP.Dictionary.GetArray("/BBox", null);
-                        double[] bboxForm = arrayForm.ToRawDoubleArray();
+                        double[] bboxForm = arrayForm.ToDoubleArray();
 
                         // With an identity matrix, the BBox origin is moved to 0,0 so the content
                         // starts at the bitmap corner.
@@ -181,7 +182,7 @@ namespace AnnotationEditing
                         // Replaced with a fresh list that the renderer fills while parsing.
                         this.tokens = new List<OperatorToken>();
 
-                        ContentRenderer processorForm = new ContentRenderer(cosObjectAP.DecodedStreamData(), true, resourcesDictionary, fontCache, imageCache, matrixBase, tokens);
+                        ContentRenderer processorForm = new ContentRenderer(cosObjectAP.DecodedStream, true, resourcesDictionary, fontCache, imageCache, matrixBase, tokens);
                         processorForm.Run();
                         // The renderer is disposed once parsing is done; the tokens it produced
                         // stay in use.
@@ -222,14 +223,14 @@ namespace AnnotationEditing
                     PDFArray arrayAP = cosObjectAP.Dictionary.GetArray("/BBox", null);
                     if (arrayAP != null)
                     {
-                        double[] bboxAPForm = arrayAP.ToRawDoubleArray();
+                        double[] bboxAPForm = arrayAP.ToDoubleArray();
                         double width = Math.Abs(bboxAPForm[2] - bboxAPForm[0]);
                         double height = Math.Abs(bboxAPForm[3] - bboxAPForm[1]);
 
                         if (!(width == 0 || height == 0))
                         {
                             PDFArray array = this.annotation.GetAnnotationDictionary().GetArray("/Rect", null);
-                            double[] rect = array.ToRawDoubleArray();
+                            double[] rect = array.ToDoubleArray();
                             double rectWidth = Math.Abs(rect[2] - rect[0]);
                             double rectHeight = Math.Abs(rect[3] - rect[1]);
 
@@ -438,7 +439,7 @@ namespace AnnotationEditing
                     PDFArray array = this.annotation.GetAnnotationDictionary()["/L"] as PDFArray;
                     if (array != null)
                     {
-                        drawLine = array.ToRawDoubleArray();
+                        drawLine = array.ToDoubleArray();
                     }
                     else
                     {
@@ -621,7 +622,7 @@ namespace AnnotationEditing
             pdfpoint0 = this.pageRenderer.ToPdfPoint(newStartPoint2);
             pdfpoint1 = this.pageRenderer.ToPdfPoint(newEndPoint2);
 
-            PDFRectangle rect2 = new PDFRectangle(pdfpoint0, pdfpoint1);
+            GARSALIX.Components.EvmeLix.Graphics.PDFRectangle rect2 = new GARSALIX.Components.EvmeLix.Graphics.PDFRectangle(pdfpoint0, pdfpoint1);
 
             // Committing goes through the PDFRectangle property. During a drag only the raw /Rect
             // is written, so intermediate states stay light.
@@ -633,7 +634,7 @@ namespace AnnotationEditing
             {
                 if (this.annotation.Type != PDFAnnotationType.Line)
                 {
-                    this.annotation.GetAnnotationDictionary()["/Rect"] = rect2.ToArray();
+                    this.annotation.GetAnnotationDictionary()["/Rect"] = rect2.RawRectArray;
                 }
             }
         }

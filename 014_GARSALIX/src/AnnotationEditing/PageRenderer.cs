@@ -18,6 +18,8 @@ using System.Windows.Forms;
 
 namespace AnnotationEditing
 {
+	using Version = System.Version; // the renderer declares a global Version
+	using Point = System.Drawing.Point; // the renderer declares a global Point
 	internal class PageRenderer : IDisposable
 	{
 		internal enum UpdateKind
@@ -132,60 +134,36 @@ namespace AnnotationEditing
 			return this.annotationViews;
 		}
 
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		[System.Runtime.CompilerServices.SpecialName]
-		internal void add_Changed(EventHandler<EventArgs> handler)
+		internal event EventHandler<EventArgs> Changed
 		{
-			this.changed = (EventHandler<EventArgs>)Delegate.Combine(this.changed, handler);
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add { this.changed = (EventHandler<EventArgs>)Delegate.Combine(this.changed, value); }
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove { this.changed = (EventHandler<EventArgs>)Delegate.Remove(this.changed, value); }
 		}
 
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		[System.Runtime.CompilerServices.SpecialName]
-		internal void remove_Changed(EventHandler<EventArgs> handler)
+		internal event EventHandler<EventArgs> RenderStarting
 		{
-			this.changed = (EventHandler<EventArgs>)Delegate.Remove(this.changed, handler);
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add { this.renderStarting = (EventHandler<EventArgs>)Delegate.Combine(this.renderStarting, value); }
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove { this.renderStarting = (EventHandler<EventArgs>)Delegate.Remove(this.renderStarting, value); }
 		}
 
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		[System.Runtime.CompilerServices.SpecialName]
-		internal void add_RenderStarting(EventHandler<EventArgs> handler)
+		internal event EventHandler<EventArgs> Rendered
 		{
-			this.renderStarting = (EventHandler<EventArgs>)Delegate.Combine(this.renderStarting, handler);
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add { this.rendered = (EventHandler<EventArgs>)Delegate.Combine(this.rendered, value); }
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove { this.rendered = (EventHandler<EventArgs>)Delegate.Remove(this.rendered, value); }
 		}
 
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		[System.Runtime.CompilerServices.SpecialName]
-		internal void remove_RenderStarting(EventHandler<EventArgs> handler)
+		internal event EventHandler<EventArgs> ImageRendered
 		{
-			this.renderStarting = (EventHandler<EventArgs>)Delegate.Remove(this.renderStarting, handler);
-		}
-
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		[System.Runtime.CompilerServices.SpecialName]
-		internal void add_Rendered(EventHandler<EventArgs> handler)
-		{
-			this.rendered = (EventHandler<EventArgs>)Delegate.Combine(this.rendered, handler);
-		}
-
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		[System.Runtime.CompilerServices.SpecialName]
-		internal void remove_Rendered(EventHandler<EventArgs> handler)
-		{
-			this.rendered = (EventHandler<EventArgs>)Delegate.Remove(this.rendered, handler);
-		}
-
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		[System.Runtime.CompilerServices.SpecialName]
-		internal void add_ImageRendered(EventHandler<EventArgs> handler)
-		{
-			this.imageRendered = (EventHandler<EventArgs>)Delegate.Combine(this.imageRendered, handler);
-		}
-
-		[MethodImpl(MethodImplOptions.Synchronized)]
-		[System.Runtime.CompilerServices.SpecialName]
-		internal void remove_ImageRendered(EventHandler<EventArgs> handler)
-		{
-			this.imageRendered = (EventHandler<EventArgs>)Delegate.Remove(this.imageRendered, handler);
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add { this.imageRendered = (EventHandler<EventArgs>)Delegate.Combine(this.imageRendered, value); }
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove { this.imageRendered = (EventHandler<EventArgs>)Delegate.Remove(this.imageRendered, value); }
 		}
 
 		internal void StartContentRender(Hashtable documentResources)
@@ -200,7 +178,7 @@ namespace AnnotationEditing
 			bool flag2 = this.operators.Count == 0 && !flag;
 			if (flag2)
 			{
-				this.page.Document.method_0().method_12(this.page.Document.Pages.IndexOf(this.page));
+				this.page.Document.GetEngineDocument().GetPageContents(this.page.Document.Pages.IndexOf(this.page));
 				byte[] contentBytes = PageGeometry.GetPageContentBytes(this.page.GetPageDictionary());
 				GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary resources = PageGeometry.GetInheritedResources(this.page.GetPageDictionary());
 				this.operators = new List<OperatorToken>();
@@ -325,7 +303,7 @@ namespace AnnotationEditing
 			if (flag)
 			{
 				AnnotationEditor view = this.annotationViews[num];
-				view.RenderAppearance(this.page.Document.method_2(), this.resourceCache, true);
+				view.RenderAppearance(this.page.Document.GetObjectTable(), this.resourceCache, true);
 				view.UpdateBitmap(this.zoom, this.dpiX, this.dpiY, true);
 				view.UpdateBounds(this.zoom, (double)this.dpiX, (double)this.dpiY);
 				this.OnRendered("annotation", new EventArgs());
@@ -554,9 +532,9 @@ namespace AnnotationEditing
 				{
 					this.renderStarting(this, new EventArgs());
 				}
-				this.StartContentRender(this.page.Document.method_2());
+				this.StartContentRender(this.page.Document.GetObjectTable());
 				this.RenderImage();
-				this.StartAnnotationLoad(this.page.Document.method_2(), this.resourceCache, zoom, flag);
+				this.StartAnnotationLoad(this.page.Document.GetObjectTable(), this.resourceCache, zoom, flag);
 			}
 			// With no bitmap and page caching off, the parsed operators and both renderers are
 			// dropped to free memory. The next rebuild then parses the page content again, because
@@ -623,7 +601,7 @@ namespace AnnotationEditing
 				}
 				this.DrawTextSelection(graphics, textSelection, selectionColor);
 				this.DrawSearchResults(graphics, searchHighlightColor, searchResults, highlightedResults, searchPageIndex, searchResultIndex);
-				bool flag3 = !this.page.Document.method_0().method_6();
+				bool flag3 = !this.page.Document.GetEngineDocument().IsLicensed();
 				if (flag3)
 				{
 					this.DrawEvaluationNotice(graphics, (double)(this.viewLocation.X + 15), (double)(this.viewLocation.Y + 15));
@@ -961,7 +939,7 @@ namespace AnnotationEditing
 			// stale is left there after a reset.
 			foreach (object obj in this.resourceCache.Keys)
 			{
-				this.page.Document.method_2().Remove(obj);
+				this.page.Document.GetObjectTable().Remove(obj);
 			}
 			this.resourceCache.Clear();
 		}

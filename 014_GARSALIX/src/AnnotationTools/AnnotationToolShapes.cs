@@ -1,4 +1,5 @@
 namespace AnnotationTools {
+using Point = System.Drawing.Point; // the renderer declares a global Point
 
     using GARSALIX.Components.EvmeLix;
     using GARSALIX.Components.EvmeLix.Text;

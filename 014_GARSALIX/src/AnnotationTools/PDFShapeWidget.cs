@@ -4,6 +4,7 @@ using GARSALIX.Components.EvmeLix;
 
 namespace AnnotationTools
 {
+    using Point = System.Drawing.Point; // the renderer declares a global Point
     /// <summary>
     /// Tool that fills the rectangle spanned by two points with a translucent colour; it keeps
     /// exactly two points, the anchor and the moving corner.

@@ -21,8 +21,8 @@ namespace FormFieldBindings
                 kids = new PDFArray();
                 field.Dictionary.SetArray("/Kids", kids);
                 widget = new PDFCosObject();
-                widget.Dictionary.SetName("/Type", "/Annot");
-                widget.Dictionary.SetName("/Subtype", "/Widget");
+                widget.Dictionary.SetNameEntry("/Type", "/Annot");
+                widget.Dictionary.SetNameEntry("/Subtype", "/Widget");
                 widget.Dictionary.SetCosObject("/Parent", field);
                 // The widget is attached before the moves so the field's kid list and the widget's
                 // /Parent already point at each other.
@@ -44,26 +44,26 @@ namespace FormFieldBindings
 
         private static void MoveEntry(string key, PDFCosObject source, PDFCosObject target)
         {
-            PDFObject pdfobject = source.Dictionary.GetObject(key);
+            PDFObject pdfobject = source.Dictionary.GetEntry(key);
             if (pdfobject == null)
                 return;
             // Removal comes first, so an entry lives on only one of the two objects. Keys the
             // source lacks are skipped and leave the target untouched.
-            source.Dictionary.Remove(key);
-            target.Dictionary.SetObject(key, pdfobject);
+            source.Dictionary.RemoveEntry(key);
+            target.Dictionary.SetEntry(key, pdfobject);
         }
 
         internal static string GetInheritedDefaultAppearance(PDFDictionary da_owner)
         {
             PDFCosObject parent = da_owner.GetCosObject("/Parent", null);
-            string str = da_owner.GetString("/DA", "");
+            string str = da_owner.GetText("/DA", "");
             HashSet<PDFCosObject> visited = new HashSet<PDFCosObject>();
             // An empty /DA counts as absent, so the search climbs the /Parent chain. The visited
             // set stops a /Parent cycle from looping forever. The result is "" if no ancestor has
             // one.
             while (str == "" && parent != null && visited.Add(parent))
             {
-                str = parent.Dictionary.GetString("/DA", "");
+                str = parent.Dictionary.GetText("/DA", "");
                 parent = parent.Dictionary.GetCosObject("/Parent", null);
             }
             return str;
@@ -112,19 +112,19 @@ namespace FormFieldBindings
 
         private static void CollectFields(PDFArray fields, PDFFieldCollection collection, HashSet<PDFCosObject> ancestors)
         {
-            for (int index = 0; index < fields.Count(); ++index)
+            for (int index = 0; index < fields.Length; ++index)
             {
-                PDFCosObject pdfCosObject = fields.CosObjectAt(index);
+                PDFCosObject pdfCosObject = fields.GetCosObject(index);
                 if (pdfCosObject != null)
                 {
                     PDFArray kids = pdfCosObject.Dictionary.GetArray("/Kids", null);
                     // A node counts as a container only when it has non-empty /Kids.
-                    bool flag = kids != null && kids.Count() != 0;
+                    bool flag = kids != null && kids.Length != 0;
                     if (flag)
                     {
-                        PDFCosObject firstKid = kids.CosObjectAt(0);
-                        string subtype = firstKid.Dictionary.GetString("/Subtype", "");
-                        string title = firstKid.Dictionary.GetString("/T", "");
+                        PDFCosObject firstKid = kids.GetCosObject(0);
+                        string subtype = firstKid.Dictionary.GetText("/Subtype", "");
+                        string title = firstKid.Dictionary.GetText("/T", "");
                         // Kids that are untitled widgets are widgets of this field, not subfields,
                         // so the node itself becomes the field.
                         if (subtype == "/Widget" && title.Length == 0)
@@ -160,7 +160,7 @@ namespace FormFieldBindings
             // A dotted name becomes a parent chain: "a.b.c" leaves this field titled "c" under new
             // parents "b" then "a", and "a" is returned. A name without dots returns the field
             // itself.
-            string[] strArray = field.Dictionary.GetString("/T", "").Split(chArray);
+            string[] strArray = field.Dictionary.GetText("/T", "").Split(chArray);
             PDFCosObject current = field;
             field.Dictionary.SetString("/T", strArray[strArray.Length - 1]);
             for (int index = strArray.Length - 2; index >= 0; --index)
@@ -178,10 +178,10 @@ namespace FormFieldBindings
 
         internal static PDFField CreateField(PDFCosObject fieldObject, bool isNew)
         {
-            string type = fieldObject.Dictionary.GetString("/FT", "");
+            string type = fieldObject.Dictionary.GetText("/FT", "");
             int flags = fieldObject.Dictionary.GetInt("/Ff", 0);
             PDFFieldType pdfFieldType = GetFieldType(type, flags);
-            string name = fieldObject.Dictionary.GetString("/T", "");
+            string name = fieldObject.Dictionary.GetText("/T", "");
             // Unnamed fields are rejected before any type-specific object is built.
             if (name == "")
                 return (PDFField)null;

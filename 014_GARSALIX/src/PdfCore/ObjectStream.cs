@@ -43,8 +43,8 @@ namespace PdfCore {
 			System.Array.Copy(this.data, 0, b_off, 0, b_off.Length);
 			int idx = 0;
 			for (int i = 0; i < this.objectCount; i++) {
-				this.offsets[2 * i] = ContentParser.ReadNumber(b_off, idx, out idx);
-				this.offsets[2 * i + 1] = ContentParser.ReadNumber(b_off, idx, out idx);
+				this.offsets[2 * i] = App.Rendering.PdfLexer.ParseIntAt(b_off, idx, out idx);
+				this.offsets[2 * i + 1] = App.Rendering.PdfLexer.ParseIntAt(b_off, idx, out idx);
 				// Only the offset of each pair is bounds-checked.
 				if (this.offsets[2 * i + 1] < 0 || this.offsets[2 * i + 1] > this.data.Length - this.dataStart) {
 					throw new PdfSignatureException("Invalid object stream offset.");

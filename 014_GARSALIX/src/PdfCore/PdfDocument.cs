@@ -1,4 +1,5 @@
 using PdfEncryption;
+using App.Parsing;
 using App.Rendering;
 using App.Pdf.PageMerging;
 using Compression.Modes;
@@ -35,6 +36,7 @@ namespace PdfCore
 		private PDFObject encryptEntry;
 		private PDFCosObject encryptObject;
 		private PDFCosObject catalog;
+		private List<PDFCosObject> written = new List<PDFCosObject>();
 		private StandardSecurityHandler securityHandler;
 		internal PdfDocument()
 		{
@@ -116,7 +118,7 @@ namespace PdfCore
 				this.objectTable.Clear();
 				this.objectTable = null;
 				this.info = null;
-				this.catalog.Dispose();
+				this.catalog.Clear();
 				this.catalog = null;
 				this.pages.Clear();
 				this.pages = null;
@@ -125,10 +127,10 @@ namespace PdfCore
 		public void AddWatermark()
 		{
 			PDFCosObject font = new PDFCosObject();
-			font.Dictionary.SetName("/Type", "/Font");
-			font.Dictionary.SetName("/Subtype", "/Type1");
-			font.Dictionary.SetName("/BaseFont", "/Courier");
-			font.Dictionary.SetName("/Encoding", "/WinAnsiEncoding");
+			font.Dictionary.SetNameEntry("/Type", "/Font");
+			font.Dictionary.SetNameEntry("/Subtype", "/Type1");
+			font.Dictionary.SetNameEntry("/BaseFont", "/Courier");
+			font.Dictionary.SetNameEntry("/Encoding", "/WinAnsiEncoding");
 			for (int i = 0; i < this.pages.Count; i++)
 			{
 				PDFDictionary pageDictionary = this.pages[i].Dictionary;
@@ -144,10 +146,10 @@ namespace PdfCore
 					pageDictionary["/Contents"] = contents;
 				}
 				PDFCosObject prefix = new PDFCosObject();
-				prefix.StreamData = Encoding.ASCII.GetBytes(" q ");
+				prefix.Stream = Encoding.ASCII.GetBytes(" q ");
 				contents.Insert(0, prefix);
 				PDFCosObject suffix = new PDFCosObject();
-				suffix.StreamData = Encoding.ASCII.GetBytes(" Q 1 0 0 rg BT 0 Tr /HelveticaEval 12 Tf 1 0 0 1 15 10 Tm (Created with EvmeLix evaluation version) Tj 1 0 0 1 15 700 Tm (Created with EvmeLix evaluation version) Tj ET ");
+				suffix.Stream = Encoding.ASCII.GetBytes(" Q 1 0 0 rg BT 0 Tr /HelveticaEval 12 Tf 1 0 0 1 15 10 Tm (Created with EvmeLix evaluation version) Tj 1 0 0 1 15 700 Tm (Created with EvmeLix evaluation version) Tj ET ");
 				contents.Add(suffix);
 				PDFDictionary resources = pageDictionary.GetDictionary("/Resources", null);
 				if (resources == null)
@@ -178,8 +180,8 @@ namespace PdfCore
 			}
 			if (handler != null)
 			{
-				handler.SetFileId(documentId);
-				handler.GenerateKeys(null);
+				handler.DocumentID = documentId;
+				handler.PrepareKeys(null);
 				encryptNumber = 1;
 			}
 			if (this.info != null)
@@ -189,7 +191,7 @@ namespace PdfCore
 				{
 					infoNumber += 1L;
 				}
-				nextNumber = this.info.MarkObjects(serial, infoNumber);
+				nextNumber = this.info.AssignObjectId(serial, infoNumber);
 			}
 			this.SetFieldParents(false);
 			byte[] bytes = Encoding.ASCII.GetBytes("%PDF-1.5\n%€€€€\n");
@@ -204,18 +206,58 @@ namespace PdfCore
 			long number = 1L;
 			if (handler != null)
 			{
-				this.encryptObject = handler.CreateEncryptionDictionary();
-				this.encryptObject.SerialNumber = number;
-				this.encryptObject.WriteObject(serial, null, stream, number);
+				this.encryptObject = handler.CreateEncryptDictionary();
+				this.encryptObject.ObjectId = number;
+				WriterContext plain = new WriterContext(serial, stream, null, false);
+				plain.ResizeXrefEntries(number);
+				this.encryptObject.WriteObject(plain);
 				number += 1L;
 			}
+			this.written.Clear();
+			number = this.AssignObjectIds(this.catalog, serial, firstNumber);
+			WriterContext context = new WriterContext(serial, stream, handler, false);
+			context.ResizeXrefEntries(number);
 			if (this.info != null)
 			{
-				this.info.WriteObject(serial, handler, stream, number);
+				this.info.WriteObject(context);
 			}
-			number = this.catalog.MarkObjects(serial, firstNumber);
-			this.catalog.WriteObject(serial, handler, stream, number);
+			foreach (PDFCosObject item in this.written)
+			{
+				item.WriteObject(context);
+			}
 			return number;
+		}
+		// The engine numbers and writes one object at a time: this walks the graph from the root,
+		// depth-first, numbering each object it reaches once and listing it for writing and the xref.
+		private long AssignObjectIds(PDFObject value, int serial, long next)
+		{
+			PDFCosObject cosObject = value as PDFCosObject;
+			if (cosObject != null)
+			{
+				if (cosObject.HasSessionId(serial))
+				{
+					return next;
+				}
+				next = cosObject.AssignObjectId(serial, next);
+				this.written.Add(cosObject);
+			}
+			PDFDictionary dictionary = value as PDFDictionary;
+			if (dictionary != null)
+			{
+				foreach (PDFObject item in dictionary.Items.Values)
+				{
+					next = this.AssignObjectIds(item, serial, next);
+				}
+			}
+			PDFArray array = value as PDFArray;
+			if (array != null)
+			{
+				for (int i = 0; i < array.Length; i++)
+				{
+					next = this.AssignObjectIds(array[i], serial, next);
+				}
+			}
+			return next;
 		}
 		public void WriteXref(int serial, Stream stream, long size)
 		{
@@ -228,13 +270,16 @@ namespace PdfCore
 			stream.Write(bytes, 0, bytes.Length);
 			if (this.encryptObject != null)
 			{
-				this.encryptObject.WriteXref(serial, stream);
+				this.encryptObject.WriteIndirect(serial, stream);
 			}
 			if (this.info != null)
 			{
-				this.info.WriteXref(serial, stream);
+				this.info.WriteIndirect(serial, stream);
 			}
-			this.catalog.WriteXref(serial, stream);
+			foreach (PDFCosObject item in this.written)
+			{
+				item.WriteIndirect(serial, stream);
+			}
 		}
 		public void WriteTrailer(Stream stream, long size, int encryptNumber, int infoNumber)
 		{
@@ -256,7 +301,7 @@ namespace PdfCore
 			string s = string.Format(CultureInfo.InvariantCulture, "trailer\n<<\n/Size {0}\n/Root {1} 0 R\n{4}{5}/ID [{3}{3}]\n>>\nstartxref\n{2}\n%%EOF", new object[]
 			{
 				size,
-				this.catalog.SerialNumber,
+				this.catalog.ObjectId,
 				this.xrefOffset,
 				idLiteral,
 				encryptEntryText,
@@ -328,17 +373,17 @@ namespace PdfCore
 						}
 					}
 				}
-				this.catalog.Dictionary = newCatalog;
+				this.catalog.SetItems(newCatalog);
 			}
 			this.SetFieldParents(true);
 			PDFDictionary openAction = this.catalog.Dictionary.GetDictionary("/OpenAction", null);
 			if (openAction != null)
 			{
-				string actionType = openAction.GetString("/S", "");
+				string actionType = openAction.GetText("/S", "");
 				if (actionType == "/GoTo")
 				{
 					PDFArray destination = openAction["/D"] as PDFArray;
-					if (destination != null && destination.Count > 0)
+					if (destination != null && destination.Length > 0)
 					{
 						PDFCosObject targetPage = destination[0] as PDFCosObject;
 						if (targetPage != null)
@@ -362,7 +407,7 @@ namespace PdfCore
 				PDFArray fields = acroForm["/Fields"] as PDFArray;
 				if (fields != null)
 				{
-					for (int i = 0; i < fields.Count; i++)
+					for (int i = 0; i < fields.Length; i++)
 					{
 						PDFCosObject field = fields[i] as PDFCosObject;
 						if (field != null)
@@ -373,7 +418,7 @@ namespace PdfCore
 							}
 							else
 							{
-								field.Dictionary.Remove("/Parent");
+								field.Dictionary.RemoveEntry("/Parent");
 							}
 						}
 					}
@@ -383,7 +428,7 @@ namespace PdfCore
 		public bool Parse(Stream stream, byte[] password)
 		{
 			this.password = password;
-			Stream readStream = new PdfReadStream(stream);
+			Stream readStream = new App.Graphics.PerThreadPositionStream(stream);
 			this.reader = new BinaryReader(readStream, Encoding.ASCII);
 			this.reader.BaseStream.Seek(0L, SeekOrigin.Begin);
 			string text = this.ReadLine(this.reader);
@@ -481,11 +526,11 @@ namespace PdfCore
 				this.CollectPages(pageTree);
 				this.catalog.Dictionary["/Pages"] = pageTree;
 				pageTree.Dictionary.SetInt("/Count", this.pages.Count);
-				pageTree.Dictionary.SetName("/Type", "/Pages");
+				pageTree.Dictionary.SetNameEntry("/Type", "/Pages");
 				PDFArray kids = new PDFArray();
 				for (int i = 0; i < this.pages.Count; i++)
 				{
-					this.pages[i].Dictionary.Remove("/ID");
+					this.pages[i].Dictionary.RemoveEntry("/ID");
 					kids.Add(this.pages[i]);
 					this.pages[i].Dictionary["/Parent"] = pageTree;
 				}
@@ -504,7 +549,7 @@ namespace PdfCore
 		private PDFObject LoadResolved(PDFIndirectReference reference, bool resolve)
 		{
 			byte[] bytes = Encoding.ASCII.GetBytes(reference.ToString());
-			return this.ParseResolved(bytes, reference.ObjectNumber, reference.GenerationNumber, resolve);
+			return this.ParseResolved(bytes, reference.RefObjectId, reference.RefSeqNo, resolve);
 		}
 		private PDFObject ParseResolved(byte[] data, long objectNumber, long generation, bool resolve)
 		{
@@ -521,9 +566,9 @@ namespace PdfCore
 			if (result is PDFArray)
 			{
 				PDFArray array = result as PDFArray;
-				for (int i = 0; i < array.Count; i++)
+				for (int i = 0; i < array.Length; i++)
 				{
-					PDFIndirectReference reference = array.ItemAt(i) as PDFIndirectReference;
+					PDFIndirectReference reference = array.GetObject(i) as PDFIndirectReference;
 					if (reference != null)
 					{
 						PDFObject item = this.LoadReference(reference, resolve);
@@ -532,7 +577,7 @@ namespace PdfCore
 							array[i] = item;
 						}
 					}
-					PDFDictionary itemDictionary = array.ItemAt(i) as PDFDictionary;
+					PDFDictionary itemDictionary = array.GetObject(i) as PDFDictionary;
 					if (itemDictionary != null)
 					{
 						this.ResolveReferences(itemDictionary, resolve);
@@ -585,9 +630,9 @@ namespace PdfCore
 				else
 				{
 					PDFArray array = current as PDFArray;
-					for (int j = 0; j < array.Count; j++)
+					for (int j = 0; j < array.Length; j++)
 					{
-						PDFIndirectReference reference = array.ItemAt(j) as PDFIndirectReference;
+						PDFIndirectReference reference = array.GetObject(j) as PDFIndirectReference;
 						if (reference != null && resolve)
 						{
 							PDFObject loaded = this.LoadReference(reference, false);
@@ -605,12 +650,12 @@ namespace PdfCore
 								array[j] = loaded;
 							}
 						}
-						PDFDictionary itemDictionary = array.ItemAt(j) as PDFDictionary;
+						PDFDictionary itemDictionary = array.GetObject(j) as PDFDictionary;
 						if (itemDictionary != null)
 						{
 							stack.Push(itemDictionary);
 						}
-						PDFArray itemArray = array.ItemAt(j) as PDFArray;
+						PDFArray itemArray = array.GetObject(j) as PDFArray;
 						if (itemArray != null)
 						{
 							stack.Push(itemArray);
@@ -626,7 +671,7 @@ namespace PdfCore
 		internal PDFObject LoadReferenceWithTable(PDFIndirectReference reference, bool resolve, Hashtable table)
 		{
 			byte[] bytes = Encoding.ASCII.GetBytes(reference.ToString());
-			return this.ParseObject(bytes, reference.ObjectNumber, reference.GenerationNumber, resolve, table);
+			return this.ParseObject(bytes, reference.RefObjectId, reference.RefSeqNo, resolve, table);
 		}
 		internal PDFObject ParseObjectBytes(byte[] data, long objectNumber, long generation, bool resolve)
 		{
@@ -658,9 +703,9 @@ namespace PdfCore
 					int position = 0;
 					PDFCosObject cosObject = new PDFCosObject();
 					this.CacheObject(objectData, cosObject, table);
-					cosObject.ObjectNumber = PdfLexer.ParseInt(objectData, out position);
-					cosObject.GenerationNumber = PdfLexer.ParseIntAt(objectData, position, out position);
-					cosObject.Dictionary = this.ParseObject(body, cosObject.ObjectNumber, cosObject.GenerationNumber, resolve, table) as PDFDictionary;
+					cosObject.SourceObjectId = PdfLexer.ParseInt(objectData, out position);
+					cosObject.SourceSeqNo = PdfLexer.ParseIntAt(objectData, position, out position);
+					cosObject.SetItems(this.ParseObject(body, cosObject.SourceObjectId, cosObject.SourceSeqNo, resolve, table) as PDFDictionary);
 					if (cosObject.Dictionary["/Length"] != null)
 					{
 						PDFNumber length = cosObject.Dictionary["/Length"] as PDFNumber;
@@ -674,17 +719,17 @@ namespace PdfCore
 						}
 						if (length != null && length.Value > 0.0)
 						{
-							cosObject.StreamData = PdfLexer.ExtractStreamContent(objectData, (int)length.Value);
+							cosObject.Stream = PdfLexer.ExtractStreamContent(objectData, (int)length.Value);
 							StandardSecurityHandler handler = this.securityHandler;
 							if (handler != null)
 							{
-								string type = cosObject.Dictionary.GetString("/Type", "");
+								string type = cosObject.Dictionary.GetText("/Type", "");
 								if (type == "/Metadata" && !handler.EncryptMetadata)
 								{
 									handler = null;
 								}
 							}
-							cosObject.StreamData = FilterHelpers.ApplyCipherInverse(handler, (int)cosObject.ObjectNumber, (int)cosObject.GenerationNumber, cosObject.StreamData);
+							cosObject.Stream = FilterHelpers.ApplyCipherInverse(handler, (int)cosObject.SourceObjectId, (int)cosObject.SourceSeqNo, cosObject.Stream);
 						}
 					}
 					result = cosObject;
@@ -719,7 +764,7 @@ namespace PdfCore
 				{
 					byte[] stringBytes = this.DecryptString(objectData, "", (int)objectNumber, (int)generation);
 					result = new PDFString(PdfStringUtilities.DecodeText(stringBytes));
-					(result as PDFString).SetRawBytes(stringBytes);
+					(result as PDFString).BinaryValue = stringBytes;
 					break;
 				}
 				case ColorSpaceKind.Boolean:
@@ -768,18 +813,18 @@ namespace PdfCore
 				case ColorSpaceKind.Dictionary:
 				{
 					PDFCosObject dictionaryObject = null;
-					Hashtable entries = new Hashtable();
+					Dictionary<string, PDFObject> entries = new Dictionary<string, PDFObject>();
 					result = new PDFDictionary(entries);
 					if (referenceNumber > 0)
 					{
 						dictionaryObject = new PDFCosObject(result as PDFDictionary);
-						dictionaryObject.ObjectNumber = referenceNumber;
-						dictionaryObject.GenerationNumber = referenceGeneration;
+						dictionaryObject.SourceObjectId = referenceNumber;
+						dictionaryObject.SourceSeqNo = referenceGeneration;
 						this.CacheObject(data, dictionaryObject, table);
 					}
-					PdfDictionaryParser parser = PdfTokenizer.ParseDictionary(objectData, null);
+					Caching.InlineImageParameters parser = PdfLexer.ParseInlineImageParameters(objectData, null);
 					bool resolveEntries = resolve;
-					foreach (DictionaryEntry dictionaryEntry in parser.GetEntries())
+					foreach (DictionaryEntry dictionaryEntry in parser.Keys)
 					{
 						string key = (string)dictionaryEntry.Key;
 						if (key == "/EF" && this.processingNames && !this.loadEmbeddedFiles)
@@ -845,7 +890,7 @@ namespace PdfCore
 					PDFArray array = value as PDFArray;
 					if (array != null)
 					{
-						for (int i = 0; i < array.Count; i++)
+						for (int i = 0; i < array.Length; i++)
 						{
 							reference = (array[i] as PDFIndirectReference);
 							if (reference != null)
@@ -914,7 +959,7 @@ namespace PdfCore
 		}
 		private void ResolveArray(PDFArray array)
 		{
-			for (int i = array.Count - 1; i >= 0; i--)
+			for (int i = array.Length - 1; i >= 0; i--)
 			{
 				PDFIndirectReference reference = array[i] as PDFIndirectReference;
 				if (reference != null)
@@ -989,7 +1034,7 @@ namespace PdfCore
 						{
 							isAnnotations = true;
 						}
-						for (int j = 0; j < array.Count; j++)
+						for (int j = 0; j < array.Length; j++)
 						{
 							this.ResolvePageArray(array, table, isAnnotations);
 						}
@@ -1007,7 +1052,7 @@ namespace PdfCore
 		}
 		private void ResolvePageArray(PDFArray array, Hashtable table, bool isAnnotations)
 		{
-			for (int i = 0; i < array.Count; i++)
+			for (int i = 0; i < array.Length; i++)
 			{
 				PDFIndirectReference reference = array[i] as PDFIndirectReference;
 				if (reference != null)
@@ -1022,10 +1067,10 @@ namespace PdfCore
 						PDFCosObject annotation = loaded as PDFCosObject;
 						if (annotation != null)
 						{
-							annotation.Dictionary.Remove("/P");
-							annotation.Dictionary.Remove("/A");
-							annotation.Dictionary.Remove("/D");
-							annotation.Dictionary.Remove("/Parent");
+							annotation.Dictionary.RemoveEntry("/P");
+							annotation.Dictionary.RemoveEntry("/A");
+							annotation.Dictionary.RemoveEntry("/D");
+							annotation.Dictionary.RemoveEntry("/Parent");
 						}
 					}
 				}
@@ -1098,13 +1143,13 @@ namespace PdfCore
 				PDFCosObject streamObject = this.ParseObject(Encoding.ASCII.GetBytes(reference), (long)streamNumber, 0L, true, this.objectTable) as PDFCosObject;
 				byte[] objectBytes = this.GetObjectBytes(Encoding.ASCII.GetBytes(reference));
 				byte[] body = PdfLexer.ParseObject(objectBytes);
-				PdfTokenizer.ParseDictionary(body, null);
+				PdfLexer.ParseInlineImageParameters(body, null);
 				objectStream = new ObjectStream();
 				streamObject.Dictionary.GetInt("/Length", 0);
-				objectStream.set_Tag(streamObject.Dictionary.GetString("/Filter", ""));
+				objectStream.set_Tag(streamObject.Dictionary.GetText("/Filter", ""));
 				objectStream.set_ObjectCount(streamObject.Dictionary.GetInt("/N", -1));
 				objectStream.set_DataStart(streamObject.Dictionary.GetInt("/First", -1));
-				objectStream.set_Data(FilterHelpers.ApplyFilters(streamObject.StreamData, objectStream.get_Tag()));
+				objectStream.set_Data(FilterHelpers.ApplyFilters(streamObject.Stream, objectStream.get_Tag()));
 				objectStream.ReadOffsets();
 				streams[streamNumber.ToString(CultureInfo.InvariantCulture)] = objectStream;
 			}
@@ -1210,7 +1255,7 @@ namespace PdfCore
 			byte[] digits = new byte[10];
 			this.reader.BaseStream.Seek(Math.Max(this.reader.BaseStream.Length - 1024L, 0L), SeekOrigin.Begin);
 			byte[] buffer = this.reader.ReadBytes(1024);
-			int position = ByteSearch.IndexOf(Encoding.ASCII.GetBytes("startxref"), buffer);
+			int position = CMapMapping.SequenceSearcher.Search(Encoding.ASCII.GetBytes("startxref"), buffer);
 			if (position != -1)
 			{
 				for (int i = position + 9; i < bufferLength; i++)
@@ -1595,7 +1640,7 @@ namespace PdfCore
 					PDFArray ids = trailer["/ID"] as PDFArray;
 					if (ids != null)
 					{
-						this.fileId = (ids[0] as PDFString).GetRawBytes();
+						this.fileId = (ids[0] as PDFString).BinaryValue;
 					}
 				}
 			}
@@ -1636,18 +1681,18 @@ namespace PdfCore
 			{
 				dictionary["/Parent"] = parent;
 			}
-			string type = dictionary.GetString("/Type", "");
+			string type = dictionary.GetText("/Type", "");
 			if (type.Length == 0)
 			{
 				if (dictionary["/Kids"] != null)
 				{
 					type = "/Pages";
-					dictionary.SetName("/Type", "/Pages");
+					dictionary.SetNameEntry("/Type", "/Pages");
 				}
 				else
 				{
 					type = "/Page";
-					dictionary.SetName("/Type", "/Page");
+					dictionary.SetNameEntry("/Type", "/Page");
 				}
 			}
 			if (type.StartsWith("/Pages"))
@@ -1726,7 +1771,7 @@ namespace PdfCore
 					}
 				}
 				PDFArray kids = kidsObject as PDFArray;
-				for (int i = 0; i < kids.Count; i++)
+				for (int i = 0; i < kids.Length; i++)
 				{
 					PDFIndirectReference kidReference = kids[i] as PDFIndirectReference;
 					if (kidReference != null)
@@ -1747,7 +1792,7 @@ namespace PdfCore
 		}
 		private void CollectPages(PDFCosObject node)
 		{
-			string type = node.Dictionary.GetString("/Type", "");
+			string type = node.Dictionary.GetText("/Type", "");
 			if (!(type == "/Pages") && node.Dictionary["/Kids"] == null)
 			{
 				if (type == "/Page")
@@ -1819,7 +1864,7 @@ namespace PdfCore
 					kids = (this.LoadReference(kidsReference, false) as PDFArray);
 				}
 			}
-			for (int i = 0; i < kids.Count; i++)
+			for (int i = 0; i < kids.Length; i++)
 			{
 				node = (kids[i] as PDFCosObject);
 				if (node == null)
@@ -1838,8 +1883,8 @@ namespace PdfCore
 			byte[] data = this.ReadObjectAt(this.xrefOffset, false);
 			PDFCosObject xrefStream = this.ParseObjectBytes(data, 0L, 0L, false) as PDFCosObject;
 			xrefStream.Dictionary.GetInt("/Length", 0);
-			string filter = xrefStream.Dictionary.GetString("/Filter", "");
-			byte[] decoded = FilterHelpers.ApplyFilters(xrefStream.StreamData, filter);
+			string filter = xrefStream.Dictionary.GetText("/Filter", "");
+			byte[] decoded = FilterHelpers.ApplyFilters(xrefStream.Stream, filter);
 			if (xrefStream.Dictionary["/DecodeParms"] != null)
 			{
 				PDFDictionary parameters = null;
@@ -1872,7 +1917,7 @@ namespace PdfCore
 				}
 				else
 				{
-					string size = xrefStream.Dictionary.GetString("/Size", "");
+					string size = xrefStream.Dictionary.GetText("/Size", "");
 					string s = "[0 " + size + "]";
 					index = PdfLexer.ParseIntArray(Encoding.ASCII.GetBytes(s));
 				}
@@ -1949,7 +1994,7 @@ namespace PdfCore
 			StandardSecurityHandler handler = new StandardSecurityHandler();
 			handler.UserPassword = this.password;
 			handler.OwnerPassword = this.password;
-			handler.SetFileId(documentId);
+			handler.DocumentID = documentId;
 			PDFDictionary dictionary = null;
 			PDFIndirectReference reference = encryptionEntry as PDFIndirectReference;
 			if (reference != null)
@@ -1961,19 +2006,19 @@ namespace PdfCore
 			{
 				dictionary = (encryptionEntry as PDFDictionary);
 			}
-			string filter = dictionary.GetString("/Filter", "");
+			string filter = dictionary.GetText("/Filter", "");
 			if (filter != "/Standard")
 			{
-				throw new PdfUnsupportedException("Can not decrypt pdf file. Unknown encryption filter used.");
+				throw new EncryptionException("Can not decrypt pdf file. Unknown encryption filter used.");
 			}
 			int version = dictionary.GetInt("/V", -1);
 			int revision = dictionary.GetInt("/R", -1);
 			if ((version != 1 || revision != 2) && (version != 1 || revision != 3) && (version != 2 || revision != 2) && (version != 2 || revision != 3) && (version != 5 || revision != 5) && (version != 4 || revision != 4))
 			{
-				throw new PdfUnsupportedException("Can not decrypt pdf file. Unknown encryption algorithm used.");
+				throw new EncryptionException("Can not decrypt pdf file. Unknown encryption algorithm used.");
 			}
-			handler.SetRevision(revision);
-			handler.SetPermissionFlags(dictionary.GetLong("/P", -1L));
+			handler.SourceRevision = revision;
+			handler.ImportedPermissions = dictionary.GetLong("/P", -1L);
 			int keyLength = dictionary.GetInt("/Length", 40);
 			byte[] userKey = dictionary.GetBytes("/U", null);
 			if (userKey == null)
@@ -1986,63 +2031,63 @@ namespace PdfCore
 			byte[] permissions = dictionary.GetBytes("/Perms", null);
 			if ((version == 4 && revision == 4) || (version == 5 && revision == 5))
 			{
-				dictionary.GetString("/StrF", "");
-				string streamFilter = dictionary.GetString("/StmF", "");
-				PDFDictionary cryptFilters = dictionary.GetObject("/CF") as PDFDictionary;
+				dictionary.GetText("/StrF", "");
+				string streamFilter = dictionary.GetText("/StmF", "");
+				PDFDictionary cryptFilters = dictionary.GetEntry("/CF") as PDFDictionary;
 				if (cryptFilters != null)
 				{
-					PDFDictionary cryptFilter = cryptFilters.GetObject(streamFilter) as PDFDictionary;
+					PDFDictionary cryptFilter = cryptFilters.GetEntry(streamFilter) as PDFDictionary;
 					if (cryptFilter != null)
 					{
-						string method = cryptFilter.GetString("/CFM", "");
+						string method = cryptFilter.GetText("/CFM", "");
 						if (method == "/AESV2" || method == "/AESV3")
 						{
-							handler.EncryptionAlgorithm = ToggleOption.Disabled;
+							handler.EncryptionAlgorithm = ClipAndBlendOperations.TableKind.Literal;
 						}
 						else
 						{
-							handler.EncryptionAlgorithm = ToggleOption.Enabled;
+							handler.EncryptionAlgorithm = ClipAndBlendOperations.TableKind.Code;
 						}
 					}
 				}
 				handler.EncryptMetadata = dictionary.GetBool("/EncryptMetadata", true);
 			}
-			handler.AllowPrint = ((handler.GetPermissionFlags() & 4L) == 4L);
-			handler.FullQualityPrint = ((handler.GetPermissionFlags() & 2048L) == 2048L);
-			handler.AllowModifyDocument = ((handler.GetPermissionFlags() & 8L) == 8L);
-			handler.AllowExtractContent = ((handler.GetPermissionFlags() & 16L) == 16L);
-			handler.AllowInteractiveEdit = ((handler.GetPermissionFlags() & 32L) == 32L);
-			handler.AllowFormsFill = ((handler.GetPermissionFlags() & 256L) == 256L);
-			handler.AllowAccessibilityExtractContent = ((handler.GetPermissionFlags() & 512L) == 512L);
-			handler.AllowAssembleDocument = ((handler.GetPermissionFlags() & 1024L) == 1024L);
+			handler.AllowPrint = ((handler.ImportedPermissions & 4L) == 4L);
+			handler.FullQualityPrint = ((handler.ImportedPermissions & 2048L) == 2048L);
+			handler.AllowModifyDocument = ((handler.ImportedPermissions & 8L) == 8L);
+			handler.AllowExtractContent = ((handler.ImportedPermissions & 16L) == 16L);
+			handler.AllowInteractiveEdit = ((handler.ImportedPermissions & 32L) == 32L);
+			handler.AllowFormsFill = ((handler.ImportedPermissions & 256L) == 256L);
+			handler.AllowAccessibilityExtractContent = ((handler.ImportedPermissions & 512L) == 512L);
+			handler.AllowAssembleDocument = ((handler.ImportedPermissions & 1024L) == 1024L);
 			if (version == 1)
 			{
-				handler.KeySize = BufferSize.Size40;
+				handler.KeySize = CMapCodespace.SizeLimits.MinBlockSize;
 			}
 			else
 			{
 				switch (keyLength)
 				{
 				case 40:
-					handler.KeySize = BufferSize.Size40;
+					handler.KeySize = CMapCodespace.SizeLimits.MinBlockSize;
 					break;
 				case 128:
-					handler.KeySize = BufferSize.Size128;
+					handler.KeySize = CMapCodespace.SizeLimits.HalfBlockSize;
 					break;
 				case 256:
-					handler.KeySize = BufferSize.Size256;
+					handler.KeySize = CMapCodespace.SizeLimits.BlockSize;
 					break;
 				}
 			}
-			handler.SetKeyLengthBytes(keyLength / 8);
+			handler.KeyLength = keyLength / 8;
 			bool isUserPassword;
-			if (!(isUserPassword = handler.CheckUserPassword(userKey, ownerKey)) && !handler.CheckOwnerPassword(userKey, ownerKey))
+			if (!(isUserPassword = handler.ValidateUserPassword(userKey, ownerKey)) && !handler.ValidateOwnerPassword(userKey, ownerKey))
 			{
 				throw new PdfPasswordException("Can not decrypt pdf file. Invalid password.");
 			}
-			if (handler.KeySize == BufferSize.Size256)
+			if (handler.KeySize == CMapCodespace.SizeLimits.BlockSize)
 			{
-				handler.DeriveKeyV5(isUserPassword, userKey, userEncryptionKey, ownerKey, ownerEncryptionKey, permissions);
+				handler.RecoverFileKey(isUserPassword, userKey, userEncryptionKey, ownerKey, ownerEncryptionKey, permissions);
 			}
 			return handler;
 		}
@@ -2067,16 +2112,16 @@ namespace PdfCore
 			if (pageNumber >= 0 && pageNumber < this.pages.Count)
 			{
 				PDFCosObject page = this.pages[pageNumber];
-				PDFDictionary pageDictionary = page.Dictionary.Copy(true) as PDFDictionary;
+				PDFDictionary pageDictionary = page.Dictionary.CloneWithOptions(true) as PDFDictionary;
 				PDFObject parent = pageDictionary["/Parent"];
-				pageDictionary.Remove("/Parent");
+				pageDictionary.RemoveEntry("/Parent");
 				string[] keys = pageDictionary.Keys;
 				for (int i = 0; i < keys.Length; i++)
 				{
 					string key = keys[i];
 					if (key != "/Rotate" && key != "/MediaBox" && key != "/CropBox" && key != "/Type" && key != "/Contents" && key != "/Annots" && key != "/Resources")
 					{
-						pageDictionary.Remove(key);
+						pageDictionary.RemoveEntry(key);
 					}
 				}
 				page = new PDFCosObject(pageDictionary);

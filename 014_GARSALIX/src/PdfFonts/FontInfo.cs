@@ -127,15 +127,15 @@ namespace PdfFonts
 			if(this.cosObject != null)
 			{
 				// Subtype is read only to pick the built-in table when the font has no descriptor.
-				string str = ((PDFDictionary ) this.cosObject.Dictionary).GetString("/Subtype", "");
+				string str = ((PDFDictionary ) this.cosObject.Dictionary).GetText("/Subtype", "");
 				PDFDictionary dictionary1 = (PDFDictionary)((PDFDictionary)this.cosObject.Dictionary).GetDictionary("/FontDescriptor", null);
 				if(dictionary1 != null)
 				{
-					num2 = dictionary1.GetFloat("/CapHeight", 0d);
+					num2 = dictionary1.GetReal("/CapHeight", 0d);
 					// A missing or zero CapHeight falls back to Ascent, which may also be 0.
 					if(num2 == 0)
 					{
-						num2 = dictionary1.GetFloat("/Ascent", 0d);
+						num2 = dictionary1.GetReal("/Ascent", 0d);
 					} //End IF   
 				}
 				else if(str == "/Type1")
@@ -143,7 +143,7 @@ namespace PdfFonts
 					// Stays 0 when BaseFont is empty or matches no entry, so the first table
 					// entry's cap height is used as the default.
 					int num3 = 0;
-					string str1 = ((PDFDictionary ) this.cosObject.Dictionary).GetString("/BaseFont", "");
+					string str1 = ((PDFDictionary ) this.cosObject.Dictionary).GetText("/BaseFont", "");
 					if(str1.Length > 0)
 					{
 						// Drops the leading "/" of the name object so it matches the plain names

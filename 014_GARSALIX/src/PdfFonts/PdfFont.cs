@@ -229,8 +229,8 @@ namespace PdfFonts
             string fontName = "Helvetica";
             font.FontName = fontName;
             font.FontEncoding = EncodingKind.const_0;
-            font.Subtype = fontDictionary.GetString("/Subtype", "");
-            string baseFont = fontDictionary.GetString("/BaseFont", "");
+            font.Subtype = fontDictionary.GetText("/Subtype", "");
+            string baseFont = fontDictionary.GetText("/BaseFont", "");
             int plusIndex;
             if (baseFont.Length > 0)
             {
@@ -252,7 +252,7 @@ namespace PdfFonts
             {
                 if (fontDictionary["/Encoding"] is GARSALIX.Components.PDFEngine.PDFObjects.PDFName)
                 {
-                    encodingName = fontDictionary.GetString("/Encoding", "");
+                    encodingName = fontDictionary.GetText("/Encoding", "");
                     font.FontEncoding = FontEncodings.smethod_13(encodingName);
                 }
                 else
@@ -260,14 +260,14 @@ namespace PdfFonts
                     GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary encodingDictionary = fontDictionary.GetDictionary("/Encoding", null);
                     if (encodingDictionary != null)
                     {
-                        string type = encodingDictionary.GetString("/Type", "");
+                        string type = encodingDictionary.GetText("/Type", "");
                         // For a CMap given as a stream, only these two CMap names are recognised.
                         // Each is treated as Identity-H. Any other embedded CMap leaves
                         // encodingName empty, which falls back to StandardEncoding on the next
                         // step.
                         if (type == "/CMap")
                         {
-                            string cmapName = encodingDictionary.GetString("/CMapName", "");
+                            string cmapName = encodingDictionary.GetText("/CMapName", "");
                             if (cmapName == "/DLIdent-H")
                             {
                                 encodingName = "/Identity-H";
@@ -281,7 +281,7 @@ namespace PdfFonts
                         }
                         else
                         {
-                            encodingName = encodingDictionary.GetString("/BaseEncoding", "");
+                            encodingName = encodingDictionary.GetText("/BaseEncoding", "");
                         }
                         // An encoding dictionary with no /BaseEncoding is read as
                         // StandardEncoding. Its /Differences are kept and applied after the font
@@ -300,7 +300,7 @@ namespace PdfFonts
                 font.FontEncoding = EncodingKind.const_0;
             }
 
-            string subtype = fontDictionary.GetString("/Subtype", "");
+            string subtype = fontDictionary.GetText("/Subtype", "");
             subtype = subtype.Length > 0 ? subtype.Substring(1) : "";
             // A Type1 font with no /Encoding gets const_4 in two cases: it has no descriptor
             // (ZapfDingbats excepted), or it is one of the listed base Helvetica or Times names.
@@ -326,10 +326,10 @@ namespace PdfFonts
                 if ((fontDictionary["/FontDescriptor"] != null) && (fontName != "ZapfDingbats") && (fontName != "Symbol"))
                 {
                     GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary descriptor = fontDictionary.GetDictionary("/FontDescriptor", null);
-                    font.Ascent = descriptor.GetFloat("/Ascent", 0.0);
-                    font.Descent = descriptor.GetFloat("/Descent", 0.0);
-                    font.CapHeight = descriptor.GetFloat("/CapHeight", 0.0);
-                    font.MissingWidth = descriptor.GetFloat("/MissingWidth", 0.0);
+                    font.Ascent = descriptor.GetReal("/Ascent", 0.0);
+                    font.Descent = descriptor.GetReal("/Descent", 0.0);
+                    font.CapHeight = descriptor.GetReal("/CapHeight", 0.0);
+                    font.MissingWidth = descriptor.GetReal("/MissingWidth", 0.0);
                     flags = descriptor.GetInt("/Flags", 0);
                     // The standard-font table index is looked up only when the descriptor has no
                     // embedded Type1 or CFF program. A match later replaces the widths with the
@@ -352,7 +352,7 @@ namespace PdfFonts
                         if (loadFontProgram)
                         {
                             GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject fontFile = descriptor["/FontFile"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject;
-                            byte[] fontData = FilterHelpers.ApplyFilters(fontFile.StreamData(), fontFile.Dictionary.GetString("/Filter", ""));
+                            byte[] fontData = FilterHelpers.ApplyFilters(fontFile.Stream, fontFile.Dictionary.GetText("/Filter", ""));
                             MemoryStream stream = new MemoryStream(fontData);
                             Type1Parser parser = new Type1Parser(stream);
                             parser.method_14();
@@ -375,10 +375,10 @@ namespace PdfFonts
                         if (loadFontProgram)
                         {
                             GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject fontFile3 = descriptor["/FontFile3"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject;
-                            byte[] fontData = FilterHelpers.ApplyFilters(fontFile3.StreamData(), fontFile3.Dictionary.GetString("/Filter", ""));
+                            byte[] fontData = FilterHelpers.ApplyFilters(fontFile3.Stream, fontFile3.Dictionary.GetText("/Filter", ""));
                             MemoryStream stream = new MemoryStream(fontData);
                             FontFile program = null;
-                            string fontFileSubtype = fontFile3.Dictionary.GetString("/Subtype", "");
+                            string fontFileSubtype = fontFile3.Dictionary.GetText("/Subtype", "");
                             if (fontFileSubtype == "/OpenType")
                             {
                                 OpenTypeParser parser = null;
@@ -502,17 +502,17 @@ namespace PdfFonts
                 if (fontDictionary["/FontDescriptor"] != null)
                 {
                     GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary descriptor = fontDictionary.GetDictionary("/FontDescriptor", null);
-                    font.Ascent = descriptor.GetFloat("/Ascent", 0.0);
-                    font.Descent = descriptor.GetFloat("/Descent", 0.0);
-                    font.CapHeight = descriptor.GetFloat("/CapHeight", 0.0);
-                    font.MissingWidth = descriptor.GetFloat("/MissingWidth", 0.0);
+                    font.Ascent = descriptor.GetReal("/Ascent", 0.0);
+                    font.Descent = descriptor.GetReal("/Descent", 0.0);
+                    font.CapHeight = descriptor.GetReal("/CapHeight", 0.0);
+                    font.MissingWidth = descriptor.GetReal("/MissingWidth", 0.0);
                     flags = descriptor.GetInt("/Flags", 0);
                     if (descriptor["/FontFile2"] != null)
                     {
                         if (loadFontProgram)
                         {
                             GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject fontFile2 = descriptor["/FontFile2"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject;
-                            byte[] fontData = FilterHelpers.ApplyFilters(fontFile2.StreamData(), fontFile2.Dictionary.GetString("/Filter", ""));
+                            byte[] fontData = FilterHelpers.ApplyFilters(fontFile2.Stream, fontFile2.Dictionary.GetText("/Filter", ""));
                             // When stream decoding returns null, no program is set and the
                             // fallback below loads a system font.
                             if (fontData != null)
@@ -583,10 +583,10 @@ namespace PdfFonts
                         if (loadFontProgram)
                         {
                             GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject fontFile3 = descriptor["/FontFile3"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject;
-                            byte[] fontData = FilterHelpers.ApplyFilters(fontFile3.StreamData(), fontFile3.Dictionary.GetString("/Filter", ""));
+                            byte[] fontData = FilterHelpers.ApplyFilters(fontFile3.Stream, fontFile3.Dictionary.GetText("/Filter", ""));
                             MemoryStream stream = new MemoryStream(fontData);
                             FontFile program = null;
-                            string fontFileSubtype = fontFile3.Dictionary.GetString("/Subtype", "");
+                            string fontFileSubtype = fontFile3.Dictionary.GetText("/Subtype", "");
                             // The /Subtype may be missing, so OpenType data is also recognised
                             // from its first four bytes. Data shorter than four bytes throws here.
                             if ((fontFileSubtype == "/OpenType") || ((fontData[0] == 0x4f) && (fontData[1] == 0x54) && (fontData[2] == 0x54) && (fontData[3] == 0x4f)))
@@ -657,8 +657,8 @@ namespace PdfFonts
             {
                 GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary charProcs = fontDictionary.GetDictionary("/CharProcs", null);
                 GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary resources = fontDictionary.GetDictionary("/Resources", null);
-                double[] fontBBox = fontDictionary.GetArray("/FontBBox", null).ToDoubleArray();
-                double[] fontMatrix = fontDictionary.GetArray("/FontMatrix", null).ToDoubleArray();
+                double[] fontBBox = fontDictionary.GetArray("/FontBBox", null).ToFloatArray();
+                double[] fontMatrix = fontDictionary.GetArray("/FontMatrix", null).ToFloatArray();
                 Type3Font type3Font = new Type3Font(charProcs, resources, fontBBox, fontMatrix);
                 font.FontProgram = type3Font;
                 font.FontProgram.Encoding = font.FontEncoding;
@@ -701,7 +701,7 @@ namespace PdfFonts
                     GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary systemInfo = fontDictionary.GetDictionary("/CIDSystemInfo", null);
                     if (systemInfo != null)
                     {
-                        ordering = systemInfo.GetString("/Ordering", "");
+                        ordering = systemInfo.GetText("/Ordering", "");
                     }
                     OpenTypeParser parser = null;
                     if (fontFiles != null)
@@ -793,7 +793,7 @@ namespace PdfFonts
             {
                 // A CID font without /DW gets default width 1000. /W is parsed from its text form
                 // into a Hashtable keyed by "CID:n".
-                font.DefaultWidth = fontDictionary.GetFloat("/DW", 1000.0);
+                font.DefaultWidth = fontDictionary.GetReal("/DW", 1000.0);
                 if (fontDictionary["/W"] != null)
                 {
                     widthTable = FontEncodings.smethod_12(fontDictionary["/W"].ToString(), font.DefaultWidth);
@@ -801,12 +801,12 @@ namespace PdfFonts
                 GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject cidToGid = fontDictionary["/CIDToGIDMap"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject;
                 if (cidToGid != null)
                 {
-                    cidToGidData = FilterHelpers.ApplyFilters(cidToGid.StreamData(), cidToGid.Dictionary.GetString("/Filter", ""));
+                    cidToGidData = FilterHelpers.ApplyFilters(cidToGid.Stream, cidToGid.Dictionary.GetText("/Filter", ""));
                 }
             }
             else if (subtype == "CIDFontType2")
             {
-                font.DefaultWidth = fontDictionary.GetFloat("/DW", 1000.0);
+                font.DefaultWidth = fontDictionary.GetReal("/DW", 1000.0);
                 if (fontDictionary["/W"] != null)
                 {
                     widthTable = FontEncodings.smethod_12(fontDictionary["/W"].ToString(), font.DefaultWidth);
@@ -814,7 +814,7 @@ namespace PdfFonts
                 GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject cidToGid = fontDictionary["/CIDToGIDMap"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject;
                 if (cidToGid != null)
                 {
-                    cidToGidData = FilterHelpers.ApplyFilters(cidToGid.StreamData(), cidToGid.Dictionary.GetString("/Filter", ""));
+                    cidToGidData = FilterHelpers.ApplyFilters(cidToGid.Stream, cidToGid.Dictionary.GetText("/Filter", ""));
                 }
             }
             else
@@ -837,7 +837,7 @@ namespace PdfFonts
                             font.Widths[i] = 600.0;
                         }
                     }
-                    double[] pdfWidths = (fontDictionary["/Widths"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray).ToDoubleArray();
+                    double[] pdfWidths = (fontDictionary["/Widths"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray).ToFloatArray();
                     // A one-element /Widths is spread across all 256 codes, with FirstChar and
                     // LastChar reset to 0-255.
                     if (pdfWidths.Length == 1)
@@ -887,7 +887,7 @@ namespace PdfFonts
             GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject toUnicode = fontDictionary["/ToUnicode"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject;
             if (toUnicode != null)
             {
-                byte[] cmapData = FilterHelpers.ApplyFilters(toUnicode.StreamData(), toUnicode.Dictionary.GetString("/Filter", ""));
+                byte[] cmapData = FilterHelpers.ApplyFilters(toUnicode.Stream, toUnicode.Dictionary.GetText("/Filter", ""));
                 try
                 {
                     font.UnicodeMap = ToUnicodeCMap.Create(cmapData);
@@ -948,7 +948,7 @@ namespace PdfFonts
             ArrayList tokens;
             if (text[0] == '[')
             {
-                tokens = ContentParser.smethod_5(text);
+                tokens = new ArrayList(App.Rendering.PdfLexer.ParseArrayElements(text));
             }
             else
             {
@@ -960,9 +960,9 @@ namespace PdfFonts
             for (int i = 0; i < tokens.Count; i++)
             {
                 byte[] token = (byte[])tokens[i];
-                if (ContentParser.smethod_8(token) == ContentTokenKind.const_4)
+                if (App.Rendering.PdfLexer.GetTokenType(token) == App.Rendering.ColorSpaceKind.Number)
                 {
-                    double offset = ContentParser.smethod_14(token);
+                    double offset = App.Rendering.PdfLexer.ParseDouble(token);
                     // A kerning offset is in thousandths of text space. Only a negative offset
                     // (moving right) with magnitude above 0.2 counts as a word gap, so -250 adds a
                     // space and -150 does not. No space is added at the start of the text or after

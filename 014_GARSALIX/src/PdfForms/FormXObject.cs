@@ -23,9 +23,9 @@ namespace PdfForms
 			Guid f = System.Guid.NewGuid();
 			string formId = f.ToString("N").ToUpper();
 
-			GetCosObject().Dictionary.SetName("/Type", "/XObject");
-			GetCosObject().Dictionary.SetName("/Subtype", "/Form");
-			GetCosObject().Dictionary.SetName("/Name", "/Form_" + formId);
+			GetCosObject().Dictionary.SetNameEntry("/Type", "/XObject");
+			GetCosObject().Dictionary.SetNameEntry("/Subtype", "/Form");
+			GetCosObject().Dictionary.SetNameEntry("/Name", "/Form_" + formId);
 			// A unit bounding box is used until Width and Height are set.
 			PDFArray bbox = new PDFArray(new double[] { 0, 0, 1, 1 });
 			GetCosObject().Dictionary.SetArray("/BBox", bbox);
@@ -43,7 +43,7 @@ namespace PdfForms
 			contentWriter.SetContentObject( GetCosObject() );
 			// Only a new form gets an empty stream buffer; the loading constructor keeps the
 			// stream it was given.
-			contentWriter.GetContentObject().StreamBuffer(new System.IO.MemoryStream());
+			contentWriter.GetContentObject().InternalStream = new System.IO.MemoryStream();
 		}
 
 		internal FormXObject(PDFCosObject cosObject ) : 
@@ -51,11 +51,11 @@ namespace PdfForms
 		{
 			Guid f = System.Guid.NewGuid();
 			string formId = f.ToString("N").ToUpper();
-			GetCosObject().Dictionary.SetName("/Subtype", "/Form");
+			GetCosObject().Dictionary.SetNameEntry("/Subtype", "/Form");
 			// A loaded form is renamed with a new GUID, replacing any /Name it had.
-			GetCosObject().Dictionary.SetName("/Name", "/Form_" + formId);
+			GetCosObject().Dictionary.SetNameEntry("/Name", "/Form_" + formId);
 			SetSource("XO:" + Name);
-			PDFArray array = GetCosObject().Dictionary.GetObject("/BBox") as PDFArray;
+			PDFArray array = GetCosObject().Dictionary.GetEntry("/BBox") as PDFArray;
 			if (array != null)
 			{
 				double num = array.GetDouble(1);
@@ -89,7 +89,7 @@ namespace PdfForms
 		{
 			get
 			{
-				 return GetCosObject().Dictionary.GetString("/Name", "");
+				 return GetCosObject().Dictionary.GetText("/Name", "");
 			}
 		}
 
@@ -97,7 +97,7 @@ namespace PdfForms
 		{
 			get
 			{
-				PDFArray bbox = GetCosObject().Dictionary.GetObject("/BBox") as PDFArray;
+				PDFArray bbox = GetCosObject().Dictionary.GetEntry("/BBox") as PDFArray;
 				double num = bbox.GetDouble(0);
 				double num2 = bbox.GetDouble(2);				
 				return (num2 - num);
@@ -110,11 +110,11 @@ namespace PdfForms
 				{
 					throw new ArgumentOutOfRangeException("Width", "Width cannt be less than zero.");
 				}
-				PDFArray bbox = GetCosObject().Dictionary.GetObject("/BBox") as PDFArray;
+				PDFArray bbox = GetCosObject().Dictionary.GetEntry("/BBox") as PDFArray;
 				double num = bbox.GetDouble(0);
 				bbox[2] = new PDFNumber(num + value);
 
-				contentWriter.SetBoundingBox(bbox.ToRawDoubleArray());
+				contentWriter.SetBoundingBox(bbox.ToDoubleArray());
 			}
 		}
 
@@ -122,7 +122,7 @@ namespace PdfForms
 		{
 			get
 			{
-				PDFArray bbox = GetCosObject().Dictionary.GetObject("/BBox") as PDFArray;
+				PDFArray bbox = GetCosObject().Dictionary.GetEntry("/BBox") as PDFArray;
 				double num = bbox.GetDouble(1);
 				double num2 = bbox.GetDouble(3);
 				return (num2 - num);
@@ -133,11 +133,11 @@ namespace PdfForms
 				{
 					throw new ArgumentOutOfRangeException("Height", "Height cannot be less than zero.");
 				}
-				PDFArray bbox = GetCosObject().Dictionary.GetObject("/BBox") as PDFArray;
+				PDFArray bbox = GetCosObject().Dictionary.GetEntry("/BBox") as PDFArray;
 				double num = bbox.GetDouble(1);
 				bbox[3] = new PDFNumber(num + value);
 
-				contentWriter.SetBoundingBox(bbox.ToRawDoubleArray());
+				contentWriter.SetBoundingBox(bbox.ToDoubleArray());
 			}
 		}
 

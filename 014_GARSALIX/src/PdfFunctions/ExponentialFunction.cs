@@ -33,7 +33,7 @@ namespace PdfFunctions
 			double[] c0;
 			if (dictionary["/C0"] != null)
 			{
-				c0 = (dictionary["/C0"] as PDFArray).ToRawDoubleArray();
+				c0 = (dictionary["/C0"] as PDFArray).ToDoubleArray();
 			}
 			else
 			{
@@ -42,7 +42,7 @@ namespace PdfFunctions
 			double[] c1;
 			if (dictionary["/C1"] != null)
 			{
-				c1 = (dictionary["/C1"] as PDFArray).ToRawDoubleArray();
+				c1 = (dictionary["/C1"] as PDFArray).ToDoubleArray();
 			}
 			else
 			{

@@ -81,10 +81,10 @@ namespace PdfFunctions
 			}
 			if (result != null)
 			{
-				result.Domain = (dictionary["/Domain"] as PDFArray).ToRawDoubleArray();
+				result.Domain = (dictionary["/Domain"] as PDFArray).ToDoubleArray();
 				if (dictionary["/Range"] != null)
 				{
-					result.Range = (dictionary["/Range"] as PDFArray).ToRawDoubleArray();
+					result.Range = (dictionary["/Range"] as PDFArray).ToDoubleArray();
 				}
 			}
 			return result;

@@ -15,7 +15,7 @@ namespace PdfFunctions
 		public static PdfFunction FromPdfObject(GARSALIX.Components.PDFEngine.PDFObjects.PDFObject pdfObject)
 		{
 			GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject pDFStream = pdfObject as GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject;
-			byte[] array = FilterHelpers.ApplyFilters(pDFStream.StreamData, pDFStream.Dictionary.GetString("/Filter", ""));
+			byte[] array = FilterHelpers.ApplyFilters(pDFStream.Stream, pDFStream.Dictionary.GetText("/Filter", ""));
 			PostScriptCalculator result = new PostScriptCalculator(array);
 			return result;
 		}
@@ -32,7 +32,7 @@ namespace PdfFunctions
 			int j;
 			for (j = 0; j < program.Length; j++)
 			{
-				if (!PdfCore.ContentParser.IsWhitespace(program[j]))
+				if (!App.Rendering.PdfLexer.IsWhiteSpace(program[j]))
 				{
 					break;
 				}
@@ -398,7 +398,7 @@ namespace PdfFunctions
 
 		private string ReadToken(byte[] code, ref int position)
 		{
-			while (position < code.Length && PdfCore.ContentParser.IsWhitespace(code[position]))
+			while (position < code.Length && App.Rendering.PdfLexer.IsWhiteSpace(code[position]))
 			{
 				position++;
 			}
@@ -417,7 +417,7 @@ namespace PdfFunctions
 				return "}";
 			}
 			int start = position;
-			while (position < code.Length && !PdfCore.ContentParser.IsWhitespace(code[position]) && code[position] != 123 && code[position] != 125)
+			while (position < code.Length && !App.Rendering.PdfLexer.IsWhiteSpace(code[position]) && code[position] != 123 && code[position] != 125)
 			{
 				position++;
 			}

@@ -36,7 +36,7 @@ namespace PdfFunctions
 			{
 				return null;
 			}
-			byte[] samples = FilterHelpers.ApplyFilters(stream.StreamData(), stream.Dictionary.GetString("/Filter", ""));
+			byte[] samples = FilterHelpers.ApplyFilters(stream.Stream, stream.Dictionary.GetText("/Filter", ""));
 			int[] sizes = null;
 			PDFArray sizeArray = stream.Dictionary["/Size"] as PDFArray;
 			if (sizeArray != null)
@@ -58,7 +58,7 @@ namespace PdfFunctions
 			double[] encode = null;
 			if (stream.Dictionary["/Encode"] != null)
 			{
-				encode = (stream.Dictionary["/Encode"] as PDFArray).ToRawDoubleArray();
+				encode = (stream.Dictionary["/Encode"] as PDFArray).ToDoubleArray();
 			}
 			else
 			{
@@ -71,11 +71,11 @@ namespace PdfFunctions
 			double[] decode = null;
 			if (stream.Dictionary["/Decode"] != null)
 			{
-				decode = (stream.Dictionary["/Decode"] as PDFArray).ToRawDoubleArray();
+				decode = (stream.Dictionary["/Decode"] as PDFArray).ToDoubleArray();
 			}
 			else if (stream.Dictionary["/Range"] != null)
 			{
-				decode = (stream.Dictionary["/Range"] as PDFArray).ToRawDoubleArray();
+				decode = (stream.Dictionary["/Range"] as PDFArray).ToDoubleArray();
 			}
 			if (!SampledFunction.HasValidLayout(stream.Dictionary, sizes, bitsPerSample, encode, decode, samples))
 			{
@@ -96,8 +96,8 @@ namespace PdfFunctions
 			{
 				return false;
 			}
-			int inputCount = domainArray.ToRawDoubleArray().Length / 2;
-			int outputCount = rangeArray.ToRawDoubleArray().Length / 2;
+			int inputCount = domainArray.ToDoubleArray().Length / 2;
+			int outputCount = rangeArray.ToDoubleArray().Length / 2;
 			if (sizes.Length < inputCount || encode.Length < 2 * inputCount || decode.Length < 2 * outputCount)
 			{
 				return false;

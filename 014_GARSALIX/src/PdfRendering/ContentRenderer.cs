@@ -142,11 +142,11 @@ namespace PdfRendering
 			{
 				this.isRunning = true;
 				int position = 0;
-				PdfCore.ContentTokenKind tokenKind = PdfCore.ContentParser.smethod_10(this.content, 0);
-				while (tokenKind != PdfCore.ContentTokenKind.const_1 && !this.stopRequested && !this.abortRequested)
+				App.Rendering.ColorSpaceKind tokenKind = App.Rendering.PdfLexer.PeekTokenType(this.content, 0);
+				while (tokenKind != App.Rendering.ColorSpaceKind.EndOfData && !this.stopRequested && !this.abortRequested)
 				{
-					byte[] token = PdfCore.ContentParser.smethod_24(tokenKind, this.content, position, out position);
-					if (tokenKind == PdfCore.ContentTokenKind.const_9)
+					byte[] token = App.Rendering.PdfLexer.ParseTypedToken(tokenKind, this.content, position, out position);
+					if (tokenKind == App.Rendering.ColorSpaceKind.Operator)
 					{
 						GraphicOperator graphicOperator = OperatorToken.ClassifyOperator(token);
 						if (graphicOperator != GraphicOperator.const_2)
@@ -163,11 +163,11 @@ namespace PdfRendering
 							this.operands.Push(token);
 						}
 					}
-					else if (tokenKind != PdfCore.ContentTokenKind.const_0)
+					else if (tokenKind != App.Rendering.ColorSpaceKind.Unknown)
 					{
 						this.operands.Push(token);
 					}
-					tokenKind = PdfCore.ContentParser.smethod_10(this.content, position);
+					tokenKind = App.Rendering.PdfLexer.PeekTokenType(this.content, position);
 				}
 			}
 			catch (Exception ex)
@@ -446,22 +446,22 @@ namespace PdfRendering
 						PdfGraphicsState state = this.CurrentState;
 						if (extGState["/CA"] != null)
 						{
-							state.SetStrokeAlpha(extGState.GetFloat("/CA", 1.0));
+							state.SetStrokeAlpha(extGState.GetReal("/CA", 1.0));
 						}
 						if (extGState["/ca"] != null)
 						{
-							state.SetFillAlpha(extGState.GetFloat("/ca", 1.0));
+							state.SetFillAlpha(extGState.GetReal("/ca", 1.0));
 						}
 						if (extGState["/BM"] != null)
 						{
-							state.SetBlendModeName(extGState.GetString("/BM", "/Normal"));
+							state.SetBlendModeName(extGState.GetText("/BM", "/Normal"));
 						}
 						if (extGState["/TR"] != null)
 						{
 							PDFArray transferArray = extGState["/TR"] as PDFArray;
 							if (transferArray != null)
 							{
-								for (int i = 0; i < transferArray.Count(); i++)
+								for (int i = 0; i < transferArray.Length; i++)
 								{
 									PdfFunctions.PdfFunction function = PdfFunctions.PdfFunction.CreateFunction(transferArray[i]);
 									if (function != null)
@@ -699,11 +699,11 @@ namespace PdfRendering
 						};
 						if (pattern.Dictionary["/Matrix"] != null)
 						{
-							matrixValues = ((PDFArray)pattern.Dictionary["/Matrix"]).ToDoubleArray();
+							matrixValues = ((PDFArray)pattern.Dictionary["/Matrix"]).ToFloatArray();
 						}
 						this.CurrentState.SetPatternMatrix(new PDFMatrix(matrixValues));
 						this.CurrentState.SetDirty(true);
-						double[] bbox = ((PDFArray)pattern.Dictionary["/BBox"]).ToDoubleArray();
+						double[] bbox = ((PDFArray)pattern.Dictionary["/BBox"]).ToFloatArray();
 						int width = (int)Math.Abs(bbox[2] - bbox[0] + 0.5);
 						if (width < 1)
 						{
@@ -719,7 +719,7 @@ namespace PdfRendering
 						Graphics graphics = Graphics.FromImage(bitmap);
 						graphics.Clear(Color.Transparent);
 						graphics.PageUnit = GraphicsUnit.Point;
-						byte[] patternContent = FilterHelpers.ApplyFilters(pattern.StreamData, pattern.Dictionary.GetString("/Filter", ""));
+						byte[] patternContent = FilterHelpers.ApplyFilters(pattern.Stream, pattern.Dictionary.GetText("/Filter", ""));
 						PDFDictionary patternResources = pattern.Dictionary.GetDictionary("/Resources", null);
 						AnnotationAppearance.PageRenderer patternRenderer = new AnnotationAppearance.PageRenderer(patternContent, patternResources, this.sharedCache, graphics, 1.0, 0.0, true, false);
 						patternRenderer.Execute();
@@ -778,7 +778,7 @@ namespace PdfRendering
 		{
 			double phase = PdfUtilities.PdfStringUtilities.ParseNumber((byte[])this.operands.Pop());
 			byte[] dashBytes = (byte[])this.operands.Pop();
-			double[] dashArray = PdfCore.ContentParser.smethod_6(dashBytes);
+			double[] dashArray = App.Rendering.PdfLexer.ParseDoubleArray(dashBytes);
 			if (dashArray.Length == 1)
 			{
 				dashArray = new double[]
@@ -981,7 +981,7 @@ namespace PdfRendering
 					PDFCosObject xObject = xObjects[name] as PDFCosObject;
 					if (xObject != null)
 					{
-						string subtype = xObject.Dictionary.GetString("/Subtype", "");
+						string subtype = xObject.Dictionary.GetText("/Subtype", "");
 						if (subtype == "/Form")
 						{
 							this.RenderForm(xObject);
@@ -1001,7 +1001,7 @@ namespace PdfRendering
 			{
 				return;
 			}
-			byte[] formContent = FilterHelpers.ApplyFilters(form.StreamData, form.Dictionary.GetString("/Filter", ""));
+			byte[] formContent = FilterHelpers.ApplyFilters(form.Stream, form.Dictionary.GetText("/Filter", ""));
 			PDFDictionary formResources = AnnotationAppearance.ResourceMerger.MergeResources(form.Dictionary.GetDictionary("/Resources", null), this.resources);
 			PDFMatrix savedMatrix = new PDFMatrix(this.CurrentState.GetLineMatrix());
 			double[] matrixValues = new double[]
@@ -1016,7 +1016,7 @@ namespace PdfRendering
 			PDFArray matrixArray = form.Dictionary.GetArray("/Matrix", null);
 			if (matrixArray != null)
 			{
-				matrixValues = matrixArray.ToRawDoubleArray();
+				matrixValues = matrixArray.ToDoubleArray();
 			}
 			PDFMatrix formMatrix = new PDFMatrix(matrixValues);
 			this.CurrentState.GetLineMatrix().Multiply(formMatrix);
@@ -1026,7 +1026,7 @@ namespace PdfRendering
 			if (bboxArray != null)
 			{
 				this.SaveState();
-				double[] bbox = bboxArray.ToRawDoubleArray();
+				double[] bbox = bboxArray.ToDoubleArray();
 				GraphicsPath clipPath = new GraphicsPath();
 				clipPath.AddLine((float)bbox[0], (float)bbox[1], (float)bbox[2], (float)bbox[1]);
 				clipPath.AddLine((float)bbox[2], (float)bbox[1], (float)bbox[2], (float)bbox[3]);
@@ -1131,10 +1131,10 @@ namespace PdfRendering
 
 		private void ReadInlineImageData(PDFDictionary imageDictionary, byte[] data, ref int position)
 		{
-			string filter = imageDictionary.GetString("/Filter", "").ToLower();
+			string filter = imageDictionary.GetText("/Filter", "").ToLower();
 			if (filter.Length == 0)
 			{
-				filter = imageDictionary.GetString("/F", "").ToLower();
+				filter = imageDictionary.GetText("/F", "").ToLower();
 			}
 			bool isAscii85 = filter.IndexOf("/ascii85decode") != -1 || filter.IndexOf("/a85") != -1;
 			position++;
@@ -1169,7 +1169,7 @@ namespace PdfRendering
 							break;
 						}
 						int index = position - 2;
-						while (PdfCore.ContentParser.smethod_1(data[index]))
+						while (App.Rendering.PdfLexer.IsWhiteSpace(data[index]))
 						{
 							index--;
 						}
@@ -1216,10 +1216,10 @@ namespace PdfRendering
 			{
 				imageDictionary.SetInt("/BitsPerComponent", bitsPerComponent);
 			}
-			string colorSpaceName = inlineDictionary.GetString("/CS", "");
+			string colorSpaceName = inlineDictionary.GetText("/CS", "");
 			if (colorSpaceName == "")
 			{
-				colorSpaceName = inlineDictionary.GetString("/ColorSpace", "");
+				colorSpaceName = inlineDictionary.GetText("/ColorSpace", "");
 			}
 			if (colorSpaceName != "")
 			{
@@ -1241,7 +1241,7 @@ namespace PdfRendering
 				}
 				if (isDeviceSpace)
 				{
-					imageDictionary.SetName("/ColorSpace", colorSpaceName);
+					imageDictionary.SetNameEntry("/ColorSpace", colorSpaceName);
 				}
 				else
 				{
@@ -1299,7 +1299,7 @@ namespace PdfRendering
 					PDFArray filterArray = filter as PDFArray;
 					if (filterArray != null)
 					{
-						for (int i = 0; i < filterArray.Count(); i++)
+						for (int i = 0; i < filterArray.Length; i++)
 						{
 							filterName = (filterArray[i] as PDFName);
 							filterName.Value = this.ExpandFilterName(filterName.Value);
@@ -1337,8 +1337,8 @@ namespace PdfRendering
 			}
 			return new PDFCosObject(imageDictionary)
 			{
-				StreamData = data,
-				ObjectNumber = 1000000 + new Random().Next(100000000)
+				Stream = data,
+				SourceObjectId = 1000000 + new Random().Next(100000000)
 			};
 		}
 
@@ -1470,7 +1470,7 @@ namespace PdfRendering
 						string encoding;
 						if (fontObject != null)
 						{
-							objectKey = fontObject.ObjectNumber.ToString(CultureInfo.InvariantCulture);
+							objectKey = fontObject.SourceObjectId.ToString(CultureInfo.InvariantCulture);
 							if (this.sharedCache[objectKey] != null && objectKey != "0")
 							{
 								font = (this.sharedCache[objectKey] as PdfFonts.PdfFont);
@@ -1480,9 +1480,9 @@ namespace PdfRendering
 								standardKey = "";
 								if (fontObject.Dictionary["/FontDescriptor"] == null)
 								{
-									subtype = fontObject.Dictionary.GetString("/Subtype", "");
-									baseFont = fontObject.Dictionary.GetString("/BaseFont", "");
-									encoding = fontObject.Dictionary.GetString("/Encoding", "");
+									subtype = fontObject.Dictionary.GetText("/Subtype", "");
+									baseFont = fontObject.Dictionary.GetText("/BaseFont", "");
+									encoding = fontObject.Dictionary.GetText("/Encoding", "");
 									if (subtype == "/Type1" && encoding == "/WinAnsiEncoding")
 									{
 										standardKey = baseFont + subtype + encoding;
@@ -1640,7 +1640,7 @@ namespace PdfRendering
 			ArrayList segments = new ArrayList();
 			if (text[0] == 91)
 			{
-				segments = PdfCore.ContentParser.smethod_5(text);
+				segments = new ArrayList(App.Rendering.PdfLexer.ParseArrayElements(text));
 			}
 			else
 			{
@@ -1659,11 +1659,11 @@ namespace PdfRendering
 			for (int i = 0; i < segments.Count; i++)
 			{
 				text = (byte[])segments[i];
-				if (PdfCore.ContentParser.smethod_8(text) == PdfCore.ContentTokenKind.const_4)
+				if (App.Rendering.PdfLexer.GetTokenType(text) == App.Rendering.ColorSpaceKind.Number)
 				{
 					try
 					{
-						double offset = PdfCore.ContentParser.smethod_14(text);
+						double offset = App.Rendering.PdfLexer.ParseDouble(text);
 						if (isVertical)
 						{
 							y -= offset;
@@ -1852,7 +1852,7 @@ namespace PdfRendering
 			ArrayList segments = new ArrayList();
 			if (text[0] == 91)
 			{
-				segments = PdfCore.ContentParser.smethod_5(text);
+				segments = new ArrayList(App.Rendering.PdfLexer.ParseArrayElements(text));
 			}
 			else
 			{
@@ -1869,11 +1869,11 @@ namespace PdfRendering
 			for (int i = 0; i < segments.Count; i++)
 			{
 				text = (byte[])segments[i];
-				if (PdfCore.ContentParser.smethod_8(text) == PdfCore.ContentTokenKind.const_4)
+				if (App.Rendering.PdfLexer.GetTokenType(text) == App.Rendering.ColorSpaceKind.Number)
 				{
 					try
 					{
-						double offset = PdfCore.ContentParser.smethod_14(text);
+						double offset = App.Rendering.PdfLexer.ParseDouble(text);
 						totalAdvance -= offset;
 						this.CurrentState.GetLineMatrix().Translate(-offset * 0.001 * 1.0 / type3Font.method_4()[0], 0.0);
 						this.CurrentState.SetDirty(true);

@@ -118,13 +118,13 @@ namespace PdfRendering
 			this.lineMatrix = new PDFMatrix(source.GetLineMatrix());
 			this.itColor = new double[source.GetStrokeColorValues().Length];
 			Array.Copy(source.GetStrokeColorValues(),itColor,itColor.Length);
-			this.strokeColor = source.GetStrokeColor().vmethod_0();
+			this.strokeColor = source.GetStrokeColor().Clone();
 			this.fillColor = new double[source.GetFillColorValues().Length];
 			Array.Copy(source.GetFillColorValues(),fillColor,fillColor.Length);
 
 			if(source.GetFillColor() != null)
 			{
-				this.fillColorObject = source.GetFillColor().vmethod_0();
+				this.fillColorObject = source.GetFillColor().Clone();
 			}
 			else
 			{
@@ -688,7 +688,7 @@ namespace PdfRendering
 				this.strokeAlpha = 0;
 			}
 				// The colour uses the alpha captured before the Multiply branch runs.
-				Color pdfColor = this.strokeColor.ToGdiColor((float)dbl);
+				Color pdfColor = this.strokeColor.ToColor((float)dbl);
 
 			Pen _pen = new Pen(pdfColor, (float)(this.lineWidth + this.lineWidthOffset));
 			
@@ -755,7 +755,7 @@ namespace PdfRendering
 					dbl = 0.5;
 				}
 
-				Color pdfColor = this.fillColorObject.ToGdiColor((float)dbl);
+				Color pdfColor = this.fillColorObject.ToColor((float)dbl);
 				cachedSolidBrush = new SolidBrush(pdfColor);
 				this.brushColorChanged = false;
 				this.brushAlphaChanged =false;

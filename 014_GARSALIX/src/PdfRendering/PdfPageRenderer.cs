@@ -12,6 +12,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 
 namespace PdfRendering;
+using Point = System.Drawing.Point; // the renderer declares a global Point
 
 internal class PdfPageRenderer : IDisposable
 {
@@ -557,14 +558,14 @@ internal class PdfPageRenderer : IDisposable
 					if (palette.Entries[0].ToArgb() != -16777216 && palette.Entries[0].ToArgb() != 0)
 					{
 						Color[] entries = palette.Entries;
-						entries[1] = imageObject.GetGraphicsState().GetFillColor().ToGdiColor();
+						entries[1] = imageObject.GetGraphicsState().GetFillColor().FullColor();
 						entries = palette.Entries;
 						entries[0] = Color.Transparent;
 					}
 					else
 					{
 						Color[] entries = palette.Entries;
-						entries[0] = imageObject.GetGraphicsState().GetFillColor().ToGdiColor();
+						entries[0] = imageObject.GetGraphicsState().GetFillColor().FullColor();
 						entries = palette.Entries;
 						entries[1] = Color.Transparent;
 					}
@@ -579,7 +580,7 @@ internal class PdfPageRenderer : IDisposable
 				BitmapData bitmapData = image.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 				byte[] pixels = new byte[bitmapData.Stride * height];
 				Marshal.Copy(bitmapData.Scan0, pixels, 0, pixels.Length);
-				Color gdiColor = imageObject.GetGraphicsState().GetFillColor().ToGdiColor();
+				Color gdiColor = imageObject.GetGraphicsState().GetFillColor().FullColor();
 				for (int i = 0; i < height; i++)
 				{
 					for (int j = 0; j < width; j++)

@@ -1,6 +1,5 @@
 using System;
 using App.Pdf.PageMerging;
-using CMapMapping;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
@@ -87,13 +86,13 @@ namespace PdfTextExtraction
                 int position = 0;
                 // Reading starts at offset 0, and each later peek uses the position left by the
                 // previous read. const_1 ends the loop and is never pushed.
-                ContentTokenKind tokenKind = ContentParser.smethod_10(this.content, 0);
-                while (tokenKind != ContentTokenKind.const_1)
+                App.Rendering.ColorSpaceKind tokenKind = App.Rendering.PdfLexer.PeekTokenType(this.content, 0);
+                while (tokenKind != App.Rendering.ColorSpaceKind.EndOfData)
                 {
-                    byte[] contentByte = ContentParser.smethod_24(tokenKind, this.content, position, out position);
+                    byte[] contentByte = App.Rendering.PdfLexer.ParseTypedToken(tokenKind, this.content, position, out position);
                     // Only operator tokens are acted on. Every other token kind except the default
                     // value is kept as a raw operand for the next operator.
-                    if (tokenKind == ContentTokenKind.const_9)
+                    if (tokenKind == App.Rendering.ColorSpaceKind.Operator)
                     {
                         PdfGraphicOperator val =
                             OperatorParser.smethod_0(contentByte);
@@ -106,11 +105,11 @@ namespace PdfTextExtraction
                             this.SkipInlineImage(this.content, ref position);
                         }
                     }
-                    else if (tokenKind != default(ContentTokenKind))
+                    else if (tokenKind != default(App.Rendering.ColorSpaceKind))
                     {
                         this.operands.Push(contentByte);
                     }
-                    tokenKind = ContentParser.smethod_10(this.content, position);
+                    tokenKind = App.Rendering.PdfLexer.PeekTokenType(this.content, position);
                 }
                 return result;
             }
@@ -383,13 +382,13 @@ namespace PdfTextExtraction
                     PDFCosObject xobject = xobjects[name] as PDFCosObject;
                     if (xobject != null)
                     {
-                        string subtype = xobject.Dictionary.GetString("/Subtype", "");
-                        string formKey = xobject.ObjectNumber.ToString(CultureInfo.InvariantCulture);
+                        string subtype = xobject.Dictionary.GetText("/Subtype", "");
+                        string formKey = xobject.SourceObjectId.ToString(CultureInfo.InvariantCulture);
                         // A form already on the active path is skipped silently. This stops a form
                         // that refers to itself, directly or indirectly, from recursing forever.
                         if ((subtype == "/Form") && !this.activeForms.Contains(formKey))
                         {
-                            byte[] formContent = FilterHelpers.ApplyFilters(xobject.StreamData, xobject.Dictionary.GetString("/Filter", ""));
+                            byte[] formContent = FilterHelpers.ApplyFilters(xobject.Stream, xobject.Dictionary.GetText("/Filter", ""));
                             TextExtractor formExtractor = new TextExtractor(formContent, xobject.Dictionary.GetDictionary("/Resources", null), this.fontCache);
                             // The set is shared by reference, not copied, so the nested extractor
                             // sees every form on the current path.
@@ -401,7 +400,7 @@ namespace PdfTextExtraction
                             PDFArray matrixArray = xobject.Dictionary["/Matrix"] as PDFArray;
                             if (matrixArray != null)
                             {
-                                double[] values = matrixArray.ToDoubleArray();
+                                double[] values = matrixArray.ToFloatArray();
                                 // Assumes the /Matrix array holds at least six numbers. A shorter
                                 // array throws, and the catch in the caller's extraction loop
                                 // swallows it.
@@ -517,7 +516,7 @@ namespace PdfTextExtraction
                 PDFCosObject fontObject = fonts[fontName] as PDFCosObject;
                 if (fontObject != null)
                 {
-                    string cacheKey = fontObject.ObjectNumber.ToString(CultureInfo.InvariantCulture);
+                    string cacheKey = fontObject.SourceObjectId.ToString(CultureInfo.InvariantCulture);
                     // Looked up by object number, so the same font object named differently in
                     // different resource dictionaries is still parsed only once.
                     if (this.fontCache[cacheKey] != null)
@@ -664,7 +663,7 @@ namespace PdfTextExtraction
             // segments, while a plain string becomes a single segment.
             if (textBytes[0] == 91)
             {
-                segments = ContentParser.smethod_5(textBytes);
+                segments = new ArrayList(App.Rendering.PdfLexer.ParseArrayElements(textBytes));
             }
             else
             {
@@ -693,9 +692,9 @@ namespace PdfTextExtraction
             for (int segmentIndex = 0; segmentIndex < segments.Count; segmentIndex++)
             {
                 textBytes = (byte[])segments[segmentIndex];
-                if (ContentParser.smethod_8(textBytes) == ContentTokenKind.const_4)
+                if (App.Rendering.PdfLexer.GetTokenType(textBytes) == App.Rendering.ColorSpaceKind.Number)
                 {
-                    double adjustment = ContentParser.smethod_14(textBytes);
+                    double adjustment = App.Rendering.PdfLexer.ParseDouble(textBytes);
                     // A TJ number moves the pen back by its value in thousandths. For example,
                     // -200 adds 200 units of space before the next glyph.
                     advance -= adjustment;

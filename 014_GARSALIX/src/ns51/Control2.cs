@@ -257,7 +257,7 @@ namespace ns51
             // looking for the default appearance string
             while (dictFont == "")
             {
-                dictFont = t.Dictionary.GetString("/DA", "");
+                dictFont = t.Dictionary.GetText("/DA", "");
                 t = t.Dictionary.GetCosObject("/Parent", null);
                 if (t == null)
                     break;
@@ -318,16 +318,16 @@ namespace ns51
             if (font1 == null)
             {
                 font1 = new PDFCosObject();
-                font1.Dictionary.SetName("/Type", "/Font");
-                font1.Dictionary.SetName("/Subtype", "/Type1");
-                font1.Dictionary.SetName("/BaseFont", "/Helvetica");
-                font1.Dictionary.SetName("/Encoding", "/WinAnsiEncoding");
+                font1.Dictionary.SetNameEntry("/Type", "/Font");
+                font1.Dictionary.SetNameEntry("/Subtype", "/Type1");
+                font1.Dictionary.SetNameEntry("/BaseFont", "/Helvetica");
+                font1.Dictionary.SetNameEntry("/Encoding", "/WinAnsiEncoding");
             }
 
             // A font object with a number other than 0 is first looked up by that number in the
             // document; when it is unnumbered or not found there, a font is built from its
             // dictionary.
-            String fontRef = font1.ObjectNumber.ToString();
+            String fontRef = font1.SourceObjectId.ToString();
             if (fontRef != "0")
                 font = m_fieldWidget.Page.Document.method_0().method_8()[fontRef] as PdfFont;
             if (font == null)

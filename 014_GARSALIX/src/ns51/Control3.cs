@@ -19,6 +19,7 @@ using AnnotationAppearance;
 
 namespace ns51
 {
+    using Point = System.Drawing.Point; // the renderer declares a global Point
     /// <summary>
     /// Drop-down list editor. It paints the selected item and a button, opens a pop-up list on
     /// focus or click, and reports the end of editing through editComplete.
@@ -376,7 +377,7 @@ namespace ns51
         protected override void OnWidgetAssigned()
         {
 
-            SetSize(new SizeF(FieldWidget.PDFRectangle.Width, FieldWidget.PDFRectangle.Height));
+            SetSize(new SizeF((float)FieldWidget.PDFRectangle.Width, (float)FieldWidget.PDFRectangle.Height));
             SetRotation((Int32)FieldWidget.Rotation);
             SetPageRotation((Int32)this.FieldWidget.Page.Rotation);
             // For 90 and 270 the widget's width and height swap, so GetSize stays in the field's
@@ -401,7 +402,7 @@ namespace ns51
                 // Apply annotation matrix
                 if (appearance.Dictionary["/Matrix"] != null)
                 {
-                    Double[] ms = (appearance.Dictionary["/Matrix"] as PDFArray).ToDoubleArray();
+                    Double[] ms = (appearance.Dictionary["/Matrix"] as PDFArray).ToFloatArray();
                     SetMatrix(new Matrix((Single)ms[0],
                         (Single)ms[1], (Single)ms[2], (Single)ms[3],
                         (Single)ms[4], (Single)ms[5]));
@@ -428,7 +429,7 @@ namespace ns51
                 {
                     ColorCore.ColorSpace col = null;
                     // A component count of 1, 3 or 4 selects gray, RGB or CMYK.
-                    Double[] crgb = dictbg.ToDoubleArray();
+                    Double[] crgb = dictbg.ToFloatArray();
                     if (crgb.Length == 1)
                         col = new GrayColor(crgb[0]);
                     if (crgb.Length == 3)
@@ -436,7 +437,7 @@ namespace ns51
                     if (crgb.Length == 4)
                         col = new CmykColor(crgb[0], crgb[1], crgb[2], crgb[3]);
 
-                    this.BackColor = col.ToGdiColor();
+                    this.BackColor = col.FullColor();
                 }
 
                 // border colour
@@ -444,7 +445,7 @@ namespace ns51
                 if (dictbc != null)
                 {
                     ColorCore.ColorSpace col = null;
-                    Double[] crgb = dictbc.ToDoubleArray();
+                    Double[] crgb = dictbc.ToFloatArray();
                     if (crgb.Length == 1)
                         col = new GrayColor(crgb[0]);
                     if (crgb.Length == 3)
@@ -452,7 +453,7 @@ namespace ns51
                     if (crgb.Length == 4)
                         col = new CmykColor(crgb[0], crgb[1], crgb[2], crgb[3]);
 
-                    this.BorderColor = col.ToGdiColor();
+                    this.BorderColor = col.FullColor();
                 }
             }
 
@@ -460,17 +461,17 @@ namespace ns51
             this.BorderWidth = 1;
             PDFDictionary dict2 = FieldWidget.GetAnnotationDictionary().GetDictionary("/BS", null);
             if (dict2 != null)
-                BorderWidth = dict2.GetFloat("/W", 1);
+                BorderWidth = dict2.GetReal("/W", 1);
 
             // default appearance
-            String da1 = FieldWidget.GetAnnotationDictionary().GetString("/DA", "");
+            String da1 = FieldWidget.GetAnnotationDictionary().GetText("/DA", "");
             // /DA is inherited, so the /Parent chain is walked until one is found.
             if (da1.Length == 0)
             {
                 PDFDictionary field = FieldWidget.GetAnnotationDictionary().GetDictionary("/Parent", null);
                 while (field != null)
                 {
-                    da1 = field.GetString("/DA", "");
+                    da1 = field.GetText("/DA", "");
                     if (da1.Length > 0)
                         break;
                     field = field.GetDictionary("/Parent", null);
@@ -498,7 +499,7 @@ namespace ns51
                     {
                         Double g = Double.Parse(da[i - 1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
                         PdfGrayColors.GrayColor col = new PdfGrayColors.GrayColor(g);
-                        this.ForeColor = col.ToGdiColor();
+                        this.ForeColor = col.FullColor();
                     }
                     if (da[i] == "rg")
                     {
@@ -506,7 +507,7 @@ namespace ns51
                         Double g = Double.Parse(da[i - 2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
                         Double b = Double.Parse(da[i - 1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
                         App.Primitives.RgbColor col = new App.Primitives.RgbColor(r, g, b);
-                        this.ForeColor = col.ToGdiColor();
+                        this.ForeColor = col.FullColor();
                     }
                     if (da[i] == "k")
                     {
@@ -515,7 +516,7 @@ namespace ns51
                         Double y = Double.Parse(da[i - 2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
                         Double k = Double.Parse(da[i - 1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
                         ColorModels.CmykColor col = new ColorModels.CmykColor(c, m, y, k);
-                        this.ForeColor = col.ToGdiColor();
+                        this.ForeColor = col.FullColor();
                     }
                 }
             }

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 
 namespace ns51
 {
+    using Point = System.Drawing.Point; // the renderer declares a global Point
     /// <summary>
     /// The pop-up that shows a drop-down list editor's item list below (or beside) the field.
     /// </summary>

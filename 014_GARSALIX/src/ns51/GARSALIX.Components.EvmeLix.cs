@@ -1,5 +1,6 @@
 namespace ns51
 {
+    using Point = System.Drawing.Point; // the renderer declares a global Point
     using AnnotationAppearance;
     using Annotations.Handles;
     using GARSALIX.Components.PDFEngine;
@@ -497,7 +498,7 @@ namespace ns51
         {
             // This assumes a popup annotation was found. Clearing /Open in the dictionary keeps
             // the popup closed the next time the page is shown.
-            this.popupAnnotation.InternalDictionary.SetBooleanValue("/Open", false);
+            this.popupAnnotation.InternalDictionary.SetBool("/Open", false);
             this.ClearAnnotation();
             if (this.closed != null)
             {

@@ -14,6 +14,7 @@ using AnnotationAppearance;
 
 namespace ns51
 {
+	using Point = System.Drawing.Point; // the renderer declares a global Point
 	/// <summary>
 	/// Editor control for a list box field; it draws the options itself and keeps a local top index
 	/// that is mirrored into the field's /TI entry.
@@ -288,24 +289,24 @@ namespace ns51
 			double unitsPerEm = 1000.0;
 			for (int i = 0; i < text.Length; i++)
 			{
-				advance = this.GetFontResource().method_37().vmethod_3(text[i]) / this.GetFontResource().method_37().method_2();
+				advance = this.GetFontResource().FontProgram.vmethod_3(text[i]) / this.GetFontResource().FontProgram.method_2();
 				int code = (int)text[i];
 				// A zero width from the font program falls back to the width table, and only for
 				// codes inside that table.
-				if (advance == 0.0 && code < this.GetFontResource().method_5().Length)
+				if (advance == 0.0 && code < this.GetFontResource().Widths.Length)
 				{
-					advance = this.GetFontResource().method_5()[code] / this.GetFontResource().method_37().method_2();
+					advance = this.GetFontResource().Widths[code] / this.GetFontResource().FontProgram.method_2();
 				}
 				// Control characters still move the pen forward, but no outline is drawn for them.
 				if (text[i] >= ' ')
 				{
-					GraphicsPath glyphPath = this.GetFontResource().method_37().vmethod_4(text[i]);
-					this.AppendGlyph(textPath, glyphPath, offset / (double)this.GetFontResource().method_37().vmethod_6());
+					GraphicsPath glyphPath = this.GetFontResource().FontProgram.vmethod_4(text[i]);
+					this.AppendGlyph(textPath, glyphPath, offset / (double)this.GetFontResource().FontProgram.vmethod_6());
 				}
 				offset += advance;
 			}
 			// At 10 pt the factor is 10 / 1000 times the font's own scale.
-			double scale = (double)this.FontSize / unitsPerEm * (double)this.GetFontResource().method_37().vmethod_6();
+			double scale = (double)this.FontSize / unitsPerEm * (double)this.GetFontResource().FontProgram.vmethod_6();
 			Matrix matrix = new Matrix((float)scale, 0f, 0f, (float)scale, 0f, 0f);
 			textPath.Transform(matrix);
 			textPath.FillMode = FillMode.Winding;
@@ -337,25 +338,25 @@ namespace ns51
 			{
 				this.topIndex = 0;
 			}
-			this.SetSize(new SizeF(base.FieldWidget.PDFRectangle.Width, base.FieldWidget.PDFRectangle.Height));
+			this.SetSize(new SizeF((float)base.FieldWidget.PDFRectangle.Width, (float)base.FieldWidget.PDFRectangle.Height));
 			this.SetRotation((int)base.FieldWidget.Rotation);
 			this.SetPageRotation((int)base.FieldWidget.Page.Rotation);
 			// At 90 or 270 degrees the width and height are swapped, so the layout uses the
 			// rotated size.
 			if (this.GetRotation() == 0 || this.GetRotation() == 180 || this.GetRotation() == -180)
 			{
-				this.SetSize(new SizeF(base.FieldWidget.PDFRectangle.Width, base.FieldWidget.PDFRectangle.Height));
+				this.SetSize(new SizeF((float)base.FieldWidget.PDFRectangle.Width, (float)base.FieldWidget.PDFRectangle.Height));
 			}
 			else
 			{
-				this.SetSize(new SizeF(base.FieldWidget.PDFRectangle.Height, base.FieldWidget.PDFRectangle.Width));
+				this.SetSize(new SizeF((float)base.FieldWidget.PDFRectangle.Height, (float)base.FieldWidget.PDFRectangle.Width));
 			}
 			GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject appearanceStream = base.FieldWidget.GetAppearanceStream();
 			if (appearanceStream != null)
 			{
 				if (appearanceStream.Dictionary["/Matrix"] != null)
 				{
-					double[] matrixValues = (appearanceStream.Dictionary["/Matrix"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray).ToDoubleArray();
+					double[] matrixValues = (appearanceStream.Dictionary["/Matrix"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray).ToFloatArray();
 					this.SetMatrix(new Matrix((float)matrixValues[0], (float)matrixValues[1], (float)matrixValues[2], (float)matrixValues[3], (float)matrixValues[4], (float)matrixValues[5]));
 				}
 			}
@@ -374,7 +375,7 @@ namespace ns51
 				if (backgroundArray != null)
 				{
 					PdfColor color = null;
-					double[] backgroundValues = backgroundArray.ToDoubleArray();
+					double[] backgroundValues = backgroundArray.ToFloatArray();
 					// One value is gray, three are RGB and four are CMYK; any other count leaves
 					// the default colour.
 					if (backgroundValues.Length == 1)
@@ -391,14 +392,14 @@ namespace ns51
 					}
 					if (color != null)
 					{
-						base.BackColor = color.ToGdiColor();
+						base.BackColor = color.FullColor();
 					}
 				}
 				GARSALIX.Components.PDFEngine.PDFObjects.PDFArray borderArray = appearanceCharacteristics["/BC"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
 				if (borderArray != null)
 				{
 					PdfColor borderColor = null;
-					double[] borderValues = borderArray.ToDoubleArray();
+					double[] borderValues = borderArray.ToFloatArray();
 					if (borderValues.Length == 1)
 					{
 						borderColor = new GrayColor(borderValues[0]);
@@ -413,7 +414,7 @@ namespace ns51
 					}
 					if (borderColor != null)
 					{
-						this.BorderColor = borderColor.ToGdiColor();
+						this.BorderColor = borderColor.FullColor();
 					}
 				}
 			}
@@ -422,9 +423,9 @@ namespace ns51
 			GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary borderStyle = base.FieldWidget.GetAnnotationDictionary().GetDictionary("/BS", null);
 			if (borderStyle != null)
 			{
-				this.BorderWidth = borderStyle.GetFloat("/W", 1.0);
+				this.BorderWidth = borderStyle.GetReal("/W", 1.0);
 			}
-			string text = base.FieldWidget.GetAnnotationDictionary().GetString("/DA", "");
+			string text = base.FieldWidget.GetAnnotationDictionary().GetText("/DA", "");
 			// When the widget has no /DA, the parent chain is searched and the first non-empty
 			// value is used.
 			if (text.Length == 0)
@@ -432,7 +433,7 @@ namespace ns51
 				GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary parent = base.FieldWidget.GetAnnotationDictionary().GetDictionary("/Parent", null);
 				while (parent != null)
 				{
-					text = parent.GetString("/DA", "");
+					text = parent.GetText("/DA", "");
 					if (text.Length > 0)
 					{
 						break;
@@ -460,7 +461,7 @@ namespace ns51
 					{
 						double gray = double.Parse(tokens[i - 1], NumberStyles.Float, CultureInfo.InvariantCulture);
 						GrayColor grayColor = new GrayColor(gray);
-						base.ForeColor = grayColor.ToGdiColor();
+						base.ForeColor = grayColor.FullColor();
 					}
 					if (tokens[i] == "rg")
 					{
@@ -468,7 +469,7 @@ namespace ns51
 						double green = double.Parse(tokens[i - 2], NumberStyles.Float, CultureInfo.InvariantCulture);
 						double blue = double.Parse(tokens[i - 1], NumberStyles.Float, CultureInfo.InvariantCulture);
 						RgbColor rgbColor = new RgbColor(red, green, blue);
-						base.ForeColor = rgbColor.ToGdiColor();
+						base.ForeColor = rgbColor.FullColor();
 					}
 					if (tokens[i] == "k")
 					{
@@ -477,7 +478,7 @@ namespace ns51
 						double yellow = double.Parse(tokens[i - 2], NumberStyles.Float, CultureInfo.InvariantCulture);
 						double black = double.Parse(tokens[i - 1], NumberStyles.Float, CultureInfo.InvariantCulture);
 						CmykColor cmykColor = new CmykColor(cyan, magenta, yellow, black);
-						base.ForeColor = cmykColor.ToGdiColor();
+						base.ForeColor = cmykColor.FullColor();
 					}
 				}
 			}

@@ -18,6 +18,7 @@ using GARSALIX.Components.PDFEngine.PDFObjects;
 
 namespace ns51
 {
+    using Point = System.Drawing.Point; // the renderer declares a global Point
     /// <summary>
     /// In-place editor for a PDF text form field. The text lives in textBuffer; lines holds it
     /// split for display, and the concatenation of lines always equals the buffer, so caret and
@@ -1043,7 +1044,7 @@ namespace ns51
 
             graphic.Clear(base.BackColor);
 
-            if (FieldWidget.GetAnnotationDictionary().GetString("/Subtype", "") == "/FreeText")
+            if (FieldWidget.GetAnnotationDictionary().GetText("/Subtype", "") == "/FreeText")
             {
                 graphic.DrawRectangle(SystemPens.WindowText, 0, 0, ClientSize.Width - 1, ClientSize.Height - 1);
             }
@@ -1167,15 +1168,15 @@ namespace ns51
                 // The glyph advance is in font units divided by the font's unit scale. If it is
                 // zero the character is missing from the embedded font, and the fallback width
                 // table below is used when the character code is within its range.
-                charWidth = GetFontResource().method_37().vmethod_3(lineText[i]) / GetFontResource().method_37().method_2();
+                charWidth = GetFontResource().FontProgram.vmethod_3(lineText[i]) / GetFontResource().FontProgram.method_2();
 
                 int charCode = lineText[i];
 
                 if (charWidth == 0)//not contains
                 {
-                    if (charCode < GetFontResource().method_5().Length)
+                    if (charCode < GetFontResource().Widths.Length)
                     {
-                        charWidth = GetFontResource().method_5()[charCode] / GetFontResource().method_37().method_2();
+                        charWidth = GetFontResource().Widths[charCode] / GetFontResource().FontProgram.method_2();
                     }
                 }
 
@@ -1183,7 +1184,7 @@ namespace ns51
                 {
                     GraphicsPath glyphPath;
 
-                    glyphPath = GetFontResource().method_37().vmethod_4(lineText[i]); //prepare character graphicsPath
+                    glyphPath = GetFontResource().FontProgram.vmethod_4(lineText[i]); //prepare character graphicsPath
 
                     // Each line is split into at most three paths, leading unselected, selected
                     // and trailing unselected, so the selected run can be drawn over a highlight
@@ -1204,7 +1205,7 @@ namespace ns51
                         // The offset is the running advance of the characters before this one, so
                         // each glyph is placed after the previous one in glyph space before the
                         // whole path is scaled.
-                        AppendGlyph(selectedPath, glyphPath, widthSum / GetFontResource().method_37().vmethod_6());
+                        AppendGlyph(selectedPath, glyphPath, widthSum / GetFontResource().FontProgram.vmethod_6());
 
                         currentPath = selectedPath;
                     }
@@ -1217,7 +1218,7 @@ namespace ns51
                                 normalPath = new GraphicsPath();
                             }
 
-                            AppendGlyph(normalPath, glyphPath, widthSum / GetFontResource().method_37().vmethod_6());
+                            AppendGlyph(normalPath, glyphPath, widthSum / GetFontResource().FontProgram.vmethod_6());
 
                             currentPath = normalPath;
                         }
@@ -1233,7 +1234,7 @@ namespace ns51
                                 trailingPath = new GraphicsPath();
                             }
 
-                            AppendGlyph(trailingPath, glyphPath, widthSum / GetFontResource().method_37().vmethod_6());
+                            AppendGlyph(trailingPath, glyphPath, widthSum / GetFontResource().FontProgram.vmethod_6());
 
                             currentPath = trailingPath;
                         }
@@ -1255,7 +1256,7 @@ namespace ns51
                     }
                     else
                     {
-                        listX.Add(listX[listX.Count - 1] + charWidth / GetFontResource().method_37().vmethod_6());
+                        listX.Add(listX[listX.Count - 1] + charWidth / GetFontResource().FontProgram.vmethod_6());
                     }
                 }
                 else
@@ -1270,7 +1271,7 @@ namespace ns51
                     // Control characters such as the "\r" kept at line ends get no width. They
                     // reuse the previous edge divided by vmethod_6, because every entry is
                     // multiplied by scale below.
-                    listX.Add(lastX / GetFontResource().method_37().vmethod_6());                    
+                    listX.Add(lastX / GetFontResource().FontProgram.vmethod_6());                    
 
                     charWidth = 0;
                 }
@@ -1280,7 +1281,7 @@ namespace ns51
 
             // Converts glyph units to points. glyphUnits is 1000 units per em, so at FontSize 12
             // one unit is 0.012 pt times the font's vmethod_6 factor.
-            double scale = FontSize / glyphUnits * GetFontResource().method_37().vmethod_6();
+            double scale = FontSize / glyphUnits * GetFontResource().FontProgram.vmethod_6();
 
             Matrix matrix0 = new Matrix((float)scale, 0, 0, (float)scale, 0, 0);
 
@@ -1671,11 +1672,11 @@ namespace ns51
             // layout size.
             if (GetRotation() == 0 || GetRotation() == 180 || GetRotation() == -180)
             {
-                SetSize(new SizeF(FieldWidget.PDFRectangle.Width, FieldWidget.PDFRectangle.Height));
+                SetSize(new SizeF((float)FieldWidget.PDFRectangle.Width, (float)FieldWidget.PDFRectangle.Height));
             }
             else
             {
-                SetSize(new SizeF(FieldWidget.PDFRectangle.Height, FieldWidget.PDFRectangle.Width));
+                SetSize(new SizeF((float)FieldWidget.PDFRectangle.Height, (float)FieldWidget.PDFRectangle.Width));
             }
 
             PDFCosObject pDFCosObject;
@@ -1688,7 +1689,7 @@ namespace ns51
                 {
                     double[] matrixValues;
 
-                    matrixValues = (pDFCosObject.Dictionary["/Matrix"] as PDFArray).ToDoubleArray();
+                    matrixValues = (pDFCosObject.Dictionary["/Matrix"] as PDFArray).ToFloatArray();
 
                     // A /Matrix entry in the appearance stream is read as six numbers and applied
                     // as a GDI+ Matrix.
@@ -1710,7 +1711,7 @@ namespace ns51
 
             pDFArray = FieldWidget.GetAnnotationDictionary()["/C"] as PDFArray;
 
-            if (pDFArray != null && pDFArray.Count() > 0)
+            if (pDFArray != null && pDFArray.Length > 0)
             {
                 PdfColor color;
 
@@ -1718,7 +1719,7 @@ namespace ns51
 
                 double[] colorValues;
 
-                colorValues = pDFArray.ToDoubleArray();
+                colorValues = pDFArray.ToFloatArray();
 
                 if (colorValues.Length == 1)
                 {
@@ -1737,7 +1738,7 @@ namespace ns51
 
                 if (color != null)
                 {
-                    base.BackColor = color.ToGdiColor();
+                    base.BackColor = color.FullColor();
                 }
             }
 
@@ -1758,7 +1759,7 @@ namespace ns51
 
                     double[] colorValues;
 
-                    colorValues = pDFArray.ToDoubleArray();
+                    colorValues = pDFArray.ToFloatArray();
 
                     if (colorValues.Length == 1)
                     {
@@ -1777,7 +1778,7 @@ namespace ns51
 
                     if (color != null)
                     {
-                        base.BackColor = color.ToGdiColor();
+                        base.BackColor = color.FullColor();
                     }
                 }
 
@@ -1791,7 +1792,7 @@ namespace ns51
 
                     double[] colorValues;
 
-                    colorValues = pDFArray.ToDoubleArray();
+                    colorValues = pDFArray.ToFloatArray();
 
                     // Colour arrays with 1, 3 or 4 components are read as gray, RGB or CMYK. Any
                     // other length leaves the colour unset.
@@ -1812,7 +1813,7 @@ namespace ns51
 
                     if (borderColor != null)
                     {
-                        this.BorderColor = borderColor.ToGdiColor();
+                        this.BorderColor = borderColor.FullColor();
                     }
                 }
             }
@@ -1825,12 +1826,12 @@ namespace ns51
 
             if (pDFDict != null)
             {
-                this.BorderWidth = pDFDict.GetFloat("/W", 1);
+                this.BorderWidth = pDFDict.GetReal("/W", 1);
             }
 
             String strDA;
 
-            strDA = FieldWidget.GetAnnotationDictionary().GetString("/DA", "");
+            strDA = FieldWidget.GetAnnotationDictionary().GetText("/DA", "");
 
             if (strDA.Length == 0)
             {
@@ -1842,7 +1843,7 @@ namespace ns51
                 // chain is used.
                 while (parentDictionary != null)
                 {
-                    strDA = parentDictionary.GetString("/DA", "");
+                    strDA = parentDictionary.GetText("/DA", "");
 
                     if (strDA.Length > 0)
                     {
@@ -1884,7 +1885,7 @@ namespace ns51
 
                         GrayColor grayColor = new GrayColor(num2);
                        
-                        base.ForeColor = grayColor.ToGdiColor();
+                        base.ForeColor = grayColor.FullColor();
                     }
 
                     if (strArrays[i] == "rg")
@@ -1903,10 +1904,10 @@ namespace ns51
 
                         RgbColor rgbColor = new RgbColor(r, g, b);
 
-                        base.ForeColor = rgbColor.ToGdiColor();
+                        base.ForeColor = rgbColor.FullColor();
 
                         // FreeText annotations draw their border in the text colour.
-                        if (FieldWidget.GetAnnotationDictionary().GetString("/Subtype", "") == "/FreeText")
+                        if (FieldWidget.GetAnnotationDictionary().GetText("/Subtype", "") == "/FreeText")
                         {
                             BorderColor = base.ForeColor;
                         }
@@ -1932,7 +1933,7 @@ namespace ns51
 
                         CmykColor cmykColor = new CmykColor(v1, v2, v3, v4);
 
-                        base.ForeColor = cmykColor.ToGdiColor();
+                        base.ForeColor = cmykColor.FullColor();
                     }
                 }
             }

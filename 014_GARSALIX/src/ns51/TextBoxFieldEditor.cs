@@ -13,6 +13,7 @@ using System.Globalization;
 
 namespace ns51
 {
+  using Point = System.Drawing.Point; // the renderer declares a global Point
   /// <summary>
   /// In-place editor for a text form field: hosts one WinForms TextBox sized, coloured and bordered
   /// from the field widget, and writes the typed text back to the field when focus leaves.
@@ -104,15 +105,15 @@ namespace ns51
       // At 90 or 270 degrees the editor lies sideways, so width and height of the widget rectangle
       // are swapped.
       if (this.GetRotation() != 0 && this.GetRotation() != 180 && this.GetRotation() != -180)
-        this.SetSize(new System.Drawing.SizeF(this.FieldWidget.PDFRectangle.Height, this.FieldWidget.PDFRectangle.Width));
+        this.SetSize(new System.Drawing.SizeF((float)this.FieldWidget.PDFRectangle.Height, (float)this.FieldWidget.PDFRectangle.Width));
       else
-        this.SetSize(new System.Drawing.SizeF(this.FieldWidget.PDFRectangle.Width, this.FieldWidget.PDFRectangle.Height));
+        this.SetSize(new System.Drawing.SizeF((float)this.FieldWidget.PDFRectangle.Width, (float)this.FieldWidget.PDFRectangle.Height));
       GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject appearance = this.FieldWidget.GetAppearanceStream();
       if (appearance != null)
       {
         if (appearance.Dictionary["/Matrix"] != null)
         {
-          double[] array = (appearance.Dictionary["/Matrix"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray).ToDoubleArray();
+          double[] array = (appearance.Dictionary["/Matrix"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray).ToFloatArray();
           this.SetMatrix(new System.Drawing.Drawing2D.Matrix((float)array[0], (float)array[1], (float)array[2], (float)array[3], (float)array[4], (float)array[5]));
         }
       }
@@ -125,46 +126,46 @@ namespace ns51
       GARSALIX.Components.PDFEngine.PDFObjects.PDFArray colorArray = this.FieldWidget.GetAnnotationDictionary()["/C"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
       // Colour arrays of 1, 3 or 4 numbers map to gray, RGB and CMYK; any other non-zero length
       // leaves the colour null and ToGdiColor then throws.
-      if (colorArray != null && colorArray.Count() > 0)
+      if (colorArray != null && colorArray.Length > 0)
       {
-         double[] param = colorArray.ToDoubleArray();
+         double[] param = colorArray.ToFloatArray();
          if (param.Length == 1)
            color = new GrayColor(param[0]);
          if (param.Length == 3)
            color = new RgbColor(param[0], param[1], param[2]);
          if (param.Length == 4)
            color = new CmykColor(param[0], param[1], param[2], param[3]);
-        this.BackColor = color.ToGdiColor();
+        this.BackColor = color.FullColor();
       }
       GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary appearanceCharacteristics = this.FieldWidget.GetAnnotationDictionary().GetDictionary("/MK", null);
       if (appearanceCharacteristics != null)
       {
         colorArray = appearanceCharacteristics["/BG"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
-        if (colorArray != null && colorArray.Count() > 0)
+        if (colorArray != null && colorArray.Length > 0)
         {
           PdfColor backgroundColor = null;
-          double[] param = colorArray.ToDoubleArray();
+          double[] param = colorArray.ToFloatArray();
           if (param.Length == 1)
             backgroundColor = new GrayColor(param[0]);
           if (param.Length == 3)
             backgroundColor = new RgbColor(param[0], param[1], param[2]);
           if (param.Length == 4)
             backgroundColor = new CmykColor(param[0], param[1], param[2], param[3]);
-          this.BackColor = backgroundColor.ToGdiColor();
+          this.BackColor = backgroundColor.FullColor();
         }
         
         GARSALIX.Components.PDFEngine.PDFObjects.PDFArray borderColorArray = appearanceCharacteristics["/BC"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
-        if (borderColorArray != null && borderColorArray.Count() > 0)
+        if (borderColorArray != null && borderColorArray.Length > 0)
         {
           PdfColor borderColor = null;
-          double[] param = borderColorArray.ToDoubleArray();
+          double[] param = borderColorArray.ToFloatArray();
           if (param.Length == 1)
             borderColor = new GrayColor(param[0]);
           if (param.Length == 3)
             borderColor = new RgbColor(param[0], param[1], param[2]);
           if (param.Length == 4)
             borderColor = new CmykColor(param[0], param[1], param[2], param[3]);
-          this.BorderColor = borderColor.ToGdiColor();
+          this.BorderColor = borderColor.FullColor();
         }
       }
 
@@ -173,14 +174,14 @@ namespace ns51
       base.BorderWidth = 1.0;
       GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary borderStyle = this.FieldWidget.GetAnnotationDictionary().GetDictionary("/BS", null);
       if (borderStyle != null)
-        base.BorderWidth = borderStyle.GetFloat("/W", 1.0);
-      string defaultAppearance = this.FieldWidget.GetAnnotationDictionary().GetString("/DA", ""); 
+        base.BorderWidth = borderStyle.GetReal("/W", 1.0);
+      string defaultAppearance = this.FieldWidget.GetAnnotationDictionary().GetText("/DA", ""); 
       if (defaultAppearance.Length == 0)
       {
         // An empty /DA is inherited from the nearest ancestor field that has one.
         for (GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary parent = this.FieldWidget.GetAnnotationDictionary().GetDictionary("/Parent", null); parent != null; parent = parent.GetDictionary("/Parent", null))
         {
-          defaultAppearance = parent.GetString("/DA", "");
+          defaultAppearance = parent.GetText("/DA", "");
           if (defaultAppearance.Length > 0)
             break;
         }
@@ -208,7 +209,7 @@ namespace ns51
           {
             double param = double.Parse(strArray[index - 1], System.Globalization.NumberStyles.Float, CultureInfo.InvariantCulture);
             GrayColor grayColor = new GrayColor(param);
-            base.ForeColor = grayColor.ToGdiColor();
+            base.ForeColor = grayColor.FullColor();
           }
           if (strArray[index] == "rg")
           {
@@ -216,9 +217,9 @@ namespace ns51
             double param2 = double.Parse(strArray[index - 2], System.Globalization.NumberStyles.Float, CultureInfo.InvariantCulture);
             double param3 = double.Parse(strArray[index - 1], System.Globalization.NumberStyles.Float, CultureInfo.InvariantCulture);
             RgbColor rgbColor = new RgbColor(param1, param2, param3);
-            base.ForeColor = rgbColor.ToGdiColor();
+            base.ForeColor = rgbColor.FullColor();
             // Free text annotations draw their border in the text colour.
-            if(this.FieldWidget.GetAnnotationDictionary().GetString("/Subtype", "") == "/FreeText")
+            if(this.FieldWidget.GetAnnotationDictionary().GetText("/Subtype", "") == "/FreeText")
               this.BorderColor = this.ForeColor;
           }
           if (strArray[index] == "k")
@@ -228,7 +229,7 @@ namespace ns51
             double param3 = double.Parse(strArray[index - 2], System.Globalization.NumberStyles.Float, CultureInfo.InvariantCulture);
             double param4 = double.Parse(strArray[index - 1], System.Globalization.NumberStyles.Float, CultureInfo.InvariantCulture);
             CmykColor cmykColor = new CmykColor(param1, param2, param3, param4);
-            base.ForeColor = cmykColor.ToGdiColor();
+            base.ForeColor = cmykColor.FullColor();
           }
         }
       }

@@ -34,7 +34,7 @@ namespace Annotations.Handles
             // empty.
             this.stateStack.Push(new StrokeStyle());
             this.contentObject = new PDFCosObject();
-            this.contentObject.StreamBuffer = new MemoryStream();
+            this.contentObject.InternalStream = new MemoryStream();
         }
 
         /// <summary>
@@ -45,24 +45,24 @@ namespace Annotations.Handles
         {
             this.BoundingBox = boundingBox;
             byte[] array = null;
-            if (this.GetContentObject().StreamBuffer != null)
+            if (this.GetContentObject().InternalStream != null)
             {
-                this.GetContentObject().StreamBuffer.Position = this.StreamOffset;
+                this.GetContentObject().InternalStream.Position = this.StreamOffset;
                 // Everything written after the previous clip is copied out here, so that a new
                 // clip can be written first and the earlier drawing commands kept after it. A
                 // second call therefore replaces the old clip and does not stack a second one.
-                array = new byte[this.GetContentObject().StreamBuffer.Length - this.StreamOffset];
-                this.GetContentObject().StreamBuffer.Read(array, 0, array.Length);
-                this.GetContentObject().StreamBuffer.Dispose();
+                array = new byte[this.GetContentObject().InternalStream.Length - this.StreamOffset];
+                this.GetContentObject().InternalStream.Read(array, 0, array.Length);
+                this.GetContentObject().InternalStream.Dispose();
             }
-            this.GetContentObject().StreamBuffer = new MemoryStream();
-            ContentOperators.WriteClipRectangle(this.GetContentObject().StreamBuffer, this.BoundingBox[0], this.BoundingBox[1], this.BoundingBox[2], this.BoundingBox[3], 0);
+            this.GetContentObject().InternalStream = new MemoryStream();
+            ContentOperators.WriteClipRectangle(this.GetContentObject().InternalStream, this.BoundingBox[0], this.BoundingBox[1], this.BoundingBox[2], this.BoundingBox[3], 0);
             // StreamOffset marks where the drawing commands start, just after the clip. The next
             // SetBoundingBox copies from here, so the old clip is dropped and not duplicated.
-            this.StreamOffset = this.GetContentObject().StreamBuffer.Position;
+            this.StreamOffset = this.GetContentObject().InternalStream.Position;
             if (array != null)
             {
-                this.GetContentObject().StreamBuffer.Write(array, 0, array.Length);
+                this.GetContentObject().InternalStream.Write(array, 0, array.Length);
             }
             array = null;
         }
@@ -82,7 +82,7 @@ namespace Annotations.Handles
                 PDFArray boundingBoxArray = (this.contentObject.Dictionary["/BBox"] as PDFArray);
                 if (boundingBoxArray != null)
                 {
-                    this.BoundingBox = boundingBoxArray.ToRawDoubleArray();
+                    this.BoundingBox = boundingBoxArray.ToDoubleArray();
                 }
             }
         }
@@ -98,13 +98,13 @@ namespace Annotations.Handles
         /// </summary>
         internal void Reset()
         {
-            this.contentObject.Dictionary.Remove("/Filter");
-            if (this.contentObject.StreamBuffer != null)
+            this.contentObject.Dictionary.RemoveEntry("/Filter");
+            if (this.contentObject.InternalStream != null)
             {
-                this.contentObject.StreamBuffer.Dispose();
-                this.contentObject.StreamBuffer = null;
+                this.contentObject.InternalStream.Dispose();
+                this.contentObject.InternalStream = null;
             }
-            this.contentObject.StreamBuffer = new MemoryStream();
+            this.contentObject.InternalStream = new MemoryStream();
             this.StreamOffset = 0L;
             this.stateStack.Clear();
             this.stateStack.Push(new StrokeStyle());
@@ -122,9 +122,9 @@ namespace Annotations.Handles
             }
             // Stroke settings are written before the path, because the painting operator uses
             // whatever state is current when it runs.
-            this.CurrentState().ApplyStrokeSettings(this.contentObject.StreamBuffer, pen, this.GraphicsContainer);
-            ContentOperators.AppendRectangle(this.contentObject.StreamBuffer, x, y, width, height);
-            ContentOperators.Stroke(this.contentObject.StreamBuffer);
+            this.CurrentState().ApplyStrokeSettings(this.contentObject.InternalStream, pen, this.GraphicsContainer);
+            ContentOperators.AppendRectangle(this.contentObject.InternalStream, x, y, width, height);
+            ContentOperators.Stroke(this.contentObject.InternalStream);
         }
 
         internal void DrawRectangle(StrokePen pen, double x, double y, double width, double height)
@@ -148,22 +148,22 @@ namespace Annotations.Handles
             {
                 return;
             }
-            this.CurrentState().ApplyStrokeSettings(this.contentObject.StreamBuffer, pen, this.GraphicsContainer);
+            this.CurrentState().ApplyStrokeSettings(this.contentObject.InternalStream, pen, this.GraphicsContainer);
             // Both calls run even when one of pen or brush is null, so each Apply method must
             // accept a null argument.
-            this.CurrentState().ApplyFillSettings(this.contentObject.StreamBuffer, brush, this.GraphicsContainer);
-            ContentOperators.AppendRoundedRectangle(this.contentObject.StreamBuffer, x, y, width, height, radius);
+            this.CurrentState().ApplyFillSettings(this.contentObject.InternalStream, brush, this.GraphicsContainer);
+            ContentOperators.AppendRoundedRectangle(this.contentObject.InternalStream, x, y, width, height, radius);
             if (pen != null && pen.Color != null && brush != null && brush.Color != null)
             {
-                ContentOperators.FillAndStroke(this.contentObject.StreamBuffer);
+                ContentOperators.FillAndStroke(this.contentObject.InternalStream);
                 return;
             }
             if (pen != null && pen.Color != null)
             {
-                ContentOperators.Stroke(this.contentObject.StreamBuffer);
+                ContentOperators.Stroke(this.contentObject.InternalStream);
                 return;
             }
-            ContentOperators.Fill(this.contentObject.StreamBuffer);
+            ContentOperators.Fill(this.contentObject.InternalStream);
         }
 
         /// <summary>
@@ -180,8 +180,8 @@ namespace Annotations.Handles
             {
                 return;
             }
-            this.CurrentState().ApplyStrokeSettings(this.contentObject.StreamBuffer, pen, this.GraphicsContainer);
-            this.CurrentState().ApplyFillSettings(this.contentObject.StreamBuffer, brush, this.GraphicsContainer);
+            this.CurrentState().ApplyStrokeSettings(this.contentObject.InternalStream, pen, this.GraphicsContainer);
+            this.CurrentState().ApplyFillSettings(this.contentObject.InternalStream, brush, this.GraphicsContainer);
             // Points are flattened into x,y pairs, so 3 points give 6 values in the order
             // x0,y0,x1,y1,x2,y2.
             double[] array = new double[points.Length * 2];
@@ -190,30 +190,30 @@ namespace Annotations.Handles
                 array[2 * i] = points[i].X;
                 array[2 * i + 1] = points[i].Y;
             }
-            ContentOperators.AppendPolygon(this.contentObject.StreamBuffer, array);
+            ContentOperators.AppendPolygon(this.contentObject.InternalStream, array);
             if (pen != null && pen.Color != null && brush != null && brush.Color != null)
             {
                 if (fillMode == Pair.Beta)
                 {
-                    ContentOperators.FillAndStroke(this.contentObject.StreamBuffer);
+                    ContentOperators.FillAndStroke(this.contentObject.InternalStream);
                     return;
                 }
-                ContentOperators.FillAndStrokeAlternate(this.contentObject.StreamBuffer);
+                ContentOperators.FillAndStrokeAlternate(this.contentObject.InternalStream);
                 return;
             }
             else
             {
                 if (pen != null && pen.Color != null)
                 {
-                    ContentOperators.Stroke(this.contentObject.StreamBuffer);
+                    ContentOperators.Stroke(this.contentObject.InternalStream);
                     return;
                 }
                 if (fillMode == Pair.Beta)
                 {
-                    ContentOperators.Fill(this.contentObject.StreamBuffer);
+                    ContentOperators.Fill(this.contentObject.InternalStream);
                     return;
                 }
-                ContentOperators.FillAlternate(this.contentObject.StreamBuffer);
+                ContentOperators.FillAlternate(this.contentObject.InternalStream);
                 return;
             }
         }
@@ -224,20 +224,20 @@ namespace Annotations.Handles
             {
                 return;
             }
-            this.CurrentState().ApplyStrokeSettings(this.contentObject.StreamBuffer, pen, this.GraphicsContainer);
-            this.CurrentState().ApplyFillSettings(this.contentObject.StreamBuffer, brush, this.GraphicsContainer);
-            ContentOperators.AppendPath(this.contentObject.StreamBuffer, x, y, width, height, angle);
+            this.CurrentState().ApplyStrokeSettings(this.contentObject.InternalStream, pen, this.GraphicsContainer);
+            this.CurrentState().ApplyFillSettings(this.contentObject.InternalStream, brush, this.GraphicsContainer);
+            ContentOperators.AppendPath(this.contentObject.InternalStream, x, y, width, height, angle);
             if (pen != null && pen.Color != null && brush != null && brush.Color != null)
             {
-                ContentOperators.FillAndStroke(this.contentObject.StreamBuffer);
+                ContentOperators.FillAndStroke(this.contentObject.InternalStream);
                 return;
             }
             if (pen != null && pen.Color != null)
             {
-                ContentOperators.Stroke(this.contentObject.StreamBuffer);
+                ContentOperators.Stroke(this.contentObject.InternalStream);
                 return;
             }
-            ContentOperators.Fill(this.contentObject.StreamBuffer);
+            ContentOperators.Fill(this.contentObject.InternalStream);
         }
 
         internal void StrokePath(StrokePen pen, double x, double y, double width, double height)
@@ -260,9 +260,9 @@ namespace Annotations.Handles
             {
                 return;
             }
-            this.CurrentState().ApplyStrokeSettings(this.contentObject.StreamBuffer, pen, this.GraphicsContainer);
-            ContentOperators.AppendCurve(this.contentObject.StreamBuffer, x1, y1, x2, y2, x3, y3, 0);
-            ContentOperators.Stroke(this.contentObject.StreamBuffer);
+            this.CurrentState().ApplyStrokeSettings(this.contentObject.InternalStream, pen, this.GraphicsContainer);
+            ContentOperators.AppendCurve(this.contentObject.InternalStream, x1, y1, x2, y2, x3, y3, 0);
+            ContentOperators.Stroke(this.contentObject.InternalStream);
         }
 
         internal void DrawText(string text, PDFFontBase font, ColorHolder brush, double x, double y)
@@ -313,8 +313,8 @@ namespace Annotations.Handles
             }
             if ((pen != null && pen.Color != null) || (brush != null && brush.Color != null))
             {
-                this.CurrentState().ApplyStrokeSettings(this.contentObject.StreamBuffer, pen, this.GraphicsContainer);
-                this.CurrentState().ApplyFillSettings(this.contentObject.StreamBuffer, brush, this.GraphicsContainer);
+                this.CurrentState().ApplyStrokeSettings(this.contentObject.InternalStream, pen, this.GraphicsContainer);
+                this.CurrentState().ApplyFillSettings(this.contentObject.InternalStream, brush, this.GraphicsContainer);
             }
             // The text is passed to the font before encoding, so the font knows which characters
             // it must cover.
@@ -328,7 +328,7 @@ namespace Annotations.Handles
             if (font.GetResourceName() == "")
             {
                 string value = System.Guid.NewGuid().ToString("N").ToUpper();
-                font.GetCosObject().Dictionary.SetName("/ResName", font.GetCosObject().Dictionary.GetString("/BaseFont", "/Font_" + value));
+                font.GetCosObject().Dictionary.SetNameEntry("/ResName", font.GetCosObject().Dictionary.GetText("/BaseFont", "/Font_" + value));
             }
             fonts.SetCosObject(font.GetResourceName(), font.GetCosObject());
             int renderMode = TextWrapper.GetRenderMode(pen, brush);
@@ -336,7 +336,7 @@ namespace Annotations.Handles
             // x and y are shifted for alignment and angle only after encoding, and before the
             // position is written out.
             TextWrapper.ApplyAlignment(text, font, alignment, ref x, ref y, angle);
-            ContentOperators.WriteText(this.contentObject.StreamBuffer, array, font.GetResourceName(), font.Size, renderMode, x, y, angle);
+            ContentOperators.WriteText(this.contentObject.InternalStream, array, font.GetResourceName(), font.Size, renderMode, x, y, angle);
         }
 
         internal void DrawFormXObject(FormXObject formXObject, double x, double y, double width, double height)
@@ -379,7 +379,7 @@ namespace Annotations.Handles
             xObjects.SetCosObject(formXObject.Name, formXObject.GetCosObject());
             int num = ((options & Options.Primary) == Options.Primary) ? -1 : 1;
             int num2 = ((options & Options.Secondary) == Options.Secondary) ? -1 : 1;
-            ContentOperators.WriteXObject(this.contentObject.StreamBuffer, formXObject.Name, x, y, width, height, angle, width / formXObject.Width, height / formXObject.Height, (double)num, (double)num2);
+            ContentOperators.WriteXObject(this.contentObject.InternalStream, formXObject.Name, x, y, width, height, angle, width / formXObject.Width, height / formXObject.Height, (double)num, (double)num2);
         }
 
         internal void DrawBarcode(PDFBarcode barcode, double left, double top)
@@ -394,7 +394,7 @@ namespace Annotations.Handles
         public override string ToString()
         {
             // Only decodes correctly when the stream data is ASCII operators.
-            return System.Text.Encoding.ASCII.GetString(this.contentObject.DecodedStreamData);
+            return System.Text.Encoding.ASCII.GetString(this.contentObject.DecodedStream);
         }
     }
 }

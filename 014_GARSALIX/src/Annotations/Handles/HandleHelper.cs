@@ -124,7 +124,7 @@ namespace Annotations.Handles {
                     // use handles 1 and 5, their two endpoints.
                     if ((annotation.Type == PDFAnnotationType.Measure ? false : annotation.Type != PDFAnnotationType.Line)) {
                         for (int i = 0; i < handles.Length; i++) {
-                            if (handles[i].Contains(point.X, point.Y)) {
+                            if (handles[i].ContainsPoint(point.X, point.Y)) {
                                 // Handle indexes are in unrotated page space; rotation shifts the
                                 // index by two handles for each quarter turn so the operation
                                 // matches the edge the user sees. For example, at 90 degrees
@@ -147,11 +147,11 @@ namespace Annotations.Handles {
                                 }
                             }
                         }
-                    } else if ((handles[1].Contains(point.X, point.Y) ? true : false)) {
+                    } else if ((handles[1].ContainsPoint(point.X, point.Y) ? true : false)) {
                         // Endpoints keep fixed operations whatever the rotation, because they
                         // follow the line's own coordinates rather than a box edge.
                         operation = AnnotationEditOperation.ResizeTopLeft;
-                    } else if (handles[5].Contains(point.X, point.Y)) {
+                    } else if (handles[5].ContainsPoint(point.X, point.Y)) {
                         operation = AnnotationEditOperation.ResizeBottomRight;
                     }
                 }
@@ -193,7 +193,7 @@ namespace Annotations.Handles {
                 // x1, y1, x2, y2.
                 item = annotation.GetAnnotationDictionary()["/L"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
                 if (item != null) {
-                    coordinates = item.ToRawDoubleArray();
+                    coordinates = item.ToDoubleArray();
                 }
                 startX = coordinates[0];
                 startY = coordinates[1];

@@ -17,7 +17,7 @@ namespace App.Pdf
 		internal static PDFDestination FindDestination(PDFDocument document, string name)
 		{
 			PDFPageDestination destination = null;
-			PDFArray array = FindDestinationArray(document.GetPdfFile().method_3(), name);
+			PDFArray array = FindDestinationArray(document.GetPdfFile().GetCatalog(), name);
 			if (array != null)
 			{
 				destination = new PDFPageDestination(array);
@@ -104,12 +104,12 @@ namespace App.Pdf
 			PDFArray names = node["/Names"] as PDFArray;
 			if (names != null)
 			{
-				for (int num = 0; num < names.Count(); num += 2)
+				for (int num = 0; num < names.Length; num += 2)
 				{
 					PDFString str = names[num] as PDFString;
 					// Names are compared ordinal and case-sensitive. An odd-length array's last
 					// key has no value and is skipped rather than read past the end.
-					if ((str == null) || (string.CompareOrdinal(str.Value, name) != 0) || ((num + 1) >= names.Count()))
+					if ((str == null) || (string.CompareOrdinal(str.Value, name) != 0) || ((num + 1) >= names.Length))
 					{
 						continue;
 					}
@@ -140,7 +140,7 @@ namespace App.Pdf
 			PDFArray kids = node["/Kids"] as PDFArray;
 			if ((kids != null) && (array == null))
 			{
-				for (int i = 0; i < kids.Count(); i++)
+				for (int i = 0; i < kids.Length; i++)
 				{
 					PDFCosObject kid = kids[i] as PDFCosObject;
 					if (kid != null)
@@ -176,7 +176,7 @@ namespace App.Pdf
 				PDFDictionary oldDestsDictionary = catalog.Dictionary.GetDictionary("/Dests", null);
 				if (oldDestsDictionary != null)
 				{
-					foreach (string str in oldDestsDictionary.Keys())
+					foreach (string str in oldDestsDictionary.Keys)
 					{
 						// Substring(1) drops the leading slash of each key before
 						// FilterHelpers.UnescapeName turns it back into a display name.
@@ -204,7 +204,7 @@ namespace App.Pdf
 			{
 				// Unlike lookup and loading, this adds every string key, even a trailing key with
 				// no value.
-				for (int i = 0; i < names.Count(); i += 2)
+				for (int i = 0; i < names.Length; i += 2)
 				{
 					PDFString str = names[i] as PDFString;
 					if (str != null)
@@ -216,7 +216,7 @@ namespace App.Pdf
 			PDFArray kids = node["/Kids"] as PDFArray;
 			if (kids != null)
 			{
-				for (int j = 0; j < kids.Count(); j++)
+				for (int j = 0; j < kids.Length; j++)
 				{
 					PDFCosObject kid = kids[j] as PDFCosObject;
 					if (kid != null)
@@ -244,7 +244,7 @@ namespace App.Pdf
 				PDFDictionary oldDestsDictionary = catalog.Dictionary.GetDictionary("/Dests", null);
 				if (oldDestsDictionary != null)
 				{
-					foreach (string str in oldDestsDictionary.Keys())
+					foreach (string str in oldDestsDictionary.Keys)
 					{
 						PDFNamedDestination destination = new PDFNamedDestination {
 							Name = str.Substring(1)
@@ -284,10 +284,10 @@ namespace App.Pdf
 			PDFArray names = node["/Names"] as PDFArray;
 			if (names != null)
 			{
-				for (int num = 0; num < names.Count(); num += 2)
+				for (int num = 0; num < names.Length; num += 2)
 				{
 					PDFString str = names[num] as PDFString;
-					if ((str == null) || ((num + 1) >= names.Count()))
+					if ((str == null) || ((num + 1) >= names.Length))
 					{
 						continue;
 					}
@@ -331,7 +331,7 @@ namespace App.Pdf
 			PDFArray kids = node["/Kids"] as PDFArray;
 			if (kids != null)
 			{
-				for (int i = 0; i < kids.Count(); i++)
+				for (int i = 0; i < kids.Length; i++)
 				{
 					PDFCosObject kid = kids[i] as PDFCosObject;
 					if (kid != null)
@@ -371,10 +371,10 @@ namespace App.Pdf
 			PDFArray names = node["/Names"] as PDFArray;
 			if (names != null)
 			{
-				for (int i = 0; i < names.Count(); i += 2)
+				for (int i = 0; i < names.Length; i += 2)
 				{
 					PDFString str = names[i] as PDFString;
-					if ((str != null) && ((i + 1) < names.Count()))
+					if ((str != null) && ((i + 1) < names.Length))
 					{
 						// Only values that are PDFCosObject become attachments; each takes its
 						// tree key as its display name.
@@ -391,7 +391,7 @@ namespace App.Pdf
 			PDFArray kids = node["/Kids"] as PDFArray;
 			if (kids != null)
 			{
-				for (int j = 0; j < kids.Count(); j++)
+				for (int j = 0; j < kids.Length; j++)
 				{
 					PDFCosObject kid = kids[j] as PDFCosObject;
 					if (kid != null)

@@ -4,6 +4,7 @@ using GARSALIX.Components.EvmeLix.Annotations;
 
 namespace GARSALIX.Components.EvmeLix
 {
+	using Point = System.Drawing.Point; // the renderer declares a global Point
 	/// <summary>
 	/// Carries the annotation and mouse position to a context menu handler; both are fixed at
 	/// construction and read-only afterwards.

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 
 namespace GARSALIX.Components.EvmeLix
 {
+    using Point = System.Drawing.Point; // the renderer declares a global Point
     /// <summary>
     /// Provides data for bookmark click events.
     /// </summary>

@@ -2,6 +2,7 @@ using System.Drawing;
 
 namespace GARSALIX.Components.EvmeLix
 {
+    using Point = System.Drawing.Point; // the renderer declares a global Point
     /// <summary>
     /// Class that stores a two dimensional point.
     /// </summary>

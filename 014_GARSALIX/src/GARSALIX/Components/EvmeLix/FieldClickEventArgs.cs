@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 namespace GARSALIX.Components.EvmeLix
 {
+	using Point = System.Drawing.Point; // the renderer declares a global Point
 	/// <summary>
 	/// Field and Page read through the widget, so a null widget makes them throw.
 	/// </summary>

@@ -4,6 +4,7 @@ using System.Drawing;
 
 namespace GARSALIX.Components.EvmeLix
 {
+	using Point = System.Drawing.Point; // the renderer declares a global Point
 	/// <summary>
 	/// Reports a context menu request on a field widget. Field and Page are taken from the widget
 	/// and require it to be non-null.

@@ -37,9 +37,9 @@ namespace GARSALIX.Components.EvmeLix
 			// replaces the string's value.
 			if (cosObject.Dictionary["/Title"] is PDFString title)
 			{
-				if (title.GetRawBytes() != null)
+				if (title.BinaryValue != null)
 				{
-					string newValue = PdfStringUtilities.DecodePdfDocString(title.GetRawBytes());
+					string newValue = PdfStringUtilities.DecodePdfDocString(title.BinaryValue);
 					title.Value = newValue;
 				}
 
@@ -68,7 +68,7 @@ namespace GARSALIX.Components.EvmeLix
 					PDFPageDestination pageDestination = new PDFPageDestination(destArray);
 					this.action = new PDFGoToAction();
 					((PDFGoToAction)this.action).Destination = pageDestination;
-					cosObject.Dictionary.Remove("/Dest");
+					cosObject.Dictionary.RemoveEntry("/Dest");
 					cosObject.Dictionary["/A"] = this.action.GetDictionary();
 				}
 				else
@@ -79,7 +79,7 @@ namespace GARSALIX.Components.EvmeLix
 						this.action = new PDFGoToAction();
 						this.action.GetDictionary()["/D"] = target;
 						((PDFGoToAction)this.action).DestinationName = target.Value;
-						cosObject.Dictionary.Remove("/Dest");
+						cosObject.Dictionary.RemoveEntry("/Dest");
 						cosObject.Dictionary["/A"] = this.action.GetDictionary();
 					}
 					else
@@ -119,18 +119,18 @@ namespace GARSALIX.Components.EvmeLix
 				{
 					if (this.document == null)
 					{
-						value.RegisterBookmark(this);
+						value.OnBookmarkAdded(this);
 					}
 					else
 					{
 						if (value == null)
 						{
-							this.document.UnregisterBookmark(this);
+							this.document.OnBookmarkRemoved(this);
 						}
 						else
 						{
-							this.document.UnregisterBookmark(this);
-							value.RegisterBookmark(this);
+							this.document.OnBookmarkRemoved(this);
+							value.OnBookmarkAdded(this);
 						}
 					}
 
@@ -158,7 +158,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			get
 			{
-				string result = this.cosObject.Dictionary.GetString("/Title", "");
+				string result = this.cosObject.Dictionary.GetText("/Title", "");
 				result = result.Replace("„", "—");
 				return result;
 			}
@@ -166,7 +166,7 @@ namespace GARSALIX.Components.EvmeLix
 			{
 				if (value == null)
 				{
-					cosObject.Dictionary.Remove("/Title");
+					cosObject.Dictionary.RemoveEntry("/Title");
 				}
 				else
 				{
@@ -210,7 +210,7 @@ namespace GARSALIX.Components.EvmeLix
 					}
 					else
 					{
-						this.cosObject.Dictionary.Remove("/Parent");
+						this.cosObject.Dictionary.RemoveEntry("/Parent");
 						Document = null;
 					}
 
@@ -243,7 +243,7 @@ namespace GARSALIX.Components.EvmeLix
 			{
 				if (this.cosObject.Dictionary["/C"] is PDFArray colorArray)
 				{
-					double[] rgbColor = colorArray.ToDoubleArray();
+					double[] rgbColor = colorArray.ToFloatArray();
 					// /C components are in the 0 to 1 range; adding 0.5 rounds to the nearest
 					// byte, so 0.5 becomes 128.
 					return new PDFRgbColor((byte)(255.0 * rgbColor[0] + 0.5), (byte)(255.0 * rgbColor[1] + 0.5), (byte)(255.0 * rgbColor[2] + 0.5));
@@ -256,7 +256,7 @@ namespace GARSALIX.Components.EvmeLix
 			{
 				double[] rgbColor = { (float)value.R / 255, (float)value.G / 255, (float)value.B / 255 };
 
-				this.cosObject.Dictionary.SetDoubleArray("/C", rgbColor);
+				this.cosObject.Dictionary.SetNumberArray("/C", rgbColor);
 			}
 		}
 
@@ -307,7 +307,7 @@ namespace GARSALIX.Components.EvmeLix
 					this.action = value;
 					if (this.action == null)
 					{
-						this.cosObject.Dictionary.Remove("/A");
+						this.cosObject.Dictionary.RemoveEntry("/A");
 					}
 					else
 					{
@@ -365,7 +365,7 @@ namespace GARSALIX.Components.EvmeLix
 		public string GetRawValue(string key)
 		{
 			// Returns null when the key is absent.
-			return cosObject.Dictionary.GetString(key, null);
+			return cosObject.Dictionary.GetText(key, null);
 		}
 
 		#endregion

@@ -57,8 +57,8 @@ namespace GARSALIX.Components.EvmeLix
 
 			// The outgoing item drops its sibling links before the slot is reused, so it no longer
 			// points into this chain.
-			oldItem.GetCosObject().Dictionary.Remove("/Prev");
-			oldItem.GetCosObject().Dictionary.Remove("/Next");
+			oldItem.GetCosObject().Dictionary.RemoveEntry("/Prev");
+			oldItem.GetCosObject().Dictionary.RemoveEntry("/Next");
 			oldItem.Parent = null;
 
 			base.SetItem(index, newItem);
@@ -92,13 +92,13 @@ namespace GARSALIX.Components.EvmeLix
 			PDFDictionary prevItem = oldItem.GetCosObject().Dictionary.GetDictionary("/Prev", null);
 			if (prevItem != null)
 			{
-				prevItem.Remove("/Next");
+				prevItem.RemoveEntry("/Next");
 			}
 
 			PDFDictionary nextItem = oldItem.GetCosObject().Dictionary.GetDictionary("/Next", null);
 			if (nextItem != null)
 			{
-				nextItem.Remove("/Prev");
+				nextItem.RemoveEntry("/Prev");
 			}
 
 			// Sibling links are joined again only when the item had neighbours on both sides; at
@@ -109,14 +109,14 @@ namespace GARSALIX.Components.EvmeLix
 				nextItem["/Prev"] = oldItem.GetCosObject().Dictionary["/Prev"];
 			}
 
-			oldItem.GetCosObject().Dictionary.Remove("/Prev");
-			oldItem.GetCosObject().Dictionary.Remove("/Next");
+			oldItem.GetCosObject().Dictionary.RemoveEntry("/Prev");
+			oldItem.GetCosObject().Dictionary.RemoveEntry("/Next");
 
 			// Removing the first item promotes the new item 0 to /First, or drops /First when the
 			// collection becomes empty.
 			if (index == 0 && this.parent != null)
 			{
-				this.parent.GetCosObject().Dictionary.Remove("/First");
+				this.parent.GetCosObject().Dictionary.RemoveEntry("/First");
 
 				if (this.Count > 0)
 				{
@@ -128,7 +128,7 @@ namespace GARSALIX.Components.EvmeLix
 			// /Last moves to the new final item.
 			if (index == this.Count && this.parent != null)
 			{
-				this.parent.GetCosObject().Dictionary.Remove("/Last");
+				this.parent.GetCosObject().Dictionary.RemoveEntry("/Last");
 
 				if (this.Count > 0)
 				{
@@ -168,7 +168,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			if (index == 0)
 			{
-				newItem.GetCosObject().Dictionary.Remove("/Prev");
+				newItem.GetCosObject().Dictionary.RemoveEntry("/Prev");
 				if (this.Count > 1)
 				{
 					newItem.GetCosObject().Dictionary["/Next"] = this[1].GetCosObject();
@@ -176,7 +176,7 @@ namespace GARSALIX.Components.EvmeLix
 				}
 				else
 				{
-					newItem.GetCosObject().Dictionary.Remove("/Next");
+					newItem.GetCosObject().Dictionary.RemoveEntry("/Next");
 				}
 				if (this.parent != null)
 				{
@@ -188,7 +188,7 @@ namespace GARSALIX.Components.EvmeLix
 			// so both blocks run.
 			if (index == this.Count - 1)
 			{
-				newItem.GetCosObject().Dictionary.Remove("/Next");
+				newItem.GetCosObject().Dictionary.RemoveEntry("/Next");
 				if (this.Count > 1)
 				{
 					newItem.GetCosObject().Dictionary["/Prev"] = this[index - 1].GetCosObject();
@@ -196,7 +196,7 @@ namespace GARSALIX.Components.EvmeLix
 				}
 				else
 				{
-					newItem.GetCosObject().Dictionary.Remove("/Prev");
+					newItem.GetCosObject().Dictionary.RemoveEntry("/Prev");
 				}
 
 				if (this.parent != null)

@@ -6,6 +6,7 @@ using GARSALIX.Components.WinForms;
 
 namespace GARSALIX.Components.EvmeLix
 {
+	using Point = System.Drawing.Point; // the renderer declares a global Point
 	/// <summary>
 	/// Shows the document's bookmarks as a tree; clicking one raises BookmarkClick and runs the
 	/// bookmark's action in PageView.

@@ -2,7 +2,7 @@ using System;
 using System.Security.Cryptography.X509Certificates;
 
 using GARSALIX.Components.PDFEngine.PDFObjects;
-using PdfCore;
+using Signing;
 using PdfUtilities;
 
 namespace GARSALIX.Components.EvmeLix
@@ -26,13 +26,13 @@ namespace GARSALIX.Components.EvmeLix
 		public PDFDigitalSignature()
 		{
             SignatureDictionary dictionary = new SignatureDictionary();
-			this.cosObject = new PDFCosObject(dictionary);
+			this.cosObject = dictionary;
 			// The blank-filled value reserves room in /ByteRange so the real offsets can be
 			// written in later without moving any bytes.
 			this.cosObject.Dictionary.SetNameValue("/ByteRange", "[                                ]");
-            this.cosObject.Dictionary.SetName("/Type", "/Sig");
-            this.cosObject.Dictionary.SetName("/Filter", "/Adobe.PPKMS");
-            this.cosObject.Dictionary.SetName("/SubFilter", "/adbe.pkcs7.sha1");
+            this.cosObject.Dictionary.SetNameEntry("/Type", "/Sig");
+            this.cosObject.Dictionary.SetNameEntry("/Filter", "/Adobe.PPKMS");
+            this.cosObject.Dictionary.SetNameEntry("/SubFilter", "/adbe.pkcs7.sha1");
             this.cosObject.Dictionary.SetDate("/M", DateTime.Now);
 			string value = PdfStringUtilities.ToHexLiteral(new byte[this.contentsSize]);
             this.cosObject.Dictionary.SetNameValue("/Contents", value);			
@@ -40,11 +40,9 @@ namespace GARSALIX.Components.EvmeLix
 
 		internal PDFDigitalSignature(PDFCosObject cosObject)
 		{
-            // The existing entries are copied into a SignatureDictionary before it replaces the
-            // object's dictionary, so the range and contents offset helpers below can cast to it.
-            SignatureDictionary dictionary = new SignatureDictionary(cosObject.Dictionary);
-			this.cosObject = cosObject;
-			cosObject.Dictionary = dictionary;
+            // The existing entries are copied into a SignatureDictionary that stands in for the
+            // loaded object, so the range and contents offset helpers below can cast to it.
+			this.cosObject = new SignatureDictionary(cosObject.Dictionary);
 		}
 
 		internal PDFCosObject GetCosObject()
@@ -60,20 +58,20 @@ namespace GARSALIX.Components.EvmeLix
 		internal long GetRangeStart()
 		{
             // These casts rely on both constructors having installed a SignatureDictionary.
-            SignatureDictionary dictionary = this.cosObject.Dictionary as SignatureDictionary;
-            return dictionary.GetRangeStart();
+            SignatureDictionary dictionary = this.cosObject as SignatureDictionary;
+            return dictionary.ContentsStartOffset;
 		}
 
 		internal long GetRangeEnd()
 		{
-            SignatureDictionary dictionary = this.cosObject.Dictionary as SignatureDictionary;
-            return dictionary.GetRangeEnd();
+            SignatureDictionary dictionary = this.cosObject as SignatureDictionary;
+            return dictionary.ContentsEndOffset;
 		}
 		
 		internal long GetContentsOffset()
 		{
-            SignatureDictionary dictionary = this.cosObject.Dictionary as SignatureDictionary;
-            return dictionary.GetContentsOffset();
+            SignatureDictionary dictionary = this.cosObject as SignatureDictionary;
+            return dictionary.ByteRangeOffset;
 		}
 
 		/// <summary>
@@ -81,14 +79,14 @@ namespace GARSALIX.Components.EvmeLix
 		/// </summary>
 		public string Location
 		{
-			get{ return this.cosObject.Dictionary.GetString("/Location", ""); }
+			get{ return this.cosObject.Dictionary.GetText("/Location", ""); }
             set
             {
                 // Null removes the entry, while the getter returns an empty string in that case,
                 // so an empty string and null read back the same.
                 if (value == null)
                 {
-                    this.cosObject.Dictionary.Remove("/Location");
+                    this.cosObject.Dictionary.RemoveEntry("/Location");
                 }
                 else
                 {
@@ -102,12 +100,12 @@ namespace GARSALIX.Components.EvmeLix
 		/// </summary>
 		public string Reason
 		{
-            get { return this.cosObject.Dictionary.GetString("/Reason", ""); }
+            get { return this.cosObject.Dictionary.GetText("/Reason", ""); }
             set
             {
                 if (value == null)
                 {
-                    this.cosObject.Dictionary.Remove("/Reason");
+                    this.cosObject.Dictionary.RemoveEntry("/Reason");
                 }
                 else
                 {
@@ -121,12 +119,12 @@ namespace GARSALIX.Components.EvmeLix
 		/// </summary>
 		public string Name
 		{
-            get { return this.cosObject.Dictionary.GetString("/Name", ""); }
+            get { return this.cosObject.Dictionary.GetText("/Name", ""); }
             set
             {
                 if (value == null)
                 {
-                    this.cosObject.Dictionary.Remove("/Name");
+                    this.cosObject.Dictionary.RemoveEntry("/Name");
                 }
                 else
                 {
@@ -140,12 +138,12 @@ namespace GARSALIX.Components.EvmeLix
 		/// </summary>
 		public string ContactInfo
 		{
-            get { return this.cosObject.Dictionary.GetString("/ContactInfo", ""); }
+            get { return this.cosObject.Dictionary.GetText("/ContactInfo", ""); }
             set
             {
                 if (value == null)
                 {
-                    this.cosObject.Dictionary.Remove("/ContactInfo");
+                    this.cosObject.Dictionary.RemoveEntry("/ContactInfo");
                 }
                 else
                 {

@@ -182,7 +182,7 @@ namespace GARSALIX.Components.EvmeLix
                             return;
                         }
                         engineDocument.GetPdfFile().SetInfo(null);
-                        engineDocument.GetPdfFile().GetCatalog().Dictionary.Remove("/Metadata");
+                        engineDocument.GetPdfFile().GetCatalog().Dictionary.RemoveEntry("/Metadata");
                     }
                 }
             }
@@ -212,7 +212,7 @@ namespace GARSALIX.Components.EvmeLix
                             engineDocument.GetPdfFile().GetCatalog().Dictionary.SetDictionary("/ViewerPreferences", viewerPreferences.method_0());
                             return;
                         }
-                        engineDocument.GetPdfFile().GetCatalog().Dictionary.Remove("/ViewerPreferences");
+                        engineDocument.GetPdfFile().GetCatalog().Dictionary.RemoveEntry("/ViewerPreferences");
                     }
                 }
             }
@@ -257,7 +257,7 @@ namespace GARSALIX.Components.EvmeLix
                 {
                     if (engineDocument != null)
                     {
-                        string name = engineDocument.GetPdfFile().GetCatalog().Dictionary.GetString("/PageMode", "/UseNone").Substring(1);
+                        string name = engineDocument.GetPdfFile().GetCatalog().Dictionary.GetText("/PageMode", "/UseNone").Substring(1);
                         pageMode = (PDFPageMode) Enum.Parse(typeof(PDFPageMode), name, true);
                     }
                 }
@@ -270,7 +270,7 @@ namespace GARSALIX.Components.EvmeLix
             {
                 if (PageMode != value && engineDocument != null)
                 {
-                    engineDocument.GetPdfFile().GetCatalog().Dictionary.SetName("/PageMode", "/" + value.ToString());
+                    engineDocument.GetPdfFile().GetCatalog().Dictionary.SetNameEntry("/PageMode", "/" + value.ToString());
                 }
             }
         }
@@ -285,7 +285,7 @@ namespace GARSALIX.Components.EvmeLix
                 {
                     if (engineDocument != null)
                     {
-                        string name = engineDocument.GetPdfFile().GetCatalog().Dictionary.GetString("/PageLayout", "/SinglePage").Substring(1);
+                        string name = engineDocument.GetPdfFile().GetCatalog().Dictionary.GetText("/PageLayout", "/SinglePage").Substring(1);
                         pageLayout = (PDFPageLayout) Enum.Parse(typeof(PDFPageLayout), name, true);
                     }
                 }
@@ -298,7 +298,7 @@ namespace GARSALIX.Components.EvmeLix
             {
                 if (PageLayout != value && engineDocument != null)
                 {
-                    engineDocument.GetPdfFile().GetCatalog().Dictionary.SetName("/PageLayout", "/" + value.ToString());
+                    engineDocument.GetPdfFile().GetCatalog().Dictionary.SetNameEntry("/PageLayout", "/" + value.ToString());
                 }
             }
         }
@@ -444,7 +444,7 @@ namespace GARSALIX.Components.EvmeLix
 
         private void LoadDocumentContent()
         {
-            GetPdfFile().GetCatalog().Dictionary.Remove("/Perms");
+            GetPdfFile().GetCatalog().Dictionary.RemoveEntry("/Perms");
 
             if (engineDocument.GetPdfFile().GetInfo() != null)
             {
@@ -550,7 +550,7 @@ namespace GARSALIX.Components.EvmeLix
                 }
 
                 var first = outlineItem.Dictionary["/First"] as PDFCosObject;
-                if ((first != null) && (first.ObjectNumber() != outlineItem.ObjectNumber()))
+                if ((first != null) && (first.SourceObjectId != outlineItem.SourceObjectId))
                 {
                     LoadBookmarks(outlineItem.Dictionary["/First"] as PDFCosObject, pdfbookmark.Bookmarks);
                 }
@@ -595,7 +595,7 @@ namespace GARSALIX.Components.EvmeLix
             {
                 if (dictionary != null)
                 {
-                    dictionary.Remove("/EmbeddedFiles");
+                    dictionary.RemoveEntry("/EmbeddedFiles");
                 }
                 return;
             }
@@ -645,7 +645,7 @@ namespace GARSALIX.Components.EvmeLix
             }
             else
             {
-                catalog.Dictionary.Remove("/Outlines");
+                catalog.Dictionary.RemoveEntry("/Outlines");
             }
         }
 
@@ -692,7 +692,7 @@ namespace GARSALIX.Components.EvmeLix
                 }
                 if ((item.GetPageDictionary()["/MediaBox"] == null) && (item.GetPageDictionary()["/CropBox"] == null))
                 {
-                    item.GetPageDictionary().SetDoubleArray("/MediaBox", new double[] {0, 0, 612, 792});
+                    item.GetPageDictionary().SetNumberArray("/MediaBox", new double[] {0, 0, 612, 792});
                 }
                 pages.Add(item);
                 item.RotationChanged += OnPageRotationChanged;
@@ -758,7 +758,7 @@ namespace GARSALIX.Components.EvmeLix
             }
             else
             {
-                engineDocument.GetPdfFile().GetCatalog().Dictionary.Remove("/Metadata");
+                engineDocument.GetPdfFile().GetCatalog().Dictionary.RemoveEntry("/Metadata");
             }
         }
 
@@ -990,7 +990,7 @@ namespace GARSALIX.Components.EvmeLix
                 if (PrerenderDocumentPages)
                 {
                     var image = new Bitmap(1, 1);
-                    var graphics = Graphics.FromImage(image);
+                    var graphics = System.Drawing.Graphics.FromImage(image);
                     for (int i = 0; i < Pages.Count; i++)
                     {
                         engineDocument.RenderPageToMetafile(i, graphics);
@@ -1133,7 +1133,7 @@ namespace GARSALIX.Components.EvmeLix
         {
             if (engineDocument != null && engineDocument.GetPdfFile() != null && engineDocument.GetPdfFile().GetCatalog() != null)
             {
-                return engineDocument.GetPdfFile().GetCatalog().Dictionary.GetString(key, null);
+                return engineDocument.GetPdfFile().GetCatalog().Dictionary.GetText(key, null);
             }
             return null;
         }

@@ -17,7 +17,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			get
 			{
-				return this.cosObject.Dictionary.method_12("/Title", "");
+				return this.cosObject.Dictionary.GetText("/Title", "");
 			}
 			set
 			{
@@ -29,7 +29,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			get
 			{
-				return this.cosObject.Dictionary.method_12("/Author", "");
+				return this.cosObject.Dictionary.GetText("/Author", "");
 			}
 			set
 			{
@@ -41,7 +41,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			get
 			{
-				return this.cosObject.Dictionary.method_12("/Subject", "");
+				return this.cosObject.Dictionary.GetText("/Subject", "");
 			}
 			set
 			{
@@ -53,7 +53,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			get
 			{
-				return this.cosObject.Dictionary.method_12("/Keywords", "");
+				return this.cosObject.Dictionary.GetText("/Keywords", "");
 			}
 			set
 			{
@@ -65,7 +65,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			get
 			{
-				return this.cosObject.Dictionary.method_12("/Creator", "");
+				return this.cosObject.Dictionary.GetText("/Creator", "");
 			}
 			set
 			{
@@ -77,7 +77,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			get
 			{
-				return this.cosObject.Dictionary.method_12("/Producer", "");
+				return this.cosObject.Dictionary.GetText("/Producer", "");
 			}
 			set
 			{
@@ -89,7 +89,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			get
 			{
-				string text = this.cosObject.Dictionary.method_12("/CreationDate", "");
+				string text = this.cosObject.Dictionary.GetText("/CreationDate", "");
 				// A missing date is reported as DateTime.MinValue rather than failing the parse.
 				if (text.Length == 0)
 				{
@@ -110,7 +110,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			get
 			{
-				string text = this.cosObject.Dictionary.method_12("/ModDate", "");
+				string text = this.cosObject.Dictionary.GetText("/ModDate", "");
 				if (text.Length == 0)
 				{
 					return DateTime.MinValue;
@@ -142,10 +142,10 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			if (value == null)
 			{
-				this.cosObject.Dictionary.Remove(key);
+				this.cosObject.Dictionary.RemoveEntry(key);
 				return;
 			}
-			this.cosObject.Dictionary.method_24(key, value);
+			this.cosObject.Dictionary.SetString(key, value);
 		}
 
 		/// <summary>
@@ -183,7 +183,7 @@ namespace GARSALIX.Components.EvmeLix
 				key = FilterHelpers.EscapeName(key);
 				key = "/" + key;
 			}
-			this.cosObject.Dictionary.method_24(key, value);
+			this.cosObject.Dictionary.SetString(key, value);
 		}
 
 		/// <summary>
@@ -205,7 +205,7 @@ namespace GARSALIX.Components.EvmeLix
 				key = FilterHelpers.EscapeName(key);
 				key = "/" + key;
 			}
-			return this.cosObject.Dictionary.method_12(key, null);
+			return this.cosObject.Dictionary.GetText(key, null);
 		}
 	}
 }

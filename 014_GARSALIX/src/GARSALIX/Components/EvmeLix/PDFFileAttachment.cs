@@ -33,13 +33,13 @@ namespace GARSALIX.Components.EvmeLix
 		{
             // A new attachment starts with size 0 and both dates set to the current local time,
             // all kept in the embedded stream's /Params.
-            Hashtable hashtable1 = new Hashtable();
+            System.Collections.Generic.Dictionary<string, PDFObject> hashtable1 = new System.Collections.Generic.Dictionary<string, PDFObject>();
             hashtable1["/Size"] = new PDFNumber(0);
             hashtable1["/CreationDate"] = new PDFString(PdfStringUtilities.FormatPdfDate(DateTime.Now));
             hashtable1["/ModDate"] = new PDFString(PdfStringUtilities.FormatPdfDate(DateTime.Now));
             PDFDictionary param = new PDFDictionary(hashtable1);
 
-            Hashtable hashtable0 = new Hashtable();
+            System.Collections.Generic.Dictionary<string, PDFObject> hashtable0 = new System.Collections.Generic.Dictionary<string, PDFObject>();
             hashtable0["/Params"] = param;
             hashtable0["/Filter"] = new PDFName("/FlateDecode");
             PDFDictionary ef = new PDFDictionary(hashtable0);
@@ -48,11 +48,11 @@ namespace GARSALIX.Components.EvmeLix
             // stream gives until data is set.
             PDFCosObject embeddedFile = new PDFCosObject(ef);
             
-            Hashtable hashtable2 = new Hashtable();
+            System.Collections.Generic.Dictionary<string, PDFObject> hashtable2 = new System.Collections.Generic.Dictionary<string, PDFObject>();
             hashtable2["/F"] = embeddedFile;
             PDFDictionary efTable = new PDFDictionary(hashtable2);
 
-            Hashtable hashtable = new Hashtable();
+            System.Collections.Generic.Dictionary<string, PDFObject> hashtable = new System.Collections.Generic.Dictionary<string, PDFObject>();
             hashtable["/Type"] = new PDFName("/Filespec");
             hashtable["/EF"] = efTable;
             PDFDictionary fileSpec = new PDFDictionary(hashtable);
@@ -96,8 +96,8 @@ namespace GARSALIX.Components.EvmeLix
 
                     if (stream != null)
                     {
-                    	string filter = stream.Dictionary.GetString("/Filter", "");
-                        return FilterHelpers.ApplyFilters(stream.StreamData, filter);
+                    	string filter = stream.Dictionary.GetText("/Filter", "");
+                        return FilterHelpers.ApplyFilters(stream.Stream, filter);
 					}
 				}
 
@@ -110,7 +110,7 @@ namespace GARSALIX.Components.EvmeLix
 				
 				if (ef == null)
 				{
-                    ef = new PDFDictionary(new Hashtable());
+                    ef = new PDFDictionary();
 					cosObject.Dictionary["/EF"] = ef;
 				}
 
@@ -118,7 +118,7 @@ namespace GARSALIX.Components.EvmeLix
 				
 				if (stream == null)
 				{
-                    Hashtable hashtable = new Hashtable();
+                    System.Collections.Generic.Dictionary<string, PDFObject> hashtable = new System.Collections.Generic.Dictionary<string, PDFObject>();
                     hashtable["/Filter"] = new PDFName("/FlateDecode");
                     PDFDictionary streamDictionary = new PDFDictionary(hashtable);
 
@@ -130,12 +130,12 @@ namespace GARSALIX.Components.EvmeLix
 
                 if (parameters == null)
                 {
-                    parameters = new PDFDictionary(new Hashtable());
+                    parameters = new PDFDictionary();
                     stream.Dictionary["/Params"] = parameters;
                 }
 
                 // Data is always stored Flate-compressed, whatever filter the stream had before.
-                stream.StreamData = FilterHelpers.Compress(value, null, 0);
+                stream.Stream = FilterHelpers.Compress(value, null, 0);
 
                 stream.Dictionary["/Filter"] = new PDFName("/FlateDecode");
 
@@ -185,10 +185,10 @@ namespace GARSALIX.Components.EvmeLix
                 // /UF so they cannot disagree.
                 if (cosObject.Dictionary["/UF"] != null)
                 {
-                    return cosObject.Dictionary.GetString("/UF", "");
+                    return cosObject.Dictionary.GetText("/UF", "");
                 }
 
-                return cosObject.Dictionary.GetString("/F", "");
+                return cosObject.Dictionary.GetText("/F", "");
 			}
 			
 			set
@@ -220,7 +220,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			get
 			{
-                return cosObject.Dictionary.GetString("/Desc", "");
+                return cosObject.Dictionary.GetText("/Desc", "");
 			}
 
 			set
@@ -301,7 +301,7 @@ namespace GARSALIX.Components.EvmeLix
 			
 			if (dictionary == null)
 			{
-                dictionary = new PDFDictionary(new Hashtable());
+                dictionary = new PDFDictionary();
                 cosObject.Dictionary["/EF"] = dictionary;
 			}
 
@@ -309,7 +309,7 @@ namespace GARSALIX.Components.EvmeLix
 			
 			if (stream == null)
 			{
-                Hashtable hashtable = new Hashtable();
+                System.Collections.Generic.Dictionary<string, PDFObject> hashtable = new System.Collections.Generic.Dictionary<string, PDFObject>();
                 hashtable["/Filter"] = new PDFName("/FlateDecode");
                 PDFDictionary streamDictionary = new PDFDictionary(hashtable);
 
@@ -322,7 +322,7 @@ namespace GARSALIX.Components.EvmeLix
 
 			if (dictionary2 == null)
 			{
-                dictionary2 = new PDFDictionary(new Hashtable());
+                dictionary2 = new PDFDictionary();
                 stream.Dictionary["/Params"] = dictionary2;
 			}
 
@@ -352,7 +352,7 @@ namespace GARSALIX.Components.EvmeLix
 				if (reference != null)
 				{
                     // Resolves the whole /EF dictionary when /EF itself is a reference.
-                    PDFObject efTable = document.PDFReader.Resolve(reference, true);
+                    PDFObject efTable = document.GetPdfFile().LoadReference(reference, true);
 
                     if (efTable != null)
                     {
@@ -369,7 +369,7 @@ namespace GARSALIX.Components.EvmeLix
                         reference = efTable["/F"] as PDFIndirectReference; 
                         // When /EF is a direct dictionary, only its /F stream reference is
                         // resolved.
-                        PDFObject stream = document.PDFReader.Resolve(reference, true);
+                        PDFObject stream = document.GetPdfFile().LoadReference(reference, true);
 
                         if (stream != null)
                         {

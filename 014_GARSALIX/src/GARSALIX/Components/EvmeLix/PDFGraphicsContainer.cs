@@ -4,6 +4,7 @@ using Annotations.Handles;
 using GARSALIX.Components.EvmeLix.Graphics.Barcodes;
 namespace GARSALIX.Components.EvmeLix
 {
+    using Quality = ColorSpaces.Quality; // the renderer declares a global Quality
     /// <summary>
     /// Abstract class for graphics container such as annotation, button/fields captions and page ornaments
     /// </summary>
@@ -37,25 +38,25 @@ namespace GARSALIX.Components.EvmeLix
                     // The first font in the resources with the same subtype, base font and
                     // encoding is reused instead of adding a duplicate; missing entries compare as
                     // empty strings.
-                    string[] keys = font.Keys();
+                    string[] keys = font.Keys;
                     for (int i = 0; i < keys.Length; i++)
                     {
                         string key = keys[i];
                         // This assumes every font entry resolves to an object with a dictionary.
                         PDFCosObject cosObject = font.GetCosObject(key, null);
-                        string subType = cosObject.Dictionary.GetString("/Subtype", "");
-                        string subType2 = fontObject.Dictionary.GetString("/Subtype", "");
-                        string baseFont = cosObject.Dictionary.GetString("/BaseFont", "");
-                        string baseFont2 = fontObject.Dictionary.GetString("/BaseFont", "");
-                        string encoding = cosObject.Dictionary.GetString("/Encoding", "");
-                        string encoding2 = fontObject.Dictionary.GetString("/Encoding", "");                    
+                        string subType = cosObject.Dictionary.GetText("/Subtype", "");
+                        string subType2 = fontObject.Dictionary.GetText("/Subtype", "");
+                        string baseFont = cosObject.Dictionary.GetText("/BaseFont", "");
+                        string baseFont2 = fontObject.Dictionary.GetText("/BaseFont", "");
+                        string encoding = cosObject.Dictionary.GetText("/Encoding", "");
+                        string encoding2 = fontObject.Dictionary.GetText("/Encoding", "");                    
                         if (subType == subType2 && baseFont == baseFont2 && encoding == encoding2)
                         {
                             // The resource key is recorded on the reused font only once; an
                             // existing /ResName is not overwritten.
                             if (cosObject.Dictionary["/ResName"] == null)
                             {
-                                cosObject.Dictionary.SetName("/ResName", key);
+                                cosObject.Dictionary.SetNameEntry("/ResName", key);
                             }
                             return cosObject;                        
                         }
@@ -92,9 +93,9 @@ namespace GARSALIX.Components.EvmeLix
                     streamDict.SetDictionary("/ColorSpace", colorSpace);
                 }
                 // An existing entry under the same name is kept and never replaced.
-                if (null == colorSpace.GetObject(colorSpaceResource.Name))
+                if (null == colorSpace.GetEntry(colorSpaceResource.Name))
                 {
-                    colorSpace.SetObject(colorSpaceResource.Name, colorSpaceResource.GetPdfObject());
+                    colorSpace.SetEntry(colorSpaceResource.Name, colorSpaceResource.GetPdfObject());
                 }
                 return colorSpaceResource.GetPdfObject();
             }

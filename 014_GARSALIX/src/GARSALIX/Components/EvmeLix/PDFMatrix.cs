@@ -34,6 +34,11 @@ namespace GARSALIX.Components.EvmeLix
 		{
 		}
 
+		internal PDFMatrix(System.Drawing.Drawing2D.Matrix matrix)
+			: this(matrix.Elements[0], matrix.Elements[1], matrix.Elements[2], matrix.Elements[3], matrix.Elements[4], matrix.Elements[5])
+		{
+		}
+
 		public PDFMatrix(PDFMatrix matrix)
 		{
 			if (matrix != null)
@@ -169,6 +174,19 @@ namespace GARSALIX.Components.EvmeLix
 		public PDFMatrix Clone()
 		{
 			return new PDFMatrix(this);
+		}
+
+		/// <summary>The same transform as a GDI+ matrix; the caller disposes it.</summary>
+		internal System.Drawing.Drawing2D.Matrix method_1()
+		{
+			return new System.Drawing.Drawing2D.Matrix((float)this.m11, (float)this.m12, (float)this.m21, (float)this.m22, (float)this.tx, (float)this.ty);
+		}
+
+		/// <summary>The rotation of the x axis, in degrees (0 to 360), as Rotate takes it.</summary>
+		internal double method_2()
+		{
+			double angle = Math.Atan2(this.m12, this.m11) * 180.0 / Math.PI;
+			return angle < 0.0 ? angle + 360.0 : angle;
 		}
 
 		public double[] ToRawDoubleArray()

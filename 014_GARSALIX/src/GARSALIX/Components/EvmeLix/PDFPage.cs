@@ -16,6 +16,7 @@ using AnnotationAppearance;
 using PdfTextExtraction;
 
 namespace GARSALIX.Components.EvmeLix;
+using Point = System.Drawing.Point; // the renderer declares a global Point
 
 /// <summary>
 /// Page wrapper over a page dictionary. Annotations and fields are kept in collections bound to
@@ -195,7 +196,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 	{
 		string content = "q 612 0 0 792 0 0 cm /DropImage Do Q\n";
 		PDFCosObject contentObject = new PDFCosObject();
-		contentObject.StreamData(System.Text.Encoding.ASCII.GetBytes(content));
+		contentObject.Stream = System.Text.Encoding.ASCII.GetBytes(content);
 		PDFCosObject imageObject = AnnotationAppearance.BitmapHelper.smethod_1(bitmap);
 		PDFDictionary xObjects = new PDFDictionary();
 		xObjects.SetCosObject("/DropImage", imageObject);
@@ -210,8 +211,8 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 			new PDFName("/ImageI")
 		});
 		PDFCosObject pageObject = new PDFCosObject();
-		pageObject.Dictionary.SetName("/Type", "/Page");
-		pageObject.Dictionary.SetDoubleArray("/MediaBox", new double[4] { 0.0, 0.0, 612.0, 792.0 });
+		pageObject.Dictionary.SetNameEntry("/Type", "/Page");
+		pageObject.Dictionary.SetNumberArray("/MediaBox", new double[4] { 0.0, 0.0, 612.0, 792.0 });
 		pageObject.Dictionary.SetDictionary("/Resources", resources);
 		pageObject.Dictionary.SetCosObject("/Contents", contentObject);
 		base.pdfObject = pageObject;
@@ -251,7 +252,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 		{
 			return;
 		}
-		for (int i = 0; i < annotationArray.Count(); i++)
+		for (int i = 0; i < annotationArray.Length; i++)
 		{
 			PDFCosObject annotationObject = annotationArray[i] as PDFCosObject;
 			if (annotationObject == null)
@@ -267,7 +268,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 				}
 				else
 				{
-					annotationObject = ownerDocument.method_1().method_15(reference, true) as PDFCosObject;
+					annotationObject = ownerDocument.GetPdfFile().LoadReference(reference, true) as PDFCosObject;
 					// The resolved object is written back into the array, so later reads of that
 					// entry get the object rather than the reference.
 					annotationArray[i] = annotationObject;
@@ -280,7 +281,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 			PDFAnnotation annotation = null;
 			// Widgets are first matched against the page's fields, so a field and its widget share
 			// one annotation instance.
-			if (annotationObject.Dictionary.GetString("/Subtype", "") == "/Widget")
+			if (annotationObject.Dictionary.GetText("/Subtype", "") == "/Widget")
 			{
 				annotation = fields.FindWidget(annotationObject);
 			}
@@ -739,7 +740,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 		{
 			int pageIndex = document.Pages.IndexOf(this);
 			document.GetEngineDocument().method_2(true);
-			document.GetEngineDocument().method_32(pageIndex, g, x, y, printContent);
+			document.GetEngineDocument().DrawPage(pageIndex, g, x, y, printContent);
 		}
 	}
 
@@ -756,8 +757,8 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 			// /CropBox is swapped for the requested area only while rendering and put back
 			// afterwards. When there was none, the key is set back to null.
 			PDFArray cropBox = GetPageDictionary()["/CropBox"] as PDFArray;
-			GetPageDictionary()["/CropBox"] = convertArea.method_0();
-			Bitmap result = document.GetEngineDocument().method_33(document.Pages.IndexOf(this), resolution);
+			GetPageDictionary()["/CropBox"] = convertArea.RawRectArray;
+			Bitmap result = document.GetEngineDocument().RenderPageBitmap(document.Pages.IndexOf(this), resolution);
 			GetPageDictionary()["/CropBox"] = cropBox;
 			return result;
 		}
@@ -779,7 +780,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 			{
 				return null;
 			}
-			Bitmap bitmap = document.GetEngineDocument().method_33(pageIndex, resolution);
+			Bitmap bitmap = document.GetEngineDocument().RenderPageBitmap(pageIndex, resolution);
 			if (searchResults != null)
 			{
 				System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap);
@@ -816,20 +817,20 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 
 	public string GetRawValue(string key)
 	{
-		return GetPageDictionary().GetString(key, null);
+		return GetPageDictionary().GetText(key, null);
 	}
 
 	public object Clone()
 	{
 		if (document != null)
 		{
-			document.GetEngineDocument().method_12(document.Pages.IndexOf(this));
+			document.GetEngineDocument().GetPageContents(document.Pages.IndexOf(this));
 		}
 		// /Parent and /Annots are dropped so the copy is detached from the page tree and gets its
 		// own annotation list below.
-		PDFDictionary pageDictionary = GetPageDictionary().Copy(false) as PDFDictionary;
-		pageDictionary.Remove("/Parent");
-		pageDictionary.Remove("/Annots");
+		PDFDictionary pageDictionary = GetPageDictionary().CloneWithOptions(false) as PDFDictionary;
+		pageDictionary.RemoveEntry("/Parent");
+		pageDictionary.RemoveEntry("/Annots");
 		PDFCosObject pageObject = new PDFCosObject(pageDictionary);
 		PDFPage page = new PDFPage(pageObject);
 		page.document = document;
@@ -844,7 +845,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 		}
 		for (int i = 0; i < Annotations.Count; i++)
 		{
-			string subtype = Annotations[i].GetAnnotationDictionary().GetString("/Subtype", "");
+			string subtype = Annotations[i].GetAnnotationDictionary().GetText("/Subtype", "");
 			// Widgets and popups are not copied, only the other annotations, each as its own
 			// clone.
 			if (!(subtype == "/Widget") && !(subtype == "/Popup"))
@@ -860,11 +861,11 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 	{
 		if (document != null)
 		{
-			document.GetEngineDocument().method_12(document.Pages.IndexOf(this));
+			document.GetEngineDocument().GetPageContents(document.Pages.IndexOf(this));
 		}
-		PDFDictionary pageDictionary = GetPageDictionary().Copy(false) as PDFDictionary;
-		pageDictionary.Remove("/Parent");
-		pageDictionary.Remove("/Annots");
+		PDFDictionary pageDictionary = GetPageDictionary().CloneWithOptions(false) as PDFDictionary;
+		pageDictionary.RemoveEntry("/Parent");
+		pageDictionary.RemoveEntry("/Annots");
 		PDFCosObject pageObject = new PDFCosObject(pageDictionary);
 		info.AddValue("PageObject", pageObject);
 		// Only kept annotations are counted, so the keys stay contiguous for the deserializing
@@ -872,7 +873,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 		int count = 0;
 		for (int i = 0; i < Annotations.Count; i++)
 		{
-			string subtype = Annotations[i].GetAnnotationDictionary().GetString("/Subtype", "");
+			string subtype = Annotations[i].GetAnnotationDictionary().GetText("/Subtype", "");
 			if (!(subtype == "/Widget") && !(subtype == "/Popup"))
 			{
 				PDFAnnotation annotation = Annotations[i].Clone() as PDFAnnotation;

@@ -12,6 +12,8 @@ using System.Drawing.Imaging;
 
 namespace GARSALIX.Components.EvmeLix
 {
+    using Pens = System.Drawing.Pens; // the renderer declares a global namespace Pens
+    using Point = System.Drawing.Point; // the renderer declares a global Point
     [ToolboxBitmap(typeof(PDFPageThumbnailView), "PDFPageThumbnailView.bmp")]
     public class PDFPageThumbnailView : UserControl
     {
@@ -641,7 +643,7 @@ namespace GARSALIX.Components.EvmeLix
 
                 if (thumbnails[i] == null)
                 {
-                    thumbnails[i] = document.GetEngineDocument().method_23(i, 7.0, true);
+                    thumbnails[i] = document.GetEngineDocument().RenderPageImage(i, 7.0, true);
                 }
 
                 // The control may only be touched from the UI thread, so the repaint is queued
@@ -1004,7 +1006,7 @@ namespace GARSALIX.Components.EvmeLix
                 }
                 // The new page's thumbnail is made at once on this thread, not by the background
                 // renderer.
-                bitmapArray1[e.Position] = document.GetEngineDocument().method_23(e.Position, 7.0, false);
+                bitmapArray1[e.Position] = document.GetEngineDocument().RenderPageImage(e.Position, 7.0, false);
                 thumbnails = bitmapArray1;
                 this.Refresh();
             }

@@ -1,5 +1,6 @@
 namespace GARSALIX.Components.EvmeLix
 {
+    using Point = System.Drawing.Point; // the renderer declares a global Point
     /// <summary>
     /// Displays a single page of PDF document.
     /// </summary>
@@ -140,7 +141,7 @@ namespace GARSALIX.Components.EvmeLix
         {
             get
             {
-                if (this.document != null && this.document.GetInternalDocument() != null && this.scrollOffset < this.document.PageCount)
+                if (this.document != null && this.document.GetEngineDocument() != null && this.scrollOffset < this.document.PageCount)
                 {
                     return this.document.Pages[this.scrollOffset];
                 }
@@ -186,7 +187,7 @@ namespace GARSALIX.Components.EvmeLix
                 GARSALIX.Components.EvmeLix.Annotations.PDFMeasureAnnotation pdfmeasureAnnotation = new GARSALIX.Components.EvmeLix.Annotations.PDFMeasureAnnotation();
                 pdfmeasureAnnotation.AttachToPage(this.Page);
                 pdfmeasureAnnotation.Rotation = (PDFRotationMode)this.Page.Rotation;
-                pdfmeasureAnnotation.PDFRectangle = new PDFRectangle(startPoint, endPoint);
+                pdfmeasureAnnotation.PDFRectangle = new Graphics.PDFRectangle(startPoint, endPoint);
                 pdfmeasureAnnotation.ScaleAndUnit = this.lastStatusText;
                 pdfmeasureAnnotation.SetLinePoints(startPoint, endPoint);
                 this.AddAnnotation(pdfmeasureAnnotation);
@@ -400,7 +401,7 @@ namespace GARSALIX.Components.EvmeLix
 
         private void AddFreeTextAnnotation(PDFPoint startPoint, PDFPoint endPoint)
         {
-            PDFRectangle annotationRectangle = new PDFRectangle(startPoint, endPoint);
+            Graphics.PDFRectangle annotationRectangle = new Graphics.PDFRectangle(startPoint, endPoint);
             // The annotation is created when either side is at least 1 unit, so a very thin but
             // tall or wide drag still produces a box.
             if (annotationRectangle.Width >= 1.0 || annotationRectangle.Height >= 1.0)
@@ -415,9 +416,9 @@ namespace GARSALIX.Components.EvmeLix
                 if (pdffreeTextAnnotation.Page != null)
                 {
                     FormFieldBindings.FreeTextFieldBinding field = new FormFieldBindings.FreeTextFieldBinding("FreeTextAnnotation", pdffreeTextAnnotation);
-                    field.AttachCosObject(pdffreeTextAnnotation.GetCosObject());
+                    field.AttachCosObject(pdffreeTextAnnotation.GetAnnotationCosObject());
                     field.Multiline = true;
-                    GARSALIX.Components.EvmeLix.Forms.PDFFieldWidget pdffieldWidget = new GARSALIX.Components.EvmeLix.Forms.PDFFieldWidget(pdffreeTextAnnotation.GetCosObject());
+                    GARSALIX.Components.EvmeLix.Forms.PDFFieldWidget pdffieldWidget = new GARSALIX.Components.EvmeLix.Forms.PDFFieldWidget(pdffreeTextAnnotation.GetAnnotationCosObject());
                     pdffieldWidget.Rotation = (PDFRotationMode)this.Page.Rotation;
                     field.Widgets.Add(pdffieldWidget);
                     // Index 1 is used for the widget added just above. This relies on the binding
@@ -450,7 +451,7 @@ namespace GARSALIX.Components.EvmeLix
         {
             // Links run only in pan, interactive-annotation and text-select modes. In any other
             // mode a click on a link does nothing.
-            if (this.interactionMode == UserInteractiveWorkMode.PanAndScan || this.interactionMode == UserInteractiveWorkMode.AnnotationsInteractive || this.interactionMode == UserInteractiveWorkMode.TextSelect)
+            if (this.interactionMode == UserInteractiveWorkMode.PanAndScan || this.interactionMode == UserInteractiveWorkMode.EditAnnotations || this.interactionMode == UserInteractiveWorkMode.TextSelect)
             {
                 // A GoTo action that carries only a destination name has its destination looked up
                 // in the document and stored on the action before it runs.
@@ -503,16 +504,16 @@ namespace GARSALIX.Components.EvmeLix
         /// </summary>
         private void BeginFreeTextEdit(GARSALIX.Components.EvmeLix.Annotations.PDFFreeTextAnnotation freeTextAnnotation)
         {
-            if (this.interactionMode == UserInteractiveWorkMode.PanAndScan || this.interactionMode == UserInteractiveWorkMode.AnnotationsInteractive)
+            if (this.interactionMode == UserInteractiveWorkMode.PanAndScan || this.interactionMode == UserInteractiveWorkMode.EditAnnotations)
             {
                 if ((freeTextAnnotation.Flags & GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.LockedContents) != GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.LockedContents)
                 {
                     if ((freeTextAnnotation.Flags & GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.ReadOnly) != GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationFlags.ReadOnly)
                     {
                         FormFieldBindings.FreeTextFieldBinding field = new FormFieldBindings.FreeTextFieldBinding("FreeTextAnnotation", freeTextAnnotation);
-                        field.AttachCosObject(freeTextAnnotation.GetCosObject());
+                        field.AttachCosObject(freeTextAnnotation.GetAnnotationCosObject());
                         field.Multiline = true;
-                        FieldWidgets.RotatableFieldWidget widget = new FieldWidgets.RotatableFieldWidget(freeTextAnnotation.GetCosObject());
+                        FieldWidgets.RotatableFieldWidget widget = new FieldWidgets.RotatableFieldWidget(freeTextAnnotation.GetAnnotationCosObject());
                         field.Widgets.Add(widget);
                         widget.AttachToPage(this.Page);
                         ns51.FieldTextEditor control = new ns51.FieldTextEditor();
@@ -543,7 +544,7 @@ namespace GARSALIX.Components.EvmeLix
         /// </summary>
         internal void LoadPageViews()
         {
-            if (this.document != null && this.document.GetInternalDocument() != null && this.document.PageCount > 0)
+            if (this.document != null && this.document.GetEngineDocument() != null && this.document.PageCount > 0)
             {
                 for (int i = 0; i < this.document.Pages.Count; i++)
                 {
@@ -559,7 +560,7 @@ namespace GARSALIX.Components.EvmeLix
                 // The current page and the scroll position are reset before the scroll size and
                 // views are rebuilt for the new document.
                 this.scrollOffset = 0;
-                this.ScrollPosition = new System.Drawing.Point(0, 0);
+                this.AutoScrollPosition = new System.Drawing.Point(0, 0);
                 this.SetScrollSize(this.CalculateDocumentSize());
                 this.UpdatePageViews(AnnotationEditing.PageRenderer.UpdateKind.Rebuild);
                 this.Refresh();
@@ -766,7 +767,7 @@ namespace GARSALIX.Components.EvmeLix
                 // In Custom zoom mode the zoom value is left unchanged.
                 if (this.zoomMode != PDFZoomMode.Custom)
                 {
-                    PDFSize size = this.document.GetInternalDocument().GetPageSize(this.document.Pages.IndexOf(e.OldItem));
+                    PDFSize size = this.document.GetEngineDocument().GetPageSize(this.document.Pages.IndexOf(e.OldItem));
                     // Page points are converted to 96-DPI pixels, and the 0.5 rounds the result.
                     // For example, 612 pt becomes 816 px.
                     double width = (int)(size.Width * 96.0 / 72.0 + 0.5);
@@ -835,6 +836,153 @@ namespace GARSALIX.Components.EvmeLix
                 this.ShowPage(pageNumber);
             }
         }
+        #region Members both halves use
+        /// <summary>
+        /// The document shown. Setting it unloads the previous document's pages, keeps this view
+        /// in the new document's PDFPageViews and loads its pages.
+        /// </summary>
+        public PDFDocument Document
+        {
+            get { return this.document; }
+            set
+            {
+                if (this.document == value)
+                {
+                    return;
+                }
+                PDFDocument previous = this.document;
+                if (previous != null && previous.PDFPageViews.Contains(this))
+                {
+                    // Removing the view from the old collection sets Document back to null.
+                    previous.PDFPageViews.Remove(this);
+                }
+                else
+                {
+                    this.UnloadPageViews();
+                    this.document = null;
+                }
+                this.document = value;
+                if (value != null)
+                {
+                    if (!value.PDFPageViews.Contains(this))
+                    {
+                        value.PDFPageViews.Add(this);
+                    }
+                    this.LoadPageViews();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The index of the page shown (0 is the first page); setting it shows that page.
+        /// </summary>
+        public int PageNumber
+        {
+            get { return this.scrollOffset; }
+            set { this.ShowPage(value); }
+        }
+
+        public System.Drawing.Color DefaultRectangleAnnotationBorderColor
+        {
+            get { return this.lineColor; }
+            set { this.lineColor = value; }
+        }
+
+        public System.Drawing.Color DefaultRectangleAnnotationInteriorColor
+        {
+            get { return this.interiorColor; }
+            set { this.interiorColor = value; }
+        }
+
+        public double DefaultRectangleAnnotationBorderWidth
+        {
+            get { return this.lineBorderWidth; }
+            set { this.lineBorderWidth = value; }
+        }
+
+        public System.Drawing.Color DefaultEllipseAnnotationBorderColor
+        {
+            get { return this.ellipseBorderColor; }
+            set { this.ellipseBorderColor = value; }
+        }
+
+        public System.Drawing.Color DefaultEllipseAnnotationInteriorColor
+        {
+            get { return this.ellipseInteriorColor; }
+            set { this.ellipseInteriorColor = value; }
+        }
+
+        public double DefaultEllipseAnnotationBorderWidth
+        {
+            get { return this.ellipseBorderWidth; }
+            set { this.ellipseBorderWidth = value; }
+        }
+
+        /// <summary>
+        /// The colour new highlight annotations get (yellow unless set).
+        /// </summary>
+        public System.Drawing.Color DefaultHighlightAnnotationColor
+        {
+            get { return this.rectangleInteriorColor; }
+            set { this.rectangleInteriorColor = value; }
+        }
+
+        internal PDFPageDisplayLayout GetPageDisplayLayout()
+        {
+            return this.pageLayout;
+        }
+
+        // The page renderers report from their worker threads; the view repaints on its own thread.
+        private void OnPageViewChanged(object sender, System.EventArgs e)
+        {
+            this.RepaintFromRenderer();
+        }
+
+        private void OnPageRenderStarting(object sender, System.EventArgs e)
+        {
+            this.RepaintFromRenderer();
+        }
+
+        private void OnPageImageRendered(object sender, System.EventArgs e)
+        {
+            this.RepaintFromRenderer();
+        }
+
+        private void OnPageRendered(object sender, System.EventArgs e)
+        {
+            this.RepaintFromRenderer();
+            if (this.pageRenderedHandler != null)
+            {
+                if (this.InvokeRequired)
+                {
+                    this.BeginInvoke(this.pageRenderedHandler, this, System.EventArgs.Empty);
+                }
+                else
+                {
+                    this.pageRenderedHandler(this, System.EventArgs.Empty);
+                }
+            }
+        }
+
+        private void RepaintFromRenderer()
+        {
+            if (this.IsDisposed || this.suppressRefresh)
+            {
+                return;
+            }
+            if (this.InvokeRequired)
+            {
+                if (this.IsHandleCreated)
+                {
+                    this.BeginInvoke(new System.Windows.Forms.MethodInvoker(this.Invalidate));
+                }
+            }
+            else
+            {
+                this.Invalidate();
+            }
+        }
+        #endregion
         #endregion
     }
 }

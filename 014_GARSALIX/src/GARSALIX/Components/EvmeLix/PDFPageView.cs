@@ -22,6 +22,7 @@ using AnnotationEditing;
 
 namespace GARSALIX.Components.EvmeLix
 {
+	using Point = System.Drawing.Point; // the renderer declares a global Point
 	[ToolboxBitmap(typeof(PDFPageView), "PDFPageView.bmp")]
 	public partial class PDFPageView : UserControl
 	{
@@ -553,7 +554,7 @@ namespace GARSALIX.Components.EvmeLix
 			}
 			// A new annotation gets an editor inserted at the same index it has in its page
 			// collection, which keeps both lists aligned.
-			if (e.ChangeType == ChangeType.ItemInsert || e.ChangeType == ChangeType.Insert)
+			if (e.ChangeType == ChangeType.Add || e.ChangeType == ChangeType.Insert)
 			{
 				pDFAnnotation = e.NewItem;
 				int index = document.Pages.IndexOf(pDFAnnotation.Page);
@@ -771,7 +772,7 @@ namespace GARSALIX.Components.EvmeLix
 			int value = document.Pages.IndexOf(annotation.Page);
 			PDFDictionary pDFDictionary = annotation.GetAnnotationDictionary().GetDictionary("/Popup", null);
 			PDFArray pDFArray = pDFDictionary["/Rect"] as PDFArray;
-			PdfCore.PdfRectangle popupRect = pDFArray.ToRectangle();
+			PdfCore.PdfRectangle popupRect = new PdfRectangle(pDFArray.GetRectangle().ToArray());
 			RectangleF rectangleF = new RectangleF((float)popupRect.LLX, (float)popupRect.LLY, (float)popupRect.Width, (float)popupRect.Height);
 			// Converts the popup size from PDF points (72 per inch) to pixels at 96 per inch,
 			// rounding to nearest; a 144 x 72 point popup gives 192 x 96 pixels.
@@ -911,7 +912,7 @@ namespace GARSALIX.Components.EvmeLix
 			}
 			else
 			{
-				annotation.Page = null;
+				annotation.AttachToPage(null);
 			}
 		}
 
@@ -921,7 +922,7 @@ namespace GARSALIX.Components.EvmeLix
 			// the page as shown, whatever its rotation.
 			point = Page.ToDisplayPoint(point);
 			PDFTextAnnotation pDFTextAnnotation = new PDFTextAnnotation();
-			pDFTextAnnotation.SetPage(Page);
+			pDFTextAnnotation.AttachToPage(Page);
 			// Text annotations are placed as a 20 by 20 unit box with its corner at the click
 			// point.
 			pDFTextAnnotation.DisplayRectangle = new DisplayRectangle(point.X, point.Y, 20.0, 20.0);
@@ -934,7 +935,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			point = Page.ToDisplayPoint(point);
 			PDFFileAttachmentAnnotation pDFFileAttachmentAnnotation = new PDFFileAttachmentAnnotation();
-			pDFFileAttachmentAnnotation.SetPage(Page);
+			pDFFileAttachmentAnnotation.AttachToPage(Page);
 			pDFFileAttachmentAnnotation.DisplayRectangle = new DisplayRectangle(point.X, point.Y, 20.0, 20.0);
 			pDFFileAttachmentAnnotation.Rotation = (PDFRotationMode)Page.Rotation;
 			AddAnnotation(pDFFileAttachmentAnnotation);
@@ -944,7 +945,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			point = Page.ToDisplayPoint(point);
 			PDFStampAnnotation pDFStampAnnotation = new PDFStampAnnotation();
-			pDFStampAnnotation.SetPage(Page);
+			pDFStampAnnotation.AttachToPage(Page);
 			// Stamps start as a 90 by 30 unit box at the click point.
 			pDFStampAnnotation.DisplayRectangle = new DisplayRectangle(point.X, point.Y, 90.0, 30.0);
 			pDFStampAnnotation.Rotation = (PDFRotationMode)Page.Rotation;
@@ -955,7 +956,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			point = Page.ToDisplayPoint(point);
 			PDFBarcodeAnnotation pDFBarcodeAnnotation = new PDFBarcodeAnnotation();
-			pDFBarcodeAnnotation.SetPage(Page);
+			pDFBarcodeAnnotation.AttachToPage(Page);
 			pDFBarcodeAnnotation.DisplayRectangle = new DisplayRectangle(point.X, point.Y, 90.0, 30.0);
 			pDFBarcodeAnnotation.Rotation = (PDFRotationMode)Page.Rotation;
 			AddAnnotation(pDFBarcodeAnnotation);
@@ -975,7 +976,7 @@ namespace GARSALIX.Components.EvmeLix
 					pDFRectangleAnnotation.InteriorColor = new PDFRgbColor(interiorColor.R, interiorColor.G, interiorColor.B);
 				}
 				pDFRectangleAnnotation.BorderWidth = lineBorderWidth;
-				pDFRectangleAnnotation.SetPage(Page);
+				pDFRectangleAnnotation.AttachToPage(Page);
 				// The rectangle is built from the two drag points, whatever their order.
 				pDFRectangleAnnotation.PDFRectangle = new PDFRectangle(startPoint, endPoint);
 				AddAnnotation(pDFRectangleAnnotation);
@@ -991,7 +992,7 @@ namespace GARSALIX.Components.EvmeLix
 				pDFEllipseAnnotation.InteriorColor = new PDFRgbColor(ellipseInteriorColor.R, ellipseInteriorColor.G, ellipseInteriorColor.B);
 			}
 			pDFEllipseAnnotation.BorderWidth = ellipseBorderWidth;
-			pDFEllipseAnnotation.SetPage(Page);
+			pDFEllipseAnnotation.AttachToPage(Page);
 			pDFEllipseAnnotation.PDFRectangle = new PDFRectangle(startPoint, endPoint);
 			AddAnnotation(pDFEllipseAnnotation);
 		}
@@ -999,7 +1000,7 @@ namespace GARSALIX.Components.EvmeLix
 		private void AddLinkAnnotation(PDFPoint startPoint, PDFPoint endPoint)
 		{
 			PDFLinkAnnotation pDFLinkAnnotation = new PDFLinkAnnotation();
-			pDFLinkAnnotation.SetPage(Page);
+			pDFLinkAnnotation.AttachToPage(Page);
 			pDFLinkAnnotation.PDFRectangle = new PDFRectangle(startPoint, endPoint);
 			AddAnnotation(pDFLinkAnnotation);
 		}

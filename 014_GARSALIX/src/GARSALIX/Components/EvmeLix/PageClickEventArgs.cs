@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 namespace GARSALIX.Components.EvmeLix
 {
+    using Point = System.Drawing.Point; // the renderer declares a global Point
     /// <summary>
     ///  Event arguments class for the PageClick event.
     /// </summary>

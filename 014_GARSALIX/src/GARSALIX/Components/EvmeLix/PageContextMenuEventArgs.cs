@@ -4,6 +4,7 @@ using System.Drawing;
 
 namespace GARSALIX.Components.EvmeLix
 {
+    using Point = System.Drawing.Point; // the renderer declares a global Point
     /// <summary>
     ///  Event arguments class for the PageContextMenu event.
     /// </summary>

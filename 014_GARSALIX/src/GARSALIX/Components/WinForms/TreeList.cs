@@ -7,6 +7,7 @@ using System.Windows.Forms.VisualStyles;
 
 namespace GARSALIX.Components.WinForms
 {
+	using Point = System.Drawing.Point; // the renderer declares a global Point
 	/// <summary>
 	/// Summary description for TreeList.
 	/// </summary>

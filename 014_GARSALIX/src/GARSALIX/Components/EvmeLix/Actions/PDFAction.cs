@@ -79,7 +79,7 @@ namespace GARSALIX.Components.EvmeLix.Actions
 		internal static PDFAction Create(PDFDictionary actionDictionary)
 		{
 			PDFAction action = null;
-			string text = actionDictionary.GetString("/S", "");
+			string text = actionDictionary.GetText("/S", "");
 			if (string.Compare(text, "/GoTo", StringComparison.OrdinalIgnoreCase) == 0)
 			{
 				action = new PDFGoToAction(actionDictionary);
@@ -152,7 +152,7 @@ namespace GARSALIX.Components.EvmeLix.Actions
 		public string GetRawValue(string key)
 		{
 			// Returns null when the key is missing.
-			return dictionary.GetString(key, null);
+			return dictionary.GetText(key, null);
 		}
 	}
 }

@@ -16,14 +16,14 @@ namespace GARSALIX.Components.EvmeLix.Actions
 			PDFArray nextArray = owner.GetDictionary().GetArray("/Next", null);
 			if (nextArray != null)
 			{
-				for (int i = 0; i < nextArray.Count(); i++)
+				for (int i = 0; i < nextArray.Length; i++)
 				{
-					PDFDictionary actionDictionary = nextArray.ItemAt(i) as PDFDictionary;
+					PDFDictionary actionDictionary = nextArray.GetObject(i) as PDFDictionary;
 					// Entries may be direct dictionaries or indirect objects. Entries of any other
 					// kind are skipped.
 					if (actionDictionary == null)
 					{
-						PDFCosObject cosObject = nextArray.ItemAt(i) as PDFCosObject;
+						PDFCosObject cosObject = nextArray.GetObject(i) as PDFCosObject;
 						if (cosObject != null)
 						{
 							actionDictionary = cosObject.Dictionary;

@@ -64,7 +64,7 @@ namespace GARSALIX.Components.EvmeLix.Actions
 				this.destination = value;
 				if (this.destination == null)
 				{
-					this.GetDictionary().Remove("/D");
+					this.GetDictionary().RemoveEntry("/D");
 					return;
 				}
 				this.GetDictionary()["/D"] = this.destination.method_0();
@@ -121,7 +121,7 @@ namespace GARSALIX.Components.EvmeLix.Actions
 				// Falls back to just changing the page unless the view type has all of its
 				// coordinates: more than 3 elements for /XYZ, more than 2 for /FitH or /FitBH, and
 				// more than 5 for /FitR.
-				if (((!(text == "/XYZ") || destinationArray.Count() <= 3) && ((!(text == "/FitH") && !(text == "/FitBH")) || destinationArray.Count() <= 2)) && (text != "/FitR" || destinationArray.Count() <= 5))
+				if (((!(text == "/XYZ") || destinationArray.Length <= 3) && ((!(text == "/FitH") && !(text == "/FitBH")) || destinationArray.Length <= 2)) && (text != "/FitR" || destinationArray.Length <= 5))
 				{
 					pageView.PageNumber = pageIndex;
 				}
@@ -147,7 +147,7 @@ namespace GARSALIX.Components.EvmeLix.Actions
 						double bottom = (destinationArray[3] as PDFNumber).Value;
 						double right = (destinationArray[4] as PDFNumber).Value;
 						double top = (destinationArray[5] as PDFNumber).Value;
-						PDFRectangle rectangle = new PDFRectangle(left, bottom, right, top);
+						Graphics.PDFRectangle rectangle = new Graphics.PDFRectangle(left, bottom, right, top);
 						pageView.ZoomToPDFRectangle(pageIndex, rectangle);
 					}
 				}
@@ -160,7 +160,7 @@ namespace GARSALIX.Components.EvmeLix.Actions
 		private void GoToNamedDestination(PDFString nameString, PDFDocument document, PDFPageView pageView)
 		{
 			string text = nameString.Value;
-			PDFArray destinationArray = PdfNameTreeReader.FindDestinationArray(document.GetPdfFile().method_3(), text);
+			PDFArray destinationArray = PdfNameTreeReader.FindDestinationArray(document.GetPdfFile().GetCatalog(), text);
 			if (destinationArray != null)
 			{
 				this.GoToExplicitDestination(destinationArray, document, pageView);

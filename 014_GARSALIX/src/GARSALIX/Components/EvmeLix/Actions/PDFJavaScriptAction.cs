@@ -26,7 +26,7 @@ namespace GARSALIX.Components.EvmeLix.Actions
 
 		public string Script
 		{
-			get { return this.GetDictionary().GetString("/JS", ""); }
+			get { return this.GetDictionary().GetText("/JS", ""); }
 			set { this.GetDictionary().SetString("/JS", value); }
 		}
 	}

@@ -8,7 +8,7 @@ namespace GARSALIX.Components.EvmeLix.Actions
 	{
 		public PDFLaunchAction()
 		{
-			this.GetDictionary().SetName("/S", "/Launch");
+			this.GetDictionary().SetNameEntry("/S", "/Launch");
 
 			this.actionType = PDFActionType.Launch;
 		}
@@ -32,11 +32,11 @@ namespace GARSALIX.Components.EvmeLix.Actions
 				PDFDictionary fileSpec = this.GetDictionary().GetDictionary("/F", null);
 				if (fileSpec != null)
 				{
-					str = fileSpec.GetString("/F", "");
+					str = fileSpec.GetText("/F", "");
 				}
 				else
 				{
-					str = this.GetDictionary().GetString("/F", "");
+					str = this.GetDictionary().GetText("/F", "");
 				}
 				return str;
 			}
@@ -48,7 +48,7 @@ namespace GARSALIX.Components.EvmeLix.Actions
 				if (fileSpec == null)
 				{
 					fileSpec = new PDFDictionary();
-					fileSpec.SetName("/Type", "/Filespec");
+					fileSpec.SetNameEntry("/Type", "/Filespec");
 					this.GetDictionary().SetDictionary("/F", fileSpec);
 				}
 				fileSpec.SetString("/F", value);
@@ -75,7 +75,7 @@ namespace GARSALIX.Components.EvmeLix.Actions
 				PDFDictionary windowsParameters = this.GetDictionary().GetDictionary("/Win", null);
 				if (windowsParameters != null)
 				{
-					str = windowsParameters.GetString("/P", "");
+					str = windowsParameters.GetText("/P", "");
 				}
 				return str;
 			}

@@ -64,7 +64,7 @@ namespace GARSALIX.Components.EvmeLix.Actions
 				this.destination = value;
 				if (this.destination == null)
 				{
-					this.GetDictionary().Remove("/D");
+					this.GetDictionary().RemoveEntry("/D");
 					return;
 				}
 				this.GetDictionary()["/D"] = this.destination.method_0();
@@ -84,11 +84,11 @@ namespace GARSALIX.Components.EvmeLix.Actions
 				PDFDictionary fileSpec = this.GetDictionary().GetDictionary("/F", null);
 				if (fileSpec != null)
 				{
-					str = fileSpec.GetString("/F", "");
+					str = fileSpec.GetText("/F", "");
 				}
 				else
 				{
-					str = this.GetDictionary().GetString("/F", "");
+					str = this.GetDictionary().GetText("/F", "");
 				}
 				return str;
 			}
@@ -99,7 +99,7 @@ namespace GARSALIX.Components.EvmeLix.Actions
 				if (fileSpec == null)
 				{
 					fileSpec = new PDFDictionary();
-					fileSpec.SetName("/Type", "/Filespec");
+					fileSpec.SetNameEntry("/Type", "/Filespec");
 
 					this.GetDictionary()["/F"] = fileSpec;
 				}
@@ -173,7 +173,7 @@ namespace GARSALIX.Components.EvmeLix.Actions
 			string text = nameString.Value;
 			// The name is looked up in the current document, which is the newly loaded one if
 			// FilePath was just changed.
-			PDFArray destinationArray = PdfNameTreeReader.FindDestinationArray(document.GetPdfFile().method_3(), text);
+			PDFArray destinationArray = PdfNameTreeReader.FindDestinationArray(document.GetPdfFile().GetCatalog(), text);
 			if (destinationArray != null)
 			{
 				this.GoToExplicitDestination(destinationArray, document, pageView);

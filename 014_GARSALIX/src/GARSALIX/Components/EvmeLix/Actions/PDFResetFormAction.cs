@@ -8,7 +8,7 @@ namespace GARSALIX.Components.EvmeLix.Actions
     {
         public PDFResetFormAction()
         {
-            base.GetDictionary().SetName("/S", "/ResetForm");
+            base.GetDictionary().SetNameEntry("/S", "/ResetForm");
             this.fields = new List<string>();
         }
 
@@ -18,10 +18,10 @@ namespace GARSALIX.Components.EvmeLix.Actions
             PDFArray array = pdfdictionary_1.GetArray("/Fields", null);
             if (array != null)
             {
-                for (int i = 0; i < array.Count(); i++)
+                for (int i = 0; i < array.Length; i++)
                 {
                     // Only string entries are read; other item types in /Fields are skipped.
-                    PDFString @string = array.ItemAt(i) as PDFString;
+                    PDFString @string = array.GetObject(i) as PDFString;
                     if (@string != null)
                     {
                         this.fields.Add(@string.Value);
@@ -42,7 +42,7 @@ namespace GARSALIX.Components.EvmeLix.Actions
                 // place for the getter.
                 if (value == null)
                 {
-                    base.GetDictionary().Remove("/Fields");
+                    base.GetDictionary().RemoveEntry("/Fields");
                 }
                 else
                 {

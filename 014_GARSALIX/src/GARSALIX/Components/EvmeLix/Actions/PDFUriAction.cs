@@ -30,7 +30,7 @@ namespace GARSALIX.Components.EvmeLix.Actions
 		{
 			get
 			{
-				return this.GetDictionary().GetString("/URI", "");
+				return this.GetDictionary().GetText("/URI", "");
 			}
 			set
 			{

@@ -195,9 +195,31 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			get { return this.page; }
 		}
 
+		/// <summary>
+		/// The point (x, y) turned by angle around (centerX, centerY), as MatrixMath computes it.
+		/// </summary>
+		internal static PDFPoint RotatePoint(double centerX, double centerY, double x, double y, double angle)
+		{
+			double newX, newY;
+			AnnotationAppearance.MatrixMath.RotatePoint(centerX, centerY, x, y, angle, out newX, out newY);
+			return new PDFPoint(newX, newY);
+		}
+
+		/// <summary>
+		/// Places the annotation on a page (null takes it off); /P then refers to that page.
+		/// </summary>
+		internal void AttachToPage(PDFPage page)
+		{
+			this.page = page;
+			if (page != null && page.GetPageObject() != null)
+			{
+				this.InternalDictionary.SetCosObject("/P", page.GetPageObject());
+			}
+		}
+
 		public virtual PDFRectangle PDFRectangle
 		{
-			get { return new PDFRectangle(this.InternalDictionary.GetArray("/Rect", new PDFArray(new double[4])).ToDoubleArray()); }
+			get { return new PDFRectangle(this.InternalDictionary.GetArray("/Rect", new PDFArray(new double[4])).ToFloatArray()); }
 			set
 			{
 				this.InternalDictionary.SetArray("/Rect", new PDFArray(new double[] { value.LLX, value.LLY, value.URX, value.URY }));

@@ -65,7 +65,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			get
 			{
 				PDFArray dash = this.InternalDictionary["/D"] as PDFArray;
-				return dash == null ? new double[] { 3 } : dash.ToDoubleArray();
+				return dash == null ? new double[] { 3 } : dash.ToFloatArray();
 			}
 			set
 			{

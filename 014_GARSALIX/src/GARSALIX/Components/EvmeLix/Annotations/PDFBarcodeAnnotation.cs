@@ -30,8 +30,8 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		/// </summary>
 		public PDFBarcodeAnnotation() 
         {
-            InternalDictionary.SetName("/Subtype", "/Barcode");
-            InternalDictionary.SetName("/Name", "/Barcode");           
+            InternalDictionary.SetNameEntry("/Subtype", "/Barcode");
+            InternalDictionary.SetNameEntry("/Name", "/Barcode");           
             annotationType = PDFAnnotationType.Barcode;
         }
 
@@ -89,7 +89,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         // The appearance takes the annotation's current rotation, so a later
                         // rotation change has to update both.
                         appearance.Rotation = this.Rotation;
-                        InternalDictionary.SetName("/Name", "/Barcode");
+                        InternalDictionary.SetNameEntry("/Name", "/Barcode");
                         // A supplied appearance is marked non-standard; clearing it marks the
                         // appearance as standard again.
                         isStandardAppearance = false;
@@ -97,7 +97,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     else
                     {
                         InternalDictionary["/AP"] = null;
-                        InternalDictionary.SetName("/Name", "/Barcode");
+                        InternalDictionary.SetNameEntry("/Name", "/Barcode");
                         isStandardAppearance = true;
                     }
                     hasAppearanceChanged = true;
@@ -160,7 +160,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     value.LLY = value.URY;
                     value.URY = tmp;
                 }
-                this.InternalDictionary["/Rect"] = value.ToPDFArray();
+                this.InternalDictionary["/Rect"] = value.RawRectArray;
                 // The cached display rectangle is dropped because it no longer matches /Rect.
                 InternalDictionary["/GARSALIX:DisplayRect"] = null;
                 hasAppearanceChanged = true;

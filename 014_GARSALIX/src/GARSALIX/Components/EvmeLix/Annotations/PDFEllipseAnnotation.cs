@@ -18,7 +18,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         {
             // The PDF subtype for an ellipse is /Circle. Drawing and styling come from the base
             // class.
-            GetAnnotationDictionary().SetName("/Subtype", "/Circle");
+            GetAnnotationDictionary().SetNameEntry("/Subtype", "/Circle");
             // The enum value is Ellipse while the PDF subtype is /Circle, so these two names
             // differ.
             annotationType = PDFAnnotationType.Ellipse;      

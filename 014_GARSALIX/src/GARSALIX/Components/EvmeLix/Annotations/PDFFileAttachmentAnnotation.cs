@@ -37,7 +37,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             PDFDictionary embeddedFileDictionary = new PDFDictionary();
             embeddedFileDictionary.SetDictionary("/Params", paramDictionary);
             // Declared Flate so that it matches the Data setter, which always compresses.
-            embeddedFileDictionary.SetName("/Filter", "/FlateDecode");
+            embeddedFileDictionary.SetNameEntry("/Filter", "/FlateDecode");
 
             //3. Create data object
             PDFCosObject dataCosObject = new PDFCosObject(embeddedFileDictionary);
@@ -50,15 +50,15 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 
             //5. Create file specification dictionary
             PDFDictionary fileSpecificationDictionary = new PDFDictionary();
-            fileSpecificationDictionary.SetName("/Type", "/Filespec");
+            fileSpecificationDictionary.SetNameEntry("/Type", "/Filespec");
             // /FS must exist before Data, FileName and Description are set below, because those
             // accessors do not create it.
             fileSpecificationDictionary.SetDictionary("/EF", efDictionary);
 
             //6. Set subtype of this markup annotation
-            GetAnnotationDictionary().SetName("/Subtype", "/FileAttachment");
+            GetAnnotationDictionary().SetNameEntry("/Subtype", "/FileAttachment");
             // New attachments start with the standard PushPin icon.
-            GetAnnotationDictionary().SetName("/Name", "/PushPin");
+            GetAnnotationDictionary().SetNameEntry("/Name", "/PushPin");
             GetAnnotationDictionary().SetDictionary("/FS", fileSpecificationDictionary);
 
             //7. Denotes whether a file attachment annotation is resizable
@@ -132,7 +132,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 //1. Default icon is PDFFileAttachmentAnnotationIcon.Custom
                 PDFFileAttachmentAnnotationIcon icon = PDFFileAttachmentAnnotationIcon.Custom;
                 //2. Get string
-                string strIcon = GetAnnotationDictionary().GetString("/Name", "");
+                string strIcon = GetAnnotationDictionary().GetText("/Name", "");
                 //3. Check string
                 if (strIcon.Length > 0)
                 {
@@ -157,7 +157,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 if (value != Icon)
                 {
                     //1.1. Save string icon value
-                    GetAnnotationDictionary().SetName("/Name", "/" + value.ToString());
+                    GetAnnotationDictionary().SetNameEntry("/Name", "/" + value.ToString());
                     //1.2. Mark as dirty
                     NotifyPropertyChanged("Icon", true);
                 }
@@ -178,7 +178,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             get
             {
                 //1. Get string
-                string strIcon = GetAnnotationDictionary().GetString("/Name", "/Custom").Substring(1);
+                string strIcon = GetAnnotationDictionary().GetText("/Name", "/Custom").Substring(1);
                 // Gives back the unescaped text that the setter escaped.
                 string res = FilterHelpers.UnescapeName(strIcon);
                 //2. Return result icon
@@ -202,13 +202,13 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     // Only exact enum names are stored unescaped and treated as standard.
                     if (Enum.IsDefined(typeof(PDFFileAttachmentAnnotationIcon), value))
                     {
-                        GetAnnotationDictionary().SetName("/Name", "/" + value);
+                        GetAnnotationDictionary().SetNameEntry("/Name", "/" + value);
                         standardIcon = true;
                     }
                     else
                     {
                         // Other names are escaped so that they form a legal PDF name.
-                        GetAnnotationDictionary().SetName("/Name", "/" + FilterHelpers.EscapeName(value));
+                        GetAnnotationDictionary().SetNameEntry("/Name", "/" + FilterHelpers.EscapeName(value));
                     }; 
 
                     //2.2. Mark as dirty
@@ -290,7 +290,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                                         //5.5. Set new opacity value for an image
                                         BitmapHelper.CheckImageStampTransparency(imageStampObject, value / 100);
                                         //Reset image data, so X Object will be re-written
-                                        formObject.SetMetafileImage(null);
+                                        formObject.SetRenderedMetafile(null);
                                     }
                                 }
                             }
@@ -437,10 +437,10 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         {
                             // The /Filter name is passed to the decoder so that compressed stream
                             // data is expanded.
-                            string encryption = dataCosObject.Dictionary.GetString("/Filter", "");
+                            string encryption = dataCosObject.Dictionary.GetText("/Filter", "");
                             // Decoded bytes are returned on every read, so each access decodes the
                             // stream again.
-                            data = FilterHelpers.ApplyFilters(dataCosObject.StreamData, encryption);
+                            data = FilterHelpers.ApplyFilters(dataCosObject.Stream, encryption);
                         }
                     }
                 }
@@ -468,14 +468,14 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 if (dataCosObject == null)
                 {
                     PDFDictionary dataDictionary = new PDFDictionary();
-                    dataDictionary.SetName("/Filter", "/FlateDecode");
+                    dataDictionary.SetNameEntry("/Filter", "/FlateDecode");
                     dataCosObject = new PDFCosObject(dataDictionary);
                     efDictionary.SetCosObject("/F", dataCosObject);
                 }
 
                 //Compress data
-                dataCosObject.StreamData = FilterHelpers.CompressWithCipher(value, null, 0);
-                dataCosObject.Dictionary.SetName("/Filter", "/FlateDecode");
+                dataCosObject.Stream = FilterHelpers.CompressWithCipher(value, null, 0);
+                dataCosObject.Dictionary.SetNameEntry("/Filter", "/FlateDecode");
                 //Insert additional parameters
                 PDFDictionary paramDictionary = dataCosObject.Dictionary.GetDictionary("/Params", null);
                 if (paramDictionary == null)
@@ -510,7 +510,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 //Get file specification dictionary
                 PDFDictionary fileSpecificationDictionary = GetAnnotationDictionary().GetDictionary("/FS", null);
                 // Returns an empty string when /F is absent.
-                return fileSpecificationDictionary.GetString("/F", "");
+                return fileSpecificationDictionary.GetText("/F", "");
             }
             // The setter skips the write and the notification when the name is unchanged.
             set
@@ -555,7 +555,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             {
                 //Get file specification dictionary
                 PDFDictionary fileSpecificationDictionary = GetAnnotationDictionary().GetDictionary("/FS", null);
-                return fileSpecificationDictionary.GetString("/Desc", "");
+                return fileSpecificationDictionary.GetText("/Desc", "");
             }
             set
             {

@@ -28,7 +28,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		/// </summary>
 		public PDFFreeTextAnnotation()
 		{
-			GetAnnotationDictionary().SetName("/Subtype", "/FreeText");
+			GetAnnotationDictionary().SetNameEntry("/Subtype", "/FreeText");
 			GetAnnotationDictionary().SetString("/DA", "/Courier 12 Tf 0 0 0 rg");
 			BorderColor = new PDFRgbColor(0, 0, 0);
 			BorderWidth = 1;
@@ -65,7 +65,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		{
 			get
 			{
-				return GetAnnotationDictionary().GetString("/T", "");
+				return GetAnnotationDictionary().GetText("/T", "");
 			}
 			set
 			{
@@ -105,7 +105,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		{
 			get
 			{
-				return GetAnnotationDictionary().GetString("/Subj", "");
+				return GetAnnotationDictionary().GetText("/Subj", "");
 			}
 			set
 			{
@@ -147,7 +147,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				double width = 0;
 				PDFDictionary dictBorderStyle = GetAnnotationDictionary().GetDictionary("/BS", null);
 				if (dictBorderStyle != null)
-					width = dictBorderStyle.GetDouble("/W", 0);
+					width = dictBorderStyle.GetNumber("/W", 0);
 				return width;
 			}
 			set
@@ -160,7 +160,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 					dictBorderStyle = new PDFDictionary();
 					GetAnnotationDictionary().SetDictionary("/BS", dictBorderStyle);
 				}
-				dictBorderStyle.SetDouble("/W", value);
+				dictBorderStyle.SetReal("/W", value);
 				NotifyPropertyChanged("BorderWidth", true);
 			}
 		}
@@ -176,7 +176,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				PDFDictionary dictBorderStyle = GetAnnotationDictionary().GetDictionary("/BS", null);
 				if (dictBorderStyle != null)
 				{
-					string value = dictBorderStyle.GetString("/S", "/S");
+					string value = dictBorderStyle.GetText("/S", "/S");
 					switch (value)
 					{
 						// Anything other than /S, /D, /U, /B or /I in /S falls back to Solid, as
@@ -201,7 +201,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				// The PDF name is the first letter of the enum name, so Solid, Dashed, Underline,
 				// Beveled and Inset map to /S, /D, /U, /B and /I; a new enum member must keep its
 				// first letter unique.
-				dictBorderStyle.SetName("/S", "/" + value.ToString().Substring(0, 1));
+				dictBorderStyle.SetNameEntry("/S", "/" + value.ToString().Substring(0, 1));
 				if (value == PDFBorderStyle.Dashed)
 				{
 					// A one-element dash array means 3 units on and 3 units off; the array is left
@@ -258,12 +258,12 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 					PDFDictionary dictMk = GetAnnotationDictionary().GetDictionary("/MK", null);
 					if (dictMk != null)
 					{
-						dictMk.Remove("/BC");
+						dictMk.RemoveEntry("/BC");
 						// /MK is dropped only when /BC was its last entry, so other
 						// appearance-characteristic keys survive.
-						if (dictMk.Count() == 0)
+						if (dictMk.Count == 0)
 						{
-							GetAnnotationDictionary().Remove("/MK");
+							GetAnnotationDictionary().RemoveEntry("/MK");
 						}
 					}
 				}
@@ -302,7 +302,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			get
 			{
 				PDFRgbColor color = new PDFRgbColor(0, 0, 0);
-				string da = GetAnnotationDictionary().GetString("/DA", "");
+				string da = GetAnnotationDictionary().GetText("/DA", "");
 				if (da.Length > 0)
 				{
 					string[] list = da.Split(new[] { ' ', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
@@ -359,7 +359,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 					if (value != null)
 					{
 						//set DA //rg RGB colours
-						string da = GetAnnotationDictionary().GetString("/DA", "");
+						string da = GetAnnotationDictionary().GetText("/DA", "");
 						// The new rg operator is appended to the end of /DA, so the getter, which
 						// reads only the last operator, returns this colour.
 						da += string.Format(System.Globalization.CultureInfo.InvariantCulture, " {0} {1} {2} rg ", value.R / 255f, value.G / 255f, value.B / 255f);
@@ -367,7 +367,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 					}
 					else
 					{
-						GetAnnotationDictionary().Remove("/DA");
+						GetAnnotationDictionary().RemoveEntry("/DA");
 					}
 					NotifyPropertyChanged("TextColor", true);
 				}
@@ -401,7 +401,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 					value.LLY = value.URY;
 					value.URY = temp;
 				}
-				GetAnnotationDictionary()["/Rect"] = value.Clone();
+				GetAnnotationDictionary()["/Rect"] = value.RawRectArray;
 				NotifyPropertyChanged("PDFRectangle", true);
 			}
 		}
@@ -521,11 +521,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		internal override void CreateAppearance()
 		{
 			// An empty rectangle leaves the existing appearance untouched.
-			if (PDFRectangle.IsEmpty())
+			if (PDFRectangle.IsEmpty)
 				return;
 			if (appearance != null)
 			{
-				appearance.GetCosObject().SetMetafileImage(null);
+				appearance.GetCosObject().SetRenderedMetafile(null);
 				appearance = null;
 			}
 			// Notification is turned off so replacing the appearance does not raise a change event
@@ -551,8 +551,8 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			DrawBorder(appearance);
 			// Clipping to the full box stops long words or lines from drawing outside the
 			// annotation.
-			ContentOperators.AddRectangle(appearance.GetContentWriter().GetContentObject().StreamBuffer(), 0, 0, appearance.Width, appearance.Height, 0);
-			ContentOperators.Clip(appearance.GetContentWriter().GetContentObject().StreamBuffer());
+			ContentOperators.AddRectangle(appearance.GetContentWriter().GetContentObject().InternalStream, 0, 0, appearance.Width, appearance.Height, 0);
+			ContentOperators.Clip(appearance.GetContentWriter().GetContentObject().InternalStream);
 
 			if (this.Font == null) return;
 
@@ -590,7 +590,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			procset.Add(new PDFName("/ImageI"));
 			dictApResources.SetArray("/ProcSet", procset);
 
-			FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), "/Tx BMC\nBT\n");
+			FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().InternalStream, "/Tx BMC\nBT\n");
 
 			DA = GetDA(appFont, this.TextColor);
 			// A zero size from /DA would make every line collapse onto the same baseline, so 10 is
@@ -600,8 +600,8 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				appFont.Size = 10;
 				DA = GetDA(appFont, this.TextColor);
 			}
-			FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), DA);
-			FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), "\n");
+			FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().InternalStream, DA);
+			FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().InternalStream, "\n");
 
 			List<string> lines = null;
 			double y = 0;
@@ -637,19 +637,19 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				// Td moves relative to the previous line start, so x is given as a difference and
 				// y after the first line is -1.2 times the size.
 				string textMove = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.######} {1:0.######} Td\n", startX - currentX, initY);
-				FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), textMove);
+				FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().InternalStream, textMove);
 				byte[] textBytes = appFont.EncodeText(lines[i].TrimEnd(new[] { '\r', '\n' }));
-				appearance.GetContentWriter().GetContentObject().StreamBuffer().Write(textBytes, 0, textBytes.Length);
-				FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), " Tj\n");
+				appearance.GetContentWriter().GetContentObject().InternalStream.Write(textBytes, 0, textBytes.Length);
+				FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().InternalStream, " Tj\n");
 				currentX = startX;
 				initY = -appFont.Size * factor;
 			}
 
-			FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), "ET\nEMC\n");
+			FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().InternalStream, "ET\nEMC\n");
 			// The content is compressed after all text is written, and /Filter must name
 			// FlateDecode to match.
-			appearance.GetContentWriter().GetContentObject().StreamData(FilterHelpers.Compress(appearance.GetContentWriter().GetContentObject().StreamData(), null, 0));
-			appearance.GetContentWriter().GetContentObject().Dictionary.SetName("/Filter", "/FlateDecode");
+			appearance.GetContentWriter().GetContentObject().Stream = FilterHelpers.Compress(appearance.GetContentWriter().GetContentObject().Stream, null, 0);
+			appearance.GetContentWriter().GetContentObject().Dictionary.SetNameEntry("/Filter", "/FlateDecode");
 		}
 
 		internal PDFRectangle DrawBorder(PDFAnnotationAppearance appearance)

@@ -16,7 +16,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         /// </summary>
         public PDFHighlightAnnotation()
         {
-            base.GetAnnotationDictionary().SetName("/Subtype", "/Highlight");
+            base.GetAnnotationDictionary().SetNameEntry("/Subtype", "/Highlight");
             // New highlights default to yellow, full red and green with no blue.
             base.Color = new PDFRgbColor(0xff, 0xff, 0);
             base.annotationType = PDFAnnotationType.Highlight;

@@ -59,7 +59,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             {
                 // /BBox is read as [llx lly urx ury]. Each matrix rotates the box and then moves
                 // it back to the origin; for example, at 90 degrees the x offset is ury.
-                double[] points = (GetCosObject().Dictionary["/BBox"] as PDFArray).ToDoubleArray();
+                double[] points = (GetCosObject().Dictionary["/BBox"] as PDFArray).ToFloatArray();
                 double[] matrixValues = null;
 
                 switch(value)
@@ -81,12 +81,12 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         break;
                 }
 
-                GetCosObject().Dictionary.SetDoubleArray("/Matrix", matrixValues);
-                if (GetCosObject().MetafileImage() != null)
+                GetCosObject().Dictionary.SetNumberArray("/Matrix", matrixValues);
+                if (GetCosObject().RenderedMetafile != null)
                 {
                     // A cached metafile rendering is cleared so that it is redrawn with the new
                     // matrix.
-                    GetCosObject().SetMetafileImage(null);
+                    GetCosObject().SetRenderedMetafile(null);
 
                 }
                 

@@ -25,7 +25,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			: base()
 		{
 			// set annotation subtype
-			InternalDictionary.SetName("/Subtype", "/Ink");
+			InternalDictionary.SetNameEntry("/Subtype", "/Ink");
 
 			// The entry must exist from the start: ChildPointsCollectionChanged and the page-bound
 			// DisplayPoints setter add to this array without a null check.
@@ -52,9 +52,9 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			PDFArray array = InternalDictionary["/InkList"] as PDFArray;
 			if (array != null)
 			{
-				for (int i = 0; i < array.Count(); i++)
+				for (int i = 0; i < array.Length; i++)
 				{
-					double[] points = (array[i] as PDFArray).ToDoubleArray();
+					double[] points = (array[i] as PDFArray).ToFloatArray();
 					pointsCollection.Add(points);
 				}
 			}
@@ -80,9 +80,9 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			PDFArray array = InternalDictionary["/InkList"] as PDFArray;
 			if (array != null)
 			{
-				for (int i = 0; i < array.Count(); i++)
+				for (int i = 0; i < array.Length; i++)
 				{
-					double[] points = (array[i] as PDFArray).ToDoubleArray();
+					double[] points = (array[i] as PDFArray).ToFloatArray();
 					pointsCollection.Add(points);
 				}
 			}
@@ -119,14 +119,14 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 					displayPoints = new List<PDFPoint[]>();
 					// read display points collection
 
-					for (int i = 0; i < pdfDisplayPointsCollection.Count(); i++)
+					for (int i = 0; i < pdfDisplayPointsCollection.Length; i++)
 					{
 						PDFArray pdfPoints = pdfDisplayPointsCollection[i] as PDFArray;
 						if (pdfPoints != null)
 						{
 							// Values are taken as flat x, y pairs; an odd trailing value is
 							// ignored by the integer halving.
-							double[] points = pdfPoints.ToRawDoubleArray();
+							double[] points = pdfPoints.ToDoubleArray();
 							PDFPoint[] ps = new PDFPoint[points.Length / 2];
 
 							for (int j = 0; j < points.Length / 2; j++)
@@ -146,18 +146,18 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 					if (pdfPoints != null)
 					{
 						displayPoints = new List<PDFPoint[]>();
-						for (int i = 0; i < pdfPoints.Count(); i++)
+						for (int i = 0; i < pdfPoints.Length; i++)
 						{
 							PDFArray points = pdfPoints[i] as PDFArray;
 							if (points != null)
 							{
-								double[] coords = points.ToRawDoubleArray();
+								double[] coords = points.ToDoubleArray();
 								PDFPoint[] ps = new PDFPoint[coords.Length / 2];
 
 								for (int j = 0; j < coords.Length / 2; j++)
 								{
 									ps[j] = new PDFPoint(coords[2 * j], coords[2 * j + 1]);
-									ps[j] = page.PDFToDisplayPoint(ps[j]);
+									ps[j] = page.ToDisplayPoint(ps[j]);
 								}
 
 								displayPoints.Add(ps);
@@ -204,7 +204,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 						double[] points = new double[ps.Length * 2];
 						for (int j = 0; j < ps.Length; j++)
 						{
-							PDFPoint pdfPoint = page.DisplayToPDFPoint(ps[j]);
+							PDFPoint pdfPoint = page.ToPdfPoint(ps[j]);
 
 							points[2 * j] = pdfPoint.X;
 							points[2 * j + 1] = pdfPoint.Y;
@@ -296,7 +296,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				double w = 0;
 				PDFDictionary bs = InternalDictionary.GetDictionary("/BS", null);
 				if (bs != null)
-					w = bs.GetDouble("/W", 0);
+					w = bs.GetNumber("/W", 0);
 
 				return w; 
 			}
@@ -318,16 +318,16 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 					}
 
 					// set width
-					bs.SetDouble("/W", value);
+					bs.SetReal("/W", value);
 				}
 				else
 				{
 					PDFDictionary bs = InternalDictionary.GetDictionary("/BS", null);
 					if (bs != null)
 					{
-						bs.Remove("/W");
-						if (bs.Count() == 0)
-							InternalDictionary.Remove("/BS");
+						bs.RemoveEntry("/W");
+						if (bs.Count == 0)
+							InternalDictionary.RemoveEntry("/BS");
 					}
 				}
 
@@ -366,7 +366,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			rect[2] = rect[2] + borderWidth;
 			rect[3] = rect[3] + borderWidth;
 
-			InternalDictionary.SetDoubleArray("/Rect", rect);
+			InternalDictionary.SetNumberArray("/Rect", rect);
 		}
 
 		void ChildPointsCollectionChanged(object sender, PDFCollectionChangedEventArgs<double[]> e)
@@ -402,7 +402,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			rect[2] = rect[2] + width;
 			rect[3] = rect[3] + width;
 
-			InternalDictionary.SetDoubleArray("/Rect", rect);
+			InternalDictionary.SetNumberArray("/Rect", rect);
 
 			// update page after the points changed
 			PDFArray pdfPoints = InternalDictionary["/InkList"] as PDFArray;
@@ -466,9 +466,9 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				PDFArray pdfPoints = InternalDictionary["/InkList"] as PDFArray;
 				if (pdfPoints != null)
 				{
-					for (int i = 0; i < pdfPoints.Count(); i++)
+					for (int i = 0; i < pdfPoints.Length; i++)
 					{
-						double[] points = (pdfPoints[i] as PDFArray).ToDoubleArray();
+						double[] points = (pdfPoints[i] as PDFArray).ToFloatArray();
 
 						for (int j = 0; j < points.Length; j += 2)
 						{
@@ -552,7 +552,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 					double[] points = new double[ps.Length];
 					for (int j = 0; j < ps.Length; j += 2)
 					{
-						PDFPoint pdfPoint = page.PDFToDisplayPoint(new PDFPoint(ps[j], ps[j + 1]));
+						PDFPoint pdfPoint = page.ToDisplayPoint(new PDFPoint(ps[j], ps[j + 1]));
 						points[j] = pdfPoint.X;
 						points[j + 1] = pdfPoint.Y;
 					}
@@ -585,17 +585,17 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				double width = InkWidth;
 
 				PDFArray pdfPoints = new PDFArray();
-				for (int i = 0; i < pdfDisplayPoints.Count(); i++)
+				for (int i = 0; i < pdfDisplayPoints.Length; i++)
 				{
 					PDFArray array = pdfDisplayPoints[i] as PDFArray;
 
 					if (array != null)
 					{
-						double[] displayPoints = array.ToRawDoubleArray();
+						double[] displayPoints = array.ToDoubleArray();
 						double[] points = new double[displayPoints.Length];
 						for (int j = 0; j < displayPoints.Length; j += 2)
 						{
-							PDFPoint pdfPoint = page.DisplayToPDFPoint(new PDFPoint(displayPoints[j], displayPoints[j + 1]));
+							PDFPoint pdfPoint = page.ToPdfPoint(new PDFPoint(displayPoints[j], displayPoints[j + 1]));
 							points[j] = pdfPoint.X;
 							points[j + 1] = pdfPoint.Y;
 
@@ -620,7 +620,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				rect[2] = rect[2] + width;
 				rect[3] = rect[3] + width;
 
-				InternalDictionary.SetDoubleArray("/Rect", rect);
+				InternalDictionary.SetNumberArray("/Rect", rect);
 
 				// set Points
 				InternalDictionary.SetArray("/InkList", pdfPoints);

@@ -22,11 +22,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         /// </summary>
         public PDFLinkAnnotation()
         {
-            base.GetAnnotationDictionary().SetName("/Subtype", "/Link");
-            base.GetAnnotationDictionary().SetName("/H", "/I");
+            base.GetAnnotationDictionary().SetNameEntry("/Subtype", "/Link");
+            base.GetAnnotationDictionary().SetNameEntry("/H", "/I");
             // A placeholder one unit square so a new link always has a rectangle before the caller
             // positions it.
-            base.GetAnnotationDictionary().SetDoubleArray("/Rect", new double[] { 0.0, 0.0, 1.0, 1.0 });
+            base.GetAnnotationDictionary().SetNumberArray("/Rect", new double[] { 0.0, 0.0, 1.0, 1.0 });
             base.Color = null;
             // Writing the width through the property also creates the BS dictionary, so every new
             // link has a border style entry.
@@ -64,7 +64,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     double num = 0.0;
                     // The width is the third element, so arrays shorter than three or with a
                     // non-number there give a width of zero.
-                    if (array.Count() >= 3)
+                    if (array.Length >= 3)
                     {
                         PDFNumber number1 = array[2] as PDFNumber;
                         if (number1 != null)
@@ -74,7 +74,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     }
                     // Border is removed before the width is written so only BS carries it
                     // afterwards and the two entries cannot disagree.
-                    base.GetAnnotationDictionary().Remove("/Border");
+                    base.GetAnnotationDictionary().RemoveEntry("/Border");
                     this.BorderWidth = num;
                 }
             }
@@ -145,7 +145,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 PDFDictionary dictionary = base.GetAnnotationDictionary().GetDictionary("/BS", null);
                 if (dictionary != null)
                 {
-                    num = dictionary.GetDouble("/W", 0.0);
+                    num = dictionary.GetNumber("/W", 0.0);
                 }
                 return num;
             }
@@ -162,7 +162,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     dictionary = new PDFDictionary();
                     base.GetAnnotationDictionary().SetDictionary("/BS", dictionary);
                 }
-                dictionary.SetDouble("/W", value);
+                dictionary.SetReal("/W", value);
                 // Raised even when the value has not changed.
                 this.NotifyPropertyChanged("BorderWidth", true);
             }
@@ -189,7 +189,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     }
                     else
                     {
-                        base.GetAnnotationDictionary().Remove("/A");
+                        base.GetAnnotationDictionary().RemoveEntry("/A");
                     }
                 }
             }
@@ -202,7 +202,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         {
             get
             {
-                return base.GetAnnotationDictionary().GetString("/T", "");
+                return base.GetAnnotationDictionary().GetText("/T", "");
             }
             set
             {
@@ -238,7 +238,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         dictionary["/D"] = this.appearance.GetCosObject();
                         base.GetAnnotationDictionary()["/AP"] = dictionary;
                         this.appearance.Rotation = base.Rotation;
-                        base.GetAnnotationDictionary().SetName("/Name", "/Image");
+                        base.GetAnnotationDictionary().SetNameEntry("/Name", "/Image");
                         // Marks the appearance as custom so it is not replaced by a generated one.
                         base.isStandardAppearance = false;
                     }
@@ -305,7 +305,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             // travel with a copied annotation.
             string str = ";/Parent;/P;/Popup;";
             string str2 = "";
-            string[] strArray = base.GetAnnotationDictionary().Keys();
+            string[] strArray = base.GetAnnotationDictionary().Keys;
             for (int i = 0; i < strArray.Length; i++)
             {
                 if (str.IndexOf(";" + strArray[i] + ";") == -1)

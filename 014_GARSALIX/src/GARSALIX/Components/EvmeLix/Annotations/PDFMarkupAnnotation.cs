@@ -44,7 +44,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         {
             get
             {
-                double opacity = this.cosObject.method_9("/CA", 1.0);
+                double opacity = this.cosObject.GetNumber("/CA", 1.0);
 
                 if (opacity > 1.0)
                     opacity = 1.0;
@@ -67,7 +67,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     if (value < 0)
                         value = 0;
 
-                    this.cosObject.method_19("/CA", value / 100.0);
+                    this.cosObject.SetNumber("/CA", value / 100.0);
                     NotifyPropertyChanged("Opacity", true);
                 }
             }
@@ -78,14 +78,14 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             get
             {
                 // A missing /T reads as an empty string.
-                return this.cosObject.method_12("/T", "");
+                return this.cosObject.GetText("/T", "");
             }
 
             set
             {
                 if (value != this.Author)
                 {
-                    this.cosObject.method_24("/T", value);
+                    this.cosObject.SetString("/T", value);
                     NotifyPropertyChanged("Author");
                 }
             }
@@ -96,14 +96,14 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             get
             {
                 // A missing /Subj reads as an empty string.
-                return this.cosObject.method_12("/Subj", "");
+                return this.cosObject.GetText("/Subj", "");
             }
 
             set
             {
                 if (value != this.Subject)
                 {
-                    this.cosObject.method_24("/Subj", value);
+                    this.cosObject.SetString("/Subj", value);
                     NotifyPropertyChanged("Subject");
                 }
             }
@@ -124,13 +124,13 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     {
                         // Clearing the link removes both /IRT and /RT but leaves the Hidden flag
                         // and the copied rectangle in place.
-                        this.cosObject.Remove("/IRT");
-                        this.cosObject.Remove("/RT");
+                        this.cosObject.RemoveEntry("/IRT");
+                        this.cosObject.RemoveEntry("/RT");
                     }
                     else
                     {
-                        this.cosObject.method_27("/IRT", value.GetIndirectReference());
-                        this.cosObject.method_21("/RT", "/R");
+                        this.cosObject.SetEntry("/IRT", value.GetIndirectReference());
+                        this.cosObject.SetNameEntry("/RT", "/R");
                         // A reply is hidden and placed on the parent's rectangle.
                         this.Flags |= PDFAnnotationFlags.Hidden;
                         this.PDFRectangle = this.inReplyTo.PDFRectangle;
@@ -164,7 +164,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             bool popUpIsVisible = false;
 
             if (popUpCosObj != null)
-                popUpIsVisible = popUpCosObj.Dictionary.method_14("/Open", false);
+                popUpIsVisible = popUpCosObj.Dictionary.GetBool("/Open", false);
 
             // Returns early when the popup is already in the requested state, so no change notice
             // is raised.
@@ -200,8 +200,8 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 
                 // /Parent links the popup back to this annotation.
                 popUpCosObj.Dictionary["/Parent"] = this.GetIndirectReference();
-                popUpCosObj.Dictionary.method_21("/Subtype", "/Popup");
-                popUpCosObj.Dictionary.method_28("/Rect", popUpBounds);
+                popUpCosObj.Dictionary.SetNameEntry("/Subtype", "/Popup");
+                popUpCosObj.Dictionary.SetNumberArray("/Rect", popUpBounds);
 
                 PDFPopupAnnotation popUp = (PDFPopupAnnotation)PDFAnnotation.CreateAnnotation(popUpCosObj);
                 popUp.Parent = this;
@@ -210,7 +210,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             }
 
             // Only /Open changes when the popup already exists; its rectangle is left as stored.
-            popUpCosObj.Dictionary.method_25("/Open", showPopup);
+            popUpCosObj.Dictionary.SetBool("/Open", showPopup);
             NotifyPropertyChanged("Popup");
         }
 

@@ -20,7 +20,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         public PDFMeasureAnnotation()
             : base()
         {
-            this.InternalDictionary.SetName("/Subtype", "/Line");
+            this.InternalDictionary.SetNameEntry("/Subtype", "/Line");
             // /L must exist before LineWidth is assigned on the next line, because the LineWidth
             // setter rebuilds /Rect from the /L points.
             this.InternalDictionary["/L"] = new PDFArray(new double[]{0, 0, 0, 0});
@@ -114,7 +114,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 PDFDictionary dict = this.InternalDictionary.GetDictionary("/Measure", null);
                 if (dict != null)
                 {
-                    ratio = dict.GetString("/R", "1 pt = 1 pt");
+                    ratio = dict.GetText("/R", "1 pt = 1 pt");
                 }
                 return ratio;
             }
@@ -187,7 +187,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     value.LLY = value.URY;
                     value.URY = temp;
                 }
-                this.InternalDictionary["/Rect"] = value.GetPDFArray();
+                this.InternalDictionary["/Rect"] = value.RawRectArray;
                 NotifyPropertyChanged("PDFRectangle", true);
             }
         }
@@ -211,12 +211,12 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     {
                         // Components are scaled from 0–255 to 0–1 as the PDF format expects. For
                         // example, 255 becomes 1.0 and 128 becomes about 0.502.
-                        this.InternalDictionary.SetDoubleArray("/IC", new double[] { value.R / 255.0f, value.G / 255.0f, value.B / 255.0f });
+                        this.InternalDictionary.SetNumberArray("/IC", new double[] { value.R / 255.0f, value.G / 255.0f, value.B / 255.0f });
                     }
                     else
                     {
                         // A null color removes /IC entirely instead of storing an empty array.
-                        this.InternalDictionary.Remove("/IC");
+                        this.InternalDictionary.RemoveEntry("/IC");
                     }
                     NotifyPropertyChanged("InteriorColor", true);
                 }
@@ -234,7 +234,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 PDFDictionary bsdict = this.InternalDictionary.GetDictionary("/BS", null);
                 if (bsdict != null)
                 {
-                    width = bsdict.GetDouble("/W", 0.0);
+                    width = bsdict.GetNumber("/W", 0.0);
                 }
                 return width;
             }
@@ -253,26 +253,26 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         bsdict = new PDFDictionary();
                         InternalDictionary.SetDictionary("/BS", bsdict);
                     }
-                    bsdict.SetDouble("/W", value);
+                    bsdict.SetReal("/W", value);
                 }
                 else
                 {
                     PDFDictionary bsdict = this.InternalDictionary.GetDictionary("/BS", null);
                     if (bsdict != null)
                     {
-                        bsdict.Remove("/W");
+                        bsdict.RemoveEntry("/W");
                         // An empty /BS dictionary left behind after removing /W is dropped as
                         // well, so no empty border style remains.
-                        if (bsdict.Count() == 0)
+                        if (bsdict.Count == 0)
                         {
-                            this.InternalDictionary.Remove("/BS");
+                            this.InternalDictionary.RemoveEntry("/BS");
                         }
                     }
                 }
                 // /Rect is recomputed from /L for the new width, so /L must already be present
                 // whenever this setter runs.
                 double[] linePoints = GetLinePoints();
-                this.InternalDictionary.SetDoubleArray("/Rect", linePoints);
+                this.InternalDictionary.SetNumberArray("/Rect", linePoints);
                 NotifyPropertyChanged("LineWidth", true);
             }
         }
@@ -290,7 +290,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 PDFArray LPoints = this.InternalDictionary["/L"] as PDFArray;
                 if (LPoints != null)
                 {
-                    double[] points = LPoints.ToDoubleArray();
+                    double[] points = LPoints.ToFloatArray();
                     // The direction is read relative to the current page rotation, so the same /L
                     // points can give a different direction once Rotation changes.
                     string dir = AnnotationAppearanceBuilder.GetLineDirection(points, (int)this.Rotation);
@@ -339,7 +339,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 {
                     // The stored /L values are used as they are. Only when /L is missing are the
                     // points derived from the rectangle and the line direction.
-                    lines = entry.ToRawDoubleArray();
+                    lines = entry.ToDoubleArray();
                 }
                 else
                 {
@@ -362,7 +362,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 PDFArray entry = this.InternalDictionary["/L"] as PDFArray;
                 if (entry != null)
                 {
-                    lines = entry.ToRawDoubleArray();
+                    lines = entry.ToDoubleArray();
                 }
                 else
                 {
@@ -381,7 +381,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             {
                 // A missing /Contents reads as an empty string. Setting an empty string when no
                 // entry exists therefore writes nothing.
-                return this.InternalDictionary.GetString("/Contents", "");
+                return this.InternalDictionary.GetText("/Contents", "");
             }
             set
             {
@@ -394,7 +394,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     else
                     {
                         // Null removes /Contents instead of storing an empty string.
-                        this.InternalDictionary.Remove("/Contents");
+                        this.InternalDictionary.RemoveEntry("/Contents");
                     }
                     NotifyPropertyChanged("Contents", true);
                 }
@@ -442,7 +442,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             // leaving room for leader lines and the caption. For example, points (100, 100) and
             // (200, 150) give the rectangle (20, 20, 280, 230).
             PDFRectangle rect = new PDFRectangle(left - 80, bottom - 80, right + 80, top + 80);
-            this.InternalDictionary["/Rect"] = rect.GetPDFArray();
+            this.InternalDictionary["/Rect"] = rect.RawRectArray;
 
             // The measured text is refreshed only after /L and /Rect are written, and before the
             // change notification, so listeners see the new text.
@@ -465,7 +465,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             PDFDictionary dict = this.InternalDictionary.GetDictionary("/Measure", null);
             if (dict != null)
             {
-                string ratio = dict.GetString("/R", "1 pt = 1 pt");
+                string ratio = dict.GetText("/R", "1 pt = 1 pt");
                 length = AnnotationAppearanceBuilder.GetDistanceConvertionValue(ratio, length, out unitName);
             }
 
@@ -487,7 +487,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 PDFArray entry = this.InternalDictionary["/L"] as PDFArray;
                 if (entry != null)
                 {
-                    points = entry.ToRawDoubleArray();
+                    points = entry.ToDoubleArray();
                 }
                 else
                 {
@@ -556,10 +556,10 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 if (!result)
                 {
                     PDFRectangle rect1 = new PDFRectangle(points[0] - 3, points[1] - 3, points[0] + 3, points[1] + 3);
-                    if (!(result = rect1.Contains(x, y)))
+                    if (!(result = rect1.ContainsPoint(x, y)))
                     {
                         PDFRectangle rect2 = new PDFRectangle(points[2] - 3, points[3] - 3, points[2] + 3, points[3] + 3);
-                        result = rect2.Contains(x, y);
+                        result = rect2.ContainsPoint(x, y);
                     }
                 }
             }
@@ -580,7 +580,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 this.InternalDictionary["/L"] = jsatts;
             }
 
-            double[] atts = jsatts.ToDoubleArray();
+            double[] atts = jsatts.ToFloatArray();
 
             double x1 = oldRectangle[0];
             double y1 = oldRectangle[1];
@@ -904,7 +904,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         {
             double width = (float)this.LineWidth;
             PDFArray array = this.InternalDictionary["/L"] as PDFArray;
-            double[] points = array.ToDoubleArray();
+            double[] points = array.ToFloatArray();
             double[] rectPoints = null;
 
             switch (this.Rotation)

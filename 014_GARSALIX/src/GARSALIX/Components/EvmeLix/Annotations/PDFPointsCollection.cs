@@ -24,9 +24,9 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         /// <param name="newItem"></param>
         protected override void InsertItem(int index, double[] newItem)
         {
-            // Insert means the item was appended at the end; InsertAt means it was placed before
+            // Add means the item was appended at the end; Insert means it was placed before
             // an existing item.
-            ChangeType type = index == Count ? ChangeType.Insert : ChangeType.InsertAt;
+            ChangeType type = index == Count ? ChangeType.Add : ChangeType.Insert;
             base.InsertItem(index, newItem);
             if (CollectionChanged !=null)
                 CollectionChanged(this, new PDFCollectionChangedEventArgs<double[]>(type, null, newItem));

@@ -60,7 +60,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         {
             // Vertices start as an empty array so the Points getter returns an empty array rather
             // than null on a fresh annotation.
-            InternalDictionary.SetName("/Subtype", "/PolyLine");
+            InternalDictionary.SetNameEntry("/Subtype", "/PolyLine");
             InternalDictionary["/Vertices"] = new PDFArray();
             // Assigning through the property subscribes to the border's PropertyChanged and stores
             // its dictionary under /BS, so width changes later recompute /Rect.
@@ -134,7 +134,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 PDFArray values = InternalDictionary["/Vertices"] as PDFArray;
                 if (values != null)
                 {
-                    arr = values.ToRawDoubleArray();	
+                    arr = values.ToDoubleArray();	
                 }
                 return arr;
             }
@@ -147,7 +147,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     throw new ArgumentException("Vertices cannot be null", "Vertices");
                 }
                 // store in pdf
-                InternalDictionary.SetDoubleArray("/Vertices", value);
+                InternalDictionary.SetNumberArray("/Vertices", value);
                 // display points not valid anymore
                 InternalDictionary["/GARSALIX:DisplayRect"] = null;
                 // Display vertices and rectangle are cached only for the page-less state and go
@@ -186,7 +186,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         for (int i = 0; i < points.Length; i++)
                         {
                             // convert locations
-                            PDFPoint pt = page.ConvertToDisplayLocation(new PDFPoint(values[2 * i], values[2 * i + 1]));
+                            PDFPoint pt = page.ToDisplayPoint(new PDFPoint(values[2 * i], values[2 * i + 1]));
                             points[i] = pt;
                         }						
                     }
@@ -196,7 +196,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     PDFArray values = InternalDictionary["/GARSALIX:DisplayVertices"] as PDFArray;
                     if (values != null)
                     {
-                        double[] ar = values.ToRawDoubleArray();
+                        double[] ar = values.ToDoubleArray();
                         points = new PDFPoint[ar.Length / 2];
                         for (int i = 0; i < points.Length; i++)
                         {
@@ -223,7 +223,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         for (int i = 0; i < value.Length; i++)
                         {
                             // convert location                            
-                            PDFPoint pt = page.ConvertToRealLocation(value[i]);
+                            PDFPoint pt = page.ToPdfPoint(value[i]);
                             values[2 * i] = pt.X;
                             values[2 * i + 1] = pt.Y;                            
                         }
@@ -325,7 +325,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     }
                     else
                     {
-                        InternalDictionary.Remove("/BS");
+                        InternalDictionary.RemoveEntry("/BS");
                     }
                     NotifyPropertyChanged("Border");
                 }
@@ -370,7 +370,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			PDFArray p = this.InternalDictionary["/Vertices"] as PDFArray;
 			if (p != null)
 			{
-				double[] pointvalues = p.ToRawDoubleArray();
+				double[] pointvalues = p.ToDoubleArray();
 
 				for (int i = 0; i < pointvalues.Length; i+=2)
 				{
@@ -399,7 +399,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				PDFArray points = InternalDictionary["/Vertices"] as PDFArray;
 				if (points != null)
 				{
-					double[] pointArray = points.ToRawDoubleArray();
+					double[] pointArray = points.ToDoubleArray();
 					for (int i = 0; i < pointArray.Length; i+=2)
 					{
 						pointArray[i] = pointArray[i] + adjustX;
@@ -464,7 +464,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 rr[1] -= w;
                 rr[2] += w;
                 rr[3] += w;
-                InternalDictionary.SetDoubleArray("/Rect", rr);
+                InternalDictionary.SetNumberArray("/Rect", rr);
             }
 
             NotifyPropertyChanged("Border", true);
@@ -503,7 +503,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             rr[1] -= w;
             rr[2] += w;
             rr[3] += w;
-            InternalDictionary.SetDoubleArray("/Rect", rr);
+            InternalDictionary.SetNumberArray("/Rect", rr);
 
             NotifyPropertyChanged("Points", true);
         }
@@ -555,7 +555,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             // the DisplayPoints getter.
             if (disVertices != null && this.page != null)
             {
-                double[] values = disVertices.ToRawDoubleArray();
+                double[] values = disVertices.ToDoubleArray();
                 PDFPoint[] points = new PDFPoint[values.Length/2];
                 for (int i = 0; i < points.Length; i++)
                 {

@@ -88,7 +88,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 {
                     // An empty string means there is no /Measure dictionary; a missing /R defaults
                     // to a one to one point scale.
-                    scaleAndUnit = d.GetString("/R", "1 pt = 1 pt");
+                    scaleAndUnit = d.GetText("/R", "1 pt = 1 pt");
                 }
                 return scaleAndUnit;
             }
@@ -147,7 +147,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             PDFDictionary d = InternalDictionary.GetDictionary("/Measure", null);
             if (d != null)
             {
-                string scaleAndUnit = d.GetString("/R", "1 pt = 1 pt");
+                string scaleAndUnit = d.GetText("/R", "1 pt = 1 pt");
                 perimeter = AnnotationAppearanceBuilder.ExtractUnitFromScaleAndUnit(scaleAndUnit, perimeter, out unit);
             }
             // Invariant culture keeps a dot as decimal separator; up to three decimals are shown,

@@ -23,7 +23,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		/// </summary>
 		public PDFPolygonAnnotation()
 		{
-            InternalDictionary.SetName("/Subtype", "/Polygon");
+            InternalDictionary.SetNameEntry("/Subtype", "/Polygon");
             InternalDictionary["/Vertices"] = new PDFArray();
 
             // set the default properties
@@ -74,7 +74,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             get
             {
                 PDFHatchType hatchType = PDFHatchType.None;
-                string sHatchType = InternalDictionary.GetString("/GARSALIX:HatchType", "");
+                string sHatchType = InternalDictionary.GetText("/GARSALIX:HatchType", "");
                 if (sHatchType.Length > 0)
                 {
                     // Stored as a PDF name, so the leading slash is stripped before parsing.
@@ -94,7 +94,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             {
                 if (value != HatchType)
                 {
-                    InternalDictionary.SetName("/GARSALIX:HatchType", "/" + value.ToString());
+                    InternalDictionary.SetNameEntry("/GARSALIX:HatchType", "/" + value.ToString());
                     NotifyPropertyChanged("HatchType", true);
                 }
             }
@@ -121,11 +121,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 						colorValue[0] = (value.R / 255F);
 						colorValue[1] = (value.G / 255F);
 						colorValue[2] = (value.B / 255F);
-						InternalDictionary.SetDoubleArray("/GARSALIX:HatchColor", colorValue);
+						InternalDictionary.SetNumberArray("/GARSALIX:HatchColor", colorValue);
 					}
 					else
 					{
-						InternalDictionary.Remove("/GARSALIX:HatchColor");
+						InternalDictionary.RemoveEntry("/GARSALIX:HatchColor");
 					}
                     NotifyPropertyChanged("HatchColor", true);
                 }
@@ -139,13 +139,13 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         {
             get
             {
-                return InternalDictionary.GetDouble("/GARSALIX:HatchWidth", 0);
+                return InternalDictionary.GetNumber("/GARSALIX:HatchWidth", 0);
             }
             set
             {
                 // Negative widths are clamped to zero.
                 if (value < 0) value = 0; // Negative values are not allowed!
-                InternalDictionary.SetDouble("/GARSALIX:HatchWidth", value);
+                InternalDictionary.SetReal("/GARSALIX:HatchWidth", value);
                 NotifyPropertyChanged("HatchWidth", true);
             }
         }
@@ -161,7 +161,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 PDFArray vertices = InternalDictionary["/Vertices"] as PDFArray;
                 if (vertices != null)
                 {
-                    points = vertices.ToRawDoubleArray();
+                    points = vertices.ToDoubleArray();
                 }
                 return points;
             }
@@ -173,7 +173,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     // inverted sentinel rectangle.
                     throw new ArgumentException("Vertices cannot be null", "Vertices");
                 }
-                InternalDictionary.SetDoubleArray("/Vertices", value);
+                InternalDictionary.SetNumberArray("/Vertices", value);
                 // Cached display geometry no longer matches the new page-space vertices, so it is
                 // dropped.
                 InternalDictionary["/GARSALIX:DisplayRect"] = null; // No need for this anymore!
@@ -201,7 +201,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         displayPoints = new PDFPoint[docPoints.Length / 2];
                         for (int i = 0; i < displayPoints.Length; i++)
                         {
-                            PDFPoint docPoint = page.TransformDocToDisplay(new PDFPoint(docPoints[2 * i], docPoints[2 * i + 1]));
+                            PDFPoint docPoint = page.ToDisplayPoint(new PDFPoint(docPoints[2 * i], docPoints[2 * i + 1]));
                             displayPoints[i] = docPoint;
                         }
                     }
@@ -213,7 +213,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     PDFArray pdfPoints = InternalDictionary["/GARSALIX:DisplayVertices"] as PDFArray;
                     if (pdfPoints != null)
                     {
-                        double[] values = pdfPoints.ToRawDoubleArray();
+                        double[] values = pdfPoints.ToDoubleArray();
                         displayPoints = new PDFPoint[values.Length / 2];
                         for (int i = 0; i < displayPoints.Length; i++)
                         {
@@ -238,7 +238,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         InternalDictionary["/GARSALIX:DisplayVertices"] = null; // No need for this anymore!
                         for (int i = 0; i < value.Length; i++)
                         {
-                            PDFPoint docPoint = page.TransformDislayToDoc(value[i]);
+                            PDFPoint docPoint = page.ToPdfPoint(value[i]);
                             vertices[2 * i] = docPoint.X;
                             vertices[2 * i + 1] = docPoint.Y;
                         }
@@ -311,7 +311,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 // scaling below is relative to it.
                 PDFRectangle oldRect = this.PDFRectangle;
                 value.ReOrder();
-                InternalDictionary["/Rect"] = value.ToPDFArray();
+                InternalDictionary["/Rect"] = value.RawRectArray;
                 InternalDictionary["/GARSALIX:DisplayRect"] = null; // No need for this anymore!
 
                 // update polygon points
@@ -326,7 +326,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 }
                 // Vertices are written straight to the dictionary rather than through Points, so
                 // the rectangle just set is not recomputed from the vertices.
-                InternalDictionary.SetDoubleArray("/Vertices", points);
+                InternalDictionary.SetNumberArray("/Vertices", points);
                 
                 // force property changed notification
                 NotifyPropertyChanged("PDFRectangle");
@@ -361,7 +361,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     }
                     else
                     {
-                        InternalDictionary.Remove("/BS");
+                        InternalDictionary.RemoveEntry("/BS");
                     }
                     NotifyPropertyChanged("Border");
                 }
@@ -388,11 +388,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 						colorValue[0] = (value.R / 255F);
 						colorValue[1] = (value.G / 255F);
 						colorValue[2] = (value.B / 255F);
-						InternalDictionary.SetDoubleArray("/PIC", colorValue);
+						InternalDictionary.SetNumberArray("/PIC", colorValue);
 					}
 					else
 					{
-						InternalDictionary.Remove("/PIC");
+						InternalDictionary.RemoveEntry("/PIC");
 					}
 					NotifyPropertyChanged("PolygonInteriorColor", true);
 				}
@@ -452,7 +452,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 rect[1] = rect[1] - borderWidth;
                 rect[2] = rect[2] + borderWidth;
                 rect[3] = rect[3] + borderWidth;
-                InternalDictionary.SetDoubleArray("/Rect", rect);
+                InternalDictionary.SetNumberArray("/Rect", rect);
             }
 
             NotifyPropertyChanged("Border", true);
@@ -491,7 +491,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			rect[1] = rect[1] - 2 * borderWidth;
 			rect[2] = rect[2] + 2 * borderWidth;
 			rect[3] = rect[3] + 2 * borderWidth;
-            InternalDictionary.SetDoubleArray("/Rect", rect);
+            InternalDictionary.SetNumberArray("/Rect", rect);
 
 			// Points is raised here because every change to the vertices through the Points setter
 			// ends in this method.
@@ -523,7 +523,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             PDFArray pdfArrayPoints = InternalDictionary["/Vertices"] as PDFArray;
             if (pdfArrayPoints != null)
             {
-                double[] points = pdfArrayPoints.ToRawDoubleArray();
+                double[] points = pdfArrayPoints.ToDoubleArray();
                 for (int i = 0; i < points.Length; i += 2)
                 {
                     // Coordinates are narrowed to float for RotatePoint, so tiny precision loss
@@ -548,7 +548,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				PDFArray pdfArrayPoints = InternalDictionary["/Vertices"] as PDFArray;
 				if (pdfArrayPoints != null)
 				{
-					double[] points = pdfArrayPoints.ToRawDoubleArray();
+					double[] points = pdfArrayPoints.ToDoubleArray();
 					for (int i = 0; i < points.Length; i += 2)
 					{
 						points[i] = points[i] + x;
@@ -602,7 +602,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			// Restoring needs a page to map display points back to page space.
 			if (displayVertices != null && page != null)
 			{
-				double[] values = displayVertices.ToRawDoubleArray();
+				double[] values = displayVertices.ToDoubleArray();
                 PDFPoint[] displayPoints = new PDFPoint[values.Length / 2];
 				for (int i = 0; i < displayPoints.Length; i++)
 				{

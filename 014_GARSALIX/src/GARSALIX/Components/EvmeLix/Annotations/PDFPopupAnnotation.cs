@@ -20,7 +20,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		/// </summary>
 		public PDFPopupAnnotation()
 		{
-			Dictionary().SetName("/Subtype", "/Popup");
+			GetAnnotationDictionary().SetNameEntry("/Subtype", "/Popup");
 			annotationType = PDFAnnotationType.Popup;
 		}
 
@@ -67,7 +67,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			get
 			{
 				// A missing /Open entry means the popup starts closed.
-				return Dictionary().GetBool("/Open", false);
+				return GetAnnotationDictionary().GetBool("/Open", false);
 			}
 			set
 			{
@@ -75,7 +75,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				// unchanged when false is assigned.
 				if (value != Open)
 				{
-					Dictionary().SetBool("/Open", value);
+					GetAnnotationDictionary().SetBool("/Open", value);
 					NotifyPropertyChanged("Open");
 				}
 			}

@@ -19,7 +19,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         {
             // The PDF subtype for a rectangle is /Square. Drawing and styling come from the base
             // class.
-            GetAnnotationDictionary().SetName("/Subtype", "/Square");
+            GetAnnotationDictionary().SetNameEntry("/Subtype", "/Square");
             // The enum value is Rectangle while the PDF subtype is /Square, so these two names
             // differ.
             annotationType = PDFAnnotationType.Rectangle;

@@ -18,7 +18,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         // 构造函数
         internal PDFSCAnnotation() : base()
         {
-            this.GetAnnotationDictionary().SetName("/Subtype", "/Square");
+            this.GetAnnotationDictionary().SetNameEntry("/Subtype", "/Square");
 
             // 默认线宽为1
             this.BorderWidth = 1;
@@ -55,13 +55,13 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                                 value.G / 255f, 
                                 value.B / 255f
                             };
-                        this.GetAnnotationDictionary().SetDoubleArray("/IC", rgb);
+                        this.GetAnnotationDictionary().SetNumberArray("/IC", rgb);
                     }
                     else
                     {
                         // Setting null removes /IC, so the getter then returns whatever
                         // FromPdfArray yields for a missing array.
-                        this.GetAnnotationDictionary().Remove("/IC");
+                        this.GetAnnotationDictionary().RemoveEntry("/IC");
                     }
 
                     this.NotifyPropertyChanged("InteriorColor", true);
@@ -83,7 +83,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 
                 // The hatch type is stored as a name value such as "/Cross". Substring(1) strips
                 // the leading slash before parsing.
-                string value = this.GetAnnotationDictionary().GetString("/GARSALIX:HatchType", "");
+                string value = this.GetAnnotationDictionary().GetText("/GARSALIX:HatchType", "");
                 if (value.Length > 0)
                 {
                     value = value.Substring(1);
@@ -102,7 +102,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             {
                 if (value != this.HatchType)
                 {
-                    this.GetAnnotationDictionary().SetName("/GARSALIX:HatchType", "/" + value.ToString());
+                    this.GetAnnotationDictionary().SetNameEntry("/GARSALIX:HatchType", "/" + value.ToString());
 
                     this.NotifyPropertyChanged("HatchType", true);
                 }
@@ -125,11 +125,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                                 value.B / 255f 
                             };
 
-                        this.GetAnnotationDictionary().SetDoubleArray("/GARSALIX:HatchColor", rgb);
+                        this.GetAnnotationDictionary().SetNumberArray("/GARSALIX:HatchColor", rgb);
                     }
                     else
                     {
-                        this.GetAnnotationDictionary().Remove("/GARSALIX:HatchColor");
+                        this.GetAnnotationDictionary().RemoveEntry("/GARSALIX:HatchColor");
                     }
 
                     this.NotifyPropertyChanged("HatchColor", true);
@@ -145,14 +145,14 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         {
             get
             {
-                return this.GetAnnotationDictionary().GetDouble("/GARSALIX:HatchWidth", 0);
+                return this.GetAnnotationDictionary().GetNumber("/GARSALIX:HatchWidth", 0);
             }
             set
             {
                 // 线宽不能小于0
                 if (value < 0) value = 0;
 
-                this.GetAnnotationDictionary().SetDouble("/GARSALIX:HatchWidth", value);
+                this.GetAnnotationDictionary().SetReal("/GARSALIX:HatchWidth", value);
 
                 this.NotifyPropertyChanged("HatchWidth", true);
             }
@@ -180,17 +180,17 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         this.GetAnnotationDictionary().SetDictionary("/BS", dict);
                     }
 
-                    dict.SetDouble("/W", value);
+                    dict.SetReal("/W", value);
                 }
                 else
                 {
                     PDFDictionary dict = this.GetAnnotationDictionary().GetDictionary("/BS", null);
                     if (dict != null)
                     {
-                        dict.Remove("/W");
-                        if (dict.Count() == 0)
+                        dict.RemoveEntry("/W");
+                        if (dict.Count == 0)
                         {
-                            this.GetAnnotationDictionary().Remove("/BS");
+                            this.GetAnnotationDictionary().RemoveEntry("/BS");
                         }
                     }
                 }
@@ -204,7 +204,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 PDFDictionary pdfDictionary = this.GetAnnotationDictionary().GetDictionary("/BS", null);
                 if (pdfDictionary != null)
                 {
-                    result = pdfDictionary.GetDouble("/W", 0);
+                    result = pdfDictionary.GetNumber("/W", 0);
                 }
 
                 return result;
@@ -242,7 +242,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     }
                 }
 
-                this.GetAnnotationDictionary()["/Rect"] = value.method_0();
+                this.GetAnnotationDictionary()["/Rect"] = value.RawRectArray;
 
                 this.NotifyPropertyChanged("PDFRectangle", true);
             }

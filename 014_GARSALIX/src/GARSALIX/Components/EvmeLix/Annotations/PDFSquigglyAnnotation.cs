@@ -16,7 +16,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         /// </summary>
         public PDFSquigglyAnnotation()
         {
-            base.GetAnnotationDictionary().SetName("/Subtype", "/Squiggly");
+            base.GetAnnotationDictionary().SetNameEntry("/Subtype", "/Squiggly");
             // New squiggly markups default to pure red.
             base.Color = new PDFRgbColor(0xff, 0, 0);
             base.annotationType = PDFAnnotationType.Squiggly;

@@ -24,9 +24,9 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             : base()
         {
             //Set subtype of this markup annotation
-            GetAnnotationDictionary().SetName("/Subtype", "/Stamp");
+            GetAnnotationDictionary().SetNameEntry("/Subtype", "/Stamp");
             // New stamps default to the standard Draft stamp icon.
-            GetAnnotationDictionary().SetName("/Name", "/Draft");
+            GetAnnotationDictionary().SetNameEntry("/Name", "/Draft");
 
             //Denotes type of an annotation
             annotationType = PDFAnnotationType.Stamp;
@@ -80,7 +80,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 //1. Default icon is PDFStampAnnotationIcon.Custom
                 PDFStampAnnotationIcon icon = PDFStampAnnotationIcon.Custom;
                 //2. Get string
-                string strIcon = GetAnnotationDictionary().GetString("/Name", "");
+                string strIcon = GetAnnotationDictionary().GetText("/Name", "");
                 //3. Check string
                 if (strIcon.Length > 0)
                 {
@@ -108,7 +108,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 if (value != Icon)
                 {
                     //1.1. Save string icon value
-                    GetAnnotationDictionary().SetName("/Name", "/" + value.ToString());
+                    GetAnnotationDictionary().SetNameEntry("/Name", "/" + value.ToString());
                     //1.2. Mark as dirty
                     NotifyPropertyChanged("Icon", true);
                 }
@@ -130,7 +130,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             get
             {
                 //1. Get string
-                string strIcon = GetAnnotationDictionary().GetString("/Name", "/Custom").Substring(1);
+                string strIcon = GetAnnotationDictionary().GetText("/Name", "/Custom").Substring(1);
                 // Gives back the unescaped text that the setter escaped.
                 string res = FilterHelpers.UnescapeName(strIcon);
                 //2. Return result icon
@@ -155,13 +155,13 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     // and treated as standard.
                     if (Enum.IsDefined(typeof(PDFStampAnnotationIcon), value))
                     {
-                        GetAnnotationDictionary().SetName("/Name", "/" + value);
+                        GetAnnotationDictionary().SetNameEntry("/Name", "/" + value);
                         standardIcon = true;
                     }
                     else
                     {
                         // Other names are escaped so that they form a legal PDF name.
-                        GetAnnotationDictionary().SetName("/Name", "/" + FilterHelpers.EscapeName(value));
+                        GetAnnotationDictionary().SetNameEntry("/Name", "/" + FilterHelpers.EscapeName(value));
                     };
                     
                     //2.2. Mark as dirty
@@ -244,7 +244,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                                         //5.5. Set new opacity value for an image
                                         BitmapHelper.CheckImageStampTransparency(imageStampObject, value / 100);
                                         //Reset image data, so X Object will be re-written
-                                        formObject.SetMetafileImage(null);
+                                        formObject.SetRenderedMetafile(null);
                                     }
                                 }
                             }
@@ -307,7 +307,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         GetAnnotationDictionary()["/AP"] = null;
                         // Clearing the appearance restores the Draft stamp, which matches the
                         // constructor's default.
-                        GetAnnotationDictionary().SetName("/Name", "/Draft");
+                        GetAnnotationDictionary().SetNameEntry("/Name", "/Draft");
                         // The listener is told this is standard so a Draft appearance can be
                         // regenerated.
                         isStandardAppearance = true;
@@ -409,7 +409,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 }
 
                 //4. Set RECT key
-                GetAnnotationDictionary()["/Rect"] = value.GetObject();
+                GetAnnotationDictionary()["/Rect"] = value.RawRectArray;
                 // The cached display rectangle is removed so that it is recalculated from the new
                 // /Rect.
                 GetAnnotationDictionary()["/GARSALIX:DisplayRect"] = null; //delete calculated display rectangle;

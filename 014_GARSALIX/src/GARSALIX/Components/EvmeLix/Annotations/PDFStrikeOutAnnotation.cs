@@ -16,7 +16,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         /// </summary>
         public PDFStrikeOutAnnotation()
         {
-            base.GetAnnotationDictionary().SetName("/Subtype", "/StrikeOut");
+            base.GetAnnotationDictionary().SetNameEntry("/Subtype", "/StrikeOut");
             // New strike-outs default to pure red, the same as underline and squiggly.
             base.Color = new PDFRgbColor(0xff, 0, 0);
             base.annotationType = PDFAnnotationType.StrikeOut;

@@ -24,10 +24,10 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         public PDFTextAnnotation() : base()
         {
             //Set subtype of this markup annotation
-            GetAnnotationDictionary().SetName("/Subtype", "/Text");
+            GetAnnotationDictionary().SetNameEntry("/Subtype", "/Text");
             // New text notes start with the standard Note icon, so Icon reads Note rather than
             // Custom until it is changed.
-            GetAnnotationDictionary().SetName("/Name", "/Note");
+            GetAnnotationDictionary().SetNameEntry("/Name", "/Note");
             
             //Denotes whether a text annotation is resizable
             isResizable = false;
@@ -99,7 +99,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 //1. Default return state is PDFTextAnnotationState.NoState
                 PDFTextAnnotationState textState = PDFTextAnnotationState.NoState;
                 //2. Check annotation milestone
-                string eStateModel = GetAnnotationDictionary().GetString("/StateModel", "");
+                string eStateModel = GetAnnotationDictionary().GetText("/StateModel", "");
                 // The state model only sets a default here, and a /State key that parses
                 // successfully overrides it below.
                 if (eStateModel == "/Review")
@@ -114,7 +114,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 }
 
                 //3. Check annotation state
-                string eState = GetAnnotationDictionary().GetString("/State", "");
+                string eState = GetAnnotationDictionary().GetText("/State", "");
                 // The state values are written without a leading slash, so a plain name such as
                 // "Accepted" parses directly into the enum.
                 if (eState.Length > 0)
@@ -141,10 +141,10 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     if (value == PDFTextAnnotationState.NoState)
                     {
                         //2.1. Delete state and state model keys
-                        GetAnnotationDictionary().Remove("/State");
+                        GetAnnotationDictionary().RemoveEntry("/State");
                         // Both keys are removed together, so the getter never sees a /State
                         // without its model and always returns NoState here.
-                        GetAnnotationDictionary().Remove("/StateModel");
+                        GetAnnotationDictionary().RemoveEntry("/StateModel");
                     }
                     else
                     {
@@ -181,7 +181,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 //1. Default icon is PDFTextAnnotationIcon.Custom
                 PDFTextAnnotationIcon icon = PDFTextAnnotationIcon.Custom;
                 //2. Get string
-                string strIcon = GetAnnotationDictionary().GetString("/Name", "");
+                string strIcon = GetAnnotationDictionary().GetText("/Name", "");
 
                 //3. Check string
                 if (strIcon.Length > 0)
@@ -210,7 +210,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 if (value != Icon)
                 {
                     //1.1. Save string icon value
-                    GetAnnotationDictionary().SetName("/Name", "/" + value.ToString());
+                    GetAnnotationDictionary().SetNameEntry("/Name", "/" + value.ToString());
                     //1.2. Mark as dirty
                     NotifyPropertyChanged("Icon", true);
                 }
@@ -232,7 +232,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             get
             {
                 //1. Get string
-                string strIcon = GetAnnotationDictionary().GetString("/Name", "/Custom").Substring(1);
+                string strIcon = GetAnnotationDictionary().GetText("/Name", "/Custom").Substring(1);
                 // Custom names are stored escaped, so they are unescaped to give back exactly the
                 // text the setter received.
                 string res = FilterHelpers.UnescapeName(strIcon);
@@ -258,14 +258,14 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     // tells NotifyPropertyChanged that the standard appearance can be regenerated.
                     if (Enum.IsDefined(typeof(PDFTextAnnotationIcon), value))
                     {
-                        GetAnnotationDictionary().SetName("/Name", "/" + value);
+                        GetAnnotationDictionary().SetNameEntry("/Name", "/" + value);
                         standardIcon = true;
                     }
                     else
                     {
                         // Any other text is escaped so that characters which are not legal in a
                         // PDF name survive as /Name.
-                        GetAnnotationDictionary().SetName("/Name", "/" + FilterHelpers.EscapeName(value));
+                        GetAnnotationDictionary().SetNameEntry("/Name", "/" + FilterHelpers.EscapeName(value));
                     }; 
                         
                     //2.2. Mark as dirty
@@ -349,7 +349,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                                         //5.5. Set new opacity value for an image
                                         BitmapHelper.CheckImageStampTransparency(imageStampObject, value / 100);
                                         //Reset image data, so X Object will be re-written
-                                        formObject.SetMetafileImage(null);
+                                        formObject.SetRenderedMetafile(null);
                                     }
                                 }
                             }

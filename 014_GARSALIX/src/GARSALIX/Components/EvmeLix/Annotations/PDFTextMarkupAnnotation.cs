@@ -19,7 +19,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         protected PDFTextMarkupAnnotation()
         {
             // Eight zeros form one empty quadrilateral, so /QuadPoints is always present.
-            GetAnnotationDictionary().SetDoubleArray("/QuadPoints", new double[8]);
+            GetAnnotationDictionary().SetNumberArray("/QuadPoints", new double[8]);
         }
 
         internal PDFTextMarkupAnnotation(PDFCosObject cosObject): base(cosObject)
@@ -47,7 +47,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             get
             {
                 PDFTextMarkupType type = PDFTextMarkupType.Highlight;
-                string subtype = GetAnnotationDictionary().GetString("/Subtype", "");
+                string subtype = GetAnnotationDictionary().GetText("/Subtype", "");
                 if (subtype.Length > 0)
                 {
                     // The leading slash of the PDF name is removed before the case-insensitive
@@ -79,7 +79,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 // Corners are written in the order LL, LR, UR, UL to make one quadrilateral
                 // covering the rectangle.
                 double[] points = new double[] { rec.LLX, rec.LLY, rec.URX, rec.LLY, rec.URX, rec.URY, rec.LLX, rec.URY };
-                 GetAnnotationDictionary().SetDoubleArray("/QuadPoints", points);
+                 GetAnnotationDictionary().SetNumberArray("/QuadPoints", points);
                  base.PDFRectangle = value;
                  NotifyPropertyChanged("/PDFRectangle", true);
             }
@@ -96,7 +96,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 PDFArray p = GetAnnotationDictionary()["/QuadPoints"] as PDFArray;
                 if (p != null)
                 {
-                    points = p.ToRawDoubleArray();
+                    points = p.ToDoubleArray();
                 }
 
                 return points;
@@ -104,9 +104,9 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             set
             {
                 if (value == null)
-                    GetAnnotationDictionary().Remove("/QuadPoints");
+                    GetAnnotationDictionary().RemoveEntry("/QuadPoints");
                 else
-                    GetAnnotationDictionary().SetDoubleArray("/QuadPoints", value);
+                    GetAnnotationDictionary().SetNumberArray("/QuadPoints", value);
 
                 //recalculate rect
                 if (value != null)
@@ -163,7 +163,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         // and user space.
                         if (page != null)
                         {
-                            PDFPoint point = page.ConvertToDisplay(new PDFPoint(p[2 * i], p[2 * i + 1]));
+                            PDFPoint point = page.ToDisplayPoint(new PDFPoint(p[2 * i], p[2 * i + 1]));
                             points[i] = point;
                         }
                         else
@@ -184,7 +184,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     {
                         if (page != null)
                         {
-                            PDFPoint p = page.ConvertFromDisplay(value[i]);
+                            PDFPoint p = page.ToPdfPoint(value[i]);
                             points[2 * i] = p.X;
                             points[2 * i + 1] = p.Y;
                         }

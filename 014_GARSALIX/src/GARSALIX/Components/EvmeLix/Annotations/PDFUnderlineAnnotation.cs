@@ -14,7 +14,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         /// </summary>
         public PDFUnderlineAnnotation()
         {
-            base.GetAnnotationDictionary().SetName("/Subtype", "/Underline");
+            base.GetAnnotationDictionary().SetNameEntry("/Subtype", "/Underline");
             // New underlines default to pure red.
             base.Color = new PDFRgbColor(0xff, 0, 0);
             base.annotationType = PDFAnnotationType.Underline;

@@ -118,7 +118,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 AddFields(fields, "", _fdfFields);
 
             // /F names the PDF the data belongs to; an empty string means none was given.
-            _pdfFileName = fdfDict.GetString("/F", "");
+            _pdfFileName = fdfDict.GetText("/F", "");
 
             if (_fileName != "")
             {
@@ -132,17 +132,17 @@ namespace GARSALIX.Components.EvmeLix.Forms
         /// </summary>
         internal void AddFields(PDFArray fieldArray, string baseName, FDFFieldCollection fields)
         {
-            for (int i = 0; i < fieldArray.Count(); i++)
+            for (int i = 0; i < fieldArray.Length; i++)
             {
                 PDFDictionary fieldDict = fieldArray.GetDictionary(i);
 
-                string sName = fieldDict.GetString("/T", "");
+                string sName = fieldDict.GetText("/T", "");
                 if (baseName != "")
                     sName = baseName + "." + sName;
 
                 PDFArray kids = fieldDict.GetArray("/Kids", null);
                 // An empty /Kids array counts as a leaf, so the node itself is added as a field.
-                if (kids != null && kids.Count() != 0)
+                if (kids != null && kids.Length != 0)
                 {
                     AddFields(kids, sName, fields);
                 }
@@ -150,7 +150,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 {
                     FDFField fdfField = new FDFField();
                     fdfField.Name = sName;
-                    fdfField.Value = fieldDict.GetString("/V", "");
+                    fdfField.Value = fieldDict.GetText("/V", "");
 
                     fdfField.SetFieldFlags(fieldDict.GetLong("/Ff", long.MaxValue));
                     fdfField.SetSetFieldFlags(fieldDict.GetLong("/SetFf", long.MaxValue));

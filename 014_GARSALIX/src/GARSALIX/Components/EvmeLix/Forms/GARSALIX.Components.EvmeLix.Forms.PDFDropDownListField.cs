@@ -19,11 +19,11 @@ namespace GARSALIX.Components.EvmeLix.Forms
             // zero-sized rectangle.
             ValidateName(name);
             Type = PDFFieldType.DropDownList;
-            GetCosObject().Dictionary.SetName("/FT", "/Ch");
-            GetCosObject().Dictionary.SetName("/Type", "/Annot");
+            GetCosObject().Dictionary.SetNameEntry("/FT", "/Ch");
+            GetCosObject().Dictionary.SetNameEntry("/Type", "/Annot");
             // Combo box flag.
             GetCosObject().Dictionary.SetInt("/Ff", 0x20000);
-            GetCosObject().Dictionary.SetName("/Subtype", "/Widget");
+            GetCosObject().Dictionary.SetNameEntry("/Subtype", "/Widget");
             GARSALIX.Components.PDFEngine.PDFObjects.PDFArray arr = new GARSALIX.Components.PDFEngine.PDFObjects.PDFArray(new double[] { 0, 0, 0, 0 });
             GetCosObject().Dictionary.SetArray("/Rect", arr);
             // Annotation flag 4 is the print flag.

@@ -135,7 +135,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 					}
 					else
 					{
-						this.GetCosObject().Dictionary.Remove("/I");
+						this.GetCosObject().Dictionary.RemoveEntry("/I");
 					}
 					return;
 				}
@@ -242,7 +242,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		protected internal void PopulateField()
 		{
 			GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary pDFDictionary = this.GetCosObject().Dictionary;
-			string text = pDFDictionary.GetString("/V", null);
+			string text = pDFDictionary.GetText("/V", null);
 			this.edit = ((this.Flags & 0x40000) == 0x40000);
 			// Populating mode stops InsertItem from writing items back into /Opt while they are
 			// being read from it.
@@ -250,20 +250,20 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			GARSALIX.Components.PDFEngine.PDFObjects.PDFArray pDFArray = pDFDictionary.GetArray("/Opt", null);
 			if (pDFArray != null)
 			{
-				for (int i = 0; i < pDFArray.Count(); i++)
+				for (int i = 0; i < pDFArray.Length; i++)
 				{
 					PDFListItem pDFListItem = null;
-					GARSALIX.Components.PDFEngine.PDFObjects.PDFArray pDFArray2 = pDFArray.ItemAt(i) as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
+					GARSALIX.Components.PDFEngine.PDFObjects.PDFArray pDFArray2 = pDFArray.GetObject(i) as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
 					if (pDFArray2 != null)
 					{
 						string text2 = null;
 						string text3 = null;
-						GARSALIX.Components.PDFEngine.PDFObjects.PDFString pDFString = pDFArray2.ItemAt(0) as GARSALIX.Components.PDFEngine.PDFObjects.PDFString;
+						GARSALIX.Components.PDFEngine.PDFObjects.PDFString pDFString = pDFArray2.GetObject(0) as GARSALIX.Components.PDFEngine.PDFObjects.PDFString;
 						if (pDFString != null)
 						{
 							text2 = pDFString.Value;
 						}
-						GARSALIX.Components.PDFEngine.PDFObjects.PDFString pDFString2 = pDFArray2.ItemAt(1) as GARSALIX.Components.PDFEngine.PDFObjects.PDFString;
+						GARSALIX.Components.PDFEngine.PDFObjects.PDFString pDFString2 = pDFArray2.GetObject(1) as GARSALIX.Components.PDFEngine.PDFObjects.PDFString;
 						if (pDFString2 != null)
 						{
 							text3 = pDFString2.Value;
@@ -285,7 +285,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 					}
 					else
 					{
-						GARSALIX.Components.PDFEngine.PDFObjects.PDFString pDFString3 = pDFArray.ItemAt(i) as GARSALIX.Components.PDFEngine.PDFObjects.PDFString;
+						GARSALIX.Components.PDFEngine.PDFObjects.PDFString pDFString3 = pDFArray.GetObject(i) as GARSALIX.Components.PDFEngine.PDFObjects.PDFString;
 						if (pDFString3 != null)
 						{
 							pDFListItem = new PDFListItem(pDFString3.Value, pDFString3.Value);
@@ -310,7 +310,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			this.itemCollection.SetPopulating(false);
 			GARSALIX.Components.PDFEngine.PDFObjects.PDFArray pDFArray3 = pDFDictionary.GetArray("/I", null);
 			// A valid /I index overrides the match on /V; an out-of-range /I is ignored.
-			if (pDFArray3 != null && pDFArray3.Count() > 0)
+			if (pDFArray3 != null && pDFArray3.Length > 0)
 			{
                 int index = pDFArray3.GetInt(0);
                 if (index >= 0 && index < this.itemCollection.Count)

@@ -41,19 +41,19 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			// Creates a merged field and widget dictionary, initially Off, with a zero /Rect and
 			// /F 4 (print). An empty /Yes appearance placeholder is filled by the widget's
 			// appearances below.
-			base.GetCosObject().Dictionary.SetName("/FT", "/Btn");
+			base.GetCosObject().Dictionary.SetNameEntry("/FT", "/Btn");
 			base.GetCosObject().Dictionary.SetString("/T", name);
-			base.GetCosObject().Dictionary.SetName("/Type", "/Annot");
-			base.GetCosObject().Dictionary.SetName("/Subtype", "/Widget");
-			base.GetCosObject().Dictionary.SetName("/H", "/I");
-			base.GetCosObject().Dictionary.SetName("/AS", "/Off");
-			base.GetCosObject().Dictionary.SetName("/V", "/Off");
+			base.GetCosObject().Dictionary.SetNameEntry("/Type", "/Annot");
+			base.GetCosObject().Dictionary.SetNameEntry("/Subtype", "/Widget");
+			base.GetCosObject().Dictionary.SetNameEntry("/H", "/I");
+			base.GetCosObject().Dictionary.SetNameEntry("/AS", "/Off");
+			base.GetCosObject().Dictionary.SetNameEntry("/V", "/Off");
 			double[] rectangleValues = new double[4];
 			PDFArray rectangleArray = new PDFArray(rectangleValues);
 			base.GetCosObject().Dictionary.SetArray("/Rect", rectangleArray);
 			base.GetCosObject().Dictionary.SetInt("/F", 4);
 			PDFDictionary normalAppearance = new PDFDictionary();
-			normalAppearance.SetObject("/Yes", new PDFNull());
+			normalAppearance.SetEntry("/Yes", new PDFNull());
 			PDFDictionary appearanceDictionary = new PDFDictionary();
 			appearanceDictionary.SetDictionary("/N", normalAppearance);
 			base.GetCosObject().Dictionary.SetDictionary("/AP", appearanceDictionary);

@@ -50,7 +50,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			if (pdfdictionary != null) {
 				PDFDictionary pdfdictionary2 = pdfdictionary.GetDictionary("/N", null);
 				if (pdfdictionary2 != null) {
-					string[] array = pdfdictionary2.Keys();
+					string[] array = pdfdictionary2.Keys;
 					foreach (string text in array) {
 						if (!(text == "/Off")) {
 							this.exportValue = text.Substring(1);
@@ -69,7 +69,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			string result;
 
 			PDFDictionary obsoleteDict = this.GetAnnotationDictionary();
-			result = obsoleteDict.GetString("/AS", "/Off");
+			result = obsoleteDict.GetText("/AS", "/Off");
 			return result;
 		}
 
@@ -81,12 +81,12 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		{
 			if (state != this.GetAppearanceState()) {
 				PDFDictionary obsoleteDict = this.GetAnnotationDictionary();
-				obsoleteDict.SetName("/AS", state);
+				obsoleteDict.SetNameEntry("/AS", state);
 
 				obsoleteDict = this.GetAnnotationDictionary();
-				if (obsoleteDict.GetString("/V", "") != "") {
+				if (obsoleteDict.GetText("/V", "") != "") {
 					obsoleteDict = this.GetAnnotationDictionary();
-					obsoleteDict.SetName("/V", state);
+					obsoleteDict.SetNameEntry("/V", state);
 				}
 			}
 		}
@@ -115,7 +115,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 						value.LLY = value.URY;
 						value.URY = num;
 					}
-					this.GetAnnotationDictionary()["/Rect"] = value.method_0();
+					this.GetAnnotationDictionary()["/Rect"] = value.RawRectArray;
 					// Only a change in width or height is flagged; a pure move is reported with
 					// false.
 					bool flag = pdfrectangle.Width != value.Width || pdfrectangle.Height != value.Height;
@@ -133,7 +133,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				if (pdfdictionary != null) {
 					// /CA holds a single symbol character that the setter below maps back and
 					// forth; the two switches must be kept in step.
-					string a = pdfdictionary.GetString("/CA", "");
+					string a = pdfdictionary.GetText("/CA", "");
 					switch (a) {
 						case "4":
 							result = PDFCheckSymbolStyle.Check;
@@ -212,10 +212,10 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				else {
 					PDFDictionary pdfdictionary = this.GetAnnotationDictionary().GetDictionary("/MK", null);
 					if (pdfdictionary != null) {
-						pdfdictionary.Remove("/CA");
-						if (pdfdictionary.Count() == 0) {
+						pdfdictionary.RemoveEntry("/CA");
+						if (pdfdictionary.Count == 0) {
 							PDFDictionary obsoleteDict = this.GetAnnotationDictionary();
-							obsoleteDict.Remove("/MK");
+							obsoleteDict.RemoveEntry("/MK");
 						}
 					}
 				}
@@ -240,9 +240,9 @@ namespace GARSALIX.Components.EvmeLix.Forms
 					if (pdfdictionary != null) {
 						PDFDictionary pdfdictionary2 = pdfdictionary.GetDictionary("/N", null);
 						if (pdfdictionary2 != null) {
-							PDFObject pdfobject = pdfdictionary2.GetObject(text);
-							pdfdictionary2.Remove(text);
-							pdfdictionary2.SetObject("/" + FilterHelpers.EscapeName(this.exportValue), pdfobject);
+							PDFObject pdfobject = pdfdictionary2.GetEntry(text);
+							pdfdictionary2.RemoveEntry(text);
+							pdfdictionary2.SetEntry("/" + FilterHelpers.EscapeName(this.exportValue), pdfobject);
 						}
 					}
 				}
@@ -260,7 +260,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				// For a kid widget whose field dictionary has no /T, the value is stored on the
 				// /Parent, which holds the field's /V.
 				PDFCosObject pdfcosObject = base.Field.GetCosObject();
-				if (pdfcosObject.Dictionary.GetString("/T", "") == "") {
+				if (pdfcosObject.Dictionary.GetText("/T", "") == "") {
 					pdfcosObject = pdfcosObject.Dictionary.GetCosObject("/Parent", null);
 				}
 				if (value != this.Checked) {
@@ -269,7 +269,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 						// /V is reset before the loop. Only widgets whose export value matches are
 						// switched on, and all others are set to /Off, which gives radio-button
 						// exclusivity.
-						obsoleteDict.SetName("/V", "/Off");
+						obsoleteDict.SetNameEntry("/V", "/Off");
 						for (int i = 0; i < base.Field.Widgets.Count; i++) {
 							// This assumes every widget of the field is a PDFCheckWidget; any
 							// other type yields null here.
@@ -277,7 +277,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 							if (pdfcheckWidget.ExportValue == this.ExportValue) {
 								pdfcheckWidget.SetAppearanceState("/" + FilterHelpers.EscapeName(this.ExportValue));
 								obsoleteDict = pdfcosObject.Dictionary;
-								obsoleteDict.SetName("/V", pdfcheckWidget.GetAppearanceState());
+								obsoleteDict.SetNameEntry("/V", pdfcheckWidget.GetAppearanceState());
 							}
 							else {
 								pdfcheckWidget.SetAppearanceState("/Off");
@@ -294,9 +294,9 @@ namespace GARSALIX.Components.EvmeLix.Forms
 							PDFCheckWidget pdfcheckWidget = base.Field.Widgets[i] as PDFCheckWidget;
 							if (pdfcheckWidget.ExportValue == this.ExportValue) {
 								PDFDictionary obsoleteDict = pdfcosObject.Dictionary;
-								if (obsoleteDict.GetString("/V", "") == pdfcheckWidget.GetAppearanceState()) {
+								if (obsoleteDict.GetText("/V", "") == pdfcheckWidget.GetAppearanceState()) {
 									obsoleteDict = pdfcosObject.Dictionary;
-									obsoleteDict.SetName("/V", "/Off");
+									obsoleteDict.SetNameEntry("/V", "/Off");
 								}
 								pdfcheckWidget.SetAppearanceState("/Off");
 								pdfcheckWidget.method_3(true);
@@ -434,9 +434,9 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				if (pdfdictionary != null) {
 					PDFDictionary pdfdictionary2 = pdfdictionary.GetDictionary(appearanceType, null);
 					if (pdfdictionary2 != null) {
-						pdfdictionary2.Remove(state);
-						if (pdfdictionary2.Count() == 0) {
-							pdfdictionary.Remove(appearanceType);
+						pdfdictionary2.RemoveEntry(state);
+						if (pdfdictionary2.Count == 0) {
+							pdfdictionary.RemoveEntry(appearanceType);
 						}
 					}
 				}
@@ -454,7 +454,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			if (pdfdictionary != null) {
 				PDFDictionary pdfdictionary2 = pdfdictionary.GetDictionary("/N", null);
 				if (pdfdictionary2 != null) {
-					string[] array = pdfdictionary2.Keys();
+					string[] array = pdfdictionary2.Keys;
 					foreach (string text in array) {
 						if (text == "/Off") {
 							PDFCosObject pdfcosObject = pdfdictionary2.GetCosObject(text, null);
@@ -472,7 +472,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				}
 				pdfdictionary2 = pdfdictionary.GetDictionary("/R", null);
 				if (pdfdictionary2 != null) {
-					string[] array = pdfdictionary2.Keys();
+					string[] array = pdfdictionary2.Keys;
 					foreach (string text in array) {
 						if (text == "/Off") {
 							PDFCosObject pdfcosObject = pdfdictionary2.GetCosObject(text, null);
@@ -490,7 +490,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				}
 				pdfdictionary2 = pdfdictionary.GetDictionary("/D", null);
 				if (pdfdictionary2 != null) {
-					string[] array = pdfdictionary2.Keys();
+					string[] array = pdfdictionary2.Keys;
 					foreach (string text in array) {
 						if (text == "/Off") {
 							PDFCosObject pdfcosObject = pdfdictionary2.GetCosObject(text, null);
@@ -514,7 +514,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			// The checked normal appearance is always rebuilt from scratch. The metafile image is
 			// cleared first so that a cached rendering is not reused.
 			if (this.appearance != null) {
-				this.appearance.GetCosObject().SetMetafileImage(null);
+				this.appearance.GetCosObject().SetRenderedMetafile(null);
 				this.appearance = null;
 			}
 			this.enableAppearanceChangedNotification = false;
@@ -522,7 +522,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			this.enableAppearanceChangedNotification = true;
 			this.RenderAppearance(this.appearance, "/N", true);
 			if (this.uncheckedNormalAppearance != null) {
-				this.uncheckedNormalAppearance.GetCosObject().SetMetafileImage(null);
+				this.uncheckedNormalAppearance.GetCosObject().SetRenderedMetafile(null);
 			}
 			else {
 				this.enableAppearanceChangedNotification = false;
@@ -533,19 +533,19 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			// Rollover and down appearances are re-rendered only if they already exist; this
 			// method never creates them.
 			if (this.checkedRolloverAppearance != null) {
-				this.checkedRolloverAppearance.GetCosObject().SetMetafileImage(null);
+				this.checkedRolloverAppearance.GetCosObject().SetRenderedMetafile(null);
 				this.RenderAppearance(this.checkedRolloverAppearance, "/R", true);
 			}
 			if (this.uncheckedRolloverAppearance != null) {
-				this.uncheckedRolloverAppearance.GetCosObject().SetMetafileImage(null);
+				this.uncheckedRolloverAppearance.GetCosObject().SetRenderedMetafile(null);
 				this.RenderAppearance(this.uncheckedRolloverAppearance, "/R", false);
 			}
 			if (this.checkedDownAppearance != null) {
-				this.checkedDownAppearance.GetCosObject().SetMetafileImage(null);
+				this.checkedDownAppearance.GetCosObject().SetRenderedMetafile(null);
 				this.RenderAppearance(this.checkedDownAppearance, "/D", true);
 			}
 			if (this.uncheckedDownAppearance != null) {
-				this.uncheckedDownAppearance.GetCosObject().SetMetafileImage(null);
+				this.uncheckedDownAppearance.GetCosObject().SetRenderedMetafile(null);
 				this.RenderAppearance(this.uncheckedDownAppearance, "/D", false);
 			}
 			this.hasAppearanceChanged = true;
@@ -556,7 +556,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		{
 			// Rendering is skipped when the rectangle test returns true, and the appearance is
 			// left as it is.
-			if (this.PDFRectangle.method_1()) {
+			if (this.PDFRectangle.IsEmpty) {
 				return;
 			}
 			PDFRectangle pdfrectangle = this.method_9();
@@ -581,9 +581,9 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			}
 			// The finished content stream is replaced by its compressed form, and /Filter must
 			// name /FlateDecode to match it.
-			targetAppearance.GetContentWriter().GetContentObject().StreamData(FilterHelpers.CompressWithCipher(targetAppearance.GetContentWriter().GetContentObject().StreamData(), null, 0));
+			targetAppearance.GetContentWriter().GetContentObject().Stream = FilterHelpers.CompressWithCipher(targetAppearance.GetContentWriter().GetContentObject().Stream, null, 0);
 			obsoleteDict = targetAppearance.GetContentWriter().GetContentObject().Dictionary;
-			obsoleteDict.SetName("/Filter", "/FlateDecode");
+			obsoleteDict.SetNameEntry("/Filter", "/FlateDecode");
 		}
 
 		private void DrawCheckSymbol(PDFAnnotationAppearance targetAppearance, PDFRectangle symbolRectangle)
@@ -598,59 +598,59 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			// Without a text color nothing is drawn, so a checked appearance then shows only the
 			// border and background.
 			if (textColor != null) {
-				ContentOperators.smethod_8(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), textColor);
-				ContentOperators.smethod_10(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), textColor);
-				ContentOperators.smethod_7(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), textColor);
-				ContentOperators.smethod_9(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), textColor);
+				ContentOperators.smethod_8(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
+				ContentOperators.smethod_10(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
+				ContentOperators.smethod_7(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
+				ContentOperators.smethod_9(targetAppearance.GetContentWriter().GetContentObject().InternalStream, textColor);
 				switch (this.CheckSymbolStyle) {
 					case PDFCheckSymbolStyle.Check:
-						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), 1.0, 0.0, 0.0, 1.0, symbolRectangle.LLX, symbolRectangle.URY);
+						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().InternalStream, 1.0, 0.0, 0.0, 1.0, symbolRectangle.LLX, symbolRectangle.URY);
 						// The path below is drawn in its own units and scaled to fit the
 						// rectangle. For example, a width of 23.66 gives an x scale of 2.
-						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), symbolRectangle.Width / 11.83, 0.0, 0.0, symbolRectangle.Height / 11.426, 0.0, 0.0);
+						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.Width / 11.83, 0.0, 0.0, symbolRectangle.Height / 11.426, 0.0, 0.0);
 						// The four transforms are cumulative: move to the top-left corner, scale,
 						// offset the path's origin, then flip the y axis.
-						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), 1.0, 0.0, 0.0, 1.0, -1.3007813, 1.4000387);
-						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), 1.0, 0.0, 0.0, -1.0, 0.0, 0.0);
+						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().InternalStream, 1.0, 0.0, 0.0, 1.0, -1.3007813, 1.4000387);
+						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().InternalStream, 1.0, 0.0, 0.0, -1.0, 0.0, 0.0);
 						string text = "12.867188 1.4000387 m 13.130859 1.85707 l 11.414063 3.0699606 9.8232422 4.6051168 8.3583984 6.4625387 c 6.8935547 8.3199606 5.8359375 10.139297 5.1855469 11.920547 c 4.7988281 12.175429 l 4.4648438 12.392226 4.1777344 12.609023 3.9375 12.82582 c 3.8964844 12.614882 3.7822266 12.275039 3.5947266 11.806289 c 3.3925781 11.305312 l 2.953125 10.221328 2.5825195 9.4640036 2.2807617 9.0333395 c 1.9790039 8.6026754 1.6523438 8.3697653 1.3007813 8.334609 c 1.7753906 7.9010153 2.1884766 7.6842184 2.5400391 7.6842184 c 3.0263672 7.6842184 3.5595703 8.3375387 4.1396484 9.6441793 c 4.4560547 10.347304 l 5.4931641 8.4898825 6.7456055 6.778945 8.2133789 5.2144918 c 9.6811523 3.6500387 11.232422 2.3785543 12.867188 1.4000387 f ";
-						FilterHelpers.WriteAsciiString(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), text);
+						FilterHelpers.WriteAsciiString(targetAppearance.GetContentWriter().GetContentObject().InternalStream, text);
 						return;
 					case PDFCheckSymbolStyle.Circle:
-						ContentOperators.smethod_23(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.Width, symbolRectangle.Height, 0.0);
-						ContentOperators.smethod_12(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer());
+						ContentOperators.smethod_23(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.Width, symbolRectangle.Height, 0.0);
+						ContentOperators.smethod_12(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
 						return;
 					case PDFCheckSymbolStyle.Cross:
 					case PDFCheckSymbolStyle.Cross2:
 					case PDFCheckSymbolStyle.Cross3:
-						ContentOperators.smethod_1(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), 1.0);
-						ContentOperators.smethod_20(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.URX, symbolRectangle.URY);
-						ContentOperators.smethod_20(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), symbolRectangle.LLX, symbolRectangle.URY, symbolRectangle.URX, symbolRectangle.LLY);
-						ContentOperators.smethod_11(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer());
+						ContentOperators.smethod_1(targetAppearance.GetContentWriter().GetContentObject().InternalStream, 1.0);
+						ContentOperators.smethod_20(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.URX, symbolRectangle.URY);
+						ContentOperators.smethod_20(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.URY, symbolRectangle.URX, symbolRectangle.LLY);
+						ContentOperators.smethod_11(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
 						return;
 					case PDFCheckSymbolStyle.Dash:
 						// The dash is a bar 2 units tall, vertically centred and inset 2 more
 						// units on each side. For example, a width of 10 gives a bar 6 wide.
-						ContentOperators.smethod_21(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), symbolRectangle.LLX + 2.0, symbolRectangle.LLY + (symbolRectangle.Height - 2.0) / 2.0, symbolRectangle.Width - 4.0, 2.0, 0.0);
-						ContentOperators.smethod_12(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer());
+						ContentOperators.smethod_21(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX + 2.0, symbolRectangle.LLY + (symbolRectangle.Height - 2.0) / 2.0, symbolRectangle.Width - 4.0, 2.0, 0.0);
+						ContentOperators.smethod_12(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
 						return;
 					case PDFCheckSymbolStyle.Diamond:
-						ContentOperators.smethod_17(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), symbolRectangle.LLX, symbolRectangle.LLY + symbolRectangle.Height / 2.0);
-						ContentOperators.smethod_18(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), symbolRectangle.LLX + symbolRectangle.Width / 2.0, symbolRectangle.URY);
-						ContentOperators.smethod_18(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), symbolRectangle.URX, symbolRectangle.LLY + symbolRectangle.Height / 2.0);
-						ContentOperators.smethod_18(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), symbolRectangle.LLX + symbolRectangle.Width / 2.0, symbolRectangle.LLY);
-						ContentOperators.smethod_12(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer());
+						ContentOperators.smethod_17(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.LLY + symbolRectangle.Height / 2.0);
+						ContentOperators.smethod_18(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX + symbolRectangle.Width / 2.0, symbolRectangle.URY);
+						ContentOperators.smethod_18(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.URX, symbolRectangle.LLY + symbolRectangle.Height / 2.0);
+						ContentOperators.smethod_18(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX + symbolRectangle.Width / 2.0, symbolRectangle.LLY);
+						ContentOperators.smethod_12(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
 						return;
 					case PDFCheckSymbolStyle.Square:
-						ContentOperators.smethod_21(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.Width, symbolRectangle.Height, 0.0);
-						ContentOperators.smethod_12(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer());
+						ContentOperators.smethod_21(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.LLX, symbolRectangle.LLY, symbolRectangle.Width, symbolRectangle.Height, 0.0);
+						ContentOperators.smethod_12(targetAppearance.GetContentWriter().GetContentObject().InternalStream);
 						return;
 					case PDFCheckSymbolStyle.Star:
-						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), 1.0, 0.0, 0.0, 1.0, symbolRectangle.LLX, symbolRectangle.URY);
-						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), symbolRectangle.Width / 11.9, 0.0, 0.0, symbolRectangle.Height / 11.324, 0.0, 0.0);
-						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), 1.0, 0.0, 0.0, 1.0, -1.7688802, 3.052578);
-						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), 1.0, 0.0, 0.0, -1.0, 0.0, 0.0);
+						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().InternalStream, 1.0, 0.0, 0.0, 1.0, symbolRectangle.LLX, symbolRectangle.URY);
+						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().InternalStream, symbolRectangle.Width / 11.9, 0.0, 0.0, symbolRectangle.Height / 11.324, 0.0, 0.0);
+						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().InternalStream, 1.0, 0.0, 0.0, 1.0, -1.7688802, 3.052578);
+						ContentOperators.smethod_5(targetAppearance.GetContentWriter().GetContentObject().InternalStream, 1.0, 0.0, 0.0, -1.0, 0.0, 0.0);
 						string text2 = "7.71875 3.052578 m 9.1236982 7.3774481 l 13.66862 7.3774481 l 9.9954424 10.051928 l 11.400391 14.376797 l 7.71875 11.702318 l 4.0371094 14.376797 l 5.4420571 10.051928 l 1.7688802 7.3774481 l 6.3138022 7.3774481 l f";
-						FilterHelpers.WriteAsciiString(targetAppearance.GetContentWriter().GetContentObject().StreamBuffer(), text2);
+						FilterHelpers.WriteAsciiString(targetAppearance.GetContentWriter().GetContentObject().InternalStream, text2);
 						return;
 				}
 			}

@@ -49,7 +49,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
         internal override void CreateAppearance()
         {
             // Check if the rectangle is valid
-            if (PDFRectangle.IsEmpty())
+            if (PDFRectangle.IsEmpty)
                 return;
 
             // Release unmanaged resources
@@ -57,7 +57,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             {
                 // Detaches the cached metafile image before the old appearance is dropped, so the
                 // replaced appearance keeps no rendered image.
-                appearance.GetCosObject().SetMetafileImage(null);
+                appearance.GetCosObject().SetRenderedMetafile(null);
                 appearance = null;
             }
 
@@ -92,7 +92,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             PDFRectangle rectCrop = GetCropRectangle(appearance, false);
 
             // Crop the content
-            ContentOperators.CropRect(appearance.GetContentWriter().GetContentObject().StreamBuffer(),
+            ContentOperators.CropRect(appearance.GetContentWriter().GetContentObject().InternalStream,
                 rectCrop.LLX,
                 rectCrop.LLY,
                 rectCrop.Width,
@@ -100,7 +100,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 0d);
             // The clip must follow the crop path and come before any text, otherwise long item
             // names would draw outside the box.
-            ContentOperators.Clip(appearance.GetContentWriter().GetContentObject().StreamBuffer());
+            ContentOperators.Clip(appearance.GetContentWriter().GetContentObject().InternalStream);
 
             // Update the drawing color
             string color = GetDefaultAppearance(Font, TextColor);
@@ -110,7 +110,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
             // Document fonts are only available when the field belongs to a form; with no form,
             // font resolution gets null.
-            Dictionary<string, object> documentFonts = Field.Form != null ? Field.Form.Document.GetFonts() : null;
+            Dictionary<string, object> documentFonts = Field.Form != null ? Field.Form.Document.GetValueCache() : null;
             // An empty name is passed when nothing is selected, so the font resolves for no text
             // at all.
             string fontName = DropDownField().SelectedItem != null ? DropDownField().SelectedItem.Name : "";
@@ -168,7 +168,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 itemValue = DropDownField().SelectedItem.Name;
 
             // begin text - set color and font
-            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), "/Tx BMC\nBT\n");
+            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().InternalStream, "/Tx BMC\nBT\n");
 
             // Check the font size
             if (fontBase.Size == 0)
@@ -181,7 +181,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 fontBase.Size = 0;
             }
 
-            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), color);
+            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().InternalStream, color);
 
             // Move the point
             double dPos = (rect.Height - fontBase.GetAscent()) / 2;
@@ -196,23 +196,23 @@ namespace GARSALIX.Components.EvmeLix.Forms
             // The invariant culture keeps the decimal point a '.', which PDF syntax requires
             // whatever the system locale is.
             string text = string.Format(CultureInfo.InvariantCulture, "{0:0.######} {1:0.######} Td\n", x, dPos);
-            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), text);
+            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().InternalStream, text);
 
             // Write text
             byte[] cb = fontBase.EncodeText(itemValue);
             // The encoded bytes go into the stream without escaping, so EncodeText has to return a
             // complete PDF string operand.
-            appearance.GetContentWriter().GetContentObject().StreamBuffer().Write(cb, 0, cb.Length);
-            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), " Tj\n");
+            appearance.GetContentWriter().GetContentObject().InternalStream.Write(cb, 0, cb.Length);
+            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().InternalStream, " Tj\n");
 
             // end text
-            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), "ET\nEMC\n");
+            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().InternalStream, "ET\nEMC\n");
 
             // Compress the content
-            appearance.GetContentWriter().GetContentObject().StreamData(FilterHelpers.Compress(appearance.GetContentWriter().GetContentObject().StreamData(), null, 0));
+            appearance.GetContentWriter().GetContentObject().Stream = FilterHelpers.Compress(appearance.GetContentWriter().GetContentObject().Stream, null, 0);
 
             // Add the filter
-            appearance.GetContentWriter().GetContentObject().Dictionary.SetName("/Filter", "/FlateDecode");
+            appearance.GetContentWriter().GetContentObject().Dictionary.SetNameEntry("/Filter", "/FlateDecode");
         }
     }
 }

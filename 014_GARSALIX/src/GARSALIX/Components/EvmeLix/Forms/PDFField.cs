@@ -62,7 +62,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			// have an empty /T and still be included.
 			while (true)
 			{
-				string xname = current.Dictionary.GetString("/T", "");
+				string xname = current.Dictionary.GetText("/T", "");
 				if (xname == "" && !isFirst)
 					break;
 
@@ -202,7 +202,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
 		public virtual string Tooltip
 		{
-			get { return pdfcosObject.Dictionary.GetString("/TU",""); }
+			get { return pdfcosObject.Dictionary.GetText("/TU",""); }
 			set { pdfcosObject.Dictionary.SetString("/TU", (value == null) ? "" : value); }
 		}
 
@@ -210,7 +210,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		{
 			get
 			{
-				return pdfcosObject.Dictionary.GetString("/TM", "");
+				return pdfcosObject.Dictionary.GetText("/TM", "");
 			}
 			set
 			{
@@ -336,7 +336,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
 		protected virtual object GetFieldValue()
 		{
-			return pdfcosObject.Dictionary.GetString("/V", "");
+			return pdfcosObject.Dictionary.GetText("/V", "");
 		}
 
 		protected virtual void SetFieldValue(object value)
@@ -360,7 +360,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		{
 			// This only applies when the field and its single widget share one object. The new
 			// widget object replaces the old one at the same index in the page's /Annots array.
-			if (pdfcosObject.Dictionary.GetString("/Subtype", "") == "/Widget")
+			if (pdfcosObject.Dictionary.GetText("/Subtype", "") == "/Widget")
 			{
 				int index = -1;
 				if (widgets[0].Page != null)
@@ -402,7 +402,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		{
 			// A merged field/widget object gives one widget; otherwise each /Kids entry gives one
 			// widget of the field's type.
-			string subtype = pdfcosObject.Dictionary.GetString("/Subtype", "");
+			string subtype = pdfcosObject.Dictionary.GetText("/Subtype", "");
 			if (subtype == "/Widget")
 			{
 				PDFFieldWidget item = CreateWidget(this.pdfcosObject);
@@ -413,9 +413,9 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				PDFArray array = pdfcosObject.Dictionary.GetArray("/Kids", null);
 				if (array != null)
 				{
-					for (int i = 0; i < array.Count(); i++)
+					for (int i = 0; i < array.Length; i++)
 					{
-						PDFCosObject obj = array.CosObjectAt(i);
+						PDFCosObject obj = array.GetCosObject(i);
 						PDFFieldWidget item = CreateWidget(obj);
 						widgets.Add(item);
 					}
@@ -504,10 +504,10 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				PDFDictionary pdfdictionary = this.GetCosObject().Dictionary.GetDictionary("/AA", null);
 				if (pdfdictionary != null)
 				{
-					pdfdictionary.Remove(key);
-					if (pdfdictionary.Count() == 0)
+					pdfdictionary.RemoveEntry(key);
+					if (pdfdictionary.Count == 0)
 					{
-						this.GetCosObject().Dictionary.Remove("/AA");
+						this.GetCosObject().Dictionary.RemoveEntry("/AA");
 					}
 				}
 			}

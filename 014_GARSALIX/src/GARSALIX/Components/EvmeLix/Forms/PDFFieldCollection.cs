@@ -66,7 +66,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             {
                 // Widgets without a rotation take on the page's rotation before they become page
                 // annotations.
-                if (newItem.Widgets[i].Rotation == GARSALIX.Components.EvmeLix.PDFRotationMode.None)
+                if (newItem.Widgets[i].Rotation == GARSALIX.Components.EvmeLix.PDFRotationMode.Rotate0Degrees)
                 {
                     newItem.Widgets[i].Rotation = (PDFRotationMode)this.page.Rotation;
                 }

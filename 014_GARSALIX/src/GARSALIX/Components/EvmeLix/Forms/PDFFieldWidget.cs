@@ -34,6 +34,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		public PDFField Field
 		{
 			get { return this.field; }
+			internal set { this.field = value; }
 		}
 
 		internal PDFCosObject GetCosObject()
@@ -47,15 +48,6 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		internal void SetCosObject(PDFCosObject cosObject)
 		{
 			this.cosObject = cosObject;
-		}
-
-		internal void AttachToPage(PDFPage page)
-		{
-			this.page = page;
-			if (page != null && page.GetPageObject() != null)
-			{
-				this.InternalDictionary.SetCosObject("/P", page.GetPageObject());
-			}
 		}
 
 		public PDFFontBase Font

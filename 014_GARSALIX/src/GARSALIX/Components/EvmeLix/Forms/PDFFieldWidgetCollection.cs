@@ -114,7 +114,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			widget.Field = null;
 			PDFArray kids = this.parent.GetCosObject().Dictionary.GetArray("/Kids", null);
 			kids.Remove(widget.GetAnnotationCosObject());
-			widget.GetAnnotationCosObject().Dictionary.Remove("/Parent");
+			widget.GetAnnotationCosObject().Dictionary.RemoveEntry("/Parent");
 			if (widget.Page != null)
 			{
 				widget.Page.Annotations.Remove(widget);

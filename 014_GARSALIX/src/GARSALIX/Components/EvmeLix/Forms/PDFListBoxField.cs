@@ -14,9 +14,9 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		{
 			base.ValidateName(name);
 			this.Type = PDFFieldType.ListBox;
-			base.GetCosObject().Dictionary.SetName("/FT", "/Ch");
-			base.GetCosObject().Dictionary.SetName("/Type", "/Annot");
-			base.GetCosObject().Dictionary.SetName("/Subtype", "/Widget");
+			base.GetCosObject().Dictionary.SetNameEntry("/FT", "/Ch");
+			base.GetCosObject().Dictionary.SetNameEntry("/Type", "/Annot");
+			base.GetCosObject().Dictionary.SetNameEntry("/Subtype", "/Widget");
 			// A zero-sized /Rect; the caller is expected to place the widget afterwards.
 			PDFArray pdfarray = new PDFArray(new double[4]);
 			base.GetCosObject().Dictionary.SetArray("/Rect", pdfarray);

@@ -48,14 +48,14 @@ namespace GARSALIX.Components.EvmeLix.Forms
         internal override void CreateAppearance()
         {
             // Check if the rectangle is valid
-            if (PDFRectangle.IsEmpty())
+            if (PDFRectangle.IsEmpty)
                 return;
 
             // Release unmanaged resources
             if (appearance != null)
             {
                 // Detaches the cached metafile image from the appearance being replaced.
-                appearance.GetCosObject().SetMetafileImage(null);
+                appearance.GetCosObject().SetRenderedMetafile(null);
                 appearance = null;
             }
 
@@ -86,7 +86,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             PDFRectangle rectCrop = GetCropRectangle(appearance, false);
 
             // Crop the content
-            ContentOperators.CropRect(appearance.GetContentWriter().GetContentObject().StreamBuffer(),
+            ContentOperators.CropRect(appearance.GetContentWriter().GetContentObject().InternalStream,
                 rectCrop.LLX,
                 rectCrop.LLY,
                 rectCrop.Width,
@@ -94,7 +94,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 0d);
             // Clipping is set before text, so items past the bottom edge are cut off and do not
             // spill outside the widget.
-            ContentOperators.Clip(appearance.GetContentWriter().GetContentObject().StreamBuffer());
+            ContentOperators.Clip(appearance.GetContentWriter().GetContentObject().InternalStream);
 
             // Without a font only the clipped frame is produced, and no resources or text are
             // written.
@@ -174,10 +174,10 @@ namespace GARSALIX.Components.EvmeLix.Forms
             }
 
             // begin text - set color and font
-            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), "/Tx BMC\nBT\n");
+            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().InternalStream, "/Tx BMC\nBT\n");
 
             string color = GetDefaultAppearance(Font, TextColor);
-            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), color);
+            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().InternalStream, color);
 
             double pos1 = pos;
             double x = Math.Max(rectCrop.LLX * 2, 2);
@@ -189,12 +189,12 @@ namespace GARSALIX.Components.EvmeLix.Forms
             {
                 // Move the point
                 text = string.Format(CultureInfo.InvariantCulture, "{0:0.######} {1:0.######} Td\n", x, pos1);
-                FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), text);
+                FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().InternalStream, text);
 
                 // Write text
                 byte[] cb = Font.EncodeText(ListBoxField().Items[i].Name);
-                appearance.GetContentWriter().GetContentObject().StreamBuffer().Write(cb, 0, cb.Length);
-                FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), " Tj\n");
+                appearance.GetContentWriter().GetContentObject().InternalStream.Write(cb, 0, cb.Length);
+                FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().InternalStream, " Tj\n");
 
                 // After the first row there is no horizontal shift, so the rows keep the first
                 // row's left indent.
@@ -203,13 +203,13 @@ namespace GARSALIX.Components.EvmeLix.Forms
             }
 
             // end text
-            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().StreamBuffer(), "ET\nEMC\n");
+            FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().InternalStream, "ET\nEMC\n");
 
             // Compress the content
-            appearance.GetContentWriter().GetContentObject().StreamData(FilterHelpers.Compress(appearance.GetContentWriter().GetContentObject().StreamData(), null, 0));
+            appearance.GetContentWriter().GetContentObject().Stream = FilterHelpers.Compress(appearance.GetContentWriter().GetContentObject().Stream, null, 0);
 
             // Add the filter
-            appearance.GetContentWriter().GetContentObject().Dictionary.SetName("/Filter", "/FlateDecode");
+            appearance.GetContentWriter().GetContentObject().Dictionary.SetNameEntry("/Filter", "/FlateDecode");
         }
     }
 }

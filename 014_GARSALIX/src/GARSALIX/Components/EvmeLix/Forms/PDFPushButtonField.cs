@@ -14,12 +14,12 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		{
 			base.ValidateName(name);
 			this.Type = PDFFieldType.PushButton;
-			base.GetCosObject().Dictionary.SetName("/FT", "/Btn");
+			base.GetCosObject().Dictionary.SetNameEntry("/FT", "/Btn");
 			base.GetCosObject().Dictionary.SetString("/T", name);
-			base.GetCosObject().Dictionary.SetName("/Type", "/Annot");
-			base.GetCosObject().Dictionary.SetName("/Subtype", "/Widget");
+			base.GetCosObject().Dictionary.SetNameEntry("/Type", "/Annot");
+			base.GetCosObject().Dictionary.SetNameEntry("/Subtype", "/Widget");
 			// A highlight mode is set explicitly on new buttons.
-			base.GetCosObject().Dictionary.SetName("/H", "/I");
+			base.GetCosObject().Dictionary.SetNameEntry("/H", "/I");
 			PDFArray pdfarray = new PDFArray(new double[4]);
 			base.GetCosObject().Dictionary.SetArray("/Rect", pdfarray);
 			base.GetCosObject().Dictionary.SetInt("/F", 4);
@@ -56,7 +56,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				PDFFieldWidget pdffieldWidget = base.Widgets[0];
 				PDFDictionary pdfdictionary = pdffieldWidget.GetAnnotationDictionary().GetDictionary("/MK", null);
 				if (pdfdictionary != null) {
-					result = pdfdictionary.GetString("/CA", "");
+					result = pdfdictionary.GetText("/CA", "");
 				}
 				return result;
 			}

@@ -60,7 +60,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                     value.URY = tmp;
                 }
 
-                GetAnnotationDictionary()["/Rect"] = value.GetPDFObject();
+                GetAnnotationDictionary()["/Rect"] = value.RawRectArray;
 
                 // Only a change of size calls for a new appearance; a plain move keeps the
                 // existing one.
@@ -101,9 +101,9 @@ namespace GARSALIX.Components.EvmeLix.Forms
                         PDFDictionary apDict = GetAnnotationDictionary().GetDictionary("/AP", null);
                         if (apDict != null)
                         {
-                            apDict.Remove("/R");
-                            if (apDict.Count() == 0)
-                                GetAnnotationDictionary().Remove("/AP");
+                            apDict.RemoveEntry("/R");
+                            if (apDict.Count == 0)
+                                GetAnnotationDictionary().RemoveEntry("/AP");
                         }
                     }
                 }
@@ -141,9 +141,9 @@ namespace GARSALIX.Components.EvmeLix.Forms
                         PDFDictionary apDict = GetAnnotationDictionary().GetDictionary("/AP", null);
                         if (apDict != null)
                         {
-                            apDict.Remove("/D");
-                            if (apDict.Count() == 0)
-                                GetAnnotationDictionary().Remove("/AP");
+                            apDict.RemoveEntry("/D");
+                            if (apDict.Count == 0)
+                                GetAnnotationDictionary().RemoveEntry("/AP");
                         }
                     }
                 }
@@ -155,7 +155,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             get
             {
                 PDFPushButtonHighlightMode pdfPushButtonHighlightMode = PDFPushButtonHighlightMode.None;
-                string highlightMode = GetAnnotationDictionary().GetString("/H", "");
+                string highlightMode = GetAnnotationDictionary().GetText("/H", "");
                 // A missing or unknown /H value reads as None.
                 switch (highlightMode)
                 {
@@ -178,7 +178,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             {
                 // Writes the first letter of the enum name as the /H name, so Invert becomes /I;
                 // this depends on the enum names starting with the letters checked above.
-                GetAnnotationDictionary().SetName("/H", "/" + value.ToString().Substring(0,1));
+                GetAnnotationDictionary().SetNameEntry("/H", "/" + value.ToString().Substring(0,1));
             }
         }
 
@@ -193,7 +193,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 PDFDictionary mkDict = GetAnnotationDictionary().GetDictionary("/MK", null);
                 if (mkDict != null)
                 {
-                    captionText = mkDict.GetString("/CA", "");
+                    captionText = mkDict.GetText("/CA", "");
                 }
                 return captionText;
             }
@@ -217,10 +217,10 @@ namespace GARSALIX.Components.EvmeLix.Forms
                     PDFDictionary mkDict = GetAnnotationDictionary().GetDictionary("/MK", null);
                     if (mkDict != null)
                     {
-                        mkDict.Remove("/CA");
+                        mkDict.RemoveEntry("/CA");
 
-                        if (mkDict.Count() == 0)
-                            GetAnnotationDictionary().Remove("/MK");
+                        if (mkDict.Count == 0)
+                            GetAnnotationDictionary().RemoveEntry("/MK");
                     }
                 }
                 CreateAppearance();
@@ -284,7 +284,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
         {
             if (appearance != null)
             {
-                appearance.GetCosObject().SetMetafileImage(null);
+                appearance.GetCosObject().SetRenderedMetafile(null);
                 appearance = null;
             }
 
@@ -297,12 +297,12 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
             if (_rolloverAppearance != null)
             {
-                _rolloverAppearance.GetCosObject().SetMetafileImage(null);
+                _rolloverAppearance.GetCosObject().SetRenderedMetafile(null);
                 CreateSubappearance(_rolloverAppearance, "/R");
             }
             if (_downAppearance != null)
             {
-                _downAppearance.GetCosObject().SetMetafileImage(null);
+                _downAppearance.GetCosObject().SetRenderedMetafile(null);
                 CreateSubappearance(_downAppearance, "/D");
             }
 
@@ -310,7 +310,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
         private void CreateSubappearance(PDFAnnotationAppearance pdfAnnotationAppearance, string state)
         {
-            if (this.PDFRectangle.IsEmpty())
+            if (this.PDFRectangle.IsEmpty)
                 return;
 
             PDFRectangle PDFRectangle = this.GetAppearanceRectangle();
@@ -329,15 +329,15 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
             // The down state asks for the pressed content rectangle.
             PDFRectangle vals = this.GetContentRectangle(pdfAnnotationAppearance, state == "/D");
-            ContentOperators.AppendRectangle(pdfAnnotationAppearance.GetContent().GetCosObject().StreamBuffer(), vals.LLX, vals.LLY, vals.Width, vals.Height, 0);
-            ContentOperators.Clip(pdfAnnotationAppearance.GetContent().GetCosObject().StreamBuffer());
+            ContentOperators.AppendRectangle(pdfAnnotationAppearance.GetContent().GetCosObject().InternalStream, vals.LLX, vals.LLY, vals.Width, vals.Height, 0);
+            ContentOperators.Clip(pdfAnnotationAppearance.GetContent().GetCosObject().InternalStream);
 
             string sCaption = Caption;
 
             // Without a font or a caption, only the background and the clip are drawn.
             if (Font != null && !String.IsNullOrEmpty(sCaption))
             {
-                Dictionary<string, object> dicDoc = Field.Form == null ? null : Field.Form.Document.GetProperties();
+                Dictionary<string, object> dicDoc = Field.Form == null ? null : Field.Form.Document.GetValueCache();
                 PDFFontBase embeddedFont = PDFFontBase.ResolveFont(Font, sCaption, dicDoc);
                 if (embeddedFont != Font ||
                     embeddedFont.GetCosObject().Dictionary["/DescendantFonts"] != null)
@@ -364,7 +364,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
                 appResources.SetArray("/ProcSet", procSetArray);
 
-                FilterHelpers.WriteAsciiString(pdfAnnotationAppearance.GetContent().GetCosObject().StreamBuffer(), "BT\n");
+                FilterHelpers.WriteAsciiString(pdfAnnotationAppearance.GetContent().GetCosObject().InternalStream, "BT\n");
 
                 string sAppearance = BuildDefaultAppearance(embeddedFont, TextColor);
 
@@ -375,7 +375,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                     sAppearance = BuildDefaultAppearance(embeddedFont, TextColor);
                 }
 
-                FilterHelpers.WriteAsciiString(pdfAnnotationAppearance.GetContent().GetCosObject().StreamBuffer(), sAppearance + "\n");
+                FilterHelpers.WriteAsciiString(pdfAnnotationAppearance.GetContent().GetCosObject().InternalStream, sAppearance + "\n");
 
                 double ty = (PDFRectangle.Height - embeddedFont.GetAscent()) / 2;
                 if (ty < 0)
@@ -398,12 +398,12 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 }
 
                 string sPosition = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.######} {1:0.######} Td\n", tx , ty);
-                FilterHelpers.WriteAsciiString(pdfAnnotationAppearance.GetContent().GetCosObject().StreamBuffer(), sPosition);
+                FilterHelpers.WriteAsciiString(pdfAnnotationAppearance.GetContent().GetCosObject().InternalStream, sPosition);
                 byte[] textBuff = embeddedFont.EncodeText(sCaption);
-                pdfAnnotationAppearance.GetContent().GetCosObject().StreamBuffer().Write(textBuff, 0, textBuff.Length);
-                FilterHelpers.WriteAsciiString(pdfAnnotationAppearance.GetContent().GetCosObject().StreamBuffer(), " Tj\n");
+                pdfAnnotationAppearance.GetContent().GetCosObject().InternalStream.Write(textBuff, 0, textBuff.Length);
+                FilterHelpers.WriteAsciiString(pdfAnnotationAppearance.GetContent().GetCosObject().InternalStream, " Tj\n");
 
-                FilterHelpers.WriteAsciiString(pdfAnnotationAppearance.GetContent().GetCosObject().StreamBuffer(), "ET\n");
+                FilterHelpers.WriteAsciiString(pdfAnnotationAppearance.GetContent().GetCosObject().InternalStream, "ET\n");
             }
         }
     }

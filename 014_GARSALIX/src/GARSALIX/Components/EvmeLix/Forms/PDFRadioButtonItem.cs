@@ -17,13 +17,13 @@ namespace GARSALIX.Components.EvmeLix.Forms
         /// </summary>
         public PDFRadioButtonItem()
         {
-            GetAnnotationDictionary().SetName("/Type", "/Annot");
-            GetAnnotationDictionary().SetName("/Subtype", "/Widget");
+            GetAnnotationDictionary().SetNameEntry("/Type", "/Annot");
+            GetAnnotationDictionary().SetNameEntry("/Subtype", "/Widget");
 
             //set default values
-            GetAnnotationDictionary().SetName("/H", "/I");
+            GetAnnotationDictionary().SetNameEntry("/H", "/I");
             // A new item starts unchecked, with its appearance state set to /Off.
-            GetAnnotationDictionary().SetName("/AS", "/Off");
+            GetAnnotationDictionary().SetNameEntry("/AS", "/Off");
             GARSALIX.Components.PDFEngine.PDFObjects.PDFArray array = new GARSALIX.Components.PDFEngine.PDFObjects.PDFArray(new[] { 0.0, 0.0, 0.0, 0.0 });
             GetAnnotationDictionary().SetArray("/Rect", array);
             // Annotation flag 4 is the Print bit.
@@ -31,7 +31,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary normaldictionary = new GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary();
             // This reads ExportValue before the assignment further down, so the key it produces
             // comes from whatever the base class holds at this point.
-            normaldictionary.SetObject("/" + this.ExportValue, new PDFNull());
+            normaldictionary.SetEntry("/" + this.ExportValue, new PDFNull());
             GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary apdictionary = new GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary();
             apdictionary.SetDictionary("/N", normaldictionary);
             GetAnnotationDictionary().SetDictionary("/AP", apdictionary);

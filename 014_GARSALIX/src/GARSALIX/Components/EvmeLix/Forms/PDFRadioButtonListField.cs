@@ -22,11 +22,11 @@ namespace GARSALIX.Components.EvmeLix.Forms
             // dictionary entries behind.
             ValidateName(name);
             Type = PDFFieldType.RadioButton;
-            GetCosObject().Dictionary.SetName("/FT", "/Btn");
+            GetCosObject().Dictionary.SetNameEntry("/FT", "/Btn");
             //field name
             GetCosObject().Dictionary.SetString("/T", name);
             //field add value - default is off
-            GetCosObject().Dictionary.SetName("/V", "/Off");
+            GetCosObject().Dictionary.SetNameEntry("/V", "/Off");
             // set flag - radio
             GetCosObject().Dictionary.SetInt("/Ff", 32768);
             GARSALIX.Components.PDFEngine.PDFObjects.PDFArray array = new GARSALIX.Components.PDFEngine.PDFObjects.PDFArray();

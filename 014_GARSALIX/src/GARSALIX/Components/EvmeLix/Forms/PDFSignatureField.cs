@@ -23,10 +23,10 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
 			this.Type = PDFFieldType.Signature;
 			
-			GetCosObject().Dictionary.SetName("/FT", "/Sig");
+			GetCosObject().Dictionary.SetNameEntry("/FT", "/Sig");
 			GetCosObject().Dictionary.SetString("/T", name);
-			GetCosObject().Dictionary.SetName("/Type", "/Annot");
-			GetCosObject().Dictionary.SetName("/Subtype", "/Widget");
+			GetCosObject().Dictionary.SetNameEntry("/Type", "/Annot");
+			GetCosObject().Dictionary.SetNameEntry("/Subtype", "/Widget");
 			
 			PDFArray rect = new PDFArray(new double[4]);
 			
@@ -63,13 +63,14 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				SetShadowCosObject(FormFieldUtilities.BuildFieldHierarchy(GetCosObject())); 
 			}
 
-			// An existing /V value is wrapped, and that wrapper replaces the dictionary's content
-			// with a SignatureDictionary.
+			// An existing /V value is wrapped, and the wrapper's SignatureDictionary takes its place
+			// under /V.
 			PDFCosObject digitalSignature = GetCosObject().Dictionary.GetCosObject("/V", null); 
 
             if (digitalSignature != null)
             {
                 signature = new PDFDigitalSignature(digitalSignature);
+                GetCosObject().Dictionary.SetCosObject("/V", signature.GetCosObject());
             }
             
             CreateWidgets();
@@ -89,7 +90,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 // Setting null removes /V, which leaves the field unsigned in the saved file.
                 if (signature == null)
                 {
-                    GetCosObject().Dictionary.Remove("/V");
+                    GetCosObject().Dictionary.RemoveEntry("/V");
                 }
                 else
                 {
@@ -117,7 +118,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				
 				if (lockFieldAction == null)
 				{
-					GetCosObject().Dictionary.Remove("/Lock");
+					GetCosObject().Dictionary.RemoveEntry("/Lock");
 				}
 				else
 				{

@@ -22,8 +22,8 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			: this(new PDFCosObject())
         {
 			// A new action defaults to locking all fields, which matches the getter's fallback.
-			this.pdfcosObject.Dictionary.SetName("/Type", "/SigFieldLock");
-			this.pdfcosObject.Dictionary.SetName("/Action", "/All");
+			this.pdfcosObject.Dictionary.SetNameEntry("/Type", "/SigFieldLock");
+			this.pdfcosObject.Dictionary.SetNameEntry("/Action", "/All");
         }
 
 		/// <summary>
@@ -59,7 +59,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				{
 					// Reads the action name, such as "/Include", and strips the leading slash
 					// before matching enum names without regard to case.
-					string sMode = this.pdfcosObject.Dictionary.GetString("/Action", "/All");
+					string sMode = this.pdfcosObject.Dictionary.GetText("/Action", "/All");
 					if (sMode.Length > 1) sMode = sMode.Substring(1);
 					mode = (PDFSignatureLockFieldMode)Enum.Parse(typeof(PDFSignatureLockFieldMode), sMode, true);
 				}
@@ -73,7 +73,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			{
 				// The name is written from the enum member name, so renaming a member changes what
 				// is written to the PDF.
-				this.pdfcosObject.Dictionary.SetName("/Action", "/" + value.ToString());
+				this.pdfcosObject.Dictionary.SetNameEntry("/Action", "/" + value.ToString());
 			}
         }
 
@@ -91,7 +91,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				PDFArray pdfArray = this.pdfcosObject.Dictionary.GetArray("/Fields", null);
 				if (pdfArray != null)
 				{
-					for (int i = 0; i < pdfArray.Count(); ++i)
+					for (int i = 0; i < pdfArray.Length; ++i)
 					{
 						// Each entry is read as a string; an empty or missing /Fields gives an
 						// empty array, never null.
@@ -106,7 +106,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				// empty /Fields.
 				if (value == null)
 				{
-					this.pdfcosObject.Dictionary.Remove("/Fields");
+					this.pdfcosObject.Dictionary.RemoveEntry("/Fields");
 					return;
 				}
 				PDFArray array = new PDFArray();

@@ -50,7 +50,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             if (appearance != null)
             {
                 // Detaches the cached metafile image from the appearance being replaced.
-                appearance.GetCosObject().SetMetafileImage(null);
+                appearance.GetCosObject().SetRenderedMetafile(null);
                 appearance = null;
             }
 
@@ -71,7 +71,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
             // Create the sub-appearance
             FormXObject xobject2 = new FormXObject();
-            xobject2.GetCosObject().Dictionary.SetName("/Name", "/n2");
+            xobject2.GetCosObject().Dictionary.SetNameEntry("/Name", "/n2");
 
             // Check the font
             if (Font == null)
@@ -146,7 +146,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             xobject2.Height = posY;
 
             FormXObject xobject0 = new FormXObject();
-            xobject0.GetCosObject().Dictionary.SetName("/Name", "/n0");
+            xobject0.GetCosObject().Dictionary.SetNameEntry("/Name", "/n0");
 
             xobject0.Width = width;
             // n0 has a size but no content, so it only reserves a layer under n2.

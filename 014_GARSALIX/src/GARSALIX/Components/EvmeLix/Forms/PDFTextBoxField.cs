@@ -20,9 +20,9 @@ namespace GARSALIX.Components.EvmeLix.Forms
 	{
       this.ValidateName(name);
       this.Type = PDFFieldType.TextBox;
-      this.GetCosObject().Dictionary.SetName("/FT", "/Tx");
-      this.GetCosObject().Dictionary.SetName("/Type", "/Annot");
-      this.GetCosObject().Dictionary.SetName("/Subtype", "/Widget");
+      this.GetCosObject().Dictionary.SetNameEntry("/FT", "/Tx");
+      this.GetCosObject().Dictionary.SetNameEntry("/Type", "/Annot");
+      this.GetCosObject().Dictionary.SetNameEntry("/Subtype", "/Widget");
       double[] param = new double[4];
       GARSALIX.Components.PDFEngine.PDFObjects.PDFArray rectArray = new GARSALIX.Components.PDFEngine.PDFObjects.PDFArray(param);
       this.GetCosObject().Dictionary.SetArray("/Rect", rectArray);
@@ -59,14 +59,14 @@ namespace GARSALIX.Components.EvmeLix.Forms
         {
             get
             {
-                return this.GetCosObject().Dictionary.GetString("/DV", "");
+                return this.GetCosObject().Dictionary.GetText("/DV", "");
             }
             set
             {
                 if (value != null)
                     this.GetCosObject().Dictionary.SetString("/DV", value);
                 else
-                    this.GetCosObject().Dictionary.Remove("/DV");
+                    this.GetCosObject().Dictionary.RemoveEntry("/DV");
             }
         }
 
@@ -74,7 +74,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
         {
             get
             {
-                return this.GetCosObject().Dictionary.GetString("/V", "");
+                return this.GetCosObject().Dictionary.GetText("/V", "");
             }
             set
             {

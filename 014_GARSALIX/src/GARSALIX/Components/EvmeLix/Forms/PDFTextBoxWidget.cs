@@ -62,12 +62,12 @@ namespace GARSALIX.Components.EvmeLix.Forms
         internal override void CreateAppearance()
         {
             // An annotation with an empty rectangle has nothing to draw, so no appearance is made.
-            if (this.PDFRectangle.IsEmpty())
+            if (this.PDFRectangle.IsEmpty)
                 return;
 
             if (appearance != null)
             {
-                appearance.GetCosObject().SetMetafileImage(null);
+                appearance.GetCosObject().SetRenderedMetafile(null);
                 appearance = null;
             }
 
@@ -94,8 +94,8 @@ namespace GARSALIX.Components.EvmeLix.Forms
             PDFRectangle vals = this.GetContentRectangle(appearance, false);
             // Clips all later drawing to the content rectangle so text never spills over the
             // border.
-            ContentOperators.AppendRectangle(appearance.GetContent().GetCosObject().StreamBuffer(), vals.LLX, vals.LLY, vals.Width, vals.Height, 0);
-            ContentOperators.Clip(appearance.GetContent().GetCosObject().StreamBuffer());
+            ContentOperators.AppendRectangle(appearance.GetContent().GetCosObject().InternalStream, vals.LLX, vals.LLY, vals.Width, vals.Height, 0);
+            ContentOperators.Clip(appearance.GetContent().GetCosObject().InternalStream);
 
             double dSpace = 0;
             // A comb field splits the width evenly into MaxLength cells; 100 wide with MaxLength 5
@@ -127,7 +127,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             string sAppearance = BuildDefaultAppearance(Font, TextColor);
             GetAnnotationDictionary().SetString("/DA", sAppearance);
 
-            Dictionary<string, object> dicDoc = Field.Form == null ? null : Field.Form.Document.GetProperties();
+            Dictionary<string, object> dicDoc = Field.Form == null ? null : Field.Form.Document.GetValueCache();
             PDFFontBase embeddedFont = PDFFontBase.ResolveFont(Font, GetTextBoxField().Value as string, dicDoc);
             // A substituted font, or a composite font with /DescendantFonts, needs the text
             // registered so its glyphs are included.
@@ -158,7 +158,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
             appResources.SetArray("/ProcSet", procSetArray);
 
-            FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().StreamBuffer(), "/Tx BMC\nBT\n");
+            FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().InternalStream, "/Tx BMC\nBT\n");
 
             sAppearance = BuildDefaultAppearance(embeddedFont, TextColor);
 
@@ -185,8 +185,8 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 }
                 sAppearance = BuildDefaultAppearance(embeddedFont, TextColor);
             }
-            FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().StreamBuffer(), sAppearance);
-            FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().StreamBuffer(), "\n");
+            FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().InternalStream, sAppearance);
+            FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().InternalStream, "\n");
 
             List<string> text = null;
             double ty = 0;
@@ -235,10 +235,10 @@ namespace GARSALIX.Components.EvmeLix.Forms
                     // Td moves relative to the previous line start, so the last x (tx1) is taken
                     // off; InvariantCulture keeps the decimal point a dot.
                     string sPosition = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.######} {1:0.######} Td\n", tx - tx1, y);
-                    FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().StreamBuffer(), sPosition);
+                    FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().InternalStream, sPosition);
                     byte[] textBuff = embeddedFont.EncodeText(text[i].TrimEnd('\r', '\n'));
-                    appearance.GetContent().GetCosObject().StreamBuffer().Write(textBuff, 0, textBuff.Length);
-                    FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().StreamBuffer(), " Tj\n");
+                    appearance.GetContent().GetCosObject().InternalStream.Write(textBuff, 0, textBuff.Length);
+                    FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().InternalStream, " Tj\n");
 
                     tx1 = tx;
                     // From the second line on, y is a relative step down by one line height.
@@ -270,11 +270,11 @@ namespace GARSALIX.Components.EvmeLix.Forms
                     double deltaX = symbolPositionX - lastPosition;
 
                     string sPosition = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.######} {1:0.######} Td\n", deltaX, y);
-                    FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().StreamBuffer(), sPosition);
+                    FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().InternalStream, sPosition);
 
                     byte[] textBuff = embeddedFont.EncodeText(GetTextBoxField().Text.Substring(j, 1));
-                    appearance.GetContent().GetCosObject().StreamBuffer().Write(textBuff, 0, textBuff.Length);
-                    FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().StreamBuffer(), " Tj\n");
+                    appearance.GetContent().GetCosObject().InternalStream.Write(textBuff, 0, textBuff.Length);
+                    FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().InternalStream, " Tj\n");
 
                     lastPosition = symbolPositionX;
                     // After the first character, which sets the vertical position, all later moves
@@ -283,11 +283,11 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 }
             }
 
-            FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().StreamBuffer(), "ET\nEMC\n");
+            FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().InternalStream, "ET\nEMC\n");
 
             // Compresses the finished content stream and marks it /FlateDecode to match.
-            appearance.GetContent().GetCosObject().StreamData(FilterHelpers.CompressWithCipher(appearance.GetContent().GetCosObject().StreamData(), null, 0));
-            appearance.GetContent().GetCosObject().Dictionary.SetName("/Filter", "/FlateDecode");
+            appearance.GetContent().GetCosObject().Stream = FilterHelpers.CompressWithCipher(appearance.GetContent().GetCosObject().Stream, null, 0);
+            appearance.GetContent().GetCosObject().Dictionary.SetNameEntry("/Filter", "/FlateDecode");
 
             if (autoSize)
                 embeddedFont.Size = 0;

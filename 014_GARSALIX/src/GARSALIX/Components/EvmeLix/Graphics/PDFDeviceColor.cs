@@ -17,7 +17,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics
 
             if (array != null)
             {
-                double[] data = array.ToRawDoubleArray();
+                double[] data = array.ToDoubleArray();
 
                 switch (data.Length)
                 {

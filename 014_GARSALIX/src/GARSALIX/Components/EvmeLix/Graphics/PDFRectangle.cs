@@ -41,6 +41,14 @@ namespace GARSALIX.Components.EvmeLix.Graphics
         }
 
         /// <summary>
+        /// The rectangle spanned by two opposite corners, in either order.
+        /// </summary>
+        public PDFRectangle(PDFPoint corner1, PDFPoint corner2)
+            : this(corner1.X, corner1.Y, corner2.X, corner2.Y)
+        {
+        }
+
+        /// <summary>
         /// The raw array is wrapped as it is. It is not normalized, and the coordinate setters
         /// write into it.
         /// </summary>
@@ -174,7 +182,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics
         #region Internal Members
         internal double[] GetRawRectArray()
         {
-            return this.rectArray.ToDoubleArray();
+            return this.rectArray.ToFloatArray();
         }
 
         internal bool IntersectsWith(PDFRectangle rect)
@@ -197,6 +205,18 @@ namespace GARSALIX.Components.EvmeLix.Graphics
                    y >= this.LLY && y <= this.URY;
 
             return ret;
+        }
+
+        /// <summary>
+        /// Swaps the corners in place where needed, so LL holds the minimum and UR the maximum.
+        /// </summary>
+        internal void ReOrder()
+        {
+            double llx = this.LLX, lly = this.LLY, urx = this.URX, ury = this.URY;
+            this.LLX = Math.Min(llx, urx);
+            this.URX = Math.Max(llx, urx);
+            this.LLY = Math.Min(lly, ury);
+            this.URY = Math.Max(lly, ury);
         }
 
         internal bool IsEmpty

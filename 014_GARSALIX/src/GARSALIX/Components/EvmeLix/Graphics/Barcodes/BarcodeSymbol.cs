@@ -46,5 +46,19 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			}
 			return space;
 		}
+
+		/// <summary>
+		/// Width of the symbol when each element is as many modules wide as its width value (the
+		/// EAN/UPC model), each module moduleWidth wide.
+		/// </summary>
+		internal double GetModuleWidth(double moduleWidth)
+		{
+			double width = 0;
+			for (int i = 0; i < this.widths.Length; i++)
+			{
+				width += this.widths[i] * moduleWidth;
+			}
+			return width;
+		}
 	}
 }

@@ -591,7 +591,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
             double yStart = top + topQuietZone * x;
 
             if (backColor != null) {
-                renderer.DrawRect(left, top, actualWidth, actualHeight, backColor);
+                barcodeRenderer.FillRectangle(left, top, actualWidth, actualHeight, backColor);
             }
 
 			// From here actualHeight is the area between the quiet zones, used as the text box
@@ -642,7 +642,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 
                 sX = left + leftQuietZone * x;
 
-                renderer.DrawString(GetFirstDigit(), font, sX, yStart,
+                barcodeRenderer.DrawAlignedText(GetFirstDigit(), font, sX, yStart,
                     firstDigitWidth, actualHeight, firstDigitWidth, sa, textColor, null);
 			}
 
@@ -660,7 +660,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				string newBCTEXT = bcText.Substring(firstK, groupDisplayCount);
 				dataTextWidth = font.MeasureString(newBCTEXT);
 
-                renderer.DrawString(newBCTEXT, font, left + leftQuietZone * x + firstDigitWidth + delta2,
+                barcodeRenderer.DrawAlignedText(newBCTEXT, font, left + leftQuietZone * x + firstDigitWidth + delta2,
                     yStart, bcTextNewWidth, actualHeight, dataTextWidth, sa, textColor, null);
 
 
@@ -673,7 +673,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 
                 // The second group starts after the first group, the start guard width again, and
                 // one module, near the centre guard.
-                renderer.DrawString(newBCTEXT, font,
+                barcodeRenderer.DrawAlignedText(newBCTEXT, font,
                     left + leftQuietZone * x + firstDigitWidth + delta2 + bcTextNewWidth
                     + delta2 + x, yStart, bcTextNewWidth, actualHeight,
                     dataTextWidth, sa, textColor, null);
@@ -692,7 +692,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
                     newBCTEXT = newBCTEXT.Substring(0, newBCTEXT.Length - 1);
                 }
 
-                renderer.DrawString(newBCTEXT, font,
+                barcodeRenderer.DrawAlignedText(newBCTEXT, font,
                     left + leftQuietZone * x + firstDigitWidth + 1 + delta2, yStart,
                     dataTextWidth, actualHeight, dataTextWidth, sa, textColor, null);
 
@@ -704,7 +704,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
                 // zones.
                 double w = base.GetActualWidth() - (leftQuietZone + rightQuietZone) * x;
 				string last = bcText.Substring(bcText.Length - 1);
-                renderer.DrawString(last, font, left + leftQuietZone * x + firstDigitWidth + w,
+                barcodeRenderer.DrawAlignedText(last, font, left + leftQuietZone * x + firstDigitWidth + w,
                     yStart, checkDigitWidth, actualHeight, checkDigitWidth,
                     sa, textColor, null);
 			}
@@ -759,7 +759,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 					// barWidthReduction are skipped.
 					if(i % 2 == 0)
 						if(barSymbol.GetSymbols()[i] * x - barWidthReduction > 0)
-                            renderer.DrawRect(startX + barWidthReduction / 2, startY
+                            barcodeRenderer.FillRectangle(startX + barWidthReduction / 2, startY
                                 , barSymbol.GetSymbols()[i] * x - barWidthReduction - cWidth, height, barColor);
 
 					// Zero-width entries, such as the leading 0 of left-half symbols, neither move
@@ -822,7 +822,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 
                     double supswWidth = font.MeasureString(supplement);
 
-                    renderer.DrawString(supplement, font, left + Width - w,
+                    barcodeRenderer.DrawAlignedText(supplement, font, left + Width - w,
                         suppStartY, w, YDimension, supswWidth, sa, textColor, null);
                 }
             }

@@ -80,7 +80,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 
 			}
             if (backColor != null) {
-                renderer.DrawRect(left, top, actualWidth, actualHeight, backColor);
+                barcodeRenderer.FillRectangle(left, top, actualWidth, actualHeight, backColor);
             }
 
 			double startX = 0;
@@ -100,7 +100,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
                 TextAlignment sa = ( dataDisplayLocation == BarcodeTextLocation.Above || dataDisplayLocation == BarcodeTextLocation.AboveEmbedded) ?
                     TextAlignment.TopCenter : TextAlignment.BottomCenter;
 
-                renderer.DrawString(bcText, font, left, top + topQuietZone * xDimension
+                barcodeRenderer.DrawAlignedText(bcText, font, left, top + topQuietZone * xDimension
                     , Width, actualHeight - (topQuietZone + bottomQuietZone) * xDimension, dataTextWidth,
                     sa, textColor, backColor);
 			}
@@ -119,22 +119,22 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 					// Bar codes: 1 is the lower half, 2 is full height, 3 is the top 62.5%, 0 is
 					// the middle 25%, and 6 is from 37.5% down to the bottom.
 					if(barSymbol.GetBars()[i] == 1)
-                        renderer.DrawRect(startX + barWidthReduction / 2, startY + height / 2
+                        barcodeRenderer.FillRectangle(startX + barWidthReduction / 2, startY + height / 2
                             , x - barWidthReduction, height / 2, barColor);
 
 					if(barSymbol.GetBars()[i] == 2)
-                        renderer.DrawRect(startX + barWidthReduction / 2, startY, x - barWidthReduction, height, barColor);
+                        barcodeRenderer.FillRectangle(startX + barWidthReduction / 2, startY, x - barWidthReduction, height, barColor);
 
 					if(barSymbol.GetBars()[i] == 3)
-                        renderer.DrawRect(startX + barWidthReduction / 2, startY, x - barWidthReduction, 0.625 * height
+                        barcodeRenderer.FillRectangle(startX + barWidthReduction / 2, startY, x - barWidthReduction, 0.625 * height
                             , barColor);
 
 					if(barSymbol.GetBars()[i] == 0)
-                        renderer.DrawRect(startX + barWidthReduction / 2, startY + 0.375 * height
+                        barcodeRenderer.FillRectangle(startX + barWidthReduction / 2, startY + 0.375 * height
                             , x - barWidthReduction, 0.25 * height, barColor);
 
 					if(barSymbol.GetBars()[i] == 6)
-                        renderer.DrawRect(startX + barWidthReduction / 2, startY + 0.375 * height
+                        barcodeRenderer.FillRectangle(startX + barWidthReduction / 2, startY + 0.375 * height
                             , x - barWidthReduction, 0.625 * height, barColor);
 
 					// Each bar is one module wide with a one-module space, except after the last

@@ -23,7 +23,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
             // GetCosObject.
             SetCosObject(pdfObject);
 
-            string fontName = pdfObject.Dictionary.GetString("/BaseFont", null);
+            string fontName = pdfObject.Dictionary.GetText("/BaseFont", null);
             // The face is chosen by BaseFont prefix, so "/Times-Bold" gives TimesRoman. If no
             // prefix matches, fontFace keeps its default value.
             if (fontName.StartsWith("/Helvetica")) fontFace = PDFFontFace.Helvetica;
@@ -179,7 +179,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
                 if (GetCosObject().Dictionary["/Encoding"] is PDFName)
                 {
                     //Named encoding
-                    string encodingName = GetCosObject().Dictionary.GetString("/Encoding", "");
+                    string encodingName = GetCosObject().Dictionary.GetText("/Encoding", "");
                     encoding = FontEncodings.GetEncoding(encodingName);
                 }
                 else
@@ -188,7 +188,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
                     PDFDictionary encodingDict = GetCosObject().Dictionary.GetDictionary("/Encoding", null);
                     if (encodingDict != null)
                     {
-                        string baseEncoding = encodingDict.GetString("/BaseEncoding", "");
+                        string baseEncoding = encodingDict.GetText("/BaseEncoding", "");
                         // An encoding dictionary without /BaseEncoding falls back to
                         // StandardEncoding.
                         encoding = FontEncodings.GetEncoding(baseEncoding == "" ? "/StandardEncoding" : baseEncoding);
@@ -252,13 +252,13 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
             int num = GetWidthIndex();
 
             PDFCosObject pdfObject = new PDFCosObject();
-            pdfObject.Dictionary.SetName("/Type", "/Font");
-            pdfObject.Dictionary.SetName("/Subtype", "/Type1");
+            pdfObject.Dictionary.SetNameEntry("/Type", "/Font");
+            pdfObject.Dictionary.SetNameEntry("/Subtype", "/Type1");
             // Indexes 12 and 13 are Symbol and ZapfDingbats. They get no /Encoding entry.
             if(num < 12)
-                pdfObject.Dictionary.SetName("/Encoding", "/WinAnsiEncoding");
-            pdfObject.Dictionary.SetName("/BaseFont", FontEncodings.StandardFontNames[num]);
-            pdfObject.Dictionary.SetName("/ResName", FontEncodings.StandardFontNames[num]);
+                pdfObject.Dictionary.SetNameEntry("/Encoding", "/WinAnsiEncoding");
+            pdfObject.Dictionary.SetNameEntry("/BaseFont", FontEncodings.StandardFontNames[num]);
+            pdfObject.Dictionary.SetNameEntry("/ResName", FontEncodings.StandardFontNames[num]);
             return pdfObject;
         }
         #endregion
@@ -279,7 +279,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
                 if (GetCosObject().Dictionary["/Encoding"] is PDFName)
                 {
                     //Named encoding
-                    string encodingName = GetCosObject().Dictionary.GetString("/Encoding", "");
+                    string encodingName = GetCosObject().Dictionary.GetText("/Encoding", "");
                     encoding = FontEncodings.GetEncoding(encodingName);
                 }
                 else
@@ -288,7 +288,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
                     PDFDictionary encodingDict = GetCosObject().Dictionary.GetDictionary("/Encoding", null);
                     if (encodingDict != null)
                     {
-                        string baseEncoding = encodingDict.GetString("/BaseEncoding", "");
+                        string baseEncoding = encodingDict.GetText("/BaseEncoding", "");
                         encoding = FontEncodings.GetEncoding(baseEncoding == "" ? "/StandardEncoding" : baseEncoding);
                         // /Differences are applied only here, not in LoadWidthsMetrics.
                         differencesArray = encodingDict.GetArray("/Differences", null);
@@ -298,7 +298,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
             else
             {
                 //No encoding dictionary (not valid but try anyway)
-                GetCosObject().Dictionary.SetName("/Encoding", "/WinAnsiEncoding");
+                GetCosObject().Dictionary.SetNameEntry("/Encoding", "/WinAnsiEncoding");
             }
 
             if (FontName == "/Symbol" || FontName == "/ZapfDingbats") encoding = EncodingKind.StandardEncoding;

@@ -83,7 +83,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
         
         internal string GetResourceName()
         {
-            return this.cosObject.Dictionary.GetString("/ResName", "");
+            return this.cosObject.Dictionary.GetText("/ResName", "");
         }
 
         internal string FontName
@@ -109,7 +109,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
         // PDF规范：5.5.2 Specifying Fonts
         internal string GetBaseFontName()
         {
-            return this.cosObject.Dictionary.GetString("/BaseFont", "");
+            return this.cosObject.Dictionary.GetText("/BaseFont", "");
         }
 
         // 获得字体的规定高度
@@ -378,7 +378,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
             // font without /DescendantFonts.
             PDFFontBase pdfFont = null;
 
-            string fontType = cosObject.Dictionary.GetString("/Subtype", "");
+            string fontType = cosObject.Dictionary.GetText("/Subtype", "");
             PDFCosObject fontDescriptor;
 
             if (fontType == "/Type1")
@@ -411,7 +411,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
                     // 组合字的第一种子字体最重要
                     PDFDictionary df0 = array.GetDictionary(0);
 
-                    fontType = df0.GetString("/Subtype", "");
+                    fontType = df0.GetText("/Subtype", "");
                     if (fontType == "/CIDFontType2")
                     {
                         // 是TrueType字体

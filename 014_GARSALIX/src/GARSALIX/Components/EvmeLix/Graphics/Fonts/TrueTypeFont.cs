@@ -53,7 +53,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 				{
 					if (fontFile != null)
 					{
-						MemoryStream stream = new MemoryStream(fontFile.DecodedStreamData);
+						MemoryStream stream = new MemoryStream(fontFile.DecodedStream);
 						font = new StreamFontTableLoader(stream);
 						font.Parse();
 						fontName = font.GetFontName();
@@ -69,9 +69,9 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 					}
 				}
 			}
-			string baseFont = GetCosObject().Dictionary.GetString("/BaseFont", "");
+			string baseFont = GetCosObject().Dictionary.GetText("/BaseFont", "");
 			// /ResName mirrors /BaseFont.
-			GetCosObject().Dictionary.SetName("/ResName", baseFont);
+			GetCosObject().Dictionary.SetNameEntry("/ResName", baseFont);
             UpdateFontDescriptor();		
 		}
 		/// <summary>
@@ -271,7 +271,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 					font.SetSubset(embed);
 					if (embed == false)
 					{
-						string baseFont = GetCosObject().Dictionary.GetString("/BaseFont", "");
+						string baseFont = GetCosObject().Dictionary.GetText("/BaseFont", "");
 						// Turning subsetting off removes everything up to and including the plus
 						// sign from /BaseFont, so "/ABCDEF+Arial" becomes "/Arial". A name without
 						// a plus sign is written back unchanged.
@@ -280,7 +280,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 						{
 							baseFont = "/" + baseFont.Substring(index + 1);
 						}
-						GetCosObject().Dictionary.SetName("/BaseFont", baseFont);
+						GetCosObject().Dictionary.SetNameEntry("/BaseFont", baseFont);
 					}
 				}
 		}
@@ -300,16 +300,16 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 				else
 				{
 					PDFArray fonts = GetCosObject().Dictionary.GetArray("/DescendantFonts", null);
-					PDFCosObject font = fonts.CosObjectAt(0);
+					PDFCosObject font = fonts.GetCosObject(0);
 					desc = font.Dictionary.GetDictionary("/FontDescriptor", null);
 				}
 				// /CapHeight is preferred, then /Ascent. Values under 100, including a missing key
 				// read as -1, fall back to 750. Example: size 12 with CapHeight 700 gives 12 * 700
 				// / 1000 = 8.4.
-				val = desc.GetDouble("/CapHeight", -1);
+				val = desc.GetNumber("/CapHeight", -1);
 				if (val < 100)
 				{
-					val = desc.GetDouble("/Ascent", -1);
+					val = desc.GetNumber("/Ascent", -1);
 					if (val < 100)
 					{
 						val = 750;
@@ -320,7 +320,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 
 		internal override bool HasUnicodeMap()
 		{
-				return (GetCosObject().Dictionary.GetString("/Subtype", "") == "/TrueType");
+				return (GetCosObject().Dictionary.GetText("/Subtype", "") == "/TrueType");
 		}
 		#endregion
 
@@ -352,9 +352,9 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 			font.Parse();
 			fontName = font.GetFontName();
 			SetCosObject(font.BuildFontObject(embed,unicode));
-			string baseFont = GetCosObject().Dictionary.GetString("/BaseFont","");
+			string baseFont = GetCosObject().Dictionary.GetText("/BaseFont","");
 			// The resource name is kept equal to /BaseFont.
-			GetCosObject().Dictionary.SetName("/ResName",baseFont);
+			GetCosObject().Dictionary.SetNameEntry("/ResName",baseFont);
             UpdateFontDescriptor(); 		  
 		}
 
@@ -380,7 +380,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 					PDFCosObject fontFile = fontDescriptor.GetCosObject("/FontFile2", null);
 					if (fontFile != null)
 					{
-						MemoryStream stream = new MemoryStream(fontFile.DecodedStreamData);
+						MemoryStream stream = new MemoryStream(fontFile.DecodedStream);
 						this.font = new StreamFontTableLoader(stream);
 						this.font.Parse();
 						stream = null;
@@ -402,8 +402,8 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 				font.SetCosObject(this.font.BuildFontObject(true,unicode));
 				font.Size = this.Size;
                 font.UpdateFontDescriptor(); 				
-				string baseFont = font.GetCosObject().Dictionary.GetString("/BaseFont","");
-				font.GetCosObject().Dictionary.SetName("/ResName",baseFont);
+				string baseFont = font.GetCosObject().Dictionary.GetText("/BaseFont","");
+				font.GetCosObject().Dictionary.SetNameEntry("/ResName",baseFont);
 			}
 			return font;
 		}
@@ -430,18 +430,18 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
             }
             if (fontDescriptor != null)
             {
-                string strName = fontDescriptor.GetString("/FontName", "/").Substring(1);
+                string strName = fontDescriptor.GetText("/FontName", "/").Substring(1);
                 FilterHelpers.UnescapeName(strName);
-                fontDescriptor.GetString("/FontBBox", "[0 0 0 0]");
-                fontDescriptor.GetDouble("/Ascent", 0);
-                fontDescriptor.GetDouble("/Descent", 0);
-                fontDescriptor.GetDouble("/Leading", 0);
-                fontDescriptor.GetDouble("/CapHeight", 0);
-                fontDescriptor.GetDouble("/XHeight", 0);
-                fontDescriptor.GetDouble("/StemV", 0);
-                fontDescriptor.GetDouble("/StemH", 0);
-                fontDescriptor.GetDouble("/AvgWidth", 0);
-                fontDescriptor.GetDouble("/MaxWidth", 0);
+                fontDescriptor.GetText("/FontBBox", "[0 0 0 0]");
+                fontDescriptor.GetNumber("/Ascent", 0);
+                fontDescriptor.GetNumber("/Descent", 0);
+                fontDescriptor.GetNumber("/Leading", 0);
+                fontDescriptor.GetNumber("/CapHeight", 0);
+                fontDescriptor.GetNumber("/XHeight", 0);
+                fontDescriptor.GetNumber("/StemV", 0);
+                fontDescriptor.GetNumber("/StemH", 0);
+                fontDescriptor.GetNumber("/AvgWidth", 0);
+                fontDescriptor.GetNumber("/MaxWidth", 0);
             }
         }		
         
@@ -480,9 +480,9 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 				PDFDictionary encodingDict = GetCosObject().Dictionary.GetDictionary("/Encoding", null);
 				if (encodingDict != null)
 				{
-					baseEncoding = encodingDict.GetString("/BaseEncoding", "");
+					baseEncoding = encodingDict.GetText("/BaseEncoding", "");
 				}else {
-					baseEncoding = GetCosObject().Dictionary.GetString("/Encoding", "");
+					baseEncoding = GetCosObject().Dictionary.GetText("/Encoding", "");
 				}
 			}else {
 				StringBuilder builder = new StringBuilder("<");
@@ -516,7 +516,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
             if (!HasUnicodeMap()) 
 			{
 				PDFArray descendantFonts = GetCosObject().Dictionary.GetArray("/DescendantFonts", null);
-				PDFCosObject descendantFont = descendantFonts.CosObjectAt(0);
+				PDFCosObject descendantFont = descendantFonts.GetCosObject(0);
 				PDFArray widths = descendantFont.Dictionary.GetArray("/W", null);
 				for (int j = 0;j<text.Length;j++)
 				{
@@ -524,10 +524,10 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 					int gid = font.GetGlyphId(text[j]);					
 					if (gid >= 0)
 					{
-						for (int i = 0;i<widths.Count;i++)
+						for (int i = 0;i<widths.Length;i++)
 						{
 							double id = widths.GetDouble(i);
-							PDFNumber start = widths.ItemAt(i+1) as PDFNumber;
+							PDFNumber start = widths.GetObject(i+1) as PDFNumber;
 							if (start != null)
 							{
 								double end = start.Value;
@@ -541,13 +541,13 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 								// the next entry's first glyph ID.
 								i+=2;
 							}else {
-								PDFArray array =  widths.ArrayAt(i+1);
+								PDFArray array =  widths.GetArray(i+1);
 								if (array != null) 
 								{
 									// Array entries cover first up to first + count - 1, which is
 									// why the upper bound is exclusive here but inclusive for
 									// range entries.
-									if (id <= gid && gid < id + array.Count)
+									if (id <= gid && gid < id + array.Length)
 									{				
 										exist = true;
 										break;
@@ -596,7 +596,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
                     // minus /FirstChar. With FirstChar 32, 'A' (65) reads index 33, and codes
                     // outside the array give 0.
                     int offset = ((int)charCode) - first;
-                    if(offset >= 0 && offset < widths.Count)
+                    if(offset >= 0 && offset < widths.Length)
                     {
                         width = widths.GetDouble(offset);
                     }else 
@@ -632,14 +632,14 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 							byte[]  byDataHmtx = property.GetCidSetData();
 				
 							//Update font name.
-							string fontName = font.GetString("/BaseFont", "");
+							string fontName = font.GetText("/BaseFont", "");
 							//check subset prefix	
 							if (!Embed)
 							{ 
 								//Remove prefix, this is not a subset font.
 								fontName = "/" + fontName.Substring(8);
 								//Update font prefix.
-								font.SetName("/BaseFont", fontName);
+								font.SetNameEntry("/BaseFont", fontName);
 							}															
 					
 							PDFDictionary fontDescriptor = font.GetDictionary("/FontDescriptor", null);
@@ -658,21 +658,21 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 							if (fontDescriptor != null)
 							{
 								//Update font name.
-								fontDescriptor.SetName("/FontName", fontName);
+								fontDescriptor.SetNameEntry("/FontName", fontName);
 						
 								PDFCosObject fontFile = new PDFCosObject();						
 								// The font program is stored Flate-compressed, and /Length1
 								// records the uncompressed byte count.
-								fontFile.StreamData = FilterHelpers.Compress(byData);
-								fontFile.Dictionary.SetName("/Filter", "/FlateDecode");
+								fontFile.Stream = FilterHelpers.Compress(byData);
+								fontFile.Dictionary.SetNameEntry("/Filter", "/FlateDecode");
 								fontFile.Dictionary.SetInt("/Length1", byData.Length);								
 								fontDescriptor.SetCosObject("/FontFile2", fontFile);							
 								//CID set, if present
 								if (fontDescriptor["/CIDSet"]!=null)
 								{
 									PDFCosObject fontHmtx = new PDFCosObject();
-									fontHmtx.StreamData = FilterHelpers.Compress(byDataHmtx);
-									fontHmtx.Dictionary.SetName("/Filter", "/FlateDecode");
+									fontHmtx.Stream = FilterHelpers.Compress(byDataHmtx);
+									fontHmtx.Dictionary.SetNameEntry("/Filter", "/FlateDecode");
 									fontDescriptor["/CIDSet"] = fontHmtx;
 								}
 							}
@@ -693,7 +693,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 					PDFDictionary xObj = xObjs.GetDictionary(keys[j],null);
 					if (xObj != null) 
 					{
-						string type = xObj.GetString("/Subtype", "");
+						string type = xObj.GetText("/Subtype", "");
 						if (type == "/Form") 
 						{
 							resources = xObj.GetDictionary("/Resources",null);

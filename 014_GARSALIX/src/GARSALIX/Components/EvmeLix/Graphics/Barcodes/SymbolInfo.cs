@@ -1,0 +1,47 @@
+namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
+{
+	/// <summary>
+	/// One Data Matrix symbol size from PDFDataMatrixBarcode's table: the symbol's rows and
+	/// columns, its data regions, its data and error codewords, the number of interleaved blocks
+	/// and the data codewords per block. Values are kept as given.
+	/// </summary>
+	internal class SymbolInfo
+	{
+		private int rows;
+		private int columns;
+		private int horizontalRegions;
+		private int verticalRegions;
+		private int dataCodewords;
+		private int errorCodewords;
+		private int blockCount;
+		private int blockDataCodewords;
+
+		internal SymbolInfo(int rows, int columns, int horizontalRegions, int verticalRegions, int dataCodewords, int errorCodewords, int blockCount, int blockDataCodewords)
+		{
+			this.rows = rows;
+			this.columns = columns;
+			this.horizontalRegions = horizontalRegions;
+			this.verticalRegions = verticalRegions;
+			this.dataCodewords = dataCodewords;
+			this.errorCodewords = errorCodewords;
+			this.blockCount = blockCount;
+			this.blockDataCodewords = blockDataCodewords;
+		}
+
+		internal int method_0() { return this.rows; }
+		internal int method_1() { return this.columns; }
+		/// <summary>Data rows in one region: the rows less the two finder rows of each region.</summary>
+		internal int method_2() { return (this.rows - 2 * this.verticalRegions) / this.verticalRegions; }
+		/// <summary>Data columns in one region, as method_2 for the columns.</summary>
+		internal int method_3() { return (this.columns - 2 * this.horizontalRegions) / this.horizontalRegions; }
+		internal int method_4() { return this.horizontalRegions; }
+		internal int method_5() { return this.verticalRegions; }
+		/// <summary>Data rows of the whole symbol, without the finder rows (the placement matrix height).</summary>
+		internal int method_6() { return this.method_2() * this.verticalRegions; }
+		internal int method_7() { return this.method_3() * this.horizontalRegions; }
+		internal int method_8() { return this.dataCodewords; }
+		internal int method_9() { return this.errorCodewords; }
+		internal int method_10() { return this.blockCount; }
+		internal int method_11() { return this.blockDataCodewords; }
+	}
+}
