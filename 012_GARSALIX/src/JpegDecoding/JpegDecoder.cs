@@ -1,9 +1,8 @@
 namespace JpegDecoding
 {
     using System;
-    using AnnotationAppearances;
-    using ns14;
-    using ns16;
+    using PDFRender4NET.Decoding.Components;
+    using PDFRender4NET.Decoding.Huffman;
 
     internal class JpegDecoder
     {
@@ -70,7 +69,7 @@ namespace JpegDecoding
 
         private int componentCount;
 
-        private FrameComponent[] frameComponents = new FrameComponent[4];
+        private ComponentInfo[] frameComponents = new ComponentInfo[4];
 
         private ScanInfo scan = new ScanInfo();
         private short[][] quantTables = new short[4][];
@@ -168,19 +167,19 @@ namespace JpegDecoding
             {
                 if (this.componentCount == 1)
                 {
-                    this.frameComponents[0].int_2 = this.frameComponents[0].int_1 = 1;
+                    this.frameComponents[0].Field2 = this.frameComponents[0].Field1 = 1;
                 }
-                this.mcuWidth = this.frameComponents[0].int_1;
-                this.mcuHeight = this.frameComponents[0].int_2;
+                this.mcuWidth = this.frameComponents[0].Field1;
+                this.mcuHeight = this.frameComponents[0].Field2;
                 for (int i = 1; i < this.componentCount; i++)
                 {
-                    if (this.frameComponents[i].int_1 > this.mcuWidth)
+                    if (this.frameComponents[i].Field1 > this.mcuWidth)
                     {
-                        this.mcuWidth = this.frameComponents[i].int_1;
+                        this.mcuWidth = this.frameComponents[i].Field1;
                     }
-                    if (this.frameComponents[i].int_2 > this.mcuHeight)
+                    if (this.frameComponents[i].Field2 > this.mcuHeight)
                     {
-                        this.mcuHeight = this.frameComponents[i].int_2;
+                        this.mcuHeight = this.frameComponents[i].Field2;
                     }
                 }
                 this.mcuWidth *= 8;
@@ -193,7 +192,7 @@ namespace JpegDecoding
                         {
                             this.colorTransform = 1;
                         }
-                        else if ((this.frameComponents[0].int_0 == 0x52) && ((this.frameComponents[1].int_0 == 0x47) && (this.frameComponents[2].int_0 == 0x42)))
+                        else if ((this.frameComponents[0].Field0 == 0x52) && ((this.frameComponents[1].Field0 == 0x47) && (this.frameComponents[2].Field0 == 0x42)))
                         {
                             this.colorTransform = 0;
                         }
@@ -303,7 +302,7 @@ namespace JpegDecoding
             this.mcusUntilRestart = this.restartInterval;
             for (int i = 0; i < this.componentCount; i++)
             {
-                this.frameComponents[i].int_4 = 0;
+                this.frameComponents[i].Field4 = 0;
             }
             this.endOfBandRun = 0;
         }
@@ -329,8 +328,8 @@ namespace JpegDecoding
                 }
                 for (int component = 0; component < this.componentCount; component++)
                 {
-                    int horizontalSampling = this.frameComponents[component].int_1;
-                    int verticalSampling = this.frameComponents[component].int_2;
+                    int horizontalSampling = this.frameComponents[component].Field1;
+                    int verticalSampling = this.frameComponents[component].Field2;
                     int blockWidth = this.mcuWidth / horizontalSampling;
                     int blockHeight = this.mcuHeight / verticalSampling;
                     int scaleX = blockWidth / 8;
@@ -339,11 +338,11 @@ namespace JpegDecoding
                     {
                         for (int x = 0; x < this.mcuWidth; x += blockWidth)
                         {
-                            if (!this.DecodeBaselineBlock(this.dcTables[this.scan.int_1[component]], this.acTables[this.scan.int_2[component]], ref this.frameComponents[component].int_4, coefficients))
+                            if (!this.DecodeBaselineBlock(this.dcTables[this.scan.TableIndexesA[component]], this.acTables[this.scan.TableIndexesB[component]], ref this.frameComponents[component].Field4, coefficients))
                             {
                                 return false;
                             }
-                            this.InverseDct(this.quantTables[this.frameComponents[component].int_3], coefficients, samples);
+                            this.InverseDct(this.quantTables[this.frameComponents[component].Field3], coefficients, samples);
                             if ((scaleX == 1) && (scaleY == 1))
                             {
                                 int offset = 0;
@@ -448,18 +447,18 @@ namespace JpegDecoding
             int[] coefficients = new int[0x40];
             int unitWidth;
             int unitHeight;
-            if (this.scan.int_0 == 1)
+            if (this.scan.Setting0 == 1)
             {
                 int first;
                 for (first = 0; first < this.componentCount; first++)
                 {
-                    if (this.scan.bool_0[first])
+                    if (this.scan.Flags[first])
                     {
                         break;
                     }
                 }
-                unitWidth = this.mcuWidth / this.frameComponents[first].int_1;
-                unitHeight = this.mcuHeight / this.frameComponents[first].int_2;
+                unitWidth = this.mcuWidth / this.frameComponents[first].Field1;
+                unitHeight = this.mcuHeight / this.frameComponents[first].Field2;
             }
             else
             {
@@ -485,12 +484,12 @@ namespace JpegDecoding
                     }
                     for (int component = 0; component < this.componentCount; component++)
                     {
-                        if (!this.scan.bool_0[component])
+                        if (!this.scan.Flags[component])
                         {
                             continue;
                         }
-                        int blockWidth = this.mcuWidth / this.frameComponents[component].int_1;
-                        int blockHeight = this.mcuHeight / this.frameComponents[component].int_2;
+                        int blockWidth = this.mcuWidth / this.frameComponents[component].Field1;
+                        int blockHeight = this.mcuHeight / this.frameComponents[component].Field2;
                         int scaleY = blockHeight / 8;
                         for (int y = 0; y < unitHeight; y += blockHeight)
                         {
@@ -510,11 +509,11 @@ namespace JpegDecoding
                                 bool decoded;
                                 if (this.isProgressive)
                                 {
-                                    decoded = this.DecodeProgressiveBlock(this.dcTables[this.scan.int_1[component]], this.acTables[this.scan.int_2[component]], ref this.frameComponents[component].int_4, coefficients);
+                                    decoded = this.DecodeProgressiveBlock(this.dcTables[this.scan.TableIndexesA[component]], this.acTables[this.scan.TableIndexesB[component]], ref this.frameComponents[component].Field4, coefficients);
                                 }
                                 else
                                 {
-                                    decoded = this.DecodeBaselineBlock(this.dcTables[this.scan.int_1[component]], this.acTables[this.scan.int_2[component]], ref this.frameComponents[component].int_4, coefficients);
+                                    decoded = this.DecodeBaselineBlock(this.dcTables[this.scan.TableIndexesA[component]], this.acTables[this.scan.TableIndexesB[component]], ref this.frameComponents[component].Field4, coefficients);
                                 }
                                 if (!decoded)
                                 {
@@ -600,10 +599,10 @@ namespace JpegDecoding
 
         private bool DecodeProgressiveBlock(HuffmanTable dcTable, HuffmanTable acTable, ref int predictor, int[] block)
         {
-            int index = this.scan.int_3;
+            int index = this.scan.Setting1;
             if (index == 0)
             {
-                if (this.scan.int_5 == 0)
+                if (this.scan.Setting3 == 0)
                 {
                     int size = this.DecodeHuffman(dcTable);
                     if (size == 0x270f)
@@ -619,7 +618,7 @@ namespace JpegDecoding
                             return false;
                         }
                     }
-                    block[0] += (predictor += difference) << this.scan.int_6;
+                    block[0] += (predictor += difference) << this.scan.Setting4;
                 }
                 else
                 {
@@ -628,17 +627,17 @@ namespace JpegDecoding
                     {
                         return false;
                     }
-                    block[0] += bit << this.scan.int_6;
+                    block[0] += bit << this.scan.Setting4;
                 }
                 index++;
             }
-            if (this.scan.int_4 == 0)
+            if (this.scan.Setting2 == 0)
             {
                 return true;
             }
             if (this.endOfBandRun > 0)
             {
-                while (index <= this.scan.int_4)
+                while (index <= this.scan.Setting2)
                 {
                     int coefficient = zigZag[index++];
                     if (block[coefficient] != 0)
@@ -650,14 +649,14 @@ namespace JpegDecoding
                         }
                         if (bit != 0)
                         {
-                            block[coefficient] += 1 << this.scan.int_6;
+                            block[coefficient] += 1 << this.scan.Setting4;
                         }
                     }
                 }
                 this.endOfBandRun--;
                 return true;
             }
-            while (index <= this.scan.int_4)
+            while (index <= this.scan.Setting2)
             {
                 int coefficient;
                 int bit;
@@ -684,7 +683,7 @@ namespace JpegDecoding
                         }
                         if (bit != 0)
                         {
-                            block[coefficient] += 1 << this.scan.int_6;
+                            block[coefficient] += 1 << this.scan.Setting4;
                         }
                     }
                     continue;
@@ -710,11 +709,11 @@ namespace JpegDecoding
                             }
                             if (bit != 0)
                             {
-                                block[coefficient] += 1 << this.scan.int_6;
+                                block[coefficient] += 1 << this.scan.Setting4;
                             }
                         }
                     }
-                    block[coefficient] = value << this.scan.int_6;
+                    block[coefficient] = value << this.scan.Setting4;
                     continue;
                 }
                 int runBits = symbol >> 4;
@@ -729,7 +728,7 @@ namespace JpegDecoding
                     this.endOfBandRun = (this.endOfBandRun << 1) | bit;
                 }
                 this.endOfBandRun += 1 << runBits;
-                while (index <= this.scan.int_4)
+                while (index <= this.scan.Setting2)
                 {
                     coefficient = zigZag[index++];
                     if (block[coefficient] != 0)
@@ -741,7 +740,7 @@ namespace JpegDecoding
                         }
                         if (bit != 0)
                         {
-                            block[coefficient] += 1 << this.scan.int_6;
+                            block[coefficient] += 1 << this.scan.Setting4;
                         }
                     }
                 }
@@ -761,9 +760,9 @@ namespace JpegDecoding
                 {
                     for (int component = 0; component < this.componentCount; component++)
                     {
-                        short[] quantTable = this.quantTables[this.frameComponents[component].int_3];
-                        int horizontalSampling = this.frameComponents[component].int_1;
-                        int verticalSampling = this.frameComponents[component].int_2;
+                        short[] quantTable = this.quantTables[this.frameComponents[component].Field3];
+                        int horizontalSampling = this.frameComponents[component].Field1;
+                        int verticalSampling = this.frameComponents[component].Field2;
                         int blockWidth = this.mcuWidth / horizontalSampling;
                         int blockHeight = this.mcuHeight / verticalSampling;
                         int scaleX = blockWidth / 8;
@@ -1050,10 +1049,10 @@ namespace JpegDecoding
             {
                 code = (short)((code << 1) + bit);
                 length++;
-                if (code - table.short_0[length] < table.short_1[length])
+                if (code - table.CodeStarts[length] < table.ValueOffsets[length])
                 {
-                    code = (short)(code - table.short_0[length]);
-                    return table.int_1[table.int_0[length] + code];
+                    code = (short)(code - table.CodeStarts[length]);
+                    return table.Lookup[table.CodeLimits[length] + code];
                 }
                 if (length >= 0x10)
                 {
@@ -1223,12 +1222,12 @@ namespace JpegDecoding
             }
             for (int i = 0; i < this.componentCount; i++)
             {
-                this.frameComponents[i] = new FrameComponent();
-                this.frameComponents[i].int_0 = this.ReadByte();
+                this.frameComponents[i] = new ComponentInfo();
+                this.frameComponents[i].Field0 = this.ReadByte();
                 int sampling = this.ReadByte();
-                this.frameComponents[i].int_1 = (sampling >> 4) & 15;
-                this.frameComponents[i].int_2 = sampling & 15;
-                this.frameComponents[i].int_3 = this.ReadByte();
+                this.frameComponents[i].Field1 = (sampling >> 4) & 15;
+                this.frameComponents[i].Field2 = sampling & 15;
+                this.frameComponents[i].Field3 = this.ReadByte();
                 if (!this.HasValidComponentParameters(this.frameComponents[i]))
                 {
                     return false;
@@ -1256,12 +1255,12 @@ namespace JpegDecoding
             }
             for (int i = 0; i < this.componentCount; i++)
             {
-                this.frameComponents[i] = new FrameComponent();
-                this.frameComponents[i].int_0 = this.ReadByte();
+                this.frameComponents[i] = new ComponentInfo();
+                this.frameComponents[i].Field0 = this.ReadByte();
                 int sampling = this.ReadByte();
-                this.frameComponents[i].int_1 = (sampling >> 4) & 15;
-                this.frameComponents[i].int_2 = sampling & 15;
-                this.frameComponents[i].int_3 = this.ReadByte();
+                this.frameComponents[i].Field1 = (sampling >> 4) & 15;
+                this.frameComponents[i].Field2 = sampling & 15;
+                this.frameComponents[i].Field3 = this.ReadByte();
                 if (!this.HasValidComponentParameters(this.frameComponents[i]))
                 {
                     return false;
@@ -1271,15 +1270,15 @@ namespace JpegDecoding
             return true;
         }
 
-        private bool HasValidComponentParameters(FrameComponent component)
+        private bool HasValidComponentParameters(ComponentInfo component)
         {
-            if ((component.int_3 < 0) || (component.int_3 >= 4))
+            if ((component.Field3 < 0) || (component.Field3 >= 4))
             {
                 return false;
             }
             if (this.componentCount > 1)
             {
-                if ((component.int_1 < 1) || (component.int_1 > 4) || (component.int_2 < 1) || (component.int_2 > 4))
+                if ((component.Field1 < 1) || (component.Field1 > 4) || (component.Field2 < 1) || (component.Field2 > 4))
                 {
                     return false;
                 }
@@ -1290,27 +1289,27 @@ namespace JpegDecoding
         private bool ReadScanHeader()
         {
             int length = this.ReadUInt16() - 2;
-            this.scan.int_0 = this.ReadByte();
-            if ((this.scan.int_0 <= 0) || (this.scan.int_0 > 4) || (this.scan.int_0 > this.componentCount))
+            this.scan.Setting0 = this.ReadByte();
+            if ((this.scan.Setting0 <= 0) || (this.scan.Setting0 > 4) || (this.scan.Setting0 > this.componentCount))
             {
-                this.scan.int_0 = 0;
+                this.scan.Setting0 = 0;
                 return false;
             }
             length--;
-            if (length != ((2 * this.scan.int_0) + 3))
+            if (length != ((2 * this.scan.Setting0) + 3))
             {
                 return false;
             }
-            this.scanHasAllComponents = this.scan.int_0 == this.componentCount;
+            this.scanHasAllComponents = this.scan.Setting0 == this.componentCount;
             for (int i = 0; i < this.componentCount; i++)
             {
-                this.scan.bool_0[i] = false;
+                this.scan.Flags[i] = false;
             }
-            for (int i = 0; i < this.scan.int_0; i++)
+            for (int i = 0; i < this.scan.Setting0; i++)
             {
                 int index;
                 int componentId = this.ReadByte();
-                if (componentId == this.frameComponents[i].int_0)
+                if (componentId == this.frameComponents[i].Field0)
                 {
                     index = i;
                 }
@@ -1318,7 +1317,7 @@ namespace JpegDecoding
                 {
                     for (index = 0; index < this.componentCount; index++)
                     {
-                        if (componentId == this.frameComponents[index].int_0)
+                        if (componentId == this.frameComponents[index].Field0)
                         {
                             break;
                         }
@@ -1328,21 +1327,21 @@ namespace JpegDecoding
                         return false;
                     }
                 }
-                this.scan.bool_0[index] = true;
+                this.scan.Flags[index] = true;
                 int tables = this.ReadByte();
-                this.scan.int_1[index] = (tables >> 4) & 15;
-                this.scan.int_2[index] = tables & 15;
-                if ((this.scan.int_1[index] >= 4) || (this.scan.int_2[index] >= 4))
+                this.scan.TableIndexesA[index] = (tables >> 4) & 15;
+                this.scan.TableIndexesB[index] = tables & 15;
+                if ((this.scan.TableIndexesA[index] >= 4) || (this.scan.TableIndexesB[index] >= 4))
                 {
                     return false;
                 }
             }
-            this.scan.int_3 = this.ReadByte();
-            this.scan.int_4 = this.ReadByte();
+            this.scan.Setting1 = this.ReadByte();
+            this.scan.Setting2 = this.ReadByte();
             int approximation = this.ReadByte();
-            this.scan.int_5 = (approximation >> 4) & 15;
-            this.scan.int_6 = approximation & 15;
-            if (this.isProgressive && ((this.scan.int_3 < 0) || (this.scan.int_4 >= 0x40) || (this.scan.int_3 > this.scan.int_4)))
+            this.scan.Setting3 = (approximation >> 4) & 15;
+            this.scan.Setting4 = approximation & 15;
+            if (this.isProgressive && ((this.scan.Setting1 < 0) || (this.scan.Setting2 >= 0x40) || (this.scan.Setting1 > this.scan.Setting2)))
             {
                 return false;
             }
@@ -1422,22 +1421,22 @@ namespace JpegDecoding
                 while (bits <= 0x10)
                 {
                     int count = this.ReadByte();
-                    table.int_0[bits] = total;
-                    table.short_0[bits] = code;
-                    table.short_1[bits] = (short)count;
+                    table.CodeLimits[bits] = total;
+                    table.CodeStarts[bits] = code;
+                    table.ValueOffsets[bits] = (short)count;
                     total += count;
                     code = (short)((code + count) << 1);
                     bits++;
                 }
                 length -= 0x10;
-                if (total > table.int_1.Length)
+                if (total > table.Lookup.Length)
                 {
                     return false;
                 }
                 int i = 0;
                 while (i < total)
                 {
-                    table.int_1[i] = this.ReadByte();
+                    table.Lookup[i] = this.ReadByte();
                     i++;
                 }
                 length -= total;

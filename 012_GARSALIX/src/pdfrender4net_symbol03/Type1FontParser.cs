@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using pdfrender4net_symbol08;
+using App.Rendering;
 using System.IO;
 
 namespace pdfrender4net_symbol03
@@ -48,7 +48,7 @@ namespace pdfrender4net_symbol03
                 encoding[i] = ".notdef";
             }
 
-            string[] entries = pdfrender4net_symbol021.ux.Split('|');
+            string[] entries = App.PdfUtilities.Type1GlyphSource.GlyphNameTable.Split('|');
             for (int i = 0; i < entries.Length; i++)
             {
                 if (entries[i].Length > 0)
@@ -213,7 +213,7 @@ namespace pdfrender4net_symbol03
                 {
                     string font_matrix_value = data.Substring(end, (end2 - end) + 1).Trim();
                     fontDictionary.Add("/FontMatrix", font_matrix_value);
-                    double[] platform_font_matrix = pdfrender4net_symbol061.cbn(Encoding.ASCII.GetBytes(font_matrix_value));
+                    double[] platform_font_matrix = PdfLexer.ParseDoubleArray(Encoding.ASCII.GetBytes(font_matrix_value));
                     fontScale = platform_font_matrix[0] * 1000;
                 }
             }
@@ -236,7 +236,7 @@ namespace pdfrender4net_symbol03
             if (ix != -1)
             {
                 ix = ix + "/Encoding".Length;
-                string next_token = pdfrender4net_symbol061.cca(a, ix, out ix);
+                string next_token = PdfLexer.ParseNameAt(a, ix, out ix);
                 if (next_token != "StandardEncoding")
                 {
                     int n = 0;
@@ -246,10 +246,10 @@ namespace pdfrender4net_symbol03
                         int tk = -1;
                         int entry = 0;
                         string entry_name;
-                        string tmp = pdfrender4net_symbol061.cca(a, ix, out ix);
+                        string tmp = PdfLexer.ParseNameAt(a, ix, out ix);
                         while (tmp != "readonly")
                         {
-                            tmp = pdfrender4net_symbol061.cca(a, ix, out ix);
+                            tmp = PdfLexer.ParseNameAt(a, ix, out ix);
                             if (tmp == "dup")
                             {
                                 tk = 1;
@@ -283,16 +283,16 @@ namespace pdfrender4net_symbol03
 
         private void ParseSubroutine(byte[] b, ref int c)
         {
-            string tok = pdfrender4net_symbol061.cca(b, c, out c);
+            string tok = PdfLexer.ParseNameAt(b, c, out c);
             if (tok != "dup")
             {
                 return;
             }
-            int charIndex = pdfrender4net_symbol061.pdfrender4net_symbol00(b, c, out c);
-            int charBytesLen = pdfrender4net_symbol061.pdfrender4net_symbol00(b, c, out c);
-            tok = pdfrender4net_symbol061.cca(b, c, out c);
+            int charIndex = PdfLexer.ParseIntAt(b, c, out c);
+            int charBytesLen = PdfLexer.ParseIntAt(b, c, out c);
+            tok = PdfLexer.ParseNameAt(b, c, out c);
 
-            while (pdfrender4net_symbol061.pdfrender4net_symbol01(b[c]) && b[c] != 0) //Skip ASCII padding
+            while (PdfLexer.IsWhiteSpace(b[c]) && b[c] != 0) //Skip ASCII padding
             {
                 c = c + 1;
             }
@@ -318,12 +318,12 @@ namespace pdfrender4net_symbol03
             }
 
             subrsIndex += @"/Subrs".Length;
-            int numSubrs = pdfrender4net_symbol061.pdfrender4net_symbol00(b, subrsIndex, out subrsIndex);
-            string token = pdfrender4net_symbol061.cca(b, subrsIndex, out subrsIndex);
+            int numSubrs = PdfLexer.ParseIntAt(b, subrsIndex, out subrsIndex);
+            string token = PdfLexer.ParseNameAt(b, subrsIndex, out subrsIndex);
 
             while (token != "dup")
             {
-                token = pdfrender4net_symbol061.cca(b, subrsIndex, out subrsIndex);
+                token = PdfLexer.ParseNameAt(b, subrsIndex, out subrsIndex);
                 if (token.Length == 0)
                 {
                     break;
@@ -352,11 +352,11 @@ namespace pdfrender4net_symbol03
                 return;
             }
 
-            string glyphName = pdfrender4net_symbol061.cca(b, i, out i);
+            string glyphName = PdfLexer.ParseNameAt(b, i, out i);
             glyphName = glyphName.Substring(1);
             int length;
-            length = pdfrender4net_symbol061.pdfrender4net_symbol00(b, i, out i);
-            pdfrender4net_symbol061.cca(b, i, out i);
+            length = PdfLexer.ParseIntAt(b, i, out i);
+            PdfLexer.ParseNameAt(b, i, out i);
             i = i + 1;
 
             byte[] charBytes = this.Decrypt(b, i, length, 4330, lenIV);
@@ -364,8 +364,8 @@ namespace pdfrender4net_symbol03
 
             i = i + length;
 
-            pdfrender4net_symbol061.cca(b, i, out i);
-            while (pdfrender4net_symbol061.pdfrender4net_symbol01(b[i]))
+            PdfLexer.ParseNameAt(b, i, out i);
+            while (PdfLexer.IsWhiteSpace(b[i]))
             {
                 i = i + 1;
             }
@@ -380,7 +380,7 @@ namespace pdfrender4net_symbol03
             }
 
             charstring_index += @"/CharStrings".Length;
-            int numCharStrings = pdfrender4net_symbol061.pdfrender4net_symbol00(b, charstring_index, out charstring_index);
+            int numCharStrings = PdfLexer.ParseIntAt(b, charstring_index, out charstring_index);
             while (b[charstring_index] != '/')
             {
                 charstring_index++;
@@ -403,7 +403,7 @@ namespace pdfrender4net_symbol03
             subrsIndex += @"/lenIV".Length;
             int next;
 
-            lenIV = pdfrender4net_symbol061.pdfrender4net_symbol00(b, subrsIndex, out next);
+            lenIV = PdfLexer.ParseIntAt(b, subrsIndex, out next);
 
         }
 

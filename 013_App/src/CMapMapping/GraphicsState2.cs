@@ -837,7 +837,7 @@ namespace CMapMapping
 					// i. Any other count sends every component through the first function. For
 					// example, 3 values with 1 function, or with 4 functions, all use function 0.
 					int num = (values.Length == transferFunctions.Count) ? i : 0;
-					array = transferFunctions[num].vmethod_0(array);
+					array = transferFunctions[num].Evaluate(array);
 					result[i] = array[0];
 				}
 			}

@@ -113,7 +113,7 @@ namespace PdfAppearance
 					else if (this.alternateSpace.Type == "/Lab")
 					{
 						// Lab values need the alternate space's own conversion, not direct RGB.
-						color = this.alternateSpace.ToColor(values);
+						color = this.alternateSpace.GetColorFromComponents(values);
 					}
 				}
 				this.colorCache[components[0]] = color;

@@ -131,7 +131,7 @@ namespace PdfAppearance
                                             {
                                                 int jpxValue = 0;
                                                 JpxDecoder jpxDecoder = new JpxDecoder();
-                                                data = jpxDecoder.method_1(new MemoryStream(data), colorSpace, jpxFlag,
+                                                data = jpxDecoder.DecodeSamples(new MemoryStream(data), colorSpace, jpxFlag,
                                                     ref width, ref height, ref jpxValue);
                                             }
                                         }
@@ -197,33 +197,33 @@ namespace PdfAppearance
                                             }
                                             if (isCmyk | needsOwnDecoder)
                                             {
-                                                DctDecoder dctDecoder = new DctDecoder(data, -1);
-                                                dctDecoder.method_0();
-                                                if (dctDecoder.ColorComponents == 4)
+                                                JpegDecoding.JpegDecoder dctDecoder = new JpegDecoding.JpegDecoder(data, -1);
+                                                dctDecoder.Decode();
+                                                if (dctDecoder.GetComponentCount() == 4)
                                                 {
-                                                    data = new byte[dctDecoder.Width * 4 * dctDecoder.Height];
-                                                    for (int pixel = 0; pixel < dctDecoder.Width * dctDecoder.Height; pixel++)
+                                                    data = new byte[dctDecoder.GetWidth() * 4 * dctDecoder.GetHeight()];
+                                                    for (int pixel = 0; pixel < dctDecoder.GetWidth() * dctDecoder.GetHeight(); pixel++)
                                                     {
-                                                        double first = dctDecoder.method_2();
-                                                        double second = dctDecoder.method_2();
-                                                        double third = dctDecoder.method_2();
-                                                        double fourth = dctDecoder.method_2();
+                                                        double first = dctDecoder.ReadOutputSample();
+                                                        double second = dctDecoder.ReadOutputSample();
+                                                        double third = dctDecoder.ReadOutputSample();
+                                                        double fourth = dctDecoder.ReadOutputSample();
                                                         data[4 * pixel] = (byte)first;
                                                         data[4 * pixel + 1] = (byte)second;
                                                         data[4 * pixel + 2] = (byte)third;
                                                         data[4 * pixel + 3] = (byte)fourth;
                                                     }
                                                 }
-                                                if (dctDecoder.ColorComponents == 3)
+                                                if (dctDecoder.GetComponentCount() == 3)
                                                 {
                                                     if (isCmyk)
                                                     {
-                                                        data = new byte[dctDecoder.Width * 4 * dctDecoder.Height];
-                                                        for (int pixel = 0; pixel < dctDecoder.Width * dctDecoder.Height; pixel++)
+                                                        data = new byte[dctDecoder.GetWidth() * 4 * dctDecoder.GetHeight()];
+                                                        for (int pixel = 0; pixel < dctDecoder.GetWidth() * dctDecoder.GetHeight(); pixel++)
                                                         {
-                                                            double first = dctDecoder.method_2();
-                                                            double second = dctDecoder.method_2();
-                                                            double third = dctDecoder.method_2();
+                                                            double first = dctDecoder.ReadOutputSample();
+                                                            double second = dctDecoder.ReadOutputSample();
+                                                            double third = dctDecoder.ReadOutputSample();
                                                             data[4 * pixel] = (byte)first;
                                                             data[4 * pixel + 1] = (byte)second;
                                                             data[4 * pixel + 2] = (byte)third;
@@ -232,21 +232,21 @@ namespace PdfAppearance
                                                     }
                                                     else
                                                     {
-                                                        data = new byte[dctDecoder.Width * 3 * dctDecoder.Height];
-                                                        for (int pixel = 0; pixel < dctDecoder.Width * dctDecoder.Height; pixel++)
+                                                        data = new byte[dctDecoder.GetWidth() * 3 * dctDecoder.GetHeight()];
+                                                        for (int pixel = 0; pixel < dctDecoder.GetWidth() * dctDecoder.GetHeight(); pixel++)
                                                         {
-                                                            data[3 * pixel] = (byte)dctDecoder.method_2();
-                                                            data[3 * pixel + 1] = (byte)dctDecoder.method_2();
-                                                            data[3 * pixel + 2] = (byte)dctDecoder.method_2();
+                                                            data[3 * pixel] = (byte)dctDecoder.ReadOutputSample();
+                                                            data[3 * pixel + 1] = (byte)dctDecoder.ReadOutputSample();
+                                                            data[3 * pixel + 2] = (byte)dctDecoder.ReadOutputSample();
                                                         }
                                                     }
                                                 }
-                                                if (dctDecoder.ColorComponents == 1)
+                                                if (dctDecoder.GetComponentCount() == 1)
                                                 {
-                                                    data = new byte[dctDecoder.Width * dctDecoder.Height];
-                                                    for (int pixel = 0; pixel < dctDecoder.Width * dctDecoder.Height; pixel++)
+                                                    data = new byte[dctDecoder.GetWidth() * dctDecoder.GetHeight()];
+                                                    for (int pixel = 0; pixel < dctDecoder.GetWidth() * dctDecoder.GetHeight(); pixel++)
                                                     {
-                                                        double gray = dctDecoder.method_2();
+                                                        double gray = dctDecoder.ReadOutputSample();
                                                         data[pixel] = (byte)gray;
                                                     }
                                                 }

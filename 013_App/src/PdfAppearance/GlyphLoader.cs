@@ -264,7 +264,7 @@ namespace PdfAppearance
                         // before the contour is built.
                         if (matrix != null)
                         {
-                            matrix.ToGdiMatrix(points);
+                            matrix.TransformPoints(points);
                         }
                         // Invalid point data adds nothing for this glyph while the outline keeps
                         // contours from other components.

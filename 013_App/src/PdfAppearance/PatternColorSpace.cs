@@ -22,7 +22,7 @@ namespace PdfAppearance
             GARSALIX.Components.PDFEngine.PDFObjects.PDFArray pDFArray = definition as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
             if (pDFArray != null && pDFArray.Length > 1)
             {
-                ColorSpace baseSpace = ColorSpace.smethod_0("", pDFArray[1]);
+                ColorSpace baseSpace = ColorSpace.FromPdfObject("", pDFArray[1]);
                 this.baseSpaceName = baseSpace.DeviceColorSpace;
                 return;
             }

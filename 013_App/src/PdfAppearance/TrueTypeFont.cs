@@ -106,7 +106,7 @@ namespace PdfAppearance
 		{
 			readBuffer = new byte[1024];
 			tableDirectory = new TableDirectory();
-			filterKind = FilterKind.None;
+			fontType = FilterKind.None;
 		}
 
 		internal static bool IsSfntSignature(Stream stream)

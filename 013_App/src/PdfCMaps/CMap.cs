@@ -202,7 +202,7 @@ namespace PdfCMaps
 				code = ((code << 8) | data[i + start]);
 				for (int j = 0; j < codespaceList.Count; j++)
 				{
-					if (codespaceList[j].N == i + 1 && code >= (int)codespaceList[j].Low && code <= (int)codespaceList[j].High)
+					if (codespaceList[j].Length == i + 1 && code >= (int)codespaceList[j].Low && code <= (int)codespaceList[j].High)
 					{
 						length = i + 1;
 						return code;

@@ -22,7 +22,7 @@ namespace PdfGrayColors
 
         internal Type3Font()
         {
-            this.filterKind = FilterKind.Paeth;
+            this.fontType = FilterKind.Paeth;
             this.fontMatrix = new App.Primitives.AffineMatrix();
             // The default bbox is a unit square until the font's own box is assigned.
             this.bbox = new double[4]

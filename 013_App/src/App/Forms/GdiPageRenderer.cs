@@ -77,7 +77,7 @@ namespace App.Forms
             minX = 999999f;
             maxY = -999999.0;
             maxX = -999999f;
-            PathSegment segment = path.Start;
+            PathElement segment = path.Start;
             if (segment.ItemCommand != 1)
             {
                 return false;
@@ -442,7 +442,7 @@ namespace App.Forms
                     bool rebuilt = false;
                     if (printMode)
                     {
-                        PathSegment segment = pathData.Start;
+                        PathElement segment = pathData.Start;
                         while (segment != null)
                         {
                             if (segment.ItemCommand != 6 || segment.Next == null)
@@ -747,7 +747,7 @@ namespace App.Forms
                             if (operation.IsMask)
                             {
                                 byte[] fillColor = new byte[3];
-                                operation.GraphicState.FillColor.method_1(fillColor);
+                                operation.GraphicState.FillColor.WriteTo(fillColor);
                                 palette.Entries[0] = Color.FromArgb(0, 255, 255, 255);
                                 palette.Entries[1] = Color.FromArgb(255, fillColor[0], fillColor[1], fillColor[2]);
                                 bitmap.Palette = palette;
@@ -886,7 +886,7 @@ namespace App.Forms
             if (shading.UseBackground)
             {
                 background = new byte[3];
-                Color color = shading.ColorSpace.vmethod_1(shading.Background).vmethod_0();
+                Color color = shading.ColorSpace.GetColorFromComponents(shading.Background).FullColor();
                 background[0] = color.R;
                 background[1] = color.G;
                 background[2] = color.B;
@@ -915,7 +915,7 @@ namespace App.Forms
                 }
             }
             int alpha = (int)(operation.GraphicState.FillAlpha * 255.0 + 0.5);
-            switch (shading.CosShading.method_9("/ShadingType", 0))
+            switch (shading.CosShading.GetInt("/ShadingType", 0))
             {
                 case 1:
                     ShadingRasterizer.smethod_0(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
@@ -958,11 +958,11 @@ namespace App.Forms
             patternMatrix.Multiply(pattern.Matrix);
             bool clippedToPage = false;
             double[] bounds = pattern.Bbox;
-            bounds = pattern.Matrix.method_16(bounds[0], bounds[1], bounds[2], bounds[3]);
-            if (bounds[2] > pageBox.URX || bounds[3] > pageBox.URY)
+            bounds = pattern.Matrix.GetBoundingBox(bounds[0], bounds[1], bounds[2], bounds[3]);
+            if (bounds[2] > pageBox.Right || bounds[3] > pageBox.Top)
             {
                 bounds = pattern.method_0(pageBox);
-                bounds = pattern.Matrix.method_16(bounds[0], bounds[1], bounds[2], bounds[3]);
+                bounds = pattern.Matrix.GetBoundingBox(bounds[0], bounds[1], bounds[2], bounds[3]);
                 clippedToPage = true;
             }
             bounds = deviceMatrix.GetBoundingBox(bounds[0], bounds[1], bounds[2], bounds[3]);
@@ -1038,7 +1038,7 @@ namespace App.Forms
                 {
                     AffineMatrix patternMatrix = new AffineMatrix(initialDeviceMatrix);
                     patternMatrix.Multiply(pattern.Matrix);
-                    bool alignedTiles = pattern.Bbox[0] == 0.0 && pattern.Bbox[1] == 0.0 && pattern.Bbox[2] == pattern.XStep && pattern.Bbox[3] == pattern.YStep && (patternMatrix.method_14() || patternMatrix.method_15());
+                    bool alignedTiles = pattern.Bbox[0] == 0.0 && pattern.Bbox[1] == 0.0 && pattern.Bbox[2] == pattern.XStep && pattern.Bbox[3] == pattern.YStep && (patternMatrix.IsUnrotated() || patternMatrix.IsQuarterTurned());
                     double[] tileBounds = patternMatrix.GetBoundingBox(pattern.Bbox[0], pattern.Bbox[1], pattern.Bbox[2], pattern.Bbox[3]);
                     double tileStepX = tileBounds[2] - tileBounds[0];
                     double tileStepY = tileBounds[3] - tileBounds[1];

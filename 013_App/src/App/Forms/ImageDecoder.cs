@@ -529,7 +529,7 @@ namespace App.Forms
 						for (int level = 0; level < 256; level++)
 						{
 							components[0] = (double)level / 255.0;
-							deviceN.ToColor(components).WriteBytes(palette, level * 4);
+							deviceN.GetColorFromComponents(components).WriteBytes(palette, level * 4);
 							palette[level * 4 + 3] = byte.MaxValue;
 						}
 						if (hasAlpha)
@@ -565,7 +565,7 @@ namespace App.Forms
 								components[k] = (double)source[sourceOffset + k] / 255.0;
 							}
 							target[y * stride + x * pixelSize + pixelSize - 1] = byte.MaxValue;
-							deviceN.ToColor(components).WriteBytes(target, y * stride + x * pixelSize);
+							deviceN.GetColorFromComponents(components).WriteBytes(target, y * stride + x * pixelSize);
 						}
 					}
 					if (toBgra)
@@ -596,17 +596,17 @@ namespace App.Forms
 						for (int level = 0; level < 256; level++)
 						{
 							tint[0] = (double)level / 255.0;
-							separation.ToColor(tint).WriteBytes(palette, level * 4);
+							separation.GetColorFromComponents(tint).WriteBytes(palette, level * 4);
 							palette[level * 4 + 3] = byte.MaxValue;
 						}
 						break;
 					case 1:
 						palette = new byte[8];
 						tint[0] = 0.0;
-						separation.ToColor(tint).WriteTo(palette);
+						separation.GetColorFromComponents(tint).WriteTo(palette);
 						palette[3] = byte.MaxValue;
 						tint[0] = 1.0;
-						separation.ToColor(tint).WriteBytes(palette, 4);
+						separation.GetColorFromComponents(tint).WriteBytes(palette, 4);
 						palette[7] = byte.MaxValue;
 						break;
 					}

@@ -1,7 +1,10 @@
-// Unfinished: declared for its callers; its members are still to be written from them (see the build errors).
 namespace App.Forms
 {
+	/// <summary>
+	/// Starts drawing the cell of a tiling pattern (the operations up to the matching end draw the tile).
+	/// </summary>
 	internal class PatternOperator : App.Primitives.ContentOperator
 	{
+		internal PdfCMaps.PatternData Pattern { get; set; }
 	}
 }

@@ -681,7 +681,7 @@ namespace App.Parsing
 			matrix.Dispose();
 			int width = image.Width;
 			int height = image.Height;
-			int dictionaryHeight = operation.ImageDictionary.GetInteger("/Height", 0);
+			int dictionaryHeight = operation.ImageDictionary.GetInt("/Height", 0);
 			// The dictionary height replaces the decoded height only when the decoded height is
 			// above 32768, differs from it, and the dictionary height is not zero.
 			if (height != dictionaryHeight && dictionaryHeight != 0 && height > 32768)

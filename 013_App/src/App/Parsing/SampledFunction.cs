@@ -1,5 +1,6 @@
 using ClipAndBlendOperations;
 using Imaging.Tiff;
+using App.Streams;
 using GARSALIX.Components.PDFEngine.PDFObjects;
 using System;
 using System.IO;
@@ -42,8 +43,8 @@ namespace App.Parsing
                 sizes = new int[1];
                 sizes[0] = (int)sizeNumber.Value;
             }
-            int bitsPerSample = cosObject.method_9("/BitsPerSample", 1);
-            int order = cosObject.method_9("/Order", 1);
+            int bitsPerSample = cosObject.GetInt("/BitsPerSample", 1);
+            int order = cosObject.GetInt("/Order", 1);
             double[] encode = null;
             if (cosObject["/Encode"] != null)
             {

@@ -16,7 +16,7 @@ namespace App.PdfUtilities
 	/// </summary>
 	internal class Type1GlyphSource : FontBase
 	{
-		internal Type1GlyphSource(Type1FontFile fontFile)
+		internal Type1GlyphSource(pdfrender4net_symbol03.Type1FontParser fontFile)
 		{
 			this.fontFile = fontFile;
 			base.outlineCache = new Hashtable();
@@ -31,7 +31,7 @@ namespace App.PdfUtilities
 		{
 			get
 			{
-				return this.fontFile.FontMatrixScale;
+				return this.fontFile.FontScale;
 			}
 		}
 
@@ -39,7 +39,7 @@ namespace App.PdfUtilities
 		{
 			get
 			{
-				return this.fontFile.FontMatrixScale;
+				return this.fontFile.FontScale;
 			}
 		}
 
@@ -108,7 +108,7 @@ namespace App.PdfUtilities
 			{
 				// Uniform scale from the font matrix, followed by a translation to the text
 				// position (x, y).
-				Matrix matrix = new Matrix((float)this.fontFile.FontMatrixScale, 0f, 0f, (float)this.fontFile.FontMatrixScale, (float)x, (float)y);
+				Matrix matrix = new Matrix((float)this.fontFile.FontScale, 0f, 0f, (float)this.fontFile.FontScale, (float)x, (float)y);
 				this.RenderPath(graphics, matrix, graphicsPath);
 			}
 		}
@@ -1099,7 +1099,7 @@ namespace App.PdfUtilities
 
 		private object syncRoot;
 
-		private Type1FontFile fontFile;
+		private pdfrender4net_symbol03.Type1FontParser fontFile;
 
 		/// <summary>
 		/// Standard encoding as "|name*code|" entries, searched by CallOtherSubroutine's seac

@@ -7,6 +7,9 @@ namespace App.Primitives
 	{
 		internal App.Forms.ContentOperator OperatorType { get; set; }
 
+		// Cleared by the content processor when the operation lies wholly outside the clip.
+		internal bool IsOutputVisible { get; set; } = true;
+
 		internal void aj()
 		{
 			this.ReleaseResources();

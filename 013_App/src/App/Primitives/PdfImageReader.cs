@@ -578,7 +578,7 @@ namespace App.Primitives
                                     int offset = index * deviceN.ColorComponentCount;
                                     byte[] components = new byte[deviceN.ColorComponentCount];
                                     Array.Copy(lookup, offset, components, 0, deviceN.ColorComponentCount);
-                                    color = deviceN.ColorFromBytes(components).FullColor();
+                                    color = deviceN.GetColorFromBytes(components).FullColor();
                                     pixels[y * stride + 4 * x] = color.B;
                                     pixels[y * stride + 4 * x + 1] = color.G;
                                     pixels[y * stride + 4 * x + 2] = color.R;
@@ -589,7 +589,7 @@ namespace App.Primitives
                                     int offset = index;
                                     byte[] components = new byte[1];
                                     Array.Copy(lookup, offset, components, 0, 1);
-                                    color = separation.ColorFromBytes(components).FullColor();
+                                    color = separation.GetColorFromBytes(components).FullColor();
                                     pixels[y * stride + 4 * x] = color.B;
                                     pixels[y * stride + 4 * x + 1] = color.G;
                                     pixels[y * stride + 4 * x + 2] = color.R;
@@ -600,7 +600,7 @@ namespace App.Primitives
                                     int offset = index * icc.ColorComponentCount;
                                     byte[] components = new byte[icc.ColorComponentCount];
                                     Array.Copy(lookup, offset, components, 0, icc.ColorComponentCount);
-                                    color = icc.ColorFromBytes(components).FullColor();
+                                    color = icc.GetColorFromBytes(components).FullColor();
                                     pixels[y * stride + 4 * x] = color.B;
                                     pixels[y * stride + 4 * x + 1] = color.G;
                                     pixels[y * stride + 4 * x + 2] = color.R;
@@ -611,7 +611,7 @@ namespace App.Primitives
                                     int offset = index * 3;
                                     byte[] components = new byte[3];
                                     Array.Copy(lookup, offset, components, 0, components.Length);
-                                    color = calRgb.ColorFromBytes(components).FullColor();
+                                    color = calRgb.GetColorFromBytes(components).FullColor();
                                     pixels[y * stride + 4 * x] = color.B;
                                     pixels[y * stride + 4 * x + 1] = color.G;
                                     pixels[y * stride + 4 * x + 2] = color.R;
@@ -784,7 +784,7 @@ namespace App.Primitives
                             {
                                 (double)lookup[n]
                             };
-                            Color color = baseColorSpace.GetColorFromBytes(components).FullColor();
+                            Color color = baseColorSpace.GetColorFromComponents(components).FullColor();
                             rgbLookup[3 * n] = color.R;
                             rgbLookup[3 * n + 1] = color.G;
                             rgbLookup[3 * n + 2] = color.B;
@@ -867,7 +867,7 @@ namespace App.Primitives
                         int offset = y * rowBytes + x * pixelBytes;
                         byte[] components = new byte[pixelBytes];
                         Array.Copy(samples, offset, components, 0, components.Length);
-                        Color color = calRgb.ColorFromBytes(components).FullColor();
+                        Color color = calRgb.GetColorFromBytes(components).FullColor();
                         pixels[y * stride + 4 * x] = color.B;
                         pixels[y * stride + 4 * x + 1] = color.G;
                         pixels[y * stride + 4 * x + 2] = color.R;
@@ -892,7 +892,7 @@ namespace App.Primitives
                     for (int x = 0; x < width; x++)
                     {
                         Array.Copy(samples, y * rowBytes + x * componentCount, components, 0, components.Length);
-                        Color color = deviceN.ColorFromBytes(components).FullColor();
+                        Color color = deviceN.GetColorFromBytes(components).FullColor();
                         pixels[y * stride + 4 * x] = color.B;
                         pixels[y * stride + 4 * x + 1] = color.G;
                         pixels[y * stride + 4 * x + 2] = color.R;
@@ -926,7 +926,7 @@ namespace App.Primitives
                             }
                             else
                             {
-                                color = separation.ColorFromBytes(component).FullColor();
+                                color = separation.GetColorFromBytes(component).FullColor();
                                 cache[component[0]] = color;
                             }
                             pixels[y * stride + 4 * x] = (invert ? (byte)(255 - color.B) : color.B);
@@ -940,8 +940,8 @@ namespace App.Primitives
             if (bitsPerComponent == 1)
             {
                 Color[] colors = new Color[2];
-                colors[0] = separation.ColorFromComponents(new double[1]).FullColor();
-                colors[1] = separation.ColorFromComponents(new double[]
+                colors[0] = separation.GetColorFromComponents(new double[1]).FullColor();
+                colors[1] = separation.GetColorFromComponents(new double[]
                 {
                     1.0
                 }).FullColor();
@@ -1447,9 +1447,9 @@ namespace App.Primitives
                         if (colorSpace.Type != "/DeviceGray")
                         {
                             double[] components = new double[1];
-                            palette.Entries[0] = colorSpace.ColorFromComponents(components).FullColor();
+                            palette.Entries[0] = colorSpace.GetColorFromComponents(components).FullColor();
                             components[0] = 1.0;
-                            palette.Entries[1] = colorSpace.ColorFromComponents(components).FullColor();
+                            palette.Entries[1] = colorSpace.GetColorFromComponents(components).FullColor();
                         }
                     }
                     if (bitmap != null)
@@ -1479,7 +1479,7 @@ namespace App.Primitives
                     if (filter == "/JPXDecode")
                     {
                         JpxDecoder jpxDecoder = new JpxDecoder();
-                        bitmap = jpxDecoder.Decode(data, colorSpace, invert);
+                        bitmap = jpxDecoder.DecodeBitmap(data, colorSpace, invert);
                         invert = false;
                         if (bitmap != null)
                         {
@@ -1625,7 +1625,7 @@ namespace App.Primitives
                     IndexedColorSpace indexedColorSpace = PdfAppearance.ColorSpace.FromPdfObject("", imageObject["/ColorSpace"]) as IndexedColorSpace;
                     if (indexedColorSpace != null)
                     {
-                        Color[] colors = indexedColorSpace.GetPalette();
+                        Color[] colors = indexedColorSpace.GetColors();
                         for (int n = 0; n < palette.Entries.Length; n++)
                         {
                             palette.Entries[n] = colors[n];
@@ -1718,31 +1718,31 @@ namespace App.Primitives
                 }
                 if (useDctDecoder)
                 {
-                    DctDecoder dctDecoder = new DctDecoder(data, -1);
+                    JpegDecoding.JpegDecoder dctDecoder = new JpegDecoding.JpegDecoder(data, -1);
                     dctDecoder.Decode();
-                    if (dctDecoder.ColorComponents == 4)
+                    if (dctDecoder.GetComponentCount() == 4)
                     {
-                        data = new byte[dctDecoder.Width * 4 * dctDecoder.Height];
-                        for (int p = 0; p < dctDecoder.Width * dctDecoder.Height; p++)
+                        data = new byte[dctDecoder.GetWidth() * 4 * dctDecoder.GetHeight()];
+                        for (int p = 0; p < dctDecoder.GetWidth() * dctDecoder.GetHeight(); p++)
                         {
-                            double c1 = dctDecoder.ReadSample();
-                            double c2 = dctDecoder.ReadSample();
-                            double c3 = dctDecoder.ReadSample();
-                            double c4 = dctDecoder.ReadSample();
+                            double c1 = dctDecoder.ReadOutputSample();
+                            double c2 = dctDecoder.ReadOutputSample();
+                            double c3 = dctDecoder.ReadOutputSample();
+                            double c4 = dctDecoder.ReadOutputSample();
                             data[4 * p] = (invert ? ((byte)(255.0 - c1)) : ((byte)c1));
                             data[4 * p + 1] = (invert ? ((byte)(255.0 - c2)) : ((byte)c2));
                             data[4 * p + 2] = (invert ? ((byte)(255.0 - c3)) : ((byte)c3));
                             data[4 * p + 3] = (invert ? ((byte)(255.0 - c4)) : ((byte)c4));
                         }
                     }
-                    if (dctDecoder.ColorComponents == 3)
+                    if (dctDecoder.GetComponentCount() == 3)
                     {
-                        data = new byte[dctDecoder.Width * 4 * dctDecoder.Height];
-                        for (int p = 0; p < dctDecoder.Width * dctDecoder.Height; p++)
+                        data = new byte[dctDecoder.GetWidth() * 4 * dctDecoder.GetHeight()];
+                        for (int p = 0; p < dctDecoder.GetWidth() * dctDecoder.GetHeight(); p++)
                         {
-                            double c1 = dctDecoder.ReadSample();
-                            double c2 = dctDecoder.ReadSample();
-                            double c3 = dctDecoder.ReadSample();
+                            double c1 = dctDecoder.ReadOutputSample();
+                            double c2 = dctDecoder.ReadOutputSample();
+                            double c3 = dctDecoder.ReadOutputSample();
                             double c4 = 0.0;
                             data[4 * p] = (invert ? ((byte)(255.0 - c1)) : ((byte)c1));
                             data[4 * p + 1] = (invert ? ((byte)(255.0 - c2)) : ((byte)c2));
@@ -1750,12 +1750,12 @@ namespace App.Primitives
                             data[4 * p + 3] = (invert ? ((byte)(255.0 - c4)) : ((byte)c4));
                         }
                     }
-                    if (dctDecoder.ColorComponents == 1)
+                    if (dctDecoder.GetComponentCount() == 1)
                     {
-                        data = new byte[dctDecoder.Width * dctDecoder.Height];
-                        for (int p = 0; p < dctDecoder.Width * dctDecoder.Height; p++)
+                        data = new byte[dctDecoder.GetWidth() * dctDecoder.GetHeight()];
+                        for (int p = 0; p < dctDecoder.GetWidth() * dctDecoder.GetHeight(); p++)
                         {
-                            double c1 = dctDecoder.ReadSample();
+                            double c1 = dctDecoder.ReadOutputSample();
                             data[p] = (invert ? ((byte)(255.0 - c1)) : ((byte)c1));
                         }
                     }
@@ -1800,7 +1800,7 @@ namespace App.Primitives
                     {
                         if (colorSpace.Type == "/Indexed")
                         {
-                            Color[] colors = (colorSpace as IndexedColorSpace).GetPalette();
+                            Color[] colors = (colorSpace as IndexedColorSpace).GetColors();
                             if (maskRange != null)
                             {
                                 double[] range = maskRange.ToDoubleArray();
@@ -2071,7 +2071,7 @@ namespace App.Primitives
                     {
                         tint[0] = 1.0 - tint[0];
                     }
-                    color = separation.ColorFromComponents(tint).FullColor();
+                    color = separation.GetColorFromComponents(tint).FullColor();
                     colors[i] = color;
                 }
                 for (int j = 0; j < colors.Length; j++)
@@ -2089,7 +2089,7 @@ namespace App.Primitives
                         int offset = y * stride + x * 3;
                         double[] tint = new double[1];
                         tint[0] = (double)((float)(pixels[offset] + pixels[offset + 1] + pixels[offset + 2]) / 765f);
-                        Color color = separation.ColorFromComponents(tint).FullColor();
+                        Color color = separation.GetColorFromComponents(tint).FullColor();
                         pixels[offset] = color.B;
                         pixels[offset + 1] = color.G;
                         pixels[offset + 2] = color.R;
@@ -2111,7 +2111,7 @@ namespace App.Primitives
                     {
                         tint[0] = 1.0 - tint[0];
                     }
-                    palette.Entries[i] = deviceN.ColorFromComponents(tint).FullColor();
+                    palette.Entries[i] = deviceN.GetColorFromComponents(tint).FullColor();
                 }
                 bitmap.Palette = palette;
             }
@@ -2137,7 +2137,7 @@ namespace App.Primitives
                         components[0] = lightnessScale * (double)color.R;
                         components[1] = aScale * (double)color.G + lab.Range[0];
                         components[2] = bScale * (double)color.B + lab.Range[2];
-                        color = lab.ColorFromComponents(components).FullColor();
+                        color = lab.GetColorFromComponents(components).FullColor();
                         colors[index] = color;
                     }
                 }
@@ -2158,7 +2158,7 @@ namespace App.Primitives
                         components[0] = lightnessScale * (double)pixels[offset + 2];
                         components[1] = aScale * (double)pixels[offset + 1] + lab.Range[0];
                         components[2] = bScale * (double)pixels[offset] + lab.Range[2];
-                        Color color = lab.ColorFromComponents(components).FullColor();
+                        Color color = lab.GetColorFromComponents(components).FullColor();
                         pixels[offset] = color.B;
                         pixels[offset + 1] = color.G;
                         pixels[offset + 2] = color.R;
@@ -2180,7 +2180,7 @@ namespace App.Primitives
                     {
                         int offset = y * stride + x;
                         component[0] = pixels[offset];
-                        Color color = indexed.ColorFromBytes(component).FullColor();
+                        Color color = indexed.GetColorFromBytes(component).FullColor();
                         colors[(int)pixels[offset]] = color;
                     }
                 }

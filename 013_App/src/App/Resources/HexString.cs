@@ -9,7 +9,7 @@ namespace App.Resources
 	{
 		internal HexString()
 		{
-			this.enum27_0 = CosKind.String;
+			this.cosKind = CosKind.String;
 		}
 
 		internal HexString(byte[] data) : this()

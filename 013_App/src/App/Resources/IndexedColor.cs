@@ -60,12 +60,12 @@ namespace App.Resources
 		{
 			// Looks up the base colour for the index in the colour space, then applies alpha to
 			// that colour.
-			return indexedColorSpace.vmethod_1(new double[] { colorIndex }).ToColor(alpha);
+			return indexedColorSpace.GetColorFromComponents(new double[] { colorIndex }).ToColor(alpha);
 		}
 
 		internal override void WriteBytes(byte[] buffer, int offset)
 		{
-			indexedColorSpace.vmethod_1(new double[] { colorIndex }).WriteBytes(buffer, offset);
+			indexedColorSpace.GetColorFromComponents(new double[] { colorIndex }).WriteBytes(buffer, offset);
 		}
 
 		/// <summary>

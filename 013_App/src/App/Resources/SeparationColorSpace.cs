@@ -36,7 +36,7 @@ namespace App.Resources
             this.alternateSpace = new ColorSpaces.DeviceColorSpace("/DeviceCMYK");
             if (pDFArray.Length > 2)
             {
-                this.alternateSpace = PdfAppearance.ColorSpace.smethod_0("", pDFArray[2]);
+                this.alternateSpace = PdfAppearance.ColorSpace.FromPdfObject("", pDFArray[2]);
                 if (pDFArray.Length > 3)
                 {
                     this.tintTransform = TransferFunction.FromObject(pDFArray[3]);

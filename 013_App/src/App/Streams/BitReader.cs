@@ -19,6 +19,24 @@ namespace App.Streams
 			this.stream = source;
 		}
 
+		/// <summary>
+		/// Reads bitCount bits, most significant first, from a reader whose state the caller keeps:
+		/// bitsLeft is 8 when the next byte is still to be read.
+		/// </summary>
+		internal static void smethod_0(int bitCount, BinaryReader reader, ref byte currentByte, ref int bitsLeft, out int bits)
+		{
+			bits = 0;
+			for (int i = 0; i < bitCount; i++)
+			{
+				if (bitsLeft == 8)
+				{
+					currentByte = reader.ReadByte();
+				}
+				bits = (bits << 1) | ((currentByte >> (bitsLeft - 1)) & 1);
+				bitsLeft = bitsLeft == 1 ? 8 : bitsLeft - 1;
+			}
+		}
+
 		internal int ReadBits(int bitCount)
 		{
 			int num;

@@ -262,26 +262,26 @@ namespace Compression.Constants
                     PageModel.CharMap candidate = fontFace.CharMaps[i];
                     if (type == Compression.Filters.FilterKind.Horizontal)
                     {
-                        if (candidate.ushort_0 == 7)
+                        if (candidate.platformId == 7)
                         {
                             charMap = candidate;
                         }
-                        else if (candidate.ushort_0 == 3 && candidate.ushort_1 == 1)
+                        else if (candidate.platformId == 3 && candidate.encodingId == 1)
                         {
                             charMap = candidate;
                         }
                     }
                     else if (type == Compression.Filters.FilterKind.None)
                     {
-                        if (candidate.ushort_0 == 1 && candidate.ushort_1 == 0)
+                        if (candidate.platformId == 1 && candidate.encodingId == 0)
                         {
                             charMap = candidate;
                         }
-                        else if (candidate.ushort_0 == 3 && candidate.ushort_1 == 1)
+                        else if (candidate.platformId == 3 && candidate.encodingId == 1)
                         {
                             charMap = candidate;
                         }
-                        else if (isSymbolic && candidate.ushort_0 == 3 && candidate.ushort_1 == 0)
+                        else if (isSymbolic && candidate.platformId == 3 && candidate.encodingId == 0)
                         {
                             charMap = candidate;
                         }
@@ -435,7 +435,7 @@ namespace Compression.Constants
             }
             else if (type == Compression.Filters.FilterKind.None)
             {
-                if (!isSymbolic && fontFace.DefaultEncoding != null && fontFace.DefaultEncoding.ushort_0 == 3)
+                if (!isSymbolic && fontFace.DefaultEncoding != null && fontFace.DefaultEncoding.platformId == 3)
                 {
                     for (i = 0; i < 256; i++)
                     {
@@ -453,7 +453,7 @@ namespace Compression.Constants
                         }
                     }
                 }
-                else if (!isSymbolic && fontFace.DefaultEncoding != null && fontFace.DefaultEncoding.ushort_0 == 1)
+                else if (!isSymbolic && fontFace.DefaultEncoding != null && fontFace.DefaultEncoding.platformId == 1)
                 {
                     for (i = 0; i < 256; i++)
                     {
@@ -471,7 +471,7 @@ namespace Compression.Constants
                         }
                     }
                 }
-                else if (fontFace.DefaultEncoding == null || fontFace.DefaultEncoding.pdfFontEncoding_0 != Mivoza.Pdf.Core.Encodings.PdfFontEncoding.MicrosoftSymbol)
+                else if (fontFace.DefaultEncoding == null || fontFace.DefaultEncoding.encoding != Mivoza.Pdf.Core.Encodings.PdfFontEncoding.MicrosoftSymbol)
                 {
                     for (i = 0; i < 256; i++)
                     {

@@ -1,7 +1,24 @@
-// Unfinished: declared for its callers; its members are still to be written from them (see the build errors).
 namespace Fonts.Parsing
 {
+	/// <summary>
+	/// A font's bounding box in font units (the 'head' table's xMin, yMin, xMax, yMax).
+	/// </summary>
 	internal class BoundingBox
 	{
+		internal BoundingBox(double xMin, double yMin, double xMax, double yMax)
+		{
+			this.XMin = xMin;
+			this.YMin = yMin;
+			this.XMax = xMax;
+			this.YMax = yMax;
+		}
+
+		internal double XMin { get; }
+
+		internal double YMin { get; }
+
+		internal double XMax { get; }
+
+		internal double YMax { get; }
 	}
 }

@@ -8,6 +8,7 @@ using PageModel;
 using PathOperations;
 using PdfAppearance;
 using PdfGrayColors;
+using Type1Font = Compression.Levels.Type1Font;
 using Mivoza.Pdf.Core.Encodings;
 using System;
 using System.Collections.Generic;
@@ -427,9 +428,9 @@ namespace Fonts.Parsing
 			int result;
 			// The code is truncated to 16 bits before lookup, so 65601 (0x10041) finds the same
 			// entry as 65 (0x41).
-			if (this.defaultCharMap != null && this.defaultCharMap.dictionary_0.ContainsKey((int)((ushort)charCode)))
+			if (this.defaultCharMap != null && this.defaultCharMap.glyphMap.ContainsKey((int)((ushort)charCode)))
 			{
-				result = this.defaultCharMap.dictionary_0[(int)((ushort)charCode)];
+				result = this.defaultCharMap.glyphMap[(int)((ushort)charCode)];
 			}
 			else
 			{
@@ -472,7 +473,7 @@ namespace Fonts.Parsing
 				// full-repertoire Unicode cmaps; empty maps are skipped.
 				for (int i = this.CharMaps.Length - 1; i >= 0; i--)
 				{
-					if (this.CharMaps[i] != null && this.CharMaps[i].pdfFontEncoding_0 == PdfFontEncoding.Unicode && ((this.CharMaps[i].ushort_0 == 3 && this.CharMaps[i].ushort_1 == 10) || (this.CharMaps[i].ushort_0 == 0 && this.CharMaps[i].ushort_1 == 4)) && this.CharMaps[i].dictionary_0.Count > 0)
+					if (this.CharMaps[i] != null && this.CharMaps[i].encoding == PdfFontEncoding.Unicode && ((this.CharMaps[i].platformId == 3 && this.CharMaps[i].encodingId == 10) || (this.CharMaps[i].platformId == 0 && this.CharMaps[i].encodingId == 4)) && this.CharMaps[i].glyphMap.Count > 0)
 					{
 						this.defaultCharMap = this.CharMaps[i];
 						return;
@@ -481,7 +482,7 @@ namespace Fonts.Parsing
 				// Second pass accepts any non-empty Unicode map.
 				for (int i = this.CharMaps.Length - 1; i >= 0; i--)
 				{
-					if (this.CharMaps[i] != null && this.CharMaps[i].pdfFontEncoding_0 == PdfFontEncoding.Unicode && this.CharMaps[i].dictionary_0.Count > 0)
+					if (this.CharMaps[i] != null && this.CharMaps[i].encoding == PdfFontEncoding.Unicode && this.CharMaps[i].glyphMap.Count > 0)
 					{
 						this.defaultCharMap = this.CharMaps[i];
 						return;

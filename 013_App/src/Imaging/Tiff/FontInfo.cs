@@ -11,6 +11,7 @@ using App.PdfUtilities;
 using App.Primitives;
 using App.Rendering;
 using Compression.Levels;
+using Type1Font = App.Primitives.Type1Font;
 using Compression.Options;
 using Compression.Policies;
 using Compression.Symbols;
@@ -666,15 +667,15 @@ namespace Imaging.Tiff
 					{
 						PDFCosObject fontStreamObject = descriptor["/FontFile"] as PDFCosObject;
 						MemoryStream memoryStream = new MemoryStream(FilterHelpers.ApplyFilters(fontStreamObject.Stream, fontStreamObject.Dictionary.GetText("/Filter", "")));
-						Type1FontFile type1File = new Type1FontFile(memoryStream);
-						type1File.Read();
+						pdfrender4net_symbol03.Type1FontParser type1File = new pdfrender4net_symbol03.Type1FontParser(memoryStream);
+						type1File.Parse();
 						memoryStream.Close();
 						Type1GlyphSource glyphSource = new Type1GlyphSource(type1File);
 						font.Rasterizer = glyphSource;
 						font.Rasterizer.Encoding = font.FontEncoding;
 						if (FilterHelpers.IsEmptyString(encodingName))
 						{
-							glyphNames = type1File.Encoding;
+							glyphNames = type1File.EncodingVector;
 						}
 					}
 					if (descriptor["/FontFile3"] != null && loadRasterizer)
@@ -1055,7 +1056,7 @@ namespace Imaging.Tiff
 				for (int c = 0; c < font.AnsiDisplayCharset.Length; c++)
 				{
 					singleByte[0] = (byte)c;
-					font.AnsiDisplayCharset[c] = PdfBytesConverter.GetString(singleByte, 0, singleByte.Length);
+					font.AnsiDisplayCharset[c] = PdfBytesConverter.DecodeBytes(singleByte, 0, singleByte.Length);
 				}
 			}
 			if (font.Rasterizer != null)

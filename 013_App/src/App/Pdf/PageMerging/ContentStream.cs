@@ -23,7 +23,7 @@ namespace App.Pdf.PageMerging
 					if (pathOperation != null)
 					{
 						pathOperation.Path.Dispose();
-						pathOperation.GraphicState.aj();
+						((System.IDisposable)pathOperation.GraphicState).Dispose();
 					}
 				}
 				this.operators.Clear();

@@ -472,9 +472,9 @@ namespace App.Pdf.PageMerging
 			}
 			else
 			{
-				MemoryStream stream = new MemoryStream(data);
-				LzwDecoder decoder = new LzwDecoder(parameters);
-				result = decoder.method_1(stream).ToArray();
+				// The decoder takes no parameters (an /EarlyChange entry is not read); callers apply any predictor.
+				LzwDecoder decoder = new LzwDecoder();
+				result = decoder.Decode(data);
 			}
 			return result;
 		}

@@ -103,7 +103,7 @@ namespace App.Pdf.PageMerging
                 source = source[category] as PDFDictionary;
                 if (source != null)
                 {
-                    using (IEnumerator<string> enumerator = source.Keys.GetEnumerator())
+                    using (IEnumerator<string> enumerator = ((IEnumerable<string>)source.Keys).GetEnumerator())
                     {
                         while (enumerator.MoveNext())
                         {

@@ -22,7 +22,7 @@ namespace App.Pdf.PageMerging
 		/// </summary>
 		internal static LayoutRect ToDeviceRectangle(PageBox box, LayoutRect viewport, double resolution, double zoom, int rotation, double[] cropBox)
 		{
-			PdfPoint origin = PageTransforms.ToPdfPoint(new PdfPoint(box.LLX, box.LLY), viewport, resolution, zoom, rotation, cropBox);
+			PdfPoint origin = PageTransforms.ToPdfPoint(new PdfPoint(box.Left, box.Bottom), viewport, resolution, zoom, rotation, cropBox);
 			int width = PageTransforms.ToPixels(box.Width, resolution, zoom);
 			int height = PageTransforms.ToPixels(box.Height, resolution, zoom);
 			// At rotation 0 the lower-left corner lands at the bottom of the device rectangle, so

@@ -653,7 +653,7 @@ namespace Mivoza.Pdf.Content
 			{
 				// A colour space given as a name is replaced by the page resource's definition
 				// when one is found.
-				PDFObject csObj = container.method_44(name);
+				PDFObject csObj = container.GetColorSpace(name);
 				if (csObj != null)
 				{
 					dObj["/ColorSpace"] = csObj;
@@ -710,7 +710,7 @@ namespace Mivoza.Pdf.Content
 				int channelCount = 1;
 				if (dObj["/ColorSpace"] != null)
 				{
-					channelCount = ColorSpace.smethod_0("", dObj["/ColorSpace"]).ColorComponentCount;
+					channelCount = ColorSpace.FromPdfObject("", dObj["/ColorSpace"]).ColorComponentCount;
 				}
 				int bitsPerScanLine = 0;
 				switch (bpc)
