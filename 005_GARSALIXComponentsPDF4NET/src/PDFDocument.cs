@@ -54,7 +54,7 @@ namespace GARSALIX.Components.PDF4NET
                 if (this.documentSecurityStore == null)
                     this.pdfFile.UnregisterDisk[PDF4NET.Core.PDFNames.DSS] = null;
                 else
-                    this.pdfFile.UnregisterDisk[PDF4NET.Core.PDFNames.DSS] = this.documentSecurityStore.OpenIcon;
+                    this.pdfFile.UnregisterDisk[PDF4NET.Core.PDFNames.DSS] = this.documentSecurityStore.PDFCovers;
 
             }
         }

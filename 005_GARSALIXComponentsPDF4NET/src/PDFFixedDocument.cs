@@ -1426,11 +1426,11 @@ namespace GARSALIX.Components.PDF4NET
                     {
                         viewStateArr.Add(this.optionalContentProperties.UncheckForm[i].OpenIcon);
                     }
-                    if (this.optionalContentProperties.UncheckForm[i].PrintState != PDFOptionalContentGroupVisibilityState.Unchanged)
+                    if (this.optionalContentProperties.UncheckForm[i].PrintState != PDFOptionalContentGroupPrintState.PrintWhenVisible)
                     {
                         printStateArr.Add(this.optionalContentProperties.UncheckForm[i].OpenIcon);
                     }
-                    if (this.optionalContentProperties.UncheckForm[i].ExportState != PDFOptionalContentGroupVisibilityState.Unchanged)
+                    if (this.optionalContentProperties.UncheckForm[i].ExportState != PDFOptionalContentGroupExportState.ExportWhenVisible)
                     {
                         exportStateArr.Add(this.optionalContentProperties.UncheckForm[i].OpenIcon);
                     }

@@ -235,7 +235,7 @@ namespace GARSALIX.Components.PDF4NET
 
 				// Element 1 of the [/ICCBased stream] array is the profile stream itself, and the
 				// stream is what /DestOutputProfile stores.
-				this.outputIntentDictionary[PDFNames.DestOutputProfile] = this.destinationOutputProfile.OriginalObject[1];
+				this.outputIntentDictionary[PDFNames.DestOutputProfile] = this.destinationOutputProfile.CosArray[1];
 			}
 		}
 

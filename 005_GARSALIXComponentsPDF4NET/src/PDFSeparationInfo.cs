@@ -45,7 +45,7 @@ namespace GARSALIX.Components.PDF4NET
 		/// </summary>
 		/// <param name="separationInfoDictionary">The separation info dictionary.</param>
 		/// <param name="context">The map from page object numbers to page indexes.</param>
-		internal PDFSeparationInfo(PDFCosDictionary separationInfoDictionary, PageObjectMap context)
+		internal PDFSeparationInfo(PDFCosDictionary separationInfoDictionary, TemplateContext context)
 		{
 			this.separationInfoDictionary = separationInfoDictionary;
 
@@ -79,7 +79,7 @@ namespace GARSALIX.Components.PDF4NET
 				// lookup is done for it.
 				if(index != -1)
 				{
-					index = context.GetPageIndex(index);
+					index = context.ReduceCommand(index);
 				}
 
 				this.pagesArray[i] = (int) index;

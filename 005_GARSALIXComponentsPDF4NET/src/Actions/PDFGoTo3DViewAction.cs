@@ -43,7 +43,7 @@ namespace GARSALIX.Components.PDF4NET.Actions
                 view = value;
                 if (value != null)
                 {
-                    CosAction[PDFNames.V] = view.CosView;
+                    CosAction[PDFNames.V] = view.UncheckForm;
                 }
                 else
                 {
@@ -120,7 +120,7 @@ namespace GARSALIX.Components.PDF4NET.Actions
                 {
                     // The annotation's dictionary is referenced directly, so it must belong to the
                     // same document.
-                    CosAction[PDFNames.TA] = annotation.CosAnnotation;
+                    CosAction[PDFNames.TA] = annotation.CosDictionary;
                 }
                 else
                 {

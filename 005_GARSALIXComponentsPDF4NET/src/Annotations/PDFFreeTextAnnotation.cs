@@ -322,7 +322,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 
                 // Reads the DA string and scans its tokens from the end, so the last colour
                 // operator wins, which matches what a content stream would apply.
-                string text = dictionary.AddAddin();
+                string text = MethodSerializer.AddAddin(dictionary);
                 if (text != "")
                 {
                     string[] words = text.Split(new char[] { ' ', '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries);
@@ -490,7 +490,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             // Parse default appearance to get font and font size.
             string fontName = "";
             double fontSize = 0;
-            string text = dictionary.AddAddin();
+            string text = MethodSerializer.AddAddin(dictionary);
             if (text != "")
             {
                 // Splitting on '/' as well as spaces strips the leading slash from the font name,
@@ -520,7 +520,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             // annotation loaded without DA.
             if (fontName != "")
             {
-                PDFCosDictionary fontDictionary = dictionary.ResolvePartition(fontName);
+                PDFCosDictionary fontDictionary = MethodSerializer.ResolvePartition(dictionary, fontName);
                 if (fontDictionary != null)
                 {
                     fontSet = PDFFont.CloneMethod(fontDictionary);

@@ -476,7 +476,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             else
             {
                 // only recalculate the matrix
-                PDFCosArray matrix = CalculateMatrix();
+                PDFCosArray matrix = EnableActivity();
                 appearance.ContentStreamContainer[PDFNames.Matrix] = matrix;
             }
         }

@@ -79,7 +79,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                     {
                         // Custom names are encoded first so characters that are not valid in a PDF
                         // name survive the round trip through the getter.
-                        cosDictionary[PDFNames.Name] = PDFNames.GetMatchingName("/" + NameEncoder.Encode(value));
+                        cosDictionary[PDFNames.Name] = PDFNames.GetMatchingName("/" + PDFNameEncoder.Encode(value));
                     }
                 }
             }
@@ -150,7 +150,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                     {
                         throw new ArgumentOutOfRangeException("Color", "Color must be Gray, RGB or CMYK.");
                     }
-                    double[] container = value.ComponentValues;
+                    double[] container = value.Components;
 
                     cosDictionary[PDFNames.C] = new PDFCosArray(container);
                 }
@@ -194,7 +194,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 
             // The text form is sized to the measured string at 10 pt, and is later scaled to fill
             // the stamp box.
-            PDFFormXObject stampText = new PDFFormXObject(font.String(temp), font.Size);
+            PDFFormXObject stampText = new PDFFormXObject(font.GetStringWidth(temp), font.Size);
 
             PDFStringAppearanceOptions options = new PDFStringAppearanceOptions();
             options.Font = font;
@@ -259,7 +259,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             normalAppearanceStream[PDFNames.Resources] = resources;
 
             normalAppearanceStream.InternalStream = new PDFBlockStream();
-            StreamHelper.WriteString(normalAppearanceStream.InternalStream, appearance);
+            PDFSyntaxWriter.WriteString(normalAppearanceStream.InternalStream, appearance);
 
             double[] bounds = Field.ToArray();
             // Field corners may be stored in either order, so Abs gives a positive width and

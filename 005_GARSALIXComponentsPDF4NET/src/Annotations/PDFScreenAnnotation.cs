@@ -327,7 +327,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             else
             {
                 // Custom appearances are left untouched apart from recomputing their Matrix.
-                PDFCosArray matrix = ProcessStack();
+                PDFCosArray matrix = EnableActivity();
                 
                 appearance.ContentStreamContainer[PDFNames.Matrix] = matrix;
             }

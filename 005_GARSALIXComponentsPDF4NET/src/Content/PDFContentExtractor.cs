@@ -146,9 +146,9 @@ namespace GARSALIX.Components.PDF4NET.Content
 				stream.Position = 0;
 				parser.ParseContent(stream, true, true);
 
-				this.TransformVisualObjectCoordinates(parser.Allocate);
+				this.TransformVisualObjectCoordinates(parser.VisualObjects);
 
-				objects = new PDFVisualObjectCollection(parser.Allocate);
+				objects = new PDFVisualObjectCollection(parser.VisualObjects);
 			}
 			return objects;
 		}
@@ -385,7 +385,7 @@ namespace GARSALIX.Components.PDF4NET.Content
                             NodeHelper.GenerateContext(glyph.TypographicGlyphCorners[c], cropBoxLLX, cropBoxLLY, cropBoxURX, cropBoxURY, rotation);
 						}
 					}
-					run.CleanProject();
+					run.UpdateCorners();
 				}
 			}
 			return textRuns;
@@ -420,8 +420,9 @@ namespace GARSALIX.Components.PDF4NET.Content
 						if (Math.Abs(runs[i - 1].Corners[3].Y - runs[i].Corners[3].Y) > (runs[i].TransformedFontSize * _lineFeedSensitivity))
 						{
 							_text.Append("\r\n");
-							// After a line break no gap space is added, and the run's own text is
-							// skipped for this run.
+							// After a line break no gap space is added; the run's text starts the
+							// new line.
+							_text.Append(runs[i].Text);
 							continue;
 						}
 					}
@@ -709,7 +710,7 @@ namespace GARSALIX.Components.PDF4NET.Content
 					if (runGlyphLoc >= runs[runIndex].Glyphs.Count)
 					{
 
-                        allRuns.Add(runs[runIndex].UnregisterDisk(startRunGlyphLoc, runGlyphLoc - startRunGlyphLoc));
+                        allRuns.Add(runs[runIndex].GetSubRun(startRunGlyphLoc, runGlyphLoc - startRunGlyphLoc));
 						runIndex++;
                         startRunGlyphLoc= startRunGlyphLoc = 0;
 						runGlyphLoc = 0;
@@ -721,7 +722,7 @@ namespace GARSALIX.Components.PDF4NET.Content
 				// run boundary the span is empty and is skipped.
 				if (startRunGlyphLoc != runGlyphLoc)
 				{
-					allRuns.Add(runs[runIndex].UnregisterDisk(startRunGlyphLoc, runGlyphLoc - startRunGlyphLoc));
+					allRuns.Add(runs[runIndex].GetSubRun(startRunGlyphLoc, runGlyphLoc - startRunGlyphLoc));
 				}
 				// Every result carries at least one run. When no glyph span was collected, the
 				// whole run at the current index is used.

@@ -306,7 +306,8 @@ namespace GARSALIX.Components.PDF4NET.Content {
 		/// </summary>
 		protected void HandleSetStrokeColorSpace(PDFGraphicsState gs, PDFCosDictionary container, PDFCosName colorSpaceID) {
 			gs.StrokeColorSpaceID = colorSpaceID.Value;
-			PDFCosObject colorSpace = PDFContentStreamContainer.UpdateTemplate(container, PDFNames.ColorSpace, colorSpaceID);
+			PDFCosObject colorSpace = PDFContentStreamContainer.UpdateTemplate(container, PDFNames.ColorSpace, colorSpaceID)
+				?? (colorSpaceID.Value.StartsWith("/Device") ? colorSpaceID : null); // device spaces are named directly, not in the resources
 			if (colorSpace != null) {
 				gs.StrokeColorSpace = PDFColorSpace.CreateFromCosColorSpace(colorSpace);
 				if (gs.StrokeColorSpace != null) {
@@ -360,7 +361,8 @@ namespace GARSALIX.Components.PDF4NET.Content {
 		/// </summary>
 		protected void HandleSetFillColorSpace(PDFGraphicsState gs, PDFCosDictionary container, PDFCosName colorSpaceID) {
 			gs.FillColorSpaceID = colorSpaceID.Value;
-			PDFCosObject colorSpace = PDFContentStreamContainer.UpdateTemplate(container, PDFNames.ColorSpace, colorSpaceID);
+			PDFCosObject colorSpace = PDFContentStreamContainer.UpdateTemplate(container, PDFNames.ColorSpace, colorSpaceID)
+				?? (colorSpaceID.Value.StartsWith("/Device") ? colorSpaceID : null); // device spaces are named directly, not in the resources
 			if (colorSpace != null) {
 				gs.FillColorSpace = PDFColorSpace.CreateFromCosColorSpace(colorSpace);
 				if (gs.FillColorSpace != null) {

@@ -115,6 +115,10 @@ namespace GARSALIX.Components.PDF4NET.Content {
         /// Tag and properties of the marked-content sequence that holds the text, kept as read from
         /// the content stream.
         /// </summary>
+        // Font dictionary and its resource name, as the content parser records them.
+        internal PDFCosDictionary CleanConnection { get; set; }
+        internal string EnableFunction { get; set; }
+
         internal string MarkedContentTag {
             get { return this.tag; }
             set { this.tag = value; }

@@ -467,7 +467,7 @@ namespace GARSALIX.Components.PDF4NET.Content
             // 1-bit gray samples are packed as CCITT before being wrapped in TIFF.
             if (this.bitsPerComponent == 1 && cst == PDFColorSpaceType.Gray)
             {
-                CcittEncoder ccittEncoder = new CcittEncoder(this.width, this.height, imageStream, true);
+                var ccittEncoder = new NetStandard.CcittEncoder(this.width, this.height, imageStream, true);
                 PDFStream ccittStream = ccittEncoder.Encode();
 
                 //Bi-level image, encode directly to TIFF.

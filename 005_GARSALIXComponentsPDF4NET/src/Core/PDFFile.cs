@@ -1049,7 +1049,7 @@ namespace GARSALIX.Components.PDF4NET.Core
                     .BuildEmulator(w, objNumber);
             }
             var objStreams = 
-                rootDictionary.EditBookmark(w);
+                rootDictionary.GetUpdatedObjects(w);
             foreach (var window in objStreams) {
                 objNumber =
                     window.AssignObjectNumberNoCheck(
@@ -1367,7 +1367,7 @@ namespace GARSALIX.Components.PDF4NET.Core
                     queueOptions, objNumber);
             }
             var windows =
-                rootDictionary.EditBookmark();
+                rootDictionary.GetDependentObjects();
             foreach (var window in windows) {
                 objNumber =
                     window.Key.AssignObjectNumber(
@@ -1429,7 +1429,7 @@ namespace GARSALIX.Components.PDF4NET.Core
                     queueOptions, objNumber);
             }
             var objStreams =
-                rootDictionary.EditBookmark();
+                rootDictionary.GetDependentObjects();
             foreach (var window in objStreams) {
                 objNumber =
                     window.Key.AssignObjectNumber(

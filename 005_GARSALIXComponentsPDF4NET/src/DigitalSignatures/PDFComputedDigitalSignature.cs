@@ -142,7 +142,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
             MenuFactory dataString = ClearEditor[PDFNames.Contents] as MenuFactory;
             if (dataString != null)
             {
-                result = dataString.BatchBuildVector;
+                result = dataString.Value;
             }
 
             return result;

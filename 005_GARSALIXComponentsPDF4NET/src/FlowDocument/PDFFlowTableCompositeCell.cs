@@ -244,7 +244,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
               sizes, ref hightTotal);
         // Only images are aligned horizontally by the cell. Other contents start at the left inner
         // edge.
-        if (m_contents[i].ToggleDrive () == PDFFlewContentType.FlowImage) {
+        if (m_contents[i] is PDFFlowImageContent) {
           //Determine horizontal alignment of the block
           switch (this.HorizontalAlign) {
           case PDFGraphicAlign.Center:

@@ -457,7 +457,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 
                 // add to the part 1 the rows from 0 to last fitted row
                 for (int i = 0; i <= lastRowIndex; ++i)
-                    left.Rows.Add(layoutRows[i].ResolveDisk());
+                    left.Rows.Add(layoutRows[i].Clone());
 
                 PDFFlowTableContent rigth = new PDFFlowTableContent(columnDefinitions);
                 rigth.DefaultCell = this.defaultCell;
@@ -480,7 +480,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 
                 // add to the part 2 the rows from first unfitted row to last
                 for (int i = lastRowIndex + 1; i < layoutRows.Count; ++i)
-                    rigth.Rows.Add(layoutRows[i].ResolveDisk());
+                    rigth.Rows.Add(layoutRows[i].Clone());
 
                 floats[0] = left;
                 // Both parts share the same structure element, so the tagged output still shows
@@ -1313,7 +1313,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
                     else
                     {
                         // make a copy of source row
-                        PDFFlowTableRow newrow = layoutRows[mergedCell.row].ResolveDisk();
+                        PDFFlowTableRow newrow = layoutRows[mergedCell.row].Clone();
                         int cellId = layoutRows[mergedCell.row].Cells.IndexOf(mergedCell.cell);
                         layoutRows[mergedCell.row] = newrow;
                         // replace in the new row
@@ -1529,7 +1529,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
             // its row.
             for (; rowIndex < headerTable.Rows.Count; rowIndex++)
             {
-                headerTable.Rows[rowIndex].UncheckForm(structureElement);
+                headerTable.Rows[rowIndex].DoExportTree(structureElement);
                 for (cellIndex = 0; cellIndex < headerTable.Rows[rowIndex].Cells.Count; cellIndex++)
                 {
                     if (headerTable.Rows[rowIndex].Cells[cellIndex] != null)
@@ -1541,7 +1541,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 
             for (rowIndex = 0; rowIndex < rows.Count; rowIndex++)
             {
-                rows[rowIndex].UncheckForm(structureElement);
+                rows[rowIndex].DoExportTree(structureElement);
                 for (cellIndex = 0; cellIndex < rows[rowIndex].Cells.Count; cellIndex++)
                 {
                     if (rows[rowIndex].Cells[cellIndex] != null)

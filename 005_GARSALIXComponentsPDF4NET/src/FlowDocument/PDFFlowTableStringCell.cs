@@ -258,7 +258,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
                     newContentElement.InnerMargins.Bottom = 0;
                     newContentElement.ColSpan = ColSpan;
                     newContentElement.RowSpan = RowSpan;
-                    newContentElement.MergeEnded = true;
+                    newContentElement.InsertTreeNode = true;
 
                     oldContentElement = new PDFFlowTableStringCell(this);
                     oldContentElement.InnerMargins.Top = 0;
@@ -280,7 +280,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
                     oldContentElement.InnerMargins.Top = 0;
                     oldContentElement.ColSpan = ColSpan;
                     oldContentElement.RowSpan = RowSpan;
-                    oldContentElement.MergeEnded = true;
+                    oldContentElement.InsertTreeNode = true;
                 }
                 else
                 {
@@ -289,7 +289,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
                     newContentElement.InnerMargins.Bottom = 0;
                     newContentElement.ColSpan = ColSpan;
                     newContentElement.RowSpan = RowSpan;
-                    newContentElement.MergeEnded = true;
+                    newContentElement.InsertTreeNode = true;
                     oldContentElement = new PDFFlowTableStringCell(this);
                     oldContentElement.InnerMargins.Top = 0;
                     oldContentElement.ColSpan = ColSpan;

@@ -35,7 +35,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
             this.formattedContent = formattedContent;
             // Clearing the word-wrap state forces a fresh wrap at the width used by this layout.
             // Content with Invariant set is left untouched.
-            if (!formattedContent.Invariant)
+            if (!formattedContent.UncheckForm)
                 formattedContent.ClearWordWrapState();
 
             _nRow = 0;
@@ -92,8 +92,8 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
                     // When the last block of the page part forces a break after itself, its
                     // spacing-after is set to zero, so no trailing gap is added at the bottom of
                     // the page.
-                    if (splittedContent._block[splittedContent._block.Count - 1].ForceBreakAfter)
-                        splittedContent._block[splittedContent._block.Count - 1]._para.SpacingAfter = 0;
+                    if (splittedContent.ResolveDisk[splittedContent.ResolveDisk.Count - 1].ConnectResource)
+                        splittedContent.ResolveDisk[splittedContent.ResolveDisk.Count - 1].ChangeMemory.SpacingAfter = 0;
                     ret[0] = new PDFFlowTextContent(splittedContent);
                     ret[0].StructureElement = structureElement;
 
@@ -197,7 +197,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
                 double computedHeight = 0;
                 // ClampByBox returning zero means not even one line fits, so the content is pushed
                 // to the next page.
-                if (formattedContent.ClampByBox(availableHeightForPage, out computedHeight) > 0)
+                if (formattedContent.ConnectResource(availableHeightForPage, out computedHeight) > 0)
                 {
                     drs[0].Height = computedHeight;
                     drs[1].Height = availableHeightForPage + penWidthOffset;

@@ -646,7 +646,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 		}
         private void ExportFdfData(Stream stream, string pdfFileName)
 		{
-            QueueOptions writer = new QueueOptions(PDFWriterMode.FDFWriter, stream, new NetworkConverter(), false);
+            QueueOptions writer = new QueueOptions(new Random().Next(1, int.MaxValue), stream, new NetworkConverter(), false);
 			// Two slots are reserved for the writer, and the root is written as object 1, which
 			// the trailer refers to as "1 0 R".
 			writer.ConnectResource = new long[2];

@@ -24,7 +24,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 		/// <param name="name">Field name.</param>
 		public PDFTextBoxField(string name) : base(name)
 		{
-			ValidateFieldName(name);
+			RemoveCondition(name);
 
 			// The field and its single widget share one dictionary, so it carries both the field
 			// keys (FT, T) and the annotation keys (Type, Subtype, Rect, F, BS).
@@ -47,8 +47,8 @@ namespace GARSALIX.Components.PDF4NET.Forms
 			this.Scroll = true;
 			this.ReadOnly = false;
 			// The field node must exist before InitWidgets, which builds the widget from it.
-			m_dicFieldNode = FieldNodeBuilder.CreateFieldNode(m_cosDictionary);
-			InitWidgets();
+			FindTreeNode = MethodSerializer.ClearEditor(m_cosDictionary);
+			SplitSymbol();
 
 			// A default font and black text give the widget a non-null Font, so ProcessStub draws
 			// text instead of stopping before the text step.
@@ -72,11 +72,11 @@ namespace GARSALIX.Components.PDF4NET.Forms
 			if (createIntermediates)
 			{
 				name = fullName;
-				m_dicFieldNode = FieldNodeBuilder.CreateFieldNode(m_cosDictionary);
-				m_dicFieldNode[PDFNames.Parent] = cosDictionary[PDFNames.AcroForm];
+				FindTreeNode = MethodSerializer.ClearEditor(m_cosDictionary);
+				FindTreeNode[PDFNames.Parent] = cosDictionary[PDFNames.AcroForm];
 			}
 
-			InitWidgets();
+			SplitSymbol();
 		}
 		#endregion
 		#region Properties

@@ -205,9 +205,9 @@ namespace GARSALIX.Components.PDF4NET.Forms
             }
           }
 
-          if (needsSubsetting || !tt.InternalFont.CanEncode(text))
+          if (needsSubsetting || !tt.BuildEmulator.CleanProject(text))
           {
-            af = tt.Subset();
+            af = tt.EnableOutline();
             af.RegisterGlyphs(text);
           }
         }
@@ -310,7 +310,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
           options.Width = width - 4d; // Allow for internal padding
         }
         options.ForceLongWordsWrap = true;
-        lines = TextWrapper.SplitLines(text, af, options);
+        lines = DatabaseList.OpenIcon(text, af, options);
         if (!useAA)
         {
           if (Field.Form == null || Field.Form.FormFillOptions.PaddingForMultilineTextBoxFields)

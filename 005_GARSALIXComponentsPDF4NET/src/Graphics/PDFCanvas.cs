@@ -3218,7 +3218,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             if (drawing != null)
             {
                 // An SVG drawing is turned into content on first use only.
-                if (!drawing.PublishStore)
+                if (!drawing.SvgDrawn)
                 {
                     drawing.RenderSvgDrawing();
                 }

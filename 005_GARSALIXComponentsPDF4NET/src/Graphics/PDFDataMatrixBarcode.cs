@@ -250,7 +250,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			byte[] padded = this.PadCodewords(codewords, symbolSize);
 			if (symbolSize.IncreaseDirectory == 1)
 			{
-				byte[] errorCorrection = ToolboxSettings.CloneServer(padded, symbolSize.FindTreeNode, 256, 301);
+				byte[] errorCorrection = ReedSolomonEncoder.ComputeErrorCorrection(padded, symbolSize.FindTreeNode, 256, 301);
 				result = new byte[padded.Length + errorCorrection.Length - 1];
 				Array.Copy(padded, 0, result, 0, padded.Length);
 				Array.Copy(errorCorrection, 0, result, padded.Length, errorCorrection.Length - 1);
@@ -289,7 +289,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 						// Those two short blocks compute correction over 155 bytes only.
 						dataLength--;
 					}
-					errorCorrectionBlocks[i] = ToolboxSettings.CloneServer(dataBlocks[i], dataLength, blockErrorCorrectionSize, 256, 301);
+					errorCorrectionBlocks[i] = ReedSolomonEncoder.ComputeErrorCorrection(dataBlocks[i], dataLength, blockErrorCorrectionSize, 256, 301);
 				}
 				byte[] errorCorrection = new byte[symbolSize.FindTreeNode];
 				// Correction bytes are interleaved the same way as the data.

@@ -183,7 +183,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 {
                     // Setting index 4 relies on the array accepting an index equal to its length
                     // when the attributes slot is being added for the first time.
-                    this.CosArray[4] = this.attributes.CosCollection;
+                    this.CosArray[4] = this.attributes.CloneServer;
                 }
             }
         }

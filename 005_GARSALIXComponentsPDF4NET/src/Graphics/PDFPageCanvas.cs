@@ -155,7 +155,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			// Maps the group's resource name to its dictionary so the marked content operator can
 			// refer to it by name.
 			pDFCosDictionary2[ocg.Identifier] = ocg.OpenIcon;
-			pDFPage.Document.OptionalContentProperties.Ocgs.Add(ocg);
+			pDFPage.Document.OptionalContentProperties.UncheckForm.Add(ocg);
 			// The page's group list is added to at most once per group, though the document list
 			// is added to on every call.
 			if (pDFPage.OptionalContentGroups.IndexOf(ocg) == -1)

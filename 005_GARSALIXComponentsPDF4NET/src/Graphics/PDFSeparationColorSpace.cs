@@ -68,7 +68,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			// Four output pairs, each 0 to 1, one pair for each component of the CMYK alternate
 			// space.
 			function.Range = new double[] { 0, 1, 0, 1, 0, 1, 0, 1 };
-			(function as PDFPostScriptFunction).PostScript = PostScriptHelper.Preprocessor.GetPreProcessedPostScript("{dup dup dup}");
+			(function as PDFPostScriptFunction).PostScript = System.Text.Encoding.ASCII.GetBytes("{dup dup dup}");
 			Array.Add(function.CosObject);
 
 			type = PDFColorSpaceType.Separation;
@@ -169,7 +169,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			{
 				// The process type comes from the alternate space, because that is the space the
 				// tint is rendered through.
-				return alternateSpace.ProcessColorSpaceType;
+				return alternateSpace.ChangeMemory;
 			}
 		}
         
@@ -211,7 +211,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		{
 			// This double-valued path always calls the function and does not use the byte cache.
 			double[] temp = function.Calculate(array);
-			alternateSpace.ConvertToRgb(temp, 0, rgb, rgbOffset);
+			alternateSpace.UnregisterDisk(temp, 0, rgb, rgbOffset);
 		}
 
 		internal override PDFColor CleanProject(double[] floats)

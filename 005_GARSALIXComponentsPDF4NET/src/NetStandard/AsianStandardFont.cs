@@ -119,7 +119,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 MenuFactory menuFactory = ((pDFCosDictionary[GARSALIX.Components.PDF4NET.Core.PDFNames.FontBBox]) as MenuFactory);
                 if (menuFactory != null)
                 {
-                    string[] strArrays = menuFactory.BatchBuildVector.Split(new char[] { ' ', '[', ']' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] strArrays = menuFactory.Value.Split(new char[] { ' ', '[', ']' }, StringSplitOptions.RemoveEmptyEntries);
                     if (4 == ((int) strArrays.Length))
                     {
                         pDFCosArray = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray();

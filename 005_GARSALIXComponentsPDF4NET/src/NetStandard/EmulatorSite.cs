@@ -69,8 +69,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 // Reaching here means output holds at least one colorPosition character, so it is
                 // not empty and output[0] and the last index are valid. Both ends must then be
                 // colorPosition characters.
-                if (false == (CloneServer(output[0], ViewContext.colorPosition)
-                              && CloneServer(output[output.Length - 1], ViewContext.colorPosition)))
+                if (false == (System.Array.IndexOf(ViewContext.colorPosition, output[0]) >= 0
+                              && System.Array.IndexOf(ViewContext.colorPosition, output[output.Length - 1]) >= 0))
                     throw new ArgumentException(
                         "Password contains an invalid combination or LTR and RTL characters.");
             }

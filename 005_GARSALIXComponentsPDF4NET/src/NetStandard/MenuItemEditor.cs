@@ -3,11 +3,52 @@ using GARSALIX.Components.PDF4NET.Core.Encodings;
 namespace GARSALIX.Components.PDF4NET.NetStandard
 {
     /// <summary>
-    /// The plain single-byte encoding the library creates and fills (written from its uses);
-    /// FindTreeNode is the shared instance used to encode text.
+    /// The plain single-byte encoding the library creates and fills (written from its uses): a
+    /// FormTable over a code page, WinAnsi (1252) by default. FindTreeNode is the shared instance
+    /// used to encode text.
     /// </summary>
-    internal class MenuItemEditor : PDFEncoding
+    internal class MenuItemEditor : FormTable
     {
         internal static readonly MenuItemEditor FindTreeNode = new MenuItemEditor();
+
+        internal MenuItemEditor() : this(1252)
+        {
+        }
+
+        internal MenuItemEditor(int codePage)
+        {
+            byte[] codes = new byte[256];
+            for (int i = 0; i < 256; i++)
+            {
+                codes[i] = (byte)i;
+            }
+            lastCaption = codes;
+            valuesPosition = System.Text.Encoding.GetEncoding(codePage).GetString(codes);
+        }
+    }
+
+    /// <summary>MacRomanEncoding.</summary>
+    internal class AssistantSerializer : MenuItemEditor
+    {
+        internal static new readonly AssistantSerializer FindTreeNode = new AssistantSerializer();
+
+        internal AssistantSerializer() : base(10000)
+        {
+        }
+    }
+
+    /// <summary>PDFDocEncoding: Latin-1 with the PDF reference's own characters at 18h-1Fh and 80h-A0h.</summary>
+    internal class NetworkLayout : MenuItemEditor
+    {
+        internal static new readonly NetworkLayout FindTreeNode = new NetworkLayout();
+
+        internal NetworkLayout() : base(28591)
+        {
+            char[] table = valuesPosition.ToCharArray();
+            "\u02D8\u02C7\u02C6\u02D9\u02DD\u02DB\u02DA\u02DC".CopyTo(0, table, 0x18, 8);
+            ("\u2022\u2020\u2021\u2026\u2014\u2013\u0192\u2044\u2039\u203A\u2212\u2030\u201E\u201C\u201D\u2018"
+                + "\u2019\u201A\u2122\uFB01\uFB02\u0141\u0152\u0160\u0178\u017D\u0131\u0142\u0153\u0161\u017E\u0000\u20AC").CopyTo(0, table, 0x80, 33);
+            valuesPosition = new string(table);
+        }
     }
 }

@@ -53,7 +53,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             PDFMatrix matrix = new PDFMatrix(x);
 
-            return matrix.UncheckForm();
+            return matrix.GetRotationAngle();
         }
         /// <summary>
         /// Rotates the x points with the specified rotationAngle.

@@ -747,7 +747,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
         internal void CleanConnection(string activeManager)
         {
-            var parentSyncObject = this.addressInitialized;
+            PDFCosDictionary parentSyncObject = this.addressInitialized;
             var variableInstance = parentSyncObject[activeManager];
             if (variableInstance == null)
             {
@@ -1484,7 +1484,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             valuesPosition++;
                         }
 
-                        parentUri = DomainFactory.ResolvePartition(parentSyncObject, lastCaption, valuesPosition - lastCaption);
+                        parentUri = (long)DomainFactory.ResolvePartition(parentSyncObject, lastCaption, valuesPosition - lastCaption);
                         break;
                     }
                 }

@@ -139,7 +139,7 @@ namespace GARSALIX.Components.PDF4NET.Redaction
             // draw the appearance of each redaction annotation on the page content.
             for (int i = 0; i < redactionAnnots.Count; i++)
             {
-                PDFFormXObject redactionContent = new PDFFormXObject(redactionAnnots[i].ExitMethod());
+                PDFFormXObject redactionContent = new PDFFormXObject(redactionAnnots[i].CreateOverlayAppearance());
                 PDFDisplayRectangle redactBounds = redactionAnnots[i].DisplayRectangle;
                 _page.Canvas.DrawFormXObject(redactionContent, redactBounds.Left, redactBounds.Top, redactBounds.Width, redactBounds.Height);
             }
@@ -168,7 +168,7 @@ namespace GARSALIX.Components.PDF4NET.Redaction
             partialCharacters.Add(true);
 
             ClearEditor(redactionAreas, redactionColors, contentRedactTypes, partialCharacters);
-            PDFFormXObject redactionContent = new PDFFormXObject(redactionAnnotation.ExitMethod());
+            PDFFormXObject redactionContent = new PDFFormXObject(redactionAnnotation.CreateOverlayAppearance());
             PDFDisplayRectangle redactBounds = redactionAnnotation.DisplayRectangle;
             _page.Canvas.DrawFormXObject(redactionContent, redactBounds.Left, redactBounds.Top, redactBounds.Width, redactBounds.Height);
         }

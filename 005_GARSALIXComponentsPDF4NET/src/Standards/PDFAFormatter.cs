@@ -336,7 +336,7 @@ namespace GARSALIX.Components.PDF4NET.Standards
 
             bool isRgbUsed = false;
             bool isCmykUsed = false;
-            DriveEventArgs contentParser = new DriveEventArgs();
+            DeviceColorSpaceParser contentParser = new DeviceColorSpaceParser();
             contentParser.Context = pageDictionary;
             for (int index = 0; index < contentsArray.Length; index++)
             {
@@ -352,8 +352,8 @@ namespace GARSALIX.Components.PDF4NET.Standards
 
                 // The flags are OR-ed across all content streams, so colour use in any one stream
                 // of the page counts for the whole page.
-                isRgbUsed = isRgbUsed || contentParser.OpenBookmark;
-                isCmykUsed = isCmykUsed || contentParser.EditBookmark;
+                isRgbUsed = isRgbUsed || contentParser.UsesDeviceRGB;
+                isCmykUsed = isCmykUsed || contentParser.UsesDeviceCMYK;
             }
             // Called once after every content stream of the page has been parsed, not once per
             // stream.

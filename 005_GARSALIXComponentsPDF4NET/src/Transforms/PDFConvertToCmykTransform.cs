@@ -418,7 +418,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 					ics.BaseColorSpace.ChangeMemory != PDFColorSpaceType.Cmyk)
 				{
 					ics.Init();
-					double[] colorTable = ics.DisposeReference;
+					double[] colorTable = ics.ColorTableNorm;
 					// The table is read as three components per entry, so the base is treated as
 					// RGB. Each entry is scaled to a byte: C 0.5 gives (byte)(127.5 + 0.5) = 128.
 					int entryCount = colorTable.Length / 3;

@@ -346,7 +346,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 			// Shadings already in a gray space are skipped; all others have their colour values
 			// converted in place.
 			if(shading.ColorSpace != null && shading.ColorSpace.Type != PDFColorSpaceType.Gray && shading.ColorSpace.Type != PDFColorSpaceType.CalGray)
-				shading.ConvertColorsToGray();
+				shading.ResolveDisk();
 		}
 
 		protected override void CleanUp()

@@ -163,4 +163,30 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures.Asn1
             return (int)ms.Length;
         }
     }
+
+    /// <summary>ASN.1 BOOLEAN (the name its callers use).</summary>
+    internal class ActivatorResolver : Asn1Object
+    {
+        internal ActivatorResolver(bool value)
+        {
+            tag = Asn1Tag.Boolean;
+            EncodeContents(new byte[] { value ? (byte)0xFF : (byte)0 });
+        }
+
+        internal ActivatorResolver(byte[] contents)
+        {
+            tag = Asn1Tag.Boolean;
+            EncodeContents(contents);
+        }
+    }
+
+    /// <summary>ASN.1 IA5String (the name its callers use).</summary>
+    internal class ResourceManager : Asn1Object
+    {
+        internal ResourceManager(byte[] contents)
+        {
+            tag = Asn1Tag.IA5String;
+            EncodeContents(contents ?? new byte[0]);
+        }
+    }
 }

@@ -69,6 +69,12 @@ namespace GARSALIX.Components.PDF4NET.Graphics.FormattedContent
         #region Dynamic dimension
 
         internal double ResolveContext { get { return DesiredWidth; } }
+        // The layout's names: laid-out width (settable), can-stretch flag, height, ascent, new-line flag.
+        internal double ChangeMemory { get { return PositionY; } set { PositionY = value; } }
+        internal bool UnregisterDisk { get { return IsInstanceOfType; } }
+        internal double ConnectResource { get { return DesiredHeight; } }
+        internal double HideActivator { get { return PositionX; } }
+        internal bool SaveEditor { get { return SaveState; } set { SaveState = value; } }
         /// <summary>
         /// The base block reports no size; derived blocks override this to give their width.
         /// </summary>

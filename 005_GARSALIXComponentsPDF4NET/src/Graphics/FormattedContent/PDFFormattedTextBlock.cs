@@ -134,7 +134,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.FormattedContent
 					return 0;
 
 				// This is the font's advance width, not the measured width of this text.
-				return this.font.AdvanceWidth;
+				return this.font.DisableLine;
 			}
 		}
 
@@ -180,6 +180,10 @@ namespace GARSALIX.Components.PDF4NET.Graphics.FormattedContent
 
 		internal double Width { get { return DesiredWidth; } }
 		internal double Height { get { return DesiredHeight; } }
+		internal double RemoveCondition { get { return WidthOfSuperscript; } }
+		internal double RegisterMethod { get { return WidthOfSubscript; } }
+		internal double SplitSymbol { get { return HeightOfSuperscript; } }
+		internal double DisposeVector { get { return HeightOfSubscript; } }
 		/// <summary>
 		/// Property, which returns width of block component
 		/// </summary>

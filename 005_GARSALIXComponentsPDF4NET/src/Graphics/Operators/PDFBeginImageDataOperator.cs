@@ -143,7 +143,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
 					PDFCosDictionaryContainer dictionaryContainer = keyPair.Value as PDFCosDictionaryContainer;
 					if (dictionaryContainer != null)
 					{
-						PDFSyntaxWriter.WriteNumber(outputStream, new long[] {dictionaryContainer.ObjectNumber});
+						PDFSyntax.SaveInteger(outputStream, new long[] {dictionaryContainer.ObjectNumber});
 						PDFSyntaxWriter.WriteString(outputStream, "0 R");
 					}
 					else

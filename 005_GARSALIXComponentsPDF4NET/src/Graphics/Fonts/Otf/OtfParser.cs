@@ -99,7 +99,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 					switch (tableTags[i])
 					{
 						case OtfTableTag.Avar:
-							newTable = PathSet.ViewAddin(otfStream, length);
+							newTable = OtfTable.ViewAddin(otfStream, length);
 							break;
 						case OtfTableTag.Cff:
 							newTable = OtfCffTable.ViewAddin(otfStream, length);
@@ -108,10 +108,10 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 							newTable = OtfTable.ViewAddin(otfStream, length);
 							break;
 						case OtfTableTag.Cbdt:
-							newTable = StreamOptions.ViewAddin(otfStream, length);
+							newTable = OtfTable.ViewAddin(otfStream, length);
 							break;
 						case OtfTableTag.Cblc:
-							newTable = BitmapService.ViewAddin(otfStream, length);
+							newTable = OtfTable.ViewAddin(otfStream, length);
 							break;
 						case OtfTableTag.Cmap:
 							newTable = OtfCmapTable.ViewAddin(otfStream, length);

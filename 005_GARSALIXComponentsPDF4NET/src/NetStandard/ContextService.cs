@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using System.IO;
+using GARSALIX.Components.PDF4NET.Imaging.Tiff;
+
+namespace GARSALIX.Components.PDF4NET.NetStandard
+{
+    /// <summary>
+    /// Reads the header and the image file directories of a TIFF file (written from its callers:
+    /// PDFTiffImage, PDFXLTiffImage, and FileList for EXIF data). Each directory becomes a
+    /// RegistryDictionary whose entries are keyed by tag.
+    /// </summary>
+    internal class ContextService
+    {
+        private readonly List<RegistryDictionary> frames = new List<RegistryDictionary>();
+
+        internal List<RegistryDictionary> CloneServer
+        {
+            get { return frames; }
+        }
+
+        internal void AddAddin(Stream stream)
+        {
+            AddAddin(stream, 0, true, false);
+        }
+
+        /// <param name="start">Position of the TIFF header in the stream.</param>
+        /// <param name="loadData">Whether the strips or tiles of each frame are read.</param>
+        /// <param name="fromStream">Whether a frame's data is copied from the stream when it is saved.</param>
+        internal void AddAddin(Stream stream, long start, bool loadData, bool fromStream)
+        {
+            stream.Position = start;
+            int b0 = stream.ReadByte(), b1 = stream.ReadByte();
+            MenuSet reader;
+            if (b0 == 'I' && b1 == 'I') reader = new ContextCollection(stream);
+            else if (b0 == 'M' && b1 == 'M') reader = new CommandHelper(stream);
+            else throw new TiffDecodeException("Invalid TIFF header.");
+            if (reader.ResolvePartition() != 42) throw new TiffDecodeException("Invalid TIFF header.");
+
+            HashSet<long> visited = new HashSet<long>();
+            long next = reader.ResolveDisk();
+            while (next != 0 && start + next + 2 <= stream.Length && visited.Add(next))
+            {
+                stream.Position = start + next;
+                RegistryDictionary frame = new RegistryDictionary(reader, fromStream);
+                int count = reader.ResolvePartition();
+                for (int i = 0; i < count; i++)
+                {
+                    long entry = stream.Position;
+                    PackageStack tag = new PackageStack();
+                    tag.ResolveDisk = (NetworkService)reader.ResolvePartition();
+                    int type = reader.ResolvePartition();
+                    tag.ClearEditor = (ServerService)type;
+                    tag.ConnectQueue = (int)reader.ResolveDisk();
+                    int size = type == 3 || type == 8 ? 2 : type == 4 || type == 9 || type == 11 ? 4 : type == 5 || type == 10 || type == 12 ? 8 : 1;
+                    if (type == 3 && tag.ConnectQueue == 1) tag.UncheckForm = reader.ResolvePartition();
+                    else if (size * tag.ConnectQueue <= 4 && tag.ConnectQueue != 1) tag.UncheckForm = (uint)(entry + 8); // values kept in the entry
+                    else if (size == 1 && tag.ConnectQueue == 1) tag.UncheckForm = (uint)stream.ReadByte();
+                    else tag.UncheckForm = reader.ResolveDisk();
+                    if (type == 5 && tag.ConnectQueue == 1 && start + tag.UncheckForm + 8 <= stream.Length)
+                    {
+                        stream.Position = start + tag.UncheckForm;
+                        uint numerator = reader.ResolveDisk(), denominator = reader.ResolveDisk();
+                        tag.AddProcess = denominator == 0 ? 0 : (double)numerator / denominator;
+                    }
+                    frame.ChangeMemory[tag.ResolveDisk] = tag;
+                    stream.Position = entry + 12;
+                }
+                next = reader.ResolveDisk();
+                long position = stream.Position;
+                if (loadData) frame.TestTextFile();
+                stream.Position = position;
+                frames.Add(frame);
+            }
+        }
+    }
+}

@@ -1,0 +1,327 @@
+using System;
+using System.IO;
+using GARSALIX.Components.PDF4NET;
+using GARSALIX.Components.PDF4NET.Content;
+using GARSALIX.Components.PDF4NET.Core.Security;
+using GARSALIX.Components.PDF4NET.Forms;
+using GARSALIX.Components.PDF4NET.Graphics;
+using GARSALIX.Components.PDF4NET.Transforms;
+using GARSALIX.Components.PDF4NET.Actions;
+using GARSALIX.Components.PDF4NET.Annotations;
+using GARSALIX.Components.PDF4NET.Destinations;
+using GARSALIX.Components.PDF4NET.Redaction;
+using Xunit;
+
+namespace PDF4NET.Tests
+{
+    public class DocumentTests
+    {
+        private static readonly PDFBrush Black = new PDFBrush(new PDFRgbColor(0, 0, 0));
+
+        private static PDFFixedDocument OneLine(string text)
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFPage page = document.Pages.Add();
+            page.Canvas.DrawString(text, new PDFStandardFont(PDFStandardFontFace.Helvetica, 12), Black, 50, 50);
+            return document;
+        }
+
+        private static PDFFixedDocument Reopen(PDFFixedDocument document, PDFSecurityHandler security, string password)
+        {
+            MemoryStream ms = new MemoryStream();
+            document.Save(ms, security);
+            return new PDFFixedDocument(new MemoryStream(ms.ToArray()), password);
+        }
+
+        private static string Text(PDFPage page)
+        {
+            return new PDFContentExtractor(page).ExtractText().Trim();
+        }
+
+        [Fact]
+        public void CreateSaveAndReopenKeepsPagesAndText()
+        {
+            PDFFixedDocument document = OneLine("First page");
+            document.Pages.Add().Canvas.DrawString("Second page", new PDFStandardFont(PDFStandardFontFace.TimesRoman, 10), Black, 20, 20);
+
+            PDFFixedDocument reopened = Reopen(document, null, null);
+
+            Assert.Equal(2, reopened.Pages.Count);
+            Assert.Equal("First page", Text(reopened.Pages[0]));
+            Assert.Equal("Second page", Text(reopened.Pages[1]));
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void EncryptedDocumentOpensOnlyWithItsPassword(bool aes)
+        {
+            PDFStandardSecurityHandler security = aes ? (PDFStandardSecurityHandler)new PDFAesSecurityHandler() : new PDFRc4SecurityHandler();
+            security.UserPassword = "user";
+            security.OwnerPassword = "owner";
+            MemoryStream ms = new MemoryStream();
+            OneLine("Secret text").Save(ms, security);
+            byte[] bytes = ms.ToArray();
+
+            Assert.DoesNotContain("Secret text", System.Text.Encoding.ASCII.GetString(bytes));
+            Assert.Equal("Secret text", Text(new PDFFixedDocument(new MemoryStream(bytes), "user").Pages[0]));
+            Assert.Equal("Secret text", Text(new PDFFixedDocument(new MemoryStream(bytes), "owner").Pages[0]));
+            Assert.ThrowsAny<Exception>(() => new PDFFixedDocument(new MemoryStream(bytes), "wrong"));
+        }
+
+        [Fact]
+        public void AppendFileMergesPages()
+        {
+            MemoryStream second = new MemoryStream();
+            OneLine("Appended").Save(second);
+            PDFFixedDocument document = OneLine("Original");
+            document.AppendFile(new MemoryStream(second.ToArray()));
+
+            PDFFixedDocument reopened = Reopen(document, null, null);
+
+            Assert.Equal(2, reopened.Pages.Count);
+            Assert.Equal("Appended", Text(reopened.Pages[1]));
+        }
+
+        [Fact]
+        public void TextOfSeveralLinesKeepsEveryLine()
+        {
+            PDFFixedDocument document = OneLine("First line");
+            document.Pages[0].Canvas.DrawString("Second line", new PDFStandardFont(PDFStandardFontFace.Helvetica, 12), Black, 50, 100);
+
+            string[] lines = Text(Reopen(document, null, null).Pages[0]).Split(new[] { "\r\n" }, StringSplitOptions.None);
+
+            Assert.Equal(new[] { "First line", "Second line" }, lines);
+        }
+
+        [Fact]
+        public void TextSearchFindsTheWord()
+        {
+            PDFFixedDocument document = Reopen(OneLine("The quick brown fox"), null, null);
+
+            PDFTextSearchResultCollection results = new PDFContentExtractor(document.Pages[0]).SearchText("brown");
+
+            Assert.Single(results);
+            Assert.Equal("brown", results[0].Text);
+        }
+
+        [Fact]
+        public void ShapesAndImagesAreDrawn()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFPage page = document.Pages.Add();
+            page.Canvas.DrawRectangle(new PDFPen(new PDFRgbColor(0, 0, 255), 2), 50, 80, 200, 60);
+            page.Canvas.DrawImage(new PDFBmpImage(new MemoryStream(TestImages.Bmp2x2())), 300, 80, 60, 60);
+
+            PDFFixedDocument reopened = Reopen(document, null, null);
+            PDFVisualObjectCollection objects = new PDFContentExtractor(reopened.Pages[0]).ExtractVisualObjects(true);
+
+            Assert.Contains(objects, o => o is PDFPathVisualObject);
+            PDFVisualImage image = Assert.Single(new PDFContentExtractor(reopened.Pages[0]).ExtractImages(true));
+            Assert.Equal(2, image.Width);
+            Assert.Equal(2, image.Height);
+        }
+
+        [Fact]
+        public void BarcodesDrawTheirBars()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFPage page = document.Pages.Add();
+            page.Canvas.DrawBarcode(new PDFCode128Barcode("PDF4NET-12"), 50, 50);
+            PDFQrBarcode qr = new PDFQrBarcode();
+            qr.Data = "https://example.org/";
+            page.Canvas.DrawBarcode(qr, 50, 200);
+
+            PDFFixedDocument reopened = Reopen(document, null, null);
+            PDFVisualObjectCollection objects = new PDFContentExtractor(reopened.Pages[0]).ExtractVisualObjects(false);
+
+            Assert.Contains("PDF4NET-12", Text(reopened.Pages[0]));
+            Assert.True(objects.Count > 20);
+        }
+
+        [Fact]
+        public void FormFieldIsFilledAndExported()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFPage page = document.Pages.Add();
+            PDFTextBoxField field = new PDFTextBoxField("name");
+            field.Widgets[0].DisplayRectangle = new PDFDisplayRectangle(50, 50, 200, 20);
+            page.Fields.Add(field);
+            field.Text = "Jane Doe";
+
+            PDFFixedDocument reopened = Reopen(document, null, null);
+            PDFTextBoxField read = Assert.IsType<PDFTextBoxField>(reopened.Form.Fields["name"]);
+            Assert.Equal("Jane Doe", read.Text);
+
+            MemoryStream fdf = new MemoryStream();
+            reopened.Form.ExportData(fdf, PDFFormDataFormat.FDF, "form.pdf");
+            Assert.Contains("Jane Doe", System.Text.Encoding.ASCII.GetString(fdf.ToArray()));
+        }
+
+        [Fact]
+        public void GrayTransformReplacesRgbColours()
+        {
+            PDFFixedDocument document = OneRedSquare();
+            PDFPage page = document.Pages[0];
+
+            new PDFPageTransformer(page).ApplyTransform(new PDFConvertToGrayTransform());
+            PDFFixedDocument reopened = Reopen(document, null, null);
+
+            Assert.Equal(PDFColorSpaceType.Gray, FilledPath(reopened.Pages[0]).Brush.Color.ColorSpace.Type);
+            Assert.Equal(PDFColorSpaceType.Rgb, FilledPath(Reopen(OneRedSquare(), null, null).Pages[0]).Brush.Color.ColorSpace.Type);
+        }
+
+        private static PDFFixedDocument OneRedSquare()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawRectangle(new PDFBrush(new PDFRgbColor(255, 0, 0)), 10, 10, 100, 100);
+            return document;
+        }
+
+        private static PDFPathVisualObject FilledPath(PDFPage page)
+        {
+            PDFVisualObjectCollection objects = new PDFContentExtractor(page).ExtractVisualObjects(false);
+            return Assert.Single(objects, o => o is PDFPathVisualObject && ((PDFPathVisualObject)o).Brush != null) as PDFPathVisualObject;
+        }
+    }
+
+    public class ContentTests
+    {
+        private static readonly PDFBrush Black = new PDFBrush(new PDFRgbColor(0, 0, 0));
+
+        private static PDFFixedDocument Reopen(PDFFixedDocument document)
+        {
+            MemoryStream ms = new MemoryStream();
+            document.Save(ms);
+            return new PDFFixedDocument(new MemoryStream(ms.ToArray()));
+        }
+
+        [Fact]
+        public void WinAnsiTextKeepsItsCharacters()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawString("Café – 20 €", new PDFStandardFont(PDFStandardFontFace.Helvetica, 12), Black, 50, 50);
+
+            Assert.Equal("Café – 20 €", new PDFContentExtractor(Reopen(document).Pages[0]).ExtractText().Trim());
+        }
+
+        [Fact]
+        public void AnnotationAndOutlineSurviveSaving()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFPage first = document.Pages.Add();
+            PDFPage second = document.Pages.Add();
+            PDFTextAnnotation note = new PDFTextAnnotation();
+            note.Author = "Tester";
+            note.Location = new PDFPoint(50, 50);
+            first.Annotations.Add(note);
+            PDFPageDirectDestination destination = new PDFPageDirectDestination();
+            destination.Page = second;
+            PDFGoToAction action = new PDFGoToAction();
+            action.Destination = destination;
+            PDFOutlineItem item = new PDFOutlineItem();
+            item.Title = "Second page";
+            item.Action = action;
+            document.Outline.Add(item);
+
+            PDFFixedDocument reopened = Reopen(document);
+
+            PDFTextAnnotation read = Assert.IsType<PDFTextAnnotation>(Assert.Single(reopened.Pages[0].Annotations));
+            Assert.Equal("Tester", read.Author);
+            PDFOutlineItem outline = Assert.Single(reopened.Outline);
+            Assert.Equal("Second page", outline.Title);
+            PDFGoToAction goTo = Assert.IsType<PDFGoToAction>(outline.Action);
+            Assert.Same(reopened.Pages[1], ((PDFPageDirectDestination)goTo.Destination).Page);
+        }
+
+        [Fact]
+        public void RedactionRemovesTheTextUnderTheArea()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFPage page = document.Pages.Add();
+            PDFStandardFont font = new PDFStandardFont(PDFStandardFontFace.Helvetica, 12);
+            page.Canvas.DrawString("Keep", font, Black, 50, 50);
+            page.Canvas.DrawString("Remove", font, Black, 50, 200);
+
+            PDFContentRedactor redactor = new PDFContentRedactor(page);
+            redactor.BeginRedaction();
+            redactor.RedactArea(new PDFDisplayRectangle(40, 190, 200, 30));
+            redactor.ApplyRedaction();
+
+            string text = new PDFContentExtractor(Reopen(document).Pages[0]).ExtractText();
+            Assert.Contains("Keep", text);
+            Assert.DoesNotContain("Remove", text);
+        }
+
+        [Fact]
+        public void FlattenedFieldBecomesPageContent()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFPage page = document.Pages.Add();
+            PDFTextBoxField field = new PDFTextBoxField("city");
+            field.Widgets[0].DisplayRectangle = new PDFDisplayRectangle(50, 50, 200, 20);
+            page.Fields.Add(field);
+            field.Text = "Lisbon";
+
+            document.Form.FlattenFields();
+            PDFFixedDocument reopened = Reopen(document);
+
+            Assert.Empty(reopened.Form.Fields);
+            Assert.Contains("Lisbon", new PDFContentExtractor(reopened.Pages[0]).ExtractText());
+        }
+
+        [Fact]
+        public void BilevelTiffIsCcittCodedAndDecodedBack()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawImage(new PDFTiffImage(new MemoryStream(TestImages.Fax16x8())), 50, 50, 160, 80);
+
+            PDFVisualImage image = Assert.Single(new PDFContentExtractor(Reopen(document).Pages[0]).ExtractImages(true));
+
+            Assert.Equal(16, image.Width);
+            Assert.Equal(8, image.Height);
+            Assert.Equal(1, image.BitsPerComponent);
+            // The file declares BlackIs1, so black pixels decode to 1 bits: each row is FF 00.
+            byte[] rows = new byte[16];
+            image.ImageStream.Position = 0;
+            Assert.Equal(16, image.ImageStream.Read(rows, 0, 16));
+            for (int i = 0; i < 16; i++) Assert.Equal(i % 2 == 0 ? 0xFF : 0x00, rows[i]);
+        }
+    }
+
+    internal static class TestImages
+    {
+        /// <summary>A 16x8 bilevel TIFF in CCITT Group 4: the left half black, the right half white.</summary>
+        internal static byte[] Fax16x8()
+        {
+            MemoryStream ms = new MemoryStream();
+            using (BitMiracle.LibTiff.Classic.Tiff tif = BitMiracle.LibTiff.Classic.Tiff.ClientOpen("fax", "w", ms, new BitMiracle.LibTiff.Classic.TiffStream()))
+            {
+                tif.SetField(BitMiracle.LibTiff.Classic.TiffTag.IMAGEWIDTH, 16);
+                tif.SetField(BitMiracle.LibTiff.Classic.TiffTag.IMAGELENGTH, 8);
+                tif.SetField(BitMiracle.LibTiff.Classic.TiffTag.BITSPERSAMPLE, 1);
+                tif.SetField(BitMiracle.LibTiff.Classic.TiffTag.SAMPLESPERPIXEL, 1);
+                tif.SetField(BitMiracle.LibTiff.Classic.TiffTag.ROWSPERSTRIP, 8);
+                tif.SetField(BitMiracle.LibTiff.Classic.TiffTag.PHOTOMETRIC, BitMiracle.LibTiff.Classic.Photometric.MINISWHITE);
+                tif.SetField(BitMiracle.LibTiff.Classic.TiffTag.COMPRESSION, BitMiracle.LibTiff.Classic.Compression.CCITTFAX4);
+                byte[] rows = new byte[16];
+                for (int i = 0; i < 16; i += 2) rows[i] = 0xFF;
+                tif.WriteEncodedStrip(0, rows, rows.Length);
+            }
+            return ms.ToArray();
+        }
+
+        /// <summary>A 24-bit 2x2 BMP: red, green / blue, white.</summary>
+        internal static byte[] Bmp2x2()
+        {
+            byte[] pixels = { 0, 0, 255, 0, 255, 0, 0, 0, 255, 0, 0, 255, 255, 255, 0, 0 };
+            MemoryStream ms = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(ms);
+            w.Write((byte)'B'); w.Write((byte)'M'); w.Write(54 + pixels.Length); w.Write(0); w.Write(54);
+            w.Write(40); w.Write(2); w.Write(2); w.Write((short)1); w.Write((short)24); w.Write(0); w.Write(pixels.Length);
+            w.Write(2835); w.Write(2835); w.Write(0); w.Write(0);
+            w.Write(pixels);
+            return ms.ToArray();
+        }
+    }
+}

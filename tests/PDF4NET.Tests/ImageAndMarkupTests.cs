@@ -1,0 +1,90 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using GARSALIX.Components.PDF4NET;
+using GARSALIX.Components.PDF4NET.Content;
+using GARSALIX.Components.PDF4NET.Graphics;
+using GARSALIX.Components.PDF4NET.Graphics.OptionalContent;
+using Xunit;
+
+namespace PDF4NET.Tests
+{
+    public class ImageAndMarkupTests
+    {
+        private static PDFFixedDocument Reopen(PDFFixedDocument document)
+        {
+            MemoryStream ms = new MemoryStream();
+            document.Save(ms);
+            return new PDFFixedDocument(new MemoryStream(ms.ToArray()));
+        }
+
+        [Theory]
+        [InlineData("png")]
+        [InlineData("jpeg")]
+        [InlineData("gif")]
+        public void EncodedImagesAreDecodedAndDrawn(string format)
+        {
+            Bitmap bitmap = new Bitmap(4, 3);
+            for (int x = 0; x < 4; x++)
+                for (int y = 0; y < 3; y++)
+                    bitmap.SetPixel(x, y, Color.FromArgb(255, x * 60, y * 80, 100));
+            MemoryStream file = new MemoryStream();
+            bitmap.Save(file, format == "png" ? ImageFormat.Png : format == "jpeg" ? ImageFormat.Jpeg : ImageFormat.Gif);
+            file.Position = 0;
+            PDFImage image = format == "png" ? (PDFImage)new PDFPngImage(file) : format == "jpeg" ? (PDFImage)new PDFJpegImage(file) : new PDFGifImage(file);
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawImage(image, 10, 10, 40, 30);
+
+            PDFVisualImage drawn = Assert.Single(new PDFContentExtractor(Reopen(document).Pages[0]).ExtractImages(true));
+
+            Assert.Equal(4, drawn.Width);
+            Assert.Equal(3, drawn.Height);
+        }
+
+        [Fact]
+        public void BatesNumbersAreWrittenAndReadPerPage()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add();
+            document.Pages.Add();
+            PDFBatesNumberProvider provider = new PDFBatesNumberProvider();
+            provider.Prefix = "DOC";
+            provider.StartNumber = 7;
+            provider.NumberOfDigits = 4;
+            PDFBatesNumberAppearance appearance = new PDFBatesNumberAppearance();
+            appearance.Font = new PDFStandardFont(PDFStandardFontFace.Helvetica, 8);
+            appearance.Brush = new PDFBrush(new PDFRgbColor(0, 0, 0));
+            appearance.Location = new PDFPoint(20, 20);
+
+            PDFBatesNumber.WriteBatesNumber(document, provider, appearance);
+            PDFFixedDocument reopened = Reopen(document);
+
+            Assert.Equal("DOC0007", PDFBatesNumber.ReadBatesNumber(reopened.Pages[0]));
+            Assert.Equal("DOC0008", PDFBatesNumber.ReadBatesNumber(reopened.Pages[1]));
+            PDFBatesNumber.RemoveBatesNumber(reopened.Pages[1]);
+            Assert.DoesNotContain("DOC0008", new PDFContentExtractor(reopened.Pages[1]).ExtractText());
+        }
+
+        [Fact]
+        public void XmpMetadataAndLayerSurviveSaving()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.OptionalContentProperties = new PDFOptionalContentProperties();
+            PDFPage page = document.Pages.Add();
+            PDFOptionalContentGroup layer = new PDFOptionalContentGroup();
+            layer.Name = "Notes";
+            page.Canvas.BeginOptionalContentGroup(layer);
+            page.Canvas.DrawString("In layer", new PDFStandardFont(PDFStandardFontFace.Helvetica, 12), new PDFBrush(new PDFRgbColor(0, 0, 0)), 10, 10);
+            page.Canvas.EndOptionalContentGroup();
+            string xmp = "<x:xmpmeta xmlns:x='adobe:ns:meta/'><rdf:RDF xmlns:rdf='http://www.w3.org/1999/02/22-rdf-syntax-ns#'/></x:xmpmeta>";
+            PDFXmpMetadata metadata = new PDFXmpMetadata();
+            metadata.Metadata = xmp;
+            document.XmpMetadata = metadata;
+
+            PDFFixedDocument reopened = Reopen(document);
+
+            Assert.Equal(xmp, reopened.XmpMetadata.Metadata);
+            Assert.NotNull(new PDFContentExtractor(reopened.Pages[0]).ExtractOptionalContentGroup("Notes"));
+        }
+    }
+}
