@@ -266,14 +266,14 @@ namespace PdfAppearance
                                             }
                                         }
                                         Jbig2Decoder jbig2Decoder = new Jbig2Decoder(globals);
-                                        data = jbig2Decoder.method_0(new MemoryStream(data)).GetBuffer();
+                                        data = jbig2Decoder.DecodeStream(new MemoryStream(data)).GetBuffer();
                                     }
                                 }
                                 else
                                 {
-                                    CcittFaxDecoder faxDecoder =
-                                        new CcittFaxDecoder(decodeParms[filterIndex] as PDFDictionary);
-                                    data = faxDecoder.method_7(new MemoryStream(data)).GetBuffer();
+                                    Imaging.Tiff.CcittDecoder faxDecoder =
+                                        new Imaging.Tiff.CcittDecoder(decodeParms[filterIndex] as PDFDictionary);
+                                    data = faxDecoder.Decode(data);
                                 }
                             }
                             else

@@ -39,7 +39,7 @@ namespace App.Primitives
             // is taken as the name, and codes beyond the table keep it too.
             if (this.encodingValue == EncodingKind.Standard)
             {
-                string[] glyphNames = GlyphListTable.smethod_6(this.encodingValue);
+                string[] glyphNames = App.Fonts.GlyphListTable.GetEncodingNames(this.encodingValue);
                 int code = character;
                 if (code < glyphNames.Length)
                 {
@@ -84,7 +84,7 @@ namespace App.Primitives
             string glyphName = character.ToString();
             if (this.encodingValue == EncodingKind.Standard)
             {
-                string[] glyphNames = GlyphListTable.smethod_6(this.encodingValue);
+                string[] glyphNames = App.Fonts.GlyphListTable.GetEncodingNames(this.encodingValue);
                 int code = character;
                 if (code < glyphNames.Length)
                 {

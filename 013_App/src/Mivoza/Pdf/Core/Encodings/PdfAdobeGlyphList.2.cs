@@ -9,7 +9,7 @@ namespace Mivoza.Pdf.Core.Encodings
 	/// </summary>
 	public partial class PdfAdobeGlyphList
 	{
-		private static Dictionary<string, char> glyphCharacters;
+		private static Dictionary<string, char> glyphCharacters = App.Fonts.GlyphListTable.ToCharDictionary();
 
 		internal static Dictionary<string, char> GlyphList
 		{

@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+using System.Text;
+using GARSALIX.Components.PDFEngine.PDFObjects;
+
+namespace PdfCMaps
+{
+	/// <summary>
+	/// The predefined CMaps GetPredefinedCMap names, read from the Adobe CMap files on the machine
+	/// (Debian's poppler-data, /usr/share/fonts/cmap/adobe-*/) through ParseCMap. In the
+	/// Adobe-*-UCS2 maps each bf entry maps a CID to its UCS-2 value the way a cid entry maps a
+	/// code to a CID, so they are read as cid entries.
+	/// </summary>
+	internal partial class CMap
+	{
+		private static readonly string[] cmapFolders = { "/usr/share/fonts/cmap", "/usr/share/poppler/cMap" };
+
+		private static CMap LoadPredefinedCMap(string name)
+		{
+			foreach (string folder in cmapFolders)
+			{
+				string[] files = Directory.Exists(folder) ? Directory.GetFiles(folder, name, SearchOption.AllDirectories) : new string[0];
+				if (files.Length > 0)
+				{
+					string text = Encoding.ASCII.GetString(File.ReadAllBytes(files[0]));
+					if (name.EndsWith("-UCS2"))
+					{
+						text = text.Replace("beginbfchar", "begincidchar").Replace("endbfchar", "endcidchar").Replace("beginbfrange", "begincidrange").Replace("endbfrange", "endcidrange");
+					}
+					PDFCosObject cosObject = new PDFCosObject();
+					cosObject.Stream = Encoding.ASCII.GetBytes(text);
+					CMap cmap = ParseCMap(cosObject);
+					cmap.Name = name;
+					return cmap;
+				}
+			}
+			throw new NotSupportedException("Predefined CMap not found: " + name);
+		}
+
+		private static CMap smethod_6() { return LoadPredefinedCMap("Adobe-CNS1-UCS2"); }
+		private static CMap smethod_7() { return LoadPredefinedCMap("Adobe-GB1-UCS2"); }
+		private static CMap smethod_8() { return LoadPredefinedCMap("Adobe-Japan1-UCS2"); }
+		private static CMap smethod_9() { return LoadPredefinedCMap("Adobe-Korea1-UCS2"); }
+		private static CMap smethod_10() { return LoadPredefinedCMap("83pv-RKSJ-H"); }
+		private static CMap smethod_11() { return LoadPredefinedCMap("90ms-RKSJ-H"); }
+		private static CMap smethod_12() { return LoadPredefinedCMap("90msp-RKSJ-H"); }
+		private static CMap smethod_13() { return LoadPredefinedCMap("UniCNS-UCS2-H"); }
+		private static CMap smethod_14() { return LoadPredefinedCMap("UniCNS-UTF16-H"); }
+		private static CMap smethod_15() { return LoadPredefinedCMap("UniGB-UCS2-H"); }
+		private static CMap smethod_17() { return LoadPredefinedCMap("UniGB-UTF16-H"); }
+		private static CMap smethod_18() { return LoadPredefinedCMap("GBK-EUC-H"); }
+		private static CMap smethod_19() { return LoadPredefinedCMap("GBK2K-H"); }
+		private static CMap smethod_20() { return LoadPredefinedCMap("UniJIS-UCS2-H"); }
+		private static CMap smethod_23() { return LoadPredefinedCMap("KSCpc-EUC-H"); }
+		private static CMap smethod_24() { return LoadPredefinedCMap("KSC-EUC-H"); }
+		private static CMap smethod_25() { return LoadPredefinedCMap("KSCms-UHC-H"); }
+		private static CMap smethod_26() { return LoadPredefinedCMap("UniKS-UTF16-H"); }
+		private static CMap smethod_27() { return LoadPredefinedCMap("UniKS-UCS2-H"); }
+	}
+}
