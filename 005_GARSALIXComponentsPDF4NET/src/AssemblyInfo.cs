@@ -32,3 +32,4 @@ using System.Runtime.InteropServices;
 //
 
 [assembly: AssemblyVersion("12.0.1.1")]
+[assembly: InternalsVisibleTo("PDFXplorer")]

@@ -2,8 +2,6 @@
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraBars;
-using TreeList = GARSALIX.Components.PDFXplorer4.TreeList;
-using Toolbar = GARSALIX.Components.PDFXplorer4.Toolbar;
 using DevExpress.XtraEditors;
 
 namespace GARSALIX.Applications.PDFXplorer

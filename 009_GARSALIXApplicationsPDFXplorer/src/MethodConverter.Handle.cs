@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             // thrown before anything is written to the stream or recorded.
                             if (windowHistory.DeployEditor == null)
                             {
-                                throw new System.ArgumentException(GARSALIX.Application.Support.LineManager.ExtractControl(413830));
+                                throw new System.ArgumentException(GARSALIX.Applications.PDFXplorer.LineManager.ExtractControl(413830));
                             }
 
                             platformID = windowHistory.DeployEditor.UncheckTextFile;
@@ -58,7 +58,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                         else
                         {
-                            childValues = GARSALIX.Application.Support.LineManager.ExtractControl(15851);
+                            childValues = GARSALIX.Applications.PDFXplorer.LineManager.ExtractControl(15851);
                         }
 
                         captionRead = firstCategory.RegisterConfig(bookmarkNumber);
@@ -168,7 +168,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // anything is written to the stream or recorded.
                         if (windowHistory.RebuildToolbar == null)
                         {
-                            throw new System.ArgumentException(GARSALIX.Application.Support.LineManager.ExtractControl(414030));
+                            throw new System.ArgumentException(GARSALIX.Applications.PDFXplorer.LineManager.ExtractControl(414030));
                         }
 
                         childValues = windowHistory.RebuildToolbar.UncheckTextFile;
@@ -181,7 +181,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                     else
                     {
-                        captionRead = GARSALIX.Application.Support.LineManager.ExtractControl(15851);
+                        captionRead = GARSALIX.Applications.PDFXplorer.LineManager.ExtractControl(15851);
                     }
 
                     platformID = firstCategory.RegisterConfig(bookmarkNumber);
@@ -237,16 +237,16 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (handlerEnabled != null)
             {
-                keywordsID = handlerEnabled.BuildEmulator(GARSALIX.Application.Support.LineManager.ExtractControl(408158), "");
+                keywordsID = handlerEnabled.BuildEmulator(GARSALIX.Applications.PDFXplorer.LineManager.ExtractControl(408158), "");
 
                 // IndexOf returns -1 when the marker is not found. Only the value compared here
                 // decides whether the cut is made after the marker.
-                int windowAvailable = keywordsID.IndexOf(GARSALIX.Application.Support.LineManager.ExtractControl(348004));
+                int windowAvailable = keywordsID.IndexOf(GARSALIX.Applications.PDFXplorer.LineManager.ExtractControl(348004));
                 if ((windowAvailable < GARSALIX.Helper.Support.QueueHelper.SearchFile(1433230) ? 1 : 0) == GARSALIX.Helper.Support.QueueHelper.SearchFile(1433234))
                 {
                     keywordsID = keywordsID.Substring(windowAvailable + GARSALIX.Helper.Support.QueueHelper.SearchFile(1433238));
                 }
-                else if (keywordsID.StartsWith(GARSALIX.Application.Support.LineManager.ExtractControl(2002)))
+                else if (keywordsID.StartsWith(GARSALIX.Applications.PDFXplorer.LineManager.ExtractControl(2002)))
                 {
                     keywordsID = keywordsID.Substring(GARSALIX.Helper.Support.QueueHelper.SearchFile(1433242));
                 }

@@ -42,20 +42,20 @@ namespace GARSALIX.Applications.PDFXplorer
             // The two BitmapInvoker slots get separate fresh objects, so a later Equals test
             // against an incoming value starts from an object no document supplied.
             versionMap = new DiskContext();
-            reasonList = global::GARSALIX.Application.Support.LineManager.ExtractControl(15784);
+            reasonList = global::GARSALIX.Applications.PDFXplorer.LineManager.ExtractControl(15784);
             pathCollection = "";
             // rootVariable and logCount both point at the one static array rather than at copies
             // of it.
             rootVariable = activeWrapper;
             nodeInitialized = new DiskContext();
-            categoryCount = global::GARSALIX.Application.Support.LineManager.ExtractControl(15784);
+            categoryCount = global::GARSALIX.Applications.PDFXplorer.LineManager.ExtractControl(15784);
             firstValues = "";
             logCount = activeWrapper;
             keywordsList = global::GARSALIX.Helper.Support.QueueHelper.ToggleAssistant(1433030);
             captionPosition = global::GARSALIX.Helper.Support.QueueHelper.ToggleAssistant(1433038);
             cancelAvailable = global::GARSALIX.Helper.Support.QueueHelper.ToggleAssistant(1433046);
-            rootReason = (global::GARSALIX.Application.Support.ServerDesigner)global::GARSALIX.Helper.Support.QueueHelper.SearchFile(1433054);
-            wrapperInitialized = (global::GARSALIX.Application.Support.NetworkSerializer)global::GARSALIX.Helper.Support.QueueHelper.SearchFile(1433058);
+            rootReason = (global::GARSALIX.Applications.PDFXplorer.ServerDesigner)global::GARSALIX.Helper.Support.QueueHelper.SearchFile(1433054);
+            wrapperInitialized = (global::GARSALIX.Applications.PDFXplorer.NetworkSerializer)global::GARSALIX.Helper.Support.QueueHelper.SearchFile(1433058);
             propStoreInitialized = global::GARSALIX.Helper.Support.QueueHelper.ToggleAssistant(1433062);
             // A null array here stays distinct from an empty array when compared by reference in
             // ProcessActivity.
@@ -64,14 +64,14 @@ namespace GARSALIX.Applications.PDFXplorer
             // The three StoreScope slots are created here and kept afterwards; NavigateTextFile
             // fills them through GenerateRegistry rather than replacing them, so these instances
             // stay owned by this object.
-            activeLog = new global::GARSALIX.Application.Support.StoreScope();
-            nodeHeader = new global::GARSALIX.Application.Support.StoreScope();
-            lineCache = new global::GARSALIX.Application.Support.StoreScope();
+            activeLog = new global::GARSALIX.Applications.PDFXplorer.StoreScope();
+            nodeHeader = new global::GARSALIX.Applications.PDFXplorer.StoreScope();
+            lineCache = new global::GARSALIX.Applications.PDFXplorer.StoreScope();
             nextCancel = global::GARSALIX.Helper.Support.QueueHelper.ToggleAssistant(1433078);
             colorHeader = global::GARSALIX.Helper.Support.QueueHelper.ToggleAssistant(1433086);
             idLength = global::GARSALIX.Helper.Support.QueueHelper.ToggleAssistant(1433094);
             dataInitialized = global::GARSALIX.Helper.Support.QueueHelper.ToggleAssistant(1433102);
-            childLog = (global::GARSALIX.Application.Support.QueueQueue)global::GARSALIX.Helper.Support.QueueHelper.SearchFile(1433110);
+            childLog = (global::GARSALIX.Applications.PDFXplorer.QueueQueue)global::GARSALIX.Helper.Support.QueueHelper.SearchFile(1433110);
             keywordsDisposed = global::GARSALIX.Helper.Support.QueueHelper.ToggleAssistant(1433114);
             containerToken = global::GARSALIX.Helper.Support.QueueHelper.SearchFile(1433122);
             lineID = (global::GARSALIX.Components.PDF4NET.Graphics.PDFBlendMode)global::GARSALIX.Helper.Support.QueueHelper.SearchFile(1433126);
@@ -154,7 +154,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return copy;
         }
 
-        internal global::GARSALIX.Components.PDF4NET.Actions.AspectLayout ConnectAction
+        internal global::GARSALIX.Components.PDF4NET.Actions.PDFAction ConnectAction
         {
             get
             {
@@ -194,7 +194,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public global::GARSALIX.Application.Support.BitmapInvoker OrderTreeNode
+        public global::GARSALIX.Applications.PDFXplorer.BitmapInvoker OrderTreeNode
         {
             get
             {
@@ -246,7 +246,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public global::GARSALIX.Application.Support.BitmapInvoker AttachToolbox
+        public global::GARSALIX.Applications.PDFXplorer.BitmapInvoker AttachToolbox
         {
             get
             {
@@ -306,7 +306,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public global::GARSALIX.Application.Support.ServerDesigner SaveConnection
+        public global::GARSALIX.Applications.PDFXplorer.ServerDesigner SaveConnection
         {
             get
             {
@@ -318,7 +318,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public global::GARSALIX.Application.Support.NetworkSerializer ClearDomain
+        public global::GARSALIX.Applications.PDFXplorer.NetworkSerializer ClearDomain
         {
             get
             {
@@ -394,7 +394,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public global::GARSALIX.Application.Support.StoreScope FormatRegistry
+        public global::GARSALIX.Applications.PDFXplorer.StoreScope FormatRegistry
         {
             get
             {
@@ -406,7 +406,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public global::GARSALIX.Application.Support.ConnectionList CheckServer
+        public global::GARSALIX.Applications.PDFXplorer.ConnectionList CheckServer
         {
             get
             {
@@ -442,7 +442,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public global::GARSALIX.Application.Support.StoreScope LoadReference
+        public global::GARSALIX.Applications.PDFXplorer.StoreScope LoadReference
         {
             get
             {
@@ -454,7 +454,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public global::GARSALIX.Application.Support.StoreScope EnableSelection
+        public global::GARSALIX.Applications.PDFXplorer.StoreScope EnableSelection
         {
             get
             {
@@ -514,7 +514,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public global::GARSALIX.Application.Support.QueueQueue SelectFile
+        public global::GARSALIX.Applications.PDFXplorer.QueueQueue SelectFile
         {
             get
             {
@@ -586,7 +586,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        private global::GARSALIX.Components.PDF4NET.Actions.AspectLayout nextUrl;   // Next Url
+        private global::GARSALIX.Components.PDF4NET.Actions.PDFAction nextUrl;   // Next Url
 
         private string activePropStore;   // Active Prop Store
 

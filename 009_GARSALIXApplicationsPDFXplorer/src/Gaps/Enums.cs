@@ -104,4 +104,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		Direct,
 		Right,
 	}
+
+	/// <summary>Save-time option kind: AssistantResolver sets it from a hidden number and hands it on
+	/// through ClientEditor to EditorDictionary; no caller names a member.</summary>
+	public enum ActivityContext
+	{
+	}
 }
