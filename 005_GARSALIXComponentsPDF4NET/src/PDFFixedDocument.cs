@@ -1918,6 +1918,12 @@ namespace GARSALIX.Components.PDF4NET
 
             //Init document metadata
             this.LoadDocumentInformation();
+
+            //Init logical structure (tagging) and mark information
+            PDFCosDictionary cdStructTreeRoot = BuildEmulator.UnregisterDisk[PDFNames.StructTreeRoot] as PDFCosDictionary;
+            if (cdStructTreeRoot != null) this.StructureTree = new PDFStructureTree(cdStructTreeRoot, this);
+            PDFCosDictionary cdMarkInfo = BuildEmulator.UnregisterDisk[PDFNames.MarkInfo] as PDFCosDictionary;
+            this.markInformation = (cdMarkInfo != null) ? new PDFMarkInformation(cdMarkInfo) : null;
             
             //Retrieve the document security store.
             PDFCosDictionary cdso = this.pdfFile.UnregisterDisk[PDFNames.DSS] as PDFCosDictionary;

@@ -171,6 +171,29 @@ namespace PDF4NET.Tests
             Assert.Equal(PDFColorSpaceType.Rgb, FilledPath(Reopen(OneRedSquare(), null, null).Pages[0]).Brush.Color.ColorSpace.Type);
         }
 
+        [Fact]
+        public void CmykTransformReplacesRgbColours()
+        {
+            PDFFixedDocument document = OneRedSquare();
+            new PDFPageTransformer(document.Pages[0]).ApplyTransform(new PDFConvertToCmykTransform());
+
+            PDFColor color = FilledPath(Reopen(document, null, null).Pages[0]).Brush.Color;
+
+            Assert.Equal(new PDFCmykColor(0, 1, 1, 0), color);
+        }
+
+        [Fact]
+        public void RgbTransformReplacesGrayColours()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawRectangle(new PDFBrush(new PDFGrayColor(0)), 10, 10, 100, 100);
+            new PDFPageTransformer(document.Pages[0]).ApplyTransform(new PDFConvertToRgbTransform());
+
+            PDFColor color = FilledPath(Reopen(document, null, null).Pages[0]).Brush.Color;
+
+            Assert.Equal(new PDFRgbColor(0, 0, 0), color);
+        }
+
         private static PDFFixedDocument OneRedSquare()
         {
             PDFFixedDocument document = new PDFFixedDocument();

@@ -12,6 +12,7 @@ using GARSALIX.Components.PDF4NET.Forms;
 using GARSALIX.Components.PDF4NET.Graphics;
 using GARSALIX.Components.PDF4NET.Graphics.FormattedContent;
 using GARSALIX.Components.PDF4NET.Graphics.Svg;
+using GARSALIX.Components.PDF4NET.LogicalStructure;
 using GARSALIX.Components.PDF4NET.Standards;
 using Xunit;
 
@@ -53,6 +54,29 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void FlowDocumentLaysOutTableAndTableOfContents()
+        {
+            PDFFlowDocument flow = new PDFFlowDocument();
+            PDFFlowHeadingContent heading = new PDFFlowHeadingContent(new PDFFormattedContent("Prices"));
+            heading.Level = 1;
+            flow.AddContent(heading);
+            PDFFlowTableContent table = new PDFFlowTableContent(2);
+            table.Rows.AddRowWithCells("Apple", "3");
+            table.Rows.AddRowWithCells("Pear", "5");
+            flow.AddContent(table);
+            PDFFlowDocumentTOCSettings toc = new PDFFlowDocumentTOCSettings();
+            toc.GenerateContentsPage = true;
+            flow.GenerateTableOfContents(toc);
+            MemoryStream ms = new MemoryStream();
+            flow.Save(ms);
+
+            PDFFixedDocument document = new PDFFixedDocument(new MemoryStream(ms.ToArray()));
+            Assert.Equal("Prices 2", new PDFContentExtractor(document.Pages[0]).ExtractText().Trim());
+            Assert.Equal("Prices\nApple 3\nPear 5", new PDFContentExtractor(document.Pages[1]).ExtractText().Trim().Replace("\r", ""));
+            Assert.Equal("Prices", document.Outline[0].Title);
+        }
+
+        [Fact]
         public void SvgDrawingBecomesVectorContent()
         {
             string svg = "<svg xmlns='http://www.w3.org/2000/svg' width='100' height='100'><rect x='10' y='10' width='50' height='50' fill='red'/></svg>";
@@ -91,6 +115,28 @@ namespace PDF4NET.Tests
             string xmp = new PDFFixedDocument(new MemoryStream(ms.ToArray())).XmpMetadata.Metadata;
             Assert.Contains("pdfuaid:part", xmp);
             Assert.Contains("Accessible", xmp);
+        }
+
+        [Fact]
+        public void TaggedTextKeepsItsStructureElements()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.StructureTree = new PDFStructureTree();
+            PDFStructureElement root = new PDFStructureElement(PDFStandardStructureTypes.Document);
+            document.StructureTree.StructureElements = root;
+            PDFStructureElement paragraph = new PDFStructureElement(PDFStandardStructureTypes.Paragraph);
+            root.AppendChild(paragraph);
+            document.Pages.Add().Canvas.DrawString("Tagged", new PDFStandardFont(PDFStandardFontFace.Helvetica, 12), new PDFBrush(new PDFRgbColor(0, 0, 0)), 50, 50, paragraph);
+
+            PDFFixedDocument reopened = Reopen(document);
+
+            PDFStructureElement readRoot = Assert.IsType<PDFStructureElement>(reopened.StructureTree.StructureElements);
+            Assert.Equal("Document", readRoot.Type);
+            PDFStructureElement readParagraph = Assert.IsType<PDFStructureElement>(readRoot.Children);
+            Assert.Equal("P", readParagraph.Type);
+            Assert.NotNull(readParagraph.Children);
+            Assert.Equal("Tagged", new PDFContentExtractor(reopened.Pages[0]).ExtractText().Trim());
+            Assert.Equal("Document", ((PDFStructureElement)Reopen(reopened).StructureTree.StructureElements).Type);
         }
 
         [Fact]

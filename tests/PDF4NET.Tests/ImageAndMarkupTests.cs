@@ -5,6 +5,7 @@ using GARSALIX.Components.PDF4NET;
 using GARSALIX.Components.PDF4NET.Content;
 using GARSALIX.Components.PDF4NET.Graphics;
 using GARSALIX.Components.PDF4NET.Graphics.OptionalContent;
+using GARSALIX.Components.PDF4NET.Portfolios;
 using Xunit;
 
 namespace PDF4NET.Tests
@@ -63,6 +64,24 @@ namespace PDF4NET.Tests
             Assert.Equal("DOC0008", PDFBatesNumber.ReadBatesNumber(reopened.Pages[1]));
             PDFBatesNumber.RemoveBatesNumber(reopened.Pages[1]);
             Assert.DoesNotContain("DOC0008", new PDFContentExtractor(reopened.Pages[1]).ExtractText());
+        }
+
+        [Fact]
+        public void PortfolioKeepsItsItems()
+        {
+            PDFPortfolio portfolio = new PDFPortfolio();
+            PDFPortfolioItem item = new PDFPortfolioItem();
+            item.FileName = "notes.txt";
+            item.Payload = new byte[] { 1, 2, 3 };
+            portfolio.Items.Add(item);
+            MemoryStream ms = new MemoryStream();
+            portfolio.Save(ms);
+
+            PDFPortfolio reopened = new PDFPortfolio(new MemoryStream(ms.ToArray()));
+
+            Assert.Equal(new byte[] { 1, 2, 3 }, Assert.Single(reopened.Items).Payload);
+            Assert.Equal("notes.txt", reopened.Items[0].FileName);
+            Assert.NotNull(reopened.CoverPage);
         }
 
         [Fact]

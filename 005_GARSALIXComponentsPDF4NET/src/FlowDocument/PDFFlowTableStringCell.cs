@@ -308,7 +308,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 
         internal override void SortCommand(PDFCanvas canvas, int nRow, double x, double y, double width, double height)
         {
-            base.Draw(canvas, nRow, x, y, width, height);
+            BackgroundDraw(canvas, nRow, x, y, width, height);
 
             PDFPen topPen = GetTopPen();
             double topPenWidth = topPen != null ? topPen.Width / 2 : 0;
