@@ -9,6 +9,7 @@ using App.PdfUtilities;
 using App.Primitives;
 using CMapCodespace;
 using Compression.Filters;
+using Fonts.Tables;
 using PageModel;
 
 #endregion
@@ -70,9 +71,9 @@ namespace PdfAppearance
                         if (!ignoreWidth && (width > 0.0))
                         {
                             HmtxTable metrics = font.HmtxTable;
-                            if (metrics != null && glyphIndex < metrics.ushort_0.Length)
+                            if (metrics != null && glyphIndex < metrics.advanceWidths.Length)
                             {
-                                int advance = metrics.ushort_0[glyphIndex];
+                                int advance = metrics.advanceWidths[glyphIndex];
                                 if (advance > 0)
                                 {
                                     // A glyph narrower than the requested width is shifted right

@@ -1,0 +1,19 @@
+namespace PdfAppearance
+{
+	/// <summary>One component record of a composite TrueType glyph, as GlyphLoader.ReadCompositeGlyph reads it.</summary>
+	internal class CompositeComponent
+	{
+		/// <summary>Component flags.</summary>
+		internal int int_0;
+		/// <summary>Glyph index of the component.</summary>
+		internal int int_1;
+		/// <summary>X and y offset (argument 1 and 2).</summary>
+		internal int int_2;
+		internal int int_3;
+		/// <summary>Transform: x scale, y scale, xy and yx.</summary>
+		internal double double_0;
+		internal double double_1;
+		internal double double_2;
+		internal double double_3;
+	}
+}
