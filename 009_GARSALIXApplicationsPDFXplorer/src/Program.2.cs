@@ -290,7 +290,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// item's dictionary. Both slot positions come from a multiplier and an offset supplied by
     /// QueueHelper.
     /// </summary>
-    public class PackageQueue : System.Collections.ObjectModel.Collection<GARSALIX.Applications.PDFXplorer.ActivatorType>
+    public class PackageQueue : System.Collections.ObjectModel.Collection<GARSALIX.Applications.PDFXplorer.File>
     {
         ConnectionList keywordsID;
 
@@ -326,7 +326,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     ConnectionList connectionList = referenceType[QueueHelper.SearchFile(2655875) * windowAvailablet + QueueHelper.SearchFile(2655879)] as ConnectionList;
                     if (connectionList != null)
                     {
-                        GARSALIX.Applications.PDFXplorer.ActivatorType activatorType = new GARSALIX.Applications.PDFXplorer.ActivatorType(solutionService.EditPage, connectionList);
+                        GARSALIX.Applications.PDFXplorer.File activatorType = new GARSALIX.Applications.PDFXplorer.File(solutionService.EditPage, connectionList);
                         int keywordsIDa = keywordsIDot;
                         keywordsIDot = keywordsIDa + QueueHelper.SearchFile(2655883);
                         // base.InsertItem is called so that loading does not write the pair back
@@ -350,15 +350,15 @@ namespace GARSALIX.Applications.PDFXplorer
         /// from QueueHelper. In every other case the item is dropped from both the list and the
         /// array.
         /// </summary>
-        protected override void InsertItem(int index, GARSALIX.Applications.PDFXplorer.ActivatorType newItem)
+        protected override void InsertItem(int index, GARSALIX.Applications.PDFXplorer.File newItem)
         {
             ReferenceType item = this.keywordsID[AspectSettings.nodeDisposed] as ReferenceType;
-            if (item.ConnectAction(newItem.ExtractControl.SearchFile) == QueueHelper.SearchFile(2655819))
+            if (item.ConnectAction(newItem.FindCondition.SearchFile) == QueueHelper.SearchFile(2655819))
             {
                 // The name slot is inserted before the value slot so that the second computed
                 // position refers to the array after the first insert.
-                item.TestCondition(QueueHelper.SearchFile(2655823) * index, new SolutionService(newItem.SearchFile));
-                item.TestCondition(QueueHelper.SearchFile(2655827) * index + QueueHelper.SearchFile(2655831), newItem.ExtractControl.SearchFile);
+                item.TestCondition(QueueHelper.SearchFile(2655823) * index, new SolutionService(newItem.ProcessOutline));
+                item.TestCondition(QueueHelper.SearchFile(2655827) * index + QueueHelper.SearchFile(2655831), newItem.FindCondition.SearchFile);
                 base.InsertItem(index, newItem);
             }
         }
@@ -367,13 +367,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// SetItem uses the same ConnectAction check as InsertItem. When it fails, the old item
         /// stays in place.
         /// </summary>
-        protected override void SetItem(int index, GARSALIX.Applications.PDFXplorer.ActivatorType newItem)
+        protected override void SetItem(int index, GARSALIX.Applications.PDFXplorer.File newItem)
         {
             ReferenceType item = this.keywordsID[AspectSettings.nodeDisposed] as ReferenceType;
-            if (item.ConnectAction(newItem.ExtractControl.SearchFile) == QueueHelper.SearchFile(2655835))
+            if (item.ConnectAction(newItem.FindCondition.SearchFile) == QueueHelper.SearchFile(2655835))
             {
-                item[QueueHelper.SearchFile(2655839) * index] = new SolutionService(newItem.SearchFile);
-                item[QueueHelper.SearchFile(2655843) * index + QueueHelper.SearchFile(2655847)] = newItem.ExtractControl.SearchFile;
+                item[QueueHelper.SearchFile(2655839) * index] = new SolutionService(newItem.ProcessOutline);
+                item[QueueHelper.SearchFile(2655843) * index + QueueHelper.SearchFile(2655847)] = newItem.FindCondition.SearchFile;
                 base.SetItem(index, newItem);
             }
         }
@@ -601,7 +601,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         ConnectionList keywordsID;
         GARSALIX.Applications.PDFXplorer.ViewSite windowAvailable;
-        GARSALIX.Applications.PDFXplorer.ActivatorType firstCategory;
+        GARSALIX.Applications.PDFXplorer.File firstCategory;
 
         public AddinAttribute()
         {
@@ -626,7 +626,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // ==. If several match, the last one wins.
             for (int windowAvailablet = QueueHelper.SearchFile(2655943); windowAvailablet < windowAvailable.Count; windowAvailablet = windowAvailablet + QueueHelper.SearchFile(2655947))
             {
-                if (windowAvailable[windowAvailablet].ExtractControl.SearchFile == connectionList)
+                if (windowAvailable[windowAvailablet].FindCondition.SearchFile == connectionList)
                 {
                     this.firstCategory = windowAvailable[windowAvailablet];
                 }
@@ -636,7 +636,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // match the QueueHelper value decides.
             if ((this.firstCategory != null ? QueueHelper.SearchFile(2655951) : connectionList != null ? 1 : 0) != 0)
             {
-                this.firstCategory = new GARSALIX.Applications.PDFXplorer.ActivatorType(LineManager.ExtractControl(656592), connectionList);
+                this.firstCategory = new GARSALIX.Applications.PDFXplorer.File(LineManager.ExtractControl(656592), connectionList);
             }
         }
 
@@ -743,7 +743,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public GARSALIX.Applications.PDFXplorer.ActivatorType BuildFile
+        public GARSALIX.Applications.PDFXplorer.File BuildFile
         {
             get
             {
@@ -756,7 +756,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.firstCategory = value;
                 if (this.firstCategory != null)
                 {
-                    this.keywordsID[AspectSettings.cancelToken] = this.firstCategory.ExtractControl.SearchFile;
+                    this.keywordsID[AspectSettings.cancelToken] = this.firstCategory.FindCondition.SearchFile;
                 }
                 else
                 {

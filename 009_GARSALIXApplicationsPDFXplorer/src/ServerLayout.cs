@@ -89,9 +89,9 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get { 
                 byte[] categoryout = null;
-                if (_outline != null && _outline.ToggleAssistant != null && _outline.ToggleAssistant.Count > 0 && _outline.ToggleAssistant[0].ExtractControl.ToggleAssistant != null)
+                if (_outline != null && _outline.ToggleAssistant != null && _outline.ToggleAssistant.Count > 0 && _outline.ToggleAssistant[0].FindCondition.ToggleAssistant != null)
                 {
-                    categoryout = _outline.ToggleAssistant[0].ExtractControl.ToggleAssistant.RebuildToolbar.SearchFile;
+                    categoryout = _outline.ToggleAssistant[0].FindCondition.ToggleAssistant.RebuildToolbar.SearchFile;
                 }
                 return categoryout; 
             }
@@ -107,7 +107,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     _outline = new FunctionTree();
                     BuildAssistant[AspectSettings.nextWindow] = _outline.RebuildToolbar;
                 }
-                ActivatorType subOutline = new ActivatorType("rdf:RDF", value);
+                File subOutline = new File("rdf:RDF", value);
                 // The first entry is made if there is none, or else replaced; only entry 0 is
                 // used.
                 if (_outline.ToggleAssistant == null || _outline.ToggleAssistant.Count == 0)
@@ -117,7 +117,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else
                 {
-                    _outline.ToggleAssistant[0] = new ActivatorType("rdf:RDF", value);
+                    _outline.ToggleAssistant[0] = new File("rdf:RDF", value);
                 }
                 // A new form entry is added on every set, but entry 0 is always the one linked.
                 _outline.ToggleDialog.Add(new FormSerializer());
@@ -129,9 +129,9 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get { 
                 string categoryout = "";
-                if (_outline != null && _outline.ToggleAssistant != null && _outline.ToggleAssistant.Count > 0 && _outline.ToggleAssistant[0].ExtractControl != null && _outline.ToggleAssistant[0].ExtractControl.ToggleAssistant != null)
+                if (_outline != null && _outline.ToggleAssistant != null && _outline.ToggleAssistant.Count > 0 && _outline.ToggleAssistant[0].FindCondition != null && _outline.ToggleAssistant[0].FindCondition.ToggleAssistant != null)
                 {
-                    categoryout = _outline.ToggleAssistant[0].ExtractControl.RebuildToolbar;
+                    categoryout = _outline.ToggleAssistant[0].FindCondition.RebuildToolbar;
                 }          
                 return categoryout;
             }
@@ -144,8 +144,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 // Only the file name is kept, with any folder path removed; this needs an existing
                 // first entry and throws if there is none.
-                _outline.ToggleAssistant[0].ExtractControl.RebuildToolbar = System.IO.Path.GetFileName(value);
-                _outline.ToggleAssistant[0].SearchFile = System.IO.Path.GetFileName(value);
+                _outline.ToggleAssistant[0].FindCondition.RebuildToolbar = System.IO.Path.GetFileName(value);
+                _outline.ToggleAssistant[0].ProcessOutline = System.IO.Path.GetFileName(value);
             }
         }
         public FileDictionary SavePackage
