@@ -79,7 +79,7 @@ namespace AnnotationAppearance
 					// drawn as one vertically centred line.
 					if ((flags & 4096) == 4096)
 					{
-						lines = font.GetResource().SplitIntoLines(text, width, font.FontSize);
+						lines = font.GetResource().WrapText(text, width, font.FontSize);
 						startY = height - 2.0 - font.FontSize * lineSpacing;
 					}
 					else
@@ -114,10 +114,10 @@ namespace AnnotationAppearance
 						x = 2.0;
 						break;
 					case 1:
-						x = (width - 2.0 - 2.0 - font.GetResource().GetTextWidth(lines[i], font.FontSize)) / 2.0;
+						x = (width - 2.0 - 2.0 - font.GetResource().MeasureString(lines[i], font.FontSize)) / 2.0;
 						break;
 					case 2:
-						x = width - 2.0 - font.GetResource().GetTextWidth(lines[i], font.FontSize);
+						x = width - 2.0 - font.GetResource().MeasureString(lines[i], font.FontSize);
 						break;
 					}
 					if (comb)

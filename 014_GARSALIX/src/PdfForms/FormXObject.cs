@@ -146,6 +146,15 @@ namespace PdfForms
 			return contentWriter;
 		}
 
+		/// <summary>
+		/// Empties the content stream so that an appearance is drawn again from nothing, as a new
+		/// form starts.
+		/// </summary>
+		internal void Reset()
+		{
+			GetCosObject().InternalStream = new System.IO.MemoryStream();
+		}
+
 		#endregion
 	}
 }

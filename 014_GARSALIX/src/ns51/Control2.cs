@@ -329,7 +329,7 @@ namespace ns51
             // dictionary.
             String fontRef = font1.SourceObjectId.ToString();
             if (fontRef != "0")
-                font = m_fieldWidget.Page.Document.method_0().method_8()[fontRef] as PdfFont;
+                font = m_fieldWidget.Page.Document.GetEngineDocument().GetObjectCache()[fontRef] as PdfFont;
             if (font == null)
             {
                 font = PdfFont.CreateOrNull(font1.Dictionary, true);

@@ -125,7 +125,7 @@ namespace Annotations.Handles
                 string text = null;
                 // The colour space is registered with the container before any comparison, so a
                 // resource name it returns is on the colour before the colour operators write it.
-                pen.Color.GetColorSpace().method_1(container.GetColorSpaceObject(pen.Color.GetColorSpace(), out text));
+                pen.Color.GetColorSpace().SetPdfObject(container.GetColorSpaceObject(pen.Color.GetColorSpace(), out text));
                 bool flag2 = text != null;
                 if (flag2)
                 {
@@ -236,7 +236,7 @@ namespace Annotations.Handles
             if (!flag)
             {
                 string text = null;
-                holder.Color.GetColorSpace().method_1(container.GetColorSpaceObject(holder.Color.GetColorSpace(), out text));
+                holder.Color.GetColorSpace().SetPdfObject(container.GetColorSpaceObject(holder.Color.GetColorSpace(), out text));
                 bool flag2 = text != null;
                 if (flag2)
                 {

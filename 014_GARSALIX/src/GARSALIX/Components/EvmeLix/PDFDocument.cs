@@ -538,7 +538,7 @@ namespace GARSALIX.Components.EvmeLix
                 var action = pdfbookmark.Action as PDFGoToAction;
                 if (action != null && action.Destination != null)
                 {
-                    var obj = action.Destination.method_0()[0] as PDFCosObject;
+                    var obj = action.Destination.DestinationArray[0] as PDFCosObject;
                     if (obj != null)
                     {
                         var index = GetPdfFile().Pages.IndexOf(obj);
@@ -563,7 +563,7 @@ namespace GARSALIX.Components.EvmeLix
         {
             for (int i = 0; i < pageThumbnailViews.Count; i++)
             {
-                pageThumbnailViews[i].method_3();
+                pageThumbnailViews[i].StartRendering();
             }
         }
 
@@ -576,7 +576,7 @@ namespace GARSALIX.Components.EvmeLix
             App.Pdf.PdfNameTreeReader.LoadEmbeddedFiles(GetPdfFile().GetCatalog(), fileAttachments);
             for (int i = 0; i < fileAttachmentViews.Count; i++)
             {
-                fileAttachmentViews[i].method_0(fileAttachments);
+                fileAttachmentViews[i].LoadAttachments(fileAttachments);
             }
         }
 
@@ -629,7 +629,7 @@ namespace GARSALIX.Components.EvmeLix
             {
                 var item = new PDFString(i.ToString("000000"));
                 array2.Add(item);
-                array2.Add(attachmentCollection[i].method_0());
+                array2.Add(attachmentCollection[i].GetCosObject());
             }
         }
 
@@ -713,14 +713,14 @@ namespace GARSALIX.Components.EvmeLix
                     if (annotation != null)
                     {
                         var action = annotation.Action as PDFGoToAction;
-                        if ((action == null) && (annotation.method_4()["/Dest"] != null))
+                        if ((action == null) && (annotation.GetAnnotationDictionary()["/Dest"] != null))
                         {
                             annotation.SetDestinationAction(GetPdfFile().GetCatalog());
                             action = annotation.Action as PDFGoToAction;
                         }
                         if ((action != null) && (action.Destination != null))
                         {
-                            var obj = action.Destination.method_0()[0] as PDFCosObject;
+                            var obj = action.Destination.DestinationArray[0] as PDFCosObject;
                             if (obj != null)
                             {
                                 var index = GetPdfFile().Pages.IndexOf(obj);
@@ -843,7 +843,7 @@ namespace GARSALIX.Components.EvmeLix
             pages.Clear();
             for (int i = 0; i < pageThumbnailViews.Count; i++)
             {
-                pageThumbnailViews[i].method_4();
+                pageThumbnailViews[i].ClearThumbnails();
             }
             for (int i = 0; i < bookmarkViews.Count; i++)
             {
@@ -851,7 +851,7 @@ namespace GARSALIX.Components.EvmeLix
             }
             for (int i = 0; i < fileAttachmentViews.Count; i++)
             {
-                fileAttachmentViews[i].method_3();
+                fileAttachmentViews[i].DetachDocument();
             }
             for (int i = 0; i < annotationViews.Count; i++)
             {

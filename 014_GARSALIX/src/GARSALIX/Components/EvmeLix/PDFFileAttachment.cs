@@ -135,7 +135,7 @@ namespace GARSALIX.Components.EvmeLix
                 }
 
                 // Data is always stored Flate-compressed, whatever filter the stream had before.
-                stream.Stream = FilterHelpers.Compress(value, null, 0);
+                stream.Stream = FilterHelpers.CompressWithCipher(value, null, 0);
 
                 stream.Dictionary["/Filter"] = new PDFName("/FlateDecode");
 

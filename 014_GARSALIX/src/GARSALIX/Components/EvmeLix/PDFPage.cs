@@ -309,7 +309,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 			{
 				continue;
 			}
-			PDFCosObject replyTarget = markupAnnotation.method_4()["/IRT"] as PDFCosObject;
+			PDFCosObject replyTarget = markupAnnotation.GetAnnotationDictionary()["/IRT"] as PDFCosObject;
 			if (replyTarget == null)
 			{
 				continue;
@@ -333,7 +333,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 			{
 				continue;
 			}
-			PDFCosObject parentObject = popupAnnotation.method_4()["/Parent"] as PDFCosObject;
+			PDFCosObject parentObject = popupAnnotation.GetAnnotationDictionary()["/Parent"] as PDFCosObject;
 			if (parentObject == null)
 			{
 				continue;

@@ -772,7 +772,7 @@ namespace GARSALIX.Components.EvmeLix
 			int value = document.Pages.IndexOf(annotation.Page);
 			PDFDictionary pDFDictionary = annotation.GetAnnotationDictionary().GetDictionary("/Popup", null);
 			PDFArray pDFArray = pDFDictionary["/Rect"] as PDFArray;
-			PdfCore.PdfRectangle popupRect = new PdfRectangle(pDFArray.GetRectangle().ToArray());
+			PdfCore.PdfRectangle popupRect = new PdfCore.PdfRectangle(pDFArray.GetRectangle().ToArray());
 			RectangleF rectangleF = new RectangleF((float)popupRect.LLX, (float)popupRect.LLY, (float)popupRect.Width, (float)popupRect.Height);
 			// Converts the popup size from PDF points (72 per inch) to pixels at 96 per inch,
 			// rounding to nearest; a 144 x 72 point popup gives 192 x 96 pixels.
@@ -823,7 +823,7 @@ namespace GARSALIX.Components.EvmeLix
 				rectangle.Y = base.ClientRectangle.Height - 1 - size.Height;
 			}
 			AnnotationPopupWindow annotationPopupWindow = new AnnotationPopupWindow();
-			annotationPopupWindow.Zoom = Zoom;
+			annotationPopupWindow.Zoom = zoomValue;
 			annotationPopupWindow.Annotation = annotation;
 			// The window keeps the annotation only when it finds a parent annotation for it;
 			// without one, the window is thrown away so no empty popup is shown or tracked.

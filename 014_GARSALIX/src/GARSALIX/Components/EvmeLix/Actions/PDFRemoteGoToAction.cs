@@ -67,7 +67,7 @@ namespace GARSALIX.Components.EvmeLix.Actions
 					this.GetDictionary().RemoveEntry("/D");
 					return;
 				}
-				this.GetDictionary()["/D"] = this.destination.method_0();
+				this.GetDictionary()["/D"] = this.destination.DestinationArray;
 			}
 		}
 

@@ -228,15 +228,42 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		}
 
 		/// <summary>
-		/// Rotation in /Rotate as multiples of 90 degrees.
+		/// Rotation in /Rotate, in degrees (0, 90, 180 or 270).
 		/// </summary>
 		public virtual PDFRotationMode Rotation
 		{
-			get { return (PDFRotationMode)(((this.InternalDictionary.GetInt("/Rotate", 0) % 360) + 360) % 360 / 90); }
+			get { return (PDFRotationMode)(((this.InternalDictionary.GetInt("/Rotate", 0) % 360) + 360) % 360); }
 			set
 			{
-				this.InternalDictionary.SetInt("/Rotate", (int)value * 90);
+				this.InternalDictionary.SetInt("/Rotate", (int)value);
 				this.NotifyPropertyChanged("Rotation", true);
+			}
+		}
+
+		/// <summary>
+		/// The appearance box: the annotation's size at the origin, width and height swapped when
+		/// the annotation is turned by 90 or 270 degrees.
+		/// </summary>
+		internal PDFRectangle GetRectangle()
+		{
+			PDFRectangle r = this.PDFRectangle;
+			bool turned = Rotation == PDFRotationMode.Rotate90Degrees || Rotation == PDFRotationMode.Rotate270Degrees;
+			return turned ? new PDFRectangle(0, 0, r.Height, r.Width) : new PDFRectangle(0, 0, r.Width, r.Height);
+		}
+
+		/// <summary>
+		/// The appearance /Matrix that turns the box of GetRectangle by Rotation (counter-clockwise)
+		/// back onto the annotation's rectangle.
+		/// </summary>
+		internal PDFArray GetMatrix()
+		{
+			PDFRectangle box = GetRectangle();
+			switch (Rotation)
+			{
+				case PDFRotationMode.Rotate90Degrees: return new PDFArray(new double[] { 0, 1, -1, 0, box.Height, 0 });
+				case PDFRotationMode.Rotate180Degrees: return new PDFArray(new double[] { -1, 0, 0, -1, box.Width, box.Height });
+				case PDFRotationMode.Rotate270Degrees: return new PDFArray(new double[] { 0, -1, 1, 0, 0, box.Width });
+				default: return new PDFArray(new double[] { 1, 0, 0, 1, 0, 0 });
 			}
 		}
 

@@ -648,7 +648,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().InternalStream, "ET\nEMC\n");
 			// The content is compressed after all text is written, and /Filter must name
 			// FlateDecode to match.
-			appearance.GetContentWriter().GetContentObject().Stream = FilterHelpers.Compress(appearance.GetContentWriter().GetContentObject().Stream, null, 0);
+			appearance.GetContentWriter().GetContentObject().Stream = FilterHelpers.CompressWithCipher(appearance.GetContentWriter().GetContentObject().Stream, null, 0);
 			appearance.GetContentWriter().GetContentObject().Dictionary.SetNameEntry("/Filter", "/FlateDecode");
 		}
 

@@ -173,7 +173,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 
             if (showPopup == true && popUpCosObj == null)
             {
-                double[] pageMediaBox = this.Page.method_1();
+                double[] pageMediaBox = this.Page.GetMediaBox();
                 // By default the popup is 180 wide and 120 high, just right of the media box,
                 // top-aligned with the annotation.
                 double[] popUpBounds = new double[] { pageMediaBox[2], this.PDFRectangle.URY - 120, pageMediaBox[2] + 180, this.PDFRectangle.URY };

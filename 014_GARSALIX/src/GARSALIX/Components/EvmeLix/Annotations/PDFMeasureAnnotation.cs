@@ -501,8 +501,8 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 double endPointY = points[3];
                 // The stored points and the mouse position are both converted through the page, so
                 // the distance test compares values in one coordinate space.
-                PDFPoint spoint = this.Page.ToPagePoint(new PDFPoint(startPointX, startPointY));
-                PDFPoint epoint = this.Page.ToPagePoint(new PDFPoint(endPointX, endPointY));
+                PDFPoint spoint = this.Page.ToDisplayPoint(new PDFPoint(startPointX, startPointY));
+                PDFPoint epoint = this.Page.ToDisplayPoint(new PDFPoint(endPointX, endPointY));
                 startPointX = spoint.X;
                 startPointY = spoint.Y;
                 endPointX = epoint.X;
@@ -518,7 +518,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     startPointY = endPointY;
                     endPointY = temp;
                 }
-                PDFPoint point = this.Page.ToPagePoint(new PDFPoint(x, y));
+                PDFPoint point = this.Page.ToDisplayPoint(new PDFPoint(x, y));
                 double mouseX = point.X;
                 double mouseY = point.Y;
                 // Both endpoints are shifted 20 units perpendicular to the line before the

@@ -167,9 +167,9 @@ namespace GARSALIX.Components.EvmeLix.Forms
 						// form then renames it.
 						if (Form.Fields[value] != null)
 						{
-							Form.Fields.UndoAdd(this);
+							Form.Fields.RemoveField(this);
 							for (int i = 0; i < Form.Document.Pages.Count; i++)
-								Form.Document.Pages[i].Fields.UndoAdd(this);
+								Form.Document.Pages[i].Fields.RemoveField(this);
 						}
 						Form.RenameField(this);
 					}

@@ -80,10 +80,10 @@ namespace GARSALIX.Components.EvmeLix.Forms
             appearance.GetCosObject().Dictionary.SetArray("/Matrix", pdfArrayMatrix);
 
             // Overlay and/or caption graphical objects
-            OnNormalPaint(appearance);
+            DrawBackground(appearance);
 
             // Crop the content
-            PDFRectangle rectCrop = GetCropRectangle(appearance, false);
+            PDFRectangle rectCrop = DrawBorder(appearance, false);
 
             // Crop the content
             ContentOperators.CropRect(appearance.GetContentWriter().GetContentObject().InternalStream,
@@ -206,7 +206,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().InternalStream, "ET\nEMC\n");
 
             // Compress the content
-            appearance.GetContentWriter().GetContentObject().Stream = FilterHelpers.Compress(appearance.GetContentWriter().GetContentObject().Stream, null, 0);
+            appearance.GetContentWriter().GetContentObject().Stream = FilterHelpers.CompressWithCipher(appearance.GetContentWriter().GetContentObject().Stream, null, 0);
 
             // Add the filter
             appearance.GetContentWriter().GetContentObject().Dictionary.SetNameEntry("/Filter", "/FlateDecode");

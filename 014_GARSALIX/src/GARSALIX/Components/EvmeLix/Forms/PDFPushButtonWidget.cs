@@ -313,7 +313,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             if (this.PDFRectangle.IsEmpty)
                 return;
 
-            PDFRectangle PDFRectangle = this.GetAppearanceRectangle();
+            PDFRectangle PDFRectangle = this.GetRectangle();
 
             if (PDFRectangle.Width > 0)
                 pdfAnnotationAppearance.Width = PDFRectangle.Width;
@@ -322,13 +322,13 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
             pdfAnnotationAppearance.GetContent().Reset();
 
-            PDFArray matrixArray = this.GetAppearanceMatrix();
+            PDFArray matrixArray = this.GetMatrix();
             pdfAnnotationAppearance.GetCosObject().Dictionary.SetArray("/Matrix", matrixArray);
 
             this.DrawBackground(pdfAnnotationAppearance);
 
             // The down state asks for the pressed content rectangle.
-            PDFRectangle vals = this.GetContentRectangle(pdfAnnotationAppearance, state == "/D");
+            PDFRectangle vals = this.DrawBorder(pdfAnnotationAppearance, state == "/D");
             ContentOperators.AppendRectangle(pdfAnnotationAppearance.GetContent().GetCosObject().InternalStream, vals.LLX, vals.LLY, vals.Width, vals.Height, 0);
             ContentOperators.Clip(pdfAnnotationAppearance.GetContent().GetCosObject().InternalStream);
 
@@ -366,13 +366,13 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
                 FilterHelpers.WriteAsciiString(pdfAnnotationAppearance.GetContent().GetCosObject().InternalStream, "BT\n");
 
-                string sAppearance = BuildDefaultAppearance(embeddedFont, TextColor);
+                string sAppearance = GetDefaultAppearance(embeddedFont, TextColor);
 
                 // A caption in an auto-size font is drawn at a fixed 10 pt.
                 if (embeddedFont.Size == 0)
                 {
                     embeddedFont.Size = 10;
-                    sAppearance = BuildDefaultAppearance(embeddedFont, TextColor);
+                    sAppearance = GetDefaultAppearance(embeddedFont, TextColor);
                 }
 
                 FilterHelpers.WriteAsciiString(pdfAnnotationAppearance.GetContent().GetCosObject().InternalStream, sAppearance + "\n");

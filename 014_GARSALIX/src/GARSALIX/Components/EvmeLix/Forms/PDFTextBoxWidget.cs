@@ -77,7 +77,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             this.Appearance = new PDFAnnotationAppearance();
             enableAppearanceChangedNotification = true;
 
-            PDFRectangle PDFRectangle = this.GetAppearanceRectangle();
+            PDFRectangle PDFRectangle = this.GetRectangle();
 
             if (PDFRectangle.Width > 0)
                 this.Appearance.Width = PDFRectangle.Width;
@@ -86,12 +86,12 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
             appearance.GetContent().Reset();
 
-            PDFArray matrixArray = this.GetAppearanceMatrix();
+            PDFArray matrixArray = this.GetMatrix();
             appearance.GetCosObject().Dictionary.SetArray("/Matrix", matrixArray);
 
             this.DrawBackground(appearance);
 
-            PDFRectangle vals = this.GetContentRectangle(appearance, false);
+            PDFRectangle vals = this.DrawBorder(appearance, false);
             // Clips all later drawing to the content rectangle so text never spills over the
             // border.
             ContentOperators.AppendRectangle(appearance.GetContent().GetCosObject().InternalStream, vals.LLX, vals.LLY, vals.Width, vals.Height, 0);
@@ -124,7 +124,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             // can name it.
             fontDict.SetCosObject(Font.FontName, Font.GetCosObject());
 
-            string sAppearance = BuildDefaultAppearance(Font, TextColor);
+            string sAppearance = GetDefaultAppearance(Font, TextColor);
             GetAnnotationDictionary().SetString("/DA", sAppearance);
 
             Dictionary<string, object> dicDoc = Field.Form == null ? null : Field.Form.Document.GetValueCache();
@@ -160,7 +160,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
             FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().InternalStream, "/Tx BMC\nBT\n");
 
-            sAppearance = BuildDefaultAppearance(embeddedFont, TextColor);
+            sAppearance = GetDefaultAppearance(embeddedFont, TextColor);
 
             // Font size 0 means auto size; a size is worked out here and reset to 0 at the end so
             // the field stays auto-sized.
@@ -183,7 +183,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                     if (dHeight >= PDFRectangle.Height || embeddedFont.Size > 0.8 * PDFRectangle.Height)
                         embeddedFont.Size = 0.8 * PDFRectangle.Height;
                 }
-                sAppearance = BuildDefaultAppearance(embeddedFont, TextColor);
+                sAppearance = GetDefaultAppearance(embeddedFont, TextColor);
             }
             FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().InternalStream, sAppearance);
             FilterHelpers.WriteAsciiString(appearance.GetContent().GetCosObject().InternalStream, "\n");

@@ -460,7 +460,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			// transparent.
 			if (this.backColor != null)
 			{
-				class285_0.method_2(ledtPosition, topPosition,
+				barcodeRenderer.FillRectangle(ledtPosition, topPosition,
 					this.Width, this.Height, backColor);
 			}
 			ledtPosition += this.leftQuietZone;
@@ -478,17 +478,17 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				{
 					// Per region, the left column and bottom row are solid. The top row and right
 					// column alternate, filling only odd positions.
-					class285_0.method_2(ledtPosition + (column * symbolWidth), 
+					barcodeRenderer.FillRectangle(ledtPosition + (column * symbolWidth), 
 						topPosition + (row * symbolHeight),
 						xDimension, symbolHeight, barColor);
-					class285_0.method_2(ledtPosition + (column * symbolWidth), 
+					barcodeRenderer.FillRectangle(ledtPosition + (column * symbolWidth), 
 						topPosition + (row * symbolHeight) + symbolHeight - yDimension,
 						symbolWidth, yDimension, barColor);
 					for (int i = 0; i < symbol.method_3(); i++)
 					{
 						if (i % 2 == 1)
 						{
-							class285_0.method_2(ledtPosition + (column * symbolWidth) 
+							barcodeRenderer.FillRectangle(ledtPosition + (column * symbolWidth) 
 								+ xDimension + (i * xDimension),
 								topPosition + (row * symbolHeight), xDimension,
 								yDimension, barColor);
@@ -498,7 +498,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 					{
 						if (j % 2 == 1)
 						{
-							class285_0.method_2(ledtPosition + (column * symbolWidth) 
+							barcodeRenderer.FillRectangle(ledtPosition + (column * symbolWidth) 
 								+ symbolWidth - xDimension, 
 								topPosition + (row * symbolHeight) + (j * yDimension),
 								xDimension, yDimension, barColor);
@@ -532,7 +532,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 						// after a shift right by 5.
 						if (bit == 1)
 						{
-							class285_0.method_2(x, y, xDimension,
+							barcodeRenderer.FillRectangle(x, y, xDimension,
 								yDimension, barColor);
 						}
 						else
@@ -543,7 +543,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 							eccByte >>= (8 - bitPos);
 							if ((eccByte & 0x01) == 1)
 							{
-								class285_0.method_2(x, y, xDimension,
+								barcodeRenderer.FillRectangle(x, y, xDimension,
 									yDimension, barColor);
 							}
 						}

@@ -98,7 +98,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			// The background covers the whole grid before the modules are drawn over it.
 			if (this.backColor != null)
 			{
-				this.class285_0.method_2(this.left, this.top, this.matrix.GetWidth() * this.xDimension,
+				this.barcodeRenderer.FillRectangle(this.left, this.top, this.matrix.GetWidth() * this.xDimension,
 					this.matrix.GetHeight() * this.xDimension, this.backColor);
 			}
 
@@ -111,7 +111,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 					if (values[i][j] == 0)
 					{
 						// Column j moves right and row i moves down from the top-left corner.
-						this.class285_0.method_2(this.left + j * this.xDimension, this.top + i * this.xDimension, this.xDimension, this.xDimension, this.barColor);
+						this.barcodeRenderer.FillRectangle(this.left + j * this.xDimension, this.top + i * this.xDimension, this.xDimension, this.xDimension, this.barColor);
 					}
 				}
 			}			
