@@ -1315,7 +1315,7 @@ namespace Obnevio.Client.ClientHelper
             }
         }
 
-        private static string EscapeCsvString(string columnString)
+        internal static string EscapeCsvString(string columnString)
         {
             if (String.IsNullOrEmpty(columnString))
             {

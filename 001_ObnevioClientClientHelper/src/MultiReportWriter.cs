@@ -198,12 +198,7 @@ namespace Obnevio.Client.ClientHelper
 
         private static string EscapeCsv(string value)
         {
-            if (string.IsNullOrEmpty(value))
-            {
-                return "";
-            }
-            value = value.Replace("\r", "").Replace("\n", "");
-            return (value.Contains(",") || value.Contains("\"")) ? "\"" + value.Replace("\"", "\"\"") + "\"" : value;
+            return MetadataReport.EscapeCsvString(value == null ? null : value.Replace("\r", "").Replace("\n", ""));
         }
 
         private void WriteWorksheet(EntryRightsReport report, List<ReportDatum[]> rows)

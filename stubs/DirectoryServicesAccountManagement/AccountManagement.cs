@@ -11,8 +11,9 @@ using System.Security.Principal;
 
 namespace System.DirectoryServices.AccountManagement
 {
-    public enum ContextType { Machine, Domain, ApplicationDirectory }
-    public enum IdentityType { SamAccountName, Name, UserPrincipalName, DistinguishedName, Sid, Guid }
+    // The helper is compiled against the framework's assembly, so each called member keeps its value there.
+    public enum ContextType { Domain = 1 }
+    public enum IdentityType { Sid = 4 }
 
     public class PrincipalContext : IDisposable
     {

@@ -10,7 +10,7 @@ using System.Runtime.Serialization.Json;
 using System.Threading;
 using System.Xml;
 
-public class LicenseServer : IDisposable
+public class LicenseServer
 {
     public const int InvalidRequest = 1, NoLicense = 2, UnknownToken = 3;
     const string nsWSTrust = "http://docs.oasis-open.org/ws-sx/ws-trust/200512";
@@ -59,11 +59,6 @@ public class LicenseServer : IDisposable
         new LicenseServer(port);
         Console.WriteLine("Licence server stand-in on http://localhost:" + port + "/lflicmgr/ (refuses every request)");
         Thread.Sleep(Timeout.Infinite);
-    }
-
-    public void Dispose()
-    {
-        listener.Close();
     }
 
     void Serve()

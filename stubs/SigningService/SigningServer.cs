@@ -23,8 +23,6 @@ namespace SigningService
         public byte[] Signature;
         public string Comment;
         public byte[] Image;
-        public string ImageMimeType;
-        public string Oid;
         public bool Valid;
     }
 
@@ -130,7 +128,6 @@ namespace SigningService
                     Repo(repoName).Events.Add("Logout");
                     Repo(repoName).Shared = false;
                     return true;
-                case "SignApplied":
                 case "SignCancelled":
                 case "SignAborted":
                     Repo(repoName).Events.Add(method);
@@ -177,7 +174,7 @@ namespace SigningService
                     xml.LoadXml(Encoding.UTF8.GetString(Bytes(a, "xmlSignature")));
                     var signed = new SignedXml(xml);
                     signed.LoadXml((XmlElement)xml.GetElementsByTagName("Signature", SignedXml.XmlDsigNamespaceUrl)[0]);
-                    Briefcases[S(a, "exportToken")] = new StoredSignature { Signature = Bytes(a, "xmlSignature"), Comment = S(a, "signatureComment"), Image = Bytes(a, "signatureImage"), ImageMimeType = S(a, "imageMimeType"), Valid = signed.CheckSignature() };
+                    Briefcases[S(a, "exportToken")] = new StoredSignature { Signature = Bytes(a, "xmlSignature"), Comment = S(a, "signatureComment"), Image = Bytes(a, "signatureImage"), Valid = signed.CheckSignature() };
                     return Briefcases[S(a, "exportToken")].Valid;
             }
             throw new NotSupportedException("Unknown method " + method);
@@ -219,7 +216,7 @@ namespace SigningService
             var sigs = Sigs(repo, Convert.ToInt32(a["id"]));
             if (B(a, "removePrevSigs"))
                 sigs.RemoveAll(s => string.Equals(s.Thumbprint, cert.Thumbprint, StringComparison.OrdinalIgnoreCase));
-            sigs.Add(new StoredSignature { Thumbprint = cert.Thumbprint.ToUpperInvariant(), Signature = Bytes(a, "manifestSigData"), Comment = S(a, "signatureComment"), Image = image, ImageMimeType = S(a, "imageMimeType"), Oid = oid, Valid = true });
+            sigs.Add(new StoredSignature { Thumbprint = cert.Thumbprint.ToUpperInvariant(), Signature = Bytes(a, "manifestSigData"), Comment = S(a, "signatureComment"), Image = image, Valid = true });
             return true;
         }
 
