@@ -33,3 +33,4 @@ using System.Runtime.InteropServices;
 
 [assembly: AssemblyVersion("12.0.1.1")]
 [assembly: InternalsVisibleTo("PDFXplorer")]
+[assembly: InternalsVisibleTo("GARSALIX.Components.PDFRender4NET")]

@@ -1,4 +1,3 @@
-using BitMiracle.Jpeg2000.Net;
 using DevExpress.XtraTreeList.Nodes;
 using System.Xml.Serialization;
 using System.Collections.Generic;

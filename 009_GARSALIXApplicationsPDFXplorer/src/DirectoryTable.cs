@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using DevExpress.Data.Mask; 
 
 namespace GARSALIX.Applications.PDFXplorer { 
-  public partial class DirectoryTable : DevExpress.XtraEditors.XtraForm, BuilderStream {
+  public partial class DirectoryTable : DevExpress.XtraEditors.XtraForm, EmulatorContext {
         private string wrapperSet;
         private char colorInitialized;
         private System.ComponentModel.IContainer idInstance;
@@ -93,7 +93,7 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// Each slot is filled only when its condition holds; slots with no match stay null, and
         /// callers get the array as is.
         /// </summary>
-        public ComponentLoader[] DisableDisk() {
+        public ComponentLoader[] ToggleMenu() {
             ComponentLoader[] results = new ComponentLoader[FileStream.ProcessOutline(2442272)];
             // The declaration entry depends on the mode character stored by PrintNode, not on the
             // chosen type.

@@ -1,4 +1,3 @@
-using BitMiracle.Jpeg2000;
 using GARSALIX.Components.PDF4NET;
 using GARSALIX.Components.PDF4NET.Graphics;
 using System;

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using DevExpress.XtraTreeList;
-using BitMiracle.Jpeg2000.Net;
 
 namespace GARSALIX.Applications.PDFXplorer {
     /// <summary>

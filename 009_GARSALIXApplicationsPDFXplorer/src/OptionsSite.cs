@@ -191,7 +191,7 @@ public partial class OptionsSite : XtraUserControl
         }
         catch (IOException ex)
         {
-          XtraMessageBox.Show("Document Save Error:\n" + ex.Message, MethodConverter.FindCondition.Text);
+          XtraMessageBox.Show("Document Save Error:\n" + ex.Message, PackageContext.ExtractControl.Text);
         }
       }
       // Set even when the dialog is cancelled, so the raw-content dialog is not opened as well.
@@ -214,7 +214,7 @@ public partial class OptionsSite : XtraUserControl
       }
       catch (IOException ex)
       {
-        XtraMessageBox.Show("Document Save Error:\n" + ex.Message, MethodConverter.FindCondition.Text);
+        XtraMessageBox.Show("Document Save Error:\n" + ex.Message, PackageContext.ExtractControl.Text);
       }
     }
   }

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using DevExpress.XtraTreeList;
-using BitMiracle.Jpeg2000;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

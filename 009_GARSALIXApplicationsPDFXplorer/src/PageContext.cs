@@ -13,7 +13,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Dialog that takes a name and an object picked from a tree whose children are built only when
 	/// a node is first expanded; DisableDisk returns the result.
 	/// </summary>
-	public class PageContext : XtraForm, BuilderStream
+	public class PageContext : XtraForm, EmulatorContext
 	{
 		private char colorInitialized;
 
@@ -115,7 +115,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// fixed mode; otherwise that slot stays null. The second slot holds the last focused
 		/// ConnectionList, which may be null.
 		/// </summary>
-		public ComponentLoader[] DisableDisk()
+		public ComponentLoader[] ToggleMenu()
 		{
 			ComponentLoader[] result = new ComponentLoader[FileStream.ProcessOutline(2441624)];
 			if (colorInitialized == FileStream.ProcessOutline(2441628))

@@ -758,7 +758,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 new System.IO.MemoryStream(partition.FormatDatabase);
                             stream.Seek(offsets[glyphIndex],
                                 (System.IO.SeekOrigin)FileStream.ProcessOutline(1430184));
-                            short contourCount = NodeSet.ReplaceFunction(stream, colorInitialized);
+                            short contourCount = EditorEventArgs.DeployEditor(stream, colorInitialized);
                             // A positive contour count means a simple glyph. Any other count is
                             // handled as a composite glyph.
                             if (contourCount > FileStream.ProcessOutline(1430188))
@@ -797,7 +797,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 return;
                 }
             stream.Seek(offsets[glyphIndex], (System.IO.SeekOrigin)FileStream.ProcessOutline(1430204));
-            short contourCount = NodeSet.ReplaceFunction(stream, colorInitialized);
+            short contourCount = EditorEventArgs.DeployEditor(stream, colorInitialized);
             // Only a contour count within the bounded range is decoded; any other count returns
             // here before any arrays are sized from it.
             if ((byte)(contourCount <= FileStream.ProcessOutline(1430208)
@@ -806,10 +806,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                 return;
                 }
-            short xMin = NodeSet.ReplaceFunction(stream, colorInitialized);
-            short yMin = NodeSet.ReplaceFunction(stream, colorInitialized);
-            short xMax = NodeSet.ReplaceFunction(stream, colorInitialized);
-            short yMax = NodeSet.ReplaceFunction(stream, colorInitialized);
+            short xMin = EditorEventArgs.DeployEditor(stream, colorInitialized);
+            short yMin = EditorEventArgs.DeployEditor(stream, colorInitialized);
+            short xMax = EditorEventArgs.DeployEditor(stream, colorInitialized);
+            short yMax = EditorEventArgs.DeployEditor(stream, colorInitialized);
             PartitionCollection[] phantomPoints = new PartitionCollection[FileStream.ProcessOutline(1430220)];
             phantomPoints[FileStream.ProcessOutline(1430224)] = new PartitionCollection();
             phantomPoints[FileStream.ProcessOutline(1430228)] = new PartitionCollection();
@@ -821,9 +821,9 @@ namespace GARSALIX.Applications.PDFXplorer
                     index < contourCount;
                     index += FileStream.ProcessOutline(1430248))
                 {
-                endPoints[index] = NodeSet.GenerateLine(stream, colorInitialized);
+                endPoints[index] = EditorEventArgs.DeleteDomain(stream, colorInitialized);
                 }
-            int instructionLength = NodeSet.GenerateLine(stream, colorInitialized);
+            int instructionLength = EditorEventArgs.DeleteDomain(stream, colorInitialized);
             stream.Seek(instructionLength, (System.IO.SeekOrigin)FileStream.ProcessOutline(1430252));
             // The last contour's end point gives the point count. The arrays get extra slots so
             // the phantom points can be copied in after the real ones.
@@ -838,12 +838,12 @@ namespace GARSALIX.Applications.PDFXplorer
             // repeat loop keeps a count that runs past the last point from writing out of bounds.
             while (index < pointCount)
                 {
-                byte flag = (byte)NodeSet.DisconnectBookmark(stream);
+                byte flag = (byte)EditorEventArgs.ExtractControl(stream);
                 flags[index] = flag;
                 points[index] = new PartitionCollection();
                 if ((flags[index] & FileStream.ProcessOutline(1430276)) == FileStream.ProcessOutline(1430280))
                     {
-                    for (byte repeat = (byte)NodeSet.DisconnectBookmark(stream);
+                    for (byte repeat = (byte)EditorEventArgs.ExtractControl(stream);
                             repeat > FileStream.ProcessOutline(1430292);
                             repeat = (byte)(repeat - FileStream.ProcessOutline(1430288)))
                         {
@@ -869,7 +869,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 int delta = FileStream.ProcessOutline(1430312);
                 if ((uint)(flags[index] & FileStream.ProcessOutline(1430316)) > (uint)FileStream.ProcessOutline(1430320))
                     {
-                    delta = NodeSet.DisconnectBookmark(stream);
+                    delta = EditorEventArgs.ExtractControl(stream);
                     if ((flags[index] & FileStream.ProcessOutline(1430324)) == FileStream.ProcessOutline(1430328))
                         {
                         delta = -delta;
@@ -877,7 +877,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 else if ((flags[index] & FileStream.ProcessOutline(1430332)) == FileStream.ProcessOutline(1430336))
                     {
-                    delta = NodeSet.ReplaceFunction(stream, colorInitialized);
+                    delta = EditorEventArgs.DeployEditor(stream, colorInitialized);
                     }
                 coordinate += delta;
                 points[index].SearchFile = coordinate;
@@ -896,7 +896,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 int delta = FileStream.ProcessOutline(1430360);
                 if ((uint)(flags[index] & FileStream.ProcessOutline(1430364)) > (uint)FileStream.ProcessOutline(1430368))
                     {
-                    delta = NodeSet.DisconnectBookmark(stream);
+                    delta = EditorEventArgs.ExtractControl(stream);
                     if ((flags[index] & FileStream.ProcessOutline(1430372)) == FileStream.ProcessOutline(1430376))
                         {
                         delta = -delta;
@@ -904,7 +904,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 else if ((flags[index] & FileStream.ProcessOutline(1430380)) == FileStream.ProcessOutline(1430384))
                     {
-                    delta = NodeSet.ReplaceFunction(stream, colorInitialized);
+                    delta = EditorEventArgs.DeployEditor(stream, colorInitialized);
                     }
                 coordinate += delta;
                 points[index].RebuildToolbar = coordinate;
@@ -956,52 +956,52 @@ namespace GARSALIX.Applications.PDFXplorer
             NodeSite component = null;
             ushort componentFlags;
             List<NodeSite> components = new List<NodeSite>();
-            short xMin = NodeSet.ReplaceFunction(stream, colorInitialized);
-            short yMin = NodeSet.ReplaceFunction(stream, colorInitialized);
-            short xMax = NodeSet.ReplaceFunction(stream, colorInitialized);
-            short yMax = NodeSet.ReplaceFunction(stream, colorInitialized);
+            short xMin = EditorEventArgs.DeployEditor(stream, colorInitialized);
+            short yMin = EditorEventArgs.DeployEditor(stream, colorInitialized);
+            short xMax = EditorEventArgs.DeployEditor(stream, colorInitialized);
+            short yMax = EditorEventArgs.DeployEditor(stream, colorInitialized);
             do
                 {
                 component = new NodeSite();
                 components.Add(component);
-                componentFlags = NodeSet.GenerateLine(stream, colorInitialized);
+                componentFlags = EditorEventArgs.DeleteDomain(stream, colorInitialized);
                 component.wrapperSet = componentFlags;
-                component.colorInitialized = NodeSet.GenerateLine(stream, colorInitialized);
+                component.colorInitialized = EditorEventArgs.DeleteDomain(stream, colorInitialized);
                 component.currentCategory = FileStream.AllocateMenu(1430440);
                 component.containerHandle = FileStream.AllocateMenu(1430448);
                 // The argument-size flag picks whether both offsets are signed 16-bit or signed
                 // 8-bit values. They are read as sbyte so negative offsets keep their sign.
                 if ((componentFlags & FileStream.ProcessOutline(1430456)) == FileStream.ProcessOutline(1430460))
                     {
-                    component.childCaption = NodeSet.ReplaceFunction(stream, colorInitialized);
-                    component.idInstance = NodeSet.ReplaceFunction(stream, colorInitialized);
+                    component.childCaption = EditorEventArgs.DeployEditor(stream, colorInitialized);
+                    component.idInstance = EditorEventArgs.DeployEditor(stream, colorInitialized);
                     }
                 else
                     {
-                    component.childCaption = (sbyte)NodeSet.DisconnectBookmark(stream);
-                    component.idInstance = (sbyte)NodeSet.DisconnectBookmark(stream);
+                    component.childCaption = (sbyte)EditorEventArgs.ExtractControl(stream);
+                    component.idInstance = (sbyte)EditorEventArgs.ExtractControl(stream);
                     }
                 // The three scale forms are tested in order: one uniform scale read once and used
                 // for both axes, separate X and Y scales, or a full 2x2 matrix. A component with
                 // none of them keeps the default scale values set above.
                 if ((componentFlags & FileStream.ProcessOutline(1430464)) == FileStream.ProcessOutline(1430468))
                     {
-                    component.currentCategory = NodeSet.FindCondition(stream, colorInitialized);
+                    component.currentCategory = EditorEventArgs.SearchFile(stream, colorInitialized);
                     component.containerHandle = component.currentCategory;
                     }
                 else if ((componentFlags & FileStream.ProcessOutline(1430472)) == FileStream.ProcessOutline(1430476))
                     {
-                    component.currentCategory = NodeSet.FindCondition(stream, colorInitialized);
-                    component.containerHandle = NodeSet.FindCondition(stream, colorInitialized);
+                    component.currentCategory = EditorEventArgs.SearchFile(stream, colorInitialized);
+                    component.containerHandle = EditorEventArgs.SearchFile(stream, colorInitialized);
                     }
                 else if ((byte)((componentFlags & FileStream.ProcessOutline(1430480)) == FileStream.ProcessOutline(1430484)
                         ? FileStream.ProcessOutline(1430492)
                         : componentFlags == FileStream.ProcessOutline(1430488) ? 1 : 0) != 0)
                     {
-                    component.currentCategory = NodeSet.FindCondition(stream, colorInitialized);
-                    component.outputInitialized = NodeSet.FindCondition(stream, colorInitialized);
-                    component.rootName = NodeSet.FindCondition(stream, colorInitialized);
-                    component.containerHandle = NodeSet.FindCondition(stream, colorInitialized);
+                    component.currentCategory = EditorEventArgs.SearchFile(stream, colorInitialized);
+                    component.outputInitialized = EditorEventArgs.SearchFile(stream, colorInitialized);
+                    component.rootName = EditorEventArgs.SearchFile(stream, colorInitialized);
+                    component.containerHandle = EditorEventArgs.SearchFile(stream, colorInitialized);
                     }
                 }
             while ((uint)(componentFlags & FileStream.ProcessOutline(1430496)) > (uint)FileStream.ProcessOutline(1430500));

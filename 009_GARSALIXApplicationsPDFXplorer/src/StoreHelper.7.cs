@@ -77,20 +77,20 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // The target node is looked up under the root taken from the other view, so the
                 // link only resolves while that view has a root.
-                TreeListNode rootNode = MethodConverter.FindCondition.OrderAssembly(this.wrapperSet.SortOutline);
+                TreeListNode rootNode = PackageContext.ExtractControl.QuoteRegistry(this.wrapperSet.SortOutline);
 
                 if (rootNode != null)
                 {
                     // The focused node's tag and the link's edit value together select the target.
                     // When either lookup returns null, the click does nothing.
-                    TreeListNode targetNode = MethodConverter.FindCondition.ClearOptions(rootNode, key, e.EditValue.ToString());
+                    TreeListNode targetNode = PackageContext.ExtractControl.AttachToolbox(rootNode, key, e.EditValue.ToString());
 
                     if (targetNode != null)
                     {
                         // The node is expanded before DetachBookmark is called on it, so its
                         // children are already shown at that point.
                         targetNode.Expanded = true;
-                        MethodConverter.FindCondition.DetachBookmark(targetNode);
+                        PackageContext.ExtractControl.TestNetwork(targetNode);
                     }
 
                 }

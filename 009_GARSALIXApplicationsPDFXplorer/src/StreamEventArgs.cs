@@ -302,7 +302,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 subBranchInfo.Cache.FillRectangle(backgroundColor, subBranchInfo.Bounds);
                 ComponentLoader dsObject = subBranchInfo.Node.Tag as ComponentLoader;
                 int imageOffset = BitmapLoader.DialogLayout.EditDockingPane(dsObject.ToggleXmlFile);
-                Image image = MethodConverter.FindCondition.DisableQueue.ImageSource.Images[imageOffset];
+                Image image = PackageContext.ExtractControl.logCount.ImageSource.Images[imageOffset];
                 Rectangle newBoundsRect = subBranchInfo.Bounds;
                 // The icon is drawn 5 px from the left edge and centred vertically. The text
                 // starts after the icon plus 5 px.

@@ -237,8 +237,8 @@ namespace GARSALIX.Applications.PDFXplorer
             bool waitFormShown = (false);
             if (pageContent == null)
             {
-                MethodConverter.FindCondition.nextId.ShowWaitForm();
-                MethodConverter.FindCondition.nextId.SetWaitFormDescription(DeploymentProvider.FindCondition(595628));
+                PackageContext.ExtractControl.messageLength.ShowWaitForm();
+                PackageContext.ExtractControl.messageLength.SetWaitFormDescription(DeploymentProvider.FindCondition(595628));
                 waitFormShown = true;
             }
 
@@ -258,7 +258,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 contentView.FormatConfig = currentPage;
                 contentView.GenerateDialog = pageContent;
                 contentDockPanel.Show();
-                if (waitFormShown) MethodConverter.FindCondition.nextId.CloseWaitForm();
+                if (waitFormShown) PackageContext.ExtractControl.messageLength.CloseWaitForm();
             }, ui);
 
             result.Start();
@@ -269,11 +269,11 @@ namespace GARSALIX.Applications.PDFXplorer
             if (currentPage != null)
             {
                 Bitmap rendered = null;
-                MethodConverter.FindCondition.nextId.ShowWaitForm();
-                MethodConverter.FindCondition.nextId.SetWaitFormDescription(DeploymentProvider.FindCondition(595683));
+                PackageContext.ExtractControl.messageLength.ShowWaitForm();
+                PackageContext.ExtractControl.messageLength.SetWaitFormDescription(DeploymentProvider.FindCondition(595683));
                 // The main form stays disabled while rendering, so no other action starts until
                 // the continuation re-enables it.
-                MethodConverter.FindCondition.Enabled = (false);
+                PackageContext.ExtractControl.Enabled = (false);
 
                 TaskScheduler uis = TaskScheduler.FromCurrentSynchronizationContext();
 
@@ -285,8 +285,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 Task result2s = results.ContinueWith((previous) =>
                 {
-                    MethodConverter.FindCondition.nextId.CloseWaitForm();
-                    MethodConverter.FindCondition.Enabled = (true);
+                    PackageContext.ExtractControl.messageLength.CloseWaitForm();
+                    PackageContext.ExtractControl.Enabled = (true);
                     // Assigning through the property updates imageSize, the scroll ranges and the
                     // display in one step.
                     IncreaseControl = rendered;

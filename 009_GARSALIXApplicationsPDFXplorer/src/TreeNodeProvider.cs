@@ -1,4 +1,3 @@
-using BitMiracle.Jpeg2000;
 using System.Drawing.Imaging;
 
 namespace GARSALIX.Applications.PDFXplorer

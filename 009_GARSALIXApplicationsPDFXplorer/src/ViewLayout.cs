@@ -2402,7 +2402,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private DevExpress.XtraBars.BarDockControl versionMap;
         private DevExpress.XtraBars.BarDockControl pathCollection;
         private DevExpress.XtraBars.BarDockControl reasonList;
-        private DevExpress.Utils.SharedImageCollection logCount;
+        internal DevExpress.Utils.SharedImageCollection logCount;
         private DevExpress.XtraBars.BarButtonItem nodeInitialized;
         private DevExpress.XtraBars.BarButtonItem firstValues;
         private DevExpress.XtraBars.BarSubItem categoryCount;

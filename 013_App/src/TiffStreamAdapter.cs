@@ -1,4 +1,5 @@
 using System.IO;
+using TiffStreamBase = BitMiracle.LibTiff.Classic.TiffStream;
 
     /// <summary>
     /// Bridges a .NET Stream to the TIFF library's stream interface.
@@ -40,7 +41,7 @@ using System.IO;
     {
     }
 
-    public override long GetSize(object clientData)
+    public override long Size(object clientData)
     {
         return stream.Length;
     }

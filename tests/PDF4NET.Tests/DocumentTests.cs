@@ -258,6 +258,59 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void CloudAnnotationsDrawBumpsInsideTheirRectangleAndReload()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFPage page = document.Pages.Add();
+            PDFCloudSquareAnnotation square = new PDFCloudSquareAnnotation();
+            page.Annotations.Add(square);
+            square.DisplayRectangle = new PDFDisplayRectangle(100, 100, 200, 100);
+            PDFAnnotationBorder border = new PDFAnnotationBorder();
+            border.Width = 2;
+            border.Style = PDFAnnotationBorderStyle.Dashed;
+            square.Border = border;
+            PDFCloudPolygonAnnotation polygon = new PDFCloudPolygonAnnotation();
+            page.Annotations.Add(polygon);
+            polygon.Points = new PDFPoint[] { new PDFPoint(100, 400), new PDFPoint(300, 400), new PDFPoint(200, 550) };
+            polygon.LineWidth = 1;
+
+            PDFFixedDocument reopened = Reopen(document);
+            PDFCloudSquareAnnotation readSquare = Assert.IsType<PDFCloudSquareAnnotation>(reopened.Pages[0].Annotations[0]);
+            Assert.IsType<PDFCloudPolygonAnnotation>(reopened.Pages[0].Annotations[1]);
+            Assert.Equal(PDFAnnotationBorderStyle.Dashed, readSquare.Border.Style);
+            readSquare.Flatten();
+
+            // The flattened appearance is the one stroked path on the page (the others are clipping rectangles).
+            PDFPathVisualObject cloud = (PDFPathVisualObject)Assert.Single(new PDFContentExtractor(reopened.Pages[0]).ExtractVisualObjects(false), o => o is PDFPathVisualObject && ((PDFPathVisualObject)o).Pen != null);
+            Assert.NotNull(cloud.Pen.DashPattern);
+            double maxX = 0, maxY = 0, minX = 1000, minY = 1000;
+            int curves = 0;
+            for (int i = 0; i < cloud.PathItems.Count; i++)
+            {
+                if (cloud.PathItems[i].Type != PDFPathItemType.CCurveTo)
+                    continue;
+                curves++;
+                // The end point of each curve lies on its bump (control points stand off it).
+                PDFPoint point = cloud.PathItems[i].Points[cloud.PathItems[i].Points.Length - 1];
+                maxX = Math.Max(maxX, point.X); maxY = Math.Max(maxY, point.Y);
+                minX = Math.Min(minX, point.X); minY = Math.Min(minY, point.Y);
+            }
+            Assert.True(curves >= 20, "curves: " + curves);
+            // Outward bumps of radius 10 reach the rectangle, less half the border width, on every side.
+            Assert.InRange(minX, 100.5, 101.5);
+            Assert.InRange(maxX, 298.5, 299.5);
+            Assert.InRange(minY, 100.5, 101.5);
+            Assert.InRange(maxY, 198.5, 199.5);
+
+            // Border styles are written as /S names and read back.
+            foreach (PDFAnnotationBorderStyle style in Enum.GetValues(typeof(PDFAnnotationBorderStyle)))
+            {
+                border.Style = style;
+                Assert.Equal(style, border.Style);
+            }
+        }
+
+        [Fact]
         public void RedactionRemovesTheTextUnderTheArea()
         {
             PDFFixedDocument document = new PDFFixedDocument();

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
 using System.Security.Cryptography.Pkcs;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
@@ -38,7 +40,31 @@ namespace PDF4NET.Tests
             document.Save(ms);
 
             Assert.Contains("/FontFile2", Encoding.ASCII.GetString(ms.ToArray()));
-            Assert.Equal("Ünïcødé Ωμέγα", new PDFContentExtractor(new PDFFixedDocument(new MemoryStream(ms.ToArray())).Pages[0]).ExtractText().Trim());
+            PDFFixedDocument reopened = new PDFFixedDocument(new MemoryStream(ms.ToArray()));
+            Assert.Equal("Ünïcødé Ωμέγα", new PDFContentExtractor(reopened.Pages[0]).ExtractText().Trim());
+
+            // The embedded font is a subset: of DejaVu Sans' 6253 glyphs only .notdef, the 12 drawn
+            // ones and the 9 components of its composite (accented) glyphs keep their outlines.
+            PDFCosDictionary fonts = (PDFCosDictionary)((PDFCosDictionary)reopened.Pages[0].CosDictionary["/Resources"])["/Font"];
+            PDFCosDictionary font = (PDFCosDictionary)((PDFCosArray)((PDFCosDictionary)fonts[fonts.Keys[0]])["/DescendantFonts"])[0];
+            byte[] program = ((PDFCosStream)((PDFCosDictionary)font["/FontDescriptor"])["/FontFile2"]).DecodedStream.ToArray();
+            Func<int, int> u32 = at => program[at] << 24 | program[at + 1] << 16 | program[at + 2] << 8 | program[at + 3];
+            int loca = 0, locaLength = 0;
+            for (int i = 0; i < (program[4] << 8 | program[5]); i++)
+                if (u32(12 + 16 * i) == 0x6C6F6361)
+                {
+                    loca = u32(20 + 16 * i);
+                    locaLength = u32(24 + 16 * i);
+                }
+            int outlines = 0;
+            for (int at = loca; at + 4 < loca + locaLength; at += 4)
+                if (u32(at + 4) > u32(at))
+                    outlines++;
+            Assert.Equal(6253, locaLength / 4 - 1);
+            Assert.Equal(22, outlines);
+            // Its CIDSet marks those 22 glyphs and the space.
+            byte[] cidSet = ((PDFCosStream)((PDFCosDictionary)font["/FontDescriptor"])["/CIDSet"]).DecodedStream.ToArray();
+            Assert.Equal(23, cidSet.Sum(b => Convert.ToString(b, 2).Count(c => c == '1')));
         }
 
         [Fact]
@@ -101,6 +127,31 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void PdfAFormatterAcceptsRgbUnderAnSrgbOutputIntent()
+        {
+            // The caller hands in the ICC profile; Debian's colord-data ships this sRGB one.
+            byte[] profile = File.ReadAllBytes("/usr/share/color/icc/colord/sRGB.icc");
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.XmpMetadata = new PDFXmpMetadata();
+            document.DocumentInformation = new PDFDocumentInformation();
+            document.Pages.Add().Canvas.DrawRectangle(new PDFBrush(new PDFRgbColor(255, 0, 0)), 10, 10, 50, 50);
+            PDFOutputIntent intent = new PDFOutputIntent();
+            intent.Type = PDFOutputIntentType.PDFA1;
+            intent.OutputConditionIdentifier = "sRGB IEC61966-2.1";
+            intent.DestinationOutputProfile = new PDFIccColorSpace();
+            intent.DestinationOutputProfile.IccProfile = profile;
+            document.OutputIntents = new PDFOutputIntentCollection();
+            document.OutputIntents.Add(intent);
+            MemoryStream ms = new MemoryStream();
+
+            PDFAFormatter.Save(document, ms, PDFAFormat.PDFA1b);
+
+            PDFFixedDocument reopened = new PDFFixedDocument(new MemoryStream(ms.ToArray()));
+            Assert.Equal(profile, Assert.Single(reopened.OutputIntents).DestinationOutputProfile.IccProfile);
+            Assert.Contains("pdfaid:part", reopened.XmpMetadata.Metadata);
+        }
+
+        [Fact]
         public void PdfUaFormatterMarksTheXmpMetadata()
         {
             PDFFixedDocument document = new PDFFixedDocument();
@@ -156,20 +207,76 @@ namespace PDF4NET.Tests
 
             PDFFixedDocument reopened = new PDFFixedDocument(new MemoryStream(file));
             PDFComputedDigitalSignature read = Assert.IsType<PDFComputedDigitalSignature>(((PDFSignatureField)reopened.Form.Fields["signature"]).Signature);
-            PDFCosArray range = (PDFCosArray)read.CosDictionary["/ByteRange"];
-            MemoryStream signed = new MemoryStream();
-            for (int i = 0; i < 4; i += 2)
-            {
-                signed.Write(file, (int)((PDFCosNumber)range[i]).Value, (int)((PDFCosNumber)range[i + 1]).Value);
-            }
-            SignedCms cms = new SignedCms(new ContentInfo(signed.ToArray()), true);
+            byte[] signed = SignedBytes(file, read);
+            SignedCms cms = new SignedCms(new ContentInfo(signed), true);
             cms.Decode(read.GetSignatureData());
             cms.CheckSignature(true);
             Assert.Equal("CN=PDF4NET Test", cms.SignerInfos[0].Certificate.Subject);
 
-            cms = new SignedCms(new ContentInfo(Tamper(signed.ToArray())), true);
+            cms = new SignedCms(new ContentInfo(Tamper(signed)), true);
             cms.Decode(read.GetSignatureData());
             Assert.ThrowsAny<System.Security.Cryptography.CryptographicException>(() => cms.CheckSignature(true));
+        }
+
+        [Fact]
+        public void TimestampAndOcspAnswersOfTheEventsAreEmbedded()
+        {
+            X509Certificate2 certificate = new X509Certificate2(Convert.FromBase64String(TestPfx), "test", X509KeyStorageFlags.Exportable);
+            byte[] ocspResponse = { 0x30, 0x03, 0x0A, 0x01, 0x03 };   // an OCSPResponse with status tryLater
+            byte[] ocspRequest = null, digest = null, token = null;
+            int ocspCalls = 0;
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFSignatureField field = new PDFSignatureField("signature");
+            field.Widgets[0].DisplayRectangle = new PDFDisplayRectangle(10, 10, 100, 40);
+            document.Pages.Add().Fields.Add(field);
+            PDFCmsDigitalSignature signature = new PDFCmsDigitalSignature();
+            signature.Certificate = certificate;
+            // The test certificate is self-signed, so it is its own issuer in the chain.
+            signature.CertificateChain = new X509Certificate2[] { certificate };
+            signature.OnOcspInformationNeeded = e => { ocspCalls++; ocspRequest = e.OcspRequest; e.OcspResponse = ocspResponse; };
+            signature.OnSignatureTimestampNeeded = e =>
+            {
+                // The test plays the time-stamp authority: a CMS signed with the test certificate over the digest.
+                digest = e.Digest;
+                SignedCms tsa = new SignedCms(new ContentInfo(new Oid("1.2.840.113549.1.9.16.1.4"), e.Digest));
+                tsa.ComputeSignature(new CmsSigner(certificate));
+                e.TimeStampToken = token = tsa.Encode();
+            };
+            field.Signature = signature;
+            MemoryStream ms = new MemoryStream();
+            document.Save(ms);
+            byte[] file = ms.ToArray();
+
+            PDFComputedDigitalSignature read = (PDFComputedDigitalSignature)((PDFSignatureField)new PDFFixedDocument(new MemoryStream(file)).Form.Fields["signature"]).Signature;
+            byte[] contents = read.GetSignatureData();
+            Assert.Equal(1, ocspCalls);
+            using (SHA1 sha1 = SHA1.Create())
+                Assert.True(IndexOf(ocspRequest, sha1.ComputeHash(certificate.SubjectName.RawData)) > 0);
+            Assert.True(IndexOf(contents, ocspResponse) > 0);
+            Assert.Equal(32, digest.Length);
+            // The token sits under the timeStampToken attribute (1.2.840.113549.1.9.16.2.14).
+            Assert.True(IndexOf(contents, new byte[] { 0x06, 0x0B, 0x2A, 0x86, 0x48, 0x86, 0xF7, 0x0D, 0x01, 0x09, 0x10, 0x02, 0x0E }) > 0);
+            Assert.True(IndexOf(contents, token) > 0);
+            SignedCms cms = new SignedCms(new ContentInfo(SignedBytes(file, read)), true);
+            cms.Decode(contents);
+            cms.CheckSignature(true);
+        }
+
+        private static byte[] SignedBytes(byte[] file, PDFComputedDigitalSignature signature)
+        {
+            PDFCosArray range = (PDFCosArray)signature.CosDictionary["/ByteRange"];
+            MemoryStream signed = new MemoryStream();
+            for (int i = 0; i < 4; i += 2)
+                signed.Write(file, (int)((PDFCosNumber)range[i]).Value, (int)((PDFCosNumber)range[i + 1]).Value);
+            return signed.ToArray();
+        }
+
+        private static int IndexOf(byte[] data, byte[] part)
+        {
+            for (int i = 0; i + part.Length <= data.Length; i++)
+                if (data.Skip(i).Take(part.Length).SequenceEqual(part))
+                    return i;
+            return -1;
         }
 
         private static byte[] Tamper(byte[] data)

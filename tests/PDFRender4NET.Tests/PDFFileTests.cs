@@ -1,11 +1,14 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
 using System.Text;
 using GARSALIX.Components.PDFRender4NET;
 using GARSALIX.Components.PDFRender4NET.Dithering;
 using GARSALIX.Components.PDFRender4NET.Exceptions;
+using GARSALIX.Components.PDFRender4NET.Printing;
 using Xunit;
 
 namespace PDFRender4NET.Tests
@@ -81,7 +84,21 @@ namespace PDFRender4NET.Tests
 			using (Image image = Image.FromStream(Rewind(tiff)))
 			{
 				Assert.Equal(2, image.GetFrameCount(FrameDimension.Page));
-				Assert.Equal(PixelFormat.Format1bppIndexed, image.PixelFormat);
+				// Decoders may widen the 1-bit frame (libgdiplus gives 24 bits), so the pixels are
+				// checked: text makes black ones, and none is grey.
+				using (Bitmap frame = new Bitmap(image))
+				{
+					Rectangle page = new Rectangle(0, 0, frame.Width, frame.Height);
+					Assert.True(CountDark(frame, page) > 100);
+					for (int y = 0; y < frame.Height; y += 3)
+					{
+						for (int x = 0; x < frame.Width; x += 3)
+						{
+							float brightness = frame.GetPixel(x, y).GetBrightness();
+							Assert.True(brightness == 0f || brightness == 1f);
+						}
+					}
+				}
 			}
 		}
 
@@ -100,6 +117,83 @@ namespace PDFRender4NET.Tests
 				int thresholdDark = CountDark(threshold, cell);
 				Assert.True(thresholdDark == 0 || thresholdDark == cell.Width * cell.Height);
 			}
+		}
+
+		[Fact]
+		public void GetPageImage_DrawsAnnotationsAndFormFieldsAsAsked()
+		{
+			// A square with its own appearance (red), one whose appearance is built (blue) and a text
+			// field built from /NeedAppearances (yellow background).
+			using (PDFFile file = PDFFile.Open(Data("Annotations.pdf")))
+			{
+				file.GraphicEngine = PDFGraphicEngine.GdiPlus;
+				using (Bitmap page = file.GetPageImage(0, 72, PDFPrintContent.Page))
+				using (Bitmap annotations = file.GetPageImage(0, 72, PDFPrintContent.Page | PDFPrintContent.Annotations))
+				using (Bitmap all = file.GetPageImage(0, 72, PDFPrintContent.Page | PDFPrintContent.Annotations | PDFPrintContent.FormFields))
+				{
+					Assert.Equal(Color.White.ToArgb(), page.GetPixel(120, 167).ToArgb());
+					Assert.Equal(Color.Red.ToArgb(), annotations.GetPixel(120, 167).ToArgb());
+					Assert.Equal(Color.Blue.ToArgb(), annotations.GetPixel(350, 167).ToArgb());
+					Assert.Equal(Color.White.ToArgb(), annotations.GetPixel(290, 377).ToArgb());
+					Assert.Equal(Color.Yellow.ToArgb(), all.GetPixel(290, 377).ToArgb());
+					Assert.True(CountDark(all, new Rectangle(72, 362, 100, 30)) > 20);
+				}
+			}
+		}
+
+		[Fact]
+		public void GetPageImage_DecodesEveryContentStreamFilter()
+		{
+			// Each page paints a blue square through another filter chain: Flate, LZW, ASCII85,
+			// ASCIIHex with RunLength, ASCII85 with Flate.
+			using (PDFFile file = PDFFile.Open(Data("Filters.pdf")))
+			{
+				file.GraphicEngine = PDFGraphicEngine.GdiPlus;
+				for (int i = 0; i < file.PageCount; i++)
+				{
+					using (Bitmap image = file.GetPageImage(i, 72))
+					{
+						Assert.Equal(Color.Blue.ToArgb(), image.GetPixel(200, 200).ToArgb());
+						Assert.Equal(Color.White.ToArgb(), image.GetPixel(50, 50).ToArgb());
+					}
+				}
+			}
+		}
+
+		[Fact]
+		public void Print_PlacesThePagesAsEachScalingModeAsks()
+		{
+			// Needs a default printer (CUPS with a PDF queue); the job goes to a PostScript file whose
+			// page bounding boxes show where the Letter pages landed on the A4 sheets.
+			System.Collections.Generic.List<int[]> sheets = PrintedBoxes(PageScaling.None);
+			Assert.Equal(2, sheets.Count);
+			int[] none = sheets[0];
+			int[] fit = PrintedBoxes(PageScaling.FitToPrinterMargins)[0];
+			int[] proportional = PrintedBoxes(PageScaling.FitToPrinterMarginsProportional)[0];
+			int[] reduce = PrintedBoxes(PageScaling.ReduceToPrinterMargins)[0];
+			// Fitting stretches the page to the taller, narrower sheet; proportional fitting keeps its
+			// shape; reducing only shrinks the width, which does not fit.
+			Assert.True(fit[3] - fit[1] > none[3] - none[1] + 30 && fit[2] - fit[0] < none[2] - none[0]);
+			Assert.InRange((double)(proportional[2] - proportional[0]) / (proportional[3] - proportional[1]), 0.66, 0.70);
+			Assert.True(reduce[2] - reduce[0] < none[2] - none[0] && reduce[3] - reduce[1] == none[3] - none[1]);
+			// Two pages per sheet: one sheet, the pages side by side.
+			int[] sheet = PrintedBoxes(PageScaling.MultiplePagesPerSheet).Single();
+			Assert.True(sheet[2] - sheet[0] > none[2] - none[0]);
+		}
+
+		private static System.Collections.Generic.List<int[]> PrintedBoxes(PageScaling scaling)
+		{
+			string output = Path.Combine(Path.GetTempPath(), "PDFRender4NET.Tests." + scaling + ".ps");
+			PrinterSettings printer = new PrinterSettings { PrintToFile = true, PrintFileName = output };
+			PDFPrintSettings settings = new PDFPrintSettings(printer) { PageScaling = scaling, PaperSize = new PaperSize("A4", 827, 1169), Rows = 1, Columns = 2 };
+			using (PDFFile file = OpenSample())
+			{
+				file.Print(settings);
+			}
+			string[] lines = File.ReadAllLines(output);
+			File.Delete(output);
+			return lines.Where(line => line.StartsWith("%%PageBoundingBox:"))
+				.Select(line => line.Substring(18).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToArray()).ToList();
 		}
 
 		private static Stream Rewind(MemoryStream stream)

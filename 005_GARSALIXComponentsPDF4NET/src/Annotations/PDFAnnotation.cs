@@ -745,6 +745,39 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                 this.ProcessStub();
         }
 
+        private static bool IsCloud(PDFCosDictionary annotationDictionary)
+        {
+            PDFCosDictionary be = annotationDictionary[PDFNames.BE] as PDFCosDictionary;
+            return be != null && be.GetKeyValueAsString(PDFNames.S, "") == PDFNames.C.Value;
+        }
+
+        /// <summary>
+        /// Sets the annotation colour (/C), which strokes its border, and rebuilds the appearance.
+        /// </summary>
+        internal void SetStrokeColor(PDFColor color)
+        {
+            if (color != null && color.ColorSpace.Type != PDFColorSpaceType.Gray && color.ColorSpace.Type != PDFColorSpaceType.Rgb && color.ColorSpace.Type != PDFColorSpaceType.Cmyk)
+                throw new ArgumentOutOfRangeException("color", "Annotation can have color in one of DeviceGray, DeviceRGB, or DeviceCMYK color spaces");
+            FindFunction[PDFNames.C] = color == null ? null : new PDFCosArray(color.InsertQueue);
+            ProcessStub();
+        }
+
+        /// <summary>
+        /// Gets the annotation colour (/C): 1, 3 or 4 components give gray, RGB or CMYK, anything else null.
+        /// </summary>
+        internal PDFColor GetStrokeColor()
+        {
+            PDFCosArray c = FindFunction[PDFNames.C] as PDFCosArray;
+            double[] d = c == null ? new double[0] : c.AllocateBuilder();
+            switch (d.Length)
+            {
+                case 1: return new PDFGrayColor(d[0]);
+                case 3: return new PDFRgbColor((byte)(255 * d[0] + 0.5), (byte)(255 * d[1] + 0.5), (byte)(255 * d[2] + 0.5));
+                case 4: return new PDFCmykColor(d[0], d[1], d[2], d[3]);
+            }
+            return null;
+        }
+
         /// <summary>
         /// Create subclass from dictionary
         /// </summary>
@@ -776,7 +809,8 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             }
             else if (subType == "/Square")
             {
-                pdfAnnot = new PDFSquareAnnotation(annotationDictionary);
+                // A square or polygon with the cloudy border effect (/BE /S /C) loads as its cloud class.
+                pdfAnnot = IsCloud(annotationDictionary) ? new PDFCloudSquareAnnotation(annotationDictionary) : new PDFSquareAnnotation(annotationDictionary);
             }
             else if (subType == "/Ink")
             {
@@ -827,7 +861,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             }
             else if (subType == "/Polygon")
             {
-                pdfAnnot = new PDFPolygonAnnotation(annotationDictionary);
+                pdfAnnot = IsCloud(annotationDictionary) ? new PDFCloudPolygonAnnotation(annotationDictionary) : new PDFPolygonAnnotation(annotationDictionary);
             }
             else if (subType == "/PolyLine")
             {

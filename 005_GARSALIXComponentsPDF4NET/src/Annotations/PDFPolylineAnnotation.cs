@@ -291,6 +291,36 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 			}
 		}
 
+		protected PDFAnnotationBorder border;
+
+		/// <summary>
+		/// Gets or sets the annotation border (/BS): width, style and dash pattern.
+		/// </summary>
+		public PDFAnnotationBorder Border
+		{
+			get
+			{
+				// A /BS dictionary already there (loaded, or made by BorderWidth) is wrapped on first use.
+				if (border == null && FindFunction[PDFNames.BS] is PDFCosDictionary bs)
+					border = new PDFAnnotationBorder(bs) { AnnotationObject = this };
+				return border;
+			}
+			set
+			{
+				border = value;
+				if (border != null)
+				{
+					FindFunction[PDFNames.BS] = border.CosObject;
+					border.AnnotationObject = this;
+					ProcessStub();
+				}
+				else
+				{
+					FindFunction[PDFNames.BS] = null;
+				}
+			}
+		}
+
 		/// <summary>
 		/// Rebuilds the normal appearance stream from the current vertices, colors, width and
 		/// opacity, and replaces any existing appearance dictionary.

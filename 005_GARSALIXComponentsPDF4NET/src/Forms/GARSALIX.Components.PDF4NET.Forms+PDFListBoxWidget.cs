@@ -151,6 +151,7 @@ public class PDFListBoxWidget : PDFFieldWidget
 		{
 			AspectType.ResolvePartition((Stream)appearance.Canvas.ClearEditor.InternalStream, new double[2] { x, y });
 			AspectType.CloneServer(appearance.Canvas.ClearEditor.InternalStream, "Td\n");
+			Font.RegisterGlyphs(AttachPane.Items[i].Name);
 			byte[] textBytes = Font.RegisterMethod(AttachPane.Items[i].Name, false);
 			appearance.Canvas.ClearEditor.InternalStream.Write(textBytes, 0, textBytes.Length);
 			AspectType.CloneServer(appearance.Canvas.ClearEditor.InternalStream, " Tj\n");

@@ -527,6 +527,95 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         }
 
         /// <summary>
+        /// Draws a cloud: a closed polygon whose edges are drawn as a row of circular bumps, as the
+        /// cloudy border effect (/BE /S /C) of square and polygon annotations shows it.
+        /// </summary>
+        /// <param name="pen">pen to be used for the outline (may be null)</param>
+        /// <param name="brush">brush to be used for the inside (may be null)</param>
+        /// <param name="points">the polygon's vertices; the bumps' centres lie on its edges</param>
+        /// <param name="radius">the bump radius; 0 or less draws the plain polygon</param>
+        /// <param name="angle">angle in degrees (0 to 90), seen from a bump's centre, between its edge and the
+        /// point where it meets the next bump: centres are at most 2 * radius * cos(angle) apart</param>
+        /// <param name="outward">true turns the bumps away from the polygon's inside, false towards it</param>
+        public void DrawCloud(PDFPen pen, PDFBrush brush, PDFPoint[] points, double radius, double angle, bool outward)
+        {
+            if (points == null || points.Length == 0)
+                throw new ArgumentNullException("points", "points cannot be null or empty.");
+            if (angle <= 0 || angle >= 90)
+                throw new ArgumentOutOfRangeException("angle");
+
+            int n = points.Length;
+            double area = 0;
+            for (int i = 0; i < n; i++)
+                area += points[i].X * points[(i + 1) % n].Y - points[(i + 1) % n].X * points[i].Y;
+            // +1 puts the bumps right of each edge's direction, -1 left of it; with a positive area
+            // the inside lies on the left.
+            double side = (area >= 0) == outward ? 1 : -1;
+
+            // Each edge gets evenly spaced bump centres, starting at its first vertex.
+            List<PDFPoint> centres = new List<PDFPoint>();
+            double spacing = 2 * radius * Math.Cos(angle * Math.PI / 180);
+            for (int i = 0; i < n && radius > 0; i++)
+            {
+                PDFPoint p = points[i], q = points[(i + 1) % n];
+                int count = (int)Math.Ceiling(Math.Sqrt((q.X - p.X) * (q.X - p.X) + (q.Y - p.Y) * (q.Y - p.Y)) / spacing);
+                for (int k = 0; k < count; k++)
+                    centres.Add(new PDFPoint(p.X + (q.X - p.X) * k / count, p.Y + (q.Y - p.Y) * k / count));
+            }
+
+            PDFPath path = new PDFPath();
+            int m = centres.Count;
+            if (m < 2)
+            {
+                path.AddPolygon(points);
+                this.DrawPath(pen, brush, path);
+                return;
+            }
+
+            // cusps[i] is where bump i meets bump i + 1: the crossing of their circles on the bumps' side.
+            PDFPoint[] cusps = new PDFPoint[m];
+            for (int i = 0; i < m; i++)
+            {
+                PDFPoint a = centres[i], b = centres[(i + 1) % m];
+                double dx = b.X - a.X, dy = b.Y - a.Y, d = Math.Sqrt(dx * dx + dy * dy);
+                double h = Math.Sqrt(Math.Max(0, radius * radius - d * d / 4));
+                cusps[i] = new PDFPoint((a.X + b.X) / 2 + side * h * dy / d, (a.Y + b.Y) / 2 - side * h * dx / d);
+            }
+
+            path.StartSubpath(cusps[m - 1].X, cusps[m - 1].Y);
+            double maxSweep = 2 * Math.PI - 2 * angle * Math.PI / 180;
+            for (int i = 0; i < m; i++)
+            {
+                PDFPoint c = centres[i], from = cusps[(i + m - 1) % m], to = cusps[i];
+                double start = Math.Atan2(from.Y - c.Y, from.X - c.X);
+                double sweep = Math.Atan2(to.Y - c.Y, to.X - c.X) - start;
+                // The bump turns the same way round as its side: positive sweeps for the right side.
+                while (side * sweep <= 0)
+                    sweep += side * 2 * Math.PI;
+                while (side * sweep > 2 * Math.PI)
+                    sweep -= side * 2 * Math.PI;
+                // At a corner turned towards the bumps the circle's outer arc vanishes: join the cusps.
+                if (Math.Abs(sweep) > maxSweep)
+                {
+                    path.AddLineTo(to.X, to.Y);
+                    continue;
+                }
+                // Arcs of at most 90 degrees, each as a cubic Bezier curve.
+                int parts = (int)Math.Ceiling(Math.Abs(sweep) / (Math.PI / 2));
+                double step = sweep / parts, k = 4.0 / 3 * Math.Tan(step / 4);
+                for (int j = 0; j < parts; j++)
+                {
+                    double s = start + j * step, e = s + step;
+                    path.AddBezierTo(c.X + radius * (Math.Cos(s) - k * Math.Sin(s)), c.Y + radius * (Math.Sin(s) + k * Math.Cos(s)),
+                        c.X + radius * (Math.Cos(e) + k * Math.Sin(e)), c.Y + radius * (Math.Sin(e) - k * Math.Cos(e)),
+                        c.X + radius * Math.Cos(e), c.Y + radius * Math.Sin(e));
+                }
+            }
+            path.CloseSubpath();
+            this.DrawPath(pen, brush, path);
+        }
+
+        /// <summary>
         /// Creates a new ellipse and draws it by using the specified pen and parameters.
         /// </summary>
         /// <param name="pen">Pen to be used for drawing the ellipse..</param>
@@ -2402,6 +2491,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                                 this.contentStream.InternalStream.HideRegistry(contentWidth - (dotCount * dotWidth), 0);
                                 string pad = "".PadLeft(dotCount, trueTypeBookMarkFont.DisableLine);
 
+                                trueTypeBookMarkFont.Font.RegisterGlyphs(pad);
                                 var encodePad = trueTypeBookMarkFont.Font.RegisterMethod(pad, false);
                                 // Leader characters are tagged as artifacts so they are not read
                                 // aloud.

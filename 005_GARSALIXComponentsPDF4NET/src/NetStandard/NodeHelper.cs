@@ -139,7 +139,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
 							// stream requires.
 							fontFile[PDFNames.Length1] = new PDFCosNumber(tt.Length);
 							descFont[PDFNames.FontFile2] = fontFile;
-							if( cidSet.Length > 0 ){
+							// CIDSet belongs to CIDFonts only (the descendant of a Type0 font).
+							if( cidSet.Length > 0 && fontDic.QuoteContext("/Subtype", "") == "/CIDFontType2"){
 								PDFCosStream cid = new PDFCosStream();
 								cid.InternalStream = Filter.ConnectQueue(cidSet);
 								cid[PDFNames.Filter] = PDFNames.FlateDecode;

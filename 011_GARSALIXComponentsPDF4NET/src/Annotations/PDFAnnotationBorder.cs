@@ -89,7 +89,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             {
                 // A missing /S entry or an unrecognised name reads back as Solid.
                 PDFAnnotationBorderStyle style = PDFAnnotationBorderStyle.Solid;
-                string cosStyle = m_cosBorder.GetKeyValueAsString(PDFNames.S, "");
+                string cosStyle = m_cosBorder.GetKeyValueAsString(PDFNames.S, "").TrimStart('/');
                 switch (cosStyle)
                 {
                     case "S":
@@ -135,7 +135,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                         break;
                 }
 
-                m_cosBorder[PDFNames.S] = new PDFCosName(cosStyle);
+                m_cosBorder[PDFNames.S] = new PDFCosName("/" + cosStyle);
             }
         }
 
@@ -160,7 +160,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                 if (value != null)
                     m_cosBorder[PDFNames.D] = new PDFCosArray(value);
                 else
-                    m_cosBorder.RemoveValue(PDFNames.D);
+                    m_cosBorder.Remove(PDFNames.D);
             }
         }
 

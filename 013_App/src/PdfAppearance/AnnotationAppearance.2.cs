@@ -701,11 +701,11 @@ namespace PdfAppearance
 			}
 			if (subtype == "/Link")
 			{
-				result = AnnotationAppearance.smethod_7(annotation, subtype, color, width, height, rotation);
+				result = AnnotationAppearance.BuildLinkAppearance(annotation, subtype, color, width, height, rotation);
 			}
 			if (subtype == "/Ink")
 			{
-				result = AnnotationAppearance.smethod_8(annotation, subtype, color, width, height, rotation);
+				result = AnnotationAppearance.BuildInkAppearance(annotation, subtype, color, width, height, rotation);
 			}
 			if (subtype == "/Polygon")
 			{
@@ -717,23 +717,23 @@ namespace PdfAppearance
 			}
 			if (subtype == "/Highlight")
 			{
-				result = AnnotationAppearance.smethod_32(annotation, subtype, color, width, height, rotation);
+				result = AnnotationAppearance.CreateHighlightAppearance(annotation, subtype, color, width, height, rotation);
 			}
 			if (subtype == "/Underline")
 			{
-				result = AnnotationAppearance.smethod_33(annotation, subtype, color, width, height, rotation);
+				result = AnnotationAppearance.CreateTextMarkupAppearance(annotation, subtype, color, width, height, rotation);
 			}
 			if (subtype == "/StrikeOut")
 			{
-				result = AnnotationAppearance.smethod_34(annotation, subtype, color, width, height, rotation);
+				result = AnnotationAppearance.CreateTextMarkupAppearance(annotation, subtype, color, width, height, rotation);
 			}
 			if (subtype == "/Squiggly")
 			{
-				result = AnnotationAppearance.smethod_35(annotation, subtype, color, width, height, rotation);
+				result = AnnotationAppearance.CreateTextMarkupAppearance(annotation, subtype, color, width, height, rotation);
 			}
 			if (subtype == "/Widget")
 			{
-				result = AnnotationAppearance.smethod_36(annotation, form, resources);
+				result = AnnotationAppearance.CreateWidgetAppearance(annotation, form, resources);
 			}
 			if (subtype == "/FreeText")
 			{

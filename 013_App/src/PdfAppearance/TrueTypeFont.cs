@@ -115,7 +115,8 @@ namespace PdfAppearance
 			return signature == 65536 || signature == 1953784678 || signature == 1330926671 || signature == 1953658213 || signature == 1954115633 || signature == 131072;
 		}
 
-		internal byte[] LoadFace(Stream stream, int faceIndex)
+		/// <summary>Returns the CFF data of an OpenType face (then its other tables are read only with readCffFaceTables), else null.</summary>
+		internal byte[] LoadFace(Stream stream, int faceIndex, bool readCffFaceTables = false)
 		{
 			ReadCollectionHeader(stream);
 			if (faceIndex < 0)
@@ -132,13 +133,13 @@ namespace PdfAppearance
 			NumberOfFaces = tableDirectory.Offsets.Length;
 			FaceIndex = faceIndex;
 			Dictionary<SignatureTag, byte[]> tables = ReadTables(stream);
-			if (tables.ContainsKey(SignatureTag.Tag14))
+			if (tables.ContainsKey(SignatureTag.Tag14) && !readCffFaceTables)
 			{
 				return tables[SignatureTag.Tag14];
 			}
 			ParseTables(tables);
 			InitializeMetrics();
-			return null;
+			return tables.ContainsKey(SignatureTag.Tag14) ? tables[SignatureTag.Tag14] : null;
 		}
 
 		internal byte[] LoadFromTables(Dictionary<SignatureTag, byte[]> tables)

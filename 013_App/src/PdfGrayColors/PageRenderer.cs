@@ -119,7 +119,7 @@ namespace PdfGrayColors
             double[] cropBox = this.page.CropBox;
             App.Pdf.PageMerging.PageTransforms.ApplyPageRotation(this.page.PageDictionary, graphics);
             GraphicsState gstate = graphics.Save();
-            PdfCMaps.ContentPageRenderer renderer = new PdfCMaps.ContentPageRenderer(App.Pdf.PageMerging.PageTransforms.GetPageContents(this.document.CosFile, this.page.PageDictionary), App.Pdf.PageMerging.PageTransforms.GetInheritedResources(this.document.CosFile, this.page.PageDictionary), this.resourceCache, graphics, 1.0, 0.0, false, true);
+            Compression.Trees.ContentStreamRenderer renderer = new Compression.Trees.ContentStreamRenderer(App.Pdf.PageMerging.PageTransforms.GetPageContents(this.document.CosFile, this.page.PageDictionary), App.Pdf.PageMerging.PageTransforms.GetInheritedResources(this.document.CosFile, this.page.PageDictionary), this.resourceCache, graphics, 1.0, 0.0, false, true);
             renderer.SubstituteFonts = this.substituteFonts;
             renderer.method_1();
             renderer.aj();

@@ -85,7 +85,7 @@ namespace AnnotationAppearance
 					else
 					{
 						lines.Add(text);
-						startY = (height - font.GetResource().GetGlyphHeight() * font.FontSize / 1000.0) / 2.0;
+						startY = (height - font.GetResource().CapHeight * font.FontSize / 1000.0) / 2.0;
 						// Comb cells apply only to single-line fields that have the comb flag set
 						// and a positive /MaxLen, which also keeps the division for cellWidth away
 						// from zero.

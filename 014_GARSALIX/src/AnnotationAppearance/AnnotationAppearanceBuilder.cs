@@ -9,6 +9,15 @@ namespace AnnotationAppearance
 
 	internal partial class AnnotationAppearanceBuilder
 	{
+		// Colour components outside 0..1 are clamped into it.
+		private static void ValidateColor(double[] color)
+		{
+			for (int i = 0; color != null && i < color.Length; i++)
+			{
+				color[i] = Math.Min(1.0, Math.Max(0.0, color[i]));
+			}
+		}
+
 		private static PDFCosObject BuildInkAppearance(PDFDictionary annotation, string appearanceName, double[] color, double width, double height, int rotation)
 		{
 			PDFCosObject result = new PDFCosObject();

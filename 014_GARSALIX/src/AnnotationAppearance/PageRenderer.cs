@@ -53,6 +53,145 @@ namespace AnnotationAppearance
 			this.baseAlpha = alpha;
 		}
 
+		// The page-level form, used by the engine document: it renders one page of the file (its
+		// content stream with the page's inherited resources) and, when asked, its annotations.
+		private PdfPage page;
+
+		private PDFDictionary acroForm;
+
+		internal PageRenderer(PdfPage page, PdfCore.PdfDocument file, PDFDictionary acroForm, Hashtable objectCache)
+			: this(PageGeometry.GetPageContentBytes(page.GetPageDictionary()), PageGeometry.GetInheritedResources(page.GetPageDictionary()), objectCache, null, 1.0, 0.0, false, false)
+		{
+			this.page = page;
+			this.acroForm = acroForm;
+		}
+
+		internal event EventHandler<PageEventArgs> PageRenderingError
+		{
+			add { this.AddRenderMessageHandler(value); }
+			remove { this.RemoveRenderMessageHandler(value); }
+		}
+
+		// The page content alone.
+		internal void method_1(Graphics graphics)
+		{
+			this.method_3(graphics, GARSALIX.Components.EvmeLix.Printing.PDFPrintContent.Page, false, false, 0.0);
+		}
+
+		internal void method_2(Graphics graphics, GARSALIX.Components.EvmeLix.Printing.PDFPrintContent content, bool fitToPrinterMargins, double penAdjust)
+		{
+			this.method_3(graphics, content, fitToPrinterMargins, false, penAdjust);
+		}
+
+		/// <summary>
+		/// Draws the page into graphics, whose unit is the point and whose origin is the page's top
+		/// left corner; content says whether the page, the annotations and the form fields are drawn.
+		/// </summary>
+		internal void method_3(Graphics graphics, GARSALIX.Components.EvmeLix.Printing.PDFPrintContent content, bool fitToPrinterMargins, bool downscaleLargeImages, double penAdjust)
+		{
+			double[] box = this.page.GetMediaBox();
+			this.graphics = graphics;
+			GraphicsState saved = graphics.Save();
+			PageGeometry.SetGraphicsTransform(box[0], box[1], box[2], box[3], this.page.GetRotation(), graphics);
+			if ((content & GARSALIX.Components.EvmeLix.Printing.PDFPrintContent.Page) != 0)
+			{
+				this.Execute();
+			}
+			this.DrawAnnotations(content, null);
+			graphics.Restore(saved);
+		}
+
+		// All annotations (printing on a device context).
+		internal void method_5(IntPtr hdc, double resolution)
+		{
+			this.DrawOnDeviceContext(hdc, null);
+		}
+
+		internal void method_6(IntPtr hdc, double resolution, PDFDictionary annotation)
+		{
+			this.DrawOnDeviceContext(hdc, annotation);
+		}
+
+		private void DrawOnDeviceContext(IntPtr hdc, PDFDictionary annotation)
+		{
+			using (Graphics graphics = Graphics.FromHdc(hdc))
+			{
+				double[] box = this.page.GetMediaBox();
+				this.graphics = graphics;
+				graphics.PageUnit = GraphicsUnit.Point;
+				PageGeometry.SetGraphicsTransform(box[0], box[1], box[2], box[3], this.page.GetRotation(), graphics);
+				this.DrawAnnotations(GARSALIX.Components.EvmeLix.Printing.PDFPrintContent.Annotations | GARSALIX.Components.EvmeLix.Printing.PDFPrintContent.FormFields, annotation);
+			}
+		}
+
+		/// <summary>
+		/// Draws the normal appearance of the page's annotations (only the one given, when given):
+		/// widgets with FormFields, the others with Annotations; hidden ones are skipped. The
+		/// appearance box, mapped by its matrix, is fitted to the annotation's /Rect.
+		/// </summary>
+		private void DrawAnnotations(GARSALIX.Components.EvmeLix.Printing.PDFPrintContent content, PDFDictionary only)
+		{
+			PDFArray annots = this.page.GetPageDictionary()["/Annots"] as PDFArray;
+			for (int i = 0; annots != null && i < annots.Length; i++)
+			{
+				PDFCosObject annotObject = annots[i] as PDFCosObject;
+				PDFDictionary annotation = annotObject != null ? annotObject.Dictionary : annots[i] as PDFDictionary;
+				if (annotation == null || (only != null && annotation != only) || (annotation.GetInt("/F", 0) & 2) != 0)
+				{
+					continue;
+				}
+				bool widget = annotation.GetText("/Subtype", "") == "/Widget";
+				if ((content & (widget ? GARSALIX.Components.EvmeLix.Printing.PDFPrintContent.FormFields : GARSALIX.Components.EvmeLix.Printing.PDFPrintContent.Annotations)) == 0)
+				{
+					continue;
+				}
+				PDFDictionary appearance = annotation.GetDictionary("/AP", null);
+				PDFObject normal = appearance != null ? appearance["/N"] : null;
+				PDFCosObject form = normal as PDFCosObject;
+				if (form != null && form.Stream == null && form.Dictionary != null)
+				{
+					// An appearance per state: the one /AS names.
+					form = form.Dictionary[annotation.GetText("/AS", "/Off")] as PDFCosObject;
+				}
+				else if (form == null && normal is PDFDictionary)
+				{
+					form = ((PDFDictionary)normal)[annotation.GetText("/AS", "/Off")] as PDFCosObject;
+				}
+				PDFArray rectArray = annotation["/Rect"] as PDFArray;
+				PDFArray bboxArray = form != null ? form.Dictionary["/BBox"] as PDFArray : null;
+				if (rectArray == null || bboxArray == null)
+				{
+					continue;
+				}
+				double[] rect = rectArray.ToFloatArray();
+				double[] bbox = bboxArray.ToFloatArray();
+				PDFArray matrixArray = form.Dictionary["/Matrix"] as PDFArray;
+				PointF[] corners = new PointF[] { new PointF((float)bbox[0], (float)bbox[1]), new PointF((float)bbox[2], (float)bbox[1]), new PointF((float)bbox[2], (float)bbox[3]), new PointF((float)bbox[0], (float)bbox[3]) };
+				if (matrixArray != null)
+				{
+					double[] m = matrixArray.ToFloatArray();
+					using (Matrix formMatrix = new Matrix((float)m[0], (float)m[1], (float)m[2], (float)m[3], (float)m[4], (float)m[5]))
+					{
+						formMatrix.TransformPoints(corners);
+					}
+				}
+				float left = Math.Min(Math.Min(corners[0].X, corners[1].X), Math.Min(corners[2].X, corners[3].X));
+				float bottom = Math.Min(Math.Min(corners[0].Y, corners[1].Y), Math.Min(corners[2].Y, corners[3].Y));
+				float width = Math.Max(Math.Max(corners[0].X, corners[1].X), Math.Max(corners[2].X, corners[3].X)) - left;
+				float height = Math.Max(Math.Max(corners[0].Y, corners[1].Y), Math.Max(corners[2].Y, corners[3].Y)) - bottom;
+				if (width <= 0f || height <= 0f)
+				{
+					continue;
+				}
+				GraphicsState saved = this.graphics.Save();
+				this.graphics.TranslateTransform((float)Math.Min(rect[0], rect[2]), (float)Math.Min(rect[1], rect[3]));
+				this.graphics.ScaleTransform((float)Math.Abs(rect[2] - rect[0]) / width, (float)Math.Abs(rect[3] - rect[1]) / height);
+				this.graphics.TranslateTransform(-left, -bottom);
+				this.PaintForm(form);
+				this.graphics.Restore(saved);
+			}
+		}
+
 		internal GraphicsState2 CurrentState()
 		{
 			return (GraphicsState2)this.stateStack.Peek();
@@ -100,7 +239,7 @@ namespace AnnotationAppearance
 					byte[] token = App.Rendering.PdfLexer.ParseTypedToken(tokenKind, this.content, position, out position);
 					if (tokenKind == App.Rendering.ColorSpaceKind.Operator)
 					{
-						currentOperator = OperatorParser.smethod_0(token);
+						currentOperator = Compression.Modes.OperatorParser.ParseOperator(token);
 						if (currentOperator != PdfGraphicOperator.UnknownOp)
 						{
 							this.ExecuteOperator(currentOperator);
@@ -663,7 +802,7 @@ namespace AnnotationAppearance
 				byte[] pngData = memoryStream.ToArray();
 				memoryStream.Dispose();
 				tileContent = null;
-				this.CurrentState().method_22(new ImagePattern(pngData));
+				this.CurrentState().method_22(new PathOperations.PatternPaint(pngData));
 			}
 		}
 
@@ -790,7 +929,7 @@ namespace AnnotationAppearance
 		private void FillPath(GraphicsState2 state, Graphics target, GraphicsPath path)
 		{
 			state.method_0(this.stateFlag);
-			ImagePattern pattern = state.method_21() as ImagePattern;
+			PathOperations.PatternPaint pattern = state.method_21() as PathOperations.PatternPaint;
 			if (pattern == null)
 			{
 				if (state.method_59() != "")
@@ -812,9 +951,9 @@ namespace AnnotationAppearance
 			}
 			else
 			{
-				if (pattern.method_0() != null)
+				if (pattern.PatternData != null)
 				{
-					MemoryStream memoryStream = new MemoryStream(pattern.method_0());
+					MemoryStream memoryStream = new MemoryStream(pattern.PatternData);
 					Bitmap image = new Bitmap(memoryStream);
 					TextureBrush textureBrush = new TextureBrush(image, WrapMode.Tile);
 					PDFMatrix patternMatrix = new PDFMatrix(state.method_61());
@@ -1115,7 +1254,7 @@ namespace AnnotationAppearance
 			image.Dictionary.GetInt("/Width", 1);
 			image.Dictionary.GetInt("/Height", 1);
 			bool isMask = false;
-			ImageDecoder decoder = new ImageDecoder(image);
+			App.Tiff.ImageDecoder decoder = new App.Tiff.ImageDecoder(image);
 			int messageCode = -1;
 			Bitmap bitmap = decoder.method_11(out isMask, true, out messageCode);
 			if (messageCode > 0)
@@ -1223,7 +1362,7 @@ namespace AnnotationAppearance
 				Bitmap drawnBitmap = bitmap;
 				if (isMask && bitmap.PixelFormat == PixelFormat.Format1bppIndexed && (width > 3600 || height > 3600) && this.downsampleMasks)
 				{
-					drawnBitmap = BitmapHelper.smethod_5(bitmap, (double)width / (double)targetWidth);
+					drawnBitmap = GARSALIX.Components.PDFRender4NET.BitmapImageFactory.Downscale(bitmap, (double)width / (double)targetWidth);
 				}
 				RectangleF destRect = new RectangleF(0f, 0f, (float)drawnBitmap.Width, (float)drawnBitmap.Height);
 				PointF upperLeft = new PointF(0f, 1f);
@@ -1282,7 +1421,7 @@ namespace AnnotationAppearance
 			}
 			buffer[offset] = 62;
 			buffer[offset + 1] = 62;
-			PdfDocument parser = new PdfDocument();
+			PdfCore.PdfDocument parser = new PdfCore.PdfDocument();
 			PDFDictionary value = (PDFDictionary)parser.ParseObjectBytes(buffer, 0L, 0L, true);
 			this.operandStack.Clear();
 			this.operandStack.Push(value);
@@ -1775,7 +1914,7 @@ namespace AnnotationAppearance
 			if (font != null && state.FontSize != 0.0)
 			{
 				font.FontProgram.method_1(state);
-				if (font.FontProgram is Type3Font)
+				if (font.FontProgram is PdfFonts.Type3Font)
 				{
 					this.DrawType3Text(font, text);
 					return;
@@ -1788,7 +1927,7 @@ namespace AnnotationAppearance
 		{
 			GraphicsState2 state = this.CurrentState();
 			double textSpaceUnits = 1000.0;
-			bool vertical = font.FontEncoding == EncodingKind.const_7;
+			bool vertical = font.FontEncoding == Compression.Levels.EncodingKind.IdentityV;
 			ArrayList segments = null;
 			if (text[0] == 91)
 			{
@@ -1837,17 +1976,17 @@ namespace AnnotationAppearance
 						text = padded;
 					}
 				}
-				EncodingKind encodingKind = font.FontEncoding;
+				Compression.Levels.EncodingKind encodingKind = font.FontEncoding;
 				if (font.IsCidFont)
 				{
-					if (encodingKind == EncodingKind.const_11)
+					if (encodingKind == Compression.Levels.EncodingKind.ShiftJis)
 					{
 						Encoding encoding = Encoding.GetEncoding(932);
 						string decoded = encoding.GetString(text, 1, text.Length - 1);
 						text = new byte[decoded.Length * 2 + 1];
 						text[0] = 35;
 						Encoding.BigEndianUnicode.GetBytes(decoded, 0, decoded.Length, text, 1);
-						encodingKind = EncodingKind.const_10;
+						encodingKind = Compression.Levels.EncodingKind.Ucs2;
 					}
 					string glyphName = "";
 					int end = text.Length % 2 == 0 ? text.Length - 1 : text.Length;
@@ -1888,7 +2027,7 @@ namespace AnnotationAppearance
 							advance = font.DefaultWidth;
 						}
 						GraphicsPath glyphPath = null;
-						if (encodingKind != EncodingKind.const_10)
+						if (encodingKind != Compression.Levels.EncodingKind.Ucs2)
 						{
 							glyphPath = font.FontProgram.vmethod_0(glyphName);
 						}
@@ -2005,8 +2144,7 @@ namespace AnnotationAppearance
 		private void DrawType3Text(PdfFont font, byte[] text)
 		{
 			GraphicsState2 state = this.CurrentState();
-			Type3Font type3Font = font.FontProgram as Type3Font;
-			font.FontEncoding;
+			PdfFonts.Type3Font type3Font = font.FontProgram as PdfFonts.Type3Font;
 			ArrayList segments = null;
 			if (text[0] == 91)
 			{
@@ -2043,7 +2181,6 @@ namespace AnnotationAppearance
 						text = padded;
 					}
 				}
-				font.FontEncoding;
 				for (int j = 1; j < text.Length; j++)
 				{
 					advance = font.Widths[(int)text[j]];

@@ -697,3 +697,98 @@ namespace AnnotationAppearance
 		}
 	}
 }
+
+namespace AnnotationAppearance
+{
+	/// <summary>
+	/// [/CalRGB dict]: drawn as DeviceRGB (the components are taken as sRGB values).
+	/// </summary>
+	internal class CalRgbColorSpace : ColorSpace
+	{
+		public CalRgbColorSpace(string typeName, GARSALIX.Components.PDFEngine.PDFObjects.PDFObject pdfObject)
+			: base(typeName, pdfObject)
+		{
+		}
+
+		public override PdfColor ConvertComponents(double[] components)
+		{
+			if (components == null || components.Length < 3)
+			{
+				return new RgbColor(0.0, 0.0, 0.0);
+			}
+			return new RgbColor(Math.Min(1.0, Math.Max(0.0, components[0])), Math.Min(1.0, Math.Max(0.0, components[1])), Math.Min(1.0, Math.Max(0.0, components[2])));
+		}
+	}
+
+	/// <summary>
+	/// [/DeviceN names alternate tintTransform ...]: the tint transform maps the components to the
+	/// alternate space.
+	/// </summary>
+	internal class DeviceNColorSpace : ColorSpace
+	{
+		private ColorSpace alternateColorSpace;
+
+		private PdfFunctions.PdfFunction tintTransform;
+
+		private int componentCount;
+
+		public DeviceNColorSpace(string typeName, GARSALIX.Components.PDFEngine.PDFObjects.PDFObject pdfObject)
+			: base(typeName, pdfObject)
+		{
+			GARSALIX.Components.PDFEngine.PDFObjects.PDFArray pDFArray = pdfObject as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
+			GARSALIX.Components.PDFEngine.PDFObjects.PDFArray names = pDFArray != null && pDFArray.Length > 1 ? pDFArray[1] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray : null;
+			componentCount = names != null ? names.Length : 1;
+			alternateColorSpace = new DeviceColorSpace("/DeviceCMYK");
+			if (pDFArray != null && pDFArray.Length > 3)
+			{
+				alternateColorSpace = ColorSpace.Create("", pDFArray[2]);
+				tintTransform = PdfFunctions.PdfFunction.CreateFunction(pDFArray[3]);
+			}
+		}
+
+		public int ComponentCount
+		{
+			get { return componentCount; }
+		}
+
+		public override string TypeName
+		{
+			get { return alternateColorSpace.TypeName; }
+		}
+
+		public override PdfColor ConvertComponents(double[] components)
+		{
+			if (tintTransform == null || components == null)
+			{
+				return new RgbColor(0.0, 0.0, 0.0);
+			}
+			return alternateColorSpace.ConvertComponents(tintTransform.Evaluate(components));
+		}
+	}
+
+	/// <summary>
+	/// [/Pattern base]: colours set in it are patterns; components given with a pattern are in the
+	/// base space (DeviceRGB when none is named).
+	/// </summary>
+	internal class PatternColorSpace : ColorSpace
+	{
+		private ColorSpace baseColorSpace;
+
+		public PatternColorSpace(string typeName, GARSALIX.Components.PDFEngine.PDFObjects.PDFObject pdfObject)
+			: base(typeName, pdfObject)
+		{
+			GARSALIX.Components.PDFEngine.PDFObjects.PDFArray pDFArray = pdfObject as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
+			baseColorSpace = pDFArray != null && pDFArray.Length > 1 ? ColorSpace.Create("", pDFArray[1]) : new DeviceColorSpace("/DeviceRGB");
+		}
+
+		public override string TypeName
+		{
+			get { return baseColorSpace.TypeName; }
+		}
+
+		public override PdfColor ConvertComponents(double[] components)
+		{
+			return baseColorSpace.ConvertComponents(components);
+		}
+	}
+}

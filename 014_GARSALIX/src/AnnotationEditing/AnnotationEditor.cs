@@ -183,7 +183,7 @@ namespace AnnotationEditing
                         this.tokens = new List<OperatorToken>();
 
                         ContentRenderer processorForm = new ContentRenderer(cosObjectAP.DecodedStream, true, resourcesDictionary, fontCache, imageCache, matrixBase, tokens);
-                        processorForm.Run();
+                        processorForm.Execute();
                         // The renderer is disposed once parsing is done; the tokens it produced
                         // stay in use.
                         processorForm.Dispose();

@@ -186,7 +186,7 @@ namespace AnnotationEditing
 				// created against, so the list must not be replaced while an image renderer
 				// exists.
 				this.contentRenderer = new ContentRenderer(contentBytes, true, resources, documentResources, this.resourceCache, new PdfGraphicsState(), this.operators);
-				this.contentRenderer.method_4();
+				this.contentRenderer.StartAsync();
 			}
 		}
 
@@ -734,7 +734,7 @@ namespace AnnotationEditing
 			graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
 			for (int i = 0; i < this.annotationViews.Count; i++)
 			{
-				bool flag = this.annotationViews[i].Annotation.vmethod_0();
+				bool flag = this.annotationViews[i].Annotation.IsVisible();
 				if (flag)
 				{
 					this.annotationViews[i].DrawContent(graphics, this.viewLocation.X, this.viewLocation.Y);

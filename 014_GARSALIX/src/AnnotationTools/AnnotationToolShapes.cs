@@ -119,7 +119,7 @@ using Point = System.Drawing.Point; // the renderer declares a global Point
             string unit = "pt";
             // This converts the page-unit length and the unit using the scale string; the "pt" set
             // beforehand is overwritten through the out parameter.
-            length = AnnotationAppearance.AnnotationAppearanceBuilder.smethod_1(this.scaleAndUnit, length, out unit);
+            length = PdfAppearance.AnnotationAppearance.ConvertToPoints(this.scaleAndUnit, length, out unit);
             // Invariant culture keeps a dot as the decimal separator whatever the system locale.
             // The format gives up to three decimals, for example "12.5 cm".
             string label = string.Format(CultureInfo.InvariantCulture, "{0:0.###} {1}", new object[] { length, unit });
@@ -200,20 +200,20 @@ using Point = System.Drawing.Point; // the renderer declares a global Point
         internal override void AddPoint(PDFPoint point) {
             int runIndex;
             Points[1] = point;
-            PDFPoint startPoint = GetInteractionContext().Page.method_8(Points[0]);
-            PDFPoint endPoint = GetInteractionContext().Page.method_8(Points[1]);
+            PDFPoint startPoint = GetInteractionContext().Page.ToDisplayPoint(Points[0]);
+            PDFPoint endPoint = GetInteractionContext().Page.ToDisplayPoint(Points[1]);
             int startChar = -1;
             int endChar = -1;
             int index = 0;
             while (index < this.textRuns.Count) {
-                // method_1 returns -1 when the point is over no character of the run. The scan
+                // GetCharacterIndexAt returns -1 when the point is over no character of the run. The scan
                 // stops once both points have been found in this pass.
-                startChar = this.textRuns[index].method_1(startPoint.X, startPoint.Y);
+                startChar = this.textRuns[index].GetCharacterIndexAt(startPoint.X, startPoint.Y);
                 if (startChar != -1) {
                     this.startCharIndex = startChar;
                     this.startRunIndex = index;
                 }
-                endChar = this.textRuns[index].method_1(endPoint.X, endPoint.Y);
+                endChar = this.textRuns[index].GetCharacterIndexAt(endPoint.X, endPoint.Y);
                 if (endChar != -1) {
                     this.endCharIndex = endChar;
                     this.endRunIndex = index;

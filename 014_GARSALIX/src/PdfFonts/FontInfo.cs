@@ -147,13 +147,13 @@ namespace PdfFonts
 					if(str1.Length > 0)
 					{
 						// Drops the leading "/" of the name object so it matches the plain names
-						// in FontEncodings.FontNames.
+						// in App.Fonts.GlyphListTable.StandardFontPatterns.
 						str1 = str1.Substring(1);
-						for(int num1 = 0; num1 < FontEncodings.FontNames.Length; num1++)
+						for(int num1 = 0; num1 < App.Fonts.GlyphListTable.StandardFontPatterns.Length; num1++)
 						{
 							// The "*" suffix keeps a name from matching a longer name it is only a
 							// prefix of; table entries are expected to end each name with "*".
-							if(FontEncodings.FontNames[num1].IndexOf(str1 + "*") != -1)
+							if(App.Fonts.GlyphListTable.StandardFontPatterns[num1].IndexOf(str1 + "*") != -1)
 							{
 								num3 = num1;
 								break;
@@ -161,7 +161,7 @@ namespace PdfFonts
 						} //End For 
 					}//End IF   
 					// Assumes CapHeights is indexed in step with FontNames.
-					num2 = FontEncodings.CapHeights[num3];
+					num2 = App.Fonts.GlyphListTable.StandardCapHeights[num3];
 				}
 			}
 			return num2;

@@ -31,7 +31,7 @@ namespace PdfFonts
         private double ascent;
         private double descent;
         private string[] toUnicodeNames;
-        private ToUnicodeCMap unicodeMap;
+        private PdfCMaps.CMap unicodeMap;
         private int firstChar;
         private int lastChar;
         private byte[] cidToGidMap;
@@ -152,7 +152,7 @@ namespace PdfFonts
             set { this.toUnicodeNames = value; }
         }
 
-        public ToUnicodeCMap UnicodeMap
+        public PdfCMaps.CMap UnicodeMap
         {
             get { return this.unicodeMap; }
             set { this.unicodeMap = value; }
@@ -253,7 +253,7 @@ namespace PdfFonts
                 if (fontDictionary["/Encoding"] is GARSALIX.Components.PDFEngine.PDFObjects.PDFName)
                 {
                     encodingName = fontDictionary.GetText("/Encoding", "");
-                    font.FontEncoding = FontEncodings.smethod_13(encodingName);
+                    font.FontEncoding = App.Fonts.GlyphListTable.GetEncodingKind(encodingName);
                 }
                 else
                 {
@@ -286,7 +286,7 @@ namespace PdfFonts
                         // An encoding dictionary with no /BaseEncoding is read as
                         // StandardEncoding. Its /Differences are kept and applied after the font
                         // program has had a chance to replace the base names.
-                        font.FontEncoding = FontEncodings.smethod_13(string.IsNullOrEmpty(encodingName) ? "/StandardEncoding" : encodingName);
+                        font.FontEncoding = App.Fonts.GlyphListTable.GetEncodingKind(string.IsNullOrEmpty(encodingName) ? "/StandardEncoding" : encodingName);
                         differences = encodingDictionary.GetArray("/Differences", null);
                     }
                 }
@@ -295,7 +295,7 @@ namespace PdfFonts
             // their built-in codes are not remapped. Wingdings keeps const_6 when the dictionary
             // asked for it.
             if ((fontName == "Symbol") || (fontName == "ZapfDingbats") ||
-                (fontName.IndexOf("Wingdings") != -1 && font.FontEncoding != EncodingKind.const_6))
+                (fontName.IndexOf("Wingdings") != -1 && font.FontEncoding != EncodingKind.IdentityH))
             {
                 font.FontEncoding = EncodingKind.const_0;
             }
@@ -313,12 +313,12 @@ namespace PdfFonts
                         ((fontName == "Times-BoldItalic") ||
                          (fontName == "Times-Italic"))))))
                 {
-                    font.FontEncoding = EncodingKind.const_4;
+                    font.FontEncoding = EncodingKind.Standard;
                 }
             }
             // encoderNames is a 256-entry array of glyph names per code. Later steps may replace
             // it with the embedded program's own encoding, or with "CID:n" names.
-            string[] encoderNames = FontEncodings.smethod_6(font.FontEncoding);
+            string[] encoderNames = App.Fonts.GlyphListTable.GetEncodingNames(font.FontEncoding);
             int flags = 0;
             int index = -1;
             if ((subtype == "Type1") || (subtype == "CIDFontType0"))
@@ -336,11 +336,11 @@ namespace PdfFonts
                     // table's metrics.
                     if ((descriptor["/FontFile"] == null) && (descriptor["/FontFile3"] == null))
                     {
-                        for (int i = 0; i < FontEncodings.string_4.Length; i++)
+                        for (int i = 0; i < App.Fonts.GlyphListTable.StandardFontPatterns.Length; i++)
                         {
                             // Table entries mark each name with a trailing '*'. Searching for
                             // "Name*" keeps "Helvetica" from matching "Helvetica-Bold*".
-                            if (FontEncodings.string_4[i].IndexOf(font.FontName + "*") != -1)
+                            if (App.Fonts.GlyphListTable.StandardFontPatterns[i].IndexOf(font.FontName + "*") != -1)
                             {
                                 index = i;
                                 break;
@@ -455,9 +455,9 @@ namespace PdfFonts
                     // metrics from the built-in standard-font tables. When loading is requested,
                     // the outline is read from the substitute program that smethod_10 returns for
                     // that name.
-                    for (int j = 0; j < FontEncodings.string_4.Length; j++)
+                    for (int j = 0; j < App.Fonts.GlyphListTable.StandardFontPatterns.Length; j++)
                     {
-                        if (FontEncodings.string_4[j].IndexOf(font.FontName + "*") != -1)
+                        if (App.Fonts.GlyphListTable.StandardFontPatterns[j].IndexOf(font.FontName + "*") != -1)
                         {
                             index = j;
                             break;
@@ -465,16 +465,16 @@ namespace PdfFonts
                     }
                     if (index >= 0)
                     {
-                        font.Ascent = FontEncodings.double_1[index];
-                        font.Descent = FontEncodings.double_2[index];
-                        font.CapHeight = FontEncodings.double_3[index];
+                        font.Ascent = App.Fonts.GlyphListTable.StandardAscents[index];
+                        font.Descent = App.Fonts.GlyphListTable.StandardDescents[index];
+                        font.CapHeight = App.Fonts.GlyphListTable.StandardCapHeights[index];
                         if (loadFontProgram)
                         {
                             // FontName is replaced by the table's program name. Later steps use
                             // the substitute name, including the fontFiles lookup and method_0 at
                             // the end.
-                            font.FontName = FontEncodings.string_5[index];
-                            Stream toRead = FontEncodings.smethod_10(font.FontName, 0);
+                            font.FontName = App.Fonts.GlyphListTable.StandardFontFiles[index];
+                            Stream toRead = App.Fonts.GlyphListTable.GetStandardFontStream(font.FontName, 0);
                             OpenTypeParser parser = null;
                             try
                             {
@@ -548,10 +548,10 @@ namespace PdfFonts
                                         }
                                         if (differences != null)
                                         {
-                                            trueTypeFont.method_4(FontEncodings.smethod_7(font.FontName, encoderNames, differences));
+                                            trueTypeFont.method_4(App.Fonts.GlyphListTable.ApplyDifferences(font.FontName, encoderNames, differences));
                                         }
                                         differences = null;
-                                        font.FontProgram.Encoding = EncodingKind.const_14;
+                                        font.FontProgram.Encoding = EncodingKind.Symbolic;
                                     }
                                 }
                                 else
@@ -738,8 +738,8 @@ namespace PdfFonts
                     {
                         string systemFontPath = null;
                         Stream fontStream = null;
-                        FontLookupFlag lookupFlag = FontLookupFlag.flag_0;
-                        systemFontPath = FontEncodings.smethod_11(font.FontName, flags, ordering, out lookupFlag);
+                        Compression.Options.OptionFlags lookupFlag = Compression.Options.OptionFlags.None;
+                        systemFontPath = App.Fonts.GlyphListTable.FindSubstituteFont(font.FontName, flags, ordering, out lookupFlag);
                         try
                         {
                             // fontStream is always null here, so the parser opens the path that
@@ -779,16 +779,16 @@ namespace PdfFonts
             // chose, so the dictionary's explicit names always win.
             if (differences != null)
             {
-                encoderNames = FontEncodings.smethod_7(font.FontName, encoderNames, differences);
+                encoderNames = App.Fonts.GlyphListTable.ApplyDifferences(font.FontName, encoderNames, differences);
                 font.HasDifferences = true;
             }
             if (index >= 0)
             {
                 // Standard-font widths are computed from the final names, so Differences affect
                 // which metric each code gets.
-                font.Widths = FontEncodings.smethod_8(index, encoderNames);
+                font.Widths = App.Fonts.GlyphListTable.GetStandardWidths(index, encoderNames);
             }
-            string[] toSpace = FontEncodings.smethod_9(encoderNames);
+            string[] toSpace = App.Fonts.GlyphListTable.GetDisplayNames(encoderNames);
             if (subtype == "CIDFontType0")
             {
                 // A CID font without /DW gets default width 1000. /W is parsed from its text form
@@ -796,7 +796,7 @@ namespace PdfFonts
                 font.DefaultWidth = fontDictionary.GetReal("/DW", 1000.0);
                 if (fontDictionary["/W"] != null)
                 {
-                    widthTable = FontEncodings.smethod_12(fontDictionary["/W"].ToString(), font.DefaultWidth);
+                    widthTable = App.Fonts.GlyphListTable.ParseCidWidths(fontDictionary["/W"].ToString(), font.DefaultWidth);
                 }
                 GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject cidToGid = fontDictionary["/CIDToGIDMap"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject;
                 if (cidToGid != null)
@@ -809,7 +809,7 @@ namespace PdfFonts
                 font.DefaultWidth = fontDictionary.GetReal("/DW", 1000.0);
                 if (fontDictionary["/W"] != null)
                 {
-                    widthTable = FontEncodings.smethod_12(fontDictionary["/W"].ToString(), font.DefaultWidth);
+                    widthTable = App.Fonts.GlyphListTable.ParseCidWidths(fontDictionary["/W"].ToString(), font.DefaultWidth);
                 }
                 GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject cidToGid = fontDictionary["/CIDToGIDMap"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFCosObject;
                 if (cidToGid != null)
@@ -890,8 +890,8 @@ namespace PdfFonts
                 byte[] cmapData = FilterHelpers.ApplyFilters(toUnicode.Stream, toUnicode.Dictionary.GetText("/Filter", ""));
                 try
                 {
-                    font.UnicodeMap = ToUnicodeCMap.Create(cmapData);
-                    font.ToUnicodeNames = font.UnicodeMap.method_2();
+                    font.UnicodeMap = PdfCMaps.CMap.Parse(cmapData);
+                    font.ToUnicodeNames = font.UnicodeMap.GetStringNames();
                     // A parsed ToUnicode map replaces the glyph names with its own. A CMap that
                     // fails to parse is ignored, and the names stay as set before.
                     font.GlyphNames = font.ToUnicodeNames;
@@ -902,7 +902,7 @@ namespace PdfFonts
             }
             else
             {
-                font.ToUnicodeNames = FontEncodings.smethod_9(encoderNames);
+                font.ToUnicodeNames = App.Fonts.GlyphListTable.GetDisplayNames(encoderNames);
             }
             bool checkToUnicode = false;
             if (font.ToUnicodeNames != null)
@@ -981,15 +981,15 @@ namespace PdfFonts
                 if (this.unicodeMap != null)
                 {
                     int consumed;
-                    string decoded = this.unicodeMap.method_3(token, this.fontEncoding, this.encoding, out consumed);
+                    string decoded = this.unicodeMap.Decode(token, this.fontEncoding, this.encoding, out consumed);
                     builder.Append(decoded);
                     skipped += consumed;
                     continue;
                 }
 
-                if ((((this.fontEncoding == EncodingKind.const_4) || (this.fontEncoding == EncodingKind.const_3)) || (
-                     (this.fontEncoding == EncodingKind.const_0) || (this.fontEncoding == EncodingKind.const_2))) ||
-                    (this.fontEncoding == EncodingKind.const_1))
+                if ((((this.fontEncoding == EncodingKind.Standard) || (this.fontEncoding == EncodingKind.MacExpert)) || (
+                     (this.fontEncoding == EncodingKind.const_0) || (this.fontEncoding == EncodingKind.MacRoman))) ||
+                    (this.fontEncoding == EncodingKind.WinAnsi))
                 {
                     // Index 0 of each token is skipped, so decoding starts at k = 1. Codes outside
                     // the encoding array, and glyph names not found in the FontEncodings name
@@ -1000,19 +1000,19 @@ namespace PdfFonts
                         if ((k < token.Length) && (token[k] < this.encoding.Length))
                         {
                             string glyphName = this.encoding[token[k]];
-                            int index = Array.IndexOf<string>(FontEncodings.string_1, glyphName);
-                            if ((index != -1) && (index < FontEncodings.ushort_0.Length))
+                            int index = Array.IndexOf<string>(App.Fonts.GlyphListTable.GlyphNames, glyphName);
+                            if ((index != -1) && (index < App.Fonts.GlyphListTable.GlyphUnicodes.Length))
                             {
-                                ch = (char)FontEncodings.ushort_0[index];
+                                ch = (char)App.Fonts.GlyphListTable.GlyphUnicodes[index];
                                 builder.Append(ch);
                             }
                             continue;
                         }
                     }
                 }
-                else if ((((this.fontEncoding == EncodingKind.const_6) || (this.fontEncoding == EncodingKind.const_9)) || (
-                          (this.fontEncoding == EncodingKind.const_8) || (this.fontEncoding == EncodingKind.const_10))) ||
-                         (this.fontEncoding == EncodingKind.const_12))
+                else if ((((this.fontEncoding == EncodingKind.IdentityH) || (this.fontEncoding == EncodingKind.UniGbUcs2V)) || (
+                          (this.fontEncoding == EncodingKind.UniGbUcs2H) || (this.fontEncoding == EncodingKind.Ucs2))) ||
+                         (this.fontEncoding == EncodingKind.IdentityV))
                 {
                     // These encodings read two-byte big-endian codes: bytes 0x12, 0x34 give
                     // U+1234. An odd number of code bytes after the first makes token[j + 1] go
@@ -1024,7 +1024,7 @@ namespace PdfFonts
                         builder.Append(ch2);
                     }
                 }
-                else if (this.fontEncoding == EncodingKind.const_11)
+                else if (this.fontEncoding == EncodingKind.ShiftJis)
                 {
                     System.Text.Encoding shiftJis = System.Text.Encoding.GetEncoding(0x3b4);
                     // As in the other branches, the first byte of the token is left out of

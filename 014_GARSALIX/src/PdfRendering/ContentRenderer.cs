@@ -732,7 +732,7 @@ namespace PdfRendering
 						byte[] imageBytes = memoryStream.ToArray();
 						memoryStream.Dispose();
 						patternContent = null;
-						this.CurrentState.SetFillColor(new AnnotationAppearance.ImagePattern(imageBytes));
+						this.CurrentState.SetFillColor(new PathOperations.PatternPaint(imageBytes));
 					}
 				}
 			}
@@ -1636,7 +1636,7 @@ namespace PdfRendering
 			}
 			PdfGraphicsState state = this.CurrentState;
 			double scale = 1000.0;
-			bool isVertical = font.FontEncoding == Compression.Levels.EncodingKind.const_7;
+			bool isVertical = font.FontEncoding == Compression.Levels.EncodingKind.IdentityV;
 			ArrayList segments = new ArrayList();
 			if (text[0] == 91)
 			{
@@ -1686,14 +1686,14 @@ namespace PdfRendering
 				Compression.Levels.EncodingKind encodingKind = font.FontEncoding;
 				if (font.IsCidFont)
 				{
-					if (encodingKind == Compression.Levels.EncodingKind.const_11)
+					if (encodingKind == Compression.Levels.EncodingKind.ShiftJis)
 					{
 						Encoding shiftJis = Encoding.GetEncoding(932);
 						string decoded = shiftJis.GetString(text, 1, text.Length - 1);
 						text = new byte[decoded.Length * 2 + 1];
 						text[0] = 35;
 						Encoding.BigEndianUnicode.GetBytes(decoded, 0, decoded.Length, text, 1);
-						encodingKind = Compression.Levels.EncodingKind.const_10;
+						encodingKind = Compression.Levels.EncodingKind.Ucs2;
 					}
 					int code = 0;
 					string glyphKey = "";
@@ -1747,7 +1747,7 @@ namespace PdfRendering
 							advance = font.DefaultWidth;
 						}
 						AnnotationAppearance.Class94 glyph = null;
-						if (encodingKind != Compression.Levels.EncodingKind.const_10)
+						if (encodingKind != Compression.Levels.EncodingKind.Ucs2)
 						{
 							if (font.BaseFont.Contains("Calibri") && code == 3)
 							{

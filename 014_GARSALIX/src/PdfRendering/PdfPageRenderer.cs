@@ -345,7 +345,7 @@ internal class PdfPageRenderer : IDisposable
 		}
 		state.SetBlendOverridden(overrideBlend);
 		Matrix transform = target.Transform;
-		ImagePattern pattern = state.GetFillColor() as ImagePattern;
+		PathOperations.PatternPaint pattern = state.GetFillColor() as PathOperations.PatternPaint;
 		if (pattern == null)
 		{
 			// A named fill pattern with no image behind it is not drawn.
@@ -384,9 +384,9 @@ internal class PdfPageRenderer : IDisposable
 				outlineBrush.Dispose();
 			}
 		}
-		else if (pattern.method_0() != null)
+		else if (pattern.PatternData != null)
 		{
-			Stream stream = new MemoryStream(pattern.method_0());
+			Stream stream = new MemoryStream(pattern.PatternData);
 			Bitmap bitmap = new Bitmap(stream);
 			TextureBrush textureBrush = new TextureBrush(bitmap, WrapMode.Tile);
 			Matrix patternMatrix = new Matrix((float)state.GetPatternMatrix().M11, (float)state.GetPatternMatrix().M12, (float)state.GetPatternMatrix().M21, (float)state.GetPatternMatrix().M22, 0f, 0f);
@@ -634,7 +634,7 @@ internal class PdfPageRenderer : IDisposable
 		// downscaling is enabled. The ratio is source width over device width.
 		if (imageObject.GetIsUnmasked() && image.PixelFormat == PixelFormat.Format1bppIndexed && (width > 3600 || height > 3600) && downscaleLargeImages)
 		{
-			drawnImage = BitmapHelper.smethod_5(image, (double)width * 1.0 / (double)targetWidth);
+			drawnImage = GARSALIX.Components.PDFRender4NET.BitmapImageFactory.Downscale(image, (double)width * 1.0 / (double)targetWidth);
 		}
 		RectangleF srcRect = new RectangleF(0f, 0f, drawnImage.Width, drawnImage.Height);
 		PointF pointF = new PointF(0f, 1f);

@@ -95,7 +95,7 @@ namespace PdfTextExtraction
                     if (tokenKind == App.Rendering.ColorSpaceKind.Operator)
                     {
                         PdfGraphicOperator val =
-                            OperatorParser.smethod_0(contentByte);
+                            Compression.Modes.OperatorParser.ParseOperator(contentByte);
                         this.ProcessOperator(val, result);
                         // The handler for this operator does nothing, so the binary image data
                         // that follows must be stepped over here. Otherwise its bytes would be

@@ -179,6 +179,14 @@ namespace PdfUtilities
 		/// <summary>
 		/// A curve from the current point; the last argument is unused.
 		/// </summary>
+		/// <summary>
+		/// An operator without operands, such as q or Q.
+		/// </summary>
+		internal static void WriteOperator(Stream stream, string op)
+		{
+			Op(stream, op);
+		}
+
 		internal static void AppendCurve(Stream stream, double x1, double y1, double x2, double y2, double x3, double y3, double reserved)
 		{
 			Op(stream, "c", x1, y1, x2, y2, x3, y3);

@@ -32,7 +32,7 @@ namespace ns51
         private event EventHandler<AnnotationEditorEventArgs> editComplete;
         public Control3()
         {
-            ns51.Control4 code = new ns51.Control4();
+            ns51.ListBoxFieldControl code = new ns51.ListBoxFieldControl();
             dropDown = new DropDownHost(code);
         }
 
@@ -127,8 +127,8 @@ namespace ns51
 
         protected override void OnTabNavigate(Boolean shift)
         {
-            // When method_42 returns false, no event is raised.
-            if (!this.PageView.method_42(this.FieldWidget))
+            // When IsWidgetSelected returns false, no event is raised.
+            if (!this.PageView.IsWidgetSelected(this.FieldWidget))
             {
                 return;
             }
@@ -143,9 +143,9 @@ namespace ns51
         {
             base.OnMouseClick(e);
 
-            // The list spans seven field lengths, matching the Height * 7 size given to Control4.
+            // The list spans seven field lengths, matching the Height * 7 size given to the list.
             int width = 7;
-            Control4 control4 = this.dropDown.method_0() as Control4;
+            ListBoxFieldControl control4 = this.dropDown.method_0() as ListBoxFieldControl;
             control4.PageView = this.PageView;
             // Handlers are added on each opening and removed in dropDown_Closing, so there is one
             // subscription per open list.
@@ -210,7 +210,7 @@ namespace ns51
             // New delegate instances still remove the earlier ones, because delegate equality
             // compares target and method.
             this.dropDown.Closing -= new ToolStripDropDownClosingEventHandler(this.dropDown_Closing);
-            Control4 code = this.dropDown.method_0() as Control4;
+            ListBoxFieldControl code = this.dropDown.method_0() as ListBoxFieldControl;
             code.MouseClick -= new MouseEventHandler(this.OnListMouseClick);
             code.RemoveSelectionChangedHandler(new EventHandler<AnnotationEditorEventArgs>(this.OnListSelectionChanged));
             this.Refresh();

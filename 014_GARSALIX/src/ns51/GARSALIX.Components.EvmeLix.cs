@@ -459,7 +459,7 @@ namespace ns51
                     // The popup annotation is found by matching the /Popup reference against the
                     // CosObject of each annotation on the page. If nothing matches,
                     // popupAnnotation keeps its previous value.
-                    PDFCosObject obj2 = this.annotation.CosDictionary["/Popup"] as PDFCosObject;
+                    PDFCosObject obj2 = this.annotation.InternalDictionary["/Popup"] as PDFCosObject;
                     int index = 0;
                     while (index < this.annotation.Page.Annotations.Count)
                     {

@@ -148,7 +148,7 @@ namespace ns51
 		protected override void OnTabNavigate(bool commitState)
 		{
 			// Nothing is raised when the page view rejects the widget.
-			if (!base.PageView.method_42(base.FieldWidget))
+			if (!base.PageView.IsWidgetSelected(base.FieldWidget))
 			{
 				return;
 			}

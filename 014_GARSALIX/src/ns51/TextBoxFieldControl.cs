@@ -150,14 +150,14 @@ namespace ns51
             }
             else
             {
-                double capHeight = GetFontResource().method_18();
+                double capHeight = GetFontResource().CapHeight;
 
-                // Cap heights under 100 font units are treated as unusable and method_24 is used
+                // Cap heights under 100 font units are treated as unusable and the ascent is used
                 // instead. The single line is then centred vertically: (height -
                 // capHeight*FontSize/1000)/2.
                 if (capHeight < 100)
                 {
-                    capHeight = GetFontResource().method_24();
+                    capHeight = GetFontResource().Ascent;
                 }
 
                 result = (GetSize().Height - capHeight * FontSize / 1000) / 2;
@@ -329,7 +329,7 @@ namespace ns51
         protected override void OnTabNavigate(bool value)
         {
             // Focus transfer is only acted on when the page view accepts this widget.
-            if (!PageView.method_42(FieldWidget))
+            if (!PageView.IsWidgetSelected(FieldWidget))
             {
                 return;
             }
@@ -1384,7 +1384,7 @@ namespace ns51
 
             if (this.multiline)
             {
-                this.lines = this.GetFontResource().method_40(this.GetTextBuffer().ToString(), this.GetSize().Width - 2 - 2 * this.BorderWidth, FontSize);
+                this.lines = this.GetFontResource().WrapText(this.GetTextBuffer().ToString(), this.GetSize().Width - 2 - 2 * this.BorderWidth, FontSize);
 
                 if (iCount != this.lines.Count)
                 {

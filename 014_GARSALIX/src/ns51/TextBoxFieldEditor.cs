@@ -283,7 +283,7 @@ namespace ns51
     {
       // Only when the page view accepts the tab move for this widget is completion signalled with
       // the tab flag and Shift direction.
-      if (!this.PageView.method_42(this.FieldWidget))
+      if (!this.PageView.IsWidgetSelected(this.FieldWidget))
         return;
       if (this.editComplete != null)
         this.editComplete(this, new AnnotationEditorEventArgs(true, shift, new System.Drawing.Point(0, 0)));

@@ -717,7 +717,14 @@ namespace App.Forms
                         long stride = ((long)operation.PDFImage.Width * 3 + 3) / 4 * 4;
                         if (stride <= int.MaxValue && stride * operation.PDFImage.Height <= stream.Strips[0].Length)
                         {
-                            bitmap = new Bitmap(operation.PDFImage.Width, operation.PDFImage.Height, (int)stride, PixelFormat.Format24bppRgb, pixelPointer);
+                            // libgdiplus (Mono) reads no pixels from a 24-bit bitmap over caller memory, so they are copied in.
+                            bitmap = new Bitmap(operation.PDFImage.Width, operation.PDFImage.Height, PixelFormat.Format24bppRgb);
+                            BitmapData rows = bitmap.LockBits(new Rectangle(0, 0, bitmap.Width, bitmap.Height), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+                            for (int row = 0; row < bitmap.Height; row++)
+                            {
+                                Marshal.Copy(stream.Strips[0], row * (int)stride, rows.Scan0 + row * rows.Stride, (int)stride);
+                            }
+                            bitmap.UnlockBits(rows);
                         }
                     }
                     else
@@ -853,6 +860,9 @@ namespace App.Forms
                     try
                     {
                         canvas.InterpolationMode = ((deviceWidth <= operation.PDFImage.Width && deviceHeight <= operation.PDFImage.Height) ? InterpolationMode.High : InterpolationMode.NearestNeighbor);
+                        // libgdiplus (Mono) draws nothing for destination points under a world transform, so they are mapped here.
+                        matrix.TransformPoints(destPoints);
+                        canvas.ResetTransform();
                         canvas.DrawImage(bitmap, destPoints, srcrect, GraphicsUnit.Pixel, imageAttributes);
                     }
                     catch

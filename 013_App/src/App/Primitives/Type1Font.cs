@@ -1,7 +1,6 @@
 namespace App.Primitives
 {
     using App.Fonts;
-    using global::Fonts.Parsing;
     using App.PdfUtilities;
     using App.Rendering;
     using CMapMapping;

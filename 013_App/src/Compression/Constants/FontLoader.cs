@@ -347,7 +347,7 @@ namespace Compression.Constants
                 }
                 else if (metrics.IsEmbedded && metrics.FontFile.FontFace.Type == Compression.Filters.FilterKind.Horizontal)
                 {
-                    glyphNames = (metrics.FontFile.FontFace as Compression.Levels.Type1Font).CharNames;
+                    glyphNames = metrics.FontFile.FontFace.CharNames;
                 }
                 else if (!metrics.IsEmbedded && !isSymbolic)
                 {

@@ -110,6 +110,53 @@ namespace Annotations.Handles
             this.stateStack.Push(new StrokeStyle());
         }
 
+        /// <summary>
+        /// Writes q; the settings in force stay as they are (nothing is written again for them).
+        /// </summary>
+        internal void SaveState()
+        {
+            ContentOperators.WriteOperator(this.contentObject.InternalStream, "q");
+        }
+
+        internal void DrawLine(StrokePen pen, double x1, double y1, double x2, double y2)
+        {
+            if (pen == null || pen.Color == null)
+            {
+                return;
+            }
+            this.CurrentState().ApplyStrokeSettings(this.contentObject.InternalStream, pen, this.GraphicsContainer);
+            ContentOperators.smethod_20(this.contentObject.InternalStream, x1, y1, x2, y2);
+            ContentOperators.Stroke(this.contentObject.InternalStream);
+        }
+
+        /// <summary>
+        /// Strokes the arc of the ellipse in the box from startAngle over sweepAngle (degrees,
+        /// counter-clockwise), as Bezier pieces of at most 90 degrees.
+        /// </summary>
+        internal void DrawArc(StrokePen pen, double x, double y, double width, double height, double startAngle, double sweepAngle)
+        {
+            if (pen == null || pen.Color == null || sweepAngle == 0.0)
+            {
+                return;
+            }
+            this.CurrentState().ApplyStrokeSettings(this.contentObject.InternalStream, pen, this.GraphicsContainer);
+            double rx = width / 2.0, ry = height / 2.0, cx = x + rx, cy = y + ry;
+            int pieces = (int)System.Math.Ceiling(System.Math.Abs(sweepAngle) / 90.0);
+            double step = sweepAngle / pieces * System.Math.PI / 180.0;
+            double angle = startAngle * System.Math.PI / 180.0;
+            double k = 4.0 / 3.0 * System.Math.Tan(step / 4.0);
+            ContentOperators.smethod_17(this.contentObject.InternalStream, cx + rx * System.Math.Cos(angle), cy + ry * System.Math.Sin(angle));
+            for (int i = 0; i < pieces; i++, angle += step)
+            {
+                double end = angle + step;
+                ContentOperators.AppendCurve(this.contentObject.InternalStream,
+                    cx + rx * (System.Math.Cos(angle) - k * System.Math.Sin(angle)), cy + ry * (System.Math.Sin(angle) + k * System.Math.Cos(angle)),
+                    cx + rx * (System.Math.Cos(end) + k * System.Math.Sin(end)), cy + ry * (System.Math.Sin(end) - k * System.Math.Cos(end)),
+                    cx + rx * System.Math.Cos(end), cy + ry * System.Math.Sin(end), 0);
+            }
+            ContentOperators.Stroke(this.contentObject.InternalStream);
+        }
+
         internal void StrokeRectangle(StrokePen pen, double x, double y, double width, double height)
         {
             if (pen == null)

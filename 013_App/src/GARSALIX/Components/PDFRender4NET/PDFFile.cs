@@ -1158,6 +1158,11 @@ namespace GARSALIX.Components.PDFRender4NET
 				}
 				// Page settings are in hundredths of an inch, and the drawing is in points.
 				// Example: 850 hundredths (8.5 in) becomes 612 pt.
+				// Mono reports no printable area (all zero); the page bounds stand in for it.
+				if (gdiPlusRectanglePrintArea.IsEmpty)
+				{
+					gdiPlusRectanglePrintArea = e.PageBounds;
+				}
 				gdiPlusRectanglePrintArea.X = 72f * gdiPlusRectanglePrintArea.X / 100f;
 				gdiPlusRectanglePrintArea.Y = 72f * gdiPlusRectanglePrintArea.Y / 100f;
 				gdiPlusRectanglePrintArea.Width = 72f * gdiPlusRectanglePrintArea.Width / 100f;
@@ -1681,6 +1686,11 @@ namespace GARSALIX.Components.PDFRender4NET
 					break;
 				}
 			}
+			if (TiffFrameWriter.Needed)
+			{
+				TiffFrameWriter.Write(stream, this.PageCount, page => this.GetPageImage(page, resolution), false);
+				return;
+			}
 			// A multi-page file is built the GDI+ way: Save writes the first frame with the
 			// multi-frame flag, SaveAdd appends each later page, and a final SaveAdd with
 			// parameters only closes the file.
@@ -1764,6 +1774,11 @@ namespace GARSALIX.Components.PDFRender4NET
 					tiffCodec = imageEncoders[i];
 					break;
 				}
+			}
+			if (TiffFrameWriter.Needed)
+			{
+				TiffFrameWriter.Write(stream, this.PageCount, page => this.GetBWPageImage(page, resolution, filter, PDFPrintContent.Page | PDFPrintContent.Annotations | PDFPrintContent.FormFields), true);
+				return;
 			}
 			if (this.PageCount > 1)
 			{

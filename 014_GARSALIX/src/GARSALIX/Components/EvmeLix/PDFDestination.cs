@@ -26,7 +26,7 @@ namespace GARSALIX.Components.EvmeLix
 	/// <summary>
 	/// A destination in this document; Page is the viewer's page the array points at.
 	/// </summary>
-	public class PDFPageDestination : PDFDestination
+	public class PDFPageDestination : PDFDirectDestination
 	{
 		private PDFPage page;
 
@@ -56,7 +56,7 @@ namespace GARSALIX.Components.EvmeLix
 	/// <summary>
 	/// A destination in another document: index 0 holds a zero-based page number.
 	/// </summary>
-	public class PDFRemotePageDestination : PDFDestination
+	public class PDFRemotePageDestination : PDFDirectDestination
 	{
 		public PDFRemotePageDestination()
 		{

@@ -15,6 +15,9 @@ namespace GARSALIX.Components.EvmeLix
         public PDFDirectDestination()
             : base() { }
 
+        internal PDFDirectDestination(PDFArray destinationArray)
+            : base(destinationArray) { }
+
         /// <summary>
         /// Gets or sets the destination zoom mode.
         /// </summary>

@@ -197,19 +197,17 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 		string content = "q 612 0 0 792 0 0 cm /DropImage Do Q\n";
 		PDFCosObject contentObject = new PDFCosObject();
 		contentObject.Stream = System.Text.Encoding.ASCII.GetBytes(content);
-		PDFCosObject imageObject = AnnotationAppearance.BitmapHelper.smethod_1(bitmap);
+		PDFCosObject imageObject = GARSALIX.Components.PDFRender4NET.BitmapImageFactory.smethod_1(bitmap);
 		PDFDictionary xObjects = new PDFDictionary();
 		xObjects.SetCosObject("/DropImage", imageObject);
 		PDFDictionary resources = new PDFDictionary();
 		resources.SetDictionary("/XObject", xObjects);
-		resources.SetArray("/ProcSet", new PDFArray
+		PDFArray procSet = new PDFArray();
+		foreach (string name in new string[] { "/PDF", "/Text", "/ImageC", "/ImageB", "/ImageI" })
 		{
-			new PDFName("/PDF"),
-			new PDFName("/Text"),
-			new PDFName("/ImageC"),
-			new PDFName("/ImageB"),
-			new PDFName("/ImageI")
-		});
+			procSet.Add(new PDFName(name));
+		}
+		resources.SetArray("/ProcSet", procSet);
 		PDFCosObject pageObject = new PDFCosObject();
 		pageObject.Dictionary.SetNameEntry("/Type", "/Page");
 		pageObject.Dictionary.SetNumberArray("/MediaBox", new double[4] { 0.0, 0.0, 612.0, 792.0 });
@@ -493,7 +491,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 	{
 		for (int i = 0; i < annotations.Count; i++)
 		{
-			annotations[i].method_15();
+			annotations[i].WriteForSave();
 		}
 	}
 
@@ -739,7 +737,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 		if (document != null && document.GetEngineDocument() != null)
 		{
 			int pageIndex = document.Pages.IndexOf(this);
-			document.GetEngineDocument().method_2(true);
+			document.GetEngineDocument().SetAlternatePages(true);
 			document.GetEngineDocument().DrawPage(pageIndex, g, x, y, printContent);
 		}
 	}
@@ -753,7 +751,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 	{
 		if (document != null && document.GetEngineDocument() != null && convertArea != null)
 		{
-			document.GetEngineDocument().method_2(true);
+			document.GetEngineDocument().SetAlternatePages(true);
 			// /CropBox is swapped for the requested area only while rendering and put back
 			// afterwards. When there was none, the key is set back to null.
 			PDFArray cropBox = GetPageDictionary()["/CropBox"] as PDFArray;
@@ -769,7 +767,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 	{
 		if (document != null && document.GetEngineDocument() != null)
 		{
-			document.GetEngineDocument().method_2(true);
+			document.GetEngineDocument().SetAlternatePages(true);
 			int pageIndex = document.Pages.IndexOf(this);
 			// A clone is not in document.Pages, so it renders through the page it was cloned from.
 			if (pageIndex == -1)

@@ -424,14 +424,14 @@ namespace GARSALIX.Components.EvmeLix
                     // Index 1 is used for the widget added just above. This relies on the binding
                     // already holding one widget at index 0.
                     field.Widgets[1].AttachToPage(this.Page);
-                    ns51.FieldTextEditor control = new ns51.FieldTextEditor();
+                    ns51.TextBoxFieldControl control = new ns51.TextBoxFieldControl();
                     control.PageView = this;
-                    control.AttachWidget(field.Widgets[1]);
+                    control.SetFieldWidget(field.Widgets[1]);
                     control.Text = pdffreeTextAnnotation.Contents;
                     // zoomValue is a percentage, so 150 becomes a factor of 1.5.
-                    control.SetZoom(this.zoomValue / 100.0);
+                    control.SetScaleFactor(this.zoomValue / 100.0);
                     control.Visible = true;
-                    control.SetResolution(this.minimumZoom);
+                    control.SetPageZoom(this.minimumZoom);
                     // This overload takes no page index, unlike BeginFreeTextEdit, which passes
                     // the annotation's page index.
                     System.Drawing.Rectangle rectangle = this.ConvertPDFRectangleToScreenRectangle(pdffreeTextAnnotation.PDFRectangle);
@@ -516,13 +516,13 @@ namespace GARSALIX.Components.EvmeLix
                         FieldWidgets.RotatableFieldWidget widget = new FieldWidgets.RotatableFieldWidget(freeTextAnnotation.GetAnnotationCosObject());
                         field.Widgets.Add(widget);
                         widget.AttachToPage(this.Page);
-                        ns51.FieldTextEditor control = new ns51.FieldTextEditor();
+                        ns51.TextBoxFieldControl control = new ns51.TextBoxFieldControl();
                         control.PageView = this;
-                        control.AttachWidget(field.Widgets[1]);
+                        control.SetFieldWidget(field.Widgets[1]);
                         control.Text = freeTextAnnotation.Contents;
-                        control.SetZoom(this.zoomValue / 100.0);
+                        control.SetScaleFactor(this.zoomValue / 100.0);
                         control.Visible = true;
-                        control.SetResolution(this.minimumZoom);
+                        control.SetPageZoom(this.minimumZoom);
                         // The screen rectangle is computed from the annotation's own page, which
                         // need not be the current page.
                         int pageIndex = this.document.Pages.IndexOf(freeTextAnnotation.Page);
@@ -925,6 +925,399 @@ namespace GARSALIX.Components.EvmeLix
         {
             get { return this.rectangleInteriorColor; }
             set { this.rectangleInteriorColor = value; }
+        }
+
+        /// <summary>
+        /// The zoom in percent (100 shows a page at its printed size). Setting it keeps the
+        /// current page in view and sets the zoom mode to Custom.
+        /// </summary>
+        public double Zoom
+        {
+            get { return this.zoomValue; }
+            set
+            {
+                this.zoomMode = PDFZoomMode.Custom;
+                this.SetZoom(value);
+            }
+        }
+
+        /// <summary>
+        /// Fit modes recompute the zoom from the client size whenever it changes.
+        /// </summary>
+        public PDFZoomMode ZoomMode
+        {
+            get { return this.zoomMode; }
+            set
+            {
+                if (this.zoomMode == value)
+                {
+                    return;
+                }
+                this.zoomMode = value;
+                this.ApplyZoomMode();
+                if (this.layoutChangedHandler != null)
+                {
+                    this.layoutChangedHandler(this, System.EventArgs.Empty);
+                }
+            }
+        }
+
+        public UserInteractiveWorkMode WorkMode
+        {
+            get { return this.interactionMode; }
+            set
+            {
+                if (this.interactionMode == value)
+                {
+                    return;
+                }
+                this.interactionMode = value;
+                if (this.documentLoadedHandler != null)
+                {
+                    this.documentLoadedHandler(this, System.EventArgs.Empty);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Large images are drawn at screen resolution instead of their own.
+        /// </summary>
+        public bool DownscaleLargeImages { get; set; }
+
+        /// <summary>
+        /// When false, zooming out stretches the page image already rendered instead of rendering it again.
+        /// </summary>
+        public bool RenderPageOnZoomOut { get; set; }
+
+        /// <summary>
+        /// When true, the parsed content of pages scrolled out of view is kept.
+        /// </summary>
+        public bool CacheRenderedPages { get; set; }
+
+        /// <summary>
+        /// When false, a held key types its character only once in a form field.
+        /// </summary>
+        public bool EnableRepeatedKeys { get; set; }
+
+        // The field editor placed over a widget or free-text annotation (one at a time).
+        private ns51.IFieldWidgetHolder activeFieldEditor;
+
+        private void SetZoom(double zoom)
+        {
+            if (zoom <= 0.0 || this.document == null)
+            {
+                this.zoomValue = zoom > 0.0 ? zoom : this.zoomValue;
+                return;
+            }
+            int page = this.scrollOffset;
+            this.zoomValue = zoom;
+            this.pageSize = default(System.Drawing.Size);
+            this.SetScrollSize(this.CalculateDocumentSize());
+            this.UpdatePageViews(AnnotationEditing.PageRenderer.UpdateKind.Rebuild);
+            this.scrollOffset = -1;
+            this.ShowPage(page);
+            if (this.zoomChangedHandler != null)
+            {
+                this.zoomChangedHandler(this, System.EventArgs.Empty);
+            }
+        }
+
+        private void ApplyZoomMode()
+        {
+            if (this.zoomMode == PDFZoomMode.Custom || this.document == null || this.pageAnnotationLists.Count == 0)
+            {
+                return;
+            }
+            int page = System.Math.Max(0, System.Math.Min(this.scrollOffset, this.pageAnnotationLists.Count - 1));
+            // The page size in pixels at 100%; the scroll bar the fit leaves room for is taken off.
+            System.Drawing.Size size = this.pageAnnotationLists[page].GetPixelSize(this.minimumZoom, this.maximumZoom, 100.0);
+            double horizontalScale = (this.ClientSize.Width - this.horizontalPageSpacing - 2 * this.verticalPageSpacing) / (double)size.Width;
+            double verticalScale = (this.ClientSize.Height - 2 * this.verticalPageSpacing) / (double)size.Height;
+            double zoom = this.zoomMode == PDFZoomMode.FitWidth ? horizontalScale : (this.zoomMode == PDFZoomMode.FitHeight ? verticalScale : System.Math.Min(horizontalScale, verticalScale));
+            if (zoom > 0.0)
+            {
+                this.SetZoom(zoom * 100.0);
+            }
+        }
+
+        /// <summary>
+        /// The size of the scrolled area: the widest page and, page under page, all of them (only the
+        /// current one in single-page layout), with verticalPageSpacing around each.
+        /// </summary>
+        private System.Drawing.Size CalculateDocumentSize()
+        {
+            if (this.pageSize.IsEmpty)
+            {
+                int width = 0;
+                int height = this.verticalPageSpacing;
+                for (int i = 0; i < this.pageAnnotationLists.Count; i++)
+                {
+                    if (this.GetPageDisplayLayout() == PDFPageDisplayLayout.SinglePage && i != this.scrollOffset)
+                    {
+                        continue;
+                    }
+                    System.Drawing.Size size = this.pageAnnotationLists[i].GetPixelSize(this.minimumZoom, this.maximumZoom, this.zoomValue);
+                    width = System.Math.Max(width, size.Width);
+                    height += size.Height + this.verticalPageSpacing;
+                }
+                this.pageSize = new System.Drawing.Size(width + 2 * this.verticalPageSpacing, height);
+            }
+            return this.pageSize;
+        }
+
+        private void SetScrollSize(System.Drawing.Size size)
+        {
+            this.AutoScrollMinSize = size;
+        }
+
+        /// <summary>
+        /// Where page pageIndex stands in client coordinates (centred in the scrolled width).
+        /// </summary>
+        private System.Drawing.Rectangle GetPageBounds(int pageIndex)
+        {
+            System.Drawing.Size documentSize = this.CalculateDocumentSize();
+            int y = this.verticalPageSpacing;
+            if (this.GetPageDisplayLayout() != PDFPageDisplayLayout.SinglePage)
+            {
+                for (int i = 0; i < pageIndex; i++)
+                {
+                    y += this.pageAnnotationLists[i].GetPixelSize(this.minimumZoom, this.maximumZoom, this.zoomValue).Height + this.verticalPageSpacing;
+                }
+            }
+            System.Drawing.Size size = this.pageAnnotationLists[pageIndex].GetPixelSize(this.minimumZoom, this.maximumZoom, this.zoomValue);
+            int width = System.Math.Max(documentSize.Width, this.ClientSize.Width);
+            return new System.Drawing.Rectangle(this.AutoScrollPosition.X + (width - size.Width) / 2, this.AutoScrollPosition.Y + y, size.Width, size.Height);
+        }
+
+        /// <summary>
+        /// Places every page renderer and gives it its visible part; a page that comes into view
+        /// without an image is rebuilt even on a shift.
+        /// </summary>
+        private void UpdatePageViews(AnnotationEditing.PageRenderer.UpdateKind kind)
+        {
+            for (int i = 0; i < this.pageAnnotationLists.Count; i++)
+            {
+                AnnotationEditing.PageRenderer renderer = this.pageAnnotationLists[i];
+                System.Drawing.Rectangle bounds = this.GetPageBounds(i);
+                System.Drawing.Rectangle visible = System.Drawing.Rectangle.Intersect(bounds, this.ClientRectangle);
+                if (this.GetPageDisplayLayout() == PDFPageDisplayLayout.SinglePage && i != this.scrollOffset)
+                {
+                    visible = System.Drawing.Rectangle.Empty;
+                }
+                AnnotationEditing.PageRenderer.UpdateKind pageKind = kind;
+                if (kind == AnnotationEditing.PageRenderer.UpdateKind.Shift && renderer.GetBackBuffer() == null && !visible.IsEmpty)
+                {
+                    pageKind = AnnotationEditing.PageRenderer.UpdateKind.Rebuild;
+                }
+                renderer.UpdateView(bounds, visible, this.minimumZoom, this.maximumZoom, this.zoomValue, pageKind);
+            }
+            this.Invalidate();
+        }
+
+        /// <summary>
+        /// Shows page pageIndex (0-based; out-of-range values are clamped) at the top of the view.
+        /// </summary>
+        private void ShowPage(int pageIndex)
+        {
+            if (this.document == null || this.pageAnnotationLists.Count == 0)
+            {
+                return;
+            }
+            pageIndex = System.Math.Max(0, System.Math.Min(pageIndex, this.pageAnnotationLists.Count - 1));
+            bool changed = pageIndex != this.scrollOffset;
+            if (this.GetPageDisplayLayout() == PDFPageDisplayLayout.SinglePage)
+            {
+                this.scrollOffset = pageIndex;
+                this.pageSize = default(System.Drawing.Size);
+                this.SetScrollSize(this.CalculateDocumentSize());
+                this.AutoScrollPosition = new System.Drawing.Point(-this.AutoScrollPosition.X, 0);
+                this.UpdatePageViews(AnnotationEditing.PageRenderer.UpdateKind.Rebuild);
+            }
+            else
+            {
+                System.Drawing.Rectangle bounds = this.GetPageBounds(pageIndex);
+                this.AutoScrollPosition = new System.Drawing.Point(-this.AutoScrollPosition.X, bounds.Y - this.AutoScrollPosition.Y - this.verticalPageSpacing);
+                this.scrollOffset = pageIndex;
+                this.UpdatePageViews(AnnotationEditing.PageRenderer.UpdateKind.Shift);
+            }
+            if (changed && this.pageLoadedHandler != null)
+            {
+                this.pageLoadedHandler(this, System.EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// Shows page pageIndex scrolled so that the given point of it (PDF coordinates) is at the
+        /// top left of the view.
+        /// </summary>
+        internal void EnsurePageVisible(int pageIndex, PDFPoint point)
+        {
+            this.ShowPage(pageIndex);
+            if (pageIndex < 0 || pageIndex >= this.pageAnnotationLists.Count)
+            {
+                return;
+            }
+            System.Drawing.Point screenPoint = this.ConvertPDFPointToScreenPoint(pageIndex, point);
+            this.AutoScrollPosition = new System.Drawing.Point(screenPoint.X - this.AutoScrollPosition.X, screenPoint.Y - this.AutoScrollPosition.Y);
+            this.UpdatePageViews(AnnotationEditing.PageRenderer.UpdateKind.Shift);
+        }
+
+        /// <summary>
+        /// Zooms so that the rectangle (PDF coordinates) of page pageIndex fills the view, and shows it.
+        /// </summary>
+        internal void ZoomToPDFRectangle(int pageIndex, Graphics.PDFRectangle rectangle)
+        {
+            if (rectangle.Width <= 0.0 || rectangle.Height <= 0.0)
+            {
+                return;
+            }
+            double horizontalScale = this.ClientSize.Width * 72.0 / (rectangle.Width * this.minimumZoom);
+            double verticalScale = this.ClientSize.Height * 72.0 / (rectangle.Height * this.maximumZoom);
+            this.scrollOffset = pageIndex;
+            this.Zoom = System.Math.Min(horizontalScale, verticalScale) * 100.0;
+            this.EnsurePageVisible(pageIndex, new PDFPoint(rectangle.LLX, rectangle.URY));
+        }
+
+        internal System.Drawing.Point ConvertPDFPointToScreenPoint(int pageIndex, PDFPoint point)
+        {
+            return this.pageAnnotationLists[pageIndex].ToDisplayPoint(point);
+        }
+
+        internal System.Drawing.Rectangle ConvertPDFRectangleToScreenRectangle(Graphics.PDFRectangle rectangle)
+        {
+            return this.ConvertPDFRectangleToScreenRectangle(this.scrollOffset, rectangle);
+        }
+
+        internal System.Drawing.Rectangle ConvertPDFRectangleToScreenRectangle(int pageIndex, Graphics.PDFRectangle rectangle)
+        {
+            System.Drawing.Point first = this.ConvertPDFPointToScreenPoint(pageIndex, new PDFPoint(rectangle.LLX, rectangle.LLY));
+            System.Drawing.Point second = this.ConvertPDFPointToScreenPoint(pageIndex, new PDFPoint(rectangle.URX, rectangle.URY));
+            return System.Drawing.Rectangle.FromLTRB(System.Math.Min(first.X, second.X), System.Math.Min(first.Y, second.Y), System.Math.Max(first.X, second.X), System.Math.Max(first.Y, second.Y));
+        }
+
+        /// <summary>
+        /// Whether the widget is the one being edited (field editors act on keys only then).
+        /// </summary>
+        internal bool IsWidgetSelected(GARSALIX.Components.EvmeLix.Forms.PDFFieldWidget widget)
+        {
+            return widget != null && this.activeFieldEditor != null && this.activeFieldEditor.FieldWidget == widget;
+        }
+
+        // The editor lost focus or finished (it has written its text to the field on each key): it is removed.
+        private void OnEditorFocusChanged(object sender, ns51.AnnotationEditorEventArgs e)
+        {
+            System.Windows.Forms.Control editor = sender as System.Windows.Forms.Control;
+            if (editor == null || !object.ReferenceEquals(editor, this.activeFieldEditor))
+            {
+                return;
+            }
+            this.activeFieldEditor = null;
+            this.BeginInvoke(new System.Windows.Forms.MethodInvoker(delegate
+            {
+                base.Controls.Remove(editor);
+                editor.Dispose();
+                this.UpdatePageViews(AnnotationEditing.PageRenderer.UpdateKind.Rebuild);
+            }));
+        }
+
+        private void popupDelayTimer_Tick(object sender, System.EventArgs e)
+        {
+            this.popupDelayTimer.Stop();
+            GARSALIX.Components.EvmeLix.Annotations.PDFAnnotation annotation = this.popupToolTip.Tag as GARSALIX.Components.EvmeLix.Annotations.PDFAnnotation;
+            if (annotation != null)
+            {
+                this.ShowAnnotationToolTip(annotation, this.PointToClient(System.Windows.Forms.Control.MousePosition));
+            }
+        }
+
+        private void popupHideTimer_Tick(object sender, System.EventArgs e)
+        {
+            this.popupHideTimer.Stop();
+            this.HideAnnotationToolTip();
+        }
+
+        protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
+        {
+            e.Graphics.Clear(this.BackColor);
+            for (int i = 0; i < this.pageAnnotationLists.Count; i++)
+            {
+                GARSALIX.Components.EvmeLix.Text.PDFSearchTextResultCollection results = this.searchResultCollections != null && i < this.searchResultCollections.Length ? this.searchResultCollections[i] : null;
+                this.pageAnnotationLists[i].DrawPage(e.Graphics, this.ClientSize, 2, 2, System.Drawing.Color.Black, this.showAnnotationsValue, this.selectedAnnotationWrapper, this.fieldHighlightColor, this.namedColors, this.fieldFocusColor, this.textSelection, this.selectionColor, this.hoverColor, results, this.searchResultColors, -1, -1, this.interactionMode);
+            }
+            base.OnPaint(e);
+        }
+
+        protected override void OnScroll(System.Windows.Forms.ScrollEventArgs se)
+        {
+            base.OnScroll(se);
+            this.OnViewScrolled();
+        }
+
+        protected override void OnMouseWheel(System.Windows.Forms.MouseEventArgs e)
+        {
+            base.OnMouseWheel(e);
+            this.OnViewScrolled();
+        }
+
+        protected override void OnResize(System.EventArgs e)
+        {
+            base.OnResize(e);
+            if (this.zoomMode != PDFZoomMode.Custom)
+            {
+                this.ApplyZoomMode();
+            }
+            else
+            {
+                this.UpdatePageViews(AnnotationEditing.PageRenderer.UpdateKind.Shift);
+            }
+        }
+
+        // After scrolling in a continuous layout, the current page is the one at the middle of the view.
+        private void OnViewScrolled()
+        {
+            this.UpdatePageViews(AnnotationEditing.PageRenderer.UpdateKind.Shift);
+            if (this.GetPageDisplayLayout() == PDFPageDisplayLayout.SinglePage)
+            {
+                return;
+            }
+            int middle = this.ClientSize.Height / 2;
+            for (int i = 0; i < this.pageAnnotationLists.Count; i++)
+            {
+                System.Drawing.Rectangle bounds = this.GetPageBounds(i);
+                if (bounds.Bottom + this.verticalPageSpacing >= middle)
+                {
+                    if (i != this.scrollOffset)
+                    {
+                        this.scrollOffset = i;
+                        if (this.pageLoadedHandler != null)
+                        {
+                            this.pageLoadedHandler(this, System.EventArgs.Empty);
+                        }
+                    }
+                    break;
+                }
+            }
+        }
+
+        protected override void OnMouseClick(System.Windows.Forms.MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            int pageIndex = this.GetPageAtPoint(e.Location, true);
+            if (pageIndex < 0)
+            {
+                return;
+            }
+            AnnotationEditing.AnnotationEditor hit = this.GetAnnotationAtPoint(pageIndex, e.Location, true);
+            GARSALIX.Components.EvmeLix.Annotations.PDFLinkAnnotation link = hit != null ? hit.Annotation as GARSALIX.Components.EvmeLix.Annotations.PDFLinkAnnotation : null;
+            if (link != null)
+            {
+                this.ExecuteLinkAnnotation(link);
+            }
+            else if (this.pageClickHandler != null)
+            {
+                PDFPoint point = this.pageAnnotationLists[pageIndex].ToPdfPoint(e.Location);
+                this.pageClickHandler(this, new PageClickEventArgs(pageIndex, e.Button, point, e.Location));
+            }
         }
 
         internal PDFPageDisplayLayout GetPageDisplayLayout()

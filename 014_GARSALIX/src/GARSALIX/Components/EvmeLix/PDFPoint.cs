@@ -4,7 +4,7 @@ using System.Globalization;
 namespace GARSALIX.Components.EvmeLix
 {
 	/// <summary>
-	/// A point in PDF user space (written from its callers: X, Y and the three constructors).
+	/// A point in PDF user space (written from its callers: X, Y and the constructors).
 	/// </summary>
 	public class PDFPoint
 	{
@@ -20,6 +20,14 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			this.x = x;
 			this.y = y;
+		}
+
+		public PDFPoint(System.Drawing.PointF point) : this(point.X, point.Y)
+		{
+		}
+
+		public PDFPoint(System.Drawing.Point point) : this(point.X, point.Y)
+		{
 		}
 
 		public PDFPoint(PDFPoint point)

@@ -3,7 +3,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 	/// <summary>
 	/// Border style
 	/// </summary>
-	public enum BorderStyle
+	public enum PDFAnnotationBorderStyle
 	{
 		/// <summary>
 		/// Solid border

@@ -304,7 +304,12 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				case "/FileAttachment": return new PDFFileAttachmentAnnotation(cosObject);
 				case "/Square": return new PDFRectangleAnnotation(cosObject);
 				case "/Circle": return new PDFEllipseAnnotation(cosObject);
-				case "/Line": return new PDFMeasureAnnotation(cosObject);
+				case "/Line":
+					if (cosObject.Dictionary["/Measure"] != null || cosObject.Dictionary["/IT"] != null)
+					{
+						return new PDFMeasureAnnotation(cosObject);
+					}
+					return new PDFLineAnnotation(cosObject);
 				case "/Link": return new PDFLinkAnnotation(cosObject);
 				case "/Ink": return new PDFInkAnnotation(cosObject);
 				case "/Polygon": return new PDFPolygonAnnotation(cosObject);
@@ -344,6 +349,17 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			if (this.PropertyChanged != null)
 			{
 				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+
+		/// <summary>
+		/// Writes pending appearance changes into the dictionary before the document is saved.
+		/// </summary>
+		internal virtual void WriteForSave()
+		{
+			if (this.hasAppearanceChanged && this.isStandardAppearance)
+			{
+				this.CreateAppearance();
 			}
 		}
 

@@ -342,7 +342,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         appearance.Rotation = Rotation;
 
                         //5. Update annotation appearance mode to image
-                        this.GetStandardAppearanceDictionary().SetName("/Name", "/Image");
+                        this.GetAnnotationDictionary().SetNameEntry("/Name", "/Image");
 
                         //7. Set flag to indicate that the standard appearance has changed
                         isStandardAppearance = false;
@@ -354,7 +354,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 
                         // Clearing the appearance sets /Draft, which is not a PushPin-style
                         // default.
-                        this.GetStandardAppearanceDictionary().SetName("/Name", "/Draft");
+                        this.GetAnnotationDictionary().SetNameEntry("/Name", "/Draft");
                         isStandardAppearance = true;
                     }
 

@@ -283,11 +283,11 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			set
 			{
 				font = value;
-				// A TrueType font is made non-unique before it is written into /DA and /DR.
+				// A TrueType font is made non-unique (no subset tag) before it is written into /DA and /DR.
 				TrueTypeFont ttf = font as TrueTypeFont;
 				if (ttf != null)
 				{
-					ttf.Unique(false);
+					ttf.SetSubset(false);
 				}
 				SetFont(font, TextColor);
 				NotifyPropertyChanged("Font", true);
@@ -431,7 +431,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			}
 			if (fontname != "")
 			{
-				PDFCosObject fontObject = FormFieldUtilities.FindDefaultFont(GetDocument(), fontname);
+				PDFCosObject fontObject = FormFieldUtilities.FindDefaultFont(Page != null && Page.Document != null && Page.Document.Form != null ? Page.Document.Form.GetCosObject() : null, fontname);
 				if (fontObject != null)
 				{
 					// A font found in the document's resources is used first; names are matched to
@@ -714,7 +714,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				lightPoints[3] = new PDFPoint(appearance.Width - rightWidth - bw, appearance.Height - topWidth - bw);
 				lightPoints[4] = new PDFPoint(leftWidth + bw, appearance.Height - topWidth - bw);
 				lightPoints[5] = new PDFPoint(leftWidth + bw, bottomWidth + bw);
-				appearance.GetContentWriter().DrawPolygon(null, lightBrush, lightPoints, Pair.Beta);
+				appearance.GetContentWriter().PaintPolygon(null, lightBrush, lightPoints, Pair.Beta);
 
 				PDFPoint[] darkPoints = new PDFPoint[6];
 				darkPoints[0] = new PDFPoint(leftWidth, bottomWidth);
@@ -723,7 +723,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 				darkPoints[3] = new PDFPoint(appearance.Width - rightWidth - bw, appearance.Height - topWidth - bw);
 				darkPoints[4] = new PDFPoint(appearance.Width - rightWidth - bw, bottomWidth + bw);
 				darkPoints[5] = new PDFPoint(leftWidth + bw, bottomWidth + bw);
-				appearance.GetContentWriter().DrawPolygon(null, darkBrush, darkPoints, Pair.Beta);
+				appearance.GetContentWriter().PaintPolygon(null, darkBrush, darkPoints, Pair.Beta);
 				leftWidth += bw;
 				bottomWidth += bw;
 				rightWidth += bw;

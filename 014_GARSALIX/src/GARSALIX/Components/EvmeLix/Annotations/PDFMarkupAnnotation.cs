@@ -91,6 +91,30 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             }
         }
 
+        /// <summary>
+        /// When the annotation was last changed (/M); DateTime.MinValue when it has none.
+        /// </summary>
+        public DateTime ModifiedDate
+        {
+            get { return this.ReadDate("/M"); }
+            set { this.cosObject.Dictionary.SetDate("/M", value); }
+        }
+
+        /// <summary>
+        /// When the annotation was made (/CreationDate); DateTime.MinValue when it has none.
+        /// </summary>
+        public DateTime CreationDate
+        {
+            get { return this.ReadDate("/CreationDate"); }
+            set { this.cosObject.Dictionary.SetDate("/CreationDate", value); }
+        }
+
+        private DateTime ReadDate(string key)
+        {
+            string text = this.cosObject.GetText(key, "");
+            return text == "" ? DateTime.MinValue : PdfUtilities.PdfStringUtilities.ParsePdfDate(text);
+        }
+
         public string Subject
         {
             get

@@ -130,7 +130,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     // Only the unit name is taken from this call; the converted value of 1 is
                     // discarded. Every rebuilt entry keeps a factor of 1, because the ratio in /R
                     // carries the scaling.
-                    AnnotationAppearanceBuilder.GetDistanceConvertionValue(value, 1, out unitName);
+                    PdfAppearance.AnnotationAppearance.ConvertToPoints(value, 1, out unitName);
                     PDFDictionary x = new PDFDictionary();
                     x["/U"] = new PDFString(unitName);
                     x["/C"] = new PDFNumber(1);
@@ -293,7 +293,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     double[] points = LPoints.ToFloatArray();
                     // The direction is read relative to the current page rotation, so the same /L
                     // points can give a different direction once Rotation changes.
-                    string dir = AnnotationAppearanceBuilder.GetLineDirection(points, (int)this.Rotation);
+                    string dir = PdfAppearance.AnnotationAppearance.GetLineOrientationCode(points, (int)this.Rotation);
                     switch (dir)
                     {
                         case "TLBR":
@@ -466,7 +466,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             if (dict != null)
             {
                 string ratio = dict.GetText("/R", "1 pt = 1 pt");
-                length = AnnotationAppearanceBuilder.GetDistanceConvertionValue(ratio, length, out unitName);
+                length = PdfAppearance.AnnotationAppearance.ConvertToPoints(ratio, length, out unitName);
             }
 
             // The invariant culture keeps the decimal point a dot on every system, and the format

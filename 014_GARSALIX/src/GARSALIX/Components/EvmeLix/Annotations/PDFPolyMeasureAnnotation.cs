@@ -103,7 +103,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     string unit = "pt";
                     // Only the unit is taken from the scale text; the conversion factor stays 1
                     // and scaling is applied when the perimeter is computed.
-                    AnnotationAppearanceBuilder.ExtractUnitFromScaleAndUnit(value, 1, out unit);
+                    PdfAppearance.AnnotationAppearance.ConvertToPoints(value, 1, out unit);
                     PDFDictionary sdict = new PDFDictionary();
                     sdict["/U"] = new PDFString(unit);
                     sdict["/C"] = new PDFNumber(1);
@@ -148,7 +148,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             if (d != null)
             {
                 string scaleAndUnit = d.GetText("/R", "1 pt = 1 pt");
-                perimeter = AnnotationAppearanceBuilder.ExtractUnitFromScaleAndUnit(scaleAndUnit, perimeter, out unit);
+                perimeter = PdfAppearance.AnnotationAppearance.ConvertToPoints(scaleAndUnit, perimeter, out unit);
             }
             // Invariant culture keeps a dot as decimal separator; up to three decimals are shown,
             // so 11.25 reads "11.25 pt".

@@ -357,7 +357,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         borders.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(Borders_PropertyChanged);
                         // The /BS entry holds a snapshot; later border changes reach the
                         // annotation through the handler.
-                        InternalDictionary.SetDictionary("/BS", borders.ToPDFDictionary());
+                        InternalDictionary.SetDictionary("/BS", borders.InternalDictionary);
                     }
                     else
                     {

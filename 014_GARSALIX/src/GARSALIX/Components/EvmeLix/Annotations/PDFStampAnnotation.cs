@@ -296,7 +296,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         appearance.Rotation = Rotation;
 
                         //5. Update annotation appearance mode to custom
-                        this.GetStandardAppearanceDictionary().SetName("/Name", "/Custom");
+                        this.GetAnnotationDictionary().SetNameEntry("/Name", "/Custom");
 
                         //7. Set flag to indicate that the standard appearance has changed
                         isStandardAppearance = false;

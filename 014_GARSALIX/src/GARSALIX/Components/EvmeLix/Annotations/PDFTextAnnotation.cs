@@ -404,7 +404,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                         appearance.Rotation = Rotation;
 
                         //5. Update annotation appearance mode to image
-                        this.GetStandardAppearanceDictionary().SetName("/Name", "/Image");
+                        this.GetAnnotationDictionary().SetNameEntry("/Name", "/Image");
 
                         //7. Set flag to indicate that the standard appearance has changed
                         isStandardAppearance = false;
@@ -416,7 +416,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 
                         // Clearing the appearance resets the icon to /Draft and not to the
                         // constructor's /Note.
-                        this.GetStandardAppearanceDictionary().SetName("/Name", "/Draft");
+                        this.GetAnnotationDictionary().SetNameEntry("/Name", "/Draft");
                         isStandardAppearance = true;
                     }
 

@@ -282,7 +282,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 							else {
 								pdfcheckWidget.SetAppearanceState("/Off");
 							}
-							pdfcheckWidget.method_3(true);
+							pdfcheckWidget.hasAppearanceChanged = true;
 							pdfcheckWidget.NotifyPropertyChanged("Checked");
 						}
 					}
@@ -299,7 +299,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 									obsoleteDict.SetNameEntry("/V", "/Off");
 								}
 								pdfcheckWidget.SetAppearanceState("/Off");
-								pdfcheckWidget.method_3(true);
+								pdfcheckWidget.hasAppearanceChanged = true;
 								pdfcheckWidget.NotifyPropertyChanged("Checked");
 							}
 						}
@@ -559,7 +559,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			if (this.PDFRectangle.IsEmpty) {
 				return;
 			}
-			PDFRectangle pdfrectangle = this.method_9();
+			PDFRectangle pdfrectangle = this.GetRectangle();
 			// Zero or negative sizes are not copied, so the appearance keeps its previous width
 			// and height.
 			if (pdfrectangle.Width > 0.0) {
@@ -568,14 +568,14 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			if (pdfrectangle.Height > 0.0) {
 				targetAppearance.Height = pdfrectangle.Height;
 			}
-			targetAppearance.GetContentWriter().method_3();
-			PDFArray pdfarray = this.method_13();
+			targetAppearance.GetContentWriter().SaveState();
+			PDFArray pdfarray = this.GetMatrix();
 			PDFDictionary obsoleteDict = targetAppearance.GetCosObject().Dictionary;
 			obsoleteDict.SetArray("/Matrix", pdfarray);
-			this.vmethod_8(targetAppearance);
+			this.DrawBackground(targetAppearance);
 			// The down state passes true here, which the content rectangle calculation receives as
 			// its pressed flag.
-			PDFRectangle contentRectangle = this.vmethod_9(targetAppearance, appearanceType == "/D");
+			PDFRectangle contentRectangle = this.DrawBorder(targetAppearance, appearanceType == "/D");
 			if (drawSymbol) {
 				this.DrawCheckSymbol(targetAppearance, contentRectangle);
 			}

@@ -373,7 +373,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 					widgets[0].SetCosObject(newWidget);
 					if (index != -1)
 					{
-						PDFArray Annots = widgets[0].Page.GetDictionary().GetArray("/Annots", null);
+						PDFArray Annots = widgets[0].Page.GetPageDictionary().GetArray("/Annots", null);
 						Annots[index] = newWidget;
 					}
 				}

@@ -160,17 +160,6 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			return new PDFArray(components);
 		}
 
-		/// <summary>
-		/// Writes pending appearance changes into the dictionary before the document is saved.
-		/// </summary>
-		internal virtual void WriteForSave()
-		{
-			if (this.hasAppearanceChanged && this.isStandardAppearance)
-			{
-				this.CreateAppearance();
-			}
-		}
-
 		internal virtual void LoadAppearances()
 		{
 			PDFDictionary ap = this.InternalDictionary.GetDictionary("/AP", null);

@@ -125,7 +125,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		protected override void ClearItems()
 		{
 			// Clearing does not touch /Kids or the widgets' Field links.
-			this.Parent.RefreshWidgetPlacement();
+			this.parent.RefreshWidgetPlacement();
 			base.ClearItems();
 		}
 	}

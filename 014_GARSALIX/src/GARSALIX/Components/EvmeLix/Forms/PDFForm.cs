@@ -78,6 +78,14 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		/// </summary>
 		internal void RenameField(PDFField field)
 		{
+			this.RemoveFieldObject(field);
+		}
+
+		/// <summary>
+		/// Takes the field's object out of /Fields.
+		/// </summary>
+		internal void RemoveFieldObject(PDFField field)
+		{
 			PDFArray array = this.acroForm.Dictionary.GetArray("/Fields", null);
 			int index = array == null ? -1 : array.IndexOf(field.GetCosObject());
 			if (index != -1)

@@ -62,9 +62,9 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 // Circle-style items fill an ellipse, and all other styles fill a rectangle over
                 // the whole appearance.
                 if (CheckSymbolStyle == PDFCheckSymbolStyle.Circle)
-                    annotationAppearance.GetContentWriter().method_11(brush, 0, 0, annotationAppearance.Width, annotationAppearance.Height);
+                    annotationAppearance.GetContentWriter().FillPath(brush, 0, 0, annotationAppearance.Width, annotationAppearance.Height);
                 else
-                    annotationAppearance.GetContentWriter().method_6(brush, 0, 0, annotationAppearance.Width, annotationAppearance.Height);
+                    annotationAppearance.GetContentWriter().FillRectangle(brush, 0, 0, annotationAppearance.Width, annotationAppearance.Height);
             }
         }
 
@@ -90,7 +90,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 {
                     // The line is offset by half the pen width so the whole stroke falls inside
                     // the box. Only the bottom inset grows.
-                    annotationAppearance.GetContentWriter().method_4(pdfPen, 0.0, borderWidth / 2.0, (double)annotationAppearance.Width, borderWidth / 2.0);
+                    annotationAppearance.GetContentWriter().DrawLine(pdfPen, 0.0, borderWidth / 2.0, (double)annotationAppearance.Width, borderWidth / 2.0);
                     squareTopLeftPointY = borderWidth;
                 }
                 else
@@ -105,9 +105,9 @@ namespace GARSALIX.Components.EvmeLix.Forms
             });
                     }
                     if (this.CheckSymbolStyle == PDFCheckSymbolStyle.Circle)
-                        annotationAppearance.GetContentWriter().method_10(pdfPen, borderWidth / 2.0, borderWidth / 2.0, (double)(annotationAppearance.Width) - borderWidth, (double)(annotationAppearance.Height) - borderWidth);
+                        annotationAppearance.GetContentWriter().StrokePath(pdfPen, borderWidth / 2.0, borderWidth / 2.0, (double)(annotationAppearance.Width) - borderWidth, (double)(annotationAppearance.Height) - borderWidth);
                     else
-                        annotationAppearance.GetContentWriter().method_5(pdfPen, borderWidth / 2.0, borderWidth / 2.0, (double)(annotationAppearance.Width) - borderWidth, (double)(annotationAppearance.Height) - borderWidth);
+                        annotationAppearance.GetContentWriter().DrawRectangle(pdfPen, borderWidth / 2.0, borderWidth / 2.0, (double)(annotationAppearance.Width) - borderWidth, (double)(annotationAppearance.Height) - borderWidth);
                     // After a full outline, all four insets equal the border width.
                     squareBottomRightPointX = squareTopRightPointY = (squareTopLeftPointY = (squareBottomLeftPointX = borderWidth));
                 }
@@ -150,8 +150,8 @@ namespace GARSALIX.Components.EvmeLix.Forms
                     StrokePen darkPen = new StrokePen((PDFColor)pdfGrayColor2, borderWidth);
                     // Each arc covers half the circle, starting at 45 and at 225 degrees, and they
                     // are drawn inside the outer border.
-                    annotationAppearance.GetContentWriter().method_12(lightPen, borderWidth / 2.0 + squareBottomLeftPointX, borderWidth / 2.0 + squareTopLeftPointY, (double)(annotationAppearance.Width) - borderWidth - squareBottomRightPointX, (double)(annotationAppearance.Height) - borderWidth - squareTopRightPointY, 45.0, 180.0);
-                    annotationAppearance.GetContentWriter().method_12(darkPen, borderWidth / 2.0 + squareBottomLeftPointX, borderWidth / 2.0 + squareTopLeftPointY, (double)(annotationAppearance.Width) - borderWidth - squareBottomRightPointX, (double)(annotationAppearance.Height) - borderWidth - squareTopRightPointY, 225.0, 180.0);
+                    annotationAppearance.GetContentWriter().DrawArc(lightPen, borderWidth / 2.0 + squareBottomLeftPointX, borderWidth / 2.0 + squareTopLeftPointY, (double)(annotationAppearance.Width) - borderWidth - squareBottomRightPointX, (double)(annotationAppearance.Height) - borderWidth - squareTopRightPointY, 45.0, 180.0);
+                    annotationAppearance.GetContentWriter().DrawArc(darkPen, borderWidth / 2.0 + squareBottomLeftPointX, borderWidth / 2.0 + squareTopLeftPointY, (double)(annotationAppearance.Width) - borderWidth - squareBottomRightPointX, (double)(annotationAppearance.Height) - borderWidth - squareTopRightPointY, 225.0, 180.0);
                 }
                 else
                 {
@@ -167,7 +167,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                         new PDFPoint(squareBottomLeftPointX + borderWidth, (double)annotationAppearance.Height - squareTopRightPointY - borderWidth),
                         new PDFPoint(squareBottomLeftPointX + borderWidth, squareTopLeftPointY + borderWidth)
                         };
-                    annotationAppearance.GetContentWriter().method_8(null, light_Brush, points, Pair.Beta);
+                    annotationAppearance.GetContentWriter().PaintPolygon(null, light_Brush, points, Pair.Beta);
                     // This is the bottom and right L-shaped band, drawn with the second gray.
                     var points2 = new[]{
                         new PDFPoint(squareBottomLeftPointX, squareTopLeftPointY), 
@@ -177,7 +177,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
                         new PDFPoint((double)annotationAppearance.Width - squareBottomRightPointX - borderWidth, squareTopLeftPointY + borderWidth),
                         new PDFPoint(squareBottomLeftPointX + borderWidth, squareTopLeftPointY + borderWidth)
                         };
-                    annotationAppearance.GetContentWriter().method_8(null, dark_Brush, points2, Pair.Beta);
+                    annotationAppearance.GetContentWriter().PaintPolygon(null, dark_Brush, points2, Pair.Beta);
                 }
 
                 // Beveled and Inset take a second border width. For example, a width of 1 leaves

@@ -49,6 +49,14 @@ namespace GARSALIX.Components.EvmeLix.Graphics
         }
 
         /// <summary>
+        /// X, Y are the lower left corner; Width and Height run up and to the right.
+        /// </summary>
+        internal PDFRectangle(System.Drawing.RectangleF rectangle)
+            : this(rectangle.X, rectangle.Y, rectangle.X + rectangle.Width, rectangle.Y + rectangle.Height)
+        {
+        }
+
+        /// <summary>
         /// The raw array is wrapped as it is. It is not normalized, and the coordinate setters
         /// write into it.
         /// </summary>

@@ -82,6 +82,22 @@ namespace GARSALIX.Components.EvmeLix.Text
 			internal set { this.displayGlyphBounds = value; }
 		}
 
+		/// <summary>
+		/// The index of the character whose display box holds the point (display coordinates of
+		/// the page), or -1.
+		/// </summary>
+		internal int GetCharacterIndexAt(double x, double y)
+		{
+			for (int i = 0; this.displayGlyphBounds != null && i < this.displayGlyphBounds.Length; i++)
+			{
+				if (this.displayGlyphBounds[i] != null && this.displayGlyphBounds[i].Contains(x, y))
+				{
+					return i;
+				}
+			}
+			return -1;
+		}
+
 		internal TextRun method_0()
 		{
 			return this.textRun;

@@ -172,7 +172,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
         {
             // work out encoding: this is important as the widths
             // are (potentially) reordered depending on the encoding
-            EncodingKind encoding = EncodingKind.WinAnsiEncoding;
+            Compression.Levels.EncodingKind encoding = Compression.Levels.EncodingKind.WinAnsi;
 
             if (GetCosObject().Dictionary["/Encoding"] != null)
             {
@@ -180,7 +180,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
                 {
                     //Named encoding
                     string encodingName = GetCosObject().Dictionary.GetText("/Encoding", "");
-                    encoding = FontEncodings.GetEncoding(encodingName);
+                    encoding = App.Fonts.GlyphListTable.GetEncodingKind(encodingName);
                 }
                 else
                 {
@@ -191,18 +191,18 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
                         string baseEncoding = encodingDict.GetText("/BaseEncoding", "");
                         // An encoding dictionary without /BaseEncoding falls back to
                         // StandardEncoding.
-                        encoding = FontEncodings.GetEncoding(baseEncoding == "" ? "/StandardEncoding" : baseEncoding);
+                        encoding = App.Fonts.GlyphListTable.GetEncodingKind(baseEncoding == "" ? "/StandardEncoding" : baseEncoding);
                     }
                 }
             }
             // Symbol and ZapfDingbats always use StandardEncoding, whatever the dictionary
             // declares.
-            if (FontName == "/Symbol" || FontName == "/ZapfDingbats") encoding = EncodingKind.StandardEncoding;
+            if (FontName == "/Symbol" || FontName == "/ZapfDingbats") encoding = Compression.Levels.EncodingKind.Standard;
 
             // get the reordered widths
-            string[] names = FontEncodings.GetGlyphNames(encoding);
+            string[] names = App.Fonts.GlyphListTable.GetEncodingNames(encoding);
             int width_index = GetWidthIndex();
-            widths = FontEncodings.GetWidths(width_index, names);
+            widths = App.Fonts.GlyphListTable.GetStandardWidths(width_index, names);
         }
 
         // Returns the index of the standard font metrics for the current face and style
@@ -257,8 +257,10 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
             // Indexes 12 and 13 are Symbol and ZapfDingbats. They get no /Encoding entry.
             if(num < 12)
                 pdfObject.Dictionary.SetNameEntry("/Encoding", "/WinAnsiEncoding");
-            pdfObject.Dictionary.SetNameEntry("/BaseFont", FontEncodings.StandardFontNames[num]);
-            pdfObject.Dictionary.SetNameEntry("/ResName", FontEncodings.StandardFontNames[num]);
+            // The standard font's own name is the first of its '*'-separated names.
+            string baseFont = "/" + App.Fonts.GlyphListTable.StandardFontPatterns[num].Split('*')[0];
+            pdfObject.Dictionary.SetNameEntry("/BaseFont", baseFont);
+            pdfObject.Dictionary.SetNameEntry("/ResName", baseFont);
             return pdfObject;
         }
         #endregion
@@ -270,7 +272,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 
             // work out encoding: this is important as the widths
             // are (potentially) reordered depending on the encoding
-            EncodingKind encoding = EncodingKind.StandardEncoding;
+            Compression.Levels.EncodingKind encoding = Compression.Levels.EncodingKind.Standard;
 
             PDFArray differencesArray = null;
 
@@ -280,7 +282,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
                 {
                     //Named encoding
                     string encodingName = GetCosObject().Dictionary.GetText("/Encoding", "");
-                    encoding = FontEncodings.GetEncoding(encodingName);
+                    encoding = App.Fonts.GlyphListTable.GetEncodingKind(encodingName);
                 }
                 else
                 {
@@ -289,7 +291,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
                     if (encodingDict != null)
                     {
                         string baseEncoding = encodingDict.GetText("/BaseEncoding", "");
-                        encoding = FontEncodings.GetEncoding(baseEncoding == "" ? "/StandardEncoding" : baseEncoding);
+                        encoding = App.Fonts.GlyphListTable.GetEncodingKind(baseEncoding == "" ? "/StandardEncoding" : baseEncoding);
                         // /Differences are applied only here, not in LoadWidthsMetrics.
                         differencesArray = encodingDict.GetArray("/Differences", null);
                     }
@@ -301,28 +303,28 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
                 GetCosObject().Dictionary.SetNameEntry("/Encoding", "/WinAnsiEncoding");
             }
 
-            if (FontName == "/Symbol" || FontName == "/ZapfDingbats") encoding = EncodingKind.StandardEncoding;
+            if (FontName == "/Symbol" || FontName == "/ZapfDingbats") encoding = Compression.Levels.EncodingKind.Standard;
 
             // get the reordered widths
-            string[] names = FontEncodings.GetGlyphNames(encoding);
+            string[] names = App.Fonts.GlyphListTable.GetEncodingNames(encoding);
 
             if (differencesArray != null)
             {
-                names = FontEncodings.ApplyDifferences(FontName, names, differencesArray);
+                names = App.Fonts.GlyphListTable.ApplyDifferences(FontName, names, differencesArray);
             }
 
             int width_index = GetWidthIndex();
 
-            widths = FontEncodings.GetWidths(width_index, names);
+            widths = App.Fonts.GlyphListTable.GetStandardWidths(width_index, names);
 
             // get unicode codes from names
             for (int i = 0; i < names.Length; i++)
             {
                 // Glyph names not in the Unicode table get no entry in charCodes.
-                int pos = Array.IndexOf(FontEncodings.unicodeFontGlyphNames, names[i]);	//get index of char in unicode table
+                int pos = Array.IndexOf(App.Fonts.GlyphListTable.GlyphNames, names[i]);	//get index of char in unicode table
                 if (pos >= 0)
                 {
-                    char unicode = (char)FontEncodings.unicodeCharCodes[pos];				//get char used by font
+                    char unicode = (char)App.Fonts.GlyphListTable.GlyphUnicodes[pos];				//get char used by font
 
                     // When several codes share one Unicode character, the lowest code is kept
                     // because the loop runs upward.
@@ -393,7 +395,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
             int stdFontIndex = GetWidthIndex();
             // The heights are in 1000-unit glyph space. With Size 10 and a table value of 700, the
             // result is 7.
-            return Size * FontEncodings.FontHeights[stdFontIndex] / 1000;
+            return Size * App.Fonts.GlyphListTable.StandardAscents[stdFontIndex] / 1000;
         }
 
         internal override bool HasUnicodeMap()

@@ -509,7 +509,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
                             {
                                 // The current font can show the text, so a variant of it is cached
                                 // under its own name.
-                                textFont = cjkFont.method_8(true);
+                                textFont = cjkFont.CreateSubset(true);
                                 fontCache["Font:" + cjkFont.FontName] = textFont;
                             }
                             else
@@ -538,7 +538,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
                             TrueTypeFont cjkFont = font as TrueTypeFont;
                             if (cjkFont != null && (cjkFont.CanDisplay(text)))
                             {
-                                textFont = cjkFont.method_8(true);
+                                textFont = cjkFont.CreateSubset(true);
                                 fontCache["Font:" + cjkFont.FontName] = textFont;
                             }
                             else
@@ -586,7 +586,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
                                 } 
                                 else
                                 {
-                                    textFont = ttFont.method_8(false);
+                                    textFont = ttFont.CreateSubset(false);
                                 }
                             }
                             break;
@@ -647,7 +647,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
                                     }
                                     else
                                     {
-                                        textFont = font__.method_8(true);
+                                        textFont = font__.CreateSubset(true);
 
                                         fontCache["Font:" + font__.FontName] = textFont;
                                     }

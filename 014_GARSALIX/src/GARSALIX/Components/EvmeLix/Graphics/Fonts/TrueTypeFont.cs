@@ -61,7 +61,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 					}
 					else
 					{
-						Stream stream = FontEncodings.GetFontStream(FontName, 0);
+						Stream stream = App.Fonts.GlyphListTable.GetStandardFontStream(FontName, 0);
 						font = new StreamFontTableLoader(stream);
 						font.Parse();
 						fontName = font.GetFontName();
@@ -386,7 +386,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 						stream = null;
 					}else
 					{
-						Stream stream = FontEncodings.GetFontStream(FontName,0);
+						Stream stream = App.Fonts.GlyphListTable.GetStandardFontStream(FontName,0);
 						this.font = new StreamFontTableLoader(stream);
 						this.font.Parse();
 						stream = null;

@@ -1,0 +1,25 @@
+using System.Drawing.Drawing2D;
+
+namespace AnnotationAppearance
+{
+	/// <summary>
+	/// One glyph of a font program: its outline in glyph space (1000 units to the em).
+	/// </summary>
+	internal class Class94
+	{
+		private GraphicsPath outline;
+
+		internal Class94(GraphicsPath outline)
+		{
+			this.outline = outline;
+		}
+
+		/// <summary>
+		/// A copy of the outline (callers move it into place).
+		/// </summary>
+		internal GraphicsPath method_9()
+		{
+			return (GraphicsPath)this.outline.Clone();
+		}
+	}
+}

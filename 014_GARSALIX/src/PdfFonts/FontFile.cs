@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.IO;
+using Compression.Levels;
+
+namespace PdfFonts
+{
+	/// <summary>
+	/// A PDF font's program as text is drawn and measured with it, in a glyph space of 1000 units
+	/// to the em (so method_2 and vmethod_6 are 1). The glyphs come from the renderer's font
+	/// program (Fonts.Parsing.FontProgram), by glyph id ("GID:n", "CID:n"), glyph name or character.
+	/// </summary>
+	internal class FontFile
+	{
+		protected Fonts.Parsing.FontProgram program;
+
+		private PathOperations.FontDefinition definition;
+
+		private Dictionary<int, GraphicsPath> outlines = new Dictionary<int, GraphicsPath>();
+
+		private double glyphSize;
+
+		private string fontName = "";
+
+		internal FontFile(Fonts.Parsing.FontProgram program, int flags, bool embedded)
+		{
+			this.program = program;
+			this.definition = new PathOperations.FontDefinition { Flags = flags, IsEmbedded = embedded, Horizontal = true };
+		}
+
+		internal EncodingKind Encoding { get; set; }
+
+		/// <summary>The name the font goes by in the document.</summary>
+		internal void method_0(string fontName)
+		{
+			this.fontName = fontName;
+		}
+
+		/// <summary>Glyphs are built at the font size of the text state that draws with them.</summary>
+		internal void method_1(AnnotationAppearance.GraphicsState2 state)
+		{
+			this.glyphSize = state.FontSize;
+		}
+
+		/// <summary>Font units per 1000 of text space.</summary>
+		internal double method_2()
+		{
+			return 1.0;
+		}
+
+		/// <summary>Glyph space units per font unit.</summary>
+		internal virtual double vmethod_6()
+		{
+			return 1.0;
+		}
+
+		internal GraphicsPath vmethod_0(string glyphName)
+		{
+			return this.GetOutline(this.GetGlyphId(glyphName));
+		}
+
+		internal AnnotationAppearance.Class94 vmethod_1(string glyphKey)
+		{
+			GraphicsPath outline = this.GetOutline(this.GetGlyphId(glyphKey));
+			return outline == null ? null : new AnnotationAppearance.Class94(outline);
+		}
+
+		/// <summary>The advance of a CID (its glyph id), 0 when the program has no outline for it.</summary>
+		internal double vmethod_2(int cid)
+		{
+			return this.GetAdvance(cid);
+		}
+
+		internal double vmethod_3(char character)
+		{
+			return this.GetAdvance(this.GetCharacterGlyph(character));
+		}
+
+		internal GraphicsPath vmethod_4(char character)
+		{
+			return this.GetOutline(this.GetCharacterGlyph(character));
+		}
+
+		internal AnnotationAppearance.Class94 vmethod_5(char character)
+		{
+			GraphicsPath outline = this.GetOutline(this.GetCharacterGlyph(character));
+			return outline == null ? null : new AnnotationAppearance.Class94(outline);
+		}
+
+		private int GetCharacterGlyph(char character)
+		{
+			return this.program == null ? 0 : this.program.GetCharacterGlyph(character);
+		}
+
+		/// <summary>"GID:n" and "CID:n" name the glyph id; anything else is a glyph name.</summary>
+		internal int GetGlyphId(string glyphKey)
+		{
+			int id;
+			if (glyphKey != null && (glyphKey.StartsWith("GID:") || glyphKey.StartsWith("CID:")) && int.TryParse(glyphKey.Substring(4), out id))
+			{
+				return id;
+			}
+			return this.program == null || glyphKey == null ? 0 : this.program.GetGlyphIdByName(glyphKey);
+		}
+
+		/// <summary>
+		/// The programs give no advance widths: the outline's extent plus its left bearing stands
+		/// for it (a glyph without outline, such as the space, is 250 wide).
+		/// </summary>
+		private double GetAdvance(int glyphId)
+		{
+			GraphicsPath outline = this.GetOutline(glyphId);
+			if (outline == null || outline.PointCount == 0)
+			{
+				return 250.0;
+			}
+			RectangleF bounds = outline.GetBounds();
+			return bounds.Right + Math.Max(0f, bounds.Left);
+		}
+
+		/// <summary>The outline of a glyph in 1000 units to the em; null when there is none.</summary>
+		internal GraphicsPath GetOutline(int glyphId)
+		{
+			if (this.program == null || glyphId <= 0)
+			{
+				return null;
+			}
+			GraphicsPath path;
+			if (this.outlines.TryGetValue(glyphId, out path))
+			{
+				return path;
+			}
+			App.Primitives.GlyphOutline glyph = null;
+			try
+			{
+				glyph = this.program.GetGlyph(glyphId, this.definition, this.glyphSize);
+			}
+			catch (Exception)
+			{
+			}
+			if (glyph != null && glyph.Contours.Count > 0)
+			{
+				path = new GraphicsPath(FillMode.Winding);
+				foreach (App.Graphics.Contour contour in glyph.Contours)
+				{
+					AppendContour(path, contour);
+				}
+				float scale = this.program.UnitsPerEm > 0 ? 1000f / this.program.UnitsPerEm : 1f;
+				using (Matrix matrix = new Matrix(scale, 0f, 0f, scale, 0f, 0f))
+				{
+					path.Transform(matrix);
+				}
+			}
+			this.outlines[glyphId] = path;
+			return path;
+		}
+
+		// Commands of a path step: 1 move, 2 line, 3 curve, 4 curve ending at its second control
+		// point, 5 curve starting at its first control point, 6 close.
+		private static void AppendContour(GraphicsPath path, Compression.Filters.PathData contour)
+		{
+			PointF current = PointF.Empty;
+			for (App.Graphics.PathElement element = contour.Start; element != null; element = element.Next)
+			{
+				double[] p = element.Points ?? new double[0];
+				switch (element.ItemCommand)
+				{
+					case 1:
+						path.StartFigure();
+						current = new PointF((float)p[0], (float)p[1]);
+						break;
+					case 2:
+						path.AddLine(current, current = new PointF((float)p[0], (float)p[1]));
+						break;
+					case 3:
+						path.AddBezier(current, new PointF((float)p[0], (float)p[1]), new PointF((float)p[2], (float)p[3]), current = new PointF((float)p[4], (float)p[5]));
+						break;
+					case 4:
+						path.AddBezier(current, new PointF((float)p[0], (float)p[1]), new PointF((float)p[2], (float)p[3]), current = new PointF((float)p[2], (float)p[3]));
+						break;
+					case 5:
+						path.AddBezier(current, current, new PointF((float)p[0], (float)p[1]), current = new PointF((float)p[2], (float)p[3]));
+						break;
+					case 6:
+						path.CloseFigure();
+						break;
+				}
+			}
+		}
+	}
+}
