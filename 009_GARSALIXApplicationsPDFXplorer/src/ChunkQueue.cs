@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 	}
 
-	public sealed class ContextDesigner : System.Collections.ObjectModel.ReadOnlyCollection<AssistantInvoker>
+	internal sealed class ContextDesigner : System.Collections.ObjectModel.ReadOnlyCollection<AssistantInvoker>
 	{
 		internal ContextDesigner(System.Collections.Generic.IList<AssistantInvoker> colors) : base(colors) {
 		}
@@ -109,7 +109,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 	}
 
-	public sealed class CommandService : System.Collections.ObjectModel.ReadOnlyCollection<QueueCollection>
+	internal sealed class CommandService : System.Collections.ObjectModel.ReadOnlyCollection<QueueCollection>
 	{
 		internal CommandService(System.Collections.Generic.IList<QueueCollection> colors) : base(colors) {
 		}

@@ -90,47 +90,47 @@ namespace GARSALIX.Applications.PDFXplorer
             ActionSet tempLineEditor = null;
             switch (keywordsID)
             {
-                case PDFContentStreamOperatorType.op_BMC:
+                case PDFContentStreamOperatorType.BeginMarkedContent:
                     {
                         this.optionsToken.ToggleAssistant();
                         break;
                     }
-                case PDFContentStreamOperatorType.op_BT:
+                case PDFContentStreamOperatorType.BeginText:
                     {
                         this.optionsToken.BuildFile();
                         break;
                     } 
-                case PDFContentStreamOperatorType.op_B:
+                case PDFContentStreamOperatorType.FillNonZeroStroke:
                     {
                         this.optionsToken.DeleteDomain();
                         break;
                     }
-                case PDFContentStreamOperatorType.op_b:
+                case PDFContentStreamOperatorType.CloseFillNonZeroStroke:
                     {
                         this.optionsToken.DeployEditor();
                         break;
                     }
-                case PDFContentStreamOperatorType.op_cm:
+                case PDFContentStreamOperatorType.ConcatenateMatrix:
                     {
                         this.optionsToken.LoadOutline();
                         break;
                     }
-                case PDFContentStreamOperatorType.op_CS:
+                case PDFContentStreamOperatorType.SetStrokeColorSpace:
                     {
                         this.optionsToken.ToggleBitmap();
                         break;
                     }
-                case PDFContentStreamOperatorType.op_cs:
+                case PDFContentStreamOperatorType.SetFillColorSpace:
                     {
                         this.optionsToken.IncreaseXmlFile();
                         break;
                     } 
-                case PDFContentStreamOperatorType.op_c:
+                case PDFContentStreamOperatorType.CCurveTo:
                     {
                         this.optionsToken.OpenNetwork();
                         break;
                     }
-                case PDFContentStreamOperatorType.op_d0:
+                case PDFContentStreamOperatorType.SetType3GlyphWidth:
                     {
                         this.optionsToken.ListActivity();
                         break;
@@ -138,7 +138,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // In this and the similar cases below, the recorder's state entry is read and then
                 // the whole ViewToolbox is cleared, so each entry is consumed by exactly one
                 // operator. Clearing before the read would always hand the builder null.
-                case PDFContentStreamOperatorType.op_d1:
+                case PDFContentStreamOperatorType.SetType3GlyphWidthAndBoundingBox:
                     {
                         if (null != this.keywordsID)
                         {
@@ -150,7 +150,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.AttachView(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_Do:
+                case PDFContentStreamOperatorType.DisplayXObject:
                     {
                         if (null != this.keywordsID)
                         {
@@ -160,7 +160,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.ExitProject(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_DP:
+                case PDFContentStreamOperatorType.DefineMarkedContentPropertyList:
                     {
                         if(null != this.keywordsID)
                         {
@@ -170,7 +170,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.CheckBookmark(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_EI:
+                case PDFContentStreamOperatorType.EndImage:
                     {
                         if (null != this.keywordsID)
                         {
@@ -180,7 +180,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.ResolvePane(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_EMC:
+                case PDFContentStreamOperatorType.EndMarkedContent:
                     {
                         if (null != this.keywordsID)
                         {
@@ -190,7 +190,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.OpenOutline(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_Q:
+                case PDFContentStreamOperatorType.RestoreGraphicsState:
                     {
                         if (null != this.keywordsID)
                         {
@@ -200,7 +200,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.JoinStub(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_rg:
+                case PDFContentStreamOperatorType.SetRgbFill:
                     {
                         if(null != this.keywordsID)
                         {
@@ -210,7 +210,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.FormatTextFile(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_RG:
+                case PDFContentStreamOperatorType.SetRgbStroke:
                     {
                         if (null != this.keywordsID)
                         {
@@ -220,7 +220,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.SortEmulator(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_ri:
+                case PDFContentStreamOperatorType.SetRenderingIntent:
                     {
                         if (null != this.keywordsID)
                         {
@@ -230,7 +230,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.PublishReference(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_scn:
+                case PDFContentStreamOperatorType.SetFillColorN:
                     {
                         if (null != this.keywordsID)
                         {
@@ -240,7 +240,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.DisableOutline(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_SCN:
+                case PDFContentStreamOperatorType.SetStrokeColorN:
                     {
                         if (null != this.keywordsID)
                         {
@@ -250,7 +250,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.BatchBuildToolbar(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_s:
+                case PDFContentStreamOperatorType.CloseStroke:
                     {
                         if (null != this.keywordsID)
                         {
@@ -260,76 +260,76 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.BuildDevice(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_S:
+                case PDFContentStreamOperatorType.Stroke:
                     {
                         this.optionsToken.UncheckTextFile(windowAvailable[QueueHelper.SearchFile(2641389)], windowAvailable[QueueHelper.SearchFile(2641393)], windowAvailable[QueueHelper.SearchFile(2641397)], 
                             windowAvailable[QueueHelper.SearchFile(2641401)], windowAvailable[QueueHelper.SearchFile(2641405)], windowAvailable[QueueHelper.SearchFile(2641409)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_sh:
+                case PDFContentStreamOperatorType.SetShading:
                     {
                         this.optionsToken.AllocateNode(windowAvailable[QueueHelper.SearchFile(2641413)], windowAvailable[QueueHelper.SearchFile(2641417)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_Tc:
+                case PDFContentStreamOperatorType.SetCharacterSpacing:
                     {
                         this.optionsToken.EnableWindow(windowAvailable[QueueHelper.SearchFile(2641421)], windowAvailable[QueueHelper.SearchFile(2641425)], windowAvailable[QueueHelper.SearchFile(2641429)],
                             windowAvailable[QueueHelper.SearchFile(2641433)], windowAvailable[QueueHelper.SearchFile(2641437)], windowAvailable[QueueHelper.SearchFile(2641441)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_Td:
+                case PDFContentStreamOperatorType.MoveTextPosition:
                     {
                         this.optionsToken.SearchLine(windowAvailable[QueueHelper.SearchFile(2641445)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_TD:
+                case PDFContentStreamOperatorType.MoveTextPositionSetLeading:
                     {
                         this.optionsToken.SelectResource(windowAvailable[QueueHelper.SearchFile(2641449)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_Tf:
+                case PDFContentStreamOperatorType.SetTextFontAndSize:
                     {
                         this.optionsToken.GenerateRegistry(windowAvailable[QueueHelper.SearchFile(2641453)], windowAvailable[QueueHelper.SearchFile(2641457)], windowAvailable[QueueHelper.SearchFile(2641461)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_Tj:
+                case PDFContentStreamOperatorType.ShowText:
                     {
                         this.optionsToken.DisconnectBitmap(windowAvailable[QueueHelper.SearchFile(2641465)], windowAvailable[QueueHelper.SearchFile(2641469)], windowAvailable[QueueHelper.SearchFile(2641473)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_TJ:
+                case PDFContentStreamOperatorType.ShowText2:
                     {
                         this.optionsToken.CheckDialog(windowAvailable[QueueHelper.SearchFile(2641477)], windowAvailable[QueueHelper.SearchFile(2641481)], windowAvailable[QueueHelper.SearchFile(2641485)], windowAvailable[QueueHelper.SearchFile(2641489)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_TL:
+                case PDFContentStreamOperatorType.SetTextLeading:
                     {
                         this.optionsToken.ExitDevice(windowAvailable[QueueHelper.SearchFile(2641493)], windowAvailable[QueueHelper.SearchFile(2641497)], windowAvailable[QueueHelper.SearchFile(2641501)], windowAvailable[QueueHelper.SearchFile(2641505)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_Tm:
+                case PDFContentStreamOperatorType.SetTextMatrix:
                     {
                         this.optionsToken.UncheckDevice(windowAvailable[QueueHelper.SearchFile(2641509)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_Tr:
+                case PDFContentStreamOperatorType.SetTextRendering:
                     {
                         this.optionsToken.DeleteEditor(windowAvailable[QueueHelper.SearchFile(2641513)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_Ts:
+                case PDFContentStreamOperatorType.SetTextRise:
                     {
                         // The operand is truncated toward zero by the int cast, so 1.9 becomes 1
                         // and -1.9 becomes -1.
                         this.optionsToken.CopyProcess((int)windowAvailable[QueueHelper.SearchFile(2641517)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_Tw:
+                case PDFContentStreamOperatorType.SetWordSpacing:
                     {
                         this.optionsToken.DisableAddin((int)windowAvailable[QueueHelper.SearchFile(2641521)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_Tz:
+                case PDFContentStreamOperatorType.SetTextHorizontalScaling:
                     {
                         this.optionsToken.ToggleMenu(windowAvailable[QueueHelper.SearchFile(2641525)]);
                         break;
@@ -350,17 +350,17 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.LoadConnection(tempBmpVirt, windowAvailable[QueueHelper.SearchFile(2641537)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_v:
+                case PDFContentStreamOperatorType.VCurveTo:
                     {
                         this.optionsToken.OpenStream(windowAvailable[QueueHelper.SearchFile(2641541)], windowAvailable[QueueHelper.SearchFile(2641545)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_W:
+                case PDFContentStreamOperatorType.SetClipNonZero:
                     {
                         this.optionsToken.GenerateView(windowAvailable[QueueHelper.SearchFile(2641549)], windowAvailable[QueueHelper.SearchFile(2641553)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_w:
+                case PDFContentStreamOperatorType.SetLineWidth:
                     {
                         this.optionsToken.AllocateTemplate(windowAvailable[QueueHelper.SearchFile(2641557)], windowAvailable[QueueHelper.SearchFile(2641561)], windowAvailable[QueueHelper.SearchFile(2641565)], windowAvailable[QueueHelper.SearchFile(2641569)]);
                         break;
@@ -377,13 +377,13 @@ namespace GARSALIX.Applications.PDFXplorer
                             windowAvailable[QueueHelper.SearchFile(2641605)], windowAvailable[QueueHelper.SearchFile(2641609)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_y:
+                case PDFContentStreamOperatorType.YCurveTo:
                     {
                         this.optionsToken.SaveComponent(windowAvailable[QueueHelper.SearchFile(2641613)], windowAvailable[QueueHelper.SearchFile(2641617)], 
                             windowAvailable[QueueHelper.SearchFile(2641621)], windowAvailable[QueueHelper.SearchFile(2641625)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_Apostroph:
+                case PDFContentStreamOperatorType.ShowText3:
                     {
                         // The operand count itself is read from the numeric operands, and
                         // CopyOperands clamps it to the available values, so a count larger than
@@ -666,7 +666,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         break;
                     }
 
-                case PDFContentStreamOperatorType.op_W_star:
+                case PDFContentStreamOperatorType.SetClipEvenOdd:
                     {
                         GroupEditor tempItemRef = null;
                         if (firstCategory.Count > QueueHelper.SearchFile(2641909))

@@ -161,6 +161,25 @@ namespace PDFRender4NET.Tests
 		}
 
 		[Fact]
+		public void GetPageImage_PaintsPatternsAndShadingsInsideThePath()
+		{
+			// Left square: a tiling pattern of red and blue 10-point cells every 20 points; right
+			// square: an axial shading pattern from green to magenta.
+			using (PDFFile file = PDFFile.Open(Data("Patterns.pdf")))
+			{
+				file.GraphicEngine = PDFGraphicEngine.GdiPlus;
+				using (Bitmap image = file.GetPageImage(0, 72))
+				{
+					Assert.Equal(Color.Red.ToArgb(), image.GetPixel(65, 195).ToArgb());
+					Assert.Equal(Color.Blue.ToArgb(), image.GetPixel(75, 185).ToArgb());
+					Assert.Equal(Color.White.ToArgb(), image.GetPixel(55, 195).ToArgb());
+					Assert.True(image.GetPixel(225, 120).G > 200 && image.GetPixel(365, 120).G < 50);
+					Assert.Equal(Color.White.ToArgb(), image.GetPixel(40, 120).ToArgb());
+				}
+			}
+		}
+
+		[Fact]
 		public void Print_PlacesThePagesAsEachScalingModeAsks()
 		{
 			// Needs a default printer (CUPS with a PDF queue); the job goes to a PostScript file whose

@@ -50,6 +50,7 @@ namespace Pens
 		private int pendingClip = -1;
 		private ObjectReader reader;
 		private byte[] buffer = new byte[65536];
+		private AffineMatrix baseMatrix;
 
 		internal event EventHandler<PageRenderingErrorEventArgs> ContentStreamProcessingError;
 
@@ -66,6 +67,7 @@ namespace Pens
 			this.resourceCache = resourceCache ?? new Hashtable();
 			this.formKeys = formKeys ?? new List<string>();
 			this.states.Push(state);
+			this.baseMatrix = new AffineMatrix(state.CurrentTransformationMatrix);
 			this.operators = operators;
 			this.endOfContent = endOfContent;
 		}
@@ -125,13 +127,10 @@ namespace Pens
 						{
 							this.Execute(OperatorParser.ParseOperator(token), token);
 						}
-						catch (Exception ex)
+						catch (Exception ex) when (ex is InvalidCastException || ex is ArgumentOutOfRangeException || ex is NullReferenceException)
 						{
-							// One operator with bad operands is skipped; the stream goes on.
-							if (ex is IOException)
-							{
-								throw;
-							}
+							// An operator with missing or mistyped operands, or naming a missing
+							// resource, is skipped; the stream goes on.
 						}
 						this.operands.Clear();
 						break;
@@ -443,6 +442,16 @@ namespace Pens
 			case PdfGraphicOperator.Do:
 				this.DrawXObject((string)this.operands[0]);
 				break;
+			case PdfGraphicOperator.sh:
+				PDFDictionary shading = this.Resource("/Shading", (string)this.operands[0]) as PDFDictionary;
+				if (shading != null)
+				{
+					// sh paints the shading over the clip; its /Background is not used (PDF 8.7.4.3).
+					PDFArray bbox = shading["/BBox"] as PDFArray;
+					App.Streams.ShadingData data = new App.Streams.ShadingData { CosShading = shading, ColorSpace = PdfAppearance.ColorSpace.Create("", shading["/ColorSpace"]), Bbox = bbox != null ? bbox.ToDoubleArray() : new double[4], CTM = new AffineMatrix(state.CurrentTransformationMatrix) };
+					this.operators.Add(new ShadingOperation(new PdfGraphicsState(state), data));
+				}
+				break;
 			case PdfGraphicOperator.BI:
 				this.ReadInlineImage();
 				break;
@@ -480,6 +489,11 @@ namespace Pens
 					GraphicsPath painted = (GraphicsPath)this.path.Clone();
 					painted.FillMode = evenOdd ? FillMode.Alternate : FillMode.Winding;
 					this.operators.Add(new PathOperation(kind, painted, this.pathData, new PdfGraphicsState(this.State)));
+					if (kind != OperatorType.Stroke && kind != OperatorType.CloseStroke && this.State.PatternName != "")
+					{
+						// The fill itself paints nothing (no brush while a pattern is set).
+						this.FillWithPattern(this.State.PatternName, evenOdd);
+					}
 				}
 				if (this.pendingClip != -1)
 				{
@@ -491,6 +505,60 @@ namespace Pens
 			this.pendingClip = -1;
 			this.path.Reset();
 			this.pathData = new PathData();
+		}
+
+		/// <summary>
+		/// Paints the pattern inside the current path (PDF 8.7.3): a shading pattern as its
+		/// shading; a tiling pattern's cell is read into a tile (between PatternOperator and
+		/// PatternFillOperation), which StrokePatternOperation repeats over the clip. The pattern
+		/// matrix starts from the matrix this stream began with.
+		/// </summary>
+		private void FillWithPattern(string name, bool evenOdd)
+		{
+			PDFDictionary pattern = this.Resource("/Pattern", name) as PDFDictionary;
+			if (pattern == null)
+			{
+				return;
+			}
+			AffineMatrix matrix = new AffineMatrix(this.baseMatrix);
+			PDFArray values = pattern["/Matrix"] as PDFArray;
+			if (values != null && values.Length == 6)
+			{
+				matrix.Multiply(new AffineMatrix(values.ToDoubleArray()));
+			}
+			PdfGraphicsState state = new PdfGraphicsState(this.State);
+			GraphicsPath clip = (GraphicsPath)this.path.Clone();
+			clip.FillMode = evenOdd ? FillMode.Alternate : FillMode.Winding;
+			this.operators.Add(new App.Primitives.ContentOperator { OperatorType = OperatorType.SaveState });
+			this.operators.Add(new PathOperation(evenOdd ? OperatorType.ClipEvenOdd : OperatorType.Clip, clip, this.pathData, state));
+			PDFCosObject cell = pattern as PDFCosObject;
+			PDFDictionary shading = pattern["/Shading"] as PDFDictionary;
+			if (pattern.GetInt("/PatternType", 1) == 2 && shading != null)
+			{
+				PDFArray bbox = shading["/BBox"] as PDFArray;
+				this.operators.Add(new ShadingOperation(state, new App.Streams.ShadingData { CosShading = shading, ColorSpace = PdfAppearance.ColorSpace.Create("", shading["/ColorSpace"]), Bbox = bbox != null ? bbox.ToDoubleArray() : new double[4], CTM = matrix }));
+			}
+			else if (cell != null && cell.Stream != null && pattern["/BBox"] is PDFArray)
+			{
+				PdfCMaps.PatternData tile = new PdfCMaps.PatternData { Bbox = ((PDFArray)pattern["/BBox"]).ToDoubleArray(), XStep = pattern.GetNumber("/XStep", 0.0), YStep = pattern.GetNumber("/YStep", 0.0), Matrix = matrix };
+				this.operators.Add(new App.Forms.PatternOperator { OperatorType = OperatorType.const_69, Pattern = tile });
+				PdfGraphicsState cellState = new PdfGraphicsState();
+				cellState.CurrentTransformationMatrix = new AffineMatrix(matrix);
+				if (pattern.GetInt("/PaintType", 1) == 2)
+				{
+					// An uncoloured pattern is painted in the colour given with its name.
+					cellState.FillColor = state.FillColor;
+					cellState.StrokeColor = state.FillColor;
+				}
+				byte[] cellContent = App.Pdf.PageMerging.FilterHelpers.ApplyFilters(cell.Stream, cell.GetText("/Filter", ""));
+				ContentStreamProcessor processor = new ContentStreamProcessor(cellContent, this.decodeForNextGen, pattern["/Resources"] as PDFDictionary ?? this.resources, this.resourceCache, this.formKeys, cellState, this.operators, false);
+				processor.ContentStreamProcessingError += this.ContentStreamProcessingError;
+				processor.method_2();
+				processor.aj();
+				this.operators.Add(new Compression.Constants.PatternFillOperation(state, tile));
+				this.operators.Add(new App.Pdf.PageMerging.StrokePatternOperation(state, tile));
+			}
+			this.operators.Add(new App.Primitives.ContentOperator { OperatorType = OperatorType.RestoreState });
 		}
 
 		private void SetExtGState(PDFDictionary extGState)
@@ -552,17 +620,23 @@ namespace Pens
 				this.State.FillColorSpace = colorSpace;
 				this.State.FillColorComponents = components;
 				this.State.FillColor = colorSpace.GetColorFromComponents(components);
+				this.State.PatternName = "";
 			}
 		}
 
 		/// <summary>
-		/// Sets the colour from the numeric operands; a pattern name (scn /P0) is not painted, and
-		/// the colour stays as it was.
+		/// Sets the colour from the numeric operands. A pattern name (scn /P0) selects the fill
+		/// pattern, which PaintPath paints; stroking with a pattern keeps the stroke colour.
 		/// </summary>
 		private void SetColor(bool stroke)
 		{
+			string pattern = this.operands.Count > 0 ? this.operands[this.operands.Count - 1] as string : null;
+			if (!stroke)
+			{
+				this.State.PatternName = pattern ?? "";
+			}
 			double[] components = this.Numbers();
-			if (components.Length == 0)
+			if (components.Length == 0 || pattern != null)
 			{
 				return;
 			}
@@ -666,8 +740,13 @@ namespace Pens
 				}
 				if (rasterizer != null && state.TextRenderingMode != App.Rendering.TextRenderingMode.Invisible)
 				{
-					string glyphName = !font.IsComposite && font.Encoding != null && code < font.Encoding.Length ? font.Encoding[code] : null;
-					GraphicsPath outline = rasterizer.GetGlyphPath(glyphName, code);
+					string glyphName = font.IsComposite ? "CID:" + code : font.Encoding != null && code < font.Encoding.Length ? font.Encoding[code] : null;
+					Type3Rasterizer type3 = rasterizer as Type3Rasterizer;
+					if (type3 != null && glyphName != null)
+					{
+						this.DrawType3Glyph(type3, glyphName, drawMatrix, x);
+					}
+					GraphicsPath outline = type3 != null ? null : rasterizer.GetGlyphPath(glyphName, code);
 					if (outline != null && outline.PointCount > 0)
 					{
 						using (GraphicsPath glyph = (GraphicsPath)outline.Clone())
@@ -696,6 +775,30 @@ namespace Pens
 				glyphs.Dispose();
 			}
 			this.AdvanceText(x * size * state.TextScaling);
+		}
+
+		/// <summary>
+		/// A Type 3 glyph is its glyph procedure, read like a form with the font matrix at the glyph's
+		/// place in text space (PDF 9.6.5).
+		/// </summary>
+		private void DrawType3Glyph(Type3Rasterizer font, string glyphName, AffineMatrix drawMatrix, double x)
+		{
+			PDFCosObject procedure = font.GetCharProc(glyphName);
+			if (procedure == null)
+			{
+				return;
+			}
+			this.operators.Add(new App.Primitives.ContentOperator { OperatorType = OperatorType.SaveState });
+			PdfGraphicsState glyphState = new PdfGraphicsState(this.State);
+			glyphState.CurrentTransformationMatrix.Multiply(drawMatrix);
+			glyphState.CurrentTransformationMatrix.Multiply(AffineMatrix.CreateTranslation(x, 0.0));
+			glyphState.CurrentTransformationMatrix.Multiply(new AffineMatrix(font.FontMatrix));
+			byte[] glyphContent = App.Pdf.PageMerging.FilterHelpers.ApplyFilters(procedure.Stream, procedure.GetText("/Filter", ""));
+			ContentStreamProcessor processor = new ContentStreamProcessor(glyphContent, this.decodeForNextGen, font.Resources ?? this.resources, this.resourceCache, this.formKeys, glyphState, this.operators, false);
+			processor.ContentStreamProcessingError += this.ContentStreamProcessingError;
+			processor.method_2();
+			processor.aj();
+			this.operators.Add(new App.Primitives.ContentOperator { OperatorType = OperatorType.RestoreState });
 		}
 
 		private void DrawXObject(string name)

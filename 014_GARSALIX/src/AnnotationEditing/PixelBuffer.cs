@@ -67,6 +67,11 @@ namespace AnnotationEditing
 			this.pixelsHandle = GCHandle.Alloc(this.pixels, GCHandleType.Pinned);
 			this.pixelsAddress = Marshal.UnsafeAddrOfPinnedArrayElement(this.pixels, 0);
 			this.bitmap = new Bitmap(width, height, width * 4, PixelFormat.Format32bppArgb, this.pixelsAddress);
+			// A bitmap over caller memory has no resolution under libgdiplus; it gets Windows' 96 dpi.
+			if (this.bitmap.HorizontalResolution <= 0f)
+			{
+				this.bitmap.SetResolution(96f, 96f);
+			}
 			this.Fill((int)fillColor);
 			this.resolutionBitmaps = new List<Bitmap>();
 		}

@@ -348,7 +348,7 @@ namespace PdfCore
 							else
 							{
 								PDFDictionary dictionary = this.catalog.Dictionary[key] as PDFDictionary;
-								if (dictionary != null)
+								if (dictionary != null && !(dictionary is PDFCosObject))
 								{
 									this.ResolveDictionary(dictionary);
 									newCatalog[key] = dictionary;
@@ -578,7 +578,7 @@ namespace PdfCore
 						}
 					}
 					PDFDictionary itemDictionary = array.GetObject(i) as PDFDictionary;
-					if (itemDictionary != null)
+					if (itemDictionary != null && !(itemDictionary is PDFCosObject))
 					{
 						this.ResolveReferences(itemDictionary, resolve);
 					}
@@ -616,7 +616,7 @@ namespace PdfCore
 							dictionary[key] = loaded;
 						}
 						PDFDictionary childDictionary = dictionary[key] as PDFDictionary;
-						if (childDictionary != null)
+						if (childDictionary != null && !(childDictionary is PDFCosObject))
 						{
 							stack.Push(childDictionary);
 						}
@@ -651,7 +651,7 @@ namespace PdfCore
 							}
 						}
 						PDFDictionary itemDictionary = array.GetObject(j) as PDFDictionary;
-						if (itemDictionary != null)
+						if (itemDictionary != null && !(itemDictionary is PDFCosObject))
 						{
 							stack.Push(itemDictionary);
 						}
@@ -696,7 +696,7 @@ namespace PdfCore
 			ColorSpaceKind kind = PdfLexer.GetTokenType(objectData);
 			if (kind == ColorSpaceKind.ObjectStart)
 			{
-				byte[] body = PdfLexer.ParseObject(objectData);
+				byte[] body = PdfLexer.ParseOperandBytes(objectData);
 				kind = PdfLexer.GetTokenType(body);
 				if (kind == ColorSpaceKind.Dictionary)
 				{
@@ -906,7 +906,7 @@ namespace PdfCore
 					else
 					{
 						PDFDictionary child = value as PDFDictionary;
-						if (child != null)
+						if (child != null && !(child is PDFCosObject))
 						{
 							this.ResolveDictionary(child);
 						}
@@ -949,7 +949,7 @@ namespace PdfCore
 					else
 					{
 						PDFDictionary child = dictionary[key] as PDFDictionary;
-						if (child != null)
+						if (child != null && !(child is PDFCosObject))
 						{
 							this.ResolveDictionary(child);
 						}
@@ -977,7 +977,7 @@ namespace PdfCore
 				else
 				{
 					PDFDictionary dictionary = array[i] as PDFDictionary;
-					if (dictionary != null)
+					if (dictionary != null && !(dictionary is PDFCosObject))
 					{
 						this.ResolveDictionary(dictionary);
 					}
@@ -1042,7 +1042,7 @@ namespace PdfCore
 					else
 					{
 						PDFDictionary child = dictionary[key] as PDFDictionary;
-						if (child != null)
+						if (child != null && !(child is PDFCosObject))
 						{
 							this.ResolvePageDictionary(child, table, false);
 						}
@@ -1077,7 +1077,7 @@ namespace PdfCore
 				else
 				{
 					PDFDictionary dictionary = array[i] as PDFDictionary;
-					if (dictionary != null)
+					if (dictionary != null && !(dictionary is PDFCosObject))
 					{
 						this.ResolvePageDictionary(dictionary, table, false);
 					}
@@ -1142,7 +1142,7 @@ namespace PdfCore
 				string reference = streamNumber + " 0 R";
 				PDFCosObject streamObject = this.ParseObject(Encoding.ASCII.GetBytes(reference), (long)streamNumber, 0L, true, this.objectTable) as PDFCosObject;
 				byte[] objectBytes = this.GetObjectBytes(Encoding.ASCII.GetBytes(reference));
-				byte[] body = PdfLexer.ParseObject(objectBytes);
+				byte[] body = PdfLexer.ParseOperandBytes(objectBytes);
 				PdfLexer.ParseInlineImageParameters(body, null);
 				objectStream = new ObjectStream();
 				streamObject.Dictionary.GetInt("/Length", 0);

@@ -467,9 +467,7 @@ namespace PdfUtilities
                         break;
                 }
             }
-            // The result goes through float before it is returned as double, so only about seven
-            // significant digits survive.
-            return (float)number;
+            return number;
         }
     }
 }

@@ -27,16 +27,11 @@ namespace ns51
     /// </summary>
     class TextBoxFieldControl : Control2, IFieldWidgetHolder
     {
-        [DllImport("User32.dll")]
-        public static extern int CreateCaret(IntPtr hWnd, IntPtr hBitmap, int nWidth, int nHeight);
-        [DllImport("User32.dll")]
-        public static extern int ShowCaret(IntPtr hWnd);
-        [DllImport("User32.dll")]
-        public static extern int SetCaretPos(int X, int Y);
-        [DllImport("User32.dll")]
-        public static extern int DestroyCaret();
-        [DllImport("user32")]
-        public static extern short GetKeyState(short vk);
+        public static int CreateCaret(IntPtr hWnd, IntPtr hBitmap, int nWidth, int nHeight) => GARSALIX.Components.WinForms.User32.CreateCaret(hWnd, hBitmap, nWidth, nHeight);
+        public static int ShowCaret(IntPtr hWnd) => GARSALIX.Components.WinForms.User32.ShowCaret(hWnd);
+        public static int SetCaretPos(int X, int Y) => GARSALIX.Components.WinForms.User32.SetCaretPos(X, Y);
+        public static int DestroyCaret() => GARSALIX.Components.WinForms.User32.DestroyCaret();
+        public static short GetKeyState(short vk) => GARSALIX.Components.WinForms.User32.GetKeyState(vk);
 
         public TextBoxFieldControl()
         {

@@ -40,8 +40,7 @@ namespace GARSALIX.Components.EvmeLix
         private IContainer components;
         private BackgroundWorker backgroundWorker;
 
-        [DllImport("user32.dll")]
-        private static extern short GetKeyState(int virtualKey);
+        private static short GetKeyState(int virtualKey) => GARSALIX.Components.WinForms.User32.GetKeyState(virtualKey);
 
         public PDFPageThumbnailView()
         {
@@ -208,17 +207,17 @@ namespace GARSALIX.Components.EvmeLix
                 if (pageIndex != -1)
                 {
                     // 17 and 16 are the Ctrl and Shift virtual keys; GetKeyState is read at the
-                    // time of the message, and bit 0x1000 is tested as the pressed flag.
+                    // time of the message; its high bit (0x8000) is the pressed flag.
                     int keyState = GetKeyState(17);
 
-                    if ((keyState & 4096) == 4096)
+                    if ((keyState & 0x8000) == 0x8000)
                     {
                         this.TogglePageSelection(pageIndex);
                     }
                     else
                     {
                         keyState = GetKeyState(16);
-                        if ((keyState & 4096) == 4096)
+                        if ((keyState & 0x8000) == 0x8000)
                         {
                             this.ExtendSelection(pageIndex);
                         }

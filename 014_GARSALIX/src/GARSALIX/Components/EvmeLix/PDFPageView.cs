@@ -26,11 +26,9 @@ namespace GARSALIX.Components.EvmeLix
 	[ToolboxBitmap(typeof(PDFPageView), "PDFPageView.bmp")]
 	public partial class PDFPageView : UserControl
 	{
-		[DllImport("user32.dll")]
-		private static extern int GetSystemMetrics(int nIndex);
+		private static int GetSystemMetrics(int nIndex) => GARSALIX.Components.WinForms.User32.GetSystemMetrics(nIndex);
 
-		[DllImport("user32.dll")]
-		public static extern short GetKeyState(short nVirtKey);
+		public static short GetKeyState(short nVirtKey) => GARSALIX.Components.WinForms.User32.GetKeyState(nVirtKey);
 
 		private List<AnnotationPopupWindow> popupWindows;
 

@@ -480,8 +480,7 @@ namespace GARSALIX.Components.WinForms
 
 		#region Private methods
 
-		[DllImport("user32.dll")]
-		static extern int GetSystemMetrics(int nIndex);
+		static int GetSystemMetrics(int nIndex) => User32.GetSystemMetrics(nIndex);
 
 		// System metrics indexes used to get the scroll bar sizes.
 		private const int SM_CYHSCROLL = 3;

@@ -1,0 +1,481 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using GARSALIX.Components.PDFEngine.PDFObjects;
+
+namespace FontParsing
+{
+	/// <summary>
+	/// One table of a TrueType font: tag, checksum, offset and length from the table directory,
+	/// or its data when it was read on its own.
+	/// </summary>
+	internal class FontTable
+	{
+		internal uint uint_0;
+
+		internal uint uint_1;
+
+		internal uint uint_2;
+
+		internal uint uint_3;
+
+		internal byte[] byte_0;
+
+		/// <summary>The tag as text ("head", "OS/2", ...).</summary>
+		internal string method_0()
+		{
+			return new string(new char[] { (char)(this.uint_0 >> 24), (char)((this.uint_0 >> 16) & 0xff), (char)((this.uint_0 >> 8) & 0xff), (char)(this.uint_0 & 0xff) });
+		}
+	}
+
+	/// <summary>
+	/// A TrueType font program used to write text with a TrueType font: its names, glyphs (cmap),
+	/// widths (hmtx) and metrics, the font dictionary that draws with it, and the program data that
+	/// is embedded (/FontFile2) when the document is saved. Subclasses find its tables in a stream
+	/// or in a Windows font.
+	/// </summary>
+	internal abstract class FontTableLoader
+	{
+		// The tables the font object and the embedded program are made of.
+		private static readonly string[] tableTags = { "head", "hhea", "hmtx", "maxp", "cmap", "name", "post", "OS/2", "glyf", "loca", "cvt ", "fpgm", "prep" };
+
+		protected Stream stream_0;
+
+		protected BinaryReader binaryReader_0;
+
+		protected FontFileHeader class320_0;
+
+		protected Dictionary<string, FontTable> dictionary_1;
+
+		private Dictionary<string, byte[]> tables = new Dictionary<string, byte[]>();
+
+		private string fontName = "";
+
+		private int unitsPerEm = 1000;
+
+		private short[] bbox = new short[4];
+
+		private int ascent, descent, capHeight;
+
+		private double italicAngle;
+
+		private bool fixedPitch, symbolic;
+
+		private ushort[] advances = new ushort[0];
+
+		private Dictionary<int, int> glyphs = new Dictionary<int, int>();
+
+		private bool subset = true;
+
+		private SortedDictionary<int, bool> usedGlyphs = new SortedDictionary<int, bool>();
+
+		protected abstract FontTable GetTable(string tableName);
+
+		protected virtual void LoadTables()
+		{
+		}
+
+		internal Dictionary<string, FontTable> method_3()
+		{
+			return this.dictionary_1;
+		}
+
+		/// <summary>The tag's four characters as a big-endian number.</summary>
+		internal uint method_11(string tag)
+		{
+			return (uint)tag[0] << 24 | (uint)tag[1] << 16 | (uint)tag[2] << 8 | tag[3];
+		}
+
+		internal uint method_29(BinaryReader reader)
+		{
+			byte[] b = reader.ReadBytes(4);
+			return (uint)b[0] << 24 | (uint)b[1] << 16 | (uint)b[2] << 8 | b[3];
+		}
+
+		internal ushort method_31(BinaryReader reader)
+		{
+			byte[] b = reader.ReadBytes(2);
+			return (ushort)(b[0] << 8 | b[1]);
+		}
+
+		internal void Parse()
+		{
+			if (this.dictionary_1 == null)
+			{
+				this.dictionary_1 = new Dictionary<string, FontTable>();
+			}
+			this.LoadTables();
+		}
+
+		/// <summary>
+		/// Reads the tables once the directory is known: names, metrics, widths and the Unicode
+		/// (3,1) or symbol (3,0) character map.
+		/// </summary>
+		internal void method_14()
+		{
+			foreach (string tag in tableTags)
+			{
+				FontTable table = this.GetTable(tag);
+				if (table == null)
+				{
+					continue;
+				}
+				byte[] data = table.byte_0;
+				if (data == null && this.stream_0 != null)
+				{
+					data = new byte[table.uint_3];
+					this.stream_0.Seek(table.uint_2, SeekOrigin.Begin);
+					this.stream_0.Read(data, 0, data.Length);
+				}
+				if (data != null)
+				{
+					this.tables[tag] = table.byte_0 == null ? data : data.Length > table.uint_3 ? Truncate(data, (int)table.uint_3) : data;
+				}
+			}
+			byte[] head = this.Table("head"), hhea = this.Table("hhea"), hmtx = this.Table("hmtx"), post = this.Table("post"), os2 = this.Table("OS/2");
+			if (head != null)
+			{
+				this.unitsPerEm = Math.Max(16, (int)U16(head, 18));
+				for (int i = 0; i < 4; i++)
+				{
+					this.bbox[i] = (short)U16(head, 36 + 2 * i);
+				}
+			}
+			if (hhea != null)
+			{
+				this.ascent = (short)U16(hhea, 4);
+				this.descent = (short)U16(hhea, 6);
+				int metrics = U16(hhea, 34);
+				this.advances = new ushort[metrics];
+				for (int i = 0; hmtx != null && i < metrics && 4 * i + 1 < hmtx.Length; i++)
+				{
+					this.advances[i] = (ushort)U16(hmtx, 4 * i);
+				}
+			}
+			if (post != null)
+			{
+				this.italicAngle = (short)U16(post, 4) + U16(post, 6) / 65536.0;
+				this.fixedPitch = U32(post, 12) != 0;
+			}
+			this.capHeight = os2 != null && U16(os2, 0) >= 2 && os2.Length >= 90 ? (short)U16(os2, 88) : this.ascent;
+			this.ReadCharacterMap(this.Table("cmap"));
+			this.fontName = this.ReadName(this.Table("name"));
+		}
+
+		internal string GetFontName()
+		{
+			return this.fontName;
+		}
+
+		/// <summary>The glyph of a character, -1 when the font has none.</summary>
+		internal int GetGlyphId(char character)
+		{
+			int glyph;
+			if (this.glyphs.TryGetValue(character, out glyph) || (this.symbolic && this.glyphs.TryGetValue(0xF000 + character, out glyph)))
+			{
+				return glyph;
+			}
+			return -1;
+		}
+
+		/// <summary>The advance of a glyph in thousandths of an em (0 for no glyph).</summary>
+		internal double GetGlyphWidth(int glyphId)
+		{
+			if (glyphId < 0 || this.advances.Length == 0)
+			{
+				return 0.0;
+			}
+			return Math.Round(this.advances[Math.Min(glyphId, this.advances.Length - 1)] * 1000.0 / this.unitsPerEm);
+		}
+
+		internal void SetSubset(bool value)
+		{
+			this.subset = value;
+		}
+
+		internal bool IsSubset()
+		{
+			return this.subset;
+		}
+
+		internal void AddUsedText(string text)
+		{
+			foreach (char character in text ?? "")
+			{
+				int glyph = this.GetGlyphId(character);
+				if (glyph >= 0)
+				{
+					this.usedGlyphs[glyph] = true;
+				}
+			}
+		}
+
+		/// <summary>The CIDSet: a bit per glyph (most significant bit first) for the glyphs used.</summary>
+		internal byte[] GetCidSetData()
+		{
+			int last = 0;
+			foreach (int glyph in this.usedGlyphs.Keys)
+			{
+				last = glyph;
+			}
+			byte[] bits = new byte[last / 8 + 1];
+			bits[0] |= 0x80;
+			foreach (int glyph in this.usedGlyphs.Keys)
+			{
+				bits[glyph / 8] |= (byte)(0x80 >> (glyph % 8));
+			}
+			return bits;
+		}
+
+		/// <summary>The program to embed: a TrueType file of the font's tables.</summary>
+		internal byte[] GetFontData()
+		{
+			List<string> tags = new List<string>(this.tables.Keys);
+			tags.Sort(string.CompareOrdinal);
+			MemoryStream output = new MemoryStream();
+			int power = 1, log = 0;
+			while (power * 2 <= tags.Count)
+			{
+				power *= 2;
+				log++;
+			}
+			WriteU32(output, 0x00010000);
+			WriteU16(output, tags.Count);
+			WriteU16(output, power * 16);
+			WriteU16(output, log);
+			WriteU16(output, tags.Count * 16 - power * 16);
+			long offset = 12 + 16 * tags.Count;
+			foreach (string tag in tags)
+			{
+				byte[] data = this.tables[tag];
+				WriteU32(output, this.method_11(tag));
+				WriteU32(output, CheckSum(data));
+				WriteU32(output, (uint)offset);
+				WriteU32(output, (uint)data.Length);
+				offset += (data.Length + 3) & ~3;
+			}
+			foreach (string tag in tags)
+			{
+				byte[] data = this.tables[tag];
+				output.Write(data, 0, data.Length);
+				output.Write(new byte[(4 - data.Length % 4) % 4], 0, (4 - data.Length % 4) % 4);
+			}
+			return output.ToArray();
+		}
+
+		/// <summary>
+		/// The font dictionary: a simple TrueType font in WinAnsiEncoding, or with unicode a Type0
+		/// font (Identity-H) over a CIDFontType2 whose /W grows as text is written. With embed the
+		/// program is written as /FontFile2 when the document is saved (/EVMELIX:TTP holds it until
+		/// then), and a subset name gets a six-letter tag.
+		/// </summary>
+		internal PDFCosObject BuildFontObject(bool embed, bool unicode)
+		{
+			this.subset = embed && this.subset;
+			string name = this.fontName.Replace(" ", "");
+			if (this.subset)
+			{
+				char[] tag = new char[6];
+				Random random = new Random();
+				for (int i = 0; i < 6; i++)
+				{
+					tag[i] = (char)('A' + random.Next(26));
+				}
+				name = new string(tag) + "+" + name;
+			}
+			PDFDictionary descriptor = new PDFDictionary();
+			descriptor.SetNameEntry("/Type", "/FontDescriptor");
+			descriptor.SetNameEntry("/FontName", "/" + name);
+			descriptor.SetInt("/Flags", (this.fixedPitch ? 1 : 0) | (this.symbolic ? 4 : 32) | (this.italicAngle != 0.0 ? 64 : 0));
+			descriptor.SetNumberArray("/FontBBox", new double[] { this.Scale(this.bbox[0]), this.Scale(this.bbox[1]), this.Scale(this.bbox[2]), this.Scale(this.bbox[3]) });
+			descriptor.SetReal("/ItalicAngle", this.italicAngle);
+			descriptor.SetReal("/Ascent", this.Scale(this.ascent));
+			descriptor.SetReal("/Descent", this.Scale(this.descent));
+			descriptor.SetReal("/CapHeight", this.Scale(this.capHeight));
+			descriptor.SetInt("/StemV", 80);
+			PDFCosObject font = new PDFCosObject();
+			font.Dictionary.SetNameEntry("/Type", "/Font");
+			font.Dictionary.SetNameEntry("/BaseFont", "/" + name);
+			if (unicode)
+			{
+				if (this.subset)
+				{
+					descriptor["/CIDSet"] = new PDFCosObject();
+				}
+				PDFCosObject descendant = new PDFCosObject();
+				descendant.Dictionary.SetNameEntry("/Type", "/Font");
+				descendant.Dictionary.SetNameEntry("/Subtype", "/CIDFontType2");
+				descendant.Dictionary.SetNameEntry("/BaseFont", "/" + name);
+				PDFDictionary systemInfo = new PDFDictionary();
+				systemInfo.SetString("/Registry", "Adobe");
+				systemInfo.SetString("/Ordering", "Identity");
+				systemInfo.SetInt("/Supplement", 0);
+				descendant.Dictionary.SetDictionary("/CIDSystemInfo", systemInfo);
+				descendant.Dictionary.SetInt("/DW", 1000);
+				descendant.Dictionary.SetArray("/W", new PDFArray());
+				descendant.Dictionary.SetNameEntry("/CIDToGIDMap", "/Identity");
+				descendant.Dictionary.SetDictionary("/FontDescriptor", descriptor);
+				PDFArray descendants = new PDFArray();
+				descendants.Add(descendant);
+				font.Dictionary.SetNameEntry("/Subtype", "/Type0");
+				font.Dictionary.SetNameEntry("/Encoding", "/Identity-H");
+				font.Dictionary.SetArray("/DescendantFonts", descendants);
+			}
+			else
+			{
+				Encoding ansi = Encoding.GetEncoding(1252);
+				double[] widths = new double[224];
+				for (int code = 32; code < 256; code++)
+				{
+					widths[code - 32] = this.GetGlyphWidth(this.GetGlyphId(ansi.GetString(new byte[] { (byte)code })[0]));
+				}
+				font.Dictionary.SetNameEntry("/Subtype", "/TrueType");
+				font.Dictionary.SetInt("/FirstChar", 32);
+				font.Dictionary.SetInt("/LastChar", 255);
+				font.Dictionary.SetNumberArray("/Widths", widths);
+				font.Dictionary.SetNameEntry("/Encoding", "/WinAnsiEncoding");
+				font.Dictionary.SetDictionary("/FontDescriptor", descriptor);
+			}
+			if (embed)
+			{
+				font.Dictionary["/EVMELIX:TTP"] = new PDFCustomObject(this);
+			}
+			return font;
+		}
+
+		private double Scale(int value)
+		{
+			return Math.Round(value * 1000.0 / this.unitsPerEm);
+		}
+
+		private byte[] Table(string tag)
+		{
+			byte[] data;
+			return this.tables.TryGetValue(tag, out data) ? data : null;
+		}
+
+		// Format 4 (and 0) subtables of the Windows Unicode (3,1) or symbol (3,0) map.
+		private void ReadCharacterMap(byte[] cmap)
+		{
+			if (cmap == null || cmap.Length < 4)
+			{
+				return;
+			}
+			int chosen = -1;
+			for (int i = 0; i < U16(cmap, 2) && 4 + 8 * i + 8 <= cmap.Length; i++)
+			{
+				int platform = U16(cmap, 4 + 8 * i), encoding = U16(cmap, 6 + 8 * i);
+				if (platform == 3 && (encoding == 1 || (encoding == 0 && chosen == -1)))
+				{
+					chosen = (int)U32(cmap, 8 + 8 * i);
+					this.symbolic = encoding == 0;
+				}
+			}
+			if (chosen < 0 || chosen + 2 > cmap.Length)
+			{
+				return;
+			}
+			int format = U16(cmap, chosen);
+			if (format == 0)
+			{
+				for (int code = 0; code < 256 && chosen + 6 + code < cmap.Length; code++)
+				{
+					this.glyphs[code] = cmap[chosen + 6 + code];
+				}
+			}
+			else if (format == 4)
+			{
+				int segments = U16(cmap, chosen + 6) / 2;
+				int ends = chosen + 14, starts = ends + 2 * segments + 2, deltas = starts + 2 * segments, offsets = deltas + 2 * segments;
+				for (int s = 0; s < segments; s++)
+				{
+					int end = U16(cmap, ends + 2 * s), start = U16(cmap, starts + 2 * s), delta = U16(cmap, deltas + 2 * s), rangeOffset = U16(cmap, offsets + 2 * s);
+					for (int code = start; code <= end && code != 0xFFFF; code++)
+					{
+						int glyph;
+						if (rangeOffset == 0)
+						{
+							glyph = (code + delta) & 0xFFFF;
+						}
+						else
+						{
+							int at = offsets + 2 * s + rangeOffset + 2 * (code - start);
+							glyph = at + 1 < cmap.Length ? U16(cmap, at) : 0;
+							glyph = glyph == 0 ? 0 : (glyph + delta) & 0xFFFF;
+						}
+						if (glyph != 0)
+						{
+							this.glyphs[code] = glyph;
+						}
+					}
+				}
+			}
+		}
+
+		// The PostScript name (name id 6), else the full name (4), from a Windows or Mac record.
+		private string ReadName(byte[] name)
+		{
+			if (name == null || name.Length < 6)
+			{
+				return "";
+			}
+			int count = U16(name, 2), strings = U16(name, 4);
+			string full = "";
+			for (int i = 0; i < count && 6 + 12 * i + 12 <= name.Length; i++)
+			{
+				int record = 6 + 12 * i;
+				int platform = U16(name, record), nameId = U16(name, record + 6), length = U16(name, record + 8), offset = strings + U16(name, record + 10);
+				if ((nameId != 6 && nameId != 4) || offset + length > name.Length)
+				{
+					continue;
+				}
+				string text = platform == 3 || platform == 0 ? Encoding.BigEndianUnicode.GetString(name, offset, length) : Encoding.ASCII.GetString(name, offset, length);
+				if (nameId == 6)
+				{
+					return text;
+				}
+				full = text;
+			}
+			return full;
+		}
+
+		private static byte[] Truncate(byte[] data, int length)
+		{
+			byte[] result = new byte[length];
+			Array.Copy(data, result, length);
+			return result;
+		}
+
+		private static int U16(byte[] data, int offset)
+		{
+			return offset + 1 < data.Length ? data[offset] << 8 | data[offset + 1] : 0;
+		}
+
+		private static uint U32(byte[] data, int offset)
+		{
+			return offset + 3 < data.Length ? (uint)data[offset] << 24 | (uint)data[offset + 1] << 16 | (uint)data[offset + 2] << 8 | data[offset + 3] : 0;
+		}
+
+		private static uint CheckSum(byte[] data)
+		{
+			uint sum = 0;
+			for (int i = 0; i < data.Length; i += 4)
+			{
+				sum += (uint)(data[i] << 24) | (uint)((i + 1 < data.Length ? data[i + 1] : 0) << 16) | (uint)((i + 2 < data.Length ? data[i + 2] : 0) << 8) | (uint)(i + 3 < data.Length ? data[i + 3] : 0);
+			}
+			return sum;
+		}
+
+		private static void WriteU32(Stream stream, uint value)
+		{
+			stream.Write(new byte[] { (byte)(value >> 24), (byte)(value >> 16), (byte)(value >> 8), (byte)value }, 0, 4);
+		}
+
+		private static void WriteU16(Stream stream, int value)
+		{
+			stream.Write(new byte[] { (byte)(value >> 8), (byte)value }, 0, 2);
+		}
+	}
+}
