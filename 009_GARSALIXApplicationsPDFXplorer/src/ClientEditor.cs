@@ -515,7 +515,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			ReferenceType cropBox = menu[AspectSettings.sessionHandle] as ReferenceType;
 			if (cropBox != null)
 			{
-				double[] box = PathManager.SearchFile(cropBox);
+				double[] box = cropBox.IncreaseDomain();
 				// A bounding box whose four values all equal the lookup values counts as empty,
 				// and the form is not drawn at all.
 				bool isEmpty = (box[QueueHelper.SearchFile(68933)] == QueueHelper.ToggleAssistant(68937)
@@ -606,7 +606,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (processContext.SaveSymbol != null)
 			{
 				ReferenceType cropBox = processContext.SaveSymbol.LoadOutline.HideNode[AspectSettings.sessionHandle] as ReferenceType;
-				double[] box = PathManager.SearchFile(cropBox);
+				double[] box = cropBox.IncreaseDomain();
 
 				StoreScope realMatrix = new StoreScope(processContext.FormatRegistry);
 				// Keeps the original matrix reference, because the branch below may replace
@@ -697,7 +697,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				ReferenceType temp = menu[AspectSettings.lineList] as ReferenceType;
 				if (temp != null)
 				{
-					transitionScale = PathManager.SearchFile(temp);
+					transitionScale = temp.IncreaseDomain();
 				}
 				action.CheckBookmark = new StoreScope(transitionScale[QueueHelper.SearchFile(69165)],
 					transitionScale[QueueHelper.SearchFile(69169)],
@@ -710,7 +710,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				ReferenceType rect = menu[AspectSettings.sessionHandle] as ReferenceType;
 				if (rect != null)
 				{
-					double[] rectd = PathManager.SearchFile(rect);
+					double[] rectd = rect.IncreaseDomain();
 					// The same length check as in CheckDialog keeps the later indexing inside the
 					// array.
 					if ((rectd.Length < QueueHelper.SearchFile(69189) ? 1 : 0) == QueueHelper.SearchFile(69193))

@@ -61,7 +61,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Same ordering as the overload above, but on a raw array that the caller also sees
 		/// changed.
 		/// </summary>
-		internal DomainDesigner(double[] path)
+		internal DomainDesigner(params double[] path)
 		{
 			if (path[QueueHelper.SearchFile(1434934)] > path[QueueHelper.SearchFile(1434938)])
 			{

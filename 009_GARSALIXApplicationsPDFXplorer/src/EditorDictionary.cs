@@ -392,7 +392,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         // The six values are taken from fixed indexes of the array. The array must
                         // hold at least the largest index used, or the indexing throws.
-                        double[] current = PathManager.SearchFile(localValue);
+                        double[] current = localValue.IncreaseDomain();
                         point = new StoreScope(
                             current[QueueHelper.SearchFile(67077)],
                             current[QueueHelper.SearchFile(67081)],

@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // This branch handles a value whose object carries a FindDialog; captionRead stays
                 // null unless that object is present.
-                if ((int)windowAvailable.DeleteDomain.NavigateAssembly.ExitDevice == GARSALIX.Helper.Support.QueueHelper.SearchFile(1433142))
+                if ((int)windowAvailable.DeleteDomain.NavigateAssembly.ExitDevice == GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433142))
                 {
                     MenuItemAttribute bookmarkNumber = (windowAvailable.DeleteDomain.NavigateAssembly as DomainLoader).FindDialog;
                     if (bookmarkNumber != null)
@@ -54,7 +54,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             DomainLoader fileID = windowAvailable.DeleteDomain.NavigateAssembly as DomainLoader;
                             // The name produced for DeployEditor is stored in the JoinTextFile
                             // entry of the object, so the value written below refers to it.
-                            fileID.JoinTextFile[GARSALIX.Helper.Support.QueueHelper.SearchFile(1433146)] = new GroupEditor(groupRead);
+                            fileID.JoinTextFile[GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433146)] = new GroupEditor(groupRead);
                         }
                         else
                         {
@@ -71,11 +71,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // AllocateNode is given the recorded array, and only the result of that test
                 // decides whether anything in this block is written.
-                if ((windowAvailable.DeleteDomain.AllocateNode(rootVariable) ? 1 : 0) == GARSALIX.Helper.Support.QueueHelper.SearchFile(1433150))
+                if ((windowAvailable.DeleteDomain.AllocateNode(rootVariable) ? 1 : 0) == GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433150))
                 {
                     // This Equals test must run before versionMap is reassigned below; after that
                     // it would compare the object with itself.
-                    if ((windowAvailable.DeleteDomain.NavigateAssembly.Equals(versionMap) ? 1 : 0) == GARSALIX.Helper.Support.QueueHelper.SearchFile(1433154))
+                    if ((windowAvailable.DeleteDomain.NavigateAssembly.Equals(versionMap) ? 1 : 0) == GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433154))
                     {
                         ClientHelper.SaveComponent(keywordsID, childValues);
                     }
@@ -91,17 +91,17 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         // rootVariable.Length comes from the array just recorded, so this value
                         // must not be null here.
-                        ClientHelper.UncheckTextFile(keywordsID, versionMap, rootVariable, GARSALIX.Helper.Support.QueueHelper.SearchFile(1433158), rootVariable.Length);
+                        ClientHelper.UncheckTextFile(keywordsID, versionMap, rootVariable, GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433158), rootVariable.Length);
                     }
                     else
                     {
                         if (platformID == null)
                         {
-                            ClientHelper.AllocateNode(keywordsID, versionMap, captionRead, null, GARSALIX.Helper.Support.QueueHelper.SearchFile(1433162), GARSALIX.Helper.Support.QueueHelper.SearchFile(1433166));
+                            ClientHelper.AllocateNode(keywordsID, versionMap, captionRead, null, GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433162), GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433166));
                         }
                         else
                         {
-                            ClientHelper.AllocateNode(keywordsID, versionMap, captionRead, platformID, GARSALIX.Helper.Support.QueueHelper.SearchFile(1433170), platformID.Length);
+                            ClientHelper.AllocateNode(keywordsID, versionMap, captionRead, platformID, GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433170), platformID.Length);
                         }
                     }
                 }
@@ -110,19 +110,19 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // Each block below follows the same pattern: compare the incoming value with the
             // recorded one, record it, then write it.
-            if ((windowAvailable.LoadOutline == cancelAvailable ? 1 : 0) == GARSALIX.Helper.Support.QueueHelper.SearchFile(1433174))
+            if ((windowAvailable.LoadOutline == cancelAvailable ? 1 : 0) == GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433174))
             {
                 cancelAvailable = windowAvailable.LoadOutline;
                 ClientHelper.CheckBookmark(keywordsID, cancelAvailable);
             }
 
-            if ((windowAvailable.IncreaseXmlFile == rootReason ? 1 : 0) == GARSALIX.Helper.Support.QueueHelper.SearchFile(1433178))
+            if ((windowAvailable.IncreaseXmlFile == rootReason ? 1 : 0) == GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433178))
             {
                 rootReason = windowAvailable.IncreaseXmlFile;
                 ClientHelper.OpenOutline(keywordsID, (int)rootReason);
             }
 
-            if ((windowAvailable.ToggleBitmap == wrapperInitialized ? 1 : 0) == GARSALIX.Helper.Support.QueueHelper.SearchFile(1433182))
+            if ((windowAvailable.ToggleBitmap == wrapperInitialized ? 1 : 0) == GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433182))
             {
                 wrapperInitialized = windowAvailable.ToggleBitmap;
                 ClientHelper.JoinStub(keywordsID, (int)wrapperInitialized);
@@ -131,7 +131,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // The first two values are handled together: one write covers both, so if either
             // changes both are written again.
-            if ((windowAvailable.OpenNetwork != propStoreInitialized ? GARSALIX.Helper.Support.QueueHelper.SearchFile(1433190) : ((windowAvailable.ListActivity == dataMap ? 1 : 0) == GARSALIX.Helper.Support.QueueHelper.SearchFile(1433186) ? 1 : 0)) != 0)
+            if ((windowAvailable.OpenNetwork != propStoreInitialized ? GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433190) : ((windowAvailable.ListActivity == dataMap ? 1 : 0) == GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433186) ? 1 : 0)) != 0)
             {
                 propStoreInitialized = windowAvailable.OpenNetwork;
                 // The array is cloned so that later changes to the caller's array do not change
@@ -148,14 +148,14 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void ProcessActivity(System.IO.Stream keywordsID, PathLoader windowAvailable, FileManager firstCategory)
         {
-            if ((windowAvailable == null ? GARSALIX.Helper.Support.QueueHelper.SearchFile(1433194) : (windowAvailable.SearchFile == null ? 1 : 0)) != 0) return;
+            if ((windowAvailable == null ? GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433194) : (windowAvailable.SearchFile == null ? 1 : 0)) != 0) return;
 
 
             string captionRead = "";
             string platformID = null;
             double[] childValues = null;
 
-            if ((int)windowAvailable.SearchFile.NavigateAssembly.ExitDevice == GARSALIX.Helper.Support.QueueHelper.SearchFile(1433198))
+            if ((int)windowAvailable.SearchFile.NavigateAssembly.ExitDevice == GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433198))
             {
                 MenuItemAttribute bookmarkNumber = (windowAvailable.SearchFile.NavigateAssembly as DomainLoader).FindDialog;
                 if (bookmarkNumber != null)
@@ -177,7 +177,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         captionRead = firstCategory.JoinEmulator(windowAvailable.SearchFile.NavigateAssembly);
 
                         DomainLoader fileID = windowAvailable.SearchFile.NavigateAssembly as DomainLoader;
-                        fileID.JoinTextFile[GARSALIX.Helper.Support.QueueHelper.SearchFile(1433202)] = new GroupEditor(groupRead);
+                        fileID.JoinTextFile[GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433202)] = new GroupEditor(groupRead);
                     }
                     else
                     {
@@ -192,11 +192,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 captionRead = firstCategory.JoinEmulator(windowAvailable.SearchFile.NavigateAssembly);
             }
 
-            if ((windowAvailable.SearchFile.AllocateNode(logCount) ? 1 : 0) == GARSALIX.Helper.Support.QueueHelper.SearchFile(1433206))
+            if ((windowAvailable.SearchFile.AllocateNode(logCount) ? 1 : 0) == GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433206))
             {
                 // As in the other overload, this test must run before nodeInitialized is
                 // overwritten.
-                if ((windowAvailable.SearchFile.NavigateAssembly.Equals(nodeInitialized) ? 1 : 0) == GARSALIX.Helper.Support.QueueHelper.SearchFile(1433210))
+                if ((windowAvailable.SearchFile.NavigateAssembly.Equals(nodeInitialized) ? 1 : 0) == GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433210))
                 {
                     ClientHelper.NavigateAssembly(keywordsID, captionRead);
                 }
@@ -208,17 +208,17 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 if (platformID == null)
                 {
-                    ClientHelper.EnableWindow(keywordsID, nodeInitialized, logCount, GARSALIX.Helper.Support.QueueHelper.SearchFile(1433214), logCount.Length);
+                    ClientHelper.EnableWindow(keywordsID, nodeInitialized, logCount, GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433214), logCount.Length);
                 }
                 else
                 {
                     if (childValues == null)
                     {
-                        ClientHelper.SearchLine(keywordsID, nodeInitialized, platformID, null, GARSALIX.Helper.Support.QueueHelper.SearchFile(1433218), GARSALIX.Helper.Support.QueueHelper.SearchFile(1433222));
+                        ClientHelper.SearchLine(keywordsID, nodeInitialized, platformID, null, GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433218), GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433222));
                     }
                     else
                     {
-                        ClientHelper.SearchLine(keywordsID, nodeInitialized, platformID, childValues, GARSALIX.Helper.Support.QueueHelper.SearchFile(1433226), childValues.Length);
+                        ClientHelper.SearchLine(keywordsID, nodeInitialized, platformID, childValues, GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433226), childValues.Length);
                     }
                 }
             }
@@ -242,13 +242,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 // IndexOf returns -1 when the marker is not found. Only the value compared here
                 // decides whether the cut is made after the marker.
                 int windowAvailable = keywordsID.IndexOf(GARSALIX.Applications.PDFXplorer.LineManager.ExtractControl(348004));
-                if ((windowAvailable < GARSALIX.Helper.Support.QueueHelper.SearchFile(1433230) ? 1 : 0) == GARSALIX.Helper.Support.QueueHelper.SearchFile(1433234))
+                if ((windowAvailable < GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433230) ? 1 : 0) == GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433234))
                 {
-                    keywordsID = keywordsID.Substring(windowAvailable + GARSALIX.Helper.Support.QueueHelper.SearchFile(1433238));
+                    keywordsID = keywordsID.Substring(windowAvailable + GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433238));
                 }
                 else if (keywordsID.StartsWith(GARSALIX.Applications.PDFXplorer.LineManager.ExtractControl(2002)))
                 {
-                    keywordsID = keywordsID.Substring(GARSALIX.Helper.Support.QueueHelper.SearchFile(1433242));
+                    keywordsID = keywordsID.Substring(GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433242));
                 }
             }
 

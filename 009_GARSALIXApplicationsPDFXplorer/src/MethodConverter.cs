@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// logCount, so writing into its elements instead of replacing the field would change the
         /// state of all instances at once.
         /// </summary>
-        private static double[] activeWrapper = new double[global::GARSALIX.Helper.Support.QueueHelper.SearchFile(1433246)];   // Active Wrapper
+        private static double[] activeWrapper = new double[global::GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433246)];   // Active Wrapper
 
         /// <summary>
         /// Puts every setting back to its default state. Fields set to "" or null here act as
@@ -51,37 +51,37 @@ namespace GARSALIX.Applications.PDFXplorer
             categoryCount = global::GARSALIX.Applications.PDFXplorer.LineManager.ExtractControl(15784);
             firstValues = "";
             logCount = activeWrapper;
-            keywordsList = global::GARSALIX.Helper.Support.QueueHelper.ToggleAssistant(1433030);
-            captionPosition = global::GARSALIX.Helper.Support.QueueHelper.ToggleAssistant(1433038);
-            cancelAvailable = global::GARSALIX.Helper.Support.QueueHelper.ToggleAssistant(1433046);
-            rootReason = (global::GARSALIX.Applications.PDFXplorer.ServerDesigner)global::GARSALIX.Helper.Support.QueueHelper.SearchFile(1433054);
-            wrapperInitialized = (global::GARSALIX.Applications.PDFXplorer.NetworkSerializer)global::GARSALIX.Helper.Support.QueueHelper.SearchFile(1433058);
-            propStoreInitialized = global::GARSALIX.Helper.Support.QueueHelper.ToggleAssistant(1433062);
+            keywordsList = global::GARSALIX.Applications.PDFXplorer.QueueHelper.ToggleAssistant(1433030);
+            captionPosition = global::GARSALIX.Applications.PDFXplorer.QueueHelper.ToggleAssistant(1433038);
+            cancelAvailable = global::GARSALIX.Applications.PDFXplorer.QueueHelper.ToggleAssistant(1433046);
+            rootReason = (global::GARSALIX.Applications.PDFXplorer.ServerDesigner)global::GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433054);
+            wrapperInitialized = (global::GARSALIX.Applications.PDFXplorer.NetworkSerializer)global::GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433058);
+            propStoreInitialized = global::GARSALIX.Applications.PDFXplorer.QueueHelper.ToggleAssistant(1433062);
             // A null array here stays distinct from an empty array when compared by reference in
             // ProcessActivity.
             dataMap = null;
-            windowMap = global::GARSALIX.Helper.Support.QueueHelper.ToggleAssistant(1433070);
+            windowMap = global::GARSALIX.Applications.PDFXplorer.QueueHelper.ToggleAssistant(1433070);
             // The three StoreScope slots are created here and kept afterwards; NavigateTextFile
             // fills them through GenerateRegistry rather than replacing them, so these instances
             // stay owned by this object.
             activeLog = new global::GARSALIX.Applications.PDFXplorer.StoreScope();
             nodeHeader = new global::GARSALIX.Applications.PDFXplorer.StoreScope();
             lineCache = new global::GARSALIX.Applications.PDFXplorer.StoreScope();
-            nextCancel = global::GARSALIX.Helper.Support.QueueHelper.ToggleAssistant(1433078);
-            colorHeader = global::GARSALIX.Helper.Support.QueueHelper.ToggleAssistant(1433086);
-            idLength = global::GARSALIX.Helper.Support.QueueHelper.ToggleAssistant(1433094);
-            dataInitialized = global::GARSALIX.Helper.Support.QueueHelper.ToggleAssistant(1433102);
-            childLog = (global::GARSALIX.Applications.PDFXplorer.QueueQueue)global::GARSALIX.Helper.Support.QueueHelper.SearchFile(1433110);
-            keywordsDisposed = global::GARSALIX.Helper.Support.QueueHelper.ToggleAssistant(1433114);
-            containerToken = global::GARSALIX.Helper.Support.QueueHelper.SearchFile(1433122);
-            lineID = (global::GARSALIX.Components.PDF4NET.Graphics.PDFBlendMode)global::GARSALIX.Helper.Support.QueueHelper.SearchFile(1433126);
+            nextCancel = global::GARSALIX.Applications.PDFXplorer.QueueHelper.ToggleAssistant(1433078);
+            colorHeader = global::GARSALIX.Applications.PDFXplorer.QueueHelper.ToggleAssistant(1433086);
+            idLength = global::GARSALIX.Applications.PDFXplorer.QueueHelper.ToggleAssistant(1433094);
+            dataInitialized = global::GARSALIX.Applications.PDFXplorer.QueueHelper.ToggleAssistant(1433102);
+            childLog = (global::GARSALIX.Applications.PDFXplorer.QueueQueue)global::GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433110);
+            keywordsDisposed = global::GARSALIX.Applications.PDFXplorer.QueueHelper.ToggleAssistant(1433114);
+            containerToken = global::GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433122);
+            lineID = (global::GARSALIX.Components.PDF4NET.Graphics.PDFBlendMode)global::GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433126);
             activePropStore = "";
             nextUrl = null;
             // The stored value is turned into a bool by testing it against zero, so any non-zero
             // result counts as true.
-            lastOptions = global::GARSALIX.Helper.Support.QueueHelper.SearchFile(1433130) != 0;
-            queryDisposed = global::GARSALIX.Helper.Support.QueueHelper.SearchFile(1433134) != 0;
-            nameDisposed = global::GARSALIX.Helper.Support.QueueHelper.SearchFile(1433138);
+            lastOptions = global::GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433130) != 0;
+            queryDisposed = global::GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433134) != 0;
+            nameDisposed = global::GARSALIX.Applications.PDFXplorer.QueueHelper.SearchFile(1433138);
         }
 
         /// <summary>

@@ -226,7 +226,7 @@ public partial class OptionsSite : XtraUserControl
   private string ReplaceWindow(string name)
   {
     string key = this.InsertGroup(name);
-    string content = BuilderConverter.ResourceManager.GetString(key);
+    string content = FileSite.ResourceManager.GetString(key);
     if (string.IsNullOrEmpty(content))
       return null;
     string stylesheetText = DeploymentProvider.FindCondition(594174);
@@ -366,14 +366,14 @@ public partial class OptionsSite : XtraUserControl
     this.refreshButton.Hint = DeploymentProvider.FindCondition(595231);
     this.refreshButton.Id = 3;
     this.refreshButton.ImageOptions.ImageIndex = 0;
-    this.refreshButton.ImageOptions.SvgImage = BuilderConverter.SaveChangesToContentStream;
+    this.refreshButton.ImageOptions.SvgImage = FileSite.SaveChangesToContentStream;
     this.refreshButton.Name = "refreshButton";
     this.refreshButton.ItemClick += new ItemClickEventHandler(this.QuoteServer);
     this.saveButton.Caption = DeploymentProvider.FindCondition(581380);
     this.saveButton.Hint = DeploymentProvider.FindCondition(595327);
     this.saveButton.Id = 2;
     this.saveButton.ImageOptions.ImageIndex = 0;
-    this.saveButton.ImageOptions.SvgImage = BuilderConverter.Save;
+    this.saveButton.ImageOptions.SvgImage = FileSite.Save;
     this.saveButton.Name = "saveButton";
     this.saveButton.ItemClick += new ItemClickEventHandler(this.ListDatabase);
     this.barDockControlTop.CausesValidation = false;

@@ -524,7 +524,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			base.Controls.Add(outputInitialized);
 			base.Controls.Add(containerHandle);
 			base.Controls.Add(currentCategory);
-			((DevExpress.Utils.ImageOptions)base.IconOptions).Image = global::GARSALIX.Applications.PDFXplorer.BuilderConverter.GARSALIX_Applications_PDFXplorer_64;
+			((DevExpress.Utils.ImageOptions)base.IconOptions).Image = global::GARSALIX.Applications.PDFXplorer.FileSite.GARSALIX_Applications_PDFXplorer_64;
 			base.Margin = new System.Windows.Forms.Padding(FileStream.ProcessOutline(2442208));
 			base.MaximizeBox = FileStream.ProcessOutline(2442212) != 0;
 			base.MinimizeBox = FileStream.ProcessOutline(2442216) != 0;

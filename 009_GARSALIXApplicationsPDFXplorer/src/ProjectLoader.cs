@@ -240,16 +240,16 @@ if (hasColorMaps ? QueueHelper.SearchFile(1662870) != 0 : this.urlCollection.Dis
 {
 ConnectionInfo e = new ConnectionInfo();
 DeploymentOptions f = this.urlCollection.DisconnectBitmap;
-for (int i = QueueHelper.SearchFile(1662874); i < f.ReduceOptions.Length; i += QueueHelper.SearchFile(1662882))
+for (int k = QueueHelper.SearchFile(1662874); k < f.ReduceOptions.Length; k += QueueHelper.SearchFile(1662882))
 {
-if (f.ReduceOptions[i] != null)
+if (f.ReduceOptions[k] != null)
 {
 // Only keys above the bound are kept; the unsigned compare also drops negative results.
-int sourceBitmap = BitmapQueue.SearchFile(f.ReduceOptions[i]);
+int sourceBitmap = BitmapQueue.SearchFile(f.ReduceOptions[k]);
 if ((uint)sourceBitmap > (uint)QueueHelper.SearchFile(1662878))
 {
 // When two entries give the same key, the higher index wins because it is written last.
-e.QuoteActivator[sourceBitmap] = i;
+e.QuoteActivator[sourceBitmap] = k;
 }
 }
 }

@@ -166,11 +166,11 @@ namespace GARSALIX.Applications.PDFXplorer
             if (values != null)
             {
                 scope.FormatTextFile = QueueHelper.SearchFile(91073) != 0;
-                scope.DisableOutline = PathManager.SearchFile(values);
+                scope.DisableOutline = values.IncreaseDomain();
             }
             ReferenceType optionElem = keywordsID[AspectSettings.sessionHandle] as ReferenceType;
             if (optionElem != null)
-                scope.CheckBookmark = PathManager.SearchFile(optionElem);
+                scope.CheckBookmark = optionElem.IncreaseDomain();
             // nodeMap may hold a single dictionary or an array of dictionaries. Either way it ends
             // up as a list, so IncreaseForm is always an array. It is empty when nodeMap is absent
             // or is neither type.

@@ -125,7 +125,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // per FormatTextFile of the chosen BitmapInvoker.
                 ReferenceType pageElem = keywordsID[AspectSettings.timerCollection] as ReferenceType;
                 if (pageElem != null)
-                    template.OpenNetwork = PathManager.SearchFile(pageElem);
+                    template.OpenNetwork = pageElem.IncreaseDomain();
                 else
                     template.OpenNetwork = new double[appData.FormatTextFile];
 

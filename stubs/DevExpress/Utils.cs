@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
+    public class ImageOptions { public Image Image { get; set; } }
     public enum DefaultBoolean { True, False, Default }
     public enum WordWrap { Default, Wrap, NoWrap }
     public enum HorzAlignment { Default, Near, Center, Far }

@@ -16,12 +16,11 @@ namespace DevExpress.XtraEditors
         public XtraForm() { IconOptions = new FormIconOptions(this); }
     }
 
-    public class FormIconOptions
+    public class FormIconOptions : ImageOptions
     {
         readonly Form form;
         internal FormIconOptions(Form form) { this.form = form; }
         public Icon Icon { get { return form.Icon; } set { if (value != null) form.Icon = value; } }
-        public Image Image { get; set; }
     }
     public class XtraUserControl : UserControl
     {

@@ -110,4 +110,97 @@ namespace GARSALIX.Applications.PDFXplorer
 	public enum ActivityContext
 	{
 	}
+
+	/// <summary>Kind of a PageResolver: each subclass passes one to its base from a hidden number, and
+	/// PageResolver.LoadOutline hands it back; no caller names a member.</summary>
+	public enum DriveStack
+	{
+	}
+
+	/// <summary>Kind of a code point: FunctionSettings.SearchFile gives it from hidden numbers, SymbolToken
+	/// carries and compares it, Aspect keys a table by it; no caller names a member.</summary>
+	public enum DatabaseHelper
+	{
+	}
+
+	/// <summary>Kind of a ProcessList range (AspectAttribute.DeleteDomain), cast from hidden or masked
+	/// numbers; no caller names a member.</summary>
+	public enum ActionList
+	{
+	}
+
+	/// <summary>Option kept as a text entry by DiskLoader.NavigateAssembly (256_to_3840.cs); members as its
+	/// switch names them.</summary>
+	public enum ActionDesigner
+	{
+		keywordsID,
+		windowAvailable,
+		firstCategory,
+	}
+
+	/// <summary>Output format of an image save (ActivatorFactory.DisconnectBitmap picks the encoder by it;
+	/// DriveService passes it on); members as its switch names them.</summary>
+	public enum AddinStream
+	{
+		keywordsID,
+		windowAvailable,
+		firstCategory,
+		lastHandler,
+		previousLock,
+	}
+
+	/// <summary>Digest algorithm kind of a signature (CertificateHandler), cast from hidden numbers; no caller names a member.</summary>
+	public enum ActionOptions
+	{
+	}
+
+	/// <summary>Kind kept by NodeSettings and its subclasses (SymbolConverter, FunctionDesigner, ConnectionAttribute), cast from hidden numbers; no caller names a member.</summary>
+	public enum AssemblyDictionary
+	{
+	}
+
+	/// <summary>Kind given by DirectoryInfo.ToggleDialog, cast from hidden numbers; no caller names a member.</summary>
+	public enum AssemblyQueue
+	{
+	}
+
+	/// <summary>Kind kept by dsSource and its subclasses (TemplateEventArgs, ProjectCollection), cast from hidden numbers; no caller names a member.</summary>
+	public enum ActionFactory
+	{
+	}
+
+	/// <summary>Category of a ToolboxStream list, cast from hidden numbers; no caller names a member.</summary>
+	public enum AddinToken
+	{
+	}
+
+	/// <summary>Bias kind of a DialogOptions entry (Headlines), cast from hidden numbers; no caller names a member.</summary>
+	public enum BuilderToken
+	{
+	}
+
+	/// <summary>Kind given by MenuQueue.SearchFile, cast from hidden numbers; no caller names a member.</summary>
+	public enum ActionScope
+	{
+	}
+
+	/// <summary>Kind given by AddinProvider.BuildFile, cast from hidden numbers; no caller names a member.</summary>
+	public enum AssistantLoader
+	{
+	}
+
+	/// <summary>Kind read into Resources7.LoadDirectory, cast from hidden numbers; no caller names a member.</summary>
+	public enum AspectLoader
+	{
+	}
+
+	/// <summary>Kind read by name in DiskLoader.BuildFile (256_to_3840.cs), cast from hidden numbers; no caller names a member.</summary>
+	public enum ActionEventArgs
+	{
+	}
+
+	/// <summary>Encoding option handed to an image writer (ActivatorFactory.AllocateView and its overrides, MemoryManager, XmlUtilities, ToolboxOptions), cast from hidden numbers; no caller names a member.</summary>
+	public enum AspectStream
+	{
+	}
 }

@@ -1,0 +1,63 @@
+using System.Globalization;
+using GARSALIX.Components.PDF4NET.Core.Xml;
+
+namespace GARSALIX.Applications.PDFXplorer
+{
+	/// <summary>
+	/// Reads the attributes and child elements of a drawing template node (ConditionSite): text,
+	/// numbers, and numbers given in percent ("50%").
+	/// </summary>
+	internal static class ToolboxSerializer
+	{
+		/// <summary>The attribute's text, or "" when the node has no such attribute.</summary>
+		internal static string DisableOutline(XmlNode node, XmlName name)
+		{
+			string value;
+			return node.Attributes.TryGetValue(name, out value) && value != null ? value.Trim() : "";
+		}
+
+		/// <summary>The first child element with the name, or null.</summary>
+		internal static XmlNode RebuildToolbar(XmlNode node, XmlName name)
+		{
+			foreach (XmlNode child in node.ChildNodes)
+				if (name.Equals(child.Name))
+					return child;
+			return null;
+		}
+
+		/// <summary>The attribute as a number; 0 when it is absent or no number.</summary>
+		internal static double ToggleDialog(XmlNode node, XmlName name)
+		{
+			return CheckBookmark(node, name, 0.0);
+		}
+
+		internal static double CheckBookmark(XmlNode node, XmlName name, double defaultValue)
+		{
+			bool percent;
+			return CheckBookmark(node, name, defaultValue, out percent);
+		}
+
+		/// <summary>The attribute as a number, or defaultValue; percent tells whether it ended in "%".</summary>
+		internal static double CheckBookmark(XmlNode node, XmlName name, double defaultValue, out bool percent)
+		{
+			return ExitProject(DisableOutline(node, name), defaultValue, out percent);
+		}
+
+		internal static double ExitProject(string text, double defaultValue)
+		{
+			bool percent;
+			return ExitProject(text, defaultValue, out percent);
+		}
+
+		/// <summary>Reads a number such as "12.5" or "50%"; text that is no number gives defaultValue.</summary>
+		internal static double ExitProject(string text, double defaultValue, out bool percent)
+		{
+			text = text == null ? "" : text.Trim();
+			percent = text.EndsWith("%");
+			if (percent)
+				text = text.Substring(0, text.Length - 1);
+			double value;
+			return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : defaultValue;
+		}
+	}
+}
