@@ -535,7 +535,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else if (mode == LineManager.ExtractControl(628882))
                 {
-                    imageID = TreeNodeAttribute.RebuildToolbar(packID2);
+                    imageID = System.Convert.FromBase64String(packID2);
                 }
                 // A fresh buffer is always assigned, even when the mode matches neither branch. In
                 // that case imageID stays null and the image data ends up empty.

@@ -572,6 +572,14 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             for (int index = 0; index < nextUrl.Length; index++)
             {
+                NavigateAssembly(index);
+            }
+        }
+
+        /// <summary>Loads the object of one cross-reference entry, unless it is loaded already.</summary>
+        private void NavigateAssembly(int index)
+        {
+            {
                 if (nextUrl[index] != null && nextUrl[index].DeleteDomain == null)
                 {
                     char kind = nextUrl[index].BuildFile;
@@ -1949,13 +1957,13 @@ namespace GARSALIX.Applications.PDFXplorer
             for (int index = 0; index < valuesHeader; index++)
             {
                 int length = reader.ToggleDialog.ToggleBitmap(pathCollection, out ProjectLine);
-                if (ProjectLine == ProjectSite.actionResource)
+                if (ProjectLine == ProjectSite.keywordsID)
                 {
                     numbers[index] = (int)TreeNodeAttribute.DeleteDomain(pathCollection, 0, length);
                 }
 
                 length = reader.ToggleDialog.ToggleBitmap(pathCollection, out ProjectLine);
-                if (ProjectLine == ProjectSite.actionResource)
+                if (ProjectLine == ProjectSite.keywordsID)
                 {
                     offsets[index] = (int)TreeNodeAttribute.DeleteDomain(pathCollection, 0, length);
                 }
@@ -2190,7 +2198,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 position = this.keywordsID.Position;
 
                 length = windowAvailable.ToggleDialog.ToggleBitmap(pathCollection, out ProjectSite token);
-                if (token == ProjectSite.actionResource)
+                if (token == ProjectSite.keywordsID)
                 {
                     previousBuf_os = previousBuf_sr;
                     previousOffset = previousRange;

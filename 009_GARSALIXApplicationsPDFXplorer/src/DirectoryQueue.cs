@@ -670,7 +670,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				else if (encoding == "Base64")
 				{
 					// Read base 64 encoded thumbnail image.
-					thumbnail = TreeNodeAttribute.RebuildToolbar(content);
+					thumbnail = System.Convert.FromBase64String(content);
 				}
 
 				// Read thumbnail image.

@@ -3,7 +3,7 @@ using System.Text;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-    class PluginEventArgs
+    partial class PluginEventArgs
     {
         public PluginEventArgs()
         {

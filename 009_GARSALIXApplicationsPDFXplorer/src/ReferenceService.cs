@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// tokens through renderingContext and returns null as soon as a token is missing or
 	/// unexpected, so callers must treat null as "unparseable" rather than "empty".
 	/// </summary>
-	public class ReferenceService
+	public partial class ReferenceService
 	{
 		#region Private Fields
 

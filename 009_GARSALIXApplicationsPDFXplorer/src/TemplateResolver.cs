@@ -4,7 +4,7 @@ using System.IO;
 
 namespace GARSALIX.Applications.PDFXplorer {
     [EditorBrowsable( EditorBrowsableState.Never )]
-    public class TemplateResolver {
+    public partial class TemplateResolver {
 
         /// <summary>
         /// Decoder for run-length encoded data

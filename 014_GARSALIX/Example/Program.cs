@@ -18,15 +18,8 @@ namespace EvmeLixViewer
                 Console.Error.WriteLine("usage: EvmeLixViewer.exe file.pdf [password]");
                 return 2;
             }
+            // The views are joined to the document first; loading it then fills them.
             PDFDocument document = new PDFDocument();
-            if (args.Length > 1)
-            {
-                document.Load(args[0], System.Text.Encoding.UTF8.GetBytes(args[1]));
-            }
-            else
-            {
-                document.Load(args[0]);
-            }
             Form form = new Form { Text = "EvmeLix - " + args[0], Width = 1100, Height = 800 };
             PDFPageView pageView = new PDFPageView { Dock = DockStyle.Fill };
             PDFPageThumbnailView thumbnails = new PDFPageThumbnailView { Dock = DockStyle.Left, Width = 170 };
@@ -38,6 +31,14 @@ namespace EvmeLixViewer
             thumbnails.Document = document;
             thumbnails.PageView = pageView;
             attachments.Document = document;
+            if (args.Length > 1)
+            {
+                document.Load(args[0], System.Text.Encoding.UTF8.GetBytes(args[1]));
+            }
+            else
+            {
+                document.Load(args[0]);
+            }
             pageView.PageNumberChanged += delegate { form.Text = "EvmeLix - " + args[0] + " - page " + (pageView.PageNumber + 1) + " of " + document.PageCount; };
             Application.Run(form);
             return 0;

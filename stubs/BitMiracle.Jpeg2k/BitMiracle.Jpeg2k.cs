@@ -1,4 +1,4 @@
-// Stand-in for the JPEG 2000 codec the renderer's JpxDecoder calls (BitMiracle Jpeg2000.Net over native
+// Stand-in for the JPEG 2000 codec the renderer's JpxDecoder and 009's DatabaseInvoker call (BitMiracle Jpeg2000.Net over native
 // OpenJPEG). The codec cannot be had, so opening an image throws NotSupportedException; only the members
 // JpxDecoder calls are declared. No licence is checked or granted here.
 using System;
@@ -59,6 +59,10 @@ namespace BitMiracle.Jpeg2k
 		public J2kImage(Stream stream, J2kOpenOptions options)
 		{
 			throw new NotSupportedException("JPEG 2000 (JPXDecode) images cannot be decoded: the codec is a stand-in.");
+		}
+
+		public J2kImage(Stream stream) : this(stream, null)
+		{
 		}
 
 		public IList<J2kComponentInfo> ComponentsInfo { get; } = new List<J2kComponentInfo>();

@@ -46,6 +46,27 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
+		/// <summary>
+		/// The data as it is written for one object: passed through the cipher of the document, or
+		/// unchanged when the cipher gives nothing for streams.
+		/// </summary>
+		public BitmapResolver CheckDialog(StubScope filter, int number, int generation)
+		{
+			Stream encoded = filter.SearchLine(GenerateRegistry(), number, generation);
+			if (encoded == null)
+			{
+				return this;
+			}
+			BitmapResolver result = encoded as BitmapResolver;
+			if (result == null)
+			{
+				result = new BitmapEventArgs();
+				encoded.CopyTo(result);
+			}
+			result.Position = 0;
+			return result;
+		}
+
 		/// <summary>A copy of the data, positioned at its start.</summary>
 		public virtual BitmapResolver GenerateRegistry()
 		{

@@ -38,6 +38,32 @@ namespace GARSALIX.Applications.PDFXplorer
 			return new string(chars);
 		}
 
+		/// <summary>
+		/// Encodes text as string bytes, the reverse of ToggleDialog: one byte per character when
+		/// every character fits in a byte, else UTF-16BE after its byte order mark.
+		/// </summary>
+		internal static byte[] RebuildToolbar(string text)
+		{
+			if (text == null)
+				return null;
+			foreach (char c in text)
+			{
+				if (c > 0xFF)
+				{
+					byte[] wide = Encoding.BigEndianUnicode.GetBytes(text);
+					byte[] result = new byte[wide.Length + 2];
+					result[0] = 0xFE;
+					result[1] = 0xFF;
+					Array.Copy(wide, 0, result, 2, wide.Length);
+					return result;
+				}
+			}
+			byte[] bytes = new byte[text.Length];
+			for (int i = 0; i < text.Length; i++)
+				bytes[i] = (byte)text[i];
+			return bytes;
+		}
+
 		/// <summary>Writes the bytes as hexadecimal text, two digits a byte.</summary>
 		internal static string ToggleAssistant(byte[] data)
 		{

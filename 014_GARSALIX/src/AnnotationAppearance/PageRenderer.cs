@@ -1232,7 +1232,13 @@ namespace AnnotationAppearance
 			Matrix matrix = new Matrix((float)formMatrix[0], (float)formMatrix[1], (float)formMatrix[2], (float)formMatrix[3], (float)formMatrix[4], (float)formMatrix[5]);
 			this.graphics.MultiplyTransform(matrix, MatrixOrder.Prepend);
 			RectangleF rect = new RectangleF((float)bbox[0], (float)bbox[1], (float)(bbox[2] - bbox[0]), (float)(bbox[3] - bbox[1]));
-			this.graphics.SetClip(rect, CombineMode.Intersect);
+			// Clipped to the box as a path: libgdiplus loses a rectangle clip that is intersected
+			// again under a flipping transform (as the form's own W n does).
+			using (GraphicsPath boxPath = new GraphicsPath())
+			{
+				boxPath.AddRectangle(rect);
+				this.graphics.SetClip(boxPath, CombineMode.Intersect);
+			}
 			double alpha = 1.0;
 			if (this.CurrentState().method_57() == "/Multiply")
 			{

@@ -915,6 +915,11 @@ namespace AnnotationAppearance
 				printableArea.Width = printableArea.Height;
 				printableArea.Height = (float)width;
 			}
+			// Mono reports no printable area (all zero); the page bounds stand in for it.
+			if (printableArea.IsEmpty)
+			{
+				printableArea = e.PageBounds;
+			}
 			// The printable area and page bounds are reported in hundredths of an inch and
 			// converted to points. For example, 850 becomes 612.
 			printableArea.X = 72f * printableArea.X / 100f;

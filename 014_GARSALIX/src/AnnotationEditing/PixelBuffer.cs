@@ -66,7 +66,10 @@ namespace AnnotationEditing
 			this.pixels = new int[width * height];
 			this.pixelsHandle = GCHandle.Alloc(this.pixels, GCHandleType.Pinned);
 			this.pixelsAddress = Marshal.UnsafeAddrOfPinnedArrayElement(this.pixels, 0);
-			this.bitmap = new Bitmap(width, height, width * 4, PixelFormat.Format32bppArgb, this.pixelsAddress);
+			// Premultiplied like the bitmaps CreateResolutionBitmap makes: libgdiplus draws and reads
+			// such bitmaps in the shared pixels themselves, where with straight alpha it works on a
+			// converted copy (an opaque page is the same in both forms).
+			this.bitmap = new Bitmap(width, height, width * 4, PixelFormat.Format32bppPArgb, this.pixelsAddress);
 			// A bitmap over caller memory has no resolution under libgdiplus; it gets Windows' 96 dpi.
 			if (this.bitmap.HorizontalResolution <= 0f)
 			{
@@ -90,7 +93,7 @@ namespace AnnotationEditing
 		/// </summary>
 		internal Bitmap CreateResolutionBitmap(double horizontalResolution, double verticalResolution)
 		{
-			Bitmap resolutionBitmap = new Bitmap(this.width, this.height, this.width * 4, PixelFormat.Format32bppArgb, this.pixelsAddress);
+			Bitmap resolutionBitmap = new Bitmap(this.width, this.height, this.width * 4, PixelFormat.Format32bppPArgb, this.pixelsAddress);
 			resolutionBitmap.SetResolution((float)horizontalResolution, (float)verticalResolution);
 			this.resolutionBitmaps.Add(resolutionBitmap);
 			return resolutionBitmap;

@@ -223,6 +223,15 @@ namespace PdfCore
 			}
 			foreach (PDFCosObject item in this.written)
 			{
+				// A signature dictionary writes itself, noting where its /ByteRange and /Contents
+				// values stand so that the signature can be put in afterwards.
+				Signing.SignatureDictionary signature = item as Signing.SignatureDictionary;
+				if (signature != null)
+				{
+					context.XrefEntries[signature.ObjectId] = stream.Position;
+					signature.Write(serial, handler, stream, signature.ObjectId);
+					continue;
+				}
 				item.WriteObject(context);
 			}
 			return number;

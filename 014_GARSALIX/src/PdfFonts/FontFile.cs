@@ -147,8 +147,8 @@ namespace PdfFonts
 				{
 					AppendContour(path, contour);
 				}
-				float scale = this.program.UnitsPerEm > 0 ? 1000f / this.program.UnitsPerEm : 1f;
-				using (Matrix matrix = new Matrix(scale, 0f, 0f, scale, 0f, 0f))
+				// The renderer's outlines are in ems.
+				using (Matrix matrix = new Matrix(1000f, 0f, 0f, 1000f, 0f, 0f))
 				{
 					path.Transform(matrix);
 				}

@@ -41,6 +41,19 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			base.InsertItem(index, newItem);
 			newItem.page = this.parent;
+			// The page's /Annots array holds the annotation's object (it is made when the page has
+			// none); an annotation loaded from it is already there.
+			PDFEngine.PDFObjects.PDFDictionary pageDictionary = this.parent.GetPageDictionary();
+			PDFEngine.PDFObjects.PDFArray annots = pageDictionary["/Annots"] as PDFEngine.PDFObjects.PDFArray;
+			if (annots == null)
+			{
+				annots = new PDFEngine.PDFObjects.PDFArray();
+				pageDictionary["/Annots"] = annots;
+			}
+			if (annots.IndexOf(newItem.GetAnnotationCosObject()) == -1)
+			{
+				annots.Insert(Math.Min(index, annots.Length), newItem.GetAnnotationCosObject());
+			}
 			this.Notify(ChangeType.Insert, default(PDFAnnotation), newItem, index);
 		}
 
@@ -56,6 +69,11 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			PDFAnnotation oldItem = this.Items[index];
 			base.RemoveItem(index);
+			PDFEngine.PDFObjects.PDFArray annots = this.parent.GetPageDictionary()["/Annots"] as PDFEngine.PDFObjects.PDFArray;
+			if (annots != null)
+			{
+				annots.Remove(oldItem.GetAnnotationCosObject());
+			}
 			this.Notify(ChangeType.Remove, oldItem, null, index);
 		}
 

@@ -29,13 +29,43 @@ namespace GARSALIX.Components.EvmeLix
 			this.cosObject = dictionary;
 			// The blank-filled value reserves room in /ByteRange so the real offsets can be
 			// written in later without moving any bytes.
-			this.cosObject.Dictionary.SetNameValue("/ByteRange", "[                                ]");
+			this.cosObject.Dictionary["/ByteRange"] = new RawValue("[                                ]");
             this.cosObject.Dictionary.SetNameEntry("/Type", "/Sig");
             this.cosObject.Dictionary.SetNameEntry("/Filter", "/Adobe.PPKMS");
             this.cosObject.Dictionary.SetNameEntry("/SubFilter", "/adbe.pkcs7.sha1");
             this.cosObject.Dictionary.SetDate("/M", DateTime.Now);
 			string value = PdfStringUtilities.ToHexLiteral(new byte[this.contentsSize]);
-            this.cosObject.Dictionary.SetNameValue("/Contents", value);			
+            this.cosObject.Dictionary["/Contents"] = new RawValue(value);
+		}
+
+		/// <summary>
+		/// A value written as its text, so that the /ByteRange and /Contents placeholders keep the
+		/// room the byte range and the signature are written into after saving.
+		/// </summary>
+		private sealed class RawValue : App.Fonts.PDFValueBase
+		{
+			private readonly string text;
+
+			internal RawValue(string text)
+			{
+				this.text = text;
+			}
+
+			public override void Write(int objectNumber, PdfEncryption.StandardSecurityHandler securityHandler, System.IO.Stream stream, long position)
+			{
+				byte[] bytes = System.Text.Encoding.ASCII.GetBytes(this.text);
+				stream.Write(bytes, 0, bytes.Length);
+			}
+
+			public override PDFObject Clone(System.Collections.Hashtable clonedObjects)
+			{
+				return new RawValue(this.text);
+			}
+
+			public override PDFObject CloneWithOptions(bool option)
+			{
+				return new RawValue(this.text);
+			}
 		}
 
 		internal PDFDigitalSignature(PDFCosObject cosObject)

@@ -262,6 +262,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 					if (annotationArray[i] is PDFDictionary annotationDictionary)
 					{
 						annotationObject = new PDFCosObject(annotationDictionary);
+						annotationArray[i] = annotationObject;
 					}
 				}
 				else

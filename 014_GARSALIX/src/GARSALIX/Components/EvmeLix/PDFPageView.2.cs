@@ -1014,7 +1014,6 @@ namespace GARSALIX.Components.EvmeLix
             this.pageSize = default(System.Drawing.Size);
             this.SetScrollSize(this.CalculateDocumentSize());
             this.UpdatePageViews(AnnotationEditing.PageRenderer.UpdateKind.Rebuild);
-            this.scrollOffset = -1;
             this.ShowPage(page);
             if (this.zoomChangedHandler != null)
             {
@@ -1244,6 +1243,10 @@ namespace GARSALIX.Components.EvmeLix
                 GARSALIX.Components.EvmeLix.Text.PDFSearchTextResultCollection results = this.searchResultCollections != null && i < this.searchResultCollections.Length ? this.searchResultCollections[i] : null;
                 this.pageAnnotationLists[i].DrawPage(e.Graphics, this.ClientSize, 2, 2, System.Drawing.Color.Black, this.showAnnotationsValue, this.selectedAnnotationWrapper, this.fieldHighlightColor, this.namedColors, this.fieldFocusColor, this.textSelection, this.selectionColor, this.hoverColor, results, this.searchResultColors, -1, -1, this.interactionMode);
             }
+            if (this.pageState != null)
+            {
+                this.pageState.Draw(e.Graphics);
+            }
             base.OnPaint(e);
         }
 
@@ -1297,6 +1300,121 @@ namespace GARSALIX.Components.EvmeLix
                     break;
                 }
             }
+        }
+
+        /// <summary>
+        /// Occurs when text has been selected with the mouse (TextSelect work mode).
+        /// </summary>
+        public event System.EventHandler<AfterTextSelectEventArgs> AfterTextSelect
+        {
+            add { this.afterTextSelectHandler += value; }
+            remove { this.afterTextSelectHandler -= value; }
+        }
+
+        /// <summary>
+        /// The text selected last with the mouse, or null.
+        /// </summary>
+        public GARSALIX.Components.EvmeLix.Text.PDFTextSelection TextSelection
+        {
+            get { return this.textSelection; }
+        }
+
+        // The page the current drag (pageState, the work mode's tool) runs on.
+        private int toolPageIndex = -1;
+
+        /// <summary>
+        /// In the adding and text selection work modes a left button drag draws with the mode's
+        /// tool; in the editing modes a click selects the annotation under the mouse.
+        /// </summary>
+        protected override void OnMouseDown(System.Windows.Forms.MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            int pageIndex = e.Button == System.Windows.Forms.MouseButtons.Left ? this.GetPageAtPoint(e.Location, true) : -1;
+            if (pageIndex < 0)
+            {
+                return;
+            }
+            AnnotationEditing.PageRenderer renderer = this.pageAnnotationLists[pageIndex];
+            if (this.interactionMode == UserInteractiveWorkMode.PanAndScan || this.interactionMode == UserInteractiveWorkMode.EditAnnotations)
+            {
+                AnnotationEditing.AnnotationEditor hit = this.GetAnnotationAtPoint(pageIndex, e.Location, true);
+                if (hit != null && this.interactionMode == UserInteractiveWorkMode.EditAnnotations)
+                {
+                    this.SelectAnnotation(hit.Annotation);
+                    GARSALIX.Components.EvmeLix.Annotations.PDFFreeTextAnnotation freeText = hit.Annotation as GARSALIX.Components.EvmeLix.Annotations.PDFFreeTextAnnotation;
+                    if (freeText != null && e.Clicks > 1)
+                    {
+                        this.BeginFreeTextEdit(freeText);
+                    }
+                }
+                return;
+            }
+            this.pageState = AnnotationTools.AnnotationTool.CreateTool(this, this.interactionMode, renderer);
+            if (this.pageState != null)
+            {
+                this.toolPageIndex = pageIndex;
+                this.pageState.SetStartPoint(renderer.ToPdfPoint(e.Location));
+            }
+        }
+
+        protected override void OnMouseMove(System.Windows.Forms.MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            if (this.pageState != null && this.toolPageIndex < this.pageAnnotationLists.Count)
+            {
+                this.pageState.AddPoint(this.pageAnnotationLists[this.toolPageIndex].ToPdfPoint(e.Location));
+                this.Invalidate();
+            }
+        }
+
+        /// <summary>
+        /// Ends the drag: the mode's annotation is added from the tool's points, or the text the
+        /// tool covered becomes the selection.
+        /// </summary>
+        protected override void OnMouseUp(System.Windows.Forms.MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            AnnotationTools.AnnotationTool tool = this.pageState;
+            this.pageState = null;
+            if (tool == null || tool.Points.Count == 0 || this.toolPageIndex >= this.pageAnnotationLists.Count)
+            {
+                return;
+            }
+            tool.AddPoint(this.pageAnnotationLists[this.toolPageIndex].ToPdfPoint(e.Location));
+            int previousPage = this.scrollOffset;
+            // The annotation is made on the page the drag ran on (Page is the current page).
+            this.scrollOffset = this.toolPageIndex;
+            PDFPoint start = tool.Points[0], end = tool.Points[tool.Points.Count - 1];
+            switch (this.interactionMode)
+            {
+                case UserInteractiveWorkMode.AddTextAnnotation: this.AddTextAnnotationAt(start); break;
+                case UserInteractiveWorkMode.AddStampAnnotation: this.AddStampAnnotationAt(start); break;
+                case UserInteractiveWorkMode.AddFileAttachmentAnnotation: this.AddFileAttachmentAnnotationAt(start); break;
+                case UserInteractiveWorkMode.AddBarcodeAnnotation: this.AddBarcodeAnnotationAt(start); break;
+                case UserInteractiveWorkMode.AddRectangleAnnotation: this.AddRectangleAnnotation(start, end); break;
+                case UserInteractiveWorkMode.AddEllipseAnnotation: this.AddEllipseAnnotation(start, end); break;
+                case UserInteractiveWorkMode.AddLineAnnotation: this.AddLineAnnotation(start, end); break;
+                case UserInteractiveWorkMode.AddLinkAnnotation: this.AddLinkAnnotation(start, end); break;
+                case UserInteractiveWorkMode.AddFreeTextAnnotation: this.AddFreeTextAnnotation(start, end); break;
+                case UserInteractiveWorkMode.AddMeasureAnnotation: this.AddMeasureAnnotation(start, end); break;
+                case UserInteractiveWorkMode.AddHighlightAnnotation: this.AddTextMarkupAnnotation(start, end, GARSALIX.Components.EvmeLix.Annotations.PDFTextMarkupType.Highlight); break;
+                case UserInteractiveWorkMode.AddUnderlineAnnotation: this.AddTextMarkupAnnotation(start, end, GARSALIX.Components.EvmeLix.Annotations.PDFTextMarkupType.Underline); break;
+                case UserInteractiveWorkMode.AddStrikeOutAnnotation: this.AddTextMarkupAnnotation(start, end, GARSALIX.Components.EvmeLix.Annotations.PDFTextMarkupType.StrikeOut); break;
+                case UserInteractiveWorkMode.AddSquigglyAnnotation: this.AddTextMarkupAnnotation(start, end, GARSALIX.Components.EvmeLix.Annotations.PDFTextMarkupType.Squiggly); break;
+                case UserInteractiveWorkMode.AddInkAnnotation: this.AddInkAnnotation(tool.Points); break;
+                case UserInteractiveWorkMode.AddPolygonAnnotation: this.TryAddPolygonAnnotation(tool.Points); break;
+                case UserInteractiveWorkMode.AddPolylineAnnotation: this.TryAddPolyLineAnnotation(tool.Points); break;
+                case UserInteractiveWorkMode.AddPolyMeasureAnnotation: this.TryAddPolyMeasureAnnotation(tool.Points); break;
+                case UserInteractiveWorkMode.TextSelect:
+                    this.textSelection = ((AnnotationTools.TextSelectShape)tool).TextSelection;
+                    if (this.afterTextSelectHandler != null)
+                    {
+                        this.afterTextSelectHandler(this, new AfterTextSelectEventArgs(this.textSelection));
+                    }
+                    break;
+            }
+            this.scrollOffset = previousPage;
+            this.Invalidate();
         }
 
         protected override void OnMouseClick(System.Windows.Forms.MouseEventArgs e)

@@ -114,13 +114,20 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		}
 
 		/// <summary>
-		/// Bounds in display coordinates, set by the page view for an annotation not yet placed on
-		/// a page.
+		/// The annotation's rectangle in the display coordinates of its page (top left origin,
+		/// rotation applied); setting it moves the annotation there.
 		/// </summary>
 		public DisplayRectangle DisplayRectangle
 		{
-			get { return this.displayRectangle; }
-			set { this.displayRectangle = value; }
+			get { return this.page != null ? this.page.ToDisplayRectangle(this.PDFRectangle) : this.displayRectangle; }
+			set
+			{
+				this.displayRectangle = value;
+				if (this.page != null && value != null)
+				{
+					this.PDFRectangle = this.page.ToPdfRectangle(value);
+				}
+			}
 		}
 
 		/// <summary>

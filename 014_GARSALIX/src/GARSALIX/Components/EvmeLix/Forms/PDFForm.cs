@@ -22,6 +22,12 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		{
 			this.document = document;
 			this.acroForm = catalog.Dictionary.GetCosObject("/AcroForm", null);
+			// A direct /AcroForm dictionary is made an object of its own, as an indirect one is.
+			if (this.acroForm == null && catalog.Dictionary["/AcroForm"] is PDFDictionary)
+			{
+				this.acroForm = new PDFCosObject((PDFDictionary)catalog.Dictionary["/AcroForm"]);
+				catalog.Dictionary.SetCosObject("/AcroForm", this.acroForm);
+			}
 			if (this.acroForm == null)
 			{
 				this.acroForm = new PDFCosObject();

@@ -1,0 +1,64 @@
+using System.IO;
+
+namespace GARSALIX.Applications.PDFXplorer
+{
+    public partial class TemplateResolver {
+        /// <summary>
+        /// Collects the filters of a stream and their parameters, in order: the Filter entry (a
+        /// name or an array of names) and the DecodeParms entry (a dictionary, an array, or none).
+        /// </summary>
+        internal static void ExtractControl( ConnectionList stream, ReferenceType filters, ReferenceType parameters ) {
+            ComponentLoader filter = Entry( stream, "Filter" );
+            ComponentLoader parms = Entry( stream, "DecodeParms" );
+            ReferenceType filterArray = filter as ReferenceType;
+            ReferenceType parmsArray = parms as ReferenceType;
+            int count = filterArray != null ? filterArray.JoinTextFile : filter != null ? 1 : 0;
+            for( int i = 0 ; i < count ; i++ ) {
+                filters.CheckDeployment( filterArray != null ? filterArray[ i ] : filter );
+                parameters.CheckDeployment( parmsArray != null ? ( i < parmsArray.JoinTextFile ? parmsArray[ i ] : null ) : i == 0 ? parms : null );
+            }
+        }
+
+        /// <summary>
+        /// Decodes stream data through its filters in order. Decoding stops, and the data stays as
+        /// it is from there on, at a filter this class has no decoder for (the image codecs).
+        /// With continuing set, Flate data is read only up to the end of its compressed block, so
+        /// that the caller can go on reading after it.
+        /// </summary>
+        internal static BitmapResolver SearchFile( BitmapResolver data, ReferenceType filters, ReferenceType parameters, bool continuing ) {
+            BitmapResolver current = data;
+            for( int i = 0 ; i < filters.JoinTextFile ; i++ ) {
+                GroupEditor name = filters[ i ] as GroupEditor;
+                string filter = name == null || name.EditPage == null ? "" : name.EditPage.TrimStart( '/' );
+                ConnectionList parms = i < parameters.JoinTextFile ? parameters[ i ] as ConnectionList : null;
+                switch( filter ) {
+                    case "FlateDecode":
+                    case "Fl":
+                        current = continuing ? DeployEditor( current ) : LoadOutline( current );
+                        if( parms != null )
+                            current = IncreaseXmlFile( current, parms );
+                        break;
+                    case "ASCIIHexDecode":
+                    case "AHx":
+                        current = ToggleAssistant( current );
+                        break;
+                    case "ASCII85Decode":
+                    case "A85":
+                        current = BuildFile( current );
+                        break;
+                    case "RunLengthDecode":
+                    case "RL":
+                        current = ToggleDialog( current );
+                        break;
+                    default:
+                        return current;
+                }
+            }
+            return current;
+        }
+
+        private static ComponentLoader Entry( ConnectionList dictionary, string key ) {
+            return dictionary[ "/" + key ] ?? dictionary[ key ];
+        }
+    }
+}

@@ -1,0 +1,335 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Linq;
+using System.IO;
+using System.Security.Cryptography.Pkcs;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using System.Text.RegularExpressions;
+using GARSALIX.Components.EvmeLix;
+using GARSALIX.Components.EvmeLix.Annotations;
+using GARSALIX.Components.EvmeLix.Forms;
+using GARSALIX.Components.EvmeLix.Graphics.Barcodes;
+using Xunit;
+
+namespace EvmeLix.Tests
+{
+    public class EvmeLixTests
+    {
+        private static string Data(string name)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", name);
+        }
+
+        private static PDFDocument Open(string name)
+        {
+            PDFDocument document = new PDFDocument();
+            document.Load(Data(name));
+            return document;
+        }
+
+        private static byte[] Save(PDFDocument document)
+        {
+            MemoryStream stream = new MemoryStream();
+            document.Save(stream);
+            return stream.ToArray();
+        }
+
+        private static PDFDocument Reload(byte[] data, string password = null)
+        {
+            PDFDocument document = new PDFDocument();
+            if (password == null)
+            {
+                document.Load(new MemoryStream(data));
+            }
+            else
+            {
+                document.Load(new MemoryStream(data), Encoding.ASCII.GetBytes(password));
+            }
+            return document;
+        }
+
+        [Fact]
+        public void Load_ReadsPagesOutlineAndInformation()
+        {
+            PDFDocument document = Open("doc.pdf");
+            Assert.Equal(2, document.PageCount);
+            Assert.Equal(2, document.Bookmarks.Count);
+            Assert.Equal("Chapter One", document.Bookmarks[0].Title);
+            Assert.Equal("EvmeLix test", document.DocumentInformation.Title);
+            Assert.Contains(document.Pages[0].Annotations, a => a is PDFLinkAnnotation);
+        }
+
+        [Fact]
+        public void Load_WithPassword_OpensOnlyWithTheRightOne()
+        {
+            PDFDocument document = new PDFDocument();
+            document.Load(Data("locked.pdf"), Encoding.ASCII.GetBytes("secret"));
+            Assert.StartsWith("Hello EvmeLix page one", document.Pages[0].ExtractText());
+            Assert.Throws<InvalidPasswordException>(() => new PDFDocument().Load(Data("locked.pdf"), Encoding.ASCII.GetBytes("wrong")));
+        }
+
+        [Fact]
+        public void Text_IsExtractedAndSearched()
+        {
+            PDFPage page = Open("doc.pdf").Pages[0];
+            Assert.Contains("Searchable quick brown fox", page.ExtractText());
+            Assert.Single(page.SearchText("brown"));
+            // No hit gives no collection.
+            Assert.Null(page.SearchText("absent"));
+        }
+
+        [Fact]
+        public void ConvertToImage_DrawsTheTextAndTheEvaluationNotice()
+        {
+            Bitmap bitmap = Open("doc.pdf").Pages[0].ConvertToImage(72);
+            // An A4 page at 72 dpi is 595 x 842 pixels.
+            Assert.Equal(595, bitmap.Width);
+            Assert.Equal(842, bitmap.Height);
+            // Helvetica 24 pt text from x 72 on the baseline y 700 (142 from the top).
+            Assert.True(CountPixels(bitmap, new Rectangle(72, 122, 250, 22), c => c.R < 100 && c.G < 100 && c.B < 100) > 100);
+            // Without a licence the evaluation notice is drawn in red at the top left.
+            Assert.True(CountPixels(bitmap, new Rectangle(0, 0, 300, 16), c => c.R > 200 && c.G < 80 && c.B < 80) > 50);
+        }
+
+        private static int CountPixels(Bitmap bitmap, Rectangle area, Func<Color, bool> test)
+        {
+            int count = 0;
+            for (int y = area.Top; y < area.Bottom; y++)
+            {
+                for (int x = area.Left; x < area.Right; x++)
+                {
+                    if (test(bitmap.GetPixel(x, y)))
+                    {
+                        count++;
+                    }
+                }
+            }
+            return count;
+        }
+
+        [Fact]
+        public void Save_WithoutLicence_StampsEveryPage()
+        {
+            PDFDocument saved = Reload(Save(Open("doc.pdf")));
+            Assert.Contains("Created with EvmeLix evaluation version", saved.Pages[1].ExtractText());
+        }
+
+        [Fact]
+        public void XfdfFile_ReadsFieldValues()
+        {
+            XFDFFile xfdf = XFDFFile.FromFile(Data("data.xfdf"));
+            Assert.Equal("name", xfdf.Fields[0].Name);
+            Assert.Equal("Dora", xfdf.Fields[0].Value);
+        }
+
+        [Fact]
+        public void FormField_FilledFromFdfIsSaved()
+        {
+            PDFDocument document = Open("form.pdf");
+            PDFTextBoxField field = Assert.IsType<PDFTextBoxField>(document.Form.Fields[0]);
+            Assert.Equal("Alice", field.Text);
+            FDFFile fdf = FDFFile.FromFile(Data("data.fdf"));
+            Assert.Equal("name", fdf.Fields[0].Name);
+            field.Text = fdf.Fields[0].Value;
+            PDFDocument saved = Reload(Save(document));
+            Assert.Equal("Bob", ((PDFTextBoxField)saved.Form.Fields[0]).Text);
+        }
+
+        [Fact]
+        public void Annotation_AddedToAPageIsSaved()
+        {
+            PDFDocument document = Open("doc.pdf");
+            PDFTextAnnotation note = new PDFTextAnnotation();
+            note.Contents = "a note";
+            document.Pages[1].Annotations.Add(note);
+            PDFDocument saved = Reload(Save(document));
+            PDFTextAnnotation read = Assert.IsType<PDFTextAnnotation>(Assert.Single(saved.Pages[1].Annotations));
+            Assert.Equal("a note", read.Contents);
+        }
+
+        [Fact]
+        public void FileAttachment_AddedIsSaved()
+        {
+            PDFDocument document = Open("doc.pdf");
+            document.FileAttachments.Add(new PDFFileAttachment { FileName = "notes.txt", Data = Encoding.ASCII.GetBytes("attached") });
+            PDFDocument saved = Reload(Save(document));
+            Assert.Equal("notes.txt", Assert.Single(saved.FileAttachments).FileName);
+            Assert.Equal("attached", Encoding.ASCII.GetString(saved.FileAttachments[0].Data));
+        }
+
+        [Fact]
+        public void Save_WithEncryption_NeedsTheUserPassword()
+        {
+            PDFDocument document = Open("doc.pdf");
+            document.SecurityManager = new PDFSecurityManager { UserPassword = "user", OwnerPassword = "owner" };
+            byte[] data = Save(document);
+            Assert.Throws<InvalidPasswordException>(() => Reload(data, "other"));
+            Assert.StartsWith("Hello EvmeLix page one", Reload(data, "user").Pages[0].ExtractText());
+        }
+
+        [Fact]
+        public void Save_WithSignature_SignsTheByteRange()
+        {
+            PDFDocument document = Open("doc.pdf");
+            PDFSignatureField field = new PDFSignatureField("signature");
+            document.Pages[0].Fields.Add(field);
+            field.Signature = new PDFDigitalSignature { Certificate = new X509Certificate2(Data("test.pfx"), "test"), Reason = "approved" };
+            byte[] data = Save(document);
+            string text = Encoding.GetEncoding(28591).GetString(data);
+            Match range = Regex.Match(text, @"/ByteRange \[0 (\d+) (\d+) (\d+)\]");
+            Assert.True(range.Success);
+            int length1 = int.Parse(range.Groups[1].Value), start2 = int.Parse(range.Groups[2].Value), length2 = int.Parse(range.Groups[3].Value);
+            Assert.Equal(data.Length, start2 + length2);
+            byte[] signedBytes = new byte[length1 + length2];
+            Array.Copy(data, 0, signedBytes, 0, length1);
+            Array.Copy(data, start2, signedBytes, length1, length2);
+            // /Contents holds <hex> of the DER signature, padded with zeros.
+            Assert.Equal('<', text[length1]);
+            byte[] padded = new byte[(start2 - length1 - 2) / 2];
+            for (int i = 0; i < padded.Length; i++)
+            {
+                padded[i] = Convert.ToByte(text.Substring(length1 + 1 + 2 * i, 2), 16);
+            }
+            int derLength = padded[1] < 0x80 ? padded[1] + 2 : (padded[1] == 0x81 ? padded[2] + 3 : (padded[2] << 8 | padded[3]) + 4);
+            byte[] cms = new byte[derLength];
+            Array.Copy(padded, cms, derLength);
+            // adbe.pkcs7.sha1: the signed content is the SHA-1 digest of the byte range.
+            SignedCms signedCms = new SignedCms();
+            signedCms.Decode(cms);
+            signedCms.CheckSignature(true);
+            Assert.Equal(new System.Security.Cryptography.SHA1Managed().ComputeHash(signedBytes), signedCms.ContentInfo.Content);
+            Assert.Equal("CN=EvmeLix Test", signedCms.Certificates[0].Subject);
+        }
+
+        [Fact]
+        public void BarcodeAnnotation_IsDrawnAndSaved()
+        {
+            PDFDocument document = Open("doc.pdf");
+            PDFBarcodeAnnotation annotation = new PDFBarcodeAnnotation();
+            document.Pages[1].Annotations.Add(annotation);
+            annotation.Barcode = new PDFQRBarcode { Data = "hello", XDimension = 4 };
+            annotation.PDFRectangle = new GARSALIX.Components.EvmeLix.Graphics.PDFRectangle(100, 400, 184, 484);
+            // At 72 dpi the 84-point symbol covers x 100-184 and y 358-442 from the top.
+            Bitmap bitmap = document.Pages[1].ConvertToImage(72);
+            int dark = CountPixels(bitmap, new Rectangle(100, 358, 84, 84), c => c.R < 100);
+            Assert.InRange(dark, 84 * 84 / 4, 84 * 84 * 3 / 4);
+            Assert.IsType<PDFBarcodeAnnotation>(Assert.Single(Reload(Save(document)).Pages[1].Annotations));
+        }
+
+        [Fact]
+        public void QRBarcode_EncodesItsData()
+        {
+            PDFQRBarcode small = new PDFQRBarcode { Data = "hello" };
+            PDFQRBarcode large = new PDFQRBarcode { Data = new string('x', 100) };
+            // Version 1 is 21 modules wide; 100 bytes at level L need version 5 (37 modules).
+            Assert.Equal(21, (int)Math.Round(small.Width / small.XDimension));
+            Assert.Equal(37, (int)Math.Round(large.Width / large.XDimension));
+        }
+
+        [Fact]
+        public void Render_DrawsThePageOnAGraphics()
+        {
+            // Printing draws each page this way on the printer's Graphics.
+            PDFDocument document = Open("doc.pdf");
+            using (Bitmap bitmap = new Bitmap(595, 842))
+            {
+                // At 72 dpi a point is a pixel.
+                bitmap.SetResolution(72f, 72f);
+                using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
+                {
+                    graphics.Clear(Color.White);
+                    graphics.PageUnit = GraphicsUnit.Pixel;
+                    document.Pages[1].Render(graphics, 0, 0);
+                }
+                // Times 20 pt text on the baseline y 700 of the second page.
+                Assert.True(CountPixels(bitmap, new Rectangle(72, 125, 200, 20), c => c.R < 100) > 0);
+            }
+        }
+
+        [Fact]
+        public void Print_SendsEveryPageToThePrinter()
+        {
+            string output = Path.Combine(Path.GetTempPath(), "EvmeLix.Tests.print.ps");
+            PDFDocument document = Open("doc.pdf");
+            PrinterSettings printer = new PrinterSettings { PrintToFile = true, PrintFileName = output };
+            document.Print(new GARSALIX.Components.EvmeLix.Printing.PDFPrintSettings(printer) { PaperSize = new PaperSize("A4", 827, 1169) });
+            string[] lines = File.ReadAllLines(output);
+            File.Delete(output);
+            Assert.Equal(2, lines.Count(line => line.StartsWith("%%Page:")));
+        }
+
+        [Fact]
+        public void PageView_ShowsZoomsAndNavigates()
+        {
+            PDFDocument document = new PDFDocument();
+            using (PDFPageView view = new PDFPageView { Width = 600, Height = 500 })
+            using (PDFPageThumbnailView thumbnails = new PDFPageThumbnailView { Width = 150, Height = 500 })
+            {
+                int pageChanges = 0, zoomChanges = 0;
+                view.PageNumberChanged += delegate { pageChanges++; };
+                view.ZoomChanged += delegate { zoomChanges++; };
+                // Views joined to a document show what it loads.
+                view.Document = document;
+                thumbnails.Document = document;
+                document.Load(Data("doc.pdf"));
+                Assert.Same(view, Assert.Single(document.PDFPageViews));
+                Size atHundred = view.AutoScrollMinSize;
+                Assert.True(atHundred.Height > 2 * 842 * 96 / 72);
+                Assert.True(thumbnails.AutoScrollMinSize.Height > 2 * 80);
+                view.Zoom = 200;
+                Assert.Equal(1, zoomChanges);
+                // The pages double; the spacing between them does not.
+                Assert.InRange(view.AutoScrollMinSize.Height, 2 * atHundred.Height - 100, 2 * atHundred.Height - 1);
+                view.PageNumber = 1;
+                Assert.Equal(1, view.PageNumber);
+                Assert.Equal(1, pageChanges);
+                // Out-of-range page numbers stop at the last page.
+                view.PageNumber = 5;
+                Assert.Equal(1, view.PageNumber);
+            }
+        }
+
+        // The mouse as a user drives it, on a view whose page 0 has its top left corner at
+        // (spacing, spacing) at 96 dpi and 100% zoom.
+        private sealed class MouseView : PDFPageView
+        {
+            internal Point ToScreen(double x, double y)
+            {
+                int spacing = System.Windows.Forms.SystemInformation.VerticalScrollBarArrowHeight;
+                return new Point(spacing + (int)(x * 96 / 72), spacing + (int)((842 - y) * 96 / 72));
+            }
+
+            internal void Drag(Point from, Point to)
+            {
+                this.OnMouseDown(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, from.X, from.Y, 0));
+                this.OnMouseMove(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 0, to.X, to.Y, 0));
+                this.OnMouseUp(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, to.X, to.Y, 0));
+            }
+        }
+
+        [Fact]
+        public void PageView_SelectsTextAndDrawsAnnotationsWithTheMouse()
+        {
+            PDFDocument document = Open("doc.pdf");
+            using (MouseView view = new MouseView { Width = 800, Height = 1200 })
+            {
+                view.Document = document;
+                string selected = null;
+                view.AfterTextSelect += delegate { selected = view.TextSelection.Text; };
+                view.WorkMode = UserInteractiveWorkMode.TextSelect;
+                // Across "Searchable quick brown fox" (Helvetica 24 pt on the baseline y 650).
+                view.Drag(view.ToScreen(75, 657), view.ToScreen(330, 657));
+                Assert.Contains("quick brown", selected);
+                view.WorkMode = UserInteractiveWorkMode.AddRectangleAnnotation;
+                view.Drag(view.ToScreen(100, 300), view.ToScreen(200, 200));
+                PDFRectangleAnnotation rectangle = Assert.IsType<PDFRectangleAnnotation>(document.Pages[0].Annotations[1]);
+                // Within a pixel (0.75 pt) of the drag's corners.
+                Assert.InRange(rectangle.PDFRectangle.LLX, 99, 101);
+                Assert.InRange(rectangle.PDFRectangle.URY, 299, 301);
+                Assert.InRange(rectangle.PDFRectangle.URX, 199, 201);
+            }
+        }
+    }
+}
