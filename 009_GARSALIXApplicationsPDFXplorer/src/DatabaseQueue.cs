@@ -217,8 +217,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				NodeService node = this.urlCollection.JoinEmulator[AspectSettings.uriInstance] as NodeService;
 				if(node != null)
-					extra = this.ResolvePane((uint)node.BatchBuildEditor,
-                        QueueHelper.SearchFile(1669388)!=0) as ViewEditor;
+					extra = this.urlCollection.OrderTreeNode(node, this.uriSet,
+                        QueueHelper.SearchFile(1669388)!=0, "") as ViewEditor;
 			}
 			if(extra != null)
 			{
@@ -1119,7 +1119,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				conEntry = this.previousLock.EditMenu(ret,conEntry);
 			}
             System.Collections.Generic.LinkedList<TreeNodeStream> rc
-                = this.firstCategory.FreeBitmap(ret);
+                = new System.Collections.Generic.LinkedList<TreeNodeStream>(this.firstCategory.FreeBitmap().Keys);
             foreach (TreeNodeStream ko in rc) conEntry = ko.ReplaceFunction(ret, conEntry);
 			// The offset array is sized from the first object number to the last number handed
 			// out, so every object written can record its offset by number.

@@ -143,7 +143,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     break;
                 }
 
-                if (tokenType == ProjectSite.Integer || tokenType == ProjectSite.Real)
+                if (tokenType == ProjectSite.keywordsID || tokenType == ProjectSite.windowAvailable)
                 {
                     double number = TreeNodeAttribute.DeleteDomain(buffer, 0, length);
                     operation = new Operation(OperationType.Number, number);

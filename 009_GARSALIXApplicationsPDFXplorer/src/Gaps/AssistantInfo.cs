@@ -5,7 +5,8 @@ namespace GARSALIX.Applications.PDFXplorer
 {
     /// <summary>
     /// A constructed DER value (a SEQUENCE unless a subclass sets another tag): its child values in
-    /// order. Its encoding (tag, length, the children's encodings) is made again on every change.
+    /// order. Its encoding (tag, length, the children's encodings) is made again on every change
+    /// and before it is written.
     /// </summary>
     public class AssistantInfo : TreeNodeFactory, IList<TreeNodeFactory>
     {
@@ -72,6 +73,12 @@ namespace GARSALIX.Applications.PDFXplorer
         public IEnumerator<TreeNodeFactory> GetEnumerator() { return this.items.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return this.items.GetEnumerator(); }
 
+        internal override void LoadOutline(System.IO.Stream output)
+        {
+            this.DeployEditor();
+            output.Write(this.previousLock, 0, this.previousLock.Length);
+        }
+
         internal override int DeleteDomain()
         {
             return this.previousLock.Length;
@@ -83,7 +90,14 @@ namespace GARSALIX.Applications.PDFXplorer
             List<byte> content = new List<byte>();
             foreach (TreeNodeFactory item in this.items)
             {
-                content.AddRange(item.CheckBookmark());
+                // A nested container is encoded again, as a subclass may have set its tag after
+                // its first encoding.
+                AssistantInfo nested = item as AssistantInfo;
+                if (nested != null)
+                {
+                    nested.DeployEditor();
+                }
+                content.AddRange(nested != null ? nested.previousLock : item.CheckBookmark());
             }
             List<byte> encoded = new List<byte>();
             encoded.Add((byte)(int)this.lastHandler);

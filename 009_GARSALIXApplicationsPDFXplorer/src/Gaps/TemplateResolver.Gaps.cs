@@ -8,8 +8,8 @@ namespace GARSALIX.Applications.PDFXplorer
         /// name or an array of names) and the DecodeParms entry (a dictionary, an array, or none).
         /// </summary>
         internal static void ExtractControl( ConnectionList stream, ReferenceType filters, ReferenceType parameters ) {
-            ComponentLoader filter = Entry( stream, "Filter" );
-            ComponentLoader parms = Entry( stream, "DecodeParms" );
+            ComponentLoader filter = stream[ "Filter" ];
+            ComponentLoader parms = stream[ "DecodeParms" ];
             ReferenceType filterArray = filter as ReferenceType;
             ReferenceType parmsArray = parms as ReferenceType;
             int count = filterArray != null ? filterArray.JoinTextFile : filter != null ? 1 : 0;
@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
             BitmapResolver current = data;
             for( int i = 0 ; i < filters.JoinTextFile ; i++ ) {
                 GroupEditor name = filters[ i ] as GroupEditor;
-                string filter = name == null || name.EditPage == null ? "" : name.EditPage.TrimStart( '/' );
+                string filter = name == null ? "" : name.EditPage;
                 ConnectionList parms = i < parameters.JoinTextFile ? parameters[ i ] as ConnectionList : null;
                 switch( filter ) {
                     case "FlateDecode":
@@ -55,10 +55,6 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
             return current;
-        }
-
-        private static ComponentLoader Entry( ConnectionList dictionary, string key ) {
-            return dictionary[ "/" + key ] ?? dictionary[ key ];
         }
     }
 }
