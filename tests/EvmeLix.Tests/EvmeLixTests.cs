@@ -93,6 +93,17 @@ namespace EvmeLix.Tests
             Assert.True(CountPixels(bitmap, new Rectangle(0, 0, 300, 16), c => c.R > 200 && c.G < 80 && c.B < 80) > 50);
         }
 
+        [Fact]
+        public void ConvertToImage_PlacesRasterImages()
+        {
+            // The renderer sample's page: an 8 x 8 RGB inline image drawn upside down (160 x 120 pt at x 56, y 40..160).
+            Bitmap bitmap = Open("multicolumntextandimages.pdf").Pages[0].ConvertToImage(72);
+            // Its last row (red first) shows at the top, its first row (yellow third) at the bottom.
+            Color top = bitmap.GetPixel(66, 639), bottom = bitmap.GetPixel(106, 744);
+            Assert.True(top.R > 200 && top.G < 60 && top.B < 60, top.ToString());
+            Assert.True(bottom.R > 200 && bottom.G > 200 && bottom.B < 60, bottom.ToString());
+        }
+
         private static int CountPixels(Bitmap bitmap, Rectangle area, Func<Color, bool> test)
         {
             int count = 0;
@@ -329,6 +340,34 @@ namespace EvmeLix.Tests
                 Assert.InRange(rectangle.PDFRectangle.LLX, 99, 101);
                 Assert.InRange(rectangle.PDFRectangle.URY, 299, 301);
                 Assert.InRange(rectangle.PDFRectangle.URX, 199, 201);
+            }
+        }
+
+        [Fact]
+        public void PageView_MovesAndResizesAnnotationsWithTheMouse()
+        {
+            PDFDocument document = Open("doc.pdf");
+            document.Pages[0].Annotations.Add(new PDFRectangleAnnotation { PDFRectangle = new GARSALIX.Components.EvmeLix.Graphics.PDFRectangle(100, 200, 200, 300) });
+            using (MouseView view = new MouseView { Width = 800, Height = 1200 })
+            {
+                view.Document = document;
+                int moves = 0, resizes = 0;
+                view.AfterAnnotationMove += delegate { moves++; };
+                view.AfterAnnotationResize += delegate { resizes++; };
+                view.WorkMode = UserInteractiveWorkMode.EditAnnotations;
+                PDFAnnotation rectangle = document.Pages[0].Annotations[1];
+                // A drag from inside moves it 30 pt right and down.
+                view.Drag(view.ToScreen(150, 250), view.ToScreen(180, 220));
+                Assert.Equal(1, moves);
+                Assert.InRange(rectangle.PDFRectangle.LLX, 129, 131);
+                Assert.InRange(rectangle.PDFRectangle.URY, 269, 271);
+                // A drag from the bottom right handle (130..230 x 170..270 now) widens and lowers it.
+                view.Drag(view.ToScreen(227, 173), view.ToScreen(257, 143));
+                Assert.Equal(1, resizes);
+                Assert.InRange(rectangle.PDFRectangle.LLX, 129, 131);
+                Assert.InRange(rectangle.PDFRectangle.URX, 259, 261);
+                Assert.InRange(rectangle.PDFRectangle.LLY, 139, 141);
+                Assert.InRange(rectangle.PDFRectangle.URY, 269, 271);
             }
         }
     }

@@ -429,9 +429,10 @@ namespace PdfAppearance
 			{
 				resourceName = "GARSALIX.Components.PDFRender4NET.GARSALIX.Components.PDFRender4NET.Resources.Annotations.StampAnnotationTopSecretAppearance.dat";
 			}
-			if (resourceName.Length > 0)
+			// The stamp .dat resources are absent from this build: a stamp without /AP draws nothing.
+			Stream resourceStream = resourceName.Length > 0 ? Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName) : null;
+			if (resourceStream != null)
 			{
-				Stream resourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName);
 				byte[] content = new BinaryReader(resourceStream).ReadBytes((int) resourceStream.Length);
 				resourceStream.Close();
 				if (opacityCommand.Length > 0)

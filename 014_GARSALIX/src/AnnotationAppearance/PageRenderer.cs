@@ -1392,7 +1392,21 @@ namespace AnnotationAppearance
 				ImageAttributes imageAttributes = new ImageAttributes();
 				imageAttributes.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
 				imageAttributes.SetWrapMode(WrapMode.TileFlipXY);
+				// libgdiplus (Mono) draws nothing for destination points under a world transform, and
+				// misplaces them under a page unit, so they are mapped to device pixels here (the page unit is Point).
+				Matrix world = this.graphics.Transform;
+				GraphicsUnit unit = this.graphics.PageUnit;
+				world.TransformPoints(destPoints);
+				for (int i = 0; i < destPoints.Length; i++)
+				{
+					destPoints[i] = new PointF(destPoints[i].X * this.graphics.DpiX / 72f, destPoints[i].Y * this.graphics.DpiY / 72f);
+				}
+				this.graphics.ResetTransform();
+				this.graphics.PageUnit = GraphicsUnit.Pixel;
 				this.graphics.DrawImage(bitmap, destPoints, destRect, GraphicsUnit.Pixel, imageAttributes);
+				this.graphics.PageUnit = unit;
+				this.graphics.Transform = world;
+				world.Dispose();
 				imageAttributes.Dispose();
 				this.graphics.InterpolationMode = interpolationMode;
 				bitmap.Dispose();

@@ -101,7 +101,7 @@ namespace AnnotationAppearance
 			// returns null, the annotation stays without /AP.
 			if (appearance == null)
 			{
-				PDFCosObject pdfcosObject = AnnotationAppearanceBuilder.CreateAnnotationAppearance(annotation, null, cache);
+				PDFCosObject pdfcosObject = global::PdfAppearance.AnnotationAppearance.BuildAnnotationAppearance(annotation, null, cache);
 				if (pdfcosObject != null)
 				{
 					System.Collections.Generic.Dictionary<string, PDFObject> entries = new System.Collections.Generic.Dictionary<string, PDFObject>();

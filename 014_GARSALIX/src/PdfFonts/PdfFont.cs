@@ -302,7 +302,7 @@ namespace PdfFonts
 
             string subtype = fontDictionary.GetText("/Subtype", "");
             subtype = subtype.Length > 0 ? subtype.Substring(1) : "";
-            // A Type1 font with no /Encoding gets const_4 in two cases: it has no descriptor
+            // A Type1 font with no /Encoding gets Default in two cases: it has no descriptor
             // (ZapfDingbats excepted), or it is one of the listed base Helvetica or Times names.
             if (subtype == "Type1" && fontDictionary["/Encoding"] == null)
             {
@@ -313,7 +313,7 @@ namespace PdfFonts
                         ((fontName == "Times-BoldItalic") ||
                          (fontName == "Times-Italic"))))))
                 {
-                    font.FontEncoding = EncodingKind.Standard;
+                    font.FontEncoding = EncodingKind.Default;
                 }
             }
             // encoderNames is a 256-entry array of glyph names per code. Later steps may replace
@@ -987,7 +987,7 @@ namespace PdfFonts
                     continue;
                 }
 
-                if ((((this.fontEncoding == EncodingKind.Standard) || (this.fontEncoding == EncodingKind.MacExpert)) || (
+                if ((((this.fontEncoding == EncodingKind.Default) || (this.fontEncoding == EncodingKind.MacExpert)) || (
                      (this.fontEncoding == EncodingKind.const_0) || (this.fontEncoding == EncodingKind.MacRoman))) ||
                     (this.fontEncoding == EncodingKind.WinAnsi))
                 {

@@ -669,6 +669,18 @@ internal class PdfPageRenderer : IDisposable
 		// TileFlipXY stops edge pixels from being blended with the transparent area outside the
 		// source during interpolation.
 		imageAttributes.SetWrapMode(WrapMode.TileFlipXY);
+		// libgdiplus (Mono) draws nothing for destination points under a world transform, and
+		// misplaces them under a page unit, so they are mapped to device pixels here (the page unit is Point).
+		GraphicsUnit unit = graphics.PageUnit;
+		Matrix world = graphics.Transform;
+		world.TransformPoints(destPoints);
+		world.Dispose();
+		for (int i = 0; i < destPoints.Length; i++)
+		{
+			destPoints[i] = new PointF(destPoints[i].X * graphics.DpiX / 72f, destPoints[i].Y * graphics.DpiY / 72f);
+		}
+		graphics.ResetTransform();
+		graphics.PageUnit = GraphicsUnit.Pixel;
 		try
 		{
 			graphics.DrawImage(drawnImage, destPoints, srcRect, GraphicsUnit.Pixel, imageAttributes);
@@ -676,6 +688,7 @@ internal class PdfPageRenderer : IDisposable
 		catch
 		{
 		}
+		graphics.PageUnit = unit;
 		imageAttributes.Dispose();
 		graphics.InterpolationMode = interpolationMode;
 		graphics.Transform = transform;

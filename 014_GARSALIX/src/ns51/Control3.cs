@@ -409,7 +409,7 @@ namespace ns51
                 }
             }
             else
-                appearance = AnnotationAppearanceBuilder.CreateAnnotationAppearance(this.FieldWidget.GetAnnotationDictionary(),
+                appearance = global::PdfAppearance.AnnotationAppearance.BuildAnnotationAppearance(this.FieldWidget.GetAnnotationDictionary(),
                     null, null);
 
             // Set up default appearance

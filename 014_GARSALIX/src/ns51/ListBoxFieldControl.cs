@@ -362,7 +362,7 @@ namespace ns51
 			}
 			else
 			{
-				appearanceStream = AnnotationAppearanceBuilder.CreateAnnotationAppearance(base.FieldWidget.GetAnnotationDictionary(), null, null);
+				appearanceStream = global::PdfAppearance.AnnotationAppearance.BuildAnnotationAppearance(base.FieldWidget.GetAnnotationDictionary(), null, null);
 			}
 			this.SetFontResource(this.CreateFontResource(base.FieldWidget.GetAnnotationCosObject()));
 			// These defaults apply when /MK gives no background or border colour.

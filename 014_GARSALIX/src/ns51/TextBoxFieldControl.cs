@@ -1693,7 +1693,7 @@ namespace ns51
             }
             else
             {
-                pDFCosObject = AnnotationAppearanceBuilder.CreateAnnotationAppearance(FieldWidget.GetAnnotationDictionary(), null, null);
+                pDFCosObject = global::PdfAppearance.AnnotationAppearance.BuildAnnotationAppearance(FieldWidget.GetAnnotationDictionary(), null, null);
             }
 
             SetFontResource(this.CreateFontResource(FieldWidget.GetAnnotationCosObject()));

@@ -118,7 +118,7 @@ namespace ns51
         }
       }
       else
-        appearance = AnnotationAppearanceBuilder.CreateAnnotationAppearance(this.FieldWidget.GetAnnotationDictionary(), null, null);
+        appearance = global::PdfAppearance.AnnotationAppearance.BuildAnnotationAppearance(this.FieldWidget.GetAnnotationDictionary(), null, null);
       this.SetFontResource(this.CreateFontResource(this.FieldWidget.GetAnnotationCosObject()));
       this.BackColor = System.Drawing.Color.White;
       this.BorderColor = System.Drawing.Color.Empty;

@@ -35,7 +35,11 @@ namespace App.Tiff
 			GARSALIX.Components.PDFRender4NET.Images.PDFVisualImage image = null;
 			try
 			{
-				image = App.Forms.ImageDecoder.CreateImage(this.imageObject);
+				App.Resources.DecodeOptions options = new App.Resources.DecodeOptions();
+				options.DecodeForNextGenEngine = true;
+				options.DecodeToBgra = true;
+				options.AlignStrideTo4Bytes = true;
+				image = App.Forms.ImageDecoder.CreateImageWithOptions(this.imageObject, withMask, false, options);
 			}
 			catch (NotSupportedException)
 			{

@@ -1324,7 +1324,8 @@ namespace GARSALIX.Components.EvmeLix
 
         /// <summary>
         /// In the adding and text selection work modes a left button drag draws with the mode's
-        /// tool; in the editing modes a click selects the annotation under the mouse.
+        /// tool; in the editing modes a click selects the annotation under the mouse, and in
+        /// EditAnnotations a drag moves or resizes it.
         /// </summary>
         protected override void OnMouseDown(System.Windows.Forms.MouseEventArgs e)
         {
@@ -1346,6 +1347,9 @@ namespace GARSALIX.Components.EvmeLix
                     {
                         this.BeginFreeTextEdit(freeText);
                     }
+                    // A drag from here moves the annotation, or resizes it from one of its handles.
+                    this.editOperation = global::Annotations.Handles.HandleHelper.HitTestHandle(renderer.ToPdfPoint(e.Location), hit.Annotation, hit.Annotation.Page.Rotation);
+                    this.mouseDownLocation = this.lastMouseLocation = e.Location;
                 }
                 return;
             }
@@ -1360,6 +1364,21 @@ namespace GARSALIX.Components.EvmeLix
         protected override void OnMouseMove(System.Windows.Forms.MouseEventArgs e)
         {
             base.OnMouseMove(e);
+            if (this.editOperation != global::Annotations.Handles.AnnotationEditOperation.None && this.selectedAnnotationWrapper != null)
+            {
+                this.selectedAnnotationWrapper.ResizeBy(this.editOperation, e.X - this.lastMouseLocation.X, e.Y - this.lastMouseLocation.Y, false);
+                this.lastMouseLocation = e.Location;
+                this.Invalidate();
+                return;
+            }
+            if (this.interactionMode == UserInteractiveWorkMode.EditAnnotations && this.selectedAnnotationWrapper != null && this.document != null)
+            {
+                // The cursor shows what a drag from here would do to the selected annotation.
+                GARSALIX.Components.EvmeLix.Annotations.PDFAnnotation selected = this.selectedAnnotationWrapper.Annotation;
+                int pageIndex = selected.Page != null ? this.document.Pages.IndexOf(selected.Page) : -1;
+                global::Annotations.Handles.AnnotationEditOperation operation = pageIndex >= 0 && pageIndex < this.pageAnnotationLists.Count ? global::Annotations.Handles.HandleHelper.HitTestHandle(this.pageAnnotationLists[pageIndex].ToPdfPoint(e.Location), selected, selected.Page.Rotation) : global::Annotations.Handles.AnnotationEditOperation.None;
+                this.Cursor = global::Annotations.Handles.HandleHelper.GetHandleCursor(operation, this.previousCursor);
+            }
             if (this.pageState != null && this.toolPageIndex < this.pageAnnotationLists.Count)
             {
                 this.pageState.AddPoint(this.pageAnnotationLists[this.toolPageIndex].ToPdfPoint(e.Location));
@@ -1374,6 +1393,27 @@ namespace GARSALIX.Components.EvmeLix
         protected override void OnMouseUp(System.Windows.Forms.MouseEventArgs e)
         {
             base.OnMouseUp(e);
+            global::Annotations.Handles.AnnotationEditOperation editing = this.editOperation;
+            this.editOperation = global::Annotations.Handles.AnnotationEditOperation.None;
+            if (editing != global::Annotations.Handles.AnnotationEditOperation.None && this.selectedAnnotationWrapper != null && e.Location != this.mouseDownLocation)
+            {
+                // A measure annotation changes only on this commit, so it takes the whole drag; the others take the last step.
+                GARSALIX.Components.EvmeLix.Annotations.PDFAnnotation annotation = this.selectedAnnotationWrapper.Annotation;
+                System.Drawing.Point from = annotation.Type == GARSALIX.Components.EvmeLix.Annotations.PDFAnnotationType.Measure ? this.mouseDownLocation : this.lastMouseLocation;
+                this.selectedAnnotationWrapper.ResizeBy(editing, e.X - from.X, e.Y - from.Y, true);
+                if (editing == global::Annotations.Handles.AnnotationEditOperation.Translate)
+                {
+                    if (this.afterAnnotationMoveHandler != null)
+                    {
+                        this.afterAnnotationMoveHandler(this, new AfterAnnotationMoveEventArgs(annotation));
+                    }
+                }
+                else if (this.afterAnnotationResizeHandler != null)
+                {
+                    this.afterAnnotationResizeHandler(this, new AfterAnnotationResizeEventArgs(annotation));
+                }
+                this.Invalidate();
+            }
             AnnotationTools.AnnotationTool tool = this.pageState;
             this.pageState = null;
             if (tool == null || tool.Points.Count == 0 || this.toolPageIndex >= this.pageAnnotationLists.Count)

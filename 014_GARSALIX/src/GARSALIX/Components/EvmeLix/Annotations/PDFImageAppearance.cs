@@ -43,7 +43,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                     {
                         // The appearance form is rebuilt each time a different bitmap is assigned.
                         // Assigning null drops it.
-                        formXObject = new FormXObject(AnnotationAppearanceBuilder.CreateImageStampForm(this.image, 0x00));
+                        formXObject = new FormXObject(global::PdfAppearance.AnnotationAppearance.CreateImageStampAppearance(this.image, 0x00));
                     }
                     else
                         formXObject = null;

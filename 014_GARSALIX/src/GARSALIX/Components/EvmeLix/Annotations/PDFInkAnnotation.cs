@@ -507,7 +507,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		{
 			// Builds the appearance from the current dictionary, so /InkList, /Rect and /BS should
 			// be up to date before this is called.
-			PDFCosObject pdfcosObject = AnnotationAppearanceBuilder.CreateAnnotationAppearance(InternalDictionary, null, null);
+			PDFCosObject pdfcosObject = global::PdfAppearance.AnnotationAppearance.BuildAnnotationAppearance(InternalDictionary, null, null);
 
 			// annotation apperance
 			appearance = new PDFAnnotationAppearance(pdfcosObject);

@@ -288,7 +288,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         {
             // Builds the standard appearance from this dictionary, and it becomes the only normal
             // appearance with no down state.
-            PDFCosObject data = AnnotationAppearanceBuilder.CreateAnnotationAppearance(base.GetAnnotationDictionary(), null, null);
+            PDFCosObject data = global::PdfAppearance.AnnotationAppearance.BuildAnnotationAppearance(base.GetAnnotationDictionary(), null, null);
             base.appearance = new PDFAnnotationAppearance(data);
             PDFDictionary dictionary = new PDFDictionary();
             dictionary["/N"] = this.Appearance.GetCosObject();

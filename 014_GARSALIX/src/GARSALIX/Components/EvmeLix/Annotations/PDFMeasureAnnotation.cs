@@ -1383,7 +1383,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         /// </summary>
         internal override void CreateAppearance()
         {
-            PDFCosObject appearanceReference = AnnotationAppearanceBuilder.CreateAnnotationAppearance(InternalDictionary, null, null);
+            PDFCosObject appearanceReference = global::PdfAppearance.AnnotationAppearance.BuildAnnotationAppearance(InternalDictionary, null, null);
             appearance = new PDFAnnotationAppearance(appearanceReference);
             PDFDictionary dict = new PDFDictionary();
             dict["/N"] = appearance.GetCosObject();

@@ -415,7 +415,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         internal override void CreateAppearance()
         {
             //create a stream object
-            PDFCosObject apStrObj = AnnotationAppearanceBuilder.CreateAnnotationAppearance(InternalDictionary, null, null);
+            PDFCosObject apStrObj = global::PdfAppearance.AnnotationAppearance.BuildAnnotationAppearance(InternalDictionary, null, null);
             //create an annotation appearance object
             appearance = new PDFAnnotationAppearance(apStrObj);
             //create appearance dictionary

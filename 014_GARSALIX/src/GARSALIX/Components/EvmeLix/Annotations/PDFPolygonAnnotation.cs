@@ -403,7 +403,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         {
             // The normal appearance stream is rebuilt from the current dictionary, so it must run
             // after geometry and colour changes.
-            PDFCosObject normalApDict = AnnotationAppearanceBuilder.CreateAnnotationAppearance(InternalDictionary, null, null);
+            PDFCosObject normalApDict = global::PdfAppearance.AnnotationAppearance.BuildAnnotationAppearance(InternalDictionary, null, null);
             appearance = new PDFAnnotationAppearance(normalApDict);
             PDFDictionary apDict = new PDFDictionary();
             apDict["/N"] = appearance.GetCosObject();

@@ -252,7 +252,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         {
             // Rebuilds the normal appearance stream from the current dictionary and replaces any
             // existing /AP entry with a dictionary holding only /N.
-            PDFCosObject appearanceObject = AnnotationAppearanceBuilder.CreateAnnotationAppearance(this.GetAnnotationDictionary(), null, null);
+            PDFCosObject appearanceObject = global::PdfAppearance.AnnotationAppearance.BuildAnnotationAppearance(this.GetAnnotationDictionary(), null, null);
             this.appearance = new PDFAnnotationAppearance(appearanceObject);
 
             PDFDictionary dict = new PDFDictionary();

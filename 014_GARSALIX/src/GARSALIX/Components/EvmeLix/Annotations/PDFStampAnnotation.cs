@@ -432,7 +432,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             {
                 // The appearance is built from the annotation's own dictionary, so /Name and /Rect
                 // must already be set.
-                PDFCosObject cosObject = AnnotationAppearanceBuilder.CreateAnnotationAppearance(GetAnnotationDictionary(), null, null);
+                PDFCosObject cosObject = global::PdfAppearance.AnnotationAppearance.BuildAnnotationAppearance(GetAnnotationDictionary(), null, null);
                 appearance = new PDFAnnotationAppearance(cosObject);
 
                 //Now create the appearance dictionary

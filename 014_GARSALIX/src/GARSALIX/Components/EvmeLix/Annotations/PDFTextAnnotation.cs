@@ -486,7 +486,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             {
                 // The appearance is built from the annotation dictionary itself, so /Name, /CA and
                 // the rectangle must be set before this runs.
-                PDFCosObject cosObject = AnnotationAppearanceBuilder.CreateAnnotationAppearance(GetAnnotationDictionary(), null, null);
+                PDFCosObject cosObject = global::PdfAppearance.AnnotationAppearance.BuildAnnotationAppearance(GetAnnotationDictionary(), null, null);
                 appearance = new PDFAnnotationAppearance(cosObject);
 
                 //Now create the appearance dictionary

@@ -237,7 +237,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
         /// </summary>
         internal override void CreateAppearance()
         {
-             PDFCosObject apObj = AnnotationAppearanceBuilder.CreateAnnotationAppearance(GetAnnotationDictionary(), null, null);
+             PDFCosObject apObj = global::PdfAppearance.AnnotationAppearance.BuildAnnotationAppearance(GetAnnotationDictionary(), null, null);
              appearance = new PDFAnnotationAppearance(apObj);
              PDFDictionary apDict = new PDFDictionary();
              apDict["/N"] = appearance.GetCosObject();
