@@ -92,7 +92,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (newItem.BatchBuildEditor.Count > QueueHelper.SearchFile(5744))
                 {
                     if (owner.TestCondition == null)
-                        owner.TestCondition = new ViewEditor();
+                        owner.TestCondition = new AssistantCollection();
                     for (int j = QueueHelper.SearchFile(5748); j < newItem.BatchBuildEditor.Count; j += QueueHelper.SearchFile(5764))
                     {
                         OutlineSettings group = newItem.BatchBuildEditor[j] as OutlineSettings;

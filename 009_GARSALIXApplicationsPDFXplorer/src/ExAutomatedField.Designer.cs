@@ -60,6 +60,9 @@ namespace GARSALIX.Applications.PDFXplorer
         firstCategory,
         lastHandler,
         previousLock,
+        // The page modes under the names FileLayout uses, in the same order.
+        DetachOutline = keywordsID, BuildConfig = windowAvailable, MoveToken = firstCategory,
+        ExtractConfig = lastHandler, OpenHandler = previousLock, AssignProcess,
     }
     public enum PcitureEditor
     {
@@ -554,8 +557,8 @@ namespace GARSALIX.Applications.PDFXplorer
         // other kinds keep values of their own.
         LINEHASH = keywordsID,
         MAINSETTING = lastHandler, Dictionary = lastHandler,
-        BITDLG = previousLock, Array = previousLock,
-        CUSTOMDLG = 11, Reference = CUSTOMDLG, ReferenceManager = CUSTOMDLG,
+        BITDLG = previousLock, Array = previousLock, ReferenceManager = previousLock,
+        CUSTOMDLG = 11, Reference = CUSTOMDLG,
         DICTIONARY = 12,
         DEVICEOBJ = 13, Name = DEVICEOBJ,
         NUMBER = 14, Real = NUMBER,
@@ -569,6 +572,10 @@ namespace GARSALIX.Applications.PDFXplorer
         Integer = 19,
         frameDirectory = 20,
         windowTemplate = 21,
+        // The object browser's names (PathCollection), seen from the class each case casts to or
+        // from the icon and text it shows.
+        SearchModule = MAINSETTING, InfoSetting = DEVICEOBJ, ServerDevice = Boolean,
+        StartContext = Integer, PageSupport = NUMBER, ImageBehavior = ExtractControl,
     }
 
     enum SymbolInfo

@@ -22,14 +22,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 		public override void PublishSolution()
 		{
-			FileLayout layout = keywordsID as FileLayout;
+			FileLayout layout = PublishImage as FileLayout;
 			if (layout != null)
 				{
 			}
 		}
 		public override void QuoteCondition()
 		{
-			FileLayout layout = keywordsID as FileLayout;
+			FileLayout layout = PublishImage as FileLayout;
 			if (layout != null)
 				{
 			}

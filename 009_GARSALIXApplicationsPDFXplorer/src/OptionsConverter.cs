@@ -10,6 +10,8 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         keywordsID = 0,
         windowAvailable = 1,
-        firstCategory = 2
+        firstCategory = 2,
+        // The names DeviceSettings uses: no flag, and the highest valid value (both bits).
+        NativePdf = keywordsID, PdfAX1b = windowAvailable | firstCategory,
     }
 }

@@ -203,4 +203,17 @@ namespace GARSALIX.Applications.PDFXplorer
 	public enum AspectStream
 	{
 	}
+	/// <summary>State-image index of a row in the object browser (PathCollection), one per kind of row.</summary>
+	public enum FileBrowseType
+	{
+		ElementIcon,
+		StreamIcon,
+		TrailerDictionaryIcon,
+		ArrayIcon,
+		DictionaryIcon,
+		NameIcon,
+		BoleanIcon,
+		IntergerIcon,
+		RealIcon,
+	}
 }

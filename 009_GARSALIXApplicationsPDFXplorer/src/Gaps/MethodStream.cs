@@ -39,6 +39,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>First object number handed out in this pass.</summary>
 		internal long OpenNetwork { get; set; }
 
+		/// <summary>Handler that a creation-side page tells before its objects are written (FileLayout); may be null.</summary>
+		internal TextFileSerializer DeleteDomain { get; set; }
+
 		/// <summary>Offset of each written object, by object number.</summary>
 		internal long[] IncreaseXmlFile
 		{

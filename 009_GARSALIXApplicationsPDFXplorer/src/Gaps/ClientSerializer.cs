@@ -1,0 +1,83 @@
+using System.Collections.Generic;
+
+namespace GARSALIX.Applications.PDFXplorer
+{
+	/// <summary>
+	/// Creation-side document: the parsed file (or an empty one) with its page list, outline root,
+	/// interactive form and the wrappers made for its dictionaries. Written from its callers; each
+	/// view is made on first use.
+	/// </summary>
+	public class ClientSerializer
+	{
+		private readonly DatabaseQueue document;
+		private ControlLoader pages;
+		private SelectionLayout outlines;
+		private BuilderEditor names;
+		private readonly Dictionary<ConnectionList, ConnectionContext> wrappers = new Dictionary<ConnectionList, ConnectionContext>();
+
+		/// <summary>An empty document (the parser's stand-alone catalog).</summary>
+		internal ClientSerializer()
+		{
+			this.document = new DatabaseQueue();
+		}
+
+		/// <summary>The document stored in the file at path.</summary>
+		internal ClientSerializer(string path)
+		{
+			// The parser reads objects on demand, so the file stays open with the document. No
+			// password is given (the parser's string argument is the password).
+			this.document = new DatabaseQueue(System.IO.File.OpenRead(path));
+		}
+
+		/// <summary>The parser that holds the document's objects.</summary>
+		internal DatabaseQueue LoadConnection { get { return this.document; } }
+
+		/// <summary>The pages, kept in step with the page tree.</summary>
+		internal ControlLoader ExitTemplate
+		{
+			get
+			{
+				if (this.pages == null)
+					this.pages = new ControlLoader(this, false, false, false);
+				return this.pages;
+			}
+		}
+
+		/// <summary>The top-level outline items (DatabaseQueue.SearchLine fills them).</summary>
+		internal SelectionLayout EditMenu
+		{
+			get
+			{
+				if (this.outlines == null)
+				{
+					this.outlines = new SelectionLayout(null);
+					this.outlines.ToggleDialog = this;
+				}
+				return this.outlines;
+			}
+		}
+
+		/// <summary>The interactive form, which BuilderEditor finds (or makes) under the catalog.</summary>
+		internal BuilderEditor NavigateStub
+		{
+			get
+			{
+				if (this.names == null)
+					this.names = new BuilderEditor(this, this.document.DisconnectBitmap);
+				return this.names;
+			}
+		}
+
+		/// <summary>Wrapper of each dictionary, registered by the wrapper itself.</summary>
+		internal Dictionary<ConnectionList, ConnectionContext> NavigateTextFile { get { return this.wrappers; } }
+
+		/// <summary>
+		/// The optional-content properties; null until a page that carries groups is added (the
+		/// catalog key they are read under lives only in the hidden name table).
+		/// </summary>
+		internal AssistantCollection TestCondition { get; set; }
+
+		/// <summary>The output while the document is written; null otherwise.</summary>
+		internal MethodStream JoinEmulator { get; set; }
+	}
+}

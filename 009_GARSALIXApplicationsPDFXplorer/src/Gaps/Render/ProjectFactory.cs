@@ -1,0 +1,114 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+
+namespace GARSALIX.Applications.PDFXplorer
+{
+	/// <summary>Direction of a ProjectFactory: keywordsID (the default) inflates, windowAvailable
+	/// deflates. TemplateResolver's Flate decoding passes the default.</summary>
+	internal enum BitmapList
+	{
+		keywordsID = 0,
+		windowAvailable = 1
+	}
+
+	/// <summary>
+	/// The zlib stream (RFC 1950) that the Flate filter and the image writers push data through:
+	/// bytes given to OpenNetwork are inflated or deflated into the output stream. Written from
+	/// TemplateResolver, ToolboxOptions and BookmarkDictionary, on the framework's DeflateStream.
+	/// Inflated data reaches the output when ListActivity finishes the stream.
+	/// </summary>
+	internal class ProjectFactory
+	{
+		private Stream keywordsID;
+		private BitmapList windowAvailable;
+		private MemoryStream firstCategory;
+		private DeflateStream lastHandler;
+		private uint previousLock = 1;
+		private bool uriSet;
+
+		internal ProjectFactory(Stream keywordsID, BitmapList windowAvailable, GroupContext firstCategory)
+		{
+			this.keywordsID = keywordsID;
+			this.windowAvailable = windowAvailable;
+			if (windowAvailable == BitmapList.keywordsID)
+			{
+				this.firstCategory = new MemoryStream();
+				return;
+			}
+			// zlib header: deflate with a 32K window, check bits making it a multiple of 31
+			keywordsID.WriteByte(0x78);
+			keywordsID.WriteByte(0x9C);
+			CompressionLevel level = firstCategory == GroupContext.keywordsID ? CompressionLevel.NoCompression
+				: (int)firstCategory < 6 ? CompressionLevel.Fastest : CompressionLevel.Optimal;
+			lastHandler = new DeflateStream(keywordsID, level, true);
+		}
+
+		/// <summary>Takes count bytes; returns the number of input bytes left after the end of
+		/// the compressed data (always 0 here: the whole input is taken).</summary>
+		internal int OpenNetwork(byte[] keywordsID, int windowAvailable, int firstCategory)
+		{
+			if (this.windowAvailable == BitmapList.keywordsID)
+			{
+				this.firstCategory.Write(keywordsID, windowAvailable, firstCategory);
+				return 0;
+			}
+			lastHandler.Write(keywordsID, windowAvailable, firstCategory);
+			// Adler-32 of the uncompressed data, written after the deflate data
+			uint a = previousLock & 0xFFFF, b = previousLock >> 16;
+			for (int i = windowAvailable; i < windowAvailable + firstCategory; i++)
+			{
+				a = (a + keywordsID[i]) % 65521;
+				b = (b + a) % 65521;
+			}
+			previousLock = (b << 16) | a;
+			return 0;
+		}
+
+		/// <summary>Finishes the stream: inflates what was given, or ends the deflate data and
+		/// writes the checksum.</summary>
+		internal void ListActivity()
+		{
+			if (uriSet)
+			{
+				return;
+			}
+			uriSet = true;
+			if (windowAvailable == BitmapList.keywordsID)
+			{
+				byte[] data = firstCategory.ToArray();
+				// a zlib header (CMF 8, check bits) is skipped; raw deflate data is taken as it is
+				int start = data.Length >= 2 && (data[0] & 0x0F) == 8 && ((data[0] << 8) | data[1]) % 31 == 0 ? 2 : 0;
+				using (DeflateStream inflater = new DeflateStream(new MemoryStream(data, start, data.Length - start), CompressionMode.Decompress))
+				{
+					byte[] buffer = new byte[16384];
+					try
+					{
+						int read;
+						while ((read = inflater.Read(buffer, 0, buffer.Length)) > 0)
+						{
+							keywordsID.Write(buffer, 0, read);
+						}
+					}
+					catch (InvalidDataException)
+					{
+						// damaged or cut data: what was inflated before the fault stays written
+					}
+				}
+				return;
+			}
+			lastHandler.Dispose();
+			keywordsID.WriteByte((byte)(previousLock >> 24));
+			keywordsID.WriteByte((byte)(previousLock >> 16));
+			keywordsID.WriteByte((byte)(previousLock >> 8));
+			keywordsID.WriteByte((byte)previousLock);
+		}
+
+		/// <summary>Ends the stream; the output stream stays open.</summary>
+		internal void AttachView()
+		{
+			ListActivity();
+			keywordsID.Flush();
+		}
+	}
+}
