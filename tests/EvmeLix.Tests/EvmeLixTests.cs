@@ -144,8 +144,15 @@ namespace EvmeLix.Tests
             FDFFile fdf = FDFFile.FromFile(Data("data.fdf"));
             Assert.Equal("name", fdf.Fields[0].Name);
             field.Text = fdf.Fields[0].Value;
-            PDFDocument saved = Reload(Save(document));
+            // The value is drawn in the font of the field's /DA (Helvetica 12) inside its box
+            // (130..400 x 710..735, 107..132 from the top at 72 dpi).
+            Assert.True(CountPixels(document.Pages[0].ConvertToImage(72), new Rectangle(130, 107, 270, 25), c => c.R < 100) > 20);
+            byte[] data = Save(document);
+            // The form has no appearance streams of its own; the one made for the value is saved.
+            Assert.Contains("/AP", Encoding.GetEncoding(28591).GetString(data));
+            PDFDocument saved = Reload(data);
             Assert.Equal("Bob", ((PDFTextBoxField)saved.Form.Fields[0]).Text);
+            Assert.Same(saved.Form.Fields[0].Widgets[0], Assert.Single(saved.Pages[0].Annotations));
         }
 
         [Fact]

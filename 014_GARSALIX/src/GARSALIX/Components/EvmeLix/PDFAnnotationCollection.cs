@@ -41,6 +41,7 @@ namespace GARSALIX.Components.EvmeLix
 		{
 			base.InsertItem(index, newItem);
 			newItem.page = this.parent;
+			newItem.PropertyChanged += this.OnItemPropertyChanged;
 			// The page's /Annots array holds the annotation's object (it is made when the page has
 			// none); an annotation loaded from it is already there.
 			PDFEngine.PDFObjects.PDFDictionary pageDictionary = this.parent.GetPageDictionary();
@@ -62,12 +63,15 @@ namespace GARSALIX.Components.EvmeLix
 			PDFAnnotation oldItem = this.Items[index];
 			base.SetItem(index, newItem);
 			newItem.page = this.parent;
+			oldItem.PropertyChanged -= this.OnItemPropertyChanged;
+			newItem.PropertyChanged += this.OnItemPropertyChanged;
 			this.Notify(ChangeType.Replace, oldItem, newItem, index);
 		}
 
 		protected override void RemoveItem(int index)
 		{
 			PDFAnnotation oldItem = this.Items[index];
+			oldItem.PropertyChanged -= this.OnItemPropertyChanged;
 			base.RemoveItem(index);
 			PDFEngine.PDFObjects.PDFArray annots = this.parent.GetPageDictionary()["/Annots"] as PDFEngine.PDFObjects.PDFArray;
 			if (annots != null)
@@ -79,8 +83,24 @@ namespace GARSALIX.Components.EvmeLix
 
 		protected override void ClearItems()
 		{
+			foreach (PDFAnnotation item in this.Items)
+			{
+				item.PropertyChanged -= this.OnItemPropertyChanged;
+			}
 			base.ClearItems();
 			this.Notify(ChangeType.Clear, null, null, 0);
+		}
+
+		/// <summary>
+		/// A property change of a held annotation is reported as an ItemUpdate naming the property,
+		/// so the page views redraw an annotation whose appearance changed.
+		/// </summary>
+		private void OnItemPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+		{
+			if (!this.suppressNotifications && this.CollectionChanged != null)
+			{
+				this.CollectionChanged(this, new PDFCollectionChangedEventArgs<PDFAnnotation>(ChangeType.ItemUpdate, (PDFAnnotation)sender, null, e.PropertyName, this.IndexOf((PDFAnnotation)sender)));
+			}
 		}
 
 		private void Notify(ChangeType type, PDFAnnotation oldItem, PDFAnnotation newItem, int position)

@@ -283,6 +283,13 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 			if (annotationObject.Dictionary.GetText("/Subtype", "") == "/Widget")
 			{
 				annotation = fields.FindWidget(annotationObject);
+				// A loaded field's widget: the page lists the document field that holds it.
+				PDFFieldWidget widget = annotation == null ? ownerDocument.Form.Fields.FindWidget(annotationObject) : null;
+				if (widget != null)
+				{
+					fields.AttachField(widget.Field);
+					annotation = widget;
+				}
 			}
 			if (annotation == null)
 			{

@@ -290,7 +290,19 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			set
 			{
 				this.appearance = value;
-				this.isStandardAppearance = value == null;
+				// One that CreateAppearance builds (notifications off) stays the standard appearance.
+				this.isStandardAppearance = value == null || !this.enableAppearanceChangedNotification;
+				// Renderers, the page view and the saved file read the normal appearance from /AP /N.
+				PDFDictionary ap = this.InternalDictionary.GetDictionary("/AP", null);
+				if (ap == null && value != null)
+				{
+					ap = new PDFDictionary();
+					this.InternalDictionary.SetDictionary("/AP", ap);
+				}
+				if (ap != null)
+				{
+					ap.SetCosObject("/N", value == null ? null : value.GetCosObject());
+				}
 				this.NotifyPropertyChanged("Appearance", true);
 			}
 		}

@@ -491,7 +491,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			}
 		}
 
-		private static string GetDA(PDFFontBase font, PDFDeviceColor color)
+		internal static string GetDA(PDFFontBase font, PDFDeviceColor color)
 		{
 			string DA = "";
 			if (font != null)

@@ -29,6 +29,11 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			: base(cosObject)
 		{
 			this.annotationType = PDFAnnotationType.Widget;
+			this.LoadAppearances();
+			// The font and text colour of /DA, read as the free-text annotation reads its own.
+			PDFFreeTextAnnotation defaultAppearance = new PDFFreeTextAnnotation(cosObject);
+			this.font = defaultAppearance.Font;
+			this.textColor = defaultAppearance.TextColor;
 		}
 
 		public PDFField Field
@@ -183,20 +188,12 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		}
 
 		/// <summary>
-		/// The /DA string: the font operator (when a font is given) and the text colour operator.
+		/// The /DA string: the font operator (when a font is given) and the text colour operator,
+		/// written as the free-text annotation writes its own.
 		/// </summary>
 		internal virtual string GetDefaultAppearance(PDFFontBase font, PDFDeviceColor textColor)
 		{
-			string text = "";
-			if (font != null)
-			{
-				text = string.Format(CultureInfo.InvariantCulture, "{0} {1:0.###} Tf ", font.GetResourceName(), font.Size);
-			}
-			if (textColor != null)
-			{
-				text += textColor.ToString();
-			}
-			return text;
+			return PDFFreeTextAnnotation.GetDA(font, textColor);
 		}
 	}
 }
