@@ -220,7 +220,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		return firstCategory;
 	}
 
-	public PartitionType SaveConfig(int keywordsID, ComponentManager windowAvailable) {
+	public PartitionType SaveConfig(int keywordsID, int windowAvailable) {
 		// Page indexes run from zero up to, but not including, NavigateStub. Anything else throws.
 		if ((keywordsID < QueueHelper.SearchFile(1670704) ? QueueHelper.SearchFile(1670712) : ((keywordsID < CopyProcess.NavigateStub ? 1 : 0) == QueueHelper.SearchFile(1670708) ? 1 : 0)) != 0) {
 			throw new ArgumentOutOfRangeException(LineManager.ExtractControl(496590));

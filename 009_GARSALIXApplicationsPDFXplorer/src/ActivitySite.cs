@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Basic constants for use in most projects
     /// </summary>
-    public class ActivitySite
+    public partial class ActivitySite
     {
         #region Class constants
         /// <summary>Towards -infinity</summary>

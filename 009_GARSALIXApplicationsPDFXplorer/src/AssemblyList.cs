@@ -127,7 +127,7 @@ internal class AssemblyList
     if ( fields != null ) {
       string[] fieldKeys = fields.HideNode;
       for ( int i = FileStream.ProcessOutline ( 53249 ); i < fieldKeys.Length; i += FileStream.ProcessOutline ( 53289 ) ) {
-        GroupEditor fieldName = ActivitySite.RemoveToolbox ( fieldKeys[i] );
+        GroupEditor fieldName = AspectSettings.HideOutline ( fieldKeys[i] );
         ConnectionList field = fields[fieldName] as ConnectionList;
         if ( field == null ) continue;
         StoreConverter owner = field[MenuStream.idInstance] as StoreConverter;
@@ -200,7 +200,7 @@ internal class AssemblyList
     if ( children != null ) {
       string[] childKeys = children.HideNode;
       for ( int i = FileStream.ProcessOutline ( 53293 ); i < childKeys.Length; i += FileStream.ProcessOutline ( 53297 ) ) {
-        GroupEditor childName = ActivitySite.RemoveToolbox ( childKeys[i] );
+        GroupEditor childName = AspectSettings.HideOutline ( childKeys[i] );
         ConnectionList child = children[childName] as ConnectionList;
         if ( child != null ) {
           string childType = child.BuildEmulator ( DeploymentProvider.FindCondition ( 2322 ), "" );
@@ -249,7 +249,7 @@ internal class AssemblyList
     if ( missing ) {
       return;
     }
-    GroupEditor categoryName = ActivitySite.RemoveToolbox ( category );
+    GroupEditor categoryName = AspectSettings.HideOutline ( category );
     ConnectionList merged = target[categoryName] as ConnectionList;
     if ( merged == null ) {
       merged = new ConnectionList ();

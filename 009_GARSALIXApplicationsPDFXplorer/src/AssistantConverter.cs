@@ -838,7 +838,7 @@ namespace GARSALIX.Applications.PDFXplorer
             string documentCheck = source.BuildEmulator(AspectSettings.logDisposed, string.Empty);
             if (documentCheck == LineManager.ExtractControl(16968))
             {
-                result = new AddinSerializer(source);
+                result = new DirectoryQueue(source);
             }
             else if (documentCheck == LineManager.ExtractControl(17132))
             {
@@ -1585,7 +1585,7 @@ namespace GARSALIX.Applications.PDFXplorer
             string xvar = node.Name.Value;
             if (xvar == LineManager.ExtractControl(366947))
             {
-                result = new AddinSerializer();
+                result = new DirectoryQueue();
             }
             else if (xvar == LineManager.ExtractControl(628109))
             {

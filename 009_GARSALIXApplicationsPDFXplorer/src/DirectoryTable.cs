@@ -105,15 +105,15 @@ namespace GARSALIX.Applications.PDFXplorer {
             // type was ever chosen, no value entry is made.
             string type = this.wrapperSet;
             if (type == DeploymentProvider.FindCondition(600562)) {
-                results[FileStream.ProcessOutline(2442284)] = new ActivityOptions(this.namesToken.SelectedIndex == FileStream.ProcessOutline(2442288));
+                results[FileStream.ProcessOutline(2442284)] = new ClientResolver(this.namesToken.SelectedIndex == FileStream.ProcessOutline(2442288));
             } else if (type == DeploymentProvider.FindCondition(25707)) {
                 results[FileStream.ProcessOutline(2442292)] = new GroupEditor(DeploymentProvider.FindCondition(2002) + this.activeLog.Text);
             } else if (type == DeploymentProvider.FindCondition(449900)) {
-                results[FileStream.ProcessOutline(2442296)] = new ProcessFactory();
+                results[FileStream.ProcessOutline(2442296)] = new ActivitySet();
             } else if (type == DeploymentProvider.FindCondition(418921)) {
                 results[FileStream.ProcessOutline(2442300)] = new ImageLoader((double)this.currentColor.EditValue);
             } else if (type == DeploymentProvider.FindCondition(600571)) {
-                results[FileStream.ProcessOutline(2442304)] = new QueueDictionary(this.activeLog.Text);
+                results[FileStream.ProcessOutline(2442304)] = new SolutionService(this.activeLog.Text);
             }
 
             return results;

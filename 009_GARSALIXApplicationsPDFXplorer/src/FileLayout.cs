@@ -1215,7 +1215,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Only matters when managerCache exists. Otherwise activeWrapper stays active regardless
         /// of the argument.
         /// </summary>
-        public void ResolvePackage(ComponentManager navigateSound)
+        public void ResolvePackage(int navigateSound)
         {
             if (this.managerCache != null)
                 this.linePosition = (int)navigateSound == QueueHelper.SearchFile(5584) ? this.activeWrapper : this.managerCache;

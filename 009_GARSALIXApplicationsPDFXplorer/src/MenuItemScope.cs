@@ -199,7 +199,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else
                 {
-                    throw new DatabaseTable("Keyword liveList is not of the expected size");
+                    throw new ActivityStack("Keyword liveList is not of the expected size");
                 }
             }
             else
@@ -235,7 +235,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else
                 {
-                    throw new DatabaseTable("Keyword dictionary is not of the expected size");
+                    throw new ActivityStack("Keyword dictionary is not of the expected size");
                 }
             }
 

@@ -682,9 +682,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
   public class AddinCollection : ProcessToken
   {
-    private AddinSerializer cancelAvailable;
+    private DirectoryQueue cancelAvailable;
 
-    public AddinCollection(AddinSerializer keywordsID) : base(keywordsID)
+    public AddinCollection(DirectoryQueue keywordsID) : base(keywordsID)
     {
       cancelAvailable = keywordsID;
       firstPropStore = QueueHelper.SearchFile(60449) != 0;

@@ -136,11 +136,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				return;
 			}
-			// A node whose tag is not a ConfigSite, or a ConfigSite with no Owner, is checked as a
+			// A node whose tag is not a MenuItemLayout, or a MenuItemLayout with no Owner, is checked as a
 			// ConnectionList against a fixed SelectToolbar value and left unexpanded when it matches.
-			// A null tag reaches site.Data, so every node built here carries a ConfigSite,
-			// StubHelper or OptionsOptions tag.
-			ConfigSite site = colorInitialized.Node.Tag as ConfigSite;
+			// A null tag reaches site.Data, so every node built here carries a MenuItemLayout,
+			// ClientList or OptionsOptions tag.
+			MenuItemLayout site = colorInitialized.Node.Tag as MenuItemLayout;
 			if (site == null ? FileStream.ProcessOutline(2441644) != 0 : site.Owner == null)
 			{
 				ConnectionList stack = site.Data as ConnectionList;
@@ -165,7 +165,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					string text = string.Format(DeploymentProvider.FindCondition(580845), options.RegisterSymbol.SearchDockingPane, options.RegisterSymbol.RemoveActivator);
 					object[] values = new object[FileStream.ProcessOutline(2441652)];
 					values[FileStream.ProcessOutline(2441656)] = text;
-					TreeListNode node = queryHeader.AppendNode(values, colorInitialized.Node, new ConfigSite(null, options.RegisterSymbol, null));
+					TreeListNode node = queryHeader.AppendNode(values, colorInitialized.Node, new MenuItemLayout(null, options.RegisterSymbol, null));
 					node.StateImageIndex = FileStream.ProcessOutline(2441660);
 					node.HasChildren = FileStream.ProcessOutline(2441664) != 0;
 				}
@@ -174,7 +174,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					string text = string.Format(DeploymentProvider.FindCondition(580876), options.DisconnectBitmap.SearchDockingPane, options.DisconnectBitmap.RemoveActivator);
 					object[] values = new object[FileStream.ProcessOutline(2441668)];
 					values[FileStream.ProcessOutline(2441672)] = text;
-					TreeListNode node = queryHeader.AppendNode(values, colorInitialized.Node, new ConfigSite(null, options.DisconnectBitmap, null));
+					TreeListNode node = queryHeader.AppendNode(values, colorInitialized.Node, new MenuItemLayout(null, options.DisconnectBitmap, null));
 					node.StateImageIndex = FileStream.ProcessOutline(2441676);
 					node.HasChildren = FileStream.ProcessOutline(2441680) != 0;
 				}
@@ -182,7 +182,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					object[] values = new object[FileStream.ProcessOutline(2441684)];
 					values[FileStream.ProcessOutline(2441688)] = DeploymentProvider.FindCondition(418440);
-					TreeListNode node = queryHeader.AppendNode(values, colorInitialized.Node, new ConfigSite(null, options.RebuildMethod, null));
+					TreeListNode node = queryHeader.AppendNode(values, colorInitialized.Node, new MenuItemLayout(null, options.RebuildMethod, null));
 					node.StateImageIndex = FileStream.ProcessOutline(2441692);
 					node.HasChildren = FileStream.ProcessOutline(2441696) != 0;
 				}
@@ -205,9 +205,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private void UnregisterLine(TreeListNode wrapperSet)
 		{
-			// Every tag reaching here must be an ActivitySerializer. A tag of any other type makes
+			// Every tag reaching here must be an ConfigSettings. A tag of any other type makes
 			// serializer null and the next line throws.
-			ActivitySerializer serializer = wrapperSet.Tag as ActivitySerializer;
+			ConfigSettings serializer = wrapperSet.Tag as ConfigSettings;
 			ReferenceManager store = serializer.Data as ReferenceManager;
 			// When the held object is a ReferenceManager, an intermediate node for it is inserted first,
 			// and wrapperSet is reassigned so the entries that follow hang under that new node
@@ -217,7 +217,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				string text = string.Format(DeploymentProvider.FindCondition(580341), store.ProcessActivity, store.CheckContext);
 				object[] values = new object[FileStream.ProcessOutline(2441700)];
 				values[FileStream.ProcessOutline(2441704)] = text;
-				wrapperSet = wrapperSet.TreeList.AppendNode(values, wrapperSet, new ConfigSite(null, store, null));
+				wrapperSet = wrapperSet.TreeList.AppendNode(values, wrapperSet, new MenuItemLayout(null, store, null));
 				wrapperSet.HasChildren = FileStream.ProcessOutline(2441708) != 0;
 				wrapperSet.StateImageIndex = FileStream.ProcessOutline(2441712);
 			}
@@ -227,7 +227,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			char type = serializer.Type;
 			if (type == FileStream.ProcessOutline(2441720))
 			{
-				ConfigSite site = (ConfigSite)serializer;
+				MenuItemLayout site = (MenuItemLayout)serializer;
 				if ((int)serializer.Data.EnableMemory == FileStream.ProcessOutline(2441724))
 				{
 					// Array items take the entry key plus an index suffix, one node per element
@@ -237,7 +237,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					for (int index = FileStream.ProcessOutline(2441728); index < factory.GeneratePlugin; index += FileStream.ProcessOutline(2441732))
 					{
 						string caption = key + string.Format(DeploymentProvider.FindCondition(580364), index);
-						ReplaceGroup(wrapperSet, caption, new StubHelper(factory, factory[index], index));
+						ReplaceGroup(wrapperSet, caption, new ClientList(factory, factory[index], index));
 					}
 				}
 				else
@@ -248,7 +248,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					string[] names = stack.HideNode;
 					foreach (string name in names)
 					{
-						ReplaceGroup(wrapperSet, name, new ConfigSite(stack, stack[name], ActivitySite.RemoveToolbox(name)));
+						ReplaceGroup(wrapperSet, name, new MenuItemLayout(stack, stack[name], ActivitySite.RemoveToolbox(name)));
 					}
 				}
 			}
@@ -266,7 +266,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					for (int index = FileStream.ProcessOutline(2441756); index < factory.GeneratePlugin; index += FileStream.ProcessOutline(2441760))
 					{
 						string caption = prefix + string.Format(DeploymentProvider.FindCondition(580364), index);
-						ReplaceGroup(wrapperSet, caption, new StubHelper(factory, factory[index], index));
+						ReplaceGroup(wrapperSet, caption, new ClientList(factory, factory[index], index));
 					}
 				}
 				else
@@ -275,7 +275,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					string[] names = stack.HideNode;
 					foreach (string name in names)
 					{
-						ReplaceGroup(wrapperSet, name, new ConfigSite(stack, stack[name], ActivitySite.RemoveToolbox(name)));
+						ReplaceGroup(wrapperSet, name, new MenuItemLayout(stack, stack[name], ActivitySite.RemoveToolbox(name)));
 					}
 				}
 			}
@@ -287,7 +287,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		private void ReplaceGroup(TreeListNode wrapperSet, string colorInitialized, ActivitySerializer childCaption)
+		private void ReplaceGroup(TreeListNode wrapperSet, string colorInitialized, ConfigSettings childCaption)
 		{
 			ReplaceGroup(wrapperSet, colorInitialized, childCaption, FileStream.ProcessOutline(2441776));
 		}
@@ -296,7 +296,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// idInstance is an optional position among siblings; the three-argument overload passes a
 		/// fixed default, and SetNodeIndex runs only when the comparison on that value allows it.
 		/// </summary>
-		private void ReplaceGroup(TreeListNode wrapperSet, string colorInitialized, ActivitySerializer childCaption, int idInstance)
+		private void ReplaceGroup(TreeListNode wrapperSet, string colorInitialized, ConfigSettings childCaption, int idInstance)
 		{
 			object[] values = new object[FileStream.ProcessOutline(2441780)];
 			values[FileStream.ProcessOutline(2441784)] = colorInitialized;
@@ -313,7 +313,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// dictionaries and references get an expand button, because they are the only kinds that
 		/// can hold further objects. Scalar kinds append their value's text to the caption.
 		/// </summary>
-		private void ReducePath(TreeListNode wrapperSet, string colorInitialized, ActivitySerializer childCaption)
+		private void ReducePath(TreeListNode wrapperSet, string colorInitialized, ConfigSettings childCaption)
 		{
 			bool hasChildren = FileStream.ProcessOutline(2441796) != 0;
 			int imageIndex = FileStream.ProcessOutline(2441800);
@@ -381,7 +381,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			if (colorInitialized.Node != null)
 			{
-				ActivitySerializer serializer = colorInitialized.Node.Tag as ActivitySerializer;
+				ConfigSettings serializer = colorInitialized.Node.Tag as ConfigSettings;
 				// The button state is evaluated before valuesCount changes, so its state and the
 				// held value always come from the same node.
 				managerID.Enabled = serializer == null ? FileStream.ProcessOutline(2441856) != 0 : serializer.Owner == null;

@@ -5,23 +5,23 @@ namespace GARSALIX.Applications.PDFXplorer
 {
 	/// <summary>
 	/// Builds page content on a FileLayout held in lastHandler; each drawing state is a ViewEditor
-	/// in OpenNetwork whose UnregisterActivator holds a ControlType.
+	/// in OpenNetwork whose UnregisterActivator holds a ViewHelper.
 	/// </summary>
 	public class PartitionType : DirectoryStream
 	{
 		internal PartitionType(FileLayout order, bool firstFlag, bool secondFlag) : base(order)
 		{
-			// The first ControlType flag comes from a looked-up constant; only the last two come
+			// The first ViewHelper flag comes from a looked-up constant; only the last two come
 			// from the caller.
-			previousLock.UnregisterActivator = new ControlType(QueueHelper.SearchFile(1434598) != 0, firstFlag, secondFlag);
+			previousLock.UnregisterActivator = new ViewHelper(QueueHelper.SearchFile(1434598) != 0, firstFlag, secondFlag);
 		}
 
 		/// <summary>
-		/// Does nothing unless previousLock currently holds a ControlType.
+		/// Does nothing unless previousLock currently holds a ViewHelper.
 		/// </summary>
 		internal void NavigateStub(DomainDesigner order)
 		{
-			ControlType control = previousLock.UnregisterActivator as ControlType;
+			ViewHelper control = previousLock.UnregisterActivator as ViewHelper;
 			if (control != null)
 			{
 				int stream = (lastHandler as FileLayout).OpenStream;
@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				ClientHelper.ExitProject(buffer, order.SearchFile, order.RebuildToolbar, order.ToggleAssistant, order.BuildFile, stream);
 				// GetBuffer returns the backing array, which can be longer than the data, so the
 				// length is passed separately.
-				control.AttachProcess(buffer.GetBuffer(), QueueHelper.SearchFile(1434494), (int)buffer.Length);
+				control.EnableMemory(buffer.GetBuffer(), QueueHelper.SearchFile(1434494), (int)buffer.Length);
 			}
 		}
 
@@ -42,49 +42,49 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal override void BuildFile()
 		{
 			(lastHandler as FileLayout).QuoteAssembly = QueueHelper.SearchFile(1434498) != 0;
-			(lastHandler as FileLayout).ResolvePackage((ComponentManager)QueueHelper.SearchFile(1434502));
+			(lastHandler as FileLayout).ResolvePackage(QueueHelper.SearchFile(1434502));
 			(lastHandler as FileLayout).InsertActivity = null;
 			// Relies on JoinTextFile having stored a ReferenceType under timerToken; otherwise the
 			// cast gives null and the next line throws.
 			ReferenceType reference = lastHandler.GenerateView[AspectSettings.timerToken] as ReferenceType;
 			reference.SearchNode();
 			OpenNetwork = new ViewEditor();
-			OpenNetwork.UnregisterActivator = new ControlType(QueueHelper.SearchFile(1434506) != 0, QueueHelper.SearchFile(1434510) != 0, QueueHelper.SearchFile(1434514) != 0);
+			OpenNetwork.UnregisterActivator = new ViewHelper(QueueHelper.SearchFile(1434506) != 0, QueueHelper.SearchFile(1434510) != 0, QueueHelper.SearchFile(1434514) != 0);
 			OpenNetwork.OpenVector = QueueHelper.SearchFile(1434518) != 0;
 			reference.CheckDeployment(OpenNetwork);
 		}
 
 		/// <summary>
-		/// Closes the current ControlType, stores it, then opens a new ViewEditor placed relative
+		/// Closes the current ViewHelper, stores it, then opens a new ViewEditor placed relative
 		/// to the index the old one got.
 		/// </summary>
 		public void SaveSymbol()
 		{
-			ControlType control = OpenNetwork.UnregisterActivator as ControlType;
+			ViewHelper control = OpenNetwork.UnregisterActivator as ViewHelper;
 			// JoinEmulator must run before NavigateTextFile replaces the activator, or the stored
 			// state misses the closing step.
-			control.JoinEmulator();
+			control.ListConfig();
 			OpenNetwork[AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
-			OpenNetwork.UnregisterActivator = control.NavigateTextFile();
+			OpenNetwork.UnregisterActivator = control.AddEditor();
 			ReferenceType reference = lastHandler.GenerateView[AspectSettings.timerToken] as ReferenceType;
 			int index = reference.ConnectAction(OpenNetwork);
 			OpenNetwork = new ViewEditor();
 			// The new state carries over the ReplaceFunction flag of the one just closed.
-			OpenNetwork.UnregisterActivator = new ControlType(QueueHelper.SearchFile(1434522) != 0, control.ReplaceFunction, QueueHelper.SearchFile(1434526) != 0);
+			OpenNetwork.UnregisterActivator = new ViewHelper(QueueHelper.SearchFile(1434522) != 0, control.DisableDatabase, QueueHelper.SearchFile(1434526) != 0);
 			OpenNetwork.OpenVector = QueueHelper.SearchFile(1434530) != 0;
 			reference.TestCondition(index + QueueHelper.SearchFile(1434534), OpenNetwork);
 		}
 
 		/// <summary>
-		/// Throws if OpenNetwork is null; only acts when its activator is a ControlType.
+		/// Throws if OpenNetwork is null; only acts when its activator is a ViewHelper.
 		/// </summary>
 		public override void DeleteDomain()
 		{
-			ControlType control = OpenNetwork.UnregisterActivator as ControlType;
+			ViewHelper control = OpenNetwork.UnregisterActivator as ViewHelper;
 			if (control != null)
 			{
 				previousLock[AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
-				previousLock.UnregisterActivator = control.NavigateTextFile();
+				previousLock.UnregisterActivator = control.AddEditor();
 			}
 		}
 
@@ -104,7 +104,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			firstCategory = QueueHelper.SearchFile(1434558);
 			uriSet.Push(state);
 			OpenNetwork = new ViewEditor();
-			OpenNetwork.UnregisterActivator = new ControlType(QueueHelper.SearchFile(1434562) != 0, QueueHelper.SearchFile(1434566) != 0, QueueHelper.SearchFile(1434570) != 0);
+			OpenNetwork.UnregisterActivator = new ViewHelper(QueueHelper.SearchFile(1434562) != 0, QueueHelper.SearchFile(1434566) != 0, QueueHelper.SearchFile(1434570) != 0);
 			OpenNetwork.OpenVector = QueueHelper.SearchFile(1434574) != 0;
 			ReferenceType reference = new ReferenceType();
 			lastHandler.GenerateView[AspectSettings.timerToken] = (ComponentLoader)reference;

@@ -215,12 +215,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
         }
 
-        static long GenerateLine(System.IO.Stream wrapperSet, System.IO.Stream colorInitialized, MethodDesigner handleStyle)
+        static long GenerateLine(System.IO.Stream wrapperSet, System.IO.Stream colorInitialized, GroupContext? handleStyle)
         {
             long bytepos = colorInitialized.Position;
             int read_buffer_size = 1024;
             byte[] read_buffer = new byte[read_buffer_size];
-            PartitionQueue ox = new PartitionQueue(colorInitialized, handleStyle,0);
+            ProjectFactory ox = new ProjectFactory(colorInitialized, BitmapList.windowAvailable, handleStyle ?? GroupContext.firstPropStore);
 
             try
             {
@@ -228,11 +228,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 int read = wrapperSet.Read(read_buffer, 0, read_buffer_size);
                 while (read > 0)
                 {
-                    encodedlength = ox.DetachEmulator(read_buffer, 0, read);
+                    encodedlength = ox.OpenNetwork(read_buffer, 0, read);
                     read = wrapperSet.Read(read_buffer, 0, read_buffer_size);
                 }
-                ox.AttachControl();
-                ox.DisposeControl();
+                ox.ListActivity();
+                ox.AttachView();
             }
             catch (Exception)
             {
@@ -255,12 +255,12 @@ namespace GARSALIX.Applications.PDFXplorer
             int read_buffer_size = 1024;
             int bytecount = 0;
             byte[] read_buffer = new byte[read_buffer_size];
-            PartitionQueue bt = new PartitionQueue(colorInitialized, null,0);
+            ProjectFactory bt = new ProjectFactory(colorInitialized, BitmapList.keywordsID, GroupContext.keywordsID);
 
             int read = wrapperSet.Read(read_buffer, 0, read_buffer_size);
             while (read > 0)
             {
-                bytecount = bt.DetachEmulator(read_buffer, 0, read);
+                bytecount = bt.OpenNetwork(read_buffer, 0, read);
                 if (bytecount > 0)
                 {
                     wrapperSet.Position -= bytecount;
@@ -271,8 +271,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
             }
 
-            bt.AttachControl();
-            bt.DisposeControl();
+            bt.ListActivity();
+            bt.AttachView();
 
             colorInitialized.Position = 0;
 
@@ -320,11 +320,11 @@ namespace GARSALIX.Applications.PDFXplorer
             int rowSize;
 
             if (tileHeight < 0 || samplesPerPixel < 0 || bitsPerSample < 0)
-                throw new ConfigContext("Invalid predictor parameters");
+                throw new ActivityStack("Invalid predictor parameters");
 
             long samplesPerRow = (long)tileHeight * samplesPerPixel;
             if (samplesPerRow + 7 > int.MaxValue || samplesPerRow * bitsPerSample + 7 > int.MaxValue)
-                throw new ConfigContext("Invalid predictor parameters");
+                throw new ActivityStack("Invalid predictor parameters");
 
             tileSize = (tileHeight * samplesPerPixel * bitsPerSample + 7) / 8;
             rowSize = (tileHeight * samplesPerPixel + 7) / 8;
@@ -529,12 +529,12 @@ namespace GARSALIX.Applications.PDFXplorer
         static internal DiskContext AttachControl(System.IO.Stream wrapperSet, int _imageWidth, int _imageHeight, int _pixelFormat, int _bytesPerPixel, DiskContext bitmapImage)
         {
             if (_imageWidth < 0 || _imageHeight < 0 || _bytesPerPixel < 0)
-                throw new ConfigContext("Invalid image dimensions");
+                throw new ActivityStack("Invalid image dimensions");
 
             long imagePixels = (long)_imageWidth * _imageHeight;
             if (imagePixels > int.MaxValue || imagePixels * Math.Max(_bytesPerPixel, 1) > int.MaxValue
                 || (long)_imageWidth + 7 > int.MaxValue || (long)_imageHeight + 7 > int.MaxValue)
-                throw new ConfigContext("Invalid image dimensions");
+                throw new ActivityStack("Invalid image dimensions");
 
             int[] passWidths = new int[7];
             int[] passHeights = new int[7];
@@ -575,7 +575,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         bytesPerRow = passWidths[pass] * _bytesPerPixel;
                         break;
                     default:
-                        throw new ConfigContext("Unsupported Predictor value: " + _pixelFormat);
+                        throw new ActivityStack("Unsupported Predictor value: " + _pixelFormat);
                 }
 
                 byte[] bytes = new byte[bytesPerRow];

@@ -234,7 +234,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				GroupEditor key = ActivitySite.RemoveToolbox(wrapperSet);
+				GroupEditor key = AspectSettings.HideOutline(wrapperSet);
 				return this[key];
 			}
 			set
@@ -245,7 +245,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					ChangeProcess(wrapperSet);
 				}
-				GroupEditor key = ActivitySite.RemoveToolbox(wrapperSet);
+				GroupEditor key = AspectSettings.HideOutline(wrapperSet);
 				this[key] = value;
 			}
 		}
@@ -385,7 +385,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal void SaveToolbox(string wrapperSet)
 		{
 			ChangeProcess(wrapperSet);
-			GroupEditor key = ActivitySite.RemoveToolbox(wrapperSet);
+			GroupEditor key = AspectSettings.HideOutline(wrapperSet);
 			this[key] = null;
 			// The removal has just set the change flag through the indexer, and this resets it.
 			colorInitialized = false;

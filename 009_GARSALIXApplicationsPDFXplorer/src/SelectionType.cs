@@ -689,7 +689,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (keywordsID != null)
             {
                 wrapperInitialized = keywordsID;
-                AddinSerializer text = new AddinSerializer();
+                DirectoryQueue text = new DirectoryQueue();
                 // The release point is converted by the target's TestNetwork.
                 text.ExtractSolution = wrapperInitialized.TestNetwork(windowAvailable.X, windowAvailable.Y);
                 SolidBrush? brush = reasonList.ToggleAssistant;

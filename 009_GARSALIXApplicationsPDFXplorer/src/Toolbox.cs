@@ -271,7 +271,7 @@ namespace GARSALIX.Applications.PDFXplorer
             switch ((int)pec - QueueHelper.SearchFile(60033))
 			{
 				case 0:
-					ea = new AddinCollection(keywordID as AddinSerializer);
+					ea = new AddinCollection(keywordID as DirectoryQueue);
 					break;
 				case 3:
 					ea =  new ProcessContext(keywordID as DirectoryQueue);

@@ -77,6 +77,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal AssistantCollection TestCondition { get; set; }
 
+		/// <summary>
+		/// The structure tree (its parent tree maps marked content to structure elements); null:
+		/// the catalog key it is read under lives only in the hidden name table.
+		/// </summary>
+		internal TextFileService IncreaseDomain { get; set; }
+
 		/// <summary>The output while the document is written; null otherwise.</summary>
 		internal MethodStream JoinEmulator { get; set; }
 	}
