@@ -472,6 +472,13 @@ namespace GARSALIX.Applications.PDFXplorer
         linePosition,
         managerCache,
         activeWrapper,
+        // The colour-space kinds in the order of the PDF creation library's PDFColorSpaceType (Rgb,
+        // Cmyk, Gray, DeviceN, IccBased, CalGray, Pattern, CalRgb, Separation, Indexed, Lab,
+        // Unknown), under the names Methods.cs uses, seen from the class each one is set in or picks,
+        // and the two that ToolboxEditor's colour operators cast to (Indexed, profile-based).
+        PdfJpxCodec = keywordsID, PdfDctCodec = windowAvailable, PdfVectorCodec = firstCategory,
+        PdfDeviceNCodec = lastHandler, PdfIccCodec = previousLock, PdfImageCodec = uriSet,
+        Png = urlLength, PdfIndexedCodec = linePosition, List = linePosition, Dictionary = previousLock,
     }
 
     enum StreamConverter

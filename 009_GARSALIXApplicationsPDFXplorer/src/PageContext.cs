@@ -248,7 +248,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					string[] names = stack.HideNode;
 					foreach (string name in names)
 					{
-						ReplaceGroup(wrapperSet, name, new MenuItemLayout(stack, stack[name], ActivitySite.RemoveToolbox(name)));
+						ReplaceGroup(wrapperSet, name, new MenuItemLayout(stack, stack[name], AspectSettings.HideOutline(name)));
 					}
 				}
 			}
@@ -275,7 +275,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					string[] names = stack.HideNode;
 					foreach (string name in names)
 					{
-						ReplaceGroup(wrapperSet, name, new MenuItemLayout(stack, stack[name], ActivitySite.RemoveToolbox(name)));
+						ReplaceGroup(wrapperSet, name, new MenuItemLayout(stack, stack[name], AspectSettings.HideOutline(name)));
 					}
 				}
 			}
