@@ -153,6 +153,62 @@ namespace EvmeLix.Tests
             PDFDocument saved = Reload(data);
             Assert.Equal("Bob", ((PDFTextBoxField)saved.Form.Fields[0]).Text);
             Assert.Same(saved.Form.Fields[0].Widgets[0], Assert.Single(saved.Pages[0].Annotations));
+            // The page view shows the value too, inside the clip its appearance begins with.
+            Assert.True(DarkInView(saved, InView(130, 735, 270, 25))[0] > 20);
+        }
+
+        [Fact]
+        public void FormFields_CreatedOnAPageAreDrawnAndKeepTheirFont()
+        {
+            PDFDocument document = Open("doc.pdf");
+            PDFCheckBoxField check = new PDFCheckBoxField("check");
+            document.Pages[0].Fields.Add(check);
+            check.Widgets[0].PDFRectangle = new GARSALIX.Components.EvmeLix.Graphics.PDFRectangle(100, 200, 120, 220);
+            PDFListBoxField list = new PDFListBoxField("list");
+            document.Pages[0].Fields.Add(list);
+            list.Widgets[0].PDFRectangle = new GARSALIX.Components.EvmeLix.Graphics.PDFRectangle(100, 400, 300, 460);
+            list.Items.Add(new PDFListItem("One", "1"));
+            list.Items.Add(new PDFListItem("Two", "2"));
+            // The check mark is drawn, scaled to the box (622..642 from the top at 72 dpi).
+            Assert.True(CountPixels(document.Pages[0].ConvertToImage(72), new Rectangle(100, 622, 20, 20), c => c.R < 100) > 20);
+            PDFDocument saved = Reload(Save(document));
+            // The list box keeps its font and colour in /DA, so a new selection is drawn with its items.
+            ((PDFListBoxField)saved.Form.Fields["list"]).SelectedIndex = 1;
+            Assert.True(CountPixels(saved.Pages[0].ConvertToImage(72), new Rectangle(100, 382, 200, 60), c => c.R < 100) > 20);
+            // The page view shows the mark of the state /AS names and the list's items.
+            int[] dark = DarkInView(saved, InView(100, 220, 20, 20), InView(100, 460, 200, 60));
+            Assert.True(dark[0] > 20 && dark[1] > 20, dark[0] + " " + dark[1]);
+        }
+
+        // A page area (left, top, width, height in points) where the page view shows page 0.
+        private static Rectangle InView(double left, double top, double width, double height)
+        {
+            int spacing = System.Windows.Forms.SystemInformation.VerticalScrollBarArrowHeight;
+            return new Rectangle(spacing + (int)(left * 96 / 72), spacing + (int)((842 - top) * 96 / 72), (int)(width * 96 / 72), (int)(height * 96 / 72));
+        }
+
+        // Dark pixels in each area of the page view, painted until every area has some or 5 s pass:
+        // worker threads draw the page and its fields and report to the view's window.
+        private static int[] DarkInView(PDFDocument document, params Rectangle[] areas)
+        {
+            int[] dark = new int[areas.Length];
+            using (PDFPageView view = new PDFPageView { Width = 800, Height = 1200 })
+            using (Bitmap bitmap = new Bitmap(800, 1200))
+            {
+                IntPtr handle = view.Handle;
+                view.Document = document;
+                for (int i = 0; i < 100 && dark.Min() <= 20; i++)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                    view.DrawToBitmap(bitmap, new Rectangle(0, 0, 800, 1200));
+                    for (int j = 0; j < areas.Length; j++)
+                    {
+                        dark[j] = CountPixels(bitmap, areas[j], c => c.R < 100);
+                    }
+                }
+            }
+            return dark;
         }
 
         [Fact]

@@ -110,6 +110,11 @@ internal class PdfPageRenderer : IDisposable
 			int count = operators.Count;
 			while (index < count)
 			{
+				// The parser may have counted an operator it has not stored yet; it is read on the next pass.
+				if (operators[index] == null)
+				{
+					break;
+				}
 				if (operators[index].Kind == GraphicOperator.EndOfContent)
 				{
 					finished = true;
@@ -273,6 +278,16 @@ internal class PdfPageRenderer : IDisposable
 		return false;
 	}
 
+	// libgdiplus (Mono) misplaces a clip set earlier once the transform is changed through
+	// MultiplyTransform; assigning the product keeps it, and gives the same result elsewhere.
+	private static void PrependTransform(Graphics target, Matrix matrix)
+	{
+		Matrix product = target.Transform;
+		product.Multiply(matrix, MatrixOrder.Prepend);
+		target.Transform = product;
+		product.Dispose();
+	}
+
 	private void StrokePath(PdfGraphicsState state, Graphics target, GraphicsPath path)
 	{
 		StrokePath(state, target, path, useTextMatrix: false);
@@ -294,7 +309,7 @@ internal class PdfPageRenderer : IDisposable
 			// full device scale. Example: a width of 1 at scale 2 becomes 1 / (2 * 10) = 0.05, and
 			// a width of 2 at scale 0.5 becomes 1.
 			Matrix matrix = state.GetTextMatrixCopy().method_1();
-			target.MultiplyTransform(matrix, MatrixOrder.Prepend);
+			PrependTransform(target, matrix);
 			matrix.Dispose();
 			Matrix deviceTransform = target.Transform;
 			double scale = MatrixMath.GetScaleFactors(new PDFMatrix(deviceTransform)).X;
@@ -314,7 +329,7 @@ internal class PdfPageRenderer : IDisposable
 		else
 		{
 			Matrix lineMatrix = state.GetLineMatrix().method_1();
-			target.MultiplyTransform(lineMatrix, MatrixOrder.Prepend);
+			PrependTransform(target, lineMatrix);
 			lineMatrix.Dispose();
 		}
 		RectangleF bounds = path.GetBounds();
@@ -356,13 +371,13 @@ internal class PdfPageRenderer : IDisposable
 			if (useTextMatrix)
 			{
 				Matrix matrix = state.GetTextMatrixCopy().method_1();
-				target.MultiplyTransform(matrix, MatrixOrder.Prepend);
+				PrependTransform(target, matrix);
 				matrix.Dispose();
 			}
 			else
 			{
 				Matrix lineMatrix = state.GetLineMatrix().method_1();
-				target.MultiplyTransform(lineMatrix, MatrixOrder.Prepend);
+				PrependTransform(target, lineMatrix);
 				lineMatrix.Dispose();
 			}
 			RectangleF bounds = path.GetBounds();
@@ -399,7 +414,7 @@ internal class PdfPageRenderer : IDisposable
 			PDFPoint patternScale = MatrixMath.GetScaleFactors(new PDFMatrix(patternMatrix));
 			textureBrush.ScaleTransform((float)patternScale.X, 0f - (float)patternScale.Y);
 			Matrix lineMatrix = state.GetLineMatrix().method_1();
-			target.MultiplyTransform(lineMatrix, MatrixOrder.Prepend);
+			PrependTransform(target, lineMatrix);
 			lineMatrix.Dispose();
 			patternMatrix.Dispose();
 			GraphicsState gstate = target.Save();
@@ -464,7 +479,7 @@ internal class PdfPageRenderer : IDisposable
 		{
 			Matrix transform = graphics.Transform;
 			Matrix matrix = pathObject.GetGraphicsState().GetLineMatrix().method_1();
-			graphics.MultiplyTransform(matrix, MatrixOrder.Prepend);
+			PrependTransform(graphics, matrix);
 			matrix.Dispose();
 			graphics.Save();
 			graphics.SetClip(pathObject.GetPath(), CombineMode.Intersect);
@@ -480,7 +495,7 @@ internal class PdfPageRenderer : IDisposable
 		{
 			Matrix transform = graphics.Transform;
 			Matrix matrix = pathObject.GetGraphicsState().GetLineMatrix().method_1();
-			graphics.MultiplyTransform(matrix, MatrixOrder.Prepend);
+			PrependTransform(graphics, matrix);
 			matrix.Dispose();
 			graphics.Save();
 			pathObject.GetPath().FillMode = FillMode.Alternate;
@@ -521,7 +536,7 @@ internal class PdfPageRenderer : IDisposable
 		Bitmap image = imageObject.Image;
 		Matrix transform = graphics.Transform;
 		Matrix matrix = imageObject.GetGraphicsState().GetLineMatrix().method_1();
-		graphics.MultiplyTransform(matrix, MatrixOrder.Prepend);
+		PrependTransform(graphics, matrix);
 		matrix.Dispose();
 		int width = image.Width;
 		int height = image.Height;

@@ -88,12 +88,11 @@ namespace PdfUtilities
 		}
 
 		/// <summary>
-		/// Clips to the rectangle: re W n.
+		/// The crop rectangle's path (re); its callers clip to it with Clip.
 		/// </summary>
 		internal static void CropRect(Stream stream, double x, double y, double width, double height, double angle)
 		{
 			AppendRectangle(stream, x, y, width, height, angle);
-			Clip(stream);
 		}
 
 		/// <summary>

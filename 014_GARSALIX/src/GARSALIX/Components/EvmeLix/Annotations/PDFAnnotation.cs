@@ -71,12 +71,16 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 		}
 
 		/// <summary>
-		/// The normal appearance stream (/AP /N), or null.
+		/// The normal appearance stream (/AP /N), or null. With one stream per state (check boxes,
+		/// radio buttons) it is the one /AS names.
 		/// </summary>
 		internal PDFCosObject GetAppearanceStream()
 		{
 			PDFDictionary ap = this.InternalDictionary.GetDictionary("/AP", null);
-			return ap == null ? null : ap["/N"] as PDFCosObject;
+			PDFObject normal = ap == null ? null : ap["/N"];
+			PDFCosObject form = normal as PDFCosObject;
+			PDFDictionary states = form == null ? normal as PDFDictionary : (form.Stream == null ? form.Dictionary : null);
+			return states != null ? states[this.InternalDictionary.GetText("/AS", "/Off")] as PDFCosObject : form;
 		}
 
 		/// <summary>

@@ -177,6 +177,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
             FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().InternalStream, "/Tx BMC\nBT\n");
 
             string color = GetDefaultAppearance(Font, TextColor);
+            GetAnnotationDictionary().SetString("/DA", color);
             FilterHelpers.WriteAsciiString(appearance.GetContentWriter().GetContentObject().InternalStream, color);
 
             double pos1 = pos;
