@@ -488,11 +488,11 @@ namespace GARSALIX.Applications.PDFXplorer
 						}
 						else if (keywordsIDFilter == null && capsuleScriptFilter == null)
 						{
-							ConnectionList caption = ConditionLayout.ExtractControl(capsuleScript);
+							ConnectionList caption = ConditionLayout.DeleteDomain(capsuleScript);
 							JoinStub(capsuleScript);
 
 
-							ConnectionList xxx = ConditionLayout.ExtractControl(keywordsID);
+							ConnectionList xxx = ConditionLayout.DeleteDomain(keywordsID);
 							JoinStub(keywordsID);
 
 							keywordsIDFilter = keywordsID[AspectSettings.filterToken] as ReferenceType;
@@ -502,7 +502,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						}
 						else if (keywordsIDFilter == null && capsuleScriptFilter != null)
 						{
-							ConnectionList xxx = ConditionLayout.ExtractControl(keywordsID);
+							ConnectionList xxx = ConditionLayout.DeleteDomain(keywordsID);
 							JoinStub(keywordsID);
 
 							keywordsIDFilter = keywordsID[AspectSettings.filterToken] as ReferenceType;
@@ -510,7 +510,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						}
 						else
 						{
-							ConnectionList caption = ConditionLayout.ExtractControl(capsuleScript);
+							ConnectionList caption = ConditionLayout.DeleteDomain(capsuleScript);
 							JoinStub(capsuleScript);
 
 							capsuleScriptFilter = capsuleScript[AspectSettings.filterToken] as ReferenceType;

@@ -391,7 +391,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (previousLock[QueueHelper.SearchFile(18509)].ViewToolbox == null ? QueueHelper.SearchFile(18517) != 0 : previousLock[QueueHelper.SearchFile(18513)].ViewToolbox.CheckServer != null) {
 					url = previousLock[QueueHelper.SearchFile(18521)].ViewToolbox.CheckServer.IndexOf((AssistantConverter)previousLock[QueueHelper.SearchFile(18525)]);
 				}
-				ConnectionList entry = ConditionLayout.ExtractControl(keywordsID);
+				ConnectionList entry = ConditionLayout.DeleteDomain(keywordsID);
 				if (entry != null) {
 					previousLock[QueueHelper.SearchFile(18529)].BuildAssistant = entry;
 

@@ -205,12 +205,12 @@ namespace GARSALIX.Applications.PDFXplorer
                             {
                                 ConnectionList
                                     matchLevel = ConditionLayout.
-                                    ExtractControl
+                                    DeleteDomain
                                     (finalSample);
                                 ConnectionList
                                     matchValue =
                                     ConditionLayout.
-                                    ExtractControl
+                                    DeleteDomain
                                         (levels
                                             [i]);
                                 ReferenceType fromList =

@@ -767,7 +767,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						}
 						else if (transitionName == LineManager.ExtractControl(15784))
 						{
-							pdfPr = new DiskContext();
+							pdfPr = new GrayColorSpace();
 						}
 						if (pdfPr != null)
 						{

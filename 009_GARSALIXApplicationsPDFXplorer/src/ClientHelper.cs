@@ -1095,9 +1095,9 @@ namespace GARSALIX.Applications.PDFXplorer
             if (applyColors)
             {
                 NavigateAssembly(o, LineManager.ExtractControl(15784));
-                EnableWindow(o, new DiskContext(), new double[QueueHelper.SearchFile(64273)], QueueHelper.SearchFile(64277), QueueHelper.SearchFile(64281));
+                EnableWindow(o, new GrayColorSpace(), new double[QueueHelper.SearchFile(64273)], QueueHelper.SearchFile(64277), QueueHelper.SearchFile(64281));
                 SaveComponent(o, LineManager.ExtractControl(15784));
-                UncheckTextFile(o, new DiskContext(), new double[QueueHelper.SearchFile(64285)], QueueHelper.SearchFile(64289), QueueHelper.SearchFile(64293));
+                UncheckTextFile(o, new GrayColorSpace(), new double[QueueHelper.SearchFile(64285)], QueueHelper.SearchFile(64289), QueueHelper.SearchFile(64293));
             }
 
             // A pure rotation with translation to the chosen origin, followed by a translation

@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	{
 		private double level;
 
-		public ConfigAttribute() : base(new DiskContext())
+		public ConfigAttribute() : base(new GrayColorSpace())
 		{
 			level = QueueHelper.ToggleAssistant(1337184);
 		}

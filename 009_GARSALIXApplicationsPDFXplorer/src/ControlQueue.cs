@@ -311,13 +311,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
     public virtual void SaveSymbol(GroupEditor actionSet, double priority, ConnectionList severity) { }
 
-    public virtual void JoinTextFile(SolutionService actionSet, PluginToken pluginToken) {}
+    public virtual void JoinTextFile(SolutionService actionSet, PageTextToken pluginToken) {}
 
-    public virtual void FindDialog(ReferenceType actionSet, PluginToken pluginToken) { }
+    public virtual void FindDialog(ReferenceType actionSet, PageTextToken pluginToken) { }
 
-    public virtual void CheckDeployment(SolutionService actionSet, PluginToken pluginToken) { }
+    public virtual void CheckDeployment(SolutionService actionSet, PageTextToken pluginToken) { }
 
-    public virtual void ChangeResource(SolutionService actionSet, double x, double y, PluginToken pluginToken) { }
+    public virtual void ChangeResource(SolutionService actionSet, double x, double y, PageTextToken pluginToken) { }
 
     public virtual void TestCondition(double[] x) { }
 

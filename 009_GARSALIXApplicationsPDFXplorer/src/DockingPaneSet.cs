@@ -230,10 +230,10 @@ namespace GARSALIX.Applications.PDFXplorer
         internal override void ToggleAssistant()
         {
             // Only runs for one store state. It writes the current context into the resolver, then
-            // resets FormatTextFile to a fresh DiskContext.
+            // resets FormatTextFile to a fresh GrayColorSpace.
             StoreStream sv;
             StoreStream asv=FormatTextFile.ExitDevice;
-            sv = asv; if ((int)sv != QueueHelper.SearchFile(1435326)) return; keywordsID.DeleteDomain(FormatTextFile); FormatTextFile = new DiskContext();
+            sv = asv; if ((int)sv != QueueHelper.SearchFile(1435326)) return; keywordsID.DeleteDomain(FormatTextFile); FormatTextFile = new GrayColorSpace();
         }
     }
 } //end of root namespace

@@ -216,11 +216,11 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else if (windowId.EditPage == LineManager.ExtractControl(15784))
             {
-                maintenanceUtils.OrderTreeNode = new DiskContext();
+                maintenanceUtils.OrderTreeNode = new GrayColorSpace();
             }
             else if (windowId.EditPage == LineManager.ExtractControl(15851))
             {
-                maintenanceUtils.OrderTreeNode = new DomainLoader(null);
+                maintenanceUtils.OrderTreeNode = new DomainLoader((MenuItemAttribute)null);
             }
             else
             {
@@ -299,7 +299,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else if (windowId.EditPage == LineManager.ExtractControl(15851))
             {
-                bundleMonitor.AttachToolbox = new DomainLoader(null);
+                bundleMonitor.AttachToolbox = new DomainLoader((MenuItemAttribute)null);
             }
             else if (windowId.EditPage == LineManager.ExtractControl(15807))
             {
@@ -311,7 +311,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else if (windowId.EditPage == LineManager.ExtractControl(15784))
             {
-                bundleMonitor.AttachToolbox = new DiskContext();
+                bundleMonitor.AttachToolbox = new GrayColorSpace();
             }
             else
             {

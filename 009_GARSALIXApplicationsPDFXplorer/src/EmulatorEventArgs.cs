@@ -867,14 +867,14 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             // When set, the region surface is first filled with a color taken from the template's
-            // value. A missing color converter falls back to DiskContext.
+            // value. A missing color converter falls back to GrayColorSpace.
             if (template.IncreaseXmlFile)
             {
                 BitmapInvoker invoker = template.ToggleBitmap.ToggleDialog;
 
                 if (invoker == null)
                 {
-                    invoker = new DiskContext();
+                    invoker = new GrayColorSpace();
                 }
 
                 byte[] color = new byte[QueueHelper.SearchFile(92602)];

@@ -479,6 +479,12 @@ namespace GARSALIX.Applications.PDFXplorer
         PdfJpxCodec = keywordsID, PdfDctCodec = windowAvailable, PdfVectorCodec = firstCategory,
         PdfDeviceNCodec = lastHandler, PdfIccCodec = previousLock, PdfImageCodec = uriSet,
         Png = urlLength, PdfIndexedCodec = linePosition, List = linePosition, Dictionary = previousLock,
+        // The names EditorDictionary's colour switch uses, seen from the name each branch sets
+        // (PaneContext's, BookmarkFactory's, the grey space's) and the class it casts to; within
+        // the two pairs that share a branch the order is not known and does not matter.
+        TriggerDropdown = keywordsID, LogoutForm = urlLength, ClosestConverter = windowAvailable,
+        ReasonContext = firstCategory, NavigateproviderHandler = uriSet, OrderOverlay = linePosition,
+        NavigatereasonController = previousLock,
     }
 
     enum StreamConverter

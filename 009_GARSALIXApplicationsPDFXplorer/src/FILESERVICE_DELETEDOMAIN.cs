@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// every PartitionCollection array has at least four entries; a shorter array throws
 		/// IndexOutOfRangeException before EndUnboundLoad runs.
 		/// </summary>
-		private IconCollection UncheckTextFile(PluginToken keywordsID)
+		private IconCollection UncheckTextFile(PageTextToken keywordsID)
 		{
 			// Every AppendNode call up to line 292 must stay inside this Begin/End pair. Appending
 			// outside it bypasses the batched unbound load the tree uses for this fill.

@@ -110,7 +110,7 @@ namespace GARSALIX.Applications.PDFXplorer
             switch (keywordsID.FindDialog)
             {
                 case NetworkInvoker.keywordsID: { dataDef = this.BuildDevice(keywordsID as AspectLayout); break; }
-                case NetworkInvoker.windowAvailable: { dataDef = this.UncheckTextFile(keywordsID as PluginToken); break; }
+                case NetworkInvoker.windowAvailable: { dataDef = this.UncheckTextFile(keywordsID as PageTextToken); break; }
                 case NetworkInvoker.firstCategory: { dataDef = this.AllocateNode(keywordsID as ActionSet); break; }
                 case NetworkInvoker.lastHandler: { dataDef = this.EnableWindow(keywordsID as AddinFactory); break; }
                 case NetworkInvoker.previousLock: { dataDef = this.SearchLine(keywordsID as FileContext); break; }

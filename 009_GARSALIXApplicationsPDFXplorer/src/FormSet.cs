@@ -86,7 +86,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // These locals stay null when no recorder exists, and the handlers receive that null.
             AspectLayout tempWs = null;
-            PluginToken tempItemManager = null;
+            PageTextToken tempItemManager = null;
             ActionSet tempLineEditor = null;
             switch (keywordsID)
             {
@@ -607,7 +607,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                         if (null != this.keywordsID)
                         {
-                            tempItemManager = this.keywordsID.ViewToolbox[QueueHelper.SearchFile(2641861)] as PluginToken;
+                            tempItemManager = this.keywordsID.ViewToolbox[QueueHelper.SearchFile(2641861)] as PageTextToken;
                             this.keywordsID.ViewToolbox.Clear();
                         }
 
@@ -624,7 +624,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                         if (null != this.keywordsID)
                         {
-                            tempItemManager = this.keywordsID.ViewToolbox[QueueHelper.SearchFile(2641873)] as PluginToken;
+                            tempItemManager = this.keywordsID.ViewToolbox[QueueHelper.SearchFile(2641873)] as PageTextToken;
                             this.keywordsID.ViewToolbox.Clear();
                         }
 
@@ -641,7 +641,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                         if (null != this.keywordsID)
                         {
-                            tempItemManager = this.keywordsID.ViewToolbox[QueueHelper.SearchFile(2641885)] as PluginToken;
+                            tempItemManager = this.keywordsID.ViewToolbox[QueueHelper.SearchFile(2641885)] as PageTextToken;
                             this.keywordsID.ViewToolbox.Clear();
                         }
 
@@ -658,7 +658,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                         if (null != this.keywordsID)
                         {
-                            tempItemManager = this.keywordsID.ViewToolbox[QueueHelper.SearchFile(2641897)] as PluginToken;
+                            tempItemManager = this.keywordsID.ViewToolbox[QueueHelper.SearchFile(2641897)] as PageTextToken;
                             this.keywordsID.ViewToolbox.Clear();
                         }
 

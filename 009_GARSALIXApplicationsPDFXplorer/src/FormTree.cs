@@ -252,13 +252,13 @@ namespace GARSALIX.Applications.PDFXplorer
 		{}
 		public override void SaveSymbol(GroupEditor keywordsID, double windowAvailable, ConnectionList firstCategory)
 		{}
-		public override void JoinTextFile(SolutionService keywordsID, PluginToken windowAvailable)
+		public override void JoinTextFile(SolutionService keywordsID, PageTextToken windowAvailable)
 		{}
-		public override void FindDialog(ReferenceType keywordsID, PluginToken windowAvailable)
+		public override void FindDialog(ReferenceType keywordsID, PageTextToken windowAvailable)
 		{}
-		public override void CheckDeployment(SolutionService keywordsID, PluginToken windowAvailable)
+		public override void CheckDeployment(SolutionService keywordsID, PageTextToken windowAvailable)
 		{}
-		public override void ChangeResource(SolutionService keywordsID, double windowAvailable, double firstCategory, PluginToken lastHandler)
+		public override void ChangeResource(SolutionService keywordsID, double windowAvailable, double firstCategory, PageTextToken lastHandler)
 		{}
 		public override void TestCondition(double[] keywordsID)
 		{}

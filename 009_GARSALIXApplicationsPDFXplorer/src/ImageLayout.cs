@@ -179,7 +179,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else if ((int)keywordsID[i].FindDialog == QueueHelper.SearchFile(2633120))
                 {
-                    PluginToken paragraphResult = keywordsID[i] as PluginToken;
+                    PageTextToken paragraphResult = keywordsID[i] as PageTextToken;
                     DiskDesigner textResultList = paragraphResult.AttachProcess;
                     for (int j = 0; j < textResultList.IncreaseForm.Count; j++)
                     {

@@ -100,7 +100,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         /// <summary>
-        /// Consumes bytes while the ActivatorScope test holds. The first byte that fails is pushed
+        /// Consumes bytes while the whitespace test holds. The first byte that fails is pushed
         /// back for the next read. At end of input nothing is pushed back.
         /// </summary>
         internal void AllocateStub()
@@ -109,7 +109,7 @@ namespace GARSALIX.Applications.PDFXplorer
             do
             {
                 tokenByte = this.stream.ReadByte();
-            } while (ActivatorScope.DetachSolution(tokenByte));
+            } while (ToolboxSettings.RebuildToolbar(tokenByte));
             if (tokenByte != -1)
                 this.stream.Seek(-1, SeekOrigin.Current);
         }

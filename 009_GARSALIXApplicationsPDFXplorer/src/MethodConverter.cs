@@ -41,13 +41,13 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // The two BitmapInvoker slots get separate fresh objects, so a later Equals test
             // against an incoming value starts from an object no document supplied.
-            versionMap = new DiskContext();
+            versionMap = new GrayColorSpace();
             reasonList = global::GARSALIX.Applications.PDFXplorer.LineManager.ExtractControl(15784);
             pathCollection = "";
             // rootVariable and logCount both point at the one static array rather than at copies
             // of it.
             rootVariable = activeWrapper;
-            nodeInitialized = new DiskContext();
+            nodeInitialized = new GrayColorSpace();
             categoryCount = global::GARSALIX.Applications.PDFXplorer.LineManager.ExtractControl(15784);
             firstValues = "";
             logCount = activeWrapper;

@@ -110,7 +110,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				switch (parent.ToggleMemory("dim", 0))
 					{
 				case 1:
-					this.managerCache = new DiskContext();
+					this.managerCache = new GrayColorSpace();
 					break;
 				case 3:
 					this.managerCache = new PaneContext();
@@ -347,7 +347,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				switch (somewhere.ToggleMenu.ExitDevice)
 					{
 				case StoreStream.PdfVectorCodec:
-					this.versionMap = new DiskContext();
+					this.versionMap = new GrayColorSpace();
 					break;
 				case StoreStream.PdfJpxCodec:
 					this.versionMap = new PaneContext();

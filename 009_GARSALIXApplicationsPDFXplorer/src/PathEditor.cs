@@ -115,7 +115,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
 
                 //skip whitespace
-                if (ActivatorScope.DetachSolution(b))
+                if (ToolboxSettings.RebuildToolbar(b))
                     continue;
 
                 break;
@@ -204,7 +204,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
 
                 //skip whitespace
-                if (ActivatorScope.DetachSolution(b))
+                if (ToolboxSettings.RebuildToolbar(b))
                     continue;
 
                 break;

@@ -25,7 +25,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 
             // The source's settings object is replaced with a new one before its parameters are
             // captured.
-            keywordsID.IncreaseForm = new DiskContext();
+            keywordsID.IncreaseForm = new GrayColorSpace();
             firstCategory = keywordsID.FormatTextFile;
 
 		} // ProcessManager

@@ -70,7 +70,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
       
-        internal LineCollection(SolutionService stubID, PluginToken displaySymbol)
+        internal LineCollection(SolutionService stubID, PageTextToken displaySymbol)
             : base((PDFContentStreamOperatorType)QueueHelper.SearchFile(1655117))
         {
             childNode = stubID;
@@ -91,10 +91,10 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        private PluginToken variableMap = null;
+        private PageTextToken variableMap = null;
 
        
-        public PluginToken PrintTemplate
+        public PageTextToken PrintTemplate
         {
             get
             {
@@ -164,10 +164,10 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        private PluginToken variableMap = null;
+        private PageTextToken variableMap = null;
 
       
-        public PluginToken PrintTemplate
+        public PageTextToken PrintTemplate
         {
             get
             {
@@ -187,7 +187,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         
-        internal MemoryFactory(SolutionService stubID, double displaySymbol, double processList, PluginToken reasonList)
+        internal MemoryFactory(SolutionService stubID, double displaySymbol, double processList, PageTextToken reasonList)
             : base((PDFContentStreamOperatorType)QueueHelper.SearchFile(1655137))
         {
             childNode = stubID;

@@ -520,7 +520,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					// Falls back to a default colour space when the bookmark gives none.
 					if (bitmapInvoker == null)
 					{
-						bitmapInvoker = new DiskContext();
+						bitmapInvoker = new GrayColorSpace();
 					}
 					byte[] array3 = new byte[QueueHelper.SearchFile(70705)];
 					bitmapInvoker.SortEmulator(template.OpenNetwork, QueueHelper.SearchFile(70709), array3, QueueHelper.SearchFile(70713));

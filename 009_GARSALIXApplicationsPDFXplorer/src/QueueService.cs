@@ -574,7 +574,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 case 0:
                 {
                     // Set through IncreaseForm, so childPath is written to the editor as well.
-                    IncreaseForm = new DiskContext();
+                    IncreaseForm = new GrayColorSpace();
                     break;
                 }
                 case 2:

@@ -115,9 +115,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 BookmarkType bookmark = template.LoadOutline.InsertPath as BookmarkType;
                 template.ToggleBitmap = bookmark;
-                // DiskContext is the fallback when there is no BookmarkType or it has no
+                // GrayColorSpace is the fallback when there is no BookmarkType or it has no
                 // ToggleDialog. It only affects the size of the default OpenNetwork array below.
-                BitmapInvoker appData = new DiskContext();
+                BitmapInvoker appData = new GrayColorSpace();
                 if ((byte)(bookmark == null ? QueueHelper.SearchFile(91218) : (bookmark.ToggleDialog != null ? 1 : 0)) != 0)
                     appData = bookmark.ToggleDialog;
 

@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 if (condition != null)
                 {
-                    string name = ActivatorScope.GenerateLine(condition.EditPage.Substring(FileStream.ProcessOutline(1320513)));
+                    string name = ToolboxSettings.BuildFile(condition.EditPage.Substring(FileStream.ProcessOutline(1320513)));
                     // base.InsertItem avoids the override, which would insert a duplicate
                     // descriptor entry while the list is being read.
                     base.InsertItem(index, name);
@@ -35,13 +35,13 @@ namespace GARSALIX.Applications.PDFXplorer
             base.InsertItem(index, newItem);
             // Each name change is mirrored into the descriptor at the same index, which assumes
             // names and descriptor entries line up one to one.
-            m_descriptor.IncreaseControl(index, new GroupEditor(DeploymentProvider.FindCondition(2002) + ActivatorScope.AllocateMenu(newItem)));
+            m_descriptor.IncreaseControl(index, new GroupEditor(DeploymentProvider.FindCondition(2002) + ToolboxSettings.ToggleAssistant(newItem)));
         }
 
         protected override void SetItem(int index, string newItem)
         {
             base.SetItem(index, newItem);
-            m_descriptor[index] = new GroupEditor(DeploymentProvider.FindCondition(2002) + ActivatorScope.AllocateMenu(newItem));
+            m_descriptor[index] = new GroupEditor(DeploymentProvider.FindCondition(2002) + ToolboxSettings.ToggleAssistant(newItem));
         }
 
         protected override void RemoveItem(int index)

@@ -594,7 +594,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				else if (firstCategory.EditPage == LineManager.ExtractControl(15784))
 				{
 					keywordsID.SaveConfig = LineManager.ExtractControl(15784);
-					keywordsID.OrderTreeNode = new DiskContext();
+					keywordsID.OrderTreeNode = new GrayColorSpace();
 					keywordsID.AllocateView = new double[1];
 				}
 			}
@@ -677,7 +677,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				else if (firstCategory.EditPage == LineManager.ExtractControl(15784))
 				{
 					keywordsID.TestNetwork = LineManager.ExtractControl(15784);
-					keywordsID.AttachToolbox = new DiskContext();
+					keywordsID.AttachToolbox = new GrayColorSpace();
 					keywordsID.RegisterConfig = new double[1];
 				}
 			}
@@ -736,7 +736,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		protected void NavigateProcess(MethodConverter keywordsID, double[] windowAvailable)
 		{
 			keywordsID.SaveConfig = LineManager.ExtractControl(15784);
-			keywordsID.OrderTreeNode = new DiskContext();
+			keywordsID.OrderTreeNode = new GrayColorSpace();
 			keywordsID.AllocateView = new double[(int)windowAvailable[0]];
 			Array.Copy(windowAvailable, 1, keywordsID.AllocateView, 0, keywordsID.AllocateView.Length);
 		}
@@ -744,7 +744,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		protected void CleanGroup(MethodConverter keywordsID, double[] windowAvailable)
 		{
 			keywordsID.TestNetwork = LineManager.ExtractControl(15784);
-			keywordsID.AttachToolbox = new DiskContext();
+			keywordsID.AttachToolbox = new GrayColorSpace();
 			keywordsID.RegisterConfig = new double[(int)windowAvailable[0]];
 			Array.Copy(windowAvailable, 1, keywordsID.RegisterConfig, 0, keywordsID.RegisterConfig.Length);
 		}

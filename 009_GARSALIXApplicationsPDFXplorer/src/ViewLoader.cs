@@ -246,12 +246,12 @@ namespace GARSALIX.Applications.PDFXplorer
         internal override void ToggleAssistant()
         {
             // Acts only in one store state. It commits the context into the resolver, then swaps
-            // in a fresh DiskContext.
+            // in a fresh GrayColorSpace.
             StoreStream sv;
             StoreStream asv=FormatTextFile.ExitDevice;
             sv = asv; if ((int)sv != QueueHelper.SearchFile(1435890)) return;
             keywordsID.DeleteDomain(FormatTextFile);
-            FormatTextFile = new DiskContext();
+            FormatTextFile = new GrayColorSpace();
         }
     }
 } //end of root namespace

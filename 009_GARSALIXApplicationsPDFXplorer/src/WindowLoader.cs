@@ -242,7 +242,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (colorSpace == null)
             {
                 // A missing colour space falls back to a default instance.
-                colorSpace = new DiskContext();
+                colorSpace = new GrayColorSpace();
             }
 
             StoreStream spaceType = colorSpace.ExitDevice;

@@ -21,6 +21,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			get { return keywordsID; }
 		}
 
+		/// <summary>The transform in force when the item was drawn.</summary>
+		public StoreScope CheckDeployment { get; internal set; }
+
+		/// <summary>The marked content the item lies in (its ListActivity is "" outside any).</summary>
+		public MarkedContentScope ChangeResource { get; internal set; } = new MarkedContentScope();
+
 		/// <summary>The box around the item's points as they stand now (after any mapping).</summary>
 		public IconCollection SelectResource
 		{
@@ -114,6 +120,18 @@ namespace GARSALIX.Applications.PDFXplorer
 			internal set { windowAvailable = value; }
 		}
 
+		/// <summary>The stroke (colour and width) when the path is stroked, else null.</summary>
+		public MenuItemInfo LoadConnection { get; internal set; }
+
+		/// <summary>The fill colour when the path is filled, else null.</summary>
+		public PathLoader OpenStream { get; internal set; }
+
+		/// <summary>The fill's structure value that the details tree shows.</summary>
+		public double ToggleMenu { get; internal set; }
+
+		/// <summary>Picks one of the two file-description labels of the details tree.</summary>
+		public bool GenerateView { get; internal set; }
+
 		protected override IEnumerable<PartitionCollection> Points()
 		{
 			foreach (MemoryDictionary subpath in windowAvailable)
@@ -133,24 +151,17 @@ namespace GARSALIX.Applications.PDFXplorer
 	public class ActionSet : ComponentConverter
 	{
 		private DriveLayout windowAvailable;
-		private StoreScope firstCategory;
 
 		internal ActionSet(DriveLayout windowAvailable, StoreScope firstCategory)
 			: base(NetworkInvoker.firstCategory)
 		{
 			this.windowAvailable = windowAvailable;
-			this.firstCategory = firstCategory;
+			CheckDeployment = firstCategory;
 		}
 
 		public DriveLayout DisableAddin
 		{
 			get { return windowAvailable; }
-		}
-
-		/// <summary>The transform in force when the image was drawn.</summary>
-		public StoreScope CheckDeployment
-		{
-			get { return firstCategory; }
 		}
 
 		protected override IEnumerable<PartitionCollection> Points()

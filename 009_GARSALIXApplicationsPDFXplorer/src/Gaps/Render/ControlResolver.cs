@@ -112,7 +112,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				case PDFContentStreamOperatorType.CloseFillEvenOddStroke:
 				case PDFContentStreamOperatorType.EndPath:
 					CloseSubpath();
-					this.keywordsID.Add(new AspectLayout(new OptionsProvider(this.windowAvailable)));
+					this.keywordsID.Add(new AspectLayout(new OptionsProvider(this.windowAvailable)) { CheckDeployment = new StoreScope(state.FormatRegistry) });
 					this.windowAvailable = new List<MemoryDictionary>();
 					break;
 			}
