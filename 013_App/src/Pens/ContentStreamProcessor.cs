@@ -870,7 +870,7 @@ namespace Pens
 			{
 				return;
 			}
-			Bitmap bitmap = this.decodeForNextGen ? null : ToBitmap(visualImage, this.State);
+			Bitmap bitmap = this.decodeForNextGen ? null : ToBitmap(visualImage, this.State.FillColor.FullColor());
 			this.operators.Add(new ImageOperation(image, bitmap, visualImage, visualImage.IsImageMask, new PdfGraphicsState(this.State)));
 		}
 
@@ -879,7 +879,7 @@ namespace Pens
 		/// rows padded to 4 bytes, or 1-, 4- and 8-bit palette indexes (a stencil mask paints the
 		/// fill colour).
 		/// </summary>
-		private static Bitmap ToBitmap(PDFVisualImage image, PdfGraphicsState state)
+		internal static Bitmap ToBitmap(PDFVisualImage image, Color maskColor)
 		{
 			DecodedStreamResult pixels = image.ImageStream as DecodedStreamResult;
 			if (pixels == null)
@@ -918,7 +918,7 @@ namespace Pens
 				if (image.IsImageMask)
 				{
 					palette.Entries[0] = Color.FromArgb(0, 255, 255, 255);
-					palette.Entries[1] = state.FillColor.FullColor();
+					palette.Entries[1] = maskColor;
 				}
 				else
 				{
