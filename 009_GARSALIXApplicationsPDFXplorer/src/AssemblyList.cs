@@ -17,10 +17,10 @@ internal class AssemblyList
   /// unchanged.
   /// </summary>
   internal static PartitionCollection DisconnectBookmark ( PartitionCollection point, DialogFactory pageView ) {
-    DiskQueue box = pageView.ListEditor;
+    DomainDesigner box = pageView.ListEditor;
     if ( box == null ) box = pageView.NavigatePage;
     PartitionCollection result = new PartitionCollection ( point.keywordsID, point.windowAvailable );
-    DisconnectBookmark ( result, box.ProcessOutline, box.DetachSolution, box.AllocateMenu, box.GenerateLine, pageView.OpenPartition );
+    DisconnectBookmark ( result, box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile, pageView.OpenPartition );
     return result;
   }
   /// <summary>
@@ -58,9 +58,9 @@ internal class AssemblyList
   /// Inverse of DisconnectBookmark. It returns a new point and does not modify the input.
   /// </summary>
   internal static PartitionCollection FindCondition ( PartitionCollection point, DialogFactory pageView ) {
-    DiskQueue box = pageView.ListEditor;
+    DomainDesigner box = pageView.ListEditor;
     if ( box == null ) box = pageView.NavigatePage;
-    return FindCondition ( point, box.ProcessOutline, box.DetachSolution, box.AllocateMenu, box.GenerateLine, pageView.OpenPartition );
+    return FindCondition ( point, box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile, pageView.OpenPartition );
   }
   /// <summary>
   /// Each branch undoes the matching branch of DisconnectBookmark. For example, x = lowerLeftX + px
@@ -93,9 +93,9 @@ internal class AssemblyList
   /// so Min and Abs normalise the result. Example: corners (100,20) and (40,80) give left 40, top
   /// 20, width 60, height 60.
   /// </summary>
-  internal static OptionsCollection ProcessOutline ( DiskQueue box, DialogFactory pageView ) {
-    PartitionCollection first = DisconnectBookmark ( box.AllocateStub, pageView );
-    PartitionCollection second = DisconnectBookmark ( box.ReplaceFunction, pageView );
+  internal static OptionsCollection ProcessOutline ( DomainDesigner box, DialogFactory pageView ) {
+    PartitionCollection first = DisconnectBookmark ( box.ToggleDialog, pageView );
+    PartitionCollection second = DisconnectBookmark ( box.DeleteDomain, pageView );
     double left = Math.Min ( first.SearchFile, second.SearchFile );
     double top = Math.Min ( first.RebuildToolbar, second.RebuildToolbar );
     double width = Math.Abs ( second.SearchFile - first.SearchFile );
@@ -106,11 +106,11 @@ internal class AssemblyList
   /// Maps the rectangle's top-left and bottom-right corners back to page space. The result is not
   /// normalised, so its corner order depends on the rotation.
   /// </summary>
-  internal static DiskQueue DetachSolution ( OptionsCollection bounds, DialogFactory pageView ) {
+  internal static DomainDesigner DetachSolution ( OptionsCollection bounds, DialogFactory pageView ) {
     PartitionCollection first = FindCondition ( new PartitionCollection ( bounds.AllocateStub, bounds.AllocateMenu ), pageView );
     PartitionCollection second = FindCondition ( new PartitionCollection ( bounds.AllocateStub + bounds.GenerateLine,
                                                                    bounds.AllocateMenu + bounds.ReplaceFunction ), pageView );
-    return new DiskQueue ( first.SearchFile, first.RebuildToolbar, second.SearchFile, second.RebuildToolbar );
+    return new DomainDesigner ( first.SearchFile, first.RebuildToolbar, second.SearchFile, second.RebuildToolbar );
   }
   /// <summary>
   /// Walks a page and its child pages and rebuilds the appearance of each field whose stored stamp

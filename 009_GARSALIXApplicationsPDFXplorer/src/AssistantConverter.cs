@@ -791,6 +791,17 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         /// <summary>
+        /// Takes the action off its page (GroupQueue reads the page before this call).
+        /// </summary>
+        public virtual void InsertActivity(ConnectionContext keywordsID)
+        {
+            if (this.activityResource != null)
+            {
+                this.activityResource.CheckServer.Remove(this);
+            }
+        }
+
+        /// <summary>
         /// Perform changing automatically of the action as its activity is changed.
         /// </summary>
         /// <param name="value"> A value indicates whether the change is done deeply or not. </param>

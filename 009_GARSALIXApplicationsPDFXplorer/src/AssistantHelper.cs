@@ -153,7 +153,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			IncreaseXmlFile();
 
 			BitmapEventArgs compressedStream = new BitmapEventArgs();
-			OpenNetwork(keywordsID, compressedStream);
+			ListActivity(keywordsID, compressedStream);
 
 			// The result is repositioned after writing so the caller can read it from the
 			// configured offset without seeking again.

@@ -625,10 +625,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			descriptor.UnregisterActivator = new DiskContext();
 			PaneSerializer.SearchFile(descriptor.UnregisterActivator, metadataText);
 
-			DiskQueue queue = this.RegisterReference;
+			DomainDesigner queue = this.RegisterReference;
 
-			double queueBaseX = queue.ResolveControl;
-			double queueBaseY = queue.AddPage;
+			double queueBaseX = queue.DeployEditor;
+			double queueBaseY = queue.LoadOutline;
 
 			double[] resizeBuffer;
 
@@ -637,11 +637,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			// scale is written to the stream before drawing.
 			if (scaleToHeightWidthRatio == FileStream.ProcessOutline(2411478) || scaleToHeightWidthRatio == FileStream.ProcessOutline(2411482) || scaleToHeightWidthRatio == FileStream.ProcessOutline(2411486) || scaleToHeightWidthRatio == FileStream.ProcessOutline(2411490))
 			{
-				queueBaseX = queue.AddPage;
-				queueBaseY = queue.ResolveControl;
+				queueBaseX = queue.LoadOutline;
+				queueBaseY = queue.DeployEditor;
 
-				double widthScale = (double)queue.ResolveControl / queueBaseX;
-				double heightScale = (double)queue.AddPage / queueBaseY;
+				double widthScale = (double)queue.DeployEditor / queueBaseX;
+				double heightScale = (double)queue.LoadOutline / queueBaseY;
 
 				BitmapResolver tempStream = descriptor.UnregisterActivator;
 				PaneSerializer.RebuildToolbar(tempStream, new[] { heightScale, widthScale });
@@ -717,7 +717,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					// Points are shifted by the origin and the y axis is flipped against the base
 					// height. For example, with origin (10, 20), base height 300 and point (50,
 					// 70), the stored point is (40, 250).
-					pt[counter] = new PartitionCollection(baseX[2 * counter] - queue.ProcessOutline, queueBaseY - (baseX[2 * counter + 1] - queue.DetachSolution));
+					pt[counter] = new PartitionCollection(baseX[2 * counter] - queue.SearchFile, queueBaseY - (baseX[2 * counter + 1] - queue.RebuildToolbar));
 				}
 
 				schemaResolver.ResolveIcon.SaveClient(resultLog, schemaCheck, pt, strokeSize, 0.0002, false);

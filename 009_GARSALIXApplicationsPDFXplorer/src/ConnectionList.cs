@@ -593,7 +593,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                     else
                     {
-                        managerNetwork = new ControlContext(keywordsID);
+                        managerNetwork = new Type1Font(keywordsID);
                     }
                 }
             }

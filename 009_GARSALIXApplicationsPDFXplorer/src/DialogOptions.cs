@@ -27,7 +27,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			m_greenBias = (BuilderToken)QueueHelper.SearchFile(1646072);
 		}
 
-		internal int Key
+		internal int IncreaseXmlFile
 		{
 			get { return m_key; }
 			set
@@ -35,7 +35,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				m_key = value;
 			}
 		}
-		internal DirectoryManager Left
+		internal DirectoryManager OpenNetwork
 		{
 			get { return m_left; }
 			set
@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				m_left = value;
 			}
 		}
-		internal DirectoryManager Right
+		internal DirectoryManager ListActivity
 		{
 			get { return m_right; }
 			set
@@ -51,7 +51,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				m_right = value;
 			}
 		}
-		internal bool Left_Key
+		internal bool AttachView
 		{
 			get { return m_left_key; }
 			set
@@ -59,7 +59,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				m_left_key = value;
 			}
 		}
-		internal bool Right_Key
+		internal bool ExitProject
 		{
 			get { return m_right_key; }
 			set
@@ -67,7 +67,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				m_right_key = value;
 			}
 		}
-		internal int Red_Right
+		internal int CheckBookmark
 		{
 			get { return m_redBias; }
 			set
@@ -75,7 +75,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				m_redBias = value;
 			}
 		}
-		internal BuilderToken Right_Red
+		internal BuilderToken ResolvePane
 		{
 			get { return m_greenBias; }
 			set
@@ -84,9 +84,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 		/// <summary>
-		/// Chain reads and writes the field named blueBias, unrelated to LineProvider.Chain.
+		/// OpenOutline reads and writes the field named blueBias, unrelated to LineProvider.Chain.
 		/// </summary>
-		internal int Chain
+		internal int OpenOutline
 		{
 			get { return m_blueBias; }
 			set
@@ -94,7 +94,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				m_blueBias = value;
 			}
 		}
-		internal int Green_Key
+		internal int JoinStub
 		{
 			get { return m_cBias; }
 			set
@@ -102,7 +102,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				m_cBias = value;
 			}
 		}
-		internal int Chain_Key
+		internal int FormatTextFile
 		{
 			get { return m_chain; }
 			set
@@ -111,9 +111,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 		/// <summary>
-		/// Chain_Left maps to the textFormat field.
+		/// DisableOutline maps to the textFormat field.
 		/// </summary>
-		internal int Chain_Left
+		internal int DisableOutline
 		{
 			get { return m_textFormat; }
 			set

@@ -21,17 +21,17 @@ namespace GARSALIX.Applications.PDFXplorer {
 
 		#region PROPERTIES
 		//---------------------------------
-		internal DirectorySettings Dad
+		internal DirectorySettings SearchFile
 		//---------------------------------
 		{
-			// Dad returns the field named grandparent; the naming differs but it is one link.
+			// SearchFile returns the field named grandparent; the naming differs but it is one link.
 			get { return m_grandparent; }
 			set {
 				m_grandparent = value;
 			}
 		}
 		//---------------------------------
-		internal LineProvider Parent
+		internal LineProvider RebuildToolbar
 		//---------------------------------
 		{
 			get { return m_parent; }

@@ -16,6 +16,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private PageResolver linePosition;
 		private PageResolver managerCache;
 		private OptionsTree activeWrapper;
+		private FileLayout address;
 		protected OptionsTree nextUrl;
 
 		/// <summary>
@@ -29,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			instance[AspectSettings.managerHeader] = AspectSettings.managerHeader;
 			instance[AspectSettings.firstSyncObject] = new ImageLoader(QueueHelper.ToggleAssistant(19925));
 			BuildAssistant[AspectSettings.idCollection] = instance;
-			categoryCount = (VectorToken)QueueHelper.SearchFile(19933);
+			category = (VectorToken)QueueHelper.SearchFile(19933);
 		}
 
 		/// <summary>
@@ -39,7 +40,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal GroupQueue(ConnectionList keywordsID, bool windowAvailable) : base(keywordsID, windowAvailable)
 		{
-			categoryCount = (VectorToken)QueueHelper.SearchFile(19937);
+			category = (VectorToken)QueueHelper.SearchFile(19937);
 			DeleteCondition();
 			LoadReference();
 		}
@@ -725,33 +726,33 @@ namespace GARSALIX.Applications.PDFXplorer
 			string str2 = "";
 			if (firstCategory != null)
 			{
-				// nodeInitialized is filled by OpenOutline. The returned component count picks the
+				// inputIndices is filled by OpenOutline. The returned component count picks the
 				// format string. A count matching no case leaves out the colour part.
-				switch (firstCategory.OpenOutline(nodeInitialized, QueueHelper.SearchFile(19665)) - QueueHelper.SearchFile(19669))
+				switch (firstCategory.OpenOutline(inputIndices, QueueHelper.SearchFile(19665)) - QueueHelper.SearchFile(19669))
 				{
 					case 0:
 					{
 						object[] args1 = new object[QueueHelper.SearchFile(19673)];
-						args1[QueueHelper.SearchFile(19677)] = nodeInitialized[QueueHelper.SearchFile(19681)];
+						args1[QueueHelper.SearchFile(19677)] = inputIndices[QueueHelper.SearchFile(19681)];
 						str2 = string.Format(CultureInfo.InvariantCulture, LineManager.ExtractControl(29611), args1);
 						break;
 					}
 					case 2:
 					{
 						object[] args3 = new object[QueueHelper.SearchFile(19685)];
-						args3[QueueHelper.SearchFile(19689)] = nodeInitialized[QueueHelper.SearchFile(19693)];
-						args3[QueueHelper.SearchFile(19697)] = nodeInitialized[QueueHelper.SearchFile(19701)];
-						args3[QueueHelper.SearchFile(19705)] = nodeInitialized[QueueHelper.SearchFile(19709)];
+						args3[QueueHelper.SearchFile(19689)] = inputIndices[QueueHelper.SearchFile(19693)];
+						args3[QueueHelper.SearchFile(19697)] = inputIndices[QueueHelper.SearchFile(19701)];
+						args3[QueueHelper.SearchFile(19705)] = inputIndices[QueueHelper.SearchFile(19709)];
 						str2 = string.Format(CultureInfo.InvariantCulture, LineManager.ExtractControl(29642), args3);
 						break;
 					}
 					case 3:
 					{
 						object[] args4 = new object[QueueHelper.SearchFile(19713)];
-						args4[QueueHelper.SearchFile(19717)] = nodeInitialized[QueueHelper.SearchFile(19721)];
-						args4[QueueHelper.SearchFile(19725)] = nodeInitialized[QueueHelper.SearchFile(19729)];
-						args4[QueueHelper.SearchFile(19733)] = nodeInitialized[QueueHelper.SearchFile(19737)];
-						args4[QueueHelper.SearchFile(19741)] = nodeInitialized[QueueHelper.SearchFile(19745)];
+						args4[QueueHelper.SearchFile(19717)] = inputIndices[QueueHelper.SearchFile(19721)];
+						args4[QueueHelper.SearchFile(19725)] = inputIndices[QueueHelper.SearchFile(19729)];
+						args4[QueueHelper.SearchFile(19733)] = inputIndices[QueueHelper.SearchFile(19737)];
+						args4[QueueHelper.SearchFile(19741)] = inputIndices[QueueHelper.SearchFile(19745)];
 						str2 = string.Format(CultureInfo.InvariantCulture, LineManager.ExtractControl(29727), args4);
 						break;
 					}
@@ -799,8 +800,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				ClientHelper.ToggleMenu(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator, QueueHelper.ToggleAssistant(19773), num2);
 				ClientHelper.DisableAddin(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator);
 				ClientHelper.NavigateAssembly(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator, joinAction.NavigateAssembly.BuildDevice);
-				int num3 = joinAction.OpenOutline(nodeInitialized, QueueHelper.SearchFile(19781));
-				ClientHelper.EnableWindow(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator, joinAction.NavigateAssembly, nodeInitialized, QueueHelper.SearchFile(19785), num3);
+				int num3 = joinAction.OpenOutline(inputIndices, QueueHelper.SearchFile(19781));
+				ClientHelper.EnableWindow(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator, joinAction.NavigateAssembly, inputIndices, QueueHelper.SearchFile(19785), num3);
 				ClientHelper.GenerateRegistry(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator);
 			}
 		}
@@ -830,8 +831,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				ClientHelper.ToggleMenu(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator, attachDirectory / QueueHelper.ToggleAssistant(19881), num6 - attachDirectory / QueueHelper.ToggleAssistant(19889));
 				ClientHelper.DisableAddin(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator);
 				ClientHelper.SaveComponent(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator, hideWindow.NavigateAssembly.BuildDevice);
-				int num7 = hideWindow.OpenOutline(nodeInitialized, QueueHelper.SearchFile(19897));
-				ClientHelper.UncheckTextFile(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator, hideWindow.NavigateAssembly, nodeInitialized, QueueHelper.SearchFile(19901), num7);
+				int num7 = hideWindow.OpenOutline(inputIndices, QueueHelper.SearchFile(19897));
+				ClientHelper.UncheckTextFile(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator, hideWindow.NavigateAssembly, inputIndices, QueueHelper.SearchFile(19901), num7);
 				ClientHelper.CheckBookmark(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator, attachDirectory);
 				ClientHelper.SelectResource(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator);
 				// After drawing, all four insets equal the border width, so content placed inside

@@ -52,7 +52,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		#region PROPERTIES
 		//---------------------------------
-		internal LineProvider Left
+		internal LineProvider IncreaseXmlFile
 		//---------------------------------
 		{
 			get { return m_left; }
@@ -62,7 +62,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 		//---------------------------------
-		internal DialogOptions[] Info
+		internal DialogOptions[] OpenNetwork
 		//---------------------------------
 		{
 			get { return m_info; }
@@ -72,7 +72,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 		//---------------------------------
-		internal int Left_Key
+		internal int ListActivity
 		//---------------------------------
 		{
 			get { return m_left_key; }
@@ -86,7 +86,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get { return m_info == null ? null : m_info[m_left_key]; }
 		}
 		//---------------------------------
-		internal int Right_Key
+		internal int ExitProject
 		//---------------------------------
 		{
 			get { return m_right_key; }
@@ -100,7 +100,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get { return m_info == null ? null : m_info[m_right_key]; }
 		}
 		//----------------------------------
-		internal int Length
+		internal int ResolvePane
 		//----------------------------------
 		{
 			// The count of entries from left to right inclusive is the index difference plus the
@@ -120,7 +120,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 		//----------------------------------
-		internal int Chain
+		internal int JoinStub
 		//----------------------------------
 		{
 			get { return m_redBias; }
@@ -130,10 +130,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 		//-----------------------------------
-		internal int End
+		internal int FormatTextFile
 		//-----------------------------------
 		{
-			// End holds the constructor's p_right value, separate from Right_Key.
+			// FormatTextFile holds the constructor's p_right value, separate from ExitProject.
 			get { return m_right; }
 			set
 			{
@@ -141,7 +141,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 		//------------------------------------
-		internal DirectoryManager Last
+		internal DirectoryManager DisableOutline
 		//------------------------------------
 		{
 			get { return m_red; }
@@ -151,7 +151,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 		//-------------------------------------
-		internal DirectoryManager First
+		internal DirectoryManager SortEmulator
 		//--------------------------------------
 		{
 			get { return m_green; }
@@ -161,10 +161,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 		//---------------------------------------
-		internal DialogOptions[] Next
+		internal DialogOptions[] PublishReference
 		//---------------------------------------
 		{
-			// Next starts null and is filled only through this setter.
+			// PublishReference starts null and is filled only through this setter.
 			get { return m_blue; }
 			set
 			{

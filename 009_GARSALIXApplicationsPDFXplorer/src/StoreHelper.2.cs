@@ -71,10 +71,10 @@ namespace GARSALIX.Applications.PDFXplorer {
       /// Maps only two corners, top-left and bottom-right. Width and height come from adding
       /// GenerateLine and ReplaceFunction to the origin before mapping.
       /// </summary>
-      private DiskQueue CheckMenuItem(OptionsCollection wrapperSet) {
+      private DomainDesigner CheckMenuItem(OptionsCollection wrapperSet) {
          PartitionCollection ptTopLeft = this.wrapperSet.SelectNode(new PartitionCollection(wrapperSet.AllocateStub, wrapperSet.AllocateMenu));
          PartitionCollection ptBottomRight = this.wrapperSet.SelectNode(new PartitionCollection(wrapperSet.AllocateStub + wrapperSet.GenerateLine, wrapperSet.AllocateMenu + wrapperSet.ReplaceFunction));
-         return new DiskQueue(ptTopLeft.SearchFile, ptTopLeft.RebuildToolbar, ptBottomRight.SearchFile, ptBottomRight.RebuildToolbar);
+         return new DomainDesigner(ptTopLeft.SearchFile, ptTopLeft.RebuildToolbar, ptBottomRight.SearchFile, ptBottomRight.RebuildToolbar);
       }
    }
 }

@@ -24,11 +24,11 @@ namespace GARSALIX.Applications.PDFXplorer
         // in between skips EndUnboundLoad, which leaves the tree in unbound-load state.
         messageMap.BeginUnboundLoad();
 
-        // The returned value is built first, because the binding rows below read it and DiskQueue
+        // The returned value is built first, because the binding rows below read it and DomainDesigner
         // is derived from it.
         OptionsCollection goAttach = InsertGroup(goWrapper.RemoveReference.SaveClient);
 
-        DiskQueue goGenerate = CheckMenuItem(goAttach);
+        DomainDesigner goGenerate = CheckMenuItem(goAttach);
 
         TreeListNode ldpGenerate = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(13137), goWrapper.RemoveReference.BuildLine }, null, null);
 
@@ -39,8 +39,8 @@ namespace GARSALIX.Applications.PDFXplorer
         
         // The summary row formats the same four values that are then listed one per child row. Any
         // new child must also be added to this format call.
-        string lsSerialNode = string.Format(DeploymentProvider.FindCondition(590323), goGenerate.ProcessOutline,
-          goGenerate.DetachSolution, goGenerate.AllocateMenu, goGenerate.GenerateLine);
+        string lsSerialNode = string.Format(DeploymentProvider.FindCondition(590323), goGenerate.SearchFile,
+          goGenerate.RebuildToolbar, goGenerate.ToggleAssistant, goGenerate.BuildFile);
         TreeListNode restGenerateAdd = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(590430), 
@@ -49,22 +49,22 @@ namespace GARSALIX.Applications.PDFXplorer
         TreeListNode restGenerateAdd1 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(590437), 
-          string.Format(DeploymentProvider.FindCondition(344289), goGenerate.ProcessOutline) }, restGenerateAdd, null);
+          string.Format(DeploymentProvider.FindCondition(344289), goGenerate.SearchFile) }, restGenerateAdd, null);
 
         TreeListNode restGenerateAdd2 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(590444), 
-          string.Format(DeploymentProvider.FindCondition(344289), goGenerate.DetachSolution) }, restGenerateAdd, null);
+          string.Format(DeploymentProvider.FindCondition(344289), goGenerate.RebuildToolbar) }, restGenerateAdd, null);
 
         TreeListNode restGenerateAdd3 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(590451), 
-          string.Format(DeploymentProvider.FindCondition(344289), goGenerate.AllocateMenu) }, restGenerateAdd, null);
+          string.Format(DeploymentProvider.FindCondition(344289), goGenerate.ToggleAssistant) }, restGenerateAdd, null);
 
         TreeListNode restGenerateAdd4 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(590458), 
-          string.Format(DeploymentProvider.FindCondition(344289), goGenerate.GenerateLine) }, restGenerateAdd, null);
+          string.Format(DeploymentProvider.FindCondition(344289), goGenerate.BuildFile) }, restGenerateAdd, null);
 
         lsSerialNode = string.Format(DeploymentProvider.FindCondition(590323), goAttach.AllocateStub,
           goAttach.AllocateMenu, goAttach.GenerateLine, goAttach.ReplaceFunction);
@@ -483,15 +483,15 @@ namespace GARSALIX.Applications.PDFXplorer
           // page's own ResolveControl array.
           OptionsCollection laGenerate = InsertGroup(goWrapper.RemoveReference.ClearPage[lnI].ResolveControl);
 
-          DiskQueue regenerate = CheckMenuItem(laGenerate);
+          DomainDesigner regenerate = CheckMenuItem(laGenerate);
 
           TreeListNode ldpGen = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(24749),
             DeploymentProvider.FindCondition(435501) }, loCode, null);
 
-          lsSerialNode = string.Format(DeploymentProvider.FindCondition(590323), regenerate.ProcessOutline,
-            regenerate.DetachSolution, regenerate.AllocateMenu, regenerate.GenerateLine);
+          lsSerialNode = string.Format(DeploymentProvider.FindCondition(590323), regenerate.SearchFile,
+            regenerate.RebuildToolbar, regenerate.ToggleAssistant, regenerate.BuildFile);
           TreeListNode lqrpGenAdd = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(590430),
@@ -500,22 +500,22 @@ namespace GARSALIX.Applications.PDFXplorer
           TreeListNode lqrpGenAdd1 = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(590437),
-            string.Format(DeploymentProvider.FindCondition(344289), regenerate.ProcessOutline) }, lqrpGenAdd, null);
+            string.Format(DeploymentProvider.FindCondition(344289), regenerate.SearchFile) }, lqrpGenAdd, null);
 
           TreeListNode lqrpGenAdd2 = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(590444),
-            string.Format(DeploymentProvider.FindCondition(344289), regenerate.DetachSolution) }, lqrpGenAdd, null);
+            string.Format(DeploymentProvider.FindCondition(344289), regenerate.RebuildToolbar) }, lqrpGenAdd, null);
 
           TreeListNode lqrpGenAdd3 = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(590451),
-            string.Format(DeploymentProvider.FindCondition(344289), regenerate.AllocateMenu) }, lqrpGenAdd, null);
+            string.Format(DeploymentProvider.FindCondition(344289), regenerate.ToggleAssistant) }, lqrpGenAdd, null);
 
           TreeListNode lqrpGenAdd4 = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(590458),
-            string.Format(DeploymentProvider.FindCondition(344289), regenerate.GenerateLine) }, lqrpGenAdd, null);
+            string.Format(DeploymentProvider.FindCondition(344289), regenerate.BuildFile) }, lqrpGenAdd, null);
 
           lsSerialNode = string.Format(DeploymentProvider.FindCondition(590323), laGenerate.AllocateStub,
             laGenerate.AllocateMenu, laGenerate.GenerateLine, laGenerate.ReplaceFunction);

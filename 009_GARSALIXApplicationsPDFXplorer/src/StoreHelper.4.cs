@@ -27,17 +27,17 @@ namespace GARSALIX.Applications.PDFXplorer {
             // read. The layout queue on the next line is derived from it, so both summaries
             // describe one consistent load.
             OptionsCollection options = InsertGroup(wrapperSet.ToggleCommand.ReplaceWindow);
-            DiskQueue queue = CheckMenuItem(options);
+            DomainDesigner queue = CheckMenuItem(options);
             TreeListNode layoutNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_BitmapMenu, AppStrings.ActiproOptions_Layout }, null);
             // The summary string takes four values, and each child row below repeats one of them
             // on its own. If the format string changes, its placeholders must still match this
             // argument order.
-            string layoutSummary = string.Format(AppStrings.ActiproOptions_AttachBitmap, queue.ProcessOutline, queue.DetachSolution, queue.AllocateMenu, queue.GenerateLine);
+            string layoutSummary = string.Format(AppStrings.ActiproOptions_AttachBitmap, queue.SearchFile, queue.RebuildToolbar, queue.ToggleAssistant, queue.BuildFile);
             TreeListNode layoutSettingsNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Settings, layoutSummary }, layoutNode);
-            TreeListNode layoutOutlineNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_DesignData, string.Format(AppStrings.ActiproOptions_LoadImage, queue.ProcessOutline) }, layoutSettingsNode);
-            TreeListNode layoutSolutionNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Form, string.Format(AppStrings.ActiproOptions_LoadImage, queue.DetachSolution) }, layoutSettingsNode);
-            TreeListNode layoutMenuNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_PerformanceCounter, string.Format(AppStrings.ActiproOptions_LoadImage, queue.AllocateMenu) }, layoutSettingsNode);
-            TreeListNode layoutLineNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Data, string.Format(AppStrings.ActiproOptions_LoadImage, queue.GenerateLine) }, layoutSettingsNode);
+            TreeListNode layoutOutlineNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_DesignData, string.Format(AppStrings.ActiproOptions_LoadImage, queue.SearchFile) }, layoutSettingsNode);
+            TreeListNode layoutSolutionNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Form, string.Format(AppStrings.ActiproOptions_LoadImage, queue.RebuildToolbar) }, layoutSettingsNode);
+            TreeListNode layoutMenuNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_PerformanceCounter, string.Format(AppStrings.ActiproOptions_LoadImage, queue.ToggleAssistant) }, layoutSettingsNode);
+            TreeListNode layoutLineNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Data, string.Format(AppStrings.ActiproOptions_LoadImage, queue.BuildFile) }, layoutSettingsNode);
             // Uses the same four-slot summary format as the layout group, but fed from the options
             // rather than the queue. The four child rows follow that same order.
             string transmissionSummary = string.Format(AppStrings.ActiproOptions_AttachBitmap, options.AllocateStub, options.AllocateMenu, options.GenerateLine, options.ReplaceFunction);

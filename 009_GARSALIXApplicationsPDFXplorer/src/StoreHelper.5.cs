@@ -24,7 +24,7 @@ namespace GARSALIX.Applications.PDFXplorer
             OptionsCollection loadContext = this.InsertGroup(wrapperSet.DisconnectBitmap);
             // Derived from loadContext, so it must run after InsertGroup; its four counts feed the
             // first child group.
-            DiskQueue minimized = this.CheckMenuItem(loadContext);
+            DomainDesigner minimized = this.CheckMenuItem(loadContext);
             // Top-level row for the first section; it has no tag and is collapsed at the end of
             // its block.
             TreeListNode onTreeListNode20 = this.messageMap.AppendNode(new object[]
@@ -38,27 +38,27 @@ namespace GARSALIX.Applications.PDFXplorer
             TreeListNode onTreeListNode30 = this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(590430),
-                string.Format(DeploymentProvider.FindCondition(590323), minimized.ProcessOutline, minimized.DetachSolution, minimized.AllocateMenu, minimized.GenerateLine)
+                string.Format(DeploymentProvider.FindCondition(590323), minimized.SearchFile, minimized.RebuildToolbar, minimized.ToggleAssistant, minimized.BuildFile)
             }, onTreeListNode20, null);
             TreeListNode onTreeListNode40 = this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(590437),
-                string.Format(DeploymentProvider.FindCondition(344289), minimized.ProcessOutline)
+                string.Format(DeploymentProvider.FindCondition(344289), minimized.SearchFile)
             }, onTreeListNode30, null);
             TreeListNode onTreeListNode50 = this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(590444),
-                string.Format(DeploymentProvider.FindCondition(344289), minimized.DetachSolution)
+                string.Format(DeploymentProvider.FindCondition(344289), minimized.RebuildToolbar)
             }, onTreeListNode30, null);
             TreeListNode onTreeListNode60 = this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(590451),
-                string.Format(DeploymentProvider.FindCondition(344289), minimized.AllocateMenu)
+                string.Format(DeploymentProvider.FindCondition(344289), minimized.ToggleAssistant)
             }, onTreeListNode30, null);
             TreeListNode onTreeListNode70 = this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(590458),
-                string.Format(DeploymentProvider.FindCondition(344289), minimized.GenerateLine)
+                string.Format(DeploymentProvider.FindCondition(344289), minimized.BuildFile)
             }, onTreeListNode30, null);
             // Second child group of the same top-level row, formatted with the same four-value
             // pattern as the row above but from loadContext instead of minimized.

@@ -137,16 +137,16 @@ namespace GARSALIX.Applications.PDFXplorer
             messageMap.BeginUnboundLoad();
             OptionsCollection options = ClearPage(table);         
 
-            DiskQueue diskQueue = CheckMenuItem(options);            
+            DomainDesigner diskQueue = CheckMenuItem(options);            
             
             TreeListNode rootNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(24749), DeploymentProvider.FindCondition(435501) }, null, null);             
      
-            string firstSummary = string.Format(DeploymentProvider.FindCondition(590323), diskQueue.ProcessOutline, diskQueue.DetachSolution, diskQueue.AllocateMenu, diskQueue.GenerateLine);
+            string firstSummary = string.Format(DeploymentProvider.FindCondition(590323), diskQueue.SearchFile, diskQueue.RebuildToolbar, diskQueue.ToggleAssistant, diskQueue.BuildFile);
             TreeListNode firstNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590430), firstSummary}, rootNode, null);
-            TreeListNode firstItem0 = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590437), string.Format(DeploymentProvider.FindCondition(344289), diskQueue.ProcessOutline)}, firstNode, null);
-            TreeListNode firstItem1 = messageMap.AppendNode(new object[]{ DeploymentProvider.FindCondition(590444), string.Format(DeploymentProvider.FindCondition(344289), diskQueue.DetachSolution)}, firstNode, null);
-            TreeListNode firstItem2 = messageMap.AppendNode(new object[]{ DeploymentProvider.FindCondition(590451), string.Format(DeploymentProvider.FindCondition(344289), diskQueue.AllocateMenu)}, firstNode, null);
-            TreeListNode firstItem3 = messageMap.AppendNode(new object[]{ DeploymentProvider.FindCondition(590458), string.Format(DeploymentProvider.FindCondition(344289), diskQueue.GenerateLine)}, firstNode, null);
+            TreeListNode firstItem0 = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590437), string.Format(DeploymentProvider.FindCondition(344289), diskQueue.SearchFile)}, firstNode, null);
+            TreeListNode firstItem1 = messageMap.AppendNode(new object[]{ DeploymentProvider.FindCondition(590444), string.Format(DeploymentProvider.FindCondition(344289), diskQueue.RebuildToolbar)}, firstNode, null);
+            TreeListNode firstItem2 = messageMap.AppendNode(new object[]{ DeploymentProvider.FindCondition(590451), string.Format(DeploymentProvider.FindCondition(344289), diskQueue.ToggleAssistant)}, firstNode, null);
+            TreeListNode firstItem3 = messageMap.AppendNode(new object[]{ DeploymentProvider.FindCondition(590458), string.Format(DeploymentProvider.FindCondition(344289), diskQueue.BuildFile)}, firstNode, null);
 
             string secondSummary = string.Format(DeploymentProvider.FindCondition(590323), options.AllocateStub, options.AllocateMenu, options.GenerateLine, options.ReplaceFunction);
             TreeListNode secondNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590465), secondSummary}, rootNode, null);

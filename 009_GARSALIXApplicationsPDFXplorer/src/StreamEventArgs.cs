@@ -237,8 +237,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 switch (dsObject.ToggleXmlFile)
                 {
                     case SymbolEditor.Boolean:
-                        ActivityOptions primitiveDField = dsObject as ActivityOptions;
-                        primitiveDField.CopyComponent = subBranchInfo.Value.ToString() == "true";
+                        ClientResolver primitiveDField = dsObject as ClientResolver;
+                        primitiveDField.EditPage = subBranchInfo.Value.ToString() == "true";
                         break;
                     case SymbolEditor.Number:
                         ImageLoader nDField = dsObject as ImageLoader;
@@ -262,8 +262,8 @@ namespace GARSALIX.Applications.PDFXplorer
                         dDField.EditPage = v;
                         break;
                     case SymbolEditor.String:
-                        QueueDictionary sDField = dsObject as QueueDictionary;
-                        sDField.CopyComponent = (string)subBranchInfo.Value;
+                        SolutionService sDField = dsObject as SolutionService;
+                        sDField.EditPage = (string)subBranchInfo.Value;
                         break;
                 }
 
@@ -301,7 +301,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 subBranchInfo.Cache.FillRectangle(backgroundColor, subBranchInfo.Bounds);
                 ComponentLoader dsObject = subBranchInfo.Node.Tag as ComponentLoader;
-                int imageOffset = BitmapLoader.DialogLayout.EditDockingPane(dsObject.ToggleXmlFile);
+                int imageOffset = PartitionOptions.DiskService.UncheckTextFile(dsObject.ToggleXmlFile);
                 Image image = PackageContext.ExtractControl.logCount.ImageSource.Images[imageOffset];
                 Rectangle newBoundsRect = subBranchInfo.Bounds;
                 // The icon is drawn 5 px from the left edge and centred vertically. The text

@@ -190,7 +190,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // 
             this.saveButton.Caption = DeploymentProvider.FindCondition(596399);
             this.saveButton.Id = 1;
-            this.saveButton.ImageOptions.SvgImage = BuilderConverter.Save;
+            this.saveButton.ImageOptions.SvgImage = FileSite.Save;
             this.saveButton.Name = DeploymentProvider.FindCondition(596430);
             this.saveButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.saveButton_ItemClick);
             // 

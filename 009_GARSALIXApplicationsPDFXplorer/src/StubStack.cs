@@ -481,10 +481,10 @@ namespace GARSALIX.Applications.PDFXplorer
             pagePanel.Refresh();
         }
 
-        private Rectangle GetBoxRectangle(DiskQueue box)
+        private Rectangle GetBoxRectangle(DomainDesigner box)
         {
-            PartitionCollection point1 = currentPage.CopyMethod(box.AllocateStub);
-            PartitionCollection point2 = currentPage.CopyMethod(box.ReplaceFunction);
+            PartitionCollection point1 = currentPage.CopyMethod(box.ToggleDialog);
+            PartitionCollection point2 = currentPage.CopyMethod(box.DeleteDomain);
 
             // The two converted corners can arrive in any order, for example after rotation.
             // Taking the min and max gives a proper top-left and bottom-right pair.
@@ -535,14 +535,14 @@ namespace GARSALIX.Applications.PDFXplorer
             string text;
             SizeF textSize;
             int elemHeight;
-            DiskQueue box;
+            DomainDesigner box;
 
             // The info panels stack down from the top-left. Each one advances heightOffset by its
             // own height plus a 3 px gap.
             if (mediaBoxButton.Down)
             {
                 box = currentPage.NavigatePage;
-                text = string.Format(format, box.ResolveControl, box.AddPage, box.ProcessOutline, box.DetachSolution, box.AllocateMenu, box.GenerateLine);
+                text = string.Format(format, box.DeployEditor, box.LoadOutline, box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile);
                 textSize = graphics.MeasureString(text, textFont);
                 elemHeight = DrawInfoBox(graphics, margin, heightOffset, DeploymentProvider.FindCondition(598719), text, textSize, Brushes.Green);
                 heightOffset += elemHeight + border;
@@ -552,7 +552,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 box = currentPage.ListEditor != null ? currentPage.ListEditor : currentPage.NavigatePage;
                 // The extra format argument is filled only when the crop box is absent and the
                 // media box is shown in its place.
-                text = string.Format(format, box.ResolveControl, box.AddPage, box.ProcessOutline, box.DetachSolution, box.AllocateMenu, box.GenerateLine, currentPage.ListEditor == null ? DeploymentProvider.FindCondition(598738) : "");
+                text = string.Format(format, box.DeployEditor, box.LoadOutline, box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile, currentPage.ListEditor == null ? DeploymentProvider.FindCondition(598738) : "");
                 textSize = graphics.MeasureString(text, textFont);
                 elemHeight = DrawInfoBox(graphics, margin, heightOffset, DeploymentProvider.FindCondition(598757), text, textSize, Brushes.Red);
                 heightOffset += elemHeight + border;
@@ -560,7 +560,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (bleedBoxButton.Down)
             {
                 box = currentPage.AddControl != null ? currentPage.AddControl : currentPage.NavigatePage;
-                text = string.Format(format, box.ResolveControl, box.AddPage, box.ProcessOutline, box.DetachSolution, box.AllocateMenu, box.GenerateLine, currentPage.AddControl == null ? DeploymentProvider.FindCondition(598738) : "");
+                text = string.Format(format, box.DeployEditor, box.LoadOutline, box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile, currentPage.AddControl == null ? DeploymentProvider.FindCondition(598738) : "");
                 textSize = graphics.MeasureString(text, textFont);
                 elemHeight = DrawInfoBox(graphics, margin, heightOffset, DeploymentProvider.FindCondition(598774), text, textSize, Brushes.DarkBlue);
                 heightOffset += elemHeight + border;
@@ -568,7 +568,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (trimBoxButton.Down)
             {
                 box = currentPage.PublishAddin != null ? currentPage.PublishAddin : currentPage.NavigatePage;
-                text = string.Format(format, box.ResolveControl, box.AddPage, box.ProcessOutline, box.DetachSolution, box.AllocateMenu, box.GenerateLine, currentPage.PublishAddin == null ? DeploymentProvider.FindCondition(598738) : "");
+                text = string.Format(format, box.DeployEditor, box.LoadOutline, box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile, currentPage.PublishAddin == null ? DeploymentProvider.FindCondition(598738) : "");
                 textSize = graphics.MeasureString(text, textFont);
                 elemHeight = DrawInfoBox(graphics, margin, heightOffset, DeploymentProvider.FindCondition(598793), text, textSize, Brushes.DarkMagenta);
                 heightOffset += elemHeight + border;
@@ -577,7 +577,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (artBoxButton.Down)
             {
                 box = currentPage.SearchAssistant != null ? currentPage.SearchAssistant : currentPage.NavigatePage;
-                text = string.Format(format, box.ResolveControl, box.AddPage, box.ProcessOutline, box.DetachSolution, box.AllocateMenu, box.GenerateLine, currentPage.SearchAssistant == null ? DeploymentProvider.FindCondition(598738) : "");
+                text = string.Format(format, box.DeployEditor, box.LoadOutline, box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile, currentPage.SearchAssistant == null ? DeploymentProvider.FindCondition(598738) : "");
                 textSize = graphics.MeasureString(text, textFont);
                 // This is the last panel, so its height is not needed.
                 DrawInfoBox(graphics, margin, heightOffset, DeploymentProvider.FindCondition(598810), text, textSize, Brushes.DarkCyan);
