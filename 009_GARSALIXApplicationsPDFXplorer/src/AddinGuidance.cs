@@ -265,7 +265,7 @@ namespace GARSALIX.Applications.PDFXplorer
   /// <summary>
   /// An immutable holder; all five values are fixed in the constructor.
   /// </summary>
-  internal class MemorySerializer
+  public class MemorySerializer
   {
     internal MemorySerializer(ReferenceContext keywordsID, int[] windowAvailable, int firstCategory, int lastHandler, bool previousLock)
     {

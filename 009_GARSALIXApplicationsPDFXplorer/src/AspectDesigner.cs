@@ -313,7 +313,7 @@ namespace GARSALIX.Applications.PDFXplorer {
         }
 
         /// <summary>
-        /// The two values passed through TreeNodeAttribute.LoadOutline are converted to text there
+        /// The two values passed through TreeNodeAttribute.ToggleBitmap are converted to text there
         /// before being stored as node content.
         /// </summary>
         private void SortEmulator(XmlNode keywordsID, XmlNameCache windowAvailable, ActivityAttribute firstCategory) {
@@ -333,7 +333,7 @@ namespace GARSALIX.Applications.PDFXplorer {
                 appSettings.ParentNode = keywordsID;
 
             }
-            appSettings.Content = TreeNodeAttribute.LoadOutline(firstCategory.LoadOutline);
+            appSettings.Content = TreeNodeAttribute.ToggleBitmap(firstCategory.LoadOutline);
 
             appSettings = keywordsID.SelectSingleNode(LineManager.ExtractControl(12264));
             if (appSettings == null) {
@@ -342,7 +342,7 @@ namespace GARSALIX.Applications.PDFXplorer {
                 appSettings.ParentNode = keywordsID;
 
             }
-            appSettings.Content = TreeNodeAttribute.LoadOutline(firstCategory.ToggleBitmap);
+            appSettings.Content = TreeNodeAttribute.ToggleBitmap(firstCategory.ToggleBitmap);
 
 
         }
@@ -492,6 +492,19 @@ namespace GARSALIX.Applications.PDFXplorer {
 
             SaveComponent(parent, LineManager.ExtractControl(13807), previousLock, uriSet);
 
+        }
+
+        /// <summary>
+        /// Finds the node in the list whose child windowAvailable holds firstCategory; adds a new
+        /// one through GenerateRegistry when none does.
+        /// </summary>
+        private XmlNode SelectResource(List<XmlNode> keywordsID, string windowAvailable, string firstCategory, XmlNameCache lastHandler) {
+            foreach (XmlNode node in keywordsID) {
+                XmlNode child = node.SelectSingleNode(windowAvailable);
+                if (child != null && child.Content == firstCategory)
+                    return node;
+            }
+            return GenerateRegistry(keywordsID, lastHandler);
         }
 
         /// <summary>

@@ -93,20 +93,20 @@ internal class AssemblyList
   /// so Min and Abs normalise the result. Example: corners (100,20) and (40,80) give left 40, top
   /// 20, width 60, height 60.
   /// </summary>
-  internal static OptionsCollection ProcessOutline ( DomainDesigner box, DialogFactory pageView ) {
+  internal static WindowSettings ProcessOutline ( DomainDesigner box, DialogFactory pageView ) {
     PartitionCollection first = DisconnectBookmark ( box.ToggleDialog, pageView );
     PartitionCollection second = DisconnectBookmark ( box.DeleteDomain, pageView );
     double left = Math.Min ( first.SearchFile, second.SearchFile );
     double top = Math.Min ( first.RebuildToolbar, second.RebuildToolbar );
     double width = Math.Abs ( second.SearchFile - first.SearchFile );
     double height = Math.Abs ( second.RebuildToolbar - first.RebuildToolbar );
-    return new OptionsCollection ( left, top, width, height );
+    return new WindowSettings ( left, top, width, height );
   }
   /// <summary>
   /// Maps the rectangle's top-left and bottom-right corners back to page space. The result is not
   /// normalised, so its corner order depends on the rotation.
   /// </summary>
-  internal static DomainDesigner DetachSolution ( OptionsCollection bounds, DialogFactory pageView ) {
+  internal static DomainDesigner DetachSolution ( WindowSettings bounds, DialogFactory pageView ) {
     PartitionCollection first = FindCondition ( new PartitionCollection ( bounds.AllocateStub, bounds.AllocateMenu ), pageView );
     PartitionCollection second = FindCondition ( new PartitionCollection ( bounds.AllocateStub + bounds.GenerateLine,
                                                                    bounds.AllocateMenu + bounds.ReplaceFunction ), pageView );

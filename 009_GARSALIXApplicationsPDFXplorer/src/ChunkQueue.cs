@@ -2,7 +2,7 @@ namespace GARSALIX.Applications.PDFXplorer
 {
 	public class FormContext
 	{
-		private OptionsCollection _padding;
+		private WindowSettings _padding;
 		private DiskQueue _rasterBuffer;
 		private bool _autoCopyToClipboard;
 		private bool _autoExpandFragment;
@@ -14,11 +14,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			this._autoExpandFragment = false;
 		}
 
-		public FormContext(OptionsCollection colors) : this() {
+		public FormContext(WindowSettings colors) : this() {
 			this._padding = colors;
 		}
 
-		public OptionsCollection AllocateMenu { 
+		public WindowSettings AllocateMenu { 
 			get { return _padding; }
 			set { _padding = value; }
 		}
@@ -85,7 +85,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			internal set { this._details = value; }
 		}
 
-		public OptionsCollection AllocateStub {
+		public WindowSettings AllocateStub {
 			get {
 				PartitionCollection firstPoint = this.DetachSolution[FileStream.ProcessOutline(2408930)].SaveClient[FileStream.ProcessOutline(2408934)];
 				PartitionCollection secondPoint = this.DetachSolution[FileStream.ProcessOutline(2408938)].SaveClient[FileStream.ProcessOutline(2408942)];
@@ -100,7 +100,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				double y2 = System.Math.Max(System.Math.Max(firstPoint.RebuildToolbar, thirdPoint.RebuildToolbar), System.Math.Max(fourthPoint.RebuildToolbar, secondPoint.RebuildToolbar));
 
 				// Width and height are the max minus the min, so they are never negative.
-				return new OptionsCollection(x1, y1, x2 - x1, y2 - y1);
+				return new WindowSettings(x1, y1, x2 - x1, y2 - y1);
 			}
 		}
 
@@ -159,7 +159,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			internal set { this._listViewItem = value; }
 		}
 
-		public override OptionsCollection AttachWindow {
+		public override WindowSettings AttachWindow {
 			get { return DialogSet.ProcessOutline(this._path); }
 		}
 	}
@@ -268,7 +268,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			internal set { this._autoCloseTag = value; }
 		}
 
-		public override OptionsCollection AttachWindow {
+		public override WindowSettings AttachWindow {
 			get {
 				// bounding box
 				double x1 = FileStream.AllocateMenu(2409290);
@@ -308,7 +308,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					y2 += this._scripts.AddPage / FileStream.AllocateMenu(2409386);
 				}
 
-				return new OptionsCollection(x1, y1, x2 - x1, y2 - y1);
+				return new WindowSettings(x1, y1, x2 - x1, y2 - y1);
 			}
 		}
 
@@ -380,7 +380,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			internal set { this._activeUserData = value; }
 		}
 
-		public override OptionsCollection AttachWindow {
+		public override WindowSettings AttachWindow {
 			get { return DialogSet.ProcessOutline(this._lists.SaveClient); }
 		}
 
@@ -425,10 +425,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			internal set { this.namesAvailable = value; }
 		}
 
-		public virtual OptionsCollection AttachWindow {
+		public virtual WindowSettings AttachWindow {
 			get {
 				// The base returns an empty box. Subclasses override this with their own extent.
-				return new OptionsCollection();
+				return new WindowSettings();
 			}
 		}
 

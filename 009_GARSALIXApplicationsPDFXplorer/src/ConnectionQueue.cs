@@ -31,13 +31,13 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             BuildAssistant[AspectSettings.logDisposed] = AspectSettings.activeId;
             BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(0.0, 0.0, 0.0, 0.0);
-            this.categoryCount = VectorToken.ALL;
+            this.category = VectorToken.ALL;
         }
         internal ConnectionQueue(ConnectionList keywordsID)
             :
             base(keywordsID, true)
         {
-            this.categoryCount = VectorToken.ALL;
+            this.category = VectorToken.ALL;
         }
 
         #endregion

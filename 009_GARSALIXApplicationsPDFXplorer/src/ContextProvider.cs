@@ -47,6 +47,21 @@ public class ContextProvider : AssemblyInvoker
         DisconnectBitmap = ConditionLayout.DeleteDomain(GenerateRegistry);
         JoinTextFile(QueueHelper.SearchFile(22825) != 0);
      }
+
+    /// <summary>
+    /// Wraps an existing field dictionary, as the other field kinds' constructors do.
+    /// </summary>
+    internal ContextProvider(string keywordsID, ConnectionList windowAvailable, bool firstCategory, bool lastHandler) : base(keywordsID)
+    {
+        ToggleMenu = (WindowSet) QueueHelper.SearchFile(22777);
+        GenerateRegistry = windowAvailable;
+        if (firstCategory)
+        {
+            urlLength = keywordsID;
+            DisconnectBitmap = ConditionLayout.DeleteDomain(GenerateRegistry);
+        }
+        JoinTextFile(lastHandler);
+    }
     #endregion // Constructors/Destructors
 
     #region Custom Events

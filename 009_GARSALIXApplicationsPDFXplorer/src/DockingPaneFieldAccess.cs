@@ -294,6 +294,14 @@ namespace GARSALIX.Applications.PDFXplorer
         {
         }
 
+        public WindowSettings(double x, double y, double width, double height)
+        {
+            stubValue = x;
+            menuValue = y;
+            lineValue = width;
+            functionValue = height;
+        }
+
         #endregion
         #region  Members 
 
@@ -339,6 +347,12 @@ namespace GARSALIX.Applications.PDFXplorer
             set { 
                 this.functionValue = value; 
             } 
+        }
+
+        /// <summary>Whether the point lies inside the rectangle, edges included.</summary>
+        public bool AddPage(double x, double y)
+        {
+            return x >= stubValue && x <= stubValue + lineValue && y >= menuValue && y <= menuValue + functionValue;
         }
 
         #endregion

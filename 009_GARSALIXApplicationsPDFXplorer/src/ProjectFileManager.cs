@@ -669,10 +669,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			return base.ExitTemplate(wrapperSet);
 		}
 	}
-	public class AssemblyConverter : ProcessFactory
+	public class AssemblyConverter : ComponentLoader
 	{
 		/// <summary>
-		/// One shared instance. ReplaceGroup writes nothing for it.
+		/// One shared instance. NavigateTextFile writes nothing for it.
 		/// </summary>
 		private static AssemblyConverter namesToken = new AssemblyConverter();
 
@@ -688,7 +688,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 		}
 
-		internal override void ReplaceGroup(MethodStream wrapperSet, long colorInitialized)
+		internal override void NavigateTextFile(MethodStream wrapperSet, long colorInitialized)
 		{
 		}
 	}

@@ -5,8 +5,8 @@ namespace GARSALIX.Applications.PDFXplorer {
       /// Builds the box holding every point of every entry in UnregisterForm, as x, y, width,
       /// height. Entries whose DetachSolution is null add no points.
       /// </summary>
-      private OptionsCollection ClearPage(EditorTable wrapperSet) {
-         OptionsCollection retVal = new OptionsCollection();
+      private WindowSettings ClearPage(EditorTable wrapperSet) {
+         WindowSettings retVal = new WindowSettings();
          double xMin = FileStream.AllocateMenu(2432980);
          double yMin = FileStream.AllocateMenu(2432988);
          double xMax = FileStream.AllocateMenu(2432996);
@@ -52,7 +52,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             yMax += wrapperSet.PrintNode.AddPage / FileStream.AllocateMenu(2433064);
          }
          // Width and height come from the final edges, so they include the widening.
-         return new OptionsCollection(xMin, yMin, xMax - xMin, yMax - yMin);
+         return new WindowSettings(xMin, yMin, xMax - xMin, yMax - yMin);
       }
       /// <summary>
       /// Total point count across entries. Null point arrays count as zero.
@@ -71,7 +71,7 @@ namespace GARSALIX.Applications.PDFXplorer {
       /// Maps only two corners, top-left and bottom-right. Width and height come from adding
       /// GenerateLine and ReplaceFunction to the origin before mapping.
       /// </summary>
-      private DomainDesigner CheckMenuItem(OptionsCollection wrapperSet) {
+      private DomainDesigner CheckMenuItem(WindowSettings wrapperSet) {
          PartitionCollection ptTopLeft = this.wrapperSet.SelectNode(new PartitionCollection(wrapperSet.AllocateStub, wrapperSet.AllocateMenu));
          PartitionCollection ptBottomRight = this.wrapperSet.SelectNode(new PartitionCollection(wrapperSet.AllocateStub + wrapperSet.GenerateLine, wrapperSet.AllocateMenu + wrapperSet.ReplaceFunction));
          return new DomainDesigner(ptTopLeft.SearchFile, ptTopLeft.RebuildToolbar, ptBottomRight.SearchFile, ptBottomRight.RebuildToolbar);

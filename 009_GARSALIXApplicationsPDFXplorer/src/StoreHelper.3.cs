@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
       /// disabled features, an optional debug row, general options, optional reload and update
       /// branches, and then one branch per page. It returns the options built from SaveClient.
       /// </summary>
-      private OptionsCollection QuoteServer(GroupTree goWrapper)
+      private WindowSettings QuoteServer(GroupTree goWrapper)
       {
         // Every node is appended between BeginUnboundLoad and EndUnboundLoad. An exception thrown
         // in between skips EndUnboundLoad, which leaves the tree in unbound-load state.
@@ -26,7 +26,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         // The returned value is built first, because the binding rows below read it and DomainDesigner
         // is derived from it.
-        OptionsCollection goAttach = InsertGroup(goWrapper.RemoveReference.SaveClient);
+        WindowSettings goAttach = InsertGroup(goWrapper.RemoveReference.SaveClient);
 
         DomainDesigner goGenerate = CheckMenuItem(goAttach);
 
@@ -481,7 +481,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
           // Each page repeats the generation and location layout of the top level, but for that
           // page's own ResolveControl array.
-          OptionsCollection laGenerate = InsertGroup(goWrapper.RemoveReference.ClearPage[lnI].ResolveControl);
+          WindowSettings laGenerate = InsertGroup(goWrapper.RemoveReference.ClearPage[lnI].ResolveControl);
 
           DomainDesigner regenerate = CheckMenuItem(laGenerate);
 

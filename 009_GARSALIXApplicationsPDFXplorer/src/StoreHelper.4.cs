@@ -17,7 +17,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// </summary>
 		/// <param name="wrapperSet">The settings to show.</param>
         /// <returns>The options.</returns>
-        private OptionsCollection ListDatabase(VectorToken wrapperSet) {
+        private WindowSettings ListDatabase(VectorToken wrapperSet) {
             // Appends are batched between BeginUnboundLoad here and EndUnboundLoad at the end, so
             // the tree refreshes once rather than after every AppendNode call. Every node below is
             // added inside this bracket.
@@ -26,7 +26,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             // The returned option set is built from the same window array that the later groups
             // read. The layout queue on the next line is derived from it, so both summaries
             // describe one consistent load.
-            OptionsCollection options = InsertGroup(wrapperSet.ToggleCommand.ReplaceWindow);
+            WindowSettings options = InsertGroup(wrapperSet.ToggleCommand.ReplaceWindow);
             DomainDesigner queue = CheckMenuItem(options);
             TreeListNode layoutNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_BitmapMenu, AppStrings.ActiproOptions_Layout }, null);
             // The summary string takes four values, and each child row below repeats one of them

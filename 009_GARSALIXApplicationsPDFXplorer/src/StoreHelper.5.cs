@@ -13,7 +13,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Builds the diagnostic tree inside one unbound load and returns the option set gathered
         /// from the section data, so the caller gets the same collection whose counts were shown.
         /// </summary>
-        private OptionsCollection AttachWindow(ResourceToken wrapperSet)
+        private WindowSettings AttachWindow(ResourceToken wrapperSet)
         {
             // Every AppendNode below must stay between this call and EndUnboundLoad; an exception
             // before the end leaves the tree in load mode because there is no try/finally.
@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The returned collection is computed once here and reused both for the rows and as
             // the method's result, so the displayed totals and the returned value always come from
             // the same object.
-            OptionsCollection loadContext = this.InsertGroup(wrapperSet.DisconnectBitmap);
+            WindowSettings loadContext = this.InsertGroup(wrapperSet.DisconnectBitmap);
             // Derived from loadContext, so it must run after InsertGroup; its four counts feed the
             // first child group.
             DomainDesigner minimized = this.CheckMenuItem(loadContext);

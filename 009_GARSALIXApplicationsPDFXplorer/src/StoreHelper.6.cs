@@ -8,9 +8,9 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// <summary>
         /// Fills messageMap with one property tree for source: a summary root with six child
         /// values, an optional named entry, then a details node whose children depend on the
-        /// runtime type of source.DisposeOptions. Always returns a new, empty OptionsCollection.
+        /// runtime type of source.DisposeOptions. Always returns a new, empty WindowSettings.
         /// </summary>
-        private OptionsCollection ReplaceWindow(ClientQueue source) {
+        private WindowSettings ReplaceWindow(ClientQueue source) {
             // Every node appended below sits between BeginUnboundLoad and EndUnboundLoad. An
             // exception thrown before the end call leaves the tree in unbound-load mode, since
             // there is no try/finally.
@@ -217,7 +217,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             }
 
             messageMap.EndUnboundLoad();
-            return new OptionsCollection();
+            return new WindowSettings();
         }
     }
 }

@@ -27,7 +27,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Computes the range that encloses all given items
 		/// </summary> 
-        private OptionsCollection InsertGroup(PartitionCollection[] items)
+        private WindowSettings InsertGroup(PartitionCollection[] items)
         {
             // Extremes start at the opposite Int32 limits, so the first item always replaces them.
             // With an empty array no item replaces them, and the result spans from Int32.MaxValue
@@ -63,7 +63,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // Width and height are differences of the extremes, so a single item yields a
             // zero-sized range at its own position.
-            return new OptionsCollection(minX, minY, maxX - minX, maxY - minY);
+            return new WindowSettings(minX, minY, maxX - minX, maxY - minY);
 
         }
 		#endregion
@@ -119,7 +119,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 return;
             }
 
-            OptionsCollection range = null;
+            WindowSettings range = null;
             // A node without a tag clears messageMap, and the helper is then given a null range.
             if (node.Tag != null)
             {

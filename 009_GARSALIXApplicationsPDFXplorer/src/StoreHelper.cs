@@ -105,10 +105,10 @@ namespace GARSALIX.Applications.PDFXplorer
         /// listed leaves the tree empty and returns null. Each cast assumes the kind matches the
         /// concrete type; a mismatch passes null to the handler.
         /// </summary>
-        private OptionsCollection NavigateOptions(EditorSettings settings)
+        private WindowSettings NavigateOptions(EditorSettings settings)
         {
             messageMap.Nodes.Clear();
-            OptionsCollection result = null;
+            WindowSettings result = null;
             switch(settings.InsertFile)
             {
                 case MenuSite.wrapperSet:
@@ -130,12 +130,12 @@ namespace GARSALIX.Applications.PDFXplorer
             return result;
         }
 
-        private OptionsCollection EditDockingPane(EditorTable table)
+        private WindowSettings EditDockingPane(EditorTable table)
         {
             // Begin and end unbound load wrap all appends so the tree is refreshed once, not after
             // each node. Every path between them must reach EndUnboundLoad.
             messageMap.BeginUnboundLoad();
-            OptionsCollection options = ClearPage(table);         
+            WindowSettings options = ClearPage(table);         
 
             DomainDesigner diskQueue = CheckMenuItem(options);            
             

@@ -456,7 +456,7 @@ namespace GARSALIX.Applications.PDFXplorer
             pageContent = snap.ReplaceFunction(true, false);
         }
 
-        internal void SearchAssistant(OptionsCollection area)
+        internal void SearchAssistant(WindowSettings area)
         {
 
             if (area != null)

@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
             double[] size = { QueueHelper.ToggleAssistant(2650066), QueueHelper.ToggleAssistant(2650078) };
             BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(size);
 
-            categoryCount = (VectorToken)QueueHelper.SearchFile(2650086);
+            category = (VectorToken)QueueHelper.SearchFile(2650086);
         }
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 nextCancel = new QueueScope(fhd);
                 nextCancel.ToggleDialog = this;
             }
-            categoryCount = (VectorToken)QueueHelper.SearchFile(2650098);
+            category = (VectorToken)QueueHelper.SearchFile(2650098);
         }
 
         /// <summary>
@@ -202,11 +202,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Rebuilds the view dictionary and its parameter stream from the current page box,
         /// rotation and zoom settings, then stores it under its own wrapper entry; does nothing
-        /// while firstValues is set.
+        /// while isLoading is set.
         /// </summary>
         internal override void FormatRegistry(bool keywordsID)
         {
-            if (firstValues)
+            if (isLoading)
                 return;
             ViewEditor gorgonAssistant = new ViewEditor();
             gorgonAssistant[AspectSettings.dataCount] = AspectSettings.lineInstance;
@@ -258,8 +258,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The length returned here is passed on to PaneSerializer.ExtractControl, so this
                 // call must come before anything else is written to the stream.
-                int length = iconDialog.OpenOutline(nodeInitialized, QueueHelper.SearchFile(2649570));
-                PaneSerializer.ExtractControl(gorgonAssistant.UnregisterActivator, nodeInitialized, QueueHelper.SearchFile(2649574), length, QueueHelper.SearchFile(2649578) != 0);
+                int length = iconDialog.OpenOutline(inputIndices, QueueHelper.SearchFile(2649570));
+                PaneSerializer.ExtractControl(gorgonAssistant.UnregisterActivator, inputIndices, QueueHelper.SearchFile(2649574), length, QueueHelper.SearchFile(2649578) != 0);
                 BitmapResolver nativeWidth = gorgonAssistant.UnregisterActivator;
                 double[] naturalWidth = {size};
                 PaneSerializer.RebuildToolbar(nativeWidth, naturalWidth);
@@ -315,9 +315,9 @@ namespace GARSALIX.Applications.PDFXplorer
             ConnectionList tablePart = new ConnectionList();
             tablePart[AspectSettings.containerDisposed] = gorgonAssistant;
             BuildAssistant[AspectSettings.previousNames] = tablePart;
-            // lineCache is rebuilt from the same dictionary just stored, so both always describe
+            // parentMapping is rebuilt from the same dictionary just stored, so both always describe
             // the same settings.
-            lineCache = new LineEditor(gorgonAssistant);
+            parentMapping = new LineEditor(gorgonAssistant);
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
-    public class WindowResolver : ViewFactory
+    public abstract class WindowResolver : ViewFactory
     {
         protected ushort lastSession;
         protected DiskStream colorSet;
@@ -9,6 +9,10 @@ namespace GARSALIX.Applications.PDFXplorer
         protected ushort versionPosition;
 
         internal WindowResolver() { }
+
+        internal abstract bool PublishStub();
+
+        internal abstract bool AttachMenuItem(int glyph);
 
         internal ushort OpenToolbox { get => lastSession; set => lastSession = value; }
         internal DiskStream UpdateSelection { get => colorSet; set => colorSet = value; }

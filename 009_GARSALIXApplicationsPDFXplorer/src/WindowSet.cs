@@ -1,7 +1,7 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
     /// <summary>
-    /// Eight-state list with contiguous values 0 to 7.
+    /// Field kinds 0 to 7; colorToken is the kind of a field that matches no rule.
     /// </summary>
     public enum WindowSet
     {
@@ -13,5 +13,6 @@ namespace GARSALIX.Applications.PDFXplorer
         uriSet = 5,
         urlCollection = 6,
         urlLength = 7,
+        colorToken = 8,
     }
 }

@@ -58,11 +58,20 @@ namespace GARSALIX.Applications.PDFXplorer
 			SearchFile(output, value.ToString(CultureInfo.InvariantCulture) + " ");
 		}
 
-		internal static void RebuildToolbar(Stream output, double[] values)
+		internal static void RebuildToolbar(Stream output, params double[] values)
 		{
 			foreach (double value in values)
 			{
 				RebuildToolbar(output, value);
+			}
+		}
+
+		/// <summary>Writes count values from offset on, such as the components a colour space fills in.</summary>
+		internal static void RebuildToolbar(Stream output, double[] values, int offset, int count)
+		{
+			for (int i = offset; i < offset + count; i++)
+			{
+				RebuildToolbar(output, values[i]);
 			}
 		}
 
