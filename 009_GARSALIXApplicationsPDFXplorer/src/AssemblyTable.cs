@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Profile type that writes its default keys into the store on creation and then builds its
     /// typed child entries.
     /// </summary>
-    public class AssemblyTable : ToolbarConverter        
+    public class AssemblyTable : Disk        
     {
         public AssemblyTable( string source )
             : base( source )

@@ -276,6 +276,29 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         /// <summary>
+        /// Binds a widget's field to the form data: the topmost node of its parent chain is listed
+        /// in the form's field list (made when missing) unless it is there already. Returns the
+        /// widget, whose entries DeployEditor reads (taking them from the parent where needed).
+        /// </summary>
+        internal static ConnectionList ToggleAssistant(ConnectionList keywordsID, ConnectionList windowAvailable)
+        {
+            if (keywordsID == null || windowAvailable == null)
+                return null;
+            ConnectionList top = keywordsID;
+            while (top[AspectSettings.userDataInitialized] is ConnectionList && top[AspectSettings.userDataInitialized] != top)
+                top = (ConnectionList)top[AspectSettings.userDataInitialized];
+            ReferenceType fields = windowAvailable[AspectSettings.categoryCache] as ReferenceType;
+            if (fields == null)
+            {
+                fields = new ReferenceType();
+                windowAvailable[AspectSettings.categoryCache] = fields;
+            }
+            if (fields.ConnectAction(top) < 0)
+                fields.CheckDeployment(top);
+            return keywordsID;
+        }
+
+        /// <summary>
         /// Deploy an object using layout
         /// </summary>
         internal static AssemblyInvoker DeployEditor(ConnectionList keywordsID, bool windowAvailable, bool firstCategory)

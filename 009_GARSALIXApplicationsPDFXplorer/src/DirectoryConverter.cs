@@ -3,7 +3,7 @@ using System.Drawing.Imaging;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-    public class DirectoryConverter : ToolbarResolver
+    public class DirectoryConverter : RegistryType
     {
         public DirectoryConverter(double wrapperSet, double colorInitialized)
             : base(wrapperSet, colorInitialized)
@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Only element 1 of this array is read, so it must hold at least two numbers;
                 // element 0 plays no part in the result.
-                double[] array = (SortOutline[ActivitySite.logAvailable] as AspectFactory).CloseCondition();
+                double[] array = (GenerateView[ActivitySite.logAvailable] as AspectFactory).CloseCondition();
 
                 double[] unknow = null;
                 // Every case keeps the first two entries at 0 and -1 and only flips the signs of
@@ -78,7 +78,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 // A value outside 0 to 3 reaches here with unknow still null, and the new entry is
                 // built from that.
-                SortOutline[ActivitySite.lastFont] = new AspectFactory(unknow);
+                GenerateView[ActivitySite.lastFont] = new AspectFactory(unknow);
 
             }
         }

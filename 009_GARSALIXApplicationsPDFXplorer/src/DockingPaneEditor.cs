@@ -1,6 +1,6 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
-	public class DockingPaneEditor : ToolbarConverter
+	public class DockingPaneEditor : Disk
 	{
 		/// <summary>
 		/// Initializes a new instance of the <see cref="DockingPaneEditor"/> class.

@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
 {
     #region MenuItemStack
 
-    public class MenuItemStack : PathContext
+    public class MenuItemStack : BookmarkLoader
     {
         #region  Constructors 
 
@@ -19,7 +19,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// This decodes an escaped byte sequence into a new array and leaves the input untouched.
         /// </summary>
-        internal override byte[] DisconnectBookmark(byte[] heightLoc)
+        internal override byte[] ExtractControl(byte[] heightLoc)
         {
             // A null input yields null, while an empty array yields an empty array.
             if (heightLoc == null)

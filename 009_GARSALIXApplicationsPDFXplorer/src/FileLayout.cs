@@ -621,6 +621,34 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         /// <summary>
+        /// Lists the page's optional-content groups (the resource names' entries of the group type,
+        /// read as RegistryType.DisableAddin reads them) in BatchBuildEditor, each with its state
+        /// from the default configuration of the optional-content properties in navigateSound (the
+        /// three arrays Assistant.FormatTextFile resolves).
+        /// </summary>
+        internal void SaveConfig(ConnectionList navigateSound)
+        {
+            ConnectionList config = navigateSound[AspectSettings.generatorHeader] as ConnectionList;
+            ReferenceType on = config != null ? config[AspectSettings.lastValues] as ReferenceType : null;
+            ReferenceType off = config != null ? config[AspectSettings.childAddress] as ReferenceType : null;
+            ReferenceType locked = config != null ? config[AspectSettings.previousOptions] as ReferenceType : null;
+            ConnectionList resources = this.SaveSymbol();
+            ConnectionList names = resources != null ? resources[AspectSettings.handlerCollection] as ConnectionList : null;
+            if (names == null)
+                return;
+            foreach (string name in names.HideNode)
+            {
+                ReferenceManager member = names[name] as ReferenceManager;
+                if (member != null && member.BuildEmulator(AspectSettings.dataCount, "") == LineManager.ExtractControl(14343))
+                {
+                    StubInvoker group = new StubInvoker(member);
+                    this.AttachToolbox(group, on, off, locked);
+                    this.BatchBuildEditor.Add(group);
+                }
+            }
+        }
+
+        /// <summary>
         /// Applies navigateSound to the page's signature tree and to every registered item. A fresh
         /// table per call keeps visited nodes from leaking between calls.
         /// </summary>
@@ -659,7 +687,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal override DiskOptions DisableAddin(string navigateSound)
         {
-            return this.BatchBuildEditor[navigateSound];
+            return this.BatchBuildEditor[this.SaveSymbol()?[AspectSettings.handlerCollection] as ConnectionList, navigateSound];
         }
 
         /// <summary>

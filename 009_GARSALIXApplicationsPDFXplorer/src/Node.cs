@@ -72,6 +72,17 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         /// <summary>
+        /// The MemorySerializer form of SearchFile: the first handler that applies stops the search.
+        /// </summary>
+        internal override bool ToggleDialog(MemorySerializer keywordsID)
+        {
+            foreach (GroupCollection handler in this.keywordsID)
+                if (handler != null && handler.ToggleAssistant(keywordsID))
+                    return true;
+            return false;
+        }
+
+        /// <summary>
         /// Passes the request straight to the NetworkQueue given to the constructor.
         /// </summary>
         internal override bool RebuildToolbar(int keywordsID)

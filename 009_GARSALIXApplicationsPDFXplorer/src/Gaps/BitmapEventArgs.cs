@@ -86,6 +86,13 @@ namespace GARSALIX.Applications.PDFXplorer
 		public BitmapEventArgs(byte[] data) : base(data)
 		{
 		}
+
+		/// <summary>A copy of all bytes of the stream (ControlInfo wraps a file's stream before it is closed).</summary>
+		public BitmapEventArgs(Stream data)
+		{
+			ToggleMenu(data);
+			Position = 0;
+		}
 	}
 
 	/// <summary>

@@ -59,6 +59,24 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		internal bool RebuildToolbar { get; set; }
+
+		/// <summary>
+		/// The item whose dictionary the page's resource names list under the name (the names
+		/// CoordinateOperator.NavigateStub gives), or null. FileLayout.DisableAddin looks up by it.
+		/// </summary>
+		internal DiskOptions this[ConnectionList names, string name]
+		{
+			get
+			{
+				object dictionary = names == null ? null : names[name];
+				foreach (DiskOptions item in this)
+				{
+					if (dictionary != null && (object)item.RebuildToolbar == dictionary)
+						return item;
+				}
+				return null;
+			}
+		}
 	}
 	/// <summary>
 	/// The document's optional-content properties (ClientSerializer.TestCondition): their

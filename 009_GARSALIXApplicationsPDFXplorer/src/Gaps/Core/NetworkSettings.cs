@@ -2,7 +2,7 @@ namespace GARSALIX.Applications.PDFXplorer
 {
 	/// <summary>
 	/// Base of a lookup's applier: it keeps the lookup it was built for (Node keeps its
-	/// NetworkQueue here), applies it at a glyph site and answers whether a glyph is covered.
+	/// NetworkQueue here), applies it at a glyph site (DiskSite or MemorySerializer) and answers whether a glyph is covered.
 	/// </summary>
 	internal abstract class NetworkSettings
 	{
@@ -16,5 +16,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal abstract bool SearchFile(DiskSite keywordsID);
 
 		internal abstract bool RebuildToolbar(int keywordsID);
+
+		internal abstract bool ToggleDialog(MemorySerializer keywordsID);
 	}
 }
