@@ -83,7 +83,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
     #region WindowInvoker
 
-    public class WindowInvoker : FormScope
+    public class WindowInvoker : CharacterTable
     {
         #region  Constructors 
 

@@ -685,12 +685,12 @@ namespace GARSALIX.Applications.PDFXplorer
             return new PartitionTable(paragraphs);
         }
 
-        public ProcessSite ExitProject()
+        public PartitionTable ExitProject()
         {
             return ExitProject(new ReferenceScope());
         }
 
-        public ProcessSite ExitProject(ReferenceScope keywordsID)
+        public PartitionTable ExitProject(ReferenceScope keywordsID)
         {
             if (keywordsID == null)
             {
@@ -712,11 +712,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
             keywordsID.ToggleDialog.ToggleAssistant = DeskewRect1;
 
-            List<SelectionLoader> wordList = new List<SelectionLoader>();
+            List<ToolbarEditor> wordList = new List<ToolbarEditor>();
 
             for (int i = 0; i < paragraphs.Count; i++)
             {
-                SelectionLoader textWord = new SelectionLoader(paragraphs[i].SearchFile);
+                ToolbarEditor textWord = new ToolbarEditor(paragraphs[i].SearchFile);
                 textWord.ToggleAssistant = paragraphs[i].RebuildToolbar;
                 wordList.Add(textWord);
             }
@@ -753,7 +753,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
             keywordsID.ToggleDialog.DeployEditor = bOrgVal;
-            return new ProcessSite(wordList);
+            return new PartitionTable(wordList);
         }
 
         public MenuScope CheckBookmark()

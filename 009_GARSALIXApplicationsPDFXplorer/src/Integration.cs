@@ -496,6 +496,9 @@ namespace GARSALIX.Applications.PDFXplorer {
         private PartitionCollection[] lastHandler = null;
         internal ToolbarEditor() {
         }
+        internal ToolbarEditor(string text) {
+            valid = text;
+        }
         /// <summary>
         /// Text of document between the pages pageIndex and pageIndex + pageCount - 1
         /// </summary>

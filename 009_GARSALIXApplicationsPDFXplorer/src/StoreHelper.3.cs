@@ -121,27 +121,27 @@ namespace GARSALIX.Applications.PDFXplorer
         TreeListNode restGenerateLoad = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(590430),
-          lsSerialNode }, lquerGenerate, new ProcessTable(laPresent));
+          lsSerialNode }, lquerGenerate, new DockingPaneLayout(laPresent));
 
         TreeListNode restGenerateLoad1 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(581811),
-          string.Format(DeploymentProvider.FindCondition(591078), locRegenerate.SearchFile, locRegenerate.RebuildToolbar) }, restGenerateLoad, new ProcessTable(laPresent[0]));
+          string.Format(DeploymentProvider.FindCondition(591078), locRegenerate.SearchFile, locRegenerate.RebuildToolbar) }, restGenerateLoad, new DockingPaneLayout(laPresent[0]));
 
         TreeListNode restGenerateLoad2 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(591133),
-          string.Format(DeploymentProvider.FindCondition(591078), locRebuild.SearchFile, locRebuild.RebuildToolbar) }, restGenerateLoad, new ProcessTable(laPresent[1]));
+          string.Format(DeploymentProvider.FindCondition(591078), locRebuild.SearchFile, locRebuild.RebuildToolbar) }, restGenerateLoad, new DockingPaneLayout(laPresent[1]));
 
         TreeListNode restGenerateLoad3 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(591140),
-          string.Format(DeploymentProvider.FindCondition(591078), optRegenerate.SearchFile, optRegenerate.RebuildToolbar) }, restGenerateLoad, new ProcessTable(laPresent[2]));
+          string.Format(DeploymentProvider.FindCondition(591078), optRegenerate.SearchFile, optRegenerate.RebuildToolbar) }, restGenerateLoad, new DockingPaneLayout(laPresent[2]));
 
         TreeListNode restGenerateLoad4 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(591147),
-          string.Format(DeploymentProvider.FindCondition(591078), optRebuild.SearchFile, optRebuild.RebuildToolbar) }, restGenerateLoad, new ProcessTable(laPresent[3]));
+          string.Format(DeploymentProvider.FindCondition(591078), optRebuild.SearchFile, optRebuild.RebuildToolbar) }, restGenerateLoad, new DockingPaneLayout(laPresent[3]));
 
         lsSerialNode = string.Format(DeploymentProvider.FindCondition(590850),
           laPresent[0].SearchFile, laPresent[0].RebuildToolbar, laPresent[1].SearchFile, laPresent[1].RebuildToolbar,
@@ -149,27 +149,27 @@ namespace GARSALIX.Applications.PDFXplorer
         TreeListNode restGenerateMerge = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(590465),
-          lsSerialNode }, lquerGenerate, new ProcessTable(laPresent));
+          lsSerialNode }, lquerGenerate, new DockingPaneLayout(laPresent));
 
         TreeListNode restGenerateMerge1 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(581811), 
-          string.Format(DeploymentProvider.FindCondition(591078), laPresent[0].SearchFile, laPresent[0].RebuildToolbar) }, restGenerateMerge, new ProcessTable(laPresent[0]));
+          string.Format(DeploymentProvider.FindCondition(591078), laPresent[0].SearchFile, laPresent[0].RebuildToolbar) }, restGenerateMerge, new DockingPaneLayout(laPresent[0]));
 
         TreeListNode restGenerateMerge2 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(591133), 
-          string.Format(DeploymentProvider.FindCondition(591078), laPresent[1].SearchFile, laPresent[1].RebuildToolbar) }, restGenerateMerge, new ProcessTable(laPresent[1]));
+          string.Format(DeploymentProvider.FindCondition(591078), laPresent[1].SearchFile, laPresent[1].RebuildToolbar) }, restGenerateMerge, new DockingPaneLayout(laPresent[1]));
 
         TreeListNode restGenerateMerge3 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(591140), 
-          string.Format(DeploymentProvider.FindCondition(591078), laPresent[2].SearchFile, laPresent[2].RebuildToolbar) }, restGenerateMerge, new ProcessTable(laPresent[2]));
+          string.Format(DeploymentProvider.FindCondition(591078), laPresent[2].SearchFile, laPresent[2].RebuildToolbar) }, restGenerateMerge, new DockingPaneLayout(laPresent[2]));
 
         TreeListNode restGenerateMerge4 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(591147), 
-          string.Format(DeploymentProvider.FindCondition(591078), laPresent[3].SearchFile, laPresent[3].RebuildToolbar) }, restGenerateMerge, new ProcessTable(laPresent[3]));
+          string.Format(DeploymentProvider.FindCondition(591078), laPresent[3].SearchFile, laPresent[3].RebuildToolbar) }, restGenerateMerge, new DockingPaneLayout(laPresent[3]));
 
         lquerGenerate.Expanded = false;
 
@@ -563,27 +563,27 @@ namespace GARSALIX.Applications.PDFXplorer
           TreeListNode qrpGenLoad = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(590430),
-            lsSerialNode }, qrpGen, new ProcessTable(laPresent));
+            lsSerialNode }, qrpGen, new DockingPaneLayout(laPresent));
 
           TreeListNode qrpGenLoad1 = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(581811),
-            string.Format(DeploymentProvider.FindCondition(591078), locRegenerate.SearchFile, locRegenerate.RebuildToolbar) }, qrpGenLoad, new ProcessTable(laPresent[0]));
+            string.Format(DeploymentProvider.FindCondition(591078), locRegenerate.SearchFile, locRegenerate.RebuildToolbar) }, qrpGenLoad, new DockingPaneLayout(laPresent[0]));
 
           TreeListNode qrpGenLoad2 = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(591133),
-            string.Format(DeploymentProvider.FindCondition(591078), locRebuild.SearchFile, locRebuild.RebuildToolbar) }, qrpGenLoad, new ProcessTable(laPresent[1]));
+            string.Format(DeploymentProvider.FindCondition(591078), locRebuild.SearchFile, locRebuild.RebuildToolbar) }, qrpGenLoad, new DockingPaneLayout(laPresent[1]));
 
           TreeListNode qrpGenLoad3 = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(591140),
-            string.Format(DeploymentProvider.FindCondition(591078), optRegenerate.SearchFile, optRegenerate.RebuildToolbar) }, qrpGenLoad, new ProcessTable(laPresent[2]));
+            string.Format(DeploymentProvider.FindCondition(591078), optRegenerate.SearchFile, optRegenerate.RebuildToolbar) }, qrpGenLoad, new DockingPaneLayout(laPresent[2]));
 
           TreeListNode qrpGenLoad4 = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(591147),
-            string.Format(DeploymentProvider.FindCondition(591078), optRebuild.SearchFile, optRebuild.RebuildToolbar) }, qrpGenLoad, new ProcessTable(laPresent[3]));
+            string.Format(DeploymentProvider.FindCondition(591078), optRebuild.SearchFile, optRebuild.RebuildToolbar) }, qrpGenLoad, new DockingPaneLayout(laPresent[3]));
 
           lsSerialNode = string.Format(DeploymentProvider.FindCondition(590850),
             laPresent[0].SearchFile, laPresent[0].RebuildToolbar, laPresent[1].SearchFile, laPresent[1].RebuildToolbar,
@@ -592,27 +592,27 @@ namespace GARSALIX.Applications.PDFXplorer
           TreeListNode qrpGenMerge = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(590465),
-            lsSerialNode }, qrpGen, new ProcessTable(laPresent));
+            lsSerialNode }, qrpGen, new DockingPaneLayout(laPresent));
 
           TreeListNode qrpGenMergeRead = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(581811), 
-            string.Format(DeploymentProvider.FindCondition(591078), laPresent[0].SearchFile, laPresent[0].RebuildToolbar) }, qrpGenMerge, new ProcessTable(laPresent[0]));
+            string.Format(DeploymentProvider.FindCondition(591078), laPresent[0].SearchFile, laPresent[0].RebuildToolbar) }, qrpGenMerge, new DockingPaneLayout(laPresent[0]));
 
           TreeListNode qrpGenMergeCells = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(591133),
-            string.Format(DeploymentProvider.FindCondition(591078), laPresent[1].SearchFile, laPresent[1].RebuildToolbar) }, qrpGenMerge, new ProcessTable(laPresent[1]));
+            string.Format(DeploymentProvider.FindCondition(591078), laPresent[1].SearchFile, laPresent[1].RebuildToolbar) }, qrpGenMerge, new DockingPaneLayout(laPresent[1]));
 
           TreeListNode qrpGenMergeService = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(591140),
-            string.Format(DeploymentProvider.FindCondition(591078), laPresent[2].SearchFile, laPresent[2].RebuildToolbar) }, qrpGenMerge, new ProcessTable(laPresent[2]));
+            string.Format(DeploymentProvider.FindCondition(591078), laPresent[2].SearchFile, laPresent[2].RebuildToolbar) }, qrpGenMerge, new DockingPaneLayout(laPresent[2]));
 
           TreeListNode qrpGenMergeContents = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(591147),
-            string.Format(DeploymentProvider.FindCondition(591078), laPresent[3].SearchFile, laPresent[3].RebuildToolbar) }, qrpGenMerge, new ProcessTable(laPresent[3]));
+            string.Format(DeploymentProvider.FindCondition(591078), laPresent[3].SearchFile, laPresent[3].RebuildToolbar) }, qrpGenMerge, new DockingPaneLayout(laPresent[3]));
         }
 
         // The load is closed before returning, so the caller receives goAttach only after the tree

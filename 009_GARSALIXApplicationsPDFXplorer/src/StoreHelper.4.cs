@@ -70,24 +70,24 @@ namespace GARSALIX.Applications.PDFXplorer {
                 selected1.SearchFile, selected1.RebuildToolbar,
                 selected2.SearchFile, selected2.RebuildToolbar,
                 selected3.SearchFile, selected3.RebuildToolbar);
-            // The group node is tagged with a ProcessTable over the whole array, and each child is
+            // The group node is tagged with a DockingPaneLayout over the whole array, and each child is
             // tagged with one that wraps only its own entry. Code that reads node tags can
             // therefore tell a group from a single window.
-            TreeListNode selectedNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Settings, selectedSummary }, tokenMapNode, new ProcessTable(windows));
-            TreeListNode selectedNode0 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Palette, string.Format(AppStrings.ActiproOptions_LoadMap, selected0.SearchFile, selected0.RebuildToolbar) }, selectedNode, new ProcessTable(windows[0]));
-            TreeListNode selectedNode1 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Tools, string.Format(AppStrings.ActiproOptions_LoadMap, selected1.SearchFile, selected1.RebuildToolbar) }, selectedNode, new ProcessTable(windows[1]));
-            TreeListNode selectedNode2 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_SectionsGroup, string.Format(AppStrings.ActiproOptions_LoadMap, selected2.SearchFile, selected2.RebuildToolbar) }, selectedNode, new ProcessTable(windows[2]));
-            TreeListNode selectedNode3 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_FormDocking, string.Format(AppStrings.ActiproOptions_LoadMap, selected3.SearchFile, selected3.RebuildToolbar) }, selectedNode, new ProcessTable(windows[3]));
+            TreeListNode selectedNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Settings, selectedSummary }, tokenMapNode, new DockingPaneLayout(windows));
+            TreeListNode selectedNode0 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Palette, string.Format(AppStrings.ActiproOptions_LoadMap, selected0.SearchFile, selected0.RebuildToolbar) }, selectedNode, new DockingPaneLayout(windows[0]));
+            TreeListNode selectedNode1 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Tools, string.Format(AppStrings.ActiproOptions_LoadMap, selected1.SearchFile, selected1.RebuildToolbar) }, selectedNode, new DockingPaneLayout(windows[1]));
+            TreeListNode selectedNode2 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_SectionsGroup, string.Format(AppStrings.ActiproOptions_LoadMap, selected2.SearchFile, selected2.RebuildToolbar) }, selectedNode, new DockingPaneLayout(windows[2]));
+            TreeListNode selectedNode3 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_FormDocking, string.Format(AppStrings.ActiproOptions_LoadMap, selected3.SearchFile, selected3.RebuildToolbar) }, selectedNode, new DockingPaneLayout(windows[3]));
             string windowSummary = string.Format(AppStrings.ActiproOptions_AttachTokenMap,
                 windows[0].SearchFile, windows[0].RebuildToolbar,
                 windows[1].SearchFile, windows[1].RebuildToolbar,
                 windows[2].SearchFile, windows[2].RebuildToolbar,
                 windows[3].SearchFile, windows[3].RebuildToolbar);
-            TreeListNode windowNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_OutputControl, windowSummary }, tokenMapNode, new ProcessTable(windows));
-            TreeListNode windowNode0 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Palette, string.Format(AppStrings.ActiproOptions_LoadMap, windows[0].SearchFile, windows[0].RebuildToolbar) }, windowNode, new ProcessTable(windows[0]));
-            TreeListNode windowNode1 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Tools, string.Format(AppStrings.ActiproOptions_LoadMap, windows[1].SearchFile, windows[1].RebuildToolbar) }, windowNode, new ProcessTable(windows[1]));
-            TreeListNode windowNode2 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_SectionsGroup, string.Format(AppStrings.ActiproOptions_LoadMap, windows[2].SearchFile, windows[2].RebuildToolbar) }, windowNode, new ProcessTable(windows[2]));
-            TreeListNode windowNode3 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_FormDocking, string.Format(AppStrings.ActiproOptions_LoadMap, windows[3].SearchFile, windows[3].RebuildToolbar) }, windowNode, new ProcessTable(windows[3]));
+            TreeListNode windowNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_OutputControl, windowSummary }, tokenMapNode, new DockingPaneLayout(windows));
+            TreeListNode windowNode0 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Palette, string.Format(AppStrings.ActiproOptions_LoadMap, windows[0].SearchFile, windows[0].RebuildToolbar) }, windowNode, new DockingPaneLayout(windows[0]));
+            TreeListNode windowNode1 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Tools, string.Format(AppStrings.ActiproOptions_LoadMap, windows[1].SearchFile, windows[1].RebuildToolbar) }, windowNode, new DockingPaneLayout(windows[1]));
+            TreeListNode windowNode2 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_SectionsGroup, string.Format(AppStrings.ActiproOptions_LoadMap, windows[2].SearchFile, windows[2].RebuildToolbar) }, windowNode, new DockingPaneLayout(windows[2]));
+            TreeListNode windowNode3 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_FormDocking, string.Format(AppStrings.ActiproOptions_LoadMap, windows[3].SearchFile, windows[3].RebuildToolbar) }, windowNode, new DockingPaneLayout(windows[3]));
             tokenMapNode.Expanded = true;
             // The upgrade summary takes six counters, and the six child rows list them one by one
             // in the same order.

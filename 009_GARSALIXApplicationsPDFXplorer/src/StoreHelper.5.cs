@@ -114,29 +114,29 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 DeploymentProvider.FindCondition(590430),
                 string.Format(DeploymentProvider.FindCondition(590850), dimDET_Gen.SearchFile, dimDET_Gen.RebuildToolbar, dimDET_Gen_SpaceDet.SearchFile, dimDET_Gen_SpaceDet.RebuildToolbar, dimDET_Sec.SearchFile, dimDET_Sec.RebuildToolbar, dimDET_Sec_Pair.SearchFile, dimDET_Sec_Pair.RebuildToolbar)
-            }, onTreeListNode125, new ProcessTable(dimDet));
+            }, onTreeListNode125, new DockingPaneLayout(dimDet));
             // Each child pairs two values per entry through one shared format; the label ids are
             // reused in the same order in the second group.
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(581811),
                 string.Format(DeploymentProvider.FindCondition(591078), dimDET_Gen.SearchFile, dimDET_Gen.RebuildToolbar)
-            },  onTreeListNode130, new ProcessTable(dimDet[0]));
+            },  onTreeListNode130, new DockingPaneLayout(dimDet[0]));
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(591133),
                 string.Format(DeploymentProvider.FindCondition(591078), dimDET_Gen_SpaceDet.SearchFile, dimDET_Gen_SpaceDet.RebuildToolbar)
-            },  onTreeListNode130, new ProcessTable(dimDet[1]));
+            },  onTreeListNode130, new DockingPaneLayout(dimDet[1]));
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(591140),
                 string.Format(DeploymentProvider.FindCondition(591078), dimDET_Sec.SearchFile, dimDET_Sec.RebuildToolbar)
-            },  onTreeListNode130, new ProcessTable(dimDet[2]));
+            },  onTreeListNode130, new DockingPaneLayout(dimDet[2]));
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(591147),
                 string.Format(DeploymentProvider.FindCondition(591078), dimDET_Sec_Pair.SearchFile, dimDET_Sec_Pair.RebuildToolbar)
-            },  onTreeListNode130, new ProcessTable(dimDet[3]));
+            },  onTreeListNode130, new DockingPaneLayout(dimDet[3]));
 
             // Same layout as the group above but read straight from dimDet rather than through
             // SelectNode, so the two groups put the raw and the selected values side by side.
@@ -144,27 +144,27 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 DeploymentProvider.FindCondition(590465),
                 string.Format(DeploymentProvider.FindCondition(590850), dimDet[0].SearchFile, dimDet[0].RebuildToolbar, dimDet[1].SearchFile, dimDet[1].RebuildToolbar, dimDet[2].SearchFile, dimDet[2].RebuildToolbar, dimDet[3].SearchFile, dimDet[3].RebuildToolbar)
-            }, onTreeListNode125, new ProcessTable(dimDet));
+            }, onTreeListNode125, new DockingPaneLayout(dimDet));
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(581811),
                 string.Format(DeploymentProvider.FindCondition(591078), dimDet[0].SearchFile, dimDet[0].RebuildToolbar)
-            }, onTreeListNode140, new ProcessTable(dimDet[0]));
+            }, onTreeListNode140, new DockingPaneLayout(dimDet[0]));
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(591133),
                 string.Format(DeploymentProvider.FindCondition(591078), dimDet[1].SearchFile, dimDet[1].RebuildToolbar)
-            }, onTreeListNode140, new ProcessTable(dimDet[1]));
+            }, onTreeListNode140, new DockingPaneLayout(dimDet[1]));
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(591140),
                 string.Format(DeploymentProvider.FindCondition(591078), dimDet[2].SearchFile, dimDet[2].RebuildToolbar)
-            }, onTreeListNode140, new ProcessTable(dimDet[2]));
+            }, onTreeListNode140, new DockingPaneLayout(dimDet[2]));
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(591147),
                 string.Format(DeploymentProvider.FindCondition(591078), dimDet[3].SearchFile, dimDet[3].RebuildToolbar)
-            }, onTreeListNode140, new ProcessTable(dimDet[3]));
+            }, onTreeListNode140, new DockingPaneLayout(dimDet[3]));
             // Folded after its last child is added, like the first section.
             onTreeListNode125.Expanded = false;
 
@@ -218,7 +218,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     wrapperSet.LoadGroup.AttachControl
                 }, null, DeploymentProvider.FindCondition(590694));
             // Added with no condition, unlike the selection row above, so this row appears even
-            // when ReplaceWindow is empty; its tag is a looked-up string, not a ProcessTable.
+            // when ReplaceWindow is empty; its tag is a looked-up string, not a DockingPaneLayout.
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(591154),

@@ -86,13 +86,13 @@ namespace GARSALIX.Applications.PDFXplorer {
                 // The original attribute is resolved through DisableQueue and then passed to
                 // wrapperSet.CopyMethod. Both are shown side by side under one group, first the
                 // original and then the copy, each with its two values as children. All six nodes
-                // share one ProcessTable built from the copy as their tag.
+                // share one DockingPaneLayout built from the copy as their tag.
                 if (conditionOptions.ReplaceFunction != null) {
                     PartitionCollection original = source.DisableQueue.NavigateOptions(conditionOptions.ReplaceFunction);
                     PartitionCollection copy = this.wrapperSet.CopyMethod(original);
                     // The table wraps the copy, not the original, so actions driven by the tag on
                     // the "original" rows still act on the copy.
-                    ProcessTable table = new ProcessTable(copy);
+                    DockingPaneLayout table = new DockingPaneLayout(copy);
                     TreeListNode groupNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(591655), DeploymentProvider.FindCondition(435501) }, detailsNode, null);
 
                     TreeListNode entryNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590430), string.Format(DeploymentProvider.FindCondition(591678), original.SearchFile, original.RebuildToolbar) }, groupNode, table);
@@ -108,7 +108,7 @@ namespace GARSALIX.Applications.PDFXplorer {
                 if (conditionOptions.ResolveControl != null) {
                     PartitionCollection original = source.DisableQueue.NavigateOptions(conditionOptions.ResolveControl);
                     PartitionCollection copy = this.wrapperSet.CopyMethod(original);
-                    ProcessTable table = new ProcessTable(copy);
+                    DockingPaneLayout table = new DockingPaneLayout(copy);
                     TreeListNode groupNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(591731), DeploymentProvider.FindCondition(435501) }, detailsNode, null);
 
                     TreeListNode entryNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590430), string.Format(DeploymentProvider.FindCondition(591678), original.SearchFile, original.RebuildToolbar) }, groupNode, table);
@@ -152,7 +152,7 @@ namespace GARSALIX.Applications.PDFXplorer {
                 if (directoryOptions.ResolveToolbar != null) {
                     PartitionCollection original = source.DisableQueue.NavigateOptions(directoryOptions.ResolveToolbar);
                     PartitionCollection copy = this.wrapperSet.CopyMethod(original);
-                    ProcessTable table = new ProcessTable(copy);
+                    DockingPaneLayout table = new DockingPaneLayout(copy);
                     TreeListNode groupNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(591763), DeploymentProvider.FindCondition(435501) }, detailsNode, null);
 
                     TreeListNode entryNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590430), string.Format(DeploymentProvider.FindCondition(591678), original.SearchFile, original.RebuildToolbar) }, groupNode, table);
@@ -171,7 +171,7 @@ namespace GARSALIX.Applications.PDFXplorer {
                 if (directoryOptions.LoadDrive != null) {
                     PartitionCollection original = source.DisableQueue.NavigateOptions(directoryOptions.LoadDrive);
                     PartitionCollection copy = this.wrapperSet.CopyMethod(original);
-                    ProcessTable table = new ProcessTable(copy);
+                    DockingPaneLayout table = new DockingPaneLayout(copy);
                     TreeListNode groupNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(591841), DeploymentProvider.FindCondition(435501) }, detailsNode, null);
 
                     TreeListNode entryNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590430), string.Format(DeploymentProvider.FindCondition(591678), original.SearchFile, original.RebuildToolbar) }, groupNode, table);

@@ -324,7 +324,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The node tag holds the original points of the form, not the normalised ones, in
                 // both branches, so whatever reads the tag sees source coordinates.
-                TreeListNode normalizedItem = messageMap.AppendNode(new object[]{ DeploymentProvider.FindCondition(342112)+index.ToString()+DeploymentProvider.FindCondition(443935), normalizedTable.UnregisterForm[index].ToString()}, normalizedNode, new ProcessTable(table.UnregisterForm[index].DetachSolution));
+                TreeListNode normalizedItem = messageMap.AppendNode(new object[]{ DeploymentProvider.FindCondition(342112)+index.ToString()+DeploymentProvider.FindCondition(443935), normalizedTable.UnregisterForm[index].ToString()}, normalizedNode, new DockingPaneLayout(table.UnregisterForm[index].DetachSolution));
             }
        
             // The original branch is listed after the normalised one so both can be compared side
@@ -332,7 +332,7 @@ namespace GARSALIX.Applications.PDFXplorer
             TreeListNode originalNode = messageMap.AppendNode(new object[]{ DeploymentProvider.FindCondition(590465), table.ToString()}, formNode, null);
             for(int index = 0; index < table.UnregisterForm.Count; index += 1)
             {
-                TreeListNode originalItem = messageMap.AppendNode(new object[]{ DeploymentProvider.FindCondition(342112)+index.ToString()+DeploymentProvider.FindCondition(443935), table.UnregisterForm[index].ToString()}, originalNode, new ProcessTable(table.UnregisterForm[index].DetachSolution));
+                TreeListNode originalItem = messageMap.AppendNode(new object[]{ DeploymentProvider.FindCondition(342112)+index.ToString()+DeploymentProvider.FindCondition(443935), table.UnregisterForm[index].ToString()}, originalNode, new DockingPaneLayout(table.UnregisterForm[index].DetachSolution));
             }
 
             formNode.Expanded = false;

@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+
+namespace GARSALIX.Applications.PDFXplorer
+{
+	/// <summary>
+	/// The signature dictionary that the signing classes of CertificateHandler (ResourceEditor,
+	/// ContextList, ContextCollection) hold: the entries of the dictionary it is made from, plus
+	/// the byte offsets the writer leaves in the output, where the dictionary starts
+	/// (CheckPlugin), where its ByteRange value starts (ResolvePackage) and where it ends (ReplaceFile).
+	/// Written from its callers in CertificateHandler.
+	/// </summary>
+	public class Deployment : ConnectionList
+	{
+		internal Deployment(ConnectionList source) : base(source.QuoteCondition)
+		{
+		}
+
+		internal long CheckPlugin { get; private set; }
+
+		internal long ResolvePackage { get; private set; }
+
+		internal long ReplaceFile { get; private set; }
+
+		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
+		{
+			CheckPlugin = src.LoadOutline.Position;
+			ConnectionList.WriteText(src, "<<");
+			foreach (KeyValuePair<GroupEditor, ComponentLoader> entry in QuoteCondition)
+			{
+				entry.Key.NavigateTextFile(src, nextPropStore);
+				ConnectionList.WriteText(src, " ");
+				if (entry.Key == AspectSettings.lastLock)
+				{
+					ResolvePackage = src.LoadOutline.Position;
+				}
+				ConnectionList.WriteValue(src, entry.Value, nextPropStore);
+				ConnectionList.WriteText(src, "\n");
+			}
+			ConnectionList.WriteText(src, ">>");
+			ReplaceFile = src.LoadOutline.Position;
+		}
+	}
+}
