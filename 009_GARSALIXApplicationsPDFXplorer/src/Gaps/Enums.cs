@@ -4,30 +4,6 @@ namespace GARSALIX.Applications.PDFXplorer
 	// members its callers name; where callers use two names for one value (seen from what each
 	// case does), the second name is set equal to the first.
 
-	/// <summary>Paper format of a preset, read and written by its name (VectorInfo).</summary>
-	public enum MenuItemOptions
-	{
-		CustomPaper,
-		LetterPaper,
-		LegalPaper,
-		LedgerPaper,
-		ExecutivePaper,
-		TabloidPaper,
-		A0Paper,
-		A1Paper,
-		A2Paper,
-	}
-
-	/// <summary>Paper size of a page preset (RegistryTable).</summary>
-	public enum FormQueue
-	{
-		A0,
-		A1,
-		A2,
-		A3,
-		A4,
-	}
-
 	/// <summary>Image scaling mode: the transform DiskQueue picks for enlarging or reducing.</summary>
 	public enum DatabaseSettings
 	{
@@ -57,18 +33,6 @@ namespace GARSALIX.Applications.PDFXplorer
 		Left = keywordsID,
 		Center = windowAvailable,
 		Right = firstCategory,
-	}
-
-	/// <summary>Kind of a compression entry (WindowTree).</summary>
-	public enum MenuFactory
-	{
-		wrapperSet,
-		colorInitialized,
-		childCaption,
-		idInstance,
-		containerHandle,
-		altCSV_fmt,
-		compress,
 	}
 
 	/// <summary>Kind of a value (VectorContext).</summary>
