@@ -91,7 +91,7 @@ namespace AnnotationAppearance
 			procSet.Add(new PDFName("/Text"));
 			procSet.Add(new PDFName("/ImageB"));
 			procSet.Add(new PDFName("/ImageC"));
-			PDFCosObject image = GARSALIX.Components.PDFRender4NET.BitmapImageFactory.smethod_1(bitmap);
+			PDFCosObject image = BitmapHelper.CreateImageXObject(bitmap);
 			PDFDictionary xObjects = new PDFDictionary();
 			xObjects["/ImageStamp"] = image;
 			PDFDictionary resources = new PDFDictionary();
@@ -138,12 +138,12 @@ namespace AnnotationAppearance
 			if (subtype == "/Text")
 			{
 				string iconName = annotation.GetText("/Name", "/Note");
-				result = PdfAppearance.AnnotationAppearance.BuildAnnotationAppearance(annotation, page, fonts);
+				result = AnnotationAppearanceBuilder.CreateTextIconAppearance(iconName, color, opacity, width, height, rotation);
 			}
 			if (subtype == "/Stamp")
 			{
 				string stampName = annotation.GetText("/Name", "/Draft");
-				result = PdfAppearance.AnnotationAppearance.BuildAnnotationAppearance(annotation, page, fonts);
+				result = AnnotationAppearanceBuilder.CreateStampAppearance(stampName, color, opacity, width, height, rotation);
 			}
 			if (subtype == "/FileAttachment")
 			{
@@ -152,7 +152,7 @@ namespace AnnotationAppearance
 			}
 			if (subtype == "/Square" || subtype == "/Circle")
 			{
-				result = PdfAppearance.AnnotationAppearance.BuildAnnotationAppearance(annotation, page, fonts);
+				result = AnnotationAppearanceBuilder.CreateSquareCircleAppearance(annotation, subtype, color, width, height, rotation);
 			}
 			if (subtype == "/Line")
 			{
@@ -160,7 +160,7 @@ namespace AnnotationAppearance
 			}
 			if (subtype == "/Link")
 			{
-				result = PdfAppearance.AnnotationAppearance.BuildAnnotationAppearance(annotation, page, fonts);
+				result = AnnotationAppearanceBuilder.CreateLinkAppearance(annotation, subtype, color, width, height, rotation);
 			}
 			if (subtype == "/Ink")
 			{
@@ -176,11 +176,11 @@ namespace AnnotationAppearance
 			}
 			if (subtype == "/Highlight")
 			{
-				result = PdfAppearance.AnnotationAppearance.BuildAnnotationAppearance(annotation, page, fonts);
+				result = AnnotationAppearanceBuilder.CreateHighlightAppearance(annotation, subtype, color, width, height, rotation);
 			}
 			if (subtype == "/Underline")
 			{
-				result = PdfAppearance.AnnotationAppearance.BuildAnnotationAppearance(annotation, page, fonts);
+				result = AnnotationAppearanceBuilder.CreateUnderlineAppearance(annotation, subtype, color, width, height, rotation);
 			}
 			if (subtype == "/StrikeOut")
 			{
@@ -743,30 +743,6 @@ namespace AnnotationAppearance
 			builder.Append("ET\nEMC\n");
 			return Encoding.ASCII.GetBytes(builder.ToString());
 		}
-		// The renderer's appearance builder (PdfAppearance.AnnotationAppearance) holds the builders
-		// of the text and stamp icons, squares and circles, links, highlights, underlines and lines.
-		// The icon offsets and the file attachment icon streams (product data) stand in no part:
-		// absent, so the offsets are zero and the streams empty (such an icon draws nothing).
-		private static readonly double commentIconOffset, checkIconOffset, circleIconOffset, crossIconOffset, helpIconOffset, insertIconOffset, keyIconOffset, newParagraphIconOffset, noteIconOffset, paragraphIconOffset, rightArrowIconOffset, rightPointerIconOffset, starIconOffset, upArrowIconOffset, upLeftArrowIconOffset, graphIconOffset, paperclipIconOffset, pushPinIconOffset, tagIconOffset;
-		private static readonly string graphIconFormat = "", paperclipIconFormat = "", pushPinIconFormat = "", tagIconFormat = "";
-
-		// With the icons' own sizes absent, an icon fills the annotation's box.
-		private static PDFSize GetIconSize(string subtype, string iconName, double width, double height)
-		{
-			return new PDFSize(width, height);
-		}
-
-		// The fill colour operator of a gray, RGB or CMYK colour (white when none).
-		private static string FormatColor(double[] color)
-		{
-			if (color == null)
-			{
-				return "1 1 1 rg ";
-			}
-			string[] operators = { "", "{0:0.####} g ", "", "{0:0.####} {1:0.####} {2:0.####} rg ", "{0:0.####} {1:0.####} {2:0.####} {3:0.####} k " };
-			return color.Length < operators.Length ? string.Format(System.Globalization.CultureInfo.InvariantCulture, operators[color.Length], System.Array.ConvertAll(color, c => (object)c)) : "";
-		}
-
 		private static PDFCosObject CreateLineAppearance(PDFDictionary annotation, string subtype, double[] color, double width, double height, int rotation)
 		{
 			PDFCosObject result = null;
@@ -775,11 +751,11 @@ namespace AnnotationAppearance
 			// including those without /IT, are drawn as plain lines.
 			if (intent == "/LineDimension")
 			{
-				result = PdfAppearance.AnnotationAppearance.BuildAnnotationAppearance(annotation, null, null);
+				result = AnnotationAppearanceBuilder.CreateLineDimensionAppearance(annotation, subtype, color, width, height, rotation);
 			}
 			else
 			{
-				result = PdfAppearance.AnnotationAppearance.BuildAnnotationAppearance(annotation, null, null);
+				result = AnnotationAppearanceBuilder.CreatePlainLineAppearance(annotation, subtype, color, width, height, rotation);
 			}
 			return result;
 		}

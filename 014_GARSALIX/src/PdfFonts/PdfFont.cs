@@ -292,7 +292,7 @@ namespace PdfFonts
                 }
             }
             // Symbol, ZapfDingbats and Wingdings fonts are forced back to the default kind, so
-            // their built-in codes are not remapped. Wingdings keeps const_6 when the dictionary
+            // their built-in codes are not remapped. Wingdings keeps IdentityH when the dictionary
             // asked for it.
             if ((fontName == "Symbol") || (fontName == "ZapfDingbats") ||
                 (fontName.IndexOf("Wingdings") != -1 && font.FontEncoding != EncodingKind.IdentityH))
