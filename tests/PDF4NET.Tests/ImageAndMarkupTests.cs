@@ -43,6 +43,21 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void Jpeg2000ImagesAreMeasuredAndDrawn()
+        {
+            // A 16x16 RGB JPEG 2000 codestream.
+            byte[] codestream = System.Convert.FromBase64String(
+                "/0//UQAvAAAAAAAQAAAAEAAAAAAAAAAAAAAAEAAAABAAAAAAAAAAAAADBwEBBwEBBwEB/1IADAAAAAEAAgQEAAH/XAAKQEBISFBISFD/kAAKAAAAAABnAAH/k9+AkBfVgIThmQc86DzIjAR6+S+tp9+AIBFQSZ/fgJART4Uh26pe/rfsVlGzjIltdX/PwBwX2KqIKEQ/gM/AJBcsqIk6JhZXrc/AFCIaDyg/gMfaCAAhbgf6/9k=");
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawImage(new PDFJpeg2000Image(new MemoryStream(codestream)), 10, 10, 40, 40);
+
+            PDFVisualImage drawn = Assert.Single(new PDFContentExtractor(Reopen(document).Pages[0]).ExtractImages(true));
+
+            Assert.Equal(16, drawn.Width);
+            Assert.Equal(16, drawn.Height);
+        }
+
+        [Fact]
         public void BatesNumbersAreWrittenAndReadPerPage()
         {
             PDFFixedDocument document = new PDFFixedDocument();

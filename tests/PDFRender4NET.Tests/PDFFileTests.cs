@@ -161,6 +161,22 @@ namespace PDFRender4NET.Tests
 		}
 
 		[Fact]
+		public void GetPageImage_DecodesJpxImages()
+		{
+			// A 16x16 JPEG 2000 codestream, red left half and blue right half, drawn at (50,50)-(150,150).
+			using (PDFFile file = PDFFile.Open(Data("Jpx.pdf")))
+			{
+				file.GraphicEngine = PDFGraphicEngine.GdiPlus;
+				using (Bitmap image = file.GetPageImage(0, 72))
+				{
+					Assert.Equal(Color.Red.ToArgb(), image.GetPixel(75, 100).ToArgb());
+					Assert.Equal(Color.Blue.ToArgb(), image.GetPixel(125, 100).ToArgb());
+					Assert.Equal(Color.White.ToArgb(), image.GetPixel(20, 20).ToArgb());
+				}
+			}
+		}
+
+		[Fact]
 		public void GetPageImage_PaintsPatternsAndShadingsInsideThePath()
 		{
 			// Left square: a tiling pattern of red and blue 10-point cells every 20 points; right

@@ -92,7 +92,6 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		{
 		}
 
-#if JPEG2000
     #region "JPEG 2000 decoding methods"
     /// <summary>
     /// Opens a JPEG 2000 image
@@ -240,12 +239,6 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
       }
     }
     #endregion
-#else
-    // JPEG 2000 needs BitMiracle.Jpeg2k (held in part 013, not served by a registry): built only with JPEG2000 defined.
-    internal void GenerateContext(Stream stream, out int width, out int height, out int components) { throw new NotSupportedException("JPEG 2000 decoding is not built."); }
-    internal PDFImageStream CloneServer(Stream stream, bool adjustForSpotColor, ref int width, ref int height) { throw new NotSupportedException("JPEG 2000 decoding is not built."); }
-    internal void CloneServer(Stream stream, PDFImageStream parent, bool adjustForSpotColor, ref int width, ref int height) { throw new NotSupportedException("JPEG 2000 decoding is not built."); }
-#endif
 	}
 
 
