@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
             lastWindow = new ViewEditor();
             this.BuildAssistant[AspectSettings.cancelHeader] = lastWindow;
             lastWindow[AspectSettings.dataCount] = AspectSettings.cancelHeader;
-            this.categoryCount = VectorToken.My;
+            this.category = VectorToken.My;
             this.RemoveToolbar = true;
             this.PublishResource = true;
             this.ReplaceGroup = true;
@@ -41,7 +41,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal NodeInvoker(ConnectionList host)
             : base(host)
         {
-            this.categoryCount = VectorToken.Architecture;
+            this.category = VectorToken.Architecture;
             // An editor already present in the host's settings is reused. A new one is created
             // only when the host has none.
             lastWindow = this.BuildAssistant[AspectSettings.cancelHeader] as ViewEditor;
@@ -191,33 +191,33 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <value>The stream.</value>
         public override LineEditor RemoveFile
         {
-            get { return this.lineCache; }
+            get { return this.parentMapping; }
             set
             {
                 // The work below runs only when the reference actually changes, so assigning the
                 // same object again does nothing.
-                if (this.lineCache != value)
+                if (this.parentMapping != value)
                 {
-                    this.lineCache = value;
-                    if (this.lineCache != null)
+                    this.parentMapping = value;
+                    if (this.parentMapping != null)
                     {
                         ConnectionList packID = new ConnectionList();
-                        packID[AspectSettings.containerDisposed] = this.lineCache.GenerateView;
+                        packID[AspectSettings.containerDisposed] = this.parentMapping.GenerateView;
                         this.BuildAssistant[AspectSettings.previousNames] = packID;
                         // The flag is set before the dependent values are copied, and only when a
                         // new non-null stream is assigned.
-                        this.rootReason = true;
+                        this.initialized = true;
                         IconCollection windowID = this.ClearDisk;
 
                         if (windowID != null)
                         {
-                            windowID.BuildFile = this.lineCache.ToggleMenu;
-                            windowID.DeleteDomain = this.lineCache.LoadConnection;
+                            windowID.BuildFile = this.parentMapping.ToggleMenu;
+                            windowID.DeleteDomain = this.parentMapping.LoadConnection;
                             // The derived entry is rewritten only when both the window value and
                             // the address are present. Otherwise it keeps its earlier value.
-                            if (this.address != null)
+                            if (this.activityResource != null)
                             {
-                                DomainDesigner helpID = DeploymentSettings.ToggleDialog(windowID, this.address);
+                                DomainDesigner helpID = DeploymentSettings.ToggleDialog(windowID, this.activityResource);
                                 this.BuildAssistant[AspectSettings.versionInitialized] = helpID.ExtractControl;
                             }
                         }
@@ -361,7 +361,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal override void FormatRegistry(bool cpy_depth)
         {
             // The body is empty, so this call has no effect in this class.
-            if (this.firstValues)
+            if (this.isLoading)
             {
             }
         }

@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
             BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(new double[2] { 1.5, 1.5 });
             BuildAssistant[AspectSettings.namesCache] = new ReferenceType(new double[3]);
             BuildAssistant[AspectSettings.reasonCollection] = new ReferenceType(new double[3]);
-            categoryCount = VectorToken.Created;
+            category = VectorToken.Created;
             FormatRegistry(false);
         }
         /// <summary>
@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal ActionProvider(ConnectionList dictionary) : base(dictionary)
         {
-            categoryCount = VectorToken.Loaded;
+            category = VectorToken.Loaded;
             ViewEditor categoryin = dictionary[AspectSettings.firstCaption] as ViewEditor;
             if (categoryin != null)
             {
@@ -207,12 +207,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Builds the main look from size, rotation, opacity and spacing, stores it under
         /// previousNames together with a second look from QuoteSymbol, and keeps a LineEditor on it
-        /// in lineCache.
+        /// in parentMapping.
         /// </summary>
         internal override void FormatRegistry(bool force)
         {
-            // Skipped while firstValues is set.
-            if (firstValues) return;
+            // Skipped while isLoading is set.
+            if (isLoading) return;
 
             ViewEditor docsPathquery = new ViewEditor();
             docsPathquery[AspectSettings.dataCount] = AspectSettings.lineInstance;
@@ -275,8 +275,8 @@ namespace GARSALIX.Applications.PDFXplorer
             // variant name is used.
             if (HideWindow != null && spacing > 0)
             {
-                int maxpages = HideWindow.OpenOutline(nodeInitialized, 0);
-                PaneSerializer.ExtractControl(docsPathquery.UnregisterActivator, nodeInitialized, 1, maxpages, true);
+                int maxpages = HideWindow.OpenOutline(inputIndices, 0);
+                PaneSerializer.ExtractControl(docsPathquery.UnregisterActivator, inputIndices, 1, maxpages, true);
                 orientIndex = 1;
             }
 
@@ -301,7 +301,7 @@ namespace GARSALIX.Applications.PDFXplorer
             categoryout[AspectSettings.querySet] = param;
             categoryout[AspectSettings.generatorHeader] = param;
             BuildAssistant[AspectSettings.previousNames] = categoryout;
-            lineCache = new LineEditor(docsPathquery);
+            parentMapping = new LineEditor(docsPathquery);
         }
 
         /// <summary>
@@ -363,8 +363,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 ConditionContext margins = InsertOptions;
                 if (margins != null)
                 {
-                    int toggleListAdd = margins.OpenOutline(nodeInitialized, 0);
-                    PaneSerializer.ExtractControl(docsPathquery.UnregisterActivator, nodeInitialized, 1, toggleListAdd, true);
+                    int toggleListAdd = margins.OpenOutline(inputIndices, 0);
+                    PaneSerializer.ExtractControl(docsPathquery.UnregisterActivator, inputIndices, 1, toggleListAdd, true);
                     orientIndex += 1;
                 }
 

@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public ActionQueue()
             : base()
         {
-            this.categoryCount = (VectorToken)QueueHelper.SearchFile(0x285139);
+            this.category = (VectorToken)QueueHelper.SearchFile(0x285139);
             ConnectionList tgtProps = new ConnectionList();
             tgtProps[AspectSettings.managerHeader] = AspectSettings.namesCache;
             tgtProps[AspectSettings.filterHandle] = new ImageLoader(QueueHelper.ToggleAssistant(0x28513d));
@@ -37,7 +37,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal ActionQueue(ConnectionList keywordsID)
             : base(keywordsID)
         {
-            this.categoryCount = (VectorToken)QueueHelper.SearchFile(0x285151);
+            this.category = (VectorToken)QueueHelper.SearchFile(0x285151);
             this.userDataCount = QueueHelper.ToggleAssistant(0x285155);
         }
 
@@ -99,7 +99,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal override void FormatRegistry(bool keywordsID)
         {
-            if (!this.firstValues)
+            if (!this.isLoading)
             {
                     ViewEditor saveController = new ViewEditor();
                     saveController[AspectSettings.dataCount] = AspectSettings.lineInstance;
@@ -271,7 +271,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.BuildAssistant[AspectSettings.previousNames] = optsItems;
 
                 // The cached editor is replaced so it always wraps the newest content dictionary.
-                this.lineCache = new LineEditor(saveController);
+                this.parentMapping = new LineEditor(saveController);
             }
         }
 

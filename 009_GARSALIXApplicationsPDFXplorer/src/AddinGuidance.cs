@@ -33,7 +33,7 @@ namespace GARSALIX.Applications.PDFXplorer
       {
         if (keywordsID.ReplaceOptions[QueueHelper.SearchFile(1499882)].OrderControl == QueueHelper.SearchFile(1499886))
         {
-          ToggleAssistant(keywordsID);
+          ToggleAssistant(keywordsID.ReplaceOptions[QueueHelper.SearchFile(1499882)]);
         }
       }
     }
@@ -63,6 +63,15 @@ namespace GARSALIX.Applications.PDFXplorer
       MethodProvider processor = new MethodProvider(keywordsID, keywordsID.DisconnectPath);
       processor.SearchFile(windowAvailable, firstCategory, this.keywordsID.DisconnectBitmap, QueueHelper.SearchFile(1499998) != 0);
       return QueueHelper.SearchFile(1500002) != 0;
+    }
+
+    /// <summary>
+    /// The other subtable format: its pairs are not read (AddinInvoker.UpdateXmlFile), so the same
+    /// walk finds only the default value for every pair.
+    /// </summary>
+    private bool DeleteDomain(AddinInvoker keywordsID)
+    {
+      return BuildFile(keywordsID);
     }
     #endregion //overrides
   }

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace GARSALIX.Applications.PDFXplorer {
 	[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-	public class AspectManager : AssistantSite {
+	public class AspectManager : MethodConverter {
 		private string nextValues;
 		private AddinTree keywordsToken;
 		private AddinTree addressPosition;
@@ -11,7 +11,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		private int childLock;
 		private AddinType lastHandler;
 		private List<PaneAttribute> parentPath;
-		private AddinDictionary outputPosition;
+		private OutlineStream outputPosition;
 		private AspectOptions variableLength;
 		private AspectOptions urlCache;
 
@@ -19,17 +19,17 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// Starts from default state; the copy constructor copies the values instead.
 		/// </summary>
 		internal AspectManager() {
-			this.ListConfig();
+			this.JoinEmulator();
 		}
 
 		internal AspectManager(AspectManager nextValues) {
-			this.AddEditor(nextValues);
+			this.NavigateTextFile(nextValues);
 		}
 
 		/// <exclude/>
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public override void ListConfig() {
-			base.ListConfig();
+		public override void JoinEmulator() {
+			base.JoinEmulator();
 			variableLength = new AspectOptions();
 			urlCache = new AspectOptions();
 			parentValues = AspectSettings.DisposeTreeNode(65722) != 0;
@@ -38,8 +38,8 @@ namespace GARSALIX.Applications.PDFXplorer {
 
 		/// <exclude/>
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public override void AddEditor(AssistantSite nextValues) {
-			base.AddEditor(nextValues);
+		public override void NavigateTextFile(MethodConverter nextValues) {
+			base.NavigateTextFile(nextValues);
 			AspectManager keywordsToken = nextValues as AspectManager;
 
 			// Trees are assigned through the properties, which also reset the matching base
@@ -69,26 +69,26 @@ namespace GARSALIX.Applications.PDFXplorer {
 			}
 		}
 
-		/// <see cref="AssistantSite.OrderAssembly">base.OrderAssembly</see>
-		public override double[] OrderAssembly {
+		/// <see cref="MethodConverter.AllocateView">base.AllocateView</see>
+		public override double[] AllocateView {
 			get {
-				return base.OrderAssembly;
+				return base.AllocateView;
 			}
 			// Setting the array clears the tree, so only one of the two forms is held at a time.
 			set {
-				base.OrderAssembly = value;
+				base.AllocateView = value;
 				this.keywordsToken = null;
 			}
 		}
 
-		/// <see cref="AssistantSite.ResolveStore">base.ResolveStore</see>
-		public override double[] ResolveStore {
+		/// <see cref="MethodConverter.RegisterConfig">base.RegisterConfig</see>
+		public override double[] RegisterConfig {
 			get {
-				return base.ResolveStore;
+				return base.RegisterConfig;
 			}
 			// Same rule as above: setting the array clears the second tree.
 			set {
-				base.ResolveStore = value;
+				base.RegisterConfig = value;
 				this.addressPosition = null;
 			}
 		}
@@ -102,7 +102,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			// Setting the tree clears the base array, which keeps the two forms mutually
 			// exclusive.
 			set {
-				base.OrderAssembly = null;
+				base.AllocateView = null;
 				keywordsToken = value;
 			}
 		}
@@ -114,7 +114,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 				return addressPosition;
 			}
 			set {
-				base.ResolveStore = null;
+				base.RegisterConfig = null;
 				addressPosition = value;
 			}
 		}
@@ -166,7 +166,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			}
 		}
 
-		internal AddinDictionary ClosePage {
+		internal OutlineStream ClosePage {
 			get {
 				return outputPosition;
 			}

@@ -30,9 +30,9 @@ namespace GARSALIX.Applications.PDFXplorer
             components[QueueHelper.SearchFile(2652586)] = QueueHelper.ToggleAssistant(2652590);
             BuildAssistant[namesCache] = new ReferenceType(components);
 
-            // The parameterless and loading constructors each set categoryCount to their own
+            // The parameterless and loading constructors each set category to their own
             // constant.
-            categoryCount = (VectorToken)QueueHelper.SearchFile(2652598);
+            category = (VectorToken)QueueHelper.SearchFile(2652598);
         }
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // This constructor writes no dictionary entries of its own, so a loaded stamp keeps
             // whatever the existing data already holds.
-            categoryCount = (VectorToken)QueueHelper.SearchFile(2652602);
+            category = (VectorToken)QueueHelper.SearchFile(2652602);
         }
 
         /// <summary>
@@ -160,17 +160,17 @@ namespace GARSALIX.Applications.PDFXplorer
 
         /// <summary>
         /// Builds the appearance for a known stamp key: its text is drawn upper-cased, scaled into
-        /// the rectangle and bordered in the stamp colour. Nothing is built while firstValues is
+        /// the rectangle and bordered in the stamp colour. Nothing is built while isLoading is
         /// set.
         /// </summary>
         private void ViewTemplate(bool data)
         {
-            if (firstValues)
+            if (isLoading)
             {
             }
             else
             {
-                rootReason = QueueHelper.SearchFile(2652142) != 0;
+                initialized = QueueHelper.SearchFile(2652142) != 0;
                 // A null key falls back to a default key, so the drawn text is never null.
                 string viewSection = (DisposeActivity ?? LineManager.ExtractControl(1317)).ToUpper();
 
@@ -260,12 +260,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 // resources are stored.
                 if (FormatPlugin != null)
                 {
-                    int padding = FormatPlugin.OpenOutline(nodeInitialized, QueueHelper.SearchFile(2652278));
+                    int padding = FormatPlugin.OpenOutline(inputIndices, QueueHelper.SearchFile(2652278));
 
                     ClientHelper.SaveComponent(visualIndicatorPack.UnregisterActivator, FormatPlugin.NavigateAssembly.BuildDevice);
-                    ClientHelper.UncheckTextFile(visualIndicatorPack.UnregisterActivator, FormatPlugin.NavigateAssembly, nodeInitialized, QueueHelper.SearchFile(2652282), padding);
+                    ClientHelper.UncheckTextFile(visualIndicatorPack.UnregisterActivator, FormatPlugin.NavigateAssembly, inputIndices, QueueHelper.SearchFile(2652282), padding);
                     ClientHelper.NavigateAssembly(visualIndicatorPack.UnregisterActivator, FormatPlugin.NavigateAssembly.BuildDevice);
-                    ClientHelper.EnableWindow(visualIndicatorPack.UnregisterActivator, FormatPlugin.NavigateAssembly, nodeInitialized, QueueHelper.SearchFile(2652286), padding);
+                    ClientHelper.EnableWindow(visualIndicatorPack.UnregisterActivator, FormatPlugin.NavigateAssembly, inputIndices, QueueHelper.SearchFile(2652286), padding);
                     ClientHelper.CheckBookmark(visualIndicatorPack.UnregisterActivator, QueueHelper.ToggleAssistant(2652290));
                     ClientHelper.AttachProcess(visualIndicatorPack.UnregisterActivator, QueueHelper.ToggleAssistant(2652298), QueueHelper.ToggleAssistant(2652306), complexShape[QueueHelper.SearchFile(2652314)] - QueueHelper.ToggleAssistant(2652318), complexShape[QueueHelper.SearchFile(2652326)] - QueueHelper.ToggleAssistant(2652330), QueueHelper.ToggleAssistant(2652338), QueueHelper.ToggleAssistant(2652346), QueueHelper.ToggleAssistant(2652354));
                     ClientHelper.SelectResource(visualIndicatorPack.UnregisterActivator);
@@ -283,9 +283,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 aboutButton[AspectSettings.containerDisposed] = visualIndicatorPack;
                 BuildAssistant[AspectSettings.previousNames] = aboutButton;
 
-                // lineCache holds the appearance just built, and the normal appearance entry
+                // parentMapping holds the appearance just built, and the normal appearance entry
                 // points to the same form.
-                lineCache = new LineEditor(visualIndicatorPack);
+                parentMapping = new LineEditor(visualIndicatorPack);
             }
         }
 
@@ -295,12 +295,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal override void FormatRegistry(bool data)
         {
-            if (firstValues)
+            if (isLoading)
             {
             }
             else
             {
-                rootReason = QueueHelper.SearchFile(2652462) != 0;
+                initialized = QueueHelper.SearchFile(2652462) != 0;
                 // A key that is not known gets an empty display name from OpenOutline, so an
                 // unknown stamp is drawn with no text.
                 string viewSection = BookmarkHelper.OpenOutline(DisposeActivity ?? LineManager.ExtractControl(1317));
@@ -339,7 +339,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 aboutButton[AspectSettings.containerDisposed] = tdcInfo.HideNode;
                 BuildAssistant[AspectSettings.previousNames] = aboutButton;
 
-                lineCache = new LineEditor(tdcInfo.GenerateView as ViewEditor);
+                parentMapping = new LineEditor(tdcInfo.GenerateView as ViewEditor);
             }
         }
 

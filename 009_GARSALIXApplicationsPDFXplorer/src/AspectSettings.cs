@@ -10,6 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>Number entries, read under this name by most callers: the same number table as QueueHelper.</summary>
         internal static int DisposeTreeNode(int keywordsID) => QueueHelper.SearchFile(keywordsID);
         internal static double AllocateQueue(int keywordsID) => QueueHelper.ToggleAssistant(keywordsID);
+        internal static void GenerateOutline(System.Array keywordsID, int windowAvailable) => QueueHelper.BuildFile(keywordsID, windowAvailable);
         /// <summary>
         /// Maps a decoded key string to its entry. It is filled only inside the static constructor,
         /// through Register, and nothing shown writes to it afterwards. Once type initialization

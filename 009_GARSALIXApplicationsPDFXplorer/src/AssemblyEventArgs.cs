@@ -16,14 +16,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		[EditorBrowsable (EditorBrowsableState.Never)]
 		public AssemblyEventArgs (int width, int height, BitmapResolver data) : base (width, height, data)
 		{
-			this.firstCategory = QueueHelper.SearchFile (1117099);
+			this.x = QueueHelper.SearchFile (1117099);
 			dataLength = data.Length;
 		}
 
 		[EditorBrowsable (EditorBrowsableState.Never)]
 		public AssemblyEventArgs (int width, int height, BookmarkResolver data, long length) : base (width, height, data)
 		{
-			this.firstCategory = QueueHelper.SearchFile (1117103);
+			this.x = QueueHelper.SearchFile (1117103);
 			dataLength = length;
 		}
 
@@ -112,7 +112,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			uint adlerA = (uint)QueueHelper.SearchFile (1116679);
 			uint adlerB = (uint)QueueHelper.SearchFile (1116683);
 			
-			int rowLength = (this.keywordsID * componentCount * this.firstCategory + QueueHelper.SearchFile (1116687)) / QueueHelper.SearchFile (1116691);
+			int rowLength = (this.type * componentCount * this.x + QueueHelper.SearchFile (1116687)) / QueueHelper.SearchFile (1116691);
 			byte[] rowBuffer = new byte[rowLength + QueueHelper.SearchFile (1116695)];
 			int outputLength = rowLength * QueueHelper.SearchFile (1116699);
 			if (outputLength < QueueHelper.SearchFile (1116703)) {
@@ -121,7 +121,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			byte[] outputBuffer = new byte[outputLength];
 			MemoryStream output = new MemoryStream (outputBuffer);
 			
-			if (previousLock != null) {
+			if (bookmark != null) {
 				compressedSize = CompressFromSource (stream, rowBuffer, outputBuffer, output, crc, ref adlerA, ref adlerB);
 			} else {
 				compressedSize = CompressFromStream (stream, rowBuffer, outputBuffer, output, crc, ref adlerA, ref adlerB);
@@ -162,8 +162,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			long compressedSize = QueueHelper.SearchFile (1116803);
 			using (DeflateStream compressionStream = new DeflateStream (output, CompressionMode.Compress, QueueHelper.SearchFile (1116811) != 0)) {
-				for (int row = QueueHelper.SearchFile (1116815); row < this.windowAvailable; row += QueueHelper.SearchFile (1116859)) {
-					int bytesRead = this.lastHandler.Read (rowBuffer, QueueHelper.SearchFile (1116819), rowBuffer.Length - QueueHelper.SearchFile (1116823));
+				for (int row = QueueHelper.SearchFile (1116815); row < this.y; row += QueueHelper.SearchFile (1116859)) {
+					int bytesRead = this.bmp.Read (rowBuffer, QueueHelper.SearchFile (1116819), rowBuffer.Length - QueueHelper.SearchFile (1116823));
 					compressionStream.Write (rowBuffer, QueueHelper.SearchFile (1116827), rowBuffer.Length);
 					stream.Write (outputBuffer, QueueHelper.SearchFile (1116831), (int)output.Position);
 					compressedSize += output.Position;
@@ -183,8 +183,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			long compressedSize = QueueHelper.SearchFile (1116863);
 			using (DeflateStream compressionStream = new DeflateStream (output, CompressionMode.Compress, QueueHelper.SearchFile (1116871) != 0)) {
-				for (int row = QueueHelper.SearchFile (1116875); row < this.windowAvailable; row += QueueHelper.SearchFile (1116915)) {
-					this.previousLock.ToggleMenu (row, rowBuffer, QueueHelper.SearchFile (1116879), rowBuffer.Length);
+				for (int row = QueueHelper.SearchFile (1116875); row < this.y; row += QueueHelper.SearchFile (1116915)) {
+					((ActivatorFactory)this.bookmark).ToggleMenu (row, rowBuffer, QueueHelper.SearchFile (1116879), rowBuffer.Length);
 
 					compressionStream.Write (rowBuffer, QueueHelper.SearchFile (1116883), rowBuffer.Length);
 					stream.Write (outputBuffer, QueueHelper.SearchFile (1116887), (int)output.Position);
@@ -208,10 +208,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (palette != null) {
 				colorType = (byte)QueueHelper.SearchFile (1116927);
 				componentCount = QueueHelper.SearchFile (1116931);
-			} else if (!((int)colorSpace != QueueHelper.SearchFile (1116935) && dataLength != this.keywordsID * this.windowAvailable) ? QueueHelper.SearchFile (1116943) != 0 : this.firstCategory == QueueHelper.SearchFile (1116939)) {
+			} else if (!((int)colorSpace != QueueHelper.SearchFile (1116935) && dataLength != this.type * this.y) ? QueueHelper.SearchFile (1116943) != 0 : this.x == QueueHelper.SearchFile (1116939)) {
 				colorType = (byte)QueueHelper.SearchFile (1116947);
 				componentCount = QueueHelper.SearchFile (1116951);
-			} else if (dataLength == (long)this.keywordsID * (long)this.windowAvailable * QueueHelper.SearchFile (1116955)) {
+			} else if (dataLength == (long)this.type * (long)this.y * QueueHelper.SearchFile (1116955)) {
 				colorType = (byte)QueueHelper.SearchFile (1116959);
 				componentCount = QueueHelper.SearchFile (1116963);
 			} else {
@@ -221,17 +221,17 @@ namespace GARSALIX.Applications.PDFXplorer
 			
 			byte[] bytes = new byte[QueueHelper.SearchFile (1116975)];
 
-			bytes[QueueHelper.SearchFile (1116979)] = (byte)(this.keywordsID >> QueueHelper.SearchFile (1116983) & QueueHelper.SearchFile (1116987));
-			bytes[QueueHelper.SearchFile (1116991)] = (byte)(this.keywordsID >> QueueHelper.SearchFile (1116995) & QueueHelper.SearchFile (1116999));
-			bytes[QueueHelper.SearchFile (1117003)] = (byte)(this.keywordsID >> QueueHelper.SearchFile (1117007) & QueueHelper.SearchFile (1117011));
-			bytes[QueueHelper.SearchFile (1117015)] = (byte)(this.keywordsID & QueueHelper.SearchFile (1117019));
+			bytes[QueueHelper.SearchFile (1116979)] = (byte)(this.type >> QueueHelper.SearchFile (1116983) & QueueHelper.SearchFile (1116987));
+			bytes[QueueHelper.SearchFile (1116991)] = (byte)(this.type >> QueueHelper.SearchFile (1116995) & QueueHelper.SearchFile (1116999));
+			bytes[QueueHelper.SearchFile (1117003)] = (byte)(this.type >> QueueHelper.SearchFile (1117007) & QueueHelper.SearchFile (1117011));
+			bytes[QueueHelper.SearchFile (1117015)] = (byte)(this.type & QueueHelper.SearchFile (1117019));
 
-			bytes[QueueHelper.SearchFile (1117023)] = (byte)(this.windowAvailable >> QueueHelper.SearchFile (1117027) & QueueHelper.SearchFile (1117031));
-			bytes[QueueHelper.SearchFile (1117035)] = (byte)(this.windowAvailable >> QueueHelper.SearchFile (1117039) & QueueHelper.SearchFile (1117043));
-			bytes[QueueHelper.SearchFile (1117047)] = (byte)(this.windowAvailable >> QueueHelper.SearchFile (1117051) & QueueHelper.SearchFile (1117055));
-			bytes[QueueHelper.SearchFile (1117059)] = (byte)(this.windowAvailable & QueueHelper.SearchFile (1117063));
+			bytes[QueueHelper.SearchFile (1117023)] = (byte)(this.y >> QueueHelper.SearchFile (1117027) & QueueHelper.SearchFile (1117031));
+			bytes[QueueHelper.SearchFile (1117035)] = (byte)(this.y >> QueueHelper.SearchFile (1117039) & QueueHelper.SearchFile (1117043));
+			bytes[QueueHelper.SearchFile (1117047)] = (byte)(this.y >> QueueHelper.SearchFile (1117051) & QueueHelper.SearchFile (1117055));
+			bytes[QueueHelper.SearchFile (1117059)] = (byte)(this.y & QueueHelper.SearchFile (1117063));
 
-			bytes[QueueHelper.SearchFile (1117067)] = (byte)this.firstCategory;
+			bytes[QueueHelper.SearchFile (1117067)] = (byte)this.x;
 			bytes[QueueHelper.SearchFile (1117071)] = colorType;
 			bytes[QueueHelper.SearchFile (1117075)] = (byte)QueueHelper.SearchFile (1117079);
 			bytes[QueueHelper.SearchFile (1117083)] = (byte)QueueHelper.SearchFile (1117087);

@@ -24,7 +24,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public AssemblyLoader()
         {
-            nextValues = new PathEditor();
+            nextValues = new AddinStack();
         }
 
         internal AddinStack SplitProject { get => nextValues; set => nextValues = value; }
@@ -44,9 +44,9 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] values = null;
-                if (SplitProject[AspectSettings.previousContainer] is AspectStack stackValues)
+                if (SplitProject[AspectSettings.previousContainer] is AspectFactory stackValues)
                 {
-                    values = stackValues.OrderFunction();
+                    values = stackValues.CloseCondition();
                 }
                 return values;
             }
@@ -56,7 +56,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // removes the entry.
                 if (value == null)
                     throw new System.ArgumentNullException(TextFileSerializer.ShowBuilder(25874));
-                SplitProject[AspectSettings.previousContainer] = new AspectStack(value);
+                SplitProject[AspectSettings.previousContainer] = new AspectFactory(value);
             }
         }
 
@@ -65,16 +65,16 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] values = null;
-                if (SplitProject[AspectSettings.captionMap] is AspectStack stackValues)
+                if (SplitProject[AspectSettings.captionMap] is AspectFactory stackValues)
                 {
-                    values = stackValues.OrderFunction();
+                    values = stackValues.CloseCondition();
                 }
                 return values;
             }
             set
             {
                 if (value != null)
-                    SplitProject[AspectSettings.captionMap] = new AspectStack(value);
+                    SplitProject[AspectSettings.captionMap] = new AspectFactory(value);
                 else
                     SplitProject[AspectSettings.captionMap] = null;
             }

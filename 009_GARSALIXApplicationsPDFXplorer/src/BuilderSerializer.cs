@@ -171,12 +171,12 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                         else
                         {
-                            data = ActivityToken.SaveClient.OrderClient(buffer, 0, buffer.Length);
+                            data = ActivityToken.SaveClient.OpenOutline(buffer, 0, buffer.Length);
                         }
                     }
                     else
                     {
-                        data = ActivityToken.SaveClient.OrderClient(buffer, 0, buffer.Length);
+                        data = ActivityToken.SaveClient.OpenOutline(buffer, 0, buffer.Length);
                     }
 
                     // The first record of each type wins, so later platform or language variants

@@ -259,6 +259,18 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		#region Private Methods
 
+		/// <summary>
+		/// The signature contents: the bytes of the string under the same key FormatTextFile reads,
+		/// or null when the dictionary holds no such string.
+		/// </summary>
+		private byte[] DisableOutline()
+		{
+			SolutionService contents = DeployEditor[AspectSettings.timerToken] as SolutionService;
+			if (contents == null)
+				return null;
+			return contents.AttachDirectory ?? TreeNodeAttribute.RebuildToolbar(contents.EditPage);
+		}
+
 		private byte[] BuildDevice(DialogFactory keywordsID,
 			HashAlgorithm windowAvailable)
 		{
@@ -657,6 +669,22 @@ namespace GARSALIX.Applications.PDFXplorer
 			get { return keywordsID.Enable; }
 		}
 		#endregion
+
+		// A field's value entry as TreeNodeResolver.Collect fills it and the profiles' EnableCommand
+		// reads it: full name, its values or single value, and the flag words read from the field.
+		internal ToolboxContext()
+		{
+		}
+
+		internal string DisableVector { get; set; }
+		internal string[] DetachEmulator { get; set; }
+		internal string FindStore { get; set; }
+		internal long AttachControl { get; set; }
+		internal long DisposeControl { get; set; }
+		internal long ResolveToolbar { get; set; }
+		internal long BuildLine { get; set; }
+		internal long LoadDrive { get; set; }
+		internal long OrderClient { get; set; }
 	}
 
 	public class FunctionHelper : System.Collections.ObjectModel.Collection<ToolboxContext>

@@ -12,7 +12,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         #region member variables
 
-        private OutlineStack _lineInstance;
+        private VectorDictionary _lineInstance;
         private BookmarkSerializer _penInstance;
         private BookmarkSerializer _brushInstance;
 
@@ -57,7 +57,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ConnectionList drawOperands = operands[AspectSettings.querySet] as ConnectionList;
             if(drawOperands != null)
             {
-                _lineInstance = OutlineStack.ResolveToolbar(drawOperands);
+                _lineInstance = VectorDictionary.ExitProject(drawOperands);
             }
 
             // this operation needs to know about what objects are currently
@@ -66,7 +66,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if(FormatConfig != null && _lineInstance != null)
             {
                 // The pen and brush are looked up only when the line resolves to a DomainFactory;
-                // any other OutlineStack leaves both fields null.
+                // any other function leaves both fields null.
                 DomainFactory cmd = _lineInstance as DomainFactory;
                 if(cmd != null)
                 {
@@ -83,7 +83,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Use this property to get/set the curve point setCollection
         /// </summary>
-        public OutlineStack GenerateLine
+        public VectorDictionary GenerateLine
         {
             get { return _lineInstance; }
             set
@@ -98,7 +98,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 _lineInstance = value;
                 // Storing FindStore back into the operand map keeps the raw operands in step with
                 // the new line object.
-                UpdateAction[AspectSettings.querySet] = _lineInstance.FindStore;
+                UpdateAction[AspectSettings.querySet] = _lineInstance.IncreaseXmlFile;
             }
         }
 
@@ -301,19 +301,15 @@ namespace GARSALIX.Applications.PDFXplorer
                 // get the default value defined by the PDF specifications...
                 bool shouldInterpolate = false;
 
-                // The getter reads the entry under kBeginImageData, but the setter writes to
-                // activeKeywords, so a value that is set may not be the one read back here.
                 AspectFactory setCollection =
-                    UpdateAction.ClearPath(
-                        PDFOperators.kBeginImageData,
-                        null) as AspectFactory;
+                    UpdateAction[AspectSettings.activeKeywords] as AspectFactory;
                 // Fewer than two operands means the flag was never set, and the false default is
                 // returned.
                 if(setCollection != null && setCollection.GeneratePlugin >= 2)
                 {
-                    ActivityOptions val = setCollection[1] as ActivityOptions;
+                    ClientResolver val = setCollection[1] as ClientResolver;
                     if(val != null)
-                        shouldInterpolate = val.CopyComponent;
+                        shouldInterpolate = val.EditPage;
                 }
 
                 return shouldInterpolate;
@@ -329,18 +325,18 @@ namespace GARSALIX.Applications.PDFXplorer
                     setCollection = new AspectFactory();
                     // A new set gets two false entries so that index 1 exists before it is
                     // assigned.
-                    setCollection.CheckDeployment(new ActivityOptions(false));
-                    setCollection.CheckDeployment(new ActivityOptions(false));
+                    setCollection.CheckDeployment(new ClientResolver(false));
+                    setCollection.CheckDeployment(new ClientResolver(false));
                     UpdateAction[AspectSettings.activeKeywords] = setCollection;
                 }
 
                 // A set holding only one entry is padded with one more so that index 1 can be
                 // written.
                 if(setCollection.GeneratePlugin == 1)
-                    setCollection.CheckDeployment(new ActivityOptions(false));
+                    setCollection.CheckDeployment(new ClientResolver(false));
 
                 if(setCollection != null)
-                    setCollection[1] = new ActivityOptions(value);
+                    setCollection[1] = new ClientResolver(value);
             }
         }
 
@@ -360,9 +356,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Fewer than two operands gives the false default.
                 if(setCollection != null && setCollection.GeneratePlugin >= 2)
                 {
-                    ActivityOptions val = setCollection[1] as ActivityOptions;
+                    ClientResolver val = setCollection[1] as ClientResolver;
                     if(val != null)
-                        shouldInterpolate = val.CopyComponent;
+                        shouldInterpolate = val.EditPage;
                 }
 
                 return shouldInterpolate;
@@ -376,16 +372,16 @@ namespace GARSALIX.Applications.PDFXplorer
                     // need to create a new operand set setCollection and insert it into the
                     // operator map...
                     setCollection = new AspectFactory();
-                    setCollection.CheckDeployment(new ActivityOptions(false));
-                    setCollection.CheckDeployment(new ActivityOptions(false));
+                    setCollection.CheckDeployment(new ClientResolver(false));
+                    setCollection.CheckDeployment(new ClientResolver(false));
                     UpdateAction[AspectSettings.activeKeywords] = setCollection;
                 }
 
                 if(setCollection.GeneratePlugin == 1)
-                    setCollection.CheckDeployment(new ActivityOptions(false));
+                    setCollection.CheckDeployment(new ClientResolver(false));
 
                 if(setCollection != null)
-                    setCollection[1] = new ActivityOptions(value);
+                    setCollection[1] = new ClientResolver(value);
             }
         }
 

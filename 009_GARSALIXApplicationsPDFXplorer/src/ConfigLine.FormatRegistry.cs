@@ -32,15 +32,15 @@ namespace GARSALIX.Applications.PDFXplorer
 			ReferenceType currentDisposition = this.RemovePage();
 
 			// The RemovePage result must be stored under lineList before EnableSelection runs.
-			this.lineCache.GenerateView[AspectSettings.lineList] = currentDisposition;
-			this.EnableSelection(this.lineCache);
+			this.parentMapping.GenerateView[AspectSettings.lineList] = currentDisposition;
+			this.EnableSelection(this.parentMapping);
 
-			double[] contactToken = LoadDeployment(this.lineCache, QueueHelper.SearchFile(20889) != 0);
+			double[] contactToken = LoadDeployment(this.parentMapping, QueueHelper.SearchFile(20889) != 0);
 			// The box is inset on every side by two contactToken entries, so its width and height
 			// are the extents minus both of them.
-			ClientHelper.ReplaceFunction(this.lineCache.InsertActivity.OpenNetwork.UnregisterActivator, contactToken[QueueHelper.SearchFile(20893)], 
+			ClientHelper.ReplaceFunction(this.parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, contactToken[QueueHelper.SearchFile(20893)], 
 				contactToken[QueueHelper.SearchFile(20897)], originX - contactToken[QueueHelper.SearchFile(20901)] - contactToken[QueueHelper.SearchFile(20905)], originY - contactToken[QueueHelper.SearchFile(20909)] - contactToken[QueueHelper.SearchFile(20913)], QueueHelper.ToggleAssistant(20917));
-			ClientHelper.BuildDevice(this.lineCache.InsertActivity.OpenNetwork.UnregisterActivator);
+			ClientHelper.BuildDevice(this.parentMapping.InsertActivity.OpenNetwork.UnregisterActivator);
 
 			// Without SearchMemory only the box is drawn, with no option text.
 			if(this.SearchMemory == null) return;
@@ -97,11 +97,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
 
 
-			ConnectionList workQueue = this.lineCache.GenerateView[AspectSettings.captionHeader] as ConnectionList;
+			ConnectionList workQueue = this.parentMapping.GenerateView[AspectSettings.captionHeader] as ConnectionList;
 			if (workQueue == null)
 			{
 				workQueue = new ConnectionList();
-				this.lineCache.GenerateView[AspectSettings.captionHeader] = workQueue;
+				this.parentMapping.GenerateView[AspectSettings.captionHeader] = workQueue;
 			}
 
 			// Unlike the map above, an existing one is reused, so entries added earlier stay
@@ -155,7 +155,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 			}
 
-			PaneSerializer.SearchFile(this.lineCache.InsertActivity.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(31481));
+			PaneSerializer.SearchFile(this.parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(31481));
 
 			int[] isUserinfo = this.ExitTextFile.OrderTreeNode;
 			// Without an index array, the single QuoteAssembly value is used as the only
@@ -179,16 +179,16 @@ namespace GARSALIX.Applications.PDFXplorer
 					double insertY = originY - (contactToken[QueueHelper.SearchFile(21041)] * QueueHelper.ToggleAssistant(21045)) - stepY;
 					double previousOffset = insertY - index * stepY;
 					var loadOrder = new PathLoader( new ConditionContext( (byte)QueueHelper.SearchFile(21053), (byte)QueueHelper.SearchFile(21057), (byte)QueueHelper.SearchFile(21061)));
-					this.lineCache.InsertActivity.ExitProject(loadOrder, QueueHelper.ToggleAssistant(21065), previousOffset, originX, stepY);
+					this.parentMapping.InsertActivity.ExitProject(loadOrder, QueueHelper.ToggleAssistant(21065), previousOffset, originX, stepY);
 				}
 			}
 
-			PaneSerializer.SearchFile(this.lineCache.InsertActivity.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(31498  ));
+			PaneSerializer.SearchFile(this.parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(31498  ));
 
 			string insert = this.CheckServer(currentItem, null, this.CloseDisk);
-			PaneSerializer.SearchFile(this.lineCache.InsertActivity.OpenNetwork.UnregisterActivator, insert);
+			PaneSerializer.SearchFile(this.parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, insert);
 
-			PaneSerializer.SearchFile(this.lineCache.InsertActivity.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(28747));
+			PaneSerializer.SearchFile(this.parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(28747));
 
 			double uf = hForm;
 			double isX = Math.Max(contactToken[QueueHelper.SearchFile(21077)] * QueueHelper.ToggleAssistant(21081), QueueHelper.ToggleAssistant(21089));
@@ -199,11 +199,11 @@ namespace GARSALIX.Applications.PDFXplorer
 				double[] moveOffset = new double[QueueHelper.SearchFile(21097)];
 				moveOffset[QueueHelper.SearchFile(21101)] = isX;
 				moveOffset[QueueHelper.SearchFile(21105)] = uf;
-				PaneSerializer.RebuildToolbar(this.lineCache.InsertActivity.OpenNetwork.UnregisterActivator, moveOffset);
-				PaneSerializer.SearchFile(this.lineCache.InsertActivity.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(28750));
+				PaneSerializer.RebuildToolbar(this.parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, moveOffset);
+				PaneSerializer.SearchFile(this.parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(28750));
 				bool success =
-					iItem.LoadOutline(this.lineCache.InsertActivity.OpenNetwork.UnregisterActivator,
-						this.lineCache.InsertActivity.DeployEditor, this.lineCache.InsertActivity.LoadOutline, QueueHelper.ToggleAssistant(21109));
+					iItem.LoadOutline(this.parentMapping.InsertActivity.OpenNetwork.UnregisterActivator,
+						this.parentMapping.InsertActivity.DeployEditor, this.parentMapping.InsertActivity.LoadOutline, QueueHelper.ToggleAssistant(21109));
 
 				// The text position is moved back by the written width, so the next relative move
 				// starts from the line start again.
@@ -213,9 +213,9 @@ namespace GARSALIX.Applications.PDFXplorer
 					double lastWidth = iItem.DeleteDomain();
 					double[] backOffset = new double[QueueHelper.SearchFile(21117)];
 					backOffset[QueueHelper.SearchFile(21121)] = -lastWidth;
-					PaneSerializer.RebuildToolbar(this.lineCache.InsertActivity.OpenNetwork.UnregisterActivator, backOffset);
+					PaneSerializer.RebuildToolbar(this.parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, backOffset);
 
-					PaneSerializer.SearchFile(this.lineCache.InsertActivity.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(28750));
+					PaneSerializer.SearchFile(this.parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(28750));
 				}
 
 				// Only the first row uses the absolute start. Later rows move by one negative line
@@ -224,8 +224,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				uf = -this.SearchMemory.SaveConnection * branchFactory;
 			}
 
-			PaneSerializer.SearchFile(this.lineCache.InsertActivity.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(28757));
-			this.lineCache.InsertActivity.DeleteDomain();
+			PaneSerializer.SearchFile(this.parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(28757));
+			this.parentMapping.InsertActivity.DeleteDomain();
 
 		}
 	}

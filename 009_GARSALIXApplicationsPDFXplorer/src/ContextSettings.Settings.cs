@@ -38,7 +38,7 @@ namespace GARSALIX.Applications.PDFXplorer
             double[] numArray10 = new double[QueueHelper.SearchFile(2648010)];
             numArray10[QueueHelper.SearchFile(2648014)] = QueueHelper.ToggleAssistant(2648018);
             list2[namesCache] =  new ReferenceType(numArray10);
-            this.categoryCount = (VectorToken)QueueHelper.SearchFile(2648026);
+            this.category = (VectorToken)QueueHelper.SearchFile(2648026);
             this.messageLength = new QueueScope();
             this.messageLength.ToggleDialog = this;
         }
@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal ContextSettings(ConnectionList keywordsID) : base(keywordsID)
         {
-            this.categoryCount = (VectorToken)QueueHelper.SearchFile(2648030);
+            this.category = (VectorToken)QueueHelper.SearchFile(2648030);
             ConnectionList list = keywordsID[AspectSettings.idCollection] as ConnectionList;
             if ((list != null) || (keywordsID[AspectSettings.namesCache] != null))
             {
@@ -103,7 +103,7 @@ namespace GARSALIX.Applications.PDFXplorer
                  }
                 return lineArray;
             }
-            // The points are always kept in lastUserData. If address is still null, writing to the
+            // The points are always kept in lastUserData. If activityResource is still null, writing to the
             // settings waits until BatchBuildEditor runs. Setting null clears the stored paths at
             // once.
             set
@@ -113,7 +113,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     base.BuildAssistant[AspectSettings.windowList] = null;
                 }
-                else if (this.address !=  null)
+                else if (this.activityResource !=  null)
                 {
                     this.ListTemplate(this.lastUserData);
                 }
@@ -220,7 +220,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         if (keywordsID[i][j] !=  default(PartitionCollection))
                         {
-                            PartitionCollection lineArray = DeploymentSettings.SearchFile(keywordsID[i][j], this.address);
+                            PartitionCollection lineArray = DeploymentSettings.SearchFile(keywordsID[i][j], this.activityResource);
                             item.CheckDeployment(new ImageLoader(lineArray.SearchFile));
                             item.CheckDeployment(new ImageLoader(lineArray.RebuildToolbar));
                             if (lineArray.SearchFile < num6)
@@ -313,7 +313,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 }
             }
-            if (base.windowMap[AspectSettings.previousNames] ==  default(GraphPlugin))
+            if (base.xmlTemplateTable[AspectSettings.previousNames] == null)
              {
                 DomainDesigner cropRect = this.SelectFile;
                 bool update;
@@ -344,11 +344,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Builds the drawing content: the image, optionally smoothed, clipped to the stored paths,
         /// and sized to the element's rectangle with its rotation. Nothing is built while
-        /// firstValues is set.
+        /// isLoading is set.
         /// </summary>
         internal override void FormatRegistry(bool keywordsID)
         {
-            if (this.firstValues)
+            if (this.isLoading)
             {
             }
             else
@@ -432,8 +432,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 // the constant threshold. If not, the content has only the setup steps.
                 if ((this.messageLength.DeployEditor !=  default(MethodSerializer)) && (deleteDomain > QueueHelper.ToggleAssistant(2647686)))
                 {
-                    int resolutionClosestLevelBigger = this.messageLength.DeployEditor.OpenOutline(this.nodeInitialized, QueueHelper.SearchFile(2647698));
-                    PaneSerializer.ExtractControl(STEditorSettings.UnregisterActivator, this.nodeInitialized, QueueHelper.SearchFile(2647702), resolutionClosestLevelBigger, QueueHelper.SearchFile(2647706) != 0);
+                    int resolutionClosestLevelBigger = this.messageLength.DeployEditor.OpenOutline(this.inputIndices, QueueHelper.SearchFile(2647698));
+                    PaneSerializer.ExtractControl(STEditorSettings.UnregisterActivator, this.inputIndices, QueueHelper.SearchFile(2647702), resolutionClosestLevelBigger, QueueHelper.SearchFile(2647706) != 0);
                     double[] numArray10 = new double[QueueHelper.SearchFile(2647710)];
                     numArray10[QueueHelper.SearchFile(2647714)] = deleteDomain;
                     PaneSerializer.RebuildToolbar((Stream) STEditorSettings.UnregisterActivator, numArray10);
@@ -507,7 +507,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ConnectionList list3 = new ConnectionList();
                 list3[AspectSettings.containerDisposed] = STEditorSettings;
                 base.BuildAssistant[AspectSettings.previousNames] = list3;
-                this.lineCache = new LineEditor(STEditorSettings);
+                this.parentMapping = new LineEditor(STEditorSettings);
             }
         }
 

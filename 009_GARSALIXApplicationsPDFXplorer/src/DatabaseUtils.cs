@@ -100,6 +100,31 @@ namespace GARSALIX.Applications.PDFXplorer
             return QueueHelper.SearchFile(1506162) != 0;
         }
 
+        /// <summary>
+        /// Tells whether a rule would apply to the glyphs of keywordsID: they must be the current
+        /// glyph and the windowAvailable input glyphs exactly, and a zero-context test allows no
+        /// backtrack (previousLock) or lookahead (uriSet) glyphs.
+        /// </summary>
+        protected bool CheckBookmark(MemorySerializer keywordsID, int windowAvailable, int[] firstCategory, int lastHandler, int previousLock, int uriSet, int[] urlCollection, DialogConverter urlLength)
+        {
+            if ((keywordsID.LoadOutline && (previousLock != 0 || uriSet != 0)) || keywordsID.DeployEditor != windowAvailable + 1)
+            {
+                return false;
+            }
+
+            PcitureHelper glyph = new PcitureHelper();
+            for (int i = 1; i <= windowAvailable; i++)
+            {
+                glyph.AttachView = keywordsID.BuildFile[i];
+                if (!urlLength.DeployEditor.SearchFile(glyph, firstCategory[lastHandler + i - 1], urlLength.LoadOutline))
+                {
+                    return false;
+                }
+            }
+
+            return true;
+        }
+
         #endregion
         #region Subclasses
 

@@ -147,6 +147,16 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         /// <summary>
+        /// The script codes of keywordsID (as LoadOutline writes them) and the language codes of
+        /// windowAvailable; no language table is held, so the language count comes back zero.
+        /// </summary>
+        internal static void ToggleBitmap(RegistryHelper keywordsID, string windowAvailable, uint[] firstCategory, ref uint lastHandler, uint[] previousLock, ref uint uriSet)
+        {
+            uriSet = 0;
+            LoadOutline(keywordsID, firstCategory, ref lastHandler);
+        }
+
+        /// <summary>
         /// Writes up to three codes into the array. On entry the ref argument is the capacity, and
         /// on exit it is the number of codes written.
         /// </summary>

@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
             HideWindow = new ConditionContext((byte)QueueHelper.SearchFile(2647250), (byte)QueueHelper.SearchFile(2647254), (byte)QueueHelper.SearchFile(2647258));
             AttachDirectory = QueueHelper.ToggleAssistant(2647262);
             SearchMemory = new FileDesigner((IconSite)QueueHelper.SearchFile(2647270), QueueHelper.ToggleAssistant(2647274));
-            categoryCount = (VectorToken)QueueHelper.SearchFile(2647282);
+            category = (VectorToken)QueueHelper.SearchFile(2647282);
         }
 
 
@@ -32,7 +32,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal DeviceType(ConnectionList keywordsID) : base(keywordsID)
         {
-            categoryCount = (VectorToken)QueueHelper.SearchFile(2647286);
+            category = (VectorToken)QueueHelper.SearchFile(2647286);
             DeleteIcon();
         }
 
@@ -514,9 +514,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal override void FormatRegistry(bool keywordsID)
         {
-            // No redraw happens while firstValues is set or when the target reports ListActivity,
+            // No redraw happens while isLoading is set or when the target reports ListActivity,
             // so settings can be applied in bulk without repeated rebuilds.
-            if (firstValues)
+            if (isLoading)
             {
                 return;
             }
@@ -546,12 +546,12 @@ namespace GARSALIX.Applications.PDFXplorer
             RemoveFile = new LineEditor(subtleLn, subtleLt);
             RemoveFile.InsertActivity.BuildFile();
             ReferenceType background = RemovePage();
-            lineCache.GenerateView[AspectSettings.lineList] = background;
-            ConnectionList presentSub = lineCache.GenerateView[AspectSettings.captionHeader] as ConnectionList;
+            parentMapping.GenerateView[AspectSettings.lineList] = background;
+            ConnectionList presentSub = parentMapping.GenerateView[AspectSettings.captionHeader] as ConnectionList;
             if (presentSub == null)
             {
                 presentSub = new ConnectionList();
-                lineCache.GenerateView[AspectSettings.captionHeader] = presentSub;
+                parentMapping.GenerateView[AspectSettings.captionHeader] = presentSub;
             }
 
             ReferenceType add = new ReferenceType();
@@ -575,21 +575,21 @@ namespace GARSALIX.Applications.PDFXplorer
                 ConnectionList strokeSub = new ConnectionList();
                 strokeSub["Stroke"] = line;
                 presentSub[AspectSettings.addressSet] = strokeSub;
-                PaneSerializer.SearchFile(lineCache.InsertActivity.OpenNetwork.UnregisterActivator, "q\n");
+                PaneSerializer.SearchFile(parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, "q\n");
             }
 
             // LoadDeployment draws the border and returns the left, top, right and bottom widths
             // that the content area is shrunk by.
-            double[] points = LoadDeployment(lineCache, QueueHelper.SearchFile(2646886) != 0);
+            double[] points = LoadDeployment(parentMapping, QueueHelper.SearchFile(2646886) != 0);
             // The clip rectangle is the box minus the border widths on each side, so the content
             // never overlaps the border.
-            ClientHelper.ReplaceFunction(lineCache.InsertActivity.OpenNetwork.UnregisterActivator, points[QueueHelper.SearchFile(2646890)], points[QueueHelper.SearchFile(2646894)], subtleLn - points[QueueHelper.SearchFile(2646898)] - points[QueueHelper.SearchFile(2646902)], subtleLt - points[QueueHelper.SearchFile(2646906)] - points[QueueHelper.SearchFile(2646910)], QueueHelper.ToggleAssistant(2646914));
-            ClientHelper.BuildDevice(lineCache.InsertActivity.OpenNetwork.UnregisterActivator);
+            ClientHelper.ReplaceFunction(parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, points[QueueHelper.SearchFile(2646890)], points[QueueHelper.SearchFile(2646894)], subtleLn - points[QueueHelper.SearchFile(2646898)] - points[QueueHelper.SearchFile(2646902)], subtleLt - points[QueueHelper.SearchFile(2646906)] - points[QueueHelper.SearchFile(2646910)], QueueHelper.ToggleAssistant(2646914));
+            ClientHelper.BuildDevice(parentMapping.InsertActivity.OpenNetwork.UnregisterActivator);
             // The background fill is painted only when a background color is set.
             MethodSerializer result = ShowConnection;
             if (result != null)
             {
-                OpenResource(lineCache, result);
+                OpenResource(parentMapping, result);
             }
 
             // Without a SearchMemory wrapper the appearance ends after the border and background.
@@ -642,10 +642,10 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             del[backFill1.IncreaseDomain] = backFill1.TestNetwork;
-            PaneSerializer.SearchFile(lineCache.InsertActivity.OpenNetwork.UnregisterActivator, "q\n");
+            PaneSerializer.SearchFile(parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, "q\n");
             string text2 = CheckServer(backFill1, CloseDisk);
-            PaneSerializer.SearchFile(lineCache.InsertActivity.OpenNetwork.UnregisterActivator, text2);
-            PaneSerializer.SearchFile(lineCache.InsertActivity.OpenNetwork.UnregisterActivator, "re W* n\n");
+            PaneSerializer.SearchFile(parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, text2);
+            PaneSerializer.SearchFile(parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, "re W* n\n");
             double width = QueueHelper.ToggleAssistant(2646934);
             double height = QueueHelper.ToggleAssistant(2646942);
             DriveTable args = new DriveTable();
@@ -673,17 +673,17 @@ namespace GARSALIX.Applications.PDFXplorer
                 // accumulate inside one text object.
                 move[QueueHelper.SearchFile(2647026)] = y - dHeight;
                 move[QueueHelper.SearchFile(2647030)] = actualHeight;
-                PaneSerializer.RebuildToolbar(lineCache.InsertActivity.OpenNetwork.UnregisterActivator, move);
-                PaneSerializer.SearchFile(lineCache.InsertActivity.OpenNetwork.UnregisterActivator, "sc\n");
-                strokeList[i].LoadOutline(lineCache.InsertActivity.OpenNetwork.UnregisterActivator, lineCache.InsertActivity.DeployEditor, lineCache.InsertActivity.LoadOutline, QueueHelper.ToggleAssistant(2647034));
+                PaneSerializer.RebuildToolbar(parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, move);
+                PaneSerializer.SearchFile(parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, "sc\n");
+                strokeList[i].LoadOutline(parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, parentMapping.InsertActivity.DeployEditor, parentMapping.InsertActivity.LoadOutline, QueueHelper.ToggleAssistant(2647034));
                 dHeight = y;
                 // After the first line the step becomes the negative per-line advance, so later
                 // lines move downward.
                 actualHeight = -backFill1.SaveConnection * height;
             }
 
-            PaneSerializer.SearchFile(lineCache.InsertActivity.OpenNetwork.UnregisterActivator, "q\n");
-            lineCache.InsertActivity.DeleteDomain();
+            PaneSerializer.SearchFile(parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, "q\n");
+            parentMapping.InsertActivity.DeleteDomain();
         }
 
         /// <summary>
@@ -708,8 +708,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 ClientHelper.ToggleMenu(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator, subtleWidth1 / QueueHelper.ToggleAssistant(2647138), height - subtleWidth1 / QueueHelper.ToggleAssistant(2647146));
                 ClientHelper.DisableAddin(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator);
                 ClientHelper.SaveComponent(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator, stroke.NavigateAssembly.BuildDevice);
-                int streams = stroke.OpenOutline(nodeInitialized, QueueHelper.SearchFile(2647154));
-                ClientHelper.UncheckTextFile(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator, stroke.NavigateAssembly, nodeInitialized, QueueHelper.SearchFile(2647158), streams);
+                int streams = stroke.OpenOutline(inputIndices, QueueHelper.SearchFile(2647154));
+                ClientHelper.UncheckTextFile(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator, stroke.NavigateAssembly, inputIndices, QueueHelper.SearchFile(2647158), streams);
                 ClientHelper.CheckBookmark(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator, subtleWidth1);
                 ClientHelper.SelectResource(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator);
                 bottomMostWidth = subtleWidth1;
@@ -739,8 +739,8 @@ namespace GARSALIX.Applications.PDFXplorer
             ClientHelper.ToggleMenu(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator, QueueHelper.ToggleAssistant(2647206), height);
             ClientHelper.DisableAddin(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator);
             ClientHelper.NavigateAssembly(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator, windowAvailable.NavigateAssembly.BuildDevice);
-            int streams1 = windowAvailable.OpenOutline(nodeInitialized, QueueHelper.SearchFile(2647214));
-            ClientHelper.EnableWindow(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator, windowAvailable.NavigateAssembly, nodeInitialized, QueueHelper.SearchFile(2647218), streams1);
+            int streams1 = windowAvailable.OpenOutline(inputIndices, QueueHelper.SearchFile(2647214));
+            ClientHelper.EnableWindow(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator, windowAvailable.NavigateAssembly, inputIndices, QueueHelper.SearchFile(2647218), streams1);
             ClientHelper.GenerateRegistry(keywordsID.InsertActivity.OpenNetwork.UnregisterActivator);
         }
 

@@ -46,7 +46,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.RemoveToolbar = false;
 			this.PublishResource = true;
 			this.ReplaceGroup = true;
-			this.categoryCount = VectorToken.None;
+			this.category = VectorToken.None;
 			// The rebuild runs last so it sees every default assigned above.
 			this.FormatRegistry(false);
 		}
@@ -59,7 +59,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// When the settings carry no lastLog list, colorHeader stays null, and members that
 			// dereference it without a check will fail.
-			this.categoryCount = VectorToken.None;
+			this.category = VectorToken.None;
 
 			// Retrieve connected behavior settings.
 			ConnectionList connected = keywordsID[AspectSettings.lastLog] as ConnectionList;
@@ -80,6 +80,11 @@ namespace GARSALIX.Applications.PDFXplorer
 				string location = this.BuildAssistant.BuildEmulator(LineManager.ExtractControl(24586), LineManager.ExtractControl(2002)).Substring(QueueHelper.SearchFile(2645554));
 
 				return ToolboxSettings.BuildFile(location);
+			}
+			set
+			{
+				// Stored as a name under the key the getter reads, escaped as names are.
+				this.BuildAssistant[LineManager.ExtractControl(24586)] = new GroupEditor(ToolboxSettings.ToggleAssistant(value, true));
 			}
 		}
 
@@ -278,32 +283,32 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				return this.lineCache;
+				return this.parentMapping;
 			}
 			set
 			{
 				// The stored settings are touched only when a different writer is assigned.
 				// Assigning the same instance again does nothing.
-				if (this.lineCache != value)
+				if (this.parentMapping != value)
 				{
-					this.lineCache = value;
-					if (this.lineCache != null)
+					this.parentMapping = value;
+					if (this.parentMapping != null)
 					{
 						ConnectionList connection = new ConnectionList();
-						connection[AspectSettings.containerDisposed] = this.lineCache.GenerateView;
+						connection[AspectSettings.containerDisposed] = this.parentMapping.GenerateView;
 						this.BuildAssistant[AspectSettings.previousNames] = connection;
-						this.rootReason = true;
+						this.initialized = true;
 
 						IconCollection fileset = this.ClearDisk;
 						if (fileset != null)
 						{
-							fileset.BuildFile = this.lineCache.ToggleMenu;
-							fileset.DeleteDomain = this.lineCache.LoadConnection;
+							fileset.BuildFile = this.parentMapping.ToggleMenu;
+							fileset.DeleteDomain = this.parentMapping.LoadConnection;
 							// The statistic is refreshed only when both a fileset and an address
 							// exist.
-							if (this.address != null)
+							if (this.activityResource != null)
 							{
-								DomainDesigner statistic = DeploymentSettings.ToggleDialog(fileset, this.address);
+								DomainDesigner statistic = DeploymentSettings.ToggleDialog(fileset, this.activityResource);
 								this.BuildAssistant[AspectSettings.versionInitialized] = statistic.ExtractControl;
 							}
 						}
@@ -367,9 +372,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <param name="reporting">A value indicating whether reporting activities should be logged.</param>
 		internal override void FormatRegistry(bool reporting)
 		{
-			// While firstValues is set, the rebuild is skipped entirely. The previously built
-			// settings and lineCache stay as they were.
-			if (this.firstValues)
+			// While isLoading is set, the rebuild is skipped entirely. The previously built
+			// settings and parentMapping stay as they were.
+			if (this.isLoading)
 			{
 				return;
 			}
@@ -422,14 +427,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			PaneSerializer.SearchFile(settings.UnregisterActivator, process);
 
 			// The pane always written uses DeployPlugin, which is never null.
-			int visibleConstraint = this.DeployPlugin.OpenOutline(this.nodeInitialized, 0.567);
-			PaneSerializer.ExtractControl(settings.UnregisterActivator, this.nodeInitialized, 0.648, visibleConstraint, false);
+			int visibleConstraint = this.DeployPlugin.OpenOutline(this.inputIndices, 0.567);
+			PaneSerializer.ExtractControl(settings.UnregisterActivator, this.inputIndices, 0.648, visibleConstraint, false);
 
 			// Write the pane swap animation settings.
 			if (this.ShowConnection != null)
 			{
-				visibleConstraint = this.ShowConnection.OpenOutline(this.nodeInitialized, 0.452);
-				PaneSerializer.ExtractControl(settings.UnregisterActivator, this.nodeInitialized, 0.323, visibleConstraint, false);
+				visibleConstraint = this.ShowConnection.OpenOutline(this.inputIndices, 0.452);
+				PaneSerializer.ExtractControl(settings.UnregisterActivator, this.inputIndices, 0.323, visibleConstraint, false);
 			}
 
 			string output = this.IncreasePage;
@@ -437,17 +442,17 @@ namespace GARSALIX.Applications.PDFXplorer
 			// A template that matches none of these adds nothing.
 			if (output == LineManager.ExtractControl(346197))
 			{
-				visibleConstraint = this.DeployPlugin.OpenOutline(this.nodeInitialized, 0.622);
+				visibleConstraint = this.DeployPlugin.OpenOutline(this.inputIndices, 0.622);
 				// The order of text blocks and panes here determines the layout of the stream, so
 				// reordering these calls changes the stored content.
 				PaneSerializer.SearchFile(settings.UnregisterActivator, idLength);
-				PaneSerializer.ExtractControl(settings.UnregisterActivator, this.nodeInitialized, 0.518, visibleConstraint, false);
+				PaneSerializer.ExtractControl(settings.UnregisterActivator, this.inputIndices, 0.518, visibleConstraint, false);
 				PaneSerializer.SearchFile(settings.UnregisterActivator, dataInitialized);
-				PaneSerializer.ExtractControl(settings.UnregisterActivator, this.nodeInitialized, 0.412, visibleConstraint, false);
+				PaneSerializer.ExtractControl(settings.UnregisterActivator, this.inputIndices, 0.412, visibleConstraint, false);
 				if (this.ShowConnection != null)
 				{
-					visibleConstraint = this.ShowConnection.OpenOutline(this.nodeInitialized, 0.395);
-					PaneSerializer.ExtractControl(settings.UnregisterActivator, this.nodeInitialized, 0.567, visibleConstraint, false);
+					visibleConstraint = this.ShowConnection.OpenOutline(this.inputIndices, 0.395);
+					PaneSerializer.ExtractControl(settings.UnregisterActivator, this.inputIndices, 0.567, visibleConstraint, false);
 				}
 				PaneSerializer.SearchFile(settings.UnregisterActivator, childLog);
 			}
@@ -461,9 +466,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			else if (output == "/<pdf-document>\r\n	/<pdf-document-settings>\r\n		/<forms>\r\n			/<forms-filling-options>\r\n				/<excel-like-numeric-formatting fix-floating-point-errors='true' />\r\n			/</forms-filling-options>\r\n		/</forms>\r\n	/</pdf-document-settings>\r\n /</pdf-document>\r\n")
 			{
-				visibleConstraint = this.DeployPlugin.OpenOutline(this.nodeInitialized, 0.400);
+				visibleConstraint = this.DeployPlugin.OpenOutline(this.inputIndices, 0.400);
 				PaneSerializer.SearchFile(settings.UnregisterActivator, lastOptions);
-				PaneSerializer.ExtractControl(settings.UnregisterActivator, this.nodeInitialized, 0.331, visibleConstraint, true);
+				PaneSerializer.ExtractControl(settings.UnregisterActivator, this.inputIndices, 0.331, visibleConstraint, true);
 				PaneSerializer.SearchFile(settings.UnregisterActivator, queryDisposed);
 			}
 
@@ -475,10 +480,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			ConnectionList serialized = new ConnectionList();
 			serialized[AspectSettings.containerDisposed] = settings;
 
-			// The serialized settings and lineCache are both rebuilt from the same settings object
+			// The serialized settings and parentMapping are both rebuilt from the same settings object
 			// so they stay consistent. This assignment bypasses the RemoveFile setter.
 			this.BuildAssistant[AspectSettings.previousNames] = serialized;
-			this.lineCache = new LineEditor(settings);
+			this.parentMapping = new LineEditor(settings);
 		}
 
 		/// <summary>

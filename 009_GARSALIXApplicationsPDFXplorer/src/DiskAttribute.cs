@@ -37,7 +37,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.BuildAssistant[AspectSettings.namesCache] = new ReferenceType(secondValues);
             // The default value set here is read by FormatRegistry through ClearFile and the
             // bounds swap.
-            this.categoryCount = (VectorToken)QueueHelper.SearchFile(2653846);
+            this.category = (VectorToken)QueueHelper.SearchFile(2653846);
             FormatRegistry(QueueHelper.SearchFile(2653850) != 0);
         }
 
@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal DiskAttribute(ConnectionList keywordsID)
             : base(keywordsID)
         {
-            this.categoryCount = (VectorToken)QueueHelper.SearchFile(2653854);
+            this.category = (VectorToken)QueueHelper.SearchFile(2653854);
             ConnectionList parentXObject = keywordsID[AspectSettings.idCollection] as ConnectionList;
             if (parentXObject != null)
             {
@@ -199,7 +199,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // While this flag is set, no rebuild happens and the previously built appearance stays
             // in place.
-            if (this.firstValues)
+            if (this.isLoading)
             {
                 return;
             }
@@ -285,8 +285,8 @@ namespace GARSALIX.Applications.PDFXplorer
             // width.
             if (markInitialized == null ? QueueHelper.SearchFile(2653586) != 0 : reset > QueueHelper.ToggleAssistant(2653578))
             {
-                int stopDefault = markInitialized.OpenOutline(nodeInitialized, QueueHelper.SearchFile(2653590));
-                PaneSerializer.ExtractControl(parentXObject.UnregisterActivator, nodeInitialized, QueueHelper.SearchFile(2653594), stopDefault, QueueHelper.SearchFile(2653598) != 0);
+                int stopDefault = markInitialized.OpenOutline(inputIndices, QueueHelper.SearchFile(2653590));
+                PaneSerializer.ExtractControl(parentXObject.UnregisterActivator, inputIndices, QueueHelper.SearchFile(2653594), stopDefault, QueueHelper.SearchFile(2653598) != 0);
                 lineHandle = QueueHelper.SearchFile(2653602);
             }
 
@@ -295,8 +295,8 @@ namespace GARSALIX.Applications.PDFXplorer
             // written.
             if (this.ShowConnection != null)
             {
-                int noID = this.ShowConnection.OpenOutline(nodeInitialized, QueueHelper.SearchFile(2653606));
-                PaneSerializer.ExtractControl(parentXObject.UnregisterActivator, nodeInitialized, QueueHelper.SearchFile(2653610), noID, QueueHelper.SearchFile(2653614) != 0);
+                int noID = this.ShowConnection.OpenOutline(inputIndices, QueueHelper.SearchFile(2653606));
+                PaneSerializer.ExtractControl(parentXObject.UnregisterActivator, inputIndices, QueueHelper.SearchFile(2653610), noID, QueueHelper.SearchFile(2653614) != 0);
                 lineHandle += QueueHelper.SearchFile(2653618);
             }
 
@@ -356,7 +356,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // The cached editor is rebuilt from the new appearance so it matches the stored
             // dictionary.
-            this.lineCache = new LineEditor(parentXObject);
+            this.parentMapping = new LineEditor(parentXObject);
         }
 
         /// <summary>

@@ -7,13 +7,13 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Exponential interpolation function: each output is C0 + x^N * (C1 - C0), with x clamped to
 	/// the domain first.
 	/// </summary>
-	public class DomainFactory : OutlineStack
+	public class DomainFactory : VectorDictionary
 	{
 		internal DomainFactory(ConnectionList wrapperSet ):base(wrapperSet){}
 
 		public DomainFactory()
 		{
-			FindStore[AspectSettings.dataMap] = new ImageLoader(FileStream.AllocateMenu(15232));
+			IncreaseXmlFile[AspectSettings.dataMap] = new ImageLoader(FileStream.AllocateMenu(15232));
 		}
 
 		/// <summary>
@@ -23,15 +23,15 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			double[] colorInitialized = new double[FileStream.ProcessOutline(15240)];
 			colorInitialized[FileStream.ProcessOutline(15244)]=FileStream.AllocateMenu(15248);
-			AttachControl = colorInitialized;
+			ListActivity = colorInitialized;
 
 			double[] rootName = new double[FileStream.ProcessOutline(15256)];
 			FileStream.GenerateLine(rootName,15260);
-			DisposeControl = rootName;
+			AttachView = rootName;
 
 			DisableVector = FileStream.AllocateMenu(15325);
 			ResolveControl = new double[FileStream.ProcessOutline(15333)];
-			FindStore[AspectSettings.dataMap] = new ImageLoader(FileStream.AllocateMenu(15337));
+			IncreaseXmlFile[AspectSettings.dataMap] = new ImageLoader(FileStream.AllocateMenu(15337));
 		}
 
 		public DomainFactory(double[] wrapperSet, double[] colorInitialized, int childCaption)
@@ -39,7 +39,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			ResolveControl = wrapperSet;
 			AddPage = colorInitialized;
 			DisableVector = childCaption;
-			FindStore[AspectSettings.dataMap] = new ImageLoader(FileStream.AllocateMenu(15345));
+			IncreaseXmlFile[AspectSettings.dataMap] = new ImageLoader(FileStream.AllocateMenu(15345));
 		}
 
 		public double[] ResolveControl
@@ -49,7 +49,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				double[]rootName = null;
 				// Returns a fresh array each time, so changes to it do not reach the stored value
 				// unless it is assigned back.
-				AspectFactory arrayCollection = FindStore[AspectSettings.syncObjectAvailable] as AspectFactory;
+				AspectFactory arrayCollection = IncreaseXmlFile[AspectSettings.syncObjectAvailable] as AspectFactory;
 				if(arrayCollection!=null)
 				{
 					rootName = arrayCollection.CloseCondition();
@@ -59,9 +59,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			set
 			{
 				if(value!=null)
-					FindStore[AspectSettings.syncObjectAvailable] = new AspectFactory(value);
+					IncreaseXmlFile[AspectSettings.syncObjectAvailable] = new AspectFactory(value);
 				else
-					FindStore[AspectSettings.syncObjectAvailable] = null;
+					IncreaseXmlFile[AspectSettings.syncObjectAvailable] = null;
 			}
 		}
 
@@ -70,7 +70,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				double[]rootName = null;
-				AspectFactory arrayCollection = FindStore[AspectSettings.colorCount] as AspectFactory;
+				AspectFactory arrayCollection = IncreaseXmlFile[AspectSettings.colorCount] as AspectFactory;
 				if(arrayCollection!=null)
 				{
 					rootName = arrayCollection.CloseCondition();
@@ -80,9 +80,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			set
 			{
 				if(value!=null)
-					FindStore[AspectSettings.colorCount] = new AspectFactory(value);
+					IncreaseXmlFile[AspectSettings.colorCount] = new AspectFactory(value);
 				else
-					FindStore[AspectSettings.colorCount] = null;
+					IncreaseXmlFile[AspectSettings.colorCount] = null;
 			}
 		}
 
@@ -90,19 +90,19 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				return FindStore.ListEditor(DeploymentProvider.FindCondition(16822),FileStream.AllocateMenu(15148));
+				return IncreaseXmlFile.EnableSelection(DeploymentProvider.FindCondition(16822),FileStream.AllocateMenu(15148));
 			}
 			set
 			{
-				FindStore[AspectSettings.currentId] = new ImageLoader(value);
+				IncreaseXmlFile[AspectSettings.currentId] = new ImageLoader(value);
 			}
 		}
 
-		internal override int AllocateMenu
+		internal override int ToggleAssistant
 		{
 			get
 			{
-				int childCaption = base.AllocateMenu;
+				int childCaption = base.ToggleAssistant;
 				// When no count is stored it is inferred from C0, then from C1, and finally set to
 				// a fixed default.
 				if(childCaption == FileStream.ProcessOutline(15156))
@@ -130,9 +130,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public override double[]  GenerateLine(double[] wrapperSet)
+		public override double[]  BuildFile(double[] wrapperSet)
 		{
-			int colorInitialized = AllocateMenu;
+			int colorInitialized = ToggleAssistant;
 			double[] childCaption = ResolveControl;
 			// Missing endpoints become zero-filled arrays of the output count.
 			if(childCaption==null)
@@ -142,8 +142,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			if(variable==null)
 				variable = new double[colorInitialized] ;
 			
-			double[] idInstance = DisposeControl;
-			double[] currentCategory = AttachControl;
+			double[] idInstance = AttachView;
+			double[] currentCategory = ListActivity;
 			double containerHandle = DisableVector;
 			// Clamps the input to the domain before raising it to the power; for example, domain
 			// [0,1] and input 1.5 give 1.

@@ -39,13 +39,13 @@ va_Serializer = ac_Damper;
 this.RemoveFile = new LineEditor(bc_Configuration, va_Serializer);
 this.RemoveFile.InsertActivity.BuildFile();
 ReferenceType bl_Manager = this.RemovePage();
-this.lineCache.GenerateView[AspectSettings.lineList] = bl_Manager;
-this.EnableSelection(this.lineCache);
-double[] fr_Stream = this.LoadDeployment(this.lineCache, QueueHelper.SearchFile(18217) != 0);
+this.parentMapping.GenerateView[AspectSettings.lineList] = bl_Manager;
+this.EnableSelection(this.parentMapping);
+double[] fr_Stream = this.LoadDeployment(this.parentMapping, QueueHelper.SearchFile(18217) != 0);
 // The inner box is the page size minus a margin on each side, for example width 600 with margins
 // 50 and 30 gives 520.
-ClientHelper.ReplaceFunction(this.lineCache.InsertActivity.OpenNetwork.UnregisterActivator, fr_Stream[QueueHelper.SearchFile(18221)], fr_Stream[QueueHelper.SearchFile(18225)], bc_Configuration - fr_Stream[QueueHelper.SearchFile(18229)] - fr_Stream[QueueHelper.SearchFile(18233)], va_Serializer - fr_Stream[QueueHelper.SearchFile(18237)] - fr_Stream[QueueHelper.SearchFile(18241)], QueueHelper.ToggleAssistant(18245));
-ClientHelper.BuildDevice(this.lineCache.InsertActivity.OpenNetwork.UnregisterActivator);
+ClientHelper.ReplaceFunction(this.parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, fr_Stream[QueueHelper.SearchFile(18221)], fr_Stream[QueueHelper.SearchFile(18225)], bc_Configuration - fr_Stream[QueueHelper.SearchFile(18229)] - fr_Stream[QueueHelper.SearchFile(18233)], va_Serializer - fr_Stream[QueueHelper.SearchFile(18237)] - fr_Stream[QueueHelper.SearchFile(18241)], QueueHelper.ToggleAssistant(18245));
+ClientHelper.BuildDevice(this.parentMapping.InsertActivity.OpenNetwork.UnregisterActivator);
 // The label is written only when this test fails; otherwise the page keeps its frame and nothing
 // more.
 if (this.SearchMemory == null ? QueueHelper.SearchFile(18257) != 0 : this.ExtractOptions.QuoteAssembly == QueueHelper.SearchFile(18253))
@@ -92,11 +92,11 @@ ld_Provider = sd_Info.RegisterConfig();
 }
 // This runs on whichever font was finally chosen, after the choice is made.
 ld_Provider.ExitDevice(se_Provider);
-ConnectionList dd_Item = this.lineCache.GenerateView[AspectSettings.captionHeader] as ConnectionList;
+ConnectionList dd_Item = this.parentMapping.GenerateView[AspectSettings.captionHeader] as ConnectionList;
 if (dd_Item == null)
 {
 dd_Item = new ConnectionList();
-this.lineCache.GenerateView[AspectSettings.captionHeader] = dd_Item;
+this.parentMapping.GenerateView[AspectSettings.captionHeader] = dd_Item;
 }
 ConnectionList ad_Helper = dd_Item[AspectSettings.addressInstance] as ConnectionList;
 if (ad_Helper == null)
@@ -113,7 +113,7 @@ mo_Pane.CheckDeployment(AspectSettings.currentLog);
 mo_Pane.CheckDeployment(AspectSettings.currentUrl);
 dd_Item[AspectSettings.versionList] = mo_Pane;
 // The writes to this content from here on must keep their order.
-PaneSerializer.SearchFile(this.lineCache.InsertActivity.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(28724));
+PaneSerializer.SearchFile(this.parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(28724));
 string im_Repository = this.CheckServer(ld_Provider, null, this.CloseDisk);
 // For this setting, the string is built again with SaveConnection switched, and SaveConnection is
 // then set to a third value.
@@ -123,8 +123,8 @@ ld_Provider.SaveConnection = QueueHelper.ToggleAssistant(18305);
 im_Repository = this.CheckServer(ld_Provider, null, this.CloseDisk);
 ld_Provider.SaveConnection = QueueHelper.ToggleAssistant(18313);
 }
-PaneSerializer.SearchFile(this.lineCache.InsertActivity.OpenNetwork.UnregisterActivator, im_Repository);
-PaneSerializer.SearchFile(this.lineCache.InsertActivity.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(28747));
+PaneSerializer.SearchFile(this.parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, im_Repository);
+PaneSerializer.SearchFile(this.parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(28747));
 // Below one bound, the value is replaced by a fixed one.
 double cb_Manager = (va_Serializer - ld_Provider.IncreaseForm) / QueueHelper.ToggleAssistant(18321);
 if (cb_Manager < QueueHelper.ToggleAssistant(18329))
@@ -138,11 +138,11 @@ double cz_Image = (int)this.firstPropStore.LoadConnection == 0 ? Math.Max(fr_Str
 double[] hu_Position = new double[QueueHelper.SearchFile(18377)];
 hu_Position[QueueHelper.SearchFile(18381)] = cz_Image;
 hu_Position[QueueHelper.SearchFile(18385)] = cb_Manager;
-PaneSerializer.RebuildToolbar(this.lineCache.InsertActivity.OpenNetwork.UnregisterActivator, hu_Position);
-PaneSerializer.SearchFile(this.lineCache.InsertActivity.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(28750));
-bool eh_Surface = de_Enumerator.LoadOutline(this.lineCache.InsertActivity.OpenNetwork.UnregisterActivator, this.lineCache.InsertActivity.DeployEditor, this.lineCache.InsertActivity.LoadOutline, QueueHelper.ToggleAssistant(18389));
-PaneSerializer.SearchFile(this.lineCache.InsertActivity.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(28757));
-this.lineCache.InsertActivity.DeleteDomain();
+PaneSerializer.RebuildToolbar(this.parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, hu_Position);
+PaneSerializer.SearchFile(this.parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(28750));
+bool eh_Surface = de_Enumerator.LoadOutline(this.parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, this.parentMapping.InsertActivity.DeployEditor, this.parentMapping.InsertActivity.LoadOutline, QueueHelper.ToggleAssistant(18389));
+PaneSerializer.SearchFile(this.parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(28757));
+this.parentMapping.InsertActivity.DeleteDomain();
 }
 }
 }

@@ -97,7 +97,7 @@ internal class EditorService : TextFileType
       SolidBrush toggleAssistant = this.managerCache.ToggleAssistant;
       if (toggleAssistant != null)
       {
-        emulatorOptions.ShowConnection = new ConditionContext((int) toggleAssistant.Color.R, (int) toggleAssistant.Color.G, (int) toggleAssistant.Color.B);
+        emulatorOptions.ShowConnection = new ConditionContext(toggleAssistant.Color.R, toggleAssistant.Color.G, toggleAssistant.Color.B);
         if ((int) toggleAssistant.Color.A < (int) byte.MaxValue)
           emulatorOptions.ResolvePackage = (double) toggleAssistant.Color.A / (double) byte.MaxValue;
       }
@@ -105,7 +105,7 @@ internal class EditorService : TextFileType
       if (toggleDialog != null)
       {
         emulatorOptions.FormatVector = new QueueScope();
-        emulatorOptions.FormatVector.DeployEditor = new ConditionContext((int) toggleDialog.Color.R, (int) toggleDialog.Color.G, (int) toggleDialog.Color.B);
+        emulatorOptions.FormatVector.DeployEditor = new ConditionContext(toggleDialog.Color.R, toggleDialog.Color.G, toggleDialog.Color.B);
         emulatorOptions.FormatVector.DeleteDomain = toggleDialog.Width;
         if ((uint) toggleDialog.DashStyle > 4U)
           emulatorOptions.FormatVector.ToggleAssistant = (VectorManager) 1;

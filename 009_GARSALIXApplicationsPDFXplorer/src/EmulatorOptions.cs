@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			coordinateValues[QueueHelper.SearchFile(2649406)] = QueueHelper.ToggleAssistant(2649410);
 			coordinateValues[QueueHelper.SearchFile(2649418)] = QueueHelper.ToggleAssistant(2649422);
 			this.BuildAssistant[AspectSettings.wrapperHeader] = new ReferenceType(coordinateValues);
-			this.categoryCount = (VectorToken)QueueHelper.SearchFile(2649430);
+			this.category = (VectorToken)QueueHelper.SearchFile(2649430);
 			this.lineStyle = new QueueScope();
 			this.lineStyle.ToggleDialog = this;
 			// The style must exist before this call because FormatRegistry reads its width and
@@ -41,7 +41,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal EmulatorOptions(ConnectionList dictionary)
 			: base(dictionary)
 		{
-			this.categoryCount = (VectorToken)QueueHelper.SearchFile(2649438);
+			this.category = (VectorToken)QueueHelper.SearchFile(2649438);
 			ConnectionList styleDictionary = dictionary[AspectSettings.idCollection] as ConnectionList;
 			// A style is created when a style dictionary exists, or when a border entry is
 			// present, so older files without a style still get one.
@@ -327,7 +327,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// length; otherwise the last value set is returned, which may be null.
 				if (coordinates != null && coordinates.JoinTextFile == QueueHelper.SearchFile(2648354))
 				{
-					hasPoint = this.address != null;
+					hasPoint = this.activityResource != null;
 				}
 				else
 				{
@@ -353,7 +353,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				this.startPoint = value;
 				// Without a page the point is only kept in memory and is written out later when
 				// the annotation is placed on a page.
-				if (this.address != null)
+				if (this.activityResource != null)
 				{
 					ReferenceType coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as ReferenceType;
 					if ((coordinates == null ? QueueHelper.SearchFile(2648378) : ((coordinates.JoinTextFile == QueueHelper.SearchFile(2648370) ? 1 : 0) == QueueHelper.SearchFile(2648374) ? 1 : 0)) != 0)
@@ -413,7 +413,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					throw new ArgumentNullException(LineManager.ExtractControl(636830));
 				}
 				this.endPoint = value;
-				if (this.address != null)
+				if (this.activityResource != null)
 				{
 					ReferenceType coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as ReferenceType;
 					if ((coordinates == null ? QueueHelper.SearchFile(2648510) : ((coordinates.JoinTextFile == QueueHelper.SearchFile(2648502) ? 1 : 0) == QueueHelper.SearchFile(2648506) ? 1 : 0)) != 0)
@@ -424,9 +424,9 @@ namespace GARSALIX.Applications.PDFXplorer
 						coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648530)));
 						coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648538)));
 					}
-					// The point is converted with the page held in address before being stored in
+					// The point is converted with the page held in activityResource before being stored in
 					// the coordinates array.
-					PartitionCollection point = DeploymentSettings.SearchFile(this.endPoint, this.address);
+					PartitionCollection point = DeploymentSettings.SearchFile(this.endPoint, this.activityResource);
 					coordinates[QueueHelper.SearchFile(2648546)] = new ImageLoader(point.SearchFile);
 					coordinates[QueueHelper.SearchFile(2648550)] = new ImageLoader(point.RebuildToolbar);
 					double otherX = coordinates.OrderTreeNode(QueueHelper.SearchFile(2648554));
@@ -459,9 +459,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			this.startPoint = start;
 			this.endPoint = end;
-			if (this.address != null)
+			if (this.activityResource != null)
 			{
-				this.BatchBuildEditor(this.address);
+				this.BatchBuildEditor(this.activityResource);
 			}
 		}
 
@@ -519,9 +519,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal override void FormatRegistry(bool force)
 		{
-			// Nothing is redrawn while firstValues is set; the force argument is not read in the
+			// Nothing is redrawn while isLoading is set; the force argument is not read in the
 			// shown body.
-			if (!this.firstValues)
+			if (!this.isLoading)
 			{
 				ViewEditor form = new ViewEditor();
 				form[AspectSettings.dataCount] = AspectSettings.lineInstance;
@@ -595,14 +595,14 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					// The colour registers itself in the resources and returns the index used to
 					// name it in the content stream.
-					int strokeIndex = this.lineStyle.DeployEditor.OpenOutline(this.nodeInitialized, QueueHelper.SearchFile(2648866));
-					PaneSerializer.ExtractControl(form.UnregisterActivator, this.nodeInitialized, QueueHelper.SearchFile(2648870), strokeIndex, QueueHelper.SearchFile(2648874) != 0);
+					int strokeIndex = this.lineStyle.DeployEditor.OpenOutline(this.inputIndices, QueueHelper.SearchFile(2648866));
+					PaneSerializer.ExtractControl(form.UnregisterActivator, this.inputIndices, QueueHelper.SearchFile(2648870), strokeIndex, QueueHelper.SearchFile(2648874) != 0);
 					operatorIndex = QueueHelper.SearchFile(2648878);
 				}
 				if (this.ShowConnection != null)
 				{
-					int fillIndex = this.ShowConnection.OpenOutline(this.nodeInitialized, QueueHelper.SearchFile(2648882));
-					PaneSerializer.ExtractControl(form.UnregisterActivator, this.nodeInitialized, QueueHelper.SearchFile(2648886), fillIndex, QueueHelper.SearchFile(2648890) != 0);
+					int fillIndex = this.ShowConnection.OpenOutline(this.inputIndices, QueueHelper.SearchFile(2648882));
+					PaneSerializer.ExtractControl(form.UnregisterActivator, this.inputIndices, QueueHelper.SearchFile(2648886), fillIndex, QueueHelper.SearchFile(2648890) != 0);
 					operatorIndex += QueueHelper.SearchFile(2648894);
 				}
 				if (lineWidth > QueueHelper.ToggleAssistant(2648898))
@@ -649,7 +649,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// The new form replaces any earlier appearance dictionary; the cached editor is
 				// rebuilt from the same form so both stay in step.
 				this.BuildAssistant[AspectSettings.previousNames] = appearance;
-				this.lineCache = new LineEditor(form);
+				this.parentMapping = new LineEditor(form);
 			}
 		}
 

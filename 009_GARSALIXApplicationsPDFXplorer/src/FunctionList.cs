@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			secondValues[QueueHelper.SearchFile(2650258)] = QueueHelper.ToggleAssistant(2650262);
 			secondList[secondKey] = (ComponentLoader)new ReferenceType(secondValues);
 
-			categoryCount = (VectorToken)QueueHelper.SearchFile(2650270);
+			category = (VectorToken)QueueHelper.SearchFile(2650270);
 			FormatRegistry(QueueHelper.SearchFile(2650274) != 0);
 		}
 
@@ -41,7 +41,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal FunctionList(ConnectionList symbolsElement) : 
 				base(symbolsElement)
 		{
-			categoryCount = (VectorToken)QueueHelper.SearchFile(2650278);
+			category = (VectorToken)QueueHelper.SearchFile(2650278);
 		}
 	
 		protected override bool UnregisterTemplate(System.Xml.XmlWriter writer)

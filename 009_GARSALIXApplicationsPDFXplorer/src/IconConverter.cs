@@ -17,14 +17,14 @@ namespace GARSALIX.Applications.PDFXplorer {
 			BuildAssistant[AspectSettings.namesCache] = new ReferenceType(new double[] {0.25});
 
 			// The public constructor and the loading constructor start from different categories.
-			categoryCount = VectorToken.FilterByKey;
+			category = VectorToken.FilterByKey;
 
 			// Builds the stream once with the defaults set above.
 			FormatRegistry(false);
 		}
 
 		internal IconConverter(ConnectionList keywordsID): base(keywordsID) {
-			categoryCount = VectorToken.GrayScale;
+			category = VectorToken.GrayScale;
 
 			ConnectionList cacheBoth = keywordsID[AspectSettings.idCollection] as ConnectionList;
 			if (cacheBoth != null) {
@@ -120,9 +120,9 @@ namespace GARSALIX.Applications.PDFXplorer {
 		}
 
 		internal override void FormatRegistry(bool keywordsID) {
-			// While firstValues is set, rebuilding is skipped entirely, so setters called during
+			// While isLoading is set, rebuilding is skipped entirely, so setters called during
 			// loading do not produce partial shadings.
-			if (firstValues) return;	
+			if (isLoading) return;	
 			ViewEditor parseError = new ViewEditor();
 			parseError[AspectSettings.dataCount] = AspectSettings.lineInstance;
 			parseError[AspectSettings.logDisposed] = AspectSettings.rootNames;
@@ -163,7 +163,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			parseError[AspectSettings.lineList] = new ReferenceType(xy);
 
 			parseError.UnregisterActivator = new BitmapEventArgs();
-			parseError.UnregisterActivator.SearchFile(extend);
+			PaneSerializer.SearchFile(parseError.UnregisterActivator, extend);
 			string[] pointCount = new string[]{"", "SaleCoords", "PointCount", "Boundary"};
 			int coordsStart = 0;
 			double shift = QueueHelper.ToggleAssistant(2645134);
@@ -178,28 +178,28 @@ namespace GARSALIX.Applications.PDFXplorer {
 			// The function entry is only emitted when the boundary width is positive, so a zero
 			// shift also drops it from the prefix count.
 			if (interpolation != null && shift > 0) {
-				int functionIndex = interpolation.OpenOutline(nodeInitialized, 1);
-				parseError.UnregisterActivator.ExtractControl(nodeInitialized, 8, functionIndex, false);
+				int functionIndex = interpolation.OpenOutline(inputIndices, 1);
+				PaneSerializer.ExtractControl(parseError.UnregisterActivator, inputIndices, 8, functionIndex, false);
 				coordsStart = 1;
 			}
 			if (ShowConnection != null) {
-				int backgroundIndex = ShowConnection.OpenOutline(nodeInitialized, 1);
-				parseError.UnregisterActivator.ExtractControl(nodeInitialized, 8, backgroundIndex, false);
+				int backgroundIndex = ShowConnection.OpenOutline(inputIndices, 1);
+				PaneSerializer.ExtractControl(parseError.UnregisterActivator, inputIndices, 8, backgroundIndex, false);
 				coordsStart += 2;
 			}
 			if (shift > 0) {
-				parseError.UnregisterActivator.RebuildToolbar(new double[] {shift});
-				parseError.UnregisterActivator.SearchFile("Boundary");
+				PaneSerializer.RebuildToolbar(parseError.UnregisterActivator, new double[] {shift});
+				PaneSerializer.SearchFile(parseError.UnregisterActivator, "Boundary");
 			}
 			if (method == VectorManager.Radial) {
 				// Without a stored start, the radial centre defaults to half the boundary width on
 				// both axes. For example, shift = 10 gives (5, 5).
 				if (start0 == null)
 					start0 = new double[]{0.5 * shift, 0.5 * shift};
-				parseError.UnregisterActivator.SearchFile("Coeffs");
-				parseError.UnregisterActivator.SearchFile("Coords");
-				parseError.UnregisterActivator.RebuildToolbar(start0);
-				parseError.UnregisterActivator.SearchFile(";");
+				PaneSerializer.SearchFile(parseError.UnregisterActivator, "Coeffs");
+				PaneSerializer.SearchFile(parseError.UnregisterActivator, "Coords");
+				PaneSerializer.RebuildToolbar(parseError.UnregisterActivator, start0);
+				PaneSerializer.SearchFile(parseError.UnregisterActivator, ";");
 			}
 
 			// Each corner is written as three points pulled 0.55 of the half-extent toward the
@@ -211,39 +211,39 @@ namespace GARSALIX.Applications.PDFXplorer {
 			w1 = dy1/2;
 			h2 = (dx1 - shift)/2 - 1.5;
 			w2 = (dy1 - shift)/2 - 1.5;
-			parseError.UnregisterActivator.RebuildToolbar(new double[] {
+			PaneSerializer.RebuildToolbar(parseError.UnregisterActivator, new double[] {
 				h1 + h2, w1
 			});
-			parseError.UnregisterActivator.SearchFile("Boundary;");
-			parseError.UnregisterActivator.RebuildToolbar(new double[] {
+			PaneSerializer.SearchFile(parseError.UnregisterActivator, "Boundary;");
+			PaneSerializer.RebuildToolbar(parseError.UnregisterActivator, new double[] {
 				h1 + h2, w1 + w2*delta,
 				h1 + h2*delta, w1 + w2,
 				h1, w1 + w2
 			});
-			parseError.UnregisterActivator.SearchFile("Boundary");
-			parseError.UnregisterActivator.RebuildToolbar(new double[] {
+			PaneSerializer.SearchFile(parseError.UnregisterActivator, "Boundary");
+			PaneSerializer.RebuildToolbar(parseError.UnregisterActivator, new double[] {
 				h1 - h2*delta, w1 + w2,
 				h1 - h2, w1 + w2*delta,
 				h1 - h2, w1
 			});
-			parseError.UnregisterActivator.SearchFile("Boundary");
-			parseError.UnregisterActivator.RebuildToolbar(new double[] {
+			PaneSerializer.SearchFile(parseError.UnregisterActivator, "Boundary");
+			PaneSerializer.RebuildToolbar(parseError.UnregisterActivator, new double[] {
 				h1 - h2, w1 - w2*delta,
 				h1 - h2*delta, w1 - w2,
 				h1, w1 - w2
 			});
-			parseError.UnregisterActivator.SearchFile("Boundary");
-			parseError.UnregisterActivator.RebuildToolbar(new double[] {
+			PaneSerializer.SearchFile(parseError.UnregisterActivator, "Boundary");
+			PaneSerializer.RebuildToolbar(parseError.UnregisterActivator, new double[] {
 				h1 + h2*delta, w1 - w2,
 				h1 + h2, w1 - w2*delta,
 				h1 + h2, w1
 			});
-			parseError.UnregisterActivator.SearchFile("Boundary");
+			PaneSerializer.SearchFile(parseError.UnregisterActivator, "Boundary");
 
 			// coordsStart selects the prefix: 0 means neither entry was added, 1 the function
 			// only, 2 the background only and 3 both. The two ifs above must keep adding 1 and 2
 			// for this table to stay aligned.
-			parseError.UnregisterActivator.SearchFile(pointCount[coordsStart] + "Count");
+			PaneSerializer.SearchFile(parseError.UnregisterActivator, pointCount[coordsStart] + "Count");
 			parseError.UnregisterActivator = TemplateResolver.ToggleBitmap(parseError.UnregisterActivator);
 			parseError[AspectSettings.outputInitialized] = AspectSettings.fontMap;
 			
@@ -251,7 +251,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			decodeExtend[AspectSettings.containerDisposed] = parseError;
 			// The rebuilt stream replaces the previous one in the stored settings.
 			BuildAssistant[AspectSettings.previousNames] = decodeExtend;
-			lineCache = new LineEditor(parseError);
+			parentMapping = new LineEditor(parseError);
 		}
 		
 		protected override bool UnregisterTemplate(System.Xml.XmlWriter keywordsID) {

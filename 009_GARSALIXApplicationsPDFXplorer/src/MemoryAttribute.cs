@@ -49,7 +49,7 @@ namespace GARSALIX.Applications.PDFXplorer
             colorPoints[QueueHelper.SearchFile(2655723)] = QueueHelper.ToggleAssistant(2655727);
             BuildAssistant[AspectSettings.namesCache] = new ReferenceType(colorPoints);
 
-            categoryCount = (VectorToken)QueueHelper.SearchFile(2655735);
+            category = (VectorToken)QueueHelper.SearchFile(2655735);
 
             // Builds the appearance straight away, so a freshly created element draws without a
             // later property change.
@@ -69,7 +69,7 @@ namespace GARSALIX.Applications.PDFXplorer
             :
             base(keywordsID)
         {
-            categoryCount = (VectorToken)QueueHelper.SearchFile(2655743);
+            category = (VectorToken)QueueHelper.SearchFile(2655743);
         }
 
         #endregion
@@ -228,11 +228,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
 
                 // Without a page transform the raw stored values are returned unmapped.
-                if (address != null && lines != null)
+                if (activityResource != null && lines != null)
                 {
                     for (int lineIndex = QueueHelper.SearchFile(2654703); lineIndex < lines.Length; lineIndex += QueueHelper.SearchFile(2654707))
                     {
-                        lines[lineIndex] = address.CloseAssistant(lines[lineIndex]);
+                        lines[lineIndex] = activityResource.CloseAssistant(lines[lineIndex]);
                     }
                 }
 
@@ -257,7 +257,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // The array is stored by reference, so later changes by the caller are seen the
                 // next time BatchBuildEditor runs.
                 activeLine = value;
-				if (address != null)
+				if (activityResource != null)
 				{
 					// Without a page transform nothing is stored yet. The points are only applied
 					// later, through BatchBuildEditor.
@@ -375,7 +375,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             for (int lineIndex = QueueHelper.SearchFile(2654859); lineIndex < e.Length; lineIndex += QueueHelper.SearchFile(2654863))
             {
-                PartitionCollection line = address.FormatControl(e[lineIndex]);
+                PartitionCollection line = activityResource.FormatControl(e[lineIndex]);
 
                 if (line.SearchFile < minX1)
                 {
@@ -417,11 +417,11 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Rebuilds the appearance object: resources, a bounding box equal to the rectangle, a
 		/// matrix that moves the rectangle origin to zero, and a path per style. Returns at once
-		/// while firstValues is set.
+		/// while isLoading is set.
 		/// </summary>
 		internal override void FormatRegistry(bool skipLayout)
 		{
-			if (firstValues)
+			if (isLoading)
 			{
 				return;
 			}
@@ -494,12 +494,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 
 				// The style color is written first. No path is drawn without a color.
-				int arrow = style.OpenOutline(nodeInitialized, QueueHelper.SearchFile(2654971));
+				int arrow = style.OpenOutline(inputIndices, QueueHelper.SearchFile(2654971));
 
 				switch (OrderStore)
 				{
 					case ConnectionProvider.keywordsID:
-						PaneSerializer.ExtractControl(serializationInfo.UnregisterActivator, nodeInitialized, QueueHelper.SearchFile(2654975), arrow, QueueHelper.SearchFile(2654979) != 0);
+						PaneSerializer.ExtractControl(serializationInfo.UnregisterActivator, inputIndices, QueueHelper.SearchFile(2654975), arrow, QueueHelper.SearchFile(2654979) != 0);
 						if (numberOfLines > QueueHelper.SearchFile(2654983))
 						{
 							// Plain style: each group is four points joined as a closed outline.
@@ -551,7 +551,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						PaneSerializer.SearchFile(serializationInfo.UnregisterActivator, LineManager.ExtractControl(656426));
 
 						PaneSerializer.ExtractControl(serializationInfo.UnregisterActivator,
-							nodeInitialized, QueueHelper.SearchFile(2655095), arrow, QueueHelper.SearchFile(2655099) != 0);
+							inputIndices, QueueHelper.SearchFile(2655095), arrow, QueueHelper.SearchFile(2655099) != 0);
 
 						if (numberOfLines > QueueHelper.SearchFile(2655103))
 						{
@@ -589,7 +589,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						PaneSerializer.SearchFile(serializationInfo.UnregisterActivator, LineManager.ExtractControl(656426));
 
 						PaneSerializer.ExtractControl(serializationInfo.UnregisterActivator,
-							nodeInitialized, QueueHelper.SearchFile(2655183), arrow, QueueHelper.SearchFile(2655187) != 0);
+							inputIndices, QueueHelper.SearchFile(2655183), arrow, QueueHelper.SearchFile(2655187) != 0);
 						
 						if (numberOfLines > QueueHelper.SearchFile(2655191))
 						{
@@ -636,7 +636,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						PaneSerializer.SearchFile(serializationInfo.UnregisterActivator, LineManager.ExtractControl(656426));
 
 						PaneSerializer.ExtractControl(serializationInfo.UnregisterActivator,
-							nodeInitialized, QueueHelper.SearchFile(2655327), arrow, QueueHelper.SearchFile(2655331) != 0);
+							inputIndices, QueueHelper.SearchFile(2655327), arrow, QueueHelper.SearchFile(2655331) != 0);
 						if (numberOfLines > QueueHelper.SearchFile(2655335))
 						{
 							// Dashed style: each line gets its own transform pair (a translation
@@ -734,10 +734,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			ConnectionList fontInfo = new ConnectionList();
 			fontInfo[AspectSettings.containerDisposed] = serializationInfo;
 
-			// Replaces any earlier appearance. lineCache is refreshed from the same object, so it
+			// Replaces any earlier appearance. parentMapping is refreshed from the same object, so it
 			// always matches the stored one.
 			BuildAssistant[AspectSettings.previousNames] = fontInfo;
-            lineCache = new LineEditor(serializationInfo);
+            parentMapping = new LineEditor(serializationInfo);
 
 		}
 

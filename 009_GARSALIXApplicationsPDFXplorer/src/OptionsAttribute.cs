@@ -230,6 +230,39 @@ namespace GARSALIX.Applications.PDFXplorer {
    return result;
   }
   /// <summary>
+  /// Applies the lookup at each glyph it may take, from the first on; where it does not apply
+  /// the glyph moves on to the output run.
+  /// </summary>
+  private static bool OpenOutline(DiskSite site, NetworkSettings settings) {
+   AddinScope scope=site.FormatTextFile;
+   bool result=false;
+   while(scope.SelectResource<scope.UncheckTextFile) {
+    if(Takes(site,settings)&&settings.SearchFile(site)) {
+     result=true;
+    } else {
+     scope.QuoteAssembly();
+    }
+   }
+   return result;
+  }
+  /// <summary>
+  /// Applies the lookup in place from the last glyph back to the first.
+  /// </summary>
+  private static bool JoinStub(DiskSite site, NetworkSettings settings) {
+   AddinScope scope=site.FormatTextFile;
+   bool result=false;
+   for(;scope.SelectResource>=0;scope.SelectResource--) {
+    if(Takes(site,settings)) {
+     result|=settings.SearchFile(site);
+    }
+   }
+   return result;
+  }
+  private static bool Takes(DiskSite site, NetworkSettings settings) {
+   PcitureHelper glyph=site.FormatTextFile.RegisterConfig();
+   return settings.RebuildToolbar(glyph.AttachView)&&(glyph.CheckBookmark&site.SaveComponent)!=0&&site.LoadConnection(glyph,site.NavigateAssembly);
+  }
+  /// <summary>
   /// Replays every recorded entry of one list in order, then attaches each range's pane after that
   /// range's entries.
   /// </summary>

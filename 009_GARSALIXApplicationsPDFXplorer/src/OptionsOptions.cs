@@ -68,7 +68,7 @@ public class OptionsOptions : TextFileType
     if (activePropStore != null)
     {
       viewSettings.AllocateComponent = new QueueScope();
-      viewSettings.AllocateComponent.DeployEditor = new ConditionContext((int) activePropStore.Color.R, (int) activePropStore.Color.G, (int) activePropStore.Color.B);
+      viewSettings.AllocateComponent.DeployEditor = new ConditionContext(activePropStore.Color.R, activePropStore.Color.G, activePropStore.Color.B);
       viewSettings.AllocateComponent.DeleteDomain = activePropStore.Width;
       if ((uint) activePropStore.DashStyle > 4U)
         viewSettings.AllocateComponent.ToggleAssistant = (VectorManager) 1;

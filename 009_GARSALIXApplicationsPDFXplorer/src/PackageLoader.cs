@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.keywordsID = keywordsID;
 			for (int i = QueueHelper.SearchFile(14725); i < keywordsID.JoinTextFile; i += QueueHelper.SearchFile(14729))
 			{
-				ReferenceManager xynode = keywordsID[i] as ReferenceManager;
+				ConnectionList xynode = keywordsID[i] as ReferenceManager;
 				// Array entries may be indirect, so these are resolved to a dictionary before
 				// creating the function.
 				if (xynode == null)

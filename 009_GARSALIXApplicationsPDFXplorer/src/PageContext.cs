@@ -73,14 +73,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// children is expanded too, which runs DisposeOptions for the first two levels and shows
 		/// them at once.
 		/// </summary>
-		internal void BatchBuild(OptionsOptions wrapperSet, string colorInitialized, DevExpress.Utils.SharedImageCollection childCaption)
+		internal void BatchBuild(DatabaseQueue wrapperSet, string colorInitialized, DevExpress.Utils.SharedImageCollection childCaption)
 		{
 			queryHeader.StateImageList = childCaption;
 			queryHeader.Nodes.Clear();
 			TreeList tree = queryHeader;
 			object[] values = new object[FileStream.ProcessOutline(2441584)];
 			values[FileStream.ProcessOutline(2441588)] = colorInitialized;
-			// The OptionsOptions tag on the root is what sends the first expansion down the
+			// The DatabaseQueue tag on the root is what sends the first expansion down the
 			// fixed-entries branch in DisposeOptions.
 			TreeListNode root = tree.AppendNode(values, null, wrapperSet);
 			root.StateImageIndex = FileStream.ProcessOutline(2441592);
@@ -139,7 +139,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// A node whose tag is not a MenuItemLayout, or a MenuItemLayout with no Owner, is checked as a
 			// ConnectionList against a fixed SelectToolbar value and left unexpanded when it matches.
 			// A null tag reaches site.Data, so every node built here carries a MenuItemLayout,
-			// ClientList or OptionsOptions tag.
+			// ClientList or DatabaseQueue tag.
 			MenuItemLayout site = colorInitialized.Node.Tag as MenuItemLayout;
 			if (site == null ? FileStream.ProcessOutline(2441644) != 0 : site.Owner == null)
 			{
@@ -154,35 +154,35 @@ namespace GARSALIX.Applications.PDFXplorer
 			// after this point; an exception thrown between the two calls leaves the tree in load
 			// mode.
 			queryHeader.BeginUnboundLoad();
-			// The root is the only node tagged with OptionsOptions (set in BatchBuild). Its
+			// The root is the only node tagged with DatabaseQueue (set in BatchBuild). Its
 			// children are up to three fixed entries, each added only when its property is
 			// non-null. Every other node is filled by UnregisterLine from the object it holds.
-			OptionsOptions options = colorInitialized.Node.Tag as OptionsOptions;
+			DatabaseQueue options = colorInitialized.Node.Tag as DatabaseQueue;
 			if (options != null)
 			{
-				if (options.RegisterSymbol != null)
+				if (options.DisconnectBitmap != null)
 				{
-					string text = string.Format(DeploymentProvider.FindCondition(580845), options.RegisterSymbol.SearchDockingPane, options.RegisterSymbol.RemoveActivator);
+					string text = string.Format(DeploymentProvider.FindCondition(580845), options.DisconnectBitmap.ProcessActivity, options.DisconnectBitmap.CheckContext);
 					object[] values = new object[FileStream.ProcessOutline(2441652)];
 					values[FileStream.ProcessOutline(2441656)] = text;
-					TreeListNode node = queryHeader.AppendNode(values, colorInitialized.Node, new MenuItemLayout(null, options.RegisterSymbol, null));
+					TreeListNode node = queryHeader.AppendNode(values, colorInitialized.Node, new MenuItemLayout(null, options.DisconnectBitmap, null));
 					node.StateImageIndex = FileStream.ProcessOutline(2441660);
 					node.HasChildren = FileStream.ProcessOutline(2441664) != 0;
 				}
-				if (options.DisconnectBitmap != null)
+				if (options.CheckDialog != null)
 				{
-					string text = string.Format(DeploymentProvider.FindCondition(580876), options.DisconnectBitmap.SearchDockingPane, options.DisconnectBitmap.RemoveActivator);
+					string text = string.Format(DeploymentProvider.FindCondition(580876), options.CheckDialog.ProcessActivity, options.CheckDialog.CheckContext);
 					object[] values = new object[FileStream.ProcessOutline(2441668)];
 					values[FileStream.ProcessOutline(2441672)] = text;
-					TreeListNode node = queryHeader.AppendNode(values, colorInitialized.Node, new MenuItemLayout(null, options.DisconnectBitmap, null));
+					TreeListNode node = queryHeader.AppendNode(values, colorInitialized.Node, new MenuItemLayout(null, options.CheckDialog, null));
 					node.StateImageIndex = FileStream.ProcessOutline(2441676);
 					node.HasChildren = FileStream.ProcessOutline(2441680) != 0;
 				}
-				if (options.RebuildMethod != null)
+				if (options.ExitDevice != null)
 				{
 					object[] values = new object[FileStream.ProcessOutline(2441684)];
 					values[FileStream.ProcessOutline(2441688)] = DeploymentProvider.FindCondition(418440);
-					TreeListNode node = queryHeader.AppendNode(values, colorInitialized.Node, new MenuItemLayout(null, options.RebuildMethod, null));
+					TreeListNode node = queryHeader.AppendNode(values, colorInitialized.Node, new MenuItemLayout(null, options.ExitDevice, null));
 					node.StateImageIndex = FileStream.ProcessOutline(2441692);
 					node.HasChildren = FileStream.ProcessOutline(2441696) != 0;
 				}
@@ -198,7 +198,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Widths are refitted after every expansion, because new rows can hold longer captions
 		/// than the column fits.
 		/// </summary>
-		private void RemoveReference(object wrapperSet, NodeEventArgs colorInitialized)
+		private void RemoveReference(object wrapperSet, DevExpress.XtraTreeList.NodeEventArgs colorInitialized)
 		{
 			queryHeader.BestFitColumns();
 		}
@@ -317,9 +317,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			bool hasChildren = FileStream.ProcessOutline(2441796) != 0;
 			int imageIndex = FileStream.ProcessOutline(2441800);
-			switch (childCaption.Data.EnableMemory)
+			switch (childCaption.Data.ToggleXmlFile)
 			{
-				case AspectInfo.Click:
+				case SymbolEditor.BITDLG:
 				{
 					int count = (childCaption.Data as AspectFactory).GeneratePlugin;
 					// Array captions show the element count, so the size is visible without
@@ -329,7 +329,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					imageIndex = FileStream.ProcessOutline(2441812);
 					break;
 				}
-				case AspectInfo.Select:
+				case SymbolEditor.CUSTOMDLG:
 				{
 					ReferenceManager store = childCaption.Data as ReferenceManager;
 					colorInitialized += string.Format(DeploymentProvider.FindCondition(580388), store.ProcessActivity, store.CheckContext);
@@ -337,28 +337,28 @@ namespace GARSALIX.Applications.PDFXplorer
 					imageIndex = FileStream.ProcessOutline(2441820);
 					break;
 				}
-				case AspectInfo.Layout:
+				case SymbolEditor.MAINSETTING:
 					colorInitialized += DeploymentProvider.FindCondition(580409);
 					hasChildren = FileStream.ProcessOutline(2441824) != 0;
 					imageIndex = FileStream.ProcessOutline(2441828);
 					break;
-				case AspectInfo.Configure:
+				case SymbolEditor.Name:
 					colorInitialized = colorInitialized + DeploymentProvider.FindCondition(1317) + childCaption.Data;
 					imageIndex = FileStream.ProcessOutline(2441832);
 					break;
-				case AspectInfo.Draw:
+				case SymbolEditor.Boolean:
 					colorInitialized = colorInitialized + DeploymentProvider.FindCondition(1317) + childCaption.Data;
 					imageIndex = FileStream.ProcessOutline(2441836);
 					break;
-				case AspectInfo.Observe:
+				case SymbolEditor.Integer:
 					colorInitialized = colorInitialized + DeploymentProvider.FindCondition(1317) + childCaption.Data;
 					imageIndex = FileStream.ProcessOutline(2441840);
 					break;
-				case AspectInfo.Modify:
+				case SymbolEditor.NUMBER:
 					colorInitialized = colorInitialized + DeploymentProvider.FindCondition(1317) + childCaption.Data;
 					imageIndex = FileStream.ProcessOutline(2441844);
 					break;
-				case AspectInfo.Remove:
+				case SymbolEditor.String:
 					{
 						colorInitialized = colorInitialized + DeploymentProvider.FindCondition(580422) + childCaption.Data + DeploymentProvider.FindCondition(344609);
 						imageIndex = FileStream.ProcessOutline(2441848);

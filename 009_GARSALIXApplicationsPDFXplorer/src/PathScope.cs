@@ -212,6 +212,28 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 
 				/// <summary>
+				/// The hooks a shaper kind overrides where its flags above ask for them: adding its
+				/// features and pauses to the plan, text preparation before substitution, the
+				/// per-glyph masks, and its own plan data. The base adds and changes nothing.
+				/// </summary>
+				internal virtual void CheckDeployment(ActionConverter keywordsID)
+				{
+				}
+
+				internal virtual void SearchNode(IconProvider keywordsID, AddinScope windowAvailable, ReferenceContext firstCategory)
+				{
+				}
+
+				internal virtual void OrderTreeNode(IconProvider keywordsID, AddinScope windowAvailable, ReferenceContext firstCategory)
+				{
+				}
+
+				internal virtual object TestCondition(IconProvider keywordsID)
+				{
+						return null;
+				}
+
+				/// <summary>
 				/// Base behaviour ignores every argument and returns fixed values. Subclasses
 				/// override it when they need item-specific results.
 				/// </summary>

@@ -629,6 +629,15 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.urlLength = (byte)(keywordsID << QueueHelper.SearchFile(1437650) | windowAvailable & QueueHelper.SearchFile(1437654));
 		}
 
+		/// <summary>
+		/// The components a ligature glyph stands for (the low bits DisposeDockingPane reads, kept
+		/// under OrderTreeNode); any other glyph stands for one.
+		/// </summary>
+		internal int SearchNode()
+		{
+			return this.JoinEmulator() && this.OrderTreeNode() ? this.urlLength & QueueHelper.SearchFile(1437630) : 1;
+		}
+
 		private bool OrderTreeNode()
 		{
 			return (this.urlLength & QueueHelper.SearchFile(1437658)) > QueueHelper.SearchFile(1437662);

@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				return keywordsID;
+				return serializer;
 			}
 			// Rejects null, and any value that is not a DialogDictionary.
 			set
@@ -37,7 +37,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					throw new ArgumentException(LineManager.ExtractControl(414452));
 				}
 				
-				keywordsID = value;
+				serializer = value;
 			}
 		}
 

@@ -218,7 +218,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
     }
 
-    public class DialogSet : ConfigTable
+    public partial class DialogSet : ConfigTable
     {       
         /// <summary>
         /// Initializes new instance of DialogSet class

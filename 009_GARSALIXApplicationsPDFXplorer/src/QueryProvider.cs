@@ -230,7 +230,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (conn != null)
             {
                 ViewEditor data = conn[AspectSettings.containerDisposed] as ViewEditor;
-                if (data != null) { this.lineCache = new LineEditor(data); }
+                if (data != null) { this.parentMapping = new LineEditor(data); }
                 data = conn[AspectSettings.querySet] as ViewEditor;
                 if (data != null) { this.activePropStore = new LineEditor(data); }
                 data = conn[AspectSettings.generatorHeader] as ViewEditor;
@@ -261,28 +261,28 @@ namespace GARSALIX.Applications.PDFXplorer
             ReferenceType bounds = this.RemovePage();
             // The bounds are written into the cached appearance before OpenVector, so it sees the
             // size just computed.
-            this.lineCache.GenerateView[AspectSettings.lineList] = bounds;
-            this.OpenVector(this.lineCache, "transform");
+            this.parentMapping.GenerateView[AspectSettings.lineList] = bounds;
+            this.OpenVector(this.parentMapping, "transform");
         }
 
         private void OrderStub(Stream keywordsID, string windowAvailable, double firstCategory,
             double lastHandler, double previousLock, double uriSet)
         {
-            this.PaneSerializer.SearchFile(keywordsID,
+            PaneSerializer.SearchFile(keywordsID,
                 @"<g stroke=""none"" fill=""currentColor"">");
-            this.PaneSerializer.RebuildToolbar(keywordsID,
+            PaneSerializer.RebuildToolbar(keywordsID,
                 1, 0, 0, 1, firstCategory, lastHandler);
-            this.PaneSerializer.SearchFile(keywordsID, "</g>");
+            PaneSerializer.SearchFile(keywordsID, "</g>");
             // The scale is the requested size over versionMap's size; for example, 40 / 20 gives
             // 2. versionMap must be set here. A zero size gives an infinite scale instead of an
             // exception, because this is double division.
-            this.PaneSerializer.RebuildToolbar(keywordsID,
+            PaneSerializer.RebuildToolbar(keywordsID,
                 previousLock / this.versionMap.ToggleMenu, 0, 0, uriSet / this.versionMap.LoadConnection, 0, 0);
-            this.PaneSerializer.SearchFile(keywordsID, "</g>");
+            PaneSerializer.SearchFile(keywordsID, "</g>");
             // windowAvailable must be an element that is still open, because only its closing
             // quote and tag are appended here.
-            this.PaneSerializer.SearchFile(keywordsID, windowAvailable + @"""/>");
-            this.PaneSerializer.SearchFile(keywordsID, "</g>");
+            PaneSerializer.SearchFile(keywordsID, windowAvailable + @"""/>");
+            PaneSerializer.SearchFile(keywordsID, "</g>");
         }
     }
     #endregion

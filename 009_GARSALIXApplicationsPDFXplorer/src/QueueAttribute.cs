@@ -207,7 +207,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Produces the next non-empty scanline into the given buffer and returns true, or returns
     /// false after the last row; currentY moves past each row it visits.
     /// </summary>
-    internal bool UncheckTextFile(ControlSettings scanline, bool antiAliasOff) {
+    internal bool UncheckTextFile(ControlSettings scanline, bool antiAliasOff = false) {
       bool found = QueueHelper.SearchFile(87801) != 0;
       while (found) {
         if (currentY > nodeInitialized.urlLength) {

@@ -19,7 +19,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public QueueManager()
             : base()
         {
-            this.categoryCount = (VectorToken)QueueHelper.SearchFile(0x285275);
+            this.category = (VectorToken)QueueHelper.SearchFile(0x285275);
             ConnectionList tgtProps = new ConnectionList();
             tgtProps[AspectSettings.managerHeader] = AspectSettings.namesCache;
             tgtProps[AspectSettings.filterHandle] = new ImageLoader(QueueHelper.ToggleAssistant(0x285279));
@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal QueueManager(ConnectionList keywordsID)
             : base(keywordsID)
         {
-            this.categoryCount = (VectorToken)QueueHelper.SearchFile(0x285281);
+            this.category = (VectorToken)QueueHelper.SearchFile(0x285281);
         }
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal override void FormatRegistry(bool keywordsID)
         {
-            if (!this.firstValues)
+            if (!this.isLoading)
             {
                 ViewEditor saveController = new ViewEditor();
                 saveController[AspectSettings.dataCount] = AspectSettings.lineInstance;
@@ -218,7 +218,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 optsItems[AspectSettings.containerDisposed] = saveController;
                 this.BuildAssistant[AspectSettings.previousNames] = optsItems;
 
-                this.lineCache = new LineEditor(saveController);
+                this.parentMapping = new LineEditor(saveController);
             }
         }
 

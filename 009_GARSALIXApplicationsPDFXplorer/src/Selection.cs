@@ -141,6 +141,20 @@ public class Selection : AssemblyInvoker
            } 
            return null;
         }
+        // Marks the first option whose text equals the value; a text that no option has leaves the
+        // choice as it is.
+        set
+        {
+            for (int projectCount = 0; projectCount < UncheckDevice.Count; projectCount++)
+            {
+                TextFileProvider keywordsID = UncheckDevice[projectCount] as TextFileProvider;
+                if (keywordsID != null && keywordsID.FormatControl == value)
+                {
+                    QuoteAssembly = projectCount;
+                    return;
+                }
+            }
+        }
     }
 
     /// <summary>

@@ -17,7 +17,7 @@ namespace GARSALIX.Applications.PDFXplorer
             : base()
         {
             this.BuildAssistant[AspectSettings.logDisposed] = AspectSettings.childContainer;
-            this.categoryCount = (VectorToken)QueueHelper.SearchFile(0x285321);
+            this.category = (VectorToken)QueueHelper.SearchFile(0x285321);
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 this._AddinHost = new SolutionSettings(includePreamble);
             }
 
-            this.categoryCount = (VectorToken)QueueHelper.SearchFile(0x285329);
+            this.category = (VectorToken)QueueHelper.SearchFile(0x285329);
         }
 
         public AddinProvider GeneratePlugin

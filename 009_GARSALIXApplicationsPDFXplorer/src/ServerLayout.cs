@@ -17,7 +17,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             _category = null;
             BuildAssistant[AspectSettings.logDisposed] = AspectSettings.parentPropStore;
-            categoryCount = VectorToken.Created;
+            category = VectorToken.Created;
 
             _outline = new FunctionTree();
             // Stored as a reference to the child's dictionary, so later changes in the child show
@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
         internal ServerLayout(ConnectionList dictionary) : base(dictionary, true)
         {
-            categoryCount = VectorToken.Loaded;
+            category = VectorToken.Loaded;
             ConnectionList outlineTokt = BuildAssistant[AspectSettings.cancelCache] as ConnectionList;
             if (outlineTokt != null)
             {
@@ -55,11 +55,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     _category = new RegistryType(category);
                 }
             }
-            // A stored look means rootReason is set, so the next FormatRegistry rebuilds from the
+            // A stored look means isLoading is set, so the next FormatRegistry rebuilds from the
             // template.
-            if (lineCache != null)
+            if (parentMapping != null)
             {
-                rootReason = true;
+                isLoading = true;
             }
         }
 
@@ -218,7 +218,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                     }
                     // A changed template forces a full rebuild of the look.
-                    rootReason = true;
+                    isLoading = true;
                     FormatRegistry(false);
                 }
             }
@@ -228,13 +228,13 @@ namespace GARSALIX.Applications.PDFXplorer
         #region Protected/Internal Members
 
         /// <summary>
-        /// With rootReason set, the look is drawn from the template at the page size taken from
+        /// With isLoading set, the look is drawn from the template at the page size taken from
         /// SelectFile, or from ClearDisk when there is no SelectFile; without a template the look
         /// is removed.
         /// </summary>
         internal override void FormatRegistry(bool force)
         {
-            if (rootReason)
+            if (isLoading)
             {
                 if (_category != null)
                 {
@@ -264,9 +264,9 @@ namespace GARSALIX.Applications.PDFXplorer
             else
             {
                 // Otherwise only the drawn bounds of the existing look are refreshed; this needs
-                // lineCache to be non-null.
+                // parentMapping to be non-null.
                 ReferenceType categoryout = RemovePage();
-                lineCache.GenerateView[AspectSettings.lineList] = categoryout;
+                parentMapping.GenerateView[AspectSettings.lineList] = categoryout;
 
             }
         }

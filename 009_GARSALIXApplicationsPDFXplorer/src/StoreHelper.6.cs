@@ -89,7 +89,7 @@ namespace GARSALIX.Applications.PDFXplorer {
                 // share one DockingPaneLayout built from the copy as their tag.
                 if (conditionOptions.ReplaceFunction != null) {
                     PartitionCollection original = source.DisableQueue.NavigateOptions(conditionOptions.ReplaceFunction);
-                    PartitionCollection copy = this.wrapperSet.CopyMethod(original);
+                    PartitionCollection copy = this.wrapperSet.CloseAssistant(original);
                     // The table wraps the copy, not the original, so actions driven by the tag on
                     // the "original" rows still act on the copy.
                     DockingPaneLayout table = new DockingPaneLayout(copy);
@@ -107,7 +107,7 @@ namespace GARSALIX.Applications.PDFXplorer {
                 // Same original/copy layout as the block above, under a different group label.
                 if (conditionOptions.ResolveControl != null) {
                     PartitionCollection original = source.DisableQueue.NavigateOptions(conditionOptions.ResolveControl);
-                    PartitionCollection copy = this.wrapperSet.CopyMethod(original);
+                    PartitionCollection copy = this.wrapperSet.CloseAssistant(original);
                     DockingPaneLayout table = new DockingPaneLayout(copy);
                     TreeListNode groupNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(591731), DeploymentProvider.FindCondition(435501) }, detailsNode, null);
 
@@ -151,7 +151,7 @@ namespace GARSALIX.Applications.PDFXplorer {
                 // detailsNode. That row appears only when ResolveToolbar is set.
                 if (directoryOptions.ResolveToolbar != null) {
                     PartitionCollection original = source.DisableQueue.NavigateOptions(directoryOptions.ResolveToolbar);
-                    PartitionCollection copy = this.wrapperSet.CopyMethod(original);
+                    PartitionCollection copy = this.wrapperSet.CloseAssistant(original);
                     DockingPaneLayout table = new DockingPaneLayout(copy);
                     TreeListNode groupNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(591763), DeploymentProvider.FindCondition(435501) }, detailsNode, null);
 
@@ -170,7 +170,7 @@ namespace GARSALIX.Applications.PDFXplorer {
                 // OrderClient, and it appears only when LoadDrive is set.
                 if (directoryOptions.LoadDrive != null) {
                     PartitionCollection original = source.DisableQueue.NavigateOptions(directoryOptions.LoadDrive);
-                    PartitionCollection copy = this.wrapperSet.CopyMethod(original);
+                    PartitionCollection copy = this.wrapperSet.CloseAssistant(original);
                     DockingPaneLayout table = new DockingPaneLayout(copy);
                     TreeListNode groupNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(591841), DeploymentProvider.FindCondition(435501) }, detailsNode, null);
 

@@ -77,7 +77,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // The target node is looked up under the root taken from the other view, so the
                 // link only resolves while that view has a root.
-                TreeListNode rootNode = PackageContext.ExtractControl.QuoteRegistry(this.wrapperSet.SortOutline);
+                TreeListNode rootNode = PackageContext.ExtractControl.QuoteRegistry(this.wrapperSet.GenerateView);
 
                 if (rootNode != null)
                 {

@@ -11,7 +11,7 @@ namespace GARSALIX.Applications.PDFXplorer
 {
     public partial class StoreHelper : DevExpress.XtraEditors.XtraUserControl
     {
-        private DialogFactory wrapperSet;
+        private FileLayout wrapperSet;
         private IList<EditorSettings> colorInitialized;
         private StubStack childCaption;
 
@@ -40,10 +40,10 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public StoreHelper()
         {
-            DisposeOptions();
+            InitializeComponent();
         }
 
-        internal DialogFactory FormatConfig
+        internal FileLayout FormatConfig
         {
             get
             {
@@ -300,7 +300,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // set before a table is inspected. The mapped points go into copies, and
                         // the original table's forms keep their own points for the second branch
                         // below.
-                        forms[k].DetachSolution[n] = this.wrapperSet.SelectNode(forms[k].DetachSolution[n]);
+                        forms[k].DetachSolution[n] = this.wrapperSet.FormatControl(forms[k].DetachSolution[n]);
                     }
                     // For this form type the first two points are replaced by their component-wise
                     // minimum and maximum, so the shown rectangle always runs from lower to upper

@@ -19,7 +19,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             this.lastCategory = null;
             BuildAssistant[AspectSettings.logDisposed] = AspectSettings.containerEnabled;
-            categoryCount = (VectorToken)QueueHelper.SearchFile(2652870);
+            category = (VectorToken)QueueHelper.SearchFile(2652870);
 
             // The whole chain down to the embedded stream is created up front, so the property
             // accessors can walk it without null checks at each level.
@@ -60,11 +60,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
 
-            // An appearance loaded with the data sets rootReason, so the next FormatRegistry keeps
+            // An appearance loaded with the data sets isLoading, so the next FormatRegistry keeps
             // it and only refreshes the matrix.
-            if (this.lineCache != null)
+            if (this.parentMapping != null)
             {
-                rootReason = QueueHelper.SearchFile(2652878) != 0;
+                isLoading = QueueHelper.SearchFile(2652878) != 0;
             }
         }
 
@@ -208,9 +208,9 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                     }
 
-                    // rootReason is set before FormatRegistry so that the appearance is rebuilt
+                    // isLoading is set before FormatRegistry so that the appearance is rebuilt
                     // from the new icon, not just adjusted.
-                    rootReason = QueueHelper.SearchFile(2652818) != 0;
+                    isLoading = QueueHelper.SearchFile(2652818) != 0;
                     this.FormatRegistry(QueueHelper.SearchFile(2652822) != 0);
                 }
             }
@@ -258,9 +258,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal override void FormatRegistry(bool animations)
         {
-            // When rootReason is set, the size comes from the rectangle, then from ClearDisk, then
+            // When isLoading is set, the size comes from the rectangle, then from ClearDisk, then
             // from fixed defaults, in that order.
-            if (rootReason)
+            if (isLoading)
             {
                 if (this.lastCategory != null)
                 {
@@ -292,10 +292,10 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                // When rootReason is not set, only the matrix of the existing appearance is
-                // refreshed. This assumes lineCache is not null.
+                // When isLoading is not set, only the matrix of the existing appearance is
+                // refreshed. This assumes parentMapping is not null.
                 ReferenceType objChange = this.RemovePage();
-                lineCache.GenerateView[AspectSettings.lineList] = objChange;
+                parentMapping.GenerateView[AspectSettings.lineList] = objChange;
             }
         }
     }

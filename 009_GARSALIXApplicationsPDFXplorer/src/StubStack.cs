@@ -26,7 +26,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private int markerWidth;
         private Font textFont;
         private Font titleFont;
-        private DialogFactory currentPage;
+        private FileLayout currentPage;
         private ConfigTable pageContent;
         private Size imageSize;
         private Point imageOrigin;
@@ -72,7 +72,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (double.TryParse(ConfigurationManager.AppSettings[DeploymentProvider.FindCondition(586021)], NumberStyles.Float, CultureInfo.InvariantCulture, out resolution) == false) resolution = 1;
         }
 
-        internal DialogFactory LoadGroup
+        internal FileLayout LoadGroup
         {
             get { return currentPage; }
             set
@@ -411,7 +411,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 rotationMarker.Dispose();
                 rotationMarker = null;
             }
-            rotationIndex = currentPage.OpenPartition;
+            rotationIndex = currentPage.OpenStream;
 
             // Normalizes the rotation index into 0..3. For example, -1 becomes 3 and 4 becomes 0.
             // Any value left outside 0..3 gets no marker, because the switch has no match.
@@ -483,8 +483,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private Rectangle GetBoxRectangle(DomainDesigner box)
         {
-            PartitionCollection point1 = currentPage.CopyMethod(box.ToggleDialog);
-            PartitionCollection point2 = currentPage.CopyMethod(box.DeleteDomain);
+            PartitionCollection point1 = currentPage.CloseAssistant(box.ToggleDialog);
+            PartitionCollection point2 = currentPage.CloseAssistant(box.DeleteDomain);
 
             // The two converted corners can arrive in any order, for example after rotation.
             // Taking the min and max gives a proper top-left and bottom-right pair.
@@ -504,27 +504,27 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // A page box that is absent falls back to the media box, the same rule the info
                 // panels use.
-                Rectangle r = GetBoxRectangle(currentPage.SearchAssistant != null ? currentPage.SearchAssistant : currentPage.NavigatePage);
+                Rectangle r = GetBoxRectangle(currentPage.SelectFile != null ? currentPage.SelectFile : currentPage.LoadDeployment);
                 graphics.DrawRectangle(Pens.DarkCyan, origin.X + r.X, origin.Y + r.Y, r.Width, r.Height);
             }
             if (trimBoxButton.Down)
             {
-                Rectangle r = GetBoxRectangle(currentPage.PublishAddin != null ? currentPage.PublishAddin : currentPage.NavigatePage);
+                Rectangle r = GetBoxRectangle(currentPage.BuildEmulator != null ? currentPage.BuildEmulator : currentPage.LoadDeployment);
                 graphics.DrawRectangle(Pens.DarkMagenta, origin.X + r.X, origin.Y + r.Y, r.Width, r.Height);
             }
             if (bleedBoxButton.Down)
             {
-                Rectangle r = GetBoxRectangle(currentPage.AddControl != null ? currentPage.AddControl : currentPage.NavigatePage);
+                Rectangle r = GetBoxRectangle(currentPage.Detach != null ? currentPage.Detach : currentPage.LoadDeployment);
                 graphics.DrawRectangle(Pens.DarkBlue, origin.X + r.X, origin.Y + r.Y, r.Width, r.Height);
             }
             if (cropBoxButton.Down)
             {
-                Rectangle r = GetBoxRectangle(currentPage.ListEditor != null ? currentPage.ListEditor : currentPage.NavigatePage);
+                Rectangle r = GetBoxRectangle(currentPage.ToggleMemory != null ? currentPage.ToggleMemory : currentPage.LoadDeployment);
                 graphics.DrawRectangle(Pens.Red, origin.X, origin.Y, r.Width, r.Height);
             }
             if (mediaBoxButton.Down)
             {
-                Rectangle r = GetBoxRectangle(currentPage.NavigatePage);
+                Rectangle r = GetBoxRectangle(currentPage.LoadDeployment);
                 graphics.DrawRectangle(Pens.Green, origin.X + r.X, origin.Y + r.Y, r.Width, r.Height);
             }
 
@@ -541,7 +541,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // own height plus a 3 px gap.
             if (mediaBoxButton.Down)
             {
-                box = currentPage.NavigatePage;
+                box = currentPage.LoadDeployment;
                 text = string.Format(format, box.DeployEditor, box.LoadOutline, box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile);
                 textSize = graphics.MeasureString(text, textFont);
                 elemHeight = DrawInfoBox(graphics, margin, heightOffset, DeploymentProvider.FindCondition(598719), text, textSize, Brushes.Green);
@@ -549,26 +549,26 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             if (cropBoxButton.Down)
             {
-                box = currentPage.ListEditor != null ? currentPage.ListEditor : currentPage.NavigatePage;
+                box = currentPage.ToggleMemory != null ? currentPage.ToggleMemory : currentPage.LoadDeployment;
                 // The extra format argument is filled only when the crop box is absent and the
                 // media box is shown in its place.
-                text = string.Format(format, box.DeployEditor, box.LoadOutline, box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile, currentPage.ListEditor == null ? DeploymentProvider.FindCondition(598738) : "");
+                text = string.Format(format, box.DeployEditor, box.LoadOutline, box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile, currentPage.ToggleMemory == null ? DeploymentProvider.FindCondition(598738) : "");
                 textSize = graphics.MeasureString(text, textFont);
                 elemHeight = DrawInfoBox(graphics, margin, heightOffset, DeploymentProvider.FindCondition(598757), text, textSize, Brushes.Red);
                 heightOffset += elemHeight + border;
             }
             if (bleedBoxButton.Down)
             {
-                box = currentPage.AddControl != null ? currentPage.AddControl : currentPage.NavigatePage;
-                text = string.Format(format, box.DeployEditor, box.LoadOutline, box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile, currentPage.AddControl == null ? DeploymentProvider.FindCondition(598738) : "");
+                box = currentPage.Detach != null ? currentPage.Detach : currentPage.LoadDeployment;
+                text = string.Format(format, box.DeployEditor, box.LoadOutline, box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile, currentPage.Detach == null ? DeploymentProvider.FindCondition(598738) : "");
                 textSize = graphics.MeasureString(text, textFont);
                 elemHeight = DrawInfoBox(graphics, margin, heightOffset, DeploymentProvider.FindCondition(598774), text, textSize, Brushes.DarkBlue);
                 heightOffset += elemHeight + border;
             }
             if (trimBoxButton.Down)
             {
-                box = currentPage.PublishAddin != null ? currentPage.PublishAddin : currentPage.NavigatePage;
-                text = string.Format(format, box.DeployEditor, box.LoadOutline, box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile, currentPage.PublishAddin == null ? DeploymentProvider.FindCondition(598738) : "");
+                box = currentPage.BuildEmulator != null ? currentPage.BuildEmulator : currentPage.LoadDeployment;
+                text = string.Format(format, box.DeployEditor, box.LoadOutline, box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile, currentPage.BuildEmulator == null ? DeploymentProvider.FindCondition(598738) : "");
                 textSize = graphics.MeasureString(text, textFont);
                 elemHeight = DrawInfoBox(graphics, margin, heightOffset, DeploymentProvider.FindCondition(598793), text, textSize, Brushes.DarkMagenta);
                 heightOffset += elemHeight + border;
@@ -576,8 +576,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (artBoxButton.Down)
             {
-                box = currentPage.SearchAssistant != null ? currentPage.SearchAssistant : currentPage.NavigatePage;
-                text = string.Format(format, box.DeployEditor, box.LoadOutline, box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile, currentPage.SearchAssistant == null ? DeploymentProvider.FindCondition(598738) : "");
+                box = currentPage.SelectFile != null ? currentPage.SelectFile : currentPage.LoadDeployment;
+                text = string.Format(format, box.DeployEditor, box.LoadOutline, box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile, currentPage.SelectFile == null ? DeploymentProvider.FindCondition(598738) : "");
                 textSize = graphics.MeasureString(text, textFont);
                 // This is the last panel, so its height is not needed.
                 DrawInfoBox(graphics, margin, heightOffset, DeploymentProvider.FindCondition(598810), text, textSize, Brushes.DarkCyan);

@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
             BuildAssistant[AspectSettings.logDisposed] = AspectSettings.previousHandler;
             BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(0.0, 0.0, 0.0, 0.0);
             BuildAssistant[AspectSettings.namesCache] = new ReferenceType(1.0, 1.0);
-            this.categoryCount = VectorToken.ALL;
+            this.category = VectorToken.ALL;
             this.userDataCount = 1.0;
             this.FormatRegistry(false);
         }
@@ -56,7 +56,7 @@ namespace GARSALIX.Applications.PDFXplorer
             :
             base(keywordsID)
         {
-            this.categoryCount = VectorToken.ALL;
+            this.category = VectorToken.ALL;
             this.userDataCount = 1.0;
             ConnectionList info = keywordsID[AspectSettings.idCollection] as ConnectionList;
 
@@ -359,8 +359,8 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="keywordsID">Flag.</param>
         internal override void FormatRegistry(bool keywordsID)
         {
-            // Rebuilding is suppressed while firstValues is set.
-            if (this.firstValues)
+            // Rebuilding is suppressed while isLoading is set.
+            if (this.isLoading)
             {
                 return;
             }
@@ -452,16 +452,16 @@ namespace GARSALIX.Applications.PDFXplorer
             // matching the width operator below.
             if (shading != null && defaultLineWidth > 0.0)
             {
-                int sid = shading.OpenOutline(this.nodeInitialized, 50);
-                PaneSerializer.ExtractControl(info.UnregisterActivator, this.nodeInitialized, 49, sid, false);
+                int sid = shading.OpenOutline(this.inputIndices, 50);
+                PaneSerializer.ExtractControl(info.UnregisterActivator, this.inputIndices, 49, sid, false);
                 shading2DTypeIndex = 1;
             }
 
             // ShowConnection is read twice and builds a new color object each time.
             if (this.ShowConnection != null)
             {
-                int sid = this.ShowConnection.OpenOutline(this.nodeInitialized, 56);
-                PaneSerializer.ExtractControl(info.UnregisterActivator, this.nodeInitialized, 55, sid, false);
+                int sid = this.ShowConnection.OpenOutline(this.inputIndices, 56);
+                PaneSerializer.ExtractControl(info.UnregisterActivator, this.inputIndices, 55, sid, false);
                 shading2DTypeIndex += 1;
             }
 
@@ -519,7 +519,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // prepends an extra operator before the paint operator chosen by the index.
                 if (cels.Length > 2)
                 {
-                    if (this.categoryCount == VectorToken.AND)
+                    if (this.category == VectorToken.AND)
                     {
                         PaneSerializer.SearchFile(info.UnregisterActivator, LineManager.ExtractControl(366755));
                     }
@@ -536,7 +536,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ConnectionList template = new ConnectionList();
             template[AspectSettings.containerDisposed] = info;
             BuildAssistant[AspectSettings.previousNames] = template;
-            this.lineCache = new LineEditor(info);
+            this.parentMapping = new LineEditor(info);
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer {
     class SymbolTable : ComponentLoader {
 		string idInstance;
 		internal SymbolTable() {
-			this.dataMap = (AspectInfo)FileStream.ProcessOutline(1643339);
+			this.dataMap = (SymbolEditor)FileStream.ProcessOutline(1643339);
 		}
 		internal SymbolTable(string wrapperSet)
 			: this() {

@@ -51,7 +51,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 return;
             }
 			ReferenceType itemList = RemovePage(); 
-			this.lineCache.GenerateView[    AspectSettings.lineList] = itemList;
+			this.parentMapping.GenerateView[    AspectSettings.lineList] = itemList;
 			// The measuring object falls back from CloneIcon to SearchMemory, then to one built
 			// from fixed values, so attr is never null below.
 			OptionsTree attr = this.CloneIcon;
@@ -120,7 +120,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				ypos +=attr.SaveConnection;
 			}
 			
-		    this.lineCache.InsertActivity.JoinEmulator(dropDown, QueueHelper.ToggleAssistant(22997), QueueHelper.ToggleAssistant(23005),
+		    this.parentMapping.InsertActivity.JoinEmulator(dropDown, QueueHelper.ToggleAssistant(22997), QueueHelper.ToggleAssistant(23005),
                 sourceHeaderControl, sourceTextIndex);
 		}
 		#endregion

@@ -142,6 +142,26 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public PartitionSet FindDatabase
         {
+            // The inverse of the setter: no entry reads as the threshold value, and a stored name
+            // maps back to the value that writes it.
+            get
+            {
+                ConnectionList balloonHeader = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+                if (balloonHeader == null || balloonHeader[AspectSettings.lineEnabled] == null)
+                    return (PartitionSet)QueueHelper.SearchFile(17233);
+                string fieldName = balloonHeader.BuildEmulator(AspectSettings.lineEnabled, "");
+                if (fieldName == LineManager.ExtractControl(26645))
+                    return (PartitionSet)QueueHelper.SearchFile(17241);
+                if (fieldName == LineManager.ExtractControl(26648))
+                    return (PartitionSet)QueueHelper.SearchFile(17245);
+                if (fieldName == LineManager.ExtractControl(26657))
+                    return (PartitionSet)QueueHelper.SearchFile(17249);
+                if (fieldName == LineManager.ExtractControl(26660))
+                    return (PartitionSet)QueueHelper.SearchFile(17253);
+                if (fieldName == LineManager.ExtractControl(26663))
+                    return (PartitionSet)QueueHelper.SearchFile(17257);
+                return (PartitionSet)QueueHelper.SearchFile(17237);
+            }
             set
             {
                 if ((int)value > QueueHelper.SearchFile(17233))
@@ -310,14 +330,14 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return lineCache;
+                return parentMapping;
             }
             set
             {
-                if ((lineCache == value ? 1 : 0) == QueueHelper.SearchFile(17301))
+                if ((parentMapping == value ? 1 : 0) == QueueHelper.SearchFile(17301))
                 {
-                    lineCache = value;
-                    DeleteProject(LineManager.ExtractControl(16753), ReplaceFile, lineCache);
+                    parentMapping = value;
+                    DeleteProject(LineManager.ExtractControl(16753), ReplaceFile, parentMapping);
                 }
             }
         }
@@ -472,8 +492,8 @@ namespace GARSALIX.Applications.PDFXplorer
                             ViewEditor lineItem = designerHeader[key] as ViewEditor;
                             if (lineItem != null)
                             {
-                                lineCache = new LineEditor(lineItem);
-                                lineCache.GenerateView.NavigateStub = QueueHelper.SearchFile(17337) != 0;
+                                parentMapping = new LineEditor(lineItem);
+                                parentMapping.GenerateView.NavigateStub = QueueHelper.SearchFile(17337) != 0;
                             }
                         }
                     }
@@ -561,8 +581,8 @@ namespace GARSALIX.Applications.PDFXplorer
             // identical bounds.
             SplitBookmark.InsertActivity.BuildFile();
             ReferenceType sizes = RemovePage();
-            lineCache.GenerateView[AspectSettings.lineList] = sizes;
-            OpenVector(lineCache, LineManager.ExtractControl(16753), QueueHelper.SearchFile(17397) != 0);
+            parentMapping.GenerateView[AspectSettings.lineList] = sizes;
+            OpenVector(parentMapping, LineManager.ExtractControl(16753), QueueHelper.SearchFile(17397) != 0);
             DisableEmulator = new LineEditor(upperPosition, lowerPosition);
             DisableEmulator.InsertActivity.BuildFile();
             batchCache.GenerateView[AspectSettings.lineList] = sizes;
@@ -595,15 +615,15 @@ namespace GARSALIX.Applications.PDFXplorer
             MethodSerializer templateBuilder = CloseDisk;
             if (templateBuilder != null)
             {
-                int keyHelper = templateBuilder.OpenOutline(nodeInitialized, QueueHelper.SearchFile(17453));
+                int keyHelper = templateBuilder.OpenOutline(inputIndices, QueueHelper.SearchFile(17453));
                 ClientHelper.NavigateAssembly(objectToCache.InsertActivity.OpenNetwork.UnregisterActivator,
                     templateBuilder.NavigateAssembly.BuildDevice);
                 ClientHelper.EnableWindow(objectToCache.InsertActivity.OpenNetwork.UnregisterActivator,
-                    templateBuilder.NavigateAssembly, nodeInitialized, QueueHelper.SearchFile(17457), keyHelper);
+                    templateBuilder.NavigateAssembly, inputIndices, QueueHelper.SearchFile(17457), keyHelper);
                 ClientHelper.SaveComponent(objectToCache.InsertActivity.OpenNetwork.UnregisterActivator,
                     templateBuilder.NavigateAssembly.BuildDevice);
                 ClientHelper.UncheckTextFile(objectToCache.InsertActivity.OpenNetwork.UnregisterActivator,
-                    templateBuilder.NavigateAssembly, nodeInitialized, QueueHelper.SearchFile(17461), keyHelper);
+                    templateBuilder.NavigateAssembly, inputIndices, QueueHelper.SearchFile(17461), keyHelper);
                 string tagHelper;
                 // The marker style picks the drawing. Cases 0 and 5 draw glyph text using the
                 // shape operators, case 1 a rectangle-type fill, case 2 two crossing lines, case 3

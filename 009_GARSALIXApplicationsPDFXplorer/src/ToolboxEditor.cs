@@ -273,38 +273,38 @@ namespace GARSALIX.Applications.PDFXplorer
 				case PDFContentStreamOperatorType.EndPath:
 					isVersioned = (windowAvailable[0] == 0.0d && firstCategory.Count == 0);
 					break;
-				case PDFContentStreamOperatorType.Fill:
-				case PDFContentStreamOperatorType.FillObsolete:
+				case PDFContentStreamOperatorType.FillNonZero:
+				case PDFContentStreamOperatorType.FillNonZero2:
 					isVersioned = (windowAvailable[0] == 0.0d && firstCategory.Count == 0);
 					break;
-				case PDFContentStreamOperatorType.FillAndStroke:
+				case PDFContentStreamOperatorType.FillNonZeroStroke:
 					isVersioned = (windowAvailable[0] == 0.0d && firstCategory.Count == 0);
 					break;
-				case PDFContentStreamOperatorType.CloseFillAndStroke:
+				case PDFContentStreamOperatorType.CloseFillNonZeroStroke:
 					isVersioned = (windowAvailable[0] == 0.0d && firstCategory.Count == 0);
 					break;
 				case PDFContentStreamOperatorType.Stroke:
 					isVersioned = (windowAvailable[0] == 0.0d && firstCategory.Count == 0);
 					break;
-				case PDFContentStreamOperatorType.CloseAndStroke:
+				case PDFContentStreamOperatorType.CloseStroke:
 					isVersioned = (windowAvailable[0] == 0.0d && firstCategory.Count == 0);
 					break;
-				case PDFContentStreamOperatorType.FillEvenOdd:
+				case PDFContentStreamOperatorType.FillOddEven:
 					isVersioned = (windowAvailable[0] == 0.0d && firstCategory.Count == 0);
 					break;
-				case PDFContentStreamOperatorType.FillAndStrokeEvenOdd:
+				case PDFContentStreamOperatorType.FillEvenOddStroke:
 					isVersioned = (windowAvailable[0] == 0.0d && firstCategory.Count == 0);
 					break;
-				case PDFContentStreamOperatorType.CloseFillAndStrokeEvenOdd:
+				case PDFContentStreamOperatorType.CloseFillEvenOddStroke:
 					isVersioned = (windowAvailable[0] == 0.0d && firstCategory.Count == 0);
 					break;
-				case PDFContentStreamOperatorType.Clip:
+				case PDFContentStreamOperatorType.SetClipNonZero:
 					isVersioned = (windowAvailable[0] == 0.0d && firstCategory.Count == 0);
 					break;
 				case PDFContentStreamOperatorType.EndPathNoFill:
 					isVersioned = (windowAvailable[0] == 0.0d && firstCategory.Count == 0);
 					break;
-				case PDFContentStreamOperatorType.ClipEvenOdd:
+				case PDFContentStreamOperatorType.SetClipEvenOdd:
 					isVersioned = (windowAvailable[0] == 0.0d && firstCategory.Count == 0);
 					break;
 				case PDFContentStreamOperatorType.StrokeText:
@@ -339,7 +339,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				case PDFContentStreamOperatorType.saveGraphicsState:
 					isVersioned = (windowAvailable[0] == 0.0d && firstCategory.Count == 0);
 					break;
-				case PDFContentStreamOperatorType.restoreGraphicsState:
+				case PDFContentStreamOperatorType.RestoreGraphicsState:
 					isVersioned = (windowAvailable[0] == 0.0d && firstCategory.Count == 0);
 					break;
 				case PDFContentStreamOperatorType.concatMatrix:
@@ -348,25 +348,25 @@ namespace GARSALIX.Applications.PDFXplorer
 				case PDFContentStreamOperatorType.ConcatMatrix:
 					isVersioned = (windowAvailable[0] == 0.0d && firstCategory.Count == 0);
 					break;
-				case PDFContentStreamOperatorType.shadingFill:
+				case PDFContentStreamOperatorType.SetShading:
 					isVersioned = (windowAvailable[0] == 24.0d && firstCategory.Count == 6 && ((firstCategory[0] is GroupEditor)));
 					break;
-				case PDFContentStreamOperatorType.setFillColorSpace:
+				case PDFContentStreamOperatorType.SetFillColorSpace:
 					isVersioned = (windowAvailable[0] == 13.0d && firstCategory.Count == 3 && ((firstCategory[0] is GroupEditor)));
 					break;
-				case PDFContentStreamOperatorType.setStrokeColorSpace:
+				case PDFContentStreamOperatorType.SetStrokeColorSpace:
 					isVersioned = (windowAvailable[0] == 23.0d && firstCategory.Count == 6 && ((firstCategory[0] is GroupEditor)));
 					break;
-				case PDFContentStreamOperatorType.displayVectorImage:
+				case PDFContentStreamOperatorType.DisplayXObject:
 					isVersioned = (windowAvailable[0] == 23.0d && firstCategory.Count == 6 && ((firstCategory[0] is GroupEditor)));
 					break;
 				case PDFContentStreamOperatorType.setColorSpace:
 					isVersioned = (windowAvailable[0] == 13.0d && firstCategory.Count == 3 && ((firstCategory[0] is GroupEditor)));
 					break;
-				case PDFContentStreamOperatorType.setTextRenderingMode:
+				case PDFContentStreamOperatorType.SetTextRendering:
 					isVersioned = (windowAvailable[0] == 33.0d && firstCategory.Count == 9 && ((firstCategory[0] is GroupEditor)));
 					break;
-				case PDFContentStreamOperatorType.beginText:
+				case PDFContentStreamOperatorType.BeginText:
 					isVersioned = (windowAvailable[0] == 0.0d && firstCategory.Count == 0);
 					break;
 				case PDFContentStreamOperatorType.SetTextHorizontalScaling:
@@ -399,22 +399,22 @@ namespace GARSALIX.Applications.PDFXplorer
 				case PDFContentStreamOperatorType.ConcatenateMatrix:
 					isVersioned = (windowAvailable[0] == 23.0d && firstCategory.Count == 6 && ((firstCategory[0] is GroupEditor)));
 					break;
-				case PDFContentStreamOperatorType.setLineWidth:
+				case PDFContentStreamOperatorType.SetLineWidth:
 					isVersioned = (windowAvailable[0] == 13.0d && firstCategory.Count == 3 && ((firstCategory[0] is GroupEditor)));
 					break;
-				case PDFContentStreamOperatorType.setLineCap:
+				case PDFContentStreamOperatorType.SetLineCap:
 					isVersioned = (windowAvailable[0] == 23.0d && firstCategory.Count == 6 && ((firstCategory[0] is GroupEditor)));
 					break;
-				case PDFContentStreamOperatorType.setLineJoin:
+				case PDFContentStreamOperatorType.SetLineJoin:
 					isVersioned = (windowAvailable[0] == 23.0d && firstCategory.Count == 6 && ((firstCategory[0] is GroupEditor)));
 					break;
-				case PDFContentStreamOperatorType.setMiterLimit:
+				case PDFContentStreamOperatorType.SetMiterLimit:
 					isVersioned = (windowAvailable[0] == 22.0d && firstCategory.Count == 6 && ((firstCategory[0] is SolutionService)));
 					break;
-				case PDFContentStreamOperatorType.setDash:
+				case PDFContentStreamOperatorType.SetLineDashPattern:
 					isVersioned = (windowAvailable[0] == 2.0d && firstCategory.Count == 3 && ((firstCategory[0] is GroupEditor)));
 					break;
-				case PDFContentStreamOperatorType.setRenderingIntent:
+				case PDFContentStreamOperatorType.SetRenderingIntent:
 					isVersioned = (windowAvailable[0] == 23.0d && firstCategory.Count == 6 && ((firstCategory[0] is GroupEditor)));
 					break;
 				case PDFContentStreamOperatorType.setNonStrokeColorSpace:
@@ -423,7 +423,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				case PDFContentStreamOperatorType.drawPoint:
 					isVersioned = (windowAvailable[0] == 23.0d && firstCategory.Count == 6 && ((firstCategory[0] is GroupEditor)));
 					break;
-				case PDFContentStreamOperatorType.showText:
+				case PDFContentStreamOperatorType.ShowText:
 					isVersioned = (windowAvailable[0] == 13.0d && firstCategory.Count == 3 && ((firstCategory[0] is GroupEditor)));
 					break;
 				case PDFContentStreamOperatorType.ushowText:
@@ -450,7 +450,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				case PDFContentStreamOperatorType.drawLineString:
 					isVersioned = (windowAvailable[0] == 23.0d && firstCategory.Count == 6 && ((firstCategory[0] is GroupEditor)));
 					break;
-				case PDFContentStreamOperatorType.drawRectangle:
+				case PDFContentStreamOperatorType.Rectangle:
 					isVersioned = (windowAvailable[0] == 24.0d && firstCategory.Count == 6 && ((firstCategory[0] is GroupEditor)));
 					break;
 				case PDFContentStreamOperatorType.drawShadedShape:
@@ -459,16 +459,16 @@ namespace GARSALIX.Applications.PDFXplorer
 				case PDFContentStreamOperatorType.drawShadedRectangle:
 					isVersioned = (windowAvailable[0] == 23.0d && firstCategory.Count == 6 && ((firstCategory[0] is GroupEditor)));
 					break;
-				case PDFContentStreamOperatorType.FloatFloatMoveTo:
+				case PDFContentStreamOperatorType.MoveTo:
 					isVersioned = (windowAvailable[0] == 2.0d && firstCategory.Count == 3 && ((firstCategory[0] is GroupEditor)));
 					break;
-				case PDFContentStreamOperatorType.FloatFloatLineTo:
+				case PDFContentStreamOperatorType.LineTo:
 					isVersioned = (windowAvailable[0] == 2.0d && firstCategory.Count == 3 && ((firstCategory[0] is GroupEditor)));
 					break;
 				case PDFContentStreamOperatorType.FloatFloatCurveTo:
 					isVersioned = (windowAvailable[0] == 4.0d && firstCategory.Count == 6 && ((firstCategory[0] is GroupEditor)));
 					break;
-				case PDFContentStreamOperatorType.setCharacterWidth:
+				case PDFContentStreamOperatorType.SetType3GlyphWidth:
 					isVersioned = (windowAvailable[0] == 0.0d && firstCategory.Count == 0);
 					break;
 				case PDFContentStreamOperatorType.concat:
@@ -480,10 +480,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				case PDFContentStreamOperatorType.setColorSpaceStroke:
 					isVersioned = (windowAvailable[0] == 0.0d && firstCategory.Count == 0);
 					break;
-				case PDFContentStreamOperatorType.setColorFill:
+				case PDFContentStreamOperatorType.SetFillColor:
 					isVersioned = (windowAvailable[0] == 0.0d && firstCategory.Count == 0);
 					break;
-				case PDFContentStreamOperatorType.setColorStroke:
+				case PDFContentStreamOperatorType.SetStrokeColor:
 					isVersioned = (windowAvailable[0] == 0.0d && firstCategory.Count == 0);
 					break;
 				case PDFContentStreamOperatorType.DY:
@@ -527,15 +527,15 @@ namespace GARSALIX.Applications.PDFXplorer
 					keywordsID.OrderTreeNode.BuildDevice = firstCategory.EditPage;
 					switch (keywordsID.OrderTreeNode.ExitDevice)
 					{
-						case StoreStream.Long:
+						case StoreStream.TriggerDropdown:
 							keywordsID.SaveConfig = LineManager.ExtractControl(15807);
 							keywordsID.AllocateView = new double[1];
 							break;
-						case StoreStream.Real:
+						case StoreStream.ClosestConverter:
 							keywordsID.SaveConfig = LineManager.ExtractControl(15828);
 							keywordsID.AllocateView = new double[1] { QueueHelper.ToggleAssistant(2635060) };
 							break;
-						case StoreStream.Boolean:
+						case StoreStream.ReasonContext:
 							keywordsID.SaveConfig = LineManager.ExtractControl(15784);
 							keywordsID.AllocateView = new double[1];
 							break;
@@ -548,13 +548,13 @@ namespace GARSALIX.Applications.PDFXplorer
 							// ToggleMenu entry.
 							switch (dict.ToggleMenu.ExitDevice)
 							{
-								case StoreStream.Long:
+								case StoreStream.TriggerDropdown:
 									keywordsID.AllocateView = new double[1];
 									break;
-								case StoreStream.Real:
+								case StoreStream.ClosestConverter:
 									keywordsID.AllocateView = new double[1] { QueueHelper.ToggleAssistant(2635092) };
 									break;
-								case StoreStream.Boolean:
+								case StoreStream.ReasonContext:
 									keywordsID.AllocateView = new double[1];
 									break;
 								default:
@@ -614,15 +614,15 @@ namespace GARSALIX.Applications.PDFXplorer
 					keywordsID.AttachToolbox.BuildDevice = firstCategory.EditPage;
 					switch (keywordsID.AttachToolbox.ExitDevice)
 					{
-						case StoreStream.Long:
+						case StoreStream.TriggerDropdown:
 							keywordsID.TestNetwork = LineManager.ExtractControl(15807);
 							keywordsID.RegisterConfig = new double[1];
 							break;
-						case StoreStream.Real:
+						case StoreStream.ClosestConverter:
 							keywordsID.TestNetwork = LineManager.ExtractControl(15828);
 							keywordsID.RegisterConfig = new double[1] { QueueHelper.ToggleAssistant(2635148) };
 							break;
-						case StoreStream.Boolean:
+						case StoreStream.ReasonContext:
 							keywordsID.TestNetwork = LineManager.ExtractControl(15784);
 							keywordsID.RegisterConfig = new double[1];
 							break;
@@ -633,13 +633,13 @@ namespace GARSALIX.Applications.PDFXplorer
 							ToolboxResolver dict = keywordsID.AttachToolbox as ToolboxResolver;
 							switch (dict.ToggleMenu.ExitDevice)
 							{
-								case StoreStream.Long:
+								case StoreStream.TriggerDropdown:
 									keywordsID.RegisterConfig = new double[1];
 									break;
-								case StoreStream.Real:
+								case StoreStream.ClosestConverter:
 									keywordsID.RegisterConfig = new double[1] { QueueHelper.ToggleAssistant(2635180) };
 									break;
-								case StoreStream.Boolean:
+								case StoreStream.ReasonContext:
 									keywordsID.RegisterConfig = new double[1];
 									break;
 								default:

@@ -87,7 +87,7 @@ internal class PcitureInfo {
 
     if (firstCategory)
       for (var i = QueueHelper.SearchFile(1269405); i < this.keywordsID.Count; i += QueueHelper.SearchFile(1269409))
-        this.keywordsID[i].BuildDevice();
+        this.keywordsID[i].NavigateAssembly();
 
     if (lastHandler)
       for (var i = QueueHelper.SearchFile(1269413); i < this.keywordsID.Count; i += QueueHelper.SearchFile(1269417))
@@ -235,14 +235,14 @@ public class GroupSettings : StoreDictionary {
     var size = AttachView();
     // Ceiling division: a partial last group still takes a full line. For example, 10 rows with
     // size 4 gives (10 + 4 - 1) / 4 = 3.
-    var lines = (this.windowAvailable + size - QueueHelper.SearchFile(1269517)) / size;
+    var lines = (this.y + size - QueueHelper.SearchFile(1269517)) / size;
 
     b.Write(numberOfHeaderFields);
-    GenerateRegistry(b, (short)QueueHelper.SearchFile(1269521), (short)QueueHelper.SearchFile(1269525), this.keywordsID);
-    GenerateRegistry(b, (short)QueueHelper.SearchFile(1269529), (short)QueueHelper.SearchFile(1269533), this.windowAvailable);
-    GenerateRegistry(b, (short)QueueHelper.SearchFile(1269537), (short)QueueHelper.SearchFile(1269541), this.firstCategory);
+    GenerateRegistry(b, (short)QueueHelper.SearchFile(1269521), (short)QueueHelper.SearchFile(1269525), this.type);
+    GenerateRegistry(b, (short)QueueHelper.SearchFile(1269529), (short)QueueHelper.SearchFile(1269533), this.y);
+    GenerateRegistry(b, (short)QueueHelper.SearchFile(1269537), (short)QueueHelper.SearchFile(1269541), this.x);
     if ((byte)(nextUrl == 0 ? QueueHelper.SearchFile(1269549) : nextUrl == QueueHelper.SearchFile(1269545) ? 1 : 0) != 0)
-      if (this.firstCategory == QueueHelper.SearchFile(1269553))
+      if (this.x == QueueHelper.SearchFile(1269553))
         GenerateRegistry(b, (short)QueueHelper.SearchFile(1269557), (short)QueueHelper.SearchFile(1269561), QueueHelper.SearchFile(1269565));
       else
         GenerateRegistry(b, (short)QueueHelper.SearchFile(1269569), (short)QueueHelper.SearchFile(1269573), (int)azAscii);
@@ -366,13 +366,13 @@ public class GroupSettings : StoreDictionary {
     keywordsID.Write(lastHandler);
   }
 
-  protected virtual int AttachView () => windowAvailable;
+  protected virtual int AttachView () => y;
 
   /// <summary>
   /// The size comes from the stored length when a row source is present; otherwise it is the length
   /// of the buffered stream.
   /// </summary>
-  protected virtual uint ExitProject () => previousLock != null ? (uint)uriSet : (uint)lastHandler.Length;
+  protected virtual uint ExitProject () => bookmark != null ? (uint)uriSet : (uint)bmp.Length;
 
   private int DisconnectBitmap () {
 
@@ -398,11 +398,11 @@ public class GroupSettings : StoreDictionary {
       long newPos = QueueHelper.SearchFile(1269981);
 
       if ((int)windowAvailable == QueueHelper.SearchFile(1269985)) {
-        newPos = TemplateResolver.ToggleBitmap(this.lastHandler, keywordsID.BaseStream);
+        newPos = TemplateResolver.ToggleBitmap(this.bmp, keywordsID.BaseStream);
       }
       else {
         var tc = new AssistantHelper(new ConnectionList());
-        tc.ListActivity(this.lastHandler, keywordsID.BaseStream);
+        tc.ListActivity(this.bmp, keywordsID.BaseStream);
         newPos = keywordsID.BaseStream.Position - lastPos;
       }
 
@@ -420,7 +420,7 @@ public class GroupSettings : StoreDictionary {
       keywordsID.BaseStream.Seek((int)lastPos, (System.IO.SeekOrigin)QueueHelper.SearchFile(1270009));
     }
     else
-      this.lastHandler.WriteTo(keywordsID.BaseStream);
+      this.bmp.WriteTo(keywordsID.BaseStream);
   }
 
   protected virtual void ResolvePane (System.IO.BinaryWriter keywordsID, AspectStream windowAvailable, uint firstCategory, uint lastHandler, uint previousLock, int uriSet,
@@ -430,7 +430,7 @@ public class GroupSettings : StoreDictionary {
 
       // The row length in bytes is rounded up to whole bytes for the given width, channel count
       // and bit depth.
-      var paddingSize = (this.keywordsID * DisconnectBitmap() * this.firstCategory + QueueHelper.SearchFile(1270021)) / QueueHelper.SearchFile(1270025);
+      var paddingSize = (this.type * DisconnectBitmap() * this.x + QueueHelper.SearchFile(1270021)) / QueueHelper.SearchFile(1270025);
       var line = new byte[paddingSize];
       long newPos = QueueHelper.SearchFile(1270029);
       if ((int)windowAvailable == QueueHelper.SearchFile(1270033)) {
@@ -449,7 +449,7 @@ public class GroupSettings : StoreDictionary {
 
         var num = (uint)QueueHelper.SearchFile(1270073);
         var num2 = (uint)QueueHelper.SearchFile(1270077);
-        newPos = this.previousLock != null ? ExitDevice(keywordsID.BaseStream, line, byteArray, msDecompressed, ref num, ref num2) : CheckDialog(keywordsID.BaseStream, line, byteArray, msDecompressed, ref num, ref num2);
+        newPos = this.bookmark != null ? ExitDevice(keywordsID.BaseStream, line, byteArray, msDecompressed, ref num, ref num2) : CheckDialog(keywordsID.BaseStream, line, byteArray, msDecompressed, ref num, ref num2);
 
         newPos += QueueHelper.SearchFile(1270081);
 
@@ -466,13 +466,13 @@ public class GroupSettings : StoreDictionary {
         newPos += QueueHelper.SearchFile(1270097);
       }
       else {
-        if (this.previousLock != null) {
+        if (this.bookmark != null) {
           var dataConverter = new BitmapSerializer(keywordsID.BaseStream);
           var processingUnit = new XmlFileCollection(dataConverter, "");
           var processElement = processingUnit.AllocateTemplate();
           processingUnit.DeleteEditor();
-          for (var i = QueueHelper.SearchFile(1270101); i < this.windowAvailable; i += QueueHelper.SearchFile(1270113)) {
-            this.previousLock.ToggleMenu(i, line, QueueHelper.SearchFile(1270105), line.Length);
+          for (var i = QueueHelper.SearchFile(1270101); i < this.y; i += QueueHelper.SearchFile(1270113)) {
+            ((ActivatorFactory)this.bookmark).ToggleMenu(i, line, QueueHelper.SearchFile(1270105), line.Length);
             var rj = processingUnit.JoinEmulator(line, QueueHelper.SearchFile(1270109), line.Length);
           }
 
@@ -480,7 +480,7 @@ public class GroupSettings : StoreDictionary {
         }
         else {
           var tc = new AssistantHelper(new ConnectionList());
-          tc.ListActivity(this.lastHandler, keywordsID.BaseStream);
+          tc.ListActivity(this.bmp, keywordsID.BaseStream);
         }
 
         newPos = keywordsID.BaseStream.Position - lastPos;
@@ -517,26 +517,26 @@ public class GroupSettings : StoreDictionary {
       keywordsID.BaseStream.Seek(lastPos, (System.IO.SeekOrigin)QueueHelper.SearchFile(1270153));
     }
     else {
-      if (this.previousLock != null) {
+      if (this.bookmark != null) {
         var deleteLine = DisconnectBitmap();
-        var line = new byte[this.keywordsID * deleteLine];
+        var line = new byte[this.type * deleteLine];
         // Uncompressed rows are copied straight from the row source. Each row buffer is filled
         // completely before it is written.
-        for (var i = QueueHelper.SearchFile(1270157); i < this.windowAvailable; i += QueueHelper.SearchFile(1270169)) {
-          this.previousLock.ToggleMenu(i, line, QueueHelper.SearchFile(1270161), line.Length);
+        for (var i = QueueHelper.SearchFile(1270157); i < this.y; i += QueueHelper.SearchFile(1270169)) {
+          ((ActivatorFactory)this.bookmark).ToggleMenu(i, line, QueueHelper.SearchFile(1270161), line.Length);
           keywordsID.BaseStream.Write(line, QueueHelper.SearchFile(1270165), line.Length);
         }
       }
       else
-        this.lastHandler.WriteTo(keywordsID.BaseStream);
+        this.bmp.WriteTo(keywordsID.BaseStream);
     }
   }
 
   private long CheckDialog (System.IO.Stream keywordsID, byte[] windowAvailable, byte[] firstCategory, System.IO.MemoryStream lastHandler, ref uint previousLock, ref uint uriSet) {
     long newPos = QueueHelper.SearchFile(1270173);
     using (var msCompressed = new System.IO.Compression.DeflateStream(lastHandler, (System.IO.Compression.CompressionMode)QueueHelper.SearchFile(1270177), QueueHelper.SearchFile(1270181) != 0)) {
-      for (var i = QueueHelper.SearchFile(1270185); i < this.windowAvailable; i += QueueHelper.SearchFile(1270225)) {
-        var j = this.lastHandler.Read(windowAvailable, QueueHelper.SearchFile(1270189), windowAvailable.Length - QueueHelper.SearchFile(1270193));
+      for (var i = QueueHelper.SearchFile(1270185); i < this.y; i += QueueHelper.SearchFile(1270225)) {
+        var j = this.bmp.Read(windowAvailable, QueueHelper.SearchFile(1270189), windowAvailable.Length - QueueHelper.SearchFile(1270193));
         msCompressed.Write(windowAvailable, QueueHelper.SearchFile(1270197), windowAvailable.Length);
         // Only what the deflate stream has flushed into the memory stream so far is copied out,
         // and then the memory stream is rewound. This reuses one fixed buffer instead of holding
@@ -560,8 +560,8 @@ public class GroupSettings : StoreDictionary {
   private long ExitDevice (System.IO.Stream keywordsID, byte[] windowAvailable, byte[] firstCategory, System.IO.MemoryStream lastHandler, ref uint previousLock, ref uint uriSet) {
     long newPos = QueueHelper.SearchFile(1270229);
     using (var msCompressed = new System.IO.Compression.DeflateStream(lastHandler, (System.IO.Compression.CompressionMode)QueueHelper.SearchFile(1270233), QueueHelper.SearchFile(1270237) != 0)) {
-      for (var i = QueueHelper.SearchFile(1270241); i < this.windowAvailable; i += QueueHelper.SearchFile(1270277)) {
-        this.previousLock.ToggleMenu(i, windowAvailable, QueueHelper.SearchFile(1270245), windowAvailable.Length);
+      for (var i = QueueHelper.SearchFile(1270241); i < this.y; i += QueueHelper.SearchFile(1270277)) {
+        ((ActivatorFactory)this.bookmark).ToggleMenu(i, windowAvailable, QueueHelper.SearchFile(1270245), windowAvailable.Length);
         msCompressed.Write(windowAvailable, QueueHelper.SearchFile(1270249), windowAvailable.Length);
         keywordsID.Write(firstCategory, QueueHelper.SearchFile(1270253), (int)lastHandler.Position);
         newPos += lastHandler.Position;

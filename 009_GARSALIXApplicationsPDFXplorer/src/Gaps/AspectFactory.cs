@@ -42,6 +42,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			return SplitActivator(index);
 		}
 
+		/// <summary>All items as integers.</summary>
+		public int[] DeployFile()
+		{
+			return TestNetwork();
+		}
+
 		/// <summary>Index of an item, -1 if absent.</summary>
 		public int JoinDialog(ComponentLoader value)
 		{
@@ -52,6 +58,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		public void SaveToolbox(ComponentLoader value)
 		{
 			CheckDeployment(value);
+		}
+
+		/// <summary>Inserts an item at an index.</summary>
+		public void IncreaseControl(int index, ComponentLoader value)
+		{
+			TestCondition(index, value);
 		}
 
 		/// <summary>Removes all items.</summary>

@@ -85,5 +85,26 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		/// <summary>The output while the document is written; null otherwise.</summary>
 		internal MethodStream JoinEmulator { get; set; }
+
+		/// <summary>
+		/// Writes the document to a stream: a complete save with one set of random id bytes, as
+		/// NetworkSet and FunctionSerializer write a parsed document.
+		/// </summary>
+		internal void UncheckDevice(System.IO.Stream output)
+		{
+			System.Random random = this.document.OpenStream();
+			byte[] id = new byte[32];
+			random.NextBytes(id);
+			this.document.JoinEmulator(output, id, id, null, false, random.Next());
+		}
+
+		/// <summary>Writes the document to a new file at path.</summary>
+		internal void UncheckDevice(string path)
+		{
+			using (System.IO.FileStream output = System.IO.File.Create(path))
+			{
+				UncheckDevice(output);
+			}
+		}
 	}
 }

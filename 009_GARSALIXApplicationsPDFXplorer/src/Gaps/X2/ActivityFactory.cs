@@ -1,0 +1,14 @@
+namespace GARSALIX.Applications.PDFXplorer
+{
+	/// <summary>
+	/// A vertex source of the rasterizer (ImageAttribute, ToolbarProvider and the generators):
+	/// ToggleBitmap rewinds to the given path, IncreaseXmlFile gives the next point and its command
+	/// (MenuItemProvider), the end command when no point is left.
+	/// </summary>
+	internal abstract class ActivityFactory
+	{
+		internal abstract void ToggleBitmap(int pathId);
+
+		internal abstract int IncreaseXmlFile(ref double x, ref double y);
+	}
+}
