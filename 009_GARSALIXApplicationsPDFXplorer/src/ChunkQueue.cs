@@ -166,10 +166,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
 	public class AssemblyType
 	{
-		private QueueInfo _schemaType;
+		private AssemblyTypeKind _schemaType;
 		private PartitionCollection[] _points;
 
-		internal AssemblyType(QueueInfo colors) {
+		internal AssemblyType(AssemblyTypeKind colors) {
 			this._schemaType = colors;
 		}
 
@@ -185,7 +185,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		public QueueInfo ProcessOutline {
+		public AssemblyTypeKind ProcessOutline {
 			get { return this._schemaType; }
 		}
 
@@ -197,27 +197,27 @@ namespace GARSALIX.Applications.PDFXplorer
 		public override string ToString() {
 			string bufferText = null;
 			switch (this._schemaType) {
-				case QueueInfo.Rectangle:
+				case AssemblyTypeKind.Rectangle:
 					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547250), this._points[FileStream.ProcessOutline(2409082)].SearchFile, this._points[FileStream.ProcessOutline(2409090)].RebuildToolbar);
 					break;
-				case QueueInfo.Ellipse:
+				case AssemblyTypeKind.Ellipse:
 					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547305), this._points[FileStream.ProcessOutline(2409102)].SearchFile, this._points[FileStream.ProcessOutline(2409110)].RebuildToolbar);
 					break;
-				case QueueInfo.Text:
+				case AssemblyTypeKind.Text:
 					// For text, the extra two values are a width and a height taken as differences
 					// between points.
 					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547360), this._points[FileStream.ProcessOutline(2409122)].SearchFile, this._points[FileStream.ProcessOutline(2409130)].RebuildToolbar, this._points[FileStream.ProcessOutline(2409138)].SearchFile - this._points[FileStream.ProcessOutline(2409142)].SearchFile, this._points[FileStream.ProcessOutline(2409150)].RebuildToolbar - this._points[FileStream.ProcessOutline(2409154)].RebuildToolbar);
 					break;
-				case QueueInfo.Triangle:
+				case AssemblyTypeKind.Triangle:
 					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547469), this._points[FileStream.ProcessOutline(2409166)].SearchFile, this._points[FileStream.ProcessOutline(2409174)].RebuildToolbar, this._points[FileStream.ProcessOutline(2409182)].SearchFile, this._points[FileStream.ProcessOutline(2409190)].RebuildToolbar, this._points[FileStream.ProcessOutline(2409198)].SearchFile, this._points[FileStream.ProcessOutline(2409206)].RebuildToolbar);
 					break;
-				case QueueInfo.Arrow:
+				case AssemblyTypeKind.Arrow:
 					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547629), this._points[FileStream.ProcessOutline(2409218)].SearchFile, this._points[FileStream.ProcessOutline(2409226)].RebuildToolbar, this._points[FileStream.ProcessOutline(2409234)].SearchFile, this._points[FileStream.ProcessOutline(2409242)].RebuildToolbar);
 					break;
-				case QueueInfo.Line:
+				case AssemblyTypeKind.Line:
 					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547736), this._points[FileStream.ProcessOutline(2409254)].SearchFile, this._points[FileStream.ProcessOutline(2409262)].RebuildToolbar, this._points[FileStream.ProcessOutline(2409270)].SearchFile, this._points[FileStream.ProcessOutline(2409278)].RebuildToolbar);
 					break;
-				case QueueInfo.Free:
+				case AssemblyTypeKind.Free:
 					// A freehand shape gets a fixed description with no coordinates.
 					bufferText = DeploymentProvider.FindCondition(345378);
 					break;

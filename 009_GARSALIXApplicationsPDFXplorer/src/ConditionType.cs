@@ -12,7 +12,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         #region member variables
 
-        private VectorDictionary _lineInstance;
+        private OutlineStack _lineInstance;
         private BookmarkSerializer _penInstance;
         private BookmarkSerializer _brushInstance;
 
@@ -57,7 +57,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ConnectionList drawOperands = operands[AspectSettings.querySet] as ConnectionList;
             if(drawOperands != null)
             {
-                _lineInstance = VectorDictionary.ExitProject(drawOperands);
+                _lineInstance = OutlineStack.ResolveToolbar(drawOperands);
             }
 
             // this operation needs to know about what objects are currently
@@ -66,7 +66,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if(FormatConfig != null && _lineInstance != null)
             {
                 // The pen and brush are looked up only when the line resolves to a DomainFactory;
-                // any other function leaves both fields null.
+                // any other OutlineStack leaves both fields null.
                 DomainFactory cmd = _lineInstance as DomainFactory;
                 if(cmd != null)
                 {
@@ -83,7 +83,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Use this property to get/set the curve point setCollection
         /// </summary>
-        public VectorDictionary GenerateLine
+        public OutlineStack GenerateLine
         {
             get { return _lineInstance; }
             set
@@ -98,7 +98,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 _lineInstance = value;
                 // Storing FindStore back into the operand map keeps the raw operands in step with
                 // the new line object.
-                UpdateAction[AspectSettings.querySet] = _lineInstance.IncreaseXmlFile;
+                UpdateAction[AspectSettings.querySet] = _lineInstance.FindStore;
             }
         }
 
@@ -301,15 +301,19 @@ namespace GARSALIX.Applications.PDFXplorer
                 // get the default value defined by the PDF specifications...
                 bool shouldInterpolate = false;
 
+                // The getter reads the entry under kBeginImageData, but the setter writes to
+                // activeKeywords, so a value that is set may not be the one read back here.
                 AspectFactory setCollection =
-                    UpdateAction[AspectSettings.activeKeywords] as AspectFactory;
+                    UpdateAction.ClearPath(
+                        PDFOperators.kBeginImageData,
+                        null) as AspectFactory;
                 // Fewer than two operands means the flag was never set, and the false default is
                 // returned.
                 if(setCollection != null && setCollection.GeneratePlugin >= 2)
                 {
-                    ClientResolver val = setCollection[1] as ClientResolver;
+                    ActivityOptions val = setCollection[1] as ActivityOptions;
                     if(val != null)
-                        shouldInterpolate = val.EditPage;
+                        shouldInterpolate = val.CopyComponent;
                 }
 
                 return shouldInterpolate;
@@ -325,18 +329,18 @@ namespace GARSALIX.Applications.PDFXplorer
                     setCollection = new AspectFactory();
                     // A new set gets two false entries so that index 1 exists before it is
                     // assigned.
-                    setCollection.CheckDeployment(new ClientResolver(false));
-                    setCollection.CheckDeployment(new ClientResolver(false));
+                    setCollection.CheckDeployment(new ActivityOptions(false));
+                    setCollection.CheckDeployment(new ActivityOptions(false));
                     UpdateAction[AspectSettings.activeKeywords] = setCollection;
                 }
 
                 // A set holding only one entry is padded with one more so that index 1 can be
                 // written.
                 if(setCollection.GeneratePlugin == 1)
-                    setCollection.CheckDeployment(new ClientResolver(false));
+                    setCollection.CheckDeployment(new ActivityOptions(false));
 
                 if(setCollection != null)
-                    setCollection[1] = new ClientResolver(value);
+                    setCollection[1] = new ActivityOptions(value);
             }
         }
 
@@ -356,9 +360,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Fewer than two operands gives the false default.
                 if(setCollection != null && setCollection.GeneratePlugin >= 2)
                 {
-                    ClientResolver val = setCollection[1] as ClientResolver;
+                    ActivityOptions val = setCollection[1] as ActivityOptions;
                     if(val != null)
-                        shouldInterpolate = val.EditPage;
+                        shouldInterpolate = val.CopyComponent;
                 }
 
                 return shouldInterpolate;
@@ -372,16 +376,16 @@ namespace GARSALIX.Applications.PDFXplorer
                     // need to create a new operand set setCollection and insert it into the
                     // operator map...
                     setCollection = new AspectFactory();
-                    setCollection.CheckDeployment(new ClientResolver(false));
-                    setCollection.CheckDeployment(new ClientResolver(false));
+                    setCollection.CheckDeployment(new ActivityOptions(false));
+                    setCollection.CheckDeployment(new ActivityOptions(false));
                     UpdateAction[AspectSettings.activeKeywords] = setCollection;
                 }
 
                 if(setCollection.GeneratePlugin == 1)
-                    setCollection.CheckDeployment(new ClientResolver(false));
+                    setCollection.CheckDeployment(new ActivityOptions(false));
 
                 if(setCollection != null)
-                    setCollection[1] = new ClientResolver(value);
+                    setCollection[1] = new ActivityOptions(value);
             }
         }
 

@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 	/// </summary>
 	public class PathProvider : DatabaseEditor {
 		public PathProvider() : base(AspectSettings.captionHeader) {
-			base.rootName = (FileScope)FileStream.ProcessOutline(1365658);
+			base.m_NodeType = (FileScope)FileStream.ProcessOutline(1365658);
 		}
 
 		/// <summary>

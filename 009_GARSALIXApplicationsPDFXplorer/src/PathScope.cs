@@ -213,10 +213,15 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				/// <summary>
 				/// The hooks a shaper kind overrides where its flags above ask for them: adding its
-				/// features and pauses to the plan, text preparation before substitution, the
-				/// per-glyph masks, and its own plan data. The base adds and changes nothing.
+				/// features and pauses to the plan, changing them after the common ones, text
+				/// preparation before substitution, the per-glyph masks, and its own plan data. The
+				/// base adds and changes nothing.
 				/// </summary>
 				internal virtual void CheckDeployment(ActionConverter keywordsID)
+				{
+				}
+
+				internal virtual void ChangeResource(ActionConverter keywordsID)
 				{
 				}
 

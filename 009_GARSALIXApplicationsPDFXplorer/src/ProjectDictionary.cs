@@ -23,7 +23,7 @@ namespace GARSALIX.Applications.PDFXplorer
             AspectFactory desc = serializer[1] as AspectFactory;
             m_encoder = new TextFile(desc);
 
-            ComponentLoader pinfo = serializer.BuildDialog(0);
+            ComponentLoader pinfo = serializer.QuoteAssembly(0);
             m_serializer = DatabaseEditor.ToggleCommand(pinfo);
 
             ConnectionList vg = serializer[2] as ConnectionList;

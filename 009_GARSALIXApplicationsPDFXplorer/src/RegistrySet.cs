@@ -126,11 +126,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			else if (name == LineManager.ExtractControl(347960) || name == LineManager.ExtractControl(407377) || name == LineManager.ExtractControl(407406) || name == LineManager.ExtractControl(407437) || name == LineManager.ExtractControl(621941) || name == LineManager.ExtractControl(407464) || name == LineManager.ExtractControl(621620) || name == LineManager.ExtractControl(407493) || name == LineManager.ExtractControl(621678))
 			{
-				activityScope = new DialogStream(expectsClosingQuote: true);
+				activityScope = new DialogStream(true);
 			}
 			else if (name == LineManager.ExtractControl(362144))
 			{
-				activityScope = new DialogStream(expectsClosingQuote: false);
+				activityScope = new DialogStream(false);
 			}
 			return activityScope;
 		}

@@ -15,7 +15,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private ConditionEventArgs currentCategory;
         private AddinManager containerHandle;
         private DomainService outputInitialized;
-        private OptionsFactory rootName;
+        private ActionStream rootName;
         private QueueInvoker managerID;
         private StoreLayout propStoreCount;
         private ControlList syncObjectEnabled;
@@ -129,7 +129,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         /// <exclude/>
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public OptionsFactory CheckMenuItem
+        public ActionStream CheckMenuItem
             {
             get
                 {
@@ -266,7 +266,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
             get
                 {
-                return rootName.CloneBookmark;
+                return rootName.DisableActivator;
                 }
             }
 
@@ -274,7 +274,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
             get
                 {
-                return rootName.CloneBookmark;
+                return rootName.DisableActivator;
                 }
             }
 
@@ -325,12 +325,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 flags |= hasEntry
                     ? FileStream.ProcessOutline(1431652)
                     : FileStream.ProcessOutline(1431648);
-                if ((uint)(rootName.AllocateAssembly & FileStream.ProcessOutline(1431656)) >
+                if ((uint)(rootName.FormatActivator & FileStream.ProcessOutline(1431656)) >
                     (uint)FileStream.ProcessOutline(1431660))
                     {
                     flags |= FileStream.ProcessOutline(1431664);
                     }
-                if ((uint)(rootName.AllocateAssembly & FileStream.ProcessOutline(1431668)) >
+                if ((uint)(rootName.FormatActivator & FileStream.ProcessOutline(1431668)) >
                     (uint)FileStream.ProcessOutline(1431672))
                     {
                     flags |= FileStream.ProcessOutline(1431676);
@@ -1345,19 +1345,19 @@ namespace GARSALIX.Applications.PDFXplorer
             descriptor[AspectSettings.lastNode] = AspectSettings.parentKeywords;
             descriptor[AspectSettings.parentPath] = new GroupEditor(string.Concat(prefix, fontName));
             descriptor[AspectSettings.firstGenerator] = new ImageLoader(
-                (double)(int)((double)(ascent * FileStream.ProcessOutline(1431408)) / (double)rootName.CloneBookmark));
+                (double)(int)((double)(ascent * FileStream.ProcessOutline(1431408)) / (double)rootName.DisableActivator));
             // A descent that scales to the checked value is replaced by one derived from ascent,
             // so the descriptor never carries that value.
-            int scaledDescent = (int)((double)(descent * FileStream.ProcessOutline(1431412)) / (double)rootName.CloneBookmark);
+            int scaledDescent = (int)((double)(descent * FileStream.ProcessOutline(1431412)) / (double)rootName.DisableActivator);
             if (scaledDescent == FileStream.ProcessOutline(1431416))
                 {
-                scaledDescent = (int)((double)(ascent * FileStream.ProcessOutline(1431420)) / (double)rootName.CloneBookmark);
+                scaledDescent = (int)((double)(ascent * FileStream.ProcessOutline(1431420)) / (double)rootName.DisableActivator);
                 }
             descriptor[AspectSettings.previousVersion] = new ImageLoader((double)scaledDescent);
             descriptor[AspectSettings.reasonLength] = new ImageLoader(
-                (double)(int)((double)(capHeight * FileStream.ProcessOutline(1431424)) / (double)rootName.CloneBookmark));
+                (double)(int)((double)(capHeight * FileStream.ProcessOutline(1431424)) / (double)rootName.DisableActivator));
             descriptor[AspectSettings.currentNames] = new ImageLoader(
-                (double)(int)((double)(xHeight * FileStream.ProcessOutline(1431428)) / (double)rootName.CloneBookmark));
+                (double)(int)((double)(xHeight * FileStream.ProcessOutline(1431428)) / (double)rootName.DisableActivator));
             descriptor[AspectSettings.valuesSet] = new ImageLoader(FileStream.AllocateMenu(1431432));
             if (syncObjectEnabled != null)
                 {
@@ -1371,13 +1371,13 @@ namespace GARSALIX.Applications.PDFXplorer
             // all descriptor values share one unit system.
             double[] boundingBox = new double[FileStream.ProcessOutline(1431448)];
             boundingBox[FileStream.ProcessOutline(1431452)] =
-                rootName.InsertVector * FileStream.AllocateMenu(1431456) / rootName.CloneBookmark;
+                rootName.JoinPackage * FileStream.AllocateMenu(1431456) / rootName.DisableActivator;
             boundingBox[FileStream.ProcessOutline(1431464)] =
-                rootName.TestServer * FileStream.AllocateMenu(1431468) / rootName.CloneBookmark;
+                rootName.ViewStore * FileStream.AllocateMenu(1431468) / rootName.DisableActivator;
             boundingBox[FileStream.ProcessOutline(1431476)] =
-                rootName.IncreaseOptions * FileStream.AllocateMenu(1431480) / rootName.CloneBookmark;
+                rootName.RegisterXmlFile * FileStream.AllocateMenu(1431480) / rootName.DisableActivator;
             boundingBox[FileStream.ProcessOutline(1431488)] =
-                rootName.SearchStore * FileStream.AllocateMenu(1431492) / rootName.CloneBookmark;
+                rootName.SplitStub * FileStream.AllocateMenu(1431492) / rootName.DisableActivator;
             descriptor[AspectSettings.cancelMap] = new AspectFactory(boundingBox);
             descriptor[AspectSettings.categoryCount] = new ImageLoader((double)ClearPath);
             descriptor[MenuStream.idInstance] = AssemblyConverter.RegisterPage;
@@ -1423,17 +1423,17 @@ namespace GARSALIX.Applications.PDFXplorer
             descriptor[AspectSettings.lastNode] = AspectSettings.parentKeywords;
             descriptor[AspectSettings.parentPath] = new GroupEditor(string.Concat(prefix, fontName));
             descriptor[AspectSettings.firstGenerator] = new ImageLoader(
-                (double)(int)((double)(ascent * FileStream.ProcessOutline(1431520)) / (double)rootName.CloneBookmark));
-            int scaledDescent = (int)((double)(descent * FileStream.ProcessOutline(1431524)) / (double)rootName.CloneBookmark);
+                (double)(int)((double)(ascent * FileStream.ProcessOutline(1431520)) / (double)rootName.DisableActivator));
+            int scaledDescent = (int)((double)(descent * FileStream.ProcessOutline(1431524)) / (double)rootName.DisableActivator);
             if (scaledDescent == FileStream.ProcessOutline(1431528))
                 {
-                scaledDescent = (int)((double)(ascent * FileStream.ProcessOutline(1431532)) / (double)rootName.CloneBookmark);
+                scaledDescent = (int)((double)(ascent * FileStream.ProcessOutline(1431532)) / (double)rootName.DisableActivator);
                 }
             descriptor[AspectSettings.previousVersion] = new ImageLoader((double)scaledDescent);
             descriptor[AspectSettings.reasonLength] = new ImageLoader(
-                (double)(int)((double)(capHeight * FileStream.ProcessOutline(1431536)) / (double)rootName.CloneBookmark));
+                (double)(int)((double)(capHeight * FileStream.ProcessOutline(1431536)) / (double)rootName.DisableActivator));
             descriptor[AspectSettings.currentNames] = new ImageLoader(
-                (double)(int)((double)(xHeight * FileStream.ProcessOutline(1431540)) / (double)rootName.CloneBookmark));
+                (double)(int)((double)(xHeight * FileStream.ProcessOutline(1431540)) / (double)rootName.DisableActivator));
             descriptor[AspectSettings.valuesSet] = new ImageLoader(FileStream.AllocateMenu(1431544));
             if (syncObjectEnabled != null)
                 {
@@ -1445,13 +1445,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             double[] boundingBox = new double[FileStream.ProcessOutline(1431560)];
             boundingBox[FileStream.ProcessOutline(1431564)] =
-                rootName.InsertVector * FileStream.AllocateMenu(1431568) / rootName.CloneBookmark;
+                rootName.JoinPackage * FileStream.AllocateMenu(1431568) / rootName.DisableActivator;
             boundingBox[FileStream.ProcessOutline(1431576)] =
-                rootName.TestServer * FileStream.AllocateMenu(1431580) / rootName.CloneBookmark;
+                rootName.ViewStore * FileStream.AllocateMenu(1431580) / rootName.DisableActivator;
             boundingBox[FileStream.ProcessOutline(1431588)] =
-                rootName.IncreaseOptions * FileStream.AllocateMenu(1431592) / rootName.CloneBookmark;
+                rootName.RegisterXmlFile * FileStream.AllocateMenu(1431592) / rootName.DisableActivator;
             boundingBox[FileStream.ProcessOutline(1431600)] =
-                rootName.SearchStore * FileStream.AllocateMenu(1431604) / rootName.CloneBookmark;
+                rootName.SplitStub * FileStream.AllocateMenu(1431604) / rootName.DisableActivator;
             descriptor[AspectSettings.cancelMap] = new AspectFactory(boundingBox);
             descriptor[AspectSettings.categoryCount] = new ImageLoader((double)ClearPath);
             descriptor[MenuStream.idInstance] = AssemblyConverter.RegisterPage;

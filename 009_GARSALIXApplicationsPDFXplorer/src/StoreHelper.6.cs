@@ -52,15 +52,15 @@ namespace GARSALIX.Applications.PDFXplorer {
             // falls through to the final else, which writes only the kind row.
             if ((object)source.DisposeOptions is ToolbarEditor) {
                 messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(2519), DeploymentProvider.FindCondition(409414) }, detailsNode, null);
-            } else if ((object)source.DisposeOptions is ConditionType) {
+            } else if ((object)source.DisposeOptions is DockingPaneSet) {
                 messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(2519), DeploymentProvider.FindCondition(591602) }, detailsNode, null);
-                ConditionType conditionOptions = (object)source.DisposeOptions as ConditionType;
+                DockingPaneSet conditionOptions = (object)source.DisposeOptions as DockingPaneSet;
 
-                // Each value in QuoteServer is appended with the same format in InvariantCulture,
+                // Each value in UncheckTextFile is appended with the same format in InvariantCulture,
                 // so decimals do not follow the user's locale. A present vector with a null array
                 // still adds a node, whose value is the empty string.
-                if (conditionOptions.DisableVector != null) {
-                    double[] values = conditionOptions.DisableVector.QuoteServer;
+                if (conditionOptions.ToggleBitmap != null) {
+                    double[] values = conditionOptions.ToggleBitmap.UncheckTextFile;
                     StringBuilder builder = new StringBuilder();
                     if (values != null) {
                         for (int i = 0; i < values.Length; i++) {
@@ -72,8 +72,8 @@ namespace GARSALIX.Applications.PDFXplorer {
 
                 // Same layout as the previous range, written under a different label; null array
                 // again gives an empty value.
-                if (conditionOptions.FindStore != null) {
-                    double[] values = conditionOptions.FindStore.QuoteServer;
+                if (conditionOptions.IncreaseXmlFile != null) {
+                    double[] values = conditionOptions.IncreaseXmlFile.UncheckTextFile;
                     StringBuilder builder = new StringBuilder();
                     if (values != null) {
                         for (int i = 0; i < values.Length; i++) {
@@ -87,8 +87,8 @@ namespace GARSALIX.Applications.PDFXplorer {
                 // wrapperSet.CopyMethod. Both are shown side by side under one group, first the
                 // original and then the copy, each with its two values as children. All six nodes
                 // share one DockingPaneLayout built from the copy as their tag.
-                if (conditionOptions.ReplaceFunction != null) {
-                    PartitionCollection original = source.DisableQueue.NavigateOptions(conditionOptions.ReplaceFunction);
+                if (conditionOptions.DeleteDomain != null) {
+                    PartitionCollection original = source.DisableQueue.NavigateOptions(conditionOptions.DeleteDomain);
                     PartitionCollection copy = this.wrapperSet.CloseAssistant(original);
                     // The table wraps the copy, not the original, so actions driven by the tag on
                     // the "original" rows still act on the copy.
@@ -105,8 +105,8 @@ namespace GARSALIX.Applications.PDFXplorer {
                 }
 
                 // Same original/copy layout as the block above, under a different group label.
-                if (conditionOptions.ResolveControl != null) {
-                    PartitionCollection original = source.DisableQueue.NavigateOptions(conditionOptions.ResolveControl);
+                if (conditionOptions.DeployEditor != null) {
+                    PartitionCollection original = source.DisableQueue.NavigateOptions(conditionOptions.DeployEditor);
                     PartitionCollection copy = this.wrapperSet.CloseAssistant(original);
                     DockingPaneLayout table = new DockingPaneLayout(copy);
                     TreeListNode groupNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(591731), DeploymentProvider.FindCondition(435501) }, detailsNode, null);

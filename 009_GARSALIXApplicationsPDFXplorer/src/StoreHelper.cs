@@ -111,19 +111,19 @@ namespace GARSALIX.Applications.PDFXplorer
             WindowSettings result = null;
             switch(settings.InsertFile)
             {
-                case MenuSite.wrapperSet:
+                case ProcessScope.wrapperSet:
                     result = EditDockingPane(settings as EditorTable);
                     break;
-                case MenuSite.colorInitialized:
+                case ProcessScope.colorInitialized:
                     result = QuoteServer(settings as GroupTree);
                     break;
-                case MenuSite.childCaption:
+                case ProcessScope.childCaption:
                     result = ListDatabase(settings as VectorToken);
                     break;
-                case MenuSite.idInstance:
+                case ProcessScope.idInstance:
                     result = AttachWindow(settings as ResourceToken);
                     break;
-                case MenuSite.currentCategory:
+                case ProcessScope.currentCategory:
                     result = ReplaceWindow(settings as ClientQueue);
                     break;
             }

@@ -114,7 +114,7 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 // The raw list is cached before anything else, so a later layout rebuild can
-                // replay it even if address is still null now.
+                // replay it even if activityResource is still null now.
                 this.lastUserData = value;
 
                 // A null list removes the stored points. With no points, FormatRegistry emits no
@@ -123,7 +123,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     BuildAssistant[AspectSettings.addressID] = null;
                 }
-                else if (this.address != null)
+                else if (this.activityResource != null)
                 {
                     this.ListTemplate(lastUserData);
                 }

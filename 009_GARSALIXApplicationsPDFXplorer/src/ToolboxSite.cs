@@ -81,7 +81,7 @@ internal class ToolboxSite : TextFileType
     if (toggleDialog != null)
     {
       contextSettings.UnregisterAssembly = new QueueScope();
-      contextSettings.UnregisterAssembly.DeployEditor = new ConditionContext((int) toggleDialog.Color.R, (int) toggleDialog.Color.G, (int) toggleDialog.Color.B);
+      contextSettings.UnregisterAssembly.DeployEditor = new ConditionContext(toggleDialog.Color.R, toggleDialog.Color.G, toggleDialog.Color.B);
       contextSettings.UnregisterAssembly.DeleteDomain = toggleDialog.Width;
       if ((uint) toggleDialog.DashStyle > 4U)
         contextSettings.UnregisterAssembly.ToggleAssistant = (VectorManager) 1;

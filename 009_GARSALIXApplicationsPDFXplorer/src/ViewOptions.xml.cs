@@ -208,8 +208,8 @@ namespace GARSALIX.Applications.PDFXplorer
             // count; otherwise the defaults set just above are kept.
             if ((ot6 == null ? FileStream.ProcessOutline(78205) : ot6.GeneratePlugin == FileStream.ProcessOutline(78201) ? 1 : 0) != 0)
             {
-                firstFlag = ot6.OrderAssembly(FileStream.ProcessOutline(78209));
-                secondFlag = ot6.OrderAssembly(FileStream.ProcessOutline(78213));
+                firstFlag = ot6.AttachToolbox(FileStream.ProcessOutline(78209));
+                secondFlag = ot6.AttachToolbox(FileStream.ProcessOutline(78213));
             }
 
             gt.NavigateOptions[FileStream.ProcessOutline(78217)] = firstFlag;
