@@ -167,5 +167,17 @@ namespace GARSALIX.Applications.PDFXplorer
                 urlCollection.ChangeResource(this);
             }
         }
+
+        /// <summary>
+        /// Compiles the map into the plan: hands it the shaper, the feature lookups of the key, and
+        /// whether positioning comes from GPOS or, failing that, from the kern table.
+        /// </summary>
+        internal void IncreaseXmlFile(IconProvider plan, AddinService key)
+        {
+            plan.UncheckTextFile = urlCollection;
+            firstCategory.JoinStub(plan.SaveComponent, key);
+            plan.AllocateTemplate = keywordsID.DeleteEditor != null;
+            plan.AttachProcess = !plan.AllocateTemplate && keywordsID.CopyProcess != null;
+        }
     }
 }

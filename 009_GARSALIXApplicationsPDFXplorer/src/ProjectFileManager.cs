@@ -157,7 +157,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					// A nested StoreInfo is listed by its number. The number assigned for saving
 					// is preferred, and InsertActivity is used while that number is still 0.
-					long reference = (storeInfo.BatchBuildEditor != 0L) ? storeInfo.BatchBuildEditor : storeInfo.BatchBuildPciture;
+					long reference = (storeInfo.ChangeFunction != 0L) ? storeInfo.ChangeFunction : storeInfo.InsertActivity;
 					stringBuilder.AppendFormat(CultureInfo.InvariantCulture, "\t{0}={1},{2}\r\n", new object[3] { current.Key, reference, null });
 				}
 				else
@@ -265,10 +265,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal byte[] ResolveIcon(string wrapperSet, byte[] colorInitialized)
 		{
-			QueueDictionary queueDictionary = this[wrapperSet] as QueueDictionary;
+			SolutionService queueDictionary = this[wrapperSet] as SolutionService;
 			if (queueDictionary != null)
 			{
-				return queueDictionary.FindAssembly;
+				return queueDictionary.AttachDirectory;
 			}
 			return colorInitialized;
 		}
@@ -298,7 +298,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			SelectionService selectionService = this[wrapperSet] as SelectionService;
 			if (selectionService != null)
 			{
-				return selectionService.EditPage;
+				return selectionService.CopyComponent;
 			}
 			return colorInitialized;
 		}
@@ -308,7 +308,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			SelectionService selectionService = this[wrapperSet] as SelectionService;
 			if (selectionService != null)
 			{
-				return selectionService.EditPage;
+				return selectionService.CopyComponent;
 			}
 			return colorInitialized;
 		}
@@ -320,7 +320,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// The stored double is cast to int, which truncates toward zero: 2.9 becomes 2 and
 				// -2.9 becomes -2.
-				return (int)selectionService.EditPage;
+				return (int)selectionService.CopyComponent;
 			}
 			return colorInitialized;
 		}
@@ -330,7 +330,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			SelectionService selectionService = this[wrapperSet] as SelectionService;
 			if (selectionService != null)
 			{
-				return (int)selectionService.EditPage;
+				return (int)selectionService.CopyComponent;
 			}
 			return colorInitialized;
 		}
@@ -339,7 +339,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			SelectionService selectionService = this[wrapperSet] as SelectionService;
 			// The cast to long truncates toward zero in the same way.
-			return (selectionService != null) ? ((long)selectionService.EditPage) : colorInitialized;
+			return (selectionService != null) ? ((long)selectionService.CopyComponent) : colorInitialized;
 		}
 
 		internal string ClearProject(string wrapperSet, string colorInitialized)
@@ -364,20 +364,20 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal bool OpenBookmark(string wrapperSet, bool colorInitialized)
 		{
-			ActivityOptions activityOptions = this[wrapperSet] as ActivityOptions;
+			ClientResolver activityOptions = this[wrapperSet] as ClientResolver;
 			if (activityOptions != null)
 			{
-				return activityOptions.CopyComponent;
+				return activityOptions.EditPage;
 			}
 			return colorInitialized;
 		}
 
 		public bool OpenBookmark(GroupEditor wrapperSet, bool colorInitialized)
 		{
-			ActivityOptions activityOptions = this[wrapperSet] as ActivityOptions;
+			ClientResolver activityOptions = this[wrapperSet] as ClientResolver;
 			if (activityOptions != null)
 			{
-				return activityOptions.CopyComponent;
+				return activityOptions.EditPage;
 			}
 			return colorInitialized;
 		}
@@ -554,19 +554,19 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			propStoreCount = 0L;
 			base.dataMap = SymbolEditor.CUSTOM;
-			string[] listClient = wrapperSet.HideNode;
+			string[] listClient = wrapperSet.ListClient;
 			foreach (string key in listClient)
 			{
 				this[key] = wrapperSet[key];
 			}
 			// Copying through the indexer marks the new object as changed, so the flag is reset to
 			// make the copy start out unchanged.
-			base.NavigateStub = false;
+			base.EditProcess = false;
 		}
 
 		internal override void AllocateView()
 		{
-			base.QuoteCondition.Clear();
+			base.ChangeDevice.Clear();
 		}
 
 		internal virtual long RemoveTreeNode(MethodStream wrapperSet, long colorInitialized)
@@ -631,7 +631,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal override void NavigateTextFile(MethodStream wrapperSet, long colorInitialized)
 		{
-			if ((base.NavigateStub || !wrapperSet.ListActivity || InsertActivity != ChangeFunction) && wrapperSet.DeployEditor != captionToken)
+			if ((base.EditProcess || !wrapperSet.ListActivity || InsertActivity != ChangeFunction) && wrapperSet.DeployEditor != captionToken)
 			{
 				UnregisterLine(wrapperSet, colorInitialized);
 			}
