@@ -95,7 +95,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     transform = new LineManager(nextValues);
                     break;
                 case 3:
-                    transform = new StoreTable(nextValues);
+                    transform = new OutlineList(nextValues);
                     break;
                 case 4:
                     transform = new CommandContext(nextValues);

@@ -213,11 +213,11 @@ namespace GARSALIX.Applications.PDFXplorer
             // empty id and no parents are built.
             string[] parts = fullName.Split(separators);
             ConnectionList current = dictionary;
-            dictionary[AspectSettings.idEnabled] = new QueueDictionary(parts[parts.Length - FileStream.ProcessOutline(49633)]);
+            dictionary[AspectSettings.idEnabled] = new SolutionService(parts[parts.Length - FileStream.ProcessOutline(49633)]);
             for (int i = parts.Length - FileStream.ProcessOutline(49637); (i < FileStream.ProcessOutline(49645) ? 1 : 0) == FileStream.ProcessOutline(49649); i -= FileStream.ProcessOutline(49641))
             {
                 ReferenceManager parent = new ReferenceManager();
-                parent[AspectSettings.idEnabled] = new QueueDictionary(parts[i]);
+                parent[AspectSettings.idEnabled] = new SolutionService(parts[i]);
                 // Each new parent replaces any parent entry the node already had.
                 current[AspectSettings.pathEnabled] = parent;
                 AspectFactory children = new AspectFactory();

@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
     public class ProjectDictionary
         : DatabaseEditor
     {
-        private OutlineStack m_wrapper;
+        private VectorDictionary m_wrapper;
         private TextFile m_encoder;
         private DatabaseEditor m_serializer;
         private DialogDictionary m_syncobject;
@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (vg != null)
             {
-                m_wrapper = OutlineStack.ResolveToolbar(vg);
+                m_wrapper = VectorDictionary.ExitProject(vg);
             }
 
             // The sync object lives at descriptor index 3 and is only read when the descriptor has
@@ -77,22 +77,22 @@ namespace GARSALIX.Applications.PDFXplorer
             m_serializer = new OptionsResolver();
             this.UnregisterForm.CheckDeployment(m_serializer.RegisterSymbol);
 
-            m_wrapper = new PaneLayout();
+            m_wrapper = new GroupFactory();
 
             double[] attachValues = new double[FileStream.ProcessOutline(1320717)];
             attachValues[FileStream.ProcessOutline(1320721)] = FileStream.AllocateMenu(1320725);
-            m_wrapper.AttachControl = attachValues;
+            m_wrapper.ListActivity = attachValues;
 
             double[] disposeValues = new double[FileStream.ProcessOutline(1320733)];
             FileStream.GenerateLine(disposeValues, 1320737);
-            m_wrapper.DisposeControl = disposeValues;
+            m_wrapper.AttachView = disposeValues;
 
-            PaneLayout layout = m_wrapper as PaneLayout;
+            GroupFactory layout = m_wrapper as GroupFactory;
             byte[] lineValues = new byte[FileStream.ProcessOutline(1320802)];
             FileStream.GenerateLine(lineValues, 1320806);
-            layout.BuildLine = lineValues;
+            layout.FormatTextFile = lineValues;
 
-            this.UnregisterForm.CheckDeployment(m_wrapper.FindStore);
+            this.UnregisterForm.CheckDeployment(m_wrapper.IncreaseXmlFile);
 
             m_NodeType = FileScope.System;
             m_Id = "E640EB83-08EB-4ac9-9EFA-9A0FC9653C33";
@@ -115,7 +115,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets or sets the wrapper.
         /// </summary>
-        public OutlineStack DisableDisk
+        public VectorDictionary DisableDisk
         {
             get
             {
@@ -131,7 +131,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 this.m_wrapper = value;
                 // Keep descriptor slot 0 in step with the current wrapper.
-                this.UnregisterForm[0] = m_wrapper.FindStore;
+                this.UnregisterForm[0] = m_wrapper.IncreaseXmlFile;
             }
         }
 
@@ -225,7 +225,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // value.
             if (input.Length > 3) //its a bookmarktoken, pass it to its serializer and return
             {
-                double[] representation = m_wrapper.GenerateLine(input);
+                double[] representation = m_wrapper.BuildFile(input);
                 m_serializer.SaveClient(representation, 0, output, output_offset);
                 return;
             }
@@ -244,7 +244,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                double[] representation = m_wrapper.GenerateLine(input);
+                double[] representation = m_wrapper.BuildFile(input);
                 m_serializer.SaveClient(representation, 0, output, output_offset);
 
                 // Only the three bytes just written are stored, which assumes the nested
@@ -262,7 +262,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal override void EnableCommand(double[] input, int input_offset, double[] output, int output_offset)
         {
-            double[] representation = m_wrapper.GenerateLine(input);
+            double[] representation = m_wrapper.BuildFile(input);
             m_serializer.EnableCommand(representation, 0, output, output_offset);
         }
 
@@ -331,7 +331,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                double[] representation = m_wrapper.GenerateLine(m_tempbitmap);
+                double[] representation = m_wrapper.BuildFile(m_tempbitmap);
                 m_serializer.SaveClient(representation, 0, output, outputBitmask);
 
                 byte[] cachevalue = new byte[3];

@@ -566,7 +566,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal override void AllocateView()
 		{
-			base.ChangeDevice.Clear();
+			base.QuoteCondition.Clear();
 		}
 
 		internal virtual long RemoveTreeNode(MethodStream wrapperSet, long colorInitialized)
