@@ -120,6 +120,34 @@ namespace EvmeLix.Tests
             return count;
         }
 
+        // A one-page PDF (300 x 100) whose /F1 is the given font dictionary.
+        private static byte[] PdfWithText(string font, string content)
+        {
+            string[] objects = { "<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 300 100] /Resources << /Font << /F1 4 0 R >> >> /Contents 5 0 R >>",
+                font, "<< /Length " + content.Length + " >>\nstream\n" + content + "\nendstream" };
+            StringBuilder pdf = new StringBuilder("%PDF-1.4\n");
+            StringBuilder xref = new StringBuilder("xref\n0 6\n0000000000 65535 f \n");
+            for (int i = 0; i < objects.Length; i++)
+            {
+                xref.AppendFormat("{0:D10} 00000 n \n", pdf.Length);
+                pdf.AppendFormat("{0} 0 obj\n{1}\nendobj\n", i + 1, objects[i]);
+            }
+            return Encoding.ASCII.GetBytes(pdf.ToString() + xref + "trailer\n<< /Size 6 /Root 1 0 R >>\nstartxref\n" + pdf.Length + "\n%%EOF\n");
+        }
+
+        [Fact]
+        public void Fonts_TakeTheWidthsOfTheirPrograms()
+        {
+            // Without /Widths or a descriptor, Helvetica's widths come from its substitute's CFF charstrings: r is 333/1000 em.
+            Bitmap bitmap = Reload(PdfWithText("<< /Type /Font /Subtype /TrueType /BaseFont /Helvetica >>", "BT /F1 20 Tf 10 60 Td (I) Tj 0 -40 Td (rrrrrrrrrrI) Tj ET")).Pages[0].ConvertToImage(72);
+            Func<int, int> rightEdge = top => Enumerable.Range(0, 300).Last(x => CountPixels(bitmap, new Rectangle(x, top, 1, 16), c => c.R < 128) > 0);
+            Assert.InRange(rightEdge(64) - rightEdge(24), 65, 68);
+            // A TrueType font file's widths come from its hmtx: DejaVu Sans M is 1767 and i 569 of 2048 units.
+            GARSALIX.Components.EvmeLix.Graphics.Fonts.TrueTypeFont dejaVu = new GARSALIX.Components.EvmeLix.Graphics.Fonts.TrueTypeFont("/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf", 10, true);
+            Assert.Equal(11.41, dejaVu.MeasureString("Mi"), 2);
+        }
+
         [Fact]
         public void Save_WithoutLicence_StampsEveryPage()
         {
@@ -300,6 +328,19 @@ namespace EvmeLix.Tests
             // Version 1 is 21 modules wide; 100 bytes at level L need version 5 (37 modules).
             Assert.Equal(21, (int)Math.Round(small.Width / small.XDimension));
             Assert.Equal(37, (int)Math.Round(large.Width / large.XDimension));
+        }
+
+        [Fact]
+        public void DataMatrixBarcode_IsReadBack()
+        {
+            PDFDocument document = Open("doc.pdf");
+            PDFBarcodeAnnotation annotation = new PDFBarcodeAnnotation();
+            document.Pages[1].Annotations.Add(annotation);
+            annotation.Barcode = new PDFDataMatrixBarcode { Data = "EvmeLix 2026", XDimension = 6 };
+            annotation.PDFRectangle = new GARSALIX.Components.EvmeLix.Graphics.PDFRectangle(100, 400, 300, 600);
+            Bitmap symbol = document.Pages[1].ConvertToImage(72).Clone(new Rectangle(60, 202, 300, 300), System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            ZXing.Result result = new ZXing.BarcodeReader { Options = { PossibleFormats = new[] { ZXing.BarcodeFormat.DATA_MATRIX } } }.Decode(symbol);
+            Assert.Equal("EvmeLix 2026", result?.Text);
         }
 
         [Fact]

@@ -59,6 +59,22 @@ namespace PdfAppearance
 			}
 		}
 
+		internal PostTable PostTable
+		{
+			get
+			{
+				return postTable;
+			}
+		}
+
+		internal Os2Table Os2Table
+		{
+			get
+			{
+				return os2Table;
+			}
+		}
+
 		internal int[] GlyphOffsets
 		{
 			get

@@ -82,6 +82,20 @@ namespace PdfCMaps
 			return names;
 		}
 
+		/// <summary>The lowest code whose text is the character, -1 when the map has none.</summary>
+		internal int GetCode(char character)
+		{
+			int code = -1;
+			foreach (KeyValuePair<int, string> entry in this.unicodeMap)
+			{
+				if (entry.Value.Length == 1 && entry.Value[0] == character && (code < 0 || entry.Key < code))
+				{
+					code = entry.Key;
+				}
+			}
+			return code;
+		}
+
 		/// <summary>
 		/// The text of a string token (its first byte is the opening delimiter). Codes the map
 		/// lacks fall back to the glyph name of the encoding. correction is the number of characters

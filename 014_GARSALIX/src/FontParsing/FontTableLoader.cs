@@ -63,9 +63,8 @@ namespace FontParsing
 
 		private bool fixedPitch, symbolic;
 
-		private ushort[] advances = new ushort[0];
-
-		private Dictionary<int, int> glyphs = new Dictionary<int, int>();
+		// The tables as the renderer's TrueType parser reads them (cmap, hmtx and metrics).
+		private PdfAppearance.TrueTypeFont font;
 
 		private bool subset = true;
 
@@ -134,33 +133,32 @@ namespace FontParsing
 					this.tables[tag] = table.byte_0 == null ? data : data.Length > table.uint_3 ? Truncate(data, (int)table.uint_3) : data;
 				}
 			}
-			byte[] head = this.Table("head"), hhea = this.Table("hhea"), hmtx = this.Table("hmtx"), post = this.Table("post"), os2 = this.Table("OS/2");
-			if (head != null)
+			Dictionary<App.Resources.SignatureTag, byte[]> sfntTables = new Dictionary<App.Resources.SignatureTag, byte[]>();
+			foreach (KeyValuePair<string, byte[]> table in this.tables)
 			{
-				this.unitsPerEm = Math.Max(16, (int)U16(head, 18));
-				for (int i = 0; i < 4; i++)
+				sfntTables[(App.Resources.SignatureTag)this.method_11(table.Key)] = table.Value;
+			}
+			this.font = new PdfAppearance.TrueTypeFont();
+			this.font.LoadFromTables(sfntTables);
+			this.unitsPerEm = this.font.UnitsPerEm;
+			this.bbox = new short[] { (short)this.font.Bbox.XMin, (short)this.font.Bbox.YMin, (short)this.font.Bbox.XMax, (short)this.font.Bbox.YMax };
+			this.ascent = this.font.Ascender;
+			this.descent = this.font.Descender;
+			this.capHeight = this.font.Os2Table != null ? this.font.Os2Table.capHeight : this.ascent;
+			if (this.font.PostTable != null)
+			{
+				this.italicAngle = (int)this.font.PostTable.italicAngle / 65536.0;
+				this.fixedPitch = this.font.PostTable.fixedPitch != 0;
+			}
+			// Without a Unicode map, the Windows symbol map (3,0) finds the glyphs.
+			foreach (PageModel.CharMap map in this.font.DefaultEncoding == null ? this.font.CharMaps ?? new PageModel.CharMap[0] : new PageModel.CharMap[0])
+			{
+				if (map != null && map.platformId == 3 && map.encodingId == 0)
 				{
-					this.bbox[i] = (short)U16(head, 36 + 2 * i);
+					this.font.DefaultEncoding = map;
+					this.symbolic = true;
 				}
 			}
-			if (hhea != null)
-			{
-				this.ascent = (short)U16(hhea, 4);
-				this.descent = (short)U16(hhea, 6);
-				int metrics = U16(hhea, 34);
-				this.advances = new ushort[metrics];
-				for (int i = 0; hmtx != null && i < metrics && 4 * i + 1 < hmtx.Length; i++)
-				{
-					this.advances[i] = (ushort)U16(hmtx, 4 * i);
-				}
-			}
-			if (post != null)
-			{
-				this.italicAngle = (short)U16(post, 4) + U16(post, 6) / 65536.0;
-				this.fixedPitch = U32(post, 12) != 0;
-			}
-			this.capHeight = os2 != null && U16(os2, 0) >= 2 && os2.Length >= 90 ? (short)U16(os2, 88) : this.ascent;
-			this.ReadCharacterMap(this.Table("cmap"));
 			this.fontName = this.ReadName(this.Table("name"));
 		}
 
@@ -172,22 +170,15 @@ namespace FontParsing
 		/// <summary>The glyph of a character, -1 when the font has none.</summary>
 		internal int GetGlyphId(char character)
 		{
-			int glyph;
-			if (this.glyphs.TryGetValue(character, out glyph) || (this.symbolic && this.glyphs.TryGetValue(0xF000 + character, out glyph)))
-			{
-				return glyph;
-			}
-			return -1;
+			int glyph = this.font == null ? 0 : this.font.GetCharacterGlyph(character);
+			return glyph > 0 ? glyph : -1;
 		}
 
-		/// <summary>The advance of a glyph in thousandths of an em (0 for no glyph).</summary>
+		/// <summary>The advance of a glyph in thousandths of an em (hmtx; 0 for no glyph).</summary>
 		internal double GetGlyphWidth(int glyphId)
 		{
-			if (glyphId < 0 || this.advances.Length == 0)
-			{
-				return 0.0;
-			}
-			return Math.Round(this.advances[Math.Min(glyphId, this.advances.Length - 1)] * 1000.0 / this.unitsPerEm);
+			ushort[] widths = this.font == null || this.font.HmtxTable == null ? new ushort[0] : this.font.HmtxTable.scaledAdvanceWidths;
+			return glyphId < 0 || widths.Length == 0 ? 0.0 : widths[Math.Min(glyphId, widths.Length - 1)];
 		}
 
 		internal void SetSubset(bool value)
@@ -356,64 +347,6 @@ namespace FontParsing
 			return this.tables.TryGetValue(tag, out data) ? data : null;
 		}
 
-		// Format 4 (and 0) subtables of the Windows Unicode (3,1) or symbol (3,0) map.
-		private void ReadCharacterMap(byte[] cmap)
-		{
-			if (cmap == null || cmap.Length < 4)
-			{
-				return;
-			}
-			int chosen = -1;
-			for (int i = 0; i < U16(cmap, 2) && 4 + 8 * i + 8 <= cmap.Length; i++)
-			{
-				int platform = U16(cmap, 4 + 8 * i), encoding = U16(cmap, 6 + 8 * i);
-				if (platform == 3 && (encoding == 1 || (encoding == 0 && chosen == -1)))
-				{
-					chosen = (int)U32(cmap, 8 + 8 * i);
-					this.symbolic = encoding == 0;
-				}
-			}
-			if (chosen < 0 || chosen + 2 > cmap.Length)
-			{
-				return;
-			}
-			int format = U16(cmap, chosen);
-			if (format == 0)
-			{
-				for (int code = 0; code < 256 && chosen + 6 + code < cmap.Length; code++)
-				{
-					this.glyphs[code] = cmap[chosen + 6 + code];
-				}
-			}
-			else if (format == 4)
-			{
-				int segments = U16(cmap, chosen + 6) / 2;
-				int ends = chosen + 14, starts = ends + 2 * segments + 2, deltas = starts + 2 * segments, offsets = deltas + 2 * segments;
-				for (int s = 0; s < segments; s++)
-				{
-					int end = U16(cmap, ends + 2 * s), start = U16(cmap, starts + 2 * s), delta = U16(cmap, deltas + 2 * s), rangeOffset = U16(cmap, offsets + 2 * s);
-					for (int code = start; code <= end && code != 0xFFFF; code++)
-					{
-						int glyph;
-						if (rangeOffset == 0)
-						{
-							glyph = (code + delta) & 0xFFFF;
-						}
-						else
-						{
-							int at = offsets + 2 * s + rangeOffset + 2 * (code - start);
-							glyph = at + 1 < cmap.Length ? U16(cmap, at) : 0;
-							glyph = glyph == 0 ? 0 : (glyph + delta) & 0xFFFF;
-						}
-						if (glyph != 0)
-						{
-							this.glyphs[code] = glyph;
-						}
-					}
-				}
-			}
-		}
-
 		// The PostScript name (name id 6), else the full name (4), from a Windows or Mac record.
 		private string ReadName(byte[] name)
 		{
@@ -451,11 +384,6 @@ namespace FontParsing
 		private static int U16(byte[] data, int offset)
 		{
 			return offset + 1 < data.Length ? data[offset] << 8 | data[offset + 1] : 0;
-		}
-
-		private static uint U32(byte[] data, int offset)
-		{
-			return offset + 3 < data.Length ? (uint)data[offset] << 24 | (uint)data[offset + 1] << 16 | (uint)data[offset + 2] << 8 | data[offset + 3] : 0;
 		}
 
 		private static uint CheckSum(byte[] data)

@@ -67,7 +67,7 @@ namespace PdfFonts
 			return outline == null ? null : new AnnotationAppearance.Class94(outline);
 		}
 
-		/// <summary>The advance of a CID (its glyph id), 0 when the program has no outline for it.</summary>
+		/// <summary>The advance of a CID (its glyph id), 0 when the program has no width for it.</summary>
 		internal double vmethod_2(int cid)
 		{
 			return this.GetAdvance(cid);
@@ -106,18 +106,20 @@ namespace PdfFonts
 		}
 
 		/// <summary>
-		/// The programs give no advance widths: the outline's extent plus its left bearing stands
-		/// for it (a glyph without outline, such as the space, is 250 wide).
+		/// The program's advance width of a glyph, in thousandths of an em: hmtx for TrueType, the
+		/// charstring width for CFF; 0 when the program gives none, for which the callers take the
+		/// font's /Widths, /W, /DW or /MissingWidth.
 		/// </summary>
 		private double GetAdvance(int glyphId)
 		{
-			GraphicsPath outline = this.GetOutline(glyphId);
-			if (outline == null || outline.PointCount == 0)
+			PdfAppearance.TrueTypeFont trueType = this.program as PdfAppearance.TrueTypeFont;
+			if (trueType != null && trueType.HmtxTable != null && glyphId > 0)
 			{
-				return 250.0;
+				ushort[] widths = trueType.HmtxTable.scaledAdvanceWidths;
+				return widths.Length == 0 ? 0.0 : widths[Math.Min(glyphId, widths.Length - 1)];
 			}
-			RectangleF bounds = outline.GetBounds();
-			return bounds.Right + Math.Max(0f, bounds.Left);
+			Compression.Buffers.CffFont cff = this.program as Compression.Buffers.CffFont;
+			return cff != null && glyphId > 0 ? cff.GetAdvanceWidth(glyphId) : 0.0;
 		}
 
 		/// <summary>The outline of a glyph in 1000 units to the em; null when there is none.</summary>

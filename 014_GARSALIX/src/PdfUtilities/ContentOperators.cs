@@ -321,22 +321,20 @@ namespace PdfUtilities
 
 		/// <summary>
 		/// One text object: font, render mode, the matrix (turned by angle about x, y) and the
-		/// encoded text as a hex string.
+		/// text as the font encoded it (a whole literal or hex string token). In a y-flipped
+		/// (top-down) space the matrix flips the glyphs back upright.
 		/// </summary>
-		internal static void WriteText(Stream stream, byte[] text, string fontName, double fontSize, int renderMode, double x, double y, double angle)
+		internal static void WriteText(Stream stream, byte[] text, string fontName, double fontSize, int renderMode, double x, double y, double angle, bool topDown = false)
 		{
 			double radians = angle * Math.PI / 180.0;
-			double cos = Math.Cos(radians), sin = Math.Sin(radians);
+			double cos = Math.Cos(radians), sin = Math.Sin(radians), up = topDown ? -1 : 1;
 			StringBuilder sb = new StringBuilder("BT\n");
 			sb.Append(fontName).Append(' ').Append(Num(fontSize)).Append(" Tf\n");
 			sb.Append(renderMode).Append(" Tr\n");
-			sb.Append(Num(cos)).Append(' ').Append(Num(sin)).Append(' ').Append(Num(-sin)).Append(' ').Append(Num(cos)).Append(' ').Append(Num(x)).Append(' ').Append(Num(y)).Append(" Tm\n<");
-			foreach (byte b in text)
-			{
-				sb.Append(b.ToString("X2"));
-			}
-			sb.Append("> Tj\nET\n");
+			sb.Append(Num(cos)).Append(' ').Append(Num(sin)).Append(' ').Append(Num(-sin * up)).Append(' ').Append(Num(cos * up)).Append(' ').Append(Num(x)).Append(' ').Append(Num(y)).Append(" Tm\n");
 			Write(stream, sb.ToString());
+			stream.Write(text, 0, text.Length);
+			Write(stream, " Tj\nET\n");
 		}
 
 		/// <summary>

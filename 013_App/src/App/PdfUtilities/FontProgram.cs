@@ -40,6 +40,9 @@ namespace App.PdfUtilities
 
 		private double[] fontMatrix;
 
+		// defaultWidthX and nominalWidthX of each Private DICT, in font dictionary order.
+		private List<double[]> privateWidths = new List<double[]>();
+
 		internal FontProgram(Stream stream, double unitsPerEm)
 		{
 			this.stream = stream;
@@ -143,6 +146,73 @@ namespace App.PdfUtilities
 			return this.isCidFont ? "CID:" + this.charset[glyphId].ToString(CultureInfo.InvariantCulture) : this.GetString(this.charset[glyphId]);
 		}
 
+		/// <summary>
+		/// The advance width of a glyph in thousandths of an em: the operand that a Type 2 charstring
+		/// puts before those of its first hint, move or endchar, plus nominalWidthX; else
+		/// defaultWidthX (0 for no glyph).
+		/// </summary>
+		internal double GetGlyphWidth(int glyphId)
+		{
+			if (glyphId < 0 || glyphId >= this.charStrings.Length)
+			{
+				return 0.0;
+			}
+			int fontDict = this.fdSelect != null ? this.fdSelect[glyphId] : 0;
+			double[] widths = fontDict < this.privateWidths.Count ? this.privateWidths[fontDict] : new double[2];
+			List<double> operands = new List<double>();
+			int op = this.FirstOperator(this.charStrings[glyphId], fontDict, operands, 0);
+			// hmoveto and vmoveto take one operand; rmoveto, the stem hints, the masks and endchar even counts.
+			bool hasWidth = op == 4 || op == 22 ? operands.Count == 2 : (op == 1 || op == 3 || op == 14 || op == 18 || op == 19 || op == 20 || op == 21 || op == 23) && operands.Count % 2 == 1;
+			return (hasWidth ? widths[1] + operands[0] : widths[0]) * this.fontMatrix[0] * 1000.0;
+		}
+
+		/// <summary>The first operator of a charstring other than a subroutine call (whose operands it follows), -1 for none.</summary>
+		private int FirstOperator(byte[] code, int fontDict, List<double> operands, int depth)
+		{
+			for (int i = 0; code != null && i < code.Length; i++)
+			{
+				int b0 = code[i];
+				if (b0 == 28)
+				{
+					operands.Add((short)((code[i + 1] << 8) | code[i + 2]));
+					i += 2;
+				}
+				else if (b0 == 255)
+				{
+					operands.Add(((code[i + 1] << 24) | (code[i + 2] << 16) | (code[i + 3] << 8) | code[i + 4]) / 65536.0);
+					i += 4;
+				}
+				else if (b0 >= 32 && b0 <= 246)
+				{
+					operands.Add(b0 - 139);
+				}
+				else if (b0 >= 247 && b0 <= 250)
+				{
+					operands.Add((b0 - 247) * 256 + code[++i] + 108);
+				}
+				else if (b0 >= 251 && b0 <= 254)
+				{
+					operands.Add(-(b0 - 251) * 256 - code[++i] - 108);
+				}
+				else if ((b0 == 10 || b0 == 29) && operands.Count > 0 && depth < 10)
+				{
+					int index = (int)operands[operands.Count - 1];
+					operands.RemoveAt(operands.Count - 1);
+					int op = this.FirstOperator(b0 == 10 ? this.method_18(fontDict, index, true) : this.method_17(index, true), fontDict, operands, depth + 1);
+					// A subroutine that returns (11) hands its operands back to the caller.
+					if (op != 11 && op != -1)
+					{
+						return op;
+					}
+				}
+				else
+				{
+					return b0;
+				}
+			}
+			return -1;
+		}
+
 		private static byte[] GetSubroutine(byte[][] subrs, int index, bool addBias)
 		{
 			if (subrs == null)
@@ -160,11 +230,13 @@ namespace App.PdfUtilities
 		{
 			if (!dict.ContainsKey(18))
 			{
+				this.privateWidths.Add(new double[2]);
 				return null;
 			}
 			int size = (int)dict[18][0];
 			int offset = (int)dict[18][1];
 			Dictionary<int, double[]> privateDict = this.ReadDict(this.data, offset, offset + size);
+			this.privateWidths.Add(new double[] { privateDict.ContainsKey(20) ? privateDict[20][0] : 0.0, privateDict.ContainsKey(21) ? privateDict[21][0] : 0.0 });
 			if (!privateDict.ContainsKey(19))
 			{
 				return null;

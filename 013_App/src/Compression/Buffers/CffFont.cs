@@ -35,6 +35,12 @@ namespace Compression.Buffers
 			return glyphId < 0 ? 0 : glyphId;
 		}
 
+		/// <summary>The charstring's advance width of a glyph, in thousandths of an em.</summary>
+		internal double GetAdvanceWidth(int glyphId)
+		{
+			return this.program.GetGlyphWidth(glyphId);
+		}
+
 		protected override GlyphOutline CreateGlyph(int glyphId, double size)
 		{
 			GlyphOutline outline = new GlyphOutline();

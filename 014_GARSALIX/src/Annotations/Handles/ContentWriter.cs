@@ -26,6 +26,11 @@ namespace Annotations.Handles
 
         private Stack<StrokeStyle> stateStack;
 
+        /// <summary>
+        /// Set while a barcode draws: its y grows downward from the top of the box.
+        /// </summary>
+        private bool topDown;
+
         internal ContentWriter(PDFGraphicsContainer graphicsContainer)
         {
             this.GraphicsContainer = graphicsContainer;
@@ -383,7 +388,7 @@ namespace Annotations.Handles
             // x and y are shifted for alignment and angle only after encoding, and before the
             // position is written out.
             TextWrapper.ApplyAlignment(text, font, alignment, ref x, ref y, angle);
-            ContentOperators.WriteText(this.contentObject.InternalStream, array, font.GetResourceName(), font.Size, renderMode, x, y, angle);
+            ContentOperators.WriteText(this.contentObject.InternalStream, array, font.GetResourceName(), font.Size, renderMode, x, y, angle, this.topDown);
         }
 
         internal void DrawFormXObject(FormXObject formXObject, double x, double y, double width, double height)
@@ -435,7 +440,15 @@ namespace Annotations.Handles
             barcode.Top = top;
             // The barcode draws through this writer, so its output goes into this same stream.
             barcode.AttachContext(this);
+            // The barcode lays itself out top down (top is measured from the top of the box), in
+            // this bottom-up space: y is flipped over the box while it draws, and back after (the
+            // flip is its own inverse). Its text is written upright in the flipped space.
+            double flipY = this.BoundingBox[1] + this.BoundingBox[3];
+            ContentOperators.smethod_5(this.contentObject.InternalStream, 1, 0, 0, -1, 0, flipY);
+            this.topDown = true;
             barcode.Render();
+            this.topDown = false;
+            ContentOperators.smethod_5(this.contentObject.InternalStream, 1, 0, 0, -1, 0, flipY);
         }
 
         public override string ToString()

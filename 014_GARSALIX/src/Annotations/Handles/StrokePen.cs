@@ -103,10 +103,6 @@ namespace Annotations.Handles
 		Center,
 		Right,
 		Justify,
-		TopLeft,
-		TopCenter,
-		BottomLeft,
-		BottomCenter,
 		LeftTop,
 		CenterTop,
 		RightTop,
@@ -115,6 +111,11 @@ namespace Annotations.Handles
 		RightMiddle,
 		LeftBottom,
 		CenterBottom,
-		RightBottom
+		RightBottom,
+		// The barcodes name four of the box positions the other way round.
+		TopLeft = LeftTop,
+		TopCenter = CenterTop,
+		BottomLeft = LeftBottom,
+		BottomCenter = CenterBottom
 	}
 }

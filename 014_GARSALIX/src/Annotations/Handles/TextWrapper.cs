@@ -56,14 +56,22 @@ namespace Annotations.Handles
 
 		/// <summary>
 		/// Moves the start of the text back along its baseline (turned by angle degrees) by its
-		/// whole width for right and by half of it for centred alignment.
+		/// whole width for right and by half of it for centred alignment. The box positions
+		/// (LeftTop ... RightBottom) come from the top-down barcode drawer: y is the top, middle or
+		/// bottom of a box one font size high, whose baseline sits a tenth of the size above its
+		/// bottom, so top and middle move y down to the baseline.
 		/// </summary>
 		internal static void ApplyAlignment(string text, PDFFontBase font, TextAlignment alignment, ref double x, ref double y, double angle)
 		{
-			double shift = alignment == TextAlignment.Right ? font.MeasureString(text) : (alignment == TextAlignment.Center ? font.MeasureString(text) / 2.0 : 0.0);
+			// The nine box positions run row by row (top, middle, bottom), left to right.
+			int box = alignment - TextAlignment.LeftTop;
+			bool inBox = box >= 0 && box < 9;
+			double part = (alignment == TextAlignment.Right || (inBox && box % 3 == 2)) ? 1.0 : ((alignment == TextAlignment.Center || (inBox && box % 3 == 1)) ? 0.5 : 0.0);
+			double shift = part * font.MeasureString(text);
 			double radians = angle * Math.PI / 180.0;
 			x -= shift * Math.Cos(radians);
 			y -= shift * Math.Sin(radians);
+			y += inBox ? font.Size * (box / 3 == 0 ? 0.9 : (box / 3 == 1 ? 0.4 : 0.0)) : 0.0;
 		}
 	}
 }

@@ -447,10 +447,10 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			}
 			byte[] preparedData = 
 				PrepareForPrinting(data, symbol);
-			ModulePlacer placement = new ModulePlacer();
-			int[] array = placement.method_6(symbol.method_6(), 
-				symbol.method_7());
-			placement = null;
+			// ECC 200 module placement of the codewords (ZXing).
+			ZXing.Datamatrix.Encoder.DefaultPlacement placement = new ZXing.Datamatrix.Encoder.DefaultPlacement(
+				new string(Array.ConvertAll(preparedData, b => (char)b)), symbol.method_7(), symbol.method_6());
+			placement.place();
 			double xDimension = this.xDimension;
 			// Modules are square, so both axes use xDimension.
 			double yDimension = this.xDimension;
@@ -463,8 +463,9 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				barcodeRenderer.FillRectangle(ledtPosition, topPosition,
 					this.Width, this.Height, backColor);
 			}
-			ledtPosition += this.leftQuietZone;
-			topPosition += this.topQuietZone;
+			// The quiet zones are counted in modules, as in GetActualWidth.
+			ledtPosition += this.leftQuietZone * xDimension;
+			topPosition += this.topQuietZone * yDimension;
 			// Each data region is drawn with a one-module border on every side. Example: if
 			// method_3() is 8 and xDimension is 1, a region block spans 10 units.
 			double symbolWidth = (
@@ -506,18 +507,16 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 					}
 				}
 			}
-			// Data modules start two module widths from the origin. Each further region along a
+			// Data modules start one module inside the quiet zone. Each further region along a
 			// row or column adds two more modules for its borders.
-			ledtPosition = this.left + (2 * xDimension);
-			topPosition = this.top + (2 * yDimension);
+			ledtPosition += xDimension;
+			topPosition += yDimension;
 			for (int row = 0; row < symbol.method_6(); row++)
 			{
 				for (int column = 0; column < symbol.method_7(); 
 					column++)
 				{
-					int bit = array[(row * symbol.method_7()) + 
-						column];
-					if (bit != 0)
+					if (placement.getBit(column, row))
 					{
 						double x = ledtPosition + (column * 
 							xDimension);
@@ -526,27 +525,8 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 							xDimension);
 						y += ((row / symbol.method_2()) * 2 * 
 							yDimension);
-						// A value of 1 is always dark. Other non-zero values pack a codeword and
-						// bit: bit/10 - 1 is the index into preparedData, and bit%10 counts from
-						// the most significant bit. Example: 23 reads bit 3 of codeword 1, found
-						// after a shift right by 5.
-						if (bit == 1)
-						{
-							barcodeRenderer.FillRectangle(x, y, xDimension,
-								yDimension, barColor);
-						}
-						else
-						{
-							int eccOff = ((bit / 10) - 1);
-							int bitPos = bit % 10;
-							byte eccByte = preparedData[eccOff];
-							eccByte >>= (8 - bitPos);
-							if ((eccByte & 0x01) == 1)
-							{
-								barcodeRenderer.FillRectangle(x, y, xDimension,
-									yDimension, barColor);
-							}
-						}
+						barcodeRenderer.FillRectangle(x, y, xDimension,
+							yDimension, barColor);
 					}
 				}
 			}

@@ -29,7 +29,10 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 
 		protected double barWidthReduction;
 
-		protected double intercharacterGapSize;
+		/// <summary>
+		/// One narrow module between symbols unless a type sets 0 (its symbols end in a space).
+		/// </summary>
+		protected double intercharacterGapSize = 1;
 
 		protected BarcodeTextLocation dataDisplayLocation;
 
@@ -168,6 +171,13 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 		internal virtual double GetCharacterWidth(char charac)
 		{
 			BarcodeSymbol symbol = this.barcodeSymbols[charac] as BarcodeSymbol;
+			RM4SCCSymbol heightModulated = this.barcodeSymbols[charac] as RM4SCCSymbol;
+			if (heightModulated != null)
+			{
+				// One-module bars with a one-module space between them, as
+				// PDFHeightModulatedBarcode.DrawSymbol draws them.
+				return 2 * heightModulated.GetBars().Length - 1;
+			}
 			if (symbol == null)
 			{
 				return 0;
