@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 	/// null. The last two start as null and accept null.
 	/// </summary>
 	public class AddinResolver {
-		ImageQueue wrapperSet;
+		OptionsTree wrapperSet;
 		ReferenceStream colorInitialized;
 		PartitionCollection childCaption;
 		TextFileStack idInstance;
@@ -16,7 +16,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			colorInitialized = new ReferenceStream((BookmarkSerializer)new VectorService());
 			childCaption = new PartitionCollection(FileStream.AllocateMenu(2400065), FileStream.AllocateMenu(2400073));
 		}
-		public ImageQueue AllocateMenu {
+		public OptionsTree AllocateMenu {
 			get {
 				return wrapperSet;
 			}

@@ -63,7 +63,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
     void CloneWindow(byte nextValues);
 
-    void SplitImage(AssemblyLoader nextValues);
+    void SplitImage(VectorDictionary nextValues);
 
     object SaveProcess();
   }

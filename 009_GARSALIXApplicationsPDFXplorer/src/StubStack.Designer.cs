@@ -39,7 +39,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private DevExpress.XtraBars.BarButtonItem thirdMenuItem;
         private DevExpress.XtraBars.PopupMenu optionsPopupMenu;
         private DevExpress.XtraBars.BarButtonItem optionsDropDownButton;
-        private StoreHelper contentView;
+        private FileService contentView;
         private DevExpress.XtraBars.BarButtonItem renderButton;
         private DevExpress.XtraBars.BarButtonItem saveButton;
         private System.Windows.Forms.SaveFileDialog saveFileDialog;
@@ -105,7 +105,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.dockManager = new DevExpress.XtraBars.Docking.DockManager(this.components);
             this.contentDockPanel = new DevExpress.XtraBars.Docking.DockPanel();
             this.contentDockPanelContainer = new DevExpress.XtraBars.Docking.ControlContainer();
-            this.contentView = new StoreHelper();
+            this.contentView = new FileService();
             this.imageCollection = new DevExpress.Utils.SharedImageCollection(this.components);
             this.displayOptionsItem = new DevExpress.XtraBars.BarSubItem();
             this.popupItem = new DevExpress.XtraBars.BarButtonItem();

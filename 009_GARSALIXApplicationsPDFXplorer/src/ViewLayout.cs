@@ -1154,9 +1154,9 @@ namespace GARSALIX.Applications.PDFXplorer
       }
       else if (kind == LineManager.ExtractControl(657512))
       {
-        PathCollection form = new PathCollection();
-        form.LoadConnection(LineManager.ExtractControl(657333), LineManager.ExtractControl(657906), (char)QueueHelper.SearchFile(2660587), logCount);
-        form.AllocateTemplate(firstCategory, windowAvailable, logCount);
+        PageContext form = new PageContext();
+        form.PrintNode(LineManager.ExtractControl(657333), LineManager.ExtractControl(657906), (char)QueueHelper.SearchFile(2660587), logCount);
+        form.BatchBuild(firstCategory, windowAvailable, logCount);
         dialog = form;
         editor = form;
       }
@@ -1222,9 +1222,9 @@ namespace GARSALIX.Applications.PDFXplorer
       }
       else if (kind == LineManager.ExtractControl(657512))
       {
-        PathCollection form = new PathCollection();
-        form.LoadConnection(LineManager.ExtractControl(657333), LineManager.ExtractControl(657906), (char)QueueHelper.SearchFile(2660643), logCount);
-        form.AllocateTemplate(firstCategory, windowAvailable, logCount);
+        PageContext form = new PageContext();
+        form.PrintNode(LineManager.ExtractControl(657333), LineManager.ExtractControl(657906), (char)QueueHelper.SearchFile(2660643), logCount);
+        form.BatchBuild(firstCategory, windowAvailable, logCount);
         dialog = form;
         editor = form;
       }
@@ -1309,9 +1309,9 @@ namespace GARSALIX.Applications.PDFXplorer
       }
       else if (kind == LineManager.ExtractControl(657512))
       {
-        PathCollection form = new PathCollection();
-        form.LoadConnection(LineManager.ExtractControl(657660), LineManager.ExtractControl(658090), (char)QueueHelper.SearchFile(2660719), logCount);
-        form.AllocateTemplate(firstCategory, windowAvailable, logCount);
+        PageContext form = new PageContext();
+        form.PrintNode(LineManager.ExtractControl(657660), LineManager.ExtractControl(658090), (char)QueueHelper.SearchFile(2660719), logCount);
+        form.BatchBuild(firstCategory, windowAvailable, logCount);
         dialog = form;
         editor = form;
       }
@@ -1370,9 +1370,9 @@ namespace GARSALIX.Applications.PDFXplorer
       }
       else if (kind == LineManager.ExtractControl(657512))
       {
-        PathCollection form = new PathCollection();
-        form.LoadConnection(LineManager.ExtractControl(657660), LineManager.ExtractControl(658090), (char)QueueHelper.SearchFile(2660775), logCount);
-        form.AllocateTemplate(firstCategory, windowAvailable, logCount);
+        PageContext form = new PageContext();
+        form.PrintNode(LineManager.ExtractControl(657660), LineManager.ExtractControl(658090), (char)QueueHelper.SearchFile(2660775), logCount);
+        form.BatchBuild(firstCategory, windowAvailable, logCount);
         dialog = form;
         editor = form;
       }

@@ -25,7 +25,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private double[][] syncObjectEnabled;
         private bool[] activeCancel;
         private List<double> outputHandle;
-        private OutlineStack[] captionToken;
+        private VectorDictionary[] captionToken;
 
         internal ViewOptions(ConnectionList wrapperSet)
         {
@@ -133,7 +133,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public OutlineStack[] ClearPage
+        public VectorDictionary[] ClearPage
         {
             get { return captionToken; }
             set { captionToken = value; }
@@ -142,7 +142,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal static ViewOptions SortToolbar(ConnectionList wrapperSet, int colorInitialized)
         {
-            List<OutlineStack> outlineSet = new List<OutlineStack>();
+            List<VectorDictionary> outlineSet = new List<VectorDictionary>();
 
             ViewOptions gt = new ViewOptions(wrapperSet);
 
@@ -173,7 +173,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ConnectionList ot5 = wrapperSet[AspectSettings.querySet]  as ConnectionList;
             if (ot5 != null)
             {
-                OutlineStack otnew = OutlineStack.ResolveToolbar(ot5);
+                VectorDictionary otnew = VectorDictionary.ExitProject(ot5);
 
                 outlineSet.Add(otnew);
             }
@@ -191,7 +191,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         ConnectionList gr2 = outlines[k] as ConnectionList;
 
-                        OutlineStack ot2New = OutlineStack.ResolveToolbar(gr2);
+                        VectorDictionary ot2New = VectorDictionary.ExitProject(gr2);
 
                         outlineSet.Add(ot2New);
                     }
@@ -226,7 +226,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // supplies one component, taking one element of its output.
             if (captionToken.Length == FileStream.ProcessOutline(78225))
             {
-                goal = captionToken[FileStream.ProcessOutline(78229)].GenerateLine(wrapperSet);
+                goal = captionToken[FileStream.ProcessOutline(78229)].BuildFile(wrapperSet);
             }
             else
             {
@@ -235,7 +235,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 goal = new double[currentCategory.FormatConfig];
                 for (int i = FileStream.ProcessOutline(78233); i < goal.Length; i += FileStream.ProcessOutline(78241))
                 {
-                    double[] point = captionToken[i].GenerateLine(wrapperSet);
+                    double[] point = captionToken[i].BuildFile(wrapperSet);
 
                     goal[i] = point[FileStream.ProcessOutline(78237)];
                 }

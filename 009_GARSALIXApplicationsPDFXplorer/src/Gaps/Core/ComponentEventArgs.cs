@@ -28,9 +28,6 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal DialogFactory UnregisterDrive { get; set; }
 
-		/// <summary>The form field that lists this widget (set by MethodTable in pdfxplorer.3.cs).</summary>
-		internal Disk ResolveBookmark { get; set; }
-
 		internal virtual void DeployFile(bool flag)
 		{
 		}
