@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         private double resolution;
         private Rectangle highlightRectangle;
-        private SelectionLayout overlay;
+        private ProjectManager overlay;
         private int rotationIndex;
         private int scrollBarHeight;
         private int scrollBarWidth;
@@ -27,7 +27,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private Font textFont;
         private Font titleFont;
         private FileLayout currentPage;
-        private ConfigTable pageContent;
+        private BuilderLayout pageContent;
         private Size imageSize;
         private Point imageOrigin;
         private PartitionCollection clickPoint;
@@ -64,7 +64,7 @@ namespace GARSALIX.Applications.PDFXplorer
             titleFont = new Font(DeploymentProvider.FindCondition(598825), 20f, FontStyle.Regular);
             pageContent = null;
             highlightRectangle = new Rectangle();
-            contentView.SaveClient(this);
+            contentView.SortEmulator(this);
             resolution = 1;
 
             // TryParse writes 0 to resolution when it fails, so the value is set back to 1. A
@@ -149,7 +149,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     ControlPaint.DrawFocusRectangle(e.Graphics, highlightRectangle);
                     highlightRectangle.Offset(-imageOrigin.X, -imageOrigin.Y);
                 }
-                if (overlay != null) overlay.ProcessOutline(e.Graphics, imageOrigin);
+                if (overlay != null) overlay.SearchFile(e.Graphics, imageOrigin);
             }
         }
 
@@ -164,7 +164,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // A null message from the overlay means there is nothing under the cursor, so any
                 // open hint is hidden.
-                string m = overlay.DetachSolution(e.Location, imageOrigin, currentPage);
+                string m = overlay.RebuildToolbar(e.Location, imageOrigin, currentPage);
                 if (m != null) toolTipController.ShowHint(m);
                 else toolTipController.HideHint();
             }
@@ -186,7 +186,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // Any click inside the image records clickPoint, but only the left button passes
                 // it to the content view.
-                if (e.Button == MouseButtons.Left) contentView.EnableCommand(clickPoint);
+                if (e.Button == MouseButtons.Left) contentView.PublishReference(clickPoint);
 
             }
         }
@@ -255,8 +255,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
             Task result2 = result.ContinueWith((previous) =>
             {
-                contentView.FormatConfig = currentPage;
-                contentView.GenerateDialog = pageContent;
+                contentView.FormatTextFile = currentPage;
+                contentView.DisableOutline = pageContent;
                 contentDockPanel.Show();
                 if (waitFormShown) PackageContext.ExtractControl.messageLength.CloseWaitForm();
             }, ui);
@@ -279,8 +279,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 Task results = new Task(() =>
                   {
-                      ConnectionHelper renderer = new ConnectionHelper(currentPage);
-                      rendered = renderer.DetachEmulator(resolution);
+                      DriveService renderer = new DriveService(currentPage);
+                      rendered = renderer.ListActivity(resolution);
                   });
 
                 Task result2s = results.ContinueWith((previous) =>
@@ -452,8 +452,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private void ExtractContent()
         {
-            QueueAttribute snap = new QueueAttribute(currentPage);
-            pageContent = snap.ReplaceFunction(true, false);
+            ImageLayout snap = new ImageLayout(currentPage);
+            pageContent = snap.DeleteDomain(true, false);
         }
 
         internal void SearchAssistant(WindowSettings area)
@@ -475,7 +475,7 @@ namespace GARSALIX.Applications.PDFXplorer
             pagePanel.Refresh();
         }
 
-        internal void PublishAddin(SelectionLayout layout)
+        internal void PublishAddin(ProjectManager layout)
         {
             overlay = layout;
             pagePanel.Refresh();
