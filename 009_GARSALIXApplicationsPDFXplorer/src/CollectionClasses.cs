@@ -81,7 +81,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public DomainStack(string keywordsID) : base(keywordsID) 
 		{
 			this.SaveSymbol(keywordsID);
-			this.ToggleMenu = WindowSet.Controls;
+			this.ToggleMenu = WindowSet.firstCategory;
 			
 			this.GenerateRegistry[AspectSettings.logEnabled]        = AspectSettings.optionsEnabled;
 			this.GenerateRegistry[AspectSettings.dataCount]         = AspectSettings.parentColor;	
@@ -121,7 +121,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		// ---------------------
 		internal DomainStack(string keywordsID, ConnectionList windowAvailable, bool firstCategory, bool lastHandler) : base(keywordsID)
 		{	
-			this.ToggleMenu = WindowSet.name;
+			this.ToggleMenu = WindowSet.firstCategory;
 			this.GenerateRegistry = windowAvailable;
 			// When firstCategory is set, the name is stored and the appearance is rebuilt from the
 			// given dictionary; otherwise the dictionary is only attached.
