@@ -64,6 +64,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 string packID = this.BuildAssistant.BuildEmulator(LineManager.ExtractControl(24586), LineManager.ExtractControl(2002)).Substring(1);
                 return ToolboxSettings.BuildFile(packID);
             }
+            set
+            {
+                this.BuildAssistant[LineManager.ExtractControl(24586)] = new GroupEditor(ToolboxSettings.ToggleAssistant(value, true));
+            }
         }
 
 

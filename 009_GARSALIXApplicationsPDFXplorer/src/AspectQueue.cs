@@ -57,6 +57,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 string nameField = BuildAssistant.BuildEmulator(LineManager.ExtractControl(24586), LineManager.ExtractControl(2002)).Substring(QueueHelper.SearchFile(2652010));
                 return ToolboxSettings.BuildFile(nameField);
             }
+            set
+            {
+                BuildAssistant[LineManager.ExtractControl(24586)] = new GroupEditor(ToolboxSettings.ToggleAssistant(value, true));
+            }
         }
 
         /// <summary>

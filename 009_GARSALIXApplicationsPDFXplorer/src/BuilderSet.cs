@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-  internal class BuilderSet : PcitureScope
+  internal partial class BuilderSet : PcitureScope
   {
     private FileResolver propStoreInitialized;
     private HashSet<SelectionType> dataMap;

@@ -124,7 +124,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private PartitionCollection[] _path;
 		private AspectEditor _listViewItem;
 
-		internal ResourceToken(ActionLayout colors) : base(colors) {
+		internal ResourceToken(FileManager colors) : base(colors) {
 			// The kind is fixed at construction and exposed read-only through InsertFile.
 			this.fontAvailable = ProcessScope.idInstance;
 		}
@@ -240,7 +240,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private ReferenceStream _text;
 		private bool _autoCloseTag;
 
-		public EditorTable(ActionLayout colors) : base(colors) {
+		public EditorTable(FileManager colors) : base(colors) {
 		}
 
 		public ViewTree UnregisterForm {
@@ -335,7 +335,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private string _addItemValue;
 		private ConnectionList _customizedTag;
 
-		internal GroupTree(ConnectionDictionary colors, ActionLayout points) : base(points) {
+		internal GroupTree(ConnectionDictionary colors, FileManager points) : base(points) {
 			this._lists = colors;
 			// The kind is fixed at construction and exposed read-only through InsertFile.
 			this.fontAvailable = ProcessScope.colorInitialized;
@@ -402,15 +402,15 @@ namespace GARSALIX.Applications.PDFXplorer
 
 	public abstract class EditorSettings
 	{
-		protected ActionLayout userDataPosition;
+		protected FileManager userDataPosition;
 		protected ProcessScope fontAvailable;
 		private TextFileLayout namesAvailable;
 		private BuilderEventArgs _customizedFont;
 		private int _addItemFont;
-		private BuilderCollection _mapFont;
+		private ConnectionContext _mapFont;
 		private ConditionManager _addItemImage;
 
-		internal EditorSettings(ActionLayout colors) {
+		internal EditorSettings(FileManager colors) {
 			this.userDataPosition = colors;
 			// The index starts at a fixed value until set.
 			this._addItemFont = FileStream.ProcessOutline(2409430);
@@ -442,36 +442,36 @@ namespace GARSALIX.Applications.PDFXplorer
 			internal set { this._addItemFont = value; }
 		}
 
-		public BuilderCollection SelectStore {
+		public ConnectionContext SelectStore {
 			get {
 				// The lookup result is cached only when found. A null result is retried on the
 				// next read.
 				if (this._mapFont == null) {
-					ActionLayout groupTree = this.userDataPosition;
+					FileManager groupTree = this.userDataPosition;
 					// Walk up to the topmost layout, which holds the shared lookup.
-					while (groupTree.BatchBuild != null) {
-						groupTree = groupTree.BatchBuild;
+					while (groupTree.AllocateTemplate != null) {
+						groupTree = groupTree.AllocateTemplate;
 					}
 
-					DialogFactory glDiagramDocument = groupTree as DialogFactory;
-					StubTable schema = glDiagramDocument.ListClient.CloseCondition;
+					FileLayout glDiagramDocument = groupTree as FileLayout;
+					TextFileService schema = glDiagramDocument.DeleteIcon.IncreaseDomain;
 					if (schema != null) {
-						int wrapLevel = this.userDataPosition.DisposeOptions;
-						StoreContext descriptor = schema.DetachEmulator;
+						int wrapLevel = this.userDataPosition.ReplaceFunction;
+						ImageToken descriptor = schema.OpenNetwork;
 						// A zero value means there is nothing to look up.
 						if (descriptor != null && wrapLevel != 0) {
-							ComponentLoader item = descriptor.AllocateStub(wrapLevel);
+							ComponentLoader item = descriptor.ToggleDialog(wrapLevel);
 							ConnectionList editor = item as ConnectionList;
-							AspectFactory table = item as AspectFactory;
+							ReferenceType table = item as ReferenceType;
 
 							// The stored index is used only when it is inside the table's range.
 							// Otherwise the direct cast result stands.
-							if (table != null && this._addItemFont >= 0 && this._addItemFont < table.GeneratePlugin) {
+							if (table != null && this._addItemFont >= 0 && this._addItemFont < table.JoinTextFile) {
 								editor = table[this._addItemFont] as ConnectionList;
 							}
 
 							if (editor != null) {
-								glDiagramDocument.ListClient.ReplaceGroup.TryGetValue(editor, out this._mapFont);
+								glDiagramDocument.DeleteIcon.NavigateTextFile.TryGetValue(editor, out this._mapFont);
 							}
 						}
 					}

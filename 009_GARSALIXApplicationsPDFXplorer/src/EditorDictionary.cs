@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
         double[] stackBoundaries;
         ConnectionList pathRequestor = null;
         ActivityContext stackSelector;
-        TextFileInfo documentInfo = null;
+        TextFileInfo documentInfo;
         int updateStackNumber = 0;
         private Stack<bool> resourceChanges;
         int respectEncryption;

@@ -19,7 +19,7 @@ using ImageCollection = DevExpress.Utils.ImageCollection;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-	public class CommandDictionary : DevExpress.XtraEditors.XtraUserControl {
+	public partial class CommandDictionary : DevExpress.XtraEditors.XtraUserControl {
 		
 		private Rectangle lastBounds;
 

@@ -400,7 +400,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.TestCondition(tempStandardConn);
                         break;
                     } 
-                case PDFContentStreamOperatorType.op_DoubleQuotation:
+                case PDFContentStreamOperatorType.ShowText4:
                     {
                         double[] tempPktParent = null;
                         // The copy happens only when the count operand is above the threshold;

@@ -74,7 +74,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 					if (value != null) {
 						// Only RGB, CMYK and gray colours can be stored. Every other colour type
 						// throws before anything is changed.
-						if (value.NavigateAssembly.ExitDevice != ColorType.Rgb && value.NavigateAssembly.ExitDevice != ColorType.Cmyk && value.NavigateAssembly.ExitDevice != ColorType.Gray) 
+						if (value.NavigateAssembly.ExitDevice != StoreStream.PdfJpxCodec && value.NavigateAssembly.ExitDevice != StoreStream.PdfDctCodec && value.NavigateAssembly.ExitDevice != StoreStream.PdfVectorCodec) 
 							throw new System.ArgumentOutOfRangeException("colorType", "Color operation done in the specified color type.");
 						double[] help = value.UncheckTextFile;
 						BuildAssistant[AspectSettings.reasonCollection] = new ReferenceType(help);

@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	public class ImageInvoker : XtraUserControl
 	{
 		private LabelControl captionLabel = null;
-		private TemplateType pictureView = null;
+		private PagePictureView pictureView = null;
 		private System.ComponentModel.IContainer components = null;
 
 		public ImageInvoker()
@@ -43,9 +43,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		} // Bitmap UncheckView ()
 
 		/// <summary>
-		/// Passes a MenuItemScope through to the picture view.
+		/// Passes a FileLayout through to the picture view.
 		/// </summary>
-		internal MenuItemScope DetachView // MenuItemScope DetachView ()
+		internal FileLayout DetachView // FileLayout DetachView ()
 		{
 			get
 			{
@@ -55,7 +55,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				pictureView.CheckOutline = value;
 			} // DetachView.set
-		} // MenuItemScope DetachView ()
+		} // FileLayout DetachView ()
 
 
 		internal String AllocateQueue // String AllocateQueue ()
@@ -79,7 +79,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private void InitializeComponent() // void InitializeComponent ()
 		{
 			captionLabel = new LabelControl();
-			pictureView = new TemplateType();
+			pictureView = new PagePictureView();
 			SuspendLayout();
 			captionLabel.Anchor = AnchorStyles.None;
 			captionLabel.Location = new Point(8, 794);

@@ -393,6 +393,20 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
+        /// <summary>
+        /// Takes the selection from loaded field data: the index array that QuoteAssembly and
+        /// OrderTreeNode write. Without one the selection stays as the constructor set it.
+        /// </summary>
+        protected void AttachToolbox()
+        {
+            ReferenceType indices = this.GenerateRegistry[AspectSettings.filterHandle] as ReferenceType;
+            if (indices != null && indices.JoinTextFile > 0)
+            {
+                this.logCount = indices.TestNetwork();
+                this.reasonList = this.logCount[0];
+            }
+        }
+
         #endregion
 
         #region Element Methods

@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public MenuQueue()
             : base()
         {
-            this.keywordsID = new GARSALIX.Components.PDF4NET.Graphics.Deviceiables.PaytableEncode.Engineer.ReferenceManager();
+            this.keywordsID = new ReferenceManager();
             this.keywordsID[AspectSettings.dataCount] = AspectSettings.urlDisposed;
             this.keywordsID[AspectSettings.logDisposed] = AspectSettings.userDataID;
             this.keywordsID[AspectSettings.activeGenerator] = new ImageLoader(QueueHelper.ToggleAssistant(0x285319));

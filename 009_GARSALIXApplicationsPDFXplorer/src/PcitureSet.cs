@@ -78,14 +78,14 @@ namespace GARSALIX.Applications.PDFXplorer
 				case PDFContentStreamOperatorType.SaveGraphicsState:
 				case PDFContentStreamOperatorType.CloseFillNonZeroStroke:
 				case PDFContentStreamOperatorType.FillNonZeroStroke:
-				case PDFContentStreamOperatorType.b1:
-				case PDFContentStreamOperatorType.B1:
+				case PDFContentStreamOperatorType.CloseFillEvenOddStroke:
+				case PDFContentStreamOperatorType.FillEvenOddStroke:
 				case PDFContentStreamOperatorType.EndPath:
 				case PDFContentStreamOperatorType.EndImage:
 				case PDFContentStreamOperatorType.BeginImage:
 				case PDFContentStreamOperatorType.BeginImageData:
 				case PDFContentStreamOperatorType.CloseStroke:
-				case PDFContentStreamOperatorType.S1:
+				case PDFContentStreamOperatorType.Stroke:
 				case PDFContentStreamOperatorType.Unknown:
 					retVal = contnt.ResolvePackage;
 					break;

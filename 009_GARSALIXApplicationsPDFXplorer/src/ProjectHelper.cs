@@ -218,7 +218,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
     }
 
-    public partial class DialogSet : ConfigTable
+    public class DialogSet : ConfigTable
     {       
         /// <summary>
         /// Initializes new instance of DialogSet class

@@ -158,10 +158,19 @@ public class Selection : AssemblyInvoker
     }
 
     /// <summary>
-    /// Write-only: sets the same mark on every option item at once.
+    /// Sets the same mark on every option item at once; reads true when every item is marked.
     /// </summary>
     public bool EnableWindow
     {
+        get
+        {
+            for (int projectCount = 0; projectCount < UncheckDevice.Count; projectCount++)
+            {
+                if (!(UncheckDevice[projectCount] as ConditionHelper).CloseAssistant)
+                    return false;
+            }
+            return true;
+        }
         set
         {
 		for (int projectCount = QueueHelper.SearchFile(22369); projectCount < UncheckDevice.Count; projectCount+= QueueHelper.SearchFile(22373))

@@ -606,7 +606,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 inputStream.Position = QueueHelper.SearchFile(1271817);
                                 decoded.Position = QueueHelper.SearchFile(1271821);
                                 decoder.ToggleBitmap();
-                                decoder.OpenNetwork(inputStream, decoded);
+                                decoder.ListActivity(inputStream, decoded);
                                 byte[] data = decoded.CopyProcess;
                                 long length = decoded.Position;
 
@@ -949,7 +949,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             {
                                 inputStream.Position = QueueHelper.SearchFile(1272397);
                                 decoded.Position = QueueHelper.SearchFile(1272401);
-                                decoder.OpenNetwork(inputStream, decoded);
+                                decoder.ListActivity(inputStream, decoded);
                                 byte[] data = decoded.CopyProcess;
                                 long length = decoded.Position;
 

@@ -19,6 +19,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public AssemblyInvoker DeployEditor
 		{
 			get { return keywordsID; }
+			set { keywordsID = value; }
 		}
 
 		/// <summary>One view per item of the record, in the same order.</summary>

@@ -91,6 +91,33 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
+		/// <summary>
+		/// Writes a device colour (count components from offset on, as a colour's OpenOutline fills
+		/// them in): the device space of that many components, then the colour, for stroking or
+		/// for filling, through the content writer ClientHelper.
+		/// </summary>
+		internal static void ExtractControl(Stream output, double[] values, int offset, int count, bool stroke)
+		{
+			foreach (BitmapInvoker space in new BitmapInvoker[] { new GrayColorSpace(), new PaneContext(), new BookmarkFactory() })
+			{
+				if (space.FormatTextFile != count)
+				{
+					continue;
+				}
+				if (stroke)
+				{
+					ClientHelper.SaveComponent(output, space.BuildDevice);
+					ClientHelper.UncheckTextFile(output, space, values, offset, count);
+				}
+				else
+				{
+					ClientHelper.NavigateAssembly(output, space.BuildDevice);
+					ClientHelper.EnableWindow(output, space, values, offset, count);
+				}
+				return;
+			}
+		}
+
 		/// <summary>Writes whole numbers, such as an object number.</summary>
 		internal static void ToggleDialog(Stream output, long value)
 		{

@@ -43,6 +43,21 @@ namespace GARSALIX.Applications.PDFXplorer
 			return ExitProject(DisableOutline(node, name), defaultValue, out percent);
 		}
 
+		/// <summary>
+		/// The attribute as a transform "a b c d e f" (spaces or commas), or null when the node has no
+		/// such attribute; a missing or unreadable number keeps the identity's value.
+		/// </summary>
+		internal static StoreScope FormatTextFile(XmlNode node, XmlName name)
+		{
+			if (!node.Attributes.ContainsKey(name))
+				return null;
+			string[] v = DisableOutline(node, name).Split(new char[] { ' ', ',' }, System.StringSplitOptions.RemoveEmptyEntries);
+			double[] m = { 1, 0, 0, 1, 0, 0 };
+			for (int i = 0; i < m.Length && i < v.Length; i++)
+				m[i] = ExitProject(v[i], m[i]);
+			return new StoreScope(m);
+		}
+
 		internal static double ExitProject(string text, double defaultValue)
 		{
 			bool percent;

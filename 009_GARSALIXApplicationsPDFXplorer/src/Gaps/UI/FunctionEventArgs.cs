@@ -176,6 +176,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal void ShowWindow(BookmarkToken e) { ItemShown?.Invoke(this, e); }
 		internal void DisconnectPciture(PcitureLayout e) { TextDragged?.Invoke(this, e); }
 		internal void SortBitmap(PcitureLayout e) { TextSelected?.Invoke(this, e); }
+		/// <summary>The measuring tool (SymbolSerializer) reports its region the same two ways.</summary>
+		internal event EventHandler<XmlFileSettings> MeasureDragged, MeasureSelected;
+		internal void DisconnectPciture(XmlFileSettings e) { MeasureDragged?.Invoke(this, e); }
+		internal void SortBitmap(XmlFileSettings e) { MeasureSelected?.Invoke(this, e); }
 
 		/// <summary>The token's documents changed: one page item each.</summary>
 		internal void UnregisterSymbol()

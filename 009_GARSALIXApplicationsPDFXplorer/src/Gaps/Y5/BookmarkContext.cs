@@ -1,0 +1,35 @@
+using System.IO;
+
+namespace GARSALIX.Applications.PDFXplorer
+{
+    /// <summary>
+    /// Single subtable of the second format: one value record for each covered glyph, read as
+    /// PcitureSettings reads the first format's one record. Written from its caller,
+    /// DomainContext.UpdateXmlFile.
+    /// </summary>
+    internal class BookmarkContext : DomainContext
+    {
+        private PluginProvider[] records;
+
+        internal static BookmarkContext NavigateView(Stream stream)
+        {
+            long start = stream.Position;
+            BookmarkContext result = new BookmarkContext();
+            result.lastWindow = ViewFactory.BatchBuildDomain(stream, ref result.logToken);
+            ushort coverage = ViewFactory.AllocateOptions(stream, ref result.logToken);
+            result.containerList = ViewFactory.BatchBuildDomain(stream, ref result.logToken);
+            ushort count = ViewFactory.AllocateOptions(stream, ref result.logToken);
+            result.records = new PluginProvider[count];
+            for (int i = 0; i < count; i++)
+            {
+                result.records[i] = PluginProvider.UpdateToolbar(stream, result.containerList);
+            }
+            if (coverage > SharedMap.AllocateProcess)
+            {
+                stream.Seek(start + coverage, SeekOrigin.Begin);
+                result.filterAvailable = BuilderDesigner.UpdateXmlFile(stream);
+            }
+            return result;
+        }
+    }
+}
