@@ -331,16 +331,25 @@ namespace EvmeLix.Tests
         }
 
         [Fact]
-        public void DataMatrixBarcode_IsReadBack()
+        public void Barcodes_AreReadBack()
         {
             PDFDocument document = Open("doc.pdf");
-            PDFBarcodeAnnotation annotation = new PDFBarcodeAnnotation();
+            PDFBarcodeAnnotation annotation = new PDFBarcodeAnnotation(), ean = new PDFBarcodeAnnotation();
             document.Pages[1].Annotations.Add(annotation);
+            document.Pages[1].Annotations.Add(ean);
             annotation.Barcode = new PDFDataMatrixBarcode { Data = "EvmeLix 2026", XDimension = 6 };
             annotation.PDFRectangle = new GARSALIX.Components.EvmeLix.Graphics.PDFRectangle(100, 400, 300, 600);
-            Bitmap symbol = document.Pages[1].ConvertToImage(72).Clone(new Rectangle(60, 202, 300, 300), System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            // EAN-13 with its guard bars and a two-digit add-on, below the Data Matrix symbol.
+            PDFEAN13Barcode code = new PDFEAN13Barcode("590123412345") { XDimension = 3, Supplement = "12" };
+            ean.Barcode = code;
+            ean.PDFRectangle = new GARSALIX.Components.EvmeLix.Graphics.PDFRectangle(50, 100, 50 + code.Width, 100 + code.Height);
+            Bitmap page = document.Pages[1].ConvertToImage(72);
+            Bitmap symbol = page.Clone(new Rectangle(60, 202, 300, 300), System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             ZXing.Result result = new ZXing.BarcodeReader { Options = { PossibleFormats = new[] { ZXing.BarcodeFormat.DATA_MATRIX } } }.Decode(symbol);
             Assert.Equal("EvmeLix 2026", result?.Text);
+            result = new ZXing.BarcodeReader { Options = { PossibleFormats = new[] { ZXing.BarcodeFormat.EAN_13 } } }.Decode(page.Clone(new Rectangle(0, 600, 595, 242), page.PixelFormat));
+            Assert.Equal("5901234123457", result?.Text);
+            Assert.Equal("12", result.ResultMetadata[ZXing.ResultMetadataType.UPC_EAN_EXTENSION]);
         }
 
         [Fact]

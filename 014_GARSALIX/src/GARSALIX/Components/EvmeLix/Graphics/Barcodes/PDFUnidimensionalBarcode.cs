@@ -25,7 +25,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 
 		protected bool displayCheckSum = true;
 
-		protected bool displayStartStopSymbols;
+		protected bool displayStartStopSymbols = true;
 
 		protected double barWidthReduction;
 
@@ -103,7 +103,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 		/// </summary>
 		protected double GetBarcodeWidth()
 		{
-			return this.GetActualWidth() - this.leftQuietZone - this.rightQuietZone;
+			return this.GetActualWidth() - (this.leftQuietZone + this.rightQuietZone) * this.xDimension;
 		}
 
 		internal char GetStartSymbol()
@@ -215,21 +215,21 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			{
 				width += (symbols.Length - 1) * this.intercharacterGapSize * this.xDimension;
 			}
-			return this.leftQuietZone + width + this.rightQuietZone;
+			return (this.leftQuietZone + this.rightQuietZone) * this.xDimension + width;
 		}
 
 		protected override double GetActualHeight()
 		{
-			return this.topQuietZone + this.yDimension + this.bottomQuietZone;
+			return this.yDimension + (this.topQuietZone + this.bottomQuietZone) * this.xDimension;
 		}
 
 		protected internal override void Render()
 		{
 			string symbols = this.GetBarcodeSymbols();
-			double x = this.leftQuietZone;
+			double x = this.leftQuietZone * this.xDimension;
 			for (int i = 0; i < symbols.Length; i++)
 			{
-				x += this.DrawSymbol(symbols[i], x, this.top + this.topQuietZone, this.yDimension, this.xDimension);
+				x += this.DrawSymbol(symbols[i], x, this.top + this.topQuietZone * this.xDimension, this.yDimension, this.xDimension);
 				x += this.intercharacterGapSize * this.xDimension;
 			}
 		}
