@@ -144,12 +144,12 @@ namespace GARSALIX.Applications.PDFXplorer {
               // shape types; if neither is set, DisconnectAddin keeps its default.
               SolidBrush? brush = drawStyle.ToggleAssistant;
               if (brush != null) {
-                layoutInfo.DisconnectAddin = new(brush.Color.R, brush.Color.G, brush.Color.B);
+                layoutInfo.DisconnectAddin = new ConditionContext(brush.Color.R, brush.Color.G, brush.Color.B);
               }
             } else if (markupType is ConnectionProvider.FreelyShape or ConnectionProvider.CircleShape) {
               Pen? pen = drawStyle.ToggleDialog;
               if (pen != null) {
-                layoutInfo.DisconnectAddin = new(pen.Color.R, pen.Color.G, pen.Color.B);
+                layoutInfo.DisconnectAddin = new ConditionContext(pen.Color.R, pen.Color.G, pen.Color.B);
               }
             }
 

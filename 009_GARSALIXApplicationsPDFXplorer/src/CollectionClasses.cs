@@ -217,7 +217,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.AttachProcess = true;
 
 			if(keywordsID.IncreaseXmlFile.Length > 0)
-                this.GenerateView = keywordsID.IncreaseXmlFile.Substring(keywordsID.IncreaseXmlFile.StartsWith(LineManager.ExtractControl(2002)) ? 2 : 1);
+                this.GenerateView = keywordsID.IncreaseXmlFile.Substring(keywordsID.IncreaseXmlFile.StartsWith(Utility.OuterXml) ? 2 : 1);
 
 			this.AttachProcess = WxVal;
 

@@ -491,7 +491,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 
 			StoreType store = new StoreType(designer);
-			this.processor.FormatTextFile(converter, (PartitionManager)store, QueueHelper.ToggleAssistant(68001), QueueHelper.ToggleAssistant(68009), options, tags, bleed);
+			this.processor.PublishReference(converter, (PartitionManager)store, QueueHelper.ToggleAssistant(68001), QueueHelper.ToggleAssistant(68009), options, tags, bleed);
 			// Restores the caller's entry, which may be null, so the converter is left as it was
 			// before the call.
 			converter.CopyMenu[AspectSettings.versionInitialized] = cropBox;

@@ -490,11 +490,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     case 0:
                         if (target is ProjectDictionary<int>)
                         {
-                            Assembly.RebuildToolbar(server, (object)target as ProjectDictionary<int>, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91802) + QueueHelper.ToggleAssistant(91810)), firstCategory);
+                            ShadingPainter.RebuildToolbar(server, (object)target as ProjectDictionary<int>, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91802) + QueueHelper.ToggleAssistant(91810)), firstCategory);
                         }
                         else
                         {
-                            Assembly.RebuildToolbar(server, (object)target as ProjectDictionary<byte>, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91818) + QueueHelper.ToggleAssistant(91826)), firstCategory);
+                            ShadingPainter.RebuildToolbar(server, (object)target as ProjectDictionary<byte>, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91818) + QueueHelper.ToggleAssistant(91826)), firstCategory);
                         }
 
                         break;
@@ -502,11 +502,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     case 1:
                         if (target is ProjectDictionary<int>)
                         {
-                            Assembly.ToggleDialog(server, (object)target as ProjectDictionary<int>, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91834) + QueueHelper.ToggleAssistant(91842)), firstCategory);
+                            ShadingPainter.ToggleDialog(server, (object)target as ProjectDictionary<int>, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91834) + QueueHelper.ToggleAssistant(91842)), firstCategory);
                         }
                         else
                         {
-                            Assembly.ToggleDialog(server, (object)target as ProjectDictionary<byte>, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91850) + QueueHelper.ToggleAssistant(91858)), firstCategory);
+                            ShadingPainter.ToggleDialog(server, (object)target as ProjectDictionary<byte>, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91850) + QueueHelper.ToggleAssistant(91858)), firstCategory);
                         }
 
                         break;
@@ -514,11 +514,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     case 2:
                         if (target is ProjectDictionary<int>)
                         {
-                            Assembly.ToggleAssistant(server, (object)target as ProjectDictionary<int>, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91866) + QueueHelper.ToggleAssistant(91874)), firstCategory);
+                            ShadingPainter.ToggleAssistant(server, (object)target as ProjectDictionary<int>, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91866) + QueueHelper.ToggleAssistant(91874)), firstCategory);
                         }
                         else
                         {
-                            Assembly.ToggleAssistant(server, (object)target as ProjectDictionary<byte>, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91882) + QueueHelper.ToggleAssistant(91890)), firstCategory);
+                            ShadingPainter.ToggleAssistant(server, (object)target as ProjectDictionary<byte>, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91882) + QueueHelper.ToggleAssistant(91890)), firstCategory);
                         }
 
                         break;
@@ -526,11 +526,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     case 3:
                         if (target is ProjectDictionary<int>)
                         {
-                            Assembly.BuildFile(server, (object)target as ProjectDictionary<int>, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91898) + QueueHelper.ToggleAssistant(91906)), firstCategory);
+                            ShadingPainter.BuildFile(server, (object)target as ProjectDictionary<int>, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91898) + QueueHelper.ToggleAssistant(91906)), firstCategory);
                         }
                         else
                         {
-                            Assembly.BuildFile(server, (object)target as ProjectDictionary<byte>, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91914) + QueueHelper.ToggleAssistant(91922)), firstCategory);
+                            ShadingPainter.BuildFile(server, (object)target as ProjectDictionary<byte>, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91914) + QueueHelper.ToggleAssistant(91922)), firstCategory);
                         }
 
                         break;
@@ -538,11 +538,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     case 4:
                         if (target is ProjectDictionary<int>)
                         {
-                            Assembly.DeleteDomain(server, (object)target as ProjectDictionary<int>, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91930) + QueueHelper.ToggleAssistant(91938)), firstCategory);
+                            ShadingPainter.DeleteDomain(server, (object)target as ProjectDictionary<int>, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91930) + QueueHelper.ToggleAssistant(91938)), firstCategory);
                         }
                         else
                         {
-                            Assembly.DeleteDomain(server, (object)target as ProjectDictionary<byte>, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91946) + QueueHelper.ToggleAssistant(91954)), firstCategory);
+                            ShadingPainter.DeleteDomain(server, (object)target as ProjectDictionary<byte>, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91946) + QueueHelper.ToggleAssistant(91954)), firstCategory);
                         }
 
                         break;
@@ -553,23 +553,23 @@ namespace GARSALIX.Applications.PDFXplorer
                 switch (renderMode - QueueHelper.SearchFile(91962))
                 {
                     case 0:
-                        Assembly.RebuildToolbar(server, target, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91966) + QueueHelper.ToggleAssistant(91974)), firstCategory);
+                        ShadingPainter.RebuildToolbar(server, target, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91966) + QueueHelper.ToggleAssistant(91974)), firstCategory);
                         break;
 
                     case 1:
-                        Assembly.ToggleDialog(server, target, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91982) + QueueHelper.ToggleAssistant(91990)), firstCategory);
+                        ShadingPainter.ToggleDialog(server, target, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91982) + QueueHelper.ToggleAssistant(91990)), firstCategory);
                         break;
 
                     case 2:
-                        Assembly.ToggleAssistant(server, target, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91998) + QueueHelper.ToggleAssistant(92006)), firstCategory);
+                        ShadingPainter.ToggleAssistant(server, target, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(91998) + QueueHelper.ToggleAssistant(92006)), firstCategory);
                         break;
 
                     case 3:
-                        Assembly.BuildFile(server, target, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(92014) + QueueHelper.ToggleAssistant(92022)), firstCategory);
+                        ShadingPainter.BuildFile(server, target, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(92014) + QueueHelper.ToggleAssistant(92022)), firstCategory);
                         break;
 
                     case 4:
-                        Assembly.DeleteDomain(server, target, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(92030) + QueueHelper.ToggleAssistant(92038)), firstCategory);
+                        ShadingPainter.DeleteDomain(server, target, pageTransform, (int)(keywordsID.urlLength * QueueHelper.ToggleAssistant(92030) + QueueHelper.ToggleAssistant(92038)), firstCategory);
                         break;
                 }
             }

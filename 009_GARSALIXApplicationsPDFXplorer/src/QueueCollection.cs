@@ -356,19 +356,19 @@ namespace GARSALIX.Applications.PDFXplorer
 			case 0:
 				// The last numeric argument comes from urlLength, scaled and offset, then
 				// truncated to int.
-				Assembly.RebuildToolbar(image, conditionLoader, storeScope2, (int)(this.versionMap.urlLength * QueueHelper.ToggleAssistant(70061) + QueueHelper.ToggleAssistant(70069)), QueueHelper.SearchFile(70077));
+				ShadingPainter.RebuildToolbar(image, conditionLoader, storeScope2, (int)(this.versionMap.urlLength * QueueHelper.ToggleAssistant(70061) + QueueHelper.ToggleAssistant(70069)), QueueHelper.SearchFile(70077));
 				break;
 			case 1:
-				Assembly.ToggleDialog(image, conditionLoader, storeScope2, (int)(this.versionMap.urlLength * QueueHelper.ToggleAssistant(70081) + QueueHelper.ToggleAssistant(70089)), QueueHelper.SearchFile(70097));
+				ShadingPainter.ToggleDialog(image, conditionLoader, storeScope2, (int)(this.versionMap.urlLength * QueueHelper.ToggleAssistant(70081) + QueueHelper.ToggleAssistant(70089)), QueueHelper.SearchFile(70097));
 				break;
 			case 2:
-				Assembly.ToggleAssistant(image, conditionLoader, storeScope2, (int)(this.versionMap.urlLength * QueueHelper.ToggleAssistant(70101) + QueueHelper.ToggleAssistant(70109)), QueueHelper.SearchFile(70117));
+				ShadingPainter.ToggleAssistant(image, conditionLoader, storeScope2, (int)(this.versionMap.urlLength * QueueHelper.ToggleAssistant(70101) + QueueHelper.ToggleAssistant(70109)), QueueHelper.SearchFile(70117));
 				break;
 			case 3:
-				Assembly.BuildFile(image, conditionLoader, storeScope2, (int)(this.versionMap.urlLength * QueueHelper.ToggleAssistant(70121) + QueueHelper.ToggleAssistant(70129)), QueueHelper.SearchFile(70137));
+				ShadingPainter.BuildFile(image, conditionLoader, storeScope2, (int)(this.versionMap.urlLength * QueueHelper.ToggleAssistant(70121) + QueueHelper.ToggleAssistant(70129)), QueueHelper.SearchFile(70137));
 				break;
 			case 4:
-				Assembly.DeleteDomain(image, conditionLoader, storeScope2, (int)(this.versionMap.urlLength * QueueHelper.ToggleAssistant(70141) + QueueHelper.ToggleAssistant(70149)), QueueHelper.SearchFile(70157));
+				ShadingPainter.DeleteDomain(image, conditionLoader, storeScope2, (int)(this.versionMap.urlLength * QueueHelper.ToggleAssistant(70141) + QueueHelper.ToggleAssistant(70149)), QueueHelper.SearchFile(70157));
 				break;
 			}
 			this.versionMap = this.rootVariable;
