@@ -404,7 +404,7 @@ namespace GARSALIX.Applications.PDFXplorer
          {
             validator = versionMap.ExitDevice;
          }
-         if (validator == StoreStream.FileLock)
+         if (validator == StoreStream.PdfIccCodec)
          {
             validator = (versionMap as ToolboxResolver).ToggleMenu.ExitDevice;
          }
@@ -454,7 +454,7 @@ namespace GARSALIX.Applications.PDFXplorer
                case StoreStream.TextDeviceLoad:
                   mce.SearchLine = (short)NativeList.DockPanel;
                   break;
-               case StoreStream.BinaryActivityLoad:
+               case StoreStream.PdfIndexedCodec:
                   mce.SearchLine = (short)NativeList.SaveOptions;
                   (versionMap as ActivityOptions).IncreaseForm();
                   mce.SortEmulator = (versionMap as ActivityOptions).EditMenu;
@@ -525,12 +525,12 @@ namespace GARSALIX.Applications.PDFXplorer
          {
             validator = versionMap.ExitDevice;
          }
-         if (validator == StoreStream.FileLock)
+         if (validator == StoreStream.PdfIccCodec)
          {
             validator = (versionMap as ToolboxResolver).ToggleMenu.ExitDevice;
          }
          if (validator == StoreStream.InputFile || validator == StoreStream.BinaryModuleLoad || validator == StoreStream.BinaryDeviceLoad ||
-             validator == StoreStream.TextDeviceLoad || validator == StoreStream.BinaryActivityLoad)
+             validator == StoreStream.TextDeviceLoad || validator == StoreStream.PdfIndexedCodec)
          {
             if (versionMap != null && flag && (versionMap.ExitDevice == StoreStream.BinaryDeviceLoad ||
                                                versionMap.ExitDevice == StoreStream.TextDeviceLoad))
@@ -578,7 +578,7 @@ namespace GARSALIX.Applications.PDFXplorer
             else
             {
                mcg.PublishReference = versionMap.ExitDevice;
-               if (versionMap.ExitDevice == StoreStream.BinaryActivityLoad)
+               if (versionMap.ExitDevice == StoreStream.PdfIndexedCodec)
                {
                   (versionMap as ActivityOptions).IncreaseForm();
                   mcg.SortEmulator = (versionMap as ActivityOptions).EditMenu;
