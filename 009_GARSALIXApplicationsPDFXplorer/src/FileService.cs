@@ -23,7 +23,7 @@ namespace GARSALIX.Applications.PDFXplorer
         #region Attributes
         private FileLayout keywordsID;
         private IList<ComponentConverter> windowAvailable = null;
-        private CommandDictionary firstCategory;
+        private IContentViewHost firstCategory;
         private DevExpress.XtraBars.BarManager previousLock;
         private DevExpress.XtraBars.Bar uriSet;
         private DevExpress.XtraBars.BarDockControl urlCollection;
@@ -76,7 +76,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
         #endregion
         #region Methods
-        internal void SortEmulator(CommandDictionary keywordsID)
+        internal void SortEmulator(IContentViewHost keywordsID)
         {
             this.firstCategory = keywordsID;
         }
