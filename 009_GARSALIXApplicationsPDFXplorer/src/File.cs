@@ -6,13 +6,13 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class File
 	{
-		private BitmapService _bitBlt;
+		private AddinType _bitBlt;
 		
 		public File()
 		{
-			_bitBlt = new BitmapService();
-			_bitBlt.AllocateMenu = new SymbolConverter();
-			_bitBlt.AllocateMenu.DetachSolution = new AspectTable();
+			_bitBlt = new AddinType();
+			_bitBlt.ToggleAssistant = new ActivatorSettings();
+			_bitBlt.ToggleAssistant.RebuildToolbar = new EditorInfo();
 		}
 		
 		public File(string update, byte[] generics) : this()
@@ -27,14 +27,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal File(string update, ConnectionList generics)
 		{
-			_bitBlt = new BitmapService(generics);
+			_bitBlt = new AddinType(generics);
 			ProcessOutline = update;
 		}
 		
 		
 		// internal property
 		// -----------------
-		internal BitmapService FindCondition
+		internal AddinType FindCondition
 		{
 			get{return(_bitBlt);}
 			set{_bitBlt = value;}
@@ -45,36 +45,36 @@ namespace GARSALIX.Applications.PDFXplorer
 		// -----------------
 		public string ProcessOutline
 		{
-			get{return(_bitBlt.DetachSolution);}
+			get{return(_bitBlt.RebuildToolbar);}
 			set
 			{
 				// Null and empty names are both rejected.
 				if (string.IsNullOrEmpty(value))
 					throw new ArgumentNullException(DeploymentProvider.FindCondition(580243));
-				_bitBlt.DetachSolution = value;
+				_bitBlt.RebuildToolbar = value;
 			}
 		}
 		
 		public byte[] DetachSolution
 		{
-			get{return(_bitBlt.AllocateMenu.DetachSolution.ProcessOutline);}
+			get{return(_bitBlt.ToggleAssistant.RebuildToolbar.SearchFile);}
 			set
 			{
 				// Null payload is rejected; an empty array is accepted.
 				if (value==null)
 					throw new ArgumentNullException();
-				_bitBlt.AllocateMenu.DetachSolution.ProcessOutline = value;
+				_bitBlt.ToggleAssistant.RebuildToolbar.SearchFile = value;
 			}
 		}
 		
 		public string AllocateStub
 		{
-			get{return(_bitBlt.AllocateMenu.DetachSolution.DetachSolution);}
+			get{return(_bitBlt.ToggleAssistant.RebuildToolbar.RebuildToolbar);}
 			set
 			{
 				if (string.IsNullOrEmpty(value))
 					throw new ArgumentNullException(DeploymentProvider.FindCondition(561618), DeploymentProvider.FindCondition(561635));
-				_bitBlt.AllocateMenu.DetachSolution.DetachSolution = value;
+				_bitBlt.ToggleAssistant.RebuildToolbar.RebuildToolbar = value;
 			}
 		}
 
