@@ -139,6 +139,15 @@ namespace GARSALIX.Applications.PDFXplorer
         // -------------------------
 		public bool EnableWindow
 		{
+			get
+			{
+				for(int k=0; k < this.UncheckDevice.Count; k++)
+				{
+					if(!(this.UncheckDevice[k] as AspectStack).CloseAssistant)
+						return false;
+				}
+				return true;
+			}
 			set
 			{
 				// Every entry must be an AspectStack; any other type gives null here and the

@@ -48,14 +48,14 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The stored value is clamped on every read, so callers never see a value outside
                 // these bounds even if the store holds one.
-                double height = BuildAssistant.EnableSelection(LineManager.ExtractControl(17371), AspectSettings.UTF16BigEndian);
-                if (height > AspectSettings.GreekItalic)
+                double height = BuildAssistant.EnableSelection(LineManager.ExtractControl(17371), FileStream.AllocateMenu(2419535));
+                if (height > FileStream.AllocateMenu(2419543))
                 {
-                    height = AspectSettings.BuildBrush;
+                    height = FileStream.AllocateMenu(2419551);
                 }
-                if (height < AspectSettings.WindowAvailable)
+                if (height < FileStream.AllocateMenu(2419559))
                 {
-                    height = AspectSettings.vISTypes;
+                    height = FileStream.AllocateMenu(2419567);
                 }
                 return height;
             }
@@ -66,13 +66,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (ResolvePackage != value)
                 {
                     // The setter clamps with its own bounds, which are separate from the getter's.
-                    if (value > AspectSettings.bFrom)
+                    if (value > FileStream.AllocateMenu(2419579))
                     {
-                        value = AspectSettings.ToggleFiles;
+                        value = FileStream.AllocateMenu(2419587);
                     }
-                    if (value < AspectSettings.AddControl)
+                    if (value < FileStream.AllocateMenu(2419595))
                     {
-                        value = AspectSettings.CreateActivate;
+                        value = FileStream.AllocateMenu(2419603);
                     }
                     BuildAssistant[AspectSettings.lineEnabled] = new ImageLoader(value);
                     FormatRegistry(true);
@@ -102,7 +102,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return BuildAssistant.BuildEmulator(AspectSettings.extractTable, "");
+                return BuildAssistant.BuildEmulator(DeploymentProvider.FindCondition(427066), "");
             }
             set
             {
@@ -167,19 +167,19 @@ namespace GARSALIX.Applications.PDFXplorer
             base.ToggleMemory(inputSet);
             // Height is written only when it differs from pMemory. On load, a missing attribute
             // leaves the current height unchanged.
-            if (ResolvePackage != AspectSettings.pMemory)
+            if (ResolvePackage != FileStream.AllocateMenu(2419623))
             {
                 // Invariant culture keeps the decimal separator independent of the user's locale.
-                inputSet.WriteAttributeString(MapHandling.AssemblyReporting, string.Format(CultureInfo.InvariantCulture, StyleController.HasSeparators, ResolvePackage));
+                inputSet.WriteAttributeString(DeploymentProvider.FindCondition(560372), string.Format(CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(344289), ResolvePackage));
             }
             // Null or empty names are not written.
             if (!string.IsNullOrEmpty(ViewBitmap))
             {
-                inputSet.WriteAttributeString(ExpressionUtil.POST, ViewBitmap);
+                inputSet.WriteAttributeString(DeploymentProvider.FindCondition(560387), ViewBitmap);
             }
             if (ExtractDisk != null)
             {
-                inputSet.WriteAttributeString(XRGanttBuilder.HandleSession, ExtractDisk.CopyGroup);
+                inputSet.WriteAttributeString(DeploymentProvider.FindCondition(560402), ExtractDisk.CopyGroup);
             }
         }
 
@@ -191,7 +191,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             base.Detach(inputSet, windowAvailable);
             string height;
-            if (inputSet.Attributes.TryGetValue(windowAvailable.GetName(MapHandling.AssemblyReporting), out height))
+            if (inputSet.Attributes.TryGetValue(windowAvailable.GetName(DeploymentProvider.FindCondition(560372)), out height))
             {
                 double h;
                 // Unparsable text is ignored. Parsed values go through the setter, so they are
@@ -202,15 +202,15 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
             string bgColor;
-            if (inputSet.Attributes.TryGetValue(windowAvailable.GetName(ExpressionUtil.POST), out bgColor))
+            if (inputSet.Attributes.TryGetValue(windowAvailable.GetName(DeploymentProvider.FindCondition(560387)), out bgColor))
             {
                 ViewBitmap = bgColor;
             }
             string parentKey;
-            if (inputSet.Attributes.TryGetValue(windowAvailable.GetName(XRGanttBuilder.HandleSession), out parentKey))
+            if (inputSet.Attributes.TryGetValue(windowAvailable.GetName(DeploymentProvider.FindCondition(560402)), out parentKey))
             {
                 // Only the parent key is stored here. ExtractDisk remains unset by this method.
-                BuildAssistant[FlowController.PrintFile] = new SolutionService(parentKey);
+                BuildAssistant[DeploymentProvider.FindCondition(560421)] = new SolutionService(parentKey);
             }
         }
 
