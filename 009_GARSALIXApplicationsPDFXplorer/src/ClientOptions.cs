@@ -57,7 +57,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal override void CheckDialog(int keywordsID, int windowAvailable, int firstCategory, int lastHandler) {
 			nextUrl = QueueHelper.SearchFile(75473) != 0;
-			previousLock = new ActivitySerializer();
+			previousLock = new ContextType();
 			urlLength = firstCategory;
 			firstPropStore = lastHandler;
 			// Each row gets its own array of padded bytes; 9 pixels need 2 bytes per row.

@@ -102,7 +102,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return BuildAssistant.BuildEmulator(DeploymentProvider.FindCondition(427066), "");
+                return BuildAssistant.BuildEmulator(AspectSettings.urlInitialized, "");
             }
             set
             {

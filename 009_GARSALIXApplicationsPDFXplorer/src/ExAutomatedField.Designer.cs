@@ -364,6 +364,8 @@ namespace GARSALIX.Applications.PDFXplorer
         windowAvailable,
         firstCategory,
         lastHandler,
+        // The names the wavelet-kind callers use; no code turns the kind into a number, so any distinct pairing serves.
+        None = keywordsID, Haar = windowAvailable, Bior53 = firstCategory, Bior97 = lastHandler,
     }
     public enum ResourceSite
     {

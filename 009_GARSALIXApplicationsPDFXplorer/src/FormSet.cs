@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ActionSet tempLineEditor = null;
             switch (keywordsID)
             {
-                case PDFContentStreamOperatorType.BeginMarkedContent:
+                case PDFContentStreamOperatorType.op_BMC:
                     {
                         this.optionsToken.ToggleAssistant();
                         break;
@@ -100,37 +100,37 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.BuildFile();
                         break;
                     } 
-                case PDFContentStreamOperatorType.FillNonZeroStroke:
+                case PDFContentStreamOperatorType.op_B:
                     {
                         this.optionsToken.DeleteDomain();
                         break;
                     }
-                case PDFContentStreamOperatorType.CloseFillNonZeroStroke:
+                case PDFContentStreamOperatorType.op_b:
                     {
                         this.optionsToken.DeployEditor();
                         break;
                     }
-                case PDFContentStreamOperatorType.ConcatenateMatrix:
+                case PDFContentStreamOperatorType.op_cm:
                     {
                         this.optionsToken.LoadOutline();
                         break;
                     }
-                case PDFContentStreamOperatorType.SetStrokeColorSpace:
+                case PDFContentStreamOperatorType.op_CS:
                     {
                         this.optionsToken.ToggleBitmap();
                         break;
                     }
-                case PDFContentStreamOperatorType.SetFillColorSpace:
+                case PDFContentStreamOperatorType.op_cs:
                     {
                         this.optionsToken.IncreaseXmlFile();
                         break;
                     } 
-                case PDFContentStreamOperatorType.CCurveTo:
+                case PDFContentStreamOperatorType.op_c:
                     {
                         this.optionsToken.OpenNetwork();
                         break;
                     }
-                case PDFContentStreamOperatorType.SetType3GlyphWidth:
+                case PDFContentStreamOperatorType.op_d0:
                     {
                         this.optionsToken.ListActivity();
                         break;
@@ -138,7 +138,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // In this and the similar cases below, the recorder's state entry is read and then
                 // the whole ViewToolbox is cleared, so each entry is consumed by exactly one
                 // operator. Clearing before the read would always hand the builder null.
-                case PDFContentStreamOperatorType.SetType3GlyphWidthAndBoundingBox:
+                case PDFContentStreamOperatorType.op_d1:
                     {
                         if (null != this.keywordsID)
                         {
@@ -150,7 +150,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.AttachView(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.DisplayXObject:
+                case PDFContentStreamOperatorType.op_Do:
                     {
                         if (null != this.keywordsID)
                         {
@@ -160,7 +160,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.ExitProject(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.DefineMarkedContentPropertyList:
+                case PDFContentStreamOperatorType.op_DP:
                     {
                         if(null != this.keywordsID)
                         {
@@ -170,7 +170,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.CheckBookmark(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.EndImage:
+                case PDFContentStreamOperatorType.op_EI:
                     {
                         if (null != this.keywordsID)
                         {
@@ -180,7 +180,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.ResolvePane(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.EndMarkedContent:
+                case PDFContentStreamOperatorType.op_EMC:
                     {
                         if (null != this.keywordsID)
                         {
@@ -190,7 +190,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.OpenOutline(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.RestoreGraphicsState:
+                case PDFContentStreamOperatorType.op_Q:
                     {
                         if (null != this.keywordsID)
                         {
@@ -200,7 +200,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.JoinStub(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.SetRgbFill:
+                case PDFContentStreamOperatorType.op_rg:
                     {
                         if(null != this.keywordsID)
                         {
@@ -210,7 +210,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.FormatTextFile(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.SetRgbStroke:
+                case PDFContentStreamOperatorType.op_RG:
                     {
                         if (null != this.keywordsID)
                         {
@@ -220,7 +220,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.SortEmulator(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.SetRenderingIntent:
+                case PDFContentStreamOperatorType.op_ri:
                     {
                         if (null != this.keywordsID)
                         {
@@ -230,7 +230,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.PublishReference(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.SetFillColorN:
+                case PDFContentStreamOperatorType.op_scn:
                     {
                         if (null != this.keywordsID)
                         {
@@ -240,7 +240,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.DisableOutline(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.SetStrokeColorN:
+                case PDFContentStreamOperatorType.op_SCN:
                     {
                         if (null != this.keywordsID)
                         {
@@ -260,71 +260,71 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.BuildDevice(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.Stroke:
+                case PDFContentStreamOperatorType.ConcatenateMatrix:
                     {
                         this.optionsToken.UncheckTextFile(windowAvailable[QueueHelper.SearchFile(2641389)], windowAvailable[QueueHelper.SearchFile(2641393)], windowAvailable[QueueHelper.SearchFile(2641397)], 
                             windowAvailable[QueueHelper.SearchFile(2641401)], windowAvailable[QueueHelper.SearchFile(2641405)], windowAvailable[QueueHelper.SearchFile(2641409)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.SetShading:
+                case PDFContentStreamOperatorType.op_sh:
                     {
                         this.optionsToken.AllocateNode(windowAvailable[QueueHelper.SearchFile(2641413)], windowAvailable[QueueHelper.SearchFile(2641417)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.SetCharacterSpacing:
+                case PDFContentStreamOperatorType.op_Tc:
                     {
                         this.optionsToken.EnableWindow(windowAvailable[QueueHelper.SearchFile(2641421)], windowAvailable[QueueHelper.SearchFile(2641425)], windowAvailable[QueueHelper.SearchFile(2641429)],
                             windowAvailable[QueueHelper.SearchFile(2641433)], windowAvailable[QueueHelper.SearchFile(2641437)], windowAvailable[QueueHelper.SearchFile(2641441)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.MoveTextPosition:
+                case PDFContentStreamOperatorType.op_Td:
                     {
                         this.optionsToken.SearchLine(windowAvailable[QueueHelper.SearchFile(2641445)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.MoveTextPositionSetLeading:
+                case PDFContentStreamOperatorType.op_TD:
                     {
                         this.optionsToken.SelectResource(windowAvailable[QueueHelper.SearchFile(2641449)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.SetTextFontAndSize:
+                case PDFContentStreamOperatorType.op_Tf:
                     {
                         this.optionsToken.GenerateRegistry(windowAvailable[QueueHelper.SearchFile(2641453)], windowAvailable[QueueHelper.SearchFile(2641457)], windowAvailable[QueueHelper.SearchFile(2641461)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.ShowText:
+                case PDFContentStreamOperatorType.op_Tj:
                     {
                         this.optionsToken.DisconnectBitmap(windowAvailable[QueueHelper.SearchFile(2641465)], windowAvailable[QueueHelper.SearchFile(2641469)], windowAvailable[QueueHelper.SearchFile(2641473)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.ShowText2:
+                case PDFContentStreamOperatorType.op_TJ:
                     {
                         this.optionsToken.CheckDialog(windowAvailable[QueueHelper.SearchFile(2641477)], windowAvailable[QueueHelper.SearchFile(2641481)], windowAvailable[QueueHelper.SearchFile(2641485)], windowAvailable[QueueHelper.SearchFile(2641489)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.SetTextLeading:
+                case PDFContentStreamOperatorType.op_TL:
                     {
                         this.optionsToken.ExitDevice(windowAvailable[QueueHelper.SearchFile(2641493)], windowAvailable[QueueHelper.SearchFile(2641497)], windowAvailable[QueueHelper.SearchFile(2641501)], windowAvailable[QueueHelper.SearchFile(2641505)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.SetTextMatrix:
+                case PDFContentStreamOperatorType.op_Tm:
                     {
                         this.optionsToken.UncheckDevice(windowAvailable[QueueHelper.SearchFile(2641509)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.SetTextRendering:
+                case PDFContentStreamOperatorType.op_Tr:
                     {
                         this.optionsToken.DeleteEditor(windowAvailable[QueueHelper.SearchFile(2641513)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.SetTextRise:
+                case PDFContentStreamOperatorType.op_Ts:
                     {
                         // The operand is truncated toward zero by the int cast, so 1.9 becomes 1
                         // and -1.9 becomes -1.
                         this.optionsToken.CopyProcess((int)windowAvailable[QueueHelper.SearchFile(2641517)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.SetWordSpacing:
+                case PDFContentStreamOperatorType.op_Tw:
                     {
                         this.optionsToken.DisableAddin((int)windowAvailable[QueueHelper.SearchFile(2641521)]);
                         break;
@@ -334,7 +334,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.ToggleMenu(windowAvailable[QueueHelper.SearchFile(2641525)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_V:
+                case PDFContentStreamOperatorType.SetLineDashPattern:
                     {
                         ReferenceType tempDataTableVirt = null;
                         // Object operands are optional here: if the list is too short, null is
@@ -350,40 +350,40 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.LoadConnection(tempBmpVirt, windowAvailable[QueueHelper.SearchFile(2641537)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.VCurveTo:
+                case PDFContentStreamOperatorType.MoveTo:
                     {
                         this.optionsToken.OpenStream(windowAvailable[QueueHelper.SearchFile(2641541)], windowAvailable[QueueHelper.SearchFile(2641545)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.SetClipNonZero:
+                case PDFContentStreamOperatorType.LineTo:
                     {
                         this.optionsToken.GenerateView(windowAvailable[QueueHelper.SearchFile(2641549)], windowAvailable[QueueHelper.SearchFile(2641553)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.SetLineWidth:
+                case PDFContentStreamOperatorType.Rectangle:
                     {
                         this.optionsToken.AllocateTemplate(windowAvailable[QueueHelper.SearchFile(2641557)], windowAvailable[QueueHelper.SearchFile(2641561)], windowAvailable[QueueHelper.SearchFile(2641565)], windowAvailable[QueueHelper.SearchFile(2641569)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_W_x:
+                case PDFContentStreamOperatorType.CCurveTo:
                     {
                         this.optionsToken.IncreaseForm(windowAvailable[QueueHelper.SearchFile(2641573)], windowAvailable[QueueHelper.SearchFile(2641577)], windowAvailable[QueueHelper.SearchFile(2641581)], 
                             windowAvailable[QueueHelper.SearchFile(2641585)], windowAvailable[QueueHelper.SearchFile(2641589)], windowAvailable[QueueHelper.SearchFile(2641593)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_Y:
+                case PDFContentStreamOperatorType.YCurveTo:
                     {
                         this.optionsToken.NavigateAssembly(windowAvailable[QueueHelper.SearchFile(2641597)], windowAvailable[QueueHelper.SearchFile(2641601)],
                             windowAvailable[QueueHelper.SearchFile(2641605)], windowAvailable[QueueHelper.SearchFile(2641609)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.YCurveTo:
+                case PDFContentStreamOperatorType.VCurveTo:
                     {
                         this.optionsToken.SaveComponent(windowAvailable[QueueHelper.SearchFile(2641613)], windowAvailable[QueueHelper.SearchFile(2641617)], 
                             windowAvailable[QueueHelper.SearchFile(2641621)], windowAvailable[QueueHelper.SearchFile(2641625)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.ShowText3:
+                case PDFContentStreamOperatorType.op_Apostroph:
                     {
                         // The operand count itself is read from the numeric operands, and
                         // CopyOperands clamps it to the available values, so a count larger than
@@ -400,7 +400,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.TestCondition(tempStandardConn);
                         break;
                     } 
-                case PDFContentStreamOperatorType.ShowText4:
+                case PDFContentStreamOperatorType.op_DoubleQuotation:
                     {
                         double[] tempPktParent = null;
                         // The copy happens only when the count operand is above the threshold;
@@ -575,7 +575,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             windowAvailable[QueueHelper.SearchFile(2641809)], windowAvailable[QueueHelper.SearchFile(2641813)], windowAvailable[QueueHelper.SearchFile(2641817)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_Z:
+                case PDFContentStreamOperatorType.SetTextFontAndSize:
                     {
                         GroupEditor tempItemRef = null;
                         ConnectionList tempItemMap = null;
@@ -614,7 +614,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.JoinTextFile(tempDataLib, tempItemManager);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_Z2_x:
+                case PDFContentStreamOperatorType.ShowText2:
                     {
                         ReferenceType tempDataLibScheme = null;
                         if (firstCategory.Count > QueueHelper.SearchFile(2641865))
@@ -648,7 +648,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.CheckDeployment(tempDataLib, tempItemManager);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_Z_x:
+                case PDFContentStreamOperatorType.ShowText4:
                     {
                         SolutionService tempDataLib = null;
                         if (firstCategory.Count > QueueHelper.SearchFile(2641889))
@@ -666,7 +666,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         break;
                     }
 
-                case PDFContentStreamOperatorType.SetClipEvenOdd:
+                case PDFContentStreamOperatorType.op_W_star:
                     {
                         GroupEditor tempItemRef = null;
                         if (firstCategory.Count > QueueHelper.SearchFile(2641909))
@@ -759,7 +759,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                         break;
                     }
-                case PDFContentStreamOperatorType.op_Quote_x:
+                case PDFContentStreamOperatorType.DisplayXObject:
                     {
                         string tempCheckResource = null;
                         // The first object operand is read without a Count check, and tempBrw is

@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal override void CheckDialog(int keywordsID, int windowAvailable, int firstCategory, int lastHandler) {
 			nextUrl = QueueHelper.SearchFile(75373) != 0;
-			previousLock = new ActivitySerializer();
+			previousLock = new ContextType();
 			urlLength = firstCategory;
 			firstPropStore = lastHandler;
 			// The mask is one flat array of padded rows, row after row, with no gaps between rows.

@@ -169,7 +169,8 @@ namespace GARSALIX.Applications.PDFXplorer
 						psObj = AspectSettings.HideOutline(LineManager.ExtractControl(2002) + StreamInfo.SortEmulator.OpenOutline(parentNames, 0, opLength));
 						previousQuery.Add(psObj);
 						break;
-					case ProjectSite.READ_WINDOW:
+					case ProjectSite.keywordsID:
+					case ProjectSite.windowAvailable:
 						// timerInstance[0] is the count of numeric operands, so the n-th number is
 						// stored at index n. Incrementing before indexing keeps slot 0 reserved.
 						timerInstance[0] += 1;
