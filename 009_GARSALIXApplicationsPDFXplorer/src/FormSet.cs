@@ -491,7 +491,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.QuoteAssembly(tempLastItemRef, BitmapInvoker.DeleteEditor(tempItemModel));
                         break;
                     }
-                case PDFContentStreamOperatorType.op_Z0:
+                case PDFContentStreamOperatorType.SetGraphicsState:
                     {
                         GroupEditor tempItemRef = null;
                         ReferenceManager tempDataMgr = null;
@@ -505,7 +505,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.OrderTreeNode(tempItemRef, tempDataMgr);
                         break;
                     }
-                case PDFContentStreamOperatorType.op_Z1:
+                case PDFContentStreamOperatorType.SetShading:
                     {
                         GroupEditor tempItemRef = null;
                         ConnectionList tempItemCollect = null;
@@ -718,7 +718,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // With a recorder, its stored ActionSet is used, and the cast result is
                 // dereferenced without a null check. Without a recorder, the operand data is
                 // rebuilt from the object list instead.
-                case PDFContentStreamOperatorType.op_Apostroph_x:
+                case PDFContentStreamOperatorType.BeginImage:
                     {
                         if (null != this.keywordsID)
                         {

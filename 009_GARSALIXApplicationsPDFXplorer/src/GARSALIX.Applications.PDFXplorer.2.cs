@@ -10,7 +10,9 @@ namespace GARSALIX.Applications.PDFXplorer
 {
 	public abstract class DeploymentProvider
 	{
-		/// <summary>Text entries, read under this name by its callers: the same string table as LineManager.</summary>
+		/// <summary>Text entries, read under this name by code of another version of the program, whose numbering differs
+		/// from LineManager's (the same operator text is 28912 here, 28747 there). That table is hidden and absent as well;
+		/// the lookup goes to LineManager's table, so with the tables present these callers would read other entries.</summary>
 		internal static string FindCondition(int keywordsID) => LineManager.ExtractControl(keywordsID);
 		///<summary>Initializes a new instance of the <see cref='GARSALIX.Applications.PDFXplorer.DeploymentProvider'/> class.</summary>
 		public DeploymentProvider()

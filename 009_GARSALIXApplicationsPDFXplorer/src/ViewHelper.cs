@@ -448,12 +448,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
         /// <summary>
         /// Feeds every segment from the chain start into the table and collects the output in a new
-        /// ServerLoader.
+        /// BitmapEventArgs.
         /// </summary>
-        public override BitmapResolver UncheckDomain(NodeTable table, int start, int length)
+        public BitmapResolver UncheckDomain(StubScope table, int start, int length)
         {
-            ServerLoader result = new ServerLoader();
-            table.ListPartition(start, length);
+            BitmapEventArgs result = new BitmapEventArgs();
+            table.GenerateRegistry(start, length);
             Segment segment = prefixSegment;
             if (segment == null)
             {
@@ -461,20 +461,20 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             for (; segment != null; segment = segment.Next)
             {
-                table.BuildStub(segment.Data, AspectSettings.DisposeTreeNode(1452049), segment.Count, result);
+                table.DisconnectBitmap(segment.Data, AspectSettings.DisposeTreeNode(1452049), segment.Count, result);
             }
-            table.UncheckDomain(result);
+            table.CheckDialog(result);
             return result;
         }
 
         /// <summary>
-        /// Passes every segment through a SelectionAttribute writer into a new ServerLoader;
-        /// DetachView is called after the last segment.
+        /// Passes every segment through a deflating ProjectFactory into a new BitmapEventArgs;
+        /// AttachView is called after the last segment.
         /// </summary>
         public BitmapResolver AddEditor()
         {
-            ServerLoader result = new ServerLoader();
-            SelectionAttribute writer = new SelectionAttribute(result);
+            BitmapEventArgs result = new BitmapEventArgs();
+            ProjectFactory writer = new ProjectFactory(result, BitmapList.windowAvailable, GroupContext.firstPropStore);
             Segment segment = prefixSegment;
             if (segment == null)
             {
@@ -482,9 +482,9 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             for (; segment != null; segment = segment.Next)
             {
-                writer.UncheckView(segment.Data, AspectSettings.DisposeTreeNode(1452053), segment.Count);
+                writer.OpenNetwork(segment.Data, AspectSettings.DisposeTreeNode(1452053), segment.Count);
             }
-            writer.DetachView();
+            writer.AttachView();
             return result;
         }
 

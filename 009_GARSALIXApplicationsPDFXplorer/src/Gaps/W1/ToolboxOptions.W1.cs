@@ -1,0 +1,51 @@
+using System.IO;
+
+namespace GARSALIX.Applications.PDFXplorer
+{
+	partial class ToolboxOptions
+	{
+		/// <summary>
+		/// Builds the image dictionary of the frame (SearchLine adds the colour space). The data is
+		/// written when the dictionary is saved (DisconnectBitmap), the extra channel as its soft mask
+		/// (CheckDialog); fax data is written re-coded in Group 4 (ConfigStream). The source is closed
+		/// after writing when asked, unless a soft mask still reads from it.
+		/// </summary>
+		private ViewEditor SelectResource(AspectStream compression, int predictor, DeploymentSite photometric, bool closeSource)
+		{
+			Stream source = catalogContext.DeleteDomain;
+			CommandSerializer dictionary = new CommandSerializer(source, edgesCountsReadOrderInverse == null && closeSource);
+			dictionary.nodeHeader = DisconnectBitmap;
+			dictionary[AspectSettings.logDisposed] = AspectSettings.propStoreMap;
+			dictionary[AspectSettings.rootFont] = new ImageLoader((double)JoinStub);
+			dictionary[AspectSettings.valuesHeader] = new ImageLoader((double)FormatTextFile);
+			dictionary[AspectSettings.addressDisposed] = new ImageLoader(edgesCounts != null ? (double)edgesCounts[0] : 1);
+			int mode = (int)compression - QueueHelper.SearchFile(1271429);
+			if (mode >= 1 && mode <= 3)
+			{
+				ConnectionList parameters = new ConnectionList();
+				parameters[AspectSettings.messageCache] = new ImageLoader((double)JoinStub);
+				parameters[AspectSettings.queryCollection] = new ImageLoader(-1);
+				parameters[AspectSettings.messageAvailable] = new ClientResolver(photometric == DeploymentSite.keywordsID);
+				dictionary[AspectSettings.outputInitialized] = AspectSettings.childGenerator;
+				dictionary[AspectSettings.propStoreLength] = parameters;
+			}
+			else
+			{
+				dictionary[AspectSettings.outputInitialized] = AspectSettings.fontMap;
+			}
+			if (edgesCountsReadOrderInverse != null)
+			{
+				CommandSerializer mask = new CommandSerializer(source, closeSource);
+				mask.nodeHeader = CheckDialog;
+				mask[AspectSettings.logDisposed] = AspectSettings.propStoreMap;
+				mask[AspectSettings.rootFont] = new ImageLoader((double)JoinStub);
+				mask[AspectSettings.valuesHeader] = new ImageLoader((double)FormatTextFile);
+				mask[AspectSettings.addressDisposed] = new ImageLoader(8);
+				mask[AspectSettings.childPath] = AspectSettings.filterLength;
+				mask[AspectSettings.outputInitialized] = AspectSettings.fontMap;
+				dictionary[AspectSettings.valuesList] = mask;
+			}
+			return dictionary;
+		}
+	}
+}
