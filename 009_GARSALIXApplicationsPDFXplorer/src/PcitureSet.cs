@@ -89,7 +89,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				case PDFContentStreamOperatorType.Unknown:
 					retVal = contnt.ResolvePackage;
 					break;
-				case PDFContentStreamOperatorType.Rectangle:
+				case PDFContentStreamOperatorType.ConcatenateMatrix:
                     {
 						// The cast relies on every re command being built as this subtype; any
 						// other type would throw here.
@@ -99,26 +99,26 @@ namespace GARSALIX.Applications.PDFXplorer
                         rectScnPrtr.ProcessActivity);
 						break;
 					}
-				case PDFContentStreamOperatorType.ConcatenateMatrix:                
+				case PDFContentStreamOperatorType.MoveTo:                
                     {
 						NetworkTable graphicsParams = (NetworkTable)contnt;
 						retVal = string.Format("{0} - {1}", graphicsParams.ToggleXmlFile, graphicsParams.LoadGroup);
 						break;
 					}
-				case PDFContentStreamOperatorType.MoveTextPosition:
+				case PDFContentStreamOperatorType.LineTo:
                     {
 						ConnectionCollection txtPstnPrtr = (ConnectionCollection)contnt;
 						retVal = string.Format("{0} - {1}", txtPstnPrtr.ToggleXmlFile, txtPstnPrtr.LoadGroup);
 						break;
 					}
-				case PDFContentStreamOperatorType.ShowText2:
+				case PDFContentStreamOperatorType.Rectangle:
                     {
 						Addin txtOprtinPrtr = (Addin)contnt;
 						retVal = string.Format("{0} - {1} - {2} - {3}", txtOprtinPrtr.ToggleXmlFile, txtOprtinPrtr.LoadGroup,
                         txtOprtinPrtr.DeleteProject, txtOprtinPrtr.OpenVector);
 						break;
 					}
-                case PDFContentStreamOperatorType.SetTextHorizontalScaling:
+                case PDFContentStreamOperatorType.CCurveTo:
                     {
                         ToolbarDictionary txtShowPrtr = (ToolbarDictionary)contnt;
                         retVal = string.Format("{0} - {1} - {2} - {3} - {4} - {5}", txtShowPrtr.EnableSelection, txtShowPrtr.LoadDeployment,
@@ -126,14 +126,14 @@ namespace GARSALIX.Applications.PDFXplorer
                         txtShowPrtr.SelectFile);
                         break;
                     }
-                case PDFContentStreamOperatorType.TI:
+                case PDFContentStreamOperatorType.YCurveTo:
                     {
 						AddinQueue txtShowPrtr = (AddinQueue)contnt;
 						retVal = string.Format("{0} - {1} - {2} - {3}", txtShowPrtr.EnableSelection, txtShowPrtr.LoadDeployment,
                         txtShowPrtr.BuildEmulator, txtShowPrtr.SelectFile);
 						break;
 					}
-                case PDFContentStreamOperatorType.TR:
+                case PDFContentStreamOperatorType.VCurveTo:
                     {
                         DialogSet txtShowPrtr = (DialogSet)contnt;
                         retVal = string.Format("{0} - {1} - {2} - {3}", txtShowPrtr.ToggleMemory, txtShowPrtr.Detach,

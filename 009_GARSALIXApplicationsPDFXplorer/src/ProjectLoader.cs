@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
 [
 EditorBrowsable(EditorBrowsableState.Never)
 ]
-public class ProjectLoader
+public partial class ProjectLoader
 {
 internal static int[] lastHandler;
 protected int[] previousLock;

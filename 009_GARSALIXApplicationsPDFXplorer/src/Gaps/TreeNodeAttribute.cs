@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// and strings read from token bytes, hexadecimal text, PDF dates, code points and base 64.
 	/// (Some files also name an image base class TreeNodeAttribute; that is another class.)
 	/// </summary>
-	public static class TreeNodeAttribute
+	public static partial class TreeNodeAttribute
 	{
 		/// <summary>
 		/// Reads a PDF number written in ASCII (such as 12, -3.5, .25 or 4.); a token that is no
