@@ -1069,7 +1069,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                     // Only a segment whose flag is set pulls following segments into its
                     // collection.
-                    if (line.CheckBookmark.ExitProject)
+                    if (line.Right_Info.ExitProject)
                     {
                         next = line;
                         first = line.FormatTextFile;
@@ -1088,7 +1088,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 UncheckDevice(collection, settings);
                                 // Joining stops after the first added segment whose flag differs,
                                 // so a chain covers the run up to and including that segment.
-                                if ((next.CheckBookmark.ExitProject ? 1 : 0) == QueueHelper.SearchFile(1644640))
+                                if ((next.Right_Info.ExitProject ? 1 : 0) == QueueHelper.SearchFile(1644640))
                                 {
                                     break;
                                 }
@@ -1690,7 +1690,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // non-null here.
                 collection.ExitProject = collection.ToggleBitmap.RebuildToolbar.DisableOutline;
                 collection.CheckBookmark = collection.IncreaseXmlFile.RebuildToolbar.SortEmulator;
-                if (collection.IncreaseXmlFile.RebuildToolbar.CheckBookmark.ExitProject)
+                if (collection.IncreaseXmlFile.RebuildToolbar.Right_Info.ExitProject)
                 {
                     number = manager.OpenOutline;
                     highest = number > collection.AttachView ? number : collection.AttachView;

@@ -728,6 +728,38 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         /// <summary>
+        /// Paints a tiling pattern with alpha over the current clip, which the recorded path was
+        /// made just before (ClientEditor.UncheckTextFile/AllocateNode, as for a shading): the clip
+        /// rectangle is filled, like the unit rectangle in ExitDevice, from the pattern's cell.
+        /// </summary>
+        internal void GenerateView(GroupStack pattern, double alpha)
+        {
+            this.imageRes.RebuildToolbar();
+            this.internalState.RebuildToolbar();
+            this.activeMethod.RebuildToolbar();
+            this.dictionaryObject.DisableOutline();
+            this.qualityLevel.ExitProject(QueueHelper.ToggleAssistant(93114));
+            AddinContext g = this.graphics.Peek();
+            ReferenceInfo clip = g.clipState.keywordsID;
+            this.qualityLevel.PublishReference(new ServerService(new double[] { clip.keywordsID, clip.windowAvailable, clip.firstCategory, clip.lastHandler }), new StoreScope(), QueueHelper.SearchFile(93150) != 0, this.activeMethod);
+            this.dictionaryObject.SortEmulator(clip.keywordsID, clip.windowAvailable, clip.firstCategory, clip.lastHandler);
+            this.dictionaryObject.AllocateNode(this.qualityLevel, QueueHelper.SearchFile(93154));
+            FormLoader renderer = this.controller.PublishSolution(this.dpiX);
+            this.text.activeWrapper = renderer.LoadOutline(QueueHelper.SearchFile(93158));
+            renderer.uriSet = this.engines[(int)g.blendMode];
+            if (g.clipState.windowAvailable != null)
+            {
+                this.diskModified.DeleteDomain(g.clipState.windowAvailable, clip.keywordsID, clip.windowAvailable, clip.ToggleDialog, clip.ToggleAssistant);
+                text.firstPropStore = this.diskModified;
+            }
+            else
+            {
+                text.firstPropStore = null;
+            }
+            this.additionalProps.SearchFile(this.dictionaryObject, this.text, renderer, new PatternCellSource(pattern, this.clipBox, alpha));
+        }
+
+        /// <summary>
         /// Draws a whole page at tx,ty using its own bounds and rotation and no image.
         /// </summary>
         internal void OpenStream(ActivatorFactory page, int tx, int ty)
