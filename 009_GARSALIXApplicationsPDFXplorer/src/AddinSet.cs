@@ -120,14 +120,14 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if ((byte)(colorType != QueueHelper.SearchFile(1116090) ? QueueHelper.SearchFile(1116098) : (decode ? 1 : 0) == QueueHelper.SearchFile(1116094) ? 1 : 0) != 0)
                 {
-                    var inflated = TemplateResolver.LoadOutline((Stream)imageData);
+                    var inflated = TemplateResolver.DeployEditor((Stream)imageData);
                     imageData.UncheckDevice(QueueHelper.SearchFile(1116102), QueueHelper.SearchFile(1116106) != 0);
                     TemplateResolver.IncreaseXmlFile((Stream)inflated, decodeParms, (BitmapResolver)imageData);
                 }
             }
             else
             {
-                var inflated = TemplateResolver.LoadOutline((Stream)imageData);
+                var inflated = TemplateResolver.DeployEditor((Stream)imageData);
                 imageData.UncheckDevice(QueueHelper.SearchFile(1116110), QueueHelper.SearchFile(1116114) != 0);
                 var pixelSize = (bitDepth * (int)colors.EditPage + QueueHelper.SearchFile(1116118)) / QueueHelper.SearchFile(1116122);
                 TemplateResolver.AttachView(inflated, width, height, bitDepth, pixelSize, imageData);

@@ -64,7 +64,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         (localPadding[QueueHelper.SearchFile(1664471)] == QueueHelper.SearchFile(1664475)) && (localPadding[QueueHelper.SearchFile(1664479)]
                         == QueueHelper.SearchFile(1664483)) && (localPadding[QueueHelper.SearchFile(1664487)] == QueueHelper.SearchFile(1664491)))
                     {                                               
-                        BitmapEventArgs archive = TemplateResolver.LoadOutline(new MemoryStream(localPadding));
+                        BitmapEventArgs archive = TemplateResolver.DeployEditor(new MemoryStream(localPadding));
                         localPadding = archive.DisconnectBitmap();
                         this.activeUserData[x].CheckDevice = localPadding;
                     }

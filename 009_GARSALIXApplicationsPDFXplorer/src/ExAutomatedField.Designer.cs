@@ -134,6 +134,19 @@ namespace GARSALIX.Applications.PDFXplorer
         categoryCount,
         cancelAvailable,
         windowMap,
+        // Names ToolboxEditor's content loop uses, seen from the renderer's twin loop (013 PDFContentParser: const_13 operator,
+        // const_10/const_14 end (pair, one shared branch), const_16 dictionary, const_18 array, const_22 name, const_23 string), whose
+        // const_N match these members by position in 013 ObjectReader.ParseArray and this part's ReferenceService.BuildFile.
+        NAVIGATE_TEXTFILE = activePropStore, EXIT_MENUITEM = managerCache, EXIT_TEXTFILE = rootVariable, GROUP_PARSING = pathCollection,
+        GROUP_SNIPPETS = logCount, PUBLISH_MENU = cancelAvailable, PUBLISH_TEXTFILE = windowMap,
+        // PackageOptions' operator kind: the library's twin (005 PDFPostScriptFunction.ParseBlock) uses the kind its content parser dispatches operators on.
+        Keyword = activePropStore,
+        // Assistant's object scan, seen from the renderer's twin scan (013 PdfDocument: Obj, DictionaryStart, EndOfFile = const_6, const_16, const_14).
+        actionResource = urlCollection, availableResource = pathCollection, unDefined = rootVariable,
+        // StubHelper's CMap loop, seen from its twin in the library (005 AssistantList: fontSet/wrapperHeader end (pair), nameSet '[' also
+        // copied raw inside the array, userDataDisposed ']', namesLength string, firstColor operator), placed by 005 StubToken = 013 ParseArray.
+        Error = managerCache, EndOfFile = rootVariable, ArrayStart = logCount, LiteralString = logCount, ArrayEnd = nodeInitialized,
+        HexString = windowMap, Operator = activePropStore,
     }
     public enum QueueQueue
     {
@@ -487,6 +500,10 @@ namespace GARSALIX.Applications.PDFXplorer
         TriggerDropdown = keywordsID, LogoutForm = urlLength, ClosestConverter = windowAvailable,
         ReasonContext = firstCategory, NavigateproviderHandler = uriSet, OrderOverlay = linePosition,
         NavigatereasonController = previousLock,
+        // The names DriveLayout's image writers use, seen from their twins in the PDF creation library (005 PDFVisualImage
+        // SaveTiff/SavePng: Gray default, {Gray,CalGray}, {Rgb,CalRgb} pairs (order within a pair does not matter), Cmyk alone).
+        InputFile = PdfVectorCodec, TextModuleLoad = PdfVectorCodec, BinaryModuleLoad = PdfImageCodec, BinaryDeviceLoad = PdfJpxCodec,
+        TextDeviceLoad = Png, TextActivityLoad = PdfDctCodec,
     }
 
     enum StreamConverter

@@ -224,7 +224,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             int bufferSize = 16384;
             int check = 0;
             byte[] buffer = new byte[ bufferSize ];
-            ProjectFactory encoder = new ProjectFactory( output, default( BitmapList ), default( GroupContext ) );
+            ProjectFactory encoder = new ProjectFactory( output, BitmapList.keywordsID, default( GroupContext ) );
             int count = input.Read( buffer, 0, bufferSize );
 
             while( count > 0 ) {
@@ -260,21 +260,21 @@ namespace GARSALIX.Applications.PDFXplorer {
         }
 
         internal static BitmapEventArgs ToggleBitmap( Stream input ) {
-            input.Position = 8; // ignore  8 byte signature
+            input.Position = 0;
             BitmapEventArgs answer = new BitmapEventArgs();
             DeleteDomain( input, answer, default( BitmapList ) );
             return answer;
         }
 
         /// <summary>
-        /// Skips the signature of the input and encodes the rest into the output.
+        /// Encodes the input, from its start, into the output.
         /// </summary>
         /// <param name="input">Input stream</param>
         /// <param name="output">Output stream</param>
         /// <returns>Return length of stream written</returns>
         [EditorBrowsable( EditorBrowsableState.Never )]
         public static long ToggleBitmap( Stream input, Stream output ) {
-            input.Position = 8; // ignore  8 byte signature
+            input.Position = 0;
             return DeleteDomain( input, output, default( BitmapList ) );
         }
 

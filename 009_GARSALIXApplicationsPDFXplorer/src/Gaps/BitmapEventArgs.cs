@@ -93,6 +93,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			ToggleMenu(data);
 			Position = 0;
 		}
+
+		/// <summary>Cuts the buffer back to length bytes, so that data decoded from it can be
+		/// written back in its place (AddinSet). The flag is not read: the capacity stays.</summary>
+		internal void UncheckDevice(int length, bool flag)
+		{
+			SetLength(length);
+			Position = length;
+		}
 	}
 
 	/// <summary>

@@ -22,8 +22,8 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Decodes stream data through its filters in order. Decoding stops, and the data stays as
         /// it is from there on, at a filter this class has no decoder for (the image codecs).
-        /// With continuing set, Flate data is read only up to the end of its compressed block, so
-        /// that the caller can go on reading after it.
+        /// Flate data is inflated by DeployEditor (LoadOutline and ToggleBitmap encode); continuing
+        /// is not read: the whole input is taken.
         /// </summary>
         internal static BitmapResolver SearchFile( BitmapResolver data, ReferenceType filters, ReferenceType parameters, bool continuing ) {
             BitmapResolver current = data;
@@ -34,7 +34,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 switch( filter ) {
                     case "FlateDecode":
                     case "Fl":
-                        current = continuing ? DeployEditor( current ) : LoadOutline( current );
+                        current = DeployEditor( current );
                         if( parms != null )
                             current = IncreaseXmlFile( current, parms );
                         break;

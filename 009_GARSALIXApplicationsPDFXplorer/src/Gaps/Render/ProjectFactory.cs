@@ -4,12 +4,12 @@ using System.IO.Compression;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-	/// <summary>Direction of a ProjectFactory: keywordsID (the default) inflates, windowAvailable
-	/// deflates. TemplateResolver's Flate decoding passes the default.</summary>
+	/// <summary>Direction of a ProjectFactory: keywordsID inflates, windowAvailable (the default)
+	/// deflates, as PathEditor passes them; TemplateResolver's encoders pass the default.</summary>
 	internal enum BitmapList
 	{
-		keywordsID = 0,
-		windowAvailable = 1
+		windowAvailable = 0,
+		keywordsID = 1
 	}
 
 	/// <summary>
@@ -77,9 +77,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (windowAvailable == BitmapList.keywordsID)
 			{
 				byte[] data = firstCategory.ToArray();
-				// a zlib header (CMF 8, check bits) is skipped; raw deflate data is taken as it is
+				// a zlib header (CMF 8, check bits) is skipped; gzip data (the compressed SVG documents
+				// DomainStream reads) goes through its own reader; raw deflate data is taken as it is
 				int start = data.Length >= 2 && (data[0] & 0x0F) == 8 && ((data[0] << 8) | data[1]) % 31 == 0 ? 2 : 0;
-				using (DeflateStream inflater = new DeflateStream(new MemoryStream(data, start, data.Length - start), CompressionMode.Decompress))
+				bool gzip = data.Length >= 2 && data[0] == 0x1F && data[1] == 0x8B;
+				using (Stream inflater = gzip ? (Stream)new GZipStream(new MemoryStream(data), CompressionMode.Decompress)
+					: new DeflateStream(new MemoryStream(data, start, data.Length - start), CompressionMode.Decompress))
 				{
 					byte[] buffer = new byte[16384];
 					try
