@@ -123,7 +123,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // Only A4, LETTER and LEGAL are accepted; anything else throws before a stored
                     // value changes.
-                    if (value.NavigateAssembly.ExitDevice != PlotSetup.A4 && value.NavigateAssembly.ExitDevice != PlotSetup.LETTER && value.NavigateAssembly.ExitDevice != PlotSetup.LEGAL)
+                    if (value.NavigateAssembly.ExitDevice != StoreStream.A4 && value.NavigateAssembly.ExitDevice != StoreStream.LETTER && value.NavigateAssembly.ExitDevice != StoreStream.LEGAL)
                     {
                         throw new System.ArgumentOutOfRangeException("thumbSize", "Must have values defined for A4 page");
                     }

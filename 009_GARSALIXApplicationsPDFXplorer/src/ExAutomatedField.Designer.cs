@@ -139,14 +139,16 @@ namespace GARSALIX.Applications.PDFXplorer
         // const_N match these members by position in 013 ObjectReader.ParseArray and this part's ReferenceService.BuildFile.
         NAVIGATE_TEXTFILE = activePropStore, EXIT_MENUITEM = managerCache, EXIT_TEXTFILE = rootVariable, GROUP_PARSING = pathCollection,
         GROUP_SNIPPETS = logCount, PUBLISH_MENU = cancelAvailable, PUBLISH_TEXTFILE = windowMap,
-        // PackageOptions' operator kind: the library's twin (005 PDFPostScriptFunction.ParseBlock) uses the kind its content parser dispatches operators on.
-        Keyword = activePropStore,
-        // Assistant's object scan, seen from the renderer's twin scan (013 PdfDocument: Obj, DictionaryStart, EndOfFile = const_6, const_16, const_14).
-        actionResource = urlCollection, availableResource = pathCollection, unDefined = rootVariable,
-        // StubHelper's CMap loop, seen from its twin in the library (005 AssistantList: fontSet/wrapperHeader end (pair), nameSet '[' also
-        // copied raw inside the array, userDataDisposed ']', namesLength string, firstColor operator), placed by 005 StubToken = 013 ParseArray.
+        // PackageOptions' kinds, seen from the twin 011 PDFPostScriptFunction.ParseInstructions, whose lexer enum ProcessLoader (011 Win.2.cs:303,
+        // declared in order; its content parser uses the same positions as above): outputHandle 13 operator, fontCache 20 '{', query 21 '}'.
+        Keyword = activePropStore, ProcedureStart = firstValues, ProcedureEnd = categoryCount,
+        // Assistant's object scan, seen from its twin 011 PaneScope.cs:2141-2222 (lexer enum PaneInvoker, declared in order): urlCache 6 obj,
+        // cancelInstance 16 dictionary, idToken 15 skip a byte, currentData 14 end (013 PdfDocument.cs:1689-1784 agrees for 6, 16, 14).
+        actionResource = urlCollection, availableResource = pathCollection, dataContainer = versionMap, unDefined = rootVariable,
+        // StubHelper's CMap loop, seen from its twin 011 NodeProvider.cs:459-590 (ProcessLoader: dataList/handlerCollection end (pair),
+        // lastHandler number, colorAvailable '[' also copied raw inside the array, rootVersion ']', rootUserData string, outputHandle operator).
         Error = managerCache, EndOfFile = rootVariable, ArrayStart = logCount, LiteralString = logCount, ArrayEnd = nodeInitialized,
-        HexString = windowMap, Operator = activePropStore,
+        HexString = windowMap, Operator = activePropStore, Number = keywordsID,
     }
     public enum QueueQueue
     {
@@ -504,6 +506,10 @@ namespace GARSALIX.Applications.PDFXplorer
         // SaveTiff/SavePng: Gray default, {Gray,CalGray}, {Rgb,CalRgb} pairs (order within a pair does not matter), Cmyk alone).
         InputFile = PdfVectorCodec, TextModuleLoad = PdfVectorCodec, BinaryModuleLoad = PdfImageCodec, BinaryDeviceLoad = PdfJpxCodec,
         TextDeviceLoad = Png, TextActivityLoad = PdfDctCodec,
+        // The Lab space's equivalent device space (DisableOutline), as in 005 PDFLabColorSpace.ChangeMemory: Rgb (the device space Methods.cs puts for PdfJpxCodec).
+        CreatePart = PdfJpxCodec,
+        // ActionProvider.cs:126's three accepted colour kinds (written there as PlotSetup.*), a set test as in 005 PDFCircleAnnotation.cs:97-99 (Gray, Rgb, Cmyk).
+        A4 = PdfVectorCodec, LETTER = PdfJpxCodec, LEGAL = PdfDctCodec,
     }
 
     enum StreamConverter
