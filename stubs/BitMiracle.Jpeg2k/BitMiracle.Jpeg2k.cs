@@ -1,6 +1,6 @@
-// Stand-in for the JPEG 2000 codec the renderer's JpxDecoder and 009's DatabaseInvoker call (BitMiracle Jpeg2000.Net over native
-// OpenJPEG), which no registry serves. It hands decoding on to the served managed OpenJPEG port
-// (PdfPig.Filters.Jpx.OpenJpeg); only the members JpxDecoder calls are declared. No licence is checked or granted here.
+// Stand-in for the JPEG 2000 codec that the renderer's JpxDecoder, 005's NetStandard/CodeMappings.cs and 009's DatabaseInvoker
+// call (BitMiracle Jpeg2000.Net over native OpenJPEG), which no registry serves. It hands decoding on to the served managed
+// OpenJPEG port (PdfPig.Filters.Jpx.OpenJpeg); only the members its callers use are declared. No licence is checked or granted here.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -340,7 +340,7 @@ namespace EvmeLix.Tests
             annotation.Barcode = new PDFDataMatrixBarcode { Data = "EvmeLix 2026", XDimension = 6 };
             annotation.PDFRectangle = new GARSALIX.Components.EvmeLix.Graphics.PDFRectangle(100, 400, 300, 600);
             // EAN-13 with its guard bars and a two-digit add-on, below the Data Matrix symbol.
-            PDFEAN13Barcode code = new PDFEAN13Barcode("590123412345") { XDimension = 3, Supplement = "12" };
+            PDFEAN13Barcode code = new PDFEAN13Barcode("590123412345") { XDimension = 3, Supplement = "12", SupplementYDimension = 32 };
             ean.Barcode = code;
             ean.PDFRectangle = new GARSALIX.Components.EvmeLix.Graphics.PDFRectangle(50, 100, 50 + code.Width, 100 + code.Height);
             Bitmap page = document.Pages[1].ConvertToImage(72);

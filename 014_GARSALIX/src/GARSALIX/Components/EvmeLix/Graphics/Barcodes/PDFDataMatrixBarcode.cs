@@ -447,10 +447,10 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			}
 			byte[] preparedData = 
 				PrepareForPrinting(data, symbol);
-			// ECC 200 module placement of the codewords (ZXing).
-			ZXing.Datamatrix.Encoder.DefaultPlacement placement = new ZXing.Datamatrix.Encoder.DefaultPlacement(
-				new string(Array.ConvertAll(preparedData, b => (char)b)), symbol.method_7(), symbol.method_6());
-			placement.place();
+			ModulePlacer placement = new ModulePlacer();
+			int[] array = placement.method_6(symbol.method_6(), 
+				symbol.method_7());
+			placement = null;
 			double xDimension = this.xDimension;
 			// Modules are square, so both axes use xDimension.
 			double yDimension = this.xDimension;
@@ -516,7 +516,9 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				for (int column = 0; column < symbol.method_7(); 
 					column++)
 				{
-					if (placement.getBit(column, row))
+					int bit = array[(row * symbol.method_7()) + 
+						column];
+					if (bit != 0)
 					{
 						double x = ledtPosition + (column * 
 							xDimension);
@@ -525,8 +527,27 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 							xDimension);
 						y += ((row / symbol.method_2()) * 2 * 
 							yDimension);
-						barcodeRenderer.FillRectangle(x, y, xDimension,
-							yDimension, barColor);
+						// A value of 1 is always dark. Other non-zero values pack a codeword and
+						// bit: bit/10 - 1 is the index into preparedData, and bit%10 counts from
+						// the most significant bit. Example: 23 reads bit 3 of codeword 1, found
+						// after a shift right by 5.
+						if (bit == 1)
+						{
+							barcodeRenderer.FillRectangle(x, y, xDimension,
+								yDimension, barColor);
+						}
+						else
+						{
+							int eccOff = ((bit / 10) - 1);
+							int bitPos = bit % 10;
+							byte eccByte = preparedData[eccOff];
+							eccByte >>= (8 - bitPos);
+							if ((eccByte & 0x01) == 1)
+							{
+								barcodeRenderer.FillRectangle(x, y, xDimension,
+									yDimension, barColor);
+							}
+						}
 					}
 				}
 			}

@@ -148,8 +148,6 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
             this.symbolModuleCount = 7;
             this.supplementGap = 10;
 			font.Size = 8;
-            // The add-on's bars and its text line fill the main bars' height.
-            this.supplementYDimension = yDimension - font.Size;
             this.startSymbol = '\x00FD';
             this.middleSymbol = '\x00FE';
             this.stopSymbol = '\x00FF';

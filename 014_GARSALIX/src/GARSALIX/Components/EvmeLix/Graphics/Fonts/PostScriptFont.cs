@@ -58,14 +58,23 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 
 		internal override byte[] EncodeText(string text)
 		{
-			text = "(" + EscapeString(text) + ")";
-			byte[] result = new byte[text.Length];
-			for (int i = 0; i < result.Length; i++)
+			// The characters are mapped to their codes first; the codes are then escaped inside the literal string,
+			// so a code that is a delimiter byte cannot end it.
+			System.Collections.Generic.List<byte> result = new System.Collections.Generic.List<byte>(text.Length + 2);
+			result.Add((byte)'(');
+			foreach (char character in text)
 			{
 				byte code;
-				result[i] = this.charCodes.TryGetValue(text[i], out code) ? code : (byte)text[i];
+				code = this.charCodes.TryGetValue(character, out code) ? code : (byte)character;
+				if (code == '(' || code == ')' || code == '\\' || code == '\r' || code == '\n')
+				{
+					result.Add((byte)'\\');
+					code = code == '\r' ? (byte)'r' : code == '\n' ? (byte)'n' : code;
+				}
+				result.Add(code);
 			}
-			return result;
+			result.Add((byte)')');
+			return result.ToArray();
 		}
 
 		internal override bool CanDisplay(string text)
@@ -117,7 +126,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 
 	/// <summary>
 	/// A composite font of a document whose descendant is not TrueType: codes go through the CMap
-	/// that /Encoding names (Identity-H, an embedded CMap, or a predefined one the renderer reads)
+	/// that /Encoding names (Identity-H or -V, an embedded CMap, or a predefined one the renderer reads)
 	/// to CIDs, whose widths come from /W and /DW. A character's code is the one its /ToUnicode
 	/// map gives it, or, for a CMap keyed by UCS-2, its own value.
 	/// </summary>
@@ -146,9 +155,9 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
 			{
 				this.encoding = PdfCMaps.CMap.ParseCMap(embeddedCMap);
 			}
-			else if (encodingName == "/Identity-H")
+			else if (encodingName == "/Identity-H" || encodingName == "/Identity-V")
 			{
-				this.encoding = PdfCMaps.CMap.CreateIdentity(true, 2);
+				this.encoding = PdfCMaps.CMap.CreateIdentity(encodingName == "/Identity-H", 2);
 			}
 			else
 			{
