@@ -138,17 +138,17 @@ internal class AssemblyList
         bool outdated = fieldStamp == null ? FileStream.ProcessOutline ( 53257 ) != 0 :
                         ( fieldStamp.EditPage == stamp ? 1 : 0 ) == FileStream.ProcessOutline ( 53253 );
         if ( !outdated ) continue;
-        ReferenceContext resolver = owner.ShowMethod as ReferenceContext;
+        SolutionResolver resolver = owner.ShowMethod as SolutionResolver;
         string kind = field.BuildEmulator ( DeploymentProvider.FindCondition ( 342422 ), "" );
         if ( kind == DeploymentProvider.FindCondition ( 342441 ) ) {
-          field[DeploymentProvider.FindCondition ( 342464 )] = resolver.CheckServer ();
+          field[DeploymentProvider.FindCondition ( 342464 )] = resolver.ListClient ();
         }
-        if ( ( resolver.BuildDevice ? 1 : 0 ) == FileStream.ProcessOutline ( 53261 ) ) continue;
+        if ( ( resolver.SaveClient ? 1 : 0 ) == FileStream.ProcessOutline ( 53261 ) ) continue;
         // The resolver writes resource data into resourceStream and returns the content stream
         // separately.
         DiskContext resourceStream = new DiskContext ();
-        BitmapEventArgs contentStream = resolver.QuoteCondition ( resourceStream );
-        bool checkedState = resolver.UncheckDevice;
+        DiskContext contentStream = resolver.HideSelection ( resourceStream );
+        bool checkedState = resolver.RebuildMethod;
         string state = field.BuildEmulator ( AspectSettings.timerSet, "" );
         if ( ( checkedState ? 1 : 0 ) == FileStream.ProcessOutline ( 53265 ) ) {
           // When the checked flag matches, the state name has its leading part replaced by a fixed

@@ -24,7 +24,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public AssemblyLoader()
         {
-            nextValues = new AddinStack();
+            nextValues = new PathEditor();
         }
 
         internal AddinStack SplitProject { get => nextValues; set => nextValues = value; }
@@ -44,9 +44,9 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] values = null;
-                if (SplitProject[AspectSettings.previousContainer] is AspectFactory stackValues)
+                if (SplitProject[AspectSettings.previousContainer] is AspectStack stackValues)
                 {
-                    values = stackValues.CloseCondition();
+                    values = stackValues.OrderFunction();
                 }
                 return values;
             }
@@ -56,7 +56,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // removes the entry.
                 if (value == null)
                     throw new System.ArgumentNullException(TextFileSerializer.ShowBuilder(25874));
-                SplitProject[AspectSettings.previousContainer] = new AspectFactory(value);
+                SplitProject[AspectSettings.previousContainer] = new AspectStack(value);
             }
         }
 
@@ -65,16 +65,16 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] values = null;
-                if (SplitProject[AspectSettings.captionMap] is AspectFactory stackValues)
+                if (SplitProject[AspectSettings.captionMap] is AspectStack stackValues)
                 {
-                    values = stackValues.CloseCondition();
+                    values = stackValues.OrderFunction();
                 }
                 return values;
             }
             set
             {
                 if (value != null)
-                    SplitProject[AspectSettings.captionMap] = new AspectFactory(value);
+                    SplitProject[AspectSettings.captionMap] = new AspectStack(value);
                 else
                     SplitProject[AspectSettings.captionMap] = null;
             }
@@ -95,7 +95,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     transform = new LineManager(nextValues);
                     break;
                 case 3:
-                    transform = new OutlineList(nextValues);
+                    transform = new StoreTable(nextValues);
                     break;
                 case 4:
                     transform = new CommandContext(nextValues);

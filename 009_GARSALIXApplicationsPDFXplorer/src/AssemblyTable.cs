@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ReplaceWindow[ AspectSettings.versionDisposed ] = new AspectFactory( new double[] { 0, 0 } );
 
             ReplaceWindow[ AspectSettings.outputInstance ] = new ImageLoader( 0.0 );
-            ReplaceWindow[ AspectSettings.idEnabled ] = new SolutionService( source );
+            ReplaceWindow[ AspectSettings.idEnabled ] = new QueueDictionary( source );
 
             ReplaceWindow[ AspectSettings.urlInstance ] = new AspectFactory();
             ConnectionList x = new ConnectionList();

@@ -213,11 +213,11 @@ namespace GARSALIX.Applications.PDFXplorer
             // empty id and no parents are built.
             string[] parts = fullName.Split(separators);
             ConnectionList current = dictionary;
-            dictionary[AspectSettings.idEnabled] = new SolutionService(parts[parts.Length - FileStream.ProcessOutline(49633)]);
+            dictionary[AspectSettings.idEnabled] = new QueueDictionary(parts[parts.Length - FileStream.ProcessOutline(49633)]);
             for (int i = parts.Length - FileStream.ProcessOutline(49637); (i < FileStream.ProcessOutline(49645) ? 1 : 0) == FileStream.ProcessOutline(49649); i -= FileStream.ProcessOutline(49641))
             {
                 ReferenceManager parent = new ReferenceManager();
-                parent[AspectSettings.idEnabled] = new SolutionService(parts[i]);
+                parent[AspectSettings.idEnabled] = new QueueDictionary(parts[i]);
                 // Each new parent replaces any parent entry the node already had.
                 current[AspectSettings.pathEnabled] = parent;
                 AspectFactory children = new AspectFactory();
@@ -483,7 +483,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     objects = new ConnectionList();
                     resources[AspectSettings.sessionMap] = objects;
                 }
-                StoreScope matrix = new StoreScope();
+                TextFileLayout matrix = new TextFileLayout();
                 AspectFactory matrixArray = appearance[ActivitySite.lastFont] as AspectFactory;
                 if (matrixArray != null)
                 {
@@ -497,7 +497,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         matrixValues = padded;
                         appearance[ActivitySite.lastFont] = new AspectFactory(matrixValues);
                     }
-                    matrix = new StoreScope(matrixValues[FileStream.ProcessOutline(49929)], matrixValues[FileStream.ProcessOutline(49933)], matrixValues[FileStream.ProcessOutline(49937)],
+                    matrix = new TextFileLayout(matrixValues[FileStream.ProcessOutline(49929)], matrixValues[FileStream.ProcessOutline(49933)], matrixValues[FileStream.ProcessOutline(49937)],
                         matrixValues[FileStream.ProcessOutline(49941)], matrixValues[FileStream.ProcessOutline(49945)], matrixValues[FileStream.ProcessOutline(49949)]);
                 }
                 AspectFactory boxArray = appearance[ActivitySite.logAvailable] as AspectFactory;
@@ -654,7 +654,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     objects = new ConnectionList();
                     resources[AspectSettings.sessionMap] = objects;
                 }
-                StoreScope matrix = new StoreScope();
+                TextFileLayout matrix = new TextFileLayout();
                 AspectFactory matrixArray = appearance[ActivitySite.lastFont] as AspectFactory;
                 if (matrixArray != null)
                 {
@@ -666,7 +666,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         matrixValues = padded;
                         appearance[ActivitySite.lastFont] = new AspectFactory(matrixValues);
                     }
-                    matrix = new StoreScope(matrixValues[FileStream.ProcessOutline(50161)], matrixValues[FileStream.ProcessOutline(50165)], matrixValues[FileStream.ProcessOutline(50169)],
+                    matrix = new TextFileLayout(matrixValues[FileStream.ProcessOutline(50161)], matrixValues[FileStream.ProcessOutline(50165)], matrixValues[FileStream.ProcessOutline(50169)],
                         matrixValues[FileStream.ProcessOutline(50173)], matrixValues[FileStream.ProcessOutline(50177)], matrixValues[FileStream.ProcessOutline(50181)]);
                 }
                 AspectFactory boxArray = appearance[ActivitySite.logAvailable] as AspectFactory;
@@ -701,15 +701,15 @@ namespace GARSALIX.Applications.PDFXplorer
                 // on the appearance's rootName entry.
                 if ((!embed ? FileStream.ProcessOutline(50313) : (appearance[(GroupEditor)MenuStream.rootName] != null ? 1 : 0)) != 0)
                 {
-                    if ((matrix.CheckBookmark ? 1 : 0) == FileStream.ProcessOutline(50317))
+                    if ((matrix.BuildLine ? 1 : 0) == FileStream.ProcessOutline(50317))
                     {
                         double[] matrixEntries = new double[FileStream.ProcessOutline(50321)];
-                        matrixEntries[FileStream.ProcessOutline(50325)] = matrix.BuildFile;
-                        matrixEntries[FileStream.ProcessOutline(50329)] = matrix.DeleteDomain;
-                        matrixEntries[FileStream.ProcessOutline(50333)] = matrix.DeployEditor;
-                        matrixEntries[FileStream.ProcessOutline(50337)] = matrix.LoadOutline;
-                        matrixEntries[FileStream.ProcessOutline(50341)] = matrix.ToggleBitmap;
-                        matrixEntries[FileStream.ProcessOutline(50345)] = matrix.IncreaseXmlFile;
+                        matrixEntries[FileStream.ProcessOutline(50325)] = matrix.GenerateLine;
+                        matrixEntries[FileStream.ProcessOutline(50329)] = matrix.ReplaceFunction;
+                        matrixEntries[FileStream.ProcessOutline(50333)] = matrix.ResolveControl;
+                        matrixEntries[FileStream.ProcessOutline(50337)] = matrix.AddPage;
+                        matrixEntries[FileStream.ProcessOutline(50341)] = matrix.DisableVector;
+                        matrixEntries[FileStream.ProcessOutline(50345)] = matrix.FindStore;
                         PaneSerializer.RebuildToolbar(output, matrixEntries);
                         // The matrix operator is written only when BuildLine matches the constant.
                         // Otherwise the inline content is written with no matrix.

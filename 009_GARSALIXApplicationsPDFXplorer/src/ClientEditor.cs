@@ -221,6 +221,13 @@ namespace GARSALIX.Applications.PDFXplorer
 		private void JoinStub()
 		{
 			ReferenceType parts = owner.HideNode[AspectSettings.timerToken] as ReferenceType;
+			// A single content stream is wrapped in an array, as DatabaseQueue.SortEmulator does.
+			ViewEditor single = owner.HideNode[AspectSettings.timerToken] as ViewEditor;
+			if (parts == null && single != null)
+			{
+				parts = new ReferenceType();
+				parts.CheckDeployment(single);
+			}
 			DomainDesigner box = owner.EnableSelection;
 			if (parts == null || box == null)
 				return;

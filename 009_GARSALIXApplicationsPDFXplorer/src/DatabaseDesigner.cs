@@ -170,16 +170,16 @@ namespace GARSALIX.Applications.PDFXplorer
             if (ResolvePackage != FileStream.AllocateMenu(2419623))
             {
                 // Invariant culture keeps the decimal separator independent of the user's locale.
-                inputSet.WriteAttributeString(DeploymentProvider.FindCondition(560372), string.Format(CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(344289), ResolvePackage));
+                inputSet.WriteAttributeString(MapHandling.AssemblyReporting, string.Format(CultureInfo.InvariantCulture, StyleController.HasSeparators, ResolvePackage));
             }
             // Null or empty names are not written.
             if (!string.IsNullOrEmpty(ViewBitmap))
             {
-                inputSet.WriteAttributeString(DeploymentProvider.FindCondition(560387), ViewBitmap);
+                inputSet.WriteAttributeString(ExpressionUtil.POST, ViewBitmap);
             }
             if (ExtractDisk != null)
             {
-                inputSet.WriteAttributeString(DeploymentProvider.FindCondition(560402), ExtractDisk.CopyGroup);
+                inputSet.WriteAttributeString(XRGanttBuilder.HandleSession, ExtractDisk.CopyGroup);
             }
         }
 
@@ -191,7 +191,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             base.Detach(inputSet, windowAvailable);
             string height;
-            if (inputSet.Attributes.TryGetValue(windowAvailable.GetName(DeploymentProvider.FindCondition(560372)), out height))
+            if (inputSet.Attributes.TryGetValue(windowAvailable.GetName(MapHandling.AssemblyReporting), out height))
             {
                 double h;
                 // Unparsable text is ignored. Parsed values go through the setter, so they are
@@ -202,15 +202,15 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
             string bgColor;
-            if (inputSet.Attributes.TryGetValue(windowAvailable.GetName(DeploymentProvider.FindCondition(560387)), out bgColor))
+            if (inputSet.Attributes.TryGetValue(windowAvailable.GetName(ExpressionUtil.POST), out bgColor))
             {
                 ViewBitmap = bgColor;
             }
             string parentKey;
-            if (inputSet.Attributes.TryGetValue(windowAvailable.GetName(DeploymentProvider.FindCondition(560402)), out parentKey))
+            if (inputSet.Attributes.TryGetValue(windowAvailable.GetName(XRGanttBuilder.HandleSession), out parentKey))
             {
                 // Only the parent key is stored here. ExtractDisk remains unset by this method.
-                BuildAssistant[DeploymentProvider.FindCondition(560421)] = new SolutionService(parentKey);
+                BuildAssistant[FlowController.PrintFile] = new SolutionService(parentKey);
             }
         }
 

@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			lineValues[FileStream.ProcessOutline(18777)] = FileStream.AllocateMenu(18781);
 			ReplaceWindow[AspectSettings.versionDisposed] = (ComponentLoader) new AspectFactory(lineValues);
 			ReplaceWindow[AspectSettings.outputInstance] = (ComponentLoader) new ImageLoader(FileStream.AllocateMenu(18789));
-			ReplaceWindow[AspectSettings.idEnabled] = (ComponentLoader) new SolutionService(detailName);
+			ReplaceWindow[AspectSettings.idEnabled] = (ComponentLoader) new QueueDictionary(detailName);
 			ReplaceWindow[AspectSettings.urlInstance] = (ComponentLoader) new AspectFactory();
 
             ConnectionList transInfo = new ConnectionList();

@@ -503,7 +503,7 @@ namespace GARSALIX.Applications.PDFXplorer
         ReasonContext = firstCategory, NavigateproviderHandler = uriSet, OrderOverlay = linePosition,
         NavigatereasonController = previousLock,
         // The names DriveLayout's image writers use, seen from their twins in the PDF creation library (005 PDFVisualImage
-        // SaveTiff/SavePng: Gray default, {Gray,CalGray}, {Rgb,CalRgb} pairs (order within a pair does not matter), Cmyk alone).
+        // SaveTiff/SavePng: Gray default, {Gray,CalGray}, {Rgb,CalRgb} pairs (within the RGB pair the order does not matter), Cmyk alone).
         InputFile = PdfVectorCodec, TextModuleLoad = PdfVectorCodec, BinaryModuleLoad = PdfImageCodec, BinaryDeviceLoad = PdfJpxCodec,
         TextDeviceLoad = Png, TextActivityLoad = PdfDctCodec,
         // The Lab space's equivalent device space (DisableOutline), as in 005 PDFLabColorSpace.ChangeMemory: Rgb (the device space Methods.cs puts for PdfJpxCodec).

@@ -95,7 +95,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.ToggleAssistant();
                         break;
                     }
-                case PDFContentStreamOperatorType.BeginText:
+                case PDFContentStreamOperatorType.op_BT:
                     {
                         this.optionsToken.BuildFile();
                         break;
@@ -250,7 +250,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.BatchBuildToolbar(tempWs);
                         break;
                     }
-                case PDFContentStreamOperatorType.CloseStroke:
+                case PDFContentStreamOperatorType.op_s:
                     {
                         if (null != this.keywordsID)
                         {
@@ -329,7 +329,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.optionsToken.DisableAddin((int)windowAvailable[QueueHelper.SearchFile(2641521)]);
                         break;
                     }
-                case PDFContentStreamOperatorType.SetTextHorizontalScaling:
+                case PDFContentStreamOperatorType.op_Tz:
                     {
                         this.optionsToken.ToggleMenu(windowAvailable[QueueHelper.SearchFile(2641525)]);
                         break;

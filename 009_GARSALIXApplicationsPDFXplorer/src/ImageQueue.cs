@@ -154,7 +154,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			// themselves.
 			value = DeploymentProvider.FindCondition(364037) + value + DeploymentProvider.FindCondition(344609);
 
-			return ActivityToken.SaveClient.ResolvePane(value);
+			return ActivityToken.SaveClient.LoadDrive(value);
 		}
 
 		/// <summary>
@@ -406,12 +406,12 @@ namespace GARSALIX.Applications.PDFXplorer {
 			DiskContext strm = new DiskContext();
 
 			string str = DeploymentProvider.FindCondition(402084);
-			int length = ActivityToken.SaveClient.ResolvePane(str, data, 0);
+			int length = ActivityToken.SaveClient.LoadDrive(str, data, 0);
 
 			strm.Write(data, 0, length);
 
 			str = DeploymentProvider.FindCondition(402448);
-			length = ActivityToken.SaveClient.ResolvePane(str, data, 0);
+			length = ActivityToken.SaveClient.LoadDrive(str, data, 0);
 			strm.Write(data, 0, length);
 
 			int regionNum = regions.Count;
@@ -421,7 +421,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 				int count = maxRgnPerPage;
 
 				str = maxRgnPerPage.ToString() + DeploymentProvider.FindCondition(402555);
-				length = ActivityToken.SaveClient.ResolvePane(str, data, 0);
+				length = ActivityToken.SaveClient.LoadDrive(str, data, 0);
 				strm.Write(data, 0, length);
 
 				foreach(KeyValuePair<int, int[]> pair in regions) {
@@ -451,14 +451,14 @@ namespace GARSALIX.Applications.PDFXplorer {
 						str += DeploymentProvider.FindCondition(402747);
 					}
 
-					length = ActivityToken.SaveClient.ResolvePane(str, data, 0);
+					length = ActivityToken.SaveClient.LoadDrive(str, data, 0);
 					strm.Write(data, 0, length);
 
 					maxRgnPerPage--;
 
 					// A full block is closed, and a new one is opened only while entries are left.
 					if(maxRgnPerPage == 0) {
-						length = ActivityToken.SaveClient.ResolvePane(DeploymentProvider.FindCondition(402752), data, 0);
+						length = ActivityToken.SaveClient.LoadDrive(DeploymentProvider.FindCondition(402752), data, 0);
 						strm.Write(data, 0, length);
 
 						regionNum -= count;
@@ -468,7 +468,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 							count = maxRgnPerPage;
 
 							str = maxRgnPerPage.ToString() + DeploymentProvider.FindCondition(402555);
-							length = ActivityToken.SaveClient.ResolvePane(str, data, 0);
+							length = ActivityToken.SaveClient.LoadDrive(str, data, 0);
 							strm.Write(data, 0, length);
 						}
 					}
@@ -476,7 +476,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			}
 
 			str = DeploymentProvider.FindCondition(402773);
-			length = ActivityToken.SaveClient.ResolvePane(str, data, 0);
+			length = ActivityToken.SaveClient.LoadDrive(str, data, 0);
 			strm.Write(data, 0, length);
 
 			ViewEditor result = new ViewEditor();

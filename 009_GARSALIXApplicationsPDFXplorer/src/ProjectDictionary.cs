@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
     public class ProjectDictionary
         : DatabaseEditor
     {
-        private VectorDictionary m_wrapper;
+        private OutlineStack m_wrapper;
         private TextFile m_encoder;
         private DatabaseEditor m_serializer;
         private DialogDictionary m_syncobject;
@@ -23,14 +23,14 @@ namespace GARSALIX.Applications.PDFXplorer
             AspectFactory desc = serializer[1] as AspectFactory;
             m_encoder = new TextFile(desc);
 
-            ComponentLoader pinfo = serializer.QuoteAssembly(0);
+            ComponentLoader pinfo = serializer.BuildDialog(0);
             m_serializer = DatabaseEditor.ToggleCommand(pinfo);
 
             ConnectionList vg = serializer[2] as ConnectionList;
 
             if (vg != null)
             {
-                m_wrapper = VectorDictionary.ExitProject(vg);
+                m_wrapper = OutlineStack.ResolveToolbar(vg);
             }
 
             // The sync object lives at descriptor index 3 and is only read when the descriptor has
@@ -77,22 +77,22 @@ namespace GARSALIX.Applications.PDFXplorer
             m_serializer = new OptionsResolver();
             this.UnregisterForm.CheckDeployment(m_serializer.RegisterSymbol);
 
-            m_wrapper = new GroupFactory();
+            m_wrapper = new PaneLayout();
 
             double[] attachValues = new double[FileStream.ProcessOutline(1320717)];
             attachValues[FileStream.ProcessOutline(1320721)] = FileStream.AllocateMenu(1320725);
-            m_wrapper.ListActivity = attachValues;
+            m_wrapper.AttachControl = attachValues;
 
             double[] disposeValues = new double[FileStream.ProcessOutline(1320733)];
             FileStream.GenerateLine(disposeValues, 1320737);
-            m_wrapper.AttachView = disposeValues;
+            m_wrapper.DisposeControl = disposeValues;
 
-            GroupFactory layout = m_wrapper as GroupFactory;
+            PaneLayout layout = m_wrapper as PaneLayout;
             byte[] lineValues = new byte[FileStream.ProcessOutline(1320802)];
             FileStream.GenerateLine(lineValues, 1320806);
-            layout.FormatTextFile = lineValues;
+            layout.BuildLine = lineValues;
 
-            this.UnregisterForm.CheckDeployment(m_wrapper.IncreaseXmlFile);
+            this.UnregisterForm.CheckDeployment(m_wrapper.FindStore);
 
             m_NodeType = FileScope.System;
             m_Id = "E640EB83-08EB-4ac9-9EFA-9A0FC9653C33";
@@ -115,7 +115,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets or sets the wrapper.
         /// </summary>
-        public VectorDictionary DisableDisk
+        public OutlineStack DisableDisk
         {
             get
             {
@@ -131,7 +131,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 this.m_wrapper = value;
                 // Keep descriptor slot 0 in step with the current wrapper.
-                this.UnregisterForm[0] = m_wrapper.IncreaseXmlFile;
+                this.UnregisterForm[0] = m_wrapper.FindStore;
             }
         }
 
@@ -225,7 +225,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // value.
             if (input.Length > 3) //its a bookmarktoken, pass it to its serializer and return
             {
-                double[] representation = m_wrapper.BuildFile(input);
+                double[] representation = m_wrapper.GenerateLine(input);
                 m_serializer.SaveClient(representation, 0, output, output_offset);
                 return;
             }
@@ -244,7 +244,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                double[] representation = m_wrapper.BuildFile(input);
+                double[] representation = m_wrapper.GenerateLine(input);
                 m_serializer.SaveClient(representation, 0, output, output_offset);
 
                 // Only the three bytes just written are stored, which assumes the nested
@@ -262,7 +262,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal override void EnableCommand(double[] input, int input_offset, double[] output, int output_offset)
         {
-            double[] representation = m_wrapper.BuildFile(input);
+            double[] representation = m_wrapper.GenerateLine(input);
             m_serializer.EnableCommand(representation, 0, output, output_offset);
         }
 
@@ -331,7 +331,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                double[] representation = m_wrapper.BuildFile(m_tempbitmap);
+                double[] representation = m_wrapper.GenerateLine(m_tempbitmap);
                 m_serializer.SaveClient(representation, 0, output, outputBitmask);
 
                 byte[] cachevalue = new byte[3];

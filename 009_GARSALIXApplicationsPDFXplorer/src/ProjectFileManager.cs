@@ -157,7 +157,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					// A nested StoreInfo is listed by its number. The number assigned for saving
 					// is preferred, and InsertActivity is used while that number is still 0.
-					long reference = (storeInfo.ChangeFunction != 0L) ? storeInfo.ChangeFunction : storeInfo.InsertActivity;
+					long reference = (storeInfo.BatchBuildEditor != 0L) ? storeInfo.BatchBuildEditor : storeInfo.BatchBuildPciture;
 					stringBuilder.AppendFormat(CultureInfo.InvariantCulture, "\t{0}={1},{2}\r\n", new object[3] { current.Key, reference, null });
 				}
 				else
@@ -265,10 +265,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal byte[] ResolveIcon(string wrapperSet, byte[] colorInitialized)
 		{
-			SolutionService queueDictionary = this[wrapperSet] as SolutionService;
+			QueueDictionary queueDictionary = this[wrapperSet] as QueueDictionary;
 			if (queueDictionary != null)
 			{
-				return queueDictionary.AttachDirectory;
+				return queueDictionary.FindAssembly;
 			}
 			return colorInitialized;
 		}
@@ -298,7 +298,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			SelectionService selectionService = this[wrapperSet] as SelectionService;
 			if (selectionService != null)
 			{
-				return selectionService.CopyComponent;
+				return selectionService.EditPage;
 			}
 			return colorInitialized;
 		}
@@ -308,7 +308,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			SelectionService selectionService = this[wrapperSet] as SelectionService;
 			if (selectionService != null)
 			{
-				return selectionService.CopyComponent;
+				return selectionService.EditPage;
 			}
 			return colorInitialized;
 		}
@@ -320,7 +320,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// The stored double is cast to int, which truncates toward zero: 2.9 becomes 2 and
 				// -2.9 becomes -2.
-				return (int)selectionService.CopyComponent;
+				return (int)selectionService.EditPage;
 			}
 			return colorInitialized;
 		}
@@ -330,7 +330,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			SelectionService selectionService = this[wrapperSet] as SelectionService;
 			if (selectionService != null)
 			{
-				return (int)selectionService.CopyComponent;
+				return (int)selectionService.EditPage;
 			}
 			return colorInitialized;
 		}
@@ -339,7 +339,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			SelectionService selectionService = this[wrapperSet] as SelectionService;
 			// The cast to long truncates toward zero in the same way.
-			return (selectionService != null) ? ((long)selectionService.CopyComponent) : colorInitialized;
+			return (selectionService != null) ? ((long)selectionService.EditPage) : colorInitialized;
 		}
 
 		internal string ClearProject(string wrapperSet, string colorInitialized)
@@ -364,20 +364,20 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal bool OpenBookmark(string wrapperSet, bool colorInitialized)
 		{
-			ClientResolver activityOptions = this[wrapperSet] as ClientResolver;
+			ActivityOptions activityOptions = this[wrapperSet] as ActivityOptions;
 			if (activityOptions != null)
 			{
-				return activityOptions.EditPage;
+				return activityOptions.CopyComponent;
 			}
 			return colorInitialized;
 		}
 
 		public bool OpenBookmark(GroupEditor wrapperSet, bool colorInitialized)
 		{
-			ClientResolver activityOptions = this[wrapperSet] as ClientResolver;
+			ActivityOptions activityOptions = this[wrapperSet] as ActivityOptions;
 			if (activityOptions != null)
 			{
-				return activityOptions.EditPage;
+				return activityOptions.CopyComponent;
 			}
 			return colorInitialized;
 		}
@@ -554,14 +554,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			propStoreCount = 0L;
 			base.dataMap = SymbolEditor.CUSTOM;
-			string[] listClient = wrapperSet.ListClient;
+			string[] listClient = wrapperSet.HideNode;
 			foreach (string key in listClient)
 			{
 				this[key] = wrapperSet[key];
 			}
 			// Copying through the indexer marks the new object as changed, so the flag is reset to
 			// make the copy start out unchanged.
-			base.EditProcess = false;
+			base.NavigateStub = false;
 		}
 
 		internal override void AllocateView()
@@ -631,7 +631,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal override void NavigateTextFile(MethodStream wrapperSet, long colorInitialized)
 		{
-			if ((base.EditProcess || !wrapperSet.ListActivity || InsertActivity != ChangeFunction) && wrapperSet.DeployEditor != captionToken)
+			if ((base.NavigateStub || !wrapperSet.ListActivity || InsertActivity != ChangeFunction) && wrapperSet.DeployEditor != captionToken)
 			{
 				UnregisterLine(wrapperSet, colorInitialized);
 			}

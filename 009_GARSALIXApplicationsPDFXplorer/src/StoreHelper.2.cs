@@ -72,8 +72,8 @@ namespace GARSALIX.Applications.PDFXplorer {
       /// GenerateLine and ReplaceFunction to the origin before mapping.
       /// </summary>
       private DomainDesigner CheckMenuItem(WindowSettings wrapperSet) {
-         PartitionCollection ptTopLeft = this.wrapperSet.FormatControl(new PartitionCollection(wrapperSet.AllocateStub, wrapperSet.AllocateMenu));
-         PartitionCollection ptBottomRight = this.wrapperSet.FormatControl(new PartitionCollection(wrapperSet.AllocateStub + wrapperSet.GenerateLine, wrapperSet.AllocateMenu + wrapperSet.ReplaceFunction));
+         PartitionCollection ptTopLeft = this.wrapperSet.SelectNode(new PartitionCollection(wrapperSet.AllocateStub, wrapperSet.AllocateMenu));
+         PartitionCollection ptBottomRight = this.wrapperSet.SelectNode(new PartitionCollection(wrapperSet.AllocateStub + wrapperSet.GenerateLine, wrapperSet.AllocateMenu + wrapperSet.ReplaceFunction));
          return new DomainDesigner(ptTopLeft.SearchFile, ptTopLeft.RebuildToolbar, ptBottomRight.SearchFile, ptBottomRight.RebuildToolbar);
       }
    }

@@ -100,10 +100,10 @@ namespace GARSALIX.Applications.PDFXplorer
         // four entries or an IndexOutOfRangeException is thrown. The same array was already passed
         // to InsertGroup above.
         PartitionCollection[] laPresent = goWrapper.RemoveReference.SaveClient;
-        PartitionCollection locRegenerate = wrapperSet.FormatControl(laPresent[0]);
-        PartitionCollection locRebuild = wrapperSet.FormatControl(laPresent[1]);
-        PartitionCollection optRegenerate = wrapperSet.FormatControl(laPresent[2]);
-        PartitionCollection optRebuild = wrapperSet.FormatControl(laPresent[3]);
+        PartitionCollection locRegenerate = wrapperSet.SelectNode(laPresent[0]);
+        PartitionCollection locRebuild = wrapperSet.SelectNode(laPresent[1]);
+        PartitionCollection optRegenerate = wrapperSet.SelectNode(laPresent[2]);
+        PartitionCollection optRebuild = wrapperSet.SelectNode(laPresent[3]);
 
         TreeListNode lquerGenerate = messageMap.AppendNode(new object[] 
         { 
@@ -547,10 +547,10 @@ namespace GARSALIX.Applications.PDFXplorer
           // Each page's ResolveControl array must also hold at least four entries. laPresent and
           // the four selected values are reused across iterations, so each page overwrites them.
           laPresent = goWrapper.RemoveReference.ClearPage[lnI].ResolveControl;
-          locRegenerate = wrapperSet.FormatControl(laPresent[0]);
-          locRebuild = wrapperSet.FormatControl(laPresent[1]);
-          optRegenerate = wrapperSet.FormatControl(laPresent[2]);
-          optRebuild = wrapperSet.FormatControl(laPresent[3]);
+          locRegenerate = wrapperSet.SelectNode(laPresent[0]);
+          locRebuild = wrapperSet.SelectNode(laPresent[1]);
+          optRegenerate = wrapperSet.SelectNode(laPresent[2]);
+          optRebuild = wrapperSet.SelectNode(laPresent[3]);
 
           TreeListNode qrpGen = messageMap.AppendNode(new object[] 
           { 

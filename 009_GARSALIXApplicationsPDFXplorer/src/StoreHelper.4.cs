@@ -57,10 +57,10 @@ namespace GARSALIX.Applications.PDFXplorer {
             // Each window entry is resolved through SelectNode on the wrapperSet field, not the
             // parameter. The "selected" group then shows the resolved entries, and the "window"
             // group further down shows the raw ones.
-            PartitionCollection selected0 = this.wrapperSet.FormatControl(windows[0]);
-            PartitionCollection selected1 = this.wrapperSet.FormatControl(windows[1]);
-            PartitionCollection selected2 = this.wrapperSet.FormatControl(windows[2]);
-            PartitionCollection selected3 = this.wrapperSet.FormatControl(windows[3]);
+            PartitionCollection selected0 = this.wrapperSet.SelectNode(windows[0]);
+            PartitionCollection selected1 = this.wrapperSet.SelectNode(windows[1]);
+            PartitionCollection selected2 = this.wrapperSet.SelectNode(windows[2]);
+            PartitionCollection selected3 = this.wrapperSet.SelectNode(windows[3]);
             TreeListNode tokenMapNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_PropertyTokenMap, AppStrings.ActiproOptions_Layout }, null);
             // The format takes eight arguments, an outline and solution pair for each of the four
             // entries, in index order 0 to 3. The child rows below use the matching labels in that

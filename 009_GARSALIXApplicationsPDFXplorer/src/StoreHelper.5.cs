@@ -97,10 +97,10 @@ namespace GARSALIX.Applications.PDFXplorer
             // four entries or this throws IndexOutOfRangeException. These four come from
             // this.wrapperSet, the field, while dimDet comes from the parameter; the two may
             // differ.
-            PartitionCollection dimDET_Gen = this.wrapperSet.FormatControl(dimDet[0]);
-            PartitionCollection dimDET_Gen_SpaceDet = this.wrapperSet.FormatControl(dimDet[1]);
-            PartitionCollection dimDET_Sec = this.wrapperSet.FormatControl(dimDet[2]);
-            PartitionCollection dimDET_Sec_Pair = this.wrapperSet.FormatControl(dimDet[3]);
+            PartitionCollection dimDET_Gen = this.wrapperSet.SelectNode(dimDet[0]);
+            PartitionCollection dimDET_Gen_SpaceDet = this.wrapperSet.SelectNode(dimDet[1]);
+            PartitionCollection dimDET_Sec = this.wrapperSet.SelectNode(dimDet[2]);
+            PartitionCollection dimDET_Sec_Pair = this.wrapperSet.SelectNode(dimDet[3]);
 
             // Top-level row for the per-dimension section; it is collapsed when the block ends.
             TreeListNode onTreeListNode125 = this.messageMap.AppendNode(new object[]

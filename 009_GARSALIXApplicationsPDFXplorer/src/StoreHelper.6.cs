@@ -52,15 +52,15 @@ namespace GARSALIX.Applications.PDFXplorer {
             // falls through to the final else, which writes only the kind row.
             if ((object)source.DisposeOptions is ToolbarEditor) {
                 messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(2519), DeploymentProvider.FindCondition(409414) }, detailsNode, null);
-            } else if ((object)source.DisposeOptions is DockingPaneSet) {
+            } else if ((object)source.DisposeOptions is ConditionType) {
                 messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(2519), DeploymentProvider.FindCondition(591602) }, detailsNode, null);
-                DockingPaneSet conditionOptions = (object)source.DisposeOptions as DockingPaneSet;
+                ConditionType conditionOptions = (object)source.DisposeOptions as ConditionType;
 
-                // Each value in UncheckTextFile is appended with the same format in InvariantCulture,
+                // Each value in QuoteServer is appended with the same format in InvariantCulture,
                 // so decimals do not follow the user's locale. A present vector with a null array
                 // still adds a node, whose value is the empty string.
-                if (conditionOptions.ToggleBitmap != null) {
-                    double[] values = conditionOptions.ToggleBitmap.UncheckTextFile;
+                if (conditionOptions.DisableVector != null) {
+                    double[] values = conditionOptions.DisableVector.QuoteServer;
                     StringBuilder builder = new StringBuilder();
                     if (values != null) {
                         for (int i = 0; i < values.Length; i++) {
@@ -72,8 +72,8 @@ namespace GARSALIX.Applications.PDFXplorer {
 
                 // Same layout as the previous range, written under a different label; null array
                 // again gives an empty value.
-                if (conditionOptions.IncreaseXmlFile != null) {
-                    double[] values = conditionOptions.IncreaseXmlFile.UncheckTextFile;
+                if (conditionOptions.FindStore != null) {
+                    double[] values = conditionOptions.FindStore.QuoteServer;
                     StringBuilder builder = new StringBuilder();
                     if (values != null) {
                         for (int i = 0; i < values.Length; i++) {
@@ -87,9 +87,9 @@ namespace GARSALIX.Applications.PDFXplorer {
                 // wrapperSet.CopyMethod. Both are shown side by side under one group, first the
                 // original and then the copy, each with its two values as children. All six nodes
                 // share one DockingPaneLayout built from the copy as their tag.
-                if (conditionOptions.DeleteDomain != null) {
-                    PartitionCollection original = source.DisableQueue.NavigateOptions(conditionOptions.DeleteDomain);
-                    PartitionCollection copy = this.wrapperSet.CloseAssistant(original);
+                if (conditionOptions.ReplaceFunction != null) {
+                    PartitionCollection original = source.DisableQueue.NavigateOptions(conditionOptions.ReplaceFunction);
+                    PartitionCollection copy = this.wrapperSet.CopyMethod(original);
                     // The table wraps the copy, not the original, so actions driven by the tag on
                     // the "original" rows still act on the copy.
                     DockingPaneLayout table = new DockingPaneLayout(copy);
@@ -105,9 +105,9 @@ namespace GARSALIX.Applications.PDFXplorer {
                 }
 
                 // Same original/copy layout as the block above, under a different group label.
-                if (conditionOptions.DeployEditor != null) {
-                    PartitionCollection original = source.DisableQueue.NavigateOptions(conditionOptions.DeployEditor);
-                    PartitionCollection copy = this.wrapperSet.CloseAssistant(original);
+                if (conditionOptions.ResolveControl != null) {
+                    PartitionCollection original = source.DisableQueue.NavigateOptions(conditionOptions.ResolveControl);
+                    PartitionCollection copy = this.wrapperSet.CopyMethod(original);
                     DockingPaneLayout table = new DockingPaneLayout(copy);
                     TreeListNode groupNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(591731), DeploymentProvider.FindCondition(435501) }, detailsNode, null);
 
@@ -151,7 +151,7 @@ namespace GARSALIX.Applications.PDFXplorer {
                 // detailsNode. That row appears only when ResolveToolbar is set.
                 if (directoryOptions.ResolveToolbar != null) {
                     PartitionCollection original = source.DisableQueue.NavigateOptions(directoryOptions.ResolveToolbar);
-                    PartitionCollection copy = this.wrapperSet.CloseAssistant(original);
+                    PartitionCollection copy = this.wrapperSet.CopyMethod(original);
                     DockingPaneLayout table = new DockingPaneLayout(copy);
                     TreeListNode groupNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(591763), DeploymentProvider.FindCondition(435501) }, detailsNode, null);
 
@@ -170,7 +170,7 @@ namespace GARSALIX.Applications.PDFXplorer {
                 // OrderClient, and it appears only when LoadDrive is set.
                 if (directoryOptions.LoadDrive != null) {
                     PartitionCollection original = source.DisableQueue.NavigateOptions(directoryOptions.LoadDrive);
-                    PartitionCollection copy = this.wrapperSet.CloseAssistant(original);
+                    PartitionCollection copy = this.wrapperSet.CopyMethod(original);
                     DockingPaneLayout table = new DockingPaneLayout(copy);
                     TreeListNode groupNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(591841), DeploymentProvider.FindCondition(435501) }, detailsNode, null);
 

@@ -77,7 +77,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // The target node is looked up under the root taken from the other view, so the
                 // link only resolves while that view has a root.
-                TreeListNode rootNode = PackageContext.ExtractControl.QuoteRegistry(this.wrapperSet.GenerateView);
+                TreeListNode rootNode = PackageContext.ExtractControl.QuoteRegistry(this.wrapperSet.SortOutline);
 
                 if (rootNode != null)
                 {
@@ -172,21 +172,21 @@ namespace GARSALIX.Applications.PDFXplorer
             TreeListNode newNode;
             switch (node.InsertFile)
             {
-                case ProcessScope.wrapperSet:
+                case MenuSite.wrapperSet:
                     EditorTable table = node as EditorTable;
                     text = String.Format(DeploymentProvider.FindCondition(591953), SortToolbar(table));
                     imageIndex = 14;
                     break;
-                case ProcessScope.colorInitialized:
+                case MenuSite.colorInitialized:
                     text = DeploymentProvider.FindCondition(591986) + node.ToString();
                     imageIndex = 12;
                     break;
-                case ProcessScope.childCaption:
+                case MenuSite.childCaption:
                     VectorToken vector = node as VectorToken;
                     text = String.Format(DeploymentProvider.FindCondition(591999), vector.ToggleCommand.AttachWindow, vector.ToggleCommand.EditDockingPane, vector.ToggleCommand.ClearPage);
                     imageIndex = 13;
                     break;
-                case ProcessScope.idInstance:
+                case MenuSite.idInstance:
                     ResourceToken resource = node as ResourceToken;
                     string format = DeploymentProvider.FindCondition(592046);
                     // The piece added for a group with exactly one child is skipped for every
@@ -201,7 +201,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     text = String.Format(format, resource.ReplaceWindow, resource.RegisterSymbol.Count);
                     imageIndex = 12;
                     break;
-                case ProcessScope.currentCategory:
+                case MenuSite.currentCategory:
                     ClientQueue queue = node as ClientQueue;
                     text = String.Format(DeploymentProvider.FindCondition(592105), queue.BatchBuild);
                     imageIndex = 16;
@@ -246,7 +246,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 // Groups are searched whether or not the group itself contains the point, so
                 // children lying outside their group's area can still match.
-                if (items[i].InsertFile == ProcessScope.idInstance)
+                if (items[i].InsertFile == MenuSite.idInstance)
                 {
                     OpenPartition((items[i] as ResourceToken).RegisterSymbol, x, y, result);
                 }

@@ -76,7 +76,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.syncObjectEnabled.Id = 0;
             this.syncObjectEnabled.ImageOptions.SvgImage = ((DevExpress.Utils.Svg.SvgImage)(resources.GetObject("btnWebOptimized.ImageOptions.SvgImage")));
             this.syncObjectEnabled.Name = "btnWebOptimized";
-            this.syncObjectEnabled.DownChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.SortOutline);
+            this.syncObjectEnabled.DownChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.btnWebOptimized_DownChanged);
             // 
             // outputInitialized
             // 
@@ -165,7 +165,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.outputHandle.StateImageList = this.activeLog;
             this.outputHandle.TabIndex = 2;
             this.outputHandle.TreeLevelWidth = 16;
-            this.outputHandle.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.DisconnectBitmap);
+            this.outputHandle.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.tlPDFs_FocusedNodeChanged);
             // 
             // captionToken
             // 
@@ -232,7 +232,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.messageMap.TabIndex = 2;
             this.messageMap.TreeLevelWidth = 16;
             this.messageMap.CustomNodeCellEdit += new DevExpress.XtraTreeList.GetCustomNodeCellEditEventHandler(this.tlPDFObjects_CustomNodeCellEdit);
-            this.messageMap.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.BatchBuild);
+            this.messageMap.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.tlPDFObjects_FocusedNodeChanged);
             // 
             // valuesCount
             // 
@@ -269,7 +269,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // 
             this.propStoreAvailable.AutoHeight = false;
             this.propStoreAvailable.Name = "reLink";
-            this.propStoreAvailable.OpenLink += new DevExpress.XtraEditors.Controls.OpenLinkEventHandler(this.RegisterSymbol);
+            this.propStoreAvailable.OpenLink += new DevExpress.XtraEditors.Controls.OpenLinkEventHandler(this.reLink_OpenLink);
             // 
             // activeLog
             // 

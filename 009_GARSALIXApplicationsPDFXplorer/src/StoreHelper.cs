@@ -11,7 +11,7 @@ namespace GARSALIX.Applications.PDFXplorer
 {
     public partial class StoreHelper : DevExpress.XtraEditors.XtraUserControl
     {
-        private FileLayout wrapperSet;
+        private DialogFactory wrapperSet;
         private IList<EditorSettings> colorInitialized;
         private StubStack childCaption;
 
@@ -40,10 +40,10 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public StoreHelper()
         {
-            InitializeComponent();
+            DisposeOptions();
         }
 
-        internal FileLayout FormatConfig
+        internal DialogFactory FormatConfig
         {
             get
             {
@@ -111,19 +111,19 @@ namespace GARSALIX.Applications.PDFXplorer
             WindowSettings result = null;
             switch(settings.InsertFile)
             {
-                case ProcessScope.wrapperSet:
+                case MenuSite.wrapperSet:
                     result = EditDockingPane(settings as EditorTable);
                     break;
-                case ProcessScope.colorInitialized:
+                case MenuSite.colorInitialized:
                     result = QuoteServer(settings as GroupTree);
                     break;
-                case ProcessScope.childCaption:
+                case MenuSite.childCaption:
                     result = ListDatabase(settings as VectorToken);
                     break;
-                case ProcessScope.idInstance:
+                case MenuSite.idInstance:
                     result = AttachWindow(settings as ResourceToken);
                     break;
-                case ProcessScope.currentCategory:
+                case MenuSite.currentCategory:
                     result = ReplaceWindow(settings as ClientQueue);
                     break;
             }
@@ -300,7 +300,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // set before a table is inspected. The mapped points go into copies, and
                         // the original table's forms keep their own points for the second branch
                         // below.
-                        forms[k].DetachSolution[n] = this.wrapperSet.FormatControl(forms[k].DetachSolution[n]);
+                        forms[k].DetachSolution[n] = this.wrapperSet.SelectNode(forms[k].DetachSolution[n]);
                     }
                     // For this form type the first two points are replaced by their component-wise
                     // minimum and maximum, so the shown rectangle always runs from lower to upper

@@ -44,9 +44,9 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] values = null;
-                if (SplitProject[AspectSettings.keywordsMap] is AspectFactory stackValues)
+                if (SplitProject[AspectSettings.keywordsMap] is AspectStack stackValues)
                 {
-                    values = stackValues.CloseCondition();
+                    values = stackValues.OrderFunction();
                 }
                 return values;
             }
@@ -54,7 +54,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (value == null)
                     throw new System.ArgumentNullException(TextFileSerializer.ShowBuilder(24354));
-                SplitProject[AspectSettings.keywordsMap] = new AspectFactory(value);
+                SplitProject[AspectSettings.keywordsMap] = new AspectStack(value);
             }
         }
 
@@ -63,9 +63,9 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] values = null;
-                if (SplitProject[AspectSettings.valuesToken] is AspectFactory stackValues)
+                if (SplitProject[AspectSettings.valuesToken] is AspectStack stackValues)
                 {
-                    values = stackValues.CloseCondition();
+                    values = stackValues.OrderFunction();
                 }
                 return values;
             }
@@ -73,7 +73,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (value == null)
                     throw new System.ArgumentNullException(TextFileSerializer.ShowBuilder(26380));
-                SplitProject[AspectSettings.valuesToken] = new AspectFactory(value);
+                SplitProject[AspectSettings.valuesToken] = new AspectStack(value);
             }
         }
 
@@ -141,7 +141,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             // Maps the input from the chosen subinterval onto that sub-function's encode range
             // before evaluating it.
-            nextValues[AspectSettings.DisposeTreeNode(16553)] = AssemblyStack.SearchFile(nextValues[AspectSettings.DisposeTreeNode(16557)], interval0Lower, interval0Upper, ranges[AspectSettings.DisposeTreeNode(16561) * index], ranges[AspectSettings.DisposeTreeNode(16565) * index + AspectSettings.DisposeTreeNode(16569)]);
+            nextValues[AspectSettings.DisposeTreeNode(16553)] = MenuItemSerializer.ShowBuilder(nextValues[AspectSettings.DisposeTreeNode(16557)], interval0Lower, interval0Upper, ranges[AspectSettings.DisposeTreeNode(16561) * index], ranges[AspectSettings.DisposeTreeNode(16565) * index + AspectSettings.DisposeTreeNode(16569)]);
             return parentValues[index].GenerateOutline(nextValues);
         }
 

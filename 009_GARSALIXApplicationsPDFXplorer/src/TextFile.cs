@@ -17,7 +17,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // descriptor positions when other entries are mixed in.
             for (int i = 0; i < descriptor.GeneratePlugin; i++)
             {
-                GroupEditor condition = descriptor.QuoteAssembly(i) as GroupEditor;
+                GroupEditor condition = descriptor.BuildDialog(i) as GroupEditor;
 
                 if (condition != null)
                 {

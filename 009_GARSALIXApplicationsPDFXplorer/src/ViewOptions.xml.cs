@@ -25,7 +25,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private double[][] syncObjectEnabled;
         private bool[] activeCancel;
         private List<double> outputHandle;
-        private VectorDictionary[] captionToken;
+        private OutlineStack[] captionToken;
 
         internal ViewOptions(ConnectionList wrapperSet)
         {
@@ -133,7 +133,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public VectorDictionary[] ClearPage
+        public OutlineStack[] ClearPage
         {
             get { return captionToken; }
             set { captionToken = value; }
@@ -142,7 +142,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal static ViewOptions SortToolbar(ConnectionList wrapperSet, int colorInitialized)
         {
-            List<VectorDictionary> outlineSet = new List<VectorDictionary>();
+            List<OutlineStack> outlineSet = new List<OutlineStack>();
 
             ViewOptions gt = new ViewOptions(wrapperSet);
 
@@ -173,7 +173,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ConnectionList ot5 = wrapperSet[AspectSettings.querySet]  as ConnectionList;
             if (ot5 != null)
             {
-                VectorDictionary otnew = VectorDictionary.ExitProject(ot5);
+                OutlineStack otnew = OutlineStack.ResolveToolbar(ot5);
 
                 outlineSet.Add(otnew);
             }
@@ -191,7 +191,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         ConnectionList gr2 = outlines[k] as ConnectionList;
 
-                        VectorDictionary ot2New = VectorDictionary.ExitProject(gr2);
+                        OutlineStack ot2New = OutlineStack.ResolveToolbar(gr2);
 
                         outlineSet.Add(ot2New);
                     }
@@ -208,8 +208,8 @@ namespace GARSALIX.Applications.PDFXplorer
             // count; otherwise the defaults set just above are kept.
             if ((ot6 == null ? FileStream.ProcessOutline(78205) : ot6.GeneratePlugin == FileStream.ProcessOutline(78201) ? 1 : 0) != 0)
             {
-                firstFlag = ot6.AttachToolbox(FileStream.ProcessOutline(78209));
-                secondFlag = ot6.AttachToolbox(FileStream.ProcessOutline(78213));
+                firstFlag = ot6.OrderAssembly(FileStream.ProcessOutline(78209));
+                secondFlag = ot6.OrderAssembly(FileStream.ProcessOutline(78213));
             }
 
             gt.NavigateOptions[FileStream.ProcessOutline(78217)] = firstFlag;
@@ -226,7 +226,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // supplies one component, taking one element of its output.
             if (captionToken.Length == FileStream.ProcessOutline(78225))
             {
-                goal = captionToken[FileStream.ProcessOutline(78229)].BuildFile(wrapperSet);
+                goal = captionToken[FileStream.ProcessOutline(78229)].GenerateLine(wrapperSet);
             }
             else
             {
@@ -235,7 +235,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 goal = new double[currentCategory.FormatConfig];
                 for (int i = FileStream.ProcessOutline(78233); i < goal.Length; i += FileStream.ProcessOutline(78241))
                 {
-                    double[] point = captionToken[i].BuildFile(wrapperSet);
+                    double[] point = captionToken[i].GenerateLine(wrapperSet);
 
                     goal[i] = point[FileStream.ProcessOutline(78237)];
                 }

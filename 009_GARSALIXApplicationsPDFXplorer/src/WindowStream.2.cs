@@ -287,11 +287,11 @@ namespace GARSALIX.Applications.PDFXplorer
             if (code < FileStream.ProcessOutline(1583023))
             {
                 captionToken = (captionToken ? 1 : 0) == FileStream.ProcessOutline(1583027);
-                propStoreAvailable = (FaxCodingMode)FileStream.ProcessOutline(1583031);
+                propStoreAvailable = (Toolbox)FileStream.ProcessOutline(1583031);
             }
             else
             {
-                propStoreAvailable = (FaxCodingMode)FileStream.ProcessOutline(1583035);
+                propStoreAvailable = (Toolbox)FileStream.ProcessOutline(1583035);
             }
 
             return FileStream.ProcessOutline(1583039) != 0;
@@ -345,11 +345,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     captionToken = (captionToken ? 1 : 0) == FileStream.ProcessOutline(1583099);
                     if ((int)propStoreAvailable == FileStream.ProcessOutline(1583103))
                     {
-                        propStoreAvailable = (FaxCodingMode)FileStream.ProcessOutline(1583107);
+                        propStoreAvailable = (Toolbox)FileStream.ProcessOutline(1583107);
                     }
                     else if ((int)propStoreAvailable == FileStream.ProcessOutline(1583111))
                     {
-                        propStoreAvailable = (FaxCodingMode)FileStream.ProcessOutline(1583115);
+                        propStoreAvailable = (Toolbox)FileStream.ProcessOutline(1583115);
                     }
                 }
 
@@ -361,7 +361,7 @@ namespace GARSALIX.Applications.PDFXplorer
             switch (code - FileStream.ProcessOutline(1583127))
             {
                 case 0:
-                    propStoreAvailable = (FaxCodingMode)FileStream.ProcessOutline(1583131);
+                    propStoreAvailable = (Toolbox)FileStream.ProcessOutline(1583131);
                     break;
                 case 1:
                     // The position passes the reference change and the following one. The span is

@@ -226,7 +226,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     ToggleCommand.BuildLine( this );
                 }
 
-                ReplaceWindow[ AspectSettings.idEnabled ] = new SolutionService( value );
+                ReplaceWindow[ AspectSettings.idEnabled ] = new QueueDictionary( value );
 
                 // The cached InsertGroup value is regenerated after the name is written to the
                 // store, so it reflects the new name.
@@ -261,7 +261,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Writes only on change; null removes the entry instead of storing an empty value.
                 if ( value != EditDockingPane )
                     if ( value != null )
-                        wrapperSet[ ActivitySite.line ] = new SolutionService( value );
+                        wrapperSet[ ActivitySite.line ] = new QueueDictionary( value );
                     else
                         wrapperSet[ ActivitySite.line ] = null;
 
@@ -277,7 +277,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // The getter and the setter use different keys.
                 if ( value != BatchBuild )
                     if ( value != null )
-                        wrapperSet[ AspectSettings.lastNames ] = new SolutionService( value );
+                        wrapperSet[ AspectSettings.lastNames ] = new QueueDictionary( value );
                     else
                         wrapperSet[ AspectSettings.lastNames ] = null;
 
@@ -383,7 +383,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if ( newValue != OpenPartition )
             {
                 string str = newValue != null ? newValue.ToString() : "";
-                wrapperSet[ ActivitySite.parentUrl ] = new SolutionService( str );
+                wrapperSet[ ActivitySite.parentUrl ] = new QueueDictionary( str );
             }
         }
 
@@ -403,7 +403,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
 
                 string str = newValue != null ? newValue.ToString() : "";
-                wrapperSet[ AspectSettings.keywordsLength ] = new SolutionService( str );
+                wrapperSet[ AspectSettings.keywordsLength ] = new QueueDictionary( str );
             }
         }
 
@@ -475,7 +475,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if ( control == ActivitySite.namesDictionary )
             {
 
-                ComponentEventArgs namesInitialized_Sets = GeneratePlugin( wrapperSet );
+                ConditionSite namesInitialized_Sets = GeneratePlugin( wrapperSet );
                 currentCategory.Add( namesInitialized_Sets );
             }
             else
@@ -489,7 +489,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         ConnectionList controlHandle_selectionControl = versionEnabled_namesEnabled_comments[ i ] as ConnectionList;
                         if ( controlHandle_selectionControl != null )
                         {
-                            ComponentEventArgs namesInitialized_Sets = GeneratePlugin( controlHandle_selectionControl );
+                            ConditionSite namesInitialized_Sets = GeneratePlugin( controlHandle_selectionControl );
                             currentCategory.Add( namesInitialized_Sets );
 
                         }
@@ -502,9 +502,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Chooses the child type from DisableDisk; values not listed yield null.
         /// </summary>
-        private ComponentEventArgs GeneratePlugin( ConnectionList wrapperSet )
+        private ConditionSite GeneratePlugin( ConnectionList wrapperSet )
         {
-            ComponentEventArgs cat = null;
+            ConditionSite cat = null;
             switch ( containerHandle )
             {
 
@@ -653,7 +653,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Child list that checks each entry's type against the owner's DisableDisk and links its store
     /// under the owner before insertion.
     /// </summary>
-    public class MethodTable : Collection<ComponentEventArgs>
+    public class MethodTable : Collection<ConditionSite>
     {
         private Disk wrapperSet;
 
@@ -661,7 +661,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             this.wrapperSet = parent;
         }
-        protected override void InsertItem( int index, ComponentEventArgs newItem )
+        protected override void InsertItem( int index, ConditionSite newItem )
         {
 
             // An entry may belong to only one node; a different message is used when it is already
@@ -719,10 +719,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
 
 
-        protected override void SetItem( int index, ComponentEventArgs newItem )
+        protected override void SetItem( int index, ConditionSite newItem )
         {
 
-            ComponentEventArgs replaceWindow = this[ index ];
+            ConditionSite replaceWindow = this[ index ];
             // The replaced entry is detached before the new one is attached.
             replaceWindow.ResolveBookmark = null;
             base.SetItem( index, newItem );
@@ -732,7 +732,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         protected override void RemoveItem( int index )
         {
-            ComponentEventArgs replaceWindow = this[ index ];
+            ConditionSite replaceWindow = this[ index ];
             // Each step relies on the entry still being attached, so it runs before
             // base.RemoveItem.
             replaceWindow.ResolveBookmark.RemoveTreeNode();
