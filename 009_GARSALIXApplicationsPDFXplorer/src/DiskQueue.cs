@@ -649,15 +649,6 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         /// <summary>
-        /// Image data already expanded to four bytes a pixel goes to the nearest-pixel sampler that
-        /// reads it straight; smoothness becomes its byte as in CopyProcess.
-        /// </summary>
-        internal void DisableAddin(DriveLayout imageInfo, double smoothness, bool option, BuilderSite interpolationMode)
-        {
-            ExitDevice(new StubToken(imageInfo, null, (byte)(smoothness * QueueHelper.ToggleAssistant(93330) + QueueHelper.ToggleAssistant(93338))), null, option);
-        }
-
-        /// <summary>
         /// Masked variant; maskBits go to the resampler.
         /// </summary>
         internal void ToggleMenu(DriveLayout imageInfo, byte[] maskBits, double smoothness, bool option, BuilderSite interpolationMode)
