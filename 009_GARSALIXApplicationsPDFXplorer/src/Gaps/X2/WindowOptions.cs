@@ -34,6 +34,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.pool = pool;
 			// Same fixed-point scale that QueueAttribute applies to every point.
 			scale = (int)QueueHelper.ToggleAssistant(87697);
+			// Cells are addressed by shift and mask, which holds only for a power-of-two scale; nothing shows the hidden value.
 			while ((1 << shift) < scale)
 			{
 				shift++;
