@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			LoadDrive();
 
-			AspectFactory children = outputInitialized.SortOutline[AspectSettings.optionsEnabled] as AspectFactory;
+			AspectFactory children = outputInitialized.SortOutline[ActivitySite.optionsEnabled] as AspectFactory;
 
 			if (children != null)
 			{
@@ -57,11 +57,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				for (int i = FileStream.ProcessOutline(10996); i < children.GeneratePlugin; i += FileStream.ProcessOutline(11008))
 				{
-					ViewEditor item = children[i] as ViewEditor;
+					BookmarkStack item = children[i] as BookmarkStack;
 
 					if (item != null)
 					{
-						invoker.CleanRegistry(item.Enable, FileStream.ProcessOutline(11000) != 0, FileStream.ProcessOutline(11004) != 0);
+						invoker.CleanRegistry(item.InsertLine, FileStream.ProcessOutline(11000) != 0, FileStream.ProcessOutline(11004) != 0);
 					}
 				}
 

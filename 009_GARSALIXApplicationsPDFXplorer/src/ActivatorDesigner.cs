@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private ConfigAttribute configAttribute;
         private SolutionStream solutionStream;
         private ActivatorSet activatorSet;
-        private PartitionCollection editor;
+        private EditorAttribute editor;
         private PluginService pluginService;
         private DeviceLayout deviceLayout;
         private ProcessStream processStream;
@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
             configAttribute = new ConfigAttribute(windowList);
             solutionStream = new SolutionStream();
             activatorSet = new ActivatorSet();
-            editor = new PartitionCollection(AspectSettings.AllocateQueue(105760), solutionStream);
+            editor = new EditorAttribute(AspectSettings.AllocateQueue(105760), solutionStream);
             pluginService = new PluginService(configAttribute);
             deviceLayout = new DeviceLayout(deviceSettings);
             clipAttribute = new ControlAttribute();

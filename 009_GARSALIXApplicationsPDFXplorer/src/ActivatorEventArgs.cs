@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class ActivatorEventArgs
     {
-        private ConnectionList _topic;
+        private MethodStack _topic;
         private QueueDictionary _tableservice;
 
         /// <summary>
@@ -18,9 +18,9 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // A new instance always starts with an empty stream, so the text getter has a stream
             // to read.
-            ViewEditor stream = new ViewEditor();
-            this._topic = new ReferenceManager();
-            this._topic[ActivitySite.previousOutput] = AspectSettings.uriInstance;
+            BookmarkStack stream = new BookmarkStack();
+            this._topic = new StoreInfo();
+            this._topic[ActivitySite.previousOutput] = ActivitySite.uriInstance;
             this._topic[ActivitySite.urlEnabled] = stream;
             this._tableservice = new QueueDictionary();
         }
@@ -39,13 +39,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Creates an SDL revision instance over the trailer.
         /// </summary>
         /// <param name="trailer">The document trailer that contains the latest revision.</param>
-        internal ActivatorEventArgs(ConnectionList trailer)
+        internal ActivatorEventArgs(MethodStack trailer)
             : this()
         {
-            ComponentLoader data = trailer[ActivitySite.urlEnabled];
+            ServerCollection data = trailer[ActivitySite.urlEnabled];
             if (data == null)
             {
-                data = new ViewEditor();
+                data = new BookmarkStack();
                 this._topic[ActivitySite.urlEnabled] = data;
             }
             else
@@ -55,7 +55,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 QueueDictionary series = data as QueueDictionary;
                 if (series != null)
                 {
-                    data = new ViewEditor();
+                    data = new BookmarkStack();
                     this._topic[ActivitySite.urlEnabled] = data;
                     this.AllocateMenu = series.CopyComponent;
                 }
@@ -68,9 +68,9 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         /// <summary>
-        /// Gets the ConnectionList for this revision.
+        /// Gets the MethodStack for this revision.
         /// </summary>
-        internal ConnectionList ProcessOutline
+        internal MethodStack ProcessOutline
         {
             get { return _topic; }
         }
@@ -113,10 +113,10 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 string data = "";
-                ViewEditor tempData = this._topic[ActivitySite.urlEnabled] as ViewEditor;
+                BookmarkStack tempData = this._topic[ActivitySite.urlEnabled] as BookmarkStack;
                 // Assumes the slot holds a stream whose content is a DiskContext; anything else
                 // fails here with a null reference.
-                byte[] array = (tempData.Enable as DiskContext).DisconnectBitmap();
+                byte[] array = (tempData.InsertLine as DiskContext).InsertGroup();
                 data = MethodLayout.AllocateStub(array, 0, array.Length);
 
                 return data;
@@ -134,17 +134,17 @@ namespace GARSALIX.Applications.PDFXplorer
                 data.Write(temp, 0, temp.Length);
                 temp = null;
 
-                ViewEditor topicData = this._topic[ActivitySite.urlEnabled] as ViewEditor;
+                BookmarkStack topicData = this._topic[ActivitySite.urlEnabled] as BookmarkStack;
                 // Content over 40000 bytes after encoding is compressed and flagged with a filter
                 // entry. Smaller content is stored as it is, and the flag is not cleared if it was
                 // set earlier.
                 if (data.Length > 40000)
                 {
                     data = PathEditor.AddPage(data);
-                    topicData[AspectSettings.lineID] = AspectSettings.activeUri;
+                    topicData[ActivitySite.lineID] = ActivitySite.activeUri;
                 }
 
-                topicData.UnregisterActivator = data;
+                topicData.DisposeProcess = data;
             }
         }
     }

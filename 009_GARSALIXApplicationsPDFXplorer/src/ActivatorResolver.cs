@@ -82,7 +82,7 @@ namespace GARSALIX.Applications.PDFXplorer
             m[FileStream.ProcessOutline(1429659)] = propStoreCount;
             m[FileStream.ProcessOutline(1429663)] = outputHandle;
             m[FileStream.ProcessOutline(1429667)] = captionToken;
-            PaneSerializer.RebuildToolbar(e, m);
+            BitmapHelper.ProcessOutline(e, m);
             base.InsertPath(wrapperSet);
         }
     }

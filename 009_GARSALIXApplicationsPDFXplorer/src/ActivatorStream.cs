@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     public class ActivatorStream
     {
         // The options store.
-        private ConnectionList wrapperSet;
+        private MethodStack wrapperSet;
 
         private DomainContext colorInitialized;
 
@@ -16,11 +16,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Initializes a new instance of the <see cref="ActivatorStream"/> class.
         /// </summary>
         public ActivatorStream()
-            : this(new ReferenceManager())
+            : this(new StoreInfo())
         {
             // A new control gets a default type marker before its required text is set; the text
             // setter would reject an empty value.
-            this.wrapperSet[AspectSettings.lastNode] = ActivitySite.syncObjectHeader;
+            this.wrapperSet[ActivitySite.lastNode] = ActivitySite.syncObjectHeader;
             this.AllocateMenu = DeploymentProvider.FindCondition(2778);
         }
 
@@ -28,17 +28,17 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Initializes a new instance of the <see cref="ActivatorStream"/> class.
         /// </summary>
         /// <param name="wrapperSet">The options store.</param>
-        internal ActivatorStream(ConnectionList wrapperSet)
+        internal ActivatorStream(MethodStack wrapperSet)
         {
             this.wrapperSet = wrapperSet;
             // Stored values are wrapped in a new container with a leading marker before being
             // handed to DomainContext.
-            ConnectionList values = wrapperSet[AspectSettings.firstTimer] as ConnectionList;
+            MethodStack values = wrapperSet[ActivitySite.firstTimer] as MethodStack;
             if (values != null)
             {
                 AspectFactory ops = new AspectFactory();
-                ops.CheckDeployment(AspectSettings.syncObjectMap);
-                ops.CheckDeployment(values);
+                ops.DisableQueue(ActivitySite.syncObjectMap);
+                ops.DisableQueue(values);
                 this.colorInitialized = new DomainContext(ops);
             }
         }
@@ -47,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Gets or sets the store that holds the options.
         /// </summary>
         /// <value>The options store.</value>
-        internal ConnectionList ProcessOutline
+        internal MethodStack ProcessOutline
         {
             get
             {
@@ -69,7 +69,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 PartitionProvider lt = (PartitionProvider)FileStream.ProcessOutline(3432);
-                string column = this.wrapperSet.BuildEmulator(DeploymentProvider.FindCondition(2474), "");
+                string column = this.wrapperSet.ClearProject(DeploymentProvider.FindCondition(2474), "");
                 // Unknown or missing column text falls back to the default layout type.
                 if (column == DeploymentProvider.FindCondition(2479))
                     lt = (PartitionProvider)FileStream.ProcessOutline(3436);
@@ -88,7 +88,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (value == PartitionProvider.Manual)
                     this.wrapperSet[ActivitySite.previousOutput] = ActivitySite.previousCancel;
                 else if ((int)value == FileStream.ProcessOutline(3448))
-                    this.wrapperSet[ActivitySite.previousOutput] = AspectSettings.lastData;
+                    this.wrapperSet[ActivitySite.previousOutput] = ActivitySite.lastData;
             }
         }
 
@@ -99,15 +99,15 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return this.wrapperSet.BuildEmulator(DeploymentProvider.FindCondition(2603), null);
+                return this.wrapperSet.ClearProject(DeploymentProvider.FindCondition(2603), null);
             }
 
             set
             {
                 if (value == null)
-                    this.wrapperSet[AspectSettings.lockCache] = null;
+                    this.wrapperSet[ActivitySite.lockCache] = null;
                 else
-                    this.wrapperSet[AspectSettings.lockCache] = new QueueDictionary(value);
+                    this.wrapperSet[ActivitySite.lockCache] = new QueueDictionary(value);
             }
         }
 
@@ -118,7 +118,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return this.wrapperSet.BuildEmulator(DeploymentProvider.FindCondition(2636), null);
+                return this.wrapperSet.ClearProject(DeploymentProvider.FindCondition(2636), null);
             }
 
             set
@@ -128,7 +128,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (string.IsNullOrEmpty(value))
                     throw new ArgumentNullException(DeploymentProvider.FindCondition(2689));
                 else
-                    this.wrapperSet[AspectSettings.rootSyncObject] = new QueueDictionary(value);
+                    this.wrapperSet[ActivitySite.rootSyncObject] = new QueueDictionary(value);
             }
         }
 
@@ -139,15 +139,15 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return this.wrapperSet.BuildEmulator(DeploymentProvider.FindCondition(2740), null);
+                return this.wrapperSet.ClearProject(DeploymentProvider.FindCondition(2740), null);
             }
 
             set
             {
                 if (value == null)
-                    this.wrapperSet[AspectSettings.activeCaption] = null;
+                    this.wrapperSet[ActivitySite.activeCaption] = null;
                 else
-                    this.wrapperSet[AspectSettings.activeCaption] = new QueueDictionary(value);
+                    this.wrapperSet[ActivitySite.activeCaption] = new QueueDictionary(value);
             }
         }
 
@@ -158,15 +158,15 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return this.wrapperSet.BuildEmulator(DeploymentProvider.FindCondition(2767), null);
+                return this.wrapperSet.ClearProject(DeploymentProvider.FindCondition(2767), null);
             }
 
             set
             {
                 if (value == null)
-                    this.wrapperSet[AspectSettings.handlerEnabled] = null;
+                    this.wrapperSet[ActivitySite.handlerEnabled] = null;
                 else
-                    this.wrapperSet[AspectSettings.handlerEnabled] = new QueueDictionary(value);
+                    this.wrapperSet[ActivitySite.handlerEnabled] = new QueueDictionary(value);
             }
         }
 
@@ -186,9 +186,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 // is stored.
                 this.colorInitialized = value;
                 if (this.colorInitialized == null)
-                    this.wrapperSet[AspectSettings.firstTimer] = null;
+                    this.wrapperSet[ActivitySite.firstTimer] = null;
                 else
-                    this.wrapperSet[AspectSettings.firstTimer] = this.colorInitialized.RemoveReference[FileStream.ProcessOutline(3452)];
+                    this.wrapperSet[ActivitySite.firstTimer] = this.colorInitialized.RemoveReference[FileStream.ProcessOutline(3452)];
             }
         }
     }

@@ -553,7 +553,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
     }
 
-    public class FunctionStream
+    internal class FunctionStream
     {
         internal byte[] keywordsID = new byte[QueueHelper.SearchFile(1857800)];
     }

@@ -5,22 +5,22 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class ActivityTree
 	{
-		private ConnectionList props;
+		private MethodStack props;
 		public ActivityTree()
 		{
-			props = new ConnectionList();
-			props[AspectSettings.childLock] = (ComponentLoader) AspectSettings.variableList; 
-			props[AspectSettings.lastNode] = (ComponentLoader) AspectSettings.userDataCount;
+			props = new MethodStack();
+			props[ActivitySite.childLock] = (ServerCollection) ActivitySite.variableList; 
+			props[ActivitySite.lastNode] = (ServerCollection) ActivitySite.userDataCount;
 		}
 		
-		internal ActivityTree(ConnectionList set)
+		internal ActivityTree(MethodStack set)
 		{
 			props = set;
 		}
 		
 		// internal properties
 		// -------------------
-		internal ConnectionList FindCondition{get{return(props);}}
+		internal MethodStack FindCondition{get{return(props);}}
 		
 		// public properties
 		// -----------------
@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				FormStream modeType = (FormStream) FileStream.ProcessOutline(2424688);
 				// A missing entry reads as the default name, which maps to the first enum value.
-				string sampleConfig = props.BuildEmulator(DeploymentProvider.FindCondition(422497),DeploymentProvider.FindCondition(427892));
+				string sampleConfig = props.ClearProject(DeploymentProvider.FindCondition(422497),DeploymentProvider.FindCondition(427892));
 				if (sampleConfig == DeploymentProvider.FindCondition(427892))
 					modeType = (FormStream) FileStream.ProcessOutline(2424692);
 				else if (sampleConfig == DeploymentProvider.FindCondition(425550))
@@ -44,11 +44,11 @@ namespace GARSALIX.Applications.PDFXplorer
 				// Unlisted enum values are ignored and the stored mode stays as before.
 				switch (value)
 				{
-					case FormStream.wrapperSet: props[AspectSettings.childLock] = (ComponentLoader) AspectSettings.variableList; 
+					case FormStream.wrapperSet: props[ActivitySite.childLock] = (ServerCollection) ActivitySite.variableList; 
 						break;
-					case FormStream.colorInitialized: props[AspectSettings.childLock] = (ComponentLoader) AspectSettings.nodePosition; 
+					case FormStream.colorInitialized: props[ActivitySite.childLock] = (ServerCollection) ActivitySite.nodePosition; 
 						break;
-					case FormStream.childCaption: props[AspectSettings.childLock] = (ComponentLoader) ActivitySite.windowPosition; 
+					case FormStream.childCaption: props[ActivitySite.childLock] = (ServerCollection) ActivitySite.windowPosition; 
 						break;
 				}
 			}

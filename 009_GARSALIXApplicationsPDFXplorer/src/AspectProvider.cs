@@ -13,7 +13,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private List<DatabaseEditor>		wrapperSet;
 		private List<DatabaseEditor>		colorInitialized;
-		private	Dictionary<ActionLayout, Dictionary<GroupEditor, DatabaseEditor>>
+		private	Dictionary<ActionLayout, Dictionary<ConditionCollection, DatabaseEditor>>
 									idInstance;
 
 		private bool						currentCategory;
@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			wrapperSet.Add(new ComponentManager());
 			colorInitialized	= new List<DatabaseEditor>();
 			colorInitialized.Add(new ComponentManager());
-			idInstance	 = new Dictionary<ActionLayout, Dictionary<GroupEditor, DatabaseEditor>>();
+			idInstance	 = new Dictionary<ActionLayout, Dictionary<ConditionCollection, DatabaseEditor>>();
 			currentCategory	 = FileStream.ProcessOutline(10992) != 0;
 		}
 
@@ -38,7 +38,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		//=========================
 		protected override void DisposeControl()
 		{
-			ConnectionList resources = ListDatabase.SortOutline[AspectSettings.parentFont] as ConnectionList;
+			MethodStack resources = ListDatabase.SortOutline[ActivitySite.parentFont] as MethodStack;
 
 			if (resources != null)
 			{
@@ -48,17 +48,17 @@ namespace GARSALIX.Applications.PDFXplorer
 		//=========================
 		// SortToolbar()
 		//=========================
-		private ViewEditor SortToolbar(ViewEditor wrapperSet, DatabaseEditor colorInitialized, bool childCaption)
+		private BookmarkStack SortToolbar(BookmarkStack wrapperSet, DatabaseEditor colorInitialized, bool childCaption)
 		{
 			// Converts an image according to its type. Some types are only tagged; one converts
 			// the data in place; the rest are decoded and re-encoded.
 			if ((int)colorInitialized.RebuildMethod == FileStream.ProcessOutline(10912))
 			{
-				wrapperSet[AspectSettings.uriDisposed] = AspectSettings.rootOutput;
+				wrapperSet[ActivitySite.uriDisposed] = ActivitySite.rootOutput;
 			}
 			else if ((int)colorInitialized.RebuildMethod == FileStream.ProcessOutline(10916))
 			{
-				wrapperSet[AspectSettings.uriDisposed] = AspectSettings.captionHeader;
+				wrapperSet[ActivitySite.uriDisposed] = ActivitySite.captionHeader;
 			}
 			else if ((int)colorInitialized.RebuildMethod == FileStream.ProcessOutline(10920))
 			{
@@ -78,13 +78,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// The value under activeManager is saved and restored, because CheckMenuItem
 				// builds a new object that would otherwise lose it.
-				ComponentLoader savedValue = wrapperSet[AspectSettings.activeManager];
+				ServerCollection savedValue = wrapperSet[ActivitySite.activeManager];
 
 				ContextSet context = IconScope.DisconnectBookmark(wrapperSet);
 
 				wrapperSet = CheckMenuItem(context, childCaption);
 
-				wrapperSet[AspectSettings.activeManager] = savedValue;
+				wrapperSet[ActivitySite.activeManager] = savedValue;
 			}
 
 			return wrapperSet;
@@ -93,7 +93,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		//=========================
 		// CheckMenuItem()
 		//=========================
-		private ViewEditor CheckMenuItem(ContextSet wrapperSet, bool colorInitialized)
+		private BookmarkStack CheckMenuItem(ContextSet wrapperSet, bool colorInitialized)
 		{
 			DiskContext output = new DiskContext();
 
@@ -121,25 +121,25 @@ namespace GARSALIX.Applications.PDFXplorer
 			// The output is rewound so the stream is read from its start when the result is used.
 			output.Position	 = FileStream.ProcessOutline(10980);
 
-			ViewEditor result			 = new ViewEditor();
+			BookmarkStack result			 = new BookmarkStack();
 
-			result[AspectSettings.lastNode]	 = AspectSettings.sessionMap;
-			result[AspectSettings.activeWindow]	 = AspectSettings.parentReason;
-			result[ActivitySite.messageHeader]	 = new ImageLoader(wrapperSet.EditDockingPane);
-			result[ActivitySite.nodeInstance]	 = new ImageLoader(wrapperSet.ClearPage);
-			result[AspectSettings.uriDisposed]	 = AspectSettings.captionHeader;
-			result[AspectSettings.managerInstance]	 = new ImageLoader(FileStream.AllocateMenu(10984));
+			result[ActivitySite.lastNode]	 = ActivitySite.sessionMap;
+			result[ActivitySite.activeWindow]	 = ActivitySite.parentReason;
+			result[ActivitySite.messageHeader]	 = new SelectionService(wrapperSet.EditDockingPane);
+			result[ActivitySite.nodeInstance]	 = new SelectionService(wrapperSet.ClearPage);
+			result[ActivitySite.uriDisposed]	 = ActivitySite.captionHeader;
+			result[ActivitySite.managerInstance]	 = new SelectionService(FileStream.AllocateMenu(10984));
 
 			// Only when requested is the output compressed and the filter entry set; otherwise the
 			// raw bytes are stored.
 			if (colorInitialized)
 			{
-				result[AspectSettings.lineID]		 = AspectSettings.activeUri;
-				result.UnregisterActivator		 = PathEditor.AddPage(output);
+				result[ActivitySite.lineID]		 = ActivitySite.activeUri;
+				result.DisposeProcess		 = PathEditor.AddPage(output);
 			}
 			else
 			{
-				result.UnregisterActivator		 = output;
+				result.DisposeProcess		 = output;
 			}
 
 			return result;

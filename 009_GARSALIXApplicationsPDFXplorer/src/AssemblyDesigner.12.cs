@@ -1,8 +1,20 @@
+using GARSALIX.Components.PDFXplorer.ResultsPresentation;
+using GARSALIX.Components.PDFXplorer4;
+using GARSALIX.Components.PDFRender4;
+using GARSALIX.Components.DTSettings;
 
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraBars;
+using TreeList = GARSALIX.Components.PDFXplorer4.TreeList;
+using Toolbar = GARSALIX.Components.PDFXplorer4.Toolbar;
+using GARSALIX.Components.PDFRender4.VectorAnalyzer;
 using DevExpress.XtraEditors;
+using GARSALIX.Components.PDFView4;
+using GARSALIX.Components.PDFView4.Presentation.Interfaces.Vector;
+using GARSALIX.Components.PDFRender4.ResultsPresentation;
+using DevExpress.XtraTreeList.Nodes.Operations;
+using GARSALIX.Components.PDFPrint4.Presentation;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

@@ -1,6 +1,10 @@
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid;
 using DevExpress.XtraTreeList;
+using GARSALIX.Applications.FrameX;
+using GARSALIX.Components.Binary2Image;
+using GARSALIX.Components.DesignElementor;
+using GARSALIX.Components.EvmeLix;
 
 
 namespace GARSALIX.Applications.PDFXplorer

@@ -2,6 +2,22 @@ namespace GARSALIX.Applications.PDFXplorer
 {
     public partial class AssemblyDesigner : MenuItemFactory
     {
+        /// <summary>
+        /// Builds an outline whose length comes from the value stored under lengthKey; every
+        /// element is then filled in one call from the block stored under valuesKey, so the array
+        /// must exist before BuildFile runs.
+        /// </summary>
+        private static double[] ReadOutline(int lengthKey, int valuesKey)
+        {
+            // The array is sized first because BuildFile writes into the array it is given rather
+            // than returning a new one; a stored length of zero yields an empty outline, and a
+            // negative length makes the allocation throw.
+            double[] values = new double[QueueHelper.SearchFile(lengthKey)];
+            // BuildFile receives the freshly sized array, so the number of values it can place is
+            // bounded by the length read just above.
+            QueueHelper.BuildFile(values, valuesKey);
+            return values;
+        }
 
         /// <summary>
         /// Builds a sparse outline: the array is sized from lengthKey and only two positions are

@@ -1,4 +1,8 @@
 using System.Windows.Forms;
+using GARSALIX.Applications.PDFXplorer.Appwares;
+using GARSALIX.Applications.PDFXplorer.Modules;
+using GARSALIX.Applications.PDFXplorer.Modules.Appwares;
+using GARSALIX.Applications.PDFXplorer.Modules.Appwares.SupportFactories;
 using GARSALIX.Applications.PDFXplorer.Properties;
 
 namespace GARSALIX.Applications.PDFXplorer

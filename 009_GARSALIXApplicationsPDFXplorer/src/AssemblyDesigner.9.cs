@@ -1,4 +1,5 @@
 using DevExpress.Utils.Menu;
+using GARSALIX.Components.ABXControls;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

@@ -1,4 +1,5 @@
 using System;
+using GARSALIX.Applications.PDFXplorer.Util;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

@@ -44,7 +44,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] values = null;
-                if (SplitProject[AspectSettings.previousContainer] is AspectStack stackValues)
+                if (SplitProject[ConfigDictionary.previousContainer] is AspectStack stackValues)
                 {
                     values = stackValues.OrderFunction();
                 }
@@ -56,7 +56,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // removes the entry.
                 if (value == null)
                     throw new System.ArgumentNullException(TextFileSerializer.ShowBuilder(25874));
-                SplitProject[AspectSettings.previousContainer] = new AspectStack(value);
+                SplitProject[ConfigDictionary.previousContainer] = new AspectStack(value);
             }
         }
 
@@ -65,7 +65,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] values = null;
-                if (SplitProject[AspectSettings.captionMap] is AspectStack stackValues)
+                if (SplitProject[ConfigDictionary.captionMap] is AspectStack stackValues)
                 {
                     values = stackValues.OrderFunction();
                 }
@@ -74,9 +74,9 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 if (value != null)
-                    SplitProject[AspectSettings.captionMap] = new AspectStack(value);
+                    SplitProject[ConfigDictionary.captionMap] = new AspectStack(value);
                 else
-                    SplitProject[AspectSettings.captionMap] = null;
+                    SplitProject[ConfigDictionary.captionMap] = null;
             }
         }
 

@@ -15,10 +15,10 @@ namespace GARSALIX.Applications.PDFXplorer
             // so the outline is built from the entries set above it.
             UncheckEditor(nextValues);
             ConnectConnection = (ProjectEventArgs)AspectSettings.DisposeTreeNode(22153);
-            this.ListPartition[AspectSettings.captionToken] = ConfigDictionary.messagePosition;
-            this.ListPartition[AspectSettings.lockList] = new AddinCollection(nextValues);
-            this.ListPartition[AspectSettings.idLength] = AspectSettings.categoryList;
-            this.ListPartition[AspectSettings.uriID] = new AspectStack();
+            this.ListPartition[ConfigDictionary.captionToken] = ConfigDictionary.messagePosition;
+            this.ListPartition[ConfigDictionary.lockList] = new AddinCollection(nextValues);
+            this.ListPartition[ConfigDictionary.idLength] = ConfigDictionary.categoryList;
+            this.ListPartition[ConfigDictionary.uriID] = new AspectStack();
             this.ListPartition[ConfigDictionary.previousMessage] = new LineTable(AspectSettings.AllocateQueue(22157));
             this.BuildStub = ServerLayout.GenerateOutline(this.ListPartition);
         }
@@ -262,7 +262,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if ((nextValues == this.SaveVector) == (AspectSettings.DisposeTreeNode(22065) != 0))
             {
                 String ActionProject = nextValues != null ? nextValues.ToString() : "";
-                this.ListPartition[AspectSettings.sessionMap] = new ActivitySettings(ActionProject);
+                this.ListPartition[ConfigDictionary.sessionMap] = new ActivitySettings(ActionProject);
             }
         }
 

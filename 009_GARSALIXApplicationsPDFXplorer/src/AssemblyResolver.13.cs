@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// key from TextFileSerializer.ShowBuilder with an integer from AspectSettings.DisposeTreeNode.
     /// Both come from numeric arguments, so the table holds no literal text or values of its own.
     /// </summary>
-    partial class AssemblyResolver : PageDictionary
+    class AssemblyResolver : PageDictionary
     {
         /// <summary>
         /// Rebuilds the whole table from scratch on every call. Any entries added to parentAddress

@@ -6,8 +6,14 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Holds a static lookup from category name to header number, filled by DisableView. Nothing in
     /// this class reads it. Every member is static, so all instances share one table.
     /// </summary>
-    internal partial class AssemblyResolver : PageDictionary
+    internal class AssemblyResolver : PageDictionary
     {
+        /// <summary>
+        /// Stays null until DisableView has run once. Reading it before then throws a
+        /// NullReferenceException. Each later call swaps in a new dictionary, so any reference
+        /// taken earlier keeps pointing at the old table.
+        /// </summary>
+        private static Dictionary<string, int> categoryHeader;
 
         /// <summary>
         /// Rebuilds the whole table from scratch on every call, so calling it more than once gives

@@ -26,25 +26,25 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Initializes a new instance of the <see cref="AssemblySet"/> class.
 		/// </summary>
-		internal AssemblySet(ConnectionList subCaption) : base(subCaption)
+		internal AssemblySet(MethodStack subCaption) : base(subCaption)
 		{
 		childCaption = DeploymentProvider.FindCondition(28882);
 		wrapperSet = FileStream.ProcessOutline(18529);
-		ConnectionList pathSide = CloseAddin[AspectSettings.fontEnabled] as ConnectionList;
+		MethodStack pathSide = CloseAddin[ActivitySite.fontEnabled] as MethodStack;
 		if(pathSide != null) {
-			ConnectionList itemValues = pathSide[AspectSettings.currentId] as ConnectionList;
+			MethodStack itemValues = pathSide[ActivitySite.currentId] as MethodStack;
 			if (itemValues != null) {
-				string[] s = itemValues.HideNode;
+				string[] s = itemValues.ListClient;
 				foreach(string t in s) {
 					if(t != DeploymentProvider.FindCondition(26798)) {
 						childCaption = t.Substring(FileStream.ProcessOutline(18537));
 						// The aspect table is looked up on this dictionary first and then on the
 						// parent-side dictionary, so either location is accepted.
-						colorInitialized = CloseAddin[AspectSettings.urlInstance] as AspectFactory;
+						colorInitialized = CloseAddin[ActivitySite.urlInstance] as AspectFactory;
 						if (colorInitialized == null) {
-							ConnectionList formNotif = CloseAddin[AspectSettings.pathEnabled] as ConnectionList;
+							MethodStack formNotif = CloseAddin[ActivitySite.pathEnabled] as MethodStack;
 							if(formNotif != null) {
-								colorInitialized = formNotif[AspectSettings.urlInstance] as AspectFactory;
+								colorInitialized = formNotif[ActivitySite.urlInstance] as AspectFactory;
 								}
 							}
 						if (colorInitialized != null) {
@@ -87,9 +87,9 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 			set {
 				if(value != OpenBookmark) {
-					CloseAddin[AspectSettings.previousCategory] = (ComponentLoader) new GroupEditor(value);
+					CloseAddin[ActivitySite.previousCategory] = (ServerCollection) new ConditionCollection(value);
 					if(CloseAddin.ClearProject(DeploymentProvider.FindCondition(24983), "") != "") {
-						CloseAddin[ActivitySite.parentUrl] = (ComponentLoader) new GroupEditor(value);
+						CloseAddin[ActivitySite.parentUrl] = (ServerCollection) new ConditionCollection(value);
 						}
 					}
 				}
@@ -98,10 +98,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		public NodeDesigner DisconnectDevice {
 			set {
 				if((uint) value > (uint) FileStream.ProcessOutline(17881)) {
-					ConnectionList recValue = CloseAddin[ActivitySite.syncObjectSet] as ConnectionList;
+					MethodStack recValue = CloseAddin[ActivitySite.syncObjectSet] as MethodStack;
 					if(recValue == null) {
-						recValue = new ConnectionList();
-						CloseAddin[ActivitySite.syncObjectSet] = (ComponentLoader) recValue;
+						recValue = new MethodStack();
+						CloseAddin[ActivitySite.syncObjectSet] = (ServerCollection) recValue;
 						}
 					string context_ = DeploymentProvider.FindCondition(26807);
 					if((int) value == FileStream.ProcessOutline(17885)) {
@@ -122,14 +122,14 @@ namespace GARSALIX.Applications.PDFXplorer
 					else if((int) value == FileStream.ProcessOutline(17905)) {
 						context_ = DeploymentProvider.FindCondition(26828);
 						}
-					recValue[AspectSettings.childLog] = (ComponentLoader) new QueueDictionary(context_);
+					recValue[ActivitySite.childLog] = (ServerCollection) new QueueDictionary(context_);
 					}
 				else {
-					ConnectionList locText = CloseAddin[ActivitySite.syncObjectSet] as ConnectionList;
+					MethodStack locText = CloseAddin[ActivitySite.syncObjectSet] as MethodStack;
 					if(locText != null) {
-						locText[AspectSettings.childLog] = (ComponentLoader) null;
-						if(locText.PublishImage == FileStream.ProcessOutline(17909)) {
-							CloseAddin[ActivitySite.syncObjectSet] = (ComponentLoader) null;
+						locText[ActivitySite.childLog] = (ServerCollection) null;
+						if(locText.SelectToolbar == FileStream.ProcessOutline(17909)) {
+							CloseAddin[ActivitySite.syncObjectSet] = (ServerCollection) null;
 							}
 						}
 					}
@@ -151,24 +151,24 @@ namespace GARSALIX.Applications.PDFXplorer
 				else if(wrapperSet == FileStream.ProcessOutline(17925)) {
 					string shapeIDp = DeploymentProvider.FindCondition(2002) + childCaption;
 					childCaption = value;
-					ConnectionList formConv = CloseAddin[AspectSettings.fontEnabled] as ConnectionList;
+					MethodStack formConv = CloseAddin[ActivitySite.fontEnabled] as MethodStack;
 					if(formConv != null) {
-						ConnectionList xmlFrom = formConv[AspectSettings.currentId] as ConnectionList;
+						MethodStack xmlFrom = formConv[ActivitySite.currentId] as MethodStack;
 						if(xmlFrom != null) {
-							ComponentLoader oldType = xmlFrom[shapeIDp];
-							xmlFrom.ExitIcon(shapeIDp);
+							ServerCollection oldType = xmlFrom[shapeIDp];
+							xmlFrom.SaveToolbox(shapeIDp);
 							xmlFrom[DeploymentProvider.FindCondition(2002) + childCaption] = oldType;
 							}
-						ConnectionList graphConv = formConv[AspectSettings.address] as ConnectionList;
+						MethodStack graphConv = formConv[ActivitySite.address] as MethodStack;
 						if(graphConv != null) {
-							ComponentLoader oldType = graphConv[shapeIDp];
-							graphConv.ExitIcon(shapeIDp);
+							ServerCollection oldType = graphConv[shapeIDp];
+							graphConv.SaveToolbox(shapeIDp);
 							graphConv[DeploymentProvider.FindCondition(2002) + childCaption] = oldType;
 							}
-						ConnectionList locConv = formConv[AspectSettings.propStoreCollection] as ConnectionList;
+						MethodStack locConv = formConv[ActivitySite.propStoreCollection] as MethodStack;
 						if(locConv != null) {
-							ComponentLoader oldType = locConv[shapeIDp];
-							locConv.ExitIcon(shapeIDp);
+							ServerCollection oldType = locConv[shapeIDp];
+							locConv.SaveToolbox(shapeIDp);
 							locConv[DeploymentProvider.FindCondition(2002) + childCaption] = oldType;
 							}
 						}
@@ -193,17 +193,17 @@ namespace GARSALIX.Applications.PDFXplorer
 			// as state while others are reset to the fixed key. Closing only clears the parent's
 			// entry if it still points at this node's state.
 			set {
-				ConnectionList newSignal = ResolveBookmark.ReplaceWindow;
-				if(newSignal.BuildEmulator(DeploymentProvider.FindCondition(24541), "") == "") {
-					newSignal = newSignal[AspectSettings.pathEnabled] as ConnectionList;
+				MethodStack newSignal = ResolveBookmark.ReplaceWindow;
+				if(newSignal.ClearProject(DeploymentProvider.FindCondition(24541), "") == "") {
+					newSignal = newSignal[ActivitySite.pathEnabled] as MethodStack;
 					}
 				if(value) {
-					newSignal[ActivitySite.parentUrl] = (ComponentLoader) AspectSettings.filterInitialized;
+					newSignal[ActivitySite.parentUrl] = (ServerCollection) ActivitySite.filterInitialized;
 					for(int i = FileStream.ProcessOutline(17933); i < ResolveBookmark.UnregisterForm.Count; i += FileStream.ProcessOutline(17937)) {
 						AssemblySet node = ResolveBookmark.UnregisterForm[i] as AssemblySet;
 						if(node.JoinVector == JoinVector) {
 							node.OpenBookmark = ActivatorScope.GenerateLine(node.ClearProject);
-							newSignal[ActivitySite.parentUrl] = (ComponentLoader) new GroupEditor(node.OpenBookmark);
+							newSignal[ActivitySite.parentUrl] = (ServerCollection) new ConditionCollection(node.OpenBookmark);
 							}
 						else {
 							node.OpenBookmark = DeploymentProvider.FindCondition(26798);
@@ -214,8 +214,8 @@ namespace GARSALIX.Applications.PDFXplorer
 					for(int i = FileStream.ProcessOutline(17941); i < ResolveBookmark.UnregisterForm.Count; i += FileStream.ProcessOutline(17945)) {
 						AssemblySet node = ResolveBookmark.UnregisterForm[i] as AssemblySet;
 						if(node.JoinVector == JoinVector) {
-							if(newSignal.BuildEmulator(DeploymentProvider.FindCondition(24983), "") == node.OpenBookmark) {
-								newSignal[ActivitySite.parentUrl] = (ComponentLoader) AspectSettings.filterInitialized;
+							if(newSignal.ClearProject(DeploymentProvider.FindCondition(24983), "") == node.OpenBookmark) {
+								newSignal[ActivitySite.parentUrl] = (ServerCollection) ActivitySite.filterInitialized;
 								}
 							node.OpenBookmark = DeploymentProvider.FindCondition(26798);
 							}
@@ -290,26 +290,26 @@ namespace GARSALIX.Applications.PDFXplorer
 		
 		private void ConnectImage(string value, string childCaption, DirectoryConverter element) {
 			if(element != null) {
-				ConnectionList recValue = CloseAddin[AspectSettings.fontEnabled] as ConnectionList;
+				MethodStack recValue = CloseAddin[ActivitySite.fontEnabled] as MethodStack;
 				if(recValue == null) {
-					recValue = new ConnectionList();
-					CloseAddin[AspectSettings.fontEnabled] = (ComponentLoader) recValue;
+					recValue = new MethodStack();
+					CloseAddin[ActivitySite.fontEnabled] = (ServerCollection) recValue;
 					}
-				ConnectionList format_ = recValue[value] as ConnectionList;
+				MethodStack format_ = recValue[value] as MethodStack;
 				if(format_ == null) {
-					format_ = new ConnectionList();
-					recValue[value] = (ComponentLoader) format_;
+					format_ = new MethodStack();
+					recValue[value] = (ServerCollection) format_;
 					}
-				format_[childCaption] = (ComponentLoader) element.SortOutline;
+				format_[childCaption] = (ServerCollection) element.SortOutline;
 				}
 			else {
-				ConnectionList recValue = CloseAddin[AspectSettings.fontEnabled] as ConnectionList;
+				MethodStack recValue = CloseAddin[ActivitySite.fontEnabled] as MethodStack;
 				if(recValue != null) {
-					ConnectionList format_ = recValue[value] as ConnectionList;
+					MethodStack format_ = recValue[value] as MethodStack;
 					if(format_ != null) {
-						format_.ExitIcon(childCaption);
-						if(format_.PublishImage == FileStream.ProcessOutline(17973)) {
-							recValue.ExitIcon(value);
+						format_.SaveToolbox(childCaption);
+						if(format_.SelectToolbar == FileStream.ProcessOutline(17973)) {
+							recValue.SaveToolbox(value);
 							}
 						}
 					}
@@ -318,21 +318,21 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal override void DetachBookmark ()
 		{
-			ConnectionList recValue = CloseAddin[AspectSettings.fontEnabled] as ConnectionList;
+			MethodStack recValue = CloseAddin[ActivitySite.fontEnabled] as MethodStack;
 			if(recValue != null) {
-				ConnectionList format_ = recValue[AspectSettings.currentId] as ConnectionList;
+				MethodStack format_ = recValue[ActivitySite.currentId] as MethodStack;
 				if(format_ != null) {
-					string[] sN = format_.HideNode;
+					string[] sN = format_.ListClient;
 					foreach(string sM in sN) {
 							if(sM == DeploymentProvider.FindCondition(26798)) {
-								ViewEditor item1 = format_[sM] as ViewEditor;
+								BookmarkStack item1 = format_[sM] as BookmarkStack;
 								if(item1 != null) {
 									idInstance = new DirectoryConverter(item1);
 									idInstance.SortOutline.EditProcess = FileStream.ProcessOutline(17981) != 0;
 									}
 								}
 							else {
-								ViewEditor item1 = format_[sM] as ViewEditor;
+								BookmarkStack item1 = format_[sM] as BookmarkStack;
 								if(item1 != null) {
 									logList = new DirectoryConverter(item1);
 									logList.SortOutline.EditProcess = FileStream.ProcessOutline(17985) != 0;
@@ -340,19 +340,19 @@ namespace GARSALIX.Applications.PDFXplorer
 								}
 							}
 					}
-				ConnectionList recValue1 = recValue[AspectSettings.propStoreCollection] as ConnectionList;
+				MethodStack recValue1 = recValue[ActivitySite.propStoreCollection] as MethodStack;
 				if(recValue1 != null) {
-					string[] sL = recValue1.HideNode;
+					string[] sL = recValue1.ListClient;
 					foreach(string sK in sL) {
 							if(sK == DeploymentProvider.FindCondition(26798)) {
-								ViewEditor item4 = recValue1[sK] as ViewEditor;
+								BookmarkStack item4 = recValue1[sK] as BookmarkStack;
 								if(item4 != null) {
 									containerHandle = new DirectoryConverter(item4);
 									containerHandle.SortOutline.EditProcess = FileStream.ProcessOutline(17997) != 0;
 									}
 								}
 							else {
-								ViewEditor item4 = recValue1[sK] as ViewEditor;
+								BookmarkStack item4 = recValue1[sK] as BookmarkStack;
 								if(item4 != null) {
 									currentCategory = new DirectoryConverter(item4);
 									currentCategory.SortOutline.EditProcess = FileStream.ProcessOutline(18001) != 0;
@@ -360,19 +360,19 @@ namespace GARSALIX.Applications.PDFXplorer
 								}
 							}
 					}
-				ConnectionList recValue2 = recValue[AspectSettings.address] as ConnectionList;
+				MethodStack recValue2 = recValue[ActivitySite.address] as MethodStack;
 				if(recValue2 != null) {
-					string[] sJ = recValue2.HideNode;
+					string[] sJ = recValue2.ListClient;
 					foreach(string sI in sJ) {
 							if(sI == DeploymentProvider.FindCondition(26798)) {
-								ViewEditor item7 = recValue2[sI] as ViewEditor;
+								BookmarkStack item7 = recValue2[sI] as BookmarkStack;
 								if(item7 != null) {
 									rootName = new DirectoryConverter(item7);
 									rootName.SortOutline.EditProcess = FileStream.ProcessOutline(18013) != 0;
 									}
 								}
 							else {
-								ViewEditor item7 = recValue2[sI] as ViewEditor;
+								BookmarkStack item7 = recValue2[sI] as BookmarkStack;
 								if(item7 != null) {
 									outputInitialized = new DirectoryConverter(item7);
 									outputInitialized.SortOutline.EditProcess = FileStream.ProcessOutline(18017) != 0;
@@ -406,13 +406,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			RemoveActivator.ResolveIcon.AllocateMenu();
 			AspectFactory lineProp = UnregisterNetwork();
 			// Both streams share one aspect object so their settings stay consistent.
-			logList.SortOutline[ActivitySite.lastFont] = (ComponentLoader) lineProp;
+			logList.SortOutline[ActivitySite.lastFont] = (ServerCollection) lineProp;
 			SelectNode(logList, DeploymentProvider.FindCondition(16822), FileStream.ProcessOutline(18045) != 0);
 			
 			
 			InsertActivity = new DirectoryConverter(addinNode, otherDoc) ;
 			InsertActivity.ResolveIcon.AllocateMenu();
-			idInstance.SortOutline[ActivitySite.lastFont] = (ComponentLoader) lineProp;
+			idInstance.SortOutline[ActivitySite.lastFont] = (ServerCollection) lineProp;
 			SelectNode(idInstance, DeploymentProvider.FindCondition(16822), FileStream.ProcessOutline(18049) != 0);
 			
 			}
@@ -456,7 +456,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						FunctionEventArgs.FormatConfig(wrapperSet.ResolveIcon.AddPage.DisposeProcess, FileStream.AllocateMenu(18245), FileStream.AllocateMenu(18253), FileStream.AllocateMenu(18261), FileStream.AllocateMenu(18269), FileStream.AllocateMenu(18277), FileStream.AllocateMenu(18285));
 						
 						docName = DeploymentProvider.FindCondition(26963);
-                        PaneSerializer.SearchFile(wrapperSet.ResolveIcon.AddPage.DisposeProcess, docName);
+                        BitmapHelper.FindCondition(wrapperSet.ResolveIcon.AddPage.DisposeProcess, docName);
 					}break;
 					case NodeDesigner.ClosedTool :{
 						
@@ -492,7 +492,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						FunctionEventArgs.FormatConfig(wrapperSet.ResolveIcon.AddPage.DisposeProcess, FileStream.AllocateMenu(18477), FileStream.AllocateMenu(18485), FileStream.AllocateMenu(18493), FileStream.AllocateMenu(18501), FileStream.AllocateMenu(18509), FileStream.AllocateMenu(18517));
 						
 						clickScript = DeploymentProvider.FindCondition(28411);
-                        PaneSerializer.SearchFile(wrapperSet.ResolveIcon.AddPage.DisposeProcess, clickScript);
+                        BitmapHelper.FindCondition(wrapperSet.ResolveIcon.AddPage.DisposeProcess, clickScript);
 					}break;
 					}				
 				}

@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Profile type that writes its default keys into the store on creation and then builds its
     /// typed child entries.
     /// </summary>
-    public class AssemblyTable : Disk        
+    public class AssemblyTable : ToolbarConverter        
     {
         public AssemblyTable( string source )
             : base( source )
@@ -17,23 +17,23 @@ namespace GARSALIX.Applications.PDFXplorer
 
             //; the text file to use
 
-            DisableDisk= AspectSettings.outputInitialized;
+            DisableDisk= ConfigSet.outputInitialized;
             // The store must hold all keys before CloneQueue runs, because the child entries are
             // built from it.
-            ReplaceWindow[ AspectSettings.previousPath ] = AspectSettings.namesPosition;
+            ReplaceWindow[ ActivitySite.previousPath ] = ActivitySite.namesPosition;
 
-            ReplaceWindow[ AspectSettings.lastNode ] = ActivitySite.userDataToken;
-            ReplaceWindow[ AspectSettings.activeWindow ] = AspectSettings.wrapperCollection;
+            ReplaceWindow[ ActivitySite.lastNode ] = ActivitySite.userDataToken;
+            ReplaceWindow[ ActivitySite.activeWindow ] = ActivitySite.wrapperCollection;
 
-            ReplaceWindow[ AspectSettings.versionDisposed ] = new AspectFactory( new double[] { 0, 0 } );
+            ReplaceWindow[ ActivitySite.versionDisposed ] = new AspectFactory( new double[] { 0, 0 } );
 
-            ReplaceWindow[ AspectSettings.outputInstance ] = new ImageLoader( 0.0 );
-            ReplaceWindow[ AspectSettings.idEnabled ] = new QueueDictionary( source );
+            ReplaceWindow[ ActivitySite.outputInstance ] = new SelectionService( 0.0 );
+            ReplaceWindow[ ActivitySite.idEnabled ] = new QueueDictionary( source );
 
-            ReplaceWindow[ AspectSettings.urlInstance ] = new AspectFactory();
-            ConnectionList x = new ConnectionList();
+            ReplaceWindow[ ActivitySite.urlInstance ] = new AspectFactory();
+            MethodStack x = new MethodStack();
             x[ ActivitySite.previousOutput ] = ActivitySite.previousOutput;
-            x[ AspectSettings.containerList ] = new ImageLoader( 0.0 );
+            x[ ActivitySite.containerList ] = new SelectionService( 0.0 );
             ReplaceWindow[ ActivitySite.keywordsInstance ] = x;
 
             //; set the memory instance
@@ -50,21 +50,21 @@ namespace GARSALIX.Applications.PDFXplorer
             UnregisterForm[ 1 ].ViewTextFile = new VectorService( 0, 0, 0 );
         }
 
-        internal AssemblyTable( string source, ConnectionList helpIndex, bool wrapperSet )
+        internal AssemblyTable( string source, MethodStack helpIndex, bool wrapperSet )
             : base( source )
         {
 
             //; sets the caption of the profile
-            DisableDisk = AspectSettings.outputInitialized;
+            DisableDisk = ConfigSet.outputInitialized;
 
             //; the text file to use
-            AspectFactory master2 = helpIndex[ AspectSettings.urlInstance ] as AspectFactory;
+            AspectFactory master2 = helpIndex[ ActivitySite.urlInstance ] as AspectFactory;
             // The list is created first so that assigning ReplaceWindow and CloneQueue find it.
             if ( master2 == null )
             {
 
                 master2 = new AspectFactory();
-                helpIndex[ AspectSettings.urlInstance ] = master2;
+                helpIndex[ ActivitySite.urlInstance ] = master2;
             }
 
             ReplaceWindow = helpIndex;

@@ -1,5 +1,7 @@
 using DevExpress.LookAndFeel;
 using DevExpress.Skins;
+using GARSALIX.Components.PDFRender4NET;
+using GARSALIX.Components.PDFRender4NET.IO.Write.Primitives;
 
 namespace GARSALIX.Applications.PDFXplorer
     {

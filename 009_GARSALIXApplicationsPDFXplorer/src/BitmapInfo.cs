@@ -16,13 +16,13 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             Dictionary<string,IconSet> modus = new Dictionary<string,IconSet>();
             HashSet<PathEditor> mode = new HashSet<PathEditor>();
-            AddinStack input = nextValues.AddEditor[AspectSettings.optionsInitialized] as AddinStack;
+            AddinStack input = nextValues.AddEditor[ConfigDictionary.optionsInitialized] as AddinStack;
             nextValues.UncheckEditor.Clear();
             nextValues.CleanBitmap(input);
             for (int i = AspectSettings.DisposeTreeNode(5412); i < nextValues.UncheckEditor.Count; i+=AspectSettings.DisposeTreeNode(5416))
             {
                 AddinStack infos = nextValues.UncheckEditor[i];
-                AddinStack emulatorOptions = infos[AspectSettings.idCollection] as AddinStack;
+                AddinStack emulatorOptions = infos[ConfigDictionary.idCollection] as AddinStack;
                 if (emulatorOptions!=null)
                 {
                     ShowBuilder(emulatorOptions,modus,mode);
@@ -38,7 +38,7 @@ namespace GARSALIX.Applications.PDFXplorer
             HashSet<PathEditor> mode = new HashSet<PathEditor>();
             for (int i = AspectSettings.DisposeTreeNode(5420); i < nextValues.OpenPage.Count; i+=AspectSettings.DisposeTreeNode(5424))
             {
-                AddinStack option = nextValues.OpenPage[i].ReplaceAssembly[AspectSettings.idCollection] as AddinStack;
+                AddinStack option = nextValues.OpenPage[i].ReplaceAssembly[ConfigDictionary.idCollection] as AddinStack;
                 if (option!=null)
                 {
                     ShowBuilder(option,modus,mode);
@@ -51,7 +51,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         private static void ShowBuilder(AddinStack nextValues, Dictionary<string, IconSet> keywordsToken, HashSet<PathEditor> addressPosition)
         {
-            AddinStack outputStream = nextValues[AspectSettings.rootKeywords] as AddinStack;
+            AddinStack outputStream = nextValues[ConfigDictionary.rootKeywords] as AddinStack;
             if (outputStream!=null)
             {
                 string[] keys = outputStream.ReplaceAssembly;
@@ -79,7 +79,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 }
             }
-            AddinStack option1= nextValues[AspectSettings.nextUrl] as AddinStack;
+            AddinStack option1= nextValues[ConfigDictionary.nextUrl] as AddinStack;
             if (option1!=null)
             {
                 string[] keys1 = option1.ReplaceAssembly;
@@ -89,10 +89,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     PathEditor option = option1[key1] as PathEditor;
                     if (option!=null)
                     {
-                        string text=option.GenerateDrive(AspectSettings.filterPosition,"");
+                        string text=option.GenerateDrive(ConfigDictionary.filterPosition,"");
                         if (text==TextFileSerializer.ShowBuilder(15373))
                         {
-                            AddinStack option3 = option[AspectSettings.idCollection] as AddinStack;
+                            AddinStack option3 = option[ConfigDictionary.idCollection] as AddinStack;
                             // Forms already visited are skipped to prevent revisiting shared or
                             // cyclic forms.
                             if (addressPosition.Contains(option))

@@ -2,9 +2,9 @@ namespace GARSALIX.Applications.PDFXplorer
 {
     internal class BitmapManager
     {
-        private static void FindCondition(string key, ConnectionList source, ConnectionList target)
+        private static void FindCondition(string key, MethodStack source, MethodStack target)
         {
-            ComponentLoader value = source[key];
+            ServerCollection value = source[key];
             if (value != null)
             {
                 source[key] = null;
@@ -12,24 +12,24 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal static string ProcessOutline(ConnectionList dictionary)
+        internal static string ProcessOutline(MethodStack dictionary)
         {
             // The value may be inherited, so the lookup starts on the dictionary and moves up the
             // parent chain one level at a time.
-            ConnectionList parent = dictionary[AspectSettings.pathEnabled] as ConnectionList;
-            string value = dictionary.BuildEmulator(DeploymentProvider.FindCondition(341501), "");
+            MethodStack parent = dictionary[ActivitySite.pathEnabled] as MethodStack;
+            string value = dictionary.ClearProject(DeploymentProvider.FindCondition(341501), "");
             // The loop keeps climbing while the value is still empty and a parent exists; when a
             // value has been found, the constant decides whether the loop goes on.
             while ((value != "" ? FileStream.ProcessOutline(49513) : (parent != null ? 1 : 0)) != 0)
             {
-                value = parent.BuildEmulator(DeploymentProvider.FindCondition(341501), "");
+                value = parent.ClearProject(DeploymentProvider.FindCondition(341501), "");
                 // A node whose parent entry points back to itself would loop forever, so the walk
                 // stops at such a node.
-                if ((object.ReferenceEquals(parent, parent[AspectSettings.pathEnabled]) ? 1 : 0) != FileStream.ProcessOutline(49509))
+                if ((object.ReferenceEquals(parent, parent[ActivitySite.pathEnabled]) ? 1 : 0) != FileStream.ProcessOutline(49509))
                 {
                     break;
                 }
-                parent = parent[AspectSettings.pathEnabled] as ConnectionList;
+                parent = parent[ActivitySite.pathEnabled] as MethodStack;
             }
             return value;
         }
@@ -40,22 +40,22 @@ namespace GARSALIX.Applications.PDFXplorer
         /// fixed default. Only the first search uses the requested name as given; the cache search
         /// also tries each alternative in names, in array order.
         /// </summary>
-        internal static ConnectionList DetachSolution(ConnectionList dictionary, string name)
+        internal static MethodStack DetachSolution(MethodStack dictionary, string name)
         {
-            ConnectionList result = null;
-            ConnectionList root = dictionary[AspectSettings.fontEnabled] as ConnectionList;
+            MethodStack result = null;
+            MethodStack root = dictionary[ActivitySite.fontEnabled] as MethodStack;
             if (root != null)
             {
-                ConnectionList form = root[AspectSettings.currentId] as ConnectionList;
+                MethodStack form = root[ActivitySite.currentId] as MethodStack;
                 if (form != null)
                 {
-                    ConnectionList resources = form[AspectSettings.parentFont] as ConnectionList;
+                    MethodStack resources = form[ActivitySite.parentFont] as MethodStack;
                     if (resources != null)
                     {
-                        ConnectionList entries = resources[AspectSettings.addressCollection] as ConnectionList;
+                        MethodStack entries = resources[ActivitySite.addressCollection] as MethodStack;
                         if (entries != null)
                         {
-                            result = entries[name] as ConnectionList;
+                            result = entries[name] as MethodStack;
                         }
                     }
                 }
@@ -73,15 +73,15 @@ namespace GARSALIX.Applications.PDFXplorer
                     // The comma expression that resets cacheResult runs only when the walk moves
                     // to an ancestor. A hit on the starting dictionary therefore keeps the first
                     // value of the flag, while a hit on an ancestor uses the second value.
-                    for (ConnectionList current = dictionary; current != null; current = current[AspectSettings.pathEnabled] as ConnectionList, cacheResult = FileStream.ProcessOutline(49541) != 0)
+                    for (MethodStack current = dictionary; current != null; current = current[ActivitySite.pathEnabled] as MethodStack, cacheResult = FileStream.ProcessOutline(49541) != 0)
                     {
-                        ConnectionList cache = current[AspectSettings.managerLength] as ConnectionList;
+                        MethodStack cache = current[ActivitySite.managerLength] as MethodStack;
                         if (cache != null)
                         {
-                            ConnectionList cachedEntries = cache[AspectSettings.addressCollection] as ConnectionList;
+                            MethodStack cachedEntries = cache[ActivitySite.addressCollection] as MethodStack;
                             if (cachedEntries != null)
                             {
-                                result = cachedEntries.LoadReference(names[index], null);
+                                result = cachedEntries.NavigatePage(names[index], null);
                             }
                         }
                         if (result != null)
@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                         // A parent entry that refers to the same node ends the walk, so a
                         // self-referencing chain cannot spin forever.
-                        if (object.ReferenceEquals(current[AspectSettings.pathEnabled], current))
+                        if (object.ReferenceEquals(current[ActivitySite.pathEnabled], current))
                         {
                             break;
                         }
@@ -115,36 +115,36 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (name == DeploymentProvider.FindCondition(341540) || name == DeploymentProvider.FindCondition(341553) ||
                     name == DeploymentProvider.FindCondition(341508) || name == DeploymentProvider.FindCondition(341519))
                 {
-                    result = new ReferenceManager();
-                    result[AspectSettings.lastNode] = AspectSettings.addressCollection;
-                    result[AspectSettings.activeWindow] = AspectSettings.firstNames;
-                    result[AspectSettings.cancelID] = AspectSettings.pathInstance;
-                    result[AspectSettings.timerSet] = AspectSettings.colorList;
+                    result = new StoreInfo();
+                    result[ActivitySite.lastNode] = ActivitySite.addressCollection;
+                    result[ActivitySite.activeWindow] = ActivitySite.firstNames;
+                    result[ActivitySite.cancelID] = ActivitySite.pathInstance;
+                    result[ActivitySite.timerSet] = ActivitySite.colorList;
                 }
                 else if (name == DeploymentProvider.FindCondition(341570) || name == DeploymentProvider.FindCondition(341581))
                 {
-                    result = new ReferenceManager();
-                    result[AspectSettings.lastNode] = AspectSettings.addressCollection;
-                    result[AspectSettings.activeWindow] = AspectSettings.firstNames;
-                    result[AspectSettings.cancelID] = AspectSettings.pathInstance;
-                    result[AspectSettings.timerSet] = AspectSettings.cancelInitialized;
+                    result = new StoreInfo();
+                    result[ActivitySite.lastNode] = ActivitySite.addressCollection;
+                    result[ActivitySite.activeWindow] = ActivitySite.firstNames;
+                    result[ActivitySite.cancelID] = ActivitySite.pathInstance;
+                    result[ActivitySite.timerSet] = ActivitySite.cancelInitialized;
                 }
             }
             else if (cacheResult)
             {
-                ConnectionList cache = dictionary[AspectSettings.managerLength] as ConnectionList;
+                MethodStack cache = dictionary[ActivitySite.managerLength] as MethodStack;
                 // The cache dictionary and its entries dictionary are created on demand, so the
                 // first write also builds the containers.
                 if (cache == null)
                 {
-                    cache = new ConnectionList();
-                    dictionary[AspectSettings.managerLength] = cache;
+                    cache = new MethodStack();
+                    dictionary[ActivitySite.managerLength] = cache;
                 }
-                ConnectionList cachedEntries = cache[AspectSettings.addressCollection] as ConnectionList;
+                MethodStack cachedEntries = cache[ActivitySite.addressCollection] as MethodStack;
                 if (cachedEntries == null)
                 {
-                    cachedEntries = new ConnectionList();
-                    cache[AspectSettings.addressCollection] = cachedEntries;
+                    cachedEntries = new MethodStack();
+                    cache[ActivitySite.addressCollection] = cachedEntries;
                 }
                 cachedEntries[name] = result;
             }
@@ -159,7 +159,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             for (int i = FileStream.ProcessOutline(49581); i < items.GeneratePlugin; i += FileStream.ProcessOutline(49617))
             {
-                ConnectionList item = items[i] as ConnectionList;
+                MethodStack item = items[i] as MethodStack;
                 if (item != null)
                 {
                     AspectFactory children = item[ActivitySite.generatorPosition] as AspectFactory;
@@ -168,11 +168,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     bool descend = (children == null ? FileStream.ProcessOutline(49589) : (children.GeneratePlugin > FileStream.ProcessOutline(49585) ? 1 : 0)) != 0;
                     if (descend)
                     {
-                        ConnectionList firstChild = children[FileStream.ProcessOutline(49593)] as ConnectionList;
+                        MethodStack firstChild = children[FileStream.ProcessOutline(49593)] as MethodStack;
                         if (firstChild != null)
                         {
-                            string childType = firstChild.BuildEmulator(DeploymentProvider.FindCondition(2322), "");
-                            string childName = firstChild.BuildEmulator(DeploymentProvider.FindCondition(24541), "");
+                            string childType = firstChild.ClearProject(DeploymentProvider.FindCondition(2322), "");
+                            string childName = firstChild.ClearProject(DeploymentProvider.FindCondition(24541), "");
                             if ((childType != DeploymentProvider.FindCondition(14612) ? FileStream.ProcessOutline(49601) : (childName.Length == FileStream.ProcessOutline(49597) ? 1 : 0)) != 0)
                             {
                                 descend = FileStream.ProcessOutline(49605) != 0;
@@ -204,24 +204,24 @@ namespace GARSALIX.Applications.PDFXplorer
         /// holds the node below it. For parts p0, p1, p2, the dictionary gets p2, a new node gets
         /// p1, and the node for p0 is returned as the top of the chain.
         /// </summary>
-        internal static ConnectionList GenerateLine(ConnectionList dictionary)
+        internal static MethodStack GenerateLine(MethodStack dictionary)
         {
-            string fullName = dictionary.BuildEmulator(DeploymentProvider.FindCondition(24541), "");
+            string fullName = dictionary.ClearProject(DeploymentProvider.FindCondition(24541), "");
             char[] separators = new char[FileStream.ProcessOutline(49621)];
             separators[FileStream.ProcessOutline(49625)] = (char)FileStream.ProcessOutline(49629);
             // An empty full name still splits into one empty part, so the dictionary receives an
             // empty id and no parents are built.
             string[] parts = fullName.Split(separators);
-            ConnectionList current = dictionary;
-            dictionary[AspectSettings.idEnabled] = new QueueDictionary(parts[parts.Length - FileStream.ProcessOutline(49633)]);
+            MethodStack current = dictionary;
+            dictionary[ActivitySite.idEnabled] = new QueueDictionary(parts[parts.Length - FileStream.ProcessOutline(49633)]);
             for (int i = parts.Length - FileStream.ProcessOutline(49637); (i < FileStream.ProcessOutline(49645) ? 1 : 0) == FileStream.ProcessOutline(49649); i -= FileStream.ProcessOutline(49641))
             {
-                ReferenceManager parent = new ReferenceManager();
-                parent[AspectSettings.idEnabled] = new QueueDictionary(parts[i]);
+                StoreInfo parent = new StoreInfo();
+                parent[ActivitySite.idEnabled] = new QueueDictionary(parts[i]);
                 // Each new parent replaces any parent entry the node already had.
-                current[AspectSettings.pathEnabled] = parent;
+                current[ActivitySite.pathEnabled] = parent;
                 AspectFactory children = new AspectFactory();
-                children.CheckDeployment(current);
+                children.DisableQueue(current);
                 parent[ActivitySite.generatorPosition] = children;
                 current = parent;
             }
@@ -233,22 +233,22 @@ namespace GARSALIX.Applications.PDFXplorer
         /// dictionary itself unless its resolved kind, together with the presence of a parent
         /// entry, calls for the parent's values instead.
         /// </summary>
-        internal static Disk ReplaceFunction(ConnectionList dictionary, bool flag)
+        internal static Disk ReplaceFunction(MethodStack dictionary, bool flag)
         {
-            string name = dictionary.BuildEmulator(DeploymentProvider.FindCondition(24541), "");
-            string fieldType = dictionary.BuildEmulator(DeploymentProvider.FindCondition(24206), "");
-            int flags = dictionary.ToggleMemory(DeploymentProvider.FindCondition(28946), FileStream.ProcessOutline(49653));
+            string name = dictionary.ClearProject(DeploymentProvider.FindCondition(24541), "");
+            string fieldType = dictionary.ClearProject(DeploymentProvider.FindCondition(24206), "");
+            int flags = dictionary.PublishAddin(DeploymentProvider.FindCondition(28946), FileStream.ProcessOutline(49653));
             ConfigSet kind = ResolveControl(fieldType, flags);
-            if (((int)kind != FileStream.ProcessOutline(49657) ? FileStream.ProcessOutline(49661) : (dictionary[AspectSettings.pathEnabled] != null ? 1 : 0)) != 0)
+            if (((int)kind != FileStream.ProcessOutline(49657) ? FileStream.ProcessOutline(49661) : (dictionary[ActivitySite.pathEnabled] != null ? 1 : 0)) != 0)
             {
                 // The parent's name, type and flags replace all three of the node's own values,
                 // and the kind is resolved again from them.
-                ConnectionList parent = dictionary[AspectSettings.pathEnabled] as ConnectionList;
+                MethodStack parent = dictionary[ActivitySite.pathEnabled] as MethodStack;
                 if (parent != null)
                 {
-                    name = parent.BuildEmulator(DeploymentProvider.FindCondition(24541), "");
-                    fieldType = parent.BuildEmulator(DeploymentProvider.FindCondition(24206), "");
-                    flags = parent.ToggleMemory(DeploymentProvider.FindCondition(28946), FileStream.ProcessOutline(49665));
+                    name = parent.ClearProject(DeploymentProvider.FindCondition(24541), "");
+                    fieldType = parent.ClearProject(DeploymentProvider.FindCondition(24206), "");
+                    flags = parent.PublishAddin(DeploymentProvider.FindCondition(28946), FileStream.ProcessOutline(49665));
                     kind = ResolveControl(fieldType, flags);
                 }
             }
@@ -262,28 +262,28 @@ namespace GARSALIX.Applications.PDFXplorer
             // A kind with no case here leaves field null, and callers receive null.
             switch (kind)
             {
-                case AspectSettings.wrapperSet:
+                case ConfigSet.wrapperSet:
                     field = new ReferenceProvider(name, dictionary, flag);
                     break;
-                case AspectSettings.colorInitialized:
+                case ConfigSet.colorInitialized:
                     field = new NetworkLoader(name, dictionary, flag);
                     break;
-                case AspectSettings.childCaption:
+                case ConfigSet.childCaption:
                     field = new ComponentService(name, dictionary, flag);
                     break;
-                case AspectSettings.idInstance:
+                case ConfigSet.idInstance:
                     field = new DeviceLoader(name, dictionary, flag);
                     break;
-                case AspectSettings.currentCategory:
+                case ConfigSet.currentCategory:
                     field = new DockingPaneEditor(name, dictionary, flag);
                     break;
-                case AspectSettings.containerHandle:
+                case ConfigSet.containerHandle:
                     field = new AssemblyTable(name, dictionary, flag);
                     break;
-                case AspectSettings.outputInitialized:
+                case ConfigSet.outputInitialized:
                     field = new ViewInfo(name, dictionary, flag);
                     break;
-                case AspectSettings.rootName:
+                case ConfigSet.rootName:
                     field = new Disk(name);
                     break;
             }
@@ -339,32 +339,32 @@ namespace GARSALIX.Applications.PDFXplorer
         /// appearance entry but a widget is given, the widget is asked to build one first and the
         /// entry is read again.
         /// </summary>
-        internal static ViewEditor DisableVector(ComponentEventArgs widget, ConnectionList dictionary, bool flag)
+        internal static BookmarkStack DisableVector(ComponentEventArgs widget, MethodStack dictionary, bool flag)
         {
-            ViewEditor result = null;
-            ConnectionList appearances = dictionary[AspectSettings.fontEnabled] as ConnectionList;
+            BookmarkStack result = null;
+            MethodStack appearances = dictionary[ActivitySite.fontEnabled] as MethodStack;
             if ((appearances != null ? FileStream.ProcessOutline(49849) : (widget != null ? 1 : 0)) != 0)
             {
                 widget.DeployFile(flag);
-                appearances = dictionary[AspectSettings.fontEnabled] as ConnectionList;
+                appearances = dictionary[ActivitySite.fontEnabled] as MethodStack;
             }
             if (appearances != null)
             {
-                ConnectionList normal = appearances[AspectSettings.currentId] as ConnectionList;
-                string state = dictionary.BuildEmulator(AspectSettings.previousCategory, "");
+                MethodStack normal = appearances[ActivitySite.currentId] as MethodStack;
+                string state = dictionary.ClearProject(ActivitySite.previousCategory, "");
                 // With a state entry, the normal appearance is a dictionary of states and the
                 // state picks one. A state with no matching entry leaves null.
                 if ((state == "" ? FileStream.ProcessOutline(49853) : (normal != null ? 1 : 0)) != 0)
                 {
-                    normal = normal[state] as ConnectionList;
+                    normal = normal[state] as MethodStack;
                 }
-                result = normal as ViewEditor;
+                result = normal as BookmarkStack;
             }
             if (result != null)
             {
                 // The appearance is tagged before it is returned, so every caller gets it already
                 // marked.
-                result[AspectSettings.activeWindow] = AspectSettings.messageInstance;
+                result[ActivitySite.activeWindow] = ActivitySite.messageInstance;
             }
             return result;
         }
@@ -374,7 +374,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// widget rectangle. With checkValue set, a field of the checked type whose own or
         /// inherited value is empty is skipped unless it has the required actions.
         /// </summary>
-        internal static void FindStore(ComponentEventArgs widget, ConnectionList dictionary, System.IO.Stream output, bool checkValue, bool embed)
+        internal static void FindStore(ComponentEventArgs widget, MethodStack dictionary, System.IO.Stream output, bool checkValue, bool embed)
         {
             if (checkValue)
             {
@@ -382,16 +382,16 @@ namespace GARSALIX.Applications.PDFXplorer
                 bool inherited = FileStream.ProcessOutline(49857) != 0;
                 // The type may live on the widget or on its parent. The value is read from the
                 // parent only when the type also came from there.
-                if (dictionary[AspectSettings.previousPath] != null)
+                if (dictionary[ActivitySite.previousPath] != null)
                 {
-                    fieldType = dictionary.BuildEmulator(AspectSettings.previousPath, "");
+                    fieldType = dictionary.ClearProject(ActivitySite.previousPath, "");
                 }
                 else
                 {
-                    ConnectionList parent = dictionary[AspectSettings.pathEnabled] as ConnectionList;
+                    MethodStack parent = dictionary[ActivitySite.pathEnabled] as MethodStack;
                     if (parent != null)
                     {
-                        fieldType = parent.BuildEmulator(AspectSettings.previousPath, "");
+                        fieldType = parent.ClearProject(ActivitySite.previousPath, "");
                         inherited = FileStream.ProcessOutline(49861) != 0;
                     }
                 }
@@ -400,21 +400,21 @@ namespace GARSALIX.Applications.PDFXplorer
                     string value = "";
                     if (dictionary[ActivitySite.parentUrl] != null)
                     {
-                        value = dictionary.BuildEmulator(ActivitySite.parentUrl, "");
+                        value = dictionary.ClearProject(ActivitySite.parentUrl, "");
                         if (value == "" & inherited)
                         {
-                            ConnectionList valueParent = dictionary[AspectSettings.pathEnabled] as ConnectionList;
-                            value = valueParent.BuildEmulator(ActivitySite.parentUrl, "");
+                            MethodStack valueParent = dictionary[ActivitySite.pathEnabled] as MethodStack;
+                            value = valueParent.ClearProject(ActivitySite.parentUrl, "");
                         }
                     }
                     else if (inherited)
                     {
-                        ConnectionList valueParent = dictionary[AspectSettings.pathEnabled] as ConnectionList;
-                        value = valueParent.BuildEmulator(ActivitySite.parentUrl, "");
+                        MethodStack valueParent = dictionary[ActivitySite.pathEnabled] as MethodStack;
+                        value = valueParent.ClearProject(ActivitySite.parentUrl, "");
                     }
                     if (value == "")
                     {
-                        ConnectionList actions = dictionary[ActivitySite.syncObjectSet] as ConnectionList;
+                        MethodStack actions = dictionary[ActivitySite.syncObjectSet] as MethodStack;
                         if (actions == null)
                         {
                             return;
@@ -428,60 +428,60 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 }
             }
-            AspectFactory rect = dictionary[AspectSettings.versionDisposed] as AspectFactory;
+            AspectFactory rect = dictionary[ActivitySite.versionDisposed] as AspectFactory;
             // A missing rectangle, or one whose length fails the check, writes nothing.
             if ((rect == null ? FileStream.ProcessOutline(49877) : ((rect.GeneratePlugin == FileStream.ProcessOutline(49869) ? 1 : 0) == FileStream.ProcessOutline(49873) ? 1 : 0)) != 0)
             {
                 return;
             }
-            double left = rect.OrderTreeNode(FileStream.ProcessOutline(49881));
-            double bottom = rect.OrderTreeNode(FileStream.ProcessOutline(49885));
-            double right = rect.OrderTreeNode(FileStream.ProcessOutline(49889));
-            double top = rect.OrderTreeNode(FileStream.ProcessOutline(49893));
+            double left = rect.ConnectView(FileStream.ProcessOutline(49881));
+            double bottom = rect.ConnectView(FileStream.ProcessOutline(49885));
+            double right = rect.ConnectView(FileStream.ProcessOutline(49889));
+            double top = rect.ConnectView(FileStream.ProcessOutline(49893));
             // The corners may come in either order, so the lower-left point and a positive size
             // are derived. For [100 50 20 10]: x=20, y=10, width=80, height=40.
             double x = System.Math.Min(left, right);
             double y = System.Math.Min(bottom, top);
             double width = System.Math.Abs(right - left);
             double height = System.Math.Abs(top - bottom);
-            ViewEditor appearance = DisableVector(widget, dictionary, FileStream.ProcessOutline(49897) != 0);
+            BookmarkStack appearance = DisableVector(widget, dictionary, FileStream.ProcessOutline(49897) != 0);
             // Appearances with a zero or negative size are not drawn.
             if ((appearance != null && width > FileStream.AllocateMenu(49901) ? (height > FileStream.AllocateMenu(49909) ? 1 : 0) : FileStream.ProcessOutline(49917)) != 0)
             {
-                ConnectionList page = dictionary[AspectSettings.timerAvailable] as ConnectionList;
-                ConnectionList resources = page[AspectSettings.parentFont] as ConnectionList;
+                MethodStack page = dictionary[ActivitySite.timerAvailable] as MethodStack;
+                MethodStack resources = page[ActivitySite.parentFont] as MethodStack;
                 // When the page has no resources of its own, the nearest ancestor's resources are
                 // used. The new object then lands in that shared dictionary and is visible to
                 // every page that inherits it. A resources dictionary is created on the page only
                 // when no ancestor has one.
                 if (resources == null)
                 {
-                    ConnectionList ancestor = page;
-                    ConnectionList inheritedResources = ancestor[AspectSettings.parentFont] as ConnectionList;
+                    MethodStack ancestor = page;
+                    MethodStack inheritedResources = ancestor[ActivitySite.parentFont] as MethodStack;
                     while (inheritedResources == null)
                     {
-                        ancestor = ancestor[AspectSettings.pathEnabled] as ConnectionList;
+                        ancestor = ancestor[ActivitySite.pathEnabled] as MethodStack;
                         if (ancestor == null)
                         {
                             break;
                         }
-                        inheritedResources = ancestor[AspectSettings.parentFont] as ConnectionList;
+                        inheritedResources = ancestor[ActivitySite.parentFont] as MethodStack;
                     }
                     if (inheritedResources == null)
                     {
-                        resources = new ConnectionList();
-                        page[AspectSettings.parentFont] = resources;
+                        resources = new MethodStack();
+                        page[ActivitySite.parentFont] = resources;
                     }
                     else
                     {
                         resources = inheritedResources;
                     }
                 }
-                ConnectionList objects = resources[AspectSettings.sessionMap] as ConnectionList;
+                MethodStack objects = resources[ActivitySite.sessionMap] as MethodStack;
                 if (objects == null)
                 {
-                    objects = new ConnectionList();
-                    resources[AspectSettings.sessionMap] = objects;
+                    objects = new MethodStack();
+                    resources[ActivitySite.sessionMap] = objects;
                 }
                 TextFileLayout matrix = new TextFileLayout();
                 AspectFactory matrixArray = appearance[ActivitySite.lastFont] as AspectFactory;
@@ -527,14 +527,14 @@ namespace GARSALIX.Applications.PDFXplorer
                 // The output position is set before writing, so the operators do not depend on
                 // where the stream was left.
                 output.Seek(FileStream.ProcessOutline(50053), (System.IO.SeekOrigin)FileStream.ProcessOutline(50057));
-                PaneSerializer.SearchFile(output, DeploymentProvider.FindCondition(341864));
+                BitmapHelper.FindCondition(output, DeploymentProvider.FindCondition(341864));
                 double[] transform = new double[FileStream.ProcessOutline(50061)];
                 transform[FileStream.ProcessOutline(50065)] = scaleX;
                 transform[FileStream.ProcessOutline(50069)] = scaleY;
                 transform[FileStream.ProcessOutline(50073)] = offsetX;
                 transform[FileStream.ProcessOutline(50077)] = offsetY;
-                PaneSerializer.RebuildToolbar(output, transform);
-                PaneSerializer.SearchFile(output, DeploymentProvider.FindCondition(341869));
+                BitmapHelper.ProcessOutline(output, transform);
+                BitmapHelper.FindCondition(output, DeploymentProvider.FindCondition(341869));
                 int index = FileStream.ProcessOutline(50081);
                 // The suffix is raised until the name is unused, so an existing object of the same
                 // name is never overwritten.
@@ -544,7 +544,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     index += FileStream.ProcessOutline(50085);
                     objectName = DeploymentProvider.FindCondition(341878) + index.ToString();
                 }
-                PaneSerializer.SearchFile(output, objectName + DeploymentProvider.FindCondition(341885));
+                BitmapHelper.FindCondition(output, objectName + DeploymentProvider.FindCondition(341885));
                 objects[objectName] = appearance;
             }
         }
@@ -553,22 +553,22 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Same steps as FindStore, except that with embed the appearance content and its resource
         /// entries can be copied into the page stream itself instead of being referenced by name.
         /// </summary>
-        internal static void DetachEmulator(ComponentEventArgs widget, ConnectionList dictionary, System.IO.Stream output, bool checkValue, bool embed)
+        internal static void DetachEmulator(ComponentEventArgs widget, MethodStack dictionary, System.IO.Stream output, bool checkValue, bool embed)
         {
             if (checkValue)
             {
                 string fieldType = "";
                 bool inherited = FileStream.ProcessOutline(50089) != 0;
-                if (dictionary[AspectSettings.previousPath] != null)
+                if (dictionary[ActivitySite.previousPath] != null)
                 {
-                    fieldType = dictionary.BuildEmulator(AspectSettings.previousPath, "");
+                    fieldType = dictionary.ClearProject(ActivitySite.previousPath, "");
                 }
                 else
                 {
-                    ConnectionList parent = dictionary[AspectSettings.pathEnabled] as ConnectionList;
+                    MethodStack parent = dictionary[ActivitySite.pathEnabled] as MethodStack;
                     if (parent != null)
                     {
-                        fieldType = parent.BuildEmulator(AspectSettings.previousPath, "");
+                        fieldType = parent.ClearProject(ActivitySite.previousPath, "");
                         inherited = FileStream.ProcessOutline(50093) != 0;
                     }
                 }
@@ -577,21 +577,21 @@ namespace GARSALIX.Applications.PDFXplorer
                     string value = "";
                     if (dictionary[ActivitySite.parentUrl] != null)
                     {
-                        value = dictionary.BuildEmulator(ActivitySite.parentUrl, "");
+                        value = dictionary.ClearProject(ActivitySite.parentUrl, "");
                         if (value == "" & inherited)
                         {
-                            ConnectionList valueParent = dictionary[AspectSettings.pathEnabled] as ConnectionList;
-                            value = valueParent.BuildEmulator(ActivitySite.parentUrl, "");
+                            MethodStack valueParent = dictionary[ActivitySite.pathEnabled] as MethodStack;
+                            value = valueParent.ClearProject(ActivitySite.parentUrl, "");
                         }
                     }
                     else if (inherited)
                     {
-                        ConnectionList valueParent = dictionary[AspectSettings.pathEnabled] as ConnectionList;
-                        value = valueParent.BuildEmulator(ActivitySite.parentUrl, "");
+                        MethodStack valueParent = dictionary[ActivitySite.pathEnabled] as MethodStack;
+                        value = valueParent.ClearProject(ActivitySite.parentUrl, "");
                     }
                     if (value == "")
                     {
-                        ConnectionList actions = dictionary[ActivitySite.syncObjectSet] as ConnectionList;
+                        MethodStack actions = dictionary[ActivitySite.syncObjectSet] as MethodStack;
                         if (actions == null)
                         {
                             return;
@@ -605,54 +605,54 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 }
             }
-            AspectFactory rect = dictionary[AspectSettings.versionDisposed] as AspectFactory;
+            AspectFactory rect = dictionary[ActivitySite.versionDisposed] as AspectFactory;
             if ((rect == null ? FileStream.ProcessOutline(50109) : ((rect.GeneratePlugin == FileStream.ProcessOutline(50101) ? 1 : 0) == FileStream.ProcessOutline(50105) ? 1 : 0)) != 0)
             {
                 return;
             }
-            double left = rect.OrderTreeNode(FileStream.ProcessOutline(50113));
-            double bottom = rect.OrderTreeNode(FileStream.ProcessOutline(50117));
-            double right = rect.OrderTreeNode(FileStream.ProcessOutline(50121));
-            double top = rect.OrderTreeNode(FileStream.ProcessOutline(50125));
+            double left = rect.ConnectView(FileStream.ProcessOutline(50113));
+            double bottom = rect.ConnectView(FileStream.ProcessOutline(50117));
+            double right = rect.ConnectView(FileStream.ProcessOutline(50121));
+            double top = rect.ConnectView(FileStream.ProcessOutline(50125));
             double x = System.Math.Min(left, right);
             double y = System.Math.Min(bottom, top);
             double width = System.Math.Abs(right - left);
             double height = System.Math.Abs(top - bottom);
             // The flag passed to the widget depends on embed, so building an appearance on demand
             // is told whether it will be inlined.
-            ViewEditor appearance = DisableVector(widget, dictionary, (embed ? 1 : 0) == FileStream.ProcessOutline(50129));
+            BookmarkStack appearance = DisableVector(widget, dictionary, (embed ? 1 : 0) == FileStream.ProcessOutline(50129));
             if ((!(appearance != null && width > FileStream.AllocateMenu(50133)) ? FileStream.ProcessOutline(50149) : (height > FileStream.AllocateMenu(50141) ? 1 : 0)) != 0)
             {
-                ConnectionList page = dictionary[AspectSettings.timerAvailable] as ConnectionList;
-                ConnectionList resources = page[AspectSettings.parentFont] as ConnectionList;
+                MethodStack page = dictionary[ActivitySite.timerAvailable] as MethodStack;
+                MethodStack resources = page[ActivitySite.parentFont] as MethodStack;
                 if (resources == null)
                 {
-                    ConnectionList ancestor = page;
-                    ConnectionList inheritedResources = ancestor[AspectSettings.parentFont] as ConnectionList;
+                    MethodStack ancestor = page;
+                    MethodStack inheritedResources = ancestor[ActivitySite.parentFont] as MethodStack;
                     while (inheritedResources == null)
                     {
-                        ancestor = ancestor[AspectSettings.pathEnabled] as ConnectionList;
+                        ancestor = ancestor[ActivitySite.pathEnabled] as MethodStack;
                         if (ancestor == null)
                         {
                             break;
                         }
-                        inheritedResources = ancestor[AspectSettings.parentFont] as ConnectionList;
+                        inheritedResources = ancestor[ActivitySite.parentFont] as MethodStack;
                     }
                     if (inheritedResources == null)
                     {
-                        resources = new ConnectionList();
-                        page[AspectSettings.parentFont] = resources;
+                        resources = new MethodStack();
+                        page[ActivitySite.parentFont] = resources;
                     }
                     else
                     {
                         resources = inheritedResources;
                     }
                 }
-                ConnectionList objects = resources[AspectSettings.sessionMap] as ConnectionList;
+                MethodStack objects = resources[ActivitySite.sessionMap] as MethodStack;
                 if (objects == null)
                 {
-                    objects = new ConnectionList();
-                    resources[AspectSettings.sessionMap] = objects;
+                    objects = new MethodStack();
+                    resources[ActivitySite.sessionMap] = objects;
                 }
                 TextFileLayout matrix = new TextFileLayout();
                 AspectFactory matrixArray = appearance[ActivitySite.lastFont] as AspectFactory;
@@ -689,17 +689,17 @@ namespace GARSALIX.Applications.PDFXplorer
                 double offsetX = x - box[FileStream.ProcessOutline(50277)] * scaleX;
                 double offsetY = y - box[FileStream.ProcessOutline(50281)] * scaleY;
                 output.Seek(FileStream.ProcessOutline(50285), (System.IO.SeekOrigin)FileStream.ProcessOutline(50289));
-                PaneSerializer.SearchFile(output, DeploymentProvider.FindCondition(341864));
+                BitmapHelper.FindCondition(output, DeploymentProvider.FindCondition(341864));
                 double[] transform = new double[FileStream.ProcessOutline(50293)];
                 transform[FileStream.ProcessOutline(50297)] = scaleX;
                 transform[FileStream.ProcessOutline(50301)] = scaleY;
                 transform[FileStream.ProcessOutline(50305)] = offsetX;
                 transform[FileStream.ProcessOutline(50309)] = offsetY;
-                PaneSerializer.RebuildToolbar(output, transform);
-                PaneSerializer.SearchFile(output, DeploymentProvider.FindCondition(341869));
+                BitmapHelper.ProcessOutline(output, transform);
+                BitmapHelper.FindCondition(output, DeploymentProvider.FindCondition(341869));
                 // Whether the content is copied inline or referenced by name depends on embed and
                 // on the appearance's rootName entry.
-                if ((!embed ? FileStream.ProcessOutline(50313) : (appearance[(GroupEditor)MenuStream.rootName] != null ? 1 : 0)) != 0)
+                if ((!embed ? FileStream.ProcessOutline(50313) : (appearance[(ConditionCollection)MenuStream.rootName] != null ? 1 : 0)) != 0)
                 {
                     if ((matrix.BuildLine ? 1 : 0) == FileStream.ProcessOutline(50317))
                     {
@@ -710,23 +710,23 @@ namespace GARSALIX.Applications.PDFXplorer
                         matrixEntries[FileStream.ProcessOutline(50337)] = matrix.AddPage;
                         matrixEntries[FileStream.ProcessOutline(50341)] = matrix.DisableVector;
                         matrixEntries[FileStream.ProcessOutline(50345)] = matrix.FindStore;
-                        PaneSerializer.RebuildToolbar(output, matrixEntries);
+                        BitmapHelper.ProcessOutline(output, matrixEntries);
                         // The matrix operator is written only when BuildLine matches the constant.
                         // Otherwise the inline content is written with no matrix.
-                        PaneSerializer.SearchFile(output, DeploymentProvider.FindCondition(341898));
+                        BitmapHelper.FindCondition(output, DeploymentProvider.FindCondition(341898));
                     }
                     // The raw content is copied, so any names it uses must also exist in the page
                     // resources. The loop below supplies them.
-                    appearance.Enable.WriteTo(output);
-                    ConnectionList targetEntries = resources[AspectSettings.addressCollection] as ConnectionList;
+                    appearance.InsertLine.WriteTo(output);
+                    MethodStack targetEntries = resources[ActivitySite.addressCollection] as MethodStack;
                     if (targetEntries == null)
                     {
-                        targetEntries = new ConnectionList();
-                        resources[AspectSettings.addressCollection] = targetEntries;
+                        targetEntries = new MethodStack();
+                        resources[ActivitySite.addressCollection] = targetEntries;
                     }
-                    ConnectionList appearanceResources = appearance[AspectSettings.parentFont] as ConnectionList;
-                    ConnectionList sourceEntries = appearanceResources[AspectSettings.addressCollection] as ConnectionList;
-                    string[] keys = sourceEntries.HideNode;
+                    MethodStack appearanceResources = appearance[ActivitySite.parentFont] as MethodStack;
+                    MethodStack sourceEntries = appearanceResources[ActivitySite.addressCollection] as MethodStack;
+                    string[] keys = sourceEntries.ListClient;
                     for (int i = FileStream.ProcessOutline(50349); i < keys.Length; i += FileStream.ProcessOutline(50353))
                     {
                         string key = keys[i];
@@ -744,12 +744,12 @@ namespace GARSALIX.Applications.PDFXplorer
                         index += FileStream.ProcessOutline(50361);
                         objectName = DeploymentProvider.FindCondition(341878) + index.ToString();
                     }
-                    PaneSerializer.SearchFile(output, objectName + DeploymentProvider.FindCondition(341907));
+                    BitmapHelper.FindCondition(output, objectName + DeploymentProvider.FindCondition(341907));
                     objects[objectName] = appearance;
                 }
                 // Closes the group opened before the transform, on both the inline path and the
                 // referenced path.
-                PaneSerializer.SearchFile(output, DeploymentProvider.FindCondition(341916));
+                BitmapHelper.FindCondition(output, DeploymentProvider.FindCondition(341916));
             }
         }
     }

@@ -17,7 +17,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public BitmapStream()
         {
             this.properties = new AddinStack();
-            this.properties[AspectSettings.childTimer] = AspectSettings.childAddress;
+            this.properties[ConfigDictionary.childTimer] = ConfigDictionary.childAddress;
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public BookmarkStream(int nextValues, int keywordsToken, ImageLoader addressPosition, long outputCache) : base(nextValues, keywordsToken, addressPosition)
+		public BookmarkStream(int nextValues, int keywordsToken, SelectionService addressPosition, long outputCache) : base(nextValues, keywordsToken, addressPosition)
 		{
 			// The data length is given explicitly here rather than read from a buffer, so it must
 			// match the pixel data the source will supply.

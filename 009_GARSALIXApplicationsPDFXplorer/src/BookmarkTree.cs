@@ -161,7 +161,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				return;
 			}
 			MemoryStream input = new MemoryStream(pixels);
-			StubList encoder = new StubList(new ConnectionList());
+			StubList encoder = new StubList(new MethodStack());
 			encoder.AttachControl(input, stream);
 		}
 

@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// the sample lies outside the range a[0] to a[1], else 255. The output is always four bytes
     /// per pixel.
     /// </summary>
-    public class BuilderHelper : global::GARSALIX.Applications.PDFXplorer.ConfigContext
+    internal class BuilderHelper : global::GARSALIX.Applications.PDFXplorer.ConfigContext
     {
         private int lastHandler = 0;
 

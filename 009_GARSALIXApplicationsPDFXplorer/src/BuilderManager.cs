@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Drawing.Imaging;
 using DevExpress.XtraBars;
+using GARSALIX.Components.PDFRender4NET;
+using GARSALIX.Components.PDFRender4NET.IO.Write.Primitives;
 
 
 namespace GARSALIX.Applications.PDFXplorer

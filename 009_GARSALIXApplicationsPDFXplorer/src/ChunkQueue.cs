@@ -2,7 +2,7 @@ namespace GARSALIX.Applications.PDFXplorer
 {
 	public class FormContext
 	{
-		private WindowSettings _padding;
+		private OptionsCollection _padding;
 		private DiskQueue _rasterBuffer;
 		private bool _autoCopyToClipboard;
 		private bool _autoExpandFragment;
@@ -14,11 +14,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			this._autoExpandFragment = false;
 		}
 
-		public FormContext(WindowSettings colors) : this() {
+		public FormContext(OptionsCollection colors) : this() {
 			this._padding = colors;
 		}
 
-		public WindowSettings AllocateMenu { 
+		public OptionsCollection AllocateMenu { 
 			get { return _padding; }
 			set { _padding = value; }
 		}
@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 	}
 
-	internal sealed class ContextDesigner : System.Collections.ObjectModel.ReadOnlyCollection<AssistantInvoker>
+	public sealed class ContextDesigner : System.Collections.ObjectModel.ReadOnlyCollection<AssistantInvoker>
 	{
 		internal ContextDesigner(System.Collections.Generic.IList<AssistantInvoker> colors) : base(colors) {
 		}
@@ -85,22 +85,22 @@ namespace GARSALIX.Applications.PDFXplorer
 			internal set { this._details = value; }
 		}
 
-		public WindowSettings AllocateStub {
+		public OptionsCollection AllocateStub {
 			get {
-				PartitionCollection firstPoint = this.DetachSolution[FileStream.ProcessOutline(2408930)].SaveClient[FileStream.ProcessOutline(2408934)];
-				PartitionCollection secondPoint = this.DetachSolution[FileStream.ProcessOutline(2408938)].SaveClient[FileStream.ProcessOutline(2408942)];
-				PartitionCollection thirdPoint = this.DetachSolution[this.DetachSolution.Count - FileStream.ProcessOutline(2408946)].SaveClient[FileStream.ProcessOutline(2408950)];
-				PartitionCollection fourthPoint = this.DetachSolution[this.DetachSolution.Count - FileStream.ProcessOutline(2408954)].SaveClient[FileStream.ProcessOutline(2408958)];
+				EditorAttribute firstPoint = this.DetachSolution[FileStream.ProcessOutline(2408930)].SaveClient[FileStream.ProcessOutline(2408934)];
+				EditorAttribute secondPoint = this.DetachSolution[FileStream.ProcessOutline(2408938)].SaveClient[FileStream.ProcessOutline(2408942)];
+				EditorAttribute thirdPoint = this.DetachSolution[this.DetachSolution.Count - FileStream.ProcessOutline(2408946)].SaveClient[FileStream.ProcessOutline(2408950)];
+				EditorAttribute fourthPoint = this.DetachSolution[this.DetachSolution.Count - FileStream.ProcessOutline(2408954)].SaveClient[FileStream.ProcessOutline(2408958)];
 
 				// The box is taken from the first two and last two entries. Min and max make it
 				// correct for any orientation or order of the corners.
-				double x1 = System.Math.Min(System.Math.Min(firstPoint.SearchFile, thirdPoint.SearchFile), System.Math.Min(fourthPoint.SearchFile, secondPoint.SearchFile));
-				double y1 = System.Math.Min(System.Math.Min(firstPoint.RebuildToolbar, thirdPoint.RebuildToolbar), System.Math.Min(fourthPoint.RebuildToolbar, secondPoint.RebuildToolbar));
-				double x2 = System.Math.Max(System.Math.Max(firstPoint.SearchFile, thirdPoint.SearchFile), System.Math.Max(fourthPoint.SearchFile, secondPoint.SearchFile));
-				double y2 = System.Math.Max(System.Math.Max(firstPoint.RebuildToolbar, thirdPoint.RebuildToolbar), System.Math.Max(fourthPoint.RebuildToolbar, secondPoint.RebuildToolbar));
+				double x1 = System.Math.Min(System.Math.Min(firstPoint.ProcessOutline, thirdPoint.ProcessOutline), System.Math.Min(fourthPoint.ProcessOutline, secondPoint.ProcessOutline));
+				double y1 = System.Math.Min(System.Math.Min(firstPoint.DetachSolution, thirdPoint.DetachSolution), System.Math.Min(fourthPoint.DetachSolution, secondPoint.DetachSolution));
+				double x2 = System.Math.Max(System.Math.Max(firstPoint.ProcessOutline, thirdPoint.ProcessOutline), System.Math.Max(fourthPoint.ProcessOutline, secondPoint.ProcessOutline));
+				double y2 = System.Math.Max(System.Math.Max(firstPoint.DetachSolution, thirdPoint.DetachSolution), System.Math.Max(fourthPoint.DetachSolution, secondPoint.DetachSolution));
 
 				// Width and height are the max minus the min, so they are never negative.
-				return new WindowSettings(x1, y1, x2 - x1, y2 - y1);
+				return new OptionsCollection(x1, y1, x2 - x1, y2 - y1);
 			}
 		}
 
@@ -109,7 +109,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 	}
 
-	internal sealed class CommandService : System.Collections.ObjectModel.ReadOnlyCollection<QueueCollection>
+	public sealed class CommandService : System.Collections.ObjectModel.ReadOnlyCollection<QueueCollection>
 	{
 		internal CommandService(System.Collections.Generic.IList<QueueCollection> colors) : base(colors) {
 		}
@@ -121,7 +121,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private double _leftWidth;
 		private double _topHeight;
 		private ConfigTable _textItem;
-		private PartitionCollection[] _path;
+		private EditorAttribute[] _path;
 		private AspectEditor _listViewItem;
 
 		internal ResourceToken(ActionLayout colors) : base(colors) {
@@ -149,7 +149,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			internal set { this._textItem = value; }
 		}
 
-		public PartitionCollection[] DisconnectBitmap {
+		public EditorAttribute[] DisconnectBitmap {
 			get { return this._path; }
 			internal set { this._path = value; }
 		}
@@ -159,7 +159,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			internal set { this._listViewItem = value; }
 		}
 
-		public override WindowSettings AttachWindow {
+		public override OptionsCollection AttachWindow {
 			get { return DialogSet.ProcessOutline(this._path); }
 		}
 	}
@@ -167,7 +167,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	public class AssemblyType
 	{
 		private QueueInfo _schemaType;
-		private PartitionCollection[] _points;
+		private EditorAttribute[] _points;
 
 		internal AssemblyType(QueueInfo colors) {
 			this._schemaType = colors;
@@ -178,9 +178,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (colors.DetachSolution != null) {
 				// The points are copied into new instances, so edits to this copy leave the source
 				// untouched. Null points stay null.
-				this._points = new PartitionCollection[colors.DetachSolution.Length];
+				this._points = new EditorAttribute[colors.DetachSolution.Length];
 				for (int counter = 0; counter < this._points.Length; counter++) {
-					this._points[counter] = new PartitionCollection(colors.DetachSolution[counter].SearchFile, colors.DetachSolution[counter].RebuildToolbar);
+					this._points[counter] = new EditorAttribute(colors.DetachSolution[counter].ProcessOutline, colors.DetachSolution[counter].DetachSolution);
 				}
 			}
 		}
@@ -189,7 +189,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get { return this._schemaType; }
 		}
 
-		public PartitionCollection[] DetachSolution {
+		public EditorAttribute[] DetachSolution {
 			get { return this._points; }
 			internal set { this._points = value; }
 		}
@@ -198,24 +198,24 @@ namespace GARSALIX.Applications.PDFXplorer
 			string bufferText = null;
 			switch (this._schemaType) {
 				case QueueInfo.Rectangle:
-					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547250), this._points[FileStream.ProcessOutline(2409082)].SearchFile, this._points[FileStream.ProcessOutline(2409090)].RebuildToolbar);
+					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547250), this._points[FileStream.ProcessOutline(2409082)].ProcessOutline, this._points[FileStream.ProcessOutline(2409090)].DetachSolution);
 					break;
 				case QueueInfo.Ellipse:
-					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547305), this._points[FileStream.ProcessOutline(2409102)].SearchFile, this._points[FileStream.ProcessOutline(2409110)].RebuildToolbar);
+					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547305), this._points[FileStream.ProcessOutline(2409102)].ProcessOutline, this._points[FileStream.ProcessOutline(2409110)].DetachSolution);
 					break;
 				case QueueInfo.Text:
 					// For text, the extra two values are a width and a height taken as differences
 					// between points.
-					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547360), this._points[FileStream.ProcessOutline(2409122)].SearchFile, this._points[FileStream.ProcessOutline(2409130)].RebuildToolbar, this._points[FileStream.ProcessOutline(2409138)].SearchFile - this._points[FileStream.ProcessOutline(2409142)].SearchFile, this._points[FileStream.ProcessOutline(2409150)].RebuildToolbar - this._points[FileStream.ProcessOutline(2409154)].RebuildToolbar);
+					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547360), this._points[FileStream.ProcessOutline(2409122)].ProcessOutline, this._points[FileStream.ProcessOutline(2409130)].DetachSolution, this._points[FileStream.ProcessOutline(2409138)].ProcessOutline - this._points[FileStream.ProcessOutline(2409142)].ProcessOutline, this._points[FileStream.ProcessOutline(2409150)].DetachSolution - this._points[FileStream.ProcessOutline(2409154)].DetachSolution);
 					break;
 				case QueueInfo.Triangle:
-					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547469), this._points[FileStream.ProcessOutline(2409166)].SearchFile, this._points[FileStream.ProcessOutline(2409174)].RebuildToolbar, this._points[FileStream.ProcessOutline(2409182)].SearchFile, this._points[FileStream.ProcessOutline(2409190)].RebuildToolbar, this._points[FileStream.ProcessOutline(2409198)].SearchFile, this._points[FileStream.ProcessOutline(2409206)].RebuildToolbar);
+					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547469), this._points[FileStream.ProcessOutline(2409166)].ProcessOutline, this._points[FileStream.ProcessOutline(2409174)].DetachSolution, this._points[FileStream.ProcessOutline(2409182)].ProcessOutline, this._points[FileStream.ProcessOutline(2409190)].DetachSolution, this._points[FileStream.ProcessOutline(2409198)].ProcessOutline, this._points[FileStream.ProcessOutline(2409206)].DetachSolution);
 					break;
 				case QueueInfo.Arrow:
-					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547629), this._points[FileStream.ProcessOutline(2409218)].SearchFile, this._points[FileStream.ProcessOutline(2409226)].RebuildToolbar, this._points[FileStream.ProcessOutline(2409234)].SearchFile, this._points[FileStream.ProcessOutline(2409242)].RebuildToolbar);
+					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547629), this._points[FileStream.ProcessOutline(2409218)].ProcessOutline, this._points[FileStream.ProcessOutline(2409226)].DetachSolution, this._points[FileStream.ProcessOutline(2409234)].ProcessOutline, this._points[FileStream.ProcessOutline(2409242)].DetachSolution);
 					break;
 				case QueueInfo.Line:
-					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547736), this._points[FileStream.ProcessOutline(2409254)].SearchFile, this._points[FileStream.ProcessOutline(2409262)].RebuildToolbar, this._points[FileStream.ProcessOutline(2409270)].SearchFile, this._points[FileStream.ProcessOutline(2409278)].RebuildToolbar);
+					bufferText = string.Format(System.Globalization.CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(547736), this._points[FileStream.ProcessOutline(2409254)].ProcessOutline, this._points[FileStream.ProcessOutline(2409262)].DetachSolution, this._points[FileStream.ProcessOutline(2409270)].ProcessOutline, this._points[FileStream.ProcessOutline(2409278)].DetachSolution);
 					break;
 				case QueueInfo.Free:
 					// A freehand shape gets a fixed description with no coordinates.
@@ -268,7 +268,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			internal set { this._autoCloseTag = value; }
 		}
 
-		public override WindowSettings AttachWindow {
+		public override OptionsCollection AttachWindow {
 			get {
 				// bounding box
 				double x1 = FileStream.AllocateMenu(2409290);
@@ -285,14 +285,14 @@ namespace GARSALIX.Applications.PDFXplorer
 					// The box is the union of all child points. Children with null points are
 					// skipped.
 					for (int i = 0; i < this._children.Count; i++) {
-						PartitionCollection[] pts = this._children[i].DetachSolution;
+						EditorAttribute[] pts = this._children[i].DetachSolution;
 						if (pts != null) {
 							for (int j = 0; j < pts.Length; j++) {
-								if (x1 > pts[j].SearchFile) x1 = pts[j].SearchFile;
-								if (y1 > pts[j].RebuildToolbar) y1 = pts[j].RebuildToolbar;
+								if (x1 > pts[j].ProcessOutline) x1 = pts[j].ProcessOutline;
+								if (y1 > pts[j].DetachSolution) y1 = pts[j].DetachSolution;
 
-								if (x2 < pts[j].SearchFile) x2 = pts[j].SearchFile;
-								if (y2 < pts[j].RebuildToolbar) y2 = pts[j].RebuildToolbar;
+								if (x2 < pts[j].ProcessOutline) x2 = pts[j].ProcessOutline;
+								if (y2 < pts[j].DetachSolution) y2 = pts[j].DetachSolution;
 							}
 						}
 					}
@@ -308,7 +308,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					y2 += this._scripts.AddPage / FileStream.AllocateMenu(2409386);
 				}
 
-				return new WindowSettings(x1, y1, x2 - x1, y2 - y1);
+				return new OptionsCollection(x1, y1, x2 - x1, y2 - y1);
 			}
 		}
 
@@ -333,7 +333,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private double _addItemText;
 		private TextFileLayout _activeUserData;
 		private string _addItemValue;
-		private ConnectionList _customizedTag;
+		private MethodStack _customizedTag;
 
 		internal GroupTree(ConnectionDictionary colors, ActionLayout points) : base(points) {
 			this._lists = colors;
@@ -380,7 +380,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			internal set { this._activeUserData = value; }
 		}
 
-		public override WindowSettings AttachWindow {
+		public override OptionsCollection AttachWindow {
 			get { return DialogSet.ProcessOutline(this._lists.SaveClient); }
 		}
 
@@ -389,7 +389,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			set { this._addItemValue = value; }
 		}
 
-		public ConnectionList GeneratePlugin {
+		public MethodStack GeneratePlugin {
 			get { return this._customizedTag; }
 			set { this._customizedTag = value; }
 		}
@@ -425,10 +425,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			internal set { this.namesAvailable = value; }
 		}
 
-		public virtual WindowSettings AttachWindow {
+		public virtual OptionsCollection AttachWindow {
 			get {
 				// The base returns an empty box. Subclasses override this with their own extent.
-				return new WindowSettings();
+				return new OptionsCollection();
 			}
 		}
 
@@ -460,14 +460,14 @@ namespace GARSALIX.Applications.PDFXplorer
 						StoreContext descriptor = schema.DetachEmulator;
 						// A zero value means there is nothing to look up.
 						if (descriptor != null && wrapLevel != 0) {
-							ComponentLoader item = descriptor.AllocateStub(wrapLevel);
-							ConnectionList editor = item as ConnectionList;
+							ServerCollection item = descriptor.AllocateStub(wrapLevel);
+							MethodStack editor = item as MethodStack;
 							AspectFactory table = item as AspectFactory;
 
 							// The stored index is used only when it is inside the table's range.
 							// Otherwise the direct cast result stands.
 							if (table != null && this._addItemFont >= 0 && this._addItemFont < table.GeneratePlugin) {
-								editor = table[this._addItemFont] as ConnectionList;
+								editor = table[this._addItemFont] as MethodStack;
 							}
 
 							if (editor != null) {
@@ -541,29 +541,29 @@ namespace GARSALIX.Applications.PDFXplorer
 		public EditorQueue() {
 			this.valuesCache = IconConverter.Polyline;
 
-			ConnectionList appConfig = new ConnectionList();
+			MethodStack appConfig = new MethodStack();
 			// The new mark starts at level 1 and builds its appearance at once, so it is never
 			// shown without one.
-			appConfig[ActivitySite.previousOutput] = AspectSettings.cancelHandle;
-			appConfig[AspectSettings.handlerLength] = new ImageLoader(1);
+			appConfig[ActivitySite.previousOutput] = ActivitySite.cancelHandle;
+			appConfig[ActivitySite.handlerLength] = new SelectionService(1);
 
 			this.CloseAddin[ActivitySite.uriSet] = appConfig;
-			this.CloseAddin[AspectSettings.variableInstance] = new GroupEditor(DeploymentProvider.FindCondition(547972));
+			this.CloseAddin[ActivitySite.variableInstance] = new ConditionCollection(DeploymentProvider.FindCondition(547972));
 
 			this.DeployFile(true);
 		}
 
-		internal EditorQueue(ConnectionList colors) : base(colors) {
+		internal EditorQueue(MethodStack colors) : base(colors) {
 			this.valuesCache = IconConverter.Polyline;
 		}
 
 		public int DisposeReference {
 			get {
 				int result = 1;
-				ConnectionList appConfig = this.CloseAddin[ActivitySite.uriSet] as ConnectionList;
+				MethodStack appConfig = this.CloseAddin[ActivitySite.uriSet] as MethodStack;
 				if (appConfig != null) {
 					// When there is no entry, the level reads as 1.
-					result = appConfig.ToggleMemory(AspectSettings.handlerLength, 1);
+					result = appConfig.PublishAddin(ActivitySite.handlerLength, 1);
 				}
 				return result;
 			}
@@ -573,15 +573,15 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (value < 1) value = 1;
 				if (value > 2) value = 2;
 
-				ConnectionList appConfig = this.CloseAddin[ActivitySite.uriSet] as ConnectionList;
+				MethodStack appConfig = this.CloseAddin[ActivitySite.uriSet] as MethodStack;
 				// If the entry is missing or of another type, it is recreated with the fixed type
 				// value before the level is stored.
 				if (appConfig == null) {
-					appConfig = new ConnectionList();
-					appConfig[ActivitySite.previousOutput] = AspectSettings.cancelHandle;
+					appConfig = new MethodStack();
+					appConfig[ActivitySite.previousOutput] = ActivitySite.cancelHandle;
 					this.CloseAddin[ActivitySite.uriSet] = appConfig;
 				}
-				appConfig[AspectSettings.handlerLength] = new ImageLoader(value);
+				appConfig[ActivitySite.handlerLength] = new SelectionService(value);
 
 				// The appearance is rebuilt on every level change, so the drawn stroke width stays
 				// in step with the stored level.
@@ -594,41 +594,41 @@ namespace GARSALIX.Applications.PDFXplorer
 			// descriptor stay in place.
 			if (this.activeUserData) return;
 
-			ViewEditor descriptor = new ViewEditor();
-			descriptor[AspectSettings.lastNode] = AspectSettings.sessionMap;
-			descriptor[AspectSettings.activeWindow] = AspectSettings.messageInstance;
-			descriptor[ActivitySite.variableLength] = new ImageLoader(0);
+			BookmarkStack descriptor = new BookmarkStack();
+			descriptor[ActivitySite.lastNode] = ActivitySite.sessionMap;
+			descriptor[ActivitySite.activeWindow] = ActivitySite.messageInstance;
+			descriptor[ActivitySite.variableLength] = new SelectionService(0);
 
 			AspectFactory descriptorValue = new AspectFactory();
-			descriptorValue.CheckDeployment(AspectSettings.versionHandle);
+			descriptorValue.DisableQueue(ActivitySite.versionHandle);
 
-			ConnectionList methodCollection = new ConnectionList();
-			methodCollection[AspectSettings.colorDisposed] = descriptorValue;
+			MethodStack methodCollection = new MethodStack();
+			methodCollection[ActivitySite.colorDisposed] = descriptorValue;
 
-			descriptor[AspectSettings.parentFont] = methodCollection;
+			descriptor[ActivitySite.parentFont] = methodCollection;
 
 			string metadataText = "";
 			// The transparency entry and its graphics-state name are added only when AddControl
 			// falls in this half-open range. Otherwise the stream starts with an empty prefix.
 			if (this.AddControl < FileStream.AllocateMenu(2411454) && this.AddControl >= FileStream.AllocateMenu(2411462)) {
-				ReferenceManager methodProperty = new ReferenceManager();
-				methodProperty[AspectSettings.lastNode] = AspectSettings.previousTimer;
-				methodProperty[AspectSettings.childLog] = new ImageLoader(this.AddControl);
-				methodProperty[AspectSettings.nodeDisposed] = new ImageLoader(this.AddControl);
+				StoreInfo methodProperty = new StoreInfo();
+				methodProperty[ActivitySite.lastNode] = ActivitySite.previousTimer;
+				methodProperty[ActivitySite.childLog] = new SelectionService(this.AddControl);
+				methodProperty[ActivitySite.nodeDisposed] = new SelectionService(this.AddControl);
 
-				ConnectionList methodFunction = new ConnectionList();
+				MethodStack methodFunction = new MethodStack();
 				methodFunction[DeploymentProvider.FindCondition(547843)] = methodProperty;
 
-				methodCollection[AspectSettings.previousTimer] = methodFunction;
+				methodCollection[ActivitySite.previousTimer] = methodFunction;
 				metadataText = DeploymentProvider.FindCondition(547860);
 			}
-			descriptor.UnregisterActivator = new DiskContext();
-			PaneSerializer.SearchFile(descriptor.UnregisterActivator, metadataText);
+			descriptor.DisposeProcess = new DiskContext();
+			BitmapHelper.FindCondition(descriptor.DisposeProcess, metadataText);
 
-			DomainDesigner queue = this.RegisterReference;
+			DiskQueue queue = this.RegisterReference;
 
-			double queueBaseX = queue.DeployEditor;
-			double queueBaseY = queue.LoadOutline;
+			double queueBaseX = queue.ResolveControl;
+			double queueBaseY = queue.AddPage;
 
 			double[] resizeBuffer;
 
@@ -637,16 +637,16 @@ namespace GARSALIX.Applications.PDFXplorer
 			// scale is written to the stream before drawing.
 			if (scaleToHeightWidthRatio == FileStream.ProcessOutline(2411478) || scaleToHeightWidthRatio == FileStream.ProcessOutline(2411482) || scaleToHeightWidthRatio == FileStream.ProcessOutline(2411486) || scaleToHeightWidthRatio == FileStream.ProcessOutline(2411490))
 			{
-				queueBaseX = queue.LoadOutline;
-				queueBaseY = queue.DeployEditor;
+				queueBaseX = queue.AddPage;
+				queueBaseY = queue.ResolveControl;
 
-				double widthScale = (double)queue.DeployEditor / queueBaseX;
-				double heightScale = (double)queue.LoadOutline / queueBaseY;
+				double widthScale = (double)queue.ResolveControl / queueBaseX;
+				double heightScale = (double)queue.AddPage / queueBaseY;
 
-				BitmapResolver tempStream = descriptor.UnregisterActivator;
-				PaneSerializer.RebuildToolbar(tempStream, new[] { heightScale, widthScale });
+				DockingPaneLayout tempStream = descriptor.DisposeProcess;
+				BitmapHelper.ProcessOutline(tempStream, new[] { heightScale, widthScale });
 
-				PaneSerializer.SearchFile(descriptor.UnregisterActivator, DeploymentProvider.FindCondition(547887));
+				BitmapHelper.FindCondition(descriptor.DisposeProcess, DeploymentProvider.FindCondition(547887));
 			}
 
 			// The box uses the possibly swapped size, so a rotated mark keeps its drawn extent.
@@ -695,7 +695,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				schemaCheck = new ReferenceStream(this.SplitComponent);
 			}
 
-			AspectFactory tempArray = this.CloseAddin[AspectSettings.nextAddress] as AspectFactory;
+			AspectFactory tempArray = this.CloseAddin[ActivitySite.nextAddress] as AspectFactory;
 			// With no stored points, no path is drawn, but the appearance stream is still built
 			// and stored.
 			if (tempArray != null && tempArray.GeneratePlugin > 0) {
@@ -712,12 +712,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				// The flat array holds x,y pairs. An odd trailing value is dropped by the integer
 				// division.
-				PartitionCollection[] pt = new PartitionCollection[baseX.Length / 2];
+				EditorAttribute[] pt = new EditorAttribute[baseX.Length / 2];
 				for (int counter = 0; counter < pt.Length; counter++) {
 					// Points are shifted by the origin and the y axis is flipped against the base
 					// height. For example, with origin (10, 20), base height 300 and point (50,
 					// 70), the stored point is (40, 250).
-					pt[counter] = new PartitionCollection(baseX[2 * counter] - queue.SearchFile, queueBaseY - (baseX[2 * counter + 1] - queue.RebuildToolbar));
+					pt[counter] = new EditorAttribute(baseX[2 * counter] - queue.ProcessOutline, queueBaseY - (baseX[2 * counter + 1] - queue.DetachSolution));
 				}
 
 				schemaResolver.ResolveIcon.SaveClient(resultLog, schemaCheck, pt, strokeSize, 0.0002, false);
@@ -725,14 +725,14 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			// The stream is replaced only after all drawing into it is done. Moving this above the
 			// path call would lose the stroke.
-			descriptor.UnregisterActivator = PathEditor.AddPage((System.IO.Stream)descriptor.UnregisterActivator);
+			descriptor.DisposeProcess = PathEditor.AddPage((System.IO.Stream)descriptor.DisposeProcess);
 
-			descriptor[AspectSettings.lineID] = AspectSettings.activeUri;
+			descriptor[ActivitySite.lineID] = ActivitySite.activeUri;
 
-			ConnectionList methodStack = new ConnectionList();
-			methodStack[AspectSettings.currentId] = descriptor;
+			MethodStack methodStack = new MethodStack();
+			methodStack[ActivitySite.currentId] = descriptor;
 
-			this.CloseAddin[AspectSettings.fontEnabled] = methodStack;
+			this.CloseAddin[ActivitySite.fontEnabled] = methodStack;
 			// This is built from the final descriptor, so it must stay after the stream
 			// replacement and the store into CloseAddin.
 			this.logList = new DirectoryConverter(descriptor);

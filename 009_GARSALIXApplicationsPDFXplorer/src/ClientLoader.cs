@@ -41,7 +41,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			double[] operands = new double[FileStream.ProcessOutline(1429531)];
 			operands[FileStream.ProcessOutline(1429535)] = operand;
-			PaneSerializer.RebuildToolbar(stream, operands);
+			BitmapHelper.ProcessOutline(stream, operands);
 			base.InsertPath(stream);
 		}
 	}

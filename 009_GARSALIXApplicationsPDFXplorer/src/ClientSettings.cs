@@ -13,16 +13,16 @@ namespace GARSALIX.Applications.PDFXplorer
             this.nextValues = nextValues;
             // The page tree root is taken from the document's resolved store; later steps assume
             // it is a PathEditor and do not check for null.
-            this.keywordsToken = nextValues.ResolveStub.ListPartition[AspectSettings.optionsInitialized] as PathEditor;
+            this.keywordsToken = nextValues.ResolveStub.ListPartition[ConfigDictionary.optionsInitialized] as PathEditor;
             int count = this.keywordsToken.CopyIcon(TextFileSerializer.ShowBuilder(2115),AspectSettings.DisposeTreeNode(5008));
             // A root without a kids array gets an empty one and a fresh count so the rest of the
             // class can always read both.
-            AspectStack inputText = this.keywordsToken[AspectSettings.uriID] as AspectStack;
+            AspectStack inputText = this.keywordsToken[ConfigDictionary.uriID] as AspectStack;
             if (inputText == null)
             {
                 inputText = new AspectStack();
-                this.keywordsToken[AspectSettings.uriID] = inputText;
-                this.keywordsToken[AspectSettings.containerSet] = new LineTable(AspectSettings.AllocateQueue(5012));
+                this.keywordsToken[ConfigDictionary.uriID] = inputText;
+                this.keywordsToken[ConfigDictionary.containerSet] = new LineTable(AspectSettings.AllocateQueue(5012));
             }
             // When an existing page list is present its size overrides the count read from the
             // root, so every loaded page gets an entry.
@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 throw new System.InvalidOperationException(TextFileSerializer.ShowBuilder(15198));
             }
-            AspectStack getValue = keywordsToken[AspectSettings.uriID] as AspectStack;
+            AspectStack getValue = keywordsToken[ConfigDictionary.uriID] as AspectStack;
             // Only a page whose dictionary is not yet among the root kids is linked; a duplicate
             // is skipped entirely.
             if (getValue.QuoteForm(newItem.PublishOutline) == AspectSettings.DisposeTreeNode(4808))
@@ -60,8 +60,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (getValue.FindForm == AspectSettings.DisposeTreeNode(4812))
                 {
                     getValue.Show(index,newItem.PublishOutline);
-                    newItem.PublishOutline[AspectSettings.nextAddress] = keywordsToken;
-                    keywordsToken[AspectSettings.containerSet]=new LineTable(getValue.FindForm);
+                    newItem.PublishOutline[ConfigDictionary.nextAddress] = keywordsToken;
+                    keywordsToken[ConfigDictionary.containerSet]=new LineTable(getValue.FindForm);
                 }
                 else
                 {
@@ -139,12 +139,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 throw new System.InvalidOperationException(TextFileSerializer.ShowBuilder(15198));
             }
             base.SetItem(index,newItem);
-            AspectStack getValue = keywordsToken[AspectSettings.uriID] as AspectStack;
+            AspectStack getValue = keywordsToken[ConfigDictionary.uriID] as AspectStack;
             // The page takes the replaced page's slot in the root kids directly, and the root
             // count is reset to the kids length.
             getValue[index]=newItem.PublishOutline;
-            newItem.PublishOutline[AspectSettings.nextAddress]=keywordsToken;
-            keywordsToken[AspectSettings.containerSet]=new LineTable(getValue.FindForm);
+            newItem.PublishOutline[ConfigDictionary.nextAddress]=keywordsToken;
+            keywordsToken[ConfigDictionary.containerSet]=new LineTable(getValue.FindForm);
             newItem.ViewDeployment=nextValues;
         }
         protected override void RemoveItem(int index)
@@ -170,11 +170,11 @@ namespace GARSALIX.Applications.PDFXplorer
         protected override void ClearItems()
         {
             base.ClearItems();
-            AspectStack getValue = keywordsToken[AspectSettings.uriID] as AspectStack;
+            AspectStack getValue = keywordsToken[ConfigDictionary.uriID] as AspectStack;
             getValue.ClosePage();
             // Clearing leaves an empty kids array and a fresh count on the root, matching the
             // state the constructor creates.
-            keywordsToken[AspectSettings.containerSet]=new LineTable(AspectSettings.AllocateQueue(4856));
+            keywordsToken[ConfigDictionary.containerSet]=new LineTable(AspectSettings.AllocateQueue(4856));
         }
         /// <summary>
         /// Linear search by page dictionary identity; returns the fallback value when no page
@@ -215,10 +215,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 entry=base[nextValues + AspectSettings.DisposeTreeNode(4892)];
                 depth = AspectSettings.DisposeTreeNode(4896);
             }
-            AddinStack outline = entry.ReplaceAssembly[AspectSettings.nextAddress] as AddinStack;
+            AddinStack outline = entry.ReplaceAssembly[ConfigDictionary.nextAddress] as AddinStack;
             if (outline!=null)
             {
-                AspectStack getValue = outline[AspectSettings.uriID] as AspectStack;
+                AspectStack getValue = outline[ConfigDictionary.uriID] as AspectStack;
                 if (getValue!=null)
                 {
                     int trailer=getValue.QuoteForm(entry.ReplaceAssembly);
@@ -230,18 +230,18 @@ namespace GARSALIX.Applications.PDFXplorer
                         depth = AspectSettings.DisposeTreeNode(4908);
                     }
                     getValue.Show(trailer+depth,keywordsToken);
-                    keywordsToken[AspectSettings.nextAddress]=outline;
+                    keywordsToken[ConfigDictionary.nextAddress]=outline;
                 }
                 // Every ancestor's count up to the root grows by one so intermediate nodes stay
                 // consistent with their leaves.
                 while (outline!=null)
                 {
-                    LineTable counter = outline[AspectSettings.containerSet] as LineTable;
+                    LineTable counter = outline[ConfigDictionary.containerSet] as LineTable;
                     if (counter!=null)
                     {
-                        outline[AspectSettings.containerSet]=new LineTable(counter.CheckOutline+AspectSettings.AllocateQueue(4912));
+                        outline[ConfigDictionary.containerSet]=new LineTable(counter.CheckOutline+AspectSettings.AllocateQueue(4912));
                     }
-                    outline = outline[AspectSettings.nextAddress] as AddinStack;
+                    outline = outline[ConfigDictionary.nextAddress] as AddinStack;
                 }
             }
         }
@@ -254,27 +254,27 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             AddinStack activeComponent = null;
             AddinStack view = nextValues.ReplaceAssembly;
-            AddinStack viewComponent = view[AspectSettings.nextAddress] as AddinStack;
+            AddinStack viewComponent = view[ConfigDictionary.nextAddress] as AddinStack;
             while (viewComponent!=null)
             {
                 activeComponent=null;
-                LineTable counter = viewComponent[AspectSettings.containerSet] as LineTable;
+                LineTable counter = viewComponent[ConfigDictionary.containerSet] as LineTable;
                 if (counter!=null)
                 {
                     double value = counter.CheckOutline - AspectSettings.AllocateQueue(4920);
-                    viewComponent[AspectSettings.containerSet]=new LineTable(value);
+                    viewComponent[ConfigDictionary.containerSet]=new LineTable(value);
                     activeComponent=(value==AspectSettings.AllocateQueue(4928) ? viewComponent : null);
                 }
-                AspectStack stackLayout=viewComponent[AspectSettings.uriID] as AspectStack;
+                AspectStack stackLayout=viewComponent[ConfigDictionary.uriID] as AspectStack;
                 // The child is unlinked only when the parent has a kids array; view is null after
                 // a node that still has pages, so higher nodes keep their children.
                 if ((stackLayout == null ? AspectSettings.DisposeTreeNode(4936) : (view != null ? 1 : 0)) != 0)
                 {
                     stackLayout.LoadView(view);
-                    view[AspectSettings.nextAddress]=null;
+                    view[ConfigDictionary.nextAddress]=null;
                 }
                 view=activeComponent;
-                viewComponent=viewComponent[AspectSettings.nextAddress] as AddinStack;
+                viewComponent=viewComponent[ConfigDictionary.nextAddress] as AddinStack;
             }
         }
         private void PublishPciture(PathFactory nextValues,MenuItemScope keywordsToken)
@@ -303,7 +303,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public void UnregisterPage()
         {
-            AspectStack pageLayouter = keywordsToken[AspectSettings.uriID] as AspectStack;
+            AspectStack pageLayouter = keywordsToken[ConfigDictionary.uriID] as AspectStack;
             if (pageLayouter.FindForm>AspectSettings.DisposeTreeNode(4952))
             {
                 LoadMenu(pageLayouter,keywordsToken);
@@ -337,18 +337,18 @@ namespace GARSALIX.Applications.PDFXplorer
             for (int index = AspectSettings.DisposeTreeNode(4976); index < counter; index+=AspectSettings.DisposeTreeNode(4988))
             {
                 PathEditor continerKeywords = new PathEditor();
-                continerKeywords[AspectSettings.childTimer]=AspectSettings.optionsInitialized;
-                continerKeywords[AspectSettings.containerSet]=new LineTable(rootKeywords[index]);
+                continerKeywords[ConfigDictionary.childTimer]=ConfigDictionary.optionsInitialized;
+                continerKeywords[ConfigDictionary.containerSet]=new LineTable(rootKeywords[index]);
                 AspectStack continerLayout=new AspectStack();
-                continerKeywords[AspectSettings.uriID]=continerLayout;
-                continerKeywords[AspectSettings.nextAddress]=keywordsToken;
+                continerKeywords[ConfigDictionary.uriID]=continerLayout;
+                continerKeywords[ConfigDictionary.nextAddress]=keywordsToken;
                 for (int i = index3; i < index3 + rootKeywords[index]; i+=AspectSettings.DisposeTreeNode(4980))
                 {
                     AddinStack componentKeywords = nextValues[i] as AddinStack;
                     if (componentKeywords!=null)
                     {
                         continerLayout.DisposeActivity(componentKeywords);
-                        componentKeywords[AspectSettings.nextAddress]=continerKeywords;
+                        componentKeywords[ConfigDictionary.nextAddress]=continerKeywords;
                     }
                 }
                 trailer.DisposeActivity(continerKeywords);   
@@ -381,18 +381,18 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 int rootKeywords=System.Math.Min(value,counter);
                 PathEditor continerKeywords = new PathEditor();
-                continerKeywords[AspectSettings.childTimer]=AspectSettings.optionsInitialized;
-                continerKeywords[AspectSettings.containerSet]=new LineTable(rootKeywords);
+                continerKeywords[ConfigDictionary.childTimer]=ConfigDictionary.optionsInitialized;
+                continerKeywords[ConfigDictionary.containerSet]=new LineTable(rootKeywords);
                 AspectStack continerLayout=new AspectStack();
-                continerKeywords[AspectSettings.uriID]=continerLayout;
-                continerKeywords[AspectSettings.nextAddress]=keywordsToken;
+                continerKeywords[ConfigDictionary.uriID]=continerLayout;
+                continerKeywords[ConfigDictionary.nextAddress]=keywordsToken;
                 for (int i = idCollection; i < idCollection + rootKeywords; i+=AspectSettings.DisposeTreeNode(5000))
                 {
                     AddinStack componentKeywords = nextValues[i] as AddinStack;
                     if (componentKeywords!=null)
                     {
                         continerLayout.DisposeActivity(componentKeywords);
-                        componentKeywords[AspectSettings.nextAddress]=continerKeywords;
+                        componentKeywords[ConfigDictionary.nextAddress]=continerKeywords;
                     }
                 }
                 trailer.DisposeActivity(continerKeywords);

@@ -150,7 +150,7 @@ namespace GARSALIX.Applications.PDFXplorer
             System.IO.Stream wrapperSet = stream;
             // The six operands are written before the base operator, since the operator follows
             // its operands in the content stream.
-            PaneSerializer.RebuildToolbar(wrapperSet, _info, _scopeToken, _tagValue,
+            BitmapHelper.ProcessOutline(wrapperSet, _info, _scopeToken, _tagValue,
                 _enableEvent, _disableTree, _queryMap);
             base.InsertPath(stream);
         }

@@ -11,10 +11,10 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     internal class ClientType
     {
-        private BitmapResolver m_dataStream;
+        private DockingPaneLayout m_dataStream;
         private MemoryContext m_lexer;
         private LineInvoker m_decryptor;
-        internal ClientType(BitmapResolver stream)
+        internal ClientType(DockingPaneLayout stream)
         {
             m_dataStream = stream;
             // The lexer is built over the same stream object that DisableVector and FindStore
@@ -23,7 +23,7 @@ namespace GARSALIX.Applications.PDFXplorer
             m_decryptor = new EditorOptions();
         }
 
-        internal BitmapResolver DetachSolution
+        internal DockingPaneLayout DetachSolution
         {
             get
             {
@@ -89,11 +89,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     if (pendingNumbers > FileStream.ProcessOutline(1576304))
                     {
-                        ret.CheckDeployment(new ImageLoader((double)firstNumber));
+                        ret.DisableQueue(new SelectionService((double)firstNumber));
                     }
                     if (pendingNumbers > FileStream.ProcessOutline(1576308))
                     {
-                        ret.CheckDeployment(new ImageLoader((double)secondNumber));
+                        ret.DisableQueue(new SelectionService((double)secondNumber));
                     }
                     pendingNumbers = FileStream.ProcessOutline(1576312);
                 }
@@ -106,7 +106,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     : pendingNumbers == FileStream.ProcessOutline(1576316);
                 if (shiftNumber)
                 {
-                    ret.CheckDeployment(new ImageLoader((double)firstNumber));
+                    ret.DisableQueue(new SelectionService((double)firstNumber));
                     firstNumber = secondNumber;
                     pendingNumbers -= FileStream.ProcessOutline(1576324);
                 }
@@ -136,26 +136,26 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                         // The reference consumes both held integers, so neither is emitted again
                         // as a number.
-                        ret.CheckDeployment(new MenuService(firstNumber, secondNumber));
+                        ret.DisableQueue(new MenuService(firstNumber, secondNumber));
                         pendingNumbers = FileStream.ProcessOutline(1576364);
                         break;
 
                     case StreamLoader.colorInitialized:
                         // This token kind is never held back. It keeps its full double value
                         // instead of being truncated to int.
-                        ret.CheckDeployment(new ImageLoader(MethodLayout.ReplaceFunction(pContent, FileStream.ProcessOutline(1576372), tokenLength)));
+                        ret.DisableQueue(new SelectionService(MethodLayout.ReplaceFunction(pContent, FileStream.ProcessOutline(1576372), tokenLength)));
                         break;
 
                     case StreamLoader.idInstance:
-                        ret.CheckDeployment(new ActivityOptions(FileStream.ProcessOutline(1576384) != 0));
+                        ret.DisableQueue(new ActivityOptions(FileStream.ProcessOutline(1576384) != 0));
                         break;
 
                     case StreamLoader.currentCategory:
-                        ret.CheckDeployment(new ActivityOptions(FileStream.ProcessOutline(1576388) != 0));
+                        ret.DisableQueue(new ActivityOptions(FileStream.ProcessOutline(1576388) != 0));
                         break;
 
                     case StreamLoader.managerID:
-                        ret.CheckDeployment(ProcessFactory.ResolveBookmark);
+                        ret.DisableQueue(ProcessFactory.ResolveBookmark);
                         break;
 
                     // These token kinds are not allowed inside an array and fail the whole parse.
@@ -168,12 +168,12 @@ namespace GARSALIX.Applications.PDFXplorer
                         switch ((int)state - FileStream.ProcessOutline(1576328))
                         {
                             case 0:
-                                ConnectionList dictionary = ReplaceFunction(pContent, objectNumber, generation);
+                                MethodStack dictionary = ReplaceFunction(pContent, objectNumber, generation);
                                 if (dictionary == null)
                                 {
                                     return null;
                                 }
-                                ret.CheckDeployment(dictionary);
+                                ret.DisableQueue(dictionary);
                                 break;
 
                             case 2:
@@ -182,19 +182,19 @@ namespace GARSALIX.Applications.PDFXplorer
                                 {
                                     return null;
                                 }
-                                ret.CheckDeployment(array);
+                                ret.DisableQueue(array);
                                 break;
 
                             case 3:
                                 // The closing token sets EditProcess on the array and ends this
                                 // level of recursion.
-                                ret.NavigateStub = FileStream.ProcessOutline(1576332) != 0;
+                                ret.EditProcess = FileStream.ProcessOutline(1576332) != 0;
                                 return ret;
 
                             case 6:
                                 // Names get a fixed prefix and go through
                                 // ActivitySite.RemoveToolbox, the same way dictionary keys do.
-                                ret.CheckDeployment(ActivitySite.RemoveToolbox(string.Concat(DeploymentProvider.FindCondition(2002), ActivityToken.SaveClient.OrderClient(pContent, FileStream.ProcessOutline(1576368), tokenLength))));
+                                ret.DisableQueue(ActivitySite.RemoveToolbox(string.Concat(DeploymentProvider.FindCondition(2002), ActivityToken.SaveClient.OrderClient(pContent, FileStream.ProcessOutline(1576368), tokenLength))));
                                 break;
 
                             case 7:
@@ -214,7 +214,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 QueueDictionary text = new QueueDictionary(MethodLayout.AllocateStub(content, FileStream.ProcessOutline(1576380), content.Length));
                                 // The decrypted bytes are kept next to the decoded text.
                                 text.FindAssembly = content;
-                                ret.CheckDeployment(text);
+                                ret.DisableQueue(text);
                                 break;
 
                             default:
@@ -229,10 +229,10 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Wraps the parsed entries, and passes on the null that ResolveControl returns for
         /// malformed input.
         /// </summary>
-        internal ConnectionList ReplaceFunction(byte[] pContent, long objectNumber, int generation)
+        internal MethodStack ReplaceFunction(byte[] pContent, long objectNumber, int generation)
         {
-            Dictionary<GroupEditor, ComponentLoader> entries = ResolveControl(pContent, objectNumber, generation);
-            return new ConnectionList(entries);
+            Dictionary<ConditionCollection, ServerCollection> entries = ResolveControl(pContent, objectNumber, generation);
+            return new MethodStack(entries);
         }
 
         /// <summary>
@@ -240,14 +240,14 @@ namespace GARSALIX.Applications.PDFXplorer
         /// because the indexer is used, not Add. tokenRead marks a token that is already in hand,
         /// so the loop must not read a new one.
         /// </summary>
-        internal Dictionary<GroupEditor, ComponentLoader> ResolveControl(byte[] pContent, long objectNumber, int generation)
+        internal Dictionary<ConditionCollection, ServerCollection> ResolveControl(byte[] pContent, long objectNumber, int generation)
         {
             StreamLoader state = default(StreamLoader);
             string key = null;
-            ComponentLoader value = null;
+            ServerCollection value = null;
             int tokenLength = 0;
             bool tokenRead = false;
-            Dictionary<GroupEditor, ComponentLoader> ret = new Dictionary<GroupEditor, ComponentLoader>();
+            Dictionary<ConditionCollection, ServerCollection> ret = new Dictionary<ConditionCollection, ServerCollection>();
 
             while (true)
             {
@@ -318,7 +318,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             // marker, through tokenRead.
                             if (singleNumber)
                             {
-                                ret[ActivitySite.RemoveToolbox(string.Concat(DeploymentProvider.FindCondition(2002), key))] = new ImageLoader((double)number);
+                                ret[ActivitySite.RemoveToolbox(string.Concat(DeploymentProvider.FindCondition(2002), key))] = new SelectionService((double)number);
                                 tokenRead = FileStream.ProcessOutline(1576548) != 0;
                                 continue;
                             }
@@ -343,7 +343,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             break;
 
                         case StreamLoader.colorInitialized:
-                            value = new ImageLoader(MethodLayout.ReplaceFunction(pContent, FileStream.ProcessOutline(1576484), tokenLength));
+                            value = new SelectionService(MethodLayout.ReplaceFunction(pContent, FileStream.ProcessOutline(1576484), tokenLength));
                             break;
 
                         case StreamLoader.idInstance:
@@ -428,10 +428,10 @@ namespace GARSALIX.Applications.PDFXplorer
         /// fixed object and generation number for decryption, and a dictionary result is tagged
         /// with objectNumber.
         /// </summary>
-        internal ComponentLoader AddPage(byte[] pContent, int objectNumber)
+        internal ServerCollection AddPage(byte[] pContent, int objectNumber)
         {
             StreamLoader state;
-            ComponentLoader ret = null;
+            ServerCollection ret = null;
             int tokenLength = m_lexer.DisableVector(pContent, out state);
             if (tokenLength < FileStream.ProcessOutline(1576572))
             {
@@ -444,7 +444,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     case StreamLoader.wrapperSet:
                     case StreamLoader.colorInitialized:
-                        ret = new ImageLoader(MethodLayout.ReplaceFunction(pContent, FileStream.ProcessOutline(1576616), tokenLength));
+                        ret = new SelectionService(MethodLayout.ReplaceFunction(pContent, FileStream.ProcessOutline(1576616), tokenLength));
                         break;
 
                     case StreamLoader.idInstance:
@@ -472,14 +472,14 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             return null;
                         }
-                        Dictionary<GroupEditor, ComponentLoader> entries = ResolveControl(pContent, FileStream.ProcessOutline(1576604), FileStream.ProcessOutline(1576608));
+                        Dictionary<ConditionCollection, ServerCollection> entries = ResolveControl(pContent, FileStream.ProcessOutline(1576604), FileStream.ProcessOutline(1576608));
                         if (entries == null)
                         {
                             return null;
                         }
-                        ReferenceManager info = new ReferenceManager(entries);
-                        info.BatchBuildPciture = objectNumber;
-                        info.ProcessActivity = objectNumber;
+                        StoreInfo info = new StoreInfo(entries);
+                        info.InsertActivity = objectNumber;
+                        info.SearchDockingPane = objectNumber;
                         ret = info;
                         break;
                 }
@@ -518,9 +518,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// value, then the token after the value that decides whether stream data follows.
         /// objectContext only changes which value tokens are accepted.
         /// </summary>
-        internal ComponentLoader DisableVector(byte[] pContent, bool readStreamData = true, string objectContext = "")
+        internal ServerCollection DisableVector(byte[] pContent, bool readStreamData = true, string objectContext = "")
         {
-            ComponentLoader ret = null;
+            ServerCollection ret = null;
             long objectNumber;
             int generation;
             long streamPosition;
@@ -593,7 +593,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // That token is kept pending so it is not read twice.
                         if ((int)state == FileStream.ProcessOutline(1576756) ? FileStream.ProcessOutline(1576764) != 0 : (int)state == FileStream.ProcessOutline(1576760))
                         {
-                            ret = new ImageLoader((double)firstNumber);
+                            ret = new SelectionService((double)firstNumber);
                             tokenPending = FileStream.ProcessOutline(1576768) != 0;
                             break;
                         }
@@ -615,7 +615,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         break;
 
                     case StreamLoader.colorInitialized:
-                        ret = new ImageLoader(MethodLayout.ReplaceFunction(pContent, FileStream.ProcessOutline(1576732), tokenLength));
+                        ret = new SelectionService(MethodLayout.ReplaceFunction(pContent, FileStream.ProcessOutline(1576732), tokenLength));
                         break;
 
                     case StreamLoader.idInstance:
@@ -722,7 +722,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // The length comes from one dictionary entry, with a fixed default when the entry
                 // is absent. Data is read only when both the length test and readStreamData hold;
                 // `&` evaluates both sides.
-                int streamLength = (ret as ConnectionList).ToggleMemory(DeploymentProvider.FindCondition(419102), FileStream.ProcessOutline(1576816));
+                int streamLength = (ret as MethodStack).PublishAddin(DeploymentProvider.FindCondition(419102), FileStream.ProcessOutline(1576816));
                 if ((streamLength < FileStream.ProcessOutline(1576820) ? 1 : 0) == FileStream.ProcessOutline(1576824) & readStreamData)
                 {
                     streamData = FindStore(streamLength, (int)objectNumber, generation, this.m_decryptor, pContent);
@@ -742,24 +742,24 @@ namespace GARSALIX.Applications.PDFXplorer
             // Only a dictionary result is replaced here, either by a stream object carrying its
             // data, offset and read flag, or by a plain object. Both get the object number and
             // generation.
-            if ((int)ret.ToggleXmlFile == FileStream.ProcessOutline(1576840))
+            if ((int)ret.EnableMemory == FileStream.ProcessOutline(1576840))
             {
-                ReferenceManager info = null;
+                StoreInfo info = null;
                 if (streamPosition > FileStream.ProcessOutline(1576844))
                 {
-                    info = (ret as ConnectionList).RemoveFile();
-                    ViewEditor streamObject = info as ViewEditor;
-                    streamObject.UnregisterActivator = streamData;
-                    streamObject.ExtractOptions = streamPosition;
-                    streamObject.AllocateCondition = (readStreamData ? 1 : 0) == FileStream.ProcessOutline(1576848);
+                    info = (ret as MethodStack).JoinVector();
+                    BookmarkStack streamObject = info as BookmarkStack;
+                    streamObject.DisposeProcess = streamData;
+                    streamObject.ExitAssistant = streamPosition;
+                    streamObject.DisconnectForm = (readStreamData ? 1 : 0) == FileStream.ProcessOutline(1576848);
                 }
                 else
                 {
-                    info = (ret as ConnectionList).DisconnectDevice();
+                    info = (ret as MethodStack).DisconnectDevice();
                 }
-                info.BatchBuildPciture = objectNumber;
-                info.ProcessActivity = objectNumber;
-                info.CheckContext = generation;
+                info.InsertActivity = objectNumber;
+                info.SearchDockingPane = objectNumber;
+                info.RemoveActivator = generation;
                 ret = info;
             }
             return ret;

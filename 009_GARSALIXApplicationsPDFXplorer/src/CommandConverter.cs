@@ -40,7 +40,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			double[] operands = new double[FileStream.ProcessOutline(1428991)];
 			operands[FileStream.ProcessOutline(1428995)] = operand;
-			PaneSerializer.RebuildToolbar(stream, operands);
+			BitmapHelper.ProcessOutline(stream, operands);
 			base.InsertPath(stream);
 		}
 	}

@@ -569,15 +569,15 @@ namespace GARSALIX.Applications.PDFXplorer
         /// When a state object with the expected entry is given, its bytes seed nodeOptions for
         /// later decoding. Otherwise nodeOptions stays null.
         /// </summary>
-        internal MemoryInfo(ConnectionList fileState)
+        internal MemoryInfo(MethodStack fileState)
         {
             nodeOptions = null;
             if (fileState != null)
             {
-                ViewEditor ctvCopyObj = (object)fileState[ActivitySite.previousPropStore] as ViewEditor;
+                BookmarkStack ctvCopyObj = (object)fileState[ActivitySite.previousPropStore] as BookmarkStack;
                 if (ctvCopyObj != null)
                 {
-                    byte[] cubExists = ((object)ctvCopyObj.Enable as DiskContext).DisconnectBitmap();
+                    byte[] cubExists = ((object)ctvCopyObj.InsertLine as DiskContext).InsertGroup();
                     nodeOptions = ActionResolver.DisconnectBookmark((IconService)FileStream.ProcessOutline(1626853), null);
                     int fileNumOutline = ActionResolver.DetachSolution(nodeOptions, cubExists);
                 }
@@ -587,7 +587,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal DiskContext FindCondition(System.IO.Stream statePresenter)
         {
             DiskContext uccConfiguration = new DiskContext();
-            FindCondition(statePresenter, (BitmapResolver)uccConfiguration);
+            FindCondition(statePresenter, (DockingPaneLayout)uccConfiguration);
             return uccConfiguration;
         }
 
@@ -595,7 +595,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Reads the whole stream into one buffer sized from Length, decodes it with nodeOptions,
         /// and writes the result to controlCache.
         /// </summary>
-        internal void FindCondition(System.IO.Stream statePresenter, BitmapResolver controlCache)
+        internal void FindCondition(System.IO.Stream statePresenter, DockingPaneLayout controlCache)
         {
             byte[] policyCache = new byte[statePresenter.Length];
             int resultIndex = statePresenter.Read(policyCache, FileStream.ProcessOutline(1626825), policyCache.Length);
@@ -628,8 +628,8 @@ namespace GARSALIX.Applications.PDFXplorer
         private int activeActive;
 
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public StubList(ConnectionList fileState) : this(fileState, FileStream.ProcessOutline(1628145) != 0) { }
-        internal StubList(ConnectionList fileState, bool shortcutSettings)
+        public StubList(MethodStack fileState) : this(fileState, FileStream.ProcessOutline(1628145) != 0) { }
+        internal StubList(MethodStack fileState, bool shortcutSettings)
         {
             documentCallback = FileStream.ProcessOutline(1628149);
             this.AddPage(fileState, shortcutSettings);
@@ -647,7 +647,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal void AddPage(ConnectionList fileState, bool shortcutSettings)
+        internal void AddPage(MethodStack fileState, bool shortcutSettings)
         {
             // infoProvider is reused across calls. Each call resets its settings and entries
             // instead of allocating a new one.
@@ -657,7 +657,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             this.infoProvider.DisableVector = FileStream.ProcessOutline(1627929) != 0;
-            this.infoProvider.FindStore = fileState != null ? fileState.ToggleMemory(DeploymentProvider.FindCondition(423194), FileStream.ProcessOutline(1627937)) : FileStream.ProcessOutline(1627933);
+            this.infoProvider.FindStore = fileState != null ? fileState.PublishAddin(DeploymentProvider.FindCondition(423194), FileStream.ProcessOutline(1627937)) : FileStream.ProcessOutline(1627933);
             // The first entries map each index to itself. The loop below fills the rest with one
             // fixed entry.
             for (int i = FileStream.ProcessOutline(1627941); i < FileStream.ProcessOutline(1627957); i += FileStream.ProcessOutline(1627953))

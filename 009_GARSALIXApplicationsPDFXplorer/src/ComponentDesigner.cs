@@ -3,7 +3,7 @@ using System;
 
 namespace GARSALIX.Applications.PDFXplorer {
 	public class ComponentDesigner {
-		private ConnectionList wrapperSet = null;
+		private MethodStack wrapperSet = null;
 		private DialogStack colorInitialized;
 
 		/// <summary>
@@ -11,11 +11,11 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// </summary>
 		public ComponentDesigner(DialogStack colorInitialized) {
 			// The backing dictionary exists from construction on and is never replaced.
-			this.wrapperSet = new ConnectionList();
+			this.wrapperSet = new MethodStack();
 			DetachSolution = colorInitialized;
 		}
 
-		internal ConnectionList ProcessOutline {
+		internal MethodStack ProcessOutline {
 			get { return wrapperSet; }
 		}
 
@@ -30,15 +30,15 @@ namespace GARSALIX.Applications.PDFXplorer {
 				}
 
 				colorInitialized = value;
-				wrapperSet[AspectSettings.parentReason] = colorInitialized.FormatConfig;
+				wrapperSet[ActivitySite.parentReason] = colorInitialized.FormatConfig;
 			}
 		}
 
 		public bool AllocateStub {
-			get { return wrapperSet.SelectFile(DeploymentProvider.FindCondition(405005), false); }
+			get { return wrapperSet.OpenBookmark(DeploymentProvider.FindCondition(405005), false); }
 			// The getter reads a key by name and a default of false, while the setter writes
 			// through a separate key.
-			set { wrapperSet[AspectSettings.versionHeader] = new ActivityOptions(value); }
+			set { wrapperSet[ActivitySite.versionHeader] = new ActivityOptions(value); }
 		}
 	}
 }

@@ -9,15 +9,15 @@ namespace GARSALIX.Applications.PDFXplorer
         /// font; otherwise the font is loaded by name alone. Returns null when no font object could
         /// be resolved, so callers must handle a null token.
         /// </summary>
-        internal static ConditionToken DisconnectBookmark(ConnectionList wrapperSet, MethodSettings colorInitialized)
+        internal static ConditionToken DisconnectBookmark(MethodStack wrapperSet, MethodSettings colorInitialized)
         {
-            string fontName = wrapperSet.BuildEmulator(AspectSettings.timerSet, "");
-            string subtype = wrapperSet.BuildEmulator(AspectSettings.activeWindow, "");
+            string fontName = wrapperSet.ClearProject(ActivitySite.timerSet, "");
+            string subtype = wrapperSet.ClearProject(ActivitySite.activeWindow, "");
             // This is true when the encoding entry is absent or is a plain name rather than a
             // dictionary. For one specific font name it is overridden below before loading.
-            bool noEncoding = wrapperSet[AspectSettings.cancelID] as ConnectionList == null;
+            bool noEncoding = wrapperSet[ActivitySite.cancelID] as MethodStack == null;
             ConditionToken token = new ConditionToken();
-            ConnectionList descriptor = wrapperSet[AspectSettings.parentKeywords] as ConnectionList;
+            MethodStack descriptor = wrapperSet[ActivitySite.parentKeywords] as MethodStack;
             if (descriptor != null)
             {
                 ProcessOutline(token, descriptor, fontName, subtype, FileStream.ProcessOutline(111686) != 0, colorInitialized);
@@ -61,10 +61,10 @@ namespace GARSALIX.Applications.PDFXplorer
             wrapperSet.SortToolbar = FileStream.ProcessOutline(111882) != 0;
             wrapperSet.ClearPage = ActivityProvider.LoadDrive(null, childCaption, colorInitialized, FileStream.ProcessOutline(111886), FileStream.ProcessOutline(111890) != 0, currentCategory, FileStream.ProcessOutline(111894) != 0);
         }
-        private static bool AllocateMenu(ConditionToken wrapperSet, string colorInitialized, string childCaption, ViewEditor idInstance, bool currentCategory)
+        private static bool AllocateMenu(ConditionToken wrapperSet, string colorInitialized, string childCaption, BookmarkStack idInstance, bool currentCategory)
         {
-            childCaption = idInstance.BuildEmulator(AspectSettings.activeWindow, childCaption);
-            Stream stream = idInstance.Enable;
+            childCaption = idInstance.ClearProject(ActivitySite.activeWindow, childCaption);
+            Stream stream = idInstance.InsertLine;
             return AllocateMenu(wrapperSet, colorInitialized, childCaption, stream, FileStream.ProcessOutline(111898) != 0, currentCategory);
         }
         private static bool AllocateMenu(ConditionToken wrapperSet, string colorInitialized, string childCaption, Stream idInstance, bool currentCategory, bool containerHandle)
@@ -84,7 +84,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// encoding and its differences, and then maps each code to a glyph index. The result goes
         /// into ReplaceWindow, and the final names go back onto the font.
         /// </summary>
-        private static void GenerateLine(ConditionToken wrapperSet, ConnectionList colorInitialized)
+        private static void GenerateLine(ConditionToken wrapperSet, MethodStack colorInitialized)
         {
             FormManager font = wrapperSet.ClearPage.ResolveControl;
             int index = FileStream.ProcessOutline(111914);
@@ -100,7 +100,7 @@ namespace GARSALIX.Applications.PDFXplorer
             int code;
             ushort[] glyphs;
             string[] names;
-            GroupEditor encodingName;
+            ConditionCollection encodingName;
             string subtype;
             DirectoryType map;
             if (font.InsertActivity != null)
@@ -157,31 +157,31 @@ namespace GARSALIX.Applications.PDFXplorer
             names = new string[FileStream.ProcessOutline(112014)];
             // The same encoding entry is read twice: once as a name (line 132) and once as a
             // dictionary (line 144). At most one of these casts can succeed.
-            encodingName = colorInitialized[AspectSettings.cancelID] as GroupEditor;
-            ConnectionList encodingDictionary;
-            GroupEditor baseEncoding;
+            encodingName = colorInitialized[ActivitySite.cancelID] as ConditionCollection;
+            MethodStack encodingDictionary;
+            ConditionCollection baseEncoding;
             AspectFactory differences;
-            ImageLoader codeEntry;
-            GroupEditor nameEntry;
+            SelectionService codeEntry;
+            ConditionCollection nameEntry;
             if (encodingName != null)
             {
-                names = ConnectionProvider.ReplaceFunction(encodingName.EditPage);
+                names = ConnectionProvider.ReplaceFunction(encodingName.CopyComponent);
             }
             else
             {
-                encodingDictionary = colorInitialized[AspectSettings.cancelID] as ConnectionList;
+                encodingDictionary = colorInitialized[ActivitySite.cancelID] as MethodStack;
                 if (encodingDictionary != null)
                 {
-                    baseEncoding = encodingDictionary[ActivitySite.cancelList] as GroupEditor;
+                    baseEncoding = encodingDictionary[ActivitySite.cancelList] as ConditionCollection;
                     if (baseEncoding != null)
                     {
-                        names = ConnectionProvider.ReplaceFunction(baseEncoding.EditPage);
+                        names = ConnectionProvider.ReplaceFunction(baseEncoding.CopyComponent);
                     }
                     else if ((wrapperSet.SortToolbar ? FileStream.ProcessOutline(112022) : ((symbolic ? 1 : 0) == FileStream.ProcessOutline(112018) ? 1 : 0)) != 0)
                     {
                         names = ConnectionProvider.ReplaceFunction(DeploymentProvider.FindCondition(351937));
                     }
-                    differences = encodingDictionary[AspectSettings.addressLength] as AspectFactory;
+                    differences = encodingDictionary[ActivitySite.addressLength] as AspectFactory;
                     if (differences != null)
                     {
                         index = FileStream.ProcessOutline(112026);
@@ -190,24 +190,24 @@ namespace GARSALIX.Applications.PDFXplorer
                         // lets one number be followed by a run of consecutive names.
                         for (; index < differences.GeneratePlugin; index += FileStream.ProcessOutline(112050))
                         {
-                            codeEntry = differences[index] as ImageLoader;
+                            codeEntry = differences[index] as SelectionService;
                             if (codeEntry != null)
                             {
-                                code = (int)codeEntry.EditPage;
+                                code = (int)codeEntry.CopyComponent;
                             }
-                            nameEntry = differences[index] as GroupEditor;
+                            nameEntry = differences[index] as ConditionCollection;
                             // A name is stored only after a number has set a code, and only when
                             // that code lies inside the names table. Out-of-range codes are
                             // skipped without error, but the counter still advances.
                             if ((!(nameEntry != null && code >= FileStream.ProcessOutline(112030)) ? FileStream.ProcessOutline(112034) : (code < names.Length ? 1 : 0)) != 0)
                             {
-                                if (nameEntry.EditPage.Length > FileStream.ProcessOutline(112038))
+                                if (nameEntry.CopyComponent.Length > FileStream.ProcessOutline(112038))
                                 {
                                     int target = code;
                                     code = target + FileStream.ProcessOutline(112042);
                                     // The first characters of the name token are dropped before
                                     // storing, so the table holds bare glyph names.
-                                    names[target] = nameEntry.EditPage.Substring(FileStream.ProcessOutline(112046));
+                                    names[target] = nameEntry.CopyComponent.Substring(FileStream.ProcessOutline(112046));
                                 }
                             }
                         }
@@ -242,7 +242,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             // The subtype read from the dictionary can change the font kind chosen by the loader.
             // This kind decides which of the mapping strategies below is used.
-            subtype = colorInitialized.BuildEmulator(AspectSettings.activeWindow, "");
+            subtype = colorInitialized.ClearProject(ActivitySite.activeWindow, "");
             if (subtype == DeploymentProvider.FindCondition(20988))
             {
                 fontKind = (EmulatorDesigner)FileStream.ProcessOutline(112082);
@@ -397,10 +397,10 @@ namespace GARSALIX.Applications.PDFXplorer
             wrapperSet.QuoteServer = ServerLayout.UpdateAction(FileStream.ProcessOutline(112246) != 0, FileStream.ProcessOutline(112250));
             if (encodingName != null)
             {
-                wrapperSet.QuoteServer.GenerateLine = encodingName.EditPage;
+                wrapperSet.QuoteServer.GenerateLine = encodingName.CopyComponent;
             }
         }
-        private static void ReplaceFunction(ConditionToken wrapperSet, ConnectionList colorInitialized)
+        private static void ReplaceFunction(ConditionToken wrapperSet, MethodStack colorInitialized)
         {
             ReplaceFunction(wrapperSet, colorInitialized, FileStream.AllocateMenu(112254));
         }
@@ -408,15 +408,15 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Fills the width table. childCaption scales the stored widths; for user-defined fonts
         /// AddPage derives it from the font matrix.
         /// </summary>
-        private static void ReplaceFunction(ConditionToken wrapperSet, ConnectionList colorInitialized, double childCaption)
+        private static void ReplaceFunction(ConditionToken wrapperSet, MethodStack colorInitialized, double childCaption)
         {
             // A default width taken from the token is written before the widths array is examined.
             wrapperSet.IncreaseStub[FileStream.ProcessOutline(112262)] = (ushort)wrapperSet.EditDockingPane;
-            AspectFactory widths = colorInitialized[AspectSettings.handlerList] as AspectFactory;
+            AspectFactory widths = colorInitialized[ActivitySite.handlerList] as AspectFactory;
             if (widths != null)
             {
-                int firstChar = (int)colorInitialized.EnableSelection(AspectSettings.variableCache, FileStream.AllocateMenu(112266));
-                int lastChar = (int)colorInitialized.EnableSelection(AspectSettings.parentData, FileStream.AllocateMenu(112274));
+                int firstChar = (int)colorInitialized.SearchAssistant(ActivitySite.variableCache, FileStream.AllocateMenu(112266));
+                int lastChar = (int)colorInitialized.SearchAssistant(ActivitySite.parentData, FileStream.AllocateMenu(112274));
                 // An invalid range, meaning one outside the allowed bounds or with first greater
                 // than last, is collapsed to a single code so the allocation below stays small and
                 // non-negative.
@@ -440,7 +440,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // The cast truncates toward zero after scaling. For example, 0.6 × 1000 gives
                     // 600.
-                    width = (int)(widths.OrderTreeNode(i) * childCaption);
+                    width = (int)(widths.ConnectView(i) * childCaption);
                     wrapperSet.RegisterSymbol[FileStream.ProcessOutline(112318) * i] = i + firstChar;
                     wrapperSet.RegisterSymbol[FileStream.ProcessOutline(112322) * i + FileStream.ProcessOutline(112326)] = i + firstChar;
                     wrapperSet.RegisterSymbol[FileStream.ProcessOutline(112330) * i + FileStream.ProcessOutline(112334)] = width;
@@ -454,7 +454,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Without a widths array, the defaults are replaced and the widths are computed by
                 // font name from the glyph names that GenerateLine produced.
                 wrapperSet.IncreaseStub = defaults;
-                string fontName = colorInitialized.BuildEmulator(AspectSettings.timerSet, "");
+                string fontName = colorInitialized.ClearProject(ActivitySite.timerSet, "");
                 // An empty name falls back to a fixed standard font name so AddAction always
                 // receives a name.
                 if (fontName == "")
@@ -468,12 +468,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Sets up a user-defined font: its matrix, its bounding box mapped through that matrix,
         /// its glyph mapping and widths, and then its resources.
         /// </summary>
-        internal static ConditionToken AddPage(ConnectionList wrapperSet)
+        internal static ConditionToken AddPage(MethodStack wrapperSet)
         {
             ConditionToken token = new ConditionToken();
             token.ClearPage = ActivityProvider.LoadDrive(null, DeploymentProvider.FindCondition(343452), "", FileStream.ProcessOutline(112706), FileStream.ProcessOutline(112710) != 0, FileStream.ProcessOutline(112714) != 0, FileStream.ProcessOutline(112718) != 0);
             OutlineQueue userFont = token.ClearPage.ResolveControl as OutlineQueue;
-            AspectFactory matrix = wrapperSet[AspectSettings.lockEnabled] as AspectFactory;
+            AspectFactory matrix = wrapperSet[ActivitySite.lockEnabled] as AspectFactory;
             // The matrix is replaced only when the array has the expected length. Any other length
             // keeps the font's default matrix.
             if ((matrix == null ? FileStream.ProcessOutline(112726) : (matrix.GeneratePlugin == FileStream.ProcessOutline(112722) ? 1 : 0)) != 0)
@@ -481,7 +481,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 double[] values = OutlineConverter.FindCondition(matrix);
                 userFont.PrintEmulator = new TextFileLayout(values[FileStream.ProcessOutline(112730)], values[FileStream.ProcessOutline(112734)], values[FileStream.ProcessOutline(112738)], values[FileStream.ProcessOutline(112742)], values[FileStream.ProcessOutline(112746)], values[FileStream.ProcessOutline(112750)]);
             }
-            AspectFactory bounds = wrapperSet[AspectSettings.cancelMap] as AspectFactory;
+            AspectFactory bounds = wrapperSet[ActivitySite.cancelMap] as AspectFactory;
             if ((bounds == null ? FileStream.ProcessOutline(112758) : (bounds.GeneratePlugin == FileStream.ProcessOutline(112754) ? 1 : 0)) != 0)
             {
                 userFont.CopyContext = OutlineConverter.FindCondition(bounds);
@@ -493,7 +493,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The widths are scaled by a matrix-derived factor, so glyph-space widths end up in
             // the same units as other fonts.
             ReplaceFunction(token, wrapperSet, userFont.PrintEmulator.GenerateLine * FileStream.AllocateMenu(112778));
-            ConnectionList resources = wrapperSet[AspectSettings.idAvailable] as ConnectionList;
+            MethodStack resources = wrapperSet[ActivitySite.idAvailable] as MethodStack;
             if (resources != null)
             {
                 // Resources are attached last. The font can be used for mapping and widths even

@@ -6,30 +6,30 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class ComponentSet
 	{
-		private ConnectionList props;
+		private MethodStack props;
 		private XmlFileScope _stub;
 		public ComponentSet()
 		{
-			ConnectionList shading = new ConnectionList();
-			shading[AspectSettings.variableDisposed] = (ComponentLoader) ActivityOptions.InsertPath;
-			shading[ActivitySite.nodeHandle] = (ComponentLoader) ActivityOptions.InsertPath;
-			shading[AspectSettings.previousCaption] = (ComponentLoader) ActivityOptions.InsertPath;
-			shading[AspectSettings.generatorSet] = (ComponentLoader) ActivityOptions.InsertPath;
-			shading[ActivitySite.captionID] = (ComponentLoader) AspectSettings.propStoreHeader;
-			props = new ConnectionList();
-			props[AspectSettings.childLock] = (ComponentLoader) AspectSettings.valuesPosition; 
-			props[AspectSettings.activeUrl] = (ComponentLoader) shading; 
-			props[AspectSettings.lastNode] = (ComponentLoader) AspectSettings.pathCount;
+			MethodStack shading = new MethodStack();
+			shading[ActivitySite.variableDisposed] = (ServerCollection) ActivityOptions.InsertPath;
+			shading[ActivitySite.nodeHandle] = (ServerCollection) ActivityOptions.InsertPath;
+			shading[ActivitySite.previousCaption] = (ServerCollection) ActivityOptions.InsertPath;
+			shading[ActivitySite.generatorSet] = (ServerCollection) ActivityOptions.InsertPath;
+			shading[ActivitySite.captionID] = (ServerCollection) ActivitySite.propStoreHeader;
+			props = new MethodStack();
+			props[ActivitySite.childLock] = (ServerCollection) ActivitySite.valuesPosition; 
+			props[ActivitySite.activeUrl] = (ServerCollection) shading; 
+			props[ActivitySite.lastNode] = (ServerCollection) ActivitySite.pathCount;
 		}
 		
-		internal ComponentSet(ConnectionList set)
+		internal ComponentSet(MethodStack set)
 		{
 			props = set;
 		}
 		
 		// internal properties
 		// -------------------
-		internal ConnectionList ProcessOutline{get{return(props);}}
+		internal MethodStack ProcessOutline{get{return(props);}}
 		
 		// public properties
 		// -----------------
@@ -40,7 +40,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				StreamAttribute shadingType = (StreamAttribute) FileStream.ProcessOutline(2424652);
 				// An absent entry reads as the first default name, so the first branch also covers
 				// a missing value.
-				string sampleConfig = props.BuildEmulator(DeploymentProvider.FindCondition(422497),DeploymentProvider.FindCondition(427892));
+				string sampleConfig = props.ClearProject(DeploymentProvider.FindCondition(422497),DeploymentProvider.FindCondition(427892));
 				if (sampleConfig == DeploymentProvider.FindCondition(427892))
 					shadingType = (StreamAttribute) FileStream.ProcessOutline(2424656);
 				else if (sampleConfig == DeploymentProvider.FindCondition(425550))
@@ -54,11 +54,11 @@ namespace GARSALIX.Applications.PDFXplorer
 				// Values not listed in the switch leave the store unchanged.
 				switch (value)
 				{
-					case StreamAttribute.wrapperSet: props[AspectSettings.childLock] = (ComponentLoader) AspectSettings.valuesPosition; 
+					case StreamAttribute.wrapperSet: props[ActivitySite.childLock] = (ServerCollection) ActivitySite.valuesPosition; 
 						break;
-					case StreamAttribute.colorInitialized: props[AspectSettings.childLock] = (ComponentLoader) AspectSettings.messageDisposed; 
+					case StreamAttribute.colorInitialized: props[ActivitySite.childLock] = (ServerCollection) ActivitySite.messageDisposed; 
 						break;
-					case StreamAttribute.childCaption: props[AspectSettings.childLock] = (ComponentLoader) AspectSettings.propStoreID; 
+					case StreamAttribute.childCaption: props[ActivitySite.childLock] = (ServerCollection) ActivitySite.propStoreID; 
 						break;
 				}
 			}
@@ -71,7 +71,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			set
 			{
 				_stub = value;
-				props[AspectSettings.lineSet] = (ComponentLoader) (_stub != null ? _stub.ProcessOutline : null); 
+				props[ActivitySite.lineSet] = (ServerCollection) (_stub != null ? _stub.ProcessOutline : null); 
 			}
 		}
 

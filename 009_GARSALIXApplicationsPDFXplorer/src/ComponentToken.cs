@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// The file is closed once ReplaceRegistry returns, so everything needed later must
 			// already be read into imageReader.
-			System.IO.FileStream file = new System.IO.FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
+			FileStream file = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
 			try
 			{
 				ReplaceRegistry(file, formId);
@@ -160,7 +160,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (value > AspectSettings.DisposeTreeNode(1420535))
                     throw new ArgumentOutOfRangeException("height", "Height is limited to 8192 pixels");
-                AddMethod[AspectSettings.lockEnabled] = new LineTable(value);
+                AddMethod[ConfigDictionary.lockEnabled] = new LineTable(value);
             }
         }
 

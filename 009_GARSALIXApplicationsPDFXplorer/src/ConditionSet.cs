@@ -50,14 +50,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			// Builds a minimal structure: a pages dictionary with the default value and a root
 			// that points to it.
 			PathEditor smallDictionary = new PathEditor();
-			smallDictionary[AspectSettings.childTimer] = AspectSettings.optionsInitialized;
-			smallDictionary[AspectSettings.containerSet] =
+			smallDictionary[ConfigDictionary.childTimer] = ConfigDictionary.optionsInitialized;
+			smallDictionary[ConfigDictionary.containerSet] =
 			new LineTable(AspectSettings.AllocateQueue(1450030));
 
 			this.addressPosition = new PaneSite();
-			this.addressPosition[AspectSettings.childTimer] = ConfigDictionary.addressInitialized;
-			this.addressPosition[AspectSettings.idAvailable] = new ActivitySettings(TextFileSerializer.ShowBuilder(2853));
-			this.addressPosition[AspectSettings.optionsInitialized] = smallDictionary;
+			this.addressPosition[ConfigDictionary.childTimer] = ConfigDictionary.addressInitialized;
+			this.addressPosition[ConfigDictionary.idAvailable] = new ActivitySettings(TextFileSerializer.ShowBuilder(2853));
+			this.addressPosition[ConfigDictionary.optionsInitialized] = smallDictionary;
 			this.nextValues = this.ConnectConnection();
 		}
  
@@ -197,9 +197,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <returns>Null if nothing was found.</returns>
 		public string AddProject() {
 			string keywordsTokenResult = null;
-			ToolboxCollection keywordsTokenSecFilter = this.lastHandler.AddEditor[AspectSettings.colorHeader] as ToolboxCollection;
+			ToolboxCollection keywordsTokenSecFilter = this.lastHandler.AddEditor[ConfigDictionary.colorHeader] as ToolboxCollection;
 			if (keywordsTokenSecFilter == null) {
-				MethodLayout keywordsTokenFontFile = this.lastHandler.AddEditor[AspectSettings.colorHeader] as MethodLayout;
+				MethodLayout keywordsTokenFontFile = this.lastHandler.AddEditor[ConfigDictionary.colorHeader] as MethodLayout;
 				if (keywordsTokenFontFile != null) {
 					// Falls back to resolving the reference when the value is not stored directly.
 					keywordsTokenSecFilter = this.BatchBuildToolbar((uint) keywordsTokenFontFile.OrderBuilder,
@@ -244,13 +244,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (keywordsToken != null) {
 				// Falls back to the second key when the first is missing. If neither key holds an
 				// array, the calls below throw NullReferenceException.
-				AspectStack keywordsTokenResources = keywordsTokenSource[AspectSettings.previousReason] as AspectStack
+				AspectStack keywordsTokenResources = keywordsTokenSource[ConfigDictionary.previousReason] as AspectStack
 				    ?? keywordsTokenSource[ConfigDictionary.dataDisposed] as AspectStack;
 				double keywordsTokenOldMat = keywordsTokenResources.DisposeSolution(AspectSettings.DisposeTreeNode(1448938));
 				double keywordsTokenRex = keywordsTokenResources.DisposeSolution(AspectSettings.DisposeTreeNode(1448942));
 				double keywordsTokenHex = keywordsTokenResources.DisposeSolution(AspectSettings.DisposeTreeNode(1448946));
 				double keywordsTokenRey = keywordsTokenResources.DisposeSolution(AspectSettings.DisposeTreeNode(1448950));
-				int keywordsTokenHInt = keywordsTokenSource.CopyIcon(AspectSettings.urlLength, AspectSettings.DisposeTreeNode(1448954));
+				int keywordsTokenHInt = keywordsTokenSource.CopyIcon(ConfigDictionary.urlLength, AspectSettings.DisposeTreeNode(1448954));
 				// The two corners are the origin and the origin plus the size, each mapped through
 				// the same matrix values and rotation.
 				var keywordsTokenC1 = BuilderDictionary.ShowBuilder(new ToolboxConverter(keywordsToken.DetachView, keywordsToken.AllocateQueue),
@@ -259,18 +259,18 @@ namespace GARSALIX.Applications.PDFXplorer
 				    keywordsToken.AllocateQueue + keywordsToken.PublishPciture), keywordsTokenOldMat, keywordsTokenRex, keywordsTokenHex, keywordsTokenRey, keywordsTokenHInt);
 				ToolboxTree keywordsTokenT = new ToolboxTree(keywordsTokenC1.DisposeTreeNode, keywordsTokenC1.UncheckView, keywordsTokenC2.DisposeTreeNode,
 				    keywordsTokenC2.UncheckView);
-				keywordsTokenSource[AspectSettings.previousReason] = keywordsTokenT.ShowBuilder; 
+				keywordsTokenSource[ConfigDictionary.previousReason] = keywordsTokenT.ShowBuilder; 
 			}
 
 			if (addressPosition || outputCache) {
 				ToolboxCollection keywordsTokenPhOrdersBag = null;
-				AspectStack keywordsTokenActions = keywordsTokenSource[AspectSettings.manager] as AspectStack;
+				AspectStack keywordsTokenActions = keywordsTokenSource[ConfigDictionary.manager] as AspectStack;
 				if (keywordsTokenActions == null) {
 					keywordsTokenActions = new AspectStack();
 					// A single value that is not an array is wrapped in a new array so both cases
 					// can be handled the same way.
-					if (keywordsTokenSource[AspectSettings.manager] != null) {
-						keywordsTokenActions.DisposeActivity(keywordsTokenSource[AspectSettings.manager]);
+					if (keywordsTokenSource[ConfigDictionary.manager] != null) {
+						keywordsTokenActions.DisposeActivity(keywordsTokenSource[ConfigDictionary.manager]);
 					}
 				} else
 				{
@@ -278,7 +278,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					// that array are not changed. The copy then replaces the entry.
 					AspectStack stackClone = new AspectStack();
 					stackClone.AllocateDockingPane(keywordsTokenActions);
-					keywordsTokenSource[AspectSettings.manager] = stackClone;
+					keywordsTokenSource[ConfigDictionary.manager] = stackClone;
 					keywordsTokenActions = stackClone;
 				}
 				if (keywordsTokenPhOrdersBag == null) {
@@ -288,7 +288,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				bool keywordsToken_syncOutEnabled = AspectSettings.DisposeTreeNode(1448958) != 0;
 				int keywordsTokenSE_Count = AspectSettings.DisposeTreeNode(1448962);
-				AspectStack keywordsToken_StacklistSearch = keywordsTokenSource[AspectSettings.handlerDisposed]
+				AspectStack keywordsToken_StacklistSearch = keywordsTokenSource[ConfigDictionary.handlerDisposed]
 				as AspectStack;
 				if (keywordsToken_StacklistSearch != null
 				&& keywordsToken_StacklistSearch.FindForm > AspectSettings.DisposeTreeNode(1448966)) {
@@ -303,7 +303,7 @@ namespace GARSALIX.Applications.PDFXplorer
 								int keywordsTokenPhLsType = keywordsTokenPhLs.CopyIcon(ConfigDictionary.rootCaption,
 								AspectSettings.DisposeTreeNode(1448974));
 								string keywordsTokenPhLsSub = keywordsTokenPhLs.GenerateDrive(
-								AspectSettings.filterPosition, string.Empty);
+								ConfigDictionary.filterPosition, string.Empty);
 								// The first pass handles only entries whose sub type differs from
 								// the marker. The second pass takes exactly the ones it skipped.
 								if (keywordsTokenPhLsSub != TextFileSerializer.ShowBuilder(14306)
@@ -311,7 +311,7 @@ namespace GARSALIX.Applications.PDFXplorer
 								&& ((keywordsTokenPhLsType & AspectSettings.DisposeTreeNode(1448986)) != AspectSettings.DisposeTreeNode(1448990))) {
 									// The target entry is linked back to the source before it is
 									// processed, so the processing step can reach it.
-									keywordsTokenPhLs[AspectSettings.syncObjectEnabled] = keywordsTokenSource;
+									keywordsTokenPhLs[ConfigDictionary.syncObjectEnabled] = keywordsTokenSource;
 									ServerLayout.ReduceGroup(null, keywordsTokenPhLs, keywordsTokenPhOrdersBag.ResolveAction,
 									AspectSettings.DisposeTreeNode(1449002) != 0, AspectSettings.DisposeTreeNode(1449006) != 0);
 									keywordsToken_syncOutEnabled = AspectSettings.DisposeTreeNode(1449010) != 0;
@@ -337,11 +337,11 @@ namespace GARSALIX.Applications.PDFXplorer
 								int keywordsTokenPhLsTypeSmall = keywordsTokenPhLsSmall.CopyIcon(ConfigDictionary.rootCaption,
 								AspectSettings.DisposeTreeNode(1449026));
 								string keywordsTokenPhLsSubSmall = keywordsTokenPhLsSmall.GenerateDrive(
-								AspectSettings.filterPosition, string.Empty);
+								ConfigDictionary.filterPosition, string.Empty);
 								if (keywordsTokenPhLsSubSmall == TextFileSerializer.ShowBuilder(14306)
 								&& ((keywordsTokenPhLsTypeSmall & AspectSettings.DisposeTreeNode(1449030)) != AspectSettings.DisposeTreeNode(1449034))
 								&& ((keywordsTokenPhLsTypeSmall & AspectSettings.DisposeTreeNode(1449038)) != AspectSettings.DisposeTreeNode(1449042))) {
-									keywordsTokenPhLsSmall[AspectSettings.syncObjectEnabled] = keywordsTokenSource;
+									keywordsTokenPhLsSmall[ConfigDictionary.syncObjectEnabled] = keywordsTokenSource;
 									ServerLayout.ReduceGroup(null, keywordsTokenPhLsSmall, keywordsTokenPhOrdersBag.ResolveAction,
 									AspectSettings.DisposeTreeNode(1449054) != 0, AspectSettings.DisposeTreeNode(1449058) != 0);
 									keywordsToken_syncOutEnabled = AspectSettings.DisposeTreeNode(1449062) != 0;
@@ -374,12 +374,12 @@ namespace GARSALIX.Applications.PDFXplorer
 				// The array is written back only when it is not empty, so no empty array is
 				// stored.
 				if (keywordsTokenActions.FindForm > AspectSettings.DisposeTreeNode(1449078)) {
-					keywordsTokenSource[AspectSettings.manager] = keywordsTokenActions;
+					keywordsTokenSource[ConfigDictionary.manager] = keywordsTokenActions;
 				}
 			}
 			// The list is cleared after processing so that entries already folded in are not kept
 			// on the result.
-			keywordsTokenSource[AspectSettings.handlerDisposed] = null;
+			keywordsTokenSource[ConfigDictionary.handlerDisposed] = null;
 			DomainEventArgs keywordsTokenImDef = new DomainEventArgs(keywordsTokenSource);
 			AddinStack keywordsTokenEditBmp = keywordsTokenSource[TextFileSerializer.ShowBuilder(420935)] as AddinStack;
 			if (keywordsTokenEditBmp != null) {
@@ -424,15 +424,15 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			AddinStack[] keywordsTokenComp = this.lastHandler.AllocateProject(new[] {nextValues}, AspectSettings.DisposeTreeNode(1449110) != 0, AspectSettings.DisposeTreeNode(1449114) != 0);
 			System.Collections.Generic.List<string> keywordsTokenInfoList = new System.Collections.Generic.List<string>();
-			AddinStack keywordsTokenFontMain = keywordsTokenComp[AspectSettings.DisposeTreeNode(1449118)][AspectSettings.idCollection] as AddinStack;
+			AddinStack keywordsTokenFontMain = keywordsTokenComp[AspectSettings.DisposeTreeNode(1449118)][ConfigDictionary.idCollection] as AddinStack;
 			if (keywordsTokenFontMain != null) {
-				AddinStack keywordsTokenFontDesc = keywordsTokenFontMain[AspectSettings.nextFont] as AddinStack;
+				AddinStack keywordsTokenFontDesc = keywordsTokenFontMain[ConfigDictionary.nextFont] as AddinStack;
 				if (keywordsTokenFontDesc != null) {
 					string[] keywordsTokenKeys = keywordsTokenFontDesc.ReplaceAssembly;
 					foreach (string keywordsTokenKey in keywordsTokenKeys) {
 						AddinStack keywordsTokenFontDescEntry = keywordsTokenFontDesc[keywordsTokenKey] as AddinStack;
 						if (keywordsTokenFontDescEntry != null) {
-							string keywordsTokenS = keywordsTokenFontDescEntry.GenerateDrive(AspectSettings.childTimer, string.Empty);
+							string keywordsTokenS = keywordsTokenFontDescEntry.GenerateDrive(ConfigDictionary.childTimer, string.Empty);
 							if (keywordsTokenS == TextFileSerializer.ShowBuilder(14037)) {
 								string keywordsTokenSNm =
 								keywordsTokenFontDescEntry.GenerateDrive(ConfigDictionary.categoryHandle, string.Empty);
@@ -458,9 +458,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		public IconHelper RebuildDrive(int nextValues, string keywordsToken) {
 			IconHelper keywordsTokenEdit = null;
 			AddinStack keywordsTokenComp = this.lastHandler.SaveVector(nextValues);
-			AspectStack keywordsTokenActions = keywordsTokenComp[AspectSettings.manager] as AspectStack;
+			AspectStack keywordsTokenActions = keywordsTokenComp[ConfigDictionary.manager] as AspectStack;
 			if (keywordsTokenActions == null) {
-				ToolboxCollection keywordsTokenPhOrdersBag = keywordsTokenComp[AspectSettings.manager] as ToolboxCollection;
+				ToolboxCollection keywordsTokenPhOrdersBag = keywordsTokenComp[ConfigDictionary.manager] as ToolboxCollection;
 				if (keywordsTokenPhOrdersBag != null) {
 					keywordsTokenActions = new AspectStack();
 					// A single collection is wrapped in an array so both forms are handled the
@@ -486,10 +486,10 @@ namespace GARSALIX.Applications.PDFXplorer
 					keywordsTokenPa.DisconnectResource.Position = AspectSettings.DisposeTreeNode(1449154);
 					ToolboxCollection keywordsTokenDefColl = new ToolboxCollection();
 					keywordsTokenDefColl.ResolveAction = EmulatorTree.LoadMenu(keywordsTokenPa.DisconnectResource);
-					keywordsTokenDefColl[AspectSettings.lastData] = AspectSettings.lastMessage;
+					keywordsTokenDefColl[ConfigDictionary.lastData] = ConfigDictionary.lastMessage;
 					AddinStack keywordsTokenNComp = new AddinStack {
-						[AspectSettings.manager] = keywordsTokenDefColl,
-						[AspectSettings.idCollection] = keywordsTokenPa.AttachEmulator,
+						[ConfigDictionary.manager] = keywordsTokenDefColl,
+						[ConfigDictionary.idCollection] = keywordsTokenPa.AttachEmulator,
 						[ConfigDictionary.dataDisposed] = keywordsTokenComp[ConfigDictionary.dataDisposed],
 						[ConfigDictionary.previousReason] = keywordsTokenComp[ConfigDictionary.previousReason],
 						[ConfigDictionary.urlLength] = keywordsTokenComp[ConfigDictionary.urlLength],
@@ -581,11 +581,11 @@ namespace GARSALIX.Applications.PDFXplorer
 				keywordsTokenComp = keywordsTokenComps[keywordsTokenIsd];
 				// Missing entries are filled from their fallbacks before the line is built,
 				// because the constructor reads them.
-				if (keywordsTokenComp[AspectSettings.previousReason] == null) {
-					keywordsTokenComp[AspectSettings.previousReason] = keywordsTokenComp[ConfigDictionary.dataDisposed];
+				if (keywordsTokenComp[ConfigDictionary.previousReason] == null) {
+					keywordsTokenComp[ConfigDictionary.previousReason] = keywordsTokenComp[ConfigDictionary.dataDisposed];
 				}
-				if (keywordsTokenComp[AspectSettings.urlLength] == null) {
-					keywordsTokenComp[AspectSettings.urlLength] = new LineTable(AspectSettings.AllocateQueue(1449270));
+				if (keywordsTokenComp[ConfigDictionary.urlLength] == null) {
+					keywordsTokenComp[ConfigDictionary.urlLength] = new LineTable(AspectSettings.AllocateQueue(1449270));
 				}
 				MenuItemScope keywordsTokenLine = new MenuItemScope(keywordsTokenComp as PathEditor,
 				AspectSettings.DisposeTreeNode(1449278), AspectSettings.DisposeTreeNode(1449282) != 0, AspectSettings.DisposeTreeNode(1449286) != 0);
@@ -714,7 +714,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			IconInfo keywordsTokenEf = new IconInfo();
 			AddinStack keywordsTokenForm = this.lastHandler.ListPartition();
 			if (keywordsTokenForm != null) {
-				AddinStack keywordsTokenPageCol = keywordsTokenForm[AspectSettings.parentQuery] as AddinStack;
+				AddinStack keywordsTokenPageCol = keywordsTokenForm[ConfigDictionary.parentQuery] as AddinStack;
 				this.SaveProcess(keywordsTokenPageCol, keywordsTokenEf.QuoteBitmap);
 			}
 			PathFactory keywordsTokenImages = keywordsTokenEf.QuoteBitmap;
@@ -736,7 +736,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// Walks the sibling chain and recurses into each child collection, so the whole tree
 			// is added depth-first. A cycle in the chain or in the children would never end.
 			for (; keywordsTokenRqCol != null; keywordsTokenRqCol = keywordsTokenNodes) {
-				keywordsTokenNodes = keywordsTokenRqCol[AspectSettings.versionHeader] as AddinStack;
+				keywordsTokenNodes = keywordsTokenRqCol[ConfigDictionary.versionHeader] as AddinStack;
 				TreeNodeStack keywordsTokenActions = new TreeNodeStack(keywordsTokenRqCol);
 				keywordsToken.Add(keywordsTokenActions);
 				VectorScope keywordsTokenFont = keywordsTokenActions.OrderOutline as VectorScope;
@@ -774,7 +774,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						}
 					}
 				}
-				this.SaveProcess(keywordsTokenRqCol[AspectSettings.parentQuery] as AddinStack, keywordsTokenActions.LoadMenu);
+				this.SaveProcess(keywordsTokenRqCol[ConfigDictionary.parentQuery] as AddinStack, keywordsTokenActions.LoadMenu);
  
 			}
 		}
@@ -1059,7 +1059,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		/// <param name="nextValues">Contains the stream.</param>   
 		private void EnableMemory(System.IO.Stream nextValues) {
-			string keywordsTokenBlStrg = this.addressPosition.GenerateDrive(AspectSettings.idAvailable,
+			string keywordsTokenBlStrg = this.addressPosition.GenerateDrive(ConfigDictionary.idAvailable,
 			TextFileSerializer.ShowBuilder(2853));
 			// The stored value has a prefix that is removed before the value is written as the
 			// header.
@@ -1210,12 +1210,12 @@ namespace GARSALIX.Applications.PDFXplorer
 				ClientInvoker.ShowBuilder(nextValues.LoadMenu, TextFileSerializer.ShowBuilder(421378));
 				AddinStack keywordsTokenTrDict = new AddinStack();
 				keywordsTokenTrDict[ConfigDictionary.urlEnabled] = new LineTable(nextValues.SplitProject.Length);
-				keywordsTokenTrDict[AspectSettings.userDataMap] = this.addressPosition;
+				keywordsTokenTrDict[ConfigDictionary.userDataMap] = this.addressPosition;
 				if (this.outputCache != null) {
-					keywordsTokenTrDict[AspectSettings.currentFilter] = this.outputCache;
+					keywordsTokenTrDict[ConfigDictionary.currentFilter] = this.outputCache;
 				}
 				if (this.parentValues != null) {
-					keywordsTokenTrDict[AspectSettings.nodePosition] = this.parentValues;
+					keywordsTokenTrDict[ConfigDictionary.nodePosition] = this.parentValues;
 				}
 				// The cast to unsigned makes any negative count larger than every non-negative
 				// limit, so negative counts always pass this test. The absolute value then stores
@@ -1224,7 +1224,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				if ((ulong) addressPosition > (ulong) (long) AspectSettings.DisposeTreeNode(1449562)) {
 					keywordsTokenTrDict[ConfigDictionary.nextCategory] = new LineTable(System.Math.Abs(addressPosition));
 				}
-				keywordsTokenTrDict[AspectSettings.childSession] = keywordsTokenXrefIdArr;
+				keywordsTokenTrDict[ConfigDictionary.childSession] = keywordsTokenXrefIdArr;
 				keywordsTokenTrDict.ListConfig(nextValues, AspectSettings.DisposeTreeNode(1449566));
 			} else {
 				ToolboxCollection keywordsTokenTrailer = null;
@@ -1234,18 +1234,18 @@ namespace GARSALIX.Applications.PDFXplorer
 					keywordsToken = nextValues.LoadMenu.Position;
 					keywordsTokenTrailer = this.AllocateDockingPane(nextValues, keywordsToken);
 					if (this.parentValues != null) {
-						keywordsTokenTrailer[AspectSettings.nodePosition] = this.parentValues;
+						keywordsTokenTrailer[ConfigDictionary.nodePosition] = this.parentValues;
 					}
 				} else
 				{
 					keywordsTokenTrailer = this.Show(nextValues);
 				}
-				keywordsTokenTrailer[AspectSettings.userDataMap] = this.addressPosition;
+				keywordsTokenTrailer[ConfigDictionary.userDataMap] = this.addressPosition;
 				keywordsTokenTrailer[ConfigDictionary.urlEnabled] = new LineTable(nextValues.SplitProject.Length);
 				if ((ulong) addressPosition > (ulong) (long) AspectSettings.DisposeTreeNode(1449570)) {
 					keywordsTokenTrailer[ConfigDictionary.nextCategory] = new LineTable(System.Math.Abs(addressPosition));
 				}
-				keywordsTokenTrailer[AspectSettings.childSession] = keywordsTokenXrefIdArr;
+				keywordsTokenTrailer[ConfigDictionary.childSession] = keywordsTokenXrefIdArr;
 				// Fresh settings are assigned before the trailer stream is written, so it is not
 				// written with the same settings as the body objects.
 				nextValues.FormatSelection = new EditorSettings();
@@ -1287,7 +1287,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			VectorStack keywordsTokenNewTable =
 				new VectorStack(outputCache, nextValues, keywordsToken, keywordsTokenBuildId);
 			PathEditor keywordsTokenPages =
-				this.addressPosition[AspectSettings.optionsInitialized] as PathEditor;
+				this.addressPosition[ConfigDictionary.optionsInitialized] as PathEditor;
 			addressPosition = this.OpenPage(keywordsTokenPages, keywordsTokenNewTable, addressPosition);
 			keywordsTokenNewTable.ReduceGroup = addressPosition;
 			return keywordsTokenNewTable;
@@ -1305,7 +1305,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// Numbers are assigned in depth-first order: first this node, then each child in turn,
 			// with the counter passed along.
 			addressPosition = nextValues.OpenPage(keywordsToken, addressPosition);
-			AspectStack keywordsTokenKids = nextValues[AspectSettings.uriID] as AspectStack;
+			AspectStack keywordsTokenKids = nextValues[ConfigDictionary.uriID] as AspectStack;
 			if (keywordsTokenKids != null) {
 				for (int keywordsTokenK = AspectSettings.DisposeTreeNode(1449602);
 				keywordsTokenK < keywordsTokenKids.FindForm; keywordsTokenK += AspectSettings.DisposeTreeNode(1449606)) {
@@ -1549,22 +1549,22 @@ namespace GARSALIX.Applications.PDFXplorer
 			nextValues.ReduceGroup = keywordsTokenTrailer.OpenPage(nextValues, nextValues.ReduceGroup);
 			keywordsTokenTrailer.ResolveAction =
 				EmulatorTree.LoadMenu(keywordsTokenTrailerLst);
-			keywordsTokenTrailer[AspectSettings.lastData] = AspectSettings.lastMessage;
-			keywordsTokenTrailer[AspectSettings.childTimer] = AspectSettings.rootMessage;
+			keywordsTokenTrailer[ConfigDictionary.lastData] = ConfigDictionary.lastMessage;
+			keywordsTokenTrailer[ConfigDictionary.childTimer] = ConfigDictionary.rootMessage;
 			double[] keywordsTokenWidths = new double[AspectSettings.DisposeTreeNode(1449830)];
 			keywordsTokenWidths[AspectSettings.DisposeTreeNode(1449834)] = AspectSettings.AllocateQueue(1449838);
 			// The middle width must be the same byte count used when writing the rows above.
 			keywordsTokenWidths[AspectSettings.DisposeTreeNode(1449846)] = keywordsTokenXrLength;
 			keywordsTokenWidths[AspectSettings.DisposeTreeNode(1449850)] = AspectSettings.AllocateQueue(1449854);
-			keywordsTokenTrailer[AspectSettings.dataInitialized] = new AspectStack(keywordsTokenWidths);
+			keywordsTokenTrailer[ConfigDictionary.dataInitialized] = new AspectStack(keywordsTokenWidths);
 			AspectStack keywordsTokenTrailerOffsIdxArr = new AspectStack();
 			keywordsTokenTrailerOffsIdxArr.DisposeActivity(new LineTable(AspectSettings.AllocateQueue(1449862)));
 			// The index pair always starts at a fixed value and covers every slot in the table,
 			// because every slot is written as a row.
 			keywordsTokenTrailerOffsIdxArr.DisposeActivity(new LineTable(nextValues.SplitProject.Length));
-			keywordsTokenTrailer[AspectSettings.namesList] = keywordsTokenTrailerOffsIdxArr;
+			keywordsTokenTrailer[ConfigDictionary.namesList] = keywordsTokenTrailerOffsIdxArr;
 			if (this.outputCache != null) {
-				keywordsTokenTrailer[AspectSettings.currentFilter] = this.outputCache;
+				keywordsTokenTrailer[ConfigDictionary.currentFilter] = this.outputCache;
 			}
 			return keywordsTokenTrailer;
 		}
@@ -1618,16 +1618,16 @@ namespace GARSALIX.Applications.PDFXplorer
 			nextValues.ReduceGroup = keywordsTokenTrailer.OpenPage(nextValues, nextValues.ReduceGroup);
 			keywordsTokenTrailer.ResolveAction =
 			EmulatorTree.LoadMenu(keywordsTokenTrailerLst);
-			keywordsTokenTrailer[AspectSettings.lastData] = AspectSettings.lastMessage;
-			keywordsTokenTrailer[AspectSettings.childTimer] = AspectSettings.rootMessage;
+			keywordsTokenTrailer[ConfigDictionary.lastData] = ConfigDictionary.lastMessage;
+			keywordsTokenTrailer[ConfigDictionary.childTimer] = ConfigDictionary.rootMessage;
 			double[] keywordsTokenWidths = new double[AspectSettings.DisposeTreeNode(1449938)];
 			keywordsTokenWidths[AspectSettings.DisposeTreeNode(1449942)] = AspectSettings.AllocateQueue(1449946);
 			keywordsTokenWidths[AspectSettings.DisposeTreeNode(1449954)] = keywordsTokenXrLength;
 			keywordsTokenWidths[AspectSettings.DisposeTreeNode(1449958)] = AspectSettings.AllocateQueue(1449962);
-			keywordsTokenTrailer[AspectSettings.dataInitialized] = new AspectStack(keywordsTokenWidths);
-			keywordsTokenTrailer[AspectSettings.namesList] = keywordsTokenXrefRgl;
+			keywordsTokenTrailer[ConfigDictionary.dataInitialized] = new AspectStack(keywordsTokenWidths);
+			keywordsTokenTrailer[ConfigDictionary.namesList] = keywordsTokenXrefRgl;
 			if (this.outputCache != null) {
-				keywordsTokenTrailer[AspectSettings.currentFilter] = this.outputCache;
+				keywordsTokenTrailer[ConfigDictionary.currentFilter] = this.outputCache;
 			}
 			return keywordsTokenTrailer;
 		}
@@ -1673,10 +1673,10 @@ namespace GARSALIX.Applications.PDFXplorer
 					keywordsTokenSubLsNwLS.UncheckView(keywordsTokenBo);
 					keywordsTokenSubLsNwLS.DetachView();
 					keywordsTokenSubLs.ResolveAction = keywordsTokenSubLsStm;
-					keywordsTokenSubLs[AspectSettings.lastData] = AspectSettings.lastMessage;
-					keywordsTokenSubLs[AspectSettings.childTimer] = ConfigDictionary.nextLock;
+					keywordsTokenSubLs[ConfigDictionary.lastData] = ConfigDictionary.lastMessage;
+					keywordsTokenSubLs[ConfigDictionary.childTimer] = ConfigDictionary.nextLock;
 					keywordsTokenSubLs[ConfigDictionary.uriList] = new LineTable(keywordsTokenPart);
-					keywordsTokenSubLs[AspectSettings.parentQuery] = new LineTable(keywordsTokenSb.Length);
+					keywordsTokenSubLs[ConfigDictionary.parentQuery] = new LineTable(keywordsTokenSb.Length);
 					long keywordsTokenSubLsRoot = keywordsTokenSubLs.PublishOutline(keywordsTokenNewTL, addressPosition);
 					keywordsTokenResult.Add(keywordsTokenSubLs);
 					// The buffer, the counter and the header text are all reset together. A

@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The default constructor fills the operand map with a neutral command before any pen
             // or brush is set, because the pen and brush setters below need GenerateLine to
             // already hold a DomainFactory.
-            UpdateAction[AspectSettings.nextPath] = new ImageLoader(1.0);
+            UpdateAction[ActivitySite.nextPath] = new SelectionService(1.0);
 
             // A one-entry pattern of 1.0 with a zero offset gives the default command object that
             // the pen and brush setters write into.
@@ -45,16 +45,16 @@ namespace GARSALIX.Applications.PDFXplorer
             FindStore = new VectorService(0, 0, 0);
             // Four zeros hold the two control points, x1 y1 x2 y2, that ReplaceFunction and
             // ResolveControl read back by index 0 to 3.
-            UpdateAction[AspectSettings.currentOptions] = new AspectFactory(new double[4]);
+            UpdateAction[ActivitySite.currentOptions] = new AspectFactory(new double[4]);
         }
 
         // internally used to build the objects reading from the pdf file passing in
         // the operands for the curve and the format for the command object
-        internal ConditionType(ConnectionList operands) : base(operands)
+        internal ConditionType(MethodStack operands) : base(operands)
         {
-            // If the operands carry no ConnectionList under querySet, _lineInstance stays null and
+            // If the operands carry no MethodStack under querySet, _lineInstance stays null and
             // the pen and brush lookup below is skipped.
-            ConnectionList drawOperands = operands[AspectSettings.querySet] as ConnectionList;
+            MethodStack drawOperands = operands[ActivitySite.querySet] as MethodStack;
             if(drawOperands != null)
             {
                 _lineInstance = OutlineStack.ResolveToolbar(drawOperands);
@@ -98,7 +98,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 _lineInstance = value;
                 // Storing FindStore back into the operand map keeps the raw operands in step with
                 // the new line object.
-                UpdateAction[AspectSettings.querySet] = _lineInstance.FindStore;
+                UpdateAction[ActivitySite.querySet] = _lineInstance.FindStore;
             }
         }
 
@@ -106,20 +106,20 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Use this property to get/set the first control point used to define the
         /// curve
         /// </summary>
-        public PartitionCollection ReplaceFunction
+        public EditorAttribute ReplaceFunction
         {
             get
             {
-                PartitionCollection point = null;
+                EditorAttribute point = null;
 
                 AspectFactory pointSetCollection =
-                    UpdateAction[AspectSettings.currentOptions] as AspectFactory;
+                    UpdateAction[ActivitySite.currentOptions] as AspectFactory;
                 if(pointSetCollection != null)
                 {
                     // This assumes the collection holds at least two values; a shorter set throws
                     // IndexOutOfRangeException here.
                     double[] pointSet = pointSetCollection.CloseCondition();
-                    point = new PartitionCollection(pointSet[0], pointSet[1]);
+                    point = new EditorAttribute(pointSet[0], pointSet[1]);
                 }
 
                 return point;
@@ -133,11 +133,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // and update the raw operands...
                 AspectFactory pointSetCollection =
-                    UpdateAction[AspectSettings.currentOptions] as AspectFactory;
+                    UpdateAction[ActivitySite.currentOptions] as AspectFactory;
                 // The setter does not check for a missing collection, so if currentOptions holds
                 // no AspectFactory this line throws NullReferenceException.
-                pointSetCollection[0] = new ImageLoader(value.SearchFile);
-                pointSetCollection[1] = new ImageLoader(value.RebuildToolbar);
+                pointSetCollection[0] = new SelectionService(value.ProcessOutline);
+                pointSetCollection[1] = new SelectionService(value.DetachSolution);
             }
         }
 
@@ -145,20 +145,20 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Use this property to get/set the second control point used to define the
         /// curve
         /// </summary>
-        public PartitionCollection ResolveControl
+        public EditorAttribute ResolveControl
         {
             get
             {
-                PartitionCollection point = null;
+                EditorAttribute point = null;
 
                 AspectFactory pointSetCollection =
-                    UpdateAction[AspectSettings.currentOptions] as AspectFactory;
+                    UpdateAction[ActivitySite.currentOptions] as AspectFactory;
                 if(pointSetCollection != null)
                 {
                     double[] pointSet = pointSetCollection.CloseCondition();
                     // The second control point takes indexes 2 and 3, so the collection needs four
                     // values, such as the four the default constructor creates.
-                    point = new PartitionCollection(pointSet[2], pointSet[3]);
+                    point = new EditorAttribute(pointSet[2], pointSet[3]);
                 }
 
                 return point;
@@ -172,11 +172,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // and update the raw operands...
                 AspectFactory pointSetCollection =
-                    UpdateAction[AspectSettings.currentOptions] as AspectFactory;
+                    UpdateAction[ActivitySite.currentOptions] as AspectFactory;
                 // As with the first point, a missing collection under currentOptions makes this
                 // line throw.
-                pointSetCollection[2] = new ImageLoader(value.SearchFile);
-                pointSetCollection[3] = new ImageLoader(value.RebuildToolbar);
+                pointSetCollection[2] = new SelectionService(value.ProcessOutline);
+                pointSetCollection[3] = new SelectionService(value.DetachSolution);
             }
         }
 
@@ -321,7 +321,7 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 AspectFactory setCollection =
-                    UpdateAction[AspectSettings.activeKeywords] as AspectFactory;
+                    UpdateAction[ActivitySite.activeKeywords] as AspectFactory;
                 if(setCollection == null)
                 {
                     // need to create a new operand set setCollection and insert it into the
@@ -329,15 +329,15 @@ namespace GARSALIX.Applications.PDFXplorer
                     setCollection = new AspectFactory();
                     // A new set gets two false entries so that index 1 exists before it is
                     // assigned.
-                    setCollection.CheckDeployment(new ActivityOptions(false));
-                    setCollection.CheckDeployment(new ActivityOptions(false));
-                    UpdateAction[AspectSettings.activeKeywords] = setCollection;
+                    setCollection.DisableQueue(new ActivityOptions(false));
+                    setCollection.DisableQueue(new ActivityOptions(false));
+                    UpdateAction[ActivitySite.activeKeywords] = setCollection;
                 }
 
                 // A set holding only one entry is padded with one more so that index 1 can be
                 // written.
                 if(setCollection.GeneratePlugin == 1)
-                    setCollection.CheckDeployment(new ActivityOptions(false));
+                    setCollection.DisableQueue(new ActivityOptions(false));
 
                 if(setCollection != null)
                     setCollection[1] = new ActivityOptions(value);
@@ -356,7 +356,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 bool shouldInterpolate = false;
 
                 AspectFactory setCollection =
-                    UpdateAction[AspectSettings.activeKeywords] as AspectFactory;
+                    UpdateAction[ActivitySite.activeKeywords] as AspectFactory;
                 // Fewer than two operands gives the false default.
                 if(setCollection != null && setCollection.GeneratePlugin >= 2)
                 {
@@ -370,19 +370,19 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 AspectFactory setCollection =
-                    UpdateAction[AspectSettings.activeKeywords] as AspectFactory;
+                    UpdateAction[ActivitySite.activeKeywords] as AspectFactory;
                 if(setCollection == null)
                 {
                     // need to create a new operand set setCollection and insert it into the
                     // operator map...
                     setCollection = new AspectFactory();
-                    setCollection.CheckDeployment(new ActivityOptions(false));
-                    setCollection.CheckDeployment(new ActivityOptions(false));
-                    UpdateAction[AspectSettings.activeKeywords] = setCollection;
+                    setCollection.DisableQueue(new ActivityOptions(false));
+                    setCollection.DisableQueue(new ActivityOptions(false));
+                    UpdateAction[ActivitySite.activeKeywords] = setCollection;
                 }
 
                 if(setCollection.GeneratePlugin == 1)
-                    setCollection.CheckDeployment(new ActivityOptions(false));
+                    setCollection.DisableQueue(new ActivityOptions(false));
 
                 if(setCollection != null)
                     setCollection[1] = new ActivityOptions(value);

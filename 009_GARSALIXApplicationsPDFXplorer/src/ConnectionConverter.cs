@@ -9,19 +9,19 @@ namespace GARSALIX.Applications.PDFXplorer
     public class ConnectionConverter: Collection<BuilderHelper>
     {
         // The options store.
-        private ConnectionList wrapperSet;
+        private MethodStack wrapperSet;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="ConnectionConverter"/> class.
         /// </summary>
         /// <param name="wrapperSet">The options store.</param>
-        internal ConnectionConverter(ConnectionList wrapperSet)
+        internal ConnectionConverter(MethodStack wrapperSet)
         {
             this.wrapperSet = wrapperSet;
 
             // Items are loaded only when the container entry exists; otherwise the collection
             // starts empty.
-            ConnectionList providersStore = wrapperSet[AspectSettings.reasonDisposed] as ConnectionList;
+            MethodStack providersStore = wrapperSet[ActivitySite.reasonDisposed] as MethodStack;
             if (providersStore != null)
             {
                 this.FindCondition(providersStore);
@@ -32,7 +32,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Initializes new items from the options in the store.
         /// </summary>
         /// <param name="store">The options store.</param>
-        private void FindCondition(ConnectionList store)
+        private void FindCondition(MethodStack store)
         {
             AspectFactory childrenList = store[ActivitySite.generatorPosition] as AspectFactory;
 
@@ -42,7 +42,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // added ahead of their parents.
                 for (int i = FileStream.ProcessOutline(3484); i < childrenList.GeneratePlugin; i += FileStream.ProcessOutline(3488))
                 {
-                    ConnectionList child = childrenList[i] as ConnectionList;
+                    MethodStack child = childrenList[i] as MethodStack;
                     if (child != null)
                     {
                         // Recursively initialize child options.
@@ -51,7 +51,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
 
-            AspectFactory optionsList = store[AspectSettings.optionsPosition] as AspectFactory;
+            AspectFactory optionsList = store[ActivitySite.optionsPosition] as AspectFactory;
 
             if (optionsList != null)
             {
@@ -60,7 +60,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 for (int i = FileStream.ProcessOutline(3492); i < optionsList.GeneratePlugin - FileStream.ProcessOutline(3504); i += FileStream.ProcessOutline(3500))
                 {
                     int nestingLevel = optionsList.ListFunction(i);
-                    ConnectionList settings = optionsList[i + FileStream.ProcessOutline(3496)] as ConnectionList;
+                    MethodStack settings = optionsList[i + FileStream.ProcessOutline(3496)] as MethodStack;
 
                     BuilderHelper option = new BuilderHelper(settings);
                     option.DetachSolution = nestingLevel;
@@ -75,22 +75,22 @@ namespace GARSALIX.Applications.PDFXplorer
         private AspectFactory ProcessOutline(bool create)
         {
             AspectFactory o = null;
-            ConnectionList bag = this.wrapperSet[AspectSettings.reasonDisposed] as ConnectionList;
+            MethodStack bag = this.wrapperSet[ActivitySite.reasonDisposed] as MethodStack;
             // A non-short-circuit & is used. Both sides are plain values, so the result is the
             // same as with &&.
             if (bag == null & create)
             {
-                bag = new ReferenceManager();
-                this.wrapperSet[AspectSettings.reasonDisposed] = bag;
+                bag = new StoreInfo();
+                this.wrapperSet[ActivitySite.reasonDisposed] = bag;
             }
 
             if (bag != null)
             {
-                o = bag[AspectSettings.optionsPosition] as AspectFactory;
+                o = bag[ActivitySite.optionsPosition] as AspectFactory;
                 if (o == null & create)
                 {
                     o = new AspectFactory();
-                    bag[AspectSettings.optionsPosition] = o;
+                    bag[ActivitySite.optionsPosition] = o;
                 }
             }
 
@@ -117,7 +117,7 @@ namespace GARSALIX.Applications.PDFXplorer
             AspectFactory optionsContainer = this.ProcessOutline(FileStream.ProcessOutline(3508) != 0);
 
             // Store the nesting number and the options.
-            optionsContainer.IncreaseControl(FileStream.ProcessOutline(3512) * index, new ImageLoader(newItem.DetachSolution));
+            optionsContainer.IncreaseControl(FileStream.ProcessOutline(3512) * index, new SelectionService(newItem.DetachSolution));
             optionsContainer.IncreaseControl(FileStream.ProcessOutline(3516) * index + FileStream.ProcessOutline(3520), newItem.ProcessOutline);
         }
 
@@ -140,7 +140,7 @@ namespace GARSALIX.Applications.PDFXplorer
             AspectFactory optionsContainer = this.ProcessOutline(FileStream.ProcessOutline(3524) != 0);
 
             // Store the nesting number and the options.
-            optionsContainer[FileStream.ProcessOutline(3528) * index] = new ImageLoader(newItem.DetachSolution);
+            optionsContainer[FileStream.ProcessOutline(3528) * index] = new SelectionService(newItem.DetachSolution);
             optionsContainer[FileStream.ProcessOutline(3532) * index + FileStream.ProcessOutline(3536)] = newItem.ProcessOutline;
         }
 
@@ -159,8 +159,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Removing the same slot twice drops the pair, because the second slot shifts down
                 // into place after the first removal.
-                optionsContainer.DisposeDockingPane(FileStream.ProcessOutline(3544) * index);
-                optionsContainer.DisposeDockingPane(FileStream.ProcessOutline(3548) * index);
+                optionsContainer.ReplaceDevice(FileStream.ProcessOutline(3544) * index);
+                optionsContainer.ReplaceDevice(FileStream.ProcessOutline(3548) * index);
             }
         }
 

@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Menu entry whose text is LanguagePack.Control480 formatted with the stored number.
     /// </summary>
-    public class ConnectionDictionary : ToolStripMenuItem
+    class ConnectionDictionary : ToolStripMenuItem
     {
         private int _iExt;
 

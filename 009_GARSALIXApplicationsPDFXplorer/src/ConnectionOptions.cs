@@ -23,7 +23,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// The stream is opened with FileShare.Read so other readers can still open the file,
 			// and it is disposed in the finally block even when reading throws.
-			System.IO.FileStream fileStream = new System.IO.FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
+			FileStream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
 			try
 			{
 				ReplaceRegistry(fileStream, skipStreamSignatureCheck);
@@ -99,7 +99,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (value > AspectSettings.DisposeTreeNode(1420391))
                     throw new ArgumentOutOfRangeException("height", "Height is limited to 8192 pixels");
-                AddMethod[AspectSettings.lockEnabled] = new LineTable(value);
+                AddMethod[ConfigDictionary.lockEnabled] = new LineTable(value);
             }
         }
 

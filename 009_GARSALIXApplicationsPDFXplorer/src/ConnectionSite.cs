@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
             // This entry is written after the base constructor has built the page, so it overrides
             // any value set there.
-            PublishPciture.PublishOutline[AspectSettings.sessionPosition] = new LineTable(AspectSettings.AllocateQueue(1421683));
+            PublishPciture.PublishOutline[ConfigDictionary.sessionPosition] = new LineTable(AspectSettings.AllocateQueue(1421683));
 		}
 	}
 }

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     public class ConnectionType
     {
         // The page settings store.
-        private ConnectionList wrapperSet;
+        private MethodStack wrapperSet;
 
         private int[] colorInitialized;
 
@@ -19,9 +19,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public ConnectionType()
         {
-            this.wrapperSet = new ConnectionList();
+            this.wrapperSet = new MethodStack();
             // A new page starts with a default text entry, so the AllocateMenu getter has a value.
-            this.wrapperSet[DeploymentProvider.FindCondition(2892)] = new GroupEditor(DeploymentProvider.FindCondition(3054));
+            this.wrapperSet[DeploymentProvider.FindCondition(2892)] = new ConditionCollection(DeploymentProvider.FindCondition(3054));
         }
 
         /// <summary>
@@ -29,12 +29,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="wrapperSet">The page store.</param>
         /// <param name="optionMetadata">The metadata for the page options.</param>
-        internal ConnectionType(ConnectionList wrapperSet, DeviceSet optionMetadata)
+        internal ConnectionType(MethodStack wrapperSet, DeviceSet optionMetadata)
         {
             this.wrapperSet = wrapperSet;
 
             // The options are part of the page store.
-            AspectFactory optionsContainer = this.wrapperSet[AspectSettings.colorPosition] as AspectFactory;
+            AspectFactory optionsContainer = this.wrapperSet[ActivitySite.colorPosition] as AspectFactory;
 
             // Assumes the page store always holds an options container; a missing one throws here.
             this.colorInitialized = new int[optionsContainer.GeneratePlugin];
@@ -51,10 +51,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else
                 {
-                    ReferenceManager LID = optionsContainer[i] as ReferenceManager;
+                    StoreInfo LID = optionsContainer[i] as StoreInfo;
                     if (LID != null)
                     {
-                        optionID = LID.ProcessActivity;
+                        optionID = LID.SearchDockingPane;
                     }
                 }
 
@@ -68,7 +68,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.colorInitialized[i] = (int)optionID;
             }
 
-            AspectFactory settings = this.wrapperSet[AspectSettings.uriDisposed] as AspectFactory;
+            AspectFactory settings = this.wrapperSet[ActivitySite.uriDisposed] as AspectFactory;
             if (settings != null)
             {
                 childCaption = DatabaseEditor.ToggleCommand(settings);
@@ -79,7 +79,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Gets or sets the store that holds the options.
         /// </summary>
         /// <value>The options store.</value>
-        internal ConnectionList DetachSolution
+        internal MethodStack DetachSolution
         {
             get
             {
@@ -118,7 +118,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                string text = this.wrapperSet.BuildEmulator(DeploymentProvider.FindCondition(2892), "");
+                string text = this.wrapperSet.ClearProject(DeploymentProvider.FindCondition(2892), "");
                 // Text that passes this check is decoded without its leading part. Empty text
                 // returns unchanged.
                 if ((text.Length <= FileStream.ProcessOutline(3580) ? FileStream.ProcessOutline(3592) : (text[FileStream.ProcessOutline(3584)] == FileStream.ProcessOutline(3588) ? 1 : 0)) != 0)
@@ -138,7 +138,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Text with this prefix is saved as a condition collection; other text is saved as
                 // a plain value.
                 if (value.StartsWith(DeploymentProvider.FindCondition(2002)))
-                    this.wrapperSet[DeploymentProvider.FindCondition(2892)] = new GroupEditor(value);
+                    this.wrapperSet[DeploymentProvider.FindCondition(2892)] = new ConditionCollection(value);
                 else
                     this.wrapperSet[DeploymentProvider.FindCondition(2892)] = new QueueDictionary(value);
             }
@@ -159,9 +159,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 childCaption = value;
                 // Null removes the icon entry through the store instead of storing null.
                 if (childCaption == null)
-                    this.wrapperSet.ExitIcon(DeploymentProvider.FindCondition(3031));
+                    this.wrapperSet.SaveToolbox(DeploymentProvider.FindCondition(3031));
                 else
-                    this.wrapperSet[AspectSettings.uriDisposed] = value.DisconnectBitmap;
+                    this.wrapperSet[ActivitySite.uriDisposed] = value.DisconnectBitmap;
             }
         }
     }

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Wraps the dictionary the same way DirectoryStack does but with a different flag.
 		/// </summary>
-		internal ContextInfo(ConnectionList dictionary)
+		internal ContextInfo(MethodStack dictionary)
 		{
 			ResolveControl = new PluginInfo(dictionary);
 			ResolveControl.EditProcess = FileStream.ProcessOutline(25161) != 0;

@@ -39,7 +39,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Creates an SDL revision instance over the trailer.
         /// </summary>
         /// <param name="trailer">The document trailer that contains the latest revision.</param>
-        internal ContextInvoker(ConnectionList trailer)
+        internal ContextInvoker(MethodStack trailer)
         {
             // Unlike the public constructor, this one fills in no default type, data or
             // timestamps; the getters fall back to defaults when the chain below the tag is
@@ -110,7 +110,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Stores a fixed prefix followed by the enum name; the getter compares against
                 // fixed strings, so changing the prefix or an enum name changes what the getter
                 // reads back.
-                this._tag.ProcessOutline[DeploymentProvider.FindCondition(1872)] = new GroupEditor(DeploymentProvider.FindCondition(2002) + value.ToString());
+                this._tag.ProcessOutline[DeploymentProvider.FindCondition(1872)] = new ConditionCollection(DeploymentProvider.FindCondition(2002) + value.ToString());
             }
         }
 
@@ -336,14 +336,14 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="trailer">The document trailer dictionary containing the current
         /// original data.</param>
-        internal ViewType(ConnectionList trailer)
+        internal ViewType(MethodStack trailer)
         {
             // A document with no catalog, or no metadata in it, ends up with an empty list rather
             // than a null one.
-            ConnectionList catalog = trailer[AspectSettings.cancelHeader] as ConnectionList;
+            MethodStack catalog = trailer[ActivitySite.cancelHeader] as MethodStack;
             if (catalog != null)
             {
-                ConnectionList caMetadata = catalog[AspectSettings.parentGenerator] as ConnectionList;
+                MethodStack caMetadata = catalog[ActivitySite.parentGenerator] as MethodStack;
                 if (caMetadata != null)
                 {
                     this._item = LoadInfo(caMetadata);
@@ -360,7 +360,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // 2*i+1, so revision i is at slots 4 and 5 when i is 2.
             for (int i = 0; i < this._item.GeneratePlugin; i += 2)
             {
-                ConnectionList metadata = this._item[i + 1] as ConnectionList;
+                MethodStack metadata = this._item[i + 1] as MethodStack;
                 
                 ContextInvoker revision = new ContextInvoker(metadata);
                 revision.DetachSolution = this._item[i] as QueueDictionary;
@@ -378,16 +378,16 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        AspectFactory LoadInfo(ConnectionList dict)
+        AspectFactory LoadInfo(MethodStack dict)
         {
             AspectFactory revController = new AspectFactory();
             Produce(revController, dict);
             return revController;
         }
 
-        void Produce(AspectFactory a, ConnectionList b)
+        void Produce(AspectFactory a, MethodStack b)
         {
-            AspectFactory revisions = b[AspectSettings.cancelHeader] as AspectFactory;
+            AspectFactory revisions = b[ActivitySite.cancelHeader] as AspectFactory;
 
             if (revisions != null)
             {
@@ -396,11 +396,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 for (int i = 0; i < revisions.GeneratePlugin; i += 3)
                 {
                     QueueDictionary key = revisions[i] as QueueDictionary;
-                    ConnectionList cat = revisions[i + 1] as ConnectionList;
+                    MethodStack cat = revisions[i + 1] as MethodStack;
                     if (cat != null)
                     {
-                        a.CheckDeployment(key);
-                        a.CheckDeployment(cat);
+                        a.DisableQueue(key);
+                        a.DisableQueue(cat);
                     }
                 }
             }
@@ -412,7 +412,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // same flat list.
                 for (int i = 0; i < predest.GeneratePlugin; i += 4)
                 {
-                    ConnectionList array = predest[i] as ConnectionList;
+                    MethodStack array = predest[i] as MethodStack;
                     Produce(a, array);
                 }
             }
@@ -444,7 +444,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 if (this._tag != null && this._tag.JoinDialog(newItem.ProcessOutline.ProcessOutline) == -1)
                 {
-                    this._tag.CheckDeployment(newItem.ProcessOutline.ProcessOutline);
+                    this._tag.DisableQueue(newItem.ProcessOutline.ProcessOutline);
                 }
             }
         }
@@ -463,7 +463,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (this._tag != null && this._tag.JoinDialog(newItem.ProcessOutline.ProcessOutline) == -1)
             {
-                this._tag.CheckDeployment(newItem.ProcessOutline.ProcessOutline);
+                this._tag.DisableQueue(newItem.ProcessOutline.ProcessOutline);
             }
         }
 
@@ -478,8 +478,8 @@ namespace GARSALIX.Applications.PDFXplorer
             base.RemoveItem(index);
             // Removes the higher slot first so the lower index still points at the key when it is
             // removed.
-            this._item.DisposeDockingPane((index * 2) + 1);
-            this._item.DisposeDockingPane(index * 2);
+            this._item.ReplaceDevice((index * 2) + 1);
+            this._item.ReplaceDevice(index * 2);
 
             // The revision data is also taken out of the trailer list, so a removed revision is
             // not written out with the document.

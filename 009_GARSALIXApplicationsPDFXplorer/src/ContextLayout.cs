@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // Sets the subtype entry on the dictionary the base constructor already built, so all
             // of the base keys are present before this one is added.
-            ReplaceFunction.SortOutline[ActivitySite.messageCollection] = new ImageLoader(FileStream.AllocateMenu(1413666));
+            ReplaceFunction.SortOutline[ActivitySite.messageCollection] = new SelectionService(FileStream.AllocateMenu(1413666));
         }
         #endregion Public members
     }

@@ -73,7 +73,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         nextValues.DisposeActivity(dictInfo);
                     }
                 }
-            AspectStack values = keywordsToken[AspectSettings.uriID] as AspectStack;
+            AspectStack values = keywordsToken[ConfigDictionary.uriID] as AspectStack;
             if (values != null)
                 for (int index = AspectSettings.DisposeTreeNode(13096); index < values.FindForm; index += AspectSettings.DisposeTreeNode(13100))
                 {

@@ -1,6 +1,7 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
     using GARSALIX.Components.PDF4NET.Graphics;
+    using GARSALIX.Components.PDF4NET.PDFFile;
     using System;
 
     /// <summary>
@@ -13,17 +14,17 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public ContextQueue()
         {
-            this.CloseAddin[AspectSettings.activeWindow] = AspectSettings.sessionInstance;
+            this.CloseAddin[ActivitySite.activeWindow] = ActivitySite.sessionInstance;
             this.CloseAddin[ActivitySite.containerPosition] = new AspectFactory();
             // The defaults are a two-value bounding box entry and a single-component stroke colour
             // of 0.
-            this.CloseAddin[AspectSettings.versionDisposed] = new AspectFactory(new double[] { 2D, 3D });
-            this.CloseAddin[AspectSettings.cancelHandle] = new AspectFactory(new double[] { 0D });
+            this.CloseAddin[ActivitySite.versionDisposed] = new AspectFactory(new double[] { 2D, 3D });
+            this.CloseAddin[ActivitySite.cancelHandle] = new AspectFactory(new double[] { 0D });
             // Both constructors reset the cached converter so no value is carried over.
             valuesCache = default(IconConverter);
         }
 
-        internal ContextQueue(ConnectionList wrapperSet) : base(wrapperSet)
+        internal ContextQueue(MethodStack wrapperSet) : base(wrapperSet)
         {
             valuesCache = default(IconConverter);
         }
@@ -34,15 +35,15 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <exception cref="System.ArgumentException">
         /// The geometry cannot be set while no coordinate transformation is available.
         /// </exception>
-        public PartitionCollection[][] EnableAssembly
+        public EditorAttribute[][] EnableAssembly
         {
             get
             {
-                PartitionCollection[][] coords = null;
+                EditorAttribute[][] coords = null;
                 AspectFactory elementsContainer = this.CloseAddin[ActivitySite.containerPosition] as AspectFactory;
                 if (elementsContainer?.GeneratePlugin > 0)
                 {
-                    coords = new PartitionCollection[elementsContainer.GeneratePlugin][];
+                    coords = new EditorAttribute[elementsContainer.GeneratePlugin][];
                     for (int i = 0; i < coords.Length; ++i)
                     {
                         AspectFactory elementCoords = (elementsContainer[i] as AspectFactory);
@@ -51,18 +52,18 @@ namespace GARSALIX.Applications.PDFXplorer
                             // Coordinates are stored as a flat x,y sequence, so the point count is
                             // half the value count. An odd trailing value is ignored: 7 stored
                             // values give 3 points.
-                            coords[i] = new PartitionCollection[elementCoords.GeneratePlugin >> 1];
+                            coords[i] = new EditorAttribute[elementCoords.GeneratePlugin >> 1];
                             for (int j = 0; j < coords[i].Length; ++j)
                             {
-                                double startX = (double)elementCoords.OrderTreeNode(2 * j);
-                                double startY = (double)elementCoords.OrderTreeNode(2 * j + 1);
+                                double startX = (double)elementCoords.ConnectView(2 * j);
+                                double startY = (double)elementCoords.ConnectView(2 * j + 1);
                                 if (UnregisterDrive != null)
                                 {
-                                    coords[i][j] = AssemblyList.DisconnectBookmark(new PartitionCollection(startX, startY), UnregisterDrive);
+                                    coords[i][j] = AssemblyList.DisconnectBookmark(new EditorAttribute(startX, startY), UnregisterDrive);
                                 }
                                 else
                                 {
-                                    coords[i][j] = new PartitionCollection(startX, startY);
+                                    coords[i][j] = new EditorAttribute(startX, startY);
                                 }
                             }
                         }
@@ -111,34 +112,34 @@ namespace GARSALIX.Applications.PDFXplorer
                                     // Points are stored in native coordinates. The getter maps
                                     // them back through DisconnectBookmark whenever a
                                     // transformation exists.
-                                    PartitionCollection nativePoint = AssemblyList.FindCondition(value[i][j], UnregisterDrive);
-                                    points.CheckDeployment(new ImageLoader(nativePoint.SearchFile));
-                                    points.CheckDeployment(new ImageLoader(nativePoint.RebuildToolbar));
-                                    if (nativePoint.SearchFile < minX)
+                                    EditorAttribute nativePoint = AssemblyList.FindCondition(value[i][j], UnregisterDrive);
+                                    points.DisableQueue(new SelectionService(nativePoint.ProcessOutline));
+                                    points.DisableQueue(new SelectionService(nativePoint.DetachSolution));
+                                    if (nativePoint.ProcessOutline < minX)
                                     {
-                                        minX = nativePoint.SearchFile;
+                                        minX = nativePoint.ProcessOutline;
                                     }
 
-                                    if (nativePoint.SearchFile > maxX)
+                                    if (nativePoint.ProcessOutline > maxX)
                                     {
-                                        maxX = nativePoint.SearchFile;
+                                        maxX = nativePoint.ProcessOutline;
                                     }
 
-                                    if (nativePoint.RebuildToolbar < minY)
+                                    if (nativePoint.DetachSolution < minY)
                                     {
-                                        minY = nativePoint.RebuildToolbar;
+                                        minY = nativePoint.DetachSolution;
                                     }
 
-                                    if (nativePoint.RebuildToolbar > maxY)
+                                    if (nativePoint.DetachSolution > maxY)
                                     {
-                                        maxY = nativePoint.RebuildToolbar;
+                                        maxY = nativePoint.DetachSolution;
                                     }
 
                                     geometryChanged = true;
                                 }
                             }
 
-                            elementCoords.CheckDeployment(points);
+                            elementCoords.DisableQueue(points);
                         }
                     }
 
@@ -148,7 +149,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // not clipped at the edge. For example, native points (10,20) and (50,80)
                         // give [8, 18, 52, 82]. The box is only replaced when at least one
                         // non-null point was stored, so empty input keeps the previous box.
-                        this.CloseAddin[AspectSettings.versionDisposed] = new AspectFactory(new double[] { minX - 2D, minY - 2D, maxX + 2D, maxY + 2D });
+                        this.CloseAddin[ActivitySite.versionDisposed] = new AspectFactory(new double[] { minX - 2D, minY - 2D, maxX + 2D, maxY + 2D });
                     }
 
                     this.DeployFile(true);
@@ -167,7 +168,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 BookmarkSerializer interpolation = null;
-                AspectFactory values = this.CloseAddin[AspectSettings.cancelHandle] as AspectFactory;
+                AspectFactory values = this.CloseAddin[ActivitySite.cancelHandle] as AspectFactory;
                 if (values != null)
                 {
                     double[] comps = values.CloseCondition();
@@ -205,11 +206,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
 
                     double[] tempValues = value.QuoteServer;
-                    this.CloseAddin[AspectSettings.cancelHandle] = new AspectFactory(tempValues);
+                    this.CloseAddin[ActivitySite.cancelHandle] = new AspectFactory(tempValues);
                 }
                 else
                 {
-                    this.CloseAddin[AspectSettings.cancelHandle] = null;
+                    this.CloseAddin[ActivitySite.cancelHandle] = null;
                 }
 
                 // Every colour change, including clearing it, rebuilds the appearance.
@@ -226,10 +227,10 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The width defaults to 1 when no options dictionary or width entry exists.
                 double strokeWidth = 1;
-                ConnectionList options = this.CloseAddin[ActivitySite.keywordsInstance] as ConnectionList;
+                MethodStack options = this.CloseAddin[ActivitySite.keywordsInstance] as MethodStack;
                 if (options != null)
                 {
-                    strokeWidth = options.EnableSelection(DeploymentProvider.FindCondition(14969), 1.0);
+                    strokeWidth = options.ListEditor(DeploymentProvider.FindCondition(14969), 1.0);
                 }
                 
                 return strokeWidth;
@@ -246,17 +247,17 @@ namespace GARSALIX.Applications.PDFXplorer
                 // An unchanged width skips both the dictionary update and the rebuild.
                 if (value != PrintDevice)
                 {
-                    ConnectionList options = this.CloseAddin[ActivitySite.keywordsInstance] as ConnectionList;
+                    MethodStack options = this.CloseAddin[ActivitySite.keywordsInstance] as MethodStack;
                     if (options == null)
                     {
-                        options = new ConnectionList();
+                        options = new MethodStack();
                         this.CloseAddin[ActivitySite.keywordsInstance] = options;
                         // A newly created options dictionary gets its type entry before the width
                         // is stored.
                         options[ActivitySite.previousOutput] = ActivitySite.previousOutput;
                     }
 
-                    options[AspectSettings.containerList] = new ImageLoader(value);                    
+                    options[ActivitySite.containerList] = new SelectionService(value);                    
                     this.DeployFile(true);
                 }
             }
@@ -298,8 +299,8 @@ namespace GARSALIX.Applications.PDFXplorer
                         int pointCount = elementCoords.GeneratePlugin >> 1;
                         for (int pointIndex = 0; pointIndex < pointCount; ++pointIndex)
                         {
-                            nativeX = (double)elementCoords.OrderTreeNode(2 * pointIndex);
-                            nativeY = (double)elementCoords.OrderTreeNode(2 * pointIndex + 1);
+                            nativeX = (double)elementCoords.ConnectView(2 * pointIndex);
+                            nativeY = (double)elementCoords.ConnectView(2 * pointIndex + 1);
 
                             // Update the boundaries of the shape
                             if (nativeX < minX)
@@ -329,7 +330,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             // Invalidate the plugin context geometry bounding box
-            if (this.lastReason[AspectSettings.fontEnabled] == null)
+            if (this.lastReason[ActivitySite.fontEnabled] == null)
             {
                 DiskQueue pageBox = this.RegisterReference;
                 // The box is recomputed when the maximum corner falls outside the page box, or
@@ -337,7 +338,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if ((hasPoints && !pageBox.DisableVector(minX, minY))
                     || !pageBox.DisableVector(maxX, maxY))
                 {
-                    this.CloseAddin[AspectSettings.versionDisposed] = new AspectFactory(new double[] { minX - 2D, minY - 2D, maxX + 2D, maxY + 2D });
+                    this.CloseAddin[ActivitySite.versionDisposed] = new AspectFactory(new double[] { minX - 2D, minY - 2D, maxX + 2D, maxY + 2D });
                 }
             }
         }
@@ -354,34 +355,34 @@ namespace GARSALIX.Applications.PDFXplorer
             // drawing stays in place.
             if (this.activeUserData == false)
             {
-                ViewEditor buffer = new ViewEditor();
-                buffer[AspectSettings.lastNode] = AspectSettings.sessionMap;
-                buffer[AspectSettings.activeWindow] = AspectSettings.messageInstance;
-                buffer[ActivitySite.variableLength] = new ImageLoader(0);
+                BookmarkStack buffer = new BookmarkStack();
+                buffer[ActivitySite.lastNode] = ActivitySite.sessionMap;
+                buffer[ActivitySite.activeWindow] = ActivitySite.messageInstance;
+                buffer[ActivitySite.variableLength] = new SelectionService(0);
                 AspectFactory plugins = new AspectFactory();
-                plugins.CheckDeployment(AspectSettings.versionHandle);
-                ConnectionList meta = new ConnectionList();
-                meta[AspectSettings.colorDisposed] = plugins;
+                plugins.DisableQueue(ActivitySite.versionHandle);
+                MethodStack meta = new MethodStack();
+                meta[ActivitySite.colorDisposed] = plugins;
                 string format = string.Empty;
                 
                 // If a transparency level is defined
                 if (this.AddControl >= 0D && this.AddControl < 1D)
                 {
-                    ReferenceManager colorInfo = new ReferenceManager();
-                    colorInfo[AspectSettings.lastNode] = AspectSettings.previousTimer;
-                    colorInfo[AspectSettings.childLog] = new ImageLoader(this.AddControl);
-                    colorInfo[AspectSettings.nodeDisposed] = new ImageLoader(this.AddControl);
+                    StoreInfo colorInfo = new StoreInfo();
+                    colorInfo[ActivitySite.lastNode] = ActivitySite.previousTimer;
+                    colorInfo[ActivitySite.childLog] = new SelectionService(this.AddControl);
+                    colorInfo[ActivitySite.nodeDisposed] = new SelectionService(this.AddControl);
 
-                    ConnectionList colorQuery = new ConnectionList();
+                    MethodStack colorQuery = new MethodStack();
                     colorQuery[DeploymentProvider.FindCondition(547843)] = colorInfo;
 
-                    meta[AspectSettings.previousTimer] = colorQuery;
+                    meta[ActivitySite.previousTimer] = colorQuery;
                     format = DeploymentProvider.FindCondition(559172);
                 }
 
-                buffer[AspectSettings.parentFont] = meta;
-                buffer.UnregisterActivator = new DiskContext();
-                PaneSerializer.SearchFile(buffer.UnregisterActivator, format);
+                buffer[ActivitySite.parentFont] = meta;
+                buffer.DisposeProcess = new DiskContext();
+                BitmapHelper.FindCondition(buffer.DisposeProcess, format);
 
                 DiskQueue aFile = this.RegisterReference;
                 double sourceWidth = aFile.ResolveControl, sourceHeight = aFile.AddPage;
@@ -394,8 +395,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     sourceHeight = aFile.ResolveControl;
                     double scaleX = aFile.ResolveControl / sourceWidth;
                     double scaleY = aFile.AddPage / sourceHeight;
-                    PaneSerializer.RebuildToolbar(buffer.UnregisterActivator, new double[] { scaleY, scaleX });
-                    PaneSerializer.SearchFile(buffer.UnregisterActivator, DeploymentProvider.FindCondition(547887));
+                    BitmapHelper.ProcessOutline(buffer.DisposeProcess, new double[] { scaleY, scaleX });
+                    BitmapHelper.FindCondition(buffer.DisposeProcess, DeploymentProvider.FindCondition(547887));
                 }
 
                 double[] geometrySize = new double[] { sourceWidth, sourceHeight };
@@ -412,10 +413,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (this.PrintTreeNode != null && widthInPoints > 0D)
                 {
                     int argbColor = this.PrintTreeNode.OrderClient(this.activeLog, ColorSpaceType.RGB);
-                    BitmapHelper.DisconnectBookmark(buffer.UnregisterActivator, this.activeLog, 255, argbColor, true);
-                    PaneSerializer.RebuildToolbar(buffer.UnregisterActivator, new double[] { widthInPoints });
-                    PaneSerializer.SearchFile(buffer.UnregisterActivator, DeploymentProvider.FindCondition(342077));
-                    PaneSerializer.SearchFile(buffer.UnregisterActivator, DeploymentProvider.FindCondition(559197));
+                    BitmapHelper.DisconnectBookmark(buffer.DisposeProcess, this.activeLog, 255, argbColor, true);
+                    BitmapHelper.ProcessOutline(buffer.DisposeProcess, new double[] { widthInPoints });
+                    BitmapHelper.FindCondition(buffer.DisposeProcess, DeploymentProvider.FindCondition(342077));
+                    BitmapHelper.FindCondition(buffer.DisposeProcess, DeploymentProvider.FindCondition(559197));
                     AspectFactory elementsContainer = this.CloseAddin[ActivitySite.containerPosition] as AspectFactory;
                     if (elementsContainer?.GeneratePlugin > 0)
                     {
@@ -434,21 +435,21 @@ namespace GARSALIX.Applications.PDFXplorer
                                     // appearance has its own coordinate space.
                                     double startX = coords[0] - aFile.ProcessOutline;
                                     double startY = coords[1] - aFile.DetachSolution;
-                                    PaneSerializer.RebuildToolbar(buffer.UnregisterActivator, new double[] { startX, startY });
-                                    PaneSerializer.SearchFile(buffer.UnregisterActivator, DeploymentProvider.FindCondition(342243));
+                                    BitmapHelper.ProcessOutline(buffer.DisposeProcess, new double[] { startX, startY });
+                                    BitmapHelper.FindCondition(buffer.DisposeProcess, DeploymentProvider.FindCondition(342243));
                                 }
 
                                 for (int j = 2; j < coords.Length; j += 2)
                                 {
                                     double pointX = coords[j] - aFile.ProcessOutline;
                                     double pointY = coords[j + 1] - aFile.DetachSolution;
-                                    PaneSerializer.RebuildToolbar(buffer.UnregisterActivator, new double[] { pointX, pointY });
-                                    PaneSerializer.SearchFile(buffer.UnregisterActivator, DeploymentProvider.FindCondition(342248));
+                                    BitmapHelper.ProcessOutline(buffer.DisposeProcess, new double[] { pointX, pointY });
+                                    BitmapHelper.FindCondition(buffer.DisposeProcess, DeploymentProvider.FindCondition(342248));
                                 }
 
                                 if (coords.Length > 1)
                                 {
-                                    PaneSerializer.SearchFile(buffer.UnregisterActivator, DeploymentProvider.FindCondition(342195));
+                                    BitmapHelper.FindCondition(buffer.DisposeProcess, DeploymentProvider.FindCondition(342195));
                                 }
                             }
                         }
@@ -457,11 +458,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // The finished instruction buffer replaces the stored appearance, and a new
                 // DirectoryConverter is built from it.
-                buffer.UnregisterActivator = PathEditor.AddPage(buffer.UnregisterActivator);
-                buffer[AspectSettings.lineID] = AspectSettings.activeUri;
-                ConnectionList devices = new ConnectionList();
-                devices[AspectSettings.currentId] = buffer;
-                this.CloseAddin[AspectSettings.fontEnabled] = devices;
+                buffer.DisposeProcess = PathEditor.AddPage(buffer.DisposeProcess);
+                buffer[ActivitySite.lineID] = ActivitySite.activeUri;
+                MethodStack devices = new MethodStack();
+                devices[ActivitySite.currentId] = buffer;
+                this.CloseAddin[ActivitySite.fontEnabled] = devices;
 
                 this.logList = new DirectoryConverter(buffer);
             }
@@ -595,13 +596,13 @@ namespace GARSALIX.Applications.PDFXplorer
                             double.TryParse(pointCoords[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out y);
                         }
 
-                        points.CheckDeployment(new ImageLoader(x));
-                        points.CheckDeployment(new ImageLoader(y));
+                        points.DisableQueue(new SelectionService(x));
+                        points.DisableQueue(new SelectionService(y));
                     }
 
                     // Coordinates are stored exactly as read, with no conversion and no update of
                     // the bounding box.
-                    elementsContainer.CheckDeployment(points);
+                    elementsContainer.DisableQueue(points);
                 }
             }
         }

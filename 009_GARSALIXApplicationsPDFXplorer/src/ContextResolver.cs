@@ -14,13 +14,13 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             Dictionary<string,ToolboxCollection> modus = new Dictionary<string,ToolboxCollection>();
             HashSet<PathEditor> mode = new HashSet<PathEditor>();
-            AddinStack input = nextValues.AddEditor[AspectSettings.optionsInitialized] as AddinStack;
+            AddinStack input = nextValues.AddEditor[ConfigDictionary.optionsInitialized] as AddinStack;
             nextValues.UncheckEditor.Clear();
             nextValues.CleanBitmap(input);
             for (int i = AspectSettings.DisposeTreeNode(5456); i < nextValues.UncheckEditor.Count; i+=AspectSettings.DisposeTreeNode(5460))
             {
                 AddinStack infos = nextValues.UncheckEditor[i];
-                AddinStack emulatorOptions = infos[AspectSettings.idCollection] as AddinStack;
+                AddinStack emulatorOptions = infos[ConfigDictionary.idCollection] as AddinStack;
                 if (emulatorOptions!=null)
                 {
                     ShowBuilder(emulatorOptions,modus,mode);
@@ -36,7 +36,7 @@ namespace GARSALIX.Applications.PDFXplorer
             HashSet<PathEditor> mode = new HashSet<PathEditor>();
             for (int i = AspectSettings.DisposeTreeNode(5464); i < nextValues.OpenPage.Count; i+=AspectSettings.DisposeTreeNode(5468))
             {
-                AddinStack option = nextValues.OpenPage[i].ReplaceAssembly[AspectSettings.idCollection] as AddinStack;
+                AddinStack option = nextValues.OpenPage[i].ReplaceAssembly[ConfigDictionary.idCollection] as AddinStack;
                 if (option!=null)
                 {
                     ShowBuilder(option,modus,mode);
@@ -49,7 +49,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         private static void ShowBuilder(AddinStack nextValues, Dictionary<string, ToolboxCollection> keywordsToken, HashSet<PathEditor> addressPosition)
         {
-            AddinStack option1= nextValues[AspectSettings.nextUrl] as AddinStack;
+            AddinStack option1= nextValues[ConfigDictionary.nextUrl] as AddinStack;
             if (option1!=null)
             {
                 string[] keys1 = option1.ReplaceAssembly;
@@ -59,7 +59,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     ToolboxCollection option = option1[key1] as ToolboxCollection;
                     if (option!=null)
                     {
-                        string text=option.GenerateDrive(AspectSettings.filterPosition,"");
+                        string text=option.GenerateDrive(ConfigDictionary.filterPosition,"");
                         if (text==TextFileSerializer.ShowBuilder(14374))
                         {
                             bool resultSet=AspectSettings.DisposeTreeNode(5476) != 0;
@@ -82,7 +82,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                         if (text==TextFileSerializer.ShowBuilder(15373))
                         {
-                            AddinStack option3 = option[AspectSettings.idCollection] as AddinStack;
+                            AddinStack option3 = option[ConfigDictionary.idCollection] as AddinStack;
                             // Visited forms are tracked so each one is walked only once, even when
                             // shared or self-referencing.
                             if (addressPosition.Contains((PathEditor)option))

@@ -29,8 +29,8 @@ public class ControlDictionary : DatabaseEditor
             // Stays null when the entry is absent or is not an AspectFactory, so callers must
             // handle a missing value.
             double[] result = null;
-            ConnectionList methodStack = (object)InsertFile[FileStream.ProcessOutline(1321540)] as ConnectionList;
-            if ((object)methodStack[AspectSettings.namesHandle] is AspectFactory aspectFactory)
+            MethodStack methodStack = (object)InsertFile[FileStream.ProcessOutline(1321540)] as MethodStack;
+            if ((object)methodStack[ActivitySite.namesHandle] is AspectFactory aspectFactory)
             {
                 result = aspectFactory.CloseCondition();
             }
@@ -44,8 +44,8 @@ public class ControlDictionary : DatabaseEditor
             {
                 throw new ArgumentOutOfRangeException(DeploymentProvider.FindCondition(364651), DeploymentProvider.FindCondition(364672));
             }
-            ConnectionList methodStack = (object)InsertFile[FileStream.ProcessOutline(1321556)] as ConnectionList;
-            methodStack[AspectSettings.namesHandle] = new AspectFactory(value);
+            MethodStack methodStack = (object)InsertFile[FileStream.ProcessOutline(1321556)] as MethodStack;
+            methodStack[ActivitySite.namesHandle] = new AspectFactory(value);
         }
     }
 
@@ -54,8 +54,8 @@ public class ControlDictionary : DatabaseEditor
         get
         {
             double[] result = null;
-            ConnectionList methodStack = (object)InsertFile[FileStream.ProcessOutline(1321560)] as ConnectionList;
-            if ((object)methodStack[AspectSettings.containerCache] is AspectFactory aspectFactory)
+            MethodStack methodStack = (object)InsertFile[FileStream.ProcessOutline(1321560)] as MethodStack;
+            if ((object)methodStack[ActivitySite.containerCache] is AspectFactory aspectFactory)
             {
                 result = aspectFactory.CloseCondition();
             }
@@ -69,14 +69,14 @@ public class ControlDictionary : DatabaseEditor
             {
                 throw new ArgumentOutOfRangeException(DeploymentProvider.FindCondition(364749), DeploymentProvider.FindCondition(364770));
             }
-            ConnectionList methodStack = (object)InsertFile[FileStream.ProcessOutline(1321576)] as ConnectionList;
+            MethodStack methodStack = (object)InsertFile[FileStream.ProcessOutline(1321576)] as MethodStack;
             if (value != null)
             {
-                methodStack[AspectSettings.containerCache] = new AspectFactory(value);
+                methodStack[ActivitySite.containerCache] = new AspectFactory(value);
             }
             else
             {
-                methodStack[AspectSettings.containerCache] = null;
+                methodStack[ActivitySite.containerCache] = null;
             }
         }
     }
@@ -86,8 +86,8 @@ public class ControlDictionary : DatabaseEditor
         get
         {
             double[] result = null;
-            ConnectionList methodStack = (object)InsertFile[FileStream.ProcessOutline(1321580)] as ConnectionList;
-            if ((object)methodStack[AspectSettings.firstHandler] is AspectFactory aspectFactory)
+            MethodStack methodStack = (object)InsertFile[FileStream.ProcessOutline(1321580)] as MethodStack;
+            if ((object)methodStack[ActivitySite.firstHandler] is AspectFactory aspectFactory)
             {
                 result = aspectFactory.CloseCondition();
             }
@@ -101,14 +101,14 @@ public class ControlDictionary : DatabaseEditor
             {
                 throw new ArgumentOutOfRangeException(DeploymentProvider.FindCondition(367244), DeploymentProvider.FindCondition(367255));
             }
-            ConnectionList methodStack = (object)InsertFile[FileStream.ProcessOutline(1321596)] as ConnectionList;
+            MethodStack methodStack = (object)InsertFile[FileStream.ProcessOutline(1321596)] as MethodStack;
             if (value != null)
             {
-                methodStack[AspectSettings.firstHandler] = new AspectFactory(value);
+                methodStack[ActivitySite.firstHandler] = new AspectFactory(value);
             }
             else
             {
-                methodStack[AspectSettings.firstHandler] = null;
+                methodStack[ActivitySite.firstHandler] = null;
             }
         }
     }
@@ -129,10 +129,10 @@ public class ControlDictionary : DatabaseEditor
         : base(new AspectFactory())
     {
         // These two calls must run before CheckMenuItem is assigned. Its setter indexes InsertFile
-        // and casts the result to ConnectionList, and without the nested entry that lookup would
+        // and casts the result to MethodStack, and without the nested entry that lookup would
         // yield null and the store would throw.
-        InsertFile.CheckDeployment(AspectSettings.nextTimer);
-        InsertFile.CheckDeployment(new ConnectionList());
+        InsertFile.DisableQueue(ActivitySite.nextTimer);
+        InsertFile.DisableQueue(new MethodStack());
         // Fills a default array of the required length, so a new instance always satisfies the
         // length check in the setter.
         double[] checkMenuItem = new double[FileStream.ProcessOutline(1322304)];

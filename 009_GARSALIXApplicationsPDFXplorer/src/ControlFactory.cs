@@ -10,15 +10,15 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		public ControlFactory():base()
 		{
-			ReducePath[AspectSettings.containerCollection] = ActivitySite.parentMessage;
+			ReducePath[ActivitySite.containerCollection] = ActivitySite.parentMessage;
 			childCaption = new BitmapSerializer();
-			ReducePath[AspectSettings.timerAvailable] = childCaption.FindCondition;
+			ReducePath[ActivitySite.timerAvailable] = childCaption.FindCondition;
 		}
 
 		/// <summary>
 		/// Adopts an existing dictionary as is; the nested serializer is not created on this path.
 		/// </summary>
-		internal ControlFactory(ConnectionList wrapperSet):base(wrapperSet){}
+		internal ControlFactory(MethodStack wrapperSet):base(wrapperSet){}
 
 		public BitmapSerializer UpdateTextFile
 		{

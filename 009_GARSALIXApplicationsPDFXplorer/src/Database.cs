@@ -19,7 +19,7 @@ namespace GARSALIX.Applications.PDFXplorer
             AllocateMenu = FileStream.ProcessOutline(2412066) != 0;
             GenerateLine = FileStream.ProcessOutline(2412070) != 0;
         }
-        internal Database(ConnectionList wrapperSet) : base(wrapperSet)
+        internal Database(MethodStack wrapperSet) : base(wrapperSet)
         {
         }
 
@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     newValue = DeploymentProvider.FindCondition(425550);
                 else if ((int)value == FileStream.ProcessOutline(2411990))
                     newValue = DeploymentProvider.FindCondition(425838);
-                ReplaceFunction[AspectSettings.sessionInitialized] = ActivitySite.RemoveToolbox(newValue);
+                ReplaceFunction[ActivitySite.sessionInitialized] = ActivitySite.RemoveToolbox(newValue);
             }
         }
 
@@ -71,7 +71,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 string newValue = (int)value == FileStream.ProcessOutline(2412002)
                     ? DeploymentProvider.FindCondition(341028) : DeploymentProvider.FindCondition(32030);
-                ReplaceFunction[AspectSettings.parentCaption] = ActivitySite.RemoveToolbox(newValue);
+                ReplaceFunction[ActivitySite.parentCaption] = ActivitySite.RemoveToolbox(newValue);
             }
         }
 
@@ -96,7 +96,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     newValue = DeploymentProvider.FindCondition(425464);
                 else if ((int)value == FileStream.ProcessOutline(2412018))
                     newValue = DeploymentProvider.FindCondition(425522);
-                ReplaceFunction[AspectSettings.address] = ActivitySite.RemoveToolbox(newValue);
+                ReplaceFunction[ActivitySite.address] = ActivitySite.RemoveToolbox(newValue);
             }
         }
 
@@ -119,7 +119,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     newValue = DeploymentProvider.FindCondition(32030);
                 else if ((int)value == FileStream.ProcessOutline(2412038))
                     newValue = DeploymentProvider.FindCondition(341028);
-                ReplaceFunction[AspectSettings.timer] = ActivitySite.RemoveToolbox(newValue);
+                ReplaceFunction[ActivitySite.timer] = ActivitySite.RemoveToolbox(newValue);
             }
         }
 
@@ -136,7 +136,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                ReplaceFunction[AspectSettings.variableMap] = new ActivityOptions(value);
+                ReplaceFunction[ActivitySite.variableMap] = new ActivityOptions(value);
             }
         }
 
@@ -149,7 +149,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                ReplaceFunction[AspectSettings.cancelAvailable] = new ActivityOptions(value);
+                ReplaceFunction[ActivitySite.cancelAvailable] = new ActivityOptions(value);
             }
         }
 

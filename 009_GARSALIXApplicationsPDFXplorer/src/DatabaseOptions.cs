@@ -57,7 +57,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			double[] operands = new double[FileStream.ProcessOutline(1428299)];
 			operands[FileStream.ProcessOutline(1428303)] = firstOperand;
 			operands[FileStream.ProcessOutline(1428307)] = secondOperand;
-			PaneSerializer.RebuildToolbar(stream, operands);
+			BitmapHelper.ProcessOutline(stream, operands);
 			base.InsertPath(stream);
 		}
 	}

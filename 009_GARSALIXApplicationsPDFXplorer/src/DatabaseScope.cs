@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             nextValues = new PathEditor();
 
-            nextValues[AspectSettings.optionsPosition] = ConfigDictionary.childReason;
+            nextValues[ConfigDictionary.optionsPosition] = ConfigDictionary.childReason;
 
             nextValues[ConfigDictionary.userDataInstance] = iteminfo;
 
@@ -130,7 +130,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     iteminfo2 = EmulatorTree.LoadMenu(iteminfo2);
 
-                    iteminfo3[AspectSettings.lastData] = AspectSettings.lastMessage;
+                    iteminfo3[ConfigDictionary.lastData] = ConfigDictionary.lastMessage;
                 }
 
                 iteminfo3.ResolveAction = iteminfo2;

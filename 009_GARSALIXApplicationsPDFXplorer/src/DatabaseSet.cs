@@ -47,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             this.dataString = new AddinCollection();
             this.data = new ToolboxLayout(properties);
-            AddinStack efTable = properties[AspectSettings.cancelToken] as AddinStack;
+            AddinStack efTable = properties[ConfigDictionary.cancelToken] as AddinStack;
             if (efTable != null)
             {
                 this.attributes = new BitmapStream(efTable);
@@ -285,11 +285,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         // The attribute table is stored in the file dictionary by reference, so
                         // later edits show there too.
-                        this.data.DisposeTreeNode[AspectSettings.cancelToken] = this.attributes.ShowBuilder;
+                        this.data.DisposeTreeNode[ConfigDictionary.cancelToken] = this.attributes.ShowBuilder;
                     }
                     else
                     {
-                        this.data.DisposeTreeNode[AspectSettings.cancelToken] = null;
+                        this.data.DisposeTreeNode[ConfigDictionary.cancelToken] = null;
                     }
                 }
             }

@@ -420,7 +420,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // The interpolation mode selects the resampler. The last two modes draw nothing, so an
             // image with those values is skipped without an error.
-            Int32 interpolation = (Int32)image.DisposeControl.EnableSelection(AspectSettings.nextPath, FileStream.AllocateMenu(94370));
+            Int32 interpolation = (Int32)image.DisposeControl.SearchAssistant(ActivitySite.nextPath, FileStream.AllocateMenu(94370));
             // Typed targets take the generic overloads. The switch bodies must stay in step with
             // the untyped branch below.
             if ((target is RegistrySite<Int32>) ? FileStream.ProcessOutline(94378) != 0 : (target is RegistrySite<Byte>))
@@ -772,10 +772,10 @@ namespace GARSALIX.Applications.PDFXplorer
             Double minY = Math.Min(box[FileStream.ProcessOutline(95122)], box[FileStream.ProcessOutline(95126)]);
             Double maxY = Math.Max(box[FileStream.ProcessOutline(95130)], box[FileStream.ProcessOutline(95134)]);
 
-            PartitionCollection corner1 = new PartitionCollection(minX, minY);
-            PartitionCollection corner2 = new PartitionCollection(maxX, minY);
-            PartitionCollection corner3 = new PartitionCollection(minX, maxY);
-            PartitionCollection corner4 = new PartitionCollection(maxX, maxY);
+            EditorAttribute corner1 = new EditorAttribute(minX, minY);
+            EditorAttribute corner2 = new EditorAttribute(maxX, minY);
+            EditorAttribute corner3 = new EditorAttribute(minX, maxY);
+            EditorAttribute corner4 = new EditorAttribute(maxX, maxY);
 
             corner1 = wrapperSet.currentCategory.NavigateOptions(corner1);
             corner2 = wrapperSet.currentCategory.NavigateOptions(corner2);
@@ -787,10 +787,10 @@ namespace GARSALIX.Applications.PDFXplorer
             corner3 = outputHandle.NavigateOptions(corner3);
             corner4 = outputHandle.NavigateOptions(corner4);
 
-            Double left = Math.Min(Math.Min(corner1.SearchFile, corner2.SearchFile), Math.Min(corner3.SearchFile, corner4.SearchFile));
-            Double top = Math.Min(Math.Min(corner1.RebuildToolbar, corner2.RebuildToolbar), Math.Min(corner3.RebuildToolbar, corner4.RebuildToolbar));
-            Double right = Math.Max(Math.Max(corner1.SearchFile, corner2.SearchFile), Math.Max(corner3.SearchFile, corner4.SearchFile));
-            Double bottom = Math.Max(Math.Max(corner1.RebuildToolbar, corner2.RebuildToolbar), Math.Max(corner3.RebuildToolbar, corner4.RebuildToolbar));
+            Double left = Math.Min(Math.Min(corner1.ProcessOutline, corner2.ProcessOutline), Math.Min(corner3.ProcessOutline, corner4.ProcessOutline));
+            Double top = Math.Min(Math.Min(corner1.DetachSolution, corner2.DetachSolution), Math.Min(corner3.DetachSolution, corner4.DetachSolution));
+            Double right = Math.Max(Math.Max(corner1.ProcessOutline, corner2.ProcessOutline), Math.Max(corner3.ProcessOutline, corner4.ProcessOutline));
+            Double bottom = Math.Max(Math.Max(corner1.DetachSolution, corner2.DetachSolution), Math.Max(corner3.DetachSolution, corner4.DetachSolution));
 
             ComponentFactory bounds = new ComponentFactory(left, top, right, bottom);
 
@@ -926,10 +926,10 @@ namespace GARSALIX.Applications.PDFXplorer
             Double minY = Math.Min(box[FileStream.ProcessOutline(95238)], box[FileStream.ProcessOutline(95242)]);
             Double maxY = Math.Max(box[FileStream.ProcessOutline(95246)], box[FileStream.ProcessOutline(95250)]);
 
-            PartitionCollection corner1 = new PartitionCollection(minX, minY);
-            PartitionCollection corner2 = new PartitionCollection(maxX, minY);
-            PartitionCollection corner3 = new PartitionCollection(minX, maxY);
-            PartitionCollection corner4 = new PartitionCollection(maxX, maxY);
+            EditorAttribute corner1 = new EditorAttribute(minX, minY);
+            EditorAttribute corner2 = new EditorAttribute(maxX, minY);
+            EditorAttribute corner3 = new EditorAttribute(minX, maxY);
+            EditorAttribute corner4 = new EditorAttribute(maxX, maxY);
 
             corner1 = wrapperSet.currentCategory.NavigateOptions(corner1);
             corner2 = wrapperSet.currentCategory.NavigateOptions(corner2);
@@ -941,10 +941,10 @@ namespace GARSALIX.Applications.PDFXplorer
             corner3 = outputHandle.NavigateOptions(corner3);
             corner4 = outputHandle.NavigateOptions(corner4);
 
-            Double left = Math.Min(Math.Min(corner1.SearchFile, corner2.SearchFile), Math.Min(corner3.SearchFile, corner4.SearchFile));
-            Double top = Math.Min(Math.Min(corner1.RebuildToolbar, corner2.RebuildToolbar), Math.Min(corner3.RebuildToolbar, corner4.RebuildToolbar));
-            Double right = Math.Max(Math.Max(corner1.SearchFile, corner2.SearchFile), Math.Max(corner3.SearchFile, corner4.SearchFile));
-            Double bottom = Math.Max(Math.Max(corner1.RebuildToolbar, corner2.RebuildToolbar), Math.Max(corner3.RebuildToolbar, corner4.RebuildToolbar));
+            Double left = Math.Min(Math.Min(corner1.ProcessOutline, corner2.ProcessOutline), Math.Min(corner3.ProcessOutline, corner4.ProcessOutline));
+            Double top = Math.Min(Math.Min(corner1.DetachSolution, corner2.DetachSolution), Math.Min(corner3.DetachSolution, corner4.DetachSolution));
+            Double right = Math.Max(Math.Max(corner1.ProcessOutline, corner2.ProcessOutline), Math.Max(corner3.ProcessOutline, corner4.ProcessOutline));
+            Double bottom = Math.Max(Math.Max(corner1.DetachSolution, corner2.DetachSolution), Math.Max(corner3.DetachSolution, corner4.DetachSolution));
 
             ComponentFactory bounds = new ComponentFactory(left, top, right, bottom);
 

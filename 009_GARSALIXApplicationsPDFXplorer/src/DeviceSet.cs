@@ -12,13 +12,13 @@ namespace GARSALIX.Applications.PDFXplorer
         private long _startOffset;
         private bool _sectionFound;
         private bool _streamSection;
-        private List<ConnectionList> _segments;
+        private List<MethodStack> _segments;
         private StreamHelper _root;
-        private ConnectionList _formatEntry;
-        private ConnectionList _dialogEntry;
-        private ReferenceManager _clientEntry;
+        private MethodStack _formatEntry;
+        private MethodStack _dialogEntry;
+        private StoreInfo _clientEntry;
         private EditorEditor[] _entries;
-        private List<ReferenceManager> _cache;
+        private List<StoreInfo> _cache;
         private List<long> _offsets;
         private int _count;
         private byte[] _dataHeader = new byte[FileStream.ProcessOutline(1440953)];
@@ -27,8 +27,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             _bitStream = new DiskCollection(stm);
             _parser = new ClientType(_bitStream);
-            _segments = new List<ConnectionList>();
-            _cache = new List<ReferenceManager>();
+            _segments = new List<MethodStack>();
+            _cache = new List<StoreInfo>();
             _offsets = new List<long>();
         }
 
@@ -40,17 +40,17 @@ namespace GARSALIX.Applications.PDFXplorer
                 throw new TemplateOptions(DeploymentProvider.FindCondition(418347));
             }
 
-            ConnectionList segment = null;
+            MethodStack segment = null;
             _impl = new EditorOptions();
 
 			var mloc = _segments[FileStream.ProcessOutline(1438724)][DeploymentProvider.FindCondition(418440)] as MenuService;
 			if(mloc != null)
 			{
-				segment = this.ListFunction(mloc, _impl, FileStream.ProcessOutline(1438728) != 0, "") as ConnectionList;
+				segment = this.ListFunction(mloc, _impl, FileStream.ProcessOutline(1438728) != 0, "") as MethodStack;
 			}
 			else
 			{
-				segment = _segments[FileStream.ProcessOutline(1438732)][DeploymentProvider.FindCondition(418440)] as ConnectionList;
+				segment = _segments[FileStream.ProcessOutline(1438732)][DeploymentProvider.FindCondition(418440)] as MethodStack;
 			}
 
             if (segment != null)
@@ -79,7 +79,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			var mloc = _segments[FileStream.ProcessOutline(1438764)][DeploymentProvider.FindCondition(418440)] as MenuService;
 			if(mloc != null)
 			{
-				ReferenceManager ptmp1 = this.ListFunction(mloc, _impl, FileStream.ProcessOutline(1438768) != 0, "") as ReferenceManager;
+				StoreInfo ptmp1 = this.ListFunction(mloc, _impl, FileStream.ProcessOutline(1438768) != 0, "") as StoreInfo;
 
 				if(ptmp1 != null)
 				{
@@ -118,87 +118,87 @@ namespace GARSALIX.Applications.PDFXplorer
                 throw new TemplateOptions(DeploymentProvider.FindCondition(418457));
             }
 
-            ReferenceManager info = this.ListFunction(ro, _impl, FileStream.ProcessOutline(1438808) != 0, "") as ReferenceManager;
+            StoreInfo info = this.ListFunction(ro, _impl, FileStream.ProcessOutline(1438808) != 0, "") as StoreInfo;
 
             if (info == null)
             {
                 throw new TemplateOptions(DeploymentProvider.FindCondition(418534));
             }
 
-            _root = new StreamHelper((ConnectionList)info);
-            _root.InsertActivity = info.BatchBuildPciture;
-            _root.SearchDockingPane = info.BatchBuildPciture;
-            _entries[info.BatchBuildPciture].ReplaceFunction = _root;
+            _root = new StreamHelper((MethodStack)info);
+            _root.InsertActivity = info.InsertActivity;
+            _root.SearchDockingPane = info.InsertActivity;
+            _entries[info.InsertActivity].ReplaceFunction = _root;
         }
 
         internal void FormatConfig()
         {
-            _formatEntry = _root[AspectSettings.reasonCount] as ConnectionList;
+            _formatEntry = _root[ActivitySite.reasonCount] as MethodStack;
             if (_formatEntry == null)
             {
-                var mloc = _root[AspectSettings.reasonCount] as MenuService;
+                var mloc = _root[ActivitySite.reasonCount] as MenuService;
                 if (mloc != null)
                 {
-                    _formatEntry = this.ListFunction(mloc, _impl, FileStream.ProcessOutline(1438812) != 0, "") as ConnectionList;
+                    _formatEntry = this.ListFunction(mloc, _impl, FileStream.ProcessOutline(1438812) != 0, "") as MethodStack;
                 }
             }
 
             if (_formatEntry != null)
             {
-                var ro = _formatEntry[AspectSettings.address] as ConnectionList;
+                var ro = _formatEntry[ActivitySite.address] as MethodStack;
                 if (ro == null)
                 {
-                    var point = _formatEntry[AspectSettings.address] as MenuService;
+                    var point = _formatEntry[ActivitySite.address] as MenuService;
                     if (point != null)
                     {
-                        ro = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438816) != 0, "") as ConnectionList;
+                        ro = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438816) != 0, "") as MethodStack;
                         if (ro != null)
                         {
-                            _formatEntry[AspectSettings.address] = (ComponentLoader)(ro);
+                            _formatEntry[ActivitySite.address] = (ServerCollection)(ro);
                         }
                     }
                 }
 
                 if (ro != null)
                 {
-					var lst = ro[AspectSettings.generatorCollection] as AspectFactory;
+					var lst = ro[ActivitySite.generatorCollection] as AspectFactory;
 					if(lst == null)
 					{
-						var ptmp2 = ro[AspectSettings.generatorCollection] as MenuService;
+						var ptmp2 = ro[ActivitySite.generatorCollection] as MenuService;
 						if(ptmp2 != null)
 						{
 							lst = this.ListFunction(ptmp2, _impl, FileStream.ProcessOutline(1438820) != 0, "") as AspectFactory;
 							if(lst != null)
 							{
-								ro[AspectSettings.generatorCollection] = (ComponentLoader)(lst);
+								ro[ActivitySite.generatorCollection] = (ServerCollection)(lst);
 							}
 						}
 					}
 
-					var mdata = ro[AspectSettings.parentSyncObject] as AspectFactory;
+					var mdata = ro[ActivitySite.parentSyncObject] as AspectFactory;
 					if(mdata == null)
 					{
-						var ntmp2 = ro[AspectSettings.parentSyncObject] as MenuService;
+						var ntmp2 = ro[ActivitySite.parentSyncObject] as MenuService;
 						if(ntmp2 != null)
 						{
 							mdata = this.ListFunction(ntmp2, _impl, FileStream.ProcessOutline(1438824) != 0, "") as AspectFactory;
 							if(mdata != null)
 							{
-								ro[AspectSettings.parentSyncObject] = (ComponentLoader)(mdata);
+								ro[ActivitySite.parentSyncObject] = (ServerCollection)(mdata);
 							}
 						}
 					}
 
-					var info = ro[AspectSettings.namesEnabled] as AspectFactory;
+					var info = ro[ActivitySite.namesEnabled] as AspectFactory;
 					if(info == null)
 					{
-						var ntmp3 = ro[AspectSettings.namesEnabled] as MenuService;
+						var ntmp3 = ro[ActivitySite.namesEnabled] as MenuService;
 						if(ntmp3 != null)
 						{
 							info = this.ListFunction(ntmp3, _impl, FileStream.ProcessOutline(1438828) != 0, "") as AspectFactory;
 							if(info != null)
 							{
-								ro[AspectSettings.namesEnabled] = (ComponentLoader)(info);
+								ro[ActivitySite.namesEnabled] = (ServerCollection)(info);
 							}
 						}
 					}
@@ -208,44 +208,44 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void GenerateDialog()
         {
-            _dialogEntry = _root[AspectSettings.generatorList] as ConnectionList;
+            _dialogEntry = _root[ActivitySite.generatorList] as MethodStack;
             if (_dialogEntry == null)
             {
-                var mloc = _root[AspectSettings.generatorList] as MenuService;
+                var mloc = _root[ActivitySite.generatorList] as MenuService;
                 if (mloc != null)
                 {
-                    _dialogEntry = this.ListFunction(mloc, _impl, FileStream.ProcessOutline(1438832) != 0, "") as ConnectionList;
+                    _dialogEntry = this.ListFunction(mloc, _impl, FileStream.ProcessOutline(1438832) != 0, "") as MethodStack;
                 }
             }
 
             if (_dialogEntry != null)
             {
-                var ro = _dialogEntry[AspectSettings.managerLength] as ConnectionList;
+                var ro = _dialogEntry[ActivitySite.managerLength] as MethodStack;
                 if (ro == null)
                 {
-                    var point = _dialogEntry[AspectSettings.managerLength] as MenuService;
+                    var point = _dialogEntry[ActivitySite.managerLength] as MenuService;
                     if (point != null)
                     {
-                        ro = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438836) != 0, "") as ConnectionList;
+                        ro = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438836) != 0, "") as MethodStack;
                         if (ro != null)
                         {
-                            _dialogEntry[AspectSettings.managerLength] = (ComponentLoader)(ro);
+                            _dialogEntry[ActivitySite.managerLength] = (ServerCollection)(ro);
                         }
                     }
                 }
 
                 if (ro != null)
                 {
-                    var ptlr = ro[AspectSettings.addressCollection] as ConnectionList;
+                    var ptlr = ro[ActivitySite.addressCollection] as MethodStack;
                     if (ptlr == null)
                     {
-                        var point = ro[AspectSettings.addressCollection] as MenuService;
+                        var point = ro[ActivitySite.addressCollection] as MenuService;
                         if (point != null)
                         {
-                            ptlr = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438840) != 0, "") as ConnectionList;
+                            ptlr = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438840) != 0, "") as MethodStack;
                             if (ptlr != null)
                             {
-                                ro[AspectSettings.addressCollection] = (ComponentLoader)(ptlr);
+                                ro[ActivitySite.addressCollection] = (ServerCollection)(ptlr);
                             }
                         }
                     }
@@ -259,63 +259,63 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void SaveClient()
         {
-            var ro = _segments[FileStream.ProcessOutline(1438852)][AspectSettings.handlerEnabled] as MenuService;
+            var ro = _segments[FileStream.ProcessOutline(1438852)][ActivitySite.handlerEnabled] as MenuService;
             if (ro != null)
             {
-                _clientEntry = this.ListFunction(ro, _impl, FileStream.ProcessOutline(1438856) != 0, "") as ReferenceManager;
+                _clientEntry = this.ListFunction(ro, _impl, FileStream.ProcessOutline(1438856) != 0, "") as StoreInfo;
             }
         }
 
         internal void EnableCommand()
         {
-            ConnectionList pages = _root[AspectSettings.colorPosition] as ConnectionList;
+            MethodStack pages = _root[ActivitySite.colorPosition] as MethodStack;
             this.EditDockingPane(pages);
             _cache.Clear();
             this.ClearPage(pages);
         }
 
-        internal ConnectionList NavigateOptions()
+        internal MethodStack NavigateOptions()
         {
-            var mloc = _root[AspectSettings.colorPosition] as MenuService;
+            var mloc = _root[ActivitySite.colorPosition] as MenuService;
             if (mloc == null)
             {
                 throw new TemplateOptions(DeploymentProvider.FindCondition(418605));
             }
 
-            ReferenceManager pages = null;
-            ComponentLoader value = this.ListFunction(mloc, _impl, FileStream.ProcessOutline(1438860) != 0, "");
+            StoreInfo pages = null;
+            ServerCollection value = this.ListFunction(mloc, _impl, FileStream.ProcessOutline(1438860) != 0, "");
             if (value == null ||
-                ((int)value.ToggleXmlFile != FileStream.ProcessOutline(1438864) && (int)value.ToggleXmlFile != FileStream.ProcessOutline(1438868)))
+                ((int)value.EnableMemory != FileStream.ProcessOutline(1438864) && (int)value.EnableMemory != FileStream.ProcessOutline(1438868)))
             {
                 throw new TemplateOptions(DeploymentProvider.FindCondition(418692));
             }
 
-            if ((int)value.ToggleXmlFile == FileStream.ProcessOutline(1438884))
+            if ((int)value.EnableMemory == FileStream.ProcessOutline(1438884))
             {
-                pages = new ReferenceManager(value as ConnectionList);
-                pages.BatchBuildPciture = mloc.ChangeFunction;
-                pages.ProcessActivity = mloc.ChangeFunction;
+                pages = new StoreInfo(value as MethodStack);
+                pages.InsertActivity = mloc.ChangeFunction;
+                pages.SearchDockingPane = mloc.ChangeFunction;
             }
             else
             {
-                pages = value as ReferenceManager;
+                pages = value as StoreInfo;
             }
-            _root[AspectSettings.colorPosition] = (ComponentLoader)pages;
+            _root[ActivitySite.colorPosition] = (ServerCollection)pages;
 
-            if (pages[ActivitySite.previousWindow] != null && (int)pages[ActivitySite.previousWindow].ToggleXmlFile == FileStream.ProcessOutline(1438888))
+            if (pages[ActivitySite.previousWindow] != null && (int)pages[ActivitySite.previousWindow].EnableMemory == FileStream.ProcessOutline(1438888))
             {
-                ComponentLoader count = this.ListFunction(pages[AspectSettings.previousWindow] as MenuService, _impl, FileStream.ProcessOutline(1438896) != 0, "");
-                pages[AspectSettings.previousWindow] = count;
+                ServerCollection count = this.ListFunction(pages[ActivitySite.previousWindow] as MenuService, _impl, FileStream.ProcessOutline(1438896) != 0, "");
+                pages[ActivitySite.previousWindow] = count;
             }
-            _count = pages.ToggleMemory(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(1438900));
+            _count = pages.PublishAddin(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(1438900));
             return pages;
         }
 
-        private void EditDockingPane(ConnectionList node)
+        private void EditDockingPane(MethodStack node)
         {
             if (node[DeploymentProvider.FindCondition(418765)] == null)
             {
-                node[DeploymentProvider.FindCondition(418765)] = (ComponentLoader)ProcessFactory.ResolveBookmark;
+                node[DeploymentProvider.FindCondition(418765)] = (ServerCollection)ProcessFactory.ResolveBookmark;
 
                 AspectFactory kids = node[ActivitySite.generatorPosition] as AspectFactory;
                 if (kids == null)
@@ -327,7 +327,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 }
 
-                int count = node.ToggleMemory(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(1438908));
+                int count = node.PublishAddin(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(1438908));
                 if (kids != null)
                 {
                     if (kids.GeneratePlugin != count)
@@ -337,7 +337,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             var point = kids[i] as MenuService;
                             if (point != null)
                             {
-                                ConnectionList child = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438920) != 0, "") as ConnectionList;
+                                MethodStack child = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438920) != 0, "") as MethodStack;
                                 if (child != null)
                                 {
                                     kids[i] = child;
@@ -345,19 +345,19 @@ namespace GARSALIX.Applications.PDFXplorer
                                 }
                             }
                         }
-                        kids.NavigateStub = FileStream.ProcessOutline(1438928) != 0;
+                        kids.EditProcess = FileStream.ProcessOutline(1438928) != 0;
                     }
                     else
                     {
                         for (int i = FileStream.ProcessOutline(1438932); i < kids.GeneratePlugin; i += FileStream.ProcessOutline(1438936))
                         {
-                            ConnectionList child = kids[i] as ConnectionList;
+                            MethodStack child = kids[i] as MethodStack;
                             if (child != null)
                             {
-                                ReferenceManager page = child as ReferenceManager;
+                                StoreInfo page = child as StoreInfo;
                                 if (page == null)
                                 {
-                                    page = new ReferenceManager(child);
+                                    page = new StoreInfo(child);
                                 }
                                 _cache.Add(page);
                             }
@@ -365,17 +365,17 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 }
 
-                node.ExitIcon(DeploymentProvider.FindCondition(418765));
-                node.NavigateStub = FileStream.ProcessOutline(1438940) != 0;
+                node.SaveToolbox(DeploymentProvider.FindCondition(418765));
+                node.EditProcess = FileStream.ProcessOutline(1438940) != 0;
             }
         }
 
-        internal void ClearPage(ConnectionList node)
+        internal void ClearPage(MethodStack node)
         {
             if (node[DeploymentProvider.FindCondition(418765)] == null)
             {
                 bool modified = FileStream.ProcessOutline(1438944) != 0;
-                node[DeploymentProvider.FindCondition(418765)] = (ComponentLoader)ProcessFactory.ResolveBookmark;
+                node[DeploymentProvider.FindCondition(418765)] = (ServerCollection)ProcessFactory.ResolveBookmark;
 
                 AspectFactory kids = node[ActivitySite.generatorPosition] as AspectFactory;
                 if (kids == null)
@@ -387,23 +387,23 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 }
 
-                var parentRef = node[AspectSettings.pathEnabled] as MenuService;
+                var parentRef = node[ActivitySite.pathEnabled] as MenuService;
                 if (parentRef != null)
                 {
-                    node[AspectSettings.pathEnabled] = this.ListFunction(parentRef, _impl, FileStream.ProcessOutline(1438952) != 0, "");
+                    node[ActivitySite.pathEnabled] = this.ListFunction(parentRef, _impl, FileStream.ProcessOutline(1438952) != 0, "");
                 }
 
                 if (kids != null)
                 {
                     for (int i = FileStream.ProcessOutline(1438956); i < kids.GeneratePlugin; i += FileStream.ProcessOutline(1438984))
                     {
-                        ConnectionList child = kids[i] as ConnectionList;
+                        MethodStack child = kids[i] as MethodStack;
                         if (child == null)
                         {
                             var point = kids[i] as MenuService;
                             if (point != null)
                             {
-                                child = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438960) != 0, "") as ConnectionList;
+                                child = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438960) != 0, "") as MethodStack;
                             }
                         }
 
@@ -414,41 +414,41 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                         else
                         {
-                            kids.DisposeDockingPane(i);
+                            kids.ReplaceDevice(i);
                             i -= FileStream.ProcessOutline(1438964);
 
-                            ConnectionList current = node;
-                            ConnectionList parent = node;
+                            MethodStack current = node;
+                            MethodStack parent = node;
                             for (; current != null; current = parent)
                             {
-                                int count = current.ToggleMemory(AspectSettings.previousWindow, FileStream.ProcessOutline(1438968));
+                                int count = current.PublishAddin(ActivitySite.previousWindow, FileStream.ProcessOutline(1438968));
                                 if ((uint)count > (uint)FileStream.ProcessOutline(1438972))
                                 {
                                     count -= FileStream.ProcessOutline(1438976);
-                                    current[AspectSettings.previousWindow] = (ComponentLoader)new ImageLoader((double)count);
+                                    current[ActivitySite.previousWindow] = (ServerCollection)new SelectionService((double)count);
                                 }
 
-                                parent = current[AspectSettings.pathEnabled] as ConnectionList;
+                                parent = current[ActivitySite.pathEnabled] as MethodStack;
                                 if (parent == null)
                                 {
-                                    var point = current[AspectSettings.pathEnabled] as MenuService;
+                                    var point = current[ActivitySite.pathEnabled] as MenuService;
                                     if (point != null)
                                     {
-                                        parent = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438980) != 0, "") as ConnectionList;
+                                        parent = this.ListFunction(point, _impl, FileStream.ProcessOutline(1438980) != 0, "") as MethodStack;
                                     }
                                 }
                             }
                         }
                     }
-                    kids.NavigateStub = FileStream.ProcessOutline(1438988) != 0;
+                    kids.EditProcess = FileStream.ProcessOutline(1438988) != 0;
                 }
                 else
                 {
-                    ReferenceManager page = node as ReferenceManager;
+                    StoreInfo page = node as StoreInfo;
                     if (page == null)
                     {
-                        page = new ReferenceManager(node);
-                        ReferenceManager parent = page[AspectSettings.pathEnabled] as ReferenceManager;
+                        page = new StoreInfo(node);
+                        StoreInfo parent = page[ActivitySite.pathEnabled] as StoreInfo;
                         if (parent != null)
                         {
                             AspectFactory siblings = parent[ActivitySite.generatorPosition] as AspectFactory;
@@ -458,7 +458,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 if (index != FileStream.ProcessOutline(1438992))
                                 {
                                     siblings[index] = page;
-                                    page.ExitIcon(DeploymentProvider.FindCondition(418765));
+                                    page.SaveToolbox(DeploymentProvider.FindCondition(418765));
                                     modified = FileStream.ProcessOutline(1439000) != 0;
                                 }
                             }
@@ -467,26 +467,26 @@ namespace GARSALIX.Applications.PDFXplorer
                     _cache.Add(page);
                     if (page != null)
                     {
-                        _offsets.Add(page.ProcessActivity);
+                        _offsets.Add(page.SearchDockingPane);
                     }
                 }
 
-                node.ExitIcon(DeploymentProvider.FindCondition(418765));
-                node.NavigateStub = modified;
+                node.SaveToolbox(DeploymentProvider.FindCondition(418765));
+                node.EditProcess = modified;
             }
         }
 
         internal void SortToolbar()
         {
-            ConnectionList pages = _root[AspectSettings.colorPosition] as ConnectionList;
+            MethodStack pages = _root[ActivitySite.colorPosition] as MethodStack;
             this.SortToolbar(pages);
         }
 
-        private void SortToolbar(ConnectionList node)
+        private void SortToolbar(MethodStack node)
         {
             if (node[DeploymentProvider.FindCondition(418765)] == null)
             {
-                node[DeploymentProvider.FindCondition(418765)] = (ComponentLoader)ProcessFactory.ResolveBookmark;
+                node[DeploymentProvider.FindCondition(418765)] = (ServerCollection)ProcessFactory.ResolveBookmark;
 
                 AspectFactory kids = node[ActivitySite.generatorPosition] as AspectFactory;
                 if (kids == null)
@@ -502,13 +502,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     for (int i = FileStream.ProcessOutline(1439008); i < kids.GeneratePlugin; i += FileStream.ProcessOutline(1439016))
                     {
-                        ConnectionList child = kids[i] as ConnectionList;
+                        MethodStack child = kids[i] as MethodStack;
                         if (child == null)
                         {
                             var point = kids[i] as MenuService;
                             if (point != null)
                             {
-                                child = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439012) != 0, "") as ConnectionList;
+                                child = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439012) != 0, "") as MethodStack;
                             }
                         }
                         if (child != null)
@@ -517,15 +517,15 @@ namespace GARSALIX.Applications.PDFXplorer
                             this.ClearPage(child);
                         }
                     }
-                    kids.NavigateStub = FileStream.ProcessOutline(1439020) != 0;
+                    kids.EditProcess = FileStream.ProcessOutline(1439020) != 0;
                 }
                 else
                 {
-                    _offsets.Add((node as ReferenceManager).ProcessActivity);
+                    _offsets.Add((node as StoreInfo).SearchDockingPane);
                 }
 
-                node.ExitIcon(DeploymentProvider.FindCondition(418765));
-                node.NavigateStub = FileStream.ProcessOutline(1439024) != 0;
+                node.SaveToolbox(DeploymentProvider.FindCondition(418765));
+                node.EditProcess = FileStream.ProcessOutline(1439024) != 0;
             }
         }
 
@@ -545,24 +545,24 @@ namespace GARSALIX.Applications.PDFXplorer
                         _bitStream.Seek(_entries[i].AllocateStub, (System.IO.SeekOrigin)FileStream.ProcessOutline(1439048));
                         _entries[i].ReplaceFunction = _parser.DisableVector(_dataHeader, FileStream.ProcessOutline(1439052) != 0, "");
 
-                        ViewEditor stream = _entries[i].ReplaceFunction as ViewEditor;
-                        if (stream != null && stream.ExtractOptions > FileStream.ProcessOutline(1439056) && stream.UnregisterActivator == null)
+                        BookmarkStack stream = _entries[i].ReplaceFunction as BookmarkStack;
+                        if (stream != null && stream.ExitAssistant > FileStream.ProcessOutline(1439056) && stream.DisposeProcess == null)
                         {
-                            var lengthRef = stream[AspectSettings.nodeCount] as MenuService;
+                            var lengthRef = stream[ActivitySite.nodeCount] as MenuService;
                             if (lengthRef != null)
                             {
-                                ImageLoader length = this.ListFunction(lengthRef, _impl, FileStream.ProcessOutline(1439064) != 0, "") as ImageLoader;
+                                SelectionService length = this.ListFunction(lengthRef, _impl, FileStream.ProcessOutline(1439064) != 0, "") as SelectionService;
                                 if (length == null)
                                 {
                                     int width = stream.PublishAddin(ActivitySite.messageHeader, FileStream.ProcessOutline(1439068));
                                     int height = stream.PublishAddin(ActivitySite.nodeInstance, FileStream.ProcessOutline(1439072));
-                                    length = new ImageLoader((double)(width * height * FileStream.ProcessOutline(1439076)));
+                                    length = new SelectionService((double)(width * height * FileStream.ProcessOutline(1439076)));
                                 }
                                 if (length != null)
                                 {
-                                    _bitStream.Seek(stream.ExtractOptions, (System.IO.SeekOrigin)FileStream.ProcessOutline(1439080));
-                                    int size = (int)length.EditPage;
-                                    stream.UnregisterActivator = _parser.FindStore(size, (int)stream.BatchBuildPciture, (int)stream.CheckContext, _impl, _dataHeader);
+                                    _bitStream.Seek(stream.ExitAssistant, (System.IO.SeekOrigin)FileStream.ProcessOutline(1439080));
+                                    int size = (int)length.CopyComponent;
+                                    stream.DisposeProcess = _parser.FindStore(size, (int)stream.InsertActivity, (int)stream.RemoveActivator, _impl, _dataHeader);
                                 }
                             }
                         }
@@ -570,7 +570,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     else if (kind == FileStream.ProcessOutline(1439044))
                     {
                         MenuService reference = new MenuService((int)_entries[i].AllocateStub, FileStream.ProcessOutline(1439088));
-                        ViewEditor container = this.ListFunction(reference, _impl, FileStream.ProcessOutline(1439092) != 0, "") as ViewEditor;
+                        BookmarkStack container = this.ListFunction(reference, _impl, FileStream.ProcessOutline(1439092) != 0, "") as BookmarkStack;
                         if (container != null)
                         {
                             this.ClearOptions(container, i);
@@ -582,7 +582,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void QuoteServer()
         {
-            Dictionary<int, ViewEditor> pending = new Dictionary<int, ViewEditor>();
+            Dictionary<int, BookmarkStack> pending = new Dictionary<int, BookmarkStack>();
             for (int i = FileStream.ProcessOutline(1439100); i < _entries.Length; i += FileStream.ProcessOutline(1439160))
             {
                 if (_entries[i] != null && _entries[i].ReplaceFunction == null)
@@ -597,11 +597,11 @@ namespace GARSALIX.Applications.PDFXplorer
                         _bitStream.Seek(_entries[i].AllocateStub, (System.IO.SeekOrigin)FileStream.ProcessOutline(1439120));
                         _entries[i].ReplaceFunction = _parser.DisableVector(_dataHeader, FileStream.ProcessOutline(1439124) != 0, "");
 
-                        ViewEditor stream = _entries[i].ReplaceFunction as ViewEditor;
+                        BookmarkStack stream = _entries[i].ReplaceFunction as BookmarkStack;
                         if (stream != null)
                         {
-                            if (stream.ExtractOptions > FileStream.ProcessOutline(1439128) &&
-                                (stream.UnregisterActivator == null || stream.UnregisterActivator.Length == FileStream.ProcessOutline(1439132)))
+                            if (stream.ExitAssistant > FileStream.ProcessOutline(1439128) &&
+                                (stream.DisposeProcess == null || stream.DisposeProcess.Length == FileStream.ProcessOutline(1439132)))
                             {
                                 pending[i] = stream;
                             }
@@ -610,25 +610,25 @@ namespace GARSALIX.Applications.PDFXplorer
                     else if (kind == FileStream.ProcessOutline(1439116))
                     {
                         MenuService reference = new MenuService((int)_entries[i].AllocateStub, FileStream.ProcessOutline(1439144));
-                        ViewEditor container = this.ListFunction(reference, _impl, FileStream.ProcessOutline(1439148) != 0, "") as ViewEditor;
+                        BookmarkStack container = this.ListFunction(reference, _impl, FileStream.ProcessOutline(1439148) != 0, "") as BookmarkStack;
                         if (container != null)
                         {
-                            if (container.UnregisterActivator == null)
+                            if (container.DisposeProcess == null)
                             {
-                                var lengthRef = container[AspectSettings.nodeCount] as MenuService;
+                                var lengthRef = container[ActivitySite.nodeCount] as MenuService;
                                 if (lengthRef != null)
                                 {
-                                    ImageLoader length = this.ListFunction(lengthRef, _impl, FileStream.ProcessOutline(1439152) != 0, "") as ImageLoader;
+                                    SelectionService length = this.ListFunction(lengthRef, _impl, FileStream.ProcessOutline(1439152) != 0, "") as SelectionService;
                                     if (length != null)
                                     {
-                                        _bitStream.Seek(container.ExtractOptions, (System.IO.SeekOrigin)FileStream.ProcessOutline(1439156));
-                                        int size = (int)length.EditPage;
-                                        container.UnregisterActivator = _parser.FindStore(size, (int)container.BatchBuildPciture, (int)container.CheckContext, _impl, _dataHeader);
-                                        pending.Remove((int)container.ProcessActivity);
+                                        _bitStream.Seek(container.ExitAssistant, (System.IO.SeekOrigin)FileStream.ProcessOutline(1439156));
+                                        int size = (int)length.CopyComponent;
+                                        container.DisposeProcess = _parser.FindStore(size, (int)container.InsertActivity, (int)container.RemoveActivator, _impl, _dataHeader);
+                                        pending.Remove((int)container.SearchDockingPane);
                                     }
                                 }
                             }
-                            if (container.UnregisterActivator != null)
+                            if (container.DisposeProcess != null)
                             {
                                 this.ClearOptions(container, i);
                             }
@@ -640,29 +640,29 @@ namespace GARSALIX.Applications.PDFXplorer
             if (pending.Count > FileStream.ProcessOutline(1439164))
             {
                 long[] offsets = this.ListDatabase();
-                foreach (KeyValuePair<int, ViewEditor> pair in pending)
+                foreach (KeyValuePair<int, BookmarkStack> pair in pending)
                 {
-                    ViewEditor stream = pair.Value;
-                    string filter = stream.BuildEmulator(DeploymentProvider.FindCondition(2322), "");
+                    BookmarkStack stream = pair.Value;
+                    string filter = stream.ClearProject(DeploymentProvider.FindCondition(2322), "");
 
-                    ImageLoader length = null;
-                    var lengthRef = stream[AspectSettings.nodeCount] as MenuService;
+                    SelectionService length = null;
+                    var lengthRef = stream[ActivitySite.nodeCount] as MenuService;
                     if (lengthRef != null)
                     {
-                        length = this.ListFunction(lengthRef, _impl, FileStream.ProcessOutline(1439168) != 0, "") as ImageLoader;
+                        length = this.ListFunction(lengthRef, _impl, FileStream.ProcessOutline(1439168) != 0, "") as SelectionService;
                     }
                     else
                     {
-                        length = stream[AspectSettings.nodeCount] as ImageLoader;
+                        length = stream[ActivitySite.nodeCount] as SelectionService;
                     }
                     if (length == null)
                     {
-                        length = new ImageLoader(FileStream.AllocateMenu(1439172));
+                        length = new SelectionService(FileStream.AllocateMenu(1439172));
                     }
 
                     bool guessed = FileStream.ProcessOutline(1439180) != 0;
-                    _bitStream.Seek(stream.ExtractOptions, (System.IO.SeekOrigin)FileStream.ProcessOutline(1439184));
-                    int size = (int)length.EditPage;
+                    _bitStream.Seek(stream.ExitAssistant, (System.IO.SeekOrigin)FileStream.ProcessOutline(1439184));
+                    int size = (int)length.CopyComponent;
                     int available = FileStream.ProcessOutline(1439188);
                     long start = _entries[pair.Key].AllocateStub;
                     int index = Array.IndexOf(offsets, start);
@@ -674,11 +674,11 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                         if (index == offsets.Length)
                         {
-                            available = (int)(_parser.DetachSolution.Length - stream.ExtractOptions);
+                            available = (int)(_parser.DetachSolution.Length - stream.ExitAssistant);
                         }
                         else
                         {
-                            available = (int)(offsets[index] - stream.ExtractOptions);
+                            available = (int)(offsets[index] - stream.ExitAssistant);
                         }
                         if (size == FileStream.ProcessOutline(1439208))
                         {
@@ -699,18 +699,18 @@ namespace GARSALIX.Applications.PDFXplorer
 
                         if (trim)
                         {
-                            stream.UnregisterActivator = _parser.FindStore(size, (int)stream.BatchBuildPciture, (int)stream.CheckContext, new EditorOptions(), _dataHeader);
+                            stream.DisposeProcess = _parser.FindStore(size, (int)stream.InsertActivity, (int)stream.RemoveActivator, new EditorOptions(), _dataHeader);
 
                             byte[] marker = new byte[FileStream.ProcessOutline(1439228)];
                             FileStream.GenerateLine(marker, 1439232);
                             byte[] window = new byte[marker.Length];
-                            if (stream.UnregisterActivator.Length > marker.Length)
+                            if (stream.DisposeProcess.Length > marker.Length)
                             {
-                                long pos = stream.UnregisterActivator.Length - marker.Length;
+                                long pos = stream.DisposeProcess.Length - marker.Length;
                                 for (; pos > FileStream.ProcessOutline(1439258); pos -= FileStream.ProcessOutline(1439254))
                                 {
-                                    stream.UnregisterActivator.Position = pos;
-                                    stream.UnregisterActivator.Read(window, FileStream.ProcessOutline(1439242), window.Length);
+                                    stream.DisposeProcess.Position = pos;
+                                    stream.DisposeProcess.Read(window, FileStream.ProcessOutline(1439242), window.Length);
                                     if (ActivatorScope.ProcessOutline(marker, FileStream.ProcessOutline(1439246), window, FileStream.ProcessOutline(1439250), marker.Length))
                                     {
                                         break;
@@ -718,31 +718,31 @@ namespace GARSALIX.Applications.PDFXplorer
                                 }
                                 if (pos > FileStream.ProcessOutline(1439262))
                                 {
-                                    stream.UnregisterActivator.SetLength(pos);
+                                    stream.DisposeProcess.SetLength(pos);
                                 }
-                                else if (stream.UnregisterActivator.Length <= FileStream.ProcessOutline(1439266))
+                                else if (stream.DisposeProcess.Length <= FileStream.ProcessOutline(1439266))
                                 {
-                                    stream.UnregisterActivator.SetLength((long)FileStream.ProcessOutline(1439274));
+                                    stream.DisposeProcess.SetLength((long)FileStream.ProcessOutline(1439274));
                                 }
                             }
                             else
                             {
-                                stream.UnregisterActivator.SetLength((long)FileStream.ProcessOutline(1439278));
+                                stream.DisposeProcess.SetLength((long)FileStream.ProcessOutline(1439278));
                             }
 
-                            if (stream.UnregisterActivator.Length > FileStream.ProcessOutline(1439282) && !(_impl is EditorOptions))
+                            if (stream.DisposeProcess.Length > FileStream.ProcessOutline(1439282) && !(_impl is EditorOptions))
                             {
-                                stream.UnregisterActivator = _impl.AttachWindow((System.IO.Stream)stream.UnregisterActivator, (int)stream.BatchBuildPciture, (int)stream.CheckContext) as DockingPaneLayout;
+                                stream.DisposeProcess = _impl.AttachWindow((System.IO.Stream)stream.DisposeProcess, (int)stream.InsertActivity, (int)stream.RemoveActivator) as DockingPaneLayout;
                             }
                         }
                         else
                         {
-                            stream.UnregisterActivator = _parser.FindStore(size, (int)stream.BatchBuildPciture, (int)stream.CheckContext, _impl, _dataHeader);
+                            stream.DisposeProcess = _parser.FindStore(size, (int)stream.InsertActivity, (int)stream.RemoveActivator, _impl, _dataHeader);
                         }
                     }
                     else
                     {
-                        stream.UnregisterActivator = new DiskContext();
+                        stream.DisposeProcess = new DiskContext();
                     }
                 }
             }
@@ -764,20 +764,20 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void AttachWindow(string key)
         {
-            ConnectionList owner = _root;
-            ComponentLoader value = owner[key];
+            MethodStack owner = _root;
+            ServerCollection value = owner[key];
             if (value == null)
             {
-                ConnectionList names = owner[AspectSettings.cancelHeader] as ConnectionList;
+                MethodStack names = owner[ActivitySite.cancelHeader] as MethodStack;
                 if (names == null)
                 {
-                    var point = _root[AspectSettings.cancelHeader] as MenuService;
+                    var point = _root[ActivitySite.cancelHeader] as MenuService;
                     if (point != null)
                     {
-                        names = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439302) != 0, "") as ConnectionList;
+                        names = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439302) != 0, "") as MethodStack;
                         if (names != null)
                         {
-                            _root[AspectSettings.cancelHeader] = (ComponentLoader)names;
+                            _root[ActivitySite.cancelHeader] = (ServerCollection)names;
                         }
                     }
                 }
@@ -788,7 +788,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
 
-            if (value != null && (int)value.ToggleXmlFile == FileStream.ProcessOutline(1439306))
+            if (value != null && (int)value.EnableMemory == FileStream.ProcessOutline(1439306))
             {
                 value = this.ListFunction(value as MenuService, _impl, FileStream.ProcessOutline(1439314) != 0, "");
             }
@@ -796,25 +796,25 @@ namespace GARSALIX.Applications.PDFXplorer
             if (value != null)
             {
                 owner[key] = value;
-                if ((int)value.ToggleXmlFile == FileStream.ProcessOutline(1439318) ||
-                    (int)value.ToggleXmlFile == FileStream.ProcessOutline(1439322) ||
-                    (int)value.ToggleXmlFile == FileStream.ProcessOutline(1439326))
+                if ((int)value.EnableMemory == FileStream.ProcessOutline(1439318) ||
+                    (int)value.EnableMemory == FileStream.ProcessOutline(1439322) ||
+                    (int)value.EnableMemory == FileStream.ProcessOutline(1439326))
                 {
                     this.HideSelection(value, FileStream.ProcessOutline(1439334) != 0, FileStream.ProcessOutline(1439338) != 0);
                 }
             }
         }
 
-		internal ConnectionList ReplaceWindow()
+		internal MethodStack ReplaceWindow()
 		{
-			this.EditDockingPane(_root[AspectSettings.colorPosition] as ConnectionList);
-			ConnectionList d = _root[AspectSettings.filterToken] as ConnectionList;
+			this.EditDockingPane(_root[ActivitySite.colorPosition] as MethodStack);
+			MethodStack d = _root[ActivitySite.filterToken] as MethodStack;
 			if (d == null)
 			{
-				var x = _root[AspectSettings.filterToken] as MenuService;
+				var x = _root[ActivitySite.filterToken] as MenuService;
 				if (x != null)
 				{
-					d = this.ListFunction(x, _impl, FileStream.ProcessOutline(1439342) != 0, "") as ConnectionList;
+					d = this.ListFunction(x, _impl, FileStream.ProcessOutline(1439342) != 0, "") as MethodStack;
 				}
 			}
 			if (d != null)
@@ -826,35 +826,35 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal void InsertGroup()
 		{
-			var dpb = _root[AspectSettings.cancelHeader] as ConnectionList;
+			var dpb = _root[ActivitySite.cancelHeader] as MethodStack;
 
 			if (dpb == null)
 			{
-				var point = _root[AspectSettings.cancelHeader] as MenuService;
+				var point = _root[ActivitySite.cancelHeader] as MenuService;
 				if (point != null)
 				{
-					dpb = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439354) != 0, "") as ConnectionList;
+					dpb = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439354) != 0, "") as MethodStack;
 					if (dpb != null)
 					{
-						_root[AspectSettings.cancelHeader] = (ComponentLoader)(dpb);
+						_root[ActivitySite.cancelHeader] = (ServerCollection)(dpb);
 					}
 				}
 			}
 
 			if (dpb != null)
 			{
-				var ptlr = dpb[AspectSettings.uriInstance] as ConnectionList;
+				var ptlr = dpb[ActivitySite.uriInstance] as MethodStack;
 				if (ptlr == null)
 				{
-					var point = dpb[AspectSettings.uriInstance] as MenuService;
+					var point = dpb[ActivitySite.uriInstance] as MenuService;
 					if (point != null)
 					{
-						ptlr = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439358) != 0, "") as ConnectionList;
+						ptlr = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439358) != 0, "") as MethodStack;
 					}
 				}
 				if (ptlr != null)
 				{
-					dpb[AspectSettings.uriInstance] = (ComponentLoader)(ptlr);
+					dpb[ActivitySite.uriInstance] = (ServerCollection)(ptlr);
 					this.HideSelection(ptlr, FileStream.ProcessOutline(1439362) != 0, FileStream.ProcessOutline(1439366) != 0);
 				}
 			}
@@ -862,35 +862,35 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void IncreaseStub(bool metaStream)
         {
-			var dpb = _root[AspectSettings.cancelHeader] as ConnectionList;
+			var dpb = _root[ActivitySite.cancelHeader] as MethodStack;
 
 			if (dpb == null)
 			{
-				var point = _root[AspectSettings.cancelHeader] as MenuService;
+				var point = _root[ActivitySite.cancelHeader] as MenuService;
 				if (point != null)
 				{
-					dpb = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439370) != 0, "") as ConnectionList;
+					dpb = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439370) != 0, "") as MethodStack;
 					if (dpb != null)
 					{
-						_root[AspectSettings.cancelHeader] = (ComponentLoader)(dpb);
+						_root[ActivitySite.cancelHeader] = (ServerCollection)(dpb);
 					}
 				}
 			}
 
             if (dpb != null)
             {
-                var ptlr = dpb[AspectSettings.parentGenerator] as ConnectionList;
+                var ptlr = dpb[ActivitySite.parentGenerator] as MethodStack;
                 if (ptlr == null)
                 {
-					var point = dpb[AspectSettings.parentGenerator] as MenuService;
+					var point = dpb[ActivitySite.parentGenerator] as MenuService;
 					if (point != null)
 					{
-                        ptlr = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439374) != 0, "") as ConnectionList;
+                        ptlr = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439374) != 0, "") as MethodStack;
 					}
                 }
                 if (ptlr != null)
                 {
-                    dpb[AspectSettings.parentGenerator] = (ComponentLoader)(ptlr);
+                    dpb[ActivitySite.parentGenerator] = (ServerCollection)(ptlr);
                     this.HideSelection(ptlr, FileStream.ProcessOutline(1439378) != 0, metaStream);
                 }
             }
@@ -898,49 +898,49 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void RegisterSymbol()
         {
-			var dpb = _root[AspectSettings.cancelHeader] as ConnectionList;
+			var dpb = _root[ActivitySite.cancelHeader] as MethodStack;
 
 			if (dpb == null)
 			{
-				var point = _root[AspectSettings.cancelHeader] as MenuService;
+				var point = _root[ActivitySite.cancelHeader] as MenuService;
 				if (point != null)
 				{
-					dpb = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439382) != 0, "") as ConnectionList;
+					dpb = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439382) != 0, "") as MethodStack;
 					if (dpb != null)
 					{
-						_root[AspectSettings.cancelHeader] = (ComponentLoader)(dpb);
+						_root[ActivitySite.cancelHeader] = (ServerCollection)(dpb);
 					}
 				}
 			}
 
             if (dpb != null)
             {
-                var lst = dpb[ActivitySite.nextLock] as ConnectionList;
+                var lst = dpb[ActivitySite.nextLock] as MethodStack;
                 if (lst == null)
                 {
 					var point = dpb[ActivitySite.nextLock] as MenuService;
 					if (point != null)
 					{
-                        lst = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439386) != 0, "") as ConnectionList;
+                        lst = this.ListFunction(point, _impl, FileStream.ProcessOutline(1439386) != 0, "") as MethodStack;
 					}
                 }
                 if (lst != null)
                 {
-                    dpb[ActivitySite.nextLock] = (ComponentLoader)(lst);
+                    dpb[ActivitySite.nextLock] = (ServerCollection)(lst);
                     this.HideSelection(lst, FileStream.ProcessOutline(1439390) != 0, FileStream.ProcessOutline(1439394) != 0);
                 }
             }
         }
 
-        internal ConnectionList DisconnectBitmap(int idx, bool expandList, bool expandContent)
+        internal MethodStack DisconnectBitmap(int idx, bool expandList, bool expandContent)
         {
 			if(idx < FileStream.ProcessOutline(1439398) || idx >= _count)
 			{
                 throw new ArgumentOutOfRangeException(DeploymentProvider.FindCondition(418819));
 			}
 
-            ConnectionList data = this.CopyComponent(idx);
-            string[] keys = data.HideNode;
+            MethodStack data = this.CopyComponent(idx);
+            string[] keys = data.ListClient;
             for (int i = FileStream.ProcessOutline(1439410); i < keys.Length; i += FileStream.ProcessOutline(1439482))
             {
                 string key = keys[i];
@@ -948,83 +948,83 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     if (expandList)
                     {
-                        this.HideSelection(data[AspectSettings.versionInitialized], FileStream.ProcessOutline(1439414) != 0, FileStream.ProcessOutline(1439418) != 0);
+                        this.HideSelection(data[ActivitySite.versionInitialized], FileStream.ProcessOutline(1439414) != 0, FileStream.ProcessOutline(1439418) != 0);
                     }
                 }
                 else if (key == DeploymentProvider.FindCondition(418840))
                 {
                     if (expandContent)
                     {
-                        ComponentLoader contents = data[AspectSettings.optionsEnabled];
-                        if ((int)contents.ToggleXmlFile == FileStream.ProcessOutline(1439422))
+                        ServerCollection contents = data[ActivitySite.optionsEnabled];
+                        if ((int)contents.EnableMemory == FileStream.ProcessOutline(1439422))
                         {
                             MenuService reference = contents as MenuService;
                             long number = reference.ChangeFunction;
                             contents = this.ListFunction(reference, _impl, FileStream.ProcessOutline(1439426) != 0, "");
-                            if ((int)contents.ToggleXmlFile == FileStream.ProcessOutline(1439430))
+                            if ((int)contents.EnableMemory == FileStream.ProcessOutline(1439430))
                             {
                                 _entries[number].ReplaceFunction = null;
                                 AspectFactory lst = new AspectFactory();
-                                lst.CheckDeployment(reference);
-                                data[AspectSettings.optionsEnabled] = (ComponentLoader)lst;
+                                lst.DisableQueue(reference);
+                                data[ActivitySite.optionsEnabled] = (ServerCollection)lst;
                             }
-                            else if ((int)contents.ToggleXmlFile == FileStream.ProcessOutline(1439434))
+                            else if ((int)contents.EnableMemory == FileStream.ProcessOutline(1439434))
                             {
                                 _entries[number].ReplaceFunction = null;
-                                data[AspectSettings.optionsEnabled] = contents;
+                                data[ActivitySite.optionsEnabled] = contents;
                             }
                         }
                     }
                 }
                 else if (key == DeploymentProvider.FindCondition(418859))
                 {
-                    ComponentLoader resources = data[AspectSettings.parentFont];
-                    if ((int)resources.ToggleXmlFile == FileStream.ProcessOutline(1439438))
+                    ServerCollection resources = data[ActivitySite.parentFont];
+                    if ((int)resources.EnableMemory == FileStream.ProcessOutline(1439438))
                     {
                         resources = this.ListFunction(resources as MenuService, _impl, FileStream.ProcessOutline(1439442) != 0, "");
                     }
                     if (resources != null)
                     {
-                        data[AspectSettings.parentFont] = resources;
-                        ConnectionList dict = resources as ConnectionList;
+                        data[ActivitySite.parentFont] = resources;
+                        MethodStack dict = resources as MethodStack;
 
-                        var r1 = dict[AspectSettings.addressCollection] as MenuService;
+                        var r1 = dict[ActivitySite.addressCollection] as MenuService;
                         if (r1 != null)
                         {
-                            dict[AspectSettings.addressCollection] = this.ListFunction(r1, _impl, FileStream.ProcessOutline(1439446) != 0, "");
+                            dict[ActivitySite.addressCollection] = this.ListFunction(r1, _impl, FileStream.ProcessOutline(1439446) != 0, "");
                         }
-                        var r2 = dict[AspectSettings.sessionMap] as MenuService;
+                        var r2 = dict[ActivitySite.sessionMap] as MenuService;
                         if (r2 != null)
                         {
-                            dict[AspectSettings.sessionMap] = this.ListFunction(r2, _impl, FileStream.ProcessOutline(1439450) != 0, "");
+                            dict[ActivitySite.sessionMap] = this.ListFunction(r2, _impl, FileStream.ProcessOutline(1439450) != 0, "");
                         }
-                        var r3 = dict[AspectSettings.uriDisposed] as MenuService;
+                        var r3 = dict[ActivitySite.uriDisposed] as MenuService;
                         if (r3 != null)
                         {
-                            dict[AspectSettings.uriDisposed] = this.ListFunction(r3, _impl, FileStream.ProcessOutline(1439454) != 0, "");
+                            dict[ActivitySite.uriDisposed] = this.ListFunction(r3, _impl, FileStream.ProcessOutline(1439454) != 0, "");
                         }
-                        var r4 = dict[AspectSettings.propStoreHandle] as MenuService;
+                        var r4 = dict[ActivitySite.propStoreHandle] as MenuService;
                         if (r4 != null)
                         {
-                            dict[AspectSettings.propStoreHandle] = this.ListFunction(r4, _impl, FileStream.ProcessOutline(1439458) != 0, "");
+                            dict[ActivitySite.propStoreHandle] = this.ListFunction(r4, _impl, FileStream.ProcessOutline(1439458) != 0, "");
                         }
                         var r5 = dict[ActivitySite.lastContainer] as MenuService;
                         if (r5 != null)
                         {
                             dict[ActivitySite.lastContainer] = this.ListFunction(r5, _impl, FileStream.ProcessOutline(1439462) != 0, "");
                         }
-                        var r6 = dict[AspectSettings.queryDisposed] as MenuService;
+                        var r6 = dict[ActivitySite.queryDisposed] as MenuService;
                         if (r6 != null)
                         {
-                            dict[AspectSettings.queryDisposed] = this.ListFunction(r6, _impl, FileStream.ProcessOutline(1439466) != 0, "");
+                            dict[ActivitySite.queryDisposed] = this.ListFunction(r6, _impl, FileStream.ProcessOutline(1439466) != 0, "");
                         }
-                        dict.NavigateStub = FileStream.ProcessOutline(1439470) != 0;
+                        dict.EditProcess = FileStream.ProcessOutline(1439470) != 0;
                     }
                 }
                 else
                 {
-                    ComponentLoader value = data[key];
-                    if ((int)value.ToggleXmlFile == FileStream.ProcessOutline(1439474))
+                    ServerCollection value = data[key];
+                    if ((int)value.EnableMemory == FileStream.ProcessOutline(1439474))
                     {
                         value = this.ListFunction(value as MenuService, _impl, FileStream.ProcessOutline(1439478) != 0, "");
                         data[key] = value;
@@ -1032,11 +1032,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
 
-            data.NavigateStub = FileStream.ProcessOutline(1439486) != 0;
+            data.EditProcess = FileStream.ProcessOutline(1439486) != 0;
             return data;
         }
 
-        internal ConnectionList[] RebuildMethod(int[] segments, bool detach, bool shareEntries)
+        internal MethodStack[] RebuildMethod(int[] segments, bool detach, bool shareEntries)
         {
             EditorEditor[] memento = _entries;
 
@@ -1053,10 +1053,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 _entries = attempt;
             }
 
-            ConnectionList[] datum = new ConnectionList[segments.Length];
+            MethodStack[] datum = new MethodStack[segments.Length];
             for (int i1 = FileStream.ProcessOutline(1439506); i1 < segments.Length; i1 += FileStream.ProcessOutline(1439526))
             {
-                ConnectionList seg = null;
+                MethodStack seg = null;
                 if (segments[i1] < _cache.Count)
                 {
                     seg = _cache[segments[i1]];
@@ -1071,28 +1071,28 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 if (detach)
                 {
-                    long number = (seg as ReferenceManager).ProcessActivity;
+                    long number = (seg as StoreInfo).SearchDockingPane;
                     seg = BookmarkManager.DisconnectBookmark(seg);
-                    (seg as ReferenceManager).ProcessActivity = number;
+                    (seg as StoreInfo).SearchDockingPane = number;
                     this.HideSelection(seg, FileStream.ProcessOutline(1439510) != 0, FileStream.ProcessOutline(1439514) != 0);
 
-                    AspectFactory lst = seg[AspectSettings.versionInitialized] as AspectFactory;
+                    AspectFactory lst = seg[ActivitySite.versionInitialized] as AspectFactory;
                     if (lst != null)
                     {
                         AspectFactory copy = new AspectFactory();
                         for (int j = FileStream.ProcessOutline(1439518); j < lst.GeneratePlugin; j += FileStream.ProcessOutline(1439522))
                         {
-                            copy.CheckDeployment(lst[j]);
+                            copy.DisableQueue(lst[j]);
                         }
-                        seg[AspectSettings.versionInitialized] = (ComponentLoader)copy;
+                        seg[ActivitySite.versionInitialized] = (ServerCollection)copy;
                     }
                 }
 
-                this.ToggleCommand(seg, AspectSettings.currentCancel);
-                this.ToggleCommand(seg, AspectSettings.childUserData);
+                this.ToggleCommand(seg, ActivitySite.currentCancel);
+                this.ToggleCommand(seg, ActivitySite.childUserData);
                 this.ToggleCommand(seg, ActivitySite.syncObjectPosition);
-                this.ToggleCommand(seg, AspectSettings.currentUserData);
-                this.ToggleCommand(seg, AspectSettings.reasonList);
+                this.ToggleCommand(seg, ActivitySite.currentUserData);
+                this.ToggleCommand(seg, ActivitySite.reasonList);
                 this.UnregisterForm(seg);
 
                 datum[i1] = seg;
@@ -1103,14 +1103,14 @@ namespace GARSALIX.Applications.PDFXplorer
             return datum;
         }
 
-        private void ToggleCommand(ConnectionList page, GroupEditor key)
+        private void ToggleCommand(MethodStack page, ConditionCollection key)
         {
             if (page[key] == null)
             {
                 AspectFactory value = null;
-                if (page[AspectSettings.pathEnabled] != null)
+                if (page[ActivitySite.pathEnabled] != null)
                 {
-                    var parentRef = page[AspectSettings.pathEnabled] as MenuService;
+                    var parentRef = page[ActivitySite.pathEnabled] as MenuService;
                     while (parentRef != null)
                     {
                         EditorEditor entry = RemoveTreeNode[parentRef.ChangeFunction];
@@ -1118,7 +1118,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             break;
                         }
-                        ConnectionList parent = entry.ReplaceFunction as ConnectionList;
+                        MethodStack parent = entry.ReplaceFunction as MethodStack;
                         if (parent == null)
                         {
                             break;
@@ -1128,10 +1128,10 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             break;
                         }
-                        parentRef = parent[AspectSettings.pathEnabled] as MenuService;
+                        parentRef = parent[ActivitySite.pathEnabled] as MenuService;
                     }
 
-                    ConnectionList ancestor = page[AspectSettings.pathEnabled] as ConnectionList;
+                    MethodStack ancestor = page[ActivitySite.pathEnabled] as MethodStack;
                     while (ancestor != null)
                     {
                         value = ancestor[key] as AspectFactory;
@@ -1156,25 +1156,25 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             break;
                         }
-                        ancestor = ancestor[AspectSettings.pathEnabled] as ConnectionList;
+                        ancestor = ancestor[ActivitySite.pathEnabled] as MethodStack;
                     }
                 }
 
                 if (value != null)
                 {
-                    page[key] = (ComponentLoader)value;
+                    page[key] = (ServerCollection)value;
                 }
             }
         }
 
-        private void UnregisterForm(ConnectionList page)
+        private void UnregisterForm(MethodStack page)
         {
-            if (page[AspectSettings.childId] == null)
+            if (page[ActivitySite.childId] == null)
             {
-                ImageLoader value = null;
-                if (page[AspectSettings.pathEnabled] != null)
+                SelectionService value = null;
+                if (page[ActivitySite.pathEnabled] != null)
                 {
-                    var parentRef = page[AspectSettings.pathEnabled] as MenuService;
+                    var parentRef = page[ActivitySite.pathEnabled] as MenuService;
                     while (parentRef != null)
                     {
                         EditorEditor entry = RemoveTreeNode[parentRef.ChangeFunction];
@@ -1182,26 +1182,26 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             break;
                         }
-                        ConnectionList parent = entry.ReplaceFunction as ConnectionList;
+                        MethodStack parent = entry.ReplaceFunction as MethodStack;
                         if (parent == null)
                         {
                             break;
                         }
-                        value = parent[AspectSettings.childId] as ImageLoader;
+                        value = parent[ActivitySite.childId] as SelectionService;
                         if (value != null)
                         {
                             break;
                         }
-                        parentRef = parent[AspectSettings.pathEnabled] as MenuService;
+                        parentRef = parent[ActivitySite.pathEnabled] as MenuService;
                     }
 
-                    ConnectionList ancestor = page[AspectSettings.pathEnabled] as ConnectionList;
+                    MethodStack ancestor = page[ActivitySite.pathEnabled] as MethodStack;
                     while (ancestor != null)
                     {
-                        value = ancestor[AspectSettings.childId] as ImageLoader;
+                        value = ancestor[ActivitySite.childId] as SelectionService;
                         if (value == null)
                         {
-                            var valueRef = ancestor[AspectSettings.childId] as MenuService;
+                            var valueRef = ancestor[ActivitySite.childId] as MenuService;
                             if (valueRef != null)
                             {
                                 EditorEditor entry = RemoveTreeNode[valueRef.ChangeFunction];
@@ -1213,32 +1213,32 @@ namespace GARSALIX.Applications.PDFXplorer
                                 {
                                     entry.ReplaceFunction = this.ListFunction(valueRef, _impl, FileStream.ProcessOutline(1439534) != 0, "");
                                 }
-                                value = entry.ReplaceFunction as ImageLoader;
+                                value = entry.ReplaceFunction as SelectionService;
                             }
                         }
                         if (value != null)
                         {
                             break;
                         }
-                        ancestor = ancestor[AspectSettings.pathEnabled] as ConnectionList;
+                        ancestor = ancestor[ActivitySite.pathEnabled] as MethodStack;
                     }
                 }
 
                 if (value != null)
                 {
-                    page[AspectSettings.childId] = (ComponentLoader)value;
+                    page[ActivitySite.childId] = (ServerCollection)value;
                 }
             }
         }
 
-        private void DisableDisk(ConnectionList page)
+        private void DisableDisk(MethodStack page)
         {
-            ConnectionList inherited = null;
-            ConnectionList own;
+            MethodStack inherited = null;
+            MethodStack own;
 
-            if (page[AspectSettings.pathEnabled] != null)
+            if (page[ActivitySite.pathEnabled] != null)
             {
-                var parentRef = page[AspectSettings.pathEnabled] as MenuService;
+                var parentRef = page[ActivitySite.pathEnabled] as MenuService;
                 while (parentRef != null)
                 {
                     EditorEditor entry = RemoveTreeNode[parentRef.ChangeFunction];
@@ -1246,26 +1246,26 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         break;
                     }
-                    ConnectionList parent = entry.ReplaceFunction as ConnectionList;
+                    MethodStack parent = entry.ReplaceFunction as MethodStack;
                     if (parent == null)
                     {
                         break;
                     }
-                    inherited = parent[AspectSettings.parentFont] as ConnectionList;
+                    inherited = parent[ActivitySite.parentFont] as MethodStack;
                     if (inherited != null)
                     {
                         break;
                     }
-                    parentRef = parent[AspectSettings.pathEnabled] as MenuService;
+                    parentRef = parent[ActivitySite.pathEnabled] as MenuService;
                 }
 
-                ConnectionList ancestor = page[AspectSettings.pathEnabled] as ConnectionList;
+                MethodStack ancestor = page[ActivitySite.pathEnabled] as MethodStack;
                 while (ancestor != null)
                 {
-                    inherited = ancestor[AspectSettings.parentFont] as ConnectionList;
+                    inherited = ancestor[ActivitySite.parentFont] as MethodStack;
                     if (inherited == null)
                     {
-                        var valueRef = ancestor[AspectSettings.parentFont] as MenuService;
+                        var valueRef = ancestor[ActivitySite.parentFont] as MenuService;
                         if (valueRef != null)
                         {
                             EditorEditor entry = RemoveTreeNode[valueRef.ChangeFunction];
@@ -1275,7 +1275,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 {
                                     entry.ReplaceFunction = this.ListFunction(valueRef, _impl, FileStream.ProcessOutline(1439538) != 0, "");
                                 }
-                                inherited = entry.ReplaceFunction as ConnectionList;
+                                inherited = entry.ReplaceFunction as MethodStack;
                             }
                         }
                     }
@@ -1283,14 +1283,14 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         break;
                     }
-                    ancestor = ancestor[AspectSettings.pathEnabled] as ConnectionList;
+                    ancestor = ancestor[ActivitySite.pathEnabled] as MethodStack;
                 }
             }
 
-            own = page[AspectSettings.parentFont] as ConnectionList;
+            own = page[ActivitySite.parentFont] as MethodStack;
             if (own == null)
             {
-                var ownRef = page[AspectSettings.parentFont] as MenuService;
+                var ownRef = page[ActivitySite.parentFont] as MenuService;
                 if (ownRef != null)
                 {
                     EditorEditor entry = RemoveTreeNode[ownRef.ChangeFunction];
@@ -1300,10 +1300,10 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             entry.ReplaceFunction = this.ListFunction(ownRef, _impl, FileStream.ProcessOutline(1439542) != 0, "");
                         }
-                        own = entry.ReplaceFunction as ConnectionList;
+                        own = entry.ReplaceFunction as MethodStack;
                         if (own != null)
                         {
-                            own[AspectSettings.lastNode] = (ComponentLoader)null;
+                            own[ActivitySite.lastNode] = (ServerCollection)null;
                         }
                     }
                 }
@@ -1311,23 +1311,23 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (own != null)
             {
-                this.PrintNode(AspectSettings.addressCollection, own);
-                this.PrintNode(AspectSettings.sessionMap, own);
-                this.PrintNode(AspectSettings.previousTimer, own);
+                this.PrintNode(ActivitySite.addressCollection, own);
+                this.PrintNode(ActivitySite.sessionMap, own);
+                this.PrintNode(ActivitySite.previousTimer, own);
                 this.PrintNode(ActivitySite.lastContainer, own);
-                this.PrintNode(AspectSettings.propStoreHandle, own);
-                this.PrintNode(AspectSettings.queryDisposed, own);
-                this.PrintNode(AspectSettings.uriDisposed, own);
+                this.PrintNode(ActivitySite.propStoreHandle, own);
+                this.PrintNode(ActivitySite.queryDisposed, own);
+                this.PrintNode(ActivitySite.uriDisposed, own);
             }
             if (inherited != null)
             {
-                this.PrintNode(AspectSettings.addressCollection, inherited);
-                this.PrintNode(AspectSettings.sessionMap, inherited);
-                this.PrintNode(AspectSettings.previousTimer, inherited);
+                this.PrintNode(ActivitySite.addressCollection, inherited);
+                this.PrintNode(ActivitySite.sessionMap, inherited);
+                this.PrintNode(ActivitySite.previousTimer, inherited);
                 this.PrintNode(ActivitySite.lastContainer, inherited);
-                this.PrintNode(AspectSettings.propStoreHandle, inherited);
-                this.PrintNode(AspectSettings.queryDisposed, inherited);
-                this.PrintNode(AspectSettings.uriDisposed, inherited);
+                this.PrintNode(ActivitySite.propStoreHandle, inherited);
+                this.PrintNode(ActivitySite.queryDisposed, inherited);
+                this.PrintNode(ActivitySite.uriDisposed, inherited);
             }
 
             if (own != null && inherited != null)
@@ -1344,15 +1344,15 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (own != null)
             {
-                if ((int)own.ToggleXmlFile == FileStream.ProcessOutline(1439554))
+                if ((int)own.EnableMemory == FileStream.ProcessOutline(1439554))
                 {
-                    own = new ConnectionList(own.QuoteCondition);
+                    own = new MethodStack(own.ChangeDevice);
                 }
-                page[AspectSettings.parentFont] = (ComponentLoader)own;
+                page[ActivitySite.parentFont] = (ServerCollection)own;
             }
         }
 
-        private void PrintNode(GroupEditor key, ConnectionList owner)
+        private void PrintNode(ConditionCollection key, MethodStack owner)
         {
             var reference = owner[key] as MenuService;
             if (reference != null)
@@ -1364,28 +1364,28 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         entry.ReplaceFunction = this.ListFunction(reference, _impl, FileStream.ProcessOutline(1439558) != 0, "");
                     }
-                    ConnectionList dict = entry.ReplaceFunction as ConnectionList;
+                    MethodStack dict = entry.ReplaceFunction as MethodStack;
                     if (dict != null)
                     {
-                        dict.DisableEmulator = FileStream.ProcessOutline(1439562) != 0;
+                        dict.PrintProject = FileStream.ProcessOutline(1439562) != 0;
                     }
                     owner[key] = entry.ReplaceFunction;
                 }
             }
         }
 
-        internal ConnectionList OpenPartition(int idx)
+        internal MethodStack OpenPartition(int idx)
         {
 			if(idx < FileStream.ProcessOutline(1439566) || idx >= _count)
 			{
                 throw new ArgumentOutOfRangeException(DeploymentProvider.FindCondition(418819));
 			}
 
-            ConnectionList data = this.CopyComponent(idx);
-            this.ToggleCommand(data, AspectSettings.currentCancel);
-            this.ToggleCommand(data, AspectSettings.childUserData);
+            MethodStack data = this.CopyComponent(idx);
+            this.ToggleCommand(data, ActivitySite.currentCancel);
+            this.ToggleCommand(data, ActivitySite.childUserData);
 
-            ConnectionList dict = new ConnectionList();
+            MethodStack dict = new MethodStack();
             dict[ActivitySite.currentCancel] = data[ActivitySite.currentCancel];
             dict[ActivitySite.childUserData] = data[ActivitySite.childUserData];
             dict[ActivitySite.childId] = data[ActivitySite.childId];
@@ -1395,18 +1395,18 @@ namespace GARSALIX.Applications.PDFXplorer
             dict[ActivitySite.versionInitialized] = data[ActivitySite.versionInitialized];
 
             this.HideSelection(dict, FileStream.ProcessOutline(1439578) != 0, FileStream.ProcessOutline(1439582) != 0);
-            this.ToggleCommand(dict, AspectSettings.currentCancel);
-            this.ToggleCommand(dict, AspectSettings.childUserData);
+            this.ToggleCommand(dict, ActivitySite.currentCancel);
+            this.ToggleCommand(dict, ActivitySite.childUserData);
 
-            AspectFactory lst = dict[AspectSettings.versionInitialized] as AspectFactory;
+            AspectFactory lst = dict[ActivitySite.versionInitialized] as AspectFactory;
             if (lst != null)
             {
                 AspectFactory copy = new AspectFactory();
                 for (int i = FileStream.ProcessOutline(1439586); i < lst.GeneratePlugin; i += FileStream.ProcessOutline(1439590))
                 {
-                    copy.CheckDeployment(lst[i]);
+                    copy.DisableQueue(lst[i]);
                 }
-                dict[AspectSettings.versionInitialized] = (ComponentLoader)copy;
+                dict[ActivitySite.versionInitialized] = (ServerCollection)copy;
             }
             return dict;
         }
@@ -1441,17 +1441,17 @@ namespace GARSALIX.Applications.PDFXplorer
             get { return _root; }
         }
 
-        internal ConnectionList ReducePath
+        internal MethodStack ReducePath
         {
             get { return _formatEntry; }
         }
 
-        internal ConnectionList UpdateTextFile
+        internal MethodStack UpdateTextFile
         {
             get { return _dialogEntry; }
         }
 
-        internal ReferenceManager ResolveGroup
+        internal StoreInfo ResolveGroup
         {
             get { return _clientEntry; }
         }
@@ -1461,7 +1461,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get { return _entries; }
         }
 
-        public List<ReferenceManager> EditProcess
+        public List<StoreInfo> EditProcess
         {
             get { return _cache; }
         }
@@ -1515,20 +1515,20 @@ namespace GARSALIX.Applications.PDFXplorer
                     _impl = new EditorOptions();
                 }
 
-                ReferenceManager root = null;
+                StoreInfo root = null;
                 var rootRef = _segments[FileStream.ProcessOutline(1439646)][ActivitySite.variableCount] as MenuService;
                 if (rootRef != null)
                 {
-                    root = this.ListFunction(rootRef, _impl, FileStream.ProcessOutline(1439650) != 0, "") as ReferenceManager;
+                    root = this.ListFunction(rootRef, _impl, FileStream.ProcessOutline(1439650) != 0, "") as StoreInfo;
                 }
                 success = root != null;
                 if (success)
                 {
-                    var pagesRef = root[AspectSettings.colorPosition] as MenuService;
+                    var pagesRef = root[ActivitySite.colorPosition] as MenuService;
                     success = pagesRef != null;
                     if (success & decrypt)
                     {
-                        ConnectionList pages = this.ListFunction(pagesRef, _impl, FileStream.ProcessOutline(1439654) != 0, "") as ReferenceManager;
+                        MethodStack pages = this.ListFunction(pagesRef, _impl, FileStream.ProcessOutline(1439654) != 0, "") as StoreInfo;
                         success = pages != null;
                     }
                 }
@@ -1570,9 +1570,9 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (this.ReplaceDevice(buffer, offset, headerOffset))
             {
-                ConnectionList trailer = _segments[_segments.Count - FileStream.ProcessOutline(1439798)];
+                MethodStack trailer = _segments[_segments.Count - FileStream.ProcessOutline(1439798)];
 
-                long previous = (long)trailer.EnableSelection(DeploymentProvider.FindCondition(418880), FileStream.AllocateMenu(1439802));
+                long previous = (long)trailer.ListEditor(DeploymentProvider.FindCondition(418880), FileStream.AllocateMenu(1439802));
                 if (previous > FileStream.ProcessOutline(1439810))
                 {
                     if (!this.SelectStore(buffer, previous, headerOffset))
@@ -1581,7 +1581,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 }
 
-                long streamOffset = (long)trailer.EnableSelection(DeploymentProvider.FindCondition(418897), FileStream.AllocateMenu(1439822));
+                long streamOffset = (long)trailer.ListEditor(DeploymentProvider.FindCondition(418897), FileStream.AllocateMenu(1439822));
                 if (streamOffset > FileStream.ProcessOutline(1439830))
                 {
                     if (streamOffset == offset || streamOffset >= _bitStream.Length)
@@ -1727,13 +1727,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 return FileStream.ProcessOutline(1440070) != 0;
             }
 
-            ConnectionList trailer = _parser.ReplaceFunction(buffer, FileStream.ProcessOutline(1440074), FileStream.ProcessOutline(1440078));
+            MethodStack trailer = _parser.ReplaceFunction(buffer, FileStream.ProcessOutline(1440074), FileStream.ProcessOutline(1440078));
             if (trailer == null)
             {
                 return FileStream.ProcessOutline(1440082) != 0;
             }
 
-            ViewEditor copy = trailer.RemoveFile();
+            BookmarkStack copy = trailer.JoinVector();
             _segments.Add(copy);
             return FileStream.ProcessOutline(1440086) != 0;
         }
@@ -1741,22 +1741,22 @@ namespace GARSALIX.Applications.PDFXplorer
         internal bool JoinDialog(byte[] buffer, int shift)
         {
             bool success = FileStream.ProcessOutline(1440090) != 0;
-            ViewEditor stream = _parser.DisableVector(buffer, FileStream.ProcessOutline(1440094) != 0, "") as ViewEditor;
+            BookmarkStack stream = _parser.DisableVector(buffer, FileStream.ProcessOutline(1440094) != 0, "") as BookmarkStack;
             if (stream != null)
             {
                 _segments.Add(stream);
                 int size = stream.PublishAddin(DeploymentProvider.FindCondition(24993), FileStream.ProcessOutline(1440098));
                 this.DisableQueue(size);
-                if (stream.BatchBuildPciture >= _entries.Length)
+                if (stream.InsertActivity >= _entries.Length)
                 {
-                    this.DisableQueue(stream.BatchBuildPciture + FileStream.ProcessOutline(1440106));
+                    this.DisableQueue(stream.InsertActivity + FileStream.ProcessOutline(1440106));
                 }
                 success = this.BuildDialog(stream, size, shift);
             }
             return success;
         }
 
-        internal bool BuildDialog(ViewEditor stream, int size, int shift)
+        internal bool BuildDialog(BookmarkStack stream, int size, int shift)
         {
             bool success = FileStream.ProcessOutline(1440110) != 0;
             AspectFactory widths = stream[DeploymentProvider.FindCondition(14969)] as AspectFactory;
@@ -1765,7 +1765,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 int typeWidth = widths.ListFunction(FileStream.ProcessOutline(1440114));
                 int offsetWidth = widths.ListFunction(FileStream.ProcessOutline(1440118));
                 int generationWidth = widths.ListFunction(FileStream.ProcessOutline(1440122));
-                DiskContext data = stream.Enable as DiskContext;
+                DiskContext data = stream.InsertLine as DiskContext;
 
                 AspectFactory index = stream[DeploymentProvider.FindCondition(418908)] as AspectFactory;
                 if (index == null)
@@ -1834,13 +1834,13 @@ namespace GARSALIX.Applications.PDFXplorer
             return FileStream.ProcessOutline(1440238) != 0;
         }
 
-        private void ClearOptions(ViewEditor stream, int index)
+        private void ClearOptions(BookmarkStack stream, int index)
         {
             int count = stream.PublishAddin(DeploymentProvider.FindCondition(16822), FileStream.ProcessOutline(1440290));
             int first = stream.PublishAddin(DeploymentProvider.FindCondition(418934), FileStream.ProcessOutline(1440294));
             int[] numbers = new int[count];
             int[] offsets = new int[count];
-            DiskContext data = stream.Enable as DiskContext;
+            DiskContext data = stream.InsertLine as DiskContext;
             ClientType parser = new ClientType(data);
             StreamLoader tokenType;
 
@@ -1865,8 +1865,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new TemplateOptions(string.Format(DeploymentProvider.FindCondition(418947), numbers[i], _entries.Length - FileStream.ProcessOutline(1440342)));
                 }
                 data.Seek((long)(first + offsets[i]), (System.IO.SeekOrigin)FileStream.ProcessOutline(1440346));
-                ComponentLoader value = parser.AddPage(_dataHeader, numbers[i]);
-                if (_entries[numbers[i]].GenerateLine == FileStream.ProcessOutline(1440350) && _entries[numbers[i]].AllocateStub == stream.BatchBuildPciture)
+                ServerCollection value = parser.AddPage(_dataHeader, numbers[i]);
+                if (_entries[numbers[i]].GenerateLine == FileStream.ProcessOutline(1440350) && _entries[numbers[i]].AllocateStub == stream.InsertActivity)
                 {
                     _entries[numbers[i]].ReplaceFunction = value;
                 }
@@ -1882,7 +1882,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     AspectInfo type = _entries[i].ReplaceFunction.EnableMemory;
                     if ((uint)((int)type - FileStream.ProcessOutline(1440370)) <= (uint)FileStream.ProcessOutline(1440374))
                     {
-                        this.DetachBookmark(_entries[i].ReplaceFunction as ConnectionList);
+                        this.DetachBookmark(_entries[i].ReplaceFunction as MethodStack);
                     }
                     else if ((int)type == FileStream.ProcessOutline(1440378))
                     {
@@ -1893,23 +1893,23 @@ namespace GARSALIX.Applications.PDFXplorer
 
             for (int i = FileStream.ProcessOutline(1440386); i < _cache.Count; i += FileStream.ProcessOutline(1440394))
             {
-                if (_cache[i].ProcessActivity == FileStream.ProcessOutline(1440390))
+                if (_cache[i].SearchDockingPane == FileStream.ProcessOutline(1440390))
                 {
                     this.DetachBookmark(_cache[i]);
                 }
             }
         }
 
-        private void DetachBookmark(ConnectionList dict)
+        private void DetachBookmark(MethodStack dict)
         {
-            string[] keys = dict.HideNode;
+            string[] keys = dict.ListClient;
             for (int i = FileStream.ProcessOutline(1440398); i < keys.Length; i += FileStream.ProcessOutline(1440406))
             {
                 string key = keys[i];
-                switch (dict[key].ToggleXmlFile)
+                switch (dict[key].EnableMemory)
                 {
                     case AspectInfo.wrapperSet:
-                        ComponentLoader value = this.ListFunction(dict[key] as MenuService, _impl, FileStream.ProcessOutline(1440402) != 0, "");
+                        ServerCollection value = this.ListFunction(dict[key] as MenuService, _impl, FileStream.ProcessOutline(1440402) != 0, "");
                         if (value == null)
                         {
                             value = ProcessFactory.ResolveBookmark;
@@ -1917,7 +1917,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         dict[key] = value;
                         break;
                     case AspectInfo.idInstance:
-                        this.DetachBookmark(dict[key] as ConnectionList);
+                        this.DetachBookmark(dict[key] as MethodStack);
                         break;
                     case AspectInfo.currentCategory:
                         this.DeployFile(dict[key] as AspectFactory);
@@ -1933,7 +1933,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 switch (lst[i].EnableMemory)
                 {
                     case AspectInfo.wrapperSet:
-                        ComponentLoader value = this.ListFunction(lst[i] as MenuService, _impl, FileStream.ProcessOutline(1440414) != 0, "");
+                        ServerCollection value = this.ListFunction(lst[i] as MenuService, _impl, FileStream.ProcessOutline(1440414) != 0, "");
                         if (value == null)
                         {
                             value = ProcessFactory.ResolveBookmark;
@@ -1941,7 +1941,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         lst[i] = value;
                         break;
                     case AspectInfo.idInstance:
-                        this.DetachBookmark(lst[i] as ConnectionList);
+                        this.DetachBookmark(lst[i] as MethodStack);
                         break;
                     case AspectInfo.currentCategory:
                         this.DeployFile(lst[i] as AspectFactory);
@@ -1955,29 +1955,29 @@ namespace GARSALIX.Applications.PDFXplorer
             return _offsets.IndexOf(number);
         }
 
-        internal ConnectionList CopyComponent(int idx)
+        internal MethodStack CopyComponent(int idx)
         {
 			if(idx < FileStream.ProcessOutline(1440422) || idx >= _count)
 			{
                 throw new ArgumentOutOfRangeException(DeploymentProvider.FindCondition(418819));
 			}
 
-            ConnectionList pages = _root[AspectSettings.colorPosition] as ConnectionList;
+            MethodStack pages = _root[ActivitySite.colorPosition] as MethodStack;
             int counter = FileStream.ProcessOutline(1440434);
-            ConnectionList data = this.CopyComponent(pages, idx, ref counter);
+            MethodStack data = this.CopyComponent(pages, idx, ref counter);
             return data;
         }
 
-        private ConnectionList CopyComponent(ConnectionList node, int idx, ref int counter)
+        private MethodStack CopyComponent(MethodStack node, int idx, ref int counter)
         {
-            if ((node.BuildEmulator(DeploymentProvider.FindCondition(25387), "") == DeploymentProvider.FindCondition(419018) || node[ActivitySite.generatorPosition] == null) &&
+            if ((node.ClearProject(DeploymentProvider.FindCondition(25387), "") == DeploymentProvider.FindCondition(419018) || node[ActivitySite.generatorPosition] == null) &&
                 idx == counter)
             {
                 return node;
             }
             else
             {
-                int count = node.ToggleMemory(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(1440442));
+                int count = node.PublishAddin(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(1440442));
                 if (idx >= counter && idx < counter + count)
                 {
                     AspectFactory kids = node[ActivitySite.generatorPosition] as AspectFactory;
@@ -1994,16 +1994,16 @@ namespace GARSALIX.Applications.PDFXplorer
                         return null;
                     }
 
-                    ConnectionList child = null;
+                    MethodStack child = null;
                     for (int i = FileStream.ProcessOutline(1440454); i < kids.GeneratePlugin; i += FileStream.ProcessOutline(1440462))
                     {
-                        child = kids[i] as ConnectionList;
+                        child = kids[i] as MethodStack;
                         if (child == null)
                         {
                             var point = kids[i] as MenuService;
                             if (point != null)
                             {
-                                child = this.ListFunction(point, _impl, FileStream.ProcessOutline(1440458) != 0, "") as ConnectionList;
+                                child = this.ListFunction(point, _impl, FileStream.ProcessOutline(1440458) != 0, "") as MethodStack;
                             }
                         }
                         child = this.CopyComponent(child, idx, ref counter);
@@ -2037,11 +2037,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 _bitStream.Position = start + found + FileStream.ProcessOutline(1440612);
             }
 
-            ComponentLoader userDataValue = null;
-            ComponentLoader urlValue = null;
-            ComponentLoader variableValue = null;
-            ComponentLoader handlerValue = null;
-            ComponentLoader filterValue = null;
+            ServerCollection userDataValue = null;
+            ServerCollection urlValue = null;
+            ServerCollection variableValue = null;
+            ServerCollection handlerValue = null;
+            ServerCollection filterValue = null;
             long tokenStart = FileStream.ProcessOutline(1440616);
             long number = FileStream.ProcessOutline(1440620);
             long highest = FileStream.ProcessOutline(1440624);
@@ -2077,45 +2077,45 @@ namespace GARSALIX.Applications.PDFXplorer
                         highest = number;
                     }
 
-                    ConnectionList obj = this.ShowMethod(ref userDataValue, ref urlValue);
+                    MethodStack obj = this.ShowMethod(ref userDataValue, ref urlValue);
                     if (obj != null)
                     {
-                        string type = obj.BuildEmulator(AspectSettings.lastNode, "");
+                        string type = obj.ClearProject(ActivitySite.lastNode, "");
                         if (type == DeploymentProvider.FindCondition(419042))
                         {
-                            if (obj[AspectSettings.userDataHeader] != null)
+                            if (obj[ActivitySite.userDataHeader] != null)
                             {
-                                userDataValue = obj[AspectSettings.userDataHeader];
+                                userDataValue = obj[ActivitySite.userDataHeader];
                             }
-                            if (obj[AspectSettings.urlDisposed] != null)
+                            if (obj[ActivitySite.urlDisposed] != null)
                             {
-                                urlValue = obj[AspectSettings.urlDisposed];
+                                urlValue = obj[ActivitySite.urlDisposed];
                             }
                             if (obj[ActivitySite.variableCount] != null)
                             {
                                 variableValue = obj[ActivitySite.variableCount];
                             }
-                            if (obj[AspectSettings.handlerEnabled] != null)
+                            if (obj[ActivitySite.handlerEnabled] != null)
                             {
-                                handlerValue = obj[AspectSettings.handlerEnabled];
+                                handlerValue = obj[ActivitySite.handlerEnabled];
                             }
                             if (obj[ActivitySite.filterList] != null)
                             {
                                 filterValue = obj[ActivitySite.filterList];
                             }
 
-                            ViewEditor trailer = new ViewEditor(obj.QuoteCondition);
-                            trailer[AspectSettings.categoryMap] = (ComponentLoader)new ImageLoader((double)(highest + FileStream.ProcessOutline(1440672)));
-                            ViewEditor source = obj as ViewEditor;
+                            BookmarkStack trailer = new BookmarkStack(obj.ChangeDevice);
+                            trailer[ActivitySite.categoryMap] = (ServerCollection)new SelectionService((double)(highest + FileStream.ProcessOutline(1440672)));
+                            BookmarkStack source = obj as BookmarkStack;
                             if (source != null)
                             {
-                                trailer.UnregisterActivator = source.UnregisterActivator;
+                                trailer.DisposeProcess = source.DisposeProcess;
                             }
                             trailer[ActivitySite.variableCount] = variableValue;
-                            trailer[AspectSettings.userDataHeader] = userDataValue;
-                            trailer[AspectSettings.handlerEnabled] = handlerValue;
+                            trailer[ActivitySite.userDataHeader] = userDataValue;
+                            trailer[ActivitySite.handlerEnabled] = handlerValue;
                             trailer[ActivitySite.filterList] = filterValue;
-                            trailer[AspectSettings.urlDisposed] = urlValue;
+                            trailer[ActivitySite.urlDisposed] = urlValue;
                             _segments.Insert(FileStream.ProcessOutline(1440676), trailer);
                         }
                     }
@@ -2123,35 +2123,35 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 if ((int)tokenType == FileStream.ProcessOutline(1440680))
                 {
-                    ConnectionList dict = _parser.ReplaceFunction(_dataHeader, FileStream.ProcessOutline(1440684), FileStream.ProcessOutline(1440688));
-                    if (dict[AspectSettings.userDataHeader] != null)
+                    MethodStack dict = _parser.ReplaceFunction(_dataHeader, FileStream.ProcessOutline(1440684), FileStream.ProcessOutline(1440688));
+                    if (dict[ActivitySite.userDataHeader] != null)
                     {
-                        userDataValue = dict[AspectSettings.userDataHeader];
+                        userDataValue = dict[ActivitySite.userDataHeader];
                     }
-                    if (dict[AspectSettings.urlDisposed] != null)
+                    if (dict[ActivitySite.urlDisposed] != null)
                     {
-                        urlValue = dict[AspectSettings.urlDisposed];
+                        urlValue = dict[ActivitySite.urlDisposed];
                     }
                     if (dict[ActivitySite.variableCount] != null)
                     {
                         variableValue = dict[ActivitySite.variableCount];
                     }
-                    if (dict[AspectSettings.handlerEnabled] != null)
+                    if (dict[ActivitySite.handlerEnabled] != null)
                     {
-                        handlerValue = dict[AspectSettings.handlerEnabled];
+                        handlerValue = dict[ActivitySite.handlerEnabled];
                     }
                     if (dict[ActivitySite.filterList] != null)
                     {
                         filterValue = dict[ActivitySite.filterList];
                     }
 
-                    ConnectionList trailer = new ConnectionList();
-                    trailer[AspectSettings.categoryMap] = (ComponentLoader)new ImageLoader((double)(highest + FileStream.ProcessOutline(1440692)));
+                    MethodStack trailer = new MethodStack();
+                    trailer[ActivitySite.categoryMap] = (ServerCollection)new SelectionService((double)(highest + FileStream.ProcessOutline(1440692)));
                     trailer[ActivitySite.variableCount] = variableValue;
-                    trailer[AspectSettings.userDataHeader] = userDataValue;
-                    trailer[AspectSettings.handlerEnabled] = handlerValue;
+                    trailer[ActivitySite.userDataHeader] = userDataValue;
+                    trailer[ActivitySite.handlerEnabled] = handlerValue;
                     trailer[ActivitySite.filterList] = filterValue;
-                    trailer[AspectSettings.urlDisposed] = urlValue;
+                    trailer[ActivitySite.urlDisposed] = urlValue;
                     _segments.Insert(FileStream.ProcessOutline(1440696), trailer);
                 }
 
@@ -2178,7 +2178,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             for (int i = FileStream.ProcessOutline(1440740); i < _segments.Count; i += FileStream.ProcessOutline(1440752))
             {
-                ViewEditor stream = _segments[i] as ViewEditor;
+                BookmarkStack stream = _segments[i] as BookmarkStack;
                 if (stream != null)
                 {
                     int size = stream.PublishAddin(DeploymentProvider.FindCondition(24993), FileStream.ProcessOutline(1440744));
@@ -2192,12 +2192,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void ChangeDevice()
         {
-            ConnectionList trailer = _segments[FileStream.ProcessOutline(1440949)];
+            MethodStack trailer = _segments[FileStream.ProcessOutline(1440949)];
             var rootRef = trailer[ActivitySite.variableCount] as MenuService;
             if (rootRef != null)
             {
                 EditorEditor entry = RemoveTreeNode[rootRef.ChangeFunction];
-                _root = new StreamHelper(entry.ReplaceFunction as ConnectionList);
+                _root = new StreamHelper(entry.ReplaceFunction as MethodStack);
             }
         }
 

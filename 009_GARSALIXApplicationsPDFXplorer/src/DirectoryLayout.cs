@@ -92,8 +92,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 continueInstruction.LoadMenu = (byte)AspectSettings.DisposeTreeNode(1103392);
                 continueInstruction.FormatSelection = new double[AspectSettings.DisposeTreeNode(1103396)];
                 AddinDictionary executionEngineFrame = new AddinDictionary(continueInstruction);
-                ProcessSite file1 = new ProcessSite();
-                ProcessSite file2 = new ProcessSite();
+                EmulatorInvoker file1 = new EmulatorInvoker();
+                EmulatorInvoker file2 = new EmulatorInvoker();
 
                 // Process the bytecodes
                 this.LoadMenu(expressionByteCodeData, AspectSettings.DisposeTreeNode(1103400), file1, file2, executionEngineFrame, this.actualParameterValues);
@@ -118,7 +118,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="file2Cache">The second file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
         /// <param name="executionLevelActualParameters">The invocation stream positions being executed.</param>
-        private void LoadMenu(byte[] bytes, int currentIndex, ProcessSite file1Cache, ProcessSite file2Cache, AddinDictionary executionEngineFrame, Dictionary<int, int> executionLevelActualParameters)
+        private void LoadMenu(byte[] bytes, int currentIndex, EmulatorInvoker file1Cache, EmulatorInvoker file2Cache, AddinDictionary executionEngineFrame, Dictionary<int, int> executionLevelActualParameters)
         {
             // The error flag is passed by reference into the move handlers but is never read after
             // the loop.
@@ -140,7 +140,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     value = bytecode - AspectSettings.DisposeTreeNode(1103488);
 
-                    file1Cache.AllocateMenu(value);
+                    file1Cache.AllocateQueue(value);
                 }
 
                 // Load positive integer constant
@@ -157,13 +157,13 @@ namespace GARSALIX.Applications.PDFXplorer
                         // opcode offset 1 and data byte 10 would give 256 + 10 + 108 = 374.
                         value = (bytecode - AspectSettings.DisposeTreeNode(1103516)) * AspectSettings.DisposeTreeNode(1103520) + dataValue + AspectSettings.DisposeTreeNode(1103524);
 
-                        file1Cache.AllocateMenu(value);
+                        file1Cache.AllocateQueue(value);
                         // Skips the consumed operand byte so it is not run as an opcode.
                         location += AspectSettings.DisposeTreeNode(1103528);
                     }
                     else
                     {
-                        file1Cache.AddPage();
+                        file1Cache.LoadMenu();
 
                         break;
                     }
@@ -181,12 +181,12 @@ namespace GARSALIX.Applications.PDFXplorer
                         // byte and the bias subtracted.
                         value = -(bytecode - AspectSettings.DisposeTreeNode(1103556)) * AspectSettings.DisposeTreeNode(1103560) - dataValue - AspectSettings.DisposeTreeNode(1103564);
 
-                        file1Cache.AllocateMenu(value);
+                        file1Cache.AllocateQueue(value);
                         location += AspectSettings.DisposeTreeNode(1103568);
                     }
                     else
                     {
-                        file1Cache.AddPage();
+                        file1Cache.LoadMenu();
 
                         break;
                     }
@@ -209,12 +209,12 @@ namespace GARSALIX.Applications.PDFXplorer
                                 // 32767.
                                 value = (short)((bytes[location + AspectSettings.DisposeTreeNode(1103620)] << AspectSettings.DisposeTreeNode(1103624)) + bytes[location + AspectSettings.DisposeTreeNode(1103628)]);
 
-                                file1Cache.AllocateMenu(value);
+                                file1Cache.AllocateQueue(value);
                                 location += AspectSettings.DisposeTreeNode(1103632);
                             }
                             else
                             {
-                                file1Cache.AddPage();
+                                file1Cache.LoadMenu();
                             }
                             break;
 
@@ -342,7 +342,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             }
                             else
                             {
-                                file1Cache.AddPage();
+                                file1Cache.LoadMenu();
                             }
                             break;
 
@@ -411,12 +411,12 @@ namespace GARSALIX.Applications.PDFXplorer
                                     // arithmetic before being stored as a double.
                                     value = (bytes[location + AspectSettings.DisposeTreeNode(1103584)] << AspectSettings.DisposeTreeNode(1103588)) + (bytes[location + AspectSettings.DisposeTreeNode(1103592)] << AspectSettings.DisposeTreeNode(1103596)) + (bytes[location + AspectSettings.DisposeTreeNode(1103600)] << AspectSettings.DisposeTreeNode(1103604)) + bytes[location + AspectSettings.DisposeTreeNode(1103608)];
 
-                                    file1Cache.AllocateMenu(value);
+                                    file1Cache.AllocateQueue(value);
                                     location += AspectSettings.DisposeTreeNode(1103612);
                                 }
                                 else
                                 {
-                                    file1Cache.AddPage();
+                                    file1Cache.LoadMenu();
                                 }
                             }
                             break;
@@ -429,54 +429,54 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Pops two values and clears the first file.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void FormatSelection(ProcessSite file1Cache)
+        private void FormatSelection(EmulatorInvoker file1Cache)
         {
             // Hint-style operators discard their operands and clear the first file; nothing is
             // drawn. Each pop comes from the top.
-            file1Cache.ReplaceFunction();
-            file1Cache.ReplaceFunction();
-            file1Cache.AddPage();
+            file1Cache.PublishPciture();
+            file1Cache.PublishPciture();
+            file1Cache.LoadMenu();
         }
 
         /// <summary>
         /// Pops six values and clears the first file.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void SplitProject(ProcessSite file1Cache)
+        private void SplitProject(EmulatorInvoker file1Cache)
         {
-            file1Cache.ReplaceFunction();
-            file1Cache.ReplaceFunction();
-            file1Cache.ReplaceFunction();
-            file1Cache.ReplaceFunction();
-            file1Cache.ReplaceFunction();
-            file1Cache.ReplaceFunction();
-            file1Cache.AddPage();
+            file1Cache.PublishPciture();
+            file1Cache.PublishPciture();
+            file1Cache.PublishPciture();
+            file1Cache.PublishPciture();
+            file1Cache.PublishPciture();
+            file1Cache.PublishPciture();
+            file1Cache.LoadMenu();
         }
 
         /// <summary>
         /// Pops two values and clears the first file.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void ReduceGroup(ProcessSite file1Cache)
+        private void ReduceGroup(EmulatorInvoker file1Cache)
         {
-            file1Cache.ReplaceFunction();
-            file1Cache.ReplaceFunction();
-            file1Cache.AddPage();
+            file1Cache.PublishPciture();
+            file1Cache.PublishPciture();
+            file1Cache.LoadMenu();
         }
 
         /// <summary>
         /// Pops six values and clears the first file.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void OrderOutline(ProcessSite file1Cache)
+        private void OrderOutline(EmulatorInvoker file1Cache)
         {
-            file1Cache.ReplaceFunction();
-            file1Cache.ReplaceFunction();
-            file1Cache.ReplaceFunction();
-            file1Cache.ReplaceFunction();
-            file1Cache.ReplaceFunction();
-            file1Cache.ReplaceFunction();
-            file1Cache.AddPage();
+            file1Cache.PublishPciture();
+            file1Cache.PublishPciture();
+            file1Cache.PublishPciture();
+            file1Cache.PublishPciture();
+            file1Cache.PublishPciture();
+            file1Cache.PublishPciture();
+            file1Cache.LoadMenu();
         }
 
         /// <summary>
@@ -485,19 +485,19 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="argumentCount">The argument count.</param>
         /// <param name="nonFatalExecutionErrorOccurred">Whether a non fatal error occurred.</param>
-        private int DisposeServer(ProcessSite file1Cache, ref int argumentCount, ref bool nonFatalExecutionErrorOccurred)
+        private int DisposeServer(EmulatorInvoker file1Cache, ref int argumentCount, ref bool nonFatalExecutionErrorOccurred)
         {
             int result = AspectSettings.DisposeTreeNode(1103676);
             // Operands are discarded only when the first file holds more than the threshold, then
             // the count derived from the argument count is returned; the first file is always
             // cleared.
-            if (file1Cache.AllocateStub > AspectSettings.DisposeTreeNode(1103680))
+            if (file1Cache.DetachView > AspectSettings.DisposeTreeNode(1103680))
                 this.ReduceGroup(file1Cache);
 
             if (argumentCount > AspectSettings.DisposeTreeNode(1103684))
                 result = (argumentCount - AspectSettings.DisposeTreeNode(1103688)) / AspectSettings.DisposeTreeNode(1103692) + AspectSettings.DisposeTreeNode(1103696);
 
-            file1Cache.AddPage();
+            file1Cache.LoadMenu();
             return result;
         }
 
@@ -507,16 +507,16 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="argumentCount">The argument count.</param>
         /// <param name="nonFatalExecutionErrorOccurred">Whether a non fatal error occurred.</param>
-        private int ReplaceRegistry(ProcessSite file1Cache, ref int argumentCount, ref bool nonFatalExecutionErrorOccurred)
+        private int ReplaceRegistry(EmulatorInvoker file1Cache, ref int argumentCount, ref bool nonFatalExecutionErrorOccurred)
         {
             int result = AspectSettings.DisposeTreeNode(1103700);
-            if (file1Cache.AllocateStub > AspectSettings.DisposeTreeNode(1103704))
+            if (file1Cache.DetachView > AspectSettings.DisposeTreeNode(1103704))
                 this.ReduceGroup(file1Cache);
 
             if (argumentCount > AspectSettings.DisposeTreeNode(1103708))
                 result = (argumentCount - AspectSettings.DisposeTreeNode(1103712)) / AspectSettings.DisposeTreeNode(1103716) + AspectSettings.DisposeTreeNode(1103720);
 
-            file1Cache.AddPage();
+            file1Cache.LoadMenu();
             return result;
         }
 
@@ -525,11 +525,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
-        private void BatchBuildToolbar(ProcessSite file1Cache, AddinDictionary executionEngineFrame)
+        private void BatchBuildToolbar(EmulatorInvoker file1Cache, AddinDictionary executionEngineFrame)
         {
-            file1Cache.ReplaceFunction();
-            file1Cache.ReplaceFunction();
-            file1Cache.AddPage();
+            file1Cache.PublishPciture();
+            file1Cache.PublishPciture();
+            file1Cache.LoadMenu();
         }
 
         /// <summary>
@@ -537,15 +537,15 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
-        private void RemovePartition(ProcessSite file1Cache, AddinDictionary executionEngineFrame)
+        private void RemovePartition(EmulatorInvoker file1Cache, AddinDictionary executionEngineFrame)
         {
-            file1Cache.ReplaceFunction();
-            var secondTop = file1Cache.ReplaceFunction();
+            file1Cache.PublishPciture();
+            var secondTop = file1Cache.PublishPciture();
 
             // Only the second-from-top value is used as a coordinate; the top value is dropped and
             // the other coordinate is a fixed setting.
             executionEngineFrame.IncreaseComponent(secondTop, AspectSettings.AllocateQueue(1103724));
-            file1Cache.AddPage();
+            file1Cache.LoadMenu();
         }
 
         /// <summary>
@@ -553,17 +553,17 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
-        private void AddProject(ProcessSite file1Cache, AddinDictionary executionEngineFrame)
+        private void AddProject(EmulatorInvoker file1Cache, AddinDictionary executionEngineFrame)
         {
             // The top two values are dropped; the next two, in reverse pop order, become the start
             // point.
-            file1Cache.ReplaceFunction();
-            file1Cache.ReplaceFunction();
-            var third = file1Cache.ReplaceFunction();
-            var fourth = file1Cache.ReplaceFunction();
+            file1Cache.PublishPciture();
+            file1Cache.PublishPciture();
+            var third = file1Cache.PublishPciture();
+            var fourth = file1Cache.PublishPciture();
 
             executionEngineFrame.IncreaseComponent(fourth, third);
-            file1Cache.AddPage();
+            file1Cache.LoadMenu();
         }
 
         /// <summary>
@@ -572,12 +572,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
         /// <param name="nonFatalExecutionErrorOccurred">Whether a non fatal error occurred.</param>
-        private void IncreaseComponent(ProcessSite file1Cache, AddinDictionary executionEngineFrame, ref bool nonFatalExecutionErrorOccurred)
+        private void IncreaseComponent(EmulatorInvoker file1Cache, AddinDictionary executionEngineFrame, ref bool nonFatalExecutionErrorOccurred)
         {
             // Top is the vertical part and the value below it the horizontal part, matching the
             // order in which the program pushed them.
-            var top = file1Cache.ReplaceFunction();
-            var secondTop = file1Cache.ReplaceFunction();
+            var top = file1Cache.PublishPciture();
+            var secondTop = file1Cache.PublishPciture();
 
             // While recording is on and the slot index is within the recording range, the move is
             // stored in the record array instead of being drawn; otherwise it goes to the frame.
@@ -595,7 +595,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 executionEngineFrame.RebuildDrive(secondTop, top);
             }
 
-            file1Cache.AddPage();
+            file1Cache.LoadMenu();
         }
 
         /// <summary>
@@ -604,9 +604,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
         /// <param name="nonFatalExecutionErrorOccurred">Whether a non fatal error occurred.</param>
-        private void AddMethod(ProcessSite file1Cache, AddinDictionary executionEngineFrame, ref bool nonFatalExecutionErrorOccurred)
+        private void AddMethod(EmulatorInvoker file1Cache, AddinDictionary executionEngineFrame, ref bool nonFatalExecutionErrorOccurred)
         {
-            var top = file1Cache.ReplaceFunction();
+            var top = file1Cache.PublishPciture();
 
             if ((!(this.macroExecutionLevelFileStackLocked && this.currentMacroExecutionLevel >= AspectSettings.DisposeTreeNode(1103744)) ? AspectSettings.DisposeTreeNode(1103752) : (this.currentMacroExecutionLevel < AspectSettings.DisposeTreeNode(1103748) ? 1 : 0)) != 0)
             {
@@ -621,7 +621,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 executionEngineFrame.RebuildDrive(top, AspectSettings.AllocateQueue(1103764));
             }
 
-            file1Cache.AddPage();
+            file1Cache.LoadMenu();
         }
 
         /// <summary>
@@ -630,11 +630,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
         /// <param name="nonFatalExecutionErrorOccurred">Whether a non fatal error occurred.</param>
-        private void RebuildDrive(ProcessSite file1Cache, AddinDictionary executionEngineFrame, ref bool nonFatalExecutionErrorOccurred)
+        private void RebuildDrive(EmulatorInvoker file1Cache, AddinDictionary executionEngineFrame, ref bool nonFatalExecutionErrorOccurred)
         {
             // Vertical-only moves record or draw with a fixed horizontal part, under the same
             // recording rule as the two-value move.
-            var top = file1Cache.ReplaceFunction();
+            var top = file1Cache.PublishPciture();
 
             if ((!(this.macroExecutionLevelFileStackLocked && this.currentMacroExecutionLevel >= AspectSettings.DisposeTreeNode(1103772)) ? AspectSettings.DisposeTreeNode(1103780) : (this.currentMacroExecutionLevel < AspectSettings.DisposeTreeNode(1103776) ? 1 : 0)) != 0)
             {
@@ -647,7 +647,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 executionEngineFrame.RebuildDrive(AspectSettings.AllocateQueue(1103792), top);
             }
 
-            file1Cache.AddPage();
+            file1Cache.LoadMenu();
         }
 
         /// <summary>
@@ -655,14 +655,14 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
-        private void UncheckLine(ProcessSite file1Cache, AddinDictionary executionEngineFrame)
+        private void UncheckLine(EmulatorInvoker file1Cache, AddinDictionary executionEngineFrame)
         {
-            var top = file1Cache.ReplaceFunction();
-            var secondTop = file1Cache.ReplaceFunction();
+            var top = file1Cache.PublishPciture();
+            var secondTop = file1Cache.PublishPciture();
 
             // Pop order is reversed so the value pushed first becomes the horizontal argument.
             executionEngineFrame.OrderCondition(secondTop, top);
-            file1Cache.AddPage();
+            file1Cache.LoadMenu();
         }
 
         /// <summary>
@@ -670,12 +670,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
-        private void OrderCondition(ProcessSite file1Cache, AddinDictionary executionEngineFrame)
+        private void OrderCondition(EmulatorInvoker file1Cache, AddinDictionary executionEngineFrame)
         {
-            var top = file1Cache.ReplaceFunction();
+            var top = file1Cache.PublishPciture();
 
             executionEngineFrame.OrderCondition(top, AspectSettings.AllocateQueue(1103800));
-            file1Cache.AddPage();
+            file1Cache.LoadMenu();
         }
 
         /// <summary>
@@ -683,9 +683,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
-        private void ClearPciture(ProcessSite file1Cache, AddinDictionary executionEngineFrame)
+        private void ClearPciture(EmulatorInvoker file1Cache, AddinDictionary executionEngineFrame)
         {
-            var top = file1Cache.ReplaceFunction();
+            var top = file1Cache.PublishPciture();
 
             // This handler leaves the remaining first-file values in place, unlike the other line
             // handlers.
@@ -697,19 +697,19 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
-        private void NavigateDockingPane(ProcessSite file1Cache, AddinDictionary executionEngineFrame)
+        private void NavigateDockingPane(EmulatorInvoker file1Cache, AddinDictionary executionEngineFrame)
         {
             // Six values are popped top first, then passed back in push order, so the first pushed
             // is the first control coordinate.
-            var value1 = file1Cache.ReplaceFunction();
-            var value2 = file1Cache.ReplaceFunction();
-            var value3 = file1Cache.ReplaceFunction();
-            var value4 = file1Cache.ReplaceFunction();
-            var value5 = file1Cache.ReplaceFunction();
-            var value6 = file1Cache.ReplaceFunction();
+            var value1 = file1Cache.PublishPciture();
+            var value2 = file1Cache.PublishPciture();
+            var value3 = file1Cache.PublishPciture();
+            var value4 = file1Cache.PublishPciture();
+            var value5 = file1Cache.PublishPciture();
+            var value6 = file1Cache.PublishPciture();
 
             executionEngineFrame.NavigateDockingPane(value6, value5, value4, value3, value2, value1);
-            file1Cache.AddPage();
+            file1Cache.LoadMenu();
         }
 
         /// <summary>
@@ -717,27 +717,27 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
-        private void CleanBitmap(ProcessSite file1Cache, AddinDictionary executionEngineFrame)
+        private void CleanBitmap(EmulatorInvoker file1Cache, AddinDictionary executionEngineFrame)
         {
             // These handlers read values from the bottom of the first file, in push order, and
             // loop while enough values remain for another full group.
-            while ((file1Cache.AllocateStub < AspectSettings.DisposeTreeNode(1103816) ? 1 : 0) == AspectSettings.DisposeTreeNode(1103820))
+            while ((file1Cache.DetachView < AspectSettings.DisposeTreeNode(1103816) ? 1 : 0) == AspectSettings.DisposeTreeNode(1103820))
             {
-                var value1 = file1Cache.ResolveControl();
-                var value2 = file1Cache.ResolveControl();
-                var value3 = file1Cache.ResolveControl();
-                var value4 = file1Cache.ResolveControl();
-                var value5 = file1Cache.ResolveControl();
-                var value6 = file1Cache.ResolveControl();
+                var value1 = file1Cache.UnregisterPage();
+                var value2 = file1Cache.UnregisterPage();
+                var value3 = file1Cache.UnregisterPage();
+                var value4 = file1Cache.UnregisterPage();
+                var value5 = file1Cache.UnregisterPage();
+                var value6 = file1Cache.UnregisterPage();
                 executionEngineFrame.NavigateDockingPane(value1, value2, value3, value4, value5, value6);
             }
 
             // The trailing pair after the curve groups becomes one line; there must be at least
             // two values left for it.
-            var lineX = file1Cache.ResolveControl();
-            var lineY = file1Cache.ResolveControl();
+            var lineX = file1Cache.UnregisterPage();
+            var lineY = file1Cache.UnregisterPage();
             executionEngineFrame.OrderCondition(lineX, lineY);
-            file1Cache.AddPage();
+            file1Cache.LoadMenu();
         }
 
         /// <summary>
@@ -745,25 +745,25 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
-        private void CloseBuilder(ProcessSite file1Cache, AddinDictionary executionEngineFrame)
+        private void CloseBuilder(EmulatorInvoker file1Cache, AddinDictionary executionEngineFrame)
         {
             // Lines consume pairs from the bottom until only the final curve's six values should
             // remain.
-            while ((file1Cache.AllocateStub < AspectSettings.DisposeTreeNode(1103824) ? 1 : 0) == AspectSettings.DisposeTreeNode(1103828))
+            while ((file1Cache.DetachView < AspectSettings.DisposeTreeNode(1103824) ? 1 : 0) == AspectSettings.DisposeTreeNode(1103828))
             {
-                var lineX = file1Cache.ResolveControl();
-                var lineY = file1Cache.ResolveControl();
+                var lineX = file1Cache.UnregisterPage();
+                var lineY = file1Cache.UnregisterPage();
                 executionEngineFrame.OrderCondition(lineX, lineY);
             }
 
-            var value1 = file1Cache.ResolveControl();
-            var value2 = file1Cache.ResolveControl();
-            var value3 = file1Cache.ResolveControl();
-            var value4 = file1Cache.ResolveControl();
-            var value5 = file1Cache.ResolveControl();
-            var value6 = file1Cache.ResolveControl();
+            var value1 = file1Cache.UnregisterPage();
+            var value2 = file1Cache.UnregisterPage();
+            var value3 = file1Cache.UnregisterPage();
+            var value4 = file1Cache.UnregisterPage();
+            var value5 = file1Cache.UnregisterPage();
+            var value6 = file1Cache.UnregisterPage();
             executionEngineFrame.NavigateDockingPane(value1, value2, value3, value4, value5, value6);
-            file1Cache.AddPage();
+            file1Cache.LoadMenu();
         }
 
         /// <summary>
@@ -771,27 +771,27 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
-        private void CloneWindow(ProcessSite file1Cache, AddinDictionary executionEngineFrame)
+        private void CloneWindow(EmulatorInvoker file1Cache, AddinDictionary executionEngineFrame)
         {
             var first = AspectSettings.AllocateQueue(1103832);
             // When the count leaves an odd extra value, it is taken as the first curve's starting
             // offset; later curves use the fixed setting instead.
-            if (file1Cache.AllocateStub % AspectSettings.DisposeTreeNode(1103840) == AspectSettings.DisposeTreeNode(1103844))
-                first = file1Cache.ResolveControl();
+            if (file1Cache.DetachView % AspectSettings.DisposeTreeNode(1103840) == AspectSettings.DisposeTreeNode(1103844))
+                first = file1Cache.UnregisterPage();
 
-            while ((file1Cache.AllocateStub < AspectSettings.DisposeTreeNode(1103864) ? 1 : 0) == AspectSettings.DisposeTreeNode(1103868))
+            while ((file1Cache.DetachView < AspectSettings.DisposeTreeNode(1103864) ? 1 : 0) == AspectSettings.DisposeTreeNode(1103868))
             {
-                var value1 = file1Cache.ResolveControl();
-                var value2 = file1Cache.ResolveControl();
-                var value3 = file1Cache.ResolveControl();
-                var value4 = file1Cache.ResolveControl();
+                var value1 = file1Cache.UnregisterPage();
+                var value2 = file1Cache.UnregisterPage();
+                var value3 = file1Cache.UnregisterPage();
+                var value4 = file1Cache.UnregisterPage();
                 // Each group of four supplies the remaining coordinates; one coordinate is fixed
                 // so the curve starts along a single axis.
                 executionEngineFrame.NavigateDockingPane(first, value1, value2, value3, AspectSettings.AllocateQueue(1103848), value4);
                 first = AspectSettings.AllocateQueue(1103856);
             }
 
-            file1Cache.AddPage();
+            file1Cache.LoadMenu();
         }
 
         /// <summary>
@@ -799,25 +799,25 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
-        private void SplitImage(ProcessSite file1Cache, AddinDictionary executionEngineFrame)
+        private void SplitImage(EmulatorInvoker file1Cache, AddinDictionary executionEngineFrame)
         {
             var first = AspectSettings.AllocateQueue(1103872);
             // Same odd-count rule as the vertical form, with the extra value applied to the other
             // axis.
-            if (file1Cache.AllocateStub % AspectSettings.DisposeTreeNode(1103880) == AspectSettings.DisposeTreeNode(1103884))
-                first = file1Cache.ResolveControl();
+            if (file1Cache.DetachView % AspectSettings.DisposeTreeNode(1103880) == AspectSettings.DisposeTreeNode(1103884))
+                first = file1Cache.UnregisterPage();
 
-            while ((file1Cache.AllocateStub < AspectSettings.DisposeTreeNode(1103904) ? 1 : 0) == AspectSettings.DisposeTreeNode(1103908))
+            while ((file1Cache.DetachView < AspectSettings.DisposeTreeNode(1103904) ? 1 : 0) == AspectSettings.DisposeTreeNode(1103908))
             {
-                var value1 = file1Cache.ResolveControl();
-                var value2 = file1Cache.ResolveControl();
-                var value3 = file1Cache.ResolveControl();
-                var value4 = file1Cache.ResolveControl();
+                var value1 = file1Cache.UnregisterPage();
+                var value2 = file1Cache.UnregisterPage();
+                var value3 = file1Cache.UnregisterPage();
+                var value4 = file1Cache.UnregisterPage();
                 executionEngineFrame.NavigateDockingPane(value1, first, value2, value3, value4, AspectSettings.AllocateQueue(1103888));
                 first = AspectSettings.AllocateQueue(1103896);
             }
 
-            file1Cache.AddPage();
+            file1Cache.LoadMenu();
         }
 
         /// <summary>
@@ -825,17 +825,17 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
-        private void SaveProcess(ProcessSite file1Cache, AddinDictionary executionEngineFrame)
+        private void SaveProcess(EmulatorInvoker file1Cache, AddinDictionary executionEngineFrame)
         {
-            var value1 = file1Cache.ReplaceFunction();
-            var value2 = file1Cache.ReplaceFunction();
-            var value3 = file1Cache.ReplaceFunction();
-            var value4 = file1Cache.ReplaceFunction();
+            var value1 = file1Cache.PublishPciture();
+            var value2 = file1Cache.PublishPciture();
+            var value3 = file1Cache.PublishPciture();
+            var value4 = file1Cache.PublishPciture();
 
             // Values popped top first are passed in reverse, so the arguments keep push order; two
             // coordinates are fixed settings.
             executionEngineFrame.NavigateDockingPane(AspectSettings.AllocateQueue(1103912), value4, value3, value2, value1, AspectSettings.AllocateQueue(1103920));
-            file1Cache.AddPage();
+            file1Cache.LoadMenu();
         }
 
         /// <summary>
@@ -843,15 +843,15 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
-        private void HideBitmap(ProcessSite file1Cache, AddinDictionary executionEngineFrame)
+        private void HideBitmap(EmulatorInvoker file1Cache, AddinDictionary executionEngineFrame)
         {
-            var value1 = file1Cache.ReplaceFunction();
-            var value2 = file1Cache.ReplaceFunction();
-            var value3 = file1Cache.ReplaceFunction();
-            var value4 = file1Cache.ReplaceFunction();
+            var value1 = file1Cache.PublishPciture();
+            var value2 = file1Cache.PublishPciture();
+            var value3 = file1Cache.PublishPciture();
+            var value4 = file1Cache.PublishPciture();
 
             executionEngineFrame.NavigateDockingPane(value4, AspectSettings.AllocateQueue(1103928), value3, value2, AspectSettings.AllocateQueue(1103936), value1);
-            file1Cache.AddPage();
+            file1Cache.LoadMenu();
         }
 
         /// <summary>
@@ -859,25 +859,25 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
-        private void ListPartition(ProcessSite file1Cache, AddinDictionary executionEngineFrame)
+        private void ListPartition(EmulatorInvoker file1Cache, AddinDictionary executionEngineFrame)
         {
-            var value1 = file1Cache.ResolveControl();
-            var value2 = file1Cache.ResolveControl();
-            var value3 = file1Cache.ResolveControl();
-            var value4 = file1Cache.ResolveControl();
-            var value5 = file1Cache.ResolveControl();
-            var value6 = file1Cache.ResolveControl();
+            var value1 = file1Cache.UnregisterPage();
+            var value2 = file1Cache.UnregisterPage();
+            var value3 = file1Cache.UnregisterPage();
+            var value4 = file1Cache.UnregisterPage();
+            var value5 = file1Cache.UnregisterPage();
+            var value6 = file1Cache.UnregisterPage();
             executionEngineFrame.NavigateDockingPane(value1, value2, value3, value4, value5, value6);
 
-            value1 = file1Cache.ResolveControl();
-            value2 = file1Cache.ResolveControl();
-            value3 = file1Cache.ResolveControl();
-            value4 = file1Cache.ResolveControl();
-            value5 = file1Cache.ResolveControl();
-            value6 = file1Cache.ResolveControl();
+            value1 = file1Cache.UnregisterPage();
+            value2 = file1Cache.UnregisterPage();
+            value3 = file1Cache.UnregisterPage();
+            value4 = file1Cache.UnregisterPage();
+            value5 = file1Cache.UnregisterPage();
+            value6 = file1Cache.UnregisterPage();
             executionEngineFrame.NavigateDockingPane(value1, value2, value3, value4, value5, value6);
 
-            file1Cache.AddPage();
+            file1Cache.LoadMenu();
         }
 
         /// <summary>
@@ -885,21 +885,21 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
-        private void BuildStub(ProcessSite file1Cache, AddinDictionary executionEngineFrame)
+        private void BuildStub(EmulatorInvoker file1Cache, AddinDictionary executionEngineFrame)
         {
             // Seven values, read from the bottom, feed two curves; the remaining coordinates are
             // fixed settings.
-            var value1 = file1Cache.ResolveControl();
-            var value2 = file1Cache.ResolveControl();
-            var value3 = file1Cache.ResolveControl();
-            var value4 = file1Cache.ResolveControl();
-            var value5 = file1Cache.ResolveControl();
-            var value6 = file1Cache.ResolveControl();
-            var value7 = file1Cache.ResolveControl();
+            var value1 = file1Cache.UnregisterPage();
+            var value2 = file1Cache.UnregisterPage();
+            var value3 = file1Cache.UnregisterPage();
+            var value4 = file1Cache.UnregisterPage();
+            var value5 = file1Cache.UnregisterPage();
+            var value6 = file1Cache.UnregisterPage();
+            var value7 = file1Cache.UnregisterPage();
 
             executionEngineFrame.NavigateDockingPane(value1, AspectSettings.AllocateQueue(1103944), value2, value3, value4, AspectSettings.AllocateQueue(1103952));
             executionEngineFrame.NavigateDockingPane(value5, AspectSettings.AllocateQueue(1103960), value6, AspectSettings.AllocateQueue(1103968), value7, AspectSettings.AllocateQueue(1103976));
-            file1Cache.AddPage();
+            file1Cache.LoadMenu();
         }
 
         /// <summary>
@@ -907,24 +907,24 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
-        private void UncheckDomain(ProcessSite file1Cache, AddinDictionary executionEngineFrame)
+        private void UncheckDomain(EmulatorInvoker file1Cache, AddinDictionary executionEngineFrame)
         {
-            var value1 = file1Cache.ResolveControl();
-            var value2 = file1Cache.ResolveControl();
-            var value3 = file1Cache.ResolveControl();
-            var value4 = file1Cache.ResolveControl();
-            var value5 = file1Cache.ResolveControl();
-            var value6 = file1Cache.ResolveControl();
-            var value7 = file1Cache.ResolveControl();
-            var value8 = file1Cache.ResolveControl();
-            var value9 = file1Cache.ResolveControl();
-            var value10 = file1Cache.ResolveControl();
+            var value1 = file1Cache.UnregisterPage();
+            var value2 = file1Cache.UnregisterPage();
+            var value3 = file1Cache.UnregisterPage();
+            var value4 = file1Cache.UnregisterPage();
+            var value5 = file1Cache.UnregisterPage();
+            var value6 = file1Cache.UnregisterPage();
+            var value7 = file1Cache.UnregisterPage();
+            var value8 = file1Cache.UnregisterPage();
+            var value9 = file1Cache.UnregisterPage();
+            var value10 = file1Cache.UnregisterPage();
 
             // The sums of the horizontal and vertical parts over both curves decide which axis
             // receives the final value.
             var sumX = value1 + value3 + value5 + value7 + value9;
             var sumY = value2 + value4 + value6 + value8 + value10;
-            var last = file1Cache.ResolveControl();
+            var last = file1Cache.UnregisterPage();
             var lastX = AspectSettings.AllocateQueue(1103984);
             var lastY = AspectSettings.AllocateQueue(1103992);
 
@@ -940,7 +940,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             executionEngineFrame.NavigateDockingPane(value1, value2, value3, value4, value5, value6);
             executionEngineFrame.NavigateDockingPane(value7, value8, value9, value10, lastX, lastY);
-            file1Cache.AddPage();
+            file1Cache.LoadMenu();
         }
 
         /// <summary>
@@ -948,23 +948,23 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
-        private void SortPage(ProcessSite file1Cache, AddinDictionary executionEngineFrame)
+        private void SortPage(EmulatorInvoker file1Cache, AddinDictionary executionEngineFrame)
         {
-            var value1 = file1Cache.ResolveControl();
-            var value2 = file1Cache.ResolveControl();
-            var value3 = file1Cache.ResolveControl();
-            var value4 = file1Cache.ResolveControl();
-            var value5 = file1Cache.ResolveControl();
-            var value6 = file1Cache.ResolveControl();
-            var value7 = file1Cache.ResolveControl();
-            var value8 = file1Cache.ResolveControl();
-            var value9 = file1Cache.ResolveControl();
+            var value1 = file1Cache.UnregisterPage();
+            var value2 = file1Cache.UnregisterPage();
+            var value3 = file1Cache.UnregisterPage();
+            var value4 = file1Cache.UnregisterPage();
+            var value5 = file1Cache.UnregisterPage();
+            var value6 = file1Cache.UnregisterPage();
+            var value7 = file1Cache.UnregisterPage();
+            var value8 = file1Cache.UnregisterPage();
+            var value9 = file1Cache.UnregisterPage();
 
             // Nine bottom values feed two curves; the fixed settings fill the coordinates the
             // program does not supply.
             executionEngineFrame.NavigateDockingPane(value1, value2, value3, value4, value5, AspectSettings.AllocateQueue(1104000));
             executionEngineFrame.NavigateDockingPane(value6, AspectSettings.AllocateQueue(1104008), value7, value8, value9, AspectSettings.AllocateQueue(1104016));
-            file1Cache.AddPage();
+            file1Cache.LoadMenu();
         }
 
         /// <summary>
@@ -972,7 +972,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
-        private void ExitPlugin(ProcessSite file1Cache, AddinDictionary executionEngineFrame)
+        private void ExitPlugin(EmulatorInvoker file1Cache, AddinDictionary executionEngineFrame)
         {
             executionEngineFrame.RemovePartition();
         }
@@ -982,7 +982,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
-        private void AllocateProject(ProcessSite file1Cache, AddinDictionary executionEngineFrame)
+        private void AllocateProject(EmulatorInvoker file1Cache, AddinDictionary executionEngineFrame)
         {
             executionEngineFrame.RemovePartition();
         }
@@ -994,7 +994,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="file2Cache">The second file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
         /// <param name="executionLevelActualParameters">The invocation stream positions being executed.</param>
-        private void DisconnectEmulator(ProcessSite file1Cache, ProcessSite file2Cache, AddinDictionary executionEngineFrame, Dictionary<int, int> executionLevelActualParameters)
+        private void DisconnectEmulator(EmulatorInvoker file1Cache, EmulatorInvoker file2Cache, AddinDictionary executionEngineFrame, Dictionary<int, int> executionLevelActualParameters)
         {
             // The nesting counter is raised before the check so a composed part that itself
             // composes is counted.
@@ -1031,7 +1031,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="secondCode">The code of the second part.</param>
         /// <param name="offsetX">The horizontal offset.</param>
         /// <param name="offsetY">The vertical offset.</param>
-        private void TogglePciture(ProcessSite file1Cache, out byte[] firstCode, out byte[] secondCode, out double offsetX, out double offsetY)
+        private void TogglePciture(EmulatorInvoker file1Cache, out byte[] firstCode, out byte[] secondCode, out double offsetX, out double offsetY)
         {
             int firstIndex = AspectSettings.DisposeTreeNode(1104052);
             int secondIndex = AspectSettings.DisposeTreeNode(1104056);
@@ -1040,19 +1040,19 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // Only when enough values are on the first file are the parts read; otherwise both
             // codes stay null and offsets keep the default.
-            if ((file1Cache.AllocateStub < AspectSettings.DisposeTreeNode(1104068) ? 1 : 0) == AspectSettings.DisposeTreeNode(1104072))
+            if ((file1Cache.DetachView < AspectSettings.DisposeTreeNode(1104068) ? 1 : 0) == AspectSettings.DisposeTreeNode(1104072))
             {
                 // Skip the leading values
-                while ((file1Cache.AllocateStub < AspectSettings.DisposeTreeNode(1104076) ? 1 : 0) == AspectSettings.DisposeTreeNode(1104080))
+                while ((file1Cache.DetachView < AspectSettings.DisposeTreeNode(1104076) ? 1 : 0) == AspectSettings.DisposeTreeNode(1104080))
                 {
-                    file1Cache.ResolveControl();
+                    file1Cache.UnregisterPage();
                 }
 
-                offsetX = file1Cache.ResolveControl();
-                offsetY = file1Cache.ResolveControl();
+                offsetX = file1Cache.UnregisterPage();
+                offsetY = file1Cache.UnregisterPage();
                 // Indices are truncated to int; the second index was pushed before the first.
-                secondIndex = (int)file1Cache.ResolveControl();
-                firstIndex = (int)file1Cache.ResolveControl();
+                secondIndex = (int)file1Cache.UnregisterPage();
+                firstIndex = (int)file1Cache.UnregisterPage();
                 secondCode = this.tokenizer.ShowCondition(secondIndex);
                 firstCode = this.tokenizer.ShowCondition(firstIndex);
             }
@@ -1073,10 +1073,10 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="file2Cache">The second file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
         /// <param name="executionLevelActualParameters">The invocation stream positions being executed.</param>
-        private void ResolveStub(int currentIndex, ProcessSite file1Cache, ProcessSite file2Cache, AddinDictionary executionEngineFrame, Dictionary<int, int> executionLevelActualParameters)
+        private void ResolveStub(int currentIndex, EmulatorInvoker file1Cache, EmulatorInvoker file2Cache, AddinDictionary executionEngineFrame, Dictionary<int, int> executionLevelActualParameters)
         {
             // Get the invocation stream position
-            int expressionInvocationIndex = (int)file1Cache.ReplaceFunction();
+            int expressionInvocationIndex = (int)file1Cache.PublishPciture();
 
             // Ensure the expression is not already being executed
             if (executionLevelActualParameters.ContainsKey(expressionInvocationIndex))
@@ -1103,20 +1103,20 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="file2Cache">The second file cache.</param>
         /// <param name="executionEngineFrame">The execution engine frame.</param>
-        private void SaveVector(ProcessSite file1Cache, ProcessSite file2Cache, AddinDictionary executionEngineFrame)
+        private void SaveVector(EmulatorInvoker file1Cache, EmulatorInvoker file2Cache, AddinDictionary executionEngineFrame)
         {
             // The operation number and one more value are popped before dispatch; an unknown
             // operation number does nothing further.
-            int operation = (int)file1Cache.ReplaceFunction();
-            file1Cache.ReplaceFunction();
+            int operation = (int)file1Cache.PublishPciture();
+            file1Cache.PublishPciture();
 
             switch (operation)
             {
                 case 0:
                     {
-                        int first = (int)file1Cache.ReplaceFunction();
-                        int second = (int)file1Cache.ReplaceFunction();
-                        file1Cache.ReplaceFunction();
+                        int first = (int)file1Cache.PublishPciture();
+                        int second = (int)file1Cache.PublishPciture();
+                        file1Cache.PublishPciture();
 
                         // Draw the recorded curves
                         if (this.currentMacroExecutionLevel == AspectSettings.DisposeTreeNode(1104084))
@@ -1146,8 +1146,8 @@ namespace GARSALIX.Applications.PDFXplorer
                         // two popped values go to the second file for later transfer.
                         this.macroExecutionLevelFileStackLocked = AspectSettings.DisposeTreeNode(1104144) != 0;
                         this.currentMacroExecutionLevel = AspectSettings.DisposeTreeNode(1104148);
-                        file2Cache.AllocateMenu(first);
-                        file2Cache.AllocateMenu(second);
+                        file2Cache.AllocateQueue(first);
+                        file2Cache.AllocateQueue(second);
                     }
                     break;
 
@@ -1163,7 +1163,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     break;
 
                 case 3:
-                    file2Cache.AllocateMenu(AspectSettings.AllocateQueue(1104164));
+                    file2Cache.AllocateQueue(AspectSettings.AllocateQueue(1104164));
                     break;
             }
         }
@@ -1173,18 +1173,18 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
         /// <param name="file2Cache">The second file cache.</param>
-        private void PublishOutline(ProcessSite file1Cache, ProcessSite file2Cache)
+        private void PublishOutline(EmulatorInvoker file1Cache, EmulatorInvoker file2Cache)
         {
             // When the second file is empty a fixed value is pushed instead, so the first file
             // still gains one value.
-            if (file2Cache.AllocateStub > AspectSettings.DisposeTreeNode(1104172))
+            if (file2Cache.DetachView > AspectSettings.DisposeTreeNode(1104172))
             {
-                var top = file2Cache.ReplaceFunction();
-                file1Cache.AllocateMenu(top);
+                var top = file2Cache.PublishPciture();
+                file1Cache.AllocateQueue(top);
             }
             else
             {
-                file1Cache.AllocateMenu(AspectSettings.AllocateQueue(1104176));
+                file1Cache.AllocateQueue(AspectSettings.AllocateQueue(1104176));
             }
         }
 
@@ -1192,20 +1192,20 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Executes <c>Evaluate Boolean AND</c>.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void CopyConfig(ProcessSite file1Cache)
+        private void CopyConfig(EmulatorInvoker file1Cache)
         {
-            var top = file1Cache.ReplaceFunction();
-            var secondTop = file1Cache.ReplaceFunction();
+            var top = file1Cache.PublishPciture();
+            var secondTop = file1Cache.PublishPciture();
 
             // Both operands must equal the tested value for the first result; any other pair gives
             // the second result.
             if ((secondTop == AspectSettings.AllocateQueue(1104184) ? AspectSettings.DisposeTreeNode(1104204) : ((top == AspectSettings.AllocateQueue(1104192) ? 1 : 0) == AspectSettings.DisposeTreeNode(1104200) ? 1 : 0)) != 0)
             {
-                file1Cache.AllocateMenu(AspectSettings.AllocateQueue(1104208));
+                file1Cache.AllocateQueue(AspectSettings.AllocateQueue(1104208));
             }
             else
             {
-                file1Cache.AllocateMenu(AspectSettings.AllocateQueue(1104216));
+                file1Cache.AllocateQueue(AspectSettings.AllocateQueue(1104216));
             }
         }
 
@@ -1213,19 +1213,19 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Executes <c>Evaluate Boolean OR</c>.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void DisableDatabase(ProcessSite file1Cache)
+        private void DisableDatabase(EmulatorInvoker file1Cache)
         {
-            var top = file1Cache.ReplaceFunction();
-            var secondTop = file1Cache.ReplaceFunction();
+            var top = file1Cache.PublishPciture();
+            var secondTop = file1Cache.PublishPciture();
 
             // The first result is pushed if either operand differs from the tested value.
             if ((secondTop != AspectSettings.AllocateQueue(1104224) ? AspectSettings.DisposeTreeNode(1104244) : ((top == AspectSettings.AllocateQueue(1104232) ? 1 : 0) == AspectSettings.DisposeTreeNode(1104240) ? 1 : 0)) != 0)
             {
-                file1Cache.AllocateMenu(AspectSettings.AllocateQueue(1104248));
+                file1Cache.AllocateQueue(AspectSettings.AllocateQueue(1104248));
             }
             else
             {
-                file1Cache.AllocateMenu(AspectSettings.AllocateQueue(1104256));
+                file1Cache.AllocateQueue(AspectSettings.AllocateQueue(1104256));
             }
         }
 
@@ -1233,19 +1233,19 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Executes <c>Evaluate Boolean NOT</c>.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void EnableMemory(ProcessSite file1Cache)
+        private void EnableMemory(EmulatorInvoker file1Cache)
         {
-            var top = file1Cache.ReplaceFunction();
+            var top = file1Cache.PublishPciture();
 
             // Pushes one of two fixed values depending on whether the operand equals the tested
             // value.
             if ((top == AspectSettings.AllocateQueue(1104264) ? 1 : 0) == AspectSettings.DisposeTreeNode(1104272))
             {
-                file1Cache.AllocateMenu(AspectSettings.AllocateQueue(1104276));
+                file1Cache.AllocateQueue(AspectSettings.AllocateQueue(1104276));
             }
             else
             {
-                file1Cache.AllocateMenu(AspectSettings.AllocateQueue(1104284));
+                file1Cache.AllocateQueue(AspectSettings.AllocateQueue(1104284));
             }
         }
 
@@ -1253,19 +1253,19 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Executes <c>Equal to</c>.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void ListConfig(ProcessSite file1Cache)
+        private void ListConfig(EmulatorInvoker file1Cache)
         {
-            var top = file1Cache.ReplaceFunction();
-            var secondTop = file1Cache.ReplaceFunction();
+            var top = file1Cache.PublishPciture();
+            var secondTop = file1Cache.PublishPciture();
 
             // Exact double comparison; values that differ only by rounding count as unequal.
             if (secondTop == top)
             {
-                file1Cache.AllocateMenu(AspectSettings.AllocateQueue(1104292));
+                file1Cache.AllocateQueue(AspectSettings.AllocateQueue(1104292));
             }
             else
             {
-                file1Cache.AllocateMenu(AspectSettings.AllocateQueue(1104300));
+                file1Cache.AllocateQueue(AspectSettings.AllocateQueue(1104300));
             }
         }
 
@@ -1273,22 +1273,22 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Pushes one of two values depending on a comparison of two others.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void AddEditor(ProcessSite file1Cache)
+        private void AddEditor(EmulatorInvoker file1Cache)
         {
-            var value1 = file1Cache.ReplaceFunction();
-            var value2 = file1Cache.ReplaceFunction();
-            var value3 = file1Cache.ReplaceFunction();
-            var value4 = file1Cache.ReplaceFunction();
+            var value1 = file1Cache.PublishPciture();
+            var value2 = file1Cache.PublishPciture();
+            var value3 = file1Cache.PublishPciture();
+            var value4 = file1Cache.PublishPciture();
 
             // Compares the second popped value with the first; the third or fourth popped value is
             // pushed back accordingly.
             if ((!(value2 <= value1) ? 1 : 0) == AspectSettings.DisposeTreeNode(1104308))
             {
-                file1Cache.AllocateMenu(value4);
+                file1Cache.AllocateQueue(value4);
             }
             else
             {
-                file1Cache.AllocateMenu(value3);
+                file1Cache.AllocateQueue(value3);
             }
         }
 
@@ -1296,11 +1296,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Executes <c>Store value with index</c>.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void OrderAssembly(ProcessSite file1Cache)
+        private void OrderAssembly(EmulatorInvoker file1Cache)
         {
             // Pop the index of the value from the first file
-            var index = (int)file1Cache.ReplaceFunction();
-            var value = file1Cache.ReplaceFunction();
+            var index = (int)file1Cache.PublishPciture();
+            var value = file1Cache.PublishPciture();
 
             // Indices outside the value array are ignored, so both the index and value are
             // consumed without storing.
@@ -1314,15 +1314,15 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Executes <c>Load value with index</c>.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void ResolveStore(ProcessSite file1Cache)
+        private void ResolveStore(EmulatorInvoker file1Cache)
         {
             // Pop the index of the value from the first file
-            var index = (int)file1Cache.ReplaceFunction();
+            var index = (int)file1Cache.PublishPciture();
 
             // An out-of-range index pushes nothing, so the first file shrinks by one.
             if ((index < AspectSettings.DisposeTreeNode(1104320) ? AspectSettings.DisposeTreeNode(1104324) : (index < this.stackValues.Length ? 1 : 0)) != 0)
             {
-                file1Cache.AllocateMenu(this.stackValues[index]);
+                file1Cache.AllocateQueue(this.stackValues[index]);
             }
         }
 
@@ -1330,55 +1330,55 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Executes <c>Absolute value</c>.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void OpenPage(ProcessSite file1Cache)
+        private void OpenPage(EmulatorInvoker file1Cache)
         {
-            var top = file1Cache.ReplaceFunction();
+            var top = file1Cache.PublishPciture();
 
-            file1Cache.AllocateMenu(Math.Abs(top));
+            file1Cache.AllocateQueue(Math.Abs(top));
         }
 
         /// <summary>
         /// Executes <c>Infix plus</c>.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void QuoteBitmap(ProcessSite file1Cache)
+        private void QuoteBitmap(EmulatorInvoker file1Cache)
         {
-            var first = file1Cache.ReplaceFunction();
-            var second = file1Cache.ReplaceFunction();
+            var first = file1Cache.PublishPciture();
+            var second = file1Cache.PublishPciture();
             
-            file1Cache.AllocateMenu(second + first);
+            file1Cache.AllocateQueue(second + first);
         }
 
         /// <summary>
         /// Executes <c>Infix minus</c>.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void UncheckEditor(ProcessSite file1Cache)
+        private void UncheckEditor(EmulatorInvoker file1Cache)
         {
-            var first = file1Cache.ReplaceFunction();
-            var second = file1Cache.ReplaceFunction();
+            var first = file1Cache.PublishPciture();
+            var second = file1Cache.PublishPciture();
             
-            file1Cache.AllocateMenu(second - first);
+            file1Cache.AllocateQueue(second - first);
         }
 
         /// <summary>
         /// Executes <c>Infix divide</c>.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void FindForm(ProcessSite file1Cache)
+        private void FindForm(EmulatorInvoker file1Cache)
         {
-            var first = file1Cache.ReplaceFunction();
-            var second = file1Cache.ReplaceFunction();
+            var first = file1Cache.PublishPciture();
+            var second = file1Cache.PublishPciture();
             
             // Check the value
             if (first == AspectSettings.AllocateQueue(1104328))
             {
-                file1Cache.AllocateMenu(AspectSettings.AllocateQueue(1104336));
+                file1Cache.AllocateQueue(AspectSettings.AllocateQueue(1104336));
             }
             else
             {
                 // The value below the top is divided by the top value.
-                file1Cache.AllocateMenu(second / first);
+                file1Cache.AllocateQueue(second / first);
             }
         }
 
@@ -1386,19 +1386,19 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Executes <c>Negation</c>.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void UncheckQueue(ProcessSite file1Cache)
+        private void UncheckQueue(EmulatorInvoker file1Cache)
         {
             // Pop the value off the first file, negate it, and push the result back onto the first file
-            var value = file1Cache.ReplaceFunction();
+            var value = file1Cache.PublishPciture();
             
-            file1Cache.AllocateMenu(-value);
+            file1Cache.AllocateQueue(-value);
         }
 
         /// <summary>
         /// Executes <c>Random</c>.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void DisposeActivity(ProcessSite file1Cache)
+        private void DisposeActivity(EmulatorInvoker file1Cache)
         {
             // A new generator per call is seeded from the clock, so calls in quick succession can
             // produce the same value.
@@ -1409,98 +1409,98 @@ namespace GARSALIX.Applications.PDFXplorer
             if (value == AspectSettings.AllocateQueue(1104344))
                 value = AspectSettings.AllocateQueue(1104352);
 
-            file1Cache.AllocateMenu(value);
+            file1Cache.AllocateQueue(value);
         }
 
         /// <summary>
         /// Executes <c>Infix multiply</c>.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void AllocateDockingPane(ProcessSite file1Cache)
+        private void AllocateDockingPane(EmulatorInvoker file1Cache)
         {
             // Pop the top value from the first file
-            var top = file1Cache.ReplaceFunction();
+            var top = file1Cache.PublishPciture();
 
             // Pop the second to top value from the first file
-            var secondTop = file1Cache.ReplaceFunction();
+            var secondTop = file1Cache.PublishPciture();
 
-            file1Cache.AllocateMenu(secondTop * top);
+            file1Cache.AllocateQueue(secondTop * top);
         }
         
         /// <summary>
         /// Executes <c>Square root</c>.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void Show(ProcessSite file1Cache)
+        private void Show(EmulatorInvoker file1Cache)
         {
             // Pop the value off the first file
-            var top = file1Cache.ReplaceFunction();
+            var top = file1Cache.PublishPciture();
             
             // Ensure the value will not cause a negative square root value
             if (top < AspectSettings.AllocateQueue(1104360))
                 top = AspectSettings.AllocateQueue(1104368);
 
             // Push the square root of the value back onto the first file
-            file1Cache.AllocateMenu((float)Math.Sqrt(top));
+            file1Cache.AllocateQueue((float)Math.Sqrt(top));
         }
 
         /// <summary>
         /// Executes <c>Drop</c>.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void ClosePage(ProcessSite file1Cache)
+        private void ClosePage(EmulatorInvoker file1Cache)
         {
-            file1Cache.ReplaceFunction();
+            file1Cache.PublishPciture();
         }
 
         /// <summary>
         /// Executes <c>Exchange</c>.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void UpdateDirectory(ProcessSite file1Cache)
+        private void UpdateDirectory(EmulatorInvoker file1Cache)
         {
             // Pop the top value off the first file
-            var top = file1Cache.ReplaceFunction();
+            var top = file1Cache.PublishPciture();
 
             // Pop the second to top value off the first file
-            var secondTop = file1Cache.ReplaceFunction();
+            var secondTop = file1Cache.PublishPciture();
             
             // Push the values back onto the first file in swapped order
-            file1Cache.AllocateMenu(top);
-            file1Cache.AllocateMenu(secondTop);
+            file1Cache.AllocateQueue(top);
+            file1Cache.AllocateQueue(secondTop);
         }
 
         /// <summary>
         /// Executes <c>Index</c>.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void LoadView(ProcessSite file1Cache)
+        private void LoadView(EmulatorInvoker file1Cache)
         {
-            var index = (int)file1Cache.ReplaceFunction();
+            var index = (int)file1Cache.PublishPciture();
             // Negative indices, or ones at or beyond the value count, are replaced by a fixed
             // index so the read stays inside the first file.
-            if ((index < AspectSettings.DisposeTreeNode(1104376) ? AspectSettings.DisposeTreeNode(1104384) : ((index < file1Cache.AllocateStub ? 1 : 0) == AspectSettings.DisposeTreeNode(1104380) ? 1 : 0)) != 0)
+            if ((index < AspectSettings.DisposeTreeNode(1104376) ? AspectSettings.DisposeTreeNode(1104384) : ((index < file1Cache.DetachView ? 1 : 0) == AspectSettings.DisposeTreeNode(1104380) ? 1 : 0)) != 0)
                 index = AspectSettings.DisposeTreeNode(1104388);
 
             // Index 0 refers to the top value, because the position is counted back from the
             // current count.
-            file1Cache.AllocateMenu(file1Cache[file1Cache.AllocateStub - index - AspectSettings.DisposeTreeNode(1104392)]);
+            file1Cache.AllocateQueue(file1Cache[file1Cache.DetachView - index - AspectSettings.DisposeTreeNode(1104392)]);
         }
 
         /// <summary>
         /// Executes <c>Roll</c>.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void QuoteForm(ProcessSite file1Cache)
+        private void QuoteForm(EmulatorInvoker file1Cache)
         {
-            var top = (int)file1Cache.ReplaceFunction();
-            var nextTop = (int)file1Cache.ReplaceFunction();
+            var top = (int)file1Cache.PublishPciture();
+            var nextTop = (int)file1Cache.PublishPciture();
 
             // The roll happens only for a positive count; otherwise both operands are simply
             // consumed.
             if (nextTop > AspectSettings.DisposeTreeNode(1104396))
             {
-                file1Cache.FindStore(nextTop, top);
+                file1Cache.SplitProject(nextTop, top);
             }
         }
 
@@ -1508,9 +1508,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Executes <c>Duplicate</c>.
         /// </summary>
         /// <param name="file1Cache">The first file cache.</param>
-        private void DisposePage(ProcessSite file1Cache)
+        private void DisposePage(EmulatorInvoker file1Cache)
         {
-            file1Cache.AllocateMenu(file1Cache.GenerateLine());
+            file1Cache.AllocateQueue(file1Cache.GenerateOutline());
         }
     }
 }

@@ -8,13 +8,13 @@ namespace GARSALIX.Applications.PDFXplorer
 {
 	public partial class DirectoryStack : VectorStack
 	{
-		internal DirectoryStack(ConnectionList dictionary)
+		internal DirectoryStack(MethodStack dictionary)
 		{
 			ResolveControl = new PluginInfo(dictionary);
 			ResolveControl.EditProcess = FileStream.ProcessOutline(25157) != 0;
 		}
 
-		public ConnectionList UpdateAction
+		public MethodStack UpdateAction
 		{
 			get { return ResolveControl; }
 		}
@@ -57,7 +57,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			string client = null;
 
-			SymbolTable obj = ResolveControl[AspectSettings.optionsEnabled] as SymbolTable;
+			SymbolTable obj = ResolveControl[ActivitySite.optionsEnabled] as SymbolTable;
 
 			if (obj != null)
 			{
@@ -86,7 +86,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				if (client != null)
 				{
-					PaneSerializer.SearchFile(target, client);
+					BitmapHelper.FindCondition(target, client);
 				}
 
 				SortToolbar(source, offsets[FileStream.ProcessOutline(24865)], offsets[FileStream.ProcessOutline(24869)], target, updated);
@@ -160,7 +160,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private long[] ClearPage()
 		{
-			AspectFactory dlg = ResolveControl[AspectSettings.versionInstance] as AspectFactory;
+			AspectFactory dlg = ResolveControl[ActivitySite.versionInstance] as AspectFactory;
 
 			if (dlg == null)
 			{

@@ -320,7 +320,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	{
 		double debugOptions;
 		public DomainResolver()
-			: base(new GroupEditor())
+			: base(new ConditionCollection())
 		{
 			// The default value does not go through the HideBitmap range check.
 			debugOptions = AspectSettings.AllocateQueue(1328921);

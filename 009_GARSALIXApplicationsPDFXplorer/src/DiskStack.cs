@@ -16,9 +16,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public DiskStack()
         {
-            this.PrintProject[AspectSettings.filterPosition] = AspectSettings.handlerInstance;
-            this.PrintProject[AspectSettings.containerCount] = new AspectStack(new Double[] { 0, 1 });
-            this.PrintProject[AspectSettings.categoryID] = new AspectStack(new Double[] { 1 });
+            this.PrintProject[ConfigDictionary.filterPosition] = ConfigDictionary.handlerInstance;
+            this.PrintProject[ConfigDictionary.containerCount] = new AspectStack(new Double[] { 0, 1 });
+            this.PrintProject[ConfigDictionary.categoryID] = new AspectStack(new Double[] { 1 });
 
             firstValues = AspectContext.None;
             // This passes false because the mask is being built, not changed by a setting.
@@ -34,7 +34,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             firstValues = AspectContext.None;
 
-            AddinStack scaleShift = dictionary[AspectSettings.outputCount] as AddinStack;
+            AddinStack scaleShift = dictionary[ConfigDictionary.outputCount] as AddinStack;
             if (scaleShift != null)
             {
                 activeUri = new SelectionLayout(scaleShift);
@@ -122,7 +122,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // drawing content stays until the next change.
                 if (activeUri != null)
                 {
-                    this.PrintProject[AspectSettings.outputCount] = activeUri.UncheckView;
+                    this.PrintProject[ConfigDictionary.outputCount] = activeUri.UncheckView;
                     activeUri.DetachView = this;
 
                     this.CheckOutline(true);
@@ -161,15 +161,15 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             ToolboxCollection configuration = new ToolboxCollection();
-            configuration[AspectSettings.childTimer] = AspectSettings.nextUrl;
-            configuration[AspectSettings.filterPosition] = AspectSettings.parentLine;
+            configuration[ConfigDictionary.childTimer] = ConfigDictionary.nextUrl;
+            configuration[ConfigDictionary.filterPosition] = ConfigDictionary.parentLine;
             configuration[ConfigDictionary.previousFont] = new LineTable(0);
 
             AspectStack dictionary = new AspectStack();
-            dictionary.DisposeActivity(AspectSettings.parentFilter);
+            dictionary.DisposeActivity(ConfigDictionary.parentFilter);
 
             AddinStack keywords = new AddinStack();
-            keywords[AspectSettings.colorAvailable] = dictionary;
+            keywords[ConfigDictionary.colorAvailable] = dictionary;
 
             string objectTment = "";
 
@@ -178,18 +178,18 @@ namespace GARSALIX.Applications.PDFXplorer
             if (DeleteEditor >= 255 && DeleteEditor < 17995)
             {
                 PathEditor image = new PathEditor();
-                image[AspectSettings.childTimer] = AspectSettings.rootKeywords;
-                image[AspectSettings.categorySet] = new LineTable(DeleteEditor);
-                image[AspectSettings.firstReason] = new LineTable(DeleteEditor);
+                image[ConfigDictionary.childTimer] = ConfigDictionary.rootKeywords;
+                image[ConfigDictionary.categorySet] = new LineTable(DeleteEditor);
+                image[ConfigDictionary.firstReason] = new LineTable(DeleteEditor);
 
                 AddinStack settings = new AddinStack();
                 settings[TextFileSerializer.ShowBuilder(547400)] = image;
-                keywords[AspectSettings.rootKeywords] = settings;
+                keywords[ConfigDictionary.rootKeywords] = settings;
 
                 objectTment = TextFileSerializer.ShowBuilder(547417);
             }
 
-            configuration[AspectSettings.idCollection] = keywords;
+            configuration[ConfigDictionary.idCollection] = keywords;
             ToolboxTree font = this.ViewMenuItem;
             double readonlyWindow = font.UnregisterPage;
             double emulatorManager = font.LoadMenu;
@@ -204,13 +204,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
             Double[] scaleShift = new double[] { readonlyWindow, emulatorManager };
 
-            configuration[AspectSettings.uriInstance] = new AspectStack(scaleShift);
+            configuration[ConfigDictionary.uriInstance] = new AspectStack(scaleShift);
 
             // The second array is derived from the possibly swapped size and the turn value
             // together, so the two stay in step when either changes.
             Double[] signature = AspectTable.DisposeTreeNode(scaleShift, status);
 
-            configuration[AspectSettings.userDataList] = new AspectStack(signature);
+            configuration[ConfigDictionary.userDataList] = new AspectStack(signature);
 
             configuration.ResolveAction = new ServerLoader();
             ClientInvoker.ShowBuilder(configuration.ResolveAction, objectTment);
@@ -286,11 +286,11 @@ namespace GARSALIX.Applications.PDFXplorer
             // resource will keep.
             configuration.ResolveAction = EmulatorTree.LoadMenu(configuration.ResolveAction);
 
-            configuration[AspectSettings.lastData] = AspectSettings.lastMessage;
+            configuration[ConfigDictionary.lastData] = ConfigDictionary.lastMessage;
 
             AddinStack inspectorAlign = new AddinStack();
             inspectorAlign[ConfigDictionary.uriList] = configuration;
-            this.PrintProject[AspectSettings.firstNode] = inspectorAlign;
+            this.PrintProject[ConfigDictionary.firstNode] = inspectorAlign;
 
             // This is rebuilt on every call, so any setting change replaces the cached content
             // instead of editing it in place.
@@ -349,7 +349,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // The style attribute is written only when the stored dictionary has the checked
                 // key, so a default style is not saved.
-                AddinStack doubleCollection = this.PrintProject[AspectSettings.logSet] as AddinStack;
+                AddinStack doubleCollection = this.PrintProject[ConfigDictionary.logSet] as AddinStack;
                 if (doubleCollection != null)
                 {
                     isKeyboardBusy = doubleCollection.CopyIcon(ConfigDictionary.captionSet, 0) >= 0;

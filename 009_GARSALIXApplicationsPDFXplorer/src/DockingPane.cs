@@ -21,10 +21,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal static void DisconnectBookmark(DeviceSet wrapperSet)
 		{
-			Dictionary<string, ConnectionList> shared		 = new Dictionary<string, ConnectionList>();
-			System.Collections.Generic.HashSet<ReferenceManager> visited			 = new System.Collections.Generic.HashSet<ReferenceManager>();
+			Dictionary<string, MethodStack> shared		 = new Dictionary<string, MethodStack>();
+			System.Collections.Generic.HashSet<StoreInfo> visited			 = new System.Collections.Generic.HashSet<StoreInfo>();
 
-			ConnectionList root				 = wrapperSet.ReplaceGroup[AspectSettings.colorPosition] as ConnectionList;
+			MethodStack root				 = wrapperSet.ReplaceGroup[ActivitySite.colorPosition] as MethodStack;
 
 			// The page list is cleared before ClearPage(root) refills it, so pages are not listed
 			// twice.
@@ -33,8 +33,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			for (int i = FileStream.ProcessOutline(5804); i < wrapperSet.EditProcess.Count; i += FileStream.ProcessOutline(5808))
 			{
-				ConnectionList page = wrapperSet.EditProcess[i];
-				ConnectionList resources = page[AspectSettings.parentFont] as ConnectionList;
+				MethodStack page = wrapperSet.EditProcess[i];
+				MethodStack resources = page[ActivitySite.parentFont] as MethodStack;
 
 				if (resources != null)
 				{
@@ -45,12 +45,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal static void DisconnectBookmark(PcitureOptions wrapperSet)
 		{
-			Dictionary<string, ConnectionList> shared		 = new Dictionary<string, ConnectionList>();
-			System.Collections.Generic.HashSet<ReferenceManager> visited			 = new System.Collections.Generic.HashSet<ReferenceManager>();
+			Dictionary<string, MethodStack> shared		 = new Dictionary<string, MethodStack>();
+			System.Collections.Generic.HashSet<StoreInfo> visited			 = new System.Collections.Generic.HashSet<StoreInfo>();
 
 			for (int i = FileStream.ProcessOutline(5812); i < wrapperSet.ResolveGroup.Count; i += FileStream.ProcessOutline(5816))
 			{
-				ConnectionList resources = wrapperSet.ResolveGroup[i].SelectToolbar[AspectSettings.parentFont] as ConnectionList;
+				MethodStack resources = wrapperSet.ResolveGroup[i].SelectToolbar[ActivitySite.parentFont] as MethodStack;
 
 				if (resources != null)
 				{
@@ -63,22 +63,22 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Entries with the same name are replaced by the first one found when ProcessOutline
 		/// accepts them. Nested objects of the matching subtype are walked recursively.
 		/// </summary>
-		private static void FindCondition(ConnectionList wrapperSet, Dictionary<string, ConnectionList> colorInitialized, System.Collections.Generic.HashSet<ReferenceManager> childCaption)
+		private static void FindCondition(MethodStack wrapperSet, Dictionary<string, MethodStack> colorInitialized, System.Collections.Generic.HashSet<StoreInfo> childCaption)
 		{
-			ConnectionList entries = wrapperSet[AspectSettings.addressCollection] as ConnectionList;
+			MethodStack entries = wrapperSet[ActivitySite.addressCollection] as MethodStack;
 
 			if (entries != null)
 			{
-				string[] keys = entries.HideNode;
+				string[] keys = entries.ListClient;
 
 				for (int i = FileStream.ProcessOutline(5820); i < keys.Length; i += FileStream.ProcessOutline(5824))
 				{
 					string key = keys[i];
-					ReferenceManager entry = entries[key] as ReferenceManager;
+					StoreInfo entry = entries[key] as StoreInfo;
 
 					if (entry != null)
 					{
-						string name = entry.BuildEmulator(AspectSettings.timerSet, "");
+						string name = entry.ClearProject(ActivitySite.timerSet, "");
 
 						if (name != "")
 						{
@@ -91,23 +91,23 @@ namespace GARSALIX.Applications.PDFXplorer
 							}
 							else
 							{
-								colorInitialized[name] = (ConnectionList)entry;
+								colorInitialized[name] = (MethodStack)entry;
 							}
 						}
 					}
 				}
 			}
 
-			ConnectionList objects = wrapperSet[AspectSettings.sessionMap] as ConnectionList;
+			MethodStack objects = wrapperSet[ActivitySite.sessionMap] as MethodStack;
 
 			if (objects != null)
 			{
-				string[] objectKeys = objects.HideNode;
+				string[] objectKeys = objects.ListClient;
 
 				for (int j = FileStream.ProcessOutline(5828); j < objectKeys.Length; j += FileStream.ProcessOutline(5832))
 				{
 					string objectKey = objectKeys[j];
-					ReferenceManager item = objects[objectKey] as ReferenceManager;
+					StoreInfo item = objects[objectKey] as StoreInfo;
 
 					if (item != null)
 					{
@@ -122,11 +122,11 @@ namespace GARSALIX.Applications.PDFXplorer
 							childCaption.Add(item);
 						}
 
-						string subtype = item.BuildEmulator(AspectSettings.activeWindow, "");
+						string subtype = item.ClearProject(ActivitySite.activeWindow, "");
 
 						if (subtype == DeploymentProvider.FindCondition(15763))
 						{
-							ConnectionList nested = item[AspectSettings.parentFont] as ConnectionList;
+							MethodStack nested = item[ActivitySite.parentFont] as MethodStack;
 
 							if (nested != null)
 							{
@@ -148,18 +148,18 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal static void DisconnectBookmark(DeviceSet wrapperSet)
 		{
-			Dictionary<string, ViewEditor> shared = new Dictionary<string, ViewEditor>();
-			System.Collections.Generic.HashSet<ReferenceManager> visited = new System.Collections.Generic.HashSet<ReferenceManager>();
+			Dictionary<string, BookmarkStack> shared = new Dictionary<string, BookmarkStack>();
+			System.Collections.Generic.HashSet<StoreInfo> visited = new System.Collections.Generic.HashSet<StoreInfo>();
 
-			ConnectionList root = wrapperSet.ReplaceGroup[AspectSettings.colorPosition] as ConnectionList;
+			MethodStack root = wrapperSet.ReplaceGroup[ActivitySite.colorPosition] as MethodStack;
 
 			wrapperSet.EditProcess.Clear();
 			wrapperSet.ClearPage(root);
 
 			for (int i = FileStream.ProcessOutline(6172); i < wrapperSet.EditProcess.Count; i += FileStream.ProcessOutline(6176))
 			{
-				ConnectionList page = wrapperSet.EditProcess[i];
-				ConnectionList resources = page[AspectSettings.parentFont] as ConnectionList;
+				MethodStack page = wrapperSet.EditProcess[i];
+				MethodStack resources = page[ActivitySite.parentFont] as MethodStack;
 
 				if (resources != null)
 				{
@@ -170,12 +170,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal static void DisconnectBookmark(PcitureOptions wrapperSet)
 		{
-			Dictionary<string, ViewEditor> shared = new Dictionary<string, ViewEditor>();
-			System.Collections.Generic.HashSet<ReferenceManager> visited = new System.Collections.Generic.HashSet<ReferenceManager>();
+			Dictionary<string, BookmarkStack> shared = new Dictionary<string, BookmarkStack>();
+			System.Collections.Generic.HashSet<StoreInfo> visited = new System.Collections.Generic.HashSet<StoreInfo>();
 
 			for (int i = FileStream.ProcessOutline(6180); i < wrapperSet.ResolveGroup.Count; i += FileStream.ProcessOutline(6184))
 			{
-				ConnectionList resources = wrapperSet.ResolveGroup[i].SelectToolbar[AspectSettings.parentFont] as ConnectionList;
+				MethodStack resources = wrapperSet.ResolveGroup[i].SelectToolbar[ActivitySite.parentFont] as MethodStack;
 
 				if (resources != null)
 				{
@@ -188,28 +188,28 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Objects of the tested subtype are compared with all shared ones; a match replaces the
 		/// entry, and an object with no match is added under a key ending with the current count.
 		/// </summary>
-		private static void FindCondition(ConnectionList wrapperSet, Dictionary<string, ViewEditor> colorInitialized, System.Collections.Generic.HashSet<ReferenceManager> childCaption)
+		private static void FindCondition(MethodStack wrapperSet, Dictionary<string, BookmarkStack> colorInitialized, System.Collections.Generic.HashSet<StoreInfo> childCaption)
 		{
-			ConnectionList objects = wrapperSet[AspectSettings.sessionMap] as ConnectionList;
+			MethodStack objects = wrapperSet[ActivitySite.sessionMap] as MethodStack;
 
 			if (objects != null)
 			{
-				string[] keys = objects.HideNode;
+				string[] keys = objects.ListClient;
 
 				for (int i = FileStream.ProcessOutline(6188); i < keys.Length; i += FileStream.ProcessOutline(6204))
 				{
 					string key = keys[i];
-					ViewEditor item = objects[key] as ViewEditor;
+					BookmarkStack item = objects[key] as BookmarkStack;
 
 					if (item != null)
 					{
-						string subtype = item.BuildEmulator(AspectSettings.activeWindow, "");
+						string subtype = item.ClearProject(ActivitySite.activeWindow, "");
 
 						if (subtype == DeploymentProvider.FindCondition(14680))
 						{
 							bool found = FileStream.ProcessOutline(6192) != 0;
 
-							foreach (System.Collections.Generic.KeyValuePair<string, ViewEditor> pair in colorInitialized)
+							foreach (System.Collections.Generic.KeyValuePair<string, BookmarkStack> pair in colorInitialized)
 							{
 								if (ProcessOutline(pair.Value, item))
 								{
@@ -229,7 +229,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 						if (subtype == DeploymentProvider.FindCondition(15763))
 						{
-							ConnectionList nested = item[AspectSettings.parentFont] as ConnectionList;
+							MethodStack nested = item[ActivitySite.parentFont] as MethodStack;
 
 							// Nested objects are marked as visited before recursing so that cycles
 							// end.

@@ -1,6 +1,6 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
-	public class DockingPaneEditor : Disk
+	public class DockingPaneEditor : ToolbarConverter
 	{
 		/// <summary>
 		/// Initializes a new instance of the <see cref="DockingPaneEditor"/> class.
@@ -13,22 +13,22 @@ namespace GARSALIX.Applications.PDFXplorer
 			DisableDisk = (ConfigSet) FileStream.ProcessOutline(18745);
             EditProcess(detailName);
 			DisableDisk = (ConfigSet) FileStream.ProcessOutline(18749);
-			ReplaceWindow[AspectSettings.previousPath] = (ComponentLoader) AspectSettings.namesPosition;
-			ReplaceWindow[AspectSettings.captionDisposed] = (ComponentLoader) new ImageLoader(FileStream.AllocateMenu(18753));
-			ReplaceWindow[AspectSettings.lastNode] = (ComponentLoader) ActivitySite.userDataToken;
-			ReplaceWindow[AspectSettings.activeWindow] = (ComponentLoader) AspectSettings.wrapperCollection;
+			ReplaceWindow[ActivitySite.previousPath] = (ServerCollection) ActivitySite.namesPosition;
+			ReplaceWindow[ActivitySite.captionDisposed] = (ServerCollection) new SelectionService(FileStream.AllocateMenu(18753));
+			ReplaceWindow[ActivitySite.lastNode] = (ServerCollection) ActivitySite.userDataToken;
+			ReplaceWindow[ActivitySite.activeWindow] = (ServerCollection) ActivitySite.wrapperCollection;
 			double[] lineValues = new double[FileStream.ProcessOutline(18761)];
 			lineValues[FileStream.ProcessOutline(18765)] = FileStream.AllocateMenu(18769);
 			lineValues[FileStream.ProcessOutline(18777)] = FileStream.AllocateMenu(18781);
-			ReplaceWindow[AspectSettings.versionDisposed] = (ComponentLoader) new AspectFactory(lineValues);
-			ReplaceWindow[AspectSettings.outputInstance] = (ComponentLoader) new ImageLoader(FileStream.AllocateMenu(18789));
-			ReplaceWindow[AspectSettings.idEnabled] = (ComponentLoader) new QueueDictionary(detailName);
-			ReplaceWindow[AspectSettings.urlInstance] = (ComponentLoader) new AspectFactory();
+			ReplaceWindow[ActivitySite.versionDisposed] = (ServerCollection) new AspectFactory(lineValues);
+			ReplaceWindow[ActivitySite.outputInstance] = (ServerCollection) new SelectionService(FileStream.AllocateMenu(18789));
+			ReplaceWindow[ActivitySite.idEnabled] = (ServerCollection) new QueueDictionary(detailName);
+			ReplaceWindow[ActivitySite.urlInstance] = (ServerCollection) new AspectFactory();
 
-            ConnectionList transInfo = new ConnectionList();
-			transInfo[ActivitySite.previousOutput] = (ComponentLoader) ActivitySite.previousOutput;
-			transInfo[AspectSettings.containerList] = (ComponentLoader) new ImageLoader(FileStream.AllocateMenu(18797));
-			ReplaceWindow[ActivitySite.keywordsInstance] = (ComponentLoader) transInfo;
+            MethodStack transInfo = new MethodStack();
+			transInfo[ActivitySite.previousOutput] = (ServerCollection) ActivitySite.previousOutput;
+			transInfo[ActivitySite.containerList] = (ServerCollection) new SelectionService(FileStream.AllocateMenu(18797));
+			ReplaceWindow[ActivitySite.keywordsInstance] = (ServerCollection) transInfo;
 
 			// The visual is built only after every default entry has been written, so it reflects
 			// them.
@@ -44,15 +44,15 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Initializes a new instance of the <see cref="DockingPaneEditor"/> class.
 		/// </summary>
-		internal DockingPaneEditor(string detailName, ConnectionList typeDesigner, bool owner) : base(detailName) {
+		internal DockingPaneEditor(string detailName, MethodStack typeDesigner, bool owner) : base(detailName) {
 			
 			DisableDisk = (ConfigSet) FileStream.ProcessOutline(18837);
 			
-			AspectFactory typeAspect = typeDesigner[AspectSettings.urlInstance] as AspectFactory;
+			AspectFactory typeAspect = typeDesigner[ActivitySite.urlInstance] as AspectFactory;
 			if (typeAspect == null) {
 				typeAspect = new AspectFactory();
 				// The aspect table is created if absent so later index lookups always find one.
-				typeDesigner[AspectSettings.urlInstance] = (ComponentLoader) typeAspect;
+				typeDesigner[ActivitySite.urlInstance] = (ServerCollection) typeAspect;
 				}
 			ReplaceWindow = typeDesigner;
 

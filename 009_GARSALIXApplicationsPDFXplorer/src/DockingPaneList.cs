@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 	public class DockingPaneList : ViewSettings {
 		protected List<string> parentPath;
 		public DockingPaneList() {
-			UnregisterPage[AspectSettings.optionsPosition] = (IconSet)AspectSettings.cancelPosition;
+			UnregisterPage[ConfigDictionary.optionsPosition] = (IconSet)ConfigDictionary.cancelPosition;
 			this.parentPath = new List<string>();
 		}
 
@@ -62,7 +62,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 				// This setter replaces the whole flags entry, so any other bits stored there are
 				// lost.
 				int nextValues = value ? AspectSettings.DisposeTreeNode(58590) : AspectSettings.DisposeTreeNode(58586);
-				UnregisterPage[AspectSettings.fontSet] = (IconSet)new LineTable((double)nextValues);
+				UnregisterPage[ConfigDictionary.fontSet] = (IconSet)new LineTable((double)nextValues);
 			}
 		}
 

@@ -19,12 +19,12 @@ namespace GARSALIX.Applications.PDFXplorer
         public DockingPaneProvider(double wrapperSet, double colorInitialized)
         {
             childCaption = new ToolbarResolver(wrapperSet, colorInitialized);
-            childCaption.SortOutline[AspectSettings.lastNode] = AspectSettings.propStoreHandle;
-            childCaption.SortOutline[AspectSettings.activeWindow] = null;
-            childCaption.SortOutline[AspectSettings.optionsInstance] = new ImageLoader(FileStream.AllocateMenu(1413650));
-            childCaption.SortOutline[AspectSettings.lineInstance] = new ImageLoader(FileStream.AllocateMenu(1413658));
-            childCaption.SortOutline[AspectSettings.childPath] = new ImageLoader(wrapperSet);
-            childCaption.SortOutline[ActivitySite.timerDisposed] = new ImageLoader(colorInitialized);
+            childCaption.SortOutline[ActivitySite.lastNode] = ActivitySite.propStoreHandle;
+            childCaption.SortOutline[ActivitySite.activeWindow] = null;
+            childCaption.SortOutline[ActivitySite.optionsInstance] = new SelectionService(FileStream.AllocateMenu(1413650));
+            childCaption.SortOutline[ActivitySite.lineInstance] = new SelectionService(FileStream.AllocateMenu(1413658));
+            childCaption.SortOutline[ActivitySite.childPath] = new SelectionService(wrapperSet);
+            childCaption.SortOutline[ActivitySite.timerDisposed] = new SelectionService(colorInitialized);
         }
 #pragma warning disable 1591        
         [EditorBrowsable(EditorBrowsableState.Never)]
@@ -43,13 +43,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Gets the Store associated with this PDF object.
         /// <remarks>
         /// This is not a fully recursive copy routine. It does not mimic the functionality of the WriteXml
-        /// or ToXml methods. i.e. the Store combinator does not have ConnectionList objects added to it in this
-        /// routine. It does how ever work in a polymorphic manner, so that calling give back an ConnectionList or Seed
+        /// or ToXml methods. i.e. the Store combinator does not have MethodStack objects added to it in this
+        /// routine. It does how ever work in a polymorphic manner, so that calling give back an MethodStack or Seed
         /// list if those are the unterlying objects represented by the Store.
         /// </remarks>
         /// <returns>A copy of the underlying Store.</returns>
         /// </summary>
-        internal override ReferenceManager DetachSolution
+        internal override StoreInfo DetachSolution
         {
             get {
                 return childCaption.SortOutline;
@@ -96,7 +96,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 return childCaption.SortOutline.ListEditor(DeploymentProvider.FindCondition(406007), 0);
             }
             set {
-                childCaption.SortOutline[AspectSettings.childPath] = new ImageLoader(value);
+                childCaption.SortOutline[ActivitySite.childPath] = new SelectionService(value);
             }
         }
         public double DetachEmulator
@@ -105,7 +105,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 return childCaption.SortOutline.ListEditor(DeploymentProvider.FindCondition(406020), 0);
             }
             set {
-                childCaption.SortOutline[ActivitySite.timerDisposed] = new ImageLoader(value);
+                childCaption.SortOutline[ActivitySite.timerDisposed] = new SelectionService(value);
             }
         }
 

@@ -21,12 +21,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <remarks>
         /// This is not a fully recursive copy routine. It does not mimic the functionality of the WriteXml
-        /// or ToXml methods. i.e. the Store combinator does not have ConnectionList objects added to it in this
-        /// routine. It does how ever work in a polymorphic manner, so that calling give back an ConnectionList or Seed
+        /// or ToXml methods. i.e. the Store combinator does not have MethodStack objects added to it in this
+        /// routine. It does how ever work in a polymorphic manner, so that calling give back an MethodStack or Seed
         /// list if those are the underlying objects represented by the Store.
         /// </remarks>
         /// <returns>A copy of the underlying Store.</returns>
-        internal virtual ReferenceManager DetachSolution
+        internal virtual StoreInfo DetachSolution
         {
             // The base class has no backing store, so it returns null. Subclasses that wrap a
             // store override this property.
@@ -44,15 +44,15 @@ namespace GARSALIX.Applications.PDFXplorer
         /// returns a default class.
         /// </summary>
         /// <param name="wrapperSet">The Store associated with the document instruction.</param>
-        internal static Editor AllocateStub(ConnectionList wrapperSet)
+        internal static Editor AllocateStub(MethodStack wrapperSet)
         {
             Editor po = null;
-            int k = wrapperSet.ToggleMemory(AspectSettings.optionsInstance, FileStream.ProcessOutline(1413514));
+            int k = wrapperSet.PublishAddin(ActivitySite.optionsInstance, FileStream.ProcessOutline(1413514));
 
             if (k == FileStream.ProcessOutline(1413518))
             {
-                ToolbarResolver ef = new ToolbarResolver((object)wrapperSet as ViewEditor);
-                int j = wrapperSet.ToggleMemory(ActivitySite.messageCollection, FileStream.ProcessOutline(1413526));
+                ToolbarResolver ef = new ToolbarResolver((object)wrapperSet as BookmarkStack);
+                int j = wrapperSet.PublishAddin(ActivitySite.messageCollection, FileStream.ProcessOutline(1413526));
 
                 if (j == FileStream.ProcessOutline(1413530))
                 {
@@ -67,9 +67,9 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else if (k == FileStream.ProcessOutline(1413522))
             {
-                // Only a nested entry that is a ConnectionList is accepted; any other object type
+                // Only a nested entry that is a MethodStack is accepted; any other object type
                 // yields null.
-                ConnectionList EventManager = (object)wrapperSet[ActivitySite.lastContainer] as ConnectionList;
+                MethodStack EventManager = (object)wrapperSet[ActivitySite.lastContainer] as MethodStack;
                 if (EventManager != null)
                 {
                     Options io = Options.SaveClient(EventManager);

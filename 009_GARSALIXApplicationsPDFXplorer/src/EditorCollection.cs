@@ -10,11 +10,11 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class EditorCollection : ToolbarSet
 	{
-		private GroupEditor resourceName;
+		private ConditionCollection resourceName;
 
 		private ToolbarResolver resolver;
 
-		public GroupEditor CopyMethod
+		public ConditionCollection CopyMethod
 		{
 			get
 			{
@@ -44,28 +44,28 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (resolver == null)
 				{
 					bool searching = FileStream.ProcessOutline(1428255) != 0;
-					ConnectionList current = base.SearchDockingPane.SortOutline;
+					MethodStack current = base.SearchDockingPane.SortOutline;
 					while (searching)
 					{
-						ConnectionList resources = current[AspectSettings.parentFont] as ConnectionList;
+						MethodStack resources = current[ActivitySite.parentFont] as MethodStack;
 						while ((searching ? ((resources == null) ? 1 : 0) : FileStream.ProcessOutline(1428263)) != 0)
 						{
-							current = current[AspectSettings.pathEnabled] as ConnectionList;
+							current = current[ActivitySite.pathEnabled] as MethodStack;
 							if (current == null)
 							{
 								searching = (FileStream.ProcessOutline(1428259) != 0);
 							}
 							else
 							{
-								resources = (current[AspectSettings.parentFont] as ConnectionList);
+								resources = (current[ActivitySite.parentFont] as MethodStack);
 							}
 						}
 						if (resources != null)
 						{
-							ConnectionList category = resources[AspectSettings.sessionMap] as ConnectionList;
+							MethodStack category = resources[ActivitySite.sessionMap] as MethodStack;
 							if (category != null)
 							{
-								ViewEditor entry = category[resourceName] as ViewEditor;
+								BookmarkStack entry = category[resourceName] as BookmarkStack;
 								if (entry != null)
 								{
 									resolver = new ToolbarResolver(entry);
@@ -77,7 +77,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						// walk moves on to the next pathEnabled link.
 						if (resolver == null)
 						{
-							current = (current[AspectSettings.pathEnabled] as ConnectionList);
+							current = (current[ActivitySite.pathEnabled] as MethodStack);
 							searching = (current != null);
 						}
 					}
@@ -100,7 +100,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 		}
 
-		public EditorCollection(GroupEditor name)
+		public EditorCollection(ConditionCollection name)
 			: base((PDFContentStreamOperatorType)FileStream.ProcessOutline(1428279))
 		{
 			resourceName = name;
@@ -114,7 +114,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			if (resourceName != null)
 			{
-				PaneSerializer.SearchFile(stream, resourceName.EditPage);
+				BitmapHelper.FindCondition(stream, resourceName.CopyComponent);
 				stream.WriteByte((byte)FileStream.ProcessOutline(1428271));
 				base.InsertPath(stream);
 			}

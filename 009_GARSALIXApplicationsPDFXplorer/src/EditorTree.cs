@@ -385,7 +385,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     offsets[j] = (int)stream.Position;
                     MemoryStream memoryStream2 = new MemoryStream(rows[j], FileStream.ProcessOutline(65417), rowSize);
-                    StubList encoder = new StubList(new ConnectionList());
+                    StubList encoder = new StubList(new MethodStack());
                     encoder.AttachControl(memoryStream2, stream);
                     // The encoder path measures its length from the stream position, which relies
                     // on AttachControl leaving the stream at the end of what it wrote.
@@ -436,7 +436,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         buffer[n + FileStream.ProcessOutline(65513)] = swap;
                     }
                     MemoryStream memoryStream4 = new MemoryStream(buffer);
-                    StubList encoder = new StubList(new ConnectionList());
+                    StubList encoder = new StubList(new MethodStack());
                     encoder.AttachControl(memoryStream4, stream);
                     lengths[m] = (int)(stream.Position - offsets[m]);
                 }

@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		internal EmulatorProvider(AddinStack addins) {
 			this.context = null;
 			if (addins != null) {
-				ToolboxCollection toolbox = addins[AspectSettings.dataHeader] as ToolboxCollection;
+				ToolboxCollection toolbox = addins[ConfigDictionary.dataHeader] as ToolboxCollection;
 				if (toolbox != null) {
 					byte[] data = (toolbox.DetachPartition as ServerLoader).BuildStub();
 					// The toolbox's stub bytes are fed into a fresh context once, and every later

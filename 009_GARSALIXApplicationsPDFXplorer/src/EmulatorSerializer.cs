@@ -57,7 +57,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			double[] operands = new double[FileStream.ProcessOutline(1428319)];
 			operands[FileStream.ProcessOutline(1428323)] = firstOperand;
 			operands[FileStream.ProcessOutline(1428327)] = secondOperand;
-			PaneSerializer.RebuildToolbar(stream, operands);
+			BitmapHelper.ProcessOutline(stream, operands);
 			base.InsertPath(stream);
 		}
 	}

@@ -1,5 +1,8 @@
 using System.Windows.Forms;
+using demint.RedMist;
+using DevExpress.XtraTab;
 using DevExpress.XtraEditors;
+using OculusAnalyser.Export;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

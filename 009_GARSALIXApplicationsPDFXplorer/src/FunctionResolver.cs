@@ -1,9 +1,18 @@
 using System;
 using System.Globalization;
 using System.Text;
+using GARSALIX.Components.PDF4NET.Graphics.Shading;
 using GARSALIX.Components.PDF4NET.Core.Xml;
 using System.Xml;
+using GARSALIX.Components.PDF4NET.Analysis;
+using GARSALIX.Components.PDF4NET.Graphics.Patterns;
+using GARSALIX.Components.PDF4NET.Graphics.Colors;
 using GARSALIX.Components.PDF4NET.Graphics;
+using GARSALIX.Components.PDF4NET.PDFFile;
+using GARSALIX.Components.PDF4NET.Graphics.Text;
+using GARSALIX.Components.PDF4NET.Graphics.XObject;
+using GARSALIX.Applications.PDFXplorer.Views;
+using GARSALIX.Applications.PDFXplorer.Trees;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
@@ -12,15 +21,15 @@ namespace GARSALIX.Applications.PDFXplorer
 		private PageTree rootFont;
 		public FunctionResolver()
 		{
-			CloseAddin[AspectSettings.activeWindow] = AspectSettings.childLine;
-			ConnectionList firstDictionary = CloseAddin;
-			GroupEditor firstKey = AspectSettings.versionDisposed;
+			CloseAddin[ActivitySite.activeWindow] = ActivitySite.childLine;
+			MethodStack firstDictionary = CloseAddin;
+			ConditionCollection firstKey = ActivitySite.versionDisposed;
 			double[] firstValues = new double[FileStream.ProcessOutline(2414899)];
 			firstValues[FileStream.ProcessOutline(2414903)] = FileStream.AllocateMenu(2414907);
 			firstValues[FileStream.ProcessOutline(2414915)] = FileStream.AllocateMenu(2414919);
 			firstDictionary[firstKey] = new AspectFactory(firstValues);
-			ConnectionList secondDictionary = CloseAddin;
-			GroupEditor secondKey = AspectSettings.cancelHandle;
+			MethodStack secondDictionary = CloseAddin;
+			ConditionCollection secondKey = ActivitySite.cancelHandle;
 			double[] secondValues = new double[FileStream.ProcessOutline(2414927)];
 			secondValues[FileStream.ProcessOutline(2414931)] = FileStream.AllocateMenu(2414935);
 			secondDictionary[secondKey] = new AspectFactory(secondValues);
@@ -28,13 +37,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			DeployFile(FileStream.ProcessOutline(2414947) != 0);
 		}
 
-        internal FunctionResolver(ConnectionList wrapperSet)
+        internal FunctionResolver(MethodStack wrapperSet)
             : base(wrapperSet)
         {
             valuesCache = (IconConverter)FileStream.ProcessOutline(2414951);
             // The border object is created only when the loaded dictionary holds a border entry.
             // Otherwise rootFont stays null and defaults apply when drawing.
-            ConnectionList borderStyle = wrapperSet[ActivitySite.keywordsInstance] as ConnectionList;
+            MethodStack borderStyle = wrapperSet[ActivitySite.keywordsInstance] as MethodStack;
             if (borderStyle != null)
             {
                 rootFont = new PageTree(borderStyle);
@@ -46,7 +55,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				BookmarkSerializer color = null;
-				AspectFactory colorArray = CloseAddin[AspectSettings.propStoreDisposed] as AspectFactory;
+				AspectFactory colorArray = CloseAddin[ActivitySite.propStoreDisposed] as AspectFactory;
 				if (colorArray != null)
 				{
 					double[] components = colorArray.CloseCondition();
@@ -84,11 +93,11 @@ namespace GARSALIX.Applications.PDFXplorer
 							throw new ArgumentOutOfRangeException(DeploymentProvider.FindCondition(550165), DeploymentProvider.FindCondition(550192));
 						}
 						double[] components = value.QuoteServer;
-						CloseAddin[AspectSettings.propStoreDisposed] = new AspectFactory(components);
+						CloseAddin[ActivitySite.propStoreDisposed] = new AspectFactory(components);
 					}
 					else
 					{
-						CloseAddin[AspectSettings.propStoreDisposed] = null;
+						CloseAddin[ActivitySite.propStoreDisposed] = null;
 					}
 					DeployFile(FileStream.ProcessOutline(2414435) != 0);
 				}
@@ -143,30 +152,30 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				return;
 			}
-			ViewEditor streamDictionary = new ViewEditor();
-			streamDictionary[AspectSettings.lastNode] = AspectSettings.sessionMap;
-			streamDictionary[AspectSettings.activeWindow] = AspectSettings.messageInstance;
-			streamDictionary[ActivitySite.variableLength] = new ImageLoader(FileStream.AllocateMenu(2414447));
+			BookmarkStack streamDictionary = new BookmarkStack();
+			streamDictionary[ActivitySite.lastNode] = ActivitySite.sessionMap;
+			streamDictionary[ActivitySite.activeWindow] = ActivitySite.messageInstance;
+			streamDictionary[ActivitySite.variableLength] = new SelectionService(FileStream.AllocateMenu(2414447));
 			AspectFactory procedureSet = new AspectFactory();
-			procedureSet.CheckDeployment(AspectSettings.versionHandle);
-			ConnectionList resources = new ConnectionList();
-			resources[AspectSettings.colorDisposed] = procedureSet;
+			procedureSet.DisableQueue(ActivitySite.versionHandle);
+			MethodStack resources = new MethodStack();
+			resources[ActivitySite.colorDisposed] = procedureSet;
 			string stateOperator = "";
 			// A graphics state with AddControl is added to the resources only when AddControl is
 			// in the tested range. stateOperator stays empty otherwise, and an empty string is
 			// written to the content in that case.
 			if ((byte)(!(AddControl < FileStream.AllocateMenu(2414455)) ? FileStream.ProcessOutline(2414475) : ((!(AddControl >= FileStream.AllocateMenu(2414463)) ? 1 : 0) == FileStream.ProcessOutline(2414471) ? 1 : 0)) != 0)
 			{
-				ReferenceManager graphicsState = new ReferenceManager();
-				graphicsState[AspectSettings.lastNode] = AspectSettings.previousTimer;
-				graphicsState[AspectSettings.childLog] = new ImageLoader(AddControl);
-				graphicsState[AspectSettings.nodeDisposed] = new ImageLoader(AddControl);
-				ConnectionList graphicsStates = new ConnectionList();
+				StoreInfo graphicsState = new StoreInfo();
+				graphicsState[ActivitySite.lastNode] = ActivitySite.previousTimer;
+				graphicsState[ActivitySite.childLog] = new SelectionService(AddControl);
+				graphicsState[ActivitySite.nodeDisposed] = new SelectionService(AddControl);
+				MethodStack graphicsStates = new MethodStack();
 				graphicsStates[DeploymentProvider.FindCondition(547843)] = graphicsState;
-				resources[AspectSettings.previousTimer] = graphicsStates;
+				resources[ActivitySite.previousTimer] = graphicsStates;
 				stateOperator = DeploymentProvider.FindCondition(547860);
 			}
-			streamDictionary[AspectSettings.parentFont] = resources;
+			streamDictionary[ActivitySite.parentFont] = resources;
 			DiskQueue box = RegisterReference;
 			double alphaFunc = box.ResolveControl;
 			double pageY = box.AddPage;
@@ -187,8 +196,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			// must be built in this order.
 			double[] matrix = FunctionEventArgs.ProcessOutline(size, rotation);
 			streamDictionary[ActivitySite.lastFont] = new AspectFactory(matrix);
-			streamDictionary.UnregisterActivator = new DiskContext();
-			PaneSerializer.SearchFile(streamDictionary.UnregisterActivator, stateOperator);
+			streamDictionary.DisposeProcess = new DiskContext();
+			BitmapHelper.FindCondition(streamDictionary.DisposeProcess, stateOperator);
 			string[] operatorValues = new string[FileStream.ProcessOutline(2414511)];
 			operatorValues[FileStream.ProcessOutline(2414515)] = "";
 			operatorValues[FileStream.ProcessOutline(2414519)] = DeploymentProvider.FindCondition(31440);
@@ -214,7 +223,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			if ((byte)(fillColor == null ? FileStream.ProcessOutline(2414555) : (lineWidth > FileStream.AllocateMenu(2414547) ? 1 : 0)) != 0)
 			{
 				int fillColorSpace = fillColor.OrderClient(activeLog, FileStream.ProcessOutline(2414559));
-				BitmapHelper.DisconnectBookmark(streamDictionary.UnregisterActivator, activeLog, FileStream.ProcessOutline(2414563), fillColorSpace, FileStream.ProcessOutline(2414567) != 0);
+				BitmapHelper.DisconnectBookmark(streamDictionary.DisposeProcess, activeLog, FileStream.ProcessOutline(2414563), fillColorSpace, FileStream.ProcessOutline(2414567) != 0);
 				operatorIndex = FileStream.ProcessOutline(2414571);
 			}
 			// The stroke colour is always set after the fill colour, so the += on operatorIndex
@@ -222,18 +231,18 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (SplitComponent != null)
 			{
 				int strokeColorSpace = SplitComponent.OrderClient(activeLog, FileStream.ProcessOutline(2414575));
-				BitmapHelper.DisconnectBookmark(streamDictionary.UnregisterActivator, activeLog, FileStream.ProcessOutline(2414579), strokeColorSpace, FileStream.ProcessOutline(2414583) != 0);
+				BitmapHelper.DisconnectBookmark(streamDictionary.DisposeProcess, activeLog, FileStream.ProcessOutline(2414579), strokeColorSpace, FileStream.ProcessOutline(2414583) != 0);
 				operatorIndex += FileStream.ProcessOutline(2414587);
 			}
 			// The width operator is written only for widths above the threshold. Otherwise the
 			// content keeps the default line width.
 			if (lineWidth > FileStream.AllocateMenu(2414591))
 			{
-				BitmapResolver lineWidthContent = streamDictionary.UnregisterActivator;
+				DockingPaneLayout lineWidthContent = streamDictionary.DisposeProcess;
 				double[] lineWidthOperands = new double[FileStream.ProcessOutline(2414599)];
 				lineWidthOperands[FileStream.ProcessOutline(2414603)] = lineWidth;
-				PaneSerializer.RebuildToolbar(lineWidthContent, lineWidthOperands);
-				PaneSerializer.SearchFile(streamDictionary.UnregisterActivator, DeploymentProvider.FindCondition(342077));
+				BitmapHelper.ProcessOutline(lineWidthContent, lineWidthOperands);
+				BitmapHelper.FindCondition(streamDictionary.DisposeProcess, DeploymentProvider.FindCondition(342077));
 			}
 			// A dash operator is written only for this one border style. With no dash pattern
 			// stored, a two-entry default pattern is used.
@@ -246,9 +255,9 @@ namespace GARSALIX.Applications.PDFXplorer
 					defaultDash[FileStream.ProcessOutline(2414627)] = FileStream.AllocateMenu(2414631);
 					dashPattern = defaultDash;
 				}
-				PaneSerializer.SearchFile(streamDictionary.UnregisterActivator, DeploymentProvider.FindCondition(342112));
-				PaneSerializer.RebuildToolbar(streamDictionary.UnregisterActivator, dashPattern);
-				PaneSerializer.SearchFile(streamDictionary.UnregisterActivator, DeploymentProvider.FindCondition(550273));
+				BitmapHelper.FindCondition(streamDictionary.DisposeProcess, DeploymentProvider.FindCondition(342112));
+				BitmapHelper.ProcessOutline(streamDictionary.DisposeProcess, dashPattern);
+				BitmapHelper.FindCondition(streamDictionary.DisposeProcess, DeploymentProvider.FindCondition(550273));
 			}
 			// curveFactor sets how far the Bézier control points sit from each axis point. The
 			// four curves below use it the same way to approximate one quarter of the ellipse
@@ -262,15 +271,15 @@ namespace GARSALIX.Applications.PDFXplorer
 			// reach zero or go negative.
 			double radiusX = (alphaFunc - lineWidth) / FileStream.AllocateMenu(2414663) - FileStream.AllocateMenu(2414671);
 			double radiusY = (pageY - lineWidth) / FileStream.AllocateMenu(2414679) - FileStream.AllocateMenu(2414687);
-			BitmapResolver startContent = streamDictionary.UnregisterActivator;
+			DockingPaneLayout startContent = streamDictionary.DisposeProcess;
 			// The path starts at the rightmost point (centerX + radiusX, centerY). The fourth
 			// curve ends there again, which closes the outline.
 			double[] startPoint = new double[FileStream.ProcessOutline(2414695)];
 			startPoint[FileStream.ProcessOutline(2414699)] = centerX + radiusX;
 			startPoint[FileStream.ProcessOutline(2414703)] = centerY;
-			PaneSerializer.RebuildToolbar(startContent, startPoint);
-			PaneSerializer.SearchFile(streamDictionary.UnregisterActivator, DeploymentProvider.FindCondition(342243));
-			BitmapResolver firstCurveContent = streamDictionary.UnregisterActivator;
+			BitmapHelper.ProcessOutline(startContent, startPoint);
+			BitmapHelper.FindCondition(streamDictionary.DisposeProcess, DeploymentProvider.FindCondition(342243));
+			DockingPaneLayout firstCurveContent = streamDictionary.DisposeProcess;
 			double[] firstCurve = new double[FileStream.ProcessOutline(2414707)];
 			firstCurve[FileStream.ProcessOutline(2414711)] = centerX + radiusX;
 			firstCurve[FileStream.ProcessOutline(2414715)] = centerY + radiusY * curveFactor;
@@ -278,9 +287,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			firstCurve[FileStream.ProcessOutline(2414723)] = centerY + radiusY;
 			firstCurve[FileStream.ProcessOutline(2414727)] = centerX;
 			firstCurve[FileStream.ProcessOutline(2414731)] = centerY + radiusY;
-			PaneSerializer.RebuildToolbar(firstCurveContent, firstCurve);
-			PaneSerializer.SearchFile(streamDictionary.UnregisterActivator, DeploymentProvider.FindCondition(342253));
-			BitmapResolver secondCurveContent = streamDictionary.UnregisterActivator;
+			BitmapHelper.ProcessOutline(firstCurveContent, firstCurve);
+			BitmapHelper.FindCondition(streamDictionary.DisposeProcess, DeploymentProvider.FindCondition(342253));
+			DockingPaneLayout secondCurveContent = streamDictionary.DisposeProcess;
 			double[] secondCurve = new double[FileStream.ProcessOutline(2414735)];
 			secondCurve[FileStream.ProcessOutline(2414739)] = centerX - radiusX * curveFactor;
 			secondCurve[FileStream.ProcessOutline(2414743)] = centerY + radiusY;
@@ -288,9 +297,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			secondCurve[FileStream.ProcessOutline(2414751)] = centerY + radiusY * curveFactor;
 			secondCurve[FileStream.ProcessOutline(2414755)] = centerX - radiusX;
 			secondCurve[FileStream.ProcessOutline(2414759)] = centerY;
-			PaneSerializer.RebuildToolbar(secondCurveContent, secondCurve);
-			PaneSerializer.SearchFile(streamDictionary.UnregisterActivator, DeploymentProvider.FindCondition(342253));
-			BitmapResolver thirdCurveContent = streamDictionary.UnregisterActivator;
+			BitmapHelper.ProcessOutline(secondCurveContent, secondCurve);
+			BitmapHelper.FindCondition(streamDictionary.DisposeProcess, DeploymentProvider.FindCondition(342253));
+			DockingPaneLayout thirdCurveContent = streamDictionary.DisposeProcess;
 			double[] thirdCurve = new double[FileStream.ProcessOutline(2414763)];
 			thirdCurve[FileStream.ProcessOutline(2414767)] = centerX - radiusX;
 			thirdCurve[FileStream.ProcessOutline(2414771)] = centerY - radiusY * curveFactor;
@@ -298,9 +307,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			thirdCurve[FileStream.ProcessOutline(2414779)] = centerY - radiusY;
 			thirdCurve[FileStream.ProcessOutline(2414783)] = centerX;
 			thirdCurve[FileStream.ProcessOutline(2414787)] = centerY - radiusY;
-			PaneSerializer.RebuildToolbar(thirdCurveContent, thirdCurve);
-			PaneSerializer.SearchFile(streamDictionary.UnregisterActivator, DeploymentProvider.FindCondition(342253));
-			BitmapResolver fourthCurveContent = streamDictionary.UnregisterActivator;
+			BitmapHelper.ProcessOutline(thirdCurveContent, thirdCurve);
+			BitmapHelper.FindCondition(streamDictionary.DisposeProcess, DeploymentProvider.FindCondition(342253));
+			DockingPaneLayout fourthCurveContent = streamDictionary.DisposeProcess;
 			double[] fourthCurve = new double[FileStream.ProcessOutline(2414791)];
 			fourthCurve[FileStream.ProcessOutline(2414795)] = centerX + radiusX * curveFactor;
 			fourthCurve[FileStream.ProcessOutline(2414799)] = centerY - radiusY;
@@ -308,16 +317,16 @@ namespace GARSALIX.Applications.PDFXplorer
 			fourthCurve[FileStream.ProcessOutline(2414807)] = centerY - radiusY * curveFactor;
 			fourthCurve[FileStream.ProcessOutline(2414811)] = centerX + radiusX;
 			fourthCurve[FileStream.ProcessOutline(2414815)] = centerY;
-			PaneSerializer.RebuildToolbar(fourthCurveContent, fourthCurve);
-			PaneSerializer.SearchFile(streamDictionary.UnregisterActivator, DeploymentProvider.FindCondition(342253));
+			BitmapHelper.ProcessOutline(fourthCurveContent, fourthCurve);
+			BitmapHelper.FindCondition(streamDictionary.DisposeProcess, DeploymentProvider.FindCondition(342253));
 			// Painting is emitted only after the full path has been built, using the operator
 			// chosen from the fill and stroke flags.
-			PaneSerializer.SearchFile(streamDictionary.UnregisterActivator, operators[operatorIndex] + DeploymentProvider.FindCondition(28912));
-			streamDictionary.UnregisterActivator = PathEditor.AddPage(streamDictionary.UnregisterActivator);
-			streamDictionary[AspectSettings.lineID] = AspectSettings.activeUri;
-			ConnectionList appearance = new ConnectionList();
-			appearance[AspectSettings.currentId] = streamDictionary;
-			CloseAddin[AspectSettings.fontEnabled] = appearance;
+			BitmapHelper.FindCondition(streamDictionary.DisposeProcess, operators[operatorIndex] + DeploymentProvider.FindCondition(28912));
+			streamDictionary.DisposeProcess = PathEditor.AddPage(streamDictionary.DisposeProcess);
+			streamDictionary[ActivitySite.lineID] = ActivitySite.activeUri;
+			MethodStack appearance = new MethodStack();
+			appearance[ActivitySite.currentId] = streamDictionary;
+			CloseAddin[ActivitySite.fontEnabled] = appearance;
 			// logList is rebuilt from the same dictionary stored under the appearance key, so both
 			// always describe the latest rebuild.
 			logList = new DirectoryConverter(streamDictionary);

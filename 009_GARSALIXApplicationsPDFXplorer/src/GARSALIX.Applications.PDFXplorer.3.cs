@@ -528,7 +528,7 @@ namespace GARSALIX.Applications.PDFXplorer
             else
             {
                 System.IO.MemoryStream source = new System.IO.MemoryStream(data);
-                StubList encoder = new StubList(new ConnectionList());
+                StubList encoder = new StubList(new MethodStack());
                 encoder.AttachControl(source, wrapperSet);
             }
             // This second pass undoes the earlier channel swap so DisableQueue goes back to its

@@ -16,16 +16,16 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // The constructor writes default entries for color, bounds and line, then builds the
             // appearance. A new annotation therefore has a drawing before any property is set.
-            this.CloseAddin[AspectSettings.activeWindow] = AspectSettings.fontPosition;
+            this.CloseAddin[ActivitySite.activeWindow] = ActivitySite.fontPosition;
 
             double[] color = new double[FileStream.ProcessOutline(2418799)];
             color[FileStream.ProcessOutline(2418803)] = FileStream.AllocateMenu(2418807);
-            this.CloseAddin[AspectSettings.cancelHandle] = new AspectFactory(color);
+            this.CloseAddin[ActivitySite.cancelHandle] = new AspectFactory(color);
 
             double[] bounds = new double[FileStream.ProcessOutline(2418815)];
             bounds[FileStream.ProcessOutline(2418819)] = FileStream.AllocateMenu(2418823);
             bounds[FileStream.ProcessOutline(2418831)] = FileStream.AllocateMenu(2418835);
-            this.CloseAddin[AspectSettings.versionDisposed] = new AspectFactory(bounds);
+            this.CloseAddin[ActivitySite.versionDisposed] = new AspectFactory(bounds);
 
             double[] line = new double[FileStream.ProcessOutline(2418843)];
             line[FileStream.ProcessOutline(2418847)] = FileStream.AllocateMenu(2418851);
@@ -41,7 +41,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Initializes a new instance of the <see cref="GroupDesigner"/> class.
         /// </summary>
         /// <param name="dictionary">Dictionary of the annotation.</param>
-        internal GroupDesigner(ConnectionList dictionary)
+        internal GroupDesigner(MethodStack dictionary)
             : base(dictionary)
         {
             // The loading constructor takes its entries from the existing dictionary and does not
@@ -60,7 +60,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // Fill color type is chosen by the number of stored components. Any count not
                 // listed returns null rather than throwing.
-                AspectFactory array = this.CloseAddin[AspectSettings.propStoreDisposed] as AspectFactory;
+                AspectFactory array = this.CloseAddin[ActivitySite.propStoreDisposed] as AspectFactory;
                 if (array != null)
                 {
                     double[] components = array.CloseCondition();
@@ -113,13 +113,13 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
 
                         double[] components = value.QuoteServer;
-                        this.CloseAddin[AspectSettings.propStoreDisposed] = new AspectFactory(components);
+                        this.CloseAddin[ActivitySite.propStoreDisposed] = new AspectFactory(components);
                     }
                     else
                     {
                         // Setting null removes the fill entry, and the rebuild then paints without
                         // fill.
-                        this.CloseAddin[AspectSettings.propStoreDisposed] = null;
+                        this.CloseAddin[ActivitySite.propStoreDisposed] = null;
                     }
 
                     this.DeployFile(FileStream.ProcessOutline(2417639) != 0);
@@ -136,7 +136,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 BookmarkSerializer color = null;
 
-                AspectFactory array = this.CloseAddin[AspectSettings.cancelHandle] as AspectFactory;
+                AspectFactory array = this.CloseAddin[ActivitySite.cancelHandle] as AspectFactory;
                 if (array != null)
                 {
                     double[] components = array.CloseCondition();
@@ -182,11 +182,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
 
                     double[] components = value.QuoteServer;
-                    this.CloseAddin[AspectSettings.cancelHandle] = new AspectFactory(components);
+                    this.CloseAddin[ActivitySite.cancelHandle] = new AspectFactory(components);
                 }
                 else
                 {
-                    this.CloseAddin[AspectSettings.cancelHandle] = null;
+                    this.CloseAddin[ActivitySite.cancelHandle] = null;
                 }
 
                 this.DeployFile(FileStream.ProcessOutline(2417747) != 0);
@@ -204,10 +204,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 // from it.
                 double width = FileStream.AllocateMenu(2417751);
 
-                ConnectionList border = this.CloseAddin[ActivitySite.keywordsInstance] as ConnectionList;
+                MethodStack border = this.CloseAddin[ActivitySite.keywordsInstance] as MethodStack;
                 if (border != null)
                 {
-                    width = border.EnableSelection(DeploymentProvider.FindCondition(14969), FileStream.AllocateMenu(2417759));
+                    width = border.ListEditor(DeploymentProvider.FindCondition(14969), FileStream.AllocateMenu(2417759));
                 }
 
                 return width;
@@ -222,16 +222,16 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 if (((value == this.DeleteMethod) ? 1 : 0) == FileStream.ProcessOutline(2417775))
                 {
-                    ConnectionList border = this.CloseAddin[ActivitySite.keywordsInstance] as ConnectionList;
+                    MethodStack border = this.CloseAddin[ActivitySite.keywordsInstance] as MethodStack;
                     // The border dictionary is created on first use, with its type entry set.
                     if (border == null)
                     {
-                        border = new ConnectionList();
+                        border = new MethodStack();
                         this.CloseAddin[ActivitySite.keywordsInstance] = border;
                         border[ActivitySite.previousOutput] = ActivitySite.previousOutput;
                     }
 
-                    border[AspectSettings.containerList] = new ImageLoader(value);
+                    border[ActivitySite.containerList] = new SelectionService(value);
 
                     // Bounds are recomputed from the end points widened by a multiple of the width
                     // on every side, so the stroke and end marks stay inside the rectangle. For
@@ -240,10 +240,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     AspectFactory line = this.CloseAddin[ActivitySite.rootLine] as AspectFactory;
                     if ((line == null ? FileStream.ProcessOutline(2417783) : ((line.GeneratePlugin == FileStream.ProcessOutline(2417779)) ? 1 : 0)) != 0)
                     {
-                        double x1 = line.OrderTreeNode(FileStream.ProcessOutline(2417787));
-                        double y1 = line.OrderTreeNode(FileStream.ProcessOutline(2417791));
-                        double x2 = line.OrderTreeNode(FileStream.ProcessOutline(2417795));
-                        double y2 = line.OrderTreeNode(FileStream.ProcessOutline(2417799));
+                        double x1 = line.ConnectView(FileStream.ProcessOutline(2417787));
+                        double y1 = line.ConnectView(FileStream.ProcessOutline(2417791));
+                        double x2 = line.ConnectView(FileStream.ProcessOutline(2417795));
+                        double y2 = line.ConnectView(FileStream.ProcessOutline(2417799));
                         double width = this.DeleteMethod;
 
                         double[] bounds = new double[FileStream.ProcessOutline(2417803)];
@@ -251,7 +251,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         bounds[FileStream.ProcessOutline(2417819)] = Math.Min(y1, y2) - FileStream.AllocateMenu(2417823) * width;
                         bounds[FileStream.ProcessOutline(2417831)] = Math.Max(x1, x2) + FileStream.AllocateMenu(2417835) * width;
                         bounds[FileStream.ProcessOutline(2417843)] = Math.Max(y1, y2) + FileStream.AllocateMenu(2417847) * width;
-                        this.CloseAddin[AspectSettings.versionDisposed] = new AspectFactory(bounds);
+                        this.CloseAddin[ActivitySite.versionDisposed] = new AspectFactory(bounds);
                     }
 
                     this.DeployFile(FileStream.ProcessOutline(2417855) != 0);
@@ -273,8 +273,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 AspectFactory endings = this.CloseAddin.ClearPath(DeploymentProvider.FindCondition(424542), null);
                 if (endings != null)
                 {
-                    GroupEditor name = endings[FileStream.ProcessOutline(2417863)] as GroupEditor;
-                    string text = name.EditPage;
+                    ConditionCollection name = endings[FileStream.ProcessOutline(2417863)] as ConditionCollection;
+                    string text = name.CopyComponent;
 
                     // Each stored name maps to one style. An unrecognised name keeps the default
                     // set above.
@@ -308,14 +308,14 @@ namespace GARSALIX.Applications.PDFXplorer
                         // A missing endings array is created with two entries holding the same
                         // default name, so each end can then be set independently by index.
                         endings = new AspectFactory();
-                        endings.CheckDeployment(new GroupEditor(DeploymentProvider.FindCondition(3453)));
-                        endings.CheckDeployment(new GroupEditor(DeploymentProvider.FindCondition(3453)));
+                        endings.DisableQueue(new ConditionCollection(DeploymentProvider.FindCondition(3453)));
+                        endings.DisableQueue(new ConditionCollection(DeploymentProvider.FindCondition(3453)));
                         this.CloseAddin[ActivitySite.childVariable] = endings;
                     }
 
                     // The stored name is a prefix joined to the enum member name. Renaming a
                     // member changes what is written and what the getter must compare against.
-                    endings[FileStream.ProcessOutline(2417887)] = new GroupEditor(string.Concat(DeploymentProvider.FindCondition(2002), value.ToString()));
+                    endings[FileStream.ProcessOutline(2417887)] = new ConditionCollection(string.Concat(DeploymentProvider.FindCondition(2002), value.ToString()));
 
                     this.DeployFile(FileStream.ProcessOutline(2417891) != 0);
                 }
@@ -334,8 +334,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 AspectFactory endings = this.CloseAddin.ClearPath(DeploymentProvider.FindCondition(424542), null);
                 if (endings != null)
                 {
-                    GroupEditor name = endings[FileStream.ProcessOutline(2417899)] as GroupEditor;
-                    string text = name.EditPage;
+                    ConditionCollection name = endings[FileStream.ProcessOutline(2417899)] as ConditionCollection;
+                    string text = name.CopyComponent;
 
                     if (text == DeploymentProvider.FindCondition(3453))
                     {
@@ -365,12 +365,12 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (endings == null)
                     {
                         endings = new AspectFactory();
-                        endings.CheckDeployment(new GroupEditor(DeploymentProvider.FindCondition(3453)));
-                        endings.CheckDeployment(new GroupEditor(DeploymentProvider.FindCondition(3453)));
+                        endings.DisableQueue(new ConditionCollection(DeploymentProvider.FindCondition(3453)));
+                        endings.DisableQueue(new ConditionCollection(DeploymentProvider.FindCondition(3453)));
                         this.CloseAddin[ActivitySite.childVariable] = endings;
                     }
 
-                    endings[FileStream.ProcessOutline(2417923)] = new GroupEditor(string.Concat(DeploymentProvider.FindCondition(2002), value.ToString()));
+                    endings[FileStream.ProcessOutline(2417923)] = new ConditionCollection(string.Concat(DeploymentProvider.FindCondition(2002), value.ToString()));
 
                     this.DeployFile(FileStream.ProcessOutline(2417927) != 0);
                 }
@@ -396,18 +396,18 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets or sets an end point of the line.
         /// </summary>
-        public PartitionCollection PrintEmulator
+        public EditorAttribute PrintEmulator
         {
             get
             {
-                PartitionCollection point = null;
+                EditorAttribute point = null;
 
                 AspectFactory line = this.CloseAddin[ActivitySite.rootLine] as AspectFactory;
                 if ((line == null ? FileStream.ProcessOutline(2417935) : ((line.GeneratePlugin == FileStream.ProcessOutline(2417931)) ? 1 : 0)) != 0)
                 {
-                    point = new PartitionCollection();
-                    point.SearchFile = line.OrderTreeNode(FileStream.ProcessOutline(2417939));
-                    point.RebuildToolbar = line.OrderTreeNode(FileStream.ProcessOutline(2417943));
+                    point = new EditorAttribute();
+                    point.ProcessOutline = line.ConnectView(FileStream.ProcessOutline(2417939));
+                    point.DetachSolution = line.ConnectView(FileStream.ProcessOutline(2417943));
                     // Stored coordinates are converted back through the page when one is attached.
                     // Without a page the raw stored values are returned.
                     if (this.UnregisterDrive != null)
@@ -438,31 +438,31 @@ namespace GARSALIX.Applications.PDFXplorer
                 if ((line == null ? FileStream.ProcessOutline(2417955) : ((((line.GeneratePlugin == FileStream.ProcessOutline(2417947)) ? 1 : 0) == FileStream.ProcessOutline(2417951)) ? 1 : 0)) != 0)
                 {
                     line = new AspectFactory();
-                    line.CheckDeployment(new ImageLoader(FileStream.AllocateMenu(2417959)));
-                    line.CheckDeployment(new ImageLoader(FileStream.AllocateMenu(2417967)));
-                    line.CheckDeployment(new ImageLoader(FileStream.AllocateMenu(2417975)));
-                    line.CheckDeployment(new ImageLoader(FileStream.AllocateMenu(2417983)));
+                    line.DisableQueue(new SelectionService(FileStream.AllocateMenu(2417959)));
+                    line.DisableQueue(new SelectionService(FileStream.AllocateMenu(2417967)));
+                    line.DisableQueue(new SelectionService(FileStream.AllocateMenu(2417975)));
+                    line.DisableQueue(new SelectionService(FileStream.AllocateMenu(2417983)));
                     this.CloseAddin[ActivitySite.rootLine] = line;
                 }
 
                 // The point is converted into stored coordinates first. The bounds below then use
                 // the converted values together with the stored opposite end.
                 value = AssemblyList.FindCondition(value, this.UnregisterDrive);
-                line[FileStream.ProcessOutline(2417991)] = new ImageLoader(value.SearchFile);
-                line[FileStream.ProcessOutline(2417995)] = new ImageLoader(value.RebuildToolbar);
+                line[FileStream.ProcessOutline(2417991)] = new SelectionService(value.ProcessOutline);
+                line[FileStream.ProcessOutline(2417995)] = new SelectionService(value.DetachSolution);
 
-                double otherX = line.OrderTreeNode(FileStream.ProcessOutline(2417999));
-                double otherY = line.OrderTreeNode(FileStream.ProcessOutline(2418003));
+                double otherX = line.ConnectView(FileStream.ProcessOutline(2417999));
+                double otherY = line.ConnectView(FileStream.ProcessOutline(2418003));
                 double width = this.DeleteMethod;
 
                 double[] bounds = new double[FileStream.ProcessOutline(2418007)];
-                bounds[FileStream.ProcessOutline(2418011)] = Math.Min(value.SearchFile, otherX) - FileStream.AllocateMenu(2418015) * width;
-                bounds[FileStream.ProcessOutline(2418023)] = Math.Min(value.RebuildToolbar, otherY) - FileStream.AllocateMenu(2418027) * width;
-                bounds[FileStream.ProcessOutline(2418035)] = Math.Max(value.SearchFile, otherX) + FileStream.AllocateMenu(2418039) * width;
-                bounds[FileStream.ProcessOutline(2418047)] = Math.Max(value.RebuildToolbar, otherY) + FileStream.AllocateMenu(2418051) * width;
+                bounds[FileStream.ProcessOutline(2418011)] = Math.Min(value.ProcessOutline, otherX) - FileStream.AllocateMenu(2418015) * width;
+                bounds[FileStream.ProcessOutline(2418023)] = Math.Min(value.DetachSolution, otherY) - FileStream.AllocateMenu(2418027) * width;
+                bounds[FileStream.ProcessOutline(2418035)] = Math.Max(value.ProcessOutline, otherX) + FileStream.AllocateMenu(2418039) * width;
+                bounds[FileStream.ProcessOutline(2418047)] = Math.Max(value.DetachSolution, otherY) + FileStream.AllocateMenu(2418051) * width;
                 // Bounds are rewritten on every change of an end point, widened by the line width
                 // in the same way as in the width setter.
-                this.CloseAddin[AspectSettings.versionDisposed] = new AspectFactory(bounds);
+                this.CloseAddin[ActivitySite.versionDisposed] = new AspectFactory(bounds);
 
                 this.DeployFile(FileStream.ProcessOutline(2418059) != 0);
             }
@@ -471,18 +471,18 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets or sets the other end point of the line.
         /// </summary>
-        public PartitionCollection CopyContext
+        public EditorAttribute CopyContext
         {
             get
             {
-                PartitionCollection point = null;
+                EditorAttribute point = null;
 
                 AspectFactory line = this.CloseAddin[ActivitySite.rootLine] as AspectFactory;
                 if ((line == null ? FileStream.ProcessOutline(2418067) : ((line.GeneratePlugin == FileStream.ProcessOutline(2418063)) ? 1 : 0)) != 0)
                 {
-                    point = new PartitionCollection();
-                    point.SearchFile = line.OrderTreeNode(FileStream.ProcessOutline(2418071));
-                    point.RebuildToolbar = line.OrderTreeNode(FileStream.ProcessOutline(2418075));
+                    point = new EditorAttribute();
+                    point.ProcessOutline = line.ConnectView(FileStream.ProcessOutline(2418071));
+                    point.DetachSolution = line.ConnectView(FileStream.ProcessOutline(2418075));
                     if (this.UnregisterDrive != null)
                     {
                         point = AssemblyList.DisconnectBookmark(point, this.UnregisterDrive);
@@ -507,27 +507,27 @@ namespace GARSALIX.Applications.PDFXplorer
                 if ((line == null ? FileStream.ProcessOutline(2418087) : ((((line.GeneratePlugin == FileStream.ProcessOutline(2418079)) ? 1 : 0) == FileStream.ProcessOutline(2418083)) ? 1 : 0)) != 0)
                 {
                     line = new AspectFactory();
-                    line.CheckDeployment(new ImageLoader(FileStream.AllocateMenu(2418091)));
-                    line.CheckDeployment(new ImageLoader(FileStream.AllocateMenu(2418099)));
-                    line.CheckDeployment(new ImageLoader(FileStream.AllocateMenu(2418107)));
-                    line.CheckDeployment(new ImageLoader(FileStream.AllocateMenu(2418115)));
+                    line.DisableQueue(new SelectionService(FileStream.AllocateMenu(2418091)));
+                    line.DisableQueue(new SelectionService(FileStream.AllocateMenu(2418099)));
+                    line.DisableQueue(new SelectionService(FileStream.AllocateMenu(2418107)));
+                    line.DisableQueue(new SelectionService(FileStream.AllocateMenu(2418115)));
                     this.CloseAddin[ActivitySite.rootLine] = line;
                 }
 
                 value = AssemblyList.FindCondition(value, this.UnregisterDrive);
-                line[FileStream.ProcessOutline(2418123)] = new ImageLoader(value.SearchFile);
-                line[FileStream.ProcessOutline(2418127)] = new ImageLoader(value.RebuildToolbar);
+                line[FileStream.ProcessOutline(2418123)] = new SelectionService(value.ProcessOutline);
+                line[FileStream.ProcessOutline(2418127)] = new SelectionService(value.DetachSolution);
 
-                double otherX = line.OrderTreeNode(FileStream.ProcessOutline(2418131));
-                double otherY = line.OrderTreeNode(FileStream.ProcessOutline(2418135));
+                double otherX = line.ConnectView(FileStream.ProcessOutline(2418131));
+                double otherY = line.ConnectView(FileStream.ProcessOutline(2418135));
                 double width = this.DeleteMethod;
 
                 double[] bounds = new double[FileStream.ProcessOutline(2418139)];
-                bounds[FileStream.ProcessOutline(2418143)] = Math.Min(value.SearchFile, otherX) - FileStream.AllocateMenu(2418147) * width;
-                bounds[FileStream.ProcessOutline(2418155)] = Math.Min(value.RebuildToolbar, otherY) - FileStream.AllocateMenu(2418159) * width;
-                bounds[FileStream.ProcessOutline(2418167)] = Math.Max(value.SearchFile, otherX) + FileStream.AllocateMenu(2418171) * width;
-                bounds[FileStream.ProcessOutline(2418179)] = Math.Max(value.RebuildToolbar, otherY) + FileStream.AllocateMenu(2418183) * width;
-                this.CloseAddin[AspectSettings.versionDisposed] = new AspectFactory(bounds);
+                bounds[FileStream.ProcessOutline(2418143)] = Math.Min(value.ProcessOutline, otherX) - FileStream.AllocateMenu(2418147) * width;
+                bounds[FileStream.ProcessOutline(2418155)] = Math.Min(value.DetachSolution, otherY) - FileStream.AllocateMenu(2418159) * width;
+                bounds[FileStream.ProcessOutline(2418167)] = Math.Max(value.ProcessOutline, otherX) + FileStream.AllocateMenu(2418171) * width;
+                bounds[FileStream.ProcessOutline(2418179)] = Math.Max(value.DetachSolution, otherY) + FileStream.AllocateMenu(2418183) * width;
+                this.CloseAddin[ActivitySite.versionDisposed] = new AspectFactory(bounds);
 
                 this.DeployFile(FileStream.ProcessOutline(2418191) != 0);
             }
@@ -546,15 +546,15 @@ namespace GARSALIX.Applications.PDFXplorer
                 return;
             }
 
-            ViewEditor appearance = new ViewEditor();
-            appearance[AspectSettings.lastNode] = AspectSettings.sessionMap;
-            appearance[AspectSettings.activeWindow] = AspectSettings.messageInstance;
-            appearance[ActivitySite.variableLength] = new ImageLoader(FileStream.AllocateMenu(2418195));
+            BookmarkStack appearance = new BookmarkStack();
+            appearance[ActivitySite.lastNode] = ActivitySite.sessionMap;
+            appearance[ActivitySite.activeWindow] = ActivitySite.messageInstance;
+            appearance[ActivitySite.variableLength] = new SelectionService(FileStream.AllocateMenu(2418195));
 
             AspectFactory procSet = new AspectFactory();
-            procSet.CheckDeployment(AspectSettings.versionHandle);
-            ConnectionList resources = new ConnectionList();
-            resources[AspectSettings.colorDisposed] = procSet;
+            procSet.DisableQueue(ActivitySite.versionHandle);
+            MethodStack resources = new MethodStack();
+            resources[ActivitySite.colorDisposed] = procSet;
 
             string graphicsState = "";
             // A graphics-state resource and its operator are added only when the opacity value
@@ -562,23 +562,23 @@ namespace GARSALIX.Applications.PDFXplorer
             // empty operator string.
             if ((!(this.AddControl < FileStream.AllocateMenu(2418203)) ? FileStream.ProcessOutline(2418223) : ((((!(this.AddControl >= FileStream.AllocateMenu(2418211))) ? 1 : 0) == FileStream.ProcessOutline(2418219)) ? 1 : 0)) != 0)
             {
-                ReferenceManager state = new ReferenceManager();
-                state[AspectSettings.lastNode] = AspectSettings.previousTimer;
-                state[AspectSettings.childLog] = new ImageLoader(this.AddControl);
-                state[AspectSettings.nodeDisposed] = new ImageLoader(this.AddControl);
+                StoreInfo state = new StoreInfo();
+                state[ActivitySite.lastNode] = ActivitySite.previousTimer;
+                state[ActivitySite.childLog] = new SelectionService(this.AddControl);
+                state[ActivitySite.nodeDisposed] = new SelectionService(this.AddControl);
 
-                ConnectionList states = new ConnectionList();
+                MethodStack states = new MethodStack();
                 states[DeploymentProvider.FindCondition(547843)] = state;
-                resources[AspectSettings.previousTimer] = states;
+                resources[ActivitySite.previousTimer] = states;
 
                 graphicsState = DeploymentProvider.FindCondition(547860);
             }
 
-            appearance[AspectSettings.parentFont] = resources;
-            appearance.UnregisterActivator = new DiskContext();
+            appearance[ActivitySite.parentFont] = resources;
+            appearance.DisposeProcess = new DiskContext();
             // The graphics-state operator must be the first thing written to the stream, so that
             // it applies to every drawing operator that follows.
-            PaneSerializer.SearchFile(appearance.UnregisterActivator, graphicsState);
+            BitmapHelper.FindCondition(appearance.DisposeProcess, graphicsState);
 
             DiskQueue box = this.RegisterReference;
             double width = box.ResolveControl;
@@ -597,8 +597,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 double[] scale = new double[FileStream.ProcessOutline(2418247)];
                 scale[FileStream.ProcessOutline(2418251)] = scaleY;
                 scale[FileStream.ProcessOutline(2418255)] = scaleX;
-                PaneSerializer.RebuildToolbar((System.IO.Stream)appearance.UnregisterActivator, scale);
-                PaneSerializer.SearchFile(appearance.UnregisterActivator, DeploymentProvider.FindCondition(547887));
+                BitmapHelper.ProcessOutline((System.IO.Stream)appearance.DisposeProcess, scale);
+                BitmapHelper.FindCondition(appearance.DisposeProcess, DeploymentProvider.FindCondition(547887));
             }
 
             double[] bounds = new double[FileStream.ProcessOutline(2418259)];
@@ -629,14 +629,14 @@ namespace GARSALIX.Applications.PDFXplorer
             if ((this.SearchTreeNode == null ? FileStream.ProcessOutline(2418303) : ((lineWidth > FileStream.AllocateMenu(2418295)) ? 1 : 0)) != 0)
             {
                 int strokeColor = this.SearchTreeNode.OrderClient(this.activeLog, FileStream.ProcessOutline(2418307));
-                BitmapHelper.DisconnectBookmark(appearance.UnregisterActivator, this.activeLog, FileStream.ProcessOutline(2418311), strokeColor, FileStream.ProcessOutline(2418315) != 0);
+                BitmapHelper.DisconnectBookmark(appearance.DisposeProcess, this.activeLog, FileStream.ProcessOutline(2418311), strokeColor, FileStream.ProcessOutline(2418315) != 0);
                 paintOperator = FileStream.ProcessOutline(2418319);
             }
 
             if (this.SplitComponent != null)
             {
                 int fillColor = this.SplitComponent.OrderClient(this.activeLog, FileStream.ProcessOutline(2418323));
-                BitmapHelper.DisconnectBookmark(appearance.UnregisterActivator, this.activeLog, FileStream.ProcessOutline(2418327), fillColor, FileStream.ProcessOutline(2418331) != 0);
+                BitmapHelper.DisconnectBookmark(appearance.DisposeProcess, this.activeLog, FileStream.ProcessOutline(2418327), fillColor, FileStream.ProcessOutline(2418331) != 0);
                 paintOperator += FileStream.ProcessOutline(2418335);
             }
 
@@ -646,8 +646,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 double[] widthOperand = new double[FileStream.ProcessOutline(2418347)];
                 widthOperand[FileStream.ProcessOutline(2418351)] = lineWidth;
-                PaneSerializer.RebuildToolbar((System.IO.Stream)appearance.UnregisterActivator, widthOperand);
-                PaneSerializer.SearchFile(appearance.UnregisterActivator, DeploymentProvider.FindCondition(342077));
+                BitmapHelper.ProcessOutline((System.IO.Stream)appearance.DisposeProcess, widthOperand);
+                BitmapHelper.FindCondition(appearance.DisposeProcess, DeploymentProvider.FindCondition(342077));
             }
 
             AspectFactory line = this.CloseAddin[ActivitySite.rootLine] as AspectFactory;
@@ -655,40 +655,40 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // End points are shifted by the box origin, so the drawing is expressed in
                 // coordinates local to the appearance rectangle.
-                PartitionCollection start = new PartitionCollection(line.OrderTreeNode(FileStream.ProcessOutline(2418363)) - box.ProcessOutline, line.OrderTreeNode(FileStream.ProcessOutline(2418367)) - box.DetachSolution);
-                PartitionCollection end = new PartitionCollection(line.OrderTreeNode(FileStream.ProcessOutline(2418371)) - box.ProcessOutline, line.OrderTreeNode(FileStream.ProcessOutline(2418375)) - box.DetachSolution);
+                EditorAttribute start = new EditorAttribute(line.ConnectView(FileStream.ProcessOutline(2418363)) - box.ProcessOutline, line.ConnectView(FileStream.ProcessOutline(2418367)) - box.DetachSolution);
+                EditorAttribute end = new EditorAttribute(line.ConnectView(FileStream.ProcessOutline(2418371)) - box.ProcessOutline, line.ConnectView(FileStream.ProcessOutline(2418375)) - box.DetachSolution);
 
                 // The endings are drawn before the line, and each one returns the point where the
                 // line must begin or end. The final paint operator then paints the endings and the
                 // line together.
-                PartitionCollection lineStart = this.LoadComponent(appearance.UnregisterActivator, start, end);
-                PartitionCollection lineEnd = this.RebuildControl(appearance.UnregisterActivator, start, end);
+                EditorAttribute lineStart = this.LoadComponent(appearance.DisposeProcess, start, end);
+                EditorAttribute lineEnd = this.RebuildControl(appearance.DisposeProcess, start, end);
 
                 double[] moveTo = new double[FileStream.ProcessOutline(2418379)];
-                moveTo[FileStream.ProcessOutline(2418383)] = lineStart.SearchFile;
-                moveTo[FileStream.ProcessOutline(2418387)] = lineStart.RebuildToolbar;
-                PaneSerializer.RebuildToolbar((System.IO.Stream)appearance.UnregisterActivator, moveTo);
-                PaneSerializer.SearchFile(appearance.UnregisterActivator, DeploymentProvider.FindCondition(342243));
+                moveTo[FileStream.ProcessOutline(2418383)] = lineStart.ProcessOutline;
+                moveTo[FileStream.ProcessOutline(2418387)] = lineStart.DetachSolution;
+                BitmapHelper.ProcessOutline((System.IO.Stream)appearance.DisposeProcess, moveTo);
+                BitmapHelper.FindCondition(appearance.DisposeProcess, DeploymentProvider.FindCondition(342243));
 
                 double[] lineTo = new double[FileStream.ProcessOutline(2418391)];
-                lineTo[FileStream.ProcessOutline(2418395)] = lineEnd.SearchFile;
-                lineTo[FileStream.ProcessOutline(2418399)] = lineEnd.RebuildToolbar;
-                PaneSerializer.RebuildToolbar((System.IO.Stream)appearance.UnregisterActivator, lineTo);
+                lineTo[FileStream.ProcessOutline(2418395)] = lineEnd.ProcessOutline;
+                lineTo[FileStream.ProcessOutline(2418399)] = lineEnd.DetachSolution;
+                BitmapHelper.ProcessOutline((System.IO.Stream)appearance.DisposeProcess, lineTo);
                 // One paint operator follows the whole path. Arrow and circle segments written
                 // earlier into the stream take the same stroke and fill.
-                PaneSerializer.SearchFile(appearance.UnregisterActivator, string.Concat(DeploymentProvider.FindCondition(559838), paintOperators[paintOperator], DeploymentProvider.FindCondition(28912)));
+                BitmapHelper.FindCondition(appearance.DisposeProcess, string.Concat(DeploymentProvider.FindCondition(559838), paintOperators[paintOperator], DeploymentProvider.FindCondition(28912)));
             }
 
             // The stream is replaced by the result of this call. Code that holds the previous
             // stream reference does not see the final content.
-            appearance.UnregisterActivator = PathEditor.AddPage((System.IO.Stream)appearance.UnregisterActivator);
-            appearance[AspectSettings.lineID] = AspectSettings.activeUri;
+            appearance.DisposeProcess = PathEditor.AddPage((System.IO.Stream)appearance.DisposeProcess);
+            appearance[ActivitySite.lineID] = ActivitySite.activeUri;
 
-            ConnectionList appearances = new ConnectionList();
-            appearances[AspectSettings.currentId] = appearance;
+            MethodStack appearances = new MethodStack();
+            appearances[ActivitySite.currentId] = appearance;
             // The appearance dictionary is rebuilt on every call and replaces any previous one,
             // and the cached object below is refreshed to match.
-            this.CloseAddin[AspectSettings.fontEnabled] = appearances;
+            this.CloseAddin[ActivitySite.fontEnabled] = appearances;
 
             this.logList = new DirectoryConverter(appearance);
         }
@@ -700,10 +700,10 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="start">Start point of the line.</param>
         /// <param name="end">End point of the line.</param>
         /// <returns>Point where the line itself begins.</returns>
-        private PartitionCollection LoadComponent(System.IO.Stream stream, PartitionCollection start, PartitionCollection end)
+        private EditorAttribute LoadComponent(System.IO.Stream stream, EditorAttribute start, EditorAttribute end)
         {
             DomainEditor style = this.UncheckSolution;
-            PartitionCollection point = null;
+            EditorAttribute point = null;
 
             // Only the four listed styles are handled. Any other style value leaves the result
             // null.
@@ -733,10 +733,10 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="start">Start point of the line.</param>
         /// <param name="end">End point of the line.</param>
         /// <returns>Point where the line itself ends.</returns>
-        private PartitionCollection RebuildControl(System.IO.Stream stream, PartitionCollection start, PartitionCollection end)
+        private EditorAttribute RebuildControl(System.IO.Stream stream, EditorAttribute start, EditorAttribute end)
         {
             DomainEditor style = this.SearchXmlFile;
-            PartitionCollection point = null;
+            EditorAttribute point = null;
 
             switch (style)
             {
@@ -767,13 +767,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="other">Opposite line end.</param>
         /// <param name="closed">Indicates whether the arrow is closed.</param>
         /// <returns>Point where the line itself meets the arrow.</returns>
-        private PartitionCollection Change(System.IO.Stream stream, PartitionCollection point, PartitionCollection other, bool closed)
+        private EditorAttribute Change(System.IO.Stream stream, EditorAttribute point, EditorAttribute other, bool closed)
         {
             double lineWidth = this.DeleteMethod;
             // The arrow head is sized from the distance between the two ends. Coincident ends give
             // a length of zero, so the head collapses toward the tip instead of overshooting a
             // very short line.
-            double length = Math.Sqrt((point.SearchFile - other.SearchFile) * (point.SearchFile - other.SearchFile) + (point.RebuildToolbar - other.RebuildToolbar) * (point.RebuildToolbar - other.RebuildToolbar));
+            double length = Math.Sqrt((point.ProcessOutline - other.ProcessOutline) * (point.ProcessOutline - other.ProcessOutline) + (point.DetachSolution - other.DetachSolution) * (point.DetachSolution - other.DetachSolution));
             // The head size is the smaller of two values: a fraction of the line length and a
             // multiple of the line width. A thick stroke on a short line therefore cannot produce
             // a head longer than the line allows.
@@ -783,10 +783,10 @@ namespace GARSALIX.Applications.PDFXplorer
             // next lines both move from this end toward the opposite end. For example, this end
             // (0,0) and the other end (10,0) give an angle of 0 and a base at (size,0). With
             // coincident ends, Atan2(0,0) is 0, so the base lies along +X.
-            double angle = Math.Atan2(point.RebuildToolbar - other.RebuildToolbar, other.SearchFile - point.SearchFile);
+            double angle = Math.Atan2(point.DetachSolution - other.DetachSolution, other.ProcessOutline - point.ProcessOutline);
 
-            double baseX = point.SearchFile + size * Math.Cos(angle);
-            double baseY = point.RebuildToolbar - size * Math.Sin(angle);
+            double baseX = point.ProcessOutline + size * Math.Cos(angle);
+            double baseY = point.DetachSolution - size * Math.Sin(angle);
             // The left and right corners sit on either side of the base, perpendicular to the
             // line. Each is offset by the size divided by a constant, which sets how wide the head
             // is relative to its length.
@@ -801,31 +801,31 @@ namespace GARSALIX.Applications.PDFXplorer
             // The head is drawn as one path: start at a corner, go to the tip, then go to the
             // other corner. Closing is added only for the closed style, and the caller paints this
             // path together with the line itself.
-            PaneSerializer.RebuildToolbar(stream, left);
-            PaneSerializer.SearchFile(stream, DeploymentProvider.FindCondition(559843));
+            BitmapHelper.ProcessOutline(stream, left);
+            BitmapHelper.FindCondition(stream, DeploymentProvider.FindCondition(559843));
 
             double[] tip = new double[FileStream.ProcessOutline(2418479)];
-            tip[FileStream.ProcessOutline(2418483)] = point.SearchFile;
-            tip[FileStream.ProcessOutline(2418487)] = point.RebuildToolbar;
-            PaneSerializer.RebuildToolbar(stream, tip);
-            PaneSerializer.SearchFile(stream, DeploymentProvider.FindCondition(559838));
+            tip[FileStream.ProcessOutline(2418483)] = point.ProcessOutline;
+            tip[FileStream.ProcessOutline(2418487)] = point.DetachSolution;
+            BitmapHelper.ProcessOutline(stream, tip);
+            BitmapHelper.FindCondition(stream, DeploymentProvider.FindCondition(559838));
 
             double[] right = new double[FileStream.ProcessOutline(2418491)];
             right[FileStream.ProcessOutline(2418495)] = rightX;
             right[FileStream.ProcessOutline(2418499)] = rightY;
-            PaneSerializer.RebuildToolbar(stream, right);
-            PaneSerializer.SearchFile(stream, DeploymentProvider.FindCondition(559838));
+            BitmapHelper.ProcessOutline(stream, right);
+            BitmapHelper.FindCondition(stream, DeploymentProvider.FindCondition(559838));
 
             // The close operator is emitted only when the flag passed in matches this value. The
             // open and closed cases therefore differ only in this step and in the returned point.
             if ((closed ? 1 : 0) == FileStream.ProcessOutline(2418503))
             {
-                PaneSerializer.SearchFile(stream, DeploymentProvider.FindCondition(559848));
+                BitmapHelper.FindCondition(stream, DeploymentProvider.FindCondition(559848));
             }
 
             // The returned point is where the main line starts or stops. The closed form returns
             // the tip, and the open form returns the base of the head.
-            return closed ? point : new PartitionCollection(baseX, baseY);
+            return closed ? point : new EditorAttribute(baseX, baseY);
         }
 
         /// <summary>
@@ -835,19 +835,19 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="point">Line end that receives the circle.</param>
         /// <param name="other">Opposite line end.</param>
         /// <returns>Point where the line itself meets the circle.</returns>
-        private PartitionCollection PrintStub(System.IO.Stream stream, PartitionCollection point, PartitionCollection other)
+        private EditorAttribute PrintStub(System.IO.Stream stream, EditorAttribute point, EditorAttribute other)
         {
             double lineWidth = this.DeleteMethod;
-            double length = Math.Sqrt((point.SearchFile - other.SearchFile) * (point.SearchFile - other.SearchFile) + (point.RebuildToolbar - other.RebuildToolbar) * (point.RebuildToolbar - other.RebuildToolbar));
+            double length = Math.Sqrt((point.ProcessOutline - other.ProcessOutline) * (point.ProcessOutline - other.ProcessOutline) + (point.DetachSolution - other.DetachSolution) * (point.DetachSolution - other.DetachSolution));
             // The circle radius follows the same rule as the arrow size: the smaller of a fraction
             // of the line length and a multiple of the line width.
             double radius = Math.Min(length / FileStream.AllocateMenu(2418507), lineWidth * FileStream.AllocateMenu(2418515));
-            double angle = Math.Atan2(point.RebuildToolbar - other.RebuildToolbar, other.SearchFile - point.SearchFile);
+            double angle = Math.Atan2(point.DetachSolution - other.DetachSolution, other.ProcessOutline - point.ProcessOutline);
 
             // The edge point lies on the circle, one radius from the centre toward the opposite
             // end. The line is drawn from there, so it does not cross the circle interior.
-            double edgeX = point.SearchFile + radius * Math.Cos(angle);
-            double edgeY = point.RebuildToolbar - radius * Math.Sin(angle);
+            double edgeX = point.ProcessOutline + radius * Math.Cos(angle);
+            double edgeY = point.DetachSolution - radius * Math.Sin(angle);
             // This factor places the Bezier control points. The four cubic curves below each span
             // one quarter turn, starting on the +X side of the centre and going round through +Y,
             // -X and -Y back to the start.
@@ -856,52 +856,52 @@ namespace GARSALIX.Applications.PDFXplorer
             double[] moveTo = new double[FileStream.ProcessOutline(2418531)];
             // The circle path starts at the centre plus the radius on X. The last quarter ends at
             // the same point, which closes the outline without an explicit close operator.
-            moveTo[FileStream.ProcessOutline(2418535)] = point.SearchFile + radius;
-            moveTo[FileStream.ProcessOutline(2418539)] = point.RebuildToolbar;
-            PaneSerializer.RebuildToolbar(stream, moveTo);
-            PaneSerializer.SearchFile(stream, DeploymentProvider.FindCondition(342243));
+            moveTo[FileStream.ProcessOutline(2418535)] = point.ProcessOutline + radius;
+            moveTo[FileStream.ProcessOutline(2418539)] = point.DetachSolution;
+            BitmapHelper.ProcessOutline(stream, moveTo);
+            BitmapHelper.FindCondition(stream, DeploymentProvider.FindCondition(342243));
 
             double[] firstQuarter = new double[FileStream.ProcessOutline(2418543)];
-            firstQuarter[FileStream.ProcessOutline(2418547)] = point.SearchFile + radius;
-            firstQuarter[FileStream.ProcessOutline(2418551)] = point.RebuildToolbar + radius * factor;
-            firstQuarter[FileStream.ProcessOutline(2418555)] = point.SearchFile + radius * factor;
-            firstQuarter[FileStream.ProcessOutline(2418559)] = point.RebuildToolbar + radius;
-            firstQuarter[FileStream.ProcessOutline(2418563)] = point.SearchFile;
-            firstQuarter[FileStream.ProcessOutline(2418567)] = point.RebuildToolbar + radius;
-            PaneSerializer.RebuildToolbar(stream, firstQuarter);
-            PaneSerializer.SearchFile(stream, DeploymentProvider.FindCondition(342253));
+            firstQuarter[FileStream.ProcessOutline(2418547)] = point.ProcessOutline + radius;
+            firstQuarter[FileStream.ProcessOutline(2418551)] = point.DetachSolution + radius * factor;
+            firstQuarter[FileStream.ProcessOutline(2418555)] = point.ProcessOutline + radius * factor;
+            firstQuarter[FileStream.ProcessOutline(2418559)] = point.DetachSolution + radius;
+            firstQuarter[FileStream.ProcessOutline(2418563)] = point.ProcessOutline;
+            firstQuarter[FileStream.ProcessOutline(2418567)] = point.DetachSolution + radius;
+            BitmapHelper.ProcessOutline(stream, firstQuarter);
+            BitmapHelper.FindCondition(stream, DeploymentProvider.FindCondition(342253));
 
             double[] secondQuarter = new double[FileStream.ProcessOutline(2418571)];
-            secondQuarter[FileStream.ProcessOutline(2418575)] = point.SearchFile - radius * factor;
-            secondQuarter[FileStream.ProcessOutline(2418579)] = point.RebuildToolbar + radius;
-            secondQuarter[FileStream.ProcessOutline(2418583)] = point.SearchFile - radius;
-            secondQuarter[FileStream.ProcessOutline(2418587)] = point.RebuildToolbar + radius * factor;
-            secondQuarter[FileStream.ProcessOutline(2418591)] = point.SearchFile - radius;
-            secondQuarter[FileStream.ProcessOutline(2418595)] = point.RebuildToolbar;
-            PaneSerializer.RebuildToolbar(stream, secondQuarter);
-            PaneSerializer.SearchFile(stream, DeploymentProvider.FindCondition(342253));
+            secondQuarter[FileStream.ProcessOutline(2418575)] = point.ProcessOutline - radius * factor;
+            secondQuarter[FileStream.ProcessOutline(2418579)] = point.DetachSolution + radius;
+            secondQuarter[FileStream.ProcessOutline(2418583)] = point.ProcessOutline - radius;
+            secondQuarter[FileStream.ProcessOutline(2418587)] = point.DetachSolution + radius * factor;
+            secondQuarter[FileStream.ProcessOutline(2418591)] = point.ProcessOutline - radius;
+            secondQuarter[FileStream.ProcessOutline(2418595)] = point.DetachSolution;
+            BitmapHelper.ProcessOutline(stream, secondQuarter);
+            BitmapHelper.FindCondition(stream, DeploymentProvider.FindCondition(342253));
 
             double[] thirdQuarter = new double[FileStream.ProcessOutline(2418599)];
-            thirdQuarter[FileStream.ProcessOutline(2418603)] = point.SearchFile - radius;
-            thirdQuarter[FileStream.ProcessOutline(2418607)] = point.RebuildToolbar - radius * factor;
-            thirdQuarter[FileStream.ProcessOutline(2418611)] = point.SearchFile - radius * factor;
-            thirdQuarter[FileStream.ProcessOutline(2418615)] = point.RebuildToolbar - radius;
-            thirdQuarter[FileStream.ProcessOutline(2418619)] = point.SearchFile;
-            thirdQuarter[FileStream.ProcessOutline(2418623)] = point.RebuildToolbar - radius;
-            PaneSerializer.RebuildToolbar(stream, thirdQuarter);
-            PaneSerializer.SearchFile(stream, DeploymentProvider.FindCondition(342253));
+            thirdQuarter[FileStream.ProcessOutline(2418603)] = point.ProcessOutline - radius;
+            thirdQuarter[FileStream.ProcessOutline(2418607)] = point.DetachSolution - radius * factor;
+            thirdQuarter[FileStream.ProcessOutline(2418611)] = point.ProcessOutline - radius * factor;
+            thirdQuarter[FileStream.ProcessOutline(2418615)] = point.DetachSolution - radius;
+            thirdQuarter[FileStream.ProcessOutline(2418619)] = point.ProcessOutline;
+            thirdQuarter[FileStream.ProcessOutline(2418623)] = point.DetachSolution - radius;
+            BitmapHelper.ProcessOutline(stream, thirdQuarter);
+            BitmapHelper.FindCondition(stream, DeploymentProvider.FindCondition(342253));
 
             double[] fourthQuarter = new double[FileStream.ProcessOutline(2418627)];
-            fourthQuarter[FileStream.ProcessOutline(2418631)] = point.SearchFile + radius * factor;
-            fourthQuarter[FileStream.ProcessOutline(2418635)] = point.RebuildToolbar - radius;
-            fourthQuarter[FileStream.ProcessOutline(2418639)] = point.SearchFile + radius;
-            fourthQuarter[FileStream.ProcessOutline(2418643)] = point.RebuildToolbar - radius * factor;
-            fourthQuarter[FileStream.ProcessOutline(2418647)] = point.SearchFile + radius;
-            fourthQuarter[FileStream.ProcessOutline(2418651)] = point.RebuildToolbar;
-            PaneSerializer.RebuildToolbar(stream, fourthQuarter);
-            PaneSerializer.SearchFile(stream, DeploymentProvider.FindCondition(342253));
+            fourthQuarter[FileStream.ProcessOutline(2418631)] = point.ProcessOutline + radius * factor;
+            fourthQuarter[FileStream.ProcessOutline(2418635)] = point.DetachSolution - radius;
+            fourthQuarter[FileStream.ProcessOutline(2418639)] = point.ProcessOutline + radius;
+            fourthQuarter[FileStream.ProcessOutline(2418643)] = point.DetachSolution - radius * factor;
+            fourthQuarter[FileStream.ProcessOutline(2418647)] = point.ProcessOutline + radius;
+            fourthQuarter[FileStream.ProcessOutline(2418651)] = point.DetachSolution;
+            BitmapHelper.ProcessOutline(stream, fourthQuarter);
+            BitmapHelper.FindCondition(stream, DeploymentProvider.FindCondition(342253));
 
-            return new PartitionCollection(edgeX, edgeY);
+            return new EditorAttribute(edgeX, edgeY);
         }
 
         /// <summary>
@@ -950,15 +950,15 @@ namespace GARSALIX.Applications.PDFXplorer
             if ((line == null ? FileStream.ProcessOutline(2418671) : ((line.GeneratePlugin == FileStream.ProcessOutline(2418667)) ? 1 : 0)) != 0)
             {
                 object[] startArguments = new object[FileStream.ProcessOutline(2418675)];
-                startArguments[FileStream.ProcessOutline(2418679)] = line.OrderTreeNode(FileStream.ProcessOutline(2418683));
-                startArguments[FileStream.ProcessOutline(2418687)] = line.OrderTreeNode(FileStream.ProcessOutline(2418691));
+                startArguments[FileStream.ProcessOutline(2418679)] = line.ConnectView(FileStream.ProcessOutline(2418683));
+                startArguments[FileStream.ProcessOutline(2418687)] = line.ConnectView(FileStream.ProcessOutline(2418691));
                 // Raw stored coordinates are written here, not the page-converted values that the
                 // public getters return.
                 writer.WriteAttributeString(DeploymentProvider.FindCondition(411213), string.Format(CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(559853), startArguments));
 
                 object[] endArguments = new object[FileStream.ProcessOutline(2418695)];
-                endArguments[FileStream.ProcessOutline(2418699)] = line.OrderTreeNode(FileStream.ProcessOutline(2418703));
-                endArguments[FileStream.ProcessOutline(2418707)] = line.OrderTreeNode(FileStream.ProcessOutline(2418711));
+                endArguments[FileStream.ProcessOutline(2418699)] = line.ConnectView(FileStream.ProcessOutline(2418703));
+                endArguments[FileStream.ProcessOutline(2418707)] = line.ConnectView(FileStream.ProcessOutline(2418711));
                 writer.WriteAttributeString(DeploymentProvider.FindCondition(411237), string.Format(CultureInfo.InvariantCulture, DeploymentProvider.FindCondition(559853), endArguments));
             }
 
@@ -1018,8 +1018,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 // bounds or rebuilding the appearance. The bounds change only through the width
                 // and point setters.
                 AspectFactory line = this.CloseAddin[ActivitySite.rootLine] as AspectFactory;
-                line[FileStream.ProcessOutline(2418751)] = new ImageLoader(x);
-                line[FileStream.ProcessOutline(2418755)] = new ImageLoader(y);
+                line[FileStream.ProcessOutline(2418751)] = new SelectionService(x);
+                line[FileStream.ProcessOutline(2418755)] = new SelectionService(y);
             }
 
             if (node.Attributes.TryGetValue(names.GetName(DeploymentProvider.FindCondition(411237)), out endText))
@@ -1034,8 +1034,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 double.TryParse(coordinates[FileStream.ProcessOutline(2418783)], (NumberStyles)FileStream.ProcessOutline(2418787), CultureInfo.InvariantCulture, out y);
 
                 AspectFactory line = this.CloseAddin[ActivitySite.rootLine] as AspectFactory;
-                line[FileStream.ProcessOutline(2418791)] = new ImageLoader(x);
-                line[FileStream.ProcessOutline(2418795)] = new ImageLoader(y);
+                line[FileStream.ProcessOutline(2418791)] = new SelectionService(x);
+                line[FileStream.ProcessOutline(2418795)] = new SelectionService(y);
             }
 
             if (node.Attributes.TryGetValue(names.GetName(DeploymentProvider.FindCondition(559896)), out startStyle))

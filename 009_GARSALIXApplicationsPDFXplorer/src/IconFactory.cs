@@ -12,24 +12,24 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public IconFactory()
         {
-            this.OrderAssembly[AspectSettings.idCount] = AspectSettings.valuesID;
+            this.OrderAssembly[ConfigDictionary.idCount] = ConfigDictionary.valuesID;
             nextValues = new ImageSettings();
             // The settings object's own dictionary is what gets stored here, so changes made
             // through EnableMemory show up in this dictionary.
-            this.OrderAssembly[AspectSettings.lockInstance] = nextValues.ShowBuilder;
+            this.OrderAssembly[ConfigDictionary.lockInstance] = nextValues.ShowBuilder;
         }
 
         public int CopyConfig
         {
             get
             {
-                return this.OrderAssembly.CopyIcon(AspectSettings.captionList, AspectSettings.DisposeTreeNode(14180));
+                return this.OrderAssembly.CopyIcon(ConfigDictionary.captionList, AspectSettings.DisposeTreeNode(14180));
             }
             set
             {
                 // A value that does not pass the threshold removes the entry instead of storing
                 // it, and the getter then returns its default.
-                this.OrderAssembly[AspectSettings.captionList] = value > AspectSettings.DisposeTreeNode(14184) ? new LineTable(value) : (IconSet)null;
+                this.OrderAssembly[ConfigDictionary.captionList] = value > AspectSettings.DisposeTreeNode(14184) ? new LineTable(value) : (IconSet)null;
             }
         }
 
@@ -37,12 +37,12 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return this.OrderAssembly.CopyIcon(AspectSettings.valuesDisposed, AspectSettings.DisposeTreeNode(14188));
+                return this.OrderAssembly.CopyIcon(ConfigDictionary.valuesDisposed, AspectSettings.DisposeTreeNode(14188));
             }
             set
             {
                 // Works the same way: a value outside the range deletes the entry.
-                this.OrderAssembly[AspectSettings.valuesDisposed] = value > AspectSettings.DisposeTreeNode(14192) ? new LineTable(value) : (IconSet)null;
+                this.OrderAssembly[ConfigDictionary.valuesDisposed] = value > AspectSettings.DisposeTreeNode(14192) ? new LineTable(value) : (IconSet)null;
             }
         }
 
@@ -54,12 +54,12 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Parses the stored name as an enum and falls back to the default when the entry
                 // is missing or not valid.
-                return DomainStream.FormatSelection<QueueSite>(this.OrderAssembly.GenerateDrive(AspectSettings.rootAddress, ""), (QueueSite)AspectSettings.DisposeTreeNode(14196));
+                return DomainStream.FormatSelection<QueueSite>(this.OrderAssembly.GenerateDrive(ConfigDictionary.rootAddress, ""), (QueueSite)AspectSettings.DisposeTreeNode(14196));
             }
             set
             {
                 // The enum is stored as a name string with the prefix in front.
-                this.OrderAssembly[AspectSettings.rootAddress] = new ActivitySettings(TextFileSerializer.ShowBuilder(1671) + value.ToString());
+                this.OrderAssembly[ConfigDictionary.rootAddress] = new ActivitySettings(TextFileSerializer.ShowBuilder(1671) + value.ToString());
             }
         }
 
@@ -67,12 +67,12 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return this.OrderAssembly.GenerateDrive(AspectSettings.windowDisposed, "");
+                return this.OrderAssembly.GenerateDrive(ConfigDictionary.windowDisposed, "");
             }
             set
             {
                 // A null value removes the entry.
-                this.OrderAssembly[AspectSettings.windowDisposed] = value != null ? new AddinCollection(value) : (IconSet)null;
+                this.OrderAssembly[ConfigDictionary.windowDisposed] = value != null ? new AddinCollection(value) : (IconSet)null;
             }
         }
     }

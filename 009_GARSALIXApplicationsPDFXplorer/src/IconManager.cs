@@ -71,23 +71,23 @@ namespace GARSALIX.Applications.PDFXplorer
             // as the image stream.
             FormatConfig.DisposeProcess.Position = 0;
 
-            FormatConfig[AspectSettings.lineID] = AspectSettings.containerToken;
-            FormatConfig[ActivitySite.messageHeader] = new ImageLoader(w);
-            FormatConfig[ActivitySite.nodeInstance] = new ImageLoader(h);
-            FormatConfig[AspectSettings.managerInstance] = new ImageLoader(FileStream.AllocateMenu(1412130));
+            FormatConfig[ActivitySite.lineID] = ActivitySite.containerToken;
+            FormatConfig[ActivitySite.messageHeader] = new SelectionService(w);
+            FormatConfig[ActivitySite.nodeInstance] = new SelectionService(h);
+            FormatConfig[ActivitySite.managerInstance] = new SelectionService(FileStream.AllocateMenu(1412130));
 
             // Only the offsets 0, 2 and 3 set a colour space entry. Any other bits-per-pixel value
             // leaves that entry unset.
             switch (bpp - FileStream.ProcessOutline(1412138))
             {
                 case 0:
-                    FormatConfig[AspectSettings.uriDisposed] = AspectSettings.rootOutput;
+                    FormatConfig[ActivitySite.uriDisposed] = ActivitySite.rootOutput;
                     break;
                 case 2:
-                    FormatConfig[AspectSettings.uriDisposed] = AspectSettings.captionHeader;
+                    FormatConfig[ActivitySite.uriDisposed] = ActivitySite.captionHeader;
                     break;
                 case 3:
-                    FormatConfig[AspectSettings.uriDisposed] = ActivitySite.userDataHandle;
+                    FormatConfig[ActivitySite.uriDisposed] = ActivitySite.userDataHandle;
                     break;
             }
         }
@@ -105,7 +105,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     throw new System.ArgumentOutOfRangeException(DeploymentProvider.FindCondition(14901), DeploymentProvider.FindCondition(405044));
                 }
-                FormatConfig[ActivitySite.messageHeader] = new ImageLoader((double)value);
+                FormatConfig[ActivitySite.messageHeader] = new SelectionService((double)value);
             }
         }
 
@@ -122,7 +122,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     throw new System.ArgumentOutOfRangeException(DeploymentProvider.FindCondition(14912), DeploymentProvider.FindCondition(405131));
                 }
-                FormatConfig[ActivitySite.nodeInstance] = new ImageLoader((double)value);
+                FormatConfig[ActivitySite.nodeInstance] = new SelectionService((double)value);
             }
         }
 

@@ -19,7 +19,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         #region Internal Methods
 
-        internal static ContextSet DisconnectBookmark(ViewEditor wrapperSet)
+        internal static ContextSet DisconnectBookmark(BookmarkStack wrapperSet)
         {
             // The overload is called with fixed option flags and no resolver.
             return DisconnectBookmark(wrapperSet, FileStream.ProcessOutline(1096531) != 0, FileStream.ProcessOutline(1096535) != 0, FileStream.ProcessOutline(1096539) != 0, (DriveResolver)null);
@@ -33,26 +33,26 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Decodes the raw sample stream into an image buffer. For this to work, stream position
         /// has to be kept in step between the shared wrapper stream and the copy that was read.
         /// </summary>
-        private static XmlFileManager FindCondition(ViewEditor wrapperSet, int colorInitialized, bool childCaption, bool idInstance, ref int currentCategory, ref int containerHandle)
+        private static XmlFileManager FindCondition(BookmarkStack wrapperSet, int colorInitialized, bool childCaption, bool idInstance, ref int currentCategory, ref int containerHandle)
         {
-            BitmapResolver stream = wrapperSet.UnregisterActivator.GenerateRegistry();
-            if ((wrapperSet.AllocateCondition ? 1 : 0) == FileStream.ProcessOutline(1097083))
+            DockingPaneLayout stream = wrapperSet.DisposeProcess.ReplaceWindow();
+            if ((wrapperSet.TestOptions ? 1 : 0) == FileStream.ProcessOutline(1097083))
             {
                 stream.Position = (long)FileStream.ProcessOutline(1097087);
             }
             AspectFactory firstArray = new AspectFactory();
             AspectFactory secondArray = new AspectFactory();
             PathEditor.DisconnectBookmark(wrapperSet, firstArray, secondArray);
-            if (wrapperSet.AllocateCondition)
+            if (wrapperSet.TestOptions)
             {
                 // When TestOptions is set, the copy starts from the wrapper's current position,
                 // and the wrapper is moved forward afterwards to the point where decoding stopped.
-                stream.Position = wrapperSet.UnregisterActivator.Position;
+                stream.Position = wrapperSet.DisposeProcess.Position;
             }
-            XmlFileManager result = PathEditor.ProcessOutline(stream, firstArray, secondArray, childCaption, wrapperSet.AllocateCondition, idInstance, colorInitialized, ref currentCategory, ref containerHandle);
-            if (wrapperSet.AllocateCondition)
+            XmlFileManager result = PathEditor.ProcessOutline(stream, firstArray, secondArray, childCaption, wrapperSet.TestOptions, idInstance, colorInitialized, ref currentCategory, ref containerHandle);
+            if (wrapperSet.TestOptions)
             {
-                wrapperSet.UnregisterActivator.Position = stream.Position;
+                wrapperSet.DisposeProcess.Position = stream.Position;
             }
             return result;
         }
@@ -61,7 +61,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Builds the decode array: the supplied one if present, otherwise a default of min/max
         /// pairs for each component. The range for an indexed space depends on its bit depth.
         /// </summary>
-        private static double[] ProcessOutline(ViewEditor wrapperSet, DatabaseEditor colorInitialized, int childCaption, int idInstance)
+        private static double[] ProcessOutline(BookmarkStack wrapperSet, DatabaseEditor colorInitialized, int childCaption, int idInstance)
         {
             double[] decode = new double[FileStream.ProcessOutline(1097091)];
             AspectFactory decodeArray = (object)wrapperSet[ActivitySite.parentOutput] as AspectFactory;
@@ -90,10 +90,10 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Returns the colour-key ranges padded to a full min/max pair for each component, or null
         /// when no key array is present.
         /// </summary>
-        private static int[] DetachSolution(ViewEditor wrapperSet, int colorInitialized)
+        private static int[] DetachSolution(BookmarkStack wrapperSet, int colorInitialized)
         {
             int[] range = null;
-            AspectFactory maskArray = (object)wrapperSet[AspectSettings.activeMessage] as AspectFactory;
+            AspectFactory maskArray = (object)wrapperSet[ActivitySite.activeMessage] as AspectFactory;
             if (maskArray != null)
             {
                 int[] values = maskArray.DeployFile();
@@ -187,13 +187,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Decodes a mask image into a fresh buffer. The stream is rewound first because the loader
         /// reads from the start.
         /// </summary>
-        private static XmlFileManager GenerateLine(ViewEditor wrapperSet, int colorInitialized, int childCaption)
+        private static XmlFileManager GenerateLine(BookmarkStack wrapperSet, int colorInitialized, int childCaption)
         {
             XmlFileManager image = new XmlFileManager(colorInitialized * FileStream.ProcessOutline(1097339), childCaption);
-            wrapperSet.UnregisterActivator.Position = (long)FileStream.ProcessOutline(1097343);
+            wrapperSet.DisposeProcess.Position = (long)FileStream.ProcessOutline(1097343);
             TemplateLoader loader = new TemplateLoader(wrapperSet);
             loader.AllocateStub = FileStream.ProcessOutline(1097347) != 0;
-            loader.GenerateLine((System.IO.Stream)wrapperSet.UnregisterActivator, (BitmapResolver)image, FileStream.ProcessOutline(1097351) != 0, FileStream.ProcessOutline(1097355) != 0);
+            loader.GenerateLine((System.IO.Stream)wrapperSet.DisposeProcess, (DockingPaneLayout)image, FileStream.ProcessOutline(1097351) != 0, FileStream.ProcessOutline(1097355) != 0);
             return image;
         }
 

@@ -14,10 +14,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		public ImageCollection() : base()
 		{
-			this.PrintProject[AspectSettings.filterPosition] = AspectSettings.urlID;
-			this.PrintProject[AspectSettings.keywordsList] = ConfigDictionary.captionSet;
+			this.PrintProject[ConfigDictionary.filterPosition] = ConfigDictionary.urlID;
+			this.PrintProject[ConfigDictionary.keywordsList] = ConfigDictionary.captionSet;
 			// A new image starts with a two-element zero array under this key.
-			this.PrintProject[AspectSettings.containerCount] = new AspectStack(new double[] { 0.0, 0.0 });
+			this.PrintProject[ConfigDictionary.containerCount] = new AspectStack(new double[] { 0.0, 0.0 });
 			// Marks the object as newly created. The loading constructor sets the loaded state
 			// instead.
 			this.firstValues = AspectContext.New;
@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal ImageCollection(AddinStack definitionToken) : base(definitionToken)
 		{
-			var hours = this.PrintProject[AspectSettings.rootName] as AddinStack;
+			var hours = this.PrintProject[ConfigDictionary.rootName] as AddinStack;
 			if (hours != null)
 			{
 				this.generatorAvailable = ViewSettings.FormatSelection(hours);
@@ -39,7 +39,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// The action entry can be stored in three shapes. A stack whose first element is a
 			// LineTable becomes a ToolboxProvider. Any other stack becomes a VectorScope. An
 			// AddinCollection or ActivitySettings is wrapped in a DirectoryHelper.
-			var nanosecond = this.PrintProject[AspectSettings.addressInstance] as AspectStack;
+			var nanosecond = this.PrintProject[ConfigDictionary.addressInstance] as AspectStack;
 			if (nanosecond != null)
 			{
 				if (nanosecond[0] is LineTable)
@@ -53,7 +53,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			else
 			{
-				var attribute = this.PrintProject[AspectSettings.addressInstance] as AddinCollection;
+				var attribute = this.PrintProject[ConfigDictionary.addressInstance] as AddinCollection;
 				if (attribute != null)
 				{
 					this.activeNode = new DirectoryHelper();
@@ -61,7 +61,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				else
 				{
-					var value = this.PrintProject[AspectSettings.addressInstance] as ActivitySettings;
+					var value = this.PrintProject[ConfigDictionary.addressInstance] as ActivitySettings;
 					if (value != null)
 					{
 						this.activeNode = new DirectoryHelper();
@@ -70,7 +70,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 			}
 
-			var schedule = this.PrintProject[AspectSettings.outputCount] as AddinStack;
+			var schedule = this.PrintProject[ConfigDictionary.outputCount] as AddinStack;
 			if (schedule != null)
 			{
 				// The layout keeps a back reference to this image, so later layout changes can
@@ -97,13 +97,13 @@ namespace GARSALIX.Applications.PDFXplorer
 					this.generatorAvailable = value;
 					if (this.generatorAvailable != null)
 					{
-						this.PrintProject[AspectSettings.rootName] = this.generatorAvailable.UnregisterPage;
-						this.PrintProject[AspectSettings.addressInstance] = null;
+						this.PrintProject[ConfigDictionary.rootName] = this.generatorAvailable.UnregisterPage;
+						this.PrintProject[ConfigDictionary.addressInstance] = null;
 						this.activeNode = null;
 					}
 					else
 					{
-						this.PrintProject[AspectSettings.rootName] = null;
+						this.PrintProject[ConfigDictionary.rootName] = null;
 					}
 				}
 			}
@@ -123,7 +123,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					this.activeNode = value;
 					if (this.activeNode == null)
 					{
-						this.PrintProject[AspectSettings.addressInstance] = null;
+						this.PrintProject[ConfigDictionary.addressInstance] = null;
 					}
 					else
 					{
@@ -132,13 +132,13 @@ namespace GARSALIX.Applications.PDFXplorer
 						// built object.
 						if (this.activeNode.UnregisterPage == 0)
 						{
-							this.PrintProject[AspectSettings.addressInstance] = (this.activeNode as DirectoryHelper).FormatSelection;
+							this.PrintProject[ConfigDictionary.addressInstance] = (this.activeNode as DirectoryHelper).FormatSelection;
 						}
 						else
 						{
-							this.PrintProject[AspectSettings.addressInstance] = this.activeNode.PublishPciture;
+							this.PrintProject[ConfigDictionary.addressInstance] = this.activeNode.PublishPciture;
 						}
-						this.PrintProject[AspectSettings.rootName] = null;
+						this.PrintProject[ConfigDictionary.rootName] = null;
 						this.generatorAvailable = null;
 					}
 				}
@@ -171,7 +171,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				return performResourceEditor;
 			}
-			set { this.PrintProject[AspectSettings.keywordsList] = new ActivitySettings(TextFileSerializer.ShowBuilder(1671) + value.ToString().Substring(0, 1)); }
+			set { this.PrintProject[ConfigDictionary.keywordsList] = new ActivitySettings(TextFileSerializer.ShowBuilder(1671) + value.ToString().Substring(0, 1)); }
 		}
 
 		/// <summary>
@@ -187,7 +187,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				this.activeUri = value;
 				if (this.activeUri != null)
 				{
-					this.PrintProject[AspectSettings.outputCount] = this.activeUri.UncheckView;
+					this.PrintProject[ConfigDictionary.outputCount] = this.activeUri.UncheckView;
 					this.activeUri.DetachView = this;
 					CheckOutline(true);
 				}
@@ -223,14 +223,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 
 			var viewSettings = new ToolboxCollection();
-			viewSettings[AspectSettings.childTimer] = AspectSettings.nextUrl;
-			viewSettings[AspectSettings.filterPosition] = AspectSettings.parentLine;
+			viewSettings[ConfigDictionary.childTimer] = ConfigDictionary.nextUrl;
+			viewSettings[ConfigDictionary.filterPosition] = ConfigDictionary.parentLine;
 			viewSettings[ConfigDictionary.previousFont] = new LineTable(0.0);
 			var showOptions = new AspectStack();
-			showOptions.DisposeActivity(AspectSettings.parentFilter);
+			showOptions.DisposeActivity(ConfigDictionary.parentFilter);
 			var shortcutTokens = new AddinStack();
-			shortcutTokens[AspectSettings.colorAvailable] = showOptions;
-			viewSettings[AspectSettings.idCollection] = shortcutTokens;
+			shortcutTokens[ConfigDictionary.colorAvailable] = showOptions;
+			viewSettings[ConfigDictionary.idCollection] = shortcutTokens;
 			var viewItem = ViewMenuItem;
 			var numberOfDeselected = viewItem.UnregisterPage;
 			var numberOfShareWith = viewItem.LoadMenu;
@@ -246,9 +246,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			var attrTokens = new[] { numberOfDeselected, numberOfShareWith };
 
-			viewSettings[AspectSettings.uriInstance] = new AspectStack(attrTokens);
+			viewSettings[ConfigDictionary.uriInstance] = new AspectStack(attrTokens);
 			var location = AspectTable.DisposeTreeNode(attrTokens, indexList);
-			viewSettings[AspectSettings.userDataList] = new AspectStack(location);
+			viewSettings[ConfigDictionary.userDataList] = new AspectStack(location);
 			viewSettings.ResolveAction = new ServerLoader();
 
 			// Image scaling
@@ -266,7 +266,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			else
 			{
-				var locationList = this.PrintProject[AspectSettings.cancelLength] as AspectStack;
+				var locationList = this.PrintProject[ConfigDictionary.cancelLength] as AspectStack;
 				if (locationList != null && locationList.FindForm > 0)
 				{
 					scale = locationList.DisposeSolution(0);
@@ -319,10 +319,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			// The content is finished before the dictionary is wrapped and stored, so the stored
 			// stream is complete.
 			viewSettings.ResolveAction = EmulatorTree.LoadMenu(viewSettings.ResolveAction);
-			viewSettings[AspectSettings.lastData] = AspectSettings.lastMessage;
+			viewSettings[ConfigDictionary.lastData] = ConfigDictionary.lastMessage;
 			var rootItem = new AddinStack();
 			rootItem[ConfigDictionary.uriList] = viewSettings;
-			this.PrintProject[AspectSettings.firstNode] = rootItem;
+			this.PrintProject[ConfigDictionary.firstNode] = rootItem;
 			this.fontCache = new PaneInfo(viewSettings);
 		}
 
@@ -654,7 +654,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (providerCollection.ChildNodes[outlineScope].Name.Value == TextFileSerializer.ShowBuilder(559521) && providerCollection.ChildNodes[outlineScope].ChildNodes.Count > 0)
 				{
 					var service = this.DisableVector(providerCollection.ChildNodes[outlineScope].ChildNodes[0], fileConfiguration);
-					this.PrintProject[AspectSettings.addressInstance] = service;
+					this.PrintProject[ConfigDictionary.addressInstance] = service;
 				}
 
 				if (providerCollection.ChildNodes[outlineScope].Name.Value == TextFileSerializer.ShowBuilder(559530) && providerCollection.ChildNodes[outlineScope].ChildNodes.Count > 0)
@@ -684,19 +684,19 @@ namespace GARSALIX.Applications.PDFXplorer
 					// becomes a new AddinCollection.
 					if (x == TextFileSerializer.ShowBuilder(559848))
 					{
-						service = AspectSettings.generatorToken;
+						service = ConfigDictionary.generatorToken;
 					}
 					else if (x == TextFileSerializer.ShowBuilder(559867))
 					{
-						service = AspectSettings.namePosition;
+						service = ConfigDictionary.namePosition;
 					}
 					else if (x == TextFileSerializer.ShowBuilder(559884))
 					{
-						service = AspectSettings.containerID;
+						service = ConfigDictionary.containerID;
 					}
 					else if (x == TextFileSerializer.ShowBuilder(559901))
 					{
-						service = AspectSettings.previousSyncObject;
+						service = ConfigDictionary.previousSyncObject;
 					}
 					else
 					{
@@ -783,7 +783,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						}
 
 						var originDocument = this.DisableVector(testScope, fileConfiguration);
-						createDocument.UnregisterPage[AspectSettings.addressInstance] = originDocument;
+						createDocument.UnregisterPage[ConfigDictionary.addressInstance] = originDocument;
 					}
 				}
 				else if (name == TextFileSerializer.ShowBuilder(559646))
@@ -802,7 +802,7 @@ namespace GARSALIX.Applications.PDFXplorer
 							}
 
 							var documentToken = this.DisableVector(actionNode, fileConfiguration);
-							createDocument.UnregisterPage[AspectSettings.addressInstance] = documentToken;
+							createDocument.UnregisterPage[ConfigDictionary.addressInstance] = documentToken;
 						}
 
 						if (nodeScope.ChildNodes[eventDocument].Name.Value == TextFileSerializer.ShowBuilder(559683))

@@ -14,10 +14,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.wrapperSet = wrapperSet;
 			for(int i = FileStream.ProcessOutline(15377);i<wrapperSet.GeneratePlugin;i+=FileStream.ProcessOutline(15381))
 			{
-				ReferenceManager bookmark = wrapperSet[i] as ReferenceManager;
+				StoreInfo bookmark = wrapperSet[i] as StoreInfo;
 				if(bookmark == null)
 				{	
-					ConnectionList fileSet = wrapperSet.BuildDialog(i) as ConnectionList;
+					MethodStack fileSet = wrapperSet.BuildDialog(i) as MethodStack;
 					if(fileSet!=null)
 					{
 						bookmark = fileSet.DisconnectDevice();

@@ -13,7 +13,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		private double propStoreCount;
 		protected QueueSite syncObjectEnabled;
 		protected DockingPaneDesigner activeCancel;
-		protected ConnectionList outputHandle;
+		protected MethodStack outputHandle;
 
 		/// <summary>
 		/// Seeds the generator from the tick count and bytes of a new GUID, so encoders created
@@ -62,7 +62,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			get { return activeCancel; }
 		}
 
-		public ConnectionList ConnectView {
+		public MethodStack ConnectView {
 			get { return outputHandle; }
 		}
 
@@ -88,7 +88,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		}
 
 		internal string ClearOptions {
-			get { return outputHandle.BuildEmulator(DeploymentProvider.FindCondition(401874), ""); }
+			get { return outputHandle.ClearProject(DeploymentProvider.FindCondition(401874), ""); }
 		}
 
 		internal virtual double EnableCommand {
@@ -344,24 +344,24 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// Chooses an encoder from the dictionary type and subtype; returns null when no branch
 		/// applies.
 		/// </summary>
-		internal static ImageQueue CopyComponent(ConnectionList context) {
+		internal static ImageQueue CopyComponent(MethodStack context) {
 			ImageQueue encoder = null;
-			string ns = context.BuildEmulator(DeploymentProvider.FindCondition(2322), "");
-			string resType = context.BuildEmulator(DeploymentProvider.FindCondition(401874), "");
+			string ns = context.ClearProject(DeploymentProvider.FindCondition(2322), "");
+			string resType = context.ClearProject(DeploymentProvider.FindCondition(401874), "");
 
 			if(ns == DeploymentProvider.FindCondition(20988)) {
-				ConnectionList element = context[AspectSettings.parentKeywords] as ConnectionList;
+				MethodStack element = context[ActivitySite.parentKeywords] as MethodStack;
 
 				if(element == null) {
 					encoder = new PluginTree(context);
 
-					if(context[AspectSettings.cancelID] == null)
-						context[AspectSettings.cancelID] = AspectSettings.pathInstance;
+					if(context[ActivitySite.cancelID] == null)
+						context[ActivitySite.cancelID] = ActivitySite.pathInstance;
 				}
 				else {
 					int index = Array.IndexOf(MenuOptions.wrapperSet, resType);
 
-					if(index == -1 || context[AspectSettings.handlerList] == null) {
+					if(index == -1 || context[ActivitySite.handlerList] == null) {
 						encoder = new PluginTree(context);
 					}
 					else {
@@ -379,12 +379,12 @@ namespace GARSALIX.Applications.PDFXplorer {
 					encoder = new ToolbarSerializer(context);
 				}
 				else {
-					AspectFactory newDNList = context.InsertActivity(DeploymentProvider.FindCondition(402051), null);
+					AspectFactory newDNList = context.ClearPath(DeploymentProvider.FindCondition(402051), null);
 
 					if(newDNList != null) {
-						ConnectionList parent = newDNList[FileStream.ProcessOutline(1369125)] as ConnectionList;
+						MethodStack parent = newDNList[FileStream.ProcessOutline(1369125)] as MethodStack;
 
-						ns = parent.BuildEmulator(DeploymentProvider.FindCondition(2322), "");
+						ns = parent.ClearProject(DeploymentProvider.FindCondition(2322), "");
 
 						if(ns == DeploymentProvider.FindCondition(21119))
 							encoder = new ActivitySet(context, true);
@@ -400,7 +400,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// Writes a Unicode mapping stream in blocks of at most 121 entries, each block opened with
 		/// its own entry count.
 		/// </summary>
-		internal static ViewEditor HideSelection(Dictionary<int, int[]> regions) {
+		internal static BookmarkStack HideSelection(Dictionary<int, int[]> regions) {
 			byte[] data = new byte[512];
 
 			DiskContext strm = new DiskContext();
@@ -479,9 +479,9 @@ namespace GARSALIX.Applications.PDFXplorer {
 			length = ActivityToken.SaveClient.LoadDrive(str, data, 0);
 			strm.Write(data, 0, length);
 
-			ViewEditor result = new ViewEditor();
-			result[AspectSettings.lineID] = AspectSettings.activeUri;
-			result.UnregisterActivator = PathEditor.AddPage(strm);
+			BookmarkStack result = new BookmarkStack();
+			result[ActivitySite.lineID] = ActivitySite.activeUri;
+			result.DisposeProcess = PathEditor.AddPage(strm);
 
 			return result;
 		}

@@ -1,7 +1,9 @@
 using System;
 using System.Globalization;
 using GARSALIX.Components.PDF4NET.Core;
+using GARSALIX.Components.PDF4NET.Core.IccLib;
 using GARSALIX.Components.PDF4NET.Core.Xml;
+using GARSALIX.Components.PDF4NET.HtmlViewer;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
@@ -15,9 +17,9 @@ namespace GARSALIX.Applications.PDFXplorer
         ///</summary>
         public LineScope()
         {
-            PrintProject[AspectSettings.filterPosition] = ( AspectSettings.firstUri);
-            PrintProject[AspectSettings.containerCount] = ( new AspectStack(new double[] { -0.5, +0.5 }));
-            PrintProject[AspectSettings.categoryID] = ( new AspectStack(new double[] { 1.0, 1.0, 0.0 }));
+            PrintProject[ConfigDictionary.filterPosition] = ( ConfigDictionary.firstUri);
+            PrintProject[ConfigDictionary.containerCount] = ( new AspectStack(new double[] { -0.5, +0.5 }));
+            PrintProject[ConfigDictionary.categoryID] = ( new AspectStack(new double[] { 1.0, 1.0, 0.0 }));
             firstValues = AspectContext.myCollectionOffset;
             this.CheckOutline(true);
         }
@@ -56,7 +58,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (value != this.SelectStore)
                 {
-                    PrintProject[AspectSettings.filterPosition] = ( new ActivitySettings(TextFileSerializer.ShowBuilder(1671) + value.ToString()));
+                    PrintProject[ConfigDictionary.filterPosition] = ( new ActivitySettings(TextFileSerializer.ShowBuilder(1671) + value.ToString()));
                     this.CheckOutline(true);
                 }
             }
@@ -70,7 +72,7 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 base.ViewMenuItem = value;
-                PrintProject[AspectSettings.captionPosition] = (
+                PrintProject[ConfigDictionary.captionPosition] = (
                     new AspectStack(new double[]
 			    	    {
 			    	        value.DisposeTreeNode, value.GenerateOutline,
@@ -86,7 +88,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 ToolboxConverter[] result = null;
-                AspectStack points = PrintProject[AspectSettings.captionPosition] as AspectStack;
+                AspectStack points = PrintProject[ConfigDictionary.captionPosition] as AspectStack;
                 if (points != null)
                 {
                     // Each point is an x,y pair, so the point count is half the number count; an
@@ -162,8 +164,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 // The point list and the box are written together so the stored box always matches
                 // the stored points.
-                PrintProject[AspectSettings.captionPosition] = (( list));
-                PrintProject[AspectSettings.containerCount] = (( new AspectStack(new double[] { left, top, right, bottom })));
+                PrintProject[ConfigDictionary.captionPosition] = (( list));
+                PrintProject[ConfigDictionary.containerCount] = (( new AspectStack(new double[] { left, top, right, bottom })));
                 this.CheckOutline(true);
             }
         }
@@ -172,7 +174,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 ReferenceTable result = null;
-                AspectStack components = PrintProject[AspectSettings.categoryID] as AspectStack;
+                AspectStack components = PrintProject[ConfigDictionary.categoryID] as AspectStack;
                 if (components != null)
                 {
                     double[] values = components.OrderFunction();
@@ -219,12 +221,12 @@ namespace GARSALIX.Applications.PDFXplorer
                         throw (new ArgumentOutOfRangeException(TextFileSerializer.ShowBuilder(579524), TextFileSerializer.ShowBuilder(579555)));
                     }
                     double[] components = value.SplitImage;
-                    PrintProject[AspectSettings.categoryID] = ( new AspectStack(components));
+                    PrintProject[ConfigDictionary.categoryID] = ( new AspectStack(components));
                 }
                 else
                 {
                     // Setting null removes the color, and CheckOutline then draws no marks.
-                    PrintProject[AspectSettings.categoryID] = null;
+                    PrintProject[ConfigDictionary.categoryID] = null;
                 }
                 this.CheckOutline(true);
             }
@@ -238,28 +240,28 @@ namespace GARSALIX.Applications.PDFXplorer
                 return;
             }
             ToolboxCollection appearance = new ToolboxCollection();
-            appearance[AspectSettings.childTimer] = ( AspectSettings.nextUrl);
-            appearance[AspectSettings.filterPosition] = ( AspectSettings.parentLine);
+            appearance[ConfigDictionary.childTimer] = ( ConfigDictionary.nextUrl);
+            appearance[ConfigDictionary.filterPosition] = ( ConfigDictionary.parentLine);
             appearance[ConfigDictionary.previousFont] = ( new LineTable(1.0));
             AspectStack procSet = new AspectStack();
-            procSet.DisposeActivity( AspectSettings.parentFilter);
+            procSet.DisposeActivity( ConfigDictionary.parentFilter);
             AddinStack resources = new AddinStack();
-            resources[AspectSettings.colorAvailable] = ( procSet);
+            resources[ConfigDictionary.colorAvailable] = ( procSet);
             PathEditor graphicsState = new PathEditor();
-            graphicsState[AspectSettings.childTimer] = ( AspectSettings.rootKeywords);
+            graphicsState[ConfigDictionary.childTimer] = ( ConfigDictionary.rootKeywords);
             // The two alpha entries are written only below full opacity, so an opaque annotation
             // carries no extra values.
             if (DeleteEditor < 1.0)
             {
-                graphicsState[AspectSettings.categorySet] = ( new LineTable(DeleteEditor));
-                graphicsState[AspectSettings.firstReason] = ( new LineTable(DeleteEditor));
+                graphicsState[ConfigDictionary.categorySet] = ( new LineTable(DeleteEditor));
+                graphicsState[ConfigDictionary.firstReason] = ( new LineTable(DeleteEditor));
             }
-            graphicsState[AspectSettings.cancelInitialized] = ( ConfigDictionary.managerID);
+            graphicsState[ConfigDictionary.cancelInitialized] = ( ConfigDictionary.managerID);
             AddinStack graphicsStates = new AddinStack();
             graphicsStates[TextFileSerializer.ShowBuilder(579640)] = ( graphicsState);
-            resources[AspectSettings.rootKeywords] = ( graphicsStates);
+            resources[ConfigDictionary.rootKeywords] = ( graphicsStates);
             string initialContent = TextFileSerializer.ShowBuilder(579649);
-            appearance[AspectSettings.idCollection] = ( resources);
+            appearance[ConfigDictionary.idCollection] = ( resources);
             ToolboxTree boundsTree = this.ViewMenuItem;
             double width = boundsTree.UnregisterPage;
             double height = boundsTree.LoadMenu;
@@ -277,15 +279,15 @@ namespace GARSALIX.Applications.PDFXplorer
                                 	{
                                 	    width, height
                                 	};
-            appearance[AspectSettings.uriInstance] = ( new AspectStack(size));
+            appearance[ConfigDictionary.uriInstance] = ( new AspectStack(size));
             // The matrix is built from the already swapped size and the rotation, so both have to
             // be set before this call.
             double[] matrix = AspectTable.DisposeTreeNode(size, rotation);
-            appearance[AspectSettings.userDataList] = ( new AspectStack(matrix));
+            appearance[ConfigDictionary.userDataList] = ( new AspectStack(matrix));
             appearance.ResolveAction = ( new ServerLoader());
             ClientInvoker.ShowBuilder(appearance.ResolveAction, initialContent);
             ReferenceTable color = this.UncheckStream;
-            AspectStack quadPoints = PrintProject[AspectSettings.captionPosition] as AspectStack;
+            AspectStack quadPoints = PrintProject[ConfigDictionary.captionPosition] as AspectStack;
             double[] points = null;
             int count = 0;
             double left = 0.0;
@@ -509,12 +511,12 @@ namespace GARSALIX.Applications.PDFXplorer
             // EmulatorTree.LoadMenu is given the finished drawing, and its result takes the place
             // of it.
             appearance.ResolveAction = EmulatorTree.LoadMenu(appearance.ResolveAction);
-            appearance[AspectSettings.lastData] = ( AspectSettings.lastMessage);
+            appearance[ConfigDictionary.lastData] = ( ConfigDictionary.lastMessage);
             AddinStack appearances = new AddinStack();
             appearances[ConfigDictionary.uriList] = ( appearance);
             // The rebuilt appearance takes the place of the old one each time; fontCache is reset
             // from the same object so the two stay in step.
-            PrintProject[AspectSettings.firstNode] = ( appearances);
+            PrintProject[ConfigDictionary.firstNode] = ( appearances);
             this.fontCache = new PaneInfo(appearance);
         }
         protected override bool ResolvePackage(System.Xml.XmlWriter writer)
@@ -532,7 +534,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 writer.WriteAttributeString(TextFileSerializer.ShowBuilder(549868), color.IncreaseComponent().InsertPciture());
             }
-            AspectStack quadPoints = PrintProject[AspectSettings.captionPosition] as AspectStack;
+            AspectStack quadPoints = PrintProject[ConfigDictionary.captionPosition] as AspectStack;
             if (quadPoints != null)
             {
                 double[] points = quadPoints.OrderFunction();
@@ -606,8 +608,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 // This writes straight to the stored values, without the EditReference step the
                 // property setter uses, and without rebuilding the appearance.
-                PrintProject[AspectSettings.captionPosition] = (( list));
-                PrintProject[AspectSettings.containerCount] = (( new AspectStack(new double[] { left, top, right, bottom })));
+                PrintProject[ConfigDictionary.captionPosition] = (( list));
+                PrintProject[ConfigDictionary.containerCount] = (( new AspectStack(new double[] { left, top, right, bottom })));
             }
         }
     }

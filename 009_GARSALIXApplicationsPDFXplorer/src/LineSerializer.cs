@@ -17,7 +17,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public LineSerializer()
         {
             this.properties = new PathEditor();
-            this.properties[AspectSettings.childTimer] = AspectSettings.uriEnabled;
+            this.properties[ConfigDictionary.childTimer] = ConfigDictionary.uriEnabled;
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // Falls back to a constant when the entry is absent.
             get { return this.properties.ResolveNode(TextFileSerializer.ShowBuilder(14326), AspectSettings.AllocateQueue(12288)); }
-            set { this.properties[AspectSettings.categoryID] = new LineTable(value); }
+            set { this.properties[ConfigDictionary.categoryID] = new LineTable(value); }
         }
 
         public EmulatorStack DetachView
@@ -86,7 +86,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 switch (value)
                 {
                     case EmulatorStack.nextValues:
-                        this.properties[ConfigDictionary.rootCaption] = (AspectSettings.wrapperList);
+                        this.properties[ConfigDictionary.rootCaption] = (ConfigDictionary.wrapperList);
                         break;
                     case EmulatorStack.keywordsToken:
                         // The key written here is a field from ConfigDictionary, while the getter
@@ -95,10 +95,10 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.properties[ConfigDictionary.rootCaption] = (ConfigDictionary.rootCaption);
                         break;
                     case EmulatorStack.addressPosition:
-                        this.properties[ConfigDictionary.rootCaption] = (AspectSettings.propStoreCount);
+                        this.properties[ConfigDictionary.rootCaption] = (ConfigDictionary.propStoreCount);
                         break;
                     case EmulatorStack.outputCache:
-                        this.properties[ConfigDictionary.rootCaption] = (AspectSettings.lockList);
+                        this.properties[ConfigDictionary.rootCaption] = (ConfigDictionary.lockList);
                         break;
                     default:
                         break;
@@ -118,7 +118,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new System.ArgumentOutOfRangeException(TextFileSerializer.ShowBuilder(24151));
                 }
 
-                this.properties[AspectSettings.wrapperList] = new LineTable(value);
+                this.properties[ConfigDictionary.wrapperList] = new LineTable(value);
             }
         }
 
@@ -133,7 +133,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new System.ArgumentOutOfRangeException(TextFileSerializer.ShowBuilder(24170));
                 }
 
-                this.properties[AspectSettings.wrapperList] = new LineTable(value);
+                this.properties[ConfigDictionary.wrapperList] = new LineTable(value);
             }
         }
 
@@ -142,7 +142,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get { return this.properties.DeleteEditor(TextFileSerializer.ShowBuilder(24193), AspectSettings.DisposeTreeNode(12332) != 0); }
             set
             {
-                this.properties[AspectSettings.optionsLength] = value ? DiskStream.FreeWindow : DiskStream.HideDockingPane;
+                this.properties[ConfigDictionary.optionsLength] = value ? DiskStream.FreeWindow : DiskStream.HideDockingPane;
             }
         }
 
@@ -154,11 +154,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Null removes the entry instead of storing an empty string.
                 if (value != null)
                 {
-                    this.properties[AspectSettings.childOutput] = new AddinCollection(value);
+                    this.properties[ConfigDictionary.childOutput] = new AddinCollection(value);
                 }
                 else
                 {
-                    this.properties[AspectSettings.childOutput] = null;
+                    this.properties[ConfigDictionary.childOutput] = null;
                 }
             }
         }
@@ -170,11 +170,11 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (value != null)
                 {
-                    this.properties[AspectSettings.namesDisposed] = new AddinCollection(value);
+                    this.properties[ConfigDictionary.namesDisposed] = new AddinCollection(value);
                 }
                 else
                 {
-                    this.properties[AspectSettings.namesDisposed] = null;
+                    this.properties[ConfigDictionary.namesDisposed] = null;
                 }
             }
         }
@@ -186,11 +186,11 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (value != null)
                 {
-                    this.properties[AspectSettings.rootColor] = new AddinCollection(value);
+                    this.properties[ConfigDictionary.rootColor] = new AddinCollection(value);
                 }
                 else
                 {
-                    this.properties[AspectSettings.rootColor] = null;
+                    this.properties[ConfigDictionary.rootColor] = null;
                 }
             }
         }
@@ -214,7 +214,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public bool ReduceGroup
         {
             get { return this.properties.DeleteEditor(TextFileSerializer.ShowBuilder(14321), AspectSettings.DisposeTreeNode(12336) != 0); }
-            set { this.properties[AspectSettings.idCount] = value ? AspectSettings.syncObjectEnabled : AspectSettings.optionsPosition; }
+            set { this.properties[ConfigDictionary.idCount] = value ? ConfigDictionary.syncObjectEnabled : ConfigDictionary.optionsPosition; }
         }
     }
 }

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Interprets the encoded drawing instructions of a document entry.
     /// </summary>
-    public class LineStack
+    internal class LineStack
     {
         //---- Entries currently being processed, to avoid recursion
         Dictionary<int, int> objectDictionary;
@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private bool hasAttributes;
 
         // Stack buffer
-        private PartitionCollection[] stackBuffer;
+        private EditorAttribute[] stackBuffer;
 
         // Current entry in the stack buffer
         private int currentObjectPointer;
@@ -53,7 +53,7 @@ namespace GARSALIX.Applications.PDFXplorer
             attributeList = new double[100];
             // There are 50 attribute slots. Writes happen only while currentObjectPointer is
             // inside this range.
-            stackBuffer = new PartitionCollection[50];
+            stackBuffer = new EditorAttribute[50];
             objectDictionary = new Dictionary<int, int>();
         }
 
@@ -464,9 +464,9 @@ namespace GARSALIX.Applications.PDFXplorer
             // rather than the output, and the slot is overwritten each time.
             if (hasAttributes && (currentObjectPointer >= 0) && (currentObjectPointer < stackBuffer.Length))
             {
-                stackBuffer[currentObjectPointer] = new PartitionCollection();
-                stackBuffer[currentObjectPointer].SearchFile = length;
-                stackBuffer[currentObjectPointer].RebuildToolbar = height;
+                stackBuffer[currentObjectPointer] = new EditorAttribute();
+                stackBuffer[currentObjectPointer].ProcessOutline = length;
+                stackBuffer[currentObjectPointer].DetachSolution = height;
             }
             else
             {
@@ -481,9 +481,9 @@ namespace GARSALIX.Applications.PDFXplorer
             double height = roots.ReplaceFunction();
             if (hasAttributes && (currentObjectPointer >= 0) && (currentObjectPointer < stackBuffer.Length))
             {
-                stackBuffer[currentObjectPointer] = new PartitionCollection();
-                stackBuffer[currentObjectPointer].SearchFile = (float)height;
-                stackBuffer[currentObjectPointer].RebuildToolbar = FileStream.AllocateMenu(1095443);
+                stackBuffer[currentObjectPointer] = new EditorAttribute();
+                stackBuffer[currentObjectPointer].ProcessOutline = (float)height;
+                stackBuffer[currentObjectPointer].DetachSolution = FileStream.AllocateMenu(1095443);
             }
             else
             {
@@ -498,9 +498,9 @@ namespace GARSALIX.Applications.PDFXplorer
             double height = roots.ReplaceFunction();
             if (hasAttributes && (currentObjectPointer >= 0) && (currentObjectPointer < stackBuffer.Length))
             {
-                stackBuffer[currentObjectPointer] = new PartitionCollection();
-                stackBuffer[currentObjectPointer].SearchFile = FileStream.AllocateMenu(1095471);
-                stackBuffer[currentObjectPointer].RebuildToolbar = height;
+                stackBuffer[currentObjectPointer] = new EditorAttribute();
+                stackBuffer[currentObjectPointer].ProcessOutline = FileStream.AllocateMenu(1095471);
+                stackBuffer[currentObjectPointer].DetachSolution = height;
             }
             else
             {
@@ -859,28 +859,28 @@ namespace GARSALIX.Applications.PDFXplorer
 
                     if (currentObjectPointer == FileStream.ProcessOutline(1095771))
                     {
-                        double pointY = stackBuffer[FileStream.ProcessOutline(1095775)].SearchFile;
-                        double pointX = stackBuffer[FileStream.ProcessOutline(1095779)].RebuildToolbar;
+                        double pointY = stackBuffer[FileStream.ProcessOutline(1095775)].ProcessOutline;
+                        double pointX = stackBuffer[FileStream.ProcessOutline(1095779)].DetachSolution;
 
-                        double deltaY = pointY + stackBuffer[FileStream.ProcessOutline(1095783)].SearchFile;
-                        double deltaX = pointX + stackBuffer[FileStream.ProcessOutline(1095787)].RebuildToolbar;
+                        double deltaY = pointY + stackBuffer[FileStream.ProcessOutline(1095783)].ProcessOutline;
+                        double deltaX = pointX + stackBuffer[FileStream.ProcessOutline(1095787)].DetachSolution;
 
-                        double right = stackBuffer[FileStream.ProcessOutline(1095791)].SearchFile;
-                        double left = stackBuffer[FileStream.ProcessOutline(1095795)].RebuildToolbar;
+                        double right = stackBuffer[FileStream.ProcessOutline(1095791)].ProcessOutline;
+                        double left = stackBuffer[FileStream.ProcessOutline(1095795)].DetachSolution;
 
-                        double offsetY2 = stackBuffer[FileStream.ProcessOutline(1095799)].SearchFile;
-                        double offsetX2 = stackBuffer[FileStream.ProcessOutline(1095803)].RebuildToolbar;
+                        double offsetY2 = stackBuffer[FileStream.ProcessOutline(1095799)].ProcessOutline;
+                        double offsetX2 = stackBuffer[FileStream.ProcessOutline(1095803)].DetachSolution;
 
                         contextEditors.EditDockingPane(deltaY, deltaX, right, left, offsetY2, offsetX2);
 
-                        deltaY = stackBuffer[FileStream.ProcessOutline(1095807)].SearchFile;
-                        deltaX = stackBuffer[FileStream.ProcessOutline(1095811)].RebuildToolbar;
+                        deltaY = stackBuffer[FileStream.ProcessOutline(1095807)].ProcessOutline;
+                        deltaX = stackBuffer[FileStream.ProcessOutline(1095811)].DetachSolution;
 
-                        right = stackBuffer[FileStream.ProcessOutline(1095815)].SearchFile;
-                        left = stackBuffer[FileStream.ProcessOutline(1095819)].RebuildToolbar;
+                        right = stackBuffer[FileStream.ProcessOutline(1095815)].ProcessOutline;
+                        left = stackBuffer[FileStream.ProcessOutline(1095819)].DetachSolution;
 
-                        offsetY2 = stackBuffer[FileStream.ProcessOutline(1095823)].SearchFile;
-                        offsetX2 = stackBuffer[FileStream.ProcessOutline(1095827)].RebuildToolbar;
+                        offsetY2 = stackBuffer[FileStream.ProcessOutline(1095823)].ProcessOutline;
+                        offsetX2 = stackBuffer[FileStream.ProcessOutline(1095827)].DetachSolution;
 
                         contextEditors.EditDockingPane(deltaY, deltaX, right, left, offsetY2, offsetX2);
                     }

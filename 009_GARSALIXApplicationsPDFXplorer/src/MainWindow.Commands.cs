@@ -3,6 +3,7 @@ using System;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Container;
 
 
 namespace GARSALIX.Applications.PDFXplorer

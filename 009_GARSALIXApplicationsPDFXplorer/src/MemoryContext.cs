@@ -8,11 +8,11 @@ namespace GARSALIX.Applications.PDFXplorer
     /// leaves the stream on the next unread byte. The buffer is supplied by the caller, and its
     /// length caps how many bytes a token can store.
     /// </summary>
-    public class MemoryContext
+    internal class MemoryContext
     {
-        private BitmapResolver stream;
+        private DockingPaneLayout stream;
 
-        internal MemoryContext(BitmapResolver stream)
+        internal MemoryContext(DockingPaneLayout stream)
         {
             this.stream = stream;
         }
@@ -100,7 +100,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         /// <summary>
-        /// Consumes bytes while the whitespace test holds. The first byte that fails is pushed
+        /// Consumes bytes while the ActivatorScope test holds. The first byte that fails is pushed
         /// back for the next read. At end of input nothing is pushed back.
         /// </summary>
         internal void AllocateStub()
@@ -109,7 +109,7 @@ namespace GARSALIX.Applications.PDFXplorer
             do
             {
                 tokenByte = this.stream.ReadByte();
-            } while (ToolboxSettings.RebuildToolbar(tokenByte));
+            } while (ActivatorScope.DetachSolution(tokenByte));
             if (tokenByte != -1)
                 this.stream.Seek(-1, SeekOrigin.Current);
         }

@@ -5,12 +5,13 @@ namespace GARSALIX.Applications.PDFXplorer
 	using System;
 	using System.IO;
 
+	using DevExpress.XtraBars.Ribbon;
 	using DevExpress.XtraTreeList.Nodes;
 
 	#endregion
 
 	/// <summary>
-	/// Page collection that mirrors its items into a tree of ReferenceManager nodes, keeping each node's
+	/// Page collection that mirrors its items into a tree of StoreInfo nodes, keeping each node's
 	/// child list, parent link and descendant count in step with the collection.
 	/// </summary>
 	public class MemoryTable : System.Collections.ObjectModel.Collection<DialogFactory>
@@ -18,7 +19,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		#region Members
 
 		private PcitureOptions			wrapperSet;
-		private ReferenceManager				 colorInitialized;
+		private StoreInfo				 colorInitialized;
 
 		#endregion
 
@@ -35,9 +36,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.wrapperSet			 = wrapperSet;
 			// The root node comes from the record registered under colorPosition; every later tree
 			// update writes through this reference.
-			this.colorInitialized	 = wrapperSet.PrintNode.RegisterSymbol[AspectSettings.colorPosition] as ReferenceManager;
+			this.colorInitialized	 = wrapperSet.PrintNode.RegisterSymbol[ActivitySite.colorPosition] as StoreInfo;
 
-			int count				 = this.colorInitialized.ToggleMemory(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(5724));
+			int count				 = this.colorInitialized.PublishAddin(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(5724));
 
 			AspectFactory children = this.colorInitialized[ActivitySite.generatorPosition] as AspectFactory;
 
@@ -47,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				children							= new AspectFactory();
 				this.colorInitialized[ActivitySite.generatorPosition]	= children;
-				this.colorInitialized[AspectSettings.previousWindow]		= new ImageLoader(FileStream.AllocateMenu(5728));
+				this.colorInitialized[ActivitySite.previousWindow]		= new SelectionService(FileStream.AllocateMenu(5728));
 			}
 
 			// When UnregisterForm is present its EditProcess count replaces the PublishAddin
@@ -95,8 +96,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					children.IncreaseControl(index, newItem.SortOutline);
 
-					newItem.SortOutline[AspectSettings.pathEnabled]		 = colorInitialized;
-					colorInitialized[AspectSettings.previousWindow]	 = new ImageLoader((double)children.GeneratePlugin);
+					newItem.SortOutline[ActivitySite.pathEnabled]		 = colorInitialized;
+					colorInitialized[ActivitySite.previousWindow]	 = new SelectionService((double)children.GeneratePlugin);
 				}
 				else
 				{
@@ -189,8 +190,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			AspectFactory children = colorInitialized[ActivitySite.generatorPosition] as AspectFactory;
 
 			children[index]						 = newItem.SortOutline;
-			newItem.SortOutline[AspectSettings.pathEnabled]		 = colorInitialized;
-			colorInitialized[AspectSettings.previousWindow]	 = new ImageLoader(children.GeneratePlugin);
+			newItem.SortOutline[ActivitySite.pathEnabled]		 = colorInitialized;
+			colorInitialized[ActivitySite.previousWindow]	 = new SelectionService(children.GeneratePlugin);
 			newItem.ListClient					 = wrapperSet;
 		}
 
@@ -232,13 +233,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			// nodes for items that are gone.
 			children.SelectStore();
 
-			colorInitialized[AspectSettings.previousWindow] = new ImageLoader(FileStream.AllocateMenu(5572));
+			colorInitialized[ActivitySite.previousWindow] = new SelectionService(FileStream.AllocateMenu(5572));
 		}
 
 		//======================
 		// DetachSolution()
 		//======================
-		internal int DetachSolution(ConnectionList wrapperSet)
+		internal int DetachSolution(MethodStack wrapperSet)
 		{
 			for (int i = FileStream.ProcessOutline(5580); i < Count; i += FileStream.ProcessOutline(5584))
 			{
@@ -263,7 +264,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		//=========================
 		// AllocateMenu()
 		//=========================
-		private void AllocateMenu(int wrapperSet, ConnectionList colorInitialized)
+		private void AllocateMenu(int wrapperSet, MethodStack colorInitialized)
 		{
 			DialogFactory sibling			 = null;
 			int offset					 = FileStream.ProcessOutline(5592);
@@ -281,7 +282,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				offset					 = FileStream.ProcessOutline(5612);
 			}
 
-			ConnectionList parent				 = sibling.SelectToolbar[AspectSettings.pathEnabled] as ConnectionList;
+			MethodStack parent				 = sibling.SelectToolbar[ActivitySite.pathEnabled] as MethodStack;
 
 			if (parent != null)
 			{
@@ -300,21 +301,21 @@ namespace GARSALIX.Applications.PDFXplorer
 
 					kids.IncreaseControl(position + offset, colorInitialized);
 
-					colorInitialized[AspectSettings.pathEnabled] = parent;
+					colorInitialized[ActivitySite.pathEnabled] = parent;
 				}
 
 				// Every ancestor's count is raised by one, up to the root, so that the counts stay
 				// equal to the descendants below each node.
 				while (parent != null)
 				{
-					ImageLoader counter = parent[AspectSettings.previousWindow] as ImageLoader;
+					SelectionService counter = parent[ActivitySite.previousWindow] as SelectionService;
 
 					if (counter != null)
 					{
-						parent[AspectSettings.previousWindow] = new ImageLoader(counter.EditPage + FileStream.AllocateMenu(5628));
+						parent[ActivitySite.previousWindow] = new SelectionService(counter.CopyComponent + FileStream.AllocateMenu(5628));
 					}
 
-					parent = parent[AspectSettings.pathEnabled] as ConnectionList;
+					parent = parent[ActivitySite.pathEnabled] as MethodStack;
 				}
 			}
 		}
@@ -324,22 +325,22 @@ namespace GARSALIX.Applications.PDFXplorer
 		//=========================
 		private void GenerateLine(DialogFactory wrapperSet)
 		{
-			ConnectionList emptied	 = null;
-			ConnectionList child	 = wrapperSet.SelectToolbar;
-			ConnectionList parent	 = child[AspectSettings.pathEnabled] as ConnectionList;
+			MethodStack emptied	 = null;
+			MethodStack child	 = wrapperSet.SelectToolbar;
+			MethodStack parent	 = child[ActivitySite.pathEnabled] as MethodStack;
 
 			while (parent != null)
 			{
 				emptied = null;
-				ImageLoader counter	 = parent[AspectSettings.previousWindow] as ImageLoader;
+				SelectionService counter	 = parent[ActivitySite.previousWindow] as SelectionService;
 
 				if (counter != null)
 				{
 					// Each ancestor loses one from its count; an ancestor that drops to the tested
 					// count is itself removed from its own parent on the next pass.
-					double remaining = counter.EditPage - FileStream.AllocateMenu(5636);
+					double remaining = counter.CopyComponent - FileStream.AllocateMenu(5636);
 
-					parent[AspectSettings.previousWindow] = new ImageLoader(remaining);
+					parent[ActivitySite.previousWindow] = new SelectionService(remaining);
 					emptied = remaining == FileStream.AllocateMenu(5644) ? parent : null;
 				}
 
@@ -349,13 +350,13 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					kids.SaveToolbox(child);
 
-					child[AspectSettings.pathEnabled] = null;
+					child[ActivitySite.pathEnabled] = null;
 				}
 
 				// After the first level, the node unlinked is the emptied parent, if any, so empty
 				// intermediate nodes are pruned bottom-up.
 				child = emptied;
-				parent = parent[AspectSettings.pathEnabled] as ConnectionList;
+				parent = parent[ActivitySite.pathEnabled] as MethodStack;
 			}
 		}
 
@@ -410,7 +411,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		//=========================
 		// AddPage()
 		//=========================
-		private void AddPage(AspectFactory wrapperSet, ConnectionList colorInitialized)
+		private void AddPage(AspectFactory wrapperSet, MethodStack colorInitialized)
 		{
 			AspectFactory groups	 = new AspectFactory();
 
@@ -435,27 +436,27 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			for (int g = FileStream.ProcessOutline(5692); g < groupCount; g += FileStream.ProcessOutline(5704))
 			{
-				ReferenceManager group						 = new ReferenceManager();
-				group[AspectSettings.lastNode]					 = AspectSettings.colorPosition;
-				group[AspectSettings.previousWindow]					 = new ImageLoader(sizes[g]);
+				StoreInfo group						 = new StoreInfo();
+				group[ActivitySite.lastNode]					 = ActivitySite.colorPosition;
+				group[ActivitySite.previousWindow]					 = new SelectionService(sizes[g]);
 
 				AspectFactory members					 = new AspectFactory();
 
 				group[ActivitySite.generatorPosition]					 = members;
-				group[AspectSettings.pathEnabled]					 = colorInitialized;
+				group[ActivitySite.pathEnabled]					 = colorInitialized;
 
 				for (int k = start; k < start + sizes[g]; k += FileStream.ProcessOutline(5696))
 				{
-					ConnectionList node = wrapperSet[k] as ConnectionList;
+					MethodStack node = wrapperSet[k] as MethodStack;
 
 					if (node != null)
 					{
-						members.CheckDeployment(node);
-						node[AspectSettings.pathEnabled] = group;
+						members.DisableQueue(node);
+						node[ActivitySite.pathEnabled] = group;
 					}
 				}
 
-				groups.CheckDeployment(group);
+				groups.DisableQueue(group);
 
 				// Groups that are still too large are split again, so every level ends within the
 				// size limit.
@@ -480,7 +481,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		//=========================
 		// DisableVector()
 		//=========================
-		private void DisableVector(AspectFactory wrapperSet, ConnectionList colorInitialized)
+		private void DisableVector(AspectFactory wrapperSet, MethodStack colorInitialized)
 		{
 			AspectFactory groups	 = new AspectFactory();
 
@@ -492,27 +493,27 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// Groups are filled up to maxSize, and the last one takes what remains.
 				int size				 = System.Math.Min(remaining, maxSize);
-				ReferenceManager group		 = new ReferenceManager();
+				StoreInfo group		 = new StoreInfo();
 
-				group[AspectSettings.lastNode]		 = AspectSettings.colorPosition;
-				group[AspectSettings.previousWindow]		 = new ImageLoader(size);
+				group[ActivitySite.lastNode]		 = ActivitySite.colorPosition;
+				group[ActivitySite.previousWindow]		 = new SelectionService(size);
 
 				AspectFactory members	 = new AspectFactory();
 				group[ActivitySite.generatorPosition]		 = members;
-				group[AspectSettings.pathEnabled]		 = colorInitialized;
+				group[ActivitySite.pathEnabled]		 = colorInitialized;
 
 				for (int k = start; k < start + size; k += FileStream.ProcessOutline(5716))
 				{
-					ConnectionList node = wrapperSet[k] as ConnectionList;
+					MethodStack node = wrapperSet[k] as MethodStack;
 
 					if (node != null)
 					{
-						members.CheckDeployment(node);
-						node[AspectSettings.pathEnabled] = group;
+						members.DisableQueue(node);
+						node[ActivitySite.pathEnabled] = group;
 					}
 				}
 
-				groups.CheckDeployment(group);
+				groups.DisableQueue(group);
 
 				remaining					-= size;
 				start						+= size;

@@ -20,11 +20,11 @@ namespace GARSALIX.Applications.PDFXplorer
             // do not add the same items twice
             if (IndexOf(newItem) == FileStream.ProcessOutline(2414271))
             {
-                AspectFactory indexDict = this.wrapperSet.SortOutline[AspectSettings.versionInitialized] as AspectFactory;
+                AspectFactory indexDict = this.wrapperSet.SortOutline[ActivitySite.versionInitialized] as AspectFactory;
                 if(indexDict == null)
                 {
                     indexDict = new AspectFactory();
-                    this.wrapperSet.SortOutline[AspectSettings.versionInitialized] = indexDict;
+                    this.wrapperSet.SortOutline[ActivitySite.versionInitialized] = indexDict;
                 }
 
                 base.InsertItem(index, newItem);
@@ -34,7 +34,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if(indexDict.JoinDialog(newItem.CloseAddin) == FileStream.ProcessOutline(2414275))
                 {
                     indexDict.IncreaseControl(index, newItem.CloseAddin);
-                    newItem.CloseAddin[AspectSettings.timerAvailable] = this.wrapperSet.SortOutline;
+                    newItem.CloseAddin[ActivitySite.timerAvailable] = this.wrapperSet.SortOutline;
                 }
             }
         }
@@ -46,14 +46,14 @@ namespace GARSALIX.Applications.PDFXplorer
             oldItem.UnregisterDrive = null;
             base.SetItem(index, newItem);
             newItem.UnregisterDrive = wrapperSet;
-            AspectFactory indexDict = this.wrapperSet.SortOutline[AspectSettings.versionInitialized] as AspectFactory;
+            AspectFactory indexDict = this.wrapperSet.SortOutline[ActivitySite.versionInitialized] as AspectFactory;
             if(indexDict == null)
             {
                 indexDict = new AspectFactory();
-                this.wrapperSet.SortOutline[AspectSettings.versionInitialized] = indexDict;
+                this.wrapperSet.SortOutline[ActivitySite.versionInitialized] = indexDict;
             }
             indexDict[index] = newItem.CloseAddin;
-            newItem.CloseAddin[AspectSettings.timerAvailable] = this.wrapperSet.SortOutline;
+            newItem.CloseAddin[ActivitySite.timerAvailable] = this.wrapperSet.SortOutline;
         }
 
         protected override void RemoveItem(int index)
@@ -61,8 +61,8 @@ namespace GARSALIX.Applications.PDFXplorer
             ComponentEventArgs oldItem = Items[index];
             oldItem.UnregisterDrive = null;
             base.RemoveItem(index);
-            AspectFactory indexDict = this.wrapperSet.SortOutline[AspectSettings.versionInitialized] as AspectFactory;
-            indexDict.DisposeDockingPane(index);
+            AspectFactory indexDict = this.wrapperSet.SortOutline[ActivitySite.versionInitialized] as AspectFactory;
+            indexDict.ReplaceDevice(index);
         }
 
         protected override void ClearItems()
@@ -71,9 +71,9 @@ namespace GARSALIX.Applications.PDFXplorer
             // pointing at the owner.
             for (int i = Count - FileStream.ProcessOutline(2414279); (i < FileStream.ProcessOutline(2414287) ? 1 : 0) == FileStream.ProcessOutline(2414291); i -= FileStream.ProcessOutline(2414283))
             {
-                this[i].CloseAddin[AspectSettings.timerAvailable] = null;
+                this[i].CloseAddin[ActivitySite.timerAvailable] = null;
             }
-            this.wrapperSet.SortOutline[AspectSettings.versionInitialized] = null;
+            this.wrapperSet.SortOutline[ActivitySite.versionInitialized] = null;
             base.ClearItems();
         }
 
@@ -98,9 +98,9 @@ namespace GARSALIX.Applications.PDFXplorer
             // is moved by hand to keep both indices aligned.
             base.RemoveItem(index);
             base.InsertItem(index + offset, item);
-            AspectFactory indexDict = this.wrapperSet.SortOutline[AspectSettings.versionInitialized] as AspectFactory;
-            ComponentLoader client = indexDict[index];
-            indexDict.DisposeDockingPane(index);
+            AspectFactory indexDict = this.wrapperSet.SortOutline[ActivitySite.versionInitialized] as AspectFactory;
+            ServerCollection client = indexDict[index];
+            indexDict.ReplaceDevice(index);
             indexDict.IncreaseControl(index + offset, client);
             return FileStream.ProcessOutline(2414323) != 0;
         }

@@ -94,12 +94,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Keeps the entry in the underlying set in step with the field. Null removes it.
                 if (childLock == null)
                 {
-                    keywordsToken.ListPartition[AspectSettings.handlerInitialized] = null;
+                    keywordsToken.ListPartition[ConfigDictionary.handlerInitialized] = null;
                 }
 
                 else
                 {
-                    keywordsToken.ListPartition[AspectSettings.handlerInitialized] =
+                    keywordsToken.ListPartition[ConfigDictionary.handlerInitialized] =
                         childLock.DetachView;
                 }
             }
@@ -110,12 +110,12 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 return keywordsToken.ListPartition.GenerateDrive(
-                     AspectSettings.nextSession, null);
+                     ConfigDictionary.nextSession, null);
             }
             set
             {
                 // Null clears the entry. Any other string is stored wrapped in an AddinCollection.
-                keywordsToken.ListPartition[AspectSettings.nextSession] = value == null ? null :
+                keywordsToken.ListPartition[ConfigDictionary.nextSession] = value == null ? null :
                     new AddinCollection(value);
             }
         }
@@ -149,7 +149,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // The stream is disposed in finally on success or failure, so loading must finish
             // reading before this returns.
-            System.IO.FileStream keywordsToken2 = new System.IO.FileStream(nextValues, (FileMode)AspectSettings.DisposeTreeNode(1988),
+            FileStream keywordsToken2 = new System.IO.FileStream(nextValues, (FileMode)AspectSettings.DisposeTreeNode(1988),
                  (FileAccess)AspectSettings.DisposeTreeNode(1992), (FileShare)AspectSettings.DisposeTreeNode(1996));
 
             try
@@ -174,7 +174,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         public virtual void TogglePciture(string nextValues, NodeTable keywordsToken, bool addressPosition)
         {
-            System.IO.FileStream outputCache = new System.IO.FileStream(nextValues, (FileMode)AspectSettings.DisposeTreeNode(2008),
+            FileStream outputCache = new System.IO.FileStream(nextValues, (FileMode)AspectSettings.DisposeTreeNode(2008),
                  (FileAccess)AspectSettings.DisposeTreeNode(2012), (FileShare)AspectSettings.DisposeTreeNode(2016));
 
             try
@@ -201,7 +201,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // The presence of the syncObjectHandle entry decides which subclass wraps the parsed
             // set.
-            if (moveField.ListPartition[AspectSettings.syncObjectHandle] == null)
+            if (moveField.ListPartition[ConfigDictionary.syncObjectHandle] == null)
             {
                 moveZIndex = new IconInfo(moveField);
             }

@@ -258,16 +258,16 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Builds the image dictionary from the fields set by GenerateLine, so GenerateLine must
         /// run first.
         /// </summary>
-        internal ViewEditor ReplaceFunction()
+        internal BookmarkStack ReplaceFunction()
         {
-            ViewEditor envelope = new ViewEditor();
+            BookmarkStack envelope = new BookmarkStack();
 
-            envelope[AspectSettings.activeWindow] = AspectSettings.parentReason;
-            envelope[ActivitySite.messageHeader] = new ImageLoader((double)width);
-            envelope[ActivitySite.nodeInstance] = new ImageLoader((double)height);
+            envelope[ActivitySite.activeWindow] = ActivitySite.parentReason;
+            envelope[ActivitySite.messageHeader] = new SelectionService((double)width);
+            envelope[ActivitySite.nodeInstance] = new SelectionService((double)height);
             // Rows from 16, 24 and 32-bit input were already expanded to 8 bits per channel, so
             // the reported component depth is capped at 8.
-            envelope[AspectSettings.managerInstance] = new ImageLoader((double)(bitsPerPixel <= 8 ? bitsPerPixel : 8));
+            envelope[ActivitySite.managerInstance] = new SelectionService((double)(bitsPerPixel <= 8 ? bitsPerPixel : 8));
             // GenerateLine leaves imageStream positioned at its end, so it is rewound before its
             // contents are handed on.
             imageStream.Position = 0;
@@ -277,11 +277,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
                     AspectFactory worker = new AspectFactory();
 
-                    worker.CheckDeployment(ActivitySite.managerList);
-                    worker.CheckDeployment(AspectSettings.captionHeader);
-                    worker.CheckDeployment(new ImageLoader(1.0));
-                    worker.CheckDeployment(new LineManager(palette));
-                    envelope[AspectSettings.uriDisposed] = worker;
+                    worker.DisableQueue(ActivitySite.managerList);
+                    worker.DisableQueue(ActivitySite.captionHeader);
+                    worker.DisableQueue(new SelectionService(1.0));
+                    worker.DisableQueue(new LineManager(palette));
+                    envelope[ActivitySite.uriDisposed] = worker;
                     break;
                 case 4:
                 case 8:
@@ -292,38 +292,38 @@ namespace GARSALIX.Applications.PDFXplorer
                     // 8 bits.
                     properties.RemoveTreeNode = 1 << (bitsPerPixel & 0xF);
                     properties.EditProcess = palette;
-                    envelope[AspectSettings.uriDisposed] = properties.DisconnectBitmap;
+                    envelope[ActivitySite.uriDisposed] = properties.DisconnectBitmap;
                     break;
                 case 16:
                 case 24:
                 case 32:
 
-                    envelope[AspectSettings.uriDisposed] = AspectSettings.captionHeader;
+                    envelope[ActivitySite.uriDisposed] = ActivitySite.captionHeader;
                     break;
                 default:
                     break;
             }
 
-            envelope[AspectSettings.lineID] = AspectSettings.activeUri;
+            envelope[ActivitySite.lineID] = ActivitySite.activeUri;
 
-            envelope.UnregisterActivator = PathEditor.AddPage(imageStream);
+            envelope.DisposeProcess = PathEditor.AddPage(imageStream);
             // The mask is built with the same width and height as the image and 8 bits per sample,
             // one byte per pixel.
             if (alphaStream != null)
             {
-                ViewEditor mipEnvelope = new ViewEditor();
+                BookmarkStack mipEnvelope = new BookmarkStack();
 
-                mipEnvelope[ActivitySite.messageHeader] = new ImageLoader((double)width);
-                mipEnvelope[ActivitySite.nodeInstance] = new ImageLoader((double)height);
-                mipEnvelope[AspectSettings.managerInstance] = new ImageLoader(8.0);
-                mipEnvelope[AspectSettings.activeWindow] = AspectSettings.parentReason;
+                mipEnvelope[ActivitySite.messageHeader] = new SelectionService((double)width);
+                mipEnvelope[ActivitySite.nodeInstance] = new SelectionService((double)height);
+                mipEnvelope[ActivitySite.managerInstance] = new SelectionService(8.0);
+                mipEnvelope[ActivitySite.activeWindow] = ActivitySite.parentReason;
 
-                mipEnvelope[AspectSettings.uriDisposed] = AspectSettings.rootOutput;
+                mipEnvelope[ActivitySite.uriDisposed] = ActivitySite.rootOutput;
 
-                mipEnvelope[AspectSettings.lineID] = AspectSettings.activeUri;
+                mipEnvelope[ActivitySite.lineID] = ActivitySite.activeUri;
 
-                mipEnvelope.UnregisterActivator = PathEditor.AddPage(alphaStream);
-                envelope[AspectSettings.activeManager] = mipEnvelope;
+                mipEnvelope.DisposeProcess = PathEditor.AddPage(alphaStream);
+                envelope[ActivitySite.activeManager] = mipEnvelope;
             }
 
             return envelope;

@@ -61,13 +61,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 viewMenuItem.DetachView = this;
             }
 
-            ToolboxCollection dataDisposed = nextValues[AspectSettings.colorHeader] as ToolboxCollection;
+            ToolboxCollection dataDisposed = nextValues[ConfigDictionary.colorHeader] as ToolboxCollection;
             if (dataDisposed != null)
             {
                 lastHandler = new ComponentHelper(dataDisposed);
             }
 
-            AspectStack nextHandle = nextValues[AspectSettings.parentAddress] as AspectStack;
+            AspectStack nextHandle = nextValues[ConfigDictionary.parentAddress] as AspectStack;
             if (nextHandle != null)
             {
                 deleteEditor = new FunctionStream(nextHandle);
@@ -81,11 +81,11 @@ namespace GARSALIX.Applications.PDFXplorer
             : base(new PathEditor())
         {
             cropWindow = new AssemblyToken(this, false, false);
-            PublishOutline[AspectSettings.childTimer] = AspectSettings.childCaption;
+            PublishOutline[ConfigDictionary.childTimer] = ConfigDictionary.childCaption;
 
-            PublishOutline[AspectSettings.idCollection] = new AddinStack();
+            PublishOutline[ConfigDictionary.idCollection] = new AddinStack();
             AspectStack keywordsToken = new AspectStack();
-            PublishOutline[AspectSettings.manager] = keywordsToken;
+            PublishOutline[ConfigDictionary.manager] = keywordsToken;
             // The crop window's content stream becomes the page's first and only content stream.
             keywordsToken.DisposeActivity(cropWindow.UnregisterPage);
 
@@ -124,14 +124,14 @@ namespace GARSALIX.Applications.PDFXplorer
                 addressPosition[ConfigDictionary.dataDisposed] = nextValues.publishCommand.ShowBuilder;
             }
 
-            if (addressPosition[AspectSettings.previousReason] == null && nextValues.resolveNode != null)
+            if (addressPosition[ConfigDictionary.previousReason] == null && nextValues.resolveNode != null)
             {
-                addressPosition[AspectSettings.previousReason] = nextValues.resolveNode.ShowBuilder;
+                addressPosition[ConfigDictionary.previousReason] = nextValues.resolveNode.ShowBuilder;
             }
 
-            if (addressPosition[AspectSettings.urlLength] == null)
+            if (addressPosition[ConfigDictionary.urlLength] == null)
             {
-                addressPosition[AspectSettings.urlLength] = new LineTable(nextValues.SaveVector);
+                addressPosition[ConfigDictionary.urlLength] = new LineTable(nextValues.SaveVector);
             }
 
             CheckAssembly(PublishOutline);
@@ -144,13 +144,13 @@ namespace GARSALIX.Applications.PDFXplorer
             viewMenuItem = new RegistryConverter(null);
             viewMenuItem.DetachView = this;
 
-            ToolboxCollection dataDisposed = addressPosition[AspectSettings.colorHeader] as ToolboxCollection;
+            ToolboxCollection dataDisposed = addressPosition[ConfigDictionary.colorHeader] as ToolboxCollection;
             if (dataDisposed != null)
             {
                 lastHandler = new ComponentHelper(dataDisposed);
             }
 
-            AspectStack nextHandle = addressPosition[AspectSettings.parentAddress] as AspectStack;
+            AspectStack nextHandle = addressPosition[ConfigDictionary.parentAddress] as AspectStack;
             if (nextHandle != null)
             {
                 deleteEditor = new FunctionStream(nextHandle);
@@ -182,10 +182,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private void CheckAssembly(PathEditor nextValues)
         {
-            AddinStack idCollection = nextValues[AspectSettings.idCollection] as AddinStack;
+            AddinStack idCollection = nextValues[ConfigDictionary.idCollection] as AddinStack;
             if (idCollection != null)
             {
-                idCollection[AspectSettings.childTimer] = null;
+                idCollection[ConfigDictionary.childTimer] = null;
             }
 
             AspectStack manager = BuilderDictionary.GenerateOutline(nextValues, ConfigDictionary.dataDisposed) as AspectStack;
@@ -199,7 +199,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else
                 {
-                    throw new ActivityStack("Keyword liveList is not of the expected size");
+                    throw new DatabaseTable("Keyword liveList is not of the expected size");
                 }
             }
             else
@@ -207,7 +207,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 PublishCommand = new ToolboxTree(0, 0, 0, 0);
             }
 
-            AspectStack handlerDisposed = BuilderDictionary.GenerateOutline(nextValues, AspectSettings.previousReason) as AspectStack;
+            AspectStack handlerDisposed = BuilderDictionary.GenerateOutline(nextValues, ConfigDictionary.previousReason) as AspectStack;
             if (handlerDisposed != null)
             {
                 if (handlerDisposed.FindForm == 3)
@@ -235,30 +235,30 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else
                 {
-                    throw new ActivityStack("Keyword dictionary is not of the expected size");
+                    throw new DatabaseTable("Keyword dictionary is not of the expected size");
                 }
             }
 
             // Optional boxes that are not exactly two numbers long are skipped without error.
-            AspectStack nameMap = BuilderDictionary.GenerateOutline(nextValues, AspectSettings.activeContainer) as AspectStack;
+            AspectStack nameMap = BuilderDictionary.GenerateOutline(nextValues, ConfigDictionary.activeContainer) as AspectStack;
             if (nameMap != null && nameMap.FindForm == 2)
             {
                 disconnectBookmark = new ToolboxTree(nameMap);
             }
 
-            AspectStack valuesIDs = BuilderDictionary.GenerateOutline(nextValues, AspectSettings.nameMap) as AspectStack;
+            AspectStack valuesIDs = BuilderDictionary.GenerateOutline(nextValues, ConfigDictionary.nameMap) as AspectStack;
             if (valuesIDs != null && valuesIDs.FindForm == 2)
             {
                 copyIcon = new ToolboxTree(valuesIDs);
             }
 
-            AspectStack lastURL = BuilderDictionary.GenerateOutline(nextValues, AspectSettings.lastWrapper) as AspectStack;
+            AspectStack lastURL = BuilderDictionary.GenerateOutline(nextValues, ConfigDictionary.lastWrapper) as AspectStack;
             if (lastURL != null && lastURL.FindForm == 2)
             {
                 resolvePackage = new ToolboxTree(lastURL);
             }
 
-            LineTable addressPosition = BuilderDictionary.GenerateOutline(nextValues, AspectSettings.urlLength) as LineTable;
+            LineTable addressPosition = BuilderDictionary.GenerateOutline(nextValues, ConfigDictionary.urlLength) as LineTable;
             if (addressPosition != null)
             {
                 // The rotation is read as an int, so any fraction is dropped before the range
@@ -339,33 +339,33 @@ namespace GARSALIX.Applications.PDFXplorer
             AspectStack nextHandle = null;
             // The content entry can be missing, a single stream, a single reference or an array;
             // it is always made into an array before any content is added.
-            if (PublishOutline[AspectSettings.manager] == null)
+            if (PublishOutline[ConfigDictionary.manager] == null)
             {
                 nextHandle = new AspectStack();
-                PublishOutline[AspectSettings.manager] = nextHandle;
+                PublishOutline[ConfigDictionary.manager] = nextHandle;
             }
             else
             {
-                nextHandle = PublishOutline[AspectSettings.manager] as AspectStack;
+                nextHandle = PublishOutline[ConfigDictionary.manager] as AspectStack;
             }
 
             if (nextHandle == null)
             {
                 nextHandle = new AspectStack();
-                ToolboxCollection lastData = PublishOutline[AspectSettings.manager] as ToolboxCollection;
+                ToolboxCollection lastData = PublishOutline[ConfigDictionary.manager] as ToolboxCollection;
                 if (lastData != null)
                 {
                     nextHandle.DisposeActivity(lastData);
                 }
                 else
                 {
-                    MethodLayout methodParametersCount = PublishOutline[AspectSettings.manager] as MethodLayout;
+                    MethodLayout methodParametersCount = PublishOutline[ConfigDictionary.manager] as MethodLayout;
                     if (methodParametersCount != null)
                     {
                         nextHandle.DisposeActivity(methodParametersCount);
                     }
                 }
-                PublishOutline[AspectSettings.manager] = nextHandle;
+                PublishOutline[ConfigDictionary.manager] = nextHandle;
             }
 
             // Bits 0x01 and 0x02 create the windows, while bits 0x20 and 0x10 put their content
@@ -406,10 +406,10 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // A single reference to the annotations is resolved through the document before the
             // loop.
-            AspectStack shapeTable = PublishOutline[AspectSettings.handlerDisposed] as AspectStack;
+            AspectStack shapeTable = PublishOutline[ConfigDictionary.handlerDisposed] as AspectStack;
             if (shapeTable == null)
             {
-                MethodLayout mmshapeTable = PublishOutline[AspectSettings.handlerDisposed] as MethodLayout;
+                MethodLayout mmshapeTable = PublishOutline[ConfigDictionary.handlerDisposed] as MethodLayout;
                 if (mmshapeTable != null)
                 {
                     shapeTable = viewDeployment.ResolveStub.ExitPlugin.AddActivity(
@@ -449,15 +449,15 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // Each entry is linked back to this page's dictionary before it is turned into
                     // a view.
-                    tabsDisposed[AspectSettings.syncObjectEnabled] = PublishOutline;
-                    string extendEditing = tabsDisposed.GenerateDrive(AspectSettings.filterPosition, null);
+                    tabsDisposed[ConfigDictionary.syncObjectEnabled] = PublishOutline;
+                    string extendEditing = tabsDisposed.GenerateDrive(ConfigDictionary.filterPosition, null);
                     if (extendEditing == null)
                     {
                         // Entries with no filterPosition value and a childTimer other than "-"
                         // count as containers and are replaced by their children.
-                        if (tabsDisposed.GenerateDrive(AspectSettings.childTimer, null) != "-")
+                        if (tabsDisposed.GenerateDrive(ConfigDictionary.childTimer, null) != "-")
                         {
-                            AspectStack extendedCommand = tabsDisposed[AspectSettings.uriID] as AspectStack;
+                            AspectStack extendedCommand = tabsDisposed[ConfigDictionary.uriID] as AspectStack;
                             if (extendedCommand != null)
                             {
                                 int tabsDisposedOffset = 0;
@@ -520,13 +520,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     AddinResolver publishProject = deployMenuItem[n] as AddinResolver;
 
-                    if (publishProject.PrintProject[AspectSettings.nextAddress] != null)
+                    if (publishProject.PrintProject[ConfigDictionary.nextAddress] != null)
                     {
                         for (int p = 0; p < deployMenuItem.Count; p += 1)
                         {
                             // The match is by reference to the same underlying dictionary, not by
                             // equal content.
-                            if (publishProject.PrintProject[AspectSettings.nextAddress]
+                            if (publishProject.PrintProject[ConfigDictionary.nextAddress]
                                     == deployMenuItem[p].PrintProject)
                             {
                                 publishProject.RebuildStore = deployMenuItem[p];
@@ -541,7 +541,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void OrderFunction()
         {
-            AddinStack nextAddress = addressPosition[AspectSettings.variableSet] as AddinStack;
+            AddinStack nextAddress = addressPosition[ConfigDictionary.variableSet] as AddinStack;
             if (nextAddress != null)
             {
                 CheckOutline(nextAddress, ConfigDictionary.reference, ref orderBuilder);
@@ -562,11 +562,11 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (keywordsToken != null)
             {
-                AddinStack nextHandle = addressPosition[AspectSettings.variableSet] as AddinStack;
+                AddinStack nextHandle = addressPosition[ConfigDictionary.variableSet] as AddinStack;
                 if (nextHandle == null)
                 {
                     nextHandle = new AddinStack();
-                    addressPosition[AspectSettings.variableSet] = nextHandle;
+                    addressPosition[ConfigDictionary.variableSet] = nextHandle;
                 }
 
                 // Setting a value stores it under the given key, and the container is made when it
@@ -575,7 +575,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                AddinStack variableSet = addressPosition[AspectSettings.variableSet] as AddinStack;
+                AddinStack variableSet = addressPosition[ConfigDictionary.variableSet] as AddinStack;
                 if (variableSet != null)
                 {
                     variableSet[nextValues] = null;
@@ -583,7 +583,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     // dictionary.
                     if (variableSet.DeleteBookmark == 0)
                     {
-                        addressPosition[AspectSettings.variableSet] = null;
+                        addressPosition[ConfigDictionary.variableSet] = null;
                     }
                 }
             }
@@ -688,7 +688,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 Dictionary<ToolboxCollection, bool> keywordsToken
                 )
         {
-            AddinStack urlKeywords = nextValues[AspectSettings.nextUrl] as AddinStack;
+            AddinStack urlKeywords = nextValues[ConfigDictionary.nextUrl] as AddinStack;
 
             if (urlKeywords != null)
             {
@@ -708,7 +708,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                         keywordsToken[cpdfDisposedType] = true;
 
-                        string listCondition = cpdfDisposedType.GenerateDrive(AspectSettings.filterPosition, null);
+                        string listCondition = cpdfDisposedType.GenerateDrive(ConfigDictionary.filterPosition, null);
                         // Entries marked with exportMessage are removed from the parent, but the
                         // walk still follows their idCollection children.
                         if (listCondition == ConfigDictionary.exportMessage)
@@ -716,7 +716,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             urlKeywords[k] = null;
                         }
 
-                        AddinStack nextHandle = cpdfDisposedType[AspectSettings.idCollection] as AddinStack;
+                        AddinStack nextHandle = cpdfDisposedType[ConfigDictionary.idCollection] as AddinStack;
                         if (nextHandle != null)
                         {
                             DeleteBookmark(nextHandle, keywordsToken);
@@ -753,11 +753,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 lastHandler = value;
                 if (lastHandler != null)
                 {
-                    addressPosition[AspectSettings.colorHeader] = lastHandler.FormatSelection;
+                    addressPosition[ConfigDictionary.colorHeader] = lastHandler.FormatSelection;
                 }
                 else
                 {
-                    addressPosition[AspectSettings.colorHeader] = null;
+                    addressPosition[ConfigDictionary.colorHeader] = null;
                 }
             }
         }
@@ -856,7 +856,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (resolveNode != value)
                     {
                         resolveNode = value;
-                        PublishOutline[AspectSettings.previousReason] = resolveNode.ShowBuilder;
+                        PublishOutline[ConfigDictionary.previousReason] = resolveNode.ShowBuilder;
                     }
                 }
                 if (splitWindow != null)
@@ -890,7 +890,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (disconnectBookmark != value)
                     {
                         disconnectBookmark = value;
-                        PublishOutline[AspectSettings.activeContainer] = disconnectBookmark.ShowBuilder;
+                        PublishOutline[ConfigDictionary.activeContainer] = disconnectBookmark.ShowBuilder;
                     }
                 }
             }
@@ -915,7 +915,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (copyIcon != value)
                     {
                         copyIcon = value;
-                        PublishOutline[AspectSettings.nameMap] = copyIcon.ShowBuilder;
+                        PublishOutline[ConfigDictionary.nameMap] = copyIcon.ShowBuilder;
                     }
                 }
             }
@@ -932,7 +932,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (value == null)
                 {
-                    PublishOutline.LoadView(AspectSettings.lineInstance);
+                    PublishOutline.LoadView(ConfigDictionary.lineInstance);
                     resolvePackage = value;
                 }
                 else
@@ -940,7 +940,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (resolvePackage != value)
                     {
                         resolvePackage = value;
-                        PublishOutline[AspectSettings.lastWrapper] = resolvePackage.ShowBuilder;
+                        PublishOutline[ConfigDictionary.lastWrapper] = resolvePackage.ShowBuilder;
                     }
                 }
             }
@@ -1048,7 +1048,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                LineTable rotate = BuilderDictionary.GenerateOutline(addressPosition, AspectSettings.urlLength) as LineTable;
+                LineTable rotate = BuilderDictionary.GenerateOutline(addressPosition, ConfigDictionary.urlLength) as LineTable;
                 int nextURLRotate = rotate != null ? (int)rotate.CheckOutline : 0;
 
                 // The value is kept in 0..359 the same way as on load; a stored -90 reads back as
@@ -1073,7 +1073,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // the windows alone.
                 if (SaveVector != value)
                 {
-                    PublishOutline[AspectSettings.urlLength] = new LineTable((double)value);
+                    PublishOutline[ConfigDictionary.urlLength] = new LineTable((double)value);
 
                     if (splitWindow != null)
                     {
@@ -1092,7 +1092,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                LineTable highlightNumber = BuilderDictionary.GenerateOutline(addressPosition, AspectSettings.pathHeader) as LineTable;
+                LineTable highlightNumber = BuilderDictionary.GenerateOutline(addressPosition, ConfigDictionary.pathHeader) as LineTable;
                 double chosenHighlightNumber = (highlightNumber != null) ? highlightNumber.CheckOutline : 0;
 
                 // Negative zoom reads as 0. The setter only checks the upper limit, so a negative
@@ -1111,7 +1111,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentOutOfRangeException("MenuItemScope.Zoom cannot be larger than 100");
                 }
 
-                PublishOutline[AspectSettings.pathHeader] = new LineTable(value);
+                PublishOutline[ConfigDictionary.pathHeader] = new LineTable(value);
             }
         }
 
@@ -1126,11 +1126,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 deleteEditor = value;
                 if (deleteEditor != null)
                 {
-                    ReplaceAssembly[AspectSettings.parentAddress] = deleteEditor.ShowBuilder;
+                    ReplaceAssembly[ConfigDictionary.parentAddress] = deleteEditor.ShowBuilder;
                 }
                 else
                 {
-                    ReplaceAssembly[AspectSettings.parentAddress] = null;
+                    ReplaceAssembly[ConfigDictionary.parentAddress] = null;
                 }
             }
         }
@@ -1153,7 +1153,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 ImageLoader streamUse = ImageLoader.iPdfRenderer;
-                string imageLibraryString = ReplaceAssembly.GenerateDrive(AspectSettings.userDataInitialized, null);
+                string imageLibraryString = ReplaceAssembly.GenerateDrive(ConfigDictionary.userDataInitialized, null);
                 switch (imageLibraryString)
                 {
                     case "Bitmap":
@@ -1198,7 +1198,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         break;
                 }
                 // Values outside the four listed ones store null, which removes the entry.
-                ReplaceAssembly[AspectSettings.userDataInitialized] = nameString != null ? new ActivitySettings(nameString) : null;
+                ReplaceAssembly[ConfigDictionary.userDataInitialized] = nameString != null ? new ActivitySettings(nameString) : null;
             }
         }
 
@@ -1241,7 +1241,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void ReduceWindow()
         {
-            AspectStack windowDisposed = ReplaceAssembly[AspectSettings.manager] as AspectStack;
+            AspectStack windowDisposed = ReplaceAssembly[ConfigDictionary.manager] as AspectStack;
             if (windowDisposed != null)
             {
                 ServerLoader rectangleBuilder = new ServerLoader();
@@ -1261,8 +1261,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 typeString.ResolveAction = EmulatorTree.LoadMenu(rectangleBuilder);
                 // The merged streams become one stream, and the page's content entry then refers
                 // to that one stream instead of the array.
-                typeString[AspectSettings.lastData] = AspectSettings.lastMessage;
-                ReplaceAssembly[AspectSettings.manager] = typeString;
+                typeString[ConfigDictionary.lastData] = ConfigDictionary.lastMessage;
+                ReplaceAssembly[ConfigDictionary.manager] = typeString;
             }
         }
 
@@ -1331,15 +1331,15 @@ namespace GARSALIX.Applications.PDFXplorer
             cropWindow = null;
             viewWindow = null;
 
-            AddinStack tabsDisposed = addressPosition[AspectSettings.idCollection] as AddinStack;
+            AddinStack tabsDisposed = addressPosition[ConfigDictionary.idCollection] as AddinStack;
 
             // AddEditor wipes the dictionary; the nextAddress and idCollection entries are read
             // out first and then put back, and the childTimer marker is set again.
-            IconSet previousShapeURLHref = addressPosition[AspectSettings.nextAddress];
+            IconSet previousShapeURLHref = addressPosition[ConfigDictionary.nextAddress];
             addressPosition.AddEditor();
-            addressPosition[AspectSettings.nextAddress] = previousShapeURLHref;
-            addressPosition[AspectSettings.idCollection] = tabsDisposed;
-            addressPosition[AspectSettings.childTimer] = AspectSettings.childCaption;
+            addressPosition[ConfigDictionary.nextAddress] = previousShapeURLHref;
+            addressPosition[ConfigDictionary.idCollection] = tabsDisposed;
+            addressPosition[ConfigDictionary.childTimer] = ConfigDictionary.childCaption;
 
             if (tabsDisposed != null)
             {
@@ -1371,10 +1371,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
             List<SymbolHelper> connaryTogethers = new List<SymbolHelper>();
 
-            AddinStack tabsDisposed = addressPosition[AspectSettings.idCollection] as AddinStack;
+            AddinStack tabsDisposed = addressPosition[ConfigDictionary.idCollection] as AddinStack;
             if (tabsDisposed != null)
             {
-                AddinStack query = tabsDisposed[AspectSettings.nextUrl] as AddinStack;
+                AddinStack query = tabsDisposed[ConfigDictionary.nextUrl] as AddinStack;
                 if (query != null)
                 {
                     String[] currentURLKeywords = query.ReplaceAssembly;
@@ -1439,7 +1439,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             long currentPDFBoxDocPos = viewDeployment.ListConfig.ReduceGroup;
 
-            AspectStack windowDisposed = addressPosition[AspectSettings.manager] as AspectStack;
+            AspectStack windowDisposed = addressPosition[ConfigDictionary.manager] as AspectStack;
             // windowDisposed is not null-checked here, so this loop assumes the manager entry is
             // already an AspectStack; a single stream or an entry merged by ReduceWindow would
             // make it throw.
@@ -1449,7 +1449,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // Only entries with a lastData value are numbered and written, and the same test
                 // is used in both passes so the two lists match.
-                if (windowStringType != null && windowStringType[AspectSettings.lastData] != null)
+                if (windowStringType != null && windowStringType[ConfigDictionary.lastData] != null)
                 {
                     currentPDFBoxDocPos = windowStringType.OpenPage(
                                 viewDeployment.ListConfig,
@@ -1464,7 +1464,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 ToolboxCollection windowStringType = windowDisposed[n] as ToolboxCollection;
 
-                if (windowStringType != null && windowStringType[AspectSettings.lastData] != null)
+                if (windowStringType != null && windowStringType[ConfigDictionary.lastData] != null)
                 {
                     windowStringType.ListConfig(viewDeployment.ListConfig, windowStringType.OrderBuilder);
                     // Once written, the stream data is released.

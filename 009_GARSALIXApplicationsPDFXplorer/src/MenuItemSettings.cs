@@ -16,12 +16,12 @@ namespace GARSALIX.Applications.PDFXplorer
         public MenuItemSettings() : base()
         {
             valuesCache = (IconConverter)FileStream.ProcessOutline(2411958);
-            ConnectionList attachWindow = new ConnectionList();
-            attachWindow[ActivitySite.previousOutput] = AspectSettings.cancelHandle;
-            attachWindow[AspectSettings.handlerLength] = new ImageLoader(FileStream.AllocateMenu(2411962));
+            MethodStack attachWindow = new MethodStack();
+            attachWindow[ActivitySite.previousOutput] = ActivitySite.cancelHandle;
+            attachWindow[ActivitySite.handlerLength] = new SelectionService(FileStream.AllocateMenu(2411962));
             CloseAddin[ActivitySite.uriSet] = attachWindow;
         }
-        internal MenuItemSettings(ConnectionList wrapperSet) : base(wrapperSet)
+        internal MenuItemSettings(MethodStack wrapperSet) : base(wrapperSet)
         {
             valuesCache = (IconConverter)FileStream.ProcessOutline(2411970);
         }
@@ -36,10 +36,10 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 int disposeReference = FileStream.ProcessOutline(2411678);
-                ConnectionList attachWindow = CloseAddin[ActivitySite.uriSet] as ConnectionList;
+                MethodStack attachWindow = CloseAddin[ActivitySite.uriSet] as MethodStack;
                 if (attachWindow != null)
                 {
-                    disposeReference = attachWindow.ToggleMemory(AspectSettings.handlerLength, FileStream.ProcessOutline(2411682));
+                    disposeReference = attachWindow.PublishAddin(ActivitySite.handlerLength, FileStream.ProcessOutline(2411682));
                 }
                 return disposeReference;
             }
@@ -49,16 +49,16 @@ namespace GARSALIX.Applications.PDFXplorer
                     value = FileStream.ProcessOutline(2411690);
                 if (value > FileStream.ProcessOutline(2411694))
                     value = FileStream.ProcessOutline(2411698);
-                ConnectionList attachWindow = CloseAddin[ActivitySite.uriSet] as ConnectionList;
+                MethodStack attachWindow = CloseAddin[ActivitySite.uriSet] as MethodStack;
                 // The nested dictionary is created on demand, so the setter also works on
                 // instances built from an existing dictionary that lacks it.
                 if (attachWindow == null)
                 {
-                    attachWindow = new ConnectionList();
-                    attachWindow[ActivitySite.previousOutput] = AspectSettings.cancelHandle;
+                    attachWindow = new MethodStack();
+                    attachWindow[ActivitySite.previousOutput] = ActivitySite.cancelHandle;
                     CloseAddin[ActivitySite.uriSet] = attachWindow;
                 }
-                attachWindow[AspectSettings.handlerLength] = new ImageLoader((double)value);
+                attachWindow[ActivitySite.handlerLength] = new SelectionService((double)value);
                 // Every change of the value regenerates the appearance, so the drawn corners
                 // always match the stored quality.
                 DeployFile(FileStream.ProcessOutline(2411702) != 0);
@@ -73,15 +73,15 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (activeUserData) return;
 
-            ViewEditor replacementService = new ViewEditor();
-            replacementService[AspectSettings.lastNode] = AspectSettings.sessionMap;
-            replacementService[AspectSettings.activeWindow] = AspectSettings.messageInstance;
-            replacementService[ActivitySite.variableLength] = new ImageLoader(FileStream.AllocateMenu(2411706));
+            BookmarkStack replacementService = new BookmarkStack();
+            replacementService[ActivitySite.lastNode] = ActivitySite.sessionMap;
+            replacementService[ActivitySite.activeWindow] = ActivitySite.messageInstance;
+            replacementService[ActivitySite.variableLength] = new SelectionService(FileStream.AllocateMenu(2411706));
 
             AspectFactory procSet = new AspectFactory();
-            procSet.CheckDeployment(AspectSettings.versionHandle);
-            ConnectionList cfg = new ConnectionList();
-            cfg[AspectSettings.colorDisposed] = procSet;
+            procSet.DisableQueue(ActivitySite.versionHandle);
+            MethodStack cfg = new MethodStack();
+            cfg[ActivitySite.colorDisposed] = procSet;
             string resolutionString = "";
 
             bool addConfiguration;
@@ -94,17 +94,17 @@ namespace GARSALIX.Applications.PDFXplorer
             // an empty name.
             if (addConfiguration)
             {
-                ReferenceManager configurationService = new ReferenceManager();
-                configurationService[AspectSettings.lastNode] = AspectSettings.previousTimer;
-                configurationService[AspectSettings.childLog] = new ImageLoader(AddControl);
-                configurationService[AspectSettings.nodeDisposed] = new ImageLoader(AddControl);
+                StoreInfo configurationService = new StoreInfo();
+                configurationService[ActivitySite.lastNode] = ActivitySite.previousTimer;
+                configurationService[ActivitySite.childLog] = new SelectionService(AddControl);
+                configurationService[ActivitySite.nodeDisposed] = new SelectionService(AddControl);
 
-                ConnectionList t = new ConnectionList();
+                MethodStack t = new MethodStack();
                 t[DeploymentProvider.FindCondition(547843)] = configurationService;
-                cfg[AspectSettings.previousTimer] = t;
+                cfg[ActivitySite.previousTimer] = t;
                 resolutionString = DeploymentProvider.FindCondition(547860);
             }
-            replacementService[AspectSettings.parentFont] = cfg;
+            replacementService[ActivitySite.parentFont] = cfg;
 
             DiskQueue pageSize = RegisterReference;
             double width = pageSize.ResolveControl;
@@ -130,8 +130,8 @@ namespace GARSALIX.Applications.PDFXplorer
             double[] pdfViewerOptions = FunctionEventArgs.ProcessOutline(boundingBox, rotation);
             replacementService[ActivitySite.lastFont] = new AspectFactory(pdfViewerOptions);
 
-            replacementService.UnregisterActivator = new DiskContext();
-            PaneSerializer.SearchFile(replacementService.UnregisterActivator, resolutionString);
+            replacementService.DisposeProcess = new DiskContext();
+            BitmapHelper.FindCondition(replacementService.DisposeProcess, resolutionString);
 
             ToolbarResolver iconHelper = new ToolbarResolver(replacementService);
 
@@ -178,23 +178,23 @@ namespace GARSALIX.Applications.PDFXplorer
             double radius = quality == FileStream.ProcessOutline(2411826) || quality == FileStream.ProcessOutline(2411830)
                 ? FileStream.ProcessOutline(2411838) : FileStream.ProcessOutline(2411834);
             radius = Math.Min(Math.Min(width / FileStream.AllocateMenu(2411842), height / FileStream.AllocateMenu(2411850)), radius);
-            PartitionCollection[] corners = new PartitionCollection[FileStream.ProcessOutline(2411858)];
+            EditorAttribute[] corners = new EditorAttribute[FileStream.ProcessOutline(2411858)];
             // Corner centres are inset from each edge by the radius plus a share of the border
             // width, so the stroke stays inside the bounding box.
-            corners[FileStream.ProcessOutline(2411862)] = new PartitionCollection(radius + borderWidth / FileStream.AllocateMenu(2411866), radius + borderWidth / FileStream.AllocateMenu(2411874));
-            corners[FileStream.ProcessOutline(2411882)] = new PartitionCollection(width - radius - borderWidth / FileStream.AllocateMenu(2411886), radius + borderWidth / FileStream.AllocateMenu(2411894));
-            corners[FileStream.ProcessOutline(2411902)] = new PartitionCollection(width - radius - borderWidth / FileStream.AllocateMenu(2411906), height - radius - borderWidth / FileStream.AllocateMenu(2411914));
-            corners[FileStream.ProcessOutline(2411922)] = new PartitionCollection(radius + borderWidth / FileStream.AllocateMenu(2411926), height - radius - borderWidth / FileStream.AllocateMenu(2411934));
+            corners[FileStream.ProcessOutline(2411862)] = new EditorAttribute(radius + borderWidth / FileStream.AllocateMenu(2411866), radius + borderWidth / FileStream.AllocateMenu(2411874));
+            corners[FileStream.ProcessOutline(2411882)] = new EditorAttribute(width - radius - borderWidth / FileStream.AllocateMenu(2411886), radius + borderWidth / FileStream.AllocateMenu(2411894));
+            corners[FileStream.ProcessOutline(2411902)] = new EditorAttribute(width - radius - borderWidth / FileStream.AllocateMenu(2411906), height - radius - borderWidth / FileStream.AllocateMenu(2411914));
+            corners[FileStream.ProcessOutline(2411922)] = new EditorAttribute(radius + borderWidth / FileStream.AllocateMenu(2411926), height - radius - borderWidth / FileStream.AllocateMenu(2411934));
             iconHelper.ResolveIcon.SaveClient(line, fill, corners, radius, FileStream.AllocateMenu(2411942), FileStream.ProcessOutline(2411950) != 0);
 
             // The content stream is replaced by the value PathEditor returns, so this must run
             // after all drawing on it has finished.
-            replacementService.UnregisterActivator = PathEditor.AddPage(replacementService.UnregisterActivator);
-            replacementService[AspectSettings.lineID] = AspectSettings.activeUri;
+            replacementService.DisposeProcess = PathEditor.AddPage(replacementService.DisposeProcess);
+            replacementService[ActivitySite.lineID] = ActivitySite.activeUri;
 
-            ConnectionList appearance = new ConnectionList();
-            appearance[AspectSettings.currentId] = replacementService;
-            CloseAddin[AspectSettings.fontEnabled] = appearance;
+            MethodStack appearance = new MethodStack();
+            appearance[ActivitySite.currentId] = replacementService;
+            CloseAddin[ActivitySite.fontEnabled] = appearance;
             // logList wraps the same stream that was just stored in the appearance dictionary.
             logList = new DirectoryConverter(replacementService);
         }

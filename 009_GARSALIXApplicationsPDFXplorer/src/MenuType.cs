@@ -15,7 +15,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	{
 		#region Members
 
-		private ConnectionList					wrapperSet;
+		private MethodStack					wrapperSet;
 		private DiskQueue					 colorInitialized;
 		private PartitionEditor					childCaption;
 		private EmulatorFactory					idInstance;
@@ -29,8 +29,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// A new object starts as a fresh dictionary of the given type, with a default queue
 			// that is also written into it.
-			wrapperSet = new ReferenceManager();
-			wrapperSet[AspectSettings.lastNode] = ActivitySite.messageCount;
+			wrapperSet = new StoreInfo();
+			wrapperSet[ActivitySite.lastNode] = ActivitySite.messageCount;
 
 			AllocateMenu = new DiskQueue(FileStream.AllocateMenu(13248), FileStream.AllocateMenu(13256), FileStream.AllocateMenu(13264), FileStream.AllocateMenu(13272));
 		}
@@ -38,7 +38,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		//================================
 		// Constructor: MenuType()
 		//================================
-		internal MenuType(ConnectionList wrapperSet)
+		internal MenuType(MethodStack wrapperSet)
 		{
 			this.wrapperSet = wrapperSet;
 
@@ -52,14 +52,14 @@ namespace GARSALIX.Applications.PDFXplorer
 				colorInitialized.FindCondition = queueData;
 			}
 
-			ConnectionList partitionData = wrapperSet[AspectSettings.rootLock] as ConnectionList;
+			MethodStack partitionData = wrapperSet[ActivitySite.rootLock] as MethodStack;
 
 			if (partitionData != null)
 			{
 				childCaption = PartitionEditor.OrderClient(partitionData);
 			}
 
-			ConnectionList emulatorData = wrapperSet[ActivitySite.url] as ConnectionList;
+			MethodStack emulatorData = wrapperSet[ActivitySite.url] as MethodStack;
 
 			if (emulatorData != null)
 			{
@@ -69,7 +69,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		#region Leaders
 
-		internal ConnectionList AllocateStub
+		internal MethodStack AllocateStub
 		{
 			get
 			{
@@ -107,7 +107,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				return wrapperSet.BuildEmulator(DeploymentProvider.FindCondition(24762), null);
+				return wrapperSet.ClearProject(DeploymentProvider.FindCondition(24762), null);
 			}
 
 			set
@@ -115,11 +115,11 @@ namespace GARSALIX.Applications.PDFXplorer
 				// Setting null removes the entry instead of storing an empty string.
 				if (value != null)
 				{
-					wrapperSet[AspectSettings.wrapperList] = new QueueDictionary(value);
+					wrapperSet[ActivitySite.wrapperList] = new QueueDictionary(value);
 				}
 				else
 				{
-					wrapperSet[AspectSettings.wrapperList] = null;
+					wrapperSet[ActivitySite.wrapperList] = null;
 				}
 			}
 		}
@@ -137,11 +137,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				if (childCaption != null)
 				{
-					wrapperSet[AspectSettings.rootLock] = childCaption.LoadDrive;
+					wrapperSet[ActivitySite.rootLock] = childCaption.LoadDrive;
 				}
 				else
 				{
-					wrapperSet[AspectSettings.rootLock] = null;
+					wrapperSet[ActivitySite.rootLock] = null;
 				}
 			}
 		}

@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private List<PaneOptions> rootName;
         private int namesToken;
         private int activeUserData;
-        private ConnectionList syncObjectEnabled;
+        private MethodStack syncObjectEnabled;
         private ActivatorSite activeCancel;
         private Dictionary<string, DatabaseEditor> nodeLength = new Dictionary<string, DatabaseEditor>();
         private Dictionary<string, object> wrapperInstance = new Dictionary<string, object>();
@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
             List<PaneOptions> childCaption,
             byte[] idInstance,
             ActivatorSite currentCategory,
-            ConnectionList containerHandle,
+            MethodStack containerHandle,
             bool outputInitialized,
             int rootName)
             : base(null, idInstance)
@@ -104,7 +104,7 @@ namespace GARSALIX.Applications.PDFXplorer
             List<PaneOptions> idInstance,
             byte[] currentCategory,
             ActivatorSite containerHandle,
-            ConnectionList outputInitialized,
+            MethodStack outputInitialized,
             bool rootName,
             int managerID)
             : base(null, wrapperSet, currentCategory)
@@ -230,26 +230,26 @@ namespace GARSALIX.Applications.PDFXplorer
         /// name always gets the same object within this interpreter. Names that are not built in
         /// are looked up in the resources through ActionLayout.
         /// </summary>
-        private void ViewOptions(GroupEditor wrapperSet)
+        private void ViewOptions(ConditionCollection wrapperSet)
         {
             ClientList holder = this.messageAvailable.Peek();
-            if (nodeLength.ContainsKey(wrapperSet.EditPage))
+            if (nodeLength.ContainsKey(wrapperSet.CopyComponent))
             {
-                holder.ConnectView = nodeLength[wrapperSet.EditPage];
+                holder.ConnectView = nodeLength[wrapperSet.CopyComponent];
             }
-            else if (wrapperSet.EditPage == DeploymentProvider.FindCondition(15887))
+            else if (wrapperSet.CopyComponent == DeploymentProvider.FindCondition(15887))
             {
                 holder.ConnectView = new PathProvider();
             }
-            else if (wrapperSet.EditPage == DeploymentProvider.FindCondition(15908))
+            else if (wrapperSet.CopyComponent == DeploymentProvider.FindCondition(15908))
             {
                 holder.ConnectView = new OptionsResolver();
             }
-            else if (wrapperSet.EditPage == DeploymentProvider.FindCondition(15864))
+            else if (wrapperSet.CopyComponent == DeploymentProvider.FindCondition(15864))
             {
                 holder.ConnectView = new ComponentManager();
             }
-            else if (wrapperSet.EditPage == DeploymentProvider.FindCondition(15931))
+            else if (wrapperSet.CopyComponent == DeploymentProvider.FindCondition(15931))
             {
                 holder.ConnectView = new RegistryOptions(null);
             }
@@ -257,7 +257,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // This cast expects windowSet to be an ActionLayout. For any other type the result
                 // is null, and the call throws.
-                ComponentLoader lookup = (windowSet as ActionLayout).IncreaseControl(wrapperSet);
+                ServerCollection lookup = (windowSet as ActionLayout).IncreaseControl(wrapperSet);
                 holder.ConnectView = DatabaseEditor.ToggleCommand(lookup, propStoreCount);
             }
 
@@ -317,7 +317,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // The entry is written even when the resolved value is null. A later use of the same
             // name then gets null from the cache and does not repeat the resources lookup.
-            nodeLength[wrapperSet.EditPage] = holder.ConnectView;
+            nodeLength[wrapperSet.CopyComponent] = holder.ConnectView;
         }
 
         /// <summary>
@@ -326,32 +326,32 @@ namespace GARSALIX.Applications.PDFXplorer
         /// filling is reused for stroking, and the other way round. The built-in names are tested
         /// in a different order, but each name still maps to the same type.
         /// </summary>
-        private void DeleteControl(GroupEditor wrapperSet)
+        private void DeleteControl(ConditionCollection wrapperSet)
         {
             ClientList holder = this.messageAvailable.Peek();
-            if (nodeLength.ContainsKey(wrapperSet.EditPage))
+            if (nodeLength.ContainsKey(wrapperSet.CopyComponent))
             {
-                holder.OrderAssembly = nodeLength[wrapperSet.EditPage];
+                holder.OrderAssembly = nodeLength[wrapperSet.CopyComponent];
             }
-            else if (wrapperSet.EditPage == DeploymentProvider.FindCondition(15931))
+            else if (wrapperSet.CopyComponent == DeploymentProvider.FindCondition(15931))
             {
                 holder.OrderAssembly = new RegistryOptions(null);
             }
-            else if (wrapperSet.EditPage == DeploymentProvider.FindCondition(15887))
+            else if (wrapperSet.CopyComponent == DeploymentProvider.FindCondition(15887))
             {
                 holder.OrderAssembly = new PathProvider();
             }
-            else if (wrapperSet.EditPage == DeploymentProvider.FindCondition(15908))
+            else if (wrapperSet.CopyComponent == DeploymentProvider.FindCondition(15908))
             {
                 holder.OrderAssembly = new OptionsResolver();
             }
-            else if (wrapperSet.EditPage == DeploymentProvider.FindCondition(15864))
+            else if (wrapperSet.CopyComponent == DeploymentProvider.FindCondition(15864))
             {
                 holder.OrderAssembly = new ComponentManager();
             }
             else
             {
-                ComponentLoader lookup = (windowSet as ActionLayout).IncreaseControl(wrapperSet);
+                ServerCollection lookup = (windowSet as ActionLayout).IncreaseControl(wrapperSet);
                 holder.OrderAssembly = DatabaseEditor.ToggleCommand(lookup, propStoreCount);
             }
 
@@ -400,16 +400,16 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
 
-            nodeLength[wrapperSet.EditPage] = holder.OrderAssembly;
+            nodeLength[wrapperSet.CopyComponent] = holder.OrderAssembly;
         }
 
         /// <summary>
         /// Looks up the named object in the resources first, then builds it from the stack that was
         /// found.
         /// </summary>
-        private ViewOptions ConnectImage(ClientList wrapperSet, GroupEditor colorInitialized)
+        private ViewOptions ConnectImage(ClientList wrapperSet, ConditionCollection colorInitialized)
         {
-            ConnectionList stack = (windowSet as ActionLayout).ReplaceDevice(colorInitialized);
+            MethodStack stack = (windowSet as ActionLayout).ReplaceDevice(colorInitialized);
             return ConnectImage(wrapperSet, stack);
         }
 
@@ -418,14 +418,14 @@ namespace GARSALIX.Applications.PDFXplorer
         /// used to build the result. When no matrix is present, OrderClient starts empty and
         /// UpdateAction is built from the state's RegisterReference.
         /// </summary>
-        private ViewOptions ConnectImage(ClientList wrapperSet, ConnectionList colorInitialized)
+        private ViewOptions ConnectImage(ClientList wrapperSet, MethodStack colorInitialized)
         {
             ViewOptions result = null;
             TextFileLayout location = null;
 
             if (colorInitialized != null)
             {
-                if (colorInitialized[AspectSettings.optionsInstance] != null)
+                if (colorInitialized[ActivitySite.optionsInstance] != null)
                 {
                     AspectFactory pnScope = colorInitialized[ActivitySite.lastFont] as AspectFactory;
                     if (pnScope != null)
@@ -445,7 +445,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                     // From this point colorInitialized means the inner entry. If that entry is
                     // missing or of a different type, the result stays null.
-                    colorInitialized = colorInitialized[ActivitySite.lastContainer] as ConnectionList;
+                    colorInitialized = colorInitialized[ActivitySite.lastContainer] as MethodStack;
                 }
 
                 if (colorInitialized != null)
@@ -479,7 +479,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// has no DisableQueue. linePosition always gets the state once after drawing, including
         /// when the operand is neither kind.
         /// </summary>
-        private void CopyMethod(ComponentLoader wrapperSet)
+        private void CopyMethod(ServerCollection wrapperSet)
         {
             TreeNodeManager holder = messageAvailable.Peek() as TreeNodeManager;
             if (holder.DisableQueue == null)
@@ -491,7 +491,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // reach linePosition.
             holder.LoadGroup = new List<PluginLoader>();
 
-            if ((int)wrapperSet.ToggleXmlFile == FileStream.ProcessOutline(55337))
+            if ((int)wrapperSet.EnableMemory == FileStream.ProcessOutline(55337))
             {
                 AspectFactory aspect = wrapperSet as AspectFactory;
                 for (int i = FileStream.ProcessOutline(55341); i < aspect.GeneratePlugin; i += FileStream.ProcessOutline(55361))
@@ -505,11 +505,11 @@ namespace GARSALIX.Applications.PDFXplorer
                         // Array numbers move the text against the writing direction, so the value
                         // is negated. It is then scaled by ResolveIcon and a fixed factor before
                         // the position advances.
-                        ResolveBookmark(holder, -((ImageLoader)aspect[i]).EditPage * holder.ResolveIcon * FileStream.AllocateMenu(55353));
+                        ResolveBookmark(holder, -((SelectionService)aspect[i]).CopyComponent * holder.ResolveIcon * FileStream.AllocateMenu(55353));
                     }
                 }
             }
-            else if ((int)wrapperSet.ToggleXmlFile == FileStream.ProcessOutline(55365))
+            else if ((int)wrapperSet.EnableMemory == FileStream.ProcessOutline(55365))
             {
                 QueueDictionary queue = wrapperSet as QueueDictionary;
                 FormatMenu(holder, queue);
@@ -572,13 +572,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// syncObjectEnabled is null or the entry type matches neither known kind. Only those two
         /// kinds are evaluated.
         /// </summary>
-        internal bool PrintProject(ConnectionList wrapperSet, ActivatorSite colorInitialized)
+        internal bool PrintProject(MethodStack wrapperSet, ActivatorSite colorInitialized)
         {
             var result = FileStream.ProcessOutline(55577) != 0;
 
             if (syncObjectEnabled != null)
             {
-                var tag = wrapperSet.BuildEmulator(AspectSettings.lastNode, "");
+                var tag = wrapperSet.ClearProject(ActivitySite.lastNode, "");
                 if (tag == DeploymentProvider.FindCondition(14343))
                 {
                     result = EnableMemory(wrapperSet, colorInitialized);
@@ -587,14 +587,14 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // The members may be stored as an array or as a single dictionary. A single
                     // dictionary is wrapped so that both forms take the same loop.
-                    AspectFactory cms = wrapperSet[AspectSettings.wrapperInitialized] as AspectFactory;
+                    AspectFactory cms = wrapperSet[ActivitySite.wrapperInitialized] as AspectFactory;
                     if (cms == null)
                     {
-                        ConnectionList bin = wrapperSet[AspectSettings.wrapperInitialized] as ConnectionList;
+                        MethodStack bin = wrapperSet[ActivitySite.wrapperInitialized] as MethodStack;
                         if (bin != null)
                         {
                             cms = new AspectFactory();
-                            cms.CheckDeployment(bin);
+                            cms.DisableQueue(bin);
                         }
                     }
 
@@ -606,13 +606,13 @@ namespace GARSALIX.Applications.PDFXplorer
                         var tmp = new bool[cms.GeneratePlugin];
                         for (var i = FileStream.ProcessOutline(55581); i < cms.GeneratePlugin; i += FileStream.ProcessOutline(55585))
                         {
-                            tmp[i] = EnableMemory(cms[i] as ConnectionList, colorInitialized);
+                            tmp[i] = EnableMemory(cms[i] as MethodStack, colorInitialized);
                         }
 
                         // The policy defaults to the value passed here when the entry is absent. A
                         // policy matching none of the four branches leaves the result at its
                         // default.
-                        var oper = wrapperSet.BuildEmulator(AspectSettings.timerAvailable, DeploymentProvider.FindCondition(343513));
+                        var oper = wrapperSet.ClearProject(ActivitySite.timerAvailable, DeploymentProvider.FindCondition(343513));
                         if (oper == DeploymentProvider.FindCondition(343526))
                         {
                             // The first branch ANDs the results and the second ORs them. The third
@@ -662,22 +662,22 @@ namespace GARSALIX.Applications.PDFXplorer
         /// can override it, and then the entry for the current intent can override it again. The
         /// last match wins, and a value matching neither string leaves ctrl as it was.
         /// </summary>
-        private bool EnableMemory(ConnectionList wrapperSet, ActivatorSite colorInitialized)
+        private bool EnableMemory(MethodStack wrapperSet, ActivatorSite colorInitialized)
         {
             if ((int)colorInitialized == FileStream.ProcessOutline(55645))
             {
                 return FileStream.ProcessOutline(55649) != 0;
             }
 
-            var condition = wrapperSet.BuildEmulator(MenuStream.wrapperSet, "");
+            var condition = wrapperSet.ClearProject(MenuStream.wrapperSet, "");
             var ctrl = condition == DeploymentProvider.FindCondition(343569);
-            ConnectionList propStore = wrapperSet[AspectSettings.queryCache] as ConnectionList;
+            MethodStack propStore = wrapperSet[ActivitySite.queryCache] as MethodStack;
             if (propStore != null)
             {
-                ConnectionList displaySet = propStore[AspectSettings.firstName] as ConnectionList;
+                MethodStack displaySet = propStore[ActivitySite.firstName] as MethodStack;
                 if (displaySet != null)
                 {
-                    var display = displaySet.BuildEmulator(AspectSettings.syncObjectList, "");
+                    var display = displaySet.ClearProject(ActivitySite.syncObjectList, "");
                     if (display == DeploymentProvider.FindCondition(343569))
                     {
                         ctrl = FileStream.ProcessOutline(55653) != 0;
@@ -692,10 +692,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 // value only the general state above applies.
                 if ((int)colorInitialized == FileStream.ProcessOutline(55661))
                 {
-                    ConnectionList optionsResult = propStore[AspectSettings.optionsHandle] as ConnectionList;
+                    MethodStack optionsResult = propStore[ActivitySite.optionsHandle] as MethodStack;
                     if (optionsResult != null)
                     {
-                        var optionsMessage = optionsResult.BuildEmulator(AspectSettings.nextCancel, "");
+                        var optionsMessage = optionsResult.ClearProject(ActivitySite.nextCancel, "");
                         if (optionsMessage == DeploymentProvider.FindCondition(343569))
                         {
                             ctrl = FileStream.ProcessOutline(55669) != 0;
@@ -708,10 +708,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else if ((int)colorInitialized == FileStream.ProcessOutline(55665))
                 {
-                    ConnectionList pageResult = propStore[AspectSettings.addressSet] as ConnectionList;
+                    MethodStack pageResult = propStore[ActivitySite.addressSet] as MethodStack;
                     if (pageResult != null)
                     {
-                        var pageMessage = pageResult.BuildEmulator(AspectSettings.keywordsEnabled, "");
+                        var pageMessage = pageResult.ClearProject(ActivitySite.keywordsEnabled, "");
                         if (pageMessage == DeploymentProvider.FindCondition(343569))
                         {
                             ctrl = FileStream.ProcessOutline(55677) != 0;
@@ -735,7 +735,7 @@ namespace GARSALIX.Applications.PDFXplorer
     public class DirectoryContext
     {
         private Dictionary<long, object> wrapperSet;
-        private ConnectionList colorInitialized;
+        private MethodStack colorInitialized;
         private bool childCaption;
         private int idInstance;
         private double currentCategory;
@@ -803,7 +803,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get { return this.wrapperSet; }
         }
 
-        internal ConnectionList EnableCommand
+        internal MethodStack EnableCommand
         {
             get { return this.colorInitialized; }
             set { this.colorInitialized = value; }

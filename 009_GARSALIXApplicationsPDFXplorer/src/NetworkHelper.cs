@@ -18,17 +18,17 @@ namespace GARSALIX.Applications.PDFXplorer
 		#region Members
 
 		private ContextSet					wrapperSet;
-		private GroupEditor					 colorInitialized;
+		private ConditionCollection					 colorInitialized;
 		private bool						childCaption;
 		private DialogStack						idInstance;
-		private GroupEditor					 currentCategory;
+		private ConditionCollection					 currentCategory;
 
 		#endregion
 
 		//======================================
 		// Constructor: NetworkHelper()
 		//======================================
-		internal NetworkHelper(ContextSet wrapperSet, GroupEditor colorInitialized)
+		internal NetworkHelper(ContextSet wrapperSet, ConditionCollection colorInitialized)
 		{
 			this.wrapperSet			 = wrapperSet;
 			this.colorInitialized		 = colorInitialized;
@@ -53,7 +53,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		//==========================
 		// Property: GenerateLine
 		//==========================
-		public GroupEditor GenerateLine
+		public ConditionCollection GenerateLine
 		{
 			get
 			{
@@ -97,7 +97,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		//===============================
 		// Property: AddPage
 		//===============================
-		public GroupEditor AddPage
+		public ConditionCollection AddPage
 		{
 			get
 			{

@@ -12,21 +12,21 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.UncheckEditor(nextValues);
 
 			this.ConnectConnection = (ProjectEventArgs)AspectSettings.DisposeTreeNode(21297);
-			this.ListPartition[AspectSettings.captionToken] = ConfigDictionary.messagePosition;
+			this.ListPartition[ConfigDictionary.captionToken] = ConfigDictionary.messagePosition;
 			this.ListPartition[ConfigDictionary.previousMessage] = new LineTable(AspectSettings.AllocateQueue(21301));
-			this.ListPartition[AspectSettings.childTimer] = AspectSettings.lineCache;
-			this.ListPartition[AspectSettings.filterPosition] = AspectSettings.lastLock;
-			this.ListPartition[AspectSettings.keywordsList] = ConfigDictionary.captionSet;
+			this.ListPartition[ConfigDictionary.childTimer] = ConfigDictionary.lineCache;
+			this.ListPartition[ConfigDictionary.filterPosition] = ConfigDictionary.lastLock;
+			this.ListPartition[ConfigDictionary.keywordsList] = ConfigDictionary.captionSet;
 			double[] containerValues = new double[AspectSettings.DisposeTreeNode(21309)];
 			containerValues[AspectSettings.DisposeTreeNode(21313)] = AspectSettings.AllocateQueue(21317);
 			containerValues[AspectSettings.DisposeTreeNode(21325)] = AspectSettings.AllocateQueue(21329);
-			this.ListPartition[AspectSettings.containerCount] = new AspectStack(containerValues);
+			this.ListPartition[ConfigDictionary.containerCount] = new AspectStack(containerValues);
 			this.ListPartition[ConfigDictionary.rootCaption] = new LineTable(AspectSettings.AllocateQueue(21337));
-			this.ListPartition[AspectSettings.lockList] = new AddinCollection(nextValues);
+			this.ListPartition[ConfigDictionary.lockList] = new AddinCollection(nextValues);
 			AddinStack fontsNode = new AddinStack();
 			fontsNode[ConfigDictionary.optionsPosition] = ConfigDictionary.optionsPosition;
-			fontsNode[AspectSettings.dataInitialized] = new LineTable(AspectSettings.AllocateQueue(21345));
-			this.ListPartition[AspectSettings.outputCount] = fontsNode;
+			fontsNode[ConfigDictionary.dataInitialized] = new LineTable(AspectSettings.AllocateQueue(21345));
+			this.ListPartition[ConfigDictionary.outputCount] = fontsNode;
 			this.BuildStub = ServerLayout.GenerateOutline(this.ListPartition);
 			this.FindForm();
 

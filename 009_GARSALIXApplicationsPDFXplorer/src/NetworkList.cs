@@ -15,13 +15,13 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             Dictionary<string,AddinStack> modus = new Dictionary<string,AddinStack>();
             HashSet<PathEditor> mode = new HashSet<PathEditor>();
-            AddinStack input = nextValues.AddEditor[AspectSettings.optionsInitialized] as AddinStack;
+            AddinStack input = nextValues.AddEditor[ConfigDictionary.optionsInitialized] as AddinStack;
             nextValues.UncheckEditor.Clear();
             nextValues.CleanBitmap(input);
             for (int i = AspectSettings.DisposeTreeNode(5088); i < nextValues.UncheckEditor.Count; i+=AspectSettings.DisposeTreeNode(5092))
             {
                 AddinStack infos = nextValues.UncheckEditor[i];
-                AddinStack emulatorOptions = infos[AspectSettings.idCollection] as AddinStack;
+                AddinStack emulatorOptions = infos[ConfigDictionary.idCollection] as AddinStack;
                 if (emulatorOptions!=null)
                 {
                     ShowBuilder(emulatorOptions,modus,mode);
@@ -37,7 +37,7 @@ namespace GARSALIX.Applications.PDFXplorer
             HashSet<PathEditor> mode = new HashSet<PathEditor>();
             for (int i = AspectSettings.DisposeTreeNode(5096); i < nextValues.OpenPage.Count; i+=AspectSettings.DisposeTreeNode(5100))
             {
-                AddinStack option = nextValues.OpenPage[i].ReplaceAssembly[AspectSettings.idCollection] as AddinStack;
+                AddinStack option = nextValues.OpenPage[i].ReplaceAssembly[ConfigDictionary.idCollection] as AddinStack;
                 if (option!=null)
                 {
                     ShowBuilder(option,modus,mode);
@@ -60,7 +60,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     PathEditor option = option1[key] as PathEditor;
                     if (option!=null)
                     {
-                        string text=option.GenerateDrive(AspectSettings.nameAvailable,"");
+                        string text=option.GenerateDrive(ConfigDictionary.nameAvailable,"");
                         if (text!="")
                         {
                             if (keywordsToken.ContainsKey(text))
@@ -80,7 +80,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 }
             }
-            AddinStack option2= nextValues[AspectSettings.nextUrl] as AddinStack;
+            AddinStack option2= nextValues[ConfigDictionary.nextUrl] as AddinStack;
             if (option2!=null)
             {
                 string[] keys2 = option2.ReplaceAssembly;
@@ -97,12 +97,12 @@ namespace GARSALIX.Applications.PDFXplorer
                             continue;
                         }
                         addressPosition.Add(option);
-                        string text=option.GenerateDrive(AspectSettings.filterPosition,"");
+                        string text=option.GenerateDrive(ConfigDictionary.filterPosition,"");
                         // Only objects of this subtype carry their own resources, so only they are
                         // descended into.
                         if (text==TextFileSerializer.ShowBuilder(15373))
                         {
-                            AddinStack option3 = option[AspectSettings.idCollection] as AddinStack;
+                            AddinStack option3 = option[ConfigDictionary.idCollection] as AddinStack;
                             if (option3!=null)
                             {
                                 ShowBuilder(option3,keywordsToken,addressPosition);

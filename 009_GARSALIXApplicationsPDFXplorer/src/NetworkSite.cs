@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 
 
 		public NetworkSite() {
-			UnregisterPage[AspectSettings.optionsPosition] = (IconSet)ConfigDictionary.previousPropStore;
+			UnregisterPage[ConfigDictionary.optionsPosition] = (IconSet)ConfigDictionary.previousPropStore;
 		}
 
 

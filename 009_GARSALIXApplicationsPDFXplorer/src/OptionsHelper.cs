@@ -54,17 +54,17 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // Assumes that GeneratePlugin has already stored a resources dictionary. Without it,
             // sp is null and the next call throws.
-            AspectFactory sp = (object)childCaption.SortOutline[AspectSettings.optionsEnabled] as AspectFactory;
+            AspectFactory sp = (object)childCaption.SortOutline[ActivitySite.optionsEnabled] as AspectFactory;
             sp.SelectStore();
 
             // Create a new font
-            AddPage = new ViewEditor();
+            AddPage = new BookmarkStack();
             AddPage.DisposeProcess = new ConfigHelper(FileStream.ProcessOutline(1417905) != 0, FileStream.ProcessOutline(1417909) != 0,
                 FileStream.ProcessOutline(1417913) != 0);
             AddPage.RemoveDialog = FileStream.ProcessOutline(1417917) != 0;
 
             // Assign it to the resources
-            sp.CheckDeployment(AddPage);
+            sp.DisableQueue(AddPage);
         }
 
         /// <summary>
@@ -77,19 +77,19 @@ namespace GARSALIX.Applications.PDFXplorer
             wds.UnregisterLine();
 
             // Append EMC to close hte last text object, surrounding the text object with token.
-            AddPage[AspectSettings.lineID] = AspectSettings.activeUri; // EMC = end marked content...
+            AddPage[ActivitySite.lineID] = ActivitySite.activeUri; // EMC = end marked content...
 
             // Get a copy of the contents
             AddPage.DisposeProcess = wds.ReplaceGroup();
 
             //Get the current resources registry
-            AspectFactory sp = (object)childCaption.SortOutline[AspectSettings.optionsEnabled] as AspectFactory;
+            AspectFactory sp = (object)childCaption.SortOutline[ActivitySite.optionsEnabled] as AspectFactory;
 
             // Get the next unique ID used for the font resource
             int id = sp.JoinDialog(AddPage);
 
             // Create a new font
-            AddPage = new ViewEditor();
+            AddPage = new BookmarkStack();
             AddPage.DisposeProcess = new ConfigHelper(FileStream.ProcessOutline(1417921) != 0,
                 wds.DisposeOptions, FileStream.ProcessOutline(1417925) != 0);
             AddPage.RemoveDialog = FileStream.ProcessOutline(1417929) != 0;
@@ -110,7 +110,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (wds != null)
             {
                 // Append EMC to close hte last text object, surrounding the text object with token.
-                idInstance[AspectSettings.lineID] = AspectSettings.activeUri; // EMC = end marked content...
+                idInstance[ActivitySite.lineID] = ActivitySite.activeUri; // EMC = end marked content...
 
                 // Get a copy of the contents
                 idInstance.DisposeProcess = wds.ReplaceGroup();
@@ -135,19 +135,19 @@ namespace GARSALIX.Applications.PDFXplorer
             currentCategory.Push(clt);
 
             // Create a new font
-            AddPage = new ViewEditor();
+            AddPage = new BookmarkStack();
             AddPage.DisposeProcess = new ConfigHelper(FileStream.ProcessOutline(1417961) != 0, FileStream.ProcessOutline(1417965) != 0,
                 FileStream.ProcessOutline(1417969) != 0);
             AddPage.RemoveDialog = FileStream.ProcessOutline(1417973) != 0;
 
             AspectFactory sp = new AspectFactory();
-            childCaption.SortOutline[AspectSettings.optionsEnabled] = sp;
+            childCaption.SortOutline[ActivitySite.optionsEnabled] = sp;
 
             //Create a resources collection with a fonts subcollection	
-            sp.CheckDeployment(AddPage);
+            sp.DisableQueue(AddPage);
 
             // Make sure we have a color space..
-            childCaption.SortOutline[AspectSettings.parentFont] = new ConnectionList();
+            childCaption.SortOutline[ActivitySite.parentFont] = new MethodStack();
         }
 
         public void InsertFile(ConditionManager wrapperSet)

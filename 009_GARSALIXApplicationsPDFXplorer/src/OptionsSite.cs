@@ -20,7 +20,7 @@ public partial class OptionsSite : XtraUserControl
   private string currentLanguage;
   private DiskContext contentStream;
   private bool validationFlag;
-  private ViewEditor documentCache;
+  private BookmarkStack documentCache;
   private BarManager barManager;
   private Bar toolBar;
   private BarStaticItem viewLabel;
@@ -33,7 +33,7 @@ public partial class OptionsSite : XtraUserControl
   private ConditionSerializer counter;
   private ActiproSoftware.SyntaxEditor.SyntaxEditor optionsSite;
   private BarButtonItem saveButton;
-  private DevExpress.Utils.ImageCollection imageCollection;
+  private ImageCollection imageCollection;
   private SaveFileDialog saveFileDialog;
   private PictureEdit bitmap;
   private BarButtonItem refreshButton;
@@ -47,7 +47,7 @@ public partial class OptionsSite : XtraUserControl
 
   internal bool GenerateDialog { get => this.validationFlag; set => this.validationFlag = value; }
 
-  internal ViewEditor SaveClient => this.documentCache;
+  internal BookmarkStack SaveClient => this.documentCache;
 
   private void NavigateOptions()
   {
@@ -57,11 +57,11 @@ public partial class OptionsSite : XtraUserControl
   /// Renders the cached content as a PNG bitmap. Returns null when the conversion does not report
   /// success or writes no bytes.
   /// </summary>
-  private Bitmap EditDockingPane(ViewEditor cache)
+  private Bitmap EditDockingPane(BookmarkStack cache)
   {
     MemoryStream destination = new MemoryStream();
     // Rewinds the cached stream, since an earlier read may have left it at the end.
-    cache.UnregisterActivator.Position = 0L;
+    cache.DisposeProcess.Position = 0L;
     ContextSet image = IconScope.DisconnectBookmark(cache, false, false, false, (DriveResolver) null);
     Bitmap dockingPane = (Bitmap) null;
     if (image.NavigateOptions == XmlFileQueue.Success)
@@ -134,7 +134,7 @@ public partial class OptionsSite : XtraUserControl
           this.optionsSite.Document.LoadLanguageFromXml(manifestResourceStream, 0);
       }
       // Fills the text view from the content stream, decoded with a fixed code page.
-      this.optionsSite.Text = Encoding.GetEncoding(FileStream.ProcessOutline(2438340)).GetString(this.contentStream.DisconnectBitmap());
+      this.optionsSite.Text = Encoding.GetEncoding(FileStream.ProcessOutline(2438340)).GetString(this.contentStream.InsertGroup());
       // Loading the text counts as an edit, so the document is marked unmodified afterwards.
       this.optionsSite.Document.Modified = false;
       this.optionsSite.Visible = true;
@@ -191,7 +191,7 @@ public partial class OptionsSite : XtraUserControl
         }
         catch (IOException ex)
         {
-          XtraMessageBox.Show("Document Save Error:\n" + ex.Message, PackageContext.ExtractControl.Text);
+          XtraMessageBox.Show("Document Save Error:\n" + ex.Message, MethodConverter.FindCondition.Text);
         }
       }
       // Set even when the dialog is cancelled, so the raw-content dialog is not opened as well.
@@ -214,7 +214,7 @@ public partial class OptionsSite : XtraUserControl
       }
       catch (IOException ex)
       {
-        XtraMessageBox.Show("Document Save Error:\n" + ex.Message, PackageContext.ExtractControl.Text);
+        XtraMessageBox.Show("Document Save Error:\n" + ex.Message, MethodConverter.FindCondition.Text);
       }
     }
   }
@@ -226,7 +226,7 @@ public partial class OptionsSite : XtraUserControl
   private string ReplaceWindow(string name)
   {
     string key = this.InsertGroup(name);
-    string content = FileSite.ResourceManager.GetString(key);
+    string content = BuilderConverter.ResourceManager.GetString(key);
     if (string.IsNullOrEmpty(content))
       return null;
     string stylesheetText = DeploymentProvider.FindCondition(594174);
@@ -283,9 +283,9 @@ public partial class OptionsSite : XtraUserControl
       return;
     // A fresh stream is used so the copy replaces the earlier cached content instead of appending
     // to it.
-    this.documentCache.UnregisterActivator = new DiskContext();
-    long copied = PathEditor.AddPage((Stream) this.contentStream, (Stream) this.documentCache.UnregisterActivator);
-    this.documentCache[AspectSettings.lineID] = AspectSettings.activeUri;
+    this.documentCache.DisposeProcess = new DiskContext();
+    long copied = PathEditor.AddPage((Stream) this.contentStream, (Stream) this.documentCache.DisposeProcess);
+    this.documentCache[ActivitySite.lineID] = ActivitySite.activeUri;
   }
 
   protected override void Dispose(bool disposing)
@@ -311,7 +311,7 @@ public partial class OptionsSite : XtraUserControl
     this.barDockControlBottom = new BarDockControl();
     this.barDockControlLeft = new BarDockControl();
     this.barDockControlRight = new BarDockControl();
-    this.imageCollection = new DevExpress.Utils.ImageCollection(this.components);
+    this.imageCollection = new ImageCollection(this.components);
     this.counter = new ConditionSerializer();
     this.optionsSite = new ActiproSoftware.SyntaxEditor.SyntaxEditor();
     this.saveFileDialog = new SaveFileDialog();
@@ -366,14 +366,14 @@ public partial class OptionsSite : XtraUserControl
     this.refreshButton.Hint = DeploymentProvider.FindCondition(595231);
     this.refreshButton.Id = 3;
     this.refreshButton.ImageOptions.ImageIndex = 0;
-    this.refreshButton.ImageOptions.SvgImage = FileSite.SaveChangesToContentStream;
+    this.refreshButton.ImageOptions.SvgImage = BuilderConverter.SaveChangesToContentStream;
     this.refreshButton.Name = "refreshButton";
     this.refreshButton.ItemClick += new ItemClickEventHandler(this.QuoteServer);
     this.saveButton.Caption = DeploymentProvider.FindCondition(581380);
     this.saveButton.Hint = DeploymentProvider.FindCondition(595327);
     this.saveButton.Id = 2;
     this.saveButton.ImageOptions.ImageIndex = 0;
-    this.saveButton.ImageOptions.SvgImage = FileSite.Save;
+    this.saveButton.ImageOptions.SvgImage = BuilderConverter.Save;
     this.saveButton.Name = "saveButton";
     this.saveButton.ItemClick += new ItemClickEventHandler(this.ListDatabase);
     this.barDockControlTop.CausesValidation = false;

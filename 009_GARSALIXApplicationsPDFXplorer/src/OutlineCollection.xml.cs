@@ -1,4 +1,5 @@
 using GARSALIX.Components.PDF4NET;
+using GARSALIX.Components.PDF4NET.IOHelpers;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
@@ -95,11 +96,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Returns null when the dictionary has no entry at nameInstance; otherwise the two arrays
         /// are sized by colorInitialized and left empty here.
         /// </summary>
-        internal static OutlineCollection OrderClient(ConnectionList wrapperSet, int colorInitialized)
+        internal static OutlineCollection OrderClient(MethodStack wrapperSet, int colorInitialized)
         {
             OutlineCollection ocr = null;
             
-            ViewEditor pr = wrapperSet[AspectSettings.nameInstance] as ViewEditor;
+            BookmarkStack pr = wrapperSet[ActivitySite.nameInstance] as BookmarkStack;
             if (pr != null)
             {
                 ocr = new OutlineCollection();
@@ -135,9 +136,9 @@ namespace GARSALIX.Applications.PDFXplorer
                            
                 // A missing entry yields the empty default string, which then has to compare
                 // unequal to the loaded name for FindStore to stay false.
-                ocr.FindStore = wrapperSet.BuildEmulator(ActivitySite.previousOutput, "") == DeploymentProvider.FindCondition(345381);
+                ocr.FindStore = wrapperSet.ClearProject(ActivitySite.previousOutput, "") == DeploymentProvider.FindCondition(345381);
                 
-                ConnectionList ot5 = wrapperSet[ActivitySite.firstPropStore] as ConnectionList;
+                MethodStack ot5 = wrapperSet[ActivitySite.firstPropStore] as MethodStack;
                 if (ot5 != null)
                 {
                     // The function is optional; LoadDrive stays null when the entry is absent or

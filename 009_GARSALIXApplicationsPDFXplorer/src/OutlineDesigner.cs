@@ -112,10 +112,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal ToolboxCollection OrderOutline(bool nextValues)
 		{
 			ToolboxCollection toolboxCollection = new ToolboxCollection();
-			toolboxCollection[AspectSettings.lastData] = (IconSet)AspectSettings.lastMessage;
-			toolboxCollection[AspectSettings.filterPosition] = (IconSet)AspectSettings.windowInitialized;
+			toolboxCollection[ConfigDictionary.lastData] = (IconSet)ConfigDictionary.lastMessage;
+			toolboxCollection[ConfigDictionary.filterPosition] = (IconSet)ConfigDictionary.windowInitialized;
 			toolboxCollection[ConfigDictionary.childData] = (IconSet)new LineTable((double)this.FormatSelection);
-			toolboxCollection[AspectSettings.lockEnabled] = (IconSet)new LineTable((double)this.SplitProject);
+			toolboxCollection[ConfigDictionary.lockEnabled] = (IconSet)new LineTable((double)this.SplitProject);
 			toolboxCollection[ConfigDictionary.nextUserData] = (IconSet)new LineTable(AspectSettings.AllocateQueue(1110101));
 			toolboxCollection.ResolveAction = EmulatorTree.LoadMenu((Stream)this.DisposeServer());
 			// When the transparency index is set, it is written as a mask range whose low and high
@@ -125,14 +125,14 @@ namespace GARSALIX.Applications.PDFXplorer
 				AspectStack rangeArray = new AspectStack();
 				rangeArray.DisposeActivity(new LineTable((double)this.outputPosition));
 				rangeArray.DisposeActivity(new LineTable((double)this.outputPosition));
-				toolboxCollection[AspectSettings.lockCollection] = (IconSet)rangeArray;
+				toolboxCollection[ConfigDictionary.lockCollection] = (IconSet)rangeArray;
 			}
 			ToolboxCollection paletteStream = new ToolboxCollection();
-			paletteStream[AspectSettings.lastData] = (IconSet)AspectSettings.lastMessage;
+			paletteStream[ConfigDictionary.lastData] = (IconSet)ConfigDictionary.lastMessage;
 			paletteStream.ResolveAction = EmulatorTree.LoadMenu((Stream)new MemoryStream(this.childLock));
 			AspectStack colorSpace = new AspectStack();
-			colorSpace.DisposeActivity(AspectSettings.propStoreMap);
-			colorSpace.DisposeActivity(AspectSettings.valuesSet);
+			colorSpace.DisposeActivity(ConfigDictionary.propStoreMap);
+			colorSpace.DisposeActivity(ConfigDictionary.valuesSet);
 			// The highest palette index is the entry count minus one, e.g. a 768-byte table has
 			// 256 entries and gives 255.
 			colorSpace.DisposeActivity(new LineTable((double)(this.childLock.Length / AspectSettings.DisposeTreeNode(1110117) - AspectSettings.DisposeTreeNode(1110121))));

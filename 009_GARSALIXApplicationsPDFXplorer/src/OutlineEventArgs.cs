@@ -15,26 +15,26 @@ namespace GARSALIX.Applications.PDFXplorer
             // only after that, because the pages indexed below exist only from that point.
             UncheckEditor(nextValues);
             ConnectConnection = (ProjectEventArgs)AspectSettings.DisposeTreeNode(23133);
-            this.ListPartition[AspectSettings.captionToken] = AspectSettings.valuesPosition;
-            this.ListPartition[AspectSettings.childTimer] = AspectSettings.lineCache;
-            this.ListPartition[AspectSettings.filterPosition] = AspectSettings.lastLock;
+            this.ListPartition[ConfigDictionary.captionToken] = ConfigDictionary.valuesPosition;
+            this.ListPartition[ConfigDictionary.childTimer] = ConfigDictionary.lineCache;
+            this.ListPartition[ConfigDictionary.filterPosition] = ConfigDictionary.lastLock;
 
             // The array is sized and indexed by looked-up values, so the two indexes must lie
             // inside that size.
             double[] values = new double[AspectSettings.DisposeTreeNode(23137)];
             values[AspectSettings.DisposeTreeNode(23141)] = AspectSettings.AllocateQueue(23145);
             values[AspectSettings.DisposeTreeNode(23153)] = AspectSettings.AllocateQueue(23157);
-            this.ListPartition[AspectSettings.containerCount] = new AspectStack(values);
+            this.ListPartition[ConfigDictionary.containerCount] = new AspectStack(values);
 
             this.ListPartition[ConfigDictionary.rootCaption] = new LineTable(AspectSettings.AllocateQueue(23165));
-            this.ListPartition[AspectSettings.lockList] = new AddinCollection(nextValues);
+            this.ListPartition[ConfigDictionary.lockList] = new AddinCollection(nextValues);
             
             // Nested stack stored as a single ListPartition entry. It is filled before assignment,
             // so it is complete when GenerateOutline reads it.
             AddinStack item3 = new AddinStack();
             item3[ConfigDictionary.optionsPosition] = ConfigDictionary.optionsPosition;
-            item3[AspectSettings.dataInitialized] = new LineTable(AspectSettings.AllocateQueue(23173));
-            this.ListPartition[AspectSettings.outputCount] = item3;
+            item3[ConfigDictionary.dataInitialized] = new LineTable(AspectSettings.AllocateQueue(23173));
+            this.ListPartition[ConfigDictionary.outputCount] = item3;
 
             // Both flags are set before BuildStub is generated.
             this.GenerateSelection = AspectSettings.DisposeTreeNode(23181) != 0;
@@ -63,7 +63,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.BuildStub = ServerLayout.GenerateOutline(this.ListPartition);
                 // Copies an entry from the given stack into the regenerated stub. Only done when
                 // addressPosition is true, because only then is BuildStub rebuilt.
-                this.BuildStub[AspectSettings.nextAddress] = keywordsToken[ConfigDictionary.keywordsID];
+                this.BuildStub[ConfigDictionary.nextAddress] = keywordsToken[ConfigDictionary.keywordsID];
             }
 
 						FindForm();
@@ -304,11 +304,11 @@ namespace GARSALIX.Applications.PDFXplorer
 				    {
 				        if (nextValues != null)
 				        {
-				            this.ListPartition[AspectSettings.idLength] = new AddinCollection(nextValues.ToString());
+				            this.ListPartition[ConfigDictionary.idLength] = new AddinCollection(nextValues.ToString());
 				        }
 				        else
 				        {
-				            this.ListPartition[AspectSettings.idLength] = null;
+				            this.ListPartition[ConfigDictionary.idLength] = null;
 				        }
 
 				        for (int CacheProjectFactory = AspectSettings.DisposeTreeNode(22929); CacheProjectFactory < this.TogglePciture.Count; CacheProjectFactory += AspectSettings.DisposeTreeNode(22937))

@@ -2,8 +2,8 @@
 using GARSALIX.Components.PDF4NET.Graphics.Operators;
 namespace GARSALIX.Applications.PDFXplorer {
     public class OutlineFactory : ToolbarSet {
-        private ViewEditor elementColor;
-        private GroupEditor wrapperSet;
+        private BookmarkStack elementColor;
+        private ConditionCollection wrapperSet;
         private VectorToken languageKeysLoaded;
         private ContextSet objectSet;
         /// <summary>
@@ -11,20 +11,20 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// </summary>
         public OutlineFactory() : base((PDFContentStreamOperatorType)FileStream.ProcessOutline(1428291)) {
         }
-        public OutlineFactory(GroupEditor wrapperSet)
+        public OutlineFactory(ConditionCollection wrapperSet)
             : this(wrapperSet, null, null) {
         }
         /// <summary>
         /// Any argument may be null; the null check in the ResolveBookmark setter does not apply
         /// here.
         /// </summary>
-        internal OutlineFactory(GroupEditor wrapperSet, ViewEditor fontAvailable, VectorToken langKeysAvailable)
+        internal OutlineFactory(ConditionCollection wrapperSet, BookmarkStack fontAvailable, VectorToken langKeysAvailable)
             : base((PDFContentStreamOperatorType)FileStream.ProcessOutline(1428295)) {
             this.wrapperSet = wrapperSet;
             this.elementColor = fontAvailable;
             this.languageKeysLoaded = langKeysAvailable;
         }
-        public GroupEditor ResolveBookmark {
+        public ConditionCollection ResolveBookmark {
             get {
                 return wrapperSet;
             }
@@ -54,7 +54,7 @@ namespace GARSALIX.Applications.PDFXplorer {
         internal override void InsertPath(System.IO.Stream destination) {
             // Without a title, the base content is skipped too, so the stream is left untouched.
             if (this.wrapperSet != null) {
-                PaneSerializer.SearchFile(destination, wrapperSet.EditPage);
+                BitmapHelper.FindCondition(destination, wrapperSet.CopyComponent);
                 // The order matters: the title comes first, then this single byte, then the base
                 // output.
                 destination.WriteByte((byte)FileStream.ProcessOutline(1428287));
@@ -64,23 +64,23 @@ namespace GARSALIX.Applications.PDFXplorer {
     }
 
     public class ToolboxStack : ToolbarSet {
-        private ReferenceManager fillSecond;
-        private GroupEditor modeHandle;
+        private StoreInfo fillSecond;
+        private ConditionCollection modeHandle;
         private Options isDefine;
         public ToolboxStack() : base((PDFContentStreamOperatorType)FileStream.ProcessOutline(1429283)) {
         }
         /// <summary>
         /// Leaves fillSecond null, so CloseAddin returns null.
         /// </summary>
-        public ToolboxStack(GroupEditor wrapperSet)
+        public ToolboxStack(ConditionCollection wrapperSet)
             : this(wrapperSet, null) {
         }
-        internal ToolboxStack(GroupEditor wrapperSet, ReferenceManager fontAvailable)
+        internal ToolboxStack(ConditionCollection wrapperSet, StoreInfo fontAvailable)
             : base((PDFContentStreamOperatorType)FileStream.ProcessOutline(1429287)) {
             this.modeHandle = wrapperSet;
             this.fillSecond = fontAvailable;
         }
-        public GroupEditor LoadLine {
+        public ConditionCollection LoadLine {
             get {
                 return modeHandle;
             }
@@ -104,7 +104,7 @@ namespace GARSALIX.Applications.PDFXplorer {
         internal override void InsertPath(System.IO.Stream destination) {
             // As in OutlineFactory, nothing at all is written without a title.
             if (this.modeHandle != null) {
-                PaneSerializer.SearchFile(destination, modeHandle.EditPage);
+                BitmapHelper.FindCondition(destination, modeHandle.CopyComponent);
                 destination.WriteByte((byte)FileStream.ProcessOutline(1429279));
                 base.InsertPath(destination);
             }

@@ -8,21 +8,21 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class PageManager
     {
-        private ConnectionList _wrapperSet;
+        private MethodStack _wrapperSet;
         public PageManager()
         {
             // New instances hold only these two entries; the other properties read as null until
             // set.
-            _wrapperSet = new ReferenceManager();
-            _wrapperSet[AspectSettings.messageDisposed] = new ImageLoader(FileStream.AllocateMenu(2412531));
-            _wrapperSet[AspectSettings.lastTimer] = new ActivityOptions(FileStream.ProcessOutline(2412539) != 0);
+            _wrapperSet = new StoreInfo();
+            _wrapperSet[ActivitySite.messageDisposed] = new SelectionService(FileStream.AllocateMenu(2412531));
+            _wrapperSet[ActivitySite.lastTimer] = new ActivityOptions(FileStream.ProcessOutline(2412539) != 0);
         }
-        internal PageManager(ConnectionList wrapperSet)
+        internal PageManager(MethodStack wrapperSet)
         {
             this._wrapperSet = wrapperSet;
         }
 
-        internal ConnectionList FindCondition
+        internal MethodStack FindCondition
         {
             get { return _wrapperSet; }
             set { _wrapperSet = value; }
@@ -33,7 +33,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] jpegXR = null;
-                AspectFactory waiver = _wrapperSet[AspectSettings.cancelHandle] as AspectFactory;
+                AspectFactory waiver = _wrapperSet[ActivitySite.cancelHandle] as AspectFactory;
                 if (waiver != null)
                 {
                     jpegXR = waiver.CloseCondition();
@@ -49,11 +49,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     if ((value.Length == FileStream.ProcessOutline(2412271) ? 1 : 0) == FileStream.ProcessOutline(2412275))
                         throw new ArgumentOutOfRangeException(DeploymentProvider.FindCondition(547999), DeploymentProvider.FindCondition(548012));
                     AspectFactory waiver = new AspectFactory(value);
-                    _wrapperSet[AspectSettings.cancelHandle] = waiver;
+                    _wrapperSet[ActivitySite.cancelHandle] = waiver;
                 }
                 else
                 {
-                    _wrapperSet[AspectSettings.cancelHandle] = null;
+                    _wrapperSet[ActivitySite.cancelHandle] = null;
                 }
             }
         }
@@ -63,7 +63,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 object[] result = null;
-                AspectFactory waiver = _wrapperSet[AspectSettings.containerCollection] as AspectFactory;
+                AspectFactory waiver = _wrapperSet[ActivitySite.containerCollection] as AspectFactory;
                 if (waiver != null)
                 {
                     // Null entries are stored as ProcessFactory placeholders and read back here as
@@ -74,7 +74,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         if (waiver.BuildDialog(i) is ProcessFactory)
                             result[i] = null;
                         else
-                            result[i] = waiver.OrderTreeNode(i);
+                            result[i] = waiver.ConnectView(i);
                     }
                 }
                 return result;
@@ -92,15 +92,15 @@ namespace GARSALIX.Applications.PDFXplorer
                     for (int i = FileStream.ProcessOutline(2412295); i < value.Length; i += FileStream.ProcessOutline(2412299))
                     {
                         if (value[i] == null)
-                            waiver.CheckDeployment(new ProcessFactory());
+                            waiver.DisableQueue(new ProcessFactory());
                         else
-                            waiver.CheckDeployment(new ImageLoader((double)value[i]));
+                            waiver.DisableQueue(new SelectionService((double)value[i]));
                     }
-                    _wrapperSet[AspectSettings.containerCollection] = waiver;
+                    _wrapperSet[ActivitySite.containerCollection] = waiver;
                 }
                 else
                 {
-                    _wrapperSet[AspectSettings.containerCollection] = null;
+                    _wrapperSet[ActivitySite.containerCollection] = null;
                 }
             }
         }
@@ -109,7 +109,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return _wrapperSet.EnableSelection(DeploymentProvider.FindCondition(425550), FileStream.AllocateMenu(2412303));
+                return _wrapperSet.ListEditor(DeploymentProvider.FindCondition(425550), FileStream.AllocateMenu(2412303));
             }
             // Out-of-range values are clamped to the range ends rather than rejected.
             set
@@ -118,7 +118,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     value = FileStream.AllocateMenu(2412319);
                 if (value > FileStream.AllocateMenu(2412327))
                     value = FileStream.AllocateMenu(2412335);
-                _wrapperSet[AspectSettings.messageDisposed] = new ImageLoader(value);
+                _wrapperSet[ActivitySite.messageDisposed] = new SelectionService(value);
             }
         }
 
@@ -127,16 +127,16 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 VectorService pdfViewerOptions = null;
-                AspectFactory waiver = _wrapperSet[AspectSettings.nodePosition] as AspectFactory;
+                AspectFactory waiver = _wrapperSet[ActivitySite.nodePosition] as AspectFactory;
                 // The array must have exactly the expected element count, the colour space name
                 // plus three components. Any other shape reads as null.
                 if (waiver != null && waiver.GeneratePlugin == FileStream.ProcessOutline(2412343))
                 {
                     // Components are scaled back to bytes. The cast truncates, so a value that was
                     // not written by this setter may not round-trip exactly.
-                    byte red = (byte)(waiver.OrderTreeNode(FileStream.ProcessOutline(2412351)) * FileStream.AllocateMenu(2412355) + FileStream.AllocateMenu(2412363));
-                    byte green = (byte)(waiver.OrderTreeNode(FileStream.ProcessOutline(2412371)) * FileStream.AllocateMenu(2412375) + FileStream.AllocateMenu(2412383));
-                    byte blue = (byte)(waiver.OrderTreeNode(FileStream.ProcessOutline(2412391)) * FileStream.AllocateMenu(2412395) + FileStream.AllocateMenu(2412403));
+                    byte red = (byte)(waiver.ConnectView(FileStream.ProcessOutline(2412351)) * FileStream.AllocateMenu(2412355) + FileStream.AllocateMenu(2412363));
+                    byte green = (byte)(waiver.ConnectView(FileStream.ProcessOutline(2412371)) * FileStream.AllocateMenu(2412375) + FileStream.AllocateMenu(2412383));
+                    byte blue = (byte)(waiver.ConnectView(FileStream.ProcessOutline(2412391)) * FileStream.AllocateMenu(2412395) + FileStream.AllocateMenu(2412403));
                     pdfViewerOptions = new VectorService(red, green, blue);
                 }
                 return pdfViewerOptions;
@@ -148,16 +148,16 @@ namespace GARSALIX.Applications.PDFXplorer
                     // The colour space name goes first, so the component indices used by the
                     // getter depend on this order.
                     AspectFactory waiver = new AspectFactory();
-                    waiver.CheckDeployment(new GroupEditor(DeploymentProvider.FindCondition(15887)));
-                    waiver.CheckDeployment(new ImageLoader(value.FindQueue / FileStream.AllocateMenu(2412411)));
-                    waiver.CheckDeployment(new ImageLoader(value.AttachWindow / FileStream.AllocateMenu(2412419)));
-                    waiver.CheckDeployment(new ImageLoader(value.RegisterSymbol / FileStream.AllocateMenu(2412427)));
+                    waiver.DisableQueue(new ConditionCollection(DeploymentProvider.FindCondition(15887)));
+                    waiver.DisableQueue(new SelectionService(value.FindQueue / FileStream.AllocateMenu(2412411)));
+                    waiver.DisableQueue(new SelectionService(value.AttachWindow / FileStream.AllocateMenu(2412419)));
+                    waiver.DisableQueue(new SelectionService(value.RegisterSymbol / FileStream.AllocateMenu(2412427)));
 
-                    _wrapperSet[AspectSettings.nodePosition] = waiver;
+                    _wrapperSet[ActivitySite.nodePosition] = waiver;
                 }
                 else
                 {
-                    _wrapperSet[AspectSettings.nodePosition] = null;
+                    _wrapperSet[ActivitySite.nodePosition] = null;
                 }
             }
         }
@@ -166,11 +166,11 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return _wrapperSet.SelectFile(DeploymentProvider.FindCondition(420935), FileStream.ProcessOutline(2412435) != 0);
+                return _wrapperSet.OpenBookmark(DeploymentProvider.FindCondition(420935), FileStream.ProcessOutline(2412435) != 0);
             }
             set
             {
-                _wrapperSet[AspectSettings.lastTimer] = new ActivityOptions(value);
+                _wrapperSet[ActivitySite.lastTimer] = new ActivityOptions(value);
             }
         }
 
@@ -182,12 +182,12 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 VectorService pdfViewerOptions = null;
-                AspectFactory waiver = _wrapperSet[AspectSettings.propStoreDisposed] as AspectFactory;
+                AspectFactory waiver = _wrapperSet[ActivitySite.propStoreDisposed] as AspectFactory;
                 if (waiver != null && waiver.GeneratePlugin == FileStream.ProcessOutline(2412439))
                 {
-                    byte red = (byte)(waiver.OrderTreeNode(FileStream.ProcessOutline(2412447)) * FileStream.AllocateMenu(2412451) + FileStream.AllocateMenu(2412459));
-                    byte green = (byte)(waiver.OrderTreeNode(FileStream.ProcessOutline(2412467)) * FileStream.AllocateMenu(2412471) + FileStream.AllocateMenu(2412479));
-                    byte blue = (byte)(waiver.OrderTreeNode(FileStream.ProcessOutline(2412487)) * FileStream.AllocateMenu(2412491) + FileStream.AllocateMenu(2412499));
+                    byte red = (byte)(waiver.ConnectView(FileStream.ProcessOutline(2412447)) * FileStream.AllocateMenu(2412451) + FileStream.AllocateMenu(2412459));
+                    byte green = (byte)(waiver.ConnectView(FileStream.ProcessOutline(2412467)) * FileStream.AllocateMenu(2412471) + FileStream.AllocateMenu(2412479));
+                    byte blue = (byte)(waiver.ConnectView(FileStream.ProcessOutline(2412487)) * FileStream.AllocateMenu(2412491) + FileStream.AllocateMenu(2412499));
                     pdfViewerOptions = new VectorService(red, green, blue);
                 }
                 return pdfViewerOptions;
@@ -197,16 +197,16 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (value != null)
                 {
                     AspectFactory waiver = new AspectFactory();
-                    waiver.CheckDeployment(new GroupEditor(DeploymentProvider.FindCondition(15887)));
-                    waiver.CheckDeployment(new ImageLoader(value.FindQueue / FileStream.AllocateMenu(2412507)));
-                    waiver.CheckDeployment(new ImageLoader(value.AttachWindow / FileStream.AllocateMenu(2412515)));
-                    waiver.CheckDeployment(new ImageLoader(value.RegisterSymbol / FileStream.AllocateMenu(2412523)));
+                    waiver.DisableQueue(new ConditionCollection(DeploymentProvider.FindCondition(15887)));
+                    waiver.DisableQueue(new SelectionService(value.FindQueue / FileStream.AllocateMenu(2412507)));
+                    waiver.DisableQueue(new SelectionService(value.AttachWindow / FileStream.AllocateMenu(2412515)));
+                    waiver.DisableQueue(new SelectionService(value.RegisterSymbol / FileStream.AllocateMenu(2412523)));
 
-                    _wrapperSet[AspectSettings.propStoreDisposed] = waiver;
+                    _wrapperSet[ActivitySite.propStoreDisposed] = waiver;
                 }
                 else
                 {
-                    _wrapperSet[AspectSettings.propStoreDisposed] = null;
+                    _wrapperSet[ActivitySite.propStoreDisposed] = null;
                 }
             }
         }

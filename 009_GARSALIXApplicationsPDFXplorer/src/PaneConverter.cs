@@ -1,3 +1,4 @@
+using GARSALIX.Components.PDF4NET.Graphics.OptionalContent;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

@@ -10,25 +10,25 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		public PaneList()
 		{
-			ReducePath[AspectSettings.containerCollection] = AspectSettings.timerToken;
+			ReducePath[ActivitySite.containerCollection] = ActivitySite.timerToken;
 			wrapperSet = new SymbolProvider();
 			// The nested provider's dictionary is linked in at construction, so later edits
 			// through RemoveReference show up in this dictionary.
-			ReducePath[AspectSettings.captionToken] = wrapperSet.FindCondition;			
+			ReducePath[ActivitySite.captionToken] = wrapperSet.FindCondition;			
 		}
 	
 		public int BatchBuild
 		{
-			get{return ReducePath.ToggleMemory(AspectSettings.valuesCount,	FileStream.ProcessOutline(15000));}
+			get{return ReducePath.PublishAddin(ActivitySite.valuesCount,	FileStream.ProcessOutline(15000));}
 			// Values at or below the threshold delete the entry, so the getter then returns its
 			// default, not the value set.
-			set{ReducePath[AspectSettings.valuesCount]	= value>FileStream.ProcessOutline(15004)?new ImageLoader(value):null;}
+			set{ReducePath[ActivitySite.valuesCount]	= value>FileStream.ProcessOutline(15004)?new SelectionService(value):null;}
 		}	
 
 		public int DisposeOptions
 		{
-			get{return ReducePath.ToggleMemory(AspectSettings.queryHeader,	FileStream.ProcessOutline(15008));}
-			set{ReducePath[AspectSettings.queryHeader] = value<=FileStream.ProcessOutline(15012)?null:new ImageLoader(value);}
+			get{return ReducePath.PublishAddin(ActivitySite.queryHeader,	FileStream.ProcessOutline(15008));}
+			set{ReducePath[ActivitySite.queryHeader] = value<=FileStream.ProcessOutline(15012)?null:new SelectionService(value);}
 		}
 
 		public SymbolProvider RemoveReference
@@ -38,16 +38,16 @@ namespace GARSALIX.Applications.PDFXplorer
 		
 		public PartitionStack UnregisterLine
 		{
-			get{return ActivatorScope.DisableVector<PartitionStack>(ReducePath.BuildEmulator(AspectSettings.outputHandle,""),(PartitionStack)FileStream.ProcessOutline(15016));}
+			get{return ActivatorScope.DisableVector<PartitionStack>(ReducePath.ClearProject(ActivitySite.outputHandle,""),(PartitionStack)FileStream.ProcessOutline(15016));}
 			// Stored as the prefix plus the enum name; the getter parses it back and falls back to
 			// the default on failure.
-			set{ReducePath[AspectSettings.outputHandle] = new GroupEditor(DeploymentProvider.FindCondition(2002)+value.ToString());}
+			set{ReducePath[ActivitySite.outputHandle] = new ConditionCollection(DeploymentProvider.FindCondition(2002)+value.ToString());}
 		}	
 		
 		public string ReplaceGroup
 		{
-			get{return ReducePath.BuildEmulator(AspectSettings.messageMap,"");}
-			set{ReducePath[AspectSettings.messageMap] = value!=null?new QueueDictionary(value):null;}
+			get{return ReducePath.ClearProject(ActivitySite.messageMap,"");}
+			set{ReducePath[ActivitySite.messageMap] = value!=null?new QueueDictionary(value):null;}
 		}
 	}
 }

@@ -174,22 +174,22 @@ namespace GARSALIX.Applications.PDFXplorer
                     string fileName = string.Format(LineManager.ExtractControl(657141), rec.DisconnectBitmap.ProcessActivity, rec.DisconnectBitmap.CheckContext);
                     TreeListNode streamNode = tlTextDisplay.AppendNode(new object[] { fileName }, e.Node, new MenuItemLayout(null, rec.DisconnectBitmap, null));
                     streamNode.StateImageIndex = (int)FileBrowseType.StreamIcon;
-                    // The expander is shown only when the object actually has entries. An empty or
-                    // null key list gives a leaf node.
-                    streamNode.HasChildren = rec.DisconnectBitmap.HideNode != null && rec.DisconnectBitmap.HideNode.Length > 0;
+                    // The expander is shown only when the stream actually has data. An empty or
+                    // null SourceData gives a leaf node.
+                    streamNode.HasChildren = rec.DisconnectBitmap.SourceData != null && rec.DisconnectBitmap.SourceData.Length > 0;
                 }
                 if (rec.CheckDialog != null)
                 {
                     string fileName = string.Format(LineManager.ExtractControl(657172), rec.CheckDialog.ProcessActivity, rec.CheckDialog.CheckContext);
                     TreeListNode streamNode = tlTextDisplay.AppendNode(new object[] { fileName }, e.Node, new MenuItemLayout(null, rec.CheckDialog, null));
                     streamNode.StateImageIndex = (int)FileBrowseType.StreamIcon;
-                    streamNode.HasChildren = rec.CheckDialog.HideNode != null && rec.CheckDialog.HideNode.Length > 0;
+                    streamNode.HasChildren = rec.CheckDialog.SourceData != null && rec.CheckDialog.SourceData.Length > 0;
                 }
                 if (rec.ExitDevice != null)
                 {
                     TreeListNode trailerNode = tlTextDisplay.AppendNode(new object[] { LineManager.ExtractControl(496211) }, e.Node, new MenuItemLayout(null, rec.ExitDevice, null));
                     trailerNode.StateImageIndex = (int)FileBrowseType.TrailerDictionaryIcon;
-                    trailerNode.HasChildren = rec.ExitDevice.HideNode != null && rec.ExitDevice.HideNode.Length > 0;
+                    trailerNode.HasChildren = rec.ExitDevice.SourceData != null && rec.ExitDevice.SourceData.Length > 0;
                 }
             }
             else

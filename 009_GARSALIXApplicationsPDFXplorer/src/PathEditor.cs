@@ -15,7 +15,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return outMs;
         }
 
-        internal static void DetachSolution(System.IO.Stream wrapperSet, BitmapResolver colorInitialized)
+        internal static void DetachSolution(System.IO.Stream wrapperSet, DockingPaneLayout colorInitialized)
         {
             byte[] writeBuffer = new byte[32768];
 
@@ -73,7 +73,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return outMs;
         }
 
-        internal static void AllocateStub(System.IO.Stream wrapperSet, BitmapResolver colorInitialized)
+        internal static void AllocateStub(System.IO.Stream wrapperSet, DockingPaneLayout colorInitialized)
         {
             int value = 0;
             int output = 0;
@@ -115,7 +115,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
 
                 //skip whitespace
-                if (ToolboxSettings.RebuildToolbar(b))
+                if (ActivatorScope.DetachSolution(b))
                     continue;
 
                 break;
@@ -133,7 +133,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return outMs;
         }
 
-        internal static void AllocateMenu(System.IO.Stream wrapperSet, BitmapResolver colorInitialized)
+        internal static void AllocateMenu(System.IO.Stream wrapperSet, DockingPaneLayout colorInitialized)
         {
             int state = 0;
             int value = 0;
@@ -204,7 +204,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
 
                 //skip whitespace
-                if (ToolboxSettings.RebuildToolbar(b))
+                if (ActivatorScope.DetachSolution(b))
                     continue;
 
                 break;
@@ -215,12 +215,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
         }
 
-        static long GenerateLine(System.IO.Stream wrapperSet, System.IO.Stream colorInitialized, GroupContext? handleStyle)
+        static long GenerateLine(System.IO.Stream wrapperSet, System.IO.Stream colorInitialized, MethodDesigner handleStyle)
         {
             long bytepos = colorInitialized.Position;
             int read_buffer_size = 1024;
             byte[] read_buffer = new byte[read_buffer_size];
-            ProjectFactory ox = new ProjectFactory(colorInitialized, BitmapList.windowAvailable, handleStyle ?? GroupContext.firstPropStore);
+            PartitionQueue ox = new PartitionQueue(colorInitialized, handleStyle,0);
 
             try
             {
@@ -228,11 +228,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 int read = wrapperSet.Read(read_buffer, 0, read_buffer_size);
                 while (read > 0)
                 {
-                    encodedlength = ox.OpenNetwork(read_buffer, 0, read);
+                    encodedlength = ox.DetachEmulator(read_buffer, 0, read);
                     read = wrapperSet.Read(read_buffer, 0, read_buffer_size);
                 }
-                ox.ListActivity();
-                ox.AttachView();
+                ox.AttachControl();
+                ox.DisposeControl();
             }
             catch (Exception)
             {
@@ -250,17 +250,17 @@ namespace GARSALIX.Applications.PDFXplorer
             return outMs;
         }
 
-        private static void ReplaceFunction(System.IO.Stream wrapperSet, BitmapResolver colorInitialized)
+        private static void ReplaceFunction(System.IO.Stream wrapperSet, DockingPaneLayout colorInitialized)
         {
             int read_buffer_size = 1024;
             int bytecount = 0;
             byte[] read_buffer = new byte[read_buffer_size];
-            ProjectFactory bt = new ProjectFactory(colorInitialized, BitmapList.keywordsID, GroupContext.keywordsID);
+            PartitionQueue bt = new PartitionQueue(colorInitialized, null,0);
 
             int read = wrapperSet.Read(read_buffer, 0, read_buffer_size);
             while (read > 0)
             {
-                bytecount = bt.OpenNetwork(read_buffer, 0, read);
+                bytecount = bt.DetachEmulator(read_buffer, 0, read);
                 if (bytecount > 0)
                 {
                     wrapperSet.Position -= bytecount;
@@ -271,8 +271,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
             }
 
-            bt.ListActivity();
-            bt.AttachView();
+            bt.AttachControl();
+            bt.DisposeControl();
 
             colorInitialized.Position = 0;
 
@@ -285,7 +285,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return outMs;
         }
 
-        internal static void ResolveControl(System.IO.Stream wrapperSet, BitmapResolver colorInitialized)
+        internal static void ResolveControl(System.IO.Stream wrapperSet, DockingPaneLayout colorInitialized)
         {
             GenerateLine(wrapperSet, colorInitialized, null);
         }
@@ -303,28 +303,28 @@ namespace GARSALIX.Applications.PDFXplorer
             wrapperSet.Position = 0;
             return GenerateLine(wrapperSet, colorInitialized, null);
         }
-        internal static BitmapResolver DisableVector(System.IO.Stream wrapperSet, ConnectionList colorInitialized)
+        internal static DockingPaneLayout DisableVector(System.IO.Stream wrapperSet, MethodStack colorInitialized)
         {
             DiskContext outMs = new DiskContext();
             DisableVector(wrapperSet, colorInitialized, outMs);
             return outMs;
 
         }
-        internal static void DisableVector(System.IO.Stream wrapperSet, ConnectionList colorInitialized,BitmapResolver childCaption)
+        internal static void DisableVector(System.IO.Stream wrapperSet, MethodStack colorInitialized,DockingPaneLayout childCaption)
         {
-            int tileWidth = colorInitialized.ToggleMemory(DeploymentProvider.FindCondition(425612), 0);
-            int tileHeight = colorInitialized.ToggleMemory(DeploymentProvider.FindCondition(405307), 0);
-            int samplesPerPixel = colorInitialized.ToggleMemory(DeploymentProvider.FindCondition(422275), 0);
-            int bitsPerSample = colorInitialized.ToggleMemory(DeploymentProvider.FindCondition(422480), 0);
+            int tileWidth = colorInitialized.PublishAddin(DeploymentProvider.FindCondition(425612), 0);
+            int tileHeight = colorInitialized.PublishAddin(DeploymentProvider.FindCondition(405307), 0);
+            int samplesPerPixel = colorInitialized.PublishAddin(DeploymentProvider.FindCondition(422275), 0);
+            int bitsPerSample = colorInitialized.PublishAddin(DeploymentProvider.FindCondition(422480), 0);
             int tileSize;
             int rowSize;
 
             if (tileHeight < 0 || samplesPerPixel < 0 || bitsPerSample < 0)
-                throw new ActivityStack("Invalid predictor parameters");
+                throw new ConfigContext("Invalid predictor parameters");
 
             long samplesPerRow = (long)tileHeight * samplesPerPixel;
             if (samplesPerRow + 7 > int.MaxValue || samplesPerRow * bitsPerSample + 7 > int.MaxValue)
-                throw new ActivityStack("Invalid predictor parameters");
+                throw new ConfigContext("Invalid predictor parameters");
 
             tileSize = (tileHeight * samplesPerPixel * bitsPerSample + 7) / 8;
             rowSize = (tileHeight * samplesPerPixel + 7) / 8;
@@ -366,7 +366,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         }
         #region Horizontal Differencing
-        static void FindStore(System.IO.Stream wrapperSet, int tileSize, int tileHeight, int samplesPerPixel, int bitsPerSample, BitmapResolver childCaption)
+        static void FindStore(System.IO.Stream wrapperSet, int tileSize, int tileHeight, int samplesPerPixel, int bitsPerSample, DockingPaneLayout childCaption)
         {
             byte[] heap = new byte[tileSize];
             byte[] outData = new byte[tileSize];
@@ -450,7 +450,7 @@ namespace GARSALIX.Applications.PDFXplorer
         #endregion
 
         #region PNG Predictor
-        static void DetachEmulator(System.IO.Stream wrapperSet, int rowSize, int samplesPerPixel, BitmapResolver idInstance)
+        static void DetachEmulator(System.IO.Stream wrapperSet, int rowSize, int samplesPerPixel, DockingPaneLayout idInstance)
         {
             byte[] outData = new byte[rowSize];
             byte[] inData = new byte[rowSize];
@@ -529,12 +529,12 @@ namespace GARSALIX.Applications.PDFXplorer
         static internal DiskContext AttachControl(System.IO.Stream wrapperSet, int _imageWidth, int _imageHeight, int _pixelFormat, int _bytesPerPixel, DiskContext bitmapImage)
         {
             if (_imageWidth < 0 || _imageHeight < 0 || _bytesPerPixel < 0)
-                throw new ActivityStack("Invalid image dimensions");
+                throw new ConfigContext("Invalid image dimensions");
 
             long imagePixels = (long)_imageWidth * _imageHeight;
             if (imagePixels > int.MaxValue || imagePixels * Math.Max(_bytesPerPixel, 1) > int.MaxValue
                 || (long)_imageWidth + 7 > int.MaxValue || (long)_imageHeight + 7 > int.MaxValue)
-                throw new ActivityStack("Invalid image dimensions");
+                throw new ConfigContext("Invalid image dimensions");
 
             int[] passWidths = new int[7];
             int[] passHeights = new int[7];
@@ -575,7 +575,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         bytesPerRow = passWidths[pass] * _bytesPerPixel;
                         break;
                     default:
-                        throw new ActivityStack("Unsupported Predictor value: " + _pixelFormat);
+                        throw new ConfigContext("Unsupported Predictor value: " + _pixelFormat);
                 }
 
                 byte[] bytes = new byte[bytesPerRow];
@@ -749,7 +749,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         #region RowInterleaving
-        static void ResolveToolbar(BitmapResolver childCaption, BitmapResolver sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
+        static void ResolveToolbar(DockingPaneLayout childCaption, DockingPaneLayout sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
         {
             int bitBuffer;
 
@@ -787,7 +787,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        static void BuildLine(BitmapResolver contents, BitmapResolver handleGroup, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
+        static void BuildLine(DockingPaneLayout contents, DockingPaneLayout handleGroup, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
         {
             int bitBuffer;
 
@@ -826,7 +826,7 @@ namespace GARSALIX.Applications.PDFXplorer
         #endregion
 
         #region PixelInterleaving
-        static void LoadDrive(BitmapResolver childCaption, BitmapResolver sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
+        static void LoadDrive(DockingPaneLayout childCaption, DockingPaneLayout sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
         {
             int bitBuffer;
             int grayBits;
@@ -880,7 +880,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        static void OrderClient(BitmapResolver childCaption, BitmapResolver sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
+        static void OrderClient(DockingPaneLayout childCaption, DockingPaneLayout sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
         {
             int bitBuffer;
             int grayBits;
@@ -933,7 +933,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        static void UpdateAction(BitmapResolver childCaption, BitmapResolver sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
+        static void UpdateAction(DockingPaneLayout childCaption, DockingPaneLayout sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
         {
             int bitBuffer = 0;
             int grayBits;
@@ -995,7 +995,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        static void FormatConfig(BitmapResolver childCaption, BitmapResolver sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
+        static void FormatConfig(DockingPaneLayout childCaption, DockingPaneLayout sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
         {
             int[] sampleBits = new int[] { 1, 3, 5 };
             int bitBuffer = 0;
@@ -1060,7 +1060,7 @@ namespace GARSALIX.Applications.PDFXplorer
         #endregion
 
         #region SampleInterleaving
-        static void GenerateDialog(BitmapResolver childCaption, BitmapResolver sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
+        static void GenerateDialog(DockingPaneLayout childCaption, DockingPaneLayout sizeMouse, int samplesPerPixel, int _samplesPerPixel, int _imageWidth)
         {
             int outPos;
             byte[] buffer = new byte[_imageWidth];

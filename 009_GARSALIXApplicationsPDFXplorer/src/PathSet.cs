@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Background worker that runs queued contexts on its own thread and signals the shared event
     /// when it stops.
     /// </summary>
-    public class PathSet
+    internal class PathSet
     {
         private int wrapperSet;
         private AddinDictionary colorInitialized;

@@ -1,3 +1,4 @@
+using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
@@ -39,11 +40,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal bool Init(ViewOptions args)
         {
-            ViewEditor path = args.DisposeControl as ViewEditor;
+            BookmarkStack path = args.DisposeControl as BookmarkStack;
             if (path == null) return FileStream.ProcessOutline(2424860) != 0;
-            m_pagesCount = (int)path.EnableSelection(AspectSettings.rootTimer, FileStream.AllocateMenu(2424864));
-            m_capacity = (int)path.EnableSelection(AspectSettings.managerInstance, FileStream.AllocateMenu(2424872));
-            m_rGB = (int)path.EnableSelection(ActivitySite.rootLog, FileStream.AllocateMenu(2424880));
+            m_pagesCount = (int)path.SearchAssistant(ActivitySite.rootTimer, FileStream.AllocateMenu(2424864));
+            m_capacity = (int)path.SearchAssistant(ActivitySite.managerInstance, FileStream.AllocateMenu(2424872));
+            m_rGB = (int)path.SearchAssistant(ActivitySite.rootLog, FileStream.AllocateMenu(2424880));
             // A zero bits-per-coordinate width is handled on its own branch so that the shift used
             // for the step below is never computed from it.
             if (m_pagesCount == 0 ? FileStream.ProcessOutline(2424892) != 0 : m_capacity == FileStream.ProcessOutline(2424888))
@@ -65,10 +66,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 (m.GeneratePlugin == FileStream.ProcessOutline(2424948) + m_currentPage * FileStream.ProcessOutline(2424952) ? 1 : 0) == FileStream.ProcessOutline(2424956))
                 return FileStream.ProcessOutline(2424964) != 0;
 
-            m_x = m.OrderTreeNode(FileStream.ProcessOutline(2424968));
-            m_xMaxValue = m.OrderTreeNode(FileStream.ProcessOutline(2424972));
-            m_y = m.OrderTreeNode(FileStream.ProcessOutline(2424976));
-            m_yMaxValue = m.OrderTreeNode(FileStream.ProcessOutline(2424980));
+            m_x = m.ConnectView(FileStream.ProcessOutline(2424968));
+            m_xMaxValue = m.ConnectView(FileStream.ProcessOutline(2424972));
+            m_y = m.ConnectView(FileStream.ProcessOutline(2424976));
+            m_yMaxValue = m.ConnectView(FileStream.ProcessOutline(2424980));
             m_xArray = new double[m_currentPage];
             m_yArray = new double[m_currentPage];
 
@@ -76,12 +77,12 @@ namespace GARSALIX.Applications.PDFXplorer
             // coordinate bounds.
             for (int i = FileStream.ProcessOutline(2424984); i < m_currentPage; i += FileStream.ProcessOutline(2425004))
             {
-                m_xArray[i] = m.OrderTreeNode(i * FileStream.ProcessOutline(2424988) + FileStream.ProcessOutline(2424992));
-                m_yArray[i] = m.OrderTreeNode(i * FileStream.ProcessOutline(2424996) + FileStream.ProcessOutline(2425000));
+                m_xArray[i] = m.ConnectView(i * FileStream.ProcessOutline(2424988) + FileStream.ProcessOutline(2424992));
+                m_yArray[i] = m.ConnectView(i * FileStream.ProcessOutline(2424996) + FileStream.ProcessOutline(2425000));
             }
             // The stream is read through a bit reader; the AddPage call readies it before the
             // first vertex is read.
-            m_outline = new FormSite((System.IO.Stream)path.Enable);
+            m_outline = new FormSite((System.IO.Stream)path.InsertLine);
             m_outline.AddPage();
             m_tokenReader = args.LoadDrive;
             m_metadataFields = args.ClearPage;

@@ -26,7 +26,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Wraps an existing dictionary without adding the default entry that the parameterless
         /// constructor stores.
         /// </summary>
-        internal PcitureDictionary(ConnectionList dict)
+        internal PcitureDictionary(MethodStack dict)
             : base(dict) { }
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // Every instance built through the public constructors starts with this entry in the
             // store.
-            FindStore[AspectSettings.dataMap] = new ImageLoader(FileStream.AllocateMenu(17233));
+            FindStore[ActivitySite.dataMap] = new SelectionService(FileStream.AllocateMenu(17233));
         }
 
         /// <summary>
@@ -75,9 +75,9 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                // The store must be a ViewEditor; with any other type the cast yields null and
+                // The store must be a BookmarkStack; with any other type the cast yields null and
                 // this line throws NullReferenceException.
-                return (FindStore as ViewEditor).GenerateDatabase;
+                return (FindStore as BookmarkStack).RemoveToolbar;
             }
             set
             {
@@ -85,7 +85,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     throw new ArgumentNullException(DeploymentProvider.FindCondition(26709));
                 }
-                (FindStore as ViewEditor).GenerateDatabase = value;
+                (FindStore as BookmarkStack).RemoveToolbar = value;
             }
         }
 
@@ -99,7 +99,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 int[] v = null;
                 // A missing entry or one of another type gives null rather than throwing.
-                var _v = FindStore[AspectSettings.categoryMap] as AspectFactory;
+                var _v = FindStore[ActivitySite.categoryMap] as AspectFactory;
                 if (_v != null)
                 {
                     v = (int[])_v.DeployFile();
@@ -113,7 +113,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentNullException(DeploymentProvider.FindCondition(26724));
                 }
                 // Setting replaces the stored entry with a fresh wrapper each time.
-                FindStore[AspectSettings.categoryMap] = new AspectFactory(value);
+                FindStore[ActivitySite.categoryMap] = new AspectFactory(value);
             }
         }
 
@@ -125,7 +125,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] v = null;
-                var _v = FindStore[AspectSettings.timerID] as AspectFactory;
+                var _v = FindStore[ActivitySite.timerID] as AspectFactory;
                 if (_v != null)
                 {
                     // Returns null when the rescale map was never set; GenerateLine then builds a
@@ -140,11 +140,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // Assigning null removes the entry, so GenerateLine falls back to its default
                     // rescales.
-                    FindStore[AspectSettings.timerID] = new AspectFactory(value);
+                    FindStore[ActivitySite.timerID] = new AspectFactory(value);
                 }
                 else
                 {
-                    FindStore[AspectSettings.timerID] = null;
+                    FindStore[ActivitySite.timerID] = null;
                 }
             }
         }
@@ -187,7 +187,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // Read back through a lookup with a default value, while the setter writes through the
             // indexer.
             get { return FindStore.PublishAddin(DeploymentProvider.FindCondition(26733), FileStream.ProcessOutline(16393)); }
-            set { FindStore[AspectSettings.previousAddress] = new ImageLoader(value); }
+            set { FindStore[ActivitySite.previousAddress] = new SelectionService(value); }
         }
 
         public ResourceQueue EditDockingPane
@@ -195,7 +195,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get { return (ResourceQueue)FindStore.PublishAddin(DeploymentProvider.FindCondition(26762), FileStream.ProcessOutline(16397)); }
             // Stored as its integer value, so reading back casts the integer to ResourceQueue
             // again.
-            set { FindStore[AspectSettings.nextManager] = new ImageLoader((int)value); }
+            set { FindStore[ActivitySite.nextManager] = new SelectionService((int)value); }
         }
 
         #endregion
@@ -459,7 +459,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // ********************
             // Keep in sync with properties
             // ********************
-            var reader = (FindStore as ViewEditor).Enable;
+            var reader = (FindStore as BookmarkStack).InsertLine;
             // Smaller samples are read through this helper; wider ones are built from bytes of the
             // reader directly.
             var helper = new FormSite(reader);

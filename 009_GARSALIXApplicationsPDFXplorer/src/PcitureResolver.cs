@@ -14,21 +14,21 @@ namespace GARSALIX.Applications.PDFXplorer
 		public PcitureResolver() : base()
 		{
 			// minimal set of attributes
-			CloseAddin[AspectSettings.activeWindow] = (ComponentLoader) AspectSettings.syncObjectHandle; 
+			CloseAddin[ActivitySite.activeWindow] = (ServerCollection) ActivitySite.syncObjectHandle; 
 			// The default range and colour arrays make a new object render without any further
 			// setup.
-			CloseAddin[AspectSettings.wrapperList] = (ComponentLoader) AspectSettings.valuesHeader; 
+			CloseAddin[ActivitySite.wrapperList] = (ServerCollection) ActivitySite.valuesHeader; 
 			double[] range = new double[FileStream.ProcessOutline(2421907)];
 			range[FileStream.ProcessOutline(2421911)] = FileStream.AllocateMenu(2421915);
 			range[FileStream.ProcessOutline(2421923)] = FileStream.AllocateMenu(2421927);
-			CloseAddin[AspectSettings.versionDisposed] = (ComponentLoader) new AspectFactory(range);
+			CloseAddin[ActivitySite.versionDisposed] = (ServerCollection) new AspectFactory(range);
 			double[] values = new double[FileStream.ProcessOutline(2421935)];
 			values[FileStream.ProcessOutline(2421939)] = FileStream.AllocateMenu(2421943);
-			CloseAddin[AspectSettings.cancelHandle] = (ComponentLoader) new AspectFactory(values);
+			CloseAddin[ActivitySite.cancelHandle] = (ServerCollection) new AspectFactory(values);
 			valuesCache = (IconConverter) FileStream.ProcessOutline(2421951);
 		}
 		
-		internal PcitureResolver(ConnectionList set) : base(set)
+		internal PcitureResolver(MethodStack set) : base(set)
 		{
 			valuesCache = (IconConverter) FileStream.ProcessOutline(2421955);
 		}
@@ -67,7 +67,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				BookmarkSerializer structure = null;
-				if (CloseAddin[AspectSettings.cancelHandle] is AspectFactory container)
+				if (CloseAddin[ActivitySite.cancelHandle] is AspectFactory container)
 				{
 					double[] list = container.CloseCondition();
 					// The colour kind follows the number of components stored, offset by a
@@ -105,10 +105,10 @@ namespace GARSALIX.Applications.PDFXplorer
 					if (invalid)
 						throw new ArgumentOutOfRangeException(DeploymentProvider.FindCondition(408164), DeploymentProvider.FindCondition(561084));
 					double[] internalList = value.QuoteServer;
-					CloseAddin[AspectSettings.cancelHandle] = (ComponentLoader) new AspectFactory(internalList);
+					CloseAddin[ActivitySite.cancelHandle] = (ServerCollection) new AspectFactory(internalList);
 				}
 				else
-					CloseAddin[AspectSettings.cancelHandle] = (ComponentLoader) null;
+					CloseAddin[ActivitySite.cancelHandle] = (ServerCollection) null;
 				DeployFile(FileStream.ProcessOutline(2421555) != 0);
 			}
 		}
@@ -154,17 +154,17 @@ namespace GARSALIX.Applications.PDFXplorer
 			upgradeHandler.ResolveIcon.GenerateLine();
 				
 			// and now write the page contents 
-			ViewEditor contents = new ViewEditor();
-			contents[AspectSettings.lastNode] = (ComponentLoader) AspectSettings.sessionMap; 
-			contents[AspectSettings.activeWindow] = (ComponentLoader) AspectSettings.messageInstance; 
-			contents[ActivitySite.variableLength] = (ComponentLoader) new ImageLoader(FileStream.AllocateMenu(2421603));
-			ConnectionList page = new ConnectionList();
-			page[DeploymentProvider.FindCondition(561149)] = (ComponentLoader) upgradeHandler.SortOutline;
+			BookmarkStack contents = new BookmarkStack();
+			contents[ActivitySite.lastNode] = (ServerCollection) ActivitySite.sessionMap; 
+			contents[ActivitySite.activeWindow] = (ServerCollection) ActivitySite.messageInstance; 
+			contents[ActivitySite.variableLength] = (ServerCollection) new SelectionService(FileStream.AllocateMenu(2421603));
+			MethodStack page = new MethodStack();
+			page[DeploymentProvider.FindCondition(561149)] = (ServerCollection) upgradeHandler.SortOutline;
 			AspectFactory color = new AspectFactory();
-			color.CheckDeployment(AspectSettings.versionHandle);
-			ConnectionList pattern = new ConnectionList();
-			pattern[AspectSettings.colorDisposed] = (ComponentLoader) color;
-			pattern[AspectSettings.sessionMap] = (ComponentLoader) page;
+			color.DisableQueue(ActivitySite.versionHandle);
+			MethodStack pattern = new MethodStack();
+			pattern[ActivitySite.colorDisposed] = (ServerCollection) color;
+			pattern[ActivitySite.sessionMap] = (ServerCollection) page;
 			string shadingConfig = "";
 			bool addShading;
 			// Shading is added only for scale values inside the bounded range; outside it the
@@ -175,18 +175,18 @@ namespace GARSALIX.Applications.PDFXplorer
 				addShading = FileStream.ProcessOutline(2421631) != 0;
 			if (addShading)
 			{
-				ReferenceManager shading = new ReferenceManager();
-				shading[AspectSettings.lastNode] = (ComponentLoader) AspectSettings.previousTimer; 
-				shading[AspectSettings.childLog] = (ComponentLoader) new ImageLoader(AddControl);
-				shading[AspectSettings.nodeDisposed] = (ComponentLoader) new ImageLoader(AddControl);
-				ConnectionList axialShading = new ConnectionList();
-				axialShading[DeploymentProvider.FindCondition(547843)] = (ComponentLoader) shading;
-				pattern[AspectSettings.previousTimer] = (ComponentLoader) axialShading;
+				StoreInfo shading = new StoreInfo();
+				shading[ActivitySite.lastNode] = (ServerCollection) ActivitySite.previousTimer; 
+				shading[ActivitySite.childLog] = (ServerCollection) new SelectionService(AddControl);
+				shading[ActivitySite.nodeDisposed] = (ServerCollection) new SelectionService(AddControl);
+				MethodStack axialShading = new MethodStack();
+				axialShading[DeploymentProvider.FindCondition(547843)] = (ServerCollection) shading;
+				pattern[ActivitySite.previousTimer] = (ServerCollection) axialShading;
 				shadingConfig = DeploymentProvider.FindCondition(547860);
 			}
-			contents[AspectSettings.parentFont] = (ComponentLoader) pattern;
-			contents.UnregisterActivator = new DiskContext();
-			PaneSerializer.SearchFile(contents.UnregisterActivator, shadingConfig);
+			contents[ActivitySite.parentFont] = (ServerCollection) pattern;
+			contents.DisposeProcess = new DiskContext();
+			BitmapHelper.FindCondition(contents.DisposeProcess, shadingConfig);
 			double[] b3Surface = RegisterReference.FindStore();
 			double[] b3Size = new double[FileStream.ProcessOutline(2421635)];
 			// Width and height are absolute differences of opposite box corners, so a reversed box
@@ -208,10 +208,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				b3Size[FileStream.ProcessOutline(2421687)] = b3Size[FileStream.ProcessOutline(2421691)];
 				b3Size[FileStream.ProcessOutline(2421695)] = swap;
 			}
-			contents[ActivitySite.logAvailable] = (ComponentLoader) new AspectFactory(b3Size);
+			contents[ActivitySite.logAvailable] = (ServerCollection) new AspectFactory(b3Size);
 			// The matrix is derived from the possibly swapped size together with the orientation.
 			double[] b3Matrix = FunctionEventArgs.ProcessOutline(b3Size, CopyComponent);
-			contents[ActivitySite.lastFont] = (ComponentLoader) new AspectFactory(b3Matrix);
+			contents[ActivitySite.lastFont] = (ServerCollection) new AspectFactory(b3Matrix);
 			
 			// Drawing operators are emitted only when a colour exists; without one the content
 			// keeps just the pattern resources.
@@ -219,31 +219,31 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// Fill and stroke colour setup use the same shading type computed once here.
 				int shadingType = NavigateStore.OrderClient(activeLog, FileStream.ProcessOutline(2421699));
-				FunctionEventArgs.ClearPage(contents.UnregisterActivator, NavigateStore.CheckMenuItem.EditDockingPane);
-				FunctionEventArgs.CheckMenuItem(contents.UnregisterActivator, NavigateStore.CheckMenuItem, activeLog, FileStream.ProcessOutline(2421703), shadingType);
-				FunctionEventArgs.SortToolbar(contents.UnregisterActivator, NavigateStore.CheckMenuItem.EditDockingPane);
-				FunctionEventArgs.ListDatabase(contents.UnregisterActivator, NavigateStore.CheckMenuItem, activeLog, FileStream.ProcessOutline(2421707), shadingType);
-				FunctionEventArgs.ResolveToolbar(contents.UnregisterActivator, FileStream.AllocateMenu(2421711));
-				FunctionEventArgs.UnregisterLine(contents.UnregisterActivator,
+				FunctionEventArgs.ClearPage(contents.DisposeProcess, NavigateStore.CheckMenuItem.EditDockingPane);
+				FunctionEventArgs.CheckMenuItem(contents.DisposeProcess, NavigateStore.CheckMenuItem, activeLog, FileStream.ProcessOutline(2421703), shadingType);
+				FunctionEventArgs.SortToolbar(contents.DisposeProcess, NavigateStore.CheckMenuItem.EditDockingPane);
+				FunctionEventArgs.ListDatabase(contents.DisposeProcess, NavigateStore.CheckMenuItem, activeLog, FileStream.ProcessOutline(2421707), shadingType);
+				FunctionEventArgs.ResolveToolbar(contents.DisposeProcess, FileStream.AllocateMenu(2421711));
+				FunctionEventArgs.UnregisterLine(contents.DisposeProcess,
 				                                FileStream.AllocateMenu(2421719), FileStream.AllocateMenu(2421727),
 				                                b3Size[FileStream.ProcessOutline(2421735)]-FileStream.AllocateMenu(2421739), b3Size[FileStream.ProcessOutline(2421747)]-FileStream.AllocateMenu(2421751), 
 				                                FileStream.AllocateMenu(2421759), FileStream.AllocateMenu(2421767), FileStream.AllocateMenu(2421775));
-				FunctionEventArgs.ReplaceWindow(contents.UnregisterActivator);
-				FunctionEventArgs.FormatConfig(contents.UnregisterActivator,
+				FunctionEventArgs.ReplaceWindow(contents.DisposeProcess);
+				FunctionEventArgs.FormatConfig(contents.DisposeProcess,
 				                              FileStream.AllocateMenu(2421783), FileStream.AllocateMenu(2421791), FileStream.AllocateMenu(2421799), 
 				                              FileStream.AllocateMenu(2421807), FileStream.AllocateMenu(2421815), FileStream.AllocateMenu(2421823));
-				FunctionEventArgs.InsertFile(contents.UnregisterActivator, 
+				FunctionEventArgs.InsertFile(contents.DisposeProcess, 
 				                            DeploymentProvider.FindCondition(561149), FileStream.AllocateMenu(2421831), FileStream.AllocateMenu(2421839),
 				                            upgradeHandler.DisableDisk, upgradeHandler.PrintNode, FileStream.AllocateMenu(2421847), (b3Size[FileStream.ProcessOutline(2421855)]-FileStream.AllocateMenu(2421859))/upgradeHandler.DisableDisk, b3Size[FileStream.ProcessOutline(2421867)]/upgradeHandler.PrintNode,
 				                            FileStream.ProcessOutline(2421871), FileStream.ProcessOutline(2421875), FileStream.ProcessOutline(2421879) != 0);
 				// The stream is post-processed after all operators are written, and only then
 				// marked with its filter entry.
-				contents.UnregisterActivator = PathEditor.AddPage(contents.UnregisterActivator);
-				contents[AspectSettings.lineID] = (ComponentLoader) AspectSettings.activeUri;
+				contents.DisposeProcess = PathEditor.AddPage(contents.DisposeProcess);
+				contents[ActivitySite.lineID] = (ServerCollection) ActivitySite.activeUri;
 			}
-			ConnectionList page2 = new ConnectionList();
-			page2[AspectSettings.currentId] = (ComponentLoader) contents;
-			CloseAddin[AspectSettings.fontEnabled] = (ComponentLoader) page2;
+			MethodStack page2 = new MethodStack();
+			page2[ActivitySite.currentId] = (ServerCollection) contents;
+			CloseAddin[ActivitySite.fontEnabled] = (ServerCollection) page2;
 			// The cached object is replaced last so readers never see half-built content.
 			logList = new DirectoryConverter(contents);
 		}
@@ -301,8 +301,8 @@ namespace GARSALIX.Applications.PDFXplorer
 					// The decoded bytes are written at the start of the new stream, replacing its
 					// contents.
 					DirectoryConverter tiledShading = new DirectoryConverter(RegisterReference.ResolveControl, RegisterReference.AddPage);
-					(tiledShading.SortOutline as ViewEditor).UnregisterActivator.Position = FileStream.ProcessOutline(2421895);
-					(tiledShading.SortOutline as ViewEditor).UnregisterActivator.Write(buff, FileStream.ProcessOutline(2421899), buff.Length);
+					(tiledShading.SortOutline as BookmarkStack).DisposeProcess.Position = FileStream.ProcessOutline(2421895);
+					(tiledShading.SortOutline as BookmarkStack).DisposeProcess.Write(buff, FileStream.ProcessOutline(2421899), buff.Length);
 					ResolveIcon = tiledShading;
 				}
 			}

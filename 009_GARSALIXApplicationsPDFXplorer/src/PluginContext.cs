@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// The current time goes into the property store at construction, before the name is
 			// set from the runtime type.
-			CloseAddin[AspectSettings.urlInitialized] = (ComponentLoader) new QueueDictionary(MethodLayout.AddPage(DateTime.Now));
+			CloseAddin[ActivitySite.urlInitialized] = (ServerCollection) new QueueDictionary(MethodLayout.AddPage(DateTime.Now));
 			SplitMenuItem = GetType().Name;
 		}
 		
@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Wraps an existing property set; no defaults are written, so values come only from what
 		/// the set already holds.
 		/// </summary>
-		internal PluginContext(ConnectionList set) : base(set)
+		internal PluginContext(MethodStack set) : base(set)
 		{
 		}
 		
@@ -59,7 +59,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						value = FileStream.AllocateMenu(2419587);
 					if (value<FileStream.AllocateMenu(2419595))
 						value = FileStream.AllocateMenu(2419603);
-					CloseAddin[AspectSettings.childLog] = (ComponentLoader) new ImageLoader(value);
+					CloseAddin[ActivitySite.childLog] = (ServerCollection) new SelectionService(value);
 					// The rebuild runs only after the new value is in the store, so it sees that
 					// value.
 					DeployFile(FileStream.ProcessOutline(2419611) != 0);
@@ -71,13 +71,13 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// Returns an empty string, not null, when the entry is absent.
 			get {return (CloseAddin.ClearProject(DeploymentProvider.FindCondition(24541), ""));}
-			set { if (value!=CloseStore) CloseAddin[AspectSettings.idEnabled] = (ComponentLoader) new QueueDictionary(value);}
+			set { if (value!=CloseStore) CloseAddin[ActivitySite.idEnabled] = (ServerCollection) new QueueDictionary(value);}
 		}
 		
 		public string SplitMenuItem
 		{
 			get {return (CloseAddin.ClearProject(DeploymentProvider.FindCondition(427066), ""));}
-			set { if (value!=SplitMenuItem) CloseAddin[ActivitySite.idHandle] = (ComponentLoader) new QueueDictionary(value);}
+			set { if (value!=SplitMenuItem) CloseAddin[ActivitySite.idHandle] = (ServerCollection) new QueueDictionary(value);}
 		}
 		
 		
@@ -93,18 +93,18 @@ namespace GARSALIX.Applications.PDFXplorer
 					{
 						// Clearing the parent removes both inherited entries so no stale parent
 						// properties remain.
-						CloseAddin[AspectSettings.parentName] = (ComponentLoader) null;
-						CloseAddin[AspectSettings.lineEnabled] = (ComponentLoader) null;
+						CloseAddin[ActivitySite.parentName] = (ServerCollection) null;
+						CloseAddin[ActivitySite.lineEnabled] = (ServerCollection) null;
 					}
 					else
 					{	// add the global properties of the parent
-						CloseAddin[AspectSettings.parentName] = (ComponentLoader) value.CloseAddin;
+						CloseAddin[ActivitySite.parentName] = (ServerCollection) value.CloseAddin;
 						JoinMenuItem = FileStream.ProcessOutline(2419619) != 0;
 						// Inherited defaults fill only entries that are still empty, so values
 						// already set on this object win.
-						if (CloseAddin[AspectSettings.lineEnabled]==null)
-							CloseAddin[AspectSettings.lineEnabled] = (ComponentLoader) AspectSettings.propStoreCollection;
-						if (CloseAddin[AspectSettings.versionDisposed]==null)
+						if (CloseAddin[ActivitySite.lineEnabled]==null)
+							CloseAddin[ActivitySite.lineEnabled] = (ServerCollection) ActivitySite.propStoreCollection;
+						if (CloseAddin[ActivitySite.versionDisposed]==null)
 							CloseAddin[ActivitySite.versionDisposed] = queryInstance.CloseAddin[ActivitySite.versionDisposed];
 					}
 				}
@@ -156,7 +156,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// The parent is restored as a stored reference only, not as a live object in the
 			// parent property.
 			if (parent.Attributes.TryGetValue(cache.GetName(DeploymentProvider.FindCondition(560402)), out local))
-				CloseAddin[DeploymentProvider.FindCondition(560421)] = (ComponentLoader) new QueueDictionary(local);
+				CloseAddin[DeploymentProvider.FindCondition(560421)] = (ServerCollection) new QueueDictionary(local);
 		}
 	}
 }

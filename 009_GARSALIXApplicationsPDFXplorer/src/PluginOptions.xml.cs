@@ -1,6 +1,7 @@
 using System;
 using GARSALIX.Components.PDF4NET;
 using GARSALIX.Components.PDF4NET.Graphics;
+using GARSALIX.Components.PDF4NET.IOHelpers;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

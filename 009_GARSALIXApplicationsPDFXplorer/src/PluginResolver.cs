@@ -6,19 +6,19 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class PluginResolver
 	{
-		ConnectionList wrapperSet;
+		MethodStack wrapperSet;
 
 		public PluginResolver()
 		{
-			wrapperSet = new ConnectionList();
+			wrapperSet = new MethodStack();
 		}
 
-		internal PluginResolver(ConnectionList wrapperSet)
+		internal PluginResolver(MethodStack wrapperSet)
 		{
 			this.wrapperSet = wrapperSet;
 		}
 
-		internal ConnectionList FindCondition
+		internal MethodStack FindCondition
 		{
 			get{return wrapperSet;}
 		}
@@ -27,20 +27,20 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// The setter always writes an explicit value, so after any assignment the default is
 			// no longer consulted for this key.
-			get{return wrapperSet.SelectFile(AspectSettings.lineToken, FileStream.ProcessOutline(14272) != 0);}
-			set{wrapperSet[AspectSettings.lineToken] = new ActivityOptions(value);}
+			get{return wrapperSet.OpenBookmark(ActivitySite.lineToken, FileStream.ProcessOutline(14272) != 0);}
+			set{wrapperSet[ActivitySite.lineToken] = new ActivityOptions(value);}
 		}
 
 		public bool DetachSolution
 		{
-			get{return wrapperSet.SelectFile(ActivitySite.parentMessage, FileStream.ProcessOutline(14276) != 0);}
+			get{return wrapperSet.OpenBookmark(ActivitySite.parentMessage, FileStream.ProcessOutline(14276) != 0);}
 			set{wrapperSet[ActivitySite.parentMessage] = new ActivityOptions(value);}
 		}
 		
 		public bool AllocateStub
 		{
-			get{return wrapperSet.SelectFile(AspectSettings.nameAvailable, FileStream.ProcessOutline(14280) != 0);}
-			set{wrapperSet[AspectSettings.nameAvailable] = new ActivityOptions(value);}
+			get{return wrapperSet.OpenBookmark(ActivitySite.nameAvailable, FileStream.ProcessOutline(14280) != 0);}
+			set{wrapperSet[ActivitySite.nameAvailable] = new ActivityOptions(value);}
 		}
 	}
 }

@@ -11,7 +11,7 @@ using System.Windows.Forms;
 /// designer.
 /// </summary>
 [TypeConverter(typeof(ExpandableObjectConverter))]
-public sealed class ProcessAttribute : System.ComponentModel.Component
+public sealed class ProcessAttribute : Component
 {
 
     #region Constructor

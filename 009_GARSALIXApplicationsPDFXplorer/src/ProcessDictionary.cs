@@ -177,7 +177,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     childCaption[row] = (int)wrapperSet.Position;
                     MemoryStream buffer = new MemoryStream(rows[row]);
-                    StubList encoder = new StubList(new ConnectionList());
+                    StubList encoder = new StubList(new MethodStack());
                     encoder.AttachControl(buffer, wrapperSet);
                     // Here the length is measured from how far the stream has advanced, so the
                     // encoder must leave Position at the end of its output.

@@ -7,16 +7,16 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     internal class ProcessTable : SelectionLayout
     {
-        private PartitionCollection[] m_points;
+        private EditorAttribute[] m_points;
 
-        internal ProcessTable(PartitionCollection args)
+        internal ProcessTable(EditorAttribute args)
         {
             // A single point is wrapped in an array so drawing and hit testing handle one point
             // and many the same way.
-            this.m_points = new PartitionCollection[] { args };
+            this.m_points = new EditorAttribute[] { args };
         }
 
-        internal ProcessTable(PartitionCollection[] args)
+        internal ProcessTable(EditorAttribute[] args)
         {
             this.m_points = args;
         }
@@ -29,8 +29,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // Point coordinates are stored in ten-thousandths and scaled by the current
                     // zoom factor before drawing.
-                    float x = (float)(m_points[i].SearchFile * AllocateStub / 10000.0);
-                    float y = (float)(m_points[i].RebuildToolbar * AllocateStub / 10000.0);
+                    float x = (float)(m_points[i].ProcessOutline * AllocateStub / 10000.0);
+                    float y = (float)(m_points[i].DetachSolution * AllocateStub / 10000.0);
                     // Each point is drawn as a 6 by 6 red square centred on its position.
                     context.FillRectangle(Brushes.Red, location.X + x - 3, location.Y + y - 3, 6, 6);
                 }
@@ -49,8 +49,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 // overlap.
                 for (int i = m_points.Length - 1; i >= 0; i--)
                 {
-                    float x = (float)(m_points[i].SearchFile * AllocateStub / 10000.0);
-                    float y = (float)(m_points[i].RebuildToolbar * AllocateStub / 10000.0);
+                    float x = (float)(m_points[i].ProcessOutline * AllocateStub / 10000.0);
+                    float y = (float)(m_points[i].DetachSolution * AllocateStub / 10000.0);
                     // The hit area is a 5 by 5 pixel square around the point, slightly smaller
                     // than the drawn marker.
                     if (p0.X >= location.X + x - 2 && p0.X <= location.X + x + 2 &&
@@ -58,9 +58,9 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         // The point is projected to show model coordinates next to the display
                         // coordinates.
-                        PartitionCollection projected = formatPattern.SelectNode(this.m_points[i]);
+                        EditorAttribute projected = formatPattern.SelectNode(this.m_points[i]);
                         str = string.Format("X={0}\nY={1}\nDisplay X={2}\nDisplay Y={3}",
-                            projected.SearchFile, projected.RebuildToolbar, this.m_points[i].SearchFile, this.m_points[i].RebuildToolbar);
+                            projected.ProcessOutline, projected.DetachSolution, this.m_points[i].ProcessOutline, this.m_points[i].DetachSolution);
                         break;
                     }
                 }

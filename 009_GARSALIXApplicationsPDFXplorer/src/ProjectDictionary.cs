@@ -23,10 +23,10 @@ namespace GARSALIX.Applications.PDFXplorer
             AspectFactory desc = serializer[1] as AspectFactory;
             m_encoder = new TextFile(desc);
 
-            ComponentLoader pinfo = serializer.BuildDialog(0);
+            ServerCollection pinfo = serializer.BuildDialog(0);
             m_serializer = DatabaseEditor.ToggleCommand(pinfo);
 
-            ConnectionList vg = serializer[2] as ConnectionList;
+            MethodStack vg = serializer[2] as MethodStack;
 
             if (vg != null)
             {
@@ -37,7 +37,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // more than three entries.
             if (serializer.GeneratePlugin > 3)
             {
-                ConnectionList ag = serializer[3] as ConnectionList;
+                MethodStack ag = serializer[3] as MethodStack;
 
                 if (ag != null)
                 {
@@ -68,14 +68,14 @@ namespace GARSALIX.Applications.PDFXplorer
             // Descriptor order matters: index 0 becomes the wrapper, 1 the field-name list, 2 the
             // nested serializer, 3 the optional sync object. The property setters below write to
             // these indexes.
-            this.UnregisterForm.CheckDeployment(new GroupEditor("GARSALIX.AutomationObjects.Pdf;GARSALIX.AutomationObjects.Pdf.BaseToken;GARSALIX.AutomationObjects.Pdf.BookmarkToken;GARSALIX.AutomationObjects.Pdf.TextToken;GARSALIX.AutomationObjects.Pdf.TextToken;GARSALIX.AutomationObjects.Pdf.ImageToken;GARSALIX.AutomationObjects.Pdf.ImageToken;GARSALIX.AutomationObjects.Pdf.FileToken;GARSALIX.AutomationObjects.Pdf.FileToken;GARSALIX.AutomationObjects.Pdf.LinkToken;GARSALIX.AutomationObjects.Pdf.LinkToken;GARSALIX.AutomationObjects.Pdf.FormFieldToken"));
+            this.UnregisterForm.DisableQueue(new ConditionCollection("GARSALIX.AutomationObjects.Pdf;GARSALIX.AutomationObjects.Pdf.BaseToken;GARSALIX.AutomationObjects.Pdf.BookmarkToken;GARSALIX.AutomationObjects.Pdf.TextToken;GARSALIX.AutomationObjects.Pdf.TextToken;GARSALIX.AutomationObjects.Pdf.ImageToken;GARSALIX.AutomationObjects.Pdf.ImageToken;GARSALIX.AutomationObjects.Pdf.FileToken;GARSALIX.AutomationObjects.Pdf.FileToken;GARSALIX.AutomationObjects.Pdf.LinkToken;GARSALIX.AutomationObjects.Pdf.LinkToken;GARSALIX.AutomationObjects.Pdf.FormFieldToken"));
 
             AspectFactory desc = new AspectFactory();
-            this.UnregisterForm.CheckDeployment(desc);
+            this.UnregisterForm.DisableQueue(desc);
             m_encoder = new TextFile(desc);
 
             m_serializer = new OptionsResolver();
-            this.UnregisterForm.CheckDeployment(m_serializer.RegisterSymbol);
+            this.UnregisterForm.DisableQueue(m_serializer.RegisterSymbol);
 
             m_wrapper = new PaneLayout();
 
@@ -92,7 +92,7 @@ namespace GARSALIX.Applications.PDFXplorer
             FileStream.GenerateLine(lineValues, 1320806);
             layout.BuildLine = lineValues;
 
-            this.UnregisterForm.CheckDeployment(m_wrapper.FindStore);
+            this.UnregisterForm.DisableQueue(m_wrapper.FindStore);
 
             m_NodeType = FileScope.System;
             m_Id = "E640EB83-08EB-4ac9-9EFA-9A0FC9653C33";
@@ -184,7 +184,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // index 3, which assumes that slot already exists.
                 if ((value == null) && (this.UnregisterForm.GeneratePlugin > 3))
                 {
-                    this.UnregisterForm.DisposeDockingPane(3);
+                    this.UnregisterForm.ReplaceDevice(3);
                 }
 
                 this.m_syncobject = value;

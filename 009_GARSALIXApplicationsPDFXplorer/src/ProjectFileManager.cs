@@ -9,13 +9,13 @@ using System.Text;
 using System.Windows.Forms;
 namespace GARSALIX.Applications.PDFXplorer
 {
-	public class MethodStack : ComponentLoader
+	public class MethodStack : ServerCollection
 	{
 		private bool colorInitialized;
 
 		private int wrapperSet;
 
-		protected Dictionary<GroupEditor, ComponentLoader> childCaption;
+		protected Dictionary<ConditionCollection, ServerCollection> childCaption;
 
 		internal bool EditProcess
 		{
@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				// Other value kinds do not carry a change flag, so they never make the container
 				// report a change.
-				foreach (KeyValuePair<GroupEditor, ComponentLoader> current in childCaption)
+				foreach (KeyValuePair<ConditionCollection, ServerCollection> current in childCaption)
 				{
 					MethodStack methodStack = current.Value as MethodStack;
 					if (methodStack != null)
@@ -43,9 +43,9 @@ namespace GARSALIX.Applications.PDFXplorer
 					else
 					{
 						AspectFactory aspectFactory = current.Value as AspectFactory;
-						if (aspectFactory != null && aspectFactory.NavigateStub)
+						if (aspectFactory != null && aspectFactory.EditProcess)
 						{
-							return aspectFactory.NavigateStub;
+							return aspectFactory.EditProcess;
 						}
 					}
 				}
@@ -57,7 +57,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		internal Dictionary<GroupEditor, ComponentLoader> ChangeDevice
+		internal Dictionary<ConditionCollection, ServerCollection> ChangeDevice
 		{
 			get
 			{
@@ -80,9 +80,9 @@ namespace GARSALIX.Applications.PDFXplorer
 				// The order of the keys follows the dictionary's enumeration order.
 				string[] keys = new string[SelectToolbar];
 				int index = 0;
-				foreach (KeyValuePair<GroupEditor, ComponentLoader> current in childCaption)
+				foreach (KeyValuePair<ConditionCollection, ServerCollection> current in childCaption)
 				{
-					keys[index] = current.Key.EditPage;
+					keys[index] = current.Key.CopyComponent;
 					index++;
 				}
 				return keys;
@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		[IndexerName("InsertFile")]
-		public ComponentLoader this[GroupEditor wrapperSet]
+		public ServerCollection this[ConditionCollection wrapperSet]
 		{
 			get
 			{
@@ -120,44 +120,44 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		public MethodStack()
 		{
-			childCaption = new Dictionary<GroupEditor, ComponentLoader>();
+			childCaption = new Dictionary<ConditionCollection, ServerCollection>();
 			colorInitialized = false;
-			base.dataMap = SymbolEditor.TYPE_MAP;
+			base.valuesMap = AspectInfo.TYPE_MAP;
 		}
 
-		internal MethodStack(params ComponentLoader[] wrapperSet)
+		internal MethodStack(params ServerCollection[] wrapperSet)
 			: this()
 		{
 			// Arguments come in key/value pairs, so a trailing odd element is ignored. A key that
-			// is not a GroupEditor becomes a null key, and Dictionary rejects a null key
+			// is not a ConditionCollection becomes a null key, and Dictionary rejects a null key
 			// with ArgumentNullException.
 			for (int i = 0; i < wrapperSet.Length / 2; i++)
 			{
-				childCaption[wrapperSet[2 * i] as GroupEditor] = wrapperSet[2 * i + 1];
+				childCaption[wrapperSet[2 * i] as ConditionCollection] = wrapperSet[2 * i + 1];
 			}
 		}
 
-		internal MethodStack(Dictionary<GroupEditor, ComponentLoader> wrapperSet)
+		internal MethodStack(Dictionary<ConditionCollection, ServerCollection> wrapperSet)
 		{
 			// The dictionary passed in is used as it is, not copied, so later changes through
 			// either reference are seen by both.
-			childCaption = wrapperSet ?? new Dictionary<GroupEditor, ComponentLoader>();
+			childCaption = wrapperSet ?? new Dictionary<ConditionCollection, ServerCollection>();
 			colorInitialized = false;
-			base.dataMap = SymbolEditor.TYPE_MAP;
+			base.valuesMap = AspectInfo.TYPE_MAP;
 		}
 
 		public override string ToString()
 		{
 			StringBuilder stringBuilder = new StringBuilder();
 			stringBuilder.Append("\r\n[\r\n");
-			foreach (KeyValuePair<GroupEditor, ComponentLoader> current in childCaption)
+			foreach (KeyValuePair<ConditionCollection, ServerCollection> current in childCaption)
 			{
 				StoreInfo storeInfo = current.Value as StoreInfo;
 				if (storeInfo != null)
 				{
 					// A nested StoreInfo is listed by its number. The number assigned for saving
 					// is preferred, and InsertActivity is used while that number is still 0.
-					long reference = (storeInfo.BatchBuildEditor != 0L) ? storeInfo.BatchBuildEditor : storeInfo.BatchBuildPciture;
+					long reference = (storeInfo.ChangeFunction != 0L) ? storeInfo.ChangeFunction : storeInfo.InsertActivity;
 					stringBuilder.AppendFormat(CultureInfo.InvariantCulture, "\t{0}={1},{2}\r\n", new object[3] { current.Key, reference, null });
 				}
 				else
@@ -181,7 +181,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// here returns at once.
 			this.colorInitialized = wrapperSet;
 			this.wrapperSet = colorInitialized;
-			foreach (KeyValuePair<GroupEditor, ComponentLoader> current in childCaption)
+			foreach (KeyValuePair<ConditionCollection, ServerCollection> current in childCaption)
 			{
 				MethodStack methodStack = current.Value as MethodStack;
 				if (methodStack != null)
@@ -196,45 +196,45 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		internal override void NavigateTextFile(MethodStream wrapperSet, long colorInitialized)
+		internal override void ReplaceGroup(EmulatorStack wrapperSet, long colorInitialized)
 		{
 			Reduce(wrapperSet, colorInitialized);
 		}
 
-		internal void Reduce(MethodStream wrapperSet, long colorInitialized)
+		internal void Reduce(EmulatorStack wrapperSet, long colorInitialized)
 		{
-			PaneSerializer.SearchFile(wrapperSet.LoadOutline, "HDIC");
+			BitmapHelper.FindCondition(wrapperSet.AddPage, "HDIC");
 			RegisterReference(wrapperSet, colorInitialized);
-			PaneSerializer.SearchFile(wrapperSet.LoadOutline, "]\r\n");
+			BitmapHelper.FindCondition(wrapperSet.AddPage, "]\r\n");
 		}
 
-		internal void RegisterReference(MethodStream wrapperSet, long colorInitialized)
+		internal void RegisterReference(EmulatorStack wrapperSet, long colorInitialized)
 		{
-			foreach (KeyValuePair<GroupEditor, ComponentLoader> current in childCaption)
+			foreach (KeyValuePair<ConditionCollection, ServerCollection> current in childCaption)
 			{
-				current.Key.NavigateTextFile(wrapperSet, colorInitialized);
+				current.Key.ReplaceGroup(wrapperSet, colorInitialized);
 				// Writes byte 61, the '=' between key and value.
-				wrapperSet.LoadOutline.WriteByte(61);
+				wrapperSet.AddPage.WriteByte(61);
 				// Values that are objects with their own number are written as that number
 				// followed by a comma, not written out in place.
 				if (current.Value is SymbolOptions)
 				{
-					PaneSerializer.ToggleDialog(wrapperSet.LoadOutline, ((SymbolOptions)current.Value).OpenPartition);
-					PaneSerializer.SearchFile(wrapperSet.LoadOutline, ",");
+					BitmapHelper.DetachSolution(wrapperSet.AddPage, ((SymbolOptions)current.Value).OpenPartition);
+					BitmapHelper.FindCondition(wrapperSet.AddPage, ",");
 				}
 				else
 				{
-					current.Value.NavigateTextFile(wrapperSet, colorInitialized);
+					current.Value.ReplaceGroup(wrapperSet, colorInitialized);
 				}
 			}
 		}
 
 		[IndexerName("InsertFile")]
-		public ComponentLoader this[string wrapperSet]
+		public ServerCollection this[string wrapperSet]
 		{
 			get
 			{
-				GroupEditor key = AspectSettings.HideOutline(wrapperSet);
+				ConditionCollection key = ActivitySite.RemoveToolbox(wrapperSet);
 				return this[key];
 			}
 			set
@@ -245,7 +245,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					ChangeProcess(wrapperSet);
 				}
-				GroupEditor key = AspectSettings.HideOutline(wrapperSet);
+				ConditionCollection key = ActivitySite.RemoveToolbox(wrapperSet);
 				this[key] = value;
 			}
 		}
@@ -298,17 +298,17 @@ namespace GARSALIX.Applications.PDFXplorer
 			SelectionService selectionService = this[wrapperSet] as SelectionService;
 			if (selectionService != null)
 			{
-				return selectionService.EditPage;
+				return selectionService.CopyComponent;
 			}
 			return colorInitialized;
 		}
 
-		public double SearchAssistant(GroupEditor wrapperSet, double colorInitialized)
+		public double SearchAssistant(ConditionCollection wrapperSet, double colorInitialized)
 		{
 			SelectionService selectionService = this[wrapperSet] as SelectionService;
 			if (selectionService != null)
 			{
-				return selectionService.EditPage;
+				return selectionService.CopyComponent;
 			}
 			return colorInitialized;
 		}
@@ -320,31 +320,31 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// The stored double is cast to int, which truncates toward zero: 2.9 becomes 2 and
 				// -2.9 becomes -2.
-				return (int)selectionService.EditPage;
+				return (int)selectionService.CopyComponent;
 			}
 			return colorInitialized;
 		}
 
-		internal int PublishAddin(GroupEditor wrapperSet, int colorInitialized)
+		internal int PublishAddin(ConditionCollection wrapperSet, int colorInitialized)
 		{
 			SelectionService selectionService = this[wrapperSet] as SelectionService;
 			if (selectionService != null)
 			{
-				return (int)selectionService.EditPage;
+				return (int)selectionService.CopyComponent;
 			}
 			return colorInitialized;
 		}
 
-		internal long AddControl(GroupEditor wrapperSet, long colorInitialized)
+		internal long AddControl(ConditionCollection wrapperSet, long colorInitialized)
 		{
 			SelectionService selectionService = this[wrapperSet] as SelectionService;
 			// The cast to long truncates toward zero in the same way.
-			return (selectionService != null) ? ((long)selectionService.EditPage) : colorInitialized;
+			return (selectionService != null) ? ((long)selectionService.CopyComponent) : colorInitialized;
 		}
 
 		internal string ClearProject(string wrapperSet, string colorInitialized)
 		{
-			ComponentLoader serverCollection = this[wrapperSet];
+			ServerCollection serverCollection = this[wrapperSet];
 			if (serverCollection != null)
 			{
 				return serverCollection.ToString();
@@ -352,9 +352,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			return colorInitialized;
 		}
 
-		public string ClearProject(GroupEditor wrapperSet, string colorInitialized)
+		public string ClearProject(ConditionCollection wrapperSet, string colorInitialized)
 		{
-			ComponentLoader serverCollection = this[wrapperSet];
+			ServerCollection serverCollection = this[wrapperSet];
 			if (serverCollection != null)
 			{
 				return serverCollection.ToString();
@@ -372,7 +372,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return colorInitialized;
 		}
 
-		public bool OpenBookmark(GroupEditor wrapperSet, bool colorInitialized)
+		public bool OpenBookmark(ConditionCollection wrapperSet, bool colorInitialized)
 		{
 			ActivityOptions activityOptions = this[wrapperSet] as ActivityOptions;
 			if (activityOptions != null)
@@ -385,13 +385,13 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal void SaveToolbox(string wrapperSet)
 		{
 			ChangeProcess(wrapperSet);
-			GroupEditor key = AspectSettings.HideOutline(wrapperSet);
+			ConditionCollection key = ActivitySite.RemoveToolbox(wrapperSet);
 			this[key] = null;
 			// The removal has just set the change flag through the indexer, and this resets it.
 			colorInitialized = false;
 		}
 
-		internal void SaveToolbox(GroupEditor wrapperSet)
+		internal void SaveToolbox(ConditionCollection wrapperSet)
 		{
 			if (wrapperSet == null)
 			{
@@ -406,12 +406,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			return new StoreInfo(childCaption);
 		}
 
-		internal ViewEditor JoinVector()
+		internal BookmarkStack JoinVector()
 		{
-			return new ViewEditor(childCaption);
+			return new BookmarkStack(childCaption);
 		}
 
-		protected internal override bool ExitTemplate(ComponentLoader wrapperSet)
+		protected internal override bool ResolveGroup(ServerCollection wrapperSet)
 		{
 			MethodStack methodStack = wrapperSet as MethodStack;
 			if (methodStack == null)
@@ -424,16 +424,16 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				return false;
 			}
-			foreach (KeyValuePair<GroupEditor, ComponentLoader> current in methodStack.childCaption)
+			foreach (KeyValuePair<ConditionCollection, ServerCollection> current in methodStack.childCaption)
 			{
-				ComponentLoader serverCollection = this[current.Key];
+				ServerCollection serverCollection = this[current.Key];
 				if (serverCollection == null)
 				{
 					return false;
 				}
 				// Values are compared with ResolveGroup, so nested containers are compared key by
 				// key.
-				if (!current.Value.ExitTemplate(serverCollection))
+				if (!current.Value.ResolveGroup(serverCollection))
 				{
 					return false;
 				}
@@ -441,16 +441,16 @@ namespace GARSALIX.Applications.PDFXplorer
 			return true;
 		}
 	}
-	internal class ActivityEditor : GroupEditor
+	internal class ActivityEditor : ConditionCollection
 	{
 		public ActivityEditor(string wrapperSet)
 			: base(wrapperSet)
 		{
 		}
 
-		internal override void NavigateTextFile(MethodStream wrapperSet, long colorInitialized)
+		internal override void ReplaceGroup(EmulatorStack wrapperSet, long colorInitialized)
 		{
-			PaneSerializer.SearchFile(wrapperSet.LoadOutline, base.lastHandler);
+			BitmapHelper.FindCondition(wrapperSet.AddPage, base.idInstance);
 		}
 	}
 	public class StoreInfo : MethodStack, SymbolOptions
@@ -533,52 +533,52 @@ namespace GARSALIX.Applications.PDFXplorer
 		public StoreInfo()
 		{
 			propStoreCount = 0L;
-			base.dataMap = SymbolEditor.CUSTOM;
+			base.valuesMap = AspectInfo.CUSTOM;
 		}
 
-		internal StoreInfo(Dictionary<GroupEditor, ComponentLoader> wrapperSet)
+		internal StoreInfo(Dictionary<ConditionCollection, ServerCollection> wrapperSet)
 			: base(wrapperSet)
 		{
 			propStoreCount = 0L;
-			base.dataMap = SymbolEditor.CUSTOM;
+			base.valuesMap = AspectInfo.CUSTOM;
 		}
 
-		internal StoreInfo(params ComponentLoader[] wrapperSet)
+		internal StoreInfo(params ServerCollection[] wrapperSet)
 			: base(wrapperSet)
 		{
 			propStoreCount = 0L;
-			base.dataMap = SymbolEditor.CUSTOM;
+			base.valuesMap = AspectInfo.CUSTOM;
 		}
 
 		public StoreInfo(MethodStack wrapperSet)
 		{
 			propStoreCount = 0L;
-			base.dataMap = SymbolEditor.CUSTOM;
-			string[] listClient = wrapperSet.HideNode;
+			base.valuesMap = AspectInfo.CUSTOM;
+			string[] listClient = wrapperSet.ListClient;
 			foreach (string key in listClient)
 			{
 				this[key] = wrapperSet[key];
 			}
 			// Copying through the indexer marks the new object as changed, so the flag is reset to
 			// make the copy start out unchanged.
-			base.NavigateStub = false;
+			base.EditProcess = false;
 		}
 
-		internal override void AllocateView()
+		internal override void ReducePath()
 		{
-			base.QuoteCondition.Clear();
+			base.ChangeDevice.Clear();
 		}
 
-		internal virtual long RemoveTreeNode(MethodStream wrapperSet, long colorInitialized)
+		internal virtual long RemoveTreeNode(EmulatorStack wrapperSet, long colorInitialized)
 		{
 			// The number is assigned once per pass, keyed on ResolveControl, so reaching this
 			// object again in the same pass keeps the number it already has.
-			if (wrapperSet.DeployEditor != outputHandle)
+			if (wrapperSet.ResolveControl != outputHandle)
 			{
-				outputHandle = wrapperSet.DeployEditor;
+				outputHandle = wrapperSet.ResolveControl;
 				// A full save always renumbers. An incremental save keeps InsertActivity if it is
 				// nonzero; a zero means the object is new and needs a fresh number.
-				if (!wrapperSet.ListActivity)
+				if (!wrapperSet.AttachControl)
 				{
 					rootName = colorInitialized;
 					// Each new number advances the counter by 20. With a counter of 100 this
@@ -601,10 +601,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		public bool SortOutline(object wrapperSet)
 		{
-			MethodStream emulatorStack = wrapperSet as MethodStream;
+			EmulatorStack emulatorStack = wrapperSet as EmulatorStack;
 			// Returns true only the first time it is called in a pass, and records that pass.
-			bool isNewPass = activeCancel != emulatorStack.DeployEditor;
-			activeCancel = emulatorStack.DeployEditor;
+			bool isNewPass = activeCancel != emulatorStack.ResolveControl;
+			activeCancel = emulatorStack.ResolveControl;
 			return isNewPass;
 		}
 
@@ -616,7 +616,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public long BatchBuild(object wrapperSet, long colorInitialized)
 		{
-			return RemoveTreeNode(wrapperSet as MethodStream, colorInitialized);
+			return RemoveTreeNode(wrapperSet as EmulatorStack, colorInitialized);
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
@@ -624,14 +624,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// Forces a fresh number for this pass without the incremental reuse check, and returns
 			// the advanced counter.
-			outputHandle = (wrapperSet as MethodStream).DeployEditor;
+			outputHandle = (wrapperSet as EmulatorStack).ResolveControl;
 			rootName = colorInitialized;
 			return colorInitialized += 20;
 		}
 
-		internal override void NavigateTextFile(MethodStream wrapperSet, long colorInitialized)
+		internal override void ReplaceGroup(EmulatorStack wrapperSet, long colorInitialized)
 		{
-			if ((base.NavigateStub || !wrapperSet.ListActivity || InsertActivity != ChangeFunction) && wrapperSet.DeployEditor != captionToken)
+			if ((base.EditProcess || !wrapperSet.AttachControl || InsertActivity != ChangeFunction) && wrapperSet.ResolveControl != captionToken)
 			{
 				UnregisterLine(wrapperSet, colorInitialized);
 			}
@@ -640,39 +640,39 @@ namespace GARSALIX.Applications.PDFXplorer
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public void RemoveReference(object wrapperSet, long colorInitialized)
 		{
-			NavigateTextFile(wrapperSet as MethodStream, colorInitialized);
+			ReplaceGroup(wrapperSet as EmulatorStack, colorInitialized);
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public virtual void UnregisterLine(object wrapperSet, long colorInitialized)
 		{
-			MethodStream emulatorStack = wrapperSet as MethodStream;
-			captionToken = emulatorStack.DeployEditor;
+			EmulatorStack emulatorStack = wrapperSet as EmulatorStack;
+			captionToken = emulatorStack.ResolveControl;
 			// The stream position is recorded in FindStore under the object number before anything
 			// is written, so the entry points at the start of this object's output.
-			emulatorStack.IncreaseXmlFile[rootName] = emulatorStack.LoadOutline.Position;
-			PaneSerializer.ToggleDialog(emulatorStack.LoadOutline, rootName);
-			emulatorStack.LoadOutline.Write(ServerCollection.activeUserData, 0, ServerCollection.valuesCache);
+			emulatorStack.FindStore[rootName] = emulatorStack.AddPage.Position;
+			BitmapHelper.DetachSolution(emulatorStack.AddPage, rootName);
+			emulatorStack.AddPage.Write(ServerCollection.activeUserData, 0, ServerCollection.valuesCache);
 			// Entries are written with rootName as the owning number, so nested values see this
 			// object as their container.
-			base.NavigateTextFile(emulatorStack, rootName);
-			emulatorStack.LoadOutline.Write(ServerCollection.lastReason, 0, ServerCollection.userDataPosition);
+			base.ReplaceGroup(emulatorStack, rootName);
+			emulatorStack.AddPage.Write(ServerCollection.lastReason, 0, ServerCollection.userDataPosition);
 		}
 
-		protected internal override bool ExitTemplate(ComponentLoader wrapperSet)
+		protected internal override bool ResolveGroup(ServerCollection wrapperSet)
 		{
 			StoreInfo storeInfo = wrapperSet as StoreInfo;
 			if (storeInfo == null)
 			{
 				return false;
 			}
-			return base.ExitTemplate(wrapperSet);
+			return base.ResolveGroup(wrapperSet);
 		}
 	}
-	public class AssemblyConverter : ComponentLoader
+	public class AssemblyConverter : ProcessFactory
 	{
 		/// <summary>
-		/// One shared instance. NavigateTextFile writes nothing for it.
+		/// One shared instance. ReplaceGroup writes nothing for it.
 		/// </summary>
 		private static AssemblyConverter namesToken = new AssemblyConverter();
 
@@ -688,11 +688,11 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 		}
 
-		internal override void NavigateTextFile(MethodStream wrapperSet, long colorInitialized)
+		internal override void ReplaceGroup(EmulatorStack wrapperSet, long colorInitialized)
 		{
 		}
 	}
-	public class SelectionService : ComponentLoader
+	public class SelectionService : ServerCollection
 	{
 		protected double idInstance;
 
@@ -707,13 +707,13 @@ namespace GARSALIX.Applications.PDFXplorer
 				idInstance = value;
 				// Subscribers are notified on every assignment, even one that does not change the
 				// value. The constructor sets the field directly and raises no event.
-				LoadGroup();
+				DeleteBookmark();
 			}
 		}
 
 		public SelectionService()
 		{
-			base.dataMap = SymbolEditor.DOUBLE;
+			base.valuesMap = AspectInfo.DOUBLE;
 		}
 
 		public SelectionService(double wrapperSet)
@@ -729,12 +729,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			return idInstance.ToString("0.######", CultureInfo.InvariantCulture);
 		}
 
-		internal override void NavigateTextFile(MethodStream wrapperSet, long colorInitialized)
+		internal override void ReplaceGroup(EmulatorStack wrapperSet, long colorInitialized)
 		{
-			PaneSerializer.RebuildToolbar(wrapperSet.LoadOutline, idInstance);
+			BitmapHelper.ProcessOutline(wrapperSet.AddPage, idInstance);
 		}
 
-		protected internal override bool ExitTemplate(ComponentLoader wrapperSet)
+		protected internal override bool ResolveGroup(ServerCollection wrapperSet)
 		{
 			SelectionService selectionService = wrapperSet as SelectionService;
 			if (selectionService == null)
@@ -744,7 +744,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return selectionService.CopyComponent == CopyComponent;
 		}
 
-		internal override ComponentLoader RegisterConfig()
+		internal override ServerCollection UpdateTextFile()
 		{
 			// Gives a separate instance, while the base UpdateTextFile returns the same object.
 			return new SelectionService(idInstance);
@@ -786,7 +786,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private bool firstId;
 
-		internal SymbolEditor valuesMap;
+		internal AspectInfo valuesMap;
 
 		internal bool PrintProject
 		{
@@ -800,7 +800,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		public SymbolEditor EnableMemory
+		public AspectInfo EnableMemory
 		{
 			get
 			{
@@ -820,7 +820,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.messageToken?.Invoke(this, EventArgs.Empty);
 		}
 
-		internal virtual void ReplaceGroup(MethodStream wrapperSet, long colorInitialized)
+		internal virtual void ReplaceGroup(EmulatorStack wrapperSet, long colorInitialized)
 		{
 		}
 
@@ -841,9 +841,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			return false;
 		}
 	}
-	internal class BookmarkScope : ComponentLoader, SymbolOptions
+	internal class BookmarkScope : ServerCollection, SymbolOptions
 	{
-		private ComponentLoader optionsDisposed;
+		private ServerCollection optionsDisposed;
 
 		private long rootName;
 
@@ -855,7 +855,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private int activeCancel;
 
-		internal ComponentLoader FindPciture
+		internal ServerCollection FindPciture
 		{
 			get
 			{
@@ -900,17 +900,17 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		internal BookmarkScope(ComponentLoader wrapperSet)
+		internal BookmarkScope(ServerCollection wrapperSet)
 		{
-			base.dataMap = SymbolEditor.TYPE_MAP;
+			base.valuesMap = AspectInfo.TYPE_MAP;
 			optionsDisposed = wrapperSet;
 		}
 
-		internal long RemoveTreeNode(MethodStream wrapperSet, long colorInitialized)
+		internal long RemoveTreeNode(EmulatorStack wrapperSet, long colorInitialized)
 		{
-			if (wrapperSet.DeployEditor != outputHandle)
+			if (wrapperSet.ResolveControl != outputHandle)
 			{
-				outputHandle = wrapperSet.DeployEditor;
+				outputHandle = wrapperSet.ResolveControl;
 				rootName = colorInitialized;
 				colorInitialized += 20;
 			}
@@ -919,52 +919,52 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		public bool SortOutline(object wrapperSet)
 		{
-			MethodStream emulatorStack = wrapperSet as MethodStream;
-			bool isNewPass = activeCancel != emulatorStack.DeployEditor;
-			activeCancel = emulatorStack.DeployEditor;
+			EmulatorStack emulatorStack = wrapperSet as EmulatorStack;
+			bool isNewPass = activeCancel != emulatorStack.ResolveControl;
+			activeCancel = emulatorStack.ResolveControl;
 			return isNewPass;
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public long BatchBuild(object wrapperSet, long colorInitialized)
 		{
-			return RemoveTreeNode(wrapperSet as MethodStream, colorInitialized);
+			return RemoveTreeNode(wrapperSet as EmulatorStack, colorInitialized);
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public long DisposeOptions(object wrapperSet, long colorInitialized)
 		{
-			outputHandle = (wrapperSet as MethodStream).DeployEditor;
+			outputHandle = (wrapperSet as EmulatorStack).ResolveControl;
 			rootName = colorInitialized;
 			// This type advances the counter by 4, where StoreInfo advances it by 20.
 			return colorInitialized += 4;
 		}
 
-		internal override void NavigateTextFile(MethodStream wrapperSet, long colorInitialized)
+		internal override void ReplaceGroup(EmulatorStack wrapperSet, long colorInitialized)
 		{
 			// captionToken limits output to one write per pass, even when several places refer to
 			// this value.
-			if (wrapperSet.DeployEditor != captionToken)
+			if (wrapperSet.ResolveControl != captionToken)
 			{
-				captionToken = wrapperSet.DeployEditor;
-				wrapperSet.IncreaseXmlFile[rootName] = wrapperSet.LoadOutline.Position;
-				PaneSerializer.ToggleDialog(wrapperSet.LoadOutline, rootName);
-				wrapperSet.LoadOutline.Write(ServerCollection.activeUserData, 0, ServerCollection.valuesCache);
-				FindPciture.NavigateTextFile(wrapperSet, rootName);
-				wrapperSet.LoadOutline.Write(ServerCollection.lastReason, 0, ServerCollection.userDataPosition);
+				captionToken = wrapperSet.ResolveControl;
+				wrapperSet.FindStore[rootName] = wrapperSet.AddPage.Position;
+				BitmapHelper.DetachSolution(wrapperSet.AddPage, rootName);
+				wrapperSet.AddPage.Write(ServerCollection.activeUserData, 0, ServerCollection.valuesCache);
+				FindPciture.ReplaceGroup(wrapperSet, rootName);
+				wrapperSet.AddPage.Write(ServerCollection.lastReason, 0, ServerCollection.userDataPosition);
 			}
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public void RemoveReference(object wrapperSet, long colorInitialized)
 		{
-			NavigateTextFile(wrapperSet as MethodStream, colorInitialized);
+			ReplaceGroup(wrapperSet as EmulatorStack, colorInitialized);
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public void UnregisterLine(object wrapperSet, long colorInitialized)
 		{
-			NavigateTextFile(wrapperSet as MethodStream, colorInitialized);
+			ReplaceGroup(wrapperSet as EmulatorStack, colorInitialized);
 		}
 	}
 }

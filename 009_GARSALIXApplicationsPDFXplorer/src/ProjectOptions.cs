@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using OculusAnalyser.Export;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

@@ -63,7 +63,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					}
 					// The walk stops on a missing parent or on an entry that is its own parent, so
 					// a self-referencing entry cannot loop forever.
-					AddinStack iParentNode = iCurNode[AspectSettings.nextAddress] as AddinStack;
+					AddinStack iParentNode = iCurNode[ConfigDictionary.nextAddress] as AddinStack;
 					emptyFlag = AspectSettings.DisposeTreeNode(18217) != 0;
 					if(((iParentNode == null) ? AspectSettings.DisposeTreeNode(18221) : ((object)iParentNode == (object)iCurNode ? 1 : 0)) != 0)
 						break;
@@ -95,7 +95,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				AddinStack iCurNode = this.cntl;
 				while(iCurNode != null)
 				{
-					AddinStack iParentNode = iCurNode[AspectSettings.nextAddress] as AddinStack;
+					AddinStack iParentNode = iCurNode[ConfigDictionary.nextAddress] as AddinStack;
 					if(iParentNode == null)
 						break;
 					iCurNode = iParentNode;
@@ -167,7 +167,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					this.DisconnectEmulator.BatchBuildToolbar(this);
 				}
 
-				this.ListPartition[AspectSettings.lockList] = new AddinCollection(value);
+				this.ListPartition[ConfigDictionary.lockList] = new AddinCollection(value);
 				// The derived element is recomputed after the name is written into the entry, so
 				// it sees the new name.
 				this.controlElement = ServerLayout.GenerateOutline(this.cntl);
@@ -204,11 +204,11 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					if(value != null)
 					{
-						this.cntl[AspectSettings.propStoreInitialized] = new AddinCollection(value);
+						this.cntl[ConfigDictionary.propStoreInitialized] = new AddinCollection(value);
 					}
 					else
 					{
-						this.cntl[AspectSettings.propStoreInitialized] = null;
+						this.cntl[ConfigDictionary.propStoreInitialized] = null;
 					}
 				}
 			}
@@ -223,11 +223,11 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					if(value != null)
 					{
-						this.cntl[AspectSettings.rootValues] = new AddinCollection(value);
+						this.cntl[ConfigDictionary.rootValues] = new AddinCollection(value);
 					}
 					else
 					{
-						this.cntl[AspectSettings.rootValues] = null;
+						this.cntl[ConfigDictionary.rootValues] = null;
 					}
 				}
 			}
@@ -358,7 +358,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			if((nextValues == this.SaveVector ? 1 : 0) == AspectSettings.DisposeTreeNode(18301))
 			{
 				string strValue = (nextValues != null) ? nextValues.ToString() : "";
-				this.cntl[AspectSettings.idLength] = new AddinCollection(strValue);
+				this.cntl[ConfigDictionary.idLength] = new AddinCollection(strValue);
 			}
 		}
 
@@ -372,7 +372,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			if((nextValues == this.SaveVector ? 1 : 0) == AspectSettings.DisposeTreeNode(18305))
 			{
 				string strValue = (nextValues != null) ? nextValues.ToString() : "";
-				this.cntl[AspectSettings.sessionMap] = new AddinCollection(strValue);
+				this.cntl[ConfigDictionary.sessionMap] = new AddinCollection(strValue);
 			}
 		}
 
@@ -400,7 +400,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					this.nodes[AspectSettings.DisposeTreeNode(18333)].PrintProject = newPdfCtrl;
 					if((iIndex == AspectSettings.DisposeTreeNode(18337) ? 1 : 0) == AspectSettings.DisposeTreeNode(18341))
 					{
-						AspectStack fileNameData = this.nodes[AspectSettings.DisposeTreeNode(18345)].InsertTextFile.PublishOutline[AspectSettings.handlerDisposed] as AspectStack;
+						AspectStack fileNameData = this.nodes[AspectSettings.DisposeTreeNode(18345)].InsertTextFile.PublishOutline[ConfigDictionary.handlerDisposed] as AspectStack;
 						fileNameData[iIndex] = newPdfCtrl;
 					}
 				}
@@ -444,7 +444,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			else
 			{
-				AspectStack children = this.cntl[AspectSettings.uriID] as AspectStack;
+				AspectStack children = this.cntl[ConfigDictionary.uriID] as AspectStack;
 				if(children != null)
 				{
 					for(int i = AspectSettings.DisposeTreeNode(18369); i < children.FindForm; i += AspectSettings.DisposeTreeNode(18373))
@@ -498,10 +498,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private void DisposeActivity()
 		{
-			AddinStack textElem = this.ListPartition[AspectSettings.variableSet] as AddinStack;
+			AddinStack textElem = this.ListPartition[ConfigDictionary.variableSet] as AddinStack;
 			if(textElem != null)
 			{
-				AddinStack cornerEvent = textElem[AspectSettings.categoryID] as AddinStack;
+				AddinStack cornerEvent = textElem[ConfigDictionary.categoryID] as AddinStack;
 				if(cornerEvent != null)
 				{
 					this.pageContext = new MemoryContext(cornerEvent);
@@ -511,12 +511,12 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					this.assemblyContext = new MemoryContext(introFrame);
 				}
-				AddinStack txtStroke = textElem[AspectSettings.idLength] as AddinStack;
+				AddinStack txtStroke = textElem[ConfigDictionary.idLength] as AddinStack;
 				if(txtStroke != null)
 				{
 					this.storeContext = new MemoryContext(txtStroke);
 				}
-				AddinStack areaColl = textElem[AspectSettings.currentValues] as AddinStack;
+				AddinStack areaColl = textElem[ConfigDictionary.currentValues] as AddinStack;
 				if(areaColl != null)
 				{
 					this.editorContext = new MemoryContext(areaColl);
@@ -532,23 +532,23 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			if(keywordsToken != null)
 			{
-				AddinStack textElem = this.ListPartition[AspectSettings.variableSet] as AddinStack;
+				AddinStack textElem = this.ListPartition[ConfigDictionary.variableSet] as AddinStack;
 				if(textElem == null)
 				{
 					textElem = new AddinStack();
-					this.ListPartition[AspectSettings.variableSet] = textElem;
+					this.ListPartition[ConfigDictionary.variableSet] = textElem;
 				}
 				textElem[nextValues] = keywordsToken.UnregisterPage;
 			}
 			else
 			{
-				AddinStack textElem = this.ListPartition[AspectSettings.variableSet] as AddinStack;
+				AddinStack textElem = this.ListPartition[ConfigDictionary.variableSet] as AddinStack;
 				if(textElem != null)
 				{
 					textElem[nextValues] = null;
 					if(textElem.DeleteBookmark == AspectSettings.DisposeTreeNode(18377))
 					{
-						this.ListPartition[AspectSettings.variableSet] = null;
+						this.ListPartition[ConfigDictionary.variableSet] = null;
 					}
 				}
 			}

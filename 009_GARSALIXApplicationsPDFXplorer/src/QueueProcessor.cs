@@ -82,7 +82,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
     }
 
-    public class PartitionProvider
+    internal class PartitionProvider
     {
         internal UInt32 keywordsID;
         internal UInt16[] windowAvailable;

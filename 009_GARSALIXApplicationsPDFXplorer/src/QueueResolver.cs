@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		protected List<string> parentPath;
 
 		public QueueResolver() {
-			UnregisterPage[AspectSettings.optionsPosition] = (IconSet)AspectSettings.childHandler;
+			UnregisterPage[ConfigDictionary.optionsPosition] = (IconSet)ConfigDictionary.childHandler;
 			this.parentPath = new List<string>();
 			// The defaults are written through the setters, so the flags entry exists from
 			// construction onward.
@@ -51,7 +51,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 				// attached.
 				if(nextValues == null) {
 					nextValues = new AddinStack();
-					nextValues[AspectSettings.syncObjectAvailable] = (IconSet)AspectSettings.syncObjectID;
+					nextValues[ConfigDictionary.syncObjectAvailable] = (IconSet)ConfigDictionary.syncObjectID;
 					UnregisterPage[ConfigDictionary.rootCaption] = (IconSet)nextValues;
 				}
 				nextValues[ConfigDictionary.rootCaption] = (IconSet)new AddinCollection(value);
@@ -112,7 +112,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 				}
 				// The flags are stored as a number, so the value goes through double on the way
 				// in.
-				UnregisterPage[AspectSettings.fontSet] = (IconSet)new LineTable((double)nextValues);
+				UnregisterPage[ConfigDictionary.fontSet] = (IconSet)new LineTable((double)nextValues);
 			}
 		}
 
@@ -157,7 +157,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 				} else {
 					nextValues |= AspectSettings.DisposeTreeNode(58742);
 				}
-				UnregisterPage[AspectSettings.fontSet] = (IconSet)new LineTable((double)nextValues);
+				UnregisterPage[ConfigDictionary.fontSet] = (IconSet)new LineTable((double)nextValues);
 			}
 		}
 
@@ -178,7 +178,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 				} else {
 					nextValues &= AspectSettings.DisposeTreeNode(58766);
 				}
-				UnregisterPage[AspectSettings.fontSet] = (IconSet)new LineTable((double)nextValues);
+				UnregisterPage[ConfigDictionary.fontSet] = (IconSet)new LineTable((double)nextValues);
 			}
 		}
 
@@ -195,7 +195,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 				} else {
 					nextValues &= AspectSettings.DisposeTreeNode(58790);
 				}
-				UnregisterPage[AspectSettings.fontSet] = (IconSet)new LineTable((double)nextValues);
+				UnregisterPage[ConfigDictionary.fontSet] = (IconSet)new LineTable((double)nextValues);
 			}
 		}
 
@@ -212,7 +212,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 				} else {
 					nextValues &= AspectSettings.DisposeTreeNode(58814);
 				}
-				UnregisterPage[AspectSettings.fontSet] = (IconSet)new LineTable((double)nextValues);
+				UnregisterPage[ConfigDictionary.fontSet] = (IconSet)new LineTable((double)nextValues);
 			}
 		}
 
@@ -229,7 +229,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 				} else {
 					nextValues &= AspectSettings.DisposeTreeNode(58838);
 				}
-				UnregisterPage[AspectSettings.fontSet] = (IconSet)new LineTable((double)nextValues);
+				UnregisterPage[ConfigDictionary.fontSet] = (IconSet)new LineTable((double)nextValues);
 			}
 		}
 
@@ -245,7 +245,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 				} else {
 					nextValues &= AspectSettings.DisposeTreeNode(58862);
 				}
-				UnregisterPage[AspectSettings.fontSet] = (IconSet)new LineTable((double)nextValues);
+				UnregisterPage[ConfigDictionary.fontSet] = (IconSet)new LineTable((double)nextValues);
 			}
 		}
 
@@ -262,7 +262,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 				} else {
 					nextValues &= AspectSettings.DisposeTreeNode(58886);
 				}
-				UnregisterPage[AspectSettings.fontSet] = (IconSet)new LineTable((double)nextValues);
+				UnregisterPage[ConfigDictionary.fontSet] = (IconSet)new LineTable((double)nextValues);
 			}
 		}
 
@@ -279,7 +279,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 				} else {
 					nextValues &= AspectSettings.DisposeTreeNode(58910);
 				}
-				UnregisterPage[AspectSettings.fontSet] = (IconSet)new LineTable((double)nextValues);
+				UnregisterPage[ConfigDictionary.fontSet] = (IconSet)new LineTable((double)nextValues);
 			}
 		}
 
@@ -296,7 +296,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 				} else {
 					nextValues &= AspectSettings.DisposeTreeNode(58934);
 				}
-				UnregisterPage[AspectSettings.fontSet] = (IconSet)new LineTable((double)nextValues);
+				UnregisterPage[ConfigDictionary.fontSet] = (IconSet)new LineTable((double)nextValues);
 			}
 		}
 

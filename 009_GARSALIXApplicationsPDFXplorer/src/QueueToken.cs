@@ -52,7 +52,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 TreeNodeTable state = new TreeNodeTable() { LoadMenu = (byte)AspectSettings.DisposeTreeNode(112366), FormatSelection = new double
                     [AspectSettings.DisposeTreeNode(112370)] };
                 AddinDictionary path = new AddinDictionary(state);
-                ProcessSite stack = new ProcessSite();
+                EmulatorInvoker stack = new EmulatorInvoker();
                 try
                 {
                     DetachView(charString, fontIndex, stack, ref stemCount, path);
@@ -96,7 +96,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// the two glyphs of a composed accent, so stemCount and the width flag are passed by ref
         /// and shared across all of them.
         /// </summary>
-        private void DetachView(byte[] nextValues, int keywordsToken, ProcessSite addressPosition, ref int outputCache, AddinDictionary parentValues)
+        private void DetachView(byte[] nextValues, int keywordsToken, EmulatorInvoker addressPosition, ref int outputCache, AddinDictionary parentValues)
         {
             bool widthPending = AspectSettings.DisposeTreeNode(112390) != 0;
             int code = AspectSettings.DisposeTreeNode(112394);
@@ -111,7 +111,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 1 : 0) == AspectSettings.DisposeTreeNode(112418) ? 1 : 0) != 0)
                 {
                     value = code - AspectSettings.DisposeTreeNode(112426);
-                    addressPosition.AllocateMenu(value);
+                    addressPosition.AllocateQueue(value);
                 }
                 else
                 {
@@ -122,7 +122,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         int nextByte = nextValues[index + AspectSettings.DisposeTreeNode(112446)];
                         value = (code - AspectSettings.DisposeTreeNode(112450)) * AspectSettings.DisposeTreeNode(112454) + nextByte + AspectSettings.DisposeTreeNode(112458);
-                        addressPosition.AllocateMenu(value);
+                        addressPosition.AllocateQueue(value);
                         index += AspectSettings.DisposeTreeNode(112462);
                     }
                     else
@@ -134,7 +134,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             int nextByte = nextValues[index + AspectSettings.DisposeTreeNode(112482)];
                             value = -(code - AspectSettings.DisposeTreeNode(112486)) * AspectSettings.DisposeTreeNode(112490) - nextByte - AspectSettings.DisposeTreeNode(112494);
-                            addressPosition.AllocateMenu(value);
+                            addressPosition.AllocateQueue(value);
                             index += AspectSettings.DisposeTreeNode(112498);
                         }
                         else
@@ -154,7 +154,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                     integerPart = (short)((nextValues[index + AspectSettings.DisposeTreeNode(112510)] << AspectSettings.DisposeTreeNode(112514)) + nextValues[index + AspectSettings.DisposeTreeNode(112518)]);
                                     fractionPart = (nextValues[index + AspectSettings.DisposeTreeNode(112522)] << AspectSettings.DisposeTreeNode(112526)) + nextValues[index + AspectSettings.DisposeTreeNode(112530)];
                                     value = integerPart + fractionPart / AspectSettings.DetachView(112534);
-                                    addressPosition.AllocateMenu(value);
+                                    addressPosition.AllocateQueue(value);
                                     index += AspectSettings.DisposeTreeNode(112538);
                                 }
                                 break;
@@ -162,7 +162,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 // The short cast keeps values above 0x7FFF negative.
                                 case 27:    value = (short)((nextValues[index + AspectSettings.DisposeTreeNode(112542)] << AspectSettings.DisposeTreeNode(112546)) + nextValues[index + AspectSettings.DisposeTreeNode(112550)]);
                                 
-                                addressPosition.AllocateMenu(value);
+                                addressPosition.AllocateQueue(value);
                                 
                                 index += AspectSettings.DisposeTreeNode(112554);
                                 
@@ -301,44 +301,44 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Counts stem hints from the operand pairs on the stack and then empties the stack. Only
         /// the count matters here; the hint values themselves are discarded.
         /// </summary>
-        private void AllocateQueue(ProcessSite nextValues, ref int keywordsToken, ref bool addressPosition)
+        private void AllocateQueue(EmulatorInvoker nextValues, ref int keywordsToken, ref bool addressPosition)
         {
             // The width is read only while it is still pending and only when the operand count is
             // odd. An odd count means one extra leading value in front of the pairs, and that
             // value is the width. The flag is then cleared so that no later operator takes a width
             // again.
-            if ((byte)(!addressPosition ? AspectSettings.DisposeTreeNode(112582) : nextValues.AllocateStub % AspectSettings.DisposeTreeNode(112574) == AspectSettings.
+            if ((byte)(!addressPosition ? AspectSettings.DisposeTreeNode(112582) : nextValues.DetachView % AspectSettings.DisposeTreeNode(112574) == AspectSettings.
             DisposeTreeNode(112578) ? 1 : 0) != 0)
             {
-                nextValues.ResolveControl();
+                nextValues.UnregisterPage();
                 addressPosition = AspectSettings.DisposeTreeNode(112586) != 0;
             }
-            while (nextValues.AllocateStub > AspectSettings.DisposeTreeNode(112594))
+            while (nextValues.DetachView > AspectSettings.DisposeTreeNode(112594))
             {
                 // Each loop pass takes one pair of values, so the stem count rises by one per
                 // pair. An odd leftover after the width check is never consumed by a full pair.
                 keywordsToken = keywordsToken + AspectSettings.DisposeTreeNode(112590);
-                nextValues.ReplaceFunction();
-                double popped = nextValues.ReplaceFunction();
+                nextValues.PublishPciture();
+                double popped = nextValues.PublishPciture();
             }
         }
         /// <summary>
         /// Same as AllocateQueue but reached through other operator codes. The width is taken from
         /// the bottom of the stack, and pairs are then popped from the top.
         /// </summary>
-        private void GenerateOutline(ProcessSite nextValues, ref int keywordsToken, ref bool addressPosition)
+        private void GenerateOutline(EmulatorInvoker nextValues, ref int keywordsToken, ref bool addressPosition)
         {
-            if ((byte)(!addressPosition ? AspectSettings.DisposeTreeNode(112606) : nextValues.AllocateStub % AspectSettings.DisposeTreeNode(112598) == AspectSettings.
+            if ((byte)(!addressPosition ? AspectSettings.DisposeTreeNode(112606) : nextValues.DetachView % AspectSettings.DisposeTreeNode(112598) == AspectSettings.
             DisposeTreeNode(112602) ? 1 : 0) != 0)
             {
-                double width = nextValues.ResolveControl();
+                double width = nextValues.UnregisterPage();
                 addressPosition = AspectSettings.DisposeTreeNode(112610) != 0;
             }
-            while (nextValues.AllocateStub > AspectSettings.DisposeTreeNode(112618))
+            while (nextValues.DetachView > AspectSettings.DisposeTreeNode(112618))
             {
                 keywordsToken = keywordsToken + AspectSettings.DisposeTreeNode(112614);
-                double popped = nextValues.ReplaceFunction();
-                nextValues.ReplaceFunction();
+                double popped = nextValues.PublishPciture();
+                nextValues.PublishPciture();
             }
         }
         /// <summary>
@@ -347,10 +347,10 @@ namespace GARSALIX.Applications.PDFXplorer
         /// return value is added to the loop index in DetachView so those bytes are stepped over
         /// and never read as operators.
         /// </summary>
-        private int PublishPciture(ProcessSite nextValues, ref int keywordsToken, ref bool addressPosition)
+        private int PublishPciture(EmulatorInvoker nextValues, ref int keywordsToken, ref bool addressPosition)
         {
             int byteCount = AspectSettings.DisposeTreeNode(112622);
-            if (nextValues.AllocateStub > AspectSettings.DisposeTreeNode(112626))
+            if (nextValues.DetachView > AspectSettings.DisposeTreeNode(112626))
             {
                 GenerateOutline(nextValues, ref keywordsToken, ref addressPosition);
             }
@@ -361,13 +361,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 byteCount = (keywordsToken - AspectSettings.DisposeTreeNode(112634)) / AspectSettings.DisposeTreeNode(112638) + AspectSettings
                 .DisposeTreeNode(112642);
             }
-            nextValues.AddPage();
+            nextValues.LoadMenu();
             return byteCount;
         }
-        private int UnregisterPage(ProcessSite nextValues, ref int keywordsToken, ref bool addressPosition)
+        private int UnregisterPage(EmulatorInvoker nextValues, ref int keywordsToken, ref bool addressPosition)
         {
             int byteCount = AspectSettings.DisposeTreeNode(112646);
-            if (nextValues.AllocateStub > AspectSettings.DisposeTreeNode(112650))
+            if (nextValues.DetachView > AspectSettings.DisposeTreeNode(112650))
             {
                 GenerateOutline(nextValues, ref keywordsToken, ref addressPosition);
             }
@@ -376,96 +376,96 @@ namespace GARSALIX.Applications.PDFXplorer
                 byteCount = (keywordsToken - AspectSettings.DisposeTreeNode(112658)) / AspectSettings.DisposeTreeNode(112662) + AspectSettings.
                 DisposeTreeNode(112666);
             }
-            nextValues.AddPage();
+            nextValues.LoadMenu();
             return byteCount;
         }
         /// <summary>
         /// Starts a move with a relative x and y. The pending width check comes first because a
         /// width, if present, sits ahead of the two coordinates. The stack is cleared afterwards.
         /// </summary>
-        private void LoadMenu(ProcessSite nextValues, AddinDictionary keywordsToken, ref bool addressPosition)
+        private void LoadMenu(EmulatorInvoker nextValues, AddinDictionary keywordsToken, ref bool addressPosition)
         {
-            if ((byte)(!addressPosition ? AspectSettings.DisposeTreeNode(112678) : nextValues.AllocateStub % AspectSettings.DisposeTreeNode(112670) == AspectSettings
+            if ((byte)(!addressPosition ? AspectSettings.DisposeTreeNode(112678) : nextValues.DetachView % AspectSettings.DisposeTreeNode(112670) == AspectSettings
             .DisposeTreeNode(112674) ? 1 : 0) != 0)
             {
-                double width = nextValues.ResolveControl();
+                double width = nextValues.UnregisterPage();
                 addressPosition = AspectSettings.DisposeTreeNode(112682) != 0;
             }
-            double dx = nextValues.ResolveControl();
-            double dy = nextValues.ResolveControl();
+            double dx = nextValues.UnregisterPage();
+            double dy = nextValues.UnregisterPage();
             keywordsToken.RebuildDrive(dx, dy);
-            nextValues.AddPage();
+            nextValues.LoadMenu();
         }
         /// <summary>
         /// Moves along x only. The y offset is fixed by a setting.
         /// </summary>
-        private void FormatSelection(ProcessSite nextValues, AddinDictionary keywordsToken, ref bool addressPosition)
+        private void FormatSelection(EmulatorInvoker nextValues, AddinDictionary keywordsToken, ref bool addressPosition)
         {
-            if ((byte)(!addressPosition ? AspectSettings.DisposeTreeNode(112694) : nextValues.AllocateStub % AspectSettings.DisposeTreeNode(112686) == AspectSettings
+            if ((byte)(!addressPosition ? AspectSettings.DisposeTreeNode(112694) : nextValues.DetachView % AspectSettings.DisposeTreeNode(112686) == AspectSettings
             .DisposeTreeNode(112690) ? 1 : 0) != 0)
             {
-                double width = nextValues.ResolveControl();
+                double width = nextValues.UnregisterPage();
                 addressPosition = AspectSettings.DisposeTreeNode(112698) != 0;
             }
-            double dx = nextValues.ResolveControl();
+            double dx = nextValues.UnregisterPage();
             keywordsToken.RebuildDrive(dx, AspectSettings.AllocateQueue(112702));
-            nextValues.AddPage();
+            nextValues.LoadMenu();
         }
         /// <summary>
         /// Moves along y only. The x offset is fixed by a setting.
         /// </summary>
-        private void SplitProject(ProcessSite nextValues, AddinDictionary keywordsToken, ref bool addressPosition)
+        private void SplitProject(EmulatorInvoker nextValues, AddinDictionary keywordsToken, ref bool addressPosition)
         {
-            if ((byte)(!addressPosition ? AspectSettings.DisposeTreeNode(112718) : nextValues.AllocateStub % AspectSettings.DisposeTreeNode(112710) == AspectSettings
+            if ((byte)(!addressPosition ? AspectSettings.DisposeTreeNode(112718) : nextValues.DetachView % AspectSettings.DisposeTreeNode(112710) == AspectSettings
             .DisposeTreeNode(112714) ? 1 : 0) != 0)
             {
-                double width = nextValues.ResolveControl();
+                double width = nextValues.UnregisterPage();
                 addressPosition = AspectSettings.DisposeTreeNode(112722) != 0;
             }
-            double dy = nextValues.ResolveControl();
+            double dy = nextValues.UnregisterPage();
             keywordsToken.RebuildDrive(AspectSettings.AllocateQueue(112726), dy);
-            nextValues.AddPage();
+            nextValues.LoadMenu();
         }
         /// <summary>
         /// Draws consecutive relative lines while at least one x,y pair remains. A trailing single
         /// operand stops the loop and is dropped when the stack is cleared.
         /// </summary>
-        private void ReduceGroup(ProcessSite nextValues, AddinDictionary keywordsToken)
+        private void ReduceGroup(EmulatorInvoker nextValues, AddinDictionary keywordsToken)
         {
-            while ((nextValues.AllocateStub < AspectSettings.DisposeTreeNode(112734) ? 1 : 0) == AspectSettings.DisposeTreeNode(112738))
+            while ((nextValues.DetachView < AspectSettings.DisposeTreeNode(112734) ? 1 : 0) == AspectSettings.DisposeTreeNode(112738))
             {
-                double dx = nextValues.ResolveControl();
-                double dy = nextValues.ResolveControl();
+                double dx = nextValues.UnregisterPage();
+                double dy = nextValues.UnregisterPage();
                 keywordsToken.OrderCondition(dx, dy);
             }
-            nextValues.AddPage();
+            nextValues.LoadMenu();
         }
         /// <summary>
         /// Alternating lines that start with a horizontal segment. An odd count begins with one
         /// lone x move, and the rest then alternate y and x. An even count alternates x then y from
         /// the start.
         /// </summary>
-        private void OrderOutline(ProcessSite nextValues, AddinDictionary keywordsToken)
+        private void OrderOutline(EmulatorInvoker nextValues, AddinDictionary keywordsToken)
         {
-            if (nextValues.AllocateStub % AspectSettings.DisposeTreeNode(112742) == AspectSettings.DisposeTreeNode(112746))
+            if (nextValues.DetachView % AspectSettings.DisposeTreeNode(112742) == AspectSettings.DisposeTreeNode(112746))
             {
-                double dx = nextValues.ResolveControl();
+                double dx = nextValues.UnregisterPage();
                 keywordsToken.OrderCondition(dx, AspectSettings.AllocateQueue(112750));
-                while (nextValues.AllocateStub > AspectSettings.DisposeTreeNode(112774))
+                while (nextValues.DetachView > AspectSettings.DisposeTreeNode(112774))
                 {
-                    double dy = nextValues.ResolveControl();
+                    double dy = nextValues.UnregisterPage();
                     keywordsToken.OrderCondition(AspectSettings.AllocateQueue(112758), dy);
-                    dx = nextValues.ResolveControl();
+                    dx = nextValues.UnregisterPage();
                     keywordsToken.OrderCondition(dx, AspectSettings.AllocateQueue(112766));
                 }
             }
             else
             {
-                while (nextValues.AllocateStub > AspectSettings.DisposeTreeNode(112794))
+                while (nextValues.DetachView > AspectSettings.DisposeTreeNode(112794))
                 {
-                    double dx = nextValues.ResolveControl();
+                    double dx = nextValues.UnregisterPage();
                     keywordsToken.OrderCondition(dx, AspectSettings.AllocateQueue(112778));
-                    double dy = nextValues.ResolveControl();
+                    double dy = nextValues.UnregisterPage();
                     keywordsToken.OrderCondition(AspectSettings.AllocateQueue(112786), dy);
                 }
             }
@@ -473,27 +473,27 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Mirror of OrderOutline that starts with a vertical segment.
         /// </summary>
-        private void DisposeServer(ProcessSite nextValues, AddinDictionary keywordsToken)
+        private void DisposeServer(EmulatorInvoker nextValues, AddinDictionary keywordsToken)
         {
-            if (nextValues.AllocateStub % AspectSettings.DisposeTreeNode(112798) == AspectSettings.DisposeTreeNode(112802))
+            if (nextValues.DetachView % AspectSettings.DisposeTreeNode(112798) == AspectSettings.DisposeTreeNode(112802))
             {
-                double dy = nextValues.ResolveControl();
+                double dy = nextValues.UnregisterPage();
                 keywordsToken.OrderCondition(AspectSettings.AllocateQueue(112806), dy);
-                while (nextValues.AllocateStub > AspectSettings.DisposeTreeNode(112830))
+                while (nextValues.DetachView > AspectSettings.DisposeTreeNode(112830))
                 {
-                    double dx = nextValues.ResolveControl();
+                    double dx = nextValues.UnregisterPage();
                     keywordsToken.OrderCondition(dx, AspectSettings.AllocateQueue(112814));
-                    dy = nextValues.ResolveControl();
+                    dy = nextValues.UnregisterPage();
                     keywordsToken.OrderCondition(AspectSettings.AllocateQueue(112822), dy);
                 }
             }
             else
             {
-                while (nextValues.AllocateStub > AspectSettings.DisposeTreeNode(112850))
+                while (nextValues.DetachView > AspectSettings.DisposeTreeNode(112850))
                 {
-                    double dy = nextValues.ResolveControl();
+                    double dy = nextValues.UnregisterPage();
                     keywordsToken.OrderCondition(AspectSettings.AllocateQueue(112834), dy);
-                    double dx = nextValues.ResolveControl();
+                    double dx = nextValues.UnregisterPage();
                     keywordsToken.OrderCondition(dx, AspectSettings.AllocateQueue(112842));
                 }
             }
@@ -501,107 +501,107 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Draws relative curves, six operands each, while six or more remain.
         /// </summary>
-        private void ReplaceRegistry(ProcessSite nextValues, AddinDictionary keywordsToken)
+        private void ReplaceRegistry(EmulatorInvoker nextValues, AddinDictionary keywordsToken)
         {
-            while ((nextValues.AllocateStub < AspectSettings.DisposeTreeNode(112854) ? 1 : 0) == AspectSettings.DisposeTreeNode(112858))
+            while ((nextValues.DetachView < AspectSettings.DisposeTreeNode(112854) ? 1 : 0) == AspectSettings.DisposeTreeNode(112858))
             {
-                double dx1 = nextValues.ResolveControl();
-                double dy1 = nextValues.ResolveControl();
-                double dx2 = nextValues.ResolveControl();
-                double dy2 = nextValues.ResolveControl();
-                double dx3 = nextValues.ResolveControl();
-                double dy3 = nextValues.ResolveControl();
+                double dx1 = nextValues.UnregisterPage();
+                double dy1 = nextValues.UnregisterPage();
+                double dx2 = nextValues.UnregisterPage();
+                double dy2 = nextValues.UnregisterPage();
+                double dx3 = nextValues.UnregisterPage();
+                double dy3 = nextValues.UnregisterPage();
                 keywordsToken.NavigateDockingPane(dx1, dy1, dx2, dy2, dx3, dy3);
             }
-            nextValues.AddPage();
+            nextValues.LoadMenu();
         }
         /// <summary>
         /// Curves followed by one final line. The loop stops when fewer than the curve's operands
         /// remain, and the last two values make the line.
         /// </summary>
-        private void BatchBuildToolbar(ProcessSite nextValues, AddinDictionary keywordsToken)
+        private void BatchBuildToolbar(EmulatorInvoker nextValues, AddinDictionary keywordsToken)
         {
             double dx, dy;
-            while ((nextValues.AllocateStub < AspectSettings.DisposeTreeNode(112862) ? 1 : 0) == AspectSettings.DisposeTreeNode(112866))
+            while ((nextValues.DetachView < AspectSettings.DisposeTreeNode(112862) ? 1 : 0) == AspectSettings.DisposeTreeNode(112866))
             {
-                double dx1 = nextValues.ResolveControl();
-                double dy1 = nextValues.ResolveControl();
-                double dx2 = nextValues.ResolveControl();
-                double dy2 = nextValues.ResolveControl();
-                double dx3 = nextValues.ResolveControl();
-                double dy3 = nextValues.ResolveControl();
+                double dx1 = nextValues.UnregisterPage();
+                double dy1 = nextValues.UnregisterPage();
+                double dx2 = nextValues.UnregisterPage();
+                double dy2 = nextValues.UnregisterPage();
+                double dx3 = nextValues.UnregisterPage();
+                double dy3 = nextValues.UnregisterPage();
                 keywordsToken.NavigateDockingPane(dx1, dy1, dx2, dy2, dx3, dy3);
             }
-            dx = nextValues.ResolveControl();
-            dy = nextValues.ResolveControl();
+            dx = nextValues.UnregisterPage();
+            dy = nextValues.UnregisterPage();
             keywordsToken.OrderCondition(dx, dy);
-            nextValues.AddPage();
+            nextValues.LoadMenu();
         }
         /// <summary>
         /// Lines followed by one final curve. The loop keeps taking pairs until only the curve's
         /// six operands are left.
         /// </summary>
-        private void RemovePartition(ProcessSite nextValues, AddinDictionary keywordsToken)
+        private void RemovePartition(EmulatorInvoker nextValues, AddinDictionary keywordsToken)
         {
             double dx1, dy1, dx2, dy2, dx3, dy3;
-            while ((nextValues.AllocateStub < AspectSettings.DisposeTreeNode(112870) ? 1 : 0) == AspectSettings.DisposeTreeNode(112874))
+            while ((nextValues.DetachView < AspectSettings.DisposeTreeNode(112870) ? 1 : 0) == AspectSettings.DisposeTreeNode(112874))
             {
-                double dx = nextValues.ResolveControl();
-                double dy = nextValues.ResolveControl();
+                double dx = nextValues.UnregisterPage();
+                double dy = nextValues.UnregisterPage();
                 keywordsToken.OrderCondition(dx, dy);
             }
-            dx1 = nextValues.ResolveControl();
-            dy1 = nextValues.ResolveControl();
-            dx2 = nextValues.ResolveControl();
-            dy2 = nextValues.ResolveControl();
-            dx3 = nextValues.ResolveControl();
-            dy3 = nextValues.ResolveControl();
+            dx1 = nextValues.UnregisterPage();
+            dy1 = nextValues.UnregisterPage();
+            dx2 = nextValues.UnregisterPage();
+            dy2 = nextValues.UnregisterPage();
+            dx3 = nextValues.UnregisterPage();
+            dy3 = nextValues.UnregisterPage();
             keywordsToken.NavigateDockingPane(dx1, dy1, dx2, dy2, dx3, dy3);
-            nextValues.AddPage();
+            nextValues.LoadMenu();
         }
         /// <summary>
         /// Curves whose end tangent is horizontal. An odd operand count carries one extra leading x
         /// offset, used only for the first curve and reset afterwards.
         /// </summary>
-        private void AddProject(ProcessSite nextValues, AddinDictionary keywordsToken)
+        private void AddProject(EmulatorInvoker nextValues, AddinDictionary keywordsToken)
         {
             double dx1 = AspectSettings.AllocateQueue(112878);
-            if (nextValues.AllocateStub % AspectSettings.DisposeTreeNode(112886) == AspectSettings.DisposeTreeNode(112890))
+            if (nextValues.DetachView % AspectSettings.DisposeTreeNode(112886) == AspectSettings.DisposeTreeNode(112890))
             {
-                dx1 = nextValues.ResolveControl();
+                dx1 = nextValues.UnregisterPage();
             }
-            while ((nextValues.AllocateStub < AspectSettings.DisposeTreeNode(112910) ? 1 : 0) == AspectSettings.DisposeTreeNode(112914))
+            while ((nextValues.DetachView < AspectSettings.DisposeTreeNode(112910) ? 1 : 0) == AspectSettings.DisposeTreeNode(112914))
             {
-                double dy1 = nextValues.ResolveControl();
-                double dx2 = nextValues.ResolveControl();
-                double dy2 = nextValues.ResolveControl();
-                double dx3 = nextValues.ResolveControl();
+                double dy1 = nextValues.UnregisterPage();
+                double dx2 = nextValues.UnregisterPage();
+                double dy2 = nextValues.UnregisterPage();
+                double dx3 = nextValues.UnregisterPage();
                 keywordsToken.NavigateDockingPane(dx1, dy1, dx2, dy2, AspectSettings.AllocateQueue(112894), dx3);
                 dx1 = AspectSettings.AllocateQueue(112902);
             }
-            nextValues.AddPage();
+            nextValues.LoadMenu();
         }
         /// <summary>
         /// Vertical counterpart of AddProject. An odd count supplies an extra first y offset for
         /// the first curve only.
         /// </summary>
-        private void IncreaseComponent(ProcessSite nextValues, AddinDictionary keywordsToken)
+        private void IncreaseComponent(EmulatorInvoker nextValues, AddinDictionary keywordsToken)
         {
             double dy1 = AspectSettings.AllocateQueue(112918);
-            if (nextValues.AllocateStub % AspectSettings.DisposeTreeNode(112926) == AspectSettings.DisposeTreeNode(112930))
+            if (nextValues.DetachView % AspectSettings.DisposeTreeNode(112926) == AspectSettings.DisposeTreeNode(112930))
             {
-                dy1 = nextValues.ResolveControl();
+                dy1 = nextValues.UnregisterPage();
             }
-            while ((nextValues.AllocateStub < AspectSettings.DisposeTreeNode(112950) ? 1 : 0) == AspectSettings.DisposeTreeNode(112954))
+            while ((nextValues.DetachView < AspectSettings.DisposeTreeNode(112950) ? 1 : 0) == AspectSettings.DisposeTreeNode(112954))
             {
-                double dx1 = nextValues.ResolveControl();
-                double dx2 = nextValues.ResolveControl();
-                double dy2 = nextValues.ResolveControl();
-                double dx3 = nextValues.ResolveControl();
+                double dx1 = nextValues.UnregisterPage();
+                double dx2 = nextValues.UnregisterPage();
+                double dy2 = nextValues.UnregisterPage();
+                double dx3 = nextValues.UnregisterPage();
                 keywordsToken.NavigateDockingPane(dx1, dy1, dx2, dy2, dx3, AspectSettings.AllocateQueue(112934));
                 dy1 = AspectSettings.AllocateQueue(112942);
             }
-            nextValues.AddPage();
+            nextValues.LoadMenu();
         }
         /// <summary>
         /// Curves that alternate starting tangents. Counts fitting the first modulus start with a
@@ -609,9 +609,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// a curve, it is popped from the top and used as the final cross offset; otherwise that
         /// offset is fixed.
         /// </summary>
-        private void AddMethod(ProcessSite nextValues, AddinDictionary keywordsToken)
+        private void AddMethod(EmulatorInvoker nextValues, AddinDictionary keywordsToken)
         {
-            int count = nextValues.AllocateStub;
+            int count = nextValues.DetachView;
             if ((byte)((count - AspectSettings.DisposeTreeNode(112958)) % AspectSettings.DisposeTreeNode(112962) == 0 ? AspectSettings.DisposeTreeNode(112978)
             : (count - AspectSettings.DisposeTreeNode(112966)) % AspectSettings.DisposeTreeNode(112970) == AspectSettings.DisposeTreeNode(112974) ? 1 : 0) != 0)
             {
@@ -620,18 +620,18 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // Taken from the top before the other four are read from the bottom, so the
                     // final value cannot be mistaken for a leading coordinate.
-                    last = nextValues.ReplaceFunction();
+                    last = nextValues.PublishPciture();
                 }
-                keywordsToken.NavigateDockingPane(AspectSettings.AllocateQueue(112994), nextValues.ResolveControl(), nextValues.ResolveControl(), nextValues
-                .ResolveControl(), nextValues.ResolveControl(), last);
-                while ((nextValues.AllocateStub < AspectSettings.DisposeTreeNode(113038) ? 1 : 0) == AspectSettings.DisposeTreeNode(113042))
+                keywordsToken.NavigateDockingPane(AspectSettings.AllocateQueue(112994), nextValues.UnregisterPage(), nextValues.UnregisterPage(), nextValues
+                .UnregisterPage(), nextValues.UnregisterPage(), last);
+                while ((nextValues.DetachView < AspectSettings.DisposeTreeNode(113038) ? 1 : 0) == AspectSettings.DisposeTreeNode(113042))
                 {
-                    keywordsToken.NavigateDockingPane(nextValues.ResolveControl(), AspectSettings.AllocateQueue(113002), nextValues.ResolveControl(), nextValues
-                    .ResolveControl(), AspectSettings.AllocateQueue(113010), nextValues.ResolveControl());
-                    last = nextValues.AllocateStub == AspectSettings.DisposeTreeNode(113018) ? nextValues.ReplaceFunction() : AspectSettings
+                    keywordsToken.NavigateDockingPane(nextValues.UnregisterPage(), AspectSettings.AllocateQueue(113002), nextValues.UnregisterPage(), nextValues
+                    .UnregisterPage(), AspectSettings.AllocateQueue(113010), nextValues.UnregisterPage());
+                    last = nextValues.DetachView == AspectSettings.DisposeTreeNode(113018) ? nextValues.PublishPciture() : AspectSettings
                     .AllocateQueue(113022);
-                    keywordsToken.NavigateDockingPane(AspectSettings.AllocateQueue(113030), nextValues.ResolveControl(), nextValues.ResolveControl(), nextValues
-                    .ResolveControl(), nextValues.ResolveControl(), last);
+                    keywordsToken.NavigateDockingPane(AspectSettings.AllocateQueue(113030), nextValues.UnregisterPage(), nextValues.UnregisterPage(), nextValues
+                    .UnregisterPage(), nextValues.UnregisterPage(), last);
                 }
             }
             else
@@ -639,44 +639,44 @@ namespace GARSALIX.Applications.PDFXplorer
                 if ((byte)(count % AspectSettings.DisposeTreeNode(113046) == 0 ? AspectSettings.DisposeTreeNode(113058) : count % AspectSettings.DisposeTreeNode(113050)
                 == AspectSettings.DisposeTreeNode(113054) ? 1 : 0) != 0)
                 {
-                    while ((nextValues.AllocateStub < AspectSettings.DisposeTreeNode(113098) ? 1 : 0) == AspectSettings.DisposeTreeNode(113102))
+                    while ((nextValues.DetachView < AspectSettings.DisposeTreeNode(113098) ? 1 : 0) == AspectSettings.DisposeTreeNode(113102))
                     {
-                        keywordsToken.NavigateDockingPane(AspectSettings.AllocateQueue(113062), nextValues.ResolveControl(), nextValues.ResolveControl(),
-                        nextValues.ResolveControl(), nextValues.ResolveControl(), AspectSettings.AllocateQueue(113070));
-                        double last = nextValues.AllocateStub == AspectSettings.DisposeTreeNode(113078) ? nextValues.ReplaceFunction() : AspectSettings
+                        keywordsToken.NavigateDockingPane(AspectSettings.AllocateQueue(113062), nextValues.UnregisterPage(), nextValues.UnregisterPage(),
+                        nextValues.UnregisterPage(), nextValues.UnregisterPage(), AspectSettings.AllocateQueue(113070));
+                        double last = nextValues.DetachView == AspectSettings.DisposeTreeNode(113078) ? nextValues.PublishPciture() : AspectSettings
                         .AllocateQueue(113082);
-                        keywordsToken.NavigateDockingPane(nextValues.ResolveControl(), AspectSettings.AllocateQueue(113090), nextValues.ResolveControl(),
-                        nextValues.ResolveControl(), last, nextValues.ResolveControl());
+                        keywordsToken.NavigateDockingPane(nextValues.UnregisterPage(), AspectSettings.AllocateQueue(113090), nextValues.UnregisterPage(),
+                        nextValues.UnregisterPage(), last, nextValues.UnregisterPage());
                     }
                 }
             }
-            nextValues.AddPage();
+            nextValues.LoadMenu();
         }
         /// <summary>
         /// Same pattern as AddMethod but with the tangent order swapped, so the two cases build
         /// curves in the opposite orientation.
         /// </summary>
-        private void RebuildDrive(ProcessSite nextValues, AddinDictionary keywordsToken)
+        private void RebuildDrive(EmulatorInvoker nextValues, AddinDictionary keywordsToken)
         {
-            int count = nextValues.AllocateStub;
+            int count = nextValues.DetachView;
             if ((byte)((count - AspectSettings.DisposeTreeNode(113106)) % AspectSettings.DisposeTreeNode(113110) == 0 ? AspectSettings.DisposeTreeNode(113126)
             : (count - AspectSettings.DisposeTreeNode(113114)) % AspectSettings.DisposeTreeNode(113118) == AspectSettings.DisposeTreeNode(113122) ? 1 : 0) != 0)
             {
                 double last = AspectSettings.AllocateQueue(113130);
                 if (count == AspectSettings.DisposeTreeNode(113138))
                 {
-                    last = nextValues.ReplaceFunction();
+                    last = nextValues.PublishPciture();
                 }
-                keywordsToken.NavigateDockingPane(nextValues.ResolveControl(), AspectSettings.AllocateQueue(113142), nextValues.ResolveControl(), nextValues
-                .ResolveControl(), last, nextValues.ResolveControl());
-                while ((nextValues.AllocateStub < AspectSettings.DisposeTreeNode(113186) ? 1 : 0) == AspectSettings.DisposeTreeNode(113190))
+                keywordsToken.NavigateDockingPane(nextValues.UnregisterPage(), AspectSettings.AllocateQueue(113142), nextValues.UnregisterPage(), nextValues
+                .UnregisterPage(), last, nextValues.UnregisterPage());
+                while ((nextValues.DetachView < AspectSettings.DisposeTreeNode(113186) ? 1 : 0) == AspectSettings.DisposeTreeNode(113190))
                 {
-                    keywordsToken.NavigateDockingPane(AspectSettings.AllocateQueue(113150), nextValues.ResolveControl(), nextValues.ResolveControl(), nextValues
-                    .ResolveControl(), nextValues.ResolveControl(), AspectSettings.AllocateQueue(113158));
-                    last = nextValues.AllocateStub == AspectSettings.DisposeTreeNode(113166) ? nextValues.ReplaceFunction() : AspectSettings
+                    keywordsToken.NavigateDockingPane(AspectSettings.AllocateQueue(113150), nextValues.UnregisterPage(), nextValues.UnregisterPage(), nextValues
+                    .UnregisterPage(), nextValues.UnregisterPage(), AspectSettings.AllocateQueue(113158));
+                    last = nextValues.DetachView == AspectSettings.DisposeTreeNode(113166) ? nextValues.PublishPciture() : AspectSettings
                     .AllocateQueue(113170);
-                    keywordsToken.NavigateDockingPane(nextValues.ResolveControl(), AspectSettings.AllocateQueue(113178), nextValues.ResolveControl(), nextValues
-                    .ResolveControl(), last, nextValues.ResolveControl());
+                    keywordsToken.NavigateDockingPane(nextValues.UnregisterPage(), AspectSettings.AllocateQueue(113178), nextValues.UnregisterPage(), nextValues
+                    .UnregisterPage(), last, nextValues.UnregisterPage());
                 }
             }
             else
@@ -684,78 +684,78 @@ namespace GARSALIX.Applications.PDFXplorer
                 if ((byte)(count % AspectSettings.DisposeTreeNode(113194) == 0 ? AspectSettings.DisposeTreeNode(113206) : count % AspectSettings.DisposeTreeNode(113198)
                 == AspectSettings.DisposeTreeNode(113202) ? 1 : 0) != 0)
                 {
-                    while ((nextValues.AllocateStub < AspectSettings.DisposeTreeNode(113246) ? 1 : 0) == AspectSettings.DisposeTreeNode(113250))
+                    while ((nextValues.DetachView < AspectSettings.DisposeTreeNode(113246) ? 1 : 0) == AspectSettings.DisposeTreeNode(113250))
                     {
-                        keywordsToken.NavigateDockingPane(nextValues.ResolveControl(), AspectSettings.AllocateQueue(113210), nextValues.ResolveControl(),
-                        nextValues.ResolveControl(), AspectSettings.AllocateQueue(113218), nextValues.ResolveControl());
-                        double last = nextValues.AllocateStub == AspectSettings.DisposeTreeNode(113226) ? nextValues.ReplaceFunction() : AspectSettings
+                        keywordsToken.NavigateDockingPane(nextValues.UnregisterPage(), AspectSettings.AllocateQueue(113210), nextValues.UnregisterPage(),
+                        nextValues.UnregisterPage(), AspectSettings.AllocateQueue(113218), nextValues.UnregisterPage());
+                        double last = nextValues.DetachView == AspectSettings.DisposeTreeNode(113226) ? nextValues.PublishPciture() : AspectSettings
                         .AllocateQueue(113230);
-                        keywordsToken.NavigateDockingPane(AspectSettings.AllocateQueue(113238), nextValues.ResolveControl(), nextValues.ResolveControl(),
-                        nextValues.ResolveControl(), nextValues.ResolveControl(), last);
+                        keywordsToken.NavigateDockingPane(AspectSettings.AllocateQueue(113238), nextValues.UnregisterPage(), nextValues.UnregisterPage(),
+                        nextValues.UnregisterPage(), nextValues.UnregisterPage(), last);
                     }
                 }
             }
-            nextValues.AddPage();
+            nextValues.LoadMenu();
         }
         /// <summary>
         /// Two curves with full x and y control offsets, twelve operands in total.
         /// </summary>
-        private void UncheckLine(ProcessSite nextValues, AddinDictionary keywordsToken)
+        private void UncheckLine(EmulatorInvoker nextValues, AddinDictionary keywordsToken)
         {
-            double dx1 = nextValues.ResolveControl();
-            double dy1 = nextValues.ResolveControl();
-            double dx2 = nextValues.ResolveControl();
-            double dy2 = nextValues.ResolveControl();
-            double dx3 = nextValues.ResolveControl();
-            double dy3 = nextValues.ResolveControl();
+            double dx1 = nextValues.UnregisterPage();
+            double dy1 = nextValues.UnregisterPage();
+            double dx2 = nextValues.UnregisterPage();
+            double dy2 = nextValues.UnregisterPage();
+            double dx3 = nextValues.UnregisterPage();
+            double dy3 = nextValues.UnregisterPage();
             keywordsToken.NavigateDockingPane(dx1, dy1, dx2, dy2, dx3, dy3);
-            dx1 = nextValues.ResolveControl();
-            dy1 = nextValues.ResolveControl();
-            dx2 = nextValues.ResolveControl();
-            dy2 = nextValues.ResolveControl();
-            dx3 = nextValues.ResolveControl();
-            dy3 = nextValues.ResolveControl();
+            dx1 = nextValues.UnregisterPage();
+            dy1 = nextValues.UnregisterPage();
+            dx2 = nextValues.UnregisterPage();
+            dy2 = nextValues.UnregisterPage();
+            dx3 = nextValues.UnregisterPage();
+            dy3 = nextValues.UnregisterPage();
             keywordsToken.NavigateDockingPane(dx1, dy1, dx2, dy2, dx3, dy3);
-            nextValues.AddPage();
+            nextValues.LoadMenu();
         }
         /// <summary>
         /// Two curves that keep y flat except for one shared rise. The seven operands set one y
         /// offset, and every other y is fixed.
         /// </summary>
-        private void OrderCondition(ProcessSite nextValues, AddinDictionary keywordsToken)
+        private void OrderCondition(EmulatorInvoker nextValues, AddinDictionary keywordsToken)
         {
-            double dx1 = nextValues.ResolveControl();
-            double dx2 = nextValues.ResolveControl();
-            double dy2 = nextValues.ResolveControl();
-            double dx3 = nextValues.ResolveControl();
-            double dx4 = nextValues.ResolveControl();
-            double dx5 = nextValues.ResolveControl();
-            double dx6 = nextValues.ResolveControl();
+            double dx1 = nextValues.UnregisterPage();
+            double dx2 = nextValues.UnregisterPage();
+            double dy2 = nextValues.UnregisterPage();
+            double dx3 = nextValues.UnregisterPage();
+            double dx4 = nextValues.UnregisterPage();
+            double dx5 = nextValues.UnregisterPage();
+            double dx6 = nextValues.UnregisterPage();
             keywordsToken.NavigateDockingPane(dx1, AspectSettings.AllocateQueue(113254), dx2, dy2, dx3, AspectSettings.AllocateQueue(113262));
             keywordsToken.NavigateDockingPane(dx4, AspectSettings.AllocateQueue(113270), dx5, AspectSettings.AllocateQueue(113278), dx6, AspectSettings
             .AllocateQueue(113286));
-            nextValues.AddPage();
+            nextValues.LoadMenu();
         }
         /// <summary>
         /// Two curves from eleven operands. The last value becomes the final x or y offset
         /// depending on which running total of the first five deltas is larger in magnitude. For
         /// example, sums of (10, 3) put it on x.
         /// </summary>
-        private void ClearPciture(ProcessSite nextValues, AddinDictionary keywordsToken)
+        private void ClearPciture(EmulatorInvoker nextValues, AddinDictionary keywordsToken)
         {
-            double dx1 = nextValues.ResolveControl();
-            double dy1 = nextValues.ResolveControl();
-            double dx2 = nextValues.ResolveControl();
-            double dy2 = nextValues.ResolveControl();
-            double dx3 = nextValues.ResolveControl();
-            double dy3 = nextValues.ResolveControl();
-            double dx4 = nextValues.ResolveControl();
-            double dy4 = nextValues.ResolveControl();
-            double dx5 = nextValues.ResolveControl();
-            double dy5 = nextValues.ResolveControl();
+            double dx1 = nextValues.UnregisterPage();
+            double dy1 = nextValues.UnregisterPage();
+            double dx2 = nextValues.UnregisterPage();
+            double dy2 = nextValues.UnregisterPage();
+            double dx3 = nextValues.UnregisterPage();
+            double dy3 = nextValues.UnregisterPage();
+            double dx4 = nextValues.UnregisterPage();
+            double dy4 = nextValues.UnregisterPage();
+            double dx5 = nextValues.UnregisterPage();
+            double dy5 = nextValues.UnregisterPage();
             double sumX = dx1 + dx2 + dx3 + dx4 + dx5;
             double sumY = dy1 + dy2 + dy3 + dy4 + dy5;
-            double lastValue = nextValues.ResolveControl();
+            double lastValue = nextValues.UnregisterPage();
             double dx6 = AspectSettings.AllocateQueue(113294);
             double dy6 = AspectSettings.AllocateQueue(113302);
             if (System.Math.Abs(sumX) > System.Math.Abs(sumY))
@@ -768,33 +768,33 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             keywordsToken.NavigateDockingPane(dx1, dy1, dx2, dy2, dx3, dy3);
             keywordsToken.NavigateDockingPane(dx4, dy4, dx5, dy5, dx6, dy6);
-            nextValues.AddPage();
+            nextValues.LoadMenu();
         }
         /// <summary>
         /// Two curves from nine operands. The second curve's y values are fixed except for one
         /// control point.
         /// </summary>
-        private void NavigateDockingPane(ProcessSite nextValues, AddinDictionary keywordsToken)
+        private void NavigateDockingPane(EmulatorInvoker nextValues, AddinDictionary keywordsToken)
         {
-            double dx1 = nextValues.ResolveControl();
-            double dy1 = nextValues.ResolveControl();
-            double dx2 = nextValues.ResolveControl();
-            double dy2 = nextValues.ResolveControl();
-            double dx3 = nextValues.ResolveControl();
-            double dx4 = nextValues.ResolveControl();
-            double dx5 = nextValues.ResolveControl();
-            double dy5 = nextValues.ResolveControl();
-            double dx6 = nextValues.ResolveControl();
+            double dx1 = nextValues.UnregisterPage();
+            double dy1 = nextValues.UnregisterPage();
+            double dx2 = nextValues.UnregisterPage();
+            double dy2 = nextValues.UnregisterPage();
+            double dx3 = nextValues.UnregisterPage();
+            double dx4 = nextValues.UnregisterPage();
+            double dx5 = nextValues.UnregisterPage();
+            double dy5 = nextValues.UnregisterPage();
+            double dx6 = nextValues.UnregisterPage();
             keywordsToken.NavigateDockingPane(dx1, dy1, dx2, dy2, dx3, AspectSettings.AllocateQueue(113310));
             keywordsToken.NavigateDockingPane(dx4, AspectSettings.AllocateQueue(113318), dx5, dy5, dx6, AspectSettings.AllocateQueue(113326));
-            nextValues.AddPage();
+            nextValues.LoadMenu();
         }
         /// <summary>
         /// Draws a composed accented glyph: the base glyph first, then the accent shifted by the
         /// stored offset. It does nothing while a composition is already running, so an accent that
         /// itself composes cannot recurse without limit.
         /// </summary>
-        private void CleanBitmap(int nextValues, ProcessSite keywordsToken, ref int addressPosition, AddinDictionary outputCache)
+        private void CleanBitmap(int nextValues, EmulatorInvoker keywordsToken, ref int addressPosition, AddinDictionary outputCache)
         {
             byte[] accent, baseChar;
             double offsetX, offsetY;
@@ -830,25 +830,25 @@ namespace GARSALIX.Applications.PDFXplorer
         /// two codes that are mapped to glyph indices and looked up as charstrings. If there are
         /// too few operands, both arrays stay null, so the caller skips the composition.
         /// </summary>
-        private void CloseBuilder(ProcessSite nextValues, out byte[] keywordsToken, out byte[] addressPosition, out double outputCache, out double
+        private void CloseBuilder(EmulatorInvoker nextValues, out byte[] keywordsToken, out byte[] addressPosition, out double outputCache, out double
         parentValues)
         {
             int accentCode = AspectSettings.DisposeTreeNode(113342);
             int baseCode = AspectSettings.DisposeTreeNode(113346);
             keywordsToken = addressPosition = null;
             outputCache = parentValues = AspectSettings.AllocateQueue(113350);
-            if ((nextValues.AllocateStub < AspectSettings.DisposeTreeNode(113358) ? 1 : 0) == AspectSettings.DisposeTreeNode(113362))
+            if ((nextValues.DetachView < AspectSettings.DisposeTreeNode(113358) ? 1 : 0) == AspectSettings.DisposeTreeNode(113362))
             {
                 // Extra leading operands are dropped so that exactly the last four remain. Those
                 // four are read in order as x offset, y offset, base code and accent code.
-                while ((nextValues.AllocateStub < AspectSettings.DisposeTreeNode(113366) ? 1 : 0) == AspectSettings.DisposeTreeNode(113370))
+                while ((nextValues.DetachView < AspectSettings.DisposeTreeNode(113366) ? 1 : 0) == AspectSettings.DisposeTreeNode(113370))
                 {
-                    double skipped = nextValues.ResolveControl();
+                    double skipped = nextValues.UnregisterPage();
                 }
-                outputCache = nextValues.ResolveControl();
-                parentValues = nextValues.ResolveControl();
-                baseCode = (int)nextValues.ResolveControl();
-                accentCode = (int)nextValues.ResolveControl();
+                outputCache = nextValues.UnregisterPage();
+                parentValues = nextValues.UnregisterPage();
+                baseCode = (int)nextValues.UnregisterPage();
+                accentCode = (int)nextValues.UnregisterPage();
                 accentCode = this.keywordsToken.ListDockingPane(accentCode);
                 keywordsToken = this.keywordsToken.PrintPackage(accentCode);
                 baseCode = this.keywordsToken.ListDockingPane(baseCode);
@@ -861,9 +861,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// MaxSubroutineDepth, so a self-calling or looping subroutine stops instead of overflowing
         /// the call stack.
         /// </summary>
-        private void CloneWindow(int nextValues, ProcessSite keywordsToken, ref int addressPosition, AddinDictionary outputCache)
+        private void CloneWindow(int nextValues, EmulatorInvoker keywordsToken, ref int addressPosition, AddinDictionary outputCache)
         {
-            int subroutineIndex = (int)keywordsToken.ReplaceFunction();
+            int subroutineIndex = (int)keywordsToken.PublishPciture();
             byte[] subroutine = this.keywordsToken.NavigateAssistant(nextValues, subroutineIndex, AspectSettings.DisposeTreeNode(113374) != 0);
             // A missing subroutine, or one past the depth limit, is skipped silently. The index
             // has already been popped either way.
@@ -886,9 +886,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Same as CloneWindow, but the subroutine is fetched by index alone, without the font
         /// index. It shares the same depth limit.
         /// </summary>
-        private void SplitImage(int nextValues, ProcessSite keywordsToken, ref int addressPosition, AddinDictionary outputCache)
+        private void SplitImage(int nextValues, EmulatorInvoker keywordsToken, ref int addressPosition, AddinDictionary outputCache)
         {
-            int subroutineIndex = (int)keywordsToken.ReplaceFunction();
+            int subroutineIndex = (int)keywordsToken.PublishPciture();
             byte[] subroutine = this.keywordsToken.RegisterRegistry(subroutineIndex, AspectSettings.DisposeTreeNode(113378) != 0);
             if (subroutine != null && subroutineDepth < MaxSubroutineDepth)
             {
@@ -907,91 +907,91 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Logical AND of the top two values: pushes one result when both are nonzero and another
         /// otherwise.
         /// </summary>
-        private void SaveProcess(ProcessSite nextValues)
+        private void SaveProcess(EmulatorInvoker nextValues)
         {
-            double right = nextValues.ReplaceFunction();
-            double left = nextValues.ReplaceFunction();
+            double right = nextValues.PublishPciture();
+            double left = nextValues.PublishPciture();
             if ((byte)(left == AspectSettings.AllocateQueue(113382) ? AspectSettings.DisposeTreeNode(113402) : (right == AspectSettings.AllocateQueue(113390) ?
             1 : 0) == AspectSettings.DisposeTreeNode(113398) ? 1 : 0) != 0)
             {
-                nextValues.AllocateMenu(AspectSettings.AllocateQueue(113406));
+                nextValues.AllocateQueue(AspectSettings.AllocateQueue(113406));
             }
             else
             {
-                nextValues.AllocateMenu(AspectSettings.AllocateQueue(113414));
+                nextValues.AllocateQueue(AspectSettings.AllocateQueue(113414));
             }
         }
         /// <summary>
         /// Logical OR of the top two values.
         /// </summary>
-        private void HideBitmap(ProcessSite nextValues)
+        private void HideBitmap(EmulatorInvoker nextValues)
         {
-            double right = nextValues.ReplaceFunction();
-            double left = nextValues.ReplaceFunction();
+            double right = nextValues.PublishPciture();
+            double left = nextValues.PublishPciture();
             if ((byte)(left != AspectSettings.AllocateQueue(113422) ? AspectSettings.DisposeTreeNode(113442) : (right == AspectSettings.AllocateQueue(113430) ?
             1 : 0) == AspectSettings.DisposeTreeNode(113438) ? 1 : 0) != 0)
             {
-                nextValues.AllocateMenu(AspectSettings.AllocateQueue(113446));
+                nextValues.AllocateQueue(AspectSettings.AllocateQueue(113446));
             }
             else
             {
-                nextValues.AllocateMenu(AspectSettings.AllocateQueue(113454));
+                nextValues.AllocateQueue(AspectSettings.AllocateQueue(113454));
             }
         }
         /// <summary>
         /// Logical NOT of the top value.
         /// </summary>
-        private void ListPartition(ProcessSite nextValues)
+        private void ListPartition(EmulatorInvoker nextValues)
         {
-            double value = nextValues.ReplaceFunction();
+            double value = nextValues.PublishPciture();
             if ((value == AspectSettings.AllocateQueue(113462) ? 1 : 0) == AspectSettings.DisposeTreeNode(113470))
             {
-                nextValues.AllocateMenu(AspectSettings.AllocateQueue(113474));
+                nextValues.AllocateQueue(AspectSettings.AllocateQueue(113474));
             }
             else
             {
-                nextValues.AllocateMenu(AspectSettings.AllocateQueue(113482));
+                nextValues.AllocateQueue(AspectSettings.AllocateQueue(113482));
             }
         }
-        private void BuildStub(ProcessSite nextValues)
+        private void BuildStub(EmulatorInvoker nextValues)
         {
-            double right = nextValues.ReplaceFunction();
-            double left = nextValues.ReplaceFunction();
+            double right = nextValues.PublishPciture();
+            double left = nextValues.PublishPciture();
             if (left == right)
             {
-                nextValues.AllocateMenu(AspectSettings.AllocateQueue(113490));
+                nextValues.AllocateQueue(AspectSettings.AllocateQueue(113490));
             }
             else
             {
-                nextValues.AllocateMenu(AspectSettings.AllocateQueue(113498));
+                nextValues.AllocateQueue(AspectSettings.AllocateQueue(113498));
             }
         }
         /// <summary>
         /// Pops four values and pushes one of the two options, chosen by comparing the other two.
         /// </summary>
-        private void UncheckDomain(ProcessSite nextValues)
+        private void UncheckDomain(EmulatorInvoker nextValues)
         {
-            double valueB = nextValues.ReplaceFunction();
-            double valueA = nextValues.ReplaceFunction();
-            double optionB = nextValues.ReplaceFunction();
-            double optionA = nextValues.ReplaceFunction();
+            double valueB = nextValues.PublishPciture();
+            double valueA = nextValues.PublishPciture();
+            double optionB = nextValues.PublishPciture();
+            double optionA = nextValues.PublishPciture();
             if ((!(valueA <= valueB) ? 1 : 0) == AspectSettings.DisposeTreeNode(113506))
             {
-                nextValues.AllocateMenu(optionA);
+                nextValues.AllocateQueue(optionA);
             }
             else
             {
-                nextValues.AllocateMenu(optionB);
+                nextValues.AllocateQueue(optionB);
             }
         }
         /// <summary>
         /// Stores into the transient array. An index outside the array is ignored, and both
         /// operands are still consumed.
         /// </summary>
-        private void SortPage(ProcessSite nextValues)
+        private void SortPage(EmulatorInvoker nextValues)
         {
-            int slot = (int)nextValues.ReplaceFunction();
-            double value = nextValues.ReplaceFunction();
+            int slot = (int)nextValues.PublishPciture();
+            double value = nextValues.PublishPciture();
             if ((byte)(slot < AspectSettings.DisposeTreeNode(113510) ? AspectSettings.DisposeTreeNode(113514) : slot < addressPosition.Length ? 1 : 0)
             != 0)
             {
@@ -1001,57 +1001,57 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Loads from the transient array. An index out of range pushes nothing.
         /// </summary>
-        private void ExitPlugin(ProcessSite nextValues)
+        private void ExitPlugin(EmulatorInvoker nextValues)
         {
-            int slot = (int)nextValues.ReplaceFunction();
+            int slot = (int)nextValues.PublishPciture();
             if ((byte)(slot < AspectSettings.DisposeTreeNode(113518) ? AspectSettings.DisposeTreeNode(113522) : slot < addressPosition.Length ? 1 : 0) != 0)
             {
-                nextValues.AllocateMenu(addressPosition[slot]);
+                nextValues.AllocateQueue(addressPosition[slot]);
             }
         }
-        private void AllocateProject(ProcessSite nextValues)
+        private void AllocateProject(EmulatorInvoker nextValues)
         {
-            double value = nextValues.ReplaceFunction();
-            nextValues.AllocateMenu(System.Math.Abs(value));
+            double value = nextValues.PublishPciture();
+            nextValues.AllocateQueue(System.Math.Abs(value));
         }
-        private void DisconnectEmulator(ProcessSite nextValues)
+        private void DisconnectEmulator(EmulatorInvoker nextValues)
         {
-            double right = nextValues.ReplaceFunction();
-            double left = nextValues.ReplaceFunction();
-            nextValues.AllocateMenu(left + right);
+            double right = nextValues.PublishPciture();
+            double left = nextValues.PublishPciture();
+            nextValues.AllocateQueue(left + right);
         }
-        private void TogglePciture(ProcessSite nextValues)
+        private void TogglePciture(EmulatorInvoker nextValues)
         {
-            double right = nextValues.ReplaceFunction();
-            double left = nextValues.ReplaceFunction();
-            nextValues.AllocateMenu(left - right);
+            double right = nextValues.PublishPciture();
+            double left = nextValues.PublishPciture();
+            nextValues.AllocateQueue(left - right);
         }
         /// <summary>
         /// Division by zero pushes a fixed value instead of an infinity.
         /// </summary>
-        private void ConnectConnection(ProcessSite nextValues)
+        private void ConnectConnection(EmulatorInvoker nextValues)
         {
-            double right = nextValues.ReplaceFunction();
-            double left = nextValues.ReplaceFunction();
+            double right = nextValues.PublishPciture();
+            double left = nextValues.PublishPciture();
             if (right == AspectSettings.AllocateQueue(113526))
             {
-                nextValues.AllocateMenu(AspectSettings.AllocateQueue(113534));
+                nextValues.AllocateQueue(AspectSettings.AllocateQueue(113534));
             }
             else
             {
-                nextValues.AllocateMenu(left / right);
+                nextValues.AllocateQueue(left / right);
             }
         }
-        private void ResolveStub(ProcessSite nextValues)
+        private void ResolveStub(EmulatorInvoker nextValues)
         {
-            double value = nextValues.ReplaceFunction();
-            nextValues.AllocateMenu(-value);
+            double value = nextValues.PublishPciture();
+            nextValues.AllocateQueue(-value);
         }
         /// <summary>
         /// A new Random per call, seeded from the clock, so results are not repeatable. A zero draw
         /// is replaced so the pushed value is never zero.
         /// </summary>
-        private void SaveVector(ProcessSite nextValues)
+        private void SaveVector(EmulatorInvoker nextValues)
         {
             System.Random random = new System.Random();
             double value = (float)random.NextDouble();
@@ -1059,70 +1059,70 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 value = AspectSettings.AllocateQueue(113550);
             }
-            nextValues.AllocateMenu(value);
+            nextValues.AllocateQueue(value);
         }
-        private void PublishOutline(ProcessSite nextValues)
+        private void PublishOutline(EmulatorInvoker nextValues)
         {
-            double right = nextValues.ReplaceFunction();
-            double left = nextValues.ReplaceFunction();
-            nextValues.AllocateMenu(left * right);
+            double right = nextValues.PublishPciture();
+            double left = nextValues.PublishPciture();
+            nextValues.AllocateQueue(left * right);
         }
         /// <summary>
         /// Negative inputs are clamped before the square root so the result is never NaN.
         /// </summary>
-        private void CopyConfig(ProcessSite nextValues)
+        private void CopyConfig(EmulatorInvoker nextValues)
         {
-            double value = nextValues.ReplaceFunction();
+            double value = nextValues.PublishPciture();
             if (value < AspectSettings.AllocateQueue(113558))
             {
                 value = AspectSettings.AllocateQueue(113566);
             }
-            nextValues.AllocateMenu((float)System.Math.Sqrt(value));
+            nextValues.AllocateQueue((float)System.Math.Sqrt(value));
         }
-        private void DisableDatabase(ProcessSite nextValues)
+        private void DisableDatabase(EmulatorInvoker nextValues)
         {
-            double dropped = nextValues.ReplaceFunction();
+            double dropped = nextValues.PublishPciture();
         }
-        private void EnableMemory(ProcessSite nextValues)
+        private void EnableMemory(EmulatorInvoker nextValues)
         {
-            double right = nextValues.ReplaceFunction();
-            double left = nextValues.ReplaceFunction();
-            nextValues.AllocateMenu(right);
-            nextValues.AllocateMenu(left);
+            double right = nextValues.PublishPciture();
+            double left = nextValues.PublishPciture();
+            nextValues.AllocateQueue(right);
+            nextValues.AllocateQueue(left);
         }
         /// <summary>
         /// Copies the element the given distance below the top. A negative or too-large distance
         /// falls back to a fixed position instead of indexing outside the stack.
         /// </summary>
-        private void ListConfig(ProcessSite nextValues)
+        private void ListConfig(EmulatorInvoker nextValues)
         {
-            int position = (int)nextValues.ReplaceFunction();
-            if ((byte)(position < AspectSettings.DisposeTreeNode(113574) ? AspectSettings.DisposeTreeNode(113582) : (position < nextValues.AllocateStub ? 1 : 0) ==
+            int position = (int)nextValues.PublishPciture();
+            if ((byte)(position < AspectSettings.DisposeTreeNode(113574) ? AspectSettings.DisposeTreeNode(113582) : (position < nextValues.DetachView ? 1 : 0) ==
             AspectSettings.DisposeTreeNode(113578) ? 1 : 0) != 0)
             {
                 position = AspectSettings.DisposeTreeNode(113586);
             }
-            nextValues.AllocateMenu(nextValues[nextValues.AllocateStub - position - AspectSettings.DisposeTreeNode(113590)]);
+            nextValues.AllocateQueue(nextValues[nextValues.DetachView - position - AspectSettings.DisposeTreeNode(113590)]);
         }
         /// <summary>
         /// Rotates the top count elements by shift. A non-positive count does nothing, but both
         /// operands are still popped.
         /// </summary>
-        private void AddEditor(ProcessSite nextValues)
+        private void AddEditor(EmulatorInvoker nextValues)
         {
-            int shift = (int)nextValues.ReplaceFunction();
-            int count = (int)nextValues.ReplaceFunction();
+            int shift = (int)nextValues.PublishPciture();
+            int count = (int)nextValues.PublishPciture();
             if (count > AspectSettings.DisposeTreeNode(113594))
             {
-                nextValues.FindStore(count, shift);
+                nextValues.SplitProject(count, shift);
             }
         }
         /// <summary>
         /// Duplicates the top value.
         /// </summary>
-        private void OrderAssembly(ProcessSite nextValues)
+        private void OrderAssembly(EmulatorInvoker nextValues)
         {
-            nextValues.AllocateMenu(nextValues.GenerateLine());
+            nextValues.AllocateQueue(nextValues.GenerateOutline());
         }
     }
 }

@@ -47,16 +47,16 @@ namespace GARSALIX.Applications.PDFXplorer
             lineCache.AllocateMenu = properties;
             // The three entries set here go into the annotation dictionary before any appearance
             // is built.
-            CloseAddin[AspectSettings.activeWindow] = AspectSettings.valuesAvailable;
-            CloseAddin[AspectSettings.wrapperList] = ActivitySite.outputMap;
-            CloseAddin[AspectSettings.generator] = lineCache.ProcessOutline;
+            CloseAddin[ActivitySite.activeWindow] = ActivitySite.valuesAvailable;
+            CloseAddin[ActivitySite.wrapperList] = ActivitySite.outputMap;
+            CloseAddin[ActivitySite.generator] = lineCache.ProcessOutline;
             double[] borderValues = new double[FileStream.ProcessOutline(2415439)];
             borderValues[FileStream.ProcessOutline(2415443)] = FileStream.AllocateMenu(2415447);
             borderValues[FileStream.ProcessOutline(2415455)] = FileStream.AllocateMenu(2415459);
-            CloseAddin[AspectSettings.versionDisposed] = new AspectFactory(borderValues);
+            CloseAddin[ActivitySite.versionDisposed] = new AspectFactory(borderValues);
             double[] colorValues = new double[FileStream.ProcessOutline(2415467)];
             FileStream.GenerateLine(colorValues, 2415471);
-            CloseAddin[AspectSettings.cancelHandle] = new AspectFactory(colorValues);
+            CloseAddin[ActivitySite.cancelHandle] = new AspectFactory(colorValues);
             // These flags are set before DeployFile runs, because it builds the appearance from
             // the current state.
             ChangeTemplate = FileStream.ProcessOutline(2415496) != 0;
@@ -70,11 +70,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Wraps an existing annotation dictionary; the file specification is only rebuilt when
         /// that dictionary holds one, otherwise lineCache keeps its default.
         /// </summary>
-        internal RegistryScope(ConnectionList wrapperSet)
+        internal RegistryScope(MethodStack wrapperSet)
             : base(wrapperSet)
         {
             valuesCache = (IconConverter)FileStream.ProcessOutline(2415516);
-            ConnectionList methodStack = wrapperSet[AspectSettings.generator] as ConnectionList;
+            MethodStack methodStack = wrapperSet[ActivitySite.generator] as MethodStack;
             if (null != methodStack)
             {
                 lineCache = new BitmapService(methodStack);
@@ -193,7 +193,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 BookmarkSerializer targetMode = null;
-                AspectFactory vertexID = CloseAddin[AspectSettings.cancelHandle] as AspectFactory;
+                AspectFactory vertexID = CloseAddin[ActivitySite.cancelHandle] as AspectFactory;
                 if (vertexID != null)
                 {
                     double[] vals = vertexID.CloseCondition();
@@ -231,11 +231,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
 
                     double[] cloneFormat = value.QuoteServer;
-                    CloseAddin[AspectSettings.cancelHandle] = new AspectFactory(cloneFormat);
+                    CloseAddin[ActivitySite.cancelHandle] = new AspectFactory(cloneFormat);
                 }
                 else
                 {
-                    CloseAddin[AspectSettings.cancelHandle] = null;
+                    CloseAddin[ActivitySite.cancelHandle] = null;
                 }
 
                 DeployFile(FileStream.ProcessOutline(2415075) != 0);
@@ -314,9 +314,9 @@ namespace GARSALIX.Applications.PDFXplorer
                     logList = value;
                     if (null != logList)
                     {
-                        ConnectionList partDescriptor = new ConnectionList();
-                        partDescriptor[AspectSettings.currentId] = logList.SortOutline;
-                        CloseAddin[AspectSettings.fontEnabled] = partDescriptor;
+                        MethodStack partDescriptor = new MethodStack();
+                        partDescriptor[ActivitySite.currentId] = logList.SortOutline;
+                        CloseAddin[ActivitySite.fontEnabled] = partDescriptor;
 
                         namesToken = FileStream.ProcessOutline(2415203) != 0;
 
@@ -331,13 +331,13 @@ namespace GARSALIX.Applications.PDFXplorer
                             if (optionsDisposed != null)
                             {
                                 DiskQueue queue = AssemblyList.DetachSolution(templates, optionsDisposed);
-                                CloseAddin[AspectSettings.versionDisposed] = queue.FindCondition;
+                                CloseAddin[ActivitySite.versionDisposed] = queue.FindCondition;
                             }
                         }
                     }
                     else
                     {
-                        CloseAddin[AspectSettings.fontEnabled] = null;
+                        CloseAddin[ActivitySite.fontEnabled] = null;
                     }
                 }
             }
@@ -347,12 +347,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// The setter builds a fixed-size rectangle at the given point, so callers choose only the
         /// position, not the size.
         /// </summary>
-        public PartitionCollection OrderPackage
+        public EditorAttribute OrderPackage
         {
             get
             {
                 OptionsCollection templates = ChangeProcess;
-                return (null != templates) ? (new PartitionCollection(ChangeProcess.AllocateStub, ChangeProcess.AllocateMenu)) : null;
+                return (null != templates) ? (new EditorAttribute(ChangeProcess.AllocateStub, ChangeProcess.AllocateMenu)) : null;
             }
 
             set
@@ -362,7 +362,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentNullException(DeploymentProvider.FindCondition(546267));
                 }
 
-                base.ChangeProcess = new OptionsCollection(value.SearchFile, value.RebuildToolbar, FileStream.AllocateMenu(2415207), FileStream.AllocateMenu(2415215));
+                base.ChangeProcess = new OptionsCollection(value.ProcessOutline, value.DetachSolution, FileStream.AllocateMenu(2415207), FileStream.AllocateMenu(2415215));
             }
         }
 
@@ -394,52 +394,52 @@ namespace GARSALIX.Applications.PDFXplorer
                 return;
             }
 
-            ViewEditor filesOpened = new ViewEditor();
-            filesOpened[AspectSettings.lastNode] = AspectSettings.sessionMap;
-            filesOpened[AspectSettings.activeWindow] = AspectSettings.messageInstance;
-            filesOpened[ActivitySite.variableLength] = new ImageLoader(FileStream.AllocateMenu(2415223));
+            BookmarkStack filesOpened = new BookmarkStack();
+            filesOpened[ActivitySite.lastNode] = ActivitySite.sessionMap;
+            filesOpened[ActivitySite.activeWindow] = ActivitySite.messageInstance;
+            filesOpened[ActivitySite.variableLength] = new SelectionService(FileStream.AllocateMenu(2415223));
 
             AspectFactory aspect = new AspectFactory();
-            aspect.CheckDeployment(AspectSettings.versionHandle);
+            aspect.DisableQueue(ActivitySite.versionHandle);
 
-            ConnectionList versionCommands = new ConnectionList();
-            versionCommands[AspectSettings.colorDisposed] = aspect;
+            MethodStack versionCommands = new MethodStack();
+            versionCommands[ActivitySite.colorDisposed] = aspect;
 
             string className = string.Empty;
             // A transparency group is added only when AddControl falls in the tested half-open
             // range; otherwise className stays empty.
             if (AddControl < FileStream.AllocateMenu(2415231) && AddControl >= FileStream.AllocateMenu(2415239))
             {
-                ReferenceManager configCtrChoices = new ReferenceManager();
-                configCtrChoices[AspectSettings.lastNode] = AspectSettings.previousTimer;
-                configCtrChoices[AspectSettings.childLog] = new ImageLoader(AddControl);
-                configCtrChoices[AspectSettings.nodeDisposed] = new ImageLoader(AddControl);
+                StoreInfo configCtrChoices = new StoreInfo();
+                configCtrChoices[ActivitySite.lastNode] = ActivitySite.previousTimer;
+                configCtrChoices[ActivitySite.childLog] = new SelectionService(AddControl);
+                configCtrChoices[ActivitySite.nodeDisposed] = new SelectionService(AddControl);
 
-                ConnectionList insertTarget = new ConnectionList();
+                MethodStack insertTarget = new MethodStack();
                 insertTarget[DeploymentProvider.FindCondition(547843)] = configCtrChoices;
-                versionCommands[AspectSettings.previousTimer] = insertTarget;
+                versionCommands[ActivitySite.previousTimer] = insertTarget;
 
                 className = DeploymentProvider.FindCondition(547860);
             }
 
-            filesOpened[AspectSettings.parentFont] = versionCommands;
+            filesOpened[ActivitySite.parentFont] = versionCommands;
             double[] borderValues = new double[FileStream.ProcessOutline(2415255)];
             borderValues[FileStream.ProcessOutline(2415259)] = FileStream.AllocateMenu(2415263);
             borderValues[FileStream.ProcessOutline(2415271)] = FileStream.AllocateMenu(2415275);
             filesOpened[ActivitySite.logAvailable] = new AspectFactory(borderValues);
 
-            filesOpened.UnregisterActivator = new DiskContext();
-            PaneSerializer.SearchFile(filesOpened.UnregisterActivator, className);
+            filesOpened.DisposeProcess = new DiskContext();
+            BitmapHelper.FindCondition(filesOpened.DisposeProcess, className);
 
             // The main colour is always emitted first, then the second colour if one is set,
             // before the icon-specific drawing.
             int trackSize = CloseActivator.OrderClient(activeLog, FileStream.ProcessOutline(2415283));
-            BitmapHelper.DisconnectBookmark(filesOpened.UnregisterActivator, activeLog, FileStream.ProcessOutline(2415287), trackSize, FileStream.ProcessOutline(2415291) != 0);
+            BitmapHelper.DisconnectBookmark(filesOpened.DisposeProcess, activeLog, FileStream.ProcessOutline(2415287), trackSize, FileStream.ProcessOutline(2415291) != 0);
 
             if (SplitComponent != null)
             {
                 trackSize = SplitComponent.OrderClient(activeLog, FileStream.ProcessOutline(2415295));
-                BitmapHelper.DisconnectBookmark(filesOpened.UnregisterActivator, activeLog, FileStream.ProcessOutline(2415299), trackSize, FileStream.ProcessOutline(2415303) != 0);
+                BitmapHelper.DisconnectBookmark(filesOpened.DisposeProcess, activeLog, FileStream.ProcessOutline(2415299), trackSize, FileStream.ProcessOutline(2415303) != 0);
             }
 
             // Each recognised icon name appends its own drawing fragments; an unknown name leaves
@@ -448,42 +448,42 @@ namespace GARSALIX.Applications.PDFXplorer
             if (iconName == DeploymentProvider.FindCondition(550793))
             {
                 trackSize = CloseActivator.OrderClient(activeLog, FileStream.ProcessOutline(2415307));
-                PaneSerializer.SearchFile(filesOpened.UnregisterActivator, linePosition);
-                BitmapHelper.DisconnectBookmark(filesOpened.UnregisterActivator, activeLog, FileStream.ProcessOutline(2415311), trackSize, FileStream.ProcessOutline(2415315) != 0);
-                PaneSerializer.SearchFile(filesOpened.UnregisterActivator, nodeLength);
-                BitmapHelper.DisconnectBookmark(filesOpened.UnregisterActivator, activeLog, FileStream.ProcessOutline(2415319), trackSize, FileStream.ProcessOutline(2415323) != 0);
+                BitmapHelper.FindCondition(filesOpened.DisposeProcess, linePosition);
+                BitmapHelper.DisconnectBookmark(filesOpened.DisposeProcess, activeLog, FileStream.ProcessOutline(2415311), trackSize, FileStream.ProcessOutline(2415315) != 0);
+                BitmapHelper.FindCondition(filesOpened.DisposeProcess, nodeLength);
+                BitmapHelper.DisconnectBookmark(filesOpened.DisposeProcess, activeLog, FileStream.ProcessOutline(2415319), trackSize, FileStream.ProcessOutline(2415323) != 0);
                 if (SplitComponent != null)
                 {
                     trackSize = SplitComponent.OrderClient(activeLog, FileStream.ProcessOutline(2415327));
-                    BitmapHelper.DisconnectBookmark(filesOpened.UnregisterActivator, activeLog, FileStream.ProcessOutline(2415331), trackSize, FileStream.ProcessOutline(2415335) != 0);
+                    BitmapHelper.DisconnectBookmark(filesOpened.DisposeProcess, activeLog, FileStream.ProcessOutline(2415331), trackSize, FileStream.ProcessOutline(2415335) != 0);
                 }
 
-                PaneSerializer.SearchFile(filesOpened.UnregisterActivator, wrapperInstance);
+                BitmapHelper.FindCondition(filesOpened.DisposeProcess, wrapperInstance);
             }
             else if (iconName == DeploymentProvider.FindCondition(550804))
             {
-                PaneSerializer.SearchFile(filesOpened.UnregisterActivator, uriInitialized);
+                BitmapHelper.FindCondition(filesOpened.DisposeProcess, uriInitialized);
             }
             else if (iconName == DeploymentProvider.FindCondition(550823))
             {
-                PaneSerializer.SearchFile(filesOpened.UnregisterActivator, logPosition);
+                BitmapHelper.FindCondition(filesOpened.DisposeProcess, logPosition);
             }
             else if (iconName == DeploymentProvider.FindCondition(415896))
             {
                 trackSize = CloseActivator.OrderClient(activeLog, FileStream.ProcessOutline(2415339));
-                PaneSerializer.SearchFile(filesOpened.UnregisterActivator, nodeToken);
-                BitmapHelper.DisconnectBookmark(filesOpened.UnregisterActivator, activeLog, FileStream.ProcessOutline(2415343), trackSize, FileStream.ProcessOutline(2415347) != 0);
-                PaneSerializer.SearchFile(filesOpened.UnregisterActivator, activeContainer);
+                BitmapHelper.FindCondition(filesOpened.DisposeProcess, nodeToken);
+                BitmapHelper.DisconnectBookmark(filesOpened.DisposeProcess, activeLog, FileStream.ProcessOutline(2415343), trackSize, FileStream.ProcessOutline(2415347) != 0);
+                BitmapHelper.FindCondition(filesOpened.DisposeProcess, activeContainer);
             }
 
             // The stream is replaced with the result of PathEditor.AddPage before it is stored, so
             // later reads see the processed content.
-            filesOpened.UnregisterActivator = PathEditor.AddPage(filesOpened.UnregisterActivator);
-            filesOpened[AspectSettings.lineID] = AspectSettings.activeUri;
+            filesOpened.DisposeProcess = PathEditor.AddPage(filesOpened.DisposeProcess);
+            filesOpened[ActivitySite.lineID] = ActivitySite.activeUri;
 
-            ConnectionList filesSaved = new ConnectionList();
-            filesSaved[AspectSettings.currentId] = filesOpened;
-            CloseAddin[AspectSettings.fontEnabled] = filesSaved;
+            MethodStack filesSaved = new MethodStack();
+            filesSaved[ActivitySite.currentId] = filesOpened;
+            CloseAddin[ActivitySite.fontEnabled] = filesSaved;
 
             // logList is set directly, not through ResolveIcon, so the bounding-box update in that
             // setter does not run here.
@@ -560,23 +560,23 @@ namespace GARSALIX.Applications.PDFXplorer
                 string collectorList = string.Empty;
                 // The filter entry may be a single name or an array; both forms become one string,
                 // and in the array form each name ends with a separator.
-                GroupEditor lastCollector = lineCache.AllocateMenu.DetachSolution.FindCondition[AspectSettings.lineID] as GroupEditor;
+                ConditionCollection lastCollector = lineCache.AllocateMenu.DetachSolution.FindCondition[ActivitySite.lineID] as ConditionCollection;
                 if (lastCollector != null)
                 {
-                    collectorList = lastCollector.EditPage.Substring(FileStream.ProcessOutline(2415359));
+                    collectorList = lastCollector.CopyComponent.Substring(FileStream.ProcessOutline(2415359));
                 }
                 else
                 {
-                    AspectFactory collectors = lineCache.AllocateMenu.DetachSolution.FindCondition[AspectSettings.lineID] as AspectFactory;
+                    AspectFactory collectors = lineCache.AllocateMenu.DetachSolution.FindCondition[ActivitySite.lineID] as AspectFactory;
                     if (collectors != null)
                     {
                         // Array items that are not names are skipped without error.
                         for (int position = FileStream.ProcessOutline(2415363); position < collectors.GeneratePlugin; position += FileStream.ProcessOutline(2415371))
                         {
-                            lastCollector = collectors[position] as GroupEditor;
+                            lastCollector = collectors[position] as ConditionCollection;
                             if (lastCollector != null)
                             {
-                                collectorList += lastCollector.EditPage.Substring(FileStream.ProcessOutline(2415367)) + DeploymentProvider.FindCondition(401893);
+                                collectorList += lastCollector.CopyComponent.Substring(FileStream.ProcessOutline(2415367)) + DeploymentProvider.FindCondition(401893);
                             }
                         }
                     }
@@ -708,11 +708,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         if (values[position] == DeploymentProvider.FindCondition(551003))
                         {
-                            chart.CheckDeployment(AspectSettings.activeUri);
+                            chart.DisableQueue(ActivitySite.activeUri);
                         }
                     }
 
-                    lineCache.AllocateMenu.DetachSolution.FindCondition[AspectSettings.lineID] = chart;
+                    lineCache.AllocateMenu.DetachSolution.FindCondition[ActivitySite.lineID] = chart;
                 }
             }
         }

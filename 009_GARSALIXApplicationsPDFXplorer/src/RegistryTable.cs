@@ -11,14 +11,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		public RegistryTable()
 		{
 			// Marks the new dictionary with its type entry before any property is written.
-			ReducePath[AspectSettings.containerCollection] = AspectSettings.logLength;
+			ReducePath[ActivitySite.containerCollection] = ActivitySite.logLength;
 		}
 
 		public string PrintNode
 		{
-			get{return ReducePath.BuildEmulator(AspectSettings.namesMap,"");}
+			get{return ReducePath.ClearProject(ActivitySite.namesMap,"");}
 			// Null clears the entry; reading it back then gives an empty string, not null.
-			set{ReducePath[AspectSettings.namesMap] = (value!=null?new QueueDictionary(value):null);}
+			set{ReducePath[ActivitySite.namesMap] = (value!=null?new QueueDictionary(value):null);}
 		}
 
 		public FormQueue OpenPartition
@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// Starts from the default and keeps it when the stored name matches none of the
 				// five known ones.
 				FormQueue wrapperSet = (FormQueue)FileStream.ProcessOutline(14956);
-				string colorInitialized = ReducePath.BuildEmulator(AspectSettings.currentColor,"");
+				string colorInitialized = ReducePath.ClearProject(ActivitySite.currentColor,"");
 				if(colorInitialized == DeploymentProvider.FindCondition(25964))
 					wrapperSet = (FormQueue)FileStream.ProcessOutline(14960);
 				else if(colorInitialized == DeploymentProvider.FindCondition(25971))
@@ -66,7 +66,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						wrapperSet = DeploymentProvider.FindCondition(25992);
 						break;
 				}
-				ReducePath[AspectSettings.currentColor] = (wrapperSet!=null?new GroupEditor(wrapperSet):null);
+				ReducePath[ActivitySite.currentColor] = (wrapperSet!=null?new ConditionCollection(wrapperSet):null);
 			}
 		}
 
@@ -75,7 +75,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				DirectoryCollection wrapperSet = (DirectoryCollection)FileStream.ProcessOutline(14984);
-				string colorInitialized = ReducePath.BuildEmulator(AspectSettings.propStoreAvailable,"");
+				string colorInitialized = ReducePath.ClearProject(ActivitySite.propStoreAvailable,"");
 				if(colorInitialized == DeploymentProvider.FindCondition(25999))
 					wrapperSet = (DirectoryCollection)FileStream.ProcessOutline(14988);
 				else if(colorInitialized == DeploymentProvider.FindCondition(26008))
@@ -88,7 +88,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// The stored name is the prefix plus the lower-case enum name, so the getter's
 				// comparisons depend on enum member names staying as they are.
-				ReducePath[AspectSettings.propStoreAvailable] = new GroupEditor(DeploymentProvider.FindCondition(2002)+value.ToString().ToLower());
+				ReducePath[ActivitySite.propStoreAvailable] = new ConditionCollection(DeploymentProvider.FindCondition(2002)+value.ToString().ToLower());
 			}
 		}
 	}

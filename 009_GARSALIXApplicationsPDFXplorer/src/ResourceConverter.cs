@@ -6,23 +6,23 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class ResourceConverter : MenuScope
 	{
-		ConnectionList currentCategory;
+		MethodStack currentCategory;
 		DialogFactory childCaption;
 
 		public ResourceConverter()
 		{
-			currentCategory = new ReferenceManager();
+			currentCategory = new StoreInfo();
 			// A new dictionary gets its type entry up front so it is recognisable before any other
 			// key is set.
-			currentCategory[AspectSettings.lastNode] = AspectSettings.handlerCount;
+			currentCategory[ActivitySite.lastNode] = ActivitySite.handlerCount;
 		}
 
-		internal ResourceConverter(ConnectionList wrapperSet)
+		internal ResourceConverter(MethodStack wrapperSet)
 		{
 			currentCategory = wrapperSet;
 		}
 				
-		public ComponentLoader ResolveToolbar
+		public ServerCollection ResolveToolbar
 		{
 			get{return currentCategory;}
 		}
@@ -35,15 +35,15 @@ namespace GARSALIX.Applications.PDFXplorer
 				childCaption = value;
 				// Assigning null removes the reference from the dictionary instead of leaving an
 				// entry pointing at the old object.
-				currentCategory[AspectSettings.queryID] = childCaption!=null?childCaption.SelectToolbar:null;
+				currentCategory[ActivitySite.queryID] = childCaption!=null?childCaption.SelectToolbar:null;
 			}
 		}
 
-		public ReferenceManager OrderClient
+		public StoreInfo OrderClient
 		{
 			get
 			{
-				return currentCategory[ActivitySite.managerHandle] as ReferenceManager;
+				return currentCategory[ActivitySite.managerHandle] as StoreInfo;
 			}
 			set
 			{

@@ -19,13 +19,13 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// These type entries are written first so that the dictionary identifies as a page
 			// before anything else is added.
-			addressPosition[AspectSettings.childTimer] = AspectSettings.nextUrl;
-			addressPosition[AspectSettings.filterPosition] = AspectSettings.parentLine;
+			addressPosition[ConfigDictionary.childTimer] = ConfigDictionary.nextUrl;
+			addressPosition[ConfigDictionary.filterPosition] = ConfigDictionary.parentLine;
 			double[] box = new double[AspectSettings.DisposeTreeNode(1420823)];
 			box[AspectSettings.DisposeTreeNode(1420827)] = width;
 			box[AspectSettings.DisposeTreeNode(1420831)] = height;
 			AspectStack arm = new AspectStack(box);
-			addressPosition[AspectSettings.uriInstance] = arm;
+			addressPosition[ConfigDictionary.uriInstance] = arm;
 
 			AspectStack anp = new AspectStack();
 			anp.DisposeActivity(new ActivitySettings(TextFileSerializer.ShowBuilder(344911)));
@@ -33,8 +33,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			anp.DisposeActivity(new ActivitySettings(TextFileSerializer.ShowBuilder(344920)));
 			anp.DisposeActivity(new ActivitySettings(TextFileSerializer.ShowBuilder(344935)));
 			AddinStack resources = new AddinStack();
-			resources[AspectSettings.colorAvailable] = anp;
-			addressPosition[AspectSettings.idCollection] = resources;
+			resources[ConfigDictionary.colorAvailable] = anp;
+			addressPosition[ConfigDictionary.idCollection] = resources;
 			toolbox = new ToolboxType(this);
 			// The toolbox writes into the same dictionary object as this page, so both always see
 			// the same entries.
@@ -53,10 +53,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// Loads a page from an existing dictionary. Only the type entry is forced here, and
 			// bookmarks are wrapped only when the entry exists.
-			addressPosition[AspectSettings.filterPosition] = AspectSettings.parentLine;
+			addressPosition[ConfigDictionary.filterPosition] = ConfigDictionary.parentLine;
 			toolbox = new ToolboxType(this);
 			toolbox.UnregisterPage = addressPosition as ToolboxCollection;
-			AddinStack bookmarks = addressPosition[AspectSettings.timerLength] as AddinStack;
+			AddinStack bookmarks = addressPosition[ConfigDictionary.timerLength] as AddinStack;
 			if (bookmarks != null)
 			{
 				bookmarkType = BookmarkType.UncheckView(bookmarks);
@@ -70,8 +70,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal ResourceLayout(SymbolList source)
 			: base(new ToolboxCollection())
 		{
-			addressPosition[AspectSettings.childTimer] = AspectSettings.nextUrl;
-			addressPosition[AspectSettings.filterPosition] = AspectSettings.parentLine;
+			addressPosition[ConfigDictionary.childTimer] = ConfigDictionary.nextUrl;
+			addressPosition[ConfigDictionary.filterPosition] = ConfigDictionary.parentLine;
 
 			// For a rotated image the width and height are swapped only inside the draw call, so
 			// the page box always keeps the image's own width and height.
@@ -82,7 +82,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			box[AspectSettings.DisposeTreeNode(1420859)] = width;
 			box[AspectSettings.DisposeTreeNode(1420863)] = height;
 			AspectStack arm = new AspectStack(box);
-			addressPosition[AspectSettings.uriInstance] = arm;
+			addressPosition[ConfigDictionary.uriInstance] = arm;
 
 			AspectStack anp = new AspectStack();
 			anp.DisposeActivity(new ActivitySettings(TextFileSerializer.ShowBuilder(344911)));
@@ -90,8 +90,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			anp.DisposeActivity(new ActivitySettings(TextFileSerializer.ShowBuilder(344920)));
 			anp.DisposeActivity(new ActivitySettings(TextFileSerializer.ShowBuilder(344935)));
 			AddinStack resources = new AddinStack();
-			resources[AspectSettings.colorAvailable] = anp;
-			addressPosition[AspectSettings.idCollection] = resources;
+			resources[ConfigDictionary.colorAvailable] = anp;
+			addressPosition[ConfigDictionary.idCollection] = resources;
 			toolbox = new ToolboxType(this);
 			toolbox.UnregisterPage = addressPosition as ToolboxCollection;
 			toolbox.UnregisterPage.ResolveAction = new ServerLoader();
@@ -164,7 +164,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// Reads the four corners of the stored box and writes them out as the bounds of the
 			// content.
-			AspectStack box = addressPosition[AspectSettings.uriInstance] as AspectStack;
+			AspectStack box = addressPosition[ConfigDictionary.uriInstance] as AspectStack;
 			double left = box.DisposeSolution(AspectSettings.DisposeTreeNode(1420739));
 			double bottom = box.DisposeSolution(AspectSettings.DisposeTreeNode(1420743));
 			double right = box.DisposeSolution(AspectSettings.DisposeTreeNode(1420747));
@@ -180,10 +180,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			VectorContext result = null;
 
-			AddinStack resources = PublishOutline[AspectSettings.idCollection] as AddinStack;
+			AddinStack resources = PublishOutline[ConfigDictionary.idCollection] as AddinStack;
 			if (resources != null)
 			{
-				AddinStack entries = resources[AspectSettings.nextFont] as AddinStack;
+				AddinStack entries = resources[ConfigDictionary.nextFont] as AddinStack;
 				if (entries != null)
 				{
 					string[] contents = entries.ReplaceAssembly;
@@ -194,7 +194,7 @@ namespace GARSALIX.Applications.PDFXplorer
 							PathEditor entry = entries[key] as PathEditor;
 							if (entry != null)
 							{
-								string typeName = entry.GenerateDrive(AspectSettings.childTimer, "");
+								string typeName = entry.GenerateDrive(ConfigDictionary.childTimer, "");
 								if (typeName == TextFileSerializer.ShowBuilder(14037))
 								{
 									result = new VectorContext((AddinStack)entry);
@@ -224,7 +224,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				// Throws if the box entry is missing or is not an AspectStack.
-				AspectStack box = addressPosition[AspectSettings.uriInstance] as AspectStack;
+				AspectStack box = addressPosition[ConfigDictionary.uriInstance] as AspectStack;
 				double left = box.DisposeSolution(AspectSettings.DisposeTreeNode(1420771));
 				double right = box.DisposeSolution(AspectSettings.DisposeTreeNode(1420775));
 				return right - left;
@@ -235,7 +235,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				AspectStack box = addressPosition[AspectSettings.uriInstance] as AspectStack;
+				AspectStack box = addressPosition[ConfigDictionary.uriInstance] as AspectStack;
 				double bottom = box.DisposeSolution(AspectSettings.DisposeTreeNode(1420779));
 				double top = box.DisposeSolution(AspectSettings.DisposeTreeNode(1420783));
 				return top - bottom;
@@ -254,9 +254,9 @@ namespace GARSALIX.Applications.PDFXplorer
 				storeCollection = value;
 				// Setting null removes the reference from the dictionary as well as the field.
 				if (storeCollection != null)
-					addressPosition[AspectSettings.currentLog] = storeCollection.RemovePartition;
+					addressPosition[ConfigDictionary.currentLog] = storeCollection.RemovePartition;
 				else
-					addressPosition[AspectSettings.currentLog] = null;
+					addressPosition[ConfigDictionary.currentLog] = null;
 			}
 		}
 		public ClientResolver DeployWindow
@@ -269,9 +269,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				clientResolver = value;
 				if (clientResolver != null)
-					addressPosition[AspectSettings.parentReason] = clientResolver.ShowBuilder;
+					addressPosition[ConfigDictionary.parentReason] = clientResolver.ShowBuilder;
 				else
-					addressPosition[AspectSettings.parentReason] = null;
+					addressPosition[ConfigDictionary.parentReason] = null;
 			}
 		}
 		public BookmarkType ExtractDatabase
@@ -284,9 +284,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				bookmarkType = value;
 				if (bookmarkType != null)
-					addressPosition[AspectSettings.timerLength] = bookmarkType.DisposeTreeNode;
+					addressPosition[ConfigDictionary.timerLength] = bookmarkType.DisposeTreeNode;
 				else
-					addressPosition[AspectSettings.timerLength] = null;
+					addressPosition[ConfigDictionary.timerLength] = null;
 			}
 		}
 
@@ -295,7 +295,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				AspectOptions options = null;
-				AspectStack values = addressPosition[AspectSettings.userDataList] as AspectStack;
+				AspectStack values = addressPosition[ConfigDictionary.userDataList] as AspectStack;
 				// A stored array is used only when it has the expected length, otherwise the
 				// getter returns null.
 				if (values != null && values.FindForm == AspectSettings.DisposeTreeNode(1420787))
@@ -317,11 +317,11 @@ namespace GARSALIX.Applications.PDFXplorer
 					values[AspectSettings.DisposeTreeNode(1420819)] = value.SplitProject;
 					// A new array is stored on every set, so later changes to the value object are
 					// not reflected.
-					addressPosition[AspectSettings.userDataList] = new AspectStack(values);
+					addressPosition[ConfigDictionary.userDataList] = new AspectStack(values);
 				}
 				else
 				{
-					addressPosition[AspectSettings.userDataList] = null;
+					addressPosition[ConfigDictionary.userDataList] = null;
 				}
 			}
 		}

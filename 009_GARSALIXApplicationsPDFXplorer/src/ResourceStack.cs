@@ -63,13 +63,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 // resource was assigned and an owning stream exists.
                 if(notifier && _fontResource != null && DisconnectStream != null)
                 {
-                    AddinStack resourceDict = DisconnectStream.PublishOutline[AspectSettings.idCollection] as AddinStack;
+                    AddinStack resourceDict = DisconnectStream.PublishOutline[ConfigDictionary.idCollection] as AddinStack;
                     // Missing intermediate dictionaries are created on demand, so the first font
                     // added builds the whole path.
                     if(resourceDict == null)
                     {
                         resourceDict = new AddinStack();
-                        DisconnectStream.PublishOutline[AspectSettings.idCollection] = resourceDict;
+                        DisconnectStream.PublishOutline[ConfigDictionary.idCollection] = resourceDict;
                     }
                     AddinStack resolvedFonts = resourceDict[ConfigDictionary.captionEnabled] as AddinStack;
                     if(resolvedFonts == null)

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     public class SelectionOptions
     {
         // The options store.
-        private ConnectionList wrapperSet;
+        private MethodStack wrapperSet;
 
         private SelectionOptions colorInitialized;
 
@@ -22,18 +22,18 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Initializes a new instance of the <see cref="SelectionOptions"/> class.
         /// </summary>
         public SelectionOptions()
-            : this(new ReferenceManager())
+            : this(new StoreInfo())
         {
             // The child count starts at the looked-up value so that a fresh option begins with a
             // known count and fold state.
-            this.wrapperSet[AspectSettings.previousWindow] = new ImageLoader(FileStream.AllocateMenu(3256));
+            this.wrapperSet[ActivitySite.previousWindow] = new SelectionService(FileStream.AllocateMenu(3256));
         }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="SelectionOptions"/> class.
         /// </summary>
         /// <param name="wrapperSet">The options store.</param>
-        internal SelectionOptions(ConnectionList wrapperSet)
+        internal SelectionOptions(MethodStack wrapperSet)
         {
             // The child collection is created before the store is read, so AddPage is never null,
             // even for an option built from an empty store.
@@ -41,21 +41,21 @@ namespace GARSALIX.Applications.PDFXplorer
             this.wrapperSet = wrapperSet;
             // A stored selection node takes precedence as the first thing restored; the layout
             // content below is read independently of it.
-            if (wrapperSet[AspectSettings.sessionInitialized] != null)
+            if (wrapperSet[ActivitySite.sessionInitialized] != null)
             {
-                this.idInstance = DirectoryEventArgs.DisableVector(wrapperSet[AspectSettings.sessionInitialized] as ConnectionList);
+                this.idInstance = DirectoryEventArgs.DisableVector(wrapperSet[ActivitySite.sessionInitialized] as MethodStack);
             }
 
             // The layout entry can hold one of three shapes: a container, a plain text value or a
             // condition collection. Any other shape leaves the layout content null.
-            if (wrapperSet[AspectSettings.containerSet] != null)
+            if (wrapperSet[ActivitySite.containerSet] != null)
             {
-                AspectFactory a = wrapperSet[AspectSettings.containerSet] as AspectFactory;
+                AspectFactory a = wrapperSet[ActivitySite.containerSet] as AspectFactory;
                 if (a != null)
                 {
-                    // An entry of ImageLoader type at the looked-up slot decides which
+                    // An entry of SelectionService type at the looked-up slot decides which
                     // wrapper is chosen for the container.
-                    if (a[FileStream.ProcessOutline(3264)] is ImageLoader)
+                    if (a[FileStream.ProcessOutline(3264)] is SelectionService)
                     {
                         this.currentCategory = new PaneQueue(a);
                     }
@@ -67,7 +67,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 else
                 {
                     // A plain text value is wrapped directly in a SelectionContext.
-                    QueueDictionary b = wrapperSet[AspectSettings.containerSet] as QueueDictionary;
+                    QueueDictionary b = wrapperSet[ActivitySite.containerSet] as QueueDictionary;
                     if (b != null)
                     {
                         this.currentCategory = new SelectionContext();
@@ -77,11 +77,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         // A condition collection is converted into a plain text value through its
                         // CopyComponent text before it is wrapped.
-                        GroupEditor c = wrapperSet[AspectSettings.containerSet] as GroupEditor;
+                        ConditionCollection c = wrapperSet[ActivitySite.containerSet] as ConditionCollection;
                         if (c != null)
                         {
                             this.currentCategory = new SelectionContext();
-                            (this.currentCategory as SelectionContext).DisableVector = new QueueDictionary(c.EditPage);
+                            (this.currentCategory as SelectionContext).DisableVector = new QueueDictionary(c.CopyComponent);
                         }
                     }
                 }
@@ -91,7 +91,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets or sets the store where the options are kept.
         /// </summary>
-        internal ConnectionList AllocateMenu
+        internal MethodStack AllocateMenu
         {
             get
             {
@@ -108,7 +108,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Gets the store where the options are kept.
         /// </summary>
         /// <value>The store.</value>
-        public ConnectionList GenerateLine
+        public MethodStack GenerateLine
         {
             get
             {
@@ -124,16 +124,16 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // The getter returns null when the text entry is missing.
-                return this.wrapperSet.BuildEmulator(DeploymentProvider.FindCondition(2021), null);
+                return this.wrapperSet.ClearProject(DeploymentProvider.FindCondition(2021), null);
             }
 
             set
             {
                 // Assigning null removes the entry instead of storing an empty value.
                 if (value == null)
-                    this.wrapperSet[AspectSettings.timerEnabled] = null;
+                    this.wrapperSet[ActivitySite.timerEnabled] = null;
                 else
-                    this.wrapperSet[AspectSettings.timerEnabled] = new QueueDictionary(value);
+                    this.wrapperSet[ActivitySite.timerEnabled] = new QueueDictionary(value);
             }
         }
 
@@ -158,9 +158,9 @@ namespace GARSALIX.Applications.PDFXplorer
                     // The parent's own store is linked, not the parent object, so the link
                     // survives when the tree is rebuilt from the store alone.
                     if (this.colorInitialized != null)
-                        this.wrapperSet[AspectSettings.pathEnabled] = this.colorInitialized.AllocateMenu;
+                        this.wrapperSet[ActivitySite.pathEnabled] = this.colorInitialized.AllocateMenu;
                     else
-                        this.wrapperSet[AspectSettings.pathEnabled] = null;
+                        this.wrapperSet[ActivitySite.pathEnabled] = null;
                 }
             }
         }
@@ -186,7 +186,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // A missing colour container, or one with the wrong number of components, falls
                 // back to the fixed colour in the else branch.
-                AspectFactory a = this.wrapperSet[AspectSettings.cancelHandle] as AspectFactory;
+                AspectFactory a = this.wrapperSet[ActivitySite.cancelHandle] as AspectFactory;
                 if ((a == null ? FileStream.ProcessOutline(3120) : (a.GeneratePlugin == FileStream.ProcessOutline(3116) ? 1 : 0)) != 0)
                 {
                     // Each component is scaled and offset, then cast to byte. Values outside the
@@ -205,9 +205,9 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Null clears the colour entry so the getter returns its fallback colour.
                 if (value != null)
-                    this.wrapperSet[AspectSettings.cancelHandle] = new AspectFactory(value.QuoteServer);
+                    this.wrapperSet[ActivitySite.cancelHandle] = new AspectFactory(value.QuoteServer);
                 else
-                    this.wrapperSet[AspectSettings.cancelHandle] = null;
+                    this.wrapperSet[ActivitySite.cancelHandle] = null;
             }
         }
 
@@ -218,7 +218,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                int result = this.wrapperSet.ToggleMemory(DeploymentProvider.FindCondition(2346), FileStream.ProcessOutline(3196));
+                int result = this.wrapperSet.PublishAddin(DeploymentProvider.FindCondition(2346), FileStream.ProcessOutline(3196));
                 // Stored kinds above the upper bound are folded to a single value, so the cast to
                 // ActivatorInvoker always gets an expected number.
                 if (result > FileStream.ProcessOutline(3200))
@@ -235,7 +235,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     int val = (int)value;
                     if ((val < FileStream.ProcessOutline(3212) ? FileStream.ProcessOutline(3220) : (val > FileStream.ProcessOutline(3216) ? 1 : 0)) != 0)
                         val = FileStream.ProcessOutline(3224);
-                    this.wrapperSet[AspectSettings.outputInstance] = new ImageLoader(val);
+                    this.wrapperSet[ActivitySite.outputInstance] = new SelectionService(val);
                 }
             }
         }
@@ -258,13 +258,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     this.idInstance = value;
                     if (this.idInstance == null)
-                        this.wrapperSet[AspectSettings.sessionInitialized] = null;
+                        this.wrapperSet[ActivitySite.sessionInitialized] = null;
                     else
                     {
                         // The node's store is kept, not the node itself, so the constructor can
                         // rebuild it through DisableVector.
-                        this.wrapperSet[AspectSettings.sessionInitialized] = this.idInstance.ResolveControl;
-                        this.wrapperSet[AspectSettings.containerSet] = null;
+                        this.wrapperSet[ActivitySite.sessionInitialized] = this.idInstance.ResolveControl;
+                        this.wrapperSet[ActivitySite.containerSet] = null;
                         this.currentCategory = null;
                     }
                 }
@@ -289,17 +289,17 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     this.currentCategory = value;
                     if (this.currentCategory == null)
-                        this.wrapperSet[AspectSettings.containerSet] = null;
+                        this.wrapperSet[ActivitySite.containerSet] = null;
                     else
                     {
                         // A SelectionContext stores its raw text value; any other layout type
                         // stores its ReplaceFunction value.
                         SelectionContext d = value as SelectionContext;
                         if (d != null)
-                            this.wrapperSet[AspectSettings.containerSet] = d.DisableVector;
+                            this.wrapperSet[ActivitySite.containerSet] = d.DisableVector;
                         else
-                            this.wrapperSet[AspectSettings.containerSet] = currentCategory.ReplaceFunction;
-                        this.wrapperSet[AspectSettings.sessionInitialized] = null;
+                            this.wrapperSet[ActivitySite.containerSet] = currentCategory.ReplaceFunction;
+                        this.wrapperSet[ActivitySite.sessionInitialized] = null;
                         this.idInstance = null;
                     }
                 }
@@ -334,14 +334,14 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                return this.wrapperSet.ToggleMemory(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(3248));
+                return this.wrapperSet.PublishAddin(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(3248));
             }
 
             set
             {
                 // The entry is written only when the count changes.
                 if ((value == this.ResolveToolbar ? 1 : 0) == FileStream.ProcessOutline(3252))
-                    this.wrapperSet[AspectSettings.previousWindow] = new ImageLoader(value);
+                    this.wrapperSet[ActivitySite.previousWindow] = new SelectionService(value);
             }
         }
 

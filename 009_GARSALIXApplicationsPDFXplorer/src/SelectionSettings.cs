@@ -13,7 +13,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         #region member variables
 
-        private GroupEditor _pattern;
+        private ConditionCollection _pattern;
         #endregion
 
         #region constructor, destructor functions
@@ -26,7 +26,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Creates a new instance of the SelectionSettings class...
         /// </summary>
-        public SelectionSettings(GroupEditor prevColorSpace)
+        public SelectionSettings(ConditionCollection prevColorSpace)
             : base(PDFContentStreamOperatorType.ShadingPatternColor)
         {
             // The earlier colour space may be null, and in that case nothing is written before the
@@ -41,7 +41,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// This property allows us to set the operand set used to define the shading
         /// pattern
         /// </summary>
-        public GroupEditor ResolveIcon
+        public ConditionCollection ResolveIcon
         {
             get { return _pattern; }
             set
@@ -66,7 +66,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The colour space name goes out first, on its own line, and the base operator is
                 // written after it.
-                PaneSerializer.SearchFile(stream, _pattern.EditPage);
+                BitmapHelper.FindCondition(stream, _pattern.CopyComponent);
                 stream.WriteByte((byte)'\n');
             }
 

@@ -103,24 +103,24 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // A root-level item has no parent option. It links instead to the page store held
                 // by the default store, which must be set before inserting at the root.
-                ConnectionList optionsParent = colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as ConnectionList;
+                MethodStack optionsParent = colorInitialized.PrintNode.RegisterSymbol[ActivitySite.filterToken] as MethodStack;
                 if (optionsParent != null)
                 {
-                    newItem.AllocateMenu[AspectSettings.pathEnabled] = optionsParent as ComponentLoader;
+                    newItem.AllocateMenu[ActivitySite.pathEnabled] = optionsParent as ServerCollection;
                 }
             }
             // Links the new item to its new neighbours and updates the first and last references
             // of the page.
             this.GenerateLine(index, newItem);
 
-            ConnectionList pageStore = null;
+            MethodStack pageStore = null;
             if (this.wrapperSet != null)
             {
                 pageStore = this.wrapperSet.AllocateMenu;
             }
             else
             {
-                pageStore = colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as ConnectionList;
+                pageStore = colorInitialized.PrintNode.RegisterSymbol[ActivitySite.filterToken] as MethodStack;
             }
 
             // The count keeps its sign: a positive count grows away from zero and a collapsed
@@ -128,12 +128,12 @@ namespace GARSALIX.Applications.PDFXplorer
             // state is kept.
             if ((this.childCaption ? 1 : 0) == FileStream.ProcessOutline(3268))
             {
-                int optionCount = pageStore.ToggleMemory(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(3272));
+                int optionCount = pageStore.PublishAddin(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(3272));
                 if (optionCount > FileStream.ProcessOutline(3276))
                     optionCount += FileStream.ProcessOutline(3280);
                 else
                     optionCount -= FileStream.ProcessOutline(3284);
-                pageStore[AspectSettings.previousWindow] = new ImageLoader(optionCount);
+                pageStore[ActivitySite.previousWindow] = new SelectionService(optionCount);
             }
         }
 
@@ -157,7 +157,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // Clear option linkages.
             oldItem.AllocateMenu[ActivitySite.filterList] = null;
-            oldItem.AllocateMenu[AspectSettings.currentSyncObject] = null;
+            oldItem.AllocateMenu[ActivitySite.currentSyncObject] = null;
             oldItem.ResolveControl = null;
 
             base.SetItem(index, newItem);
@@ -178,10 +178,10 @@ namespace GARSALIX.Applications.PDFXplorer
             base.RemoveItem(index);
             // Both neighbours lose their link to the removed item. They are rejoined to each other
             // only when both exist.
-            ConnectionList previous = option.AllocateMenu[ActivitySite.filterList] as ConnectionList;
+            MethodStack previous = option.AllocateMenu[ActivitySite.filterList] as MethodStack;
             if (previous != null)
-                previous[AspectSettings.currentSyncObject] = null;
-            ConnectionList next = option.AllocateMenu[AspectSettings.currentSyncObject] as ConnectionList;
+                previous[ActivitySite.currentSyncObject] = null;
+            MethodStack next = option.AllocateMenu[ActivitySite.currentSyncObject] as MethodStack;
             if (next != null)
                 next[ActivitySite.filterList] = null;
             if ((previous == null ? FileStream.ProcessOutline(3288) : (next != null ? 1 : 0)) != 0)
@@ -190,26 +190,26 @@ namespace GARSALIX.Applications.PDFXplorer
                 next[ActivitySite.filterList] = option.AllocateMenu[ActivitySite.filterList];
             }
             option.AllocateMenu[ActivitySite.filterList] = null;
-            option.AllocateMenu[AspectSettings.currentSyncObject] = null;
+            option.AllocateMenu[ActivitySite.currentSyncObject] = null;
 
-            ConnectionList pageStore = null;
+            MethodStack pageStore = null;
             if (this.wrapperSet != null)
             {
                 pageStore = this.wrapperSet.AllocateMenu;
             }
             else
             {
-                pageStore = colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as ConnectionList;
+                pageStore = colorInitialized.PrintNode.RegisterSymbol[ActivitySite.filterToken] as MethodStack;
             }
 
             // Removing index zero makes the next item, if any, the first one of the page.
             if (index == FileStream.ProcessOutline(3292))
             {
                 // Adjust the first option.
-                pageStore[AspectSettings.lastQuery] = null;
+                pageStore[ActivitySite.lastQuery] = null;
                 if (this.Count > FileStream.ProcessOutline(3296))
                 {
-                    pageStore[AspectSettings.lastQuery] = this.Items[FileStream.ProcessOutline(3300)].AllocateMenu;
+                    pageStore[ActivitySite.lastQuery] = this.Items[FileStream.ProcessOutline(3300)].AllocateMenu;
                 }
             }
 
@@ -218,21 +218,21 @@ namespace GARSALIX.Applications.PDFXplorer
             if (index == this.Count)
             {
                 // Adjust the last option.
-                pageStore[AspectSettings.optionsHeader] = null;
+                pageStore[ActivitySite.optionsHeader] = null;
                 if (this.Count > FileStream.ProcessOutline(3304))
                 {
-                    pageStore[AspectSettings.optionsHeader] = this.Items[this.Count - FileStream.ProcessOutline(3308)].AllocateMenu;
+                    pageStore[ActivitySite.optionsHeader] = this.Items[this.Count - FileStream.ProcessOutline(3308)].AllocateMenu;
                 }
             }
 
             // The mirror of the insert step: the count moves towards zero and keeps its sign. For
             // example, -3 becomes -2 when collapsed.
-            int optionCount = pageStore.ToggleMemory(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(3312));
+            int optionCount = pageStore.PublishAddin(DeploymentProvider.FindCondition(2446), FileStream.ProcessOutline(3312));
             if (optionCount > FileStream.ProcessOutline(3316))
                 optionCount -= FileStream.ProcessOutline(3320);
             else
                 optionCount += FileStream.ProcessOutline(3324);
-            pageStore[AspectSettings.previousWindow] = new ImageLoader(optionCount);
+            pageStore[ActivitySite.previousWindow] = new SelectionService(optionCount);
 
             // The parent is cleared last because the steps above still read through the removed
             // item's store.
@@ -245,20 +245,20 @@ namespace GARSALIX.Applications.PDFXplorer
         protected override void ClearItems()
         {
             // Clear option linkages.
-            ConnectionList pageStore = null;
+            MethodStack pageStore = null;
             if (this.wrapperSet != null)
             {
                 pageStore = this.wrapperSet.AllocateMenu;
             }
             else
             {
-                pageStore = colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as ConnectionList;
+                pageStore = colorInitialized.PrintNode.RegisterSymbol[ActivitySite.filterToken] as MethodStack;
             }
             // First, last and count are reset before the items go, so the page store never points
             // at removed options.
-            pageStore[AspectSettings.lastQuery] = null;
-            pageStore[AspectSettings.optionsHeader] = null;
-            pageStore[AspectSettings.previousWindow] = new ImageLoader(FileStream.AllocateMenu(3328));
+            pageStore[ActivitySite.lastQuery] = null;
+            pageStore[ActivitySite.optionsHeader] = null;
+            pageStore[ActivitySite.previousWindow] = new SelectionService(FileStream.AllocateMenu(3328));
 
             // Grandchildren are cleared recursively, so their stored links and counts are reset
             // too.
@@ -282,50 +282,50 @@ namespace GARSALIX.Applications.PDFXplorer
                 item.AllocateMenu[ActivitySite.filterList] = null;
                 if (this.Count > FileStream.ProcessOutline(3340))
                 {
-                    item.AllocateMenu[AspectSettings.currentSyncObject] = this.Items[FileStream.ProcessOutline(3344)].AllocateMenu;
+                    item.AllocateMenu[ActivitySite.currentSyncObject] = this.Items[FileStream.ProcessOutline(3344)].AllocateMenu;
                     this.Items[FileStream.ProcessOutline(3348)].AllocateMenu[ActivitySite.filterList] = item.AllocateMenu;
-                    this.Items[FileStream.ProcessOutline(3352)].AllocateMenu.NavigateStub = FileStream.ProcessOutline(3356) != 0;
+                    this.Items[FileStream.ProcessOutline(3352)].AllocateMenu.EditProcess = FileStream.ProcessOutline(3356) != 0;
                 }
                 else
                 {
-                    item.AllocateMenu[AspectSettings.currentSyncObject] = null;
+                    item.AllocateMenu[ActivitySite.currentSyncObject] = null;
                 }
-                ConnectionList pageStore = null;
+                MethodStack pageStore = null;
                 if (this.wrapperSet != null)
                 {
                     pageStore = this.wrapperSet.AllocateMenu;
                 }
                 else
                 {
-                    pageStore = this.colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as ConnectionList;
+                    pageStore = this.colorInitialized.PrintNode.RegisterSymbol[ActivitySite.filterToken] as MethodStack;
                 }
-                pageStore[AspectSettings.lastQuery] = item.AllocateMenu;
+                pageStore[ActivitySite.lastQuery] = item.AllocateMenu;
             }
             // A last item always has no next link. The item before it points forward to it.
             if (index == (this.Count - FileStream.ProcessOutline(3360)))
             {
                 // Adjust the last option.
-                item.AllocateMenu[AspectSettings.currentSyncObject] = null;
+                item.AllocateMenu[ActivitySite.currentSyncObject] = null;
                 if (this.Count > FileStream.ProcessOutline(3364))
                 {
                     item.AllocateMenu[ActivitySite.filterList] = this.Items[index - FileStream.ProcessOutline(3368)].AllocateMenu;
-                    this.Items[index - FileStream.ProcessOutline(3372)].AllocateMenu[AspectSettings.currentSyncObject] = item.AllocateMenu;
-                    this.Items[index - FileStream.ProcessOutline(3376)].AllocateMenu.NavigateStub = FileStream.ProcessOutline(3380) != 0;
+                    this.Items[index - FileStream.ProcessOutline(3372)].AllocateMenu[ActivitySite.currentSyncObject] = item.AllocateMenu;
+                    this.Items[index - FileStream.ProcessOutline(3376)].AllocateMenu.EditProcess = FileStream.ProcessOutline(3380) != 0;
                 }
                 else
                 {
                     item.AllocateMenu[ActivitySite.filterList] = null;
                 }
-                ConnectionList pageStore = null;
+                MethodStack pageStore = null;
                 if (this.wrapperSet != null)
                 {
                     pageStore = this.wrapperSet.AllocateMenu;
                 }
                 else
                 {
-                    pageStore = this.colorInitialized.PrintNode.RegisterSymbol[AspectSettings.filterToken] as ConnectionList;
+                    pageStore = this.colorInitialized.PrintNode.RegisterSymbol[ActivitySite.filterToken] as MethodStack;
                 }
-                pageStore[AspectSettings.optionsHeader] = item.AllocateMenu;
+                pageStore[ActivitySite.optionsHeader] = item.AllocateMenu;
             }
 
             // Middle positions are linked on both sides. The first and last cases above have
@@ -333,11 +333,11 @@ namespace GARSALIX.Applications.PDFXplorer
             if ((index <= FileStream.ProcessOutline(3384) ? FileStream.ProcessOutline(3392) : (index < this.Count - FileStream.ProcessOutline(3388) ? 1 : 0)) != 0)
             {
                 item.AllocateMenu[ActivitySite.filterList] = this.Items[index - FileStream.ProcessOutline(3396)].AllocateMenu;
-                this.Items[index - FileStream.ProcessOutline(3400)].AllocateMenu[AspectSettings.currentSyncObject] = item.AllocateMenu;
-                this.Items[index - FileStream.ProcessOutline(3404)].AllocateMenu.NavigateStub = FileStream.ProcessOutline(3408) != 0;
-                item.AllocateMenu[AspectSettings.currentSyncObject] = this.Items[index + FileStream.ProcessOutline(3412)].AllocateMenu;
+                this.Items[index - FileStream.ProcessOutline(3400)].AllocateMenu[ActivitySite.currentSyncObject] = item.AllocateMenu;
+                this.Items[index - FileStream.ProcessOutline(3404)].AllocateMenu.EditProcess = FileStream.ProcessOutline(3408) != 0;
+                item.AllocateMenu[ActivitySite.currentSyncObject] = this.Items[index + FileStream.ProcessOutline(3412)].AllocateMenu;
                 this.Items[index + FileStream.ProcessOutline(3416)].AllocateMenu[ActivitySite.filterList] = item.AllocateMenu;
-                this.Items[index + FileStream.ProcessOutline(3420)].AllocateMenu.NavigateStub = FileStream.ProcessOutline(3424) != 0;
+                this.Items[index + FileStream.ProcessOutline(3420)].AllocateMenu.EditProcess = FileStream.ProcessOutline(3424) != 0;
             }
         }
     }

@@ -16,19 +16,19 @@ namespace GARSALIX.Applications.PDFXplorer
             : base()
         {
             // Update action to be a JavascriptActions
-            wrapperSet[ActivitySite.previousOutput] = AspectSettings.currentSession;
+            wrapperSet[ActivitySite.previousOutput] = ActivitySite.currentSession;
         }
 
         /// <summary>
-        /// Initializes a new instance of the ServerEventArgs class from a ConnectionList. This is
+        /// Initializes a new instance of the ServerEventArgs class from a MethodStack. This is
         /// for when the library is reading PDF's.
         /// </summary>
-        /// <param name="wrapperSet">A ConnectionList containing the action properties</param>
-        internal ServerEventArgs(ConnectionList wrapperSet)
+        /// <param name="wrapperSet">A MethodStack containing the action properties</param>
+        internal ServerEventArgs(MethodStack wrapperSet)
             : base(wrapperSet)
         {
             // The action dictionary entry is optional; when it is absent, AllocateStub stays null.
-            ComponentLoader sc = wrapperSet[AspectSettings.rootReason];
+            ServerCollection sc = wrapperSet[ActivitySite.rootReason];
 
             if (sc != null)
             {
@@ -50,11 +50,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 colorInitialized = value;
                 if (colorInitialized != null)
                 {
-                    wrapperSet[AspectSettings.rootReason] = colorInitialized.RegisterSymbol;
+                    wrapperSet[ActivitySite.rootReason] = colorInitialized.RegisterSymbol;
                 }
                 else
                 {
-                    wrapperSet[AspectSettings.rootReason] = null;
+                    wrapperSet[ActivitySite.rootReason] = null;
                 }
             }
         }
@@ -66,10 +66,10 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // When the flag is absent from the dictionary, it reads as false.
             get {
-                return wrapperSet.OpenBookmark(AspectSettings.handlerLength, false);
+                return wrapperSet.OpenBookmark(ActivitySite.handlerLength, false);
             }
             set {
-                wrapperSet[AspectSettings.handlerLength] = new ActivityOptions(value);
+                wrapperSet[ActivitySite.handlerLength] = new ActivityOptions(value);
             }
         }
 
@@ -81,10 +81,10 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // When the flag is absent from the dictionary, it reads as false.
             get {
-                return wrapperSet.OpenBookmark(AspectSettings.parentId, false);
+                return wrapperSet.OpenBookmark(ActivitySite.parentId, false);
             }
             set {
-                wrapperSet[AspectSettings.parentId] = new ActivityOptions(value);
+                wrapperSet[ActivitySite.parentId] = new ActivityOptions(value);
             }
         }
     }

@@ -138,7 +138,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     FormatConfig = ls.AttachControl(true);
 
                     //Load Bitmap
-                    containerHandle = DatabaseEditor.ToggleCommand(FormatConfig[AspectSettings.uriDisposed]);
+                    containerHandle = DatabaseEditor.ToggleCommand(FormatConfig[ActivitySite.uriDisposed]);
                 }
             }
         }
@@ -158,7 +158,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     throw new System.ArgumentOutOfRangeException(DeploymentProvider.FindCondition(14901), DeploymentProvider.FindCondition(405044));
                 }
-                FormatConfig[ActivitySite.messageHeader] = new ImageLoader((double)value);
+                FormatConfig[ActivitySite.messageHeader] = new SelectionService((double)value);
             }
         }
 
@@ -175,7 +175,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     throw new System.ArgumentOutOfRangeException(DeploymentProvider.FindCondition(14912), DeploymentProvider.FindCondition(405131));
                 }
-                FormatConfig[ActivitySite.nodeInstance] = new ImageLoader((double)value);
+                FormatConfig[ActivitySite.nodeInstance] = new SelectionService((double)value);
             }
         }
 

@@ -41,7 +41,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			long[] operands = new long[FileStream.ProcessOutline(1429443)];
 			operands[FileStream.ProcessOutline(1429447)] = operand;
-			PaneSerializer.ToggleDialog(stream, operands);
+			BitmapHelper.DetachSolution(stream, operands);
 			base.InsertPath(stream);
 		}
 	}

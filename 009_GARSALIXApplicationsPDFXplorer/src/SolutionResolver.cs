@@ -758,7 +758,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 new System.IO.MemoryStream(partition.FormatDatabase);
                             stream.Seek(offsets[glyphIndex],
                                 (System.IO.SeekOrigin)FileStream.ProcessOutline(1430184));
-                            short contourCount = EditorEventArgs.DeployEditor(stream, colorInitialized);
+                            short contourCount = NodeSet.ReplaceFunction(stream, colorInitialized);
                             // A positive contour count means a simple glyph. Any other count is
                             // handled as a composite glyph.
                             if (contourCount > FileStream.ProcessOutline(1430188))
@@ -797,7 +797,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 return;
                 }
             stream.Seek(offsets[glyphIndex], (System.IO.SeekOrigin)FileStream.ProcessOutline(1430204));
-            short contourCount = EditorEventArgs.DeployEditor(stream, colorInitialized);
+            short contourCount = NodeSet.ReplaceFunction(stream, colorInitialized);
             // Only a contour count within the bounded range is decoded; any other count returns
             // here before any arrays are sized from it.
             if ((byte)(contourCount <= FileStream.ProcessOutline(1430208)
@@ -806,30 +806,30 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                 return;
                 }
-            short xMin = EditorEventArgs.DeployEditor(stream, colorInitialized);
-            short yMin = EditorEventArgs.DeployEditor(stream, colorInitialized);
-            short xMax = EditorEventArgs.DeployEditor(stream, colorInitialized);
-            short yMax = EditorEventArgs.DeployEditor(stream, colorInitialized);
-            PartitionCollection[] phantomPoints = new PartitionCollection[FileStream.ProcessOutline(1430220)];
-            phantomPoints[FileStream.ProcessOutline(1430224)] = new PartitionCollection();
-            phantomPoints[FileStream.ProcessOutline(1430228)] = new PartitionCollection();
-            phantomPoints[FileStream.ProcessOutline(1430232)] = new PartitionCollection();
-            phantomPoints[FileStream.ProcessOutline(1430236)] = new PartitionCollection();
+            short xMin = NodeSet.ReplaceFunction(stream, colorInitialized);
+            short yMin = NodeSet.ReplaceFunction(stream, colorInitialized);
+            short xMax = NodeSet.ReplaceFunction(stream, colorInitialized);
+            short yMax = NodeSet.ReplaceFunction(stream, colorInitialized);
+            EditorAttribute[] phantomPoints = new EditorAttribute[FileStream.ProcessOutline(1430220)];
+            phantomPoints[FileStream.ProcessOutline(1430224)] = new EditorAttribute();
+            phantomPoints[FileStream.ProcessOutline(1430228)] = new EditorAttribute();
+            phantomPoints[FileStream.ProcessOutline(1430232)] = new EditorAttribute();
+            phantomPoints[FileStream.ProcessOutline(1430236)] = new EditorAttribute();
             ushort[] endPoints = new ushort[contourCount];
             int index;
             for (index = FileStream.ProcessOutline(1430244);
                     index < contourCount;
                     index += FileStream.ProcessOutline(1430248))
                 {
-                endPoints[index] = EditorEventArgs.DeleteDomain(stream, colorInitialized);
+                endPoints[index] = NodeSet.GenerateLine(stream, colorInitialized);
                 }
-            int instructionLength = EditorEventArgs.DeleteDomain(stream, colorInitialized);
+            int instructionLength = NodeSet.GenerateLine(stream, colorInitialized);
             stream.Seek(instructionLength, (System.IO.SeekOrigin)FileStream.ProcessOutline(1430252));
             // The last contour's end point gives the point count. The arrays get extra slots so
             // the phantom points can be copied in after the real ones.
             int pointCount = endPoints[endPoints.Length - FileStream.ProcessOutline(1430256)] +
                 FileStream.ProcessOutline(1430260);
-            PartitionCollection[] points = new PartitionCollection[pointCount + FileStream.ProcessOutline(1430264)];
+            EditorAttribute[] points = new EditorAttribute[pointCount + FileStream.ProcessOutline(1430264)];
             byte[] flags = new byte[pointCount + FileStream.ProcessOutline(1430268)];
 
             index = FileStream.ProcessOutline(1430272);
@@ -838,12 +838,12 @@ namespace GARSALIX.Applications.PDFXplorer
             // repeat loop keeps a count that runs past the last point from writing out of bounds.
             while (index < pointCount)
                 {
-                byte flag = (byte)EditorEventArgs.ExtractControl(stream);
+                byte flag = (byte)NodeSet.DisconnectBookmark(stream);
                 flags[index] = flag;
-                points[index] = new PartitionCollection();
+                points[index] = new EditorAttribute();
                 if ((flags[index] & FileStream.ProcessOutline(1430276)) == FileStream.ProcessOutline(1430280))
                     {
-                    for (byte repeat = (byte)EditorEventArgs.ExtractControl(stream);
+                    for (byte repeat = (byte)NodeSet.DisconnectBookmark(stream);
                             repeat > FileStream.ProcessOutline(1430292);
                             repeat = (byte)(repeat - FileStream.ProcessOutline(1430288)))
                         {
@@ -851,7 +851,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         if (index < pointCount)
                             {
                             flags[index] = flag;
-                            points[index] = new PartitionCollection();
+                            points[index] = new EditorAttribute();
                             }
                         }
                     }
@@ -869,7 +869,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 int delta = FileStream.ProcessOutline(1430312);
                 if ((uint)(flags[index] & FileStream.ProcessOutline(1430316)) > (uint)FileStream.ProcessOutline(1430320))
                     {
-                    delta = EditorEventArgs.ExtractControl(stream);
+                    delta = NodeSet.DisconnectBookmark(stream);
                     if ((flags[index] & FileStream.ProcessOutline(1430324)) == FileStream.ProcessOutline(1430328))
                         {
                         delta = -delta;
@@ -877,10 +877,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 else if ((flags[index] & FileStream.ProcessOutline(1430332)) == FileStream.ProcessOutline(1430336))
                     {
-                    delta = EditorEventArgs.DeployEditor(stream, colorInitialized);
+                    delta = NodeSet.ReplaceFunction(stream, colorInitialized);
                     }
                 coordinate += delta;
-                points[index].SearchFile = coordinate;
+                points[index].ProcessOutline = coordinate;
                 // Each axis pass masks its own bits out of the flags, so after both passes only
                 // the bits that SelectToolbar tests remain.
                 flags[index] = (byte)(flags[index] & FileStream.ProcessOutline(1430340));
@@ -896,7 +896,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 int delta = FileStream.ProcessOutline(1430360);
                 if ((uint)(flags[index] & FileStream.ProcessOutline(1430364)) > (uint)FileStream.ProcessOutline(1430368))
                     {
-                    delta = EditorEventArgs.ExtractControl(stream);
+                    delta = NodeSet.DisconnectBookmark(stream);
                     if ((flags[index] & FileStream.ProcessOutline(1430372)) == FileStream.ProcessOutline(1430376))
                         {
                         delta = -delta;
@@ -904,10 +904,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 else if ((flags[index] & FileStream.ProcessOutline(1430380)) == FileStream.ProcessOutline(1430384))
                     {
-                    delta = EditorEventArgs.DeployEditor(stream, colorInitialized);
+                    delta = NodeSet.ReplaceFunction(stream, colorInitialized);
                     }
                 coordinate += delta;
-                points[index].RebuildToolbar = coordinate;
+                points[index].DetachSolution = coordinate;
                 flags[index] = (byte)(flags[index] & FileStream.ProcessOutline(1430388));
                 }
 
@@ -916,15 +916,15 @@ namespace GARSALIX.Applications.PDFXplorer
             pointCount += FileStream.ProcessOutline(1430404);
             // When the phantom point's X differs from the checked value, every point, phantom
             // points included, is shifted left by that amount.
-            if ((phantomPoints[FileStream.ProcessOutline(1430408)].SearchFile ==
+            if ((phantomPoints[FileStream.ProcessOutline(1430408)].ProcessOutline ==
                     FileStream.AllocateMenu(1430412) ? 1 : 0) == FileStream.ProcessOutline(1430420))
                 {
-                double shift = phantomPoints[FileStream.ProcessOutline(1430424)].SearchFile;
+                double shift = phantomPoints[FileStream.ProcessOutline(1430424)].ProcessOutline;
                 for (index = FileStream.ProcessOutline(1430428);
                         index < pointCount;
                         index += FileStream.ProcessOutline(1430432))
                     {
-                    points[index].SearchFile = points[index].SearchFile - shift;
+                    points[index].ProcessOutline = points[index].ProcessOutline - shift;
                     }
                 }
             // The component transform is applied after the shift and before path building, so the
@@ -956,52 +956,52 @@ namespace GARSALIX.Applications.PDFXplorer
             NodeSite component = null;
             ushort componentFlags;
             List<NodeSite> components = new List<NodeSite>();
-            short xMin = EditorEventArgs.DeployEditor(stream, colorInitialized);
-            short yMin = EditorEventArgs.DeployEditor(stream, colorInitialized);
-            short xMax = EditorEventArgs.DeployEditor(stream, colorInitialized);
-            short yMax = EditorEventArgs.DeployEditor(stream, colorInitialized);
+            short xMin = NodeSet.ReplaceFunction(stream, colorInitialized);
+            short yMin = NodeSet.ReplaceFunction(stream, colorInitialized);
+            short xMax = NodeSet.ReplaceFunction(stream, colorInitialized);
+            short yMax = NodeSet.ReplaceFunction(stream, colorInitialized);
             do
                 {
                 component = new NodeSite();
                 components.Add(component);
-                componentFlags = EditorEventArgs.DeleteDomain(stream, colorInitialized);
+                componentFlags = NodeSet.GenerateLine(stream, colorInitialized);
                 component.wrapperSet = componentFlags;
-                component.colorInitialized = EditorEventArgs.DeleteDomain(stream, colorInitialized);
+                component.colorInitialized = NodeSet.GenerateLine(stream, colorInitialized);
                 component.currentCategory = FileStream.AllocateMenu(1430440);
                 component.containerHandle = FileStream.AllocateMenu(1430448);
                 // The argument-size flag picks whether both offsets are signed 16-bit or signed
                 // 8-bit values. They are read as sbyte so negative offsets keep their sign.
                 if ((componentFlags & FileStream.ProcessOutline(1430456)) == FileStream.ProcessOutline(1430460))
                     {
-                    component.childCaption = EditorEventArgs.DeployEditor(stream, colorInitialized);
-                    component.idInstance = EditorEventArgs.DeployEditor(stream, colorInitialized);
+                    component.childCaption = NodeSet.ReplaceFunction(stream, colorInitialized);
+                    component.idInstance = NodeSet.ReplaceFunction(stream, colorInitialized);
                     }
                 else
                     {
-                    component.childCaption = (sbyte)EditorEventArgs.ExtractControl(stream);
-                    component.idInstance = (sbyte)EditorEventArgs.ExtractControl(stream);
+                    component.childCaption = (sbyte)NodeSet.DisconnectBookmark(stream);
+                    component.idInstance = (sbyte)NodeSet.DisconnectBookmark(stream);
                     }
                 // The three scale forms are tested in order: one uniform scale read once and used
                 // for both axes, separate X and Y scales, or a full 2x2 matrix. A component with
                 // none of them keeps the default scale values set above.
                 if ((componentFlags & FileStream.ProcessOutline(1430464)) == FileStream.ProcessOutline(1430468))
                     {
-                    component.currentCategory = EditorEventArgs.SearchFile(stream, colorInitialized);
+                    component.currentCategory = NodeSet.FindCondition(stream, colorInitialized);
                     component.containerHandle = component.currentCategory;
                     }
                 else if ((componentFlags & FileStream.ProcessOutline(1430472)) == FileStream.ProcessOutline(1430476))
                     {
-                    component.currentCategory = EditorEventArgs.SearchFile(stream, colorInitialized);
-                    component.containerHandle = EditorEventArgs.SearchFile(stream, colorInitialized);
+                    component.currentCategory = NodeSet.FindCondition(stream, colorInitialized);
+                    component.containerHandle = NodeSet.FindCondition(stream, colorInitialized);
                     }
                 else if ((byte)((componentFlags & FileStream.ProcessOutline(1430480)) == FileStream.ProcessOutline(1430484)
                         ? FileStream.ProcessOutline(1430492)
                         : componentFlags == FileStream.ProcessOutline(1430488) ? 1 : 0) != 0)
                     {
-                    component.currentCategory = EditorEventArgs.SearchFile(stream, colorInitialized);
-                    component.outputInitialized = EditorEventArgs.SearchFile(stream, colorInitialized);
-                    component.rootName = EditorEventArgs.SearchFile(stream, colorInitialized);
-                    component.containerHandle = EditorEventArgs.SearchFile(stream, colorInitialized);
+                    component.currentCategory = NodeSet.FindCondition(stream, colorInitialized);
+                    component.outputInitialized = NodeSet.FindCondition(stream, colorInitialized);
+                    component.rootName = NodeSet.FindCondition(stream, colorInitialized);
+                    component.containerHandle = NodeSet.FindCondition(stream, colorInitialized);
                     }
                 }
             while ((uint)(componentFlags & FileStream.ProcessOutline(1430496)) > (uint)FileStream.ProcessOutline(1430500));
@@ -1053,7 +1053,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// position, and callers treat that as no outline.
         /// </summary>
         private SymbolManager
-            SelectToolbar(ushort[] endPoints, PartitionCollection[] points, byte[] flags)
+            SelectToolbar(ushort[] endPoints, EditorAttribute[] points, byte[] flags)
             {
             SymbolManager path = new SymbolManager();
             double startX, startY, endX, endY, controlX, controlY;
@@ -1067,10 +1067,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                 closeContour = FileStream.ProcessOutline(1430612) != 0;
                 lastPoint = endPoints[contour];
-                startX = points[pointIndex].SearchFile;
-                startY = points[pointIndex].RebuildToolbar;
-                endX = points[lastPoint].SearchFile;
-                endY = points[lastPoint].RebuildToolbar;
+                startX = points[pointIndex].ProcessOutline;
+                startY = points[pointIndex].DetachSolution;
+                endX = points[lastPoint].ProcessOutline;
+                endY = points[lastPoint].DetachSolution;
                 controlX = startX;
                 controlY = startY;
                 pointType = (byte)(flags[pointIndex] & FileStream.ProcessOutline(1430616));
@@ -1111,16 +1111,16 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (pointType == FileStream.ProcessOutline(1430700))
                         {
                         path.ResolveToolbar(
-                            points[pointIndex].SearchFile * FileStream.AllocateMenu(1430704) / FileStream.AllocateMenu(1430712),
-                            points[pointIndex].RebuildToolbar * FileStream.AllocateMenu(1430720) / FileStream.AllocateMenu(1430728));
+                            points[pointIndex].ProcessOutline * FileStream.AllocateMenu(1430704) / FileStream.AllocateMenu(1430712),
+                            points[pointIndex].DetachSolution * FileStream.AllocateMenu(1430720) / FileStream.AllocateMenu(1430728));
                         }
                     else
                         {
                         if (pointType == FileStream.ProcessOutline(1430736))
                             {
                             bool closed = FileStream.ProcessOutline(1430740) != 0;
-                            controlX = points[pointIndex].SearchFile;
-                            controlY = points[pointIndex].RebuildToolbar;
+                            controlX = points[pointIndex].ProcessOutline;
+                            controlY = points[pointIndex].DetachSolution;
                             // Between two consecutive off-curve points there is an implied
                             // on-curve point at their midpoint. Each pair therefore emits a
                             // quadratic segment ending at the midpoint, and the second point
@@ -1129,8 +1129,8 @@ namespace GARSALIX.Applications.PDFXplorer
                                 {
                                 pointIndex += FileStream.ProcessOutline(1430744);
                                 pointType = (byte)(flags[pointIndex] & FileStream.ProcessOutline(1430748));
-                                double nextX = points[pointIndex].SearchFile;
-                                double nextY = points[pointIndex].RebuildToolbar;
+                                double nextX = points[pointIndex].ProcessOutline;
+                                double nextY = points[pointIndex].DetachSolution;
                                 if (pointType == FileStream.ProcessOutline(1430752))
                                     {
                                     path.SortToolbar(
@@ -1181,16 +1181,16 @@ namespace GARSALIX.Applications.PDFXplorer
                             return null;
                             }
                         pointIndex += FileStream.ProcessOutline(1431000);
-                        double control1X = points[pointIndex - FileStream.ProcessOutline(1431004)].SearchFile;
-                        double control1Y = points[pointIndex - FileStream.ProcessOutline(1431008)].RebuildToolbar;
-                        double control2X = points[pointIndex - FileStream.ProcessOutline(1431012)].SearchFile;
-                        double control2Y = points[pointIndex - FileStream.ProcessOutline(1431016)].RebuildToolbar;
+                        double control1X = points[pointIndex - FileStream.ProcessOutline(1431004)].ProcessOutline;
+                        double control1Y = points[pointIndex - FileStream.ProcessOutline(1431008)].DetachSolution;
+                        double control2X = points[pointIndex - FileStream.ProcessOutline(1431012)].ProcessOutline;
+                        double control2Y = points[pointIndex - FileStream.ProcessOutline(1431016)].DetachSolution;
                         // When the cubic's end point lies past lastPoint, the curve wraps to the
                         // contour's start, and the contour is closed at that point.
                         if ((pointIndex > lastPoint ? 1 : 0) == FileStream.ProcessOutline(1431020))
                             {
-                            double targetX = points[pointIndex].SearchFile;
-                            double targetY = points[pointIndex].RebuildToolbar;
+                            double targetX = points[pointIndex].ProcessOutline;
+                            double targetY = points[pointIndex].DetachSolution;
                             path.EnableCommand(
                                 control1X * FileStream.AllocateMenu(1431024) / FileStream.AllocateMenu(1431032),
                                 control1Y * FileStream.AllocateMenu(1431040) / FileStream.AllocateMenu(1431048),
@@ -1228,7 +1228,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return path;
             }
 
-        internal ViewEditor
+        internal BookmarkStack
             ListClient()
             {
             return ImageQueue.HideSelection(namesToken);
@@ -1239,7 +1239,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// composite selects the descendant-font form. The Guid bytes mixed into the seed keep two
         /// instances created in the same clock tick from drawing the same prefix.
         /// </summary>
-        internal ReferenceManager
+        internal StoreInfo
             Reduce(bool subset, bool composite)
             {
             byte[] guidBytes = System.Guid.NewGuid().ToByteArray();
@@ -1282,7 +1282,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                 fontName = serializer.GenerateAspect(idInstance.ContainsKey(FileStream.ProcessOutline(1431364)));
                 }
-            ReferenceManager font = composite ? ResolveIcon(prefix, fontName) : ChangeProcess(prefix, fontName);
+            StoreInfo font = composite ? ResolveIcon(prefix, fontName) : ChangeProcess(prefix, fontName);
             // Recorded after the dictionary is built, so SaveClient reports whether the last
             // dictionary was a subset.
             wrapperSet = subset;
@@ -1323,7 +1323,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// from the other table, where ascent and descent read the same field. All values are
         /// scaled by the constant over the units value.
         /// </summary>
-        private ReferenceManager
+        private StoreInfo
             ChangeProcess(string prefix, string fontName)
             {
             short ascent, descent, capHeight;
@@ -1341,10 +1341,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 descent = managerID.RemoveAssembly;
                 capHeight = managerID.GenerateEmulator;
                 }
-            ReferenceManager descriptor = new ReferenceManager();
-            descriptor[AspectSettings.lastNode] = AspectSettings.parentKeywords;
-            descriptor[AspectSettings.parentPath] = new GroupEditor(string.Concat(prefix, fontName));
-            descriptor[AspectSettings.firstGenerator] = new ImageLoader(
+            StoreInfo descriptor = new StoreInfo();
+            descriptor[ActivitySite.lastNode] = ActivitySite.parentKeywords;
+            descriptor[ActivitySite.parentPath] = new ConditionCollection(string.Concat(prefix, fontName));
+            descriptor[ActivitySite.firstGenerator] = new SelectionService(
                 (double)(int)((double)(ascent * FileStream.ProcessOutline(1431408)) / (double)rootName.DisableActivator));
             // A descent that scales to the checked value is replaced by one derived from ascent,
             // so the descriptor never carries that value.
@@ -1353,19 +1353,19 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                 scaledDescent = (int)((double)(ascent * FileStream.ProcessOutline(1431420)) / (double)rootName.DisableActivator);
                 }
-            descriptor[AspectSettings.previousVersion] = new ImageLoader((double)scaledDescent);
-            descriptor[AspectSettings.reasonLength] = new ImageLoader(
+            descriptor[ActivitySite.previousVersion] = new SelectionService((double)scaledDescent);
+            descriptor[ActivitySite.reasonLength] = new SelectionService(
                 (double)(int)((double)(capHeight * FileStream.ProcessOutline(1431424)) / (double)rootName.DisableActivator));
-            descriptor[AspectSettings.currentNames] = new ImageLoader(
+            descriptor[ActivitySite.currentNames] = new SelectionService(
                 (double)(int)((double)(xHeight * FileStream.ProcessOutline(1431428)) / (double)rootName.DisableActivator));
-            descriptor[AspectSettings.valuesSet] = new ImageLoader(FileStream.AllocateMenu(1431432));
+            descriptor[ActivitySite.valuesSet] = new SelectionService(FileStream.AllocateMenu(1431432));
             if (syncObjectEnabled != null)
                 {
-                descriptor[AspectSettings.rootUserData] = new ImageLoader(syncObjectEnabled.QuotePath);
+                descriptor[ActivitySite.rootUserData] = new SelectionService(syncObjectEnabled.QuotePath);
                 }
             else
                 {
-                descriptor[AspectSettings.rootUserData] = new ImageLoader(FileStream.AllocateMenu(1431440));
+                descriptor[ActivitySite.rootUserData] = new SelectionService(FileStream.AllocateMenu(1431440));
                 }
             // The bounding box is scaled with the same factor and units as the other metrics, so
             // all descriptor values share one unit system.
@@ -1378,21 +1378,21 @@ namespace GARSALIX.Applications.PDFXplorer
                 rootName.RegisterXmlFile * FileStream.AllocateMenu(1431480) / rootName.DisableActivator;
             boundingBox[FileStream.ProcessOutline(1431488)] =
                 rootName.SplitStub * FileStream.AllocateMenu(1431492) / rootName.DisableActivator;
-            descriptor[AspectSettings.cancelMap] = new AspectFactory(boundingBox);
-            descriptor[AspectSettings.categoryCount] = new ImageLoader((double)ClearPath);
+            descriptor[ActivitySite.cancelMap] = new AspectFactory(boundingBox);
+            descriptor[ActivitySite.categoryCount] = new SelectionService((double)ClearPath);
             descriptor[MenuStream.idInstance] = AssemblyConverter.RegisterPage;
 
-            ReferenceManager font = new ReferenceManager();
-            font[AspectSettings.lastNode] = AspectSettings.addressCollection;
-            font[AspectSettings.activeWindow] = AspectSettings.activeFont;
-            font[AspectSettings.timerSet] = new GroupEditor(string.Concat(prefix, fontName));
-            font[AspectSettings.wrapperList] = new GroupEditor(string.Concat(prefix, fontName));
-            font[AspectSettings.cancelID] = AspectSettings.pathInstance;
-            font[AspectSettings.variableCache] = new ImageLoader(FileStream.AllocateMenu(1431500));
-            font[AspectSettings.parentData] = new ImageLoader(FileStream.AllocateMenu(1431508));
+            StoreInfo font = new StoreInfo();
+            font[ActivitySite.lastNode] = ActivitySite.addressCollection;
+            font[ActivitySite.activeWindow] = ActivitySite.activeFont;
+            font[ActivitySite.timerSet] = new ConditionCollection(string.Concat(prefix, fontName));
+            font[ActivitySite.wrapperList] = new ConditionCollection(string.Concat(prefix, fontName));
+            font[ActivitySite.cancelID] = ActivitySite.pathInstance;
+            font[ActivitySite.variableCache] = new SelectionService(FileStream.AllocateMenu(1431500));
+            font[ActivitySite.parentData] = new SelectionService(FileStream.AllocateMenu(1431508));
             AspectFactory widths = new AspectFactory(activeUserData);
-            font[AspectSettings.handlerList] = widths;
-            font[AspectSettings.parentKeywords] = descriptor;
+            font[ActivitySite.handlerList] = widths;
+            font[ActivitySite.parentKeywords] = descriptor;
             font[MenuStream.idInstance] = new StoreConverter((object)this);
             return font;
             }
@@ -1401,7 +1401,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Composite-font form. It shares the descriptor built as in ChangeProcess but wraps it in
         /// a single descendant font. The descendant's widths array is created empty.
         /// </summary>
-        private ReferenceManager
+        private StoreInfo
             ResolveIcon(string prefix, string fontName)
             {
             short ascent, descent, capHeight;
@@ -1419,29 +1419,29 @@ namespace GARSALIX.Applications.PDFXplorer
                 descent = managerID.RemoveAssembly;
                 capHeight = managerID.GenerateEmulator;
                 }
-            ReferenceManager descriptor = new ReferenceManager();
-            descriptor[AspectSettings.lastNode] = AspectSettings.parentKeywords;
-            descriptor[AspectSettings.parentPath] = new GroupEditor(string.Concat(prefix, fontName));
-            descriptor[AspectSettings.firstGenerator] = new ImageLoader(
+            StoreInfo descriptor = new StoreInfo();
+            descriptor[ActivitySite.lastNode] = ActivitySite.parentKeywords;
+            descriptor[ActivitySite.parentPath] = new ConditionCollection(string.Concat(prefix, fontName));
+            descriptor[ActivitySite.firstGenerator] = new SelectionService(
                 (double)(int)((double)(ascent * FileStream.ProcessOutline(1431520)) / (double)rootName.DisableActivator));
             int scaledDescent = (int)((double)(descent * FileStream.ProcessOutline(1431524)) / (double)rootName.DisableActivator);
             if (scaledDescent == FileStream.ProcessOutline(1431528))
                 {
                 scaledDescent = (int)((double)(ascent * FileStream.ProcessOutline(1431532)) / (double)rootName.DisableActivator);
                 }
-            descriptor[AspectSettings.previousVersion] = new ImageLoader((double)scaledDescent);
-            descriptor[AspectSettings.reasonLength] = new ImageLoader(
+            descriptor[ActivitySite.previousVersion] = new SelectionService((double)scaledDescent);
+            descriptor[ActivitySite.reasonLength] = new SelectionService(
                 (double)(int)((double)(capHeight * FileStream.ProcessOutline(1431536)) / (double)rootName.DisableActivator));
-            descriptor[AspectSettings.currentNames] = new ImageLoader(
+            descriptor[ActivitySite.currentNames] = new SelectionService(
                 (double)(int)((double)(xHeight * FileStream.ProcessOutline(1431540)) / (double)rootName.DisableActivator));
-            descriptor[AspectSettings.valuesSet] = new ImageLoader(FileStream.AllocateMenu(1431544));
+            descriptor[ActivitySite.valuesSet] = new SelectionService(FileStream.AllocateMenu(1431544));
             if (syncObjectEnabled != null)
                 {
-                descriptor[AspectSettings.rootUserData] = new ImageLoader(syncObjectEnabled.QuotePath);
+                descriptor[ActivitySite.rootUserData] = new SelectionService(syncObjectEnabled.QuotePath);
                 }
             else
                 {
-                descriptor[AspectSettings.rootUserData] = new ImageLoader(FileStream.AllocateMenu(1431552));
+                descriptor[ActivitySite.rootUserData] = new SelectionService(FileStream.AllocateMenu(1431552));
                 }
             double[] boundingBox = new double[FileStream.ProcessOutline(1431560)];
             boundingBox[FileStream.ProcessOutline(1431564)] =
@@ -1452,34 +1452,34 @@ namespace GARSALIX.Applications.PDFXplorer
                 rootName.RegisterXmlFile * FileStream.AllocateMenu(1431592) / rootName.DisableActivator;
             boundingBox[FileStream.ProcessOutline(1431600)] =
                 rootName.SplitStub * FileStream.AllocateMenu(1431604) / rootName.DisableActivator;
-            descriptor[AspectSettings.cancelMap] = new AspectFactory(boundingBox);
-            descriptor[AspectSettings.categoryCount] = new ImageLoader((double)ClearPath);
+            descriptor[ActivitySite.cancelMap] = new AspectFactory(boundingBox);
+            descriptor[ActivitySite.categoryCount] = new SelectionService((double)ClearPath);
             descriptor[MenuStream.idInstance] = AssemblyConverter.RegisterPage;
 
-            ConnectionList systemInfo = new ConnectionList();
-            systemInfo[AspectSettings.lockAvailable] = new QueueDictionary(DeploymentProvider.FindCondition(401051));
+            MethodStack systemInfo = new MethodStack();
+            systemInfo[ActivitySite.lockAvailable] = new QueueDictionary(DeploymentProvider.FindCondition(401051));
             systemInfo[ActivitySite.activeHandler] = new QueueDictionary(DeploymentProvider.FindCondition(416422));
-            systemInfo[ActivitySite.parentUri] = new ImageLoader(FileStream.AllocateMenu(1431612));
+            systemInfo[ActivitySite.parentUri] = new SelectionService(FileStream.AllocateMenu(1431612));
 
-            ReferenceManager descendant = new ReferenceManager();
-            descendant[AspectSettings.lastNode] = AspectSettings.addressCollection;
-            descendant[AspectSettings.activeWindow] = AspectSettings.idCollection;
-            descendant[AspectSettings.timerSet] = new GroupEditor(string.Concat(prefix, fontName));
-            descendant[AspectSettings.outputAvailable] = ActivitySite.parentSession;
-            descendant[AspectSettings.categoryCache] = systemInfo;
-            descendant[AspectSettings.parentKeywords] = descriptor;
-            descendant[AspectSettings.containerList] = new AspectFactory();
+            StoreInfo descendant = new StoreInfo();
+            descendant[ActivitySite.lastNode] = ActivitySite.addressCollection;
+            descendant[ActivitySite.activeWindow] = ActivitySite.idCollection;
+            descendant[ActivitySite.timerSet] = new ConditionCollection(string.Concat(prefix, fontName));
+            descendant[ActivitySite.outputAvailable] = ActivitySite.parentSession;
+            descendant[ActivitySite.categoryCache] = systemInfo;
+            descendant[ActivitySite.parentKeywords] = descriptor;
+            descendant[ActivitySite.containerList] = new AspectFactory();
             descendant[MenuStream.idInstance] = new StoreConverter((object)this);
 
-            ReferenceManager font = new ReferenceManager();
-            font[AspectSettings.lastNode] = AspectSettings.addressCollection;
-            font[AspectSettings.activeWindow] = AspectSettings.pathMap;
-            font[AspectSettings.timerSet] = new GroupEditor(string.Concat(prefix, fontName));
-            font[AspectSettings.cancelID] = AspectSettings.lastLine;
+            StoreInfo font = new StoreInfo();
+            font[ActivitySite.lastNode] = ActivitySite.addressCollection;
+            font[ActivitySite.activeWindow] = ActivitySite.pathMap;
+            font[ActivitySite.timerSet] = new ConditionCollection(string.Concat(prefix, fontName));
+            font[ActivitySite.cancelID] = ActivitySite.lastLine;
             AspectFactory descendants = new AspectFactory();
             // The parent holds exactly one descendant, added here.
-            descendants.CheckDeployment(descendant);
-            font[AspectSettings.handlerInitialized] = descendants;
+            descendants.DisableQueue(descendant);
+            font[ActivitySite.handlerInitialized] = descendants;
             font[MenuStream.idInstance] = new StoreConverter((object)this);
             return font;
             }

@@ -237,10 +237,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			ToolboxCollection target = new ToolboxCollection();
 
-			target[AspectSettings.filterPosition] = AspectSettings.windowInitialized;
+			target[ConfigDictionary.filterPosition] = ConfigDictionary.windowInitialized;
 			// image dimensions
 			target[ConfigDictionary.childData] = new LineTable(this.nextValues);
-			target[AspectSettings.lockEnabled] = new LineTable(this.keywordsToken);
+			target[ConfigDictionary.lockEnabled] = new LineTable(this.keywordsToken);
 			// Pixels of 16, 24 and 32 bits are reported as 8 bits per component because they were
 			// expanded to RGB bytes above.
 			target[ConfigDictionary.nextUserData] = new LineTable(addressPosition <= 8 ? addressPosition : 8);
@@ -252,8 +252,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					AspectStack test = new AspectStack();
 
-					test.DisposeActivity(AspectSettings.propStoreMap);
-					test.DisposeActivity(AspectSettings.valuesSet);
+					test.DisposeActivity(ConfigDictionary.propStoreMap);
+					test.DisposeActivity(ConfigDictionary.valuesSet);
 					test.DisposeActivity(new LineTable(1));
 					test.DisposeActivity(new FunctionHelper(outputCache));
 					target[ConfigDictionary.captionEnabled] = test;
@@ -276,10 +276,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				case 16:
 				case 24:
 				case 32:
-					target[ConfigDictionary.captionEnabled] = AspectSettings.valuesSet;
+					target[ConfigDictionary.captionEnabled] = ConfigDictionary.valuesSet;
 					break;
 			}
-			target[AspectSettings.lastData] = AspectSettings.lastMessage;
+			target[ConfigDictionary.lastData] = ConfigDictionary.lastMessage;
 			target.ResolveAction = EmulatorTree.LoadMenu(childLock);
 
 			// This is only set by the 32-bit path; the alpha bytes become a separate image of the
@@ -288,14 +288,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				ToolboxCollection mPhoto = new ToolboxCollection();
 				mPhoto[ConfigDictionary.childData] = new LineTable(this.nextValues);
-				mPhoto[AspectSettings.lockEnabled] = new LineTable(this.keywordsToken);
+				mPhoto[ConfigDictionary.lockEnabled] = new LineTable(this.keywordsToken);
 				mPhoto[ConfigDictionary.nextUserData] = new LineTable(8);
-				mPhoto[AspectSettings.filterPosition] = AspectSettings.windowInitialized;
+				mPhoto[ConfigDictionary.filterPosition] = ConfigDictionary.windowInitialized;
 				mPhoto[ConfigDictionary.captionEnabled] = ConfigDictionary.parentSession;
-				mPhoto[AspectSettings.lastData] = AspectSettings.lastMessage;
+				mPhoto[ConfigDictionary.lastData] = ConfigDictionary.lastMessage;
 				mPhoto.ResolveAction = EmulatorTree.LoadMenu(parentValues);
 
-				target[AspectSettings.activeKeywords] = mPhoto;
+				target[ConfigDictionary.activeKeywords] = mPhoto;
 			}
 			return target;
 		}

@@ -379,7 +379,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else
                 {
-                    StubList encoder = new StubList(new ConnectionList());
+                    StubList encoder = new StubList(new MethodStack());
                     encoder.AttachControl(this.idInstance, wrapperSet.BaseStream);
                     length = (wrapperSet.BaseStream.Position - position);
                 }
@@ -489,7 +489,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                     else
                     {
-                        StubList encoder = new StubList(new ConnectionList());
+                        StubList encoder = new StubList(new MethodStack());
                         encoder.AttachControl(this.idInstance, wrapperSet.BaseStream);
                     }
 

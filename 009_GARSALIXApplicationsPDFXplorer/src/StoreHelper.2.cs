@@ -1,12 +1,13 @@
 using DevExpress.XtraEditors;
 namespace GARSALIX.Applications.PDFXplorer {
-   public partial class StoreHelper : XtraUserControl {
+   public class StoreHelper : XtraUserControl {
+      private DialogFactory wrapperSet;
       /// <summary>
       /// Builds the box holding every point of every entry in UnregisterForm, as x, y, width,
       /// height. Entries whose DetachSolution is null add no points.
       /// </summary>
-      private WindowSettings ClearPage(EditorTable wrapperSet) {
-         WindowSettings retVal = new WindowSettings();
+      private OptionsCollection ClearPage(EditorTable wrapperSet) {
+         OptionsCollection retVal = new OptionsCollection();
          double xMin = FileStream.AllocateMenu(2432980);
          double yMin = FileStream.AllocateMenu(2432988);
          double xMax = FileStream.AllocateMenu(2432996);
@@ -24,20 +25,20 @@ namespace GARSALIX.Applications.PDFXplorer {
             // Each point may lower a minimum or raise a maximum independently, so both edges are
             // tested for every point rather than using else.
             for (int i = FileStream.ProcessOutline(2433024); i < wrapperSet.UnregisterForm.Count; i += FileStream.ProcessOutline(2433036)) {
-               PartitionCollection[] wasModified = wrapperSet.UnregisterForm[i].DetachSolution;
+               EditorAttribute[] wasModified = wrapperSet.UnregisterForm[i].DetachSolution;
                if (wasModified != null) {
                   for (int j = FileStream.ProcessOutline(2433028); j < wasModified.Length; j += FileStream.ProcessOutline(2433032)) {
-                     if (xMin > wasModified[j].SearchFile) {
-                        xMin = wasModified[j].SearchFile;
+                     if (xMin > wasModified[j].ProcessOutline) {
+                        xMin = wasModified[j].ProcessOutline;
                      }
-                     if (yMin > wasModified[j].RebuildToolbar) {
-                        yMin = wasModified[j].RebuildToolbar;
+                     if (yMin > wasModified[j].DetachSolution) {
+                        yMin = wasModified[j].DetachSolution;
                      }
-                     if (xMax < wasModified[j].SearchFile) {
-                        xMax = wasModified[j].SearchFile;
+                     if (xMax < wasModified[j].ProcessOutline) {
+                        xMax = wasModified[j].ProcessOutline;
                      }
-                     if (yMax < wasModified[j].RebuildToolbar) {
-                        yMax = wasModified[j].RebuildToolbar;
+                     if (yMax < wasModified[j].DetachSolution) {
+                        yMax = wasModified[j].DetachSolution;
                      }
                   }
                }
@@ -52,7 +53,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             yMax += wrapperSet.PrintNode.AddPage / FileStream.AllocateMenu(2433064);
          }
          // Width and height come from the final edges, so they include the widening.
-         return new WindowSettings(xMin, yMin, xMax - xMin, yMax - yMin);
+         return new OptionsCollection(xMin, yMin, xMax - xMin, yMax - yMin);
       }
       /// <summary>
       /// Total point count across entries. Null point arrays count as zero.
@@ -60,7 +61,7 @@ namespace GARSALIX.Applications.PDFXplorer {
       private int SortToolbar(EditorTable wrapperSet) {
          int stub = FileStream.ProcessOutline(2433072);
          for (int i = FileStream.ProcessOutline(2433076); i < wrapperSet.UnregisterForm.Count; i += FileStream.ProcessOutline(2433080)) {
-            PartitionCollection[] wasModified = wrapperSet.UnregisterForm[i].DetachSolution;
+            EditorAttribute[] wasModified = wrapperSet.UnregisterForm[i].DetachSolution;
             if (wasModified != null) {
                stub += wasModified.Length;
             }
@@ -71,10 +72,10 @@ namespace GARSALIX.Applications.PDFXplorer {
       /// Maps only two corners, top-left and bottom-right. Width and height come from adding
       /// GenerateLine and ReplaceFunction to the origin before mapping.
       /// </summary>
-      private DomainDesigner CheckMenuItem(WindowSettings wrapperSet) {
-         PartitionCollection ptTopLeft = this.wrapperSet.SelectNode(new PartitionCollection(wrapperSet.AllocateStub, wrapperSet.AllocateMenu));
-         PartitionCollection ptBottomRight = this.wrapperSet.SelectNode(new PartitionCollection(wrapperSet.AllocateStub + wrapperSet.GenerateLine, wrapperSet.AllocateMenu + wrapperSet.ReplaceFunction));
-         return new DomainDesigner(ptTopLeft.SearchFile, ptTopLeft.RebuildToolbar, ptBottomRight.SearchFile, ptBottomRight.RebuildToolbar);
+      private DiskQueue CheckMenuItem(OptionsCollection wrapperSet) {
+         EditorAttribute ptTopLeft = this.wrapperSet.SelectNode(new EditorAttribute(wrapperSet.AllocateStub, wrapperSet.AllocateMenu));
+         EditorAttribute ptBottomRight = this.wrapperSet.SelectNode(new EditorAttribute(wrapperSet.AllocateStub + wrapperSet.GenerateLine, wrapperSet.AllocateMenu + wrapperSet.ReplaceFunction));
+         return new DiskQueue(ptTopLeft.ProcessOutline, ptTopLeft.DetachSolution, ptBottomRight.ProcessOutline, ptBottomRight.DetachSolution);
       }
    }
 }

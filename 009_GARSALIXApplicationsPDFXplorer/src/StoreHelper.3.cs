@@ -18,17 +18,17 @@ namespace GARSALIX.Applications.PDFXplorer
       /// disabled features, an optional debug row, general options, optional reload and update
       /// branches, and then one branch per page. It returns the options built from SaveClient.
       /// </summary>
-      private WindowSettings QuoteServer(GroupTree goWrapper)
+      private OptionsCollection QuoteServer(GroupTree goWrapper)
       {
         // Every node is appended between BeginUnboundLoad and EndUnboundLoad. An exception thrown
         // in between skips EndUnboundLoad, which leaves the tree in unbound-load state.
         messageMap.BeginUnboundLoad();
 
-        // The returned value is built first, because the binding rows below read it and DomainDesigner
+        // The returned value is built first, because the binding rows below read it and DiskQueue
         // is derived from it.
-        WindowSettings goAttach = InsertGroup(goWrapper.RemoveReference.SaveClient);
+        OptionsCollection goAttach = InsertGroup(goWrapper.RemoveReference.SaveClient);
 
-        DomainDesigner goGenerate = CheckMenuItem(goAttach);
+        DiskQueue goGenerate = CheckMenuItem(goAttach);
 
         TreeListNode ldpGenerate = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(13137), goWrapper.RemoveReference.BuildLine }, null, null);
 
@@ -39,8 +39,8 @@ namespace GARSALIX.Applications.PDFXplorer
         
         // The summary row formats the same four values that are then listed one per child row. Any
         // new child must also be added to this format call.
-        string lsSerialNode = string.Format(DeploymentProvider.FindCondition(590323), goGenerate.SearchFile,
-          goGenerate.RebuildToolbar, goGenerate.ToggleAssistant, goGenerate.BuildFile);
+        string lsSerialNode = string.Format(DeploymentProvider.FindCondition(590323), goGenerate.ProcessOutline,
+          goGenerate.DetachSolution, goGenerate.AllocateMenu, goGenerate.GenerateLine);
         TreeListNode restGenerateAdd = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(590430), 
@@ -49,22 +49,22 @@ namespace GARSALIX.Applications.PDFXplorer
         TreeListNode restGenerateAdd1 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(590437), 
-          string.Format(DeploymentProvider.FindCondition(344289), goGenerate.SearchFile) }, restGenerateAdd, null);
+          string.Format(DeploymentProvider.FindCondition(344289), goGenerate.ProcessOutline) }, restGenerateAdd, null);
 
         TreeListNode restGenerateAdd2 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(590444), 
-          string.Format(DeploymentProvider.FindCondition(344289), goGenerate.RebuildToolbar) }, restGenerateAdd, null);
+          string.Format(DeploymentProvider.FindCondition(344289), goGenerate.DetachSolution) }, restGenerateAdd, null);
 
         TreeListNode restGenerateAdd3 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(590451), 
-          string.Format(DeploymentProvider.FindCondition(344289), goGenerate.ToggleAssistant) }, restGenerateAdd, null);
+          string.Format(DeploymentProvider.FindCondition(344289), goGenerate.AllocateMenu) }, restGenerateAdd, null);
 
         TreeListNode restGenerateAdd4 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(590458), 
-          string.Format(DeploymentProvider.FindCondition(344289), goGenerate.BuildFile) }, restGenerateAdd, null);
+          string.Format(DeploymentProvider.FindCondition(344289), goGenerate.GenerateLine) }, restGenerateAdd, null);
 
         lsSerialNode = string.Format(DeploymentProvider.FindCondition(590323), goAttach.AllocateStub,
           goAttach.AllocateMenu, goAttach.GenerateLine, goAttach.ReplaceFunction);
@@ -99,11 +99,11 @@ namespace GARSALIX.Applications.PDFXplorer
         // The code below indexes 0 to 3 with no length check, so SaveClient must hold at least
         // four entries or an IndexOutOfRangeException is thrown. The same array was already passed
         // to InsertGroup above.
-        PartitionCollection[] laPresent = goWrapper.RemoveReference.SaveClient;
-        PartitionCollection locRegenerate = wrapperSet.SelectNode(laPresent[0]);
-        PartitionCollection locRebuild = wrapperSet.SelectNode(laPresent[1]);
-        PartitionCollection optRegenerate = wrapperSet.SelectNode(laPresent[2]);
-        PartitionCollection optRebuild = wrapperSet.SelectNode(laPresent[3]);
+        EditorAttribute[] laPresent = goWrapper.RemoveReference.SaveClient;
+        EditorAttribute locRegenerate = wrapperSet.SelectNode(laPresent[0]);
+        EditorAttribute locRebuild = wrapperSet.SelectNode(laPresent[1]);
+        EditorAttribute optRegenerate = wrapperSet.SelectNode(laPresent[2]);
+        EditorAttribute optRebuild = wrapperSet.SelectNode(laPresent[3]);
 
         TreeListNode lquerGenerate = messageMap.AppendNode(new object[] 
         { 
@@ -114,62 +114,62 @@ namespace GARSALIX.Applications.PDFXplorer
         // formats the raw laPresent entries. Both groups share the same row labels so they can be
         // compared side by side.
         lsSerialNode = string.Format(DeploymentProvider.FindCondition(590850),
-          locRegenerate.SearchFile, locRegenerate.RebuildToolbar, locRebuild.SearchFile, locRebuild.RebuildToolbar,
-          optRegenerate.SearchFile, optRegenerate.RebuildToolbar, optRebuild.SearchFile, optRebuild.RebuildToolbar);
+          locRegenerate.ProcessOutline, locRegenerate.DetachSolution, locRebuild.ProcessOutline, locRebuild.DetachSolution,
+          optRegenerate.ProcessOutline, optRegenerate.DetachSolution, optRebuild.ProcessOutline, optRebuild.DetachSolution);
         // The parent row carries the whole array as its tag, and each child carries only its own
         // entry, so selecting any row identifies the entries it covers.
         TreeListNode restGenerateLoad = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(590430),
-          lsSerialNode }, lquerGenerate, new DockingPaneLayout(laPresent));
+          lsSerialNode }, lquerGenerate, new ProcessTable(laPresent));
 
         TreeListNode restGenerateLoad1 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(581811),
-          string.Format(DeploymentProvider.FindCondition(591078), locRegenerate.SearchFile, locRegenerate.RebuildToolbar) }, restGenerateLoad, new DockingPaneLayout(laPresent[0]));
+          string.Format(DeploymentProvider.FindCondition(591078), locRegenerate.ProcessOutline, locRegenerate.DetachSolution) }, restGenerateLoad, new ProcessTable(laPresent[0]));
 
         TreeListNode restGenerateLoad2 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(591133),
-          string.Format(DeploymentProvider.FindCondition(591078), locRebuild.SearchFile, locRebuild.RebuildToolbar) }, restGenerateLoad, new DockingPaneLayout(laPresent[1]));
+          string.Format(DeploymentProvider.FindCondition(591078), locRebuild.ProcessOutline, locRebuild.DetachSolution) }, restGenerateLoad, new ProcessTable(laPresent[1]));
 
         TreeListNode restGenerateLoad3 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(591140),
-          string.Format(DeploymentProvider.FindCondition(591078), optRegenerate.SearchFile, optRegenerate.RebuildToolbar) }, restGenerateLoad, new DockingPaneLayout(laPresent[2]));
+          string.Format(DeploymentProvider.FindCondition(591078), optRegenerate.ProcessOutline, optRegenerate.DetachSolution) }, restGenerateLoad, new ProcessTable(laPresent[2]));
 
         TreeListNode restGenerateLoad4 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(591147),
-          string.Format(DeploymentProvider.FindCondition(591078), optRebuild.SearchFile, optRebuild.RebuildToolbar) }, restGenerateLoad, new DockingPaneLayout(laPresent[3]));
+          string.Format(DeploymentProvider.FindCondition(591078), optRebuild.ProcessOutline, optRebuild.DetachSolution) }, restGenerateLoad, new ProcessTable(laPresent[3]));
 
         lsSerialNode = string.Format(DeploymentProvider.FindCondition(590850),
-          laPresent[0].SearchFile, laPresent[0].RebuildToolbar, laPresent[1].SearchFile, laPresent[1].RebuildToolbar,
-          laPresent[2].SearchFile, laPresent[2].RebuildToolbar, laPresent[3].SearchFile, laPresent[3].RebuildToolbar);
+          laPresent[0].ProcessOutline, laPresent[0].DetachSolution, laPresent[1].ProcessOutline, laPresent[1].DetachSolution,
+          laPresent[2].ProcessOutline, laPresent[2].DetachSolution, laPresent[3].ProcessOutline, laPresent[3].DetachSolution);
         TreeListNode restGenerateMerge = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(590465),
-          lsSerialNode }, lquerGenerate, new DockingPaneLayout(laPresent));
+          lsSerialNode }, lquerGenerate, new ProcessTable(laPresent));
 
         TreeListNode restGenerateMerge1 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(581811), 
-          string.Format(DeploymentProvider.FindCondition(591078), laPresent[0].SearchFile, laPresent[0].RebuildToolbar) }, restGenerateMerge, new DockingPaneLayout(laPresent[0]));
+          string.Format(DeploymentProvider.FindCondition(591078), laPresent[0].ProcessOutline, laPresent[0].DetachSolution) }, restGenerateMerge, new ProcessTable(laPresent[0]));
 
         TreeListNode restGenerateMerge2 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(591133), 
-          string.Format(DeploymentProvider.FindCondition(591078), laPresent[1].SearchFile, laPresent[1].RebuildToolbar) }, restGenerateMerge, new DockingPaneLayout(laPresent[1]));
+          string.Format(DeploymentProvider.FindCondition(591078), laPresent[1].ProcessOutline, laPresent[1].DetachSolution) }, restGenerateMerge, new ProcessTable(laPresent[1]));
 
         TreeListNode restGenerateMerge3 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(591140), 
-          string.Format(DeploymentProvider.FindCondition(591078), laPresent[2].SearchFile, laPresent[2].RebuildToolbar) }, restGenerateMerge, new DockingPaneLayout(laPresent[2]));
+          string.Format(DeploymentProvider.FindCondition(591078), laPresent[2].ProcessOutline, laPresent[2].DetachSolution) }, restGenerateMerge, new ProcessTable(laPresent[2]));
 
         TreeListNode restGenerateMerge4 = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(591147), 
-          string.Format(DeploymentProvider.FindCondition(591078), laPresent[3].SearchFile, laPresent[3].RebuildToolbar) }, restGenerateMerge, new DockingPaneLayout(laPresent[3]));
+          string.Format(DeploymentProvider.FindCondition(591078), laPresent[3].ProcessOutline, laPresent[3].DetachSolution) }, restGenerateMerge, new ProcessTable(laPresent[3]));
 
         lquerGenerate.Expanded = false;
 
@@ -250,30 +250,30 @@ namespace GARSALIX.Applications.PDFXplorer
         TreeListNode restGeneralRun = messageMap.AppendNode(new object[] 
         { 
           DeploymentProvider.FindCondition(2519),
-          goWrapper.GeneratePlugin.BuildEmulator(AspectSettings.activeWindow,
+          goWrapper.GeneratePlugin.ClearProject(ActivitySite.activeWindow,
           DeploymentProvider.FindCondition(2002)).Substring(12) }, restGeneral, null);
 
-        // This is the default value, used when the entry under cancelID is neither a ConnectionList
-        // nor a GroupEditor, including when there is no entry at all.
+        // This is the default value, used when the entry under cancelID is neither a MethodStack
+        // nor a ConditionCollection, including when there is no entry at all.
         string lsMask = DeploymentProvider.FindCondition(2778);
-        ConnectionList laCode = goWrapper.GeneratePlugin[AspectSettings.cancelID] as ConnectionList;
+        MethodStack laCode = goWrapper.GeneratePlugin[ActivitySite.cancelID] as MethodStack;
         if (laCode != null)
         {
-          string loMask = laCode.BuildEmulator(ActivitySite.cancelList, DeploymentProvider.FindCondition(351937));
+          string loMask = laCode.ClearProject(ActivitySite.cancelList, DeploymentProvider.FindCondition(351937));
           // The same 12-character cut applies to this value, which must be at least that long or
           // Substring throws.
           lsMask = loMask.Substring(12);
 
-          // The suffix is appended only in the ConnectionList case, and only when the addressLength
+          // The suffix is appended only in the MethodStack case, and only when the addressLength
           // entry is present.
-          if (laCode[AspectSettings.addressLength] != null)
+          if (laCode[ActivitySite.addressLength] != null)
             lsMask += DeploymentProvider.FindCondition(591177);
         }
         else
         {
-          GroupEditor laSophisticated = goWrapper.GeneratePlugin[AspectSettings.cancelID] as GroupEditor;
+          ConditionCollection laSophisticated = goWrapper.GeneratePlugin[ActivitySite.cancelID] as ConditionCollection;
           if (laSophisticated != null)
-            lsMask = laSophisticated.EditPage.Substring(12);
+            lsMask = laSophisticated.CopyComponent.Substring(12);
         }
 
         TreeListNode restGeneralCancel = messageMap.AppendNode(
@@ -285,7 +285,7 @@ namespace GARSALIX.Applications.PDFXplorer
         // An empty string is passed as the second argument here, unlike the other ClearProject
         // calls. The row then shows one of two fixed strings, depending on whether the returned
         // text contains the searched string.
-        string lsFilterCommands = goWrapper.GeneratePlugin.BuildEmulator(AspectSettings.timerSet, "");
+        string lsFilterCommands = goWrapper.GeneratePlugin.ClearProject(ActivitySite.timerSet, "");
         TreeListNode restGeneralDelay = messageMap.AppendNode(
           new object[] 
           { 
@@ -294,23 +294,23 @@ namespace GARSALIX.Applications.PDFXplorer
           restGeneral, null);
 
         string lsFilterValue = DeploymentProvider.FindCondition(15784);
-        ConnectionList goWarranty = goWrapper.GeneratePlugin;
+        MethodStack goWarranty = goWrapper.GeneratePlugin;
         // When the entry under handlerInitialized is an AspectFactory, the filter lookup moves to
-        // its element at index 2. If that element is not a ConnectionList, goWarranty becomes null,
+        // its element at index 2. If that element is not a MethodStack, goWarranty becomes null,
         // the check below is skipped and the default value stays.
-        AspectFactory laFactory = goWarranty[AspectSettings.handlerInitialized] as AspectFactory;
+        AspectFactory laFactory = goWarranty[ActivitySite.handlerInitialized] as AspectFactory;
         if (laFactory != null)
         {
-          goWarranty = laFactory[2] as ConnectionList;
+          goWarranty = laFactory[2] as MethodStack;
         }
 
         if (goWarranty != null)
         {
-          ConnectionList laReady = goWarranty[AspectSettings.parentKeywords] as ConnectionList;
+          MethodStack laReady = goWarranty[ActivitySite.parentKeywords] as MethodStack;
           // Any one of the three entries is enough to switch the value. If none of them is
           // present, or there is no parentKeywords entry, the default set above is kept.
-          if (laReady != null && (laReady[AspectSettings.cancelDisposed] != null ||
-            laReady[AspectSettings.previousGenerator] != null || 
+          if (laReady != null && (laReady[ActivitySite.cancelDisposed] != null ||
+            laReady[ActivitySite.previousGenerator] != null || 
             laReady[ActivitySite.containerLength] != null))
           {
             lsFilterValue = DeploymentProvider.FindCondition(26676);
@@ -481,17 +481,17 @@ namespace GARSALIX.Applications.PDFXplorer
 
           // Each page repeats the generation and location layout of the top level, but for that
           // page's own ResolveControl array.
-          WindowSettings laGenerate = InsertGroup(goWrapper.RemoveReference.ClearPage[lnI].ResolveControl);
+          OptionsCollection laGenerate = InsertGroup(goWrapper.RemoveReference.ClearPage[lnI].ResolveControl);
 
-          DomainDesigner regenerate = CheckMenuItem(laGenerate);
+          DiskQueue regenerate = CheckMenuItem(laGenerate);
 
           TreeListNode ldpGen = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(24749),
             DeploymentProvider.FindCondition(435501) }, loCode, null);
 
-          lsSerialNode = string.Format(DeploymentProvider.FindCondition(590323), regenerate.SearchFile,
-            regenerate.RebuildToolbar, regenerate.ToggleAssistant, regenerate.BuildFile);
+          lsSerialNode = string.Format(DeploymentProvider.FindCondition(590323), regenerate.ProcessOutline,
+            regenerate.DetachSolution, regenerate.AllocateMenu, regenerate.GenerateLine);
           TreeListNode lqrpGenAdd = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(590430),
@@ -500,22 +500,22 @@ namespace GARSALIX.Applications.PDFXplorer
           TreeListNode lqrpGenAdd1 = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(590437),
-            string.Format(DeploymentProvider.FindCondition(344289), regenerate.SearchFile) }, lqrpGenAdd, null);
+            string.Format(DeploymentProvider.FindCondition(344289), regenerate.ProcessOutline) }, lqrpGenAdd, null);
 
           TreeListNode lqrpGenAdd2 = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(590444),
-            string.Format(DeploymentProvider.FindCondition(344289), regenerate.RebuildToolbar) }, lqrpGenAdd, null);
+            string.Format(DeploymentProvider.FindCondition(344289), regenerate.DetachSolution) }, lqrpGenAdd, null);
 
           TreeListNode lqrpGenAdd3 = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(590451),
-            string.Format(DeploymentProvider.FindCondition(344289), regenerate.ToggleAssistant) }, lqrpGenAdd, null);
+            string.Format(DeploymentProvider.FindCondition(344289), regenerate.AllocateMenu) }, lqrpGenAdd, null);
 
           TreeListNode lqrpGenAdd4 = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(590458),
-            string.Format(DeploymentProvider.FindCondition(344289), regenerate.BuildFile) }, lqrpGenAdd, null);
+            string.Format(DeploymentProvider.FindCondition(344289), regenerate.GenerateLine) }, lqrpGenAdd, null);
 
           lsSerialNode = string.Format(DeploymentProvider.FindCondition(590323), laGenerate.AllocateStub,
             laGenerate.AllocateMenu, laGenerate.GenerateLine, laGenerate.ReplaceFunction);
@@ -558,61 +558,61 @@ namespace GARSALIX.Applications.PDFXplorer
             DeploymentProvider.FindCondition(435501) }, loCode, null);
 
           lsSerialNode = string.Format(DeploymentProvider.FindCondition(590850),
-            locRegenerate.SearchFile, locRegenerate.RebuildToolbar, locRebuild.SearchFile, locRebuild.RebuildToolbar,
-            optRegenerate.SearchFile, optRegenerate.RebuildToolbar, optRebuild.SearchFile, optRebuild.RebuildToolbar);
+            locRegenerate.ProcessOutline, locRegenerate.DetachSolution, locRebuild.ProcessOutline, locRebuild.DetachSolution,
+            optRegenerate.ProcessOutline, optRegenerate.DetachSolution, optRebuild.ProcessOutline, optRebuild.DetachSolution);
           TreeListNode qrpGenLoad = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(590430),
-            lsSerialNode }, qrpGen, new DockingPaneLayout(laPresent));
+            lsSerialNode }, qrpGen, new ProcessTable(laPresent));
 
           TreeListNode qrpGenLoad1 = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(581811),
-            string.Format(DeploymentProvider.FindCondition(591078), locRegenerate.SearchFile, locRegenerate.RebuildToolbar) }, qrpGenLoad, new DockingPaneLayout(laPresent[0]));
+            string.Format(DeploymentProvider.FindCondition(591078), locRegenerate.ProcessOutline, locRegenerate.DetachSolution) }, qrpGenLoad, new ProcessTable(laPresent[0]));
 
           TreeListNode qrpGenLoad2 = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(591133),
-            string.Format(DeploymentProvider.FindCondition(591078), locRebuild.SearchFile, locRebuild.RebuildToolbar) }, qrpGenLoad, new DockingPaneLayout(laPresent[1]));
+            string.Format(DeploymentProvider.FindCondition(591078), locRebuild.ProcessOutline, locRebuild.DetachSolution) }, qrpGenLoad, new ProcessTable(laPresent[1]));
 
           TreeListNode qrpGenLoad3 = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(591140),
-            string.Format(DeploymentProvider.FindCondition(591078), optRegenerate.SearchFile, optRegenerate.RebuildToolbar) }, qrpGenLoad, new DockingPaneLayout(laPresent[2]));
+            string.Format(DeploymentProvider.FindCondition(591078), optRegenerate.ProcessOutline, optRegenerate.DetachSolution) }, qrpGenLoad, new ProcessTable(laPresent[2]));
 
           TreeListNode qrpGenLoad4 = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(591147),
-            string.Format(DeploymentProvider.FindCondition(591078), optRebuild.SearchFile, optRebuild.RebuildToolbar) }, qrpGenLoad, new DockingPaneLayout(laPresent[3]));
+            string.Format(DeploymentProvider.FindCondition(591078), optRebuild.ProcessOutline, optRebuild.DetachSolution) }, qrpGenLoad, new ProcessTable(laPresent[3]));
 
           lsSerialNode = string.Format(DeploymentProvider.FindCondition(590850),
-            laPresent[0].SearchFile, laPresent[0].RebuildToolbar, laPresent[1].SearchFile, laPresent[1].RebuildToolbar,
-            laPresent[2].SearchFile, laPresent[2].RebuildToolbar, laPresent[3].SearchFile, laPresent[3].RebuildToolbar);
+            laPresent[0].ProcessOutline, laPresent[0].DetachSolution, laPresent[1].ProcessOutline, laPresent[1].DetachSolution,
+            laPresent[2].ProcessOutline, laPresent[2].DetachSolution, laPresent[3].ProcessOutline, laPresent[3].DetachSolution);
 
           TreeListNode qrpGenMerge = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(590465),
-            lsSerialNode }, qrpGen, new DockingPaneLayout(laPresent));
+            lsSerialNode }, qrpGen, new ProcessTable(laPresent));
 
           TreeListNode qrpGenMergeRead = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(581811), 
-            string.Format(DeploymentProvider.FindCondition(591078), laPresent[0].SearchFile, laPresent[0].RebuildToolbar) }, qrpGenMerge, new DockingPaneLayout(laPresent[0]));
+            string.Format(DeploymentProvider.FindCondition(591078), laPresent[0].ProcessOutline, laPresent[0].DetachSolution) }, qrpGenMerge, new ProcessTable(laPresent[0]));
 
           TreeListNode qrpGenMergeCells = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(591133),
-            string.Format(DeploymentProvider.FindCondition(591078), laPresent[1].SearchFile, laPresent[1].RebuildToolbar) }, qrpGenMerge, new DockingPaneLayout(laPresent[1]));
+            string.Format(DeploymentProvider.FindCondition(591078), laPresent[1].ProcessOutline, laPresent[1].DetachSolution) }, qrpGenMerge, new ProcessTable(laPresent[1]));
 
           TreeListNode qrpGenMergeService = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(591140),
-            string.Format(DeploymentProvider.FindCondition(591078), laPresent[2].SearchFile, laPresent[2].RebuildToolbar) }, qrpGenMerge, new DockingPaneLayout(laPresent[2]));
+            string.Format(DeploymentProvider.FindCondition(591078), laPresent[2].ProcessOutline, laPresent[2].DetachSolution) }, qrpGenMerge, new ProcessTable(laPresent[2]));
 
           TreeListNode qrpGenMergeContents = messageMap.AppendNode(new object[] 
           { 
             DeploymentProvider.FindCondition(591147),
-            string.Format(DeploymentProvider.FindCondition(591078), laPresent[3].SearchFile, laPresent[3].RebuildToolbar) }, qrpGenMerge, new DockingPaneLayout(laPresent[3]));
+            string.Format(DeploymentProvider.FindCondition(591078), laPresent[3].ProcessOutline, laPresent[3].DetachSolution) }, qrpGenMerge, new ProcessTable(laPresent[3]));
         }
 
         // The load is closed before returning, so the caller receives goAttach only after the tree

@@ -2,6 +2,7 @@ namespace GARSALIX.Applications.PDFXplorer {
     using System.Linq.Expressions;
     using System.Windows.Forms;
 
+    using GARSALIX.Applications.PDFXplorer.Components.Utils;
 
     using ActiproSoftware.SyntaxEditor;
     using DevExpress.Utils;
@@ -17,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// </summary>
 		/// <param name="wrapperSet">The settings to show.</param>
         /// <returns>The options.</returns>
-        private WindowSettings ListDatabase(VectorToken wrapperSet) {
+        private OptionsCollection ListDatabase(VectorToken wrapperSet) {
             // Appends are batched between BeginUnboundLoad here and EndUnboundLoad at the end, so
             // the tree refreshes once rather than after every AppendNode call. Every node below is
             // added inside this bracket.
@@ -26,18 +27,18 @@ namespace GARSALIX.Applications.PDFXplorer {
             // The returned option set is built from the same window array that the later groups
             // read. The layout queue on the next line is derived from it, so both summaries
             // describe one consistent load.
-            WindowSettings options = InsertGroup(wrapperSet.ToggleCommand.ReplaceWindow);
-            DomainDesigner queue = CheckMenuItem(options);
+            OptionsCollection options = InsertGroup(wrapperSet.ToggleCommand.ReplaceWindow);
+            DiskQueue queue = CheckMenuItem(options);
             TreeListNode layoutNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_BitmapMenu, AppStrings.ActiproOptions_Layout }, null);
             // The summary string takes four values, and each child row below repeats one of them
             // on its own. If the format string changes, its placeholders must still match this
             // argument order.
-            string layoutSummary = string.Format(AppStrings.ActiproOptions_AttachBitmap, queue.SearchFile, queue.RebuildToolbar, queue.ToggleAssistant, queue.BuildFile);
+            string layoutSummary = string.Format(AppStrings.ActiproOptions_AttachBitmap, queue.ProcessOutline, queue.DetachSolution, queue.AllocateMenu, queue.GenerateLine);
             TreeListNode layoutSettingsNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Settings, layoutSummary }, layoutNode);
-            TreeListNode layoutOutlineNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_DesignData, string.Format(AppStrings.ActiproOptions_LoadImage, queue.SearchFile) }, layoutSettingsNode);
-            TreeListNode layoutSolutionNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Form, string.Format(AppStrings.ActiproOptions_LoadImage, queue.RebuildToolbar) }, layoutSettingsNode);
-            TreeListNode layoutMenuNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_PerformanceCounter, string.Format(AppStrings.ActiproOptions_LoadImage, queue.ToggleAssistant) }, layoutSettingsNode);
-            TreeListNode layoutLineNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Data, string.Format(AppStrings.ActiproOptions_LoadImage, queue.BuildFile) }, layoutSettingsNode);
+            TreeListNode layoutOutlineNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_DesignData, string.Format(AppStrings.ActiproOptions_LoadImage, queue.ProcessOutline) }, layoutSettingsNode);
+            TreeListNode layoutSolutionNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Form, string.Format(AppStrings.ActiproOptions_LoadImage, queue.DetachSolution) }, layoutSettingsNode);
+            TreeListNode layoutMenuNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_PerformanceCounter, string.Format(AppStrings.ActiproOptions_LoadImage, queue.AllocateMenu) }, layoutSettingsNode);
+            TreeListNode layoutLineNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Data, string.Format(AppStrings.ActiproOptions_LoadImage, queue.GenerateLine) }, layoutSettingsNode);
             // Uses the same four-slot summary format as the layout group, but fed from the options
             // rather than the queue. The four child rows follow that same order.
             string transmissionSummary = string.Format(AppStrings.ActiproOptions_AttachBitmap, options.AllocateStub, options.AllocateMenu, options.GenerateLine, options.ReplaceFunction);
@@ -53,41 +54,41 @@ namespace GARSALIX.Applications.PDFXplorer {
             // The window entries must hold at least four items. Indexes 0 to 3 are read directly,
             // so a shorter array throws IndexOutOfRangeException, and a null array throws before
             // any of these groups are built.
-            PartitionCollection[] windows = wrapperSet.ToggleCommand.ReplaceWindow;
+            EditorAttribute[] windows = wrapperSet.ToggleCommand.ReplaceWindow;
             // Each window entry is resolved through SelectNode on the wrapperSet field, not the
             // parameter. The "selected" group then shows the resolved entries, and the "window"
             // group further down shows the raw ones.
-            PartitionCollection selected0 = this.wrapperSet.SelectNode(windows[0]);
-            PartitionCollection selected1 = this.wrapperSet.SelectNode(windows[1]);
-            PartitionCollection selected2 = this.wrapperSet.SelectNode(windows[2]);
-            PartitionCollection selected3 = this.wrapperSet.SelectNode(windows[3]);
+            EditorAttribute selected0 = this.wrapperSet.SelectNode(windows[0]);
+            EditorAttribute selected1 = this.wrapperSet.SelectNode(windows[1]);
+            EditorAttribute selected2 = this.wrapperSet.SelectNode(windows[2]);
+            EditorAttribute selected3 = this.wrapperSet.SelectNode(windows[3]);
             TreeListNode tokenMapNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_PropertyTokenMap, AppStrings.ActiproOptions_Layout }, null);
             // The format takes eight arguments, an outline and solution pair for each of the four
             // entries, in index order 0 to 3. The child rows below use the matching labels in that
             // same order.
             string selectedSummary = string.Format(AppStrings.ActiproOptions_AttachTokenMap,
-                selected0.SearchFile, selected0.RebuildToolbar,
-                selected1.SearchFile, selected1.RebuildToolbar,
-                selected2.SearchFile, selected2.RebuildToolbar,
-                selected3.SearchFile, selected3.RebuildToolbar);
-            // The group node is tagged with a DockingPaneLayout over the whole array, and each child is
+                selected0.ProcessOutline, selected0.DetachSolution,
+                selected1.ProcessOutline, selected1.DetachSolution,
+                selected2.ProcessOutline, selected2.DetachSolution,
+                selected3.ProcessOutline, selected3.DetachSolution);
+            // The group node is tagged with a ProcessTable over the whole array, and each child is
             // tagged with one that wraps only its own entry. Code that reads node tags can
             // therefore tell a group from a single window.
-            TreeListNode selectedNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Settings, selectedSummary }, tokenMapNode, new DockingPaneLayout(windows));
-            TreeListNode selectedNode0 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Palette, string.Format(AppStrings.ActiproOptions_LoadMap, selected0.SearchFile, selected0.RebuildToolbar) }, selectedNode, new DockingPaneLayout(windows[0]));
-            TreeListNode selectedNode1 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Tools, string.Format(AppStrings.ActiproOptions_LoadMap, selected1.SearchFile, selected1.RebuildToolbar) }, selectedNode, new DockingPaneLayout(windows[1]));
-            TreeListNode selectedNode2 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_SectionsGroup, string.Format(AppStrings.ActiproOptions_LoadMap, selected2.SearchFile, selected2.RebuildToolbar) }, selectedNode, new DockingPaneLayout(windows[2]));
-            TreeListNode selectedNode3 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_FormDocking, string.Format(AppStrings.ActiproOptions_LoadMap, selected3.SearchFile, selected3.RebuildToolbar) }, selectedNode, new DockingPaneLayout(windows[3]));
+            TreeListNode selectedNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Settings, selectedSummary }, tokenMapNode, new ProcessTable(windows));
+            TreeListNode selectedNode0 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Palette, string.Format(AppStrings.ActiproOptions_LoadMap, selected0.ProcessOutline, selected0.DetachSolution) }, selectedNode, new ProcessTable(windows[0]));
+            TreeListNode selectedNode1 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Tools, string.Format(AppStrings.ActiproOptions_LoadMap, selected1.ProcessOutline, selected1.DetachSolution) }, selectedNode, new ProcessTable(windows[1]));
+            TreeListNode selectedNode2 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_SectionsGroup, string.Format(AppStrings.ActiproOptions_LoadMap, selected2.ProcessOutline, selected2.DetachSolution) }, selectedNode, new ProcessTable(windows[2]));
+            TreeListNode selectedNode3 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_FormDocking, string.Format(AppStrings.ActiproOptions_LoadMap, selected3.ProcessOutline, selected3.DetachSolution) }, selectedNode, new ProcessTable(windows[3]));
             string windowSummary = string.Format(AppStrings.ActiproOptions_AttachTokenMap,
-                windows[0].SearchFile, windows[0].RebuildToolbar,
-                windows[1].SearchFile, windows[1].RebuildToolbar,
-                windows[2].SearchFile, windows[2].RebuildToolbar,
-                windows[3].SearchFile, windows[3].RebuildToolbar);
-            TreeListNode windowNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_OutputControl, windowSummary }, tokenMapNode, new DockingPaneLayout(windows));
-            TreeListNode windowNode0 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Palette, string.Format(AppStrings.ActiproOptions_LoadMap, windows[0].SearchFile, windows[0].RebuildToolbar) }, windowNode, new DockingPaneLayout(windows[0]));
-            TreeListNode windowNode1 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Tools, string.Format(AppStrings.ActiproOptions_LoadMap, windows[1].SearchFile, windows[1].RebuildToolbar) }, windowNode, new DockingPaneLayout(windows[1]));
-            TreeListNode windowNode2 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_SectionsGroup, string.Format(AppStrings.ActiproOptions_LoadMap, windows[2].SearchFile, windows[2].RebuildToolbar) }, windowNode, new DockingPaneLayout(windows[2]));
-            TreeListNode windowNode3 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_FormDocking, string.Format(AppStrings.ActiproOptions_LoadMap, windows[3].SearchFile, windows[3].RebuildToolbar) }, windowNode, new DockingPaneLayout(windows[3]));
+                windows[0].ProcessOutline, windows[0].DetachSolution,
+                windows[1].ProcessOutline, windows[1].DetachSolution,
+                windows[2].ProcessOutline, windows[2].DetachSolution,
+                windows[3].ProcessOutline, windows[3].DetachSolution);
+            TreeListNode windowNode = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_OutputControl, windowSummary }, tokenMapNode, new ProcessTable(windows));
+            TreeListNode windowNode0 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Palette, string.Format(AppStrings.ActiproOptions_LoadMap, windows[0].ProcessOutline, windows[0].DetachSolution) }, windowNode, new ProcessTable(windows[0]));
+            TreeListNode windowNode1 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_Tools, string.Format(AppStrings.ActiproOptions_LoadMap, windows[1].ProcessOutline, windows[1].DetachSolution) }, windowNode, new ProcessTable(windows[1]));
+            TreeListNode windowNode2 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_SectionsGroup, string.Format(AppStrings.ActiproOptions_LoadMap, windows[2].ProcessOutline, windows[2].DetachSolution) }, windowNode, new ProcessTable(windows[2]));
+            TreeListNode windowNode3 = this.messageMap.AppendNode(new object[] { AppStrings.ActiproOptions_FormDocking, string.Format(AppStrings.ActiproOptions_LoadMap, windows[3].ProcessOutline, windows[3].DetachSolution) }, windowNode, new ProcessTable(windows[3]));
             tokenMapNode.Expanded = true;
             // The upgrade summary takes six counters, and the six child rows list them one by one
             // in the same order.

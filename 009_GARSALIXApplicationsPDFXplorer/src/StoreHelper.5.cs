@@ -13,7 +13,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Builds the diagnostic tree inside one unbound load and returns the option set gathered
         /// from the section data, so the caller gets the same collection whose counts were shown.
         /// </summary>
-        private WindowSettings AttachWindow(ResourceToken wrapperSet)
+        private OptionsCollection AttachWindow(ResourceToken wrapperSet)
         {
             // Every AppendNode below must stay between this call and EndUnboundLoad; an exception
             // before the end leaves the tree in load mode because there is no try/finally.
@@ -21,10 +21,10 @@ namespace GARSALIX.Applications.PDFXplorer
             // The returned collection is computed once here and reused both for the rows and as
             // the method's result, so the displayed totals and the returned value always come from
             // the same object.
-            WindowSettings loadContext = this.InsertGroup(wrapperSet.DisconnectBitmap);
+            OptionsCollection loadContext = this.InsertGroup(wrapperSet.DisconnectBitmap);
             // Derived from loadContext, so it must run after InsertGroup; its four counts feed the
             // first child group.
-            DomainDesigner minimized = this.CheckMenuItem(loadContext);
+            DiskQueue minimized = this.CheckMenuItem(loadContext);
             // Top-level row for the first section; it has no tag and is collapsed at the end of
             // its block.
             TreeListNode onTreeListNode20 = this.messageMap.AppendNode(new object[]
@@ -38,27 +38,27 @@ namespace GARSALIX.Applications.PDFXplorer
             TreeListNode onTreeListNode30 = this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(590430),
-                string.Format(DeploymentProvider.FindCondition(590323), minimized.SearchFile, minimized.RebuildToolbar, minimized.ToggleAssistant, minimized.BuildFile)
+                string.Format(DeploymentProvider.FindCondition(590323), minimized.ProcessOutline, minimized.DetachSolution, minimized.AllocateMenu, minimized.GenerateLine)
             }, onTreeListNode20, null);
             TreeListNode onTreeListNode40 = this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(590437),
-                string.Format(DeploymentProvider.FindCondition(344289), minimized.SearchFile)
+                string.Format(DeploymentProvider.FindCondition(344289), minimized.ProcessOutline)
             }, onTreeListNode30, null);
             TreeListNode onTreeListNode50 = this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(590444),
-                string.Format(DeploymentProvider.FindCondition(344289), minimized.RebuildToolbar)
+                string.Format(DeploymentProvider.FindCondition(344289), minimized.DetachSolution)
             }, onTreeListNode30, null);
             TreeListNode onTreeListNode60 = this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(590451),
-                string.Format(DeploymentProvider.FindCondition(344289), minimized.ToggleAssistant)
+                string.Format(DeploymentProvider.FindCondition(344289), minimized.AllocateMenu)
             }, onTreeListNode30, null);
             TreeListNode onTreeListNode70 = this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(590458),
-                string.Format(DeploymentProvider.FindCondition(344289), minimized.BuildFile)
+                string.Format(DeploymentProvider.FindCondition(344289), minimized.GenerateLine)
             }, onTreeListNode30, null);
             // Second child group of the same top-level row, formatted with the same four-value
             // pattern as the row above but from loadContext instead of minimized.
@@ -92,15 +92,15 @@ namespace GARSALIX.Applications.PDFXplorer
             onTreeListNode20.Expanded = false;
             
             //Properties
-            PartitionCollection[] dimDet = wrapperSet.DisconnectBitmap;
+            EditorAttribute[] dimDet = wrapperSet.DisconnectBitmap;
             // Indexes 0 to 3 are read without a length check, so DisconnectBitmap needs at least
             // four entries or this throws IndexOutOfRangeException. These four come from
             // this.wrapperSet, the field, while dimDet comes from the parameter; the two may
             // differ.
-            PartitionCollection dimDET_Gen = this.wrapperSet.SelectNode(dimDet[0]);
-            PartitionCollection dimDET_Gen_SpaceDet = this.wrapperSet.SelectNode(dimDet[1]);
-            PartitionCollection dimDET_Sec = this.wrapperSet.SelectNode(dimDet[2]);
-            PartitionCollection dimDET_Sec_Pair = this.wrapperSet.SelectNode(dimDet[3]);
+            EditorAttribute dimDET_Gen = this.wrapperSet.SelectNode(dimDet[0]);
+            EditorAttribute dimDET_Gen_SpaceDet = this.wrapperSet.SelectNode(dimDet[1]);
+            EditorAttribute dimDET_Sec = this.wrapperSet.SelectNode(dimDet[2]);
+            EditorAttribute dimDET_Sec_Pair = this.wrapperSet.SelectNode(dimDet[3]);
 
             // Top-level row for the per-dimension section; it is collapsed when the block ends.
             TreeListNode onTreeListNode125 = this.messageMap.AppendNode(new object[]
@@ -113,58 +113,58 @@ namespace GARSALIX.Applications.PDFXplorer
             TreeListNode onTreeListNode130 = this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(590430),
-                string.Format(DeploymentProvider.FindCondition(590850), dimDET_Gen.SearchFile, dimDET_Gen.RebuildToolbar, dimDET_Gen_SpaceDet.SearchFile, dimDET_Gen_SpaceDet.RebuildToolbar, dimDET_Sec.SearchFile, dimDET_Sec.RebuildToolbar, dimDET_Sec_Pair.SearchFile, dimDET_Sec_Pair.RebuildToolbar)
-            }, onTreeListNode125, new DockingPaneLayout(dimDet));
+                string.Format(DeploymentProvider.FindCondition(590850), dimDET_Gen.ProcessOutline, dimDET_Gen.DetachSolution, dimDET_Gen_SpaceDet.ProcessOutline, dimDET_Gen_SpaceDet.DetachSolution, dimDET_Sec.ProcessOutline, dimDET_Sec.DetachSolution, dimDET_Sec_Pair.ProcessOutline, dimDET_Sec_Pair.DetachSolution)
+            }, onTreeListNode125, new ProcessTable(dimDet));
             // Each child pairs two values per entry through one shared format; the label ids are
             // reused in the same order in the second group.
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(581811),
-                string.Format(DeploymentProvider.FindCondition(591078), dimDET_Gen.SearchFile, dimDET_Gen.RebuildToolbar)
-            },  onTreeListNode130, new DockingPaneLayout(dimDet[0]));
+                string.Format(DeploymentProvider.FindCondition(591078), dimDET_Gen.ProcessOutline, dimDET_Gen.DetachSolution)
+            },  onTreeListNode130, new ProcessTable(dimDet[0]));
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(591133),
-                string.Format(DeploymentProvider.FindCondition(591078), dimDET_Gen_SpaceDet.SearchFile, dimDET_Gen_SpaceDet.RebuildToolbar)
-            },  onTreeListNode130, new DockingPaneLayout(dimDet[1]));
+                string.Format(DeploymentProvider.FindCondition(591078), dimDET_Gen_SpaceDet.ProcessOutline, dimDET_Gen_SpaceDet.DetachSolution)
+            },  onTreeListNode130, new ProcessTable(dimDet[1]));
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(591140),
-                string.Format(DeploymentProvider.FindCondition(591078), dimDET_Sec.SearchFile, dimDET_Sec.RebuildToolbar)
-            },  onTreeListNode130, new DockingPaneLayout(dimDet[2]));
+                string.Format(DeploymentProvider.FindCondition(591078), dimDET_Sec.ProcessOutline, dimDET_Sec.DetachSolution)
+            },  onTreeListNode130, new ProcessTable(dimDet[2]));
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(591147),
-                string.Format(DeploymentProvider.FindCondition(591078), dimDET_Sec_Pair.SearchFile, dimDET_Sec_Pair.RebuildToolbar)
-            },  onTreeListNode130, new DockingPaneLayout(dimDet[3]));
+                string.Format(DeploymentProvider.FindCondition(591078), dimDET_Sec_Pair.ProcessOutline, dimDET_Sec_Pair.DetachSolution)
+            },  onTreeListNode130, new ProcessTable(dimDet[3]));
 
             // Same layout as the group above but read straight from dimDet rather than through
             // SelectNode, so the two groups put the raw and the selected values side by side.
             TreeListNode onTreeListNode140 = this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(590465),
-                string.Format(DeploymentProvider.FindCondition(590850), dimDet[0].SearchFile, dimDet[0].RebuildToolbar, dimDet[1].SearchFile, dimDet[1].RebuildToolbar, dimDet[2].SearchFile, dimDet[2].RebuildToolbar, dimDet[3].SearchFile, dimDet[3].RebuildToolbar)
-            }, onTreeListNode125, new DockingPaneLayout(dimDet));
+                string.Format(DeploymentProvider.FindCondition(590850), dimDet[0].ProcessOutline, dimDet[0].DetachSolution, dimDet[1].ProcessOutline, dimDet[1].DetachSolution, dimDet[2].ProcessOutline, dimDet[2].DetachSolution, dimDet[3].ProcessOutline, dimDet[3].DetachSolution)
+            }, onTreeListNode125, new ProcessTable(dimDet));
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(581811),
-                string.Format(DeploymentProvider.FindCondition(591078), dimDet[0].SearchFile, dimDet[0].RebuildToolbar)
-            }, onTreeListNode140, new DockingPaneLayout(dimDet[0]));
+                string.Format(DeploymentProvider.FindCondition(591078), dimDet[0].ProcessOutline, dimDet[0].DetachSolution)
+            }, onTreeListNode140, new ProcessTable(dimDet[0]));
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(591133),
-                string.Format(DeploymentProvider.FindCondition(591078), dimDet[1].SearchFile, dimDet[1].RebuildToolbar)
-            }, onTreeListNode140, new DockingPaneLayout(dimDet[1]));
+                string.Format(DeploymentProvider.FindCondition(591078), dimDet[1].ProcessOutline, dimDet[1].DetachSolution)
+            }, onTreeListNode140, new ProcessTable(dimDet[1]));
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(591140),
-                string.Format(DeploymentProvider.FindCondition(591078), dimDet[2].SearchFile, dimDet[2].RebuildToolbar)
-            }, onTreeListNode140, new DockingPaneLayout(dimDet[2]));
+                string.Format(DeploymentProvider.FindCondition(591078), dimDet[2].ProcessOutline, dimDet[2].DetachSolution)
+            }, onTreeListNode140, new ProcessTable(dimDet[2]));
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(591147),
-                string.Format(DeploymentProvider.FindCondition(591078), dimDet[3].SearchFile, dimDet[3].RebuildToolbar)
-            }, onTreeListNode140, new DockingPaneLayout(dimDet[3]));
+                string.Format(DeploymentProvider.FindCondition(591078), dimDet[3].ProcessOutline, dimDet[3].DetachSolution)
+            }, onTreeListNode140, new ProcessTable(dimDet[3]));
             // Folded after its last child is added, like the first section.
             onTreeListNode125.Expanded = false;
 
@@ -218,7 +218,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     wrapperSet.LoadGroup.AttachControl
                 }, null, DeploymentProvider.FindCondition(590694));
             // Added with no condition, unlike the selection row above, so this row appears even
-            // when ReplaceWindow is empty; its tag is a looked-up string, not a DockingPaneLayout.
+            // when ReplaceWindow is empty; its tag is a looked-up string, not a ProcessTable.
             this.messageMap.AppendNode(new object[]
             {
                 DeploymentProvider.FindCondition(591154),

@@ -8,9 +8,9 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// <summary>
         /// Fills messageMap with one property tree for source: a summary root with six child
         /// values, an optional named entry, then a details node whose children depend on the
-        /// runtime type of source.DisposeOptions. Always returns a new, empty WindowSettings.
+        /// runtime type of source.DisposeOptions. Always returns a new, empty OptionsCollection.
         /// </summary>
-        private WindowSettings ReplaceWindow(ClientQueue source) {
+        private OptionsCollection ReplaceWindow(ClientQueue source) {
             // Every node appended below sits between BeginUnboundLoad and EndUnboundLoad. An
             // exception thrown before the end call leaves the tree in unbound-load mode, since
             // there is no try/finally.
@@ -86,38 +86,38 @@ namespace GARSALIX.Applications.PDFXplorer {
                 // The original attribute is resolved through DisableQueue and then passed to
                 // wrapperSet.CopyMethod. Both are shown side by side under one group, first the
                 // original and then the copy, each with its two values as children. All six nodes
-                // share one DockingPaneLayout built from the copy as their tag.
+                // share one ProcessTable built from the copy as their tag.
                 if (conditionOptions.ReplaceFunction != null) {
-                    PartitionCollection original = source.DisableQueue.NavigateOptions(conditionOptions.ReplaceFunction);
-                    PartitionCollection copy = this.wrapperSet.CopyMethod(original);
+                    EditorAttribute original = source.DisableQueue.NavigateOptions(conditionOptions.ReplaceFunction);
+                    EditorAttribute copy = this.wrapperSet.CopyMethod(original);
                     // The table wraps the copy, not the original, so actions driven by the tag on
                     // the "original" rows still act on the copy.
-                    DockingPaneLayout table = new DockingPaneLayout(copy);
+                    ProcessTable table = new ProcessTable(copy);
                     TreeListNode groupNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(591655), DeploymentProvider.FindCondition(435501) }, detailsNode, null);
 
-                    TreeListNode entryNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590430), string.Format(DeploymentProvider.FindCondition(591678), original.SearchFile, original.RebuildToolbar) }, groupNode, table);
-                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(1311), string.Format(DeploymentProvider.FindCondition(344289), original.SearchFile) }, entryNode, table);
-                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(345987), string.Format(DeploymentProvider.FindCondition(344289), original.RebuildToolbar) }, entryNode, table);
+                    TreeListNode entryNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590430), string.Format(DeploymentProvider.FindCondition(591678), original.ProcessOutline, original.DetachSolution) }, groupNode, table);
+                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(1311), string.Format(DeploymentProvider.FindCondition(344289), original.ProcessOutline) }, entryNode, table);
+                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(345987), string.Format(DeploymentProvider.FindCondition(344289), original.DetachSolution) }, entryNode, table);
 
-                    entryNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590465), string.Format(DeploymentProvider.FindCondition(591678), copy.SearchFile, copy.RebuildToolbar) }, groupNode, table);
-                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(1311), string.Format(DeploymentProvider.FindCondition(344289), copy.SearchFile) }, entryNode, table);
-                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(345987), string.Format(DeploymentProvider.FindCondition(344289), copy.RebuildToolbar) }, entryNode, table);
+                    entryNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590465), string.Format(DeploymentProvider.FindCondition(591678), copy.ProcessOutline, copy.DetachSolution) }, groupNode, table);
+                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(1311), string.Format(DeploymentProvider.FindCondition(344289), copy.ProcessOutline) }, entryNode, table);
+                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(345987), string.Format(DeploymentProvider.FindCondition(344289), copy.DetachSolution) }, entryNode, table);
                 }
 
                 // Same original/copy layout as the block above, under a different group label.
                 if (conditionOptions.ResolveControl != null) {
-                    PartitionCollection original = source.DisableQueue.NavigateOptions(conditionOptions.ResolveControl);
-                    PartitionCollection copy = this.wrapperSet.CopyMethod(original);
-                    DockingPaneLayout table = new DockingPaneLayout(copy);
+                    EditorAttribute original = source.DisableQueue.NavigateOptions(conditionOptions.ResolveControl);
+                    EditorAttribute copy = this.wrapperSet.CopyMethod(original);
+                    ProcessTable table = new ProcessTable(copy);
                     TreeListNode groupNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(591731), DeploymentProvider.FindCondition(435501) }, detailsNode, null);
 
-                    TreeListNode entryNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590430), string.Format(DeploymentProvider.FindCondition(591678), original.SearchFile, original.RebuildToolbar) }, groupNode, table);
-                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(1311), string.Format(DeploymentProvider.FindCondition(344289), original.SearchFile) }, entryNode, table);
-                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(345987), string.Format(DeploymentProvider.FindCondition(344289), original.RebuildToolbar) }, entryNode, table);
+                    TreeListNode entryNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590430), string.Format(DeploymentProvider.FindCondition(591678), original.ProcessOutline, original.DetachSolution) }, groupNode, table);
+                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(1311), string.Format(DeploymentProvider.FindCondition(344289), original.ProcessOutline) }, entryNode, table);
+                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(345987), string.Format(DeploymentProvider.FindCondition(344289), original.DetachSolution) }, entryNode, table);
 
-                    entryNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590465), string.Format(DeploymentProvider.FindCondition(591678), copy.SearchFile, copy.RebuildToolbar) }, groupNode, table);
-                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(1311), string.Format(DeploymentProvider.FindCondition(344289), copy.SearchFile) }, entryNode, table);
-                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(345987), string.Format(DeploymentProvider.FindCondition(344289), copy.RebuildToolbar) }, entryNode, table);
+                    entryNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590465), string.Format(DeploymentProvider.FindCondition(591678), copy.ProcessOutline, copy.DetachSolution) }, groupNode, table);
+                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(1311), string.Format(DeploymentProvider.FindCondition(344289), copy.ProcessOutline) }, entryNode, table);
+                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(345987), string.Format(DeploymentProvider.FindCondition(344289), copy.DetachSolution) }, entryNode, table);
                 }
             } else if ((object)source.DisposeOptions is DirectoryFactory) {
                 messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(2519), DeploymentProvider.FindCondition(591750) }, detailsNode, null);
@@ -150,18 +150,18 @@ namespace GARSALIX.Applications.PDFXplorer {
                 // Besides the original/copy group, this block adds a BuildLine row directly under
                 // detailsNode. That row appears only when ResolveToolbar is set.
                 if (directoryOptions.ResolveToolbar != null) {
-                    PartitionCollection original = source.DisableQueue.NavigateOptions(directoryOptions.ResolveToolbar);
-                    PartitionCollection copy = this.wrapperSet.CopyMethod(original);
-                    DockingPaneLayout table = new DockingPaneLayout(copy);
+                    EditorAttribute original = source.DisableQueue.NavigateOptions(directoryOptions.ResolveToolbar);
+                    EditorAttribute copy = this.wrapperSet.CopyMethod(original);
+                    ProcessTable table = new ProcessTable(copy);
                     TreeListNode groupNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(591763), DeploymentProvider.FindCondition(435501) }, detailsNode, null);
 
-                    TreeListNode entryNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590430), string.Format(DeploymentProvider.FindCondition(591678), original.SearchFile, original.RebuildToolbar) }, groupNode, table);
-                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(1311), string.Format(DeploymentProvider.FindCondition(344289), original.SearchFile) }, entryNode, table);
-                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(345987), string.Format(DeploymentProvider.FindCondition(344289), original.RebuildToolbar) }, entryNode, table);
+                    TreeListNode entryNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590430), string.Format(DeploymentProvider.FindCondition(591678), original.ProcessOutline, original.DetachSolution) }, groupNode, table);
+                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(1311), string.Format(DeploymentProvider.FindCondition(344289), original.ProcessOutline) }, entryNode, table);
+                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(345987), string.Format(DeploymentProvider.FindCondition(344289), original.DetachSolution) }, entryNode, table);
 
-                    entryNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590465), string.Format(DeploymentProvider.FindCondition(591678), copy.SearchFile, copy.RebuildToolbar) }, groupNode, table);
-                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(1311), string.Format(DeploymentProvider.FindCondition(344289), copy.SearchFile) }, entryNode, table);
-                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(345987), string.Format(DeploymentProvider.FindCondition(344289), copy.RebuildToolbar) }, entryNode, table);
+                    entryNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590465), string.Format(DeploymentProvider.FindCondition(591678), copy.ProcessOutline, copy.DetachSolution) }, groupNode, table);
+                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(1311), string.Format(DeploymentProvider.FindCondition(344289), copy.ProcessOutline) }, entryNode, table);
+                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(345987), string.Format(DeploymentProvider.FindCondition(344289), copy.DetachSolution) }, entryNode, table);
 
                     messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(591802), string.Format(DeploymentProvider.FindCondition(344289), directoryOptions.BuildLine) }, detailsNode, null);
                 }
@@ -169,18 +169,18 @@ namespace GARSALIX.Applications.PDFXplorer {
                 // Like the block above, but the extra row directly under detailsNode shows
                 // OrderClient, and it appears only when LoadDrive is set.
                 if (directoryOptions.LoadDrive != null) {
-                    PartitionCollection original = source.DisableQueue.NavigateOptions(directoryOptions.LoadDrive);
-                    PartitionCollection copy = this.wrapperSet.CopyMethod(original);
-                    DockingPaneLayout table = new DockingPaneLayout(copy);
+                    EditorAttribute original = source.DisableQueue.NavigateOptions(directoryOptions.LoadDrive);
+                    EditorAttribute copy = this.wrapperSet.CopyMethod(original);
+                    ProcessTable table = new ProcessTable(copy);
                     TreeListNode groupNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(591841), DeploymentProvider.FindCondition(435501) }, detailsNode, null);
 
-                    TreeListNode entryNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590430), string.Format(DeploymentProvider.FindCondition(591678), original.SearchFile, original.RebuildToolbar) }, groupNode, table);
-                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(1311), string.Format(DeploymentProvider.FindCondition(344289), original.SearchFile) }, entryNode, table);
-                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(345987), string.Format(DeploymentProvider.FindCondition(344289), original.RebuildToolbar) }, entryNode, table);
+                    TreeListNode entryNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590430), string.Format(DeploymentProvider.FindCondition(591678), original.ProcessOutline, original.DetachSolution) }, groupNode, table);
+                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(1311), string.Format(DeploymentProvider.FindCondition(344289), original.ProcessOutline) }, entryNode, table);
+                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(345987), string.Format(DeploymentProvider.FindCondition(344289), original.DetachSolution) }, entryNode, table);
 
-                    entryNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590465), string.Format(DeploymentProvider.FindCondition(591678), copy.SearchFile, copy.RebuildToolbar) }, groupNode, table);
-                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(1311), string.Format(DeploymentProvider.FindCondition(344289), copy.SearchFile) }, entryNode, table);
-                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(345987), string.Format(DeploymentProvider.FindCondition(344289), copy.RebuildToolbar) }, entryNode, table);
+                    entryNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590465), string.Format(DeploymentProvider.FindCondition(591678), copy.ProcessOutline, copy.DetachSolution) }, groupNode, table);
+                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(1311), string.Format(DeploymentProvider.FindCondition(344289), copy.ProcessOutline) }, entryNode, table);
+                    messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(345987), string.Format(DeploymentProvider.FindCondition(344289), copy.DetachSolution) }, entryNode, table);
 
                     messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(591876), string.Format(DeploymentProvider.FindCondition(344289), directoryOptions.OrderClient) }, detailsNode, null);
                 }
@@ -217,7 +217,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             }
 
             messageMap.EndUnboundLoad();
-            return new WindowSettings();
+            return new OptionsCollection();
         }
     }
 }

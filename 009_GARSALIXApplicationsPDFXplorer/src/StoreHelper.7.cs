@@ -7,8 +7,10 @@ using System.Windows.Forms;
 using ActiproSoftware.SyntaxEditor;
 
 using DevExpress.Utils;
+using DevExpress.Utils.Frames;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
+using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;
@@ -27,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Computes the range that encloses all given items
 		/// </summary> 
-        private WindowSettings InsertGroup(PartitionCollection[] items)
+        private OptionsCollection InsertGroup(EditorAttribute[] items)
         {
             // Extremes start at the opposite Int32 limits, so the first item always replaces them.
             // With an empty array no item replaces them, and the result spans from Int32.MaxValue
@@ -40,30 +42,30 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // ProcessOutline supplies the horizontal extent and DetachSolution the vertical
                 // one. For points at (2,5) and (7,1) this gives x 2, y 1, width 5 and height 4.
-                if (items[i].SearchFile < minX)
+                if (items[i].ProcessOutline < minX)
                 {
-                    minX = items[i].SearchFile;
+                    minX = items[i].ProcessOutline;
                 }
 
-                if (items[i].SearchFile > maxX)
+                if (items[i].ProcessOutline > maxX)
                 {
-                    maxX = items[i].SearchFile;
+                    maxX = items[i].ProcessOutline;
                 }
 
-                if (items[i].RebuildToolbar < minY)
+                if (items[i].DetachSolution < minY)
                 {
-                    minY = items[i].RebuildToolbar;
+                    minY = items[i].DetachSolution;
                 }
 
-                if (items[i].RebuildToolbar > maxY)
+                if (items[i].DetachSolution > maxY)
                 {
-                    maxY = items[i].RebuildToolbar;
+                    maxY = items[i].DetachSolution;
                 }
             }
 
             // Width and height are differences of the extremes, so a single item yields a
             // zero-sized range at its own position.
-            return new WindowSettings(minX, minY, maxX - minX, maxY - minY);
+            return new OptionsCollection(minX, minY, maxX - minX, maxY - minY);
 
         }
 		#endregion
@@ -77,20 +79,20 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // The target node is looked up under the root taken from the other view, so the
                 // link only resolves while that view has a root.
-                TreeListNode rootNode = PackageContext.ExtractControl.QuoteRegistry(this.wrapperSet.SortOutline);
+                TreeListNode rootNode = MethodConverter.FindCondition.OrderAssembly(this.wrapperSet.SortOutline);
 
                 if (rootNode != null)
                 {
                     // The focused node's tag and the link's edit value together select the target.
                     // When either lookup returns null, the click does nothing.
-                    TreeListNode targetNode = PackageContext.ExtractControl.AttachToolbox(rootNode, key, e.EditValue.ToString());
+                    TreeListNode targetNode = MethodConverter.FindCondition.ClearOptions(rootNode, key, e.EditValue.ToString());
 
                     if (targetNode != null)
                     {
                         // The node is expanded before DetachBookmark is called on it, so its
                         // children are already shown at that point.
                         targetNode.Expanded = true;
-                        PackageContext.ExtractControl.TestNetwork(targetNode);
+                        MethodConverter.FindCondition.DetachBookmark(targetNode);
                     }
 
                 }
@@ -119,7 +121,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 return;
             }
 
-            WindowSettings range = null;
+            OptionsCollection range = null;
             // A node without a tag clears messageMap, and the helper is then given a null range.
             if (node.Tag != null)
             {

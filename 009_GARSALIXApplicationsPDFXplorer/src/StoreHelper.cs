@@ -86,16 +86,16 @@ namespace GARSALIX.Applications.PDFXplorer
         /// clicked point. Otherwise the full list stays and focus moves to the matching node, which
         /// may be null.
         /// </summary>
-        internal void EnableCommand(PartitionCollection point)
+        internal void EnableCommand(EditorAttribute point)
         {
             if(syncObjectEnabled.Down)
             {
-                List<EditorSettings> items = PrintNode(point.SearchFile, point.RebuildToolbar);
+                List<EditorSettings> items = PrintNode(point.ProcessOutline, point.DetachSolution);
                 ToggleCommand(outputHandle, items, true);       
             }
             else
             {
-                TreeListNode node = DisableDisk(outputHandle.Nodes, point.SearchFile, point.RebuildToolbar);
+                TreeListNode node = DisableDisk(outputHandle.Nodes, point.ProcessOutline, point.DetachSolution);
                 outputHandle.FocusedNode = node;
             }
         }
@@ -105,10 +105,10 @@ namespace GARSALIX.Applications.PDFXplorer
         /// listed leaves the tree empty and returns null. Each cast assumes the kind matches the
         /// concrete type; a mismatch passes null to the handler.
         /// </summary>
-        private WindowSettings NavigateOptions(EditorSettings settings)
+        private OptionsCollection NavigateOptions(EditorSettings settings)
         {
             messageMap.Nodes.Clear();
-            WindowSettings result = null;
+            OptionsCollection result = null;
             switch(settings.InsertFile)
             {
                 case MenuSite.wrapperSet:
@@ -130,23 +130,23 @@ namespace GARSALIX.Applications.PDFXplorer
             return result;
         }
 
-        private WindowSettings EditDockingPane(EditorTable table)
+        private OptionsCollection EditDockingPane(EditorTable table)
         {
             // Begin and end unbound load wrap all appends so the tree is refreshed once, not after
             // each node. Every path between them must reach EndUnboundLoad.
             messageMap.BeginUnboundLoad();
-            WindowSettings options = ClearPage(table);         
+            OptionsCollection options = ClearPage(table);         
 
-            DomainDesigner diskQueue = CheckMenuItem(options);            
+            DiskQueue diskQueue = CheckMenuItem(options);            
             
             TreeListNode rootNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(24749), DeploymentProvider.FindCondition(435501) }, null, null);             
      
-            string firstSummary = string.Format(DeploymentProvider.FindCondition(590323), diskQueue.SearchFile, diskQueue.RebuildToolbar, diskQueue.ToggleAssistant, diskQueue.BuildFile);
+            string firstSummary = string.Format(DeploymentProvider.FindCondition(590323), diskQueue.ProcessOutline, diskQueue.DetachSolution, diskQueue.AllocateMenu, diskQueue.GenerateLine);
             TreeListNode firstNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590430), firstSummary}, rootNode, null);
-            TreeListNode firstItem0 = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590437), string.Format(DeploymentProvider.FindCondition(344289), diskQueue.SearchFile)}, firstNode, null);
-            TreeListNode firstItem1 = messageMap.AppendNode(new object[]{ DeploymentProvider.FindCondition(590444), string.Format(DeploymentProvider.FindCondition(344289), diskQueue.RebuildToolbar)}, firstNode, null);
-            TreeListNode firstItem2 = messageMap.AppendNode(new object[]{ DeploymentProvider.FindCondition(590451), string.Format(DeploymentProvider.FindCondition(344289), diskQueue.ToggleAssistant)}, firstNode, null);
-            TreeListNode firstItem3 = messageMap.AppendNode(new object[]{ DeploymentProvider.FindCondition(590458), string.Format(DeploymentProvider.FindCondition(344289), diskQueue.BuildFile)}, firstNode, null);
+            TreeListNode firstItem0 = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590437), string.Format(DeploymentProvider.FindCondition(344289), diskQueue.ProcessOutline)}, firstNode, null);
+            TreeListNode firstItem1 = messageMap.AppendNode(new object[]{ DeploymentProvider.FindCondition(590444), string.Format(DeploymentProvider.FindCondition(344289), diskQueue.DetachSolution)}, firstNode, null);
+            TreeListNode firstItem2 = messageMap.AppendNode(new object[]{ DeploymentProvider.FindCondition(590451), string.Format(DeploymentProvider.FindCondition(344289), diskQueue.AllocateMenu)}, firstNode, null);
+            TreeListNode firstItem3 = messageMap.AppendNode(new object[]{ DeploymentProvider.FindCondition(590458), string.Format(DeploymentProvider.FindCondition(344289), diskQueue.GenerateLine)}, firstNode, null);
 
             string secondSummary = string.Format(DeploymentProvider.FindCondition(590323), options.AllocateStub, options.AllocateMenu, options.GenerateLine, options.ReplaceFunction);
             TreeListNode secondNode = messageMap.AppendNode(new object[] { DeploymentProvider.FindCondition(590465), secondSummary}, rootNode, null);
@@ -308,8 +308,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     // such a form must carry at least two points.
                     if(forms[k].ProcessOutline == SBSDataStorageFileType2017.ExtentOptions15723)
                     {
-                        PartitionCollection lowerPoint = new PartitionCollection(Math.Min(forms[k].DetachSolution[0].SearchFile, forms[k].DetachSolution[1].SearchFile), Math.Min(forms[k].DetachSolution[0].RebuildToolbar, forms[k].DetachSolution[1].RebuildToolbar));
-                        PartitionCollection upperPoint = new PartitionCollection(Math.Max(forms[k].DetachSolution[0].SearchFile, forms[k].DetachSolution[1].SearchFile), Math.Max(forms[k].DetachSolution[0].RebuildToolbar, forms[k].DetachSolution[1].RebuildToolbar));
+                        EditorAttribute lowerPoint = new EditorAttribute(Math.Min(forms[k].DetachSolution[0].ProcessOutline, forms[k].DetachSolution[1].ProcessOutline), Math.Min(forms[k].DetachSolution[0].DetachSolution, forms[k].DetachSolution[1].DetachSolution));
+                        EditorAttribute upperPoint = new EditorAttribute(Math.Max(forms[k].DetachSolution[0].ProcessOutline, forms[k].DetachSolution[1].ProcessOutline), Math.Max(forms[k].DetachSolution[0].DetachSolution, forms[k].DetachSolution[1].DetachSolution));
                         forms[k].DetachSolution[0] = lowerPoint;
                         
                         forms[k].DetachSolution[1] = upperPoint;
@@ -324,7 +324,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The node tag holds the original points of the form, not the normalised ones, in
                 // both branches, so whatever reads the tag sees source coordinates.
-                TreeListNode normalizedItem = messageMap.AppendNode(new object[]{ DeploymentProvider.FindCondition(342112)+index.ToString()+DeploymentProvider.FindCondition(443935), normalizedTable.UnregisterForm[index].ToString()}, normalizedNode, new DockingPaneLayout(table.UnregisterForm[index].DetachSolution));
+                TreeListNode normalizedItem = messageMap.AppendNode(new object[]{ DeploymentProvider.FindCondition(342112)+index.ToString()+DeploymentProvider.FindCondition(443935), normalizedTable.UnregisterForm[index].ToString()}, normalizedNode, new ProcessTable(table.UnregisterForm[index].DetachSolution));
             }
        
             // The original branch is listed after the normalised one so both can be compared side
@@ -332,7 +332,7 @@ namespace GARSALIX.Applications.PDFXplorer
             TreeListNode originalNode = messageMap.AppendNode(new object[]{ DeploymentProvider.FindCondition(590465), table.ToString()}, formNode, null);
             for(int index = 0; index < table.UnregisterForm.Count; index += 1)
             {
-                TreeListNode originalItem = messageMap.AppendNode(new object[]{ DeploymentProvider.FindCondition(342112)+index.ToString()+DeploymentProvider.FindCondition(443935), table.UnregisterForm[index].ToString()}, originalNode, new DockingPaneLayout(table.UnregisterForm[index].DetachSolution));
+                TreeListNode originalItem = messageMap.AppendNode(new object[]{ DeploymentProvider.FindCondition(342112)+index.ToString()+DeploymentProvider.FindCondition(443935), table.UnregisterForm[index].ToString()}, originalNode, new ProcessTable(table.UnregisterForm[index].DetachSolution));
             }
 
             formNode.Expanded = false;

@@ -34,7 +34,7 @@ namespace GARSALIX.Applications.PDFXplorer
             AspectStack source = new AspectStack();
             SplitProject[ConfigDictionary.optionsList] = source;
             parentValues = new OutlineOptions(source);
-            SplitProject[AspectSettings.nextMessage] = new LineTable(AspectSettings.AllocateQueue(16673));
+            SplitProject[ConfigDictionary.nextMessage] = new LineTable(AspectSettings.AllocateQueue(16673));
         }
 
         public OutlineOptions CloneWindow => parentValues;
@@ -44,7 +44,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] values = null;
-                if (SplitProject[AspectSettings.keywordsMap] is AspectStack stackValues)
+                if (SplitProject[ConfigDictionary.keywordsMap] is AspectStack stackValues)
                 {
                     values = stackValues.OrderFunction();
                 }
@@ -54,7 +54,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (value == null)
                     throw new System.ArgumentNullException(TextFileSerializer.ShowBuilder(24354));
-                SplitProject[AspectSettings.keywordsMap] = new AspectStack(value);
+                SplitProject[ConfigDictionary.keywordsMap] = new AspectStack(value);
             }
         }
 
@@ -63,7 +63,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] values = null;
-                if (SplitProject[AspectSettings.valuesToken] is AspectStack stackValues)
+                if (SplitProject[ConfigDictionary.valuesToken] is AspectStack stackValues)
                 {
                     values = stackValues.OrderFunction();
                 }
@@ -73,7 +73,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (value == null)
                     throw new System.ArgumentNullException(TextFileSerializer.ShowBuilder(26380));
-                SplitProject[AspectSettings.valuesToken] = new AspectStack(value);
+                SplitProject[ConfigDictionary.valuesToken] = new AspectStack(value);
             }
         }
 

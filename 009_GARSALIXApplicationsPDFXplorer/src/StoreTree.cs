@@ -71,7 +71,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets the trailer object created by the file parsing.
         /// </summary>
-        public ConnectionList OpenPartition
+        public MethodStack OpenPartition
         {
             get { return this.colorInitialized.RegisterSymbol; }
         }
@@ -136,13 +136,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // Clearing the signature also drops its entry from the trailer, so a removed
                     // signature is not written out.
-                    this.colorInitialized.RegisterSymbol[AspectSettings.lineAvailable] = null;
+                    this.colorInitialized.RegisterSymbol[ActivitySite.lineAvailable] = null;
                 }
                 else
                 {
                     // The trailer entry is refreshed on every assignment, so it follows whichever
                     // signature object was set last.
-                    this.colorInitialized.RegisterSymbol[AspectSettings.lineAvailable] = (ComponentLoader)(this.containerHandle.AllocateStub);
+                    this.colorInitialized.RegisterSymbol[ActivitySite.lineAvailable] = (ServerCollection)(this.containerHandle.AllocateStub);
                 }
             }
         }
@@ -161,7 +161,7 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 StreamHelper encoding = this.colorInitialized.RegisterSymbol;
-                GroupEditor codePosition = ActivitySite.previousColor;
+                ConditionCollection codePosition = ActivitySite.previousColor;
                 // Assigning null stores null under the key, which takes the encoding out of the
                 // trailer instead of writing an empty string.
                 QueueDictionary item = value == null ? null : new QueueDictionary(value);
@@ -304,7 +304,7 @@ namespace GARSALIX.Applications.PDFXplorer
             OptionsOptions options = new OptionsOptions(inStream, password, null);
             // The presence of this trailer entry decides which concrete reader is built: a
             // document without it is wrapped in PcitureOptions, one with it in VectorInfo.
-            if (options.RegisterSymbol[AspectSettings.addressMap] == null)
+            if (options.RegisterSymbol[ActivitySite.addressMap] == null)
             {
                 document = new PcitureOptions(options);
             }

@@ -15,7 +15,7 @@ namespace GARSALIX.Applications.PDFXplorer
     public class StreamEventArgs : XtraUserControl
     {
         private TreeListNode _sheetProcess = null;
-        private ReferenceManager _treeNodeDetached = null;
+        private StoreInfo _treeNodeDetached = null;
 
         private TreeListColumn _layoutSupplement = null;
         private TreeListColumn _treeNodeQueue = null;
@@ -35,7 +35,7 @@ namespace GARSALIX.Applications.PDFXplorer
             InitializeComponent();
         }
 
-        internal ReferenceManager AttachControl
+        internal StoreInfo AttachControl
         {
             get
             {
@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal void DisposeControl(ReferenceManager treeNodePanel, TreeListNode treeNodeActiveLayer)
+        internal void DisposeControl(StoreInfo treeNodePanel, TreeListNode treeNodeActiveLayer)
         {
             // The owner node is updated on every call. The tree is rebuilt only when a different
             // object is passed in, so passing the same object again keeps the expanded state.
@@ -65,13 +65,13 @@ namespace GARSALIX.Applications.PDFXplorer
             _appSync.Nodes.Clear();
             if (_treeNodeDetached != null)
             {
-                string[] featureWithIssues = _treeNodeDetached.HideNode;
+                string[] featureWithIssues = _treeNodeDetached.ListClient;
                 foreach (string pvcWithIssues in featureWithIssues)
                 {
                     RemoveChild(null, pvcWithIssues, _treeNodeDetached[pvcWithIssues]);
                 }
 
-                ViewEditor publishingStore = _treeNodeDetached as ViewEditor;
+                BookmarkStack publishingStore = _treeNodeDetached as BookmarkStack;
                 if (publishingStore != null)
                 {
                     // A stream shows both panes and fills the second pane. Other objects show only
@@ -92,12 +92,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private void LoadSize(TreeListNode nodePath)
         {
-            ComponentLoader package = nodePath.Tag as ComponentLoader;
+            ServerCollection package = nodePath.Tag as ServerCollection;
             // Only arrays, streams and dictionaries have children. Any other kind adds nothing
             // when expanded.
-            switch (package.ToggleXmlFile)
+            switch (package.EnableMemory)
             {
-                case SymbolEditor.Array:
+                case AspectInfo.Array:
                     string parent = nodePath.GetDisplayText(_treeNodeQueue);
                     AspectFactory indexList = package as AspectFactory;
                     for (int index = 0; index < indexList.GeneratePlugin;index++)
@@ -108,69 +108,69 @@ namespace GARSALIX.Applications.PDFXplorer
                         RemoveChild(nodePath, index1, indexList[index]);
                     }
                     return;
-                case SymbolEditor.Stream:
-                case SymbolEditor.Dictionary:
+                case AspectInfo.Stream:
+                case AspectInfo.Dictionary:
                     break;
                 default:
                     return;
             }
-            ReferenceManager messageSender = package as ReferenceManager;
+            StoreInfo messageSender = package as StoreInfo;
             if (messageSender != null)
             {
                 // For a stream, an extra "property" node is added first. nodePath is then
                 // reassigned, so the dictionary entries below go under that node, not under the
                 // stream node itself.
-                string text = string.Format("{0} ({1})", messageSender.ProcessActivity, messageSender.CheckContext);
+                string text = string.Format("{0} ({1})", messageSender.SearchDockingPane, messageSender.RemoveActivator);
                 nodePath = _appSync.AppendNode(new object[] { text, "property", "" }, nodePath, package);
                 // This extra node never has children of its own. Turning HasChildren off hides its
                 // expand button.
                 nodePath.HasChildren = false;
                 nodePath.StateImageIndex = 3;
             }
-            ConnectionList data = package as ConnectionList;
-            string[] container = data.HideNode;
+            MethodStack data = package as MethodStack;
+            string[] container = data.ListClient;
             foreach (string containerId in container)
             {
                 RemoveChild(nodePath, containerId, data[containerId]);
             }
         }
 
-        private void RemoveChild(TreeListNode newParentNode, string key, ComponentLoader dsObject)
+        private void RemoveChild(TreeListNode newParentNode, string key, ServerCollection dsObject)
         {
             bool hasNestedDs = false;
             string type = "";
             // This token is stripped from the ToString text before it is shown. The same stripping
             // is repeated when ancestors are refreshed.
             string value = dsObject.ToString().Replace("DActivityOptions", "");
-            switch (dsObject.ToggleXmlFile)
+            switch (dsObject.EnableMemory)
             {
-                case SymbolEditor.Array:
+                case AspectInfo.Array:
                     type = "array";
                     hasNestedDs = true;
                     break;
-                case SymbolEditor.Stream:
-                    ReferenceManager publicationStore = dsObject as ReferenceManager;
+                case AspectInfo.Stream:
+                    StoreInfo publicationStore = dsObject as StoreInfo;
                     type = "primitive";
-                    value = string.Format("{0} ({1})", publicationStore.ProcessActivity, publicationStore.CheckContext);
+                    value = string.Format("{0} ({1})", publicationStore.SearchDockingPane, publicationStore.RemoveActivator);
                     hasNestedDs = true;
                     break;
-                case SymbolEditor.Dictionary:
+                case AspectInfo.Dictionary:
                     type = "Object";
                     hasNestedDs = true;
                     break;
-                case SymbolEditor.Boolean:
+                case AspectInfo.Boolean:
                     type = "string";
                     break;
-                case SymbolEditor.Name:
+                case AspectInfo.Name:
                     type = "boolean";
                     break;
-                case SymbolEditor.Null:
+                case AspectInfo.Null:
                     type = "null";
                     break;
-                case SymbolEditor.Number:
+                case AspectInfo.Number:
                     type = "undefined";
                     break;
-                case SymbolEditor.String:
+                case AspectInfo.String:
                     type = "function";
                     break;
             }
@@ -197,12 +197,12 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (subBranchInfo.Column.FieldName == "Value")
             {
-                ComponentLoader dsObject = subBranchInfo.Node.Tag as ComponentLoader;
+                ServerCollection dsObject = subBranchInfo.Node.Tag as ServerCollection;
                 if (dsObject != null)
                 {
-                    switch (dsObject.ToggleXmlFile)
+                    switch (dsObject.EnableMemory)
                     {
-                        case SymbolEditor.Boolean:
+                        case AspectInfo.Boolean:
                             subBranchInfo.RepositoryItem = _propList;
                             // The check editor is mapped to the strings "true" and "false". The
                             // value-changed handler compares against "true", so both places must
@@ -210,11 +210,11 @@ namespace GARSALIX.Applications.PDFXplorer
                             _propList.ValueChecked = "true";
                             _propList.ValueUnchecked = "false";
                             break;
-                        case SymbolEditor.Number:
+                        case AspectInfo.Number:
                             subBranchInfo.RepositoryItem = _notificationElements;
                             break;
-                        case SymbolEditor.String:
-                        case SymbolEditor.Name:
+                        case AspectInfo.String:
+                        case AspectInfo.Name:
                             subBranchInfo.RepositoryItem = _positiveEngine;
                             break;
                         default:
@@ -231,24 +231,24 @@ namespace GARSALIX.Applications.PDFXplorer
         private void TreeListNodeValueChangedHandler(object sender, CellValueChangedEventArgs subBranchInfo)
         {
 
-            ComponentLoader dsObject = subBranchInfo.Node.Tag as ComponentLoader;
+            ServerCollection dsObject = subBranchInfo.Node.Tag as ServerCollection;
             if (dsObject != null)
             {
-                switch (dsObject.ToggleXmlFile)
+                switch (dsObject.EnableMemory)
                 {
-                    case SymbolEditor.Boolean:
-                        ClientResolver primitiveDField = dsObject as ClientResolver;
-                        primitiveDField.EditPage = subBranchInfo.Value.ToString() == "true";
+                    case AspectInfo.Boolean:
+                        ActivityOptions primitiveDField = dsObject as ActivityOptions;
+                        primitiveDField.CopyComponent = subBranchInfo.Value.ToString() == "true";
                         break;
-                    case SymbolEditor.Number:
-                        ImageLoader nDField = dsObject as ImageLoader;
+                    case AspectInfo.Number:
+                        SelectionService nDField = dsObject as SelectionService;
                         // The spin editor hands back a boxed decimal. It must be unboxed as
                         // decimal before converting; a direct (double) cast of the boxed value
                         // throws InvalidCastException.
-                        nDField.EditPage = (double)(decimal)subBranchInfo.Value;
+                        nDField.CopyComponent = (double)(decimal)subBranchInfo.Value;
                         break;
-                    case SymbolEditor.Name:
-                        GroupEditor dDField = dsObject as GroupEditor;
+                    case AspectInfo.Name:
+                        ConditionCollection dDField = dsObject as ConditionCollection;
                         string v = (string)subBranchInfo.Value;
                         // Name values are kept with a leading "#". If the user types "Type", it is
                         // stored as "#Type", and the cell is rewritten so the grid shows the same
@@ -259,11 +259,11 @@ namespace GARSALIX.Applications.PDFXplorer
                             subBranchInfo.Node.SetValue(2, v);
                         }
 
-                        dDField.EditPage = v;
+                        dDField.CopyComponent = v;
                         break;
-                    case SymbolEditor.String:
-                        SolutionService sDField = dsObject as SolutionService;
-                        sDField.EditPage = (string)subBranchInfo.Value;
+                    case AspectInfo.String:
+                        QueueDictionary sDField = dsObject as QueueDictionary;
+                        sDField.CopyComponent = (string)subBranchInfo.Value;
                         break;
                 }
 
@@ -273,10 +273,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 TreeListNode parentNode = subBranchInfo.Node.ParentNode;
                 while (parentNode != null)
                 {
-                    dsObject = parentNode.Tag as ComponentLoader;
+                    dsObject = parentNode.Tag as ServerCollection;
                     if (dsObject != null)
                     {
-                        if (dsObject.ToggleXmlFile == SymbolEditor.Array) { break; }
+                        if (dsObject.EnableMemory == AspectInfo.Array) { break; }
                         string parentNodeValue = dsObject.ToString().Replace("DActivityOptions", "");
                         parentNode.SetValue(2, parentNodeValue);
                     }
@@ -300,9 +300,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 Brush textColor = subBranchInfo.Appearance.GetForeBrush(subBranchInfo.Cache);
 
                 subBranchInfo.Cache.FillRectangle(backgroundColor, subBranchInfo.Bounds);
-                ComponentLoader dsObject = subBranchInfo.Node.Tag as ComponentLoader;
-                int imageOffset = PartitionOptions.DiskService.UncheckTextFile(dsObject.ToggleXmlFile);
-                Image image = PackageContext.ExtractControl.logCount.ImageSource.Images[imageOffset];
+                ServerCollection dsObject = subBranchInfo.Node.Tag as ServerCollection;
+                int imageOffset = BitmapLoader.DialogLayout.EditDockingPane(dsObject.EnableMemory);
+                Image image = MethodConverter.FindCondition.DisableQueue.ImageSource.Images[imageOffset];
                 Rectangle newBoundsRect = subBranchInfo.Bounds;
                 // The icon is drawn 5 px from the left edge and centred vertically. The text
                 // starts after the icon plus 5 px.

@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public Stub()
         {
             keywordsToken = new PathEditor();
-            this.keywordsToken[AspectSettings.childTimer] = AspectSettings.sessionAvailable;
+            this.keywordsToken[ConfigDictionary.childTimer] = ConfigDictionary.sessionAvailable;
             // A new catalog starts with the counter entry that RemovePartition later reads and
             // advances.
             this.keywordsToken[ConfigDictionary.sessionDisposed] = new LineTable(AspectSettings.AllocateQueue(14316));
@@ -41,7 +41,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.nextValues = new Dictionary<AddinStack, VectorSite>();
             // The current entry may be a single dictionary or an array, and each shape gets its
             // own wrapper; any other type is left unset.
-            IconSet current = nextValues[AspectSettings.currentValues];
+            IconSet current = nextValues[ConfigDictionary.currentValues];
             if (current != null)
             {
                 if (current is AddinStack dictCurrent)
@@ -55,11 +55,11 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             if (nextValues[ConfigDictionary.parentUrl] is AddinStack dictCollection)
                 childLock = new ActionToken(dictCollection);
-            if (nextValues[AspectSettings.categoryHeader] is AddinStack dictSplit)
+            if (nextValues[ConfigDictionary.categoryHeader] is AddinStack dictSplit)
                 parentValues = new StubAttribute(dictSplit);
-            if (nextValues[AspectSettings.sessionEnabled] is AddinStack dictLast)
+            if (nextValues[ConfigDictionary.sessionEnabled] is AddinStack dictLast)
                 lastHandler = new EmulatorToken(dictLast);
-            if (nextValues[AspectSettings.namesEnabled] is AddinStack dictParent)
+            if (nextValues[ConfigDictionary.namesEnabled] is AddinStack dictParent)
                 parentPath = new DockingPaneTree(dictParent);
         }
 
@@ -77,19 +77,19 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     if (value is VectorSite dictTextStream)
                     {
-                        keywordsToken[AspectSettings.currentValues] = dictTextStream.IncreaseComponent;
+                        keywordsToken[ConfigDictionary.currentValues] = dictTextStream.IncreaseComponent;
                         dictTextStream.RebuildDrive = keywordsToken;
                     }
                     else if (value is MenuItemProvider stackTextStream)
                     {
-                        keywordsToken[AspectSettings.currentValues] = stackTextStream.ConnectConnection;
+                        keywordsToken[ConfigDictionary.currentValues] = stackTextStream.ConnectConnection;
                         stackTextStream.RebuildDrive = keywordsToken;
                         for (int index = AspectSettings.DisposeTreeNode(14256); index < stackTextStream.Count; index += AspectSettings.DisposeTreeNode(14260))
                             stackTextStream[index].RebuildDrive = keywordsToken;
                     }
                 }
                 else
-                    keywordsToken[AspectSettings.currentValues] = null;
+                    keywordsToken[ConfigDictionary.currentValues] = null;
             }
         }
 
@@ -99,7 +99,7 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 parentValues = value;
-                keywordsToken[AspectSettings.categoryHeader] = parentValues?.DisposeTreeNode;
+                keywordsToken[ConfigDictionary.categoryHeader] = parentValues?.DisposeTreeNode;
             }
         }
 
@@ -124,7 +124,7 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 lastHandler = value;
-                keywordsToken[AspectSettings.sessionEnabled] = lastHandler?.ShowBuilder;
+                keywordsToken[ConfigDictionary.sessionEnabled] = lastHandler?.ShowBuilder;
             }
         }
 
@@ -134,7 +134,7 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 parentPath = value;
-                keywordsToken[AspectSettings.namesEnabled] = parentPath?.ShowBuilder;
+                keywordsToken[ConfigDictionary.namesEnabled] = parentPath?.ShowBuilder;
             }
         }
 
@@ -170,7 +170,7 @@ namespace GARSALIX.Applications.PDFXplorer
             foreach(KeyValuePair<AddinStack, VectorSite> entry in nextValues)
             {
                 AddinStack dictEncoding = entry.Key;
-                dictEncoding[AspectSettings.generatorID] = new LineTable(nextCounter);
+                dictEncoding[ConfigDictionary.generatorID] = new LineTable(nextCounter);
                 childLock.DisposeTreeNode(nextCounter, entry.Value.IncreaseComponent);
                 nextCounter += AspectSettings.DisposeTreeNode(14268);
             }
@@ -217,7 +217,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 childLock.DisposeTreeNode(objectNumber, objects);
             }
-            if (nextValues[AspectSettings.idCollection] is AddinStack dictParts && dictParts[AspectSettings.nextUrl] is AddinStack dictWrapper)
+            if (nextValues[ConfigDictionary.idCollection] is AddinStack dictParts && dictParts[ConfigDictionary.nextUrl] is AddinStack dictWrapper)
             {
                 string[] keys = dictWrapper.ReplaceAssembly;
                 for (int index = AspectSettings.DisposeTreeNode(14308); index < keys.Length; index += AspectSettings.DisposeTreeNode(14312))
@@ -225,8 +225,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     string key = keys[index];
                     if (dictWrapper[key] is AddinStack dictDoc)
                     {
-                        string refString = dictDoc.GenerateDrive(AspectSettings.filterPosition, "");
-                        if (refString == AspectSettings.parentLine.CheckOutline)
+                        string refString = dictDoc.GenerateDrive(ConfigDictionary.filterPosition, "");
+                        if (refString == ConfigDictionary.parentLine.CheckOutline)
                             AddProject(dictDoc, ref keywordsToken);
                     }
                 }

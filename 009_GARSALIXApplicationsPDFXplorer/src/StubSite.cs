@@ -15,15 +15,15 @@ namespace GARSALIX.Applications.PDFXplorer
 		public StubSite()
 		{
 			this.nextValues = new PathEditor();
-			this.nextValues[AspectSettings.filterPosition] = AspectSettings.parentWrapper;
-			this.nextValues[AspectSettings.childTimer] = AspectSettings.currentContainer;
-			this.nextValues[ConfigDictionary.cancelInstance] = AspectSettings.valuesSet;
-			this.nextValues[AspectSettings.idInitialized] = new DiskStream((AspectSettings.DisposeTreeNode(2407570) != 0));
+			this.nextValues[ConfigDictionary.filterPosition] = ConfigDictionary.parentWrapper;
+			this.nextValues[ConfigDictionary.childTimer] = ConfigDictionary.currentContainer;
+			this.nextValues[ConfigDictionary.cancelInstance] = ConfigDictionary.valuesSet;
+			this.nextValues[ConfigDictionary.idInitialized] = new DiskStream((AspectSettings.DisposeTreeNode(2407570) != 0));
 			double[] array = new double[AspectSettings.DisposeTreeNode(2407574)];
 			AspectSettings.GenerateOutline(array, 2407578);
 			AspectStack aspectStack = new AspectStack(array);
-			aspectStack.Show(AspectSettings.DisposeTreeNode(2407603), AspectSettings.valuesSet);
-			this.nextValues[AspectSettings.categoryID] = aspectStack;
+			aspectStack.Show(AspectSettings.DisposeTreeNode(2407603), ConfigDictionary.valuesSet);
+			this.nextValues[ConfigDictionary.categoryID] = aspectStack;
 
 		}
 
@@ -55,7 +55,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				LineTree lineTree = null;
-				AspectStack aspectStack = (this.nextValues[AspectSettings.categoryID] as AspectStack);
+				AspectStack aspectStack = (this.nextValues[ConfigDictionary.categoryID] as AspectStack);
 				// Yields null unless the stored entry is an AspectStack of the expected kind, so a
 				// missing or foreign colour reads as no colour.
 				if (aspectStack != null && aspectStack.FindForm == AspectSettings.DisposeTreeNode(2407474))
@@ -79,13 +79,13 @@ namespace GARSALIX.Applications.PDFXplorer
 					aspectStack.DisposeActivity(new LineTable(value.ResolveDevice / AspectSettings.AllocateQueue(2407542)));
 					aspectStack.DisposeActivity(new LineTable(value.HideBitmap / AspectSettings.AllocateQueue(2407550)));
 					aspectStack.DisposeActivity(new LineTable(value.SortPage / AspectSettings.AllocateQueue(2407558)));
-					this.nextValues[AspectSettings.categoryID] = aspectStack;
+					this.nextValues[ConfigDictionary.categoryID] = aspectStack;
 					
 				}
 				else
 				{
 					// Null clears the colour entry instead of storing an empty stack.
-					this.nextValues[AspectSettings.categoryID] = null;
+					this.nextValues[ConfigDictionary.categoryID] = null;
 					
 				}
 			}
@@ -100,7 +100,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			set
 			{
-				this.nextValues[AspectSettings.idInitialized] = new DiskStream(value);
+				this.nextValues[ConfigDictionary.idInitialized] = new DiskStream(value);
 			}
 		}
 

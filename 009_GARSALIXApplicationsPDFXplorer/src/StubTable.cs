@@ -7,8 +7,8 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class StubTable
 	{
-		Dictionary<ConnectionList,BuilderCollection> wrapperSet;
-		ConnectionList colorInitialized;
+		Dictionary<MethodStack,BuilderCollection> wrapperSet;
+		MethodStack colorInitialized;
 		PcitureOptions childCaption;
 		DeviceAttribute idInstance;
 		Selection currentCategory;
@@ -18,27 +18,27 @@ namespace GARSALIX.Applications.PDFXplorer
 		
 		public StubTable()
 		{
-			colorInitialized = new ReferenceManager();
+			colorInitialized = new StoreInfo();
 			// A counter entry is seeded here and later advanced by LoadDrive.
-			colorInitialized[AspectSettings.lastNode] = AspectSettings.nextUri;
-			colorInitialized[AspectSettings.versionAvailable] = new ImageLoader(FileStream.AllocateMenu(15136));
+			colorInitialized[ActivitySite.lastNode] = ActivitySite.nextUri;
+			colorInitialized[ActivitySite.versionAvailable] = new SelectionService(FileStream.AllocateMenu(15136));
 			containerHandle = new StoreContext();
-			colorInitialized[AspectSettings.wrapperCount] = containerHandle.FindCondition;
-			wrapperSet = new Dictionary<ConnectionList,BuilderCollection>();
+			colorInitialized[ActivitySite.wrapperCount] = containerHandle.FindCondition;
+			wrapperSet = new Dictionary<MethodStack,BuilderCollection>();
 		}
 
-		internal StubTable(ConnectionList wrapperSet, PcitureOptions colorInitialized)
+		internal StubTable(MethodStack wrapperSet, PcitureOptions colorInitialized)
 		{
 			this.colorInitialized = wrapperSet;
 
-			this.wrapperSet = new Dictionary<ConnectionList,BuilderCollection>();
+			this.wrapperSet = new Dictionary<MethodStack,BuilderCollection>();
 
 			// The entry may be either a dictionary or an array, so each form is wrapped in its own
 			// type.
-			ComponentLoader wrapperSetX = wrapperSet[AspectSettings.parentId];
+			ServerCollection wrapperSetX = wrapperSet[ActivitySite.parentId];
 			if(wrapperSetX!=null)
 			{
-				ConnectionList backoff = wrapperSetX as ConnectionList;
+				MethodStack backoff = wrapperSetX as MethodStack;
 				if(backoff!=null)
 					idInstance = new BuilderCollection(backoff,colorInitialized);
 				else
@@ -49,24 +49,24 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 			}
 			
-			ConnectionList containerHandleX = wrapperSet[AspectSettings.wrapperCount] as ConnectionList;
+			MethodStack containerHandleX = wrapperSet[ActivitySite.wrapperCount] as MethodStack;
 			if(containerHandleX!=null)
 				containerHandle = new StoreContext(containerHandleX);
 		
-			ConnectionList backoffX = wrapperSet[AspectSettings.urlCache] as ConnectionList;
+			MethodStack backoffX = wrapperSet[ActivitySite.urlCache] as MethodStack;
 			if(backoffX!=null)
 				currentCategory = new Selection(backoffX);
 			
-			ConnectionList outputInitializedX = wrapperSet[AspectSettings.fontList] as ConnectionList;
+			MethodStack outputInitializedX = wrapperSet[ActivitySite.fontList] as MethodStack;
 			if(outputInitializedX!=null)
 				outputInitialized = new NetworkConverter(outputInitializedX);
 
-			ConnectionList rootNameX = wrapperSet[AspectSettings.activeCancel] as ConnectionList;
+			MethodStack rootNameX = wrapperSet[ActivitySite.activeCancel] as MethodStack;
 			if(rootNameX!=null)
 				rootName = new DatabaseResolver(rootNameX);
 		}
 
-		internal ConnectionList ResolveControl
+		internal MethodStack ResolveControl
 		{
 			get{return colorInitialized;}
 		}
@@ -96,7 +96,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					{
 						// Stores the wrapped object in the dictionary and points its parent link
 						// back here so both directions agree.
-						colorInitialized[AspectSettings.parentId] = action.UpdateAction;
+						colorInitialized[ActivitySite.parentId] = action.UpdateAction;
 						action.GenerateDialog = colorInitialized;
 					}
 					else
@@ -104,7 +104,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						PageScope root = value as PageScope;
 						if(root!=null)
 						{
-							colorInitialized[AspectSettings.parentId] = root.DisableDisk;
+							colorInitialized[ActivitySite.parentId] = root.DisableDisk;
 							root.GenerateDialog = colorInitialized;
 							// In the array case every child gets the parent link too, not just the
 							// container.
@@ -117,7 +117,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				else
 				{
-					colorInitialized[AspectSettings.parentId] = null;
+					colorInitialized[ActivitySite.parentId] = null;
 				}
 			}
 		}
@@ -128,7 +128,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			set
 			{
 				currentCategory = value;
-				colorInitialized[AspectSettings.urlCache] = currentCategory!=null?currentCategory.ProcessOutline:null;
+				colorInitialized[ActivitySite.urlCache] = currentCategory!=null?currentCategory.ProcessOutline:null;
 			}
 		}
 
@@ -139,8 +139,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		
 		internal int AttachControl
 		{
-			get{return colorInitialized.ToggleMemory(AspectSettings.versionAvailable,FileStream.ProcessOutline(15084));}
-			set{ colorInitialized[AspectSettings.versionAvailable] = new ImageLoader(value);}
+			get{return colorInitialized.PublishAddin(ActivitySite.versionAvailable,FileStream.ProcessOutline(15084));}
+			set{ colorInitialized[ActivitySite.versionAvailable] = new SelectionService(value);}
 		}
 
 		public NetworkConverter DisposeControl
@@ -149,7 +149,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			set
 			{
 				outputInitialized = value;
-				colorInitialized[AspectSettings.fontList] = outputInitialized!=null?outputInitialized.FindCondition:null;
+				colorInitialized[ActivitySite.fontList] = outputInitialized!=null?outputInitialized.FindCondition:null;
 			}
 		}
 
@@ -159,7 +159,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			set
 			{
 				rootName = value;
-				colorInitialized[AspectSettings.activeCancel] = rootName!=null?rootName.FindCondition:null;
+				colorInitialized[ActivitySite.activeCancel] = rootName!=null?rootName.FindCondition:null;
 			}
 		}
 
@@ -187,10 +187,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal void LoadDrive()
 		{
 			int varV = AttachControl;
-			foreach(KeyValuePair<ConnectionList,BuilderCollection> elementID in wrapperSet)
+			foreach(KeyValuePair<MethodStack,BuilderCollection> elementID in wrapperSet)
 			{
-				ConnectionList element = elementID.Key;
-				element[ActivitySite.rootCaption] = new ImageLoader(varV);
+				MethodStack element = elementID.Key;
+				element[ActivitySite.rootCaption] = new SelectionService(varV);
 				containerHandle.ProcessOutline(varV,elementID.Value.UpdateAction);
 				varV+=FileStream.ProcessOutline(15088);
 			}
@@ -205,7 +205,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// The counter is passed by ref so numbers stay unique across the recursion.
 		/// </summary>
-		private void OrderClient(ConnectionList wrapperSet, ref int colorInitialized)
+		private void OrderClient(MethodStack wrapperSet, ref int colorInitialized)
 		{
 			AspectFactory pageList = wrapperSet[MenuStream.colorInitialized] as AspectFactory;
 			
@@ -217,14 +217,14 @@ namespace GARSALIX.Applications.PDFXplorer
 				int varV = FileStream.ProcessOutline(15100);
 				// Objects that already have a number keep it, and the counter advances only for
 				// new ones.
-				if(wrapperSet[AspectSettings.valuesLength]==null)
+				if(wrapperSet[ActivitySite.valuesLength]==null)
 				{
 					varV = colorInitialized;
 					colorInitialized+=FileStream.ProcessOutline(15104);
-					wrapperSet[AspectSettings.valuesLength] = new ImageLoader(varV);
+					wrapperSet[ActivitySite.valuesLength] = new SelectionService(varV);
 				}
 				else
-					varV = wrapperSet.ToggleMemory(AspectSettings.valuesLength,FileStream.ProcessOutline(15108));
+					varV = wrapperSet.PublishAddin(ActivitySite.valuesLength,FileStream.ProcessOutline(15108));
 
 				// Merges into an existing array for that number if there is one, otherwise starts
 				// a new one.
@@ -233,29 +233,29 @@ namespace GARSALIX.Applications.PDFXplorer
 					informationCollection = new AspectFactory();
 				for(int i=FileStream.ProcessOutline(15112);i<pageList.GeneratePlugin;i+=FileStream.ProcessOutline(15124))
 				{
-					ImageLoader currentLine = pageList[i] as ImageLoader;
+					SelectionService currentLine = pageList[i] as SelectionService;
 					// Entries are read in pairs, a number then its value, so an odd-length array
 					// would read one slot past the end.
-					informationCollection.DetachBookmark((int)currentLine.EditPage,pageList[i+FileStream.ProcessOutline(15116)],FileStream.ProcessOutline(15120) != 0);
+					informationCollection.DetachBookmark((int)currentLine.CopyComponent,pageList[i+FileStream.ProcessOutline(15116)],FileStream.ProcessOutline(15120) != 0);
 				}
 				containerHandle.ProcessOutline(varV,informationCollection);
 			}
-			ConnectionList subOptions = wrapperSet[AspectSettings.parentFont] as ConnectionList;
+			MethodStack subOptions = wrapperSet[ActivitySite.parentFont] as MethodStack;
 			if(subOptions!=null)
 			{
-				ConnectionList linkOptions = subOptions[AspectSettings.sessionMap] as ConnectionList;
+				MethodStack linkOptions = subOptions[ActivitySite.sessionMap] as MethodStack;
 				if(linkOptions!=null)
 				{
-					string [] childSet = linkOptions.HideNode;
+					string [] childSet = linkOptions.ListClient;
 					foreach(string child in childSet)
 					{
-						ConnectionList rootSet = linkOptions[child] as ConnectionList;
+						MethodStack rootSet = linkOptions[child] as MethodStack;
 						if(rootSet!=null)
 						{
-							string rootString = rootSet.BuildEmulator(AspectSettings.activeWindow,"");
+							string rootString = rootSet.ClearProject(ActivitySite.activeWindow,"");
 							// Recurses only into children whose type entry matches the expected
 							// type; other children are skipped.
-							if(rootString==AspectSettings.messageInstance.EditPage)
+							if(rootString==ActivitySite.messageInstance.CopyComponent)
 							{
 								OrderClient(rootSet,ref colorInitialized);
 							}

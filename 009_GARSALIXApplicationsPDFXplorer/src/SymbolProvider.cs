@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 				}
 			}
 		}
-		internal ComponentLoader FindCondition {
+		internal ServerCollection FindCondition {
 			get {
 				return this.wrapperSet;
 			}
@@ -30,17 +30,17 @@ namespace GARSALIX.Applications.PDFXplorer {
 		protected override void InsertItem(int index, string newItem) {
 			base.InsertItem(index, newItem);
 			// A null string is stored as a shared placeholder object and is not wrapped as a name.
-			ComponentLoader freeStore = newItem == null ? ProcessFactory.ResolveBookmark : new QueueDictionary(newItem);
+			ServerCollection freeStore = newItem == null ? ProcessFactory.ResolveBookmark : new QueueDictionary(newItem);
 			this.wrapperSet.IncreaseControl(index, freeStore);
 		}
 		protected override void SetItem(int index, string newItem) {
 			base.SetItem(index, newItem);
-			ComponentLoader freeStore = newItem == null ? ProcessFactory.ResolveBookmark : new QueueDictionary(newItem);
+			ServerCollection freeStore = newItem == null ? ProcessFactory.ResolveBookmark : new QueueDictionary(newItem);
 			this.wrapperSet[index] = freeStore;
 		}
 		protected override void RemoveItem(int index) {
 			base.RemoveItem(index);
-			this.wrapperSet.DisposeDockingPane(index);
+			this.wrapperSet.ReplaceDevice(index);
 		}
 		protected override void ClearItems() {
 			base.ClearItems();

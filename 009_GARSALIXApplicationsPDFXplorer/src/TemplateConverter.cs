@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 
 
 		public TemplateConverter() {
-			UnregisterPage[AspectSettings.optionsPosition] = (IconSet)AspectSettings.idID;
+			UnregisterPage[ConfigDictionary.optionsPosition] = (IconSet)ConfigDictionary.idID;
 		}
 
 
@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 				string nextValues = "";
 				// The first choice is the nested dictionary; if it gives an empty result, the
 				// other dictionary is tried, and then the element itself.
-				AddinStack keywordsToken = UnregisterPage[AspectSettings.messageAvailable] as AddinStack;
+				AddinStack keywordsToken = UnregisterPage[ConfigDictionary.messageAvailable] as AddinStack;
 				if(keywordsToken != null) {
 					nextValues = keywordsToken.GenerateDrive(TextFileSerializer.ShowBuilder(2015),"");
 				}
@@ -40,14 +40,14 @@ namespace GARSALIX.Applications.PDFXplorer {
 				AddinStack nextValues = UnregisterPage[ConfigDictionary.rootCaption] as AddinStack;
 				if(nextValues == null) {
 					nextValues = new AddinStack();
-					nextValues[AspectSettings.childTimer] = (IconSet)AspectSettings.urlInitialized;
+					nextValues[ConfigDictionary.childTimer] = (IconSet)ConfigDictionary.urlInitialized;
 					UnregisterPage[ConfigDictionary.rootCaption] = (IconSet)nextValues;
 				}
 				nextValues[ConfigDictionary.rootCaption] = (IconSet)new AddinCollection(value);
-				AddinStack keywordsToken = UnregisterPage[AspectSettings.messageAvailable] as AddinStack;
+				AddinStack keywordsToken = UnregisterPage[ConfigDictionary.messageAvailable] as AddinStack;
 				if(keywordsToken == null) {
 					keywordsToken = new AddinStack();
-					UnregisterPage[AspectSettings.messageAvailable] = (IconSet)keywordsToken;
+					UnregisterPage[ConfigDictionary.messageAvailable] = (IconSet)keywordsToken;
 				}
 				// The same text is written to both places so that either read path finds it.
 				keywordsToken[ConfigDictionary.rootCaption] = (IconSet)new AddinCollection(value);
@@ -59,20 +59,20 @@ namespace GARSALIX.Applications.PDFXplorer {
 		public string AddMethod {
 			get {
 				string nextValues = "";
-				AddinStack keywordsToken = UnregisterPage[AspectSettings.messageAvailable] as AddinStack;
+				AddinStack keywordsToken = UnregisterPage[ConfigDictionary.messageAvailable] as AddinStack;
 				if(keywordsToken != null) {
 					nextValues = keywordsToken.GenerateDrive(TextFileSerializer.ShowBuilder(2467),"");
 				}
 				return nextValues;
 			}
 			set {
-				AddinStack nextValues = UnregisterPage[AspectSettings.messageAvailable] as AddinStack;
+				AddinStack nextValues = UnregisterPage[ConfigDictionary.messageAvailable] as AddinStack;
 				if(nextValues == null) {
 					nextValues = new AddinStack();
-					UnregisterPage[AspectSettings.messageAvailable] = (IconSet)nextValues;
+					UnregisterPage[ConfigDictionary.messageAvailable] = (IconSet)nextValues;
 				}
 				// Only the nested dictionary is written, and it is created if it does not exist.
-				nextValues[AspectSettings.syncObjectEnabled] = (IconSet)new AddinCollection(value);
+				nextValues[ConfigDictionary.syncObjectEnabled] = (IconSet)new AddinCollection(value);
 			}
 		}
 
@@ -83,7 +83,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 				return UnregisterPage.DeleteEditor(TextFileSerializer.ShowBuilder(343480),AspectSettings.DisposeTreeNode(58514) != 0);
 			}
 			set {
-				UnregisterPage[AspectSettings.managerLength] = (IconSet)new DiskStream(value);
+				UnregisterPage[ConfigDictionary.managerLength] = (IconSet)new DiskStream(value);
 			}
 		}
 	}

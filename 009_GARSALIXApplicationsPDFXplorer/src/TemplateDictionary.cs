@@ -13,7 +13,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// The one live editor control, or null when no edit is in progress; HideNode and
         /// PublishImage do nothing while it is null.
         /// </summary>
-        System.Windows.Forms.Control nodeInitialized;
+        Control nodeInitialized;
         BookmarkToken firstValues;
         WindowSet categoryCount;
         Rectangle cancelAvailable;

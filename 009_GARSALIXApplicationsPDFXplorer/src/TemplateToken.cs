@@ -1,6 +1,6 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
-    public partial class TemplateToken
+    internal partial class TemplateToken
     {
         /// <summary>
         /// Shared by every TemplateToken instance, since the field is static.

@@ -71,7 +71,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.paneNumber = AspectSettings.DisposeTreeNode(17713);
             // Loads the pane text and number from the stored layout. Every lookup is null-checked,
             // so a document without this section keeps the defaults set just above.
-            AddinStack docs = this.PrintProject[AspectSettings.firstNode] as AddinStack;
+            AddinStack docs = this.PrintProject[ConfigDictionary.firstNode] as AddinStack;
             if (docs != null)
             {
                 AddinStack panes = docs[ConfigDictionary.uriList] as AddinStack; 
@@ -87,13 +87,13 @@ namespace GARSALIX.Applications.PDFXplorer
                             // The dimensions are looked up on the project first and then on its
                             // nextAddress parent, so settings inherited from the parent are also
                             // found.
-                            this.paneDimensions = this.PrintProject[AspectSettings.variableInitialized] as AspectStack;
+                            this.paneDimensions = this.PrintProject[ConfigDictionary.variableInitialized] as AspectStack;
                             if (this.paneDimensions == null)
                             {
-                                AddinStack cond = this.PrintProject[AspectSettings.nextAddress] as AddinStack; 
+                                AddinStack cond = this.PrintProject[ConfigDictionary.nextAddress] as AddinStack; 
                                 if (cond != null)
                                 {
-                                    this.paneDimensions = cond[AspectSettings.variableInitialized] as AspectStack;
+                                    this.paneDimensions = cond[ConfigDictionary.variableInitialized] as AspectStack;
                                 }
                             }
                             if (this.paneDimensions != null)
@@ -167,13 +167,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (value != this.DisconnectStream)
                 {
                     // -- Set the format line
-                    PrintProject[AspectSettings.currentWrapper]
+                    PrintProject[ConfigDictionary.currentWrapper]
                         = new ActivitySettings(value);
 
                     // -- Check for value
                     if (PrintProject.GenerateDrive(TextFileSerializer.ShowBuilder(24588), "") != "")
                     {
-                        PrintProject[AspectSettings.idLength]
+                        PrintProject[ConfigDictionary.idLength]
                             = new ActivitySettings(value);
                     }
                 }
@@ -193,12 +193,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 // threshold and takes the branch that stores a category.
                 if ((uint)(int)value > (uint)AspectSettings.DisposeTreeNode(17061))
                 {
-                    AddinStack category = PrintProject[AspectSettings.filterAvailable]
+                    AddinStack category = PrintProject[ConfigDictionary.filterAvailable]
                         as AddinStack;
                     if (category == null)
                     {
                         category = new AddinStack();
-                        PrintProject[AspectSettings.filterAvailable] = category;
+                        PrintProject[ConfigDictionary.filterAvailable] = category;
                     }
                     // A value that matches none of the listed cases keeps this default format.
                     string format = TextFileSerializer.ShowBuilder(26412);
@@ -228,20 +228,20 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                     // This replaces any category entry already stored, so only one format is kept
                     // at a time.
-                    category[AspectSettings.categorySet] = new AddinCollection(format);
+                    category[ConfigDictionary.categorySet] = new AddinCollection(format);
                 }
                 else
                 {
-                    AddinStack catl = PrintProject[AspectSettings.filterAvailable]
+                    AddinStack catl = PrintProject[ConfigDictionary.filterAvailable]
                         as AddinStack;
                     if (catl != null)
                     {
                         // Clearing the category removes only this entry. The enclosing dictionary
                         // is dropped below only when its DeleteBookmark equals the checked value.
-                        catl[AspectSettings.categorySet] = null;
+                        catl[ConfigDictionary.categorySet] = null;
                         if (catl.DeleteBookmark == AspectSettings.DisposeTreeNode(17089))
                         {
-                            PrintProject[AspectSettings.filterAvailable] = null;
+                            PrintProject[ConfigDictionary.filterAvailable] = null;
                         }
                     }
                 }
@@ -278,7 +278,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         string oldKey = TextFileSerializer.ShowBuilder(1671) 
                             + DomainStream.AllocateQueue(this.addressPosition);
                         this.addressPosition = value;
-                        AddinStack cond = PrintProject[AspectSettings.firstNode]
+                        AddinStack cond = PrintProject[ConfigDictionary.firstNode]
                             as AddinStack;
                         if (cond != null)
                         {
@@ -333,14 +333,14 @@ namespace GARSALIX.Applications.PDFXplorer
                 // parent is updated instead.
                 if (cond.GenerateDrive(TextFileSerializer.ShowBuilder(24146), "") == "")
                 {
-                    cond = cond[AspectSettings.nextAddress] as AddinStack;
+                    cond = cond[ConfigDictionary.nextAddress] as AddinStack;
                 }
                 // -- Check for value
                 if (value)
                 {
                     // The shared entry is reset first. Every pane whose text equals this one's is
                     // then marked, and the shared entry ends up pointing at the last match.
-                    cond[AspectSettings.idLength] = AspectSettings.categoryList;
+                    cond[ConfigDictionary.idLength] = ConfigDictionary.categoryList;
                     for (int i = AspectSettings.DisposeTreeNode(17113); i < this.DeployWindow.TogglePciture.Count;
                         i += AspectSettings.DisposeTreeNode(17117))
                     {
@@ -349,7 +349,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             per.DisconnectStream 
                                 = DomainStream.GenerateOutline(per.RebuildNode);
-                            cond[AspectSettings.idLength] 
+                            cond[ConfigDictionary.idLength] 
                                 = new ActivitySettings(per.DisconnectStream);
                         }
                         else
@@ -372,8 +372,8 @@ namespace GARSALIX.Applications.PDFXplorer
                             // disabling one pane does not clear another pane's activation.
                             if (cond.GenerateDrive(TextFileSerializer.ShowBuilder(24588), "") == per.DisconnectStream)
                             {
-                                cond[AspectSettings.idLength] 
-                                    = AspectSettings.categoryList;
+                                cond[ConfigDictionary.idLength] 
+                                    = ConfigDictionary.categoryList;
                             }
                             per.DisconnectStream = TextFileSerializer.ShowBuilder(26403);
                         }
@@ -535,7 +535,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // equals the checked value.
             if (props == null)
             {
-                AddinStack temp = PrintProject[AspectSettings.firstNode]
+                AddinStack temp = PrintProject[ConfigDictionary.firstNode]
                     as AddinStack;
                 if (temp != null)
                 {
@@ -552,14 +552,14 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else 
             {
-                AddinStack temp = PrintProject[AspectSettings.firstNode]
+                AddinStack temp = PrintProject[ConfigDictionary.firstNode]
                     as AddinStack;
                 // Missing containers are created on demand, so the first write on a new document
                 // builds the whole path.
                 if (temp == null)
                 {
                     temp = new AddinStack();
-                    PrintProject[AspectSettings.firstNode] = temp;
+                    PrintProject[ConfigDictionary.firstNode] = temp;
                 }
                 AddinStack groups = temp[groupname] as AddinStack;
                 if (groups == null)
@@ -577,7 +577,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal override void OrderFunction()
         {
-            AddinStack layout = PrintProject[AspectSettings.firstNode]
+            AddinStack layout = PrintProject[ConfigDictionary.firstNode]
                 as AddinStack;
             if (layout != null)
             {
@@ -610,7 +610,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                     }
                 }
-                AddinStack dds = layout[AspectSettings.propStoreCount]
+                AddinStack dds = layout[ConfigDictionary.propStoreCount]
                     as AddinStack;
                 if (dds != null)
                 {
@@ -638,7 +638,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                     }
                 }
-                AddinStack temp3 = layout[AspectSettings.wrapperList]
+                AddinStack temp3 = layout[ConfigDictionary.wrapperList]
                     as AddinStack;
                 if (temp3 != null)
                 {
@@ -700,7 +700,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.ReduceWindow.ViewWindow.DetachView();
                 // -- Get the data color library 
                 AspectStack library = this.OpenDatabase();
-                this.ReduceWindow.PublishOutline[AspectSettings.userDataList]
+                this.ReduceWindow.PublishOutline[ConfigDictionary.userDataList]
                     = library;
 
                 this.DisconnectQueue(this.ReduceWindow,
@@ -710,7 +710,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.DisconnectAspect.ViewWindow.DetachView();
                 // The field is used here because the property setter above has already assigned
                 // it.
-                this.connectResource.PublishOutline[AspectSettings.userDataList]
+                this.connectResource.PublishOutline[ConfigDictionary.userDataList]
                     = library;
 
                 this.DisconnectQueue(this.connectResource,

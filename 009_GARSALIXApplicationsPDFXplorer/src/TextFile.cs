@@ -13,15 +13,15 @@ namespace GARSALIX.Applications.PDFXplorer
 
             int index = 0;
 
-            // Only GroupEditor entries become names, so name positions differ from
+            // Only ConditionCollection entries become names, so name positions differ from
             // descriptor positions when other entries are mixed in.
             for (int i = 0; i < descriptor.GeneratePlugin; i++)
             {
-                GroupEditor condition = descriptor.BuildDialog(i) as GroupEditor;
+                ConditionCollection condition = descriptor.BuildDialog(i) as ConditionCollection;
 
                 if (condition != null)
                 {
-                    string name = ToolboxSettings.BuildFile(condition.EditPage.Substring(FileStream.ProcessOutline(1320513)));
+                    string name = ActivatorScope.GenerateLine(condition.CopyComponent.Substring(FileStream.ProcessOutline(1320513)));
                     // base.InsertItem avoids the override, which would insert a duplicate
                     // descriptor entry while the list is being read.
                     base.InsertItem(index, name);
@@ -35,19 +35,19 @@ namespace GARSALIX.Applications.PDFXplorer
             base.InsertItem(index, newItem);
             // Each name change is mirrored into the descriptor at the same index, which assumes
             // names and descriptor entries line up one to one.
-            m_descriptor.IncreaseControl(index, new GroupEditor(DeploymentProvider.FindCondition(2002) + ToolboxSettings.ToggleAssistant(newItem)));
+            m_descriptor.IncreaseControl(index, new ConditionCollection(DeploymentProvider.FindCondition(2002) + ActivatorScope.AllocateMenu(newItem)));
         }
 
         protected override void SetItem(int index, string newItem)
         {
             base.SetItem(index, newItem);
-            m_descriptor[index] = new GroupEditor(DeploymentProvider.FindCondition(2002) + ToolboxSettings.ToggleAssistant(newItem));
+            m_descriptor[index] = new ConditionCollection(DeploymentProvider.FindCondition(2002) + ActivatorScope.AllocateMenu(newItem));
         }
 
         protected override void RemoveItem(int index)
         {
             base.RemoveItem(index);
-            m_descriptor.DisposeDockingPane(index);
+            m_descriptor.ReplaceDevice(index);
         }
 
         protected override void ClearItems()

@@ -12,9 +12,9 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         #region member variables
 
-        private ConnectionList _list;
-        private GroupEditor _patternColor;
-        private ComponentLoader _shading;
+        private MethodStack _list;
+        private ConditionCollection _patternColor;
+        private ServerCollection _shading;
         private byte[] _uninterpreted;
         private VectorToken _shadingTransform;
 
@@ -32,12 +32,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// constructor allows the new object to useExisting entries from the given
         /// content stream of data...
         /// </summary>
-        public TextFileSet(ConnectionList setCollection, byte[] uninterpreted)
+        public TextFileSet(MethodStack setCollection, byte[] uninterpreted)
             : this(setCollection, uninterpreted, null)
         {
         }
 
-        internal TextFileSet(ConnectionList setCollection, byte[] uninterpreted,
+        internal TextFileSet(MethodStack setCollection, byte[] uninterpreted,
                                      VectorToken shadingTransform)
             : base(PDFContentStreamOperatorType.ShadingPattern)
         {
@@ -53,7 +53,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// This property allows us to set the operand set used to define how coordinates
         /// being supplied to the shading operation should be treated.
         /// </summary>
-        public ConnectionList SelectToolbar
+        public MethodStack SelectToolbar
         {
             get { return _list; }
             set
@@ -70,7 +70,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// This property allows us to set the operand set used to define the shading
         /// pattern
         /// </summary>
-        public GroupEditor ListClient
+        public ConditionCollection ListClient
         {
             get { return _patternColor; }
             set { _patternColor = value; }
@@ -79,7 +79,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// This property allows access to the shading object used with this operator...
         /// </summary>
-        public ComponentLoader Reduce
+        public ServerCollection Reduce
         {
             get { return _shading; }
             set { _shading = value; }
@@ -115,46 +115,46 @@ namespace GARSALIX.Applications.PDFXplorer
             if(this._list != null)
             {
                 // update the local content stream object if needed
-                if(this._list[AspectSettings.uriDisposed] !=
+                if(this._list[ActivitySite.uriDisposed] !=
                     this._shading ||
                     this._patternColor != null)
                 {
-                    this._list[AspectSettings.uriDisposed] =
+                    this._list[ActivitySite.uriDisposed] =
                         this._patternColor;
                 }
 
-                PaneSerializer.SearchFile(stream, "shp ");
+                BitmapHelper.FindCondition(stream, "shp ");
 
                 // and now update all shading pattern color spaces...
-                MethodStream context = new MethodStream(
+                EmulatorStack context = new EmulatorStack(
                     0,
                     stream, new EditorOptions(), false);
                 // Each colour space is written as its key, then either an object number followed
                 // by " cs " or the object written inline, then a newline.
-                foreach(var entry in _list.QuoteCondition)
+                foreach(var entry in _list.ChangeDevice)
                 {
-                    GroupEditor cs = entry.Key;
-                    PaneSerializer.SearchFile(stream, cs.EditPage);
+                    ConditionCollection cs = entry.Key;
+                    BitmapHelper.FindCondition(stream, cs.CopyComponent);
                     stream.WriteByte((byte)' ');
 
-                    ReferenceManager name = (object)entry.Value as
-                        ReferenceManager;
+                    StoreInfo name = (object)entry.Value as
+                        StoreInfo;
                     if(name != null)
                     {
-                        PaneSerializer.ToggleDialog(stream, (long) name.BatchBuildEditor);
-                        PaneSerializer.SearchFile(stream, " cs ");
+                        BitmapHelper.DetachSolution(stream, (long) name.ChangeFunction);
+                        BitmapHelper.FindCondition(stream, " cs ");
                     }
                     else
                     {
-                        ComponentLoader obj = (ComponentLoader) entry.Value;
-                        obj.NavigateTextFile(context, 0);
+                        ServerCollection obj = (ServerCollection) entry.Value;
+                        obj.ReplaceGroup(context, 0);
                     }
 
                     stream.WriteByte((byte)'\n');
                 }
 
                 // write the shading pattern ' sh' command operand
-                PaneSerializer.SearchFile(stream, "sh");
+                BitmapHelper.FindCondition(stream, "sh");
 
                 // write any remaining data...
                 stream.Write(_uninterpreted, 0,
@@ -162,7 +162,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 stream.WriteByte((byte)'\n');
 
                 // write the shading operator...
-                PaneSerializer.SearchFile(stream, "scn ");
+                BitmapHelper.FindCondition(stream, "scn ");
             }
         }
         #endregion

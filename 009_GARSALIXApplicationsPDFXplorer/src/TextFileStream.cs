@@ -36,13 +36,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public TextFileStream()
         {
-            // Each list starts with one GroupEditor entry, so neither list is empty when
+            // Each list starts with one ConditionCollection entry, so neither list is empty when
             // first used.
             transformList = new System.Collections.Generic.List<SymbolOptions>();
-            transformList.Add(new GroupEditor());
+            transformList.Add(new ConditionCollection());
 
             alternateTransformList = new System.Collections.Generic.List<SymbolOptions>();
-            alternateTransformList.Add(new GroupEditor());
+            alternateTransformList.Add(new ConditionCollection());
 
             transformCache = new System.Collections.Generic.Dictionary<MenuItemInfo, System.Collections.Generic.Dictionary<ActivitySettings, SymbolOptions>>();
             // The buffer is allocated once and reused by every transform call, so its length must
@@ -57,7 +57,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         protected override void OrderOutline()
         {
-            AddinStack addindata = SplitImage.PublishOutline[AspectSettings.idCollection] as AddinStack;
+            AddinStack addindata = SplitImage.PublishOutline[ConfigDictionary.idCollection] as AddinStack;
             if (addindata != null)
             {
             }
@@ -70,7 +70,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // The extra-attribute dictionary is read before the image may be replaced, so it can
             // be copied onto the rebuilt image and its property values transformed afterwards.
-            AddinStack addindata = (image[AspectSettings.activeKeywords] as AddinStack);
+            AddinStack addindata = (image[ConfigDictionary.activeKeywords] as AddinStack);
 
             // One transform kind is applied directly to the ProjectTable's decoded samples; every
             // other kind goes through the generic stream rebuild below.
@@ -122,17 +122,17 @@ namespace GARSALIX.Applications.PDFXplorer
                 // The rebuilt image is a new dictionary, so the extra attributes must be put back
                 // on it by hand.
                 image = UncheckLine(bitmapHandler, encode);
-                image[AspectSettings.activeKeywords] = addindata;
+                image[ConfigDictionary.activeKeywords] = addindata;
             }
 
             // Property values are transformed only when the attribute dictionary exists and holds
             // an AspectStack entry; otherwise they are left unchanged.
             if (addindata != null)
             {
-                AspectStack propsData = (addindata[AspectSettings.optionsEnabled] as AspectStack);
+                AspectStack propsData = (addindata[ConfigDictionary.optionsEnabled] as AspectStack);
                 if (propsData != null)
                 {
-                    addindata[AspectSettings.optionsEnabled] = OrderCondition(propsData, transform);
+                    addindata[ConfigDictionary.optionsEnabled] = OrderCondition(propsData, transform);
                 }
             }
             return image;
@@ -209,18 +209,18 @@ namespace GARSALIX.Applications.PDFXplorer
             dest.Position = AspectSettings.DisposeTreeNode(8248);
 
             ToolboxCollection bitdata = new ToolboxCollection();
-            bitdata[AspectSettings.childTimer] = AspectSettings.nextUrl;
-            bitdata[AspectSettings.filterPosition] = AspectSettings.windowInitialized;
+            bitdata[ConfigDictionary.childTimer] = ConfigDictionary.nextUrl;
+            bitdata[ConfigDictionary.filterPosition] = ConfigDictionary.windowInitialized;
             // Width and height are copied unchanged from the source image.
             bitdata[ConfigDictionary.childData] = new LineTable(image.RebuildDrive);
-            bitdata[AspectSettings.lockEnabled] = new LineTable(image.UncheckLine);
-            bitdata[ConfigDictionary.captionEnabled] = AspectSettings.managerCache;
+            bitdata[ConfigDictionary.lockEnabled] = new LineTable(image.UncheckLine);
+            bitdata[ConfigDictionary.captionEnabled] = ConfigDictionary.managerCache;
             bitdata[ConfigDictionary.nextUserData] = new LineTable(AspectSettings.AllocateQueue(8252));
             // With encode set, the stream is compressed and a filter entry is added; otherwise the
             // raw bytes are stored as they are.
             if (encode)
             {
-                bitdata[AspectSettings.lastData] = AspectSettings.lastMessage;
+                bitdata[ConfigDictionary.lastData] = ConfigDictionary.lastMessage;
                 bitdata.ResolveAction = EmulatorTree.LoadMenu(dest);
             }
             else

@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.PublishCommand = new PaneInfo(width, height);
 			this.PublishCommand.ViewWindow.DetachView();
 			AspectStack tagManager = this.OpenDatabase();
-			this.fontCache.PublishOutline[AspectSettings.userDataList] = tagManager;
+			this.fontCache.PublishOutline[ConfigDictionary.userDataList] = tagManager;
 			this.DeleteBookmark(this.fontCache);
 			double[] columnTableWidth = this.ReplaceAssembly(this.fontCache, AspectSettings.DisposeTreeNode(20681) != 0);
 			AspectTable.EnableMemory(this.fontCache.ViewWindow.UnregisterPage.ResolveAction, columnTableWidth[AspectSettings.DisposeTreeNode(20685)], columnTableWidth[AspectSettings.DisposeTreeNode(20689)], width - columnTableWidth[AspectSettings.DisposeTreeNode(20693)] - columnTableWidth[AspectSettings.DisposeTreeNode(20697)], height - columnTableWidth[AspectSettings.DisposeTreeNode(20701)] - columnTableWidth[AspectSettings.DisposeTreeNode(20705)], AspectSettings.AllocateQueue(20709));
@@ -71,12 +71,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			fonts[ConfigDictionary.containerInitialized] = font;
 			font[this.LoadAddin.LoadView] = this.LoadAddin.UpdateDirectory;
 			string fontName = this.FreeWindow(this.LoadAddin, null, this.UncheckDevice);
-			this.PrintProject[AspectSettings.previousKeywords] = new AddinCollection(fontName);
-			AddinStack tableFonts = this.fontCache.PublishOutline[AspectSettings.idCollection] as AddinStack;
+			this.PrintProject[ConfigDictionary.previousKeywords] = new AddinCollection(fontName);
+			AddinStack tableFonts = this.fontCache.PublishOutline[ConfigDictionary.idCollection] as AddinStack;
 			if(tableFonts == null)
 			{
 				tableFonts = new AddinStack();
-				this.fontCache.PublishOutline[AspectSettings.idCollection] = tableFonts;
+				this.fontCache.PublishOutline[ConfigDictionary.idCollection] = tableFonts;
 			}
 			AddinStack tableFont = tableFonts[ConfigDictionary.containerInitialized] as AddinStack;
 			if(tableFont == null)
@@ -86,12 +86,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			tableFont[this.LoadAddin.LoadView] = this.LoadAddin.UpdateDirectory;
 			AspectStack tableColumns = new AspectStack();
-			tableColumns.DisposeActivity(AspectSettings.parentFilter);
-			tableColumns.DisposeActivity(AspectSettings.wrapperCount);
-			tableColumns.DisposeActivity(AspectSettings.valuesEnabled);
-			tableColumns.DisposeActivity(AspectSettings.lineAvailable);
-			tableColumns.DisposeActivity(AspectSettings.activeLock);
-			tableFonts[AspectSettings.colorAvailable] = tableColumns;
+			tableColumns.DisposeActivity(ConfigDictionary.parentFilter);
+			tableColumns.DisposeActivity(ConfigDictionary.wrapperCount);
+			tableColumns.DisposeActivity(ConfigDictionary.valuesEnabled);
+			tableColumns.DisposeActivity(ConfigDictionary.lineAvailable);
+			tableColumns.DisposeActivity(ConfigDictionary.activeLock);
+			tableFonts[ConfigDictionary.colorAvailable] = tableColumns;
 			double cellSize = AspectSettings.AllocateQueue(20717);
 			double colWidth = this.LoadAddin.DisposePage * cellSize;
 			double rowHeight = height - columnTableWidth[AspectSettings.DisposeTreeNode(20725)] - this.LoadAddin.DisposePage;

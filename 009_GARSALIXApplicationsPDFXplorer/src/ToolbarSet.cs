@@ -86,7 +86,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal virtual void InsertPath(Stream stream)
 		{
-			PaneSerializer.SearchFile(stream, operatorNames[operatorType]);
+			BitmapHelper.FindCondition(stream, operatorNames[operatorType]);
 		}
 
 		/// <summary>

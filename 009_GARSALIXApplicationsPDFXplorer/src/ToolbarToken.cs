@@ -39,7 +39,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// The enum goes through int before it is widened to long, so the written value is its
 			// underlying integer, not its name.
 			operands[FileStream.ProcessOutline(1428935)] = (int)componentValue;
-			PaneSerializer.ToggleDialog(stream, operands);
+			BitmapHelper.DetachSolution(stream, operands);
 			base.InsertPath(stream);
 		}
 	}

@@ -47,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 					// decoding again.
 					if ((byte)(!(data != null && data.Length > FileStream.ProcessOutline(1436120) && data[FileStream.ProcessOutline(1436124)] == FileStream.ProcessOutline(1436128) && data[FileStream.ProcessOutline(1436132)] == FileStream.ProcessOutline(1436136)) ? FileStream.ProcessOutline(1436148) : data[FileStream.ProcessOutline(1436140)] == FileStream.ProcessOutline(1436144) ? 1 : 0) != 0) {
 						DiskContext decoder = PathEditor.ResolveControl(new System.IO.MemoryStream(data));
-						data = decoder.DisconnectBitmap();
+						data = decoder.InsertGroup();
 						nameInitialized[index].ProcessPartition = data;
 					}
 					return data;

@@ -75,7 +75,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public static void LoadOutline(ClientSerializer keywordsID, string windowAvailable, ToolboxQueue firstCategory)
         {
-            using (var lastHandler = new System.IO.FileStream(windowAvailable, FileMode.Open, FileAccess.Read, FileShare.Read))
+            using (var lastHandler = new FileStream(windowAvailable, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 LoadOutline(keywordsID, lastHandler, firstCategory);
                 lastHandler.Flush();

@@ -1,3 +1,5 @@
+using BitMiracle.Jpeg2000;
+using GARSALIX.Components.PDF4NET.Graphics.Shading;
 using System.Drawing.Imaging;
 
 namespace GARSALIX.Applications.PDFXplorer

@@ -132,11 +132,11 @@ namespace GARSALIX.Applications.PDFXplorer
             // Decode Pixel Data (if any)
             buffer.ChangeDevice();
 
-            var ds = buffer.ReplaceGroup[AspectSettings.urlToken] as ConnectionList;
+            var ds = buffer.ReplaceGroup[ActivitySite.urlToken] as MethodStack;
             if (ds != null)
             {
                 // Load all elements except sequences
-                var seqs1 = ds[AspectSettings.reasonCollection] as AspectFactory;
+                var seqs1 = ds[ActivitySite.reasonCollection] as AspectFactory;
                 if (seqs1 != null)
                 {
                     // Items are flattened into the action list, with their paths joined along the
@@ -145,15 +145,15 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
 
                 // This will fill the info list with all the info items.
-                var seqs2 = ds[AspectSettings.versionInitialized] as AspectFactory;
+                var seqs2 = ds[ActivitySite.versionInitialized] as AspectFactory;
                 if (seqs2 != null)
                 {
                     for (int n = FileStream.ProcessOutline(17561); n < seqs2.GeneratePlugin; n += FileStream.ProcessOutline(17565))
                     {
-                        var ds2 = seqs2[n] as ConnectionList;
+                        var ds2 = seqs2[n] as MethodStack;
                         if (ds2 != null)
                         {
-                            // Items that are not ConnectionList are skipped without error.
+                            // Items that are not MethodStack are skipped without error.
                             var ds2Info = ComponentEventArgs.DetachMenu(ds2);
                             _infoList.Add(ds2Info);
                         }
@@ -161,7 +161,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
 
                 // The description is empty rather than null when the record has no such value.
-                _description = ds.BuildEmulator(DeploymentProvider.FindCondition(2346), "");
+                _description = ds.ClearProject(DeploymentProvider.FindCondition(2346), "");
             }
 
             // Streams passed with an empty name stay open; the caller then owns them.
@@ -178,11 +178,11 @@ namespace GARSALIX.Applications.PDFXplorer
             for (int n = FileStream.ProcessOutline(17569); n < seq.GeneratePlugin; n += FileStream.ProcessOutline(17637))
             {
                 // Get specific sequence item
-                var sqi = seq[n] as ConnectionList;
+                var sqi = seq[n] as MethodStack;
 
                 // Each item's own name starts a path; it gets the parent path in front of it when
                 // there is one.
-                String path = sqi.BuildEmulator(DeploymentProvider.FindCondition(24541), "");
+                String path = sqi.ClearProject(DeploymentProvider.FindCondition(24541), "");
                 if (parentPath != "")
                 {
                     path = parentPath + DeploymentProvider.FindCondition(26788) + path;
@@ -215,14 +215,14 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                     else
                     {
-                        func.FindStore = sqi.BuildEmulator(ActivitySite.parentUrl, "");
+                        func.FindStore = sqi.ClearProject(ActivitySite.parentUrl, "");
                     }
-                    func.AttachControl = sqi.Detach(AspectSettings.captionDisposed, FileStream.DetachSolution(17589));
-                    func.DisposeControl = sqi.Detach(AspectSettings.addressCount, FileStream.DetachSolution(17597));
-                    func.ResolveToolbar = sqi.Detach(AspectSettings.pathDisposed, FileStream.DetachSolution(17605));
-                    func.BuildLine = sqi.Detach(AspectSettings.outputInstance, FileStream.DetachSolution(17613));
-                    func.LoadDrive = sqi.Detach(AspectSettings.childUrl, FileStream.DetachSolution(17621));
-                    func.OrderClient = sqi.Detach(AspectSettings.currentLog, FileStream.DetachSolution(17629));
+                    func.AttachControl = sqi.AddControl(ActivitySite.captionDisposed, FileStream.DetachSolution(17589));
+                    func.DisposeControl = sqi.AddControl(ActivitySite.addressCount, FileStream.DetachSolution(17597));
+                    func.ResolveToolbar = sqi.AddControl(ActivitySite.pathDisposed, FileStream.DetachSolution(17605));
+                    func.BuildLine = sqi.AddControl(ActivitySite.outputInstance, FileStream.DetachSolution(17613));
+                    func.LoadDrive = sqi.AddControl(ActivitySite.childUrl, FileStream.DetachSolution(17621));
+                    func.OrderClient = sqi.AddControl(ActivitySite.currentLog, FileStream.DetachSolution(17629));
 
                     // Add to the list
                     list.Add(func);

@@ -23,23 +23,23 @@ namespace GARSALIX.Applications.PDFXplorer
             this.UncheckEditor(doc);
             this.ConnectConnection = ProjectEventArgs.viewCount;
 
-            this.ListPartition[AspectSettings.captionToken] = AspectSettings.colorPosition;
+            this.ListPartition[ConfigDictionary.captionToken] = ConfigDictionary.colorPosition;
             this.ListPartition[ConfigDictionary.previousMessage] = new LineTable(AspectSettings.AllocateQueue(17937));
-            this.ListPartition[AspectSettings.childTimer] = AspectSettings.lineCache;
-            this.ListPartition[AspectSettings.filterPosition] = AspectSettings.lastLock;
+            this.ListPartition[ConfigDictionary.childTimer] = ConfigDictionary.lineCache;
+            this.ListPartition[ConfigDictionary.filterPosition] = ConfigDictionary.lastLock;
             // Only two slots of the box are set. Any other slot keeps the default value of zero.
             double[] box = new double[AspectSettings.DisposeTreeNode(17945)];
             box[AspectSettings.DisposeTreeNode(17949)] = AspectSettings.AllocateQueue(17953);
             box[AspectSettings.DisposeTreeNode(17961)] = AspectSettings.AllocateQueue(17965);
-            this.ListPartition[AspectSettings.containerCount] = new AspectStack(box);
+            this.ListPartition[ConfigDictionary.containerCount] = new AspectStack(box);
             this.ListPartition[ConfigDictionary.rootCaption] = new LineTable(AspectSettings.AllocateQueue(17973));
-            this.ListPartition[AspectSettings.lockList] = new AddinCollection(doc);
-            this.ListPartition[AspectSettings.variableInitialized] = new AspectStack();
+            this.ListPartition[ConfigDictionary.lockList] = new AddinCollection(doc);
+            this.ListPartition[ConfigDictionary.variableInitialized] = new AspectStack();
 
             AddinStack output = new AddinStack();
             output[ConfigDictionary.optionsPosition] = ConfigDictionary.optionsPosition;
-            output[AspectSettings.dataInitialized] = new LineTable(AspectSettings.AllocateQueue(17981));
-            this.ListPartition[AspectSettings.outputCount] = output;
+            output[ConfigDictionary.dataInitialized] = new LineTable(AspectSettings.AllocateQueue(17981));
+            this.ListPartition[ConfigDictionary.outputCount] = output;
             #endregion
 
             // -- Set the format line
@@ -67,11 +67,11 @@ namespace GARSALIX.Applications.PDFXplorer
             this.ConnectConnection = ProjectEventArgs.dsCount;
             // The dimensions dictionary is created when missing, so later pane lookups on this
             // layout find one.
-            AspectStack pd = layout[AspectSettings.variableInitialized] as AspectStack;
+            AspectStack pd = layout[ConfigDictionary.variableInitialized] as AspectStack;
             if (pd == null)
             {
                 pd = new AspectStack();
-                layout[AspectSettings.variableInitialized] = pd;
+                layout[ConfigDictionary.variableInitialized] = pd;
             }
             #endregion
 

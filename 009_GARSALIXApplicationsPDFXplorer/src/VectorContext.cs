@@ -1,4 +1,5 @@
 using System;
+using GARSALIX.Components.PDF4NET.Graphics.OptionalContent;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
@@ -14,7 +15,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// A new group gets its type entry and a default mode so it is valid when first
 			// written.
-			nextValues[AspectSettings.childTimer] = ConfigDictionary.lastContainer;
+			nextValues[ConfigDictionary.childTimer] = ConfigDictionary.lastContainer;
 			PublishPciture = FormLoader.controlInitialized;
 			addressPosition = false;
 		}
@@ -72,15 +73,15 @@ namespace GARSALIX.Applications.PDFXplorer
 				switch (value)
 				{
 					case FormLoader.nextValues:
-						nextValues[PluginTable.nextValues] = AspectSettings.userDataPosition;
+						nextValues[PluginTable.nextValues] = ConfigDictionary.userDataPosition;
 						break;
 
 					case FormLoader.keywordsToken:
-						nextValues[PluginTable.nextValues] = AspectSettings.lastLog;
+						nextValues[PluginTable.nextValues] = ConfigDictionary.lastLog;
 						break;
 
 					case FormLoader.addressPosition:
-						nextValues[PluginTable.nextValues] = AspectSettings.currentQuery;
+						nextValues[PluginTable.nextValues] = ConfigDictionary.currentQuery;
 						break;
 				}
 			}
@@ -106,13 +107,13 @@ namespace GARSALIX.Applications.PDFXplorer
 				// either level or the value is missing.
 				DeviceProvider generateUrl = DeviceProvider.memoCollection;
 
-				AddinStack assistant = nextValues[AspectSettings.session] as AddinStack;
+				AddinStack assistant = nextValues[ConfigDictionary.session] as AddinStack;
 				if (assistant != null)
 				{
-					AddinStack dict = assistant[AspectSettings.colorDisposed] as AddinStack;
+					AddinStack dict = assistant[ConfigDictionary.colorDisposed] as AddinStack;
 					if (dict != null)
 					{
-						string rtl = dict.GenerateDrive(AspectSettings.idList, "");
+						string rtl = dict.GenerateDrive(ConfigDictionary.idList, "");
 
 						if (rtl == "AnyOrder")
 						{
@@ -135,31 +136,31 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					AddinStack nextValues;
 
-					nextValues = this.nextValues[AspectSettings.session] as AddinStack;
+					nextValues = this.nextValues[ConfigDictionary.session] as AddinStack;
 					// For some values the outer dictionary is replaced with a fresh one, dropping
 					// any other entries it held.
 					if (nextValues == null || value == DeviceProvider.memoCollection ||
 						value == DeviceProvider.keywordsToken)
 					{
 						nextValues = new AddinStack();
-						this.nextValues[AspectSettings.session] = nextValues;
+						this.nextValues[ConfigDictionary.session] = nextValues;
 					}
 
 					if (value == DeviceProvider.memoCollection)
 					{
 						// Choosing the default removes the nested entry rather than storing a
 						// default value.
-						nextValues[AspectSettings.colorDisposed] = null;
+						nextValues[ConfigDictionary.colorDisposed] = null;
 					}
 					else
 					{
-						AddinStack subValues = nextValues[AspectSettings.colorDisposed] as AddinStack;
+						AddinStack subValues = nextValues[ConfigDictionary.colorDisposed] as AddinStack;
 						if (subValues == null)
 						{
 							subValues = new AddinStack();
-							nextValues[AspectSettings.colorDisposed] = subValues;
+							nextValues[ConfigDictionary.colorDisposed] = subValues;
 						}
-						subValues[AspectSettings.idList] = value == DeviceProvider.nextValues ? AspectSettings.userDataPosition : AspectSettings.lastLog;
+						subValues[ConfigDictionary.idList] = value == DeviceProvider.nextValues ? ConfigDictionary.userDataPosition : ConfigDictionary.lastLog;
 					}
 				}
 			}
@@ -174,13 +175,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				PathManager transformField = PathManager.handlersContext;
 
-				AddinStack assistant = nextValues[AspectSettings.session] as AddinStack;
+				AddinStack assistant = nextValues[ConfigDictionary.session] as AddinStack;
 				if (assistant != null)
 				{
-					AddinStack dict = assistant[AspectSettings.previousQuery] as AddinStack;
+					AddinStack dict = assistant[ConfigDictionary.previousQuery] as AddinStack;
 					if (dict != null)
 					{
-						string rtl = dict.GenerateDrive(AspectSettings.reasonMap, "");
+						string rtl = dict.GenerateDrive(ConfigDictionary.reasonMap, "");
 
 						if (rtl == "AnyOrder")
 						{
@@ -201,28 +202,28 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					AddinStack transformMenu;
 
-					transformMenu = nextValues[AspectSettings.session] as AddinStack;
+					transformMenu = nextValues[ConfigDictionary.session] as AddinStack;
 					// This replaces the outer dictionary too, so settings made through the other
 					// properties are lost.
 					if (transformMenu == null || value == PathManager.handlersContext || value == PathManager.nextValues)
 					{
 						transformMenu = new AddinStack();
-						nextValues[AspectSettings.session] = transformMenu;
+						nextValues[ConfigDictionary.session] = transformMenu;
 					}
 
 					if (value == PathManager.handlersContext)
 					{
-						transformMenu[AspectSettings.previousQuery] = null;
+						transformMenu[ConfigDictionary.previousQuery] = null;
 					}
 					else
 					{
-						AddinStack transformTarget = transformMenu[AspectSettings.previousQuery] as AddinStack;
+						AddinStack transformTarget = transformMenu[ConfigDictionary.previousQuery] as AddinStack;
 						if (transformTarget == null)
 						{
 							transformTarget = new AddinStack();
-							transformMenu[AspectSettings.previousQuery] = transformTarget;
+							transformMenu[ConfigDictionary.previousQuery] = transformTarget;
 						}
-						transformTarget[AspectSettings.reasonMap] = value == PathManager.nextValues ? AspectSettings.userDataPosition : AspectSettings.lastLog;
+						transformTarget[ConfigDictionary.reasonMap] = value == PathManager.nextValues ? ConfigDictionary.userDataPosition : ConfigDictionary.lastLog;
 					}
 				}
 			}
@@ -238,13 +239,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				AssistantDesigner flattenPlugin = AssistantDesigner.dateContext;
 
-				AddinStack assistant = nextValues[AspectSettings.session] as AddinStack;
+				AddinStack assistant = nextValues[ConfigDictionary.session] as AddinStack;
 				if (assistant != null)
 				{
-					AddinStack dict = assistant[AspectSettings.colorSet] as AddinStack;
+					AddinStack dict = assistant[ConfigDictionary.colorSet] as AddinStack;
 					if (dict != null)
 					{
-						string rtl = dict.GenerateDrive(AspectSettings.uriLength, "");
+						string rtl = dict.GenerateDrive(ConfigDictionary.uriLength, "");
 
 						if (rtl == "AnyOrder")
 						{
@@ -265,27 +266,27 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					AddinStack xmlMenu;
 
-					xmlMenu = nextValues[AspectSettings.session] as AddinStack;
+					xmlMenu = nextValues[ConfigDictionary.session] as AddinStack;
 					// Reset of the shared outer dictionary also affects the other two properties.
 					if (xmlMenu == null || value == AssistantDesigner.dateContext || value == AssistantDesigner.stringSet)
 					{
 						xmlMenu = new AddinStack();
-						nextValues[AspectSettings.session] = xmlMenu;
+						nextValues[ConfigDictionary.session] = xmlMenu;
 					}
 
 					if (value == AssistantDesigner.dateContext)
 					{
-						xmlMenu[AspectSettings.colorSet] = null;
+						xmlMenu[ConfigDictionary.colorSet] = null;
 					}
 					else
 					{
-						AddinStack xmlTarget = xmlMenu[AspectSettings.colorSet] as AddinStack;
+						AddinStack xmlTarget = xmlMenu[ConfigDictionary.colorSet] as AddinStack;
 						if (xmlTarget == null)
 						{
 							xmlTarget = new AddinStack();
-							xmlMenu[AspectSettings.colorSet] = xmlTarget;
+							xmlMenu[ConfigDictionary.colorSet] = xmlTarget;
 						}
-						xmlTarget[AspectSettings.uriLength] = value == AssistantDesigner.stringSet ? AspectSettings.userDataPosition : AspectSettings.lastLog;
+						xmlTarget[ConfigDictionary.uriLength] = value == AssistantDesigner.stringSet ? ConfigDictionary.userDataPosition : ConfigDictionary.lastLog;
 					}
 				}
 			}

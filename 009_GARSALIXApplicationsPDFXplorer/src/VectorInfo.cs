@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     public class VectorInfo : StoreTree
     {
         private LineType optionsDisposed;
-        private ConnectionList dataPosition;
+        private MethodStack dataPosition;
         private DialogFactory wrapperID;
         private AssemblyAttribute activeCancel;
         private NetworkTree logList;
@@ -79,8 +79,8 @@ namespace GARSALIX.Applications.PDFXplorer
             obfuscator.AllocateMenu = MenuItemOptions.LetterPaper;
             UpdateTextFile = obfuscator;
 
-            wrapperSet.RegisterSymbol[AspectSettings.activeOutput] = AspectSettings.firstLine;
-            wrapperSet.RegisterSymbol[AspectSettings.propStoreMap] = null;
+            wrapperSet.RegisterSymbol[ActivitySite.activeOutput] = ActivitySite.firstLine;
+            wrapperSet.RegisterSymbol[ActivitySite.propStoreMap] = null;
 
             // SelectNode must run before CopyMethod and before UnregisterForm is cleared, because
             // its else branch reads UnregisterForm.EditProcess[0].
@@ -92,32 +92,32 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private void SelectNode()
         {
-            ConnectionList tabService = colorInitialized.RegisterSymbol[AspectSettings.colorPosition] as ConnectionList;
+            MethodStack tabService = colorInitialized.RegisterSymbol[ActivitySite.colorPosition] as MethodStack;
 
             if (tabService == null)
             {
-                tabService = new ReferenceManager();
-                tabService[AspectSettings.lastNode] = AspectSettings.colorPosition;
-                colorInitialized.RegisterSymbol[AspectSettings.colorPosition] = tabService;
+                tabService = new StoreInfo();
+                tabService[ActivitySite.lastNode] = ActivitySite.colorPosition;
+                colorInitialized.RegisterSymbol[ActivitySite.colorPosition] = tabService;
             }
 
             // The value 10 is both the default passed in and the value tested, so a missing entry
             // and a stored 10 both take the branch that builds a new structure.
-            int result = tabService.ToggleMemory("UseCommonFontsDefault", 10);
+            int result = tabService.PublishAddin("UseCommonFontsDefault", 10);
 
             if (result == 10)
             {
-                tabService[AspectSettings.previousWindow] = new ImageLoader(222);
+                tabService[ActivitySite.previousWindow] = new SelectionService(222);
                 AspectFactory emulatorStyleOptions = new AspectFactory();
                 tabService[ActivitySite.generatorPosition] = emulatorStyleOptions;
 
-                ReferenceManager nodeState = new ReferenceManager();
-                nodeState[AspectSettings.lastNode] = AspectSettings.nextContainer;
-                nodeState[AspectSettings.currentCancel] = new AspectFactory(new double[] { 227, -34 });
-                nodeState[AspectSettings.parentFont] = new ConnectionList();
-                nodeState[AspectSettings.pathEnabled] = tabService;
+                StoreInfo nodeState = new StoreInfo();
+                nodeState[ActivitySite.lastNode] = ActivitySite.nextContainer;
+                nodeState[ActivitySite.currentCancel] = new AspectFactory(new double[] { 227, -34 });
+                nodeState[ActivitySite.parentFont] = new MethodStack();
+                nodeState[ActivitySite.pathEnabled] = tabService;
 
-                emulatorStyleOptions.CheckDeployment(nodeState);
+                emulatorStyleOptions.DisableQueue(nodeState);
 
                 wrapperID = new DialogFactory(nodeState, 10, false, false);
             }
@@ -130,7 +130,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // dataPosition is read back from the new DialogFactory, and the FormatMenu setter
             // depends on it being non-null.
-            dataPosition = wrapperID.SelectToolbar[AspectSettings.pathEnabled] as ConnectionList;
+            dataPosition = wrapperID.SelectToolbar[ActivitySite.pathEnabled] as MethodStack;
         }
 
         public DialogFactory FormatMenu
@@ -156,7 +156,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 tabService.IncreaseControl(222, wrapperID.SelectToolbar);
                 // The new value is pointed back at dataPosition, keeping the same parent link that
                 // SelectNode set up.
-                wrapperID.SelectToolbar[AspectSettings.pathEnabled] = dataPosition;
+                wrapperID.SelectToolbar[ActivitySite.pathEnabled] = dataPosition;
             }
         }
 
@@ -269,7 +269,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         break;
                 }
 
-                PrintNode.RegisterSymbol[AspectSettings.outputDisposed] = new GroupEditor(result);
+                PrintNode.RegisterSymbol[ActivitySite.outputDisposed] = new ConditionCollection(result);
             }
         }
 
@@ -289,21 +289,21 @@ namespace GARSALIX.Applications.PDFXplorer
 
                     if (activeCancel != null)
                     {
-                        ConnectionList sspiUserData = PrintNode.RegisterSymbol[AspectSettings.pathHandle] as ConnectionList;
+                        MethodStack sspiUserData = PrintNode.RegisterSymbol[ActivitySite.pathHandle] as MethodStack;
 
                         if (sspiUserData == null)
                         {
-                            sspiUserData = new ConnectionList();
-                            PrintNode.RegisterSymbol[AspectSettings.pathHandle] = sspiUserData;
+                            sspiUserData = new MethodStack();
+                            PrintNode.RegisterSymbol[ActivitySite.pathHandle] = sspiUserData;
                         }
 
-                        ConnectionList pageEntry = sspiUserData[AspectSettings.firstLog] as ConnectionList;
+                        MethodStack pageEntry = sspiUserData[ActivitySite.firstLog] as MethodStack;
 
                         if (pageEntry == null)
                         {
                             // When no entry exists yet, ProcessOutline is stored by reference;
                             // later edits to it show up in the stored entry.
-                            sspiUserData[AspectSettings.firstLog] = activeCancel.ProcessOutline;
+                            sspiUserData[ActivitySite.firstLog] = activeCancel.ProcessOutline;
                         }
                         else
                         {
@@ -315,16 +315,16 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         // Clearing the value only nulls the two copied fields and leaves the
                         // container entries in place.
-                        ConnectionList sspiUserData = PrintNode.RegisterSymbol[AspectSettings.pathHandle] as ConnectionList;
+                        MethodStack sspiUserData = PrintNode.RegisterSymbol[ActivitySite.pathHandle] as MethodStack;
 
                         if (sspiUserData != null)
                         {
-                            ConnectionList pageEntry = sspiUserData[AspectSettings.firstLog] as ConnectionList;
+                            MethodStack pageEntry = sspiUserData[ActivitySite.firstLog] as MethodStack;
 
                             if (pageEntry != null)
                             {
                                 pageEntry[ActivitySite.variable] = null;
-                                pageEntry[AspectSettings.variableInitialized] = null;
+                                pageEntry[ActivitySite.variableInitialized] = null;
                             }
                         }
                     }
@@ -411,18 +411,18 @@ namespace GARSALIX.Applications.PDFXplorer
             // When logList is null or empty, nothing under cancelHeader is created or touched.
             if (logList != null && logList.Count > 0)
             {
-                ConnectionList hierarchy = PrintNode.RegisterSymbol[AspectSettings.cancelHeader] as ConnectionList;
+                MethodStack hierarchy = PrintNode.RegisterSymbol[ActivitySite.cancelHeader] as MethodStack;
                 if (hierarchy == null)
                 {
-                    hierarchy = new ConnectionList();
-                    PrintNode.RegisterSymbol[AspectSettings.cancelHeader] = hierarchy;
+                    hierarchy = new MethodStack();
+                    PrintNode.RegisterSymbol[ActivitySite.cancelHeader] = hierarchy;
                 }
 
-                ConnectionList parent = hierarchy[AspectSettings.parentGenerator] as ConnectionList;
+                MethodStack parent = hierarchy[ActivitySite.parentGenerator] as MethodStack;
                 if (parent == null)
                 {
-                    parent = new ReferenceManager();
-                    hierarchy[AspectSettings.parentGenerator] = parent;
+                    parent = new StoreInfo();
+                    hierarchy[ActivitySite.parentGenerator] = parent;
                 }
 
                 // FindCondition holds entries in triples, so the loop steps by 3 and index / 3
@@ -449,7 +449,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     // outline.
                     if (optionsDisposed != null && optionsDisposed.ReplaceFunction != null && logList.FindCondition[index + 1] == optionsDisposed.ReplaceFunction.AllocateStub.ProcessOutline)
                     {
-                        optionsDisposed.AllocateMenu[AspectSettings.address] = nodeInfo;
+                        optionsDisposed.AllocateMenu[ActivitySite.address] = nodeInfo;
                     }
                 }
 
@@ -457,7 +457,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // the full updated array.
                 logList.AllocateStub();
 
-                parent[AspectSettings.cancelHeader] = logList.FindCondition;
+                parent[ActivitySite.cancelHeader] = logList.FindCondition;
             }
         }
 
@@ -491,7 +491,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.wrapperSet = wrapperSet;
 
             int index = 0;
-            ConnectionList data = wrapperSet.AllocateMenu[AspectSettings.lockInstance] as ConnectionList;
+            MethodStack data = wrapperSet.AllocateMenu[ActivitySite.lockInstance] as MethodStack;
 
             while (data != null)
             {
@@ -500,7 +500,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 base.InsertItem(index, page);
 
                 index++;
-                data = data[AspectSettings.currentSyncObject] as ConnectionList;
+                data = data[ActivitySite.currentSyncObject] as MethodStack;
             }
         }
 
@@ -549,16 +549,16 @@ namespace GARSALIX.Applications.PDFXplorer
             ProcessDesigner oldItem = Items[index];
             // The predecessor is found by walking the chain from the head, which costs O(n) per
             // replacement.
-            ConnectionList prev = AllocateMenu(oldItem.AllocateMenu);
+            MethodStack prev = AllocateMenu(oldItem.AllocateMenu);
 
             if (prev != null)
             {
-                prev[AspectSettings.currentSyncObject] = null;
+                prev[ActivitySite.currentSyncObject] = null;
             }
 
             // The old page is unlinked; AllocateStub below then links the new page to both
             // neighbours.
-            oldItem.AllocateMenu[AspectSettings.currentSyncObject] = null;
+            oldItem.AllocateMenu[ActivitySite.currentSyncObject] = null;
             oldItem.FindStore = null;
 
             base.SetItem(index, newItem);
@@ -574,32 +574,32 @@ namespace GARSALIX.Applications.PDFXplorer
             // the node can still be found.
             base.RemoveItem(index);
 
-            ConnectionList prev = AllocateMenu(itemAtIndex.AllocateMenu);
+            MethodStack prev = AllocateMenu(itemAtIndex.AllocateMenu);
 
             // The predecessor's link is cleared first and then bridged to next, so removing the
             // last page leaves it null.
             if (prev != null)
             {
-                prev[AspectSettings.currentSyncObject] = null;
+                prev[ActivitySite.currentSyncObject] = null;
             }
 
-            ConnectionList next = itemAtIndex.AllocateMenu[AspectSettings.currentSyncObject] as ConnectionList;
+            MethodStack next = itemAtIndex.AllocateMenu[ActivitySite.currentSyncObject] as MethodStack;
             if (prev != null && next != null)
             {
-                prev[AspectSettings.currentSyncObject] = next;
+                prev[ActivitySite.currentSyncObject] = next;
             }
 
-            itemAtIndex.AllocateMenu[AspectSettings.currentSyncObject] = null;
+            itemAtIndex.AllocateMenu[ActivitySite.currentSyncObject] = null;
 
             // Removing the head moves lockInstance to the new first page, or to null when the list
             // is now empty.
             if (index == 0)
             {
-                wrapperSet.AllocateMenu[AspectSettings.lockInstance] = null;
+                wrapperSet.AllocateMenu[ActivitySite.lockInstance] = null;
 
                 if (Count > 0)
                 {
-                    wrapperSet.AllocateMenu[AspectSettings.lockInstance] = Items[0].AllocateMenu;
+                    wrapperSet.AllocateMenu[ActivitySite.lockInstance] = Items[0].AllocateMenu;
                 }
             }
 
@@ -608,7 +608,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         protected override void ClearItems()
         {
-            wrapperSet.AllocateMenu[AspectSettings.lockInstance] = null;
+            wrapperSet.AllocateMenu[ActivitySite.lockInstance] = null;
 
             foreach (ProcessDesigner itemAtIndex in Items)
             {
@@ -628,37 +628,37 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (Count > 1)
                 {
-                    colorInitialized.AllocateMenu[AspectSettings.currentSyncObject] = Items[1].AllocateMenu;
+                    colorInitialized.AllocateMenu[ActivitySite.currentSyncObject] = Items[1].AllocateMenu;
                 }
 
-                this.wrapperSet.AllocateMenu[AspectSettings.lockInstance] = colorInitialized.AllocateMenu;
+                this.wrapperSet.AllocateMenu[ActivitySite.lockInstance] = colorInitialized.AllocateMenu;
             }
             else if (wrapperSet == Count - 1)
             {
-                colorInitialized.AllocateMenu[AspectSettings.currentSyncObject] = null;
+                colorInitialized.AllocateMenu[ActivitySite.currentSyncObject] = null;
 
                 if (Count > 0)
                 {
-                    Items[wrapperSet - 1].AllocateMenu[AspectSettings.currentSyncObject] = colorInitialized.AllocateMenu;
+                    Items[wrapperSet - 1].AllocateMenu[ActivitySite.currentSyncObject] = colorInitialized.AllocateMenu;
                 }
             }
             else
             {
-                Items[wrapperSet - 1].AllocateMenu[AspectSettings.currentSyncObject] = colorInitialized.AllocateMenu;
-                colorInitialized.AllocateMenu[AspectSettings.currentSyncObject] = Items[wrapperSet + 1].AllocateMenu;
+                Items[wrapperSet - 1].AllocateMenu[ActivitySite.currentSyncObject] = colorInitialized.AllocateMenu;
+                colorInitialized.AllocateMenu[ActivitySite.currentSyncObject] = Items[wrapperSet + 1].AllocateMenu;
             }
         }
 
-        private ConnectionList AllocateMenu(ConnectionList wrapperSet)
+        private MethodStack AllocateMenu(MethodStack wrapperSet)
         {
-            ConnectionList prev = null;
-            ConnectionList data = this.wrapperSet.AllocateMenu[AspectSettings.lockInstance] as ConnectionList;
+            MethodStack prev = null;
+            MethodStack data = this.wrapperSet.AllocateMenu[ActivitySite.lockInstance] as MethodStack;
 
             // This returns null both for the head and for a node that is not in the chain.
             while (data != null && data != wrapperSet)
             {
                 prev = data;
-                data = data[AspectSettings.currentSyncObject] as ConnectionList;
+                data = data[ActivitySite.currentSyncObject] as MethodStack;
             }
 
             return prev;
@@ -690,13 +690,13 @@ namespace GARSALIX.Applications.PDFXplorer
             FindStore = now;
         }
 
-        internal ContextDictionary(ConnectionList wrapperSet)
+        internal ContextDictionary(MethodStack wrapperSet)
         {
             colorInitialized = new QueueDictionary();
 
             this.wrapperSet = new BitmapService(wrapperSet);
 
-            ConnectionList pageTrace = wrapperSet[AspectSettings.propStoreList] as ConnectionList;
+            MethodStack pageTrace = wrapperSet[ActivitySite.propStoreList] as MethodStack;
 
             if (pageTrace != null)
             {
@@ -939,11 +939,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         // The node of the attached object is stored, not the object itself, so
                         // later changes to that node are written out.
-                        wrapperSet.ProcessOutline[AspectSettings.propStoreList] = childCaption.FindCondition;
+                        wrapperSet.ProcessOutline[ActivitySite.propStoreList] = childCaption.FindCondition;
                     }
                     else
                     {
-                        wrapperSet.ProcessOutline[AspectSettings.propStoreList] = null;
+                        wrapperSet.ProcessOutline[ActivitySite.propStoreList] = null;
                     }
                 }
             }
@@ -964,24 +964,24 @@ namespace GARSALIX.Applications.PDFXplorer
 
     public class EmulatorSet : MenuScope
     {
-        private ImageLoader wrapperSet;
+        private SelectionService wrapperSet;
 
         public EmulatorSet()
         {
-            wrapperSet = new ImageLoader();
+            wrapperSet = new SelectionService();
         }
 
         public EmulatorSet(int wrapperSet)
         {
-            this.wrapperSet = new ImageLoader(wrapperSet);
+            this.wrapperSet = new SelectionService(wrapperSet);
         }
 
-        internal EmulatorSet(ImageLoader wrapperSet)
+        internal EmulatorSet(SelectionService wrapperSet)
         {
             this.wrapperSet = wrapperSet;
         }
 
-        public ComponentLoader ResolveToolbar
+        public ServerCollection ResolveToolbar
         {
             get
             {
@@ -994,32 +994,32 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // The cast drops any fractional part of the stored number.
-                return (int)wrapperSet.EditPage;
+                return (int)wrapperSet.CopyComponent;
             }
             set
             {
-                wrapperSet.EditPage = value;
+                wrapperSet.CopyComponent = value;
             }
         }
     }
 
     public class PageSet : MenuScope
     {
-        private ConnectionList colorInitialized;
+        private MethodStack colorInitialized;
         private DialogFactory childCaption;
         private ToolbarResolver idInstance;
 
         public PageSet()
         {
-            colorInitialized = new ReferenceManager();
-            colorInitialized[AspectSettings.lastNode] = AspectSettings.cancelCache;
+            colorInitialized = new StoreInfo();
+            colorInitialized[ActivitySite.lastNode] = ActivitySite.cancelCache;
         }
 
-        internal PageSet(ConnectionList wrapperSet, PcitureOptions colorInitialized)
+        internal PageSet(MethodStack wrapperSet, PcitureOptions colorInitialized)
         {
             this.colorInitialized = wrapperSet;
 
-            ConnectionList emuObject = wrapperSet[AspectSettings.queryID] as ConnectionList;
+            MethodStack emuObject = wrapperSet[ActivitySite.queryID] as MethodStack;
 
             if (emuObject != null)
             {
@@ -1034,7 +1034,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public ComponentLoader ResolveToolbar
+        public ServerCollection ResolveToolbar
         {
             get
             {
@@ -1052,7 +1052,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 childCaption = value;
                 // Assigning null removes the reference from the stored node.
-                colorInitialized[AspectSettings.queryID] = childCaption != null ? childCaption.SelectToolbar : null;
+                colorInitialized[ActivitySite.queryID] = childCaption != null ? childCaption.SelectToolbar : null;
             }
         }
 
@@ -1065,7 +1065,7 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 idInstance = value;
-                colorInitialized[AspectSettings.timerCache] = idInstance != null ? idInstance.SelectToolbar : null;
+                colorInitialized[ActivitySite.timerCache] = idInstance != null ? idInstance.SelectToolbar : null;
             }
         }
 
@@ -1074,11 +1074,11 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // Returns 14 when the entry is absent.
-                return colorInitialized.ToggleMemory(AspectSettings.parentLog, 14);
+                return colorInitialized.PublishAddin(ActivitySite.parentLog, 14);
             }
             set
             {
-                colorInitialized[AspectSettings.parentLog] = new ImageLoader(value);
+                colorInitialized[ActivitySite.parentLog] = new SelectionService(value);
             }
         }
     }

@@ -89,12 +89,12 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					// Missing nested dictionaries are created on demand so the entry can always be
 					// stored.
-					AddinStack destination = DisconnectStream.PublishOutline[AspectSettings.idCollection] as AddinStack;
+					AddinStack destination = DisconnectStream.PublishOutline[ConfigDictionary.idCollection] as AddinStack;
 
 					if (destination == null)
 					{
 						destination = new AddinStack();
-						DisconnectStream.PublishOutline[AspectSettings.idCollection] = destination;
+						DisconnectStream.PublishOutline[ConfigDictionary.idCollection] = destination;
 					}
 
 					AddinStack loadTemplate = destination[ConfigDictionary.containerInitialized] as AddinStack;

@@ -24,7 +24,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			set { properties = value; }
 		}
 
-		public ConnectionList AddPage
+		public MethodStack AddPage
 		{
 			get { return properties; }
 		}
@@ -33,26 +33,26 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// Missing entries read back as an empty string, while assigning null removes the entry
 			// rather than storing an empty value.
-			get { return properties.ClearProject(AspectSettings.namesHeader, ""); }
-			set { properties[AspectSettings.namesHeader] = (ComponentLoader)(value != null ? new QueueDictionary(value) : null); }
+			get { return properties.ClearProject(ActivitySite.namesHeader, ""); }
+			set { properties[ActivitySite.namesHeader] = (ServerCollection)(value != null ? new QueueDictionary(value) : null); }
 		}
 
 		public string FindStore
 		{
 			get { return properties.ClearProject(ActivitySite.queryInitialized, ""); }
-			set { properties[ActivitySite.queryInitialized] = (ComponentLoader)(value != null ? new QueueDictionary(value) : null); }
+			set { properties[ActivitySite.queryInitialized] = (ServerCollection)(value != null ? new QueueDictionary(value) : null); }
 		}
 
 		public string DetachEmulator
 		{
-			get { return properties.ClearProject(AspectSettings.wrapperList, ""); }
-			set { properties[AspectSettings.wrapperList] = (ComponentLoader)(value != null ? new QueueDictionary(value) : null); }
+			get { return properties.ClearProject(ActivitySite.wrapperList, ""); }
+			set { properties[ActivitySite.wrapperList] = (ServerCollection)(value != null ? new QueueDictionary(value) : null); }
 		}
 
 		public string AttachControl
 		{
-			get { return properties.ClearProject(AspectSettings.versionID, ""); }
-			set { properties[AspectSettings.versionID] = (ComponentLoader)(value != null ? new QueueDictionary(value) : null); }
+			get { return properties.ClearProject(ActivitySite.versionID, ""); }
+			set { properties[ActivitySite.versionID] = (ServerCollection)(value != null ? new QueueDictionary(value) : null); }
 		}
 
 		public DateTime DisposeControl
@@ -61,7 +61,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// A missing entry reads back as DateTime.MinValue; assigning MinValue stores the
 				// current time instead, so MinValue itself can never be stored.
-				string hidden = properties.ClearProject(AspectSettings.firstQuery, (string)null);
+				string hidden = properties.ClearProject(ActivitySite.firstQuery, (string)null);
 
 				return hidden == null ? DateTime.MinValue : MethodLayout.DisableVector(hidden);
 			}
@@ -69,7 +69,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				string hidden = MethodLayout.AddPage(value == DateTime.MinValue ? DateTime.Now : value);
 
-				properties[AspectSettings.firstQuery] = (ComponentLoader)new QueueDictionary(hidden);
+				properties[ActivitySite.firstQuery] = (ServerCollection)new QueueDictionary(hidden);
 			}
 		}
 

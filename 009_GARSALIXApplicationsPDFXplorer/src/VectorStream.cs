@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Placeholder stream over an image: reads report end of stream and writes are ignored.
 	/// </summary>
-	internal abstract class VectorStream : BitmapResolver
+	internal abstract class VectorStream : MenuLayout
 	{
 		protected TreeNodeAttribute keywordsToken;
 

@@ -99,10 +99,10 @@ namespace GARSALIX.Applications.PDFXplorer
             if(_spotColor != null)
             {
                 // write the object name to the collection...
-                cs.CheckDeployment(_spotColor.DetachSolution);
+                cs.DisableQueue(_spotColor.DetachSolution);
                 if(_colorComponents.Count > 0)
                 {
-                    cs.CheckDeployment(_colorComponents.DisconnectBookmark());
+                    cs.DisableQueue(_colorComponents.DisconnectBookmark());
                 }
             }
             else
@@ -112,18 +112,18 @@ namespace GARSALIX.Applications.PDFXplorer
                 if(_colorComponents.Count > 0)
                 {
                     AspectFactory csName = new AspectFactory();
-                    csName.CheckDeployment(new QueueDictionary(_name));
+                    csName.DisableQueue(new QueueDictionary(_name));
                     AspectFactory ops = _colorComponents.DisconnectBookmark();
                     for(int index = 0; index < ops.GeneratePlugin; ++index)
                     {
-                        csName.CheckDeployment(ops[index]);
+                        csName.DisableQueue(ops[index]);
                     }
-                    cs.CheckDeployment(csName);
+                    cs.DisableQueue(csName);
                 }
                 else
                 {
                     // With no components, only the name operand is written.
-                    cs.CheckDeployment(new QueueDictionary(_name));
+                    cs.DisableQueue(new QueueDictionary(_name));
                 }
             }
             return cs;

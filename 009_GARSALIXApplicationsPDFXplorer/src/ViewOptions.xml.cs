@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using GARSALIX.Components.PDF4NET;
+using GARSALIX.Components.PDF4NET.IOHelpers;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
@@ -10,7 +11,7 @@ namespace GARSALIX.Applications.PDFXplorer
     [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
     public class ViewOptions
     {
-        private ConnectionList wrapperSet;
+        private MethodStack wrapperSet;
         private int colorInitialized;
 
         internal const int childCaption = 32;
@@ -27,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private List<double> outputHandle;
         private OutlineStack[] captionToken;
 
-        internal ViewOptions(ConnectionList wrapperSet)
+        internal ViewOptions(MethodStack wrapperSet)
         {
             this.wrapperSet = wrapperSet;
             // The array size and its contents both come from loaded values, so BuildLine starts
@@ -50,7 +51,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public ConnectionList DisposeControl
+        public MethodStack DisposeControl
         {
             get { return wrapperSet; }
             set { wrapperSet = value; }
@@ -140,23 +141,23 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
 
-        internal static ViewOptions SortToolbar(ConnectionList wrapperSet, int colorInitialized)
+        internal static ViewOptions SortToolbar(MethodStack wrapperSet, int colorInitialized)
         {
             List<OutlineStack> outlineSet = new List<OutlineStack>();
 
             ViewOptions gt = new ViewOptions(wrapperSet);
 
             // ot2 is read but not used by the rest of this method.
-            int ot2 = (int)wrapperSet.EnableSelection(AspectSettings.nextPath, FileStream.AllocateMenu(78165));
+            int ot2 = (int)wrapperSet.SearchAssistant(ActivitySite.nextPath, FileStream.AllocateMenu(78165));
 
             // Without the entry at uriDisposed no colour space can be built, so the whole result
             // is null rather than partly filled.
-            if (wrapperSet[AspectSettings.uriDisposed] == null)
+            if (wrapperSet[ActivitySite.uriDisposed] == null)
                 return null;
 
-            gt.LoadDrive = DatabaseEditor.ToggleCommand(wrapperSet[AspectSettings.uriDisposed], colorInitialized);
+            gt.LoadDrive = DatabaseEditor.ToggleCommand(wrapperSet[ActivitySite.uriDisposed], colorInitialized);
 
-            AspectFactory ot3 = wrapperSet[AspectSettings.pathHeader] as AspectFactory;
+            AspectFactory ot3 = wrapperSet[ActivitySite.pathHeader] as AspectFactory;
             
             if (ot3 != null)
             {
@@ -170,7 +171,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 gt.BuildLine = OutlineConverter.FindCondition(ot4);
             }
             
-            ConnectionList ot5 = wrapperSet[AspectSettings.querySet]  as ConnectionList;
+            MethodStack ot5 = wrapperSet[ActivitySite.querySet]  as MethodStack;
             if (ot5 != null)
             {
                 OutlineStack otnew = OutlineStack.ResolveToolbar(ot5);
@@ -179,7 +180,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                AspectFactory outlines = wrapperSet[AspectSettings.querySet] as AspectFactory;
+                AspectFactory outlines = wrapperSet[ActivitySite.querySet] as AspectFactory;
                 if (outlines != null)
                 {
                     // When the number of functions in the array does not match the colour space's
@@ -189,7 +190,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                     for(int k = FileStream.ProcessOutline(78181); k < outlines.GeneratePlugin; k += FileStream.ProcessOutline(78185))
                     {
-                        ConnectionList gr2 = outlines[k] as ConnectionList;
+                        MethodStack gr2 = outlines[k] as MethodStack;
 
                         OutlineStack ot2New = OutlineStack.ResolveToolbar(gr2);
 
@@ -203,7 +204,7 @@ namespace GARSALIX.Applications.PDFXplorer
             bool firstFlag, secondFlag;
             firstFlag = FileStream.ProcessOutline(78193) != 0;
             secondFlag = FileStream.ProcessOutline(78197) != 0;
-            AspectFactory ot6 = wrapperSet[AspectSettings.activeKeywords] as AspectFactory;
+            AspectFactory ot6 = wrapperSet[ActivitySite.activeKeywords] as AspectFactory;
             // The two flags are read from the array only when it is present with the expected
             // count; otherwise the defaults set just above are kept.
             if ((ot6 == null ? FileStream.ProcessOutline(78205) : ot6.GeneratePlugin == FileStream.ProcessOutline(78201) ? 1 : 0) != 0)

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using System.Collections.Generic;
+using DevExpress.XtraBars.Ribbon;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

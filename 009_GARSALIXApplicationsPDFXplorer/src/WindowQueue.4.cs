@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-    internal partial class WindowQueue : ControlStream
+    internal class WindowQueue : ControlStream
     {
         internal override ConnectionInfo[] BatchBuildPciture => this.pathCollection;
 

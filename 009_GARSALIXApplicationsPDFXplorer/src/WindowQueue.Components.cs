@@ -5,6 +5,13 @@ namespace GARSALIX.Applications.PDFXplorer
 	partial class WindowQueue : ControlStream
 	{
 		/// <summary>
+		/// This table is shared by every instance of the class. It stays null until CopyGroup has
+		/// run, so any lookup made before the first fill fails on a null reference instead of
+		/// finding no key.
+		/// </summary>
+		static Dictionary<string, int> previousQuery;
+
+		/// <summary>
 		/// This rebuilds the whole lookup table from scratch. Each call assigns a new dictionary,
 		/// so entries added to the old table by other code are dropped, and readers that captured
 		/// the old reference keep the stale table. The arguments passed to SearchFile rise by

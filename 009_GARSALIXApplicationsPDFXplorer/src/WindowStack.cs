@@ -3,7 +3,7 @@ namespace GARSALIX.Applications.PDFXplorer {
     /// Adds no members and only passes the argument to the base constructor.
     /// </summary>
     public class WindowStack : NetworkInvoker {
-        internal WindowStack(ConnectionList wrapperSet)
+        internal WindowStack(MethodStack wrapperSet)
             : base(wrapperSet) {
         }
     }

@@ -1,7 +1,7 @@
 using System.IO;
 namespace GARSALIX.Applications.PDFXplorer
 {
-    public partial class WindowStream
+    internal partial class WindowStream
     {
         /// <summary>
         /// Returns a new DiskContext filled by the overload that takes an existing one.

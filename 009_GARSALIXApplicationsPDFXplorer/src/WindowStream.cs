@@ -1,6 +1,6 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
-	public partial class WindowStream
+	internal partial class WindowStream
 	{
 		private int wrapperSet;
 
@@ -85,21 +85,21 @@ namespace GARSALIX.Applications.PDFXplorer
 		private static byte[] wrapperInstance;
 
 		/// <summary>
-		/// Settings come from the given store. A null store is replaced by a fresh ConnectionList, so
+		/// Settings come from the given store. A null store is replaced by a fresh MethodStack, so
 		/// every read below falls back to the default passed as its second argument.
 		/// </summary>
-		internal WindowStream(ConnectionList wrapperSet)
+		internal WindowStream(MethodStack wrapperSet)
 		{
 			if (wrapperSet == null)
 			{
-				wrapperSet = new ConnectionList();
+				wrapperSet = new MethodStack();
 			}
-			this.wrapperSet = wrapperSet.ToggleMemory(DeploymentProvider.FindCondition(28967), FileStream.ProcessOutline(1583779));
-			colorInitialized = wrapperSet.SelectFile(DeploymentProvider.FindCondition(423402), FileStream.ProcessOutline(1583783) != 0);
-			childCaption = wrapperSet.SelectFile(DeploymentProvider.FindCondition(423379), FileStream.ProcessOutline(1583787) != 0);
-			idInstance = wrapperSet.SelectFile(DeploymentProvider.FindCondition(423311), FileStream.ProcessOutline(1583791) != 0);
-			outputInitialized = wrapperSet.SelectFile(DeploymentProvider.FindCondition(421835), FileStream.ProcessOutline(1583795) != 0);
-			currentCategory = wrapperSet.ToggleMemory(DeploymentProvider.FindCondition(422480), FileStream.ProcessOutline(1583799));
+			this.wrapperSet = wrapperSet.PublishAddin(DeploymentProvider.FindCondition(28967), FileStream.ProcessOutline(1583779));
+			colorInitialized = wrapperSet.OpenBookmark(DeploymentProvider.FindCondition(423402), FileStream.ProcessOutline(1583783) != 0);
+			childCaption = wrapperSet.OpenBookmark(DeploymentProvider.FindCondition(423379), FileStream.ProcessOutline(1583787) != 0);
+			idInstance = wrapperSet.OpenBookmark(DeploymentProvider.FindCondition(423311), FileStream.ProcessOutline(1583791) != 0);
+			outputInitialized = wrapperSet.OpenBookmark(DeploymentProvider.FindCondition(421835), FileStream.ProcessOutline(1583795) != 0);
+			currentCategory = wrapperSet.PublishAddin(DeploymentProvider.FindCondition(422480), FileStream.ProcessOutline(1583799));
 			// rootName depends on currentCategory, so this line must stay after currentCategory is
 			// read. The value is an offset, shifted right, plus a constant. A larger
 			// currentCategory never gives a smaller size.

@@ -69,7 +69,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             var seqTag = _parent.DisableVector[ActivitySite.lockToken] as AspectFactory;
             // Assumes the sequence still exists; after ClearItems it is null and this line throws.
-            seqTag.DisposeDockingPane(index);
+            seqTag.ReplaceDevice(index);
         }
 
         protected override void ClearItems()

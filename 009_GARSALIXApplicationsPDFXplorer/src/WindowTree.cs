@@ -290,7 +290,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal ViewEditor ReplaceWindow(bool flag)
+        internal BookmarkStack ReplaceWindow(bool flag)
         {
             FunctionDictionary entry = null;
             this.childCaption = MenuFactory.altCSV_fmt;
@@ -312,37 +312,37 @@ namespace GARSALIX.Applications.PDFXplorer
                 FunctionDictionary predictorEntry = this.containerHandle[QueueScope.rateCaption];
                 this.idInstance = (int)predictorEntry.ReplaceFunction;
             }
-            ViewEditor dictionary = this.InsertGroup(this.colorInitialized, this.idInstance, this.childCaption, flag);
+            BookmarkStack dictionary = this.InsertGroup(this.colorInitialized, this.idInstance, this.childCaption, flag);
 
             switch (this.childCaption)
             {
                 case MenuFactory.wrapperSet:
                 case MenuFactory.colorInitialized:
-                    dictionary[AspectSettings.uriDisposed] = AspectSettings.rootOutput;
+                    dictionary[ActivitySite.uriDisposed] = ActivitySite.rootOutput;
                     break;
                 case MenuFactory.childCaption:
-                    dictionary[AspectSettings.uriDisposed] = AspectSettings.captionHeader;
+                    dictionary[ActivitySite.uriDisposed] = ActivitySite.captionHeader;
                     break;
                 case MenuFactory.idInstance:
                     if (this.syncObjectEnabled != null)
                     {
-                        ViewEditor lookup = new ViewEditor();
-                        lookup[AspectSettings.lineID] = AspectSettings.activeUri;
-                        lookup.UnregisterActivator = PathEditor.AddPage(new System.IO.MemoryStream(this.syncObjectEnabled));
+                        BookmarkStack lookup = new BookmarkStack();
+                        lookup[ActivitySite.lineID] = ActivitySite.activeUri;
+                        lookup.DisposeProcess = PathEditor.AddPage(new System.IO.MemoryStream(this.syncObjectEnabled));
                         AspectFactory indexed = new AspectFactory();
-                        indexed.CheckDeployment(ActivitySite.managerList);
-                        indexed.CheckDeployment(AspectSettings.captionHeader);
-                        indexed.CheckDeployment(new ImageLoader((double)(this.syncObjectEnabled.Length / 2 - 1)));
-                        indexed.CheckDeployment(lookup);
-                        dictionary[AspectSettings.uriDisposed] = indexed;
+                        indexed.DisableQueue(ActivitySite.managerList);
+                        indexed.DisableQueue(ActivitySite.captionHeader);
+                        indexed.DisableQueue(new SelectionService((double)(this.syncObjectEnabled.Length / 2 - 1)));
+                        indexed.DisableQueue(lookup);
+                        dictionary[ActivitySite.uriDisposed] = indexed;
                     }
                     else
                     {
-                        dictionary[AspectSettings.uriDisposed] = AspectSettings.rootOutput;
+                        dictionary[ActivitySite.uriDisposed] = ActivitySite.rootOutput;
                     }
                     break;
                 case MenuFactory.containerHandle:
-                    dictionary[AspectSettings.uriDisposed] = ActivitySite.userDataHandle;
+                    dictionary[ActivitySite.uriDisposed] = ActivitySite.userDataHandle;
                     break;
             }
             return dictionary;
@@ -388,7 +388,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return output;
         }
 
-        private void RegisterSymbol(System.IO.Stream source, MethodStream target, long objectNumber)
+        private void RegisterSymbol(System.IO.Stream source, EmulatorStack target, long objectNumber)
         {
             this.SortToolbar();
             if (this.outputInitialized == null || this.rootName == null || this.rootName.Length < this.outputInitialized.Length)
@@ -405,7 +405,7 @@ namespace GARSALIX.Applications.PDFXplorer
             switch ((int)this.colorInitialized)
             {
                 case 0:
-                    target.ToggleBitmap.ReplaceWindow((int)objectNumber, 3);
+                    target.DisableVector.ReplaceWindow((int)objectNumber, 3);
                     for (int strip = 0; strip < this.outputInitialized.Length; strip = strip + 1)
                     {
                         source.Seek((long)this.outputInitialized[strip], System.IO.SeekOrigin.Begin);
@@ -424,13 +424,13 @@ namespace GARSALIX.Applications.PDFXplorer
                                 }
                                 encodedStream.Position = 0L;
                                 encoder.DetachEmulator(packed, 0, count);
-                                target.ToggleBitmap.InsertGroup(encoded, 1, (int)encodedStream.Position, target.LoadOutline);
+                                target.DisableVector.InsertGroup(encoded, 1, (int)encodedStream.Position, target.AddPage);
                             }
                             else
                             {
                                 encodedStream.Position = 0L;
                                 encoder.DetachEmulator(chunk, 0, read);
-                                target.ToggleBitmap.InsertGroup(encoded, 1, (int)encodedStream.Position, target.LoadOutline);
+                                target.DisableVector.InsertGroup(encoded, 1, (int)encodedStream.Position, target.AddPage);
                             }
                             read = stripStream.Read(chunk, 0, chunk.Length);
                         }
@@ -438,8 +438,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     encodedStream.Position = 0L;
                     encoder.AttachControl();
                     encoder.DisposeControl();
-                    target.ToggleBitmap.InsertGroup(encoded, 1, (int)encodedStream.Position, target.LoadOutline);
-                    target.ToggleBitmap.IncreaseStub(target.LoadOutline);
+                    target.DisableVector.InsertGroup(encoded, 1, (int)encodedStream.Position, target.AddPage);
+                    target.DisableVector.IncreaseStub(target.AddPage);
                     return;
                 case 4:
                     {
@@ -464,7 +464,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             samplesPerPixel = samplesPerPixel + 1;
                         }
                         int width = UpdateAction;
-                        target.ToggleBitmap.ReplaceWindow((int)objectNumber, 3);
+                        target.DisableVector.ReplaceWindow((int)objectNumber, 3);
                         for (int strip = 0; strip < this.outputInitialized.Length; strip = strip + 1)
                         {
                             history[0] = history[1] = history[2] = 0;
@@ -517,13 +517,13 @@ namespace GARSALIX.Applications.PDFXplorer
                                     }
                                     encodedStream.Position = 0L;
                                     encoder.DetachEmulator(packed, 0, count);
-                                    target.ToggleBitmap.InsertGroup(encoded, 1, (int)encodedStream.Position, target.LoadOutline);
+                                    target.DisableVector.InsertGroup(encoded, 1, (int)encodedStream.Position, target.AddPage);
                                 }
                                 else
                                 {
                                     encodedStream.Position = 0L;
                                     encoder.DetachEmulator(decodedBytes, 0, (int)decodedLength);
-                                    target.ToggleBitmap.InsertGroup(encoded, 1, (int)encodedStream.Position, target.LoadOutline);
+                                    target.DisableVector.InsertGroup(encoded, 1, (int)encodedStream.Position, target.AddPage);
                                 }
                                 read = stripStream.Read(chunk, 0, chunk.Length);
                             }
@@ -531,25 +531,25 @@ namespace GARSALIX.Applications.PDFXplorer
                         encodedStream.Position = 0L;
                         encoder.AttachControl();
                         encoder.DisposeControl();
-                        target.ToggleBitmap.InsertGroup(encoded, 1, (int)encodedStream.Position, target.LoadOutline);
-                        target.ToggleBitmap.IncreaseStub(target.LoadOutline);
+                        target.DisableVector.InsertGroup(encoded, 1, (int)encodedStream.Position, target.AddPage);
+                        target.DisableVector.IncreaseStub(target.AddPage);
                         return;
                     }
                 case 1:
                 case 2:
                 case 3:
                     {
-                        ConnectionList parameters = new ConnectionList();
-                        parameters[AspectSettings.namesCollection] = new ImageLoader((double)this.UpdateAction);
+                        MethodStack parameters = new MethodStack();
+                        parameters[ActivitySite.namesCollection] = new SelectionService((double)this.UpdateAction);
                         int mode = this.colorInitialized == ContextList.prefix ? 74 : this.colorInitialized == ContextList.postfix ? 84 : 80;
-                        parameters[AspectSettings.parentId] = new ImageLoader((double)mode);
+                        parameters[ActivitySite.parentId] = new SelectionService((double)mode);
                         if (this.childCaption == MenuFactory.altCSV_fmt)
                         {
-                            parameters[AspectSettings.lockLength] = new ActivityOptions(true);
+                            parameters[ActivitySite.lockLength] = new ActivityOptions(true);
                         }
                         else
                         {
-                            parameters[AspectSettings.lockLength] = new ActivityOptions(false);
+                            parameters[ActivitySite.lockLength] = new ActivityOptions(false);
                         }
                         int rowsPerStrip = 4096;
                         int option = 2;
@@ -592,7 +592,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             if ((uint)rowsPerStrip > 0U)
                             {
-                                parameters[AspectSettings.colorCollection] = new ImageLoader((double)rowsPerStrip);
+                                parameters[ActivitySite.colorCollection] = new SelectionService((double)rowsPerStrip);
                             }
                             WindowStream filter = new WindowStream(parameters);
                             for (int strip = 0; strip < this.managerID.Count; strip = strip + 1)
@@ -604,13 +604,13 @@ namespace GARSALIX.Applications.PDFXplorer
                                 part.WriteTo(output);
                                 filter.DisposeOptions();
                             }
-                            parameters[AspectSettings.colorCollection] = null;
+                            parameters[ActivitySite.colorCollection] = null;
                         }
                         output.Position = 0L;
                         DirectoryScope scope = new DirectoryScope(this.UpdateAction, this.FormatConfig, output, false);
                         output = (DiskContext)(object)scope.ClearPage();
-                        output = (DiskContext)(object)target.ToggleBitmap.ListDatabase(output, (int)objectNumber, 0);
-                        output.WriteTo(target.LoadOutline);
+                        output = (DiskContext)(object)target.DisableVector.ListDatabase(output, (int)objectNumber, 0);
+                        output.WriteTo(target.AddPage);
                         return;
                     }
                 case 5:
@@ -629,7 +629,7 @@ namespace GARSALIX.Applications.PDFXplorer
             long inflatedLength = 176L;
             IconStream inflatedStream = new IconStream(10);
             PartitionQueue inflater = new PartitionQueue(inflatedStream, MethodDesigner.replacementMatrix, AssemblyHelper.SetField);
-            target.ToggleBitmap.ReplaceWindow((int)objectNumber, 3);
+            target.DisableVector.ReplaceWindow((int)objectNumber, 3);
             for (int strip = 0; strip < this.outputInitialized.Length; strip = strip + 1)
             {
                 source.Seek((long)this.outputInitialized[strip], System.IO.SeekOrigin.Begin);
@@ -658,13 +658,13 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                         encodedStream.Position = 0L;
                         encoder.DetachEmulator(packed, 0, count);
-                        target.ToggleBitmap.InsertGroup(encoded, 1, (int)encodedStream.Position, target.LoadOutline);
+                        target.DisableVector.InsertGroup(encoded, 1, (int)encodedStream.Position, target.AddPage);
                     }
                     else
                     {
                         encodedStream.Position = 0L;
                         encoder.DetachEmulator(inflated, 0, (int)inflatedLength);
-                        target.ToggleBitmap.InsertGroup(encoded, 1, (int)encodedStream.Position, target.LoadOutline);
+                        target.DisableVector.InsertGroup(encoded, 1, (int)encodedStream.Position, target.AddPage);
                     }
                     read = stripStream.Read(chunk, 0, chunk.Length);
                 }
@@ -692,24 +692,24 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                         encodedStream.Position = 0L;
                         encoder.DetachEmulator(packed, 0, count);
-                        target.ToggleBitmap.InsertGroup(encoded, 1, (int)encodedStream.Position, target.LoadOutline);
+                        target.DisableVector.InsertGroup(encoded, 1, (int)encodedStream.Position, target.AddPage);
                     }
                     else
                     {
                         encodedStream.Position = 0L;
                         encoder.DetachEmulator(inflated, 0, (int)inflatedLength);
-                        target.ToggleBitmap.InsertGroup(encoded, 1, (int)encodedStream.Position, target.LoadOutline);
+                        target.DisableVector.InsertGroup(encoded, 1, (int)encodedStream.Position, target.AddPage);
                     }
                 }
             }
             encodedStream.Position = 0L;
             encoder.AttachControl();
             encoder.DisposeControl();
-            target.ToggleBitmap.InsertGroup(encoded, 1, (int)encodedStream.Position, target.LoadOutline);
-            target.ToggleBitmap.IncreaseStub(target.LoadOutline);
+            target.DisableVector.InsertGroup(encoded, 1, (int)encodedStream.Position, target.AddPage);
+            target.DisableVector.IncreaseStub(target.AddPage);
         }
 
-        private void DisconnectBitmap(System.IO.Stream source, MethodStream target, long objectNumber)
+        private void DisconnectBitmap(System.IO.Stream source, EmulatorStack target, long objectNumber)
         {
             if (this.outputInitialized == null)
             {
@@ -729,7 +729,7 @@ namespace GARSALIX.Applications.PDFXplorer
             switch ((int)this.colorInitialized)
             {
                 case 0:
-                    target.ToggleBitmap.ReplaceWindow((int)objectNumber, 0);
+                    target.DisableVector.ReplaceWindow((int)objectNumber, 0);
                     for (int strip = 0; strip < this.outputInitialized.Length; strip = strip + 1)
                     {
                         source.Seek((long)this.outputInitialized[strip], System.IO.SeekOrigin.Begin);
@@ -744,15 +744,15 @@ namespace GARSALIX.Applications.PDFXplorer
                             }
                             encodedStream.Position = 0L;
                             encoder.DetachEmulator(alpha, 0, count);
-                            target.ToggleBitmap.InsertGroup(encoded, 0, (int)encodedStream.Position, target.LoadOutline);
+                            target.DisableVector.InsertGroup(encoded, 0, (int)encodedStream.Position, target.AddPage);
                             read = stripStream.Read(chunk, 0, chunk.Length);
                         }
                     }
                     encodedStream.Position = 0L;
                     encoder.AttachControl();
                     encoder.DisposeControl();
-                    target.ToggleBitmap.InsertGroup(encoded, 0, (int)encodedStream.Position, target.LoadOutline);
-                    target.ToggleBitmap.IncreaseStub(target.LoadOutline);
+                    target.DisableVector.InsertGroup(encoded, 0, (int)encodedStream.Position, target.AddPage);
+                    target.DisableVector.IncreaseStub(target.AddPage);
                     return;
                 case 4:
                     {
@@ -768,7 +768,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             samplesPerPixel = 2;
                         }
                         int width = UpdateAction;
-                        target.ToggleBitmap.ReplaceWindow((int)objectNumber, 3);
+                        target.DisableVector.ReplaceWindow((int)objectNumber, 3);
                         for (int strip = 0; strip < this.outputInitialized.Length; strip = strip + 1)
                         {
                             history[0] = history[1] = history[2] = 0;
@@ -813,15 +813,15 @@ namespace GARSALIX.Applications.PDFXplorer
                                 }
                                 encodedStream.Position = 0L;
                                 encoder.DetachEmulator(alpha, 0, count);
-                                target.ToggleBitmap.InsertGroup(encoded, 0, (int)encodedStream.Position, target.LoadOutline);
+                                target.DisableVector.InsertGroup(encoded, 0, (int)encodedStream.Position, target.AddPage);
                                 read = stripStream.Read(chunk, 0, chunk.Length);
                             }
                         }
                         encodedStream.Position = 0L;
                         encoder.AttachControl();
                         encoder.DisposeControl();
-                        target.ToggleBitmap.InsertGroup(encoded, 0, (int)encodedStream.Position, target.LoadOutline);
-                        target.ToggleBitmap.IncreaseStub(target.LoadOutline);
+                        target.DisableVector.InsertGroup(encoded, 0, (int)encodedStream.Position, target.AddPage);
+                        target.DisableVector.IncreaseStub(target.AddPage);
                         return;
                     }
                 case 1:
@@ -843,7 +843,7 @@ namespace GARSALIX.Applications.PDFXplorer
             long inflatedLength = 176L;
             IconStream inflatedStream = new IconStream(10);
             PartitionQueue inflater = new PartitionQueue(inflatedStream, MethodDesigner.replacementMatrix, AssemblyHelper.SetField);
-            target.ToggleBitmap.ReplaceWindow((int)objectNumber, 3);
+            target.DisableVector.ReplaceWindow((int)objectNumber, 3);
             for (int strip = 0; strip < this.outputInitialized.Length; strip = strip + 1)
             {
                 source.Seek((long)this.outputInitialized[strip], System.IO.SeekOrigin.Begin);
@@ -865,7 +865,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                     encodedStream.Position = 0L;
                     encoder.DetachEmulator(alpha, 0, count);
-                    target.ToggleBitmap.InsertGroup(encoded, 0, (int)encodedStream.Position, target.LoadOutline);
+                    target.DisableVector.InsertGroup(encoded, 0, (int)encodedStream.Position, target.AddPage);
                     read = stripStream.Read(chunk, 0, chunk.Length);
                 }
                 inflatedStream.Position = 0L;
@@ -885,14 +885,14 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                     encodedStream.Position = 0L;
                     encoder.DetachEmulator(alpha, 0, count);
-                    target.ToggleBitmap.InsertGroup(encoded, 0, (int)encodedStream.Position, target.LoadOutline);
+                    target.DisableVector.InsertGroup(encoded, 0, (int)encodedStream.Position, target.AddPage);
                 }
             }
             encodedStream.Position = 0L;
             encoder.AttachControl();
             encoder.DisposeControl();
-            target.ToggleBitmap.InsertGroup(encoded, 0, (int)encodedStream.Position, target.LoadOutline);
-            target.ToggleBitmap.IncreaseStub(target.LoadOutline);
+            target.DisableVector.InsertGroup(encoded, 0, (int)encodedStream.Position, target.AddPage);
+            target.DisableVector.IncreaseStub(target.AddPage);
         }
     }
 }

@@ -5,19 +5,19 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class XmlFileScope
 	{
-		private ConnectionList props;
+		private MethodStack props;
 		private EditorFactory _collection;
 		public XmlFileScope()
 		{
-			props = new ReferenceManager();
-			props[AspectSettings.lastNode] = (ComponentLoader) AspectSettings.firstSyncObject; 
-			props[AspectSettings.activeWindow] = (ComponentLoader) AspectSettings.windowID; 
+			props = new StoreInfo();
+			props[ActivitySite.lastNode] = (ServerCollection) ActivitySite.firstSyncObject; 
+			props[ActivitySite.activeWindow] = (ServerCollection) ActivitySite.windowID; 
 			// A fresh parent is created here, while the internal constructor shares the caller's
 			// parent.
 			_collection = new EditorFactory(this, new ResourceEditor());
 		}
 		
-		internal XmlFileScope(ConnectionList set, ResourceEditor parent)
+		internal XmlFileScope(MethodStack set, ResourceEditor parent)
 		{
 			props = set;
 			_collection = new EditorFactory(this, parent);
@@ -25,7 +25,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		
 		// internal properties
 		// -------------------
-		internal ConnectionList ProcessOutline{get{return(props);}set{props = value;}}
+		internal MethodStack ProcessOutline{get{return(props);}set{props = value;}}
 		
 		// public properties
 		// -----------------
@@ -36,9 +36,9 @@ namespace GARSALIX.Applications.PDFXplorer
 				AssistantInfo axis = (AssistantInfo) FileStream.ProcessOutline(2424800);
 				// Names not matched keep the default axis value, including when the entry is not a
 				// name.
-				if (props[AspectSettings.activeWindow] is GroupEditor collection)
+				if (props[ActivitySite.activeWindow] is ConditionCollection collection)
 				{
-					string name = collection.EditPage;
+					string name = collection.CopyComponent;
 					if (name == DeploymentProvider.FindCondition(421212))
 						axis = (AssistantInfo) FileStream.ProcessOutline(2424804);
 					else if (name == DeploymentProvider.FindCondition(423684))
@@ -55,18 +55,18 @@ namespace GARSALIX.Applications.PDFXplorer
 				// The default value removes the entry rather than storing a name, so the getter
 				// then returns the default.
 				if (value == (AssistantInfo) FileStream.ProcessOutline(2424820))
-					props[AspectSettings.activeWindow] = (ComponentLoader) null; 
+					props[ActivitySite.activeWindow] = (ServerCollection) null; 
 				else
 				{
 					switch (value)
 					{
-						case AssistantInfo.wrapperSet: props[AspectSettings.activeWindow] = (ComponentLoader) AspectSettings.lockDisposed; 
+						case AssistantInfo.wrapperSet: props[ActivitySite.activeWindow] = (ServerCollection) ActivitySite.lockDisposed; 
 							break;
-						case AssistantInfo.colorInitialized: props[AspectSettings.activeWindow] = (ComponentLoader) AspectSettings.windowID; 
+						case AssistantInfo.colorInitialized: props[ActivitySite.activeWindow] = (ServerCollection) ActivitySite.windowID; 
 							break;
-						case AssistantInfo.childCaption: props[AspectSettings.activeWindow] = (ComponentLoader) AspectSettings.namesInstance; 
+						case AssistantInfo.childCaption: props[ActivitySite.activeWindow] = (ServerCollection) ActivitySite.namesInstance; 
 							break;
-						case AssistantInfo.idInstance: props[AspectSettings.activeWindow] = (ComponentLoader) AspectSettings.managerSet; 
+						case AssistantInfo.idInstance: props[ActivitySite.activeWindow] = (ServerCollection) ActivitySite.managerSet; 
 							break;
 					}
 				}

@@ -403,7 +403,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     childCaption[y] = (int)wrapperSet.Position;
                     var rStrm = new MemoryStream(handles[y]);
-                    StubList encoder = new StubList(new ConnectionList());
+                    StubList encoder = new StubList(new MethodStack());
                     encoder.AttachControl(rStrm, wrapperSet);
                     // The encoded length is read from how far the stream advanced.
                     idInstance[y] = (int)(wrapperSet.Position - childCaption[y]);

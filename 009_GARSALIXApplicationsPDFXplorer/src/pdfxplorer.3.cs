@@ -8,6 +8,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Layout;
 
 
 using System.Security;
@@ -23,8 +24,8 @@ namespace GARSALIX.Applications.PDFXplorer
     public class Disk
     {
 
-        private ConnectionList wrapperSet;
-        private ConnectionList colorInitialized;
+        private MethodStack wrapperSet;
+        private MethodStack colorInitialized;
         protected bool childCaption;
         private PcitureDesigner idInstance;
         private MethodTable currentCategory;
@@ -47,13 +48,13 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             outputInitialized = wrapperSet;
             currentCategory = new MethodTable( this );
-            containerHandle = AspectSettings.wrapperSet;
+            containerHandle = ConfigSet.wrapperSet;
 
-            this.wrapperSet = new ReferenceManager();
+            this.wrapperSet = new StoreInfo();
         }
 
 
-        internal ConnectionList ReplaceWindow
+        internal MethodStack ReplaceWindow
         {
             get { return wrapperSet; }
             // Assigning a store rebuilds the full path name by walking parent links upward and
@@ -65,13 +66,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 string activeLanguage = "";
 
-                ConnectionList uriPosition = wrapperSet;
+                MethodStack uriPosition = wrapperSet;
                 bool isFirstLevel = true;
 
                 // Example: names "Page", "Doc", "Root" up the chain give "Root>Doc>Page".
                 do
                 {
-                    string countEnabled = uriPosition.BuildEmulator( AspectSettings.namesList, "" );
+                    string countEnabled = uriPosition.ClearProject( ActivitySite.namesList, "" );
 
                     // An empty name ends the walk at any level but the first, so the starting node
                     // always contributes, even when its own name is empty.
@@ -83,7 +84,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     else
                         activeLanguage = countEnabled;
 
-                    ConnectionList id = uriPosition[ AspectSettings.pathEnabled ] as ConnectionList;
+                    MethodStack id = uriPosition[ ActivitySite.pathEnabled ] as MethodStack;
                     isFirstLevel = false;
                     // Stops at the top or at a node that links to itself, which would otherwise
                     // loop forever.
@@ -103,7 +104,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal ConnectionList InsertGroup
+        internal MethodStack InsertGroup
         {
             get { return colorInitialized; }
             set
@@ -120,26 +121,26 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Returns the chain of stores from the outermost ancestor down to this node, with this
         /// node last.
         /// </summary>
-        internal List<ConnectionList> IncreaseStub
+        internal List<MethodStack> IncreaseStub
         {
             get
             {
-                List<ConnectionList> result = new List<ConnectionList>();
+                List<MethodStack> result = new List<MethodStack>();
 
                 result.Add( wrapperSet );
-                ConnectionList uriPosition = wrapperSet;
+                MethodStack uriPosition = wrapperSet;
 
                 while ( true )
                 {
 
-                    ConnectionList id = uriPosition[ AspectSettings.pathEnabled ] as ConnectionList;
+                    MethodStack id = uriPosition[ ActivitySite.pathEnabled ] as MethodStack;
                     if ( id == null )
                         break;
 
                     uriPosition = id;
                     // The climb stops at the first ancestor holding a reasonCollection list; that
                     // ancestor is not included.
-                    AspectFactory versionAvailable = uriPosition[ AspectSettings.reasonCollection ] as AspectFactory;
+                    AspectFactory versionAvailable = uriPosition[ ActivitySite.reasonCollection ] as AspectFactory;
                     if ( versionAvailable != null )
                         break;
 
@@ -157,13 +158,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal int RegisterSymbol
         {
-            get { return ( int )wrapperSet.ToggleMemory( AspectSettings.reasonEnabled, 0 ); }
+            get { return ( int )wrapperSet.PublishAddin( ActivitySite.reasonEnabled, 0 ); }
             set
             {
 
                 // The setter writes a different key than the getter reads, so a value written here
                 // is not returned by the next read.
-                wrapperSet[ AspectSettings.captionDisposed ] = new ImageLoader( value );
+                wrapperSet[ ActivitySite.captionDisposed ] = new SelectionService( value );
 
             }
         }
@@ -175,7 +176,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
 
-        public ConnectionList RebuildMethod { get { return wrapperSet; } }
+        public MethodStack RebuildMethod { get { return wrapperSet; } }
 
         public PcitureDesigner ToggleCommand
         {
@@ -226,7 +227,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     ToggleCommand.BuildLine( this );
                 }
 
-                ReplaceWindow[ AspectSettings.idEnabled ] = new QueueDictionary( value );
+                ReplaceWindow[ ActivitySite.idEnabled ] = new QueueDictionary( value );
 
                 // The cached InsertGroup value is regenerated after the name is written to the
                 // store, so it reflects the new name.
@@ -254,7 +255,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
         public virtual string EditDockingPane
         {
-            get { return wrapperSet.BuildEmulator( ActivitySite.linecatModified, null ); }
+            get { return wrapperSet.ClearProject( ActivitySite.linecatModified, null ); }
             set
             {
 
@@ -270,16 +271,16 @@ namespace GARSALIX.Applications.PDFXplorer
         }
         public string BatchBuild
         {
-            get { return wrapperSet.BuildEmulator( ActivitySite.indexPosition, null ); }
+            get { return wrapperSet.ClearProject( ActivitySite.indexPosition, null ); }
             set
             {
 
                 // The getter and the setter use different keys.
                 if ( value != BatchBuild )
                     if ( value != null )
-                        wrapperSet[ AspectSettings.lastNames ] = new QueueDictionary( value );
+                        wrapperSet[ ActivitySite.lastNames ] = new QueueDictionary( value );
                     else
-                        wrapperSet[ AspectSettings.lastNames ] = null;
+                        wrapperSet[ ActivitySite.lastNames ] = null;
 
             }
         }
@@ -374,7 +375,7 @@ namespace GARSALIX.Applications.PDFXplorer
         protected virtual object FormatConfig()
         {
 
-            return wrapperSet.BuildEmulator( ActivitySite.outputCatalog, "" );
+            return wrapperSet.ClearProject( ActivitySite.outputCatalog, "" );
         }
 
         protected virtual void GenerateDialog( object newValue )
@@ -390,7 +391,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         protected virtual object ClearPage()
         {
-            return wrapperSet.BuildEmulator( ActivitySite.parentPosition, "" );
+            return wrapperSet.ClearProject( ActivitySite.parentPosition, "" );
         }
 
 
@@ -403,7 +404,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
 
                 string str = newValue != null ? newValue.ToString() : "";
-                wrapperSet[ AspectSettings.keywordsLength ] = new QueueDictionary( str );
+                wrapperSet[ ActivitySite.keywordsLength ] = new QueueDictionary( str );
             }
         }
 
@@ -421,19 +422,19 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void RemoveTreeNode()
         {
-            string control = wrapperSet.BuildEmulator( AspectSettings.versionPosition, "" );
+            string control = wrapperSet.ClearProject( ActivitySite.versionPosition, "" );
             if ( control == ActivitySite.namesDictionary )
             {
                 int index = 0;
                 if ( currentCategory[ 0 ].UnregisterDrive != null && currentCategory[ 0 ].UnregisterDrive.RegisterReference != null )
                     index = currentCategory[ 0 ].UnregisterDrive.RegisterReference.IndexOf( currentCategory[ 0 ] );
-                ConnectionList cancelHandle = BitmapManager.DisconnectBookmark( wrapperSet );
+                MethodStack cancelHandle = BitmapManager.DisconnectBookmark( wrapperSet );
                 if ( cancelHandle != null )
                 {
                     currentCategory[ 0 ].CloseAddin = cancelHandle;
                     if ( index != 0 )
                     {
-                        AspectFactory index2id = currentCategory[ 0 ].UnregisterDrive.SortOutline[ AspectSettings.versionInitialized ] as AspectFactory;
+                        AspectFactory index2id = currentCategory[ 0 ].UnregisterDrive.SortOutline[ ActivitySite.versionInitialized ] as AspectFactory;
                         index2id[ index ] = cancelHandle;
                     }
                 }
@@ -471,7 +472,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void CloneQueue()
         {
-            string control = wrapperSet.BuildEmulator( AspectSettings.versionPosition, "" );
+            string control = wrapperSet.ClearProject( ActivitySite.versionPosition, "" );
             if ( control == ActivitySite.namesDictionary )
             {
 
@@ -486,7 +487,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     for ( int i = 0; i < versionEnabled_namesEnabled_comments.GeneratePlugin; i += 1 )
                     {
-                        ConnectionList controlHandle_selectionControl = versionEnabled_namesEnabled_comments[ i ] as ConnectionList;
+                        MethodStack controlHandle_selectionControl = versionEnabled_namesEnabled_comments[ i ] as MethodStack;
                         if ( controlHandle_selectionControl != null )
                         {
                             ConditionSite namesInitialized_Sets = GeneratePlugin( controlHandle_selectionControl );
@@ -502,34 +503,34 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Chooses the child type from DisableDisk; values not listed yield null.
         /// </summary>
-        private ConditionSite GeneratePlugin( ConnectionList wrapperSet )
+        private ConditionSite GeneratePlugin( MethodStack wrapperSet )
         {
             ConditionSite cat = null;
             switch ( containerHandle )
             {
 
-                case AspectSettings.wrapperSet:
+                case ConfigSet.wrapperSet:
                     cat = new ConfigList( wrapperSet );
                     break;
-                case AspectSettings.colorInitialized:
+                case ConfigSet.colorInitialized:
                     cat = new SymbolEventArgs( wrapperSet );
                     break;
-                case AspectSettings.childCaption:
+                case ConfigSet.childCaption:
                     cat = new IconOptions( wrapperSet );
                     break;
-                case AspectSettings.idInstance:
+                case ConfigSet.idInstance:
                     cat = new DomainType( wrapperSet );
                     break;
-                case AspectSettings.currentCategory:
+                case ConfigSet.currentCategory:
                     cat = new ConfigInfo( wrapperSet );
                     break;
-                case AspectSettings.containerHandle:
+                case ConfigSet.containerHandle:
                     cat = new TemplateType( wrapperSet );
                     break;
-                case AspectSettings.outputInitialized:
+                case ConfigSet.outputInitialized:
                     cat = new TextFileHelper( wrapperSet );
                     break;
-                case AspectSettings.rootName:
+                case ConfigSet.rootName:
                     cat = new ConditionSite( wrapperSet );
                     break;
                 default:
@@ -546,19 +547,19 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         private void InsertFile()
         {
-            ConnectionList groups = ReplaceWindow[ ActivitySite.uriPosition ] as ConnectionList;
+            MethodStack groups = ReplaceWindow[ ActivitySite.uriPosition ] as MethodStack;
             if ( groups != null )
             {
-                ConnectionList namespaces = groups[ AspectSettings.cancelHandle ] as ConnectionList;
+                MethodStack namespaces = groups[ ActivitySite.cancelHandle ] as MethodStack;
                 if ( namespaces != null )
                     outputHandle = new OutlineScope( namespaces );
-                ConnectionList groupsEnabled = groups[ AspectSettings.outputInstance ] as ConnectionList;
+                MethodStack groupsEnabled = groups[ ActivitySite.outputInstance ] as MethodStack;
                 if ( groupsEnabled != null )
                     syncObjectEnabled = new OutlineScope( groupsEnabled );
-                ConnectionList groupsDisposed = groups[ ActivitySite.parentUrl ] as ConnectionList;
+                MethodStack groupsDisposed = groups[ ActivitySite.parentUrl ] as MethodStack;
                 if ( groupsDisposed != null )
                     activeCancel = new OutlineScope( groupsDisposed );
-                ConnectionList stylesEnabled = groups[ AspectSettings.parentId ] as ConnectionList;
+                MethodStack stylesEnabled = groups[ ActivitySite.parentId ] as MethodStack;
                 if ( stylesEnabled != null )
                     propStoreCount = new OutlineScope( stylesEnabled );
             }
@@ -576,10 +577,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if ( areas != null )
             {
-                ConnectionList groups = ReplaceWindow[ ActivitySite.uriPosition ] as ConnectionList;
+                MethodStack groups = ReplaceWindow[ ActivitySite.uriPosition ] as MethodStack;
                 if ( groups == null )
                 {
-                    groups = new ConnectionList();
+                    groups = new MethodStack();
                     ReplaceWindow[ ActivitySite.uriPosition ] = groups;
                 }
                 groups[ value ] = areas.ResolveControl;
@@ -587,11 +588,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
             else
             {
-                ConnectionList groups = ReplaceWindow[ ActivitySite.uriPosition ] as ConnectionList;
+                MethodStack groups = ReplaceWindow[ ActivitySite.uriPosition ] as MethodStack;
                 if ( groups != null )
                 {
                     groups[ value ] = null;
-                    if ( groups.PublishImage == 0 )
+                    if ( groups.SelectToolbar == 0 )
                         ReplaceWindow[ ActivitySite.uriPosition ] = null;
                 }
 
@@ -675,25 +676,25 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentException( ActivitySite.usingModified );
             }
 
-            if ( wrapperSet.DisableDisk != AspectSettings.outputInitialized && newItem is TextFileHelper )
+            if ( wrapperSet.DisableDisk != ConfigSet.outputInitialized && newItem is TextFileHelper )
                 throw new ArgumentException( ActivitySite.buildTips );
-            if ( wrapperSet.DisableDisk != AspectSettings.wrapperSet && newItem is ConfigList )
+            if ( wrapperSet.DisableDisk != ConfigSet.wrapperSet && newItem is ConfigList )
                 throw new ArgumentException( ActivitySite.packageEnabled );
-            if ( wrapperSet.DisableDisk != AspectSettings.colorInitialized && newItem is SymbolEventArgs )
+            if ( wrapperSet.DisableDisk != ConfigSet.colorInitialized && newItem is SymbolEventArgs )
                 throw new ArgumentException( ActivitySite.masterProperty );
-            if ( wrapperSet.DisableDisk != AspectSettings.currentCategory && newItem is ConfigInfo )
+            if ( wrapperSet.DisableDisk != ConfigSet.currentCategory && newItem is ConfigInfo )
                 throw new ArgumentException( ActivitySite.versionCategory );
-            if ( wrapperSet.DisableDisk != AspectSettings.childCaption && newItem is IconOptions )
+            if ( wrapperSet.DisableDisk != ConfigSet.childCaption && newItem is IconOptions )
                 throw new ArgumentException( ActivitySite.featureLength );
             if ( newItem is DomainType )
             {
-                if ( wrapperSet.DisableDisk != AspectSettings.idInstance )
+                if ( wrapperSet.DisableDisk != ConfigSet.idInstance )
                     throw new ArgumentException( ActivitySite.linecatEnabled );
 
                 AspectFactory generatorPosition_categories = wrapperSet.ReplaceWindow[ ActivitySite.generatorPosition ] as AspectFactory;
                 // DomainType entries are linked even when they already point at the owner's store.
                 if ( generatorPosition_categories != null && generatorPosition_categories.JoinDialog( newItem.CloseAddin ) == -1 )
-                { generatorPosition_categories.CheckDeployment( newItem.CloseAddin ); newItem.CloseAddin[ AspectSettings.pathEnabled ] = wrapperSet.ReplaceWindow; }
+                { generatorPosition_categories.DisableQueue( newItem.CloseAddin ); newItem.CloseAddin[ ActivitySite.pathEnabled ] = wrapperSet.ReplaceWindow; }
             }
 
             // Duplicates are ignored without error.
@@ -706,7 +707,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     // generatorPosition_categories is used without a null check here; the owner's
                     // store must already hold that list.
                     if ( generatorPosition_categories.JoinDialog( newItem.CloseAddin ) == -1 )
-                    { generatorPosition_categories.CheckDeployment( newItem.CloseAddin ); newItem.CloseAddin[ AspectSettings.pathEnabled ] = wrapperSet.ReplaceWindow; }
+                    { generatorPosition_categories.DisableQueue( newItem.CloseAddin ); newItem.CloseAddin[ ActivitySite.pathEnabled ] = wrapperSet.ReplaceWindow; }
                 }
 
                 base.InsertItem( index, newItem );
@@ -741,7 +742,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 wrapperSet.ReplaceWindow[ ActivitySite.generatorPosition ] as AspectFactory;
             generatorPosition_categories.SaveToolbox( replaceWindow.CloseAddin );
 
-            replaceWindow.CloseAddin[ AspectSettings.pathEnabled ] = null;
+            replaceWindow.CloseAddin[ ActivitySite.pathEnabled ] = null;
 
             if ( replaceWindow.UnregisterDrive != null )
             {

@@ -20,9 +20,9 @@ namespace AnnotationAppearance
 		internal static PDFCosObject CreateImageStampForm(Bitmap bitmap, int rotation)
 		{
 			PDFCosObject form = new PDFCosObject();
-			form.Dictionary.SetNameEntry("/Type", "/XObject");
-			form.Dictionary.SetNameEntry("/Subtype", "/Form");
-			form.Dictionary.SetInt("/FormType", 1);
+			form.Dictionary().SetName("/Type", "/XObject");
+			form.Dictionary().SetName("/Subtype", "/Form");
+			form.Dictionary().SetInt("/FormType", 1);
 			double[] bbox = new double[]
 			{
 				0.0,
@@ -30,7 +30,7 @@ namespace AnnotationAppearance
 				bitmap.Width,
 				bitmap.Height
 			};
-			form.Dictionary.SetNumberArray("/BBox", bbox);
+			form.Dictionary().SetDoubleArray("/BBox", bbox);
 			double[] matrix = null;
 			// Each matrix rotates the BBox about the origin and shifts it back into the positive
 			// quadrant. For 90 with BBox 0 0 w h it maps (x,y) to (h-y, x), so the corners land in
@@ -85,7 +85,7 @@ namespace AnnotationAppearance
 				};
 				break;
 			}
-			form.Dictionary.SetNumberArray("/Matrix", matrix);
+			form.Dictionary().SetDoubleArray("/Matrix", matrix);
 			PDFArray procSet = new PDFArray();
 			procSet.Add(new PDFName("/PDF"));
 			procSet.Add(new PDFName("/Text"));
@@ -97,7 +97,7 @@ namespace AnnotationAppearance
 			PDFDictionary resources = new PDFDictionary();
 			resources["/ProcSet"] = procSet;
 			resources["/XObject"] = xObjects;
-			form.Dictionary["/Resources"] = resources;
+			form.Dictionary()["/Resources"] = resources;
 			// Image XObjects are drawn into the unit square, so the cm operator scales them up to
 			// the BBox. A 200x100 bitmap gives "200 0 0 100 0 0 cm". Invariant culture keeps '.'
 			// as the decimal separator that PDF syntax requires.
@@ -106,8 +106,8 @@ namespace AnnotationAppearance
 				bitmap.Width,
 				bitmap.Height
 			});
-			form.Stream = Encoding.ASCII.GetBytes(s);
-			form.Dictionary.SetInt("/Length", form.Stream.Length);
+			form.StreamData(Encoding.ASCII.GetBytes(s));
+			form.Dictionary().SetInt("/Length", form.StreamData().Length);
 			return form;
 		}
 		/// <summary>
@@ -117,7 +117,7 @@ namespace AnnotationAppearance
 		internal static PDFCosObject CreateAnnotationAppearance(PDFDictionary annotation, PDFDictionary page, Hashtable fonts)
 		{
 			PDFCosObject result = null;
-			double[] rect = (annotation["/Rect"] as PDFArray).ToFloatArray();
+			double[] rect = (annotation["/Rect"] as PDFArray).ToDoubleArray();
 			double width = rect[2] - rect[0];
 			double height = rect[3] - rect[1];
 			double[] color = null;
@@ -131,23 +131,23 @@ namespace AnnotationAppearance
 			}
 			if (colorArray != null)
 			{
-				color = colorArray.ToFloatArray();
+				color = colorArray.ToDoubleArray();
 			}
-			double opacity = annotation.GetReal("/CA", 1.0);
-			string subtype = annotation.GetText("/Subtype", "");
+			double opacity = annotation.GetFloat("/CA", 1.0);
+			string subtype = annotation.GetString("/Subtype", "");
 			if (subtype == "/Text")
 			{
-				string iconName = annotation.GetText("/Name", "/Note");
+				string iconName = annotation.GetString("/Name", "/Note");
 				result = AnnotationAppearanceBuilder.CreateTextIconAppearance(iconName, color, opacity, width, height, rotation);
 			}
 			if (subtype == "/Stamp")
 			{
-				string stampName = annotation.GetText("/Name", "/Draft");
+				string stampName = annotation.GetString("/Name", "/Draft");
 				result = AnnotationAppearanceBuilder.CreateStampAppearance(stampName, color, opacity, width, height, rotation);
 			}
 			if (subtype == "/FileAttachment")
 			{
-				string iconName = annotation.GetText("/Name", "/PushPin");
+				string iconName = annotation.GetString("/Name", "/PushPin");
 				result = AnnotationAppearanceBuilder.CreateFileAttachmentAppearance(iconName, color, opacity, width, height, rotation);
 			}
 			if (subtype == "/Square" || subtype == "/Circle")
@@ -207,7 +207,7 @@ namespace AnnotationAppearance
 		/// </summary>
 		internal static PDFPoint ComputeIconPosition(PDFDictionary annotation)
 		{
-			double[] rect = (annotation["/Rect"] as PDFArray).ToFloatArray();
+			double[] rect = (annotation["/Rect"] as PDFArray).ToDoubleArray();
 			// /Rect corners may come in either order. Sorting them first keeps the height
 			// positive.
 			if (rect[0] > rect[2])
@@ -224,10 +224,10 @@ namespace AnnotationAppearance
 			}
 			double height = rect[3] - rect[1];
 			PDFPoint result = new PDFPoint(rect[0], rect[1]);
-			string subtype = annotation.GetText("/Subtype", "");
+			string subtype = annotation.GetString("/Subtype", "");
 			if (subtype == "/Text")
 			{
-				string iconName = annotation.GetText("/Name", "/Note");
+				string iconName = annotation.GetString("/Name", "/Note");
 				if (iconName == "/Comment")
 				{
 					result.Y = result.Y + height - AnnotationAppearanceBuilder.commentIconOffset;
@@ -291,7 +291,7 @@ namespace AnnotationAppearance
 			}
 			if (subtype == "/FileAttachment")
 			{
-				string iconName = annotation.GetText("/Name", "/PushPin");
+				string iconName = annotation.GetString("/Name", "/PushPin");
 				if (iconName == "/Graph")
 				{
 					result.Y = result.Y + height - AnnotationAppearanceBuilder.graphIconOffset;
@@ -374,9 +374,9 @@ namespace AnnotationAppearance
 		{
 			PDFSize iconSize = AnnotationAppearanceBuilder.GetIconSize("/FileAttachment", iconName, width, height);
 			PDFCosObject form = new PDFCosObject();
-			form.Dictionary.SetNameEntry("/Type", "/XObject");
-			form.Dictionary.SetNameEntry("/Subtype", "/Form");
-			form.Dictionary.SetInt("/FormType", 1);
+			form.Dictionary().SetName("/Type", "/XObject");
+			form.Dictionary().SetName("/Subtype", "/Form");
+			form.Dictionary().SetInt("/FormType", 1);
 			PDFArray procSet = new PDFArray();
 			procSet.Add(new PDFName("/PDF"));
 			PDFDictionary resources = new PDFDictionary();
@@ -388,15 +388,15 @@ namespace AnnotationAppearance
 			if (opacity < 1.0 && opacity >= 0.0)
 			{
 				PDFCosObject graphicsState = new PDFCosObject();
-				graphicsState.Dictionary.SetNameEntry("/Type", "/ExtGState");
-				graphicsState.Dictionary.SetNumber("/CA", opacity);
-				graphicsState.Dictionary.SetNumber("/ca", opacity);
+				graphicsState.Dictionary().SetName("/Type", "/ExtGState");
+				graphicsState.Dictionary().SetNumber("/CA", opacity);
+				graphicsState.Dictionary().SetNumber("/ca", opacity);
 				PDFDictionary graphicsStates = new PDFDictionary();
 				graphicsStates["/Opacity"] = graphicsState;
 				resources["/ExtGState"] = graphicsStates;
 				opacityOperator = "/Opacity gs\r\n";
 			}
-			form.Dictionary.SetDictionary("/Resources", resources);
+			form.Dictionary().SetDictionary("/Resources", resources);
 			double[] bbox = new double[]
 			{
 				0.0,
@@ -404,27 +404,27 @@ namespace AnnotationAppearance
 				iconSize.Width,
 				iconSize.Height
 			};
-			form.Dictionary.SetNumberArray("/BBox", bbox);
+			form.Dictionary().SetDoubleArray("/BBox", bbox);
 			double[] matrix = AnnotationAppearanceBuilder.GetRotationMatrix(bbox, rotation);
-			form.Dictionary.SetNumberArray("/Matrix", matrix);
+			form.Dictionary().SetDoubleArray("/Matrix", matrix);
 			string colorText = AnnotationAppearanceBuilder.FormatColor(color);
 			// Only these four names produce stream data. Any other name leaves the form without
 			// content.
 			if (iconName == "/Graph")
 			{
-				form.Stream = Encoding.ASCII.GetBytes(opacityOperator + string.Format(AnnotationAppearanceBuilder.graphIconFormat, colorText));
+				form.StreamData(Encoding.ASCII.GetBytes(opacityOperator + string.Format(AnnotationAppearanceBuilder.graphIconFormat, colorText)));
 			}
 			if (iconName == "/Paperclip")
 			{
-				form.Stream = Encoding.ASCII.GetBytes(opacityOperator + string.Format(AnnotationAppearanceBuilder.paperclipIconFormat, colorText));
+				form.StreamData(Encoding.ASCII.GetBytes(opacityOperator + string.Format(AnnotationAppearanceBuilder.paperclipIconFormat, colorText)));
 			}
 			if (iconName == "/PushPin")
 			{
-				form.Stream = Encoding.ASCII.GetBytes(opacityOperator + string.Format(AnnotationAppearanceBuilder.pushPinIconFormat, colorText));
+				form.StreamData(Encoding.ASCII.GetBytes(opacityOperator + string.Format(AnnotationAppearanceBuilder.pushPinIconFormat, colorText)));
 			}
 			if (iconName == "/Tag")
 			{
-				form.Stream = Encoding.ASCII.GetBytes(opacityOperator + string.Format(AnnotationAppearanceBuilder.tagIconFormat, colorText));
+				form.StreamData(Encoding.ASCII.GetBytes(opacityOperator + string.Format(AnnotationAppearanceBuilder.tagIconFormat, colorText)));
 			}
 			return form;
 		}
@@ -443,7 +443,7 @@ namespace AnnotationAppearance
 				form = (dictionary["/N"] as PDFCosObject);
 				if (form != null)
 				{
-					dictionary = form.Dictionary;
+					dictionary = form.Dictionary();
 					PDFDictionary existingResources = dictionary.GetDictionary("/Resources", null);
 					if (existingResources != null)
 					{
@@ -452,17 +452,17 @@ namespace AnnotationAppearance
 						{
 							// If an empty /Font dictionary exists, Courier is still used, under
 							// the default name.
-							if (existingFonts.Count == 0)
+							if (existingFonts.Count() == 0)
 							{
 								font = new PDFCosObject();
-								font.Dictionary.SetNameEntry("/Type", "/Font");
-								font.Dictionary.SetNameEntry("/Subtype", "/Type1");
-								font.Dictionary.SetNameEntry("/Encoding", "/WinAnsiEncoding");
-								font.Dictionary.SetNameEntry("/BaseFont", "/Courier");
+								font.Dictionary().SetName("/Type", "/Font");
+								font.Dictionary().SetName("/Subtype", "/Type1");
+								font.Dictionary().SetName("/Encoding", "/WinAnsiEncoding");
+								font.Dictionary().SetName("/BaseFont", "/Courier");
 							}
 							else
 							{
-								string[] fontNames = existingFonts.Keys;
+								string[] fontNames = existingFonts.Keys();
 								if (fontNames.Length > 0)
 								{
 									fontName = fontNames[0];
@@ -476,10 +476,10 @@ namespace AnnotationAppearance
 			if (font == null)
 			{
 				font = new PDFCosObject();
-				font.Dictionary.SetNameEntry("/Type", "/Font");
-				font.Dictionary.SetNameEntry("/Subtype", "/Type1");
-				font.Dictionary.SetNameEntry("/Encoding", "/WinAnsiEncoding");
-				font.Dictionary.SetNameEntry("/BaseFont", "/Courier");
+				font.Dictionary().SetName("/Type", "/Font");
+				font.Dictionary().SetName("/Subtype", "/Type1");
+				font.Dictionary().SetName("/Encoding", "/WinAnsiEncoding");
+				font.Dictionary().SetName("/BaseFont", "/Courier");
 			}
 			PDFDictionary fontResources = new PDFDictionary();
 			fontResources.SetCosObject(fontName, font);
@@ -490,25 +490,25 @@ namespace AnnotationAppearance
 			resources["/ProcSet"] = procSet;
 			resources.SetDictionary("/Font", fontResources);
 			string opacityOperator = "";
-			double opacity = annotation.GetReal("/CA", 1.0);
+			double opacity = annotation.GetFloat("/CA", 1.0);
 			if (opacity < 1.0 && opacity >= 0.0)
 			{
 				PDFCosObject graphicsState = new PDFCosObject();
-				graphicsState.Dictionary.SetNameEntry("/Type", "/ExtGState");
-				graphicsState.Dictionary.SetReal("/CA", opacity);
-				graphicsState.Dictionary.SetReal("/ca", opacity);
+				graphicsState.Dictionary().SetName("/Type", "/ExtGState");
+				graphicsState.Dictionary().SetDouble("/CA", opacity);
+				graphicsState.Dictionary().SetDouble("/ca", opacity);
 				PDFDictionary graphicsStates = new PDFDictionary();
 				graphicsStates["/Opacity"] = graphicsState;
 				resources["/ExtGState"] = graphicsStates;
 				opacityOperator = "/Opacity gs\r\n";
 			}
 			form = new PDFCosObject();
-			dictionary = form.Dictionary;
-			dictionary.SetNameEntry("/Type", "/XObject");
-			dictionary.SetNameEntry("/Subtype", "/Form");
+			dictionary = form.Dictionary();
+			dictionary.SetName("/Type", "/XObject");
+			dictionary.SetName("/Subtype", "/Form");
 			dictionary.SetInt("/FormType", 1);
 			dictionary.SetDictionary("/Resources", resources);
-			double[] rect = (annotation["/Rect"] as PDFArray).ToDoubleArray();
+			double[] rect = (annotation["/Rect"] as PDFArray).ToRawDoubleArray();
 			double width = Math.Abs(rect[2] - rect[0]);
 			double height = Math.Abs(rect[3] - rect[1]);
 			// For quarter turns the rect's width and height are swapped, so the BBox describes the
@@ -526,10 +526,10 @@ namespace AnnotationAppearance
 				width,
 				height
 			};
-			dictionary.SetNumberArray("/BBox", bbox);
+			dictionary.SetDoubleArray("/BBox", bbox);
 			double[] matrix = AnnotationAppearanceBuilder.GetRotationMatrix(bbox, rotation);
-			dictionary.SetNumberArray("/Matrix", matrix);
-			form.Stream = AnnotationAppearanceBuilder.BuildFreeTextStream(annotation, font.Dictionary, fontName, opacityOperator, rotation);
+			dictionary.SetDoubleArray("/Matrix", matrix);
+			form.StreamData(AnnotationAppearanceBuilder.BuildFreeTextStream(annotation, font.Dictionary(), fontName, opacityOperator, rotation));
 			return form;
 		}
 		private static byte[] BuildFreeTextStream(PDFDictionary annotation, PDFDictionary fontDictionary, string fontName, string opacityOperator, int rotation)
@@ -541,7 +541,7 @@ namespace AnnotationAppearance
 			double borderWidth = 1.0;
 			bool hasFill = false;
 			bool hasBorder = true;
-			PdfRectangle rect = new PdfRectangle((annotation["/Rect"] as PDFArray).GetRectangle().ToArray());
+			PdfRectangle rect = (annotation["/Rect"] as PDFArray).ToRectangle();
 			double width = rect.Width;
 			double height = rect.Height;
 			if (rotation == 90 || rotation == 270 || rotation == -90)
@@ -551,7 +551,7 @@ namespace AnnotationAppearance
 			}
 			// The newline is appended so the DA can be inserted verbatim into the stream later. A
 			// length of 1 therefore means /DA was empty, and black fill is assumed.
-			string defaultAppearance = annotation.GetText("/DA", "") + "\n";
+			string defaultAppearance = annotation.GetString("/DA", "") + "\n";
 			if (defaultAppearance.Length == 1)
 			{
 				defaultAppearance = "0 0 0 rg\n";
@@ -626,7 +626,7 @@ namespace AnnotationAppearance
 			// any other length sets hasFill without setting a colour.
 			if (colorArray != null)
 			{
-				double[] color = colorArray.ToFloatArray();
+				double[] color = colorArray.ToDoubleArray();
 				hasFill = true;
 				if (color.Length == 1)
 				{
@@ -658,7 +658,7 @@ namespace AnnotationAppearance
 			PDFDictionary borderStyle = annotation.GetDictionary("/BS", null);
 			if (borderStyle != null)
 			{
-				borderWidth = borderStyle.GetReal("/W", borderWidth);
+				borderWidth = borderStyle.GetFloat("/W", borderWidth);
 			}
 			// B fills and strokes, f only fills when the border width is 0, and s strokes a closed
 			// path when there is no fill.
@@ -704,7 +704,7 @@ namespace AnnotationAppearance
 				});
 			}
 			double lineSpacing = 1.2000000476837158;
-			string contents = annotation.GetText("/Contents", "");
+			string contents = annotation.GetString("/Contents", "");
 			// The usable line width leaves 1 unit of padding plus the border on each side. Width
 			// 200 and border 1 give 196.
 			List<string> lines = font.WrapText(contents, width - 2.0 - 2.0 * borderWidth, fontSize);
@@ -746,7 +746,7 @@ namespace AnnotationAppearance
 		private static PDFCosObject CreateLineAppearance(PDFDictionary annotation, string subtype, double[] color, double width, double height, int rotation)
 		{
 			PDFCosObject result = null;
-			string intent = annotation.GetText("/IT", "");
+			string intent = annotation.GetString("/IT", "");
 			// Lines with the /LineDimension intent are drawn as dimension lines. All other lines,
 			// including those without /IT, are drawn as plain lines.
 			if (intent == "/LineDimension")

@@ -32,7 +32,7 @@ namespace AnnotationAppearance
 					break;
 				}
 			}
-			PdfRectangle rect = new PdfRectangle((annotation["/Rect"] as PDFArray).GetRectangle().ToArray());
+			PdfRectangle rect = (annotation["/Rect"] as PDFArray).ToRectangle();
 			PDFCosObject appearance = new PDFCosObject();
 			double[] bbox = new double[]
 			{
@@ -41,21 +41,21 @@ namespace AnnotationAppearance
 				width,
 				height
 			};
-			appearance.Dictionary.SetNumberArray("/BBox", bbox);
+			appearance.Dictionary.SetDoubleArray("/BBox", bbox);
 			// The /Matrix from GetRotationMatrix maps the rotated BBox back onto the annotation
 			// rectangle, so the drawing below works in rotated coordinates.
 			double[] matrix = AnnotationAppearanceBuilder.GetRotationMatrix(bbox, rotation);
-			appearance.Dictionary.SetNumberArray("/Matrix", matrix);
+			appearance.Dictionary.SetDoubleArray("/Matrix", matrix);
 			PDFDictionary resources = new PDFDictionary();
 			resources.SetNameValue("/ProcSet", "[/PDF]");
 			// /CA defaults to 1.0, which adds no graphics state. Values outside 0..1 are also
 			// drawn fully opaque.
-			double opacity = annotation.GetReal("/CA", 1.0);
+			double opacity = annotation.GetFloat("/CA", 1.0);
 			string graphicsState = "";
 			if (opacity < 1.0 && opacity >= 0.0)
 			{
 				PDFCosObject extGState = new PDFCosObject();
-				extGState.Dictionary.SetNameEntry("/Type", "/ExtGState");
+				extGState.Dictionary.SetName("/Type", "/ExtGState");
 				// Both stroke (/CA) and fill (/ca) alpha get the same value, so the rule is
 				// translucent however it is painted.
 				extGState.Dictionary.SetNumber("/CA", opacity);
@@ -66,15 +66,15 @@ namespace AnnotationAppearance
 				graphicsState = "/Opacity gs\r\n";
 			}
 			appearance.Dictionary.SetDictionary("/Resources", resources);
-			appearance.Dictionary.SetNameEntry("/Subtype", "/Form");
-			appearance.Dictionary.SetNameEntry("/Type", "/XObject");
+			appearance.Dictionary.SetName("/Subtype", "/Form");
+			appearance.Dictionary.SetName("/Type", "/XObject");
 			appearance.Dictionary.SetInt("/FormType", 1);
 			// A null colour yields a form with resources but no stream data, so nothing is drawn.
 			if (color != null)
 			{
 				// QuadPoints are read as groups of eight numbers, four x,y corners per marked
 				// span.
-				double[] quadPoints = (annotation["/QuadPoints"] as PDFArray).ToDoubleArray();
+				double[] quadPoints = (annotation["/QuadPoints"] as PDFArray).ToRawDoubleArray();
 				StringBuilder stringBuilder = new StringBuilder();
 				stringBuilder.Append(graphicsState);
 				// InvariantCulture keeps the decimal point a period, because a comma would break
@@ -158,7 +158,7 @@ namespace AnnotationAppearance
 				}
 				// ASCII encoding suffices because the stream holds only operators and
 				// invariant-culture numbers.
-				appearance.Stream = Encoding.ASCII.GetBytes(stringBuilder.ToString());
+				appearance.StreamData = Encoding.ASCII.GetBytes(stringBuilder.ToString());
 			}
 			return appearance;
 		}
@@ -180,7 +180,7 @@ namespace AnnotationAppearance
 					break;
 				}
 			}
-			PdfRectangle rect = new PdfRectangle((annotation["/Rect"] as PDFArray).GetRectangle().ToArray());
+			PdfRectangle rect = (annotation["/Rect"] as PDFArray).ToRectangle();
 			PDFCosObject appearance = new PDFCosObject();
 			double[] bbox = new double[]
 			{
@@ -189,17 +189,17 @@ namespace AnnotationAppearance
 				width,
 				height
 			};
-			appearance.Dictionary.SetNumberArray("/BBox", bbox);
+			appearance.Dictionary.SetDoubleArray("/BBox", bbox);
 			double[] matrix = AnnotationAppearanceBuilder.GetRotationMatrix(bbox, rotation);
-			appearance.Dictionary.SetNumberArray("/Matrix", matrix);
+			appearance.Dictionary.SetDoubleArray("/Matrix", matrix);
 			PDFDictionary resources = new PDFDictionary();
 			resources.SetNameValue("/ProcSet", "[/PDF]");
-			double opacity = annotation.GetReal("/CA", 1.0);
+			double opacity = annotation.GetFloat("/CA", 1.0);
 			string graphicsState = "";
 			if (opacity < 1.0 && opacity >= 0.0)
 			{
 				PDFCosObject extGState = new PDFCosObject();
-				extGState.Dictionary.SetNameEntry("/Type", "/ExtGState");
+				extGState.Dictionary.SetName("/Type", "/ExtGState");
 				extGState.Dictionary.SetNumber("/CA", opacity);
 				extGState.Dictionary.SetNumber("/ca", opacity);
 				PDFDictionary extGStates = new PDFDictionary();
@@ -208,12 +208,12 @@ namespace AnnotationAppearance
 				graphicsState = "/Opacity gs\r\n";
 			}
 			appearance.Dictionary.SetDictionary("/Resources", resources);
-			appearance.Dictionary.SetNameEntry("/Subtype", "/Form");
-			appearance.Dictionary.SetNameEntry("/Type", "/XObject");
+			appearance.Dictionary.SetName("/Subtype", "/Form");
+			appearance.Dictionary.SetName("/Type", "/XObject");
 			appearance.Dictionary.SetInt("/FormType", 1);
 			if (color != null)
 			{
-				double[] quadPoints = (annotation["/QuadPoints"] as PDFArray).ToDoubleArray();
+				double[] quadPoints = (annotation["/QuadPoints"] as PDFArray).ToRawDoubleArray();
 				StringBuilder stringBuilder = new StringBuilder();
 				stringBuilder.Append(graphicsState);
 				stringBuilder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.####} {1:0.####} {2:0.####} RG\n0.8 w\n", color[0], color[1], color[2]);
@@ -281,7 +281,7 @@ namespace AnnotationAppearance
 							break;
 					}
 				}
-				appearance.Stream = Encoding.ASCII.GetBytes(stringBuilder.ToString());
+				appearance.StreamData = Encoding.ASCII.GetBytes(stringBuilder.ToString());
 			}
 			return appearance;
 		}
@@ -293,7 +293,7 @@ namespace AnnotationAppearance
 		private static PDFCosObject CreateFieldAppearance(PDFDictionary widget, PDFDictionary acroForm, Hashtable fontCache)
 		{
 			PDFDictionary field;
-			string fieldType = widget.GetText("/FT", "");
+			string fieldType = widget.GetString("/FT", "");
 			if (fieldType.Length > 0)
 			{
 				field = widget;
@@ -306,19 +306,19 @@ namespace AnnotationAppearance
 				}
 				field = parent.Dictionary;
 			}
-			string defaultAppearance = widget.GetText("/DA", "");
+			string defaultAppearance = widget.GetString("/DA", "");
 			// The widget's own /DA wins; otherwise the field dictionary is searched. Fonts are
 			// embedded here.
 			FontInfo fontInfo = AnnotationAppearanceBuilder.ResolveDefaultAppearance((defaultAppearance.Length <= 0) ? field : widget, acroForm, fontCache, true);
-			double[] rectValues = (widget["/Rect"] as PDFArray).ToFloatArray();
-			System.Collections.Generic.Dictionary<string, PDFObject> formEntries = new System.Collections.Generic.Dictionary<string, PDFObject>();
+			double[] rectValues = (widget["/Rect"] as PDFArray).ToDoubleArray();
+			Hashtable formEntries = new Hashtable();
 			formEntries["/Type"] = new PDFName("/XObject");
 			formEntries["/Subtype"] = new PDFName("/Form");
 			formEntries["/FormType"] = new PDFNumber(1.0);
 			List<PDFObject> procSet = new List<PDFObject>();
 			procSet.Add(new PDFName("/PDF"));
 			procSet.Add(new PDFName("/Text"));
-			System.Collections.Generic.Dictionary<string, PDFObject> resourceEntries = new System.Collections.Generic.Dictionary<string, PDFObject>();
+			Hashtable resourceEntries = new Hashtable();
 			resourceEntries["/ProcSet"] = new PDFArray(procSet);
 			if (fontInfo.GetCosObject() != null)
 			{
@@ -419,7 +419,7 @@ namespace AnnotationAppearance
 			formEntries["/Matrix"] = matrix;
 			PDFDictionary formDictionary = new PDFDictionary(formEntries);
 			PDFCosObject formObject = new PDFCosObject(formDictionary);
-			formObject.Stream = AnnotationAppearanceBuilder.BuildFieldContent(field, widget, fontInfo);
+			formObject.StreamData = AnnotationAppearanceBuilder.BuildFieldContent(field, widget, fontInfo);
 			return formObject;
 		}
 		/// <summary>
@@ -430,13 +430,13 @@ namespace AnnotationAppearance
 		internal static FontInfo ResolveDefaultAppearance(PDFDictionary field, PDFDictionary acroForm, Hashtable fontCache, bool embedFont)
 		{
 			FontInfo fontInfo = new FontInfo();
-			fontInfo.SetFontName(field.GetText("/DA", ""));
+			fontInfo.SetFontName(field.GetString("/DA", ""));
 			if (fontInfo.GetFontName().Length == 0)
 			{
 				PDFDictionary parent;
 				for (parent = field.GetDictionary("/Parent", null); parent != null; parent = parent.GetDictionary("/Parent", null))
 				{
-					fontInfo.SetFontName(parent.GetText("/DA", ""));
+					fontInfo.SetFontName(parent.GetString("/DA", ""));
 					if (fontInfo.GetFontName().Length > 0)
 					{
 						break;
@@ -496,10 +496,10 @@ namespace AnnotationAppearance
 				if (defaultResources == null)
 				{
 					PDFCosObject defaultFont = new PDFCosObject();
-					defaultFont.Dictionary.SetNameEntry("/Type", "/Font");
-					defaultFont.Dictionary.SetNameEntry("/Subtype", "/Type1");
-					defaultFont.Dictionary.SetNameEntry("/BaseFont", "/Helvetica");
-					defaultFont.Dictionary.SetNameEntry("/Encoding", "/WinAnsiEncoding");
+					defaultFont.Dictionary.SetName("/Type", "/Font");
+					defaultFont.Dictionary.SetName("/Subtype", "/Type1");
+					defaultFont.Dictionary.SetName("/BaseFont", "/Helvetica");
+					defaultFont.Dictionary.SetName("/Encoding", "/WinAnsiEncoding");
 					PDFDictionary fonts = new PDFDictionary();
 					fonts.SetCosObject(fontInfo.GetEncoding(), defaultFont);
 					defaultResources = new PDFDictionary();
@@ -521,18 +521,18 @@ namespace AnnotationAppearance
 						// ObjectNumber -2 marks a font that is not in the file. Every such
 						// fallback shares the cache key "-2", so the first one cached is reused
 						// for regular and bold alike.
-						fallbackFont.SourceObjectId = -2L;
-						fallbackFont.Dictionary.SetNameEntry("/Type", "/Font");
-						fallbackFont.Dictionary.SetNameEntry("/Subtype", "/Type1");
+						fallbackFont.ObjectNumber = -2L;
+						fallbackFont.Dictionary.SetName("/Type", "/Font");
+						fallbackFont.Dictionary.SetName("/Subtype", "/Type1");
 						// A "Bold" anywhere in the resource name selects Helvetica-Bold.
 						if (fontInfo.GetEncoding().IndexOf("Bold") != -1)
 						{
-							fallbackFont.Dictionary.SetNameEntry("/BaseFont", "/Helvetica-Bold");
+							fallbackFont.Dictionary.SetName("/BaseFont", "/Helvetica-Bold");
 						} else
 						{
-							fallbackFont.Dictionary.SetNameEntry("/BaseFont", "/Helvetica");
+							fallbackFont.Dictionary.SetName("/BaseFont", "/Helvetica");
 						}
-						fallbackFont.Dictionary.SetNameEntry("/Encoding", "/WinAnsiEncoding");
+						fallbackFont.Dictionary.SetName("/Encoding", "/WinAnsiEncoding");
 						fontInfo.SetCosObject(fallbackFont);
 					}
 					if (fontCache != null)
@@ -540,13 +540,13 @@ namespace AnnotationAppearance
 						// The cache is keyed by object number as a string, so fonts are parsed
 						// once per document. A null result is not cached and is retried on the
 						// next call.
-						fontInfo.SetResource(fontCache[fontInfo.GetCosObject().SourceObjectId.ToString()] as PdfFont);
+						fontInfo.SetResource(fontCache[fontInfo.GetCosObject().ObjectNumber.ToString()] as PdfFont);
 						if (fontInfo.GetResource() == null)
 						{
 							fontInfo.SetResource(PdfFont.CreateOrNull(fontInfo.GetCosObject().Dictionary, embedFont));
 							if (fontInfo.GetResource() != null)
 							{
-								fontCache[fontInfo.GetCosObject().SourceObjectId.ToString()] = fontInfo.GetResource();
+								fontCache[fontInfo.GetCosObject().ObjectNumber.ToString()] = fontInfo.GetResource();
 							}
 						}
 					} else
@@ -568,7 +568,7 @@ namespace AnnotationAppearance
 			bool hasBackground = false;
 			bool hasBorder = false;
 			int rotation = 0;
-			PdfRectangle rect = new PdfRectangle((widget["/Rect"] as PDFArray).GetRectangle().ToArray());
+			PdfRectangle rect = (widget["/Rect"] as PDFArray).ToRectangle();
 			PDFDictionary appearanceCharacteristics = widget.GetDictionary("/MK", null);
 			if (appearanceCharacteristics != null)
 			{
@@ -579,7 +579,7 @@ namespace AnnotationAppearance
 					// A border colour alone implies width 1; /BS /W below can override it,
 					// including to zero.
 					borderWidth = 1.0;
-					double[] borderColor = borderColorArray.ToFloatArray();
+					double[] borderColor = borderColorArray.ToDoubleArray();
 					hasBorder = true;
 					// The operand count picks the colour space: one is gray, three is RGB, four is
 					// CMYK. Any other length leaves the current colour in place.
@@ -599,7 +599,7 @@ namespace AnnotationAppearance
 				PDFArray backgroundColorArray = appearanceCharacteristics["/BG"] as PDFArray;
 				if (backgroundColorArray != null)
 				{
-					double[] backgroundColor = backgroundColorArray.ToFloatArray();
+					double[] backgroundColor = backgroundColorArray.ToDoubleArray();
 					hasBackground = true;
 					if (backgroundColor.Length == 1)
 					{
@@ -618,7 +618,7 @@ namespace AnnotationAppearance
 			PDFDictionary borderStyle = widget.GetDictionary("/BS", null);
 			if (borderStyle != null)
 			{
-				borderWidth = borderStyle.GetReal("/W", borderWidth);
+				borderWidth = borderStyle.GetFloat("/W", borderWidth);
 			}
 			if ((borderWidth > 0.0 && hasBorder) || hasBackground)
 			{
@@ -655,15 +655,15 @@ namespace AnnotationAppearance
 				}
 				stringBuilder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} {3:0.#####} re {4}\n", x, y, width, height, paintOperator);
 			}
-			string defaultAppearance = widget.GetText("/DA", "");
+			string defaultAppearance = widget.GetString("/DA", "");
 			if (defaultAppearance.Length == 0)
 			{
-				defaultAppearance = field.GetText("/DA", "");
+				defaultAppearance = field.GetString("/DA", "");
 			}
 			// The /DA is emitted as-is, so its colour and Tf operators set the state for the text
 			// content that follows.
 			stringBuilder.Append(defaultAppearance + "\n");
-			string fieldType = field.GetText("/FT", "");
+			string fieldType = field.GetString("/FT", "");
 			int fieldFlags = field.GetInt("/Ff", 0);
 			if (fieldType == "/Tx")
 			{

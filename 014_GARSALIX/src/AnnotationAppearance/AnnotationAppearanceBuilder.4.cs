@@ -1,5 +1,4 @@
 using System;
-using App.Pdf.PageMerging;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
@@ -19,7 +18,7 @@ namespace AnnotationAppearance
 		{
 			StringBuilder stringBuilder = new StringBuilder();
 			int flags = field.GetInt("/Ff", 0);
-			PdfRectangle rect = new PdfRectangle((widget["/Rect"] as PDFArray).GetRectangle().ToArray());
+			PdfRectangle rect = (widget["/Rect"] as PDFArray).ToRectangle();
 			int rotation = 0;
 			PDFDictionary appearanceCharacteristics = widget.GetDictionary("/MK", null);
 			if (appearanceCharacteristics != null)
@@ -38,10 +37,10 @@ namespace AnnotationAppearance
 			}
 			// When there is no current value the default value is shown, and an empty string when
 			// neither exists.
-			string text = field.GetText("/V", null);
+			string text = field.GetString("/V", null);
 			if (text == null)
 			{
-				text = field.GetText("/DV", "");
+				text = field.GetString("/DV", "");
 			}
 			List<string> lines = new List<string>();
 			stringBuilder.Append("/Tx BMC\nBT\n");
@@ -79,13 +78,13 @@ namespace AnnotationAppearance
 					// drawn as one vertically centred line.
 					if ((flags & 4096) == 4096)
 					{
-						lines = font.GetResource().WrapText(text, width, font.FontSize);
+						lines = font.GetResource().SplitIntoLines(text, width, font.FontSize);
 						startY = height - 2.0 - font.FontSize * lineSpacing;
 					}
 					else
 					{
 						lines.Add(text);
-						startY = (height - font.GetResource().CapHeight * font.FontSize / 1000.0) / 2.0;
+						startY = (height - font.GetResource().GetGlyphHeight() * font.FontSize / 1000.0) / 2.0;
 						// Comb cells apply only to single-line fields that have the comb flag set
 						// and a positive /MaxLen, which also keeps the division for cellWidth away
 						// from zero.
@@ -114,10 +113,10 @@ namespace AnnotationAppearance
 						x = 2.0;
 						break;
 					case 1:
-						x = (width - 2.0 - 2.0 - font.GetResource().MeasureString(lines[i], font.FontSize)) / 2.0;
+						x = (width - 2.0 - 2.0 - font.GetResource().GetTextWidth(lines[i], font.FontSize)) / 2.0;
 						break;
 					case 2:
-						x = width - 2.0 - font.GetResource().MeasureString(lines[i], font.FontSize);
+						x = width - 2.0 - font.GetResource().GetTextWidth(lines[i], font.FontSize);
 						break;
 					}
 					if (comb)
@@ -158,7 +157,7 @@ namespace AnnotationAppearance
 							offsetY
 						});
 						byte[] array;
-						if (FilterHelpers.ContainsWideChar(lines[i]))
+						if (StreamDecoder.NeedsUnicode(lines[i]))
 						{
 							// Text outside code page 1252 is written as UTF-16BE with a byte order
 							// mark, the PDF form for Unicode text strings.
@@ -187,7 +186,7 @@ namespace AnnotationAppearance
 		private static StringBuilder BuildListBoxAppearance(PDFDictionary field, PDFDictionary widget, FontInfo font)
 		{
 			StringBuilder stringBuilder = new StringBuilder();
-			PdfRectangle rect = new PdfRectangle((widget["/Rect"] as PDFArray).GetRectangle().ToArray());
+			PdfRectangle rect = (widget["/Rect"] as PDFArray).ToRectangle();
 			int rotation = 0;
 			PDFDictionary appearanceCharacteristics = widget.GetDictionary("/MK", null);
 			if (appearanceCharacteristics != null)
@@ -202,7 +201,7 @@ namespace AnnotationAppearance
 				width = height;
 				height = swap;
 			}
-			string text = field.GetText("/V", null);
+			string text = field.GetString("/V", null);
 			int topIndex = field.GetInt("/TI", 0);
 			int selectedIndex = -1;
 			List<string> items = new List<string>();
@@ -211,7 +210,7 @@ namespace AnnotationAppearance
 			{
 				// Options above /TI are skipped, so each item's index still counts from the start
 				// of /Opt while drawing starts at the top index.
-				for (int i = topIndex; i < options.Length; i++)
+				for (int i = topIndex; i < options.Count(); i++)
 				{
 					string exportValue = null;
 					string displayValue = null;
@@ -286,7 +285,7 @@ namespace AnnotationAppearance
 			for (int j = 0; j < items.Count; j++)
 			{
 				byte[] bytes;
-				if (FilterHelpers.ContainsWideChar(items[j]))
+				if (StreamDecoder.NeedsUnicode(items[j]))
 				{
 					bytes = Encoding.BigEndianUnicode.GetBytes("\uFEFF" + items[j]);
 				}
@@ -311,7 +310,7 @@ namespace AnnotationAppearance
 		private static StringBuilder BuildComboBoxAppearance(PDFDictionary field, PDFDictionary widget, FontInfo font)
 		{
 			StringBuilder stringBuilder = new StringBuilder();
-			PdfRectangle rect = new PdfRectangle((widget["/Rect"] as PDFArray).GetRectangle().ToArray());
+			PdfRectangle rect = (widget["/Rect"] as PDFArray).ToRectangle();
 			int rotation = 0;
 			PDFDictionary appearanceCharacteristics = widget.GetDictionary("/MK", null);
 			if (appearanceCharacteristics != null)
@@ -326,12 +325,12 @@ namespace AnnotationAppearance
 				width = height;
 				height = swap;
 			}
-			string text = field.GetText("/V", null);
+			string text = field.GetString("/V", null);
 			string displayText = (text == null) ? "" : text;
 			PDFArray options = field["/Opt"] as PDFArray;
 			if (options != null)
 			{
-				for (int i = 0; i < options.Length; i++)
+				for (int i = 0; i < options.Count(); i++)
 				{
 					string exportValue = null;
 					string value = null;
@@ -395,7 +394,7 @@ namespace AnnotationAppearance
 				offsetY
 			});
 			byte[] bytes;
-			if (FilterHelpers.ContainsWideChar(displayText))
+			if (StreamDecoder.NeedsUnicode(displayText))
 			{
 				bytes = Encoding.BigEndianUnicode.GetBytes("\uFEFF" + displayText);
 			}

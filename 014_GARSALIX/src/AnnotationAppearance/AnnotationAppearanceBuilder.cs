@@ -9,35 +9,26 @@ namespace AnnotationAppearance
 
 	internal partial class AnnotationAppearanceBuilder
 	{
-		// Colour components outside 0..1 are clamped into it.
-		private static void ValidateColor(double[] color)
-		{
-			for (int i = 0; color != null && i < color.Length; i++)
-			{
-				color[i] = Math.Min(1.0, Math.Max(0.0, color[i]));
-			}
-		}
-
 		private static PDFCosObject BuildInkAppearance(PDFDictionary annotation, string appearanceName, double[] color, double width, double height, int rotation)
 		{
 			PDFCosObject result = new PDFCosObject();
-			result.Dictionary.SetNameEntry("/Type", "/XObject");
-			result.Dictionary.SetNameEntry("/Subtype", "/Form");
-			result.Dictionary.SetInt("/FormType", 1);
+			result.Dictionary().SetName("/Type", "/XObject");
+			result.Dictionary().SetName("/Subtype", "/Form");
+			result.Dictionary().SetInt("/FormType", 1);
 			PDFArray procSet = new PDFArray();
 			procSet.Add(new PDFName("/PDF"));
 			PDFDictionary resources = new PDFDictionary
 			{
 				["/ProcSet"] = procSet
 			};
-			double opacity = annotation.GetReal("/CA", 1.0);
+			double opacity = annotation.GetFloat("/CA", 1.0);
 			string opacityOperator = "";
 			if (opacity < 1.0 && opacity >= 0.0)
 			{
 				PDFCosObject extGState = new PDFCosObject();
-				extGState.Dictionary.SetNameEntry("/Type", "/ExtGState");
-				extGState.Dictionary.SetNumber("/CA", opacity);
-				extGState.Dictionary.SetNumber("/ca", opacity);
+				extGState.Dictionary().SetName("/Type", "/ExtGState");
+				extGState.Dictionary().SetNumber("/CA", opacity);
+				extGState.Dictionary().SetNumber("/ca", opacity);
 				PDFDictionary extGStates = new PDFDictionary
 				{
 					["/Opacity"] = extGState
@@ -45,7 +36,7 @@ namespace AnnotationAppearance
 				resources["/ExtGState"] = extGStates;
 				opacityOperator = "/Opacity gs\r\n";
 			}
-			result.Dictionary.SetDictionary("/Resources", resources);
+			result.Dictionary().SetDictionary("/Resources", resources);
 			double[] bbox = new double[4]
 			{
 				0.0,
@@ -53,13 +44,13 @@ namespace AnnotationAppearance
 				width,
 				height
 			};
-			result.Dictionary.SetNumberArray("/BBox", bbox);
+			result.Dictionary().SetDoubleArray("/BBox", bbox);
 			ValidateColor(color);
 			double lineWidth = 1.0;
 			PDFDictionary borderStyle = annotation.GetDictionary("/BS", null);
 			if (borderStyle != null)
 			{
-				lineWidth = borderStyle.GetReal("/W", 1.0);
+				lineWidth = borderStyle.GetFloat("/W", 1.0);
 			}
 			StringBuilder content = new StringBuilder();
 			content.Append(opacityOperator);
@@ -69,14 +60,14 @@ namespace AnnotationAppearance
 			}
 			if (lineWidth > 0.0)
 			{
-				double[] rect = (annotation["/Rect"] as PDFArray).ToFloatArray();
+				double[] rect = (annotation["/Rect"] as PDFArray).ToDoubleArray();
 				content.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} w\n", lineWidth);
 				PDFArray inkList = annotation["/InkList"] as PDFArray;
 				if (inkList != null)
 				{
-					for (int i = 0; i < inkList.Length; i++)
+					for (int i = 0; i < inkList.Count(); i++)
 					{
-						double[] points = (inkList[i] as PDFArray).ToFloatArray();
+						double[] points = (inkList[i] as PDFArray).ToDoubleArray();
 						if (points.Length < 2)
 						{
 							continue;
@@ -90,30 +81,30 @@ namespace AnnotationAppearance
 				}
 				content.Append("S \n");
 			}
-			result.Stream = System.Text.Encoding.ASCII.GetBytes(content.ToString());
+			result.StreamData(System.Text.Encoding.ASCII.GetBytes(content.ToString()));
 			return result;
 		}
 
 		private static PDFCosObject BuildPolygonAppearance(PDFDictionary annotation, string appearanceName, double[] color, double width, double height, int rotation)
 		{
 			PDFCosObject result = new PDFCosObject();
-			result.Dictionary.SetNameEntry("/Type", "/XObject");
-			result.Dictionary.SetNameEntry("/Subtype", "/Form");
-			result.Dictionary.SetInt("/FormType", 1);
+			result.Dictionary().SetName("/Type", "/XObject");
+			result.Dictionary().SetName("/Subtype", "/Form");
+			result.Dictionary().SetInt("/FormType", 1);
 			PDFArray procSet = new PDFArray();
 			procSet.Add(new PDFName("/PDF"));
 			PDFDictionary resources = new PDFDictionary
 			{
 				["/ProcSet"] = procSet
 			};
-			double opacity = annotation.GetReal("/CA", 1.0);
+			double opacity = annotation.GetFloat("/CA", 1.0);
 			string opacityOperator = "";
 			if (opacity < 1.0 && opacity >= 0.0)
 			{
 				PDFCosObject extGState = new PDFCosObject();
-				extGState.Dictionary.SetNameEntry("/Type", "/ExtGState");
-				extGState.Dictionary.SetNumber("/CA", opacity);
-				extGState.Dictionary.SetNumber("/ca", opacity);
+				extGState.Dictionary().SetName("/Type", "/ExtGState");
+				extGState.Dictionary().SetNumber("/CA", opacity);
+				extGState.Dictionary().SetNumber("/ca", opacity);
 				PDFDictionary extGStates = new PDFDictionary
 				{
 					["/Opacity"] = extGState
@@ -121,7 +112,7 @@ namespace AnnotationAppearance
 				resources["/ExtGState"] = extGStates;
 				opacityOperator = "/Opacity gs\r\n";
 			}
-			result.Dictionary.SetDictionary("/Resources", resources);
+			result.Dictionary().SetDictionary("/Resources", resources);
 			switch (rotation)
 			{
 			case 90:
@@ -147,15 +138,15 @@ namespace AnnotationAppearance
 				width,
 				height
 			};
-			result.Dictionary.SetNumberArray("/BBox", bbox);
+			result.Dictionary().SetDoubleArray("/BBox", bbox);
 			double[] matrix = GetRotationMatrix(bbox, rotation);
-			result.Dictionary.SetNumberArray("/Matrix", matrix);
+			result.Dictionary().SetDoubleArray("/Matrix", matrix);
 			ValidateColor(color);
 			double lineWidth = 1.0;
 			PDFDictionary borderStyle = annotation.GetDictionary("/BS", null);
 			if (borderStyle != null)
 			{
-				lineWidth = borderStyle.GetReal("/W", 1.0);
+				lineWidth = borderStyle.GetFloat("/W", 1.0);
 			}
 			StringBuilder content = new StringBuilder();
 			content.Append(opacityOperator);
@@ -165,16 +156,16 @@ namespace AnnotationAppearance
 				PDFArray interiorColorArray = annotation.GetArray("/PIC", null);
 				if (interiorColorArray != null)
 				{
-					interiorColor = interiorColorArray.ToDoubleArray();
+					interiorColor = interiorColorArray.ToRawDoubleArray();
 				}
 			}
-			double[] rect = (annotation["/Rect"] as PDFArray).ToFloatArray();
+			double[] rect = (annotation["/Rect"] as PDFArray).ToDoubleArray();
 			content.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} w\n", lineWidth);
 			StringBuilder path = new StringBuilder();
 			PDFArray vertices = annotation["/Vertices"] as PDFArray;
-			if (vertices != null && vertices.Length >= 2)
+			if (vertices != null && vertices.Count() >= 2)
 			{
-				double[] points = vertices.ToFloatArray();
+				double[] points = vertices.ToDoubleArray();
 				switch (rotation)
 				{
 				case 0:
@@ -226,15 +217,15 @@ namespace AnnotationAppearance
 				content.Append(pathText);
 				content.Append("f\n");
 			}
-			string hatchType = annotation.GetText("/GARSALIX:HatchType", "/None");
+			string hatchType = annotation.GetString("/GARSALIX:HatchType", "/None");
 			if (hatchType != "/None")
 			{
-				double hatchWidth = annotation.GetNumber("/GARSALIX:HatchWidth", 0.0);
+				double hatchWidth = annotation.GetDouble("/GARSALIX:HatchWidth", 0.0);
 				double[] hatchColor = null;
 				PDFArray hatchColorArray = annotation["/GARSALIX:HatchColor"] as PDFArray;
 				if (hatchColorArray != null)
 				{
-					hatchColor = hatchColorArray.ToFloatArray();
+					hatchColor = hatchColorArray.ToDoubleArray();
 				}
 				if (hatchColor != null && hatchColor.Length >= 3 && hatchWidth > 0.0)
 				{
@@ -313,30 +304,30 @@ namespace AnnotationAppearance
 				content.Append(pathText);
 				content.Append("S\n");
 			}
-			result.Stream = System.Text.Encoding.ASCII.GetBytes(content.ToString());
+			result.StreamData(System.Text.Encoding.ASCII.GetBytes(content.ToString()));
 			return result;
 		}
 
 		private static PDFCosObject BuildPolylineAppearance(PDFDictionary annotation, string appearanceName, double[] color, double width, double height, int rotation)
 		{
 			PDFCosObject result = new PDFCosObject();
-			result.Dictionary.SetNameEntry("/Type", "/XObject");
-			result.Dictionary.SetNameEntry("/Subtype", "/Form");
-			result.Dictionary.SetInt("/FormType", 1);
+			result.Dictionary().SetName("/Type", "/XObject");
+			result.Dictionary().SetName("/Subtype", "/Form");
+			result.Dictionary().SetInt("/FormType", 1);
 			PDFArray procSet = new PDFArray();
 			procSet.Add(new PDFName("/PDF"));
 			PDFDictionary resources = new PDFDictionary
 			{
 				["/ProcSet"] = procSet
 			};
-			double opacity = annotation.GetReal("/CA", 1.0);
+			double opacity = annotation.GetFloat("/CA", 1.0);
 			string opacityOperator = "";
 			if (opacity < 1.0 && opacity >= 0.0)
 			{
 				PDFCosObject extGState = new PDFCosObject();
-				extGState.Dictionary.SetNameEntry("/Type", "/ExtGState");
-				extGState.Dictionary.SetNumber("/CA", opacity);
-				extGState.Dictionary.SetNumber("/ca", opacity);
+				extGState.Dictionary().SetName("/Type", "/ExtGState");
+				extGState.Dictionary().SetNumber("/CA", opacity);
+				extGState.Dictionary().SetNumber("/ca", opacity);
 				PDFDictionary extGStates = new PDFDictionary
 				{
 					["/Opacity"] = extGState
@@ -344,7 +335,7 @@ namespace AnnotationAppearance
 				resources["/ExtGState"] = extGStates;
 				opacityOperator = "/Opacity gs\r\n";
 			}
-			result.Dictionary.SetDictionary("/Resources", resources);
+			result.Dictionary().SetDictionary("/Resources", resources);
 			switch (rotation)
 			{
 			case 90:
@@ -370,15 +361,15 @@ namespace AnnotationAppearance
 				width,
 				height
 			};
-			result.Dictionary.SetNumberArray("/BBox", bbox);
+			result.Dictionary().SetDoubleArray("/BBox", bbox);
 			double[] matrix = GetRotationMatrix(bbox, rotation);
-			result.Dictionary.SetNumberArray("/Matrix", matrix);
+			result.Dictionary().SetDoubleArray("/Matrix", matrix);
 			ValidateColor(color);
 			double lineWidth = 1.0;
 			PDFDictionary borderStyle = annotation.GetDictionary("/BS", null);
 			if (borderStyle != null)
 			{
-				lineWidth = borderStyle.GetReal("/W", 1.0);
+				lineWidth = borderStyle.GetFloat("/W", 1.0);
 			}
 			StringBuilder content = new StringBuilder();
 			content.Append(opacityOperator);
@@ -395,12 +386,12 @@ namespace AnnotationAppearance
 			}
 			if (operatorIndex != 0)
 			{
-				double[] rect = (annotation["/Rect"] as PDFArray).ToFloatArray();
+				double[] rect = (annotation["/Rect"] as PDFArray).ToDoubleArray();
 				content.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} w\n", lineWidth);
 				PDFArray vertices = annotation["/Vertices"] as PDFArray;
-				if (vertices != null && vertices.Length >= 2)
+				if (vertices != null && vertices.Count() >= 2)
 				{
-					double[] points = vertices.ToFloatArray();
+					double[] points = vertices.ToDoubleArray();
 					switch (rotation)
 					{
 					case 0:
@@ -446,7 +437,7 @@ namespace AnnotationAppearance
 				}
 				content.AppendFormat(CultureInfo.InvariantCulture, " {0} \n", paintOperators[operatorIndex]);
 			}
-			result.Stream = System.Text.Encoding.ASCII.GetBytes(content.ToString());
+			result.StreamData(System.Text.Encoding.ASCII.GetBytes(content.ToString()));
 			return result;
 		}
 	}

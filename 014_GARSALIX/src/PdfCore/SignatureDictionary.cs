@@ -17,14 +17,14 @@ namespace PdfCore {
 		/// resets /ByteRange to a blank placeholder.
 		/// </summary>
 		internal SignatureDictionary(PDFDictionary source) {
-			string[] names = source.Keys;
+			string[] names = source.Keys();
 			foreach (string key in names) {
-				this.SetEntry(key, source[key].Copy(false));
+				this.SetObject(key, source[key].Copy(false));
 			}
 			PDFString _PDFString1 = source["/Contents"] as PDFString;
-			if (_PDFString1 != null && _PDFString1.BinaryValue != null) {
+			if (_PDFString1 != null && _PDFString1.GetRawBytes() != null) {
 				string text;
-				text = PdfUtilities.PdfStringUtilities.ToHexLiteral(_PDFString1.BinaryValue);
+				text = PdfUtilities.PdfStringUtilities.ToHexLiteral(_PDFString1.GetRawBytes());
 				this.SetNameValue("/Contents", text);
 			}
 			this.SetNameValue("/ByteRange", "[                                ]");
@@ -43,15 +43,15 @@ namespace PdfCore {
 		}
 
 		public override void Write(int level, PdfEncryption.StandardSecurityHandler securityHandler, System.IO.Stream stream, long position) {
-			string[] keys = this.Keys;
+			string[] keys = this.Keys();
 			this.WriteString(stream, "<<\r\n");
 			foreach (string key in keys) {
-				PDFObject _PDFObject1 = this.GetEntry(key);
+				PDFObject _PDFObject1 = this.GetObject(key);
 				PDFCosObject _PDFCosObject1 = _PDFObject1 as PDFCosObject;
 				// Indirect values are written as references, so no offsets are recorded for them
 				// and the fields keep their default 0.
 				if (_PDFCosObject1 != null) {
-					this.WriteString(stream, string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} {1} 0 R\n", key, _PDFCosObject1.ObjectId));
+					this.WriteString(stream, string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} {1} 0 R\n", key, _PDFCosObject1.SerialNumber()));
 				} else {
 					this.WriteString(stream, string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} ", key));
 					if (key == "/ByteRange") {

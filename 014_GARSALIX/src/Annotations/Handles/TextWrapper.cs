@@ -58,8 +58,8 @@ namespace Annotations.Handles
 		/// Moves the start of the text back along its baseline (turned by angle degrees) by its
 		/// whole width for right and by half of it for centred alignment. The box positions
 		/// (LeftTop ... RightBottom) come from the top-down barcode drawer: y is the top, middle or
-		/// bottom of a box one font size high, whose baseline sits a tenth of the size above its
-		/// bottom, so top and middle move y down to the baseline.
+		/// bottom of the text, so top and middle move y down to the baseline by the font's ascent or
+		/// half of it, as the form widgets centre their text.
 		/// </summary>
 		internal static void ApplyAlignment(string text, PDFFontBase font, TextAlignment alignment, ref double x, ref double y, double angle)
 		{
@@ -71,7 +71,7 @@ namespace Annotations.Handles
 			double radians = angle * Math.PI / 180.0;
 			x -= shift * Math.Cos(radians);
 			y -= shift * Math.Sin(radians);
-			y += inBox ? font.Size * (box / 3 == 0 ? 0.9 : (box / 3 == 1 ? 0.4 : 0.0)) : 0.0;
+			y += inBox ? font.GetAscent() * (box / 3 == 0 ? 1.0 : (box / 3 == 1 ? 0.5 : 0.0)) : 0.0;
 		}
 	}
 }

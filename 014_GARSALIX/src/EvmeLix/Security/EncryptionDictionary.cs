@@ -3,6 +3,8 @@ using System.Collections;
 using System.IO;
 using System.Text;
 using System.Security.Cryptography;
+using EvmeLix.Objects;
+using EvmeLix.Security.Cryptography;
 
 namespace EvmeLix.Security {
     /// <summary>

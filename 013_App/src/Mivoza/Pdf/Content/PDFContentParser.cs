@@ -147,7 +147,7 @@ namespace Mivoza.Pdf.Content
 					break;
 				}
 				PdfTokenType tokenType;
-				num = this.ObjectReader.Lexer.ReadToken(this.ContentBytes, out tokenType);
+				num = this.ObjectReader.Lexer.method_6(this.ContentBytes, out tokenType);
 				// A negative length signals an unreadable token. Up to 32 bytes from around the
 				// current position are decoded as UTF-8 and added to the exception message; at the
 				// start of the stream the window is clamped to zero.
@@ -182,7 +182,7 @@ namespace Mivoza.Pdf.Content
 								Array.Resize(ref this.numericOperands, this.numericOperands.Length * 2);
 							}
 							this.numericOperands[0] = operandIndex;
-							this.numericOperands[operandIndex] = global::PdfUtilities.PdfStringUtilities.ParseNumber(this.ContentBytes, 0, num);
+							this.numericOperands[operandIndex] = PdfStringEncoder.smethod_16(this.ContentBytes, 0, num);
 						}
 						break;
 					case PdfTokenType.const_13:
@@ -207,11 +207,11 @@ namespace Mivoza.Pdf.Content
 						}
 						break;
 					case PdfTokenType.const_16:
-						pdfobject = this.ObjectReader.ParseDictionary(this.ContentBytes, 0L, 0);
+						pdfobject = this.ObjectReader.method_1(this.ContentBytes, 0L, 0);
 						this.objectOperands.Add(pdfobject);
 						break;
 					case PdfTokenType.const_18:
-						pdfobject = this.ObjectReader.ParseArray(this.ContentBytes, 0L, 0);
+						pdfobject = this.ObjectReader.method_0(this.ContentBytes, 0L, 0);
 						this.objectOperands.Add(pdfobject);
 						break;
 					case PdfTokenType.const_23:
@@ -459,7 +459,7 @@ namespace Mivoza.Pdf.Content
 			// Operands 1..6 are the six numbers a, b, c, d, e, f of the matrix, in content-stream
 			// order.
 			AffineMatrix matrix = new AffineMatrix(operands[1], operands[2], operands[3], operands[4], operands[5], operands[6]);
-			graphicsState.CurrentTransformationMatrix.Multiply(matrix);
+			graphicsState.CurrentTransformationMatrix.method_1(matrix);
 		}
 
 
@@ -549,7 +549,7 @@ namespace Mivoza.Pdf.Content
 
 		internal void MoveTextPosition(PdfGraphicsState graphicsState, double[] operands)
 		{
-			graphicsState.TextMatrix.Translate(operands[1], operands[2]);
+			graphicsState.TextMatrix.method_3(operands[1], operands[2]);
 			graphicsState.TextRunMatrix = new AffineMatrix(graphicsState.TextMatrix);
 		}
 
@@ -565,7 +565,7 @@ namespace Mivoza.Pdf.Content
 		internal void MoveToNextLineStart(PdfGraphicsState graphicsState)
 		{
 			// The next line lies one leading below the start of the current line.
-			graphicsState.TextMatrix.Translate(0.0, -graphicsState.TextLeading);
+			graphicsState.TextMatrix.method_3(0.0, -graphicsState.TextLeading);
 			graphicsState.TextRunMatrix = new AffineMatrix(graphicsState.TextMatrix);
 		}
 
@@ -615,7 +615,7 @@ namespace Mivoza.Pdf.Content
 		{
 			if (imageDictionary == null)
 			{
-				imageDictionary = this.ObjectReader.ParseDictionary(this.ContentBytes, 0L, 0);
+				imageDictionary = this.ObjectReader.method_1(this.ContentBytes, 0L, 0);
 			}
 			PDFStream stream = this.ObjectReader.Stream as PDFStream;
 			int num = stream.Peek();
@@ -653,7 +653,7 @@ namespace Mivoza.Pdf.Content
 			{
 				// A colour space given as a name is replaced by the page resource's definition
 				// when one is found.
-				PDFObject csObj = container.GetColorSpace(name);
+				PDFObject csObj = container.method_44(name);
 				if (csObj != null)
 				{
 					dObj["/ColorSpace"] = csObj;
@@ -710,7 +710,7 @@ namespace Mivoza.Pdf.Content
 				int channelCount = 1;
 				if (dObj["/ColorSpace"] != null)
 				{
-					channelCount = ColorSpace.FromPdfObject("", dObj["/ColorSpace"]).ColorComponentCount;
+					channelCount = ColorSpace.smethod_0("", dObj["/ColorSpace"]).ColorComponentCount;
 				}
 				int bitsPerScanLine = 0;
 				switch (bpc)

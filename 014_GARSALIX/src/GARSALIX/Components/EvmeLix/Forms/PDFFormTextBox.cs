@@ -7,7 +7,9 @@ using System.Collections.Generic;
 using System;
 using GARSALIX.Components.EvmeLix;
 using GARSALIX.Components.EvmeLix.Forms;
+using GARSALIX.Components.EvmeLix.Interactive;
 using GARSALIX.Components.EvmeLix.Annotations;
+using GARSALIX.Components.EvmeLix.PInvoke;
 
 namespace GARSALIX.Components.EvmeLix.Forms
 {
@@ -916,7 +918,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		/// Paint the lines containing the text
 		/// </summary>
 		/// <param name="graphics"></param>
-		private void PaintField(System.Drawing.Graphics graphics)
+		private void PaintField(Graphics graphics)
 		{
 			//Avoid GDI faults
 			if (Width == 0 || Height == 0)
@@ -964,7 +966,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		/// Paint text.
 		/// </summary>
 		/// <param name="graphics"></param>
-		private void PaintText(System.Drawing.Graphics graphics)
+		private void PaintText(Graphics graphics)
 		{
 			//Clear cursor informations
 			m_LineEnds.Clear();
@@ -1024,7 +1026,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 		/// <remarks>
 		/// The text is painted into the current coordinate system. The starting point is (0, 0).
 		/// </remarks>
-		private void PaintLine(System.Drawing.Graphics graphics, int lineIndex, string curLine, int rangeIndex)
+		private void PaintLine(Graphics graphics, int lineIndex, string curLine, int rangeIndex)
 		{
 			GraphicsPath path = null;
 			GraphicsPath pathSelected = null;

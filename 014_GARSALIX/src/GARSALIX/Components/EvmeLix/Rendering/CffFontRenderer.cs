@@ -2,6 +2,10 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using GARSALIX.Components.EvmeLix.Collections;
+using GARSALIX.Components.EvmeLix.Fonts.Cff;
+using GARSALIX.Components.EvmeLix.Fonts.Encodings;
+using GARSALIX.Components.EvmeLix.Rendering.Glyphs;
 
 namespace GARSALIX.Components.EvmeLix.Rendering
 {
@@ -137,7 +141,7 @@ namespace GARSALIX.Components.EvmeLix.Rendering
 			return outline;
 		}
 
-		public override void DrawGlyph(System.Drawing.Graphics graphics, double x, double y, string glyphName)
+		public override void DrawGlyph(Graphics graphics, double x, double y, string glyphName)
 		{
 			GraphicsPath path = GetGlyphPath(glyphName);
 			if (path != null)
@@ -151,7 +155,7 @@ namespace GARSALIX.Components.EvmeLix.Rendering
 		#endregion
 
 		#region Rendering
-		private void RenderGlyphPath(System.Drawing.Graphics graphics, Matrix matrix, GraphicsPath path)
+		private void RenderGlyphPath(Graphics graphics, Matrix matrix, GraphicsPath path)
 		{
 			// Saving and restoring the graphics state keeps the glyph transform from leaking into
 			// later drawing.
