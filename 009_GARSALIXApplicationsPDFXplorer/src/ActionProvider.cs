@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Page object whose look is rebuilt from its settings each time one of them changes, and whose
     /// settings are written out as XML.
     /// </summary>
-    public class ActionProvider : DatabaseDesigner
+    public partial class ActionProvider : DatabaseDesigner
     {
         private RegistryType _category;
 

@@ -18,6 +18,8 @@ namespace GARSALIX.Applications.PDFXplorer
         /// and are case-sensitive.
         /// </summary>
         private static System.Collections.Generic.Dictionary<string, GroupEditor> keywordsID;
+        /// <summary>The value of the first attribute of the part element that ActionProvider writes. Its value is only in the hidden tables, which are absent.</summary>
+        public static string TRUE_ID;
         /// <summary>
         /// Each field is assigned exactly once, in the static constructor, with a DirectoryResolver
         /// built from a decoded string. The fields are public and not readonly, so any code can

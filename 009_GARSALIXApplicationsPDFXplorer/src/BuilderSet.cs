@@ -78,7 +78,7 @@ namespace GARSALIX.Applications.PDFXplorer
         if (this.colorHeader == FunctionFactory.QuoteMRU || this.colorHeader == FunctionFactory.OpenNetwork)
         {
           SelectionType selectionType = keywordsID.ClearDomain(windowAvailable.X, windowAvailable.Y);
-          if (selectionType != null && (!this.handlerEnabled && selectionType.CheckPlugin.ExitTemplate.TestConfig == ConfigType.AssemblyEditor || this.handlerEnabled && selectionType.CheckPlugin.ExitTemplate.TestConfig == ConfigType.Sqlquotes))
+          if (selectionType != null && (!this.handlerEnabled && selectionType.CheckPlugin.ExitTemplate.TestConfig == VectorToken.AssemblyEditor || this.handlerEnabled && selectionType.CheckPlugin.ExitTemplate.TestConfig == VectorToken.Sqlquotes))
             selectionType = (SelectionType) null;
           if (selectionType != null)
           {
@@ -335,9 +335,9 @@ namespace GARSALIX.Applications.PDFXplorer
       int index1 = selectionTypeList.Count - 1;
       while (index1 >= 0)
       {
-        if (this.handlerEnabled && selectionTypeList[index1].CheckPlugin.ExitTemplate.TestConfig == ConfigType.Sqlquotes)
+        if (this.handlerEnabled && selectionTypeList[index1].CheckPlugin.ExitTemplate.TestConfig == VectorToken.Sqlquotes)
           selectionTypeList.RemoveAt(index1);
-        else if (!this.handlerEnabled && selectionTypeList[index1].CheckPlugin.ExitTemplate.TestConfig == ConfigType.AssemblyEditor)
+        else if (!this.handlerEnabled && selectionTypeList[index1].CheckPlugin.ExitTemplate.TestConfig == VectorToken.AssemblyEditor)
           selectionTypeList.RemoveAt(index1);
         --index1;
       }

@@ -381,7 +381,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Holds the pen and brush for a selection frame and draws it either as a plain rectangle or as
 	/// a frame with handles at the corners and edge midpoints.
 	/// </summary>
-	public class TextFileEventArgs : IDisposable
+	public partial class TextFileEventArgs : IDisposable
 	{
 		private bool keywordsID;
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using Parameter = GARSALIX.Applications.PDFXplorer.IconSite;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

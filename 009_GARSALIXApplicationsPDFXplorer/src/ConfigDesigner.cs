@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Handler object
     /// </summary>
-    public class ConfigDesigner
+    public partial class ConfigDesigner
     {
         #region Internal fields
         /// <summary>

@@ -4,7 +4,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Holds display option flags for the tool. Each public property reads and writes its own
     /// backing field, with no validation or change notification.
     /// </summary>
-    public class ConfigSite
+    public partial class ConfigSite
     {
         private bool keywordsID;
         private bool windowAvailable;

@@ -1,6 +1,6 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
-    public class DeviceManager : MemoryLoader
+    public partial class DeviceManager : MemoryLoader
     {
         /// <summary>
         /// Internal, so only this assembly can build one from a ConnectionList.

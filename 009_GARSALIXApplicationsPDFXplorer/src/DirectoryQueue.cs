@@ -5,6 +5,7 @@ using System.Xml;
 using GARSALIX.Components.PDF4NET;
 using GARSALIX.Components.PDF4NET.Core.Xml;
 using XmlNode = GARSALIX.Components.PDF4NET.Core.Xml.XmlNode;
+using Direction = GARSALIX.Applications.PDFXplorer.StoreStream;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
@@ -427,14 +428,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			PaneSerializer.SearchFile(settings.UnregisterActivator, process);
 
 			// The pane always written uses DeployPlugin, which is never null.
-			int visibleConstraint = this.DeployPlugin.OpenOutline(this.inputIndices, 0.567);
-			PaneSerializer.ExtractControl(settings.UnregisterActivator, this.inputIndices, 0.648, visibleConstraint, false);
+			int visibleConstraint = this.DeployPlugin.OpenOutline(this.inputIndices, (int)0.567);
+			PaneSerializer.ExtractControl(settings.UnregisterActivator, this.inputIndices, (int)0.648, visibleConstraint, false);
 
 			// Write the pane swap animation settings.
 			if (this.ShowConnection != null)
 			{
-				visibleConstraint = this.ShowConnection.OpenOutline(this.inputIndices, 0.452);
-				PaneSerializer.ExtractControl(settings.UnregisterActivator, this.inputIndices, 0.323, visibleConstraint, false);
+				visibleConstraint = this.ShowConnection.OpenOutline(this.inputIndices, (int)0.452);
+				PaneSerializer.ExtractControl(settings.UnregisterActivator, this.inputIndices, (int)0.323, visibleConstraint, false);
 			}
 
 			string output = this.IncreasePage;
@@ -442,17 +443,17 @@ namespace GARSALIX.Applications.PDFXplorer
 			// A template that matches none of these adds nothing.
 			if (output == LineManager.ExtractControl(346197))
 			{
-				visibleConstraint = this.DeployPlugin.OpenOutline(this.inputIndices, 0.622);
+				visibleConstraint = this.DeployPlugin.OpenOutline(this.inputIndices, (int)0.622);
 				// The order of text blocks and panes here determines the layout of the stream, so
 				// reordering these calls changes the stored content.
 				PaneSerializer.SearchFile(settings.UnregisterActivator, idLength);
-				PaneSerializer.ExtractControl(settings.UnregisterActivator, this.inputIndices, 0.518, visibleConstraint, false);
+				PaneSerializer.ExtractControl(settings.UnregisterActivator, this.inputIndices, (int)0.518, visibleConstraint, false);
 				PaneSerializer.SearchFile(settings.UnregisterActivator, dataInitialized);
-				PaneSerializer.ExtractControl(settings.UnregisterActivator, this.inputIndices, 0.412, visibleConstraint, false);
+				PaneSerializer.ExtractControl(settings.UnregisterActivator, this.inputIndices, (int)0.412, visibleConstraint, false);
 				if (this.ShowConnection != null)
 				{
-					visibleConstraint = this.ShowConnection.OpenOutline(this.inputIndices, 0.395);
-					PaneSerializer.ExtractControl(settings.UnregisterActivator, this.inputIndices, 0.567, visibleConstraint, false);
+					visibleConstraint = this.ShowConnection.OpenOutline(this.inputIndices, (int)0.395);
+					PaneSerializer.ExtractControl(settings.UnregisterActivator, this.inputIndices, (int)0.567, visibleConstraint, false);
 				}
 				PaneSerializer.SearchFile(settings.UnregisterActivator, childLog);
 			}
@@ -466,9 +467,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			else if (output == "/<pdf-document>\r\n	/<pdf-document-settings>\r\n		/<forms>\r\n			/<forms-filling-options>\r\n				/<excel-like-numeric-formatting fix-floating-point-errors='true' />\r\n			/</forms-filling-options>\r\n		/</forms>\r\n	/</pdf-document-settings>\r\n /</pdf-document>\r\n")
 			{
-				visibleConstraint = this.DeployPlugin.OpenOutline(this.inputIndices, 0.400);
+				visibleConstraint = this.DeployPlugin.OpenOutline(this.inputIndices, (int)0.400);
 				PaneSerializer.SearchFile(settings.UnregisterActivator, lastOptions);
-				PaneSerializer.ExtractControl(settings.UnregisterActivator, this.inputIndices, 0.331, visibleConstraint, true);
+				PaneSerializer.ExtractControl(settings.UnregisterActivator, this.inputIndices, (int)0.331, visibleConstraint, true);
 				PaneSerializer.SearchFile(settings.UnregisterActivator, queryDisposed);
 			}
 

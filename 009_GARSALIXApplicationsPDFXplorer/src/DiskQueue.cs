@@ -649,6 +649,16 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         /// <summary>
+        /// Image data already expanded to four bytes a pixel (StubToken samples it by the nearest
+        /// pixel). Which sampler each mode takes and the smoothness byte's scale are only in the
+        /// hidden tables, which are absent.
+        /// </summary>
+        internal void DisableAddin(DriveLayout imageInfo, double smoothness, bool option, BuilderSite interpolationMode)
+        {
+            throw new NotSupportedException("DiskQueue.DisableAddin: the four-byte sampler's numbers are only in the hidden tables.");
+        }
+
+        /// <summary>
         /// Masked variant; maskBits go to the resampler.
         /// </summary>
         internal void ToggleMenu(DriveLayout imageInfo, byte[] maskBits, double smoothness, bool option, BuilderSite interpolationMode)

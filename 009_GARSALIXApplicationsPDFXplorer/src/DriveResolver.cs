@@ -447,12 +447,12 @@ namespace GARSALIX.Applications.PDFXplorer
                     service = resources[QueueHelper.SearchFile(6772)] as SolutionService;
                 }
 
-                PluginToken token = null;
+                PageTextToken token = null;
                 // The token is taken only when the nested resolver collected something for this
                 // instruction, and it is consumed by clearing the toolbox.
                 if ((nestedResolver != null) && (nestedResolver.ViewToolbox.Count > QueueHelper.SearchFile(6776)))
                 {
-                    token = nestedResolver.ViewToolbox[QueueHelper.SearchFile(6784)] as PluginToken;
+                    token = nestedResolver.ViewToolbox[QueueHelper.SearchFile(6784)] as PageTextToken;
                     nestedResolver.ViewToolbox.Clear();
                 }
 
@@ -466,10 +466,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     reference = resources[QueueHelper.SearchFile(6796)] as ReferenceType;
                 }
 
-                PluginToken token = null;
+                PageTextToken token = null;
                 if ((nestedResolver != null) && (nestedResolver.ViewToolbox.Count > QueueHelper.SearchFile(6800)))
                 {
-                    token = nestedResolver.ViewToolbox[QueueHelper.SearchFile(6808)] as PluginToken;
+                    token = nestedResolver.ViewToolbox[QueueHelper.SearchFile(6808)] as PageTextToken;
                     nestedResolver.ViewToolbox.Clear();
                 }
 
@@ -483,10 +483,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     service = resources[QueueHelper.SearchFile(6820)] as SolutionService;
                 }
 
-                PluginToken token = null;
+                PageTextToken token = null;
                 if ((nestedResolver != null) && (nestedResolver.ViewToolbox.Count > QueueHelper.SearchFile(6824)))
                 {
-                    token = nestedResolver.ViewToolbox[QueueHelper.SearchFile(6832)] as PluginToken;
+                    token = nestedResolver.ViewToolbox[QueueHelper.SearchFile(6832)] as PageTextToken;
                     nestedResolver.ViewToolbox.Clear();
                 }
 
@@ -500,10 +500,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     service = resources[QueueHelper.SearchFile(6844)] as SolutionService;
                 }
 
-                PluginToken token = null;
+                PageTextToken token = null;
                 if ((nestedResolver != null) && (nestedResolver.ViewToolbox.Count > QueueHelper.SearchFile(6848)))
                 {
-                    token = nestedResolver.ViewToolbox[QueueHelper.SearchFile(6856)] as PluginToken;
+                    token = nestedResolver.ViewToolbox[QueueHelper.SearchFile(6856)] as PageTextToken;
                     nestedResolver.ViewToolbox.Clear();
                 }
 

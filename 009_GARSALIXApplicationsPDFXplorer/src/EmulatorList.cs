@@ -8,6 +8,11 @@ namespace GARSALIX.Applications.PDFXplorer
         keywordsID,
         windowAvailable,
         firstCategory,
-        lastHandler
+        lastHandler,
+        // Names that callers use (QueryProvider); no file shows which kind each one is, so each matches no other member.
+        left = 4,
+        up = 5,
+        down = 6,
+        right = 7,
     }
 }

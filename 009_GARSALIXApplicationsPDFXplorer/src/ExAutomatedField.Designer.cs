@@ -35,6 +35,8 @@ namespace GARSALIX.Applications.PDFXplorer
         previousLock,
         uriSet,
         urlCollection,
+        // Names that callers use (SymbolSite); no file shows which kind each one is, so each matches no other member.
+        Filled = 7,
     }
 
     enum PathContext
@@ -149,6 +151,8 @@ namespace GARSALIX.Applications.PDFXplorer
         // lastHandler number, colorAvailable '[' also copied raw inside the array, rootVersion ']', rootUserData string, outputHandle operator).
         Error = managerCache, EndOfFile = rootVariable, ArrayStart = logCount, LiteralString = logCount, ArrayEnd = nodeInitialized,
         HexString = windowMap, Operator = activePropStore, Number = keywordsID,
+        // Names that callers use (PackageOptions); no file shows which kind each one is, so each matches no other member.
+        Comment = 24,
     }
     public enum QueueQueue
     {
@@ -372,6 +376,8 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         keywordsID,
         windowAvailable,
+        // Names that callers use (SolutionSettings); no file shows which kind each one is, so each matches no other member.
+        Merge = 2,
     }
     public enum ResourceFactory
     {
@@ -442,6 +448,9 @@ namespace GARSALIX.Applications.PDFXplorer
         firstPropStore,
         linePosition,
         managerCache,
+        // Names that callers use (ClientOptions, ConditionLoader, DeploymentEventArgs, LineSet, PackageInfo); no file shows which kind each one is, so each matches no other member.
+        EnumerateSupport = 11,
+        ChangeTheme = 12,
     }
     public enum SolutionEditor
     {
@@ -454,10 +463,14 @@ namespace GARSALIX.Applications.PDFXplorer
         keywordsID,
         windowAvailable,
         firstCategory,
+        // Names that callers use (ServerLayout); no file shows which kind each one is, so each matches no other member.
+        None = 3,
     }
     public enum SolutionTree
     {
         keywordsID,
+        // Names that callers use (PageList); no file shows which kind each one is, so each matches no other member.
+        Rectangular = 1,
     }
     public enum StoreLoader
     {
@@ -510,6 +523,30 @@ namespace GARSALIX.Applications.PDFXplorer
         CreatePart = PdfJpxCodec,
         // ActionProvider.cs:126's three accepted colour kinds (written there as PlotSetup.*), a set test as in 005 PDFCircleAnnotation.cs:97-99 (Gray, Rgb, Cmyk).
         A4 = PdfVectorCodec, LETTER = PdfJpxCodec, LEGAL = PdfDctCodec,
+        // Names that callers use (DirectoryQueue, FILESERVICE_DELETEDOMAIN, FileService, FileService.4, PcitureType, SymbolDictionary, ToolboxEditor); no file shows which kind each one is, so each matches no other member.
+        Up = 12,
+        Wipe = 13,
+        Down = 14,
+        DistributedIndex = 15,
+        FindProperty = 16,
+        GroupState = 17,
+        GroupIndex = 18,
+        BackwardSeek = 19,
+        CurrentGraphic = 20,
+        PlayBibp = 21,
+        ForwardIndex = 22,
+        ScrollPage = 23,
+        DefaultMultilineText = 24,
+        Default = 25,
+        DatabaseCollection = 26,
+        TableName = 27,
+        FileCollection = 28,
+        CreateInner = 29,
+        CreateSingle = 30,
+        CalRGB = 31,
+        Lab = 32,
+        Separation = 33,
+        Null = 34,
     }
 
     enum StreamConverter
@@ -638,6 +675,10 @@ namespace GARSALIX.Applications.PDFXplorer
         keywordsID,
         windowAvailable,
         firstCategory,
+        // Names that callers use (ConditionSite); no file shows which kind each one is, so each matches no other member.
+        DisplayText = 3,
+        Right = 4,
+        Justify = 5,
     }
 
     enum TemplateFactory
@@ -910,6 +951,9 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         keywordsID = 2,
         windowAvailable = 1,
+        // Names that callers use (ConditionSite); no file shows which kind each one is, so each matches no other member.
+        Tiling = 3,
+        Shading = 4,
     }
     enum TextFileList
     {
@@ -920,6 +964,13 @@ namespace GARSALIX.Applications.PDFXplorer
         previousLock,
         uriSet,
         urlCollection,
+        // Names that callers use (MenuItem.2); no file shows which kind each one is, so each matches no other member.
+        WriteData = 7,
+        DisplayXSLT = 8,
+        ExitGtk = 9,
+        QueryText = 10,
+        WinForm = 11,
+        ExitTemplate = 12,
     }
 
     public interface TextFileSite
@@ -1155,6 +1206,9 @@ namespace GARSALIX.Applications.PDFXplorer
         keywordsID,
         windowAvailable,
         firstCategory,
+        // Names that callers use (DriveLayout); no file shows which kind each one is, so each matches no other member.
+        FlateVector = 3,
+        FlateVectorLossy = 4,
     }
     public enum VectorManager
     {
@@ -1163,6 +1217,16 @@ namespace GARSALIX.Applications.PDFXplorer
         firstCategory,
         lastHandler,
         previousLock,
+        // Names that callers use (IconConverter, SymbolDictionary); no file shows which kind each one is, so each matches no other member.
+        Linear = 5,
+        Radial = 6,
+        Freeform = 7,
+        LatticeFormMesh = 8,
+        IndexSheet = 9,
+        SolidDot = 10,
+        NthPage = 11,
+        IndexDictionary = 12,
+        StartMid = 13,
     }
 
     public enum VectorSite
@@ -1196,6 +1260,22 @@ namespace GARSALIX.Applications.PDFXplorer
         nodeInitialized,
         firstValues,
         categoryCount,
+        // Names that callers use (3.0_Library_Filing_3.0_XMPnode, ActionProvider, BuilderSet, ConnectionQueue, DirectoryQueue, FileResolver, IconConverter, SelectionType, ServerLayout, SymbolDictionary); no file shows which kind each one is, so each matches no other member.
+        My = 22,
+        Architecture = 23,
+        Created = 24,
+        Loaded = 25,
+        Sqlquotes = 26,
+        AssemblyEditor = 27,
+        ALL = 28,
+        None = 29,
+        API = 30,
+        Command = 31,
+        Parameter = 32,
+        FilterByKey = 33,
+        GrayScale = 34,
+        Triangle = 35,
+        AND = 36,
     }
 }
 

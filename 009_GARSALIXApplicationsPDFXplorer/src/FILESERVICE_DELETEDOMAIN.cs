@@ -16,6 +16,7 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
+using AssemblyControl = GARSALIX.Applications.PDFXplorer.StoreStream;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

@@ -7,6 +7,8 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         keywordsID,
         windowAvailable,
-        firstCategory
+        firstCategory,
+        // Names that callers use (ServerLayout); no file shows which kind each one is, so each matches no other member.
+        None = 3,
     }
 }

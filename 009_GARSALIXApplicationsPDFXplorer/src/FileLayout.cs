@@ -11,7 +11,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Class that holds the PDF data structure and provides access to the PDF structure.
     /// </summary>
-    public class FileLayout : FileManager
+    public partial class FileLayout : FileManager
     {
         #region Fields
         /// <summary>

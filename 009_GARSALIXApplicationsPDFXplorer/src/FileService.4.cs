@@ -1,5 +1,6 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
+using DockManagerPaneStyle = GARSALIX.Applications.PDFXplorer.StoreStream;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

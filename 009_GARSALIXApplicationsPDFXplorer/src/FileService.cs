@@ -15,6 +15,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.Controls;
+using ScriptContext = GARSALIX.Applications.PDFXplorer.StoreStream;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

@@ -1,3 +1,5 @@
+using UnicodeStatus = GARSALIX.Applications.PDFXplorer.AssemblyDictionary;
+using LanguageBuilder = GARSALIX.Applications.PDFXplorer.NodeQueue;
 using System;
 using System.IO;
 using System.Text;

@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Colour, border and filter properties read from and write to that dictionary directly, so
 	/// they are never cached in fields.
 	/// </summary>
-	public class GroupQueue : AssistantConverter
+	public partial class GroupQueue : AssistantConverter
 	{
 
 		protected AssemblyInvoker firstPropStore;

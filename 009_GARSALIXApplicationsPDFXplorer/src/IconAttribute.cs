@@ -11,6 +11,8 @@ namespace GARSALIX.Applications.PDFXplorer
         lastHandler,
         previousLock,
         uriSet,
-        urlCollection
+        urlCollection,
+        // Names that callers use (QueryProvider); no file shows which kind each one is, so each matches no other member.
+        up = 7,
     }
 }

@@ -53,6 +53,9 @@ namespace GARSALIX.Applications.PDFXplorer
         keywordsDisposed = 128,
         containerToken = 129,
         lastOptions = 130,
-        queryDisposed = 131
+        queryDisposed = 131,
+        // Names that callers use (CollectionClasses, QueryProvider); no file shows which kind each one is, so each matches no other member.
+        Root = 132,
+        HandlerToggle = 133,
     }
 }

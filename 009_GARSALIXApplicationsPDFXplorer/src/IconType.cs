@@ -10,5 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
         // The names ViewEditor.HideWindow uses, in the same order.
         IncreaseStart = keywordsID,
         Web = windowAvailable,
+        // Names that callers use (QueueService); no file shows which kind each one is, so each matches no other member.
+        TaskbarIconEnabled = 2,
     }
 }

@@ -12,7 +12,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// an embedded PDF program.  The user of this class needs only to instantiate
 	/// an object of this type to gain access to these font creation methods.
 	/// </summary>
-    public class MemoryLoader : OptionsTree
+    public partial class MemoryLoader : OptionsTree
 	{
 		///////////////////////////////////////////////////////////////////////
 		// CLASS MEMBERS

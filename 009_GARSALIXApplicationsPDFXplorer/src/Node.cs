@@ -3,7 +3,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Chooses a content handler for each entry of a page node and asks them in order.
     /// </summary>
-    internal class Node : NetworkSettings
+    internal partial class Node : NetworkSettings
     {
         private GroupCollection[] keywordsID;
 

@@ -6,6 +6,9 @@ namespace GARSALIX.Applications.PDFXplorer
     public enum NodeQueue
     {
         keywordsID,
-        windowAvailable
+        windowAvailable,
+        // Names that callers use (FileToken); no file shows which kind each one is, so each matches no other member.
+        CRange = 2,
+        CDocument = 3,
     }
 }

@@ -7,6 +7,9 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         keywordsID,
         windowAvailable,
-        firstCategory
+        firstCategory,
+        // Names that callers use (SolutionSettings); no file shows which kind each one is, so each matches no other member.
+        ResizeFactor = 3,
+        SubsampleOrigin = 4,
     }
 }

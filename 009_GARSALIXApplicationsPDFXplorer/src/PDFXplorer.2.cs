@@ -499,10 +499,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 PaneSerializer.RebuildToolbar(keywordsID, clearValues);
                 PaneSerializer.SearchFile(keywordsID, LineManager.ExtractControl(347841));
             }
-            // The flag is written as 1 or 0 since the operator takes a number rather than a
-            // boolean.
+            // SelectFile is written as its number, the one operand the parser reads into it.
             long[] selectValues = new long[QueueHelper.SearchFile(2632996)];
-            selectValues[QueueHelper.SearchFile(2633000)] = (bool)windowAvailable.SelectFile ? 1 : 0;
+            selectValues[QueueHelper.SearchFile(2633000)] = (long)windowAvailable.SelectFile;
             PaneSerializer.ToggleDialog(keywordsID, selectValues);
             PaneSerializer.SearchFile(keywordsID, LineManager.ExtractControl(347816));
             // The six matrix entries are written in their fixed order, as the operator expects.

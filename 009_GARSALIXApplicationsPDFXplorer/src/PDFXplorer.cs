@@ -420,6 +420,12 @@ namespace GARSALIX.Applications.PDFXplorer
       firstPropStore = QueueHelper.SearchFile(60357) != 0;
     }
 
+    /// <summary>For the subclasses built from a name (ImageManager); what the name is, is in no file.</summary>
+    public DialogToken(string keywordsID) : base(null)
+    {
+      throw new NotSupportedException("DialogToken(string): the base that takes a name is in no file.");
+    }
+
     public QueueScope ExitIcon
     {
       get { return reasonList.AllocateComponent; }

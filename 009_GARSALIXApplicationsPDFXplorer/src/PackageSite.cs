@@ -18,6 +18,18 @@ namespace GARSALIX.Applications.PDFXplorer
         managerCache,
         activeWrapper,
         nextUrl,
-        activePropStore
+        activePropStore,
+        // Names that callers use (BuilderSet, ElementListControl); no file shows which kind each one is, so each matches no other member.
+        OpenVector = 14,
+        OpenNetwork = 15,
+        InsertCommand = 16,
+        RemoveCommand = 17,
+        ClearCommand = 18,
+        RenameCommand = 19,
+        RemoveRangeCommand = 20,
+        ClearRangeCommand = 21,
+        ReplaceRangeCommand = 22,
+        ChangeBrush = 23,
+        ChangeProperty = 24,
     }
 }

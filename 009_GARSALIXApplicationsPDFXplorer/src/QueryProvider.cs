@@ -1,10 +1,11 @@
+using FilterActivator = GARSALIX.Applications.PDFXplorer.IconSite;
 using System.IO;
 namespace GARSALIX.Applications.PDFXplorer
 {
     #region Paths and Templates
 
     #region StreamOptions
-    public class StreamOptions : GroupQueue
+    public partial class StreamOptions : GroupQueue
     {
         private LineEditor activePropStore;
         private LineEditor rootVariable;

@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// some basic objects without needing to know if any external libraries, like an imaging library, are
     /// present.
     /// </summary>
-    public class ReferenceStream
+    public partial class ReferenceStream
     {
         /// <summary>
         /// Default constructor, only there to be compliant with the style chosen for the another derived

@@ -4,6 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using GARSALIX.Components.PDF4NET.Graphics;
+using SchemeType = GARSALIX.Applications.PDFXplorer.StoreStream;
 
 namespace GARSALIX.Applications.PDFXplorer
 {

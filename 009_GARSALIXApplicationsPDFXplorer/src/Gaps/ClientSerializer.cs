@@ -83,6 +83,22 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal TextFileService IncreaseDomain { get; set; }
 
+		/// <summary>
+		/// The named destinations (name -> destination) a GoTo action's name is looked up in; the
+		/// catalog key they are read under lives only in the hidden name table.
+		/// </summary>
+		internal IDictionary<string, ImageFactory> SaveSymbol
+		{
+			get { throw new System.NotSupportedException("ClientSerializer.SaveSymbol: the named destinations' key is only in the hidden name table."); }
+		}
+
+		/// <summary>
+		/// The file identifier bytes the document was last written with (UncheckDevice); a parsed file's
+		/// own identifier is read under a trailer key that only the hidden name table holds, so it stays
+		/// null until the document is written.
+		/// </summary>
+		internal byte[] GenerateView { get; set; }
+
 		/// <summary>The output while the document is written; null otherwise.</summary>
 		internal MethodStream JoinEmulator { get; set; }
 
@@ -95,6 +111,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			System.Random random = this.document.OpenStream();
 			byte[] id = new byte[32];
 			random.NextBytes(id);
+			this.GenerateView = id;
 			this.document.JoinEmulator(output, id, id, null, false, random.Next());
 		}
 

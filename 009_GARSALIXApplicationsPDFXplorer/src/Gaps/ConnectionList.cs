@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Dictionary object: name keys, in the order they were added, each with a value object.
 	/// A null value removes its key.
 	/// </summary>
-	public class ConnectionList : ComponentLoader
+	public partial class ConnectionList : ComponentLoader
 	{
 		private Dictionary<GroupEditor, ComponentLoader> entries = new Dictionary<GroupEditor, ComponentLoader>();
 

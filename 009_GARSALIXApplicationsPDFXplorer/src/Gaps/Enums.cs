@@ -121,6 +121,8 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>Kind kept by NodeSettings and its subclasses (SymbolConverter, FunctionDesigner, ConnectionAttribute), cast from hidden numbers; no caller names a member.</summary>
 	public enum AssemblyDictionary
 	{
+	// Names that callers use (FileToken); no file shows which kind each one is, so each matches no other member.
+	Deemphasis = 0,
 	}
 
 	/// <summary>Kind given by DirectoryInfo.ToggleDialog, cast from hidden numbers; no caller names a member.</summary>

@@ -74,5 +74,17 @@ namespace GARSALIX.Applications.PDFXplorer
 			double value;
 			return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : defaultValue;
 		}
+
+		/// <summary>The pen and brush of a shape from its "Bounds"/"Matrix" attributes and its box.</summary>
+		internal static void OpenNetwork(XmlNode node, XmlName bounds, XmlName matrix, IconCollection box, out MenuItemInfo pen, out PathLoader brush)
+		{
+			throw new System.NotSupportedException("ToolboxSerializer.OpenNetwork: how a template writes its stroke and fill is in no file.");
+		}
+
+		/// <summary>The values of an arc (start, end, radii, rotation, flags) that the path builder draws it from.</summary>
+		internal static double[] SortEmulator(PartitionCollection start, PartitionCollection end, double rx, double ry, double rotation, bool largeArc, bool sweep)
+		{
+			throw new System.NotSupportedException("ToolboxSerializer.SortEmulator: what each of the eight arc values is, is in no file.");
+		}
 	}
 }

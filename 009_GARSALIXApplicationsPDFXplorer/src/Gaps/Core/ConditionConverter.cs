@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// callers in QueueService; the header is parsed by BitMiracle.LibJpeg.NET. The stream's
 	/// position is put back after reading.
 	/// </summary>
-	internal class ConditionConverter
+	internal partial class ConditionConverter
 	{
 		private readonly Stream stream;
 

@@ -28,5 +28,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			return index;
 		}
+
+		/// <summary>
+		/// Writes a glyph code into buffer at index (FunctionDesigner's text segments).
+		/// </summary>
+		internal static void ExtractControl(int glyph, byte[] buffer, int index)
+		{
+			throw new System.NotSupportedException("TreeNodeAttribute.ExtractControl: the glyph code's byte layout is only in the hidden tables.");
+		}
 	}
 }
