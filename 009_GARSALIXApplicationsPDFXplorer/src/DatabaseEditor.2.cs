@@ -10,12 +10,12 @@ namespace GARSALIX.Applications.PDFXplorer
         protected string m_IdToSave;
         private ComponentLoader m_Descriptor;
         protected string m_UniqueId;
-        protected FileScope m_NodeType;
+        protected StoreStream m_NodeType;
 
         internal DatabaseEditor(ComponentLoader descriptor)
         {
             m_Descriptor = descriptor;
-            m_NodeType = FileScope.None;
+            m_NodeType = StoreStream.None;
             // The unique id combines a looked-up prefix with a new uppercase GUID, so each
             // instance differs unless a subclass overrides EditDockingPane.
             m_UniqueId = DeploymentProvider.FindCondition(365538)
@@ -84,7 +84,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets the node type.
         /// </summary>
-        public FileScope RebuildMethod
+        public StoreStream RebuildMethod
         {
             get
             {
@@ -100,9 +100,9 @@ namespace GARSALIX.Applications.PDFXplorer
             get { return FileStream.ProcessOutline(1319517); }
         }
 
-        internal virtual FileScope GenerateDialog
+        internal virtual StoreStream GenerateDialog
         {
-            get { return FileScope.None; }
+            get { return StoreStream.None; }
         }
 
         /// <summary>

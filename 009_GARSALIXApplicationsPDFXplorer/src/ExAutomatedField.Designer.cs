@@ -523,7 +523,7 @@ namespace GARSALIX.Applications.PDFXplorer
         CreatePart = PdfJpxCodec,
         // ActionProvider.cs:126's three accepted colour kinds (written there as PlotSetup.*), a set test as in 005 PDFCircleAnnotation.cs:97-99 (Gray, Rgb, Cmyk).
         A4 = PdfVectorCodec, LETTER = PdfJpxCodec, LEGAL = PdfDctCodec,
-        // Names that callers use (DirectoryQueue, FILESERVICE_DELETEDOMAIN, FileService, FileService.4, PcitureType, SymbolDictionary, ToolboxEditor); no file shows which kind each one is, so each matches no other member.
+        // Names that callers use (DatabaseEditor.2, DirectoryQueue, FILESERVICE_DELETEDOMAIN, FileService, FileService.4, PcitureType, SymbolDictionary, ToolboxEditor); no file shows which kind each one is, so each matches no other member.
         Up = 12,
         Wipe = 13,
         Down = 14,
@@ -547,6 +547,7 @@ namespace GARSALIX.Applications.PDFXplorer
         Lab = 32,
         Separation = 33,
         Null = 34,
+        None = 35,
     }
 
     enum StreamConverter

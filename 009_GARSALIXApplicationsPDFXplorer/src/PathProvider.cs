@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 	/// </summary>
 	public class PathProvider : DatabaseEditor {
 		public PathProvider() : base(AspectSettings.captionHeader) {
-			base.m_NodeType = (FileScope)FileStream.ProcessOutline(1365658);
+			base.m_NodeType = (StoreStream)FileStream.ProcessOutline(1365658);
 		}
 
 		/// <summary>
@@ -37,8 +37,8 @@ namespace GARSALIX.Applications.PDFXplorer {
 			get { return FileStream.ProcessOutline(1365442); }
 		}
 
-		internal override FileScope GenerateDialog {
-			get { return (FileScope)FileStream.ProcessOutline(1365446); }
+		internal override StoreStream GenerateDialog {
+			get { return (StoreStream)FileStream.ProcessOutline(1365446); }
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]

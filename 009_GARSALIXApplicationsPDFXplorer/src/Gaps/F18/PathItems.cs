@@ -15,12 +15,6 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			this.keywordsID = windowAvailable;
 		}
-
-		/// <summary>The painted path, or null when nothing was collected.</summary>
-		public AspectLayout Path
-		{
-			get { return keywordsID; }
-		}
 	}
 
 	/// <summary>
@@ -35,12 +29,6 @@ namespace GARSALIX.Applications.PDFXplorer
 			: base(keywordsID)
 		{
 			this.keywordsID = windowAvailable;
-		}
-
-		/// <summary>The clipping path, or null when nothing was collected.</summary>
-		public AspectLayout Path
-		{
-			get { return keywordsID; }
 		}
 	}
 }

@@ -21,11 +21,6 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.firstCategory = firstCategory;
 		}
 
-		/// <summary>The font, or null when the name names no font in the resources.</summary>
-		public OptionsTree Font
-		{
-			get { return firstCategory; }
-		}
 
 		internal override void PublishSolution(Stream stm)
 		{
@@ -56,15 +51,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			variableMap = displaySymbol;
 		}
 
-		public SolutionService CopyMenu
-		{
-			get { return childNode; }
-		}
 
-		public PageTextToken PrintTemplate
-		{
-			get { return variableMap; }
-		}
 
 		internal override void PublishSolution(Stream stm)
 		{
@@ -92,15 +79,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			variableMap = displaySymbol;
 		}
 
-		public ReferenceType CopyMenu
-		{
-			get { return childNode; }
-		}
 
-		public PageTextToken PrintTemplate
-		{
-			get { return variableMap; }
-		}
 
 		internal override void PublishSolution(Stream stm)
 		{
