@@ -1,0 +1,64 @@
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+using GARSALIX.Applications.PDFXplorer;
+using Xunit;
+
+public class RuleTests
+{
+    // The RC4 handler (MenuSite) encrypts a saved stream in chunks with DisconnectBitmap, one
+    // keystream running on over the calls, and decrypts an opened stream with SelectResource,
+    // which starts a fresh keystream from the object's key: MD5 of the file key, three bytes of
+    // the object number and two of the generation, cut to the file key's length + 5 (here no file
+    // key is set yet, so 5 bytes).
+    [Fact]
+    public void TheRc4HandlerEncryptsInChunksAndDecryptsEachObjectWithItsOwnKey()
+    {
+        MenuSite cipher = new MenuSite();
+        cipher.OrderTreeNode(Encoding.ASCII.GetBytes("Key"), 0, 3);
+        byte[] plain = Encoding.ASCII.GetBytes("Plaintext");
+        MemoryStream encrypted = new MemoryStream();
+        cipher.DisconnectBitmap(plain, 0, 4, encrypted);
+        cipher.DisconnectBitmap(plain, 4, 5, encrypted);
+        Assert.Equal(new byte[] { 0xBB, 0xF3, 0x16, 0xE8, 0xD9, 0x40, 0xAF, 0x0A, 0xD3 }, encrypted.ToArray());
+
+        byte[] objectKey;
+        using (MD5 md5 = MD5.Create())
+        {
+            objectKey = md5.ComputeHash(new byte[] { 0x2C, 0x01, 0x00, 0x02, 0x00 }); // object 300, generation 2
+        }
+        MenuSite reference = new MenuSite();
+        reference.OrderTreeNode(objectKey, 0, 5);
+        byte[] content = Encoding.ASCII.GetBytes("BT /F1 12 Tf (Secret) Tj ET");
+        MemoryStream stored = new MemoryStream();
+        reference.DisconnectBitmap(content, 0, content.Length, stored);
+
+        Stream opened = cipher.SelectResource(new MemoryStream(stored.ToArray()), 300, 2);
+        Assert.Equal(content, ((MemoryStream)opened).ToArray());
+    }
+
+    // Rendering maps user space to the page through the current matrix [a b c d e f]: "cm"
+    // prepends its matrix (CTM' = M x CTM), a translation is appended after it, points map to
+    // (a x + c y + e, b x + d y + f), patterns and shadings map back through the inverse, and a box
+    // maps to the bounds of its four corners. Expected values are worked by hand.
+    [Fact]
+    public void TheTransformationMatrixConcatenatesInvertsAndMapsPointsAndBoxes()
+    {
+        StoreScope ctm = new StoreScope();
+        ctm.OpenOutline(new StoreScope(2, 0, 0, 2, 100, 50));
+        ctm.OpenOutline(new StoreScope(0, 1, -1, 0, 0, 0));
+        ctm.JoinStub(10, 20);
+        Assert.Equal(new double[] { 0, 2, -2, 0, 110, 70 },
+            new[] { ctm.BuildFile, ctm.DeleteDomain, ctm.DeployEditor, ctm.LoadOutline, ctm.ToggleBitmap, ctm.IncreaseXmlFile });
+
+        double[] points = { 1, 0, 3, 4 };
+        ctm.SortEmulator(points);
+        Assert.Equal(new double[] { 110, 72, 102, 76 }, points);
+        Assert.Equal(new double[] { 100, 70, 110, 90 }, ctm.SelectResource(0, 0, 10, 5));
+
+        StoreScope inverse = new StoreScope(ctm);
+        inverse.ResolvePane();
+        Assert.Equal(new double[] { 0, -0.5, 0.5, 0, -35, 55 },
+            new[] { inverse.BuildFile, inverse.DeleteDomain, inverse.DeployEditor, inverse.LoadOutline, inverse.ToggleBitmap, inverse.IncreaseXmlFile });
+    }
+}
