@@ -84,7 +84,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 		/// <summary>
-		/// OpenOutline reads and writes the field named blueBias, unrelated to LineProvider.Chain.
+		/// OpenOutline reads and writes the field named blueBias, unrelated to LineProvider.JoinStub.
 		/// </summary>
 		internal int OpenOutline
 		{

@@ -349,12 +349,6 @@ namespace GARSALIX.Applications.PDFXplorer
             } 
         }
 
-        /// <summary>Whether the point lies inside the rectangle, edges included.</summary>
-        public bool AddPage(double x, double y)
-        {
-            return x >= stubValue && x <= stubValue + lineValue && y >= menuValue && y <= menuValue + functionValue;
-        }
-
         #endregion
     }
 

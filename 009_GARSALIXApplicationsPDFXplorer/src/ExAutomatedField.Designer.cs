@@ -633,7 +633,7 @@ namespace GARSALIX.Applications.PDFXplorer
         // other kinds keep values of their own.
         LINEHASH = keywordsID,
         MAINSETTING = lastHandler, Dictionary = lastHandler,
-        BITDLG = previousLock, Array = previousLock, ReferenceManager = previousLock,
+        BITDLG = previousLock, Array = previousLock,
         CUSTOMDLG = 11, Reference = CUSTOMDLG,
         DICTIONARY = 12,
         DEVICEOBJ = 13, Name = DEVICEOBJ,
@@ -641,17 +641,10 @@ namespace GARSALIX.Applications.PDFXplorer
         ExtractControl = 15, String = ExtractControl,
         NULLCHR = 16,
         IDENTIFIER = 17,
-        // Names from the files whose object model was joined to ComponentLoader's: each is set
-        // by the constructor of the class now joined to the one that sets the value named here.
-        TYPE_MAP = MAINSETTING, CUSTOM = CUSTOMDLG, DOUBLE = NUMBER, Number = NUMBER, Null = NULLCHR,
         Boolean = 18,
         Integer = 19,
         frameDirectory = 20,
         windowTemplate = 21,
-        // The object browser's names (PathCollection), seen from the class each case casts to or
-        // from the icon and text it shows.
-        SearchModule = MAINSETTING, InfoSetting = DEVICEOBJ, ServerDevice = Boolean,
-        StartContext = Integer, PageSupport = NUMBER, ImageBehavior = ExtractControl,
     }
 
     enum SymbolInfo

@@ -205,7 +205,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private void UnregisterLine(TreeListNode wrapperSet)
 		{
-			// Every tag reaching here must be an ConfigSettings. A tag of any other type makes
+			// Every tag reaching here must be a ConfigSettings. A tag of any other type makes
 			// serializer null and the next line throws.
 			ConfigSettings serializer = wrapperSet.Tag as ConfigSettings;
 			ReferenceManager store = serializer.Data as ReferenceManager;

@@ -91,7 +91,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					break;
 				case PDFContentStreamOperatorType.ConcatenateMatrix:
                     {
-						// The cast relies on every re command being built as this subtype; any
+						// The cast relies on every cm command being built as this subtype; any
 						// other type would throw here.
 						CommandTable rectScnPrtr = (CommandTable)contnt;
 						retVal = string.Format("X:{0} - Y:{1} - W:{2} - H:{3}", rectScnPrtr.ClearDisk, rectScnPrtr.RemoveFile,

@@ -365,25 +365,6 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        /// <summary>
-        /// The box spanned by two corners, mapped through this transform: the smallest box
-        /// [x-min, y-min, x-max, y-max] that holds all four mapped corners.
-        /// </summary>
-        internal double[] InsertGroup(double x0, double y0, double x1, double y1)
-        {
-            double[] p = new double[] { x0, y0, x1, y0, x1, y1, x0, y1 };
-            this.SortEmulator(p);
-            double[] box = new double[] { p[0], p[1], p[0], p[1] };
-            for (int i = 2; i < p.Length; i += 2)
-            {
-                box[0] = Math.Min(box[0], p[i]);
-                box[1] = Math.Min(box[1], p[i + 1]);
-                box[2] = Math.Max(box[2], p[i]);
-                box[3] = Math.Max(box[3], p[i + 1]);
-            }
-            return box;
-        }
-
         public PartitionCollection BatchBuildToolbar(double keywordsID, double windowAvailable)
         {
             PartitionCollection result = new PartitionCollection(keywordsID, windowAvailable);

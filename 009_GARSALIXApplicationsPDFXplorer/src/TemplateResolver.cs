@@ -207,7 +207,7 @@ namespace GARSALIX.Applications.PDFXplorer {
         }
 
         /// <summary>
-        /// Feeds the input through the encoder until it reports a following block.
+        /// Feeds the input through the decoder until it reports a following block.
         /// Stream out to a BitmapResolver
         /// </summary>
         internal static BitmapEventArgs DeployEditor( Stream input ) {
@@ -217,7 +217,7 @@ namespace GARSALIX.Applications.PDFXplorer {
         }
 
         /// <summary>
-        /// Feeds the input through the encoder until it reports a following block.
+        /// Feeds the input through the decoder until it reports a following block.
         /// Stream out to a BitmapResolver
         /// </summary>
         private static void DeployEditor( Stream input, BitmapResolver output ) {

@@ -14,10 +14,6 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 		}
 
-		public AspectFactory(params ComponentLoader[] values) : base(values)
-		{
-		}
-
 		/// <summary>Number of items.</summary>
 		public int GeneratePlugin
 		{
@@ -28,36 +24,6 @@ namespace GARSALIX.Applications.PDFXplorer
 		public double[] CloseCondition()
 		{
 			return IncreaseDomain();
-		}
-
-		/// <summary>The number at an index.</summary>
-		public double CloseCondition(int index)
-		{
-			return OrderTreeNode(index);
-		}
-
-		/// <summary>The integer at an index.</summary>
-		public int ListFunction(int index)
-		{
-			return SplitActivator(index);
-		}
-
-		/// <summary>All items as integers.</summary>
-		public int[] DeployFile()
-		{
-			return TestNetwork();
-		}
-
-		/// <summary>Index of an item, -1 if absent.</summary>
-		public int JoinDialog(ComponentLoader value)
-		{
-			return ConnectAction(value);
-		}
-
-		/// <summary>Adds an item.</summary>
-		public void SaveToolbox(ComponentLoader value)
-		{
-			CheckDeployment(value);
 		}
 
 		/// <summary>Inserts an item at an index.</summary>

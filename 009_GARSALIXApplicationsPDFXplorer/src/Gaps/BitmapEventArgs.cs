@@ -102,11 +102,4 @@ namespace GARSALIX.Applications.PDFXplorer
 			Position = length;
 		}
 	}
-
-	/// <summary>
-	/// Output buffer that content is written into before it is copied elsewhere.
-	/// </summary>
-	public class DiskContext : BitmapEventArgs
-	{
-	}
 }

@@ -99,7 +99,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal byte[] GenerateView { get; set; }
 
-		/// <summary>The output while the document is written; null otherwise.</summary>
+		/// <summary>
+		/// The output that FileLayout's page writers (ReplaceFile, FreeBitmap, FindDatabase) write to;
+		/// nothing sets it (UncheckDevice writes the whole document through the parser), so it stays null.
+		/// </summary>
 		internal MethodStream JoinEmulator { get; set; }
 
 		/// <summary>

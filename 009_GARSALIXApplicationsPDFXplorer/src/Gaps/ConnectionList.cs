@@ -148,11 +148,6 @@ namespace GARSALIX.Applications.PDFXplorer
 			return EnableSelection(key, defaultValue);
 		}
 
-		public double LoadDeployment(string key, double defaultValue)
-		{
-			return EnableSelection(key, defaultValue);
-		}
-
 		/// <summary>A number value as an integer; the default (0 unless given) when missing.</summary>
 		public int ToggleMemory(GroupEditor key, int defaultValue = 0)
 		{
@@ -165,11 +160,6 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		public long Detach(GroupEditor key, long defaultValue)
-		{
-			return (long)EnableSelection(key, defaultValue);
-		}
-
-		public long Detach(string key, long defaultValue)
 		{
 			return (long)EnableSelection(key, defaultValue);
 		}

@@ -35,14 +35,6 @@ namespace GARSALIX.Applications.PDFXplorer
 		Right = firstCategory,
 	}
 
-	/// <summary>Kind of a value (VectorContext).</summary>
-	public enum AssistantDesigner
-	{
-		dateContext,
-		stringSet,
-		idLength,
-	}
-
 	/// <summary>Placement of a new outline item (ActivatorSerializer).</summary>
 	public enum BookmarkQueue
 	{
@@ -118,7 +110,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	{
 	}
 
-	/// <summary>Kind kept by NodeSettings and its subclasses (SymbolConverter, FunctionDesigner, ConnectionAttribute), cast from hidden numbers; no caller names a member.</summary>
+	/// <summary>Kind kept by NodeSettings and its subclasses (SymbolConverter, FunctionDesigner, ConnectionAttribute), cast from hidden numbers.</summary>
 	public enum AssemblyDictionary
 	{
 	// Names that callers use (FileToken); no file shows which kind each one is, so each matches no other member.
@@ -132,11 +124,6 @@ namespace GARSALIX.Applications.PDFXplorer
 
 	/// <summary>Kind kept by dsSource and its subclasses (TemplateEventArgs, ProjectCollection), cast from hidden numbers; no caller names a member.</summary>
 	public enum ActionFactory
-	{
-	}
-
-	/// <summary>Category of a ToolboxStream list, cast from hidden numbers; no caller names a member.</summary>
-	public enum AddinToken
 	{
 	}
 
@@ -168,18 +155,5 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>Encoding option handed to an image writer (ActivatorFactory.AllocateView and its overrides, MemoryManager, XmlUtilities, ToolboxOptions), cast from hidden numbers; no caller names a member.</summary>
 	public enum AspectStream
 	{
-	}
-	/// <summary>State-image index of a row in the object browser (PathCollection), one per kind of row.</summary>
-	public enum FileBrowseType
-	{
-		ElementIcon,
-		StreamIcon,
-		TrailerDictionaryIcon,
-		ArrayIcon,
-		DictionaryIcon,
-		NameIcon,
-		BoleanIcon,
-		IntergerIcon,
-		RealIcon,
 	}
 }

@@ -6,21 +6,10 @@ namespace GARSALIX.Applications.PDFXplorer
 {
 	/// <summary>
 	/// Writes text and numbers to an output stream in PDF syntax (each number followed by a
-	/// space), and reads the program's number and string tables under the names QueueHelper and
-	/// LineManager give them.
+	/// space).
 	/// </summary>
 	internal class PaneSerializer
 	{
-		internal static int SearchFile(int keywordsID) => QueueHelper.SearchFile(keywordsID);
-
-		internal static long RebuildToolbar(int keywordsID) => QueueHelper.RebuildToolbar(keywordsID);
-
-		internal static float ToggleDialog(int keywordsID) => QueueHelper.ToggleDialog(keywordsID);
-
-		internal static double ToggleAssistant(int keywordsID) => QueueHelper.ToggleAssistant(keywordsID);
-
-		internal static string ExtractControl(int keywordsID) => LineManager.ExtractControl(keywordsID);
-
 		/// <summary>Writes text as single bytes.</summary>
 		internal static void SearchFile(Stream output, string text)
 		{
@@ -72,22 +61,6 @@ namespace GARSALIX.Applications.PDFXplorer
 			for (int i = offset; i < offset + count; i++)
 			{
 				RebuildToolbar(output, values[i]);
-			}
-		}
-
-		internal static void RebuildToolbar(Stream output, float[] values)
-		{
-			foreach (float value in values)
-			{
-				RebuildToolbar(output, value);
-			}
-		}
-
-		internal static void RebuildToolbar(Stream output, int[] values)
-		{
-			foreach (int value in values)
-			{
-				RebuildToolbar(output, value);
 			}
 		}
 

@@ -496,16 +496,6 @@ namespace AnnotationAppearance
 			this.graphics.Restore(this.CurrentState().method_6());
 		}
 
-		// libgdiplus (Mono) misplaces a clip set earlier once the transform is changed through
-		// MultiplyTransform; assigning the product keeps it, and gives the same result elsewhere.
-		private void PrependTransform(Matrix matrix)
-		{
-			Matrix product = this.graphics.Transform;
-			product.Multiply(matrix, MatrixOrder.Prepend);
-			this.graphics.Transform = product;
-			product.Dispose();
-		}
-
 		private void ConcatMatrix()
 		{
 			double[] values = new double[6];
@@ -518,7 +508,7 @@ namespace AnnotationAppearance
 			PDFMatrix pdfMatrix = new PDFMatrix(values[0], values[1], values[2], values[3], values[4], values[5]);
 			this.CurrentState().method_10().Multiply(pdfMatrix);
 			Matrix matrix = pdfMatrix.method_1();
-			this.PrependTransform(matrix);
+			PdfRendering.PdfPageRenderer.PrependTransform(this.graphics, matrix);
 			matrix.Dispose();
 			this.CurrentState().method_8().Multiply(pdfMatrix);
 			this.lineTransform = new PDFMatrix(this.CurrentState().method_8());
@@ -1240,7 +1230,7 @@ namespace AnnotationAppearance
 			PDFDictionary dict = ResourceMerger.MergeResources(form.Dictionary.GetDictionary("/Resources", null), this.resources);
 			GraphicsState savedState = this.graphics.Save();
 			Matrix matrix = new Matrix((float)formMatrix[0], (float)formMatrix[1], (float)formMatrix[2], (float)formMatrix[3], (float)formMatrix[4], (float)formMatrix[5]);
-			this.PrependTransform(matrix);
+			PdfRendering.PdfPageRenderer.PrependTransform(this.graphics, matrix);
 			RectangleF rect = new RectangleF((float)bbox[0], (float)bbox[1], (float)(bbox[2] - bbox[0]), (float)(bbox[3] - bbox[1]));
 			// Clipped to the box as a path: libgdiplus loses a rectangle clip that is intersected
 			// again under a flipping transform (as the form's own W n does).
@@ -1751,7 +1741,7 @@ namespace AnnotationAppearance
 			this.graphics.Transform = matrix;
 			matrix.Dispose();
 			matrix = this.CurrentState().TextMatrix.method_1();
-			this.PrependTransform(matrix);
+			PdfRendering.PdfPageRenderer.PrependTransform(this.graphics, matrix);
 			matrix.Dispose();
 			matrix = this.graphics.Transform;
 			this.lineTransform = new PDFMatrix(matrix);
@@ -2188,7 +2178,7 @@ namespace AnnotationAppearance
 			double totalAdvance = 0.0;
 			double advance = 0.0;
 			Matrix matrix = new Matrix((float)type3Font.method_4()[0], (float)type3Font.method_4()[1], (float)type3Font.method_4()[2], (float)type3Font.method_4()[3], (float)type3Font.method_4()[4], (float)type3Font.method_4()[5]);
-			this.PrependTransform(matrix);
+			PdfRendering.PdfPageRenderer.PrependTransform(this.graphics, matrix);
 			matrix.Dispose();
 			for (int i = 0; i < segments.Count; i++)
 			{

@@ -280,7 +280,7 @@ internal class PdfPageRenderer : IDisposable
 
 	// libgdiplus (Mono) misplaces a clip set earlier once the transform is changed through
 	// MultiplyTransform; assigning the product keeps it, and gives the same result elsewhere.
-	private static void PrependTransform(Graphics target, Matrix matrix)
+	internal static void PrependTransform(Graphics target, Matrix matrix)
 	{
 		Matrix product = target.Transform;
 		product.Multiply(matrix, MatrixOrder.Prepend);

@@ -129,8 +129,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>Gap in pixels between pages.</summary>
 		internal int ReduceResource { get; set; } = 10;
 
-		/// <summary>Shape of the selection frames.</summary>
-		internal SolutionTree JoinAction { get; set; }
+		/// <summary>Shape of the selection frames: nothing sets it, so it is the one shape PageList builds
+		/// (the tools draw ExitTextFile's frame without a null check).</summary>
+		internal SolutionTree JoinAction { get; set; } = SolutionTree.Rectangular;
 
 		/// <summary>The selection frame with the given handle markers (built once per marker set).</summary>
 		internal PageList ExitTextFile(int markers)
