@@ -25,10 +25,18 @@ keyUsage=critical,digitalSignature,nonRepudiation
 authorityKeyIdentifier=keyid
 subjectKeyIdentifier=hash
 CNF
-openssl req -x509 -newkey rsa:2048 -nodes -keyout ca.key -out ca.crt -days 3650 -subj "/CN=PelviRio Test CA" -config ext.cnf -extensions ca -sha256 2>/dev/null
-openssl req -newkey rsa:2048 -nodes -keyout signer.key -out signer.csr -subj "/CN=Test Signer/O=Test Org" -config ext.cnf 2>/dev/null
+# Mono's store drops a private key when one of its numbers has a leading zero byte: make keys until none has.
+newkey() {
+  until openssl genrsa -out "$1" 2048 2>/dev/null && openssl rsa -in "$1" -text -noout | awk '
+    /^(privateExponent|prime|exponent|coefficient)/ { n = $1; next } /^[a-zA-Z]/ { n = ""; next }
+    n { c[n] += gsub(/[0-9a-f][0-9a-f]/, "") }
+    END { for (k in c) if (c[k] < (k == "privateExponent:" ? 256 : 128)) exit 1 }'; do :; done
+}
+for n in ca signer untrusted; do newkey $n.key; done
+openssl req -x509 -key ca.key -out ca.crt -days 3650 -subj "/CN=PelviRio Test CA" -config ext.cnf -extensions ca -sha256 2>/dev/null
+openssl req -new -key signer.key -out signer.csr -subj "/CN=Test Signer/O=Test Org" -config ext.cnf 2>/dev/null
 openssl x509 -req -in signer.csr -CA ca.crt -CAkey ca.key -CAcreateserial -out signer.crt -days 825 -sha256 -extfile ext.cnf -extensions leaf 2>/dev/null
-openssl req -x509 -newkey rsa:2048 -nodes -keyout untrusted.key -out untrusted.crt -days 825 -subj "/CN=Untrusted Signer" -config ext.cnf -extensions leaf -sha256 2>/dev/null
+openssl req -x509 -key untrusted.key -out untrusted.crt -days 825 -subj "/CN=Untrusted Signer" -config ext.cnf -extensions leaf -sha256 2>/dev/null
 for n in signer untrusted; do
   # Mono reads only PKCS#12 files with these (older) algorithms.
   openssl pkcs12 -export -in $n.crt -inkey $n.key -out $n.pfx -passout pass:test -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1
