@@ -2,7 +2,9 @@ using System;
 using System.IO;
 using GARSALIX.Components.PDF4NET;
 using GARSALIX.Components.PDF4NET.Content;
+using GARSALIX.Components.PDF4NET.Core.Cos;
 using GARSALIX.Components.PDF4NET.Core.Security;
+using GARSALIX.Components.PDF4NET.FlowDocument;
 using GARSALIX.Components.PDF4NET.Forms;
 using GARSALIX.Components.PDF4NET.Graphics;
 using GARSALIX.Components.PDF4NET.Transforms;
@@ -92,6 +94,53 @@ namespace PDF4NET.Tests
             string[] lines = Text(Reopen(document, null, null).Pages[0]).Split(new[] { "\r\n" }, StringSplitOptions.None);
 
             Assert.Equal(new[] { "First line", "Second line" }, lines);
+        }
+
+        [Fact]
+        public void TopAlignedTextIsDrawnInsideItsRectangle()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFCanvas canvas = document.Pages.Add().Canvas;
+            PDFStandardFont font = new PDFStandardFont(PDFStandardFontFace.Helvetica, 12);
+            canvas.DrawString("Rectangle", font, Black, new PDFDisplayRectangle(50, 50, 200, 40));
+            PDFStringLayoutOptions layout = new PDFStringLayoutOptions();
+            layout.X = 50; layout.Y = 100; layout.Width = 200; layout.Height = 40;
+            canvas.DrawString("Options", new PDFStringAppearanceOptions(font, null, Black), layout);
+            canvas.DrawTextBox("Box", font, null, Black, 50, 150, 200, 40);
+
+            PDFTextRunCollection runs = new PDFContentExtractor(Reopen(document, null, null).Pages[0]).ExtractTextRuns();
+
+            Assert.Equal(3, runs.Count);
+            for (int i = 0; i < 3; i++)
+            {
+                Assert.Equal(new[] { "Rectangle", "Options", "Box" }[i], runs[i].Text);
+                // The first line hangs from the rectangle's top edge.
+                Assert.InRange(runs[i].DisplayBounds.Top, 50 * i + 49.9, 50 * i + 52);
+            }
+        }
+
+        [Fact]
+        public void FlowTableTextLiesInsideItsCell()
+        {
+            PDFFlowDocument flow = new PDFFlowDocument();
+            PDFFlowTableContent table = new PDFFlowTableContent(2);
+            table.Rows.AddRowWithCells("Apple", "3");
+            flow.AddContent(table);
+            MemoryStream ms = new MemoryStream();
+            flow.Save(ms);
+
+            PDFVisualObjectCollection objects = new PDFContentExtractor(new PDFFixedDocument(new MemoryStream(ms.ToArray())).Pages[0]).ExtractVisualObjects(false);
+
+            int texts = 0;
+            foreach (PDFVisualObject o in objects)
+            {
+                if (!(o is PDFTextVisualObject)) continue;
+                texts++;
+                // Single-line cells clip their text to the cell.
+                PDFDisplayRectangle text = o.DisplayBounds, cell = o.GraphicsState.ClippingPath.DisplayBounds;
+                Assert.InRange(text.Top, cell.Top, cell.Top + cell.Height - text.Height);
+            }
+            Assert.Equal(2, texts);
         }
 
         [Fact]
@@ -308,6 +357,32 @@ namespace PDF4NET.Tests
                 border.Style = style;
                 Assert.Equal(style, border.Style);
             }
+        }
+
+        [Fact]
+        public void EmptyAppearanceStreamsAreWholeZlibStreams()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFPage page = document.Pages.Add();
+            PDFLinkAnnotation link = new PDFLinkAnnotation();
+            page.Annotations.Add(link);
+            link.DisplayRectangle = new PDFDisplayRectangle(50, 50, 100, 20);
+            PDFCloudSquareAnnotation square = new PDFCloudSquareAnnotation();
+            page.Annotations.Add(square);
+            square.DisplayRectangle = new PDFDisplayRectangle(100, 100, 200, 100);
+
+            PDFFixedDocument reopened = Reopen(document);
+
+            int empty = 0;
+            for (uint i = 1; i < reopened.GetCosObjectCount(); i++)
+            {
+                PDFCosStream stream = reopened.GetCosObjectByNumber(i) as PDFCosStream;
+                if (stream == null || Convert.ToString(stream["/Filter"]) != "/FlateDecode" || stream.DecodedStream.Length > 0) continue;
+                empty++;
+                // A zlib stream is a 2-byte header, at least one deflate block (even for no data) and a 4-byte checksum.
+                Assert.True(stream.Stream.Length > 6, "object " + i + ": " + BitConverter.ToString(stream.Stream));
+            }
+            Assert.Equal(2, empty);
         }
 
         [Fact]

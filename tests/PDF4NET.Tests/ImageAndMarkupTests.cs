@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using BitMiracle.LibTiff.Classic;
 using GARSALIX.Components.PDF4NET;
 using GARSALIX.Components.PDF4NET.Content;
 using GARSALIX.Components.PDF4NET.Graphics;
@@ -40,6 +41,51 @@ namespace PDF4NET.Tests
 
             Assert.Equal(4, drawn.Width);
             Assert.Equal(3, drawn.Height);
+        }
+
+        [Theory]
+        [InlineData(1, false)] // 8-bit grey
+        [InlineData(3, false)] // RGB
+        [InlineData(3, true)]  // RGB, LZW
+        [InlineData(4, false)] // RGBA
+        public void EightBitTiffImagesAreDecodedAndDrawn(int samples, bool lzw)
+        {
+            // A 4x2 TIFF whose sample i holds i * 7.
+            MemoryStream file = new MemoryStream();
+            using (Tiff tif = Tiff.ClientOpen("t", "w", file, new TiffStream()))
+            {
+                tif.SetField(TiffTag.IMAGEWIDTH, 4);
+                tif.SetField(TiffTag.IMAGELENGTH, 2);
+                tif.SetField(TiffTag.BITSPERSAMPLE, 8);
+                tif.SetField(TiffTag.SAMPLESPERPIXEL, samples);
+                tif.SetField(TiffTag.ROWSPERSTRIP, 2);
+                tif.SetField(TiffTag.PLANARCONFIG, PlanarConfig.CONTIG);
+                tif.SetField(TiffTag.PHOTOMETRIC, samples == 1 ? Photometric.MINISBLACK : Photometric.RGB);
+                tif.SetField(TiffTag.COMPRESSION, lzw ? Compression.LZW : Compression.NONE);
+                if (samples == 4) tif.SetField(TiffTag.EXTRASAMPLES, 1, new short[] { (short)ExtraSample.UNASSALPHA });
+                byte[] data = new byte[8 * samples];
+                for (int i = 0; i < data.Length; i++) data[i] = (byte)(i * 7);
+                tif.WriteEncodedStrip(0, data, data.Length);
+            }
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFPage page = document.Pages.Add();
+            page.Canvas.DrawImage(new PDFTiffImage(new MemoryStream(file.ToArray())), 10, 10, 40, 20);
+            page.Canvas.DrawImage(new PDFXLTiffImage(new MemoryStream(file.ToArray())), 60, 10, 40, 20);
+
+            PDFVisualImageCollection drawn = new PDFContentExtractor(Reopen(document).Pages[0]).ExtractImages(true);
+
+            Assert.Equal(2, drawn.Count);
+            int colours = samples == 4 ? 3 : samples; // the alpha sample goes to the soft mask
+            foreach (PDFVisualImage image in drawn)
+            {
+                Assert.Equal(4, image.Width);
+                Assert.Equal(2, image.Height);
+                Assert.Equal(samples == 4, image.Mask != null);
+                byte[] pixels = new byte[8 * colours];
+                image.ImageStream.Position = 0;
+                Assert.Equal(pixels.Length, image.ImageStream.Read(pixels, 0, pixels.Length));
+                for (int i = 0; i < pixels.Length; i++) Assert.Equal((byte)((i / colours * samples + i % colours) * 7), pixels[i]);
+            }
         }
 
         [Fact]

@@ -366,6 +366,9 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
                 {
                     case PDFGraphicAlign.Near:
                         layoutOptions.VerticalAlign = PDFStringVerticalAlign.Top;
+                        // A single line is drawn at a point, whose y is its baseline: one ascent below the top.
+                        if (!_bIsMultiline)
+                            layoutOptions.Y += _font.DisableLine;
                         break;
                     case PDFGraphicAlign.Center:
                         layoutOptions.VerticalAlign = PDFStringVerticalAlign.Middle;

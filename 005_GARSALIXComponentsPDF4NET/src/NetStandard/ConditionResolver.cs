@@ -30,6 +30,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private long adler = 1;
         private readonly Adler32 checksum = new Adler32();
         private bool finished;
+        private bool started;
 
         internal ConditionResolver(Stream output, StubLoader mode, NetworkContext level)
         {
@@ -37,8 +38,6 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             this.compress = mode == StubLoader.activeManager;
             if (compress)
             {
-                output.WriteByte(0x78);
-                output.WriteByte(0x9C);
                 deflate = new DeflateStream(output, CompressionMode.Compress, true);
             }
             else
@@ -52,6 +51,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         {
             if (compress)
             {
+                Start();
                 adler = checksum.ComputeChecksum(adler, buffer, offset, count);
                 deflate.Write(buffer, offset, count);
             }
@@ -69,7 +69,15 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             finished = true;
             if (compress)
             {
+                bool empty = !started;
+                Start();
                 deflate.Dispose();
+                // Given no data, the deflate stream writes no block: an empty final block stands in.
+                if (empty)
+                {
+                    output.WriteByte(0x03);
+                    output.WriteByte(0x00);
+                }
                 output.WriteByte((byte)(adler >> 24));
                 output.WriteByte((byte)(adler >> 16));
                 output.WriteByte((byte)(adler >> 8));
@@ -92,6 +100,16 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     // A damaged stream keeps what was inflated before the damage.
                 }
             }
+        }
+
+        /// <summary>Writes the zlib header with the first output, so a caller that writes each
+        /// output piece from position 0 of its buffer keeps it.</summary>
+        private void Start()
+        {
+            if (started) return;
+            started = true;
+            output.WriteByte(0x78);
+            output.WriteByte(0x9C);
         }
 
         /// <summary>Ends the codec.</summary>

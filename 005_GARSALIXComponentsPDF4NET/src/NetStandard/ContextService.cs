@@ -67,6 +67,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 }
                 next = reader.ResolveDisk();
                 long position = stream.Position;
+                frame.EnableFunction(); // BitsPerSample
+                frame.CleanConnection(); // ExtraSamples
+                frame.DeployAction(); // ColorMap
                 if (loadData) frame.TestTextFile();
                 stream.Position = position;
                 frames.Add(frame);

@@ -105,14 +105,15 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
 
 		/// <summary>
 		/// Keeps the lines that fit layout.Height for the vertical alignment and reports the first
-		/// baseline. A height of 0 or less disables clipping. Baseline stays NaN for Top alignment.
+		/// baseline. A height of 0 or less disables clipping. Top alignment fills the box from its top
+		/// edge as Baseline does.
 		/// </summary>
 		internal static List<string> ResolveDisk(List<string> lines, PDFStringAppearanceOptions appearance, PDFStringLayoutOptions layout, out double baseline) {
 			baseline = Double.NaN;
 			double lead = appearance.Font.RemoveCondition;
 			bool oe = layout.Height <= 0;
 			List<string> segments = new List<string>();
-			if(layout.VerticalAlign == PDFStringVerticalAlign.Baseline){
+			if(layout.VerticalAlign == PDFStringVerticalAlign.Baseline || layout.VerticalAlign == PDFStringVerticalAlign.Top){
 				baseline = appearance.Font.DisableLine;
 				double accHeight = 0;
 				for(int i = 0; i < lines.Count; i++){
