@@ -1,7 +1,11 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
 using GARSALIX.Components.PDF4NET;
 using GARSALIX.Components.PDF4NET.Content;
+using GARSALIX.Components.PDF4NET.Core;
+using GARSALIX.Components.PDF4NET.Core.Cos;
 using GARSALIX.Components.PDF4NET.Core.Security;
 using GARSALIX.Components.PDF4NET.Forms;
 using GARSALIX.Components.PDF4NET.Graphics;
@@ -67,6 +71,37 @@ namespace PDF4NET.Tests
             Assert.Equal("Secret text", Text(new PDFFixedDocument(new MemoryStream(bytes), "user").Pages[0]));
             Assert.Equal("Secret text", Text(new PDFFixedDocument(new MemoryStream(bytes), "owner").Pages[0]));
             Assert.ThrowsAny<Exception>(() => new PDFFixedDocument(new MemoryStream(bytes), "wrong"));
+        }
+
+        [Fact]
+        public void Aes256OpensWithDigitEndedPasswordsAndWritesSpecPerms()
+        {
+            PDFAesSecurityHandler security = new PDFAesSecurityHandler();
+            security.KeySize = 256;
+            security.UserPassword = "kiwi7";
+            security.OwnerPassword = "7kiwi";
+            MemoryStream ms = new MemoryStream();
+            OneLine("Secret text").Save(ms, security);
+            byte[] bytes = ms.ToArray();
+
+            Assert.Equal("Secret text", Text(new PDFFixedDocument(new MemoryStream(bytes), "kiwi7").Pages[0]));
+            Assert.Equal("Secret text", Text(new PDFFixedDocument(new MemoryStream(bytes), "7kiwi").Pages[0]));
+
+            // Revision 5: the file key is UE decrypted (AES-256 CBC, zero IV) with SHA-256(password, key salt of U).
+            PDFFile file = new PDFFile(new MemoryStream(bytes), "kiwi7");
+            PDFCosDictionary encrypt = null;
+            for (uint i = 1; encrypt == null || encrypt["/Perms"] == null; i++)
+                encrypt = file.GetCosObjectByNumber(i) as PDFCosDictionary;
+            Func<string, byte[]> entry = name => ((PDFCosString)encrypt[name]).BinaryValue;
+            byte[] salted = System.Text.Encoding.ASCII.GetBytes("kiwi7").Concat(entry("/U").Skip(40).Take(8)).ToArray();
+            Aes aes = Aes.Create();
+            aes.Padding = PaddingMode.None;
+            byte[] fileKey = aes.CreateDecryptor(SHA256.Create().ComputeHash(salted), new byte[16]).TransformFinalBlock(entry("/UE"), 0, 32);
+            aes.Mode = CipherMode.ECB;
+            byte[] perms = aes.CreateDecryptor(fileKey, new byte[16]).TransformFinalBlock(entry("/Perms"), 0, 16);
+
+            Assert.Equal((int)((PDFCosNumber)encrypt["/P"]).Value, BitConverter.ToInt32(perms, 0));
+            Assert.Equal(new byte[] { 0xFF, 0xFF, 0xFF, 0xFF, (byte)'T', (byte)'a', (byte)'d', (byte)'b' }, perms.Skip(4).Take(8));
         }
 
         [Fact]
@@ -156,6 +191,30 @@ namespace PDF4NET.Tests
             MemoryStream fdf = new MemoryStream();
             reopened.Form.ExportData(fdf, PDFFormDataFormat.FDF, "form.pdf");
             Assert.Contains("Jane Doe", System.Text.Encoding.ASCII.GetString(fdf.ToArray()));
+        }
+
+        [Fact]
+        public void RadioGroupKeepsItsValueAndSelectsOneButton()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFPage page = document.Pages.Add();
+            PDFRadioButtonField field = new PDFRadioButtonField("size");
+            page.Fields.Add(field);
+            foreach (string value in new[] { "small", "large" })
+            {
+                PDFRadioButtonWidget widget = new PDFRadioButtonWidget();
+                widget.ExportValue = value;
+                widget.DisplayRectangle = new PDFDisplayRectangle(50, value == "small" ? 50 : 80, 20, 20);
+                field.Widgets.Add(widget);
+                page.Annotations.Add(widget);
+            }
+            field.Value = "large";
+
+            PDFRadioButtonField read = Assert.IsType<PDFRadioButtonField>(Reopen(document, null, null).Form.Fields["size"]);
+            Assert.Equal("large", read.Value);
+            read.SelectedIndex = 0;
+            Assert.True(((PDFRadioButtonWidget)read.Widgets[0]).Checked);
+            Assert.False(((PDFRadioButtonWidget)read.Widgets[1]).Checked);
         }
 
         [Fact]
@@ -258,6 +317,23 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void StampAndRedactionAnnotationsKeepTheirRectangle()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFPage page = document.Pages.Add();
+            PDFRubberStampAnnotation stamp = new PDFRubberStampAnnotation();
+            page.Annotations.Add(stamp);
+            stamp.DisplayRectangle = new PDFDisplayRectangle(50, 50, 200, 60);
+            PDFRedactionAnnotation redaction = new PDFRedactionAnnotation();
+            page.Annotations.Add(redaction);
+            redaction.DisplayRectangle = new PDFDisplayRectangle(50, 200, 100, 40);
+
+            PDFFixedDocument reopened = Reopen(document);
+            Assert.Equal(200, Assert.IsType<PDFRubberStampAnnotation>(reopened.Pages[0].Annotations[0]).DisplayRectangle.Width, 3);
+            Assert.Equal(40, Assert.IsType<PDFRedactionAnnotation>(reopened.Pages[0].Annotations[1]).DisplayRectangle.Height, 3);
+        }
+
+        [Fact]
         public void CloudAnnotationsDrawBumpsInsideTheirRectangleAndReload()
         {
             PDFFixedDocument document = new PDFFixedDocument();
@@ -330,6 +406,34 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void RedactionKeepsTheLineMovesOfQuoteOperators()
+        {
+            // ' moves to the next line; " also sets word and character spacing (Ghostscript writes text so).
+            PDFFixedDocument document = new PDFFixedDocument(new MemoryStream(TestImages.OnePagePdf(
+                "BT /F1 12 Tf 20 TL 50 700 Td (First one) Tj (Gone two) ' 2 1 (three Gone) \" (Last four) ' ET")));
+            System.Collections.Generic.Dictionary<string, PDFPoint[]> before = new System.Collections.Generic.Dictionary<string, PDFPoint[]>();
+            foreach (PDFTextWord word in new PDFContentExtractor(document.Pages[0]).ExtractWords())
+                before[word.Text] = word.WordCorners;
+            // "three" in Helvetica 12 is 27.348 wide, with 1 of character spacing after each of its first four glyphs.
+            Assert.Equal(50 + 27.348 + 4, before["three"][2].X, 2);
+
+            PDFContentRedactor redactor = new PDFContentRedactor(document.Pages[0]);
+            redactor.BeginRedaction();
+            redactor.RedactArea(new PDFDisplayRectangle(45, 100, 36, 18));
+            redactor.RedactArea(new PDFDisplayRectangle(89, 120, 36, 18));
+            redactor.ApplyRedaction();
+
+            PDFTextWordCollection after = new PDFContentExtractor(Reopen(document).Pages[0]).ExtractWords();
+            Assert.Equal(new[] { "First", "one", "two", "three", "Last", "four" }, after.Select(w => w.Text));
+            foreach (PDFTextWord word in after)
+            {
+                Assert.Equal(before[word.Text][0].Y, word.WordCorners[0].Y, 2);
+                Assert.Equal(before[word.Text][0].X, word.WordCorners[0].X, 2);
+                Assert.Equal(before[word.Text][2].X, word.WordCorners[2].X, 2);
+            }
+        }
+
+        [Fact]
         public void FlattenedFieldBecomesPageContent()
         {
             PDFFixedDocument document = new PDFFixedDocument();
@@ -385,6 +489,29 @@ namespace PDF4NET.Tests
                 tif.WriteEncodedStrip(0, rows, rows.Length);
             }
             return ms.ToArray();
+        }
+
+        /// <summary>A one-page PDF (Helvetica as /F1) whose page content is the given text.</summary>
+        internal static byte[] OnePagePdf(string content)
+        {
+            string[] objects =
+            {
+                "<< /Type /Catalog /Pages 2 0 R >>",
+                "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 612 792] /Resources << /Font << /F1 5 0 R >> >> /Contents 4 0 R >>",
+                "<< /Length " + content.Length + " >>\nstream\n" + content + "\nendstream",
+                "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica /Encoding /WinAnsiEncoding >>",
+            };
+            System.Text.StringBuilder pdf = new System.Text.StringBuilder("%PDF-1.4\n");
+            System.Text.StringBuilder xref = new System.Text.StringBuilder("xref\n0 6\n0000000000 65535 f \n");
+            for (int i = 0; i < objects.Length; i++)
+            {
+                xref.Append(pdf.Length.ToString("D10")).Append(" 00000 n \n");
+                pdf.Append(i + 1).Append(" 0 obj\n").Append(objects[i]).Append("\nendobj\n");
+            }
+            int start = pdf.Length;
+            pdf.Append(xref).Append("trailer\n<< /Size 6 /Root 1 0 R >>\nstartxref\n").Append(start).Append("\n%%EOF\n");
+            return System.Text.Encoding.ASCII.GetBytes(pdf.ToString());
         }
 
         /// <summary>A 24-bit 2x2 BMP: red, green / blue, white.</summary>

@@ -300,13 +300,13 @@ namespace GARSALIX.Components.PDF4NET.Annotations
         {
             get
             {
-                return base.VisibleRectangle;
+                return base.ClearConnection;
             }
             set
             {
                 // The base rectangle is set first, because UpdateAppearance reads VisibleRectangle
                 // back to size the bounding box.
-                base.VisibleRectangle = value;
+                base.ClearConnection = value;
                 ProcessStub();
             }
         }

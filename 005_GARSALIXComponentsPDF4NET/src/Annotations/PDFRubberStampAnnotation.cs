@@ -169,11 +169,11 @@ namespace GARSALIX.Components.PDF4NET.Annotations
         {
             get
             {
-                return base.Field;
+                return base.ClearConnection;
             }
             set
             {
-                base.Field = value;
+                base.ClearConnection = value;
 
                 // The bounding box and scaling depend on the rectangle, so moving or resizing a
                 // standard stamp redraws it.

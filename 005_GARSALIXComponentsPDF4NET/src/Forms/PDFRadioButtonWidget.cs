@@ -23,9 +23,9 @@ namespace GARSALIX.Components.PDF4NET.Forms {
             // printed.
             FindFunction[PDFNames.F] = new PDFCosNumber(4d);
 
+            // The on-state entry is named by the export value when the checked appearance is set
+            // below (a placeholder key would be read back as every button's export value).
             PDFCosDictionary apCosDictionary = new PDFCosDictionary();
-            // The on-state entry is named Yes with a null stream until an appearance is produced.
-            apCosDictionary[PDFNames.Yes] = PDFCosNull.AttachPane;
             PDFCosDictionary apDictionary = new PDFCosDictionary();
             apDictionary[PDFNames.N] = apCosDictionary;
             FindFunction[PDFNames.AP] = apDictionary;

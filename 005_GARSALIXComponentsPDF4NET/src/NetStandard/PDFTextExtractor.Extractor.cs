@@ -194,8 +194,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			}
 			else if (op == PDFContentStreamOperatorType.ShowText4) 
 			{
-				currentState.WordSpacing = doubleOperands [0];
-				currentState.CharacterSpacing = doubleOperands [1];
+				currentState.WordSpacing = doubleOperands [1];
+				currentState.CharacterSpacing = doubleOperands [2];
 				// ShowText4 (the double-quote operator) sets both spacings before moving to the
 				// next line, so the shown string uses them.
 				HandleMoveStartNextTextLine (currentState);

@@ -123,6 +123,15 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             if (newOperands != null)
             {
+                // TJ does not move to the next line as ' and " do, nor set the spacings as " does.
+                AspectType.CloneServer(this.outputStream, "\n");
+                if (operatorType == PDFContentStreamOperatorType.ShowText4)
+                {
+                    SelectionLoader.DisableActivity(this.outputStream, state.WordSpacing);
+                    SelectionLoader.ProcessStub(this.outputStream, state.CharacterSpacing);
+                }
+                if (operatorType != PDFContentStreamOperatorType.ShowText)
+                    AspectType.CloneServer(this.outputStream, "T*\n");
                 QueueOptions writer = new QueueOptions(0, this.outputStream, new NetworkConverter(), false);
                 newOperands.InsertTreeNode(writer, 0);
                 AspectType.CloneServer(this.outputStream, "TJ\n");

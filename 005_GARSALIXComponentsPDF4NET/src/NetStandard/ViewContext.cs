@@ -32,10 +32,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal static readonly char[] wrapperHeader = Ranges(0x2FF0, 0x2FFB);
         /// <summary>C.8 change display properties or deprecated.</summary>
         internal static readonly char[] keywordsAvailable = Ranges(0x340, 0x341, 0x200E, 0x200F, 0x202A, 0x202E, 0x206A, 0x206F);
-        /// <summary>D.1 characters with bidi property R or AL (Hebrew, Arabic and related blocks).</summary>
-        internal static readonly char[] rootFilter = Select(IsRandAL);
+        /// <summary>D.1 characters with bidi property R or AL (Hebrew, Arabic and related blocks); they must stand at both ends.</summary>
+        internal static readonly char[] colorPosition = Select(IsRandAL);
         /// <summary>D.2 characters with bidi property L (letters that are not R or AL).</summary>
-        internal static readonly char[] colorPosition = Select(c => char.IsLetter(c) && !IsRandAL(c));
+        internal static readonly char[] rootFilter = Select(c => char.IsLetter(c) && !IsRandAL(c));
 
         private static bool IsRandAL(char c)
         {

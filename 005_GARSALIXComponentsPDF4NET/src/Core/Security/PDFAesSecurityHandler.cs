@@ -207,7 +207,8 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
         private void ComputePerms(byte[] fileEncryptionKey)
         {
             byte[] permsb = new byte[16]; // last a random value
-            long p = OpenAspect;
+            // P is a 32-bit signed value (held unsigned), so bytes 4 to 7 come out 0xFF as the spec asks.
+            long p = (int)OpenAspect;
             for (int i = 0; i < 8; ++i)
                 permsb[i] = (byte)((p >> (8 * i)) & 0xFF);
 
