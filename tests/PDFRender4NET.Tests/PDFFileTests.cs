@@ -103,6 +103,26 @@ namespace PDFRender4NET.Tests
 		}
 
 		[Fact]
+		public void GetPageImagesAsMultipageTiff_ToAFileNameHoldsEveryPage()
+		{
+			string colour = Path.Combine(Path.GetTempPath(), "PDFRender4NET.Tests.colour.tiff");
+			string bw = Path.Combine(Path.GetTempPath(), "PDFRender4NET.Tests.bw.tiff");
+			using (PDFFile file = OpenSample())
+			{
+				file.GetPageImagesAsMultipageTiff(colour, 36);
+				file.GetBWPageImagesAsMultipageTiff(bw, 36);
+			}
+			foreach (string path in new[] { colour, bw })
+			{
+				using (Image image = Image.FromStream(new MemoryStream(File.ReadAllBytes(path))))
+				{
+					Assert.Equal(2, image.GetFrameCount(FrameDimension.Page));
+				}
+				File.Delete(path);
+			}
+		}
+
+		[Fact]
 		public void GetBWPageImage_DitheringMixesBlackAndWhiteWhereThresholdingDoesNot()
 		{
 			// The picture's mid-tone cells are one colour each: a plain threshold makes each cell
@@ -138,6 +158,66 @@ namespace PDFRender4NET.Tests
 					Assert.Equal(Color.Yellow.ToArgb(), all.GetPixel(290, 377).ToArgb());
 					Assert.True(CountDark(all, new Rectangle(72, 362, 100, 30)) > 20);
 				}
+			}
+		}
+
+		[Fact]
+		public void GetPageImage_DrawsTextMarkupAnnotationsWithoutAppearanceAtTheirQuads()
+		{
+			// Quad points in the order the PDF creation library writes them (upper-left, upper-right,
+			// lower-left, lower-right): an underline under (100,700)-(200,720), a strike-out through
+			// (100,600)-(200,620).
+			string markup = "<< /Type /Annot /Subtype /{0} /Rect [100 {1} 200 {2}] /C [1 0 0] /QuadPoints [100 {2} 200 {2} 100 {1} 200 {1}] >>";
+			using (PDFFile file = OpenPage("/Annots [5 0 R 6 0 R]", "", string.Format(markup, "Underline", 700, 720), string.Format(markup, "StrikeOut", 600, 620)))
+			using (Bitmap image = file.GetPageImage(0, 72))
+			{
+				Assert.True(CountRed(image, new Rectangle(100, 91, 100, 2)) > 50);
+				Assert.Equal(0, CountRed(image, new Rectangle(100, 70, 100, 20)));
+				Assert.True(CountRed(image, new Rectangle(100, 181, 100, 2)) > 50);
+				Assert.Equal(0, CountRed(image, new Rectangle(100, 170, 100, 8)) + CountRed(image, new Rectangle(100, 186, 100, 8)));
+			}
+		}
+
+		[Fact]
+		public void GetPageImage_DrawsRgbImagesOneToThreePixelsWide()
+		{
+			// 1x1 red; 2x1 red, green; 3x2 red, green, blue over blue, green, red; one 50-point cell a pixel.
+			string image = "<< /Type /XObject /Subtype /Image /Width {0} /Height {1} /ColorSpace /DeviceRGB /BitsPerComponent 8 /Filter /ASCIIHexDecode /Length {2} >>\nstream\n{3}\nendstream";
+			string[] hex = { "FF0000>", "FF000000FF00>", "FF000000FF000000FF0000FF00FF00FF0000>" };
+			using (PDFFile file = OpenPage("/Resources << /XObject << /A 5 0 R /B 6 0 R /C 7 0 R >> >>",
+				"q 50 0 0 50 100 650 cm /A Do Q q 100 0 0 50 100 550 cm /B Do Q q 150 0 0 100 100 400 cm /C Do Q",
+				string.Format(image, 1, 1, hex[0].Length, hex[0]), string.Format(image, 2, 1, hex[1].Length, hex[1]), string.Format(image, 3, 2, hex[2].Length, hex[2])))
+			using (Bitmap page = file.GetPageImage(0, 72))
+			{
+				Color[] expected = { Color.Red, Color.Red, Color.Lime, Color.Red, Color.Lime, Color.Blue, Color.Blue, Color.Lime, Color.Red };
+				Point[] centres = { new Point(125, 117), new Point(125, 217), new Point(175, 217), new Point(125, 317), new Point(175, 317), new Point(225, 317), new Point(125, 367), new Point(175, 367), new Point(225, 367) };
+				for (int i = 0; i < centres.Length; i++)
+				{
+					// The pixels are smoothed into each other, so the cell centres are near their colour.
+					Color c = page.GetPixel(centres[i].X, centres[i].Y);
+					Assert.True(Math.Abs(c.R - expected[i].R) + Math.Abs(c.G - expected[i].G) + Math.Abs(c.B - expected[i].B) < 60, i + ": " + c);
+				}
+			}
+		}
+
+		[Fact]
+		public void GetPageImage_DrawsEmbeddedType1FontsAtTheirSize()
+		{
+			// "H" at 50 points in Nimbus Sans (fonts-urw-base35), embedded as /FontFile, whose
+			// program's cleartext part ends after "eexec\r" and whose binary part ends at the 512 zeros.
+			byte[] program = File.ReadAllBytes("/usr/share/fonts/type1/urw-base35/NimbusSans-Regular.t1");
+			string text = Encoding.GetEncoding("ISO-8859-1").GetString(program);
+			int length1 = text.IndexOf("eexec") + 6;
+			int length3 = text.Length - text.IndexOf(new string('0', 512));
+			using (PDFFile file = OpenPage("/Resources << /Font << /F1 5 0 R >> >>", "BT /F1 50 Tf 100 600 Td (H) Tj ET",
+				"<< /Type /Font /Subtype /Type1 /BaseFont /NimbusSans-Regular /FirstChar 72 /LastChar 72 /Widths [722] /FontDescriptor 6 0 R >>",
+				"<< /Type /FontDescriptor /FontName /NimbusSans-Regular /Flags 32 /FontBBox [-203 -307 1043 1000] /ItalicAngle 0 /Ascent 1000 /Descent -307 /CapHeight 729 /StemV 80 /FontFile 7 0 R >>",
+				string.Format("<< /Length {0} /Length1 {1} /Length2 {2} /Length3 {3} >>\nstream\n{4}\nendstream", text.Length, length1, text.Length - length1 - length3, length3, text)))
+			using (Bitmap image = file.GetPageImage(0, 72))
+			{
+				// The H stands in (100,600)-(136,636): dark inside, white around it.
+				Assert.True(CountDark(image, new Rectangle(100, 156, 36, 36)) > 300);
+				Assert.Equal(0, CountDark(image, new Rectangle(0, 0, 612, 150)) + CountDark(image, new Rectangle(150, 150, 462, 642)));
 			}
 		}
 
@@ -231,10 +311,49 @@ namespace PDFRender4NET.Tests
 				.Select(line => line.Substring(18).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToArray()).ToList();
 		}
 
+		/// <summary>
+		/// A one-page Letter PDF: the catalog, the page tree, the page with the given entries and its
+		/// content, then the further objects as objects 5, 6, ...; the xref offsets are counted.
+		/// </summary>
+		private static PDFFile OpenPage(string pageEntries, string content, params string[] objects)
+		{
+			string[] all = new[] { "<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+				"<< /Type /Page /Parent 2 0 R /MediaBox [0 0 612 792] " + pageEntries + " /Contents 4 0 R >>",
+				"<< /Length " + content.Length + " >>\nstream\n" + content + "\nendstream" }.Concat(objects).ToArray();
+			StringBuilder pdf = new StringBuilder("%PDF-1.4\n");
+			StringBuilder xref = new StringBuilder("xref\n0 " + (all.Length + 1) + "\n0000000000 65535 f \n");
+			for (int i = 0; i < all.Length; i++)
+			{
+				xref.AppendFormat("{0:D10} 00000 n \n", pdf.Length);
+				pdf.AppendFormat("{0} 0 obj\n{1}\nendobj\n", i + 1, all[i]);
+			}
+			pdf.AppendFormat("{0}trailer\n<< /Size {1} /Root 1 0 R >>\nstartxref\n{2}\n%%EOF\n", xref, all.Length + 1, pdf.Length);
+			PDFFile file = PDFFile.Open(new MemoryStream(Encoding.GetEncoding("ISO-8859-1").GetBytes(pdf.ToString())));
+			file.GraphicEngine = PDFGraphicEngine.GdiPlus;
+			return file;
+		}
+
 		private static Stream Rewind(MemoryStream stream)
 		{
 			stream.Position = 0;
 			return stream;
+		}
+
+		private static int CountRed(Bitmap image, Rectangle area)
+		{
+			int red = 0;
+			for (int y = area.Top; y < area.Bottom; y++)
+			{
+				for (int x = area.Left; x < area.Right; x++)
+				{
+					Color c = image.GetPixel(x, y);
+					if (c.R > 200 && c.G < 150 && c.B < 150)
+					{
+						red++;
+					}
+				}
+			}
+			return red;
 		}
 
 		private static int CountDark(Bitmap image, Rectangle area)

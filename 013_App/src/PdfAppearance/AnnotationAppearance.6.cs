@@ -335,15 +335,15 @@ namespace PdfAppearance
 					double sideLift = 0.75;
 					if (subtype == "/StrikeOut")
 					{
-						// Half the quad height, the corner-2-to-corner-3 distance, puts the line at mid-height.
-						lift = Fonts.Parsing.RotationMath.Distance(quadPoints[i + 2], quadPoints[i + 3], quadPoints[i + 4], quadPoints[i + 5]) / 2.0;
+						// Half the quad height puts the line at mid-height.
+						lift = (maxY - minY) / 2.0;
 						sideLift = lift;
 					}
 					string line = "{0:0.####} {1:0.####} m {2:0.####} {3:0.####} l S ";
 					switch (rotation)
 					{
 						case 0:
-							builder.AppendFormat(CultureInfo.InvariantCulture, line, quadPoints[i] - rect.LowerLeftX, quadPoints[i + 1] - rect.LowerLeftY + lift, quadPoints[i + 2] - rect.LowerLeftX, quadPoints[i + 1] - rect.LowerLeftY + lift);
+							builder.AppendFormat(CultureInfo.InvariantCulture, line, quadPoints[i] - rect.LowerLeftX, minY - rect.LowerLeftY + lift, quadPoints[i + 2] - rect.LowerLeftX, minY - rect.LowerLeftY + lift);
 							break;
 						case 90:
 						case -270:

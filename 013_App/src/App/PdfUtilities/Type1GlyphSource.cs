@@ -31,7 +31,7 @@ namespace App.PdfUtilities
 		{
 			get
 			{
-				return this.fontFile.FontScale;
+				return this.fontFile.FontScale / 1000.0;
 			}
 		}
 
@@ -39,7 +39,7 @@ namespace App.PdfUtilities
 		{
 			get
 			{
-				return this.fontFile.FontScale;
+				return this.fontFile.FontScale / 1000.0;
 			}
 		}
 
@@ -108,7 +108,7 @@ namespace App.PdfUtilities
 			{
 				// Uniform scale from the font matrix, followed by a translation to the text
 				// position (x, y).
-				Matrix matrix = new Matrix((float)this.fontFile.FontScale, 0f, 0f, (float)this.fontFile.FontScale, (float)x, (float)y);
+				Matrix matrix = new Matrix((float)(this.fontFile.FontScale / 1000.0), 0f, 0f, (float)(this.fontFile.FontScale / 1000.0), (float)x, (float)y);
 				this.RenderPath(graphics, matrix, graphicsPath);
 			}
 		}

@@ -1655,12 +1655,13 @@ namespace GARSALIX.Components.PDFRender4NET
 		}
 
         /// <summary>
-        /// The file is created or truncated. The stream overload writes all pages into it, and the
-        /// using block closes it.
+        /// The file is created or truncated, and opened for reading too: TiffFrameWriter reads the
+        /// last frame's directory back when it adds one. The stream overload writes all pages into
+        /// it, and the using block closes it.
         /// </summary>
         public void GetPageImagesAsMultipageTiff(string file, double resolution)
 		{
-			using (FileStream fileStream = new FileStream(file, FileMode.Create, FileAccess.Write, FileShare.None))
+			using (FileStream fileStream = new FileStream(file, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
 			{
 				this.GetPageImagesAsMultipageTiff(fileStream, resolution);
 				fileStream.Flush();
@@ -1746,7 +1747,7 @@ namespace GARSALIX.Components.PDFRender4NET
 
         public void GetBWPageImagesAsMultipageTiff(string file, double resolution, PDFBinarizationFilter filter)
 		{
-			using (FileStream fileStream = new FileStream(file, FileMode.Create, FileAccess.Write, FileShare.None))
+			using (FileStream fileStream = new FileStream(file, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
 			{
 				this.GetBWPageImagesAsMultipageTiff(fileStream, resolution, filter);
 				fileStream.Flush();
