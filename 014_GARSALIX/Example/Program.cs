@@ -24,6 +24,9 @@ namespace EvmeLixViewer
             PDFPageView pageView = new PDFPageView { Dock = DockStyle.Fill };
             PDFPageThumbnailView thumbnails = new PDFPageThumbnailView { Dock = DockStyle.Left, Width = 170 };
             PDFFileAttachmentsView attachments = new PDFFileAttachmentsView { Dock = DockStyle.Right, Width = 220 };
+            // The list shows the columns it is given; each column's Tag names the attachment property it shows.
+            attachments.Columns.Add(new ColumnHeader { Text = "File", Tag = "FileName", Width = 150 });
+            attachments.Columns.Add(new ColumnHeader { Text = "Size", Tag = "Size", Width = 60 });
             form.Controls.Add(pageView);
             form.Controls.Add(thumbnails);
             form.Controls.Add(attachments);

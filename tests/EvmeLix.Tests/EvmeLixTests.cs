@@ -123,17 +123,27 @@ namespace EvmeLix.Tests
         // A one-page PDF (300 x 100) whose /F1 is the given font dictionary.
         private static byte[] PdfWithText(string font, string content)
         {
-            string[] objects = { "<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+            return Pdf("<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
                 "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 300 100] /Resources << /Font << /F1 4 0 R >> >> /Contents 5 0 R >>",
-                font, "<< /Length " + content.Length + " >>\nstream\n" + content + "\nendstream" };
+                font, Stream("", content));
+        }
+
+        // A PDF of the given objects (numbered from 1; the first is the catalog).
+        private static byte[] Pdf(params string[] objects)
+        {
             StringBuilder pdf = new StringBuilder("%PDF-1.4\n");
-            StringBuilder xref = new StringBuilder("xref\n0 6\n0000000000 65535 f \n");
+            StringBuilder xref = new StringBuilder("xref\n0 " + (objects.Length + 1) + "\n0000000000 65535 f \n");
             for (int i = 0; i < objects.Length; i++)
             {
                 xref.AppendFormat("{0:D10} 00000 n \n", pdf.Length);
                 pdf.AppendFormat("{0} 0 obj\n{1}\nendobj\n", i + 1, objects[i]);
             }
-            return Encoding.ASCII.GetBytes(pdf.ToString() + xref + "trailer\n<< /Size 6 /Root 1 0 R >>\nstartxref\n" + pdf.Length + "\n%%EOF\n");
+            return Encoding.ASCII.GetBytes(pdf.ToString() + xref + "trailer\n<< /Size " + (objects.Length + 1) + " /Root 1 0 R >>\nstartxref\n" + pdf.Length + "\n%%EOF\n");
+        }
+
+        private static string Stream(string entries, string content)
+        {
+            return "<< " + entries + " /Length " + content.Length + " >>\nstream\n" + content + "\nendstream";
         }
 
         [Fact]
@@ -215,28 +225,37 @@ namespace EvmeLix.Tests
             return new Rectangle(spacing + (int)(left * 96 / 72), spacing + (int)((842 - top) * 96 / 72), (int)(width * 96 / 72), (int)(height * 96 / 72));
         }
 
-        // Dark pixels in each area of the page view, painted until every area has some or 5 s pass:
-        // worker threads draw the page and its fields and report to the view's window.
+        // Dark pixels in each area of the page view, painted until every area has some.
         private static int[] DarkInView(PDFDocument document, params Rectangle[] areas)
         {
-            int[] dark = new int[areas.Length];
             using (PDFPageView view = new PDFPageView { Width = 800, Height = 1200 })
-            using (Bitmap bitmap = new Bitmap(800, 1200))
             {
                 IntPtr handle = view.Handle;
                 view.Document = document;
-                for (int i = 0; i < 100 && dark.Min() <= 20; i++)
+                Func<Bitmap, int[]> dark = bitmap => areas.Select(area => CountPixels(bitmap, area, c => c.R < 100)).ToArray();
+                using (Bitmap bitmap = Painted(view, b => dark(b).Min() > 20))
                 {
-                    System.Windows.Forms.Application.DoEvents();
-                    System.Threading.Thread.Sleep(50);
-                    view.DrawToBitmap(bitmap, new Rectangle(0, 0, 800, 1200));
-                    for (int j = 0; j < areas.Length; j++)
-                    {
-                        dark[j] = CountPixels(bitmap, areas[j], c => c.R < 100);
-                    }
+                    return dark(bitmap);
                 }
             }
-            return dark;
+        }
+
+        // The control as it is painted once done holds or 5 s pass: worker threads draw pages
+        // and thumbnails and report to the control's window.
+        private static Bitmap Painted(System.Windows.Forms.Control control, Func<Bitmap, bool> done)
+        {
+            Bitmap bitmap = new Bitmap(control.Width, control.Height);
+            for (int i = 0; i < 100; i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+                control.DrawToBitmap(bitmap, new Rectangle(0, 0, control.Width, control.Height));
+                if (done(bitmap))
+                {
+                    break;
+                }
+            }
+            return bitmap;
         }
 
         [Fact]
@@ -419,10 +438,10 @@ namespace EvmeLix.Tests
         // (spacing, spacing) at 96 dpi and 100% zoom.
         private sealed class MouseView : PDFPageView
         {
-            internal Point ToScreen(double x, double y)
+            internal Point ToScreen(double x, double y, int page = 0)
             {
                 int spacing = System.Windows.Forms.SystemInformation.VerticalScrollBarArrowHeight;
-                return new Point(spacing + (int)(x * 96 / 72), spacing + (int)((842 - y) * 96 / 72));
+                return new Point(spacing + (int)(x * 96 / 72), spacing + page * (1123 + spacing) + (int)((842 - y) * 96 / 72));
             }
 
             internal void Drag(Point from, Point to)
@@ -482,6 +501,134 @@ namespace EvmeLix.Tests
                 Assert.InRange(rectangle.PDFRectangle.LLY, 139, 141);
                 Assert.InRange(rectangle.PDFRectangle.URY, 269, 271);
             }
+        }
+
+        [Fact]
+        public void ThumbnailView_DrawsThePages()
+        {
+            using (PDFPageThumbnailView thumbnails = new PDFPageThumbnailView { Width = 150, Height = 300 })
+            {
+                IntPtr handle = thumbnails.Handle;
+                PDFDocument document = new PDFDocument();
+                thumbnails.Document = document;
+                document.Load(Data("doc.pdf"));
+                // The first page's text, inside the first thumbnail (80 pixels high, 5 from the top, centred).
+                Rectangle text = new Rectangle(50, 10, 20, 30);
+                using (Bitmap bitmap = Painted(thumbnails, b => CountPixels(b, text, c => c.R < 220) > 5))
+                {
+                    Assert.True(CountPixels(bitmap, text, c => c.R < 220) > 5);
+                }
+            }
+        }
+
+        // A left click as a user makes it, on the rows the control has painted.
+        private static void Click(System.Windows.Forms.Control control, int x, int y)
+        {
+            using (Bitmap bitmap = new Bitmap(control.Width, control.Height))
+            {
+                control.DrawToBitmap(bitmap, new Rectangle(0, 0, control.Width, control.Height));
+            }
+            typeof(System.Windows.Forms.Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(control, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, x, y, 0) });
+        }
+
+        [Fact]
+        public void BookmarksAndAnnotationsViews_ShowTheirRowsAndTakeClicks()
+        {
+            PDFDocument document = Open("doc.pdf");
+            using (PDFPageView view = new PDFPageView { Width = 600, Height = 500 })
+            using (PDFBookmarksView bookmarks = new PDFBookmarksView { Width = 200, Height = 200, PageView = view })
+            using (PDFAnnotationsView annotations = new PDFAnnotationsView { Width = 200, Height = 200 })
+            {
+                view.Document = document;
+                bookmarks.Document = document;
+                annotations.Document = document;
+                PDFBookmark bookmark = null;
+                PDFAnnotation annotation = null;
+                bookmarks.BookmarkClick += (sender, e) => bookmark = e.Bookmark;
+                annotations.AnnotationClick += (sender, e) => annotation = e.Annotation;
+                // Rows are 16 pixels high: the second bookmark ("Chapter Two", to page 2) and, under
+                // "Page 1", its link.
+                Click(bookmarks, 40, 24);
+                Click(annotations, 40, 24);
+                Assert.Same(document.Bookmarks[1], bookmark);
+                Assert.Equal(1, view.PageNumber);
+                Assert.IsType<PDFLinkAnnotation>(annotation);
+            }
+        }
+
+        [Fact]
+        public void Save_WithAes256_OpensWithEitherPassword()
+        {
+            PDFDocument document = Open("doc.pdf");
+            document.SecurityManager = new PDFSecurityManager { UserPassword = "user", OwnerPassword = "owner", EncryptionAlgorithm = EncryptionAlgorithm.Aes, KeySize = EncryptionKeySize.Use256BitKey };
+            byte[] data = Save(document);
+            Assert.Contains("/AESV3", Encoding.GetEncoding(28591).GetString(data));
+            Assert.StartsWith("Hello EvmeLix page one", Reload(data, "user").Pages[0].ExtractText());
+            Assert.StartsWith("Hello EvmeLix page one", Reload(data, "owner").Pages[0].ExtractText());
+            Assert.Throws<InvalidPasswordException>(() => Reload(data, "other"));
+        }
+
+        [Fact]
+        public void ConvertToImage_HighlightsTheSearchHitItself()
+        {
+            PDFPage page = Open("doc.pdf").Pages[0];
+            Bitmap bitmap = page.ConvertToImage(72, page.SearchText("brown"), Color.FromArgb(0, 255, 0));
+            // "Searchable quick brown fox", Helvetica 24 pt from x 72 on the baseline y 650 (192 from the top):
+            // "brown" stands at x 262..330, "Searchable" at x 72..190.
+            Func<Rectangle, int> green = area => CountPixels(bitmap, area, c => c.G > 200 && c.R < 100);
+            Assert.True(green(new Rectangle(262, 172, 68, 20)) > 500);
+            Assert.Equal(0, green(new Rectangle(72, 172, 118, 20)));
+        }
+
+        [Fact]
+        public void SymbolAndZapfDingbatsText_IsDrawn()
+        {
+            foreach (string font in new[] { "Symbol", "ZapfDingbats" })
+            {
+                // "abc" is alpha beta chi in Symbol and three flowers in ZapfDingbats.
+                Bitmap bitmap = Reload(PdfWithText("<< /Type /Font /Subtype /Type1 /BaseFont /" + font + " >>", "BT /F1 40 Tf 20 40 Td (abc) Tj ET")).Pages[0].ConvertToImage(72);
+                Assert.True(CountPixels(bitmap, new Rectangle(20, 20, 150, 45), c => c.R < 100) > 200, font);
+            }
+        }
+
+        [Fact]
+        public void PageView_DrawsATextSelectionOnItsOwnPageOnly()
+        {
+            using (MouseView view = new MouseView { Width = 800, Height = 2400 })
+            {
+                IntPtr handle = view.Handle;
+                view.Document = Open("doc.pdf");
+                view.WorkMode = UserInteractiveWorkMode.TextSelect;
+                view.Drag(view.ToScreen(75, 657), view.ToScreen(330, 657));
+                // The selection greys the words on page 1; on page 2 the same place is blank.
+                Point words = view.ToScreen(100, 670), blank = view.ToScreen(100, 670, 1), text = view.ToScreen(72, 720, 1);
+                Func<Color, bool> grey = c => c.R > 120 && c.R < 200 && c.G == c.R;
+                using (Bitmap bitmap = Painted(view, b => CountPixels(b, new Rectangle(text, new Size(200, 30)), c => c.R < 100) > 20))
+                {
+                    Assert.True(CountPixels(bitmap, new Rectangle(words, new Size(100, 20)), grey) > 500);
+                    Assert.Equal(0, CountPixels(bitmap, new Rectangle(blank, new Size(100, 20)), grey));
+                }
+            }
+        }
+
+        [Fact]
+        public void CheckBox_LoadedAndToggled_SavesWholeAppearances()
+        {
+            // A check box with its own appearances: a ZapfDingbats check for Yes, a framed box for Off.
+            byte[] pdf = Pdf("<< /Type /Catalog /Pages 2 0 R /AcroForm << /Fields [4 0 R] >> >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 200 200] /Annots [4 0 R] >>",
+                "<< /Type /Annot /Subtype /Widget /FT /Btn /T (agree) /Rect [50 50 70 70] /P 3 0 R /V /Off /AS /Off /MK << /BC [0 0 0] >> /DA (/ZaDb 0 Tf 0 g) /AP << /N << /Yes 5 0 R /Off 6 0 R >> >> >>",
+                Stream("/Type /XObject /Subtype /Form /BBox [0 0 20 20] /Resources << /Font << /ZaDb 7 0 R >> >>", "q 0 g BT /ZaDb 16 Tf 3 4 Td (4) Tj ET Q"),
+                Stream("/Type /XObject /Subtype /Form /BBox [0 0 20 20]", "0 G 1 w 0.5 0.5 19 19 re S"),
+                "<< /Type /Font /Subtype /Type1 /BaseFont /ZapfDingbats >>");
+            PDFDocument document = Reload(pdf);
+            PDFCheckBoxField field = Assert.IsType<PDFCheckBoxField>(document.Form.Fields[0]);
+            field.Checked = true;
+            field.Checked = false;
+            // The box (50..70 x 130..150 from the top at 72 dpi) keeps its frame once saved and reloaded.
+            Bitmap bitmap = Reload(Save(document)).Pages[0].ConvertToImage(72);
+            Assert.True(CountPixels(bitmap, new Rectangle(48, 128, 24, 24), c => c.R < 100) > 40);
         }
     }
 }

@@ -2003,6 +2003,7 @@ namespace PdfCore
 			StandardSecurityHandler handler = new StandardSecurityHandler();
 			handler.UserPassword = this.password;
 			handler.OwnerPassword = this.password;
+			handler.UnicodeUserPassword = handler.UnicodeOwnerPassword = this.password == null ? null : Encoding.UTF8.GetString(this.password);
 			handler.DocumentID = documentId;
 			PDFDictionary dictionary = null;
 			PDFIndirectReference reference = encryptionEntry as PDFIndirectReference;
@@ -2121,7 +2122,8 @@ namespace PdfCore
 			if (pageNumber >= 0 && pageNumber < this.pages.Count)
 			{
 				PDFCosObject page = this.pages[pageNumber];
-				PDFDictionary pageDictionary = page.Dictionary.CloneWithOptions(true) as PDFDictionary;
+				// A copy of the page's entries (the page object's own CloneWithOptions gives a reference).
+				PDFDictionary pageDictionary = page.GetBaseReference(true) as PDFDictionary;
 				PDFObject parent = pageDictionary["/Parent"];
 				pageDictionary.RemoveEntry("/Parent");
 				string[] keys = pageDictionary.Keys;

@@ -319,6 +319,11 @@ namespace PdfFonts
             // encoderNames is a 256-entry array of glyph names per code. Later steps may replace
             // it with the embedded program's own encoding, or with "CID:n" names.
             string[] encoderNames = App.Fonts.GlyphListTable.GetEncodingNames(font.FontEncoding);
+            // Symbol and ZapfDingbats name their codes by their own built-in encodings.
+            if ((fontName == "Symbol") || (fontName == "ZapfDingbats"))
+            {
+                encoderNames = App.Pdf.PageMerging.EncodingTables.smethod_0("/" + fontName);
+            }
             int flags = 0;
             int index = -1;
             if ((subtype == "Type1") || (subtype == "CIDFontType0"))

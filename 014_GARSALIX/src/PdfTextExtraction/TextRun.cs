@@ -79,7 +79,7 @@ namespace PdfTextExtraction
 			part.FontName = this.FontName;
 			part.FontSize = this.FontSize;
 			part.ScaledFontSize = this.ScaledFontSize;
-			part.TextMatrix = this.TextMatrix;
+			part.TextMatrix = new PDFMatrix(this.TextMatrix);
 			part.RunIndex = this.RunIndex;
 			List<PdfRectangle> boxes = new List<PdfRectangle>();
 			for (int i = offset; i < offset + length && i < this.GlyphBounds.Length; i++)
@@ -99,6 +99,9 @@ namespace PdfTextExtraction
 					ury = Math.Max(ury, Math.Max(box.LLY, box.URY));
 				}
 				part.Bounds = new PdfRectangle(llx, lly, urx, ury);
+				// The part's matrix is moved along the baseline to the left of its box, as the
+				// extractor moves the run's matrix by box widths.
+				part.TextMatrix.Translate(llx - this.TextMatrix.TX, 0);
 			}
 			return part;
 		}

@@ -19,7 +19,8 @@ namespace GARSALIX.Components.EvmeLix
 
 		public PDFAnnotationsView()
 		{
-			TreeListColumn column = new TreeListColumn(this);
+			// A width of -1 sizes the column from its text (0 would give it no room).
+			TreeListColumn column = new TreeListColumn(this) { Width = -1 };
 			this.Columns.Add(column);
 		}
 

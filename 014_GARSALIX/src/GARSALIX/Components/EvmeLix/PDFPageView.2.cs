@@ -1241,7 +1241,7 @@ namespace GARSALIX.Components.EvmeLix
             for (int i = 0; i < this.pageAnnotationLists.Count; i++)
             {
                 GARSALIX.Components.EvmeLix.Text.PDFSearchTextResultCollection results = this.searchResultCollections != null && i < this.searchResultCollections.Length ? this.searchResultCollections[i] : null;
-                this.pageAnnotationLists[i].DrawPage(e.Graphics, this.ClientSize, 2, 2, System.Drawing.Color.Black, this.showAnnotationsValue, this.selectedAnnotationWrapper, this.fieldHighlightColor, this.namedColors, this.fieldFocusColor, this.textSelection, this.selectionColor, this.hoverColor, results, this.searchResultColors, -1, -1, this.interactionMode);
+                this.pageAnnotationLists[i].DrawPage(e.Graphics, this.ClientSize, 2, 2, System.Drawing.Color.Black, this.showAnnotationsValue, this.selectedAnnotationWrapper, this.fieldHighlightColor, this.namedColors, this.fieldFocusColor, this.textSelection != null && this.textSelection.Page == this.pageAnnotationLists[i].Page ? this.textSelection : null, this.selectionColor, this.hoverColor, results, this.searchResultColors, -1, -1, this.interactionMode);
             }
             if (this.pageState != null)
             {

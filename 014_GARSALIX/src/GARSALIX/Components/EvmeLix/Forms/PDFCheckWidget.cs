@@ -568,6 +568,9 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			if (pdfrectangle.Height > 0.0) {
 				targetAppearance.Height = pdfrectangle.Height;
 			}
+			// q stands on a line of its own after the content a loaded appearance already has, and Q
+			// closes it below.
+			FilterHelpers.WriteAsciiString(targetAppearance.GetContentWriter().GetContentObject().InternalStream, "\n");
 			targetAppearance.GetContentWriter().SaveState();
 			PDFArray pdfarray = this.GetMatrix();
 			PDFDictionary obsoleteDict = targetAppearance.GetCosObject().Dictionary;
@@ -579,6 +582,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			if (drawSymbol) {
 				this.DrawCheckSymbol(targetAppearance, contentRectangle);
 			}
+			ContentOperators.WriteOperator(targetAppearance.GetContentWriter().GetContentObject().InternalStream, "Q");
 			// The finished content stream is replaced by its compressed form, and /Filter must
 			// name /FlateDecode to match it.
 			targetAppearance.GetContentWriter().GetContentObject().Stream = FilterHelpers.CompressWithCipher(targetAppearance.GetContentWriter().GetContentObject().Stream, null, 0);
