@@ -431,6 +431,17 @@ namespace EvmeLix.Tests
                 this.OnMouseMove(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 0, to.X, to.Y, 0));
                 this.OnMouseUp(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, to.X, to.Y, 0));
             }
+
+            // The page point under a client point, as PageClick reports it.
+            internal PDFPoint PointAt(Point location)
+            {
+                PDFPoint point = null;
+                EventHandler<PageClickEventArgs> handler = (sender, e) => point = e.PDFPoint;
+                this.PageClick += handler;
+                this.OnMouseClick(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, location.X, location.Y, 0));
+                this.PageClick -= handler;
+                return point;
+            }
         }
 
         [Fact]
@@ -453,6 +464,46 @@ namespace EvmeLix.Tests
                 Assert.InRange(rectangle.PDFRectangle.LLX, 99, 101);
                 Assert.InRange(rectangle.PDFRectangle.URY, 299, 301);
                 Assert.InRange(rectangle.PDFRectangle.URX, 199, 201);
+            }
+        }
+
+        [Fact]
+        public void PageView_AddsFieldsZoomsAndPansWithTheMouse()
+        {
+            PDFDocument document = Open("doc.pdf");
+            using (MouseView view = new MouseView { Width = 800, Height = 1200 })
+            {
+                view.Document = document;
+                PDFField before = null, after = null;
+                view.BeforeFieldAdd += (sender, e) => before = e.Field;
+                view.AfterFieldAdd += (sender, e) => after = e.Field;
+                view.WorkMode = UserInteractiveWorkMode.AddTextBoxField;
+                view.Drag(view.ToScreen(100, 300), view.ToScreen(200, 250));
+                PDFTextBoxField field = Assert.IsType<PDFTextBoxField>(Assert.Single(document.Form.Fields));
+                Assert.Same(field, before);
+                Assert.Same(field, after);
+                Assert.Same(field.Widgets[0], document.Pages[0].Annotations[1]);
+                Assert.InRange(field.Widgets[0].PDFRectangle.LLX, 99, 101);
+                Assert.InRange(field.Widgets[0].PDFRectangle.URY, 299, 301);
+                // A pan drag 100 pixels up scrolls the view 100 pixels down.
+                view.WorkMode = UserInteractiveWorkMode.PanAndScan;
+                view.Drag(new Point(400, 600), new Point(400, 500));
+                Assert.Equal(-100, view.AutoScrollPosition.Y);
+                // A zoom click takes the next step and keeps the clicked page point under the mouse.
+                Point location = new Point(300, 400);
+                PDFPoint clicked = view.PointAt(location);
+                view.WorkMode = UserInteractiveWorkMode.ZoomIn;
+                view.Drag(location, location);
+                Assert.Equal(125, view.Zoom);
+                Assert.InRange(view.PointAt(location).X, clicked.X - 1, clicked.X + 1);
+                Assert.InRange(view.PointAt(location).Y, clicked.Y - 1, clicked.Y + 1);
+                view.WorkMode = UserInteractiveWorkMode.ZoomOut;
+                view.Drag(location, location);
+                Assert.Equal(100, view.Zoom);
+                // A marquee 200 x 100 pt fills the 800 pixel wide view: 800 * 72 / (200 * 96) is 300%.
+                view.WorkMode = UserInteractiveWorkMode.ZoomMarquee;
+                view.Drag(new Point(100, 300), new Point(100 + 200 * 96 / 72, 300 + 100 * 96 / 72));
+                Assert.InRange(view.Zoom, 295, 305);
             }
         }
 

@@ -1162,6 +1162,18 @@ namespace GARSALIX.Components.EvmeLix
         }
 
         /// <summary>
+        /// Zooms to zoom percent, keeping the given point of page pageIndex (PDF coordinates) at the
+        /// client location.
+        /// </summary>
+        private void ZoomAt(int pageIndex, PDFPoint point, System.Drawing.Point location, double zoom)
+        {
+            this.Zoom = zoom;
+            System.Drawing.Point screenPoint = this.ConvertPDFPointToScreenPoint(pageIndex, point);
+            this.AutoScrollPosition = new System.Drawing.Point(screenPoint.X - location.X - this.AutoScrollPosition.X, screenPoint.Y - location.Y - this.AutoScrollPosition.Y);
+            this.UpdatePageViews(AnnotationEditing.PageRenderer.UpdateKind.Shift);
+        }
+
+        /// <summary>
         /// Zooms so that the rectangle (PDF coordinates) of page pageIndex fills the view, and shows it.
         /// </summary>
         internal void ZoomToPDFRectangle(int pageIndex, Graphics.PDFRectangle rectangle)
@@ -1323,9 +1335,10 @@ namespace GARSALIX.Components.EvmeLix
         private int toolPageIndex = -1;
 
         /// <summary>
-        /// In the adding and text selection work modes a left button drag draws with the mode's
-        /// tool; in the editing modes a click selects the annotation under the mouse, and in
-        /// EditAnnotations a drag moves or resizes it.
+        /// In the adding, marquee zoom and text selection work modes a left button drag draws with
+        /// the mode's tool; in the editing modes a click selects the annotation under the mouse, in
+        /// EditAnnotations a drag moves or resizes it and in PanAndScan a drag scrolls the view.
+        /// ZoomIn, ZoomOut and ZoomClick (out with Ctrl held) step the zoom around the clicked point.
         /// </summary>
         protected override void OnMouseDown(System.Windows.Forms.MouseEventArgs e)
         {
@@ -1336,8 +1349,25 @@ namespace GARSALIX.Components.EvmeLix
                 return;
             }
             AnnotationEditing.PageRenderer renderer = this.pageAnnotationLists[pageIndex];
+            this.mouseDownLocation = this.lastMouseLocation = e.Location;
+            if (this.interactionMode == UserInteractiveWorkMode.ZoomIn || this.interactionMode == UserInteractiveWorkMode.ZoomOut || this.interactionMode == UserInteractiveWorkMode.ZoomClick)
+            {
+                // pageOffsets holds the zoom steps in percent, smallest first.
+                bool zoomOut = this.interactionMode == UserInteractiveWorkMode.ZoomOut || (this.interactionMode == UserInteractiveWorkMode.ZoomClick && GetKeyState(17) < 0);
+                double zoom = this.zoomValue;
+                foreach (double step in this.pageOffsets)
+                {
+                    if (zoomOut ? step < this.zoomValue : step > this.zoomValue && zoom == this.zoomValue)
+                    {
+                        zoom = step;
+                    }
+                }
+                this.ZoomAt(pageIndex, renderer.ToPdfPoint(e.Location), e.Location, zoom);
+                return;
+            }
             if (this.interactionMode == UserInteractiveWorkMode.PanAndScan || this.interactionMode == UserInteractiveWorkMode.EditAnnotations)
             {
+                this.isPanning = this.interactionMode == UserInteractiveWorkMode.PanAndScan;
                 AnnotationEditing.AnnotationEditor hit = this.GetAnnotationAtPoint(pageIndex, e.Location, true);
                 if (hit != null && this.interactionMode == UserInteractiveWorkMode.EditAnnotations)
                 {
@@ -1349,7 +1379,6 @@ namespace GARSALIX.Components.EvmeLix
                     }
                     // A drag from here moves the annotation, or resizes it from one of its handles.
                     this.editOperation = global::Annotations.Handles.HandleHelper.HitTestHandle(renderer.ToPdfPoint(e.Location), hit.Annotation, hit.Annotation.Page.Rotation);
-                    this.mouseDownLocation = this.lastMouseLocation = e.Location;
                 }
                 return;
             }
@@ -1371,6 +1400,25 @@ namespace GARSALIX.Components.EvmeLix
                 this.Invalidate();
                 return;
             }
+            if (this.isPanning)
+            {
+                // The page follows the mouse: a drag to the right or down scrolls left or up.
+                this.AutoScrollPosition = new System.Drawing.Point(-this.AutoScrollPosition.X - (e.X - this.lastMouseLocation.X), -this.AutoScrollPosition.Y - (e.Y - this.lastMouseLocation.Y));
+                this.lastMouseLocation = e.Location;
+                this.OnViewScrolled();
+                return;
+            }
+            if (this.interactionMode == UserInteractiveWorkMode.ZoomDynamic && e.Button == System.Windows.Forms.MouseButtons.Left)
+            {
+                // Each 100 pixels of drag up doubles the zoom, down halves it, around the point pressed.
+                int pageIndex = this.GetPageAtPoint(this.mouseDownLocation, false);
+                if (pageIndex >= 0 && e.Y != this.lastMouseLocation.Y)
+                {
+                    this.ZoomAt(pageIndex, this.pageAnnotationLists[pageIndex].ToPdfPoint(this.mouseDownLocation), this.mouseDownLocation, this.zoomValue * System.Math.Pow(2.0, (this.lastMouseLocation.Y - e.Y) / 100.0));
+                }
+                this.lastMouseLocation = e.Location;
+                return;
+            }
             if (this.interactionMode == UserInteractiveWorkMode.EditAnnotations && this.selectedAnnotationWrapper != null && this.document != null)
             {
                 // The cursor shows what a drag from here would do to the selected annotation.
@@ -1387,12 +1435,13 @@ namespace GARSALIX.Components.EvmeLix
         }
 
         /// <summary>
-        /// Ends the drag: the mode's annotation is added from the tool's points, or the text the
-        /// tool covered becomes the selection.
+        /// Ends the drag: the mode's annotation or field is added from the tool's points, the view
+        /// zooms to the marquee, or the text the tool covered becomes the selection.
         /// </summary>
         protected override void OnMouseUp(System.Windows.Forms.MouseEventArgs e)
         {
             base.OnMouseUp(e);
+            this.isPanning = false;
             global::Annotations.Handles.AnnotationEditOperation editing = this.editOperation;
             this.editOperation = global::Annotations.Handles.AnnotationEditOperation.None;
             if (editing != global::Annotations.Handles.AnnotationEditOperation.None && this.selectedAnnotationWrapper != null && e.Location != this.mouseDownLocation)
@@ -1421,6 +1470,11 @@ namespace GARSALIX.Components.EvmeLix
                 return;
             }
             tool.AddPoint(this.pageAnnotationLists[this.toolPageIndex].ToPdfPoint(e.Location));
+            if (this.interactionMode == UserInteractiveWorkMode.ZoomMarquee)
+            {
+                this.ZoomToPDFRectangle(this.toolPageIndex, new Graphics.PDFRectangle(tool.Points[0], tool.Points[1]));
+                return;
+            }
             int previousPage = this.scrollOffset;
             // The annotation is made on the page the drag ran on (Page is the current page).
             this.scrollOffset = this.toolPageIndex;
@@ -1445,6 +1499,13 @@ namespace GARSALIX.Components.EvmeLix
                 case UserInteractiveWorkMode.AddPolygonAnnotation: this.TryAddPolygonAnnotation(tool.Points); break;
                 case UserInteractiveWorkMode.AddPolylineAnnotation: this.TryAddPolyLineAnnotation(tool.Points); break;
                 case UserInteractiveWorkMode.AddPolyMeasureAnnotation: this.TryAddPolyMeasureAnnotation(tool.Points); break;
+                case UserInteractiveWorkMode.AddTextBoxField:
+                case UserInteractiveWorkMode.AddCheckBoxField:
+                case UserInteractiveWorkMode.AddRadioButtonField:
+                case UserInteractiveWorkMode.AddListBoxField:
+                case UserInteractiveWorkMode.AddDropDownListField:
+                case UserInteractiveWorkMode.AddPushButtonField:
+                case UserInteractiveWorkMode.AddSignatureField: this.AddField(start, end); break;
                 case UserInteractiveWorkMode.TextSelect:
                     this.textSelection = ((AnnotationTools.TextSelectShape)tool).TextSelection;
                     if (this.afterTextSelectHandler != null)

@@ -277,6 +277,34 @@ namespace GARSALIX.Components.EvmeLix
 			}
 		}
 
+		public event EventHandler<BeforeFieldAddEventArgs> BeforeFieldAdd
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				beforeFieldAddHandler += value;
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				beforeFieldAddHandler -= value;
+			}
+		}
+
+		public event EventHandler<AfterFieldAddEventArgs> AfterFieldAdd
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				afterFieldAddHandler += value;
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				afterFieldAddHandler -= value;
+			}
+		}
+
 		public event EventHandler<AfterAnnotationMoveEventArgs> AfterAnnotationMove
 
 		{
@@ -911,6 +939,61 @@ namespace GARSALIX.Components.EvmeLix
 			else
 			{
 				annotation.AttachToPage(null);
+			}
+		}
+
+		/// <summary>
+		/// Adds a field of the work mode's kind over the dragged box, named after its kind and the
+		/// first free number (TextBoxField1, ...). As with annotations, handlers of the before
+		/// event can cancel the add, and the after event is raised only when the field was added.
+		/// </summary>
+		private void AddField(PDFPoint startPoint, PDFPoint endPoint)
+		{
+			PDFRectangle rectangle = new PDFRectangle(startPoint, endPoint);
+			if (rectangle.Width == 0.0 || rectangle.Height == 0.0)
+			{
+				return;
+			}
+			string kind = interactionMode.ToString().Substring(3);
+			int number = 1;
+			while (document.Form.Fields[kind + number] != null)
+			{
+				number++;
+			}
+			PDFField field = null;
+			switch (interactionMode)
+			{
+			case UserInteractiveWorkMode.AddTextBoxField: field = new PDFTextBoxField(kind + number); break;
+			case UserInteractiveWorkMode.AddCheckBoxField: field = new PDFCheckBoxField(kind + number); break;
+			case UserInteractiveWorkMode.AddRadioButtonField:
+				field = new PDFRadioButtonListField(kind + number);
+				field.Widgets.Add(new PDFRadioButtonItem());
+				break;
+			case UserInteractiveWorkMode.AddListBoxField: field = new PDFListBoxField(kind + number); break;
+			case UserInteractiveWorkMode.AddDropDownListField: field = new PDFDropDownListField(kind + number); break;
+			case UserInteractiveWorkMode.AddPushButtonField: field = new PDFPushButtonField(kind + number); break;
+			case UserInteractiveWorkMode.AddSignatureField: field = new PDFSignatureField(kind + number); break;
+			}
+			field.Widgets[0].AttachToPage(Page);
+			field.Widgets[0].PDFRectangle = rectangle;
+			bool cancel = false;
+			if (beforeFieldAddHandler != null)
+			{
+				BeforeFieldAddEventArgs beforeFieldAddEventArgs = new BeforeFieldAddEventArgs(field);
+				beforeFieldAddHandler(this, beforeFieldAddEventArgs);
+				cancel = beforeFieldAddEventArgs.Cancel;
+			}
+			if (!cancel)
+			{
+				Page.Fields.Add(field);
+				if (afterFieldAddHandler != null)
+				{
+					afterFieldAddHandler(this, new AfterFieldAddEventArgs(field));
+				}
+			}
+			else
+			{
+				field.Widgets[0].AttachToPage(null);
 			}
 		}
 
