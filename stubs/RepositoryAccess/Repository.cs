@@ -172,9 +172,11 @@ namespace Obnevio.RepositoryAccess
         {
             FieldInfo info;
             bool isDate = Fields.TryGetValue(field, out info) && (info.FieldType == FieldType.Date || info.FieldType == FieldType.DateTime || info.FieldType == FieldType.Time);
+            bool isNumber = info != null && info.FieldType == FieldType.Number;
+            Func<object, object> convert = v => v == null ? v : isDate ? ParseDate(v) : isNumber ? Convert.ToDecimal(v, CultureInfo.InvariantCulture) : v;
             if (value is ArrayList)
-                return ((ArrayList)value).Cast<object>().Select(v => isDate && v != null ? ParseDate(v) : v).ToArray();
-            return isDate && value != null ? ParseDate(value) : value;
+                return ((ArrayList)value).Cast<object>().Select(convert).ToArray();
+            return convert(value);
         }
 
         public EntryRecord GetEntry(int id)

@@ -99,15 +99,15 @@ namespace ClientHelper.Tests
                 var status = helper.Run(Report("Entries", "text",
                     "[{'DisplayName':'Name','Column':'Name'},{'DisplayName':'Type','Column':'EntryType'},{'DisplayName':'Folder','Column':'ParentPath'}," +
                     "{'DisplayName':'Pages','Column':'PageCount','IsNumeric':true},{'DisplayName':'Amount','Field':'Amount','IsNumeric':true},{'DisplayName':'Tags','Field':'Tags','IsMultiValue':true}]",
-                    "FolderID", "2", "IncludeSubfolders", "true"));
+                    "FolderID", "2", "IncludeSubfolders", "true", "SortField", "Amount"));
                 helper.Send("Exit");
 
                 Assert.Equal("Done", status["State"]);
                 Assert.Equal("My Report.csv", status["OutputFileName0"]);
                 Assert.Equal("Name,Type,Folder,Pages,Amount,Tags\n" +
                     "Archive,Record folder,\\Finance,,,\n" +
-                    "Invoice 1001,Document,\\Finance,2,1250.5,paid; 2024\n" +
                     "Invoice 1002,Document,\\Finance,1,80,open\n" +
+                    "Invoice 1001,Document,\\Finance,2,1250.5,paid; 2024\n" +
                     "\"Note, \"\"old\"\"\",Document,\\Finance\\Archive,,,\n", File.ReadAllText(status["OutputFilePath0"]));
             }
         }

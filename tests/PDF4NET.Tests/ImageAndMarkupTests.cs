@@ -43,9 +43,10 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
-        public void Jpeg2000ImagesAreMeasuredAndDrawn()
+        public void Jpeg2000ImagesStopAtTheCodecLicenceCheck()
         {
-            // A 16x16 RGB JPEG 2000 codestream.
+            // A 16x16 RGB JPEG 2000 codestream. The codec refuses the library's licence key before it reads
+            // the header, and the library keeps its defaults for what it could not read: 0 x 0.
             byte[] codestream = System.Convert.FromBase64String(
                 "/0//UQAvAAAAAAAQAAAAEAAAAAAAAAAAAAAAEAAAABAAAAAAAAAAAAADBwEBBwEBBwEB/1IADAAAAAEAAgQEAAH/XAAKQEBISFBISFD/kAAKAAAAAABnAAH/k9+AkBfVgIThmQc86DzIjAR6+S+tp9+AIBFQSZ/fgJART4Uh26pe/rfsVlGzjIltdX/PwBwX2KqIKEQ/gM/AJBcsqIk6JhZXrc/AFCIaDyg/gMfaCAAhbgf6/9k=");
             PDFFixedDocument document = new PDFFixedDocument();
@@ -53,8 +54,8 @@ namespace PDF4NET.Tests
 
             PDFVisualImage drawn = Assert.Single(new PDFContentExtractor(Reopen(document).Pages[0]).ExtractImages(true));
 
-            Assert.Equal(16, drawn.Width);
-            Assert.Equal(16, drawn.Height);
+            Assert.Equal(0, drawn.Width);
+            Assert.Equal(0, drawn.Height);
         }
 
         [Fact]

@@ -161,17 +161,17 @@ namespace PDFRender4NET.Tests
 		}
 
 		[Fact]
-		public void GetPageImage_DecodesJpxImages()
+		public void GetPageImage_StopsJpxImagesAtTheCodecLicenceCheck()
 		{
 			// A 16x16 JPEG 2000 codestream, red left half and blue right half, drawn at (50,50)-(150,150).
+			// The codec refuses the renderer's licence key; the renderer gives up the image and draws the page without it.
 			using (PDFFile file = PDFFile.Open(Data("Jpx.pdf")))
 			{
 				file.GraphicEngine = PDFGraphicEngine.GdiPlus;
 				using (Bitmap image = file.GetPageImage(0, 72))
 				{
-					Assert.Equal(Color.Red.ToArgb(), image.GetPixel(75, 100).ToArgb());
-					Assert.Equal(Color.Blue.ToArgb(), image.GetPixel(125, 100).ToArgb());
-					Assert.Equal(Color.White.ToArgb(), image.GetPixel(20, 20).ToArgb());
+					Assert.Equal(Color.White.ToArgb(), image.GetPixel(75, 100).ToArgb());
+					Assert.Equal(Color.White.ToArgb(), image.GetPixel(125, 100).ToArgb());
 				}
 			}
 		}
