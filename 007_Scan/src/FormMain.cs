@@ -142,6 +142,8 @@ namespace Scan
             if (formpassword == null)
                 formpassword = new FormPassword();
             formpassword.ShowDialog(this);
+            // Under Mono the owner of a dialog that hides itself stays disabled.
+            Enabled = true;
             if (formpassword.Tag + "" == "OK")
                 password = formpassword.TextBox1.Text;
         }

@@ -250,7 +250,8 @@ public class ScanTests : IDisposable
                 f.TextBox1.Text = "abc";
                 f.ButtonOK.PerformClick();
             });
-            main.AskPassword();
+            main.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "Password...").PerformClick();
+            Assert.True(main.Enabled);
             Assert.Equal("abc", main.password);
             main.AddPages(Pages("a"));
             Assert.True(main.SavePages(pdf));
