@@ -102,6 +102,13 @@ namespace EvmeLix.Tests
             Color top = bitmap.GetPixel(66, 639), bottom = bitmap.GetPixel(106, 744);
             Assert.True(top.R > 200 && top.G < 60 && top.B < 60, top.ToString());
             Assert.True(bottom.R > 200 && bottom.G > 200 && bottom.B < 60, bottom.ToString());
+            // A 2 x 2 RGB image (red, green / blue, yellow): its padded rows are as long as 32-bit ones.
+            bitmap = Reload(Pdf("<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 100 100] /Resources << /XObject << /Im1 4 0 R >> >> /Contents 5 0 R >>",
+                Stream("/Type /XObject /Subtype /Image /Width 2 /Height 2 /ColorSpace /DeviceRGB /BitsPerComponent 8 /Filter /ASCIIHexDecode", "FF000000FF000000FFFFFF00>"),
+                Stream("", "100 0 0 100 0 0 cm /Im1 Do"))).Pages[0].ConvertToImage(72);
+            Func<Color, string> rgb = c => (c.R > 200 ? "R" : "") + (c.G > 200 ? "G" : "") + (c.B > 200 ? "B" : "");
+            Assert.Equal(new[] { "R", "G", "B", "RG" }, new[] { bitmap.GetPixel(25, 25), bitmap.GetPixel(75, 25), bitmap.GetPixel(25, 75), bitmap.GetPixel(75, 75) }.Select(rgb));
         }
 
         private static int CountPixels(Bitmap bitmap, Rectangle area, Func<Color, bool> test)

@@ -870,17 +870,6 @@ namespace Pens
 			{
 				return;
 			}
-			// Padded 24-bit rows of 1 to 3 pixels are as long as 32-bit ones, which GdiPageRenderer and
-			// ToBitmap take them for; the decoder gives 32 bits only with a mask, so the others are widened.
-			byte[] pixels = (visualImage.ImageStream as DecodedStreamResult)?.Strips[0];
-			if (pixels != null && visualImage.Width < 4 && visualImage.Palette == null && !visualImage.IsImageMask && image["/Mask"] == null && image["/SMask"] == null && pixels.Length == visualImage.Width * visualImage.Height * 4)
-			{
-				for (int i = pixels.Length - 4; i >= 0; i -= 4)
-				{
-					Buffer.BlockCopy(pixels, i - i / 4 % visualImage.Width, pixels, i, 3);
-					pixels[i + 3] = byte.MaxValue;
-				}
-			}
 			Bitmap bitmap = this.decodeForNextGen ? null : ToBitmap(visualImage, this.State.FillColor.FullColor());
 			this.operators.Add(new ImageOperation(image, bitmap, visualImage, visualImage.IsImageMask, new PdfGraphicsState(this.State)));
 		}

@@ -844,6 +844,20 @@ namespace App.Forms
 					image = ImageDecoder.ApplyChromaKey(image, chromaKeyMask);
 				}
 			}
+			else if (image != null && alignStride && image.Palette == null && image.Width < 4)
+			{
+				// Padded 24-bit rows of 1 to 3 pixels are as long as 32-bit ones, which the renderers
+				// and ContentStreamProcessor.ToBitmap take them for, so they are widened to 32 bits.
+				byte[] pixels = (image.ImageStream as DecodedStreamResult).Strips[0];
+				if (pixels.Length == image.Width * image.Height * 4)
+				{
+					for (int i = pixels.Length - 4; i >= 0; i -= 4)
+					{
+						Buffer.BlockCopy(pixels, i - i / 4 % image.Width, pixels, i, 3);
+						pixels[i + 3] = byte.MaxValue;
+					}
+				}
+			}
 			return image;
 		}
 
