@@ -426,8 +426,9 @@ namespace Obnevio.Client.ClientHelper
                             EntryType entryType = (EntryType)row[SystemColumn.EntryType];
                             int entryId = (int)row[SystemColumn.EntryId];
                             // Folders and record series are collected here and expanded only after
-                            // the whole listing has been read.
-                            if ((entryType == EntryType.Folder || entryType == EntryType.RecordSeries))
+                            // the whole listing has been read. A picked folder whose children are
+                            // listed next is not expanded itself, so they are written once.
+                            if ((entryType == EntryType.Folder || entryType == EntryType.RecordSeries) && !(baseListing is SingleEntryListing && listingsList.Count > 1))
                             {
                                 folderRows.Add(row);
                             }
