@@ -155,7 +155,16 @@ namespace Obnevio.Client.ClientHelper
                                     }
                                     else
                                     {
-                                        pdfImporter.ImportPDFStream(memoryStream, docInfo);
+                                        string tempPath = Path.GetTempFileName();
+                                        try
+                                        {
+                                            File.WriteAllBytes(tempPath, memoryStream.ToArray());
+                                            pdfImporter.ImportPDFPages(tempPath, docInfo);
+                                        }
+                                        finally
+                                        {
+                                            File.Delete(tempPath);
+                                        }
                                     }
                                 }
                             }
