@@ -75,10 +75,16 @@ namespace Obnevio.Client.ClientHelper
             }
 
             var bytes = new byte[len];
-            // A short read is treated as a broken stream, not retried.
-            if(ioStream.Read(bytes, 0, len) != len)
+            // Short reads are retried; end of stream before len bytes is a broken stream.
+            int read = 0;
+            while (read < len)
             {
-                throw new Exception("Invalid stream state");
+                int n = ioStream.Read(bytes, read, len - read);
+                if (n <= 0)
+                {
+                    throw new Exception("Invalid stream state");
+                }
+                read += n;
             }
 
             int magic2 = ReadInt();
