@@ -76,7 +76,7 @@ namespace Obnevio.Client.ClientHelper
                 {
                     cancel = true;
                 }
-                m_parentWorker.UpdateProgress(progress, currentFolder);
+                m_parentWorker.UpdateProgress(progress, errorMessage ?? currentFolder);
 
             };
 
@@ -543,10 +543,15 @@ namespace Obnevio.Client.ClientHelper
                             else
                             {
                                 EntryRights right = rights[cIndex - 3];
-                                // The lookup has no guard; if an id or trustee is missing from the
-                                // batch result, the exception goes to the catch below and the
-                                // remaining rows of this folder are lost.
-                                bool hasRights = (allEffectiveRightsByFolderId[entryIdDatum][trusteeSid] & (int)right) == (int)right;
+                                // An id or trustee missing from the batch result is treated as
+                                // holding no rights, so the row shows "---" and the folder goes on.
+                                Dictionary<LFSecurityIdentifier, int> trusteeRights;
+                                int rightsMask = 0;
+                                if (allEffectiveRightsByFolderId.TryGetValue(entryIdDatum, out trusteeRights))
+                                {
+                                    trusteeRights.TryGetValue(trusteeSid, out rightsMask);
+                                }
+                                bool hasRights = (rightsMask & (int)right) == (int)right;
                                 datum.rawVal = hasRights;
                                 datum.strVal = StringTable.GetString(hasRights ? "YES" : "---");
                             }
