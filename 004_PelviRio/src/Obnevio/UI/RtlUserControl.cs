@@ -72,8 +72,9 @@ namespace Obnevio.UI
         protected override void OnLoad(EventArgs e)
         {
             // The layout is applied once on load rather than on every RightToLeft change.
-            // base.OnLoad is not called, so the Load event is not raised.
+            // base.OnLoad is called afterwards, so the Load event is raised with the layout applied.
             RightToLeftLayout = RightToLeft == RightToLeft.Yes;
+            base.OnLoad(e);
         }
 
         /// <summary>
