@@ -535,7 +535,7 @@ namespace PelviRio
             // lblIssuedBy
             // 
             this.lblIssuedBy.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.lblIssuedBy.Location = new System.Drawing.Point(9, 16);
+            this.lblIssuedBy.Location = new System.Drawing.Point(9, 40);
             this.lblIssuedBy.Name = "lblIssuedBy";
             this.lblIssuedBy.Size = new System.Drawing.Size(71, 13);
             this.lblIssuedBy.TabIndex = 1;
@@ -544,7 +544,7 @@ namespace PelviRio
             // lblSignedBy
             // 
             this.lblSignedBy.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.lblSignedBy.Location = new System.Drawing.Point(9, 40);
+            this.lblSignedBy.Location = new System.Drawing.Point(9, 16);
             this.lblSignedBy.Name = "lblSignedBy";
             this.lblSignedBy.Size = new System.Drawing.Size(71, 13);
             this.lblSignedBy.TabIndex = 0;
