@@ -127,6 +127,8 @@ namespace PelviRio
                     throw new Exception(Strings.IMAGE_PATH_LOAD_FAILED);
                 }
 
+                try
+                {
                 // TIFF always needs conversion, whatever its size.
                 if (testImage.RawFormat.Equals(System.Drawing.Imaging.ImageFormat.Tiff))
                 {
@@ -146,6 +148,11 @@ namespace PelviRio
                 }
 
                 return false;
+                }
+                finally
+                {
+                    testImage.Dispose();
+                }
             }
             catch (Exception ex)
             {
@@ -187,6 +194,8 @@ namespace PelviRio
                 throw new Exception(Strings.ERROR_FILE_PATH_NOT_VALID_IMAGE);
             }
 
+            try
+            {
             // Same test as NeedsResize. A file that passes is returned byte for byte in its own
             // format. Everything else becomes a PNG.
             if (testImage.Height <= MAX_HEIGHT && testImage.Width <= MAX_WIDTH
@@ -213,6 +222,11 @@ namespace PelviRio
             result.Save(ms, System.Drawing.Imaging.ImageFormat.Png);  //always save as png
             
             return ms;
+            }
+            finally
+            {
+                testImage.Dispose();
+            }
         }
 
         public static KeyValuePair<int, int> GetResizedWidthHeight(string fileName)
@@ -243,7 +257,9 @@ namespace PelviRio
                 throw new Exception(Strings.ERROR_FILE_PATH_NOT_VALID_IMAGE);
             }
 
-            return GetResizedWidthHeight(testImage.Width, testImage.Height);
+            KeyValuePair<int, int> wh = GetResizedWidthHeight(testImage.Width, testImage.Height);
+            testImage.Dispose();
+            return wh;
         }
 
 
