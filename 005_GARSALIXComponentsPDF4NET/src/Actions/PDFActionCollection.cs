@@ -41,7 +41,7 @@ namespace GARSALIX.Components.PDF4NET.Actions
                     PDFAction action = PDFAction.CreateAction(cosAction);
                     // The base insert bypasses the override so the array read from the document is
                     // not changed while loading.
-                    base.InsertItem(i, action);
+                    base.InsertItem(Count, action);
                 }
             }
         }
@@ -74,8 +74,15 @@ namespace GARSALIX.Components.PDF4NET.Actions
         /// <param name="action">The action to add instead</param>
         protected override void SetItem(int index, PDFAction action)
         {
-            // Only the list is changed; the array keeps the previous action's dictionary.
+            // The previous action's dictionary, when found in the array, is replaced by the new one.
+            PDFAction oldAction = base[index];
             base.SetItem(index, action);
+            int cosIndex = oldAction != null ? _cosActions.IndexOf(oldAction.CosAction) : -1;
+            if (cosIndex != -1)
+            {
+                _cosActions.Remove(oldAction.CosAction);
+                _cosActions.Insert(cosIndex, action.CosAction);
+            }
         }
         ///<summary>
         /// Removes action with specified index
@@ -87,7 +94,10 @@ namespace GARSALIX.Components.PDF4NET.Actions
             // reference.
             PDFAction removedAction = base[index];
             base.RemoveItem(index);
-            _cosActions.Remove(removedAction.CosAction);
+            if (removedAction != null)
+            {
+                _cosActions.Remove(removedAction.CosAction);
+            }
         }
         /// <summary>
         /// Removes all the actions from this collection
