@@ -53,6 +53,10 @@ namespace GARSALIX.Components.PDF4NET.Actions
             get
             {
                 PDFCosStream stream = base.CosAction[PDFNames.JS] as PDFCosStream;
+                if (stream == null)
+                {
+                    return "";
+                }
                 byte[] bytes = (stream.DecodedStream as PDFBlockStream).ToArray();
                 return DomainFactory.CloneServer(bytes, 0, bytes.Length);
             }
@@ -71,17 +75,16 @@ namespace GARSALIX.Components.PDF4NET.Actions
                     base.CosAction[PDFNames.JS] = stream;
                 }
                 byte[] bytes = Encoding.BigEndianUnicode.GetBytes("\uFEFF" + value);
-                // Uses the same 64-byte threshold as the constructor, so compression depends only
-                // on the encoded length.
-                if (bytes.Length > 64)
+                // Uses the same 64-byte threshold as the constructor; a stream that already carries
+                // a /Filter entry is always compressed so the entry stays valid.
+                if (bytes.Length > 64 || stream[PDFNames.Filter] != null)
                 {
                     stream.InternalStream = Filter.ConnectQueue(new MemoryStream(bytes));
                     stream[PDFNames.Filter] = PDFNames.FlateDecode;
                 }
                 else
                 {
-                    // Replacing the stream drops the old content, but a /Filter entry left from an
-                    // earlier long script is not removed here.
+                    // Replacing the stream drops the old content; no /Filter entry is present here.
                     stream.InternalStream = new PDFBlockStream();
                     stream.InternalStream.Write(bytes, 0, bytes.Length);
                 }
