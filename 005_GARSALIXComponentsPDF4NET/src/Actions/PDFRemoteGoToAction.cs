@@ -91,9 +91,13 @@ namespace GARSALIX.Components.PDF4NET.Actions
                 }
                 else
                 {
-                    // Without a file specification dictionary, only a /UF entry on the action
-                    // itself is read.
+                    // Without a file specification dictionary, a /UF entry on the action
+                    // itself is read, then a plain string /F.
                     keyValueAsString = base.CosAction.GetKeyValueAsString(PDFNames.UF, "");
+                    if (keyValueAsString == "")
+                    {
+                        keyValueAsString = base.CosAction.GetKeyValueAsString(PDFNames.F, "");
+                    }
                 }
                 return keyValueAsString;
             }
