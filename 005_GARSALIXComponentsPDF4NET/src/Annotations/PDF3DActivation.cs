@@ -22,7 +22,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             this.DeactivationMode = PDF3DDeactivationMode.PageInvisible;
             this.DeactivationState = PDF3DDeactivationState.Uninstantiated;
             this.ShowToolbar = true;
-            // Writes NP as false even though the getter falls back to true when NP is absent.
+            // Writes NP as false, the same value the getter falls back to when NP is absent.
             this.ShowUserInterface = false;
         }
 
@@ -112,14 +112,16 @@ namespace GARSALIX.Components.PDF4NET.Annotations
         {
             get
             {
-                // The getter defaults to ExplicitDeactivation, but the parameterless constructor
-                // writes PageInvisible, so a dictionary without /D reads differently from a
-                // freshly built one.
-                PDF3DDeactivationMode mode = PDF3DDeactivationMode.ExplicitDeactivation;
+                // The getter defaults to PageInvisible, the same value the parameterless
+                // constructor writes, so a dictionary without /D reads like a freshly built one.
+                PDF3DDeactivationMode mode = PDF3DDeactivationMode.PageInvisible;
                 string asValue = this.CloneServer.QuoteContext("/D", "");
 
                 switch (asValue)
                 {
+                    case "/XD":
+                        mode = PDF3DDeactivationMode.ExplicitDeactivation;
+                        break;
                     case "/PC":
                         mode = PDF3DDeactivationMode.PageClose;
                         break;
@@ -203,7 +205,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
         /// </summary>
         public bool ShowUserInterface
         {
-            get { return this.CloneServer.DisposePartition("/NP", true); }
+            get { return this.CloneServer.DisposePartition("/NP", false); }
             set { this.CloneServer[PDFNames.NP] = new PDFCosBoolean(value); }
         }
     }
