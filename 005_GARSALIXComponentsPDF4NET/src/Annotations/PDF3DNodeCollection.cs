@@ -27,9 +27,9 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                     if (nDIc != null)
                     {
                         PDF3DNode node = new PDF3DNode(nDIc);
-                        // Add goes through InsertItem, which finds the dictionary already in /NA
-                        // and skips it, so nodes read here may never reach the collection.
-                        Add(node);
+                        // Items.Add bypasses InsertItem, so the dictionary already in /NA
+                        // is not inserted into the array a second time.
+                        Items.Add(node);
                     }
                 }
             }
