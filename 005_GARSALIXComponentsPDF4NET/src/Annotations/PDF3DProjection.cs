@@ -20,8 +20,8 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             // New projections default to perspective, automatic near/far clipping and a 90 degree
             // field of view.
             _dic = new PDFCosDictionaryContainer();
-            _dic[PDFNames.Subtype] = new PDFCosString("/P");
-            _dic[PDFNames.CS] = new PDFCosString("/ANF");
+            _dic[PDFNames.Subtype] = PDFNames.GetMatchingName("/P");
+            _dic[PDFNames.CS] = PDFNames.GetMatchingName("/ANF");
             _dic[PDFNames.FOV] = new PDFCosNumber(90);
         }
 
@@ -54,7 +54,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 			set
 			{
 				string str = value == PDF3DProjectionType.Orthographic ? "/O" : "/P";
-				_dic[PDFNames.Subtype] = new PDFCosString(str);
+				_dic[PDFNames.Subtype] = PDFNames.GetMatchingName(str);
 			}
 		}
 		
@@ -76,7 +76,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 			set
 			{
 				string st = value == PDF3DProjectionClippingStyle.AutomaticNearFar ? "/ANF" : "/XNF";
-				_dic[PDFNames.CS] = new PDFCosString(st);
+				_dic[PDFNames.CS] = PDFNames.GetMatchingName(st);
 			}
 		}
 		
