@@ -25,9 +25,9 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 				if (dict != null)
 				{
 					PDF3DView view = new PDF3DView(dict);
-					// Add goes through InsertItem, which skips any dictionary already in the
-					// array; all of these already are, so the loaded views do not enter the list.
-					this.Add(view);
+					// The view is added to the list directly, since its dictionary is already in
+					// the array and InsertItem would skip it.
+					this.Items.Add(view);
 				}
 			}
 		}
