@@ -442,13 +442,12 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 		/// </summary>
 		public DateTime ModifiedDate
 		{
-            // This getter reads /M but the setter writes the ModDate key, so a value that is set
-            // may not be what the getter returns.
+            // Both the getter and the setter use the /M key.
             get { return DomainFactory.ClearEditor(rootFilter.QuoteContext("/M", "")); }
 			set
 			{
 				if (value != ModifiedDate)
-                    rootFilter[PDFNames.ModDate] = new PDFCosString(DomainFactory.ResolveDisk(value));
+                    rootFilter[PDFNames.M] = new PDFCosString(DomainFactory.ResolveDisk(value));
 			}
 		}
 
