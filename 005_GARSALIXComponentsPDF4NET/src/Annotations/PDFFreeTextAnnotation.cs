@@ -108,7 +108,11 @@ namespace GARSALIX.Components.PDF4NET.Annotations
         public PDFFont AppearanceFont
         {
             get { return this.appearanceFont; }
-            set { this.appearanceFont = value; }
+            set
+            {
+                this.appearanceFont = value;
+                ProcessStub();
+            }
         }
 
         /// <summary>
@@ -731,9 +735,8 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                 dictionary[PDFNames.DA] = new PDFCosString(da);
 
 
-                // Contents is indexed directly below, so a null Contents with a TrueType font
-                // fails in the loop.
-                string text = Contents;
+                // Contents is indexed directly below, so a null Contents is drawn as empty text.
+                string text = Contents ?? "";
 
                 // Select font to draw text.
                 PDFFont contentFont = appearanceFont;
