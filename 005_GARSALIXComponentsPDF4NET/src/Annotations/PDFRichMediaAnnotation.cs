@@ -231,10 +231,16 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                 }
 
                 //create the configuration
-                this.content.Configurations.Add(new PDFRichMediaConfiguration() );
+                if (this.content.Configurations.Count == 0)
+                {
+                    this.content.Configurations.Add(new PDFRichMediaConfiguration() );
+                }
 
                 //Instances
-                this.content.Configurations[0].Instances.Add(new PDFRichMediaInstance() );
+                if (this.content.Configurations[0].Instances.Count == 0)
+                {
+                    this.content.Configurations[0].Instances.Add(new PDFRichMediaInstance() );
+                }
                 this.content.Configurations[0].Instances[0].Asset =
                     this.content.Assets[0];
             }
