@@ -43,9 +43,8 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 		/// <param name="newItem">The new PDFRichMediaConfiguration object to store in the collection.</param>
 		protected override void InsertItem(int index, PDFRichMediaConfiguration newItem)
 		{
-			// Duplicates are ignored silently, and the dictionary is always appended at the end of
-			// the array whatever the index, so the array order can diverge from the collection
-			// order.
+			// Duplicates are ignored silently, and the dictionary is placed at the same index in
+			// the array as in the collection.
 			if (IndexOf(newItem) == -1)
 			{
 				PDFCosArray configurations = content.ResolvePartition[PDFNames.Configurations] as PDFCosArray;
@@ -56,6 +55,12 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 				}
 				base.InsertItem(index, newItem);
 				configurations.Add(newItem.AddAddin);
+				for (int i = configurations.Length - 1; i > index; i--)
+				{
+					var moved = configurations[i];
+					configurations[i] = configurations[i - 1];
+					configurations[i - 1] = moved;
+				}
 			}
 		}
 
