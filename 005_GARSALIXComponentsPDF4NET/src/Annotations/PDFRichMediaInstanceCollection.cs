@@ -41,8 +41,8 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 		/// <param name="newItem">The new PDFRichMediaInstance to store in the collection.</param>
 		protected override void InsertItem(int index, PDFRichMediaInstance newItem)
 		{
-			// Duplicates are ignored, and the dictionary is always appended at the end of the
-			// array regardless of the index.
+			// Duplicates are ignored, and the dictionary is placed in the array at the same
+			// index as in the collection.
 			if (IndexOf(newItem) == -1)
 			{
 				PDFCosArray instances = configuration.AddAddin[PDFNames.Instances] as PDFCosArray;
@@ -53,6 +53,11 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 				}
 				base.InsertItem(index, newItem);
 				instances.Add(newItem.ResolvePartition);
+				for (int i = instances.Length - 1; i > index; i--)
+				{
+					instances[i] = instances[i - 1];
+				}
+				instances[index] = newItem.ResolvePartition;
 			}
 		}
 
