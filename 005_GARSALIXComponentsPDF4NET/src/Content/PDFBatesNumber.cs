@@ -209,6 +209,7 @@ namespace GARSALIX.Components.PDF4NET.Content
                                 pdfCosArray.Insert(index, pdfCosStm);
 
                                 // Let us reset index...
+                                streamIndex = index;
                                 index = -1;
                                 bs.SetLength(0);
                             }
@@ -232,6 +233,27 @@ namespace GARSALIX.Components.PDF4NET.Content
                         }
                     }
                     streamIndex++;
+                }
+
+                if(bs.Position > 0)
+                {
+                    bs.Position = 0;
+                    cs.ExtractAddin = new PDFBlockStream();
+                    cs.ParseContent(bs, true, true);
+
+                    cs.ExtractAddin.Position = 0;
+
+                    PDFCosStream trailingStm = new PDFCosStream();
+                    trailingStm[PDFNames.Filter] = PDFNames.FlateDecode;
+                    trailingStm.InternalStream = Filter.ConnectQueue(cs.ExtractAddin);
+
+                    while(count > 0)
+                    {
+                        pdfCosArray.RemoveAt(index);
+                        --count;
+                    }
+
+                    pdfCosArray.Insert(index, trailingStm);
                 }
             }
         }
