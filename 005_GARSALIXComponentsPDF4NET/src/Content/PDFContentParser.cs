@@ -571,7 +571,7 @@ namespace GARSALIX.Components.PDF4NET.Content {
 			// by LF counts as a single separator, so the image data starts at the byte after it.
 			if (b == 13 || b == 10 || b == 32) {
 				messageHandle.ResolvePartition.ReadByte();
-				if (messageHandle.ResolvePartition.Peek() == 10) {
+				if (b == 13 && messageHandle.ResolvePartition.Peek() == 10) {
 					b = messageHandle.ResolvePartition.ReadByte();
 				}
 			}
