@@ -397,11 +397,13 @@ namespace GARSALIX.Components.PDF4NET.Content
             }
 
             PDFTextRun textPart = new PDFTextRun();
-            // Only the font name, size, pen and brush are carried over; the font metrics, the font
-            // dictionary and the mirror flag are not copied, so the sub-run's corners are always
-            // laid out in forward order.
+            // The font name, sizes, pen, brush, font dictionary and mirror flag are carried over;
+            // the font metrics are not copied.
             textPart.PostScriptFontName = m_fontName;
             textPart.FontSize = m_fontSize;
+            textPart.TransformedFontSize = m_transformedFontSize;
+            textPart.FontDictionary = m_fontDictionary;
+            textPart.IsMirrorImage = m_bIsMirrorImage;
             textPart.Pen = m_pen;
             textPart.Brush = m_brush;
             List<PDFTextGlyph> glyphList = new List<PDFTextGlyph>();
