@@ -62,17 +62,23 @@ namespace GARSALIX.Components.PDF4NET.Content
         {
             get
             {
-                // Only the first run's leading corners and the last run's trailing corners are
-                // used, so a hit spread over several lines can produce a box that misses the
-                // middle runs; an empty run list throws.
+                // The box encloses every corner of every run; an empty run list throws.
                 PDFPoint p0 = textRuns[0].Corners[0];
-                PDFPoint p1 = textRuns[0].Corners[3];
-                PDFPoint p2 = textRuns[textRuns.Count-1].Corners[1];
-                PDFPoint p3 = textRuns[textRuns.Count-1].Corners[2];
-                double x_min = Math.Min(Math.Min(p0.X, p2.X), Math.Min(p3.X, p1.X));
-                double y_min = Math.Min(Math.Min(p0.Y, p2.Y), Math.Min(p3.Y, p1.Y));
-                double x_max = Math.Max(Math.Max(p0.X, p2.X), Math.Max(p3.X, p1.X));
-                double y_max = Math.Max(Math.Max(p0.Y, p2.Y), Math.Max(p3.Y, p1.Y));
+                double x_min = p0.X;
+                double y_min = p0.Y;
+                double x_max = p0.X;
+                double y_max = p0.Y;
+                for (int i = 0; i < textRuns.Count; i++)
+                {
+                    for (int j = 0; j < 4; j++)
+                    {
+                        PDFPoint p = textRuns[i].Corners[j];
+                        x_min = Math.Min(x_min, p.X);
+                        y_min = Math.Min(y_min, p.Y);
+                        x_max = Math.Max(x_max, p.X);
+                        y_max = Math.Max(y_max, p.Y);
+                    }
+                }
                 return new PDFDisplayRectangle(x_min, y_min, x_max - x_min, y_max - y_min);
             }
         }
