@@ -514,7 +514,7 @@ namespace GARSALIX.Components.PDF4NET.Content
                     break;
                 case PDFColorSpaceType.Gray:
                 case PDFColorSpaceType.CalGray:
-                    encoder.PhotometricInterpretation = 0;
+                    encoder.PhotometricInterpretation = 1;
                     break;
                 case PDFColorSpaceType.Indexed:
                     encoder.PhotometricInterpretation = 3;
@@ -779,7 +779,7 @@ namespace GARSALIX.Components.PDF4NET.Content
             // Bits are counted from the most significant bit. For example, bitIndex 2 with 3 bits
             // to set gives mask 0b00111000, which is then inverted so that only those bits are
             // cleared.
-            mask <<= (8 - (bitIndex + bitsToset));
+            mask &= 0xff << (8 - (bitIndex + bitsToset));
             mask = ~mask;
             iStream.Strips[0][byteIndex] = (byte)(imageByte & mask);
             byteIndex++;
