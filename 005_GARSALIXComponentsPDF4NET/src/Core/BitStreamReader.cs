@@ -84,7 +84,7 @@ namespace GARSALIX.Components.PDF4NET.Core
 				{
 					return buffer != -1;
 				}
-				return false;
+				return stream.Position < stream.Length;
 			}
 		}
 
