@@ -177,15 +177,28 @@ namespace GARSALIX.Components.PDF4NET.Core.Cos
 			PDFCosString cosString = objectToMatch as PDFCosString;
 			if (cosString == null)
 				return false;
-			// Only the text values are compared; two strings that hold only binary values both
-			// have null text and therefore match.
-			return cosString.Value == this.Value;
+			// Both the text values and the binary values are compared.
+			return cosString.Value == this.Value && BinaryEquals(cosString._value_binary, this._value_binary);
+		}
+
+		private static bool BinaryEquals(byte[] a, byte[] b)
+		{
+			if (a == null || b == null)
+				return a == b;
+			if (a.Length != b.Length)
+				return false;
+			for (int i = 0; i < a.Length; i++)
+				if (a[i] != b[i])
+					return false;
+			return true;
 		}
 
         internal override PDFCosObject ViewContext()
         {
-            // The copy takes only the text value, so binary content is not carried over.
-            return new PDFCosString(this._value);
+            // The copy takes both the text value and the binary content.
+            PDFCosString copy = new PDFCosString(this._value);
+            copy._value_binary = this._value_binary != null ? (byte[])this._value_binary.Clone() : null;
+            return copy;
         }
 
 		#endregion PDFCosObject overridable methods
