@@ -129,7 +129,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
                     if (array != null)
                     {
                         // Each number resets the running code, and each following name takes that
-                        // code; the code is not advanced after a name here.
+                        // code; the code then advances by one after each name.
                         int code = 0;
                         for (int c = 0; c < array.Length; c++)
                         {
@@ -149,6 +149,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Encodings
                                     char ch = (char)PDFAdobeGlyphList.LookupGlyphCode(name.Value.Substring(1));
                                     encoding.ChangeMemory(code, ch.ToString());
                                 }
+                                code++;
                             }
                         }
                     }
