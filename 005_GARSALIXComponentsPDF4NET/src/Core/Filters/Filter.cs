@@ -756,7 +756,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
                         break;
                     default:
                         rowValue = false;
-                        break;
+                        continue;
                 }
 
                 output.Write(rowData, 0, totalBytes);
