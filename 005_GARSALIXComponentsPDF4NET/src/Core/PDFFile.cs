@@ -1270,6 +1270,11 @@ namespace GARSALIX.Components.PDF4NET.Core
                 } else {
                     stream = CreateXrefStream(
                         queueOptions);
+                    if (encryptDictionary
+                        != null) {
+                        stream[PDFNames.Encrypt]
+                            = encryptDictionary;
+                    }
                 }
                 stream[PDFNames.Root]
                     = rootDictionary;
