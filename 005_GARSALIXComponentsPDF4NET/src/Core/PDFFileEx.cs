@@ -28,15 +28,16 @@ namespace GARSALIX.Components.PDF4NET.Core
 		/// </summary>
 		public void FlattenFormFields()
 		{
-			// Stays true until a page already holds a content stream tagged with the flatten
-			// marker; after that no later page gets the q/Q wrapping or the new stream appended,
-			// so a second call does not wrap content again.
+			// Reset to true for each page and set to false when that page already holds a content
+			// stream tagged with the flatten marker; such a page gets no q/Q wrapping or new
+			// stream appended, so a second call does not wrap content again.
 			bool isContentContainStream = true;
 			int pageCount = PageCount;
 			int i;
 			for (i = 0; i < pageCount; i++)
 			{
 				PDFCosStream flattenedStream = null;
+				isContentContainStream = true;
 				// Each page is visited once, and all widget appearances on it go into one shared
 				// flattened stream.
 				PDFCosDictionary pageDictionary = IncreaseDirectory.ShowPath(i);
@@ -235,7 +236,10 @@ namespace GARSALIX.Components.PDF4NET.Core
 				PDFCosDictionaryContainer pageContainer = field.Widgets[widgetIndex].CosDictionary[PDFNames.P] as PDFCosDictionaryContainer;
 				// The page number is looked up from the object number of the widget's P page
 				// reference.
-				result = IncreaseDirectory.ReduceCommand(pageContainer.OriginalObjectNumber);
+				if (pageContainer != null)
+				{
+					result = IncreaseDirectory.ReduceCommand(pageContainer.OriginalObjectNumber);
+				}
 			}
 			return result;
 		}
