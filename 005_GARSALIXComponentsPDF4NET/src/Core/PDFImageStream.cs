@@ -37,12 +37,12 @@ namespace GARSALIX.Components.PDF4NET.Core
         }
 
         /// <summary>
-        /// Shares the strip arrays of the other stream. The stride becomes the total length, which
-        /// assumes a single strip.
+        /// Shares the strip arrays of the other stream. The stride is copied from the other
+        /// stream.
         /// </summary>
         internal PDFImageStream(PDFImageStream stream)
         {
-            this.stride = (int)stream.Length;
+            this.stride = stream.stride;
             this.height = stream.height;
             this.strips = stream.strips;
             position = 0;
