@@ -209,9 +209,9 @@ namespace GARSALIX.Components.PDF4NET.Core
 			PDFCosNumber rotateNumber = NodeHelper.ClearEditor(pageDictionary, PDFNames.Rotate) as PDFCosNumber;
 			if (rotateNumber != null)
 			{
-				// The constructor stores Rotate as read and does not run the setter's wrap into
+				// The constructor stores Rotate through the setter, which wraps it into
 				// 0..359.
-				rotation = (int)rotateNumber.Value;
+				Rotation = (int)rotateNumber.Value;
 			}
 		}
 	}
