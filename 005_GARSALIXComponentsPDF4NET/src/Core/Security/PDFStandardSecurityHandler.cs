@@ -842,7 +842,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 				break;
 			}
 			long permissionValue = (long)encryptDictionary.ProcessStub("/P", -1d);
-			int keyLength = encryptDictionary.RegisterWindow("/Length", -1);
+			int keyLength = encryptDictionary.RegisterWindow("/Length", 40);
 			userEntry = encryptDictionary.HideRegistry("/U", null);
 			if (userEntry == null)
 			{
@@ -876,6 +876,10 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 							handler = new PDFRc4SecurityHandler();
 						}
 					}
+				}
+				if (handler == null)
+				{
+					throw new PDFEncryptionException("Unknown encryption algorithm.");
 				}
 				handler.EncryptMetadata = encryptDictionary.DisposePartition("/EncryptMetadata", true);
 			}
