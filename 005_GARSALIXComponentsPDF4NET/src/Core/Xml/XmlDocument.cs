@@ -71,6 +71,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Xml
             AspectType.CloneServer(stream, "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n");
             XmlWriterSettings settings = new XmlWriterSettings();
             settings.Encoding = Encoding.UTF8;
+            settings.OmitXmlDeclaration = true;
             XmlWriter xmlWriter = XmlWriter.Create(stream, settings);
             this.root.Save(xmlWriter);
             // The writer is not disposed here, so without Flush its buffered output may never
@@ -189,9 +190,9 @@ namespace GARSALIX.Components.PDF4NET.Core.Xml
                                 string[] pair = declarations[j].Split(new char[]
 								{
 									':'
-								});
+								}, 2);
                                 name = pair[0].Trim();
-                                if (name != string.Empty)
+                                if (name != string.Empty && pair.Length > 1)
                                 {
                                     dictionary[name] = pair[1].Trim();
                                 }
@@ -569,9 +570,9 @@ namespace GARSALIX.Components.PDF4NET.Core.Xml
                             string[] pair = declarations[i].Split(new char[]
 							{
 								':'
-							});
+							}, 2);
                             name = pair[0].Trim();
-                            if (name != string.Empty)
+                            if (name != string.Empty && pair.Length > 1)
                             {
                                 this.style[name] = pair[1].Trim();
                             }
@@ -754,7 +755,15 @@ namespace GARSALIX.Components.PDF4NET.Core.Xml
                 }
                 else
                 {
-                    xtw.WriteStartElement(this.name.Value);
+                    string defaultNs;
+                    if (this.attributes != null && this.attributes.TryGetValue(new XmlName("xmlns"), out defaultNs))
+                    {
+                        xtw.WriteStartElement(this.name.Value, defaultNs);
+                    }
+                    else
+                    {
+                        xtw.WriteStartElement(this.name.Value);
+                    }
                 }
                 if (this.attributes != null)
                 {
