@@ -58,9 +58,8 @@ namespace GARSALIX.Components.PDF4NET.Destinations
             // A named destination is written as a dictionary, not an array, so the base array is
             // cleared.
             ResolveDisk = null; //no array since we don't know the target
-            // The default name is the current tick count, so instances made at the same moment can
-            // share a name.
-            dictkey = new PDFCosString(System.DateTime.Now.Ticks.ToString());
+            // The default name is a new GUID, so each instance gets a distinct name.
+            dictkey = new PDFCosString(Guid.NewGuid().ToString());
             dictionary = new PDFCosDictionaryContainer();
             type = PDFDestinationType.NamedDestination;
         }
