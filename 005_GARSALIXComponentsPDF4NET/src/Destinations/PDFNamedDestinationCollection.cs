@@ -20,6 +20,9 @@ namespace GARSALIX.Components.PDF4NET.Destinations
 		// lookup of the destinations by name
 		private Dictionary<string, PDFNamedDestination> activeManager;
 
+		// set when the collection changes so the lookup is rebuilt before its next use
+		private bool lookupStale;
+
 		//
 		// The underlying flat name tree array
 		//
@@ -212,6 +215,22 @@ namespace GARSALIX.Components.PDF4NET.Destinations
 		}
 
 		/// <summary>
+		/// 	<para>Rebuilds the lookup of the destinations by name.</para>
+		/// </summary>
+		private void RebuildLookup()
+		{
+			this.activeManager.Clear();
+
+			for (int i = 0; i < this.Count; i++)
+			{
+				if (this[i].Name != null)
+				{
+					this.activeManager[this[i].Name] = this[i];
+				}
+			}
+		}
+
+		/// <summary>
 		/// 	<para>Get the Flat Destinations list from a partitioned Name tree.</para>
 		/// </summary>
 		/// <param name="outerStream">
@@ -250,6 +269,10 @@ namespace GARSALIX.Components.PDF4NET.Destinations
 					}
 
 					visited.Add(node, null);
+				}
+				else
+				{
+					continue;
 				}
 
 				#region Init var
@@ -362,6 +385,7 @@ namespace GARSALIX.Components.PDF4NET.Destinations
 			// execute the default behavior
 			//
 			base.InsertItem(index, newItem);
+			this.lookupStale = true;
 
 
 			// check whether the destination name is not null empty
@@ -396,6 +420,7 @@ namespace GARSALIX.Components.PDF4NET.Destinations
 		protected override void SetItem(int index, PDFNamedDestination newItem)
 		{
 			base.SetItem(index, newItem);
+			this.lookupStale = true;
 
 			// Both slots of the pair are overwritten in place, so the array length and pairing do
 			// not change.
@@ -412,6 +437,7 @@ namespace GARSALIX.Components.PDF4NET.Destinations
 		protected override void RemoveItem(int index)
 		{
 			base.RemoveItem(index);
+			this.lookupStale = true;
 
 			// The value slot is removed before the name slot; removing the name first would shift
 			// the value down to index * 2 and delete the next pair's name instead.
@@ -427,6 +453,7 @@ namespace GARSALIX.Components.PDF4NET.Destinations
 			// The backing array is cleared along with the list so the two stay the same size.
 			this.parentSyncObject.Clear();
 			base.ClearItems();
+			this.lookupStale = true;
 		}
 
 		/// <summary>
@@ -448,9 +475,9 @@ namespace GARSALIX.Components.PDF4NET.Destinations
 				// into the backing array and the name tree stays sorted as well.
 				for (int i = 0; i < this.Count - 1; i++)
 				{
-					// Ordinal order is not used; CompareTo follows the current culture. A null
-					// Name throws here.
-					if (this[i].Name.CompareTo(this[i + 1].Name) > 0)
+					// Ordinal order is used so keys follow code unit order, independent of the
+					// current culture.
+					if (String.CompareOrdinal(this[i].Name, this[i + 1].Name) > 0)
 					{
 						IO = false;
 
@@ -484,10 +511,16 @@ namespace GARSALIX.Components.PDF4NET.Destinations
 
 				#endregion
 
-				// The name dictionary is built only at construction time and is not updated by
-				// later inserts, removals or swaps.
+				// The name dictionary is rebuilt on the next lookup after inserts, removals or
+				// swaps.
 				if (this.activeManager != null)
 				{
+					if (this.lookupStale)
+					{
+						this.RebuildLookup();
+						this.lookupStale = false;
+					}
+
 					if (this.activeManager.ContainsKey(name))
 					{
 						result = this.activeManager[name];
