@@ -25,12 +25,12 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures.Asn1
         }
 
         /// <summary>
-        /// This overload sets the IA5String tag, not PrintableString, so the encoded bytes carry
-        /// tag IA5String while the type stays Asn1PrintableString.
+        /// This overload sets the PrintableString tag, so the encoded bytes carry
+        /// tag PrintableString.
         /// </summary>
         internal Asn1PrintableString(byte[] value)
         {
-            tag = Asn1Tag.IA5String;
+            tag = Asn1Tag.PrintableString;
 
             // A null or empty array gives an empty string, which encodes as tag plus a zero length
             // and no content.
