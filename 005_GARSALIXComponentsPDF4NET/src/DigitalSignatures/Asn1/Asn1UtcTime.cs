@@ -17,7 +17,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures.Asn1
 
             // Two-digit year with seconds and a trailing Z, 13 ASCII bytes, so the length is one
             // byte; the DateTime is formatted as given, with no conversion to UTC.
-            string timestr = value.ToString("yyMMddHHmmss") + "Z";
+            string timestr = value.ToString("yyMMddHHmmss", CultureInfo.InvariantCulture) + "Z";
 
             byte[] bytes = System.Text.Encoding.ASCII.GetBytes(timestr);
 
@@ -91,7 +91,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures.Asn1
         {
             // Rebuilt from the parsed DateTime, so this can differ from the stored bytes when
             // parsing failed.
-            return dateTime.ToString("yyMMddHHmmss") + "Z";
+            return dateTime.ToString("yyMMddHHmmss", CultureInfo.InvariantCulture) + "Z";
         }
     }
 }
