@@ -489,7 +489,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
                 return result;
 
             Asn1Sequence digestAlgorithmSequence = signerInfo[2] as Asn1Sequence;
-            if (digestAlgorithmSequence == null || digestAlgorithmSequence.Count != 2)
+            if (digestAlgorithmSequence == null || digestAlgorithmSequence.Count < 1 || digestAlgorithmSequence.Count > 2)
                 return result;
 
             Asn1ObjectIdentifier algorithmIdentifier = digestAlgorithmSequence[0] as Asn1ObjectIdentifier;
