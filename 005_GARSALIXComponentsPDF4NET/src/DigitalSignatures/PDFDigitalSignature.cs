@@ -305,6 +305,18 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
             }
 
             List<X509Certificate2> chainCertificates = ResolveDisk(true);
+            if (chainCertificates.Count < 2)
+            {
+                // The issuers are needed for the OCSP requests even when they are not embedded.
+                X509Chain chain = new X509Chain();
+                chain.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
+                chain.Build(certificate);
+                chainCertificates.Clear();
+                for (int c = 0; c < chain.ChainElements.Count; c++)
+                {
+                    chainCertificates.Add(chain.ChainElements[c].Certificate);
+                }
+            }
             List<X509Certificate2> certificatePairs = new List<X509Certificate2>();
 
             // The last certificate has no issuer in the list, so it gets no pair; a chain of 3
