@@ -1178,7 +1178,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
         {
             // An open page is closed before saving so that PageCompleted runs and its canvas is
             // compressed. If nothing was ever added, pageClosed is false while activePage is null.
-            if (!(pageClosed))
+            if (!(pageClosed) && activePage != null)
             {
                 ClosePage();
             }
