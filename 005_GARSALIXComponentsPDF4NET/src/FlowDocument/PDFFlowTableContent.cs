@@ -1022,9 +1022,10 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
                     if (columnDefinitions[i].Width == 0) // 0 column
                         columnWidths[i] = zeroColumnWidth;
                 }
+                totalWidth += zeroColumnWidth * zeroWidthColumns;
             }
 
-            // The returned width does not include the columns that share the rest.
+            // The returned width includes the columns that share the rest.
             return totalWidth;
         }
         /* ---------------------------------------------------------------------- */
