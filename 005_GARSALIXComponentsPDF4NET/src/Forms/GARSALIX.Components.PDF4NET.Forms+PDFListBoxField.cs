@@ -105,8 +105,8 @@ public class PDFListBoxField : PDFListField
         ReadOnly = wasReadOnly;
         base.ResolveContext(data);
         // ChangeMemory only sets Sort and CommitOnSelectionChange when it is not long.MaxValue,
-        // and then the method returns at once. Both later branches test the same ChangeMemory
-        // bits, and the last one sets the negated results.
+        // and then the method returns at once. The later branches turn on the flags set in
+        // UnregisterDisk and turn off the flags set in CleanProject.
         if (data.ChangeMemory != long.MaxValue)
         {
             Sort = (data.ChangeMemory & 524288L) == 524288;
@@ -115,13 +115,13 @@ public class PDFListBoxField : PDFListField
         }
         if (data.UnregisterDisk != long.MaxValue)
         {
-            Sort = (data.ChangeMemory & 524288L) == 524288;
-            CommitOnSelectionChange = (data.ChangeMemory & 67108864L) == 67108864;
+            if ((data.UnregisterDisk & 524288L) == 524288) Sort = true;
+            if ((data.UnregisterDisk & 67108864L) == 67108864) CommitOnSelectionChange = true;
         }
         if (data.CleanProject != long.MaxValue)
         {
-            Sort = (data.ChangeMemory & 524288L) != 524288;
-            CommitOnSelectionChange = (data.ChangeMemory & 67108864L) != 67108864;
+            if ((data.CleanProject & 524288L) == 524288) Sort = false;
+            if ((data.CleanProject & 67108864L) == 67108864) CommitOnSelectionChange = false;
         }
     }
 }
