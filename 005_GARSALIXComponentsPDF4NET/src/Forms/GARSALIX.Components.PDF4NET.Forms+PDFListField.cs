@@ -125,6 +125,8 @@ public abstract class PDFListField : PDFField
         set
         {
             isUnlistedValue = false;
+            selectedIndex = -1;
+            selectedIndexes = null;
             PDFCosArray indexArray = null;
             PDFCosArray valueArray = null;
             var validIndexes = new List<int>();
@@ -236,12 +238,12 @@ public abstract class PDFListField : PDFField
             {
                 // A value that is not in the list is kept as text only when edit is set; in every
                 // case no item stays selected.
+                CurrentIndex = -1;
                 if (edit)
                 {
                     isUnlistedValue = true;
                     base.SetFieldValue(value);
                 }
-                CurrentIndex = -1;
             }
         }
     }
