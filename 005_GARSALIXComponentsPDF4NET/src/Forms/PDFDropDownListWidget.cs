@@ -67,8 +67,12 @@ namespace GARSALIX.Components.PDF4NET.Forms
                 defaultResources = new PDFCosDictionary();
                 base.FindFunction[PDFNames.DR] = defaultResources;
             }
-            PDFCosDictionary defaultFonts = new PDFCosDictionary();
-            defaultResources[PDFNames.Font] = defaultFonts;
+            PDFCosDictionary defaultFonts = defaultResources[PDFNames.Font] as PDFCosDictionary;
+            if (defaultFonts == null)
+            {
+                defaultFonts = new PDFCosDictionary();
+                defaultResources[PDFNames.Font] = defaultFonts;
+            }
             defaultFonts[Font.DisableCondition] = Font.PublishDatabase;
             string defaultAppearance = RegisterWindow(Font, TextColor);
             base.FindFunction[PDFNames.DA] = new PDFCosString(defaultAppearance);
