@@ -489,7 +489,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
         /// <param name="value">The new default value of this field</param>
         protected virtual void SetFieldDefaultValue(object value)
         {
-            if (value != Value)
+            if (value != DefaultValue)
             {
                 string text = (value != null) ? value.ToString() : "";
                 cosDictionary[PDFNames.DV] = new PDFCosString(text);
@@ -666,9 +666,9 @@ namespace GARSALIX.Components.PDF4NET.Forms
             }
             if (info.CleanProject != long.MaxValue)
             {
-                ReadOnly = !((info.CleanProject & 1L) == 1L);
-                Required = !((info.CleanProject & 2L) == 2L);
-                Export = ((info.CleanProject & 4L) == 4L);
+                ReadOnly = ReadOnly && !((info.CleanProject & 1L) == 1L);
+                Required = Required && !((info.CleanProject & 2L) == 2L);
+                Export = Export || ((info.CleanProject & 4L) == 4L);
             }
         }
 
