@@ -106,11 +106,14 @@ namespace GARSALIX.Components.PDF4NET.Forms
         /// <param name="newItem">The new <see cref="PDFFieldWidget"/> object.</param>
         protected override void SetItem(int index, PDFFieldWidget newItem)
         {
-            // The replaced widget is released so it can be added to another field. Only Field is
-            // updated here; Kids and Parent are not changed.
-            Items[index].Field = null;
-            base.SetItem(index, newItem);
-            newItem.Field = this.field;
+            // The new widget is inserted and validated first, then the replaced widget is removed
+            // and released so it can be added to another field.
+            if (ReferenceEquals(Items[index], newItem))
+            {
+                return;
+            }
+            InsertItem(index + 1, newItem);
+            RemoveItem(index);
         }
         /// <summary>
         /// Removes the widget at the specified index of the collection.
@@ -138,8 +141,12 @@ namespace GARSALIX.Components.PDF4NET.Forms
         /// </summary>
         protected override void ClearItems()
         {
-            // Only the list is cleared. RemoveItem is not called, so Field, Kids and Parent links
-            // stay as they are.
+            // Each widget is removed through RemoveItem, so its Field, Kids and Parent links are
+            // cleared.
+            while (Count > 0)
+            {
+                RemoveItem(Count - 1);
+            }
             base.ClearItems();
         }
     }
