@@ -566,9 +566,14 @@ namespace GARSALIX.Components.PDF4NET.Forms
 				// contributes that attribute instead of its element name. For example, a/b/value
 				// gives "a.b".
 				PDFXmlNode parent = nodes[i].ParentNode;
-				// A node without value children gets an empty name. Unless it is nested under a
-				// named ancestor, the lookup finds no field.
-				string name = hasValueNode ? nodes[i].Name.LocalName : "";
+				// A group node (children but no value children) gets an empty name. Unless it is
+				// nested under a named ancestor, the lookup finds no field. A text node also gets
+				// an empty name and so takes the name of its element below.
+				string name = "";
+				if (hasValueNode || (nodes[i].ChildNodes.Count == 0 && nodes[i].Type != Core.Xml.XmlNodeType.Text))
+				{
+					name = nodes[i].Attributes.ContainsKey(originalName) ? nodes[i].Attributes[originalName] + "" : nodes[i].Name.LocalName;
+				}
 				while (parent.Name.Value != "fields")
 				{
 					if (name.Length > 0)
@@ -844,13 +849,13 @@ namespace GARSALIX.Components.PDF4NET.Forms
 
 			if (fieldTname != "")
 			{
-				// XML element names cannot start with a digit. Such names are written as a "field"
-				// element that carries the name in xfdf:original, which is the attribute the
-				// import reads back.
-				if (Char.IsDigit(fieldTname[0]))
+				// XML element names cannot start with a digit or contain certain characters. Such
+				// names are written as a "field" element that carries the name in xfdf:original,
+				// which is the attribute the import reads back.
+				if (Char.IsDigit(fieldTname[0]) || XmlConvert.EncodeLocalName(fieldTname) != fieldTname)
 				{
 					writer.WriteStartElement("field");
-					writer.WriteAttributeString("xfdf:original", fieldTname);
+					writer.WriteAttributeString("xfdf", "original", "http://ns.adobe.com/xfdf/", fieldTname);
 				}
 				else
 				{
