@@ -377,7 +377,11 @@ namespace GARSALIX.Components.PDF4NET.Forms
 			string text_caption = this.Caption;
 			// A missing font or an empty caption leaves only the border and background; the icon
 			// is not drawn either.
-			if(this.Font == null  || string.IsNullOrEmpty(text_caption)) return; // nothing to draw
+			if(this.Font == null  || string.IsNullOrEmpty(text_caption))
+			{
+				appearance.Canvas.CompressAndClose();
+				return; // nothing to draw
+			}
 			PDF4NET.Graphics.PDFFont font = (appearanceFont == null? this.Font:appearanceFont);
 			font.BuildWindow(text_caption);
 
@@ -419,11 +423,11 @@ namespace GARSALIX.Components.PDF4NET.Forms
 
 			// The caption is centred vertically on the line height; when it is taller than the
 			// box, the baseline is set to 1.
-			double fY = (rc_height - this.Font.DisableLine) / 2;
+			double fY = (rc_height - font.DisableLine) / 2;
 			if (fY < 0) fY = 1;
 
 			// This value is used only if Align matches none of the cases below.
-			double fX = (rc_width - (border_width[0]+2) - (border_width[1]+2) - Font.DisposeReference(text_caption)) / 2;
+			double fX = (rc_width - (border_width[0]+2) - (border_width[1]+2) - font.DisposeReference(text_caption)) / 2;
 			switch (this.Align)
 			{
 				case PDFStringHorizontalAlign.Left:
@@ -432,14 +436,14 @@ namespace GARSALIX.Components.PDF4NET.Forms
 					fX = Math.Max(border_width[0]*2, 2);
 					break;
 				case PDFStringHorizontalAlign.Center:
-					fX = (rc_width - Font.DisposeReference(text_caption)) / 2;
+					fX = (rc_width - font.DisposeReference(text_caption)) / 2;
 					break;
 				case PDFStringHorizontalAlign.Right:
-					fX = rc_width - (border_width[2]+2) - Font.DisposeReference(text_caption);
+					fX = rc_width - (border_width[2]+2) - font.DisposeReference(text_caption);
 					break;
 			}
 			// The icon is drawn only when both sides of its size are positive.
-			if (icon != null && iconSize.Width > 0)
+			if (icon != null && iconSize != null && iconSize.Width > 0)
 			{
 				if (iconSize.Height > 0)
 				{
@@ -450,14 +454,14 @@ namespace GARSALIX.Components.PDF4NET.Forms
 						case PDFPushButtonIconLayout.IconTop:
 							// The icon and one text line are centred together; the caption goes
 							// one point above the icon.
-							double y_cont_upper = (rc_height - this.Font.DisableLine - iconSize.Height) / 2;
+							double y_cont_upper = (rc_height - font.DisableLine - iconSize.Height) / 2;
 							appearance.Canvas.DrawFormXObject(icon, (appearance.Width - iconSize.Width) / 2, y_cont_upper, iconSize.Width, iconSize.Height);
-							fY = y_cont_upper + iconSize.Height + this.Font.DisableLine + 1;
+							fY = y_cont_upper + iconSize.Height + font.DisableLine + 1;
 							break;
 						case PDFPushButtonIconLayout.IconBottom:
-							double y_cont_bott = ((rc_height - this.Font.DisableLine - iconSize.Height) / 2) + this.Font.DisableLine + 1;
+							double y_cont_bott = ((rc_height - font.DisableLine - iconSize.Height) / 2) + font.DisableLine + 1;
 							appearance.Canvas.DrawFormXObject(icon, (appearance.Width - iconSize.Width) / 2, y_cont_bott, iconSize.Width, iconSize.Height);
-							fY = y_cont_bott - this.Font.DisableLine;
+							fY = y_cont_bott - font.DisableLine;
 							break;
 						case PDFPushButtonIconLayout.IconLeft:
 							// Despite its name, this is the vertical offset that centres the icon
@@ -487,17 +491,17 @@ namespace GARSALIX.Components.PDF4NET.Forms
 							{
 								case PDFStringHorizontalAlign.Left:
 								case PDFStringHorizontalAlign.Justified:
-									appearance.Canvas.DrawFormXObject(icon, fX + Font.DisposeReference(text_caption) + 1, x_icon1, iconSize.Width, iconSize.Height);
+									appearance.Canvas.DrawFormXObject(icon, fX + font.DisposeReference(text_caption) + 1, x_icon1, iconSize.Width, iconSize.Height);
 									break;
 								case PDFStringHorizontalAlign.Center:
 									// The caption moves left by half the icon width so that text
 									// and icon stay centred together.
 									fX -= iconSize.Width/2;
-									appearance.Canvas.DrawFormXObject(icon, fX + Font.DisposeReference(text_caption) + 1, x_icon1, iconSize.Width, iconSize.Height);
+									appearance.Canvas.DrawFormXObject(icon, fX + font.DisposeReference(text_caption) + 1, x_icon1, iconSize.Width, iconSize.Height);
 									break;
 								case PDFStringHorizontalAlign.Right:
 									fX -= iconSize.Width;
-									appearance.Canvas.DrawFormXObject(icon, fX + Font.DisposeReference(text_caption) + 1, x_icon1, iconSize.Width, iconSize.Height);
+									appearance.Canvas.DrawFormXObject(icon, fX + font.DisposeReference(text_caption) + 1, x_icon1, iconSize.Width, iconSize.Height);
 									break;
 							}
 							break;
@@ -516,10 +520,9 @@ namespace GARSALIX.Components.PDF4NET.Forms
 				byte[] bytes = font.RegisterMethod(text_caption, false);
 				appearance.Canvas.ClearEditor.InternalStream.Write(bytes, 0, bytes.Length);
 				AspectType.CloneServer(appearance.Canvas.ClearEditor.InternalStream, " Tj\n");
-				AspectType.CloneServer(appearance.Canvas.ClearEditor.InternalStream, "ET\n");
 			}
-			// Runs on every path that gets past the early return; an early return leaves the
-			// stream without this step.
+			AspectType.CloneServer(appearance.Canvas.ClearEditor.InternalStream, "ET\n");
+			// Runs on every path; the early return above runs this step as well.
 			appearance.Canvas.CompressAndClose();
 		}
 		#endregion
