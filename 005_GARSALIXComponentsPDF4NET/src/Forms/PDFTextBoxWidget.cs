@@ -394,6 +394,9 @@ namespace GARSALIX.Components.PDF4NET.Forms
           case PDFStringHorizontalAlign.Left:
             startPos = 0;
             break;
+          case PDFStringHorizontalAlign.Center:
+            startPos = (this.TextBoxField.MaxLength - text.Length) / 2;
+            break;
           case PDFStringHorizontalAlign.Right:
             // With right alignment, text that fills fewer than MaxLength cells starts in a later
             // cell. For example, 3 characters in 5 cells start at cell 2.
