@@ -205,17 +205,24 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
                                 for (var j = 0; j <= maxIndex; j++)
                                 {
                                     var firstCode = firstCodes[j];
-                                    stream.Seek(
-                                        rangeOffsetPositions[j] + rangeOffsets[j], SeekOrigin.Begin);
-                                    for (var k = 0; k < entryCounts[j]; k++)
+                                    for (var hb = 0; hb < subHeaderKeys.Length; hb++)
                                     {
-                                        var code = (ushort) ((j * 8 << 8) +
-                                                             (firstCode + k));
-                                        var glyph = (int) QuoteComponent(
-                                            stream, ref table.isValid);
-                                        glyph += idDeltas[j] % 65536;
-                                        table.EncodingRecords[i].EncodingMap[code]
-                                            = glyph;
+                                        if (j == 0 ? hb != 0 : subHeaderKeys[hb] / 8 != j)
+                                        {
+                                            continue;
+                                        }
+                                        stream.Seek(
+                                            rangeOffsetPositions[j] + rangeOffsets[j], SeekOrigin.Begin);
+                                        for (var k = 0; k < entryCounts[j]; k++)
+                                        {
+                                            var code = (ushort) ((hb << 8) +
+                                                                 (firstCode + k));
+                                            var glyph = (int) QuoteComponent(
+                                                stream, ref table.isValid);
+                                            glyph += idDeltas[j] % 65536;
+                                            table.EncodingRecords[i].EncodingMap[code]
+                                                = glyph;
+                                        }
                                     }
                                 }
                             }
@@ -291,12 +298,17 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
                                             {
                                                 var index = ((idRangeOffsets[j] + (j + 1) * 2) / 2 -
                                                              (segCount + 1) +
-                                                             (code - startCodes[j]) + idDeltas[j]) %
+                                                             (code - startCodes[j])) %
                                                             65536;
                                                 if (index >= 0 &&
                                                     index < glyphIds.Length)
                                                 {
                                                     glyph = glyphIds[index];
+                                                    if (glyph != 0)
+                                                    {
+                                                        glyph = (ushort)
+                                                            ((glyph + idDeltas[j]) % 65536);
+                                                    }
                                                 }
                                             }
                                             else
