@@ -165,7 +165,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
                 }
             }
 
-            if (platformId == 0 && encodingId == -1)
+            if (platformId == 0)
             {
                 return PDFFontEncoding.Unicode;
             }
