@@ -372,9 +372,12 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
             // other half.
             uint pairKey = (uint)((leftIndex << 16) + rightIndex);
 
-            // The kern table is used without a null check, so a font with no kern table throws
-            // here rather than returning 0.
+            // A font with no kern table has no kerning, so 0 is returned.
             ActivatorOptions kernTable = this.GetFontTable(OtfTableTag.Kern) as ActivatorOptions;
+            if (kernTable == null)
+            {
+                return 0;
+            }
 
             int n = 0;
             // Subtables are searched in order and the first one that holds the pair wins; later
@@ -1069,8 +1072,14 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
         {
             PDFPath newPath = new PDFPath();
             int ptIndex = 0;
-            // Builds one subpath per contour. Every coordinate is scaled by 1000/2048 into glyph
-            // space.
+            // Builds one subpath per contour. Points are first rescaled from head.UnitsPerEm to
+            // 2048 units, so the 1000/2048 factor below maps them into glyph space.
+            double em = this.HeadTable != null && this.HeadTable.UnitsPerEm != 0 ? this.HeadTable.UnitsPerEm : 2048d;
+            for (int p = 0; p < allPoints.Length; p++)
+            {
+                allPoints[p].X = allPoints[p].X * 2048d / em;
+                allPoints[p].Y = allPoints[p].Y * 2048d / em;
+            }
             for (int i = 0; i < contourEnds.Length; i++)
             {
                 bool blnCloseCurve = true;
@@ -1115,9 +1124,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
                     ptIndex--;
                 }
 
-                // Outline units are scaled by a fixed 1000/2048, not by head.UnitsPerEm, so glyphs
-                // from fonts with another em size come out at the wrong size; e.g. a point at
-                // x=1024 maps to 500.
+                // Points were rescaled to 2048 units per em above, so 1000/2048 maps one em to
+                // 1000 units; e.g. a point at x=1024 maps to 500.
                 newPath.StartSubpath(baseX * 1000d / 2048d, baseY * 1000d / 2048d);
 
                 while (ptIndex < termPointIndex)
