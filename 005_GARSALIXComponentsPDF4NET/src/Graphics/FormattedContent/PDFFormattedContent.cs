@@ -110,7 +110,7 @@ return ret;
 }
 /// <summary>
 /// Same sum as Height, bucketed per paragraph; the index advances on every first line, so the array
-/// length must match the paragraph count used in the last wrap.
+/// holds at least as many entries as there are first lines, even when the paragraph list is empty.
 /// </summary>
 public double[] ParagraphHeights
 {
@@ -120,7 +120,15 @@ if (wrapWidth < 0)
 {
 throw new InvalidOperationException("The ParagraphHeights property can be read after the Wrap method has been called with a specific width.");
 }
-double[] heights = new double[paragraphs.Count];
+int startCount = 0;
+for (int i = 0; i < wrappedLines.Count; i++)
+{
+if (wrappedLines[i].HideActivator || i == 0)
+{
+startCount++;
+}
+}
+double[] heights = new double[Math.Max(paragraphs.Count, startCount)];
 int paragraphIndex = -1;
 for (int i = 0; i < wrappedLines.Count; i++)
 {
