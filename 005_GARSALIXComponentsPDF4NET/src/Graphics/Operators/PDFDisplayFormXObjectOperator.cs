@@ -114,7 +114,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
 						}
 
 						// If the form XObject was not found at this level
-						if (m_formXObject == null)
+						if (m_formXObject == null && resourceRoot != null)
 						{
 							// Retrieves the parent object
 							resourceRoot = resourceRoot[PDFNames.Parent] as PDFCosDictionary;
