@@ -106,7 +106,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Operators
             {
                 // Only a change of font marks the resources for update; setting the same instance
                 // again leaves the flag as it was.
-                _updateCosDictionary = (value != _font);
+                _updateCosDictionary |= (value != _font);
                 _font = value;
             }
         }
