@@ -77,13 +77,12 @@ namespace GARSALIX.Components.PDF4NET.Graphics.OptionalContent
                         // AN ARRAY WITH NO PRECEDING NODE.
                         // --------------------------------------------------------
                         PDFOptionalContentDisplayTreeNodeCollection nodeArray = new PDFOptionalContentDisplayTreeNodeCollection(cosNodesArray, parentOCGroupList);
-                        // Only the first node of a leading array is kept at the top level; its
-                        // siblings are dropped.
-                        if (nodeArray.Count > 0)
+                        // Every node of a leading array is kept at the top level.
+                        for (int j = 0; j < nodeArray.Count; j++)
                         {
-                            // THE FIRST NODE
+                            // EACH NODE
                             // --------------------------------------------------------
-                            this.nodesArray.Add(nodeArray[0]);
+                            this.nodesArray.Add(nodeArray[j]);
                         }
                     }
                 }
