@@ -83,12 +83,18 @@ namespace GARSALIX.Components.PDF4NET.Graphics.OptionalContent
 
                 // DETERMINE IF THE CURRENT ELEMENT OF THE COS ARRAY IS AN ARRAY: THE CHILD NODES.
                 // --------------------------------------------------------
-                if (cosNodesArray[i] is PDFCosArray cosSubNodesArray && node != null &&
+                if (cosNodesArray[i] is PDFCosArray cosSubNodesArray &&
                     !ancestorArrays.Exists(a => ReferenceEquals(a, cosSubNodesArray)))
                 {
-                    // Replaces the node's whole child collection; an array with no preceding node,
-                    // or one already on the path, is ignored.
-                    node.Nodes = new PDFOptionalContentDisplayTreeNodeCollection(cosSubNodesArray, parentOCGroupList, ancestorArrays);
+                    // Replaces the node's whole child collection; the nodes of an array with no
+                    // preceding node are added to the current level, and an array already on the
+                    // path is ignored.
+                    var subNodes = new PDFOptionalContentDisplayTreeNodeCollection(cosSubNodesArray, parentOCGroupList, ancestorArrays);
+                    if (node != null)
+                        node.Nodes = subNodes;
+                    else
+                        foreach (var subNode in subNodes)
+                            currentNodes.Add(subNode);
                 }
             }
 
