@@ -178,7 +178,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		{
 			// Rounds 0..1 to the nearest of 256 levels, for example 0.5 gives 128, then clamps
 			// out-of-range input so the table index stays valid.
-			int i = (int)(color[0] * 255 + 0.5);
+			int i = (int)(color[colorOffset] * 255 + 0.5);
 			if (i > 255)
 			{
 				i = 255;
@@ -199,7 +199,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		#region Methods (Internal)
 		internal override void UnregisterDisk(double[] activeManager, int parentSyncObject, double[] currentHandler, int variableInstance)
 		{
-			int i = (int)(activeManager[0] * 255 + 0.5);
+			int i = (int)(activeManager[parentSyncObject] * 255 + 0.5);
 			if (i > 255)
 			{
 				i = 255;
