@@ -1754,9 +1754,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 // font is treated as monospaced and the size is 0.6.
                 double lineSize = (innerSize == hashSize) ? innerSize / 10 : innerSize / 3;
 
-                // The brush colour paints the decoration, so a decorated font needs a brush here;
+                // The brush colour paints the decoration, or the pen colour when there is no brush;
                 // the stroke is three quarters of the line size.
-                var stroke = new PDFPen(brush.Color, lineSize * 3 / 4);
+                var stroke = new PDFPen(brush != null ? brush.Color : pen.Color, lineSize * 3 / 4);
 
                 if (font.Underline)
                 {
@@ -1966,7 +1966,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
                 // Here the stroke width is the full line size, not three quarters of it as in the
                 // single-line path.
-                var stroke = new PDFPen(appearanceOptions.Brush.Color, lineSize);
+                var stroke = new PDFPen(appearanceOptions.Brush != null ? appearanceOptions.Brush.Color : appearanceOptions.Pen.Color, lineSize);
 
                 // Walks the saved triplets, one per drawn line.
                 for (int i = 0; i < lineCoordinates.Count; i += 3)
