@@ -28,8 +28,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// </returns>
         public override bool Equals(object obj)
         {
-            // All DeviceCMYK spaces compare equal, but GetHashCode uses the base reference hash,
-            // so two equal instances can hash differently.
+            // All DeviceCMYK spaces compare equal, and GetHashCode returns the same value for all of them.
             return obj is PDFCmykColorSpace;
         }
 
@@ -50,7 +49,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// <returns>A computed hash value.</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return typeof(PDFCmykColorSpace).GetHashCode();
         }
 
         /// <summary>
