@@ -196,24 +196,32 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 				string dataToCheck = GetDataForChecksum();
 				// Pads the same way as GetDataToEncode so that the weights line up with the drawn
 				// pairs.
-				if (dataToCheck.Length%2 == 1)
+				if (dataToCheck.Replace("ð", "").Length%2 == 1)
 				{
 					// Example: "123" becomes "0123", giving pairs 01 and 23 with weights 1 and 2.
-					dataToCheck = "0" + dataToCheck;
+					dataToCheck = dataToCheck.Insert(dataToCheck.Length - dataToCheck.TrimStart('ð').Length, "0");
 				}
+				int weight = 0;
 				for (int i = 0; i < dataToCheck.Length; i += 2)
 				{
-					// Parse throws on any non-digit in the pair, so the data must be digits only
-					// at this point.
+					if (dataToCheck[i] == 'ð')
+					{
+						checkSum += ((OutlineTable) this.categoryCollection['ð']).ResolveDisk*(++weight);
+						i--;
+						continue;
+					}
+					// Parse throws on any non-digit in the pair, so apart from the marker handled
+					// above the data must be digits at this point.
 					int ord = System.Int32.Parse(dataToCheck.Substring(i, (i + 2) - (i)));
 					// The pair value is turned into a key char to find its table entry.
 					item = (OutlineTable) this.categoryCollection[(char) ord];
+					weight++;
 					// A pair with no table entry adds nothing to the sum.
 					if (item != null)
 					{
 						// Worked example: start 105, "0123" gives 105 + 1*1 + 23*2 = 152, and 152
 						// % 103 = 49.
-						checkSum += item.ResolveDisk*(i/2 + 1);
+						checkSum += item.ResolveDisk*weight;
 					}
 				}
 				// The result lies in 0 to 102 and is mapped back to a symbol by its value.
@@ -242,13 +250,19 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			System.Text.StringBuilder dataToReturn = new System.Text.StringBuilder();
 			string dataToEncode = originalData;
 			// Odd-length input gets a leading zero because every symbol needs exactly two digits.
-			if (originalData.Length%2 == 1)
+			if (originalData.Replace("ð", "").Length%2 == 1)
 			{
-				dataToEncode = "0" + dataToEncode;
+				dataToEncode = dataToEncode.Insert(dataToEncode.Length - dataToEncode.TrimStart('ð').Length, "0");
 			}
 			for (int i = 0; i < dataToEncode.Length; i += 2)
 			{
-				// Parse throws for any non-digit characters; an empty string gives no iterations
+				if (dataToEncode[i] == 'ð')
+				{
+					dataToReturn = dataToReturn.Append('ð');
+					i--;
+					continue;
+				}
+				// Parse throws for any other non-digit characters; an empty string gives no iterations
 				// and returns an empty string.
 				char code = (char) (System.Int32.Parse(dataToEncode.Substring(i, (i + 2) - (i))));
 				dataToReturn = dataToReturn.Append(code);
