@@ -148,8 +148,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		}
 	
 		/// <summary>
-		/// Converts the decimal string to base 32, most significant digit first, and always
-		/// prefixes a "0". Example: 1000 = 31*32 + 8, which gives "Z8", returned as "0Z8". Nine
+		/// Converts the decimal string to base 32, most significant digit first, and left-pads
+		/// it with "0" to six characters. Example: 1000 = 31*32 + 8, which gives "Z8", returned as "0000Z8". Nine
 		/// digits stay below Int32.MaxValue, so the parse does not overflow.
 		/// </summary>
 		protected override string GetDataToEncode(string originalData)
@@ -157,7 +157,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			StringBuilder encodedData = new StringBuilder();
 
 			int data = Int32.Parse(originalData);
-			// For a value of 0 the loop never runs, and the result is just "0".
+			// For a value of 0 the loop never runs, and the result is just "000000".
 			while (data != 0)
 			{
 				int remainder = data%32;
@@ -166,7 +166,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 				// least significant first.
 				encodedData.Insert(0, this.sessionCount[remainder]);
 			}
-			return "0" + encodedData.ToString();
+			return encodedData.ToString().PadLeft(6, '0');
 		}
 		
 		protected override string GetBarcodeText()
