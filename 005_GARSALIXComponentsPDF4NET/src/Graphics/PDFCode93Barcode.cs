@@ -47,7 +47,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			this.categoryCollection['1'] = new OutlineTable('1', 1, new byte[] { 1, 1, 1, 2, 1, 3 });
 			this.categoryCollection['2'] = new OutlineTable('2', 2, new byte[] { 1, 1, 1, 3, 1, 2 });
 			this.categoryCollection['3'] = new OutlineTable('3', 3, new byte[] { 1, 1, 1, 4, 1, 1 });
-			this.categoryCollection['4'] = new OutlineTable('4', 4, new byte[] { 1, 2, 1, 1, 1, 2 });
+			this.categoryCollection['4'] = new OutlineTable('4', 4, new byte[] { 1, 2, 1, 1, 1, 3 });
 			this.categoryCollection['5'] = new OutlineTable('5', 5, new byte[] { 1, 2, 1, 2, 1, 2 });
 			this.categoryCollection['6'] = new OutlineTable('6', 6, new byte[] { 1, 2, 1, 3, 1, 1 });
 			this.categoryCollection['7'] = new OutlineTable('7', 7, new byte[] { 1, 1, 1, 1, 1, 4 });
@@ -90,7 +90,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			// checksum.
 			this.categoryCollection['*'] = new OutlineTable('*', 0, new byte[] { 1, 1, 1, 1, 4, 1 });
 			this.categoryCollection['\u00FF'] = new OutlineTable('\u00FF', 0, new byte[] { 1, 1, 1, 1, 4, 1, 1 });
-			this.categoryCollection['\u00FB'] = new OutlineTable('\u00FB', 43, new byte[] { 1, 2, 1, 2, 2, 0 });
+			this.categoryCollection['\u00FB'] = new OutlineTable('\u00FB', 43, new byte[] { 1, 2, 1, 2, 2, 1 });
 			this.categoryCollection['\u00FC'] = new OutlineTable('\u00FC', 44, new byte[] { 3, 1, 2, 1, 1, 1 });
 			this.categoryCollection['\u00FD'] = new OutlineTable('\u00FD', 45, new byte[] { 3, 1, 1, 1, 2, 1 });
 			this.categoryCollection['\u00FE'] = new OutlineTable('\u00FE', 46, new byte[] { 1, 2, 2, 2, 1, 1 });
