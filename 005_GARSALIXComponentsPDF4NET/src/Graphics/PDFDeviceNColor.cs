@@ -32,9 +32,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 throw new ArgumentNullException("colorSpace", "colorSpace cannot be null");
             }
 
-            // One component to start with, whatever the number of colorants; the setter is the
+            // One component per colorant to start with; the setter is the
             // only place where the length is checked.
-            this.colorComponents = new double[1];
+            this.colorComponents = new double[colorSpace.ColorantNames.Count];
         }
 
         #endregion
