@@ -44,7 +44,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
             // A tint transform that is not a dictionary is left null, and later conversions would
             // then fail on it.
-            PDFCosDictionary cosFunction = array[3] as PDFCosDictionary;
+            PDFCosDictionary cosFunction = array.GetDirectObject(3) as PDFCosDictionary;
             if (cosFunction != null)
             {
                 this.tintTransform = PDFFunction.CreateFromCosFunction(cosFunction);
@@ -126,6 +126,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 }
 
                 this.tintTransform = value;
+                this.lastRgb.Clear();
                 // Slot 3 is overwritten in place, so the array must already hold at least four
                 // entries.
                 this.CosArray[3] = this.tintTransform.CosFunction;
@@ -154,6 +155,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 }
 
                 this.alternateColorSpace = value;
+                this.lastRgb.Clear();
                 // Slot 2 is the alternate colorspace in the DeviceN array layout.
                 this.CosArray[2] = this.alternateColorSpace.CosColorSpace;
             }
