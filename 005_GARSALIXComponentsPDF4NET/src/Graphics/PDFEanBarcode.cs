@@ -571,7 +571,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
             }
 
-            DrawSupplement(actualHeight - (quietZoneSize + supplementGap) * xDim, textHeight);
+            DrawSupplement(actualHeight, textHeight);
         }
 
         /// <summary>
