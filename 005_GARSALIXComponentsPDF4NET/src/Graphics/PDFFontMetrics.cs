@@ -430,7 +430,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 											double[] data = array.AllocateBuilder();
 											for (int j = 0; j + 2 < data.Length; j += 3)
 											{
-												int cid = begin + j;
+												int cid = begin + j / 3;
 												if (cid >= 0 && cid <= maxCid)
 													mtrx.VerticalMetrics[cid] = new double[] { 
 												data[j], data[j+1], data[j+2]
