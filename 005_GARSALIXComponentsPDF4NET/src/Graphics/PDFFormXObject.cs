@@ -130,7 +130,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 				break;
 				case PDFImageOrientation.BottomLeft:
 				{
-					PDFSize result = canvas.DrawImage(image, 0, 0, width, height, 0, PDFFlipDirection.HorizontalFlip);
+					PDFSize result = canvas.DrawImage(image, width, height, width, height, 180, PDFFlipDirection.HorizontalFlip);
 				}
 				break;
 				case PDFImageOrientation.LeftTop:
