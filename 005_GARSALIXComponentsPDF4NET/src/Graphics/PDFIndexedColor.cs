@@ -37,9 +37,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             set
             {
                 PDFIndexedColorSpace cs = this.ColorSpace as PDFIndexedColorSpace;
-                // The check tests the current index rather than the incoming value, so an
-                // out-of-range value is still stored.
-                if (this.index < 0 || this.index >= cs.ColorCount)
+                // The check tests the incoming value, so an out-of-range value is never
+                // stored.
+                if (value < 0 || value >= cs.ColorCount)
                 {
                     throw new ArgumentOutOfRangeException("ColorIndex", "ColorIndex cannot be less than 0 or greater than number of colors defined in the colorspace.");
                 }
