@@ -356,8 +356,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                             {
                                 col[j] = raw2[i * comp2 + j] / 255.0;
                             }
-                            // The offset steps by comp2 while the table is sized by comp.
-                            this.baseColorSpace.ConvertToColorSpace(col, 0, this.colorTable, i * comp2);
+                            // The offset steps by comp, matching the table size.
+                            this.baseColorSpace.ConvertToColorSpace(col, 0, this.colorTable, i * comp);
                         }
                         break;
                 }
@@ -389,6 +389,14 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         {
             int index = (int)color[colorOffset];
             int comp = this.baseColorSpace.ColorComponentCount;
+            if (this.baseColorSpace.Type == PDFColorSpaceType.DeviceN)
+            {
+                comp = ((PDFDeviceNColorSpace)this.baseColorSpace).AlternateColorSpace.ColorComponentCount;
+            }
+            else if (this.baseColorSpace is PDFSeparationColorSpace)
+            {
+                comp = ((PDFSeparationColorSpace)this.baseColorSpace).AlternateColorSpace.ColorComponentCount;
+            }
             // Out-of-range indices leave outColor untouched; the long multiply keeps huge indices
             // from overflowing.
             if (index < 0 || (long)comp * index + comp > this.colorTable.Length)
