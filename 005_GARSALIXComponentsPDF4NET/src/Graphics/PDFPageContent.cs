@@ -39,7 +39,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             if (content == null)
             {
                 contentArray = pageDictionary[PDFNames.Contents] as PDFCosArray;
-                if (contentArray == null)
+                if (contentArray == null || contentArray.Length == 0)
                 {
                     contentArray = new PDFCosArray();
                     contentArray.Add(new PDFCosStream());
