@@ -431,7 +431,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		{
 			// This dereferences ColorSpace, which can be null for a loaded shading that had no
 			// color space entry.
-			if (ColorSpace.Type == PDFColorSpaceType.Rgb)
+			if (ColorSpace.Type == PDFColorSpaceType.Rgb && function != null)
 			{
 				function.ResolveDisk(ColorSpace);
 				ColorSpace = new PDFGrayColorSpace();
