@@ -35,7 +35,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
 			// Element 3 holds the tint transform. If it is not a dictionary, no function is
 			// created, and function stays null.
-			PDFCosDictionary functionDic = Array[3] as PDFCosDictionary;
+			PDFCosDictionary functionDic = Array.GetResolvedElement(3) as PDFCosDictionary;
 			if (functionDic != null)
 				function = PDFFunction.CreateFromCosFunction(functionDic);
 
@@ -186,16 +186,16 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			byte[] temp;
 			// A tint that was converted before is served from the cache. The tint transform and
 			// the alternate space conversion are then skipped.
-			if (cache.ContainsKey(color[0]))
+			if (cache.ContainsKey(color[colorOffset]))
 			{
-				temp = cache[color[0]];
+				temp = cache[color[colorOffset]];
 				rgb[rgbOffset] = temp[0];
 				rgb[rgbOffset + 1] = temp[1];
 				rgb[rgbOffset + 2] = temp[2];
 				return;
 			}
 			temp = new byte[3];
-			double[] docs = function.Calculate(color);
+			double[] docs = function.Calculate(new double[] { color[colorOffset] });
 			// The function's output is in the alternate space's components, so the alternate space
 			// converts it to RGB bytes.
 			alternateSpace.ConvertToRgb(docs, 0, rgb, rgbOffset);
@@ -204,7 +204,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			temp[2] = rgb[rgbOffset + 2];
 			// The bytes are stored as a separate array. Later writes to the caller's rgb buffer
 			// therefore do not change the cached value.
-			cache[color[0]] = temp;
+			cache[color[colorOffset]] = temp;
 		}
 
 		internal override void UnregisterDisk(double[] array, int offSet, double[] rgb, int rgbOffset)
