@@ -382,6 +382,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			// MemoryEditor along with the current size.
 			if (faceIndex < 100)
 			{
+				nonStandardFont = null;
 				fontDictionary = new PDFCosDictionaryContainer();
 				fontDictionary[PDFNames.Type] = PDFNames.Font;
 				fontDictionary[PDFNames.Subtype] = PDFNames.Type1;
