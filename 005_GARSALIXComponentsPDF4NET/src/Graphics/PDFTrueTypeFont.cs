@@ -102,6 +102,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             fontMetrics = font.fontMetrics;
             encoding = font.BuildEmulator;
             enableTextCopy = font.enableTextCopy;
+            widthRanges = font.widthRanges;
+            fontName = font.fontName;
+            subset = font.subset;
             currentHandler = new ToolbarDictionary();
         }
 
@@ -432,7 +435,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             if (TestTextFile)
             {
                 double width = 0;
-                if (text != null)
+                if (!string.IsNullOrEmpty(text))
                 {
                     if (text.Length == 1)
                     {
@@ -488,7 +491,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             if (SplitSymbol)
             {
                 text = CloseComponent(text);
-                result = MenuItemEditor.FindTreeNode.HideActivator(text);
+                result = encoding.HideActivator(text);
             }
             else if (otfFont != null)
             {
