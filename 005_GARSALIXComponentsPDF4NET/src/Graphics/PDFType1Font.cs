@@ -103,12 +103,12 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// <returns></returns>
         public static PDFType1Font CreateWithPfmMetrics(string metricsFile, string fontFile, double size, bool embed)
         {
-            // Opens the PFM file but passes it to the AFM path, so the metrics are parsed as AFM.
+            // Opens the PFM file and passes it to the PFM path, so the metrics are parsed as PFM.
             using (FileStream afmFile = new FileStream(metricsFile, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 using (FileStream pfmFile = new FileStream(fontFile, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
-                    return CreateWithAfmMetrics(afmFile, pfmFile, size, embed);
+                    return CreateWithPfmMetrics(afmFile, pfmFile, size, embed);
                 }
             }
         }
@@ -235,13 +235,13 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             get
             {
                 double nCapHeight = 750;
-                // Throws NullReferenceException when the dictionary has no FontDescriptor, as with
-                // a font read without one.
+                // The dictionary may have no FontDescriptor, as with a font read without one; the
+                // default is used then.
                 PDFCosDictionary dict = PublishDatabase[PDFNames.FontDescriptor] as PDFCosDictionary;
-                nCapHeight = dict.ProcessStub("/CapHeight", -1);
+                nCapHeight = dict != null ? dict.ProcessStub("/CapHeight", -1) : -1;
                 if (nCapHeight < 0)
                 {
-                    nCapHeight = dict.ProcessStub("/Ascent", -1);
+                    nCapHeight = dict != null ? dict.ProcessStub("/Ascent", -1) : -1;
                     if (nCapHeight < 0)
                     {
                         nCapHeight = 750; //guess Ascent is 750 only if CapHeight and Ascent are missing
@@ -274,12 +274,11 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
         internal override double SaveEditor(char character)
         {
-            // The width is looked up by the character's WinAnsi byte, whatever encoding the font
-            // uses.
-            byte[] buffer = MenuItemEditor.FindTreeNode.HideActivator(character.ToString());
+            // The width is looked up by the character's byte in the encoding the font uses.
+            byte[] buffer = encoding.HideActivator(character.ToString());
             double nWidth = 0;
-            // A byte is always below 256, but rootFilter is null for a loaded font without Widths.
-            if (buffer[0] < rootFilter.Length)
+            // A byte is always below 256; rootFilter is null for a loaded font without Widths.
+            if (rootFilter != null && buffer[0] < rootFilter.Length)
             {
                 nWidth = rootFilter[buffer[0]];
             }
