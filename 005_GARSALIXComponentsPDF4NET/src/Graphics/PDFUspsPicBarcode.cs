@@ -45,9 +45,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         protected override string GetBarcodeText()
         {
             string dataText = GetDataForChecksum();
-            if (dataText.StartsWith("91"))
+            if (dataText.Length <= 22)
             {
-                // Data starting "91" is printed in groups of four; the other form uses a
+                // The 21-digit form is printed in groups of four; the other form uses a
                 // 3-5-4-4-4-4-4 grouping, and a shorter string makes Substring throw.
                 return dataText.Substring(0, 4) + " " + dataText.Substring(4, 4) + " " + dataText.Substring(8, 4) + " " + dataText.Substring(12, 4) + " " + dataText.Substring(16, 4) + " " + dataText.Substring(20);
             }
