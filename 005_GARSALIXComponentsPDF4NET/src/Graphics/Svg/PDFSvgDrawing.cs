@@ -183,6 +183,10 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Svg
 					bool y = double.TryParse( vals[ 1 ], System.Globalization.NumberStyles.Float, CultureInfo.InvariantCulture, out svgY );
 					bool w = double.TryParse( vals[ 2 ], System.Globalization.NumberStyles.Float, CultureInfo.InvariantCulture, out svgWidth );
 					bool h = double.TryParse( vals[ 3 ], System.Globalization.NumberStyles.Float, CultureInfo.InvariantCulture, out svgHeight );
+					// The code below works with the far edges of the viewBox, so the extent is
+					// shifted by the origin here.
+					svgWidth += svgX;
+					svgHeight += svgY;
 				}
 			}
 
@@ -231,6 +235,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Svg
 					var childDrawing = new PDFFormXObject( svgWidth - svgX, svgHeight - svgY );
 					this.Canvas.DrawFormXObject( childDrawing, 0, 0, childDrawing.Width, childDrawing.Height );
 					svgCanvas = childDrawing.Canvas;
+					svgCanvas.TranslateTransform( -svgX, -svgY );
 					currentViewportSize = new PDFSize( childDrawing.Width, childDrawing.Height );
 				}
 
@@ -582,6 +587,10 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Svg
 				bool w = double.TryParse( vals[ 2 ], System.Globalization.NumberStyles.Float, CultureInfo.InvariantCulture, out viewBoxWidth );
 				double viewBoxHeight = 0;
 				bool h = double.TryParse( vals[ 3 ], System.Globalization.NumberStyles.Float, CultureInfo.InvariantCulture, out viewBoxHeight );
+				// The code below works with the far edges of the viewBox, so the extent is
+				// shifted by the origin here.
+				viewBoxWidth += viewBoxX;
+				viewBoxHeight += viewBoxY;
 
 				if ( ( viewBoxWidth - viewBoxX ) > 0 && ( viewBoxHeight - viewBoxY ) > 0 )
 				{
@@ -716,6 +725,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Svg
 					{
 						canvas.ScaleTransform( viewportWidth / ( viewBoxWidth - viewBoxX ), viewportHeight / ( viewBoxHeight - viewBoxY ) );
 					}
+					canvas.TranslateTransform( -viewBoxX, -viewBoxY );
 
 				}
 			}
@@ -1680,20 +1690,20 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Svg
 				points = node.Attributes[ this.xmlNameCache.GetName( "points" ) ];
 			}
 
-			// Each point is an "x,y" token. A token without a comma gets y = 0.
-			var pts = points.Split( new[] { ' ', '\t', '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries );
+			// Coordinates are separated by commas or whitespace and taken in x,y pairs. A trailing
+			// unpaired coordinate gets y = 0.
+			var pts = points.Split( new[] { ' ', ',', '\t', '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries );
 
 			var start = true;
 
-			for ( int i = 0; i < pts.Length; ++i )
+			for ( int i = 0; i < pts.Length; i += 2 )
 			{
-				var pointCoords = pts[ i ].Split( new[] { ',' } );
 				double xCoord = 0;
-				var x = double.TryParse( pointCoords[ 0 ], System.Globalization.NumberStyles.Float, CultureInfo.InvariantCulture, out xCoord );
+				var x = double.TryParse( pts[ i ], System.Globalization.NumberStyles.Float, CultureInfo.InvariantCulture, out xCoord );
 				double yCoord = 0;
-				if ( pointCoords.Length > 1 )
+				if ( i + 1 < pts.Length )
 				{
-					var y = double.TryParse( pointCoords[ 1 ], System.Globalization.NumberStyles.Float, CultureInfo.InvariantCulture, out yCoord );
+					var y = double.TryParse( pts[ i + 1 ], System.Globalization.NumberStyles.Float, CultureInfo.InvariantCulture, out yCoord );
 				}
 
 				if ( start )
