@@ -300,7 +300,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			if( signature[0] != 0x89  ||
 				signature[1] != 0x50  ||
 				signature[2] != 0x4E  ||
-				signature[3] != 0x51  ||
+				signature[3] != 0x47  ||
 				signature[4] != 0x0D  ||
 				signature[5] != 0x0A  ||
 				signature[6] != 0x1A  ||
