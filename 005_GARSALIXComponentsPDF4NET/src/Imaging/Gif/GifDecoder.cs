@@ -109,10 +109,12 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
 								break;
 							case 254: // 'þ'
 							case 255: // 'ÿ'
+								SkipSubBlocks(input);
 								break;
 							case 1:
 								// Plain text extension
 								transparencyFlag = -1;
+								SkipSubBlocks(input);
 								break;
 						}
 						break;
@@ -121,6 +123,21 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
 		}
 
 		#region Local methods
+		private static void SkipSubBlocks(Stream input)
+		{
+			int size;
+			while ((size = input.ReadByte()) > 0)
+			{
+				for (int j = 0; j < size; j++)
+				{
+					if (input.ReadByte() < 0)
+					{
+						return;
+					}
+				}
+			}
+		}
+
 		/// <summary>
 		/// Determines if the given buffer is a signature of a GIF file
 		/// </summary>
