@@ -130,6 +130,12 @@ namespace GARSALIX.Components.PDF4NET.Imaging
                         if (imageColorSpace == null)
                         {
                             //deal with filtered JPX images that don't have a color space associated
+                            if (imageStream.Length == imageWidth * imageHeight)
+                            {
+                                imageColorSpace = new PDFGrayColorSpace();
+                                imageObject[PDFNames.Decode] = null;
+                                componentCount = 1;
+                            }
                             if (imageStream.Length == imageWidth * imageHeight * 3)
                             {
                                 imageColorSpace = new PDFRgbColorSpace();
@@ -652,7 +658,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging
                         case 16: // convert to BGRA below...
                             image =
                                 ConvertRgb16ToRgb8(image,
-                                swapToBgra && !maskPresent, alignStride);
+                                swapToBgra && !maskPresent, alignStride && !maskPresent);
 
                             if (maskPresent)
                             {
@@ -757,7 +763,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging
                             if (image.BitsPerComponent == 16)
                             {
                                 image = ConvertGray16ToGray8(
-                                               image, alignStride);
+                                               image, false);
                             }
 
                             palette = new byte[1024];
@@ -776,8 +782,8 @@ namespace GARSALIX.Components.PDF4NET.Imaging
 
                                 if (newMask != null && newMask.Length >= 2)
                                 {
-                                    newMask = new int[] { newMask[0], newMask[0], newMask[0],
-                                                       newMask[1], newMask[1], newMask[1] };
+                                    newMask = new int[] { newMask[0], newMask[1], newMask[0],
+                                                       newMask[1], newMask[0], newMask[1] };
                                 }
                             }
                             else
@@ -884,7 +890,8 @@ namespace GARSALIX.Components.PDF4NET.Imaging
                         }
                         if (maskPresent)
                         {
-                            image =
+                            image = image.BitsPerComponent == 1 ?
+                                ExpandIndexed1Bpp(image, palette) :
                                 ExpandIndexed8Bpp(image, palette);
                         }
                         else
@@ -988,6 +995,11 @@ namespace GARSALIX.Components.PDF4NET.Imaging
                 {
                     if (newMask != null)
                     {
+                        if (swapToBgra && newMask.Length >= 6)
+                        {
+                            newMask = new int[] { newMask[4], newMask[5], newMask[2], newMask[3],
+                                               newMask[0], newMask[1] };
+                        }
                         image = ApplyColorKeyMask(image, newMask);
                     }
                 }
@@ -1127,6 +1139,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging
             }
 
             imageStream.Strips[0] = rgbBytes;
+            image.BitsPerComponent = 8;
 
             if (swapToBgra)
             {
@@ -1535,9 +1548,9 @@ namespace GARSALIX.Components.PDF4NET.Imaging
 
             for (int i = 0; i + 3 < BGRA.Length; i += 4)
             {
-                if ((BGRA[i] >= colorKeyMask[0] && BGRA[i] <= colorKeyMask[3])
-                    && (BGRA[i + 1] >= colorKeyMask[1] && BGRA[i + 1] <= colorKeyMask[4])
-                    && (BGRA[i + 2] >= colorKeyMask[2] && BGRA[i + 2] <= colorKeyMask[5]))
+                if ((BGRA[i] >= colorKeyMask[0] && BGRA[i] <= colorKeyMask[1])
+                    && (BGRA[i + 1] >= colorKeyMask[2] && BGRA[i + 1] <= colorKeyMask[3])
+                    && (BGRA[i + 2] >= colorKeyMask[4] && BGRA[i + 2] <= colorKeyMask[5]))
                 {
                     BGRA[i + 3] = 0;
                 }
@@ -1687,8 +1700,8 @@ namespace GARSALIX.Components.PDF4NET.Imaging
                             height, image.Mask.Width, image.Mask.Height);
                         //update image info
                         imageStreamData.Strips[0] = imageBytes;
-                        image.Width = image.Mask.Width;
-                        image.Height = image.Mask.Height;
+                        width = image.Width = image.Mask.Width;
+                        height = image.Height = image.Mask.Height;
                     }
                     else
                     {
