@@ -119,13 +119,15 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
             }
 
             newItem = DirectoryLoader.ResolveDisk(newItem, true);
-            // Indexes into the array, so this assumes the collection already owns one, as after
+            // Indexes into the array, so a single-name collection is first promoted to one, as on
             // any insert.
+            PromoteToArray();
             activeManager![index] = new PDFCosName(newItem);
         }
 
         protected override void RemoveItem(int index)
         {
+            PromoteToArray();
             base.RemoveItem(index);
             // The array is updated by the same index so both sides stay aligned.
             activeManager!.RemoveAt(index);
@@ -133,8 +135,19 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
 
         protected override void ClearItems()
         {
+            PromoteToArray();
             base.ClearItems();
             activeManager!.Clear();
+        }
+
+        private void PromoteToArray()
+        {
+            if (activeManager == null && parentSyncObject != null)
+            {
+                activeManager = new PDFCosArray();
+                activeManager.Add(parentSyncObject);
+                parentSyncObject = null;
+            }
         }
     }
 }
