@@ -12,7 +12,7 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
     public class PDFIdMap
     {
         /// <summary>
-        /// In-memory lookup of elements by id; only the public constructor creates it.
+        /// In-memory lookup of elements by id; both constructors create it.
         /// </summary>
         private Dictionary<string, PDFStructureElement>? activeManager;
         /// <summary>
@@ -30,6 +30,7 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
         internal PDFIdMap(PDFCosDictionary activeManager)
         {
             this.parentSyncObject = new StoreResolver(activeManager);
+            this.activeManager = new Dictionary<string, PDFStructureElement>();
         }
 
         internal PDFCosObject AddAddin
