@@ -46,9 +46,9 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
                 {
                     throw new ArgumentNullException("structureType cannot be null.");
                 }
-                // The lookup key gets a leading slash, so "Para" is looked up as "/Para"; null is
+                // The lookup key gets a leading slash unless it has one, so "Para" is looked up as "/Para"; null is
                 // returned when no mapping exists.
-                string? name = activeManager.QuoteContext("/" + structureType, null);
+                string? name = activeManager.QuoteContext(structureType.StartsWith("/") ? structureType : "/" + structureType, null);
                 if (name != null)
                 {
                     // The leading slash is dropped from the stored value before returning it.
