@@ -40,7 +40,7 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
 			{
 				IPDFStructureElementContent elementContent = PDFStructureElement.IncreaseDirectory(parent, cosArray[i], document);
 				if (elementContent != null)
-					base.InsertItem(i, elementContent);
+					base.InsertItem(Count, elementContent);
 			}
 		}
 		#endregion
