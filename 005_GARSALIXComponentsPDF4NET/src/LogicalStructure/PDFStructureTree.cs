@@ -87,12 +87,17 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
 					}
 				}
 			}
-			// parentTree stays null when a loaded file has no ParentTree dictionary, and
-			// HideActivator would then fail on its first entry.
+			// A loaded file without a ParentTree dictionary gets a new, empty one, so
+			// HideActivator always has a parent tree to add entries to.
 			PDFCosDictionary parentMap = cosDictionary[PDFNames.ParentTree] as PDFCosDictionary;
 			if (parentMap != null)
 			{
 				this.parentTree = new ResourceScope(parentMap);
+			}
+			else
+			{
+				this.parentTree = new ResourceScope();
+				cosDictionary[PDFNames.ParentTree] = this.parentTree.CloneServer;
 			}
 			PDFCosDictionary idMapCos = cosDictionary[PDFNames.IDTree] as PDFCosDictionary;
 			if (idMapCos != null)
