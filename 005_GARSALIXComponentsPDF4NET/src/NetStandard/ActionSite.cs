@@ -29,7 +29,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                                 
                                 if (lockHeader[i] <= activeManager && activeManager <= lockHeader[i + 1]) {
                                         
-                                        return lockHeader[i + 2];
+                                        return lockHeader[i + 2] + (activeManager - lockHeader[i]);
                                 }
                         }
 
