@@ -31,10 +31,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                 return position;
             }
             set {
-                // Only a value below length moves the base stream; a value equal to or beyond
-                // length is ignored, so seeking to the end leaves the position unchanged.
+                // Only a value up to and including length moves the base stream; a value beyond
+                // length is ignored.
                 if (value != Position) {
-                    if (value < length) {
+                    if (value <= length) {
                         this.position = value;
                         long result = this.baseStream.Seek(startOffset + this.position, SeekOrigin.Begin);
                     }
@@ -111,8 +111,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                     Position = Position + offset;
                     break;
                 case SeekOrigin.End:
-                    // An End offset counts backward from the window length.
-                    Position = length - offset;
+                    // An End offset is relative to the window length.
+                    Position = length + offset;
                     break;
             }
             return Position;
