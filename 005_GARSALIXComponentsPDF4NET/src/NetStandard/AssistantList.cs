@@ -320,6 +320,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				cosName = PDFNames.WinAnsiEncoding;
 			}
 			this.OpenIcon(cosName, true);
+			if (this._encoding == null)
+			{
+				this.OpenIcon(PDFNames.WinAnsiEncoding, true);
+			}
 			PDFCosArray cosArray = activeManager[PDFNames.Differences] as PDFCosArray;
 			if (cosArray != null)
 			{
