@@ -381,6 +381,7 @@ internal class BookmarkInfo : PDFContentParser
                             // The nested parser shares this set, so deeper forms see every form
                             // currently open.
                             bookmarkInfo.activeForms = this.activeForms;
+                            bookmarkInfo.markedContentDepth = (this.markedContentId != -1) ? 1 : 0;
                             this.activeForms.Add(pdfcosStream);
                             // The form is removed in finally so an exception inside it does not
                             // leave the form marked as open. The same form may then be drawn again
@@ -792,7 +793,7 @@ internal class BookmarkInfo : PDFContentParser
         List<PDFPathItem> shape = this.TransformPathItems(state);
         PDFPathVisualObject pdfpathVisualObject = new PDFPathVisualObject(this.contentContainer);
         pdfpathVisualObject.PathItems = new PDFPathItemCollection(shape);
-        pdfpathVisualObject.FillMode = (op == PDFContentStreamOperatorType.FillEvenOddStroke) ? PDFFillMode.Alternate : PDFFillMode.Winding;
+        pdfpathVisualObject.FillMode = (op == PDFContentStreamOperatorType.FillEvenOddStroke || op == PDFContentStreamOperatorType.CloseFillEvenOddStroke) ? PDFFillMode.Alternate : PDFFillMode.Winding;
         this.SetPen(state, pdfpathVisualObject);
         if (state.FillColorSpace.Type == PDFColorSpaceType.Pattern)
         {
