@@ -229,6 +229,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
         catch
         {
+          throw;
         }
 
         // Check strip length
@@ -437,7 +438,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						{
 							if ( state.parentUri == state.filterMap )
 								return 0;
-							break;
+							return -1;
 						}
 				}
 			}
