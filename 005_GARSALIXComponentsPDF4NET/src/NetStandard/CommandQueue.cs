@@ -30,7 +30,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             ushort firstGlyphIndex
         )
         {
-            if (glyphIndex - firstGlyphIndex >= offsets.Length)
+            if (glyphIndex < firstGlyphIndex || glyphIndex - firstGlyphIndex >= offsets.Length)
             {
                 return 0;
             }
