@@ -13,6 +13,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
         private bool usesDeviceRGB;
         private bool usesDeviceCMYK;
         private bool usesDeviceGray;
+        // Forms currently being parsed along the nesting chain, shared with nested parsers.
+        private HashSet<PDFCosStream> activeForms = new HashSet<PDFCosStream>();
 
         internal DeviceColorSpaceParser() {
 
@@ -33,7 +35,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                     // Only forms are parsed; image XObjects are ignored here.
                     if (xObject.QuoteContext("/Subtype", "") == "/Form") {
 
+                        if (!activeForms.Add(xObject)) {
+                            return;
+                        }
                         DeviceColorSpaceParser formParser = new DeviceColorSpaceParser();
+                        formParser.activeForms = activeForms;
                         // Parent is set temporarily so resource lookups in the form can fall back
                         // to the outer context, and is cleared afterwards so the document is not
                         // left altered.
@@ -41,6 +47,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                         formParser.Context = xObject;
                         formParser.ParseContent(xObject.DecodedStream, false, true);
                         xObject[PDFNames.Parent] = null;
+                        activeForms.Remove(xObject);
                         // Flags only accumulate; once set, they never return to false.
                         usesDeviceRGB = usesDeviceRGB || formParser.UsesDeviceRGB;
                         usesDeviceCMYK = usesDeviceCMYK || formParser.UsesDeviceCMYK;
