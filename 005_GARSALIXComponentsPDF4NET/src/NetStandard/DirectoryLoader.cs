@@ -127,7 +127,17 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 // "A B#" gives "A#20B#23", and "é" gives "#E9".
                 if (OpenIcon(str[i]) || ResolvePartition(str[i]) || str[i] > 127 || str[i] == '#' || str[i] == '%')
                 {
-                    builder.AppendFormat(CultureInfo.InvariantCulture, "#{0:X2}", (byte)str[i]);
+                    if (str[i] > 255)
+                    {
+                        int n = char.IsSurrogatePair(str, i) ? 2 : 1;
+                        foreach (byte b in Encoding.UTF8.GetBytes(str.Substring(i, n)))
+                            builder.AppendFormat(CultureInfo.InvariantCulture, "#{0:X2}", b);
+                        i += n - 1;
+                    }
+                    else
+                    {
+                        builder.AppendFormat(CultureInfo.InvariantCulture, "#{0:X2}", (byte)str[i]);
+                    }
                 }
                 else
                 {
