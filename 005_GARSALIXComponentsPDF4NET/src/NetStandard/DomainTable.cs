@@ -278,8 +278,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             {
                 int tag = nodes[i].ResolveDisk;
                 bool hasChild = (tag & 0x20) != 0;
-                // Only the low five bits choose the type, so context-specific and application tags
-                // map onto universal numbers.
+                // Only the low five bits choose the type, so constructed context-specific and
+                // application tags map onto universal numbers.
                 Asn1Tag asntag = (Asn1Tag)(tag & 0x1f);
                 if (hasChild)
                 {
@@ -309,6 +309,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             }
                             break;
                     }
+                }
+                else if (tag > 0x3f)
+                {
+                    // Primitive tags outside the universal class keep the full TLV bytes.
+                    Asn1EncodedData ced = new Asn1EncodedData(nodes[i].ClearEditor);
+                    list.Add(ced);
                 }
                 else
                 {
