@@ -352,8 +352,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						DisconnectGroup(scanLine, 0);
 
 						buffer[3 * p] = scanLine[0];
-						buffer[3 * p + 1] = scanLine[1];
-						buffer[3 * p + 2] = scanLine[2];
+						buffer[3 * p + 1] = scanLine[n > 1 ? 1 : 0];
+						buffer[3 * p + 2] = scanLine[n > 2 ? 2 : 0];
 					}
 				}
 			}
@@ -958,7 +958,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 						}
 						if (bit != 0)
 						{
-							variableInstance[t] += 1 << lastCaption.lastCaption;
+							variableInstance[t] += (variableInstance[t] > 0 ? 1 : -1) << lastCaption.lastCaption;
 						}
 					}
 				}
@@ -992,7 +992,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 							}
 							if (bit != 0)
 							{
-								variableInstance[t] += 1 << lastCaption.lastCaption;
+								variableInstance[t] += (variableInstance[t] > 0 ? 1 : -1) << lastCaption.lastCaption;
 							}
 						}
 					}
@@ -1028,7 +1028,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 								}
 								if (bit != 0)
 								{
-									variableInstance[t] += 1 << lastCaption.lastCaption;
+									variableInstance[t] += (variableInstance[t] > 0 ? 1 : -1) << lastCaption.lastCaption;
 								}
 							}
 						}
@@ -1059,7 +1059,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 								}
 								if (bit != 0)
 								{
-									variableInstance[t] += 1 << lastCaption.lastCaption;
+									variableInstance[t] += (variableInstance[t] > 0 ? 1 : -1) << lastCaption.lastCaption;
 								}
 								t = FileList.nameCount[instance++ % FileList.nameCount.Length];
 							}
