@@ -41,9 +41,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
         internal override int BuildTextFile(char activeManager)
         {
-            // The character's position is returned as the code, which equals the byte only if
-            // lastCaption is the identity table.
-            return valuesPosition.IndexOf(activeManager);
+            // The character's position is mapped through lastCaption to its byte code.
+            int index = valuesPosition.IndexOf(activeManager);
+            return (index < 0) ? -1 : lastCaption[index];
         }
 
         internal override char[] ConnectResource(int activeManager)
