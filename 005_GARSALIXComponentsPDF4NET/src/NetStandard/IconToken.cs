@@ -88,7 +88,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     int indexHalfWord = dataSet.TestToolbox(activeManager[i]);
 
-                    if (indexHalfWord != -1 && indexHalfWord < (int)queryCount.Length)
+                    if (indexHalfWord != -1 && indexHalfWord < (int)queryCount.Length && queryCount[indexHalfWord] != null)
                     {
                         foreach (WindowSerializer chainedItem in queryCount[indexHalfWord])
                         {
@@ -136,6 +136,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                     {
                                         // Action execute
                                         ushort[] actionData = chainedItem.DeleteWindow;
+                                        ushort[] inputGlyphs = new ushort[chainedItem.ExitProject.Length + 1];
+                                        Array.Copy(activeManager, i, inputGlyphs, 0, inputGlyphs.Length);
 
                                         k = 0;
                                         for (; k < actionData.Length; k += 2)
@@ -156,14 +158,16 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                             }
 
                                             // Get glyph id
-                                            ushort cmdValue = (cmdIndexInput == 0) ? activeManager[i] : chainedItem.ExitProject[cmdIndexInput - 1];
+                                            ushort cmdValue = inputGlyphs[cmdIndexInput];
 
                                             // Execute table lookup action
                                             cmdValue = (ushort)(lookup.OpenStream(cmdValue));
 
-                                            // Add glyph to values list
-                                            values.Add(cmdValue);
+                                            // Store glyph in the input sequence
+                                            inputGlyphs[cmdIndexInput] = cmdValue;
                                         }
+
+                                        values.AddRange(inputGlyphs);
 
                                         isChained = true;
 
