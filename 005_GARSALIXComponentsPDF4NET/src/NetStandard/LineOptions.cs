@@ -109,6 +109,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 layoutOptions.Y = y + height - lineHeight*0.1;
             }
 
+            if(textBaseline == Graphics.PDFStringVerticalAlign.Middle)
+            {
+                canvas.DrawRectangle(null, bgBrush, x + width/2 - margin/2, y + height/2 - lineHeight/2, margin, lineHeight, 0);
+                layoutOptions.Y = y + height/2;
+            }
+
 
             canvas.DrawString(text, appearanceOptions, layoutOptions);
         }
