@@ -58,13 +58,15 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 if (k == firstFilter.Length)
                 {
                     // Execute action
+                    ushort[] matched = new ushort[firstFilter.Length];
+                    System.Array.Copy(activeManager, i, matched, 0, matched.Length);
                     k = 0;
                     for (; k < uriInstance.Length; k += 2)
                     {
                         ushort cmdIndexInput = uriInstance[k];
                         ushort cmdTemplateTableIndex = uriInstance[k + 1];
 
-                        if (i + cmdIndexInput >= activeManager.Length)
+                        if (i + cmdIndexInput >= activeManager.Length || cmdIndexInput >= matched.Length)
                         {
                             continue;
                         }
@@ -77,15 +79,16 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         }
 
                         // Get glyph id
-                        ushort cmdValue = activeManager[i + cmdIndexInput];
+                        ushort cmdValue = matched[cmdIndexInput];
 
                         // Execute table lookup action
                         cmdValue = (ushort)(lookup.OpenStream(cmdValue));
 
-                        // Add glyph to values list
-                        values.Add(cmdValue);
+                        // Store glyph in the matched sequence
+                        matched[cmdIndexInput] = cmdValue;
                     }
 
+                    values.AddRange(matched);
                     isChained = true;
 
                     // Skip all glyphs that are container in the chaining context
