@@ -29,14 +29,15 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             PDFCosDictionaryContainer widget = null;
             PDFCosArray kidsArray = parent[PDFNames.Kids] as PDFCosArray;
-            // A widget without Kids, of subtype Widget and without its own FT is used as is. Any
-            // other dictionary is treated as a field: its Kids are replaced by a new array holding
-            // one new widget, and the widget keys are moved to that widget.
+            // A widget without Kids, of subtype Widget and without its own FT is used as is. A
+            // field that already has Kids keeps them and null is returned. Any other dictionary is
+            // treated as a field: its Kids become a new array holding one new widget, and the
+            // widget keys are moved to that widget.
             if ((kidsArray == null) && (subtype == "/Widget") && (widgetType == ""))
             {
                 widget = parent as PDFCosDictionaryContainer;
             }
-            else
+            else if (kidsArray == null)
             {
                 kidsArray = new PDFCosArray();
                 parent[PDFNames.Kids] = kidsArray;
@@ -721,9 +722,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             if ((streamObj != null) && (width > 0) && (height > 0))
             {
-                // The page is taken from the widget's P entry and is dereferenced without a null
-                // check.
+                // The page is taken from the widget's P entry, else from the annotation's page;
+                // without either nothing is drawn.
                 PDFCosDictionary page = widget[PDFNames.P] as PDFCosDictionary;
+                if ((page == null) && (annotation != null) && (annotation.Page != null)) page = annotation.Page.ContentStreamContainer;
+                if (page == null) return;
                 PDFCosDictionary resources = page[PDFNames.Resources] as PDFCosDictionary;
                 // Resources may be inherited from the page tree, so the Parent chain is searched;
                 // only when no ancestor has them is an empty dictionary attached to the page
