@@ -517,8 +517,8 @@ namespace GARSALIX.Components.PDF4NET.PDFFunctions
 		{
 			int openIcon = OpenIcon;
 			double[] array = C0;
-			// A missing C0 or C1 is replaced by zeros of the output count, so every output reads
-			// from a full array.
+			// A missing C0 is replaced by zeros and a missing C1 by ones of the output count, so
+			// every output reads from a full array.
 			if (array == null)
 			{
 				array = new double[openIcon];
@@ -527,6 +527,10 @@ namespace GARSALIX.Components.PDF4NET.PDFFunctions
 			if (array2 == null)
 			{
 				array2 = new double[openIcon];
+				for (int k = 0; k < array2.Length; k++)
+				{
+					array2[k] = 1.0;
+				}
 			}
 			double[] array3 = base.Range;
 			// A missing Range is replaced by [0 1] for every output, so each result is clamped to
@@ -724,7 +728,7 @@ namespace GARSALIX.Components.PDF4NET.PDFFunctions
 					PDFFunction item = PDFFunction.CreateFromCosFunction(pDFCosDictionaryContainer);
 					// base.InsertItem is called so the backing array is not written to while it is
 					// being read.
-					base.InsertItem(i, item);
+					base.InsertItem(base.Count, item);
 				}
 			}
 		}
