@@ -10,6 +10,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 {
     internal class Network
     {
+        // Gradients already entered while following one xlink:href chain on this thread.
+        [ThreadStatic]
+        private static HashSet<XmlNode> visitedGradients;
+        
         public Network()
         {
         }
@@ -381,7 +385,23 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 XmlName hrefName = new XmlName("xlink:href");
                 if (result.Attributes.ContainsKey(hrefName))
                 {
-                    XmlNode referenced = OpenIcon(result, hrefName);
+                    bool outermost = Network.visitedGradients == null;
+                    if (outermost)
+                    {
+                        Network.visitedGradients = new HashSet<XmlNode>();
+                    }
+                    XmlNode referenced = null;
+                    try
+                    {
+                        referenced = Network.visitedGradients.Add(result) ? OpenIcon(result, hrefName) : null;
+                    }
+                    finally
+                    {
+                        if (outermost)
+                        {
+                            Network.visitedGradients = null;
+                        }
+                    }
                     if (referenced != null)
                     {
                         // Geometry and units set on the referring gradient are copied onto the
@@ -485,11 +505,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         private static PDFColor AddProcess(XmlNode gradient, PDFDisplayRectangle bounds)
         {
-            double cx = Network.ChangeMemory(gradient, new XmlName("cx"), 0.0);
-            double cy = Network.ChangeMemory(gradient, new XmlName("cy"), 0.0);
+            double cx = Network.ChangeMemory(gradient, new XmlName("cx"), 0.5);
+            double cy = Network.ChangeMemory(gradient, new XmlName("cy"), 0.5);
             double radius = Network.ChangeMemory(gradient, new XmlName("r"), 0.5);
-            double fx = Network.ChangeMemory(gradient, new XmlName("fx"), 1.0);
-            double fy = Network.ChangeMemory(gradient, new XmlName("fy"), 1.0);
+            double fx = Network.ChangeMemory(gradient, new XmlName("fx"), cx);
+            double fy = Network.ChangeMemory(gradient, new XmlName("fy"), cy);
             string units = "objectBoundingBox";
             if (!gradient.Attributes.TryGetValue(new XmlName("gradientUnits"), out units))
             {
@@ -497,10 +517,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
             if (units == "objectBoundingBox")
             {
-                cx = bounds.Left + bounds.Left * cx;
-                cy = bounds.Top + bounds.Top * cy;
-                radius = bounds.Left + bounds.Width * radius;
-                fx = bounds.Top + bounds.Height * fx;
+                cx = bounds.Left + bounds.Width * cx;
+                cy = bounds.Top + bounds.Height * cy;
+                radius = bounds.Width * radius;
+                fx = bounds.Left + bounds.Width * fx;
+                fy = bounds.Top + bounds.Height * fy;
             }
             PDFFunction function = Network.ConnectQueue(gradient);
             return new PDFPatternColor(new PDFPatternColorSpace(new PDFShadingPattern(new PDFRadialShading
