@@ -120,14 +120,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
 							}
 						}
 						var descFont = fontDic[PDFNames.FontDescriptor] as PDFCosDictionary;
+						var descendant = fontDic;
 						if(descFont == null){
 							// Type0 fonts keep their descriptor on the first descendant font.
-							// fontDic is reassigned here, so the handler cleared below is the
-							// descendant's.
+							// The handler cleared below stays on the original font dictionary.
 							var descFonts = fontDic[PDFNames.DescendantFonts] as PDFCosArray;
 							if(descFonts != null){
-								fontDic = descFonts[0] as PDFCosDictionary;
-								if(fontDic != null) descFont = fontDic[PDFNames.FontDescriptor] as PDFCosDictionary;
+								descendant = descFonts[0] as PDFCosDictionary;
+								if(descendant != null) descFont = descendant[PDFNames.FontDescriptor] as PDFCosDictionary;
 							}
 						}
 						if( descFont != null){
@@ -140,7 +140,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
 							fontFile[PDFNames.Length1] = new PDFCosNumber(tt.Length);
 							descFont[PDFNames.FontFile2] = fontFile;
 							// CIDSet belongs to CIDFonts only (the descendant of a Type0 font).
-							if( cidSet.Length > 0 && fontDic.QuoteContext("/Subtype", "") == "/CIDFontType2"){
+							if( cidSet.Length > 0 && descendant.QuoteContext("/Subtype", "") == "/CIDFontType2"){
 								PDFCosStream cid = new PDFCosStream();
 								cid.InternalStream = Filter.ConnectQueue(cidSet);
 								cid[PDFNames.Filter] = PDFNames.FlateDecode;
