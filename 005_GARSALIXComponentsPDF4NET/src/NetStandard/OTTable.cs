@@ -769,8 +769,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
 
         /// <summary>
-        /// Reads a pair positioning subtable in format 1: pair sets read in sequence after the
-        /// header, then the coverage table.
+        /// Reads a pair positioning subtable in format 1: the pair sets reached through the offsets
+        /// after the header, then the coverage table.
         /// </summary>
         internal static BookmarkToken FindDockingPane(Stream activeManager)
         {
@@ -787,17 +787,20 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             // glyph whose value format is non-zero; the record reader always takes 16 bytes, so
             // with both formats set a record is 34 bytes.
             int recordSize = 2 + (lookupSubtable.namesCache != 0 ? 16 : 0) + (lookupSubtable.urlHandle != 0 ? 16 : 0);
-            // This reads the pair set counts inline right after the header rather than seeking to
-            // each set by offset, so the bound is checked against the two bytes each count takes.
+            // The pair set offsets follow the header, so the bound is checked against the two
+            // bytes each offset takes; each set is then reached by seeking to its offset.
             if ((long)rulesCount * 2 > activeManager.Length - activeManager.Position)
             {
                 lookupSubtable.isValid = false;
                 rulesCount = 0;
             }
+            ushort[] pairSetOffsets = new ushort[rulesCount];
+            OtfTable.CheckClient(activeManager, pairSetOffsets, ref lookupSubtable.isValid);
 
             lookupSubtable.nextUserData = new ActivitySite[rulesCount][];
             for (int i = 0; i < rulesCount; i++)
             {
+                long lSet = activeManager.Seek(streamStart + pairSetOffsets[i], SeekOrigin.Begin);
                 ushort count = OtfTable.QuoteComponent(activeManager, ref lookupSubtable.isValid);
                 if ((long)count * recordSize > activeManager.Length - activeManager.Position)
                 {
@@ -811,8 +814,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 }
             }            
 
-            // The coverage table is read last because seeking to it would lose the place in the
-            // inline pair set data.
+            // The coverage table is read last, after all pair sets.
             if (substitutionPos > 0)
             {
                 long lRead = activeManager.Seek(streamStart + substitutionPos, SeekOrigin.Begin);                
