@@ -165,7 +165,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     int position = buffer.Length;
                     while (value != 0)
                     {
-                        byte digit = (byte)(value % 10);
+                        byte digit = (byte)Math.Abs(value % 10);
                         value = value / 10;
                         position--;
                         buffer[position] = (byte)(digit + (byte)('0'));
