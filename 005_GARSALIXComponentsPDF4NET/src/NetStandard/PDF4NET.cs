@@ -199,8 +199,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
 
         /// <summary>
-        /// Formats a PDF date, for example "D:20200102030405+01'00'". The date part uses the
-        /// current culture, but the offset uses the invariant culture.
+        /// Formats a PDF date, for example "D:20200102030405+01'00'". The date part and the
+        /// offset use the invariant culture.
         /// </summary>
         internal static string ResolveDisk(System.DateTime activeManager)
         {
@@ -208,7 +208,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             {
                 activeManager = System.DateTime.Now;
             }
-            string a = "D:" + activeManager.ToString("yyyyMMddHHmmss");
+            string a = "D:" + activeManager.ToString("yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture);
             System.TimeSpan b = GARSALIX.Components.PDF4NET.NetStandard.FileTable.GenerateContext(activeManager);
             string c = (b.Ticks < 0) ? "-" : "+";
             int d = (b.Hours < 0) ? -b.Hours : b.Hours;
@@ -265,7 +265,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 }
                 try
                 {
-                    a = DateTime.ParseExact(activeManager, "yyyyMMddHHmmss", null);
+                    a = DateTime.ParseExact(activeManager, "yyyyMMddHHmmss", CultureInfo.InvariantCulture);
                     int e = d * int.Parse(c.Substring(0, 2));
                     int f = d * int.Parse(c.Substring(2, 2));
                     // Subtracting the offset gives UTC; the sign d is applied to both hours and
@@ -376,9 +376,9 @@ namespace GARSALIX.Components.PDF4NET.Core
         public override int ReadByte()
         {
             if (position == buffer.Length * stride) return -1;
-            // Unlike Read, this indexes ints by the byte position, returning a whole packed color
-            // truncated to an int rather than one byte.
-            return buffer[position++];
+            // Like Read, this treats position as a byte index into the int array and returns one
+            // byte in memory order.
+            return System.Buffer.GetByte(buffer, (int)position++);
         }
 
         /// <summary>
@@ -429,9 +429,9 @@ namespace GARSALIX.Components.PDF4NET.Core
 
         public override int Peek()
         {
-            if (position == buffer.Length) return -1;
+            if (position == buffer.Length * stride) return -1;
 
-            return buffer[position];
+            return System.Buffer.GetByte(buffer, (int)position);
         }
 
         public override void WriteTo(System.IO.Stream stream)
@@ -1072,7 +1072,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 if (b == 13)
                 {
                     b = this.Peek();
-                    if (b == 10)
+                    if (b == 10 && a < activeManager.Length)
                     {
                         b = this.ReadByte();
                         activeManager[a] = (byte)b;
