@@ -60,7 +60,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             for (i = 0; i < data.Length; i++)
             {
                 PDFTextGlyph item = new PDFTextGlyph();
-                if (data[i] < 128)
+                if (data[i] < 128 || i + 1 >= data.Length)
                 {
                     item.ResolveDisk = (int)data[i];
                     item.Text = new string(ConnectResource(data[i]));
