@@ -72,7 +72,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     int indexHalfWord = valuesList.TestToolbox(activeManager[i]);
 
-                    if (indexHalfWord != -1 && indexHalfWord < (int)rootVersion.Length)
+                    if (indexHalfWord != -1 && indexHalfWord < (int)rootVersion.Length && rootVersion[indexHalfWord] != null)
                     {
                         foreach (PathTable chainSubRule in rootVersion[indexHalfWord])
                         {
@@ -112,7 +112,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                     }
 
                                     // Get glyph id
-                                    ushort cmdValue = (cmdIndexInput == 0) ? activeManager[i] : chainSubRule.ExitProject[cmdIndexInput - 1];
+                                    ushort cmdValue = activeManager[i + cmdIndexInput];
 
                                     // Execute table lookup action
                                     cmdValue = (ushort)(lookup.OpenStream(cmdValue));
