@@ -171,7 +171,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             {
                 if (filterMap.ContainsKey(NetworkService.dataLength))
                 {
-                    PackageStack texts1 = filterMap[NetworkService.keywordsAvailable];
+                    PackageStack texts1 = filterMap[NetworkService.colorDisposed];
                     if (texts1.ConnectQueue != 1 && !IsWithinStream(texts1.UncheckForm, texts1.ConnectQueue))
                     {
                         return;
@@ -196,7 +196,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             }
                         }
                     }
-                    PackageStack texts2 = filterMap[NetworkService.userDataDisposed];
+                    PackageStack texts2 = filterMap[NetworkService.dataLength];
                     if (texts2.ConnectQueue != 1 && !IsWithinStream(texts2.UncheckForm, texts2.ConnectQueue))
                     {
                         return;
@@ -947,7 +947,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         int[] bfj = new int[4];
                         int bfk = 0;
                         int bfl = 0;
-                        int bfm = 0;
+                        int bfm = 1;
                         switch (this.currentHandler)
                         {
                             case ImageConverter.currentHandler:
@@ -1097,7 +1097,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             int Label3 = 0;
             byte[] Label4 = new byte[90000];
 
-            MemoryStream Label5 = new MemoryStream(Label4);
+            MemoryStream Label5 = new MemoryStream(Label4.Length);
 
             ConditionResolver Label6 = new ConditionResolver(Label5, StubLoader.activeManager, NetworkContext.addressInitialized);
 
@@ -1124,14 +1124,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 }
                                 Label5.Position = 0;
                                 var imi = Label6.ResolveContext(Label2, 0, Label3);
-                                parentSyncObject.BuildTextFile.CloseComponent(Label4, 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
+                                parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                                 Label7 = ik.Read(Label1, 0, Label1.Length);
                             }
                         }
                         Label5.Position = 0;
                         Label6.ChangeMemory();
                         Label6.UnregisterDisk();
-                        parentSyncObject.BuildTextFile.CloseComponent(Label4, 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
+                        parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                         parentSyncObject.BuildTextFile.DeployAction(parentSyncObject.ConnectQueue);
                     }
                     break;
@@ -1165,7 +1165,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 }
                                 Label5.Position = 0;
                                 var ivw = Label6.ResolveContext(Label2, 0, Label3);
-                                parentSyncObject.BuildTextFile.CloseComponent(Label4, 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
+                                parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                                 Label7 = ik.Read(Label1, 0, Label1.Length);
                             }
                             dmi.Position = 0;
@@ -1185,13 +1185,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 }
                                 Label5.Position = 0;
                                 var ivx = Label6.ResolveContext(Label2, 0, Label3);
-                                parentSyncObject.BuildTextFile.CloseComponent(Label4, 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
+                                parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                             }
                         }
                         Label5.Position = 0;
                         Label6.ChangeMemory();
                         Label6.UnregisterDisk();
-                        parentSyncObject.BuildTextFile.CloseComponent(Label4, 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
+                        parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                         parentSyncObject.BuildTextFile.DeployAction(parentSyncObject.ConnectQueue);
                     }
                     break;
@@ -1263,14 +1263,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 }
                                 Label5.Position = 0;
                                 var iwd = Label6.ResolveContext(Label2, 0, Label3);
-                                parentSyncObject.BuildTextFile.CloseComponent(Label4, 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
+                                parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                                 Label7 = ik.Read(Label1, 0, Label1.Length);
                             }
                         }
                         Label5.Position = 0;
                         Label6.ChangeMemory();
                         Label6.UnregisterDisk();
-                        parentSyncObject.BuildTextFile.CloseComponent(Label4, 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
+                        parentSyncObject.BuildTextFile.CloseComponent(Label5.GetBuffer(), 0, (int)Label5.Position, parentSyncObject.ConnectQueue);
                         parentSyncObject.BuildTextFile.DeployAction(parentSyncObject.ConnectQueue);
                     }
                     break;
