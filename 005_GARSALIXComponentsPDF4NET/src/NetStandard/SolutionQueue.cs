@@ -39,6 +39,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
 				for (int i = 0; i < sm.Length; i++) {
 					if (sm.Peek() != 0) {
 						sm.WriteByte(b);
+					} else {
+						sm.WriteByte(0);
 					}
 				}
 				smask.InternalStream = Filter.ConnectQueue(sm);
