@@ -1,6 +1,7 @@
 using System.IO;
 using System;
 using System.Linq;
+using System.Globalization;
 using System.Text;
 
 namespace GARSALIX.Components.PDF4NET.NetStandard
@@ -90,7 +91,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 case 2229825399:
                                     if (key.Equals("FullName"))
                                     {
-                                        ret.RegisterMethod = strArray[1];
+                                        ret.RegisterMethod = line.Substring(line.IndexOf(key) + key.Length).Trim();
                                     }
                                     break;
                                 case 476263234:
@@ -111,10 +112,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                         // FontBBox needs four numbers; fewer throw
                                         // IndexOutOfRange, and non-numbers throw FormatException.
                                         ret.DeployAction = new double[] {
-                                            double.Parse(strArray[1]),
-                                            double.Parse(strArray[2]),
-                                            double.Parse(strArray[3]),
-                                            double.Parse(strArray[4])
+                                            double.Parse(strArray[1], CultureInfo.InvariantCulture),
+                                            double.Parse(strArray[2], CultureInfo.InvariantCulture),
+                                            double.Parse(strArray[3], CultureInfo.InvariantCulture),
+                                            double.Parse(strArray[4], CultureInfo.InvariantCulture)
                                         };
                                     }
                                     break;
@@ -133,55 +134,55 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 case 3385073588:
                                     if (key.Equals("CapHeight"))
                                     {
-                                        ret.RemoveMenu = double.Parse(strArray[1]);
+                                        ret.RemoveMenu = double.Parse(strArray[1], CultureInfo.InvariantCulture);
                                     }
                                     break;
                                 case 469818072:
                                     if (key.Equals("XHeight"))
                                     {
-                                        ret.SortCommand = double.Parse(strArray[1]);
+                                        ret.SortCommand = double.Parse(strArray[1], CultureInfo.InvariantCulture);
                                     }
                                     break;
                                 case 1393414316:
                                     if (key.Equals("Ascender"))
                                     {
-                                        ret.AddConnection = double.Parse(strArray[1]);
+                                        ret.AddConnection = double.Parse(strArray[1], CultureInfo.InvariantCulture);
                                     }
                                     break;
                                 case 3760500662:
                                     if (key.Equals("Descender"))
                                     {
-                                        ret.CopyCondition = double.Parse(strArray[1]);
+                                        ret.CopyCondition = double.Parse(strArray[1], CultureInfo.InvariantCulture);
                                     }
                                     break;
                                 case 1105455451:
                                     if (key.Equals("StdHW"))
                                     {
-                                        ret.HideFile = double.Parse(strArray[1]);
+                                        ret.HideFile = double.Parse(strArray[1], CultureInfo.InvariantCulture);
                                     }
                                     break;
                                 case 2175677473:
                                     if (strArray[0].Equals("StdVW"))
                                     {
-                                        ret.EnableOutline = double.Parse(strArray[1]);
+                                        ret.EnableOutline = double.Parse(strArray[1], CultureInfo.InvariantCulture);
                                     }
                                     break;
                                 case 1272698556:
                                     if (key.Equals("UnderlinePosition"))
                                     {
-                                        ret.EnableFunction = double.Parse(strArray[1]);
+                                        ret.EnableFunction = double.Parse(strArray[1], CultureInfo.InvariantCulture);
                                     }
                                     break;
                                 case 3858027415:
                                     if (key.Equals("UnderlineThickness"))
                                     {
-                                        ret.CleanConnection = double.Parse(strArray[1]);
+                                        ret.CleanConnection = double.Parse(strArray[1], CultureInfo.InvariantCulture);
                                     }
                                     break;
                                 case 2556651472:
                                     if (key.Equals("ItalicAngle"))
                                     {
-                                        ret.DisposeReference = double.Parse(strArray[1]);
+                                        ret.DisposeReference = double.Parse(strArray[1], CultureInfo.InvariantCulture);
                                     }
                                     break;
                                 case 2890663381:
@@ -239,10 +240,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     {
                         case "C":
                             // A "C" with no following token throws IndexOutOfRange.
-                            nCharCode = int.Parse(tokens[i + 1]);
+                            nCharCode = int.Parse(tokens[i + 1], CultureInfo.InvariantCulture);
                             break;
                         case "WX":
-                            ret.InsertTreeNode[nCharCode] = double.Parse(tokens[i + 1]);
+                            ret.InsertTreeNode[nCharCode] = double.Parse(tokens[i + 1], CultureInfo.InvariantCulture);
                             // Tokens after WX on the line are not examined.
                             bBreak = true;
                             break;
