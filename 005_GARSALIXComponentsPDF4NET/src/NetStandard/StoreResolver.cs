@@ -248,14 +248,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				string secondLimit = (limits[1] as PDFCosString).Value;
 				if (String.CompareOrdinal(parentSyncObject, firstLimit) < 0)
 				{
-					(limits[0] as PDFCosString).Value = parentSyncObject;
+					limits[0] = new PDFCosString(parentSyncObject);
 					// Marks the limits array as changed so it is written again on save.
 					limits.UpdateTemplate = true;
 				}
 
 				if (String.CompareOrdinal(parentSyncObject, secondLimit) > 0)
 				{
-					(limits[1] as PDFCosString).Value = parentSyncObject;
+					limits[1] = new PDFCosString(parentSyncObject);
 					limits.UpdateTemplate = true;
 				}
 			}
@@ -409,9 +409,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				cosNames.Add(names[2 * i]);
 				cosNames.Add(names[2 * i + 1]);
 			}
-			// The final, partly filled leaf gets no Limits entry.
+			// The final, partly filled leaf gets its Limits entry too, unless it is the only leaf
+			// and so becomes the root, which has no Limits.
 			if (leaf != null)
+			{
+				if (tempLeaves1.Count > 0)
+					leaf[PDFNames.Limits] = new PDFCosArray (new PDFCosObject[]{cosNames[0], cosNames[cosNames.Length - 2]});
 				tempLeaves1.Add(leaf);
+			}
 
 			// create #.. level leaves
 			while (tempLeaves1.Count > 1)
