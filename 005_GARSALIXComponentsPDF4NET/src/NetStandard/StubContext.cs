@@ -361,7 +361,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             byte alpha1 = rowData[i * (componentsCount + 1) * 16 / 8 + componentsCount * 16 / 8];
                             byte alpha2 = rowData[i * (componentsCount + 1) * 16 / 8 + componentsCount * 16 / 8 + 1];
 
-                            alphaValue = (byte)((alpha1 + alpha2) / 2);
+                            alphaValue = alpha1;
                         }
 
                         alphaStream.WriteByte(alphaValue);
