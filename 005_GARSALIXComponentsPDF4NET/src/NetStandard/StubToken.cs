@@ -206,7 +206,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
         internal PDFCosDictionary UncheckForm(byte[] activeManager, long parentSyncObject, int currentHandler)
         {
-            return new PDFCosDictionary(AddProcess(activeManager, parentSyncObject, currentHandler));
+            Dictionary<PDFCosName, PDFCosObject> value = AddProcess(activeManager, parentSyncObject, currentHandler);
+            if (value == null)
+            {
+                return null;
+            }
+
+            return new PDFCosDictionary(value);
         }
 
         /// <summary>
