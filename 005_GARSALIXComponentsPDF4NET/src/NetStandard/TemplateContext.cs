@@ -27,6 +27,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private List<PDFCosObject> firstColor;
         private List<long> wrapperHeader;
         private int keywordsAvailable;
+        private readonly HashSet<long> sectionChain = new HashSet<long>();
 
         internal TemplateContext(Stream activeManager)
         {
@@ -1495,36 +1496,48 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
         internal bool DisableActivity(byte[] activeManager, long parentSyncObject, int currentHandler)
         {
-            if (this.HideRegistry(activeManager, parentSyncObject, currentHandler))
+            if (!this.sectionChain.Add(parentSyncObject))
             {
-                var variableInstance = this.lastCaption[this.lastCaption.Count - 1];
-                var parentUri = (long)variableInstance.ProcessStub("/XRefStm", -1);
-                if (parentUri > 0)
-                {
-                    if (!this.DisableActivity(activeManager, parentUri, currentHandler))
-                    {
-                        return false;
-                    }
-                }
-
-                var filterMap = (long)variableInstance.ProcessStub("/Prev", -1);
-                if (filterMap > 0)
-                {
-                    if (filterMap == parentSyncObject || filterMap >= this.activeManager.Length)
-                    {
-                        return false;
-                    }
-
-                    if (!this.DisableActivity(activeManager, filterMap, currentHandler))
-                    {
-                        return false;
-                    }
-                }
-
-                return true;
+                return false;
             }
 
-            return false;
+            try
+            {
+                if (this.HideRegistry(activeManager, parentSyncObject, currentHandler))
+                {
+                    var variableInstance = this.lastCaption[this.lastCaption.Count - 1];
+                    var parentUri = (long)variableInstance.ProcessStub("/XRefStm", -1);
+                    if (parentUri > 0)
+                    {
+                        if (!this.DisableActivity(activeManager, parentUri, currentHandler))
+                        {
+                            return false;
+                        }
+                    }
+
+                    var filterMap = (long)variableInstance.ProcessStub("/Prev", -1);
+                    if (filterMap > 0)
+                    {
+                        if (filterMap == parentSyncObject || filterMap >= this.activeManager.Length)
+                        {
+                            return false;
+                        }
+
+                        if (!this.DisableActivity(activeManager, filterMap, currentHandler))
+                        {
+                            return false;
+                        }
+                    }
+
+                    return true;
+                }
+
+                return false;
+            }
+            finally
+            {
+                this.sectionChain.Remove(parentSyncObject);
+            }
         }
 
         internal bool HideRegistry(byte[] activeManager, long parentSyncObject, int currentHandler)
