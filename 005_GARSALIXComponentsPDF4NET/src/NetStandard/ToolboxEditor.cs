@@ -492,7 +492,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal int AddProcess(byte[] buffer)
         {
             int length = 0;
-            int end = 0;
+            int end = buffer.Length;
             // Starts at 1 because the opening '(' was consumed by the caller. Inner pairs such as
             // "a(b)c" are kept as data, and only the ')' that brings nesting to 0 ends the string.
             int nesting = 1;
@@ -617,6 +617,29 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 }
             }
 
+            // A body longer than the buffer is cut at the buffer's end; the rest, up to the ')'
+            // that closes it, is skipped so that it is not read as tokens.
+            while (end == buffer.Length && nesting > 0)
+            {
+                ch = this.stream.ReadByte();
+                if (ch == -1)
+                {
+                    break;
+                }
+                if (ch == (int)'\\')
+                {
+                    this.stream.ReadByte();
+                }
+                else if (ch == (int)'(')
+                {
+                    nesting++;
+                }
+                else if (ch == (int)')')
+                {
+                    nesting--;
+                }
+            }
+
             return end;
         }
 
@@ -628,7 +651,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         internal int ConnectQueue(byte[] buffer)
         {
             int length = 0;
-            int end = 0;
+            int end = buffer.Length;
             bool shift = false;
             int initialShift = 0;
 
@@ -689,6 +712,17 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
                     default:
                         break;
+                }
+            }
+
+            // A body longer than the buffer is cut at the buffer's end; the rest, up to the '>',
+            // is skipped so that it is not read as tokens.
+            while (end == buffer.Length)
+            {
+                int ch = this.stream.ReadByte();
+                if (ch == -1 || ch == (int)'>')
+                {
+                    break;
                 }
             }
 
