@@ -782,6 +782,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             redactor.AttachPane.Position = 0;
 
             formStream[PDFNames.Filter] = PDFNames.FlateDecode;
+            formStream[PDFNames.DecodeParms] = null;
             formStream.InternalStream = GARSALIX.Components.PDF4NET.Core.Filters.Filter.ConnectQueue(redactor.AttachPane);
         }
 	}
