@@ -62,7 +62,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                                 
                                 bool bApply = false;
                                 int altScIdx = propStorePosition.SplitEmulator(activeManager[i]);
-                                if (altScIdx != -1 && altScIdx < logInitialized.Length) {
+                                if (altScIdx != -1 && altScIdx < logInitialized.Length && logInitialized[altScIdx] != null) {
                                        
                                         DriveToken[] scRuleArr = logInitialized[altScIdx];
                                         foreach (DriveToken scRule in scRuleArr) {
@@ -99,6 +99,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
 
                                                 // Entire rule matches, apply
                                                 ushort[] substArr = scRule.DeleteWindow;
+                                                ushort[] seq = new ushort[scRule.ExitProject.Length + 1];
+                                                seq[0] = activeManager[i];
+                                                for (int s = 1; s < seq.Length; s++) {
+                                                        seq[s] = scRule.ExitProject[s - 1];
+                                                }
                                                 for (ip = 0; ip + 1 < substArr.Length; ip += 2) {
                                                         
                                                         ushort cur = substArr[ip];
@@ -106,12 +111,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                                                         if (cur > scRule.ExitProject.Length) {
                                                                 continue;
                                                         }
-                                                        ushort gid = (cur == 0 ? activeManager[i] : scRule.ExitProject[cur - 1]);
+                                                        ushort gid = seq[cur];
                                                         if (seqIdx < ((ICollection) RemoveStream.CheckConnection.CopyTextFile).Count) {
                                                                 gid = (ushort)((DialogStream) RemoveStream.CheckConnection.CopyTextFile[seqIdx]).OpenStream(gid);
                                                         }
-                                                        list.Add(gid);
+                                                        seq[cur] = gid;
                                                 }
+                                                list.AddRange(seq);
                                                 bApply = true;
                                                 i += scRule.ExitProject.Length;
                                                 break;
