@@ -98,7 +98,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		internal PDFBlockStream OrderNetwork
 		{
 			get { return contentStream; }
-			set { contentStream = value; }
+			set
+			{
+				contentStream = value;
+				contentWriter = new QueueOptions(0, value, new NetworkConverter(), false);
+			}
 		}
 
 		/// <summary>
@@ -107,7 +111,17 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		internal PDFCosDictionary AllocatePackage
 		{
 			get { return resources; }
-			set { resources = value; }
+			set
+			{
+				resources = value;
+				resources[PDFNames.XObject] = xObjects;
+				resources[PDFNames.Font] = fonts;
+				resources[PDFNames.ColorSpace] = colorSpaces;
+				resources[PDFNames.ExtGState] = extGStates;
+				resources[PDFNames.Shading] = shadings;
+				resources[PDFNames.Pattern] = patterns;
+				resources[PDFNames.Properties] = propertyLists;
+			}
 		}
 
 		#endregion
@@ -168,8 +182,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			else if (op == PDFContentStreamOperatorType.BeginText)
 			{
 				this.insideText = true;
-				// BT resets the text matrix; it is seeded from the CTM.
-				graphicsState.Tm = new PDFMatrix(graphicsState.CTM);
+				// BT resets the text matrix to identity.
+				graphicsState.Tm = new PDFMatrix(1, 0, 0, 1, 0, 0);
 			}
 			else if (op == PDFContentStreamOperatorType.EndText)
 			{
