@@ -86,8 +86,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                         if (propStorePosition != null) {
                                 for (int i = 0; i < activeManager.Length; i++) {
                                         int altLuIdx = propStorePosition.SplitEmulator(activeManager[i]);
-                                        if (altLuIdx >= 0 && altLuIdx < keywordsCount.Length) {
-                                                list.AddRange(keywordsCount[altLuIdx]);
+                                        if (altLuIdx >= 0 && altLuIdx < keywordsCount.Length && keywordsCount[altLuIdx].Length > 0) {
+                                                list.Add(keywordsCount[altLuIdx][0]);
                                         } else {
                                                 list.Add(activeManager[i]);
                                         }
