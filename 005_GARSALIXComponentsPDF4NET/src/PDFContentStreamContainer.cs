@@ -281,7 +281,7 @@ namespace GARSALIX.Components.PDF4NET {
 
 			while (resourcesDict== null) {
 				PDFCosDictionary parentsDict= dict[ PDFNames.Parent] as PDFCosDictionary;
-				if (parentsDict== null)
+				if (parentsDict== null || parentsDict== dict)
 					break;
 				resourcesDict= parentsDict[PDFNames.Resources] as PDFCosDictionary;
 				dict= parentsDict;
