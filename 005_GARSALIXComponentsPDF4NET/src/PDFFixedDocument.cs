@@ -1600,6 +1600,10 @@ namespace GARSALIX.Components.PDF4NET
             // The same update steps as in Save run here. The standard formatter is given the
             // document both before and after signatures are prepared, because the formatter can
             // change catalog entries that the later steps depend on.
+            if (this.structureTree != null)
+            {
+                this.structureTree.HideActivator();
+            }
             this.UpdateFormResources();
             this.UpdateOutline();
             this.UpdatePageLabels();
