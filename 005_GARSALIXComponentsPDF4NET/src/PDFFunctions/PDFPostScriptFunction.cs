@@ -85,6 +85,7 @@ namespace GARSALIX.Components.PDF4NET.PDFFunctions
                 double currentValue = input[i] > domains[2 * i + 1] ? domains[2 * i + 1] : input[i] < domains[2 * i] ? domains[2 * i] : input[i];
                 evaluationStack.PushNumber(currentValue);
             }
+            this.ParseProgram();
             this.Execute(this.operations, evaluationStack);
 
 
