@@ -239,7 +239,7 @@ namespace GARSALIX.Components.PDF4NET.PDFFunctions
             }
             curIdx[0] = n;
             for (int i = 1; i < m; i++)
-                curIdx[i] = curIdx[i - 1] * size[i];
+                curIdx[i] = curIdx[i - 1] * size[i - 1];
             for (int i = 0; i < n; i++)
             {
                 if (m == 1)
@@ -379,7 +379,9 @@ namespace GARSALIX.Components.PDF4NET.PDFFunctions
                         newDecode[0] = 0.2126 * decode[0] + 0.7152 * decode[2] + 0.0722 * decode[4];
                         newDecode[1] = 0.2126 * decode[1] + 0.7152 * decode[3] + 0.0722 * decode[5];
                     }
-                    int w = this.Size[0];
+                    int w = 1;
+                    foreach (int s in this.Size)
+                        w = (int)Math.Min((long)w * s, int.MaxValue);
                     byte[] newSamples = null;
                     byte[] samples = this.Samples;
                     if (this.BitsPerSample == 8 && w >= 0 && samples != null && (long)samples.Length >= 3L * w)
