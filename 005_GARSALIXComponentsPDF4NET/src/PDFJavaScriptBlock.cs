@@ -130,9 +130,13 @@ namespace GARSALIX.Components.PDF4NET
 					if (scriptStream.Length > 32)
 					{
 						scriptStream = Filter.ConnectQueue(scriptStream);
-						// The Filter entry is only ever added, never removed, so rewriting a long
-						// script with a short one leaves it on the stream.
+						// The Filter entry is set for long scripts and cleared for short ones, so
+						// the stream always matches how its bytes are stored.
 						jsStream[PDFNames.Filter] = PDFNames.FlateDecode;
+					}
+					else
+					{
+						jsStream[PDFNames.Filter] = null;
 					}
 					jsStream.InternalStream = scriptStream;
 				}
