@@ -38,6 +38,7 @@ namespace GARSALIX.Components.PDF4NET
 				// so renaming a block edits that entry in place.
 				PDFJavaScriptBlock block = new PDFJavaScriptBlock(this.nameArray[i + 1] as PDFCosDictionary);
 				block.ResolvePartition = this.nameArray[i] as PDFCosString;
+				this.nameArray[i + 1] = block.AddAddin;
 				// Calls the base directly so the overridden InsertItem does not insert the pair
 				// into nameArray a second time.
 				base.InsertItem(i / 2, block);
