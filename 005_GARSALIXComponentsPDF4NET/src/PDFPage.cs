@@ -1119,6 +1119,10 @@ namespace GARSALIX.Components.PDF4NET
 			}
 			long num = this.document.CloneMethod.HideActivator;
 			GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray pdfCosArray = this.contentStreamContainer[GARSALIX.Components.PDF4NET.Core.PDFNames.Contents] as GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray;
+			if (pdfCosArray == null)
+			{
+				return;
+			}
 			for (int i = 0; i < pdfCosArray.Length; i++)
 			{
 				GARSALIX.Components.PDF4NET.Core.Cos.PDFCosStream pdfCosStream = pdfCosArray[i] as GARSALIX.Components.PDF4NET.Core.Cos.PDFCosStream;
