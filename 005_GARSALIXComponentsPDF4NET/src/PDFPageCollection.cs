@@ -213,19 +213,21 @@ namespace GARSALIX.Components.PDF4NET
                 throw new InvalidOperationException("Page already belongs to a document.");
             }
 
-            // The collection index is used as the index into the root Kids array, so this assumes
-            // every page is a direct kid of the root.
+            // The new page takes the replaced page's slot in the Kids array of that page's parent.
+            PDFPage oldPage = this[index];
             base.SetItem(index, newItem);
 
+            PDFCosDictionary parent = oldPage.CosDictionary[PDFNames.Parent] as PDFCosDictionary ?? pagesDictionary;
+
             PDFCosArray	pages =
-                pagesDictionary[PDFNames.Kids] as
+                parent[PDFNames.Kids] as
                     PDFCosArray;
 
-            pages[index] = newItem.ContentStreamContainer;
-            newItem.ContentStreamContainer[PDFNames.Parent] = pagesDictionary;
+            pages[pages.IndexOf(oldPage.CosDictionary)] = newItem.ContentStreamContainer;
+            newItem.ContentStreamContainer[PDFNames.Parent] = parent;
 
             pagesDictionary[PDFNames.Count] =
-                new PDFCosNumber(pages.Length);
+                new PDFCosNumber(Count);
 
             newItem.Document = document;
         }
