@@ -316,6 +316,8 @@ namespace GARSALIX.Components.PDF4NET
                         extensionDescription.ParentNode = node;
                     }
                 }
+                // The rebuilt packet is plain UTF-8, so any filter from a loaded stream is dropped.
+                this.metadataStream[PDFNames.Filter] = null;
                 this.metadataStream.InternalStream.SetLength(0L);
                 // The stream is truncated above and rebuilt as an xpacket header, the serialized
                 // xmpmeta tree and a trailer. end="w" in the trailer marks the packet as writable
