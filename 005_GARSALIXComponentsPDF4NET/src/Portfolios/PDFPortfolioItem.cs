@@ -61,11 +61,16 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
             {
                 attributes = new PDFPortfolioItemAttributes(attributesDict);
             }
-            // These setters overwrite any dates read from the loaded dictionary with the current
-            // time.
+            // Only dates missing from the loaded dictionary are filled in with the current time.
             DateTime now = DateTime.Now;
-            this.CreationDate = now;
-            this.ModifyDate = now;
+            if (this.CreationDate == DateTime.MinValue)
+            {
+                this.CreationDate = now;
+            }
+            if (this.ModifyDate == DateTime.MinValue)
+            {
+                this.ModifyDate = now;
+            }
         }		/// <summary>
         /// Initializes a new instance of the <see cref="PDFPortfolioItem"/> class.
         /// </summary>
