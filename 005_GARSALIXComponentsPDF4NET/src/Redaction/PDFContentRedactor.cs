@@ -199,7 +199,8 @@ namespace GARSALIX.Components.PDF4NET.Redaction
                 PDFBlockStream contentsBlockTmp = new PDFBlockStream();
                 // rem is the index of the first stream in the current run of collected streams, or
                 // -1 when no run is open; count is how many streams that run holds.
-                for (int i = 0, rem = -1, count = 0; i < contentsContainer.Length; i++)
+                int rem = -1, count = 0;
+                for (int i = 0; i < contentsContainer.Length; i++)
                 {
                     PDFCosStream contentStreamTmp = contentsContainer[i] as PDFCosStream; // try to get the content stream...
                     if (contentStreamTmp != null)
@@ -238,6 +239,8 @@ namespace GARSALIX.Components.PDF4NET.Redaction
                                 contentsContainer.RemoveAt(rem);
                             }
                             contentsContainer.Insert(rem, contentStreamTmp);
+                            // step back so the current stream, now right after the merged one, is parsed next...
+                            i = rem;
                             rem = -1;
                             // Emptying the buffer keeps the next run from carrying data over from
                             // this one.
@@ -260,6 +263,24 @@ namespace GARSALIX.Components.PDF4NET.Redaction
                             }
                         }
                     }
+                }
+                // a run of collected streams at the end of the array is handled the same way...
+                if (contentsBlockTmp.Position > 0)
+                {
+                    contentsBlockTmp.Position = 0;
+                    parser.AttachPane = new PDFBlockStream();
+                    parser.ParseContent(contentsBlockTmp, true, true);
+                    parser.AttachPane.Position = 0;
+
+                    PDFCosStream mergedStream = new PDFCosStream();
+                    mergedStream[PDFNames.Filter] = PDFNames.FlateDecode;
+                    mergedStream.InternalStream = Filter.ConnectQueue(parser.AttachPane);
+
+                    for (; count > 0; count--)
+                    {
+                        contentsContainer.RemoveAt(rem);
+                    }
+                    contentsContainer.Insert(rem, mergedStream);
                 }
             }
             PDFBrush brush = new PDFBrush();
