@@ -71,9 +71,9 @@ namespace GARSALIX.Components.PDF4NET.Services {
 		/// <param name="buffer">A byte array with 4-bytes elements used for buffering.</param>
 		/// <returns>The 16.16 fixed-point value from the stream.</returns>
 		public static double ReadFixed(Stream stream, byte[] buffer){
-			// The value is read unsigned, so negative Fixed values come out as large positives.
+			// The value is read signed, so negative Fixed values keep their sign.
 			// Passing through float also limits precision to about 24 bits.
-			return (float)ReadUInt(stream, buffer) / 65536.0f;
+			return (float)ReadInt(stream, buffer) / 65536.0f;
 		}
 		
 		/// <summary>
