@@ -205,7 +205,7 @@ namespace GARSALIX.Components.PDF4NET.Spatial
 			get
 			{
 				// The setter stores the names S or P, not a boolean.
-				return cosNumberFormat.DisposePartition("/O", false);
+				return cosNumberFormat.QuoteContext("/O", "/S") == "/P";
 			}
 			set
 			{
