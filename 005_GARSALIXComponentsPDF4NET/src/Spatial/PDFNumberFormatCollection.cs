@@ -22,8 +22,7 @@ namespace GARSALIX.Components.PDF4NET.Spatial
 		}
 
 		/// <summary>
-		/// Non-dictionary entries are skipped, yet their index is still passed to the base list, so
-		/// later formats may land at other positions.
+		/// Non-dictionary entries are skipped, and each format is appended to the end of the base list.
 		/// </summary>
 		internal PDFNumberFormatCollection(PDFCosArray array)
 		{
@@ -38,7 +37,7 @@ namespace GARSALIX.Components.PDF4NET.Spatial
 				PDFNumberFormat item = new PDFNumberFormat(dictionary);
 				// The base insert is used so the override does not add the same dictionary to the
 				// array again.
-				base.InsertItem(i, item);
+				base.InsertItem(Count, item);
 			}
 		}
 
@@ -55,8 +54,15 @@ namespace GARSALIX.Components.PDF4NET.Spatial
 
 		protected override void SetItem(int index, PDFNumberFormat viewport)
 		{
-			// Replacing an item does not update the underlying array.
+			// Replacing an item also replaces its dictionary in the underlying array.
+			PDFNumberFormat oldFormat = base[index];
+			int cosIndex = cosArray.IndexOf(oldFormat.CloneServer);
 			base.SetItem(index, viewport);
+			if (cosIndex != -1)
+			{
+				cosArray.Remove(oldFormat.CloneServer);
+				cosArray.Insert(cosIndex, viewport.CloneServer);
+			}
 		}
 
 		protected override void RemoveItem(int index)
