@@ -32,7 +32,7 @@ namespace GARSALIX.Components.PDF4NET.Spatial {
                     PDFViewport pDFViewport = new PDFViewport(pDFCosDictionary);
                     // The base insert is called so the existing array is not touched while it is
                     // being read.
-                    base.InsertItem(i, pDFViewport);
+                    base.InsertItem(this.Count, pDFViewport);
                 }
             }
         }
@@ -53,8 +53,14 @@ namespace GARSALIX.Components.PDF4NET.Spatial {
         }
         
         protected override void SetItem(int index, PDFViewport viewport) {
-            // Only the collection changes; the array keeps the old viewport at that position.
+            // The old viewport's dictionary is replaced in the array at the same position.
+            PDFViewport oldViewport = this[index];
+            int arrayIndex = this.currentContainer.IndexOf(oldViewport.OpenIcon);
             base.SetItem(index, viewport);
+            if (arrayIndex != -1) {
+                this.currentContainer.Remove(oldViewport.OpenIcon);
+                this.currentContainer.Insert(arrayIndex, viewport.OpenIcon);
+            }
         }
         
         protected override void RemoveItem(int index) {
