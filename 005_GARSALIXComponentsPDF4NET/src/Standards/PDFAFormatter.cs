@@ -154,6 +154,8 @@ namespace GARSALIX.Components.PDF4NET.Standards
             // UncheckForm does, checks every XObject again instead of skipping those seen last
             // time.
             m_VisitedXObjects.Clear();
+            m_IsRgbOutputIntent = false;
+            m_IsCmykOutputIntent = false;
 
             // Attachments and optional content are rejected only for PDF/A-1b; the part 2 and 3
             // formats accept both.
@@ -182,7 +184,8 @@ namespace GARSALIX.Components.PDF4NET.Standards
             if (pages != null)
             {
                 int pageIndex = 0;
-                // Only the direct /Kids of the root /Pages node are walked; pageIndex counts every
+                // The /Kids of the root /Pages node are walked, descending into intermediate
+                // nodes; pageIndex counts every
                 // slot, so entries that are not dictionaries still advance the number used in
                 // messages.
                 PDFCosArray kidsArray = pages[PDFNames.Kids] as PDFCosArray;
@@ -191,6 +194,11 @@ namespace GARSALIX.Components.PDF4NET.Standards
                     for (int index = 0; index < kidsArray.Length; index++)
                     {
                         PDFCosDictionary kidPage = kidsArray[index] as PDFCosDictionary;
+                        if (kidPage != null && kidPage[PDFNames.Kids] is PDFCosArray)
+                        {
+                            ValidatePageTreeNode(kidPage, ref pageIndex, isEmbeddedFilesAllowed);
+                            continue;
+                        }
                         if (kidPage != null)
                         {
                             ValidatePageContent(kidPage, pageIndex, isEmbeddedFilesAllowed, m_Format, m_PDFAStandard);
@@ -201,6 +209,25 @@ namespace GARSALIX.Components.PDF4NET.Standards
                         pageIndex++;
                     }
                 }
+            }
+        }
+
+        private void ValidatePageTreeNode(PDFCosDictionary node, ref int pageIndex, bool isEmbeddedFilesAllowed)
+        {
+            PDFCosArray kidsArray = node[PDFNames.Kids] as PDFCosArray;
+            for (int index = 0; index < kidsArray.Length; index++)
+            {
+                PDFCosDictionary kid = kidsArray[index] as PDFCosDictionary;
+                if (kid != null && kid[PDFNames.Kids] is PDFCosArray)
+                {
+                    ValidatePageTreeNode(kid, ref pageIndex, isEmbeddedFilesAllowed);
+                    continue;
+                }
+                if (kid != null)
+                {
+                    ValidatePageContent(kid, pageIndex, isEmbeddedFilesAllowed, m_Format, m_PDFAStandard);
+                }
+                pageIndex++;
             }
         }
 
