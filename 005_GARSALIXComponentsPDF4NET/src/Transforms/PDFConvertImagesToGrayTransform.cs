@@ -62,7 +62,8 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 									// Convert image:
 									PDFCosStream grayImage = ConvertToGray( decodedImage );		
 									// Replace image in resources:
-									xObjects[oper.ImageID] = grayImage;
+									if (grayImage != null)
+										xObjects[oper.ImageID] = grayImage;
 									
 								}
 							}
@@ -167,6 +168,11 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 					}					 
 				}			
 			}
+			else
+			{
+				// Other bit depths are not converted, so the original image is kept.
+				return null;
+			}
 			// Return image:
 			pr.Position = 0;
 			// The output always holds one byte per pixel at 8 bits, even when the source uses 4
@@ -242,6 +248,11 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 					byte gray = (byte)(0.21*workBuffer[0] + 0.72*workBuffer[1] + 0.07*workBuffer[2] + 0.5);					
 					pr.WriteByte(gray);
 				}
+			}
+			else
+			{
+				// Other bit depths are not converted, so the original image is kept.
+				return null;
 			}
 			
 			// Return image:
