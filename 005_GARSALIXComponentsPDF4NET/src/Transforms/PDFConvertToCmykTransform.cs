@@ -123,11 +123,12 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 				}
 				else
 				{
-					// Device space names are resolved directly; any other name is looked up in the
+					// Device space names and Pattern are resolved directly; any other name is looked up in the
 					// current container's /ColorSpace resources. If it is not found, cs stays
 					// null, the operator passes through unchanged and the stacks keep their
 					// previous space.
 					if (csName.Value == "/DeviceRGB" ||
+						csName.Value == "/Pattern" ||
 						csName.Value == "/DeviceCMYK" ||
 						csName.Value == "/DeviceGray")
 					{
@@ -347,7 +348,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 				PDFBeginImageDataOperator op = input as PDFBeginImageDataOperator;
 				// For inline images, gray data is left as is. Data is wrapped in a temporary
 				// stream so the shared image converter can decode it, and the result is stored
-				// back uncompressed because the inline dictionary's filter entry is not updated.
+				// back uncompressed with the inline dictionary's filter entry cleared to match.
 				PDFColorSpace imgCS = PDFColorSpace.CreateFromCosColorSpace(op.ImageDictionary[PDFNames.ColorSpace]);
 				if (imgCS != null)
 				{
@@ -360,6 +361,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 						PDFCosStream img2 = ConvertImageToCmyk(img, imgCS, false);
 						op.ImageData = (img2.DecodedStream as PDFBlockStream).ToArray();
 						op.ImageDictionary[PDFNames.ColorSpace] = img2[PDFNames.ColorSpace];
+						op.ImageDictionary[PDFNames.Filter] = null;
 					}
 				}
 			}
