@@ -304,6 +304,8 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 						PDFCosStream tmpStm = ConvertImageToGray(changedStream, colorSpace, false);
 						inlineImageOperator.ImageData = ((PDFBlockStream)tmpStm.DecodedStream).ToArray();
 						inlineImageOperator.ImageDictionary[PDFNames.ColorSpace] = tmpStm[PDFNames.ColorSpace];
+						inlineImageOperator.ImageDictionary[PDFNames.Filter] = null;
+						inlineImageOperator.ImageDictionary[PDFNames.Decode] = tmpStm[PDFNames.Decode];
 					}
 				}
 			}
@@ -390,7 +392,15 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 			else
 			{
 				PDFVisualImage visualImage = PDFImageDecoder.DecodeImage(input);
-				input = ConverttoBitmap(visualImage, hasTryFilterEncode);
+				if(visualImage.BitsPerComponent == 8)
+				{
+					PDFCosStream grayStream = ConverttoBitmap(visualImage, hasTryFilterEncode);
+					if(input[PDFNames.SMask] != null)
+						grayStream[PDFNames.SMask] = input[PDFNames.SMask];
+					if(input[PDFNames.Mask] is PDFCosStream)
+						grayStream[PDFNames.Mask] = input[PDFNames.Mask];
+					input = grayStream;
+				}
 			}
 
 			return input;
