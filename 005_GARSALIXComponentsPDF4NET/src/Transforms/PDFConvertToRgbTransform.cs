@@ -66,11 +66,13 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 			}
 			else if (input.Type == PDFContentStreamOperatorType.RestoreGraphicsState)
 			{
-				// A restore with no matching save can empty a list, and the next color operator
-				// then indexes past its start, so the content must keep saves and restores
-				// balanced.
-				strokeColorSpaces.RemoveAt(strokeColorSpaces.Count - 1);
-				fillColorSpaces.RemoveAt(fillColorSpaces.Count - 1);
+				// A restore with no matching save leaves the lists as they are, so the bottom
+				// entries stay in force.
+				if (strokeColorSpaces.Count > 1)
+				{
+					strokeColorSpaces.RemoveAt(strokeColorSpaces.Count - 1);
+					fillColorSpaces.RemoveAt(fillColorSpaces.Count - 1);
+				}
 			}
 			else if (input.Type == PDFContentStreamOperatorType.SetStrokeColorSpace || input.Type == PDFContentStreamOperatorType.SetFillColorSpace)
 			{
