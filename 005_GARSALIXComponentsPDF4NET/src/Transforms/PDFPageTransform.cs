@@ -68,14 +68,19 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 
             Setup();
 
-            // A page may hold one stream or an array of streams under Contents; a form XObject or
-            // pattern stream has none, so the container itself is wrapped as a one-element array.
+            // A page may hold one stream or an array of streams under Contents; a single stream is
+            // wrapped as a one-element array, and a form XObject or pattern stream has none, so the
+            // container itself is wrapped as a one-element array.
             PDFCosArray contents = context.ContentStreamContainer[PDFNames.Contents] as PDFCosArray;
             if (contents == null)
             {
 
                 contents = new PDFCosArray();
-                contents.Add(Context.ContentStreamContainer);
+                PDFCosStream singleContents = context.ContentStreamContainer[PDFNames.Contents] as PDFCosStream;
+                if (singleContents != null)
+                    contents.Add(singleContents);
+                else
+                    contents.Add(Context.ContentStreamContainer);
             }
 
             if (contents != null)
