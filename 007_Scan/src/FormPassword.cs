@@ -120,9 +120,9 @@ namespace Scan
                 TextBox1.PasswordChar = (char)0; 
             }
 
-            // When both boxes hold the same text, the dialog starts as accepted; any edit of
+            // When both boxes hold the same non-empty text, the dialog starts as accepted; any edit of
             // TextBox1 revokes that.
-            if (Microsoft.VisualBasic.Strings.StrComp(TextBox1.Text, TextBox2.Text, Microsoft.VisualBasic.CompareMethod.Binary) == 0)
+            if (TextBox1.Text + "" != "" && Microsoft.VisualBasic.Strings.StrComp(TextBox1.Text, TextBox2.Text, Microsoft.VisualBasic.CompareMethod.Binary) == 0)
             {
                 Label1.Text = "Password";
                 Tag = "OK";
