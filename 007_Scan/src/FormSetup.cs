@@ -418,6 +418,8 @@ namespace Scan
                                 resxString = templatearray2[i];
                                 if (Operators.CompareString(resxString, "", false) != 0)
                                     resSetupFile.AddResource("Template" + Conversions.ToString(i), resxString);
+                                else
+                                    resSetupFile.AddResource("Template" + Conversions.ToString(i), "");
                             }
                             // Record layout, matching the indexes read back in
                             // ComboBox1_SelectedIndexChanged: name, left, top, width, height,
@@ -445,6 +447,8 @@ namespace Scan
                                 resxString = templatearray2[i];
                                 if (Operators.CompareString(resxString, "", false) != 0)
                                     resSetupFile.AddResource("Template" + Conversions.ToString(i), resxString);
+                                else
+                                    resSetupFile.AddResource("Template" + Conversions.ToString(i), "");
                             }
                             resSetupFile.Close();
                             var withBlock = ComboBox1;
@@ -632,9 +636,11 @@ namespace Scan
                     resxString = templatearray2[i];
                     if (Operators.CompareString(resxString, "", false) != 0)
                         resSetupFile.AddResource("Template" + Conversions.ToString(i), resxString);
+                    else
+                        resSetupFile.AddResource("Template" + Conversions.ToString(i), "");
                 }
-                // An empty entry is written for the deleted slot, unlike savesetup5, which skips
-                // empty slots. This keeps the later presets at their positions on the next read.
+                // An empty entry is written for the deleted slot. This keeps the later presets at
+                // their positions on the next read.
                 resSetupFile.AddResource("Template" + Conversions.ToString(ComboBox1.SelectedIndex), "");
                 index12 = checked(ComboBox1.SelectedIndex + 1);
                 int switchExpr = 12;
@@ -643,6 +649,8 @@ namespace Scan
                     resxString = templatearray2[i];
                     if (Operators.CompareString(resxString, "", false) != 0)
                         resSetupFile.AddResource("Template" + Conversions.ToString(i), resxString);
+                    else
+                        resSetupFile.AddResource("Template" + Conversions.ToString(i), "");
                 }
                 resSetupFile.Close();
                 templatearray2[ComboBox1.SelectedIndex] = "";
@@ -899,9 +907,9 @@ namespace Scan
                                 objectValue = (DictionaryEntry)(withBlock.Current == null ? entry : withBlock.Current);
                             }
                             // Slots are filled by position in the file, not by the number in the
-                            // "TemplateN" key, so slot i gets the i-th entry read. savesetup5 does
-                            // not write empty slots, so after a reload any later presets move down
-                            // to the lower numbers. Any exception, including one from a thirteenth
+                            // "TemplateN" key, so slot i gets the i-th entry read. savesetup5 writes
+                            // empty slots as empty entries, so presets keep their numbers after a
+                            // reload. Any exception, including one from a thirteenth
                             // entry indexing past the array, ends the read and keeps the slots
                             // filled so far.
                             templatearray2[i] = objectValue.Value.ToString();
