@@ -93,11 +93,11 @@ namespace GARSALIX.Applications.PDFXplorer
                             cnvID = new ConfigAttribute(wholeID[0]);
                             break;
                         case 3:
-                            // Each component is scaled by 100 and rounded to the nearest byte.
-                            // Example: 0.5 becomes (byte)(50.5), which is 50, and 0.996 becomes
-                            // (byte)(100.1), which is 100. Values above 2.55 overflow the byte
+                            // Each component is scaled by 255 and rounded to the nearest byte.
+                            // Example: 0.5 becomes (byte)(128.0), which is 128, and 1.0 becomes
+                            // (byte)(255.5), which is 255. Values above 1.0 may overflow the byte
                             // cast.
-                            cnvID = new ConditionContext((byte)(wholeID[0] * 100.0 + 0.5), (byte)(wholeID[1] * 100.0 + 0.5), (byte)(wholeID[2] * 100.0 + 0.5));
+                            cnvID = new ConditionContext((byte)(wholeID[0] * 255.0 + 0.5), (byte)(wholeID[1] * 255.0 + 0.5), (byte)(wholeID[2] * 255.0 + 0.5));
                             break;
                         case 4:
                             cnvID = new StubQueue(wholeID[0], wholeID[1], wholeID[2], wholeID[3]);
@@ -156,8 +156,8 @@ namespace GARSALIX.Applications.PDFXplorer
                             break;
                         case 3:
                             // The scaling here matches ShowConnection: each component is
-                            // multiplied by 100 and rounded to a byte.
-                            cnvID = new ConditionContext((byte)(wholeID[0] * 100.0 + 0.5), (byte)(wholeID[1] * 100.0 + 0.5), (byte)(wholeID[2] * 100.0 + 0.5));
+                            // multiplied by 255 and rounded to a byte.
+                            cnvID = new ConditionContext((byte)(wholeID[0] * 255.0 + 0.5), (byte)(wholeID[1] * 255.0 + 0.5), (byte)(wholeID[2] * 255.0 + 0.5));
                             break;
                         case 4:
                             cnvID = new StubQueue(wholeID[0], wholeID[1], wholeID[2], wholeID[3]);
@@ -392,7 +392,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 pw_sharedMemory.WriteAttributeString(LineManager.ExtractControl(628487), this.ShowConnection.JoinStub().AddControl());
             }
             pw_sharedMemory.WriteAttributeString(LineManager.ExtractControl(628728), this.IncreasePage);
-            pw_sharedMemory.WriteAttributeString(LineManager.ExtractControl(639016), this.ProcessImage.ToString());
+            pw_sharedMemory.WriteAttributeString(LineManager.ExtractControl(639016), this.ProcessImage.ToString(System.Globalization.CultureInfo.InvariantCulture));
             pw_sharedMemory.WriteAttributeString(LineManager.ExtractControl(639025), this.JoinNode.ToString());
             pw_sharedMemory.WriteAttributeString(LineManager.ExtractControl(639034), this.SelectPage.ToString());
             pw_sharedMemory.WriteAttributeString(LineManager.ExtractControl(628823), this.BuildBookmark.ToString());
@@ -425,8 +425,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 ReferenceType attributeInfo = lastWindow[AspectSettings.outputInitialized] as ReferenceType;
                 if (attributeInfo != null)
                 {
-                    // Only even positions are read, so entries at odd positions are skipped.
-                    for (int suppressID = 0; suppressID < attributeInfo.JoinTextFile; suppressID += 2)
+                    // Every position is read in turn.
+                    for (int suppressID = 0; suppressID < attributeInfo.JoinTextFile; suppressID += 1)
                     {
                         windowID = attributeInfo[suppressID] as GroupEditor;
                         if (windowID != null)
