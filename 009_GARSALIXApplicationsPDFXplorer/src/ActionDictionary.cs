@@ -59,9 +59,9 @@ namespace GARSALIX.Applications.PDFXplorer
         internal override MenuTree BuildFile(List<MenuItemEventArgs> timeArray, int lineDepth, int keyList, int logicalAttribute)
         {
             // Calculate the numbers of blocks per row and column, ceiling division
-            int beta1 = Math.Min(musicConnection, timeArray.Count);
-            // Ceiling division, e.g. 7 nodes at 3 per row give 3 rows. An empty list makes beta1
-            // zero and this division throws.
+            int beta1 = Math.Max(1, Math.Min(musicConnection, timeArray.Count));
+            // Ceiling division, e.g. 7 nodes at 3 per row give 3 rows. beta1 is at least 1, so an
+            // empty list gives zero rows.
             int beta2 = (timeArray.Count + beta1 - 1) / beta1;
 
             musicList = new int[beta1];
@@ -111,7 +111,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 jCol += musicList[h];
             }
             // Use the row and column sums plus separation for total size
-            int totalWidth = 4;
+            int totalWidth = 0;
             for (int i=0; i < musicList.Length; ++i)
             {
                 totalWidth += musicList[i];
