@@ -49,7 +49,7 @@ namespace GARSALIX.Applications.PDFXplorer {
         }
 
         internal override MenuTree BuildFile(List<MenuItemEventArgs> keywordsID, int windowAvailable, int firstCategory, int lastHandler) {
-            int num = Math.Min(this.lastHandler, keywordsID.Count);
+            int num = Math.Max(1, Math.Min(this.lastHandler, keywordsID.Count));
             // Row count by ceiling division. For example, 7 items in 3 columns give 3 rows.
             int num2 = (keywordsID.Count + num - QueueHelper.SearchFile(59525)) / num;
             // Unlike ProcessStream, windowAvailable here is indexed by row and firstCategory by
