@@ -107,7 +107,7 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// horizontal and vertical spacing.
         /// </summary>
         internal override MenuTree BuildFile(List<MenuItemEventArgs> keywordsID, int windowAvailable, int firstCategory, int lastHandler) {
-            int num = Math.Min(this.keywordsID, keywordsID.Count);
+            int num = Math.Max(1, Math.Min(this.keywordsID, keywordsID.Count));
             // Ceiling division: 10 items with 4 per row gives 3 rows.
             int num2 = (keywordsID.Count + num - QueueHelper.SearchFile(59357)) / num;
             this.windowAvailable = new int[num];
