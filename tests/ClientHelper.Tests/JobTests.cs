@@ -113,6 +113,25 @@ namespace ClientHelper.Tests
         }
 
         [Fact]
+        public void MetadataReportOnAPickedFolderWithSubfoldersListsEachEntryOnce()
+        {
+            using (var helper = new HelperClient())
+            {
+                var status = helper.Run(Report("Entries", "text", "[{'DisplayName':'Name','Column':'Name'},{'DisplayName':'Folder','Column':'ParentPath'}]",
+                    "EntryIDs", "2", "IncludeSubfolders", "true"));
+                helper.Send("Exit");
+
+                Assert.Equal("Done", status["State"]);
+                Assert.Equal("Name,Folder\n" +
+                    "Finance,\\\n" +
+                    "Archive,\\Finance\n" +
+                    "Invoice 1001,\\Finance\n" +
+                    "Invoice 1002,\\Finance\n" +
+                    "\"Note, \"\"old\"\"\",\\Finance\\Archive\n", File.ReadAllText(status["OutputFilePath0"]));
+            }
+        }
+
+        [Fact]
         public void UserEffectiveRightsReportExpandsGroups()
         {
             using (var helper = new HelperClient())
