@@ -34,6 +34,25 @@ namespace ClientHelper.Tests
             Assert.Equal(-2, new StreamString(new MemoryStream(new byte[] { 0xFF, 0xFF, 0xFF, 0xFE })).ReadInt());
         }
 
+        private class ChunkedStream : MemoryStream
+        {
+            public ChunkedStream(byte[] bytes) : base(bytes) { }
+
+            public override int Read(byte[] buffer, int offset, int count)
+            {
+                return base.Read(buffer, offset, Math.Min(count, 1000));
+            }
+        }
+
+        [Fact]
+        public void StreamStringReadsAStringThatArrivesInChunks()
+        {
+            var stream = new MemoryStream();
+            string text = new string('x', 3000);
+            new StreamString(stream).WriteString(text);
+            Assert.Equal(text, new StreamString(new ChunkedStream(stream.ToArray())).ReadString());
+        }
+
         [Fact]
         public void UtilConversions()
         {
