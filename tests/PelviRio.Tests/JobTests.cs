@@ -225,5 +225,15 @@ namespace PelviRio.Tests
             Assert.Equal("imported", repo.Signatures[33].Single().Comment);
             Assert.Equal("true", csa.IsDefaultThumbprintValid("auto"));
         }
+
+        [Fact]
+        public void Job7_ConfigureDialogShowsEachNameBesideItsCaption()
+        {
+            using (var d = new ConfigureAutoSignCertDialog("auto", null, "", null))
+            {
+                Assert.Equal(Ui.Get<Label>(d, "lblSignedByValue").Top, Ui.Get<Label>(d, "lblSignedBy").Top);
+                Assert.Equal(Ui.Get<Label>(d, "lblIssuedByValue").Top, Ui.Get<Label>(d, "lblIssuedBy").Top);
+            }
+        }
     }
 }
