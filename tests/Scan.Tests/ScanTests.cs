@@ -134,6 +134,54 @@ public class ScanTests : IDisposable
     }
 
     [Fact]
+    public void PresetsKeepTheirSlotsAfterADelete()
+    {
+        WithMain(main =>
+        {
+            FormSetup setup = null;
+            Action<int> pick = n =>
+            {
+                if (setup == null || setup.IsDisposed)
+                {
+                    setup = OpenSetup(main);
+                    setup.TabControl1.SelectedIndex = 0;
+                }
+                setup.ComboBox1.SelectedIndex = n;
+            };
+            Action<int, string> save = (n, name) =>
+            {
+                pick(n);
+                setup.TextBoxDescription.Text = name;
+                setup.TextBoxResolution.Text = "300";
+                Ok();
+                setup.ButtonSaveSetup.PerformClick();
+            };
+            Action<int> delete = n =>
+            {
+                pick(n);
+                When<Form>(f => f.DialogResult = DialogResult.Yes, f => f.Text == "Delete Template Item");
+                When<Form>(f => f.Close(), f => f.GetType().Name == "MessageBoxForm" && f.Text == "Setup");
+                setup.ButtonDelete.PerformClick();
+            };
+            Func<object[]> labels = () => setup.ComboBox1.Items.Cast<object>().Skip(1).Take(3).ToArray();
+            save(1, "A");
+            save(2, "B");
+            save(3, "C");
+            delete(2);
+            save(1, "A2");
+            pick(0);
+            Assert.Equal(new object[] { "A2", "Scanning preset # 2", "C" }, labels());
+
+            delete(1);
+            setup.Close();
+            pick(3);
+            Assert.Equal(new object[] { "Scanning preset # 1", "Scanning preset # 2", "C" }, labels());
+            Assert.Equal("C", setup.TextBoxDescription.Text);
+            setup.ButtonClose.PerformClick();
+        });
+    }
+
+    [Fact]
     public void OtherSettingsRoundTripThroughTheMainForm()
     {
         WithMain(main =>
