@@ -660,9 +660,9 @@ namespace GARSALIX.Components.PDF4NET.Forms
             }
             else if (info.UnregisterDisk != long.MaxValue)
             {
-                ReadOnly = ((info.UnregisterDisk & 1L) == 1L);
-                Required = ((info.UnregisterDisk & 2L) == 2L);
-                Export = !((info.UnregisterDisk & 4L) == 4L);
+                ReadOnly = ReadOnly || ((info.UnregisterDisk & 1L) == 1L);
+                Required = Required || ((info.UnregisterDisk & 2L) == 2L);
+                Export = Export && !((info.UnregisterDisk & 4L) == 4L);
             }
             if (info.CleanProject != long.MaxValue)
             {
