@@ -409,22 +409,22 @@ namespace GARSALIX.Components.PDF4NET.Forms
 
 			if (fdfTreeNode.UnregisterDisk != Int64.MaxValue)
 			{
-				Multiline = (fdfTreeNode.UnregisterDisk & (0x1000)) == (0x1000);
-				Password = (fdfTreeNode.UnregisterDisk & (0x2000)) == (0x2000);
-				SpellCheck = !((fdfTreeNode.UnregisterDisk & (0x400000)) == (0x400000));
-				Scroll = !((fdfTreeNode.UnregisterDisk & (0x800000)) == (0x800000));
-				Comb = ((fdfTreeNode.UnregisterDisk & (0x1000000)) == (0x1000000));
+				Multiline = Multiline || (fdfTreeNode.UnregisterDisk & (0x1000)) == (0x1000);
+				Password = Password || (fdfTreeNode.UnregisterDisk & (0x2000)) == (0x2000);
+				SpellCheck = SpellCheck && !((fdfTreeNode.UnregisterDisk & (0x400000)) == (0x400000));
+				Scroll = Scroll && !((fdfTreeNode.UnregisterDisk & (0x800000)) == (0x800000));
+				Comb = Comb || ((fdfTreeNode.UnregisterDisk & (0x1000000)) == (0x1000000));
 			}
 
 			// Bits present in ClearFlags turn options off. The clear set runs after the changed
 			// set, so its result wins.
 			if (fdfTreeNode.CleanProject != Int64.MaxValue)
 			{
-				Multiline = !((fdfTreeNode.CleanProject & (0x1000)) == (0x1000));
-				Password = !((fdfTreeNode.CleanProject & (0x2000)) == (0x2000));
-				SpellCheck = (fdfTreeNode.CleanProject & (0x400000)) == (0x400000);
-				Scroll = (fdfTreeNode.CleanProject & (0x800000)) == (0x800000);
-				Comb = !((fdfTreeNode.CleanProject & (0x1000000)) == (0x1000000));
+				Multiline = Multiline && !((fdfTreeNode.CleanProject & (0x1000)) == (0x1000));
+				Password = Password && !((fdfTreeNode.CleanProject & (0x2000)) == (0x2000));
+				SpellCheck = SpellCheck || (fdfTreeNode.CleanProject & (0x400000)) == (0x400000);
+				Scroll = Scroll || (fdfTreeNode.CleanProject & (0x800000)) == (0x800000);
+				Comb = Comb && !((fdfTreeNode.CleanProject & (0x1000000)) == (0x1000000));
 			}
 		}
     /// <summary>
