@@ -122,17 +122,17 @@ namespace GARSALIX.Components.PDF4NET.Forms
             }
             if (info.UnregisterDisk != long.MaxValue)
             {
-                Editable = (info.UnregisterDisk & 262144L) == 262144L;
-                Sort = (info.UnregisterDisk & 524288L) == 524288L;
-                EnableSpellCheck = !((info.UnregisterDisk & 4194304L) == 4194304L);
-                CommitOnSelectionChange = (info.UnregisterDisk & 67108864L) == 67108864L;
+                Editable = Editable || (info.UnregisterDisk & 262144L) == 262144L;
+                Sort = Sort || (info.UnregisterDisk & 524288L) == 524288L;
+                EnableSpellCheck = EnableSpellCheck && !((info.UnregisterDisk & 4194304L) == 4194304L);
+                CommitOnSelectionChange = CommitOnSelectionChange || (info.UnregisterDisk & 67108864L) == 67108864L;
             }
             if (info.CleanProject != long.MaxValue)
             {
-                Editable = !((info.CleanProject & 262144L) == 262144L);
-                Sort = !((info.CleanProject & 524288L) == 524288L);
-                EnableSpellCheck = (info.CleanProject & 4194304L) == 4194304L;
-                CommitOnSelectionChange = !((info.CleanProject & 67108864L) == 67108864L);
+                Editable = Editable && !((info.CleanProject & 262144L) == 262144L);
+                Sort = Sort && !((info.CleanProject & 524288L) == 524288L);
+                EnableSpellCheck = EnableSpellCheck || (info.CleanProject & 4194304L) == 4194304L;
+                CommitOnSelectionChange = CommitOnSelectionChange && !((info.CleanProject & 67108864L) == 67108864L);
             }
         }
     }
