@@ -253,11 +253,11 @@ namespace GARSALIX.Components.PDF4NET.Forms {
 			}
 
             if (parentElement.UnregisterDisk != long.MaxValue) {
-				this.NoToggleToOff = (parentElement.UnregisterDisk & 16384L) == 16384L;
+				this.NoToggleToOff = this.NoToggleToOff || (parentElement.UnregisterDisk & 16384L) == 16384L;
 			}
 
 			if (parentElement.CleanProject != long.MaxValue) {
-				this.NoToggleToOff = !((parentElement.CleanProject & 16384L) == 16384L);
+				this.NoToggleToOff = this.NoToggleToOff && !((parentElement.CleanProject & 16384L) == 16384L);
 			}
 		}
 
