@@ -648,11 +648,15 @@ namespace GARSALIX.Components.PDF4NET.Forms
 					cosDictionary[PDFNames.DR] = dr;
 				}
 
-				// Replaces the whole Font resource dictionary, so only the current font remains in
-				// DR.
-				PDFCosDictionary fontDictionary = new PDFCosDictionary();
+				// The font is added to the existing Font resource dictionary, so the fonts already
+				// listed in DR stay.
+				PDFCosDictionary fontDictionary = dr[PDFNames.Font] as PDFCosDictionary;
+				if (fontDictionary == null)
+				{
+					fontDictionary = new PDFCosDictionary();
+					dr[PDFNames.Font] = fontDictionary;
+				}
 				fontDictionary[font.ResourceName] = font.FontDictionary;
-				dr[PDFNames.Font] = fontDictionary;
 			}
 		}
 
