@@ -67,10 +67,12 @@ public class PDFListBoxWidget : PDFFieldWidget
 			defaultResources = new PDFCosDictionary();
 			FindFunction[PDFNames.DR] = defaultResources;
 		}
-		// DR/Font is replaced with a dictionary holding just this font, which drops any fonts that
-		// were listed before.
-		var defaultFonts = new PDFCosDictionary();
-		defaultResources[PDFNames.Font] = defaultFonts;
+		// This font is added to DR/Font, so any fonts that were listed before stay.
+		if (defaultResources[PDFNames.Font] is not PDFCosDictionary defaultFonts)
+		{
+			defaultFonts = new PDFCosDictionary();
+			defaultResources[PDFNames.Font] = defaultFonts;
+		}
 		defaultFonts[Font.DisableCondition] = Font.PublishDatabase;
 
 		string text = RegisterWindow(Font, TextColor);
