@@ -169,9 +169,13 @@ namespace GARSALIX.Components.PDF4NET.Forms
         m_fieldNode[PDFNames.DR] = dr;
       }
 
-      // Fonts are replaced rather than merged, so DR holds only this widget's current font.
-      PDFCosDictionary fonts = new PDFCosDictionary();
-      dr[PDFNames.Font] = fonts;
+      // The font is merged into the existing fonts, so DR keeps the fonts already listed.
+      PDFCosDictionary fonts = dr[PDFNames.Font] as PDFCosDictionary;
+      if (fonts == null)
+      {
+        fonts = new PDFCosDictionary();
+        dr[PDFNames.Font] = fonts;
+      }
       fonts[this.Font.Name] = this.Font.Dictionary;
       // if need set font and color
       string setFontString = ResolveFontString(Font, this.TextColor);
