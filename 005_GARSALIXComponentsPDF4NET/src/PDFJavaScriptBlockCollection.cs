@@ -158,15 +158,15 @@ namespace GARSALIX.Components.PDF4NET
 
 		internal void OpenIcon()
 		{
-			// Bubble sort by name; each swap goes through SetItem, which also rewrites the pair in
-			// the flat list. A null name throws on comparison.
+			// Bubble sort by name in ordinal order; each swap goes through SetItem, which also
+			// rewrites the pair in the flat list.
 			bool sorted = false;
 			while (!sorted)
 			{
 				sorted = true;
 				for (int i = 0; i < this.Count - 1; i++)
 				{
-					if (this[i].Name.CompareTo(this[i + 1].Name) > 0)
+					if (String.CompareOrdinal(this[i].Name, this[i + 1].Name) > 0)
 					{
 						PDFJavaScriptBlock temp = this[i];
 						this[i] = this[i + 1];
