@@ -241,6 +241,34 @@ namespace PDF4NET.Tests
             Assert.Contains("Jane Doe", System.Text.Encoding.ASCII.GetString(fdf.ToArray()));
         }
 
+        private static PDFFixedDocument TextFields(params string[] names)
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFPage page = document.Pages.Add();
+            for (int i = 0; i < names.Length; i++)
+            {
+                PDFTextBoxField field = new PDFTextBoxField(names[i]);
+                field.Widgets[0].DisplayRectangle = new PDFDisplayRectangle(50, 50 + 30 * i, 200, 20);
+                page.Fields.Add(field);
+            }
+            return document;
+        }
+
+        [Fact]
+        public void XmlFormDataOfSpacedFieldNamesIsExportedAndImportedBack()
+        {
+            PDFFixedDocument source = TextFields("city", "First Name");
+            ((PDFTextBoxField)source.Form.Fields["city"]).Text = "Lisbon";
+            ((PDFTextBoxField)source.Form.Fields["First Name"]).Text = "Jane";
+            MemoryStream xml = new MemoryStream();
+            source.Form.ExportData(xml, PDFFormDataFormat.XML, "form.pdf");
+
+            PDFFixedDocument target = TextFields("city", "First Name");
+            target.Form.ImportData(new MemoryStream(xml.ToArray()), PDFFormDataFormat.XML);
+            Assert.Equal("Lisbon", ((PDFTextBoxField)target.Form.Fields["city"]).Text);
+            Assert.Equal("Jane", ((PDFTextBoxField)target.Form.Fields["First Name"]).Text);
+        }
+
         [Fact]
         public void RadioGroupKeepsItsValueAndSelectsOneButton()
         {
