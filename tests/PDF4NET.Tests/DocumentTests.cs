@@ -270,6 +270,22 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void FdfClearFlagsClearOnlyTheFlagsTheyName()
+        {
+            PDFFixedDocument document = TextFields("city");
+            PDFTextBoxField field = (PDFTextBoxField)document.Form.Fields["city"];
+            field.ReadOnly = true;
+            string fdf = "%FDF-1.2\n1 0 obj\n<< /FDF << /Fields [ << /T (city) /V (Lisbon) /ClrFf 1 >> ] >> >>\nendobj\n" +
+                "trailer\n<< /Root 1 0 R >>\n%%EOF\n";
+            document.Form.ImportData(new MemoryStream(System.Text.Encoding.ASCII.GetBytes(fdf)), PDFFormDataFormat.FDF);
+
+            Assert.Equal("Lisbon", field.Text);
+            Assert.False(field.ReadOnly);
+            Assert.False(field.Required);
+            Assert.False(field.Multiline);
+        }
+
+        [Fact]
         public void RadioGroupKeepsItsValueAndSelectsOneButton()
         {
             PDFFixedDocument document = new PDFFixedDocument();
