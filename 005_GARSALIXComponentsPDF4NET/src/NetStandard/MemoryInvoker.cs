@@ -223,13 +223,6 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     image.DpiY = (image.Height * 72.0) / image.DisplayHeight;
                 }
-                // One CR byte after the inline image header is consumed, and an LF directly after
-                // it is consumed too. This way a CR LF pair is not taken as the first bytes of the
-                // image data.
-                if (messageHandle.ResolvePartition.ReadByte() == 13 && messageHandle.ResolvePartition.Peek()==10)
-                {
-                    messageHandle.ResolvePartition.ReadByte();
-                }
                 // When the inline data can be read, its stream, colour space and depth are used.
                 // Otherwise those fields are filled from the header alone.
                 PDFVisualImage image2 = HandleInlineImage(new PDFContentStreamContainer(context as PDFCosDictionaryContainer), info, firstColor, null);
