@@ -129,6 +129,25 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void BatesNumberAddedToALoadedDocumentIsRemoved()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add();
+            document = Reopen(document);
+            PDFBatesNumberProvider provider = new PDFBatesNumberProvider();
+            provider.Prefix = "DOC";
+            PDFBatesNumberAppearance appearance = new PDFBatesNumberAppearance();
+            appearance.Font = new PDFStandardFont(PDFStandardFontFace.Helvetica, 8);
+            appearance.Brush = new PDFBrush(new PDFRgbColor(0, 0, 0));
+            appearance.Location = new PDFPoint(20, 20);
+
+            PDFBatesNumber.WriteBatesNumber(document, provider, appearance);
+            PDFBatesNumber.RemoveBatesNumber(document.Pages[0]);
+
+            Assert.DoesNotContain("DOC", new PDFContentExtractor(document.Pages[0]).ExtractText());
+        }
+
+        [Fact]
         public void PortfolioKeepsItsItems()
         {
             PDFPortfolio portfolio = new PDFPortfolio();
