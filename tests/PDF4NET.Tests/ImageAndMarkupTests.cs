@@ -89,6 +89,21 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void InlineImageDataKeepsALeadingLineFeed()
+        {
+            // One separator byte follows ID; the four samples start with a line feed (0x0A).
+            PDFFixedDocument document = new PDFFixedDocument(new MemoryStream(TestImages.OnePagePdf(
+                "q 40 0 0 10 50 50 cm BI /W 4 /H 1 /CS /G /BPC 8 ID \n 0@ EI Q")));
+
+            PDFVisualImage image = Assert.Single(new PDFContentExtractor(document.Pages[0]).ExtractImages(true));
+
+            byte[] samples = new byte[4];
+            image.ImageStream.Position = 0;
+            Assert.Equal(4, image.ImageStream.Read(samples, 0, 4));
+            Assert.Equal(new byte[] { 0x0A, 0x20, 0x30, 0x40 }, samples);
+        }
+
+        [Fact]
         public void Jpeg2000ImagesStopAtTheCodecLicenceCheck()
         {
             // A 16x16 RGB JPEG 2000 codestream. The codec refuses the library's licence key before it reads
