@@ -189,6 +189,17 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void SearchHitInsideALineReadsItsFont()
+        {
+            PDFFixedDocument document = Reopen(OneLine("The quick brown fox"), null, null);
+
+            PDFTextSearchResultCollection results = new PDFContentExtractor(document.Pages[0]).SearchText("brown");
+
+            // The hit is a part of the drawn run; Helvetica is not embedded.
+            Assert.Null(results[0].TextRuns[0].GetEmbeddedFontData());
+        }
+
+        [Fact]
         public void ShapesAndImagesAreDrawn()
         {
             PDFFixedDocument document = new PDFFixedDocument();
