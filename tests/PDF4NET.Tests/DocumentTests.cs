@@ -200,6 +200,21 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void ShortScriptAfterALongOneReadsBack()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add();
+            PDFJavaScriptBlock block = new PDFJavaScriptBlock("app.alert('A script longer than thirty-two bytes');");
+            block.Name = "start";
+            document.JavaScriptBlocks.Add(block);
+            block.SourceCode = "app.alert(1);";
+
+            PDFFixedDocument reopened = Reopen(document, null, null);
+
+            Assert.Equal("app.alert(1);", reopened.JavaScriptBlocks[0].SourceCode);
+        }
+
+        [Fact]
         public void ShapesAndImagesAreDrawn()
         {
             PDFFixedDocument document = new PDFFixedDocument();
