@@ -163,6 +163,24 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void XmpElementInADefaultNamespaceSurvivesTheInformationUpdate()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add();
+            document.DocumentInformation = new PDFDocumentInformation();
+            document.DocumentInformation.Title = "Report";
+            PDFXmpMetadata metadata = new PDFXmpMetadata();
+            metadata.Metadata = "<x:xmpmeta xmlns:x='adobe:ns:meta/'><rdf:RDF xmlns:rdf='http://www.w3.org/1999/02/22-rdf-syntax-ns#'>" +
+                "<rdf:Description rdf:about=''><note xmlns='http://example.org/ns/'>kept</note></rdf:Description></rdf:RDF></x:xmpmeta>";
+            document.XmpMetadata = metadata;
+
+            string xmp = Reopen(document).XmpMetadata.Metadata;
+
+            Assert.Contains("<note xmlns=\"http://example.org/ns/\">kept</note>", xmp);
+            Assert.Contains(">Report<", xmp);
+        }
+
+        [Fact]
         public void PortfolioKeepsItsItems()
         {
             PDFPortfolio portfolio = new PDFPortfolio();
