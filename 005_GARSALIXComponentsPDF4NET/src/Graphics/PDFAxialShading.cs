@@ -270,7 +270,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		/// </summary>
 		internal override void ResolveDisk()
 		{
-			if ( this.ColorSpace.Type == PDFColorSpaceType.Rgb )
+			if ( this.ColorSpace.Type == PDFColorSpaceType.Rgb && mFunction != null )
 			{
 				mFunction.ResolveDisk( this.ColorSpace );
 				this.ColorSpace = new PDFGrayColorSpace();
