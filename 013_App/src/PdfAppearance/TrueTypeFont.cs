@@ -465,13 +465,20 @@ namespace PdfAppearance
 					for (int subHeader = 0; subHeader <= maxSubHeader; subHeader++)
 					{
 						int firstCode = firstCodes[subHeader];
-						stream.Seek(rangeOffsetPositions[subHeader] + idRangeOffsets[subHeader], SeekOrigin.Begin);
-						for (int entry = 0; entry < entryCounts[subHeader]; entry++)
+						for (int highByte = 0; highByte < subHeaderKeys.Length; highByte++)
 						{
-							int charCode = (subHeader * 8 << 8) + (firstCode + entry);
-							int glyphId = CidGidReader.ReadUInt16(stream, readBuffer);
-							glyphId += (int)((long)idDeltas[subHeader] % 65536L);
-							cmapTable.charMaps[j].glyphMap[(ushort)charCode] = glyphId;
+							if (subHeader == 0 ? highByte != 0 : subHeaderKeys[highByte] / 8 != subHeader)
+							{
+								continue;
+							}
+							stream.Seek(rangeOffsetPositions[subHeader] + idRangeOffsets[subHeader], SeekOrigin.Begin);
+							for (int entry = 0; entry < entryCounts[subHeader]; entry++)
+							{
+								int charCode = (highByte << 8) + (firstCode + entry);
+								int glyphId = CidGidReader.ReadUInt16(stream, readBuffer);
+								glyphId += (int)((long)idDeltas[subHeader] % 65536L);
+								cmapTable.charMaps[j].glyphMap[(ushort)charCode] = glyphId;
+							}
 						}
 					}
 					break;
@@ -531,10 +538,14 @@ namespace PdfAppearance
 							ushort glyphId = 0;
 							if (idRangeOffsets[segment] > 0)
 							{
-								int glyphIndex = ((idRangeOffsets[segment] + (segment + 1) * 2) / 2 - (segmentCount + 1) + (code - startCodes[segment]) + idDeltas[segment]) % 65536;
+								int glyphIndex = ((idRangeOffsets[segment] + (segment + 1) * 2) / 2 - (segmentCount + 1) + (code - startCodes[segment])) % 65536;
 								if (glyphIndex >= 0 && glyphIndex < glyphIdArray.Length)
 								{
 									glyphId = glyphIdArray[glyphIndex];
+									if (glyphId != 0)
+									{
+										glyphId = (ushort)((glyphId + idDeltas[segment]) % 65536);
+									}
 								}
 							}
 							else
