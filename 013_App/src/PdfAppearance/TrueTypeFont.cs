@@ -854,7 +854,7 @@ namespace PdfAppearance
 			{
 				return Mivoza.Pdf.Core.Encodings.PdfFontEncoding.Unicode;
 			}
-			if (platformId == 0 && encodingId == -1)
+			if (platformId == 0)
 			{
 				return Mivoza.Pdf.Core.Encodings.PdfFontEncoding.Unicode;
 			}
