@@ -50,7 +50,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
          AddSymbol('1', 1, 1, 1, 1, 2, 1, 3);
          AddSymbol('2', 2, 1, 1, 1, 3, 1, 2);
          AddSymbol('3', 3, 1, 1, 1, 4, 1, 1);
-         AddSymbol('4', 4, 1, 2, 1, 1, 1, 2);
+         AddSymbol('4', 4, 1, 2, 1, 1, 1, 3);
          AddSymbol('5', 5, 1, 2, 1, 2, 1, 2);
          AddSymbol('6', 6, 1, 2, 1, 3, 1, 1);
          AddSymbol('7', 7, 1, 1, 1, 1, 1, 4);
