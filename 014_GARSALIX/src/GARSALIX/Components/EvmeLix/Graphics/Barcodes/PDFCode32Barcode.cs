@@ -198,9 +198,9 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				builder.Insert(0, numericBase32[charPosition]);
 			}
 
-			// A "0" is always prepended. For "123456788" the loop gives "3PRM8N", so this returns
-			// "03PRM8N". An all-zero input skips the loop and returns just "0".
-			return "0" + builder.ToString();
+			// The result is left-padded with "0" to six characters. For "123456788" the loop gives
+			// "3PRM8N", which is returned as it is. An all-zero input skips the loop and returns "000000".
+			return builder.ToString().PadLeft(6, '0');
 		}
 
 		#endregion
