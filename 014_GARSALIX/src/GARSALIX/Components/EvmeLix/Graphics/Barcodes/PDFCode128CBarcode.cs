@@ -161,25 +161,33 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				// The weighted sum starts with the start symbol's value at weight 1.
 				int total=startSymbol.GetValue(); //start symbol checksum
 				string dataChecksum=GetDataForChecksum();
-				// An odd-length string is left-padded with "0" so pairs line up with
+				// An odd count of digits is left-padded with "0" so pairs line up with
 				// GetDataToEncode; "123" is summed as "01","23".
-				if(dataChecksum.Length%2==1)
+				if(dataChecksum.Replace("ð","").Length%2==1)
 				{
-					dataChecksum="0" + dataChecksum;
+					dataChecksum=dataChecksum.Insert(dataChecksum.Length-dataChecksum.TrimStart('ð').Length,"0");
 				}
+				int weight=0;
 				for(int t=0;t<dataChecksum.Length;t+=2)
 				{
+					if(dataChecksum[t]=='ð')
+					{
+						total+=((BarcodeSymbol)barcodeSymbols[(object)'ð']).GetValue() * (++weight);
+						t--;
+						continue;
+					}
 					string value=dataChecksum.Substring(t,2);
-					// int.Parse throws FormatException on a pair that is not two digits, for
-					// example one containing 'ð'.
+					// int.Parse throws FormatException on a pair that is not two digits; 'ð' is
+					// handled above.
 					int v=int.Parse(value);
 					BarcodeSymbol symbol=(BarcodeSymbol)barcodeSymbols[(object)(char)v];
+					weight++;
 					// A pair with no table entry adds nothing to the total.
 					if(symbol!=null)
 					{
-						// Weights are the 1-based pair positions. For "1234" with start 105: 105 +
+						// Weights are the 1-based symbol positions. For "1234" with start 105: 105 +
 						// 12*1 + 34*2 = 185, and 185 % 103 = 82.
-						total+=symbol.GetValue() * (t/2+1);
+						total+=symbol.GetValue() * weight;
 					}
 				}
 				// The modulo keeps the result in 0 to 102, the range GetSymbolByValue must
@@ -214,12 +222,18 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 			string chkData= originalData;
 			// Padding must match GetDataForChecksum padding, or the check symbol would be computed
 			// over different pairs.
-			if(originalData.Length%2==1)
+			if(originalData.Replace("ð","").Length%2==1)
 			{
-				chkData="0" + chkData;
+				chkData=chkData.Insert(chkData.Length-chkData.TrimStart('ð').Length,"0");
 			}
 			for(int i=0;i<chkData.Length;i+=2)
 			{
+				if(chkData[i]=='ð')
+				{
+					sb.Append('ð');
+					i--;
+					continue;
+				}
 				string value=chkData.Substring(i,2);
 				// Each value is 0 to 99 for two decimal digits, which is a key in the table above.
 				char barVal=(char)int.Parse(value);
