@@ -709,7 +709,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
                     sa, textColor, null);
 			}
 
-            RenderSupplement((actualHeight - (topQuietZone + bottomQuietZone) * x), dataTextHeight);
+            RenderSupplement(actualHeight, dataTextHeight);
 		}
 
 		internal override double DrawSymbol(char symbol, double startX, double startY, double height, double x)
