@@ -249,6 +249,37 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void UnderlinedTextDrawnWithOnlyAPenGetsItsLines()
+        {
+            PDFStandardFont font = new PDFStandardFont(PDFStandardFontFace.Helvetica, 12);
+            font.Underline = true;
+            PDFStringAppearanceOptions appearance = new PDFStringAppearanceOptions(font, new PDFPen(new PDFRgbColor(255, 0, 0), 0.5), null);
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFPage page = document.Pages.Add();
+            PDFStringLayoutOptions atPoint = new PDFStringLayoutOptions();
+            atPoint.X = 50;
+            atPoint.Y = 50;
+            page.Canvas.DrawString("At a point", appearance, atPoint);
+            PDFStringLayoutOptions inBox = new PDFStringLayoutOptions();
+            inBox.X = 50;
+            inBox.Y = 100;
+            inBox.Width = 200;
+            page.Canvas.DrawString("In a box", appearance, inBox);
+
+            PDFPage read = Reopen(document, null, null).Pages[0];
+            Assert.Equal(2, new PDFContentExtractor(read).ExtractVisualObjects(false).Count(o => o is PDFPathVisualObject && ((PDFPathVisualObject)o).Pen != null));
+        }
+
+        [Fact]
+        public void Code128CDataWithTheFnc1MarkerIsDrawn()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawBarcode(new PDFCode128CBarcode("\u00F0" + "0101234567890128"), 50, 50);
+
+            Assert.True(new PDFContentExtractor(Reopen(document, null, null).Pages[0]).ExtractVisualObjects(false).Count > 20);
+        }
+
+        [Fact]
         public void FormFieldIsFilledAndExported()
         {
             PDFFixedDocument document = new PDFFixedDocument();
