@@ -115,6 +115,27 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void SvgPolylineTakesSpaceSeparatedPointsInPairs()
+        {
+            string svg = "<svg xmlns='http://www.w3.org/2000/svg' width='100' height='100'><polyline points='10 10 90 10 90 90' stroke='red' fill='none'/></svg>";
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawFormXObject(new PDFSvgDrawing(new MemoryStream(Encoding.UTF8.GetBytes(svg))), 0, 0, 100, 100);
+
+            PDFPathVisualObject line = new PDFContentExtractor(Reopen(document).Pages[0]).ExtractVisualObjects(false).OfType<PDFPathVisualObject>().Single(o => o.Pen != null);
+
+            Assert.Equal("10,10 90,10 90,90", string.Join(" ", line.PathItems.Cast<PDFPathItem>().SelectMany(i => i.Points).Select(p => p.X + "," + p.Y)));
+        }
+
+        [Fact]
+        public void SplitContentReportsItsParagraphHeights()
+        {
+            PDFFormattedContent content = new PDFFormattedContent("one two three four five six seven eight nine ten");
+            PDFFormattedContent part = content.SplitByBox(40, 30);
+
+            Assert.Equal(part.Height, part.ParagraphHeights.Sum());
+        }
+
+        [Fact]
         public void PdfAFormatterRejectsRgbWithoutMetadataOrOutputIntent()
         {
             PDFFixedDocument document = new PDFFixedDocument();
