@@ -626,6 +626,24 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void FlattenedFieldWithoutPageEntryBecomesPageContent()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFPage page = document.Pages.Add();
+            PDFTextBoxField field = new PDFTextBoxField("city");
+            field.Widgets[0].DisplayRectangle = new PDFDisplayRectangle(50, 50, 200, 20);
+            page.Fields.Add(field);
+            field.Text = "Lisbon";
+            PDFFixedDocument reopened = Reopen(document);
+            // /P is optional in a widget annotation.
+            reopened.Pages[0].Annotations[0].CosDictionary["/P"] = null;
+
+            reopened.Form.FlattenFields();
+
+            Assert.Contains("Lisbon", new PDFContentExtractor(Reopen(reopened).Pages[0]).ExtractText());
+        }
+
+        [Fact]
         public void BilevelTiffIsCcittCodedAndDecodedBack()
         {
             PDFFixedDocument document = new PDFFixedDocument();
