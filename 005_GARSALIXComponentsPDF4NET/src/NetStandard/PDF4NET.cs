@@ -714,7 +714,7 @@ namespace GARSALIX.Components.PDF4NET.Core
                     position += offset;
                     break;
                 case System.IO.SeekOrigin.End:
-                    position = length - offset;
+                    position = length + offset;
                     break;
             }
 
@@ -1049,8 +1049,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     this.Position = this.Position + offset;
                     break;
                 case System.IO.SeekOrigin.End:
-                    // Seeking from End subtracts the offset from the source length.
-                    this.Position = this.valuesPosition.Length - offset;
+                    // Seeking from End adds the offset to the source length.
+                    this.Position = this.valuesPosition.Length + offset;
                     break;
             }
             return this.Position;
