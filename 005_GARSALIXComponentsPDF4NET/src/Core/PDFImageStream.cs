@@ -226,7 +226,7 @@ namespace GARSALIX.Components.PDF4NET.Core
                     position += offset;
                     break;
                 case System.IO.SeekOrigin.End:
-                    position = length - offset;
+                    position = length + offset;
                     break;
             }
 
