@@ -121,9 +121,9 @@ namespace GARSALIX.Components.PDF4NET.Core {
 					position += offset;
 					break;
 				case System.IO.SeekOrigin.End:
-					// For End, a positive offset moves backward: with length 100 and offset 10,
+					// For End, the offset is relative to the end: with length 100 and offset -10,
 					// position becomes 90.
-					position = data.Length - offset;
+					position = data.Length + offset;
 					break;
 			}
 
