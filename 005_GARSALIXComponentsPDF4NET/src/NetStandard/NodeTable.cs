@@ -29,7 +29,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             ushort firstGlyphIndex
         )
         {
-            if (glyphIndex - firstGlyphIndex >=
+            if (glyphIndex < firstGlyphIndex || glyphIndex - firstGlyphIndex >=
                 offsets.Length)
             {
                 return 0;
