@@ -41,6 +41,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         private long batesStartIndex;
         private List<string> batesNumbers;
+        // Forms currently being parsed along the nesting chain, shared with nested parsers.
+        private HashSet<PDFCosStream> activeForms = new HashSet<PDFCosStream>();
 
         #endregion
 
@@ -142,8 +144,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     if (xobject.QuoteContext("/Subtype", "") == "/Form")
                     {
+                        if (!activeForms.Add(xobject))
+                        {
+                            return;
+                        }
                         PartitionService formParser =
                                 new PartitionService();
+                        formParser.activeForms = activeForms;
 
                         // Parent is set only while the form is parsed, so that resources missing
                         // from the form can be looked up through the enclosing context. It is
@@ -153,9 +160,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         formParser.Context = xobject;
                         formParser.UnregisterControl = this.removeBatesNumbers;
                         // Nested forms are handled by recursion through new instances. A form that
-                        // draws itself, directly or through others, is not guarded against here.
+                        // draws itself, directly or through others, is skipped.
                         formParser.ParseContent(xobject.DecodedStream, false, true);
                         xobject[PDFNames.Parent] = null;
+                        activeForms.Remove(xobject);
 
                         // Add these tokens to ours.
                         for (int i = 0; i < formParser.JoinOptions.Count; i++)
