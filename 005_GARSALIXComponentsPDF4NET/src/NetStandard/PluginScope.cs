@@ -76,6 +76,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         if (k == chainSubRule.ExitProject.Length)
                         {
                             ushort[] actionData = chainSubRule.DeleteWindow;
+                            ushort[] inputGlyphs = new ushort[chainSubRule.ExitProject.Length + 1];
+                            System.Array.Copy(activeManager, i, inputGlyphs, 0, inputGlyphs.Length);
 
                             k = 0;
                             for (; k < actionData.Length; k += 2)
@@ -101,9 +103,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 // Execute table lookup action
                                 cmdValue = (ushort)(lookup.OpenStream(cmdValue));
 
-                                // Add glyph to values list
-                                values.Add(cmdValue);
+                                // Store glyph in the input sequence
+                                inputGlyphs[cmdIndexInput] = cmdValue;
                             }
+
+                            values.AddRange(inputGlyphs);
 
                             isChained = true;
 
