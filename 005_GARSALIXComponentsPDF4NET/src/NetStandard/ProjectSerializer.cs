@@ -92,6 +92,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             {
                                 // Action execute
                                 ushort[] actionData = chainSubRule.DeleteWindow;
+                                ushort[] inputGlyphs = new ushort[chainSubRule.ExitProject.Length + 1];
+                                Array.Copy(activeManager, i, inputGlyphs, 0, inputGlyphs.Length);
 
                                 k = 0;
                                 for (; k < actionData.Length; k += 2)
@@ -117,9 +119,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                     // Execute table lookup action
                                     cmdValue = (ushort)(lookup.OpenStream(cmdValue));
 
-                                    // Add glyph to values list
-                                    values.Add(cmdValue);
+                                    // Store glyph in the input sequence
+                                    inputGlyphs[cmdIndexInput] = cmdValue;
                                 }
+
+                                values.AddRange(inputGlyphs);
 
                                 isChained = true;
 
