@@ -113,13 +113,15 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         if (k == previousWindow.Length)
                         {
                             // Execute action
+                            ushort[] matched = new ushort[addressSet.Length];
+                            System.Array.Copy(activeManager, i, matched, 0, matched.Length);
                             k = 0;
                             for (; k < uriInstance.Length; k += 2)
                             {
                                 ushort cmdIndexInput = uriInstance[k];
                                 ushort cmdTemplateTableIndex = uriInstance[k + 1];
 
-                                if (i + cmdIndexInput >= activeManager.Length)
+                                if (i + cmdIndexInput >= activeManager.Length || cmdIndexInput >= matched.Length)
                                 {
                                     continue;
                                 }
@@ -137,9 +139,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 // Execute table lookup action
                                 cmdValue = (ushort)(lookup.OpenStream(cmdValue));
 
-                                // Add glyph to values list
-                                values.Add(cmdValue);
+                                // Store glyph in the matched sequence
+                                matched[cmdIndexInput] = cmdValue;
                             }
+
+                            values.AddRange(matched);
 
                             isChained = true;
 
