@@ -136,6 +136,22 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void RadialGradientWithDefaultsIsCentredOnItsShape()
+        {
+            string svg = "<svg xmlns='http://www.w3.org/2000/svg' width='100' height='100'><defs><radialGradient id='g'><stop offset='0' stop-color='red'/><stop offset='1' stop-color='blue'/></radialGradient></defs>"
+                + "<rect x='20' y='10' width='60' height='40' fill='url(#g)'/></svg>";
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawFormXObject(new PDFSvgDrawing(new MemoryStream(Encoding.UTF8.GetBytes(svg))), 0, 0, 100, 100);
+            MemoryStream ms = new MemoryStream();
+            document.Save(ms);
+
+            string coords = System.Text.RegularExpressions.Regex.Match(Encoding.ASCII.GetString(ms.ToArray()), @"/Coords\s*\[([^\]]*)\]").Groups[1].Value;
+            double[] c = coords.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+            // Focus and centre both default to the middle of the rectangle; the radius is half its width.
+            Assert.Equal(new[] { 50.0, 30.0, 0.0, 50.0, 30.0, 30.0 }, c);
+        }
+
+        [Fact]
         public void PdfAFormatterRejectsRgbWithoutMetadataOrOutputIntent()
         {
             PDFFixedDocument document = new PDFFixedDocument();
