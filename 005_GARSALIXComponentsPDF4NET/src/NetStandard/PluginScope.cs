@@ -98,7 +98,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 }
 
                                 // Get glyph id
-                                ushort cmdValue = (cmdIndexInput == 0) ? activeManager[i] : chainSubRule.ExitProject[cmdIndexInput - 1];
+                                ushort cmdValue = inputGlyphs[cmdIndexInput];
 
                                 // Execute table lookup action
                                 cmdValue = (ushort)(lookup.OpenStream(cmdValue));
