@@ -114,7 +114,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                     }
 
                                     // Get glyph id
-                                    ushort cmdValue = activeManager[i + cmdIndexInput];
+                                    ushort cmdValue = inputGlyphs[cmdIndexInput];
 
                                     // Execute table lookup action
                                     cmdValue = (ushort)(lookup.OpenStream(cmdValue));
