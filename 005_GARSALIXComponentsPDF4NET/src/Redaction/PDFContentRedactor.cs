@@ -255,6 +255,8 @@ namespace GARSALIX.Components.PDF4NET.Redaction
                             // save arranged data back to stream...
                             if (contentStreamTmp[PDFNames.Filter] != null) // write compressed data
                             {
+                                contentStreamTmp[PDFNames.Filter] = PDFNames.FlateDecode;
+                                contentStreamTmp[PDFNames.DecodeParms] = null;
                                 contentStreamTmp.InternalStream = Filter.ConnectQueue(parser.AttachPane);
                             }
                             else
