@@ -223,6 +223,8 @@ namespace GARSALIX.Components.PDF4NET.Content
                                 // otherwise the parsed output is stored unencoded.
                                 if(pdfCosStm[PDFNames.Filter] != null)
                                 {
+                                    pdfCosStm[PDFNames.Filter] = PDFNames.FlateDecode;
+                                    pdfCosStm[PDFNames.DecodeParms] = null;
                                     pdfCosStm.InternalStream = Filter.ConnectQueue(cs.ExtractAddin);
                                 }
                                 else
