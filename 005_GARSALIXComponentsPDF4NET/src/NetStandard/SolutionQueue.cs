@@ -43,6 +43,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
 						sm.WriteByte(0);
 					}
 				}
+				smask[PDFNames.Filter] = PDFNames.FlateDecode;
+				smask[PDFNames.DecodeParms] = null;
 				smask.InternalStream = Filter.ConnectQueue(sm);
 				smask[PDFNames.Length] = new PDFCosNumber(smask.Stream.Length);
 			}
