@@ -28,6 +28,8 @@ namespace Fonts.Parsing
 
 		private long startXref;
 
+		private readonly HashSet<long> xrefChain = new HashSet<long>();
+
 		private bool xrefKindKnown;
 
 		private bool isCompressedXref;
@@ -1037,29 +1039,41 @@ namespace Fonts.Parsing
 
 		internal bool ValidateXrefChain(byte[] work, long offset, int headerOffset)
 		{
-			if (this.ReadXrefAt(work, offset, headerOffset))
+			// A section already on the chain being read means the /Prev or /XRefStm links loop.
+			if (!this.xrefChain.Add(offset))
 			{
-				PDFDictionary trailer = this.trailers[this.trailers.Count - 1];
-				long xrefStreamOffset = (long)trailer.GetNumber("/XRefStm", -1.0);
-				if (xrefStreamOffset > 0L && !this.ValidateXrefChain(work, xrefStreamOffset, headerOffset))
-				{
-					return false;
-				}
-				long previousOffset = (long)trailer.GetNumber("/Prev", -1.0);
-				if (previousOffset > 0L)
-				{
-					if (previousOffset == offset)
-					{
-						return false;
-					}
-					if (!this.ValidateXrefChain(work, previousOffset, headerOffset))
-					{
-						return false;
-					}
-				}
-				return true;
+				return false;
 			}
-			return false;
+			try
+			{
+				if (this.ReadXrefAt(work, offset, headerOffset))
+				{
+					PDFDictionary trailer = this.trailers[this.trailers.Count - 1];
+					long xrefStreamOffset = (long)trailer.GetNumber("/XRefStm", -1.0);
+					if (xrefStreamOffset > 0L && !this.ValidateXrefChain(work, xrefStreamOffset, headerOffset))
+					{
+						return false;
+					}
+					long previousOffset = (long)trailer.GetNumber("/Prev", -1.0);
+					if (previousOffset > 0L)
+					{
+						if (previousOffset == offset)
+						{
+							return false;
+						}
+						if (!this.ValidateXrefChain(work, previousOffset, headerOffset))
+						{
+							return false;
+						}
+					}
+					return true;
+				}
+				return false;
+			}
+			finally
+			{
+				this.xrefChain.Remove(offset);
+			}
 		}
 
 		internal bool ReadXrefAt(byte[] work, long offset, int headerOffset)
