@@ -1358,7 +1358,9 @@ namespace PdfCore
 			}
 			try
 			{
-				while (this.ReadXrefSection())
+				// A section read before stops the walk, so /Prev links that loop end it.
+				HashSet<int> readSections = new HashSet<int>();
+				while (readSections.Add(this.xrefOffset) && this.ReadXrefSection())
 				{
 				}
 				result = true;
