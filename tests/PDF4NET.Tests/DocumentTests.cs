@@ -56,6 +56,29 @@ namespace PDF4NET.Tests
             Assert.Equal("Second page", Text(reopened.Pages[1]));
         }
 
+        [Fact]
+        public void DocumentDatesAreGregorianUnderAThaiCulture()
+        {
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+            MemoryStream ms = new MemoryStream();
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("th-TH");
+                PDFFixedDocument document = OneLine("Dated");
+                document.DocumentInformation = new PDFDocumentInformation();
+                document.DocumentInformation.CreationDate = new DateTime(2020, 1, 2, 3, 4, 5);
+                document.Save(ms);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            PDFFixedDocument reopened = new PDFFixedDocument(new MemoryStream(ms.ToArray()));
+
+            Assert.Equal(new DateTime(2020, 1, 2, 3, 4, 5), reopened.DocumentInformation.CreationDate);
+        }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
