@@ -104,6 +104,40 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void GreyLzwTiffWithHorizontalPredictorIsDecodedAndDrawn()
+        {
+            byte[] data = { 10, 20, 30, 40, 50, 60, 70, 80 };
+            MemoryStream file = new MemoryStream();
+            using (Tiff tif = Tiff.ClientOpen("t", "w", file, new TiffStream()))
+            {
+                tif.SetField(TiffTag.IMAGEWIDTH, 4);
+                tif.SetField(TiffTag.IMAGELENGTH, 2);
+                tif.SetField(TiffTag.BITSPERSAMPLE, 8);
+                tif.SetField(TiffTag.SAMPLESPERPIXEL, 1);
+                tif.SetField(TiffTag.ROWSPERSTRIP, 2);
+                tif.SetField(TiffTag.PHOTOMETRIC, Photometric.MINISBLACK);
+                tif.SetField(TiffTag.COMPRESSION, Compression.LZW);
+                tif.SetField(TiffTag.PREDICTOR, Predictor.HORIZONTAL);
+                tif.WriteEncodedStrip(0, (byte[])data.Clone(), data.Length);
+            }
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFPage page = document.Pages.Add();
+            page.Canvas.DrawImage(new PDFTiffImage(new MemoryStream(file.ToArray())), 10, 10, 40, 20);
+            page.Canvas.DrawImage(new PDFXLTiffImage(new MemoryStream(file.ToArray())), 60, 10, 40, 20);
+
+            PDFVisualImageCollection drawn = new PDFContentExtractor(Reopen(document).Pages[0]).ExtractImages(true);
+
+            Assert.Equal(2, drawn.Count);
+            foreach (PDFVisualImage image in drawn)
+            {
+                byte[] pixels = new byte[data.Length];
+                image.ImageStream.Position = 0;
+                Assert.Equal(pixels.Length, image.ImageStream.Read(pixels, 0, pixels.Length));
+                Assert.Equal(data, pixels);
+            }
+        }
+
+        [Fact]
         public void Jpeg2000ImagesStopAtTheCodecLicenceCheck()
         {
             // A 16x16 RGB JPEG 2000 codestream. The codec refuses the library's licence key before it reads
