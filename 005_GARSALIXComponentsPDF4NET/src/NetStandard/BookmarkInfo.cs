@@ -174,8 +174,11 @@ internal class BookmarkInfo : PDFContentParser
             }
             if (op == PDFContentStreamOperatorType.RestoreGraphicsState)
             {
-                // Q with no matching q is not guarded. Popping an empty stack throws.
-                this.graphicsState.Pop();
+                // Q with no matching q leaves the bottom state in force.
+                if (this.graphicsState.Count > 1)
+                {
+                    this.graphicsState.Pop();
+                }
                 return;
             }
             if (op == PDFContentStreamOperatorType.SetGraphicsState)
