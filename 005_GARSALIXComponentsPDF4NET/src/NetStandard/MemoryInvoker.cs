@@ -69,7 +69,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
             else if (op == PDFContentStreamOperatorType.RestoreGraphicsState)
             {
-                graphicsState.Pop();
+                // Q with no matching q leaves the bottom state in force.
+                if (graphicsState.Count > 1)
+                {
+                    graphicsState.Pop();
+                }
             }
             else if (op == PDFContentStreamOperatorType.ConcatenateMatrix)
             {
