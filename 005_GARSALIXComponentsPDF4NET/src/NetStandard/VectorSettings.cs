@@ -146,8 +146,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			}
 			else if (op == PDFContentStreamOperatorType.RestoreGraphicsState)
 			{
-				// Discard the current graphics state
-				PDFGraphicsState bestGraphicsState = this.graphicsState.Pop();
+				// Discard the current graphics state; Q with no matching q leaves the bottom state
+				// in force.
+				if (this.graphicsState.Count > 1)
+				{
+					PDFGraphicsState bestGraphicsState = this.graphicsState.Pop();
+				}
 			}
 			else if (op == PDFContentStreamOperatorType.ConcatenateMatrix)
 			{
