@@ -98,7 +98,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 				{
 					colorSpace = currentColorSpaces[colorSpaceName];
 				}
-				else if (colorSpaceName.Value == "/DeviceRGB" || colorSpaceName.Value == "/DeviceCMYK" || colorSpaceName.Value == "/DeviceGray")
+				else if (colorSpaceName.Value == "/DeviceRGB" || colorSpaceName.Value == "/DeviceCMYK" || colorSpaceName.Value == "/DeviceGray" || colorSpaceName.Value == "/Pattern")
 				{
 					colorSpace = PDFColorSpace.CreateFromCosColorSpace(colorSpaceName);
 				}
@@ -269,6 +269,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 						PDFCosStream convertedImageStream = ConvertImageToRgb(imageStream, imageColorSpace, false);
 						op.ImageData = (convertedImageStream.DecodedStream as PDFBlockStream).ToArray();
 						op.ImageDictionary[PDFNames.ColorSpace] = convertedImageStream[PDFNames.ColorSpace];
+						op.ImageDictionary[PDFNames.Filter] = null;
 					}
 				}
 			}
