@@ -270,6 +270,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 						op.ImageData = (convertedImageStream.DecodedStream as PDFBlockStream).ToArray();
 						op.ImageDictionary[PDFNames.ColorSpace] = convertedImageStream[PDFNames.ColorSpace];
 						op.ImageDictionary[PDFNames.Filter] = null;
+						op.ImageDictionary[PDFNames.Decode] = convertedImageStream[PDFNames.Decode];
 					}
 				}
 			}
@@ -347,9 +348,16 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 			else
 			{
 				// Every other space is decoded into pixels and re-encoded as a new 8-bit DeviceRGB
-				// image.
+				// image that keeps the masks; images of other depths are kept as they are.
 				PDFVisualImage visualImage = PDFImageDecoder.GenerateContext(imageStream);
-				imageStream = CreateRgbImage(visualImage, useCompression);
+				if (visualImage.BitsPerComponent == 8)
+				{
+					PDFCosStream rgbImage = CreateRgbImage(visualImage, useCompression);
+					rgbImage[PDFNames.SMask] = imageStream[PDFNames.SMask];
+					if (imageStream[PDFNames.Mask] is PDFCosStream)
+						rgbImage[PDFNames.Mask] = imageStream[PDFNames.Mask];
+					imageStream = rgbImage;
+				}
 			}
 			return imageStream;
 		}
@@ -366,8 +374,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 			int colorComponentCount = visualImage.ColorSpace.ColorComponentCount;
 			double[] inComponents;
 			int i;
-			// Only 8-bit samples are converted; for other depths the returned image has no pixel
-			// data.
+			// Only 8-bit samples are converted; the caller passes no other depth.
 			if (visualImage.BitsPerComponent == 8)
 			{
 				inComponents = new double[colorComponentCount];
