@@ -362,6 +362,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 						op.ImageData = (img2.DecodedStream as PDFBlockStream).ToArray();
 						op.ImageDictionary[PDFNames.ColorSpace] = img2[PDFNames.ColorSpace];
 						op.ImageDictionary[PDFNames.Filter] = null;
+						op.ImageDictionary[PDFNames.Decode] = img2[PDFNames.Decode];
 					}
 				}
 			}
@@ -449,8 +450,15 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 			else
 			{
 				PDFVisualImage decodedImage = PDFImageDecoder.GenerateContext(image);
+				// Only 8-bit samples can be converted; images of other depths are kept as they are.
+				if (decodedImage.BitsPerComponent != 8)
+				{
+					return image;
+				}
+				PDFCosStream maskStream = image[PDFNames.Mask] as PDFCosStream;
 				image = CreateCmykImage(decodedImage, compress);
 				image[PDFNames.SMask] = smaskDict;
+				image[PDFNames.Mask] = maskStream;
 			}
 			if (smaskDict != null)
 			{
@@ -474,8 +482,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 			PDFBlockStream newStream = new PDFBlockStream();
 
 			int currentComponentCount = image.ColorSpace.ColorComponentCount;
-			// Only 8-bit samples are converted. Other depths yield an empty data stream that still
-			// declares Width, Height and 8 bits per component.
+			// Only 8-bit samples are converted; the caller passes no other depth.
 			if (image.BitsPerComponent == 8)
 			{
 				double[] currentComponents = new double[currentComponentCount];
