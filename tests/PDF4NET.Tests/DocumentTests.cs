@@ -425,6 +425,17 @@ namespace PDF4NET.Tests
             Assert.Equal(new PDFRgbColor(0, 0, 0), color);
         }
 
+        [Fact]
+        public void RgbTransformAcceptsOneRestoreMoreThanSaves()
+        {
+            PDFFixedDocument document = new PDFFixedDocument(new MemoryStream(TestImages.OnePagePdf("q Q Q /DeviceGray cs 0.5 sc 10 10 100 100 re f")));
+            new PDFPageTransformer(document.Pages[0]).ApplyTransform(new PDFConvertToRgbTransform());
+
+            PDFColor color = FilledPath(Reopen(document, null, null).Pages[0]).Brush.Color;
+
+            Assert.Equal(PDFColorSpaceType.Rgb, color.ColorSpace.Type);
+        }
+
         private static PDFFixedDocument OneRedSquare()
         {
             PDFFixedDocument document = new PDFFixedDocument();
