@@ -80,6 +80,15 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void EmptyFlowDocumentIsSaved()
+        {
+            MemoryStream ms = new MemoryStream();
+            new PDFFlowDocument().Save(ms);
+
+            Assert.Empty(new PDFFixedDocument(new MemoryStream(ms.ToArray())).Pages);
+        }
+
+        [Fact]
         public void FlowDocumentLaysOutTableAndTableOfContents()
         {
             PDFFlowDocument flow = new PDFFlowDocument();
