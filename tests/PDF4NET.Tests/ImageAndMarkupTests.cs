@@ -43,6 +43,30 @@ namespace PDF4NET.Tests
             Assert.Equal(3, drawn.Height);
         }
 
+        [Fact]
+        public void GifWithCommentAndApplicationExtensionsIsDecoded()
+        {
+            Bitmap bitmap = new Bitmap(4, 3);
+            MemoryStream plain = new MemoryStream();
+            bitmap.Save(plain, ImageFormat.Gif);
+            byte[] gif = plain.ToArray();
+            // The extensions go after the header, the screen descriptor and the global colour table.
+            int at = 13 + ((gif[10] & 0x80) != 0 ? 3 << ((gif[10] & 7) + 1) : 0);
+            byte[] extensions = { 0x21, 0xFE, 2, (byte)';', (byte)',', 0, 0x21, 0xFF, 11, (byte)'N', (byte)'E', (byte)'T', (byte)'S', (byte)'C', (byte)'A', (byte)'P', (byte)'E', (byte)'2', (byte)'.', (byte)'0', 3, 1, 0, 0, 0 };
+            MemoryStream file = new MemoryStream();
+            file.Write(gif, 0, at);
+            file.Write(extensions, 0, extensions.Length);
+            file.Write(gif, at, gif.Length - at);
+            file.Position = 0;
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawImage(new PDFGifImage(file), 10, 10, 40, 30);
+
+            PDFVisualImage drawn = Assert.Single(new PDFContentExtractor(Reopen(document).Pages[0]).ExtractImages(true));
+
+            Assert.Equal(4, drawn.Width);
+            Assert.Equal(3, drawn.Height);
+        }
+
         [Theory]
         [InlineData(1, false)] // 8-bit grey
         [InlineData(3, false)] // RGB
