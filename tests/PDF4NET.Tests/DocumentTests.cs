@@ -56,6 +56,29 @@ namespace PDF4NET.Tests
             Assert.Equal("Second page", Text(reopened.Pages[1]));
         }
 
+        [Fact]
+        public void DocumentDatesAreGregorianUnderAThaiCulture()
+        {
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+            MemoryStream ms = new MemoryStream();
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("th-TH");
+                PDFFixedDocument document = OneLine("Dated");
+                document.DocumentInformation = new PDFDocumentInformation();
+                document.DocumentInformation.CreationDate = new DateTime(2020, 1, 2, 3, 4, 5);
+                document.Save(ms);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            PDFFixedDocument reopened = new PDFFixedDocument(new MemoryStream(ms.ToArray()));
+
+            Assert.Equal(new DateTime(2020, 1, 2, 3, 4, 5), reopened.DocumentInformation.CreationDate);
+        }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
@@ -189,6 +212,32 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void SearchHitInsideALineReadsItsFont()
+        {
+            PDFFixedDocument document = Reopen(OneLine("The quick brown fox"), null, null);
+
+            PDFTextSearchResultCollection results = new PDFContentExtractor(document.Pages[0]).SearchText("brown");
+
+            // The hit is a part of the drawn run; Helvetica is not embedded.
+            Assert.Null(results[0].TextRuns[0].GetEmbeddedFontData());
+        }
+
+        [Fact]
+        public void ShortScriptAfterALongOneReadsBack()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add();
+            PDFJavaScriptBlock block = new PDFJavaScriptBlock("app.alert('A script longer than thirty-two bytes');");
+            block.Name = "start";
+            document.JavaScriptBlocks.Add(block);
+            block.SourceCode = "app.alert(1);";
+
+            PDFFixedDocument reopened = Reopen(document, null, null);
+
+            Assert.Equal("app.alert(1);", reopened.JavaScriptBlocks[0].SourceCode);
+        }
+
+        [Fact]
         public void ShapesAndImagesAreDrawn()
         {
             PDFFixedDocument document = new PDFFixedDocument();
@@ -223,6 +272,37 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void UnderlinedTextDrawnWithOnlyAPenGetsItsLines()
+        {
+            PDFStandardFont font = new PDFStandardFont(PDFStandardFontFace.Helvetica, 12);
+            font.Underline = true;
+            PDFStringAppearanceOptions appearance = new PDFStringAppearanceOptions(font, new PDFPen(new PDFRgbColor(255, 0, 0), 0.5), null);
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFPage page = document.Pages.Add();
+            PDFStringLayoutOptions atPoint = new PDFStringLayoutOptions();
+            atPoint.X = 50;
+            atPoint.Y = 50;
+            page.Canvas.DrawString("At a point", appearance, atPoint);
+            PDFStringLayoutOptions inBox = new PDFStringLayoutOptions();
+            inBox.X = 50;
+            inBox.Y = 100;
+            inBox.Width = 200;
+            page.Canvas.DrawString("In a box", appearance, inBox);
+
+            PDFPage read = Reopen(document, null, null).Pages[0];
+            Assert.Equal(2, new PDFContentExtractor(read).ExtractVisualObjects(false).Count(o => o is PDFPathVisualObject && ((PDFPathVisualObject)o).Pen != null));
+        }
+
+        [Fact]
+        public void Code128CDataWithTheFnc1MarkerIsDrawn()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawBarcode(new PDFCode128CBarcode("\u00F0" + "0101234567890128"), 50, 50);
+
+            Assert.True(new PDFContentExtractor(Reopen(document, null, null).Pages[0]).ExtractVisualObjects(false).Count > 20);
+        }
+
+        [Fact]
         public void FormFieldIsFilledAndExported()
         {
             PDFFixedDocument document = new PDFFixedDocument();
@@ -239,6 +319,50 @@ namespace PDF4NET.Tests
             MemoryStream fdf = new MemoryStream();
             reopened.Form.ExportData(fdf, PDFFormDataFormat.FDF, "form.pdf");
             Assert.Contains("Jane Doe", System.Text.Encoding.ASCII.GetString(fdf.ToArray()));
+        }
+
+        private static PDFFixedDocument TextFields(params string[] names)
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFPage page = document.Pages.Add();
+            for (int i = 0; i < names.Length; i++)
+            {
+                PDFTextBoxField field = new PDFTextBoxField(names[i]);
+                field.Widgets[0].DisplayRectangle = new PDFDisplayRectangle(50, 50 + 30 * i, 200, 20);
+                page.Fields.Add(field);
+            }
+            return document;
+        }
+
+        [Fact]
+        public void XmlFormDataOfSpacedFieldNamesIsExportedAndImportedBack()
+        {
+            PDFFixedDocument source = TextFields("city", "First Name");
+            ((PDFTextBoxField)source.Form.Fields["city"]).Text = "Lisbon";
+            ((PDFTextBoxField)source.Form.Fields["First Name"]).Text = "Jane";
+            MemoryStream xml = new MemoryStream();
+            source.Form.ExportData(xml, PDFFormDataFormat.XML, "form.pdf");
+
+            PDFFixedDocument target = TextFields("city", "First Name");
+            target.Form.ImportData(new MemoryStream(xml.ToArray()), PDFFormDataFormat.XML);
+            Assert.Equal("Lisbon", ((PDFTextBoxField)target.Form.Fields["city"]).Text);
+            Assert.Equal("Jane", ((PDFTextBoxField)target.Form.Fields["First Name"]).Text);
+        }
+
+        [Fact]
+        public void FdfClearFlagsClearOnlyTheFlagsTheyName()
+        {
+            PDFFixedDocument document = TextFields("city");
+            PDFTextBoxField field = (PDFTextBoxField)document.Form.Fields["city"];
+            field.ReadOnly = true;
+            string fdf = "%FDF-1.2\n1 0 obj\n<< /FDF << /Fields [ << /T (city) /V (Lisbon) /ClrFf 1 >> ] >> >>\nendobj\n" +
+                "trailer\n<< /Root 1 0 R >>\n%%EOF\n";
+            document.Form.ImportData(new MemoryStream(System.Text.Encoding.ASCII.GetBytes(fdf)), PDFFormDataFormat.FDF);
+
+            Assert.Equal("Lisbon", field.Text);
+            Assert.False(field.ReadOnly);
+            Assert.False(field.Required);
+            Assert.False(field.Multiline);
         }
 
         [Fact]
@@ -299,6 +423,17 @@ namespace PDF4NET.Tests
             PDFColor color = FilledPath(Reopen(document, null, null).Pages[0]).Brush.Color;
 
             Assert.Equal(new PDFRgbColor(0, 0, 0), color);
+        }
+
+        [Fact]
+        public void RgbTransformAcceptsOneRestoreMoreThanSaves()
+        {
+            PDFFixedDocument document = new PDFFixedDocument(new MemoryStream(TestImages.OnePagePdf("q Q Q /DeviceGray cs 0.5 sc 10 10 100 100 re f")));
+            new PDFPageTransformer(document.Pages[0]).ApplyTransform(new PDFConvertToRgbTransform());
+
+            PDFColor color = FilledPath(Reopen(document, null, null).Pages[0]).Brush.Color;
+
+            Assert.Equal(PDFColorSpaceType.Rgb, color.ColorSpace.Type);
         }
 
         private static PDFFixedDocument OneRedSquare()
@@ -522,6 +657,24 @@ namespace PDF4NET.Tests
 
             Assert.Empty(reopened.Form.Fields);
             Assert.Contains("Lisbon", new PDFContentExtractor(reopened.Pages[0]).ExtractText());
+        }
+
+        [Fact]
+        public void FlattenedFieldWithoutPageEntryBecomesPageContent()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFPage page = document.Pages.Add();
+            PDFTextBoxField field = new PDFTextBoxField("city");
+            field.Widgets[0].DisplayRectangle = new PDFDisplayRectangle(50, 50, 200, 20);
+            page.Fields.Add(field);
+            field.Text = "Lisbon";
+            PDFFixedDocument reopened = Reopen(document);
+            // /P is optional in a widget annotation.
+            reopened.Pages[0].Annotations[0].CosDictionary["/P"] = null;
+
+            reopened.Form.FlattenFields();
+
+            Assert.Contains("Lisbon", new PDFContentExtractor(Reopen(reopened).Pages[0]).ExtractText());
         }
 
         [Fact]

@@ -80,6 +80,15 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void EmptyFlowDocumentIsSaved()
+        {
+            MemoryStream ms = new MemoryStream();
+            new PDFFlowDocument().Save(ms);
+
+            Assert.Empty(new PDFFixedDocument(new MemoryStream(ms.ToArray())).Pages);
+        }
+
+        [Fact]
         public void FlowDocumentLaysOutTableAndTableOfContents()
         {
             PDFFlowDocument flow = new PDFFlowDocument();
@@ -112,6 +121,43 @@ namespace PDF4NET.Tests
             PDFVisualObjectCollection objects = new PDFContentExtractor(Reopen(document).Pages[0]).ExtractVisualObjects(false);
 
             Assert.Contains(objects, o => o is PDFPathVisualObject && ((PDFPathVisualObject)o).Brush != null && ((PDFPathVisualObject)o).Brush.Color.ColorSpace.Type == PDFColorSpaceType.Rgb);
+        }
+
+        [Fact]
+        public void SvgPolylineTakesSpaceSeparatedPointsInPairs()
+        {
+            string svg = "<svg xmlns='http://www.w3.org/2000/svg' width='100' height='100'><polyline points='10 10 90 10 90 90' stroke='red' fill='none'/></svg>";
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawFormXObject(new PDFSvgDrawing(new MemoryStream(Encoding.UTF8.GetBytes(svg))), 0, 0, 100, 100);
+
+            PDFPathVisualObject line = new PDFContentExtractor(Reopen(document).Pages[0]).ExtractVisualObjects(false).OfType<PDFPathVisualObject>().Single(o => o.Pen != null);
+
+            Assert.Equal("10,10 90,10 90,90", string.Join(" ", line.PathItems.Cast<PDFPathItem>().SelectMany(i => i.Points).Select(p => p.X + "," + p.Y)));
+        }
+
+        [Fact]
+        public void SplitContentReportsItsParagraphHeights()
+        {
+            PDFFormattedContent content = new PDFFormattedContent("one two three four five six seven eight nine ten");
+            PDFFormattedContent part = content.SplitByBox(40, 30);
+
+            Assert.Equal(part.Height, part.ParagraphHeights.Sum());
+        }
+
+        [Fact]
+        public void RadialGradientWithDefaultsIsCentredOnItsShape()
+        {
+            string svg = "<svg xmlns='http://www.w3.org/2000/svg' width='100' height='100'><defs><radialGradient id='g'><stop offset='0' stop-color='red'/><stop offset='1' stop-color='blue'/></radialGradient></defs>"
+                + "<rect x='20' y='10' width='60' height='40' fill='url(#g)'/></svg>";
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawFormXObject(new PDFSvgDrawing(new MemoryStream(Encoding.UTF8.GetBytes(svg))), 0, 0, 100, 100);
+            MemoryStream ms = new MemoryStream();
+            document.Save(ms);
+
+            string coords = System.Text.RegularExpressions.Regex.Match(Encoding.ASCII.GetString(ms.ToArray()), @"/Coords\s*\[([^\]]*)\]").Groups[1].Value;
+            double[] c = coords.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+            // Focus and centre both default to the middle of the rectangle; the radius is half its width.
+            Assert.Equal(new[] { 50.0, 30.0, 0.0, 50.0, 30.0, 30.0 }, c);
         }
 
         [Fact]

@@ -43,6 +43,30 @@ namespace PDF4NET.Tests
             Assert.Equal(3, drawn.Height);
         }
 
+        [Fact]
+        public void GifWithCommentAndApplicationExtensionsIsDecoded()
+        {
+            Bitmap bitmap = new Bitmap(4, 3);
+            MemoryStream plain = new MemoryStream();
+            bitmap.Save(plain, ImageFormat.Gif);
+            byte[] gif = plain.ToArray();
+            // The extensions go after the header, the screen descriptor and the global colour table.
+            int at = 13 + ((gif[10] & 0x80) != 0 ? 3 << ((gif[10] & 7) + 1) : 0);
+            byte[] extensions = { 0x21, 0xFE, 2, (byte)';', (byte)',', 0, 0x21, 0xFF, 11, (byte)'N', (byte)'E', (byte)'T', (byte)'S', (byte)'C', (byte)'A', (byte)'P', (byte)'E', (byte)'2', (byte)'.', (byte)'0', 3, 1, 0, 0, 0 };
+            MemoryStream file = new MemoryStream();
+            file.Write(gif, 0, at);
+            file.Write(extensions, 0, extensions.Length);
+            file.Write(gif, at, gif.Length - at);
+            file.Position = 0;
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawImage(new PDFGifImage(file), 10, 10, 40, 30);
+
+            PDFVisualImage drawn = Assert.Single(new PDFContentExtractor(Reopen(document).Pages[0]).ExtractImages(true));
+
+            Assert.Equal(4, drawn.Width);
+            Assert.Equal(3, drawn.Height);
+        }
+
         [Theory]
         [InlineData(1, false)] // 8-bit grey
         [InlineData(3, false)] // RGB
@@ -89,6 +113,55 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void InlineImageDataKeepsALeadingLineFeed()
+        {
+            // One separator byte follows ID; the four samples start with a line feed (0x0A).
+            PDFFixedDocument document = new PDFFixedDocument(new MemoryStream(TestImages.OnePagePdf(
+                "q 40 0 0 10 50 50 cm BI /W 4 /H 1 /CS /G /BPC 8 ID \n 0@ EI Q")));
+
+            PDFVisualImage image = Assert.Single(new PDFContentExtractor(document.Pages[0]).ExtractImages(true));
+
+            byte[] samples = new byte[4];
+            image.ImageStream.Position = 0;
+            Assert.Equal(4, image.ImageStream.Read(samples, 0, 4));
+            Assert.Equal(new byte[] { 0x0A, 0x20, 0x30, 0x40 }, samples);
+        }
+
+        [Fact]
+        public void GreyLzwTiffWithHorizontalPredictorIsDecodedAndDrawn()
+        {
+            byte[] data = { 10, 20, 30, 40, 50, 60, 70, 80 };
+            MemoryStream file = new MemoryStream();
+            using (Tiff tif = Tiff.ClientOpen("t", "w", file, new TiffStream()))
+            {
+                tif.SetField(TiffTag.IMAGEWIDTH, 4);
+                tif.SetField(TiffTag.IMAGELENGTH, 2);
+                tif.SetField(TiffTag.BITSPERSAMPLE, 8);
+                tif.SetField(TiffTag.SAMPLESPERPIXEL, 1);
+                tif.SetField(TiffTag.ROWSPERSTRIP, 2);
+                tif.SetField(TiffTag.PHOTOMETRIC, Photometric.MINISBLACK);
+                tif.SetField(TiffTag.COMPRESSION, Compression.LZW);
+                tif.SetField(TiffTag.PREDICTOR, Predictor.HORIZONTAL);
+                tif.WriteEncodedStrip(0, (byte[])data.Clone(), data.Length);
+            }
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFPage page = document.Pages.Add();
+            page.Canvas.DrawImage(new PDFTiffImage(new MemoryStream(file.ToArray())), 10, 10, 40, 20);
+            page.Canvas.DrawImage(new PDFXLTiffImage(new MemoryStream(file.ToArray())), 60, 10, 40, 20);
+
+            PDFVisualImageCollection drawn = new PDFContentExtractor(Reopen(document).Pages[0]).ExtractImages(true);
+
+            Assert.Equal(2, drawn.Count);
+            foreach (PDFVisualImage image in drawn)
+            {
+                byte[] pixels = new byte[data.Length];
+                image.ImageStream.Position = 0;
+                Assert.Equal(pixels.Length, image.ImageStream.Read(pixels, 0, pixels.Length));
+                Assert.Equal(data, pixels);
+            }
+        }
+
+        [Fact]
         public void Jpeg2000ImagesStopAtTheCodecLicenceCheck()
         {
             // A 16x16 RGB JPEG 2000 codestream. The codec refuses the library's licence key before it reads
@@ -126,6 +199,43 @@ namespace PDF4NET.Tests
             Assert.Equal("DOC0008", PDFBatesNumber.ReadBatesNumber(reopened.Pages[1]));
             PDFBatesNumber.RemoveBatesNumber(reopened.Pages[1]);
             Assert.DoesNotContain("DOC0008", new PDFContentExtractor(reopened.Pages[1]).ExtractText());
+        }
+
+        [Fact]
+        public void BatesNumberAddedToALoadedDocumentIsRemoved()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add();
+            document = Reopen(document);
+            PDFBatesNumberProvider provider = new PDFBatesNumberProvider();
+            provider.Prefix = "DOC";
+            PDFBatesNumberAppearance appearance = new PDFBatesNumberAppearance();
+            appearance.Font = new PDFStandardFont(PDFStandardFontFace.Helvetica, 8);
+            appearance.Brush = new PDFBrush(new PDFRgbColor(0, 0, 0));
+            appearance.Location = new PDFPoint(20, 20);
+
+            PDFBatesNumber.WriteBatesNumber(document, provider, appearance);
+            PDFBatesNumber.RemoveBatesNumber(document.Pages[0]);
+
+            Assert.DoesNotContain("DOC", new PDFContentExtractor(document.Pages[0]).ExtractText());
+        }
+
+        [Fact]
+        public void XmpElementInADefaultNamespaceSurvivesTheInformationUpdate()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add();
+            document.DocumentInformation = new PDFDocumentInformation();
+            document.DocumentInformation.Title = "Report";
+            PDFXmpMetadata metadata = new PDFXmpMetadata();
+            metadata.Metadata = "<x:xmpmeta xmlns:x='adobe:ns:meta/'><rdf:RDF xmlns:rdf='http://www.w3.org/1999/02/22-rdf-syntax-ns#'>" +
+                "<rdf:Description rdf:about=''><note xmlns='http://example.org/ns/'>kept</note></rdf:Description></rdf:RDF></x:xmpmeta>";
+            document.XmpMetadata = metadata;
+
+            string xmp = Reopen(document).XmpMetadata.Metadata;
+
+            Assert.Contains("<note xmlns=\"http://example.org/ns/\">kept</note>", xmp);
+            Assert.Contains(">Report<", xmp);
         }
 
         [Fact]

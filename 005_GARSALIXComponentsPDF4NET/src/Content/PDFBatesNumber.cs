@@ -209,6 +209,7 @@ namespace GARSALIX.Components.PDF4NET.Content
                                 pdfCosArray.Insert(index, pdfCosStm);
 
                                 // Let us reset index...
+                                streamIndex = index;
                                 index = -1;
                                 bs.SetLength(0);
                             }
@@ -222,6 +223,8 @@ namespace GARSALIX.Components.PDF4NET.Content
                                 // otherwise the parsed output is stored unencoded.
                                 if(pdfCosStm[PDFNames.Filter] != null)
                                 {
+                                    pdfCosStm[PDFNames.Filter] = PDFNames.FlateDecode;
+                                    pdfCosStm[PDFNames.DecodeParms] = null;
                                     pdfCosStm.InternalStream = Filter.ConnectQueue(cs.ExtractAddin);
                                 }
                                 else
@@ -232,6 +235,27 @@ namespace GARSALIX.Components.PDF4NET.Content
                         }
                     }
                     streamIndex++;
+                }
+
+                if(bs.Position > 0)
+                {
+                    bs.Position = 0;
+                    cs.ExtractAddin = new PDFBlockStream();
+                    cs.ParseContent(bs, true, true);
+
+                    cs.ExtractAddin.Position = 0;
+
+                    PDFCosStream trailingStm = new PDFCosStream();
+                    trailingStm[PDFNames.Filter] = PDFNames.FlateDecode;
+                    trailingStm.InternalStream = Filter.ConnectQueue(cs.ExtractAddin);
+
+                    while(count > 0)
+                    {
+                        pdfCosArray.RemoveAt(index);
+                        --count;
+                    }
+
+                    pdfCosArray.Insert(index, trailingStm);
                 }
             }
         }

@@ -174,8 +174,11 @@ internal class BookmarkInfo : PDFContentParser
             }
             if (op == PDFContentStreamOperatorType.RestoreGraphicsState)
             {
-                // Q with no matching q is not guarded. Popping an empty stack throws.
-                this.graphicsState.Pop();
+                // Q with no matching q leaves the bottom state in force.
+                if (this.graphicsState.Count > 1)
+                {
+                    this.graphicsState.Pop();
+                }
                 return;
             }
             if (op == PDFContentStreamOperatorType.SetGraphicsState)
@@ -381,6 +384,7 @@ internal class BookmarkInfo : PDFContentParser
                             // The nested parser shares this set, so deeper forms see every form
                             // currently open.
                             bookmarkInfo.activeForms = this.activeForms;
+                            bookmarkInfo.markedContentDepth = (this.markedContentId != -1) ? 1 : 0;
                             this.activeForms.Add(pdfcosStream);
                             // The form is removed in finally so an exception inside it does not
                             // leave the form marked as open. The same form may then be drawn again
@@ -792,7 +796,7 @@ internal class BookmarkInfo : PDFContentParser
         List<PDFPathItem> shape = this.TransformPathItems(state);
         PDFPathVisualObject pdfpathVisualObject = new PDFPathVisualObject(this.contentContainer);
         pdfpathVisualObject.PathItems = new PDFPathItemCollection(shape);
-        pdfpathVisualObject.FillMode = (op == PDFContentStreamOperatorType.FillEvenOddStroke) ? PDFFillMode.Alternate : PDFFillMode.Winding;
+        pdfpathVisualObject.FillMode = (op == PDFContentStreamOperatorType.FillEvenOddStroke || op == PDFContentStreamOperatorType.CloseFillEvenOddStroke) ? PDFFillMode.Alternate : PDFFillMode.Winding;
         this.SetPen(state, pdfpathVisualObject);
         if (state.FillColorSpace.Type == PDFColorSpaceType.Pattern)
         {

@@ -59,7 +59,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 bool isChained = false;
                 int indexInput = (int)propStorePosition.SplitEmulator(activeManager[i]);
 
-                if (indexInput != -1 && indexInput < (int)rootVersion.Length)
+                if (indexInput != -1 && indexInput < (int)rootVersion.Length && rootVersion[indexInput] != null)
                 {
                     foreach (PathTable chainSubRule in rootVersion[indexInput])
                     {
@@ -76,6 +76,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         if (k == chainSubRule.ExitProject.Length)
                         {
                             ushort[] actionData = chainSubRule.DeleteWindow;
+                            ushort[] inputGlyphs = new ushort[chainSubRule.ExitProject.Length + 1];
+                            System.Array.Copy(activeManager, i, inputGlyphs, 0, inputGlyphs.Length);
 
                             k = 0;
                             for (; k < actionData.Length; k += 2)
@@ -96,14 +98,16 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 }
 
                                 // Get glyph id
-                                ushort cmdValue = (cmdIndexInput == 0) ? activeManager[i] : chainSubRule.ExitProject[cmdIndexInput - 1];
+                                ushort cmdValue = inputGlyphs[cmdIndexInput];
 
                                 // Execute table lookup action
                                 cmdValue = (ushort)(lookup.OpenStream(cmdValue));
 
-                                // Add glyph to values list
-                                values.Add(cmdValue);
+                                // Store glyph in the input sequence
+                                inputGlyphs[cmdIndexInput] = cmdValue;
                             }
+
+                            values.AddRange(inputGlyphs);
 
                             isChained = true;
 

@@ -72,7 +72,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     int indexHalfWord = valuesList.TestToolbox(activeManager[i]);
 
-                    if (indexHalfWord != -1 && indexHalfWord < (int)rootVersion.Length)
+                    if (indexHalfWord != -1 && indexHalfWord < (int)rootVersion.Length && rootVersion[indexHalfWord] != null)
                     {
                         foreach (PathTable chainSubRule in rootVersion[indexHalfWord])
                         {
@@ -92,6 +92,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             {
                                 // Action execute
                                 ushort[] actionData = chainSubRule.DeleteWindow;
+                                ushort[] inputGlyphs = new ushort[chainSubRule.ExitProject.Length + 1];
+                                Array.Copy(activeManager, i, inputGlyphs, 0, inputGlyphs.Length);
 
                                 k = 0;
                                 for (; k < actionData.Length; k += 2)
@@ -112,14 +114,16 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                     }
 
                                     // Get glyph id
-                                    ushort cmdValue = (cmdIndexInput == 0) ? activeManager[i] : chainSubRule.ExitProject[cmdIndexInput - 1];
+                                    ushort cmdValue = inputGlyphs[cmdIndexInput];
 
                                     // Execute table lookup action
                                     cmdValue = (ushort)(lookup.OpenStream(cmdValue));
 
-                                    // Add glyph to values list
-                                    values.Add(cmdValue);
+                                    // Store glyph in the input sequence
+                                    inputGlyphs[cmdIndexInput] = cmdValue;
                                 }
+
+                                values.AddRange(inputGlyphs);
 
                                 isChained = true;
 

@@ -39,8 +39,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
 				for (int i = 0; i < sm.Length; i++) {
 					if (sm.Peek() != 0) {
 						sm.WriteByte(b);
+					} else {
+						sm.WriteByte(0);
 					}
 				}
+				smask[PDFNames.Filter] = PDFNames.FlateDecode;
+				smask[PDFNames.DecodeParms] = null;
 				smask.InternalStream = Filter.ConnectQueue(sm);
 				smask[PDFNames.Length] = new PDFCosNumber(smask.Stream.Length);
 			}

@@ -66,11 +66,13 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 			}
 			else if (input.Type == PDFContentStreamOperatorType.RestoreGraphicsState)
 			{
-				// A restore with no matching save can empty a list, and the next color operator
-				// then indexes past its start, so the content must keep saves and restores
-				// balanced.
-				strokeColorSpaces.RemoveAt(strokeColorSpaces.Count - 1);
-				fillColorSpaces.RemoveAt(fillColorSpaces.Count - 1);
+				// A restore with no matching save leaves the lists as they are, so the bottom
+				// entries stay in force.
+				if (strokeColorSpaces.Count > 1)
+				{
+					strokeColorSpaces.RemoveAt(strokeColorSpaces.Count - 1);
+					fillColorSpaces.RemoveAt(fillColorSpaces.Count - 1);
+				}
 			}
 			else if (input.Type == PDFContentStreamOperatorType.SetStrokeColorSpace || input.Type == PDFContentStreamOperatorType.SetFillColorSpace)
 			{
@@ -96,7 +98,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 				{
 					colorSpace = currentColorSpaces[colorSpaceName];
 				}
-				else if (colorSpaceName.Value == "/DeviceRGB" || colorSpaceName.Value == "/DeviceCMYK" || colorSpaceName.Value == "/DeviceGray")
+				else if (colorSpaceName.Value == "/DeviceRGB" || colorSpaceName.Value == "/DeviceCMYK" || colorSpaceName.Value == "/DeviceGray" || colorSpaceName.Value == "/Pattern")
 				{
 					colorSpace = PDFColorSpace.CreateFromCosColorSpace(colorSpaceName);
 				}
@@ -267,6 +269,8 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 						PDFCosStream convertedImageStream = ConvertImageToRgb(imageStream, imageColorSpace, false);
 						op.ImageData = (convertedImageStream.DecodedStream as PDFBlockStream).ToArray();
 						op.ImageDictionary[PDFNames.ColorSpace] = convertedImageStream[PDFNames.ColorSpace];
+						op.ImageDictionary[PDFNames.Filter] = null;
+						op.ImageDictionary[PDFNames.Decode] = convertedImageStream[PDFNames.Decode];
 					}
 				}
 			}
@@ -344,9 +348,16 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 			else
 			{
 				// Every other space is decoded into pixels and re-encoded as a new 8-bit DeviceRGB
-				// image.
+				// image that keeps the masks; images of other depths are kept as they are.
 				PDFVisualImage visualImage = PDFImageDecoder.GenerateContext(imageStream);
-				imageStream = CreateRgbImage(visualImage, useCompression);
+				if (visualImage.BitsPerComponent == 8)
+				{
+					PDFCosStream rgbImage = CreateRgbImage(visualImage, useCompression);
+					rgbImage[PDFNames.SMask] = imageStream[PDFNames.SMask];
+					if (imageStream[PDFNames.Mask] is PDFCosStream)
+						rgbImage[PDFNames.Mask] = imageStream[PDFNames.Mask];
+					imageStream = rgbImage;
+				}
 			}
 			return imageStream;
 		}
@@ -363,8 +374,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 			int colorComponentCount = visualImage.ColorSpace.ColorComponentCount;
 			double[] inComponents;
 			int i;
-			// Only 8-bit samples are converted; for other depths the returned image has no pixel
-			// data.
+			// Only 8-bit samples are converted; the caller passes no other depth.
 			if (visualImage.BitsPerComponent == 8)
 			{
 				inComponents = new double[colorComponentCount];
