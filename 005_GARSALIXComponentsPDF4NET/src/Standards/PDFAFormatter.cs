@@ -184,50 +184,35 @@ namespace GARSALIX.Components.PDF4NET.Standards
             if (pages != null)
             {
                 int pageIndex = 0;
-                // The /Kids of the root /Pages node are walked, descending into intermediate
-                // nodes; pageIndex counts every
-                // slot, so entries that are not dictionaries still advance the number used in
-                // messages.
-                PDFCosArray kidsArray = pages[PDFNames.Kids] as PDFCosArray;
-                if (kidsArray != null)
-                {
-                    for (int index = 0; index < kidsArray.Length; index++)
-                    {
-                        PDFCosDictionary kidPage = kidsArray[index] as PDFCosDictionary;
-                        if (kidPage != null && kidPage[PDFNames.Kids] is PDFCosArray)
-                        {
-                            ValidatePageTreeNode(kidPage, ref pageIndex, isEmbeddedFilesAllowed);
-                            continue;
-                        }
-                        if (kidPage != null)
-                        {
-                            ValidatePageContent(kidPage, pageIndex, isEmbeddedFilesAllowed, m_Format, m_PDFAStandard);
-                        }
-
-                        // Counting sits outside the null check so reported page numbers match
-                        // array positions.
-                        pageIndex++;
-                    }
-                }
+                ValidatePageTreeNode(pages, ref pageIndex, isEmbeddedFilesAllowed);
             }
         }
 
-        private void ValidatePageTreeNode(PDFCosDictionary node, ref int pageIndex, bool isEmbeddedFilesAllowed)
+        private void ValidatePageTreeNode(PDFCosDictionary pages, ref int pageIndex, bool isEmbeddedFilesAllowed)
         {
-            PDFCosArray kidsArray = node[PDFNames.Kids] as PDFCosArray;
-            for (int index = 0; index < kidsArray.Length; index++)
+            // The /Kids of the page tree are walked, descending into intermediate nodes;
+            // pageIndex counts every page slot, so entries that are not dictionaries still
+            // advance the number used in messages.
+            PDFCosArray kidsArray = pages[PDFNames.Kids] as PDFCosArray;
+            if (kidsArray != null)
             {
-                PDFCosDictionary kid = kidsArray[index] as PDFCosDictionary;
-                if (kid != null && kid[PDFNames.Kids] is PDFCosArray)
+                for (int index = 0; index < kidsArray.Length; index++)
                 {
-                    ValidatePageTreeNode(kid, ref pageIndex, isEmbeddedFilesAllowed);
-                    continue;
+                    PDFCosDictionary kidPage = kidsArray[index] as PDFCosDictionary;
+                    if (kidPage != null && kidPage[PDFNames.Kids] is PDFCosArray)
+                    {
+                        ValidatePageTreeNode(kidPage, ref pageIndex, isEmbeddedFilesAllowed);
+                        continue;
+                    }
+                    if (kidPage != null)
+                    {
+                        ValidatePageContent(kidPage, pageIndex, isEmbeddedFilesAllowed, m_Format, m_PDFAStandard);
+                    }
+
+                    // Counting sits outside the null check so reported page numbers match
+                    // array positions.
+                    pageIndex++;
                 }
-                if (kid != null)
-                {
-                    ValidatePageContent(kid, pageIndex, isEmbeddedFilesAllowed, m_Format, m_PDFAStandard);
-                }
-                pageIndex++;
             }
         }
 
