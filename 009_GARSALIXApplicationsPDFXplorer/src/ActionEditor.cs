@@ -32,6 +32,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		bool firstCategory = QueueHelper.SearchFile(1670580) != 0;
 		for (int windowAvailable = LoadConnection, lastHandler = QueueHelper.SearchFile(1670584); lastHandler < windowAvailable; lastHandler += QueueHelper.SearchFile(1670652)) {
 			ViewEditor previousLock = null;
+			firstCategory = QueueHelper.SearchFile(1670580) != 0;
 			ConnectionList m_hoverEffect = CopyProcess.IncreaseDomain(lastHandler);
 			ReferenceType hoverBrush = m_hoverEffect[AspectSettings.timerToken] as ReferenceType;
 			// If the timerToken value exists but is not a ReferenceType, it is wrapped as the
@@ -214,7 +215,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			
 			ReferenceManager previousLock = lastHandler.UncheckDevice[windowAvailable].CopyMenu[AspectSettings.lockCollection] as ReferenceManager;
-			firstCategory = CopyProcess.TestNetwork(previousLock.ProcessActivity);
+			if (previousLock != null) {
+				firstCategory = CopyProcess.TestNetwork(previousLock.ProcessActivity);
+			}
 		}
 		
 		return firstCategory;
