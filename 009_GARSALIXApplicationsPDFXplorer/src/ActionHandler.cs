@@ -127,9 +127,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void ToggleAssistant(double value)
         {
-            // Grows before writing when top has reached the end of the array. Array.Copy keeps
+            // Grows before writing when the next top position would be past the end of the array. Array.Copy keeps
             // existing entries at the same positions, so bottom and top stay valid after the swap.
-            if ((top < values.Length ? 1 : 0) == QueueHelper.SearchFile(109982))
+            if ((top + QueueHelper.SearchFile(109998) < values.Length ? 1 : 0) == QueueHelper.SearchFile(109982))
             {
                 var grown = new double[values.Length + QueueHelper.SearchFile(109986)];
 
