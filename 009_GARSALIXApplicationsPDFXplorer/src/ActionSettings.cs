@@ -47,7 +47,9 @@ namespace GARSALIX.Applications.PDFXplorer {
 
     internal override bool QuoteAssembly(KeyEventArgs e) {
       if (e.Control && e.KeyCode == Keys.C) {
-        Clipboard.SetText(selectedText);
+        if (!string.IsNullOrEmpty(selectedText)) {
+          Clipboard.SetText(selectedText);
+        }
       }
 
       return false;
@@ -377,7 +379,7 @@ namespace GARSALIX.Applications.PDFXplorer {
           if ((Math.Abs(lines[index - 1]!.SortEmulator![0].RebuildToolbar - lines[index]!.SortEmulator![1].RebuildToolbar) > lines[index]!.FormatTextFile * lineGapFactor) ||
             (Math.Abs(lines[index - 1]!.SortEmulator![2].RebuildToolbar - lines[index]!.SortEmulator![3].RebuildToolbar) > lines[index]!.FormatTextFile * lineGapFactor)) {
             _ = retVal.Append(LineManager.ExtractControl(345188));
-          } else if (Math.Abs(lines[index]!.SortEmulator![1].SearchFile - lines[index - 1]!.SortEmulator![0].SearchFile) > lines[index]!.GenerateRegistry()) {
+          } else if (Math.Abs(lines[index]!.SortEmulator![0].SearchFile - lines[index - 1]!.SortEmulator![1].SearchFile) > lines[index]!.GenerateRegistry()) {
             if (lines[index]!.CheckBookmark!.Length == 0 || lines[index]!.CheckBookmark![0] != ' ') {
               _ = retVal.Append(LineManager.ExtractControl(1317));
             }
