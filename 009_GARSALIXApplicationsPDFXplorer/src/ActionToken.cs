@@ -77,6 +77,8 @@ namespace GARSALIX.Applications.PDFXplorer
 					// that fail the test are left as they were.
 					if ((uint)eventArgs.Peek () > (uint)QueueHelper.SearchFile (64529))
 						eventArgs.WriteByte (maskByte);
+					else
+						eventArgs.Position += 1;
 				}
 				softMask.UnregisterActivator = TemplateResolver.ToggleBitmap (eventArgs);
 
