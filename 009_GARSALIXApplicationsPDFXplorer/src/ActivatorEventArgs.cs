@@ -136,12 +136,15 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 BookmarkStack topicData = this._topic[ActivitySite.urlEnabled] as BookmarkStack;
                 // Content over 40000 bytes after encoding is compressed and flagged with a filter
-                // entry. Smaller content is stored as it is, and the flag is not cleared if it was
-                // set earlier.
+                // entry. Smaller content is stored as it is, and any flag set earlier is cleared.
                 if (data.Length > 40000)
                 {
                     data = PathEditor.AddPage(data);
                     topicData[ActivitySite.lineID] = ActivitySite.activeUri;
+                }
+                else
+                {
+                    topicData[ActivitySite.lineID] = null;
                 }
 
                 topicData.DisposeProcess = data;
