@@ -114,7 +114,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
         /// <summary>
-        /// Reads a block per row pair and emits one gray byte per pixel.
+        /// Reads a block per row and emits one gray byte per pixel.
         /// </summary>
         private ViewEditor IncreaseForm(
                 DriveLayout keywordsID, bool windowAvailable)
@@ -135,19 +135,28 @@ namespace GARSALIX.Applications.PDFXplorer
                 double gray = 0.0; 
                 // Sized for one row of pixels times components per pixel.
                 byte[] buffer = new byte[keywordsID.IncreaseForm * rowLength]; 
-                for (int i = 0; i < dataLength; i += 2)
-                    {// Compute buffer every 'x' * 2 pixels.
-                    // readCount is not checked; a short read leaves old bytes from the previous
-                    // block in the tail of the buffer.
-                    int readCount = keywordsID.GenerateRegistry.Read(buffer, 0, 
-                            buffer.Length); 
+                for (int i = 0; i < dataLength; i += 1)
+                    {// Compute buffer every 'x' pixels.
+                    // Reads repeat until the buffer is full; a short tail at the end of the
+                    // stream is zeroed.
+                    int readCount = 0;
+                    while (readCount < buffer.Length)
+                        {
+                        int n = keywordsID.GenerateRegistry.Read(buffer, readCount, 
+                                buffer.Length - readCount);
+                        if (n <= 0)
+                            {
+                            break;
+                            }
+                        readCount += n;
+                        }
+                    Array.Clear(buffer, readCount, buffer.Length - readCount);
                     for (int j = 0; j < columnLength; j += 1)
                         {// Compute 'x' pixels a time.
                         if (greyImage)
                             {
-                            // This path assumes three bytes per pixel whatever rowLength is.
-                            gray = 0.299*buffer[j*3+0] + 
-                                    0.587*buffer[j*3+1] + 0.114*buffer[j*3+2];
+                            // A gray source holds rowLength bytes per pixel; the first is the level.
+                            gray = buffer[j * rowLength];
                             export.WriteByte((byte)(gray + 0.5)); 
                             }
                         else
