@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.dictionary = source;
 
 			// Children found under generatorDisposed are wrapped in a two-entry array,
-			// namesPosition then the list, matching what DeployEditor stores back from position 0.
+			// namesPosition then the list, matching what DeployEditor stores back from position 1.
 			ConnectionList kidsDisplay = source[AspectSettings.generatorDisposed] as ConnectionList;
 			if (kidsDisplay != null)
 			{
@@ -169,7 +169,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				else
 				{
-					this.dictionary[AspectSettings.generatorDisposed] = this.children.AllocateTemplate[0];
+					this.dictionary[AspectSettings.generatorDisposed] = this.children.AllocateTemplate[1];
 				}
 			}
 		}
