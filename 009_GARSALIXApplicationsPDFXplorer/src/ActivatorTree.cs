@@ -65,16 +65,30 @@ namespace GARSALIX.Applications.PDFXplorer
             else
             {
                 cancelAvailable = new ProcessTree();               
-                System.Random rn = new System.Random(unchecked((int)System.DateTime.Now.Ticks));
+                System.Security.Cryptography.RandomNumberGenerator rn = System.Security.Cryptography.RandomNumberGenerator.Create();
                 firstCategory = new byte[QueueHelper.SearchFile(1686598)];
                 for (int i = QueueHelper.SearchFile(1686602); i < firstCategory.Length; i += QueueHelper.SearchFile(1686610))
                 {
-                    firstCategory[i] = (byte)rn.Next(QueueHelper.SearchFile(1686606));
+                    firstCategory[i] = (byte)NextSecure(rn, QueueHelper.SearchFile(1686606));
                 }
                 ToggleMenu(firstCategory);
                 LoadConnection(firstCategory);
                 OpenStream(firstCategory);  
             }
+        }
+
+        private static int NextSecure(System.Security.Cryptography.RandomNumberGenerator rng, int maxValue)
+        {
+            byte[] b = new byte[4];
+            uint limit = uint.MaxValue - (uint.MaxValue % (uint)maxValue);
+            uint v;
+            do
+            {
+                rng.GetBytes(b);
+                v = BitConverter.ToUInt32(b, 0);
+            }
+            while (v >= limit);
+            return (int)(v % (uint)maxValue);
         }
 
         private byte[] previousLock = null;
