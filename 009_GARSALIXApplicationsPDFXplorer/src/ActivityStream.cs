@@ -283,9 +283,9 @@ namespace GARSALIX.Applications.PDFXplorer
                         break;
                     case NetworkTree.uriSet:
                         {
-                            // In this state the method returns only once all buffered bytes are
-                            // consumed; otherwise the loop repeats, so more data must arrive or
-                            // the loop never ends.
+                            // In this state any remaining buffered bytes are trailing data; they
+                            // are skipped so the method returns.
+                            keywordsID.previousLock = keywordsID.uriSet;
                             if (keywordsID.previousLock == keywordsID.uriSet)
                             {
                                 return QueueHelper.SearchFile(1857212);
