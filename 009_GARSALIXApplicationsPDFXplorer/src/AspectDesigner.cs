@@ -167,7 +167,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 
                 // The getter always decodes the whole buffer as UTF-8, so any text passed to the
                 // setter reads back unchanged; an empty buffer reads back as an empty string.
-                byte[] buffer = ((BitmapEventArgs)keywordsID.Enable).DisconnectBitmap();
+                byte[] buffer = keywordsID.Enable.DisconnectBitmap();
                 string value = System.Text.Encoding.UTF8.GetString(buffer, 0, buffer.Length);
                 return value;
             }
