@@ -367,7 +367,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (previousLock[uriSet + index] > (uint)QueueHelper.SearchFile(1094031))
                 {
                     // get value
-                    _a = (byte)(_a / QueueHelper.SearchFile(1094035));
+                    _a = (byte)((byte)(lastHandler >> QueueHelper.SearchFile(1094015) & QueueHelper.SearchFile(1094019)) / QueueHelper.SearchFile(1094035));
 
                     // check destination
                     if (_a > (uint)QueueHelper.SearchFile(1094039))
@@ -458,9 +458,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 // check destination alpha
                 if (previousLock[uriSet + index] > (uint)QueueHelper.SearchFile(1094191))
                 {
-                    // _a is divided again on every masked pixel, so its value depends on how many
-                    // masked pixels came before.
-                    _a = (byte)(_a / QueueHelper.SearchFile(1094195));
+                    // _a is taken afresh from the colour on every masked pixel, so its value does
+                    // not depend on how many masked pixels came before.
+                    _a = (byte)((byte)(lastHandler >> QueueHelper.SearchFile(1094175) & QueueHelper.SearchFile(1094179)) / QueueHelper.SearchFile(1094195));
 
                     // check destination
                     if (_a > (uint)QueueHelper.SearchFile(1094199))
@@ -468,8 +468,8 @@ namespace GARSALIX.Applications.PDFXplorer
                         // extract source values
                         src = keywordsID[windowAvailable + QueueHelper.SearchFile(1094203) * index];
                         srcA = keywordsID[windowAvailable + QueueHelper.SearchFile(1094207) * index + QueueHelper.SearchFile(1094211)];
-                        // This weight uses the current _a, so it reflects the divisions already
-                        // applied on earlier pixels.
+                        // This weight uses the current _a, which is the same for every masked
+                        // pixel.
                         Ia = previousLock[uriSet + index] * _a / QueueHelper.ToggleAssistant(1094215) / QueueHelper.ToggleAssistant(1094223);
 
                         if ((srcA == QueueHelper.SearchFile(1094231) ? 1 : 0) == QueueHelper.SearchFile(1094235))
@@ -561,7 +561,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (previousLock[uriSet + index] > (uint)QueueHelper.SearchFile(1094423))
                 {
                     // get alpha value
-                    _a = (byte)(_a / QueueHelper.SearchFile(1094427));
+                    _a = (byte)((byte)(lastHandler >> QueueHelper.SearchFile(1094391) & QueueHelper.SearchFile(1094395)) / QueueHelper.SearchFile(1094427));
 
                     // check destination
                     if (_a > (uint)QueueHelper.SearchFile(1094431))
