@@ -374,7 +374,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		protected virtual void BatchBuildToolbar(object keywordsID) {
-			if ((keywordsID == GenerateView ? 1 : 0) == QueueHelper.SearchFile(18501)) {
+			if ((keywordsID == AllocateTemplate ? 1 : 0) == QueueHelper.SearchFile(18501)) {
 				string url = keywordsID != null ? keywordsID.ToString() : "";
 				this.keywordsID[AspectSettings.sessionPosition] = new SolutionService(url);
 			} 
