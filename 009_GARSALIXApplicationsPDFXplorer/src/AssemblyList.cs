@@ -165,10 +165,10 @@ internal class AssemblyList
         if ( appearance == null ) {
           AspectFactory kids = field[ActivitySite.handlerInitialized] as AspectFactory;
           if ( kids != null ) {
-            field = kids[FileStream.ProcessOutline ( 53281 )] as MethodStack;
-            if ( field != null ) {
-              field[ActivitySite.timerSet] = new ConditionCollection ( state );
-              appearance = field[ActivitySite.parentKeywords] as MethodStack;
+            MethodStack kid = kids[FileStream.ProcessOutline ( 53281 )] as MethodStack;
+            if ( kid != null ) {
+              kid[ActivitySite.timerSet] = new ConditionCollection ( state );
+              appearance = kid[ActivitySite.parentKeywords] as MethodStack;
             }
           }
         }
