@@ -145,7 +145,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// the new one, so existing drawings stay attached; in index mode the new name is
 			// written into the aspect table slot instead.
 			set {
-				if(childCaption == null ? FileStream.ProcessOutline(17921) != 0 : childCaption.Length == FileStream.ProcessOutline(17917)) {
+				if(value == null ? FileStream.ProcessOutline(17921) != 0 : value.Length == FileStream.ProcessOutline(17917)) {
 					throw new ArgumentException(DeploymentProvider.FindCondition(26831));
 					}
 				else if(wrapperSet == FileStream.ProcessOutline(17925)) {
