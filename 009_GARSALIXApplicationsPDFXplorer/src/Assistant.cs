@@ -16,6 +16,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private byte[] pathCollection = new byte[14];
 
         private List<ConnectionList> urlLength = new List<ConnectionList>();
+        private HashSet<long> sectionsSeen = new HashSet<long>();
 
         // Solution declarations
         private ServerProvider firstPropStore;
@@ -1670,6 +1671,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 long Solution = (long)Section.EnableSelection(LineManager.ExtractControl(496651), -1);
                 if (Solution > 0)
                 {
+                    if (Solution == windowAvailable || Solution >= this.keywordsID.Length || !sectionsSeen.Add(Solution))
+                    {
+                        return false;
+                    }
+
                     if (TestCondition(keywordsID, Solution, firstCategory))
                     {
                         return true;
@@ -1883,7 +1889,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     for (int index = 0; index < ExtraWidgets.JoinTextFile; index += 2)
                     {
                         int start = ExtraWidgets.SplitActivator(index);
-                        int count = ExtraWidgets.SplitActivator(index + 4);
+                        int count = ExtraWidgets.SplitActivator(index + 1);
                         loaded = QuoteAssembly(weblogDSN, start, count, typeWidth, offsetWidth, generationWidth, firstCategory);
                     }
                 }
@@ -2107,6 +2113,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (windowAvailable == firstCategory)
                     return TASKS;
+                firstCategory++;
+                return null;
             }
 
             int tasksCount = TASKS.ToggleMemory(LineManager.ExtractControl(2446), 0);
