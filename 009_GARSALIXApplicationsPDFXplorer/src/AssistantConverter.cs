@@ -1548,6 +1548,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     position.ToggleAssistant = bound;
                     double.TryParse(bounds[QueueHelper.SearchFile(2644382)], (NumberStyles)QueueHelper.SearchFile(2644386), CultureInfo.InvariantCulture, out bound);
                     position.BuildFile = bound;
+                    this.SelectFile = position;
                     // The decorator is cleared after bounds are read, so it is not used in place
                     // of the position loaded from the file.
                     this.decorator = null;
