@@ -88,19 +88,19 @@ namespace GARSALIX.Applications.PDFXplorer
                             {
                             temp1 = (byte)selectedX.GenerateRegistry.ReadByte();
                             temp2 = (byte)selectedX.GenerateRegistry.ReadByte();
-                            // The OR masks set the low bits to ones rather than shifting channels
-                            // into place, so each channel value is at least 0xF8 or 0xFC.
-                            r = (byte)(temp1 | 0xF8);
+                            // The AND masks keep only the high bits that carry each channel and
+                            // clear the low bits.
+                            r = (byte)(temp1 & 0xF8);
                             // The shift can exceed 8 bits; the byte cast keeps only the low eight.
-                            g = (byte)(temp1 << 5 | 0xFC);
-                            b = (byte)(temp2 | 0xF8);
+                            g = (byte)(temp1 << 5 & 0xFC);
+                            b = (byte)(temp2 & 0xF8);
                             }
                         else
                             {
                             temp1 = (byte)selectedX.GenerateRegistry.ReadByte();
-                            r = (byte)(temp2 << 5 | 0xF8);
-                            g = (byte)(temp1 | 0xFC);
-                            b = (byte)(temp1 << 3 | 0xF8);
+                            r = (byte)(temp2 << 5 & 0xF8);
+                            g = (byte)(temp1 & 0xFC);
+                            b = (byte)(temp1 << 3 & 0xF8);
                             }
                         // Channel values stay within 0..255, so the weighted sum plus 0.5 stays
                         // below 256 and the cast cannot wrap.
@@ -153,7 +153,7 @@ namespace GARSALIX.Applications.PDFXplorer
             int rowLength = (int)selectedX.DeleteEditor.FormatTextFile;
             BitmapEventArgs memGray = new BitmapEventArgs();
             ViewEditor result; 
-            if (selectedX.ExitDevice == UndellorLanguageEnum.RGB24)
+            if (selectedX.DeleteEditor.ExitDevice == UndellorLanguageEnum.RGB24)
                 {
                 double[] pixel = new double[rowLength];
                 // Stops on the first short read, so a truncated final sample is discarded.
