@@ -180,9 +180,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			PageScope storeState = new PageScope();
 			storeState.OrderControl = (ushort)QueueHelper.SearchFile(1522920);
-			// The coverage takes the full array length, not count, so trailing unused slots are
-			// included.
-			storeState.EnableEditor = new BuilderDesigner(sourceIds, sourceIds.Length);
+			// The coverage takes count, not the full array length, so trailing unused slots are
+			// excluded.
+			storeState.EnableEditor = new BuilderDesigner(sourceIds, count);
 			storeState.FreeConfig = targetIds;
 			StreamProvider streamProvider = new StreamProvider();
 			streamProvider.OpenToolbox = (ushort)QueueHelper.SearchFile(1522924);
@@ -200,7 +200,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			int[] entryIndexes = new int[firstCategory.Length];
 			int count = QueueHelper.SearchFile(1522936);
 			// Scratch buffer sized from the first entry's component list and reused for every
-			// entry; a longer later list would overrun it.
+			// entry; it is grown when a later list is longer.
 			int[] componentIds = new int[firstCategory[QueueHelper.SearchFile(1522940)].RebuildToolbar[QueueHelper.SearchFile(1522944)].SearchFile.Length];
 			int componentCount = QueueHelper.SearchFile(1522948);
 			for (int i = QueueHelper.SearchFile(1522952); i < firstIds.Length; i += QueueHelper.SearchFile(1522964))
@@ -239,6 +239,10 @@ namespace GARSALIX.Applications.PDFXplorer
 					// Reset per entry so components from a previous entry never leak into this
 					// one.
 					componentCount = QueueHelper.SearchFile(1522984);
+					if (componentIds.Length < components.Length)
+					{
+						componentIds = new int[components.Length];
+					}
 					for (int l = QueueHelper.SearchFile(1522988); l < components.Length; l += QueueHelper.SearchFile(1523008))
 					{
 						int code = serverAttribute.RebuildToolbar[k].SearchFile[l];
