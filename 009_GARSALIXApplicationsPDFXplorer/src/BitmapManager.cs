@@ -725,8 +725,8 @@ namespace GARSALIX.Applications.PDFXplorer
                         resources[ActivitySite.addressCollection] = targetEntries;
                     }
                     MethodStack appearanceResources = appearance[ActivitySite.parentFont] as MethodStack;
-                    MethodStack sourceEntries = appearanceResources[ActivitySite.addressCollection] as MethodStack;
-                    string[] keys = sourceEntries.ListClient;
+                    MethodStack sourceEntries = appearanceResources == null ? null : appearanceResources[ActivitySite.addressCollection] as MethodStack;
+                    string[] keys = sourceEntries == null ? new string[0] : sourceEntries.ListClient;
                     for (int i = FileStream.ProcessOutline(50349); i < keys.Length; i += FileStream.ProcessOutline(50353))
                     {
                         string key = keys[i];
