@@ -26,7 +26,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     BitmapHelper     viewport = new BitmapHelper (viewportID) ;
                     // Calls the base insert directly so loading does not add the item to the array
                     // a second time.
-                    base.InsertItem (i, viewport) ;
+                    base.InsertItem (Count, viewport) ;
                 }
             }
         }
@@ -48,11 +48,14 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
         /// <summary>
-        /// Replacing an item changes only the list; the array keeps the old dictionary.
+        /// Replacing an item changes the list and swaps the old dictionary for the new one in the array.
         /// </summary>
         protected override void SetItem (int index, BitmapHelper viewport)
         {
+            BitmapHelper     oldViewport = base[index] ;
             base.SetItem (index, viewport) ;
+            keywordsID.ExitIcon (oldViewport.ToggleDialog) ;
+            keywordsID.TestCondition (index, viewport.ToggleDialog) ;
         }
         protected override void RemoveItem (int index)
         {
