@@ -57,7 +57,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <returns>True if the objects are equal.</returns>
         public override bool Equals(object obj)
         {
-            return FileStream.ProcessOutline(1319505) != 0;
+            return base.Equals(obj);
         }
 
         /// <summary>
