@@ -78,8 +78,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     stream.Write(processed, AspectSettings.DisposeTreeNode(1453619), processed.Length);
                 }
-                // Any exception while finishing is swallowed, so the result can hold only the
-                // bytes from the first step.
+                // Any exception while finishing is passed on to the caller.
                 try
                 {
                     byte[] remaining = DisposeTreeNode();
@@ -87,6 +86,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 catch
                 {
+                    throw;
                 }
                 return stream.ToArray();
             }
