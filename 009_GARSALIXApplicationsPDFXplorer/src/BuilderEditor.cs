@@ -565,6 +565,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     // well, so they stay in step with the node.
                     if (value != null)
                     {
+                        value.NavigateStub =
+                            state;
                         value.SaveSymbol(
                             state,
                             stamp);
