@@ -398,9 +398,9 @@ namespace GARSALIX.Applications.PDFXplorer
                                 {
                                     int fromIdx = mappings[j];
                                     int svcIdx = mappings[j + QueueHelper.SearchFile(1665871)];
-                                    // Output ids still come from the rule's list for positions
-                                    // above 0, so they are class values rather than input glyphs.
-                                    int id = fromIdx == 0 ? keywordsID[dnum] : match.ShowXmlFile[fromIdx - QueueHelper.SearchFile(1665875)];
+                                    // Output ids come from the input run at the matched position,
+                                    // so they are real glyphs rather than class values.
+                                    int id = fromIdx == 0 ? keywordsID[dnum] : keywordsID[dnum + QueueHelper.SearchFile(1665847) + fromIdx - QueueHelper.SearchFile(1665875)];
 
                                     id = (ushort)(InsertPartition.PrintMemory.RemoveSelection[svcIdx] as StreamProvider).EditView(id);
                                     techMemory.Add((ushort)id);
@@ -497,8 +497,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         int fromIdx = categoryInitialized[i];
                         int svcIdx = categoryInitialized[i + QueueHelper.SearchFile(1665955)];
-                        // Here fromIdx is an offset from dnum into the input itself, unlike the
-                        // rule-based classes.
+                        // Here fromIdx is an offset from dnum into the input itself, as in the
+                        // class-based rules.
                         int id = keywordsID[dnum + fromIdx];
 
                         id = (ushort)(InsertPartition.PrintMemory.RemoveSelection[svcIdx] as StreamProvider).EditView(id);
