@@ -71,13 +71,13 @@ namespace GARSALIX.Applications.PDFXplorer
                         int firstCategory, 
                         byte[] lastHandler, int previousLock)
         {
-            // With no CheckDialog range, { 1, 0 } has a lower bound above the upper, so no sample
-            // lies outside it and every pixel is opaque.
-            int[] a = urlCollection.CheckDialog ?? new int[] { 1, 0 };
+            // With no CheckDialog range, the default bounds cover every possible sample, so no
+            // sample lies outside them and every pixel is opaque.
+            int[] a = urlCollection.CheckDialog ?? new int[] { int.MinValue, int.MaxValue };
 
             if (urlCollection.ExitDevice == 1)
             {
-                int m = (firstCategory + 7) / 8;
+                int m = (keywordsID % 8 + firstCategory + 7) / 8;
                 byte[] x = new byte[m];
                 this.previousLock = windowAvailable * this.lastHandler + 
                         keywordsID / 8;
@@ -87,9 +87,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 for (int y = 0; y < firstCategory; 
                         y += 1)
                 {
-                    // The bit index uses y alone, so the start column's bit offset within the byte
-                    // is ignored.
-                    lastHandler[previousLock + 4 * y] = (byte)((x[y / 8] >> (7 - y %
+                    // The bit index adds the start column's bit offset within the byte to y.
+                    lastHandler[previousLock + 4 * y] = (byte)((x[(y + keywordsID % 8) / 8] >> (7 - (y + keywordsID % 8) %
                                     8) & 1));
                     // The range check compares the raw value 0 or 1 against the bounds, not a
                     // scaled grey level.
@@ -101,7 +100,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else if (urlCollection.ExitDevice == 2)
             {
-                int bn = (firstCategory + 3) / 4;
+                int bn = (keywordsID % 4 + firstCategory + 3) / 4;
                 byte[] bo = new byte[bn];
                 this.previousLock = windowAvailable * this.lastHandler + 
                         keywordsID / 4;
@@ -109,10 +108,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 int cl = urlCollection.GenerateRegistry.Read(bo, 0, bn);
                 for (int bp = 0; bp < firstCategory; bp += 1)
                 {
-                    // Here the start column is added into the shift, but the byte index still uses
-                    // bp alone.
+                    // Here the start column's offset is added into both the shift and the byte
+                    // index.
                     lastHandler[previousLock + 4 * bp] = (byte)(
-                            (bo[bp / 4] >> (2 * (3 - (bp + keywordsID) % 4) & 6) & 3));
+                            (bo[(bp + keywordsID % 4) / 4] >> (2 * (3 - (bp + keywordsID) % 4) & 6) & 3));
                     lastHandler[previousLock + 4 * bp + 3] = (byte)(
                             (lastHandler[previousLock + 4 * bp] < a[0] ||
                                     lastHandler[previousLock + 4 * bp] > a[1]) ? 0 : 255);
