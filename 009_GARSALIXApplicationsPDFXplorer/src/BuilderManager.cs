@@ -159,7 +159,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         
                     // Writes into the shared firstCategory field, so calls must not overlap on one
                     // instance.
-                    keywordsID.DeleteEditor.PublishReference(temp, 3, 
+                    keywordsID.DeleteEditor.PublishReference(temp, 0, 
                             this.firstCategory, 0); 
                     if (keywordsID.DeleteEditor.DisableOutline == DocumentStructure.desiredClass)
                         {            
@@ -188,7 +188,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     dirty[1] = (byte)(converted[1] * 255 + 0.5);
                     dirty[2] = (byte)(converted[2] * 255 + 0.5);
                     dirty[3] = (byte)(converted[3] * 255 + 0.5);
-                    // Always four bytes per pixel, matching the 32 bits declared below.
+                    // Always four bytes per pixel, one byte per component as declared below.
                     export.Write(dirty, 0, 4);                
                     }
                 }
@@ -201,7 +201,7 @@ namespace GARSALIX.Applications.PDFXplorer
             result[AspectSettings.valuesHeader] = new ImageLoader(
                     (int)keywordsID.SaveComponent);
             result[AspectSettings.childPath] = AspectSettings.optionsCollection; 
-            result[AspectSettings.addressDisposed] = new ImageLoader(32);
+            result[AspectSettings.addressDisposed] = new ImageLoader(8);
             // When true the stream gets the wrapped form with the extra entry; otherwise it is
             // stored raw.
             if (windowAvailable)
