@@ -705,14 +705,14 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		#region Internal Constructors
 		/// <summary>
-		/// Each element is inserted at a fixed index, so the collection's order depends on that
-		/// index and on the backing array.
+		/// Each element is appended in turn, so the collection's order matches the backing
+		/// array.
 		/// </summary>
 		internal FunctionHelper(ReferenceType keywordsID)
 		{
 			this.keywordsID = keywordsID;
 			for (int i = QueueHelper.SearchFile(24625); i < keywordsID.JoinTextFile; i += QueueHelper.SearchFile(24633))	{
-				base.InsertItem(QueueHelper.SearchFile(24629), new ToolboxContext(keywordsID[i] as ViewEditor));
+				base.InsertItem(Count, new ToolboxContext(keywordsID[i] as ViewEditor));
 			}
 		}
 		#endregion
