@@ -703,9 +703,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				int scaleToHeightWidthRatio2 = this.DisposeReference;
 
-				// Levels 1 and 2 both use 6 here, so the level only changes width through the
-				// setter's clamp.
-				double strokeSize = (scaleToHeightWidthRatio2 == 1 || scaleToHeightWidthRatio2 == 2) ? 6 : 3;
+				// Level 2 uses 6 here and other levels use 3, so the level changes the stroke
+				// width.
+				double strokeSize = (scaleToHeightWidthRatio2 == 2) ? 6 : 3;
 				// The stroke width is capped at 1% of the shorter base side, so tiny marks don't
 				// fill with ink. For example, a 400 x 300 base at level 2 gives min(4, 3, 6) = 3.
 				strokeSize = System.Math.Min(System.Math.Min(queueBaseX / 100, queueBaseY / 100), strokeSize);
