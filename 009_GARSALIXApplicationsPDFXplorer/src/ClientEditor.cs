@@ -814,7 +814,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (renderingIntent == QueueHelper.SearchFile(69209))
 				{
 					BitmapInvoker pdfPr = null;
-					ReferenceType rrect = overlay.CheckDialog as ReferenceType;
+					ReferenceType rrect = (overlay != null) ? overlay.CheckDialog as ReferenceType : null;
 					// The transition name is read only when the dictionary is present, has more
 					// entries than a lookup count, and the first entry is a GroupEditor.
 					bool hasName = (rrect != null && rrect.JoinTextFile > QueueHelper.SearchFile(69213))
