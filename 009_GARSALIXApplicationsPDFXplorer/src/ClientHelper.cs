@@ -1016,7 +1016,13 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 res.RemoveRange(res.Count - QueueHelper.SearchFile(64137), QueueHelper.SearchFile(64141));
             }
-            res.Reverse();
+            List<double> reversed = new List<double>();
+            for (int k = res.Count - 2; k >= 0; k -= 2)
+            {
+                reversed.Add(res[k]);
+                reversed.Add(res[k + 1]);
+            }
+            res = reversed;
 
             int l = 0;
             // With fill, the first value pair starts a new subpath. The rest are taken six at a
@@ -1024,6 +1030,10 @@ namespace GARSALIX.Applications.PDFXplorer
             if (fill)
             {
                 UncheckDevice(o, res[l++], res[l++]);
+            }
+            else
+            {
+                l = 2;
             }
 
             for (; l < res.Count; l += 6)
