@@ -151,7 +151,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     // its digits come out of remainders of the signed value.
                     while ((ulong)value > (ulong)(long)AspectSettings.DisposeTreeNode(1452400))
                     {
-                        byte digit = (byte)(value % AspectSettings.DisposeTreeNode(1452384));
+                        byte digit = (byte)Math.Abs(value % AspectSettings.DisposeTreeNode(1452384));
                         value /= AspectSettings.DisposeTreeNode(1452388);
                         position -= AspectSettings.DisposeTreeNode(1452392);
                         buffer[position] = (byte)(digit + AspectSettings.DisposeTreeNode(1452396));
