@@ -232,6 +232,10 @@ namespace GARSALIX.Applications.PDFXplorer
         internal MethodStack ReplaceFunction(byte[] pContent, long objectNumber, int generation)
         {
             Dictionary<ConditionCollection, ServerCollection> entries = ResolveControl(pContent, objectNumber, generation);
+            if (entries == null)
+            {
+                return null;
+            }
             return new MethodStack(entries);
         }
 
