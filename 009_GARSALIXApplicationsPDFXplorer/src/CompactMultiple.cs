@@ -598,7 +598,13 @@ namespace GARSALIX.Applications.PDFXplorer
         internal void FindCondition(System.IO.Stream statePresenter, DockingPaneLayout controlCache)
         {
             byte[] policyCache = new byte[statePresenter.Length];
-            int resultIndex = statePresenter.Read(policyCache, FileStream.ProcessOutline(1626825), policyCache.Length);
+            int resultIndex = FileStream.ProcessOutline(1626825);
+            int readCount;
+            while (resultIndex < policyCache.Length && (readCount = statePresenter.Read(policyCache, resultIndex, policyCache.Length - resultIndex)) > 0)
+            {
+                resultIndex += readCount;
+            }
+            Array.Resize(ref policyCache, resultIndex);
             ToolbarOptions toolData = ActionResolver.DisconnectBookmark((IconService)FileStream.ProcessOutline(1626829), nodeOptions);
             int toolIndex = ActionResolver.DetachSolution(toolData, policyCache);
             int toolSlot = FunctionHelper.AttachControl(toolData);
