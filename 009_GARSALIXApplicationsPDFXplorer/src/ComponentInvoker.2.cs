@@ -230,6 +230,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     names = ConnectionProvider.ReplaceFunction(DeploymentProvider.FindCondition(352044));
                 }
             }
+            string[] fontNames = font.ConnectImage;
             // The names are published on the font before the lookups below. This matters because
             // GenerateTemplate and ViewOptions may read them.
             font.ConnectImage = names;
@@ -380,9 +381,9 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if ((glyphs[index] == 0 ? FileStream.ProcessOutline(112230) : (names[index] == null ? 1 : 0)) != 0)
                 {
-                    if ((font.ConnectImage == null ? FileStream.ProcessOutline(112234) : (font.ConnectImage[index] != null ? 1 : 0)) != 0)
+                    if ((fontNames == null ? FileStream.ProcessOutline(112234) : (fontNames[index] != null ? 1 : 0)) != 0)
                     {
-                        names[index] = font.ConnectImage[index];
+                        names[index] = fontNames[index];
                     }
                     else
                     {
