@@ -201,9 +201,8 @@ namespace GARSALIX.Applications.PDFXplorer
 						b8 = (byte)((array8[l] >> 16) & 0xFF);
 						b9 = (byte)((array8[l] >> 8) & 0xFF);
 						b10 = (byte)(array8[l] & 0xFF);
-						// Without ListConfig, the alpha byte is added into the low byte instead of
-						// being kept in the top byte.
-						array8[l] = (b8 << 16) + (b9 << 8) + b10 + b11;
+						// Without ListConfig, the alpha byte is kept in the top byte.
+						array8[l] = (b11 << 24) + (b8 << 16) + (b9 << 8) + b10;
 					}
 				}
 			}
