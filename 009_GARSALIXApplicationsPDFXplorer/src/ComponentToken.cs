@@ -92,23 +92,23 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (value == formIndex)
 					return;
 
-				formIndex = value;
+				int index = value;
 
                 // Out-of-range indexes are clamped instead of rejected: a value past the end
                 // selects the last image and a negative value selects the first. With an empty
                 // list the upper clamp gives -1, then the lower clamp turns it into 0.
-                if (formIndex > imageReader.ShowBuilder.Count - 1)
+                if (index > imageReader.ShowBuilder.Count - 1)
                 {
-                    formIndex = imageReader.ShowBuilder.Count - 1;
+                    index = imageReader.ShowBuilder.Count - 1;
                 }
 
-				if (formIndex < 0)
+				if (index < 0)
 				{
-					formIndex = 0;
+					index = 0;
 				}
 				// The clamped index is used, so AddProject may read back a different value from
 				// the one that was set.
-				IconContext node = imageReader.ShowBuilder[formIndex];
+				IconContext node = imageReader.ShowBuilder[index];
 
 				if (node.OrderOutline.ContainsKey(MenuItemList.Format))
 				{
@@ -130,6 +130,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				// AddMethod and childLock are replaced only after every check passes, so a failing
 				// index leaves the previous image's data untouched.
+				formIndex = index;
 				AddMethod = node.ListPartition(false);
 
 				childLock = SymbolOptions.DisconnectEmulator(AddMethod[ConfigDictionary.captionEnabled]);
