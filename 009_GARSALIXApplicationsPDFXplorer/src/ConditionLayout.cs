@@ -330,7 +330,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 name = System.Guid.NewGuid().ToString();
             }
             AssemblyInvoker obj = null;
-            // Kinds not listed here, including the default from LoadOutline, return null.
+            // Kinds not listed here return null.
             switch (@class)
             {
                 case WindowSet.keywordsID:
@@ -369,7 +369,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The checks run in order and a later match overwrites an earlier one. Flags 0x48 on
             // the second type name match three rules and end as lastHandler. Flags 0x28 end as
             // firstCategory. A name with no matching rule keeps the default.
-            WindowSet obj = WindowSet.colorToken;
+            WindowSet obj = WindowSet.urlLength;
             if (keywordsID == LineManager.ExtractControl(347171))
             {
                 obj = WindowSet.keywordsID;
