@@ -100,9 +100,9 @@ namespace GARSALIX.Applications.PDFXplorer
                     //Optimization for quantels without alpha
                     if (a == 0)
                     {
-                        // Here alpha 0 keeps its colour bits and only alpha becomes 255, unlike
+                        // Here alpha 0 becomes opaque white, as the blend below would give, unlike
                         // the byte buffer which zeroes the quantel.
-                        keywordsID[i] = unchecked((int)0xFF000000) + (keywordsID[i] & 0x00FFFFFF);
+                        keywordsID[i] = unchecked((int)0xFFFFFFFF);
                     }
                     else
                     {
