@@ -1250,8 +1250,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
         /// <summary>
         /// A text block. Children are laid out in sequence, and each child's returned advance is
-        /// added to the running offsets. Percentage offsets use SearchFile for both the horizontal
-        /// and the vertical offset.
+        /// added to the running offsets. Percentage offsets use SearchFile for the horizontal
+        /// and RebuildToolbar for the vertical offset.
         /// </summary>
         private void NavigateSolution(DirectoryStream keywordsID, XmlNode windowAvailable, AssistantEditor firstCategory)
         {
@@ -1270,7 +1270,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                                              out vOffsetIsRelative);
             if (vOffsetIsRelative)
             {
-                vOffset = vOffset*firstCategory.SearchFile/100;
+                vOffset = vOffset*firstCategory.RebuildToolbar/100;
             }
 
             AssistantEditor vector = new AssistantEditor(0.0, 0.0);
@@ -1440,7 +1440,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         /// <summary>
         /// Shared pre-pass for group-like elements. It pushes state only when the element sets
-        /// nothing (no font, paint or scale), and records that in dataMap, so ChangeDomain pops
+        /// a font, paint or scale, and records that in dataMap, so ChangeDomain pops
         /// exactly what was pushed.
         /// </summary>
         private void CopyGroup(DirectoryStream keywordsID, XmlNode windowAvailable)
@@ -1469,7 +1469,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 
 
-            if (childNode1 == null && bBoxChildNode == null && filter == 0.0 && op == 0.0)
+            if (childNode1 != null || bBoxChildNode != null || filter != 0.0 || op != 0.0)
             {
                 keywordsID.UncheckDevice();
                 dataMap[windowAvailable] = true;
