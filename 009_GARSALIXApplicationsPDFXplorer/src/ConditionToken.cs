@@ -308,10 +308,9 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (DisableDisk(wrapperSet, colorInitialized, currentColor, propStoreAvailable) == false)
             {
-                // Scratch buffer of one element. DisableDisk copies a full row of
-                // valuesCount.Length (15) into it, so Array.Copy throws unless that length is 1 or
-                // less.
-                double[] d = new double[1];
+                // Scratch buffer of one full row. DisableDisk copies a full row of
+                // valuesCount.Length (15) into it, so the buffer is sized to that length.
+                double[] d = new double[valuesCount.Length];
                 DisableDisk(wrapperSet, d, queryHeader, valuesCount);
                 colorInitialized[0] = d[0] / 0x800;
             }
