@@ -301,12 +301,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 // get the default value defined by the PDF specifications...
                 bool shouldInterpolate = false;
 
-                // The getter reads the entry under kBeginImageData, but the setter writes to
-                // activeKeywords, so a value that is set may not be the one read back here.
+                // The getter reads the same activeKeywords entry that the setter writes.
                 AspectFactory setCollection =
-                    UpdateAction.ClearPath(
-                        PDFOperators.kBeginImageData,
-                        null) as AspectFactory;
+                    UpdateAction[ActivitySite.activeKeywords] as AspectFactory;
                 // Fewer than two operands means the flag was never set, and the false default is
                 // returned.
                 if(setCollection != null && setCollection.GeneratePlugin >= 2)
