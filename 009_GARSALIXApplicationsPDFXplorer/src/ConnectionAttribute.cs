@@ -135,6 +135,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				if ((windowAvailable[QueueHelper.SearchFile(1436186)].DeleteDomain.Length != QueueHelper.SearchFile(1436190) ? QueueHelper.SearchFile(1436206) : windowAvailable[QueueHelper.SearchFile(1436194)].DeleteDomain[QueueHelper.SearchFile(1436198)] > (uint)QueueHelper.SearchFile(1436202) ? 1 : 0) != 0)	
 				{
 					windowAvailable.RemoveAt(QueueHelper.SearchFile(1436210));
+					this.keywordsID.RemoveAt(QueueHelper.SearchFile(1436210));
 				}
 				else
 				{
@@ -153,6 +154,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				if ((windowAvailable[windowAvailable.Count - QueueHelper.SearchFile(1436218)].DeleteDomain.Length != QueueHelper.SearchFile(1436222) ? QueueHelper.SearchFile(1436238) : windowAvailable[windowAvailable.Count - QueueHelper.SearchFile(1436226)].DeleteDomain[QueueHelper.SearchFile(1436230)] > (uint)QueueHelper.SearchFile(1436234) ? 1 : 0) != 0)
 				{
 					windowAvailable.RemoveAt(windowAvailable.Count - QueueHelper.SearchFile(1436242));
+					this.keywordsID.RemoveAt(this.keywordsID.Count - QueueHelper.SearchFile(1436242));
 				}
 				else
 				{
