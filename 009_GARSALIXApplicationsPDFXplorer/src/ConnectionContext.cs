@@ -41,9 +41,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
             ConnectionList pageEntry = keywordsID[AspectSettings.currentLock] as ConnectionList;
             int pageIndex = windowAvailable.ExitTemplate.RebuildToolbar(pageEntry);
-            // The page is set only when RebuildToolbar returns 0; for every other index
-            // firstCategory stays null.
-            if ((pageIndex == 0 ? 1 : 0) == 1)
+            // The page is set only when RebuildToolbar returns a valid index; when the page is
+            // not found firstCategory stays null.
+            if ((pageIndex >= 0 ? 1 : 0) == 1)
             {
                 firstCategory = windowAvailable.ExitTemplate[pageIndex];
             }
