@@ -169,10 +169,12 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         /// <summary>
-        /// Clearing bypasses RemoveItem, so the items keep their owner and filter links.
+        /// Clearing releases each item through RemoveItem, so the items drop their owner and filter links.
         /// </summary>
         protected override void ClearItems()
         {
+            for (int i = Count - 1; i >= 0; i--)
+                RemoveItem(i);
             base.ClearItems();
         }
     }
