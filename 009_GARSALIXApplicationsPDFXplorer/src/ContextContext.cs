@@ -98,6 +98,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			cpi.windowAvailable = DateTime.Now.Ticks;
 			// Entries are keyed by BuildDevice. Adding the same key again replaces the entry and
 			// refreshes its time stamp.
+			ContextContext.AssemblyStream old;
+			if (this.firstPropStore.TryGetValue(keywordsID.BuildDevice, out old) && !object.ReferenceEquals(old.keywordsID, keywordsID))
+				old.keywordsID.Dispose();
 			this.firstPropStore[keywordsID.BuildDevice] = cpi;
 			// if we're storing too many pictures,mlToss out a few
 			if (this.firstPropStore.Count > this.windowAvailable)
