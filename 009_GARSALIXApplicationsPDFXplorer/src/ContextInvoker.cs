@@ -391,9 +391,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (revisions != null)
             {
-                // Entries come in groups of three, and only the first two of each group are used;
-                // a group whose second entry is not a dictionary is skipped.
-                for (int i = 0; i < revisions.GeneratePlugin; i += 3)
+                // Entries come in key/value pairs; a pair whose second entry is not a dictionary
+                // is skipped.
+                for (int i = 0; i < revisions.GeneratePlugin; i += 2)
                 {
                     QueueDictionary key = revisions[i] as QueueDictionary;
                     MethodStack cat = revisions[i + 1] as MethodStack;
@@ -408,9 +408,9 @@ namespace GARSALIX.Applications.PDFXplorer
             AspectFactory predest = b[ActivitySite.generatorPosition] as AspectFactory;
             if (predest != null)
             {
-                // Walks every fourth entry recursively, so nested revisions are gathered into the
+                // Walks every entry recursively, so nested revisions are gathered into the
                 // same flat list.
-                for (int i = 0; i < predest.GeneratePlugin; i += 4)
+                for (int i = 0; i < predest.GeneratePlugin; ++i)
                 {
                     MethodStack array = predest[i] as MethodStack;
                     Produce(a, array);
