@@ -32,8 +32,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 AddinStack dict = this.nextValues[index + AspectSettings.DisposeTreeNode(13208)] as AddinStack;
                 DatabaseSet item = new DatabaseSet(dict);
-                // The key entry may be of another type; the "as" cast then leaves the item with a
-                // null key.
+                // The tree walk copies only pairs whose key is a string entry, so the "as" cast
+                // gives the item its key.
                 item.AllocateQueue = this.nextValues[index] as AddinCollection;
                 // The base insert is used so that filling the list from existing data does not
                 // write the pairs back into the array.
@@ -65,9 +65,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     AddinCollection keyInfo = keys[index] as AddinCollection;
                     AddinStack dictInfo = keys[index + AspectSettings.DisposeTreeNode(13088)] as AddinStack;
-                    // A pair is copied only when its value is a dictionary; the key is appended
-                    // even if it is not a string entry.
-                    if (dictInfo != null)
+                    // A pair is copied only when its value is a dictionary and its key is a
+                    // string entry.
+                    if (keyInfo != null && dictInfo != null)
                     {
                         nextValues.DisposeActivity(keyInfo);
                         nextValues.DisposeActivity(dictInfo);
@@ -78,9 +78,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 for (int index = AspectSettings.DisposeTreeNode(13096); index < values.FindForm; index += AspectSettings.DisposeTreeNode(13100))
                 {
                     AddinStack dictHandler = values[index] as AddinStack;
-                    // A child that is not a dictionary gives a null node here, and the recursive
-                    // call then reads through that null.
-                    UncheckView(nextValues, dictHandler);
+                    // A child that is not a dictionary gives a null node here and is skipped.
+                    if (dictHandler != null)
+                        UncheckView(nextValues, dictHandler);
                 }
         }
         /// <summary>
