@@ -333,10 +333,10 @@ namespace GARSALIX.Applications.PDFXplorer
             if (this.lastReason[ActivitySite.fontEnabled] == null)
             {
                 DiskQueue pageBox = this.RegisterReference;
-                // The box is recomputed when the maximum corner falls outside the page box, or
-                // when points exist and the minimum corner falls outside it.
-                if ((hasPoints && !pageBox.DisableVector(minX, minY))
-                    || !pageBox.DisableVector(maxX, maxY))
+                // When points exist, the box is recomputed if either corner falls outside the
+                // page box.
+                if (hasPoints && (!pageBox.DisableVector(minX, minY)
+                    || !pageBox.DisableVector(maxX, maxY)))
                 {
                     this.CloseAddin[ActivitySite.versionDisposed] = new AspectFactory(new double[] { minX - 2D, minY - 2D, maxX + 2D, maxY + 2D });
                 }
