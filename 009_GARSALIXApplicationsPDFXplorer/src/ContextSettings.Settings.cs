@@ -168,6 +168,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 double num = value.ToggleDialog - base.ClearDisk.ToggleDialog;
                 double num2 = value.ToggleAssistant - base.ClearDisk.ToggleAssistant;
                 PartitionCollection[][] lineArray = this.ConnectContext;
+                if (lineArray == null)
+                {
+                    return;
+                }
                 for (int i = 0; i < lineArray.Length; i++)
                 {
                     for (int j = 0; j < lineArray[i].Length; j++)
