@@ -121,7 +121,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // Pictures already held in windowAvailable are not redrawn. Only new ones are
                     // added to it and queued for drawing.
-                    if (windowAvailable.ContainsKey(keyValuePair.Key) == (QueueHelper.SearchFile(49605) != 0))
+                    if (windowAvailable.ContainsKey(bk.BuildDevice) == (QueueHelper.SearchFile(49605) != 0))
                     {
                         // we'll be reusing the picture, add it to the proxy list
                         uriSet.Add(bk);
