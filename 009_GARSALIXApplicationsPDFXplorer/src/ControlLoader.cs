@@ -35,7 +35,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             if (owner.LoadConnection.CopyProcess != null)
                 count = owner.LoadConnection.CopyProcess.EditMenu.Count;
-            for (int i = QueueHelper.SearchFile(5948); i < count; i += QueueHelper.SearchFile(5964))
+            for (int i = QueueHelper.SearchFile(5948); owner.LoadConnection.CopyProcess != null && i < count; i += QueueHelper.SearchFile(5964))
             {
                 FileLayout item = new FileLayout(owner.LoadConnection.CopyProcess.EditMenu[i], primary ? QueueHelper.SearchFile(5956) : QueueHelper.SearchFile(5952), firstOption, secondOption);
                 item.DeleteIcon = owner;
@@ -74,13 +74,14 @@ namespace GARSALIX.Applications.PDFXplorer
                 // The owner is set only after the tree has changed, so an insert that fails leaves
                 // the page free to be added again.
                 newItem.DeleteIcon = owner;
-                // Each resource entry is registered with the owner. If the owner already holds an
+                // Each resource entry with a new key is registered with the owner. If the owner already holds an
                 // entry under the same key, that entry takes the place of the page's own at the
                 // same index.
                 for (int i = QueueHelper.SearchFile(5736); i < newItem.ClearFile.Count; i += QueueHelper.SearchFile(5740))
                 {
                     AssemblyInvoker existing = owner.NavigateStub.OpenNetwork[newItem.ClearFile[i].OpenStream];
-                    owner.NavigateStub.OpenNetwork.ToggleAssistant(newItem.ClearFile[i]);
+                    if (existing == null)
+                        owner.NavigateStub.OpenNetwork.ToggleAssistant(newItem.ClearFile[i]);
                     if (existing != null)
                     {
                         newItem.ClearFile.BuildFile(newItem.ClearFile[i]);
