@@ -62,7 +62,7 @@ namespace GARSALIX.Applications.PDFXplorer
           this.managerCache[i] = new ProcessSerializer();
         }
         this.maxLength = count;
-      } else if ((byte)(this.linePosition != null ? QueueHelper.SearchFile(88441) : site == null ? 1 : 0) != 0) {
+      } else if ((byte)(this.linePosition != null && this.linePosition.Length >= count ? QueueHelper.SearchFile(88441) : site == null ? 1 : 0) != 0) {
         this.linePosition = new byte[count];
       }
       this.lastX = QueueHelper.SearchFile(88445);
