@@ -94,7 +94,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal override uint FindNetwork(ushort keywordsID, ushort windowAvailable)
 		{
-			return (uint)(keywordsID - windowAvailable < this.dataInitialized.Length ?
+			return (uint)(keywordsID >= windowAvailable && keywordsID - windowAvailable < this.dataInitialized.Length ?
 				(int)this.dataInitialized[keywordsID - windowAvailable]
 				: QueueHelper.SearchFile(1661006));
 		}
@@ -183,7 +183,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			ushort windowAvailable
 		)
 		{
-			return (uint)(keywordsID - windowAvailable < this.dataInitialized.Length ?
+			return (uint)(keywordsID >= windowAvailable && keywordsID - windowAvailable < this.dataInitialized.Length ?
 				this.dataInitialized[keywordsID - windowAvailable]
 				: QueueHelper.SearchFile(1661014));
 		}
