@@ -56,6 +56,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (count > QueueHelper.SearchFile(1642756))
                 {
+                    keywordsID = sorted;
+                    ExtractControl(current);
                     return;
                 }
                 count += QueueHelper.SearchFile(1642760);
