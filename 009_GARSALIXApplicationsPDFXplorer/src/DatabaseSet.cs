@@ -53,10 +53,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.attributes = new BitmapStream(efTable);
             }
 
-            // Loading from a dictionary still overwrites both dates with the current time.
-            DateTime now = DateTime.Now;
-            this.FormatSelection = now;
-            this.SplitProject = now;
+            // Dates are set to the current time only when the dictionary holds no stored dates.
+            if (this.data.AllocateQueue == null || this.data.AllocateQueue.UncheckView == null)
+            {
+                DateTime now = DateTime.Now;
+                this.FormatSelection = now;
+                this.SplitProject = now;
+            }
         }
 
         /// <summary>
