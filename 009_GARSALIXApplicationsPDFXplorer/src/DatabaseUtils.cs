@@ -319,11 +319,22 @@ namespace GARSALIX.Applications.PDFXplorer
                     num7 -= num6;
                 }
 
-                // The copy runs from the highest index down, so when the tail moves up by num6 no
-                // entry is overwritten before it has been copied.
-                for (int num8 = windowAvailable - num7 - QueueHelper.SearchFile(1506294); (num8 < QueueHelper.SearchFile(1506302) ? 1 : 0) == QueueHelper.SearchFile(1506306); num8 -= QueueHelper.SearchFile(1506298))
+                // The copy runs from the highest index down when the tail moves up by num6, and
+                // from the lowest index up when it moves down, so no entry is overwritten before
+                // it has been copied.
+                if (num6 < 0)
                 {
-                    firstCategory[num7 + num6 + num8] = firstCategory[num7 + num8];
+                    for (int num8 = QueueHelper.SearchFile(1506302); num8 <= windowAvailable - num7 - QueueHelper.SearchFile(1506294); num8 += QueueHelper.SearchFile(1506298))
+                    {
+                        firstCategory[num7 + num6 + num8] = firstCategory[num7 + num8];
+                    }
+                }
+                else
+                {
+                    for (int num8 = windowAvailable - num7 - QueueHelper.SearchFile(1506294); (num8 < QueueHelper.SearchFile(1506302) ? 1 : 0) == QueueHelper.SearchFile(1506306); num8 -= QueueHelper.SearchFile(1506298))
+                    {
+                        firstCategory[num7 + num6 + num8] = firstCategory[num7 + num8];
+                    }
                 }
 
                 num7 += num6;
@@ -789,6 +800,11 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             PcitureHelper controlInfo = keywordsID.FormatTextFile.RegisterConfig();
             int num = lastHandler.EnableEditor.SearchTreeNode(controlInfo.AttachView);
+            if (num == QueueHelper.SearchFile(1506646))
+            {
+                return QueueHelper.SearchFile(1506718) != 0;
+            }
+
             EmulatorEditor[] array = lastHandler.DisposeDrive[num];
             for (int i = QueueHelper.SearchFile(1506706); i < array.Length; i += QueueHelper.SearchFile(1506714))
             {
