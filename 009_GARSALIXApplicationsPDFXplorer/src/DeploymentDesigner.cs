@@ -105,7 +105,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			[EditorBrowsable(EditorBrowsableState.Never)]
 			public override DeploymentDesigner ExtractControl(DeploymentDesigner keywordsID)
 			{
- 				while (keywordsID.reasonList == null);
+ 				if (keywordsID.reasonList == null) return null;
 				return keywordsID.reasonList;
 			}
 		}
