@@ -458,22 +458,28 @@ internal class DeploymentInfo
 				{
 					literal = true;
 				}
-				// An end byte right after the escape stores a fixed byte plus the byte just read,
-				// then stops the token.
+				// An end byte right after the escape stores a fixed byte plus the byte just read, when
+				// the buffer has room, then stops the token.
 				if (endMarker)
 				{
 					nextValues[num] = (byte)AspectSettings.DisposeTreeNode(1583377);
 					num += AspectSettings.DisposeTreeNode(1583373);
-					nextValues[num] = (byte)num4;
-					num += AspectSettings.DisposeTreeNode(1583381);
+					if (num < nextValues.Length)
+					{
+						nextValues[num] = (byte)num4;
+						num += AspectSettings.DisposeTreeNode(1583381);
+					}
 					flag = AspectSettings.DisposeTreeNode(1583385) != 0;
 				}
 				else if (literal)
 				{
 					nextValues[num] = (byte)AspectSettings.DisposeTreeNode(1583393);
 					num += AspectSettings.DisposeTreeNode(1583389);
-					nextValues[num] = (byte)num4;
-					num += AspectSettings.DisposeTreeNode(1583397);
+					if (num < nextValues.Length)
+					{
+						nextValues[num] = (byte)num4;
+						num += AspectSettings.DisposeTreeNode(1583397);
+					}
 					flag2 = AspectSettings.DisposeTreeNode(1583401) != 0;
 				}
 				if (!flag)
@@ -516,20 +522,29 @@ internal class DeploymentInfo
 						{
 							nextValues[num] = (byte)AspectSettings.DisposeTreeNode(1583461);
 							num += AspectSettings.DisposeTreeNode(1583457);
-							nextValues[num] = (byte)num4;
-							num += AspectSettings.DisposeTreeNode(1583465);
+							if (num < nextValues.Length)
+							{
+								nextValues[num] = (byte)num4;
+								num += AspectSettings.DisposeTreeNode(1583465);
+							}
 							flag = AspectSettings.DisposeTreeNode(1583469) != 0;
 						}
 						else if (secondLiteral)
 						{
 							// If the second byte is not in an accepted range, all three bytes are
-							// kept so nothing read is lost.
+							// kept as far as the buffer has room.
 							nextValues[num] = (byte)AspectSettings.DisposeTreeNode(1583477);
 							num += AspectSettings.DisposeTreeNode(1583473);
-							nextValues[num] = (byte)num4;
-							num += AspectSettings.DisposeTreeNode(1583481);
-							nextValues[num] = (byte)num5;
-							num += AspectSettings.DisposeTreeNode(1583485);
+							if (num < nextValues.Length)
+							{
+								nextValues[num] = (byte)num4;
+								num += AspectSettings.DisposeTreeNode(1583481);
+							}
+							if (num < nextValues.Length)
+							{
+								nextValues[num] = (byte)num5;
+								num += AspectSettings.DisposeTreeNode(1583485);
+							}
 						}
 					}
 					// The combined byte is written only when both parts were decoded. The sentinel
