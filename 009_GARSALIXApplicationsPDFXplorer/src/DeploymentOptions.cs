@@ -169,9 +169,9 @@ namespace GARSALIX.Applications.PDFXplorer
 					bool inTable = activeContextType <= QueueHelper.SearchFile(1663219)
 						? (byte)QueueHelper.SearchFile(1663231) != 0
 						: (activeContextType > QueueHelper.SearchFile(1663223) ? 1 : 0) == QueueHelper.SearchFile(1663227);
-					// The loop position is added a second time here. For example, a stored offset
-					// of 5 at position 3 gives 8 above and 11 as the table index.
-					int tableIndex = count + activeContextType;
+					// The computed value is used as the table index. For example, a stored offset
+					// of 5 at position 3 gives 8 as the table index.
+					int tableIndex = activeContextType;
 					// The bounds test keeps a computed index outside the table from throwing. Such
 					// a slot stays empty.
 					if (inTable && tableIndex >= 0 && tableIndex < variableInstance.Length) 
