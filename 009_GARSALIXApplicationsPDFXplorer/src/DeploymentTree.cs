@@ -57,9 +57,9 @@ protected override string ChangeDeployment(string nextValues)
 StringBuilder e = new StringBuilder();
 for (int i = AspectSettings.DisposeTreeNode(1314469); i < nextValues.Length; i += AspectSettings.DisposeTreeNode(1314481))
 {
-// Throws KeyNotFoundException when a character has no entry; the null check only covers keys
-// stored with a null array, which AddMappings never stores.
-char[] syncObject = firstSyncObject[nextValues[i]];
+// Characters with no entry yield a null array and are skipped by the null check.
+char[] syncObject;
+firstSyncObject.TryGetValue(nextValues[i], out syncObject);
 if (syncObject != null)
 {
 for (int m = AspectSettings.DisposeTreeNode(1314473); m < syncObject.Length; m += AspectSettings.DisposeTreeNode(1314477))
