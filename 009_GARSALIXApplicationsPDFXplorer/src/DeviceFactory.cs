@@ -825,7 +825,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 outputHandle.FindStore -= bounds.colorInitialized;
 
                 managerID.NavigateOptions(outputHandle);
-                managerID.EditDockingPane(outputHandle);
+                managerID.EditDockingPane(captionToken);
                 managerID.RegisterSymbol(FileStream.ProcessOutline(95178), FileStream.ProcessOutline(95182), bounds.AllocateStub, bounds.AllocateMenu);
 
                 // The target and box are keyed by childCaption. UnregisterForm reads them back
