@@ -211,10 +211,10 @@ namespace GARSALIX.Applications.PDFXplorer
                                             ushort glyph = (ushort)AspectSettings.DisposeTreeNode(1441008);
                                             if (idRangeOffsets[s] > AspectSettings.DisposeTreeNode(1441012))
                                             {
-                                                int glyphIndex = ((idRangeOffsets[s] + (s + AspectSettings.DisposeTreeNode(1441016)) * AspectSettings.DisposeTreeNode(1441020)) / AspectSettings.DisposeTreeNode(1441024) - (segmentCount + AspectSettings.DisposeTreeNode(1441028)) + (code - startCodes[s]) + idDeltas[s]) % AspectSettings.DisposeTreeNode(1441032);
+                                                int glyphIndex = ((idRangeOffsets[s] + (s + AspectSettings.DisposeTreeNode(1441016)) * AspectSettings.DisposeTreeNode(1441020)) / AspectSettings.DisposeTreeNode(1441024) - (segmentCount + AspectSettings.DisposeTreeNode(1441028)) + (code - startCodes[s])) % AspectSettings.DisposeTreeNode(1441032);
                                                 if ((byte)(glyphIndex < AspectSettings.DisposeTreeNode(1441036) ? AspectSettings.DisposeTreeNode(1441040) : glyphIndex < glyphIds.Length ? 1 : 0) != 0)
                                                 {
-                                                    glyph = glyphIds[glyphIndex];
+                                                    glyph = glyphIds[glyphIndex] == 0 ? (ushort)0 : (ushort)((glyphIds[glyphIndex] + idDeltas[s]) % AspectSettings.DisposeTreeNode(1441044));
                                                 }
                                             }
                                             else
