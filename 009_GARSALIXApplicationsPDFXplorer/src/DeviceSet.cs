@@ -22,6 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private List<long> _offsets;
         private int _count;
         private byte[] _dataHeader = new byte[FileStream.ProcessOutline(1440953)];
+        private HashSet<long> _pendingSections = new HashSet<long>();
 
         internal DeviceSet(System.IO.Stream stm)
         {
@@ -1575,7 +1576,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 long previous = (long)trailer.ListEditor(DeploymentProvider.FindCondition(418880), FileStream.AllocateMenu(1439802));
                 if (previous > FileStream.ProcessOutline(1439810))
                 {
-                    if (!this.SelectStore(buffer, previous, headerOffset))
+                    if (!this.SelectNested(buffer, offset, previous, headerOffset))
                     {
                         return FileStream.ProcessOutline(1439818) != 0;
                     }
@@ -1588,7 +1589,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         return FileStream.ProcessOutline(1439842) != 0;
                     }
-                    if (!this.SelectStore(buffer, streamOffset, headerOffset))
+                    if (!this.SelectNested(buffer, offset, streamOffset, headerOffset))
                     {
                         return FileStream.ProcessOutline(1439850) != 0;
                     }
@@ -1598,6 +1599,23 @@ namespace GARSALIX.Applications.PDFXplorer
             else
             {
                 return FileStream.ProcessOutline(1439858) != 0;
+            }
+        }
+
+        private bool SelectNested(byte[] buffer, long offset, long target, int headerOffset)
+        {
+            if (target == offset || _pendingSections.Contains(target))
+            {
+                return false;
+            }
+            _pendingSections.Add(offset);
+            try
+            {
+                return this.SelectStore(buffer, target, headerOffset);
+            }
+            finally
+            {
+                _pendingSections.Remove(offset);
             }
         }
 
