@@ -477,7 +477,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Builds the inset part of the appearance string. DeleteIcon parses this same text
                 // back, so both must change together.
-                text = string.Format(CultureInfo.InvariantCulture, "inset={0:{1}} 0 {2}", keywordsID.IncreaseDomain, keywordsID.SaveConnection);
+                text = string.Format(CultureInfo.InvariantCulture, "inset={0} 0 {1}", keywordsID.IncreaseDomain, keywordsID.SaveConnection);
             }
 
             string text2 = "";
@@ -495,10 +495,10 @@ namespace GARSALIX.Applications.PDFXplorer
                         text2 = string.Format(CultureInfo.InvariantCulture, " gray={0:0.0###}", voffs[QueueHelper.SearchFile(2646774)]);
                         break;
                     case 2:
-                        text2 = string.Format(CultureInfo.InvariantCulture, " rgb={0:0.0### 0.0### 0.0###}", voffs[QueueHelper.SearchFile(2646786)], voffs[QueueHelper.SearchFile(2646794)], voffs[QueueHelper.SearchFile(2646802)]);
+                        text2 = string.Format(CultureInfo.InvariantCulture, " rgb={0:0.0###} {1:0.0###} {2:0.0###}", voffs[QueueHelper.SearchFile(2646786)], voffs[QueueHelper.SearchFile(2646794)], voffs[QueueHelper.SearchFile(2646802)]);
                         break;
                     case 3:
-                        text2 = string.Format(CultureInfo.InvariantCulture, " cmyk={0:0.0### 0.0### 0.0### 0.0###}", voffs[QueueHelper.SearchFile(2646814)], voffs[QueueHelper.SearchFile(2646822)], voffs[QueueHelper.SearchFile(2646830)], voffs[QueueHelper.SearchFile(2646838)]);
+                        text2 = string.Format(CultureInfo.InvariantCulture, " cmyk={0:0.0###} {1:0.0###} {2:0.0###} {3:0.0###}", voffs[QueueHelper.SearchFile(2646814)], voffs[QueueHelper.SearchFile(2646822)], voffs[QueueHelper.SearchFile(2646830)], voffs[QueueHelper.SearchFile(2646838)]);
                         break;
                 }
             }
