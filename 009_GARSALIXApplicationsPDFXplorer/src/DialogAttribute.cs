@@ -82,9 +82,9 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             Buffer.BlockCopy(buffer, offset, this.data, (int)this.position, length);
-            // The position advances by the requested count, not the copied length, so after a
-            // truncated write it can pass Length.
-            this.position += count;
+            // The position advances by the copied length, so after a truncated write it stops at
+            // Length.
+            this.position += length;
         }
 
         public override void WriteByte(byte value)
