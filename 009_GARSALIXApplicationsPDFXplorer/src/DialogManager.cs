@@ -103,7 +103,8 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         /// <summary>
-        /// Parses the whole buffer into a node tree without a depth limit.
+        /// Parses the whole buffer into a node tree without a depth limit; nesting too deep for the
+        /// stack throws FormatException.
         /// </summary>
         internal static List<TreeNodeFactory> RebuildToolbar(byte[] keywordsID)
         {
@@ -118,6 +119,14 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal static void RebuildToolbar(byte[] keywordsID, int windowAvailable, int firstCategory, List<TreeNodeFactory> lastHandler)
         {
+            try
+            {
+                System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
+            }
+            catch (InsufficientExecutionStackException)
+            {
+                throw new FormatException();
+            }
             for (int position = windowAvailable, start = windowAvailable; position < windowAvailable + firstCategory; start = position)
             {
                 //Whether it is sensitive data
