@@ -157,10 +157,9 @@ namespace GARSALIX.Applications.PDFXplorer
                     this.firstCategory.DeleteIcon.NavigateStub.OpenNetwork.ToggleAssistant(newItem);
                 }
             }
-            // After a local merge the new item is still inserted, so the collection then holds two
-            // entries with the same name. Otherwise the entry is inserted only when that exact
-            // instance is not already present.
-            bool flag7 = flag2 || base.IndexOf(newItem) == -1;
+            // After a local merge the new item is not inserted. Otherwise the entry is inserted
+            // only when that exact instance is not already present.
+            bool flag7 = !flag2 && base.IndexOf(newItem) == -1;
             if (flag7)
             {
                 base.InsertItem(index, newItem);
