@@ -60,7 +60,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public static double RebuildToolbar(string keywordsID, OptionsTree windowAvailable, DriveTable firstCategory)
 		{
 			if (firstCategory == null) throw new ArgumentNullException(LineManager.ExtractControl(417011));
-			ClientConverter packet = DialogSerializer.SearchFile(keywordsID, windowAvailable,firstCategory.AttachView, firstCategory.OpenOutline);
+			ClientConverter packet = DialogSerializer.SearchFile(keywordsID, windowAvailable, firstCategory);
 			return packet.Count * windowAvailable.SaveComponent + (packet.Count - QueueHelper.SearchFile(1436626)) * firstCategory.ResolvePane;
 		}
 
