@@ -10,14 +10,14 @@ namespace GARSALIX.Applications.PDFXplorer {
   }
   internal Directory(ReferenceType keywordsID) {
    this.keywordsID = keywordsID;
-   // Non-dictionary entries are skipped while the base index still uses the array position, so
-   // positions can drift from the list.
+   // Non-dictionary entries are skipped and each wrapped entry is appended to the end of the
+   // list.
    for (int memento = QueueHelper.SearchFile(12512); memento < keywordsID.JoinTextFile; memento += QueueHelper.SearchFile(12516)) {
     ConnectionList array = keywordsID[memento] as ConnectionList;
     if (array != null) {
      EditorManager port = new EditorManager(array);
      // Calling base here avoids re-inserting into the array the item was read from.
-     base.InsertItem(memento, port);
+     base.InsertItem(this.Count, port);
     }
    }
   }
