@@ -60,8 +60,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 return this.firstPropStore;
             }
-            // The setter ignores the incoming list and rebuilds the stored entries from the
-            // current field contents, clearing them first.
+            // The setter keeps the incoming list and rebuilds the stored entries from its
+            // contents, clearing them first.
             set
             {
                 if (value == null)
@@ -70,6 +70,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else
                 {
+                    this.firstPropStore = value;
                     // If no stored list exists yet, nothing is written, so the change is not
                     // persisted until that entry exists.
                     ReferenceType reasonMaster = this.ToggleBitmap[AspectSettings.categoryCache] as ReferenceType;
