@@ -383,11 +383,12 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                // Each line is given its height plus one gap; for example, a limit of 50 with a
-                // height of 12 and a gap of 2 gives 50/14 = 3 lines. The cast truncates toward
-                // zero, and the result is capped at the line count.
+                // Each line is given its height plus one gap, and the limit is widened by one gap
+                // since the last line needs none; for example, a limit of 50 with a height of 12
+                // and a gap of 2 gives 52/14 = 3 lines. The cast truncates toward zero, and the
+                // result is capped at the line count.
                 numLinesPerPageToGenerate = Math.Min(
-                    (int) (settings.DisposeControl / (
+                    (int) ((settings.DisposeControl + settings.BuildLine) / (
                     font.NavigateOptions +
                         settings.BuildLine)),
                     lines.Count);
