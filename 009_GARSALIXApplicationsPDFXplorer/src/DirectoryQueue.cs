@@ -157,7 +157,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				return this.DeployComponent.Length;
+				return (this.DeployComponent != null) ? this.DeployComponent.Length : 0;
 			}
 		}
 
@@ -523,7 +523,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			byte[] thumbnail = this.DeployComponent;
 			// A missing thumbnail is written as size "0" rather than leaving the attribute out.
 			keywordsID.WriteAttributeString("ThumbnailSize", (thumbnail != null) ? thumbnail.Length.ToString() : "0");
-			if (this.colorHeader.ToggleAssistant.RebuildToolbar != null)
+			if (this.colorHeader != null && this.colorHeader.ToggleAssistant != null && this.colorHeader.ToggleAssistant.RebuildToolbar != null)
 			{
 				DateTime writeThumbnail = this.colorHeader.ToggleAssistant.RebuildToolbar.ToggleAssistant;
 				// DateTime.MinValue means the time was never set, and the attribute is omitted in
@@ -562,7 +562,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// DisplayType "Text" tells Detach to parse the content as hex text rather than Base64.
 			keywordsID.WriteAttributeString("DisplayNames", "All");
 			keywordsID.WriteAttributeString("DisplayType", "Text");
-			if (this.colorHeader.ToggleAssistant.RebuildToolbar != null)
+			if (this.colorHeader != null && this.colorHeader.ToggleAssistant != null && this.colorHeader.ToggleAssistant.RebuildToolbar != null)
 			{
 				byte[] thumbnail = this.colorHeader.ToggleAssistant.RebuildToolbar.ExtractControl.UnregisterActivator.DisconnectBitmap();
 				keywordsID.WriteAttributeString("ThumbnailMimeSize", thumbnail.Length.ToString());
