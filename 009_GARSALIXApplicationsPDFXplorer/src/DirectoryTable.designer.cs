@@ -125,7 +125,7 @@ namespace GARSALIX.Applications.PDFXplorer {
                     this.namesToken.Properties.Appearance.BackColor = System.Drawing.SystemColors.Control;
                     this.namesToken.Properties.Appearance.Options.UseBackColor = true;
                     this.namesToken.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
-                new DevExpress.XtraEditors.Controls.RadioGroupItem(false, "True"),
+                new DevExpress.XtraEditors.Controls.RadioGroupItem(true, "True"),
                 new DevExpress.XtraEditors.Controls.RadioGroupItem(false, "False")});
                     this.namesToken.Size = new System.Drawing.Size(316, 32);
                     this.namesToken.TabIndex = 9;
