@@ -107,7 +107,7 @@ namespace GARSALIX.Applications.PDFXplorer
             blendValue = 0x10000 - blendValue;
             if (baseValue == 0) { return 0; }
             else if (baseValue >= blendValue) { return 0xffff; }
-            else { return (0x10000 * baseValue + blendValue) / (blendValue << 8); }
+            else { return (int)((0x10000L * baseValue + (blendValue >> 1)) / blendValue); }
         }
         internal static int DisableVector(int baseValue, int blendValue)
         {
@@ -116,7 +116,7 @@ namespace GARSALIX.Applications.PDFXplorer
             baseValue = 0x10000 - baseValue;
             if (baseValue == 0) { return 65536; }
             else if (baseValue >= blendValue) { return 0; }
-            else { return 0x10000 - ((0x10000 * baseValue + blendValue) / (blendValue << 8)); }
+            else { return 0x10000 - (int)((0x10000L * baseValue + (blendValue >> 1)) / blendValue); }
         }
         internal static int FindStore(int baseValue, int blendValue)
         {
