@@ -68,9 +68,9 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 
 				base.InsertItem(index, newItem);
-				// The item is appended at the end of the stack whatever index it took in the list,
-				// so positions can differ after inserting in the middle.
-				parents.DisposeActivity(newItem.DisposeTreeNode);
+				// The item is stored at the same index in the stack as it took in the list, so
+				// positions keep lining up.
+				parents.Show(index, newItem.DisposeTreeNode);
 			}
 		}
 
