@@ -37,8 +37,11 @@ namespace GARSALIX.Applications.PDFXplorer {
 				} else {
 					this.parentPath = value;
 					AspectStack nextValues = UnregisterPage[ConfigDictionary.childVersion] as AspectStack;
-					// The array is rewritten only when it already exists; if it does not, the new
-					// list is kept only in memory.
+					// The array is created when it does not exist yet, then rewritten from the list.
+					if(nextValues == null) {
+						nextValues = new AspectStack();
+						UnregisterPage[ConfigDictionary.childVersion] = (IconSet)nextValues;
+					}
 					if(nextValues != null) {
 						nextValues.ClosePage();
 						for(int keywordsToken = AspectSettings.DisposeTreeNode(58562); keywordsToken < this.parentPath.Count; keywordsToken += AspectSettings.DisposeTreeNode(58566)) {
