@@ -30,8 +30,8 @@ namespace GARSALIX.Applications.PDFXplorer
             BuildFile = someTrail;
             ToggleBitmap        = new ConditionContext((byte)QueueHelper.SearchFile(1435362), (byte)QueueHelper.SearchFile(1435366), (byte)QueueHelper.SearchFile(1435370));
             IncreaseXmlFile   = new ConditionContext((byte)QueueHelper.SearchFile(1435374), (byte)QueueHelper.SearchFile(1435378), (byte)QueueHelper.SearchFile(1435382));
-            // Creates the numeric area that DeleteDomain and DeployEditor index into. Their
-            // setters have no null check on this area and depend on it being here.
+            // Creates the numeric area that DeleteDomain and DeployEditor index into. The
+            // DeployEditor setter has no null check on this area and depends on it being here.
             JoinStub[AspectSettings.dataEnabled] = new ReferenceType(new double[QueueHelper.SearchFile(1435386)]);
         }
 
@@ -87,9 +87,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     throw new System.ArgumentNullException(LineManager.ExtractControl(415698));
                 }
-                // The area is not checked for null. It exists only when it was made by the public
-                // constructor or loaded from the tree.
+                // The area is created here when it is missing, as after loading a tree without it.
                 ReferenceType cArea = JoinStub[AspectSettings.dataEnabled] as ReferenceType;
+                if (cArea == null) { cArea = new ReferenceType(new double[QueueHelper.SearchFile(1435386)]); JoinStub[AspectSettings.dataEnabled] = cArea; }
                 cArea[QueueHelper.SearchFile(1435118)] = new ImageLoader(value.SearchFile);cArea[QueueHelper.SearchFile(1435122)]=new ImageLoader(value.RebuildToolbar);
             }
         }
