@@ -245,9 +245,8 @@ namespace GARSALIX.Applications.PDFXplorer {
       bool a = false;
       if (keywordsID.EndsWith(":global")) {
         a = true;
-        // TrimEnd removes any run of these characters, not just the literal suffix, so a name that
-        // itself ends in such letters loses them as well.
-        keywordsID = keywordsID.TrimEnd(':', 'g', 'l', 'o', 'b', 'a', 'l');
+        // Removes only the literal suffix, so the letters of the base name are kept.
+        keywordsID = keywordsID.Substring(0, keywordsID.Length - ":global".Length);
       }
 
       string b = LineManager.ExtractControl(671512);
