@@ -532,7 +532,7 @@ namespace GARSALIX.Applications.PDFXplorer
          if (validator == StoreStream.InputFile || validator == StoreStream.BinaryModuleLoad || validator == StoreStream.BinaryDeviceLoad ||
              validator == StoreStream.TextDeviceLoad || validator == StoreStream.PdfIndexedCodec)
          {
-            if (versionMap != null && flag && (versionMap.ExitDevice == StoreStream.BinaryDeviceLoad ||
+            if (versionMap != null && !flag && (versionMap.ExitDevice == StoreStream.BinaryDeviceLoad ||
                                                versionMap.ExitDevice == StoreStream.TextDeviceLoad))
             {
                // Each pixel is expanded from three bytes to four, and the fourth byte becomes the
@@ -716,7 +716,7 @@ namespace GARSALIX.Applications.PDFXplorer
          // The number of bits per pixel picks the fill routine. The values 1, 3, 4 and 16 are
          // handled, and any other value throws.
          int scanline = 1;
-         if (this.windowAvailable || versionMap != null)
+         if (versionMap != null)
          {
             scanline = rootVariable * versionMap.FormatTextFile;
          }
@@ -758,7 +758,7 @@ namespace GARSALIX.Applications.PDFXplorer
          // second shift is 0, so bits 3–7 are covered.
          int dw = Math.Min(w, 8 - shift);
          int mask = 0xff >> (shift & 0x07);
-         mask = mask << (8 - (shift + dw) & 0x07);
+         mask = mask & (0xff << (8 - (shift + dw) & 0x07));
          if (reasonList == 0)
          {
             mask = ~mask;
@@ -820,6 +820,7 @@ namespace GARSALIX.Applications.PDFXplorer
             isets.GenerateView[0][index++] = reasonList;
             isets.GenerateView[1][index++] = logCount;
             isets.GenerateView[2][index++] = nodeInitialized;
+            index++;
          }
       }
 
