@@ -77,7 +77,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						// walk moves on to the next pathEnabled link.
 						if (resolver == null)
 						{
-							current = (current[ActivitySite.pathEnabled] as MethodStack);
+							current = (current == null) ? null : (current[ActivitySite.pathEnabled] as MethodStack);
 							searching = (current != null);
 						}
 					}
