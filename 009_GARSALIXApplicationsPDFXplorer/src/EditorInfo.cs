@@ -128,7 +128,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 this.workspace[AspectSettings.logDisposed] = 
                     new GroupEditor(
-                        LineManager.ExtractControl(2002) + value);
+                        LineManager.ExtractControl(2002) + text);
             }
         }
 
