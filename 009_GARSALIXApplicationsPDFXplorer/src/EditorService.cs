@@ -189,8 +189,10 @@ internal class EditorService : TextFileType
     }
     RectangleF rect = new RectangleF(x1, y1, width, height);
     // The previous rectangle is merged with the new one so the area the old preview covered is
-    // redrawn and erased. An empty previous rectangle, as on the first move, is not merged.
-    if (!this.lastHandler.IsEmpty && !this.lastHandler.Contains(rect))
+    // redrawn and erased. A zero-size previous rectangle, as on the first move, is replaced by the new one.
+    if ((double) this.lastHandler.Width == 0.0 && (double) this.lastHandler.Height == 0.0)
+      this.lastHandler = rect;
+    else if (!this.lastHandler.Contains(rect))
       this.lastHandler = RectangleF.Union(this.lastHandler, rect);
     int num = 0;
     // The margin is pen width + 2 on each side, plus 2 more pixels, so thick or anti-aliased edges
