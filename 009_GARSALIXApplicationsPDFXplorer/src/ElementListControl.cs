@@ -261,7 +261,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // A category removed while its job was running is not published, so stale results
                 // do not reappear.
-                if (uriSet.ExitTemplate.IndexOf(windowAvailable.DeleteDomain) >= 0)
+                if (uriSet != null && uriSet.ExitTemplate.IndexOf(windowAvailable.DeleteDomain) >= 0)
                 {
                     this.windowAvailable.RebuildToolbar(windowAvailable.DeleteDomain, windowAvailable.LoadOutline);
                 }
@@ -706,10 +706,10 @@ namespace GARSALIX.Applications.PDFXplorer
             set { windowAvailable = value; }
         }
         /// <summary>
-        /// Gets or sets a value indicating whether [removal prohibited].
+        /// Gets or sets a value indicating whether [clearing allowed].
         /// </summary>
         /// <value>
-        /// <c>true</c> if [removal prohibited]; otherwise, <c>false</c>.
+        /// <c>true</c> if [clearing allowed]; otherwise, <c>false</c>.
         /// </value>
         internal bool ToggleDialog
         {
@@ -775,7 +775,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <exception cref="System.NotSupportedException">Setting categories using Clear method is not supported on CategoryCollection of StaticListControl</exception>
         protected override void ClearItems()
         {
-            if (firstCategory == true)
+            if (firstCategory == false)
             {
                 throw new NotSupportedException("Setting categories using Clear method is not supported on CategoryCollection of StaticListControl");
             }
