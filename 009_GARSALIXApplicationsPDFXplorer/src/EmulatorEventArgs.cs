@@ -838,14 +838,15 @@ namespace GARSALIX.Applications.PDFXplorer
             nextUrl = new StoreScope(nextUrl);
 
             // An empty intersection still pushes a placeholder surface. The matching pop in
-            // CopyProcess then stays balanced, and nothing is stored in the template for this
-            // index.
+            // CopyProcess then stays balanced, and the template entry for this index is
+            // cleared.
             if (area.ToggleDialog <= QueueHelper.SearchFile(92554)
                 ? QueueHelper.SearchFile(92566) != 0
                 : (area.ToggleAssistant > QueueHelper.SearchFile(92558) ? 1 : 0) == QueueHelper.SearchFile(92562))
             {
                 linePosition = linePosition.DeleteEditor(QueueHelper.SearchFile(92570), QueueHelper.SearchFile(92574), QueueHelper.SearchFile(92578), QueueHelper.SearchFile(92582));
                 firstPropStore = new DiskQueue(linePosition, this.firstCategory, lastHandler, this.windowAvailable);
+                template.ListActivity[this.firstCategory] = null;
             }
             else
             {
