@@ -756,10 +756,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				PaneSerializer.SearchFile(content, LineManager.ExtractControl(366755));
 			}
-			// A closed head returns the tip so the line runs all the way into the triangle; an
-			// open head returns the base so the line stops where the wings meet and does not poke
-			// through the point.
-			PartitionCollection point = (closed ? tip : new PartitionCollection(baseX, baseY));
+			// A closed head returns the base so the line stops at the triangle and does not poke
+			// through the point; an open head returns the tip so the line runs all the way to
+			// where the wings meet.
+			PartitionCollection point = (closed ? new PartitionCollection(baseX, baseY) : tip);
 			return point;
 		}
 
