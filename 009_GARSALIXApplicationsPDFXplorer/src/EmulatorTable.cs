@@ -34,7 +34,7 @@ namespace GARSALIX.Applications.PDFXplorer
             labelTitle.Text = labelText;
             // mode is a char compared by its numeric code, so callers pass (char)1 or (char)3, not
             // the digits '1' or '3'.
-            pathEdit.ReadOnly = mode == 1;
+            pathEdit.ReadOnly = mode == 3;
             if (mode == 3)
                 pathEdit.Text = LineManager.ExtractControl(675062);
             decoderCombo.Properties.SmallImages = images;
