@@ -89,8 +89,8 @@ namespace GARSALIX.Applications.PDFXplorer
         public override void CopyProcess(byte keywordsID, byte windowAvailable, byte firstCategory, byte lastHandler)
         {
             // Every row is overwritten in place, with whole pixels of three consecutive samples
-            // per step. The first sample takes keywordsID and the next two both take
-            // firstCategory. windowAvailable and lastHandler are not written here.
+            // per step. The first sample takes keywordsID, the second windowAvailable and the
+            // third firstCategory. lastHandler is not written here.
             byte[][] numArray = JoinTextFile;
             for (int index = QueueHelper.SearchFile(77897); index < numArray.Length; index += QueueHelper.SearchFile(77917))
             {
@@ -98,7 +98,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 for (int i = QueueHelper.SearchFile(77901); i < numArray1.Length; i += QueueHelper.SearchFile(77913))
                 {
                     numArray1[i] = keywordsID;
-                    numArray1[i + QueueHelper.SearchFile(77905)] = firstCategory;
+                    numArray1[i + QueueHelper.SearchFile(77905)] = windowAvailable;
                     numArray1[i + QueueHelper.SearchFile(77909)] = firstCategory;
                 }
             }
