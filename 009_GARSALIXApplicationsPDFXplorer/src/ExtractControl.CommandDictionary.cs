@@ -26,6 +26,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private ProjectManager hintProvider;
 		private FileLayout document;
 		private BuilderLayout builtLayout;
+		private int layoutGeneration;
 		private PartitionCollection partitions;
 		private IContainer components;
 		private BarManager barManager;
@@ -158,23 +159,30 @@ namespace GARSALIX.Applications.PDFXplorer
 			// FromCurrentSynchronizationContext needs the UI context, so this handler must run on
 			// the UI thread.
 			TaskScheduler taskScheduler = TaskScheduler.FromCurrentSynchronizationContext();
-			// The task body runs on a thread-pool thread; only BuildLayout work belongs here,
+			int generation = layoutGeneration;
+			FileLayout buildDocument = document;
+			BuilderLayout layout = builtLayout;
+			// The task body runs on a thread-pool thread; only layout building belongs here,
 			// because every control access must wait for the continuation.
 			Task task = new Task(() =>
 			{
-				if (builtLayout == null)
+				if (layout == null)
 				{
-					BuildLayout();
+					layout = BuildLayout(buildDocument);
 				}
 			});
 			// The continuation runs on the UI scheduler captured above, so it may touch
-			// fileService and dockPanel2; it runs even if BuildLayout throws, so the wait form is
+			// fileService and dockPanel2; it runs even if the layout build throws, so the wait form is
 			// still closed.
 			task.ContinueWith(t =>
 			{
-				fileService.FormatTextFile = document;
-				fileService.DisableOutline = builtLayout;
-				dockPanel2.Show();
+				if (generation == layoutGeneration)
+				{
+					builtLayout = layout;
+					fileService.FormatTextFile = document;
+					fileService.DisableOutline = builtLayout;
+					dockPanel2.Show();
+				}
 				if (closeWaitForm)
 				{
 					PackageContext.ExtractControl.messageLength.CloseWaitForm();
@@ -224,6 +232,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private void ResetDocumentView()
 		{
             builtLayout = null;
+            layoutGeneration++;
             fileService.DisableOutline = builtLayout;
 			dockPanel2.Visibility = (DockVisibility)QueueHelper.SearchFile(2670491);
 			hintProvider = null;
@@ -245,10 +254,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		private void BuildLayout()
+		private BuilderLayout BuildLayout(FileLayout document)
 		{
 			ImageLayout imageCore = new ImageLayout(document);
-            builtLayout = imageCore.DeleteDomain(QueueHelper.SearchFile(2670495) != 0, QueueHelper.SearchFile(2670499) != 0);
+            return imageCore.DeleteDomain(QueueHelper.SearchFile(2670495) != 0, QueueHelper.SearchFile(2670499) != 0);
 		}
 
 		/// <summary>
