@@ -202,7 +202,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				string bestStr = menuInfo.DeleteDomain.NavigateAssembly.ExitDevice.ToString();
 				string imageVariable = null;
 
-				if (keywordsID.AttachProcess.SaveComponent.DeleteDomain.NavigateAssembly.ExitDevice == AssemblyControl.DistributedIndex || keywordsID.AttachProcess.SaveComponent.DeleteDomain.NavigateAssembly.ExitDevice == AssemblyControl.FindProperty || keywordsID.AttachProcess.SaveComponent.DeleteDomain.NavigateAssembly.ExitDevice == AssemblyControl.GroupState)
+				if (keywordsID.AttachProcess.SaveComponent.DeleteDomain.NavigateAssembly.ExitDevice == AssemblyControl.GroupIndex || keywordsID.AttachProcess.SaveComponent.DeleteDomain.NavigateAssembly.ExitDevice == AssemblyControl.DistributedIndex || keywordsID.AttachProcess.SaveComponent.DeleteDomain.NavigateAssembly.ExitDevice == AssemblyControl.FindProperty || keywordsID.AttachProcess.SaveComponent.DeleteDomain.NavigateAssembly.ExitDevice == AssemblyControl.GroupState)
 				{
 					if (keywordsID.AttachProcess.SaveComponent.DeleteDomain.NavigateAssembly.ExitDevice == AssemblyControl.GroupIndex)
 					{
@@ -262,7 +262,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				string nodeVariable = dataDoc.NavigateAssembly.SearchFile.NavigateAssembly.ExitDevice.ToString();
 				string resultImage = null;
 
-				if (keywordsID.AttachProcess.NavigateAssembly.SearchFile.NavigateAssembly.ExitDevice == AssemblyControl.BackwardSeek || keywordsID.AttachProcess.NavigateAssembly.SearchFile.NavigateAssembly.ExitDevice == AssemblyControl.CurrentGraphic || keywordsID.AttachProcess.NavigateAssembly.SearchFile.NavigateAssembly.ExitDevice == AssemblyControl.PlayBibp)
+				if (keywordsID.AttachProcess.NavigateAssembly.SearchFile.NavigateAssembly.ExitDevice == AssemblyControl.ForwardIndex || keywordsID.AttachProcess.NavigateAssembly.SearchFile.NavigateAssembly.ExitDevice == AssemblyControl.BackwardSeek || keywordsID.AttachProcess.NavigateAssembly.SearchFile.NavigateAssembly.ExitDevice == AssemblyControl.CurrentGraphic || keywordsID.AttachProcess.NavigateAssembly.SearchFile.NavigateAssembly.ExitDevice == AssemblyControl.PlayBibp)
 				{
 					if (keywordsID.AttachProcess.NavigateAssembly.SearchFile.NavigateAssembly.ExitDevice == AssemblyControl.ForwardIndex)
 					{
