@@ -463,6 +463,8 @@ namespace GARSALIX.Applications.PDFXplorer
             // handled by a SymbolList.
             if (num < QueueHelper.SearchFile(1386874))
             {
+                firstValues = null;
+
                 //Create a special keyword instance for this format with the necessary data
                 references = new ReferenceManager();
                 references[AspectSettings.dataCount] = (ComponentLoader)AspectSettings.addressInstance;
