@@ -612,7 +612,8 @@ namespace GARSALIX.Applications.PDFXplorer
                         AssemblyInvoker nodes = ConditionLayout.DeployEditor(memory, QueueHelper.SearchFile(5216) != 0, QueueHelper.SearchFile(5220) != 0);
                         // Only the first built item replaces the old entry. The remaining built
                         // items are still registered with firstPropStore.
-                        this.urlLength[i] = (AssistantConverter)nodes.UncheckDevice[0];
+                        if (nodes.UncheckDevice.Count > 0)
+                            this.urlLength[i] = (AssistantConverter)nodes.UncheckDevice[0];
                         this.firstPropStore.Add(nodes);
                     }
                 }
@@ -1362,6 +1363,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 throw new InvalidOperationException(LineManager.ExtractControl(15433));
             long offset = this.uriSet.JoinEmulator.OpenNetwork;
             ReferenceType timerDocuments = this.firstCategory[AspectSettings.timerToken] as ReferenceType;
+            if (timerDocuments == null)
+            {
+                timerDocuments = new ReferenceType();
+                ViewEditor singleDocument = this.firstCategory[AspectSettings.timerToken] as ViewEditor;
+                if (singleDocument != null)
+                    timerDocuments.CheckDeployment(singleDocument);
+            }
             for (int i = 0; i < timerDocuments.JoinTextFile; i++)
             {
                 ViewEditor timerDocument = timerDocuments[i] as ViewEditor;
