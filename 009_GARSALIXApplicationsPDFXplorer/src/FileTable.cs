@@ -247,7 +247,7 @@ internal partial class FileTable
 					{
 						byte[] localToken = Assembly.GetExecutingAssembly().GetName().GetPublicKeyToken();
 						
-						for (int i = 0; i < token.Length; i += 2)
+						for (int i = 0; i < token.Length; i++)
 							if (token[i] != localToken[i])
 								throw new Exception("Public Key mistmatch");
 					}
