@@ -507,7 +507,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
           // Stepping back leaves endindex on the last space, so the next piece starts at the
           // following character.
-          if (endindex < text.Length && text[endindex] != '-')
+          if (endindex == text.Length || text[endindex] != '-')
             --endindex;
 
           token = tempToken.SortEmulator(startindex, endindex - startindex + 1);
