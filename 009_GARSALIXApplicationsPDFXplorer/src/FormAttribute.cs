@@ -103,9 +103,11 @@ namespace GARSALIX.Applications.PDFXplorer
             numberArray[QueueHelper.SearchFile(1429678)] = x2;
             numberArray[QueueHelper.SearchFile(1429682)] = y2;
             int anInt = keywordsID.ToggleMemory(LineManager.ExtractControl(411884), QueueHelper.SearchFile(1429686));
-            // Rotation is reduced by the modulus; negative values stay negative, so the branches
-            // below also map negative remainders onto quarters.
+            // Rotation is reduced by the modulus; negative remainders are shifted into the
+            // non-negative range, so the branches below map them onto quarters.
             anInt = anInt % QueueHelper.SearchFile(1429690);
+            if (anInt < 0)
+                anInt += QueueHelper.SearchFile(1429690);
 
             // Stays -1 for an unrecognized angle; then no case matches and the matrix entry is set
             // from a null array.
