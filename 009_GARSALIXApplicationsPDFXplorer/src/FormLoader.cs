@@ -60,9 +60,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.windowAvailable[QueueHelper.SearchFile(83049) * offset + QueueHelper.SearchFile(83053)] = (byte)(lastHandler[previousLock + offset] & QueueHelper.SearchFile(83057));
             }
             // The written row and column are rebased to the buffer origin like BuildFile. The
-            // source offset is previousLock scaled to bytes, which matches the packed range read
-            // above.
-            this.uriSet.ExtractControl(this.keywordsID.JoinTextFile[windowAvailable - this.keywordsID.managerCache.windowAvailable], (keywordsID - this.keywordsID.managerCache.keywordsID) * QueueHelper.SearchFile(83065), firstCategory, this.windowAvailable, previousLock * QueueHelper.SearchFile(83069), uriSet, urlCollection);
+            // source offset is zero, because scratch holds the converted pixels from its start.
+            this.uriSet.ExtractControl(this.keywordsID.JoinTextFile[windowAvailable - this.keywordsID.managerCache.windowAvailable], (keywordsID - this.keywordsID.managerCache.keywordsID) * QueueHelper.SearchFile(83065), firstCategory, this.windowAvailable, 0, uriSet, urlCollection);
         }
 
         internal override void DeployEditor(ActivatorFactory keywordsID, int windowAvailable, int firstCategory, int lastHandler, int previousLock, int uriSet, int urlCollection, TextFileSite urlLength, int firstPropStore)
