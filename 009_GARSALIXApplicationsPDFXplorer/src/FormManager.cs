@@ -318,8 +318,8 @@ namespace GARSALIX.Applications.PDFXplorer
             int i = NavigateDrive(wrapperSet);
             if (i == 0)
             {
-                // Retries with 65536 added to the code. For example, code 65 is retried as 65601.
-                i = NavigateDrive(65536 + wrapperSet);
+                // Retries with 0xF000 added to the code. For example, code 65 is retried as 61505.
+                i = NavigateDrive(0xF000 + wrapperSet);
             }
             // A last fallback tried only for code 65535.
             if ((i == 0) && (wrapperSet == 65535))
