@@ -169,8 +169,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 return this.firstPropStore;
             }
-            // The assigned list is not stored; the stored entries are rebuilt from the current
-            // field contents.
+            // The assigned list is kept in the field; the stored entries are rebuilt from its
+            // contents.
             set
             {
                 if (value == null)
@@ -179,6 +179,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else
                 {
+                    this.firstPropStore = value;
                     ReferenceType reasonMaster = this.ToggleBitmap[AspectSettings.categoryCache] as ReferenceType;
                     if (reasonMaster != null)
                     {
