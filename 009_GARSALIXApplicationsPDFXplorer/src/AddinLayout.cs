@@ -24,6 +24,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.CheckDialog(keywordsID, windowAvailable, firstCategory, lastHandler);
 		}
 
+		internal AddinLayout(byte[] keywordsID, int windowAvailable, int firstCategory, int lastHandler, int previousLock) : this(windowAvailable, firstCategory, lastHandler, previousLock)
+		{
+			if (keywordsID != null)
+				this.keywordsID = keywordsID;
+		}
+
 		internal override void CheckDialog(int keywordsID, int windowAvailable, int firstCategory, int lastHandler)
 		{
 			this.nextUrl = (QueueHelper.SearchFile(72733) != 0);

@@ -38,7 +38,8 @@ namespace GARSALIX.Applications.PDFXplorer
             // at construction rather than at first use.
             if (typeof(T0) == typeof(byte))
             {
-                pathCollection = new AddinLayout(windowAvailable, firstCategory, lastHandler, previousLock);
+                byte[] source = keywordsID as byte[];
+                pathCollection = new AddinLayout(source, windowAvailable, firstCategory, lastHandler, previousLock);
                 this.keywordsID = ((AddinLayout)pathCollection).JoinTextFile;
             }
             else if (typeof(T0) == typeof(int))
