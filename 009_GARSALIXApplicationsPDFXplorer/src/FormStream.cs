@@ -199,6 +199,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				
 				stackTop -= QueueHelper.SearchFile (1117628);
 				output.WriteByte ((byte)pixelStack[stackTop]);
+				pixelIndex++;
 			}
 			
 			if (interlaced) {
