@@ -50,9 +50,9 @@ namespace GARSALIX.Applications.PDFXplorer
             ViewDictionary l_searcher = null;
             bool l_error = false;
             ushort l_type = ViewFactory.AllocateOptions(keywordsID, ref l_error);
-            if (l_error)
+            if (!l_error)
             {
-                long l_res = keywordsID.Seek(3, SeekOrigin.Current);
+                long l_res = keywordsID.Seek(l_pos, SeekOrigin.Begin);
                 switch (l_type)
                 {
                     case 0: l_searcher = StoreContext.SortToolbox(keywordsID); break;
