@@ -431,7 +431,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				flag = false;
 				int l = lockID.DetachContext(ids[j]);
 
-				if (l != -1 && l < this.userDataLength.Length)
+				if (l != -1)
 				{
 					int i = this.uriDisposed.ViewAddin(ids[j]);
 
@@ -470,7 +470,7 @@ namespace GARSALIX.Applications.PDFXplorer
 									if (i1 < 0 || i1 > d.DisposeToolbox.Length)
 										continue;
 
-									int value = i1 == 0 ? ids[j] : d.DisposeToolbox[i1 - 1];
+									int value = ids[j + i1];
 									value = (ushort)((BuildComponent.ChangeNode.ExtractNode[i2] as SelectionEventArgs).SplitDevice(value));
 									target.Add((ushort)value);
 								}
