@@ -61,11 +61,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     byte[] row = rows[rowIndex];
                     for (int offset = FileStream.ProcessOutline(62157); offset < row.Length; offset += FileStream.ProcessOutline(62173))
                     {
-                        // The byte layout fills the middle two slots from childCaption, and
-                        // colorInitialized is not used in this branch. The packed-int branch below
-                        // does use colorInitialized.
+                        // The byte layout fills each slot from its own component, in argument
+                        // order. The packed-int branch below uses the same four components.
                         row[offset] = e;
-                        row[offset + FileStream.ProcessOutline(62161)] = childCaption;
+                        row[offset + FileStream.ProcessOutline(62161)] = colorInitialized;
                         row[offset + FileStream.ProcessOutline(62165)] = childCaption;
                         row[offset + FileStream.ProcessOutline(62169)] = idInstance;
                     }
