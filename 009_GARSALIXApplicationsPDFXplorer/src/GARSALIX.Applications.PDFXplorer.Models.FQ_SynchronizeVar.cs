@@ -72,7 +72,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                         // No match at this level, so move to the parent and keep looking; the loop
                         // ends at the top of the chain, leaving the result null.
-                        if (rootReason == null)
+                        if (rootReason == null && propStoreInitialized != null)
                         {
                             propStoreInitialized = propStoreInitialized[AspectSettings.userDataInitialized] as ConnectionList;
                             captionCache = propStoreInitialized != null;
