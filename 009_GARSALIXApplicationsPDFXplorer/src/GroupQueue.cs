@@ -342,10 +342,10 @@ namespace GARSALIX.Applications.PDFXplorer
 							for (int num2 = i - QueueHelper.SearchFile(19252); (num2 < QueueHelper.SearchFile(19272) ? 1 : 0) == QueueHelper.SearchFile(19276); num2 -= QueueHelper.SearchFile(19268))
 							{
 								double result = QueueHelper.ToggleAssistant(19256);
-								// This TryParse uses the current culture, unlike the
-								// invariant-culture parses above. The same text can therefore
-								// parse differently here.
-								if (double.TryParse(fields[num2], out result))
+								// This TryParse uses the invariant culture, like the
+								// parses above, so the same text parses the same way
+								// here.
+								if (double.TryParse(fields[num2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result))
 								{
 									list.Insert(QueueHelper.SearchFile(19264), result);
 								}
