@@ -37,9 +37,8 @@ namespace GARSALIX.Applications.PDFXplorer
 					{
 						pageResolver = PageResolver.OpenNetwork(connectionList, windowAvailable);
 					}
-					// Only dictionary elements become items, but each is inserted at its array
-					// index, so any other element in the array would move later items out of line.
-					base.InsertItem(i, pageResolver);
+					// Only dictionary elements become items, and each is appended in array order.
+					base.InsertItem(Count, pageResolver);
 				}
 			}
 		}
@@ -56,11 +55,15 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>
-		/// Replacing an item leaves the backing array unchanged.
+		/// Replacing an item puts the new dictionary where the old one was in the backing array.
 		/// </summary>
 		protected override void SetItem(int index, PageResolver action)
 		{
+			PageResolver replaced = this[index];
 			base.SetItem(index, action);
+			int position = keywordsID.ConnectAction(replaced.ToggleBitmap);
+			keywordsID.ExitIcon(replaced.ToggleBitmap);
+			keywordsID.TestCondition(position == QueueHelper.SearchFile(48401) ? index : position, action.ToggleBitmap);
 		}
 
 		protected override void RemoveItem(int index)
