@@ -285,7 +285,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 					}
 					keywordsID.WriteAttributeString("focusStart", sb.ToString());
 				}
-				keywordsID.WriteAttributeString("type", nextCancel.ToggleAssistant.ToString().ToLower());
+				keywordsID.WriteAttributeString("type", nextCancel.ToggleAssistant == VectorManager.LatticeFormMesh ? "mesh" : nextCancel.ToggleAssistant.ToString().ToLower());
 			}
 		}
 
