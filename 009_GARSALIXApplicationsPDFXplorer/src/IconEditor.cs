@@ -27,7 +27,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				DeploymentQueue queue = ConnectionContext.CopyProcess(keywordsID, windowAvailable[index], firstCategory);
 				if (queue != null)
 				{
-					base.InsertItem(index, queue);
+					base.InsertItem(Count, queue);
 				}
 			}
 		}
