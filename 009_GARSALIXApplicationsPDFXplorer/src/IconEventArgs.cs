@@ -74,11 +74,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.handlers = new EditorProvider(myNode);
             }
 
-            // Loading overwrites the insert and modify dates with the current time, so the stored
-            // dates are not kept.
+            // Loading keeps the stored insert and modify dates; only missing dates take the
+            // current time.
             DateTime now = DateTime.Now;
-            this.ToggleBitmap = now;
-            this.IncreaseXmlFile = now;
+            if (this.ToggleBitmap == DateTime.MinValue) this.ToggleBitmap = now;
+            if (this.IncreaseXmlFile == DateTime.MinValue) this.IncreaseXmlFile = now;
         }
 
         /// <summary>
