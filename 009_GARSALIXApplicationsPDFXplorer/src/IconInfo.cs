@@ -64,7 +64,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public void OpenNetwork(IconInfo other)
         {
-            other.DeployEditor.WriteTo(bitmapEventArgs);
+            bitmapEventArgs.WriteTo(other.DeployEditor);
         }
 
         /// <summary>
@@ -281,9 +281,10 @@ namespace GARSALIX.Applications.PDFXplorer
             if (points == null || points.Length == QueueHelper.SearchFile(1429890)) throw new ArgumentNullException(LineManager.ExtractControl(412010), LineManager.ExtractControl(412068));
             areaWidth.SearchFile = points[QueueHelper.SearchFile(1429898)].SearchFile;
             areaWidth.RebuildToolbar = points[QueueHelper.SearchFile(1429902)].RebuildToolbar;
-            // The first point is recorded as the subpath start, but it is not passed to GetMax, so
-            // it only widens the box when the loop also visits it.
+            // The first point is recorded as the subpath start and is also passed to GetMax, so
+            // it always widens the box.
             ClientHelper.UncheckDevice(bitmapEventArgs, points[QueueHelper.SearchFile(1429898)].SearchFile, points[QueueHelper.SearchFile(1429902)].RebuildToolbar);
+            GetMax(points[QueueHelper.SearchFile(1429898)].SearchFile, points[QueueHelper.SearchFile(1429902)].RebuildToolbar);
             for (int k = QueueHelper.SearchFile(1429906); k < points.Length; k += QueueHelper.SearchFile(1429910))
             {
                 ClientHelper.ToggleMenu(bitmapEventArgs, points[k].SearchFile, points[k].RebuildToolbar);
