@@ -424,9 +424,9 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         if (colorInitialized)
                         {
-                            // The swap loop goes through only part of the palette length, so
-                            // entries beyond that limit keep their original channel order.
-                            int limit = palette.Length / FileStream.ProcessOutline(1097774);
+                            // The swap loop goes through the whole palette length, so every
+                            // entry has its channel order reversed.
+                            int limit = palette.Length;
                             for (int i = FileStream.ProcessOutline(1097778); i < limit; i += FileStream.ProcessOutline(1097790))
                             {
                                 byte swap = palette[i];
@@ -1301,7 +1301,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     int pixelCount = wrapperSet.IncreaseStub.EditDockingPane * wrapperSet.IncreaseStub.ClearPage;
                     byte[] expanded = new byte[pixelCount * FileStream.ProcessOutline(1099674)];
-                    for (int i = FileStream.ProcessOutline(1099678); i < pixelCount; i += FileStream.ProcessOutline(1099690))
+                    for (int i = FileStream.ProcessOutline(1099678); i < expanded.Length; i += FileStream.ProcessOutline(1099690))
                     {
                         // Every target pixel copies the same pixel from offset zero of the source.
                         // The loop step has to match the pixel size, or pixels will overlap.
