@@ -751,6 +751,13 @@ namespace GARSALIX.Applications.PDFXplorer
 					dialog.GenerateOutline = outlineScope;
 				}
 
+				if (providerCollection.Attributes.TryGetValue(fileConfiguration.GetName(TextFileSerializer.ShowBuilder(559591)), out z))
+				{
+					double outlineScope;
+					double.TryParse(z, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out outlineScope);
+					dialog.RemovePartition = outlineScope;
+				}
+
 				service = dialog.PublishPciture;
 			}
 
