@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					OutlineStack site = OutlineStack.ResolveToolbar(bookmark);
 					// The base insert skips the override so loading does not write entries back
 					// into the source array.
-					base.InsertItem(i,site);
+					base.InsertItem(this.Count,site);
 				}
 			}
 		}
