@@ -100,7 +100,7 @@ namespace GARSALIX.Applications.PDFXplorer
             strides[QueueHelper.SearchFile(15917)] = outputCount;
             for (i = QueueHelper.SearchFile(15921); i < inputCount; i += QueueHelper.SearchFile(15929))
             {
-                strides[i] = strides[i - QueueHelper.SearchFile(15925)] * size[i];
+                strides[i] = strides[i - QueueHelper.SearchFile(15925)] * size[i - QueueHelper.SearchFile(15925)];
             }
             for (i = QueueHelper.SearchFile(15933); i < outputCount; i += QueueHelper.SearchFile(16165))
             {
@@ -297,6 +297,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (newData != null)
                     {
                         this.FormatTextFile = newData;
+                        this.m_Samples = null;
                         this.AttachView = newRange;
                         if (newDecode != null)
                         {
