@@ -26,7 +26,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			int position = (y * outputInitialized.EditDockingPane + x) * this.bytesPerPixel;
 			outputInitialized.InsertGroup.Position = position;
 			outputInitialized.InsertGroup.Read(data, 0, data.Length);
-			for (int i = 0; i < data.Length; i += 4)
+			for (int i = 0; i < data.Length; i += 1)
 				this.components[i] = (data[i]) / (255.0);
 			outputInitialized.RebuildMethod.SaveClient(this.components, 0, buffer, offset);
 			buffer[offset + 3] = 255;
@@ -83,7 +83,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal override void ReplaceFunction(int x, int y, byte[] buffer, int offset)
 		{
-			ResolveControl(x, y, 3, buffer, offset);
+			ResolveControl(x, y, 1, buffer, offset);
 		}
 
 
@@ -137,7 +137,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					for (int i = 0; i < count; i += 1)
 					{
-						buffer[offset + 4 * i] = (byte)(((data[i / 4] >> ((2 * (3 - x % 4)) & 0x07)) & 0x03) * 85);
+						buffer[offset + 4 * i] = (byte)(((data[i / 4] >> ((2 * (3 - (x + i) % 4)) & 0x07)) & 0x03) * 85);
 						buffer[offset + 4 * i + 3] = 255;
 					}
 				}
@@ -145,7 +145,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					for (int i = 0; i < count; i += 1)
 					{
-						buffer[offset + i] = (byte)(((data[i / 4] >> ((2 * (3 - x % 4)) & 0x07)) & 0x03) * 85);
+						buffer[offset + i] = (byte)(((data[i / 4] >> ((2 * (3 - (x + i) % 4)) & 0x07)) & 0x03) * 85);
 					}
 				}
 			}
