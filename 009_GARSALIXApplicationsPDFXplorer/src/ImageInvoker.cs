@@ -34,7 +34,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// The control owns the bitmap it holds. Setting a new one disposes the old one, so
 				// callers must not keep using a bitmap after replacing it.
-				if (pictureView.FreeWindow != null)
+				if (pictureView.FreeWindow != null && !ReferenceEquals(pictureView.FreeWindow, value))
 				{
 					pictureView.FreeWindow.Dispose();
 				}
