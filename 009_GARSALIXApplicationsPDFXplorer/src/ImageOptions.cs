@@ -70,6 +70,9 @@ namespace GARSALIX.Applications.PDFXplorer {
 			} else {
 				CommandToken command = DockingPaneSerializer.DisposeTreeNode(data, offset);
 				int status = PackageLoader.DisposeServer(context, stream, symbols, command, image, workBuffer);
+				if (status < 0) {
+					return null;
+				}
 			} // end else
 
 			result = CopyEmulator(context, header, image);
@@ -137,14 +140,14 @@ namespace GARSALIX.Applications.PDFXplorer {
 
 			// Each section is preceded by a length check so a short stream throws the same
 			// formatted error instead of indexing past the data.
-			if (stream.outputCache < (uint)AspectSettings.DisposeTreeNode(1639394)) {
+			if (stream.outputCache - offset < (uint)AspectSettings.DisposeTreeNode(1639394)) {
 				throw new LineInvoker(string.Format(TextFileSerializer.ShowBuilder(451138), stream.nextValues));
 			}
 
 			MemoryToken.LoadMenu(size, data, offset);
 			position += AspectSettings.DisposeTreeNode(1639398);
 
-			if (stream.outputCache < (uint)AspectSettings.DisposeTreeNode(1639402)) {
+			if (stream.outputCache - offset < (uint)AspectSettings.DisposeTreeNode(1639402)) {
 				throw new LineInvoker(string.Format(TextFileSerializer.ShowBuilder(451138), stream.nextValues));
 			}
 
