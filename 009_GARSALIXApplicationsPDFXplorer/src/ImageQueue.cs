@@ -373,9 +373,8 @@ namespace GARSALIX.Applications.PDFXplorer {
 				encoder = new ActivitySet(context, true);
 			}
 			else if(ns == DeploymentProvider.FindCondition(343422)) {
-				// A match at position 0 is not counted, because only an index greater than zero is
-				// checked here.
-				if(Array.IndexOf(PackageCollection.wrapperSet, resType) > 0) {
+				// A match at any position, including position 0, is counted.
+				if(Array.IndexOf(PackageCollection.wrapperSet, resType) >= 0) {
 					encoder = new ToolbarSerializer(context);
 				}
 				else {
