@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
             outputHandle.GenerateLine(x + queryHeader,
                 y + propStoreAvailable, count);
 
-            int[] sums = new int[3];
+            long[] sums = new long[3];
 
             int offset = 0;
             int support = (int)valuesCache.DisableVector;
@@ -55,7 +55,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // The first tap's weight index comes from the distance to the next pixel, e.g.
                 // fraction 0x4000 and currentVersion 256 give (0xC000 * 256) >> 16 = 192.
                 int rowWeightIndex = ((0x10000 - (y & 0xffff)) * currentVersion) >> 16;
-                int weightTotal = 0;
+                long weightTotal = 0;
                 int startColumn = x >> 16;
                 int columnWeightIndex = ((0x10000 - (x & 0xffff)) * fontAvailable) >> 16;
                 int firstColumnWeightIndex = columnWeightIndex;
@@ -84,9 +84,9 @@ namespace GARSALIX.Applications.PDFXplorer
                         // the first three bytes of each pixel are read.
                         offset = ((sourceHeight - clampedRow - 1) * sourceWidth + clampedColumn) * currentColor;
 
-                        // The two 16-bit weights multiply to a large value; shifting by
-                        // weightShift with rounding keeps the channel sums inside int range.
-                        int weight = (rowWeight * weights[columnWeightIndex] + 128) >> weightShift;
+                        // The two 16-bit weights multiply to a large value; it is shifted by
+                        // weightShift with rounding and the channel sums are kept as long.
+                        long weight = (rowWeight * weights[columnWeightIndex] + 128) >> weightShift;
                         sums[0] += pixelData[offset] * weight;
                         sums[1] += pixelData[offset + 1] * weight;
                         sums[2] += pixelData[offset + 2] * weight;
@@ -118,7 +118,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // Alpha is 255 scaled by activeLog / 256 with rounding, e.g. activeLog 256 gives
                 // 255; colour channels follow as red, green, blue.
-                destination[destinationIndex] = ((255 * activeLog + 128) >> 8 << 24) + (sums[0] << 16) + (sums[1] << 8) + sums[2];
+                destination[destinationIndex] = ((255 * activeLog + 128) >> 8 << 24) + ((int)sums[0] << 16) + ((int)sums[1] << 8) + (int)sums[2];
                 destinationIndex += 1;
 
                 outputHandle = PageHelper.ResolveControl(outputHandle);
