@@ -340,6 +340,7 @@ namespace GARSALIX.Applications.PDFXplorer {
                 // Set before DisableOutline-style data would be lost, since this setter also
                 // resets the box height.
                 newPage.JoinStub = lastHandler;
+                newPage.versionMap = versionMap;
                 newPage.SaveComponent = firstPropStore;
                 newPage.NavigateAssembly = linePosition;
                 List<DialogInfo> lines = new List<DialogInfo>();
