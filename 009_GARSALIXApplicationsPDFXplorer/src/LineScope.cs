@@ -295,9 +295,8 @@ namespace GARSALIX.Applications.PDFXplorer
             if (quadPoints != null)
             {
                 points = quadPoints.OrderFunction();
-                // Every quad has eight numbers, four x,y corners. Drawing starts at y = 1, so the
-                // first eight numbers are never drawn, and count must be above 1 before any quad
-                // is used.
+                // Every quad has eight numbers, four x,y corners. Drawing starts at y = 0, so
+                // every quad is drawn, and count must be above 0 before any quad is used.
                 count = points.Length / 8;
                 ToolboxTree boundsTree2 = this.ViewMenuItem;
                 // Points are moved so they are relative to the box's left and top, because the
@@ -317,11 +316,11 @@ namespace GARSALIX.Applications.PDFXplorer
                             ClientInvoker.CopyEmulator(appearance.ResolveAction, filterID, 1, colorIndex, false);
                             // When there is no usable quad, the mark is drawn over the whole width
                             // and height of the box.
-                            if (count > 1)
+                            if (count > 0)
                             {
                                 // Each pass draws one quad in the order corner 0, 1, 2, 3, so the
                                 // points must keep that order.
-                                for (int y = 1; y < count; ++y)
+                                for (int y = 0; y < count; ++y)
                                 {
                                     int j = y * 8;
                                     ClientInvoker.DisposeTreeNode(appearance.ResolveAction, new double[]
@@ -365,9 +364,9 @@ namespace GARSALIX.Applications.PDFXplorer
                     case AssistantDictionary.keywordsToken:
                         ClientInvoker.ShowBuilder(appearance.ResolveAction, TextFileSerializer.ShowBuilder(579701));
                         ClientInvoker.CopyEmulator(appearance.ResolveAction, filterID, 2, colorIndex, false);
-                        if (count > 1)
+                        if (count > 0)
                         {
-                            for (int y = 1; y < count; ++y)
+                            for (int y = 0; y < count; ++y)
                             {
                                 int j = y * 8;
                                 ClientInvoker.DisposeTreeNode(appearance.ResolveAction, new double[]
@@ -396,9 +395,9 @@ namespace GARSALIX.Applications.PDFXplorer
                         break;
                     case AssistantDictionary.outputCache:
                         ClientInvoker.CopyEmulator(appearance.ResolveAction, filterID, 4, colorIndex, false);
-                        if (count > 1)
+                        if (count > 0)
                         {
-                            for (int y = 1; y < count; ++y)
+                            for (int y = 0; y < count; ++y)
                             {
                                 int j = y * 8;
                                 // The strike-out line runs through the middle of the quad, from
@@ -438,9 +437,9 @@ namespace GARSALIX.Applications.PDFXplorer
                         break;
                     case AssistantDictionary.addressPosition:
                         ClientInvoker.CopyEmulator(appearance.ResolveAction, filterID, 3, colorIndex, false);
-                        if (count > 1)
+                        if (count > 0)
                         {
-                            for (int y = 1; y < count; ++y)
+                            for (int y = 0; y < count; ++y)
                             {
                                 int j = y * 8;
                                 double startX = points[j + 0] - left;
