@@ -131,14 +131,14 @@ namespace GARSALIX.Applications.PDFXplorer
             int opcode = 0;
             double operand = 0.0;
 
-            // The step of 2 is added on top of the extra advances made inside the branches, so
+            // The step of 1 is added on top of the extra advances made inside the branches, so
             // each operator decides how far past its own bytes the next read starts.
-            for (int index = 0; index < buffer.Length; index += 2)
+            for (int index = 0; index < buffer.Length; index++)
             {
                 // Fetch opcode and operand (if exists)
                 opcode = buffer[index];
 
-                if (opcode >= 0 && opcode <= 25)
+                if (opcode >= 22 && opcode <= 25)
                 {
                     // Single-byte operand
                     operand = opcode - 64;
@@ -200,7 +200,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             {
                                 break;
                             }
-                            if (index + 1 < buffer.Length)
+                            if (index + 4 < buffer.Length)
                             {
                                 int0 = buffer[index + 1];
                                 int1 = buffer[index + 2];
@@ -220,7 +220,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             break;
 
 						case 27:
-							if (index + 1 < buffer.Length)
+							if (index + 2 < buffer.Length)
 							{
 								int0 = buffer[index + 1];
 								int1 = buffer[index + 2];
@@ -799,7 +799,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // entry indexes, and everything beneath them is discarded.
             if (roots.AllocateStub > 4)
             {
-                while (roots.AllocateStub > 3)
+                while (roots.AllocateStub > 4)
                 {
                     // Discard this value
                     double y = roots.ResolveControl();
@@ -857,7 +857,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                     double color = roots.ReplaceFunction();
 
-                    if (currentObjectPointer == FileStream.ProcessOutline(1095771))
+                    if (currentObjectPointer == FileStream.ProcessOutline(1095771) && SlotsFilled())
                     {
                         double pointY = stackBuffer[FileStream.ProcessOutline(1095775)].ProcessOutline;
                         double pointX = stackBuffer[FileStream.ProcessOutline(1095779)].DetachSolution;
@@ -910,6 +910,18 @@ namespace GARSALIX.Applications.PDFXplorer
                 default:
                     break;
             }
+        }
+
+        private bool SlotsFilled()
+        {
+            for (int slot = 0; slot <= currentObjectPointer && slot < stackBuffer.Length; slot++)
+            {
+                if (stackBuffer[slot] == null)
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
         private void SortOutline(ProcessSite roots, ProcessSite debug)
