@@ -323,7 +323,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <returns>Информация об извлечении ExternalsCollection.</returns>
         internal override bool AttachMenuItem(int requestorID)
         {
-            return ((this.filterAvailable.SearchTreeNode(requestorID) == -1) ? false : true);
+            return ((this.filterAvailable == null || this.filterAvailable.SearchTreeNode(requestorID) == -1) ? false : true);
         }
 
         /// <summary>
@@ -559,7 +559,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <returns>Информация об извлечении ExternalsCollection.</returns>
         internal override bool AttachMenuItem(int requestorID)
         {
-            return this.filterAvailable.AttachMenuItem(requestorID);
+            return this.filterAvailable != null && this.filterAvailable.AttachMenuItem(requestorID);
         }
 
         /// <summary>
@@ -1068,7 +1068,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <returns>Информация об извлечении ExternalsCollection.</returns>
         internal override bool AttachMenuItem(int requestorID)
         {
-            return this.filterAvailable.AttachMenuItem(requestorID);
+            return this.filterAvailable != null && this.filterAvailable.AttachMenuItem(requestorID);
         }
 
         /// <summary>
@@ -1266,7 +1266,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <returns>Информация об извлечении ExternalsCollection.</returns>
         internal override bool AttachMenuItem(int requestorID)
         {
-            return this.filterAvailable.AttachMenuItem(requestorID);
+            return this.filterAvailable != null && this.filterAvailable.AttachMenuItem(requestorID);
         }
 
         /// <summary>
