@@ -85,29 +85,42 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.buffer = new byte[QueueHelper.SearchFile(1674089)];
 		}
 
+		private void FillBuffer(int offset, int count)
+		{
+			int total = 0;
+			while (total < count)
+			{
+				int read = this.stream.Read(this.buffer, offset + total, count - total);
+				if (read <= 0)
+				{
+					throw new EndOfStreamException();
+				}
+				total += read;
+			}
+		}
+
 		internal override short ReadInt16()
 		{
-			// The byte count returned by Read is not checked, so on a short read the stale bytes
-			// left from an earlier call are combined into the result.
-			this.stream.Read(this.buffer, QueueHelper.SearchFile(1673953), QueueHelper.SearchFile(1673957));
+			// The requested bytes are read in full before they are combined into the result.
+			this.FillBuffer(QueueHelper.SearchFile(1673953), QueueHelper.SearchFile(1673957));
 			return (short)((int)this.buffer[QueueHelper.SearchFile(1673961)] + (int)this.buffer[QueueHelper.SearchFile(1673965)] * QueueHelper.SearchFile(1673969));
 		}
 
 		internal override ushort ReadUInt16()
 		{
-			int num = this.stream.Read(this.buffer, QueueHelper.SearchFile(1673973), QueueHelper.SearchFile(1673977));
+			this.FillBuffer(QueueHelper.SearchFile(1673973), QueueHelper.SearchFile(1673977));
 			return (ushort)((int)this.buffer[QueueHelper.SearchFile(1673981)] + (int)this.buffer[QueueHelper.SearchFile(1673985)] * QueueHelper.SearchFile(1673989));
 		}
 
 		internal override int ReadInt32()
 		{
-			int num = this.stream.Read(this.buffer, QueueHelper.SearchFile(1673993), QueueHelper.SearchFile(1673997));
+			this.FillBuffer(QueueHelper.SearchFile(1673993), QueueHelper.SearchFile(1673997));
 			return (int)this.buffer[QueueHelper.SearchFile(1674001)] + (int)this.buffer[QueueHelper.SearchFile(1674005)] * QueueHelper.SearchFile(1674009) + (int)this.buffer[QueueHelper.SearchFile(1674013)] * QueueHelper.SearchFile(1674017) * QueueHelper.SearchFile(1674021) + (int)this.buffer[QueueHelper.SearchFile(1674025)] * QueueHelper.SearchFile(1674029) * QueueHelper.SearchFile(1674033) * QueueHelper.SearchFile(1674037);
 		}
 
 		internal override uint ReadUInt32()
 		{
-			this.stream.Read(this.buffer, QueueHelper.SearchFile(1674041), QueueHelper.SearchFile(1674045));
+			this.FillBuffer(QueueHelper.SearchFile(1674041), QueueHelper.SearchFile(1674045));
 			return (uint)((int)this.buffer[QueueHelper.SearchFile(1674049)] + (int)this.buffer[QueueHelper.SearchFile(1674053)] * QueueHelper.SearchFile(1674057) + (int)this.buffer[QueueHelper.SearchFile(1674061)] * QueueHelper.SearchFile(1674065) * QueueHelper.SearchFile(1674069) + (int)this.buffer[QueueHelper.SearchFile(1674073)] * QueueHelper.SearchFile(1674077) * QueueHelper.SearchFile(1674081) * QueueHelper.SearchFile(1674085));
 		}
 	}
