@@ -409,7 +409,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal int ResolveControl(Byte[] buffer)
         {
             int initialStreamPos = 0;
-            int controlStart = 0;
+            int controlStart = buffer.Length;
             int measureSize = 0;
             int offsetMemory = 0;
             int tokenByte = 0;
@@ -532,7 +532,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal int AddPage(Byte[] buffer)
         {
             int initialStreamPos = 0;
-            int controlStart = 0;
+            int controlStart = buffer.Length;
             Boolean valueFlag = false;
             int offsetMemory = 0;
             int tokenByte = 0;
