@@ -148,6 +148,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// the orientation info is new.
 			SaveConnection = keywordsID.SaveConnection;
 			windowAvailable = keywordsID.OpenStream;
+			lastHandler = keywordsID.lastHandler;
 			activePropStore = keywordsID.TestNetwork;
 			nextUrl = keywordsID.nextUrl;
 			activeWrapper = keywordsID.AttachToolbox;
@@ -757,6 +758,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			Byte[] cmap = null;
 			if (NavigateAssembly)
 				cmap = base.EnableWindow(keywordsID, windowAvailable, false);
+			else if (this.windowAvailable == null)
+				cmap = AllocateNode(keywordsID, false);
 			else
 			{
 				Int32 cnt = 0;
@@ -838,7 +841,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		(Int32    keywordsID)
 		{
 			windowAvailable.ClearDomain(keywordsID);
-			if (NavigateAssembly)
+			if (!NavigateAssembly)
 			{
 				ReferenceType desc = (TestNetwork[AspectSettings.queryAvailable] as ReferenceType);
 				ConnectionList tsub = desc[0] as ConnectionList;
@@ -852,7 +855,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		(Int32[]    keywordsID)
 		{
 			windowAvailable.ClearDomain(keywordsID);
-			if (NavigateAssembly)
+			if (!NavigateAssembly)
 			{
 				ReferenceType desc = (TestNetwork[AspectSettings.queryAvailable] as ReferenceType);
 				ConnectionList tsub = desc[0] as ConnectionList;
