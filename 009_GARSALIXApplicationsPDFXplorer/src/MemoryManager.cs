@@ -707,7 +707,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             MemoryManager.CodeEntry entry;
             bool done = QueueHelper.SearchFile(1119401) != 0;
-            while (this.position < this.width)
+            while (!done && this.position < this.width)
             {
                 if ((this.ReadModeCode(out entry, QueueHelper.SearchFile(1119405)) ? 1 : 0) == QueueHelper.SearchFile(1119409))
                 {
