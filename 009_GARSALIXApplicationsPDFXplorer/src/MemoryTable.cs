@@ -58,7 +58,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				count		 = wrapperSet.PrintNode.UnregisterForm.EditProcess.Count;
 			}
 
-			for (int index = FileStream.ProcessOutline(5736); index < count; index += FileStream.ProcessOutline(5752))
+			for (int index = FileStream.ProcessOutline(5736); wrapperSet.PrintNode.UnregisterForm != null && index < count; index += FileStream.ProcessOutline(5752))
 			{
 				DialogFactory item			 = new DialogFactory(wrapperSet.PrintNode.UnregisterForm.EditProcess[index], colorInitialized ? FileStream.ProcessOutline(5744) : FileStream.ProcessOutline(5740), childCaption, idInstance);
 				item.ListClient					 = wrapperSet;
