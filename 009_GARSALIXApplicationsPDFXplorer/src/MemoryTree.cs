@@ -132,7 +132,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else if (urlCollection.ExitDevice == 2)
             {
-                int bs = (firstCategory + 3) / 4;
+                int bs = (keywordsID % 4 + firstCategory + 3) / 4;
                 byte[] bt = new byte[bs];
                 this.previousLock = windowAvailable * this.lastHandler + 
                         keywordsID / 4;
@@ -143,11 +143,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     for (int bv = 0; bv < firstCategory; bv += 1)
                     {
-                        // 2-bit values 0 to 3 times 85 give 0, 85, 170 and 255. The shift uses the
-                        // fixed start column while the byte index uses bv, so it is exact only for
-                        // one pixel or aligned starts.
+                        // 2-bit values 0 to 3 times 85 give 0, 85, 170 and 255. The byte index and
+                        // the shift both follow the current column keywordsID + bv, so unaligned
+                        // starts are exact too.
                         lastHandler[previousLock + 4 * bv] = (byte)(
-                                (bt[bv / 4] >> (2 * (3 - keywordsID %
+                                (bt[(keywordsID % 4 + bv) / 4] >> (2 * (3 - (keywordsID + bv) %
                                         4) & 6) & 3) * 85);
                         lastHandler[previousLock + 4 * bv + 3] = 255;
                     }
@@ -158,7 +158,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             bx += 1)
                     {
                         lastHandler[previousLock + bx] = (byte)(
-                                (bt[bx / 4] >> (2 * (3 - keywordsID %
+                                (bt[(keywordsID % 4 + bx) / 4] >> (2 * (3 - (keywordsID + bx) %
                                         4) & 6) & 3) * 85);
                     }
                 }
@@ -166,7 +166,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             else if (urlCollection.ExitDevice == 4)
             {
-                int ca = (firstCategory + 1) / 2;
+                int ca = (keywordsID % 2 + firstCategory + 1) / 2;
                 byte[] cb = new byte[ca];
                 this.previousLock = windowAvailable * this.lastHandler + 
                         keywordsID / 2;
@@ -177,10 +177,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     for (int cd = 0; cd < firstCategory; 
                             cd += 1)
                     {
-                        // The nibble is picked by cd alone, so an odd start column reads the wrong
-                        // half for a one-pixel call.
-                        lastHandler[previousLock + 4 * cd] = (byte)(cb[cd / 2] >> (4 * (1 -
-                                        cd % 2) & 12) & 15);
+                        // The nibble is picked by the current column keywordsID + cd, so an odd
+                        // start column reads the right half.
+                        lastHandler[previousLock + 4 * cd] = (byte)(cb[(keywordsID % 2 + cd) / 2] >> (4 * (1 -
+                                        (keywordsID + cd) % 2) & 12) & 15);
                         // Adding the value shifted left by 4 repeats the nibble, so 15 becomes 255
                         // and 7 becomes 119.
                         lastHandler[previousLock + 4 * cd] = (byte)(lastHandler[previousLock + 
@@ -193,7 +193,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     for (int cf = 0; cf < firstCategory; 
                             cf += 1)
                     {
-                        lastHandler[previousLock + cf] = (byte)(cb[cf / 2] >> (4 * (1 - cf % 2) & 12) & 
+                        lastHandler[previousLock + cf] = (byte)(cb[(keywordsID % 2 + cf) / 2] >> (4 * (1 - (keywordsID + cf) % 2) & 12) & 
                                 15);
                         lastHandler[previousLock + cf] = (byte)(lastHandler[previousLock +
                                 cf] + (lastHandler[previousLock + cf] << 4));
@@ -241,11 +241,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     for (int ct = 0; ct < firstCategory; 
                             ct += 1)
                     {
-                        // The grey value weights the first byte by 299 and adds the second
-                        // unweighted, then divides by 1000; with bytes 200 and 100 the result is
-                        // (59800 + 100) / 1000 = 59.
+                        // The grey value weights the three bytes by 299, 587 and 114, then divides
+                        // by 1000; with bytes 200, 100 and 0 the result is
+                        // (59800 + 58700) / 1000 = 118.
                         lastHandler[previousLock + 4 * ct] = (byte)((cr[3 * ct] * 
-                                        299 + cr[3 * ct + 1]) / 1000);
+                                        299 + cr[3 * ct + 1] * 587 + cr[3 * ct + 2] * 114) / 1000);
                         lastHandler[previousLock + 4 * ct + 3] = 255;
                     }
                 }
@@ -255,7 +255,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             cv += 1)
                     {
                         lastHandler[previousLock + cv] = (byte)((cr[3 * cv] * 
-                                        299 + cr[3 * cv + 1]) / 1000);
+                                        299 + cr[3 * cv + 1] * 587 + cr[3 * cv + 2] * 114) / 1000);
                     }
                 }
             }
