@@ -118,10 +118,10 @@ namespace GARSALIX.Applications.PDFXplorer {
 
         // instance methods
         internal void ReplaceFunction() {
-            // Resets per-line state: the accumulator is empty, position 0, colour flag true, and 8
-            // free bits are recorded before the first refill.
+            // Resets per-line state: the accumulator is empty with all 32 bits free, position 0,
+            // colour flag true, and firstPropStore is set to 8 before the first refill.
             this.firstPropStore = 8;
-            this.linePosition = 0;
+            this.linePosition = 32;
             this.rootVariable = 0;
             this.managerCache = 0;
             this.activePropStore = true;
