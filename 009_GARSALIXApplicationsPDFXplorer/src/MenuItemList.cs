@@ -34,8 +34,8 @@ namespace GARSALIX.Applications.PDFXplorer
             int si;
             int di;
             // This skips the plane count so the next read is the bit depth. The 24 bytes that
-            // follow finish a 40-byte info header, and the palette is read straight after them
-            // whatever bitmapHeaderLength says.
+            // follow finish a 40-byte info header, and the palette is read from the end of the
+            // info header that bitmapHeaderLength gives.
             wordReader.ReadInt16();
             bitsPerPixel = wordReader.ReadInt16();
             byte[] compInfo = wordReader.ReadBytes(24);
@@ -85,6 +85,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 x = (int)System.Math.Pow(2.0, (double)bitsPerPixel);
 
                 palette = new byte[3 * x];
+                ImageBytes.Seek(14 + bitmapHeaderLength, System.IO.SeekOrigin.Begin);
                 for (j = 0; j < x; j++)
                 {
                     // The palette is stored reversed into R, G, B triples, which is the order
@@ -322,6 +323,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 mipEnvelope[ActivitySite.lineID] = ActivitySite.activeUri;
 
+                alphaStream.Position = 0;
                 mipEnvelope.DisposeProcess = PathEditor.AddPage(alphaStream);
                 envelope[ActivitySite.activeManager] = mipEnvelope;
             }
