@@ -75,14 +75,39 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		protected override void SetItem(int index, ActivatorSerializer newItem)
 		{
+			int position = this.FindArrayIndex(this[index]);
 			base.SetItem (index, newItem);
-			this.array[index] = newItem.SearchFile;
+			if (position >= 0)
+				this.array[position] = newItem.SearchFile;
 		}
 
 		protected override void RemoveItem(int index)
 		{
+			int position = this.FindArrayIndex(this[index]);
 			base.RemoveItem (index);
-			this.array.DisposeDockingPane(index);
+			if (position >= 0)
+			{
+				this.array.DisposeDockingPane(position);
+				// Remove the paired entry that follows, unless it belongs to another item.
+				bool paired = position < this.array.JoinTextFile;
+				foreach (ActivatorSerializer other in this)
+				{
+					if (paired && object.ReferenceEquals(this.array[position], other.SearchFile))
+						paired = false;
+				}
+				if (paired)
+					this.array.DisposeDockingPane(position);
+			}
+		}
+
+		private int FindArrayIndex(ActivatorSerializer item)
+		{
+			for (int i = 0; i < this.array.JoinTextFile; i++)
+			{
+				if (object.ReferenceEquals(this.array[i], item.SearchFile))
+					return i;
+			}
+			return -1;
 		}
 
 		protected override void ClearItems()
