@@ -193,7 +193,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // A box must hold exactly four numbers; any other count stops the load with an
                 // exception.
-                if (manager.FindForm == 3)
+                if (manager.FindForm == 4)
                 {
                     publishCommand = new ToolboxTree(manager);
                 }
@@ -210,7 +210,7 @@ namespace GARSALIX.Applications.PDFXplorer
             AspectStack handlerDisposed = BuilderDictionary.GenerateOutline(nextValues, ConfigDictionary.previousReason) as AspectStack;
             if (handlerDisposed != null)
             {
-                if (handlerDisposed.FindForm == 3)
+                if (handlerDisposed.FindForm == 4)
                 {
                     resolveNode = new ToolboxTree(handlerDisposed);
 
@@ -389,9 +389,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if ((nextValues & 0x20) == 0x20)
             {
-                // The split window's content is placed at position 4, not at the end; the crop
-                // window's content is added at the end.
-                nextHandle.Show(4, splitWindow.UnregisterPage);
+                // The split window's content is placed at position 4, or at the end when the
+                // array is shorter; the crop window's content is added at the end.
+                nextHandle.Show(Math.Min(4, nextHandle.FindForm), splitWindow.UnregisterPage);
                 splitWindow.OpenPage(resolveNode != null ? resolveNode : publishCommand);
             }
 
