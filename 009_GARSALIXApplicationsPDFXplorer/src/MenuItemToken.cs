@@ -49,7 +49,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				ClientInvoker.ShowBuilder(nextValues, currentUrl.CheckOutline);
 				// Separator byte between the name and the operator text emitted by the base call.
-				nextValues.WriteByte(24);
+				nextValues.WriteByte(32);
 				base.FreeWindow(nextValues);
 			}
 		}
