@@ -554,14 +554,14 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         /// <summary>
-        /// Grows either array by a fixed step when the requested items would not fit. Live data is
-        /// moved to the front and its start offset is reset.
+        /// Grows either array by a fixed step, or more if the requested items need it, when they
+        /// would not fit. Live data is moved to the front and its start offset is reset.
         /// </summary>
         private void EnsureCapacity(int pointCount,  int commandCount)
         {
             if (versionMap + pathCollection + pointCount > rootVariable.Length)
             {
-                double[] points = new double[rootVariable.Length + QueueHelper.SearchFile(79757)];
+                double[] points = new double[Math.Max(rootVariable.Length + QueueHelper.SearchFile(79757), pathCollection + pointCount)];
                 // BlockCopy works in bytes, so the offsets and lengths are scaled by the element
                 // size.
                 System.Buffer.BlockCopy(rootVariable, versionMap * QueueHelper.SearchFile(79761), points, QueueHelper.SearchFile(79765), pathCollection * QueueHelper.SearchFile(79769));
@@ -571,7 +571,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (nextUrl + activePropStore + commandCount > activeWrapper.Length)
             {
-                byte[] commands = new byte[activeWrapper.Length + QueueHelper.SearchFile(79777)];
+                byte[] commands = new byte[Math.Max(activeWrapper.Length + QueueHelper.SearchFile(79777), activePropStore + commandCount)];
                 System.Buffer.BlockCopy(activeWrapper, nextUrl, commands, QueueHelper.SearchFile(79781), activePropStore);
                 activeWrapper = commands;
                 nextUrl = QueueHelper.SearchFile(79785);
