@@ -61,9 +61,9 @@ public class MethodInfo : OutlineConverter
 			}
 		}
 		int checkDigit = (firstSum + secondSum) % QueueHelper.SearchFile(1327840);
-		// Subtracting the remainder from a constant gives the complement; if the remainder is zero
-		// the result may equal that constant rather than a single digit.
-		checkDigit = QueueHelper.SearchFile(1327844) - checkDigit;
+		// Subtracting the remainder from a constant gives the complement, reduced again by the
+		// modulus so that it stays a single digit.
+		checkDigit = (QueueHelper.SearchFile(1327844) - checkDigit) % QueueHelper.SearchFile(1327840);
 		return sessionCount + (char)(checkDigit + QueueHelper.SearchFile(1327848));
 	}
 
