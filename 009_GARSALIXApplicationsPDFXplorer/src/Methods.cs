@@ -290,8 +290,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			set
 				{
 				ActivityOptions prev = (NavigateAssembly as ActivityOptions);
-				if (this.activeWrapper < 0
-					|| this.activeWrapper >= prev.RegisterConfig)
+				if (value < 0
+					|| value >= prev.RegisterConfig)
 					throw new ArgumentOutOfRangeException(@"value",
 						@"Bucket index is out of range: ");
 				this.activeWrapper = value;
@@ -512,7 +512,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 			get
 				{
-				return(3);
+				return(1);
 				}
 			}
 
@@ -627,7 +627,7 @@ namespace GARSALIX.Applications.PDFXplorer
 								values[i] = data[j * components + i] / 255.0;
 							this.versionMap.PublishReference(
 								values, 0,
-								this.reasonList, j * components);
+								this.reasonList, j * width);
 							}
 						}
 						break;
