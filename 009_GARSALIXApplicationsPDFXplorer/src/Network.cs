@@ -86,7 +86,7 @@ namespace GARSALIX.Applications.PDFXplorer
             )
         {
             byte[][] r = (keywordsID as DeploymentEventArgs).JoinTextFile;
-            int g = windowAvailable;
+            int g = firstPropStore;
             int b = QueueHelper.SearchFile(83377);
             byte[][] a;
             byte[][] y;
