@@ -106,9 +106,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 // which keeps the index in range on the top rows. The reference rows get the same
                 // guard at both ends.
                 uint n = (uint)(v >= AspectSettings.DisposeTreeNode(1647632) ? compData[(v - AspectSettings.DisposeTreeNode(1647640)) * tileWidth] : AspectSettings.DisposeTreeNode(1647636));
-                f = (uint)(v - tileComps >= AspectSettings.DisposeTreeNode(1647644) ? compData1[(v - AspectSettings.DisposeTreeNode(1647652) - tileComps) * tileWidth] << AspectSettings.DisposeTreeNode(1647656) : AspectSettings.DisposeTreeNode(1647648));
-                c = (uint)(!(v - tileComps <= AspectSettings.DisposeTreeNode(1647660) || v - tileComps >= imgHeight) ? compData1[(v - tileComps) * tileWidth] << AspectSettings.DisposeTreeNode(1647668) : AspectSettings.DisposeTreeNode(1647664));
-                r = (uint)(v < imgHeight - AspectSettings.DisposeTreeNode(1647672) ? compData1[(v + AspectSettings.DisposeTreeNode(1647680) - tileComps) * tileWidth] << AspectSettings.DisposeTreeNode(1647684) : AspectSettings.DisposeTreeNode(1647676));
+                f = (uint)(v - tileComps >= AspectSettings.DisposeTreeNode(1647644) ? compData1[(v - AspectSettings.DisposeTreeNode(1647652) - tileComps) * tileHeight] << AspectSettings.DisposeTreeNode(1647656) : AspectSettings.DisposeTreeNode(1647648));
+                c = (uint)(!(v - tileComps <= AspectSettings.DisposeTreeNode(1647660) || v - tileComps >= imgHeight) ? compData1[(v - tileComps) * tileHeight] << AspectSettings.DisposeTreeNode(1647668) : AspectSettings.DisposeTreeNode(1647664));
+                r = (uint)(v < imgHeight - AspectSettings.DisposeTreeNode(1647672) ? compData1[(v + AspectSettings.DisposeTreeNode(1647680) - tileComps) * tileHeight] << AspectSettings.DisposeTreeNode(1647684) : AspectSettings.DisposeTreeNode(1647676));
                 // o is the starting context for the row, built from the leading bits of the four
                 // row buffers.
                 o = n >> AspectSettings.DisposeTreeNode(1647688) & (uint)AspectSettings.DisposeTreeNode(1647692) | r >> AspectSettings.DisposeTreeNode(1647696) & (uint)AspectSettings.DisposeTreeNode(1647700) | c >> AspectSettings.DisposeTreeNode(1647704) & (uint)AspectSettings.DisposeTreeNode(1647708) | f >> AspectSettings.DisposeTreeNode(1647712) & (uint)AspectSettings.DisposeTreeNode(1647716);
@@ -178,7 +178,7 @@ namespace GARSALIX.Applications.PDFXplorer
             var dst = new AssemblyScope(); var v = new TreeNodeResolver(); var pos = outputCache;
             if (keywordsToken.outputCache < (uint)AspectSettings.DisposeTreeNode(1647980)) return AspectSettings.DisposeTreeNode(1647984);
             MemoryToken.LoadMenu(v, addressPosition, outputCache);
-            byte flag = addressPosition[AspectSettings.DisposeTreeNode(1647988)];
+            byte flag = addressPosition[outputCache + AspectSettings.DisposeTreeNode(1647988)];
             // Both flags come from one byte. nextValues selects the neighbourhood; parentValues
             // makes DetachView skip decoding.
             dst.nextValues = (uint)(flag & AspectSettings.DisposeTreeNode(1647992)) > (uint)AspectSettings.DisposeTreeNode(1647996);
