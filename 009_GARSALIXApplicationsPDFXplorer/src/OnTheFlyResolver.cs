@@ -44,17 +44,17 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal static int UncheckView( int SourceLine1, int SourceLine2, int SourceLine3, int SourceLine4 )
 		{
 			byte Intuit1 = ( byte )( 
-				( ( ( SourceLine1 >> 24 ) & 4 ) * SourceLine2 >> 8 ) + 
-				( ( ( SourceLine3 >> 24 ) & 4 ) * SourceLine4 >> 8 ));
+				( ( ( SourceLine1 >> 24 ) & 255 ) * SourceLine2 >> 8 ) + 
+				( ( ( SourceLine3 >> 24 ) & 255 ) * SourceLine4 >> 8 ));
 			byte Intuit2 = ( byte )(
-				( ( ( SourceLine1 >> 16 ) & 4 ) * SourceLine2 >> 8 ) + 
-				( ( ( SourceLine3 >> 16 ) & 4 ) * SourceLine4 >> 8 ));
+				( ( ( SourceLine1 >> 16 ) & 255 ) * SourceLine2 >> 8 ) + 
+				( ( ( SourceLine3 >> 16 ) & 255 ) * SourceLine4 >> 8 ));
 			byte Intuit3 = ( byte )(
-				( ( ( SourceLine1 >> 8) & 4 ) * SourceLine2 >> 8 ) + 
-				( ( ( SourceLine3 >> 8 ) & 4 ) * SourceLine4 >> 8 ));
+				( ( ( SourceLine1 >> 8) & 255 ) * SourceLine2 >> 8 ) + 
+				( ( ( SourceLine3 >> 8 ) & 255 ) * SourceLine4 >> 8 ));
 			byte Intuit4 = ( byte )(
-				( ( SourceLine1 & 4 ) * SourceLine2 >> 8 ) + 
-				( ( SourceLine3 & 4 ) * SourceLine4 >> 8 ));
+				( ( SourceLine1 & 255 ) * SourceLine2 >> 8 ) + 
+				( ( SourceLine3 & 255 ) * SourceLine4 >> 8 ));
 
 			return ( Intuit1 << 24 ) + ( Intuit2 << 16 ) + ( Intuit3 << 8 ) + Intuit4;
 		}
@@ -65,17 +65,17 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal static int DetachView( int SourceLine1, int SourceLine2, int SourceLine3, int SourceLine4 )
 		{
 			byte Intuit1 = ( byte )(
-				( (( SourceLine1 >> 24 ) & 4 )*SourceLine2 >> 8 ) + 
-				( ( ( SourceLine3 >> 24 ) & 4 ) * SourceLine4 >> 8 ) );
+				( (( SourceLine1 >> 24 ) & 255 )*SourceLine2 >> 8 ) + 
+				( ( ( SourceLine3 >> 24 ) & 255 ) * SourceLine4 >> 8 ) );
 			byte Intuit2 = ( byte )(
-				( ( ( SourceLine1 >> 16 ) & 4 ) * SourceLine2 >> 8 ) + 
-				( ( ( SourceLine3 >> 16 ) & 4 ) * SourceLine4 >> 8 ) );
+				( ( ( SourceLine1 >> 16 ) & 255 ) * SourceLine2 >> 8 ) + 
+				( ( ( SourceLine3 >> 16 ) & 255 ) * SourceLine4 >> 8 ) );
 			byte Intuit3 = ( byte )(
-				( ( ( SourceLine1 >> 8 ) & 4 ) * SourceLine2 >> 8 ) +
-				( ( ( SourceLine3 >> 8 ) & 4 ) * SourceLine4 >> 8 ) );
+				( ( ( SourceLine1 >> 8 ) & 255 ) * SourceLine2 >> 8 ) +
+				( ( ( SourceLine3 >> 8 ) & 255 ) * SourceLine4 >> 8 ) );
 			byte Intuit4 = ( byte )(
-				( ( SourceLine1 & 4 ) * SourceLine2 >> 8 ) + 
-				( ( SourceLine3 & 4 ) * SourceLine4 >> 8 ) );
+				( ( SourceLine1 & 255 ) * SourceLine2 >> 8 ) + 
+				( ( SourceLine3 & 255 ) * SourceLine4 >> 8 ) );
 
 			return ( Intuit1 << 24 ) + ( Intuit2 << 16 ) + ( Intuit3 << 8 )+  Intuit4 ;
 		}
@@ -132,7 +132,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			SourceLine2 = 255 - SourceLine2;
 
 			// The full value returns at once and never reaches the division.
-			if( SourceLine1 == 255 )
+			if( SourceLine1 == 255 || SourceLine2 == 0 )
 				return 255;
 
 			// Anything below the inverted value clamps to 0 before dividing.
@@ -151,7 +151,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			if( SourceLine1 == 255 )
 				return 255;
 
-			if( SourceLine1 < SourceLine2 )
+			if( SourceLine1 < SourceLine2 || SourceLine2 == 0 )
 				return 0;
 
 			return 255 - ( ( 255 * SourceLine1 + SourceLine2 ) / ( SourceLine2 << 8 ) );
