@@ -466,9 +466,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <returns>A copy of the current object</returns>
 		internal override ComponentLoader RegisterConfig()
 		{
-			// The copy takes only the text, so bytes set through AttachDirectory are not carried
-			// over.
-			return new SolutionService(this.lastHandler);
+			// The copy takes both the text and any bytes set through AttachDirectory.
+			SolutionService copy = new SolutionService(this.lastHandler);
+			copy.childLog = this.childLog;
+			return copy;
 		}
 	}
 
@@ -864,7 +865,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						 sizeType += QueueHelper.SearchFile(1872406))
 				{
 					SolutionService firstCategory = compiler[QueueHelper.SearchFile(1872390) * sizeType] as SolutionService;
-					ConnectionList line = compiler[QueueHelper.SearchFile(1872394) * sizeType + QueueHelper.SearchFile(1872398)] as ConnectionList;
+					ComponentLoader line = compiler[QueueHelper.SearchFile(1872394) * sizeType + QueueHelper.SearchFile(1872398)];
 
 					// A pair is copied only when both name and value are present.
 					bool pairFound = firstCategory == null
