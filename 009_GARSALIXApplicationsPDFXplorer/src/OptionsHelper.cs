@@ -110,10 +110,10 @@ namespace GARSALIX.Applications.PDFXplorer
             if (wds != null)
             {
                 // Append EMC to close hte last text object, surrounding the text object with token.
-                idInstance[ActivitySite.lineID] = ActivitySite.activeUri; // EMC = end marked content...
+                AddPage[ActivitySite.lineID] = ActivitySite.activeUri; // EMC = end marked content...
 
                 // Get a copy of the contents
-                idInstance.DisposeProcess = wds.ReplaceGroup();
+                AddPage.DisposeProcess = wds.ReplaceGroup();
             }
         }
 
