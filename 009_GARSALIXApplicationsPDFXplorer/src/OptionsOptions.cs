@@ -99,7 +99,9 @@ public class OptionsOptions : TextFileType
     Rectangle rect = new Rectangle(x, y, width, height);
     // Union with the previous frame's rectangle so the stale outline is covered by the background
     // redraw.
-    if (!this.lastHandler.IsEmpty && !this.lastHandler.Contains(rect))
+    if (this.lastHandler.IsEmpty)
+      this.lastHandler = rect;
+    else if (!this.lastHandler.Contains(rect))
       this.lastHandler = Rectangle.Union(this.lastHandler, rect);
     int num = 0;
     if (this.activePropStore.ToggleDialog != null)
