@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					VectorDictionary vectorDictionary = VectorDictionary.ExitProject(xynode);
 					// Calls the base insert directly so that loading existing entries does not add
 					// them to the array again.
-					base.InsertItem(i, vectorDictionary);
+					base.InsertItem(Count, vectorDictionary);
 				}
 			}
 		}
