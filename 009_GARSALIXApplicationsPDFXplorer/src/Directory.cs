@@ -32,8 +32,11 @@ namespace GARSALIX.Applications.PDFXplorer {
    if (this.keywordsID.ConnectAction(numberFormat.ExtractControl) == QueueHelper.SearchFile(12508)) this.keywordsID.TestCondition(index, numberFormat.ExtractControl);
   }
   protected override void SetItem(int index, EditorManager viewport) {
-   // Replacement updates only the list; the array keeps the old entry.
+   // Replacement swaps the old dictionary for the new one in the array.
+   EditorManager replaced = this[index];
    base.SetItem(index, viewport);
+   this.keywordsID.ExitIcon(replaced.ExtractControl);
+   this.keywordsID.TestCondition(index, viewport.ExtractControl);
   }
   protected override void RemoveItem(int index) {
    EditorManager removed = this[index];
