@@ -153,9 +153,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 double sx = value.ToggleDialog - base.ClearDisk.ToggleDialog;
                 double sy = value.ToggleAssistant - base.ClearDisk.ToggleAssistant;
 
-                // ConnectContext returns null when no points are stored, so this loop then throws
-                // NullReferenceException.
+                // ConnectContext returns null when no points are stored; there is then nothing to
+                // move.
                 PartitionCollection[] cells = this.ConnectContext;
+                if (cells == null)
+                {
+                    return;
+                }
 
                 for (int index = 0; index < cells.Length; index += 1)
                 {
