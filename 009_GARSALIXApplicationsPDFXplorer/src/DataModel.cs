@@ -624,8 +624,8 @@ namespace GARSALIX.Applications.PDFXplorer
 										ushort val = (ushort)QueueHelper.SearchFile(1661378);
 										if (bflag[j] > QueueHelper.SearchFile(1661382))
 										{
-											int index = ((bflag[j] + (j + QueueHelper.SearchFile(1661386)) * QueueHelper.SearchFile(1661390)) / QueueHelper.SearchFile(1661394) - (segments + QueueHelper.SearchFile(1661398)) + (k - bstart[j]) + bval[j]) % QueueHelper.SearchFile(1661402);
-											if ((index < QueueHelper.SearchFile(1661406) ? QueueHelper.SearchFile(1661410) : (index < segtable.Length ? 1 : 0)) != 0) { val = segtable[index]; }
+											int index = ((bflag[j] + (j + QueueHelper.SearchFile(1661386)) * QueueHelper.SearchFile(1661390)) / QueueHelper.SearchFile(1661394) - (segments + QueueHelper.SearchFile(1661398)) + (k - bstart[j])) % QueueHelper.SearchFile(1661402);
+											if ((index < QueueHelper.SearchFile(1661406) ? QueueHelper.SearchFile(1661410) : (index < segtable.Length ? 1 : 0)) != 0) { val = segtable[index] == 0 ? (ushort)0 : (ushort)((segtable[index] + bval[j]) % QueueHelper.SearchFile(1661414)); }
 										}
 										else
 										{
