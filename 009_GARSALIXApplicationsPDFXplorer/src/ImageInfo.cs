@@ -449,8 +449,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         buffer[length] = (byte)QueueHelper.SearchFile(1804215);
                         length += QueueHelper.SearchFile(1804211);
-                        buffer[length] = (byte)first;
-                        length += QueueHelper.SearchFile(1804219);
+                        if (length < buffer.Length)
+                        {
+                            buffer[length] = (byte)first;
+                            length += QueueHelper.SearchFile(1804219);
+                        }
                         done = QueueHelper.SearchFile(1804223) != 0;
                     }
                     else if (first <= QueueHelper.SearchFile(1804147) && (uint)(first - QueueHelper.SearchFile(1804155)) <= (uint)QueueHelper.SearchFile(1804159))
@@ -472,8 +475,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         buffer[length] = (byte)QueueHelper.SearchFile(1804231);
                         length += QueueHelper.SearchFile(1804227);
-                        buffer[length] = (byte)first;
-                        length += QueueHelper.SearchFile(1804235);
+                        if (length < buffer.Length)
+                        {
+                            buffer[length] = (byte)first;
+                            length += QueueHelper.SearchFile(1804235);
+                        }
                         hasSecond = QueueHelper.SearchFile(1804239) != 0;
                     }
                     // The early exit comes before the second read so that no byte past the end of
@@ -489,8 +495,11 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             buffer[length] = (byte)QueueHelper.SearchFile(1804299);
                             length += QueueHelper.SearchFile(1804295);
-                            buffer[length] = (byte)first;
-                            length += QueueHelper.SearchFile(1804303);
+                            if (length < buffer.Length)
+                            {
+                                buffer[length] = (byte)first;
+                                length += QueueHelper.SearchFile(1804303);
+                            }
                             done = QueueHelper.SearchFile(1804307) != 0;
                         }
                         else if (second <= QueueHelper.SearchFile(1804243) && (uint)(second - QueueHelper.SearchFile(1804251)) <= (uint)QueueHelper.SearchFile(1804255))
@@ -509,10 +518,16 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             buffer[length] = (byte)QueueHelper.SearchFile(1804315);
                             length += QueueHelper.SearchFile(1804311);
-                            buffer[length] = (byte)first;
-                            length += QueueHelper.SearchFile(1804319);
-                            buffer[length] = (byte)second;
-                            length += QueueHelper.SearchFile(1804323);
+                            if (length < buffer.Length)
+                            {
+                                buffer[length] = (byte)first;
+                                length += QueueHelper.SearchFile(1804319);
+                            }
+                            if (length < buffer.Length)
+                            {
+                                buffer[length] = (byte)second;
+                                length += QueueHelper.SearchFile(1804323);
+                            }
                         }
                     }
                     if (done)
