@@ -239,11 +239,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     item = new ReferenceType();
                     this.keywordsID.SearchFile[AspectSettings.wrapperCache] = item;
                 }
-                // The list is updated first and the dictionary is then added with CheckDeployment,
-                // which takes no index. Array order can therefore differ from list order when
-                // inserting anywhere but the end.
+                // The list is updated first and the dictionary is then inserted at the same index
+                // in the array, so list and array order stay in step.
                 base.InsertItem(index, newItem);
-                item.CheckDeployment(newItem.RebuildToolbar);
+                item.TestCondition(index, newItem.RebuildToolbar);
             }
         }
 
