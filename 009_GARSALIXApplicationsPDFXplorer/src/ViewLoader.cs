@@ -27,7 +27,8 @@ namespace GARSALIX.Applications.PDFXplorer
             ToggleBitmap        = new ConditionContext((byte)QueueHelper.SearchFile(1435926), (byte)QueueHelper.SearchFile(1435930), (byte)QueueHelper.SearchFile(1435934));
             IncreaseXmlFile   = new ConditionContext((byte)QueueHelper.SearchFile(1435938), (byte)QueueHelper.SearchFile(1435942), (byte)QueueHelper.SearchFile(1435946));
             // The shared numeric area read by ExitProject, CheckBookmark, ResolvePane and
-            // OpenOutline. Each uses its own slots, and their setters assume this area exists.
+            // OpenOutline. Each uses its own slots, and their setters, except ExitProject's, assume
+            // this area exists.
             JoinStub[AspectSettings.dataEnabled] = new ReferenceType(new double[QueueHelper.SearchFile(1435950)]);
         }
 
@@ -77,6 +78,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new System.ArgumentNullException(LineManager.ExtractControl(416514));
                 }
                 ReferenceType cArea = JoinStub[AspectSettings.dataEnabled] as ReferenceType;
+                if (cArea == null) { cArea = new ReferenceType(new double[QueueHelper.SearchFile(1435950)]); JoinStub[AspectSettings.dataEnabled] = cArea; }
                 cArea[QueueHelper.SearchFile(1435618)] = new ImageLoader(value.SearchFile);cArea[QueueHelper.SearchFile(1435622)]=new ImageLoader(value.RebuildToolbar);
             }
         }
