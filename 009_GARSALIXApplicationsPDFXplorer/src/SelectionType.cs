@@ -203,12 +203,16 @@ namespace GARSALIX.Applications.PDFXplorer
             // lastHandler holds the previous segment's bounds. Taking the union makes the repaint
             // also cover and erase the old preview. On the first call it is empty, so only this
             // call's padded area is repainted.
-            if (!lastHandler.IsEmpty)
+            if (lastHandler.Width != 0 || lastHandler.Height != 0)
             {
                 if (!lastHandler.Contains(reason))
                 {
                     lastHandler = RectangleF.Union(lastHandler, reason);
                 }
+            }
+            else
+            {
+                lastHandler = reason;
             }
 
             // Pad by half the pen width so that thick strokes at the edges are not clipped.
@@ -410,6 +414,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     lastHandler = Rectangle.Union(lastHandler, reason);
                 }
             }
+            else
+            {
+                lastHandler = reason;
+            }
 
             int pwHalf = 0;
             if (firstPropStore.ToggleDialog != null)
@@ -598,6 +606,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     lastHandler = Rectangle.Union(lastHandler, reason);
                 }
+            }
+            else
+            {
+                lastHandler = reason;
             }
 
             int pwHalf = 0;
