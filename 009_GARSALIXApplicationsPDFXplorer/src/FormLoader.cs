@@ -155,9 +155,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.windowAvailable[QueueHelper.SearchFile(83181) * offset + QueueHelper.SearchFile(83185)] = (byte)(lastHandler[previousLock + offset] >> QueueHelper.SearchFile(83189) & QueueHelper.SearchFile(83193));
                 this.windowAvailable[QueueHelper.SearchFile(83197) * offset + QueueHelper.SearchFile(83201)] = (byte)(lastHandler[previousLock + offset] & QueueHelper.SearchFile(83205));
             }
-            // The source offset is previousLock scaled to bytes, aligned with the pixels read from
-            // lastHandler.
-            this.uriSet.ExtractControl(this.keywordsID.JoinTextFile, ((windowAvailable - this.keywordsID.managerCache.windowAvailable) * this.keywordsID.urlLength + (keywordsID - this.keywordsID.managerCache.keywordsID)) * QueueHelper.SearchFile(83213), firstCategory, this.windowAvailable, previousLock * QueueHelper.SearchFile(83217), uriSet, urlCollection);
+            // The source offset is zero, because scratch holds the converted pixels from its start.
+            this.uriSet.ExtractControl(this.keywordsID.JoinTextFile, ((windowAvailable - this.keywordsID.managerCache.windowAvailable) * this.keywordsID.urlLength + (keywordsID - this.keywordsID.managerCache.keywordsID)) * QueueHelper.SearchFile(83213), firstCategory, this.windowAvailable, 0, uriSet, urlCollection);
         }
 
         internal override void DeployEditor(ActivatorFactory keywordsID, int windowAvailable, int firstCategory, int lastHandler, int previousLock, int uriSet, int urlCollection, TextFileSite urlLength, int firstPropStore)
@@ -264,9 +263,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.windowAvailable[QueueHelper.SearchFile(83525) * offset + QueueHelper.SearchFile(83529)] = alpha;
             }
             rows = this.keywordsID.JoinTextFile;
-            // Only the source offset is scaled. The destination column stays in pixels, matching
-            // BuildFile.
-            this.uriSet.SearchFile((rows[windowAvailable - this.keywordsID.managerCache.windowAvailable]), keywordsID - this.keywordsID.managerCache.keywordsID, firstCategory, this.windowAvailable, previousLock * QueueHelper.SearchFile(83537), uriSet, urlCollection);
+            // The destination column stays in pixels, matching BuildFile. The source offset is
+            // zero, because scratch holds the converted pixels from its start.
+            this.uriSet.SearchFile((rows[windowAvailable - this.keywordsID.managerCache.windowAvailable]), keywordsID - this.keywordsID.managerCache.keywordsID, firstCategory, this.windowAvailable, 0, uriSet, urlCollection);
         }
 
         internal override void DeployEditor(ActivatorFactory keywordsID, int windowAvailable, int firstCategory, int lastHandler, int previousLock, int uriSet, int urlCollection, TextFileSite urlLength, int firstPropStore)
@@ -367,7 +366,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             // The destination is addressed by flat index with the same origin rebasing as
             // BuildFile.
-            this.uriSet.RebuildToolbar(this.keywordsID.JoinTextFile, ((windowAvailable - this.keywordsID.managerCache.windowAvailable) * this.keywordsID.urlLength + (keywordsID - this.keywordsID.managerCache.keywordsID)) * QueueHelper.SearchFile(83701), firstCategory, this.windowAvailable, previousLock * QueueHelper.SearchFile(83705), uriSet, urlCollection);
+            this.uriSet.RebuildToolbar(this.keywordsID.JoinTextFile, ((windowAvailable - this.keywordsID.managerCache.windowAvailable) * this.keywordsID.urlLength + (keywordsID - this.keywordsID.managerCache.keywordsID)) * QueueHelper.SearchFile(83701), firstCategory, this.windowAvailable, 0, uriSet, urlCollection);
         }
 
         internal override void DeployEditor(ActivatorFactory keywordsID, int windowAvailable, int firstCategory, int lastHandler, int previousLock, int uriSet, int urlCollection, TextFileSite urlLength, int firstPropStore)
@@ -459,8 +458,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.windowAvailable[QueueHelper.SearchFile(83833) * offset] = (byte)((red + green + blue) / QueueHelper.SearchFile(83837));
                 this.windowAvailable[QueueHelper.SearchFile(83841) * offset + QueueHelper.SearchFile(83845)] = alpha;
             }
-            // The destination offset is in pixels, while the source offset is previousLock scaled.
-            this.uriSet.SearchFile(this.keywordsID.JoinTextFile, (windowAvailable - this.keywordsID.managerCache.windowAvailable) * this.keywordsID.urlLength + (keywordsID - this.keywordsID.managerCache.keywordsID), firstCategory, this.windowAvailable, previousLock * QueueHelper.SearchFile(83853), uriSet, urlCollection);
+            // The destination offset is in pixels, while the source offset is zero, because
+            // scratch holds the converted pixels from its start.
+            this.uriSet.SearchFile(this.keywordsID.JoinTextFile, (windowAvailable - this.keywordsID.managerCache.windowAvailable) * this.keywordsID.urlLength + (keywordsID - this.keywordsID.managerCache.keywordsID), firstCategory, this.windowAvailable, 0, uriSet, urlCollection);
         }
 
         internal override void DeployEditor(ActivatorFactory keywordsID, int windowAvailable, int firstCategory, int lastHandler, int previousLock, int uriSet, int urlCollection, TextFileSite urlLength, int firstPropStore)
