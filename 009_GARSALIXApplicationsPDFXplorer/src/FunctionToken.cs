@@ -416,7 +416,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 l_found = false;
 
                 int l_refreshStub = this.filterAvailable.SearchTreeNode(keywordsID[i]);
-                if (l_refreshStub >= 0 && l_refreshStub < this.colorCollection.Length)
+                if (l_refreshStub >= 0)
                 {
                     int l_id = this.nextAddress.DetachIcon(keywordsID[i]);
                     if (l_id >= 0 && l_id < this.colorCollection.Length && this.colorCollection[l_id] != null)
@@ -486,7 +486,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                                 continue;
                                             }
 
-                                            int l_input = (l_resID == 0 ? keywordsID[i] : l_searcher.ShowXmlFile[l_resID - 1]);
+                                            int l_input = keywordsID[i + l_resID];
                                             l_input = (int)(ushort)((InsertPartition.PrintMemory.RemoveSelection[l_id2] as StreamProvider).EditView((ushort)l_input));
                                             l_outList.Add((ushort)l_input);
                                         }
