@@ -324,9 +324,9 @@ namespace GARSALIX.Applications.PDFXplorer
                                     double d = QueueHelper.ToggleAssistant(2646530);
                                     // Each value is inserted at the front, so the list ends up in
                                     // its original left-to-right order even though it is read
-                                    // backwards. This TryParse uses the current culture, unlike
+                                    // backwards. This TryParse uses the invariant culture, like
                                     // the other parses in this getter.
-                                    if (double.TryParse(toke[i], out d)) doubles.Insert(QueueHelper.SearchFile(2646538), d);
+                                    if (double.TryParse(toke[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out d)) doubles.Insert(QueueHelper.SearchFile(2646538), d);
                                     else break;
                                 }
 
