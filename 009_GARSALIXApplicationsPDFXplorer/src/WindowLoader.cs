@@ -537,7 +537,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             if (windowAvailable)
                             {
-                                int limit = palette.Length / QueueHelper.SearchFile(1113246);
+                                int limit = palette.Length;
                                 for (int pos = QueueHelper.SearchFile(1113250); pos < limit; pos += QueueHelper.SearchFile(1113262))
                                 {
                                     // Two channels of each palette entry are swapped for the
@@ -1503,7 +1503,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     int pixelCount = keywordsID.DisconnectBitmap.IncreaseForm * keywordsID.DisconnectBitmap.SaveComponent;
                     byte[] filled = new byte[pixelCount * QueueHelper.SearchFile(1115274)];
-                    for (int i = QueueHelper.SearchFile(1115278); i < pixelCount; i += QueueHelper.SearchFile(1115290))
+                    for (int i = QueueHelper.SearchFile(1115278); i < filled.Length; i += QueueHelper.SearchFile(1115290))
                     {
                         // Each pass copies the same source pixel bytes into the next slot of the
                         // filled buffer.
