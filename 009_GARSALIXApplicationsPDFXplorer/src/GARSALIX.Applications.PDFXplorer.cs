@@ -34,7 +34,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal override void GenerateRegistry(int[] keywordsID, int windowAvailable, int firstCategory, int lastHandler, int previousLock)
         {
             nextUrl.BuildFile(firstCategory + pathCollection, lastHandler + reasonList, previousLock);
-            int[] colorSum = new int[QueueHelper.SearchFile(81481)];
+            long[] colorSum = new long[QueueHelper.SearchFile(81481)];
             int pixelOffset = QueueHelper.SearchFile(81485);
             int scale = (int)cancelAvailable.ToggleBitmap;
             int weightLimit = scale << QueueHelper.SearchFile(81489);
@@ -59,7 +59,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // lineID for each source row. The loop ends once the index reaches weightLimit, so
                 // lineID sets how many source rows feed one output pixel.
                 int rowWeightIndex = (QueueHelper.SearchFile(81529) - (lastHandler & QueueHelper.SearchFile(81533))) * lineID >> QueueHelper.SearchFile(81537);
-                int weightTotal = QueueHelper.SearchFile(81541);
+                long weightTotal = QueueHelper.SearchFile(81541);
                 int startColumn = firstCategory >> QueueHelper.SearchFile(81545);
                 // The column weight index starts from the fractional part of the x position and
                 // steps by wrapperInitialized, the column counterpart of lineID.
@@ -101,7 +101,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // The product of the two separable weights is rounded and shifted back
                         // down. The shift amount comes from firstPropStore, so changing that field
                         // changes the scale of every weight.
-                        int weight = rowWeight * weights[columnWeightIndex] + QueueHelper.SearchFile(81597) >> (firstPropStore & QueueHelper.SearchFile(81601));
+                        long weight = rowWeight * weights[columnWeightIndex] + QueueHelper.SearchFile(81597) >> (firstPropStore & QueueHelper.SearchFile(81601));
                         colorSum[QueueHelper.SearchFile(81605)] += uriSet[pixelOffset] * weight;
                         colorSum[QueueHelper.SearchFile(81609)] += uriSet[pixelOffset + QueueHelper.SearchFile(81613)] * weight;
                         colorSum[QueueHelper.SearchFile(81617)] += uriSet[pixelOffset + QueueHelper.SearchFile(81621)] * weight;
@@ -149,7 +149,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 // Alpha is derived from nodeInitialized, rounded and shifted into the top byte.
                 // The three clamped channels are packed below it into one 32-bit pixel.
-                keywordsID[windowAvailable] = ((QueueHelper.SearchFile(81749) * nodeInitialized + QueueHelper.SearchFile(81753)) >> QueueHelper.SearchFile(81757) << QueueHelper.SearchFile(81761)) + (colorSum[QueueHelper.SearchFile(81765)] << QueueHelper.SearchFile(81769)) + (colorSum[QueueHelper.SearchFile(81773)] << QueueHelper.SearchFile(81777)) + colorSum[QueueHelper.SearchFile(81781)];
+                keywordsID[windowAvailable] = ((QueueHelper.SearchFile(81749) * nodeInitialized + QueueHelper.SearchFile(81753)) >> QueueHelper.SearchFile(81757) << QueueHelper.SearchFile(81761)) + ((int)colorSum[QueueHelper.SearchFile(81765)] << QueueHelper.SearchFile(81769)) + ((int)colorSum[QueueHelper.SearchFile(81773)] << QueueHelper.SearchFile(81777)) + (int)colorSum[QueueHelper.SearchFile(81781)];
                 windowAvailable += QueueHelper.SearchFile(81785);
                 nextUrl = PaneInvoker.DeployEditor(nextUrl);
                 // previousLock is the number of pixels left to write. The do-while writes at least
