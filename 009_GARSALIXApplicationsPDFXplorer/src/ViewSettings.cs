@@ -699,6 +699,13 @@ namespace GARSALIX.Applications.PDFXplorer
                     bool result = Double.TryParse(xmlOrientation, (NumberStyles)QueueHelper.SearchFile(2649998), System.Globalization.CultureInfo.InvariantCulture, out temp);
                     dynamic.BuildFile = temp;
                 }
+                string xmlZoom;
+                if (keywordsID.Attributes.TryGetValue(windowAvailable.GetName(LineManager.ExtractControl(637106)), out xmlZoom))
+                {
+                    double temp;
+                    bool result = Double.TryParse(xmlZoom, (NumberStyles)QueueHelper.SearchFile(2649998), System.Globalization.CultureInfo.InvariantCulture, out temp);
+                    dynamic.ResolvePane = temp;
+                }
                 control = dynamic.DeleteDomain;
             }
             return control;
