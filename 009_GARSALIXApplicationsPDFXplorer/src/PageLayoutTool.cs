@@ -195,16 +195,16 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
 
-            // Pen width pads the repaint area so the stroke outside the rectangle edge is also
-            // redrawn; a 2.7 pen truncates to 2.
-            int margin = 0;
+            // Pen width plus one pads the repaint area so the stroke outside the rectangle edge is
+            // also redrawn; a 2.7 pen truncates to 2, giving 3.
+            int margin = 1;
             if (settings.ToggleDialog != null)
             {
-                margin = (int)settings.ToggleDialog.Width + 0;
+                margin = (int)settings.ToggleDialog.Width + 1;
             }
 
-            // Draws off-screen and then copies in one step, which avoids flicker; a zero-size
-            // invalidRect plus zero margin gives a zero-size Bitmap, which GDI+ rejects.
+            // Draws off-screen and then copies in one step, which avoids flicker; the margin of at
+            // least one keeps the Bitmap non-empty even for a zero-size invalidRect.
             using (Bitmap bitmap = new Bitmap(invalidRect.Width + 2 * margin, invalidRect.Height + 2 * margin, System.Drawing.Imaging.PixelFormat.Format32bppArgb))
             {
                 using (Graphics graphics = Graphics.FromImage(bitmap))
