@@ -232,10 +232,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
 
-            int margin = 0;
+            int margin = 1;
             if (settings.ToggleDialog != null)
             {
-                margin = (int)settings.ToggleDialog.Width + 0;
+                margin = (int)settings.ToggleDialog.Width + 1;
             }
 
             using (Bitmap bitmap = new Bitmap(invalidRect.Width + 2 * margin, invalidRect.Height + 2 * margin, System.Drawing.Imaging.PixelFormat.Format32bppArgb))
