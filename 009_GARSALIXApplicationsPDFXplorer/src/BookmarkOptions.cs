@@ -74,6 +74,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 int colorCount = (int)Math.Pow(2, firstCategory);
                 lastHandler = new Byte[3 * colorCount];
+                keywordsID.Seek(14 + headerSize, System.IO.SeekOrigin.Begin);
 
                 for (int entry = 0; entry < colorCount; entry++)
                 {
