@@ -413,7 +413,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
             int num3 = (num + num2) % QueueHelper.SearchFile(1333045);
-            num3 = QueueHelper.SearchFile(1333049) - num3;
+            num3 = (QueueHelper.SearchFile(1333049) - num3) % QueueHelper.SearchFile(1333045);
             return sessionCount + ((char)(num3 + QueueHelper.SearchFile(1333053))).ToString();
         }
 
