@@ -38,8 +38,9 @@ public class ContextSite : TemplateTable
 			sum += (sessionCount[i] - QueueHelper.SearchFile(1328480)) * weights[i % QueueHelper.SearchFile(1328484)];
 		}
 		sum %= QueueHelper.SearchFile(1328492);
-		// A zero remainder gives the full constant, so the result may not be a single digit.
-		sum = QueueHelper.SearchFile(1328496) - sum;
+		// The complement is reduced by the modulus again, so a zero remainder gives 0 and the
+		// result stays a single digit.
+		sum = (QueueHelper.SearchFile(1328496) - sum) % QueueHelper.SearchFile(1328492);
 		result[QueueHelper.SearchFile(1328500)] = (char)(QueueHelper.SearchFile(1328504) + sum);
 		return result;
 	}
