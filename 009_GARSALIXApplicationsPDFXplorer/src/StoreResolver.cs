@@ -38,8 +38,9 @@ public class StoreResolver : TemplateTable
 			sum += (sessionCount[i] - QueueHelper.SearchFile(1328756)) * weights[i % QueueHelper.SearchFile(1328760)];
 		}
 		sum %= QueueHelper.SearchFile(1328768);
-		// A zero remainder gives the full constant, so the result may not be a single digit.
-		sum = QueueHelper.SearchFile(1328772) - sum;
+		// The complement is reduced by the modulus again, so a zero remainder gives 0 and the
+		// result stays a single digit.
+		sum = (QueueHelper.SearchFile(1328772) - sum) % QueueHelper.SearchFile(1328768);
 		result[QueueHelper.SearchFile(1328776)] = (char)(QueueHelper.SearchFile(1328780) + sum);
 		return result;
 	}
