@@ -68,7 +68,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // The cast yields null for any other buffer type, and that fails on first use.
             byte[][] sourceRows = (keywordsID as ProjectDictionary<byte>).JoinTextFile;
-            int offset = windowAvailable;
+            int offset = firstPropStore;
             int step = QueueHelper.SearchFile(83073);
             byte[][] targetRows;
             // With no target supplied, a freshly allocated row of urlLength bytes, filled with one
@@ -162,7 +162,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal override void DeployEditor(ActivatorFactory keywordsID, int windowAvailable, int firstCategory, int lastHandler, int previousLock, int uriSet, int urlCollection, TextFileSite urlLength, int firstPropStore)
         {
             byte[] source = (keywordsID as DeviceSerializer).JoinTextFile;
-            int offset = windowAvailable;
+            int offset = firstPropStore;
             // By default, the step between target rows is the source width, so each row lands at
             // row * width + offset in the flat target.
             int step = keywordsID.urlLength;
@@ -271,7 +271,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal override void DeployEditor(ActivatorFactory keywordsID, int windowAvailable, int firstCategory, int lastHandler, int previousLock, int uriSet, int urlCollection, TextFileSite urlLength, int firstPropStore)
         {
             byte[][] sourceRows = (keywordsID as DeploymentEventArgs).JoinTextFile;
-            int offset = windowAvailable;
+            int offset = firstPropStore;
             int step = QueueHelper.SearchFile(83541);
             byte[][] targetRows, outputRows;
             if (urlLength == null)
@@ -372,7 +372,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal override void DeployEditor(ActivatorFactory keywordsID, int windowAvailable, int firstCategory, int lastHandler, int previousLock, int uriSet, int urlCollection, TextFileSite urlLength, int firstPropStore)
         {
             byte[] source = (keywordsID as DeviceSerializer).JoinTextFile;
-            int offset = windowAvailable;
+            int offset = firstPropStore;
             int step = keywordsID.urlLength;
             byte[] target;
             if (urlLength == null)
@@ -466,7 +466,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal override void DeployEditor(ActivatorFactory keywordsID, int windowAvailable, int firstCategory, int lastHandler, int previousLock, int uriSet, int urlCollection, TextFileSite urlLength, int firstPropStore)
         {
             byte[] source = (keywordsID as DeviceSerializer).JoinTextFile;
-            int offset = windowAvailable;
+            int offset = firstPropStore;
             int step = keywordsID.urlLength;
             byte[] target;
             if (urlLength == null)
@@ -537,7 +537,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The source rows hold ints, while targetRows stay bytes. Only the source element type
             // differs from BitmapDesigner.
             int[][] sourceRows = (keywordsID as ProjectDictionary<int>).JoinTextFile;
-            int offset = windowAvailable;
+            int offset = firstPropStore;
             int step = QueueHelper.SearchFile(83909);
             byte[][] targetRows;
             if (urlLength == null)
