@@ -57,7 +57,7 @@ namespace GARSALIX.Applications.PDFXplorer
             int urlCollection, TextFileSite urlLength, int firstPropStore)
         {
             int[] lBuffer = ((ComponentInfo) keywordsID).JoinTextFile;
-            int lAreaIndex = windowAvailable;
+            int lAreaIndex = firstPropStore;
             int lWidth = keywordsID.urlLength;
 
             byte[] lMask;
@@ -202,7 +202,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // This buffer stores one array per row, so rows are picked by index and only the
             // column offset is scaled per pixel.
             byte[][] lBuffer = ((ProjectDictionary<byte>) keywordsID).JoinTextFile;
-            int lAreaIndex = windowAvailable;
+            int lAreaIndex = firstPropStore;
             int lWidth = QueueHelper.SearchFile(84101);
 
             byte[][] lMask;
@@ -305,7 +305,7 @@ namespace GARSALIX.Applications.PDFXplorer
             int urlCollection, TextFileSite urlLength, int firstPropStore)
         {
             byte[] lBuffer = ((DeviceSerializer) keywordsID).JoinTextFile;
-            int lAreaIndex = windowAvailable;
+            int lAreaIndex = firstPropStore;
             int lWidth = keywordsID.urlLength;
 
             byte[] lMask;
