@@ -271,6 +271,10 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             System.Drawing.Rectangle r = new System.Drawing.Rectangle(x, y, width, height);
+            if (this.shapeRegion.IsEmpty)
+            {
+                this.shapeRegion = r;
+            }
             // The old region is merged with the new one, so the area the shape left is redrawn and
             // cleared too.
             if ((this.shapeRegion.IsEmpty ? 1 : 0) == QueueHelper.SearchFile(55753) &&
