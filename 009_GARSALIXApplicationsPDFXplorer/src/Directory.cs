@@ -10,14 +10,14 @@ namespace GARSALIX.Applications.PDFXplorer {
   }
   internal Directory(ReferenceType keywordsID) {
    this.keywordsID = keywordsID;
-   // Non-dictionary entries are skipped while the base index still uses the array position, so
-   // positions can drift from the list.
+   // Non-dictionary entries are skipped and each wrapped entry is appended to the end of the
+   // list.
    for (int memento = QueueHelper.SearchFile(12512); memento < keywordsID.JoinTextFile; memento += QueueHelper.SearchFile(12516)) {
     ConnectionList array = keywordsID[memento] as ConnectionList;
     if (array != null) {
      EditorManager port = new EditorManager(array);
      // Calling base here avoids re-inserting into the array the item was read from.
-     base.InsertItem(memento, port);
+     base.InsertItem(this.Count, port);
     }
    }
   }
@@ -32,8 +32,11 @@ namespace GARSALIX.Applications.PDFXplorer {
    if (this.keywordsID.ConnectAction(numberFormat.ExtractControl) == QueueHelper.SearchFile(12508)) this.keywordsID.TestCondition(index, numberFormat.ExtractControl);
   }
   protected override void SetItem(int index, EditorManager viewport) {
-   // Replacement updates only the list; the array keeps the old entry.
+   // Replacement swaps the old dictionary for the new one in the array.
+   EditorManager replaced = this[index];
    base.SetItem(index, viewport);
+   this.keywordsID.ExitIcon(replaced.ExtractControl);
+   this.keywordsID.TestCondition(index, viewport.ExtractControl);
   }
   protected override void RemoveItem(int index) {
    EditorManager removed = this[index];

@@ -60,16 +60,15 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.windowAvailable[QueueHelper.SearchFile(83049) * offset + QueueHelper.SearchFile(83053)] = (byte)(lastHandler[previousLock + offset] & QueueHelper.SearchFile(83057));
             }
             // The written row and column are rebased to the buffer origin like BuildFile. The
-            // source offset is previousLock scaled to bytes, which matches the packed range read
-            // above.
-            this.uriSet.ExtractControl(this.keywordsID.JoinTextFile[windowAvailable - this.keywordsID.managerCache.windowAvailable], (keywordsID - this.keywordsID.managerCache.keywordsID) * QueueHelper.SearchFile(83065), firstCategory, this.windowAvailable, previousLock * QueueHelper.SearchFile(83069), uriSet, urlCollection);
+            // source offset is zero, because scratch holds the converted pixels from its start.
+            this.uriSet.ExtractControl(this.keywordsID.JoinTextFile[windowAvailable - this.keywordsID.managerCache.windowAvailable], (keywordsID - this.keywordsID.managerCache.keywordsID) * QueueHelper.SearchFile(83065), firstCategory, this.windowAvailable, 0, uriSet, urlCollection);
         }
 
         internal override void DeployEditor(ActivatorFactory keywordsID, int windowAvailable, int firstCategory, int lastHandler, int previousLock, int uriSet, int urlCollection, TextFileSite urlLength, int firstPropStore)
         {
             // The cast yields null for any other buffer type, and that fails on first use.
             byte[][] sourceRows = (keywordsID as ProjectDictionary<byte>).JoinTextFile;
-            int offset = windowAvailable;
+            int offset = firstPropStore;
             int step = QueueHelper.SearchFile(83073);
             byte[][] targetRows;
             // With no target supplied, a freshly allocated row of urlLength bytes, filled with one
@@ -156,15 +155,14 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.windowAvailable[QueueHelper.SearchFile(83181) * offset + QueueHelper.SearchFile(83185)] = (byte)(lastHandler[previousLock + offset] >> QueueHelper.SearchFile(83189) & QueueHelper.SearchFile(83193));
                 this.windowAvailable[QueueHelper.SearchFile(83197) * offset + QueueHelper.SearchFile(83201)] = (byte)(lastHandler[previousLock + offset] & QueueHelper.SearchFile(83205));
             }
-            // The source offset is previousLock scaled to bytes, aligned with the pixels read from
-            // lastHandler.
-            this.uriSet.ExtractControl(this.keywordsID.JoinTextFile, ((windowAvailable - this.keywordsID.managerCache.windowAvailable) * this.keywordsID.urlLength + (keywordsID - this.keywordsID.managerCache.keywordsID)) * QueueHelper.SearchFile(83213), firstCategory, this.windowAvailable, previousLock * QueueHelper.SearchFile(83217), uriSet, urlCollection);
+            // The source offset is zero, because scratch holds the converted pixels from its start.
+            this.uriSet.ExtractControl(this.keywordsID.JoinTextFile, ((windowAvailable - this.keywordsID.managerCache.windowAvailable) * this.keywordsID.urlLength + (keywordsID - this.keywordsID.managerCache.keywordsID)) * QueueHelper.SearchFile(83213), firstCategory, this.windowAvailable, 0, uriSet, urlCollection);
         }
 
         internal override void DeployEditor(ActivatorFactory keywordsID, int windowAvailable, int firstCategory, int lastHandler, int previousLock, int uriSet, int urlCollection, TextFileSite urlLength, int firstPropStore)
         {
             byte[] source = (keywordsID as DeviceSerializer).JoinTextFile;
-            int offset = windowAvailable;
+            int offset = firstPropStore;
             // By default, the step between target rows is the source width, so each row lands at
             // row * width + offset in the flat target.
             int step = keywordsID.urlLength;
@@ -265,15 +263,15 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.windowAvailable[QueueHelper.SearchFile(83525) * offset + QueueHelper.SearchFile(83529)] = alpha;
             }
             rows = this.keywordsID.JoinTextFile;
-            // Only the source offset is scaled. The destination column stays in pixels, matching
-            // BuildFile.
-            this.uriSet.SearchFile((rows[windowAvailable - this.keywordsID.managerCache.windowAvailable]), keywordsID - this.keywordsID.managerCache.keywordsID, firstCategory, this.windowAvailable, previousLock * QueueHelper.SearchFile(83537), uriSet, urlCollection);
+            // The destination column stays in pixels, matching BuildFile. The source offset is
+            // zero, because scratch holds the converted pixels from its start.
+            this.uriSet.SearchFile((rows[windowAvailable - this.keywordsID.managerCache.windowAvailable]), keywordsID - this.keywordsID.managerCache.keywordsID, firstCategory, this.windowAvailable, 0, uriSet, urlCollection);
         }
 
         internal override void DeployEditor(ActivatorFactory keywordsID, int windowAvailable, int firstCategory, int lastHandler, int previousLock, int uriSet, int urlCollection, TextFileSite urlLength, int firstPropStore)
         {
             byte[][] sourceRows = (keywordsID as DeploymentEventArgs).JoinTextFile;
-            int offset = windowAvailable;
+            int offset = firstPropStore;
             int step = QueueHelper.SearchFile(83541);
             byte[][] targetRows, outputRows;
             if (urlLength == null)
@@ -368,13 +366,13 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             // The destination is addressed by flat index with the same origin rebasing as
             // BuildFile.
-            this.uriSet.RebuildToolbar(this.keywordsID.JoinTextFile, ((windowAvailable - this.keywordsID.managerCache.windowAvailable) * this.keywordsID.urlLength + (keywordsID - this.keywordsID.managerCache.keywordsID)) * QueueHelper.SearchFile(83701), firstCategory, this.windowAvailable, previousLock * QueueHelper.SearchFile(83705), uriSet, urlCollection);
+            this.uriSet.RebuildToolbar(this.keywordsID.JoinTextFile, ((windowAvailable - this.keywordsID.managerCache.windowAvailable) * this.keywordsID.urlLength + (keywordsID - this.keywordsID.managerCache.keywordsID)) * QueueHelper.SearchFile(83701), firstCategory, this.windowAvailable, 0, uriSet, urlCollection);
         }
 
         internal override void DeployEditor(ActivatorFactory keywordsID, int windowAvailable, int firstCategory, int lastHandler, int previousLock, int uriSet, int urlCollection, TextFileSite urlLength, int firstPropStore)
         {
             byte[] source = (keywordsID as DeviceSerializer).JoinTextFile;
-            int offset = windowAvailable;
+            int offset = firstPropStore;
             int step = keywordsID.urlLength;
             byte[] target;
             if (urlLength == null)
@@ -460,14 +458,15 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.windowAvailable[QueueHelper.SearchFile(83833) * offset] = (byte)((red + green + blue) / QueueHelper.SearchFile(83837));
                 this.windowAvailable[QueueHelper.SearchFile(83841) * offset + QueueHelper.SearchFile(83845)] = alpha;
             }
-            // The destination offset is in pixels, while the source offset is previousLock scaled.
-            this.uriSet.SearchFile(this.keywordsID.JoinTextFile, (windowAvailable - this.keywordsID.managerCache.windowAvailable) * this.keywordsID.urlLength + (keywordsID - this.keywordsID.managerCache.keywordsID), firstCategory, this.windowAvailable, previousLock * QueueHelper.SearchFile(83853), uriSet, urlCollection);
+            // The destination offset is in pixels, while the source offset is zero, because
+            // scratch holds the converted pixels from its start.
+            this.uriSet.SearchFile(this.keywordsID.JoinTextFile, (windowAvailable - this.keywordsID.managerCache.windowAvailable) * this.keywordsID.urlLength + (keywordsID - this.keywordsID.managerCache.keywordsID), firstCategory, this.windowAvailable, 0, uriSet, urlCollection);
         }
 
         internal override void DeployEditor(ActivatorFactory keywordsID, int windowAvailable, int firstCategory, int lastHandler, int previousLock, int uriSet, int urlCollection, TextFileSite urlLength, int firstPropStore)
         {
             byte[] source = (keywordsID as DeviceSerializer).JoinTextFile;
-            int offset = windowAvailable;
+            int offset = firstPropStore;
             int step = keywordsID.urlLength;
             byte[] target;
             if (urlLength == null)
@@ -538,7 +537,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The source rows hold ints, while targetRows stay bytes. Only the source element type
             // differs from BitmapDesigner.
             int[][] sourceRows = (keywordsID as ProjectDictionary<int>).JoinTextFile;
-            int offset = windowAvailable;
+            int offset = firstPropStore;
             int step = QueueHelper.SearchFile(83909);
             byte[][] targetRows;
             if (urlLength == null)
