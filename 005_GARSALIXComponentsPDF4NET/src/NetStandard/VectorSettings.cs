@@ -69,14 +69,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			this.propertyLists = new PDFCosDictionary();
 			// Each sub-dictionary is shared by reference with this resources dictionary, so
 			// entries added while parsing show up here without copying.
-			resources = new PDFCosDictionary();
-			resources[PDFNames.XObject] = xObjects;
-			resources[PDFNames.Font] = fonts;
-			resources[PDFNames.ColorSpace] = colorSpaces;
-			resources[PDFNames.ExtGState] = extGStates;
-			resources[PDFNames.Shading] = shadings;
-			resources[PDFNames.Pattern] = patterns;
-			resources[PDFNames.Properties] = propertyLists;
+			AllocatePackage = new PDFCosDictionary();
 		}
 
 		#endregion
