@@ -204,7 +204,7 @@ public partial class OptionsSite : XtraUserControl
       this.IncreaseStub();
       try
       {
-        using (System.IO.FileStream destination = System.IO.File.OpenWrite(this.saveFileDialog.FileName))
+        using (System.IO.FileStream destination = System.IO.File.Create(this.saveFileDialog.FileName))
         {
           // Rewinds so the whole stream is written, not just the part after the last read.
           this.contentStream.Position = 0L;
