@@ -438,8 +438,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// The entry is created directly instead of through DisconnectBitmap, so it does not
 			// reuse the shared instance and carries none of its earlier fields.
-			rootVariable = new DeploymentDesigner((ContextTree)QueueHelper.SearchFile(82161));
-			pathCollection.ExitProject(rootVariable, firstPropStore);
+			DeploymentDesigner addinEntry = new DeploymentDesigner((ContextTree)QueueHelper.SearchFile(82161));
+			pathCollection.ExitProject(addinEntry, firstPropStore);
 		}
 	}
 }
