@@ -165,10 +165,10 @@ namespace GARSALIX.Applications.PDFXplorer
                                     }
                                     if (((cloneEditor.UncheckTextFile == QueueHelper.ToggleAssistant(2632052) ? 1 : 0) == QueueHelper.SearchFile(2632060)))
                                     {
-                                        // Both resolution values divide by the same field, so a
-                                        // change to the height path must keep this division
-                                        // consistent with the width case.
-                                        cloneEditor.EnableWindow = cloneEditor.IncreaseForm * QueueHelper.SearchFile(2632064) / cloneEditor.NavigateAssembly;
+                                        // Each resolution value divides by its own placed size,
+                                        // so the height path mirrors the width case with height
+                                        // values.
+                                        cloneEditor.EnableWindow = cloneEditor.SaveComponent * QueueHelper.SearchFile(2632064) / cloneEditor.UncheckTextFile;
                                     }
                                     // A nested picture attached to the record gets the parent's
                                     // placement sizes, so its resolution is derived from its own
@@ -184,7 +184,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                         }
                                         if (((cloneEditor.DisconnectBitmap.UncheckTextFile == QueueHelper.ToggleAssistant(2632084) ? 1 : 0) == QueueHelper.SearchFile(2632092)))
                                         {
-                                            cloneEditor.DisconnectBitmap.EnableWindow = cloneEditor.DisconnectBitmap.IncreaseForm * QueueHelper.SearchFile(2632096) / cloneEditor.DisconnectBitmap.NavigateAssembly;
+                                            cloneEditor.DisconnectBitmap.EnableWindow = cloneEditor.DisconnectBitmap.SaveComponent * QueueHelper.SearchFile(2632096) / cloneEditor.DisconnectBitmap.UncheckTextFile;
                                         }
                                     }
                                     // Every picture found is appended in drawing order; nested
@@ -268,7 +268,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 }
                                 if (((foundChunks.UncheckTextFile == QueueHelper.ToggleAssistant(2632252) ? 1 : 0) == QueueHelper.SearchFile(2632260)))
                                 {
-                                    foundChunks.EnableWindow = foundChunks.IncreaseForm * QueueHelper.SearchFile(2632264) / foundChunks.NavigateAssembly;
+                                    foundChunks.EnableWindow = foundChunks.SaveComponent * QueueHelper.SearchFile(2632264) / foundChunks.UncheckTextFile;
                                 }
                                 // After the inline dictionary one whitespace byte is consumed, and
                                 // a following line-feed after a carriage return is also taken, so
