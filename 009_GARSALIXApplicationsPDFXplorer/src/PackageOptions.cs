@@ -117,6 +117,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 stack.Push(value);
             }
 
+            ResolvePane();
             Execute(operations, stack);
 
             for (int i = outputCount - 1; i >= 0; i--)
