@@ -26,9 +26,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 case 1: this.keywordsID = 0x1; this.firstCategory = (urlCollection + 7) / 8;break;
                 case 2: this.keywordsID = 0x3; this.firstCategory = (urlCollection + 3) / 4;break;
                 case 4: this.keywordsID = 0xF; this.firstCategory = (urlCollection + 1) / 2;break;
-                // In the 8-bit case firstCategory is left at zero, so the row offset in the index
-                // below is also zero.
-                default: this.keywordsID = 0xFF; break;
+                // In the 8-bit case one byte holds one entry, so the stride equals the width
+                // in pixels.
+                default: this.keywordsID = 0xFF; this.firstCategory = urlCollection; break;
 			}
 		}
 
