@@ -32,9 +32,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
                 Selection editForm = EnableWindow.UnregisterActivator as Selection;
                 
-                // Once the flag is set, any later assignment, true or false, returns here without
+                // Assigning the value the flag already holds returns here without
                 // doing anything.
-                if (EnableWindow.CloseAssistant)
+                if (EnableWindow.CloseAssistant == value)
                 {
                     return;
                 }
