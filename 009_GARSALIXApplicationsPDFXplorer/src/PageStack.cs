@@ -364,7 +364,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                     else if (b0 == FileStream.ProcessOutline(103265))
                     {
-                        value = (b1 << FileStream.ProcessOutline(103269)) + b2;
+                        value = (short)((b1 << FileStream.ProcessOutline(103269)) + b2);
                         operands.Push(value);
                         i += FileStream.ProcessOutline(103273);
                     }
