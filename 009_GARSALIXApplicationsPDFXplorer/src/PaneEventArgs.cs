@@ -24,7 +24,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal override uint LoadActivity(ushort wrapperSet, ushort colorInitialized)
         {
-            return (uint)(wrapperSet - colorInitialized < wrapperInstance.Length ? (int)wrapperInstance[wrapperSet - colorInitialized] : FileStream.ProcessOutline(1432663));
+            return (uint)((uint)(wrapperSet - colorInitialized) < (uint)wrapperInstance.Length ? (int)wrapperInstance[wrapperSet - colorInitialized] : FileStream.ProcessOutline(1432663));
         }
     }
 }
