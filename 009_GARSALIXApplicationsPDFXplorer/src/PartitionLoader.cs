@@ -37,7 +37,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			ReferenceType propertyList = this.keywordsID.InsertActivity(LineManager.ExtractControl(504430), null);
 			if (propertyList == null) {
 				propertyList = new ReferenceType();
-				this.keywordsID[AspectSettings.keywordsMap] = propertyList;
+				this.keywordsID[AspectSettings.currentKeywords] = propertyList;
 			}
 
 			// Inserts only when the item's store is not already in the list, so duplicates are
