@@ -23,7 +23,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 					ViewSettings action = ViewSettings.FormatSelection(entry);
 					// Calls base.InsertItem directly so that loading does not write the entries
 					// back into the stack.
-					base.InsertItem(index,action);
+					base.InsertItem(this.Count,action);
 				}
 			}
 		}
@@ -45,7 +45,13 @@ namespace GARSALIX.Applications.PDFXplorer {
 
 
 		protected override void SetItem(int index,ViewSettings action) {
+			ViewSettings oldAction = base[index];
 			base.SetItem(index,action);
+			var position = this.nextValues.QuoteForm(oldAction.UnregisterPage);
+			if(position != AspectSettings.DisposeTreeNode(58458)) {
+				this.nextValues.LoadView(oldAction.UnregisterPage);
+				this.nextValues.Show(position,action.UnregisterPage);
+			}
 		}
 
 
