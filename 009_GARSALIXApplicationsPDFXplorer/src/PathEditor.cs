@@ -445,6 +445,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 childCaption.Write(outData, 0, outData.Length);
 
                 Array.Clear(cache, 0, cache.Length);
+                Array.Clear(outData, 0, outData.Length);
             }
         }
         #endregion
@@ -515,7 +516,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         break;
                     default:
                         more = false;
-                        break;
+                        continue;
                 }
 
                 idInstance.Write(inData, 0, rowSize);
