@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
@@ -18,6 +19,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// inside this array's length.
         /// </summary>
         private double[] _memory;
+        private HashSet<int> _activeSubrs = new HashSet<int>();
 
         internal PathSite(AddinToken arg)
         {
@@ -867,13 +869,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
             isConnected.DisconnectBitmap(data1, QueueHelper.ToggleAssistant(102109), data2, data3, data4, QueueHelper.ToggleAssistant(102117));
 
-            isConnected.DisconnectBitmap(data5, QueueHelper.ToggleAssistant(102125), data6, QueueHelper.ToggleAssistant(102133), data7, QueueHelper.ToggleAssistant(102141));
+            isConnected.DisconnectBitmap(data5, QueueHelper.ToggleAssistant(102125), data6, -data3, data7, QueueHelper.ToggleAssistant(102141));
 
             operandStack.LoadOutline();
         }
         /// <summary>
         /// Flex with one final value: whichever axis moved farther overall gets it, and the other
-        /// ends at the fixed constant.
+        /// returns to its starting value.
         /// </summary>
         private void BatchBuildToolbar(MenuStream operandStack, OutlineStream isConnected)
         {
@@ -892,8 +894,8 @@ namespace GARSALIX.Applications.PDFXplorer
             double area2 = data2 + data4 + data6 + data8 + data10;
 
             double area3 = operandStack.DeployEditor();
-            double temp = QueueHelper.ToggleAssistant(102149);
-            double temp1 = QueueHelper.ToggleAssistant(102157);
+            double temp = -area1;
+            double temp1 = -area2;
             // Compares absolute sums so the direction of movement doesn't change which axis gets
             // the value.
             if (System.Math.Abs(area1) > System.Math.Abs(area2))
@@ -915,7 +917,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
 
         /// <summary>
-        /// Flex variant using nine values; the fixed offsets give a level start and finish.
+        /// Flex variant using nine values; the fixed offsets keep the joint level, and the last
+        /// vertical offset returns the contour to its starting height.
         /// </summary>
         private void BuildDevice(MenuStream operandStack, OutlineStream isConnected)
         {
@@ -932,7 +935,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             isConnected.DisconnectBitmap(data1, data2, data3, data4, data5, QueueHelper.ToggleAssistant(102165));
 
-            isConnected.DisconnectBitmap(data6, QueueHelper.ToggleAssistant(102173), data7, data8, data9, QueueHelper.ToggleAssistant(102181));
+            isConnected.DisconnectBitmap(data6, QueueHelper.ToggleAssistant(102173), data7, data8, data9, -(data2 + data4 + data8));
 
             operandStack.LoadOutline();
 
@@ -1002,11 +1005,17 @@ namespace GARSALIX.Applications.PDFXplorer
 
             byte[] code = this.arg.CloseDisk(compressionlevel, toolbarIndex, QueueHelper.SearchFile(102229) != 0);
 
-            if (code != null)
+            if (code != null && _activeSubrs.Add(toolbarIndex))
             {
-                // Recursion has no depth limit here; a subroutine that calls itself recurses until
-                // the stack overflows.
-                ToggleDialog(code, compressionlevel, operandStack, ref toolbarCount, isConnected);
+                // A subroutine already running on this call chain is not entered again.
+                try
+                {
+                    ToggleDialog(code, compressionlevel, operandStack, ref toolbarCount, isConnected);
+                }
+                finally
+                {
+                    _activeSubrs.Remove(toolbarIndex);
+                }
             }
         }
 
