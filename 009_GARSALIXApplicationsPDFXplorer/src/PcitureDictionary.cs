@@ -302,9 +302,9 @@ namespace GARSALIX.Applications.PDFXplorer
             // become {3, 15}.
             for (i = FileStream.ProcessOutline(16573); i < dimensionscount; i += FileStream.ProcessOutline(16581))
             {
-                // Each stride is the previous stride times that dimension's size, so all index
+                // Each stride is the previous stride times the previous dimension's size, so all index
                 // arithmetic assumes this row layout.
-                factors[i] = factors[i - FileStream.ProcessOutline(16577)] * dimensions[i];
+                factors[i] = factors[i - FileStream.ProcessOutline(16577)] * dimensions[i - FileStream.ProcessOutline(16577)];
             }
 
             // Computes the final value
