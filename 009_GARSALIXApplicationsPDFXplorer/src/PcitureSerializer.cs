@@ -75,9 +75,9 @@ protected override string OpenVector()
             string tmpVariable = (previousQuery == 0 || !syncObjectCache) ? "" : new string(previousQuery, QueueHelper.SearchFile(1331565));
             string tmpVariable1 = (timerInstance == 0 || !syncObjectCache) ? "" : new string(timerInstance, QueueHelper.SearchFile(1331569));
             string assembly = new string((char)QueueHelper.SearchFile(1331573), QueueHelper.SearchFile(1331577));
-            // No null check here, so this path throws if captionDisposed is false.
+            // The check character is left out when captionDisposed is false.
             char[] tmp = DeleteProject();
-            string pool = new string(tmp[QueueHelper.SearchFile(1331581)], QueueHelper.SearchFile(1331585));
+            string pool = (tmp == null) ? "" : new string(tmp[QueueHelper.SearchFile(1331581)], QueueHelper.SearchFile(1331585));
             return tmpVariable + assembly + LineManager.ExtractControl(370770) + sessionCount + pool + tmpVariable1;
         }
     }
