@@ -32,7 +32,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (chosenFile[i].CheckPlugin != PDFContentStreamOperatorType.RestoreGraphicsState)
 				{
                 }
-                else if (nodeIndex.Count > 0)
+                else if (nodeIndex.Count > 1)
 				{
 					// A restore closes the innermost open save: its node leaves the stack and is
 					// expanded, so the restore itself is appended at the same level as its
