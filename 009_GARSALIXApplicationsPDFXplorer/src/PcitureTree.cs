@@ -48,8 +48,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 ReferenceType contentMap;
                 ConnectionList authRequest;
                 contentMap = TestNetwork[AspectSettings.queryAvailable] as ReferenceType;
-                authRequest = contentMap[QueueHelper.SearchFile(1426757)] as ConnectionList;
-                alertSettings = authRequest[AspectSettings.nextName] as ConnectionList;
+                authRequest = contentMap == null ? null : contentMap[QueueHelper.SearchFile(1426757)] as ConnectionList;
+                alertSettings = authRequest == null ? null : authRequest[AspectSettings.nextName] as ConnectionList;
+                if (alertSettings == null)
+                {
+                    return SaveConnection * privKeywords / 1;
+                }
                 privKeywords = alertSettings.EnableSelection(LineManager.ExtractControl(405749), 0);
                 // A missing or zero value reads as 0 through the default, which sends the lookup
                 // on to the second key.
@@ -107,9 +111,9 @@ namespace GARSALIX.Applications.PDFXplorer
                         ComponentLoader tempEntry;
                         ReferenceType nRef = null;
                         last = syncList.JoinTextFile;
-                        // The list is read in pairs: a start code, then either an array of widths
-                        // or a single value. A later entry for the same code overwrites an earlier
-                        // one.
+                        // The list is read as a start code, then either an array of widths or a
+                        // last code and a single width. A later entry for the same code overwrites
+                        // an earlier one.
                         for (i = 0; i < last; i += 2)
                         {
                             featureEntry = (int)syncList.OrderTreeNode(i);
@@ -118,7 +122,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             if (nRef != null)
                             {
                                 segmentPos = nRef.JoinTextFile;
-                                for (j = 0; j < segmentPos; j += 2)
+                                for (j = 0; j < segmentPos; j++)
                                 {
                                     lengthOfEntry = (int)nRef.OrderTreeNode(j);
                                     // Each inner entry is stored under a code counted from the
@@ -129,11 +133,12 @@ namespace GARSALIX.Applications.PDFXplorer
                             else
                             {
                                 locationOfEntry = (int)syncList.OrderTreeNode(i + 1);
-                                lengthOfEntry = (int)syncList.OrderTreeNode(i + 1);
+                                lengthOfEntry = (int)syncList.OrderTreeNode(i + 2);
                                 for (j = featureEntry; j <= locationOfEntry; ++j)
                                 {
                                     lastHandler[j] = lengthOfEntry;
                                 }
+                                ++i;
                             }
                         }
                     }
@@ -177,11 +182,12 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             string priornities = CopyProcess(manufSettings);
             byte[] nodeCache = new byte[priornities.Length * 4 + 2];
-            int i = DialogStream.PublishReference.ResolvePane(manufSettings, nodeCache, 0);
-            // These bytes are set after ResolvePane writes, so they always end up as 0xFE and 0xFF
-            // whatever it put at either end.
-            nodeCache[0] = 0xFE; nodeCache[nodeCache.Length - 1] = 0xFF;
-            return nodeCache;
+            int i = DialogStream.PublishReference.ResolvePane(priornities, nodeCache, 2);
+            // The first two bytes hold 0xFE and 0xFF ahead of the encoded text.
+            nodeCache[0] = 0xFE; nodeCache[1] = 0xFF;
+            byte[] written = new byte[i + 2];
+            Array.Copy(nodeCache, written, i + 2);
+            return written;
         }
 
         /// <summary>
