@@ -158,12 +158,11 @@ namespace GARSALIX.Applications.PDFXplorer
         public override void SortEmulator(double[] keywordsID, int windowAvailable, byte[] firstCategory, int lastHandler, int previousLock)
         {
 
-            // The three components are read from fixed positions in the input, so the caller must
-            // supply at least three values per colour; the source offset parameter is not applied
-            // here.
-            double A = keywordsID[QueueHelper.SearchFile(1337932)];
-            double B = keywordsID[QueueHelper.SearchFile(1337936)];
-            double C = keywordsID[QueueHelper.SearchFile(1337940)];
+            // The three components are read from fixed positions after the source offset, so the
+            // caller must supply at least three values per colour from that offset.
+            double A = keywordsID[windowAvailable + QueueHelper.SearchFile(1337932)];
+            double B = keywordsID[windowAvailable + QueueHelper.SearchFile(1337936)];
+            double C = keywordsID[windowAvailable + QueueHelper.SearchFile(1337940)];
 
             double l;
 
@@ -202,9 +201,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal override void PublishReference(double[] keywordsID, int windowAvailable, double[] firstCategory, int lastHandler)
         {
-            double A = keywordsID[QueueHelper.SearchFile(1338296)];
-            double B = keywordsID[QueueHelper.SearchFile(1338300)];
-            double C = keywordsID[QueueHelper.SearchFile(1338304)];
+            double A = keywordsID[windowAvailable + QueueHelper.SearchFile(1338296)];
+            double B = keywordsID[windowAvailable + QueueHelper.SearchFile(1338300)];
+            double C = keywordsID[windowAvailable + QueueHelper.SearchFile(1338304)];
 
             double l;
 
