@@ -180,10 +180,10 @@ namespace GARSALIX.Applications.PDFXplorer
                         if (firstCategory[i] != null)
                         {
                             keywordsID.Insert(j, firstCategory[i]);
-                            // This leaves j on the last inserted character, so that character is
-                            // compared with c again on the next pass. For example, replacing 'a'
-                            // with "xyz" at j = 4 sets j to 6.
-                            j += firstCategory[i].Length - 1;
+                            // This moves j past the inserted text, so none of it is compared with
+                            // c again on the next pass. For example, replacing 'a' with "xyz" at
+                            // j = 4 sets j to 7.
+                            j += firstCategory[i].Length;
                         }
                     }
                     else
