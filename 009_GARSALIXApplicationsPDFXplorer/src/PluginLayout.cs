@@ -35,10 +35,9 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 ViewSettings baseWindow = this.CheckMenuItem as ViewSettings;
 
-                // The check tests the current m_offset, not the incoming value, so the value being
-                // assigned is never validated. Also, baseWindow is null if the serializer is not a
-                // ViewSettings.
-                if ((m_offset < 0) || (m_offset >= baseWindow.RemoveTreeNode))
+                // The check tests the incoming value against the list bounds. Also, baseWindow is
+                // null if the serializer is not a ViewSettings.
+                if ((value < 0) || (value >= baseWindow.RemoveTreeNode))
                 {
                     throw new System.ArgumentOutOfRangeException("CaptureWindow",
                         DeploymentProvider.FindCondition(366511));
@@ -91,9 +90,8 @@ namespace GARSALIX.Applications.PDFXplorer
             PluginLayout newOptions = new PluginLayout(
                 this.CheckMenuItem as ViewSettings);
 
-            // Assignment goes through the setter, which validates the copy's initial offset of 0,
-            // not the copied value.
-            newOptions.ReplaceWindow = this.ReplaceWindow;
+            // The offset is copied directly, so cloning does not depend on the list's contents.
+            newOptions.m_offset = this.m_offset;
 
             return newOptions;
         }
