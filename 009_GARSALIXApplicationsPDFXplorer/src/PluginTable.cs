@@ -263,7 +263,10 @@ namespace GARSALIX.Applications.PDFXplorer
 						synchronizationContext = null;
 						this.versionMap = QueueHelper.SearchFile(49953) != 0;
 						// Wait releases the lock until OpenOutline or JoinStub pulses it.
-						bool yy = Monitor.Wait(this.keywordsID);
+						if (this.lastHandler.IsEmpty && !this.uriSet)
+						{
+							bool yy = Monitor.Wait(this.keywordsID);
+						}
 					}
 				}
 			}
