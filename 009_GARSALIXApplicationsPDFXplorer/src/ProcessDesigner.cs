@@ -102,8 +102,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				// whenever the bit ends up set.
 				if (PublishSolution)
 				{
-                    HideNode = QueueHelper.SearchFile(23029) != 0;
-                    DeleteIcon = QueueHelper.SearchFile(23033) != 0;
+                    if (HideNode != (QueueHelper.SearchFile(23029) != 0)) HideNode = !HideNode;
+                    if (DeleteIcon != (QueueHelper.SearchFile(23033) != 0)) DeleteIcon = !DeleteIcon;
 				}
 			}
 		}
@@ -171,11 +171,11 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
                 ExitDevice = flags;
 				// Setting linked flags calls their setters, which can set this one again; the
-				// chain ends because each setter only sets further flags.
+				// chain ends because a linked flag is only set when it differs.
 				if (HideNode)
 				{
-                    PublishSolution = QueueHelper.SearchFile(23093) != 0;
-                    DeleteIcon = QueueHelper.SearchFile(23097) != 0;
+                    if (PublishSolution != (QueueHelper.SearchFile(23093) != 0)) PublishSolution = !PublishSolution;
+                    if (DeleteIcon != (QueueHelper.SearchFile(23097) != 0)) DeleteIcon = !DeleteIcon;
 				}
 			}
 		}
@@ -201,8 +201,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				// Unlike the sibling setters this checks value, not the re-read flag.
 				if (value)
 				{
-                    PublishSolution = QueueHelper.SearchFile(23117) != 0;
-                    HideNode = QueueHelper.SearchFile(23121) != 0;
+                    if (PublishSolution != (QueueHelper.SearchFile(23117) != 0)) PublishSolution = !PublishSolution;
+                    if (HideNode != (QueueHelper.SearchFile(23121) != 0)) HideNode = !HideNode;
 				}
 			}
 		}
@@ -327,9 +327,8 @@ namespace GARSALIX.Applications.PDFXplorer
 					HideNode = (settings.AttachView & QueueHelper.SearchFile(23281)) == QueueHelper.SearchFile(23285);
 					PublishImage = ((settings.AttachView & QueueHelper.SearchFile(23289)) == QueueHelper.SearchFile(23293) ? 1 : 0) == QueueHelper.SearchFile(23297);
 					QuoteCondition = ((settings.AttachView & QueueHelper.SearchFile(23301)) == QueueHelper.SearchFile(23305) ? 1 : 0) == QueueHelper.SearchFile(23309);
-					// Reads ListActivity, not AttachView, so this flag comes from a different
-					// source than its neighbours.
-					DeleteIcon = (settings.ListActivity & QueueHelper.SearchFile(23313)) == QueueHelper.SearchFile(23317);
+					// Reads AttachView, the same source as its neighbours.
+					DeleteIcon = (settings.AttachView & QueueHelper.SearchFile(23313)) == QueueHelper.SearchFile(23317);
 				}
 				if ((settings.ExitProject == QueueHelper.RebuildToolbar(23321) ? 1 : 0) == QueueHelper.SearchFile(23329))
 				{
