@@ -120,7 +120,7 @@ namespace GARSALIX.Applications.PDFXplorer
       {
         AspectAttribute previous = this.sublistIndexed[index1];
         AspectAttribute current = this.sublistIndexed[index2];
-        if ((int) secondEntry.DeleteDomain == QueueHelper.SearchFile(1889922))
+        if ((int) current.DeleteDomain == QueueHelper.SearchFile(1889922))
           this.sublistIndexed[index1 += QueueHelper.SearchFile(1889926)] = current;
         else if (previous.BuildFile + QueueHelper.SearchFile(1889930) == current.ToggleDialog)
         {
@@ -203,6 +203,7 @@ namespace GARSALIX.Applications.PDFXplorer
           this.sublistIndexed[index1 += QueueHelper.SearchFile(1890050)] = current;
         index2 += QueueHelper.SearchFile(1890054);
       }
+      this.sublistIndexed.RemoveRange(index1 + 1, this.sublistIndexed.Count - index1 - 1);
     }
 
     /// <summary>
