@@ -113,9 +113,9 @@ namespace GARSALIX.Applications.PDFXplorer {
             this.windowAvailable = new int[num];
             this.firstCategory = new int[num2];
             int num3 = this.lastHandler * this.keywordsID;
-            // Converts the 1-based index into a page number by ceiling division, so it must run
+            // Converts the zero-based index into a page number by floor division, so it must run
             // before num4 and num5 are derived.
-            this.previousLock = (windowAvailable + num3 - QueueHelper.SearchFile(59361)) / num3;
+            this.previousLock = windowAvailable / num3;
             int num4 = this.previousLock * num3;
             int num5 = Math.Min(keywordsID.Count, num4 + num3);
             // First pass finds the widest item in each column and the tallest item in each row, so
