@@ -376,7 +376,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 offset = partLength;
                 while (offset + QueueHelper.SearchFile(1685414) < firstCategory - windowAvailable)
                 {
-                    this.GenerateRegistry(keywordsID, offset);
+                    this.GenerateRegistry(keywordsID, windowAvailable + offset);
                     offset += QueueHelper.SearchFile(1685410);
                 }
 
@@ -391,7 +391,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // Keeps the leftover bytes, which are fewer than a block, in the buffer for the next
             // call or for finishing.
-            ProcessTree.ExitDevice(this.nodeInitialized, bufferIndex, keywordsID, offset, firstCategory - windowAvailable - offset);
+            ProcessTree.ExitDevice(this.nodeInitialized, bufferIndex, keywordsID, windowAvailable + offset, firstCategory - windowAvailable - offset);
         }
 
         /// <summary>
