@@ -65,8 +65,8 @@ namespace GARSALIX.Applications.PDFXplorer
         public ProjectDictionary()
             : base(new AspectFactory())
         {
-            // Descriptor order matters: index 0 becomes the wrapper, 1 the field-name list, 2 the
-            // nested serializer, 3 the optional sync object. The property setters below write to
+            // Descriptor order matters: index 0 becomes the name, 1 the field-name list, 2 the
+            // nested serializer, 3 the wrapper. The property setters below write to
             // these indexes.
             this.UnregisterForm.DisableQueue(new ConditionCollection("GARSALIX.AutomationObjects.Pdf;GARSALIX.AutomationObjects.Pdf.BaseToken;GARSALIX.AutomationObjects.Pdf.BookmarkToken;GARSALIX.AutomationObjects.Pdf.TextToken;GARSALIX.AutomationObjects.Pdf.TextToken;GARSALIX.AutomationObjects.Pdf.ImageToken;GARSALIX.AutomationObjects.Pdf.ImageToken;GARSALIX.AutomationObjects.Pdf.FileToken;GARSALIX.AutomationObjects.Pdf.FileToken;GARSALIX.AutomationObjects.Pdf.LinkToken;GARSALIX.AutomationObjects.Pdf.LinkToken;GARSALIX.AutomationObjects.Pdf.FormFieldToken"));
 
@@ -130,8 +130,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
 
                 this.m_wrapper = value;
-                // Keep descriptor slot 0 in step with the current wrapper.
-                this.UnregisterForm[0] = m_wrapper.FindStore;
+                // Keep descriptor slot 3 in step with the current wrapper.
+                this.UnregisterForm[3] = m_wrapper.FindStore;
             }
         }
 
@@ -164,8 +164,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
 
                 this.m_serializer = value;
-                // Keep descriptor slot 1 in step with the nested serializer.
-                this.UnregisterForm[1] = m_serializer.RegisterSymbol;
+                // Keep descriptor slot 2 in step with the nested serializer.
+                this.UnregisterForm[2] = m_serializer.RegisterSymbol;
             }
         }
 
@@ -220,18 +220,18 @@ namespace GARSALIX.Applications.PDFXplorer
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         public override void SaveClient(double[] input, int input_offset, byte[] output, int output_offset, int capacity)
         {
-            // Inputs longer than three values bypass the cache and are written directly. The cache
+            // Inputs longer than one value bypass the cache and are written directly. The cache
             // key is only input[0], so caching these would mix up entries that share a first
             // value.
-            if (input.Length > 3) //its a bookmarktoken, pass it to its serializer and return
+            if (input.Length > 1) //its a bookmarktoken, pass it to its serializer and return
             {
                 double[] representation = m_wrapper.GenerateLine(input);
                 m_serializer.SaveClient(representation, 0, output, output_offset);
                 return;
             }
 
-            // The cache is keyed by the first scalar alone within the selected cache slot. Two
-            // inputs that agree on input[0] but differ later return the same three bytes. Capacity
+            // The cache is keyed by the first scalar alone within the selected cache slot, which
+            // only single-value inputs reach. Capacity
             // must be a valid index into m_capturehandle, or the indexer throws.
             if (m_capturehandle[capacity].ContainsKey(input[0]))
             {
