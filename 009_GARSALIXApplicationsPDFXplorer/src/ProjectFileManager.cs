@@ -15,6 +15,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private int wrapperSet;
 
+		private bool editProcessBusy;
+
 		protected Dictionary<ConditionCollection, ServerCollection> childCaption;
 
 		internal bool EditProcess
@@ -30,24 +32,36 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				// Other value kinds do not carry a change flag, so they never make the container
 				// report a change.
-				foreach (KeyValuePair<ConditionCollection, ServerCollection> current in childCaption)
+				if (editProcessBusy)
 				{
-					MethodStack methodStack = current.Value as MethodStack;
-					if (methodStack != null)
+					return false;
+				}
+				editProcessBusy = true;
+				try
+				{
+					foreach (KeyValuePair<ConditionCollection, ServerCollection> current in childCaption)
 					{
-						if (methodStack.EditProcess)
+						MethodStack methodStack = current.Value as MethodStack;
+						if (methodStack != null)
 						{
-							return methodStack.EditProcess;
+							if (methodStack.EditProcess)
+							{
+								return true;
+							}
+						}
+						else
+						{
+							AspectFactory aspectFactory = current.Value as AspectFactory;
+							if (aspectFactory != null && aspectFactory.EditProcess)
+							{
+								return true;
+							}
 						}
 					}
-					else
-					{
-						AspectFactory aspectFactory = current.Value as AspectFactory;
-						if (aspectFactory != null && aspectFactory.EditProcess)
-						{
-							return aspectFactory.EditProcess;
-						}
-					}
+				}
+				finally
+				{
+					editProcessBusy = false;
 				}
 				return false;
 			}
