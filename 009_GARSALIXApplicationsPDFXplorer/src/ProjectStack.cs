@@ -35,12 +35,13 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			double x = nextUrl.ToggleAssistant.OpenNetwork; // copy of the image width
 			double y = nextUrl.ToggleAssistant.ListActivity; // copy of the image height
-			// If the area exceeds keywordsList, both sides are scaled toward that area. x is
-			// changed before y is computed, so y uses the already reduced x.
+			// If the area exceeds keywordsList, both sides are scaled toward that area by one
+			// factor, taken from the original area.
 			if (x*y > keywordsList)  // calculate new dimensions, too big dimensions
 			{ // reduce computation time.feasable image size
-				x = x*keywordsList/(x*y);
-				y = y*keywordsList/(x*y);
+				double area = x*y;
+				x = x*keywordsList/area;
+				y = y*keywordsList/area;
 			}
 			// Keeps at least 4 segments per axis for tiny or degenerate images.
 			if (x<4) x=4;
