@@ -99,7 +99,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             break;
                         }
-                        tmpCol += 256;
+                        tmpCol++;
                         categoryId = SearchLine(tmpCol, urlLength - tmpRow - 1);
                     }
 
@@ -109,7 +109,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         break;
                     }
                     tmpCol = col;
-                    tmpRow += 256;
+                    tmpRow++;
                     categoryId = SearchLine(tmpCol, urlLength - tmpRow - 1);
                 }
                 #endregion
