@@ -95,7 +95,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 return state;
             }
-            set { this.BuildAssistant[AspectSettings.wrapperID] = new GroupEditor("state[" + value.ToString().Substring(4) + "]"); }
+            set
+            {
+                string stateName = value == EmulatorList.up ? "top" : value == EmulatorList.down ? "bottom" : value == EmulatorList.right ? "right" : "left";
+                this.BuildAssistant[AspectSettings.wrapperID] = new GroupEditor("state[" + stateName + "]");
+            }
         }
         public string SortNetwork
         {
