@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private double urlCache;
         private double namesEnabled;
 
-        public Queue() : base(PDFContentStreamOperatorType.nextValues)
+        public Queue() : base(PDFContentStreamOperatorType.keywordsToken)
         {
 
         }
