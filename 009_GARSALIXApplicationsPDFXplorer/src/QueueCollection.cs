@@ -582,21 +582,21 @@ namespace GARSALIX.Applications.PDFXplorer
 				switch (deleteEditor[i])
 				{
 				case 0:
-					stringBuilder.AppendFormat(LineManager.ExtractControl(350159), array[num3], array[num3 + QueueHelper.SearchFile(70733)]);
+					stringBuilder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, LineManager.ExtractControl(350159), array[num3], array[num3 + QueueHelper.SearchFile(70733)]);
 					num = array[num3];
 					num3 += QueueHelper.SearchFile(70737);
 					num2 = array[num3];
 					num3 += QueueHelper.SearchFile(70741);
 					break;
 				case 1:
-					stringBuilder.AppendFormat(LineManager.ExtractControl(350212), array[num3], array[num3 + QueueHelper.SearchFile(70745)]);
+					stringBuilder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, LineManager.ExtractControl(350212), array[num3], array[num3 + QueueHelper.SearchFile(70745)]);
 					num = array[num3];
 					num3 += QueueHelper.SearchFile(70749);
 					num2 = array[num3];
 					num3 += QueueHelper.SearchFile(70753);
 					break;
 				case 2:
-					stringBuilder.AppendFormat(LineManager.ExtractControl(350265), new object[]
+					stringBuilder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, LineManager.ExtractControl(350265), new object[]
 					{
 						array[num3],
 						array[num3 + QueueHelper.SearchFile(70769)],
@@ -612,7 +612,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				case 3:
 					// This curve form uses the current point as its first control point, so it
 					// writes only four of its own coordinates.
-					stringBuilder.AppendFormat(LineManager.ExtractControl(350265), new object[]
+					stringBuilder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, LineManager.ExtractControl(350265), new object[]
 					{
 						num,
 						num2,
@@ -626,7 +626,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					num3 += QueueHelper.SearchFile(70865);
 					break;
 				case 4:
-					stringBuilder.AppendFormat(LineManager.ExtractControl(350265), new object[]
+					stringBuilder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, LineManager.ExtractControl(350265), new object[]
 					{
 						array[num3],
 						array[num3 + QueueHelper.SearchFile(70881)],
@@ -655,7 +655,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private static string OpenStream(StoreScope Rsrc)
 		{
-			return string.Format(LineManager.ExtractControl(350428), new object[]
+			return string.Format(System.Globalization.CultureInfo.InvariantCulture, LineManager.ExtractControl(350428), new object[]
 			{
 				Rsrc.BuildFile,
 				Rsrc.DeleteDomain,
