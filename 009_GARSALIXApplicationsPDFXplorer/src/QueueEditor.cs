@@ -498,6 +498,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private void DisposeActivity()
 		{
+			this.pageContext = null;
+			this.assemblyContext = null;
+			this.storeContext = null;
+			this.editorContext = null;
 			AddinStack textElem = this.ListPartition[ConfigDictionary.variableSet] as AddinStack;
 			if(textElem != null)
 			{
