@@ -134,8 +134,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 int byteCount = (addressPosition + AspectSettings.DisposeTreeNode(106128)) / AspectSettings.DisposeTreeNode(106132);
                 byte[] buffer = new byte[byteCount];
                 // Source bytes here are indexed by i rather than by a running cursor. The sub-byte
-                // shift still comes from the starting index nextValues, which these loops never
-                // advance.
+                // shift also comes from the loop index i.
                 this.parentValues = keywordsToken * this.outputCache + nextValues / AspectSettings.DisposeTreeNode(106136);
                 lastHandler.SplitImage.Position = this.parentValues;
                 lastHandler.SplitImage.Read(buffer, AspectSettings.DisposeTreeNode(106140), byteCount);
@@ -143,7 +142,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     for (int i = AspectSettings.DisposeTreeNode(106148); i < addressPosition; i += AspectSettings.DisposeTreeNode(106196))
                     {
-                        outputCache[parentValues + AspectSettings.DisposeTreeNode(106152) * i] = (byte)((buffer[i / AspectSettings.DisposeTreeNode(106156)] >> (AspectSettings.DisposeTreeNode(106160) * (AspectSettings.DisposeTreeNode(106164) - nextValues % AspectSettings.DisposeTreeNode(106168)) & AspectSettings.DisposeTreeNode(106172)) & AspectSettings.DisposeTreeNode(106176)) * AspectSettings.DisposeTreeNode(106180));
+                        outputCache[parentValues + AspectSettings.DisposeTreeNode(106152) * i] = (byte)((buffer[i / AspectSettings.DisposeTreeNode(106156)] >> (AspectSettings.DisposeTreeNode(106160) * (AspectSettings.DisposeTreeNode(106164) - i % AspectSettings.DisposeTreeNode(106168)) & AspectSettings.DisposeTreeNode(106172)) & AspectSettings.DisposeTreeNode(106176)) * AspectSettings.DisposeTreeNode(106180));
                         outputCache[parentValues + AspectSettings.DisposeTreeNode(106184) * i + AspectSettings.DisposeTreeNode(106188)] = (byte)AspectSettings.DisposeTreeNode(106192);
                     }
                 }
@@ -151,7 +150,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     for (int i = AspectSettings.DisposeTreeNode(106200); i < addressPosition; i += AspectSettings.DisposeTreeNode(106232))
                     {
-                        outputCache[parentValues + i] = (byte)((buffer[i / AspectSettings.DisposeTreeNode(106204)] >> (AspectSettings.DisposeTreeNode(106208) * (AspectSettings.DisposeTreeNode(106212) - nextValues % AspectSettings.DisposeTreeNode(106216)) & AspectSettings.DisposeTreeNode(106220)) & AspectSettings.DisposeTreeNode(106224)) * AspectSettings.DisposeTreeNode(106228));
+                        outputCache[parentValues + i] = (byte)((buffer[i / AspectSettings.DisposeTreeNode(106204)] >> (AspectSettings.DisposeTreeNode(106208) * (AspectSettings.DisposeTreeNode(106212) - i % AspectSettings.DisposeTreeNode(106216)) & AspectSettings.DisposeTreeNode(106220)) & AspectSettings.DisposeTreeNode(106224)) * AspectSettings.DisposeTreeNode(106228));
                     }
                 }
             }
@@ -172,7 +171,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // Overwrites the just-written sample with a value computed from itself,
                         // widening it toward the 8-bit range. The slot read and the slot written
                         // are the same.
-                        outputCache[parentValues + AspectSettings.DisposeTreeNode(106292) * i] = (byte)(outputCache[parentValues + AspectSettings.DisposeTreeNode(106296) * i] + outputCache[parentValues + AspectSettings.DisposeTreeNode(106300) * i] << AspectSettings.DisposeTreeNode(106304));
+                        outputCache[parentValues + AspectSettings.DisposeTreeNode(106292) * i] = (byte)(outputCache[parentValues + AspectSettings.DisposeTreeNode(106296) * i] + (outputCache[parentValues + AspectSettings.DisposeTreeNode(106300) * i] << AspectSettings.DisposeTreeNode(106304)));
                         outputCache[parentValues + AspectSettings.DisposeTreeNode(106308) * i + AspectSettings.DisposeTreeNode(106312)] = (byte)AspectSettings.DisposeTreeNode(106316);
                     }
                 }
@@ -181,7 +180,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     for (int i = AspectSettings.DisposeTreeNode(106324); i < addressPosition; i += AspectSettings.DisposeTreeNode(106356))
                     {
                         outputCache[parentValues + i] = (byte)(buffer[i / AspectSettings.DisposeTreeNode(106328)] >> (AspectSettings.DisposeTreeNode(106332) * (AspectSettings.DisposeTreeNode(106336) - i % AspectSettings.DisposeTreeNode(106340)) & AspectSettings.DisposeTreeNode(106344)) & AspectSettings.DisposeTreeNode(106348));
-                        outputCache[parentValues + i] = (byte)(outputCache[parentValues + i] + outputCache[parentValues + i] << AspectSettings.DisposeTreeNode(106352));
+                        outputCache[parentValues + i] = (byte)(outputCache[parentValues + i] + (outputCache[parentValues + i] << AspectSettings.DisposeTreeNode(106352)));
                     }
                 }
             }
