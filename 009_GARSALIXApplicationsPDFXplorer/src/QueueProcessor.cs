@@ -24,12 +24,18 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal override void DeleteDomain(int column, int row, byte[] buffer, int offset)
         {
-            // One byte per sample, so the stream offset is row times the row width plus column.
+            // With one byte per sample the stream offset is row times the row width plus column;
+            // the packed layout uses its own per-row byte count, as in DeployEditor.
+            int mode = urlCollection.ExitDevice;
             int readIndex = row * (int)urlCollection.IncreaseForm + column;
+            if (mode == QueueHelper.SearchFile(96139))
+                readIndex = row * (((int)urlCollection.IncreaseForm + QueueHelper.SearchFile(96155)) / QueueHelper.SearchFile(96159)) + column / QueueHelper.SearchFile(96163);
 
             urlCollection.GenerateRegistry.Position = readIndex;
 
             byte b = (byte)urlCollection.GenerateRegistry.ReadByte();
+            if (mode == QueueHelper.SearchFile(96139))
+                b = (byte)(((b >> ((QueueHelper.SearchFile(96179) - column % QueueHelper.SearchFile(96183)) & QueueHelper.SearchFile(96187))) & QueueHelper.SearchFile(96191)) * QueueHelper.SearchFile(96195));
             // The raw byte is scaled before it is handed to the converter.
             this.sampleValues[QueueHelper.SearchFile(96115)] = b / QueueHelper.ToggleAssistant(96119);
 
