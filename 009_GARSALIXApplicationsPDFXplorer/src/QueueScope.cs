@@ -105,7 +105,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (value != null)
                     keywordsID[AspectSettings.generatorHeader] = new ReferenceType(value);
                 else
-                    keywordsID.ExitIcon("rd");
+                    keywordsID.ExitIcon(AspectSettings.generatorHeader);
             }
         }
 
