@@ -619,11 +619,12 @@ namespace GARSALIX.Applications.PDFXplorer
         internal static bool DisconnectBitmap(System.IO.Stream keywordsID)
         {
             byte[] header = new byte[QueueHelper.SearchFile(1428834)];
-            keywordsID.Read(header, QueueHelper.SearchFile(1428838),
+            int read = keywordsID.Read(header, QueueHelper.SearchFile(1428838),
                 header.Length);
-            // Seeks back by the buffer length rather than by the number of bytes Read returned, so
-            // later probes see the same bytes.
-            keywordsID.Seek(header.Length * (-(long)1), (System.IO.SeekOrigin)QueueHelper.SearchFile(1428842));
+            // Seeks back by the number of bytes Read returned, so later probes see the same bytes.
+            keywordsID.Seek(read * (-(long)1), (System.IO.SeekOrigin)QueueHelper.SearchFile(1428842));
+            if (read < header.Length)
+                return false;
             bool signatureMatches = header[QueueHelper.SearchFile(1428846)] == QueueHelper.SearchFile(1428850) &&
                                     header[QueueHelper.SearchFile(1428854)] == QueueHelper.SearchFile(1428858) &&
                                     header[QueueHelper.SearchFile(1428862)] == QueueHelper.SearchFile(1428866) &&
