@@ -62,7 +62,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     for (int index = QueueHelper.SearchFile(74273); index < row.Length; index += QueueHelper.SearchFile(74289))
                     {
                         row[index] = red;
-                        row[index + QueueHelper.SearchFile(74277)] = firstCategory;
+                        row[index + QueueHelper.SearchFile(74277)] = windowAvailable;
                         row[index + QueueHelper.SearchFile(74281)] = firstCategory;
                         row[index + QueueHelper.SearchFile(74285)] = lastHandler;
                     }
