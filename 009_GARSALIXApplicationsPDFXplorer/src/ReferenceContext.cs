@@ -257,7 +257,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // matters for the key.
             int key = (first << QueueHelper.SearchFile(1658058)) + second;
             GroupSerializer pairs = (object)ReplaceFunction(QueueHelper.SearchFile(1658062)) as GroupSerializer;
-            for (int i = QueueHelper.SearchFile(1658066); i < pairs.ReplaceOptions.Length; i += QueueHelper.SearchFile(1658070))
+            for (int i = QueueHelper.SearchFile(1658066); pairs != null && i < pairs.ReplaceOptions.Length; i += QueueHelper.SearchFile(1658070))
             {
                 if (pairs.ReplaceOptions[i].TestProcess.TryGetValue(key, out value))
                 {
