@@ -392,8 +392,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // An inverted or zero-width box contributes nothing, so the other box is returned by
             // reference.
-            if (keywordsID.keywordsID > keywordsID.firstCategory) return keywordsID;
-            if (windowAvailable.keywordsID > windowAvailable.firstCategory) return windowAvailable;
+            if (keywordsID.keywordsID > keywordsID.firstCategory) return windowAvailable;
+            if (windowAvailable.keywordsID > windowAvailable.firstCategory) return keywordsID;
             if (keywordsID.keywordsID == keywordsID.firstCategory) return windowAvailable;
             if (windowAvailable.keywordsID == windowAvailable.firstCategory) return keywordsID;
 
