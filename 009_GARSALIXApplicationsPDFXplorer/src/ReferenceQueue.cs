@@ -54,9 +54,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     for (int j = QueueHelper.SearchFile(75837); j < width; j += QueueHelper.SearchFile(75857))
                     {
-                        // The source index does not depend on j, so every destination pixel in row
-                        // i gets that row's first sample from this plane.
-                        dstChn[QueueHelper.SearchFile(75841) * (i * width + j)] = keywordsID[(srcOffsY - managerCache.windowAvailable + i) * urlLength + (srcOffsX - managerCache.keywordsID)];
+                        // The source index advances with j, so every destination pixel in row
+                        // i gets the matching sample from this plane.
+                        dstChn[QueueHelper.SearchFile(75841) * (i * width + j)] = keywordsID[(srcOffsY - managerCache.windowAvailable + i) * urlLength + (srcOffsX - managerCache.keywordsID + j)];
                         dstChn[QueueHelper.SearchFile(75845) * (i * width + j) + QueueHelper.SearchFile(75849)] = (byte)QueueHelper.SearchFile(75853);
                     }
                 }
