@@ -238,13 +238,18 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>
-		/// Wraps the key/value pairs from DeployEditor. A null from DeployEditor is passed into the
-		/// constructor unchecked.
+		/// Wraps the key/value pairs from DeployEditor. A null from DeployEditor makes this method
+		/// return null.
 		/// </summary>
 		internal ConnectionList DeleteDomain( byte[] pdfInfoFieldsStore, long renderingContext, int magickImage )
 		{
 			
 			Dictionary<GroupEditor, ComponentLoader> loaderDictionary = DeployEditor( pdfInfoFieldsStore, renderingContext, magickImage );
+
+			if ( loaderDictionary == null )
+			{
+				return null;
+			}
 
 			ConnectionList loader = new ConnectionList( loaderDictionary );
 
