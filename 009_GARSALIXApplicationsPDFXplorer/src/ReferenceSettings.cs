@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -277,13 +278,12 @@ namespace GARSALIX.Applications.PDFXplorer
                         // This key carries four numbers on one line, and all four are parsed into
                         // a fresh array that replaces the one built in the constructor.
                         double[] values = new double[QueueHelper.SearchFile(1427286)];
-                        // double.Parse uses the current culture, so a value written with a period
-                        // decimal point can be read differently or rejected on a system whose
-                        // culture uses a comma.
-                        values[QueueHelper.SearchFile(1427290)] = double.Parse(array[QueueHelper.SearchFile(1427294)]);
-                        values[QueueHelper.SearchFile(1427298)] = double.Parse(array[QueueHelper.SearchFile(1427302)]);
-                        values[QueueHelper.SearchFile(1427306)] = double.Parse(array[QueueHelper.SearchFile(1427310)]);
-                        values[QueueHelper.SearchFile(1427314)] = double.Parse(array[QueueHelper.SearchFile(1427318)]);
+                        // Values are parsed with the invariant culture, so a period decimal point
+                        // is read the same way whatever the system culture is.
+                        values[QueueHelper.SearchFile(1427290)] = double.Parse(array[QueueHelper.SearchFile(1427294)], CultureInfo.InvariantCulture);
+                        values[QueueHelper.SearchFile(1427298)] = double.Parse(array[QueueHelper.SearchFile(1427302)], CultureInfo.InvariantCulture);
+                        values[QueueHelper.SearchFile(1427306)] = double.Parse(array[QueueHelper.SearchFile(1427310)], CultureInfo.InvariantCulture);
+                        values[QueueHelper.SearchFile(1427314)] = double.Parse(array[QueueHelper.SearchFile(1427318)], CultureInfo.InvariantCulture);
                         instance.AllocateNode = values;
                     }
                     else if (key == LineManager.ExtractControl(409997))
@@ -296,39 +296,39 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                     else if (key == LineManager.ExtractControl(410051))
                     {
-                        instance.GenerateRegistry = double.Parse(array[QueueHelper.SearchFile(1427330)]);
+                        instance.GenerateRegistry = double.Parse(array[QueueHelper.SearchFile(1427330)], CultureInfo.InvariantCulture);
                     }
                     else if (key == LineManager.ExtractControl(410070))
                     {
-                        instance.DisconnectBitmap = double.Parse(array[QueueHelper.SearchFile(1427334)]);
+                        instance.DisconnectBitmap = double.Parse(array[QueueHelper.SearchFile(1427334)], CultureInfo.InvariantCulture);
                     }
                     else if (key == LineManager.ExtractControl(410085))
                     {
-                        instance.CheckDialog = double.Parse(array[QueueHelper.SearchFile(1427338)]);
+                        instance.CheckDialog = double.Parse(array[QueueHelper.SearchFile(1427338)], CultureInfo.InvariantCulture);
                     }
                     else if (key == LineManager.ExtractControl(410102))
                     {
-                        instance.ExitDevice = double.Parse(array[QueueHelper.SearchFile(1427342)]);
+                        instance.ExitDevice = double.Parse(array[QueueHelper.SearchFile(1427342)], CultureInfo.InvariantCulture);
                     }
                     else if (key == LineManager.ExtractControl(410121))
                     {
-                        instance.DeleteEditor = double.Parse(array[QueueHelper.SearchFile(1427346)]);
+                        instance.DeleteEditor = double.Parse(array[QueueHelper.SearchFile(1427346)], CultureInfo.InvariantCulture);
                     }
                     else if (key == LineManager.ExtractControl(410132))
                     {
-                        instance.CopyProcess = double.Parse(array[QueueHelper.SearchFile(1427350)]);
+                        instance.CopyProcess = double.Parse(array[QueueHelper.SearchFile(1427350)], CultureInfo.InvariantCulture);
                     }
                     else if (key == LineManager.ExtractControl(410143))
                     {
-                        instance.EnableWindow = double.Parse(array[QueueHelper.SearchFile(1427354)]);
+                        instance.EnableWindow = double.Parse(array[QueueHelper.SearchFile(1427354)], CultureInfo.InvariantCulture);
                     }
                     else if (key == LineManager.ExtractControl(410178))
                     {
-                        instance.SearchLine = double.Parse(array[QueueHelper.SearchFile(1427358)]);
+                        instance.SearchLine = double.Parse(array[QueueHelper.SearchFile(1427358)], CultureInfo.InvariantCulture);
                     }
                     else if (key == LineManager.ExtractControl(410215))
                     {
-                        instance.SaveComponent = double.Parse(array[QueueHelper.SearchFile(1427362)]);
+                        instance.SaveComponent = double.Parse(array[QueueHelper.SearchFile(1427362)], CultureInfo.InvariantCulture);
                     }
                     else if (key == LineManager.ExtractControl(410238))
                     {
@@ -400,7 +400,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         // Reusing a character code overwrites its earlier width, so the last line
                         // for that code wins.
-                        instance.DisableAddin[id] = double.Parse(array[index + QueueHelper.SearchFile(1427454)]);
+                        instance.DisableAddin[id] = double.Parse(array[index + QueueHelper.SearchFile(1427454)], CultureInfo.InvariantCulture);
                         valueRead = QueueHelper.SearchFile(1427458) != 0;
                     }
 
