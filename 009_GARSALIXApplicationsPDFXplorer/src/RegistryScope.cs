@@ -79,6 +79,12 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 lineCache = new BitmapService(methodStack);
             }
+            else
+            {
+                lineCache = new BitmapService();
+                lineCache.AllocateMenu = new SymbolConverter();
+                lineCache.AllocateMenu.DetachSolution = new AspectTable();
+            }
         }
 
         /// <summary>
