@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			StoreToken storeToken = new PartitionSettings();
 			// The header is read byte by byte up to a zero terminator; the zero itself is not
-			// stored, and the last stored byte is dropped when decoding the name. A stream with no
+			// stored, and every stored byte is decoded as the name. A stream with no
 			// terminator keeps reading, since ReadByte returns -1 at the end.
 			byte[] buffer = new byte[QueueHelper.SearchFile(2630080)];
 			int length = 0;
@@ -98,7 +98,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				buffer[length++] = (byte)value;
 			}
-			storeToken.SearchLine = StreamInfo.SortEmulator.OpenOutline(buffer, 0, length - 1);
+			storeToken.SearchLine = StreamInfo.SortEmulator.OpenOutline(buffer, 0, length);
 			int code = 0;
 			int unicode = 0;
 			// After the header, each record holds a big-endian code followed by a big-endian
@@ -138,7 +138,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// A plain name selects a whole encoding. A dictionary may name a base encoding and then
 		/// give a differences array, in which a number sets the current code and each later name is
-		/// mapped to it.
+		/// mapped to the next code in turn.
 		/// </summary>
 		internal static ActivityScope EnableWindow(ComponentLoader keywordsID)
 		{
@@ -175,9 +175,13 @@ namespace GARSALIX.Applications.PDFXplorer
 							if (groupEditor != null && groupEditor.EditPage.Length > QueueHelper.SearchFile(2630228))
 							{
 								char value = (char)BitmapQueue.SearchFile(groupEditor.EditPage.Substring(QueueHelper.SearchFile(2630236)));
-								// The code is not advanced after each name here, so consecutive
-								// names share the same code until the next number.
+								// The code is advanced after each name, so consecutive names
+								// take consecutive codes until the next number.
 								activityScope.JoinStub(code, value.ToString());
+							}
+							if (groupEditor != null)
+							{
+								code++;
 							}
 						}
 					}
