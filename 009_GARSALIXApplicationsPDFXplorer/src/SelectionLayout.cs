@@ -162,9 +162,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (index == 0)
 			{
 				exitDict[AspectSettings.windowHeader] = null;
-				if (this.Count > 1)
+				if (this.Count > 0)
 				{
-					exitDict[AspectSettings.windowHeader] = this.Items[1].ToggleAssistant;
+					exitDict[AspectSettings.windowHeader] = this.Items[0].ToggleAssistant;
 				}
 			}
 			// After the base removal Count has dropped by one, so index == Count means the last
@@ -172,11 +172,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (index == this.Count)
 			{
 				exitDict[AspectSettings.fontInstance] = null;
-				if (this.Count > 1)
+				if (this.Count > 0)
 				{
-					// Count - 2 indexes the list after removal, not the new last item; the check
-					// uses Count > 1 for the same reason.
-					exitDict[AspectSettings.fontInstance] = this.Items[this.Count - 2].ToggleAssistant;
+					// Count - 1 indexes the new last item of the list after removal; the check
+					// uses Count > 0 for the same reason.
+					exitDict[AspectSettings.fontInstance] = this.Items[this.Count - 1].ToggleAssistant;
 				}
 			}
 
@@ -236,8 +236,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (this.Count > 1)
 				{
 					item.ToggleAssistant[AspectSettings.wrapperSet] = this.Items[1].ToggleAssistant;
-					this.Items[0].ToggleAssistant[AspectSettings.idAvailable] = item.ToggleAssistant;
-					this.Items[0].ToggleAssistant.NavigateStub = false; 
+					this.Items[1].ToggleAssistant[AspectSettings.idAvailable] = item.ToggleAssistant;
+					this.Items[1].ToggleAssistant.NavigateStub = false; 
 				}
 				else
 				{
