@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
     public class SelectionScope : ConditionFactory
     {
         private double timerList;
-        public SelectionScope() : base(PDFContentStreamOperatorType.nextValues)
+        public SelectionScope() : base(PDFContentStreamOperatorType.keywordsToken)
         {
         }
 
