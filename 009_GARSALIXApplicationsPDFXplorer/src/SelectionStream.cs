@@ -58,7 +58,7 @@ protected override string AllocateCondition()
             return LineManager.ExtractControl(370775) + sessionCount + header;
         }
 /// <summary>
-/// DeleteProject returns null when check characters are off, so this indexing throws in that case.
+/// DeleteProject returns null when check characters are off, so the check character is omitted in that case.
 /// </summary>
 protected override string OpenVector()
         {
@@ -66,7 +66,7 @@ protected override string OpenVector()
             string tmpVariable1 = (timerInstance == 0 || !syncObjectCache) ? "" : new string(timerInstance, QueueHelper.SearchFile(1331725));
             string assembly = new string((char)QueueHelper.SearchFile(1331729), QueueHelper.SearchFile(1331733));
             char[] tmp = DeleteProject();
-            string pool = new string(tmp[QueueHelper.SearchFile(1331737)], QueueHelper.SearchFile(1331741));
+            string pool = (tmp == null) ? "" : new string(tmp[QueueHelper.SearchFile(1331737)], QueueHelper.SearchFile(1331741));
             return tmpVariable + assembly + LineManager.ExtractControl(370784) + sessionCount + pool + tmpVariable1;
         }
     }
