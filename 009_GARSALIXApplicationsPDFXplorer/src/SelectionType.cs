@@ -157,11 +157,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 // left unchanged.
                 if (dx != 0 && dy > 0)
                 {
-                    if (dx / dy < Math.Tan(22.5 * (Math.PI / 180.0)))
+                    if ((double)dx / dy < Math.Tan(22.5 * (Math.PI / 180.0)))
                     {
                         this.firstCategory.X = lastPoint.X;
                     }
-                    else if (dx / dy > Math.Tan(67.5 * (Math.PI / 180.0)))
+                    else if ((double)dx / dy > Math.Tan(67.5 * (Math.PI / 180.0)))
                     {
                         this.firstCategory.Y = lastPoint.Y;
                     }
@@ -182,6 +182,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             // Temporary vertex. It is removed at the end of this method.
+            List<Point> storedPoints = new List<Point>(linePosition);
             AttachToolbox(this.firstCategory);
             float x = lastPoint.X;
             float w = this.firstCategory.X - lastPoint.X;
@@ -256,7 +257,7 @@ namespace GARSALIX.Applications.PDFXplorer
             lastHandler.Y = y;
             lastHandler.Width = w;
             lastHandler.Height = h;
-            linePosition.RemoveAt(linePosition.Count - 1);
+            linePosition = storedPoints;
         }
 
         internal override void TestCondition(Graphics keywordsID)
