@@ -135,6 +135,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     bitmap = TemplateResolver.ToggleBitmap(bitmap);
                     viewEditor[AspectSettings.outputInitialized] = AspectSettings.fontMap;
                 }
+                else
+                {
+                    viewEditor[AspectSettings.outputInitialized] = null;
+                }
 
                 viewEditor.UnregisterActivator = bitmap; 
             }
