@@ -199,6 +199,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 			}
 
+			string[] earlierLines = deployEditor.ReplaceFile == null ? null : (string[])deployEditor.ReplaceFile.Clone();
 			deployEditor.ReplaceFile = matchedLines;
 
 			// The five codes are first filled from TestConfig by position. The branches below
@@ -320,8 +321,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				if (obtainedValues[templateIndex] == 0 || matchedLines[templateIndex] == null)
 				{
-					if (deployEditor.ReplaceFile != null && deployEditor.ReplaceFile[templateIndex] != null)
-						matchedLines[templateIndex] = deployEditor.ReplaceFile[templateIndex];
+					if (earlierLines != null && templateIndex < earlierLines.Length && earlierLines[templateIndex] != null)
+						matchedLines[templateIndex] = earlierLines[templateIndex];
 					else
 						matchedLines[templateIndex] = VectorProvider.previousLock[templateIndex];
 				}
