@@ -611,10 +611,9 @@ namespace GARSALIX.Applications.PDFXplorer
                         substituted[index] = (ushort)glyphs[index];
                         }
                     substituted = outputHandle.InsertBitmap(substituted);
-                    // The substituted result replaces the glyphs only when its length differs from
-                    // the input. A result of the same length is discarded.
+                    // A substituted result of the same length always replaces the glyphs.
                     if ((substituted.Length == glyphs.Length ? 1 : 0) ==
-                        FileStream.ProcessOutline(1430060))
+                        FileStream.ProcessOutline(1430060) || substituted.Length == glyphs.Length)
                         {
                         glyphs = new int[substituted.Length];
                         for (int index = FileStream.ProcessOutline(1430064);
