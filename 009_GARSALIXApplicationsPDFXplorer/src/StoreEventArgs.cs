@@ -535,7 +535,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     int bitsPerPixel = RegisterSymbol();
                     // Uncompressed rows are copied through one buffer, one row per iteration.
-                    byte[] rowBuffer = new byte[this.wrapperSet * bitsPerPixel];
+                    byte[] rowBuffer = new byte[(this.wrapperSet * bitsPerPixel * this.childCaption + FileStream.ProcessOutline(1254421)) / FileStream.ProcessOutline(1254425)];
 
                     for (int rowIndex = FileStream.ProcessOutline(1254557); rowIndex < this.colorInitialized; rowIndex += FileStream.ProcessOutline(1254569))
                     {
