@@ -97,9 +97,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 }
             }
-            // The event is left unhandled, so the editor's default link handling still runs
+            // The event is marked handled, so the editor's default link handling does not run
             // afterwards.
-            e.Handled = false;
+            e.Handled = true;
         }
 
 		/// <summary>
