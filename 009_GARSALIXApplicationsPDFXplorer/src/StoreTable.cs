@@ -154,9 +154,9 @@ namespace GARSALIX.Applications.PDFXplorer
             if ((int)nextValues.AllocateProject == AspectSettings.DisposeTreeNode(16573))
             {
                 values = DisposeServer;
-                // Reads DisposeServer without a null check, so a function with no range entry
-                // fails here.
-                if (values.Length == AspectSettings.DisposeTreeNode(16577))
+                // A function with no range entry skips the folding and still has its
+                // sub-functions converted.
+                if (values != null && values.Length == AspectSettings.DisposeTreeNode(16577))
                 {
                     double[] val = new double[AspectSettings.DisposeTreeNode(16581)];
                     val[AspectSettings.DisposeTreeNode(16585)] = AspectSettings.AllocateQueue(16589) * values[AspectSettings.DisposeTreeNode(16597)] + AspectSettings.AllocateQueue(16601) * values[AspectSettings.DisposeTreeNode(16609)] + AspectSettings.AllocateQueue(16613) * values[AspectSettings.DisposeTreeNode(16621)];
