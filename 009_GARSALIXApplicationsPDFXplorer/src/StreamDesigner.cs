@@ -171,9 +171,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				return 0;
 			}
-			// The count is bounded by array.Length, not by the room left after index, so a nonzero
-			// index can overrun the array.
-			int count = Math.Min(str.Length, array.Length);
+			// The count is bounded by the room left in the array after index.
+			int count = Math.Min(str.Length, array.Length - index);
 			for (int i = 0; i < count; i++)
 			{
 				int position = activeWrapper.IndexOf(str[i]);
