@@ -520,7 +520,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (cropBoxButton.Down)
             {
                 Rectangle r = GetBoxRectangle(currentPage.ToggleMemory != null ? currentPage.ToggleMemory : currentPage.LoadDeployment);
-                graphics.DrawRectangle(Pens.Red, origin.X, origin.Y, r.Width, r.Height);
+                graphics.DrawRectangle(Pens.Red, origin.X + r.X, origin.Y + r.Y, r.Width, r.Height);
             }
             if (mediaBoxButton.Down)
             {
