@@ -52,6 +52,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			MethodStack containerHandleX = wrapperSet[ActivitySite.wrapperCount] as MethodStack;
 			if(containerHandleX!=null)
 				containerHandle = new StoreContext(containerHandleX);
+			else
+			{
+				containerHandle = new StoreContext();
+				wrapperSet[ActivitySite.wrapperCount] = containerHandle.FindCondition;
+			}
 		
 			MethodStack backoffX = wrapperSet[ActivitySite.urlCache] as MethodStack;
 			if(backoffX!=null)
