@@ -82,6 +82,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 keywordsID = value;
                 activePropStore = ToggleMenu();
+                LoadConnection();
             }
         }
 
