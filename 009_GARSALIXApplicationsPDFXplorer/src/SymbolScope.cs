@@ -710,7 +710,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			SymbolScope.CodeEntry code;
 			bool stop = FileStream.ProcessOutline(1103801) != 0;
-			while (position < columns)
+			while (!stop && position < columns)
 			{
 				if ((ReadModeCode(out code, FileStream.ProcessOutline(1103805)) ? 1 : 0) == FileStream.ProcessOutline(1103809))
 				{
