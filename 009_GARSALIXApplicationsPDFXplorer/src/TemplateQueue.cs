@@ -63,7 +63,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         firstCategory);
                 for (int @as = 0; @as < a.Length; @as += 1)
                 {
-                    a[@as] = (byte)((x[3 * @as] * 299 + x[3 * @as + 1]) / 1000);
+                    a[@as] = (byte)((x[3 * @as] * 299 + x[3 * @as + 1] * 587 + x[3 * @as + 2] * 114) / 1000);
                 }
             }
             else if (urlCollection.ExitDevice == 8)
@@ -78,23 +78,21 @@ namespace GARSALIX.Applications.PDFXplorer
 
             else if (urlCollection.ExitDevice == 1)
             {
-                // The row length here is (width + 1) / 8, which for widths not ending near a byte
-                // boundary differs from the rounded-up length used by the other readers.
-                int bq = (urlCollection.IncreaseForm * 1 * urlCollection.ExitDevice + 1) / 8;
+                // The row length here is rounded up to whole bytes, as used by the other readers.
+                int bq = (urlCollection.IncreaseForm * 1 * urlCollection.ExitDevice + 7) / 8;
 
                 int br = keywordsID * 1 / 8;
                 urlCollection.GenerateRegistry.Position = (windowAvailable * 
                         bq + br);
-                bool bs = 0 != 0;
-                int bt = 7;
-                int bu = 0;
+                bool bs = keywordsID % 8 == 0;
+                int bt = 7 - keywordsID % 8;
+                int bu = bs ? 0 : urlCollection.GenerateRegistry.ReadByte();
                 int bv = 0;
                 if (keywordsID % 8 == 0)
                 {
                     bv = 0;
                 }
-                // bs stays false, so no byte is ever read and bu stays 0; every 1-bit sample comes
-                // out as 0.
+                // bs is set when the next byte must be read; bt is the current bit within bu.
                 for (; bv < a.Length; bv += 1)
                 {
                     if (bs)
@@ -106,8 +104,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         a[bv] = (byte)(1 * (bu >> (bt & 7) & 1) / 1);
                     }
-                    bs = (bs ? 1 : 0) == 1;
-                    bt = 7;
+                    bs = bt == 0;
+                    bt = bt - 1;
                 }
             }
             byte b = (byte)0;
