@@ -490,7 +490,8 @@ namespace GARSALIX.Applications.PDFXplorer {
                         break;
                 }
 
-                output.Write( curBuffer, 0, bytesAcross );
+                if( !eof )
+                    output.Write( curBuffer, 0, bytesAcross );
 
                 if( bytesRead < bytesAcross ) // eof
                     eof = true;
