@@ -69,7 +69,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // or below half its alpha the polynomial form is used, and above it the
                         // square-root form. Each case adds the source-only and destination-only
                         // terms, sX*(1-dA) and dX*(1-sA).
-                        if ((0.5 * sB < sA))
+                        if ((2 * sB < sA))
                             dB = dB * (sA + (1-dB/dA)*(2 * sB-sA)) + 
                                      sB * (1-dA) + dB*(1 - sA);
                         else if (2 * dB <= dA)
@@ -80,7 +80,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             dB = dB * sA + (Math.Sqrt(dB/dA)*dA-dB)*(2*sB-sA) +
                                   sB*(1-dA)+dB*(1-sA);
                         // Same three cases as blue, applied to green.
-                        if((0.5 * sG < sA))
+                        if((2 * sG < sA))
                             dG = dG * (sA + (1-dG/dA)*(2 * sG-sA)) 
                                 + sG*(1-dA) + dG*(1-sA);
                         else if (2 * dG <= dA)
@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             dG = dG * sA + (Math.Sqrt(dG/dA) * dA-dG)*(2*sG-sA)
                                      + sG*(1-dA) + dG*(1-sA);
                         // Same three cases as blue, applied to red.
-                        if (0.5 * sR < sA)
+                        if (2 * sR < sA)
                             dR = dR * (sA + (1-dR/dA)*(2 * sR-sA)) + sR*(1-dA) + dR*(1-sA);
                         else if (2 * dR <= dA)
                             dR = dR * (sA - (1-dR/dA)*(2 * sR-sA) * (1 - (2 * dR/dA))) + sR*(1-dA) + dR*(1-sA);
@@ -105,7 +105,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         dstR = (byte)(dR * 255 + 0.5);
                         // Alpha union a + b - a*b/256 with rounding. For example, srcA 128 and
                         // dstA 128 give 256 - ((16384+127)>>8) = 256 - 64 = 192.
-                        dstA = (byte)(srcA + dstA - ((srcA * dstA + 127) >>8));
+                        dstA = (byte)Math.Min(255, srcA + dstA - ((srcA * dstA + 127) >>8));
 
                         // Repacks in the same layout it was read in. Alpha at 128 or above sets
                         // the sign bit, so the int is negative, which is expected for this
@@ -157,7 +157,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                         // Same three-case soft-light formula as the per-pixel variant, applied to
                         // blue.
-                        if ((0.5 * sB < sA))
+                        if ((2 * sB < sA))
                             dB = dB * (sA + (1 - dB / dA) * (2 * sB - sA)) +
                                      sB * (1 - dA) + dB * (1 - sA);
                         else if (2 * dB <= dA)
@@ -168,7 +168,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                      sB * (1-dA) + dB*(1-sA);
 
                         // Same three cases, applied to green.
-                        if ((0.5 * sG < sA))
+                        if ((2 * sG < sA))
                             dG = dG * (sA + (1-dG/dA)*(2 * sG - sA)) + sG * (1-dA) + dG * (1-sA);
                         else if( 2 * dG <= dA)
                             dG = dG * (sA-(1-dG/dA)*(2*sG-sA)*
@@ -177,7 +177,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             dG = dG*sA+(Math.Sqrt(dG/dA)*dA-dG)*(2*sG-sA)
                                     + sG*(1-dA)+dG*(1-sA);
                         // Same three cases, applied to red.
-                        if ((0.5 * sR < sA))
+                        if ((2 * sR < sA))
                             dR = dR*(sA+(1-dR/dA)*(2*sR-sA))+sR*(1-dA)+dR*(1-sA);
                         else if((2*dR<=dA)) 
                             dR = dR*(sA-(1-dR/dA)*(2*sR-sA)*
@@ -190,7 +190,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         dstR = (byte)(dR * 255 + 0.5);
                         // Alpha union uses the coverage-narrowed alpha, as in the per-pixel
                         // variant.
-                        dstA = (byte)(maskedA + dstA - ((maskedA * dstA + 127) >>8));
+                        dstA = (byte)Math.Min(255, maskedA + dstA - ((maskedA * dstA + 127) >>8));
 
                         keywordsID[windowAvailable + index] = (dstA << 24) + (dstB << 16) + (dstG << 8) + dstR;
                     }
@@ -239,7 +239,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             srcA = (byte)((srcA * uriSet[urlCollection + index] + 127)>>8);
 
                         // Same three-case soft-light formula, applied to blue.
-                        if ((0.5 * sB < sA))
+                        if ((2 * sB < sA))
                             dB = dB * (sA + (1-dB/dA)*(2 * sB-sA)) 
                                     + sB * (1-dA) + dB * (1 - sA);
                         else if (2 * dB <= dA)
@@ -249,7 +249,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             dB = dB * sA + (Math.Sqrt(dB/dA)*dA-dB) * (2 * sB-sA) 
                                     + sB * (1-dA) + dB * (1-sA);
                         // Same three cases, applied to green.
-                        if ((0.5 * sG < sA))
+                        if ((2 * sG < sA))
                             dG = dG * (sA + (1 - dG/dA)*(2 * sG - sA))
                                     + sG*(1-dA) + dG*(1-sA);
                         else if (2 * dG <= dA)
@@ -259,7 +259,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             dG = dG * sA + (Math.Sqrt(dG/dA) * dA-dG)*(2*sG-sA)
                                      + sG*(1-dA) + dG*(1-sA);
                         // Same three cases, applied to red.
-                        if (0.5 * sR < sA)
+                        if (2 * sR < sA)
                             dR = dR * (sA + (1-dR/dA)*(2 * sR-sA))
                                     + sR * (1-dA) + dR * (1-sA);
                         else if (2 * dR <= dA)
@@ -272,7 +272,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         dstB = (byte)(dB * 255 + 0.5);
                         dstG = (byte)(dG * 255 + 0.5);
                         dstR = (byte)(dR * 255 + 0.5);
-                        dstA = (byte)(srcA + dstA - ((srcA * dstA + 127) >>8));
+                        dstA = (byte)Math.Min(255, srcA + dstA - ((srcA * dstA + 127) >>8));
 
                         // Writes back in the same B, G, R, A byte order it was read.
                         keywordsID[windowAvailable + 4 * index] = dstB;
@@ -323,7 +323,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             maskedA = (byte)((maskedA * previousLock[uriSet + index] + 127)>>8);
 
                         // Same three-case soft-light formula, applied to blue.
-                        if ((0.5 * sB < sA))
+                        if ((2 * sB < sA))
                             dB = dB * (sA + (1 - dB / dA) * (2 * sB - sA))
                                     + sB * (1 - dA) + dB * (1 - sA);
                         else if (2 * dB <= dA)
@@ -333,7 +333,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             dB = dB * sA + (Math.Sqrt(dB/dA)*dA-dB)*(2 * sB - sA)
                                     + sB * (1 - dA) + dB * (1 - sA);
                         // Same three cases, applied to green.
-                        if ((0.5 * sG < sA))
+                        if ((2 * sG < sA))
                             dG = dG * (sA + (1-dG/dA) * (2 * sG - sA))
                                     + sG * (1 - dA) + dG * (1 - sA);
                         else if (2 * dG <= dA)
@@ -343,7 +343,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             dG = dG * sA + (Math.Sqrt(dG/dA) * dA-dG) * (2 * sG - sA)
                                     + sG * (1 - dA) + dG * (1 - sA);
                         // Same three cases, applied to red.
-                        if ((0.5 * sR < sA))
+                        if ((2 * sR < sA))
                             dR = dR * (sA + (1-dR/dA)*(2 * sR - sA))
                                     +sR*(1-dA)+dR*(1-sA);
                         else if((2*dR<=dA)) 
@@ -355,7 +355,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         dstB = (byte)(dB * 255 + 0.5);
                         dstG = (byte)(dG * 255 + 0.5);
                         dstR = (byte)(dR * 255 + 0.5);
-                        dstA = (byte)(maskedA + dstA - ((maskedA * dstA + 127) >>8));
+                        dstA = (byte)Math.Min(255, maskedA + dstA - ((maskedA * dstA + 127) >>8));
 
                         // Writes back in the same B, G, R, A byte order it was read.
                         keywordsID[windowAvailable + 4 * index] = dstB;
@@ -403,7 +403,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         dA = (dstA!=0?dstA:1)/255.0;
 
                         // Same three-case soft-light formula, applied to blue.
-                        if ((0.5 * sB < sA))
+                        if ((2 * sB < sA))
                             dB = dB * (sA + (1-dB/dA)*(2 * sB-sA)) 
                                     + sB * (1-dA) + dB * (1 - sA);
                         else if (2 * dB <= dA)
@@ -413,7 +413,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             dB = dB * sA + (Math.Sqrt(dB/dA)*dA-dB) * (2 * sB-sA) 
                                     + sB * (1-dA) + dB * (1-sA);
                         // Same three cases, applied to green.
-                        if ((0.5 * sG < sA))
+                        if ((2 * sG < sA))
                             dG = dG * (sA + (1 - dG/dA)*(2 * sG - sA))
                                     + sG*(1-dA) + dG*(1-sA);
                         else if (2 * dG <= dA)
@@ -423,7 +423,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             dG = dG * sA + (Math.Sqrt(dG/dA) * dA-dG)*(2*sG-sA)
                                      + sG*(1-dA) + dG*(1-sA);
                         // Same three cases, applied to red.
-                        if (0.5 * sR < sA)
+                        if (2 * sR < sA)
                             dR = dR * (sA + (1-dR/dA)*(2 * sR-sA))
                                     + sR * (1-dA) + dR * (1-sA);
                         else if (2 * dR <= dA)
