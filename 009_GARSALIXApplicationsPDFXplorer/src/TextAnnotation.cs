@@ -340,11 +340,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     popup = value;
                     if (popup != null)
                     {
-                        // The popup entry is a new dictionary whose parent points at the popup's
-                        // reference.
-                        PdfDictionary popupDictionary = new PdfDictionary();
-                        popupDictionary[PdfNames.Parent] = popup.Reference;
-                        Dictionary[PdfNames.Popup] = popupDictionary;
+                        // The popup entry points at the popup's reference.
+                        Dictionary[PdfNames.Popup] = popup.Reference;
                         hasPopup = EncodedConstants.GetInt32(2654170) != 0;
                         PdfDisplayRectangle displayRectangle = DisplayRectangle;
                         if (displayRectangle != null)
