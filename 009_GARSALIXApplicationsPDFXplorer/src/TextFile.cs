@@ -33,21 +33,37 @@ namespace GARSALIX.Applications.PDFXplorer
         protected override void InsertItem(int index, string newItem)
         {
             base.InsertItem(index, newItem);
-            // Each name change is mirrored into the descriptor at the same index, which assumes
-            // names and descriptor entries line up one to one.
-            m_descriptor.IncreaseControl(index, new ConditionCollection(DeploymentProvider.FindCondition(2002) + ActivatorScope.AllocateMenu(newItem)));
+            // Each name change is mirrored into the descriptor at the matching descriptor position,
+            // since names and descriptor entries need not line up one to one.
+            m_descriptor.IncreaseControl(DescriptorIndex(index), new ConditionCollection(DeploymentProvider.FindCondition(2002) + ActivatorScope.AllocateMenu(newItem)));
+        }
+
+        private int DescriptorIndex(int nameIndex)
+        {
+            int seen = 0;
+            for (int i = 0; i < m_descriptor.GeneratePlugin; i++)
+            {
+                if (m_descriptor.BuildDialog(i) is ConditionCollection)
+                {
+                    if (seen == nameIndex)
+                        return i;
+                    seen++;
+                }
+            }
+            return m_descriptor.GeneratePlugin;
         }
 
         protected override void SetItem(int index, string newItem)
         {
             base.SetItem(index, newItem);
-            m_descriptor[index] = new ConditionCollection(DeploymentProvider.FindCondition(2002) + ActivatorScope.AllocateMenu(newItem));
+            m_descriptor[DescriptorIndex(index)] = new ConditionCollection(DeploymentProvider.FindCondition(2002) + ActivatorScope.AllocateMenu(newItem));
         }
 
         protected override void RemoveItem(int index)
         {
+            int descriptorIndex = DescriptorIndex(index);
             base.RemoveItem(index);
-            m_descriptor.ReplaceDevice(index);
+            m_descriptor.ReplaceDevice(descriptorIndex);
         }
 
         protected override void ClearItems()
