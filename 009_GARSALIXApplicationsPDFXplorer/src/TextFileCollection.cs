@@ -828,11 +828,11 @@ namespace GARSALIX.Applications.PDFXplorer
             // Every click handler reads the Tag as an object array of the form {token, category
             // key, value}. The indexes come from QueueHelper and must match the layout that the
             // item builders write. The two-element tags from OpenOutline, AttachProcess and
-            // JoinEmulator leave no third slot, so this read depends on that index staying in
-            // bounds for them.
+            // JoinEmulator leave no third slot, so the value is read only when the tag has one.
             BookmarkToken browserIterator = itemTag[QueueHelper.SearchFile(57853)] as BookmarkToken;
             string lastHandler = itemTag[QueueHelper.SearchFile(57857)] as string;
-            object handlerMap = itemTag[QueueHelper.SearchFile(57861)];
+            int valueIndex = QueueHelper.SearchFile(57861);
+            object handlerMap = valueIndex < itemTag.Length ? itemTag[valueIndex] : null;
 
             // The "Trvndsirrrik" item is handled before the type switch, so it works the same for
             // every item type. It opens the token through the event-args object saved by
