@@ -119,8 +119,12 @@ namespace GARSALIX.Applications.PDFXplorer
                     this._shading ||
                     this._patternColor != null)
                 {
-                    this._list[ActivitySite.uriDisposed] =
-                        this._patternColor;
+                    if(this._patternColor != null)
+                        this._list[ActivitySite.uriDisposed] =
+                            this._patternColor;
+                    else if(this._shading != null)
+                        this._list[ActivitySite.uriDisposed] =
+                            this._shading;
                 }
 
                 BitmapHelper.FindCondition(stream, "shp ");
@@ -157,8 +161,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 BitmapHelper.FindCondition(stream, "sh");
 
                 // write any remaining data...
-                stream.Write(_uninterpreted, 0,
-                    _uninterpreted.Length);
+                if(_uninterpreted != null)
+                    stream.Write(_uninterpreted, 0,
+                        _uninterpreted.Length);
                 stream.WriteByte((byte)'\n');
 
                 // write the shading operator...
