@@ -265,11 +265,14 @@ namespace GARSALIX.Applications.PDFXplorer {
 			byte s = (byte)(lastHandler&QueueHelper.SearchFile(1097015));
 			for(int i = QueueHelper.SearchFile(1097019); i<firstCategory; i+=QueueHelper.SearchFile(1097147)) {
 				if(previousLock[uriSet + i]>(uint)QueueHelper.SearchFile(1097023)) {
+					q = (byte)(lastHandler>>QueueHelper.SearchFile(1096999)&QueueHelper.SearchFile(1097003));
+					r = (byte)(lastHandler>>QueueHelper.SearchFile(1097007)&QueueHelper.SearchFile(1097011));
+					s = (byte)(lastHandler&QueueHelper.SearchFile(1097015));
 					p = (byte)(lastHandler>>QueueHelper.SearchFile(1097027)&QueueHelper.SearchFile(1097031));
 					if(previousLock[uriSet + i]<QueueHelper.SearchFile(1097035)) {
-						// The colour channels are overwritten in place and are never restored from
-						// the packed colour. Each later partially covered pixel therefore scales
-						// values that earlier pixels have already scaled.
+						// The colour channels are overwritten in place and are restored from
+						// the packed colour at the start of each pixel, so the scaling never
+						// accumulates.
 						q = (byte)(q*previousLock[uriSet + i] + QueueHelper.SearchFile(1097039)>>QueueHelper.SearchFile(1097043));
 						r = (byte)(r*previousLock[uriSet + i] + QueueHelper.SearchFile(1097047)>>QueueHelper.SearchFile(1097051));
 						s = (byte)(s*previousLock[uriSet + i] + QueueHelper.SearchFile(1097055)>>QueueHelper.SearchFile(1097059));
@@ -342,10 +345,10 @@ namespace GARSALIX.Applications.PDFXplorer {
 			byte d = (byte)(lastHandler&QueueHelper.SearchFile(1097223));
 			for(int i = QueueHelper.SearchFile(1097227); i<firstCategory; i+=QueueHelper.SearchFile(1097267)) {
 				if(previousLock[uriSet + i]>(uint)QueueHelper.SearchFile(1097231)) {
+					c = (byte)(lastHandler>>QueueHelper.SearchFile(1097215)&QueueHelper.SearchFile(1097219));
 					if(previousLock[uriSet + i]<QueueHelper.SearchFile(1097235)) {
-						// The opacity is overwritten in place and never reloaded from the packed
-						// colour. A partial mask therefore leaves its reduced value in effect for
-						// all following pixels.
+						// The opacity is overwritten in place and reloaded from the packed
+						// colour for each pixel, so a partial mask affects only its own pixel.
 						c = (byte)(c*previousLock[uriSet + i] + QueueHelper.SearchFile(1097239) >> QueueHelper.SearchFile(1097243));
 					}
 					if(c>(uint)QueueHelper.SearchFile(1097247)) {
@@ -405,9 +408,10 @@ namespace GARSALIX.Applications.PDFXplorer {
 			byte d = (byte)(lastHandler&QueueHelper.SearchFile(1097371));
 			for(int i = QueueHelper.SearchFile(1097375); i<firstCategory; i+=QueueHelper.SearchFile(1097447)) {
 				if(previousLock[uriSet + i]>(uint)QueueHelper.SearchFile(1097379)) {
+					c = (byte)(lastHandler>>QueueHelper.SearchFile(1097363)&QueueHelper.SearchFile(1097367));
 					if(previousLock[uriSet + i]<QueueHelper.SearchFile(1097383)) {
 						// As in the grey-only overload, the colour opacity is reduced in place and
-						// carries over into the following pixels.
+						// reloaded for each pixel.
 						c = (byte)(c*previousLock[uriSet + i] + QueueHelper.SearchFile(1097387) >> QueueHelper.SearchFile(1097391));
 					}
 					if(c>(uint)QueueHelper.SearchFile(1097395)) {
