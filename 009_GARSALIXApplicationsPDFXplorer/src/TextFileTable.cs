@@ -97,7 +97,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal override void DisconnectBitmap (Stream keywordsID)
 		{
-			keywordsID.Write (this.keywordsID, QueueHelper.SearchFile(76657), this.urlLength * this.firstPropStore);
+			keywordsID.Write (this.keywordsID, QueueHelper.SearchFile(76657), this.urlLength * this.firstPropStore * QueueHelper.SearchFile(76557));
 		}
 
 		internal override bool DisableAddin (int keywordsID, int windowAvailable)
