@@ -60,7 +60,7 @@ namespace GARSALIX.Applications.PDFXplorer
 									// stored width of 600 scales x by 500/600.
 									if ((double)tableWidth < width)
 									{
-										storeScope.ToggleBitmap = (width - (double)tableWidth) / (double)windowAvailable.ReduceDrive;
+										storeScope.ToggleBitmap = (width - (double)tableWidth) / 2.0 / (double)windowAvailable.ReduceDrive;
 									}
 									else
 									{
@@ -310,14 +310,14 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 			}
 			while ((uint)(flags & QueueHelper.SearchFile(1089671)) > (uint)QueueHelper.SearchFile(1089675));
-			double scaleX = QueueHelper.ToggleAssistant(1089679);
-			double shearX = QueueHelper.ToggleAssistant(1089687);
-			double shearY = QueueHelper.ToggleAssistant(1089695);
-			double scaleY = QueueHelper.ToggleAssistant(1089703);
-			double offsetX = QueueHelper.ToggleAssistant(1089711);
-			double offsetY = QueueHelper.ToggleAssistant(1089719);
 			for (int i = QueueHelper.SearchFile(1089727); i < components.Count; i += QueueHelper.SearchFile(1089811))
 			{
+				double scaleX = QueueHelper.ToggleAssistant(1089679);
+				double shearX = QueueHelper.ToggleAssistant(1089687);
+				double shearY = QueueHelper.ToggleAssistant(1089695);
+				double scaleY = QueueHelper.ToggleAssistant(1089703);
+				double offsetX = QueueHelper.ToggleAssistant(1089711);
+				double offsetY = QueueHelper.ToggleAssistant(1089719);
 				registryStack = components[i];
 				int componentIndex = registryStack.windowAvailable;
 				if ((registryStack.keywordsID & QueueHelper.SearchFile(1089731)) == QueueHelper.SearchFile(1089735))
