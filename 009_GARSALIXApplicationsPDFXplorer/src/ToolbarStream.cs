@@ -188,6 +188,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // instance's arrays is kept.
             System.Buffer.BlockCopy(keywordsID.rootVariable, keywordsID.versionMap << 3, temp, rootVariable.Length << 3, keywordsID.LoadConnection << 3);
 
+            pathCollection = temp.Length - versionMap;
             rootVariable = temp;
 
             byte[] tmp = new byte[activeWrapper.Length + keywordsID.activeWrapper.Length];
@@ -196,6 +197,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             System.Buffer.BlockCopy(keywordsID.activeWrapper, keywordsID.nextUrl, tmp, activeWrapper.Length, keywordsID.activePropStore);
 
+            activePropStore = activeWrapper.Length + keywordsID.activePropStore - nextUrl;
             activeWrapper = tmp;
         }
 
@@ -359,8 +361,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <returns>the new instance.</returns>
         internal static ToolbarStream ReplaceFunction(double[] keywordsID)
         {
-            // Corners are ordered min x min y, min x max y, max x max y, max x min y.
-            double[] point = new double[8];
+            // Corners are ordered min x min y, min x max y, max x max y, max x min y, then the
+            // first corner again, where the last edge ends.
+            double[] point = new double[10];
 
             point[0] = keywordsID[0];
             point[1] = keywordsID[1];
@@ -371,10 +374,12 @@ namespace GARSALIX.Applications.PDFXplorer
             point[5] = keywordsID[3];
             point[6] = keywordsID[2];
             point[7] = keywordsID[1];
+            point[8] = keywordsID[0];
+            point[9] = keywordsID[1];
 
-            // Channel codes give a move, a closing code, a move and a closing code, using one of
-            // the four corners each; the remaining three are not consumed by them.
-            byte[] chan = new byte[] { 0, 4, 0, 4 };
+            // Channel codes give a move to the first corner, three edges to the remaining corners
+            // and an edge that closes the shape back to the first corner.
+            byte[] chan = new byte[] { 0, 1, 1, 1, 1 };
 
             return new ToolbarStream(point, chan);
         }
