@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 
             List<AspectService> removed = new List<AspectService>();
 
-            // With a null owner, as RegistryLoader passes, nothing is cleared at all.
+            // With a null owner, as RegistryLoader passes, only this collection is cleared.
             if (keywordsID != null) {
                 for (int i = QueueHelper.SearchFile(59701); i < Count; i += QueueHelper.SearchFile(59713)) {
                     for (int j = QueueHelper.SearchFile(59705); j < base[i].ToggleBitmap.Count; j += QueueHelper.SearchFile(59709)) {
@@ -107,6 +107,8 @@ namespace GARSALIX.Applications.PDFXplorer {
                 keywordsID.DeployEditor.ClearFile.Clear();
 
                 keywordsID.LoadOutline.RebuildToolbar(removed);
+            } else {
+                base.ClearItems();
             }
         }
     }
