@@ -241,6 +241,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 return;
             }
 
+            if (uriSet.BuildFile == null)
+            {
+                return;
+            }
+
             // IndexOf gives -1 if the object is not in the owner's list, and that -1 is passed on
             // in the event.
             int i = uriSet.DeployEditor.CheckServer.IndexOf(keywordID);
