@@ -39,8 +39,8 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal ToolboxDesigner(ToolboxDesigner length)
         {
-            // The chunk size is taken from the source's Length, not from its chunk size.
-            _blocks = (int)(length.Length);
+            // The chunk size is taken from the source's chunk size.
+            _blocks = length._blocks;
             _blockShift = length._blockShift;
             _bufferHolder = length._bufferHolder;
             _position = 0;
