@@ -182,9 +182,9 @@ namespace GARSALIX.Applications.PDFXplorer
 						{
 							Array.Resize(ref timerInstance, timerInstance.Length * 2);
 						}
-						// The number is decoded from parentNames starting at offset 2 of the
+						// The number is decoded from parentNames starting at offset 0 of the
 						// token.
-						timerInstance[numIndex] = TreeNodeAttribute.DeleteDomain(parentNames, 2, opLength);
+						timerInstance[numIndex] = TreeNodeAttribute.DeleteDomain(parentNames, 0, opLength);
 						break;
 					case ProjectSite.PUBLISH_TEXTFILE:
 						// Copy the token bytes, because parentNames is reused for every token and
@@ -811,9 +811,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		protected void ClearQueue(MethodConverter keywordsID, double[] windowAvailable)
 		{
 			FreeConnection(keywordsID, windowAvailable);
-			// Stores the negated third operand, which ExtractToolbox negates again when it moves
+			// Stores the negated second operand, which ExtractToolbox negates again when it moves
 			// by it.
-			keywordsID.BuildEmulator = -windowAvailable[2];
+			keywordsID.BuildEmulator = -windowAvailable[1];
 		}
 
 		protected void ExtractToolbox(MethodConverter keywordsID)
@@ -835,9 +835,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		protected void TestConfig(MethodConverter keywordsID, double[] windowAvailable)
 		{
-			// The operand is scaled into the 0 to 1 range by dividing by 255; for example, 255
-			// becomes 1.0 and 51 becomes 0.2.
-			keywordsID.Detach = windowAvailable[0] / 255d;
+			// The percentage operand is turned into a factor by dividing by 100; for example, 100
+			// becomes 1.0 and 50 becomes 0.5.
+			keywordsID.Detach = windowAvailable[0] / 100d;
 		}
 
 		protected void ChangeConfig(MethodConverter keywordsID, double[] windowAvailable)
