@@ -67,10 +67,10 @@ namespace GARSALIX.Applications.PDFXplorer
 					localY = saveComponent - 15;
 				}
 				width = SearchLine(localX, activePropStore.SaveComponent - localY - 2);
-				// The four weights sum to 0x10000 squared; e.g. x = y = 0x8000 gives each
-				// neighbour 0x40000000.
-				int offset = (0x10000 - x) * (0x10000 - y);
-				// Weight times a byte can go past int range for large weights; the sum is then
+				// The four weights sum to 0x2000 once the low 19 bits of each product are dropped;
+				// e.g. x = y = 0x8000 gives each neighbour 0x800.
+				int offset = (int)((long)(0x10000 - x) * (0x10000 - y) >> 19);
+				// Weight times a byte stays within int range; the sum is then
 				// shifted right by 13 before packing.
 				windowStatus[0] += offset * categoryCount[2 * width];
 				windowStatus[1] += offset * categoryCount[2 * width + 1];
@@ -86,7 +86,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					localX = increaseForm - 15;
 				}
 				width = SearchLine(localX, activePropStore.SaveComponent - localY - 2);
-				offset = x * (0x10000 - y);
+				offset = (int)((long)x * (0x10000 - y) >> 19);
 				windowStatus[0] += offset * categoryCount[2 * width];
 				windowStatus[1] += offset * categoryCount[2 * width + 1];
 				windowStatus[2] += offset * categoryCount[2 * width + 2];
@@ -114,7 +114,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					localY = saveComponent - 15;
 				}
 				width = SearchLine(localX, activePropStore.SaveComponent - localY - 2);
-				offset = (0x10000 - x) * y;
+				offset = (int)((long)(0x10000 - x) * y >> 19);
 				windowStatus[0] += offset * categoryCount[2 * width];
 				windowStatus[1] += offset * categoryCount[2 * width + 1];
 				windowStatus[2] += offset * categoryCount[2 * width + 2];
@@ -129,7 +129,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					localX = increaseForm - 15;
 				}
 				width = SearchLine(localX, activePropStore.SaveComponent - localY - 2);
-				offset = x * y;
+				offset = (int)((long)x * y >> 19);
 				windowStatus[0] += offset * categoryCount[2 * width];
 				windowStatus[1] += offset * categoryCount[2 * width + 1];
 				windowStatus[2] += offset * categoryCount[2 * width + 2];
