@@ -20,6 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // Only the single value byte differs between true and false. The tag and length bytes
             // are fixed.
             encoded[QueueHelper.SearchFile(24953)] = (byte)(value ? QueueHelper.SearchFile(24961) : QueueHelper.SearchFile(24957));
+            this.value = value;
             this.previousLock = encoded;
             this.firstCategory = QueueHelper.SearchFile(24965) != 0;
         }
@@ -317,14 +318,14 @@ namespace GARSALIX.Applications.PDFXplorer
             // the value.
             if ((data.Length > QueueHelper.SearchFile(25337) ? 1 : 0) == QueueHelper.SearchFile(25341))
             {
-                this.numericValue = data[data.Length - QueueHelper.SearchFile(25345)];
+                this.numericValue = data[QueueHelper.SearchFile(25345) - 1];
 
-                // Accumulates from the end of the array backwards. The byte order assumed here
-                // should be checked against the big-endian order the int constructor writes before
-                // relying on a round trip.
+                // The index runs from the end backwards and is mirrored (data.Length - 1 - index),
+                // so the bytes are read from the start forwards, matching the big-endian order the
+                // int constructor writes.
                 for (int index = data.Length - QueueHelper.SearchFile(25349); (index < QueueHelper.SearchFile(25361) ? 1 : 0) == QueueHelper.SearchFile(25365); index -= QueueHelper.SearchFile(25357))
                 {
-                    this.numericValue = (this.numericValue * QueueHelper.SearchFile(25353)) + data[index];
+                    this.numericValue = (this.numericValue * QueueHelper.SearchFile(25353)) + data[data.Length - 1 - index];
                 }
             }
             else
@@ -414,9 +415,16 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                // Hashes the array reference, not its contents. Two raw values that Equals reports
-                // as equal can therefore get different hash codes.
-                return this.rawBytes.GetHashCode();
+                // Hashes the array contents, so raw values that Equals reports as equal get the
+                // same hash code.
+                int hash = 0;
+
+                foreach (byte b in this.rawBytes)
+                {
+                    hash = unchecked((hash * 31) + b);
+                }
+
+                return hash;
             }
         }
     }
