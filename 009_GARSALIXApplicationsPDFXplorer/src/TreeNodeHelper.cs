@@ -166,6 +166,8 @@ namespace GARSALIX.Applications.PDFXplorer
         private void ToggleBitmap(ConnectionList keywordsID, bool windowAvailable)
         {
             this.keywordsID.Clear();
+            previousLock = false;
+            uriSet = false;
 
             // These two checks are mode-specific. All the others run in every mode.
             if (this.windowAvailable == ToolboxQueue.previousLock) IncreaseXmlFile(keywordsID, firstCategory);
@@ -357,6 +359,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 for (int i = 0; i < list.JoinTextFile; i++)
                 {
                     var connectionList = list[i] as ConnectionList;
+                    if (connectionList == null) continue;
                     var category = connectionList.BuildEmulator(LineManager.ExtractControl(2322), "");
                     DisableOutline(connectionList, windowAvailable, i, firstCategory, lastHandler, previousLock);
                     if (category == LineManager.ExtractControl(14638))
@@ -410,6 +413,7 @@ namespace GARSALIX.Applications.PDFXplorer
             foreach (var name in array)
             {
                 var jsonView = keywordsID[name] as ViewEditor;
+                if (jsonView == null) continue;
                 if (this.keywordsID.ContainsKey((ConnectionList)jsonView)) continue;
                 // This check runs only in one mode, and it runs before the category checks.
                 if(lastHandler == ToolboxQueue.firstCategory) BuildDevice(jsonView, windowAvailable + LineManager.ExtractControl(1317) + name, previousLock);
@@ -457,6 +461,7 @@ namespace GARSALIX.Applications.PDFXplorer
             foreach (var name in array)
             {
                 var context = keywordsID[name] as ConnectionList;
+                if (context == null) continue;
                 UncheckTextFile(context, windowAvailable + LineManager.ExtractControl(1317) + name, firstCategory, lastHandler);
             }
         }
@@ -584,6 +589,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 var value = AspectSettings.HideOutline(name);
                 var list = keywordsID[value] as ConnectionList;
+                if (list == null) continue;
                 var info = list.ToggleMemory(LineManager.ExtractControl(23299), 0);
                 if (info == 1)
                 {
@@ -607,6 +613,7 @@ namespace GARSALIX.Applications.PDFXplorer
             foreach (var name in array)
             {
                 var list = keywordsID[name] as ConnectionList;
+                if (list == null) continue;
                 DisconnectBitmap(list, windowAvailable + LineManager.ExtractControl(1317) + name);
             }
         }
