@@ -65,9 +65,9 @@ namespace GARSALIX.Applications.PDFXplorer
             // The loop stops at dataEnd, so a short buffer leaves the low bytes of the window zero
             // instead of reading past the end.
             for (index = AspectSettings.DisposeTreeNode(1644030);
-                (index >= dataEnd ? AspectSettings.DisposeTreeNode(1644054) : index < AspectSettings.DisposeTreeNode(1644050) ? 1 : 0) != 0;
+                (dataOffset + index >= dataEnd ? AspectSettings.DisposeTreeNode(1644054) : index < AspectSettings.DisposeTreeNode(1644050) ? 1 : 0) != 0;
                 index += AspectSettings.DisposeTreeNode(1644046))
-                bits |= (uint)data[index] << (((AspectSettings.DisposeTreeNode(1644034) - index) << AspectSettings.DisposeTreeNode(1644038)) & AspectSettings.DisposeTreeNode(1644042));
+                bits |= (uint)data[dataOffset + index] << (((AspectSettings.DisposeTreeNode(1644034) - index) << AspectSettings.DisposeTreeNode(1644038)) & AspectSettings.DisposeTreeNode(1644042));
             state.lastHandler = bits;
         }
 
