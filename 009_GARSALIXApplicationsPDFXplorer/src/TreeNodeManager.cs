@@ -38,6 +38,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // Copies state from another node; the copy is done by ReplaceGroup rather than by the
             // default reset.
+            storeLayout = new TextFileLayout();
             ReplaceGroup(source);
         }
         /// <inheritdoc/>
