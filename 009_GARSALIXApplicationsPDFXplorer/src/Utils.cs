@@ -407,7 +407,8 @@ namespace GARSALIX.Applications.PDFXplorer
             rootAddress = AspectSettings.DisposeTreeNode(71590) != 0;
             if (typeof(T) == typeof(byte))
             {
-                valuesDisposed = new ResourceScope(keywordsToken, addressPosition, outputCache, parentValues);
+                byte[] byteBuffer = nextValues as byte[];
+                valuesDisposed = new ResourceScope(byteBuffer, keywordsToken, addressPosition, outputCache, parentValues);
                 // The array is cached from the inner object, so it has to be read again after any
                 // reallocation.
                 this.nextValues = (valuesDisposed as ResourceScope).AllocateDockingPane;
