@@ -137,10 +137,9 @@ namespace GARSALIX.Applications.PDFXplorer
 					AddinStack nextValues;
 
 					nextValues = this.nextValues[ConfigDictionary.session] as AddinStack;
-					// For some values the outer dictionary is replaced with a fresh one, dropping
-					// any other entries it held.
-					if (nextValues == null || value == DeviceProvider.memoCollection ||
-						value == DeviceProvider.keywordsToken)
+					// The outer dictionary is created only when absent, so any other entries it
+					// holds are kept.
+					if (nextValues == null)
 					{
 						nextValues = new AddinStack();
 						this.nextValues[ConfigDictionary.session] = nextValues;
