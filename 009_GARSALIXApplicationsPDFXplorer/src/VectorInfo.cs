@@ -164,9 +164,9 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                // An unknown or missing stored name falls back to LedgerPaper, while the setter's
-                // default name is LetterPaper.
-                MenuItemOptions resultPaperFormat = MenuItemOptions.LedgerPaper;
+                // An unknown or missing stored name falls back to LetterPaper, matching the setter's
+                // default name.
+                MenuItemOptions resultPaperFormat = MenuItemOptions.LetterPaper;
 
                 string symbol = PrintNode.RegisterSymbol.ClearProject(DeploymentProvider.FindCondition(24828), "");
 
@@ -704,8 +704,14 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             DateTime now = DateTime.Now;
-            DisableVector = now;
-            FindStore = now;
+            if (DisableVector == DateTime.MinValue)
+            {
+                DisableVector = now;
+            }
+            if (FindStore == DateTime.MinValue)
+            {
+                FindStore = now;
+            }
         }
 
         /// <summary>
