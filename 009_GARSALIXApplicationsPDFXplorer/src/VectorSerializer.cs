@@ -80,7 +80,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (dataAvailable != null)
 			{
 				ClientInvoker.ShowBuilder(nextValues, dataAvailable.CheckOutline);
-				nextValues.WriteByte(78);
+				nextValues.WriteByte(32);
 				ClientInvoker.DisposeTreeNode(nextValues, new double[] { sessionDisposed });
 				base.FreeWindow(nextValues);
 				// Registration happens only after the operator text is written, and only for a
