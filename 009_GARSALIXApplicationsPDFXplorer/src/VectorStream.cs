@@ -111,8 +111,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				outputCache += offset;
 				break;
 			case SeekOrigin.End:
-				// Measured back from the end, so a positive offset moves backwards.
-				outputCache = addressPosition - offset;
+				// Measured from the end, so a negative offset moves backwards.
+				outputCache = addressPosition + offset;
 				break;
 			}
 			// The result is always clamped between zero and the length.
