@@ -1253,6 +1253,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     b.TestProcess[(@as << QueueHelper.SearchFile(1662462)) + bm] = bn;
                 }
             }
+            keywordsID.Seek(a + b.variableAvailable, SeekOrigin.Begin);
             return b;
         }
     }
