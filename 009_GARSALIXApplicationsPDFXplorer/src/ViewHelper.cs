@@ -384,8 +384,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     readSegment = firstBodySegment;
                 }
-                // The walk has no end check; an offset at or past Length leaves readSegment null.
-                while ((offset < readSegment.Count ? 1 : 0) == AspectSettings.DisposeTreeNode(1452001))
+                // The walk stops at the last segment of the chain; an offset at or past Length
+                // leaves the read position at or after its end.
+                while (readSegment.Next != null && (offset < readSegment.Count ? 1 : 0) == AspectSettings.DisposeTreeNode(1452001))
                 {
                     offset -= readSegment.Count;
                     readSegment = readSegment.Next;
