@@ -802,7 +802,7 @@ namespace GARSALIX.Applications.PDFXplorer
           editor.SetCurrentObject(dictionary, e.Node);
           lastHandler.Caption = string.Format(LineManager.ExtractControl(656637), dictionary.ProcessActivity, dictionary.CheckContext);
         }
-        else if (e.Node.ParentNode != e.OldNode.ParentNode
+        else if (e.OldNode == null || e.Node.ParentNode != e.OldNode.ParentNode
           || (e.OldNode != null && (e.OldNode.Tag as ConfigSettings).Data is ReferenceManager))
         {
           TreeListNode parent = e.Node;
@@ -1319,12 +1319,13 @@ namespace GARSALIX.Applications.PDFXplorer
       {
         ComponentLoader[] values = editor.ToggleMenu();
         ClientList item = node.Tag as ClientList;
+        int index = activeLog.GetNodeIndex(node);
         ReferenceType array = item.Owner as ReferenceType;
-        array.TestCondition(item.Index + QueueHelper.SearchFile(2660727), values[QueueHelper.SearchFile(2660731)]);
+        array.TestCondition(index + QueueHelper.SearchFile(2660727), values[QueueHelper.SearchFile(2660731)]);
         OrderTreeNode(node.ParentNode,
-          string.Format(LineManager.ExtractControl(656660), item.Index + QueueHelper.SearchFile(2660735)),
-          new ClientList(array, values[QueueHelper.SearchFile(2660739)], item.Index + QueueHelper.SearchFile(2660743)),
-          item.Index + QueueHelper.SearchFile(2660747));
+          string.Format(LineManager.ExtractControl(656660), index + QueueHelper.SearchFile(2660735)),
+          new ClientList(array, values[QueueHelper.SearchFile(2660739)], index + QueueHelper.SearchFile(2660743)),
+          index + QueueHelper.SearchFile(2660747));
         SaveConfig(node.ParentNode);
       }
     }
@@ -1523,6 +1524,10 @@ namespace GARSALIX.Applications.PDFXplorer
       {
         urlCollection = null;
       }
+      if (e.Document == uriSet)
+      {
+        uriSet = null;
+      }
     }
 
     /// <summary>
@@ -1588,6 +1593,10 @@ namespace GARSALIX.Applications.PDFXplorer
     private void LoadGroup(object sender, EventArgs e)
     {
       object[] entry = keywordsID.Tag as object[];
+      if (entry == null)
+      {
+        return;
+      }
       FileLayout page = entry[QueueHelper.SearchFile(2660967)] as FileLayout;
       if (page == null)
       {

@@ -120,6 +120,11 @@ namespace DevExpress.XtraTreeList
         public TreeListNode AppendNode(object nodeData, TreeListNode parentNode) { return AppendNode(nodeData, parentNode, null); }
         public TreeListNode AppendNode(object nodeData, int parentNodeId) { return AppendNode(nodeData, null, null); }
 
+        public int GetNodeIndex(TreeListNode node)
+        {
+            return (node.ParentNode == null ? Nodes : node.ParentNode.Nodes).IndexOf(node);
+        }
+
         public void SetNodeIndex(TreeListNode node, int index)
         {
             TreeListNodes owner = node.ParentNode == null ? Nodes : node.ParentNode.Nodes;
