@@ -250,6 +250,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // Acts only in one store state. It commits the context into the resolver, then swaps
             // in a fresh GrayColorSpace.
             StoreStream sv;
+            if (FormatTextFile == null || keywordsID == null) return;
             StoreStream asv=FormatTextFile.ExitDevice;
             sv = asv; if ((int)sv != QueueHelper.SearchFile(1435890)) return;
             keywordsID.DeleteDomain(FormatTextFile);
