@@ -59,7 +59,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal static WindowToken DisableVector(Stream stream)
 		{
-			return DisableVector("", stream);
+			return DisableVector(null, stream);
 		}
 
 		internal static WindowToken DisableVector(string path, Stream stream)
@@ -73,9 +73,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			finally
 			{
-				// Any non-null path, including the empty one passed by the single-argument
-				// overload, makes this method dispose the caller's stream, even when AttachControl
-				// throws.
+				// Any non-null path makes this method dispose the caller's stream, even when
+				// AttachControl throws; the single-argument overload passes null.
 				if (path != null)
 				{
 					stream.Dispose();
