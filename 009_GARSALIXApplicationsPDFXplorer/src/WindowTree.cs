@@ -364,7 +364,7 @@ namespace GARSALIX.Applications.PDFXplorer
             byte[] outputRow = new byte[outputSize];
             while (input.Read(inputRow, 0, inputRow.Length) > 0)
             {
-                for (int pixel = 0; pixel < width; pixel = pixel + 2)
+                for (int pixel = 0; pixel < width; pixel = pixel + 1)
                 {
                     System.Array.Copy(inputRow, 3 * pixel + 0, outputRow, 2 * pixel, 2);
                 }
@@ -372,7 +372,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     for (int pixel = 0; pixel < width; pixel = pixel + 1)
                     {
-                        alphaOutput.WriteByte(inputRow[3 * pixel + 0]);
+                        alphaOutput.WriteByte(inputRow[3 * pixel + 2]);
                         if ((inputRow[3 * pixel + 2] == 1) == true)
                         {
                             found = true;
