@@ -64,9 +64,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="source">The source instance.</param>
         internal XmlFileManager(XmlFileManager source)
         {
-            // The new instance treats the source's whole length as a single block size. Its Read
-            // then finds every position in block zero.
-            this.blockSize = (int)source.Length;
+            // The new instance keeps the source's block size, so its Read maps positions to the
+            // same blocks.
+            this.blockSize = source.blockSize;
             this.blockUnit = source.blockUnit;
             // The block arrays are shared, not copied, so writes through either instance show up
             // in the other.
@@ -266,7 +266,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public override void Write(byte[] buffer, int offset, int count)
         {
             // A write past the allocated blocks is cut to the space left. For example, 4 blocks of
-            // 512 bytes at position 2000 accept 48 bytes. Writes never change the length.
+            // 512 bytes at position 2000 accept 48 bytes. A write that ends past the length extends it.
             if (this.position + count > (this.blocks.Length * this.blockSize)) {
                 count = (int)((this.blocks.Length * this.blockSize) - this.position);
             }
@@ -295,6 +295,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
 
                 this.position = this.position + count;
+                if (this.position > this.length) {
+                    this.length = this.position;
+                }
             }
         }
 
