@@ -118,7 +118,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					byte [] destBytes = dest [p];
 					for (int i = QueueHelper.SearchFile(76181); i < firstCategory; i += QueueHelper.SearchFile(76201))
 					{
-						destBytes [QueueHelper.SearchFile(76185) * i] = sourceBytes [keywordsID - managerCache.keywordsID];
+						destBytes [QueueHelper.SearchFile(76185) * i] = sourceBytes [keywordsID - managerCache.keywordsID + i];
 						destBytes [QueueHelper.SearchFile(76189) * i + QueueHelper.SearchFile(76193)] = (byte)QueueHelper.SearchFile(76197);
 					}
 				}
