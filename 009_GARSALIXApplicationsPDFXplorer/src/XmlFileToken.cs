@@ -66,6 +66,9 @@ namespace GARSALIX.Applications.PDFXplorer
 							stream.ReadByte ();
 						}
 					}
+					if (label != QueueHelper.SearchFile (1117168)) {
+						SkipDataBlocks (stream);
+					}
 				} else if (blockType == QueueHelper.SearchFile (1117144)) {
 					FormStream frame = new FormStream (colorResolution, transparentIndex, globalPalette);
 					if (frame.OpenNetwork (stream)) {
@@ -76,6 +79,18 @@ namespace GARSALIX.Applications.PDFXplorer
 					transparentIndex = QueueHelper.SearchFile (1117156);
 				} else if (blockType == QueueHelper.SearchFile (1117148)) {
 					readBlocks = QueueHelper.SearchFile (1117200) != 0;
+				}
+			}
+		}
+
+		private static void SkipDataBlocks (Stream stream)
+		{
+			int size;
+			while ((size = stream.ReadByte ()) > 0) {
+				for (int i = 0; i < size; i++) {
+					if (stream.ReadByte () < 0) {
+						return;
+					}
 				}
 			}
 		}
