@@ -292,10 +292,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 for (int x = 0; x < ifg1.syncObjectEnabled.AllocateStub; x++)
                 {
                     // A zero already in the result, or a zero in ifg1, forces zero; otherwise the
-                    // two are added.
+                    // two are added. Outside ifg2's rectangle ifg1 is copied as it is.
                     if (prov_handles[y + ifg1.syncObjectEnabled.colorInitialized - provider.syncObjectEnabled.colorInitialized][ifg1.syncObjectEnabled.wrapperSet - provider.syncObjectEnabled.wrapperSet + x] == 0)
                     {
-                        prov_handles[y + ifg1.syncObjectEnabled.colorInitialized - provider.syncObjectEnabled.colorInitialized][ifg1.syncObjectEnabled.wrapperSet - provider.syncObjectEnabled.wrapperSet + x] = (byte)0;
+                        int gx = ifg1.syncObjectEnabled.wrapperSet + x - ifg2.syncObjectEnabled.wrapperSet;
+                        int gy = y + ifg1.syncObjectEnabled.colorInitialized - ifg2.syncObjectEnabled.colorInitialized;
+                        bool inside2 = gx >= 0 && gx < ifg2.syncObjectEnabled.AllocateStub && gy >= 0 && gy < ifg2.syncObjectEnabled.AllocateMenu;
+                        prov_handles[y + ifg1.syncObjectEnabled.colorInitialized - provider.syncObjectEnabled.colorInitialized][ifg1.syncObjectEnabled.wrapperSet - provider.syncObjectEnabled.wrapperSet + x] = inside2 ? (byte)0 : iHandles[y][x];
                         continue;
                     }
                     if (iHandles[y][x] == 0)
