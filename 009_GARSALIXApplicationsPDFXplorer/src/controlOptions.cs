@@ -28,8 +28,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal ControlOptions(ConnectionList keywordsID)
         {
-            // The map is left null here, so the indexer throws on instances built from a store.
+            // The map starts empty here; entries are added through the indexer.
             this.windowAvailable = new StubFactory(keywordsID);
+            this.keywordsID = new Dictionary<string, ConnectionContext>();
         }
 
         /// <summary>
