@@ -269,6 +269,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             list.secondByte      = EnablePlugin(input, ref list.logToken);
             list.thirdByte      = EnablePlugin(input, ref list.logToken);
             list.fourthByte      = EnablePlugin(input, ref list.logToken);
+            long resume = input.Position;
             input.Seek(baseOffset + rangeOffset, (SeekOrigin)QueueHelper.SearchFile(1660934));
             long rangeBytes = Math.Max(0L, input.Length - input.Position);
             if (list.rangeCount > rangeBytes)
@@ -278,6 +279,7 @@ namespace GARSALIX.Applications.PDFXplorer {
                 input.Seek(baseOffset + rangeOffset + i * (uint)QueueHelper.SearchFile(1660942), (SeekOrigin)QueueHelper.SearchFile(1660946));
                 list.attachAction[i] = CommandContext.UpdateXmlFile(input, (uint)QueueHelper.SearchFile(1660950), baseOffset + rangeOffset);
             }
+            input.Position = resume;
             return list;
         }
     }
