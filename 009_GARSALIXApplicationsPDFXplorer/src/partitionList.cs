@@ -227,10 +227,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         if (value == (double)-1)
                         {
-                            // Setting -1 drops the reference and removes the ".ImageType" key from
-                            // the parent store. The image store itself stays in place.
+                            // Setting -1 removes the ".ImageType" key from the image store and
+                            // drops the reference. The image store itself stays in place.
+                            opts3.ExitIcon(".ImageType");
                             opts3 = null;
-                            opts2.ExitIcon(".ImageType");
                         }
                     }
                     if (opts3 != null)
