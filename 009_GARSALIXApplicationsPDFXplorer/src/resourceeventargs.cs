@@ -137,12 +137,16 @@ namespace GARSALIX.Applications.PDFXplorer {
 
         private void SortEmulator(UInt32[] offsets) {
             StoreCollection glyphData = this.keywordsID.ReplaceFunction(QueueHelper.SearchFile(1660139)) as StoreCollection;
-            int[] glyphIds = new int[lastHandler.Count];
-            lastHandler.Keys.CopyTo(glyphIds, QueueHelper.SearchFile(1660143));
+            int scanned;
+            do {
+                scanned = lastHandler.Count;
+                int[] glyphIds = new int[lastHandler.Count];
+                lastHandler.Keys.CopyTo(glyphIds, QueueHelper.SearchFile(1660143));
 
-            for (int i = QueueHelper.SearchFile(1660147); i < glyphIds.Length; i += QueueHelper.SearchFile(1660151)) {
-                PublishReference(glyphIds[i], glyphData.LoadQueue, offsets);
-            }
+                for (int i = QueueHelper.SearchFile(1660147); i < glyphIds.Length; i += QueueHelper.SearchFile(1660151)) {
+                    PublishReference(glyphIds[i], glyphData.LoadQueue, offsets);
+                }
+            } while (scanned != lastHandler.Count);
         }
 
         private void PublishReference(int glyph, byte[] data, UInt32[] offsets) {
