@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         /// <summary>
         /// Only one of the two fields is used at a time: a list of captions, or a single stored
-        /// caption. InsertItem switches from the single caption to a list.
+        /// caption. Any change to the items switches from the single caption to a list.
         /// </summary>
         private ReferenceType keywordsID = null;
         private GroupEditor windowAvailable = null;
@@ -63,8 +63,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                // Returns whichever form is current: the single caption until something is
-                // inserted, and the list afterwards.
+                // Returns whichever form is current: the single caption until the items are
+                // changed, and the list afterwards.
                 return this.keywordsID == null ? (ComponentLoader)this.windowAvailable :
                     (ComponentLoader)this.keywordsID;
             }
@@ -110,6 +110,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 throw new System.ArgumentNullException(
                     "StatusBarColumnCollection.AddNewItem");
             }
+            this.EnsureList();
             newItem = newItem.Trim();
             base.SetItem(index, newItem);
             if (newItem.StartsWith("&") == false)
@@ -125,6 +126,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         protected override void RemoveItem(int index)
         {
+            this.EnsureList();
             base.RemoveItem(index);
             // Removes the matching stored entry so the two lists stay aligned. This assumes the
             // list form is in use.
@@ -135,8 +137,18 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         protected override void ClearItems()
         {
+            this.EnsureList();
             base.ClearItems();
             this.keywordsID.SearchNode();
+        }
+        private void EnsureList()
+        {
+            if ((this.keywordsID == null)&&(this.windowAvailable != null))
+            {
+                this.keywordsID = new ReferenceType();
+                this.keywordsID.CheckDeployment(this.windowAvailable);
+                this.windowAvailable = null;
+            }
         }
     }
 }
