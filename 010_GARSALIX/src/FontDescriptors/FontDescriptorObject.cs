@@ -285,44 +285,44 @@ namespace FontDescriptors
                 str2 = "/Style << " + this.cjkStyle.pdf4net_symbol00002() + " >>\n";
             }
             StringBuilder builder = new StringBuilder(0x80);
-            builder.AppendFormat("{0} 0 obj\n<<\n/Type /FontDescriptor\n/FontName /{1}\n/Flags {2}\n/FontBBox {3}\n/Ascent {4:0.####}\n/Descent {5:0.####}\n", new object[] { base.pdf4net_symbol00001(), this.fontName, this.flags, this.fontBBox, this.ascent, this.descent });
+            builder.AppendFormat(CultureInfo.InvariantCulture, "{0} 0 obj\n<<\n/Type /FontDescriptor\n/FontName /{1}\n/Flags {2}\n/FontBBox {3}\n/Ascent {4:0.####}\n/Descent {5:0.####}\n", new object[] { base.pdf4net_symbol00001(), this.fontName, this.flags, this.fontBBox, this.ascent, this.descent });
             // -1 means "not set", and the key is omitted. A real metric of exactly -1 therefore
             // cannot be written.
             if (this.italicAngle != -1f)
             {
-                builder.AppendFormat("/ItalicAngle {0:0.####}\n", this.italicAngle);
+                builder.AppendFormat(CultureInfo.InvariantCulture, "/ItalicAngle {0:0.####}\n", this.italicAngle);
             }
             if (this.leading != -1f)
             {
-                builder.AppendFormat("/Leading {0:0.####}\n", this.leading);
+                builder.AppendFormat(CultureInfo.InvariantCulture, "/Leading {0:0.####}\n", this.leading);
             }
             if (this.capHeight != -1f)
             {
-                builder.AppendFormat("/CapHeight {0:0.####}\n", this.capHeight);
+                builder.AppendFormat(CultureInfo.InvariantCulture, "/CapHeight {0:0.####}\n", this.capHeight);
             }
             if (this.xHeight != -1f)
             {
-                builder.AppendFormat("/XHeight {0:0.####}\n", this.xHeight);
+                builder.AppendFormat(CultureInfo.InvariantCulture, "/XHeight {0:0.####}\n", this.xHeight);
             }
             if (this.stemV != -1f)
             {
-                builder.AppendFormat("/StemV {0:0.####}\n", this.stemV);
+                builder.AppendFormat(CultureInfo.InvariantCulture, "/StemV {0:0.####}\n", this.stemV);
             }
             if (this.stemH != -1f)
             {
-                builder.AppendFormat("/StemH {0:0.####}\n", this.stemH);
+                builder.AppendFormat(CultureInfo.InvariantCulture, "/StemH {0:0.####}\n", this.stemH);
             }
             if (this.avgWidth != -1f)
             {
-                builder.AppendFormat("/AvgWidth {0:0.####}\n", this.avgWidth);
+                builder.AppendFormat(CultureInfo.InvariantCulture, "/AvgWidth {0:0.####}\n", this.avgWidth);
             }
             if (this.maxWidth != -1f)
             {
-                builder.AppendFormat("/MaxWidth {0:0.####}\n", this.maxWidth);
+                builder.AppendFormat(CultureInfo.InvariantCulture, "/MaxWidth {0:0.####}\n", this.maxWidth);
             }
             if (this.missingWidth != -1f)
             {
-                builder.AppendFormat("/MissingWidth {0:0.####}\n", this.missingWidth);
+                builder.AppendFormat(CultureInfo.InvariantCulture, "/MissingWidth {0:0.####}\n", this.missingWidth);
             }
             if (this.fontFamily != "")
             {
@@ -339,7 +339,7 @@ namespace FontDescriptors
             // A weight of zero or less is treated as unset.
             if (this.fontWeight > 0f)
             {
-                builder.AppendFormat("/FontWeight {0:0.####}\n", this.fontWeight);
+                builder.AppendFormat(CultureInfo.InvariantCulture, "/FontWeight {0:0.####}\n", this.fontWeight);
             }
             builder.AppendFormat("{0}{1}>>\nendobj\n", str, str2);
             return builder.ToString();
@@ -572,42 +572,42 @@ namespace FontDescriptors
                     s = "/Style << " + this.cjkStyle.pdf4net_symbol00002() + " >>\n";
                 }
                 StringBuilder builder = new StringBuilder(0x80);
-                builder.AppendFormat("{0} 0 obj\n<<\n/Type /FontDescriptor\n/FontName /{1}\n/Flags {2}\n/FontBBox {3}\n/Ascent {4:0.####}\n/Descent {5:0.####}\n", new object[] { this.objectID, this.fontName, this.flags, this.fontBBox, this.ascent, this.descent });
+                builder.AppendFormat(CultureInfo.InvariantCulture, "{0} 0 obj\n<<\n/Type /FontDescriptor\n/FontName /{1}\n/Flags {2}\n/FontBBox {3}\n/Ascent {4:0.####}\n/Descent {5:0.####}\n", new object[] { this.objectID, this.fontName, this.flags, this.fontBBox, this.ascent, this.descent });
                 if (this.italicAngle != -1f)
                 {
-                    builder.AppendFormat("/ItalicAngle {0:0.####}\n", this.italicAngle);
+                    builder.AppendFormat(CultureInfo.InvariantCulture, "/ItalicAngle {0:0.####}\n", this.italicAngle);
                 }
                 if (this.leading != -1f)
                 {
-                    builder.AppendFormat("/Leading {0:0.####}\n", this.leading);
+                    builder.AppendFormat(CultureInfo.InvariantCulture, "/Leading {0:0.####}\n", this.leading);
                 }
                 if (this.capHeight != -1f)
                 {
-                    builder.AppendFormat("/CapHeight {0:0.####}\n", this.capHeight);
+                    builder.AppendFormat(CultureInfo.InvariantCulture, "/CapHeight {0:0.####}\n", this.capHeight);
                 }
                 if (this.xHeight != -1f)
                 {
-                    builder.AppendFormat("/XHeight {0:0.####}\n", this.xHeight);
+                    builder.AppendFormat(CultureInfo.InvariantCulture, "/XHeight {0:0.####}\n", this.xHeight);
                 }
                 if (this.stemV != -1f)
                 {
-                    builder.AppendFormat("/StemV {0:0.####}\n", this.stemV);
+                    builder.AppendFormat(CultureInfo.InvariantCulture, "/StemV {0:0.####}\n", this.stemV);
                 }
                 if (this.stemH != -1f)
                 {
-                    builder.AppendFormat("/StemH {0:0.####}\n", this.stemH);
+                    builder.AppendFormat(CultureInfo.InvariantCulture, "/StemH {0:0.####}\n", this.stemH);
                 }
                 if (this.avgWidth != -1f)
                 {
-                    builder.AppendFormat("/AvgWidth {0:0.####}\n", this.avgWidth);
+                    builder.AppendFormat(CultureInfo.InvariantCulture, "/AvgWidth {0:0.####}\n", this.avgWidth);
                 }
                 if (this.maxWidth != -1f)
                 {
-                    builder.AppendFormat("/MaxWidth {0:0.####}\n", this.maxWidth);
+                    builder.AppendFormat(CultureInfo.InvariantCulture, "/MaxWidth {0:0.####}\n", this.maxWidth);
                 }
                 if (this.missingWidth != -1f)
                 {
-                    builder.AppendFormat("/MissingWidth {0:0.####}\n", this.missingWidth);
+                    builder.AppendFormat(CultureInfo.InvariantCulture, "/MissingWidth {0:0.####}\n", this.missingWidth);
                 }
                 if (this.fontFamily != "")
                 {
@@ -620,7 +620,7 @@ namespace FontDescriptors
                 }
                 if (this.fontWeight > 0f)
                 {
-                    builder.AppendFormat("/FontWeight {0:0.####}\n", this.fontWeight);
+                    builder.AppendFormat(CultureInfo.InvariantCulture, "/FontWeight {0:0.####}\n", this.fontWeight);
                 }
                 builder.AppendFormat("{0}{1}>>\nendobj\n", str, s);
                 long position = pdfStream.Position;
