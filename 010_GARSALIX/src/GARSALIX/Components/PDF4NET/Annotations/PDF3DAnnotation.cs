@@ -62,8 +62,8 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 			{
 				return appearance;
 			}
-			// Unlike the base setter this never clears isStandardAppearance, so rotation or colour
-			// changes may still replace a user-supplied appearance.
+			// Like the base setter this clears isStandardAppearance, so rotation or colour
+			// changes keep a user-supplied appearance.
 			set
 			{
 				if(appearance != value)
@@ -71,6 +71,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 					appearance = value;
 					if(appearance != null)
 					{
+						isStandardAppearance = false;
 						PDFDictionary appearanceDic = new PDFDictionary();
 						appearanceDic["/N"] = appearance.GraphicsContainerObject;
 						RawAnnotation["/AP"] = appearanceDic;
