@@ -576,9 +576,19 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 			PDFCosObject containerObject = null;
 			bool newContainer = true;
 
-			// Assumes the page /Contents is an array; a missing entry or a single stream would
-			// make contentsArray null here.
+			// A missing /Contents entry or a single content stream is replaced by an array that
+			// holds that stream, so the layer can be appended.
 			PDFArray contentsArray = (PDFArray)Page.Dictionary.GetValueOrDefault<PDFArray>("/Contents", null);
+			if(contentsArray == null)
+			{
+				contentsArray = new PDFArray(new double[0]);
+				PDFCosObject singleStream = Page.Dictionary.GetValueOrDefault<PDFCosObject>("/Contents", null);
+				if(singleStream != null)
+				{
+					contentsArray.Add(singleStream);
+				}
+				Page.Dictionary["/Contents"] = contentsArray;
+			}
 			for(int i = 0; i < contentsArray.Length; i++)
 			{
 				PDFCosObject stream = contentsArray.GetCosObject(i);
