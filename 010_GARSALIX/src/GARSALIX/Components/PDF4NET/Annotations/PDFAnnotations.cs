@@ -114,7 +114,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 		/// </summary>
 		public IEnumerator GetEnumerator()
 		{
-			return this;
+			return annotations.GetEnumerator();
 		}
 
 		#endregion
