@@ -92,7 +92,7 @@ namespace GARSALIX.Components.PDF4NET.Cos
 		protected internal override bool IsLogicalMatch(PDFObject objectToMatch)
 		{
 			PDFCosNull nullObject = objectToMatch as PDFCosNull;
-			return (nullObject != this);
+			return (nullObject != null);
 		}
 		#endregion
 	}
