@@ -740,8 +740,7 @@ namespace GARSALIX.Components.PDF4NET.Cos
 		{
 			dictionary.GetString("/Type", "");	// do not remove
 
-			// lv[0] is never removed and keys comes from the root dictionary, so this loop does
-			// not end once lv holds any item.
+			// lv is used as a queue; the first item is removed once its entries are queued.
 			List<PDFObject> lv = new List<PDFObject>();
 			lv.Add(dictionary);
 			string[] keys = dictionary.Keys;
@@ -751,7 +750,7 @@ namespace GARSALIX.Components.PDF4NET.Cos
 				if (valueDictionary != null)
 				{
 					string[] keys2 = valueDictionary.Keys;
-					foreach (string key in keys)
+					foreach (string key in keys2)
 					{
 						PDFCosObject value = valueDictionary.GetCosObject(key, null);
 						if (value != null)
@@ -803,6 +802,8 @@ namespace GARSALIX.Components.PDF4NET.Cos
 						}
 					}
 				}
+
+				lv.RemoveAt(0);
 			}
 		}
 
