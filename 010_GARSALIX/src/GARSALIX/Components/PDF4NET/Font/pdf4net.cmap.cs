@@ -202,6 +202,7 @@ namespace GARSALIX.Components.PDF4NET.Font
                     int code = 0;
                     int multiplier = 1;
                     int uplusCount = 1;
+                    int glyphStart = cid.Count;
                     for (int j = glyph.Length - 1; j >= 1; j--)
                     {
                         code += glyph[j] * multiplier;
@@ -209,7 +210,7 @@ namespace GARSALIX.Components.PDF4NET.Font
 
                         if (uplusCount % 2 == 0)
                         {
-                            cid.Insert(0, code);
+                            cid.Insert(glyphStart, code);
                             code = 0x00;
                             multiplier = 1;
                         }
@@ -302,7 +303,7 @@ namespace GARSALIX.Components.PDF4NET.Font
                 CMapCodespace cs = this.GetCodespace(codeBytes[i]);
                 if (cs != null)
                 {
-                    bool codeFound = true;
+                    bool codeFound = false;
                     for (int j = 0; j < cs.Entries.Count; j++)
                     {
                         codeFound = true;
