@@ -11,8 +11,8 @@ namespace GARSALIX.Components.PDF4NET.Forms
 	public class PDFFieldAppearance : PDFObject
 	{
 		/// <summary>
-		/// The members that forward to WidgetAnnotation throw if it is null; only Actions checks
-		/// for null.
+		/// The members that forward to WidgetAnnotation throw if it is null; only Actions and Font
+		/// check for null.
 		/// </summary>
 		internal PDFWidgetAnnotation WidgetAnnotation;
 		internal bool formatText = false;
@@ -219,7 +219,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 			{
 				// Fonts are compared by reference, so assigning a new object equal to the old one
 				// still sets the flag.
-				if(WidgetAnnotation._Field is PDFTextBoxField && font != value)
+				if(WidgetAnnotation != null && WidgetAnnotation._Field is PDFTextBoxField && font != value)
 					overrideExistingAppearance = true;
 
 				font = value;
