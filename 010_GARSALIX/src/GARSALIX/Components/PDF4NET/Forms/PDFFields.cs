@@ -221,6 +221,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 		/// <returns>An <see cref="T:System.Collections.IEnumerator"/> object that can be used to iterate through the collection.</returns>
 		public System.Collections.IEnumerator GetEnumerator()
 		{
+			Reset();
 			return this;
 		}
 
@@ -403,16 +404,23 @@ namespace GARSALIX.Components.PDF4NET.Forms
 				field.Page = null;
 				field.ActivateFirstWidget();
 
-				// A field left with no widgets, or a radio list, is cut loose from every ancestor
-				// up to the root, and the root is then removed from the top-level list.
+				// A field left with no widgets, or a radio list, is cut loose from its ancestors up
+				// to the first one that still has other child fields; a fully emptied chain drops
+				// its root from the top-level list.
 				if ( field.ActiveWidgetIndex == -1 || field is PDFRadioButtonListField )
 				{
+					bool foundSubFields = false;
 					while ( field.Parent != null )
 					{	// Remove the reference to all parents, because they tell the code that the field has no kids.
 						field.Parent.SubFields.Remove( field );
 						PDFField temp = field;
 						field = field.Parent;
 						temp.Parent = null;
+						if ( field.ChildFieldCount > 0 )
+						{
+							foundSubFields = true;
+							break;
+						}
 					}
 
 					ArrayList fields;
@@ -424,7 +432,10 @@ namespace GARSALIX.Components.PDF4NET.Forms
 					{
 						fields = m_pdf.Fields.SubFields;
 					}
-					fields.Remove( field );
+					if ( !foundSubFields )
+					{
+						fields.Remove( field );
+					}
 					return;
 				}
 				
