@@ -212,7 +212,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 						{
 							flatField.Dictionary[key] = parent.Dictionary[key].pdf4net_symbol03();
 						}
-						else if (key == "/AA" || parent.Dictionary["/AA"] != null)
+						else if (key == "/AA")
 						{
 							PDFDictionary o_add_actions = flatField.Dictionary.pdf4net_symbol01("/AA", (PDFDictionary) null);
 							if (o_add_actions == null)
@@ -223,7 +223,10 @@ namespace GARSALIX.Components.PDF4NET.Forms
 							string[] aa_keys = new_add_actions.Keys;
 							foreach (string aa_key in aa_keys)
 							{
-								o_add_actions[aa_key] = new_add_actions[aa_key].pdf4net_symbol03();
+								if (o_add_actions[aa_key] == null)
+								{
+									o_add_actions[aa_key] = new_add_actions[aa_key].pdf4net_symbol03();
+								}
 							}
 							if (o_add_actions.Count > 0)
 							{
