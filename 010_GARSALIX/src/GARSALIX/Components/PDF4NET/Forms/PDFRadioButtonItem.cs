@@ -162,10 +162,10 @@ namespace GARSALIX.Components.PDF4NET.Forms
                     // The two arcs cover complementary halves, 45 to 225 degrees and 225 to 405
                     // degrees, split along the diagonal to give a lit half and a shaded half.
                     appearance.Canvas.DrawArc(pen1, borderWidth / 2 + marginLeft, borderWidth / 2 + marginBottom,
-                        appearance.Width - borderWidth - marginRight, appearance.Height - borderWidth - marginTop,
+                        appearance.Width - borderWidth - marginLeft - marginRight, appearance.Height - borderWidth - marginBottom - marginTop,
                         45, 180);
                     appearance.Canvas.DrawArc(pen2, borderWidth / 2 + marginLeft, borderWidth / 2 + marginBottom,
-                        appearance.Width - borderWidth - marginRight, appearance.Height - borderWidth - marginTop,
+                        appearance.Width - borderWidth - marginLeft - marginRight, appearance.Height - borderWidth - marginBottom - marginTop,
                         225, 180);
                 }
                 else
