@@ -83,7 +83,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 		/// <returns>An <see cref="T:System.Collections.IEnumerator"/> object that can be used to iterate through the collection.</returns>
 		public System.Collections.IEnumerator GetEnumerator()
 		{
-			return this;
+			return m_items.GetEnumerator();
 		}
 
 	
