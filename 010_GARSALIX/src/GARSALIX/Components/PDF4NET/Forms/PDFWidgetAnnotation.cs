@@ -954,7 +954,7 @@ using GARSALIX.Components.PDF4NET.Xml;
 						
 				tw.Append (">>\n");
 				string vs = rbField.Checked ? valueAppearanceState : "Off";
-				tw.AppendFormat("/AS /{0}\n", PDFFilters.EncodeName(vs));
+				tw.AppendFormat("/AS /{0}\n", vs);
 			}
 
 			if (border != null)
