@@ -175,8 +175,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Barcode.Symbologies
 			}
 
             // Width and Hegiht.
-			objRep.AppendFormat("/Width {0:0.#####}\n", width);
-			objRep.AppendFormat("/Height {0:0.#####}\n", height);
+			objRep.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/Width {0:0.#####}\n", width);
+			objRep.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/Height {0:0.#####}\n", height);
 
             // XSymWidth.
 			objRep.AppendFormat("/XSymWidth {0}\n", xSymWidth);
