@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace GARSALIX.Components.PDF4NET.Graphics.ColorSpaces
 {
@@ -125,9 +126,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics.ColorSpaces
         public override string ToString()
         {
             // Each component is written with at most six decimals and no trailing zeros, so 0.5
-            // gives "0.5" and 1 gives "1". The format uses the current culture, which may write a
-            // comma as the decimal separator.
-            return String.Format("{0:0.######} {1:0.######} {2:0.######} {3:0.######}", _C, _M, _Y, _K);
+            // gives "0.5" and 1 gives "1". The format uses the invariant culture, so the decimal
+            // separator is always a period.
+            return String.Format(CultureInfo.InvariantCulture, "{0:0.######} {1:0.######} {2:0.######} {3:0.######}", _C, _M, _Y, _K);
         }
 
         /// <summary>
