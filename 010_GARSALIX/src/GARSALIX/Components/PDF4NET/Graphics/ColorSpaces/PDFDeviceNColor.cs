@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 
 namespace GARSALIX.Components.PDF4NET.Graphics.ColorSpaces
@@ -70,7 +71,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.ColorSpaces
             {
                 // Up to six decimals with trailing zeros dropped and a space after each value, so
                 // 0.5 and 1 give "0.5 1 " before the operator.
-                builder.AppendFormat("{0:0.######} ", this.colorComponents[i]);
+                builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.######} ", this.colorComponents[i]);
             }
             // Same operands as the fill form; only the operator differs, uppercase for stroking.
             builder.Append("SCN");
@@ -86,7 +87,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.ColorSpaces
             StringBuilder builder = new StringBuilder();
             for (int i = 0; i < this.colorComponents.Length; i++)
             {
-                builder.AppendFormat("{0:0.######} ", this.colorComponents[i]);
+                builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.######} ", this.colorComponents[i]);
             }
             // Lowercase operator selects the nonstroking (fill) color.
             builder.Append("scn");
