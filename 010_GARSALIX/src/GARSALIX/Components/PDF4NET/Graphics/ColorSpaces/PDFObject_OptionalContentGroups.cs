@@ -261,7 +261,12 @@ namespace GARSALIX.Components.PDF4NET.Graphics.ColorSpaces
                 }
             }
 
-            // The default configuration is not saved here, even though /D below refers to it.
+            // The default configuration is saved here, since /D below refers to it.
+            if (OCDefaultConfig != null)
+            {
+                OCDefaultConfig.SaveObject(doc, pdfStream);
+            }
+
             if (AlOCConfigs != null)
             {
                 for (int i = 0; i < AlOCConfigs.Count; i++)
