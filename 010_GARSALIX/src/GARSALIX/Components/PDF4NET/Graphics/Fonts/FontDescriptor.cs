@@ -289,8 +289,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts
 			}
 			System.Text.StringBuilder builder = new System.Text.StringBuilder(128);
 			// Metrics use four decimals, so an ascent of 718 becomes 718.0000; the separator
-			// follows the current culture.
-			builder.AppendFormat("{0} 0 obj\n<<\n/Type /FontDescriptor\n/FontName /{1}\n/Flags {2}\n/FontBBox {3}\n/ItalicAngle {4:0.0000}\n/Ascent {5:0.0000}\n/Descent {6:0.0000}\n/Leading {7:0.0000}\n/CapHeight {8:0.0000}\n/XHeight {9:0.0000}\n/StemV {10:0.0000}\n/StemH {11:0.0000}\n/AvgWidth {12:0.0000}\n/MaxWidth {13:0.0000}\n/MissingWidth {14:0.0000}\n{15}{16}>>\nendobj\n", base.ObjectID, baseFont, flags, fontBBox, italicAngle, ascent, descent, leading, capHeight, xHeight, stemV, stemH, avgWidth, maxWidth, missingWidth, fontFileEntry, styleEntry);
+			// is always a period.
+			builder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "{0} 0 obj\n<<\n/Type /FontDescriptor\n/FontName /{1}\n/Flags {2}\n/FontBBox {3}\n/ItalicAngle {4:0.0000}\n/Ascent {5:0.0000}\n/Descent {6:0.0000}\n/Leading {7:0.0000}\n/CapHeight {8:0.0000}\n/XHeight {9:0.0000}\n/StemV {10:0.0000}\n/StemH {11:0.0000}\n/AvgWidth {12:0.0000}\n/MaxWidth {13:0.0000}\n/MissingWidth {14:0.0000}\n{15}{16}>>\nendobj\n", base.ObjectID, baseFont, flags, fontBBox, italicAngle, ascent, descent, leading, capHeight, xHeight, stemV, stemH, avgWidth, maxWidth, missingWidth, fontFileEntry, styleEntry);
 			return builder.ToString();
 		}
 
