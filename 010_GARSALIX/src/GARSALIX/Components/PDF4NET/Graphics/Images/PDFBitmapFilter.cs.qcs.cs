@@ -212,6 +212,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Images
             {
                 //create a TIFF-Stream in memory			
                 CreateTiffHeader(finalImageStream);
+                finalImageStream.Position = 0;
 
                 //load this bitmap to .NET image
                 thisBitmap = new Bitmap(finalImageStream);
