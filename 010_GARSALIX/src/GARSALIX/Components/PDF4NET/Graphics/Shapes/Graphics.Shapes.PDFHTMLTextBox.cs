@@ -601,7 +601,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Shapes
                             //calculate fitted text length
                             for (textPosition = 0; textPosition < notFittedText.Length; textPosition++)
                             { 
-                                prevWidth = GraphicUtility.GetStringWidth(Font, notFittedText.Substring(textPosition,1));
+                                prevWidth = GraphicUtility.GetStringWidth(fragment.Font, notFittedText.Substring(textPosition,1));
 
                                 // At least one character is always kept, so each pass makes
                                 // progress even when a single glyph is wider than the line.
@@ -827,6 +827,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Shapes
                     }
                     else
                     {
+                        jc = 0;
                         fines = "0 Tw";
                     }
                 }
