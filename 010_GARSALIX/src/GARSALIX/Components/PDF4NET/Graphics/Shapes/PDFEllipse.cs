@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -93,11 +94,11 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Shapes
 
 			// The path starts at the rightmost point, and four cubic curves go through the top,
 			// left and bottom before returning to it.
-			sb.AppendFormat ("{0:0.000} {1:0.000} m\n", centerX + radiusX, ownerCanvas.pdf4net_symbol00009() * centerY);
-			sb.AppendFormat ("{0:0.000} {1:0.000} {2:0.000} {3:0.000} {4:0.000} {5:0.000} c\n", centerX + radiusX, ownerCanvas.pdf4net_symbol00009() * (centerY + radiusY * kappa), centerX + radiusX * kappa, ownerCanvas.pdf4net_symbol00009() * (centerY + radiusY), centerX, ownerCanvas.pdf4net_symbol00009() * (centerY + radiusY));
-			sb.AppendFormat ("{0:0.000} {1:0.000} {2:0.000} {3:0.000} {4:0.000} {5:0.000} c\n", centerX - radiusX * kappa, ownerCanvas.pdf4net_symbol00009() * (centerY + radiusY), centerX - radiusX, ownerCanvas.pdf4net_symbol00009() * (centerY + radiusY * kappa), centerX - radiusX, ownerCanvas.pdf4net_symbol00009() * centerY);
-			sb.AppendFormat ("{0:0.000} {1:0.000} {2:0.000} {3:0.000} {4:0.000} {5:0.000} c\n", centerX - radiusX, ownerCanvas.pdf4net_symbol00009() * (centerY - radiusY * kappa), centerX - radiusX * kappa, ownerCanvas.pdf4net_symbol00009() * (centerY - radiusY), centerX, ownerCanvas.pdf4net_symbol00009() * (centerY - radiusY));
-			sb.AppendFormat ("{0:0.000} {1:0.000} {2:0.000} {3:0.000} {4:0.000} {5:0.000} c\n", centerX + radiusX * kappa, ownerCanvas.pdf4net_symbol00009() * (centerY - radiusY), centerX + radiusX, ownerCanvas.pdf4net_symbol00009() * (centerY - radiusY * kappa), centerX + radiusX, ownerCanvas.pdf4net_symbol00009() * centerY);
+			sb.AppendFormat (CultureInfo.InvariantCulture, "{0:0.000} {1:0.000} m\n", centerX + radiusX, ownerCanvas.pdf4net_symbol00009() * centerY);
+			sb.AppendFormat (CultureInfo.InvariantCulture, "{0:0.000} {1:0.000} {2:0.000} {3:0.000} {4:0.000} {5:0.000} c\n", centerX + radiusX, ownerCanvas.pdf4net_symbol00009() * (centerY + radiusY * kappa), centerX + radiusX * kappa, ownerCanvas.pdf4net_symbol00009() * (centerY + radiusY), centerX, ownerCanvas.pdf4net_symbol00009() * (centerY + radiusY));
+			sb.AppendFormat (CultureInfo.InvariantCulture, "{0:0.000} {1:0.000} {2:0.000} {3:0.000} {4:0.000} {5:0.000} c\n", centerX - radiusX * kappa, ownerCanvas.pdf4net_symbol00009() * (centerY + radiusY), centerX - radiusX, ownerCanvas.pdf4net_symbol00009() * (centerY + radiusY * kappa), centerX - radiusX, ownerCanvas.pdf4net_symbol00009() * centerY);
+			sb.AppendFormat (CultureInfo.InvariantCulture, "{0:0.000} {1:0.000} {2:0.000} {3:0.000} {4:0.000} {5:0.000} c\n", centerX - radiusX, ownerCanvas.pdf4net_symbol00009() * (centerY - radiusY * kappa), centerX - radiusX * kappa, ownerCanvas.pdf4net_symbol00009() * (centerY - radiusY), centerX, ownerCanvas.pdf4net_symbol00009() * (centerY - radiusY));
+			sb.AppendFormat (CultureInfo.InvariantCulture, "{0:0.000} {1:0.000} {2:0.000} {3:0.000} {4:0.000} {5:0.000} c\n", centerX + radiusX * kappa, ownerCanvas.pdf4net_symbol00009() * (centerY - radiusY), centerX + radiusX, ownerCanvas.pdf4net_symbol00009() * (centerY - radiusY * kappa), centerX + radiusX, ownerCanvas.pdf4net_symbol00009() * centerY);
 
 			sb.AppendFormat ("{0}\n", paintOperator);
 			
