@@ -22,7 +22,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Shapes
         /// </summary>
         public PDFPolyPolygon()
         {
-            // Left null by this constructor; painting then fails when it reads _points.Length, so
+            // Left null by this constructor; painting then draws nothing, so
             // points must be supplied elsewhere.
             pointsCount = 0;
             _points = null;
@@ -133,9 +133,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Shapes
             // f/f* and B/B*.
             string header = (fillMode == FillMode.NonZeroWinding) ? String.Empty : "*";
 
-            // Nothing is drawn with neither pen nor brush, and no graphics state is written
-            // either.
-            if (Pen == null && Brush == null)
+            // Nothing is drawn with neither pen nor brush or without points, and no graphics
+            // state is written either.
+            if ((Pen == null && Brush == null) || _points == null)
                 return;
 
             // Pen only strokes with S; brush only fills; both fill and stroke with B. Stroke
