@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -144,9 +145,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Shapes
             StringBuilder objRep = new StringBuilder(64);
             // Each coordinate is converted into PDF units and then scaled. For example, ScaleX 2
             // and a converted X of 10 write "20 ... m".
-            objRep.AppendFormat("{0:0.####} {1:0.####} m\n", ownerCanvas.ScaleX * ownerCanvas.MeasurementUnit.ToPDFUnitX(pointsList[0].X), ownerCanvas.ScaleY * ownerCanvas.MeasurementUnit.ToPDFUnitY(pointsList[0].Y));
+            objRep.AppendFormat(CultureInfo.InvariantCulture, "{0:0.####} {1:0.####} m\n", ownerCanvas.ScaleX * ownerCanvas.MeasurementUnit.ToPDFUnitX(pointsList[0].X), ownerCanvas.ScaleY * ownerCanvas.MeasurementUnit.ToPDFUnitY(pointsList[0].Y));
             for (int i = 1; i < pointsCount; i++)
-                objRep.AppendFormat("{0:0.####} {1:0.####} l\n", ownerCanvas.ScaleX * ownerCanvas.MeasurementUnit.ToPDFUnitX(pointsList[i].X), ownerCanvas.ScaleY * ownerCanvas.MeasurementUnit.ToPDFUnitY(pointsList[i].Y));
+                objRep.AppendFormat(CultureInfo.InvariantCulture, "{0:0.####} {1:0.####} l\n", ownerCanvas.ScaleX * ownerCanvas.MeasurementUnit.ToPDFUnitX(pointsList[i].X), ownerCanvas.ScaleY * ownerCanvas.MeasurementUnit.ToPDFUnitY(pointsList[i].Y));
 
             // "h" closes the path back to the first vertex, so the closing edge is never listed as
             // a point.
