@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Drawing;
 using System.Text;
+using System.Globalization;
 
 namespace GARSALIX.Components.PDF4NET.Graphics.Shapes
 {
@@ -117,13 +118,13 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Shapes
 				// and takes Height*cos from Y, so the lower corner at the origin lands where it
 				// should. At 90 degrees sin is 1 and cos is 0, so tx moves by one Height and ty
 				// stays at Top.
-				pdfCode.AppendFormat("q\n{0:0.####} {1:0.####} {2:0.####} {3:0.####} {4:0.####} {5:0.####} cm\n",   
+				pdfCode.AppendFormat(CultureInfo.InvariantCulture, "q\n{0:0.####} {1:0.####} {2:0.####} {3:0.####} {4:0.####} {5:0.####} cm\n",   
 					cosOrient, sinOrient, -sinOrient, cosOrient, ownerCanvas.XSign() * ownerCanvas.Unit.ToPDFUnitX(Left + ownerCanvas.XSign() * Height * sinOrient),
 					ownerCanvas.YSign() * ownerCanvas.Unit.ToPDFUnitY(Top - ownerCanvas.YSign() * Height * cosOrient)
 				);
 			}
 
-			pdfCode.AppendFormat("{0:0.####} {1:0.####} {2:0.####} {3:0.####} re\n{4}\n",
+			pdfCode.AppendFormat(CultureInfo.InvariantCulture, "{0:0.####} {1:0.####} {2:0.####} {3:0.####} re\n{4}\n",
 				ownerCanvas.XSign() * ownerCanvas.Unit.ToPDFUnitX(left),
 				ownerCanvas.YSign() * ownerCanvas.Unit.ToPDFUnitY(top),
 				ownerCanvas.Unit.ToPDFUnitX(Width),
