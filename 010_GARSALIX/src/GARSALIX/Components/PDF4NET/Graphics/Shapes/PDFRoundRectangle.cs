@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Drawing;
 using System.Text;
+using System.Globalization;
 
 namespace GARSALIX.Components.PDF4NET.Graphics.Shapes
 {
@@ -140,7 +141,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Shapes
 
 				left = 0; top = 0;
 			
-				pdfCode.AppendFormat("q\n{0:0.####} {1:0.####} {2:0.####} {3:0.####} {4:0.####} {5:0.####} cm\n",   
+				pdfCode.AppendFormat(CultureInfo.InvariantCulture, "q\n{0:0.####} {1:0.####} {2:0.####} {3:0.####} {4:0.####} {5:0.####} cm\n",   
 					cosOrient, sinOrient, -sinOrient, cosOrient, ownerCanvas.XSign() * ownerCanvas.Unit.ToPDFUnitX(Left),
 					ownerCanvas.YSign() * ownerCanvas.Unit.ToPDFUnitY(Top)
 				);
@@ -148,46 +149,46 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Shapes
 
 			// The path starts half an ellipse width in from the left on the top edge and runs
 			// along that edge.
-			pdfCode.AppendFormat("{0:0.####} {1:0.####} m {2:0.####} {3:0.####} l\n",
+			pdfCode.AppendFormat(CultureInfo.InvariantCulture, "{0:0.####} {1:0.####} m {2:0.####} {3:0.####} l\n",
 				left + ellipseWidth/2, top,
 				left + width - ellipseWidth/2, top
 			);
 
 			// Each y operator uses the outer corner as its control point, which curves through the
 			// corner to the next edge.
-			pdfCode.AppendFormat ("{0:0.####} {1:0.####} {2:0.####} {3:0.####} y\n",
+			pdfCode.AppendFormat (CultureInfo.InvariantCulture, "{0:0.####} {1:0.####} {2:0.####} {3:0.####} y\n",
 				left + width, top,
 				left + width, top + ellipseHeight/2
 			);
 
 			// This format has only two placeholders, so the extra two arguments are ignored and
 			// one l is written.
-			pdfCode.AppendFormat ("{0:0.####} {1:0.####} l\n",
+			pdfCode.AppendFormat (CultureInfo.InvariantCulture, "{0:0.####} {1:0.####} l\n",
 				left + width, top + height - ellipseHeight/2,
 				left + width, top + height - ellipseHeight/2
 			);
 
-			pdfCode.AppendFormat ("{0:0.####} {1:0.####} {2:0.####} {3:0.####} y\n",
+			pdfCode.AppendFormat (CultureInfo.InvariantCulture, "{0:0.####} {1:0.####} {2:0.####} {3:0.####} y\n",
 				left + width, top + height,
 				left + width - ellipseWidth/2, top + height
 			);
 
-			pdfCode.AppendFormat ("{0:0.####} {1:0.####} l\n",
+			pdfCode.AppendFormat (CultureInfo.InvariantCulture, "{0:0.####} {1:0.####} l\n",
 				left + ellipseWidth/2, top + height, 
 				left + ellipseWidth/2, top + height
 			);
 
-			pdfCode.AppendFormat ("{0:0.####} {1:0.####} {2:0.####} {3:0.####} y\n",
+			pdfCode.AppendFormat (CultureInfo.InvariantCulture, "{0:0.####} {1:0.####} {2:0.####} {3:0.####} y\n",
 				left, top + height,
 				left, top + height - ellipseHeight/2
 			);
 
-			pdfCode.AppendFormat ("{0:0.####} {1:0.####} l\n",
+			pdfCode.AppendFormat (CultureInfo.InvariantCulture, "{0:0.####} {1:0.####} l\n",
 				left, top + ellipseHeight/2,
 				left, top + ellipseHeight/2
 			);
 
-			pdfCode.AppendFormat ("{0:0.####} {1:0.####} {2:0.####} {3:0.####} y\n",
+			pdfCode.AppendFormat (CultureInfo.InvariantCulture, "{0:0.####} {1:0.####} {2:0.####} {3:0.####} y\n",
 				left, top,
 				left + ellipseWidth/2, top
 			);
