@@ -441,20 +441,40 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Shapes
 				return textToFit.Length;
 			}
 			int index = 0;
+			string prepared = textToFit.Replace("\t","    ").Replace("\r\n","\r").Replace("\n","\r");
 			for(int i = 0 ; i < lineCount ; i++)
 			{
 				StringElement str = (StringElement)strArray[i] ;
 				string s= str.text;
-				// Each line is located in the original text after the previous match, because
-				// wrapping replaced tabs and line endings and trimmed leading spaces, so offsets
-				// do not line up with the source.
-				index = textToFit.IndexOf(s.Trim(new char[]{'\r','\n'}),index);
+				// Each line is located in the text prepared as for wrapping, after the previous
+				// match; wrapping replaced tabs and line endings, so the offset is mapped back to
+				// the source at the end.
+				index = prepared.IndexOf(s.Trim(new char[]{'\r','\n'}),index);
 				// The end index advances by the wrapped line's length including its CR, so the
 				// result is a character count, not a line count.
 				index += s.Length ;				
 			}
-			return index;
+			return ToSourceLength(textToFit, index);
 
+		}
+
+		/// <summary>
+		/// Maps a length in the prepared text (tabs as four spaces, line endings as CR) to a length in the source text.
+		/// </summary>
+		private static int ToSourceLength(string source, int preparedLength)
+		{
+			int i = 0;
+			int n = 0;
+			while(i < source.Length && n < preparedLength)
+			{
+				n += source[i] == '\t' ? 4 : 1;
+				if(source[i] == '\r' && i + 1 < source.Length && source[i + 1] == '\n')
+				{
+					i++;
+				}
+				i++;
+			}
+			return i;
 		}
 
 		/// <summary>
@@ -1014,6 +1034,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Shapes
 					}
 					Pen= new PDFPen(Brush.Color, w);
 					this.InitDrawSubPath(stream);
+					offsetY = 0;
 					for(int i = 0; i < arrayLength ;i++)
 					{
 						StringElement strElement = (StringElement)strArray[i];
@@ -1083,7 +1104,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Shapes
 						float pathLength=0;
 						// When word spacing was applied the rule spans the full box width, since
 						// justified lines fill it.
-						if(wordSpacing==0)
+						bool spacedLine = !(font is CJKFont) && ((this.Align & TextAlign.Justified) == TextAlign.Justified) && strElement.CountWhiteSpace() != 0 && !strElement.isLineEnd;
+						if(!spacedLine)
 						{
 							pathLength=Font.MeasurePDFUnitString(strElement.text);
 						}
