@@ -811,9 +811,9 @@ namespace GARSALIX.Components.PDF4NET
                 if (formXObjectData.RawMatrix != "")
                 {
                     float[] rawMatrixValues = PDFContentParser.ParseNumbers(System.Text.Encoding.ASCII.GetBytes(formXObjectData.RawMatrix));
-                    // With a raw matrix, its fourth number (the d component) replaces the box
-                    // height. For "1 0 0 -1 50 100" that gives -1.
-                    height = rawMatrixValues[3];
+                    // With a raw matrix, its sixth number (the f component) replaces the box
+                    // height. For "1 0 0 -1 50 100" that gives 100.
+                    height = rawMatrixValues[5];
                 }
                 
                 // Moves the origin up by the height, so the top-left origin and the downward y
@@ -1148,9 +1148,9 @@ namespace GARSALIX.Components.PDF4NET
                 if (isOverprint && isFill)
                     this.SetOverprint(true);
                 else if (isOverprint)
-                    SetFillLineOverprint(isOverprint, false);
+                    SetFillLineOverprint(false, isOverprint);
                 else
-                    SetFillLineOverprint(false, isFill);
+                    SetFillLineOverprint(isFill, false);
             }
             // Appends at the end of the list. Only AddOffsetToOrigin inserts elsewhere.
             this.SetGraphic(graphics.Count, graphic);
@@ -2134,7 +2134,7 @@ namespace GARSALIX.Components.PDF4NET
 
         public void DrawChord(PDFBrush brush, float left, float top, float width, float startAngle, float sweepAngle)
         {
-            PDFChord chord = new PDFChord(null, brush, top, left, width, width, startAngle, sweepAngle);
+            PDFChord chord = new PDFChord(null, brush, left, top, width, width, startAngle, sweepAngle);
             SetGraphic(chord);
         }
 
