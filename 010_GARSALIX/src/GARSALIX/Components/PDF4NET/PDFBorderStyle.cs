@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using System.Globalization;
 using GARSALIX.Components.PDF4NET.Graphics;
 using GARSALIX.Components.PDF4NET.PDFFile;
 
@@ -82,7 +83,7 @@ namespace GARSALIX.Components.PDF4NET
 			// A width of -1 marks the width as unset, so the /W key is omitted and the viewer
 			// falls back to its default width.
 			if (width!=-1f)
-				sl.AppendFormat("/W {0:0.000}\n",width);			
+				sl.AppendFormat(CultureInfo.InvariantCulture,"/W {0:0.000}\n",width);			
 			// An empty style name or dash string means the key is left out of the dictionary, so
 			// only values that were set are written.
 			if (border!="")
@@ -114,7 +115,7 @@ namespace GARSALIX.Components.PDF4NET
 
 
 			if (width!=-1f)
-				sl.AppendFormat("/W {0:0.####}\n",width);			
+				sl.AppendFormat(CultureInfo.InvariantCulture,"/W {0:0.####}\n",width);			
 			if (border!="")
 				sl.AppendFormat("/S {0}\n",border);
 			if (dash != "")
