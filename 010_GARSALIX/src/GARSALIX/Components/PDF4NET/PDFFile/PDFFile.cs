@@ -53,12 +53,11 @@ namespace GARSALIX.Components.PDF4NET.PDFFile
         {
             get
             {
-                // Counts only the direct /Kids of the root pages node, so a file with nested page
-                // tree nodes reports the number of top-level children, not leaf pages. Throws if
-                // the catalog has no /Pages.
+                // Reads /Count of the root pages node, which is the number of leaf pages in the
+                // whole page tree. Throws if the catalog has no /Pages.
                 PDFDictionary rootDict = parser.DocumentCatalog.Dictionary.GetObjectFromDictionary("/Pages", (PDFDictionary)null);
                 PDFArray pagesArray = rootDict.GetObjectFromDictionary("/Kids", (PDFArray)null);
-                int pageCount = pagesArray != null ? pagesArray.Length : 0;
+                int pageCount = rootDict.GetObjectFromDictionary("/Count", 0);
                 return pageCount;
             }
         }
@@ -276,11 +275,11 @@ namespace GARSALIX.Components.PDF4NET.PDFFile
         /// <returns>Extracted page content and resources.</returns>
         public PDFImportedContent ExtractPageContent(int pageNumber, bool removeUnusedResources)
         {
-            // Same bound as PagesCount: pageNumber is zero based and limited to the direct /Kids
+            // Same bound as PagesCount: pageNumber is zero based and limited to the /Count
             // of the root pages node.
             PDFDictionary rootDict = parser.DocumentCatalog.Dictionary.GetObjectFromDictionary("/Pages", (PDFDictionary)null);
             PDFArray pagesArray = rootDict.GetObjectFromDictionary("/Kids", (PDFArray)null);
-            int pageCount = pagesArray != null ? pagesArray.Length : 0;
+            int pageCount = rootDict.GetObjectFromDictionary("/Count", 0);
             if (pageNumber < 0 || pageNumber >= pageCount)
             {
                 throw new ArgumentOutOfRangeException("pageNumber", "pageNumber cannot be less than zero or greater than number of pages in the file.");
@@ -580,7 +579,7 @@ namespace GARSALIX.Components.PDF4NET.PDFFile
 		{
 			PDFDictionary rootDict = parser.DocumentCatalog.Dictionary.GetObjectFromDictionary("/Pages", (PDFDictionary)null);
 			PDFArray pagesArray = rootDict.GetObjectFromDictionary("/Kids", (PDFArray)null);
-			int pageCount = pagesArray != null ? pagesArray.Length : 0;
+			int pageCount = rootDict.GetObjectFromDictionary("/Count", 0);
 			if (pageNumber < 0 || pageNumber >= pageCount)
 			{
 				throw new ArgumentOutOfRangeException("pageNumber", "pageNumber cannot be less than zero or greater than number of pages in the file.");
@@ -1040,7 +1039,7 @@ namespace GARSALIX.Components.PDF4NET.PDFFile
         {
             PDFDictionary rootDict = parser.DocumentCatalog.Dictionary.GetObjectFromDictionary("/Pages", (PDFDictionary)null);
             PDFArray pagesArray = rootDict.GetObjectFromDictionary("/Kids", (PDFArray)null);
-            int pageCount = pagesArray != null ? pagesArray.Length : 0;
+            int pageCount = rootDict.GetObjectFromDictionary("/Count", 0);
             if (pageNumber < 0 || pageNumber >= pageCount)
             {
                 throw new ArgumentOutOfRangeException("pageNumber", "pageNumber cannot be less than zero or greater than number of pages in the file.");
