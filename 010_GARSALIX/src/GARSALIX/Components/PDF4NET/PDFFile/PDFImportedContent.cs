@@ -49,9 +49,9 @@ namespace GARSALIX.Components.PDF4NET.PDFFile
             // get content object or array
             PDFArray contents = null;
             PDFCosObject content = pageObject.GetCosObject("/Contents", null);
-            if (content == null)
+            if (content == null || content is PDFArray)
             {
-                contents = pageObject.GetCosObject("/Contents", null) as PDFArray;
+                contents = content as PDFArray;
                 if (contents == null)
                 {
                     contents = new PDFArray();
@@ -68,6 +68,7 @@ namespace GARSALIX.Components.PDF4NET.PDFFile
             PDFArray cropBox = pageObject.GetCosObject("/CropBox", null) as PDFArray;
             // When there is no CropBox, it falls back to the MediaBox, as PDF defines it.
             if (cropBox == null) cropBox = mediaBox;
+            cropBox = new PDFArray(new double[] { cropBox.GetDouble(0), cropBox.GetDouble(1), cropBox.GetDouble(2), cropBox.GetDouble(3) });
 
             PDFCosObject contentStream = null;
             // flatten content into 1 object  
