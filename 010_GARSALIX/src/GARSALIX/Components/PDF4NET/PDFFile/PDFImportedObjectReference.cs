@@ -51,9 +51,8 @@ namespace GARSALIX.Components.PDF4NET.PDFFile
             // set when it is referenced.
             base.WriteObjectToStream(pdfStream, ref objectIndex);
             StringBuilder sb = new StringBuilder();
-            // When _PDFObject is null, this line throws even though the earlier null check skipped
-            // the write.
-            sb.AppendFormat("{0} 0 obj\n<<\n/C {1} 0 R\n>>\nendobj\n", objectID, _PDFObject.ObjectID);
+            // When _PDFObject is null, the reference is written as a null object.
+            sb.AppendFormat("{0} 0 obj\n<<\n/C {1}\n>>\nendobj\n", objectID, _PDFObject != null ? _PDFObject.ObjectID + " 0 R" : "null");
             
             writeStringToStream(pdfStream, sb.ToString());
         }
@@ -124,9 +123,9 @@ namespace GARSALIX.Components.PDF4NET.PDFFile
             }
             base.SaveObject(doc, pdfStream);
             StringBuilder sb = new StringBuilder();
-            sb.AppendFormat("{0} 0 obj\n<<\n/C {1} 0 R\n>>\nendobj\n", objectID, _PDFObject.ObjectID);
-            // The recorded value is the byte length of the written object, end minus start, not
-            // its starting offset.
+            sb.AppendFormat("{0} 0 obj\n<<\n/C {1}\n>>\nendobj\n", objectID, _PDFObject != null ? _PDFObject.ObjectID + " 0 R" : "null");
+            // The recorded value is the byte length of the written object, end minus start, as in
+            // every other SaveObject of this object model.
             long start = pdfStream.Position;
             WriteObjectToStream(pdfStream, sb);
             long end = pdfStream.Position;
