@@ -11,7 +11,7 @@ namespace GARSALIX.Components.PDF4NET.PDFFile
     internal class PDFMovieDictionary : GARSALIX.Components.PDF4NET.PDFFile.PDFImportedObject
     {
         string fileName = "";
-        string aspect;
+        string aspect = "";
         int rotate = -1;
 
         public PDFMovieDictionary()
