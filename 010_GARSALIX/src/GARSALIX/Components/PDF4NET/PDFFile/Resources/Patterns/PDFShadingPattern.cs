@@ -256,8 +256,15 @@ namespace GARSALIX.Components.PDF4NET.PDFFile.Resources.Patterns
                 outputString.AppendFormat("/ExtGState {0} 0 R\n", ((PDFImportedObject)extGState).ObjectID);
             if (filter != "")
                 outputString.AppendFormat("/Filter {0}\n", this.filter);
+            byte[] decStream = null;
             if (this.stream != null)
-                outputString.AppendFormat("/Length {0}\n", this.stream.Length);
+            {
+                // The generation passed here must stay 0 to match the "0 obj" header, because
+                // standard PDF encryption derives the key from both the object number and the
+                // generation.
+                decStream = StreamEncryptor.EncryptData(document.SecurityManager, objectID, 0, this.stream);
+                outputString.AppendFormat("/Length {0}\n", decStream.Length);
+            }
             else if (patternType == 1)
                 outputString.Append("/Length 0\n");
             outputString.Append(">>\n");
@@ -269,10 +276,6 @@ namespace GARSALIX.Components.PDF4NET.PDFFile.Resources.Patterns
             {
                 writeStringToStream(stream, "stream\n");
 
-                // The generation passed here must stay 0 to match the "0 obj" header, because
-                // standard PDF encryption derives the key from both the object number and the
-                // generation.
-                byte[] decStream = StreamEncryptor.EncryptData(document.SecurityManager, objectID, 0, this.stream);
                 stream.Write(decStream, 0, decStream.Length);
 
                 // The newline before endstream is not counted in /Length, which covers only the
