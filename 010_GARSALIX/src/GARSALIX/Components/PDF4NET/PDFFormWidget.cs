@@ -1039,7 +1039,7 @@ namespace GARSALIX.Components.PDF4NET
 				// the field's width is used instead.
 				float ty =  (nMaxY-nMinY-nFSize)/2; 
 
-				if(page.Rotate == 90 || page.Rotate == -90)
+				if(page.Rotate == 90 || page.Rotate == -90 || page.Rotate == 270)
 				{
 					ty = (nMaxX - nMinX - nFSize)/2;
 				}
@@ -1095,7 +1095,7 @@ namespace GARSALIX.Components.PDF4NET
 				// than two normal states exist and the down and rollover dictionaries have no
 				// multiple states of their own.
 				m_AP.NAppearanceStream = null;
-				if(m_AP.NStreamsList.Count < 2)
+				if(m_AP.NStreamsList == null || m_AP.NStreamsList.Count < 2)
 				{
 					bool hasNApprearenceStreams = true;
 					if(m_AP.DStreamsList != null && m_AP.DStreamsList.Count > 1)
@@ -1109,6 +1109,10 @@ namespace GARSALIX.Components.PDF4NET
 
 					if(hasNApprearenceStreams)
 					{
+						if(m_AP.NStreamsList == null)
+						{
+							m_AP.NStreamsList = new ArrayList();
+						}
 						setBackground(m_AP.NStreamsList, colorBorder, BGcolor, nLineWidth);
 					}
 				}
@@ -1119,7 +1123,7 @@ namespace GARSALIX.Components.PDF4NET
 				{
 					// The checked state takes the name of the last non-/Off state, and /V gets the
 					// same name.
-					for(int i=0; i < m_AP.NStreamsList.Count; i++)
+					for(int i=0; m_AP.NStreamsList != null && i < m_AP.NStreamsList.Count; i++)
 					{
 						FormXObject form = (FormXObject)m_AP.NStreamsList[i];
 						if(form.Name != "/Off")
@@ -1463,8 +1467,8 @@ namespace GARSALIX.Components.PDF4NET
 		/// <summary>
 		/// Fits the first normal state to the Rect and adds a new /Off state. The off state is the
 		/// background and border. The on state adds a cross drawn inside a margin of twice the line
-		/// width, and its original content is kept when neither colour is set. At least one normal
-		/// state must already exist.
+		/// width, and its original content is kept when neither colour is set. When no normal state
+		/// exists, an unnamed on state is created first.
 		/// </summary>
 		private void setBackground(ArrayList statesStream, PDFColor colorBorder, PDFColor BGcolor, float nLineWidth)
 		{
@@ -1480,6 +1484,12 @@ namespace GARSALIX.Components.PDF4NET
 			ResourceDictionary resourceOn = new ResourceDictionary();
 			resourceOn.ProcSet = "[/PDF /Text]";
 
+			if(statesStream.Count == 0)
+			{
+				FormXObject formWithOptionName = new FormXObject();
+				formWithOptionName.Subtype = "/Form";
+				statesStream.Add(formWithOptionName);
+			}
 			FormXObject on = (FormXObject)statesStream[0];
 			on.Resources = resourceOn;
 			on.Matrix = "[1 0 0 1 0 0]";
@@ -1660,7 +1670,7 @@ namespace GARSALIX.Components.PDF4NET
 			}
 
 			PDFImportedPage page = (PDFImportedPage)m_page;
-			if(page.Rotate == 90 || page.Rotate == -90 || ((m_MK != null) && (m_MK.Rotation == 90)))
+			if(page.Rotate == 90 || page.Rotate == -90 || page.Rotate == 270 || ((m_MK != null) && (m_MK.Rotation == 90)))
 			{
 				float t = nWidth;
 				nWidth = nHeight;
@@ -1704,10 +1714,9 @@ namespace GARSALIX.Components.PDF4NET
 			}
 			else
 			{
-				// The height is measured before the size is set, so it reflects whatever size the
-				// font was built with.
-				fontHeightInRect = FontMetrics.FontHeight(dFont);
+				// The height is measured after the size from /DA is set.
 				dFont.Size = nTextSize;
+				fontHeightInRect = FontMetrics.FontHeight(dFont);
 			}
 
 			outFont = dFont;
