@@ -113,7 +113,15 @@ namespace GARSALIX.Components.PDF4NET
 
         public IEnumerator GetEnumerator()
         {
-            return this;
+            return EnumeratePages();
+        }
+
+        private IEnumerator EnumeratePages()
+        {
+            for (int i = 0; i < mPages.Count; i++)
+            {
+                yield return mPages[i];
+            }
         }
 
         /// <summary>
