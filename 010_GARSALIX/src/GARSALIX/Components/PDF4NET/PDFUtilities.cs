@@ -452,7 +452,7 @@ namespace GARSALIX.Components.PDF4NET
                     for (int j = 1; j < width; j++)
                     {
                         if (numComps == 1)
-                            newData[i * width + j] = (byte)(data[i * width + j]);
+                            newData[i * width + j] = (byte)((data[i * width + j] + newData[i * width + j - 1]) & 0xFF);
                         if (numComps > 1)
                             newData[i * width * numComps + numComps * j] = (byte)((data[i * width * numComps + numComps * j] + newData[i * width * numComps + numComps * (j - 1)]) & 0xFF);
                         if (numComps >= 3)
@@ -608,6 +608,7 @@ namespace GARSALIX.Components.PDF4NET
                     for (int i = 0; i < nop; i++)
                     {
                         predictor = data[i * numput];
+                        if (predictor != 0) ov = System.Math.Min(ov + width, newData.Length);
                         int op = 0;
                         for (int j = 1; j < numput; j++)
                         {
@@ -712,19 +713,19 @@ namespace GARSALIX.Components.PDF4NET
                                     }
                                 case 3:
                                     {
-                                        byte left = j > 0 ? ByteAt(newData, i * resx + j - numComps) : (byte)0;
+                                        byte left = j >= numComps ? ByteAt(newData, i * resx + j - numComps) : (byte)0;
                                         byte up = i > 0 ? newData[(i - 1) * resx + j] : (byte)0;
                                         short pr = data[i * numput + j + 1];
                                         int va;
-                                        // "Average" uses floor((left + up) / 2) only when both
-                                        // neighbours exist. Otherwise the raw byte is kept.
+                                        // "Average" uses floor((left + up) / 2), where a missing
+                                        // neighbour counts as 0.
                                         if (j > 0 && i > 0)
                                         {
                                             va = pr + (int)((left + up) / 2.0);
                                         }
                                         else
                                         {
-                                            va = pr;
+                                            va = pr + (left + up) / 2;
                                         }
                                         byte fr = (byte)(va & 0xff);
                                         newData[i * resx + j] = fr;
@@ -735,7 +736,7 @@ namespace GARSALIX.Components.PDF4NET
                                         byte left = 0;
                                         byte up = 0;
                                         byte corner = 0;
-                                        if (j > 0)
+                                        if (j >= numComps)
                                         {
                                             left = ByteAt(newData, i * resx + j - numComps);
                                         }
@@ -743,7 +744,7 @@ namespace GARSALIX.Components.PDF4NET
                                         {
                                             up = newData[(i - 1) * resx + j];
                                         }
-                                        if (j > 0 && i > 0)
+                                        if (j >= numComps && i > 0)
                                         {
                                             int opa = (i - 1) * resx + j - numComps;
                                             if (opa >= 0)
