@@ -239,7 +239,7 @@ namespace GARSALIX.Components.PDF4NET.Text
             run.PDFBounds.URY = run.Glyphs[0].PDFBounds.URY;
             width = 0;
             // vertical
-            if (angle == System.Math.PI / 2 || angle == (3 * System.Math.PI / 2))
+            if ((float)System.Math.Abs(System.Math.Sin(angle)) == 1f)
             {
                 width = run.Glyphs[length - 1].PDFBounds.Width +
                     (double)System.Math.Abs(run.Glyphs[length - 1].PDFBounds.LLY - run.Glyphs[0].PDFBounds.LLY);
