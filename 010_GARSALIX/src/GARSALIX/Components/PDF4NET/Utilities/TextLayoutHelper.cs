@@ -787,7 +787,7 @@ namespace GARSALIX.Components.PDF4NET.Utilities
 							}
 							else
 							{
-								firstBaseline = offset + (rowHeight + options.LineSpacing);
+								firstBaseline = offset + ((i + 1 < rows.Count ? rows[i + 1].MaxHeightFont.Height : rowHeight) + options.LineSpacing);
 								i = -1;
 							}
 							break;
@@ -804,7 +804,7 @@ namespace GARSALIX.Components.PDF4NET.Utilities
 							}
 							else
 							{
-								firstBaseline = offset + (rowHeight + options.LineSpacing);
+								firstBaseline = offset + ((i + 1 < rows.Count ? rows[i + 1].MaxHeightFont.Height : rowHeight) + options.LineSpacing);
 								i = -1;
 							}
 							break;
