@@ -70,9 +70,18 @@ namespace GARSALIX.Components.PDF4NET
                         {
                             break;
                         }
-                        // Only the multi-byte path calls reader.ReadByte, which throws at end of
-                        // stream instead of returning false.
-                        currentByte = reader.ReadByte();
+                        // End of stream after the last whole byte makes the method return false,
+                        // but the value just read is still valid.
+                        int next = reader.BaseStream.ReadByte();
+                        if (next >= 0)
+                        {
+                            currentByte = (byte)next;
+                        }
+                        else
+                        {
+                            bitsLeft = 0;
+                            ok = false;
+                        }
                         break;
                     }
                     else
