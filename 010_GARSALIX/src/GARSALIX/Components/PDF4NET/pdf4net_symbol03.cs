@@ -133,7 +133,7 @@ namespace GARSALIX.Components.PDF4NET
             }
             if (style == PDFNumberingStyle.LowerCaseRoman)
             {
-                result = result.ToLower();
+                result = result.ToLowerInvariant();
             }
             return (result);
         }
@@ -219,8 +219,8 @@ namespace GARSALIX.Components.PDF4NET
                 date = DateTime.Now;
             }
             // PDF date form D:YYYYMMDDHHmmSS followed by an offset in the form +HH'mm'. The date
-            // part here is formatted with the current culture.
-            string result = "D:" + date.ToString("yyyyMMddHHmmss");
+            // part here is formatted with the invariant culture.
+            string result = "D:" + date.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture);
             TimeSpan offset = TimeZone.CurrentTimeZone.GetUtcOffset(date);
             string sign = (offset.Ticks < 0) ? "-" : "+";
             int hours = (offset.Hours < 0) ? -offset.Hours : offset.Hours;
@@ -273,7 +273,7 @@ namespace GARSALIX.Components.PDF4NET
                 {
                     // Only the full 14-digit form is accepted. A shorter date such as YYYYMMDD
                     // throws here, and the catch turns it into MinValue.
-                    result = DateTime.ParseExact(text, "yyyyMMddHHmmss", null);
+                    result = DateTime.ParseExact(text, "yyyyMMddHHmmss", CultureInfo.InvariantCulture);
 
                     int hours = sign * int.Parse(zone.Substring(0, 2));
 
