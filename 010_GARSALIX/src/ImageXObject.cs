@@ -222,6 +222,9 @@ class ImageXObject : GARSALIX.Components.PDF4NET.PDFFile.PDFImportedObject
     {
         // Dependent objects are decremented before this object's own count is handled by the base
         // class.
+        if (colorSpace != null && colorSpace.Type != "/DeviceGray" && colorSpace.Type != "/DeviceRGB" && colorSpace.Type != "/DeviceCMYK")
+            colorSpace.DecrementReferenceCount(ref referenceCount);
+
         if (decodeParms != null && !decodeParms.IsEmpty())
             decodeParms.DecrementReferenceCount(ref referenceCount);
 
@@ -467,7 +470,7 @@ class ImageXObject : GARSALIX.Components.PDF4NET.PDFFile.PDFImportedObject
             count += colorSpace.CountReferences(guid);
         }
 
-        if (decodeParms != null && !decodeParms.IsCounted(guid))
+        if (decodeParms != null && !decodeParms.IsEmpty() && !decodeParms.IsCounted(guid))
         {
             count++;
             count += decodeParms.CountReferences(guid);
