@@ -78,9 +78,9 @@ internal class MediaScreenParam : PDFImportedObject
 
 		if (_opacity != -1.0f)
 		{
-			// Written with three decimals, so 0.5 becomes 0.500; the format follows the current
+			// Written with three decimals, so 0.5 becomes 0.500; the format follows the invariant
 			// culture.
-			sobj.AppendFormat("/O {0:0.000}\n", _opacity);
+			sobj.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/O {0:0.000}\n", _opacity);
 		}
 
 		if (_monitor != -1)
