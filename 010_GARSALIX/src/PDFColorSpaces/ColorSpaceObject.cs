@@ -434,8 +434,16 @@ namespace PDFColorSpaces
             // extra for each dependent.
             base.CountLink(processID);
             int ret = 0;
-            // Only ICCBased, Indexed, Separation and DeviceN dependents are counted. A nested Cal,
-            // Lab or Pattern space is saved by SaveLink but not counted here.
+            // ICCBased, Indexed, Separation and DeviceN dependents are counted, as is a nested Cal,
+            // Lab or Pattern space that SaveLink saves.
+            if ((ColorSpace == "/CalGray") || (ColorSpace == "/CalRGB") || (ColorSpace == "/Lab") || (ColorSpace == "/Pattern"))
+            {
+                if ((colorSpace != null) && (!colorSpace.IsCounted(processID)))
+                {
+                    ret += 1;
+                    ret += colorSpace.CountLink(processID);
+                }
+            }
             if (ColorSpace == "/ICCBased")
             {
                 // The IsCounted checks keep a dependent shared by several colour spaces from being
@@ -899,8 +907,8 @@ namespace PDFColorSpaces
 
             if (ColorSpace == "/Separation")
             {
-                // ColorSpaceValue is wrapped as a single name, including for DeviceN, where the
-                // text written in SaveObject is the names array.
+                // ColorSpaceValue is wrapped as a single name. For DeviceN, where the text written
+                // in SaveObject is the names array, it is parsed into an array of names instead.
                 pdfArray.Value.Add(new PDFName(ColorSpaceValue));
                 if (colorSpace != null)
                 {
@@ -923,7 +931,7 @@ namespace PDFColorSpaces
 
             if (ColorSpace == "/DeviceN")
             {
-                pdfArray.Value.Add(new PDFName(ColorSpaceValue));
+                pdfArray.Value.Add(ParseNameArray(ColorSpaceValue));
                 if (colorSpace != null)
                 {
                     if ((colorSpace.ColorSpace == "/DeviceGray") || (colorSpace.ColorSpace == "/DeviceRGB") || (colorSpace.ColorSpace == "/DeviceCMYK"))
@@ -941,6 +949,19 @@ namespace PDFColorSpaces
                 }
             }
             return pdfArray;
+        }
+
+        private static PDFArrayObject ParseNameArray(string text)
+        {
+            PDFArrayObject names = new PDFArrayObject();
+            string[] parts = text.Trim().TrimStart('[').TrimEnd(']').Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
+            foreach (string part in parts)
+            {
+                string name = part.Trim();
+                if (name.Length > 0)
+                    names.Value.Add(new PDFName("/" + name));
+            }
+            return names;
         }
         #endregion
     }
