@@ -232,6 +232,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // Only runs for one store state. It writes the current context into the resolver, then
             // resets FormatTextFile to a fresh GrayColorSpace.
             StoreStream sv;
+            if (FormatTextFile == null || keywordsID == null) return;
             StoreStream asv=FormatTextFile.ExitDevice;
             sv = asv; if ((int)sv != QueueHelper.SearchFile(1435326)) return; keywordsID.DeleteDomain(FormatTextFile); FormatTextFile = new GrayColorSpace();
         }
