@@ -666,8 +666,8 @@ namespace App.Pdf.PageMerging
 		}
 
 		/// <summary>
-		/// Each row is one PNG filter-type byte followed by rowLength bytes. An unknown type ends
-		/// decoding after writing the row, and so does a short final read.
+		/// Each row is one PNG filter-type byte followed by rowLength bytes. An unknown type, or the
+		/// end of the data, ends decoding without writing a row; a short final row is written last.
 		/// </summary>
 		private static byte[] DecodePngPredictor(byte[] data, int rowLength, int bytesPerPixel)
 		{
@@ -747,7 +747,10 @@ namespace App.Pdf.PageMerging
 						break;
 					}
 				}
-				output.Write(row, 0, rowLength);
+				if (more)
+				{
+					output.Write(row, 0, rowLength);
+				}
 				if (bytesRead < rowLength)
 				{
 					more = false;
