@@ -106,8 +106,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         #region Methods
 
         /// <summary>
-        /// Reads one subtable header and, only for the pair format, its kerning pairs. Other
-        /// formats read just the header and leave the stream there.
+        /// Reads one subtable header and, only for the pair format, its kerning pairs. Either way
+        /// the stream is left at the end of the subtable.
         /// </summary>
         internal static RegistryScope ViewAddin(Stream activeManager, uint parentSyncObject, ushort currentHandler)
         {
@@ -147,6 +147,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     table.DeleteCommand[((uint)left << 16) + (uint)right] = value;
                 }
             }
+            activeManager.Seek(currentContainer + table.childUrl, SeekOrigin.Begin);
             return table;
         }
         #endregion Methods
