@@ -221,7 +221,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // The first input component is scaled and offset into a table index; the cast to int
             // truncates toward zero before the clamping.
-            int num = (int)(keywordsID[QueueHelper.SearchFile(1333201)] * QueueHelper.ToggleAssistant(1333205) + QueueHelper.ToggleAssistant(1333213));
+            int num = (int)(keywordsID[windowAvailable + QueueHelper.SearchFile(1333201)] * QueueHelper.ToggleAssistant(1333205) + QueueHelper.ToggleAssistant(1333213));
             // Out-of-range indexes are clamped to the table's end values, so component values
             // outside the expected range still produce a colour instead of an index error.
             if (num > QueueHelper.SearchFile(1333221))
@@ -245,7 +245,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // This uses the same index and clamping as the byte conversion above, so both outputs
             // come from the same table entry.
-            int num = (int)(keywordsID[QueueHelper.SearchFile(1333265)] * QueueHelper.ToggleAssistant(1333269) + QueueHelper.ToggleAssistant(1333277));
+            int num = (int)(keywordsID[windowAvailable + QueueHelper.SearchFile(1333265)] * QueueHelper.ToggleAssistant(1333269) + QueueHelper.ToggleAssistant(1333277));
             if (num > QueueHelper.SearchFile(1333285))
             {
                 num = QueueHelper.SearchFile(1333289);
