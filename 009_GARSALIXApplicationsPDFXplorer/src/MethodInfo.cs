@@ -78,7 +78,7 @@ public class MethodInfo : OutlineConverter
 		string text4 = UnregisterActivator();
 		// Order of the bar text: leading guard, fixed run, encoded data, one character from
 		// DeleteProject, trailing guard.
-		text4 = text + text3 + ExtractOptions(text4) + array[QueueHelper.SearchFile(1327888)] + text2;
+		text4 = text + text3 + ExtractOptions(text4) + (array == null ? "" : array[QueueHelper.SearchFile(1327888)].ToString()) + text2;
 		return text4;
 	}
 }
