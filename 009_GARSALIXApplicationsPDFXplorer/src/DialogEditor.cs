@@ -431,7 +431,7 @@ namespace GARSALIX.Applications.PDFXplorer
             parts[QueueHelper.SearchFile(1333085)] = ExtractOptions(ident);
             // A single character taken from the DeleteProject result is placed after the encoded
             // body and before the right margin.
-            parts[QueueHelper.SearchFile(1333089)] = array[QueueHelper.SearchFile(1333093)].ToString();
+            parts[QueueHelper.SearchFile(1333089)] = array == null ? "" : array[QueueHelper.SearchFile(1333093)].ToString();
             parts[QueueHelper.SearchFile(1333097)] = text2;
             string text4 = string.Concat(parts);
             return text4;
