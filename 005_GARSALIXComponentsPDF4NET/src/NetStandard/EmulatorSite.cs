@@ -290,9 +290,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         if (mappings[i] != null)
                         {
                             input.Insert(j, mappings[i]);
-                            // Moves j to the last inserted character, which the next pass compares
-                            // again. With mapping "ab" inserted at j = 3, j becomes 4, the 'b'.
-                            j += (mappings[i]).Length - 1;
+                            // Moves j past the inserted text, which the next pass does not compare
+                            // again. With mapping "ab" inserted at j = 3, j becomes 5.
+                            j += (mappings[i]).Length;
                         }
                     }
                     else
