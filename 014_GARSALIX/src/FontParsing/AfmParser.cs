@@ -1,5 +1,6 @@
 using System;
 using System.CodeDom.Compiler;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Runtime.CompilerServices;
@@ -63,10 +64,10 @@ namespace FontParsing
 					case "FontBBox":
 						metrics.SetFontBBox(new double[]
 						{
-							double.Parse(tokens[1]),
-							double.Parse(tokens[2]),
-							double.Parse(tokens[3]),
-							double.Parse(tokens[4])
+							double.Parse(tokens[1], CultureInfo.InvariantCulture),
+							double.Parse(tokens[2], CultureInfo.InvariantCulture),
+							double.Parse(tokens[3], CultureInfo.InvariantCulture),
+							double.Parse(tokens[4], CultureInfo.InvariantCulture)
 						});
 						break;
 					case "EncodingScheme":
@@ -76,31 +77,31 @@ namespace FontParsing
 						metrics.CharacterSet = tokens[1];
 						break;
 					case "CapHeight":
-						metrics.SetCapHeight(double.Parse(tokens[1]));
+						metrics.SetCapHeight(double.Parse(tokens[1], CultureInfo.InvariantCulture));
 						break;
 					case "XHeight":
-						metrics.SetXHeight(double.Parse(tokens[1]));
+						metrics.SetXHeight(double.Parse(tokens[1], CultureInfo.InvariantCulture));
 						break;
 					case "Ascender":
-						metrics.SetAscender(double.Parse(tokens[1]));
+						metrics.SetAscender(double.Parse(tokens[1], CultureInfo.InvariantCulture));
 						break;
 					case "Descender":
-						metrics.SetDescender(double.Parse(tokens[1]));
+						metrics.SetDescender(double.Parse(tokens[1], CultureInfo.InvariantCulture));
 						break;
 					case "StdHW":
-						metrics.SetStdHW(double.Parse(tokens[1]));
+						metrics.SetStdHW(double.Parse(tokens[1], CultureInfo.InvariantCulture));
 						break;
 					case "StdVW":
-						metrics.SetStdVW(double.Parse(tokens[1]));
+						metrics.SetStdVW(double.Parse(tokens[1], CultureInfo.InvariantCulture));
 						break;
 					case "UnderlinePosition":
-						metrics.SetUnderlinePosition(double.Parse(tokens[1]));
+						metrics.SetUnderlinePosition(double.Parse(tokens[1], CultureInfo.InvariantCulture));
 						break;
 					case "UnderlineThickness":
-						metrics.SetUnderlineThickness(double.Parse(tokens[1]));
+						metrics.SetUnderlineThickness(double.Parse(tokens[1], CultureInfo.InvariantCulture));
 						break;
 					case "ItalicAngle":
-						metrics.SetItalicAngle(double.Parse(tokens[1]));
+						metrics.SetItalicAngle(double.Parse(tokens[1], CultureInfo.InvariantCulture));
 						break;
 					case "IsFixedPitch":
 						metrics.SetIsFixedPitch(tokens[1] == "true");
@@ -146,7 +147,7 @@ namespace FontParsing
 					}
 					else if (key == "WX")
 					{
-						metrics.GetCharWidths()[charCode] = double.Parse(parts[i + 1]);
+						metrics.GetCharWidths()[charCode] = double.Parse(parts[i + 1], CultureInfo.InvariantCulture);
 						break;
 					}
 				}
