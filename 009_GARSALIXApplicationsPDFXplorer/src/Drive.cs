@@ -39,18 +39,18 @@ namespace GARSALIX.Applications.PDFXplorer
 				x &= 0xffff;
 				y &= 0xffff;
 				int localX = offsetX;
-				if (localX < -14)
+				if (localX < 0)
 				{
-					localX = -14;
+					localX = 0;
 				}
 				if (localX >= increaseForm)
 				{
-					localX = increaseForm - 15;
+					localX = increaseForm - 1;
 				}
 				int localY = offsetY;
-				if (localY < -14)
+				if (localY < 0)
 				{
-					localY = -14;
+					localY = 0;
 				}
 				if (localY >= saveComponent)
 				{
@@ -68,13 +68,13 @@ namespace GARSALIX.Applications.PDFXplorer
 				m += QueueHelper.SearchFile(86093);
 				windowStatus[QueueHelper.SearchFile(86097)] += offset * zero[m];
 				localX = offsetX + 1;
-				if (localX < -14)
+				if (localX < 0)
 				{
-					localX = -14;
+					localX = 0;
 				}
 				if (localX >= increaseForm)
 				{
-					localX = increaseForm - 15;
+					localX = increaseForm - 1;
 				}
 				m = ((activePropStore.SaveComponent - localY - 2) * increaseForm + localX) * logCount;
 				offset = x * (0x10000 - y);
@@ -84,18 +84,18 @@ namespace GARSALIX.Applications.PDFXplorer
 				m += QueueHelper.SearchFile(86141);
 				windowStatus[QueueHelper.SearchFile(86145)] += offset * zero[m];
 				localX = offsetX;
-				if (localX < -14)
+				if (localX < 0)
 				{
-					localX = -14;
+					localX = 0;
 				}
 				if (localX >= increaseForm)
 				{
-					localX = increaseForm - 15;
+					localX = increaseForm - 1;
 				}
 				localY = offsetY + 1;
-				if (localY < -14)
+				if (localY < 0)
 				{
-					localY = -14;
+					localY = 0;
 				}
 				if (localY >= saveComponent)
 				{
@@ -113,13 +113,13 @@ namespace GARSALIX.Applications.PDFXplorer
 				m += QueueHelper.SearchFile(86213);
 				windowStatus[QueueHelper.SearchFile(86217)] += offset * zero[m];
 				localX = offsetX + 1;
-				if (localX < -14)
+				if (localX < 0)
 				{
-					localX = -14;
+					localX = 0;
 				}
 				if (localX >= increaseForm)
 				{
-					localX = increaseForm - 15;
+					localX = increaseForm - 1;
 				}
 				m = ((activePropStore.SaveComponent - localY - 2) * increaseForm + localX) * logCount;
 				offset = x * y;
