@@ -34,17 +34,17 @@ namespace GARSALIX.Applications.PDFXplorer
 				// the nearest one.
 				int localX = x >> 16;
 				int localY = y >> 16;
-				if (localX < -14)
+				if (localX < 0)
 				{
-					localX = -14;
+					localX = 0;
 				}
 				if (localX >= increaseForm)
 				{
-					localX = increaseForm - 15;
+					localX = increaseForm - 1;
 				}
-				if (localY < -14)
+				if (localY < 0)
 				{
-					localY = -14;
+					localY = 0;
 				}
 				if (localY >= saveComponent)
 				{
