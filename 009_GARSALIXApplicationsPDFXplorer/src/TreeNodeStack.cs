@@ -46,18 +46,18 @@ namespace GARSALIX.Applications.PDFXplorer
 				x &= 0xffff;
 				y &= 0xffff;
 				int localX = offsetX;
-				if (localX < -14)
+				if (localX < 0)
 				{
-					localX = -14;
+					localX = 0;
 				}
 				if (localX >= increaseForm)
 				{
-					localX = increaseForm - 15;
+					localX = increaseForm - 1;
 				}
 				int localY = offsetY;
-				if (localY < -14)
+				if (localY < 0)
 				{
-					localY = -14;
+					localY = 0;
 				}
 				if (localY >= saveComponent)
 				{
@@ -85,13 +85,13 @@ namespace GARSALIX.Applications.PDFXplorer
 					windowStatus[3] += offset * zero[m + 0];
 				}
 				localX = offsetX + 1;
-				if (localX < -14)
+				if (localX < 0)
 				{
-					localX = -14;
+					localX = 0;
 				}
 				if (localX >= increaseForm)
 				{
-					localX = increaseForm - 15;
+					localX = increaseForm - 1;
 				}
 				m = ((activePropStore.SaveComponent - localY - 2) * increaseForm + localX) * logCount;
 				offset = x * (0x10000 - y);
@@ -109,18 +109,18 @@ namespace GARSALIX.Applications.PDFXplorer
 					windowStatus[3] += offset * zero[m + 0];
 				}
 				localX = offsetX;
-				if (localX < -14)
+				if (localX < 0)
 				{
-					localX = -14;
+					localX = 0;
 				}
 				if (localX >= increaseForm)
 				{
-					localX = increaseForm - 15;
+					localX = increaseForm - 1;
 				}
 				localY = offsetY + 1;
-				if (localY < -14)
+				if (localY < 0)
 				{
-					localY = -14;
+					localY = 0;
 				}
 				if (localY >= saveComponent)
 				{
@@ -146,13 +146,13 @@ namespace GARSALIX.Applications.PDFXplorer
 					windowStatus[3] += offset * zero[m + 0];
 				}
 				localX = offsetX + 1;
-				if (localX < -14)
+				if (localX < 0)
 				{
-					localX = -14;
+					localX = 0;
 				}
 				if (localX >= increaseForm)
 				{
-					localX = increaseForm - 15;
+					localX = increaseForm - 1;
 				}
 				m = ((activePropStore.SaveComponent - localY - 2) * increaseForm + localX) * logCount;
 				offset = x * y;
