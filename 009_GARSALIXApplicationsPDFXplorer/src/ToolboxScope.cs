@@ -49,18 +49,18 @@ namespace GARSALIX.Applications.PDFXplorer
 				x &= 0xffff;
 				y &= 0xffff;
 				int localX = offsetX;
-				if (localX < -14)
+				if (localX < 0)
 				{
-					localX = -14;
+					localX = 0;
 				}
 				if (localX >= increaseForm)
 				{
-					localX = increaseForm - 15;
+					localX = increaseForm - 1;
 				}
 				int localY = offsetY;
-				if (localY < -14)
+				if (localY < 0)
 				{
-					localY = -14;
+					localY = 0;
 				}
 				if (localY >= saveComponent)
 				{
@@ -77,13 +77,13 @@ namespace GARSALIX.Applications.PDFXplorer
 				windowStatus[2] += offset * categoryCount[2 * width + 2];
 				windowStatus[3] += offset * categoryCount[2 * width + 3];
 				localX = offsetX + 1;
-				if (localX < -14)
+				if (localX < 0)
 				{
-					localX = -14;
+					localX = 0;
 				}
 				if (localX >= increaseForm)
 				{
-					localX = increaseForm - 15;
+					localX = increaseForm - 1;
 				}
 				width = SearchLine(localX, activePropStore.SaveComponent - localY - 2);
 				offset = (int)((long)x * (0x10000 - y) >> 19);
@@ -92,18 +92,18 @@ namespace GARSALIX.Applications.PDFXplorer
 				windowStatus[2] += offset * categoryCount[2 * width + 2];
 				windowStatus[3] += offset * categoryCount[2 * width + 3];
 				localX = offsetX;
-				if (localX < -14)
+				if (localX < 0)
 				{
-					localX = -14;
+					localX = 0;
 				}
 				if (localX >= increaseForm)
 				{
-					localX = increaseForm - 15;
+					localX = increaseForm - 1;
 				}
 				localY = offsetY + 1;
-				if (localY < -14)
+				if (localY < 0)
 				{
-					localY = -14;
+					localY = 0;
 				}
 				if (localY >= saveComponent)
 				{
@@ -120,13 +120,13 @@ namespace GARSALIX.Applications.PDFXplorer
 				windowStatus[2] += offset * categoryCount[2 * width + 2];
 				windowStatus[3] += offset * categoryCount[2 * width + 3];
 				localX = offsetX + 1;
-				if (localX < -14)
+				if (localX < 0)
 				{
-					localX = -14;
+					localX = 0;
 				}
 				if (localX >= increaseForm)
 				{
-					localX = increaseForm - 15;
+					localX = increaseForm - 1;
 				}
 				width = SearchLine(localX, activePropStore.SaveComponent - localY - 2);
 				offset = (int)((long)x * y >> 19);
