@@ -59,9 +59,9 @@ namespace GARSALIX.Applications.PDFXplorer
 				// Pixels are logCount bytes wide and rows run bottom-up, so this is the byte index
 				// of the neighbour's first channel.
 				m = ((activePropStore.SaveComponent - localY - 2) * increaseForm + localX) * logCount;
-				// The weights for the four neighbours add up to 0x10000 squared, so an even blend
-				// gives each one a quarter.
-				int offset = (0x10000 - x) * (0x10000 - y);
+				// The weights for the four neighbours add up to 0x2000 once the low 19 bits of each
+				// product are dropped, so an even blend gives each one a quarter.
+				int offset = (int)((long)(0x10000 - x) * (0x10000 - y) >> 19);
 				windowStatus[QueueHelper.SearchFile(86081)] += offset * zero[m];
 				m += QueueHelper.SearchFile(86085);
 				windowStatus[QueueHelper.SearchFile(86089)] += offset * zero[m];
@@ -77,7 +77,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					localX = increaseForm - 1;
 				}
 				m = ((activePropStore.SaveComponent - localY - 2) * increaseForm + localX) * logCount;
-				offset = x * (0x10000 - y);
+				offset = (int)((long)x * (0x10000 - y) >> 19);
 				windowStatus[QueueHelper.SearchFile(86129)] += offset * zero[m];
 				m += QueueHelper.SearchFile(86133);
 				windowStatus[QueueHelper.SearchFile(86137)] += offset * zero[m];
@@ -106,7 +106,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					localY = saveComponent - 15;
 				}
 				m = ((activePropStore.SaveComponent - localY - 2) * increaseForm + localX) * logCount;
-				offset = (0x10000 - x) * y;
+				offset = (int)((long)(0x10000 - x) * y >> 19);
 				windowStatus[QueueHelper.SearchFile(86201)] += offset * zero[m];
 				m += QueueHelper.SearchFile(86205);
 				windowStatus[QueueHelper.SearchFile(86209)] += offset * zero[m];
@@ -122,7 +122,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					localX = increaseForm - 1;
 				}
 				m = ((activePropStore.SaveComponent - localY - 2) * increaseForm + localX) * logCount;
-				offset = x * y;
+				offset = (int)((long)x * y >> 19);
 				windowStatus[QueueHelper.SearchFile(86245)] += offset * zero[m];
 				m += QueueHelper.SearchFile(86249);
 				windowStatus[QueueHelper.SearchFile(86253)] += offset * zero[m];
