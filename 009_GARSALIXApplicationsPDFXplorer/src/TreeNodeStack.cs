@@ -66,7 +66,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// Rows are counted from the bottom, so the image is stored upside down relative to
 				// page coordinates.
 				m = ((activePropStore.SaveComponent - localY - 2) * increaseForm + localX) * logCount;
-				int offset = (0x10000 - x) * (0x10000 - y);
+				int offset = (int)((long)(0x10000 - x) * (0x10000 - y) >> 19);
 				// A byte of 255 at offset 4 makes the neighbour count as white with no alpha
 				// contribution.
 				if (zero[m + 4] == 255)
@@ -94,7 +94,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					localX = increaseForm - 1;
 				}
 				m = ((activePropStore.SaveComponent - localY - 2) * increaseForm + localX) * logCount;
-				offset = x * (0x10000 - y);
+				offset = (int)((long)x * (0x10000 - y) >> 19);
 				if (zero[m + 4] == 255)
 				{
 					windowStatus[0] += offset * 255;
@@ -131,7 +131,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					localY = saveComponent - 15;
 				}
 				m = ((activePropStore.SaveComponent - localY - 2) * increaseForm + localX) * logCount;
-				offset = (0x10000 - x) * y;
+				offset = (int)((long)(0x10000 - x) * y >> 19);
 				if (zero[m + 4] == 255)
 				{
 					windowStatus[0] += offset * 255;
@@ -155,7 +155,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					localX = increaseForm - 1;
 				}
 				m = ((activePropStore.SaveComponent - localY - 2) * increaseForm + localX) * logCount;
-				offset = x * y;
+				offset = (int)((long)x * y >> 19);
 				if (zero[m + 4] == 255)
 				{
 					windowStatus[0] += offset * 255;
