@@ -459,8 +459,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         /// <summary>
         /// Maps codes to glyphs, then lets the command set substitute them when the site asks for
-        /// it. The substituted result is used only if it changed the length; otherwise the direct
-        /// mapping is kept.
+        /// it. A substituted result of the same length always replaces the direct mapping.
         /// </summary>
         internal int[] EditPage(int[] codes, ConfigSite site)
         {
@@ -481,7 +480,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     // The substitution works on 16-bit glyph ids, so larger values are truncated
                     // before this call.
                     mapped = commandSet.ReduceFile(mapped);
-                    if ((mapped.Length == glyphs.Length ? 1 : 0) == QueueHelper.SearchFile(1658407))
+                    if ((mapped.Length == glyphs.Length ? 1 : 0) == QueueHelper.SearchFile(1658407) || mapped.Length == glyphs.Length)
                     {
                         glyphs = new int[mapped.Length];
                         for (int i = QueueHelper.SearchFile(1658411); i < glyphs.Length; i += QueueHelper.SearchFile(1658415))
