@@ -58,6 +58,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				uriSet = new ImageToken(lineDictionary);
 			}
+			else
+			{
+				uriSet = new ImageToken();
+				keywordsID[AspectSettings.firstLine] = uriSet.ExtractControl;
+			}
 
 			ConnectionList sessionDictionary = keywordsID[AspectSettings.session] as ConnectionList;
 			if (sessionDictionary != null)
