@@ -27,21 +27,37 @@ namespace GARSALIX.Applications.PDFXplorer
 		protected override void InsertItem(int index, string newItem)
 		{
 			base.InsertItem(index, newItem);
-			// Each name is stored with a prefix in the underlying array, at the same index as the
-			// list entry.
-			names.TestCondition(index, new GroupEditor(LineManager.ExtractControl(2002) + ToolboxSettings.ToggleAssistant(newItem)));
+			// Each name is stored with a prefix in the underlying array, at the position of the
+			// list entry among the array's names.
+			names.TestCondition(ArrayIndex(index), new GroupEditor(LineManager.ExtractControl(2002) + ToolboxSettings.ToggleAssistant(newItem)));
+		}
+
+		private int ArrayIndex(int nameIndex)
+		{
+			int seen = 0;
+			for (int i = 0; i < names.JoinTextFile; i++)
+			{
+				if (names.QuoteAssembly(i) is GroupEditor)
+				{
+					if (seen == nameIndex)
+						return i;
+					seen++;
+				}
+			}
+			return names.JoinTextFile;
 		}
 
 		protected override void SetItem(int index, string newItem)
 		{
 			base.SetItem(index, newItem);
-			names[index] = new GroupEditor(LineManager.ExtractControl(2002) + ToolboxSettings.ToggleAssistant(newItem));
+			names[ArrayIndex(index)] = new GroupEditor(LineManager.ExtractControl(2002) + ToolboxSettings.ToggleAssistant(newItem));
 		}
 
 		protected override void RemoveItem(int index)
 		{
+			int arrayIndex = ArrayIndex(index);
 			base.RemoveItem(index);
-			names.DisposeDockingPane(index);
+			names.DisposeDockingPane(arrayIndex);
 		}
 
 		protected override void ClearItems()
