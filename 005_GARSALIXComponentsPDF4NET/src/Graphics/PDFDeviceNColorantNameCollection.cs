@@ -53,10 +53,10 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// <param name="newItem">The object to insert.</param>
         protected override void InsertItem(int index, string newItem)
         {
-            // The local list is updated first, then the array at the same index; this assumes both
-            // share the same indexing.
+            // The local list is updated first, then the array at the position of the entry among
+            // the array's names.
             base.InsertItem(index, newItem);
-            this.namesArray.Insert(index, new PDFCosName("/" + DirectoryLoader.ResolveDisk(newItem)));
+            this.namesArray.Insert(this.ArrayIndex(index), new PDFCosName("/" + DirectoryLoader.ResolveDisk(newItem)));
         }
 
         /// <summary>Replaces the element at the specified index.</summary>
@@ -66,17 +66,31 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         {
             base.SetItem(index, newItem);
             // Names are encoded again and given back their leading "/" when stored.
-            this.namesArray[index] = new PDFCosName("/" + DirectoryLoader.ResolveDisk(newItem));
+            this.namesArray[this.ArrayIndex(index)] = new PDFCosName("/" + DirectoryLoader.ResolveDisk(newItem));
         }
 
         /// <summary>Removes the element at the specified index of the Collection.</summary>
         /// <param name="index">The zero-based index of the element to remove.</param>
         protected override void RemoveItem(int index)
         {
+            int arrayIndex = this.ArrayIndex(index);
             base.RemoveItem(index);
-            // Removes from the array at the same index, which only matches while the array holds
-            // names only.
-            this.namesArray.RemoveAt(index);
+            this.namesArray.RemoveAt(arrayIndex);
+        }
+
+        private int ArrayIndex(int nameIndex)
+        {
+            int seen = 0;
+            for (int i = 0; i < this.namesArray.Length; i++)
+            {
+                if (this.namesArray.ReduceIcon(i) is PDFCosName)
+                {
+                    if (seen == nameIndex)
+                        return i;
+                    seen++;
+                }
+            }
+            return this.namesArray.Length;
         }
 
         /// <summary>Removes all elements from the Collection.</summary>
