@@ -30,9 +30,8 @@ namespace GARSALIX.Applications.PDFXplorer
             nextUrl = QueueHelper.SearchFile(74265) != 0;
             if (typeof(T) == typeof(byte))
             {
-                // Byte images always get a buffer from PathEventArgs, and the array passed in is
-                // ignored. Only the int branch wraps the caller's pixels.
-                pathCollection = new PathEventArgs(windowAvailable, firstCategory, lastHandler, previousLock);
+                // A byte array passed in is wrapped, as the int branch wraps the caller's pixels.
+                pathCollection = new PathEventArgs((object)keywordsID as byte[], windowAvailable, firstCategory, lastHandler, previousLock);
                 // The array is cached here so JoinTextFile can return it without going through the
                 // wrapped object. It has to be refreshed whenever the wrapped object replaces its
                 // buffer.

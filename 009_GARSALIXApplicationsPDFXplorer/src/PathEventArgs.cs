@@ -30,6 +30,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.CheckDialog(keywordsID, windowAvailable, firstCategory, lastHandler);
 		}
 
+		internal PathEventArgs(byte[] keywordsID, int windowAvailable, int firstCategory, int lastHandler, int previousLock) : this(windowAvailable, firstCategory, lastHandler, previousLock)
+		{
+			if (keywordsID != null)
+				this.keywordsID = keywordsID;
+		}
+
 		/// <summary>
 		/// Sets the size and allocates fresh, zeroed storage, so any earlier pixel data is dropped.
 		/// The bounds rectangle runs from (keywordsID, windowAvailable) to that point plus the
