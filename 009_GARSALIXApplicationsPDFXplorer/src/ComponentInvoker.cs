@@ -39,11 +39,11 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             nextUrl = QueueHelper.SearchFile(73549) != 0;
 
-            // The keywordsID array is passed on only in the int case. The byte case always has the
-            // delegate allocate its own storage and ignores the caller's array.
+            // The keywordsID array is passed on in both cases; without one the delegate allocates
+            // its own storage.
             if (typeof(T0) == typeof(byte))
             {
-                pathCollection = new PackageInfo(windowAvailable, firstCategory, lastHandler, previousLock);
+                pathCollection = new PackageInfo(keywordsID as byte[], windowAvailable, firstCategory, lastHandler, previousLock);
                 this.keywordsID = ((PackageInfo)pathCollection).JoinTextFile;
             }
             else if (typeof(T0) == typeof(int))

@@ -22,6 +22,12 @@ namespace GARSALIX.Applications.PDFXplorer
             CheckDialog(keywordsID, windowAvailable, firstCategory, lastHandler);
         }
 
+        internal PackageInfo(byte[] keywordsID, int windowAvailable, int firstCategory, int lastHandler, int previousLock) : this(windowAvailable, firstCategory, lastHandler, previousLock)
+        {
+            if (keywordsID != null)
+                this.keywordsID = keywordsID;
+        }
+
         internal override void CheckDialog(int keywordsID, int windowAvailable, int firstCategory, int lastHandler)
         {
             // Sizing must happen before the array is created, because the buffer length is width *
