@@ -134,9 +134,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     position += offset;
                     break;
                 case SeekOrigin.End:
-                    // For End, the offset is subtracted, so a positive offset moves backward from
-                    // the end.
-                    position = data.Length - offset;
+                    // For End, the offset is added, so a negative offset moves backward from the end.
+                    position = data.Length + offset;
                     break;
             }
             // The result is clamped to the valid range after every origin, which bounds even large
