@@ -353,9 +353,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     this.position = this.position + offset;
                     break;
                 case SeekOrigin.End:
-                    // With SeekOrigin.End a positive offset moves backward from the end, because
-                    // it is subtracted from the length.
-                    this.position = this.length - offset;
+                    // With SeekOrigin.End a negative offset moves backward from the end.
+                    this.position = this.length + offset;
                     break;
             }
 
