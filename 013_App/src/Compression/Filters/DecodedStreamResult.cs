@@ -240,7 +240,7 @@ namespace Compression.Filters
 				this.position += offset;
 				break;
 			case SeekOrigin.End:
-				this.position = this.length - offset;
+				this.position = this.length + offset;
 				break;
 			}
 			if (this.position < 0L)
