@@ -268,9 +268,9 @@ namespace Pens
 				this.position += offset;
 				break;
 			case SeekOrigin.End:
-				// End subtracts the offset from Length, so offset 10 on a 100-byte stream lands at
+				// End adds the offset to Length, so offset -10 on a 100-byte stream lands at
 				// 90. Every result is clamped to the range 0..Length.
-				this.position = this.length - offset;
+				this.position = this.length + offset;
 				break;
 			}
 			if (this.position < 0L)
