@@ -171,7 +171,7 @@ namespace App.Graphics
                     break;
 
                 case SeekOrigin.End:
-                    this.Position = this.baseStream.Length - offset;
+                    this.Position = this.baseStream.Length + offset;
                     break;
             }
             return this.Position;
