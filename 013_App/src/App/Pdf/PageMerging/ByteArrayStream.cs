@@ -145,7 +145,7 @@ namespace App.Pdf.PageMerging
 				this.position += offset;
 				break;
 			case SeekOrigin.End:
-				this.position = (long)this.data.Length - offset;
+				this.position = (long)this.data.Length + offset;
 				break;
 			}
 			if (this.position < 0L)
