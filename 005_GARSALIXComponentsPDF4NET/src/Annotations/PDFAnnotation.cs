@@ -686,16 +686,23 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 
                 // getting / create the page content stream
                 bool contentNotFound = true;
-                // This assumes the page already has a Contents array and that the annotation has a
-                // page; otherwise a null reference occurs.
+                // This assumes the annotation has a page; otherwise a null reference occurs. A
+                // missing Contents entry or a single stream is replaced by an array that holds it.
                 PDFCosArray contentStreams = this.Page.ContentStreamContainer[PDFNames.Contents] as PDFCosArray;
+                if (contentStreams == null)
+                {
+                    contentStreams = new PDFCosArray();
+                    if (this.Page.ContentStreamContainer[PDFNames.Contents] != null)
+                        contentStreams.Add(this.Page.ContentStreamContainer[PDFNames.Contents]);
+                    this.Page.ContentStreamContainer[PDFNames.Contents] = contentStreams;
+                }
                 for (int i = 0; i < contentStreams.Length; i++)
                 {
                     PDFCosStream currentStream = contentStreams[i] as PDFCosStream;
 
                     // The page stream carrying the marker key and value is reused, so repeated
                     // flattening appends to one stream.
-                    if (currentStream.GetKeyValueAsString(ProcessService.parentSyncObject, "") == ProcessService.variableInstance.Value)
+                    if (currentStream != null && currentStream.GetKeyValueAsString(ProcessService.parentSyncObject, "") == ProcessService.variableInstance.Value)
                     {
                         decodedEditStream = currentStream;
                         contentNotFound = false;
