@@ -476,6 +476,16 @@ namespace GARSALIX.Components.PDF4NET
 			if (base.ContentStreamContainer != null)
 			{
 				GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray pdfCosArray = base.ContentStreamContainer[GARSALIX.Components.PDF4NET.Core.PDFNames.Contents] as GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray;
+				// A missing Contents entry or a single stream is replaced by an array that holds it.
+				if (pdfCosArray == null)
+				{
+					pdfCosArray = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray();
+					if (base.ContentStreamContainer[GARSALIX.Components.PDF4NET.Core.PDFNames.Contents] != null)
+					{
+						pdfCosArray.Add(base.ContentStreamContainer[GARSALIX.Components.PDF4NET.Core.PDFNames.Contents]);
+					}
+					base.ContentStreamContainer[GARSALIX.Components.PDF4NET.Core.PDFNames.Contents] = pdfCosArray;
+				}
 				for (int i = 0; i < pdfCosArray.Length; i++)
 				{
 					GARSALIX.Components.PDF4NET.Core.Cos.PDFCosStream pdfCosStream2 = pdfCosArray[i] as GARSALIX.Components.PDF4NET.Core.Cos.PDFCosStream;
