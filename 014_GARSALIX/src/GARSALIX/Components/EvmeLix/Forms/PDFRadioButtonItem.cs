@@ -150,8 +150,8 @@ namespace GARSALIX.Components.EvmeLix.Forms
                     StrokePen darkPen = new StrokePen((PDFColor)pdfGrayColor2, borderWidth);
                     // Each arc covers half the circle, starting at 45 and at 225 degrees, and they
                     // are drawn inside the outer border.
-                    annotationAppearance.GetContentWriter().DrawArc(lightPen, borderWidth / 2.0 + squareBottomLeftPointX, borderWidth / 2.0 + squareTopLeftPointY, (double)(annotationAppearance.Width) - borderWidth - squareBottomRightPointX, (double)(annotationAppearance.Height) - borderWidth - squareTopRightPointY, 45.0, 180.0);
-                    annotationAppearance.GetContentWriter().DrawArc(darkPen, borderWidth / 2.0 + squareBottomLeftPointX, borderWidth / 2.0 + squareTopLeftPointY, (double)(annotationAppearance.Width) - borderWidth - squareBottomRightPointX, (double)(annotationAppearance.Height) - borderWidth - squareTopRightPointY, 225.0, 180.0);
+                    annotationAppearance.GetContentWriter().DrawArc(lightPen, borderWidth / 2.0 + squareBottomLeftPointX, borderWidth / 2.0 + squareTopLeftPointY, (double)(annotationAppearance.Width) - borderWidth - squareBottomLeftPointX - squareBottomRightPointX, (double)(annotationAppearance.Height) - borderWidth - squareTopLeftPointY - squareTopRightPointY, 45.0, 180.0);
+                    annotationAppearance.GetContentWriter().DrawArc(darkPen, borderWidth / 2.0 + squareBottomLeftPointX, borderWidth / 2.0 + squareTopLeftPointY, (double)(annotationAppearance.Width) - borderWidth - squareBottomLeftPointX - squareBottomRightPointX, (double)(annotationAppearance.Height) - borderWidth - squareTopLeftPointY - squareTopRightPointY, 225.0, 180.0);
                 }
                 else
                 {
