@@ -214,6 +214,7 @@ namespace Imaging.Tiff
 			{
 				// GDI+ decodes the image from a minimal TIFF written into the stream.
 				this.WriteTiff(stream);
+				stream.Position = 0;
 				bitmap = new Bitmap(stream);
 				ColorPalette tiffPalette = bitmap.Palette;
 				// The pixels are copied out so that the returned bitmap no longer depends on the
