@@ -678,6 +678,44 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void AnnotationFlattensOnPageWithSingleContentStream()
+        {
+            // A page whose /Contents is one stream, not an array, loaded without page graphics.
+            string[] objects =
+            {
+                "<< /Type /Catalog /Pages 2 0 R >>",
+                "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 612 792] /Resources << >> /Contents 4 0 R /Annots [5 0 R] >>",
+                "<< /Length 27 >>\nstream\n0 0 1 rg 50 50 100 100 re f\nendstream",
+                "<< /Type /Annot /Subtype /Square /Rect [200 200 300 300] /C [1 0 0] >>",
+            };
+            System.Text.StringBuilder pdf = new System.Text.StringBuilder("%PDF-1.4\n");
+            long[] offsets = new long[objects.Length];
+            for (int i = 0; i < objects.Length; i++)
+            {
+                offsets[i] = pdf.Length;
+                pdf.Append(i + 1).Append(" 0 obj\n").Append(objects[i]).Append("\nendobj\n");
+            }
+            long xref = pdf.Length;
+            pdf.Append("xref\n0 ").Append(objects.Length + 1).Append("\n0000000000 65535 f \n");
+            foreach (long offset in offsets)
+                pdf.Append(offset.ToString("0000000000")).Append(" 00000 n \n");
+            pdf.Append("trailer\n<< /Size ").Append(objects.Length + 1).Append(" /Root 1 0 R >>\nstartxref\n").Append(xref).Append("\n%%EOF\n");
+            PDFDocumentFeatures features = new PDFDocumentFeatures();
+            features.EnablePageAnnotations = true;
+            PDFFixedDocument document = new PDFFixedDocument(new MemoryStream(System.Text.Encoding.ASCII.GetBytes(pdf.ToString())), features);
+            PDFPage page = document.Pages[0];
+            PDFCosObject original = page.ContentStreamContainer[PDFNames.Contents];
+
+            page.Annotations[0].Flatten();
+
+            PDFCosArray contents = Assert.IsType<PDFCosArray>(page.ContentStreamContainer[PDFNames.Contents]);
+            Assert.Same(original, contents[0]);
+            Assert.Empty(page.Annotations);
+            document.Save(new MemoryStream());
+        }
+
+        [Fact]
         public void BilevelTiffIsCcittCodedAndDecodedBack()
         {
             PDFFixedDocument document = new PDFFixedDocument();
