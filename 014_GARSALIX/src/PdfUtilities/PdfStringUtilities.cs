@@ -73,7 +73,7 @@ namespace PdfUtilities
             {
                 date = DateTime.Now;
             }
-            string text = "D:" + date.ToString("yyyyMMddHHmmss");
+            string text = "D:" + date.ToString("yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture);
             TimeSpan utcOffset = TimeZone.CurrentTimeZone.GetUtcOffset(date);
             string sign = (utcOffset.Ticks < 0L) ? "-" : "+";
             int hours = (utcOffset.Hours < 0) ? (-utcOffset.Hours) : utcOffset.Hours;
@@ -134,7 +134,7 @@ namespace PdfUtilities
                 }
                 try
                 {
-                    dateTime = DateTime.ParseExact(text, "yyyyMMddHHmmss", null);
+                    dateTime = DateTime.ParseExact(text, "yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture);
                     // The zone must keep at least four digits once its apostrophes are stripped.
                     // "+05'30'" becomes "0530", so 5 hours 30 minutes are subtracted to reach UTC,
                     // which is then converted to local time.
