@@ -237,8 +237,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     if (key == PDFNames.Kids) continue;
                     if (key == PDFNames.Parent) continue;
                     // Nearer dictionaries win: an inherited key is copied only when the copy lacks
-                    // it, except AA, where ancestor actions are merged in and replace entries with
-                    // the same trigger key.
+                    // it, except AA, where ancestor actions are merged in only for trigger keys the
+                    // copy lacks.
                     if (dict[key] == null)
                     {
                         dict[key] = current_parent[key].ViewContext();
@@ -252,7 +252,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         PDFCosDictionary aa_current = current_parent[PDFNames.AA] as PDFCosDictionary;
                         foreach (string akey in aa_current.Keys)
                         {
-                            aa[akey] = aa_current[akey].ViewContext();
+                            if (aa[akey] == null) aa[akey] = aa_current[akey].ViewContext();
                         }
                         if (aa.Count > 0) dict[PDFNames.AA] = aa;
                         continue;
