@@ -49,61 +49,61 @@ namespace GARSALIX.Applications.PDFXplorer
 				x &= 0xffff;
 				y &= 0xffff;
 				int localX = offsetX;
-				if (localX < -14)
+				if (localX < 0)
 				{
-					localX = -14;
+					localX = 0;
 				}
 				if (localX >= increaseForm)
 				{
-					localX = increaseForm - 15;
+					localX = increaseForm - 1;
 				}
 				int localY = offsetY;
-				if (localY < -14)
+				if (localY < 0)
 				{
-					localY = -14;
+					localY = 0;
 				}
 				if (localY >= saveComponent)
 				{
 					localY = saveComponent - 15;
 				}
 				width = SearchLine(localX, activePropStore.SaveComponent - localY - 2);
-				// The four weights sum to 0x10000 squared; e.g. x = y = 0x8000 gives each
-				// neighbour 0x40000000.
-				int offset = (0x10000 - x) * (0x10000 - y);
-				// Weight times a byte can go past int range for large weights; the sum is then
+				// The four weights sum to 0x2000 once the low 19 bits of each product are dropped;
+				// e.g. x = y = 0x8000 gives each neighbour 0x800.
+				int offset = (int)((long)(0x10000 - x) * (0x10000 - y) >> 19);
+				// Weight times a byte stays within int range; the sum is then
 				// shifted right by 13 before packing.
 				windowStatus[0] += offset * categoryCount[2 * width];
 				windowStatus[1] += offset * categoryCount[2 * width + 1];
 				windowStatus[2] += offset * categoryCount[2 * width + 2];
 				windowStatus[3] += offset * categoryCount[2 * width + 3];
 				localX = offsetX + 1;
-				if (localX < -14)
+				if (localX < 0)
 				{
-					localX = -14;
+					localX = 0;
 				}
 				if (localX >= increaseForm)
 				{
-					localX = increaseForm - 15;
+					localX = increaseForm - 1;
 				}
 				width = SearchLine(localX, activePropStore.SaveComponent - localY - 2);
-				offset = x * (0x10000 - y);
+				offset = (int)((long)x * (0x10000 - y) >> 19);
 				windowStatus[0] += offset * categoryCount[2 * width];
 				windowStatus[1] += offset * categoryCount[2 * width + 1];
 				windowStatus[2] += offset * categoryCount[2 * width + 2];
 				windowStatus[3] += offset * categoryCount[2 * width + 3];
 				localX = offsetX;
-				if (localX < -14)
+				if (localX < 0)
 				{
-					localX = -14;
+					localX = 0;
 				}
 				if (localX >= increaseForm)
 				{
-					localX = increaseForm - 15;
+					localX = increaseForm - 1;
 				}
 				localY = offsetY + 1;
-				if (localY < -14)
+				if (localY < 0)
 				{
-					localY = -14;
+					localY = 0;
 				}
 				if (localY >= saveComponent)
 				{
@@ -114,22 +114,22 @@ namespace GARSALIX.Applications.PDFXplorer
 					localY = saveComponent - 15;
 				}
 				width = SearchLine(localX, activePropStore.SaveComponent - localY - 2);
-				offset = (0x10000 - x) * y;
+				offset = (int)((long)(0x10000 - x) * y >> 19);
 				windowStatus[0] += offset * categoryCount[2 * width];
 				windowStatus[1] += offset * categoryCount[2 * width + 1];
 				windowStatus[2] += offset * categoryCount[2 * width + 2];
 				windowStatus[3] += offset * categoryCount[2 * width + 3];
 				localX = offsetX + 1;
-				if (localX < -14)
+				if (localX < 0)
 				{
-					localX = -14;
+					localX = 0;
 				}
 				if (localX >= increaseForm)
 				{
-					localX = increaseForm - 15;
+					localX = increaseForm - 1;
 				}
 				width = SearchLine(localX, activePropStore.SaveComponent - localY - 2);
-				offset = x * y;
+				offset = (int)((long)x * y >> 19);
 				windowStatus[0] += offset * categoryCount[2 * width];
 				windowStatus[1] += offset * categoryCount[2 * width + 1];
 				windowStatus[2] += offset * categoryCount[2 * width + 2];

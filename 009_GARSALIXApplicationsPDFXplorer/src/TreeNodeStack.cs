@@ -46,18 +46,18 @@ namespace GARSALIX.Applications.PDFXplorer
 				x &= 0xffff;
 				y &= 0xffff;
 				int localX = offsetX;
-				if (localX < -14)
+				if (localX < 0)
 				{
-					localX = -14;
+					localX = 0;
 				}
 				if (localX >= increaseForm)
 				{
-					localX = increaseForm - 15;
+					localX = increaseForm - 1;
 				}
 				int localY = offsetY;
-				if (localY < -14)
+				if (localY < 0)
 				{
-					localY = -14;
+					localY = 0;
 				}
 				if (localY >= saveComponent)
 				{
@@ -66,7 +66,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// Rows are counted from the bottom, so the image is stored upside down relative to
 				// page coordinates.
 				m = ((activePropStore.SaveComponent - localY - 2) * increaseForm + localX) * logCount;
-				int offset = (0x10000 - x) * (0x10000 - y);
+				int offset = (int)((long)(0x10000 - x) * (0x10000 - y) >> 19);
 				// A byte of 255 at offset 4 makes the neighbour count as white with no alpha
 				// contribution.
 				if (zero[m + 4] == 255)
@@ -85,16 +85,16 @@ namespace GARSALIX.Applications.PDFXplorer
 					windowStatus[3] += offset * zero[m + 0];
 				}
 				localX = offsetX + 1;
-				if (localX < -14)
+				if (localX < 0)
 				{
-					localX = -14;
+					localX = 0;
 				}
 				if (localX >= increaseForm)
 				{
-					localX = increaseForm - 15;
+					localX = increaseForm - 1;
 				}
 				m = ((activePropStore.SaveComponent - localY - 2) * increaseForm + localX) * logCount;
-				offset = x * (0x10000 - y);
+				offset = (int)((long)x * (0x10000 - y) >> 19);
 				if (zero[m + 4] == 255)
 				{
 					windowStatus[0] += offset * 255;
@@ -109,18 +109,18 @@ namespace GARSALIX.Applications.PDFXplorer
 					windowStatus[3] += offset * zero[m + 0];
 				}
 				localX = offsetX;
-				if (localX < -14)
+				if (localX < 0)
 				{
-					localX = -14;
+					localX = 0;
 				}
 				if (localX >= increaseForm)
 				{
-					localX = increaseForm - 15;
+					localX = increaseForm - 1;
 				}
 				localY = offsetY + 1;
-				if (localY < -14)
+				if (localY < 0)
 				{
-					localY = -14;
+					localY = 0;
 				}
 				if (localY >= saveComponent)
 				{
@@ -131,7 +131,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					localY = saveComponent - 15;
 				}
 				m = ((activePropStore.SaveComponent - localY - 2) * increaseForm + localX) * logCount;
-				offset = (0x10000 - x) * y;
+				offset = (int)((long)(0x10000 - x) * y >> 19);
 				if (zero[m + 4] == 255)
 				{
 					windowStatus[0] += offset * 255;
@@ -146,16 +146,16 @@ namespace GARSALIX.Applications.PDFXplorer
 					windowStatus[3] += offset * zero[m + 0];
 				}
 				localX = offsetX + 1;
-				if (localX < -14)
+				if (localX < 0)
 				{
-					localX = -14;
+					localX = 0;
 				}
 				if (localX >= increaseForm)
 				{
-					localX = increaseForm - 15;
+					localX = increaseForm - 1;
 				}
 				m = ((activePropStore.SaveComponent - localY - 2) * increaseForm + localX) * logCount;
-				offset = x * y;
+				offset = (int)((long)x * y >> 19);
 				if (zero[m + 4] == 255)
 				{
 					windowStatus[0] += offset * 255;
