@@ -4,6 +4,10 @@ using System.Text;
 using GARSALIX.Applications.PDFXplorer;
 using Xunit;
 
+// Under Mono on this machine the test host crashed now and then in native code while several test
+// classes started at once; the classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class RuleTests
 {
     // The RC4 handler (MenuSite) encrypts a saved stream in chunks with DisconnectBitmap, one
