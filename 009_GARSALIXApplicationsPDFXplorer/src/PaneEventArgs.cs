@@ -19,8 +19,8 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         /// <summary>
-        /// The index is the code minus the start value; an index at or past the end of the array
-        /// returns the fallback instead of throwing.
+        /// The index is the code minus the start value; an index that is negative or at or past the
+        /// end of the array returns the fallback instead of throwing.
         /// </summary>
         internal override uint LoadActivity(ushort wrapperSet, ushort colorInitialized)
         {

@@ -115,7 +115,6 @@ namespace GARSALIX.Applications.PDFXplorer
       // cannot be merged is copied to the next write slot.
       int index1 = QueueHelper.SearchFile(1889914);
       int index2 = QueueHelper.SearchFile(1889918);
-      AspectAttribute secondEntry = this.sublistIndexed[index2];
       while (index2 < this.sublistIndexed.Count)
       {
         AspectAttribute previous = this.sublistIndexed[index1];

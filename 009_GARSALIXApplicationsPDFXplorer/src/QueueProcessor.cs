@@ -36,7 +36,7 @@ namespace GARSALIX.Applications.PDFXplorer
             byte b = (byte)urlCollection.GenerateRegistry.ReadByte();
             if (mode == QueueHelper.SearchFile(96139))
                 b = (byte)(((b >> ((QueueHelper.SearchFile(96179) - column % QueueHelper.SearchFile(96183)) & QueueHelper.SearchFile(96187))) & QueueHelper.SearchFile(96191)) * QueueHelper.SearchFile(96195));
-            // The raw byte is scaled before it is handed to the converter.
+            // The sample byte is scaled before it is handed to the converter.
             this.sampleValues[QueueHelper.SearchFile(96115)] = b / QueueHelper.ToggleAssistant(96119);
 
             urlCollection.DeleteEditor.SortEmulator(this.sampleValues, QueueHelper.SearchFile(96127), buffer, offset);

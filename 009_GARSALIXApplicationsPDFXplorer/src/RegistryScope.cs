@@ -67,8 +67,8 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         /// <summary>
-        /// Wraps an existing annotation dictionary; the file specification is only rebuilt when
-        /// that dictionary holds one, otherwise lineCache keeps its default.
+        /// Wraps an existing annotation dictionary; the file specification is rebuilt from that
+        /// dictionary when it holds one, otherwise an empty one is created.
         /// </summary>
         internal RegistryScope(MethodStack wrapperSet)
             : base(wrapperSet)
@@ -645,8 +645,7 @@ namespace GARSALIX.Applications.PDFXplorer
             string filename;
             if (wrapperSet.Attributes.TryGetValue(colorInitialized.GetName(DeploymentProvider.FindCondition(550907)), out filename))
             {
-                // Assumes the file specification chain exists; the constructors set it up, but the
-                // wrapping constructor only does so when the dictionary holds one.
+                // Assumes the file specification chain exists; every constructor sets it up.
                 lineCache.AllocateMenu.DetachSolution.DetachSolution = filename;
             }
 

@@ -321,7 +321,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				if (obtainedValues[templateIndex] == 0 || matchedLines[templateIndex] == null)
 				{
-					if (earlierLines != null && templateIndex < earlierLines.Length && earlierLines[templateIndex] != null)
+					if (earlierLines != null && earlierLines[templateIndex] != null)
 						matchedLines[templateIndex] = earlierLines[templateIndex];
 					else
 						matchedLines[templateIndex] = VectorProvider.previousLock[templateIndex];

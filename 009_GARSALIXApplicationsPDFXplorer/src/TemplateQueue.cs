@@ -55,7 +55,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 byte[] x = new byte[3 * firstCategory];
                 // Reads three bytes per pixel from the row offset; the grey value uses the same
-                // 299 weighting as MemoryTree.
+                // 299/587/114 weighting as MemoryTree.
                 int y = (windowAvailable * urlCollection.IncreaseForm + 
                         keywordsID) * 3;
                 urlCollection.GenerateRegistry.Position = y;

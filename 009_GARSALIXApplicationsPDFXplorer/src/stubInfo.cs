@@ -82,12 +82,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             // On the first insert after loading a single caption, that caption becomes the first
             // element of a new list.
-            if ((this.keywordsID == null)&&(this.windowAvailable != null))
-            {
-                this.keywordsID = new ReferenceType();
-                this.keywordsID.CheckDeployment(this.windowAvailable);
-                this.windowAvailable = null;
-            }
+            this.EnsureList();
             newItem = newItem.Trim();
             // The visible list holds the trimmed text without the ampersand prefix. Only the
             // stored copy gets the prefix.
@@ -128,8 +123,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             this.EnsureList();
             base.RemoveItem(index);
-            // Removes the matching stored entry so the two lists stay aligned. This assumes the
-            // list form is in use.
+            // Removes the matching stored entry so the two lists stay aligned. EnsureList has
+            // already switched a single caption to the list form.
             this.keywordsID.DisposeDockingPane(index);
         }
         /// <summary>

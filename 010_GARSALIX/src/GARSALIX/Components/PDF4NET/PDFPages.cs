@@ -95,7 +95,7 @@ namespace GARSALIX.Components.PDF4NET
             mPosition++;
             if (mPosition >= mPages.Count)
             {
-                // Resets automatically at the end so the next foreach starts from the first page
+                // Resets automatically at the end so the next MoveNext starts from the first page
                 // again.
                 Reset();
                 return false;
@@ -113,15 +113,7 @@ namespace GARSALIX.Components.PDF4NET
 
         public IEnumerator GetEnumerator()
         {
-            return EnumeratePages();
-        }
-
-        private IEnumerator EnumeratePages()
-        {
-            for (int i = 0; i < mPages.Count; i++)
-            {
-                yield return mPages[i];
-            }
+            return mPages.GetEnumerator();
         }
 
         /// <summary>

@@ -83,7 +83,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 		/// </summary>
 		public bool MoveNext()
 		{
-			// Reaching the end resets the position, so a following foreach starts again from the
+			// Reaching the end resets the position, so a following MoveNext loop starts again from the
 			// first annotation.
 			currentIndex++;
 			if (currentIndex >= annotations.Count)

@@ -743,7 +743,6 @@ namespace GARSALIX.Components.PDF4NET.Cos
 			// lv is used as a queue; the first item is removed once its entries are queued.
 			List<PDFObject> lv = new List<PDFObject>();
 			lv.Add(dictionary);
-			string[] keys = dictionary.Keys;
 			while (lv.Count > 0)
 			{
 				PDFDictionary valueDictionary = lv[0] as PDFDictionary;

@@ -411,7 +411,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
 				{
 					bool foundSubFields = false;
 					while ( field.Parent != null )
-					{	// Remove the reference to all parents, because they tell the code that the field has no kids.
+					{	// Remove the reference to each emptied parent, because they tell the code that the field has no kids.
 						field.Parent.SubFields.Remove( field );
 						PDFField temp = field;
 						field = field.Parent;

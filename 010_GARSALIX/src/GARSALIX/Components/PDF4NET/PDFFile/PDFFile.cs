@@ -56,7 +56,6 @@ namespace GARSALIX.Components.PDF4NET.PDFFile
                 // Reads /Count of the root pages node, which is the number of leaf pages in the
                 // whole page tree. Throws if the catalog has no /Pages.
                 PDFDictionary rootDict = parser.DocumentCatalog.Dictionary.GetObjectFromDictionary("/Pages", (PDFDictionary)null);
-                PDFArray pagesArray = rootDict.GetObjectFromDictionary("/Kids", (PDFArray)null);
                 int pageCount = rootDict.GetObjectFromDictionary("/Count", 0);
                 return pageCount;
             }

@@ -135,8 +135,8 @@ namespace GARSALIX.Components.PDF4NET.PDFFile
             GraphicsContainerObject.Dictionary["/Resources"] = resources;
 
             m_rotate = pageObject.GetInt("/Rotate", 0);
-            // MBox and CBox keep the original boxes. Width and Height read MBox, and the clip
-            // setters change CBox in place.
+            // MBox keeps the original media box and CBox a copy of the crop box. Width and Height
+            // read MBox, and the clip setters change the copy in CBox in place.
             GraphicsContainerObject.Dictionary.SetCosObject("/MBox", mediaBox);
             GraphicsContainerObject.Dictionary.SetCosObject("/CBox", cropBox);
 
