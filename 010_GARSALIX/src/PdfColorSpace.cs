@@ -271,9 +271,9 @@ using GARSALIX.Components.PDF4NET.PDFFile;
     internal override void WriteReferences(Stream stream)
     {
 
-      // Recurses into the same non-device children that Save writes as separate objects. Device
-      // spaces were written inline and have no references of their own.
-      if(m_kind == "/Pattern" && m_baseCS != null && m_baseCS.Type != "/DeviceGray"  && m_baseCS.Type != "/DeviceRGB" && m_baseCS.Type != "/DeviceCMYK")
+      // Recurses into the same children that Save writes as separate objects. A pattern with data
+      // writes its base as its own object; device bases of the other kinds were written inline.
+      if(m_kind == "/Pattern" && m_data != "" && m_baseCS != null)
 	      m_baseCS.WriteReferences(stream);
 
       if(m_kind == "/ICCBased")
@@ -326,6 +326,12 @@ using GARSALIX.Components.PDF4NET.PDFFile;
       base.GetObjectsCount (id);
 
       int sum = 0;
+
+      if(m_kind == "/Pattern" && m_data != "" && m_baseCS != null && !m_baseCS.IsObjectCounted(id))
+      {
+        sum++;
+        sum += m_baseCS.GetObjectsCount(id);
+      }
 
       // For /ICCBased the profile must be non-null here as well.
       if(m_kind == "/ICCBased" && !m_icc_profile.IsObjectCounted(id))
