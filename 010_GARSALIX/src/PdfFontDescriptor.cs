@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using System.Globalization;
 
 using GARSALIX.Components.PDF4NET.PDFFile;
 
@@ -243,47 +244,47 @@ using GARSALIX.Components.PDF4NET.PDFFile;
       // 12.346.
       if(m_italetAngle != -1.0f)
       {
-        sb.AppendFormat("/ItalicAngle {0:0.000}\n",m_italetAngle);
+        sb.AppendFormat(CultureInfo.InvariantCulture,"/ItalicAngle {0:0.000}\n",m_italetAngle);
       }
       if(m_ascent !=-1.0f)
       {
-        sb.AppendFormat("/Ascent {0:0.000}\n",m_ascent);
+        sb.AppendFormat(CultureInfo.InvariantCulture,"/Ascent {0:0.000}\n",m_ascent);
       }
       if(m_descent !=-1.0f)
       {
-        sb.AppendFormat("/Descent {0:0.000}\n",m_descent);
+        sb.AppendFormat(CultureInfo.InvariantCulture,"/Descent {0:0.000}\n",m_descent);
       }
       if(m_leading !=-1.0f)
       {
-        sb.AppendFormat("/Leading {0:0.000}\n",m_leading);
+        sb.AppendFormat(CultureInfo.InvariantCulture,"/Leading {0:0.000}\n",m_leading);
       }
       if(m_capHeight !=-1.0f)
       {
-        sb.AppendFormat("/CapHeight {0:0.000}\n",m_capHeight);
+        sb.AppendFormat(CultureInfo.InvariantCulture,"/CapHeight {0:0.000}\n",m_capHeight);
       }
       if(m_xHeight !=-1.0f)
       {
-        sb.AppendFormat("/XHeight {0:0.000}\n",m_xHeight);
+        sb.AppendFormat(CultureInfo.InvariantCulture,"/XHeight {0:0.000}\n",m_xHeight);
       }
       if(m_stemV !=-1.0f)
       {
-        sb.AppendFormat("/StemV {0:0.000}\n",m_stemV);
+        sb.AppendFormat(CultureInfo.InvariantCulture,"/StemV {0:0.000}\n",m_stemV);
       }
       if(m_stemH !=-1.0f)
       {
-        sb.AppendFormat("/StemH {0:0.000}\n",m_stemH);
+        sb.AppendFormat(CultureInfo.InvariantCulture,"/StemH {0:0.000}\n",m_stemH);
       }
       if(m_avgWidth !=-1.0f)
       {
-        sb.AppendFormat("/AvgWidth {0:0.000}\n",m_avgWidth);
+        sb.AppendFormat(CultureInfo.InvariantCulture,"/AvgWidth {0:0.000}\n",m_avgWidth);
       }
       if(m_maxWidth !=-1.0f)
       {
-        sb.AppendFormat("/MaxWidth {0:0.000}\n",m_maxWidth);
+        sb.AppendFormat(CultureInfo.InvariantCulture,"/MaxWidth {0:0.000}\n",m_maxWidth);
       }
       if(m_missingWidth !=-1.0f)
       {
-        sb.AppendFormat("/MissingWidth {0:0.000}\n",m_missingWidth);
+        sb.AppendFormat(CultureInfo.InvariantCulture,"/MissingWidth {0:0.000}\n",m_missingWidth);
       }
 
       // The key depends on the font program. A program with a subtype goes under /FontFile3.
