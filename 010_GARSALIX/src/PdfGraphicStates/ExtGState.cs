@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Globalization;
 using System.Text;
 
 using GARSALIX.Components.PDF4NET;
@@ -64,10 +65,10 @@ namespace PdfGraphicStates
 
 			// The alpha is written with three decimals, so 0.5 becomes "/CA 0.500".
 			if (strokeAlphaConstant != -1)
-				sb.AppendFormat ("/CA {0:0.000}\n", strokeAlphaConstant);
+				sb.AppendFormat (CultureInfo.InvariantCulture, "/CA {0:0.000}\n", strokeAlphaConstant);
 
 			if (fillAlphaConstant != -1)
-				sb.AppendFormat ("/ca {0:0.000}\n", fillAlphaConstant);
+				sb.AppendFormat (CultureInfo.InvariantCulture, "/ca {0:0.000}\n", fillAlphaConstant);
 
 			if (blendMode != BlendMode.None)
 				sb.AppendFormat ("/BM /{0}\n", blendMode.ToString ());
