@@ -312,9 +312,9 @@ using GARSALIX.Components.PDF4NET.PDFFile;
 
 
 		/// <summary>
-		/// Saves the spot function, the transfer function and each colorant's halftone before this
-		/// dictionary, so they come earlier in the output. Every referenced object gets this
-		/// object's Document first.
+		/// Saves the spot function, the transfer function, the Default halftone and each colorant's
+		/// halftone before this dictionary, so they come earlier in the output. Every referenced
+		/// object gets this object's Document first.
 		/// </summary>
 		internal override void save(Stream stream, ref int objectCount)
 		{
@@ -334,6 +334,12 @@ using GARSALIX.Components.PDF4NET.PDFFile;
 			{
 				this.TransferFunction.Document = this.document;
 				this.TransferFunction.save(stream, ref objectCount);
+			}
+
+			if (this.deflt != null)
+			{
+				this.deflt.Document = this.document;
+				this.deflt.save(stream, ref objectCount);
 			}
 
 			if (this.colorants.Count != 0)
@@ -400,8 +406,7 @@ using GARSALIX.Components.PDF4NET.PDFFile;
 			if (this.ysquare != -1)
 				halftone.AppendFormat("/Ysquare {0}\n", this.ysquare);
 
-			// Only the object number is written here. save does not write the Default halftone
-			// itself.
+			// Only the object number is written here. The Default halftone is saved earlier.
 			if (this.deflt != null)
 				halftone.AppendFormat("/Default {0} 0 R\n", this.deflt.ObjectID);
 
@@ -414,11 +419,19 @@ using GARSALIX.Components.PDF4NET.PDFFile;
 					halftone.AppendFormat("{0} {1} 0 R\n", ((Colorant)this.colorants[i]).Name, colorant.ObjectID);
 				}
 
-			// This dictionary is closed without a stream section, so the Stream property never
-			// reaches the output here.
-			halftone.Append(">>\nendobj\n");
-
-			writeStringToStream(stream, halftone.ToString());
+			// When Stream is set, its bytes follow the dictionary as the stream section.
+			if (this.streamContent != null)
+			{
+				halftone.AppendFormat("/Length {0}\n>>\nstream\n", this.streamContent.Length);
+				writeStringToStream(stream, halftone.ToString());
+				stream.Write(this.streamContent, 0, this.streamContent.Length);
+				writeStringToStream(stream, "\nendstream\nendobj\n");
+			}
+			else
+			{
+				halftone.Append(">>\nendobj\n");
+				writeStringToStream(stream, halftone.ToString());
+			}
 			#endregion
 
  
@@ -434,6 +447,9 @@ using GARSALIX.Components.PDF4NET.PDFFile;
 
 			if (this.transferFunction != null)
 				this.transferFunction.WriteReferences(stream);
+
+			if (this.deflt != null)
+				this.deflt.WriteReferences(stream);
 
 
 			if (this.colorants.Count != 0)
@@ -471,6 +487,13 @@ using GARSALIX.Components.PDF4NET.PDFFile;
 				{
 					total++;
 					total += transferFunction.countObjects(guid);
+				}
+
+			if (this.deflt != null)
+				if (this.deflt.isCounted(guid) == false)
+				{
+					total++;
+					total += deflt.countObjects(guid);
 				}
 
 			if (this.colorants.Count != 0)
