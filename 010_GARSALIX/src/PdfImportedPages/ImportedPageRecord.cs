@@ -83,7 +83,7 @@ namespace PdfImportedPages
 			StringBuilder sb2 = new StringBuilder ();
 			// Restores a state that has the Y origin at page height and RGB colour spaces, so the
 			// drawing that follows keeps its expected setup.
-			sb2.AppendFormat ("\nQ\nq\n1 0 0 1 0 {0:0.000} cm\n/DeviceRGB CS\n/DeviceRGB cs\n", ownerCanvas.Page.Height);
+			sb2.AppendFormat ("\nQ\nq\n1 0 0 1 0 {0:0.000} cm\n/DeviceRGB CS\n/DeviceRGB cs\n", ownerCanvas.LogicalUnit.ToPDFUnitY (ownerCanvas.Page.Height));
 			writeStringToStream (stream, sb2.ToString ());
 		}
 
