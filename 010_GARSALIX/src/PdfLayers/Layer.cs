@@ -56,7 +56,7 @@ namespace PdfLayers
 			// Names with non-Windows-1252 characters are written as UTF-16 with a byte order mark,
 			// and all others as single-byte Windows-1252.
 			if (StringFunctions.ContainsUnicodeChar (groupName))
-				textBytes = Encoding.Unicode.GetBytes ("\xFEFF" + groupName);
+				textBytes = Encoding.BigEndianUnicode.GetBytes ("\xFEFF" + groupName);
 			else
 				textBytes = encodingW1252.GetBytes (groupName);
 
