@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -45,7 +46,7 @@ namespace PdfOrigins
 			// With page height 792 and a Y origin of 100, the translation is 692.
 			y = ownerCanvas.Page.Height - ownerCanvas.AbsoluteYOrigin;
 			StringBuilder sb = new StringBuilder (32);
-			sb.AppendFormat ("1 0 0 1 {0} {1} cm\r", x, y);
+			sb.AppendFormat (CultureInfo.InvariantCulture, "1 0 0 1 {0} {1} cm\r", x, y);
 			writeStringToStream (stream, sb.ToString ());
 			// The canvas is left at X 0, Y page height with X to the right and Y down, matching
 			// the "cm" just written.
