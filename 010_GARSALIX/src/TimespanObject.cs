@@ -58,7 +58,7 @@ internal class TimespanObject : GARSALIX.Components.PDF4NET.PDFFile.PDFImportedO
 		// decimals, for example 2.5 becomes 2.500.
 		if (duration != 0)
 		{
-			sb.AppendFormat("/V {0:0.000}\n", duration);
+			sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/V {0:0.000}\n", duration);
 		}
 
 		sb.Append(">>\nendobj\n");
