@@ -16,11 +16,11 @@ namespace @const
         /// </summary>
         ArrayList fields = null; // array of PDFFields
         /// <summary>
-        /// An empty string leaves this entry unused; WriteObject never emits it.
+        /// An empty string leaves this entry unused, and WriteObject then leaves it out.
         /// </summary>
         string needAppearances = ""; // NeedAppearance indicate whether to recreate field appearance
         /// <summary>
-        /// -1 marks the value as unset; WriteObject never reads this field.
+        /// -1 marks the value as unset, and WriteObject then leaves /SigFlags out.
         /// </summary>
         int sigFlags = -1; // SigFlags
         /// <summary>
@@ -235,6 +235,16 @@ namespace @const
                 sb.AppendFormat("/Q {0}\n", quadding);
             }
 
+            if (sigFlags != -1)
+            {
+                sb.AppendFormat("/SigFlags {0}\n", sigFlags);
+            }
+
+            if (needAppearances != null && needAppearances != "")
+            {
+                sb.AppendFormat("/NeedAppearances {0}\n", needAppearances);
+            }
+
             sb.Append(">>\nendobj\n");
 
             writeStringToStream(output, sb.ToString());
@@ -288,9 +298,7 @@ namespace @const
 
             if (fields != null)
             {
-                // Adds one for every field, and adds one more for each field not already counted,
-                // so an uncounted field is counted twice.
-                n += fields.Count;
+                // Adds one for each field not already counted, plus the objects it adds.
                 for (int i = 0; i < fields.Count; i++)
                 {
                     PdfField c = (PdfField)(fields[i]);
