@@ -117,12 +117,12 @@ namespace @case
 			//Fill ConfiguredFontMetrics with retrieved data
             global::@catch.ConfiguredFontMetrics pConfiguredFontMetrics = new global::@catch.ConfiguredFontMetrics();
 			pConfiguredFontMetrics.FontName = pszFontName;
-			// The font counts as fixed pitch if flag bit 0 is set or the average width equals the
+			// The font counts as fixed pitch if flag bit 0 is clear or the average width equals the
 			// maximum width.
-			pConfiguredFontMetrics.IsFixedPitch = (((pHeader.FontFlags&0x0001)==0x0001) || pHeader.AverageWidth==pHeader.BoundingRight?true:false);
+			pConfiguredFontMetrics.IsFixedPitch = (((pHeader.FontFlags&0x0001)==0x0000) || pHeader.AverageWidth==pHeader.BoundingRight?true:false);
 			pConfiguredFontMetrics.Ascender = pHeader.Ascent;
 			pConfiguredFontMetrics.CapHeight = (float)pBBXData.CapHeight;
-			pConfiguredFontMetrics.Descender = (float)pBBXData.Bottom;
+			pConfiguredFontMetrics.Descender = -(float)pBBXData.Bottom;
 			// The bounding box is estimated from the metrics, not read from the file: left is -20
 			// for fixed pitch and -100 otherwise, and the other sides add small margins. For
 			// example Bottom 210 gives a box bottom of -215.
