@@ -466,11 +466,13 @@ internal class constants
         else
         {
             exclusiveEscapes = false;
+            int nDepth = 0;
             while ((nEndIndex < b.Length) && !exclusiveEscapes)
             {
-                // A ')' closes the string only when an even number of backslashes precede it. In
-                // "(a\\)" the two backslashes escape each other, so the ')' ends the string.
-                if ((b[nEndIndex] == ')'))
+                // A ')' closes the string only when an even number of backslashes precede it and
+                // every unescaped '(' before it has been matched. In "(a\\)" the two backslashes
+                // escape each other, so the ')' ends the string.
+                if ((b[nEndIndex] == ')') || (b[nEndIndex] == '('))
                 {
                     // check escape value
                     int nEscape = 0;
@@ -480,7 +482,11 @@ internal class constants
                         nBwIndex--;
                         nEscape++;
                     }
-                    exclusiveEscapes = (nEscape % 2 == 0);
+                    if (nEscape % 2 == 0)
+                    {
+                        nDepth += (b[nEndIndex] == '(') ? 1 : -1;
+                    }
+                    exclusiveEscapes = (b[nEndIndex] == ')') && (nEscape % 2 == 0) && (nDepth <= 0);
                 }
                 if ((!exclusiveEscapes))
                 {
@@ -1157,7 +1163,7 @@ internal class constants
 
     /// <summary>
     /// Cuts a balanced &lt;&lt; &gt;&gt; dictionary, keeping nested pairs balanced and ignoring
-    /// delimiters inside literal strings. It reports errors against the padded copy.
+    /// delimiters inside literal and hex strings. It reports errors against the padded copy.
     /// </summary>
     public static byte[] ReadDictionaryAt(byte[] b, int nStartIndex, out int nEndIndex)
     {
@@ -1175,11 +1181,26 @@ internal class constants
         int nStack = 0;
         bool exclusiveEscapes = false;
         bool isTruncated = false;
+        bool inHex = false;
         while (nEndIndex < b.Length)
         {
+            if (inHex)
+            {
+                if (b[nEndIndex] == '>')
+                {
+                    inHex = false;
+                }
+                nEndIndex++;
+                continue;
+            }
             if (b[nEndIndex] == '<' && b[nEndIndex + 1] == '<' && !exclusiveEscapes)
             {
                 nStack++;
+                isTruncated = true;
+            }
+            else if (b[nEndIndex] == '<' && !exclusiveEscapes)
+            {
+                inHex = true;
             }
             if (b[nEndIndex] == '>' && b[nEndIndex + 1] == '>' && !exclusiveEscapes)
             {
