@@ -256,10 +256,10 @@ internal class SoundObject : GARSALIX.Components.PDF4NET.PDFFile.PDFImportedObje
 		sb.AppendFormat("{0} 0 obj\n<</Type /Sound\n", objectID);
             
 		// Sentinel -1 leaves the key out. /R uses three decimals, for example 44100 becomes
-		// 44100.000, and the separator comes from the current culture.
+		// 44100.000, and the separator is always a period.
 		if (sampleRate != -1)
 		{
-			sb.AppendFormat("/R {0:0.000}\n", sampleRate);
+			sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/R {0:0.000}\n", sampleRate);
 		}
             
 		if (channels != -1)
