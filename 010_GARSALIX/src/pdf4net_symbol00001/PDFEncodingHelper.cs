@@ -331,6 +331,7 @@ namespace pdf4net_symbol00001
 
 				int j = 1;
 				int y = 0;
+				int depth = 0;
 				for (; j < data.Length; j++, y++)
 				{
 					if (data[j] == 0x5C)
@@ -415,10 +416,16 @@ namespace pdf4net_symbol00001
 					}
 					else
 					{
-						// Reading stops at the first unescaped ')'. Nested unescaped parentheses
-						// are therefore not balanced.
-						if (data[j] == ')')
-							break;
+						// Reading stops at the unescaped ')' that closes the string. Nested unescaped
+						// parentheses are balanced and kept.
+						if (data[j] == '(')
+							depth++;
+						else if (data[j] == ')')
+						{
+							if (depth == 0)
+								break;
+							depth--;
+						}
 
 						modifiedData[y] = data[j];
 					}
