@@ -511,9 +511,10 @@ namespace pdf4net_symbol000011
 			else
 			{
 				bool closed = false;
+				int nested = 0;
 				while (end < data.Length && !closed)
 				{
-					if (data[end] == 41)
+					if (data[end] == 41 || (data[end] == 40 && end > i && data[i] == 40))
 					{
 						int backslashes = 0;
 						int k = end - 1;
@@ -522,7 +523,21 @@ namespace pdf4net_symbol000011
 							k--;
 							backslashes++;
 						}
-						closed = (backslashes % 2 == 0);
+						if (backslashes % 2 == 0)
+						{
+							if (data[end] == 40)
+							{
+								nested++;
+							}
+							else if (nested > 0)
+							{
+								nested--;
+							}
+							else
+							{
+								closed = true;
+							}
+						}
 					}
 					if (!closed)
 					{
