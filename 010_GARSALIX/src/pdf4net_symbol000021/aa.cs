@@ -409,7 +409,7 @@ namespace pdf4net_symbol000021
             // -1 marks an unset volume, so a real volume of exactly -1 is never written.
             if (volume != -1)
             {
-                buffer.AppendFormat("/Volume {0}\n", volume);
+                buffer.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/Volume {0}\n", volume);
             }
 
             if (sound_synchronous != "")
@@ -856,7 +856,7 @@ namespace pdf4net_symbol000021
 
             if (volume != -1)
             {
-                contentBuffer.AppendFormat("/Volume {0}\n", volume);
+                contentBuffer.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/Volume {0}\n", volume);
             }
 
             if (sound_synchronous != "")
