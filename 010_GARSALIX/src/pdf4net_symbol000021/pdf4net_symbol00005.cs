@@ -530,7 +530,7 @@ namespace pdf4net_symbol000021 {
 
 				short mantissa = ToInt16(reader.ReadBytes(2));
 				int fraction = ToUInt16(reader.ReadBytes(2));
-				italicAngle = mantissa + fraction / 16384.0f;
+				italicAngle = mantissa + fraction / 65536.0f;
 
 				//Skip underline position and thickness
 				reader.BaseStream.Seek(4, SeekOrigin.Current);
@@ -548,7 +548,7 @@ namespace pdf4net_symbol000021 {
 
 				short mantissa = ToInt16(GetTable(data, 4, 2));
 				int fraction = ToUInt16(GetTable(data, 6, 2));
-				italicAngle = mantissa + fraction / 16384.0f;
+				italicAngle = mantissa + fraction / 65536.0f;
 
 				fixedWidth = (ToInt32(GetTable(data, 12, 4)) != 0);
 			}
