@@ -58,6 +58,8 @@ namespace pdf4net_symbol00003
                 throw new Exception("Can not open file '" + fileName + "' for reading. Error: " + exc.Message);
             }
 
+            try
+            {
             //read the file and check for errors
             string line = reader.ReadLine();
             if (line == null)
@@ -105,10 +107,10 @@ namespace pdf4net_symbol00003
                     case 4:
                         // FontBBox expects four numbers in the order llx lly urx ury; a missing or
                         // non-numeric token makes float.Parse throw.
-                        metrics.pdf4net_symbol00001().LLX = (float)float.Parse(tokenizer.pdf4net_symbol00001());
-                        metrics.pdf4net_symbol00001().LLY = (float)float.Parse(tokenizer.pdf4net_symbol00001());
-                        metrics.pdf4net_symbol00001().URX = (float)float.Parse(tokenizer.pdf4net_symbol00001());
-                        metrics.pdf4net_symbol00001().URY = (float)float.Parse(tokenizer.pdf4net_symbol00001());
+                        metrics.pdf4net_symbol00001().LLX = (float)float.Parse(tokenizer.pdf4net_symbol00001(), System.Globalization.CultureInfo.InvariantCulture);
+                        metrics.pdf4net_symbol00001().LLY = (float)float.Parse(tokenizer.pdf4net_symbol00001(), System.Globalization.CultureInfo.InvariantCulture);
+                        metrics.pdf4net_symbol00001().URX = (float)float.Parse(tokenizer.pdf4net_symbol00001(), System.Globalization.CultureInfo.InvariantCulture);
+                        metrics.pdf4net_symbol00001().URY = (float)float.Parse(tokenizer.pdf4net_symbol00001(), System.Globalization.CultureInfo.InvariantCulture);
                         break;
                     case 5:
                         metrics.pdf4net_symbol00006(tokenizer.pdf4net_symbol00001());
@@ -117,31 +119,31 @@ namespace pdf4net_symbol00003
                         metrics.pdf4net_symbol00005(tokenizer.pdf4net_symbol00001());
                         break;
                     case 7:
-                        metrics.pdf4net_symbol00004((float)float.Parse(tokenizer.pdf4net_symbol00001()));
+                        metrics.pdf4net_symbol00004((float)float.Parse(tokenizer.pdf4net_symbol00001(), System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case 8:
-                        metrics.pdf4net_symbol00005((float)float.Parse(tokenizer.pdf4net_symbol00001()));
+                        metrics.pdf4net_symbol00005((float)float.Parse(tokenizer.pdf4net_symbol00001(), System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case 9:
-                        metrics.pdf4net_symbol00006((float)float.Parse(tokenizer.pdf4net_symbol00001()));
+                        metrics.pdf4net_symbol00006((float)float.Parse(tokenizer.pdf4net_symbol00001(), System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case 10:
-                        metrics.bth((float)float.Parse(tokenizer.pdf4net_symbol00001()));
+                        metrics.bth((float)float.Parse(tokenizer.pdf4net_symbol00001(), System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case 11:
-                        metrics.pdf4net_symbol00008((float)float.Parse(tokenizer.pdf4net_symbol00001()));
+                        metrics.pdf4net_symbol00008((float)float.Parse(tokenizer.pdf4net_symbol00001(), System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case 12:
-                        metrics.pdf4net_symbol00009((float)float.Parse(tokenizer.pdf4net_symbol00001()));
+                        metrics.pdf4net_symbol00009((float)float.Parse(tokenizer.pdf4net_symbol00001(), System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case 13:
-                        metrics.pdf4net_symbol00002((float)float.Parse(tokenizer.pdf4net_symbol00001()));
+                        metrics.pdf4net_symbol00002((float)float.Parse(tokenizer.pdf4net_symbol00001(), System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case 14:
-                        metrics.pdf4net_symbol00003((float)float.Parse(tokenizer.pdf4net_symbol00001()));
+                        metrics.pdf4net_symbol00003((float)float.Parse(tokenizer.pdf4net_symbol00001(), System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case 15:
-                        metrics.pdf4net_symbol00001((float)float.Parse(tokenizer.pdf4net_symbol00001()));
+                        metrics.pdf4net_symbol00001((float)float.Parse(tokenizer.pdf4net_symbol00001(), System.Globalization.CultureInfo.InvariantCulture));
                         break;
                     case 16:
                         // bool.Parse takes "true" or "false" in any case; any other value throws.
@@ -196,7 +198,7 @@ namespace pdf4net_symbol00003
 
                 valueTokens = new pdf4net_symbol00006.pdf4net_symbol00006(fieldTokens.pdf4net_symbol00001());
                 valueTokens.pdf4net_symbol00001();
-                cmit.bsj = float.Parse(valueTokens.pdf4net_symbol00001());
+                cmit.bsj = float.Parse(valueTokens.pdf4net_symbol00001(), System.Globalization.CultureInfo.InvariantCulture);
 
 
                 valueTokens = new pdf4net_symbol00006.pdf4net_symbol00006(fieldTokens.pdf4net_symbol00001());
@@ -255,6 +257,11 @@ namespace pdf4net_symbol00003
                 throw new Exception("The EndFontMetrics section is missing in '" + fileName + "' file.");
 
             return metrics; 
+            }
+            finally
+            {
+                reader.Close();
+            }
         }
     }
 }
