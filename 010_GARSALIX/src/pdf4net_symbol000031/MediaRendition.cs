@@ -136,7 +136,7 @@ namespace pdf4net_symbol000031
 				// A timed value of 2.5 writes "/V 2.5". The format keeps at most four decimals, so
 				// 1.23456 becomes 1.2346.
 				if (minDurationPlayTime == 0) { pdfString.Append("/D <</S /F>>"); }
-				else { pdfString.AppendFormat("/D <</S /T /T <</S /S /V {0:0.####}>>>>", minDurationPlayTime); }
+				else { pdfString.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/D <</S /T /T <</S /S /V {0:0.####}>>>>", minDurationPlayTime); }
 				pdfString.Append(">>>>\n");
 			}
 			pdfString.Append(">>\nendobj\n");
@@ -190,7 +190,7 @@ namespace pdf4net_symbol000031
 				pdfString.Append("/P <</BE <<");
 				if (showControlBar) { pdfString.Append("/C true"); }
 				if (minDurationPlayTime == 0) { pdfString.Append("/D <</S /F>>"); }
-				else { pdfString.AppendFormat("/D <</S /T /T <</S /S /V {0:0.####}>>>>", minDurationPlayTime); }
+				else { pdfString.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/D <</S /T /T <</S /S /V {0:0.####}>>>>", minDurationPlayTime); }
 				pdfString.Append(">>>>\n");
 			}
 			pdfString.Append(">>\nendobj\n");
