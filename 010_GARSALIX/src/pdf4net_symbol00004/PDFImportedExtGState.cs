@@ -600,7 +600,7 @@ namespace pdf4net_symbol00004
             // reference below.
             sb.AppendFormat("{0} 0 obj\n<<\n/Type /ExtGState\n", objectID);
 			if(lineWidth != -1)
-				sb.AppendFormat("/LW {0:0.000}\n", lineWidth);
+				sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/LW {0:0.000}\n", lineWidth);
 			
 			if(lineCap != -1)
 				sb.AppendFormat("/LC {0}\n", lineCap);
@@ -609,7 +609,7 @@ namespace pdf4net_symbol00004
 				sb.AppendFormat("/LJ {0}\n", lineJoin);
 			
 			if(miterLimit != -1)
-				sb.AppendFormat("/ML {0:0.000}\n", miterLimit);
+				sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/ML {0:0.000}\n", miterLimit);
 			
 			// String-valued entries are copied into the output as raw PDF syntax with no escaping.
 			// A dash pattern, for example, must already read like "[3 2] 0".
@@ -703,10 +703,10 @@ namespace pdf4net_symbol00004
 				sb.AppendFormat("/HT {0} 0 R\n", halftoneObject.ObjectID);
 				
 			if(flatness != -1)
-				sb.AppendFormat("/FL {0:0.000}\n", flatness);
+				sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/FL {0:0.000}\n", flatness);
 				
 			if(smoothness != -1)
-				sb.AppendFormat("/SM {0:0.000}\n", smoothness);
+				sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/SM {0:0.000}\n", smoothness);
 				
 			if(strokeAdjustment != "")
 				sb.AppendFormat("/SA {0}\n", strokeAdjustment);
@@ -721,10 +721,10 @@ namespace pdf4net_symbol00004
 				sb.AppendFormat("/SMask {0} 0 R\n", softMaskObject.ObjectID);
 				
 			if(strokeAlpha != -1)
-				sb.AppendFormat("/CA {0:0.000}\n", strokeAlpha);
+				sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/CA {0:0.000}\n", strokeAlpha);
 				
 			if(fillAlpha != -1)
-				sb.AppendFormat("/ca {0:0.000}\n", fillAlpha);
+				sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/ca {0:0.000}\n", fillAlpha);
 				
 			if(alphaIsShape != "")
 				sb.AppendFormat("/AIS {0}\n", alphaIsShape);
@@ -824,6 +824,32 @@ namespace pdf4net_symbol00004
 			{
 				i ++;
 				i += transfer2Function.pdf4net_symbol00001(sessionID);
+			}
+			
+			if(transferFunctions != null)
+			{
+				for(int j = 0; j < transferFunctions.Count; j ++)
+				{
+					GARSALIX.Components.PDF4NET.Functions.PDFFunction tmpPDFObject = transferFunctions[j] as GARSALIX.Components.PDF4NET.Functions.PDFFunction; 
+					if(tmpPDFObject != null && !tmpPDFObject.epc(sessionID))
+					{
+						i ++;
+						i += tmpPDFObject.pdf4net_symbol00001(sessionID);
+					}
+				}
+			}
+			
+			if(transfer2Functions != null)
+			{
+				for(int j = 0; j < transfer2Functions.Count; j ++)
+				{
+					GARSALIX.Components.PDF4NET.Functions.PDFFunction tmpPDFObject = transfer2Functions[j] as GARSALIX.Components.PDF4NET.Functions.PDFFunction; 
+					if(tmpPDFObject != null && !tmpPDFObject.epc(sessionID))
+					{
+						i ++;
+						i += tmpPDFObject.pdf4net_symbol00001(sessionID);
+					}
+				}
 			}
 			
 			if(halftoneObject != null && !halftoneObject.eph(sessionID))
@@ -1013,7 +1039,7 @@ namespace pdf4net_symbol00004
 			System.Text.StringBuilder sb=new System.Text.StringBuilder();
             sb.AppendFormat("{0} 0 obj\n<<\n/Type /ExtGState\n", objectID);
 			if(lineWidth != -1)
-				sb.AppendFormat("/LW {0:0.000}\n", lineWidth);
+				sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/LW {0:0.000}\n", lineWidth);
 			
 			if(lineCap != -1)
 				sb.AppendFormat("/LC {0}\n", lineCap);
@@ -1022,7 +1048,7 @@ namespace pdf4net_symbol00004
 				sb.AppendFormat("/LJ {0}\n", lineJoin);
 			
 			if(miterLimit != -1)
-				sb.AppendFormat("/ML {0:0.000}\n", miterLimit);
+				sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/ML {0:0.000}\n", miterLimit);
 			
 			if(dashPattern != "")
 				sb.AppendFormat("/D {0}\n", dashPattern);
@@ -1110,10 +1136,10 @@ namespace pdf4net_symbol00004
 				sb.AppendFormat("/HT {0} 0 R\n", halftoneObject.ObjectID);
 			
 			if(flatness != -1)
-				sb.AppendFormat("/FL {0:0.000}\n", flatness);
+				sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/FL {0:0.000}\n", flatness);
 			
 			if(smoothness != -1)
-				sb.AppendFormat("/SM {0:0.000}\n", smoothness);
+				sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/SM {0:0.000}\n", smoothness);
 			
 			if(strokeAdjustment != "")
 				sb.AppendFormat("/SA {0}\n", strokeAdjustment);
@@ -1128,10 +1154,10 @@ namespace pdf4net_symbol00004
 				sb.AppendFormat("/SMask {0} 0 R\n", softMaskObject.ObjectID);
 			
 			if(strokeAlpha != -1)
-				sb.AppendFormat("/CA {0:0.000}\n", strokeAlpha);
+				sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/CA {0:0.000}\n", strokeAlpha);
 			
 			if(fillAlpha != -1)
-				sb.AppendFormat("/ca {0:0.000}\n", fillAlpha);
+				sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/ca {0:0.000}\n", fillAlpha);
 			
 			if(alphaIsShape != "")
 				sb.AppendFormat("/AIS {0}\n", alphaIsShape);
