@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Collections;
 using System.Text;
+using System.Globalization;
 using GARSALIX.Components.PDF4NET;
 using GARSALIX.Components.PDF4NET.IO;
 
@@ -846,7 +847,7 @@ namespace pdf4net_symbol00004
 			// gives "0.5" and 0.123456 gives "0.1235".
 			if (opacity != -1)
 			{
-				sb.AppendFormat("/CA {0:0.####}\n", opacity);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/CA {0:0.####}\n", opacity);
 			}
 			// A rotation of 0 is treated as the default and is left out.
 			if (rotate != 0)
@@ -998,37 +999,36 @@ namespace pdf4net_symbol00004
 			if (inReplyTo != null)
 			{
 				sb.AppendFormat("/IRT {0} 0 R\n", inReplyTo.pdf4net_symbol00001());
-				if (replyType.Length > 0)
+				if (replyType != null && replyType.Length > 0)
 					sb.AppendFormat("/RT {0}\n", replyType);
 			}
-			// These fields start as null, not "", and are tested through Length. A caller must set
-			// them to a string before saving.
-			if (state.Length > 0)
+			// These fields start as null, not "", and a null value is left out like an empty one.
+			if (state != null && state.Length > 0)
 			{
 				s = pdf4net_symbol00003.pdf4net_symbol00004.fbl(document.SecurityManager, (int)this.objectID, 0, Encoding.ASCII.GetBytes(state));
 				sb.AppendFormat("/State {0}\n", s);
 			}
-			if (stateModel.Length > 0)
+			if (stateModel != null && stateModel.Length > 0)
 			{
 				s = pdf4net_symbol00003.pdf4net_symbol00004.fbl(document.SecurityManager, (int)this.objectID, 0, Encoding.ASCII.GetBytes(stateModel));
 				sb.AppendFormat("/StateModel {0}\n", s);
 			}
-			if (richContents != "")
+			if (richContents != null && richContents != "")
 			{
 				s = pdf4net_symbol00003.pdf4net_symbol00004.fbl(document.SecurityManager, (int)this.objectID, 0, Encoding.ASCII.GetBytes(richContents));
 				sb.AppendFormat("/RC {0}\n", s);
 			}
-			if (defaultStyle != "")
+			if (defaultStyle != null && defaultStyle != "")
 			{
 				s = pdf4net_symbol00003.pdf4net_symbol00004.fbl(document.SecurityManager, (int)this.objectID, 0, Encoding.ASCII.GetBytes(defaultStyle));
 				sb.AppendFormat("/DS {0}\n", s);
 			}
-			if (intent != "")
+			if (intent != null && intent != "")
 			{
 				sb.AppendFormat("/IT {0}\n", intent);
 			}
 			// The custom date is written verbatim and does not pass through the security manager.
-			if (customDate != "")
+			if (customDate != null && customDate != "")
 			{
 				sb.AppendFormat("/HWEP_DT {0}\n", customDate);
 			}
@@ -1414,7 +1414,7 @@ namespace pdf4net_symbol00004
 			}
 			if (opacity != -1)
 			{
-				sb.AppendFormat("/CA {0:0.####}\n", opacity);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/CA {0:0.####}\n", opacity);
 			}
 			if (rotate != 0)
 			{
@@ -1541,36 +1541,35 @@ namespace pdf4net_symbol00004
 			if (inReplyTo != null)
 			{
 				sb.AppendFormat("/IRT {0} 0 R\n", inReplyTo.pdf4net_symbol00001());
-				if (replyType.Length > 0)
+				if (replyType != null && replyType.Length > 0)
 					sb.AppendFormat("/RT {0}\n", replyType);
 			}
-			if (state.Length > 0)
+			if (state != null && state.Length > 0)
 			{
 				s = pdf4net_symbol00003.pdf4net_symbol00004.fbl(doc.SecurityManager, (int)this.objectID, 0, Encoding.ASCII.GetBytes(state));
 				sb.AppendFormat("/State {0}\n", s);
 			}
-			if (stateModel.Length > 0)
+			if (stateModel != null && stateModel.Length > 0)
 			{
 				s = pdf4net_symbol00003.pdf4net_symbol00004.fbl(doc.SecurityManager, (int)this.objectID, 0, Encoding.ASCII.GetBytes(stateModel));
 				sb.AppendFormat("/StateModel {0}\n", s);
 			}
-			if (richContents.Length > 0)
+			if (richContents != null && richContents.Length > 0)
 			{
 				s = pdf4net_symbol00003.pdf4net_symbol00004.fbl(doc.SecurityManager, (int)this.objectID, 0, Encoding.ASCII.GetBytes(richContents));
 				sb.AppendFormat("/RC {0}\n", s);
 			}
-			if (defaultStyle.Length > 0)
+			if (defaultStyle != null && defaultStyle.Length > 0)
 			{
 				s = pdf4net_symbol00003.pdf4net_symbol00004.fbl(doc.SecurityManager, (int)this.objectID, 0, Encoding.ASCII.GetBytes(defaultStyle));
 				sb.AppendFormat("/DS {0}\n", s);
 			}
-			// In this path these fields are also read through Length, so a null value is not
-			// accepted here either.
-			if (intent.Length > 0)
+			// In this path a null value is also left out like an empty one.
+			if (intent != null && intent.Length > 0)
 			{
 				sb.AppendFormat("/IT {0}\n", intent);
 			}
-			if (customDate.Length > 0)
+			if (customDate != null && customDate.Length > 0)
 			{
 				sb.AppendFormat("/HWEP_DT {0}\n", customDate);
 			}
