@@ -57,6 +57,7 @@ namespace pdf4net_symbol000041
                     xfaname = xfaname.Replace("<", "");
                     xfaname = xfaname.Replace(">", "");
                     xfaname = xfaname.Replace("/", "");
+                    xfaname = xfaname.Replace("\\", "");
                     StreamWriter swxfadata = new StreamWriter("xfa\\" + datastring + ".xfa." + i + "." + xfaname + ".xml", false, Encoding.UTF8);
                     swxfadata.Write(xfadata);
                     swxfadata.Flush();
@@ -248,8 +249,8 @@ namespace pdf4net_symbol000041
         }
 
         /// <summary>
-        /// Counts the objects this form will add for this save: each field is counted once, plus
-        /// again with its own subtree when it has not yet been counted for this saveId. Children
+        /// Counts the objects this form will add for this save: each field is counted once, with
+        /// its own subtree, when it has not yet been counted for this saveId. Children
         /// already counted for the saveId are skipped, so shared objects are not counted twice.
         /// </summary>
         internal override int pdf4net_symbol00005(Guid saveId)
@@ -259,7 +260,6 @@ namespace pdf4net_symbol000041
             int n = 0;
             if (fields != null)
             {
-                n += fields.Count;
                 for (int i = 0; i < fields.Count; i++)
                 {
                     global::pdf4net_symbol00005.pdf4net_symbol000021 fld =
