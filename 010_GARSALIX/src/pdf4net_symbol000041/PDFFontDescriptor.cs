@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.IO;
+using System.Globalization;
 using GARSALIX.Components.PDF4NET;
 using GARSALIX.Components.PDF4NET.PDFFile;
 using GARSALIX.Components.PDF4NET.IO;
@@ -304,29 +305,29 @@ namespace pdf4net_symbol000041
 			if (fontBBox != "")
 				sb.AppendFormat("/FontBBox {0}\n", fontBBox);
 			// Float values are written with exactly three decimals, so 12.5 becomes "12.500". The
-			// format follows the current culture, so the decimal separator also comes from it.
+			// format uses the invariant culture, so the decimal separator is always a point.
 			if (italicAngle != -1)
-				sb.AppendFormat("/ItalicAngle {0:0.000}\n", italicAngle);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/ItalicAngle {0:0.000}\n", italicAngle);
 			if (ascent != -1)
-				sb.AppendFormat("/Ascent {0:0.000}\n", ascent);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/Ascent {0:0.000}\n", ascent);
 			if (descent != -9999)
-				sb.AppendFormat("/Descent {0:0.000}\n", descent);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/Descent {0:0.000}\n", descent);
 			if (leading != -1)
-				sb.AppendFormat("/Leading {0:0.000}\n", leading);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/Leading {0:0.000}\n", leading);
 			if (capHeight != -1)
-				sb.AppendFormat("/CapHeight {0:0.000}\n", capHeight);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/CapHeight {0:0.000}\n", capHeight);
 			if (xHeight != -1)
-				sb.AppendFormat("/XHeight {0:0.000}\n", xHeight);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/XHeight {0:0.000}\n", xHeight);
 			if (stemV != -1)
-				sb.AppendFormat("/StemV {0:0.000}\n", stemV);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/StemV {0:0.000}\n", stemV);
 			if (stemH != -1)
-				sb.AppendFormat("/StemH {0:0.000}\n", stemH);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/StemH {0:0.000}\n", stemH);
 			if (avgWidth != -1)
-				sb.AppendFormat("/AvgWidth {0:0.000}\n", avgWidth);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/AvgWidth {0:0.000}\n", avgWidth);
 			if (maxWidth != -1)
-				sb.AppendFormat("/MaxWidth {0:0.000}\n", maxWidth);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/MaxWidth {0:0.000}\n", maxWidth);
 			if (missingWidth != -1)
-				sb.AppendFormat("/MissingWidth {0:0.000}\n", missingWidth);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/MissingWidth {0:0.000}\n", missingWidth);
 
 			if (fontFile != null)
 			{
@@ -361,7 +362,7 @@ namespace pdf4net_symbol000041
 				sb.AppendFormat("/FontStretch {0}\n", fontStretch);
 			// Written with up to four decimals and no trailing zeros, so 400 becomes "400".
 			if (fontWeight > 0)
-				sb.AppendFormat("/FontWeight {0:0.####}\n", fontWeight);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/FontWeight {0:0.####}\n", fontWeight);
 			if (style != null)
 				sb.AppendFormat("/Style {0} 0 R\n", style.objectID);
 			if (lang != "")
@@ -496,27 +497,27 @@ namespace pdf4net_symbol000041
 			if (fontBBox != "")
 				sb.AppendFormat("/FontBBox {0}\n", fontBBox);
 			if (italicAngle != -1)
-				sb.AppendFormat("/ItalicAngle {0:0.000}\n", italicAngle);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/ItalicAngle {0:0.000}\n", italicAngle);
 			if (ascent != -1)
-				sb.AppendFormat("/Ascent {0:0.000}\n", ascent);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/Ascent {0:0.000}\n", ascent);
 			if (descent != -9999)
-				sb.AppendFormat("/Descent {0:0.000}\n", descent);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/Descent {0:0.000}\n", descent);
 			if (leading != -1)
-				sb.AppendFormat("/Leading {0:0.000}\n", leading);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/Leading {0:0.000}\n", leading);
 			if (capHeight != -1)
-				sb.AppendFormat("/CapHeight {0:0.000}\n", capHeight);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/CapHeight {0:0.000}\n", capHeight);
 			if (xHeight != -1)
-				sb.AppendFormat("/XHeight {0:0.000}\n", xHeight);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/XHeight {0:0.000}\n", xHeight);
 			if (stemV != -1)
-				sb.AppendFormat("/StemV {0:0.000}\n", stemV);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/StemV {0:0.000}\n", stemV);
 			if (stemH != -1)
-				sb.AppendFormat("/StemH {0:0.000}\n", stemH);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/StemH {0:0.000}\n", stemH);
 			if (avgWidth != -1)
-				sb.AppendFormat("/AvgWidth {0:0.000}\n", avgWidth);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/AvgWidth {0:0.000}\n", avgWidth);
 			if (maxWidth != -1)
-				sb.AppendFormat("/MaxWidth {0:0.000}\n", maxWidth);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/MaxWidth {0:0.000}\n", maxWidth);
 			if (missingWidth != -1)
-				sb.AppendFormat("/MissingWidth {0:0.000}\n", missingWidth);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/MissingWidth {0:0.000}\n", missingWidth);
 
 			if (fontFile != null)
 			{
@@ -544,7 +545,7 @@ namespace pdf4net_symbol000041
 			if (fontStretch != "")
 				sb.AppendFormat("/FontStretch {0}\n", fontStretch);
 			if (fontWeight > 0)
-				sb.AppendFormat("/FontWeight {0:0.####}\n", fontWeight);
+				sb.AppendFormat(CultureInfo.InvariantCulture, "/FontWeight {0:0.####}\n", fontWeight);
 			if (style != null)
 				sb.AppendFormat("/Style {0} 0 R\n", style.objectID);
 			if (lang != "")
