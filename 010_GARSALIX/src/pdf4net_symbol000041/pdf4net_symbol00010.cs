@@ -8,7 +8,7 @@ namespace pdf4net_symbol000041
 
 		private float[] blackPoint;
 
-		private float gamma;
+		private float gamma = 1f;
 
 		private string deviceColorSpaceName;
 
@@ -20,7 +20,7 @@ namespace pdf4net_symbol000041
 		{
 			global::pdf4net_symbol000011.pdf4net_symbol00004 colorSpaceArray = colorSpaceObject as global::pdf4net_symbol000011.pdf4net_symbol00004;
 			deviceColorSpaceName = "/DeviceRGB";
-			if (colorSpaceArray != null && colorSpaceArray.pdf4net_symbol00002().Count > 2)
+			if (colorSpaceArray != null && colorSpaceArray.pdf4net_symbol00002().Count > 1)
 			{
 				// The parameters entry may be a dictionary itself or an object that yields one.
 				global::pdf4net_symbol00004.pdf4net_symbol00004 parameters = colorSpaceArray.pdf4net_symbol00002().pdf4net_symbol00001(1) as global::pdf4net_symbol00004.pdf4net_symbol00004;
@@ -69,11 +69,11 @@ namespace pdf4net_symbol000041
 			// Any input other than exactly one component yields black.
 			if (values != null && values.Length == 1)
 			{
-				// Gray scales the white point linearly, so 1.0 with the default white point gives
+				// Gray raised to the gamma scales the white point, so 1.0 with the default white point gives
 				// XYZ (0.9505, 1, 1.089), which the matrix maps to about (1, 1, 1).
-				double x = (double)whitePoint[0] * (double)values[0];
-				double y = (double)whitePoint[1] * (double)values[0];
-				double z = (double)whitePoint[2] * (double)values[0];
+				double x = (double)whitePoint[0] * Math.Pow((double)values[0], (double)gamma);
+				double y = (double)whitePoint[1] * Math.Pow((double)values[0], (double)gamma);
+				double z = (double)whitePoint[2] * Math.Pow((double)values[0], (double)gamma);
 				double[] rgb = new double[3]
 				{
 					x * 3.241 - y * 1.5374 - z * 0.4986,
