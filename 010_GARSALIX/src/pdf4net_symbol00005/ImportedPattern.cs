@@ -155,13 +155,13 @@ internal class ImportedPattern : PDFImportedObject {
 
 			// A step that really is -1 is indistinguishable from unset and is never written.
 			if (xStep != -1f) {
-				// Formatted with the current culture, so a comma decimal separator would end up in
-				// the output.
-				builder.AppendFormat("/XStep {0}\n", xStep);
+				// Formatted with the invariant culture, so the decimal separator is always a period
+				// in the output.
+				builder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/XStep {0}\n", xStep);
 			}
 
 			if (yStep != -1f) {
-				builder.AppendFormat("/YStep {0}\n", yStep);
+				builder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/YStep {0}\n", yStep);
 			}
 
 			if (matrix != "") {
@@ -319,11 +319,11 @@ else if (1 == patternType) {
 			}
 
 			if (xStep != -1f) {
-				builder.AppendFormat("/XStep {0}\n", xStep);
+				builder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/XStep {0}\n", xStep);
 			}
 
 			if (yStep != -1f) {
-				builder.AppendFormat("/YStep {0}\n", yStep);
+				builder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "/YStep {0}\n", yStep);
 			}
 
 			if (matrix != "") {
