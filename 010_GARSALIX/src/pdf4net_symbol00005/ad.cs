@@ -142,24 +142,24 @@ namespace pdf4net_symbol00005
 			}
 
 			// Substream
+			byte[] data;
 			if (this.ownerDocument.UseCompression)
 			{
-				// imageData is replaced by the processed bytes, so writing again processes already
-				// processed data.
-				this.imageData = global::pdf4net_symbol00003.pdf4net_symbol00004.pdf4net_symbol00001(this.imageData, this.ownerDocument.SecurityManager, (int)this.objectID);
+				// The processed bytes are kept in a local copy, so imageData stays unprocessed.
+				data = global::pdf4net_symbol00003.pdf4net_symbol00004.pdf4net_symbol00001(this.imageData, this.ownerDocument.SecurityManager, (int)this.objectID);
 				// /Length must be taken after processing, since it counts the bytes actually
 				// written to the stream.
-				sb.AppendFormat("/Length {0}\n/Filter /FlateDecode\n>>\nstream\n", this.imageData.Length);
+				sb.AppendFormat("/Length {0}\n/Filter /FlateDecode\n>>\nstream\n", data.Length);
 			}
 			else
 			{
-				this.imageData = global::pdf4net_symbol00003.pdf4net_symbol00004.pdf4net_symbol00001(this.ownerDocument.SecurityManager, (int)this.objectID, 0, imageData);
-				sb.AppendFormat("/Length {0}\n>>\nstream\n", this.imageData.Length);
+				data = global::pdf4net_symbol00003.pdf4net_symbol00004.pdf4net_symbol00001(this.ownerDocument.SecurityManager, (int)this.objectID, 0, imageData);
+				sb.AppendFormat("/Length {0}\n>>\nstream\n", data.Length);
 			}
 			writeStringToStream(stream, sb.ToString());
 
 			// Write substream
-			stream.Write(imageData, 0, imageData.Length);
+			stream.Write(data, 0, data.Length);
 			writeStringToStream(stream, strSubStreamPostfix);
 		}
 
@@ -256,21 +256,22 @@ namespace pdf4net_symbol00005
 
 			// Here the filter is written as an array, unlike the single name used by the other
 			// writer; both hold FlateDecode.
+			byte[] data;
 			if (doc.UseCompression)
 			{
-				this.imageData = global::pdf4net_symbol00003.pdf4net_symbol00004.pdf4net_symbol00001(imageData, doc.SecurityManager, (int)this.objectID);
-				sb.AppendFormat("/Length {0}\n/Filter [/FlateDecode]\n>>\nstream\n", this.imageData.Length);
+				data = global::pdf4net_symbol00003.pdf4net_symbol00004.pdf4net_symbol00001(imageData, doc.SecurityManager, (int)this.objectID);
+				sb.AppendFormat("/Length {0}\n/Filter [/FlateDecode]\n>>\nstream\n", data.Length);
 			}
 			else
 			{
-				this.imageData = global::pdf4net_symbol00003.pdf4net_symbol00004.pdf4net_symbol00001(doc.SecurityManager, (int)this.objectID, 0, imageData);
-				sb.AppendFormat("/Length {0}\n>>\nstream\n", this.imageData.Length);
+				data = global::pdf4net_symbol00003.pdf4net_symbol00004.pdf4net_symbol00001(doc.SecurityManager, (int)this.objectID, 0, imageData);
+				sb.AppendFormat("/Length {0}\n>>\nstream\n", data.Length);
 			}
 
 			// The recorded size covers the dictionary, the stream data and the trailer.
 			long startPosition = pdfStream.Position;
 			this.WriteObjectToStream(pdfStream, sb);
-			pdfStream.Write(imageData, 0, imageData.Length);
+			pdfStream.Write(data, 0, data.Length);
 			this.WriteObjectToStream(pdfStream, trailer);
 
 			long endPosition = pdfStream.Position;
