@@ -253,7 +253,6 @@ namespace pdf4net_symbol000051
 			base.pdf4net_symbol00005 (sessionId);
 			
 			int count=0;
-			// Players is not included in this count, although the write and ID steps do visit it.
 			if(this.fileData!=null && !this.fileData.eph(sessionId) )
 			{
 				count++;
@@ -273,6 +272,11 @@ namespace pdf4net_symbol000051
 			{
 				count++;
 				count+=this.permissions.pdf4net_symbol00005(sessionId);			
+			}
+			if(this.players!=null && !this.players.eph(sessionId) )
+			{
+				count++;
+				count+=this.players.pdf4net_symbol00005(sessionId);
 			}
 			if(this.mustHonor!=null && !this.mustHonor.eph(sessionId) )
 			{
