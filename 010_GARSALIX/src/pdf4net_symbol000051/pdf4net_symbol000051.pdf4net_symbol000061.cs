@@ -4,6 +4,7 @@ using GARSALIX.Components.PDF4NET.PDFFile;
 using GARSALIX.Components.PDF4NET.Graphic.Image;
 using System.Text;
 using System.IO;
+using System.Globalization;
 
 namespace pdf4net_symbol000051
 {
@@ -77,7 +78,7 @@ namespace pdf4net_symbol000051
             // A value of -1 marks an unset number, and the key is left out of the dictionary
             // entirely; R is written with three decimals, so 44100 becomes 44100.000.
             if (samplingRate != -1)
-                str.AppendFormat("/R {0:0.000}\n", samplingRate);
+                str.AppendFormat(CultureInfo.InvariantCulture, "/R {0:0.000}\n", samplingRate);
             
             if (channels != -1)
                 str.AppendFormat("/C {0}\n", channels);
@@ -130,7 +131,7 @@ namespace pdf4net_symbol000051
             StringBuilder str = new StringBuilder();
             str.AppendFormat("{0} 0 obj\n<</Type /Sound\n", objectID);
             if (samplingRate != -1)
-                str.AppendFormat("/R {0:0.000}\n", samplingRate);
+                str.AppendFormat(CultureInfo.InvariantCulture, "/R {0:0.000}\n", samplingRate);
             
             if (channels != -1)
                 str.AppendFormat("/C {0}\n", channels);
