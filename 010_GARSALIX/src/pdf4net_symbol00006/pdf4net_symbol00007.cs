@@ -970,10 +970,9 @@ namespace pdf4net_symbol00006
 							index++;
 						}
 
-						// When the image is displayed it also gets a gray byte. The buffer is
-						// sized for one colour space only, so the extra byte shares the same index
-						// sequence.
-						if(colorSpace == "/DeviceGray" || isDisplayed == true)
+						// Gray output gets one byte per pixel. The buffer is sized for one
+						// colour space only, so only that colour space writes into it.
+						if(colorSpace == "/DeviceGray")
 						{
 							pdfImageBytes[index] = (byte) ((color.R + color.G + color.B) /3);
 							index++;
@@ -1314,8 +1313,8 @@ namespace pdf4net_symbol00006
 			const System.Int32 CCITT_START_TOKEN = 987654321;
 			FileStream TIFFDCXFile = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
 			BinaryReader TIFFDCXBinaryReader = new BinaryReader(TIFFDCXFile);
-			// Only files that start with this marker are decoded. Any other file writes nothing
-			// and only prints a message, so no image object is emitted.
+			// Only files that start with this marker are decoded. Any other file raises an
+			// error, since no image object could be emitted for it.
 			if (TIFFDCXBinaryReader.ReadInt32() == CCITT_START_TOKEN)
 			{
 				int[] iArray = new int[1025];
@@ -1426,7 +1425,8 @@ namespace pdf4net_symbol00006
 			}
 			else
 			{
-				Console.WriteLine("Not a valid DCX file.");
+				TIFFDCXFile.Close();
+				throw new PDFException("Not a valid DCX file.");
 			}
 			TIFFDCXFile.Close();
 		}
