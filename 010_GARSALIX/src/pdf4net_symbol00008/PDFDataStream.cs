@@ -47,13 +47,14 @@ namespace pdf4net_symbol00008
         internal override void pdf4net_symbol00003(Stream stream, ref int index)
         {
             base.pdf4net_symbol00003(stream, ref index);
+            byte[] data = this.data;
             // The leading newline puts an end-of-line between the stream data and the endstream
             // keyword.
             string streamEnd = "\nendstream\nendobj\n";
             StringBuilder header = new StringBuilder();
             if (document.UseCompression)
             {
-                // The data is replaced before the header is built, so /Length gives the size after
+                // The local copy is processed before the header is built, so /Length gives the size after
                 // compression and security processing, not the raw size.
                 data = pdf4net_symbol00004.pdf4net_symbol00001(data, document.SecurityManager, (int)objectID);
                 header.AppendFormat("{0} 0 obj\n<<\n/Length {1}\n/Filter /FlateDecode\n>>\nstream\n", objectID, data.Length);
@@ -73,6 +74,7 @@ namespace pdf4net_symbol00008
             if (IsSaved(doc.pdf4net_symbol00001()))
                 return;
             base.SaveObject(doc, pdfStream);
+            byte[] data = this.data;
             string streamEnd = "\nendstream\nendobj\n";
             System.Text.StringBuilder header = new System.Text.StringBuilder();
             if (doc.UseCompression)
