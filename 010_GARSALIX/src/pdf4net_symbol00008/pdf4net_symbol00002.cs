@@ -3,6 +3,7 @@ namespace pdf4net_symbol00008
 	using System;
 	using System.IO;
 	using System.Text;
+	using System.Globalization;
 	using GARSALIX.Components.PDF4NET;
 	using GARSALIX.Components.PDF4NET.PDFFile;
 	using GARSALIX.Components.PDF4NET.Actions;
@@ -114,7 +115,7 @@ namespace pdf4net_symbol00008
 			if (blend != "") sb.AppendFormat("/B {0}\n", blend);
 			// Opacity is written with three decimals, so 0.5 becomes "0.500" and 0.12345 becomes
 			// "0.123".
-			if (opacity != -1) sb.AppendFormat("/O {0:0.000}\n", opacity);
+			if (opacity != -1) sb.AppendFormat(CultureInfo.InvariantCulture, "/O {0:0.000}\n", opacity);
 			if (mode != -1) sb.AppendFormat("/M {0}\n", mode);
 
 			if (softMask != null)
@@ -224,7 +225,7 @@ namespace pdf4net_symbol00008
 			csStr.AppendFormat("{0} 0 obj\n<<\n", objectID);
 			if (width != -1) csStr.AppendFormat("/W {0}\n", width);
 			if (blend != "") csStr.AppendFormat("/B {0}\n", blend);
-			if (opacity != -1) csStr.AppendFormat("/O {0:0.000}\n", opacity);
+			if (opacity != -1) csStr.AppendFormat(CultureInfo.InvariantCulture, "/O {0:0.000}\n", opacity);
 			if (mode != -1) csStr.AppendFormat("/M {0}\n", mode);
 			if (softMask != null)
 			{
