@@ -60,9 +60,9 @@ namespace pdf4net_symbol00008
 
             float offsetY = ownerCanvas.pdf4net_symbol00001().Height - ownerCanvas.pdf4net_symbol00008();
             StringBuilder sb = new StringBuilder(32);
-            // AppendFormat uses the current culture, so a culture with a comma decimal separator
-            // would write commas into the PDF numbers.
-            sb.AppendFormat("1 0 0 1 {0} {1} cm\r", offsetX, offsetY);
+            // AppendFormat is given the invariant culture, so the PDF numbers always use a period
+            // as the decimal separator.
+            sb.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "1 0 0 1 {0} {1} cm\r", offsetX, offsetY);
 
             writeStringToStream(stream, sb.ToString());
             ownerCanvas.pdf4net_symbol00002(0.0f);
