@@ -207,7 +207,7 @@ namespace pdf4net_symbol00008
                     CcittDecoder decoder = new CcittDecoder();
                     decoder.pdf4net_symbol00001(width);
                     decoder.pdf4net_symbol00002(height);
-                    if (decodeParms != null && decodeParms.pdf4net_symbol00002().Count > filterIndex)
+                    if (decodeParms != null && decodeParms.pdf4net_symbol00002().Count > filterIndex && !(decodeParms.pdf4net_symbol00002().pdf4net_symbol00001(filterIndex) is PdfNull))
                     {
                         PdfDictionary faxParms = decodeParms.pdf4net_symbol00002().pdf4net_symbol00001(filterIndex) as PdfDictionary;
                         if (faxParms == null)
@@ -337,7 +337,7 @@ namespace pdf4net_symbol00008
                 {
                     data = StreamFilters.
                         pdf4net_symbol00005(data);
-                    if (decodeParms != null && decodeParms.pdf4net_symbol00002().Count > filterIndex)
+                    if (decodeParms != null && decodeParms.pdf4net_symbol00002().Count > filterIndex && !(decodeParms.pdf4net_symbol00002().pdf4net_symbol00001(filterIndex) is PdfNull))
                     {
                         PdfDictionary lzwParms = decodeParms.pdf4net_symbol00002().pdf4net_symbol00001(filterIndex) as PdfDictionary;
                         if (lzwParms == null)
@@ -1026,10 +1026,11 @@ namespace pdf4net_symbol00008
             {
                 for (int column = 0; column < width; column++)
                 {
-                    int byteIndex = column/8;
-                    int offset = row*maskStride + byteIndex;
+                    int maskColumn = column*maskWidth/width;
+                    int byteIndex = maskColumn/8;
+                    int offset = (row*maskHeight/height)*maskStride + byteIndex;
                     int packed = maskData[offset];
-                    int bit = column - byteIndex*8;
+                    int bit = maskColumn - byteIndex*8;
                     int value = (packed >> (7 - bit)) & 1;
                     byte alpha = (value == 1) ? (byte) 0 : (byte) 255;
                     if (invert)
@@ -1076,6 +1077,13 @@ namespace pdf4net_symbol00008
             Marshal.Copy(bits.Scan0, buffer, 0, buffer.Length);
             int width = result.Width, height = result.Height;
             ApplySoftMask(ref buffer, ref width, ref height, softMask);
+            if (width != result.Width || height != result.Height)
+            {
+                result.UnlockBits(bits);
+                result.Dispose();
+                result = new Bitmap(width, height, PixelFormat.Format32bppArgb);
+                bits = result.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+            }
             Marshal.Copy(buffer, 0, bits.Scan0, buffer.Length);
             result.UnlockBits(bits);
             return result;
