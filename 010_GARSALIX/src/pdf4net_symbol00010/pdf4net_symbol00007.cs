@@ -245,6 +245,11 @@ namespace pdf4net_symbol00010
 		/// </summary>
 		internal override void pdf4net_symbol00001(ref int r)
 		{
+			if(imageColorSpace != null && imageColorSpace.pdf4net_symbol00001()!="/DeviceGray" && imageColorSpace.pdf4net_symbol00001()!="/DeviceRGB" && imageColorSpace.pdf4net_symbol00001()!="/DeviceCMYK")
+			{
+				imageColorSpace.pdf4net_symbol00001(ref r);
+			}
+
 			if (arrDecodeParms != null && arrDecodeParms.Count>0)
 			{
 				for(int i=0; i<arrDecodeParms.Count; i++)
