@@ -706,7 +706,7 @@ namespace pdf4net_symbol03
                     byte[] rgbLookup = new byte[3 * (hival + 1)];
                     if (type == PDFColorSpaceType.DeviceCMYK)
                     {
-                        for (int entry = 0; entry < hival; entry++)
+                        for (int entry = 0; entry < (hival + 1); entry++)
                         {
                             byte cyan = lookup[4 * entry];
                             byte magenta = lookup[(4 * entry) + 1];
@@ -1206,10 +1206,10 @@ namespace pdf4net_symbol03
 			double scaleY = maskHeight / ((double)height);
 			for (int i = 0; i < height; i++)
 			{
-				int maskRow = (int)((i * scaleY) + 0.5);
+				int maskRow = Math.Min((int)((i * scaleY) + 0.5), maskHeight - 1);
 				for (int j = 0; j < width; j++)
 				{
-					int maskColumn = (int)((j * scaleX) + 0.5);
+					int maskColumn = Math.Min((int)((j * scaleX) + 0.5), maskWidth - 1);
 					int byteColumn = maskColumn / 8;
 					int index = (maskRow * maskStride) + byteColumn;
 					int packed = maskData[index];
