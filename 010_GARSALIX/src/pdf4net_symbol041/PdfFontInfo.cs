@@ -422,6 +422,7 @@ namespace pdf4net_symbol041
 						double[] emptyTrueTypeBox = new double[4];
 						trueTypeBBox = new GARSALIX.Components.PDF4NET.Cos.PDFArray(emptyTrueTypeBox);
 					}
+					font.FontBBox = trueTypeBBox.eic();
 					int trueTypeFlags = trueTypeDescriptor.pdf4net_symbol01("/Flags", 0);
 				}
 			}
@@ -814,9 +815,10 @@ namespace pdf4net_symbol041
 				if (CidWidths != null)
 				{
 					string key = "CID:" + charCode.ToString(CultureInfo.InvariantCulture);
-					// Throws KeyNotFoundException for a CID missing from the table. Composite
+					// A CID missing from the table uses DefaultWidth. Composite
 					// fonts with no /W table use 1000.
-					width = (int)CidWidths[key];
+					double cidWidth;
+					width = (int)(CidWidths.TryGetValue(key, out cidWidth) ? cidWidth : DefaultWidth);
 				}
 			}
 			else
