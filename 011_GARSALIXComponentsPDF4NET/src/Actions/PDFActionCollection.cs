@@ -42,7 +42,7 @@ namespace GARSALIX.Components.PDF4NET.Actions
 					PDFAction action = PDFAction.CreateAction(cosAction);
 					// Calls the base insert directly so the dictionary is not inserted a second
 					// time into the array it came from.
-					base.InsertItem(index, action);
+					base.InsertItem(Count, action);
 				}				
 			}
 		}
@@ -77,9 +77,19 @@ namespace GARSALIX.Components.PDF4NET.Actions
         /// </summary>
         protected override void SetItem(int index, PDFAction action)
         {
-            // Replacing an item changes only the collection; the underlying array keeps the old
-            // dictionary.
+            // Replacing an item also replaces the old dictionary in the underlying array.
+            PDFAction oldAction = base[index];
             base.SetItem(index, action);
+            int cosIndex = (oldAction != null) ? m_cosActions.IndexOf(oldAction.CosAction) : -1;
+            if (cosIndex != -1)
+            {
+                m_cosActions.Remove(oldAction.CosAction);
+                m_cosActions.Insert(cosIndex, action.CosAction);
+            }
+            else if (m_cosActions.IndexOf(action.CosAction) == -1)
+            {
+                m_cosActions.Insert(Math.Min(index, m_cosActions.Length), action.CosAction);
+            }
         }
 
         /// <summary>
