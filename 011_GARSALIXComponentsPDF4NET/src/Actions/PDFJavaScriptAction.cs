@@ -100,8 +100,10 @@ namespace GARSALIX.Components.PDF4NET.Actions
                 }
                 else
                 {
-                    // A raw write does not remove a Filter entry left by an earlier compressed
-                    // value.
+                    // A raw write goes to a fresh stream so no Filter entry from an earlier
+                    // compressed value is left behind.
+                    jsStream = new PDFCosStream();
+                    CosAction[PDFNames.JS] = jsStream;
                     jsStream.InternalStream = new PDFBlockStream();
                     jsStream.InternalStream.Write(byteData, 0, byteData.Length);
                 }
