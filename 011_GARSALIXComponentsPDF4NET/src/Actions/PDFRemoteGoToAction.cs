@@ -114,7 +114,7 @@ namespace GARSALIX.Components.PDF4NET.Actions
 				{
                     // Without a file specification dictionary the name is read from the action
                     // itself.
-                    fileName = CosAction.GetKeyValueAsString(PDFNames.UF, "");
+                    fileName = CosAction.GetKeyValueAsString(PDFNames.F, "");
 				}
 				return fileName;
 			}
