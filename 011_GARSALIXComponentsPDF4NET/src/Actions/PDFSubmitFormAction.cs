@@ -189,18 +189,20 @@ namespace GARSALIX.Components.PDF4NET.Actions
                 // getter.
                 fields = value;
                 PDFCosArray temp = CosAction[PDFNames.Fields] as PDFCosArray;
-                // The stored array is rewritten only when one already exists. Otherwise only the
-                // in-memory list changes.
-                if (temp != null)
+                // If no array is stored yet, a new one is created and stored on the action, and
+                // then the stored array is rewritten.
+                if (temp == null)
                 {
-                    // The array is cleared first so that names from an earlier assignment are not
-                    // kept, and then the names are added in list order.
-                    temp.Clear();
-                    for (int i = 0; i < fields.Count; i++)
-                    {
-                        PDFCosString field = new PDFCosString(fields[i]);
-                        temp.Add(field);
-                    }
+                    temp = new PDFCosArray();
+                    CosAction[PDFNames.Fields] = temp;
+                }
+                // The array is cleared first so that names from an earlier assignment are not
+                // kept, and then the names are added in list order.
+                temp.Clear();
+                for (int i = 0; i < fields.Count; i++)
+                {
+                    PDFCosString field = new PDFCosString(fields[i]);
+                    temp.Add(field);
                 }
             }
         }
