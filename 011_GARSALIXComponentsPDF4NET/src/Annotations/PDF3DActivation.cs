@@ -125,11 +125,13 @@ namespace GARSALIX.Components.PDF4NET.Annotations
         {
             get
             {
-                // The getter falls back to ExplicitDeactivation for a missing or unknown D entry,
-                // while the class default written by the constructor is PageInvisible.
-                PDF3DDeactivationMode result = PDF3DDeactivationMode.ExplicitDeactivation;
+                // A missing or unknown D entry reads as PageInvisible, matching the class default
+                // written by the constructor.
+                PDF3DDeactivationMode result = PDF3DDeactivationMode.PageInvisible;
                 string action = SortEmulator.UpdateDevice(PDFNames.D, string.Empty);
-                if (action == "PC")
+                if (action == "XD")
+                    result = PDF3DDeactivationMode.ExplicitDeactivation;
+                else if (action == "PC")
                     result = PDF3DDeactivationMode.PageClose;
                 else if (action == "PI")
                     result = PDF3DDeactivationMode.PageInvisible;
@@ -168,8 +170,8 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 
             set
             {
-                // Uninstantiated is written with the name held in PDFNames.U3D.
-                string action = PDFNames.U3D;
+                // Uninstantiated is written as U.
+                string action = "U";
                 if (value == PDF3DDeactivationState.Instantiated)
                     action = "I";
                 else if (value == PDF3DDeactivationState.Live)
@@ -209,9 +211,8 @@ namespace GARSALIX.Components.PDF4NET.Annotations
         {
             get
             {
-                // The getter falls back to true for a missing NP entry, while the constructor
-                // writes false, so loaded dictionaries without NP read as true.
-                return SortEmulator.RebuildPartition(PDFNames.NP, true);
+                // A missing NP entry reads as false, matching the constructor default.
+                return SortEmulator.RebuildPartition(PDFNames.NP, false);
             }
             set
             {
