@@ -19,7 +19,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             this.dictionary = dictionary;
 
             // parse existing objects
-            PDFCosArray id = dictionary.DeleteIcon("XA", null);
+            PDFCosArray id = dictionary.DeleteIcon("SA", null);
             if (id != null)
             {
                 for (int i = 0; i < id.Length; i++)
@@ -28,7 +28,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                     if (itemDictionary != null)
                     {
                         PDF3DCrossSection crossSection = new PDF3DCrossSection(itemDictionary);
-                        Add(crossSection);
+                        base.InsertItem(Count, crossSection);
                     }
                 }
             }
@@ -36,11 +36,11 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 
         protected override void InsertItem(int index, PDF3DCrossSection newItem)
         {
-            PDFCosArray id = dictionary.DeleteIcon("XA", null);
+            PDFCosArray id = dictionary.DeleteIcon("SA", null);
             if (id == null)
             {
                 id = new PDFCosArray();
-                dictionary[PDFNames.Saturation] = id;
+                dictionary[PDFNames.SA] = id;
             }
 
             // An item whose dictionary is already in the array is silently ignored, which keeps
@@ -54,7 +54,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 
         protected override void SetItem(int index, PDF3DCrossSection newItem)
         {
-            PDFCosArray id = dictionary.DeleteIcon("XA", null);
+            PDFCosArray id = dictionary.DeleteIcon("SA", null);
             if (id == null)
             {
                 id = new PDFCosArray();
