@@ -40,7 +40,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                 PDF3DLightingStyle result = PDF3DLightingStyle.Artwork;
 
                 // A missing entry reads as Artwork.
-                string n = dictionary.UpdateDevice("Subtype", "Artwork");
+                string n = dictionary.UpdateDevice("Subtype", "Artwork").TrimStart('/');
 
                 // Names that match none of these branches also fall back to Artwork, so the getter
                 // always returns a defined style.
@@ -97,8 +97,8 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             }
             set
             {
-                // The stored name is the enum member name with a "#" prefix.
-                dictionary[PDFNames.Subtype] = new PDFCosName("#" + value.ToString());
+                // The stored name is the enum member name with a "/" prefix.
+                dictionary[PDFNames.Subtype] = new PDFCosName("/" + value.ToString());
             }
         }
     }
