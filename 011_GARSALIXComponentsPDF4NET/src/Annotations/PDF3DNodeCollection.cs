@@ -28,7 +28,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                     if (itemDictionary != null)
                     {
                         PDF3DNode node = new PDF3DNode(itemDictionary);
-                        Add(node);
+                        Items.Add(node);
                     }
                 }
             }
