@@ -123,7 +123,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
          get {
             PDF3DRenderModeType rendermode = PDF3DRenderModeType.Solid;
             // A missing entry and any unrecognised name both read back as Solid.
-            string name = dictionary.GetKeyValueAsString(PDFNames.Subtype, "Solid");
+            string name = dictionary.GetKeyValueAsString(PDFNames.Subtype, "Solid").TrimStart('/');
             if (name == "Solid")
                rendermode = PDF3DRenderModeType.Solid;
             else if (name == "SolidWireframe")
@@ -159,7 +159,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
          set {
             // The enum member name becomes the PDF name, so the getter's strings must keep
             // matching the enum member names.
-            dictionary[PDFNames.Subtype] = PDFNames.GetMatchingName("#" + value.ToString());
+            dictionary[PDFNames.Subtype] = PDFNames.GetMatchingName("/" + value.ToString());
          }
       }
       /// <summary>
