@@ -21,11 +21,10 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                 PDFCosDictionary cosDictionary = cosArray[i] as PDFCosDictionary;
                 if (cosDictionary != null)
                 {
-                    // Add goes through InsertItem, which finds the dictionary already in the array
-                    // and adds no wrapper; items present at construction therefore do not appear
-                    // in the collection.
+                    // Items.Add bypasses InsertItem, so the wrapper is added to the collection
+                    // while the dictionary already in the array is not inserted a second time.
                     PDF3DView item = new PDF3DView(cosDictionary);
-                    this.Add(item);
+                    this.Items.Add(item);
                 }
             }
         }
