@@ -352,7 +352,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             {
                 // Negative stored values are normalised into 0..359. For example, -90 is returned
                 // as 270.
-                Int32 rotation = this.annotationDictionary.PrintSolution("R", 0);
+                Int32 rotation = this.annotationDictionary.PrintSolution("Rotate", 0);
 
                 if (rotation < 0)
                 {
