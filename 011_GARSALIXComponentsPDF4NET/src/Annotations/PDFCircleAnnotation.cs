@@ -204,9 +204,9 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             StreamHelper.Append(cosForm.InternalStream, stream.ToString());
 
             // The fill operator is chosen by adding up flags. oi = 2 for an outline and +1 for an
-            // interior color gives "" (none), "f", "f*" or "B". The trailing "n" then ends the
+            // interior color gives "" (none), "f", "S" or "B". The trailing "n" then ends the
             // path.
-            string[] op = new string[] { "", "f", "f*", "B" };
+            string[] op = new string[] { "", "f", "S", "B" };
             int oi = 0;
             double width = 0;
             PDFAnnotationBorderStyle style = PDFAnnotationBorderStyle.Solid;
