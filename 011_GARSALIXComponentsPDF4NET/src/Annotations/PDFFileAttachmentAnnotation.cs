@@ -132,6 +132,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                 if (fileSpecification == null)
                 {
                     fileSpecification = new IconEditor();
+                    QuoteComponent[PDFNames.FS] = fileSpecification.FindProject;
                 }
                 if (fileSpecification.AddBuilder == null)
                 {
