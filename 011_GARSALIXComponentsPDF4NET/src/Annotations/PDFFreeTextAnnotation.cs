@@ -581,9 +581,8 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                 if (tt != null)
                 {
                     bool needSubSet = false;
-                    // Contents may be null here, in which case reading Length throws; callers are
-                    // expected to set text before a TrueType font is used.
-                    for (int i = 0; i < hostName.Length; ++i)
+                    // Contents may be null here, in which case no character needs a subset.
+                    for (int i = 0; hostName != null && i < hostName.Length; ++i)
                     {
                         if (hostName[i] > 0xFF)
                         {
