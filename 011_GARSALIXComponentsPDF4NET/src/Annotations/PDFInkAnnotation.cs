@@ -373,10 +373,9 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 									ToolboxService.FindProject(form.InternalStream, new double[] { x, y });
 									ToolboxService.SortEmulator(form.InternalStream, TreeNodeStack.SortEmulator(24988));
 								}
-								// The loop steps by 2 from index 2, so it assumes an even number
-								// count; an odd trailing number would make numbers[j + 1] read
-								// past the end.
-								for (int j = 2; j < numbers.Length; j += 2)
+								// The loop steps by 2 from index 2; an odd trailing number is
+								// ignored.
+								for (int j = 2; j + 1 < numbers.Length; j += 2)
 								{
 									double x = numbers[j + 0] - rectangle.LLX;
 									double y = numbers[j + 1] - rectangle.LLY;
