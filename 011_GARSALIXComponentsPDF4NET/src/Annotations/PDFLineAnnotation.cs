@@ -282,7 +282,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                 if (le != null)
                 {
                     // Names that match none of the cases leave the result as None.
-                    string currentState = (le[0] as PDFCosName).Value;
+                    string currentState = (le[0] as PDFCosName).Value.TrimStart('/');
                     switch (currentState)
                     {
                         case "None":
@@ -315,8 +315,8 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                     if (le == null)
                     {
                         le = new PDFCosArray();
-                        le.Add(new PDFCosName("None"));
-                        le.Add(new PDFCosName("None"));
+                        le.Add(new PDFCosName("/None"));
+                        le.Add(new PDFCosName("/None"));
                         // Recommit to the target object
                         QuoteComponent[PDFNames.LE] = le;
                     }
@@ -340,7 +340,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                 if (le != null)
                 {
                     // Index 1 holds the end style; index 0 holds the start style.
-                    string currentState = (le[1] as PDFCosName).Value;
+                    string currentState = (le[1] as PDFCosName).Value.TrimStart('/');
                     switch (currentState)
                     {
                         case "None":
@@ -373,8 +373,8 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                     if (le == null)
                     {
                         le = new PDFCosArray();
-                        le.Add(new PDFCosName("None"));
-                        le.Add(new PDFCosName("None"));
+                        le.Add(new PDFCosName("/None"));
+                        le.Add(new PDFCosName("/None"));
                         // Recommit to the target object
                         QuoteComponent[PDFNames.LE] = le;
                     }
@@ -639,7 +639,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                     ToolboxService.FindProject((Stream)(stream.InternalStream),
                         new double[] { scaleY, 0, 0, scaleX });
                     ToolboxService.SortEmulator(stream.InternalStream,
-                        "0 0 m W n\n");
+                        "0 0 cm\n");
                     break;
             }
             double[] bBox = new double[] { 0, 0, width, height };
