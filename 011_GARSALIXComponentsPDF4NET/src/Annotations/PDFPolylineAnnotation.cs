@@ -302,7 +302,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 
                 var m = (double)annotationRectangle.Width / width;
                 var n = (double)annotationRectangle.Height / height;
-                ToolboxService.FindProject(appearanceStream.InternalStream, new double[] { n, 0, 0, m });
+                ToolboxService.FindProject(appearanceStream.InternalStream, new double[] { n, 0, 0, m, 0, 0 });
                 ToolboxService.SortEmulator(appearanceStream.InternalStream, " cm");
             }
 
@@ -318,7 +318,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             // Border
             //
 
-            string[] markers = { "", "S", "B", "b" };
+            string[] markers = { "", "f", "S", "B" };
             int operationIndex = 0;
             double width1 = 0;
             PDFAnnotationBorderStyle style = PDFAnnotationBorderStyle.Solid;
@@ -339,8 +339,8 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             {
                 int colorIndex = strokeColor.BuildForm(doubleBuffer, 0);
                 ToolboxService.ShowPane(appearanceStream.InternalStream, doubleBuffer, 0, colorIndex, true);
-                // The stroke sets the index to 2 and a fill adds 1, so stroke only gives 2 ("B"),
-                // fill only gives 1 ("S") and both give 3 ("b").
+                // The stroke sets the index to 2 and a fill adds 1, so stroke only gives 2 ("S"),
+                // fill only gives 1 ("f") and both give 3 ("B").
                 operationIndex = 2;
             }
 
