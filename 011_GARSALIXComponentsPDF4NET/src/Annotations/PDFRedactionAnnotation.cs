@@ -344,7 +344,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             {
                 int index = BorderColor.BuildForm(doubleBuffer, 0);
                 ToolboxService.ShowPane(us.InternalStream, doubleBuffer, 0, index, true);
-                action = 2;
+                action = 1;
             }
 
             // Line width operator
@@ -440,9 +440,9 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                 {
                     int index = OverlayInteriorColor.BuildForm(doubleBuffer, 0);
                     ToolboxService.ShowPane(us.InternalStream, doubleBuffer, 0, index, false);
-                    // Raises the action to 1, which is the stroke entry, so the fill color is set
-                    // but the rectangle is stroked, not filled.
-                    action++;
+                    // Sets the action to 3, which is the fill entry, so the rectangle is filled
+                    // with the interior color.
+                    action = 3;
                 }
 
                 // Rectangle
