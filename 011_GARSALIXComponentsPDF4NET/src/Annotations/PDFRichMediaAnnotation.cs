@@ -147,8 +147,10 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                 }
                 
                 //Adding configurations
-                content.Configurations.Add(new PDFRichMediaConfiguration());
-                content.Configurations[0].Instances.Add(new PDFRichMediaInstance());
+                if (content.Configurations.Count == 0)
+                    content.Configurations.Add(new PDFRichMediaConfiguration());
+                if (content.Configurations[0].Instances.Count == 0)
+                    content.Configurations[0].Instances.Add(new PDFRichMediaInstance());
                 content.Configurations[0].Instances[0].Asset = content.Assets[0];
             }
         }
