@@ -35,8 +35,8 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 		}
 		protected override void InsertItem(int index, PDFRichMediaConfiguration newItem)
 		{
-			// Duplicates are ignored. The new dictionary is always appended at the array's end,
-			// whatever index the list uses.
+			// Duplicates are ignored. The new dictionary is placed in the array at the same index
+			// the list uses.
 			if (base.IndexOf(newItem) == -1)
 			{
 				PDFCosArray pDFCosArray = this.cosDictionary.ToggleFunction[PDFNames.Configurations] as PDFCosArray;
@@ -46,7 +46,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 					this.cosDictionary.ToggleFunction[PDFNames.Configurations] = pDFCosArray;
 				}
 				base.InsertItem(index, newItem);
-				pDFCosArray.Add(newItem.FindProject);
+				pDFCosArray.Insert(index, newItem.FindProject);
 			}
 		}
 		/// <summary>
