@@ -39,8 +39,8 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 			return pDFCosArray;
 		}
 		/// <summary>
-		/// Duplicates are ignored. The dictionary is appended at the array's end whatever the list
-		/// index, so list and array order can differ after an insert in the middle.
+		/// Duplicates are ignored. The dictionary is placed at the same index in the array as in
+		/// the list, so list and array order stay in step.
 		/// </summary>
 		protected override void InsertItem(int index, PDFRichMediaInstance newItem)
 		{
@@ -48,7 +48,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 			{
 				PDFCosArray pDFCosArray = this.GetInstancesArray();
 				base.InsertItem(index, newItem);
-				pDFCosArray.Add(newItem.ToggleFunction);
+				pDFCosArray.Insert(index, newItem.ToggleFunction);
 			}
 		}
 		protected override void SetItem(int index, PDFRichMediaInstance newItem)
