@@ -55,11 +55,12 @@ namespace GARSALIX.Components.PDF4NET.Annotations {
 					if (PDFTextAnnotationIcon.IsStandardIcon(value)) {
 						// Names recognised by PDFTextAnnotationIcon are written unformatted and
 						// mark the object modified; every other name goes through
-						// PDFCosName.Format, and that branch does not call SetBaseObjectModified.
+						// PDFCosName.Format, and that branch also calls SetBaseObjectModified.
 						cosDictionary[PDFNames.Name] = new PDFCosName("/" + value);
 						this.SetBaseObjectModified();
 					} else {
 						cosDictionary[PDFNames.Name] = new PDFCosName("/" + PDFCosName.Format(value));
+						this.SetBaseObjectModified();
 					}
 				}
 			}
