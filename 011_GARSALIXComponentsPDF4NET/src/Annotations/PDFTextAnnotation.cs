@@ -99,7 +99,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 				string val2 = QuoteComponent.UpdateDevice(PDFNames.State,"");
 				if(val2 == "Unmarked")
 				{
-					state = PDFTextAnnotationState.NoState;
+					state = PDFTextAnnotationState.Unmarked;
 				}
 				else if(val2=="Marked")
 				{
@@ -107,11 +107,6 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 
 				}
 				
-				else if(val2 =="Unmarked")
-				{
-					state = PDFTextAnnotationState.Unmarked;
-				}
-					
 				else if(val2  == "Accepted")
 				{
 					state = PDFTextAnnotationState.Accepted;
@@ -291,7 +286,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 				// getter never returns null.
 				PDFColor color = new PDFRgbColor(0,0,0);
 
-				PDFCosArray c = this.QuoteComponent["C"] as PDFCosArray;
+				PDFCosArray c = this.QuoteComponent["XFPDF:OC"] as PDFCosArray;
 				
 				if(c!=null)
 				{
@@ -333,7 +328,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
 
 				double[] val = value.FormatActivity;
 
-				this.QuoteComponent["C"] = new PDFCosArray(val); 
+				this.QuoteComponent["XFPDF:OC"] = new PDFCosArray(val); 
 				this.PublishEmulator();
 			}
  
