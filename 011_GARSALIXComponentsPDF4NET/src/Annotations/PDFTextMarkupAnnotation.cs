@@ -428,15 +428,15 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                                 if (llyTemp == uryTemp)
                                 {
                                     cg.PointList(new double[] { llxTemp, llyTemp });
-                                    cg.AddText(appearanceStream.InternalStream, ContentGenerator.TextOperatorType.setLineWidth);
+                                    cg.AddText(appearanceStream.InternalStream, ContentGenerator.TextOperatorType.moveTo);
 
                                     bool reverse = true;
                                     double wholeLength = 2.0;
                                     double halfLength = wholeLength;
                                     // Zigzag steps of 2 units alternate between 2 units up and the
                                     // baseline: x=2 at +2, x=4 at 0, x=6 at +2. It stops before
-                                    // the partition width, not the width of the quadrilateral.
-                                    for (double j = halfLength; j < partitionWidth; j += halfLength)
+                                    // the width of the quadrilateral.
+                                    for (double j = halfLength; j < urxTemp - llxTemp; j += halfLength)
                                     {
                                         cg.PointList(new double[] { llxTemp + j, llyTemp + (reverse ? halfLength : 0) });
                                         cg.AddText(appearanceStream.InternalStream, ContentGenerator.TextOperatorType.lineTo);
