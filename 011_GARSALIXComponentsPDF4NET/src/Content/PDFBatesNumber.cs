@@ -221,9 +221,10 @@ namespace GARSALIX.Components.PDF4NET.Content
 									arrContents.RemoveAt(StreamStart);
 								}
 								arrContents.Insert(StreamStart, c_stream);
+								i = StreamStart;
 								StreamStart = -1;
 								// The buffer is emptied so the next run starts clean. The flagged
-								// stream that ended this run is not itself processed.
+								// stream that ended this run is processed on the next pass.
 								stream.SetLength(0);
 							}
 							else
@@ -237,6 +238,9 @@ namespace GARSALIX.Components.PDF4NET.Content
 								// entry, whatever that filter was.
 								if (c_stream[PDFNames.Filter] != null)
 								{
+									c_stream[PDFNames.Filter] = 
+										(PDFCosObject)PDFNames.FlateDecode;
+									c_stream[PDFNames.DecodeParms] = null;
 									c_stream.InternalStream = 
 										Core.Filters.Filter.UncheckAspect(processor.DisposePath);
 								}
@@ -247,6 +251,25 @@ namespace GARSALIX.Components.PDF4NET.Content
 							}
 						}
 					}
+				}
+
+				if (stream.Position > 0)
+				{
+					stream.Position = 0;
+					processor.DisposePath = new PDFBlockStream();
+					processor.ParseContent(stream, true, true);
+					processor.DisposePath.Position = 0;
+
+					PDFCosStream merged = new PDFCosStream();
+					merged[PDFNames.Filter] = 
+						(PDFCosObject)PDFNames.FlateDecode;
+					merged.InternalStream = 
+						Core.Filters.Filter.UncheckAspect(processor.DisposePath);
+					for (; StreamsMerge > 0; StreamsMerge--)
+					{
+						arrContents.RemoveAt(StreamStart);
+					}
+					arrContents.Insert(StreamStart, merged);
 				}
 			}
 		}
