@@ -132,6 +132,12 @@ namespace GARSALIX.Components.PDF4NET.Content
                                 paletteSize = 2;
                                 break;
 
+                            case 2:
+                                image = new Bitmap(this.width, this.height, PixelFormat.Format4bppIndexed);
+                                buffer = new byte[(this.width + 3) / 4];
+                                paletteSize = 4;
+                                break;
+
                             case 4:
                                 image = new Bitmap(this.width, this.height, PixelFormat.Format4bppIndexed);
                                 buffer = new byte[(this.width + 1) / 2];
@@ -143,13 +149,20 @@ namespace GARSALIX.Components.PDF4NET.Content
                                 buffer = new byte[this.width];
                                 paletteSize = 0x100;
                                 break;
+
+                            case 0x10:
+                                image = new Bitmap(this.width, this.height, PixelFormat.Format8bppIndexed);
+                                buffer = new byte[this.width * 2];
+                                paletteSize = 0x100;
+                                break;
                         }
                         bitmapdata = image.LockBits(bounds, ImageLockMode.ReadWrite, image.PixelFormat);
                         scan0 = bitmapdata.Scan0;
                         for (int i = 0; i < this.height; i++)
                         {
                             imageStream.Read(buffer, 0, buffer.Length);
-                            Marshal.Copy(buffer, 0, scan0, buffer.Length);
+                            byte[] row = ConvertGrayRow(buffer, this.bitsPerComponent, this.width);
+                            Marshal.Copy(row, 0, scan0, row.Length);
                             scan0 = IntPtr.Add(scan0, bitmapdata.Stride);
                         }
                         image.UnlockBits(bitmapdata);
@@ -169,11 +182,12 @@ namespace GARSALIX.Components.PDF4NET.Content
                             palette.Entries[0] = Color.FromArgb(0, 0, 0);
                             palette.Entries[1] = Color.FromArgb(0xff, 0xff, 0xff);
                         }
-                        else if (paletteSize == 0x100)
+                        else if (paletteSize > 2)
                         {
                             for (int k = 0; k < paletteSize; k++)
                             {
-                                palette.Entries[k] = Color.FromArgb(k, k, k);
+                                int gray = (k * 0xff) / (paletteSize - 1);
+                                palette.Entries[k] = Color.FromArgb(gray, gray, gray);
                             }
                         }
                         image.Palette = palette;
@@ -226,6 +240,30 @@ namespace GARSALIX.Components.PDF4NET.Content
                 byte swap = data[i];
                 data[i] = data[i + 2];
                 data[i + 2] = swap;
+            }
+            return data;
+        }
+
+        private static byte[] ConvertGrayRow(byte[] data, int bitsPerComponent, int width)
+        {
+            if (bitsPerComponent == 2)
+            {
+                byte[] row = new byte[(width + 1) / 2];
+                for (int i = 0; i < width; i++)
+                {
+                    int sample = (data[i / 4] >> (6 - (2 * (i % 4)))) & 3;
+                    row[i / 2] |= (byte)(sample << (4 - (4 * (i % 2))));
+                }
+                return row;
+            }
+            if (bitsPerComponent == 0x10)
+            {
+                byte[] row = new byte[width];
+                for (int i = 0; i < width; i++)
+                {
+                    row[i] = data[2 * i];
+                }
+                return row;
             }
             return data;
         }
@@ -629,7 +667,7 @@ namespace GARSALIX.Components.PDF4NET.Content
                     {
                         if ((this.colorSpace != null) && isAlpha)
                         {
-                            if ((this.colorSpace.Type == PDFColorSpaceType.Rgb) || (this.colorSpace.Type == PDFColorSpaceType.CalRgb))
+                            if ((type == PDFColorSpaceType.Rgb) || (type == PDFColorSpaceType.CalRgb))
                             {
                                 byte[] buffer = new byte[4];
                                 imageStream.Position = 0L;
@@ -664,7 +702,7 @@ namespace GARSALIX.Components.PDF4NET.Content
                         }
                         else
                         {
-                            encoder.ColorSpaceType = this.colorSpace.Type;
+                            encoder.ColorSpaceType = type;
                             if (this.colorSpace.Type == PDFColorSpaceType.Indexed)
                             {
                                 (this.colorSpace as PDFIndexedColorSpace).Init();
@@ -773,7 +811,7 @@ namespace GARSALIX.Components.PDF4NET.Content
             int bitOffset = startX % 8;
             byte value = stream.Strips[0][index];
             int bitCount = Math.Min(count, 8 - bitOffset);
-            int bitMask = ((int)0xff) >> bitOffset;
+            int bitMask = ((int)0xff) >> (8 - bitCount);
             bitMask = bitMask << (8 - (bitOffset + bitCount));
             bitMask = ~bitMask;
             stream.Strips[0][index] = (byte)(value & bitMask);
