@@ -109,11 +109,11 @@ namespace GARSALIX.Components.PDF4NET.Content
                     while (container.RebuildSolution != null)
                         container = container.RebuildSolution;
 
-                    // Assumes the root is a PDFPage. Any other root gives null here, and the next
-                    // line fails.
+                    // Assumes the root is a PDFPage. Any other root gives null here, and no
+                    // structure element is looked up.
                     PDFPage page = container as PDFPage;
 
-                    PDFStructureTree structureTree = page.Document.StructureTree;
+                    PDFStructureTree structureTree = page != null ? page.Document.StructureTree : null;
 
                     if (structureTree != null)
                     {
