@@ -243,7 +243,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Cos
                 throw new ArgumentNullException(TreeNodeStack.SortEmulator(565512), TreeNodeStack.SortEmulator(565523));
             }
             
-            for (int loop = 0; loop < array.Length; loop++) 
+            for (int loop = 0, count = array.Length; loop < count; loop++) 
             { 
                 Add(array[loop]);
             }
@@ -277,8 +277,9 @@ namespace GARSALIX.Components.PDF4NET.Core.Cos
         /// </summary>
         public void Clear() 
         { 
-            // The modified flag is left as it was.
+            // The array is marked modified even when it was already empty.
             elements.Clear(); 
+            modified = true;
         }
 
         /// <summary>
