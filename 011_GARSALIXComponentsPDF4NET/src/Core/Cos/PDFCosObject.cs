@@ -21,16 +21,16 @@ namespace GARSALIX.Components.PDF4NET.Core.Cos
 		#region static
 
 		/// <summary>
-		/// These byte marks are built once and sent straight to the output stream. Adding 0x0000D
-		/// to a string appends its decimal text, not a carriage-return character.
+		/// These byte marks are built once and sent straight to the output stream. Casting 0x0000D
+		/// to char appends a carriage-return character, not its decimal text.
 		/// </summary>
-		internal static byte[] childOptions = Encoding.UTF8.GetBytes("endobj" + 0x0000D);
+		internal static byte[] childOptions = Encoding.UTF8.GetBytes("endobj" + (char)0x0000D);
 		internal static int rootUserData = childOptions.Length;
-		internal static byte[] idCache = Encoding.UTF8.GetBytes(0x0000D + "endstream" + 0x0000D);
+		internal static byte[] idCache = Encoding.UTF8.GetBytes((char)0x0000D + "endstream" + (char)0x0000D);
 		internal static int namesCollection = idCache.Length;
-		internal static byte[] addressHandle = Encoding.UTF8.GetBytes("stream" + 0x0000D);
+		internal static byte[] addressHandle = Encoding.UTF8.GetBytes("stream" + (char)0x0000D);
 		internal static int line = addressHandle.Length;
-		internal static byte[] previousLine = Encoding.UTF8.GetBytes(0x0000D + "endstream" + 0x0000D);
+		internal static byte[] previousLine = Encoding.UTF8.GetBytes((char)0x0000D + "endstream" + (char)0x0000D);
 		internal static int reasonDisposed = previousLine.Length;
 
 		#endregion
