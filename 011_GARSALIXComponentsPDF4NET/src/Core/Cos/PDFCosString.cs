@@ -194,14 +194,26 @@ namespace GARSALIX.Components.PDF4NET.Core.Cos
 				return false;
 			}
 
-			// Only the text values are compared; strings holding only raw bytes both have null
-			// text and so match.
-			return cosString.Value == this.Value;
+			// Both the text values and the raw bytes are compared.
+			return cosString.Value == this.Value && BytesMatch(cosString.binaryValue, this.binaryValue);
+		}
+
+		private static bool BytesMatch(byte[] a, byte[] b)
+		{
+			if (a == b) return true;
+			if (a == null || b == null || a.Length != b.Length) return false;
+			for (int i = 0; i < a.Length; i++)
+			{
+				if (a[i] != b[i]) return false;
+			}
+			return true;
 		}
 	
 		internal override PDFCosObject TestBookmark()
 		{
-			return new PDFCosString(this.value);
+			PDFCosString copy = new PDFCosString(this.value);
+			copy.binaryValue = this.binaryValue == null ? null : (byte[])this.binaryValue.Clone();
+			return copy;
 		}
 		
 	}
