@@ -644,7 +644,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
                         break;
                     default:
                     	action = false;
-                    	break;
+                    	continue;
                 }
                 managerPosition.Write(col, 0, managerMap);
                 if (previousAddress < managerMap) {
