@@ -1326,6 +1326,10 @@ namespace GARSALIX.Components.PDF4NET.Core
                 this.encryptionDict = securityCore.GenerateWindow();
                 objStart = this.encryptionDict.RebuildSolution(writer, objStart);
             }
+            else
+            {
+                this.encryptionDict = null;
+            }
 
             LinkedList<ResourceManager> objects = this.catalog.BuildReference(writer);
             foreach (ResourceManager obj in objects)
@@ -1476,16 +1480,16 @@ namespace GARSALIX.Components.PDF4NET.Core
                     // the position of the cross-reference stream written here.
                     offsetXref = writer.UncheckAspect.Position;
                     xref = this.CreateXrefStream(writer, offsetXref);
-                    if (this.encryptionDict != null)
-                    {
-                        xref[PDFNames.Encrypt] = this.encryptionDict;
-                    }
                 }
                 else
                 {
                     xref = this.CreateSectionedXrefStream(writer);
                 }
 
+                if (this.encryptionDict != null)
+                {
+                    xref[PDFNames.Encrypt] = this.encryptionDict;
+                }
                 xref[PDFNames.Root] = this.catalog;
                 xref[PDFNames.Size] = new PDFCosNumber(writer.InsertDisk.Length);
                 if (offsetOrigin != 0)
