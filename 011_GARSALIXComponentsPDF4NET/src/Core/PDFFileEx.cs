@@ -40,12 +40,12 @@ namespace GARSALIX.Components.PDF4NET.Core
         /// </summary>
         public void FlattenFormFields()
         {
-            // Cleared once any page already holds a marked fields stream; after that, no later
-            // page gets the wrapping streams added.
-            bool flag = true;
             int pageCount = PageCount;
             for (int j = 0; j < pageCount; j++)
             {
+                // Cleared when this page already holds a marked fields stream; that page then
+                // gets no wrapping streams added.
+                bool flag = true;
                 PDFCosStream fieldsStream = null;
                 PDFCosDictionary page = SearchAssembly.HideNode(j);
                 // A single content stream is wrapped in a one-item array so the same code can
@@ -206,7 +206,7 @@ namespace GARSALIX.Components.PDF4NET.Core
         }
         public int GetPageNumberForFieldWidget(string fieldName, int widgetIndex)
         {
-            // Stays -1 when no field has the given name.
+            // Stays -1 when no field has the given name or the widget has no page entry.
             int pageNumber = -1;
             this.EnsureForm();
             PDFField field = this.form.Fields[fieldName];
@@ -216,7 +216,11 @@ namespace GARSALIX.Components.PDF4NET.Core
                 {
                     throw new ArgumentOutOfRangeException(TreeNodeStack.SortEmulator(409322));
                 }
-                pageNumber = this.SearchAssembly.ProcessServer((field.Widgets[widgetIndex].CosDictionary[PDFNames.P] as PDFCosDictionaryContainer).OriginalObjectNumber);
+                PDFCosDictionaryContainer pageContainer = field.Widgets[widgetIndex].CosDictionary[PDFNames.P] as PDFCosDictionaryContainer;
+                if (pageContainer != null)
+                {
+                    pageNumber = this.SearchAssembly.ProcessServer(pageContainer.OriginalObjectNumber);
+                }
             }
             return pageNumber;
         }
