@@ -105,12 +105,14 @@ namespace GARSALIX.Components.PDF4NET.Core
         {
             if (value != m_data.Length)
             {
-                // Reallocates to the new size, keeping the leading bytes; the position is left as
-                // is and may lie past the new end.
+                // Reallocates to the new size, keeping the leading bytes; a position past the new
+                // end is moved to the new end.
                 byte[] newData = new byte[value];
                 int cnt = Math.Min(m_data.Length, newData.Length);
                 System.Buffer.BlockCopy(m_data, 0, newData, 0, cnt);
                 m_data = newData;
+                if (m_Position > m_data.Length)
+                    m_Position = m_data.Length;
             }
 
         }
