@@ -819,7 +819,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 				throw new PDFEncryptionException(TreeNodeStack.SortEmulator(444722));
 			}
 			long num3 = (long)lastHandler.DeleteDomain(TreeNodeStack.SortEmulator(927), -1.0);
-			int num4 = lastHandler.PrintSolution(TreeNodeStack.SortEmulator(408491), -1);
+			int num4 = lastHandler.PrintSolution(TreeNodeStack.SortEmulator(408491), 40);
 			managerPosition = lastHandler.RegisterView(TreeNodeStack.SortEmulator(22656), null);
 			if (managerPosition == null)
 			{
@@ -853,6 +853,10 @@ namespace GARSALIX.Components.PDF4NET.Core.Security
 							pDFStandardSecurityHandler = new PDFRc4SecurityHandler();
 						}
 					}
+				}
+				if (pDFStandardSecurityHandler == null)
+				{
+					throw new PDFEncryptionException(TreeNodeStack.SortEmulator(444722));
 				}
 				pDFStandardSecurityHandler.EncryptMetadata = lastHandler.RebuildPartition(TreeNodeStack.SortEmulator(412885), true);
 			}
