@@ -206,9 +206,9 @@ namespace GARSALIX.Components.PDF4NET.Core.Xml
                         string attribute = "";
                         for (int j = 0; j < css.Length; j++)
                         {
-                            string[] attr = css[j].Split(':');
+                            string[] attr = css[j].Split(new char[] { ':' }, 2);
                             attribute = attr[0].Trim();
-                            if (attribute != "")
+                            if (attribute != "" && attr.Length > 1)
                                 this.style[attribute] = attr[1].Trim();
                         }
                     }
