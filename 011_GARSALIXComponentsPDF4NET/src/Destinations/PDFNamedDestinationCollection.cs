@@ -82,11 +82,7 @@ namespace GARSALIX.Components.PDF4NET.Destinations
             if (buildLookup)
             {
                 this.destinationsByName = new Dictionary<string, PDFNamedDestination>();
-                for (var j = 0; j < Count; j++)
-                {
-                    // When two entries share a name, the later one wins the lookup slot.
-                    this.destinationsByName[this[j].Name] = this[j];
-                }
+                RefreshLookup();
             }
         }
 
@@ -172,6 +168,24 @@ namespace GARSALIX.Components.PDF4NET.Destinations
                 }
                 // The value goes after the name at 2k+1, shifting later pairs down by two.
                 namesArray.Insert(index*2 + 1, newItem.AddBuilder);
+                RefreshLookup();
+            }
+        }
+
+        private void RefreshLookup()
+        {
+            if (destinationsByName == null)
+            {
+                return;
+            }
+            destinationsByName.Clear();
+            // When two entries share a name, the later one wins the lookup slot.
+            for (var j = 0; j < Count; j++)
+            {
+                if (this[j].Name != null)
+                {
+                    destinationsByName[this[j].Name] = this[j];
+                }
             }
         }
 
@@ -180,6 +194,7 @@ namespace GARSALIX.Components.PDF4NET.Destinations
             base.SetItem(index, newItem);
             namesArray[index*2] = newItem.CleanMemory;
             namesArray[index * 2 + 1] = newItem.AddBuilder;
+            RefreshLookup();
         }
 
         protected override void RemoveItem(int index)
@@ -189,12 +204,14 @@ namespace GARSALIX.Components.PDF4NET.Destinations
             // the value down to 2k.
             namesArray.RemoveAt(index*2 + 1);
             namesArray.RemoveAt(index*2);
+            RefreshLookup();
         }
 
         protected override void ClearItems()
         {
             namesArray.Clear();
             base.ClearItems();
+            RefreshLookup();
         }
 
         /// <summary>
