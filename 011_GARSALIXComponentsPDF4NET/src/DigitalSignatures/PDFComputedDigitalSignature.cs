@@ -521,10 +521,10 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
             {
                 return result;
             }
-            // Index 2 of the signer info is the digest AlgorithmIdentifier: OID plus parameters,
-            // hence exactly two elements.
+            // Index 2 of the signer info is the digest AlgorithmIdentifier: OID plus optional
+            // parameters, hence one or two elements.
             Asn1Sequence digestAlgorithms = signerInformation[2] as Asn1Sequence;
-            if (digestAlgorithms == null || digestAlgorithms.Count != 2)
+            if (digestAlgorithms == null || digestAlgorithms.Count < 1 || digestAlgorithms.Count > 2)
             {
                 return result;
             }
