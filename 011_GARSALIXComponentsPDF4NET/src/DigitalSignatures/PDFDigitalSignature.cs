@@ -304,7 +304,7 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
             transformRef[PDFNames.Type] = PDFNames.SigRef;
             transformRef[PDFNames.TransformMethod] = PDFNames.DocMDP;
             transformRef[PDFNames.TransformParams] = transformParams;
-            transformRef[PDFNames.DigestMethod] = new PDFCosName("/DigestMethod /" + digestAlgorithm.ToString().ToUpper());
+            transformRef[PDFNames.DigestMethod] = new PDFCosName("/" + digestAlgorithm.ToString().ToUpper());
             PDFCosArray references = new PDFCosArray();
             references.Add(transformRef);
             cosSignatureDictionary[PDFNames.Reference] = references;
