@@ -793,6 +793,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
                 PDFStructureElement docStructElem = new PDFStructureElement("TOC");
 
                 Stack<PDFStructureElement> structureNodeCache = new Stack<PDFStructureElement>();
+                Stack<int> tocLevelCache = new Stack<int>();
 
                 structureNodeCache.Push(docStructElem);
 
@@ -807,17 +808,12 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 
                         if (_pageDefaults.EnableAutomaticTagging)
                         {
-							// When the level drops, one nested TOC element is popped per level
-							// climbed, so the entry attaches to the matching ancestor list.
-							if( i > 0 )
+							// When the level drops, each nested TOC element opened by an item of the
+							// same or a deeper level is popped, so the entry attaches to the matching ancestor list.
+							while( structureNodeCache.Count > 1 && tocLevelCache.Peek() >= (int)this._headingFlowContents[i].Level )
 							{
-								if( this._headingFlowContents[i].Level < this._headingFlowContents[i-1].Level) // one level up
-								{
-									for( int j = this._headingFlowContents[i-1].Level - this._headingFlowContents[i].Level; j > 0; j-- )
-									{
-										structureNodeCache.Pop();
-									}
-								}
+								structureNodeCache.Pop();
+								tocLevelCache.Pop();
 							}
 							PDFStructureElement tocStructColl = structureNodeCache.Peek();
 
@@ -841,6 +837,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 								{
 									PDFStructureElement docStructElem2 = new PDFStructureElement( "TOC" );
 									structureNodeCache.Push( docStructElem2 );
+									tocLevelCache.Push( (int)this._headingFlowContents[i].Level );
 									tocItem.AppendChild( docStructElem2 );
 								}
 							}
