@@ -561,6 +561,10 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 					// layout carries over into both parts.
 					content0.Rows.Add(this.layoutRows[i].AddBuilder());
 				}
+				for (int i = 0; this.headerContent != null && i < this.headerContent.Rows.Count; i++)
+				{
+					content0.HeaderRows.Add(this.headerContent.Rows[i].AddBuilder());
+				}
 
 
 				PDFFlowTableContent content1 = new PDFFlowTableContent(this.columns);
@@ -581,6 +585,10 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 				for (int i = this.lastRowIndex + 1; i < this.layoutRows.Count; i++)
 				{
 					content1.Rows.Add(this.layoutRows[i].AddBuilder());
+				}
+				for (int i = 0; this.headerContent != null && i < this.headerContent.Rows.Count; i++)
+				{
+					content1.HeaderRows.Add(this.headerContent.Rows[i].AddBuilder());
 				}
 
 				newContents[0] = content0;
