@@ -56,13 +56,13 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 							// treated as a plain cell.
 							if ((imaxR - i_r > 1) || (imaxC - av > 1))
 							{
+								spaceIsNotFree = false;
 								for (int ir = i_r; ir < imaxR && !spaceIsNotFree; ir++)
 								{
 									for (int iav = av; iav < imaxC && !spaceIsNotFree; iav++)
 									{
-										// Once a clash is found, this flag is never reset in this
-										// method, so no later spanned cell in the table is
-										// registered either.
+										// A slot that is already taken marks a clash, and this
+										// cell is then not registered as spanned.
 										spaceIsNotFree = this.cellAddresses[ir][iav] != (byte)0;
 									}
 								}
@@ -160,9 +160,10 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 						this.columnWidths[i] = avgWidth;
 					}
 				}
+				relativeWidthTotal += avgWidth * nullWidthCounter;
 			}
 
-			// The zero-width columns are not counted in the returned table width.
+			// The zero-width columns are counted in the returned table width.
 			return relativeWidthTotal;
 		}
 
@@ -600,18 +601,13 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 					cellPosition++;
 				}
 
-				if (cellPosition == cellIndex)
+				if (cellPosition == cellIndex && cellIndex >= 0)
 				{
-					break;
+					return column;
 				}
 			}
 
-			if (cellPosition != cellIndex)
-			{
-				cellPosition = -1;
-			}
-
-			return cellPosition;
+			return -1;
 		}
 
 		/// <summary>
