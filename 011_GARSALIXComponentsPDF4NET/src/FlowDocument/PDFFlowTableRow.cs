@@ -44,11 +44,14 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
             {
                 for (int i = 0; i < cellContents.Length; i++)
                 {
-                    // Null entries are skipped, so later values shift left and the row can have
-                    // fewer cells than arguments.
+                    // Null entries become empty cells so later values keep their column positions.
                     if (cellContents[i] != null)
                     {                        
                         this.cells.Add(new PDFFlowTableStringCell(cellContents[i].ToString()));
+                    }
+                    else
+                    {
+                        this.cells.Add(new PDFFlowTableStringCell(string.Empty));
                     }
                 }
             }
@@ -82,9 +85,13 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
                 {
                     if (this.cells[i] != null)
                     {
-                        // One invisible cell makes the whole row count as invisible; null cells
+                        // The row counts as invisible only when every cell is invisible; null cells
                         // are ignored.
-                        remove = remove || this.cells[i].IsInvisible;
+                        if (!this.cells[i].IsInvisible)
+                        {
+                            return false;
+                        }
+                        remove = true;
                     }
                 }
                 return remove;
