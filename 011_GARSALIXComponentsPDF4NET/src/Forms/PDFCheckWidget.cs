@@ -214,9 +214,8 @@ namespace GARSALIX.Components.PDF4NET.Forms
             }
             set
             {
-                // The check is made on the current value, not the new one; a null or empty new
-                // value passes it.
-                if (this.exportValue == null || this.exportValue.Length == 0)
+                // The check is made on the new value; a null or empty new value is rejected.
+                if (value == null || value.Length == 0)
                     throw new ArgumentException("Export value must not be null.");
                 if (this.optionIndex == -1)
                 {
