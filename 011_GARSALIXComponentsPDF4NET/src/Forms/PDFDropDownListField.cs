@@ -163,18 +163,18 @@ namespace GARSALIX.Components.PDF4NET.Forms
 			}
 			else if (context.DetachQueue != Int64.MaxValue)
 			{
-				Editable = (context.HideReference & FlagEdit) == FlagEdit;
-				Sort = (context.HideReference & FlagSort) == FlagSort;
-				EnableSpellCheck = (context.HideReference & FlagDoNotSpellCheck) != FlagDoNotSpellCheck;
-				CommitOnSelectionChange = (context.HideReference & FlagCommitOnSelChange) == FlagCommitOnSelChange;
+				Editable = Editable || (context.DetachQueue & FlagEdit) == FlagEdit;
+				Sort = Sort || (context.DetachQueue & FlagSort) == FlagSort;
+				EnableSpellCheck = EnableSpellCheck && (context.DetachQueue & FlagDoNotSpellCheck) != FlagDoNotSpellCheck;
+				CommitOnSelectionChange = CommitOnSelectionChange || (context.DetachQueue & FlagCommitOnSelChange) == FlagCommitOnSelChange;
 			}
 			if (context.DeleteToolbar != Int64.MaxValue)
 			{
-				// In this branch every option is set to the opposite of the bit in HideReference.
-				Editable = (context.HideReference & FlagEdit) != FlagEdit;
-				Sort = (context.HideReference & FlagSort) != FlagSort;
-				EnableSpellCheck = (context.HideReference & FlagDoNotSpellCheck) == FlagDoNotSpellCheck;
-				CommitOnSelectionChange = (context.HideReference & FlagCommitOnSelChange) != FlagCommitOnSelChange;
+				// A set bit in DeleteToolbar clears its option; the other options are kept.
+				Editable = Editable && (context.DeleteToolbar & FlagEdit) != FlagEdit;
+				Sort = Sort && (context.DeleteToolbar & FlagSort) != FlagSort;
+				EnableSpellCheck = EnableSpellCheck || (context.DeleteToolbar & FlagDoNotSpellCheck) == FlagDoNotSpellCheck;
+				CommitOnSelectionChange = CommitOnSelectionChange && (context.DeleteToolbar & FlagCommitOnSelChange) != FlagCommitOnSelChange;
 			}
 		}
 		#endregion
