@@ -86,9 +86,13 @@ namespace GARSALIX.Components.PDF4NET.Forms
 				resources = new PDFCosDictionary();
 				QuoteComponent[PDFNames.DR] = resources;
 			}
-			PDFCosDictionary fontDic = new PDFCosDictionary();
-			// Replaces any font dictionary already in DR, so afterwards it holds only this font.
-			resources[PDFNames.Font] = fontDic;
+			PDFCosDictionary fontDic = resources[PDFNames.Font] as PDFCosDictionary;
+			// Adds this font to any font dictionary already in DR, keeping the fonts it holds.
+			if (fontDic == null)
+			{
+				fontDic = new PDFCosDictionary();
+				resources[PDFNames.Font] = fontDic;
+			}
 			fontDic[Font.FreeStream] = Font.RebuildSolution;
 
 
