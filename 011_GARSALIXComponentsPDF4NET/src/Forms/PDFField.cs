@@ -761,14 +761,14 @@ namespace GARSALIX.Components.PDF4NET.Forms
             {
                 ReadOnly = (context.HideReference & 0x01) == 0x01;
                 Required = (context.HideReference & 0x02) == 0x02;
-                Export = (context.HideReference & 0x04) == 0x04;
+                Export = (context.HideReference & 0x04) != 0x04;
                 return;
             }
             if (context.DetachQueue != Int64.MaxValue)
             {
                 this.ReadOnly = (context.DetachQueue & 0x01) == 0x01;
                 this.Required = (context.DetachQueue & 0x02) == 0x02;
-                this.Export = (context.DetachQueue & 0x04) == 0x04;
+                this.Export = (context.DetachQueue & 0x04) != 0x04;
             }
 
             if (context.DeleteToolbar != Int64.MaxValue)
