@@ -355,7 +355,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
               textColor = new PDFCmykColor( c, m, y, k );
               break;
             }
-            else if ( component == "Tf" )
+            else if ( component == "sc" )
             {
               //get the number of ColorSpace
               List<double> nums = new List<double>();
