@@ -115,13 +115,16 @@ namespace GARSALIX.Components.PDF4NET.Forms
         }
 
         /// <summary>
-        /// The old widget loses its field link, but no Kids or Parent entries change.
+        /// The new widget is inserted with the same checks as InsertItem, then the old widget is removed.
         /// </summary>
         protected override void SetItem(int index, PDFFieldWidget newItem)
         {
-            this.Items[index].Field = null;
-            base.SetItem(index, newItem);
-            newItem.Field = field;
+            if (this.Items[index] == newItem)
+            {
+                return;
+            }
+            InsertItem(index + 1, newItem);
+            RemoveItem(index);
         }
 
         protected override void RemoveItem(int index)
@@ -142,10 +145,14 @@ namespace GARSALIX.Components.PDF4NET.Forms
         }
 
         /// <summary>
-        /// Only empties the list; widgets keep their field, Kids and Parent links.
+        /// Removes every widget as RemoveItem does, dropping field, Kids and Parent links.
         /// </summary>
         protected override void ClearItems()
         {
+            while (this.Count > 0)
+            {
+                RemoveItem(this.Count - 1);
+            }
             base.ClearItems();
         }
     }
