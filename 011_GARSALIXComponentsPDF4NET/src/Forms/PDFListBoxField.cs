@@ -130,13 +130,13 @@ namespace GARSALIX.Components.PDF4NET.Forms
 			}
 			if (context.DetachQueue != long.MaxValue)
 			{
-				Sort = (context.HideReference & 524288) == 524288;
-				CommitOnSelectionChange = (context.HideReference & 67108864) == 67108864;
+				Sort = Sort || (context.DetachQueue & 524288) == 524288;
+				CommitOnSelectionChange = CommitOnSelectionChange || (context.DetachQueue & 67108864) == 67108864;
 			}
 			if (context.DeleteToolbar != long.MaxValue)
 			{
-				Sort = (context.HideReference & 524288) != 524288;
-				CommitOnSelectionChange = (context.HideReference & 67108864) != 67108864;
+				Sort = Sort && (context.DeleteToolbar & 524288) != 524288;
+				CommitOnSelectionChange = CommitOnSelectionChange && (context.DeleteToolbar & 67108864) != 67108864;
 			}
 		}
 	}
