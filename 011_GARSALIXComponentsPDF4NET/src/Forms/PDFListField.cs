@@ -199,8 +199,13 @@ namespace GARSALIX.Components.PDF4NET.Forms
 						this.selectedIndexes = null;
 					}
 				}
-				// A null value clears both /I and /V, but selectedIndex and selectedIndexes are
-				// left as they were.
+				else
+				{
+					this.selectedIndex = -1;
+					this.selectedIndexes = null;
+				}
+				// A null value clears both /I and /V, together with selectedIndex and
+				// selectedIndexes.
 				this.DeleteToolbar[PDFNames.I] = iArray;
 				this.DeleteToolbar[PDFNames.V] = vArray;
 				for (int i = 0; i < this.Widgets.Count; i++)
@@ -276,12 +281,16 @@ namespace GARSALIX.Components.PDF4NET.Forms
 				}
 				if (!found)
 				{
+					SelectedIndexInternal = -1;
 					if (this.edit)
 					{
 						this.isUnlistedValue = true;
 						base.SetFieldValue(value);
+						for (int i = 0; i < this.Widgets.Count; i++)
+						{
+							this.Widgets[i].PublishEmulator();
+						}
 					}
-					SelectedIndexInternal = -1;
 				}
 			}
 		}
