@@ -450,6 +450,10 @@ namespace GARSALIX.Components.PDF4NET.Forms
 				if (null != xformIcon)
 				{
 					this.m_xFormIcon = new PDFFormXObject(xformIcon);
+					if (null == this.m_iconSize)
+					{
+						this.m_iconSize = new PDFSize(this.m_xFormIcon.Width, this.m_xFormIcon.Height);
+					}
 				}
 			}
 
@@ -524,9 +528,9 @@ namespace GARSALIX.Components.PDF4NET.Forms
 			
 			//draw the caption and icon
 			String caption = this.Caption;
-			// With no font or an empty caption, only the background and border are drawn, and the
-			// icon is skipped as well.
-			if (this.Font != null && !string.IsNullOrEmpty(caption))
+			// With no font, or an empty caption outside the icon-only layout, only the background
+			// and border are drawn, and the icon is skipped as well.
+			if (this.Font != null && (!string.IsNullOrEmpty(caption) || this.IconLayout == PDFPushButtonIconLayout.IconOnly))
 			{
                 // A separate appearance font, if one is set, takes priority over the widget's
                 // Font.
@@ -706,8 +710,8 @@ namespace GARSALIX.Components.PDF4NET.Forms
 					ToolboxService.SortEmulator(appearanceState.Canvas.ToggleFunction.InternalStream, TreeNodeStack.SortEmulator(94291));
 					ToolboxService.SortEmulator(appearanceState.Canvas.ToggleFunction.InternalStream, "ET EMC");   
 				}
-                // The stream is compressed and closed only on the caption path; with no caption it
-                // is left open.
+                // The stream is compressed and closed only when the caption or icon block runs;
+                // otherwise it is left open.
                 appearanceState.Canvas.CompressAndClose();
             }
 		}
