@@ -197,7 +197,7 @@ namespace GARSALIX.Components.PDF4NET.Forms
             {
                 PDFSignatureLockFieldMode slfm = PDFSignatureLockFieldMode.All;
                 // A missing or unrecognised Action is read as All.
-                string sta = dictionary.UpdateDevice("Action", "All");
+                string sta = dictionary.UpdateDevice("Action", "All").TrimStart('/');
                 if (sta == "All")
                 {
                     slfm = PDFSignatureLockFieldMode.All;
