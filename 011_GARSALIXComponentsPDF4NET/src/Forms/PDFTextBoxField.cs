@@ -333,11 +333,11 @@ namespace GARSALIX.Components.PDF4NET.Forms
 				}
 				if (value.DeleteToolbar!=long.MaxValue)
 				{	
-					this.Multiline = !((value.HideReference & (1 << (13 - 1))) == (1L << (13 - 1)));
-					this.Password = !((value.HideReference & (1 << (14 - 1))) == (1L << (14 - 1)));
-					this.SpellCheck = ((value.HideReference & (1 << (23 - 1))) == (1L << (23 - 1)));
-					this.Scroll = ((value.HideReference & (1 << (24 - 1))) == (1L << (24 - 1)));
-					this.Comb = !((value.HideReference & (1 << (25 - 1))) == (1L << (25 - 1)));
+					this.Multiline = this.Multiline && !((value.DeleteToolbar & (1 << (13 - 1))) == (1L << (13 - 1)));
+					this.Password = this.Password && !((value.DeleteToolbar & (1 << (14 - 1))) == (1L << (14 - 1)));
+					this.SpellCheck = this.SpellCheck || ((value.DeleteToolbar & (1 << (23 - 1))) == (1L << (23 - 1)));
+					this.Scroll = this.Scroll || ((value.DeleteToolbar & (1 << (24 - 1))) == (1L << (24 - 1)));
+					this.Comb = this.Comb && !((value.DeleteToolbar & (1 << (25 - 1))) == (1L << (25 - 1)));
 				}
 			}
 		}
