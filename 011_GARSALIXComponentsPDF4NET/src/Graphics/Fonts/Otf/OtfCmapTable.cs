@@ -218,16 +218,21 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 						for (int k = 0; k <= largest_subheader; ++k)
 						{
 							int firstCode = encodingSubHeader_firstCode[k];
+							for (int h = 0; h < encodingSubHeaderKeys.Length; ++h)
+							{
+								if (encodingSubHeaderKeys[h] / 8 != k || (k == 0 && h != 0))
+									continue;
 							long lastOffset = lastHandler.Seek(encodingSubOffsetFileOffset[k] + encodingSubOffset[k], SeekOrigin.Begin);
 
 							for (int g = 0; g < encodingSubHeader_entryCount[k]; ++g)
 							{
-								int utf8Index = (k * 8 * 256) + (firstCode + g);
+								int utf8Index = (h * 256) + (firstCode + g);
 
 								int charCode = OtfTable.LoadResource(lastHandler, ref ulValue.isValid);
 								charCode += encodingSubHeader_deltaId[k] % 65536;
 
 								ulValue.EncodingRecords[i].EncodingMap[(ushort)utf8Index] = charCode;
+							}
 							}
 						} // largest_subheader
 						break;
@@ -316,11 +321,11 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 									// starting at the offset to where the value is found.
 									// c – startCode works out the index....
 
-									int glyphIndex = ((idRangeOffset[k] + (k + 1) * 2) / 2 - (segCountX2 + 1) + (int)(mapIndex - startCount[k]) + idDelta[k]) % 65536;
+									int glyphIndex = (idRangeOffset[k] + (k + 1) * 2) / 2 - (segCountX2 + 1) + (int)(mapIndex - startCount[k]);
 
 									if (glyphIndex >= 0 && glyphIndex < glyphIndexArray.Length)
 									{
-										unicodeIndex = glyphIndexArray[glyphIndex];
+										unicodeIndex = glyphIndexArray[glyphIndex] == 0 ? (ushort)0 : (ushort)((glyphIndexArray[glyphIndex] + idDelta[k]) % 65536);
 									}
 								}
 								else
