@@ -157,7 +157,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 			if (lastHandler == 2 && managerMap == -1)
 				return PDFFontEncoding.Unicode;
 			// apple unicode 
-			if (lastHandler == 0 && managerMap == -1)
+			if (lastHandler == 0)
 				return PDFFontEncoding.Unicode;
 
 			// apple standard
