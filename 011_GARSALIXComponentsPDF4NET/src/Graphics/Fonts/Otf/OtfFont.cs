@@ -810,6 +810,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 		PDFPath BuildGlyphPath(ushort[] endPts, PDFPoint[] pts, byte[] flags)
 		{
 			PDFPath glyph = new PDFPath();
+			double unitsPerEm = headTable != null ? (double)headTable.UnitsPerEm : 2048.0;
 			int currContourPtIndex = 0;
 
 			for (int currentContour = 0; currentContour < endPts.Length; currentContour++)
@@ -853,7 +854,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 					currContourPtIndex--;
 				}
 
-				glyph.StartSubpath(startX * 1000 / 2048.0, startY * 1000 / 2048.0);//this does a MoveTo
+				glyph.StartSubpath(startX * 1000 / unitsPerEm, startY * 1000 / unitsPerEm);//this does a MoveTo
 
 				//Loop though all the points in this contour
 				while (currContourPtIndex < lastPtIndex)
@@ -865,7 +866,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 					if (ptFlag == 1)
 					{
 						//make a line to the x, y of that point
-						glyph.AddLineTo(pts[currContourPtIndex].X * 1000 / 2048.0, pts[currContourPtIndex].Y * 1000 / 2048.0);
+						glyph.AddLineTo(pts[currContourPtIndex].X * 1000 / unitsPerEm, pts[currContourPtIndex].Y * 1000 / unitsPerEm);
 					}
 					else if (ptFlag == 0)
 					{
@@ -883,7 +884,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 
 							if (ptFlag == 1)
 							{
-								glyph.SearchAssembly(controlX * 1000 / 2048.0, controlY * 1000 / 2048.0, nextX * 1000 / 2048.0, nextY * 1000 / 2048.0);
+								glyph.SearchAssembly(controlX * 1000 / unitsPerEm, controlY * 1000 / unitsPerEm, nextX * 1000 / unitsPerEm, nextY * 1000 / unitsPerEm);
 								reachedOnCurve = true;
 								break;
 							}
@@ -893,7 +894,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 							}
 							double x = (controlX + nextX) / 2;//get the midpoint of the two points
 							double y = (controlY + nextY) / 2;
-							glyph.SearchAssembly(controlX * 1000 / 2048.0, controlY * 1000 / 2048.0, x * 1000 / 2048.0, y * 1000 / 2048.0);
+							glyph.SearchAssembly(controlX * 1000 / unitsPerEm, controlY * 1000 / unitsPerEm, x * 1000 / unitsPerEm, y * 1000 / unitsPerEm);
 							controlX = nextX;
 							controlY = nextY;
 						}
@@ -902,7 +903,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 							continue;
 						}
 						//the contour ends with off curve points so curve back to the start
-						glyph.SearchAssembly(controlX * 1000 / 2048.0, controlY * 1000 / 2048.0, startX * 1000 / 2048.0, startY * 1000 / 2048.0);
+						glyph.SearchAssembly(controlX * 1000 / unitsPerEm, controlY * 1000 / unitsPerEm, startX * 1000 / unitsPerEm, startY * 1000 / unitsPerEm);
 						doneContour = false;
 						break;
 					}
@@ -920,11 +921,11 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 						double c2Y = pts[currContourPtIndex - 1].Y;
 						if (currContourPtIndex <= lastPtIndex)
 						{
-							glyph.AddBezierTo(c1X * 1000 / 2048.0, c1Y * 1000 / 2048.0, c2X * 1000 / 2048.0, c2Y * 1000 / 2048.0, pts[currContourPtIndex].X * 1000 / 2048.0, pts[currContourPtIndex].Y * 1000 / 2048.0);
+							glyph.AddBezierTo(c1X * 1000 / unitsPerEm, c1Y * 1000 / unitsPerEm, c2X * 1000 / unitsPerEm, c2Y * 1000 / unitsPerEm, pts[currContourPtIndex].X * 1000 / unitsPerEm, pts[currContourPtIndex].Y * 1000 / unitsPerEm);
 						}
 						else
 						{
-							glyph.AddBezierTo(c1X * 1000 / 2048.0, c1Y * 1000 / 2048.0, c2X * 1000 / 2048.0, c2Y * 1000 / 2048.0, startX * 1000 / 2048.0, startY * 1000 / 2048.0);
+							glyph.AddBezierTo(c1X * 1000 / unitsPerEm, c1Y * 1000 / unitsPerEm, c2X * 1000 / unitsPerEm, c2Y * 1000 / unitsPerEm, startX * 1000 / unitsPerEm, startY * 1000 / unitsPerEm);
 							doneContour = false;
 							break;
 						}
@@ -933,7 +934,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
 				//if the contour hasnt been closed
 				if (doneContour)
 				{
-					glyph.AddLineTo(startX * 1000 / 2048.0, startY * 1000 / 2048.0);
+					glyph.AddLineTo(startX * 1000 / unitsPerEm, startY * 1000 / unitsPerEm);
 				}
 
 				// Resynchronizes with the contour boundary because the start handling above may
