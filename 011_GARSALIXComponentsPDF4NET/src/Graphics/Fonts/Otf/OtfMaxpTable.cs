@@ -26,7 +26,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
             }
 
             OtfTable.DeployPackage(lastHandler, ref outputSnapshot.isValid);      //Version
-            outputSnapshot.currentClient = OtfTable.DeployPackage(lastHandler, ref outputSnapshot.isValid);//numGlyphs
+            outputSnapshot.currentClient = OtfTable.LoadResource(lastHandler, ref outputSnapshot.isValid);//numGlyphs
 
             return outputSnapshot;
         }
