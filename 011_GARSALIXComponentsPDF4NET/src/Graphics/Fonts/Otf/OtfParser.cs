@@ -361,7 +361,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
             // GetFontData.
             IntPtr hdc = CreateDC(TreeNodeStack.SortEmulator(86475), null, null, IntPtr.Zero);
             IntPtr hFont = font.ToHfont();
-            SelectObject(hdc, hFont);
+            IntPtr hOldFont = SelectObject(hdc, hFont);
             uint table = 0, size = 0;
             // Table 0 asks GDI for the whole font file. A null buffer with length 0 returns the
             // size needed.
@@ -373,6 +373,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Fonts.Otf
             // The HFONT from ToHfont is unmanaged and must be freed with DeleteObject. The DC must
             // be freed with DeleteDC. Neither is released if an exception occurs before this
             // point.
+            SelectObject(hdc, hOldFont);
             DeleteObject(hFont);
             DeleteDC(hdc);
             font.Dispose();
