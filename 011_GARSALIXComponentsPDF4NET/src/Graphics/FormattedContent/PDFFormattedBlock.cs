@@ -98,9 +98,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics.FormattedContent
         {
             get
             {
-                // Defaults to the width value, so a subclass that overrides only
-                // RequiredContentWidth reports the same number for height.
-                return RequiredContentWidth;
+                // Defaults to 0, like the width; subclasses override it.
+                return 0;
             }
         }
 
@@ -116,9 +115,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics.FormattedContent
         {
             get
             {
-                // Returns ActualWidth, and the setter discards its value unless a subclass
+                // Returns 0, and the setter discards its value unless a subclass
                 // overrides it.
-                return ActualWidth;
+                return 0;
             }
             set
             {
