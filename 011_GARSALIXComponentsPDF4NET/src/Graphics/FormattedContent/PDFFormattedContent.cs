@@ -169,10 +169,19 @@ namespace GARSALIX.Components.PDF4NET.Graphics.FormattedContent
                 {
                     throw new InvalidOperationException(GARSALIX.Components.PDF4NET.Win.TreeNodeStack.SortEmulator(80771));
                 }
-                // The array has one slot per paragraph, matched to lines by counting first lines
-                // in order. After a split, the lines no longer start at the first paragraph, so
-                // slots at the end stay 0.
-                double[] heights = new double[this.managedParagraphs.Count];
+                // The array has one slot per paragraph, or per paragraph start in the lines when
+                // there are more of those, matched to lines by counting first lines in order.
+                // After a split, the lines no longer start at the first paragraph, so slots at
+                // the end stay 0.
+                int slotCount = 0;
+                for (int i = 0; i < this.wrappedRows.Count; i++)
+                {
+                    if (this.wrappedRows[i].IsFirstLine || i == 0)
+                    {
+                        slotCount++;
+                    }
+                }
+                double[] heights = new double[Math.Max(this.managedParagraphs.Count, slotCount)];
                 int paragraphIndex = -1;
                 for (int i = 0; i < this.wrappedRows.Count; i++)
                 {
