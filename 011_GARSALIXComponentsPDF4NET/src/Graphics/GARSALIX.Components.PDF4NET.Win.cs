@@ -255,7 +255,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                 double descent = fontDescriptor.GetDictValueAsNumber("Descent", 0);
                 double capHeight = fontDescriptor.GetDictValueAsNumber("CapHeight", 0);
                 double xHeight = fontDescriptor.GetDictValueAsNumber("XHeight", 0);
-                double itatlicAngle = fontDescriptor.GetDictValueAsNumber("ItatlicAngle", 0);
+                double itatlicAngle = fontDescriptor.GetDictValueAsNumber("ItalicAngle", 0);
                 double stemV = fontDescriptor.GetDictValueAsNumber("StemV", 0);
                 double stemH = fontDescriptor.GetDictValueAsNumber("StemH", 0);
                 double flag = fontDescriptor.GetDictValueAsNumber("Flags", 0);
@@ -273,7 +273,19 @@ namespace GARSALIX.Components.PDF4NET.Win
             int count = EncodingHelper.UnicodeEncoder.GetBytes(text, buffer, 1);
             buffer[0] = (byte)'(';
             buffer[buffer.Length - 1] = (byte)')';
-            return buffer;
+            List<byte> escaped = new List<byte>(buffer.Length);
+            escaped.Add(buffer[0]);
+            for (int i = 1; i < buffer.Length - 1; i++)
+            {
+                byte b = buffer[i];
+                if (b == (byte)'(' || b == (byte)')' || b == (byte)'\\')
+                {
+                    escaped.Add((byte)'\\');
+                }
+                escaped.Add(b);
+            }
+            escaped.Add(buffer[buffer.Length - 1]);
+            return escaped.ToArray();
         }
 
         public override double GetCharWidth(char charCode)
