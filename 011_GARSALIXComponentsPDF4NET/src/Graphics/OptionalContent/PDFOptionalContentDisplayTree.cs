@@ -68,15 +68,15 @@ namespace GARSALIX.Components.PDF4NET.Graphics.OptionalContent
                     }
                     else
                     {
-                        // With no preceding node, only the first child of the nested array is
-                        // kept; any further siblings in it are dropped.
+                        // With no preceding node, every child of the nested array is added
+                        // as a sibling at this level.
                         newNodes = new PDFOptionalContentDisplayTreeNodeCollection(newOrder, ocgList);
 
                         // Embed an array inside an array with no leading name should have a parent name to be a child of.
                         // Else we are breaking the epmbedment and treat every name as peer sibbling node in display tree.
-                        if (newNodes.Count > 0)
+                        for (int i = 0; i < newNodes.Count; ++i)
                         {
-                            this.treeNodes.Add(newNodes[0]);
+                            this.treeNodes.Add(newNodes[i]);
                         }
                     }
                 }
