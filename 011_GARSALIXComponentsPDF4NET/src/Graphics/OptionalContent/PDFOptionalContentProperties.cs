@@ -95,10 +95,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics.OptionalContent
                 DefaultOCGAreOn = true;
             }
 
-            // The lists wrap the document's own arrays rather than copies, so the Add calls below
-            // go straight to those arrays.
+            // onArray, offArray and lockedArray keep the loaded entries for the lookups below; the
+            // lists get new arrays, filled in groups order.
             this.onList = new PDFOptionalContentGroupList();
-            this.onList.CosOCGArray = onArray;
 
             PDFCosArray offArray = viewerOCConfig[PDFNames.OFF] as PDFCosArray;
             if (offArray == null)
@@ -108,7 +107,6 @@ namespace GARSALIX.Components.PDF4NET.Graphics.OptionalContent
             }
 
             this.offList = new PDFOptionalContentGroupList();
-            this.offList.CosOCGArray = offArray;
 
             PDFCosArray lockedArray = viewerOCConfig[PDFNames.Locked] as PDFCosArray;
             if (lockedArray == null)
@@ -118,7 +116,14 @@ namespace GARSALIX.Components.PDF4NET.Graphics.OptionalContent
             }
 
             this.lockedList = new PDFOptionalContentGroupList();
-            this.lockedList.CosOCGArray = lockedArray;
+
+            // The ON, OFF and Locked arrays are rebuilt in groups order so list positions match them.
+            this.onList.CosOCGArray = new PDFCosArray();
+            viewerOCConfig[PDFNames.ON] = this.onList.CosOCGArray;
+            this.offList.CosOCGArray = new PDFCosArray();
+            viewerOCConfig[PDFNames.OFF] = this.offList.CosOCGArray;
+            this.lockedList.CosOCGArray = new PDFCosArray();
+            viewerOCConfig[PDFNames.Locked] = this.lockedList.CosOCGArray;
 
             // Update default configuration according to the viewer application OCG configuration.
             for (int index = 0; index < this.optionalContentsList.Count; ++index)
@@ -128,9 +133,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics.OptionalContent
                 if ((onArray.IndexOf(this.optionalContentsList[index].Container) != -1) || DefaultOCGAreOn)
                 {
                     this.optionalContentsList[index].DefaultState = PDFOptionalContentGroupDefaultState.On;
-                    // Add skips cos entries already present, so groups read from an existing ON
-                    // array are not duplicated, while groups newly on by default are appended to
-                    // it.
+                    // Add appends each group's cos entry to the rebuilt ON array, so groups read
+                    // from an existing ON array and groups newly on by default follow the groups
+                    // order.
                     this.onList.Add(this.optionalContentsList[index]);
                 }
 
