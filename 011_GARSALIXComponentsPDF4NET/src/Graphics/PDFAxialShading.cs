@@ -30,7 +30,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			// Each color setter also sets ColorSpace, so the color space ends up as EndColor's
 			// space.
 			StartColor = new PDFRgbColor( 0, 0, 0 );
-			EndColor = new PDFRgbColor( 1, 1, 1 );
+			EndColor = new PDFRgbColor( 255, 255, 255 );
 			// Coords holds x0, y0, x1, y1. StartPoint reads and writes indexes 0 and 1, and
 			// EndPoint reads and writes indexes 2 and 3.
 			CleanMemory[PDFNames.Coords] = new PDFCosArray( new double[] { 0, 0, 0, 0 } );
