@@ -13,7 +13,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// <summary>
         /// GetDataToEncode indexes this string by a base-32 remainder from 0 to 31.
         /// </summary>
-        private string childSession = "   0123456789BCDFGHJKLMNPQRSTUVWXYZ";
+        private string childSession = "0123456789BCDFGHJKLMNPQRSTUVWXYZ";
 
         public PDFCode32Barcode() 
         {
