@@ -226,8 +226,11 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         [EditorBrowsable(EditorBrowsableState.Never)]
         public override void ConvertToRgb(double[] color,int colorOffset,byte[] rgb,int rgbOffset)
         {
-            // This tests the whole array length, not colorOffset, and every component goes through
+            // The components are first copied from colorOffset, and every component goes through
             // the tint function. Colours with several components are not cached.
+            double[] comps = new double[ColorComponentCount];
+            Array.Copy(color, colorOffset, comps, 0, comps.Length);
+            color = comps;
             if (color.Length > 1)
             {
                 double[] altColor = tintTransform.Calculate(color);
