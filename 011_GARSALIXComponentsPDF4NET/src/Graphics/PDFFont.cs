@@ -290,17 +290,25 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		/// <returns>Adjusted string.</returns>
 		internal virtual string AdjustEncoding(string text)
 		{
-			StringBuilder sb = new StringBuilder(text);
-			// "\\\\" is replaced first; if that step ran later, a backslash it produced could
-			// combine with the next character into a new escape.
-			sb.Replace("\\\\", "\\");
-			sb.Replace("\\(", "(");
-			sb.Replace("\\)", ")");
-			sb.Replace("\\r", "\r");
-			sb.Replace("\\n", "\n");
-			sb.Replace("\\002", "\x02");
-			sb.Replace("\\001", "\x01");
-			sb = sb.Replace("\\t", "\t");
+			StringBuilder sb = new StringBuilder(text.Length);
+			// Escapes are read in one pass from left to right, so a backslash produced by "\\\\"
+			// never combines with the next character into a new escape.
+			for (int i = 0; i < text.Length; i++)
+			{
+				char c = text[i];
+				if ((c == '\\') && (i + 1 < text.Length))
+				{
+					char next = text[i + 1];
+					string code = (i + 3 < text.Length) ? text.Substring(i + 1, 3) : "";
+					if ((next == '\\') || (next == '(') || (next == ')')) { sb.Append(next); i++; continue; }
+					if (next == 'r') { sb.Append('\r'); i++; continue; }
+					if (next == 'n') { sb.Append('\n'); i++; continue; }
+					if (next == 't') { sb.Append('\t'); i++; continue; }
+					if (code == "002") { sb.Append('\x02'); i += 3; continue; }
+					if (code == "001") { sb.Append('\x01'); i += 3; continue; }
+				}
+				sb.Append(c);
+			}
 			return sb.ToString();
 		}
 
@@ -615,16 +623,16 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			byte[] buf = new byte[1024];
 			//Create a new instance
 			PDFBlockStream blockStream = new PDFBlockStream();
-			string str = "/CIDInit /ProcSet findresource begin 12 dict begin begincmap" +
-				"/CIDSystemInfo <</Registry (Adobe)" +
-				"/Ordering (UCS) /Supplement 0 >> def" +
-				"/CMapName /Adobe-Identity-UCS def /CMapType 2 def" +
-				"1 begincodespacerange" +
-				"<0000> <FFFF> endcodespacerange";
+			string str = "/CIDInit /ProcSet findresource begin 12 dict begin begincmap\n" +
+				"/CIDSystemInfo <</Registry (Adobe)\n" +
+				"/Ordering (UCS) /Supplement 0 >> def\n" +
+				"/CMapName /Adobe-Identity-UCS def /CMapType 2 def\n" +
+				"1 begincodespacerange\n" +
+				"<0000> <FFFF> endcodespacerange\n";
 			int count = DefaultEncoding.ExportToPDFEncoding(str, buf, 0);
 			blockStream.Write(buf, 0, count);
-			str = "1 begincidrange" +
-				"<0000> <FFFF> 0 endcidrange";
+			str = "1 begincidrange\n" +
+				"<0000> <FFFF> 0 endcidrange\n";
 			count = DefaultEncoding.ExportToPDFEncoding(str, buf, 0);
 			blockStream.Write(buf, 0, count);
 			// A bfrange block holds at most 100 entries, so the map is written in blocks of up to
