@@ -135,7 +135,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                     PDFSize _size2 = _graphics.DrawImage(image, width, height, width, height, 180);
                     break;
                 case PDFImageOrientation.BottomLeft:
-                    PDFSize _size3 = _graphics.DrawImage(image, 0, 0, width, height, 0, PDFFlipDirection.HorizontalFlip);
+                    PDFSize _size3 = _graphics.DrawImage(image, width, height, width, height, 180, PDFFlipDirection.HorizontalFlip);
                     break;
                 case PDFImageOrientation.LeftTop:
                     // For the 90 degree cases the turn point is moved to the edge of the box so
