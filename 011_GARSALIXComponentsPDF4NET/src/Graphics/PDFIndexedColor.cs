@@ -45,9 +45,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             set 
             {
                 PDFIndexedColorSpace indexedCS = ColorSpace as PDFIndexedColorSpace;
-                // Checks the index already stored, not the incoming value, so the range test
-                // passes on the current state and the new value is then stored unchecked.
-                if (colorIndex < 0 || colorIndex >= indexedCS.ColorCount)
+                // Checks the incoming value against the colour table before it is stored.
+                if (value < 0 || value >= indexedCS.ColorCount)
                 { 
                     throw new ArgumentOutOfRangeException("ColorIndex", "The color index is out of range."); 
                 }
