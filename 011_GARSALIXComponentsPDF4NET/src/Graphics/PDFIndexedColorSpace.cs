@@ -368,7 +368,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                             {
 								inColorComponents[j] = inBytes[i * components + j] / 255.0;
                             }
-							baseColorSpace.ConvertToDeviceColorSpace(inColorComponents, 0, cachedColorTable, i * components);
+							baseColorSpace.ConvertToDeviceColorSpace(inColorComponents, 0, cachedColorTable, i * max);
                         }
 						break;
 				}
@@ -406,6 +406,14 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 		{
 			int colorIndex = (int)source[sourceOffset];
 			int n = baseColorSpace.ColorComponentCount;
+			if (baseColorSpace is PDFDeviceNColorSpace)
+			{
+				n = ((PDFDeviceNColorSpace)baseColorSpace).AlternateColorSpace.ColorComponentCount;
+			}
+			else if (baseColorSpace is PDFSeparationColorSpace)
+			{
+				n = ((PDFSeparationColorSpace)baseColorSpace).AlternateColorSpace.ColorComponentCount;
+			}
 			// The long product avoids int overflow for huge indices; an out-of-range index leaves
 			// destination untouched.
 			if (colorIndex < 0 || (long)n * colorIndex + n > cachedColorTable.Length)
