@@ -88,6 +88,11 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 				{
 					symbols[0]='0';
 				}
+				else if (sum % 11 ==1)
+				{
+					// A remainder of 1 gives the check value 10, written as the two digits '1' and '0'.
+					symbols=new char[]{'1','0'};
+				}
 				else
 				{
 					symbols[0]=(char)(48+(11-(sum % 11)));
