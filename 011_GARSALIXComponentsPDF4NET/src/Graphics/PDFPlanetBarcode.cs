@@ -43,16 +43,16 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			// them.
 			requiredLength=new int[]{12,14};			
 			//--------------------------------------------------------------
-			lastContainer['0']=new IconSet('0',0,new byte[]{2,2,1,1,1});
-			lastContainer['1']=new IconSet('1',1,new byte[]{1,1,1,2,2});
-			lastContainer['2']=new IconSet('2',2,new byte[]{1,1,2,1,2});
-			lastContainer['3']=new IconSet('3',3,new byte[]{1,1,2,2,1});
-			lastContainer['4']=new IconSet('4',4,new byte[]{1,2,1,1,2});
-			lastContainer['5']=new IconSet('5',5,new byte[]{1,2,1,2,1});
-			lastContainer['6']=new IconSet('6',6,new byte[]{1,2,2,1,1});
-			lastContainer['7']=new IconSet('7',7,new byte[]{2,1,1,1,2});
-			lastContainer['8']=new IconSet('8',8,new byte[]{2,1,1,2,1});
-			lastContainer['9']=new IconSet('9',9,new byte[]{2,1,2,1,1});
+			lastContainer['0']=new IconSet('0',0,new byte[]{1,1,2,2,2});
+			lastContainer['1']=new IconSet('1',1,new byte[]{2,2,2,1,1});
+			lastContainer['2']=new IconSet('2',2,new byte[]{2,2,1,2,1});
+			lastContainer['3']=new IconSet('3',3,new byte[]{2,2,1,1,2});
+			lastContainer['4']=new IconSet('4',4,new byte[]{2,1,2,2,1});
+			lastContainer['5']=new IconSet('5',5,new byte[]{2,1,2,1,2});
+			lastContainer['6']=new IconSet('6',6,new byte[]{2,1,1,2,2});
+			lastContainer['7']=new IconSet('7',7,new byte[]{1,2,2,2,1});
+			lastContainer['8']=new IconSet('8',8,new byte[]{1,2,2,1,2});
+			lastContainer['9']=new IconSet('9',9,new byte[]{1,2,1,2,2});
 			lastContainer['*']=new IconSet('*',0,new byte[]{2});
 		}
 		/// <summary>
