@@ -437,7 +437,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         {
             // an RGB gradient is converted by the function and replaced
             // by its gray color space equivalent
-            if (ColorSpace.Type == PDFColorSpaceType.Rgb)
+            if (ColorSpace.Type == PDFColorSpaceType.Rgb && function != null)
             {
                 function.PreprocessForRenderer(ColorSpace);
                 ColorSpace = new PDFGrayColorSpace();
