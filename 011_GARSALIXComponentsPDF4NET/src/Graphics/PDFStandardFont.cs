@@ -456,6 +456,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
           new PDFCosName(BuilderType.lastHandler[index]);
 
         encoding = new ViewManager();
+        m_FontMetrics = null;
       }
       else
       {
