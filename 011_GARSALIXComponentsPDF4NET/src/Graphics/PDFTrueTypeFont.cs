@@ -555,10 +555,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
 			if (this.DisableQueue)
 			{
-				// In this branch the text is transformed first and then encoded with the shared
-				// default encoding, not this.encoding.
+				// In this branch the text is transformed first and then encoded with this.encoding.
 				text = this.DisposeMemory( text );
-				ret = ViewManager.FormatActivity.DetachQueue(text);
+				ret = this.encoding.DetachQueue(text);
 			}
 			else
 			{
