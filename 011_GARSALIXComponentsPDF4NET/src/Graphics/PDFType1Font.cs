@@ -56,8 +56,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                     this.widths[i] = fontWidths[i - firstChar];
                 }
             }
-            // Without a Widths array, the widths field stays null here, and GetCharWidth would
-            // then fail on it.
+            // Without a Widths array, the widths field stays null here, and GetCharWidth then
+            // returns 0.
             this.encoding = PDFEncoding.ShowTextFile(itemCos[PDFNames.Encoding]);
             this.AllocateStore();
         }
@@ -190,12 +190,12 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             {
                 double aScent = 750.0;
                 PDFCosDictionary dictionary = this.RebuildSolution[PDFNames.FontDescriptor] as PDFCosDictionary;
-                // StemV is tried first, then CapHeight, and 750 if neither is present; for
+                // CapHeight is tried first, then Ascent, and 750 if neither is present; for
                 // example, a value of 700 at size 12 gives 12 * 700 / 1000 = 8.4.
-                aScent = dictionary.DeleteDomain(TreeNodeStack.SortEmulator(67990), -1.0);
+                aScent = dictionary != null ? dictionary.DeleteDomain(TreeNodeStack.SortEmulator(67990), -1.0) : -1.0;
                 if (aScent < 0.0)
                 {
-                    aScent = dictionary.DeleteDomain(TreeNodeStack.SortEmulator(67941), -1.0);
+                    aScent = dictionary != null ? dictionary.DeleteDomain(TreeNodeStack.SortEmulator(67941), -1.0) : -1.0;
                     if (aScent < 0.0)
                     {
                         aScent = 750.0;
@@ -235,9 +235,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             // the first encoded byte is used.
             byte[] inputCodes = ViewManager.FormatActivity.DetachQueue(charCode.ToString());
             double width = 0.0;
-            // A byte is always below 256, so this check only guards a widths table shorter than
-            // 256.
-            if (inputCodes[0] < this.widths.Length)
+            // A byte is always below 256, so this check only guards a missing widths table or
+            // one shorter than 256.
+            if ((this.widths != null) && (inputCodes[0] < this.widths.Length))
             {
                 width = this.widths[inputCodes[0]];
             }
