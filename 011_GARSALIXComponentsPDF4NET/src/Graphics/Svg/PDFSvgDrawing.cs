@@ -155,8 +155,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Svg{
                         private void RenderRoot(XmlNode  root, int pageNumber)
                         {                               
                               // x, y, dx and dy take the first four numbers of the attribute. The
-                              // code treats the third and fourth as right and bottom edges, so the
-                              // extent is dx-x by dy-y.
+                              // third and fourth are the width and height, so the extent is dx by
+                              // dy, and x and y are its origin.
                               double x=0;            
                               double y=0;
                               double dx =0;
@@ -183,19 +183,19 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Svg{
                                // of an extent of 200 gives 100.
                                if(w<=0)
                                {
-                                    w= dx-x;
+                                    w= dx;
                                }
                                else if(widthIsPercent)
                                {
-                                    w= w*(dx-x) /100;
+                                    w= w*dx /100;
                                }
                                  if(h<=0)
                                {
-                                    h= dy-y;
+                                    h= dy;
                                }
                                else if(heightIsPercent)
                                {
-                                    h= h*(dy-y) /100;
+                                    h= h*dy /100;
                                }
                                // A positive page number lets the content be drawn even when the
                                // size resolves to zero. In that case no bounding box is set.
@@ -215,18 +215,19 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Svg{
                                       PDFCanvas canvas = this.Canvas;
                                       PDFSize originalSize= new PDFSize(w,  h);
                                       
-                                      if(dx-x>0 && dy-y>0)
+                                      if(dx>0 && dy>0)
                                       { 
                                         // The inner form is scaled uniformly by the smaller ratio
                                         // so it fits in both directions. An extent of 200x100 in a
                                         // 100x100 box gives a scale of 0.5.
-                                        double contentScale = Math.Min(w/( dx-x) ,  h/( dy-y));
+                                        double contentScale = Math.Min(w/dx ,  h/dy);
                                         this.Canvas.ScaleTransform(contentScale, contentScale);
-                                        PDFFormXObject content = new PDFFormXObject(dx-x ,  dy-y); 
+                                        PDFFormXObject content = new PDFFormXObject(dx ,  dy); 
                                         this.Canvas.DrawFormXObject(content, 0 , 0, content.Width, content.Height);  
                                         // From here, child elements draw in the inner form's own
                                         // units, not in the outer size.
                                         canvas = content.Canvas;
+                                        canvas.TranslateTransform(-x, -y);
                                         originalSize= new PDFSize(content.Width , content.Height );
                                       }
                                      for(int i=0;i< root.ChildNodes.Count;i++)
@@ -257,11 +258,13 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Svg{
 				{
 			          return;
 				}
+				XmlNode useNode = null;
 				if( node.Name.Value  ==Win.TreeNodeStack.SortEmulator( 81122 ))
 				{
 				     // This element is replaced by the node it refers to, which is then rendered
-				     // in its place. An unresolved reference gives null, and null is skipped
-				     // below.
+				     // in its place under the element's own transform and offset. An unresolved
+				     // reference gives null, and null is skipped below.
+				     useNode = node;
 				     node =  ActivatorResolver.ShowPane(node  ,this.nameCache.GetName( Win.TreeNodeStack.SortEmulator( 81129 ) ))   ;
 				}
 				
@@ -269,6 +272,16 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Svg{
 			    {
 			                   return ;		    
 			    }
+                            if(useNode!=null)
+                            {
+                                canvas.SaveGraphicsState();
+                                PDFMatrix useMatrix= ActivatorResolver.FormatActivity(useNode , this.nameCache.GetName( Win.TreeNodeStack.SortEmulator( 81231 )));
+                                if(useMatrix!=null)
+                                {
+                                    canvas.MultiplyTransform(useMatrix.M11,useMatrix.M12,useMatrix.M21,useMatrix.M22,useMatrix.TX,useMatrix.TY);
+                                }
+                                canvas.TranslateTransform(ActivatorResolver.DeleteToolbar( useNode, this.nameCache.GetName(Win.TreeNodeStack.SortEmulator(81490)), 0), ActivatorResolver.DeleteToolbar( useNode, this.nameCache.GetName(Win.TreeNodeStack.SortEmulator(81493)), 0));
+                            }
                             // Begin, draw, children, end: Begin pushes graphics state and End pops
                             // it, so transforms and clipping apply to the element and all of its
                             // children.
@@ -282,6 +295,10 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Svg{
                                 RenderElement( canvas ,node.ChildNodes[i], containerSize);
                             }
                                 EndElement(canvas, node);                            
+                            if(useNode!=null)
+                            {
+                                canvas.RestoreGraphicsState();
+                            }
                             
                         
                     }
@@ -509,12 +526,12 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Svg{
                                         double vh=0;
                                          double.TryParse( arr[3] , NumberStyles.Float, CultureInfo.InvariantCulture,out vh );
                                             // As in RenderRoot, the third and fourth numbers are
-                                            // treated as edges, so a zero or negative extent skips
+                                            // the extent, so a zero or negative extent skips
                                             // all scaling.
-                                            if(vw - vx >0 && vh - vy>0)
+                                            if(vw >0 && vh>0)
                                             {
-                                                    double vww= vw - vx;
-                                                    double vhh = vh - vy;
+                                                    double vww= vw;
+                                                    double vhh = vh;
                                                     bool stretch=true;
                                                       string aspectRatio="";
                                                        node.Attributes.TryGetValue(this.nameCache.GetName(Win.TreeNodeStack.SortEmulator(81269)), out aspectRatio )  ;
@@ -652,8 +669,9 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Svg{
                                                     // extent scales by 0.5 and 2.
                                                     if(stretch)
                                                     {
-                                                     canvas.ScaleTransform( w / (vw - vx ) , h/ (vh-vy));
+                                                     canvas.ScaleTransform( w / vww , h/ vhh);
                                                     }                            
+                                                    canvas.TranslateTransform(-vx, -vy);
                                             }                                           
                                    }
                         
@@ -872,21 +890,16 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Svg{
                                     {
                                         points = node.Attributes[ this.nameCache.GetName(Win.TreeNodeStack.SortEmulator(76019)) ];
                                     }
-                                    // Points are split on whitespace first and then each point on
-                                    // its comma, so "1,2 3,4" works but "1 2 3 4" reads each value
-                                    // as an x with y 0.
-                                    string[] pointArray= points.Split(new char[]{' ' ,'\t' ,'\r' ,'\n'},StringSplitOptions.RemoveEmptyEntries);
+                                    // Points are split on whitespace and commas alike and read as
+                                    // x,y pairs, so "1,2 3,4" and "1 2 3 4" give the same points.
+                                    string[] pointArray= points.Split(new char[]{' ' ,',' ,'\t' ,'\r' ,'\n'},StringSplitOptions.RemoveEmptyEntries);
                                     bool newsubPath=true;
-                                    for(int index=0; index< pointArray.Length ; index++)
+                                    for(int index=0; index+1< pointArray.Length ; index+=2)
                                     {
-                                            String[] temp = pointArray[index].Split(new char[]{','});
                                             double px=0;
-                                            double.TryParse( temp[0] , NumberStyles.Float,CultureInfo.InvariantCulture,out px );
+                                            double.TryParse( pointArray[index] , NumberStyles.Float,CultureInfo.InvariantCulture,out px );
                                             double py=0;
-                                            if(temp.Length >1)
-                                            {
-                                                double.TryParse(temp[1],NumberStyles.Float, CultureInfo.InvariantCulture,out py);
-                                            }
+                                            double.TryParse(pointArray[index+1],NumberStyles.Float, CultureInfo.InvariantCulture,out py);
                                              
                                             // The first point starts the subpath and every later
                                             // point adds a line.
@@ -1472,6 +1485,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Svg{
                                  // The image clips to its box, so slice fitting cannot draw
                                  // outside it.
                                  canvas.SaveGraphicsState();
+                                 canvas.TranslateTransform(ActivatorResolver.DeleteToolbar( node, this.nameCache.GetName(Win.TreeNodeStack.SortEmulator(81490)), 0), ActivatorResolver.DeleteToolbar( node, this.nameCache.GetName(Win.TreeNodeStack.SortEmulator(81493)), 0));
                                   PDFPath p = new PDFPath();
                                     p.AddRectangle(0,0,w,h);
                                     canvas.SetClip(p);
