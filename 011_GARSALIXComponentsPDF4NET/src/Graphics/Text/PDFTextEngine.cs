@@ -250,7 +250,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Text
             else
             {
                 // truncate string by using available height
-                numberLines = Math.Min((int)(slo.Height / (font.Size + slo.LineSpacingAdjustment)), lines.Count);
+                numberLines = Math.Min((int)((slo.Height + slo.LineSpacingAdjustment) / (font.Size + slo.LineSpacingAdjustment)), lines.Count);
             }
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
