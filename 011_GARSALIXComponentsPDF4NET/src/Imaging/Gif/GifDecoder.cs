@@ -102,13 +102,16 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
                                 break;
                             //注释
                             case 0xFE:
+                                SkipBlocks(input);
                                 break;
                             //文本
                             case 0x01:
+                                SkipBlocks(input);
                                 gxe = -1;
                                 break;
                             //应用
                             case 0xFF:
+                                SkipBlocks(input);
                                 break;
                         }
                         break;
@@ -136,6 +139,21 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Gif
             else
             {
                 return false;
+            }
+        }
+
+        private void SkipBlocks(Stream input)
+        {
+            int size;
+            while ((size = input.ReadByte()) > 0)
+            {
+                for (int i = 0; i < size; i++)
+                {
+                    if (input.ReadByte() < 0)
+                    {
+                        return;
+                    }
+                }
             }
         }
 
