@@ -202,7 +202,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging
 													{
 														for (int j = 0; j < strips[i].Length; j += 4)
 														{
-															strips[i][j] = 255;
+															strips[i][j + 3] = 255;
 														}
 													}
 												}
@@ -906,7 +906,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging
 
 					if (containsMask)
 					{
-						image = Convert8BitToRgba(image, colorTable);
+						image = image.BitsPerComponent == 1 ? Convert1BitToRgba(image, colorTable) : Convert8BitToRgba(image, colorTable);
 					}
 					else
 					{
@@ -1135,6 +1135,7 @@ namespace GARSALIX.Components.PDF4NET.Imaging
 			}
 
 			dataStream.Strips[0] = dstData;
+			image.BitsPerComponent = 8;
 
 			if (toBgr)
 			{
