@@ -569,9 +569,8 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Tiff
                 if (imageDataProvider != null)
                 {
                     int componentsPerSample = ComponentsPerSample();
-                    // One byte per sample is assumed here, unlike the bit-packed row size used for
-                    // compression.
-                    byte[] uncompressedImageLineData = new byte[width * componentsPerSample];
+                    // Rows are bit-packed here, like the row size used for compression.
+                    byte[] uncompressedImageLineData = new byte[(width * componentsPerSample * bitsPerComponent + 7) / 8];
                     for (int i = 0; i < height; i++)
                     {
                         imageDataProvider.ReadProcessedImageLine(i, uncompressedImageLineData, 0, uncompressedImageLineData.Length);
@@ -606,9 +605,8 @@ namespace GARSALIX.Components.PDF4NET.Imaging.Tiff
                 /// 
                 for (int y = 0; y < height; y++)
                 {
-                    // Reads into index 1 onward, so byte 0 of each row is never filled by this
-                    // read.
-                    input.Read(uncompressedImageLineData, 1, uncompressedImageLineData.Length - 1);
+                    // Reads a whole row into the buffer.
+                    input.Read(uncompressedImageLineData, 0, uncompressedImageLineData.Length);
                     deflateStream.Write(uncompressedImageLineData, 0, uncompressedImageLineData.Length);
 
                     // write data to the output stream
