@@ -439,9 +439,11 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
                     switch (type)
                     {
                         case "MCR":
+                        case "/MCR":
                             result = new PDFMarkedContentReference(kidDict, document);
                             break;
                         case "OBJR":
+                        case "/OBJR":
                             result = new PDFObjectReference(kidDict);
                             break;
                         // A dictionary whose Type is neither MCR nor OBJR is treated as a
