@@ -27,11 +27,11 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
 			for (int i = 0; i < cosArray.Length; i++)
 			{
 				IPDFStructureElementContent content = PDFStructureElement.BuildForm(parent, cosArray[i], document);
-				// Entries that BuildForm cannot turn into content are skipped, so the managed list
-				// may hold fewer items than the COS array and later indexes can differ.
+				// Entries that BuildForm cannot turn into content are skipped and stay in the COS
+				// array; the next item goes at the end of the managed list.
 				if (content != null)
 				{
-					base.InsertItem(i, content);
+					base.InsertItem(Count, content);
 				}
 			}
 		}
