@@ -69,6 +69,11 @@ namespace GARSALIX.Components.PDF4NET.LogicalStructure
 			{
 				parentTree = new MethodEventArgs(parentTreeDictionary);
 			}
+			else
+			{
+				parentTree = new MethodEventArgs();
+				structTreeRoot[PDFNames.ParentTree] = parentTree.SortEmulator;
+			}
 			var idTreeDictionary = structTreeRoot[PDFNames.IDTree] as PDFCosDictionary;
 			if (idTreeDictionary != null)
 			{
