@@ -309,7 +309,7 @@ namespace GARSALIX.Components.PDF4NET.PDFFunctions
                         }
                         else if (token == GARSALIX.Components.PDF4NET.Win.TreeNodeStack.SortEmulator(91944))
                         {
-                            stack.PushNumber(stack.PopNumber());
+                            stack.PushNumber((int)stack.PopNumber());
                         }
                         else if (token == GARSALIX.Components.PDF4NET.Win.TreeNodeStack.SortEmulator(91951))
                         {
