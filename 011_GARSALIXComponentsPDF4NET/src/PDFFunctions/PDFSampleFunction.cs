@@ -68,6 +68,7 @@ namespace GARSALIX.Components.PDF4NET.PDFFunctions
                     throw new ArgumentNullException("Samples");
                 }
                 ((PDFCosStream)cosObject).Stream = value;
+                this.samples = null;
 			}
 		}
 
@@ -410,7 +411,11 @@ namespace GARSALIX.Components.PDF4NET.PDFFunctions
                             0.2126*decode[0] + 0.7152*decode[2] + 0.0722*decode[4],
                             0.2126*decode[1] + 0.7152*decode[3] + 0.0722*decode[5]};
                     }
-                    int size = Size[0];
+                    int size = 1;
+                    foreach (int dim in Size)
+                    {
+                        size *= dim;
+                    }
                     byte[] image = null;
                     byte[] samples = Samples;
                     if (BitsPerSample == 8)
