@@ -110,6 +110,10 @@ namespace GARSALIX.Components.PDF4NET
 					pDFBlockStream = Filter.UncheckAspect(pDFBlockStream);
 					pDFCosStream[PDFNames.Filter] = PDFNames.FlateDecode;
 				}
+				else
+				{
+					pDFCosStream[PDFNames.Filter] = null;
+				}
 				pDFCosStream.InternalStream = pDFBlockStream;
 			}
 		}
