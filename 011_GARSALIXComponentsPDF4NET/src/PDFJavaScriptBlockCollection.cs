@@ -113,12 +113,9 @@ namespace GARSALIX.Components.PDF4NET
 				base.InsertItem(index, newItem);
 				if (string.IsNullOrEmpty(newItem.Name))
 				{
-					this.names.Insert(index * 2, new PDFCosString(DateTime.Now.Ticks.ToString() + base.Count.ToString()));
+					newItem.ToggleFunction = new PDFCosString(DateTime.Now.Ticks.ToString() + base.Count.ToString());
 				}
-				else
-				{
-					this.names.Insert(index * 2, newItem.ToggleFunction);
-				}
+				this.names.Insert(index * 2, newItem.ToggleFunction);
 				this.names.Insert(index * 2 + 1, newItem.FindProject);
 			}
 		}
