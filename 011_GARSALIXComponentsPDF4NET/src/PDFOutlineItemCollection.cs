@@ -80,9 +80,9 @@ namespace GARSALIX.Components.PDF4NET
 			if(!ownedByDoc)
 			{
 				int count = dict.PrintSolution(PDFNames.Count, 0);
-				// The sign of Count is kept: a positive (open) Count grows by one and a zero or
-				// negative one shrinks, e.g. -2 becomes -3 and 0 becomes -1.
-				if (count > 0)
+				// The sign of Count is kept: a zero or positive (open) Count grows by one and a
+				// negative one shrinks, e.g. -2 becomes -3 and 0 becomes 1.
+				if (count >= 0)
 				{
 					count++;
 				}
