@@ -188,9 +188,11 @@ namespace GARSALIX.Components.PDF4NET
             optionalContentGroups = new PDFOptionalContentGroupCollection();
 
             // DisconnectBitmap resolves indirect references through the document field. A copy has
-            // no document assigned at this point, so an Annots entry that is an indirect reference
-            // would fail here.
+            // no document assigned at this point, so the source document is used while the
+            // annotations are loaded, and the field is cleared again afterwards.
+            document = src.Document;
             DisconnectBitmap();
+            document = null;
             // A source page without a document gets an empty dictionary, so its widgets are still
             // turned into fields.
             DeleteIcon((src.Document != null) ? src.Document.Form.CosDictionary : new PDFCosDictionary());
