@@ -35,6 +35,27 @@ namespace GARSALIX.Components.PDF4NET
         }
 
         /// <summary>
+        /// Before the first edit, a tree with Kids is rewritten as a single root Nums so that the
+        /// collection indexes map onto Nums pairs.
+        /// </summary>
+        private void FlattenKids()
+        {
+            PDFCosDictionary cosLabels = this.cosDictionary[PDFNames.PageLabels] as PDFCosDictionary;
+            if (cosLabels != null && cosLabels[PDFNames.Kids] != null)
+            {
+                PDFCosDictionary cosFlat = new PDFCosDictionaryContainer();
+                PDFCosArray cosNums = new PDFCosArray();
+                for (int i = 0; i < this.Count; i++)
+                {
+                    cosNums.Insert(cosNums.Length, new PDFCosNumber(this[i].DocumentPageNumber));
+                    cosNums.Insert(cosNums.Length, this[i].FindProject);
+                }
+                cosFlat[PDFNames.Nums] = cosNums;
+                this.cosDictionary[PDFNames.PageLabels] = cosFlat;
+            }
+        }
+
+        /// <summary>
         /// Loads the ranges from the page labels number tree node and its kids.
         /// </summary>
         /// <param name="cosLabels">Number tree node.</param>
@@ -112,6 +133,7 @@ namespace GARSALIX.Components.PDF4NET
             {
                 throw new ArgumentNullException("newItem");
             }
+            FlattenKids();
             base.InsertItem(index, newItem);
             // Collection index i maps to Nums slots 2i and 2i + 1; for example, index 3 maps to
             // slots 6 and 7. This holds only while Nums mirrors the items one pair each.
@@ -133,6 +155,7 @@ namespace GARSALIX.Components.PDF4NET
             {
                 throw new ArgumentNullException("newItem");
             }
+            FlattenKids();
             base.SetItem(index, newItem);
             PDFCosArray cosNums = this.GetNumsArray(true);
             cosNums[2 * index] = new PDFCosNumber(newItem.DocumentPageNumber);
@@ -145,6 +168,7 @@ namespace GARSALIX.Components.PDF4NET
         /// <param name="index">The zero-based index of the element to remove.</param>
         protected override void RemoveItem(int index)
         {
+            FlattenKids();
             base.RemoveItem(index);
             // false: removing an item must not create empty PageLabels or Nums entries.
             PDFCosArray cosNums = this.GetNumsArray(false);
@@ -162,6 +186,7 @@ namespace GARSALIX.Components.PDF4NET
         {
             // The items are cleared first; the Nums array is then emptied, but the PageLabels
             // dictionary itself is left in place.
+            FlattenKids();
             base.ClearItems();
             PDFCosArray cosNums = this.GetNumsArray(false);
             if (cosNums != null)
