@@ -110,13 +110,13 @@ namespace GARSALIX.Components.PDF4NET
             {
                 // Any missing or unrecognised BaseVersion reads back as Unknown.
                 PDFVersion version = PDFVersion.Unknown;
-                string name = this.cosDictionary.UpdateDevice("BaseVersion", "");
+                string name = this.cosDictionary.UpdateDevice("BaseVersion", "").TrimStart('/');
                 if (name != null)
                 {
                     int len = name.Length;
-                    if (len == 4)
+                    if (len == 3)
                     {
-                        switch (name[3])
+                        switch (name[2])
                         {
                             case '0':
                                 if (name == "1.0")
@@ -191,8 +191,8 @@ namespace GARSALIX.Components.PDF4NET
                         name = "1.7";
                         break;
                 }
-                // The version is written as a name, such as "1.7", not as a number.
-                this.cosDictionary[PDFNames.BaseVersion] = new PDFCosName(name);
+                // The version is written as a name, such as "/1.7", not as a number.
+                this.cosDictionary[PDFNames.BaseVersion] = new PDFCosName("/" + name);
             }
         }
 	}
