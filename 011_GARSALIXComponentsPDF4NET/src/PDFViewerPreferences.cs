@@ -190,7 +190,7 @@ namespace GARSALIX.Components.PDF4NET
                 PDFDisplayMode pageMode = PDFDisplayMode.UseNone;
                 string name = 
                     this.cosDictionary.GetKeyValueAsString(
-                    PDFNames.NonFullScreenPageMode, "UseNone");
+                    PDFNames.NonFullScreenPageMode, "UseNone").TrimStart('/');
                 if (name == "UseNone")
                 {
                     pageMode = PDFDisplayMode.UseNone;
@@ -244,7 +244,7 @@ namespace GARSALIX.Components.PDF4NET
                 PDFPrintScaling printScaling = PDFPrintScaling.AppDefault;
                 string name =
                     this.cosDictionary.GetKeyValueAsString(
-                    PDFNames.PrintScaling, "AppDefault");
+                    PDFNames.PrintScaling, "AppDefault").TrimStart('/');
                 if (name == "AppDefault")
                 {
                     printScaling = PDFPrintScaling.AppDefault;
@@ -279,7 +279,7 @@ namespace GARSALIX.Components.PDF4NET
                 PDFDuplexPrinting dulPrinting = PDFDuplexPrinting.None;
                 string name =
                     this.cosDictionary.GetKeyValueAsString(
-                    PDFNames.Duplex, "None");
+                    PDFNames.Duplex, "None").TrimStart('/');
                 if (name == "None")
                 {
                     dulPrinting = PDFDuplexPrinting.None;
