@@ -526,7 +526,7 @@ namespace GARSALIX.Components.PDF4NET
             SetAttribute(descrNode, TreeNodeStack.SortEmulator(10447), TreeNodeStack.SortEmulator(2413), nameCache);
             
             XmlNode partNode = RetrieveNode(descrNode, "pdfuaid:part", nameCache);
-            partNode.Content = this.pdfaPart;
+            partNode.Content = "1";
         }
 
         /// <summary>
