@@ -116,7 +116,7 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
 		/// </summary>
 		public bool Visible
 		{
-			// A missing entry reads as true; Editable below defaults the same way.
+			// A missing entry reads as true.
 			get { return _object.GetBoolean(PDFNames.V, true); }
 			set { _object[PDFNames.V] = new PDFCosBoolean(value); }
 		}
@@ -126,7 +126,7 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
 		/// </summary>
 		public bool Editable
 		{
-			get { return _object.GetBoolean(PDFNames.E, true); }
+			get { return _object.GetBoolean(PDFNames.E, false); }
 			set { _object[PDFNames.E] = new PDFCosBoolean(value); }
 		}
 
