@@ -50,8 +50,11 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
 				_collectionItem = new PDFPortfolioItemAttributes(collItemDict);
 
 			DateTime now = DateTime.Now;
-			this.CreationDate = now;
-			this.ModifyDate = now;
+			if (_fileStreamSpec.EmbeddedFileStream == null || _fileStreamSpec.EmbeddedFileStream.EmbeddedFile == null)
+			{
+				this.CreationDate = now;
+				this.ModifyDate = now;
+			}
 		}
 		//---------------------------------------------------------------------
 		internal PDFPortfolioItem(byte[] stream)
