@@ -256,7 +256,7 @@ namespace GARSALIX.Components.PDF4NET.Redaction
                             blockStream.WriteByte((byte)' ');
                             allocSize++;
                         }
-                        else if (blockStream.Position > 0)
+                        if (blockStream.Position > 0 && (sourceStream.UncheckProcess || index == contents.Length - 1))
                         {
                             blockStream.Position = 0;
                             contentParser.IncreaseConnection = new PDFBlockStream();
@@ -267,19 +267,20 @@ namespace GARSALIX.Components.PDF4NET.Redaction
                             sourceStream.InternalStream = Core.Filters.Filter.UncheckAspect(contentParser.IncreaseConnection);
                             // The merged run is replaced by a single Flate-compressed stream at
                             // the run's first position; for example streams at 2, 3 and 4 become
-                            // one stream at 2. Index is not adjusted here, so after the shrink it
-                            // can skip or pass elements.
+                            // one stream at 2. Index is moved back to the run's position so the
+                            // element after the merged stream is visited next.
                             for (; allocSize > 0; allocSize--)
                             {
                                 contents.RemoveAt(allocStart);
                             }
                             contents.Insert(allocStart, sourceStream);
+                            index = allocStart;
                             allocStart = -1;
                             // Resetting the buffer length closes the run so the next unflagged
                             // stream starts a new one.
                             blockStream.SetLength(0);
                         }
-                        else
+                        else if (sourceStream.UncheckProcess)
                         {
                             contentParser.IncreaseConnection = new PDFBlockStream();
                             contentParser.ParseContent(sourceStream.DecodedStream, true, true);
