@@ -105,9 +105,9 @@ namespace GARSALIX.Components.PDF4NET.Services
 		/// <returns>A fixed number.</returns>
 		public static double ReadFixed(Stream stream, byte[] buffer)
 		{
-			// Read as unsigned, so a negative fixed value comes out as a large positive one;
-			// 0x00018000 gives 1.5. Dividing in float drops precision before widening to double.
-			return (float)ReadUInt(stream, buffer) / 65536f;
+			// Read as signed, so a negative fixed value keeps its sign;
+			// 0x00018000 gives 1.5. Dividing in double keeps full precision.
+			return (double)ReadInt(stream, buffer) / 65536.0;
 		}
 
 		/// <summary>
