@@ -97,9 +97,15 @@ namespace GARSALIX.Components.PDF4NET.Spatial
 		/// <param name="viewport">The new value for the element at the specified index.</param>
 		protected override void SetItem(int index, PDFNumberFormat viewport)
 		{
-			// Only the managed list changes here; the dictionary array keeps its previous element
-			// at this index.
+			// The dictionary array has the previous element replaced by the new one at the same position.
+			PDFNumberFormat oldFormat = Items[index];
+			int cosIndex = cosNumberFormatCollection.IndexOf(oldFormat.COSObject);
 			base.SetItem(index, viewport);
+			if (cosIndex != -1)
+			{
+				cosNumberFormatCollection.Remove(oldFormat.COSObject);
+				cosNumberFormatCollection.Insert(cosIndex, viewport.COSObject);
+			}
 		}
 
 		/// <summary>
