@@ -38,8 +38,7 @@ namespace GARSALIX.Components.PDF4NET.Spatial
 		{
 			this.cosViewPorts = cosViewPorts;
 
-			// Non-dictionary elements are skipped while i keeps counting, so a gap makes the next
-			// base insert run past the end of the list and throw.
+			// Non-dictionary elements are skipped; each viewport is appended at the end of the list.
 			for (int i = 0; i < cosViewPorts.Length; i++)
 			{
 				PDFCosDictionary cosViewPort = cosViewPorts[i] as PDFCosDictionary;
@@ -49,7 +48,7 @@ namespace GARSALIX.Components.PDF4NET.Spatial
 					PDFViewport viewPort = new PDFViewport(cosViewPort);
 					// Bypasses the override so the already present dictionaries are not inserted
 					// twice.
-					base.InsertItem(i, viewPort);
+					base.InsertItem(Count, viewPort);
 				}
 			}
 		}
@@ -99,9 +98,15 @@ namespace GARSALIX.Components.PDF4NET.Spatial
 		/// <param name="viewport">The new value for the element at the specified index.</param>
 		protected override void SetItem(int index, PDFViewport viewport)
 		{
-			// The array is not updated here, so replacing an item leaves the old dictionary in the
-			// document.
+			// The old dictionary is replaced in the array at its position.
+			PDFViewport oldViewport = Items[index];
 			base.SetItem(index, viewport);
+			int cosIndex = cosViewPorts.IndexOf(oldViewport.COSObject);
+			cosViewPorts.Remove(oldViewport.COSObject);
+			if (cosViewPorts.IndexOf(viewport.COSObject) == -1)
+			{
+				cosViewPorts.Insert(cosIndex == -1 ? cosViewPorts.Length : cosIndex, viewport.COSObject);
+			}
 		}
 
 		/// <summary>
