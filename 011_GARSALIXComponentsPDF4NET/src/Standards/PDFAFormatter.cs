@@ -185,7 +185,7 @@ namespace GARSALIX.Components.PDF4NET.Standards
             VerifyPageTree(catalog, checkStreamsDeeply, pdfaFormat, pdfaPath);
         }
 
-        // checks the pages listed in the root of the page tree
+        // checks every page in the page tree
         private void VerifyPageTree(PDFCosDictionary dictionary, bool checkStreamsDeeply, PDFAFormat format, string path)
         {
             PDFCosDictionary pages = dictionary[PDFNames.Pages] as PDFCosDictionary;
@@ -195,20 +195,30 @@ namespace GARSALIX.Components.PDF4NET.Standards
                 PDFCosArray kids = pages[PDFNames.Kids] as PDFCosArray;
                 if (kids != null)
                 {
-                    for (int i = 0; i < kids.Length; i++)
-                    {
-                        PDFCosDictionary page = kids[i] as PDFCosDictionary;
-                        if (page != null)
-                        {
-                            VerifyPage(page, pageCount, checkStreamsDeeply, format, path);
-                        }
-                        // The page number counts every Kids entry, including ones that are not
-                        // dictionaries, so reported numbers match the entry's position in Kids.
-                        // Only the top level of Kids is walked; nested page-tree nodes are not
-                        // descended into.
-                        pageCount++;
-                    }
+                    VerifyPageTreeKids(kids, ref pageCount, checkStreamsDeeply, format, path);
                 }
+            }
+        }
+
+        private void VerifyPageTreeKids(PDFCosArray kids, ref int pageCount, bool checkStreamsDeeply, PDFAFormat format, string path)
+        {
+            for (int i = 0; i < kids.Length; i++)
+            {
+                PDFCosDictionary page = kids[i] as PDFCosDictionary;
+                PDFCosArray childKids = page != null ? page[PDFNames.Kids] as PDFCosArray : null;
+                if (childKids != null)
+                {
+                    // Intermediate page-tree nodes are descended into and are not counted.
+                    VerifyPageTreeKids(childKids, ref pageCount, checkStreamsDeeply, format, path);
+                    continue;
+                }
+                if (page != null)
+                {
+                    VerifyPage(page, pageCount, checkStreamsDeeply, format, path);
+                }
+                // The page number counts every leaf Kids entry, including ones that are not
+                // dictionaries, so reported numbers match the entry's position among the leaves.
+                pageCount++;
             }
         }
 
@@ -668,6 +678,7 @@ namespace GARSALIX.Components.PDF4NET.Standards
 
         private void VerifyFont(PDFCosDictionary font, string path, bool checkStreamsDeeply, string pdfaPath)
         {
+            string fontType = font.UpdateDevice(PDFNames.Subtype, "");
             PDFCosDictionary descriptor = font[PDFNames.FontDescriptor] as PDFCosDictionary;
             if (descriptor == null)
             {
@@ -675,7 +686,7 @@ namespace GARSALIX.Components.PDF4NET.Standards
                 if (descendantFonts != null)
                 {
                     // For a composite font without its own descriptor, only the first descendant
-                    // font supplies the descriptor and subtype that are checked below.
+                    // font supplies the descriptor that is checked below.
                     font = descendantFonts[0] as PDFCosDictionary;
                     if (font != null)
                     {
@@ -695,7 +706,6 @@ namespace GARSALIX.Components.PDF4NET.Standards
             bool fontFileEmbedded = descriptor[PDFNames.FontFile] is PDFCosStream;
             bool fontFile2Embedded = descriptor[PDFNames.FontFile2] is PDFCosStream;
             bool fontFile3Embedded = descriptor[PDFNames.FontFile3] is PDFCosStream;
-            string fontType = font.UpdateDevice(PDFNames.Subtype, "");
             if (fontType == "Type1" && !fontFile3Embedded && !fontFileEmbedded)
             {
                 this.verificationExceptionsList.Add(new PDFAException(PDFAError.Type1FontIsNotEmbedded, path + TreeNodeStack.SortEmulator(19149) + pdfaPath + TreeNodeStack.SortEmulator(14294)));
@@ -707,7 +717,7 @@ namespace GARSALIX.Components.PDF4NET.Standards
                 this.verificationExceptionsList.Add(new PDFAException(PDFAError.TrueTypeFontIsNotEmbedded, path + TreeNodeStack.SortEmulator(19294) + pdfaPath + TreeNodeStack.SortEmulator(14294)));
             }
 
-            if (fontType == "Type0" && !fontFile3Embedded)
+            if (fontType == "Type0" && !fontFile3Embedded && !fontFile2Embedded)
             {
                 this.verificationExceptionsList.Add(new PDFAException(PDFAError.Type0FontIsNotEmbedded, path + TreeNodeStack.SortEmulator(19426) + pdfaPath + TreeNodeStack.SortEmulator(14294)));
             }
