@@ -365,6 +365,8 @@ namespace GARSALIX.Components.PDF4NET.Transforms
                             // The colour space entry is replaced together with the data, so the
                             // dictionary describes the new samples.
                             beginImageOperator.ImageDictionary[PDFNames.ColorSpace] = newStream[PDFNames.ColorSpace];
+                            beginImageOperator.ImageDictionary[PDFNames.BitsPerComponent] = newStream[PDFNames.BitsPerComponent];
+                            beginImageOperator.ImageDictionary[PDFNames.Filter] = null;
                         }
                     }
                 }
@@ -544,6 +546,30 @@ namespace GARSALIX.Components.PDF4NET.Transforms
                     newStream.Write(buff, 0, 4);
                 }
             }
+            else
+            {
+                // Samples of other depths are packed, with each row starting on a byte boundary.
+                // They are unpacked and mapped to 0..1 before conversion.
+                int bpc = image.BitsPerComponent;
+                int rowLength = (image.Width * numColorComponents * bpc + 7) / 8;
+                byte[] row = new byte[rowLength];
+                double[] color = new double[numColorComponents];
+                double maxValue = (1 << bpc) - 1;
+
+                for (int y = 0; y < image.Height && image.ImageStream.Read(row, 0, rowLength) == rowLength; y++)
+                {
+                    for (int x = 0; x < image.Width; x++)
+                    {
+                        for (int i = 0; i < numColorComponents; i++)
+                        {
+                            int bit = (x * numColorComponents + i) * bpc;
+                            int sample = bpc == 16 ? (row[bit >> 3] << 8) | row[(bit >> 3) + 1] : (row[bit >> 3] >> (8 - bpc - (bit & 7))) & ((1 << bpc) - 1);
+                            color[i] = sample / maxValue;
+                        }
+                        WriteCmykPixel(image.ColorSpace, color, newStream);
+                    }
+                }
+            }
 
             // The stream is rewound so the filter, or the caller, reads it from the start.
             newStream.Position = 0;
@@ -570,6 +596,23 @@ namespace GARSALIX.Components.PDF4NET.Transforms
             }
 
             return cosImage;
+        }
+
+        private void WriteCmykPixel(PDFColorSpace colorSpace, double[] color, PDFBlockStream stream)
+        {
+            double[] cmyk = new double[4];
+            colorSpace.DetachQueue(color, 0, this.colorComponents, 0);
+            if (colorSpace.HideReference == PDFColorSpaceType.Rgb)
+                PDFColorUtility.ShowPane(this.colorComponents[0], this.colorComponents[1], this.colorComponents[2], out cmyk[0], out cmyk[1], out cmyk[2], out cmyk[3]);
+            else if (colorSpace.HideReference == PDFColorSpaceType.Cmyk)
+                for (int i = 0; i < cmyk.Length; i++)
+                    cmyk[i] = this.colorComponents[i];
+            else if (colorSpace.HideReference == PDFColorSpaceType.Gray)
+                cmyk[3] = 1 - this.colorComponents[0];
+            byte[] pixel = new byte[4];
+            for (int i = 0; i < 4; i++)
+                pixel[i] = (byte)(cmyk[i] * 255 + 0.5);
+            stream.Write(pixel, 0, 4);
         }
 
         /// <summary>
