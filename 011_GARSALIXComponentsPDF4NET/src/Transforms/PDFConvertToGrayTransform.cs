@@ -73,11 +73,13 @@ namespace GARSALIX.Components.PDF4NET.Transforms
                     fillColorSpaces.Add(fillColorSpaces[fillColorSpaces.Count - 1]);
                     break;
                 case PDFContentStreamOperatorType.RestoreGraphicsState:
-                    strokeColorSpaces.RemoveAt(strokeColorSpaces.Count - 1);
-                    // Pops the state pushed by the matching save operator. An unbalanced restore
-                    // on an empty stack would remove the base entry, and the next lookup of the
-                    // top element would then throw.
-                    fillColorSpaces.RemoveAt(fillColorSpaces.Count - 1);
+                    if (strokeColorSpaces.Count > 1 && fillColorSpaces.Count > 1)
+                    {
+                        strokeColorSpaces.RemoveAt(strokeColorSpaces.Count - 1);
+                        // Pops the state pushed by the matching save operator. An unbalanced
+                        // restore on an empty stack is ignored, so the base entry stays.
+                        fillColorSpaces.RemoveAt(fillColorSpaces.Count - 1);
+                    }
                     break;
                 case PDFContentStreamOperatorType.SetStrokeColorSpace:
                 case PDFContentStreamOperatorType.SetFillColorSpace:
@@ -467,10 +469,10 @@ namespace GARSALIX.Components.PDF4NET.Transforms
             int count = sourceImage.ColorSpace.ColorComponentCount;
             int width = sourceImage.Width;
             int height = sourceImage.Height;
-            bool isRGB = sourceImage.ColorSpace.Type == PDFColorSpaceType.Rgb;
-            // Only 8-bit samples are converted. For any other depth the data stream stays empty
-            // while the dictionary still declares width by height 8-bit samples.
-            if (sourceImage.BitsPerComponent == 8)
+            int bits = sourceImage.BitsPerComponent;
+            bool isRGB = sourceImage.ColorSpace.Type == PDFColorSpaceType.Rgb && bits == 8;
+            // Samples of 1, 2, 4, 8 or 16 bits are converted to 8-bit gray samples.
+            if (bits == 1 || bits == 2 || bits == 4 || bits == 8 || bits == 16)
             {
                 double[] cs = new double[count];
                 double r = 0;
@@ -479,7 +481,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
                 double d = 0;
                 // One row of samples is buffered at a time. For example, a width of 100 in RGB
                 // gives 300 bytes per row.
-                byte[] result = new byte[sourceImage.Width * count];
+                byte[] result = new byte[(sourceImage.Width * count * bits + 7) / 8];
                 for (int i = 0; i < height; i++)
                 {
                     int len = sourceImage.ImageStream.Read(result, 0, result.Length);
@@ -499,7 +501,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
                                 // For other spaces, samples are normalised to 0 to 1 before the
                                 // colour-space mapping. The result is scaled back by 255 when
                                 // written.
-                                cs[k] = result[j * count + k] / 255.0;
+                                cs[k] = ReadSample(result, j * count + k, bits);
                             }
                             sourceImage.ColorSpace.DetachQueue(cs, 0, colorComponents, 0);
                             if (sourceImage.ColorSpace.HideReference == PDFColorSpaceType.Rgb)
@@ -542,6 +544,22 @@ namespace GARSALIX.Components.PDF4NET.Transforms
                 image.InternalStream = data;
             }
             return image;
+        }
+
+        private static double ReadSample(byte[] row, int index, int bits)
+        {
+            if (bits == 8)
+            {
+                return row[index] / 255.0;
+            }
+            if (bits == 16)
+            {
+                return ((row[2 * index] << 8) | row[2 * index + 1]) / 65535.0;
+            }
+            int bitPos = index * bits;
+            int max = (1 << bits) - 1;
+            int value = (row[bitPos >> 3] >> (8 - bits - (bitPos & 7))) & max;
+            return value / (double)max;
         }
 
         #endregion
