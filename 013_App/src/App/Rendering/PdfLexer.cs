@@ -785,14 +785,24 @@ namespace App.Rendering {
       end = begin;
       int depth = 0;
       bool inString = false;
+      bool inHex = false;
       bool closingPair = false;
       // Dictionary nesting is counted only outside literal strings, so a "<<" or ">>" inside
-      // parentheses is ignored.
+      // parentheses is ignored. A hex string is skipped to its own >.
       while (end < data.Length) {
-        if (data[end] == 60 && end + 1 < data.Length && data[end + 1] == 60 && !inString)
-        ++depth;
-        // When an inner >> closes, closingPair makes the loop step past its second >. Without
-        // this, a run such as ">>>" would count the middle > twice.
+        if (inHex) {
+          inHex = data[end] != 62;
+          ++end;
+          continue;
+        }
+        if (data[end] == 60 && end + 1 < data.Length && data[end + 1] == 60 && !inString) {
+          ++depth;
+          closingPair = true;
+        } else if (data[end] == 60 && !inString)
+        inHex = true;
+        // When << opens or an inner >> closes, closingPair makes the loop step past its second
+        // byte. Without this, the second < of << would open a hex string, and a run such as
+        // ">>>" would count the middle > twice.
         if (data[end] == 62 && end + 1 < data.Length && data[end + 1] == 62 && !inString) {
           --depth;
           if (depth == 0)
