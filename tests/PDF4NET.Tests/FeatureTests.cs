@@ -32,6 +32,26 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void PfmMetricsGiveAProportionalFontWithANegativeDescent()
+        {
+            // A PFM whose pitch byte has bit 0 set (variable pitch), lower-case descent 210 and one width.
+            byte[] pfm = new byte[700];
+            pfm[90] = 0x21;
+            BitConverter.GetBytes((ushort)500).CopyTo(pfm, 91);
+            BitConverter.GetBytes((ushort)900).CopyTo(pfm, 93);
+            pfm[95] = pfm[96] = 32;
+            BitConverter.GetBytes(200).CopyTo(pfm, 119);
+            BitConverter.GetBytes(300).CopyTo(pfm, 123);
+            BitConverter.GetBytes(400).CopyTo(pfm, 139);
+            BitConverter.GetBytes((ushort)210).CopyTo(pfm, 220);
+            BitConverter.GetBytes((ushort)250).CopyTo(pfm, 300);
+            Encoding.ASCII.GetBytes("TestSans").CopyTo(pfm, 400);
+            PDFFontMetrics metrics = PDFType1Font.CreateWithPfmMetrics(new MemoryStream(pfm), null, 10, false).Metrics;
+            Assert.Equal(-210, metrics.Descent);
+            Assert.Equal(-100, metrics.BoundingBox.LLX);
+        }
+
+        [Fact]
         public void EmbeddedUnicodeTrueTypeTextIsExtractedBack()
         {
             PDFFixedDocument document = new PDFFixedDocument();
