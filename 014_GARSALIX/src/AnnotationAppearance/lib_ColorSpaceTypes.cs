@@ -613,7 +613,7 @@ namespace AnnotationAppearance
 
 		private double[] blackPoint;
 
-		private double gamma;
+		private double gamma = 1.0;
 
 		private string alternateName;
 
@@ -622,7 +622,7 @@ namespace AnnotationAppearance
 		{
 			GARSALIX.Components.PDFEngine.PDFObjects.PDFArray pDFArray = pdfObject as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
 			alternateName = "/DeviceRGB";
-			if (pDFArray.Length > 2)
+			if (pDFArray.Length > 1)
 			{
 				GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary pDFDictionary = pDFArray[1] as GARSALIX.Components.PDFEngine.PDFObjects.PDFDictionary;
 				if (pDFDictionary == null)
@@ -645,7 +645,7 @@ namespace AnnotationAppearance
 					{
 						blackPoint = pDFArray3.ToDoubleArray();
 					}
-					gamma = pDFDictionary.GetInt("/Gamma", 1);
+					gamma = pDFDictionary.GetReal("/Gamma", 1.0);
 				}
 			}
 			if (whitePoint == null)
@@ -676,9 +676,9 @@ namespace AnnotationAppearance
 			PdfColor result = new RgbColor(0.0, 0.0, 0.0);
 			if (components != null && components.Length == 1)
 			{
-				double x = whitePoint[0] * components[0];
-				double y = whitePoint[1] * components[0];
-				double z = whitePoint[2] * components[0];
+				double x = whitePoint[0] * Math.Pow(components[0], gamma);
+				double y = whitePoint[1] * Math.Pow(components[0], gamma);
+				double z = whitePoint[2] * Math.Pow(components[0], gamma);
 				double[] array = new double[3]
 				{
 					x * 3.241 - y * 1.5374 - z * 0.4986,
