@@ -1582,7 +1582,7 @@ namespace App.Primitives
                 TiffImage tiffImage = new TiffImage();
                 tiffImage.ImageWidth = width;
                 tiffImage.ImageHeight = height;
-                if (decodeParms != null && decodeParms.Length > i)
+                if (decodeParms != null && decodeParms.Length > i && !(decodeParms[i] is PDFNull))
                 {
                     PDFDictionary faxParms = decodeParms[i] as PDFDictionary;
                     if (faxParms == null)
