@@ -111,6 +111,16 @@ namespace EvmeLix.Tests
             Assert.Equal(new[] { "R", "G", "B", "RG" }, new[] { bitmap.GetPixel(25, 25), bitmap.GetPixel(75, 25), bitmap.GetPixel(25, 75), bitmap.GetPixel(75, 75) }.Select(rgb));
         }
 
+        [Fact]
+        public void ConvertToImage_AppliesTheCalGrayGamma()
+        {
+            // [/CalGray dict] with gamma 2.2: grey 0.5 gives Y = 0.5^2.2, about sRGB 128 (not 188, as with gamma 1).
+            Bitmap bitmap = Reload(Pdf("<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 100 100] /Resources << /ColorSpace << /CS0 [/CalGray << /WhitePoint [0.9505 1 1.089] /Gamma 2.2 >>] >> >> /Contents 4 0 R >>",
+                Stream("", "/CS0 cs 0.5 sc 0 0 100 100 re f"))).Pages[0].ConvertToImage(72);
+            Assert.InRange(bitmap.GetPixel(50, 50).G, 118, 140);
+        }
+
         private static int CountPixels(Bitmap bitmap, Rectangle area, Func<Color, bool> test)
         {
             int count = 0;
