@@ -32,9 +32,8 @@ namespace GARSALIX.Components.EvmeLix.Actions
 					if (actionDictionary != null)
 					{
 						PDFAction item = PDFAction.Create(actionDictionary);
-						// Uses the array index as the insert position, so a skipped entry before
-						// it can push the index past Count.
-						base.InsertItem(i, item);
+						// Appends, so a skipped entry before it cannot push the index past Count.
+						base.InsertItem(Count, item);
 					}
 				}
 			}
