@@ -147,17 +147,18 @@ namespace GARSALIX.Components.PDF4NET.Actions
                 else
                 {
                     this.fields = value;
-                    // The array is refilled only if /Fields already exists as an array; otherwise
-                    // only the in-memory list changes.
+                    // A missing /Fields array is created and stored, then refilled.
                     PDFCosArray array = base.CosAction[PDFNames.Fields] as PDFCosArray;
-                    if (array != null)
+                    if (array == null)
                     {
-                        array.Clear();
-                        for (int i = 0; i < this.fields.Count; i++)
-                        {
-                            PDFCosString str = new PDFCosString(this.fields[i]);
-                            array.Add(str);
-                        }
+                        array = new PDFCosArray();
+                        base.CosAction[PDFNames.Fields] = array;
+                    }
+                    array.Clear();
+                    for (int i = 0; i < this.fields.Count; i++)
+                    {
+                        PDFCosString str = new PDFCosString(this.fields[i]);
+                        array.Add(str);
                     }
                 }
             }
