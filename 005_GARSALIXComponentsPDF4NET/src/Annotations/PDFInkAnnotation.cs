@@ -443,7 +443,8 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                                     AspectType.CloneServer(stream.InternalStream, "m\n");
                                 }
 
-                                for (int j = 2; j < coords.Length; j += 2)
+                                // An odd trailing number is ignored.
+                                for (int j = 2; j + 1 < coords.Length; j += 2)
                                 {
                                     double x = coords[j] - Rect.LLX;
                                     double y = coords[j + 1] - Rect.LLY;
