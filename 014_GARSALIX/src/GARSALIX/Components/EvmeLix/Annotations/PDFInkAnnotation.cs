@@ -347,7 +347,8 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			{
 				double[] points = pointsCollection[i];
 
-				for (int j = 0; j < points.Length; j += 2)
+				// An odd trailing number is ignored.
+				for (int j = 0; j + 1 < points.Length; j += 2)
 				{
 					if (points[j] < rect[0])
 						rect[0] = points[j];
