@@ -500,6 +500,37 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void SubmitFormFieldNamesOfANewActionAreSaved()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add();
+            PDFSubmitFormAction action = new PDFSubmitFormAction();
+            action.Fields = new System.Collections.Generic.List<string> { "name", "city" };
+            PDFOutlineItem item = new PDFOutlineItem();
+            item.Title = "Send";
+            item.Action = action;
+            document.Outline.Add(item);
+
+            PDFSubmitFormAction read = Assert.IsType<PDFSubmitFormAction>(Assert.Single(Reopen(document).Outline).Action);
+            Assert.Equal(new[] { "name", "city" }, read.Fields);
+        }
+
+        [Fact]
+        public void LoadedInkStrokeWithAnOddNumberCountTakesANewColor()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFInkAnnotation ink = new PDFInkAnnotation();
+            document.Pages.Add().Annotations.Add(ink);
+            ink.Points = new[] { new[] { new PDFPoint(50, 50), new PDFPoint(100, 80) } };
+            PDFInkAnnotation read = Assert.IsType<PDFInkAnnotation>(Assert.Single(Reopen(document).Pages[0].Annotations));
+            ((PDFCosArray)((PDFCosArray)read.CosDictionary["/InkList"])[0]).Add(new PDFCosNumber(120));
+
+            read.InkColor = new PDFRgbColor(0, 0, 255);
+
+            Assert.NotNull(read.CosDictionary["/AP"]);
+        }
+
+        [Fact]
         public void StampAndRedactionAnnotationsKeepTheirRectangle()
         {
             PDFFixedDocument document = new PDFFixedDocument();
