@@ -606,8 +606,8 @@ namespace GARSALIX.Components.PDF4NET.Content
                 // encoded without alpha.
                 if (this.colorSpace != null && hasAlphaMask)
                 {
-                    if (this.colorSpace.Type == PDFColorSpaceType.Rgb ||
-                        this.colorSpace.Type == PDFColorSpaceType.CalRgb)
+                    if (cst == PDFColorSpaceType.Rgb ||
+                        cst == PDFColorSpaceType.CalRgb)
                     {
                         //  Add the fourth sample for alpha to each RGB pixel
                         byte[] rgbaPixel = new byte[4];
@@ -650,7 +650,7 @@ namespace GARSALIX.Components.PDF4NET.Content
                 }
                 else
                 {
-                    pngEncoder.ColorSpaceType = this.colorSpace.Type;
+                    pngEncoder.ColorSpaceType = cst;
                     if (this.colorSpace.Type == PDFColorSpaceType.Indexed)
                     {
                         ((PDFIndexedColorSpace)this.colorSpace).Init();
