@@ -257,6 +257,20 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void TextInsideAFormXObjectHasNoStructureElement()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFFormXObject form = new PDFFormXObject(100, 50);
+            form.Canvas.DrawString("In form", new PDFStandardFont(PDFStandardFontFace.Helvetica, 12), new PDFBrush(new PDFRgbColor(0, 0, 0)), 5, 5);
+            document.Pages.Add().Canvas.DrawFormXObject(form, 50, 50, 100, 50);
+
+            PDFVisualObjectCollection objects = new PDFContentExtractor(Reopen(document).Pages[0]).ExtractVisualObjects(false);
+
+            PDFVisualObject text = Assert.Single(objects.OfType<PDFTextVisualObject>());
+            Assert.Null(text.StructureElement);
+        }
+
+        [Fact]
         public void CmsSignatureVerifiesOverTheSignedByteRange()
         {
             PDFFixedDocument document = new PDFFixedDocument();

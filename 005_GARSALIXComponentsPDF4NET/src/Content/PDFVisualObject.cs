@@ -82,13 +82,13 @@ namespace GARSALIX.Components.PDF4NET.Content {
                 // up again on every call.
                 if (this.structureElement == null) {
                     PDFContentStreamContainer parent = this.owner;
-                    // Climbs owned containers to the top container, which must be a page, because
-                    // page is used below without a null check.
+                    // Climbs owned containers to the top container. A top container that is not a
+                    // page (e.g. a form XObject) gives no structure element.
                     while (parent.InsertTreeNode != null) {
                         parent = parent.InsertTreeNode;
                     }
                     PDFPage page = parent as PDFPage;
-                    PDFStructureTree tree = page.Document.StructureTree;
+                    PDFStructureTree tree = page != null ? page.Document.StructureTree : null;
                     if (tree != null) {
                         int mc = this.owner.EnablePciture;
                         ResourceScope sequence = tree.BuildTextFile;
