@@ -272,7 +272,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Cos
 			{
 				throw new ArgumentNullException("array", "array cannot be null.");
 			}
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0, count = array.Length; i < count; i++)
 			{
 				// Each element goes through Add, so a null element throws and the array itself is
 				// skipped; elements added before the throw stay in place.
@@ -303,8 +303,9 @@ namespace GARSALIX.Components.PDF4NET.Core.Cos
 		/// </summary>
 		public void Clear()
 		{
-            // The change flag is not touched here, unlike the other mutators.
+            // Marks the array changed, like the other mutators.
             this.items.Clear();
+            this.isDirty = true;
 		}
 
         /// <summary>
