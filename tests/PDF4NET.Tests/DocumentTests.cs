@@ -98,6 +98,17 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void SavingAgainWithoutSecurityWritesAPlainFile()
+        {
+            PDFFixedDocument document = OneLine("Plain again");
+            PDFAesSecurityHandler security = new PDFAesSecurityHandler();
+            security.UserPassword = "user";
+            document.Save(new MemoryStream(), security);
+
+            Assert.Equal("Plain again", Text(Reopen(document, null, null).Pages[0]));
+        }
+
+        [Fact]
         public void Aes256OpensWithDigitEndedPasswordsAndWritesSpecPerms()
         {
             PDFAesSecurityHandler security = new PDFAesSecurityHandler();

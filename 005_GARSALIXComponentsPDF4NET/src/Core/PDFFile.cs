@@ -1047,6 +1047,8 @@ namespace GARSALIX.Components.PDF4NET.Core
                     = securityHandler.CleanConnection();
                 objNumber = encryptDictionary
                     .BuildEmulator(w, objNumber);
+            } else {
+                encryptDictionary = null;
             }
             var objStreams = 
                 rootDictionary.GetUpdatedObjects(w);
@@ -1328,6 +1330,8 @@ namespace GARSALIX.Components.PDF4NET.Core
             }
             if (securityHandler != null) {
                 encryptDictionary = securityHandler.CleanConnection();
+            } else {
+                encryptDictionary = null;
             }
             var r = new Random();
             securityHandler = securityHandler
