@@ -101,12 +101,14 @@ namespace GARSALIX.Components.PDF4NET.Core {
 		public override void SetLength(long value) {
 			if (value != data.Length) {
 				// A new array is allocated and the common prefix copied; shrinking truncates and
-				// growing pads with zeros. Position is left unchanged even if it now exceeds the
-				// new length.
+				// growing pads with zeros. A position past the new end is moved to the new end.
 				var buffer = new byte[value];
 				int length = Math.Min(data.Length, buffer.Length);
 				System.Buffer.BlockCopy(data, 0, buffer, 0, length);
 				data = buffer;
+				if (position > data.Length) {
+					position = data.Length;
+				}
 			}
 		}
 
