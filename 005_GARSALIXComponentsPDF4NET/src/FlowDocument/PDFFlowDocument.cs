@@ -800,6 +800,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 
                 PDFStructureElement tocContainerStructureElement = new PDFStructureElement("TOC");
                 Stack<PDFStructureElement> tocHierarchyStack = new Stack<PDFStructureElement>();
+                Stack<int> tocLevelStack = new Stack<int>();
                 tocHierarchyStack.Push(tocContainerStructureElement);
 
                 tocContent = new PDFFormattedContent();
@@ -813,17 +814,12 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
                     PDFStructureElement linkStructureElement = null;
                     if (documentDefaults.EnableAutomaticTagging)
                     {
-                        if (i > 0)
+                        // Each nested TOC element opened by an entry of the same or a deeper level
+                        // is closed, so the entry goes into the list of its own level.
+                        while (tocHierarchyStack.Count > 1 && tocLevelStack.Peek() >= contentIndex[i].Level)
                         {
-                            // When the level goes up toward the top, one nested TOC element is
-                            // popped for each level skipped, matching the push that is made when
-                            // the next entry is deeper.
-                            if (contentIndex[i].Level < contentIndex[i - 1].Level)
-                            {
-                                //The next entry is from a different depth than the previous entry, close the toc hierarchy till we reach the level of the new entry 
-                                for (int j = contentIndex[i - 1].Level - contentIndex[i].Level; j > 0; j--)
-                                    tocHierarchyStack.Pop();
-                            }
+                            tocHierarchyStack.Pop();
+                            tocLevelStack.Pop();
                         }
 
                         PDFStructureElement currentTocHierarchyParent = tocHierarchyStack.Peek();
@@ -850,6 +846,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
                                 //add a nested toc element and push it onto the stack
                                 PDFStructureElement newTocHierarchyParent = new PDFStructureElement("TOC");
                                 tocHierarchyStack.Push(newTocHierarchyParent);
+                                tocLevelStack.Push(contentIndex[i].Level);
 
                                 tocEntryStructureElement.AppendChild(newTocHierarchyParent);
                             }
