@@ -458,6 +458,8 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
                 // add to the part 1 the rows from 0 to last fitted row
                 for (int i = 0; i <= lastRowIndex; ++i)
                     left.Rows.Add(layoutRows[i].Clone());
+                for (int i = 0; headerTable != null && i < headerTable.Rows.Count; ++i)
+                    left.HeaderRows.Add(headerTable.Rows[i].Clone());
 
                 PDFFlowTableContent rigth = new PDFFlowTableContent(columnDefinitions);
                 rigth.DefaultCell = this.defaultCell;
@@ -481,6 +483,8 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
                 // add to the part 2 the rows from first unfitted row to last
                 for (int i = lastRowIndex + 1; i < layoutRows.Count; ++i)
                     rigth.Rows.Add(layoutRows[i].Clone());
+                for (int i = 0; headerTable != null && i < headerTable.Rows.Count; ++i)
+                    rigth.HeaderRows.Add(headerTable.Rows[i].Clone());
 
                 floats[0] = left;
                 // Both parts share the same structure element, so the tagged output still shows
