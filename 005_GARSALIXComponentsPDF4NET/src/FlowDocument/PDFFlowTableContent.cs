@@ -946,6 +946,7 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
                             if (rowCount - i > 1 || colCount - k > 1)
                             {
                                 // check for intersections
+                                intersects = false;
                                 for (int ri = i; ri < rowCount && !intersects; ++ri)
                                     for (int ci = k; ci < colCount && !intersects; ++ci)
                                         intersects = (mergeMatrix[ri][ci] != 0);
