@@ -20,8 +20,8 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 		}
 
 		/// <summary>
-		/// Each non-null value becomes a string cell holding its ToString text. Null values are
-		/// skipped, so later cells move left.
+		/// Each non-null value becomes a string cell holding its ToString text. A null value becomes
+		/// an empty string cell, so later cells keep their columns.
 		/// </summary>
 		public PDFFlowTableRow (params object[] cellContents) : this() 
 		{
@@ -32,6 +32,10 @@ namespace GARSALIX.Components.PDF4NET.FlowDocument
 					if (cellContents[i] != null) 
 					{
 						cells.Add(new PDFFlowTableStringCell(cellContents[i].ToString()));
+					}
+					else
+					{
+						cells.Add(new PDFFlowTableStringCell());
 					}
 				}
 			}
