@@ -375,9 +375,9 @@ namespace GARSALIX.Components.PDF4NET.Forms
 			SelectionLoader.RegisterMethod(appearance.Canvas.ClearEditor.InternalStream);
 
 			string text_caption = this.Caption;
-			// A missing font or an empty caption leaves only the border and background; the icon
-			// is not drawn either.
-			if(this.Font == null  || string.IsNullOrEmpty(text_caption))
+			// A missing font, or an empty caption outside the icon-only layout, leaves only the
+			// border and background; the icon is not drawn either.
+			if(this.Font == null  || (string.IsNullOrEmpty(text_caption) && this.IconLayout != PDFPushButtonIconLayout.IconOnly))
 			{
 				appearance.Canvas.CompressAndClose();
 				return; // nothing to draw
