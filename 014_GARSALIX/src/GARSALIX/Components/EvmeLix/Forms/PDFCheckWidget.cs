@@ -228,9 +228,8 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				return this.exportValue;
 			}
 			set {
-				// The guard tests the current value, not the new one, so a null or empty value can
-				// be assigned once but the next assignment will then throw.
-				if (this.exportValue != null && this.exportValue.Length != 0) {
+				// The guard tests the new value, so a null or empty value is refused.
+				if (value != null && value.Length != 0) {
 					// The old key is captured before the field is overwritten. The checked /N
 					// appearance is then moved from the old name key to the new one. Only /N is
 					// re-keyed; /R and /D keep their old keys.
