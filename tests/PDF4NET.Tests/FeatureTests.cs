@@ -132,6 +132,27 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void TaggedContentsPageTakesAHeadingThatSkipsALevel()
+        {
+            PDFFlowDocumentDefaults defaults = new PDFFlowDocumentDefaults();
+            defaults.EnableAutomaticTagging = true;
+            PDFFlowDocument flow = new PDFFlowDocument(defaults);
+            foreach (int level in new[] { 1, 3, 1 })
+            {
+                PDFFlowHeadingContent heading = new PDFFlowHeadingContent(new PDFFormattedContent("Level " + level));
+                heading.Level = level;
+                flow.AddContent(heading);
+            }
+            PDFFlowDocumentTOCSettings toc = new PDFFlowDocumentTOCSettings();
+            toc.GenerateContentsPage = true;
+            flow.GenerateTableOfContents(toc);
+            MemoryStream ms = new MemoryStream();
+            flow.Save(ms);
+
+            Assert.StartsWith("Level 1", new PDFContentExtractor(new PDFFixedDocument(new MemoryStream(ms.ToArray())).Pages[0]).ExtractText().Trim());
+        }
+
+        [Fact]
         public void SvgDrawingBecomesVectorContent()
         {
             string svg = "<svg xmlns='http://www.w3.org/2000/svg' width='100' height='100'><rect x='10' y='10' width='50' height='50' fill='red'/></svg>";
