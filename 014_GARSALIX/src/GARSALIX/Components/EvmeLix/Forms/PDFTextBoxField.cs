@@ -281,12 +281,11 @@ namespace GARSALIX.Components.EvmeLix.Forms
         }
         if (fdfField.GetClearFieldFlags() == long.MaxValue)
           return;
-        // The clear branch reads GetFieldFlags rather than GetClearFieldFlags.
-        this.Multiline = ((fdfField.GetFieldFlags() & 4096L) != 4096L);
-        this.Password = ((fdfField.GetFieldFlags() & 8192L) != 8192L);
-        this.CheckSpelling = ((fdfField.GetFieldFlags() & 4194304L) == 4194304L);
-        this.ScrollLongText = ((fdfField.GetFieldFlags() & 8388608L) == 8388608L);
-        this.Comb = ((fdfField.GetFieldFlags() & 16777216L) != 16777216L);
+        this.Multiline = this.Multiline && ((fdfField.GetClearFieldFlags() & 4096L) != 4096L);
+        this.Password = this.Password && ((fdfField.GetClearFieldFlags() & 8192L) != 8192L);
+        this.CheckSpelling = this.CheckSpelling || ((fdfField.GetClearFieldFlags() & 4194304L) == 4194304L);
+        this.ScrollLongText = this.ScrollLongText || ((fdfField.GetClearFieldFlags() & 8388608L) == 8388608L);
+        this.Comb = this.Comb && ((fdfField.GetClearFieldFlags() & 16777216L) != 16777216L);
       }
     }
 
