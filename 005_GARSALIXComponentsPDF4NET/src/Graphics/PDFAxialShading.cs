@@ -26,7 +26,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			exponentialFunction.Exponent = 1;
 			this.Function = exponentialFunction;
 			this.StartColor = new PDFRgbColor(0,0,0);
-			this.EndColor = new PDFRgbColor(1,1,1);
+			this.EndColor = new PDFRgbColor(255,255,255);
 			// Both points start at the origin, so the axis has no length until StartPoint and
 			// EndPoint are set.
 			ClearEditor[PDFNames.Coords] = new PDFCosArray( new double[] { 0, 0, 0, 0 } );
