@@ -220,8 +220,14 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         public override void ConvertToRgb(double[] color, int colorOffset, byte[] rgb, int rgbOffset)
         {
             double[] alternateColor;
-            // Multi-component colors bypass the cache, because the cache is keyed by a single
-            // double.
+            // The components are read from colorOffset. Multi-component colors bypass the cache,
+            // because the cache is keyed by a single double.
+            if (colorOffset != 0 || color.Length > this.ColorComponentCount)
+            {
+                double[] components = new double[this.ColorComponentCount];
+                Array.Copy(color, colorOffset, components, 0, components.Length);
+                color = components;
+            }
             if (color.Length > 1)
             {
                 alternateColor = this.tintTransform.Calculate(color);
