@@ -333,6 +333,11 @@ namespace GARSALIX.Components.PDF4NET.Graphics
                 {
                     temp[0] = '0';
                 }
+                else if (sum % 11 == 1)
+                {
+                    // A remainder of 1 gives the check value 10, written as the two digits '1' and '0'.
+                    temp = new char[] { '1', '0' };
+                }
                 else
                 {
                     temp[0] = (char)(48 + (11 - (sum % 11)));
