@@ -481,16 +481,16 @@ namespace GARSALIX.Components.PDF4NET.Graphics
             // PLANET data must be 12 or 14 digits long.
             requiredLength = new int[] { 12, 14 };
 
-            categoryCollection['0'] = new OutlineTable('0', 0, new byte[] { 2, 2, 1, 1, 1 });
-            categoryCollection['1'] = new OutlineTable('1', 1, new byte[] { 1, 1, 1, 2, 2 });
-            categoryCollection['2'] = new OutlineTable('2', 2, new byte[] { 1, 1, 2, 1, 2 });
-            categoryCollection['3'] = new OutlineTable('3', 3, new byte[] { 1, 1, 2, 2, 1 });
-            categoryCollection['4'] = new OutlineTable('4', 4, new byte[] { 1, 2, 1, 1, 2 });
-            categoryCollection['5'] = new OutlineTable('5', 5, new byte[] { 1, 2, 1, 2, 1 });
-            categoryCollection['6'] = new OutlineTable('6', 6, new byte[] { 1, 2, 2, 1, 1 });
-            categoryCollection['7'] = new OutlineTable('7', 7, new byte[] { 2, 1, 1, 1, 2 });
-            categoryCollection['8'] = new OutlineTable('8', 8, new byte[] { 2, 1, 1, 2, 1 });
-            categoryCollection['9'] = new OutlineTable('9', 9, new byte[] { 2, 1, 2, 1, 1 });
+            categoryCollection['0'] = new OutlineTable('0', 0, new byte[] { 1, 1, 2, 2, 2 });
+            categoryCollection['1'] = new OutlineTable('1', 1, new byte[] { 2, 2, 2, 1, 1 });
+            categoryCollection['2'] = new OutlineTable('2', 2, new byte[] { 2, 2, 1, 2, 1 });
+            categoryCollection['3'] = new OutlineTable('3', 3, new byte[] { 2, 2, 1, 1, 2 });
+            categoryCollection['4'] = new OutlineTable('4', 4, new byte[] { 2, 1, 2, 2, 1 });
+            categoryCollection['5'] = new OutlineTable('5', 5, new byte[] { 2, 1, 2, 1, 2 });
+            categoryCollection['6'] = new OutlineTable('6', 6, new byte[] { 2, 1, 1, 2, 2 });
+            categoryCollection['7'] = new OutlineTable('7', 7, new byte[] { 1, 2, 2, 2, 1 });
+            categoryCollection['8'] = new OutlineTable('8', 8, new byte[] { 1, 2, 2, 1, 2 });
+            categoryCollection['9'] = new OutlineTable('9', 9, new byte[] { 1, 2, 1, 2, 2 });
 
             // The frame symbol '*' is a single full bar placed at both ends.
             categoryCollection['*'] = new OutlineTable('*', 0, new byte[] { 2 });
