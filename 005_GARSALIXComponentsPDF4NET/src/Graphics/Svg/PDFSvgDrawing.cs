@@ -262,15 +262,28 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Svg
 				return;
 			}
 
+			XmlNode useNode = null;
 			if ( node.Name.Value == "use" )
 			{
-				// A use element is replaced by the node it references. If nothing is found, the
-				// node is null and is skipped.
+				// A use element is replaced by the node it references, drawn under the use
+				// element's own transform and x, y offset. If nothing is found, the node is null
+				// and is skipped.
+				useNode = node;
 				node = Network.GenerateContext( node, this.xmlNameCache.GetName( "xlink:href" ) );
 			}
 
 			if ( node != null )
 			{
+				if ( useNode != null )
+				{
+					canvas.SaveGraphicsState();
+					var useTransform = Network.IncreaseDirectory( useNode, this.xmlNameCache.GetName( "transform" ) );
+					if ( useTransform != null )
+					{
+						canvas.MultiplyTransform( useTransform.M11, useTransform.M12, useTransform.M21, useTransform.M22, useTransform.TX, useTransform.TY );
+					}
+					canvas.TranslateTransform( Network.ChangeMemory( useNode, this.xmlNameCache.GetName( "x" ), 0 ), Network.ChangeMemory( useNode, this.xmlNameCache.GetName( "y" ), 0 ) );
+				}
 				// Start, core and end must run in this order around the children so every
 				// graphics-state save has its matching restore.
 				this.DrawSvgNodeStart( canvas, node );
@@ -280,6 +293,10 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Svg
 					this.DrawSvgNode( canvas, node.ChildNodes[ i ], currentViewportSize );
 				}
 				this.DrawSvgNodeEnd( canvas, node );
+				if ( useNode != null )
+				{
+					canvas.RestoreGraphicsState();
+				}
 			}
 		}
 
@@ -908,6 +925,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics.Svg
 			var defaultHeight = height;
 
 			canvas.SaveGraphicsState();
+			canvas.TranslateTransform( Network.ChangeMemory( node, this.xmlNameCache.GetName( "x" ), 0 ), Network.ChangeMemory( node, this.xmlNameCache.GetName( "y" ), 0 ) );
 
 			PDFPath clipPath = new PDFPath();
 			clipPath.AddRectangle( 0, 0, width, height );
