@@ -622,7 +622,7 @@ namespace GARSALIX.Components.PDF4NET.PDFFunctions
                                 stack.PushNumber(Math.Cos(result * Math.PI / 180.0));
                                 break;
                             case "cvi":
-                                stack.PushNumber(stack.PopNumber());
+                                stack.PushNumber((int)stack.PopNumber());
                                 break;
                             case "cvr":
                                 stack.PushNumber(stack.PopNumber());
