@@ -64,6 +64,7 @@ namespace GARSALIX.Components.PDF4NET.PDFFunctions
                 if (value == null)
                     throw new ArgumentNullException("Samples");
                 (ClearEditor as PDFCosStream).Stream = value;
+                m_samples = null;
             }
         }
 
