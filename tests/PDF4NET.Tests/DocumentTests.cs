@@ -314,6 +314,16 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void MsiPlesseyCheckValueTenIsDrawn()
+        {
+            // 6 * 2 = 12 leaves 1 modulo 11, so the check value is 10.
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawBarcode(new PDFMsiPlesseyBarcode("6"), 50, 50);
+
+            Assert.True(new PDFContentExtractor(Reopen(document, null, null).Pages[0]).ExtractVisualObjects(false).Count > 10);
+        }
+
+        [Fact]
         public void FormFieldIsFilledAndExported()
         {
             PDFFixedDocument document = new PDFFixedDocument();

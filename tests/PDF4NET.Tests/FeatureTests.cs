@@ -15,6 +15,7 @@ using GARSALIX.Components.PDF4NET.Graphics;
 using GARSALIX.Components.PDF4NET.Graphics.FormattedContent;
 using GARSALIX.Components.PDF4NET.Graphics.Svg;
 using GARSALIX.Components.PDF4NET.LogicalStructure;
+using GARSALIX.Components.PDF4NET.PDFFunctions;
 using GARSALIX.Components.PDF4NET.Standards;
 using Xunit;
 
@@ -174,6 +175,16 @@ namespace PDF4NET.Tests
             PDFPathVisualObject line = new PDFContentExtractor(Reopen(document).Pages[0]).ExtractVisualObjects(false).OfType<PDFPathVisualObject>().Single(o => o.Pen != null);
 
             Assert.Equal("10,10 90,10 90,90", string.Join(" ", line.PathItems.Cast<PDFPathItem>().SelectMany(i => i.Points).Select(p => p.X + "," + p.Y)));
+        }
+
+        [Fact]
+        public void PostScriptCviTruncatesItsOperand()
+        {
+            PDFPostScriptFunction function = new PDFPostScriptFunction(Encoding.ASCII.GetBytes("{ 10 mul cvi 10 div }"));
+            function.Domain = new double[] { 0, 1 };
+            function.Range = new double[] { 0, 1 };
+
+            Assert.Equal(0.5, function.Calculate(new double[] { 0.57 })[0], 6);
         }
 
         [Fact]
