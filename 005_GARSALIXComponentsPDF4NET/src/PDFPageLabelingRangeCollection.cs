@@ -78,6 +78,27 @@ namespace GARSALIX.Components.PDF4NET
 			}
 		}
 
+		/// <summary>
+		/// Rewrites a /PageLabels tree with /Kids as a single root /Nums before the first edit.
+		/// </summary>
+		void FlattenKids()
+		{
+			// List item i maps to the pair at 2i and 2i+1.
+			PDFCosDictionary pageLabels = this.root[PDFNames.PageLabels] as PDFCosDictionary;
+			if(pageLabels != null && pageLabels[PDFNames.Kids] != null)
+			{
+				PDFCosArray nums = new PDFCosArray();
+				for(int i = 0; i < this.Count; i++)
+				{
+					nums.Add(new PDFCosNumber(this[i].DocumentPageNumber));
+					nums.Add(this[i].PageLabelDictionary);
+				}
+				pageLabels = new PDFCosDictionaryContainer();
+				pageLabels[PDFNames.Nums] = nums;
+				this.root[PDFNames.PageLabels] = pageLabels;
+			}
+		}
+
         /// <summary>
         /// Returns the page label array.
         /// </summary>
@@ -129,6 +150,7 @@ namespace GARSALIX.Components.PDF4NET
 				throw new ArgumentNullException("PageLabelingRange");
 			}
 
+			this.FlattenKids();
 			base.InsertItem(index, newItem);
 
 			PDFCosArray pageLabelArray = this.GetPageLabelArray(true);
@@ -151,6 +173,7 @@ namespace GARSALIX.Components.PDF4NET
 				throw new ArgumentNullException("PageLabelingRange");
 			}
 
+			this.FlattenKids();
 			base.SetItem(index, newItem);
 
 			PDFCosArray pageLabelArray = this.GetPageLabelArray(true);
@@ -165,6 +188,7 @@ namespace GARSALIX.Components.PDF4NET
 		/// <param name="index">The index.</param>
 		protected override void RemoveItem(int index)
 		{
+			this.FlattenKids();
 			base.RemoveItem(index);
 
 			PDFCosArray pageLabelArray = this.GetPageLabelArray(false);
@@ -183,6 +207,7 @@ namespace GARSALIX.Components.PDF4NET
 		/// </summary>
 		protected override void ClearItems()
 		{
+			this.FlattenKids();
 			base.ClearItems();
 
 			PDFCosArray pageLabelArray = this.GetPageLabelArray(false);
