@@ -121,8 +121,9 @@ namespace GARSALIX.Components.PDF4NET
 				if (string.IsNullOrEmpty(newItem.Name))
 				{
 					// Unnamed blocks get a generated key from the current ticks plus the count,
-					// but the block's own name object stays empty.
-					this.nameArray.Insert(index * 2, new PDFCosString(DateTime.Now.Ticks.ToString() + this.Count.ToString()));
+					// which also becomes the block's own name object.
+					newItem.ResolvePartition = new PDFCosString(DateTime.Now.Ticks.ToString() + this.Count.ToString());
+					this.nameArray.Insert(index * 2, newItem.ResolvePartition);
 				}
 				else
 				{
