@@ -138,10 +138,10 @@ namespace GARSALIX.Components.PDF4NET
 			{
 				// The sign of /Count is kept as it is and only its size grows. A positive count
 				// (3) becomes 4 and a negative one (-3) becomes -4. A missing count (0) becomes
-				// -1.
+				// 1.
 				int count = cosDict.GetInteger("/Count", 0);
 
-				if(count > 0)
+				if(count >= 0)
 				{
 					count++;
 				}
