@@ -270,8 +270,7 @@ namespace GARSALIX.Components.PDF4NET
                 UpdateXmpBasic(xmpDescription, xmlNameCache, documentInfo);
                 if (pdfuaCompliant)
                 {
-                    // The PDF/UA part is written from pdfaPart, the same field that supplies the
-                    // PDF/A part.
+                    // The PDF/UA part is always 1, whatever the PDF/A part is.
                     XmlNode pdfuaDescription = node.SelectSingleNode("rdf:Description", "xmlns:pdfuaid", null);
                     if (pdfuaDescription == null)
                     {
@@ -484,7 +483,7 @@ namespace GARSALIX.Components.PDF4NET
         private void UpdatePdfUaId(XmlNode description, XmlNameCache xmlNameCache)
         {
             EnsureNamespace(description, "pdfuaid", "http://www.aiim.org/pdfua/ns/id/", xmlNameCache);
-            XmlNode partNode = SetChildContent(description, "pdfuaid:part", pdfaPart, xmlNameCache);
+            XmlNode partNode = SetChildContent(description, "pdfuaid:part", "1", xmlNameCache);
         }
         private void UpdatePdfaExtension(XmlNode description, XmlNameCache xmlNameCache)
         {
