@@ -102,7 +102,7 @@ namespace GARSALIX.Components.PDF4NET.Portfolios
         /// </summary>
         public bool Editable
         {
-            get { return this.cosDictionary.GetBoolean("/E", true); }
+            get { return this.cosDictionary.GetBoolean("/E", false); }
             set { this.cosDictionary[PDFNames.E] = new PDFCosBoolean(value); }
         }
 
