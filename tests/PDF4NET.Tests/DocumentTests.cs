@@ -249,6 +249,22 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void UnnamedScriptKeepsItsKeyWhenSorted()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add();
+            PDFJavaScriptBlock block = new PDFJavaScriptBlock("app.alert(1);");
+            block.Name = "start";
+            document.JavaScriptBlocks.Add(block);
+            document.JavaScriptBlocks.Add("app.alert(2);");
+
+            PDFFixedDocument reopened = Reopen(document, null, null);
+
+            Assert.Equal(2, reopened.JavaScriptBlocks.Count);
+            Assert.DoesNotContain(reopened.JavaScriptBlocks, b => b.Name == "");
+        }
+
+        [Fact]
         public void ShapesAndImagesAreDrawn()
         {
             PDFFixedDocument document = new PDFFixedDocument();
@@ -768,6 +784,22 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void RangeAddedToPageLabelsHeldInKidsIsSaved()
+        {
+            // The page labels sit in a Kids node of the number tree, not in the root's /Nums.
+            PDFFixedDocument document = new PDFFixedDocument(new MemoryStream(TestImages.OnePagePdf("", "/PageLabels << /Kids [<< /Limits [0 0] /Nums [0 << /S /r >>] >>] >> ")));
+            PDFPageLabelingRange range = new PDFPageLabelingRange();
+            range.DocumentPageNumber = 1;
+            range.Prefix = "A-";
+            document.PageLabelingRanges.Add(range);
+
+            PDFPageLabelingRangeCollection ranges = Reopen(document).PageLabelingRanges;
+
+            Assert.Equal(2, ranges.Count);
+            Assert.Equal("A-", ranges[1].Prefix);
+        }
+
+        [Fact]
         public void BilevelTiffIsCcittCodedAndDecodedBack()
         {
             PDFFixedDocument document = new PDFFixedDocument();
@@ -808,12 +840,12 @@ namespace PDF4NET.Tests
             return ms.ToArray();
         }
 
-        /// <summary>A one-page PDF (Helvetica as /F1) whose page content is the given text.</summary>
-        internal static byte[] OnePagePdf(string content)
+        /// <summary>A one-page PDF (Helvetica as /F1) whose page content is the given text and whose catalog also holds catalogEntries.</summary>
+        internal static byte[] OnePagePdf(string content, string catalogEntries = "")
         {
             string[] objects =
             {
-                "<< /Type /Catalog /Pages 2 0 R >>",
+                "<< /Type /Catalog /Pages 2 0 R " + catalogEntries + ">>",
                 "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
                 "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 612 792] /Resources << /Font << /F1 5 0 R >> >> /Contents 4 0 R >>",
                 "<< /Length " + content.Length + " >>\nstream\n" + content + "\nendstream",
