@@ -197,7 +197,7 @@ namespace ColorModels
                 else if (token == "cvi")
                 {
                     double left = stack.method_2();
-                    stack.method_0((float)Math.Round(left));
+                    stack.method_0((float)Math.Truncate(left));
                 }
                 else if (token == "cvr")
                 {
