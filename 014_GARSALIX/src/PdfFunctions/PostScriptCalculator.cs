@@ -192,7 +192,7 @@ namespace PdfFunctions
 				else if (token == "cvi")
 				{
 					left = stack.Pop();
-					stack.Push((float)Math.Round(left));
+					stack.Push((float)Math.Truncate(left));
 				}
 				else if (token == "cvr")
 				{
