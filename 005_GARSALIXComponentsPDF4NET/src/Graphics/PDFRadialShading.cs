@@ -33,7 +33,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 			// Setting the colors also sets ColorSpace from each color, so the shading's color
 			// space follows whichever color was assigned last.
 			this.StartColor = new PDFRgbColor(0,0,0); //black
-			this.EndColor = new PDFRgbColor(1,1,1);
+			this.EndColor = new PDFRgbColor(255,255,255);
 			// Six zeros hold the start center x, y, start radius, end center x, y and end radius;
 			// the circle properties read and write these fixed slots.
 			UriProperty[PDFNames.Coords] = new PDFCosArray(new double[6]);
