@@ -98,6 +98,17 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void SavingAgainWithoutSecurityWritesAPlainFile()
+        {
+            PDFFixedDocument document = OneLine("Plain again");
+            PDFAesSecurityHandler security = new PDFAesSecurityHandler();
+            security.UserPassword = "user";
+            document.Save(new MemoryStream(), security);
+
+            Assert.Equal("Plain again", Text(Reopen(document, null, null).Pages[0]));
+        }
+
+        [Fact]
         public void Aes256OpensWithDigitEndedPasswordsAndWritesSpecPerms()
         {
             PDFAesSecurityHandler security = new PDFAesSecurityHandler();
@@ -238,6 +249,22 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void UnnamedScriptKeepsItsKeyWhenSorted()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add();
+            PDFJavaScriptBlock block = new PDFJavaScriptBlock("app.alert(1);");
+            block.Name = "start";
+            document.JavaScriptBlocks.Add(block);
+            document.JavaScriptBlocks.Add("app.alert(2);");
+
+            PDFFixedDocument reopened = Reopen(document, null, null);
+
+            Assert.Equal(2, reopened.JavaScriptBlocks.Count);
+            Assert.DoesNotContain(reopened.JavaScriptBlocks, b => b.Name == "");
+        }
+
+        [Fact]
         public void ShapesAndImagesAreDrawn()
         {
             PDFFixedDocument document = new PDFFixedDocument();
@@ -300,6 +327,16 @@ namespace PDF4NET.Tests
             document.Pages.Add().Canvas.DrawBarcode(new PDFCode128CBarcode("\u00F0" + "0101234567890128"), 50, 50);
 
             Assert.True(new PDFContentExtractor(Reopen(document, null, null).Pages[0]).ExtractVisualObjects(false).Count > 20);
+        }
+
+        [Fact]
+        public void MsiPlesseyCheckValueTenIsDrawn()
+        {
+            // 6 * 2 = 12 leaves 1 modulo 11, so the check value is 10.
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawBarcode(new PDFMsiPlesseyBarcode("6"), 50, 50);
+
+            Assert.True(new PDFContentExtractor(Reopen(document, null, null).Pages[0]).ExtractVisualObjects(false).Count > 10);
         }
 
         [Fact]
@@ -497,6 +534,37 @@ namespace PDF4NET.Tests
             Assert.Equal("Second page", outline.Title);
             PDFGoToAction goTo = Assert.IsType<PDFGoToAction>(outline.Action);
             Assert.Same(reopened.Pages[1], ((PDFPageDirectDestination)goTo.Destination).Page);
+        }
+
+        [Fact]
+        public void SubmitFormFieldNamesOfANewActionAreSaved()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add();
+            PDFSubmitFormAction action = new PDFSubmitFormAction();
+            action.Fields = new System.Collections.Generic.List<string> { "name", "city" };
+            PDFOutlineItem item = new PDFOutlineItem();
+            item.Title = "Send";
+            item.Action = action;
+            document.Outline.Add(item);
+
+            PDFSubmitFormAction read = Assert.IsType<PDFSubmitFormAction>(Assert.Single(Reopen(document).Outline).Action);
+            Assert.Equal(new[] { "name", "city" }, read.Fields);
+        }
+
+        [Fact]
+        public void LoadedInkStrokeWithAnOddNumberCountTakesANewColor()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFInkAnnotation ink = new PDFInkAnnotation();
+            document.Pages.Add().Annotations.Add(ink);
+            ink.Points = new[] { new[] { new PDFPoint(50, 50), new PDFPoint(100, 80) } };
+            PDFInkAnnotation read = Assert.IsType<PDFInkAnnotation>(Assert.Single(Reopen(document).Pages[0].Annotations));
+            ((PDFCosArray)((PDFCosArray)read.CosDictionary["/InkList"])[0]).Add(new PDFCosNumber(120));
+
+            read.InkColor = new PDFRgbColor(0, 0, 255);
+
+            Assert.NotNull(read.CosDictionary["/AP"]);
         }
 
         [Fact]
@@ -716,6 +784,22 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void RangeAddedToPageLabelsHeldInKidsIsSaved()
+        {
+            // The page labels sit in a Kids node of the number tree, not in the root's /Nums.
+            PDFFixedDocument document = new PDFFixedDocument(new MemoryStream(TestImages.OnePagePdf("", "/PageLabels << /Kids [<< /Limits [0 0] /Nums [0 << /S /r >>] >>] >> ")));
+            PDFPageLabelingRange range = new PDFPageLabelingRange();
+            range.DocumentPageNumber = 1;
+            range.Prefix = "A-";
+            document.PageLabelingRanges.Add(range);
+
+            PDFPageLabelingRangeCollection ranges = Reopen(document).PageLabelingRanges;
+
+            Assert.Equal(2, ranges.Count);
+            Assert.Equal("A-", ranges[1].Prefix);
+        }
+
+        [Fact]
         public void BilevelTiffIsCcittCodedAndDecodedBack()
         {
             PDFFixedDocument document = new PDFFixedDocument();
@@ -756,12 +840,12 @@ namespace PDF4NET.Tests
             return ms.ToArray();
         }
 
-        /// <summary>A one-page PDF (Helvetica as /F1) whose page content is the given text.</summary>
-        internal static byte[] OnePagePdf(string content)
+        /// <summary>A one-page PDF (Helvetica as /F1) whose page content is the given text and whose catalog also holds catalogEntries.</summary>
+        internal static byte[] OnePagePdf(string content, string catalogEntries = "")
         {
             string[] objects =
             {
-                "<< /Type /Catalog /Pages 2 0 R >>",
+                "<< /Type /Catalog /Pages 2 0 R " + catalogEntries + ">>",
                 "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
                 "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 612 792] /Resources << /Font << /F1 5 0 R >> >> /Contents 4 0 R >>",
                 "<< /Length " + content.Length + " >>\nstream\n" + content + "\nendstream",

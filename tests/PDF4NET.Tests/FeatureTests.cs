@@ -15,6 +15,7 @@ using GARSALIX.Components.PDF4NET.Graphics;
 using GARSALIX.Components.PDF4NET.Graphics.FormattedContent;
 using GARSALIX.Components.PDF4NET.Graphics.Svg;
 using GARSALIX.Components.PDF4NET.LogicalStructure;
+using GARSALIX.Components.PDF4NET.PDFFunctions;
 using GARSALIX.Components.PDF4NET.Standards;
 using Xunit;
 
@@ -29,6 +30,26 @@ namespace PDF4NET.Tests
             MemoryStream ms = new MemoryStream();
             document.Save(ms);
             return new PDFFixedDocument(new MemoryStream(ms.ToArray()));
+        }
+
+        [Fact]
+        public void PfmMetricsGiveAProportionalFontWithANegativeDescent()
+        {
+            // A PFM whose pitch byte has bit 0 set (variable pitch), lower-case descent 210 and one width.
+            byte[] pfm = new byte[700];
+            pfm[90] = 0x21;
+            BitConverter.GetBytes((ushort)500).CopyTo(pfm, 91);
+            BitConverter.GetBytes((ushort)900).CopyTo(pfm, 93);
+            pfm[95] = pfm[96] = 32;
+            BitConverter.GetBytes(200).CopyTo(pfm, 119);
+            BitConverter.GetBytes(300).CopyTo(pfm, 123);
+            BitConverter.GetBytes(400).CopyTo(pfm, 139);
+            BitConverter.GetBytes((ushort)210).CopyTo(pfm, 220);
+            BitConverter.GetBytes((ushort)250).CopyTo(pfm, 300);
+            Encoding.ASCII.GetBytes("TestSans").CopyTo(pfm, 400);
+            PDFFontMetrics metrics = PDFType1Font.CreateWithPfmMetrics(new MemoryStream(pfm), null, 10, false).Metrics;
+            Assert.Equal(-210, metrics.Descent);
+            Assert.Equal(-100, metrics.BoundingBox.LLX);
         }
 
         [Fact]
@@ -112,6 +133,27 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void TaggedContentsPageTakesAHeadingThatSkipsALevel()
+        {
+            PDFFlowDocumentDefaults defaults = new PDFFlowDocumentDefaults();
+            defaults.EnableAutomaticTagging = true;
+            PDFFlowDocument flow = new PDFFlowDocument(defaults);
+            foreach (int level in new[] { 1, 3, 1 })
+            {
+                PDFFlowHeadingContent heading = new PDFFlowHeadingContent(new PDFFormattedContent("Level " + level));
+                heading.Level = level;
+                flow.AddContent(heading);
+            }
+            PDFFlowDocumentTOCSettings toc = new PDFFlowDocumentTOCSettings();
+            toc.GenerateContentsPage = true;
+            flow.GenerateTableOfContents(toc);
+            MemoryStream ms = new MemoryStream();
+            flow.Save(ms);
+
+            Assert.StartsWith("Level 1", new PDFContentExtractor(new PDFFixedDocument(new MemoryStream(ms.ToArray())).Pages[0]).ExtractText().Trim());
+        }
+
+        [Fact]
         public void SvgDrawingBecomesVectorContent()
         {
             string svg = "<svg xmlns='http://www.w3.org/2000/svg' width='100' height='100'><rect x='10' y='10' width='50' height='50' fill='red'/></svg>";
@@ -133,6 +175,16 @@ namespace PDF4NET.Tests
             PDFPathVisualObject line = new PDFContentExtractor(Reopen(document).Pages[0]).ExtractVisualObjects(false).OfType<PDFPathVisualObject>().Single(o => o.Pen != null);
 
             Assert.Equal("10,10 90,10 90,90", string.Join(" ", line.PathItems.Cast<PDFPathItem>().SelectMany(i => i.Points).Select(p => p.X + "," + p.Y)));
+        }
+
+        [Fact]
+        public void PostScriptCviTruncatesItsOperand()
+        {
+            PDFPostScriptFunction function = new PDFPostScriptFunction(Encoding.ASCII.GetBytes("{ 10 mul cvi 10 div }"));
+            function.Domain = new double[] { 0, 1 };
+            function.Range = new double[] { 0, 1 };
+
+            Assert.Equal(0.5, function.Calculate(new double[] { 0.57 })[0], 6);
         }
 
         [Fact]
@@ -158,6 +210,19 @@ namespace PDF4NET.Tests
             double[] c = coords.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
             // Focus and centre both default to the middle of the rectangle; the radius is half its width.
             Assert.Equal(new[] { 50.0, 30.0, 0.0, 50.0, 30.0, 30.0 }, c);
+        }
+
+        [Fact]
+        public void DefaultAxialShadingRunsFromBlackToWhite()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawShading(new PDFAxialShading());
+            MemoryStream ms = new MemoryStream();
+            document.Save(ms);
+
+            string c1 = System.Text.RegularExpressions.Regex.Match(Encoding.ASCII.GetString(ms.ToArray()), @"/C1\s*\[([^\]]*)\]").Groups[1].Value;
+            double[] c = c1.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+            Assert.Equal(new[] { 1.0, 1.0, 1.0 }, c);
         }
 
         [Fact]
@@ -234,6 +299,20 @@ namespace PDF4NET.Tests
             Assert.NotNull(readParagraph.Children);
             Assert.Equal("Tagged", new PDFContentExtractor(reopened.Pages[0]).ExtractText().Trim());
             Assert.Equal("Document", ((PDFStructureElement)Reopen(reopened).StructureTree.StructureElements).Type);
+        }
+
+        [Fact]
+        public void TextInsideAFormXObjectHasNoStructureElement()
+        {
+            PDFFixedDocument document = new PDFFixedDocument();
+            PDFFormXObject form = new PDFFormXObject(100, 50);
+            form.Canvas.DrawString("In form", new PDFStandardFont(PDFStandardFontFace.Helvetica, 12), new PDFBrush(new PDFRgbColor(0, 0, 0)), 5, 5);
+            document.Pages.Add().Canvas.DrawFormXObject(form, 50, 50, 100, 50);
+
+            PDFVisualObjectCollection objects = new PDFContentExtractor(Reopen(document).Pages[0]).ExtractVisualObjects(false);
+
+            PDFVisualObject text = Assert.Single(objects.OfType<PDFTextVisualObject>());
+            Assert.Null(text.StructureElement);
         }
 
         [Fact]
