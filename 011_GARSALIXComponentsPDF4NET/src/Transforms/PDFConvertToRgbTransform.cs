@@ -67,10 +67,12 @@ namespace GARSALIX.Components.PDF4NET.Transforms
             }
             else if (input.Type == PDFContentStreamOperatorType.RestoreGraphicsState)
             {
-                // Each restore pops one entry. An unbalanced restore that empties the stack makes
-                // the next top lookup throw.
-                this.strokeColorSpaces.RemoveAt(this.strokeColorSpaces.Count - 1);
-                this.fillColorSpaces.RemoveAt(this.fillColorSpaces.Count - 1);
+                // Each restore pops one entry. An unbalanced restore keeps the bottom entry.
+                if (this.strokeColorSpaces.Count > 1)
+                {
+                    this.strokeColorSpaces.RemoveAt(this.strokeColorSpaces.Count - 1);
+                    this.fillColorSpaces.RemoveAt(this.fillColorSpaces.Count - 1);
+                }
             }
             else if ((input.Type == PDFContentStreamOperatorType.SetStrokeColorSpace) || (input.Type == PDFContentStreamOperatorType.SetFillColorSpace))
             {
@@ -95,7 +97,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
                 {
                     item = dictionary[colorSpaceName];
                 }
-                else if (((colorSpaceName.Value == "DeviceCMYK") || (colorSpaceName.Value == "DeviceGray")) || (colorSpaceName.Value == "DeviceRGB"))
+                else if (((colorSpaceName.Value == "/DeviceCMYK") || (colorSpaceName.Value == "/DeviceGray")) || (colorSpaceName.Value == "/DeviceRGB") || (colorSpaceName.Value == "/Pattern"))
                 {
                     item = PDFColorSpace.CreateFromCosColorSpace(colorSpaceName);
                 }
@@ -364,8 +366,8 @@ namespace GARSALIX.Components.PDF4NET.Transforms
 
         private PDFCosStream CreateRgbImageStream(PDFVisualImage image, bool compress)
         {
-            // Only 8-bit images are resampled. Any other depth yields empty data with the same
-            // width and height.
+            // 8-bit images are read pixel by pixel. Other depths are unpacked row by row, each
+            // row starting on a byte boundary.
             PDFBlockStream rgbData = new PDFBlockStream();
             int colorComponentCount = image.ColorSpace.ColorComponentCount;
             if (image.BitsPerComponent == 8)
@@ -383,6 +385,46 @@ namespace GARSALIX.Components.PDF4NET.Transforms
                     }
                     image.ColorSpace.ConvertToRgb(colorComponents, 0, this.workBuffer, 0);
                     rgbData.Write(this.workBuffer, 0, 3);
+                }
+            }
+            else
+            {
+                int bits = image.BitsPerComponent;
+                int rowLength = (image.Width * colorComponentCount * bits + 7) / 8;
+                byte[] row = new byte[rowLength];
+                double[] pixelComponents = new double[colorComponentCount];
+                double maxValue = (1 << bits) - 1;
+                for (int y = 0; y < image.Height; y++)
+                {
+                    int read = 0;
+                    while (read < rowLength)
+                    {
+                        int n = image.ImageStream.Read(row, read, rowLength - read);
+                        if (n <= 0)
+                        {
+                            break;
+                        }
+                        read += n;
+                    }
+                    if (read < rowLength)
+                    {
+                        break;
+                    }
+                    int bitPos = 0;
+                    for (int x = 0; x < image.Width; x++)
+                    {
+                        for (int c = 0; c < colorComponentCount; c++)
+                        {
+                            int value = 0;
+                            for (int b = 0; b < bits; b++, bitPos++)
+                            {
+                                value = (value << 1) | ((row[bitPos >> 3] >> (7 - (bitPos & 7))) & 1);
+                            }
+                            pixelComponents[c] = value / maxValue;
+                        }
+                        image.ColorSpace.ConvertToRgb(pixelComponents, 0, this.workBuffer, 0);
+                        rgbData.Write(this.workBuffer, 0, 3);
+                    }
                 }
             }
             // The position is rewound so the stream, or the filter when compressing, reads from
