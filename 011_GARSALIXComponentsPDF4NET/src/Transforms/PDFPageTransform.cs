@@ -24,14 +24,16 @@ public class PDFPageTransform {
  /// itself from recursing forever.
  /// </summary>
  private HashSet < object > activeContainers;
+ private HashSet < object > transformedContainers;
  public PDFPageTransform() {
   transformedStreams = new Stack < PDFBlockStream > ();
   workBuffer = new byte[8192];
   activeContainers = new HashSet < object > ();
+  transformedContainers = new HashSet < object > ();
  }
 
  private bool IsBeingTransformed(PDFContentStreamContainer container) {
-  return container != null && activeContainers.Contains(container.ContentStreamContainer);
+  return container != null && (activeContainers.Contains(container.ContentStreamContainer) || transformedContainers.Contains(container.ContentStreamContainer));
  }
 
  public PDFContentStreamContainer Context {
@@ -47,6 +49,7 @@ public class PDFPageTransform {
   // An empty stack means this is a top-level call, so leftovers from an earlier run are discarded.
   if (transformedStreams.Count == 0) {
    activeContainers.Clear();
+   transformedContainers.Clear();
   }
   object activeContainer = context.ContentStreamContainer;
   activeContainers.Add(activeContainer);
@@ -58,7 +61,12 @@ public class PDFPageTransform {
   PDFCosArray cosArray = context.ContentStreamContainer[PDFNames.Contents ] as PDFCosArray;
   if (cosArray == null) {
    cosArray = new PDFCosArray();
-   cosArray.Add(Context.ContentStreamContainer);
+   PDFCosStream singleStream = context.ContentStreamContainer[PDFNames.Contents ] as PDFCosStream;
+   if (singleStream != null) {
+    cosArray.Add(singleStream);
+   } else {
+    cosArray.Add(Context.ContentStreamContainer);
+   }
   }
   if (cosArray != null) {
    StoreFactory parser = new StoreFactory(null, this, workBuffer);
@@ -98,6 +106,7 @@ public class PDFPageTransform {
   // Removed only after the whole container is written, so a nested reference back to it during
   // parsing is skipped.
   activeContainers.Remove(activeContainer);
+  transformedContainers.Add(activeContainer);
   CleanUp();
  }
 
