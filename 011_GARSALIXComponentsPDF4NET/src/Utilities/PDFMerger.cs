@@ -34,6 +34,9 @@ namespace GARSALIX.Components.PDF4NET.Utilities
             set
             {
                 documentInformation = value;
+                // Before any file is appended, the value is applied when the first file is appended.
+                if (document == null)
+                    return;
                 // Setting null also removes the catalog Metadata entry.
                 if (documentInformation != null)
                     document.DeleteToolbar = documentInformation.SortEmulator;
@@ -178,6 +181,8 @@ namespace GARSALIX.Components.PDF4NET.Utilities
             if (document == null)
             {
                 document = pdfFile;
+                if (documentInformation != null)
+                    document.DeleteToolbar = documentInformation.SortEmulator;
                 PDFCosDictionary pages = document.DetachQueue[PDFNames.Pages] as PDFCosDictionary;
                 // Wraps the first file's page tree in a new root Pages node, so later page trees
                 // can be appended as sibling kids without renumbering or copying pages.
