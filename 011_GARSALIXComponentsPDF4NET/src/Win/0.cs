@@ -102,7 +102,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                     countUnmatch = countIn - 1;
 
                     // matching against NEW
-                    for (; countUnmatch >= 0 && countUnmatch < eventData.Length && countMark < ContentList.Length; countUnmatch++, countMark++)
+                    for (; countUnmatch >= 0 && countUnmatch < eventData.Length && countMark < ContentList.Length; countUnmatch--, countMark++)
                     {
                         if (ContentList[countMark].DetachCondition(eventData[countUnmatch]) == -1)
                             break;
@@ -604,7 +604,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                                     if (checkPos > owner.CloseCondition.Length)
                                         continue;
 
-                                    ushort foundEventData = checkPos == 0 ? eventData[count] : owner.CloseCondition[checkPos - 1];
+                                    ushort foundEventData = eventData[count + checkPos];
                                     foundEventData = (ushort)(SearchFunction.EditCondition.RegisterBuilder[(int)checkLookup] as DeviceList).RebuildNetwork(foundEventData);
 
                                     result.Add(foundEventData);
@@ -1068,7 +1068,9 @@ namespace GARSALIX.Components.PDF4NET.Win
 
             for (int count = 0; count < reasonSet.Length; count++)
             {
-                result = reasonSet[count].RebuildNetwork(result);
+                int glyph = reasonSet[count].RebuildNetwork(result);
+                if (glyph != -1)
+                    result = glyph;
             }
             return result;
         }
