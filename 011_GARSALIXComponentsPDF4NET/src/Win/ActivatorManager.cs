@@ -97,16 +97,19 @@ namespace GARSALIX.Components.PDF4NET.Win
         [EditorBrowsable(EditorBrowsableState.Never)]
         public override void WriteNoCheck(object saveContextObj, long objectNumber)
         {
-            // The placeholder is as long as k zero bytes, which gives a fixed size that the final
-            // signature is later written into.
-            int k = digitalSignature.ExtractDevice();
             NodeEditor writer = saveContextObj as NodeEditor;
-            string sig = MethodSettings.CleanServer(new byte[k]);
-            // emulating item values (as zero value)
-            this[PDFNames.Contents] = new ConditionSerializer(sig);
-            // ByteRange is also a raw placeholder; its text is written now and replaced in place
-            // once the final offsets are known.
-            this[PDFNames.ByteRange] = new ConditionSerializer(BookmarkSet.UnregisterPartition(97865));
+            if (digitalSignature != null)
+            {
+                // The placeholder is as long as k zero bytes, which gives a fixed size that the final
+                // signature is later written into.
+                int k = digitalSignature.ExtractDevice();
+                string sig = MethodSettings.CleanServer(new byte[k]);
+                // emulating item values (as zero value)
+                this[PDFNames.Contents] = new ConditionSerializer(sig);
+                // ByteRange is also a raw placeholder; its text is written now and replaced in place
+                // once the final offsets are known.
+                this[PDFNames.ByteRange] = new ConditionSerializer(BookmarkSet.UnregisterPartition(97865));
+            }
             // registering the offset of this object
             writer.ToggleReference[ReplaceConfig] = writer.
                 OpenDialog.Position;
