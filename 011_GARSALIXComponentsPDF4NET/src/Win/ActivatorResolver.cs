@@ -60,12 +60,12 @@ namespace GARSALIX.Components.PDF4NET.Win {
                 }
             }
             XmlName xName = new XmlName("xlink:href");
-            if (node.Attributes.ContainsKey(xName))
+            if (messageForm != null && node.Attributes.ContainsKey(xName))
             {
                 messageForm.Attributes[xName] = node.Attributes[xName];
             }
             XmlName transformName = new XmlName("gradientTransform");
-            if (node.Attributes.ContainsKey(transformName))
+            if (messageForm != null && node.Attributes.ContainsKey(transformName))
             {
                 messageForm.Attributes[transformName] = node.Attributes[transformName];
             }
@@ -333,7 +333,8 @@ namespace GARSALIX.Components.PDF4NET.Win {
             XmlName idName = new XmlName("id");
             string id = null;
 
-            if (node.Attributes.TryGetValue(attributeName, out id))
+            id = SplitWindow(node, attributeName);
+            if (!string.IsNullOrEmpty(id))
             {
                 if (id.StartsWith("url("))
                 {
@@ -501,14 +502,15 @@ namespace GARSALIX.Components.PDF4NET.Win {
         }
 
         /// <summary>
-        /// Builds an axial shading. Coordinates default to 0,0 and 1,1.
+        /// Builds an axial shading. Coordinates default to 0,0 and 1,0.
         /// </summary>
         private static PDFColor EditPath(XmlNode node, PDFDisplayRectangle bounds)
         {
-            double x1 = DeleteToolbar(node, new XmlName("x1"), 0);
-            double y1 = DeleteToolbar(node, new XmlName("y1"), 0);
-            double x2 = DeleteToolbar(node, new XmlName("x2"), 1);
-            double y2 = DeleteToolbar(node, new XmlName("y2"), 1);
+            bool pct;
+            double x1 = DeleteToolbar(node, new XmlName("x1"), 0, out pct) / (pct ? 100 : 1);
+            double y1 = DeleteToolbar(node, new XmlName("y1"), 0, out pct) / (pct ? 100 : 1);
+            double x2 = DeleteToolbar(node, new XmlName("x2"), 1, out pct) / (pct ? 100 : 1);
+            double y2 = DeleteToolbar(node, new XmlName("y2"), 0, out pct) / (pct ? 100 : 1);
             string units = "objectBoundingBox";
             // TryGetValue nulls the out value on a miss, so the default unit is reassigned here.
             if (!node.Attributes.TryGetValue(new XmlName("gradientUnits"), out units))
@@ -546,11 +548,11 @@ namespace GARSALIX.Components.PDF4NET.Win {
         /// </summary>
         private static PDFColor UncheckAspect(XmlNode node, PDFDisplayRectangle bounds)
         {
-            double fx = DeleteToolbar(node, new XmlName("fx"), 0);
-            double fy = DeleteToolbar(node, new XmlName("fy"), 0);
             double r = DeleteToolbar(node, new XmlName("r"), 0.5);
-            double cx = DeleteToolbar(node, new XmlName("cx"), 1);
-            double cy = DeleteToolbar(node, new XmlName("cy"), 1);
+            double cx = DeleteToolbar(node, new XmlName("cx"), 0.5);
+            double cy = DeleteToolbar(node, new XmlName("cy"), 0.5);
+            double fx = DeleteToolbar(node, new XmlName("fx"), cx);
+            double fy = DeleteToolbar(node, new XmlName("fy"), cy);
 
             string units = "objectBoundingBox";
             if (!node.Attributes.TryGetValue(new XmlName("gradientUnits"), out units))
@@ -561,9 +563,9 @@ namespace GARSALIX.Components.PDF4NET.Win {
             {
                 fx = bounds.Left + bounds.Width * fx;
                 fy = bounds.Top + bounds.Height * fy;
-                // The radius goes through the same Left + Width * value mapping as the x
+                // The radius is scaled by the box width, without the Left offset used for the x
                 // coordinates.
-                r = bounds.Left + bounds.Width * r;
+                r = bounds.Width * r;
                 cx = bounds.Left + bounds.Width * cx;
                 cy = bounds.Top + bounds.Height * cy;
             }
@@ -828,7 +830,7 @@ namespace GARSALIX.Components.PDF4NET.Win {
 
         /// <summary>
         /// Parses a length into points. 1in becomes 72, 1cm about 28.35 and 10mm about 28.35. For
-        /// ex, em and pc the suffix is stripped with no scaling, so "2em" gives 2.
+        /// px, pt, ex, em and pc the suffix is stripped with no scaling, so "2px" gives 2.
         /// </summary>
         internal static double DetachQueue(string text, double defaultValue, out bool isPercentage)
         {
@@ -858,7 +860,7 @@ namespace GARSALIX.Components.PDF4NET.Win {
                 scale = 72.0;
                 text = text.Substring(0, text.Length - 2);
             }
-            else if (text.EndsWith("ex") || text.EndsWith("em") || text.EndsWith("pc"))
+            else if (text.EndsWith("ex") || text.EndsWith("em") || text.EndsWith("pc") || text.EndsWith("px") || text.EndsWith("pt"))
             {
                 text = text.Substring(0, text.Length - 2);
             }
