@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.IO;
+using System.Globalization;
 
 namespace GARSALIX.Components.PDF4NET.Win
 {
@@ -56,10 +57,10 @@ namespace GARSALIX.Components.PDF4NET.Win
                     {
                         xFontMetrics.JoinDrive = new double[] 
                         {
-                            double.Parse(xPairs[1]),
-                            double.Parse(xPairs[2]),
-                            double.Parse(xPairs[3]),
-                            double.Parse(xPairs[4])
+                            double.Parse(xPairs[1], CultureInfo.InvariantCulture),
+                            double.Parse(xPairs[2], CultureInfo.InvariantCulture),
+                            double.Parse(xPairs[3], CultureInfo.InvariantCulture),
+                            double.Parse(xPairs[4], CultureInfo.InvariantCulture)
                         };
                     }
                     else if (xKey == FileAttribute.DisablePackage(73406))
@@ -72,39 +73,39 @@ namespace GARSALIX.Components.PDF4NET.Win
                     }
                     else if (xKey == FileAttribute.DisablePackage(73460))
                     {
-                        xFontMetrics.DeleteBitmap = double.Parse(xPairs[1]);
+                        xFontMetrics.DeleteBitmap = double.Parse(xPairs[1], CultureInfo.InvariantCulture);
                     }
                     else if (xKey == FileAttribute.DisablePackage(73479))
                     {
-                        xFontMetrics.CheckMenuItem = double.Parse(xPairs[1]);
+                        xFontMetrics.CheckMenuItem = double.Parse(xPairs[1], CultureInfo.InvariantCulture);
                     }
                     else if (xKey == FileAttribute.DisablePackage(73494))
                     {
-                        xFontMetrics.BatchBuildNode = double.Parse(xPairs[1]);
+                        xFontMetrics.BatchBuildNode = double.Parse(xPairs[1], CultureInfo.InvariantCulture);
                     }
                     else if (xKey == FileAttribute.DisablePackage(73511))
                     {
-                        xFontMetrics.RemoveToolbox = double.Parse(xPairs[1]);
+                        xFontMetrics.RemoveToolbox = double.Parse(xPairs[1], CultureInfo.InvariantCulture);
                     }
                     else if (xKey == FileAttribute.DisablePackage(73530))
                     {
-                        xFontMetrics.ShowNetwork = double.Parse(xPairs[1]);
+                        xFontMetrics.ShowNetwork = double.Parse(xPairs[1], CultureInfo.InvariantCulture);
                     }
                     else if (xKey == FileAttribute.DisablePackage(73541))
                     {
-                        xFontMetrics.CleanResource = double.Parse(xPairs[1]);
+                        xFontMetrics.CleanResource = double.Parse(xPairs[1], CultureInfo.InvariantCulture);
                     }
                     else if (xKey == FileAttribute.DisablePackage(73552))
                     {
-                        xFontMetrics.InsertProcess = double.Parse(xPairs[1]);
+                        xFontMetrics.InsertProcess = double.Parse(xPairs[1], CultureInfo.InvariantCulture);
                     }
                     else if (xKey == FileAttribute.DisablePackage(73587))
                     {
-                        xFontMetrics.DisableComponent = double.Parse(xPairs[1]);
+                        xFontMetrics.DisableComponent = double.Parse(xPairs[1], CultureInfo.InvariantCulture);
                     }
                     else if (xKey == FileAttribute.DisablePackage(73624))
                     {
-                        xFontMetrics.JoinPlugin = double.Parse(xPairs[1]);
+                        xFontMetrics.JoinPlugin = double.Parse(xPairs[1], CultureInfo.InvariantCulture);
                     }
                     else if (xKey == FileAttribute.DisablePackage(73647))
                     {
@@ -162,7 +163,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                     else if (xSubKey == FileAttribute.DisablePackage(73852))
                     {
                         xFontMetrics.FreePage[xUnicode] 
-                            = double.Parse(xPart4Ss[i + 1]);
+                            = double.Parse(xPart4Ss[i + 1], CultureInfo.InvariantCulture);
                         xBreak = true;
                     }
 
