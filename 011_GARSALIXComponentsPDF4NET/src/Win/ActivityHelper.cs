@@ -117,6 +117,15 @@ namespace GARSALIX.Components.PDF4NET.Win
         /// </summary>
         private static void CheckResources(PDFCosDictionary resourcesDic, Dictionary<string, PDFCosDictionary> fontsList)
         {
+            CheckResources(resourcesDic, fontsList, new List<PDFCosDictionary>());
+        }
+
+        private static void CheckResources(PDFCosDictionary resourcesDic, Dictionary<string, PDFCosDictionary> fontsList, List<PDFCosDictionary> visited)
+        {
+            if (visited.Exists(d => object.ReferenceEquals(d, resourcesDic)))
+                return;
+            visited.Add(resourcesDic);
+
             PDFCosDictionary fontsDic = resourcesDic[PDFNames.Font] as PDFCosDictionary;
             if (fontsDic != null)
             {
@@ -159,7 +168,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                         {
                             PDFCosDictionary fRes = xObj[PDFNames.Resources] as PDFCosDictionary;
                             if (fRes != null)
-                                CheckResources(fRes, fontsList);
+                                CheckResources(fRes, fontsList, visited);
                         }
                     }
                 }
