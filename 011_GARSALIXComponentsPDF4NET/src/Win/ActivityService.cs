@@ -56,12 +56,15 @@ namespace GARSALIX.Components.PDF4NET.Win
             {
                 PDFBlockStream sData = sStream.DecodedStream as PDFBlockStream;
                 byte color = (byte)(firstWrapper * 255 + 0.5);
+                sData.Position = 0;
                 for (int i = 0; i < sData.Length; i++)
                 {
                     // Only nonzero mask bytes are replaced with the new value, so pixels that were
                     // fully masked out stay hidden.
                     if (sData.Peek() != 0)
                         sData.WriteByte(color);
+                    else
+                        sData.Position++;
                 }
                 sStream.InternalStream = OutlineEventArgs.ReduceWindow(sData);
                 sStream[PDFNames.Length] = new PDFCosNumber(sStream.Stream.Length);
@@ -300,6 +303,8 @@ namespace GARSALIX.Components.PDF4NET.Win
                 if (cancelToken.Palette.Entries[i].A == 0 && transparentColorIndex == -1)
                     transparentColorIndex = i;
             }
+            for (int i = cancelToken.Palette.Entries.Length * 3; i < 256 * 3; i++)
+                palette.WriteByte(0);
             paletteStream = new PDFCosStream();
             paletteStream.InternalStream = OutlineEventArgs.ReduceWindow(palette);
             paletteStream[PDFNames.Filter] = PDFNames.FlateDecode;
