@@ -82,7 +82,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                 {
                     // Mask bytes of zero stay fully transparent. Every other byte takes the new
                     // uniform value, so earlier partial alpha is not kept.
-                    if (stream.Peek() != 0) stream.WriteByte(mt);
+                    if (stream.Peek() != 0) stream.WriteByte(mt); else stream.ReadByte();
                 }
             
                 mask.InternalStream = ToolboxAttribute.DisposeRegistry(stream);
