@@ -30,7 +30,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                     break;
                 case PDFTextAlign.TopJustified:
                     horizontalAlign = PDFStringHorizontalAlign.Justified;
-                    verticalAlign = PDFStringVerticalAlign.Middle;
+                    verticalAlign = PDFStringVerticalAlign.Top;
                     break;
                 case PDFTextAlign.MiddleLeft:
                     horizontalAlign = PDFStringHorizontalAlign.Left;
@@ -46,7 +46,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                     break;
                 case PDFTextAlign.MiddleJustified:
                     horizontalAlign = PDFStringHorizontalAlign.Justified;
-                    verticalAlign = PDFStringVerticalAlign.Bottom;
+                    verticalAlign = PDFStringVerticalAlign.Middle;
                     break;
                 case PDFTextAlign.BottomLeft:
                     horizontalAlign = PDFStringHorizontalAlign.Left;
