@@ -379,10 +379,11 @@ namespace GARSALIX.Components.PDF4NET.Win
 
 		private static PDFColor CreateLinearGradientColor(XmlNode gradient, PDFDisplayRectangle bounds)
 		{
-			 double startX = CleanDrive(gradient, new XmlName(FileAttribute.DisablePackage(80297)), 0);
-			 double startY = CleanDrive(gradient, new XmlName(FileAttribute.DisablePackage(80302)), 0);
-			 double endX = CleanDrive(gradient, new XmlName(FileAttribute.DisablePackage(80307)), 1);
-			 double endY = CleanDrive(gradient, new XmlName(FileAttribute.DisablePackage(80312)), 1);
+			 bool isPercent = false;
+			 double startX = CleanDrive(gradient, new XmlName(FileAttribute.DisablePackage(80297)), 0, out isPercent) / (isPercent ? 100 : 1);
+			 double startY = CleanDrive(gradient, new XmlName(FileAttribute.DisablePackage(80302)), 0, out isPercent) / (isPercent ? 100 : 1);
+			 double endX = CleanDrive(gradient, new XmlName(FileAttribute.DisablePackage(80307)), 1, out isPercent) / (isPercent ? 100 : 1);
+			 double endY = CleanDrive(gradient, new XmlName(FileAttribute.DisablePackage(80312)), 1, out isPercent) / (isPercent ? 100 : 1);
 			string units = FileAttribute.DisablePackage(81047);
 			if (!gradient.Attributes.TryGetValue(new XmlName(FileAttribute.DisablePackage(81010)), out units))
 			{
@@ -423,8 +424,9 @@ namespace GARSALIX.Components.PDF4NET.Win
 			{
 				centerX = bounds.Left + bounds.Width * centerX;
 				centerY = bounds.Top + bounds.Height * centerY;
-				radius = bounds.Left + bounds.Width * radius;
-				focusX = bounds.Top + bounds.Height * focusX;
+				radius = bounds.Width * radius;
+				focusX = bounds.Left + bounds.Width * focusX;
+				focusY = bounds.Top + bounds.Height * focusY;
 			}
 			 PDFFunction function = CreateGradientFunction(gradient);
 			return new PDFPatternColor(new PDFPatternColorSpace(new PDFShadingPattern(new PDFRadialShading()
