@@ -165,7 +165,7 @@ namespace GARSALIX.Components.PDF4NET.Win
             {
                 int tagValue = nodes[i].Tag;
                 bool constructed = (tagValue & 32) != 0;
-                Asn1Tag tag = (Asn1Tag)(tagValue & 31);
+                Asn1Tag tag = (Asn1Tag)((tagValue & 192) != 0 ? tagValue : tagValue & 31);
 
                 if (constructed)
                 {
