@@ -80,12 +80,13 @@ namespace GARSALIX.Components.PDF4NET.Win
                 }
             }
 
-            // Skips the plane count. The 24 bytes skipped after bitCount end the info header at 40
-            // bytes, so the colour table is read from the current position with no seek.
+            // Skips the plane count. The colour table starts right after the info header, at the
+            // 14-byte file header plus headerSize, so it is read after a seek there.
             reader.ReadInt16();
             bitCount = reader.ReadInt16();
             reader.ReadBytes(24);
                 //Ignore at least 24 bytes of info
+            stream.Seek(14 + headerSize, SeekOrigin.Begin);
 
             if (GetRowStride(this.width, bitCount) * this.height > stream.Length - dataOffset)
             {
