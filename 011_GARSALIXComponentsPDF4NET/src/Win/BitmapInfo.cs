@@ -264,7 +264,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 			{
 				retVal = lineBreak + 1;
 			}
-			else if (lastIndex == i || i == lineLength)
+			else if (i > 0 || i == lineLength)
 			{
 				retVal = i;
 			}
@@ -345,8 +345,8 @@ namespace GARSALIX.Components.PDF4NET.Win
 			{
 				if (text[i] == ' ')
 				{
-					// The Tw operator text is appended inside the hex string before each space.
-					sb.Append(alignmentAdjustment);
+					// The hex string is closed and shown, and the Tw operator is set before each space.
+					sb.Append("> Tj " + alignmentAdjustment + " <");
 				}
 
 				int cid = text[i];
