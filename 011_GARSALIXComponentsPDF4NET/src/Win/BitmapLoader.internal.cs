@@ -230,9 +230,12 @@ namespace GARSALIX.Components.PDF4NET.Win
                     }
 
                     pixelStack[top++] = suffix[code];
-                    prefix[available] = oldcode;
-                    suffix[available] = first;
-                    available++;
+                    if (available < 4096)
+                    {
+                        prefix[available] = oldcode;
+                        suffix[available] = first;
+                        available++;
+                    }
 
                     if (((available & code_mask) == 0) && (available < 4096))
                     {
