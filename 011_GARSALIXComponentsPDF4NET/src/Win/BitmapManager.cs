@@ -280,7 +280,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 					{
 						int b1 = (int) sourceRow[i * (channels + 1) * 16 / 8 + channels * 16 / 8];
 						int b2 = (int) sourceRow[i * (channels + 1) * 16 / 8 + channels * 16 / 8 + 1];
-						label = (b1 + b2) / 2 & 0xff;
+						label = b1 & 0xff;
 					}
 					alpha.WriteByte((byte) label);
 					if (label != 255)
