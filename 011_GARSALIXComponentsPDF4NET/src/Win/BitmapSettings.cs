@@ -42,20 +42,21 @@ namespace GARSALIX.Components.PDF4NET.Win
 
             Setup();
 
-            // Only a Contents array is walked; when Contents is a single stream and not an array,
-            // nothing is parsed.
+            // Contents may be a single stream or an array of streams; both are walked.
             PDFCosArray contents = context.ContentStreamContainer[PDFNames.Contents] as PDFCosArray;
+            PDFCosStream singleStream = context.ContentStreamContainer[PDFNames.Contents] as PDFCosStream;
 
-            if (contents != null)
+            if (contents != null || singleStream != null)
             {
                 DomainToken parser = new DomainToken(this);
                 parser.Context = context;
 
                 // Streams are parsed in array order with one parser, so state such as the current
                 // font carries from one stream into the next.
-                for (int i = 0; i < contents.Length; i++)
+                int streamCount = contents != null ? contents.Length : 1;
+                for (int i = 0; i < streamCount; i++)
                 {
-                    PDFCosStream stream = contents[i] as PDFCosStream;
+                    PDFCosStream stream = contents != null ? contents[i] as PDFCosStream : singleStream;
 
                     if (stream != null)
                     {
