@@ -85,7 +85,7 @@ namespace GARSALIX.Components.PDF4NET.Win
             {
                 // The value goes through IconFactory.ConnectAssistant before it is stored, and a
                 // table prefix is prepended.
-                IconFactory.ConnectAssistant(value);
+                value = IconFactory.ConnectAssistant(value);
 
                 stream[GARSALIX.Components.PDF4NET.Core.PDFNames.Subtype] = new PDFCosName(AddinList.ToggleFile(177) + value);
             }
