@@ -812,7 +812,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                         }
                         if (bit != 0)
                         {
-                            block[position] = block[position] + (1 << scan.categoryHandle);
+                            block[position] = block[position] + (block[position] < 0 ? -(1 << scan.categoryHandle) : (1 << scan.categoryHandle));
                         }
                     }
                 }
@@ -846,7 +846,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                             }
                             if (bit != 0)
                             {
-                                block[position] = block[position] + (1 << scan.categoryHandle);
+                                block[position] = block[position] + (block[position] < 0 ? -(1 << scan.categoryHandle) : (1 << scan.categoryHandle));
                             }
                         }
                     }
@@ -877,7 +877,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                             }
                             if (bit != 0)
                             {
-                                block[position] = block[position] + (1 << scan.categoryHandle);
+                                block[position] = block[position] + (block[position] < 0 ? -(1 << scan.categoryHandle) : (1 << scan.categoryHandle));
                             }
                         }
                     }
@@ -907,7 +907,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                             }
                             if (bit != 0)
                             {
-                                block[position] = block[position] + (1 << scan.categoryHandle);
+                                block[position] = block[position] + (block[position] < 0 ? -(1 << scan.categoryHandle) : (1 << scan.categoryHandle));
                             }
                             position = zigZag[k++ % zigZag.Length];
                         }
