@@ -73,15 +73,15 @@ namespace GARSALIX.Components.PDF4NET.Win {
 				PDFCosName name = objectOperands[0] as PDFCosName;
 				// Flags from the name operand are only OR-ed in, so once set they stay set for the
 				// rest of the scan.
-				this.hasColor |= name.Value == "PATTERN";
-				this.hasCmyk |= name.Value == "SEPARATION";
-				this.hasGray |= name.Value == "INDEXED";
+				this.hasColor |= name.Value == "/DeviceRGB";
+				this.hasCmyk |= name.Value == "/DeviceCMYK";
+				this.hasGray |= name.Value == "/DeviceGray";
 			}
 			else if (op == PDFContentStreamOperatorType.SetFillColorSpace) {
 				PDFCosName name = objectOperands[0] as PDFCosName;
-				this.hasColor |= name.Value == "PATTERN";
-				this.hasCmyk |= name.Value == "SEPARATION";
-				this.hasGray |= name.Value == "INDEXED";
+				this.hasColor |= name.Value == "/DeviceRGB";
+				this.hasCmyk |= name.Value == "/DeviceCMYK";
+				this.hasGray |= name.Value == "/DeviceGray";
 			}
 			else if (op == PDFContentStreamOperatorType.SetRgbStroke || op == PDFContentStreamOperatorType.SetRgbFill) {
 				this.hasColor = true;
