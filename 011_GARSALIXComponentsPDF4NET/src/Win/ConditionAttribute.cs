@@ -53,14 +53,14 @@ namespace GARSALIX.Components.PDF4NET.Win
             }
             PDFCosDictionary trailer = null;
             this.passwordHandler = new BookmarkQueue();
-            PDFCosIndirectReference refObj = this.informationStreams[0][PDFNames.Root] as PDFCosIndirectReference;
+            PDFCosIndirectReference refObj = this.informationStreams[0][PDFNames.Encrypt] as PDFCosIndirectReference;
             if (refObj != null)
             {
                 trailer = this.ResolveServer(refObj, this.passwordHandler) as PDFCosDictionary;
             }
             else
             {
-                trailer = this.informationStreams[0][PDFNames.Root] as PDFCosDictionary;
+                trailer = this.informationStreams[0][PDFNames.Encrypt] as PDFCosDictionary;
             }
             if (trailer != null)
             {
@@ -84,7 +84,7 @@ namespace GARSALIX.Components.PDF4NET.Win
         {
             bool bIsUserPw = true;
             this.passwordHandler = new BookmarkQueue();
-            PDFCosIndirectReference refObj = this.informationStreams[0][PDFNames.Root] as PDFCosIndirectReference;
+            PDFCosIndirectReference refObj = this.informationStreams[0][PDFNames.Encrypt] as PDFCosIndirectReference;
             if (refObj != null)
             {
                 PDFCosDictionaryContainer trailer = this.ResolveServer(refObj, this.passwordHandler) as PDFCosDictionaryContainer;
@@ -2194,7 +2194,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                                 }
                             }
                             //Add it to be modified if it is dictionary or array.
-                            if (tp == PDFCosObjectType.Array || tp == PDFCosObjectType.Dictionary || cosObject.ViewAction)
+                            if (tp == PDFCosObjectType.Array || tp == PDFCosObjectType.Dictionary || (cosObject != null && cosObject.ViewAction))
                             {
                                 stack.Push(cosObject);
                             }
