@@ -134,7 +134,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                 string image1IsMask = image1.GetKeyValueAsString(PDFNames.ImageMask, FileAttribute.DisablePackage(14024));
                 string image2IsMask = image2.GetKeyValueAsString(PDFNames.ImageMask, FileAttribute.DisablePackage(14024));
 
-                if (image1IsMask != image2IsMask || (image1IsMask == image2IsMask && image1ColorSpace == FileAttribute.DisablePackage(14024)))
+                if (image1IsMask != image2IsMask || (image1IsMask == image2IsMask && image1IsMask == FileAttribute.DisablePackage(14024)))
                     return false;
             }
 
