@@ -87,6 +87,12 @@ namespace GARSALIX.Components.PDF4NET.Win
                 stringLayoutOps.Y = y + height - 0.1 * vSize;
             }
 
+            if (yAlign == PDFStringVerticalAlign.Middle)
+            {
+                _PDFCanvas.DrawRectangle(null, brushBack, x + width / 2 - backWidth / 2, y + height / 2 - vSize / 2, backWidth, vSize, 0);
+                stringLayoutOps.Y = y + height / 2;
+            }
+
             _PDFCanvas.DrawString(text, stringAppearance, stringLayoutOps);
         }
     }
