@@ -100,7 +100,7 @@ namespace GARSALIX.Components.PDF4NET.Win
         #endregion
 
         /// <summary>
-        /// Format 1 applies the delta to every glyph, even ones outside coverage; format 2 changes
+        /// Format 1 applies the delta only to covered glyphs; format 2 changes
         /// only covered glyphs.
         /// </summary>
         internal override int EnableClient(int lastHandler)
@@ -112,7 +112,10 @@ namespace GARSALIX.Components.PDF4NET.Win
                     {
                         // For example, glyph 40 with a delta of -3 gives 37; a result outside
                         // 0..65535 wraps when PublishView casts it to ushort.
-                        substitute = lastHandler + logLength;
+                        if (sessionSet != null && sessionSet.EditLine(lastHandler) >= 0)
+                        {
+                            substitute = lastHandler + logLength;
+                        }
                         break;
                     }
                 case 2:
