@@ -176,7 +176,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 					int j = b.Length; 
 					while (lval != 0)
 					{
-						byte b2 = (byte)(lval % 10);
+						byte b2 = (byte)Math.Abs(lval % 10);
 						lval /= 10;
 						j--; 
 						b[j] = (byte)(b2 + 48);
