@@ -708,6 +708,7 @@ namespace GARSALIX.Components.PDF4NET.Win
             parser.ParseContent(strm.DecodedStream, true, true);
             parser.ResolveProcess.Position = 0;
             strm[PDFNames.Filter] = PDFNames.FlateDecode;
+            strm[PDFNames.DecodeParms] = null;
             strm.InternalStream = Filter.ConnectForm(parser.ResolveProcess);
         }
     }
