@@ -312,7 +312,9 @@ namespace GARSALIX.Components.PDF4NET.Win
                     for (int i = 0; i < outputInitialized * userDataAvailable; i++)
                     {
                         JoinDockingPane(b, 0);
-                        c[i] = unchecked((Int32)0xFF000000) | (b[0] << 16) | (b[1] << 8) | (b[2]);
+                        c[i] = d == 1
+                            ? unchecked((Int32)0xFF000000) | (b[0] << 16) | (b[0] << 8) | (b[0])
+                            : unchecked((Int32)0xFF000000) | (b[0] << 16) | (b[1] << 8) | (b[2]);
                     }
                 }
             }
@@ -902,7 +904,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 					}
 					if (c != 0)
 					{
-						reasonInstance[g] = (int)reasonInstance[g] + (1 << childData.childData);
+						reasonInstance[g] = (int)reasonInstance[g] + (reasonInstance[g] > 0 ? (1 << childData.childData) : -(1 << childData.childData));
 					}
 				}
 				--previousMessage;
@@ -935,7 +937,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 							}
 							if (c != 0)
 							{
-								reasonInstance[g] = (int)reasonInstance[g] + (1 << childData.childData);
+								reasonInstance[g] = (int)reasonInstance[g] + (reasonInstance[g] > 0 ? (1 << childData.childData) : -(1 << childData.childData));
 							}
 						}
 					}
@@ -973,7 +975,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 						}
 						if (c != 0)
 						{
-							reasonInstance[g] = (int)reasonInstance[g] + (1 << childData.childData);
+							reasonInstance[g] = (int)reasonInstance[g] + (reasonInstance[g] > 0 ? (1 << childData.childData) : -(1 << childData.childData));
 						}
 					}
 					--previousMessage;
@@ -1001,7 +1003,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 						}
 						if (d != 0)
 						{
-							reasonInstance[g] = (int)reasonInstance[g] + (1 << childData.childData);
+							reasonInstance[g] = (int)reasonInstance[g] + (reasonInstance[g] > 0 ? (1 << childData.childData) : -(1 << childData.childData));
 						}
 						g = sessionInstance[(f++) % (sessionInstance.Length)];
 					}
