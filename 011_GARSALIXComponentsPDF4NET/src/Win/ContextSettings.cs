@@ -147,8 +147,8 @@ namespace GARSALIX.Components.PDF4NET.Win
 		{
 			XmlNode selection = null;
 			XmlName idName = new XmlName("ID");
-			string reference = null;
-			if (pathDisposed.Attributes.TryGetValue(dataHeader, out reference))
+			string reference = SelectFunction(pathDisposed, dataHeader);
+			if (reference.Length > 0)
 			{
 				if (reference.StartsWith("url("))
 				{
@@ -243,7 +243,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 		{
 			PDFColor color = fontEnabled;
 			XmlNode gradient = DetachIcon(pathDisposed, dataHeader);
-			if (gradient != null)
+			if (gradient != null && gradient.ChildNodes.Count > 0)
 			{
 				if (gradient.Name.Value == "linearGradient")
 				{
@@ -260,18 +260,18 @@ namespace GARSALIX.Components.PDF4NET.Win
 		{
 			double x1 = ViewBookmark(pathDisposed, new XmlName("x1"), 0.0);
 			double y1 = ViewBookmark(pathDisposed, new XmlName("y1"), 0.0);
-			// Defaults are applied when an attribute is absent: 0,0 to 1,1, which is a diagonal
+			// Defaults are applied when an attribute is absent: 0,0 to 1,0, which runs horizontally
 			// across the box.
 			double x2 = ViewBookmark(pathDisposed, new XmlName("x2"), 1.0);
-			double y2 = ViewBookmark(pathDisposed, new XmlName("y2"), 1.0);
+			double y2 = ViewBookmark(pathDisposed, new XmlName("y2"), 0.0);
 			string units = "userSpaceOnUse";
 			if (!pathDisposed.Attributes.TryGetValue(new XmlName("gradientUnits"), out units))
 			{
-				units = "userSpaceOnUse";
+				units = "objectBoundingBox";
 			}
-			// Only userSpaceOnUse coordinates are mapped through the bounding rectangle here. Any
+			// Only objectBoundingBox coordinates are mapped through the bounding rectangle here. Any
 			// other gradientUnits value leaves x1..y2 exactly as parsed.
-			if (units == "userSpaceOnUse")
+			if (units == "objectBoundingBox")
 			{
 				x1 = dataHeader.Left + dataHeader.Width * x1;
 				y1 = dataHeader.Top + dataHeader.Height * y1;
@@ -293,24 +293,25 @@ namespace GARSALIX.Components.PDF4NET.Win
 		}
 		private static PDFColor ViewSelection(XmlNode pathDisposed, PDFDisplayRectangle dataHeader)
 		{
-			double cx = ViewBookmark(pathDisposed, new XmlName("cx"), 0.0);
-			double cy = ViewBookmark(pathDisposed, new XmlName("cy"), 0.0);
+			double cx = ViewBookmark(pathDisposed, new XmlName("cx"), 0.5);
+			double cy = ViewBookmark(pathDisposed, new XmlName("cy"), 0.5);
 			double radius = ViewBookmark(pathDisposed, new XmlName("r"), 0.5);
-			double fx = ViewBookmark(pathDisposed, new XmlName("fx"), 1.0);
-			double fy = ViewBookmark(pathDisposed, new XmlName("fy"), 1.0);
+			double fx = ViewBookmark(pathDisposed, new XmlName("fx"), cx);
+			double fy = ViewBookmark(pathDisposed, new XmlName("fy"), cy);
 			string units = "userSpaceOnUse";
 			if (!pathDisposed.Attributes.TryGetValue(new XmlName("gradientUnits"), out units))
 			{
-				units = "userSpaceOnUse";
+				units = "objectBoundingBox";
 			}
-			// Coordinates are mapped into the rectangle as Left + Width·v and Top + Height·v when
-			// the units are userSpaceOnUse.
-			if (units == "userSpaceOnUse")
+			// Coordinates are mapped into the rectangle as Left + Width·v and Top + Height·v, and
+			// the radius as Width·v, when the units are objectBoundingBox.
+			if (units == "objectBoundingBox")
 			{
 				cx = dataHeader.Left + dataHeader.Width * cx;
 				cy = dataHeader.Top + dataHeader.Height * cy;
-				radius = dataHeader.Left + dataHeader.Width * radius;
-				fx = dataHeader.Top + dataHeader.Height * fx;
+				radius = dataHeader.Width * radius;
+				fx = dataHeader.Left + dataHeader.Width * fx;
+				fy = dataHeader.Top + dataHeader.Height * fy;
 			}
 			PDFFunction function = QuoteDirectory(pathDisposed);
 			return new PDFPatternColor(new PDFPatternColorSpace(new PDFShadingPattern(new PDFRadialShading()
@@ -449,9 +450,9 @@ namespace GARSALIX.Components.PDF4NET.Win
 		if (dashArrayText.Length > 0)
 		{
 			List<double> dashes = new List<double>(8);
-			// The dash array is split on commas only. A space-separated list fails to parse as a
-			// single number, so those entries are dropped.
-			string[] dashParts = dashArrayText.Split(new char[] { ',' });
+			// The dash array is split on commas and spaces. Entries that fail to parse are
+			// dropped.
+			string[] dashParts = dashArrayText.Split(new char[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
 			double dash = 0;
 			for (int partIndex = 0; partIndex < dashParts.Length; ++partIndex)
 			{
@@ -1318,10 +1319,27 @@ namespace GARSALIX.Components.PDF4NET.Win
 				else if (operation == "rotate")
 				{
 					double angle = 0;
-					// A rotate angle given with a centre point, as in "30 5 5", fails to parse as
-					// one number and falls back to 0.
-					double.TryParse(parts[index + 1].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out angle);
-					matrix.Rotate(angle);
+					// A rotate angle given with a centre point, as in "30 5 5", turns about that
+					// point.
+					string[] values = parts[index + 1].Trim().Split(new char[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
+					if (values.Length > 0)
+					{
+						double.TryParse(values[0], NumberStyles.Float, CultureInfo.InvariantCulture, out angle);
+					}
+					if (values.Length > 2)
+					{
+						double centerX = 0;
+						double.TryParse(values[1], NumberStyles.Float, CultureInfo.InvariantCulture, out centerX);
+						double centerY = 0;
+						double.TryParse(values[2], NumberStyles.Float, CultureInfo.InvariantCulture, out centerY);
+						matrix.Translate(centerX, centerY);
+						matrix.Rotate(angle);
+						matrix.Translate(-centerX, -centerY);
+					}
+					else
+					{
+						matrix.Rotate(angle);
+					}
 				}
 				else if (operation == "scale")
 				{
