@@ -669,7 +669,8 @@ namespace GARSALIX.Components.PDF4NET.Win
             List<PDFPathItem> pathItems = this.TransformPathItems(state);
             PDFPathVisualObject pathObj = new PDFPathVisualObject();
             pathObj.PathItems = new PDFPathItemCollection(pathItems);
-            pathObj.FillMode = (op == PDFContentStreamOperatorType.FillEvenOddStroke)
+            pathObj.FillMode = (op == PDFContentStreamOperatorType.FillEvenOddStroke ||
+                op == PDFContentStreamOperatorType.CloseFillEvenOddStroke)
                 ? PDFFillMode.FillOddEven : PDFFillMode.FillNonZero;
             this.ApplyPen(state, pathObj);
             if (state.FillColorSpace.Type == PDFColorSpaceType.Pattern)
