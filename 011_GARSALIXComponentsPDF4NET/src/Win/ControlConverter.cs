@@ -245,12 +245,12 @@ namespace GARSALIX.Components.PDF4NET.Win
 
                 if (string.CompareOrdinal(managerMap, startValue) < 0)
                 {
-                    (limitsArray[0] as PDFCosString).Value = managerMap;
+                    limitsArray[0] = new PDFCosString(managerMap);
                     limitsArray.EnableDockingPane = true;
                 }
                 if (string.CompareOrdinal(managerMap, endValue) > 0)
                 {
-                    (limitsArray[1] as PDFCosString).Value = managerMap;
+                    limitsArray[1] = new PDFCosString(managerMap);
                     limitsArray.EnableDockingPane = true;
                 }
             }
