@@ -382,6 +382,10 @@ namespace GARSALIX.Components.PDF4NET.Win {
 
             // A new instance is requested so the Differences below modify a private copy.
             HideAssistant(baseEncoding, true);
+            // An unrecognised BaseEncoding name also falls back to WinAnsiEncoding.
+            if (this.currentSession == null) {
+                HideAssistant(GARSALIX.Components.PDF4NET.Core.PDFNames.WinAnsiEncoding, true);
+            }
 
             // Applies the Differences array over the base encoding.
             var differences = currentSession[GARSALIX.Components.PDF4NET.Core.PDFNames.Differences] as PDFCosArray;
