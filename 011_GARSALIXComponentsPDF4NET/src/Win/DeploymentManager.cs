@@ -301,11 +301,11 @@ namespace GARSALIX.Components.PDF4NET.Win
 
                                 if (kids != null)
                                 {
-                                    dictionary = kids[0] as PDFCosDictionary;
+                                    PDFCosDictionary descendant = kids[0] as PDFCosDictionary;
 
-                                    if (dictionary != null)
+                                    if (descendant != null)
                                     {
-                                        desc = dictionary[PDFNames.FontDescriptor] as PDFCosDictionary;
+                                        desc = descendant[PDFNames.FontDescriptor] as PDFCosDictionary;
                                     }
                                 }
                             }
