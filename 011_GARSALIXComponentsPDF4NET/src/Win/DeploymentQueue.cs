@@ -48,7 +48,16 @@ namespace GARSALIX.Components.PDF4NET.Win
                     throw new InvalidDataException();
                 }
                 byte[] xData = new byte[xActualLength];
-                int xReadBytes = stream.Read(xData, 0, xData.Length);
+                int xReadBytes = 0;
+                while (xReadBytes < xData.Length)
+                {
+                    int xCount = stream.Read(xData, xReadBytes, xData.Length - xReadBytes);
+                    if (xCount <= 0)
+                    {
+                        throw new InvalidDataException();
+                    }
+                    xReadBytes += xCount;
+                }
                 blockStream.Write(xData, 0, xActualLength);
             }
 
