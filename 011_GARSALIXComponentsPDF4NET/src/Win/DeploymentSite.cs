@@ -69,6 +69,10 @@ namespace GARSALIX.Components.PDF4NET.Win
                     {
                         s.WriteByte(val);
                     }
+                    else
+                    {
+                        s.ReadByte();
+                    }
                 }
 
                 smask.InternalStream = Filter.ConnectForm(s);
@@ -193,7 +197,7 @@ namespace GARSALIX.Components.PDF4NET.Win
             image[PDFNames.Height] = new PDFCosNumber(height);
             image[PDFNames.BitsPerComponent] = new PDFCosNumber(8);
 
-            PDFCosArray decode = new PDFCosArray(new double[] { 0, 255 });
+            PDFCosArray decode = new PDFCosArray(new double[] { 0, 1 });
             image[PDFNames.Decode] = decode;
             image[PDFNames.Filter] = PDFNames.FlateDecode;
             image[PDFNames.Subtype] = PDFNames.Image;
