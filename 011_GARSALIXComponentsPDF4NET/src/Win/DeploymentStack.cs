@@ -131,8 +131,8 @@ namespace GARSALIX.Components.PDF4NET.Win
         }
 
         /// <summary>
-        /// Format 1 adds the delta to every glyph without consulting coverage; for example, glyph
-        /// 100 with delta -3 gives 97.
+        /// Format 1 adds the delta to each glyph found in the coverage table; for example, covered
+        /// glyph 100 with delta -3 gives 97.
         /// </summary>
         internal override int RebuildNetwork(int indexValue)
         {
@@ -140,7 +140,10 @@ namespace GARSALIX.Components.PDF4NET.Win
             switch (format)
             {
                 case 1:
-                    idResult = indexValue + deltaGlyphId;
+                    if (coverage != null && coverage.DetachCondition(indexValue) >= 0)
+                    {
+                        idResult = indexValue + deltaGlyphId;
+                    }
                     break;
 
                 case 2:
