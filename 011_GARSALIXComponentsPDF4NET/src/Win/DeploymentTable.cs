@@ -254,9 +254,9 @@ namespace GARSALIX.Components.PDF4NET.Win
 					Position = Position + offset;
                     break;
 				case SeekOrigin.End: 
-					// Moves back from the end by offset, so a positive offset means before the
+					// Moves relative to the end by offset, so a negative offset means before the
 					// end.
-					Position = baseStream.Length - offset;
+					Position = baseStream.Length + offset;
 					break;
 			}
 			return Position;
@@ -285,11 +285,10 @@ namespace GARSALIX.Components.PDF4NET.Win
 				if (current == (int) ('\r'))
 				{
 					current = Peek();
-					if (current == (int) ('\n'))
+					if (current == (int) ('\n') && count < line.Length)
 					{
 						current = ReadByte();
-						// Needs a free slot after the '\r'; if the '\r' lands in the last slot
-						// this writes past the end of line.
+						// Only taken when a free slot remains after the '\r'.
 						line[count] = (byte) current;
 						count++;
 					}
