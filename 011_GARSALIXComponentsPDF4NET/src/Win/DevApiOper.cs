@@ -307,7 +307,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 		/// <summary>
 		/// The ranges, as triples of first glyph, last glyph and start coverage index.
 		/// </summary>
-		private ushort[] lastColor;
+		private ushort[] lastColor = new ushort[0];
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="AspectSettings" /> class.
