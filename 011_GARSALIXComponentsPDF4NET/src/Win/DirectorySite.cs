@@ -80,9 +80,13 @@ namespace GARSALIX.Components.PDF4NET.Win
                             this.signatureValue = dsaCopy.SignHash(rgbHash, rgbOID);
                         }
                     }
+                    else if (dsaKey != null)
+                    {
+                        this.signatureValue = dsaKey.SignHash(rgbHash, rgbOID);
+                    }
                     else
                     {
-                        // This path handles keys that cannot be exported, such as hardware or
+                        // This path handles RSA keys that cannot be exported, such as hardware or
                         // protected keys, and any other key type. Signing goes through the key
                         // object itself, with PKCS#1 formatting.
                         RSAPKCS1SignatureFormatter formatter = new RSAPKCS1SignatureFormatter(privateKey);
