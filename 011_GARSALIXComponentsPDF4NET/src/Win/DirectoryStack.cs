@@ -9,6 +9,7 @@ namespace GARSALIX.Components.PDF4NET.Win
     internal class DirectoryStack
     {
         private List<GroupQueue> extractModel;
+        private long baseOffset;
 
         /// <summary>
         /// Create a new instance of DirectoryStack.
@@ -37,6 +38,7 @@ namespace GARSALIX.Components.PDF4NET.Win
         internal void BatchBuildPath(Stream userDataAvailable, long uriDisposed, bool currentNode, bool dataHandle)
         {
             AssistantQueue workStream = null;
+            this.baseOffset = uriDisposed;
             int byte1 = userDataAvailable.ReadByte();
             int byte2 = userDataAvailable.ReadByte();
             // The first two bytes set the byte order, and the reader built here is used for every
@@ -147,7 +149,7 @@ namespace GARSALIX.Components.PDF4NET.Win
             if (columnType == LineDesigner.dataHandle)
             {
                 long oldPosition = userDataAvailable.DisposeRegistry.Position;
-                long position = userDataAvailable.DisposeRegistry.Seek(offset, SeekOrigin.Begin);
+                long position = userDataAvailable.DisposeRegistry.Seek(this.baseOffset + offset, SeekOrigin.Begin);
                 uint num1 = userDataAvailable.SortWindow();
                 uint num2 = userDataAvailable.SortWindow();
                 userDataAvailable.DisposeRegistry.Position = oldPosition;
