@@ -254,7 +254,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 			{
 				nOut = nLastBreak + 1;
 			}
-			else if (nOldIndex == nIndex || nIndex == nLength)
+			else if ((nOldIndex == nIndex && nIndex > 0) || nIndex == nLength)
 			{
 				nOut = nIndex;
 			}
