@@ -65,6 +65,10 @@ namespace GARSALIX.Components.PDF4NET.Win
                     {
                         MaskData.WriteByte(minVal);
                     }
+                    else
+                    {
+                        MaskData.ReadByte();
+                    }
                 }
 
                 // The rewritten data is compressed again and Length is refreshed to match.
