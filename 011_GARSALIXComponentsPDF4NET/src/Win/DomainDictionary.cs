@@ -116,6 +116,8 @@ namespace GARSALIX.Components.PDF4NET.Win
                                 if (matched == manager.QuotePage.Length)
                                 {
                                     ushort[] records = manager.FindWindow;
+                                    ushort[] run = new ushort[manager.CloseCondition.Length + 1];
+                                    System.Array.Copy(lastTimer, i, run, 0, run.Length);
                                     // Records come in pairs of sequence index and lookup index. A
                                     // trailing odd entry is ignored.
                                     for (matched = 0; (matched + 1) < records.Length; matched += 2)
@@ -128,7 +130,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                                         {
                                             continue;
                                         }
-                                        ushort glyph = (sequenceIndex == 0) ? lastTimer[i] : manager.CloseCondition[sequenceIndex - 1];
+                                        ushort glyph = run[sequenceIndex];
                                         // A missing or out-of-range lookup leaves the glyph
                                         // unchanged but still emits it.
                                         DeviceList lookup = GetLookup(this.SearchFunction.EditCondition.RegisterBuilder, lookupIndex);
@@ -136,8 +138,9 @@ namespace GARSALIX.Components.PDF4NET.Win
                                         {
                                             glyph = (ushort) lookup.RebuildNetwork(glyph);
                                         }
-                                        list.Add(glyph);
+                                        run[sequenceIndex] = glyph;
                                     }
+                                    list.AddRange(run);
                                     substituted = true;
                                     // Moves past the consumed input. Together with the loop
                                     // increment, the next glyph examined follows the run.
