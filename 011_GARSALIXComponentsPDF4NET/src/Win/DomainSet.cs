@@ -63,9 +63,8 @@ namespace GARSALIX.Components.PDF4NET.Win
         internal DomainSet(PDFGraphicsState systemTypeName) : base(systemTypeName)
         {
             rootPath = new PDFBlockStream();
-            // rootVariable writes into rootPath, so replacing FindContext afterwards does not
-            // redirect the inline image dictionary or the operand objects, which still go to the
-            // original stream.
+            // rootVariable writes into rootPath; replacing FindContext rebuilds it, so the inline
+            // image dictionary and the operand objects follow the new stream.
             rootVariable = new NodeEditor(0, rootPath, new MenuItemContext(), false);
 
             variableLength = 0;
@@ -122,6 +121,7 @@ namespace GARSALIX.Components.PDF4NET.Win
             set
             {
                 rootPath = value;
+                rootVariable = new NodeEditor(0, rootPath, new MenuItemContext(), false);
             }
         }
 
@@ -194,9 +194,9 @@ namespace GARSALIX.Components.PDF4NET.Win
             {
                 lastGenerator = true;
 
-                // The text matrix restarts from the CTM here, so the Tm written out at scope start
-                // is already combined with the CTM.
-                currentGS.Tm = new PDFMatrix(currentGS.CTM);
+                // The text matrix restarts from identity here, so the Tm written out at scope start
+                // is relative to the CTM.
+                currentGS.Tm = new PDFMatrix();
             }
             else if (op == PDFContentStreamOperatorType.EndText)
             {
