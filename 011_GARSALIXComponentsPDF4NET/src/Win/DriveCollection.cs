@@ -119,9 +119,9 @@ namespace GARSALIX.Components.PDF4NET.Win
                         }
                         else
                         {
-                            // This path passes a DSA key to the PKCS#1 formatter, as the code
-                            // stands.
-                            System.Security.Cryptography.RSAPKCS1SignatureFormatter f = new System.Security.Cryptography.RSAPKCS1SignatureFormatter(this.certificate.PrivateKey);
+                            // A non-exportable DSA key is signed through the DSA formatter so the
+                            // key never has to leave its container.
+                            System.Security.Cryptography.DSASignatureFormatter f = new System.Security.Cryptography.DSASignatureFormatter(this.certificate.PrivateKey);
                             switch (digestAlgorithm)
                             {
                                 case PDFDigitalSignatureDigestAlgorithm.Sha1:
