@@ -96,6 +96,11 @@ namespace GARSALIX.Components.PDF4NET.Win
             // compression, image size, hres, vres
             // colors used, imp colors
             reader.ReadBytes(24);
+            // skip any extra header fields (version 4/5 headers)
+            if (headerSize > 40)
+            {
+                reader.ReadBytes(headerSize - 40);
+            }
             #endregion
                         
             if (this.bitDepth == 1 || this.bitDepth == 4 || this.bitDepth == 8)
