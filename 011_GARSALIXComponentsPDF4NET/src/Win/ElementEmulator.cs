@@ -193,7 +193,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                 if (sequenceIdx != -1 && sequenceIdx < categorySet.Length)
                 {
                     int seqIdx = categoryHeader.GenerateCommand(lastHandler[idx]);
-                    if (seqIdx != -1 && seqIdx < categorySet.Length)
+                    if (seqIdx != -1 && seqIdx < categorySet.Length && categorySet[seqIdx] != null)
                     {
                         foreach (SymbolStream item in categorySet[seqIdx])
                         {
@@ -222,7 +222,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                                         continue;
                                     }
 
-                                    ushort replaceGlyph = streamsGlyph == 0 ? lastHandler[idx] : item.ToggleDrive[streamsGlyph - 1];
+                                    ushort replaceGlyph = lastHandler[idx + streamsGlyph];
                                     AssistantScope symbolTable = FindVector;
                                     TextFileLayout lineMap = ((TextFileLayout)(symbolTable.RegisterNetwork).AllocateSolution[sessionsGlyph]);
                                     replaceGlyph = (ushort)lineMap.EnableClient(replaceGlyph);
