@@ -107,7 +107,7 @@ namespace GARSALIX.Components.PDF4NET.Win {
       set
       {
         string str = AssistantEditor.PrintPlugin(value);
-        _memoryStream[PDFNames.Subtype] = new PDFCosName(NetworkStream.PrintReference(177) + value);
+        _memoryStream[PDFNames.Subtype] = new PDFCosName(NetworkStream.PrintReference(177) + str);
       }
     }
     /// <summary>
