@@ -164,6 +164,14 @@ namespace GARSALIX.Components.PDF4NET.Win
             // The operator's byte length is read before base handling, because base.HandleOperator
             // may move the stream.
             long remaining = operatorEndIndex - operatorStartIndex;
+            if (operatorType == PDFContentStreamOperatorType.BeginImage)
+            {
+                // Inline image data is skipped up to EI; the operator then ends after EI, so the
+                // copy covers the data once and the next operator starts after it.
+                PublishCondition(operatorType, doubleOperands, objectOperands);
+                operatorEndIndex = optionsDisposed.FindConnection.Position;
+                remaining = operatorEndIndex - operatorStartIndex;
+            }
             if (operatorType == PDFContentStreamOperatorType.BeginMarkedContentPropertyList)
             {
                 // Inside an OCG block, every BDC adds one level, whether or not it is an OCG.
