@@ -243,7 +243,7 @@ namespace GARSALIX.Components.PDF4NET.Win {
             if (bitDepth == 16) {
               byte high = inRow[k * (channels + 1) * 16 / 8 + channels * 16 / 8];
               byte low = inRow[k * (channels + 1) * 16 / 8 + channels * 16 / 8 + 1];
-              alphaValue = (byte)((high + low) / 2);
+              alphaValue = high;
             }
             alpha.WriteByte(alphaValue);
             if (alphaValue != 255) {
