@@ -7,6 +7,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 	internal class FileOptions
 	{
 		private System.Collections.Generic.List<FormTree> directories;
+		private long currentStreamOffset;
 
 		internal FileOptions()
 		{
@@ -35,6 +36,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 		internal void FindProject(Stream stream, long streamOffset, bool decodeImages, bool releaseMemory)
 		{
 			DiskSerializer ps = null;
+			currentStreamOffset = streamOffset;
 			int tiffMagicNumberByte1 = stream.ReadByte();
 			int tiffMagicNumberByte2 = stream.ReadByte();
 
@@ -153,7 +155,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 			if (tagDataType == TreeNodeCollection.managerPosition)
 			{
 				long fp = reader.ReduceFunction.Position;
-				reader.ReduceFunction.Seek(tagDataValue, SeekOrigin.Begin);
+				reader.ReduceFunction.Seek(currentStreamOffset + tagDataValue, SeekOrigin.Begin);
 				uint numerator = reader.AddBuilder();
 				uint denominator = reader.AddBuilder();
 
