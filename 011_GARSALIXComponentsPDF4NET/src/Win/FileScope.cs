@@ -24,6 +24,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 		private byte[] userDataCount;
 		private uint[] previousQuery;
 		private uint[] namesInstance;
+		private bool alphaTransparent;
 		internal FileScope(WindowInvoker reasonLength, bool lineDisposed)
 		{
 			filterMap = reasonLength;
@@ -176,8 +177,8 @@ namespace GARSALIX.Components.PDF4NET.Win
 			{
 				if (namesAvailable.ContainsKey(PaneDictionary.urlMap))
 				{
-					XmlFileEditor fe = namesAvailable[PaneDictionary.lastGenerator];
-					XmlFileEditor fb = namesAvailable[PaneDictionary.firstWindow];
+					XmlFileEditor fe = namesAvailable[PaneDictionary.addressInitialized];
+					XmlFileEditor fb = namesAvailable[PaneDictionary.urlMap];
 					if (fe.SearchPage > filterMap.TestTreeNode.Length || fb.SearchPage > filterMap.TestTreeNode.Length)
 					{
 						return;
@@ -558,6 +559,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 			if (namesInstance != null)
 			{
 				alphaData = new PDFBlockStream();
+				alphaTransparent = false;
 			}
 
 			PDFBlockStream combinedData = new PDFBlockStream();
@@ -731,6 +733,11 @@ namespace GARSALIX.Components.PDF4NET.Win
 					break;
 			}
 
+			if (alphaData != null && !alphaTransparent)
+			{
+				alphaData.SetLength(0);
+			}
+
 			if (alphaData != null && alphaData.Length > 0 || (this.reasonLength && namesInstance != null))
 			{
 				PDFCosStream sMask = null;
@@ -770,10 +777,11 @@ namespace GARSALIX.Components.PDF4NET.Win
 			int rows = FreeTextFile;
 			bool dataChecked = false;
 
-			if (lineDisposed == BuilderSettings.variableDisposed)
+			if (lineDisposed == BuilderSettings.variableDisposed || lineDisposed == BuilderSettings.reasonLength ||
+				lineDisposed == BuilderSettings.lineDisposed)
 			{
 				minSize = previousQuery.Length*rows;
-				maxSize = 3*rows;
+				maxSize = (previousQuery.Length - 1)*rows;
 			}
 
 			byte[] unInterleavedBuf = new byte[minSize];
@@ -783,15 +791,15 @@ namespace GARSALIX.Components.PDF4NET.Win
 			{
 				for (int i = 0; i < rows; i++)
 				{
-					Array.Copy(unInterleavedBuf, i*previousQuery.Length, interleavedBuf, 3*i, 3);
+					Array.Copy(unInterleavedBuf, i*previousQuery.Length, interleavedBuf, (previousQuery.Length - 1)*i, previousQuery.Length - 1);
 				}
 
 				if (variableDisposed != null)
 				{
 					for (int i = 0; i < rows; i++)
 					{
-						variableDisposed.WriteByte(unInterleavedBuf[4*i + 3]);
-						if (unInterleavedBuf[4*i + 3] != 255)
+						variableDisposed.WriteByte(unInterleavedBuf[previousQuery.Length*i + previousQuery.Length - 1]);
+						if (unInterleavedBuf[previousQuery.Length*i + previousQuery.Length - 1] != 255)
 						{
 							dataChecked = true;
 						}
@@ -801,9 +809,9 @@ namespace GARSALIX.Components.PDF4NET.Win
 				combinedData.Write(interleavedBuf, 0, interleavedBuf.Length);
 			}
 
-			if (!dataChecked)
+			if (dataChecked)
 			{
-				variableDisposed.SetLength(0);
+				alphaTransparent = true;
 			}
 
 			return combinedData;
@@ -984,6 +992,10 @@ namespace GARSALIX.Components.PDF4NET.Win
 					int Colors = 0;
 					switch (this.variableDisposed)
 					{
+						case BuilderSettings.reasonLength:
+						case BuilderSettings.lineDisposed:
+							Colors = 1;
+							break;
 						case BuilderSettings.variableDisposed:
 							Colors = 3;
 							break;
