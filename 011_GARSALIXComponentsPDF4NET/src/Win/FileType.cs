@@ -22,7 +22,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 
 		internal override uint UncheckConfig(ushort lastHandler, ushort managerMap)
 		{
-			if (lastHandler-managerMap>=this.childSession.Length)
+			if (lastHandler < managerMap || lastHandler-managerMap>=this.childSession.Length)
 				return 0;
 			else
 				return childSession[lastHandler-managerMap];
