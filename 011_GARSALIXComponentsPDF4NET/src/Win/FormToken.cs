@@ -206,17 +206,21 @@ namespace GARSALIX.Components.PDF4NET.Win
             while (count < line.Length && current != -1)
             {
                 current = ReadByte();
-                // At end of stream -1 is stored as 255 and counted.
+                // At end of stream nothing is stored.
+                if (current == -1)
+                {
+                    break;
+                }
                 line[count] = (byte)current;
                 count++;
                 if (current == 13)
                 {
                     current = Peek();
-                    if (current == 10)
+                    if (current == 10 && count < line.Length)
                     {
                         current = ReadByte();
                         // A CRLF needs two free slots; if the CR filled the last slot of line,
-                        // this write runs past the array and throws.
+                        // the LF is left for the next read.
                         line[count] = (byte)current;
                         count++;
                     }
