@@ -173,7 +173,7 @@ using System.Collections.Generic;
             {
                 if (this.dict.ContainsKey(EmulatorContext.firstTimer))
                 {
-                    DatabaseInvoker byteCountsEntry = this.dict[EmulatorContext.managerHeader];
+                    DatabaseInvoker byteCountsEntry = this.dict[EmulatorContext.logSet];
                     if (byteCountsEntry.UncheckAspect > 1 && !this.IsWithinSource(byteCountsEntry.ReduceFunction, (long)byteCountsEntry.UncheckAspect * 2))
                     {
                         return;
@@ -200,7 +200,7 @@ using System.Collections.Generic;
                         }
                     }
 
-                    DatabaseInvoker offsetsEntry = this.dict[EmulatorContext.rootVersion];
+                    DatabaseInvoker offsetsEntry = this.dict[EmulatorContext.firstTimer];
                     if (offsetsEntry.UncheckAspect > 1 && !this.IsWithinSource(offsetsEntry.ReduceFunction, (long)offsetsEntry.UncheckAspect * 2))
                     {
                         return;
@@ -1269,7 +1269,7 @@ using System.Collections.Generic;
             byte[] buf = new byte[1024 * 1024];
             byte[] decodedBuf = new byte[1024 * 1024];
             int decLength = 0;
-            byte[] hd = new byte[90000];
+            byte[] hd = new byte[1024 * 1024 * 5];
             MemoryStream hdr = new MemoryStream(hd);
             NetworkType tiffNetworkType = new NetworkType(hdr, DiskSite.lastHandler, DockingPaneContext.variableID);
             int r = 0;
