@@ -161,7 +161,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                         {
                             image.Mask.DisplayWidth = image.DisplayWidth;
                             image.Mask.DisplayHeight = image.DisplayHeight;
-                            image.ImageCorners = imgCorners;
+                            image.Mask.ImageCorners = imgCorners;
 
                             if (image.Mask.DisplayWidth != 0)
                             {
