@@ -148,7 +148,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 
 				Rectangle rect = new Rectangle(0, 0, width, height);
 
-				BitmapData data = bm.LockBits(rect, ImageLockMode.ReadWrite, bm.PixelFormat);
+				BitmapData data = bm.LockBits(rect, ImageLockMode.ReadWrite, inComponentsCount == 3 ? System.Drawing.Imaging.PixelFormat.Format24bppRgb : bm.PixelFormat);
 				int stride = data.Stride;
 				// Holds one full locked row, stride bytes including padding, so each copy reads
 				// exactly one row.
