@@ -91,7 +91,9 @@ namespace GARSALIX.Components.PDF4NET.Win
                     else
                     {
                         // Use generic class for non-exportable RSA/DSA private key
-                        var provider = new RSAPKCS1SignatureFormatter(key);
+                        AsymmetricSignatureFormatter provider = key is DSA
+                            ? (AsymmetricSignatureFormatter)new DSASignatureFormatter(key)
+                            : new RSAPKCS1SignatureFormatter(key);
                         // The formatter needs its hash algorithm set to match messageInitialized,
                         // because it receives an already computed digest.
                         switch (messageInitialized)
