@@ -119,22 +119,24 @@ namespace GARSALIX.Components.PDF4NET.Win
                         if (rowIdx == timer.Length)
                         {
                             rowIdx = 0;
+                            ushort[] matched = lastHandler.Skip(idx).Take(userDataList.Length).ToArray();
                             for (; rowIdx < activeLock.Length; rowIdx += 2)
                             {
                                 ushort displayRows = activeLock[rowIdx];
                                 ushort displayCols = activeLock[rowIdx + 1];
 
-                                if (idx + displayRows >= lastHandler.Length)
+                                if (displayRows >= matched.Length)
                                 {
                                     continue;
                                 }
 
-                                ushort replaceGlyph = lastHandler[idx + displayRows];
+                                ushort replaceGlyph = matched[displayRows];
 
                                 replaceGlyph = (ushort)(FindVector.RegisterNetwork.AllocateSolution[displayCols] as TextFileLayout).EnableClient(replaceGlyph);
 
-                                result.Add(replaceGlyph);
+                                matched[displayRows] = replaceGlyph;
                             }
+                            result.AddRange(matched);
                             findIt = true;
                             idx = (idx + userDataList.Length) - 1;
                         }
