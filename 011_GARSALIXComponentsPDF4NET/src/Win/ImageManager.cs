@@ -331,10 +331,10 @@ namespace GARSALIX.Components.PDF4NET.Win
 								PDFCosArray descendantFontArr = aFontDict[PDFNames.DescendantFonts] as PDFCosArray;
 								if (descendantFontArr != null)
 								{
-									aFontDict = descendantFontArr[0] as PDFCosDictionary;
-									if (aFontDict != null)
+									PDFCosDictionary descendantFontDict = descendantFontArr[0] as PDFCosDictionary;
+									if (descendantFontDict != null)
 									{
-										fontDescDict = aFontDict[PDFNames.FontDescriptor] as PDFCosDictionary;
+										fontDescDict = descendantFontDict[PDFNames.FontDescriptor] as PDFCosDictionary;
 									}
 								}
 							}
