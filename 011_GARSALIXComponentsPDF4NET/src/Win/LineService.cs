@@ -113,9 +113,8 @@ namespace GARSALIX.Components.PDF4NET.Win
                                     if (newGlyphIndex <= sequence.QuoteView.Length && substIndex < IncreaseServer.ChangeVector.CloseProcess.Length)
                                     {
                                         // Sequence index 0 names the first glyph; index n uses the
-                                        // rule's n-th class value, not the input glyph at that
-                                        // position.
-                                        ushort glyph = newGlyphIndex == 0 ? activeKeywords[i] : sequence.QuoteView[newGlyphIndex - 1];
+                                        // input glyph at that position.
+                                        ushort glyph = newGlyphIndex == 0 ? activeKeywords[i] : activeKeywords[i + newGlyphIndex];
 
                                         glyph = (ushort)(IncreaseServer.ChangeVector.CloseProcess[substIndex] as ServerService).GenerateCondition(glyph);
                                         data.Add(glyph);
