@@ -240,7 +240,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 
             #region get strip offsets
 
-            var imageDescriptor = this.currentData[ToolbarEditor.handlerEnabled];
+            var imageDescriptor = this.currentData[ToolbarEditor.captionID];
             if (!this.FitsStream(imageDescriptor.ConnectForm)) return;
             var offsets = new uint[imageDescriptor.ConnectForm];
             if (offsets.Length == 1)
@@ -263,7 +263,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 
             #region get byte counts
 
-            var imageDescriptor2 = this.currentData[ToolbarEditor.line];
+            var imageDescriptor2 = this.currentData[ToolbarEditor.currentPropStore];
             if (!this.FitsStream(imageDescriptor2.ConnectForm)) return;
             var byteCounts = new uint[imageDescriptor2.ConnectForm];
             if (byteCounts.Length == 1)
@@ -795,10 +795,17 @@ namespace GARSALIX.Components.PDF4NET.Win
             var targetLength = 0;
             var batchBuildVector = this.BatchBuildVector;
             var hasAlpha = false;
+            var colors = 0;
             if (reasonCount == ControlAttribute.sessionList)
+                colors = 3;
+            else if (reasonCount == ControlAttribute.currentData)
+                colors = 4;
+            else if (reasonCount == ControlAttribute.lastTimer || reasonCount == ControlAttribute.reasonCount)
+                colors = 1;
+            if (colors > 0)
             {
-                sourceLength = 4 * batchBuildVector;
-                targetLength = 3 * batchBuildVector;
+                sourceLength = (colors + 1) * batchBuildVector;
+                targetLength = colors * batchBuildVector;
             }
 
             var sourceArray = new byte[sourceLength];
@@ -806,12 +813,12 @@ namespace GARSALIX.Components.PDF4NET.Win
             while (lastTimer.Read(sourceArray, 0, sourceArray.Length) > 0)
             {
                 for (var index = 0; index < batchBuildVector; ++index)
-                    Array.Copy(sourceArray, 4 * index, destinationArray, 3 * index, 3);
+                    Array.Copy(sourceArray, (colors + 1) * index, destinationArray, colors * index, colors);
                 if (sessionList != null)
                     for (var index = 0; index < batchBuildVector; ++index)
                     {
-                        sessionList.WriteByte(sourceArray[4 * index + 3]);
-                        if (sourceArray[4 * index + 3] != byte.MaxValue)
+                        sessionList.WriteByte(sourceArray[(colors + 1) * index + colors]);
+                        if (sourceArray[(colors + 1) * index + colors] != byte.MaxValue)
                             hasAlpha = true;
                     }
 
@@ -989,6 +996,11 @@ namespace GARSALIX.Components.PDF4NET.Win
                     var photometric = this.sessionList;
                     switch (photometric)
                     {
+                        case ControlAttribute.lastTimer:
+                        case ControlAttribute.reasonCount:
+                        case ControlAttribute.categoryList:
+                            samplesPerPixel = 1;
+                            break;
                         case ControlAttribute.sessionList:
                             samplesPerPixel = 3;
                             break;
