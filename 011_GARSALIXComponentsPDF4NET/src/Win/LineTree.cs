@@ -125,7 +125,8 @@ namespace GARSALIX.Components.PDF4NET.Win
 
 			if (fontDescriptor != null)
 			{
-				string fontName = MethodProvider.SortIcon(fontDescriptor.DetachIcon("FontName", "").Substring(1));
+				string fontName = fontDescriptor.DetachIcon("FontName", "");
+				fontName = MethodProvider.SortIcon(fontName.Length > 0 ? fontName.Substring(1) : fontName);
 
 				PDFCosArray FontBBox = fontDescriptor[PDFNames.FontBBox] as PDFCosArray;
 				if (FontBBox == null)
