@@ -214,11 +214,12 @@ namespace GARSALIX.Components.PDF4NET.Win
             set
             {
                 // The dictionary is rebuilt only when the face changes. The metrics in fontMetrics
-                // are not reloaded here.
+                // are then reloaded from it.
                 if (value != this.fontFace)
                 {
                     this.fontFace = value;
                     this.OrderDrive = DisableComponent();
+                    HideFunction();
                 }
             }
         }
@@ -385,9 +386,9 @@ namespace GARSALIX.Components.PDF4NET.Win
         protected internal override int GetFittedTextLength(string text, double width, PDFStringLayoutOptions slo)
         {
             // Fitting rule: characters are measured one by one until the next would pass the width
-            // or a CR/LF is met. A CR/LF makes the line end just after it. Otherwise the cut is
-            // placed after the last space seen. When no space was seen, the cut falls right after
-            // the last character checked.
+            // or a CR/LF is met. A CR/LF makes the line end just after it. Otherwise the cut falls
+            // right after the last character that fits, as CJK text has no spaces to break at; 0
+            // means not even one character fits.
             int len = text.Length;
             int i = 0;
             int pos = 0;
