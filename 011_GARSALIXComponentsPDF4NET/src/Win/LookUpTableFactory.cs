@@ -265,7 +265,9 @@ namespace GARSALIX.Components.PDF4NET.Win
                             return 0;
                         }
 
-                        break;
+                        // bytes after the end of the stream are skipped
+                        currentSession.nextNames = currentSession.wrapperLength;
+                        return 0;
                 }
             }
         }
