@@ -144,7 +144,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 		{
 			reasonInstance = ImageSite.ReplaceCondition(data, offset);
 			this.containerSet = ImageSite.ReplaceCondition(data, offset + 4);
-			messageToken = ImageSite.ReplaceCondition(data, offset + 4);
+			messageToken = ImageSite.ReplaceCondition(data, offset + 8);
 		}
 	}
 	internal class PathConverter : NetworkSettings
@@ -160,11 +160,11 @@ namespace GARSALIX.Components.PDF4NET.Win
 		{
 			reasonInstance = ImageSite.ReplaceCondition(data, offset);
 			this.containerSet = ImageSite.ReplaceCondition(data, offset + 4);
-			activeData = ImageSite.ReplaceCondition(data, offset + 4);
-			activeSyncObject = ImageSite.CloneOptions(data, offset + 4);
-			childData = ImageSite.ReplaceCondition(data, offset + 12);
-			pathList = ImageSite.ReplaceCondition(data, offset + 4);
-			address = ImageSite.ReplaceCondition(data, offset + 4);
+			activeData = ImageSite.ReplaceCondition(data, offset + 8);
+			activeSyncObject = ImageSite.CloneOptions(data, offset + 12);
+			childData = ImageSite.ReplaceCondition(data, offset + 24);
+			pathList = ImageSite.ReplaceCondition(data, offset + 28);
+			address = ImageSite.ReplaceCondition(data, offset + 32);
 		}
 	}
 	internal class MenuItemInvoker : NetworkSettings
@@ -176,7 +176,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 		{
 			reasonInstance = ImageSite.ReplaceCondition(data, offset);
 			this.containerSet = ImageSite.ReplaceCondition(data, offset + 4);
-			timerCache = ImageSite.ReplaceCondition(data, offset + 4);
+			timerCache = ImageSite.ReplaceCondition(data, offset + 8);
 		}
 	}
 	internal class ConfigTable : NetworkSettings
@@ -248,9 +248,9 @@ namespace GARSALIX.Components.PDF4NET.Win
 			byte[] firstBytes = ImageSite.BuildMenuItem(parentValues);
 			byte[] secondBytes = ImageSite.BuildMenuItem(namesLength);
 			byte[] thirdBytes = ImageSite.BuildMenuItem(timerMap);
-			stream.Write(firstBytes, 4, 0);
-			stream.Write(secondBytes, 4, 0);
-			stream.Write(thirdBytes, 4, 0);
+			stream.Write(firstBytes, 0, 4);
+			stream.Write(secondBytes, 0, 4);
+			stream.Write(thirdBytes, 0, 4);
 		}
 	}
 	internal abstract class TemplateScope
