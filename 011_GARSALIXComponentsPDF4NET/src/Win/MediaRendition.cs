@@ -86,9 +86,8 @@ namespace GARSALIX.Components.PDF4NET.Win
 					PDFCosDictionary bev = pdd[PDFNames.BE] as PDFCosDictionary;
 					if (bev != null)
 					{
-						// The getter reads PL while the setter writes C, so writing true does not
-						// change what this getter returns.
-						bPermission = bev.GetBoolean(PDFNames.PL, false);
+						// The getter reads C, the same key the setter writes.
+						bPermission = bev.GetBoolean(PDFNames.C, false);
 					}
 				}
 				return bPermission;
