@@ -262,10 +262,10 @@ namespace GARSALIX.Components.PDF4NET.Win
                             PDFCosArray item2 = pDFCosDictionaries1[PDFNames.DescendantFonts] as PDFCosArray;
                             if (item2 != null)
                             {
-                                pDFCosDictionaries1 = item2[0] as PDFCosDictionary;
-                                if (pDFCosDictionaries1 != null)
+                                PDFCosDictionary descendantFont = item2[0] as PDFCosDictionary;
+                                if (descendantFont != null)
                                 {
-                                    fontDescriptor = pDFCosDictionaries1[PDFNames.FontDescriptor] as PDFCosDictionary;
+                                    fontDescriptor = descendantFont[PDFNames.FontDescriptor] as PDFCosDictionary;
                                 }
                             }
                         }
