@@ -673,7 +673,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 
 			PDFPathVisualObject pathObject = new PDFPathVisualObject(mContentStream);
 			pathObject.PathItems = new PDFPathItemCollection(list);
-			pathObject.FillMode = (op == PDFContentStreamOperatorType.FillEvenOddStroke) ? PDFFillMode.FillOddEven : PDFFillMode.FillNonZero;
+			pathObject.FillMode = (op == PDFContentStreamOperatorType.FillEvenOddStroke || op == PDFContentStreamOperatorType.CloseFillEvenOddStroke) ? PDFFillMode.FillOddEven : PDFFillMode.FillNonZero;
 			SetPathPen(gs, pathObject);
 			if (gs.FillColorSpace.Type == PDFColorSpaceType.Pattern)
 				pathObject.Brush = new PDFPatternBrush(gs.FillColorSpace.NavigateLine(gs.FillColor) as PDFPatternColor);
