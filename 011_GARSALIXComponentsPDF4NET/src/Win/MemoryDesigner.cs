@@ -710,6 +710,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 			rc.IncreaseConnection.Position = 0;
 
 			formStream[PDFNames.Filter] = PDFNames.FlateDecode;
+			formStream[PDFNames.DecodeParms] = null;
 			formStream.InternalStream = Filter.UncheckAspect(rc.IncreaseConnection);
 		}
 	}
