@@ -296,8 +296,9 @@ namespace GARSALIX.Components.PDF4NET.Win
                         {
                             field[key] = parent[key].TestBookmark();
                         }
-                        else if (key == TreeNodeStack.SortEmulator(24203)
+                        else if ((key == TreeNodeStack.SortEmulator(24203)
                             || parent[PDFNames.AA] != null)
+                            && parent[PDFNames.AA] is PDFCosDictionary)
                         {
                             PDFCosDictionary aa = field[PDFNames.AA] as PDFCosDictionary;
                             if (aa == null)
@@ -823,7 +824,17 @@ namespace GARSALIX.Components.PDF4NET.Win
             // A zero-width or zero-height rectangle stamps nothing.
             if (form != null && w > 0 && h > 0)
             {				
+				// The page is taken from the widget's P entry, else from the annotation's page;
+				// without either nothing is drawn.
 				PDFCosDictionary page = managerMap[PDFNames.P] as PDFCosDictionary;
+				if ((page == null) && (lastHandler != null) && (lastHandler.Page != null))
+				{
+					page = lastHandler.Page.ContentStreamContainer;
+				}
+				if (page == null)
+				{
+					return;
+				}
 				PDFCosDictionary pageResources = page[PDFNames.Resources] as PDFCosDictionary;
                 // Page resources may be inherited from the page tree. The inherited dictionary is
                 // used in place, so the new XObject entry is visible to every page sharing it.
