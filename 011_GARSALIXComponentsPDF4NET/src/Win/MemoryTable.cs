@@ -257,10 +257,10 @@ namespace GARSALIX.Components.PDF4NET.Win
 				{
 					result = DateTime.ParseExact(text, TextFileType.RemoveWindow(407386), null);
 					
-					// The zone needs at least four digits after sign and separators are removed,
-					// or parsing throws and MinValue is returned.
+					// The zone holds two hour digits after sign and separators are removed,
+					// optionally followed by two minute digits.
 					int hours = sign * int.Parse(zone.Substring(0, 2));
-					int minutes = sign * int.Parse(zone.Substring(2, 2));
+					int minutes = zone.Length >= 4 ? sign * int.Parse(zone.Substring(2, 2)) : 0;
 					// Subtracting the signed offset turns the parsed local time into UTC before it
 					// is converted to local time.
 					result = result.AddHours(-hours);
