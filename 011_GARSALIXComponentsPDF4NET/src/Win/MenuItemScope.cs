@@ -170,7 +170,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                     res[PDFNames.Type] = PDFNames.Font;
                     res[PDFNames.Subtype] = PDFNames.Type1;
                     res[PDFNames.Encoding] = PDFNames.WinAnsiEncoding;
-                    res[PDFNames.BaseFont] = PDFNames.Courier;
+                    res[PDFNames.BaseFont] = PDFNames.ZapfDingbats;
                 }
             }
 
@@ -191,20 +191,20 @@ namespace GARSALIX.Components.PDF4NET.Win
 
             //Collect terminal field name
             string fldName = lastTimer.CheckDrive("T", "");
-            string fldUName = lastTimer.CheckDrive("TU", "");
+            string fldType = lastTimer.CheckDrive("FT", "");
             var crDic = lastTimer[PDFNames.Parent] as PDFCosDictionary;
             while (crDic != null)
             {
-                if (fldUName == "")
-                    fldUName = crDic.CheckDrive("TU", "");
+                if (fldType == "")
+                    fldType = crDic.CheckDrive("FT", "");
 
                 string fldParent = crDic.CheckDrive("T", "");
                 // A parent without T ends the walk, so names and entries above it are not merged.
                 if (fldParent == "")
                     break;//Node is broken
 
-                if (fldUName == "")
-                    fldUName = crDic.CheckDrive("TU", "");
+                if (fldType == "")
+                    fldType = crDic.CheckDrive("FT", "");
 
 
                 // Names are joined outermost first; e.g. parent "a" over child "b" gives "a.b".
@@ -242,9 +242,9 @@ namespace GARSALIX.Components.PDF4NET.Win
                 crDic = crDic[PDFNames.Parent] as PDFCosDictionary;//Next
             }
 
-            // The result is only returned when some TU was found on the field or an ancestor;
+            // The result is only returned when some FT was found on the field or an ancestor;
             // otherwise null is returned.
-            if (fldUName != "")
+            if (fldType != "")
             {
                 fieldDic[PDFNames.T] = new PDFCosString(fldName);
             }
@@ -802,6 +802,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                     xobject = "FRM" + seq.ToString();
                 }
                 BuilderType.DisablePackage(sessionList, xobject + " Do\n");
+                BuilderType.DisablePackage(sessionList, "Q\n");
                 xobjDic[xobject] = resApDic;
             }
         }
