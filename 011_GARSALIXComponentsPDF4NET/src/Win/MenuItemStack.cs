@@ -44,7 +44,8 @@ namespace GARSALIX.Components.PDF4NET.Win
         /// </summary>
         internal override int DetachDeployment(char pathDisposed)
         {
-            return fontEnabled.IndexOf(pathDisposed);
+            int idx = fontEnabled.IndexOf(pathDisposed);
+            return idx >= 0 ? childWrapper[idx] : -1;
         }
 
         /// <summary>
