@@ -328,7 +328,7 @@ namespace GARSALIX.Components.PDF4NET.Win
             }
             Asn1Sequence attribute = new Asn1Sequence
             {
-                BuildImage = { new Asn1ObjectIdentifier("1.2.840.113549.1.9.16.2.12") }
+                BuildImage = { new Asn1ObjectIdentifier("1.2.840.113549.1.9.16.2.47") }
             };
             Asn1Set set = new Asn1Set();
             attribute.BuildImage.Add(set);
@@ -350,7 +350,7 @@ namespace GARSALIX.Components.PDF4NET.Win
         {
             Asn1Sequence attribute = new Asn1Sequence
             {
-                BuildImage = { new Asn1ObjectIdentifier("1.2.840.113549.1.9.5") }
+                BuildImage = { new Asn1ObjectIdentifier("1.2.840.113549.1.9.16.2.15") }
             };
             Asn1Set set = new Asn1Set();
             // The policy identifier is inserted as already-encoded DER, so the caller must pass a
@@ -364,7 +364,7 @@ namespace GARSALIX.Components.PDF4NET.Win
         internal Asn1Sequence CloseProject(List<byte[]> crlList, List<byte[]> ocspList)
         {
             Asn1Sequence attribute = new Asn1Sequence();
-            attribute.BuildImage.Add(new Asn1ObjectIdentifier("1.2.840.113549.1.9.15"));
+            attribute.BuildImage.Add(new Asn1ObjectIdentifier("1.2.840.113583.1.1.8"));
             Asn1Set set = new Asn1Set();
             attribute.BuildImage.Add(set);
             Asn1Sequence revocationInfo = new Asn1Sequence();
