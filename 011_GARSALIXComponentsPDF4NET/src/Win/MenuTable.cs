@@ -51,12 +51,13 @@ namespace GARSALIX.Components.PDF4NET.Win
             }
             set
             {
-                // Rebuild only on a real change; the metrics loaded at construction are not
-                // reloaded here.
+                // Rebuild only on a real change; the metrics are then reloaded from the new
+                // dictionary.
                 if (value != this.baseFont)
                 {
                     this.baseFont = value;
                     this.RebuildDeployment = this.BuildFontDictionary();
+                    this.LoadFontMetrics();
                 }
             }
         }
@@ -281,7 +282,7 @@ namespace GARSALIX.Components.PDF4NET.Win
             {
                 result = ip + 1;
             }
-            else if ((lastInsertionPoint == charIndex) || (charIndex == numChars))//当前字符就超出了限制或是所有字符都没有超出
+            else if ((lastInsertionPoint == charIndex && charIndex > 0) || (charIndex == numChars))//当前字符就超出了限制或是所有字符都没有超出
             {
                 result = charIndex;//等于有效显示个数
             }
@@ -359,7 +360,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                 if (text[idx] == ' ')
                 {
                     // The Tw operator text is inserted in front of each space code.
-                    stringBuilder.Append(wText);
+                    stringBuilder.Append("> Tj ").Append(wText).Append("<");
                 }
                 int c = text[idx];
                 stringBuilder.AppendFormat(CultureInfo.InvariantCulture, "{0:X2}{1:X2}", new object[] { c >> 8 & 255, c & 255 });
