@@ -148,9 +148,9 @@ namespace GARSALIX.Components.PDF4NET.Win
 			else if (op == PDFContentStreamOperatorType.BeginText)
 			{
 				rootName = true;
-				// The text matrix restarts from the current CTM at each BT and is written back out
+				// The text matrix restarts from identity at each BT and is written back out
 				// if the layer opens inside this text object.
-				state.Tm = new PDFMatrix(state.CTM);
+				HandleSetTextMatrix(state, new double[] { 6, 1, 0, 0, 1, 0, 0 });
 			}
 			else if (op == PDFContentStreamOperatorType.EndText)
 			{
