@@ -472,6 +472,8 @@ namespace GARSALIX.Components.PDF4NET.Win
 								outputBuffer[j++] = inputBuffer[i];
 							}
 							EditPath(outputBuffer, j);
+							flagParse = 0;
+							j = 0;
 						}
 						continue;
 					case ProcessLoader.rootUserData:
@@ -809,7 +811,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 
 			for (int j = startCode[0]; j <= lastCode; j++)
 			{
-				char ch = (char)(unicodeIndex + j);
+				char ch = (char)(unicodeIndex + (j - startCode[0]));
 				string str = ch.ToString();
 
 				this.m_encoding.OrderNetwork(j, str);
