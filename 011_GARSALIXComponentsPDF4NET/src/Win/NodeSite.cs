@@ -248,9 +248,9 @@ namespace GARSALIX.Components.PDF4NET.Win
             {
                 Int32 tagValue = nodes[i].SortIcon;
                 Boolean constructed = (tagValue & 0x20) != 0;
-                // Only the low five bits are compared, so multibyte tags and the class bits do not
-                // select a case here.
-                Asn1Tag tag = (Asn1Tag)(tagValue & 0x1f);
+                // Only the constructed bit is cleared, so multibyte tags and non-universal classes
+                // fall to the default case here.
+                Asn1Tag tag = (Asn1Tag)(tagValue & ~0x20);
 
                 if (constructed)
                 {
