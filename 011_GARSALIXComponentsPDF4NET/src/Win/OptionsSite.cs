@@ -71,6 +71,11 @@ namespace GARSALIX.Components.PDF4NET.Win
                 }
                 if (n == mapElement.Length)
                 {
+                    int start = outputList.Count;
+                    for (int k = 0; k < mapElement.Length; k++)
+                    {
+                        outputList.Add(activeKeywords[i + k]);
+                    }
                     n = 0;
                     while (n + 1 < recentData.Length)
                     {
@@ -79,12 +84,12 @@ namespace GARSALIX.Components.PDF4NET.Win
 
                         // Records that point past the run or name a lookup that does not exist add
                         // nothing.
-                        if (i + target < activeKeywords.Length && newIndex < IncreaseServer.ChangeVector.CloseProcess.Length)
+                        if (target < mapElement.Length && newIndex < IncreaseServer.ChangeVector.CloseProcess.Length)
                         {
-                            target = activeKeywords[i + target];
+                            ushort glyph = outputList[start + target];
 
-                            target = (ushort)(IncreaseServer.ChangeVector.CloseProcess[newIndex] as ServerService).GenerateCondition(target);
-                            outputList.Add(target);
+                            glyph = (ushort)(IncreaseServer.ChangeVector.CloseProcess[newIndex] as ServerService).GenerateCondition(glyph);
+                            outputList[start + target] = glyph;
                         }
 
                         n += 2;
