@@ -252,13 +252,13 @@ namespace GARSALIX.Components.PDF4NET.Win
                 // changed array.
                 if (string.CompareOrdinal(title, min) < 0)
                 {
-                    (limits[0] as PDFCosString).Value = title;
+                    limits[0] = new PDFCosString(title);
                     limits.ForceUpgrade = true;
                 }
 
                 if (string.CompareOrdinal(title, max) > 0)
                 {
-                    (limits[1] as PDFCosString).Value = title;
+                    limits[1] = new PDFCosString(title);
                     limits.ForceUpgrade = true;
                 }
             }
@@ -460,7 +460,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                 
                 for (int i = 0; i < containerList.Count; i++)
                 {
-                    if (i != 0 && i % max == 0)
+                    if (i != 0 && i % Math.Max(max, 2) == 0)
                     {
                         // A parent's Limits span from its first kid's lower limit to its last
                         // kid's upper limit, which relies on the kids being in sorted order.
