@@ -76,7 +76,12 @@ namespace GARSALIX.Components.PDF4NET.Win
                         int palSize = (int)Math.Pow(2, _BitCount);
                         this._Palette = new byte[3 * palSize];
 
-                        for (int i = 0; i < palSize; i++)
+                        int clrUsed = BitConverter.ToInt32(bCall, 16);
+                        int palCount = (clrUsed > 0 && clrUsed < palSize) ? clrUsed : palSize;
+
+                        input.Seek(14L + biSize, SeekOrigin.Begin);
+
+                        for (int i = 0; i < palCount; i++)
                         {
                             _Palette[3 * i + 2] = (byte)reader.ReadByte();
                             _Palette[3 * i + 1] = (byte)reader.ReadByte();
