@@ -182,6 +182,14 @@ namespace GARSALIX.Components.PDF4NET.Win
                 {
                     nextTimer = new uint[(int)uriHeader.childWrapper];
                 }
+                else
+                {
+                    int codeCount = (int)(uriHeader.uriHeader + (long)(ulong)uriHeader.childWrapper);
+                    for (valueArray = 0;
+                        (1 << valueArray) < codeCount;
+                        valueArray++)
+                    { }
+                }
             }
             nameHeader = DetachIcon(pathDisposed, (int)uriHeader.childWrapper);
 
