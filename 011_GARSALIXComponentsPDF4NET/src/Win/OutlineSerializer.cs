@@ -145,25 +145,25 @@ namespace GARSALIX.Components.PDF4NET.Win
                         if (n == outlineListCount.Length)
                         {
                             n = 0;
+                            ushort[] window = new ushort[acroListCount.Length];
+                            Array.Copy(activeKeywords, k, window, 0, window.Length);
                             while (n + 1 < recentData.Length)
                             {
                                 ushort target = recentData[n];
                                 ushort newIndex = recentData[n + 1];
 
-                                // A record whose sequence index falls past the run, or whose
-                                // lookup index is out of range, is skipped and not emitted.
-                                if (k + target < activeKeywords.Length && newIndex < IncreaseServer.ChangeVector.CloseProcess.Length)
+                                // A record whose sequence index falls past the matched window, or
+                                // whose lookup index is out of range, is skipped.
+                                if (target < window.Length && newIndex < IncreaseServer.ChangeVector.CloseProcess.Length)
                                 {
-                                    target = activeKeywords[k + target];
                                     // The lookup is applied to one glyph through
-                                    // GenerateCondition, and every record adds one glyph to the
-                                    // output.
-                                    target = (ushort)(IncreaseServer.ChangeVector.CloseProcess[newIndex] as ServerService).GenerateCondition(target);
-                                    processData.Add(target);
+                                    // GenerateCondition, replacing that glyph in the window.
+                                    window[target] = (ushort)(IncreaseServer.ChangeVector.CloseProcess[newIndex] as ServerService).GenerateCondition(window[target]);
                                 }
 
                                 n += 2;
                             }
+                            processData.AddRange(window);
                             found = true;
                             // Skips the rest of the matched window; the loop's own k++ steps past
                             // the final glyph.
