@@ -22,6 +22,7 @@ namespace GARSALIX.Components.PDF4NET.Win {
         private List<PDFCosObject> currentVersion;
         private List<long> firstNode;
         private int wrapperSet;
+        private HashSet<long> readXrefOffsets = new HashSet<long>();
 
         internal OutlineToken(System.IO.Stream cancelToken) {
             this.cancelToken = new StreamHelper(cancelToken);
@@ -1000,7 +1001,7 @@ namespace GARSALIX.Components.PDF4NET.Win {
                                     break;
 
                                 if (parentMd.ReduceWindow == null)
-                                    parentMd.ReduceWindow = this.ChangeOptions(ref1, this.containerSet) as PDFCosArray;
+                                    parentMd.ReduceWindow = this.ChangeOptions(ref1, this.containerSet) as PDFCosNumber;
 
                                 rotateObj = parentMd.ReduceWindow as PDFCosNumber;
                             }
@@ -1052,8 +1053,10 @@ namespace GARSALIX.Components.PDF4NET.Win {
                             PDFCosIndirectReference ref1 = parent[PDFNames.Resources] as
                                 PDFCosIndirectReference;
 
-                            if (ref1 != null)
+                            if (ref1 != null) {
                                 cancelToken[PDFNames.Resources] = ref1;
+                                break;
+                            }
                         }
 
                         if (resources != null)
@@ -1253,6 +1256,8 @@ namespace GARSALIX.Components.PDF4NET.Win {
         }
 
         internal bool ChangeFile(byte[] cancelToken, long firstWrapper) {
+            if (!this.readXrefOffsets.Add(firstWrapper))
+                return true;
             if (this.BuildMenuItem(cancelToken, firstWrapper)) {
                 PDFCosStream trailer
                     = this.pathList[this.pathList.Count - 1];
