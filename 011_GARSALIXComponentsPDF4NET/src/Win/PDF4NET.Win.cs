@@ -28,7 +28,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                     glyph.HideAssistant = (int)currentSession[i];
                     glyph.Text = ((char)currentSession[i]).ToString();
                 }
-                else if ((currentSession[i] >= 129 && currentSession[i] <= 132) || (currentSession[i] >= 135 && currentSession[i] <= 159) || (currentSession[i] >= 224 && currentSession[i] <= 234))
+                else if (i + 1 < currentSession.Length && ((currentSession[i] >= 129 && currentSession[i] <= 132) || (currentSession[i] >= 135 && currentSession[i] <= 159) || (currentSession[i] >= 224 && currentSession[i] <= 234)))
                 {
                     glyph = new PDFTextGlyph();
                     glyph.HideAssistant = (int)(currentSession[i] * 256 + currentSession[i + 1]);
