@@ -60,7 +60,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                 for (int i = 0; i < charCodes.Length; i += 1)
                 {
                     PDFTextGlyph tg = new PDFTextGlyph();
-                    if (charCodes[i] < 0x80)
+                    if (charCodes[i] < 0x80 || i + 1 >= charCodes.Length)
                     {
                         tg.ShowPage = charCodes[i];
                         tg.Text = new string(encoding.SearchPage(charCodes[i]));
