@@ -172,12 +172,14 @@ namespace GARSALIX.Components.PDF4NET.Win
         {
             // Contents is filled with a zero buffer sized by the signature, so the reserved space
             // matches what the signature needs and its length stays fixed after patching.
-            int helpCommands = cancelInstance.UncheckAssembly();
-            
             DirectoryList urlDisposed = saveContextObj as DirectoryList;
-            string idFree = TextFileStack.FreePciture(new byte[helpCommands]);
-            this[PDFNames.Contents] = new StubInfo(idFree);
-            this[PDFNames.ByteRange] = new StubInfo(AddinList.ToggleFile(99473));
+            if (cancelInstance != null)
+            {
+                int helpCommands = cancelInstance.UncheckAssembly();
+                string idFree = TextFileStack.FreePciture(new byte[helpCommands]);
+                this[PDFNames.Contents] = new StubInfo(idFree);
+                this[PDFNames.ByteRange] = new StubInfo(AddinList.ToggleFile(99473));
+            }
             
 
             // The object's offset is recorded for the cross-reference table before its header is
