@@ -203,10 +203,10 @@ namespace GARSALIX.Components.PDF4NET.Win
                 {
                     boundingBox = new PDFCosArray(new double[4]);
                 }
-                double italicAngle = fontDescriptorDict.GetDouble("Ascender", 0);
+                double italicAngle = fontDescriptorDict.GetDouble("ItalicAngle", 0);
                 double isFixedPitch = fontDescriptorDict.GetDouble("IsFixedPitch", 0);
                 double fontWeight = fontDescriptorDict.GetDouble("FontWeight", 0);
-                double flags = fontDescriptorDict.GetDouble("Ascent", 0);
+                double flags = fontDescriptorDict.GetDouble("Flags", 0);
 
                 double fontBBoxLeft = fontDescriptorDict.GetDouble("FontBBoxLeft", 0);
                 double fontBBoxBottom = fontDescriptorDict.GetDouble("FontBBoxBottom", 0);
