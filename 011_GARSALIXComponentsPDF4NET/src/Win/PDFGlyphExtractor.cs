@@ -410,7 +410,7 @@ namespace GARSALIX.Components.PDF4NET.Win
             double wTlTranslation = 0.0;
             if (glyphs.Count > 0)
                 wTlTranslation = widths[widths.Length - 2] + widths[widths.Length - 1];
-            state.Tlm.Translate(wTlTranslation * scale, 0);
+            state.Tlm.Translate(wTlTranslation * scale * state.HorizontalScaling, 0);
 
             //update "widths": first element must be 0 and all others need subtract the first element
             if (options != null && options.RegisterPath != null)
