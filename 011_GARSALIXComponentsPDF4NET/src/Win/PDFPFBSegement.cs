@@ -89,7 +89,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 
             //Fill FontMetrics
             xFontMetrics.OpenPage = xFontName;
-            xFontMetrics.PrintContext = ((xHeader.containerLength & 1) == 1)
+            xFontMetrics.PrintContext = ((xHeader.containerLength & 1) == 0)
                 || xHeader.namesLength == xHeader.line;
             xFontMetrics.BatchBuildNode = xHeader.captionSet;
             xFontMetrics.DeleteBitmap = xFontMatrix.sessionList;
