@@ -21,7 +21,8 @@ namespace GARSALIX.Components.PDF4NET.Win
 		/// <summary>
 		/// Returns the widget annotation for a field. The field dictionary itself is returned only
 		/// when it has no Kids, its kind entry matches the expected value and it has no field type.
-		/// Otherwise a new widget is added under Kids and the listed entries are moved onto it.
+		/// A field that already has Kids gives null. Otherwise a new widget is put in a new Kids
+		/// array and the listed entries are moved onto it.
 		/// </summary>
 		internal static PDFCosDictionary EditActivator(PDFCosDictionary field)
 		{
@@ -37,8 +38,9 @@ namespace GARSALIX.Components.PDF4NET.Win
 					}
 				}
 			}
-			// Any existing Kids array is replaced here, not extended, so children already listed
-			// under the field are dropped from it.
+			// A field that already has Kids keeps them, and no widget is added under it.
+			if (kids != null)
+				return null;
 			kids = new PDFCosArray ();
 			field [PDFNames.Kids] = kids;
 			widget = new PDFCosDictionaryContainer ();
