@@ -76,7 +76,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 			tempPathItems = new List<PDFPathItem>();
 			formStack = new List<PDFCosStream>();
 			this.mcid = mcid;
-			ocgLayerFlag = 0;
+			ocgLayerFlag = (mcid != -1) ? 1 : 0;
 			this.pdfCs = pdfCs;
 			ocgGroups = new Stack<PDFOptionalContentGroup>();
 			// The base entry is the parent's optional content group, which may be null. At page
@@ -882,7 +882,8 @@ namespace GARSALIX.Components.PDF4NET.Win
 
 			PDFPathVisualObject pathObject = new PDFPathVisualObject(pdfCs);
 			pathObject.PathItems = new PDFPathItemCollection(points);
-			pathObject.FillMode = (op == PDFContentStreamOperatorType.FillEvenOddStroke) ?
+			pathObject.FillMode = (op == PDFContentStreamOperatorType.FillEvenOddStroke ||
+				op == PDFContentStreamOperatorType.CloseFillEvenOddStroke) ?
 				PDFFillMode.EvenOdd : PDFFillMode.NonZero;
 
 			GetPenFromGraphicsState(graphicsState, pathObject);
