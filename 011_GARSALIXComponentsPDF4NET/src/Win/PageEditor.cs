@@ -251,11 +251,10 @@ namespace GARSALIX.Components.PDF4NET.Win
                         {
                             if (this.ranges[j].ReduceFunction == ComponentInvoker.lastHandler)
                             {
-                                // The non-short-circuit | makes both TestPartition calls run, so
-                                // two values are appended; the result is negated before the
-                                // conversion.
-                                if (!(this.TestPartition(this.ranges[i].EditPath) |
-                                      this.TestPartition(this.ranges[j].EditPath)))
+                                // Both values must fit in glyphIndices before the two ranges are
+                                // converted into one table-backed range.
+                                if (this.glyphIndices.Count <= 0xFFFE && this.TestPartition(this.ranges[i].EditPath) &&
+                                      this.TestPartition(this.ranges[j].EditPath))
                                 {
                                     this.ranges[i].ReduceFunction = ComponentInvoker.messageCount;
                                     this.ranges[i].AddBuilder = (ushort)(this.ranges[j].CleanMemory - this.ranges[i].SaveConfig);
@@ -278,9 +277,9 @@ namespace GARSALIX.Components.PDF4NET.Win
                         {
                             if ((this.ranges[j].CleanMemory - this.ranges[i].SaveConfig) <= 0x3FFF)
                             {
-                                // The condition is negated compared with the matching branch
-                                // above, so here the span grows only when the append fails.
-                                if (!this.TestPartition(this.ranges[j].EditPath))
+                                // As in the matching branch above, the span grows only when the
+                                // value fits in glyphIndices.
+                                if (this.TestPartition(this.ranges[j].EditPath))
                                 {
                                     this.ranges[i].AddBuilder = (ushort)(this.ranges[j].CleanMemory - this.ranges[i].SaveConfig);
                                 }
@@ -308,6 +307,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                 }
 
             }
+            this.ranges.RemoveRange(i + 1, this.ranges.Count - i - 1);
         }
 
         /// <summary>
