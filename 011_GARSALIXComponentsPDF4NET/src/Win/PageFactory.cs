@@ -148,7 +148,7 @@ string, PDFCosStream> valuesDisposed)
             {
                 string iTempMask = currentSession.GetKeyValueAsString(PDFNames.ImageMask, AddinList.ToggleFile(14024));
                 string iPicMask = valuesDisposed.GetKeyValueAsString(PDFNames.ImageMask, AddinList.ToggleFile(14024));
-                if (iTempMask != iPicMask || (iTempMask == iPicMask && iTempSpace == AddinList.ToggleFile(14024)))
+                if (iTempMask != iPicMask || (iTempMask == iPicMask && iTempMask == AddinList.ToggleFile(14024)))
                 {
                     return false;
                 }
