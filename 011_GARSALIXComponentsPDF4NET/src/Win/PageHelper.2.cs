@@ -212,12 +212,11 @@ namespace GARSALIX.Components.PDF4NET.Win
                                     PDFCosArray pdfCosArray = pdfCosDictionaryFonts2[PDFNames.DescendantFonts] as PDFCosArray;
                                     if(pdfCosArray != null)
                                         {
-                                        // pdfCosDictionaryFonts2 may now refer to the descendant
-                                        // font, yet the marker below is cleared on whichever
-                                        // dictionary it refers to at that point.
-                                        pdfCosDictionaryFonts2 = pdfCosArray[0] as PDFCosDictionary;
-                                        if(pdfCosDictionaryFonts2 != null)
-                                            pdfCosDictionaryFD = pdfCosDictionaryFonts2[PDFNames.FontDescriptor] as PDFCosDictionary;
+                                        // The descendant font is held separately, so the marker
+                                        // below is cleared on the font that carries it.
+                                        PDFCosDictionary pdfCosDictionaryDescendant = pdfCosArray[0] as PDFCosDictionary;
+                                        if(pdfCosDictionaryDescendant != null)
+                                            pdfCosDictionaryFD = pdfCosDictionaryDescendant[PDFNames.FontDescriptor] as PDFCosDictionary;
                                         }
                                     }
                                 if(pdfCosDictionaryFD != null)
