@@ -53,9 +53,9 @@ namespace GARSALIX.Components.PDF4NET.Win
                 ClearMethod = name
             };
             PaneInvoker cdi = c;
-			// Flag bit 0 or equal values of the two header fields marks the font, and that also
+			// A clear flag bit 0 or equal values of the two header fields marks the font, and that also
 			// selects -20 or -100 for the left edge of the bounding box.
-			cdi.ChangeSolution = (t.containerEnabled & 0x01) == 0x01 || t.uriCache == t.nameCollection;
+			cdi.ChangeSolution = (t.containerEnabled & 0x01) == 0x00 || t.uriCache == t.nameCollection;
 			cdi.GenerateView = t.categoryHandle;
 			
 			cdi.SelectPciture = p.versionEnabled;
