@@ -28,6 +28,7 @@ namespace GARSALIX.Components.PDF4NET.Win
         PDFXrefEntry[] m_xrefEntries;
         List<PDFCosObject> m_pages;
         List<long> m_origPages;
+        HashSet<long> m_visitedXrefOffsets = new HashSet<long>();
         int m_pagesCount = 0;
         byte[] m_buffer = new byte[1048576];
         internal PaneScope(System.IO.Stream stream)
@@ -1453,11 +1454,12 @@ namespace GARSALIX.Components.PDF4NET.Win
         /// </summary>
         internal bool ListWindow(byte[] BUFFER, long offset, int extraOffset)
         {
+            m_visitedXrefOffsets.Add(offset);
             if (DeleteQueue(BUFFER, offset, extraOffset))
             {
                 PDFCosStream trailer = m_trailers[m_trailers.Count - 1];
                 long prevPosition = (long)trailer.EnableIcon("Prev", -1.0);
-                if (prevPosition > 0)
+                if (prevPosition > 0 && !m_visitedXrefOffsets.Contains(prevPosition))
                 {
                     if (!ListWindow(BUFFER, prevPosition, extraOffset))
                         return false;
