@@ -157,7 +157,9 @@ namespace GARSALIX.Components.PDF4NET.Win
 
         internal PDFCosDictionary ParseDictionary(byte[] buffer, long pObjNum, int pGenNum)
         {
-            PDFCosDictionary dict = new PDFCosDictionary(ParseDictionaryObject(buffer, pObjNum, pGenNum));
+            Dictionary<PDFCosName, PDFCosObject> map = ParseDictionaryObject(buffer, pObjNum, pGenNum);
+            if (map == null) return null;
+            PDFCosDictionary dict = new PDFCosDictionary(map);
             return dict;
         }
 
@@ -468,6 +470,7 @@ namespace GARSALIX.Components.PDF4NET.Win
             }
             if (type == ProcessLoader.currentManager)
             {
+                if (obj.Type != PDFCosObjectType.Dictionary) return null;
                 // Spaces, then one CR or CRLF after the stream keyword are skipped, so the
                 // recorded offset points at the first data byte.
                 int iCh = _pdfStream.ReadByte();
