@@ -716,7 +716,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 						break;
 					default:
 						flag = false;
-						break;
+						continue;
 				}
 				optionsHeader.Write(numArray2, 0, messageLength);
 				if (num2 < messageLength) flag = false;
@@ -729,18 +729,18 @@ namespace GARSALIX.Components.PDF4NET.Win
 			int[] numArray2 = new int[7];
 			numArray1[0] = (messageLength - 1) / 8 + 1;
 			numArray2[0] = (versionEnabled - 1) / 8 + 1;
-			numArray1[1] = (messageLength - 5) / 8 + 1;
+			numArray1[1] = (messageLength + 3) / 8;
 			numArray2[1] = (versionEnabled - 1) / 8 + 1;
 			numArray1[2] = (messageLength - 1) / 4 + 1;
-			numArray2[2] = (versionEnabled - 5) / 8 + 1;
-			numArray1[3] = (messageLength - 3) / 4 + 1;
+			numArray2[2] = (versionEnabled + 3) / 8;
+			numArray1[3] = (messageLength + 1) / 4;
 			numArray2[3] = (versionEnabled - 1) / 4 + 1;
 			numArray1[4] = (messageLength - 1) / 2 + 1;
-			numArray2[4] = (versionEnabled - 3) / 4 + 1;
-			numArray1[5] = (messageLength - 2) / 2 + 1;
+			numArray2[4] = (versionEnabled + 1) / 4;
+			numArray1[5] = messageLength / 2;
 			numArray2[5] = (versionEnabled - 1) / 2 + 1;
 			numArray1[6] = messageLength;
-			numArray2[6] = (versionEnabled - 2) / 2 + 1;
+			numArray2[6] = versionEnabled / 2;
 			PDFBlockStream pdfBlockStream = new PDFBlockStream();
 			for (int index1 = 0; index1 < 7; ++index1)
 			{
@@ -750,7 +750,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 				byte[] numArray5 = new byte[num1];
 				int index2 = 0;
 				int num2 = 0;
-				while (index2 < numArray2[index1])
+				while (num1 > 0 && index2 < numArray2[index1])
 				{
 					num2 = cancelCache.ReadByte();
 					int num3 = cancelCache.Read(numArray3, 0, num1);
