@@ -41,7 +41,16 @@ namespace GARSALIX.Components.PDF4NET.Win
             byte[] image = new byte[input.Length];
             // The whole input is read into an array sized from input.Length, so input must report
             // its Length.
-            int read = input.Read(image, 0, image.Length);
+            int read = 0;
+            while (read < image.Length)
+            {
+                int count = input.Read(image, read, image.Length - read);
+                if (count <= 0)
+                {
+                    break;
+                }
+                read += count;
+            }
 
             // build image
             BitmapSettings refinment = ActivityTable.ExitWindow(ToolbarResolver.pathDisposed, this.globals);
