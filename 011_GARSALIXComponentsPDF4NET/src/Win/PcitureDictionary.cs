@@ -50,7 +50,16 @@ namespace GARSALIX.Components.PDF4NET.Win
 					throw new EndOfStreamException();
 				}
 				byte[] buffer = new byte[bytesToRead];
-				strm.Read(buffer, 0, buffer.Length);
+				int totalRead = 0;
+				while (totalRead < buffer.Length)
+				{
+					int count = strm.Read(buffer, totalRead, buffer.Length - totalRead);
+					if (count <= 0)
+					{
+						throw new EndOfStreamException();
+					}
+					totalRead += count;
+				}
 				pDFBlockStream.Write(buffer, 0, bytesToRead);
 			}
 			return pDFBlockStream;
