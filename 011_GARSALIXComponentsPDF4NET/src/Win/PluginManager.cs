@@ -98,9 +98,9 @@ namespace GARSALIX.Components.PDF4NET.Win
 
             Type1FontMetrics info = new Type1FontMetrics();
             info.FontName = name;
-            // The font counts as fixed pitch if the low pitch bit is set or if its average width
+            // The font counts as fixed pitch if the low pitch bit is clear or if its average width
             // equals its maximum width.
-            info.IsFixedPitch = ((header.bPitchAndFamily & 1) == 1) || (header.wAvgWidth == header.wMaxWidth);
+            info.IsFixedPitch = ((header.bPitchAndFamily & 1) == 0) || (header.wAvgWidth == header.wMaxWidth);
             info.Ascender = header.wAscent;
             info.CapHeight = metrics.wCapHeight;
             info.Descender = metrics.wLowerCaseDescent;
