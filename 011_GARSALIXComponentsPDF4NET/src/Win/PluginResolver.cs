@@ -340,7 +340,10 @@ namespace GARSALIX.Components.PDF4NET.Win
 
 						SaveComponent(image, 0);
 
-						argb[k] = (- 16777216 + (image[0]<<16) + (image[1]<<8) + image[2]);
+						if (numberOfComponents == 1)
+							argb[k] = (- 16777216 + (image[0]<<16) + (image[0]<<8) + image[0]);
+						else
+							argb[k] = (- 16777216 + (image[0]<<16) + (image[1]<<8) + image[2]);
 						k++;
 					}
 				}
