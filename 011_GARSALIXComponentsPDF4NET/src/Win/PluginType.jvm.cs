@@ -401,7 +401,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 		{
 			// The opening '(' was already read by the caller, so the nesting level starts at 1.
 			int	count = 0; 
-			int n = 0;
+			int n = buffer.Length;
 			int parenLevel = 1;
 			int obj = 0;
 			while (count < buffer.Length)
@@ -542,6 +542,28 @@ namespace GARSALIX.Components.PDF4NET.Win
 						break;
 				}
 			}
+			// A body longer than the buffer is cut at the buffer's end; the rest, up to the ')'
+			// that closes it, is skipped so that it is not read as tokens.
+			while (n == buffer.Length && parenLevel > 0)
+			{
+				obj = stream.ReadByte();
+				if (obj == -1)
+				{
+					break;
+				}
+				if (obj == '\\')
+				{
+					stream.ReadByte();
+				}
+				else if (obj == '(')
+				{
+					parenLevel++;
+				}
+				else if (obj == ')')
+				{
+					parenLevel--;
+				}
+			}
 			return n;
 		}
 		/// <summary>
@@ -556,7 +578,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 			// The caller has already read the '<'. Example: "<4 1>" gives the byte 0x41. Other
 			// bytes are ignored.
 			int count = 0;
-			int n = 0;
+			int n = buffer.Length;
 			bool isFirst = false;
 			int first = 0;
 
@@ -630,6 +652,16 @@ namespace GARSALIX.Components.PDF4NET.Win
 
 					default:
 						break;
+				}
+			}
+			// A body longer than the buffer is cut at the buffer's end; the rest, up to the '>',
+			// is skipped so that it is not read as tokens.
+			while (n == buffer.Length)
+			{
+				int obj = stream.ReadByte();
+				if (obj == -1 || obj == '>')
+				{
+					break;
 				}
 			}
 			return n;
