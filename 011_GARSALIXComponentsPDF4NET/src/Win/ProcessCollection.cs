@@ -34,17 +34,20 @@ namespace GARSALIX.Components.PDF4NET.Win
 
             Setup();
 
-            PDFCosArray contents = context.ContentStreamContainer[PDFNames.Contents] as PDFCosArray;
-            if (contents != null)
+            object contentsObject = context.ContentStreamContainer[PDFNames.Contents];
+            PDFCosArray contents = contentsObject as PDFCosArray;
+            PDFCosStream singleStream = contentsObject as PDFCosStream;
+            if (contents != null || singleStream != null)
             {
                 // A single parser is shared by all content streams, so state such as the current
                 // font carries across stream boundaries, as the page is one continuous stream.
                 VectorSite currentSite = new VectorSite(this);
                 currentSite.Context = context;
 
-                for (int i = 0; i < contents.Length; i++)
+                int count = contents != null ? contents.Length : 1;
+                for (int i = 0; i < count; i++)
                 {
-                    PDFCosStream contentsStream = contents[i] as PDFCosStream;
+                    PDFCosStream contentsStream = contents != null ? contents[i] as PDFCosStream : singleStream;
 
                     // Array entries that are not streams are skipped.
                     if (contentsStream != null)
