@@ -206,7 +206,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 					int position = buffer.Length;
 					while (value != 0)
 					{
-						byte digit = (byte) (value % 10);
+						byte digit = (byte) Math.Abs(value % 10);
 						value /= 10;
 						--position;
 						buffer[position] = (byte) (digit + '\x30');
