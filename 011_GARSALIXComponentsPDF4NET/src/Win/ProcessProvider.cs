@@ -216,7 +216,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                 if (nextChar == 13)
                 {
                     nextChar = Peek();
-                    if (nextChar == 10)
+                    if (nextChar == 10 && lineIndex < lineBuffer.Length)
                     {
                         nextChar = ReadByte();
 
