@@ -19,8 +19,9 @@ internal class ProjectScope
     }
         /// <summary>
         /// Returns the widget for a field. A field that has no kids and is itself a widget with no
-        /// field type is returned as is. Otherwise a new widget is added as the only kid, and the
-        /// listed keys are moved from the field onto it.
+        /// field type is returned as is. A field that already has kids keeps them, and null is
+        /// returned. Otherwise a new widget is added as the only kid, and the listed keys are
+        /// moved from the field onto it.
         /// </summary>
         internal static PDFCosDictionary SaveBookmark(PDFCosDictionary field)
         {
@@ -39,7 +40,11 @@ internal class ProjectScope
                     }
                 }
             }
-            // Any existing kids array is replaced here, so prior kids are dropped from the field.
+            // Any existing kids array is kept, so prior kids stay on the field.
+            if ((kids != null))
+            {
+                return null;
+            }
             kids = new PDFCosArray();
             field[PDFNames.Kids] = kids;
             widget = new PDFCosDictionaryContainer();
@@ -598,9 +603,15 @@ internal class ProjectScope
             double width = Math.Abs(x2 - x1);
             double height = Math.Abs(y2 - y1);
             PDFCosStream appearanceStream = ChangeEmulator(annotation, dict);
-            // A zero-area rectangle or a missing appearance stream draws nothing; the content is
-            // left untouched.
-            if ((appearanceStream != null) && (width > 0 && height > 0))
+            // The page is taken from the widget's page reference, else from the annotation's page.
+            PDFCosDictionary page = (dict[PDFNames.P] as PDFCosDictionary);
+            if ((page == null) && (annotation != null) && (annotation.Page != null))
+            {
+                page = annotation.Page.ContentStreamContainer;
+            }
+            // A zero-area rectangle, a missing appearance stream or no page draws nothing; the
+            // content is left untouched.
+            if ((appearanceStream != null) && (width > 0 && height > 0) && (page != null))
             {
                 double[] matrixValues = null;
                 PDFMatrix matrix = new PDFMatrix();
@@ -654,9 +665,6 @@ internal class ProjectScope
                 string xobjectName = namePrefix + guid.ToString().ToUpper();
                 StreamSet.UnregisterPartition(content, xobjectName + BookmarkSet.UnregisterPartition(22710));
                 StreamSet.UnregisterPartition(content, BookmarkSet.UnregisterPartition(12706));
-                // The widget must carry a page reference; if it has none, the dereference below
-                // throws.
-                PDFCosDictionary page = (dict[PDFNames.P] as PDFCosDictionary);
                 PDFCosDictionary resources = (page[PDFNames.Resources] as PDFCosDictionary);
                 if ((resources == null))
                 {
