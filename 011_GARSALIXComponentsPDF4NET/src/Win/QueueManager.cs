@@ -81,7 +81,7 @@ namespace GARSALIX.Components.PDF4NET.Win
             textParser = new BuilderEventArgs(initialState);
             pathItems = new List<PDFPathItem>();
             markedContentId = mcid;
-            markedContentDepth = 0;
+            markedContentDepth = (mcid != -1 ? 1 : 0);
             contentContainer = container;
             optionalContentGroups = new Stack<PDFOptionalContentGroup>();
             optionalContentGroups.Push(optionalContentGroup);
@@ -187,7 +187,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                     markedContentDepth--;
                 }
                 // When depth reaches zero the id is dropped. An id passed to the constructor
-                // starts at depth zero, so the first EMC seen at that depth also clears it.
+                // starts at depth one, so balanced sequences inside the content keep it.
                 if (markedContentDepth == 0)
                 {
                     markedContentId = -1;
@@ -924,9 +924,9 @@ namespace GARSALIX.Components.PDF4NET.Win
             List<PDFPathItem> items = TransformPathItems(state);
             PDFPathVisualObject path = new PDFPathVisualObject(contentContainer);
             path.PathItems = new PDFPathItemCollection(items);
-            // Only FillEvenOddStroke is checked, so CloseFillEvenOddStroke, which is also routed
-            // here, is given non-zero.
-            path.FillMode = (op == PDFContentStreamOperatorType.FillEvenOddStroke ? PDFFillMode.EvenOdd : PDFFillMode.NonZero);
+            // FillEvenOddStroke and CloseFillEvenOddStroke select the even-odd rule, the others
+            // use non-zero.
+            path.FillMode = (op == PDFContentStreamOperatorType.FillEvenOddStroke || op == PDFContentStreamOperatorType.CloseFillEvenOddStroke ? PDFFillMode.EvenOdd : PDFFillMode.NonZero);
             ApplyPen(state, path);
             if (state.FillColorSpace.Type == PDFColorSpaceType.Pattern) {
                 path.Brush = new PDFPatternBrush(state.FillColorSpace.ClearTreeNode(state.FillColor) as PDFPatternColor);
