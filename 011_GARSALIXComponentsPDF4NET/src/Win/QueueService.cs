@@ -67,6 +67,10 @@ namespace GARSALIX.Components.PDF4NET.Win
                     {
                         bufSmask.WriteByte(nValue);
                     }
+                    else
+                    {
+                        bufSmask.ReadByte();
+                    }
                 }
 
                 aSmask.InternalStream = Filter.UncheckAspect(bufSmask);
@@ -212,9 +216,9 @@ namespace GARSALIX.Components.PDF4NET.Win
             image[PDFNames.Width] = new PDFCosNumber(width);
             image[PDFNames.Height] = new PDFCosNumber(height);
             image[PDFNames.BitsPerComponent] = new PDFCosNumber(8);
-            // A [0 256] decode range maps each 8-bit sample v to 256*v/255, so a gray of 255 comes
-            // out slightly above 1.
-            image[PDFNames.Decode] = new ViewStream("[0 256]");
+            // A [0 1] decode range maps each 8-bit sample v to v/255, so a gray of 255 comes
+            // out as 1.
+            image[PDFNames.Decode] = new ViewStream("[0 1]");
             image[PDFNames.Filter] = PDFNames.FlateDecode;
             image[PDFNames.Subtype] = PDFNames.Image;
             image[PDFNames.ColorSpace] = PDFNames.DeviceGray;
