@@ -87,6 +87,7 @@ namespace GARSALIX.Components.PDF4NET.Win {
 			// TJ number.
 			PDFCosArray text = RedactString(gs, context, virtualArray, 0);
 			if (text != null) {
+				ProcessList.RemoveWindow(this.outputStream, "[");
 				PaneInfo files = new PaneInfo(0, this.outputStream, new DirectoryTable(), false);
 				text.JoinAspect(files, 0);
 				// A changed string is written as a TJ array, because removed glyphs become
@@ -543,6 +544,7 @@ namespace GARSALIX.Components.PDF4NET.Win {
 			// The rewritten content is always stored with Flate compression, replacing any
 			// previous filter.
 			stream[PDFNames.Filter] = PDFNames.FlateDecode;
+			stream[PDFNames.DecodeParms] = null;
 			stream.InternalStream = PathStream.TestIcon(trim.OutputStream);
 		}
 	}
