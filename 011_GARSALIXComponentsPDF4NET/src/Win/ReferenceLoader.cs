@@ -532,13 +532,13 @@ namespace GARSALIX.Components.PDF4NET.Win
             // decoded length. depth counts unescaped parentheses, so the string ends only at the
             // ')' that brings it back to zero. For example, "a(b)c)" gives the 5 bytes "a(b)c".
             int lineQueue = 0;
-            int resultLength = 0;
+            int resultLength = -1;
             int depth = 1;
             int octalValue = 0;
             int nextByte = 0;
             // On every exit, lineQueue is set to the buffer length to stop the loop, and
             // resultLength keeps the real length. If the buffer fills before the string closes,
-            // the loop ends with resultLength still 0.
+            // the loop ends with resultLength still -1, and the rest of the string is skipped.
             while(lineQueue < currentSession.Length){
                 nextByte = this.currentSession.ReadByte();
                 switch(nextByte)
@@ -650,6 +650,21 @@ namespace GARSALIX.Components.PDF4NET.Win
                   default:
                     currentSession[lineQueue++] = (Byte)nextByte;
                     break;
+                }
+            }
+
+            if(resultLength == -1)
+            {
+                resultLength = lineQueue;
+                while(depth > 0 && nextByte != -1)
+                {
+                    nextByte = this.currentSession.ReadByte();
+                    if(nextByte == 0x5C)
+                        nextByte = this.currentSession.ReadByte();
+                    else if(nextByte == 0x28)
+                        depth++;
+                    else if(nextByte == 0x29)
+                        depth--;
                 }
             }
 
