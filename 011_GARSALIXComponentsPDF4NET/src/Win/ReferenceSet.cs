@@ -80,7 +80,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                 int index = this.containerHandle.DetachCondition(lastTimer[i]);
                 // Coverage decides only whether the glyph takes part. The rule set comes from its
                 // input class, which is bounds-checked separately.
-                if ((index != -1) && (index < this.childPath.Length))
+                if (index != -1)
                 {
                     // childManager, log and nameSet are used without null checks. This relies on
                     // all three class tables being present when parsing.
@@ -147,8 +147,8 @@ namespace GARSALIX.Components.PDF4NET.Win
                                                 continue;
                                             }
                                             // Glyphs emitted for indexes above 0 are taken from
-                                            // the rule's class values, not from the text.
-                                            ushort glyph = (sequenceIndex == 0) ? lastTimer[i] : serializer.CloseCondition[sequenceIndex - 1];
+                                            // the matched input glyphs in the text.
+                                            ushort glyph = (sequenceIndex == 0) ? lastTimer[i] : lastTimer[i + sequenceIndex];
                                             DeviceList lookup = GetLookup(this.SearchFunction.EditCondition.RegisterBuilder, lookupIndex);
                                             if (lookup != null)
                                             {
