@@ -22,6 +22,7 @@ namespace GARSALIX.Components.PDF4NET.Win
         private List<PDFVisualObject> pathAvailable;
         private int @lock;
         private int urlMap;
+        private int inheritedLock; //marked-content id inherited from the caller
         private List<PDFCosStream> activeForms; //forms being parsed
 
         #endregion
@@ -41,6 +42,7 @@ namespace GARSALIX.Components.PDF4NET.Win
             outputList = new RegistryDictionary(managerMap, lastHandler, messageCount, activeWindow);
             addressInstance = new List<PDFPathItem>();
             @lock = messageCount;
+            inheritedLock = messageCount;
             urlMap = 0;
             activeForms = new List<PDFCosStream>();
 
@@ -152,7 +154,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 
                 if (urlMap == 0)
                 {
-                    @lock = -1;
+                    @lock = inheritedLock;
                 }
 
                 if (namesInstance.Count > 0)
