@@ -169,7 +169,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                 {
                     PDFCosDictionary propertyListDictionary = objectOperands[1] as PDFCosDictionary;
 
-                    if (propertyListDictionary.UpdateServer(PDFNames.Type,"") == PDFNames.ArtifactText)
+                    if (propertyListDictionary != null && propertyListDictionary.UpdateServer(PDFNames.Type,"") == PDFNames.ArtifactText)
                     {
                         string contents = propertyListDictionary.UpdateServer(PDFNames.Contents,"");
                         // Empty or missing Contents are skipped, so the list never holds empty
