@@ -11,8 +11,8 @@ namespace GARSALIX.Components.PDF4NET.Win
         }
 
         /// <summary>
-        /// The header and the value records are read in one sequential pass. Only after that does
-        /// it seek to the coverage.
+        /// The header and the set offsets are read first. It then seeks to each set and, after
+        /// that, to the coverage.
         /// </summary>
         internal static ResourceEventArgs ClearQueue(System.IO.Stream lastTimer)
         {
@@ -22,12 +22,18 @@ namespace GARSALIX.Components.PDF4NET.Win
             ushort coverageOffset = OtfTable.ExtractView(lastTimer, ref args.isValid);
             args.rootOutput = OtfTable.ExtractView(lastTimer, ref args.isValid);
             args.addressInitialized = OtfTable.ExtractView(lastTimer, ref args.isValid);
-            // Each set is read inline and starts with its own count. An empty set gives a
+            // Each set is read at its offset and starts with its own count. An empty set gives a
             // zero-length array, not null.
             ushort setCount = OtfTable.ExtractView(lastTimer, ref args.isValid);
+            ushort[] setOffsets = new ushort[setCount];
+            for (int i = 0; i < setCount; i++)
+            {
+                setOffsets[i] = OtfTable.ExtractView(lastTimer, ref args.isValid);
+            }
             args.variableSet = new StoreStream[setCount][];
             for (int i = 0; i < setCount; i++)
             {
+                lastTimer.Seek(position + setOffsets[i], System.IO.SeekOrigin.Begin);
                 ushort valueCount = OtfTable.ExtractView(lastTimer, ref args.isValid);
                 args.variableSet[i] = new StoreStream[valueCount];
                 for (int j = 0; j < valueCount; j++)
@@ -37,8 +43,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                     args.variableSet[i][j] = StoreStream.ExtractToolbox(lastTimer, true, args.rootOutput, args.addressInitialized);
                 }
             }
-            // The coverage is read last because seeking away would break the sequential reading of
-            // the inline records above.
+            // The coverage is read last, after the sets above.
             if (coverageOffset > 0)
             {
                 lastTimer.Seek(position + coverageOffset, System.IO.SeekOrigin.Begin);
