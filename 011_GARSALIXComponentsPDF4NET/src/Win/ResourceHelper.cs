@@ -72,6 +72,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                     stringLayoutOptions.X = x;
                     break;
             }
+            stringLayoutOptions.Y = y + rowHeight / 2;
             if (verticalAlign == PDFStringVerticalAlign.Top)
             {
                 // The background box is always centred on the cell, textHeight wide and one font
@@ -87,7 +88,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                 // placed at y + 19.
                 stringLayoutOptions.Y = y + rowHeight - textSize * 0.1;
             }
-            // Other vertical alignments draw no background and leave Y at its default.
+            // Other vertical alignments draw no background and keep Y at the middle of the row.
             mCanvas.DrawString(s, stringAppearanceOptions, stringLayoutOptions);
         }
     }
