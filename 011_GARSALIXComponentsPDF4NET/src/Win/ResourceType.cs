@@ -120,7 +120,7 @@ namespace GARSALIX.Components.PDF4NET.Win
             // entry points at this object's start.
             cosWriter.DisposeMemory[NavigatePath] = cosWriter.TestIcon.Position;
             ProcessList.FindMenu(cosWriter.TestIcon, new long[] { NavigatePath });
-            ProcessList.RemoveWindow(cosWriter.TestIcon, " 0 R");
+            ProcessList.RemoveWindow(cosWriter.TestIcon, " 0 obj");
             ProcessList.RemoveWindow(cosWriter.TestIcon, "<<");
             foreach (KeyValuePair<PDFCosName, PDFCosObject> pair in ExitDirectory)
             {
