@@ -20,6 +20,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 		private List<PDFVisualObject> visualObjects;
 		private int markedContentId;
 		private int markedContentDepth;
+		private int inheritedMarkedContentId;
 		private Selection parentSelection;
 		private PDFCosStream formStream;
 
@@ -32,6 +33,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 			textParser = new ActivatorQueue(state);
 			currentPath = new List<PDFPathItem>();
 			markedContentId = mcid;
+			inheritedMarkedContentId = mcid;
 			markedContentDepth = 0;
 			contentContainer = container;
 			optionalContentGroups = new System.Collections.Generic.Stack<PDFOptionalContentGroup>();
@@ -128,11 +130,11 @@ namespace GARSALIX.Components.PDF4NET.Win
 				{
 					markedContentDepth--;
 				}
-				// Leaving the outermost id-carrying sequence clears the id, and later objects get
-				// -1.
+				// Leaving the outermost id-carrying sequence restores the id this parser started
+				// with, so later objects get the inherited id, or -1 when there is none.
 				if (markedContentDepth == 0)
 				{
-					markedContentId = -1;
+					markedContentId = inheritedMarkedContentId;
 				}
 				// The pop is guarded so an unmatched EMC does not throw. When the stack is empty,
 				// ShowDomain returns null.
