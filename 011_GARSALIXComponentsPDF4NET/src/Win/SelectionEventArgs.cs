@@ -1356,12 +1356,12 @@ namespace GARSALIX.Components.PDF4NET.Win
                                                 // ushort units, segCount+1 is removed (the remaining
                                                 // idRangeOffset entries plus the reserved pad word),
                                                 // and the code's distance from startCode is added.
-                                                // idDelta is folded in here, before the lookup;
+                                                // idDelta is added to the looked-up glyph id;
                                                 // slots outside the array leave glyph 0.
-                                                int glyphIndex = ((idRangeOffsets[s] + (s + 1) * 2) / 2 - ((int)segCount + 1) + (code - (int)startCodes[s]) + idDeltas[s]) % 65536;
-                                                if (glyphIndex >= 0 && glyphIndex < glyphIds.Length)
+                                                int glyphIndex = ((idRangeOffsets[s] + (s + 1) * 2) / 2 - ((int)segCount + 1) + (code - (int)startCodes[s])) % 65536;
+                                                if (glyphIndex >= 0 && glyphIndex < glyphIds.Length && glyphIds[glyphIndex] != 0)
                                                 {
-                                                    glyph = glyphIds[glyphIndex];
+                                                    glyph = (ushort)((glyphIds[glyphIndex] + idDeltas[s]) % 65536);
                                                 }
                                             }
                                             else
@@ -1715,7 +1715,7 @@ namespace GARSALIX.Components.PDF4NET.Win
         /// </summary>
         protected double ViewPage(BinaryReader reader)
         {
-            uint value = HideAction(reader);
+            int value = (int)HideAction(reader);
             return (float)value / 65536f;
         }
 
