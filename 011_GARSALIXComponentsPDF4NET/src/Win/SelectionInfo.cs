@@ -21,8 +21,8 @@ namespace GARSALIX.Components.PDF4NET.Win
 		/// </summary>
 		private int[] sessionList;
 		/// <summary>
-		/// Double-byte codes, stored as lead * 0x100 + trail, map to a character here, and a code
-		/// with no entry makes the indexer throw.
+		/// Double-byte codes, stored as lead * 0x100 + trail, map to a character here; a code
+		/// with no entry gets empty text.
 		/// </summary>
 		private static Dictionary<int, int> categoryList;
 		#endregion
@@ -53,16 +53,17 @@ namespace GARSALIX.Components.PDF4NET.Win
 					textGlyph.ListBuilder = codes[i];
 					textGlyph.Text = ((char)codes[i]).ToString();
 				}
-				else if ((codes[i] >= 0x81 && codes[i] <= 0x84)
+				else if (i + 1 < codes.Length && ((codes[i] >= 0x81 && codes[i] <= 0x84)
 					|| (codes[i] >= 0x87 && codes[i] <= 0x9F)
-					|| (codes[i] >= 0xE0 && codes[i] <= 0xEA)) // double byte character
+					|| (codes[i] >= 0xE0 && codes[i] <= 0xEA))) // double byte character
 				{
 					textGlyph = new PDFTextGlyph();
-					// The trail byte is read without a bounds check, so a lead byte at the end of
-					// the array throws. For example, 0x82 followed by 0xA0 gives the key 0x82A0.
+					// The trail byte is read only when present, so a lead byte at the end of
+					// the array is dropped. For example, 0x82 followed by 0xA0 gives the key 0x82A0.
 					textGlyph.ListBuilder = codes[i] * 0x100 + codes[i + 1];
 					textGlyph.QuoteAssistant = 2;
-					textGlyph.Text = ((char)categoryList[textGlyph.ListBuilder]).ToString();
+					int unicode;
+					textGlyph.Text = categoryList.TryGetValue(textGlyph.ListBuilder, out unicode) ? ((char)unicode).ToString() : string.Empty;
 					// This skips the trail byte so it is not decoded as a code of its own.
 					++i;
 				}
