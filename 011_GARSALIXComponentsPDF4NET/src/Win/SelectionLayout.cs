@@ -288,8 +288,8 @@ namespace GARSALIX.Components.PDF4NET.Win
                 string l = (limits[0] as PDFCosString).Value;
                 string m = (limits[1] as PDFCosString).Value;
                 // UpdateIcon is set only when a limit actually changes.
-                if (string.CompareOrdinal(s, l) < 0) { (limits[0] as PDFCosString).Value = s; limits.UpdateIcon = true; }
-                if (string.CompareOrdinal(s, m) > 0) { (limits[1] as PDFCosString).Value = s; limits.UpdateIcon = true; }
+                if (string.CompareOrdinal(s, l) < 0) { limits[0] = new PDFCosString(s); limits.UpdateIcon = true; }
+                if (string.CompareOrdinal(s, m) > 0) { limits[1] = new PDFCosString(s); limits.UpdateIcon = true; }
             }
         }
 
