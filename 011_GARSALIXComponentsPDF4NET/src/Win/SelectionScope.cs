@@ -32,7 +32,7 @@ namespace GARSALIX.Components.PDF4NET.Win
             transformedStreams.Push(new PDFBlockStream());
             outputOperators = new List<PDFContentStreamOperator>();
             Setup();
-            // Only a Contents array is parsed; a container with a single stream or no Contents
+            // A Contents array or a single Contents stream is parsed; a container with no Contents
             // adds nothing to the collection.
             PDFCosArray cosArray = (base.Context.ContentStreamContainer[PDFNames.Contents] as PDFCosArray);
             if (cosArray != null)
@@ -52,6 +52,19 @@ namespace GARSALIX.Components.PDF4NET.Win
                     }
                 }
                 parser.HandleEndParsing();
+            }
+            else
+            {
+                PDFCosStream singleStream = (base.Context.ContentStreamContainer[PDFNames.Contents] as PDFCosStream);
+                if (singleStream != null)
+                {
+                    StoreFactory parser = new StoreFactory(null, this, workBuffer)
+                    {
+                        Context = context
+                    };
+                    parser.ParseContent(singleStream.DecodedStream, false, false);
+                    parser.HandleEndParsing();
+                }
             }
             CleanUp();
         }
