@@ -161,7 +161,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 				{
                     ConnectionQueue.EnableReference(oCompositeStream.HideMenu, oEntry.Key.Value + " ");
 					ConnectionQueue.SortIcon(oCompositeStream.HideMenu, new long[] { oEntryContainer.LoadLine });
-					ConnectionQueue.EnableReference(oCompositeStream.HideMenu, "/Original <<");
+					ConnectionQueue.EnableReference(oCompositeStream.HideMenu, " 0 R ");
 				}
 				else
 				{
