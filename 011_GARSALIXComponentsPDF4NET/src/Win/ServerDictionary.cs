@@ -44,6 +44,9 @@ namespace GARSALIX.Components.PDF4NET.Win {
                     if (data.Peek() != 0) {
                         data.WriteByte(value);
                     }
+                    else {
+                        data.Position++;
+                    }
                 }
                 smask.InternalStream = ProjectSerializer.QuoteDirectory(data);
                 smask[PDFNames.Length] = new PDFCosNumber(smask.Stream.Length);
