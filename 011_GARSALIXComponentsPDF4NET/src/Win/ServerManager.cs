@@ -48,8 +48,9 @@ namespace GARSALIX.Components.PDF4NET.Win
                 {
                     cancelCache = value;
                     // The font dictionary is rebuilt only when the face actually changes. Font
-                    // metrics are not recomputed here.
+                    // metrics are recomputed from the new dictionary.
                     SelectPciture = AllocateSymbol();
+                    IncreaseXmlFile();
                 }
             }
         }
