@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.IO;
+using System.Globalization;
 
 namespace GARSALIX.Components.PDF4NET.Win
 {
@@ -69,7 +70,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 							continue;
 						case 3358974499u:
 							// A bounding box needs four numbers after the key, or indexing throws.
-							if (ag == TextFileType.RemoveWindow(75566)) { info.ReplaceActivator = new Double[] { Double.Parse(arr[1]), Double.Parse(arr[2]), Double.Parse(arr[3]), Double.Parse(arr[4]) }; break; }
+							if (ag == TextFileType.RemoveWindow(75566)) { info.ReplaceActivator = new Double[] { Double.Parse(arr[1], CultureInfo.InvariantCulture), Double.Parse(arr[2], CultureInfo.InvariantCulture), Double.Parse(arr[3], CultureInfo.InvariantCulture), Double.Parse(arr[4], CultureInfo.InvariantCulture) }; break; }
 							continue;
 						case 897139351u:
 							if (ag == TextFileType.RemoveWindow(77824)) { info.ReduceToolbar = arr[1]; break; }
@@ -78,31 +79,31 @@ namespace GARSALIX.Components.PDF4NET.Win
 							if (ag == TextFileType.RemoveWindow(77853)) { info.JoinControl = arr[1]; break; }
 							continue;
 						case 3385073588u:
-							if (ag == TextFileType.RemoveWindow(77878)) { info.SelectPciture = Double.Parse(arr[1]); break; }
+							if (ag == TextFileType.RemoveWindow(77878)) { info.SelectPciture = Double.Parse(arr[1], CultureInfo.InvariantCulture); break; }
 							continue;
 						case 469818072u:
-							if (ag == TextFileType.RemoveWindow(77897)) { info.DisposeBitmap = Double.Parse(arr[1]); break; }
+							if (ag == TextFileType.RemoveWindow(77897)) { info.DisposeBitmap = Double.Parse(arr[1], CultureInfo.InvariantCulture); break; }
 							continue;
 						case 1393414316u:
-							if (ag == TextFileType.RemoveWindow(77912)) { info.GenerateView = Double.Parse(arr[1]); break; }
+							if (ag == TextFileType.RemoveWindow(77912)) { info.GenerateView = Double.Parse(arr[1], CultureInfo.InvariantCulture); break; }
 							continue;
 						case 3760500662u:
-							if (ag == TextFileType.RemoveWindow(77929)) { info.GenerateServer = Double.Parse(arr[1]); break; }
+							if (ag == TextFileType.RemoveWindow(77929)) { info.GenerateServer = Double.Parse(arr[1], CultureInfo.InvariantCulture); break; }
 							continue;
 						case 1105455451u:
-							if (ag == TextFileType.RemoveWindow(77948)) { info.ExtractMenuItem = Double.Parse(arr[1]); break; }
+							if (ag == TextFileType.RemoveWindow(77948)) { info.ExtractMenuItem = Double.Parse(arr[1], CultureInfo.InvariantCulture); break; }
 							continue;
 						case 2175677473u:
-							if (ag == TextFileType.RemoveWindow(77959)) { info.UnregisterXmlFile = Double.Parse(arr[1]); break; }
+							if (ag == TextFileType.RemoveWindow(77959)) { info.UnregisterXmlFile = Double.Parse(arr[1], CultureInfo.InvariantCulture); break; }
 							continue;
 						case 1272698556u:
-							if (ag == TextFileType.RemoveWindow(77970)) { info.AllocateSymbol = Double.Parse(arr[1]); break; }
+							if (ag == TextFileType.RemoveWindow(77970)) { info.AllocateSymbol = Double.Parse(arr[1], CultureInfo.InvariantCulture); break; }
 							continue;
 						case 3858027415u:
-							if (ag == TextFileType.RemoveWindow(78005)) { info.IncreaseXmlFile = Double.Parse(arr[1]); break; }
+							if (ag == TextFileType.RemoveWindow(78005)) { info.IncreaseXmlFile = Double.Parse(arr[1], CultureInfo.InvariantCulture); break; }
 							continue;
 						case 2556651472u:
-							if (ag == TextFileType.RemoveWindow(78042)) { info.CloseBitmap = Double.Parse(arr[1]); break; }
+							if (ag == TextFileType.RemoveWindow(78042)) { info.CloseBitmap = Double.Parse(arr[1], CultureInfo.InvariantCulture); break; }
 							continue;
 						case 2890663381u:
 							if (ag == TextFileType.RemoveWindow(78065)) { info.ChangeSolution = arr[1] == TextFileType.RemoveWindow(78123); break; }
@@ -155,7 +156,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 					}
 					else if (h == TextFileType.RemoveWindow(78270))
 					{
-						info.ChangeDevice[curEnc] = Double.Parse(arr2[ii + 1]);
+						info.ChangeDevice[curEnc] = Double.Parse(arr2[ii + 1], CultureInfo.InvariantCulture);
 						exitFor = true;
 					}
 					if (exitFor) break;
