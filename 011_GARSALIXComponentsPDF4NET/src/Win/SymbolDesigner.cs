@@ -35,7 +35,7 @@ namespace GARSALIX.Components.PDF4NET.Win
         internal override uint EnableCondition(ushort lastTimer, ushort reasonCount)
         {
             // The index is the first argument minus the second. Anything past the array returns 0.
-            if ((lastTimer - reasonCount) >= fontCache.Length)
+            if (lastTimer < reasonCount || (lastTimer - reasonCount) >= fontCache.Length)
                 return 0;
 
             return fontCache[lastTimer - reasonCount];
