@@ -473,7 +473,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                 int index = this.sessionSet.EditLine(lastHandler[i]);
                 if (index != -1)
                 {
-                    if (index < this.keywordsLength.Length)
+                    if (index >= 0)
                     {
                         // The rule set is chosen by the input class of the current glyph, not by
                         // its coverage index. Coverage only decides whether the glyph is looked
@@ -540,7 +540,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                                                     }
 
                                                     // replace the glyph id with subsitution
-                                                    ushort gid_new = subInfoIndex == 0 ? lastHandler[i] : info.ToggleDrive[subInfoIndex - 1];
+                                                    ushort gid_new = lastHandler[i + subInfoIndex];
                                                     TextFileLayout lookup = null;
                                                     if (IsLookupIndex(this.FindVector.RegisterNetwork.AllocateSolution, replaceLanguageId))
                                                     {
