@@ -59,8 +59,8 @@ namespace GARSALIX.Components.PDF4NET.Win
     }
 
     /// <summary>
-    /// Format 1 of the pair adjustment: for each first glyph, a list of pair records read in
-    /// sequence right after the header.
+    /// Format 1 of the pair adjustment: for each first glyph, a list of pair records reached
+    /// through the array of per-set offsets that follows the header.
     /// </summary>
     internal class AssistantTable : MenuItemConverter
     {
@@ -81,13 +81,19 @@ namespace GARSALIX.Components.PDF4NET.Win
             ushort coverageOffset = OtfTable.LoadResource(lastHandler, ref tsqlObject1.isValid);
             tsqlObject1.rootOutput = OtfTable.LoadResource(lastHandler, ref tsqlObject1.isValid);
             tsqlObject1.timerHandle = OtfTable.LoadResource(lastHandler, ref tsqlObject1.isValid);
-            // The sets are read in line straight after the header. The code never follows per-set
-            // offsets, so this layout relies on the records sitting back to back.
+            // The header is followed by one offset per set, each relative to the start of this
+            // subtable.
             ushort setCount = OtfTable.LoadResource(lastHandler, ref tsqlObject1.isValid);
+            ushort[] setOffsets = new ushort[setCount];
+            for (int i = 0; i < setCount; i++)
+            {
+                setOffsets[i] = OtfTable.LoadResource(lastHandler, ref tsqlObject1.isValid);
+            }
 
             tsqlObject1.syncObjectCache = new SelectionQueue[setCount][];
             for (int i = 0; i < setCount; i++)
             {
+                lastHandler.Seek(startPosition + setOffsets[i], IO.SeekOrigin.Begin);
                 ushort recordCount = OtfTable.LoadResource(lastHandler, ref tsqlObject1.isValid);
                 tsqlObject1.syncObjectCache[i] = new SelectionQueue[recordCount];
                 for (int j = 0; j < recordCount; j++)
@@ -99,8 +105,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                 }
             }
 
-            // The coverage table is read last, because its seek moves the stream away from the
-            // in-line records.
+            // The coverage table is read last, after the pair sets.
             if (coverageOffset > 0)
             {
                 lastHandler.Seek(startPosition + coverageOffset, IO.SeekOrigin.Begin);
