@@ -130,7 +130,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 				} 
 				if (ret != ResultOk && ret != ResultStreamEnd) 
 				{
-					return 0;
+					throw new IOException("Codec error: " + ret);
 				}
 				if ((this.inputExhausted || ret == ResultStreamEnd) && this.codec.syncObjectDisposed == count)
 				{	
@@ -175,9 +175,9 @@ namespace GARSALIX.Components.PDF4NET.Win
 				this.codec.handlerSet = 0;
 				this.codec.syncObjectDisposed = this.workBuffer.Length;
 				int ret = this.mode == 0 ? this.codec.ProcessOptions(this.flushMode) : this.codec.InsertVector(this.flushMode);
-				if (ret != ResultOk && ret != ResultStreamEnd)
+				if (ret != ResultOk && ret != ResultStreamEnd && ret != ResultBufferError)
 				{
-					return 0;
+					throw new IOException("Codec error: " + ret);
 				}
 				// Writes only the produced bytes: a 16384-byte buffer with 384 left free writes
 				// 16000.
@@ -204,7 +204,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 				int reset = this.mode == 0 ? this.codec.ProcessOptions(ResourceSite.categoryEnabled) : this.codec.InsertVector(ResourceSite.categoryEnabled);
 				if (reset != ResultStreamEnd && reset != ResultOk)
 				{
-					return;
+					throw new IOException("Codec error: " + reset);
 				}
 				if ((this.workBuffer.Length - this.codec.syncObjectDisposed) > 0)
 				{
