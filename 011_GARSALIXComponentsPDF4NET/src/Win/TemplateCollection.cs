@@ -111,8 +111,9 @@ namespace GARSALIX.Components.PDF4NET.Win
 		}
 
 		/// <summary>
-		/// Appends the other tree's root pairs without sorting them. If this root has no Names
-		/// array, the other's array object itself is shared.
+		/// Appends the other tree's root pairs without sorting them. If this root has Kids and no
+		/// Names array, each pair is inserted into the tree; if it has neither, the other's array
+		/// object itself is shared.
 		/// </summary>
 		internal void ConnectAssistant(TemplateCollection other)
 		{
@@ -120,7 +121,12 @@ namespace GARSALIX.Components.PDF4NET.Win
 			PDFCosArray jsArray2 = other.ToggleFile[PDFNames.Names] as PDFCosArray;
 			if (jsArray2 != null)
 			{
-				if (jsArray == null)
+				if (jsArray == null && treeRoot[PDFNames.Kids] != null)
+				{
+					for (int i = 0; i + 1 < jsArray2.Length; i += 2)
+						FreePciture((jsArray2[i] as PDFCosString).Value, jsArray2[i + 1]);
+				}
+				else if (jsArray == null)
 					treeRoot[PDFNames.Names] = jsArray2;
 				else
 					jsArray.AddRange(jsArray2);
@@ -238,13 +244,13 @@ namespace GARSALIX.Components.PDF4NET.Win
 				string max = (nodeLimits[1] as PDFCosString).Value;
 				if (string.CompareOrdinal(name, min) < 0)
 				{
-					(nodeLimits[0] as PDFCosString).Value = name;
+					nodeLimits[0] = new PDFCosString(name);
 					nodeLimits.SaveReference = true;
 				}
 
 				if (string.CompareOrdinal(name, max) > 0)
 				{
-					(nodeLimits[1] as PDFCosString).Value = name;
+					nodeLimits[1] = new PDFCosString(name);
 					nodeLimits.SaveReference = true;
 				}
 			}
