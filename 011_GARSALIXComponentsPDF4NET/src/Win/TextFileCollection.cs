@@ -158,7 +158,10 @@ namespace GARSALIX.Components.PDF4NET.Win
 
         internal PDFCosDictionary ExtractPciture(byte[] buffer, long num, int gen)
         {
-            return new PDFCosDictionary(NavigateTreeNode(buffer, num, gen));
+            Dictionary<PDFCosName, PDFCosObject> ht = NavigateTreeNode(buffer, num, gen);
+            if (ht == null)
+                return null;
+            return new PDFCosDictionary(ht);
         }
 
         /// <summary>
