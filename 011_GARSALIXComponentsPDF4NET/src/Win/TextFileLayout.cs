@@ -89,7 +89,8 @@ namespace GARSALIX.Components.PDF4NET.Win
             int result = lastHandler;
             for (int idx = 0; idx < urlPosition.Length; idx++)
             {
-                result = urlPosition[idx].EnableClient(result);
+                if (urlPosition[idx] != null)
+                    result = urlPosition[idx].EnableClient(result);
             }
 
             return result;
@@ -100,7 +101,8 @@ namespace GARSALIX.Components.PDF4NET.Win
             ushort[] result = lastHandler;
             for (int idx = 0; idx < urlPosition.Length; idx++)
             {
-                result = urlPosition[idx].PublishView(result);
+                if (urlPosition[idx] != null)
+                    result = urlPosition[idx].PublishView(result);
             }
 
             return result;
