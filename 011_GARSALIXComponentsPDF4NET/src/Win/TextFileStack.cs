@@ -50,12 +50,12 @@ namespace GARSALIX.Components.PDF4NET.Win
                 {
                     if (srcOffset + length <= source.Length)
                     {
-                        if (srcOffset + 2 < source.Length &&
+                        if (length > 2 && srcOffset + 2 < source.Length &&
                                 source[srcOffset + 0] == 0xEF &&
                                 source[srcOffset + 1] == 0xBB &&
                                 source[srcOffset + 2] == 0xBF)
                         {
-                            return Encoding.UTF8.GetString(source, srcOffset, length);
+                            return Encoding.UTF8.GetString(source, srcOffset + 3, length - 3);
                         }
                         else if (srcOffset + 1 < source.Length &&
                                     source[srcOffset + 0] == 0xFE &&
@@ -214,7 +214,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                 time = DateTime.Now;
 
             String s = AddinList.ToggleFile(408906);
-            s += time.ToString(AddinList.ToggleFile(408911));
+            s += time.ToString(AddinList.ToggleFile(408911), CultureInfo.InvariantCulture);
 
             TimeSpan ts = ClientFactory.JoinConnection(time);
             String prefix = ts.Ticks < 0 ? AddinList.ToggleFile(32970) : AddinList.ToggleFile(25314);
