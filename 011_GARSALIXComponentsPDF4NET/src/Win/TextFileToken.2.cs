@@ -826,7 +826,10 @@ namespace GARSALIX.Components.PDF4NET.Win
 						varcolsEntryNumber = false;
 						break;
 				}
-				messageInitialized.Write(valuesValidated, 0, bytesPerRow);
+				if (varcolsEntryNumber)
+				{
+					messageInitialized.Write(valuesValidated, 0, bytesPerRow);
+				}
 				// A short row is still written, and then decoding ends.
 				if (numRead < bytesPerRow)
 				{
@@ -842,22 +845,22 @@ namespace GARSALIX.Components.PDF4NET.Win
 		{
 			int[] passWidth = new int[7];
 			int[] passHeight = new int[7];
-			passWidth[0] = (width - 1) / 8 + 1;
-			passHeight[0] = (height - 1) / 8 + 1;
-			passWidth[1] = (width - 5) / 8 + 1;
-			passHeight[1] = (height - 1) / 8 + 1;
-			passWidth[2] = (width - 1) / 4 + 1;
-			passHeight[2] = (height - 5) / 8 + 1;
-			passWidth[3] = (width - 3) / 4 + 1;
-			passHeight[3] = (height - 1) / 4 + 1;
-			// Pass sizes follow the interlace grid. For width 10 and height 10, pass 0 has (9/8)+1
-			// = 2 columns (x = 0, 8) and 2 rows, and pass 1 has (5/8)+1 = 1 column (x = 4).
-			passWidth[4] = (width - 1) / 2 + 1;
-			passHeight[4] = (height - 3) / 4 + 1;
-			passWidth[5] = (width - 2) / 2 + 1;
-			passHeight[5] = (height - 1) / 2 + 1;
+			passWidth[0] = (width + 7) / 8;
+			passHeight[0] = (height + 7) / 8;
+			passWidth[1] = (width + 3) / 8;
+			passHeight[1] = (height + 7) / 8;
+			passWidth[2] = (width + 3) / 4;
+			passHeight[2] = (height + 3) / 8;
+			passWidth[3] = (width + 1) / 4;
+			passHeight[3] = (height + 3) / 4;
+			// Pass sizes follow the interlace grid. For width 10 and height 10, pass 0 has (17/8)
+			// = 2 columns (x = 0, 8) and 2 rows, and pass 1 has (13/8) = 1 column (x = 4).
+			passWidth[4] = (width + 1) / 2;
+			passHeight[4] = (height + 1) / 4;
+			passWidth[5] = width / 2;
+			passHeight[5] = (height + 1) / 2;
 			passWidth[6] = width;
-			passHeight[6] = (height - 2) / 2 + 1;
+			passHeight[6] = height / 2;
 
 			PDFBlockStream memoryStream = new PDFBlockStream();
 
@@ -872,7 +875,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 				byte[] valPreviousLine = new byte[stride];
 				int passLine;
 				int filter = 0;
-				for (passLine = 0; passLine < passHeight[i]; passLine++)
+				for (passLine = 0; passWidth[i] > 0 && passLine < passHeight[i]; passLine++)
 				{
 					filter = currentSession.ReadByte();
 					int bytesRead = currentSession.Read(valCurrentRowBuffer, 0, stride);
