@@ -154,6 +154,22 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void MergerKeepsDocumentInformationSetBeforeTheFirstFile()
+        {
+            MemoryStream input = new MemoryStream();
+            OneLine("Merged").Save(input);
+            GARSALIX.Components.PDF4NET.Utilities.PDFMerger merger = new GARSALIX.Components.PDF4NET.Utilities.PDFMerger();
+            merger.DocumentInformation = new PDFDocumentInformation();
+            merger.DocumentInformation.Title = "Merged title";
+            merger.AppendFile(new MemoryStream(input.ToArray()));
+            MemoryStream output = new MemoryStream();
+            merger.Save(output);
+
+            PDFFixedDocument reopened = new PDFFixedDocument(new MemoryStream(output.ToArray()));
+            Assert.Equal("Merged title", reopened.DocumentInformation.Title);
+        }
+
+        [Fact]
         public void TextOfSeveralLinesKeepsEveryLine()
         {
             PDFFixedDocument document = OneLine("First line");

@@ -28,11 +28,15 @@ namespace GARSALIX.Components.PDF4NET.Utilities
             {
                 return docInfo;
             }
-            // A file must be appended before this is set, because it writes into pdfFile. Setting
-            // null also removes the catalog's Metadata entry.
+            // Set before any file is appended, the value is applied when the first file is
+            // appended. Setting null also removes the catalog's Metadata entry.
             set
             {
                 docInfo = value;
+                if (this.pdfFile == null)
+                {
+                    return;
+                }
                 if (value != null)
                 {
                     this.pdfFile.CleanProject = value.CloneServer;
@@ -135,6 +139,10 @@ namespace GARSALIX.Components.PDF4NET.Utilities
             if (this.pdfFile == null)
             {
                 this.pdfFile = pdfFile;
+                if (docInfo != null)
+                {
+                    this.pdfFile.CleanProject = docInfo.CloneServer;
+                }
                 PDFCosDictionary pagesDict = this.pdfFile.UnregisterDisk[PDFNames.Pages] as PDFCosDictionary;
                 PDFCosDictionaryContainer pagesContainer = new PDFCosDictionaryContainer();
                 pagesContainer[PDFNames.Type] = PDFNames.Pages;
