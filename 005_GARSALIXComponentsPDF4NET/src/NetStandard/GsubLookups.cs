@@ -324,14 +324,17 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		}
 
 		/// <summary>
-		/// Subtables are applied in order, each receiving the result of the previous one.
+		/// Subtables are applied in order, each receiving the result of the previous one. A
+		/// subtable that returns -1 leaves the glyph as it is.
 		/// </summary>
 		internal int OpenStream(int activeManager)
 		{
 			int p = activeManager;
 			for (int i = 0; i < sessionHandle.Length; i++)
 			{
-				p = sessionHandle[i].OpenStream(p);
+				int glyph = sessionHandle[i].OpenStream(p);
+				if (glyph != -1)
+					p = glyph;
 			}
 			return p;
 		}
