@@ -22,8 +22,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         #region Constructors
         internal AspectSettings(PDFBaseDigitalSignature owner)
         {
-            // The owner supplies the placeholder length when the dictionary is written, so this
-            // constructor must be used for any instance that will be saved.
+            // The owner supplies the placeholder length when the dictionary is written; a
+            // dictionary copied from an existing signature has no owner and keeps its values.
             _owner = owner;
         }
 
@@ -113,20 +113,23 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         public override void WriteNoCheck(object saveContextObj, long objectNumber)
         {
-            // compute the placeholder length
-            int placeholderLength = _owner.ResolvePartition();
-
             QueueOptions saveContext = saveContextObj as QueueOptions;
 
-            // The placeholder is built from an all-zero buffer of the owner's length, so the space
-            // reserved for the signature is fixed before any bytes are written.
-            string zeroString = DomainFactory.AddAddin(new byte[placeholderLength]);
+            if (_owner != null)
+            {
+                // compute the placeholder length
+                int placeholderLength = _owner.ResolvePartition();
 
-            this[PDFNames.Contents] = new MenuFactory(zeroString);
+                // The placeholder is built from an all-zero buffer of the owner's length, so the
+                // space reserved for the signature is fixed before any bytes are written.
+                string zeroString = DomainFactory.AddAddin(new byte[placeholderLength]);
 
-            // The blank-filled array reserves room for the real byte range, which is written over
-            // these bytes later; the replacement must not be longer than this text.
-            this[PDFNames.ByteRange] = new MenuFactory("[                                ]");
+                this[PDFNames.Contents] = new MenuFactory(zeroString);
+
+                // The blank-filled array reserves room for the real byte range, which is written
+                // over these bytes later; the replacement must not be longer than this text.
+                this[PDFNames.ByteRange] = new MenuFactory("[                                ]");
+            }
 
             // save the start of the dictionary
             saveContext.ConnectResource[DisableCondition] = saveContext.ConnectQueue.Position;
