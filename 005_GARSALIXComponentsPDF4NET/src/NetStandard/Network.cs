@@ -320,15 +320,16 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
         
         /// <summary>
-        /// Finds a linear or radial gradient by reference. If the gradient itself points to another
-        /// one through xlink:href, that chain is followed recursively.
+        /// Finds a linear or radial gradient by reference. The reference is the cascaded property,
+        /// so it can also be given in style or CSS. If the gradient itself points to another one
+        /// through xlink:href, that chain is followed recursively.
         /// </summary>
         internal static XmlNode OpenIcon(XmlNode node, XmlName attributeName)
         {
             XmlNode result = null;
             XmlName idName = new XmlName("id");
-            string text = null;
-            if (node.Attributes.TryGetValue(attributeName, out text))
+            string text = Network.InsertQueue(node, attributeName);
+            if (text.Length > 0)
             {
                 if (text.StartsWith("url("))
                 {
@@ -464,16 +465,17 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
         
         /// <summary>
-        /// Builds an axial shading. The defaults place it on the diagonal from (0,0) to (1,1). In
-        /// objectBoundingBox units, fractions map onto bounds. For example, with Left 10 and Width
-        /// 100, an x2 of 0.5 becomes 60.
+        /// Builds an axial shading. The defaults place it on the horizontal from (0,0) to (1,0). In
+        /// objectBoundingBox units, fractions map onto bounds, and a percentage is a hundredth of
+        /// one. For example, with Left 10 and Width 100, an x2 of 0.5 or 50% becomes 60.
         /// </summary>
         private static PDFColor UncheckForm(XmlNode gradient, PDFDisplayRectangle bounds)
         {
-            double x1 = Network.ChangeMemory(gradient, new XmlName("x1"), 0.0);
-            double y1 = Network.ChangeMemory(gradient, new XmlName("y1"), 0.0);
-            double x2 = Network.ChangeMemory(gradient, new XmlName("x2"), 1.0);
-            double y2 = Network.ChangeMemory(gradient, new XmlName("y2"), 1.0);
+            bool isPercent;
+            double x1 = Network.ChangeMemory(gradient, new XmlName("x1"), 0.0, out isPercent) / (isPercent ? 100.0 : 1.0);
+            double y1 = Network.ChangeMemory(gradient, new XmlName("y1"), 0.0, out isPercent) / (isPercent ? 100.0 : 1.0);
+            double x2 = Network.ChangeMemory(gradient, new XmlName("x2"), 1.0, out isPercent) / (isPercent ? 100.0 : 1.0);
+            double y2 = Network.ChangeMemory(gradient, new XmlName("y2"), 0.0, out isPercent) / (isPercent ? 100.0 : 1.0);
             string units = "objectBoundingBox";
             // TryGetValue sets units to null on a miss, so the default has to be restored here.
             if (!gradient.Attributes.TryGetValue(new XmlName("gradientUnits"), out units))
