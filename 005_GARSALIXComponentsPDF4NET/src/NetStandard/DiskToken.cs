@@ -58,6 +58,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         /// </summary>
         static void MergeFontResources(PDFCosDictionary resources, Dictionary<string, PDFCosDictionary> fonts)
         {
+            MergeFontResources(resources, fonts, new HashSet<PDFCosDictionary>());
+        }
+
+        static void MergeFontResources(PDFCosDictionary resources, Dictionary<string, PDFCosDictionary> fonts, HashSet<PDFCosDictionary> visited)
+        {
+            // A resource dictionary already searched, such as one a form shares with the page that
+            // lists it, is not searched again.
+            if (!visited.Add(resources)) return;
             PDFCosDictionary cosFonts = resources[PDFNames.Font] as PDFCosDictionary;
             if (cosFonts != null)
             {
@@ -101,8 +109,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     if (internalCosResources == null) continue; // no internal resources
 
                     // Forms share the same map as the pages, so a font used by both a page and a
-                    // form ends up as one object; a form reached twice is simply checked again.
-                    MergeFontResources(internalCosResources, fonts); // update the resources within the form
+                    // form ends up as one object.
+                    MergeFontResources(internalCosResources, fonts, visited); // update the resources within the form
                 }
             }
         }
