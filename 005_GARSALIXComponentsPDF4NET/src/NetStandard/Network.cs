@@ -444,13 +444,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         
         /// <summary>
         /// Turns a gradient reference into a pattern colour. Returns defaultColor when nothing
-        /// resolves or the element is neither gradient type.
+        /// resolves, the gradient has no stops or the element is neither gradient type.
         /// </summary>
         internal static PDFColor ClearEditor(XmlNode node, XmlName attributeName, PDFDisplayRectangle bounds, PDFColor defaultColor)
         {
             PDFColor result = defaultColor;
             XmlNode gradient = Network.OpenIcon(node, attributeName);
-            if (gradient != null)
+            if (gradient != null && gradient.ChildNodes.Count > 0)
             {
                 if (gradient.Name.Value == "linearGradient")
                 {
@@ -541,8 +541,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         
         /// <summary>
         /// Builds a 0..1 colour function from the gradient's children, which are treated as stops.
-        /// Percent offsets are divided by 100, so "50%" becomes 0.5. A gradient with no children
-        /// throws, because offsets[0] is read.
+        /// Percent offsets are divided by 100, so "50%" becomes 0.5. ClearEditor passes only
+        /// gradients with at least one child, so offsets[0] exists.
         /// </summary>
         private static PDFFunction ConnectQueue(XmlNode gradient)
         {
@@ -672,12 +672,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             if (dashArrayText.Length > 0)
             {
                 List<double> dashes = new List<double>(8);
-                // Dash values are split on commas only. Parts that fail to parse are dropped. An
-                // input with no valid numbers gives an empty pattern.
+                // Dash values are split on commas and spaces. Parts that fail to parse are dropped.
+                // An input with no valid numbers gives an empty pattern.
                 string[] parts = dashArrayText.Split(new char[]
                 {
-                    ','
-                });
+                    ',',
+                    ' '
+                }, StringSplitOptions.RemoveEmptyEntries);
                 double dash = 0.0;
                 for (int i = 0; i < parts.Length; i++)
                 {
