@@ -207,7 +207,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             {
                 num6 = num4 + 1;
             }
-            else if (num2 == num || num == length)
+            else if (num > 0 || num == length)
             {
                 num6 = num;
             }
