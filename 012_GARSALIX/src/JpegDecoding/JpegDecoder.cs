@@ -649,7 +649,7 @@ namespace JpegDecoding
                         }
                         if (bit != 0)
                         {
-                            block[coefficient] += 1 << this.scan.Setting4;
+                            block[coefficient] += block[coefficient] < 0 ? -(1 << this.scan.Setting4) : 1 << this.scan.Setting4;
                         }
                     }
                 }
@@ -683,7 +683,7 @@ namespace JpegDecoding
                         }
                         if (bit != 0)
                         {
-                            block[coefficient] += 1 << this.scan.Setting4;
+                            block[coefficient] += block[coefficient] < 0 ? -(1 << this.scan.Setting4) : 1 << this.scan.Setting4;
                         }
                     }
                     continue;
@@ -709,7 +709,7 @@ namespace JpegDecoding
                             }
                             if (bit != 0)
                             {
-                                block[coefficient] += 1 << this.scan.Setting4;
+                                block[coefficient] += block[coefficient] < 0 ? -(1 << this.scan.Setting4) : 1 << this.scan.Setting4;
                             }
                         }
                     }
@@ -740,7 +740,7 @@ namespace JpegDecoding
                         }
                         if (bit != 0)
                         {
-                            block[coefficient] += 1 << this.scan.Setting4;
+                            block[coefficient] += block[coefficient] < 0 ? -(1 << this.scan.Setting4) : 1 << this.scan.Setting4;
                         }
                     }
                 }
