@@ -655,7 +655,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				case 1:
 					// The delta is added to the glyph id. ClearMenu narrows the result to ushort,
 					// so it wraps modulo 65536, e.g. 10 + (-12) = -2 gives 65534.
-					toGID = activeManager + colorAvailable;
+					if (propStorePosition != null && propStorePosition.SplitEmulator(activeManager) >= 0)
+						toGID = activeManager + colorAvailable;
 					break;
 				case 2:
 					// Without coverage, or with a coverage index outside the substitute list, the
