@@ -4,7 +4,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
                 
         internal class StubScope : ToolboxStack {
 
-                private ushort[] firstSession;
+                private ushort[] firstSession = new ushort[0];
 
                 internal StubScope() {
                         containerInstance = 2;
