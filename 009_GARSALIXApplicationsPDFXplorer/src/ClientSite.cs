@@ -58,9 +58,17 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
 
                 byte[] buffer = new byte[bytesToRead];
-                // The count returned by Read is not checked, so a stream that returns fewer bytes
-                // than asked leaves zeros at the end of the buffer.
-                stream.Read(buffer, QueueHelper.SearchFile(1427846), buffer.Length);
+                // Read may return fewer bytes than asked, so it is called until the segment is full.
+                int read = QueueHelper.SearchFile(1427846);
+                while (read < buffer.Length)
+                {
+                    int count = stream.Read(buffer, read, buffer.Length - read);
+                    if (count <= 0)
+                    {
+                        throw new Exception("Invalid length for segment " + segment.ToString() + ".");
+                    }
+                    read += count;
+                }
                 output.Write(buffer, QueueHelper.SearchFile(1427850), bytesToRead);
             }
 
