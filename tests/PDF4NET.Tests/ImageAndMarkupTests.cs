@@ -202,6 +202,29 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void BatesNumberRemovalKeepsAnInlineImage()
+        {
+            // The four samples of the inline image start with "(", which is not an operand there.
+            PDFFixedDocument document = new PDFFixedDocument(new MemoryStream(TestImages.OnePagePdf(
+                "q 40 0 0 10 50 50 cm BI /W 4 /H 1 /CS /G /BPC 8 ID ( 0@ EI Q")));
+            PDFBatesNumberProvider provider = new PDFBatesNumberProvider();
+            provider.Prefix = "DOC";
+            PDFBatesNumberAppearance appearance = new PDFBatesNumberAppearance();
+            appearance.Font = new PDFStandardFont(PDFStandardFontFace.Helvetica, 8);
+            appearance.Brush = new PDFBrush(new PDFRgbColor(0, 0, 0));
+            appearance.Location = new PDFPoint(20, 20);
+
+            PDFBatesNumber.WriteBatesNumber(document, provider, appearance);
+            PDFBatesNumber.RemoveBatesNumber(document.Pages[0]);
+
+            PDFVisualImage image = Assert.Single(new PDFContentExtractor(document.Pages[0]).ExtractImages(true));
+            byte[] samples = new byte[4];
+            image.ImageStream.Position = 0;
+            Assert.Equal(4, image.ImageStream.Read(samples, 0, 4));
+            Assert.Equal(new byte[] { 0x28, 0x20, 0x30, 0x40 }, samples);
+        }
+
+        [Fact]
         public void BatesNumberAddedToALoadedDocumentIsRemoved()
         {
             PDFFixedDocument document = new PDFFixedDocument();

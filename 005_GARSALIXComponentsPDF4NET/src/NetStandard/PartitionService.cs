@@ -248,6 +248,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             // Length of this operator and its operands in the source stream. It is taken before
             // any seek, because the copy below moves the stream position.
             long op_size = operatorEndIndex - operatorStartIndex;
+            if (op == PDFContentStreamOperatorType.BeginImage)
+            {
+                // Inline image data is skipped up to EI; the operator then ends after EI, so the
+                // copy covers the data once and the next operator starts after it.
+                EnableActivity(op, doubleOperands, objectOperands);
+                operatorEndIndex = messageHandle.ResolvePartition.Position;
+                op_size = operatorEndIndex - operatorStartIndex;
+            }
 
             if (op == PDFContentStreamOperatorType.BeginMarkedContentPropertyList)
             {
