@@ -162,6 +162,38 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void GreyTiffWithAlphaKeepsItsGreyAndItsMask()
+        {
+            // A 4x2 grey TIFF with an alpha sample: grey i * 10, alpha 100.
+            MemoryStream file = new MemoryStream();
+            using (Tiff tif = Tiff.ClientOpen("t", "w", file, new TiffStream()))
+            {
+                tif.SetField(TiffTag.IMAGEWIDTH, 4);
+                tif.SetField(TiffTag.IMAGELENGTH, 2);
+                tif.SetField(TiffTag.BITSPERSAMPLE, 8);
+                tif.SetField(TiffTag.SAMPLESPERPIXEL, 2);
+                tif.SetField(TiffTag.ROWSPERSTRIP, 2);
+                tif.SetField(TiffTag.PLANARCONFIG, PlanarConfig.CONTIG);
+                tif.SetField(TiffTag.PHOTOMETRIC, Photometric.MINISBLACK);
+                tif.SetField(TiffTag.COMPRESSION, Compression.NONE);
+                tif.SetField(TiffTag.EXTRASAMPLES, 1, new short[] { (short)ExtraSample.UNASSALPHA });
+                byte[] data = new byte[16];
+                for (int i = 0; i < 8; i++) { data[2 * i] = (byte)(i * 10); data[2 * i + 1] = 100; }
+                tif.WriteEncodedStrip(0, data, data.Length);
+            }
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawImage(new PDFTiffImage(new MemoryStream(file.ToArray())), 10, 10, 40, 20);
+
+            PDFVisualImage image = Assert.Single(new PDFContentExtractor(Reopen(document).Pages[0]).ExtractImages(true));
+
+            Assert.NotNull(image.Mask);
+            byte[] pixels = new byte[8];
+            image.ImageStream.Position = 0;
+            Assert.Equal(8, image.ImageStream.Read(pixels, 0, 8));
+            for (int i = 0; i < 8; i++) Assert.Equal((byte)(i * 10), pixels[i]);
+        }
+
+        [Fact]
         public void Jpeg2000ImagesStopAtTheCodecLicenceCheck()
         {
             // A 16x16 RGB JPEG 2000 codestream. The codec refuses the library's licence key before it reads

@@ -25,6 +25,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         private byte[] fontSet;
         private uint[] reason;
         private uint[] containerToken;
+        private bool maskTransparent;
 
         internal RegistryDictionary(MenuSet activeManager, bool parentSyncObject)
         {
@@ -535,6 +536,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             if (containerToken != null)
             {
                 Label1 = new PDFBlockStream();
+                maskTransparent = false;
             }
             PDFBlockStream Label2 = new PDFBlockStream();
             switch (activeManager)
@@ -710,6 +712,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     }
                     break;
             }
+            if (Label1 != null && !maskTransparent)
+            {
+                Label1.SetLength(0);
+            }
             if (((Label1 != null) && (Label1.Length > 0)) ||
                 (this.activeManager && (this.containerToken != null)))
             {
@@ -750,10 +756,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             bool Label5 = false;
 
-            if (parentSyncObject == ImageConverter.currentHandler)
+            int colors = parentSyncObject == ImageConverter.currentHandler ? 3 : 1;
+            if (parentSyncObject == ImageConverter.currentHandler || parentSyncObject == ImageConverter.activeManager ||
+                parentSyncObject == ImageConverter.parentSyncObject)
             {
-                Label2 = 4 * Label4;
-                Label3 = 3 * Label4;
+                Label2 = (colors + 1) * Label4;
+                Label3 = colors * Label4;
             }
 
             byte[] Label6 = new byte[Label2];
@@ -763,14 +771,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             {
                 for (int i = 0; i < Label4; i++)
                 {
-                    Array.Copy(Label6, 4 * i, Label7, 3 * i, 3);
+                    Array.Copy(Label6, (colors + 1) * i, Label7, colors * i, colors);
                 }
                 if (currentHandler != null)
                 {
                     for (int i = 0; i < Label4; i++)
                     {
-                        currentHandler.WriteByte(Label6[4 * i + 3]);
-                        if (Label6[4 * i + 3] != 255)
+                        currentHandler.WriteByte(Label6[(colors + 1) * i + colors]);
+                        if (Label6[(colors + 1) * i + colors] != 255)
                         {
                             Label5 = true;
                         }
@@ -779,9 +787,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 Label1.Write(Label7, 0, Label7.Length);
             }
 
-            if (!Label5)
+            // The mask is dropped only when no strip has transparency, after all strips are read.
+            if (Label5)
             {
-                currentHandler.SetLength(0);
+                maskTransparent = true;
             }
 
             return Label1;
