@@ -138,7 +138,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         {
                             is1.Mask.DisplayWidth = is1.DisplayWidth;
                             is1.Mask.DisplayHeight = is1.DisplayHeight;
-                            is1.ImageCorners = corners;
+                            is1.Mask.ImageCorners = corners;
                             if (is1.Mask.DisplayWidth != 0)
                             {
                                 is1.Mask.DpiX = (is1.Mask.Width * 72.0) / is1.Mask.DisplayWidth;
