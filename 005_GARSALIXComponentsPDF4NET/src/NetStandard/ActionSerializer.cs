@@ -92,7 +92,9 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                         {
                             // For a digest value outside the four cases no hash algorithm is set
                             // on the formatter before CreateSignature is called.
-                            RSAPKCS1SignatureFormatter signatureFormatter = new RSAPKCS1SignatureFormatter(privateKey);
+                            AsymmetricSignatureFormatter signatureFormatter = privateKey is DSA
+                                ? (AsymmetricSignatureFormatter)new DSASignatureFormatter(privateKey)
+                                : new RSAPKCS1SignatureFormatter(privateKey);
                             switch (variableInstance)
                             {
                                 case PDFDigitalSignatureDigestAlgorithm.Sha1:
