@@ -79,6 +79,17 @@ namespace PDF4NET.Tests
             Assert.Equal(new DateTime(2020, 1, 2, 3, 4, 5), reopened.DocumentInformation.CreationDate);
         }
 
+        [Fact]
+        public void DocumentDateZoneMayGiveHoursOnly()
+        {
+            PDFDocumentInformation information = new PDFDocumentInformation();
+            information.CosDictionary[PDFNames.CreationDate] = new PDFCosString("D:20200102030405+02'");
+            information.CosDictionary[PDFNames.ModDate] = new PDFCosString("D:20200102030405+03'");
+
+            Assert.Equal(new DateTimeOffset(2020, 1, 2, 3, 4, 5, TimeSpan.FromHours(2)).LocalDateTime, information.CreationDate);
+            Assert.Equal(TimeSpan.FromHours(1), information.CreationDate - information.ModifyDate);
+        }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]

@@ -267,7 +267,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     a = DateTime.ParseExact(activeManager, "yyyyMMddHHmmss", CultureInfo.InvariantCulture);
                     int e = d * int.Parse(c.Substring(0, 2));
-                    int f = d * int.Parse(c.Substring(2, 2));
+                    int f = c.Length >= 4 ? d * int.Parse(c.Substring(2, 2)) : 0;
                     // Subtracting the offset gives UTC; the sign d is applied to both hours and
                     // minutes. Example: 10:00 at -02'00' becomes 12:00 UTC before ToLocalTime.
                     a = a.AddHours(-e);
