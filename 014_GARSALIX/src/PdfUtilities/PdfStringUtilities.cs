@@ -135,11 +135,11 @@ namespace PdfUtilities
                 try
                 {
                     dateTime = DateTime.ParseExact(text, "yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture);
-                    // The zone must keep at least four digits once its apostrophes are stripped.
-                    // "+05'30'" becomes "0530", so 5 hours 30 minutes are subtracted to reach UTC,
-                    // which is then converted to local time.
+                    // Once its apostrophes are stripped, "+05'30'" becomes "0530", so 5 hours 30
+                    // minutes are subtracted to reach UTC, which is then converted to local time.
+                    // The minutes may be left out, as in "+05'".
                     int offsetHours = sign * int.Parse(zone.Substring(0, 2));
-                    int offsetMinutes = sign * int.Parse(zone.Substring(2, 2));
+                    int offsetMinutes = zone.Length >= 4 ? sign * int.Parse(zone.Substring(2, 2)) : 0;
                     dateTime = dateTime.AddHours((double)(-(double)offsetHours));
                     dateTime = dateTime.AddMinutes((double)(-(double)offsetMinutes));
                     dateTime = dateTime.ToLocalTime();
