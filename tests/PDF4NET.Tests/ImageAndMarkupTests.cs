@@ -67,6 +67,24 @@ namespace PDF4NET.Tests
             Assert.Equal(3, drawn.Height);
         }
 
+        [Fact]
+        public void IndexedBmpTakesItsPaletteFromAfterALargerInfoHeader()
+        {
+            // A 4x1 8-bit BMP with a 124-byte info header and a two-colour palette: red, blue.
+            MemoryStream file = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(file);
+            w.Write((byte)'B'); w.Write((byte)'M'); w.Write(14 + 124 + 8 + 4); w.Write(0); w.Write(14 + 124 + 8);
+            w.Write(124); w.Write(4); w.Write(1); w.Write((short)1); w.Write((short)8); w.Write(0); w.Write(4);
+            w.Write(2835); w.Write(2835); w.Write(2); w.Write(0); w.Write(new byte[124 - 40]);
+            w.Write(new byte[] { 0, 0, 255, 0, 255, 0, 0, 0 });
+            w.Write(new byte[] { 0, 1, 0, 1 });
+
+            PDFBmpImage image = new PDFBmpImage(new MemoryStream(file.ToArray()));
+
+            byte[] table = ((PDFIndexedColorSpace)image.ColorSpace).ColorTable;
+            Assert.Equal(new byte[] { 255, 0, 0, 0, 0, 255 }, new byte[] { table[0], table[1], table[2], table[3], table[4], table[5] });
+        }
+
         [Theory]
         [InlineData(1, false)] // 8-bit grey
         [InlineData(3, false)] // RGB

@@ -63,7 +63,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			int biOffBits = reader.ReadInt32();
 	
 			//BitmapInfoHeader
-			reader.ReadInt32();
+			int biSize = reader.ReadInt32();
 			this.width = reader.ReadInt32();
 			this.height =  reader.ReadInt32();
 			int[] lineIndexes = new int[this.height < 0 ? -this.height : this.height];
@@ -82,7 +82,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			short a = reader.ReadInt16();
 
 			this.bitsPerPixel =  reader.ReadInt16(); 
-			reader.ReadBytes(24);
+			byte[] info = reader.ReadBytes(24);
 			
 			//Color table
 
@@ -90,6 +90,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			{
 				int numColors = (int)Math.Pow(2, bitsPerPixel);
 				colorTable = new byte[3 *numColors];
+				// The table follows the whole info header and may list fewer colours (biClrUsed).
+				int usedColors = BitConverter.ToInt32(info, 16);
+				if(usedColors > 0 && usedColors < numColors)
+					numColors = usedColors;
+				srcStm.Seek(14 + biSize, SeekOrigin.Begin);
 				
 				for(int i = 0; i < numColors; i++)
 				{
