@@ -44,6 +44,27 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void SmallInterlacedPngIsDecodedInPixelOrder()
+        {
+            // A 2x2 8-bit grey interlaced PNG with pixels 10, 20 / 30, 40: passes 2 to 5 are empty.
+            byte[] png = {
+                0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0x00, 0x00, 0x00, 0x0D, 0x49, 0x48, 0x44, 0x52,
+                0x00, 0x00, 0x00, 0x02, 0x00, 0x00, 0x00, 0x02, 0x08, 0x00, 0x00, 0x00, 0x01, 0x20, 0xDA, 0x62,
+                0x6E, 0x00, 0x00, 0x00, 0x0F, 0x49, 0x44, 0x41, 0x54, 0x78, 0x9C, 0x63, 0xE0, 0x62, 0x10, 0x61,
+                0x90, 0xD3, 0x00, 0x00, 0x00, 0xF7, 0x00, 0x65, 0x9F, 0x55, 0xB2, 0x05, 0x00, 0x00, 0x00, 0x00,
+                0x49, 0x45, 0x4E, 0x44, 0xAE, 0x42, 0x60, 0x82 };
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawImage(new PDFPngImage(new MemoryStream(png)), 10, 10, 20, 20);
+
+            PDFVisualImage drawn = Assert.Single(new PDFContentExtractor(Reopen(document).Pages[0]).ExtractImages(true));
+
+            byte[] pixels = new byte[4];
+            drawn.ImageStream.Position = 0;
+            Assert.Equal(4, drawn.ImageStream.Read(pixels, 0, 4));
+            Assert.Equal(new byte[] { 10, 20, 30, 40 }, pixels);
+        }
+
+        [Fact]
         public void GifWithCommentAndApplicationExtensionsIsDecoded()
         {
             Bitmap bitmap = new Bitmap(4, 3);

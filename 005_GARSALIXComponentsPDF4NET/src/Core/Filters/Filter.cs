@@ -772,13 +772,13 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
         {
             int[] subsColCnt =
             {
-                ((width - 1) / 8) + 1, ((width - 5) / 8) + 1, ((width - 1) / 4) + 1, ((width - 3) / 4) + 1,
-                ((width - 1) / 2) + 1, ((width - 2) / 2) + 1, width
+                ((width - 1) / 8) + 1, (width + 3) / 8, ((width - 1) / 4) + 1, (width + 1) / 4,
+                ((width - 1) / 2) + 1, width / 2, width
             };
             int[] subsRowCnt =
             {
-                ((height - 1) / 8) + 1, ((height - 1) / 8) + 1, ((height - 5) / 8) + 1, ((height - 1) / 4) + 1,
-                ((height - 3) / 4) + 1, ((height - 1) / 2) + 1, ((height - 2) / 2) + 1
+                ((height - 1) / 8) + 1, ((height - 1) / 8) + 1, (height + 3) / 8, ((height - 1) / 4) + 1,
+                (height + 1) / 4, ((height - 1) / 2) + 1, height / 2
             };
 
             var interleaved = new PDFBlockStream();
@@ -794,7 +794,7 @@ namespace GARSALIX.Components.PDF4NET.Core.Filters
                 var column = 0;
                 var hint = 0;
 
-                while (column < subsRowCnt[subs])
+                while (dataSize > 0 && column < subsRowCnt[subs])
                 {
                     hint = input.ReadByte();
                     input.Read(topRow, 0, dataSize);
