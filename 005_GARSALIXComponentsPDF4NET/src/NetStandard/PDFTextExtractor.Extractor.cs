@@ -489,7 +489,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             }
 
             // Tlm is advanced here so the next text-showing operator starts after this run.
-            parentSyncObject.Tlm.Translate((adv * scale), 0.0);
+            parentSyncObject.Tlm.Translate((adv * scale * parentSyncObject.HorizontalScaling), 0.0);
 
             if ((variableInstance != null))
             {
