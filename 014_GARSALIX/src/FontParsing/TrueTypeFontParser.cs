@@ -45,7 +45,7 @@ namespace FontParsing
 			fileStream.Close();
 			Type1FontMetrics metrics = new Type1FontMetrics();
 			metrics.SetFontName(faceName);
-			metrics.SetIsFixedPitch((header.PitchFlags & 1) == 1 || header.MinWidth == header.MaxWidth);
+			metrics.SetIsFixedPitch((header.PitchFlags & 1) == 0 || header.MinWidth == header.MaxWidth);
 			metrics.SetAscender((double)header.Ascender);
 			metrics.SetCapHeight((double)extMetrics.Width);
 			metrics.SetDescender((double)extMetrics.Flags);
