@@ -191,6 +191,7 @@ namespace PdfCMaps
 					rangeList[++last] = current;
 				}
 			}
+			rangeList.RemoveRange(last + 1, rangeList.Count - last - 1);
 		}
 
 		internal int ReadCharCode(byte[] data, int start, out int length)
