@@ -643,6 +643,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 
             if (eReadToken == ToolbarResolver.generatorHeader)
             {
+                // Only a dictionary can come before stream data.
+                if (!(pDFCosObject is PDFCosDictionary))
+                {
+                    return null;
+                }
+
                 // After the stream keyword, bytes equal to 32 are skipped. A 13 is consumed, and a
                 // following 10 is consumed as well, so the stored position is the first data byte.
                 int num2 = this.activeManager.ReadByte();
