@@ -533,6 +533,11 @@ namespace App.Parsing
 			// lone CR the next byte is put back.
 			if (tokenType == PdfTokenType.const_9)
 			{
+				// Only a dictionary can come before stream data.
+				if (!(pDFObject is PDFDictionary))
+				{
+					return null;
+				}
 				int next = this.stream.ReadByte();
 				while (next == 32)
 				{
