@@ -56,7 +56,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 }
 
                 byte[] sectionBytes = new byte[sectionLength];
-                stream.Read(sectionBytes, 0, sectionBytes.Length);
+                int read = 0, n;
+                while (read < sectionBytes.Length && (n = stream.Read(sectionBytes, read, sectionBytes.Length - read)) > 0) read += n;
                 bos.Write(sectionBytes, 0, sectionLength);
             }
 
