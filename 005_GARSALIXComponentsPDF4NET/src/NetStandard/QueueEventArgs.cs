@@ -37,9 +37,15 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			transformedStreams.Push(new PDFBlockStream());
 			outputOperators = new List<PDFContentStreamOperator>();
 			Setup();
-			// Only a Contents array is parsed; its streams are fed one after another into one
-			// parser, so operators can run across stream boundaries.
+			// A single Contents stream is taken as a one-element array; the streams are fed one
+			// after another into one parser, so operators can run across stream boundaries.
 			PDFCosArray contents = context.ContentStreamContainer[PDFNames.Contents] as PDFCosArray;
+			PDFCosStream singleContents = context.ContentStreamContainer[PDFNames.Contents] as PDFCosStream;
+			if (contents == null && singleContents != null)
+			{
+				contents = new PDFCosArray();
+				contents.Add(singleContents);
+			}
 			if (contents != null)
 			{
 				PageCollection pageCollection = new PageCollection(this);
