@@ -84,7 +84,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 bool isChained = false;
                 int indexInput = (int)propStorePosition.SplitEmulator(activeManager[i]);
 
-                if (indexInput != -1 && indexInput < (int)queryCount.Length)
+                if (indexInput != -1)
                 {
                     int indexHalfWord = dataSet.TestToolbox(activeManager[i]);
 
