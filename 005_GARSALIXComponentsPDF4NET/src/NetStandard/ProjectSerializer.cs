@@ -68,7 +68,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 bool isChained = false;
                 int indexInput = (int)propStorePosition.SplitEmulator(activeManager[i]);
 
-                if (indexInput != -1 && indexInput < (int)rootVersion.Length)
+                if (indexInput != -1)
                 {
                     int indexHalfWord = valuesList.TestToolbox(activeManager[i]);
 
