@@ -332,6 +332,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			int p = activeManager;
 			for (int i = 0; i < sessionHandle.Length; i++)
 			{
+				if (sessionHandle[i] == null)
+					continue;
 				int glyph = sessionHandle[i].OpenStream(p);
 				if (glyph != -1)
 					p = glyph;
@@ -348,7 +350,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			ushort[] p = activeManager;
 			for (int j = 0; j < sessionHandle.Length; j++)
 			{
-				p = sessionHandle[j].ClearMenu(p);
+				if (sessionHandle[j] != null)
+					p = sessionHandle[j].ClearMenu(p);
 			}
 			return p;
 		}
