@@ -44,6 +44,15 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void Utf8StringIsReadWithoutItsByteOrderMark()
+        {
+            // /Lang is the UTF-8 text "en-US" after the mark EF BB BF.
+            PDFFixedDocument document = new PDFFixedDocument(new MemoryStream(TestImages.OnePagePdf("", "/Lang <EFBBBF656E2D5553> ")));
+
+            Assert.Equal("en-US", document.Language);
+        }
+
+        [Fact]
         public void CreateSaveAndReopenKeepsPagesAndText()
         {
             PDFFixedDocument document = OneLine("First page");

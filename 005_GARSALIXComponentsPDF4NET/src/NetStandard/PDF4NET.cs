@@ -54,11 +54,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                 {
                     return GARSALIX.Components.PDF4NET.NetStandard.MenuItemEditor.FindTreeNode.ResolveContext(activeManager, parentSyncObject, currentHandler);
                 }
-                // A UTF-8 mark (EF BB BF) is passed to the decoder with the rest of the range, so
-                // the mark is not cut off here.
-                if ((parentSyncObject + 2) < (int)activeManager.Length && activeManager[parentSyncObject] == 239 && activeManager[parentSyncObject + 1] == 187 && activeManager[parentSyncObject + 2] == 191)
+                // A UTF-8 mark (EF BB BF) is skipped, as the UTF-16 marks are below.
+                if (currentHandler > 2 && (parentSyncObject + 2) < (int)activeManager.Length && activeManager[parentSyncObject] == 239 && activeManager[parentSyncObject + 1] == 187 && activeManager[parentSyncObject + 2] == 191)
                 {
-                    return System.Text.Encoding.UTF8.GetString(activeManager, parentSyncObject, currentHandler);
+                    return System.Text.Encoding.UTF8.GetString(activeManager, parentSyncObject + 3, currentHandler - 3);
                 }
                 // The UTF-16 marks need two bytes inside the array. The mark itself is skipped by
                 // starting two bytes later and reading count - 2 bytes.
