@@ -44,6 +44,15 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void Utf8StringIsReadWithoutItsByteOrderMark()
+        {
+            // /Lang is the UTF-8 text "en-US" after the mark EF BB BF.
+            PDFFixedDocument document = new PDFFixedDocument(new MemoryStream(TestImages.OnePagePdf("", "/Lang <EFBBBF656E2D5553> ")));
+
+            Assert.Equal("en-US", document.Language);
+        }
+
+        [Fact]
         public void CreateSaveAndReopenKeepsPagesAndText()
         {
             PDFFixedDocument document = OneLine("First page");
@@ -77,6 +86,17 @@ namespace PDF4NET.Tests
             PDFFixedDocument reopened = new PDFFixedDocument(new MemoryStream(ms.ToArray()));
 
             Assert.Equal(new DateTime(2020, 1, 2, 3, 4, 5), reopened.DocumentInformation.CreationDate);
+        }
+
+        [Fact]
+        public void DocumentDateZoneMayGiveHoursOnly()
+        {
+            PDFDocumentInformation information = new PDFDocumentInformation();
+            information.CosDictionary[PDFNames.CreationDate] = new PDFCosString("D:20200102030405+02'");
+            information.CosDictionary[PDFNames.ModDate] = new PDFCosString("D:20200102030405+03'");
+
+            Assert.Equal(new DateTimeOffset(2020, 1, 2, 3, 4, 5, TimeSpan.FromHours(2)).LocalDateTime, information.CreationDate);
+            Assert.Equal(TimeSpan.FromHours(1), information.CreationDate - information.ModifyDate);
         }
 
         [Theory]
@@ -151,6 +171,22 @@ namespace PDF4NET.Tests
 
             Assert.Equal(2, reopened.Pages.Count);
             Assert.Equal("Appended", Text(reopened.Pages[1]));
+        }
+
+        [Fact]
+        public void MergerKeepsDocumentInformationSetBeforeTheFirstFile()
+        {
+            MemoryStream input = new MemoryStream();
+            OneLine("Merged").Save(input);
+            GARSALIX.Components.PDF4NET.Utilities.PDFMerger merger = new GARSALIX.Components.PDF4NET.Utilities.PDFMerger();
+            merger.DocumentInformation = new PDFDocumentInformation();
+            merger.DocumentInformation.Title = "Merged title";
+            merger.AppendFile(new MemoryStream(input.ToArray()));
+            MemoryStream output = new MemoryStream();
+            merger.Save(output);
+
+            PDFFixedDocument reopened = new PDFFixedDocument(new MemoryStream(output.ToArray()));
+            Assert.Equal("Merged title", reopened.DocumentInformation.Title);
         }
 
         [Fact]

@@ -44,6 +44,27 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void SmallInterlacedPngIsDecodedInPixelOrder()
+        {
+            // A 2x2 8-bit grey interlaced PNG with pixels 10, 20 / 30, 40: passes 2 to 5 are empty.
+            byte[] png = {
+                0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0x00, 0x00, 0x00, 0x0D, 0x49, 0x48, 0x44, 0x52,
+                0x00, 0x00, 0x00, 0x02, 0x00, 0x00, 0x00, 0x02, 0x08, 0x00, 0x00, 0x00, 0x01, 0x20, 0xDA, 0x62,
+                0x6E, 0x00, 0x00, 0x00, 0x0F, 0x49, 0x44, 0x41, 0x54, 0x78, 0x9C, 0x63, 0xE0, 0x62, 0x10, 0x61,
+                0x90, 0xD3, 0x00, 0x00, 0x00, 0xF7, 0x00, 0x65, 0x9F, 0x55, 0xB2, 0x05, 0x00, 0x00, 0x00, 0x00,
+                0x49, 0x45, 0x4E, 0x44, 0xAE, 0x42, 0x60, 0x82 };
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawImage(new PDFPngImage(new MemoryStream(png)), 10, 10, 20, 20);
+
+            PDFVisualImage drawn = Assert.Single(new PDFContentExtractor(Reopen(document).Pages[0]).ExtractImages(true));
+
+            byte[] pixels = new byte[4];
+            drawn.ImageStream.Position = 0;
+            Assert.Equal(4, drawn.ImageStream.Read(pixels, 0, 4));
+            Assert.Equal(new byte[] { 10, 20, 30, 40 }, pixels);
+        }
+
+        [Fact]
         public void GifWithCommentAndApplicationExtensionsIsDecoded()
         {
             Bitmap bitmap = new Bitmap(4, 3);
@@ -65,6 +86,24 @@ namespace PDF4NET.Tests
 
             Assert.Equal(4, drawn.Width);
             Assert.Equal(3, drawn.Height);
+        }
+
+        [Fact]
+        public void IndexedBmpTakesItsPaletteFromAfterALargerInfoHeader()
+        {
+            // A 4x1 8-bit BMP with a 124-byte info header and a two-colour palette: red, blue.
+            MemoryStream file = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(file);
+            w.Write((byte)'B'); w.Write((byte)'M'); w.Write(14 + 124 + 8 + 4); w.Write(0); w.Write(14 + 124 + 8);
+            w.Write(124); w.Write(4); w.Write(1); w.Write((short)1); w.Write((short)8); w.Write(0); w.Write(4);
+            w.Write(2835); w.Write(2835); w.Write(2); w.Write(0); w.Write(new byte[124 - 40]);
+            w.Write(new byte[] { 0, 0, 255, 0, 255, 0, 0, 0 });
+            w.Write(new byte[] { 0, 1, 0, 1 });
+
+            PDFBmpImage image = new PDFBmpImage(new MemoryStream(file.ToArray()));
+
+            byte[] table = ((PDFIndexedColorSpace)image.ColorSpace).ColorTable;
+            Assert.Equal(new byte[] { 255, 0, 0, 0, 0, 255 }, new byte[] { table[0], table[1], table[2], table[3], table[4], table[5] });
         }
 
         [Theory]
@@ -162,6 +201,38 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void GreyTiffWithAlphaKeepsItsGreyAndItsMask()
+        {
+            // A 4x2 grey TIFF with an alpha sample: grey i * 10, alpha 100.
+            MemoryStream file = new MemoryStream();
+            using (Tiff tif = Tiff.ClientOpen("t", "w", file, new TiffStream()))
+            {
+                tif.SetField(TiffTag.IMAGEWIDTH, 4);
+                tif.SetField(TiffTag.IMAGELENGTH, 2);
+                tif.SetField(TiffTag.BITSPERSAMPLE, 8);
+                tif.SetField(TiffTag.SAMPLESPERPIXEL, 2);
+                tif.SetField(TiffTag.ROWSPERSTRIP, 2);
+                tif.SetField(TiffTag.PLANARCONFIG, PlanarConfig.CONTIG);
+                tif.SetField(TiffTag.PHOTOMETRIC, Photometric.MINISBLACK);
+                tif.SetField(TiffTag.COMPRESSION, Compression.NONE);
+                tif.SetField(TiffTag.EXTRASAMPLES, 1, new short[] { (short)ExtraSample.UNASSALPHA });
+                byte[] data = new byte[16];
+                for (int i = 0; i < 8; i++) { data[2 * i] = (byte)(i * 10); data[2 * i + 1] = 100; }
+                tif.WriteEncodedStrip(0, data, data.Length);
+            }
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawImage(new PDFTiffImage(new MemoryStream(file.ToArray())), 10, 10, 40, 20);
+
+            PDFVisualImage image = Assert.Single(new PDFContentExtractor(Reopen(document).Pages[0]).ExtractImages(true));
+
+            Assert.NotNull(image.Mask);
+            byte[] pixels = new byte[8];
+            image.ImageStream.Position = 0;
+            Assert.Equal(8, image.ImageStream.Read(pixels, 0, 8));
+            for (int i = 0; i < 8; i++) Assert.Equal((byte)(i * 10), pixels[i]);
+        }
+
+        [Fact]
         public void Jpeg2000ImagesStopAtTheCodecLicenceCheck()
         {
             // A 16x16 RGB JPEG 2000 codestream. The codec refuses the library's licence key before it reads
@@ -199,6 +270,29 @@ namespace PDF4NET.Tests
             Assert.Equal("DOC0008", PDFBatesNumber.ReadBatesNumber(reopened.Pages[1]));
             PDFBatesNumber.RemoveBatesNumber(reopened.Pages[1]);
             Assert.DoesNotContain("DOC0008", new PDFContentExtractor(reopened.Pages[1]).ExtractText());
+        }
+
+        [Fact]
+        public void BatesNumberRemovalKeepsAnInlineImage()
+        {
+            // The four samples of the inline image start with "(", which is not an operand there.
+            PDFFixedDocument document = new PDFFixedDocument(new MemoryStream(TestImages.OnePagePdf(
+                "q 40 0 0 10 50 50 cm BI /W 4 /H 1 /CS /G /BPC 8 ID ( 0@ EI Q")));
+            PDFBatesNumberProvider provider = new PDFBatesNumberProvider();
+            provider.Prefix = "DOC";
+            PDFBatesNumberAppearance appearance = new PDFBatesNumberAppearance();
+            appearance.Font = new PDFStandardFont(PDFStandardFontFace.Helvetica, 8);
+            appearance.Brush = new PDFBrush(new PDFRgbColor(0, 0, 0));
+            appearance.Location = new PDFPoint(20, 20);
+
+            PDFBatesNumber.WriteBatesNumber(document, provider, appearance);
+            PDFBatesNumber.RemoveBatesNumber(document.Pages[0]);
+
+            PDFVisualImage image = Assert.Single(new PDFContentExtractor(document.Pages[0]).ExtractImages(true));
+            byte[] samples = new byte[4];
+            image.ImageStream.Position = 0;
+            Assert.Equal(4, image.ImageStream.Read(samples, 0, 4));
+            Assert.Equal(new byte[] { 0x28, 0x20, 0x30, 0x40 }, samples);
         }
 
         [Fact]

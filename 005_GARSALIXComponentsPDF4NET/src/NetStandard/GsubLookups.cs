@@ -324,14 +324,19 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 		}
 
 		/// <summary>
-		/// Subtables are applied in order, each receiving the result of the previous one.
+		/// Subtables are applied in order, each receiving the result of the previous one. A
+		/// subtable that returns -1 leaves the glyph as it is.
 		/// </summary>
 		internal int OpenStream(int activeManager)
 		{
 			int p = activeManager;
 			for (int i = 0; i < sessionHandle.Length; i++)
 			{
-				p = sessionHandle[i].OpenStream(p);
+				if (sessionHandle[i] == null)
+					continue;
+				int glyph = sessionHandle[i].OpenStream(p);
+				if (glyph != -1)
+					p = glyph;
 			}
 			return p;
 		}
@@ -345,7 +350,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 			ushort[] p = activeManager;
 			for (int j = 0; j < sessionHandle.Length; j++)
 			{
-				p = sessionHandle[j].ClearMenu(p);
+				if (sessionHandle[j] != null)
+					p = sessionHandle[j].ClearMenu(p);
 			}
 			return p;
 		}
@@ -652,7 +658,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
 				case 1:
 					// The delta is added to the glyph id. ClearMenu narrows the result to ushort,
 					// so it wraps modulo 65536, e.g. 10 + (-12) = -2 gives 65534.
-					toGID = activeManager + colorAvailable;
+					if (propStorePosition != null && propStorePosition.SplitEmulator(activeManager) >= 0)
+						toGID = activeManager + colorAvailable;
 					break;
 				case 2:
 					// Without coverage, or with a coverage index outside the substitute list, the

@@ -320,15 +320,16 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
         
         /// <summary>
-        /// Finds a linear or radial gradient by reference. If the gradient itself points to another
-        /// one through xlink:href, that chain is followed recursively.
+        /// Finds a linear or radial gradient by reference. The reference is the cascaded property,
+        /// so it can also be given in style or CSS. If the gradient itself points to another one
+        /// through xlink:href, that chain is followed recursively.
         /// </summary>
         internal static XmlNode OpenIcon(XmlNode node, XmlName attributeName)
         {
             XmlNode result = null;
             XmlName idName = new XmlName("id");
-            string text = null;
-            if (node.Attributes.TryGetValue(attributeName, out text))
+            string text = Network.InsertQueue(node, attributeName);
+            if (text.Length > 0)
             {
                 if (text.StartsWith("url("))
                 {
@@ -443,13 +444,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         
         /// <summary>
         /// Turns a gradient reference into a pattern colour. Returns defaultColor when nothing
-        /// resolves or the element is neither gradient type.
+        /// resolves, the gradient has no stops or the element is neither gradient type.
         /// </summary>
         internal static PDFColor ClearEditor(XmlNode node, XmlName attributeName, PDFDisplayRectangle bounds, PDFColor defaultColor)
         {
             PDFColor result = defaultColor;
             XmlNode gradient = Network.OpenIcon(node, attributeName);
-            if (gradient != null)
+            if (gradient != null && gradient.ChildNodes.Count > 0)
             {
                 if (gradient.Name.Value == "linearGradient")
                 {
@@ -464,16 +465,17 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
         
         /// <summary>
-        /// Builds an axial shading. The defaults place it on the diagonal from (0,0) to (1,1). In
-        /// objectBoundingBox units, fractions map onto bounds. For example, with Left 10 and Width
-        /// 100, an x2 of 0.5 becomes 60.
+        /// Builds an axial shading. The defaults place it on the horizontal from (0,0) to (1,0). In
+        /// objectBoundingBox units, fractions map onto bounds, and a percentage is a hundredth of
+        /// one. For example, with Left 10 and Width 100, an x2 of 0.5 or 50% becomes 60.
         /// </summary>
         private static PDFColor UncheckForm(XmlNode gradient, PDFDisplayRectangle bounds)
         {
-            double x1 = Network.ChangeMemory(gradient, new XmlName("x1"), 0.0);
-            double y1 = Network.ChangeMemory(gradient, new XmlName("y1"), 0.0);
-            double x2 = Network.ChangeMemory(gradient, new XmlName("x2"), 1.0);
-            double y2 = Network.ChangeMemory(gradient, new XmlName("y2"), 1.0);
+            bool isPercent;
+            double x1 = Network.ChangeMemory(gradient, new XmlName("x1"), 0.0, out isPercent) / (isPercent ? 100.0 : 1.0);
+            double y1 = Network.ChangeMemory(gradient, new XmlName("y1"), 0.0, out isPercent) / (isPercent ? 100.0 : 1.0);
+            double x2 = Network.ChangeMemory(gradient, new XmlName("x2"), 1.0, out isPercent) / (isPercent ? 100.0 : 1.0);
+            double y2 = Network.ChangeMemory(gradient, new XmlName("y2"), 0.0, out isPercent) / (isPercent ? 100.0 : 1.0);
             string units = "objectBoundingBox";
             // TryGetValue sets units to null on a miss, so the default has to be restored here.
             if (!gradient.Attributes.TryGetValue(new XmlName("gradientUnits"), out units))
@@ -539,8 +541,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         
         /// <summary>
         /// Builds a 0..1 colour function from the gradient's children, which are treated as stops.
-        /// Percent offsets are divided by 100, so "50%" becomes 0.5. A gradient with no children
-        /// throws, because offsets[0] is read.
+        /// Percent offsets are divided by 100, so "50%" becomes 0.5. ClearEditor passes only
+        /// gradients with at least one child, so offsets[0] exists.
         /// </summary>
         private static PDFFunction ConnectQueue(XmlNode gradient)
         {
@@ -670,12 +672,13 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             if (dashArrayText.Length > 0)
             {
                 List<double> dashes = new List<double>(8);
-                // Dash values are split on commas only. Parts that fail to parse are dropped. An
-                // input with no valid numbers gives an empty pattern.
+                // Dash values are split on commas and spaces. Parts that fail to parse are dropped.
+                // An input with no valid numbers gives an empty pattern.
                 string[] parts = dashArrayText.Split(new char[]
                 {
-                    ','
-                });
+                    ',',
+                    ' '
+                }, StringSplitOptions.RemoveEmptyEntries);
                 double dash = 0.0;
                 for (int i = 0; i < parts.Length; i++)
                 {
