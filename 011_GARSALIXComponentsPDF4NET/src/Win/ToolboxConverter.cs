@@ -64,8 +64,8 @@ namespace GARSALIX.Components.PDF4NET.Win
         
         /// <summary>
         /// The copy shares the same chunk objects, not copies of them. Writing through either
-        /// stream changes the bytes the other one sees. Only the read/write cursors and counters
-        /// are copied.
+        /// stream changes the bytes the other one sees. Only the read/write cursors, counters,
+        /// the prefix chunk and the end flag are copied.
         /// </summary>
         internal ToolboxConverter(ToolboxConverter source)
         {
@@ -79,6 +79,9 @@ namespace GARSALIX.Components.PDF4NET.Win
             readOffset = source.readOffset;
             messageCount = source.messageCount;
             managerPosition = source.managerPosition;
+            capacity = source.capacity;
+            prefixChunk = source.prefixChunk;
+            endsWithSave = source.endsWithSave;
             // Each instance gets its own one-byte scratch buffer, so ReadByte and WriteByte on a
             // clone do not overwrite the source's buffer.
             singleByte = new byte[1];
