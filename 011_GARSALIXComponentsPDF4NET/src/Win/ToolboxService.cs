@@ -247,7 +247,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                     int j = b.Length;
                     while (l != 0)
                     {
-                        byte n = (byte)(l % 10);
+                        byte n = (byte)Math.Abs(l % 10);
                         l /= 10;
                         j--;
                         b[j] = (byte)(n + '0');
