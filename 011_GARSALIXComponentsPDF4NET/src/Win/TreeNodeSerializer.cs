@@ -169,8 +169,8 @@ namespace GARSALIX.Components.PDF4NET.Win
 
         /// <summary>
         /// Maps a tree from JoinConnection to typed objects, recursing into children of constructed
-        /// elements. Only the low five bits of the packed tag pick the type, so multi-byte tags
-        /// fall into the default branches.
+        /// elements. Primitive elements outside the universal class are kept as encoded bytes;
+        /// otherwise only the low five bits of the packed tag pick the type.
         /// </summary>
         internal static void UncheckAssembly(System.Collections.Generic.List<ProjectConverter> elements, System.Collections.Generic.IList<GARSALIX.Components.PDF4NET.DigitalSignatures.Asn1.Asn1Object> objects)
         {
@@ -201,6 +201,11 @@ namespace GARSALIX.Components.PDF4NET.Win
                             UncheckAssembly(elements[i].ConnectDisk, adn1Seq);
                             break;
                     }
+                }
+                else if ((elements[i].ClearDatabase[0] & 0xC0) != 0)
+                {
+                    // Primitive elements outside the universal class keep their complete encoded bytes.
+                    objects.Add(new GARSALIX.Components.PDF4NET.DigitalSignatures.Asn1.Asn1EncodedData(elements[i].ClearDatabase));
                 }
                 else
                 {
