@@ -167,7 +167,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 
         if (bytesPerPixel == 3)
         {
-          if (useStrips)
+          if (useStrips && output is PDFImageStream)
           {
             // The first strip must hold at least w * h * 3 bytes, since pixels are written to it
             // by absolute position. Output must be a PDFImageStream here.
