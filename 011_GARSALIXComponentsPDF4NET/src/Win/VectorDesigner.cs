@@ -175,7 +175,8 @@ namespace GARSALIX.Components.PDF4NET.Win
 						byte[] trns = idat.ToArray ();
 						if (bitDepth == 4)
 						{
-							for (int i = 0; i < width * height; i += 2)
+							for (int y = 0; y < height; y++)
+							for (int i = 0; i < width; i += 2)
 							{
 								int palIndex = imageData.ReadByte ();
 								int palValue = palIndex >> 4 & 0xf;
@@ -183,6 +184,8 @@ namespace GARSALIX.Components.PDF4NET.Win
 									alpha.WriteByte (trns[palValue]);
 								else
 									alpha.WriteByte (0xff);
+								if (i + 1 >= width)
+									continue;
 								palValue = palIndex & 0xf;
 								if (palValue >= 0 && palValue < trns.Length)
 									alpha.WriteByte (trns[palValue]);
@@ -265,7 +268,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 						{
 							byte b1 = srcLine[i * (alphaOffset + 1) * 16 / 8 + alphaOffset * 16 / 8];
 							byte b2 = srcLine[i * (alphaOffset + 1) * 16 / 8 + alphaOffset * 16 / 8 + 1];
-							alpha = (byte)((b1 + b2) / 2);
+							alpha = b1;
 						}
 						alphaStream.WriteByte (alpha);
 						if (alpha != 255)
