@@ -464,6 +464,7 @@ namespace GARSALIX.Components.PDF4NET.Win
         }
 
         bool hasMask;
+        bool alphaHasTransparency;
         /// <summary>
         /// Build an image for a tiff file.
         /// </summary>
@@ -566,6 +567,7 @@ namespace GARSALIX.Components.PDF4NET.Win
             {
                 compressedSegment = new PDFBlockStream();
             }
+            this.alphaHasTransparency = false;
 
             PDFBlockStream actualImageStrips = new PDFBlockStream();
             switch (compression)
@@ -704,6 +706,10 @@ namespace GARSALIX.Components.PDF4NET.Win
                     break;
             }
 
+            if (compressedSegment != null && !this.alphaHasTransparency)
+            {
+                compressedSegment.SetLength(0);
+            }
             if ((compressedSegment != null && compressedSegment.Length > 0) || (this.hasMask && _extraSamples != null))
             {
                 GARSALIX.Components.PDF4NET.Core.Cos.PDFCosStream sMask = null;
@@ -774,9 +780,9 @@ namespace GARSALIX.Components.PDF4NET.Win
                 }
                 outData.Write(inRGB, 0, inRGB.Length);
             }
-            if (!hasMask)
+            if (hasMask)
             {
-                compressedData.SetLength(0);
+                this.alphaHasTransparency = true;
             }
             return outData;
         }
@@ -942,7 +948,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                     int[] pred = new int[4] { 0, 0, 0, 0 };
                     int lastPredIndex = 0;
                     int lastPredValues = 0;
-                    int samples = 0;
+                    int samples = 1;
                     switch (_photometric)
                     {
                         case SelectionTable.uriHeader:
