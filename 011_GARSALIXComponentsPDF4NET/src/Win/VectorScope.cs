@@ -78,7 +78,8 @@ namespace GARSALIX.Components.PDF4NET.Win
 
             short p6 = sr.ReadInt16();
             mBitCount = sr.ReadInt16();
-            // These 24 bytes end a 40-byte info header, and the palette is read right after them.
+            // These 24 bytes end a 40-byte info header. The palette starts after the info header,
+            // whose size is given by x.
             byte[] p8 = sr.ReadBytes(24);
 
             long nStride = GetScanlineStride(mWidth, mBitCount);
@@ -95,6 +96,7 @@ namespace GARSALIX.Components.PDF4NET.Win
             {
                 // Always reads the full 2^n entries. Each is stored as blue, green, red, reserved
                 // and kept as an RGB triple.
+                aStream.Seek(14L + x, SeekOrigin.Begin);
                 nPaletteLength = (int)Math.Pow(2, mBitCount);
                 mPalette = new byte[3 * nPaletteLength];
                 for (i = 0; i < nPaletteLength; i++)
@@ -332,6 +334,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                 smask[PDFNames.Subtype] = PDFNames.Image;
                 smask[PDFNames.ColorSpace] = PDFNames.DeviceGray;
                 smask[PDFNames.Filter] = PDFNames.FlateDecode;
+                mAlphaChannel.Position = 0;
                 smask.InternalStream = FilterHelper.GenerateFlateStream(mAlphaChannel);
                 stream[PDFNames.SMask] = smask;
             }
