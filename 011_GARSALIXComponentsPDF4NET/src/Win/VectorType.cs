@@ -103,6 +103,10 @@ namespace GARSALIX.Components.PDF4NET.Win
                 // With size 10 and a box from y 0 to 50, the text sits at 49.
                 lo.Y = dataHandle + handlerSet - signHeight * 0.1;
             }
+            if (handlerPosition == PDFStringVerticalAlign.Middle)
+            {
+                lo.Y = dataHandle + handlerSet / 2;
+            }
             _canvas.DrawString(userDataAvailable, ao, lo);
         }
     }
