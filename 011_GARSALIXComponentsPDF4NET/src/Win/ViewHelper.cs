@@ -27,6 +27,7 @@ namespace GARSALIX.Components.PDF4NET.Win
         private List<PDFCosObject> pages;
         private List<long> pageObjectNumbers;
         private int pageCount;
+        private HashSet<long> visitedXRefOffsets = new HashSet<long>();
 
         internal ViewHelper(Stream stream)
         {
@@ -1164,6 +1165,7 @@ namespace GARSALIX.Components.PDF4NET.Win
             if (this.ProcessResource())
             {
                 this.startXRef = this.CleanSelection();
+                this.visitedXRefOffsets.Clear();
                 if ((this.startXRef > 0L) && this.FreeAssembly(this.buffer, this.startXRef))
                 {
                     flag = true;
@@ -1253,29 +1255,42 @@ namespace GARSALIX.Components.PDF4NET.Win
 
         internal bool FreeAssembly(byte[] tokenBuffer, long offset)
         {
-            if (this.UpdateQueue(tokenBuffer, offset))
+            if (!this.visitedXRefOffsets.Add(offset))
             {
-                PDFCosStream trailer = this.trailers[this.trailers.Count - 1];
-                long streamOffset = (long) trailer.SaveResource(TextFileType.RemoveWindow(406295), -1.0);
-                if ((streamOffset > 0L) && !this.FreeAssembly(tokenBuffer, streamOffset))
-                {
-                    return false;
-                }
-                long previousOffset = (long) trailer.SaveResource(TextFileType.RemoveWindow(406312), -1.0);
-                if (previousOffset > 0L)
-                {
-                    if (previousOffset == offset)
-                    {
-                        return false;
-                    }
-                    if (!this.FreeAssembly(tokenBuffer, previousOffset))
-                    {
-                        return false;
-                    }
-                }
-                return true;
+                return false;
             }
-            return false;
+            try
+            {
+                if (this.UpdateQueue(tokenBuffer, offset))
+                {
+                    PDFCosStream trailer = this.trailers[this.trailers.Count - 1];
+                    long streamOffset = (long) trailer.SaveResource(TextFileType.RemoveWindow(406295), -1.0);
+                    if ((streamOffset > 0L) && !this.FreeAssembly(tokenBuffer, streamOffset))
+                    {
+                        return false;
+                    }
+                    long previousOffset = (long) trailer.SaveResource(TextFileType.RemoveWindow(406312), -1.0);
+                    if (previousOffset > 0L)
+                    {
+                        if (previousOffset == offset)
+                        {
+                            return false;
+                        }
+                        if (!this.FreeAssembly(tokenBuffer, previousOffset))
+                        {
+                            return false;
+                        }
+                    }
+                    return true;
+                }
+                return false;
+            }
+            finally
+            {
+                // Only the sections on the chain being read count, so a section reached again
+                // from another trailer is read again instead of failing the file.
+                this.visitedXRefOffsets.Remove(offset);
+            }
         }
 
         internal bool UpdateQueue(byte[] tokenBuffer, long offset)
