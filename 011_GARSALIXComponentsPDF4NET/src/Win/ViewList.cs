@@ -39,6 +39,8 @@ namespace GARSALIX.Components.PDF4NET.Win
 
         private uint[] extraSamples;
 
+        private bool alphaHasTransparency;
+
         internal ViewList(DialogEditor reader, bool deferDecoding)
         {
             this.reader = reader;
@@ -217,7 +219,7 @@ namespace GARSALIX.Components.PDF4NET.Win
         {
             if (this.tags.ContainsKey(QueueConverter.lastName) && this.tags.ContainsKey(QueueConverter.variableInstance))
             {
-                ActivityHelper i = this.tags[QueueConverter.lineID];
+                ActivityHelper i = this.tags[QueueConverter.lastName];
                 if (!IsWithinSource(0, i.TestIcon))
                 {
                     return;
@@ -243,7 +245,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                     }
                 }
 
-                ActivityHelper s = this.tags[QueueConverter.nameCollection];
+                ActivityHelper s = this.tags[QueueConverter.variableInstance];
                 if (!IsWithinSource(0, s.TestIcon))
                 {
                     return;
@@ -591,6 +593,7 @@ namespace GARSALIX.Components.PDF4NET.Win
             }
 
             PDFBlockStream mask = null;
+            this.alphaHasTransparency = false;
 
             if (this.extraSamples != null)
             {
@@ -772,6 +775,11 @@ namespace GARSALIX.Components.PDF4NET.Win
                     break;
             }
 
+            if (mask != null && !this.alphaHasTransparency)
+            {
+                mask.SetLength(0);
+            }
+
             #region alpha channel
             if ((mask != null && mask.Length > 0) || this.deferDecoding && this.extraSamples != null)
             {
@@ -818,10 +826,17 @@ namespace GARSALIX.Components.PDF4NET.Win
             int buflen = 0, bytesLen = 0;
             int width = this.ReduceAspect;
             bool hasTransparency = false;
+            int colors = 3;
             if (photometric == ClientToken.versionEnabled) //RGB
             {
                 buflen = this.bitsPerSample.Length * width;
                 bytesLen = 3 * width;
+            }
+            else
+            {
+                colors = this.bitsPerSample.Length - 1;
+                buflen = this.bitsPerSample.Length * width;
+                bytesLen = colors * width;
             }
 
             byte[] buffer = new byte[buflen];
@@ -831,15 +846,15 @@ namespace GARSALIX.Components.PDF4NET.Win
             {
                 for (int i = 0; i < width; i++)
                 {
-                    Array.Copy(buffer, i * this.bitsPerSample.Length, buffer2, 3 * i, 3);
+                    Array.Copy(buffer, i * this.bitsPerSample.Length, buffer2, colors * i, colors);
                 }
 
                 if (alpha != null)
                 {
                     for (int i = 0; i < width; i++)
                     {
-                        alpha.WriteByte(buffer[4 * i + 3]);
-                        if (buffer[4 * i + 3] != 255)
+                        alpha.WriteByte(buffer[this.bitsPerSample.Length * i + colors]);
+                        if (buffer[this.bitsPerSample.Length * i + colors] != 255)
                         {
                             hasTransparency = true;
                         }
@@ -847,9 +862,9 @@ namespace GARSALIX.Components.PDF4NET.Win
                 }
                 result.Write(buffer2, 0, buffer2.Length);
             }
-            if (hasTransparency == false)
+            if (hasTransparency)
             {
-                alpha.SetLength(0);
+                this.alphaHasTransparency = true;
             }
             return result;
         }
@@ -1042,6 +1057,9 @@ namespace GARSALIX.Components.PDF4NET.Win
                             case ClientToken.parentCaption:
                                 bitPixelsNum = 4;
                                 break;
+                            default:
+                                bitPixelsNum = 1;
+                                break;
                         }
                         if (this.extraSamples != null)
                         {
@@ -1092,6 +1110,10 @@ namespace GARSALIX.Components.PDF4NET.Win
                                 {
                                     //Get RGB raw data from TIFF
                                     pixCnt = 0;
+                                    if (pixels.Length < decodeCount)
+                                    {
+                                        pixels = new byte[decodeCount];
+                                    }
                                     for (int k = 0; k < decodeCount; k += 4)
                                     {
                                         pixels[pixCnt++] = decodedData[k];
