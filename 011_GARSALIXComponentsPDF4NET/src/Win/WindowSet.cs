@@ -91,8 +91,8 @@ namespace GARSALIX.Components.PDF4NET.Win
         /// <summary>
         /// Fills data[offset..offset+count) and returns how many bytes were produced. Returns 0 for
         /// count 0, before any argument check, so null data is accepted then. Also returns 0 once
-        /// decoder input is exhausted, and on any codec result other than 0 or 1. Codec errors
-        /// never throw.
+        /// decoder input is exhausted and a call left output space unused, and on any codec result
+        /// other than 0 or 1. Codec errors never throw.
         /// </summary>
         internal int CleanDisk(byte[] data, int offset, int count)
         {
@@ -102,7 +102,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                 return 0;
             }
 
-            if (this.endOfInput == true && this.mode == EmulatorStack.dataHeader)
+            if (this.endOfInput == true && this.mode == EmulatorStack.dataHeader && this.Codec.firstColor != 0)
             {
                 return 0;
             }
@@ -149,7 +149,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                     this.Codec.uriHeader = this.baseStream.Read(this.buffer, 0, this.buffer.Length);
 
                     // A zero-byte Read marks the end of baseStream. Later passes stop refilling,
-                    // and in decode mode later calls return 0 at once.
+                    // and the encoder runs with the finishing flush mode.
                     if (this.Codec.uriHeader == 0)
                     {
                         this.endOfInput = true;
@@ -157,7 +157,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                 }
 
                 // process bytes
-                retVal = this.mode == EmulatorStack.dataHeader ? this.Codec.DisconnectRegistry(this.flushMode) : this.Codec.SelectFunction(this.flushMode);
+                retVal = this.mode == EmulatorStack.dataHeader ? this.Codec.DisconnectRegistry(this.flushMode) : this.Codec.SelectFunction(this.endOfInput == true ? XmlFileLoader.childWrapper : this.flushMode);
 
                 // check if we reach the end of data stream
                 if (this.endOfInput == true && retVal == -5)
