@@ -161,11 +161,11 @@ namespace GARSALIX.Components.PDF4NET.Win
 								string v2BaseFont = font.GetNameString("BaseFont", "");
 								if(!keepBaseFont)
 								{
-									// A subset prefix is assumed to be six tags plus "+", so
-									// characters from index 8 on are kept after the new prefix.
+									// A subset prefix ends with "+", so the characters after
+									// it are kept after the new prefix.
 									if(v2BaseFont.IndexOf("+") != - 1)
 									{
-										v2BaseFont = "drop" + v2BaseFont.Substring(8);
+										v2BaseFont = "drop" + v2BaseFont.Substring(v2BaseFont.IndexOf("+") + 1);
 										font[PDFNames.BaseFont] = new PDFCosName(v2BaseFont);
 									}
 								}
@@ -176,11 +176,11 @@ namespace GARSALIX.Components.PDF4NET.Win
 									if(v2DescendantFonts != null)
 									{
 										// Type0 fonts keep their descriptor on the first
-										// descendant font; font now points there, so the holder
-										// key is cleared on the descendant.
-										font = v2DescendantFonts[0] as PDFCosDictionary;
-										if(font != null)
-											descriptor2 = font[PDFNames.FontDescriptor] as PDFCosDictionary;
+										// descendant font; the holder key is still cleared on
+										// the Type0 font itself.
+										PDFCosDictionary descendant = v2DescendantFonts[0] as PDFCosDictionary;
+										if(descendant != null)
+											descriptor2 = descendant[PDFNames.FontDescriptor] as PDFCosDictionary;
 									}
 								}
 								if(descriptor2 != null)
