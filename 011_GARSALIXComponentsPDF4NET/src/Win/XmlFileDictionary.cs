@@ -652,6 +652,7 @@ namespace GARSALIX.Components.PDF4NET.Win
             space.AddBuilder = 0;
             space.CleanMemory = 1;
             space.GlyphCorners = new PDFPoint[] { new PDFPoint(), new PDFPoint(), new PDFPoint(), new PDFPoint() };
+            space.TypographicGlyphCorners = new PDFPoint[] { new PDFPoint(), new PDFPoint(), new PDFPoint(), new PDFPoint() };
             if (index == 0)
             {
                 space.GlyphCorners[0].X = 0;
