@@ -264,8 +264,8 @@ namespace GARSALIX.Components.PDF4NET.Win
 			XmlNode returnNode = null;
 			XmlName idName = new XmlName("id");
 
-			string reference = null;
-			if (node.Attributes.TryGetValue(attributeName, out reference))
+			string reference = RebuildProcess(node, attributeName);
+			if (!string.IsNullOrEmpty(reference))
 			{
 				if (reference.StartsWith("url(#"))
 					reference = reference.Substring(4, reference.Length - 5);
@@ -319,9 +319,15 @@ namespace GARSALIX.Components.PDF4NET.Win
 					XmlNode refNode = HideAssistant(returnNode, refAttr);
 					if (refNode != null)
 					{
-						ConnectAssistant(returnNode, refNode, new string[] { "gradientUnits", "x1", "y1", "x2", "y2", "cx", "cy", "r", "fx", "fy" });
+						// The referenced gradient may be shared, so the referring gradient's
+						// attributes go onto a copy of it, not onto the gradient itself.
+						XmlNode merged = new XmlNode(refNode.Name);
+						merged.Document = refNode.Document;
+						merged.Attributes = new Dictionary<XmlName, string>(refNode.Attributes);
+						merged.ChildNodes = refNode.ChildNodes;
+						ConnectAssistant(returnNode, merged, new string[] { "gradientUnits", "x1", "y1", "x2", "y2", "cx", "cy", "r", "fx", "fy" });
+						returnNode = merged;
 					}
-					returnNode = refNode;
 				}
 			}
 			return returnNode;
@@ -344,7 +350,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 		{
 			PDFColor returnColor = defaultColor;
 			XmlNode refNode = HideAssistant(node, attributeName);
-			if (refNode != null)
+			if (refNode != null && refNode.ChildNodes.Count > 0)
 			{
 				if (refNode.Name.Value == "linearGradient")
 					returnColor = TestDeployment(refNode, bounds);
@@ -356,10 +362,10 @@ namespace GARSALIX.Components.PDF4NET.Win
 
 		private static PDFColor TestDeployment(XmlNode gradientNode, PDFDisplayRectangle bounds)
 		{
-			double x1 = (double)SearchRegistry(gradientNode, new XmlName("x1"), 0D);
-			double y1 = (double)SearchRegistry(gradientNode, new XmlName("y1"), (double)0);
-			double x2 = (double)SearchRegistry(gradientNode, new XmlName("x2"), 1D);
-			double y2 = (double)SearchRegistry(gradientNode, new XmlName("y2"), 1D);
+			double x1 = (double)ReadFraction(gradientNode, new XmlName("x1"), 0D);
+			double y1 = (double)ReadFraction(gradientNode, new XmlName("y1"), (double)0);
+			double x2 = (double)ReadFraction(gradientNode, new XmlName("x2"), 1D);
+			double y2 = (double)ReadFraction(gradientNode, new XmlName("y2"), 0D);
 
 			string gradientUnits = "objectBoundingBox";
 			if (!gradientNode.Attributes.TryGetValue(new XmlName("gradientUnits"), out gradientUnits))
@@ -389,13 +395,20 @@ namespace GARSALIX.Components.PDF4NET.Win
 			);
 		}
 
+		private static double ReadFraction(XmlNode node, XmlName attributeName, double defaultValue)
+		{
+			bool isPerc;
+			double value = SearchRegistry(node, attributeName, defaultValue, out isPerc);
+			return isPerc ? value / 100 : value;
+		}
+
 		private static PDFColor ConnectDisk(XmlNode gradientNode, PDFDisplayRectangle bounds)
 		{
-			double centerX = SearchRegistry(gradientNode, new XmlName("cx"), 0D);
-			double centerY = SearchRegistry(gradientNode, new XmlName("cy"), 0D);
+			double centerX = SearchRegistry(gradientNode, new XmlName("cx"), 0.5D);
+			double centerY = SearchRegistry(gradientNode, new XmlName("cy"), 0.5D);
 			double radius = SearchRegistry(gradientNode, new XmlName("r"), 0.5D);
-			double focusX = SearchRegistry(gradientNode, new XmlName("fx"), 1D);
-			double focusY = SearchRegistry(gradientNode, new XmlName("fy"), 1D);
+			double focusX = SearchRegistry(gradientNode, new XmlName("fx"), centerX);
+			double focusY = SearchRegistry(gradientNode, new XmlName("fy"), centerY);
 
 			string gradientUnits = "objectBoundingBox";
 			if (!gradientNode.Attributes.TryGetValue(new XmlName("gradientUnits"), out gradientUnits))
@@ -405,8 +418,9 @@ namespace GARSALIX.Components.PDF4NET.Win
 			{
 				centerX = (double)(bounds.Left) + (double)bounds.Width * centerX;
 				centerY = (double)(bounds.Top) + (double)bounds.Height * centerY;
-				radius = (double)(bounds.Left) + (double)bounds.Width * radius;
-				focusX = (double)(bounds.Top) + (double)bounds.Height * focusX;
+				radius = (double)bounds.Width * radius;
+				focusX = (double)(bounds.Left) + (double)bounds.Width * focusX;
+				focusY = (double)(bounds.Top) + (double)bounds.Height * focusY;
 			}
 
 			// construct function:
@@ -627,12 +641,17 @@ namespace GARSALIX.Components.PDF4NET.Win
 				scale = 2.834645669291339;
 				value = value.Substring(0, value.Length - 2);
 			}
-			else if (value.EndsWith("pt"))
+			else if (value.EndsWith("in"))
 			{
 				scale = 72;
 				value = value.Substring(0, value.Length - 2);
 			}
-			else if (value.EndsWith("px") || value.EndsWith("in") || value.EndsWith("pc"))
+			else if (value.EndsWith("pc"))
+			{
+				scale = 12;
+				value = value.Substring(0, value.Length - 2);
+			}
+			else if (value.EndsWith("px") || value.EndsWith("pt"))
 			{
 				value = value.Substring(0, value.Length - 2);
 			}
@@ -1356,10 +1375,10 @@ namespace GARSALIX.Components.PDF4NET.Win
 			double x = cx + (cosTheta * cx1 - sinTheta * cy1);
 			double y = cy + (sinTheta * cx1 + cosTheta * cy1);
 
-			double dX1 = (x1 - cx1);
-			double dY1 = (y1 - cy1);
-			double dX2 = (-x1 - cx1);
-			double dY2 = (-y1 - cy1);
+			double dX1 = (x1 - cx1) / radiusX;
+			double dY1 = (y1 - cy1) / radiusY;
+			double dX2 = (-x1 - cx1) / radiusX;
+			double dY2 = (-y1 - cy1) / radiusY;
 
 			double len = Math.Sqrt(dX1 * dX1 + dY1 * dY1);
 			double cosVal = dX1 / len;
