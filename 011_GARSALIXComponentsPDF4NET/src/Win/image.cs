@@ -271,9 +271,12 @@ namespace GARSALIX.Components.PDF4NET.Win
                         break;
                     }
                     pixelStack[pixelStackIndex++] = first;
-                    prefix[available] = oldCode;
-                    suffix[available] = first;
-                    available++;
+                    if (available < 4096)
+                    {
+                        prefix[available] = oldCode;
+                        suffix[available] = first;
+                        available++;
+                    }
                     if (available == codeMask + 1 && available < 4096)
                     {
                         codeSize++;
@@ -387,7 +390,7 @@ namespace GARSALIX.Components.PDF4NET.Win
                 }
             }
 
-            byte[] t3 = reader.ReadBytes(24);
+            long t3 = stream.Seek(14L + Math.Max(40, t1), SeekOrigin.Begin);
 
             if (this.bitCount == 1 || this.bitCount == 4 || this.bitCount == 8)
             {
