@@ -442,7 +442,8 @@ namespace AnnotationAppearances
       if (defaultAppearance.Length == 1)
         defaultAppearance = "0 0 0 rg\n";
       string strokeColor = "";
-      AnnotationAppearanceBuilder.ParseDefaultAppearance(defaultAppearance, ref fontName, out fontSize, out strokeColor);
+      string daFontName = fontName;
+      AnnotationAppearanceBuilder.ParseDefaultAppearance(defaultAppearance, ref daFontName, out fontSize, out strokeColor);
       PDFArray colorArray = annotation["/C"] as PDFArray;
       if (colorArray != null)
       {
