@@ -309,7 +309,7 @@ namespace AnnotationAppearances
                 double[] glyphWidths = FontWidths.smethod_8(0, glyphNames);
                 for (int i = 0; i < label.Length; i++)
                 {
-                    labelWidth += glyphWidths[label[i]];
+                    labelWidth += glyphWidths[label[i] < glyphWidths.Length ? label[i] : '?'];
                 }
                 // Widths are scaled to the 10-point font used below, plus 2 units of padding. For
                 // example, a width sum of 1500 gives 1500 * 10 / 1000 + 2 = 17.
@@ -368,6 +368,11 @@ namespace AnnotationAppearances
                     labelWidth,
                     labelHeight
                 });
+                if (color == null)
+                {
+                    content.Append("0 0 0 rg\n");
+                }
+                else
                 content.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} rg\n", new object[]
                 {
                     color[0],
