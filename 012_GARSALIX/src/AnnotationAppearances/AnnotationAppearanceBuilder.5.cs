@@ -500,8 +500,8 @@ namespace AnnotationAppearances
                     switch (rotation)
                     {
                         case 0:
-                            // The line runs from corner 1 to corner 2, at corner 1's height.
-                            builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.####} {1:0.####} m {2:0.####} {3:0.####} l S ", new object[] { quadPoints[i] - rect.method_0(), (quadPoints[i + 1] - rect.method_1()) + 0.15, quadPoints[i + 2] - rect.method_0(), (quadPoints[i + 1] - rect.method_1()) + 0.15 });
+                            // The line runs from corner 1 to corner 2, at the quad's lowest height.
+                            builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.####} {1:0.####} m {2:0.####} {3:0.####} l S ", new object[] { quadPoints[i] - rect.method_0(), (minY - rect.method_1()) + 0.15, quadPoints[i + 2] - rect.method_0(), (minY - rect.method_1()) + 0.15 });
                             break;
 
                         case 90:
