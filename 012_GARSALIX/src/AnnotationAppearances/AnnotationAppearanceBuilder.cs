@@ -611,14 +611,9 @@ namespace AnnotationAppearances
                 interiorColor = interiorColorArray.method_7();
             }
 
-            if (interiorColor != null)
+            if (interiorColor != null && interiorColor.Length > 0)
             {
-                stringBuilder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} rg\n", new object[]
-                {
-                    interiorColor[0],
-                    interiorColor[1],
-                    interiorColor[2]
-                });
+                stringBuilder.Append(AnnotationAppearanceBuilder.GetColorOperator(interiorColor) + "\n");
                 stringBuilder.Append(path);
                 stringBuilder.Append("f\n");
             }
@@ -777,18 +772,13 @@ namespace AnnotationAppearances
                 }
             }
 
-            if (color != null && borderWidth > 0.0)
+            if (color != null && color.Length > 0 && borderWidth > 0.0)
             {
                 stringBuilder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "{0:0.#####} w\n", new object[]
                 {
                     borderWidth
                 });
-                stringBuilder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} RG\n", new object[]
-                {
-                    color[0],
-                    color[1],
-                    color[2]
-                });
+                stringBuilder.Append(AnnotationAppearanceBuilder.GetColorOperator(color).ToUpperInvariant() + "\n");
                 stringBuilder.Append(path);
                 stringBuilder.Append("S\n");
             }
@@ -851,14 +841,9 @@ namespace AnnotationAppearances
 
             string strokeOperator = "";
             System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
-            if (color != null && borderWidth > 0.0)
+            if (color != null && color.Length > 0 && borderWidth > 0.0)
             {
-                stringBuilder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} RG\n", new object[]
-                {
-                    color[0],
-                    color[1],
-                    color[2]
-                });
+                stringBuilder.Append(AnnotationAppearanceBuilder.GetColorOperator(color).ToUpperInvariant() + "\n");
                 strokeOperator = "S";
             }
 
