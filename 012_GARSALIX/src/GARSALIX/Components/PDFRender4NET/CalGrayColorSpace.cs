@@ -18,17 +18,18 @@ namespace GARSALIX.Components.PDFRender4NET
         }
 
         /// <summary>
-        /// Reads the CalGray parameter dictionary from element 1 of the definition array. The
-        /// object must be an array, because a null or non-array object fails at the Count check.
+        /// Reads the CalGray parameter dictionary from element 1 of the definition array. A null
+        /// or non-array object keeps the defaults.
         /// </summary>
         public CalGrayColorSpace(string type, pdfrender4net_symbol00.pdfrender4net_symbol051 colorSpaceObject)
             : base(type, colorSpaceObject)
         {
             global::pdfrender4net_symbol031.pdfrender4net_symbol021 dict = colorSpaceObject as global::pdfrender4net_symbol031.pdfrender4net_symbol021;
             this.alternateType = "/DeviceRGB";
-            // Requires more than two elements before it reads the dictionary; a shorter array
+            this.gamma = 1;
+            // Requires at least two elements before it reads the dictionary; a shorter array
             // keeps the defaults set below.
-            if (dict.pdfrender4net_symbol01() > 2)
+            if (dict != null && dict.pdfrender4net_symbol01() > 1)
             {
                 global::pdfrender4net_symbol041.ag calGray = dict.pdfrender4net_symbol01(1) as global::pdfrender4net_symbol041.ag;
                 if (calGray == null)
@@ -56,7 +57,7 @@ namespace GARSALIX.Components.PDFRender4NET
                         this.blackPoint = blackPointArray.pdfrender4net_symbol06();
                     }
 
-                    // Gamma defaults to 1 when it is absent, but GetColor never applies it.
+                    // Gamma defaults to 1 when it is absent.
                     this.gamma = calGray.pdfrender4net_symbol01("/Gamma", 1);
                 }
             }
@@ -93,15 +94,15 @@ namespace GARSALIX.Components.PDFRender4NET
             PdfColor color = new pdfrender4net_symbol002(0.0, 0.0, 0.0);
             if (components != null && components.Length == 1)
             {
-                // Scales the white point by the gray value to get XYZ; for example, gray 0.5 gives
-                // Y = 0.5.
-                double X = this.whitePoint[0] * components[0];
-                double Y = this.whitePoint[1] * components[0];
-                double Z = this.whitePoint[2] * components[0];
+                // Scales the white point by the gray value raised to gamma to get XYZ; for example,
+                // gray 0.5 with gamma 1 gives Y = 0.5.
+                double X = this.whitePoint[0] * Math.Pow(components[0], this.gamma);
+                double Y = this.whitePoint[1] * Math.Pow(components[0], this.gamma);
+                double Z = this.whitePoint[2] * Math.Pow(components[0], this.gamma);
                 double[] rgb = new double[3];
                 // Applies the linear XYZ to sRGB matrix.
                 rgb[0] = X * 3.241 - Y * 1.5374 - Z * 0.4986;
-                rgb[1] = -X * 0.9692 + Y * 1.876 - Z * 0.0416;
+                rgb[1] = -X * 0.9692 + Y * 1.876 + Z * 0.0416;
                 rgb[2] = X * 0.0556 - Y * 0.204 + Z * 1.057;
                 for (int i = 0; i < 3; i++)
                 {
