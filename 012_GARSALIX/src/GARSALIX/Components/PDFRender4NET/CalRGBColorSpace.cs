@@ -19,15 +19,15 @@ namespace GARSALIX.Components.PDFRender4NET
         }
 
         /// <summary>
-        /// Reads the CalRGB dictionary (or stream) from element 1. Unlike CalGray, this needs only
-        /// more than one element, and a non-array object fails at the Count check.
+        /// Reads the CalRGB dictionary (or stream) from element 1. Like CalGray, this needs more
+        /// than one element, and a missing or non-array object leaves the defaults.
         /// </summary>
         public CalRGBColorSpace(string type, pdfrender4net_symbol00.pdfrender4net_symbol051 colorSpaceObject)
             : base(type, colorSpaceObject)
         {
             global::pdfrender4net_symbol031.pdfrender4net_symbol021 dict = colorSpaceObject as global::pdfrender4net_symbol031.pdfrender4net_symbol021;
             this.alternateType = "/DeviceRGB";
-            if (dict.pdfrender4net_symbol01() > 1)
+            if (dict != null && dict.pdfrender4net_symbol01() > 1)
             {
                 global::pdfrender4net_symbol041.ag calRGB = dict.pdfrender4net_symbol01(1) as global::pdfrender4net_symbol041.ag;
                 if (calRGB == null)
