@@ -24,14 +24,14 @@ namespace GARSALIX.Components.PDFRender4NET
             this.cache = new Dictionary<double, PdfColor>();
             global::pdfrender4net_symbol031.pdfrender4net_symbol021 dict = colorSpaceObject as global::pdfrender4net_symbol031.pdfrender4net_symbol021;
             // Element 1 is the array of ink names; its length is the component count.
-            this.names = dict.pdfrender4net_symbol01(1) as global::pdfrender4net_symbol031.pdfrender4net_symbol021;
+            this.names = dict != null ? dict.pdfrender4net_symbol01(1) as global::pdfrender4net_symbol031.pdfrender4net_symbol021 : null;
 
             // alternate
             this.alternateType = "/DeviceCMYK";
             // Element 2 is the alternate space and element 3 is the tint function. Without element
             // 2, alternateType stays DeviceCMYK and there is no transform, so colors come out
             // black.
-            if (dict.pdfrender4net_symbol01() > 2)
+            if (dict != null && dict.pdfrender4net_symbol01() > 2)
             {
                 pdfrender4net_symbol00.pdfrender4net_symbol051 colorSpaceObj = dict.pdfrender4net_symbol01(2);
                 global::pdfrender4net_symbol031.pdfrender4net_symbol021 alternateArray = colorSpaceObj as global::pdfrender4net_symbol031.pdfrender4net_symbol021;
@@ -89,13 +89,13 @@ namespace GARSALIX.Components.PDFRender4NET
         }
 
         /// <summary>
-        /// The cache is keyed only on components[0], so multi-ink colors that differ only in later
-        /// inks share a cached entry. An empty array throws.
+        /// The cache is keyed on components[0] and is used only for single-ink colors. An empty
+        /// array is not cached.
         /// </summary>
         public override PdfColor GetColor(double[] components)
         {
             PdfColor color = new pdfrender4net_symbol002(0.0, 0.0, 0.0);
-            if (this.cache.ContainsKey(components[0]))
+            if (components.Length == 1 && this.cache.ContainsKey(components[0]))
             {
                 color = this.cache[components[0]];
             }
@@ -114,7 +114,10 @@ namespace GARSALIX.Components.PDFRender4NET
                     color = new pdfrender4net_symbol002(result[0], result[1], result[2]);
                 }
 
-                this.cache[components[0]] = color;
+                if (components.Length == 1)
+                {
+                    this.cache[components[0]] = color;
+                }
             }
 
             return color;
