@@ -12,16 +12,21 @@ namespace GARSALIX.Components.PDFRender4NET
 
         }
         /// <summary>
-        /// The colour space object must be an array whose element 1 is a stream. /N defaults to 3
-        /// when absent.
+        /// When given, the colour space object must be an array whose element 1 is a stream. /N
+        /// defaults to 3 when absent.
         /// </summary>
         public IccBasedColorSpace(string type, pdfrender4net_symbol00.pdfrender4net_symbol051 colorSpaceObject)
             : base(type, colorSpaceObject)
         {
             global::pdfrender4net_symbol031.pdfrender4net_symbol021 array = colorSpaceObject as global::pdfrender4net_symbol031.pdfrender4net_symbol021;
-            pdfrender4net_symbol02.pdfrender4net_symbol021 stream = array.pdfrender4net_symbol01(1) as pdfrender4net_symbol02.pdfrender4net_symbol021;
-            int loc_n = stream.pdfrender4net_symbol06().pdfrender4net_symbol01("/N", 3);
-            alternateColorSpace = stream.pdfrender4net_symbol06().pdfrender4net_symbol01("/Alternate", "");
+            int loc_n = 3;
+            alternateColorSpace = "";
+            if (array != null)
+            {
+                pdfrender4net_symbol02.pdfrender4net_symbol021 stream = array.pdfrender4net_symbol01(1) as pdfrender4net_symbol02.pdfrender4net_symbol021;
+                loc_n = stream.pdfrender4net_symbol06().pdfrender4net_symbol01("/N", 3);
+                alternateColorSpace = stream.pdfrender4net_symbol06().pdfrender4net_symbol01("/Alternate", "");
+            }
             // When no /Alternate is given, it is chosen from /N as follows: 1 gives Gray, 4 gives
             // CMYK, and 3 or any other count gives RGB.
             if (alternateColorSpace.Length == 0)
