@@ -484,7 +484,7 @@ namespace GARSALIX.Components.PDFRender4NET {
             pen.LineJoin = lineJoin;
             pen.StartCap = lineCap;
             pen.EndCap = lineCap;
-            pen.MiterLimit = 1;
+            pen.MiterLimit = (float)miterLimit;
             if (dashArray != null && dashArray.Length > 0) {
                 // GDI+ measures dash offsets and lengths in multiples of the pen width, so PDF
                 // lengths are divided by the width. For example, phase 6 with width 3 gives an
