@@ -107,15 +107,14 @@ namespace GARSALIX.Components.PDFRender4NET {
                 y = scale * (pagePoint.pdfrender4net_symbol00() - pageBox[0]) * resolution / 72d;
             }
             if (rotation == 180) {
-                // For 180 and 270 the offset is taken from the box size without subtracting
-                // pageBox[0] or pageBox[1], unlike the 0 and 90 branches. For a box with a nonzero
-                // origin the results are therefore not symmetric.
-                x = scale * (boxWidth - pagePoint.pdfrender4net_symbol00()) * resolution / 72d;
+                // For 180 and 270 the offset is measured back from the far edge of the box, relative
+                // to pageBox[0] or pageBox[1] as in the 0 and 90 branches.
+                x = scale * (boxWidth - (pagePoint.pdfrender4net_symbol00() - pageBox[0])) * resolution / 72d;
                 y = scale * (pagePoint.bqg() - pageBox[1]) * resolution / 72d;
             }
             if (rotation == -90 || rotation == 270) {
-                x = scale * (boxHeight - pagePoint.bqg()) * resolution / 72d;
-                y = scale * (boxWidth - pagePoint.pdfrender4net_symbol00()) * resolution / 72d;
+                x = scale * (boxHeight - (pagePoint.bqg() - pageBox[1])) * resolution / 72d;
+                y = scale * (boxWidth - (pagePoint.pdfrender4net_symbol00() - pageBox[0])) * resolution / 72d;
             }
             x = x + viewport.pdfrender4net_symbol00();
             y = y + viewport.pdfrender4net_symbol01();
@@ -336,9 +335,8 @@ namespace GARSALIX.Components.PDFRender4NET {
                 defaultBox[3] = 792d;
                 box = defaultBox;
             }
-            // Reads /Rotate only from the page itself, not through /Parent as the inherited lookup
-            // above does.
-            int rotation = page.pdfrender4net_symbol01("/Rotate", 0);
+            // Reads /Rotate through /Parent with the inherited lookup above.
+            int rotation = civ(page);
             global::GARSALIX.Components.PDFRender4NET.pdfrender4net_symbol003.pdfrender4net_symbol00(box[0], box[1], box[2], box[3], rotation, graphics);
         }
         internal static void pdfrender4net_symbol00(double left, double bottom, double right, double top, int rotation, System.Drawing.Graphics graphics) {
