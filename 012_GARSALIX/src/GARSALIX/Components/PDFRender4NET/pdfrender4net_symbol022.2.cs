@@ -418,11 +418,14 @@ namespace GARSALIX.Components.PDFRender4NET
             string p = "";
             StringBuilder buf = new StringBuilder();
             buf.Append(addExtGStateString);
-            // Only the first three colour components are written, as RGB. With no colour or a zero
-            // width, nothing is stroked.
-            if (color != null && lineWidth > 0)
+            // A single component is written as gray, otherwise the first three as RGB. With no
+            // usable colour or a zero width, nothing is stroked.
+            if (color != null && (color.Length == 1 || color.Length >= 3) && lineWidth > 0)
             {
-                buf.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} RG\n", color[0], color[1], color[2]);
+                if (color.Length == 1)
+                    buf.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} G\n", color[0]);
+                else
+                    buf.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} RG\n", color[0], color[1], color[2]);
                 p = "S";
             }
             double[] interiorcolor = null;
@@ -432,9 +435,12 @@ namespace GARSALIX.Components.PDFRender4NET
                 interiorcolor = interior.cae();
             }
 
-            if (interiorcolor != null)
+            if (interiorcolor != null && (interiorcolor.Length == 1 || interiorcolor.Length >= 3))
             {
-                buf.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} rg\n", interiorcolor[0], interiorcolor[1], interiorcolor[2]);
+                if (interiorcolor.Length == 1)
+                    buf.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} g\n", interiorcolor[0]);
+                else
+                    buf.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} rg\n", interiorcolor[0], interiorcolor[1], interiorcolor[2]);
                 // An interior colour turns a stroke into fill and stroke (B), or on its own into a
                 // fill (f).
                 if (p == "S")
