@@ -622,7 +622,7 @@ namespace GARSALIX.Components.PDFRender4NET
 						case 90:
 							content.AppendFormat(System.Globalization.CultureInfo.InvariantCulture,
 								"{0:0.####} {1:0.####} {2:0.####} {3:0.####} re f ", minY-rect.pdfrender4net_symbol01(),
-								minX-rect.pdfrender4net_symbol00(), maxY-minY, maxX-minX);
+								rect.pdfrender4net_symbol02()-maxX, maxY-minY, maxX-minX);
 							break;
 						case 180:
 							content.AppendFormat(System.Globalization.CultureInfo.InvariantCulture,
