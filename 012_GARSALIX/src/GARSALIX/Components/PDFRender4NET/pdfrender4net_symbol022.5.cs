@@ -563,6 +563,12 @@ namespace GARSALIX.Components.PDFRender4NET
                     }
                 }
             }
+            // A font size of 0 means auto-size in a default appearance. Here it is fixed at 10.
+            bool autoSize = appearance.pdfrender4net_symbol00() == 0.0;
+            if (autoSize)
+            {
+                appearance.pdfrender4net_symbol00(10.0);
+            }
             // The number of rows that fit is the height divided by the row height. For height 55
             // and size 10, this is 55 / 11, or 5 rows.
             int visibleCount = (int)(height / (appearance.pdfrender4net_symbol00() * 1.100000023841858));
@@ -578,6 +584,10 @@ namespace GARSALIX.Components.PDFRender4NET
             }
             builder.Append("/Tx BMC\nBT\n");
             builder.Append(appearance.pdfrender4net_symbol00() + "\n");
+            if (autoSize)
+            {
+                builder.AppendFormat(CultureInfo.InvariantCulture, "{0} {1:0.#####} Tf\n", appearance.pdfrender4net_symbol01(), appearance.pdfrender4net_symbol00());
+            }
             double startY = height - appearance.pdfrender4net_symbol00() * 1.100000023841858;
             builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} Td\n", 2, startY);
             for (int item = 0; item < items.Count; item++)
