@@ -13,7 +13,7 @@ namespace GARSALIX.Components.PDFRender4NET
     {
         /// <summary>
         /// Builds the appearance form for a closed polygon from /Vertices, with an optional stroke
-        /// from /C and /BS/W and an optional fill from /PIC.
+        /// from /C and /BS/W and an optional fill from /IC (or /PIC).
         /// </summary>
         private static PdfStream pdfrender4net_symbol03(
             PdfDictionary annotation, string subtype, double[] color, double width, double height, int rotation)
@@ -71,11 +71,11 @@ namespace GARSALIX.Components.PDFRender4NET
             System.Text.StringBuilder content = new System.Text.StringBuilder();
             content.Append(stateCommand);
             double[] fillColor = null;
-            // The fill colour comes from the /PIC array. When /PIC is missing or is not an array,
-            // the shape gets no fill.
-            if (null != annotation.pdfrender4net_symbol01("/PIC"))
+            // The fill colour comes from the /IC array, or from /PIC when /IC is absent. When
+            // neither is present as an array, the shape gets no fill.
+            if (null != annotation.pdfrender4net_symbol01("/IC") || null != annotation.pdfrender4net_symbol01("/PIC"))
             {
-                PdfArray fillArray = annotation.pdfrender4net_symbol01("/PIC", (PdfArray)null);
+                PdfArray fillArray = annotation.pdfrender4net_symbol01("/IC", (PdfArray)null) ?? annotation.pdfrender4net_symbol01("/PIC", (PdfArray)null);
                 if (fillArray != null)
                 {
                     fillColor = fillArray.pdfrender4net_symbol06();
