@@ -359,8 +359,8 @@ namespace GARSALIX.Components.PDFRender4NET
             appearance.pdfrender4net_symbol06().pdfrender4net_symbol01("/BBox", bbox);
             double[] matrix = pdfrender4net_symbol00(bbox, rotation);
             appearance.pdfrender4net_symbol06().pdfrender4net_symbol01("/Matrix", matrix);
-            // The operator string returned here is thrown away. The RG and rg lines below set the
-            // colours directly.
+            // The operator string returned here is thrown away. The colours are set below by
+            // calling it again.
             pdfrender4net_symbol00(color);
             double borderWidth = 1;
             global::pdfrender4net_symbol041.ag borderStyle = annotation.pdfrender4net_symbol01("/BS", (global::pdfrender4net_symbol041.ag)null);
@@ -370,10 +370,9 @@ namespace GARSALIX.Components.PDFRender4NET
             string paintOperator = "";
             System.Text.StringBuilder builder = new System.Text.StringBuilder();
             builder.Append(opacityOperator);
-            if (color != null) {
+            if (color != null && color.Length > 0) {
                 if (borderWidth > 0) {
-                    builder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture,
-                        "{0:0.#####} {1:0.#####} {2:0.#####} RG\n", (object)color[0], (object)color[1], (object)color[2]);
+                    builder.Append(pdfrender4net_symbol00(color).ToUpperInvariant() + "\n");
                     paintOperator = "S";
                 }
             }
@@ -382,9 +381,8 @@ namespace GARSALIX.Components.PDFRender4NET
             if (interiorArray != null) {
                 interiorColor = interiorArray.cae();
             }
-            if (interiorColor != null) {
-                builder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture,
-                    "{0:0.#####} {1:0.#####} {2:0.#####} rg\n", (object)interiorColor[0], (object)interiorColor[1], (object)interiorColor[2]);
+            if (interiorColor != null && interiorColor.Length > 0) {
+                builder.Append(pdfrender4net_symbol00(interiorColor) + "\n");
                 // The paint operator follows what was set: "S" strokes only, "f" fills only, and
                 // "B" fills and then strokes. With neither a border colour nor an interior colour,
                 // an empty operator is written, and the path is built but never painted.
@@ -498,9 +496,8 @@ namespace GARSALIX.Components.PDFRender4NET
             System.Text.StringBuilder builder = new System.Text.StringBuilder();
             // Unlike the square and circle path, no opacity operator and no fill are written. Only
             // the border outline is stroked.
-            if (color != null && borderWidth > 0) {
-                builder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture,
-                    "{0:0.#####} {1:0.#####} {2:0.#####} RG\n", (object)color[0], (object)color[1], (object)color[2]);
+            if (color != null && color.Length > 0 && borderWidth > 0) {
+                builder.Append(pdfrender4net_symbol00(color).ToUpperInvariant() + "\n");
                 paintOperator = "S";
             }
             if (borderWidth > 0) {
@@ -549,7 +546,7 @@ namespace GARSALIX.Components.PDFRender4NET
             // unrotated.
             bbox = new double[] { 0.0, 0.0, width, height };
             appearance.pdfrender4net_symbol06().pdfrender4net_symbol01("/BBox", bbox);
-            // The returned colour operator is unused in this method.
+            // The returned colour operator is unused here.
             pdfrender4net_symbol00(color);
             double borderWidth = 1;
             global::pdfrender4net_symbol041.ag borderStyle = annotation.pdfrender4net_symbol01("/BS", (global::pdfrender4net_symbol041.ag)null);
@@ -560,8 +557,7 @@ namespace GARSALIX.Components.PDFRender4NET
             builder.Append(opacityOperator);
             if (color != null) {
                 if (borderWidth > 0) {
-                    builder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture,
-                        "{0:0.#####} {1:0.#####} {2:0.#####} RG\n", color[0], color[1], color[2]);
+                    builder.Append(pdfrender4net_symbol00(color).ToUpperInvariant() + "\n");
                 }
             }
             // /Rect is assumed to be present and to be an array. If it is not, the cast result is
