@@ -25,7 +25,7 @@ namespace GARSALIX.Components.PDFRender4NET
 
 		public void pdfrender4net_symbol00(int value)
 		{
-			if (index < 0 || index > indexedColorSpace.pdfrender4net_symbol01())
+			if (value < 0 || value > indexedColorSpace.pdfrender4net_symbol01())
 			{
 				throw(new ArgumentOutOfRangeException("ColorIndex", value, "ColorIndex cannot be less than zero or greater than the number of samples in the base colorspace."));
 			}
