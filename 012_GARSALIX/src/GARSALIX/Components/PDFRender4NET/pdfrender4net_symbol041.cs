@@ -15,6 +15,10 @@ namespace GARSALIX.Components.PDFRender4NET
 		public pdfrender4net_symbol041(string type, pdfrender4net_symbol00.pdfrender4net_symbol051 colorSpaceObject): base(type, colorSpaceObject)
 		{
 			global::pdfrender4net_symbol031.pdfrender4net_symbol021 indexedArray = (object) colorSpaceObject as global::pdfrender4net_symbol031.pdfrender4net_symbol021;
+			if (indexedArray == null)
+			{
+				return;
+			}
 			al baseColorSpace = pdfrender4net_symbol03("", indexedArray.pdfrender4net_symbol01(1));
 			baseColorSpaceName = baseColorSpace.pdfrender4net_symbol00();
 			maxIndex = (int) ((object) indexedArray.pdfrender4net_symbol01(2) as global::pdfrender4net_symbol09.ai).pdfrender4net_symbol01();
