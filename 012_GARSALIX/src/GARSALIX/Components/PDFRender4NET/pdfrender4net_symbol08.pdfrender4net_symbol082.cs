@@ -185,8 +185,11 @@ namespace GARSALIX.Components.PDFRender4NET
                         annotation = annots.pdfrender4net_symbol01(index) as global::pdfrender4net_symbol041.ag;
                     }
 
-                    // An entry that is neither a reference nor a dictionary reaches here as null.
-                    this.CreateAppearance(annotation, resourceCache);
+                    // An entry that is neither a reference nor a dictionary is null here and is skipped.
+                    if (annotation != null)
+                    {
+                        this.CreateAppearance(annotation, resourceCache);
+                    }
                 }
             }
         }
