@@ -11,7 +11,7 @@ namespace GARSALIX.Components.PDFRender4NET
 		public pdfrender4net_symbol091(string type, pdfrender4net_symbol00.pdfrender4net_symbol051 colorSpaceObject): base(type, colorSpaceObject)
 		{
 			global::pdfrender4net_symbol031.pdfrender4net_symbol021 patternArray = (object) colorSpaceObject as global::pdfrender4net_symbol031.pdfrender4net_symbol021;
-			if (patternArray.pdfrender4net_symbol01() > 1)
+			if (patternArray != null && patternArray.pdfrender4net_symbol01() > 1)
 			{
 				al baseColorSpace = pdfrender4net_symbol03("", patternArray.pdfrender4net_symbol01(1));
 				baseColorSpaceName = baseColorSpace.pdfrender4net_symbol00();
