@@ -91,7 +91,7 @@ namespace PdfRender4Net.IO
 		{
 			if (newBuffer == null)
 			{
-				if (length < 0 || count + length > buffer.Length)
+				if (length < 0 || (offset < 0 ? count : offset) + length > buffer.Length)
 				{
 					throw new System.ArgumentException();
 				}
