@@ -77,7 +77,7 @@ namespace PdfFilters
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < source.Length; ++i)
             {
-                if (source[i] == '#')
+                if (source[i] == '#' && i + 2 < source.Length)
                 {
                     string hexNumber = source.Substring(i + 1, 2);
                     int hexAsInt = -1;
