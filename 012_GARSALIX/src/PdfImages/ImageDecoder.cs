@@ -1743,7 +1743,7 @@ namespace PdfImages
 			graphics.Dispose();
 			source.Dispose();
 			Rectangle rect = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
-			BitmapData bitmapData = bitmap.LockBits(rect, ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+			BitmapData bitmapData = bitmap.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 			byte[] pixels = new byte[bitmapData.Stride * bitmap.Height];
 			Marshal.Copy(bitmapData.Scan0, pixels, 0, pixels.Length);
 			int width = bitmap.Width;
@@ -1785,7 +1785,7 @@ namespace PdfImages
 			int width = bitmap.Width;
 			int height = bitmap.Height;
 			Rectangle rect = new Rectangle(0, 0, width, height);
-			BitmapData bitmapData = bitmap.LockBits(rect, ImageLockMode.WriteOnly, bitmap.PixelFormat);
+			BitmapData bitmapData = bitmap.LockBits(rect, ImageLockMode.ReadWrite, bitmap.PixelFormat);
 			byte[] pixels = new byte[bitmapData.Stride * height];
 			Marshal.Copy(bitmapData.Scan0, pixels, 0, pixels.Length);
 			SeparationColorSpace separationSpace = colorSpace as SeparationColorSpace;
