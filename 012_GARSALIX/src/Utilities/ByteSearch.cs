@@ -27,6 +27,7 @@ namespace Utilities
             // right to left.
             dataIndex = dataLength;
             searchIndex = dataIndex;
+            if (dataLength > searchLength) return -1;
 
             do
             {
