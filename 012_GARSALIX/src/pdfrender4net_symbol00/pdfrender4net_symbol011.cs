@@ -59,12 +59,12 @@ namespace pdfrender4net_symbol00
 		}
 
 		/// <summary>
-		/// Signed 16.16 fixed-point read arrives as unsigned here, so 0x00018000 gives 1.5 and
-		/// negative values come out large and positive.
+		/// Signed 16.16 fixed-point read, so 0x00018000 gives 1.5 and
+		/// 0xFFFF8000 gives -0.5.
 		/// </summary>
 		public static double cdw(BinaryReader b)
 		{
-			return (float)cdt(b) / 65536f;
+			return (double)unchecked((int)cdt(b)) / 65536.0;
 		}
 
 		public static ushort cdu(BinaryReader b)
