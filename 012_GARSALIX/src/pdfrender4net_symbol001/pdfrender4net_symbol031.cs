@@ -308,6 +308,7 @@ namespace pdfrender4net_symbol001
         public long SaveBody(int trailerID, Stream stream, PdfSecurityHandler cryptoFilter)
         {
             long index = 1;
+            _encryptObject = null;
             if (cryptoFilter != null)
             {
                 _encryptObject = cryptoFilter.ccq();
