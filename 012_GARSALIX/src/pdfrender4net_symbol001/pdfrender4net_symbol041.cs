@@ -33,12 +33,12 @@ namespace pdfrender4net_symbol001
             }
             else
             {
-                byte inputDataMask = (byte)(0xff >> (8 - (shiftAmount)));
-                byte dataMask = (byte)(0xff << shiftAmount);
+                byte inputDataMask = (byte)(0xff >> shiftAmount);
+                byte dataMask = (byte)(0xff << (8 - shiftAmount));
 
-                // With offset 3, the top 3 bits come from this byte's low 3 bits and the low 5
-                // from the next byte's top 5.
-                byte leftData = (byte)((pixels[row, bitIndex] & inputDataMask) << (8 - shiftAmount));
+                // With offset 3, the top 5 bits come from this byte's low 5 bits and the low 3
+                // from the next byte's top 3.
+                byte leftData = (byte)((pixels[row, bitIndex] & inputDataMask) << shiftAmount);
                 // At the row's last byte the low bits stay zero.
                 if ((bitIndex + 1) >= rowLength)
                 {
@@ -46,7 +46,7 @@ namespace pdfrender4net_symbol001
 						pdfrender4net_symbol051.pdfrender4net_symbol05.abe.WriteLine("returning");
 					return leftData;
                 }
-                byte rightData = (byte)((pixels[row, bitIndex + 1] & dataMask) >> shiftAmount);
+                byte rightData = (byte)((pixels[row, bitIndex + 1] & dataMask) >> (8 - shiftAmount));
 
                 return (byte)(leftData | rightData);
             }
@@ -87,23 +87,23 @@ namespace pdfrender4net_symbol001
 		// Sets the pixel data at (row, col) to 1
         internal void cfu(int row, int col)
         {
-            // Single pixels use bit col % 8 counted from the low end, so col 10 is mask 0x04 in
+            // Single pixels use bit col % 8 counted from the high end, so col 10 is mask 0x20 in
             // byte 1.
-            byte mask = (byte)(1 << (col % 8));
+            byte mask = (byte)(0x80 >> (col % 8));
             pixels[row, col / 8] |= mask;
         }
 
 		// Clears the pixel data at (row, col) to 0
         internal void pdfrender4net_symbol01(int row, int col)
         {
-            byte mask = (byte)(1 << (col % 8));
+            byte mask = (byte)(0x80 >> (col % 8));
             pixels[row, col / 8] &= (byte)~mask;
         }
 
 		// Returns pixel data at (row, col)
         internal bool cfv(int row, int col)
         {
-            byte mask = (byte)(1 << (col % 8));
+            byte mask = (byte)(0x80 >> (col % 8));
             return (pixels[row, col / 8] & mask) != 0;
         }
 
