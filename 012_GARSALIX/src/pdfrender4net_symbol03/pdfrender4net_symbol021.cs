@@ -196,21 +196,24 @@ namespace pdfrender4net_symbol03
 		{
 			// The path cache is keyed by glyph name and shares one table with the glyph builders
 			// cached under the lock; .notdef is never built and returns null.
-			GraphicsPath pxPath = pt[mplType] as GraphicsPath;
-			if ( pxPath == null )
+			lock ( this.syncRoot )
 			{
-				if ( mplType != ".notdef" )
+				GraphicsPath pxPath = pt[mplType] as GraphicsPath;
+				if ( pxPath == null )
 				{
-					byte[] chardesc = m_type1Parser.pdfrender4net_symbol00( mplType );
-					GlyphBuilder glyph = GetType1Glyph( chardesc, 0 );
-					if ( glyph != null )
+					if ( mplType != ".notdef" )
 					{
-						pxPath = glyph.cej();
-						pt[mplType] = pxPath;
+						byte[] chardesc = m_type1Parser.pdfrender4net_symbol00( mplType );
+						GlyphBuilder glyph = GetType1Glyph( chardesc, 0 );
+						if ( glyph != null )
+						{
+							pxPath = glyph.cej();
+							pt[mplType] = pxPath;
+						}
 					}
 				}
+				return pxPath;
 			}
-			return pxPath;
 		}
 
 		public override GlyphBuilder pdfrender4net_symbol02( string mplType )
@@ -319,10 +322,13 @@ namespace pdfrender4net_symbol03
 
 			// Flex state is per glyph and is reset here so an unfinished flex in an earlier glyph
 			// cannot leak into this one.
-			m_bFlex = false;
-			m_nFlexPoints = 0;
+			lock ( this.syncRoot )
+			{
+				m_bFlex = false;
+				m_nFlexPoints = 0;
 
-			Interpret( src, lenIV, valuestack, pstack, glyph);
+				Interpret( src, lenIV, valuestack, pstack, glyph);
+			}
 
 			return glyph;
 		}
