@@ -170,7 +170,7 @@ namespace pdfrender4net_symbol041 {
         public override string ToString() {
             // Prints up to five decimals and drops trailing zeros. Example: 612.0 prints as 612
             // and 0.123456 prints as 0.12346.
-            return string.Format("[{0:0.#####} {1:0.#####} {2:0.#####} {3:0.#####}]",
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "[{0:0.#####} {1:0.#####} {2:0.#####} {3:0.#####}]",
                 llx, lly, urx, ury);
         }
         #endregion
