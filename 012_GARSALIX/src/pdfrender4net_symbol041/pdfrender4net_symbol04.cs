@@ -474,7 +474,7 @@ namespace pdfrender4net_symbol041
 					}
 				}
 			}
-			if (bitmap == null && data != null && bitsPerComponent == 1 && colorSpace.pdfrender4net_symbol03() == "/DeviceGray" && softMask == null)
+			if (bitmap == null && data != null && bitsPerComponent == 1 && (colorSpace == null || colorSpace.pdfrender4net_symbol03() == "/DeviceGray") && softMask == null)
 			{
 				//pad stride to 32-bits
 				int rowBytes = (width + 7) / 8; // bytes to hold 1-bit data
