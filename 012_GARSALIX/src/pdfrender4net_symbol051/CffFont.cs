@@ -875,7 +875,7 @@ namespace pdfrender4net_symbol051
             double dx6 = cffStack.Shift();
 
             glyph.Type2Rrcurveto (dx1, 0.0, dx2, dy2, dx3, 0.0);
-            glyph.Type2Rrcurveto (dx4, 0.0, dx5, 0.0, dx6, 0.0);
+            glyph.Type2Rrcurveto (dx4, 0.0, dx5, -dy2, dx6, 0.0);
 
             cffStack.Clear();
         }
@@ -916,7 +916,7 @@ namespace pdfrender4net_symbol051
             double dx6 = cffStack.Shift();
 
             glyph.Type2Rrcurveto (dx1, dy1, dx2, dy2, dx3, 0.0);
-            glyph.Type2Rrcurveto (dx4, 0.0, dx5, dy5, dx6, 0.0);
+            glyph.Type2Rrcurveto (dx4, 0.0, dx5, dy5, dx6, -(dy1 + dy2 + dy5));
 
             cffStack.Clear();
         }
@@ -938,7 +938,7 @@ namespace pdfrender4net_symbol051
             double dy = dy1 + dy2 + dy3 + dy4 + dy5;
 
             // The last value becomes the final x or y depending on which total movement is larger.
-            // The other coordinate stays 0, so the curve ends on the level of the start point.
+            // The other coordinate is the negated total, so the curve ends on the level of the start point.
             double d6 = cffStack.Shift();
 
             double dx6 = 0.0;
@@ -947,9 +947,11 @@ namespace pdfrender4net_symbol051
             if (Math.Abs(dx) > Math.Abs(dy))
             {
                 dx6 = d6;
+                dy6 = -dy;
             }
             else
             {
+                dx6 = -dx;
                 dy6 = d6;
             }
 
