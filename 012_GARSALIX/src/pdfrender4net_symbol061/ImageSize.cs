@@ -33,6 +33,6 @@ namespace pdfrender4net_symbol061
         LargeAndBigger = Large | Huge,
 
         /// <summary>Recommended, no support for small images</summary>
-        Recommended = Medium | Huge
+        Recommended = Medium | Large | Huge
     }
 }
