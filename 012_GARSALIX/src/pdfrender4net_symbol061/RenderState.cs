@@ -841,12 +841,12 @@ namespace pdfrender4net_symbol061
 		{
 			get
 			{
-				// Only the saved alpha copy goes into the pen colour, so the field change below
-				// has no effect on the pen built by this call.
+				// Only the local alpha copy goes into the pen colour, so the override below
+				// affects the pen built by this call and leaves the stored alpha untouched.
 				double value = this.strokeAlpha;
 				if (!this.suppressBlendEmulation && this.blendMode == "/Multiply")
 				{
-					this.strokeAlpha = 0.0;
+					value = 0.0;
 				}
 				Color color = this.strokeColor.pdfrender4net_symbol01((float)value);
 				// The pen width is the PDF line width plus LineWidthAdjustment, so an adjustment
