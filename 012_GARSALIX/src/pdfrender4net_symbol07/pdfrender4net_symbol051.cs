@@ -301,10 +301,10 @@ namespace pdfrender4net_symbol07
                     index = Int32.Parse(name.Substring(8));
                     isCID2GID = true;
                 }
-                // Any non-zero index counts as resolved only under Identity-H encoding, where the
+                // Any positive index counts as resolved only under Identity-H encoding, where the
                 // name already carries the glyph index. With any other encoding the index must
                 // still go through a character map.
-                bool parsed = index != 0 && base.py == FontEncoding.IdentityHEncoding;
+                bool parsed = index > 0 && base.py == FontEncoding.IdentityHEncoding;
                 // treat as symbolic TrueType font
                 if (symbolic && !isCID2GID)
                 {
@@ -387,7 +387,7 @@ namespace pdfrender4net_symbol07
                         if (code == 0)
                         {
                             if (name.StartsWith("GID:") || name.StartsWith("CID:"))
-                                code = index;
+                                code = Int32.Parse(name.Substring(4));
                         }
                         for (int i = 0; i < cmap.tg.Length; i++)
                         {
