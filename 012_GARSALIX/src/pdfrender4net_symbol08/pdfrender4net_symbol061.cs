@@ -1630,6 +1630,16 @@ namespace pdfrender4net_symbol08
                     mplSkipNew = true;
                 }
 
+                // A single '<' opens a hex string; its closing '>' is passed over so it is not
+                // taken as part of ">>".
+                if (data[end] == '<' && data[end + 1] != '<' && end > begin && data[end - 1] != '<' && !mplStringStart)
+                {
+                    while (end + 1 < data.Length && data[end] != '>')
+                    {
+                        ++end;
+                    }
+                }
+
                 if (data[end] == '(' &&
                     data[end - 1] != '\\' && !mplStringStart)
                 {
