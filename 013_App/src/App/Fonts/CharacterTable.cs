@@ -40,17 +40,26 @@ namespace App.Fonts
 			// "uni" must be tested before "u", since every "uni" name also starts with "u".
 			if (glyphName.StartsWith("uni"))
 			{
-				int.TryParse(glyphName.Substring(3), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out result);
+				if (!int.TryParse(glyphName.Substring(3), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out result))
+				{
+					result = -1;
+				}
 			}
 			else if (glyphName.StartsWith("u"))
 			{
-				int.TryParse(glyphName.Substring(1), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out result);
+				if (!int.TryParse(glyphName.Substring(1), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out result))
+				{
+					result = -1;
+				}
 			}
 			else if (glyphName.StartsWith("a") && glyphName.Length >= 3)
 			{
 				// "aNN" takes a decimal number; shorter names like "a" or "ab" fall through and
 				// keep -1.
-				int.TryParse(glyphName.Substring(1), NumberStyles.Integer, CultureInfo.InvariantCulture, out result);
+				if (!int.TryParse(glyphName.Substring(1), NumberStyles.Integer, CultureInfo.InvariantCulture, out result))
+				{
+					result = -1;
+				}
 			}
 			return result;
 		}
