@@ -305,6 +305,7 @@ namespace App.Forms
                 int width = bitmap.Width;
                 int height = bitmap.Height;
                 canvasBitmap = bitmap;
+                usesPlaceholderBitmap = false;
                 canvas = Graphics.FromImage(canvasBitmap);
                 canvas.SmoothingMode = SmoothingMode.AntiAlias;
                 canvas.InterpolationMode = InterpolationMode.HighQualityBicubic;
