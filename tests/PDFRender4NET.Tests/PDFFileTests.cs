@@ -201,6 +201,48 @@ namespace PDFRender4NET.Tests
 		}
 
 		[Fact]
+		public void GetPageImage_DrawsTwoAndFourBitGrayImagesWithASoftMask()
+		{
+			// 4x1 grey ramps 0, 85, 170, 255 at 2 and 4 bits a sample, each with an opaque soft mask;
+			// one 50-point cell a pixel.
+			string image = "<< /Type /XObject /Subtype /Image /Width 4 /Height 1 /ColorSpace /DeviceGray /BitsPerComponent {0} /SMask 7 0 R /Filter /ASCIIHexDecode /Length {1} >>\nstream\n{2}\nendstream";
+			using (PDFFile file = OpenPage("/Resources << /XObject << /A 5 0 R /B 6 0 R >> >>",
+				"q 200 0 0 50 100 600 cm /A Do Q q 200 0 0 50 100 500 cm /B Do Q",
+				string.Format(image, 2, 3, "1B>"), string.Format(image, 4, 5, "05AF>"),
+				"<< /Type /XObject /Subtype /Image /Width 4 /Height 1 /ColorSpace /DeviceGray /BitsPerComponent 8 /Filter /ASCIIHexDecode /Length 9 >>\nstream\nFFFFFFFF>\nendstream"))
+			using (Bitmap page = file.GetPageImage(0, 72))
+			{
+				int[] expected = { 0, 85, 170, 255 };
+				for (int i = 0; i < expected.Length; i++)
+				{
+					Color a = page.GetPixel(125 + 50 * i, 167), b = page.GetPixel(125 + 50 * i, 267);
+					Assert.True(Math.Abs(a.R - expected[i]) < 30 && Math.Abs(b.R - expected[i]) < 30, i + ": " + a + " " + b);
+				}
+			}
+		}
+
+		[Fact]
+		public void GetPageImage_Draws16BitRgbImagesWithASoftMaskUnsheared()
+		{
+			// 4x2 at 16 bits a sample, rows red, green, blue, red over green, blue, red, green, with an
+			// opaque soft mask; one 50-point cell a pixel.
+			string[] samples = { "FFFF00000000", "0000FFFF0000", "00000000FFFF" };
+			string hex = string.Concat(new[] { 0, 1, 2, 0, 1, 2, 0, 1 }.Select(i => samples[i])) + ">";
+			using (PDFFile file = OpenPage("/Resources << /XObject << /A 5 0 R >> >>", "q 200 0 0 100 100 400 cm /A Do Q",
+				"<< /Type /XObject /Subtype /Image /Width 4 /Height 2 /ColorSpace /DeviceRGB /BitsPerComponent 16 /SMask 6 0 R /Filter /ASCIIHexDecode /Length " + hex.Length + " >>\nstream\n" + hex + "\nendstream",
+				"<< /Type /XObject /Subtype /Image /Width 4 /Height 2 /ColorSpace /DeviceGray /BitsPerComponent 8 /Filter /ASCIIHexDecode /Length 17 >>\nstream\nFFFFFFFFFFFFFFFF>\nendstream"))
+			using (Bitmap page = file.GetPageImage(0, 72))
+			{
+				Color[] expected = { Color.Red, Color.Lime, Color.Blue, Color.Red, Color.Lime, Color.Blue, Color.Red, Color.Lime };
+				for (int i = 0; i < expected.Length; i++)
+				{
+					Color c = page.GetPixel(125 + 50 * (i % 4), 317 + 50 * (i / 4));
+					Assert.True(Math.Abs(c.R - expected[i].R) + Math.Abs(c.G - expected[i].G) + Math.Abs(c.B - expected[i].B) < 60, i + ": " + c);
+				}
+			}
+		}
+
+		[Fact]
 		public void GetPageImage_DrawsEmbeddedType1FontsAtTheirSize()
 		{
 			// "H" at 50 points in Nimbus Sans (fonts-urw-base35), embedded as /FontFile, whose

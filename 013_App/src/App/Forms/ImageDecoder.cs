@@ -496,6 +496,10 @@ namespace App.Forms
 						switch (image.BitsPerComponent)
 						{
 						case 8:
+							if (!toBgra)
+							{
+								ImageDecoder.SwapPaletteRedBlue(palette);
+							}
 							image = ImageDecoder.MapIndexed8ToBgra(image, palette);
 							break;
 						case 1:
@@ -534,6 +538,10 @@ namespace App.Forms
 						}
 						if (hasAlpha)
 						{
+							if (!toBgra)
+							{
+								ImageDecoder.SwapPaletteRedBlue(palette);
+							}
 							image = ImageDecoder.MapIndexed8ToBgra(image, palette);
 							break;
 						}
@@ -612,6 +620,10 @@ namespace App.Forms
 					}
 					if (hasAlpha)
 					{
+						if (!toBgra)
+						{
+							ImageDecoder.SwapPaletteRedBlue(palette);
+						}
 						image = ImageDecoder.MapIndexed8ToBgra(image, palette);
 						break;
 					}
@@ -732,6 +744,11 @@ namespace App.Forms
 							byte.MaxValue,
 							byte.MaxValue
 						};
+						if (hasAlpha)
+						{
+							image = ImageDecoder.ExpandIndexed2ToRgba(image, palette);
+							break;
+						}
 						image.Palette = palette;
 						if (alignStride)
 						{
@@ -806,6 +823,11 @@ namespace App.Forms
 							byte.MaxValue,
 							byte.MaxValue
 						};
+						if (hasAlpha)
+						{
+							image = ImageDecoder.ExpandIndexed4ToRgba(image, palette);
+							break;
+						}
 						image.Palette = palette;
 						if (alignStride)
 						{
@@ -875,7 +897,7 @@ namespace App.Forms
 			int stride = image.Width * 3;
 			if (alignStride)
 			{
-				stride = (stride / 4 + 1) * 4;
+				stride = (stride + 3) / 4 * 4;
 			}
 			int padding = stride - image.Width * 3;
 			int fullLength = stride * image.Height;
@@ -1170,6 +1192,16 @@ namespace App.Forms
 			stream.Strips[0] = target;
 			image.ImageStream.SetLength((long)target.Length);
 			return image;
+		}
+
+		private static void SwapPaletteRedBlue(byte[] palette)
+		{
+			for (int i = 0; i + 2 < palette.Length; i += 4)
+			{
+				byte swap = palette[i];
+				palette[i] = palette[i + 2];
+				palette[i + 2] = swap;
+			}
 		}
 
 		private static PDFVisualImage AlignPaletteStride(PDFVisualImage image)
