@@ -269,13 +269,18 @@ namespace App.Parsing
 				return;
 			// Image failures are swallowed, so one bad image does not end the page.
 			case App.Forms.ContentOperator.DrawXObject:
+				Matrix savedImageTransform = this.canvas.Transform;
+				InterpolationMode savedInterpolationMode = this.canvas.InterpolationMode;
 				try
 				{
 					this.DrawImage(contentOperator as ImageOperation);
 				}
 				catch
 				{
+					this.canvas.Transform = savedImageTransform;
+					this.canvas.InterpolationMode = savedInterpolationMode;
 				}
+				savedImageTransform.Dispose();
 				return;
 			case App.Forms.ContentOperator.Stroke:
 				this.Stroke(contentOperator as PathOperation);
@@ -740,6 +745,7 @@ namespace App.Parsing
 				}
 				if (image.PixelFormat == PixelFormat.Format32bppArgb)
 				{
+					image = image.Clone(new Rectangle(0, 0, image.Width, image.Height), PixelFormat.Format32bppArgb);
 					Rectangle rect = new Rectangle(0, 0, width, height);
 					BitmapData bitmapData = image.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 					byte[] array = new byte[bitmapData.Stride * height];
@@ -881,11 +887,15 @@ namespace App.Parsing
 			this.canvas.InterpolationMode = interpolationMode;
 			this.canvas.Transform = transform;
 			transform.Dispose();
-			// A downscaled copy is owned here and disposed here; the operation's own image is left
-			// alone.
+			// A downscaled or recoloured copy is owned here and disposed here; the operation's own
+			// image is left alone.
 			if (bitmap != image)
 			{
 				bitmap.Dispose();
+			}
+			if (image != operation.Image)
+			{
+				image.Dispose();
 			}
 		}
 
