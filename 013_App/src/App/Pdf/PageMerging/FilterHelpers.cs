@@ -749,7 +749,7 @@ namespace App.Pdf.PageMerging
 				}
 				if (more)
 				{
-					output.Write(row, 0, rowLength);
+					output.Write(row, 0, bytesRead);
 				}
 				if (bytesRead < rowLength)
 				{
