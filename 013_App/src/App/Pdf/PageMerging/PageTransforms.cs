@@ -542,7 +542,7 @@ namespace App.Pdf.PageMerging
 					792.0
 				};
 			}
-			int rotation = page.GetInt("/Rotate", 0);
+			int rotation = PageTransforms.GetPageRotation(page);
 			PageTransforms.ApplyRotation(box[0], box[1], box[2], box[3], rotation, graphics);
 		}
 
