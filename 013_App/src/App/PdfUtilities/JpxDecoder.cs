@@ -137,7 +137,11 @@ namespace App.PdfUtilities
 			Bitmap image = new Bitmap(width, height, pf);
 			BitmapData bitmapdata = image.LockBits(new Rectangle(0, 0, width, height),
 				ImageLockMode.WriteOnly, pf);
-			Marshal.Copy(map, 0, bitmapdata.Scan0, map.Length);
+			int rowBytes = width * components;
+			for (int y = 0; y < height; y++)
+			{
+				Marshal.Copy(map, y * rowBytes, new IntPtr(bitmapdata.Scan0.ToInt64() + (long)y * bitmapdata.Stride), rowBytes);
+			}
 			image.UnlockBits(bitmapdata);
 			if (pf == PixelFormat.Format8bppIndexed)
 			{
