@@ -52,25 +52,28 @@ namespace App.PdfUtilities
 			// outlineCache is shared with GetGlyphOutline, which stores PathBuilder objects under
 			// the same keys. The "as" cast then gives null for those entries, and this method
 			// overwrites them with a GraphicsPath.
-			GraphicsPath graphicsPath = base.outlineCache[glyphName] as GraphicsPath;
-			if (graphicsPath == null && glyphName != ".notdef")
+			lock (this.syncRoot)
 			{
-				byte[] charString = this.fontFile.GetCharString(glyphName);
-				PathBuilder pathBuilder = this.ParseCharString(charString, 0);
-				if (pathBuilder != null)
+				GraphicsPath graphicsPath = base.outlineCache[glyphName] as GraphicsPath;
+				if (graphicsPath == null && glyphName != ".notdef")
 				{
-					graphicsPath = pathBuilder.ToGraphicsPath();
-					base.outlineCache[glyphName] = graphicsPath;
+					byte[] charString = this.fontFile.GetCharString(glyphName);
+					PathBuilder pathBuilder = this.ParseCharString(charString, 0);
+					if (pathBuilder != null)
+					{
+						graphicsPath = pathBuilder.ToGraphicsPath();
+						base.outlineCache[glyphName] = graphicsPath;
+					}
 				}
+				return graphicsPath;
 			}
-			return graphicsPath;
 		}
 
 		internal override PathBuilder GetGlyphOutline(string glyphName, int glyphIndex)
 		{
 			PathBuilder result;
 			// Locks on syncRoot because parsing mutates the shared flex and seac fields.
-			// GetGlyphPath and GetCachedGlyphOutline parse without taking this lock.
+			// GetGlyphPath and GetCachedGlyphOutline take the same lock.
 			lock (this.syncRoot)
 			{
 				PathBuilder pathBuilder = base.outlineCache[glyphName] as PathBuilder;
@@ -89,16 +92,19 @@ namespace App.PdfUtilities
 
 		internal override PathBuilder GetCachedGlyphOutline(string glyphName, int glyphIndex)
 		{
-			PathBuilder outline = base.glyphCache[glyphName] as PathBuilder;
-			if (outline == null)
+			lock (this.syncRoot)
 			{
-				outline = this.BuildOutline(glyphName);
-				if (outline != null)
+				PathBuilder outline = base.glyphCache[glyphName] as PathBuilder;
+				if (outline == null)
 				{
-					base.glyphCache[glyphName] = outline;
+					outline = this.BuildOutline(glyphName);
+					if (outline != null)
+					{
+						base.glyphCache[glyphName] = outline;
+					}
 				}
+				return outline;
 			}
-			return outline;
 		}
 
 		internal override void DrawText(System.Drawing.Graphics graphics, double x, double y, string glyphName)
@@ -254,8 +260,13 @@ namespace App.PdfUtilities
 						break;
 					case 12:
 					{
-						// Reads the escape byte without a bounds check, so a charstring ending in
-						// byte 12 throws IndexOutOfRangeException.
+						// A charstring ending in byte 12 abandons the glyph, like a truncated
+						// two-byte number.
+						if (i + 1 >= charString.Length)
+						{
+							operandStack.Clear();
+							return;
+						}
 						byte escape = charString[i + 1];
 						if (escape <= 12)
 						{
