@@ -571,7 +571,7 @@ namespace App.Primitives
             double dx5 = stack.method_3();
             double dx6 = stack.method_3();
             path.CubicRelative(x, 0.0, dx2, dy2, dx3, 0.0);
-            path.CubicRelative(dx4, 0.0, dx5, 0.0, dx6, 0.0);
+            path.CubicRelative(dx4, 0.0, dx5, -dy2, dx6, 0.0);
             stack.method_4();
         }
 
@@ -593,13 +593,15 @@ namespace App.Primitives
             double dx6 = 0.0;
             double dy6 = 0.0;
             // The sixth point moves along whichever axis the first five deltas moved furthest in;
-            // the other coordinate of the last point stays zero.
+            // the other coordinate of the last point returns to the starting value.
             if (Math.Abs(sumX) > Math.Abs(sumY))
             {
                 dx6 = last;
+                dy6 = -sumY;
             }
             else
             {
+                dx6 = -sumX;
                 dy6 = last;
             }
             path.CubicRelative(x, y, dx2, dy2, dx3, dy3);
@@ -619,7 +621,7 @@ namespace App.Primitives
             double dy5 = stack.method_3();
             double dx6 = stack.method_3();
             path.CubicRelative(x, y, dx2, dy2, dx3, 0.0);
-            path.CubicRelative(dx4, 0.0, dx5, dy5, dx6, 0.0);
+            path.CubicRelative(dx4, 0.0, dx5, dy5, dx6, -((y + dy2) + dy5));
             stack.method_4();
         }
 
