@@ -41,7 +41,7 @@ namespace App.Rendering
                 }
                 else
                 {
-                    buffer[i] = Convert.ToByte(text[i]);
+                    buffer[i] = text[i] <= 0xFF ? Convert.ToByte(text[i]) : (byte)'?';
                 }
             }
             return buffer;
