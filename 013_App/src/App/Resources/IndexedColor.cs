@@ -23,9 +23,9 @@ namespace App.Resources
 			}
 			set
 			{
-				if (colorIndex >= 0)
+				if (value >= 0)
 				{
-					if (colorIndex <= indexedColorSpace.MaxColorIndex)
+					if (value <= indexedColorSpace.MaxColorIndex)
 					{
 						colorIndex = value;
 						return;
