@@ -1,6 +1,7 @@
 using App.Resources;
 using Fonts.Parsing;
 using GARSALIX.Components.PDFEngine.PDFObjects;
+using System.Collections.Generic;
 using System.ComponentModel;
 
 namespace App.Streams
@@ -32,6 +33,7 @@ namespace App.Streams
 			PDFDictionary categoryDictionary = null;
 			PDFDictionary resources = dictionary["/Resources"] as PDFDictionary;
 			PDFDictionary current = dictionary;
+			List<PDFDictionary> visited = new List<PDFDictionary> { current };
 			while (entry == null)
 			{
 				if (resources != null)
@@ -51,12 +53,13 @@ namespace App.Streams
 						break;
 					}
 					PDFDictionary parent = current["/Parent"] as PDFDictionary;
-					// A dictionary that names itself as its parent would otherwise loop forever.
-					if (parent == null || parent == current)
+					// A parent chain that returns to a dictionary already visited would otherwise loop forever.
+					if (parent == null || parent == current || visited.Exists(d => object.ReferenceEquals(d, parent)))
 					{
 						break;
 					}
 					current = parent;
+					visited.Add(current);
 					resources = (current["/Resources"] as PDFDictionary);
 				}
 			}
