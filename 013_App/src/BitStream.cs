@@ -289,7 +289,7 @@ internal class BitStream : IDisposable
         {
             this.stream.Read(buffer, 0, 1);
             result = result << 8;
-            result += (BigNumber) (int) buffer[0];
+            result += (BigNumber) ((bitsRead == 0) ? (buffer[0] & (0xFF >> this.bitOffset)) : (int) buffer[0]);
             bitsRead += 8;
         }
         this.bitOffset = (this.bitOffset + bitCount) % 8;
