@@ -122,6 +122,10 @@ namespace CMapMapping
 			}
 			set
 			{
+				if (ignoreBlendModes != value)
+				{
+					fillAlphaChanged = true;
+				}
 				ignoreBlendModes = value;
 			}
 		}
@@ -594,6 +598,10 @@ namespace CMapMapping
 			}
 			set
 			{
+				if (blendMode != value)
+				{
+					fillAlphaChanged = true;
+				}
 				blendMode = value;
 			}
 		}
