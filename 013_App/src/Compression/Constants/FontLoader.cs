@@ -852,7 +852,7 @@ namespace Compression.Constants
                 type3.FontMatrix = new App.Primitives.AffineMatrix(matrix[0], matrix[1], matrix[2], matrix[3], matrix[4], matrix[5]);
             }
             PDFArray fontBBox = dictionary["/FontBBox"] as PDFArray;
-            if (fontBBox != null && fontBBox.Length == 6)
+            if (fontBBox != null && fontBBox.Length == 4)
             {
                 type3.Type3BBox = fontBBox.ToDoubleArray();
             }
