@@ -50,7 +50,7 @@ namespace Compression.Filters
 
 		internal DecodedStreamResult(DecodedStreamResult source)
 		{
-			this.stripSize = (int)source.Length;
+			this.stripSize = source.stripSize;
 			this.stride = source.stride;
 			this.strips = source.strips;
 			this.position = 0L;
