@@ -23,7 +23,7 @@ namespace Compression.Options
             PDFArray labArray = obj as PDFArray;
 
             _colorSpace = "/DeviceRGB";
-            if (labArray.Length > 1)
+            if (labArray != null && labArray.Length > 1)
             {
                 PDFDictionary labDic = labArray[1] as PDFDictionary;
                 if (labDic == null)
