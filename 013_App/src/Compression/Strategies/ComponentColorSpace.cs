@@ -26,6 +26,12 @@ namespace Compression.Strategies
             : base(name, obj)
         {
             PDFArray Colorarray = obj as PDFArray;
+            if (Colorarray == null)
+            {
+                // Without an object there is no /N, so DeviceRGB applies.
+                _alternate = new ColorSpaces.DeviceColorSpace("/DeviceRGB");
+                return;
+            }
             PDFCosObject ref_target = Colorarray[1] as PDFCosObject;
 
             // An explicit /Alternate takes precedence; only without it does /N choose a device
