@@ -36,8 +36,15 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects
 			{
 				throw new ArgumentNullException("info");
 			}
-			// Only Value is stored when serializing, so BinaryValue is not restored here.
+			// Value is always stored; BinaryValue is restored only when the data holds it.
 			this.Value = info.GetString("String");
+			foreach (SerializationEntry entry in info)
+			{
+				if (entry.Name == "RawBytes")
+				{
+					this.binaryData = (byte[])entry.Value;
+				}
+			}
 		}
 
 		public string Value
@@ -162,6 +169,10 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects
 		public override void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
 			info.AddValue("String", this.Value);
+			if (this.binaryData != null)
+			{
+				info.AddValue("RawBytes", this.binaryData, typeof(byte[]));
+			}
 		}
 
 		private string text;
