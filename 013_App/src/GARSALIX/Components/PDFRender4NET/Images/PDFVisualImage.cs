@@ -42,6 +42,7 @@ namespace GARSALIX.Components.PDFRender4NET.Images
             imageStream = source.imageStream.Clone();
             bitsPerComponent = source.bitsPerComponent;
             colorSpace = source.colorSpace;
+            pallete = source.pallete;
             // Only the array reference is copied, so the source and the copy share one colour-key
             // array and changes through either are seen by both.
             chromaKeyMask = source.chromaKeyMask;
