@@ -834,6 +834,7 @@ namespace GARSALIX.Components.PDFRender4NET
 			{
 				PDFDictionary dictionary = this.corePdfFile.method_2(pageIndex, true, false);
 				this.pages[pageIndex] = new AnnotatedPage(dictionary);
+				corePdfPage = this.pages[pageIndex];
 			}
 			else
 			{
@@ -1215,8 +1216,11 @@ namespace GARSALIX.Components.PDFRender4NET
 							// and rotation of one cell do not carry over to the next.
 							GraphicsState gstate = e.Graphics.Save();
 							e.Graphics.TranslateTransform((float)((double)i * cellWidth), (float)((double)row * cellHeight), MatrixOrder.Prepend);
-							pageSize = this.GetPageSize(this.printPages[this.printIndex]);
-							DrawPrintedPage(e.Graphics, this.printPages[this.printIndex], pageSize, gdiPlusMargins, gdiPlusRectanglePrintArea, pageScaling, this.printSettings.AutoRotate, this.printSettings.DownscaleLargeImages, this.printSettings.PenAdjust, this.printSettings.BitmapTransparentColor);
+							if (this.printPages[this.printIndex] != -1)
+							{
+								pageSize = this.GetPageSize(this.printPages[this.printIndex]);
+								DrawPrintedPage(e.Graphics, this.printPages[this.printIndex], pageSize, gdiPlusMargins, gdiPlusRectanglePrintArea, pageScaling, this.printSettings.AutoRotate, this.printSettings.DownscaleLargeImages, this.printSettings.PenAdjust, this.printSettings.BitmapTransparentColor);
+							}
 							this.printIndex++;
 							e.Graphics.Restore(gstate);
 							// Stops filling cells once the list runs out. A partly filled sheet
@@ -1240,8 +1244,11 @@ namespace GARSALIX.Components.PDFRender4NET
 						{
 							GraphicsState gstate2 = e.Graphics.Save();
 							e.Graphics.TranslateTransform((float)((double)k * cellWidth), (float)((double)j * cellHeight), MatrixOrder.Prepend);
-							pageSize = this.GetPageSize(this.printPages[this.printIndex]);
-							DrawPrintedPage(e.Graphics, this.printPages[this.printIndex], pageSize, gdiPlusMargins, gdiPlusRectanglePrintArea, pageScaling, this.printSettings.AutoRotate, this.printSettings.DownscaleLargeImages, this.printSettings.PenAdjust, this.printSettings.BitmapTransparentColor);
+							if (this.printPages[this.printIndex] != -1)
+							{
+								pageSize = this.GetPageSize(this.printPages[this.printIndex]);
+								DrawPrintedPage(e.Graphics, this.printPages[this.printIndex], pageSize, gdiPlusMargins, gdiPlusRectanglePrintArea, pageScaling, this.printSettings.AutoRotate, this.printSettings.DownscaleLargeImages, this.printSettings.PenAdjust, this.printSettings.BitmapTransparentColor);
+							}
 							this.printIndex++;
 							e.Graphics.Restore(gstate2);
 							if (this.printIndex >= this.printPages.Length)
