@@ -544,9 +544,11 @@ namespace Imaging.Tiff
 									differences = null;
 									font.Rasterizer.Encoding = EncodingKind.Symbolic;
 								}
-								// This always runs after the Symbolic assignment just above, so
-								// the rasterizer ends up with the font's encoding.
-								font.Rasterizer.Encoding = font.FontEncoding;
+								else
+								{
+									// Otherwise the rasterizer uses the font's encoding.
+									font.Rasterizer.Encoding = font.FontEncoding;
+								}
 							}
 							else
 							{
@@ -630,8 +632,11 @@ namespace Imaging.Tiff
 								differences = null;
 							}
 						}
-						font.Rasterizer = rasterizer;
-						font.Rasterizer.Encoding = font.FontEncoding;
+						if (rasterizer != null)
+						{
+							font.Rasterizer = rasterizer;
+							font.Rasterizer.Encoding = font.FontEncoding;
+						}
 					}
 				}
 				else
