@@ -115,6 +115,7 @@ internal class J2kDecoder : IDisposable
 
     private bool TryReadHeader(CodecFormat codecFormat, J2kOpenOptions options, int threadCount)
     {
+        Codec?.Dispose();
         Codec = OpenJpegCodec.CreateDecompressor(codecFormat);
         Codec.SetInfoHandler(OnInfo, null);
         Codec.SetWarningHandler(OnWarning, null);
