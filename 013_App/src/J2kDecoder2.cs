@@ -186,7 +186,7 @@ internal class J2kDecoder2 : IDisposable
 		ThrowIfDisposed();
 		using (J2kDecoder current = new J2kDecoder(stream, openOptions, options.ThreadCount))
 		{
-			bool decoded = current.DecodeRegion(x0, y0, x1, y1);
+			bool decoded = current.DecodeRegion(x0, y0, x1 - x0, y1 - y0);
 			return PostProcess(current.DecodedImage, decoded, options);
 		}
 	}
