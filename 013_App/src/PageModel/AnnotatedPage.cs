@@ -182,7 +182,7 @@ namespace PageModel
 				{
 					PDFDictionary annotation = null;
 					// Entries that are neither indirect objects nor dictionaries leave annotation
-					// null when EnsureAppearance is called.
+					// null and are skipped.
 					if (annots[i] is PDFCosObject)
 					{
 						annotation = ((PDFCosObject)annots[i]).Dictionary;
@@ -194,7 +194,10 @@ namespace PageModel
 							annotation = (PDFDictionary)annots[i];
 						}
 					}
-					this.EnsureAppearance(annotation, cache);
+					if (annotation != null)
+					{
+						this.EnsureAppearance(annotation, cache);
+					}
 				}
 			}
 		}
