@@ -543,6 +543,21 @@ namespace PathOperations
                     bClosed = false;
                 }
 
+                if (opers[0] == (double)SubpathOperator.RectW)
+                {
+                    sbuf.AppendFormat(
+                        System.Globalization.CultureInfo.InvariantCulture,
+                        "M {0:0.######} {1:0.######} L {2:0.######} {1:0.######} L {2:0.######} {3:0.######} L {0:0.######} {3:0.######} z ",
+                        (opers[1] + dx),
+                        (opers[2] + dy),
+                        (opers[1] + opers[3] + dx),
+                        (opers[2] + opers[4] + dy)
+                    );
+                    cur_x = 0;
+                    cur_y = 0;
+                    bClosed = true;
+                }
+
                 // Mirrors ToGraphicsPath, but ends a run by writing an explicit "M" to the
                 // accumulated point, including when the run ends the list.
                 if (opers[0] == (double)SubpathOperator.LineToR)
