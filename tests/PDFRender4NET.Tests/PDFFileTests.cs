@@ -179,6 +179,17 @@ namespace PDFRender4NET.Tests
 		}
 
 		[Fact]
+		public void GetPageImage_DrawsTheLabelOfADimensionLineWithoutColour()
+		{
+			// A dimension line without /C and without appearance, from (100,600) to (300,600), with a label.
+			using (PDFFile file = OpenPage("/Annots [5 0 R]", "", "<< /Type /Annot /Subtype /Line /IT /LineDimension /Rect [80 560 320 640] /L [100 600 300 600] /BS << /W 1 >> /Contents (Label) >>"))
+			using (Bitmap image = file.GetPageImage(0, 72))
+			{
+				Assert.True(CountDark(image, new Rectangle(80, 152, 240, 80)) > 20);
+			}
+		}
+
+		[Fact]
 		public void GetPageImage_DrawsRgbImagesOneToThreePixelsWide()
 		{
 			// 1x1 red; 2x1 red, green; 3x2 red, green, blue over blue, green, red; one 50-point cell a pixel.

@@ -205,7 +205,8 @@ namespace PdfAppearance
                 defaultAppearance = "0 0 0 rg\n";
             }
             string strokeColor = "";
-            ParseDefaultAppearance(defaultAppearance, ref fontName, out fontSize, out strokeColor);
+            string defaultFontName = fontName;
+            ParseDefaultAppearance(defaultAppearance, ref defaultFontName, out fontSize, out strokeColor);
             // A /C array of 1, 3 or 4 components selects the gray, RGB or CMYK fill operator. Any
             // other length emits no colour but still counts as a background.
             GARSALIX.Components.PDFEngine.PDFObjects.PDFArray color = annotation["/C"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
@@ -761,13 +762,20 @@ namespace PdfAppearance
                 // A white box is drawn under the label to hide the dimension line behind the text.
                 builder.Append("1 1 1 rg\n");
                 builder.AppendFormat(CultureInfo.InvariantCulture, "0 0 {0:0.#######} {1:0.#######} re\n f\n", new object[] { textWidth, labelHeight });
-                builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} rg\n", new object[] { color[0], color[1], color[2] });
+                if (color != null)
+                {
+                    builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} rg\n", new object[] { color[0], color[1], color[2] });
+                }
+                else
+                {
+                    builder.Append("0 0 0 rg\n");
+                }
                 builder.Append("BT\n");
                 // The text starts 1pt in and 2pt up inside the box, matching the 2pt width padding
                 // and the 10pt box height.
                 builder.Append("1 0 0 1 1 2 Tm\n");
                 builder.Append("/Helvetica 10 Tf\n");
-                builder.Append("(" + label + ") Tj\n");
+                builder.Append("(" + label.Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)") + ") Tj\n");
                 builder.Append("ET\n");
                 builder.Append("Q\n");
             }
