@@ -48,6 +48,7 @@ namespace PdfAppearance
 			case 90:
 			case 270:
 			case -90:
+			case -270:
 			{
 				double swap = width;
 				width = height;
