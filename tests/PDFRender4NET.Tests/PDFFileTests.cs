@@ -190,6 +190,17 @@ namespace PDFRender4NET.Tests
 		}
 
 		[Fact]
+		public void GetPageImage_DrawsListBoxItemsWithAutoFontSize()
+		{
+			// A list box without appearance whose /DA asks for auto size (0): its items are still written.
+			using (PDFFile file = OpenPage("/Annots [5 0 R]", "", "<< /Type /Annot /Subtype /Widget /FT /Ch /T (list) /Opt [(Alpha) (Beta)] /Rect [100 600 300 700] /DA (/Helv 0 Tf 0 g) >>"))
+			using (Bitmap image = file.GetPageImage(0, 72, PDFPrintContent.Page | PDFPrintContent.FormFields))
+			{
+				Assert.True(CountDark(image, new Rectangle(100, 92, 200, 40)) > 20);
+			}
+		}
+
+		[Fact]
 		public void GetPageImage_DrawsRgbImagesOneToThreePixelsWide()
 		{
 			// 1x1 red; 2x1 red, green; 3x2 red, green, blue over blue, green, red; one 50-point cell a pixel.

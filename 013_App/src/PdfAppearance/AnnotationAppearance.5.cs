@@ -228,12 +228,12 @@ namespace PdfAppearance
                 borderWidth = borderStyle.GetReal("/W", borderWidth);
             }
             // Paint only when there is a visible border or a background. The operator is B (fill
-            // and stroke), f (fill only, no border width) or s (close and stroke, border with no
+            // and stroke), f (fill only, no border width or colour) or s (close and stroke, border with no
             // background).
             if (((borderWidth > 0.0) & hasBorderColor) | hasBackground)
             {
                 string paintOperator = "B";
-                if (borderWidth == 0.0)
+                if ((borderWidth == 0.0) || !hasBorderColor)
                 {
                     paintOperator = "f";
                 }
@@ -549,6 +549,12 @@ namespace PdfAppearance
                     }
                 }
             }
+            // A size of 0 in /DA means auto-size. A fixed 10pt is used instead.
+            bool autoSize = font.FontSize == 0.0;
+            if (autoSize)
+            {
+                font.FontSize = 10.0;
+            }
             // The number of rows that fit. For a 50pt-high box at 10pt this is (int)(50 / 11) = 4.
             int visibleCount = (int)(height / (font.FontSize * 1.100000023841858));
             if ((selectedIndex >= topIndex) && (selectedIndex < (topIndex + visibleCount)))
@@ -563,6 +569,10 @@ namespace PdfAppearance
             }
             builder.Append("/Tx BMC\nBT\n");
             builder.Append(font.DefaultAppearance + "\n");
+            if (autoSize)
+            {
+                builder.AppendFormat(CultureInfo.InvariantCulture, "{0} {1:0.#####} Tf\n", new object[] { font.FontLabel, font.FontSize });
+            }
             // The first row's baseline is one row height below the top. Every item is emitted even
             // when it falls below the box.
             double textY = height - (font.FontSize * 1.100000023841858);
