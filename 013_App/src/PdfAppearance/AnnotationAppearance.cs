@@ -521,7 +521,7 @@ namespace PdfAppearance
 					paintOperator = "f";
 				}
 			}
-			if (borderWidth > 0.0)
+			if ((borderWidth > 0.0) || (interiorColor != null))
 			{
 				builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} w\n", new object[] { borderWidth });
 				if (shape == "/Square")
