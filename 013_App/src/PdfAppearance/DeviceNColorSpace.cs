@@ -30,10 +30,14 @@ namespace PdfAppearance
 		{
 			this.colorCache = new Dictionary<double, ColorCore.ColorSpace>();
 			PDFArray pdfarray = definition as PDFArray;
-			// Element 1 holds the colorant names, and their count is the component count.
-			this.colorantNames = (pdfarray[1] as PDFArray);
 			// CMYK is the default device space when no alternate space is given.
 			this.deviceColorSpace = "/DeviceCMYK";
+			if (pdfarray == null)
+			{
+				return;
+			}
+			// Element 1 holds the colorant names, and their count is the component count.
+			this.colorantNames = (pdfarray[1] as PDFArray);
 			if (pdfarray.Length > 2)
 			{
 				PDFObject pdfobject = pdfarray[2];
@@ -59,7 +63,7 @@ namespace PdfAppearance
 		{
 			get
 			{
-				return this.colorantNames.Length;
+				return this.colorantNames == null ? 0 : this.colorantNames.Length;
 			}
 		}
 
