@@ -307,14 +307,16 @@ namespace PdfAppearance
             BitmapData bitmapData = bitmap.LockBits(rect, ImageLockMode.ReadOnly, bitmap.PixelFormat);
             int bytesPerPixel = (bitmapData.PixelFormat == PixelFormat.Format24bppRgb) ? 3 : 1;
             int stride = bitmapData.Stride;
-            byte[] raw = new byte[bitmapData.Stride * height];
+            int copyRows = Math.Min(height, bitmapHeight);
+            byte[] raw = new byte[bitmapData.Stride * copyRows];
             Marshal.Copy(bitmapData.Scan0, raw, 0, raw.Length);
             bitmap.UnlockBits(bitmapData);
             int rowLength = width * bytesPerPixel;
             byte[] pixels = new byte[rowLength * height];
-            for (int row = 0; row < height; row++)
+            int copyLength = Math.Min(rowLength, bitmapWidth * bytesPerPixel);
+            for (int row = 0; row < copyRows; row++)
             {
-                Buffer.BlockCopy(raw, row * stride, pixels, row * rowLength, rowLength);
+                Buffer.BlockCopy(raw, row * stride, pixels, row * rowLength, copyLength);
             }
 
             if (bytesPerPixel == 3)
