@@ -6,7 +6,7 @@ internal partial class CMap
     {
         CMap cMap = new CMap();
         cMap.Name = "UniGB-UCS2-V";
-        cMap.Horizontal = true;
+        cMap.Horizontal = false;
         cMap.Codespaces.Add(new Compression.Strategies.CodespaceRange(0, 0, 0));
 
         // Each row is start code, packed word, value. The packed word holds a length in its upper
