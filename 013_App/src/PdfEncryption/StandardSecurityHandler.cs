@@ -1165,7 +1165,7 @@ namespace PdfEncryption
 			encrypt["/P"] = new PDFNumber((int)Permissions);
 			encrypt["/V"] = new PDFNumber(version);
 			encrypt["/R"] = new PDFNumber(revision);
-			if ((version == 4 && revision == 4) || (version == 5 && revision == 5))
+			if ((version == 4 && revision == 4) || (version == 5 && revision == 5) || (version == 5 && revision == 6))
 			{
 				encrypt["/StmF"] = new PDFName("/StdCF");
 				encrypt["/StrF"] = new PDFName("/StdCF");
