@@ -442,7 +442,7 @@ namespace PdfGrayColors
                                                         WriteAscii(contentStream, xobjectName + " Do\n");
                                                         WriteAscii(contentStream, " Q\n");
                                                         PDFDictionary pageDictionary = this.page.PageDictionary;
-                                                        PDFDictionary resources = pageDictionary["/Resources"] as PDFDictionary;
+                                                        PDFDictionary resources = this.document.CosFile.GetResolvedValue(pageDictionary, "/Resources", null) as PDFDictionary;
                                                         if (resources == null)
                                                         {
                                                             resources = new PDFDictionary();
@@ -607,7 +607,7 @@ namespace PdfGrayColors
         }
 
         /// <summary>
-        /// Entries that are neither dictionaries nor objects pass null to DrawAnnotationToMetafile.
+        /// Entries that are neither dictionaries nor objects are skipped.
         /// </summary>
         internal void DrawAllAnnotationsToMetafile(nint referenceHdc, double dpi)
         {
@@ -626,7 +626,10 @@ namespace PdfGrayColors
                     {
                         annotation = (annotations[i] as PDFDictionary);
                     }
-                    DrawAnnotationToMetafile(referenceHdc, dpi, annotation);
+                    if (annotation != null)
+                    {
+                        DrawAnnotationToMetafile(referenceHdc, dpi, annotation);
+                    }
                 }
             }
         }
