@@ -569,10 +569,10 @@ namespace AnnotationAppearance
 			// and 0 is replaced by 12.
 			for (int i = tokens.Length - 1; i >= 0; i--)
 			{
-				if (tokens[i] == "rg" || tokens[i] == "k" || tokens[i] == "g" || tokens[i] == "sc")
+				if (colorIndex < 0 && (tokens[i] == "rg" || tokens[i] == "k" || tokens[i] == "g" || tokens[i] == "sc"))
 				{
 					colorIndex = i;
-					break;
+					continue;
 				}
 				if (tokens[i] == "Tf" && i > 0)
 				{
@@ -622,12 +622,12 @@ namespace AnnotationAppearance
 				}
 			}
 			PDFArray colorArray = annotation["/C"] as PDFArray;
-			// /C sets the background fill. The number of components picks gray, RGB or CMYK, and
-			// any other length sets hasFill without setting a colour.
+			// /C sets the background fill. The number of components picks gray, RGB or CMYK, an
+			// empty array means no fill, and any other length sets hasFill without setting a colour.
 			if (colorArray != null)
 			{
 				double[] color = colorArray.ToDoubleArray();
-				hasFill = true;
+				hasFill = color.Length > 0;
 				if (color.Length == 1)
 				{
 					builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} g\n", new object[]
