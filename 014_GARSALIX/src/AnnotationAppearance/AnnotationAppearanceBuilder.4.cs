@@ -254,6 +254,12 @@ namespace AnnotationAppearance
 					}
 				}
 			}
+			// A size of 0 means auto-size; as for the other fields it is fixed at 10 points.
+			bool autoSize = font.FontSize == 0.0;
+			if (autoSize)
+			{
+				font.SetFontSize(10.0);
+			}
 			// The number of rows that fit, using a row height of 1.1 times the font size; a
 			// selection outside these rows gets no highlight.
 			int visibleCount = (int)(height / (font.FontSize * 1.100000023841858));
@@ -276,6 +282,14 @@ namespace AnnotationAppearance
 			}
 			stringBuilder.Append("/Tx BMC\nBT\n");
 			stringBuilder.Append(font.GetFontName() + "\n");
+			if (autoSize)
+			{
+				stringBuilder.AppendFormat(CultureInfo.InvariantCulture, "{0} {1:0.#####} Tf\n", new object[]
+				{
+					font.GetEncoding(),
+					font.FontSize
+				});
+			}
 			double startY = height - font.FontSize * 1.100000023841858;
 			stringBuilder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} Td\n", new object[]
 			{
