@@ -314,7 +314,7 @@ namespace AnnotationAppearance
 					792.0
 				};
 			}
-			int rotation = page.GetInt("/Rotate", 0);
+			int rotation = PageGeometry.GetRotation(page);
 			PageGeometry.SetGraphicsTransform(box[0], box[1], box[2], box[3], rotation, graphics);
 		}
 
