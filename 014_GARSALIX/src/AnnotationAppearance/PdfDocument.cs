@@ -327,7 +327,7 @@ namespace AnnotationAppearance
 								}
 								if (isMatch)
 								{
-									j += length;
+									j += length - 1;
 									// If the whole rest of the search text fitted in this run, the
 									// hit is complete. Otherwise only the matched count advances,
 									// and the next run has to continue it.
@@ -342,8 +342,8 @@ namespace AnnotationAppearance
 										matched += length;
 									}
 								}
-								// After a match, j has already been moved past the matched
-								// characters, so the loop resumes scanning after them.
+								// After a match, j has already been moved to the last matched
+								// character, so the loop resumes scanning after them.
 								continue;
 							}
 							if (hit != null)
