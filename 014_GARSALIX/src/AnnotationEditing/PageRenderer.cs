@@ -316,6 +316,7 @@ namespace AnnotationEditing
 			// list at the same time.
 			this.WaitForAnnotations();
 			this.cancelAnnotationLoad = false;
+			this.annotationsLoaded = false;
 			object[] parameter = new object[]
 			{
 				documentResources,
@@ -946,6 +947,7 @@ namespace AnnotationEditing
 
 		public void Dispose()
 		{
+			this.WaitForAnnotations();
 			for (int i = 0; i < this.annotationViews.Count; i++)
 			{
 				this.annotationViews[i].Dispose();
