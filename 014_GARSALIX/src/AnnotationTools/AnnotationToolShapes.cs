@@ -257,9 +257,9 @@ using Point = System.Drawing.Point; // the renderer declares a global Point
                     runSelections.Add(new PDFTextRunSelection(this.textRuns[lastRun], 0, endChar + 1));
                 } else if (this.startCharIndex > this.endCharIndex) {
                     int swapChar = this.startCharIndex;
-                    this.startCharIndex = this.endCharIndex;
-                    this.endCharIndex = swapChar;
-                    runSelections.Add(new PDFTextRunSelection(this.textRuns[this.startRunIndex], this.startCharIndex, (this.endCharIndex - this.startCharIndex) + 1));
+                    startChar = this.endCharIndex;
+                    endChar = swapChar;
+                    runSelections.Add(new PDFTextRunSelection(this.textRuns[this.startRunIndex], startChar, (endChar - startChar) + 1));
                 } else {
                     runSelections.Add(new PDFTextRunSelection(this.textRuns[this.startRunIndex], this.startCharIndex, (this.endCharIndex - this.startCharIndex) + 1));
                 }
