@@ -82,6 +82,7 @@ namespace Annotations.Handles
             // BoundingBox is replaced only when the new object has a /BBox array; otherwise the
             // previous box stays.
             this.contentObject = value;
+            this.StreamOffset = 0L;
             if (this.contentObject != null)
             {
                 PDFArray boundingBoxArray = (this.contentObject.Dictionary["/BBox"] as PDFArray);
