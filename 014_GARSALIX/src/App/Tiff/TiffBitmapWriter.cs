@@ -110,7 +110,9 @@ namespace App.Tiff
 			// one-strip TIFF for GDI+ to decode.
 			if (result == null)
 			{
+				long start = stream.Position;
 				this.WriteTiffHeader(stream);
+				stream.Position = start;
 				result = new Bitmap(stream);
 				ColorPalette palette2 = result.Palette;
 				BitmapData bitmapData2 = result.LockBits(new Rectangle(0, 0, this.width, this.height), ImageLockMode.ReadOnly, global::System.Drawing.Imaging.PixelFormat.Format1bppIndexed);
