@@ -269,6 +269,10 @@ namespace EvmeLix.Security {
         /// </summary>
         internal void Initialize(byte[] ownerEntry){
             m_MD5 = new MD5CryptoServiceProvider();
+            // RC4 with metadata left clear is written as V4/R4 with a 128-bit key.
+            if(m_Algorithm== PdfEncryptionAlgorithm.RC4 && !m_EncryptMetadata){
+                m_KeySize= PdfEncryptionKeySize.Use128BitKey;
+            }
             Setup_User_Password_Encryption();
             this.SetupOwnerPasswordEncryptionKey(ownerEntry);
             //This function create the User Key.
