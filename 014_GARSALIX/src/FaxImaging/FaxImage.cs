@@ -232,7 +232,9 @@ namespace FaxImaging {
                 //
                 // Create a TIFF header for .NET to load.
                 //
+                long tiffStart = stream.Position;
                 WriteTiff(stream);
+                stream.Position = tiffStart;
                 //
                 // Try to load image in CCITT TIFF file format.
                 //
