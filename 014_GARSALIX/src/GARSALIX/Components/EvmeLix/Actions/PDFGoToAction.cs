@@ -139,7 +139,8 @@ namespace GARSALIX.Components.EvmeLix.Actions
 					if (text == "/FitH" || text == "/FitBH")
 					{
 						PDFNumber topNumber = destinationArray[2] as PDFNumber;
-						pageView.EnsurePageVisible(pageIndex, new PDFPoint(0.0, topNumber.Value));
+						double top = (topNumber != null) ? ((float)topNumber.Value) : 792f;
+						pageView.EnsurePageVisible(pageIndex, new PDFPoint(0.0, top));
 					}
 					if (text == "/FitR")
 					{
