@@ -547,9 +547,9 @@ namespace GARSALIX.Components.EvmeLix.Annotations
                 }
                 else
                 {
-                    // The vertical case compares the raw mouse X with the stored start X, not with
-                    // the page-converted values used above.
-                    result = Math.Abs(x - points[0]) <= lineWidth + 7;
+                    // The vertical case compares the converted mouse X with the shifted start X, in
+                    // the same page-converted space used above.
+                    result = Math.Abs(mouseX - startPointX) <= lineWidth + 7;
                 }
                 // Even when the line itself is missed, a 6 by 6 square centred on either stored
                 // endpoint still counts as a hit, so the ends can be grabbed.
