@@ -44,6 +44,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			if (borderStyleDict != null)
 			{
 				borders = new PDFAnnotationBorder(borderStyleDict);
+				borders.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(Borders_PropertyChanged);
 			}
             annotationType = PDFAnnotationType.Polygon;
             isResizable = false;
@@ -62,6 +63,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
             if (borderStyleDict != null)
             {
                 borders = new PDFAnnotationBorder(borderStyleDict);
+                borders.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(Borders_PropertyChanged);
             }
             isResizable = false;
         }
