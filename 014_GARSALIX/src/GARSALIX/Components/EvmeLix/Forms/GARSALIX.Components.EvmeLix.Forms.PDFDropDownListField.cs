@@ -141,17 +141,17 @@ namespace GARSALIX.Components.EvmeLix.Forms
             }
             if (fromField.GetSetFieldFlags() != long.MaxValue)
             {
-                Edit = (fromField.GetSetFieldFlags() & 0x40000L) == 0x40000L;
-                Sort = (fromField.GetSetFieldFlags() & 0x80000L) == 0x80000L;
-                CheckSpelling = !((fromField.GetSetFieldFlags() & 0x400000L) == 0x400000L);
-                CommitOnSelChange = (fromField.GetSetFieldFlags() & 0x4000000L) == 0x4000000L;
+                if ((fromField.GetSetFieldFlags() & 0x40000L) == 0x40000L) Edit = true;
+                if ((fromField.GetSetFieldFlags() & 0x80000L) == 0x80000L) Sort = true;
+                if ((fromField.GetSetFieldFlags() & 0x400000L) == 0x400000L) CheckSpelling = false;
+                if ((fromField.GetSetFieldFlags() & 0x4000000L) == 0x4000000L) CommitOnSelChange = true;
             }
             if (fromField.GetClearFieldFlags() != long.MaxValue)
             {
-                Edit = !((fromField.GetClearFieldFlags() & 0x40000L) == 0x40000L);
-                Sort = !((fromField.GetClearFieldFlags() & 0x80000L) == 0x80000L);
-                CheckSpelling = (fromField.GetClearFieldFlags() & 0x400000L) == 0x400000L;
-                CommitOnSelChange = !((fromField.GetClearFieldFlags() & 0x4000000L) == 0x4000000L);
+                if ((fromField.GetClearFieldFlags() & 0x40000L) == 0x40000L) Edit = false;
+                if ((fromField.GetClearFieldFlags() & 0x80000L) == 0x80000L) Sort = false;
+                if ((fromField.GetClearFieldFlags() & 0x400000L) == 0x400000L) CheckSpelling = true;
+                if ((fromField.GetClearFieldFlags() & 0x4000000L) == 0x4000000L) CommitOnSelChange = false;
             }
         }
     }
