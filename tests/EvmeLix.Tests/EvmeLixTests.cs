@@ -235,6 +235,20 @@ namespace EvmeLix.Tests
             Assert.True(dark[0] > 20 && dark[1] > 20, dark[0] + " " + dark[1]);
         }
 
+        [Fact]
+        public void ListField_RemovingTheSelectedItemClearsTheSelection()
+        {
+            PDFDocument document = Open("doc.pdf");
+            PDFListBoxField list = new PDFListBoxField("list");
+            document.Pages[0].Fields.Add(list);
+            list.Items.Add(new PDFListItem("One", "1"));
+            list.Items.Add(new PDFListItem("Two", "2"));
+            list.SelectedIndex = 1;
+            list.Items.RemoveAt(1);
+            Assert.Equal(-1, list.SelectedIndex);
+            Assert.Null(list.SelectedItem);
+        }
+
         // A page area (left, top, width, height in points) where the page view shows page 0.
         private static Rectangle InView(double left, double top, double width, double height)
         {

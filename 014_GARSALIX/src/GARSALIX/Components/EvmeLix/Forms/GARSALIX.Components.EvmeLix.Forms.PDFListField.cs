@@ -206,6 +206,10 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				{
 					if (value == null)
 					{
+						if (this.isUnlistedValue)
+						{
+							base.SetFieldValue(null);
+						}
 						this.isUnlistedValue = false;
 						this.SetSelectedIndexCore(-1);
 					}
@@ -227,12 +231,12 @@ namespace GARSALIX.Components.EvmeLix.Forms
 						{
 							// An unknown value is kept only when typed values are allowed; either
 							// way the list selection is cleared.
+							this.SetSelectedIndexCore(-1);
 							if (this.edit)
 							{
 								this.isUnlistedValue = true;
 								base.SetFieldValue(value);
 							}
-							this.SetSelectedIndexCore(-1);
 						}
 					}
 				}
@@ -383,7 +387,12 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 GARSALIX.Components.PDFEngine.PDFObjects.PDFArray value = new GARSALIX.Components.PDFEngine.PDFObjects.PDFArray();
                 value.Add(new GARSALIX.Components.PDFEngine.PDFObjects.PDFString(newItem.Value));
                 value.Add(new GARSALIX.Components.PDFEngine.PDFObjects.PDFString(newItem.Name));
+                if (array == null)
+                {
+                    array = new GARSALIX.Components.PDFEngine.PDFObjects.PDFArray();
+                }
                 array.Insert(index, value);
+                this.parent.GetCosObject().Dictionary.SetArray("/Opt", array);
             }
             base.InsertItem(index, newItem);
         }
@@ -420,11 +429,28 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 GARSALIX.Components.PDFEngine.PDFObjects.PDFArray array = this.parent.GetCosObject().Dictionary.GetArray("/Opt", null);
                 array.RemoveAt(index);
             }
+            int selected = this.parent.SelectedIndex;
             base.RemoveItem(index);
+            if (index == selected)
+            {
+                this.parent.SelectedIndex = -1;
+            }
+            else if (index < selected)
+            {
+                this.parent.SelectedIndex = selected - 1;
+            }
         }
 
         protected override void ClearItems()
         {
+            if (!this.isPopulating)
+            {
+                if (this.parent.SelectedIndex != -1)
+                {
+                    this.parent.SelectedIndex = -1;
+                }
+                this.parent.GetCosObject().Dictionary.RemoveEntry("/Opt");
+            }
             base.ClearItems();
         }
 
