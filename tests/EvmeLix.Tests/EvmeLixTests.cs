@@ -219,6 +219,8 @@ namespace EvmeLix.Tests
             PDFCheckBoxField check = new PDFCheckBoxField("check");
             document.Pages[0].Fields.Add(check);
             check.Widgets[0].PDFRectangle = new GARSALIX.Components.EvmeLix.Graphics.PDFRectangle(100, 200, 120, 220);
+            // A new check box starts unchecked; it is checked here so that its mark shows.
+            check.Checked = true;
             PDFListBoxField list = new PDFListBoxField("list");
             document.Pages[0].Fields.Add(list);
             list.Widgets[0].PDFRectangle = new GARSALIX.Components.EvmeLix.Graphics.PDFRectangle(100, 400, 300, 460);

@@ -69,7 +69,7 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			this.Widgets[0].TextColor = new PDFRgbColor(0, 0, 0);
 			(this.Widgets[0] as PDFCheckBoxWidget).ExportValue = "Yes";
 			(this.Widgets[0] as PDFCheckBoxWidget).CheckSymbolStyle = PDFCheckSymbolStyle.Check;
-			(this.Widgets[0] as PDFCheckBoxWidget).Checked = true;
+			(this.Widgets[0] as PDFCheckBoxWidget).Checked = false;
 		}
 
 		internal PDFCheckBoxField(string fieldName, PDFCosObject cosObject, bool buildHierarchy) : base(fieldName)
