@@ -528,17 +528,17 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			{
 				if (fdfField.GetSetFieldFlags() != long.MaxValue)
 				{
-					ReadOnly = ((fdfField.GetSetFieldFlags() & 1L) == 1);
-					Required = ((fdfField.GetSetFieldFlags() & 2L) == 2);
-					NoExport = ((fdfField.GetSetFieldFlags() & 4L) == 4);
+					ReadOnly = ReadOnly || ((fdfField.GetSetFieldFlags() & 1L) == 1);
+					Required = Required || ((fdfField.GetSetFieldFlags() & 2L) == 2);
+					NoExport = NoExport || ((fdfField.GetSetFieldFlags() & 4L) == 4);
 				}
 				// The clear mask is applied after the set mask, so a bit present in both ends up
 				// governed by the clear mask.
 				if (fdfField.GetClearFieldFlags() != long.MaxValue)
 				{
-					ReadOnly =  ((fdfField.GetClearFieldFlags() & 1L) != 1);
-					Required = ((fdfField.GetClearFieldFlags() & 2L) != 2);
-					NoExport = ((fdfField.GetClearFieldFlags() & 4L) != 4);
+					ReadOnly = ReadOnly && ((fdfField.GetClearFieldFlags() & 1L) != 1);
+					Required = Required && ((fdfField.GetClearFieldFlags() & 2L) != 2);
+					NoExport = NoExport && ((fdfField.GetClearFieldFlags() & 4L) != 4);
 				}
 			}
 		}
