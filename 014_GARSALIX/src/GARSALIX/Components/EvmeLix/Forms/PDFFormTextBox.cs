@@ -276,12 +276,12 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				//Ending baseline
 				else
 				{
-					lIndex = 0;
+					lIndex = m_ScrollPos;
 				}
 			}
 			//Get cell index
 			int cIndex = -1;
-			List<double> line = m_BufferLines[lIndex];
+			List<double> line = m_BufferLines[lIndex - m_ScrollPos];
 			for (int i = 0; i < line.Count - 1; i++)
 			{
 				if (mouseX >= line[i] && mouseX < line[i + 1])
@@ -1602,7 +1602,10 @@ namespace GARSALIX.Components.EvmeLix.Forms
 					c = new PDFColorCMYK(values[0], values[1], values[2], values[3]);
 				}
 				// Only color arrays with 1, 3 or 4 components map to gray, RGB or CMYK.
-				this.BackColor = c.GetColor();
+				if (c != null)
+				{
+					this.BackColor = c.GetColor();
+				}
 			}
 			PDFDictionary mk = FieldWidget.RawAnnotation.Entry("/MK", (PDFDictionary)null) as PDFDictionary;
 			if (mk != null)
@@ -1625,7 +1628,10 @@ namespace GARSALIX.Components.EvmeLix.Forms
 					{
 						c = new PDFColorCMYK(values[0], values[1], values[2], values[3]);
 					}
-					this.BackColor = c.GetColor();
+					if (c != null)
+					{
+						this.BackColor = c.GetColor();
+					}
 				}
 				// Border color
 				PDFArray borderColor = mk["/BC"] as PDFArray;
@@ -1645,7 +1651,10 @@ namespace GARSALIX.Components.EvmeLix.Forms
 					{
 						c = new PDFColorCMYK(values[0], values[1], values[2], values[3]);
 					}
-					BorderColor = c.GetColor();
+					if (c != null)
+					{
+						BorderColor = c.GetColor();
+					}
 				}
 			}
 			// Border width
