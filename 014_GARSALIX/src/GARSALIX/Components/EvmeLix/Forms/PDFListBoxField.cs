@@ -69,12 +69,12 @@ namespace GARSALIX.Components.EvmeLix.Forms
 				return;
 			}
 			if (fdfField.GetSetFieldFlags() != 9223372036854775807L) {
-				this.Sort = (fdfField.GetSetFieldFlags() & 524288L) == 524288L;
-				this.CommitOnSelChange = (fdfField.GetSetFieldFlags() & 67108864L) == 67108864L;
+				this.Sort = this.Sort || (fdfField.GetSetFieldFlags() & 524288L) == 524288L;
+				this.CommitOnSelChange = this.CommitOnSelChange || (fdfField.GetSetFieldFlags() & 67108864L) == 67108864L;
 			}
 			if (fdfField.GetClearFieldFlags() != 9223372036854775807L) {
-				this.Sort = !((fdfField.GetClearFieldFlags() & 524288L) == 524288L);
-				this.CommitOnSelChange = !((fdfField.GetClearFieldFlags() & 67108864L) == 67108864L);
+				this.Sort = this.Sort && !((fdfField.GetClearFieldFlags() & 524288L) == 524288L);
+				this.CommitOnSelChange = this.CommitOnSelChange && !((fdfField.GetClearFieldFlags() & 67108864L) == 67108864L);
 			}
 		}
 	}
