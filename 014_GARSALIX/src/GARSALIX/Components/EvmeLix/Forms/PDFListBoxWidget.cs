@@ -153,8 +153,8 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 pos = 1;
 
             // This is the number of whole rows that fit; for a crop height of 50 with 12-unit rows
-            // it is 4. A font size of 0 would make this a division by zero.
-            int numOfRows = (int)(rectCrop.Height / fsize);
+            // it is 4. A font size of 0 counts every item as fitting.
+            int numOfRows = fsize > 0 ? (int)(rectCrop.Height / fsize) : ListBoxField().Items.Count;
 
             int startIndex = 0;
             int endIndex = ListBoxField().Items.Count - 1;
