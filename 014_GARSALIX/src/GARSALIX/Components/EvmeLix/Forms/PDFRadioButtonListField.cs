@@ -129,8 +129,8 @@ namespace GARSALIX.Components.EvmeLix.Forms
 
                 // get the widget
                 PDFRadioButtonItem rbitem = Widgets[value] as PDFRadioButtonItem;
-                // Only the chosen widget is set here. Any other widget that is checked keeps its
-                // state in this method.
+                // Checking the chosen widget sets every widget with another export value to /Off
+                // (PDFCheckWidget.Checked), so only the chosen one stays checked.
                 rbitem.Checked = true;
             }
         }
@@ -283,13 +283,13 @@ namespace GARSALIX.Components.EvmeLix.Forms
                 return;
             }
 
-            if (field.GetSetFieldFlags() != long.MaxValue)
-                NoToggleToOff = (field.GetSetFieldFlags() & 1 << 14) == 1 << 14;
+            if (field.GetSetFieldFlags() != long.MaxValue && (field.GetSetFieldFlags() & 1 << 14) == 1 << 14)
+                NoToggleToOff = true;
 
             // If both /SetFf and /ClrFf are present, /ClrFf is applied last and decides the
             // result.
-            if (field.GetClearFieldFlags() != long.MaxValue)
-                NoToggleToOff = !((field.GetClearFieldFlags() & 1 << 14) == 1 << 14);
+            if (field.GetClearFieldFlags() != long.MaxValue && (field.GetClearFieldFlags() & 1 << 14) == 1 << 14)
+                NoToggleToOff = false;
         }
 
         internal override void ApplyXfdfField(XFDFField field)
