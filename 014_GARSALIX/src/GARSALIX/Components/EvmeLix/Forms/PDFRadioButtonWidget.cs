@@ -61,24 +61,23 @@ namespace GARSALIX.Components.EvmeLix.Forms
 			}
 			set
 			{
-				if (this.exportValue == null || this.exportValue.Length == 0)
+				if (value == null || value.Length == 0)
 					throw new ArgumentException("ExportValue cannot be null or an empty string for a checkbox widget.");
 			
+				string oldname = "/" + this.exportValue;
+				this.exportValue = value;
 				aj appearance = this.RawAnnotation.evmelix_symbol01("/AP", (aj)null);
 				if (appearance != null)
 				{
 					aj apDictionary = appearance.evmelix_symbol01("/N", (aj)null);
 					if (apDictionary != null)
 					{
-						string oldname = "/" + this.exportValue;
-						
 						// The appearance stream is read before its old key is removed, so it can
 						// be stored again under the new name. For example, renaming "Yes" to "A"
 						// moves the "/Yes" entry to "/A".
 						evmelix_symbol011 normalAppearance = apDictionary.Items[oldname] as evmelix_symbol011;
 						apDictionary.Items.Remove(oldname);
 
-						this.exportValue = value;
 						apDictionary.Items["/" + this.exportValue] = normalAppearance;
 					}
 				}
