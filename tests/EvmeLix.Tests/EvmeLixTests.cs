@@ -191,6 +191,16 @@ namespace EvmeLix.Tests
         }
 
         [Fact]
+        public void XfdfFile_FromStreamLeavesTheStreamOpen()
+        {
+            MemoryStream stream = new MemoryStream(File.ReadAllBytes(Data("data.xfdf")));
+            XFDFFile.FromStream(stream);
+            // The caller's stream can be read again.
+            stream.Position = 0;
+            Assert.Equal("Dora", XFDFFile.FromStream(stream).Fields[0].Value);
+        }
+
+        [Fact]
         public void FormField_FilledFromFdfIsSaved()
         {
             PDFDocument document = Open("form.pdf");

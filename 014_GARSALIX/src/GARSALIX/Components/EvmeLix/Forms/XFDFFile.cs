@@ -71,9 +71,9 @@ namespace GARSALIX.Components.EvmeLix.Forms
         /// <exception cref="PDFFormsException">The stream indicated by stream does not contain valid XFDF data.</exception>
         public static XFDFFile FromStream(Stream stream)
         {
-            // Passing "" instead of null makes FromStream close the caller's stream when parsing
+            // Passing null instead of a name keeps the caller's stream open when parsing
             // ends.
-            return XFDFFile.FromStream("", stream);
+            return XFDFFile.FromStream(null, stream);
         }
 
         internal static XFDFFile FromStream(string streamName, Stream stream)
