@@ -415,6 +415,21 @@ namespace EvmeLix.Tests
         }
 
         [Fact]
+        public void Code128Barcode_OfOneCharacterIsReadBack()
+        {
+            PDFDocument document = Open("doc.pdf");
+            PDFBarcodeAnnotation annotation = new PDFBarcodeAnnotation();
+            document.Pages[1].Annotations.Add(annotation);
+            // One character takes the short path, which must still store its check symbol.
+            PDFCode128Barcode code = new PDFCode128Barcode("A") { XDimension = 3 };
+            annotation.Barcode = code;
+            annotation.PDFRectangle = new GARSALIX.Components.EvmeLix.Graphics.PDFRectangle(50, 100, 50 + code.Width, 100 + code.Height);
+            Bitmap page = document.Pages[1].ConvertToImage(72);
+            ZXing.Result result = new ZXing.BarcodeReader { Options = { PossibleFormats = new[] { ZXing.BarcodeFormat.CODE_128 } } }.Decode(page.Clone(new Rectangle(0, 600, 595, 242), page.PixelFormat));
+            Assert.Equal("A", result?.Text);
+        }
+
+        [Fact]
         public void Render_DrawsThePageOnAGraphics()
         {
             // Printing draws each page this way on the printer's Graphics.

@@ -155,6 +155,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
                     checksum = (103 + symbol.GetValue()) % 103;
 
                     char checksumSymbolA = codeA.GetSymbolByValue(checksum);
+                    checksumKeyOffset = checksumSymbolA - checksum;
                     barcodeSymbols[checksumSymbolA] = codeA.GetSymbols()[checksumSymbolA];
 
                     return originalData;
@@ -174,6 +175,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
                 checksum = (104 + symbol.GetValue()) % 103;
 
                 char checksumSymbolB = codeB.GetSymbolByValue(checksum);
+                checksumKeyOffset = checksumSymbolB - checksum;
                 barcodeSymbols[checksumSymbolB] = codeB.GetSymbols()[checksumSymbolB];
 
                 return originalData;
