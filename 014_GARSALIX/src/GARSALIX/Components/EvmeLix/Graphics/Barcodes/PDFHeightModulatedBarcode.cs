@@ -76,7 +76,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Barcodes
 				barHeight -= ( dataTextHeight +1 );
 
                 if (dataDisplayLocation == BarcodeTextLocation.Above || dataDisplayLocation == BarcodeTextLocation.AboveEmbedded)
-                    startY = top + dataTextHeight + 1;
+                    startY = top + topQuietZone * xDimension + dataTextHeight + 1;
 
 			}
             if (backColor != null) {
