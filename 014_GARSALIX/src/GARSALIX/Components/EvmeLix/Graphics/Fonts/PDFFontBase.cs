@@ -524,7 +524,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
                                     // Falls back to a system font by name. The System.Drawing font
                                     // is disposed straight away, once the TrueTypeFont has been
                                     // built from it.
-                                    Font cjk_tt = new Font("SimHei", (float)font.Size, FontStyle.Regular);
+                                    Font cjk_tt = new Font("SimHei", (float)(font != null ? font.Size : 10), FontStyle.Regular);
                                     textFont = new TrueTypeFont(cjk_tt, true, true);
                                     cjk_tt.Dispose();
 
@@ -550,7 +550,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
                                 }
                                 else
                                 {
-                                    Font cjk_tt = new Font("MS Gothic", (float)font.Size, FontStyle.Regular);
+                                    Font cjk_tt = new Font("MS Gothic", (float)(font != null ? font.Size : 10), FontStyle.Regular);
                                     textFont = new TrueTypeFont(cjk_tt, true, true);
                                     cjk_tt.Dispose();
 
@@ -567,7 +567,7 @@ namespace GARSALIX.Components.EvmeLix.Graphics.Fonts
                             }
                             else
                             {
-                                Font cjk_tt = new Font("Batang", (float)font.Size, FontStyle.Regular);
+                                Font cjk_tt = new Font("Batang", (float)(font != null ? font.Size : 10), FontStyle.Regular);
                                 textFont = new TrueTypeFont(cjk_tt, true, true);
                                 cjk_tt.Dispose();
 
