@@ -138,8 +138,8 @@ namespace GARSALIX.Components.EvmeLix
 
 					for (int i = 0; i < this.bookmarks.Count; i++)
 					{
-						// Children get the document through SetDocument, which only sets the
-						// field, so only this bookmark registers with the document.
+						// Children and their descendants get the document through SetDocument,
+						// which only sets the field, so only this bookmark registers with the document.
 						this.bookmarks[i].SetDocument(this.document);
 					}
 				}
@@ -149,6 +149,10 @@ namespace GARSALIX.Components.EvmeLix
 		internal void SetDocument(PDFDocument value)
 		{
 			this.document = value;
+			for (int i = 0; i < this.bookmarks.Count; i++)
+			{
+				this.bookmarks[i].SetDocument(value);
+			}
 		}
 
 		/// <summary>
