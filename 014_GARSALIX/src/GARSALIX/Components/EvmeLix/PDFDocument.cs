@@ -825,6 +825,8 @@ namespace GARSALIX.Components.EvmeLix
             objectTable.Clear();
             valueCache.Clear();
             securityManager = null;
+            documentInformation = null;
+            viewerPreferences = null;
             bookmarks.CollectionChanged -= OnBookmarksChanged;
             pages.CollectionChanged -= OnPagesChanged;
             for (int i = 0; i < bookmarks.Count; i++)
