@@ -54,6 +54,7 @@ namespace GARSALIX.Components.EvmeLix
 			// The old item is unsubscribed so it no longer raises ItemUpdate on this collection
 			// once replaced.
 			pDFFileAttachment.PropertyChanged -= new PropertyChangedEventHandler(this.OnAttachmentPropertyChanged);
+			pDFFileAttachment.Document = null;
 			newItem.PropertyChanged += new PropertyChangedEventHandler(this.OnAttachmentPropertyChanged);
 			base.SetItem(index, newItem);
 			newItem.Document = this.parent;
