@@ -239,11 +239,12 @@ namespace GARSALIX.Components.EvmeLix
                 }
             }
 
-            // Replace refreshes the row of the old item from the old item itself; the new item is
-            // never shown and the row is not re-tagged.
+            // Replace refreshes the row of the old item from the new item and re-tags the row;
+            // ItemUpdate refreshes the row from the old item itself.
             if (e.ChangeType == ChangeType.Replace || e.ChangeType == ChangeType.ItemUpdate)
             {
                 ListViewItem item = null;
+                PDFFileAttachment shown = e.ChangeType == ChangeType.Replace ? e.NewItem : e.OldItem;
 
                 for (int j = 0; j < Items.Count; ++j)
                 {
@@ -256,12 +257,12 @@ namespace GARSALIX.Components.EvmeLix
                 
                 if (item != null)
                 {
-                    item.Text = GetColumnText(0, e.OldItem);
-                    item.Tag = e.OldItem;
+                    item.Text = GetColumnText(0, shown);
+                    item.Tag = shown;
 
                     for (int j = 1; j < Columns.Count; ++j)
                     {
-                        string text = GetColumnText(j, e.OldItem);
+                        string text = GetColumnText(j, shown);
                         // Assumes the row was built with the current column count; a column added
                         // after loading makes this index fail.
                         item.SubItems[j].Text = text;
