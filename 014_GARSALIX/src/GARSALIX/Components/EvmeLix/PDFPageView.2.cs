@@ -515,7 +515,7 @@ namespace GARSALIX.Components.EvmeLix
                         field.Multiline = true;
                         FieldWidgets.RotatableFieldWidget widget = new FieldWidgets.RotatableFieldWidget(freeTextAnnotation.GetAnnotationCosObject());
                         field.Widgets.Add(widget);
-                        widget.AttachToPage(this.Page);
+                        widget.AttachToPage(freeTextAnnotation.Page);
                         ns51.TextBoxFieldControl control = new ns51.TextBoxFieldControl();
                         control.PageView = this;
                         control.SetFieldWidget(field.Widgets[1]);
@@ -752,6 +752,10 @@ namespace GARSALIX.Components.EvmeLix
             if (e.ChangeType == ChangeType.Add || e.ChangeType == ChangeType.Insert)
             {
                 AnnotationEditing.PageRenderer renderer = new AnnotationEditing.PageRenderer(e.NewItem, this);
+                renderer.Changed += new System.EventHandler<System.EventArgs>(this.OnPageViewChanged);
+                renderer.RenderStarting += new System.EventHandler<System.EventArgs>(this.OnPageRenderStarting);
+                renderer.Rendered += new System.EventHandler<System.EventArgs>(this.OnPageRendered);
+                renderer.ImageRendered += new System.EventHandler<System.EventArgs>(this.OnPageImageRendered);
                 this.pageAnnotationLists.Insert(e.Position, renderer);
                 if (this.searchResultCollections != null)
                 {
