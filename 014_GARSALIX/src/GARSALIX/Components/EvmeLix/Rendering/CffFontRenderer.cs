@@ -770,10 +770,10 @@ namespace GARSALIX.Components.EvmeLix.Rendering
 			double dx4 = stack.Shift();
 			double dx5 = stack.Shift();
 			double dx6 = stack.Shift();
-			// hflex keeps both end points on the starting height; only the middle control point
-			// moves vertically.
+			// hflex keeps both end points on the starting height; only the middle control points
+			// move vertically.
 			outline.CurveTo(dx1, 0d, dx2, dy2, dx3, 0d);
-			outline.CurveTo(dx4, 0d, dx5, 0d, dx6, 0d);
+			outline.CurveTo(dx4, 0d, dx5, -dy2, dx6, 0d);
 			stack.Clear();
 		}
 
@@ -795,13 +795,15 @@ namespace GARSALIX.Components.EvmeLix.Rendering
 			double dx6 = 0d;
 			double dy6 = 0d;
 			// The last delta runs along the axis of the larger total displacement, e.g. sums of
-			// (30, 5) make d6 a dx and leave dy6 at zero.
+			// (30, 5) make d6 a dx and dy6 cancels the summed dy values.
 			if (Math.Abs(sumX) > Math.Abs(sumY))
 			{
 				dx6 = d6;
+				dy6 = -sumY;
 			}
 			else
 			{
+				dx6 = -sumX;
 				dy6 = d6;
 			}
 			outline.CurveTo(dx1, dy1, dx2, dy2, dx3, dy3);
@@ -820,10 +822,10 @@ namespace GARSALIX.Components.EvmeLix.Rendering
 			double dx5 = stack.Shift();
 			double dy5 = stack.Shift();
 			double dx6 = stack.Shift();
-			// The joining point and the end stay on the starting height, so the dy values of the
-			// third and sixth points are zero.
+			// The third point has no dy of its own, and the end returns to the starting height
+			// by cancelling the earlier dy values.
 			outline.CurveTo(dx1, dy1, dx2, dy2, dx3, 0d);
-			outline.CurveTo(dx4, 0d, dx5, dy5, dx6, 0d);
+			outline.CurveTo(dx4, 0d, dx5, dy5, dx6, -(dy1 + dy2 + dy5));
 			stack.Clear();
 		}
 		#endregion
