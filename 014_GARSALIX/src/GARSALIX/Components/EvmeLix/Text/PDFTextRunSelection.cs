@@ -86,12 +86,15 @@ namespace GARSALIX.Components.EvmeLix.Text
                     _textRun.DisplayGlyphBounds[_selectionStart + length - 1].Left -
                     _textRun.DisplayGlyphBounds[_selectionStart].Left +
                     _textRun.DisplayGlyphBounds[_selectionStart + length - 1].Width;
-                // A negative width moves Left back by that amount and flips the sign, so the
-                // rectangle always has a positive width.
+                // A negative width means the run goes right to left, so the rectangle spans from the
+                // last glyph's left edge to the first glyph's right edge and keeps a positive width.
                 if (width < 0)
                 {
-                    displayBounds.Left = displayBounds.Left + width;
-                    width = -width;
+                    displayBounds.Left = _textRun.DisplayGlyphBounds[_selectionStart + length - 1].Left;
+                    width =
+                        _textRun.DisplayGlyphBounds[_selectionStart].Left +
+                        _textRun.DisplayGlyphBounds[_selectionStart].Width -
+                        displayBounds.Left;
                 }
                 displayBounds.Width = width;
 
