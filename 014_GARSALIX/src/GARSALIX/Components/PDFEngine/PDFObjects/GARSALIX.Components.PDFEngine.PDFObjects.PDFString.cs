@@ -55,6 +55,11 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects
 				throw new ArgumentNullException("info");
 
 			this.Value = info.GetString("String");
+			foreach (System.Runtime.Serialization.SerializationEntry entry in info)
+			{
+				if (entry.Name == "RawBytes")
+					this.rawBytes = (byte[])entry.Value;
+			}
 		}
 
 		#endregion
@@ -169,6 +174,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects
 		public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
 		{
 			info.AddValue("String", this.Value);
+			info.AddValue("RawBytes", this.rawBytes, typeof(byte[]));
 		}
 
 	}
