@@ -16,7 +16,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects
 	internal class PDFDictionary : PdfObjectBase, System.Runtime.Serialization.ISerializable
 	{
 		/// <summary>
-		/// Set once the table is emptied, so later Clear calls return early.
+		/// Set once the table is emptied, so later Clear calls on an empty table return early.
 		/// </summary>
 		private bool cleared;
 		private Hashtable entries;
@@ -103,7 +103,7 @@ namespace GARSALIX.Components.PDFEngine.PDFObjects
 
 		public override void Clear()
 		{
-			if (cleared)
+			if (cleared && entries.Count == 0)
 			{
 				return;
 			}
