@@ -339,7 +339,7 @@ namespace GARSALIX.Components.WinForms
 			{
 				// While dragging, the width changes by the distance moved since the last event, so
 				// currentMouseX must be updated after each step.
-				columns[resizingColumn].Width += e.X - currentMouseX;
+				columns[resizingColumn].Width = columns[resizingColumn].RealWidth + e.X - currentMouseX;
 				currentMouseX = e.X;
 				UpdateDimensions();
 				Redraw();
@@ -500,11 +500,10 @@ namespace GARSALIX.Components.WinForms
 			int i = 0;
 			for (; i < treeListNodeCollection.Count; i++)
 			{
-				// ColumnBounds[0] is emptied for rows that were off screen on the last paint, so
-				// only painted rows are hit-tested; their children are still searched when
+				// All bounds are emptied for rows and columns that were off screen on the last
+				// paint, so only painted cells are hit-tested; children are still searched when
 				// expanded.
-				Rectangle r = treeListNodeCollection[i].ColumnBounds[0];
-				if (!r.IsEmpty)
+				if (columns.Count > 0)
 				{
 					// Starts at -1 so the sign area counts as part of the row.
 					int j = -1;
@@ -757,13 +756,20 @@ namespace GARSALIX.Components.WinForms
 							// Off-screen columns get empty bounds so a stale rectangle cannot be
 							// hit.
 							treeListNodeCollection[i].ColumnBounds[j] = Rectangle.Empty;
+							if (j == 0)
+							{
+								treeListNodeCollection[i].ColumnBounds[-1] = Rectangle.Empty;
+							}
 						}
 						startPoint += columns[j].RealWidth;
 					}
 				}
 				else
 				{
-					treeListNodeCollection[i].ColumnBounds[0] = Rectangle.Empty;
+					for (int j = -1; j < columns.Count; j++)
+					{
+						treeListNodeCollection[i].ColumnBounds[j] = Rectangle.Empty;
+					}
 				}
 				// Advanced whether or not the row was drawn, keeping later rows in place.
 				point.Y += itemHeight;
