@@ -722,6 +722,18 @@ namespace EvmeLix.Tests
         }
 
         [Fact]
+        public void ShiftJisText_IsExtracted()
+        {
+            // A font with a Shift-JIS CMap decodes its codes through code page 932: 82A0 82A2 is hiragana A, I.
+            PDFDocument document = Reload(Pdf("<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 300 100] /Resources << /Font << /F1 4 0 R >> >> /Contents 5 0 R >>",
+                "<< /Type /Font /Subtype /Type0 /BaseFont /MS-Mincho /Encoding /90ms-RKSJ-H /DescendantFonts [6 0 R] >>",
+                Stream("", "BT /F1 24 Tf 10 40 Td <82A082A2> Tj ET"),
+                "<< /Type /Font /Subtype /CIDFontType2 /BaseFont /MS-Mincho /CIDSystemInfo << /Registry (Adobe) /Ordering (Japan1) /Supplement 2 >> >>"));
+            Assert.Equal("\u3042\u3044", document.Pages[0].ExtractText().Trim());
+        }
+
+        [Fact]
         public void CheckBox_LoadedAndToggled_SavesWholeAppearances()
         {
             // A check box with its own appearances: a ZapfDingbats check for Yes, a framed box for Off.

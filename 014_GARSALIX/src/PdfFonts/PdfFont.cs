@@ -1031,7 +1031,7 @@ namespace PdfFonts
                 }
                 else if (this.fontEncoding == EncodingKind.ShiftJis)
                 {
-                    System.Text.Encoding shiftJis = System.Text.Encoding.GetEncoding(0x3b4);
+                    System.Text.Encoding shiftJis = System.Text.Encoding.GetEncoding(0x3a4);
                     // As in the other branches, the first byte of the token is left out of
                     // decoding.
                     string str = shiftJis.GetString(token, 1, token.Length - 1);
