@@ -67,7 +67,7 @@ namespace PdfFunctions
 			double[] result = new double[outputCount];
 			for (int i = 0; i < outputCount; i++)
 			{
-				result[i] = (this.c0[i] + (double)((float)Math.Pow(input[0], (double)this.exponent)) * (this.c1[i] - this.c0[i])) / (base.Range[2 * i + 1] - base.Range[2 * i]);
+				result[i] = this.c0[i] + (double)((float)Math.Pow(input[0], (double)this.exponent)) * (this.c1[i] - this.c0[i]);
 			}
 			return result;
 		}
