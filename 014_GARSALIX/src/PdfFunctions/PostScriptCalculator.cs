@@ -298,7 +298,14 @@ namespace PdfFunctions
 				else if (token == "not")
 				{
 					left = stack.Pop();
-					stack.Push(~(int)left);
+					if (left == 0.0 || left == 1.0)
+					{
+						stack.Push(1.0 - left);
+					}
+					else
+					{
+						stack.Push(~(int)left);
+					}
 				}
 				else if (token == "bitshift")
 				{
