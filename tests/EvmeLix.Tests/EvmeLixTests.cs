@@ -734,6 +734,17 @@ namespace EvmeLix.Tests
         }
 
         [Fact]
+        public void SampledTintTransform_TakesTheMiddleSample()
+        {
+            // Three RGB samples blue, green, red with the default /Encode [0 2]: tint 0.5 is the green one, as it is.
+            Bitmap bitmap = Reload(Pdf("<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 100 100] /Resources << /ColorSpace << /CS0 [/Separation /Spot /DeviceRGB 4 0 R] >> >> /Contents 5 0 R >>",
+                Stream("/FunctionType 0 /Domain [0 1] /Range [0 1 0 1 0 1] /Size [3] /BitsPerSample 8 /Filter /ASCIIHexDecode", "0000FF00FF00FF0000>"),
+                Stream("", "/CS0 cs 0.5 scn 0 0 100 100 re f"))).Pages[0].ConvertToImage(72);
+            Assert.Equal(Color.FromArgb(0, 255, 0).ToArgb(), bitmap.GetPixel(50, 50).ToArgb());
+        }
+
+        [Fact]
         public void CheckBox_LoadedAndToggled_SavesWholeAppearances()
         {
             // A check box with its own appearances: a ZapfDingbats check for Yes, a framed box for Off.

@@ -65,7 +65,7 @@ namespace PdfFunctions
 				encode = new double[sizes.Length * 2];
 				for (int i = 0; i < sizes.Length; i++)
 				{
-					encode[2 * i + 1] = (double)sizes[i];
+					encode[2 * i + 1] = (double)(sizes[i] - 1);
 				}
 			}
 			double[] decode = null;
@@ -151,12 +151,12 @@ namespace PdfFunctions
 				int size = 2;
 				if (inputCount == 1)
 				{
-					scale = input[0];
+					scale = 1.0;
 					size = this.sizes[0];
 				}
 				else if (inputCount == outputCount)
 				{
-					scale = input[k];
+					scale = 1.0;
 					size = this.sizes[k];
 				}
 				decoded[k] = (double)this.ReadSample(ref bitOffset, scale, size);
