@@ -1091,6 +1091,7 @@ namespace PdfRendering
 			{
 				if (bitmap != null)
 				{
+					this.localCache.Remove(imageObject);
 					bitmap.Dispose();
 				}
 			}
@@ -1863,7 +1864,7 @@ namespace PdfRendering
 			this.SaveState();
 			PDFMatrix glyphMatrix = new PDFMatrix(type3Font.method_4());
 			glyphMatrix.Scale(state.FontSize, state.FontSize);
-			this.CurrentState.SetLineMatrix(new PDFMatrix(this.CurrentState.TextMatrix));
+			this.CurrentState.SetLineMatrix(new PDFMatrix(this.CurrentState.GetTextMatrixCopy()));
 			this.CurrentState.GetLineMatrix().Multiply(glyphMatrix);
 			this.CurrentState.SetDirty(true);
 			for (int i = 0; i < segments.Count; i++)
@@ -1907,6 +1908,8 @@ namespace PdfRendering
 				}
 			}
 			this.RestoreState();
+			state.GetTextMatrixCopy().Translate(totalAdvance * (state.FontSize / scale) * (state.GetTextHorizontalScaling() / 100.0), 0.0);
+			state.SetDirty(true);
 		}
 
 		public void Dispose()
