@@ -475,7 +475,7 @@ internal class PdfPageRenderer : IDisposable
 	private void ClipPath(PathObject pathObject)
 	{
 		RectangleF bounds = pathObject.GetPath().GetBounds();
-		if ((bounds.Width < 65536f && bounds.Height < 65536f && bounds.Width > 0f) || bounds.Height > 0f)
+		if (bounds.Width < 65536f && bounds.Height < 65536f && bounds.Width > 0f && bounds.Height > 0f)
 		{
 			Matrix transform = graphics.Transform;
 			Matrix matrix = pathObject.GetGraphicsState().GetLineMatrix().method_1();
