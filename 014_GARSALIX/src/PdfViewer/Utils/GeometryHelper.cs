@@ -66,10 +66,11 @@ namespace PdfViewer.Utils
 			matrix.TransformVectors(transformedVectors);
 
 			ZoomInfo zoom = new ZoomInfo(1, 1);
-			// At some angles, such as 45 degrees, a component of the rotated (1,1) is zero, and
-			// the zoom falls back to 1. A pure 2x scale gives angle 0 and zoom (2,2).
-			zoom.X = rotatedVectors[0].X != 0? Math.Abs(transformedVectors[0].X / rotatedVectors[0].X):1;
-			zoom.Y = rotatedVectors[0].Y != 0 ? Math.Abs(transformedVectors[0].Y / rotatedVectors[0].Y) : 1;
+			// Each zoom is the length of the image of a unit axis vector, which rotation does not
+			// change. A pure 2x scale gives angle 0 and zoom (2,2).
+			float[] elements = matrix.Elements;
+			zoom.X = (float)Math.Sqrt(elements[0] * elements[0] + elements[1] * elements[1]);
+			zoom.Y = (float)Math.Sqrt(elements[2] * elements[2] + elements[3] * elements[3]);
 
 			return zoom;
 		}
