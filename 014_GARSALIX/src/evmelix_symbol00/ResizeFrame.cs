@@ -74,6 +74,7 @@ namespace evmelix_symbol00 {
                 System.Drawing.Point screenPosition = PointToScreen(e.Location);
                 int dx = screenPosition.X - lastMousePosition.X;
                 int dy = screenPosition.Y - lastMousePosition.Y;
+                evmelix_symbol09 startMode = dragMode;
                 if (dragMode == evmelix_symbol09.Move) {
                     // Move assumes the parent is a page view, and keeps the right and bottom edges
                     // inside it; moving left or up is not limited.
@@ -129,9 +130,9 @@ namespace evmelix_symbol00 {
                     Height = newHeight;
                 }
 
-                // This runs after the left check, so a flip made above is handled within the same
-                // mouse move.
-                if ((dragMode & evmelix_symbol09.ResizeRight) == evmelix_symbol09.ResizeRight) {
+                // This checks the mode held at the start of the move, so a flip made above takes
+                // effect from the next mouse move.
+                if ((startMode & evmelix_symbol09.ResizeRight) == evmelix_symbol09.ResizeRight) {
                     int newWidth = Width + dx;
                     if (newWidth < 1 && dx < 0) {
                         if (newWidth == 0) {
@@ -148,7 +149,7 @@ namespace evmelix_symbol00 {
                     Width = newWidth;
                 }
 
-                if ((dragMode & evmelix_symbol09.ResizeBottom) == evmelix_symbol09.ResizeBottom) {
+                if ((startMode & evmelix_symbol09.ResizeBottom) == evmelix_symbol09.ResizeBottom) {
                     int newHeight = Height + dy;
                     if (newHeight < 1 && dy < 0) {
                         if (newHeight == 0) {
