@@ -77,8 +77,8 @@ namespace evmelix_symbol00
         protected override void OnLostFocus (EventArgs e)
         {
             // While the list is open, focus moves to it, so the drop-down must not be disposed and
-            // ControlExit must not fire at that moment. Once disposed, dropDown is null and a
-            // later click will fail.
+            // ControlExit must not fire at that moment. Once disposed, dropDown is null until a
+            // later click creates it again.
             if (!this.dropDownOpen && this.dropDown != null) 
             {
                 this.dropDown.Dispose ();
@@ -109,6 +109,9 @@ namespace evmelix_symbol00
         protected override void OnMouseClick (MouseEventArgs e)
 		{
 			base.OnMouseClick (e);
+			if (this.dropDown == null) {
+				this.dropDown = new evmelix_symbol08 (new evmelix_symbol07 ());
+			}
 			evmelix_symbol07 listControl = this.dropDown.Content as evmelix_symbol07;
 			listControl.PageView = base.PageView;
 			// Handlers are attached on every click and detached in OnDropDownClosing, so each
@@ -370,7 +373,8 @@ namespace evmelix_symbol00
 						c = new global::evmelix_symbol071.ao (color [0], color [1], color [2]);
 					if (color.Length == 4)
 						c = new global::evmelix_symbol04.evmelix_symbol06 (color [0], color [1], color [2], color [3]);
-					base.BackColor = c.evmelix_symbol00 ();
+					if (c != null)
+						base.BackColor = c.evmelix_symbol00 ();
 				}
 				var br = mk ["/BC"] as global::evmelix_symbol011.ah;
 				if (br != null) {
@@ -382,7 +386,8 @@ namespace evmelix_symbol00
 						c = new global::evmelix_symbol071.ao (color [0], color [1], color [2]);
 					if (color.Length == 4)
 						c = new global::evmelix_symbol04.evmelix_symbol06 (color [0], color [1], color [2], color [3]);
-					base.BorderColor = c.evmelix_symbol00 ();
+					if (c != null)
+						base.BorderColor = c.evmelix_symbol00 ();
 				}
 			}
 			base.BorderWidth = 1;
@@ -407,7 +412,7 @@ namespace evmelix_symbol00
 				// Operands come before their operator in /DA, so each operator reads the tokens
 				// just before it; "12 Tf" gives FontSize 12, and a size of 0 falls back to 10.
 				// Tokens are parsed with the invariant culture so the decimal point is always '.'.
-				var items = da.Split (' ');
+				var items = da.Split (new char[] { ' ', '\t', '\r', '\n', '\f' }, StringSplitOptions.RemoveEmptyEntries);
 				for (int i = 0; i < items.Length; i++) {
 					if (items [i] == "Tf") {
 						base.FontSize = double.Parse (items [i - 1], global::System.Globalization.NumberStyles.Float, global::System.Globalization.CultureInfo.InvariantCulture);
