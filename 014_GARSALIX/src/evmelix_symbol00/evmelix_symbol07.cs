@@ -449,7 +449,10 @@ namespace evmelix_symbol00
 					}
 
 					// Any other component count leaves color null.
-					this.BackColor = color.evmelix_symbol00();
+					if (color != null)
+					{
+						this.BackColor = color.evmelix_symbol00();
+					}
 				}
 
 				// border color ?
@@ -472,7 +475,10 @@ namespace evmelix_symbol00
 						color = new evmelix_symbol04.evmelix_symbol06(values[0], values[1], values[2], values[3]);
 					}
 
-					BorderColor = color.evmelix_symbol00();
+					if (color != null)
+					{
+						BorderColor = color.evmelix_symbol00();
+					}
 				}
 			}
 
@@ -505,10 +511,10 @@ namespace evmelix_symbol00
 			if (da.Length > 0)
 			{
 				// Each operator takes its operands from the tokens before it. For example, "/Helv
-				// 12 Tf 0 0 1 rg" sets a size of 12 and blue text. The split works on single
-				// spaces only, and the parse assumes each operator has at least that many tokens
+				// 12 Tf 0 0 1 rg" sets a size of 12 and blue text. The split works on any run of
+				// whitespace, and the parse assumes each operator has at least that many tokens
 				// before it.
-				string[] daParts = da.Split(' ');
+				string[] daParts = da.Split(new char[] { ' ', '\t', '\r', '\n', '\f' }, StringSplitOptions.RemoveEmptyEntries);
 
 				for (int i = 0; i < daParts.Length; i++)
 				{
