@@ -52,7 +52,7 @@ namespace evmelix_symbol001
 			// packed, so row i starts at i times the width.
 			for (int i = 0; i < this.evmelix_symbol04; i++)
 			{
-				System.Array.Copy(src.asp, i * src.evmelix_symbol07,
+				System.Array.Copy(src.asp, src.evmelix_symbol06 + i * src.evmelix_symbol07,
 				asp, i * this.evmelix_symbol07, this.evmelix_symbol05);
 			}
 		}
