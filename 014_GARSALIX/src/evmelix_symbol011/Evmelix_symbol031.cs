@@ -20,12 +20,12 @@ namespace evmelix_symbol011
       /// </summary>
       public evmelix_symbol031(string type, evmelix_symbol002.evmelix_symbol08 colorSpaceObject): base(type, colorSpaceObject)
       {
-         // The operand must be an array, otherwise the Length access throws.
+         // A missing or non-array operand leaves the defaults in place.
          ah colorParams=colorSpaceObject as ah;
 
          this.m_deviceColorSpace="/DeviceRGB";
 
-         if (colorParams.Length>1)
+         if (colorParams!=null && colorParams.Length>1)
          {
             global::evmelix_symbol05.aj dictionary=colorParams[1] as global::evmelix_symbol05.aj;
             if (dictionary==null)
