@@ -227,7 +227,8 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             {
                                 case 4:
                                     {
-                                        for (int i = 0; i < (width * height); i += 2)
+                                        for (int y = 0; y < height; y++)
+                                        for (int i = 0; i < width; i += 2)
                                         {
                                             int value = imageData.ReadByte();
                                             int index = (value >> 4) & 0x0f;
@@ -238,6 +239,12 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                             else
                                             {
                                                 alpha.WriteByte(255);
+                                            }
+
+                                            // With an odd width, the low nibble of each row's last byte is padding.
+                                            if ((i + 1) >= width)
+                                            {
+                                                continue;
                                             }
 
                                             index = value & 0x0f;
