@@ -256,6 +256,39 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void LargeRgbaLzwTiffIsWrittenWhole()
+        {
+            // A 512x1024 RGBA LZW TIFF in one strip: its colour samples exceed the 1 MB row buffer.
+            MemoryStream file = new MemoryStream();
+            using (Tiff tif = Tiff.ClientOpen("t", "w", file, new TiffStream()))
+            {
+                tif.SetField(TiffTag.IMAGEWIDTH, 512);
+                tif.SetField(TiffTag.IMAGELENGTH, 1024);
+                tif.SetField(TiffTag.BITSPERSAMPLE, 8);
+                tif.SetField(TiffTag.SAMPLESPERPIXEL, 4);
+                tif.SetField(TiffTag.ROWSPERSTRIP, 1024);
+                tif.SetField(TiffTag.PLANARCONFIG, PlanarConfig.CONTIG);
+                tif.SetField(TiffTag.PHOTOMETRIC, Photometric.RGB);
+                tif.SetField(TiffTag.COMPRESSION, Compression.LZW);
+                tif.SetField(TiffTag.EXTRASAMPLES, 1, new short[] { (short)ExtraSample.UNASSALPHA });
+                byte[] data = new byte[512 * 1024 * 4];
+                for (int i = 0; i < data.Length; i++) data[i] = (byte)(i % 4 == 3 ? 100 : 50);
+                tif.WriteEncodedStrip(0, data, data.Length);
+            }
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawImage(new PDFXLTiffImage(new MemoryStream(file.ToArray())), 10, 10, 40, 80);
+
+            PDFVisualImage image = Assert.Single(new PDFContentExtractor(Reopen(document).Pages[0]).ExtractImages(true));
+
+            Assert.Equal(512, image.Width);
+            Assert.Equal(1024, image.Height);
+            byte[] pixels = new byte[3 * 512 * 1024];
+            image.ImageStream.Position = 0;
+            Assert.Equal(pixels.Length, image.ImageStream.Read(pixels, 0, pixels.Length));
+            Assert.True(System.Array.TrueForAll(pixels, b => b == 50));
+        }
+
+        [Fact]
         public void Jpeg2000ImagesStopAtTheCodecLicenceCheck()
         {
             // A 16x16 RGB JPEG 2000 codestream. The codec refuses the library's licence key before it reads

@@ -1017,6 +1017,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                                 if (containerToken != null)
                                 {
                                     temp = 0;
+                                    if (Label2.Length < bdb)
+                                    {
+                                        Label2 = new byte[bdb];
+                                    }
                                     for (int j = 0; j < bdb; j += 4)
                                     {
                                         Label2[temp++] = bda[j];
