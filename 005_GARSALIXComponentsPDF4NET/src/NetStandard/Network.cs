@@ -405,10 +405,14 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                     }
                     if (referenced != null)
                     {
-                        // Geometry and units set on the referring gradient are copied onto the
-                        // referenced gradient, overriding its own. Its stops stay as they are. The
-                        // shared target element is changed in place.
-                        Network.ResolveDisk(result, referenced, new string[]
+                        // Geometry and units set on the referring gradient are copied onto a copy
+                        // of the referenced gradient, overriding its own. Its stops stay as they
+                        // are. The shared target element itself is left unchanged.
+                        XmlNode merged = new XmlNode(referenced.Name);
+                        merged.Document = referenced.Document;
+                        merged.Attributes = new Dictionary<XmlName, string>(referenced.Attributes);
+                        merged.ChildNodes = referenced.ChildNodes;
+                        Network.ResolveDisk(result, merged, new string[]
                         {
                             "gradientUnits",
                             "x1",
@@ -421,10 +425,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
                             "fx",
                             "fy"
                         });
+                        // The merged copy is returned, not the one first found. If the href
+                        // cannot be resolved, the gradient first found is kept.
+                        result = merged;
                     }
-                    // The referenced gradient is returned, not the one first found. If the href
-                    // cannot be resolved, the result becomes null.
-                    result = referenced;
                 }
             }
             return result;
@@ -785,10 +789,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
         }
         
         /// <summary>
-        /// Parses a length into points. cm, mm and in are converted; pt, px and em are stripped and
-        /// left unscaled. A "%" suffix is only reported, and the number is left unscaled. For
-        /// example, "2.54cm" gives 72. Because TryParse zeroes its output on failure, bad input
-        /// gives 0, not the default.
+        /// Parses a length into points. cm, mm, in and pc are converted; pt, px and em are
+        /// stripped and left unscaled. A "%" suffix is only reported, and the number is left
+        /// unscaled. For example, "2.54cm" gives 72. Because TryParse zeroes its output on
+        /// failure, bad input gives 0, not the default.
         /// </summary>
         internal static double ResolveContext(string value, double defaultValue, out bool isPercent)
         {
@@ -816,6 +820,11 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             else if (value.EndsWith("in"))
             {
                 factor = 72.0;
+                value = value.Substring(0, value.Length - 2);
+            }
+            else if (value.EndsWith("pc"))
+            {
+                factor = 12.0;
                 value = value.Substring(0, value.Length - 2);
             }
             else if (value.EndsWith("pt") || value.EndsWith("px") || value.EndsWith("em"))
@@ -1774,10 +1783,10 @@ namespace GARSALIX.Components.PDF4NET.NetStandard
             double midY = (y1 + y2) / 2.0;
             double centerX = midX + (cos * cxp - sin * cyp);
             double centerY = midY + (sin * cxp + cos * cyp);
-            double ux = x1p - cxp;
-            double uy = y1p - cyp;
-            double vx = -x1p - cxp;
-            double vy = -y1p - cyp;
+            double ux = (x1p - cxp) / radiusX;
+            double uy = (y1p - cyp) / radiusY;
+            double vx = (-x1p - cxp) / radiusX;
+            double vy = (-y1p - cyp) / radiusY;
             double length = Math.Sqrt(ux * ux + uy * uy);
             // The start angle is measured against the unit x-axis, so the dot product reduces to
             // ux alone.
