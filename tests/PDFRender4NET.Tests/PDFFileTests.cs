@@ -201,6 +201,17 @@ namespace PDFRender4NET.Tests
 		}
 
 		[Fact]
+		public void GetPageImage_BuildsSquareAppearancesInGray()
+		{
+			// A square without /AP whose border and interior colours are gray (one component each).
+			using (PDFFile file = OpenPage("/Annots [5 0 R]", "", "<< /Type /Annot /Subtype /Square /Rect [100 600 200 700] /C [0] /IC [0] >>"))
+			using (Bitmap image = file.GetPageImage(0, 72))
+			{
+				Assert.True(CountDark(image, new Rectangle(120, 112, 60, 60)) > 3000);
+			}
+		}
+
+		[Fact]
 		public void GetPageImage_DrawsRgbImagesOneToThreePixelsWide()
 		{
 			// 1x1 red; 2x1 red, green; 3x2 red, green, blue over blue, green, red; one 50-point cell a pixel.

@@ -621,9 +621,9 @@ namespace PdfAppearance
 			{
 				interiorColor = interiorArray.ToFloatArray();
 			}
-			if (interiorColor != null)
+			if (interiorColor != null && interiorColor.Length > 0)
 			{
-				builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} rg\n", new object[] { interiorColor[0], interiorColor[1], interiorColor[2] });
+				builder.Append(FormatColorOperator(interiorColor) + "\n");
 				builder.Append(path);
 				builder.Append("f\n");
 			}
@@ -716,10 +716,10 @@ namespace PdfAppearance
 					builder.Append("Q\n");
 				}
 			}
-			if ((color != null) && (borderWidth > 0.0))
+			if ((color != null) && (color.Length > 0) && (borderWidth > 0.0))
 			{
 				builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} w\n", new object[] { borderWidth });
-				builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} RG\n", new object[] { color[0], color[1], color[2] });
+				builder.Append(FormatColorOperator(color).ToUpperInvariant() + "\n");
 				builder.Append(path);
 				builder.Append("S\n");
 			}
