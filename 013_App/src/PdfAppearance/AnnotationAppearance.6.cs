@@ -94,9 +94,9 @@ namespace PdfAppearance
 			}
 			string strokeOperator = "";
 			StringBuilder builder = new StringBuilder();
-			if (color != null && borderWidth > 0.0)
+			if (color != null && color.Length > 0 && borderWidth > 0.0)
 			{
-				builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} RG\n", color[0], color[1], color[2]);
+				builder.Append(FormatColorOperator(color).ToUpperInvariant() + "\n");
 				strokeOperator = "S";
 			}
 			if (borderWidth > 0.0)
