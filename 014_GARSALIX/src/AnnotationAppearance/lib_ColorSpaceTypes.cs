@@ -682,7 +682,7 @@ namespace AnnotationAppearance
 				double[] array = new double[3]
 				{
 					x * 3.241 - y * 1.5374 - z * 0.4986,
-					-x * 0.9692 + y * 1.876 - z * 0.0416,
+					-x * 0.9692 + y * 1.876 + z * 0.0416,
 					x * 0.0556 - y * 0.204 + z * 1.057
 				};
 				for (int i = 0; i < 3; i++)
