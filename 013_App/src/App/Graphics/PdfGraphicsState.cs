@@ -916,6 +916,7 @@ namespace App.Graphics
 				pen.LineJoin = GdiLineJoin;
 				pen.StartCap = GdiLineCap;
 				pen.EndCap = GdiLineCap;
+				pen.MiterLimit = (float)miterLimit;
 				if (dashPattern != null && dashPattern.Length > 0)
 				{
 					// GDI+ measures dash offset and dash lengths in multiples of the pen width, so
