@@ -78,14 +78,9 @@ namespace PdfAppearance
 			stringBuilder.Append(graphicsState);
 			// Stroking is set up only when there is a colour and a positive width. Without both,
 			// the content has no stroke colour and the paint falls back to fill or nothing.
-			if (color != null && lineWidth > 0.0)
+			if (color != null && color.Length > 0 && lineWidth > 0.0)
 			{
-				stringBuilder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} RG\n", new object[]
-				{
-					color[0],
-					color[1],
-					color[2]
-				});
+				stringBuilder.Append(FormatColorOperator(color).ToUpperInvariant() + "\n");
 				paintOperator = "S";
 			}
 			double[] interiorColor = null;
@@ -97,14 +92,9 @@ namespace PdfAppearance
 			// An interior colour turns the stroke into fill-and-stroke (B), or into fill only (f)
 			// when nothing is stroked. If neither applies, paintOperator stays empty and the path
 			// is built but not painted.
-			if (interiorColor != null)
+			if (interiorColor != null && interiorColor.Length > 0)
 			{
-				stringBuilder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} rg\n", new object[]
-				{
-					interiorColor[0],
-					interiorColor[1],
-					interiorColor[2]
-				});
+				stringBuilder.Append(FormatColorOperator(interiorColor) + "\n");
 				if (paintOperator == "S")
 				{
 					paintOperator = "B";
