@@ -509,11 +509,11 @@ namespace PdfAppearance
             paintOperator = "";
             StringBuilder builder = new StringBuilder();
             builder.Append(opacityOperator);
-            // Stroking needs a colour and a positive width. Only the first three components of
-            // color are read, as RGB.
-            if (((color != null) && (lineWidth > 0.0)))
+            // Stroking needs a colour and a positive width. A colour of 1, 3 or 4 components is
+            // read as gray, RGB or CMYK.
+            if (((color != null) && (color.Length > 0) && (lineWidth > 0.0)))
             {
-                builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} RG\n", new object[] { color[0], color[1], color[2] });
+                builder.Append(FormatColorOperator(color).ToUpperInvariant() + "\n");
                 paintOperator = "S";
             }
             interiorColor = null;
@@ -524,9 +524,9 @@ namespace PdfAppearance
             }
             // An interior colour fills the closed arrowheads. It turns S into B, or into a plain
             // fill when there is no stroke.
-            if ((interiorColor != null) && (interiorColor.Length >= 3))
+            if ((interiorColor != null) && (interiorColor.Length > 0))
             {
-                builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} rg\n", new object[] { interiorColor[0], interiorColor[1], interiorColor[2] });
+                builder.Append(FormatColorOperator(interiorColor) + "\n");
                 if (paintOperator == "S")
                 {
                     paintOperator = "B";
@@ -762,9 +762,9 @@ namespace PdfAppearance
                 // A white box is drawn under the label to hide the dimension line behind the text.
                 builder.Append("1 1 1 rg\n");
                 builder.AppendFormat(CultureInfo.InvariantCulture, "0 0 {0:0.#######} {1:0.#######} re\n f\n", new object[] { textWidth, labelHeight });
-                if (color != null)
+                if (color != null && color.Length > 0)
                 {
-                    builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} rg\n", new object[] { color[0], color[1], color[2] });
+                    builder.Append(FormatColorOperator(color) + "\n");
                 }
                 else
                 {
