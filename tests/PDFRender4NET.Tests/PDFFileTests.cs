@@ -212,6 +212,17 @@ namespace PDFRender4NET.Tests
 		}
 
 		[Fact]
+		public void GetPageImage_FillsPolygonsWithTheirInteriorColour()
+		{
+			// A polygon without /AP: blue border, red interior under the standard /IC key.
+			using (PDFFile file = OpenPage("/Annots [5 0 R]", "", "<< /Type /Annot /Subtype /Polygon /Rect [100 600 200 700] /C [0 0 1] /IC [1 0 0] /Vertices [100 600 200 600 200 700 100 700] >>"))
+			using (Bitmap image = file.GetPageImage(0, 72))
+			{
+				Assert.True(CountRed(image, new Rectangle(120, 112, 60, 60)) > 3000);
+			}
+		}
+
+		[Fact]
 		public void GetPageImage_DrawsRgbImagesOneToThreePixelsWide()
 		{
 			// 1x1 red; 2x1 red, green; 3x2 red, green, blue over blue, green, red; one 50-point cell a pixel.

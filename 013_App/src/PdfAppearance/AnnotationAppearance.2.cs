@@ -72,9 +72,9 @@ namespace PdfAppearance
 			StringBuilder builder = new StringBuilder();
 			builder.Append(opacityOperator);
 			double[] interiorColor = null;
-			if (annotation["/PIC"] != null)
+			if (annotation["/IC"] != null || annotation["/PIC"] != null)
 			{
-				PDFArray interiorColorArray = annotation.GetArray("/PIC", null);
+				PDFArray interiorColorArray = annotation.GetArray("/IC", null) ?? annotation.GetArray("/PIC", null);
 				if (interiorColorArray != null)
 				{
 					interiorColor = interiorColorArray.ToDoubleArray();
@@ -174,15 +174,10 @@ namespace PdfAppearance
 			pathBuilder.Append("h ");
 			string path = pathBuilder.ToString();
 			// The fill is painted first so that the hatching and then the border are drawn over
-			// it. Without /PIC the interior stays unpainted.
-			if (interiorColor != null)
+			// it. Without /IC or /PIC the interior stays unpainted.
+			if (interiorColor != null && interiorColor.Length > 0)
 			{
-				builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} rg\n", new object[]
-				{
-					interiorColor[0],
-					interiorColor[1],
-					interiorColor[2]
-				});
+				builder.Append(AnnotationAppearance.FormatColorOperator(interiorColor) + "\n");
 				builder.Append(path);
 				builder.Append("f\n");
 			}
