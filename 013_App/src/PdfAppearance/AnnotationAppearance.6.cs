@@ -132,7 +132,7 @@ namespace PdfAppearance
 			content.Append(opacityOperator);
 			if (color != null && lineWidth > 0.0)
 			{
-				content.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} RG\n", color[0], color[1], color[2]);
+				content.Append(FormatColorOperator(color).ToUpperInvariant() + "\n");
 			}
 			if (lineWidth > 0.0)
 			{
