@@ -334,6 +334,19 @@ namespace EvmeLix.Tests
         }
 
         [Fact]
+        public void Save_AgainWithoutEncryption_WritesOneXrefEntryPerObject()
+        {
+            PDFDocument document = Open("doc.pdf");
+            document.SecurityManager = new PDFSecurityManager { UserPassword = "user", OwnerPassword = "owner" };
+            Save(document);
+            document.SecurityManager = null;
+            byte[] data = Save(document);
+            Match xref = Regex.Match(Encoding.ASCII.GetString(data), @"xref\n0 (\d+)\n((?:\d{10} \d{5} [fn] \n)*)");
+            Assert.Equal(int.Parse(xref.Groups[1].Value), Regex.Matches(xref.Groups[2].Value, "\n").Count);
+            Assert.StartsWith("Hello EvmeLix page one", Reload(data).Pages[0].ExtractText());
+        }
+
+        [Fact]
         public void Save_WithSignature_SignsTheByteRange()
         {
             PDFDocument document = Open("doc.pdf");

@@ -204,6 +204,7 @@ namespace PdfCore
 		public long WriteObjects(int serial, Stream stream, StandardSecurityHandler handler, int firstNumber)
 		{
 			long number = 1L;
+			this.encryptObject = null;
 			if (handler != null)
 			{
 				this.encryptObject = handler.CreateEncryptDictionary();
