@@ -203,13 +203,18 @@ internal class PdfPageRenderer : IDisposable
 		case GraphicOperator.Image:
 			// A failure while drawing one image drops only that image; the remaining operators
 			// still run.
+			Matrix savedImageTransform = graphics.Transform;
+			InterpolationMode savedInterpolationMode = graphics.InterpolationMode;
 			try
 			{
 				DrawImage(token as ImageObject);
 			}
 			catch
 			{
+				graphics.Transform = savedImageTransform;
+				graphics.InterpolationMode = savedInterpolationMode;
 			}
+			savedImageTransform.Dispose();
 			break;
 		case GraphicOperator.Stroke:
 			Stroke(token as PathObject);
@@ -591,6 +596,7 @@ internal class PdfPageRenderer : IDisposable
 			}
 			if (image.PixelFormat == PixelFormat.Format32bppArgb)
 			{
+				image = image.Clone(new Rectangle(0, 0, width, height), PixelFormat.Format32bppArgb);
 				Rectangle rect = new Rectangle(0, 0, width, height);
 				BitmapData bitmapData = image.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 				byte[] pixels = new byte[bitmapData.Stride * height];
@@ -708,11 +714,15 @@ internal class PdfPageRenderer : IDisposable
 		graphics.InterpolationMode = interpolationMode;
 		graphics.Transform = transform;
 		transform.Dispose();
-		// A downscaled copy belongs to this method and is released here. The original image
-		// belongs to the image object.
+		// A downscaled or recoloured copy belongs to this method and is released here. The original
+		// image belongs to the image object.
 		if (drawnImage != image)
 		{
 			drawnImage.Dispose();
+		}
+		if (image != imageObject.Image)
+		{
+			image.Dispose();
 		}
 	}
 
