@@ -594,7 +594,7 @@ namespace PdfAppearance
                         Array.Copy(decoded, previous, rowLength);
                         break;
                 }
-                output.Write(decoded, 0, rowLength);
+                output.Write(decoded, 0, read);
                 if (read < rowLength)
                 {
                     more = false;
