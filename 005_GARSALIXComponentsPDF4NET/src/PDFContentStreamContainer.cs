@@ -278,11 +278,13 @@ namespace GARSALIX.Components.PDF4NET {
 		internal PDFCosDictionary CloneMethod() {
 			PDFCosDictionary resourcesDict= this.contentStreamContainer[ PDFNames.Resources] as PDFCosDictionary;
 			PDFCosDictionary dict= this.contentStreamContainer;
+			List<PDFCosDictionary> visited= new List<PDFCosDictionary> { dict };
 
 			while (resourcesDict== null) {
 				PDFCosDictionary parentsDict= dict[ PDFNames.Parent] as PDFCosDictionary;
-				if (parentsDict== null || parentsDict== dict)
+				if (parentsDict== null || parentsDict== dict || visited.Exists(d => object.ReferenceEquals(d, parentsDict)))
 					break;
+				visited.Add(parentsDict);
 				resourcesDict= parentsDict[PDFNames.Resources] as PDFCosDictionary;
 				dict= parentsDict;
 			}
@@ -298,6 +300,7 @@ namespace GARSALIX.Components.PDF4NET {
 
 			PDFCosDictionary resourcesDict= container[ PDFNames.Resources] as PDFCosDictionary;
 			PDFCosDictionary inspectorContext= container;
+			List<PDFCosDictionary> visited= new List<PDFCosDictionary> { inspectorContext };
 
 			while (resourceObject== null) {
 				PDFCosDictionary resourceDict= null;
@@ -316,12 +319,13 @@ namespace GARSALIX.Components.PDF4NET {
 					
 					PDFCosDictionary parentsDict= inspectorContext[ PDFNames.Parent] as PDFCosDictionary;
 
-					// A Parent that points back to the same dictionary would loop forever, so it
-					// ends the walk.
-					if (parentsDict== null || parentsDict== inspectorContext)
+					// A Parent chain that returns to a dictionary already visited would loop
+					// forever, so it ends the walk.
+					if (parentsDict== null || parentsDict== inspectorContext || visited.Exists(d => object.ReferenceEquals(d, parentsDict)))
 						break;
 
 					inspectorContext= parentsDict;
+					visited.Add(inspectorContext);
 					resourcesDict= inspectorContext[ PDFNames.Resources] as PDFCosDictionary;
 				}
 			}
