@@ -1039,7 +1039,7 @@ namespace PdfAppearance
 			Font font = new Font(fontName, 10f, fontStyle);
 			IntPtr deviceContext = CreateDC("DISPLAY", null, null, IntPtr.Zero);
 			IntPtr fontHandle = font.ToHfont();
-			SelectObject(deviceContext, fontHandle);
+			IntPtr previousFont = SelectObject(deviceContext, fontHandle);
 			Dictionary<SignatureTag, byte[]> tables = new Dictionary<SignatureTag, byte[]>();
 			byte[] tableData = GetFontTable(deviceContext, 1684104552u);
 			if (tableData != null)
@@ -1091,6 +1091,7 @@ namespace PdfAppearance
 			{
 				tables[SignatureTag.Tag14] = tableData;
 			}
+			SelectObject(deviceContext, previousFont);
 			DeleteObject(fontHandle);
 			DeleteDC(deviceContext);
 			font.Dispose();
