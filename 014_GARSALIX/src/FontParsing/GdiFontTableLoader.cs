@@ -40,11 +40,12 @@ namespace FontParsing
 
 		protected override void LoadTables()
 		{
+			IntPtr previousFont = IntPtr.Zero;
 			try
 			{
 				this.deviceContext = GdiFontTableLoader.CreateDC("DISPLAY", null, null, IntPtr.Zero);
 				this.fontHandle = this.font.ToHfont();
-				GdiFontTableLoader.SelectObject(this.deviceContext, this.fontHandle);
+				previousFont = GdiFontTableLoader.SelectObject(this.deviceContext, this.fontHandle);
 				this.dictionary_1 = new Dictionary<string, FontTable>();
 				this.method_14();
 				this.dictionary_1["loca"] = this.GetTable("loca");
@@ -56,6 +57,7 @@ namespace FontParsing
 			}
 			finally
 			{
+				GdiFontTableLoader.SelectObject(this.deviceContext, previousFont);
 				GdiFontTableLoader.DeleteObject(this.fontHandle);
 				GdiFontTableLoader.DeleteDC(this.deviceContext);
 			}
