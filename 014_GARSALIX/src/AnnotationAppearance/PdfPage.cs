@@ -89,7 +89,10 @@ namespace AnnotationAppearance
 					{
 						pdfdictionary = (pdfarray[i] as PDFDictionary);
 					}
-					this.EnsureAppearance(pdfdictionary, cache);
+					if (pdfdictionary != null)
+					{
+						this.EnsureAppearance(pdfdictionary, cache);
+					}
 				}
 			}
 		}
