@@ -66,11 +66,12 @@ namespace GARSALIX.Components.PDF4NET.Content
             this.imageID = source.imageID;
             this.imageCorners = source.imageCorners;
             // The pixel data is cloned so that each copy has its own stream position and bytes.
-            // The dictionary, corner array, color space and chroma key array are shared with the
-            // source.
+            // The dictionary, corner array, color space, palette and chroma key array are shared
+            // with the source.
             this.imageData = source.imageData.Clone();
             this.bitsPerComponent = source.bitsPerComponent;
             this.colorSpace = source.colorSpace;
+            this.palette = source.palette;
             this.chromaKeyMask = source.chromaKeyMask;
             if (source.maskImage != null)
             {
