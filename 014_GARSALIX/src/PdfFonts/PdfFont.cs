@@ -644,10 +644,13 @@ namespace PdfFonts
                                 {
                                 }
                             }
-                            // A CFF parse failure leaves program null. Setting Encoding on it then
-                            // throws, and the whole Build call fails.
-                            font.FontProgram = program;
-                            font.FontProgram.Encoding = font.FontEncoding;
+                            // A CFF parse failure leaves program null, and the substitute font below is
+                            // used instead.
+                            if (program != null)
+                            {
+                                font.FontProgram = program;
+                                font.FontProgram.Encoding = font.FontEncoding;
+                            }
                         }
                     }
                 }
