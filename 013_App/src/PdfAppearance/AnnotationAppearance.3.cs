@@ -207,13 +207,14 @@ namespace PdfAppearance
             string strokeColor = "";
             string defaultFontName = fontName;
             ParseDefaultAppearance(defaultAppearance, ref defaultFontName, out fontSize, out strokeColor);
-            // A /C array of 1, 3 or 4 components selects the gray, RGB or CMYK fill operator. Any
-            // other length emits no colour but still counts as a background.
+            // A /C array of 1, 3 or 4 components selects the gray, RGB or CMYK fill operator. An
+            // empty array means no background; any other length emits no colour but still counts
+            // as a background.
             GARSALIX.Components.PDFEngine.PDFObjects.PDFArray color = annotation["/C"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
             if (color != null)
             {
                 double[] components = color.ToFloatArray();
-                hasBackground = true;
+                hasBackground = components.Length > 0;
                 if (components.Length == 1)
                 {
                     sb.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} g\n", new object[] { components[0] });
