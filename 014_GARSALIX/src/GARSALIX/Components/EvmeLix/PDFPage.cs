@@ -460,7 +460,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 		double boxTop = Math.Max(box[1], box[3]);
 		// Raw /Rotate is matched against both signs, so -90 is handled as 270. Other values leave
 		// all four coordinates at zero.
-		int rotation = GetPageDictionary().GetInt("/Rotate", 0);
+		int rotation = AnnotationAppearance.PageGeometry.GetRotation(GetPageDictionary());
 		if (rotation == 0)
 		{
 			// With a 0,0,612,792 box, display (100,92) at size zero gives llx 100 and lly 700, the
@@ -522,7 +522,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 		double top = 0.0;
 		double width = 0.0;
 		double height = 0.0;
-		int rotation = page.GetPageDictionary().GetInt("/Rotate", 0);
+		int rotation = AnnotationAppearance.PageGeometry.GetRotation(page.GetPageDictionary());
 		double[] box = page.GetMediaBox();
 		if (box == null)
 		{
@@ -590,7 +590,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 		double viewTop = viewBox[3];
 		double height = page.Height;
 		double width = page.Width;
-		int rotation = page.GetPageDictionary().GetInt("/Rotate", 0);
+		int rotation = AnnotationAppearance.PageGeometry.GetRotation(page.GetPageDictionary());
 		if (rotation == 0)
 		{
 			llx = viewLeft + displayRectangle.Left;
