@@ -347,6 +347,16 @@ namespace EvmeLix.Tests
         }
 
         [Fact]
+        public void Save_WithRc4Of40BitsAndClearMetadata_OpensWithTheUserPassword()
+        {
+            PDFDocument document = Open("doc.pdf");
+            document.SecurityManager = new PDFSecurityManager { UserPassword = "user", OwnerPassword = "owner", KeySize = EncryptionKeySize.Use40BitKey, EncryptMetadata = false };
+            byte[] data = Save(document);
+            // Unencrypted metadata needs V4/R4, whose key is 128 bits.
+            Assert.StartsWith("Hello EvmeLix page one", Reload(data, "user").Pages[0].ExtractText());
+        }
+
+        [Fact]
         public void Save_WithSignature_SignsTheByteRange()
         {
             PDFDocument document = Open("doc.pdf");

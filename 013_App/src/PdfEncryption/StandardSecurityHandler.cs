@@ -466,6 +466,11 @@ namespace PdfEncryption
 		internal void PrepareKeys(byte[] ownerEntry)
 		{
 			hashTransform = new HashTransform();
+			// RC4 with metadata left clear is written as V4/R4 with a 128-bit key.
+			if (encryptionAlgorithm == TableKind.Code && !encryptMetadata)
+			{
+				KeySize = SizeLimits.HalfBlockSize;
+			}
 			if (keySize != SizeLimits.BlockSize)
 			{
 				PadPasswords();
