@@ -28,6 +28,8 @@ namespace FontParsing
 			{
 				throw new Exception("Can not open file '" + path + "' for reading. Error: " + ex.Message);
 			}
+			try
+			{
 			string text = streamReader.ReadLine();
 			if (text == null)
 			{
@@ -193,6 +195,11 @@ namespace FontParsing
 				throw new Exception("The EndFontMetrics section is missing in '" + path + "' file.");
 			}
 			return metrics;
+			}
+			finally
+			{
+				streamReader.Dispose();
+			}
 		}
 	}
 }
