@@ -17,8 +17,8 @@ namespace GARSALIX.Components.EvmeLix.Forms
 	public class PDFCheckWidget : PDFFieldWidget
 	{
 		/// <summary>
-		/// Never null or empty after construction; the ExportValue setter refuses to run when it
-		/// is.
+		/// Never null or empty after construction; the ExportValue setter refuses a null or empty
+		/// value.
 		/// </summary>
 		protected string exportValue;
 
