@@ -273,11 +273,11 @@ namespace GARSALIX.Components.EvmeLix.Forms
       {
         if (fdfField.GetSetFieldFlags() != long.MaxValue)
         {
-          this.Multiline = ((fdfField.GetSetFieldFlags() & 4096L) == 4096L);
-          this.Password = ((fdfField.GetSetFieldFlags() & 8192L) == 8192L);
-          this.CheckSpelling = ((fdfField.GetSetFieldFlags() & 4194304L) != 4194304L);
-          this.ScrollLongText = ((fdfField.GetSetFieldFlags() & 8388608L) != 8388608L);
-          this.Comb = ((fdfField.GetSetFieldFlags() & 16777216L) == 16777216L);
+          this.Multiline = this.Multiline || ((fdfField.GetSetFieldFlags() & 4096L) == 4096L);
+          this.Password = this.Password || ((fdfField.GetSetFieldFlags() & 8192L) == 8192L);
+          this.CheckSpelling = this.CheckSpelling && ((fdfField.GetSetFieldFlags() & 4194304L) != 4194304L);
+          this.ScrollLongText = this.ScrollLongText && ((fdfField.GetSetFieldFlags() & 8388608L) != 8388608L);
+          this.Comb = this.Comb || ((fdfField.GetSetFieldFlags() & 16777216L) == 16777216L);
         }
         if (fdfField.GetClearFieldFlags() == long.MaxValue)
           return;
