@@ -256,7 +256,7 @@ namespace ns51
             }
 
             // A click that hits no visible line goes to the last line when that line lies above
-            // the click point, and to line 0 otherwise.
+            // the click point, and to the first visible line otherwise.
             if (selectedLineIndex == -1)
             {
                 if (linePositions[linePositions.Count - 1] > mouseY)
@@ -265,7 +265,7 @@ namespace ns51
                 }
                 else
                 {
-                    selectedLineIndex = 0;
+                    selectedLineIndex = firstVisibleLine;
                 }
             }
 
