@@ -104,8 +104,8 @@ public class PDFListBoxWidget : PDFFieldWidget
 			gs = 1;
 		}
 		// The number of whole rows that fit between the top and bottom padding; it can be 0 for a
-		// very short box.
-		int visibleCount = (int)((height - padding[1] - padding[3]) / lineHeight);
+		// very short box. A font size of 0 counts every item as fitting.
+		int visibleCount = lineHeight > 0 ? (int)((height - padding[1] - padding[3]) / lineHeight) : AttachPane.Items.Count;
 		int firstIndex = 0;
 		int lastIndex = AttachPane.Items.Count - 1;
 		// When the items don't all fit, the list is scrolled so the selected index is the last
