@@ -93,6 +93,7 @@ namespace ns51
                 Point point = base.PointToScreen(e.Location);
                 int num = point.X - this.lastMousePosition.X;
                 int num2 = point.Y - this.lastMousePosition.Y;
+                FieldFlags startEdges = this.resizeEdges;
                 // No handle was hit, so the whole control is moved instead of resized. The move is
                 // stopped at the parent's right and bottom edges, but moves to the left or up are
                 // always allowed.
@@ -163,8 +164,9 @@ namespace ns51
                     base.Height = height;
                 }
                 // The right edge only changes Width, and Left stays fixed. A delta that takes the
-                // width below 1 flips the drag over to the left edge.
-                if ((this.resizeEdges & FieldFlags.Multiline) == FieldFlags.Multiline)
+                // width below 1 flips the drag over to the left edge. The edges held at the start
+                // of the move are checked, so a flip made above takes effect from the next move.
+                if ((startEdges & FieldFlags.Multiline) == FieldFlags.Multiline)
                 {
                     int num5 = base.Width + num;
                     if ((num5 < 1) && (num < 0))
@@ -184,7 +186,7 @@ namespace ns51
                 }
                 // The bottom edge only changes Height. Crossing above the top edge flips the drag
                 // over to the top edge.
-                if ((this.resizeEdges & FieldFlags.Required) == FieldFlags.Required)
+                if ((startEdges & FieldFlags.Required) == FieldFlags.Required)
                 {
                     int num6 = base.Height + num2;
                     if ((num6 < 1) && (num2 < 0))
