@@ -264,8 +264,15 @@ namespace ColorModels
                 else if (token == "not")
                 {
                     double left = stack.method_2();
-                    int result = ~(int)left;
-                    stack.method_0(result);
+                    if (left == 0.0 || left == 1.0)
+                    {
+                        stack.method_0(1.0 - left);
+                    }
+                    else
+                    {
+                        int result = ~(int)left;
+                        stack.method_0(result);
+                    }
                 }
                 else if (token == "bitshift")
                 {
