@@ -191,6 +191,16 @@ namespace EvmeLix.Tests
         }
 
         [Fact]
+        public void XfdfFile_FromStreamLeavesTheStreamOpen()
+        {
+            MemoryStream stream = new MemoryStream(File.ReadAllBytes(Data("data.xfdf")));
+            XFDFFile.FromStream(stream);
+            // The caller's stream can be read again.
+            stream.Position = 0;
+            Assert.Equal("Dora", XFDFFile.FromStream(stream).Fields[0].Value);
+        }
+
+        [Fact]
         public void FormField_FilledFromFdfIsSaved()
         {
             PDFDocument document = Open("form.pdf");
@@ -219,6 +229,8 @@ namespace EvmeLix.Tests
             PDFCheckBoxField check = new PDFCheckBoxField("check");
             document.Pages[0].Fields.Add(check);
             check.Widgets[0].PDFRectangle = new GARSALIX.Components.EvmeLix.Graphics.PDFRectangle(100, 200, 120, 220);
+            // A new check box starts unchecked; it is checked here so that its mark shows.
+            check.Checked = true;
             PDFListBoxField list = new PDFListBoxField("list");
             document.Pages[0].Fields.Add(list);
             list.Widgets[0].PDFRectangle = new GARSALIX.Components.EvmeLix.Graphics.PDFRectangle(100, 400, 300, 460);
@@ -233,6 +245,20 @@ namespace EvmeLix.Tests
             // The page view shows the mark of the state /AS names and the list's items.
             int[] dark = DarkInView(saved, InView(100, 220, 20, 20), InView(100, 460, 200, 60));
             Assert.True(dark[0] > 20 && dark[1] > 20, dark[0] + " " + dark[1]);
+        }
+
+        [Fact]
+        public void ListField_RemovingTheSelectedItemClearsTheSelection()
+        {
+            PDFDocument document = Open("doc.pdf");
+            PDFListBoxField list = new PDFListBoxField("list");
+            document.Pages[0].Fields.Add(list);
+            list.Items.Add(new PDFListItem("One", "1"));
+            list.Items.Add(new PDFListItem("Two", "2"));
+            list.SelectedIndex = 1;
+            list.Items.RemoveAt(1);
+            Assert.Equal(-1, list.SelectedIndex);
+            Assert.Null(list.SelectedItem);
         }
 
         // A page area (left, top, width, height in points) where the page view shows page 0.
@@ -304,6 +330,29 @@ namespace EvmeLix.Tests
             document.SecurityManager = new PDFSecurityManager { UserPassword = "user", OwnerPassword = "owner" };
             byte[] data = Save(document);
             Assert.Throws<InvalidPasswordException>(() => Reload(data, "other"));
+            Assert.StartsWith("Hello EvmeLix page one", Reload(data, "user").Pages[0].ExtractText());
+        }
+
+        [Fact]
+        public void Save_AgainWithoutEncryption_WritesOneXrefEntryPerObject()
+        {
+            PDFDocument document = Open("doc.pdf");
+            document.SecurityManager = new PDFSecurityManager { UserPassword = "user", OwnerPassword = "owner" };
+            Save(document);
+            document.SecurityManager = null;
+            byte[] data = Save(document);
+            Match xref = Regex.Match(Encoding.ASCII.GetString(data), @"xref\n0 (\d+)\n((?:\d{10} \d{5} [fn] \n)*)");
+            Assert.Equal(int.Parse(xref.Groups[1].Value), Regex.Matches(xref.Groups[2].Value, "\n").Count);
+            Assert.StartsWith("Hello EvmeLix page one", Reload(data).Pages[0].ExtractText());
+        }
+
+        [Fact]
+        public void Save_WithRc4Of40BitsAndClearMetadata_OpensWithTheUserPassword()
+        {
+            PDFDocument document = Open("doc.pdf");
+            document.SecurityManager = new PDFSecurityManager { UserPassword = "user", OwnerPassword = "owner", KeySize = EncryptionKeySize.Use40BitKey, EncryptMetadata = false };
+            byte[] data = Save(document);
+            // Unencrypted metadata needs V4/R4, whose key is 128 bits.
             Assert.StartsWith("Hello EvmeLix page one", Reload(data, "user").Pages[0].ExtractText());
         }
 
@@ -386,6 +435,21 @@ namespace EvmeLix.Tests
             result = new ZXing.BarcodeReader { Options = { PossibleFormats = new[] { ZXing.BarcodeFormat.EAN_13 } } }.Decode(page.Clone(new Rectangle(0, 600, 595, 242), page.PixelFormat));
             Assert.Equal("5901234123457", result?.Text);
             Assert.Equal("12", result.ResultMetadata[ZXing.ResultMetadataType.UPC_EAN_EXTENSION]);
+        }
+
+        [Fact]
+        public void Code128Barcode_OfOneCharacterIsReadBack()
+        {
+            PDFDocument document = Open("doc.pdf");
+            PDFBarcodeAnnotation annotation = new PDFBarcodeAnnotation();
+            document.Pages[1].Annotations.Add(annotation);
+            // One character takes the short path, which must still store its check symbol.
+            PDFCode128Barcode code = new PDFCode128Barcode("A") { XDimension = 3 };
+            annotation.Barcode = code;
+            annotation.PDFRectangle = new GARSALIX.Components.EvmeLix.Graphics.PDFRectangle(50, 100, 50 + code.Width, 100 + code.Height);
+            Bitmap page = document.Pages[1].ConvertToImage(72);
+            ZXing.Result result = new ZXing.BarcodeReader { Options = { PossibleFormats = new[] { ZXing.BarcodeFormat.CODE_128 } } }.Decode(page.Clone(new Rectangle(0, 600, 595, 242), page.PixelFormat));
+            Assert.Equal("A", result?.Text);
         }
 
         [Fact]
@@ -678,6 +742,29 @@ namespace EvmeLix.Tests
                     Assert.Equal(0, CountPixels(bitmap, new Rectangle(blank, new Size(100, 20)), grey));
                 }
             }
+        }
+
+        [Fact]
+        public void ShiftJisText_IsExtracted()
+        {
+            // A font with a Shift-JIS CMap decodes its codes through code page 932: 82A0 82A2 is hiragana A, I.
+            PDFDocument document = Reload(Pdf("<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 300 100] /Resources << /Font << /F1 4 0 R >> >> /Contents 5 0 R >>",
+                "<< /Type /Font /Subtype /Type0 /BaseFont /MS-Mincho /Encoding /90ms-RKSJ-H /DescendantFonts [6 0 R] >>",
+                Stream("", "BT /F1 24 Tf 10 40 Td <82A082A2> Tj ET"),
+                "<< /Type /Font /Subtype /CIDFontType2 /BaseFont /MS-Mincho /CIDSystemInfo << /Registry (Adobe) /Ordering (Japan1) /Supplement 2 >> >>"));
+            Assert.Equal("\u3042\u3044", document.Pages[0].ExtractText().Trim());
+        }
+
+        [Fact]
+        public void SampledTintTransform_TakesTheMiddleSample()
+        {
+            // Three RGB samples blue, green, red with the default /Encode [0 2]: tint 0.5 is the green one, as it is.
+            Bitmap bitmap = Reload(Pdf("<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 100 100] /Resources << /ColorSpace << /CS0 [/Separation /Spot /DeviceRGB 4 0 R] >> >> /Contents 5 0 R >>",
+                Stream("/FunctionType 0 /Domain [0 1] /Range [0 1 0 1 0 1] /Size [3] /BitsPerSample 8 /Filter /ASCIIHexDecode", "0000FF00FF00FF0000>"),
+                Stream("", "/CS0 cs 0.5 scn 0 0 100 100 re f"))).Pages[0].ConvertToImage(72);
+            Assert.Equal(Color.FromArgb(0, 255, 0).ToArgb(), bitmap.GetPixel(50, 50).ToArgb());
         }
 
         [Fact]

@@ -233,6 +233,62 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void FourBitPalettePngWithOddWidthKeepsItsMaskInRows()
+        {
+            // A 3x2 4-bit palette PNG, indices 0 1 0 / 1 0 1, where index 0 is transparent.
+            byte[] png = {
+                0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0x00, 0x00, 0x00, 0x0D, 0x49, 0x48, 0x44, 0x52,
+                0x00, 0x00, 0x00, 0x03, 0x00, 0x00, 0x00, 0x02, 0x04, 0x03, 0x00, 0x00, 0x00, 0x6F, 0x5A, 0x7B,
+                0x29, 0x00, 0x00, 0x00, 0x06, 0x50, 0x4C, 0x54, 0x45, 0xFF, 0x00, 0x00, 0x00, 0x00, 0xFF, 0x6C,
+                0xA1, 0xFD, 0x8E, 0x00, 0x00, 0x00, 0x02, 0x74, 0x52, 0x4E, 0x53, 0x00, 0xFF, 0x5B, 0x91, 0x22,
+                0xB5, 0x00, 0x00, 0x00, 0x0E, 0x49, 0x44, 0x41, 0x54, 0x78, 0xDA, 0x63, 0x60, 0x64, 0x60, 0x10,
+                0x10, 0x00, 0x00, 0x00, 0x3B, 0x00, 0x22, 0xA8, 0xED, 0x31, 0xEC, 0x00, 0x00, 0x00, 0x00, 0x49,
+                0x45, 0x4E, 0x44, 0xAE, 0x42, 0x60, 0x82 };
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawImage(new PDFPngImage(new MemoryStream(png)), 10, 10, 30, 20);
+
+            PDFVisualImage image = Assert.Single(new PDFContentExtractor(Reopen(document).Pages[0]).ExtractImages(true));
+
+            byte[] alpha = new byte[6];
+            image.Mask.ImageStream.Position = 0;
+            Assert.Equal(6, image.Mask.ImageStream.Read(alpha, 0, 6));
+            Assert.Equal(new byte[] { 0, 255, 0, 255, 0, 255 }, alpha);
+        }
+
+        [Fact]
+        public void LargeRgbaLzwTiffIsWrittenWhole()
+        {
+            // A 512x1024 RGBA LZW TIFF in one strip: its colour samples exceed the 1 MB row buffer.
+            MemoryStream file = new MemoryStream();
+            using (Tiff tif = Tiff.ClientOpen("t", "w", file, new TiffStream()))
+            {
+                tif.SetField(TiffTag.IMAGEWIDTH, 512);
+                tif.SetField(TiffTag.IMAGELENGTH, 1024);
+                tif.SetField(TiffTag.BITSPERSAMPLE, 8);
+                tif.SetField(TiffTag.SAMPLESPERPIXEL, 4);
+                tif.SetField(TiffTag.ROWSPERSTRIP, 1024);
+                tif.SetField(TiffTag.PLANARCONFIG, PlanarConfig.CONTIG);
+                tif.SetField(TiffTag.PHOTOMETRIC, Photometric.RGB);
+                tif.SetField(TiffTag.COMPRESSION, Compression.LZW);
+                tif.SetField(TiffTag.EXTRASAMPLES, 1, new short[] { (short)ExtraSample.UNASSALPHA });
+                byte[] data = new byte[512 * 1024 * 4];
+                for (int i = 0; i < data.Length; i++) data[i] = (byte)(i % 4 == 3 ? 100 : 50);
+                tif.WriteEncodedStrip(0, data, data.Length);
+            }
+            PDFFixedDocument document = new PDFFixedDocument();
+            document.Pages.Add().Canvas.DrawImage(new PDFXLTiffImage(new MemoryStream(file.ToArray())), 10, 10, 40, 80);
+
+            PDFVisualImage image = Assert.Single(new PDFContentExtractor(Reopen(document).Pages[0]).ExtractImages(true));
+
+            Assert.Equal(512, image.Width);
+            Assert.Equal(1024, image.Height);
+            byte[] pixels = new byte[3 * 512 * 1024];
+            image.ImageStream.Position = 0;
+            Assert.Equal(pixels.Length, image.ImageStream.Read(pixels, 0, pixels.Length));
+            Assert.True(System.Array.TrueForAll(pixels, b => b == 50));
+        }
+
+        [Fact]
         public void Jpeg2000ImagesStopAtTheCodecLicenceCheck()
         {
             // A 16x16 RGB JPEG 2000 codestream. The codec refuses the library's licence key before it reads

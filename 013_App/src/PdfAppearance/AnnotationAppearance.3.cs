@@ -205,14 +205,16 @@ namespace PdfAppearance
                 defaultAppearance = "0 0 0 rg\n";
             }
             string strokeColor = "";
-            ParseDefaultAppearance(defaultAppearance, ref fontName, out fontSize, out strokeColor);
-            // A /C array of 1, 3 or 4 components selects the gray, RGB or CMYK fill operator. Any
-            // other length emits no colour but still counts as a background.
+            string defaultFontName = fontName;
+            ParseDefaultAppearance(defaultAppearance, ref defaultFontName, out fontSize, out strokeColor);
+            // A /C array of 1, 3 or 4 components selects the gray, RGB or CMYK fill operator. An
+            // empty array means no background; any other length emits no colour but still counts
+            // as a background.
             GARSALIX.Components.PDFEngine.PDFObjects.PDFArray color = annotation["/C"] as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
             if (color != null)
             {
                 double[] components = color.ToFloatArray();
-                hasBackground = true;
+                hasBackground = components.Length > 0;
                 if (components.Length == 1)
                 {
                     sb.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} g\n", new object[] { components[0] });
@@ -508,11 +510,11 @@ namespace PdfAppearance
             paintOperator = "";
             StringBuilder builder = new StringBuilder();
             builder.Append(opacityOperator);
-            // Stroking needs a colour and a positive width. Only the first three components of
-            // color are read, as RGB.
-            if (((color != null) && (lineWidth > 0.0)))
+            // Stroking needs a colour and a positive width. A colour of 1, 3 or 4 components is
+            // read as gray, RGB or CMYK.
+            if (((color != null) && (color.Length > 0) && (lineWidth > 0.0)))
             {
-                builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} RG\n", new object[] { color[0], color[1], color[2] });
+                builder.Append(FormatColorOperator(color).ToUpperInvariant() + "\n");
                 paintOperator = "S";
             }
             interiorColor = null;
@@ -523,9 +525,9 @@ namespace PdfAppearance
             }
             // An interior colour fills the closed arrowheads. It turns S into B, or into a plain
             // fill when there is no stroke.
-            if ((interiorColor != null) && (interiorColor.Length >= 3))
+            if ((interiorColor != null) && (interiorColor.Length > 0))
             {
-                builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} rg\n", new object[] { interiorColor[0], interiorColor[1], interiorColor[2] });
+                builder.Append(FormatColorOperator(interiorColor) + "\n");
                 if (paintOperator == "S")
                 {
                     paintOperator = "B";
@@ -761,13 +763,20 @@ namespace PdfAppearance
                 // A white box is drawn under the label to hide the dimension line behind the text.
                 builder.Append("1 1 1 rg\n");
                 builder.AppendFormat(CultureInfo.InvariantCulture, "0 0 {0:0.#######} {1:0.#######} re\n f\n", new object[] { textWidth, labelHeight });
-                builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} rg\n", new object[] { color[0], color[1], color[2] });
+                if (color != null && color.Length > 0)
+                {
+                    builder.Append(FormatColorOperator(color) + "\n");
+                }
+                else
+                {
+                    builder.Append("0 0 0 rg\n");
+                }
                 builder.Append("BT\n");
                 // The text starts 1pt in and 2pt up inside the box, matching the 2pt width padding
                 // and the 10pt box height.
                 builder.Append("1 0 0 1 1 2 Tm\n");
                 builder.Append("/Helvetica 10 Tf\n");
-                builder.Append("(" + label + ") Tj\n");
+                builder.Append("(" + label.Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)") + ") Tj\n");
                 builder.Append("ET\n");
                 builder.Append("Q\n");
             }

@@ -466,6 +466,11 @@ namespace PdfEncryption
 		internal void PrepareKeys(byte[] ownerEntry)
 		{
 			hashTransform = new HashTransform();
+			// RC4 with metadata left clear is written as V4/R4 with a 128-bit key.
+			if (encryptionAlgorithm == TableKind.Code && !encryptMetadata)
+			{
+				KeySize = SizeLimits.HalfBlockSize;
+			}
 			if (keySize != SizeLimits.BlockSize)
 			{
 				PadPasswords();
@@ -1165,7 +1170,7 @@ namespace PdfEncryption
 			encrypt["/P"] = new PDFNumber((int)Permissions);
 			encrypt["/V"] = new PDFNumber(version);
 			encrypt["/R"] = new PDFNumber(revision);
-			if ((version == 4 && revision == 4) || (version == 5 && revision == 5))
+			if ((version == 4 && revision == 4) || (version == 5 && revision == 5) || (version == 5 && revision == 6))
 			{
 				encrypt["/StmF"] = new PDFName("/StdCF");
 				encrypt["/StrF"] = new PDFName("/StdCF");

@@ -644,10 +644,13 @@ namespace PdfFonts
                                 {
                                 }
                             }
-                            // A CFF parse failure leaves program null. Setting Encoding on it then
-                            // throws, and the whole Build call fails.
-                            font.FontProgram = program;
-                            font.FontProgram.Encoding = font.FontEncoding;
+                            // A CFF parse failure leaves program null, and the substitute font below is
+                            // used instead.
+                            if (program != null)
+                            {
+                                font.FontProgram = program;
+                                font.FontProgram.Encoding = font.FontEncoding;
+                            }
                         }
                     }
                 }
@@ -1031,7 +1034,7 @@ namespace PdfFonts
                 }
                 else if (this.fontEncoding == EncodingKind.ShiftJis)
                 {
-                    System.Text.Encoding shiftJis = System.Text.Encoding.GetEncoding(0x3b4);
+                    System.Text.Encoding shiftJis = System.Text.Encoding.GetEncoding(0x3a4);
                     // As in the other branches, the first byte of the token is left out of
                     // decoding.
                     string str = shiftJis.GetString(token, 1, token.Length - 1);
