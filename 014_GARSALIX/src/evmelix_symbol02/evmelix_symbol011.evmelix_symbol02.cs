@@ -45,7 +45,7 @@ namespace evmelix_symbol02
             // Per-row copy because the source stride may exceed the width. Example: width 4,
             // source stride 6 copies src[6..9] to dst[4..7].
             for (int line = 0; line < evmelix_symbol04; line++)
-                Array.Copy(src.atb, line * src.evmelix_symbol07, atb, line * evmelix_symbol07, evmelix_symbol05);
+                Array.Copy(src.atb, src.evmelix_symbol06 + line * src.evmelix_symbol07, atb, line * evmelix_symbol07, evmelix_symbol05);
         }
     }
 }
