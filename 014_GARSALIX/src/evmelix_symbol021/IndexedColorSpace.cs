@@ -23,8 +23,9 @@ namespace evmelix_symbol021
         }
 
         /// <summary>
-        /// The object must be an array with at least two entries, and the second must be the type
-        /// read as a name; otherwise the cast or access throws.
+        /// An array object must have at least two entries, and the second must be the type read as a
+        /// name; otherwise the access throws. Without an array (the one-argument constructor passes
+        /// null) the defaults stay.
         /// </summary>
         public IndexedColorSpace(string type, evmelix_symbol002.evmelix_symbol08 colorSpaceObject)
             : base(type, colorSpaceObject)
@@ -35,7 +36,8 @@ namespace evmelix_symbol021
             global::evmelix_symbol011.ah pdfColorspaceArray = colorSpaceObject as global::evmelix_symbol011.ah;
 
             // Get the base color space
-            m_DeviceColorSpace = (pdfColorspaceArray[1] as global::evmelix_symbol03.evmelix_symbol09).Value;
+            if (pdfColorspaceArray != null)
+                m_DeviceColorSpace = (pdfColorspaceArray[1] as global::evmelix_symbol03.evmelix_symbol09).Value;
 
             // it doesn't have base, we should create one
             m_BaseColorSpace = new global::evmelix_symbol011.evmelix_symbol081("/DeviceCMYK");
@@ -43,7 +45,7 @@ namespace evmelix_symbol021
             // The engine will try to find the base color space
             // if the base color space is not there, we will try to use the
             // default color space.
-            if (pdfColorspaceArray.Length > 2)
+            if (pdfColorspaceArray != null && pdfColorspaceArray.Length > 2)
             {
                 // Disregard previously created device specific colors space and 
                 // use current color space
