@@ -783,8 +783,8 @@ namespace evmelix_symbol021
                 }
                 else
                 {
-                    // j starts at 1 to skip the string delimiter, but it reaches the last byte,
-                    // which is then measured as a character too.
+                    // j starts at 1 to skip the leading type byte; the token holds no closing
+                    // delimiter, so every later byte is a character.
                     for (int j = 1; j < textToShow.Length; j++)
                     {
                         if (gs.FontSize != 0)
