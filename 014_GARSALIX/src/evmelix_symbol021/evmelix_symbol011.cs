@@ -7,7 +7,7 @@ namespace evmelix_symbol021
         // Fields
         private double[] whitePoint;
         private double[] blackPoint;
-        private double gamma;
+        private double gamma = 1.0;
         private string deviceColorSpace;
 
         // Methods
@@ -42,7 +42,7 @@ namespace evmelix_symbol021
                     {
                         this.blackPoint = blackPointArray.evmelix_symbol06();
                     }
-                    this.gamma = dictionary.evmelix_symbol01("/Gamma", 1);
+                    this.gamma = dictionary.evmelix_symbol01("/Gamma", 1.0);
                 }
             }
             if (this.whitePoint == null)
@@ -60,10 +60,11 @@ namespace evmelix_symbol021
             evmelix_symbol05.evmelix_symbol081 color = new evmelix_symbol071.ao(0.0, 0.0, 0.0);
             if ((b != null) && (b.Length == 1))
             {
-                double x = this.whitePoint[0] * b[0];
-                double y = this.whitePoint[1] * b[0];
-                double z = this.whitePoint[2] * b[0];
-                double[] rgb = new double[] { ((x * 3.241) - (y * 1.5374)) - (z * 0.4986), ((-x * 0.9692) + (y * 1.876)) - (z * 0.0416), ((x * 0.0556) - (y * 0.204)) + (z * 1.057) };
+                double a = Math.Pow(b[0], this.gamma);
+                double x = this.whitePoint[0] * a;
+                double y = this.whitePoint[1] * a;
+                double z = this.whitePoint[2] * a;
+                double[] rgb = new double[] { ((x * 3.241) - (y * 1.5374)) - (z * 0.4986), ((-x * 0.9692) + (y * 1.876)) + (z * 0.0416), ((x * 0.0556) - (y * 0.204)) + (z * 1.057) };
                 for (int i = 0; i < 3; i++)
                 {
                     rgb[i] = (rgb[i] <= 0.0031308) ? (12.92 * rgb[i]) : ((1.055 * Math.Pow(rgb[i], 0.41666666666666669)) - 0.055);
