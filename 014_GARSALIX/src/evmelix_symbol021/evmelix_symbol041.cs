@@ -539,6 +539,8 @@ namespace evmelix_symbol021
             // The popped state is disposed here. Operators must not hold the live state objects,
             // which is why AddPathOperator stores copies.
             gs.Dispose();
+            // The restored state differs from the last snapshot, so path operators must take a new one
+            ActiveGraphicState.Modified = true;
             // Add op to content stream
             global::evmelix_symbol07.evmelix_symbol011 op = new global::evmelix_symbol07.evmelix_symbol011(global::evmelix_symbol051.evmelix_symbol011.Q);
             operators.Add(op);
