@@ -1179,15 +1179,16 @@ namespace evmelix_symbol021 {
                                 charWidth = evmelix_symbol01(
                                                             text.Substring(length, 1),
                                                             fontSize);
-                                // At least zero characters fit here; if even the first character
-                                // is wider than the line, the length stays at the leading spaces
-                                // alone.
+                                // At least one character is kept here; if even the first character
+                                // is wider than the line, it is placed on the line alone.
                                 if (fittedWidth +
                                         charWidth >
                                         width) break;
                                 fittedWidth +=
                                     charWidth;
                             }
+                            if (length == 0 && text.Length > 0)
+                                length = 1;
                             break;
                         }
                     }
