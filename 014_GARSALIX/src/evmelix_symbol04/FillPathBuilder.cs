@@ -517,6 +517,19 @@ namespace evmelix_symbol04
                     oldY = aCoord[4];
                 }
 
+                if (aCoord[0] == 5)
+                {
+                    path.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, "M {0:0.######} {1:0.######} L {2:0.######} {1:0.######} L {2:0.######} {3:0.######} L {0:0.######} {3:0.######} z ",
+                        aCoord[1] + offsetX,
+                        aCoord[2] + offsetY,
+                        aCoord[1] + aCoord[3] + offsetX,
+                        aCoord[2] + aCoord[4] + offsetY);
+
+                    // Same as ToGraphicsPath: the current point is reset to the origin.
+                    oldX = 0;
+                    oldY = 0;
+                }
+
                 // The current point is updated before the move is written, so the move goes to the
                 // accumulated position.
                 if (aCoord[0] == 7)
