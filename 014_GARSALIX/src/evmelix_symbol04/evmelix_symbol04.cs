@@ -1033,9 +1033,9 @@ namespace evmelix_symbol04
 					// which gets a thinner line. Example: "i" = 3 and "m" = 9 give thickness 1;
 					// with both at 6 the thickness is 0.6.
 					double thickness = narrowWidth == wideWidth ? narrowWidth / 10.0d : narrowWidth / 3.0d;
-					// The brush colour is read here, so a non-null brush is required whenever the
-					// font has underline, strikethrough or overline.
-					PDFPen decorationPen = new PDFPen(brush.Color, thickness);
+					// The brush colour is used when the brush has one; otherwise the pen colour
+					// is used.
+					PDFPen decorationPen = new PDFPen((brush != null && brush.Color != null) ? brush.Color : (pen != null ? pen.Color : null), thickness);
 
 					for (int j = 0; j < lineBounds.Count; j += 3)
 					{
