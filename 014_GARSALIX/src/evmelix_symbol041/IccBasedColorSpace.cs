@@ -16,8 +16,8 @@ namespace evmelix_symbol041
         }
 
         /// <summary>
-        /// The one-argument constructor passes null, so the cast result is null and reading Length
-        /// throws.
+        /// The one-argument constructor passes null, so the cast result is null and the device
+        /// color space falls back to /DeviceRGB.
         /// </summary>
         public IccBasedColorSpace(string type, evmelix_symbol002.evmelix_symbol08 colorSpaceObject)
             : base(type, colorSpaceObject)
@@ -27,7 +27,7 @@ namespace evmelix_symbol041
 
             // When the array has a second entry, the device color space is taken from the color
             // space built from that entry.
-            if (pdfColorspaceArray.Length > 1)
+            if (pdfColorspaceArray != null && pdfColorspaceArray.Length > 1)
             {
                 global::evmelix_symbol081.evmelix_symbol011 pdfIccColorSpace =
                     global::evmelix_symbol081.evmelix_symbol011.evmelix_symbol03("", pdfColorspaceArray[1]);
