@@ -1370,7 +1370,8 @@ namespace evmelix_symbol041
                     PdfArray ocgsArray = ocEl["/OCGs"] as PdfArray;
                     if (ocgsArray != null && ocgsArray.Length > 0)
                     {                        
-                        ocgEntry = ((StreamFilter)ocgsArray[0]).Dictionary;
+                        StreamFilter ocgStream = ocgsArray[0] as StreamFilter;
+                        ocgEntry = ocgStream != null ? ocgStream.Dictionary : ocgsArray[0] as PdfDictionary;
                     }
                     else
                     {
@@ -1678,7 +1679,7 @@ namespace evmelix_symbol041
                     }
                     else if (data[index - 1] == ' ')
                     {
-                        if (isAscii85 == true && data[index - 2] == 0x3E)
+                        if (isAscii85 == false || data[index - 2] == 0x3E)
                         {
                             //with the ascii85 filter a white-space character alone does not end the data, it must follow the '>' end marker.
                             c02 = index - 1;
