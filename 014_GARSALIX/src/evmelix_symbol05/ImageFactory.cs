@@ -73,6 +73,7 @@ namespace evmelix_symbol05
 
                 // /Length must be rewritten after re-encoding because the stream size changes.
                 smaskObj.Stream = global::evmelix_symbol051.evmelix_symbol01.evmelix_symbol00(maskData, null, 0);
+                smaskObj.Dictionary.cyr("/Filter", "/FlateDecode");
                 smaskObj.Dictionary.cyp("/Length", smaskObj.Stream.Length);
 
             }
