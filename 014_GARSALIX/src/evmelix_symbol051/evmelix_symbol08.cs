@@ -173,7 +173,7 @@ namespace evmelix_symbol051
                 {
                     operand2 = stack.evmelix_symbol01();
                     operand1 = stack.evmelix_symbol01();
-                    stack.evmelix_symbol00((double)((float)Math.Atan2(operand1, operand2)));
+                    stack.evmelix_symbol00((double)((float)((((Math.Atan2(operand1, operand2) * 180.0) / 3.1415926535897931) + 360.0) % 360.0)));
                 }
                 else if (token == "exp")
                 {
@@ -194,7 +194,7 @@ namespace evmelix_symbol051
                 else if (token == "cvi")
                 {
                     operand1 = stack.evmelix_symbol01();
-                    stack.evmelix_symbol00((double)((float)Math.Round(operand1)));
+                    stack.evmelix_symbol00((double)((float)Math.Truncate(operand1)));
                 }
                 else if (token == "cvr")
                 {
