@@ -381,7 +381,7 @@ namespace evmelix_symbol061
                 evmelix_symbol081.CodespaceRange codespace = GetCodespaceRange(data[i]);
                 if (codespace != null)
                 {
-                    bool found = true;
+                    bool found = false;
                     for (int j = 0; j < codespace.Entries.Count; j++)
                     {
                         found = true;
@@ -416,6 +416,14 @@ namespace evmelix_symbol061
                             if (map.Cid.Length == 1)
                             {
                                 value = offset + map.Cid[0];
+                            }
+                            else if (map.Cid.Length > 1 && IsSingleCode(map))
+                            {
+                                for (int u = 0; u < map.Cid.Length; u++)
+                                {
+                                    result.Append((char)map.Cid[u]);
+                                }
+                                break;
                             }
                             else if (offset >= 0 && offset < map.Cid.Length)
                             {
@@ -484,6 +492,18 @@ namespace evmelix_symbol061
             }
 
             return result.ToString();
+        }
+
+        private static bool IsSingleCode(CMapEntry map)
+        {
+            for (int k = 0; k < map.StartCode.Length; k++)
+            {
+                if (map.StartCode[k] != map.EndCode[k])
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
         /// <summary>
