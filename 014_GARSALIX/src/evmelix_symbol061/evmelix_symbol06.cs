@@ -23,8 +23,7 @@ namespace evmelix_symbol061
         /// </summary>
         internal evmelix_symbol06()
         {
-            // Only the parameterless constructor tags the operation as Do; the two-argument
-            // constructor leaves OperatorType at whatever the base class initializes it to.
+            // Both constructors tag the operation as Do.
             OperatorType = global::evmelix_symbol051.evmelix_symbol011.Do;
         }
 
@@ -37,6 +36,7 @@ namespace evmelix_symbol061
         /// <param name="operators">Operators</param>
         internal evmelix_symbol06(global::evmelix_symbol05.aj formXObjectDictionary, List<global::evmelix_symbol001.evmelix_symbol00> operators)
         {
+            OperatorType = global::evmelix_symbol051.evmelix_symbol011.Do;
             // The dictionary is kept as passed; a null dictionary is stored without a check.
             _formXObjectDictionary = formXObjectDictionary;
             // The list is stored by reference, so later changes by the caller show up through
