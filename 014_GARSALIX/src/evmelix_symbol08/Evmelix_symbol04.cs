@@ -31,9 +31,9 @@ namespace evmelix_symbol08
          }
          set
          {
-            // The check tests the current index, not the new value, so an out-of-range value can
-            // still be stored.
-            if (m_colorIndex<0 || m_colorIndex>m_ics.SampleCount)
+            // The check tests the new value, so an out-of-range value is rejected before it
+            // is stored.
+            if (value<0 || value>m_ics.SampleCount)
             {
                throw new  ArgumentOutOfRangeException("ColorIndex", value, "ColorIndex cannot be less than zero or greater than the number of samples in the base colorspace.");
             }
