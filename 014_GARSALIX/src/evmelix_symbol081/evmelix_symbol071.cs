@@ -66,6 +66,7 @@ namespace evmelix_symbol081
       /// </summary>
       internal evmelix_symbol071(evmelix_symbol071 source)
       {
+         m_ignoreBlendModes=source.m_ignoreBlendModes;
          GdiMatrix=source.GdiMatrix.Clone();
          CurrentTransformationMatrix=source.CurrentTransformationMatrix.Clone();
 
@@ -293,7 +294,7 @@ namespace evmelix_symbol081
          {
             if (m_FillColor!=null)
             {
-               if (!m_FillColor.Equals(value))
+               if (value!=null && !m_FillColor.Equals(value))
                {
                   m_FillColor=value;
                   m_fillChanged=true;
