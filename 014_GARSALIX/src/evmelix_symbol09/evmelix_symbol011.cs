@@ -58,6 +58,7 @@ namespace evmelix_symbol09
 				}
 			}
 			smask.Stream = global::evmelix_symbol051.evmelix_symbol01.evmelix_symbol00(maskBits, null, 0);
+			smask.Dictionary.cyr("/Filter", "/FlateDecode");
 			// Length must be refreshed because the stream was replaced.
 			smask.Dictionary.cyp("/Length" , smask.Stream.Length);				
 		}
