@@ -23,6 +23,10 @@ namespace evmelix_symbol091
       public evmelix_symbol041(string type, evmelix_symbol002.evmelix_symbol08 colorSpaceObject): base(type, colorSpaceObject)
       {
          global::evmelix_symbol011.ah A=colorSpaceObject as global::evmelix_symbol011.ah;
+         if (A==null)
+         {
+            return;
+         }
 
          evmelix_symbol081.evmelix_symbol011 baseColorSpace=evmelix_symbol081.evmelix_symbol011.evmelix_symbol03("", A[1]);
          this.m_baseDeviceColorSpace=baseColorSpace.DeviceColorSpace;
