@@ -445,7 +445,7 @@ namespace ns51
 			{
 				// Each operator reads its operands from the tokens just before it, e.g. "/Helv 12
 				// Tf 0 g" gives 12 pt and black.
-				string[] tokens = text.Split(' ');
+				string[] tokens = text.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 				for (int i = 0; i < tokens.Length; i++)
 				{
 					if (tokens[i] == "Tf")
