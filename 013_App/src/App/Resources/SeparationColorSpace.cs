@@ -28,13 +28,14 @@ namespace App.Resources
         {
             this.colorCache = new Dictionary<double, ColorCore.ColorSpace>();
             GARSALIX.Components.PDFEngine.PDFObjects.PDFArray pDFArray = definition as GARSALIX.Components.PDFEngine.PDFObjects.PDFArray;
-            // The definition must be an array whose second entry is a name; anything else throws
-            // here.
-            this.colorantName = (pDFArray[1] as GARSALIX.Components.PDFEngine.PDFObjects.PDFName).Value;
+            // An array definition must have a name as its second entry, else this throws; without
+            // an array (the one-argument constructor passes null) the defaults below stay.
+            if (pDFArray != null)
+                this.colorantName = (pDFArray[1] as GARSALIX.Components.PDFEngine.PDFObjects.PDFName).Value;
             // With only two entries the alternate stays CMYK and the tint transform stays null, so
             // every lookup yields black.
             this.alternateSpace = new ColorSpaces.DeviceColorSpace("/DeviceCMYK");
-            if (pDFArray.Length > 2)
+            if (pDFArray != null && pDFArray.Length > 2)
             {
                 this.alternateSpace = PdfAppearance.ColorSpace.FromPdfObject("", pDFArray[2]);
                 if (pDFArray.Length > 3)
