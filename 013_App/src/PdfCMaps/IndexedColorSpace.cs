@@ -28,6 +28,13 @@ namespace PdfCMaps
             : base(name, obj)
         {
             PDFArray IndexArray = obj as PDFArray;
+            if (IndexArray == null)
+            {
+                // Without a definition (the one-argument constructor passes null) there is no
+                // palette, and the base is DeviceRGB, as ColorSpace.Create gives by default.
+                _baseColorSpace = new ColorSpaces.DeviceColorSpace("/DeviceRGB");
+                return;
+            }
 
             _baseColorSpace = PdfAppearance.ColorSpace.Create("", IndexArray[1]);
             // hival is the highest valid index, so the palette holds hival + 1 entries.
