@@ -98,8 +98,8 @@ namespace PdfCMaps
 
 		/// <summary>
 		/// The text of a string token (its first byte is the opening delimiter). Codes the map
-		/// lacks fall back to the glyph name of the encoding. correction is the number of characters
-		/// produced beyond one per code.
+		/// lacks fall back to the glyph name of the encoding; a map with no entries gives two-byte codes
+		/// as they are. correction is the number of characters produced beyond one per code.
 		/// </summary>
 		internal string Decode(byte[] token, EncodingKind encoding, string[] encodingNames, out int correction)
 		{
@@ -120,6 +120,10 @@ namespace PdfCMaps
 				if (this.unicodeMap.TryGetValue(code, out value))
 				{
 					text.Append(value);
+				}
+				else if (twoBytes && this.unicodeMap.Count == 0)
+				{
+					text.Append((char)code);
 				}
 				else if (encodingNames != null && code < encodingNames.Length && encodingNames[code] != null)
 				{
