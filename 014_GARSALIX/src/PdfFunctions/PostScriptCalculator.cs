@@ -171,7 +171,7 @@ namespace PdfFunctions
 				{
 					right = stack.Pop();
 					left = stack.Pop();
-					stack.Push((float)Math.Atan2(left, right));
+					stack.Push((float)((Math.Atan2(left, right) * 180.0 / 3.141592653589793 + 360.0) % 360.0));
 				}
 				else if (token == "exp")
 				{
