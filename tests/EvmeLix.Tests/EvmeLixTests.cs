@@ -757,6 +757,30 @@ namespace EvmeLix.Tests
         }
 
         [Fact]
+        public void CodespaceOnlyToUnicode_KeepsTwoByteText()
+        {
+            // A ToUnicode map with no entries leaves Identity-H codes as they are: 0041 0042 0143 is A, B, N acute.
+            PDFDocument document = Reload(Pdf("<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 300 100] /Resources << /Font << /F1 4 0 R >> >> /Contents 5 0 R >>",
+                "<< /Type /Font /Subtype /Type0 /BaseFont /Arial /Encoding /Identity-H /DescendantFonts [6 0 R] /ToUnicode 7 0 R >>",
+                Stream("", "BT /F1 24 Tf 10 40 Td <004100420143> Tj ET"),
+                "<< /Type /Font /Subtype /CIDFontType2 /BaseFont /Arial /CIDSystemInfo << /Registry (Adobe) /Ordering (Identity) /Supplement 0 >> >>",
+                Stream("", "1 begincodespacerange <0000> <FFFF> endcodespacerange")));
+            Assert.Equal("AB\u0143", document.Pages[0].ExtractText().Trim());
+        }
+
+        [Fact]
+        public void CalculatorTintTransform_TakesAtanInDegrees()
+        {
+            // atan of -1 over 0 is 270 degrees, so the grey is 270 / 360 = 0.75.
+            Bitmap bitmap = Reload(Pdf("<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 100 100] /Resources << /ColorSpace << /CS0 [/Separation /Spot /DeviceRGB 4 0 R] >> >> /Contents 5 0 R >>",
+                Stream("/FunctionType 4 /Domain [0 1] /Range [0 1 0 1 0 1]", "{ -1 exch atan 360 div dup dup }"),
+                Stream("", "/CS0 cs 0 scn 0 0 100 100 re f"))).Pages[0].ConvertToImage(72);
+            Assert.InRange(bitmap.GetPixel(50, 50).R, 185, 197);
+        }
+
+        [Fact]
         public void SampledTintTransform_TakesTheMiddleSample()
         {
             // Three RGB samples blue, green, red with the default /Encode [0 2]: tint 0.5 is the green one, as it is.
