@@ -1087,7 +1087,7 @@ namespace PdfFonts
         /// <summary>
         /// Returns how many leading characters of text fit in maxWidth, counting leading spaces.
         /// Words are kept whole unless the first word alone is too wide. In that case the word is
-        /// cut at the last character that fits, and 0 is returned if not even one character fits.
+        /// cut at the last character that fits, keeping at least its first character.
         /// </summary>
         protected virtual int GetFittedTextLength(string text, double maxWidth, double fontSize)
         {
@@ -1153,6 +1153,8 @@ namespace PdfFonts
                             }
                             fitted += charWidth;
                         }
+                        if (count == 0 && piece.Length > 0)
+                            count = 1;
                         break;
                     }
                 }
