@@ -1258,8 +1258,7 @@ namespace Imaging.Tiff
 				{
 					firstWord = false;
 					// A first word wider than the line is cut one character at a time. If even its
-					// first character does not fit, consumed stays 0 and only the leading spaces
-					// are returned.
+					// first character does not fit, that character is placed on the line alone.
 					if (chunkWidth > maxWidth)
 					{
 						double partWidth = 0.0;
@@ -1273,6 +1272,10 @@ namespace Imaging.Tiff
 							}
 							partWidth += charWidth;
 							consumed++;
+						}
+						if (consumed == 0 && chunk.Length > 0)
+						{
+							consumed = 1;
 						}
 						break;
 					}
