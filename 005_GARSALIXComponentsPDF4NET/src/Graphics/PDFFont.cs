@@ -361,6 +361,8 @@ namespace GARSALIX.Components.PDF4NET.Graphics
 
 								wordWidth += symbolWidth;
 							}
+							// A first character wider than the line is kept alone.
+							if (result == 0 && nextWord.Length > 0) result = 1;
 						}
 						else result = -result;
 

@@ -90,8 +90,7 @@ namespace GARSALIX.Components.PDF4NET.NetStandard {
 			while(true){
 				double specWidth = options.Width;
 				len = font.GetFittedTextLength(s, specWidth+0.01f, options);
-				// A zero fit length ends the loop, which prevents an endless loop when not even
-				// one character fits.
+				// A zero fit length ends the loop; the fonts return it only for empty text.
 				if(len == 0) break;
 				if(len<0) len = -len;
 				var substr = s.Substring(0, len);
