@@ -224,6 +224,17 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
+        public void ForcedWrapNarrowerThanOneCharacterKeepsTheText()
+        {
+            // A 1-point line is narrower than any Helvetica 12 character: each goes on a line alone.
+            PDFStandardFont font = new PDFStandardFont(PDFStandardFontFace.Helvetica, 12);
+
+            var lines = GARSALIX.Components.PDF4NET.Graphics.Text.PDFTextEngine.WrapString("WM", font, 1, true);
+
+            Assert.Equal(new[] { "W", "M" }, lines.Select(l => l.Text).ToArray());
+        }
+
+        [Fact]
         public void FlowTableTextLiesInsideItsCell()
         {
             PDFFlowDocument flow = new PDFFlowDocument();
