@@ -1178,7 +1178,7 @@ namespace AnnotationAppearance
 					PDFArray groups = optionalContent["/OCGs"] as PDFArray;
 					if (groups != null && groups.Length > 0)
 					{
-						group = ((groups[0] as PDFCosObject).Dictionary as PDFDictionary);
+						group = groups[0] as PDFDictionary;
 					}
 					else
 					{
