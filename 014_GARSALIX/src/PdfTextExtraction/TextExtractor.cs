@@ -48,6 +48,7 @@ namespace PdfTextExtraction
         /// itself, directly or through other forms, is skipped instead of recursing without end.
         /// </summary>
         private HashSet<string> activeForms;
+        private bool inlineImageAscii85;
 
         /// <summary>
         /// The font cache is borrowed, not owned, yet Dispose removes some entries from it. Callers
@@ -97,9 +98,9 @@ namespace PdfTextExtraction
                         PdfGraphicOperator val =
                             Compression.Modes.OperatorParser.ParseOperator(contentByte);
                         this.ProcessOperator(val, result);
-                        // The handler for this operator does nothing, so the binary image data
-                        // that follows must be stepped over here. Otherwise its bytes would be
-                        // read as tokens and could look like operators.
+                        // The handler for this operator only notes whether the image is ASCII85,
+                        // so the binary image data that follows must be stepped over here.
+                        // Otherwise its bytes would be read as tokens and could look like operators.
                         if (val == PdfGraphicOperator.ID)
                         {
                             this.SkipInlineImage(this.content, ref position);
@@ -229,6 +230,14 @@ namespace PdfTextExtraction
                     }
                 case PdfGraphicOperator.ID:
                     {
+                        // The inline image dictionary is still on the stack; SkipInlineImage needs
+                        // to know whether its filter is ASCII85.
+                        this.inlineImageAscii85 = false;
+                        foreach (byte[] operand in this.operands)
+                        {
+                            string text = Encoding.ASCII.GetString(operand).ToLower();
+                            this.inlineImageAscii85 |= text.IndexOf("/ascii85decode") != -1 || text.IndexOf("/a85") != -1;
+                        }
                         break;
                     }
                 case PdfGraphicOperator.EI:
@@ -295,9 +304,9 @@ namespace PdfTextExtraction
 
         /// <summary>
         /// Moves position to the start of the two-byte end marker that closes the inline image. The
-        /// marker counts only when it follows a line break, or a space that itself follows the same
-        /// byte value checked at position - 2. That avoids stopping at the same pair of bytes when
-        /// they occur inside the image data.
+        /// marker counts when it follows a line break or a space; with the ASCII85 filter the space
+        /// must itself follow the '>' of its end marker, checked at position - 2. That avoids
+        /// stopping at the same pair of bytes when they occur inside ASCII85 data.
         /// </summary>
         private void SkipInlineImage(byte[] data, ref int position)
         {
@@ -315,7 +324,7 @@ namespace PdfTextExtraction
                     {
                         return;
                     }
-                    if ((data[position - 1] == 32) && (data[position - 2] == 62))
+                    if ((data[position - 1] == 32) && (!this.inlineImageAscii85 || data[position - 2] == 62))
                     {
                         return;
                     }
