@@ -121,6 +121,26 @@ namespace EvmeLix.Tests
             Assert.InRange(bitmap.GetPixel(50, 50).G, 118, 140);
         }
 
+        [Fact]
+        public void ConvertToImage_DrawsAFormWhoseOptionalContentListsADirectGroup()
+        {
+            // The /OCMD's /OCGs array holds a plain group dictionary, not a reference.
+            Bitmap bitmap = Reload(Pdf("<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 100 100] /Resources << /XObject << /Fm1 4 0 R >> >> /Contents 5 0 R >>",
+                Stream("/Type /XObject /Subtype /Form /BBox [0 0 100 100] /OC << /Type /OCMD /OCGs [<< /Type /OCG /Name (L) >>] >>", "1 0 0 rg 0 0 100 100 re f"),
+                Stream("", "/Fm1 Do"))).Pages[0].ConvertToImage(72);
+            Color color = bitmap.GetPixel(50, 50);
+            Assert.True(color.R > 200 && color.G < 60 && color.B < 60, color.ToString());
+        }
+
+        [Fact]
+        public void ExtractText_ReadsOnAfterAnInlineImageEndedByASpace()
+        {
+            // Unfiltered image data followed by a single space before EI.
+            PDFPage page = Reload(PdfWithText("<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica >>", "BI /W 1 /H 1 /BPC 8 /CS /G ID x EI BT /F1 12 Tf 10 50 Td (After) Tj ET")).Pages[0];
+            Assert.Contains("After", page.ExtractText());
+        }
+
         private static int CountPixels(Bitmap bitmap, Rectangle area, Func<Color, bool> test)
         {
             int count = 0;
