@@ -483,7 +483,7 @@ namespace ns51
                 // Operands are read from the tokens just before each operator, and later operators
                 // override earlier ones. "/Helv 0 Tf 0 g" gives size 10, since 0 maps to 10, and a
                 // black foreground.
-                String[] da = da1.Split(new Char[] { ' ' });
+                String[] da = da1.Split((Char[])null, StringSplitOptions.RemoveEmptyEntries);
                 for (Int32 i = 0; i < da.Length; i++)
                 {
                     // font size
