@@ -268,7 +268,7 @@ namespace ns51
 
             if (dictFont != "")
             {
-                String[] da = dictFont.Split(new Char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                String[] da = dictFont.Split((Char[])null, StringSplitOptions.RemoveEmptyEntries);
 
                 //Find the last "Tf" operator
                 int tfOperatorID = da.Length - 1;
