@@ -414,7 +414,7 @@ namespace GARSALIX.Components.EvmeLix.Annotations
 			string da = FormFieldUtilities.GetInheritedDefaultAppearance(GetAnnotationDictionary());
 			if (da != "")
 			{
-				string[] toks = da.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+				string[] toks = da.Split(new[] { ' ', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
 				// The scan runs from the end and does not stop, so the first Tf in /DA wins.
 				for (int i = toks.Length - 1; i >= 0; i--)
 				{
