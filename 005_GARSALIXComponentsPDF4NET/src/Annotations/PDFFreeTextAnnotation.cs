@@ -499,7 +499,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
             {
                 // Splitting on '/' as well as spaces strips the leading slash from the font name,
                 // and it is added back below.
-                string[] words = text.Split(new char[] { ' ', '/' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] words = text.Split(new char[] { ' ', '\n', '\r', '/' }, StringSplitOptions.RemoveEmptyEntries);
 
                 // Every Tf is visited and later ones are overwritten by earlier ones, so the first
                 // Tf in the string wins.
