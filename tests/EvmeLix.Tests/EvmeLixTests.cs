@@ -829,5 +829,16 @@ namespace EvmeLix.Tests
             Bitmap bitmap = Reload(Save(document)).Pages[0].ConvertToImage(72);
             Assert.True(CountPixels(bitmap, new Rectangle(48, 128, 24, 24), c => c.R < 100) > 40);
         }
+
+        [Fact]
+        public void FreeTextAnnotation_TakesItsFontFromADefaultAppearanceWithLineBreaks()
+        {
+            // /DA may separate its operators by line breaks, as whitespace in any content.
+            PDFDocument document = Reload(Pdf("<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 200 200] /Annots [4 0 R] >>",
+                "<< /Type /Annot /Subtype /FreeText /Rect [50 50 150 100] /Contents (note) /DA (/Helv 20 Tf\n0 g) >>"));
+            PDFFreeTextAnnotation note = Assert.IsType<PDFFreeTextAnnotation>(Assert.Single(document.Pages[0].Annotations));
+            Assert.Equal(20, note.Font.Size);
+        }
     }
 }
