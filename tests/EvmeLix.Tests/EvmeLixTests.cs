@@ -121,6 +121,26 @@ namespace EvmeLix.Tests
             Assert.InRange(bitmap.GetPixel(50, 50).G, 118, 140);
         }
 
+        [Fact]
+        public void ConvertToImage_DrawsAFormWhoseOptionalContentListsADirectGroup()
+        {
+            // The /OCMD's /OCGs array holds a plain group dictionary, not a reference.
+            Bitmap bitmap = Reload(Pdf("<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 100 100] /Resources << /XObject << /Fm1 4 0 R >> >> /Contents 5 0 R >>",
+                Stream("/Type /XObject /Subtype /Form /BBox [0 0 100 100] /OC << /Type /OCMD /OCGs [<< /Type /OCG /Name (L) >>] >>", "1 0 0 rg 0 0 100 100 re f"),
+                Stream("", "/Fm1 Do"))).Pages[0].ConvertToImage(72);
+            Color color = bitmap.GetPixel(50, 50);
+            Assert.True(color.R > 200 && color.G < 60 && color.B < 60, color.ToString());
+        }
+
+        [Fact]
+        public void ExtractText_ReadsOnAfterAnInlineImageEndedByASpace()
+        {
+            // Unfiltered image data followed by a single space before EI.
+            PDFPage page = Reload(PdfWithText("<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica >>", "BI /W 1 /H 1 /BPC 8 /CS /G ID x EI BT /F1 12 Tf 10 50 Td (After) Tj ET")).Pages[0];
+            Assert.Contains("After", page.ExtractText());
+        }
+
         private static int CountPixels(Bitmap bitmap, Rectangle area, Func<Color, bool> test)
         {
             int count = 0;
@@ -757,6 +777,30 @@ namespace EvmeLix.Tests
         }
 
         [Fact]
+        public void CodespaceOnlyToUnicode_KeepsTwoByteText()
+        {
+            // A ToUnicode map with no entries leaves Identity-H codes as they are: 0041 0042 0143 is A, B, N acute.
+            PDFDocument document = Reload(Pdf("<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 300 100] /Resources << /Font << /F1 4 0 R >> >> /Contents 5 0 R >>",
+                "<< /Type /Font /Subtype /Type0 /BaseFont /Arial /Encoding /Identity-H /DescendantFonts [6 0 R] /ToUnicode 7 0 R >>",
+                Stream("", "BT /F1 24 Tf 10 40 Td <004100420143> Tj ET"),
+                "<< /Type /Font /Subtype /CIDFontType2 /BaseFont /Arial /CIDSystemInfo << /Registry (Adobe) /Ordering (Identity) /Supplement 0 >> >>",
+                Stream("", "1 begincodespacerange <0000> <FFFF> endcodespacerange")));
+            Assert.Equal("AB\u0143", document.Pages[0].ExtractText().Trim());
+        }
+
+        [Fact]
+        public void CalculatorTintTransform_TakesAtanInDegrees()
+        {
+            // atan of -1 over 0 is 270 degrees, so the grey is 270 / 360 = 0.75.
+            Bitmap bitmap = Reload(Pdf("<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 100 100] /Resources << /ColorSpace << /CS0 [/Separation /Spot /DeviceRGB 4 0 R] >> >> /Contents 5 0 R >>",
+                Stream("/FunctionType 4 /Domain [0 1] /Range [0 1 0 1 0 1]", "{ -1 exch atan 360 div dup dup }"),
+                Stream("", "/CS0 cs 0 scn 0 0 100 100 re f"))).Pages[0].ConvertToImage(72);
+            Assert.InRange(bitmap.GetPixel(50, 50).R, 185, 197);
+        }
+
+        [Fact]
         public void SampledTintTransform_TakesTheMiddleSample()
         {
             // Three RGB samples blue, green, red with the default /Encode [0 2]: tint 0.5 is the green one, as it is.
@@ -784,6 +828,17 @@ namespace EvmeLix.Tests
             // The box (50..70 x 130..150 from the top at 72 dpi) keeps its frame once saved and reloaded.
             Bitmap bitmap = Reload(Save(document)).Pages[0].ConvertToImage(72);
             Assert.True(CountPixels(bitmap, new Rectangle(48, 128, 24, 24), c => c.R < 100) > 40);
+        }
+
+        [Fact]
+        public void FreeTextAnnotation_TakesItsFontFromADefaultAppearanceWithLineBreaks()
+        {
+            // /DA may separate its operators by line breaks, as whitespace in any content.
+            PDFDocument document = Reload(Pdf("<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 200 200] /Annots [4 0 R] >>",
+                "<< /Type /Annot /Subtype /FreeText /Rect [50 50 150 100] /Contents (note) /DA (/Helv 20 Tf\n0 g) >>"));
+            PDFFreeTextAnnotation note = Assert.IsType<PDFFreeTextAnnotation>(Assert.Single(document.Pages[0].Annotations));
+            Assert.Equal(20, note.Font.Size);
         }
     }
 }
