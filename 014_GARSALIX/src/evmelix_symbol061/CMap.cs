@@ -417,7 +417,7 @@ namespace evmelix_symbol061
                             {
                                 value = offset + map.Cid[0];
                             }
-                            else if (map.Cid.Length > 1 && IsSingleCode(map))
+                            else if (map.Cid.Length > 1 && map.StartCodeValue == map.EndCodeValue)
                             {
                                 for (int u = 0; u < map.Cid.Length; u++)
                                 {
@@ -492,18 +492,6 @@ namespace evmelix_symbol061
             }
 
             return result.ToString();
-        }
-
-        private static bool IsSingleCode(CMapEntry map)
-        {
-            for (int k = 0; k < map.StartCode.Length; k++)
-            {
-                if (map.StartCode[k] != map.EndCode[k])
-                {
-                    return false;
-                }
-            }
-            return true;
         }
 
         /// <summary>
