@@ -75,7 +75,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		protected override void SetItem(int index, ActivatorSerializer newItem)
 		{
-			int position = this.FindArrayIndex(this[index]);
+			int position = this.array.ConnectAction(this[index].SearchFile);
 			base.SetItem (index, newItem);
 			if (position >= 0)
 				this.array[position] = newItem.SearchFile;
@@ -83,7 +83,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		protected override void RemoveItem(int index)
 		{
-			int position = this.FindArrayIndex(this[index]);
+			int position = this.array.ConnectAction(this[index].SearchFile);
 			base.RemoveItem (index);
 			if (position >= 0)
 			{
@@ -98,16 +98,6 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (paired)
 					this.array.DisposeDockingPane(position);
 			}
-		}
-
-		private int FindArrayIndex(ActivatorSerializer item)
-		{
-			for (int i = 0; i < this.array.JoinTextFile; i++)
-			{
-				if (object.ReferenceEquals(this.array[i], item.SearchFile))
-					return i;
-			}
-			return -1;
 		}
 
 		protected override void ClearItems()
