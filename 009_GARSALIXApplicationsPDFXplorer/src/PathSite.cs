@@ -854,8 +854,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
         }
         /// <summary>
-        /// Horizontal flex: seven values with fixed vertical offsets, so both curves stay level at
-        /// the ends.
+        /// Horizontal flex: seven values; each curve's first and last vertical offsets are fixed, and
+        /// the second curve's middle one is -data3, so the contour ends level at its starting height.
         /// </summary>
         private void PublishReference(MenuStream operandStack, OutlineStream isConnected)
         {
