@@ -105,7 +105,6 @@ namespace GARSALIX.Applications.PDFXplorer
 			[EditorBrowsable(EditorBrowsableState.Never)]
 			public override DeploymentDesigner ExtractControl(DeploymentDesigner keywordsID)
 			{
- 				if (keywordsID.reasonList == null) return null;
 				return keywordsID.reasonList;
 			}
 		}
