@@ -79,15 +79,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     stream.Write(processed, AspectSettings.DisposeTreeNode(1453619), processed.Length);
                 }
                 // Any exception while finishing is passed on to the caller.
-                try
-                {
-                    byte[] remaining = DisposeTreeNode();
-                    stream.Write(remaining, AspectSettings.DisposeTreeNode(1453623), remaining.Length);
-                }
-                catch
-                {
-                    throw;
-                }
+                byte[] remaining = DisposeTreeNode();
+                stream.Write(remaining, AspectSettings.DisposeTreeNode(1453623), remaining.Length);
                 return stream.ToArray();
             }
         }
