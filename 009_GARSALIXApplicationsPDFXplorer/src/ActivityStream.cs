@@ -286,12 +286,8 @@ namespace GARSALIX.Applications.PDFXplorer
                             // In this state any remaining buffered bytes are trailing data; they
                             // are skipped so the method returns.
                             keywordsID.previousLock = keywordsID.uriSet;
-                            if (keywordsID.previousLock == keywordsID.uriSet)
-                            {
-                                return QueueHelper.SearchFile(1857212);
-                            }
+                            return QueueHelper.SearchFile(1857212);
                         }
-                        break;
                 }
             }
         }
