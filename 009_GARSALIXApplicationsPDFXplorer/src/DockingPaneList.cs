@@ -42,12 +42,10 @@ namespace GARSALIX.Applications.PDFXplorer {
 						nextValues = new AspectStack();
 						UnregisterPage[ConfigDictionary.childVersion] = (IconSet)nextValues;
 					}
-					if(nextValues != null) {
-						nextValues.ClosePage();
-						for(int keywordsToken = AspectSettings.DisposeTreeNode(58562); keywordsToken < this.parentPath.Count; keywordsToken += AspectSettings.DisposeTreeNode(58566)) {
-							AddinCollection addressPosition = new AddinCollection(parentPath[keywordsToken]);
-							nextValues.DisposeActivity(addressPosition);
-						}
+					nextValues.ClosePage();
+					for(int keywordsToken = AspectSettings.DisposeTreeNode(58562); keywordsToken < this.parentPath.Count; keywordsToken += AspectSettings.DisposeTreeNode(58566)) {
+						AddinCollection addressPosition = new AddinCollection(parentPath[keywordsToken]);
+						nextValues.DisposeActivity(addressPosition);
 					}
 				}
 			}
