@@ -803,7 +803,7 @@ namespace GARSALIX.Applications.PDFXplorer
           lastHandler.Caption = string.Format(LineManager.ExtractControl(656637), dictionary.ProcessActivity, dictionary.CheckContext);
         }
         else if (e.OldNode == null || e.Node.ParentNode != e.OldNode.ParentNode
-          || (e.OldNode != null && (e.OldNode.Tag as ConfigSettings).Data is ReferenceManager))
+          || (e.OldNode.Tag as ConfigSettings).Data is ReferenceManager)
         {
           TreeListNode parent = e.Node;
           // Climbs until a node without an Owner is reached, which holds the containing
