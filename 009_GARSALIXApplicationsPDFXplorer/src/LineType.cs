@@ -168,6 +168,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     invalidRect = Rectangle.Union(invalidRect, rectangle);
                 }
             }
+            else
+            {
+                invalidRect = rectangle;
+            }
 
             int margin = 1;
             if (settings.ToggleDialog != null)
