@@ -185,14 +185,18 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             Rectangle rectangle = new Rectangle(x, y, width, height);
-            // invalidRect is still empty on the first move, so nothing grows it then; later moves
-            // union in the new rectangle so the previous outline gets erased.
+            // invalidRect is still empty on the first move, so it takes the new rectangle; later
+            // moves union in the new rectangle so the previous outline gets erased.
             if (!invalidRect.IsEmpty)
             {
                 if (!invalidRect.Contains(rectangle))
                 {
                     invalidRect = Rectangle.Union(invalidRect, rectangle);
                 }
+            }
+            else
+            {
+                invalidRect = rectangle;
             }
 
             // Pen width plus one pads the repaint area so the stroke outside the rectangle edge is
