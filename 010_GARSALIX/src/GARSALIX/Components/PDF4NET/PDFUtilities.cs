@@ -716,17 +716,9 @@ namespace GARSALIX.Components.PDF4NET
                                         byte left = j >= numComps ? ByteAt(newData, i * resx + j - numComps) : (byte)0;
                                         byte up = i > 0 ? newData[(i - 1) * resx + j] : (byte)0;
                                         short pr = data[i * numput + j + 1];
-                                        int va;
                                         // "Average" uses floor((left + up) / 2), where a missing
                                         // neighbour counts as 0.
-                                        if (j > 0 && i > 0)
-                                        {
-                                            va = pr + (int)((left + up) / 2.0);
-                                        }
-                                        else
-                                        {
-                                            va = pr + (left + up) / 2;
-                                        }
+                                        int va = pr + (left + up) / 2;
                                         byte fr = (byte)(va & 0xff);
                                         newData[i * resx + j] = fr;
                                         break;
