@@ -506,8 +506,8 @@ namespace PDFColorSpaces
         /// <param name="firstPageID">The first page ID.</param>
         protected override internal void AssignObjectToFirstPage(int firstPageID)
         {
-            // The first page ID is passed on to the same dependents that are counted, so they stay
-            // grouped with this object.
+            // The first page ID is passed on to the ICCBased, Indexed, Separation and DeviceN
+            // dependents; a nested Cal, Lab or Pattern space, though counted, is not assigned here.
             base.AssignObjectToFirstPage(firstPageID);
             if (ColorSpace == "/ICCBased")
             {
