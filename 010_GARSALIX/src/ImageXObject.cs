@@ -257,15 +257,16 @@ class ImageXObject : GARSALIX.Components.PDF4NET.PDFFile.PDFImportedObject
 
         // Device colour spaces are written inline by name in the header, so only other colour
         // spaces become separate objects. The same three-name test appears in the header,
-        // WriteChildren and CountReferences and must stay identical in all of them.
+        // DecrementReferenceCount, WriteChildren and CountReferences and must stay identical in
+        // all of them.
         if (colorSpace != null && colorSpace.Type != "/DeviceGray" && colorSpace.Type != "/DeviceRGB" && colorSpace.Type != "/DeviceCMYK")
         {
             colorSpace.Document = document;
             colorSpace.BreakObject(stream, ref referenceCount);
         }
 
-        // An empty parameters object is never written or referenced. DecrementReferenceCount and
-        // WriteChildren apply the same IsEmpty test.
+        // An empty parameters object is never written or referenced. The header,
+        // DecrementReferenceCount, WriteChildren and CountReferences apply the same IsEmpty test.
         if (decodeParms != null && !decodeParms.IsEmpty())
         {
             decodeParms.Document = document;
