@@ -44,7 +44,7 @@ namespace pdf4net_symbol000041
 					{
 						blackPoint = blackPointArray.fdk();
 					}
-					gamma = parameters.pdf4net_symbol00002("/Gamma", 1);
+					gamma = parameters.pdf4net_symbol00002("/Gamma", 1f);
 				}
 			}
 			// Defaults apply when the array or its /WhitePoint or /BlackPoint entry is absent.
