@@ -419,12 +419,14 @@ using GARSALIX.Components.PDF4NET.PDFFile;
 					halftone.AppendFormat("{0} {1} 0 R\n", ((Colorant)this.colorants[i]).Name, colorant.ObjectID);
 				}
 
-			// When Stream is set, its bytes follow the dictionary as the stream section.
+			// When Stream is set, its bytes follow the dictionary as the stream section, encrypted
+			// with this object number and generation 0 as in PdfFunction and PdfIccStream.
 			if (this.streamContent != null)
 			{
-				halftone.AppendFormat("/Length {0}\n>>\nstream\n", this.streamContent.Length);
+				byte[] handledData = ObjectEncryptor.Encrypt(document.SecurityManager, objectID, 0, this.streamContent);
+				halftone.AppendFormat("/Length {0}\n>>\nstream\n", handledData.Length);
 				writeStringToStream(stream, halftone.ToString());
-				stream.Write(this.streamContent, 0, this.streamContent.Length);
+				stream.Write(handledData, 0, handledData.Length);
 				writeStringToStream(stream, "\nendstream\nendobj\n");
 			}
 			else
