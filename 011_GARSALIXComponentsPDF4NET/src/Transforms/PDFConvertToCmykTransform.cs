@@ -496,8 +496,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
         /// <returns></returns>
         private PDFCosStream CreateCmykImage(PDFVisualImage image, bool compress)
         {
-            // buff and workBuffer are the same array. Each pixel's input is read into it and then
-            // overwritten with the four CMYK bytes before writing.
+            // buff and workBuffer are the same array. Each pixel's input is read into it.
             byte[] buff = this.workBuffer;
 
             PDFBlockStream newStream = new PDFBlockStream();
@@ -506,7 +505,6 @@ namespace GARSALIX.Components.PDF4NET.Transforms
             if (image.BitsPerComponent == 8)
             {
                 double[] color = new double[numColorComponents];
-                double[] cmyk = new double[4];
 
                 // Each pass reads exactly one pixel. A short final read ends the loop.
                 while (image.ImageStream.Read(this.workBuffer, 0, numColorComponents) == numColorComponents)
@@ -518,32 +516,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
                         color[i] = buff[i] / 255.0;
                     }
 
-                    image.ColorSpace.DetachQueue(color, 0, this.colorComponents, 0);
-
-                    if (image.ColorSpace.HideReference == PDFColorSpaceType.Rgb)
-                    {
-                        PDFColorUtility.ShowPane(this.colorComponents[0], this.colorComponents[1], this.colorComponents[2], out cmyk[0], out cmyk[1], out cmyk[2], out cmyk[3]);
-                    }
-                    else if (image.ColorSpace.HideReference == PDFColorSpaceType.Cmyk)
-                    {
-                        for (int i = 0; i < cmyk.Length; i++)
-                            cmyk[i] = this.colorComponents[i];
-                    }
-                    else if (image.ColorSpace.HideReference == PDFColorSpaceType.Gray)
-                    {
-                        // cmyk is reused across pixels, so C, M and Y must be cleared here.
-                        // Otherwise values left from an earlier pixel would carry over.
-                        cmyk[0] = cmyk[1] = cmyk[2] = 0;
-                        cmyk[3] = 1 - this.colorComponents[0];
-                    }
-
-                    // 0.5 is added before the cast to round to the nearest byte.
-                    buff[0] = (byte)(cmyk[0] * 255 + 0.5);
-                    buff[1] = (byte)(cmyk[1] * 255 + 0.5);
-                    buff[2] = (byte)(cmyk[2] * 255 + 0.5);
-                    buff[3] = (byte)(cmyk[3] * 255 + 0.5);
-
-                    newStream.Write(buff, 0, 4);
+                    WriteCmykPixel(image.ColorSpace, color, newStream);
                 }
             }
             else
@@ -610,6 +583,7 @@ namespace GARSALIX.Components.PDF4NET.Transforms
             else if (colorSpace.HideReference == PDFColorSpaceType.Gray)
                 cmyk[3] = 1 - this.colorComponents[0];
             byte[] pixel = new byte[4];
+            // 0.5 is added before the cast to round to the nearest byte.
             for (int i = 0; i < 4; i++)
                 pixel[i] = (byte)(cmyk[i] * 255 + 0.5);
             stream.Write(pixel, 0, 4);
