@@ -266,25 +266,13 @@ namespace GARSALIX.Components.PDF4NET.Win
 
         internal override byte[] TransStub(string text, bool horizona)
         {
-            // Two bytes per unit of the encoded text plus one byte for each parenthesis.
-            byte[] buffer = new byte[EncodeByte(text).Length * 2 + 2];
-            // Encoded bytes are written starting at index 1, leaving index 0 for the opening
-            // parenthesis.
-            int count = EncodingHelper.UnicodeEncoder.GetBytes(text, buffer, 1);
-            buffer[0] = (byte)'(';
-            buffer[buffer.Length - 1] = (byte)')';
-            List<byte> escaped = new List<byte>(buffer.Length);
-            escaped.Add(buffer[0]);
-            for (int i = 1; i < buffer.Length - 1; i++)
-            {
-                byte b = buffer[i];
-                if (b == (byte)'(' || b == (byte)')' || b == (byte)'\\')
-                {
-                    escaped.Add((byte)'\\');
-                }
-                escaped.Add(b);
-            }
-            escaped.Add(buffer[buffer.Length - 1]);
+            // Two bytes per unit of the encoded text.
+            byte[] buffer = new byte[EncodeByte(text).Length * 2];
+            EncodingHelper.UnicodeEncoder.GetBytes(text, buffer, 0);
+            // EnableMemory adds the parentheses and escapes ( ) \ and the bytes \n \r \t \b \f, so a
+            // UTF-16 byte such as 0x0D inside a character is written as \r and read back unchanged.
+            System.IO.MemoryStream escaped = new System.IO.MemoryStream(buffer.Length + 2);
+            new PDFCosString().EnableMemory(escaped, buffer);
             return escaped.ToArray();
         }
 
