@@ -150,7 +150,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 				rootName = true;
 				// The text matrix restarts from identity at each BT and is written back out
 				// if the layer opens inside this text object.
-				HandleSetTextMatrix(state, new double[] { 6, 1, 0, 0, 1, 0, 0 });
+				HandleBeginText(state);
 			}
 			else if (op == PDFContentStreamOperatorType.EndText)
 			{
