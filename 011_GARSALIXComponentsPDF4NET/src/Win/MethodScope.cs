@@ -161,8 +161,8 @@ namespace GARSALIX.Components.PDF4NET.Win
                 // the behavior for textmatrix and linematrix starts here
                 this.inTextObject = true;
 
-                // A new text object starts its text matrix from the identity matrix.
-                gs.Tm = new GARSALIX.Components.PDF4NET.Graphics.PDFMatrix();
+                // A new text object starts its text matrix and text line matrix from the identity matrix.
+                this.HandleBeginText(gs);
             }
 
             else if (op == GARSALIX.Components.PDF4NET.Graphics.Operators.PDFContentStreamOperatorType.EndText)
