@@ -194,9 +194,9 @@ namespace GARSALIX.Components.PDF4NET.Win
             {
                 lastGenerator = true;
 
-                // The text matrix restarts from identity here, so the Tm written out at scope start
-                // is relative to the CTM.
-                currentGS.Tm = new PDFMatrix();
+                // The text matrix and text line matrix restart from identity here, so the Tm written
+                // out at scope start is relative to the CTM.
+                HandleBeginText(currentGS);
             }
             else if (op == PDFContentStreamOperatorType.EndText)
             {
