@@ -359,7 +359,7 @@ namespace GARSALIX.Components.PDF4NET.Win
             {
                 if (text[idx] == ' ')
                 {
-                    // The Tw operator text is inserted in front of each space code.
+                    // The hex string is closed and shown, and the Tw operator is set before each space code.
                     stringBuilder.Append("> Tj ").Append(wText).Append("<");
                 }
                 int c = text[idx];
