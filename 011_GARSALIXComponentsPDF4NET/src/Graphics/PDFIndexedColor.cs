@@ -35,7 +35,7 @@ namespace GARSALIX.Components.PDF4NET.Graphics
         /// Gets or sets the index of this color.
         /// </summary>
         /// <value>The the index of this color.</value>
-        /// <exception cref="ArgumentOutOfRangeException">The current color index is out of range.</exception>
+        /// <exception cref="ArgumentOutOfRangeException">The assigned color index is out of range.</exception>
         public int ColorIndex
         {
             get 
