@@ -152,8 +152,8 @@ namespace GARSALIX.Components.PDF4NET.Win
                         }
                     }
                 }
-                // Glyphs without a match are copied, so output length only changes through matched
-                // rules.
+                // Glyphs without a match are copied; a matched run is emitted glyph for glyph, so the
+                // output has the input's length.
                 if (!substituted)
                 {
                     list.Add(lastTimer[i]);
