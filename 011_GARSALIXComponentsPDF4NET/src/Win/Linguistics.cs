@@ -387,8 +387,9 @@ namespace GARSALIX.Components.PDF4NET.Win
         {
             // Fitting rule: characters are measured one by one until the next would pass the width
             // or a CR/LF is met. A CR/LF makes the line end just after it. Otherwise the cut falls
-            // right after the last character that fits, as CJK text has no spaces to break at; 0
-            // means not even one character fits.
+            // right after the last character that fits, as CJK text has no spaces to break at; when
+            // not even one fits, it falls after the first space or line break, or takes the whole
+            // text.
             int len = text.Length;
             int i = 0;
             int pos = 0;
@@ -429,7 +430,7 @@ namespace GARSALIX.Components.PDF4NET.Win
             {
                 fittedLength = forceBreak + 1;
             }
-            else if (pos == i || i == len)
+            else if ((pos == i && i > 0) || i == len)
             {
                 fittedLength = i;
             }
@@ -451,9 +452,8 @@ namespace GARSALIX.Components.PDF4NET.Win
             }
             else
             {
-                // Some text fitted but the text goes on. The cut keeps everything up to and
-                // including the last character checked (pos). For "abc def" with room for five
-                // characters, pos is 5 and 6 characters are returned.
+                // Not reached: pos equals i after every break, and the loop otherwise ends with
+                // i == len. It would keep everything up to and including pos.
                 fittedLength = pos + 1;
             }
 
