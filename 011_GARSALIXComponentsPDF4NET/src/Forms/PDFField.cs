@@ -773,10 +773,11 @@ namespace GARSALIX.Components.PDF4NET.Forms
 
             if (context.DeleteToolbar != Int64.MaxValue)
             {
-                // Here a set bit clears the flag. For 0x01, the field becomes not read-only.
+                // Here a set bit clears the flag. For 0x01, the field becomes not read-only; 0x04
+                // clears NoExport, so the field becomes exported.
                 this.ReadOnly = (context.DeleteToolbar & 0x01) != 0x01;
                 this.Required = (context.DeleteToolbar & 0x02) != 0x02;
-                this.Export = (context.DeleteToolbar & 0x04) != 0x04;
+                this.Export = (context.DeleteToolbar & 0x04) == 0x04;
             }
         }
 
