@@ -296,8 +296,8 @@ namespace GARSALIX.Components.PDF4NET.DigitalSignatures
 
             transformParams[PDFNames.Type] = PDFNames.TransformParams;
             transformParams[PDFNames.P] = new PDFCosNumber((double)(int)allowedChanges);
-            // The value stored here is the whole text "/V /1.2." as one name.
-            transformParams[PDFNames.V] = new PDFCosName("/V /1.2.");
+            // The DocMDP transform version is the name /1.2.
+            transformParams[PDFNames.V] = new PDFCosName("/1.2");
 
             PDFCosDictionaryContainer transformRef = new PDFCosDictionaryContainer();
 
