@@ -147,7 +147,7 @@ namespace GARSALIX.Components.PDF4NET.Win
 					int reset = this.codec.ProcessOptions(ResourceSite.categoryEnabled);
                     if (reset != ResultOk && reset != ResultStreamEnd)
 					{
-						return 0;
+						throw new IOException("Codec error: " + reset);
 					}
 				}
 			}
