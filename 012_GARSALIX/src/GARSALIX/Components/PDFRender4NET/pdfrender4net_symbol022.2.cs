@@ -418,14 +418,11 @@ namespace GARSALIX.Components.PDFRender4NET
             string p = "";
             StringBuilder buf = new StringBuilder();
             buf.Append(addExtGStateString);
-            // A single component is written as gray, otherwise the first three as RGB. With no
-            // usable colour or a zero width, nothing is stroked.
-            if (color != null && (color.Length == 1 || color.Length >= 3) && lineWidth > 0)
+            // The colour operator comes from its length (1 gray, 3 RGB, 4 CMYK). With no usable
+            // colour or a zero width, nothing is stroked.
+            if (color != null && strokeColor.Length > 0 && lineWidth > 0)
             {
-                if (color.Length == 1)
-                    buf.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} G\n", color[0]);
-                else
-                    buf.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} RG\n", color[0], color[1], color[2]);
+                buf.Append(strokeColor.ToUpperInvariant() + "\n");
                 p = "S";
             }
             double[] interiorcolor = null;
@@ -435,12 +432,10 @@ namespace GARSALIX.Components.PDFRender4NET
                 interiorcolor = interior.cae();
             }
 
-            if (interiorcolor != null && (interiorcolor.Length == 1 || interiorcolor.Length >= 3))
+            String fillColor = interiorcolor != null ? pdfrender4net_symbol00(interiorcolor) : "";
+            if (fillColor.Length > 0)
             {
-                if (interiorcolor.Length == 1)
-                    buf.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} g\n", interiorcolor[0]);
-                else
-                    buf.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} {1:0.#####} {2:0.#####} rg\n", interiorcolor[0], interiorcolor[1], interiorcolor[2]);
+                buf.Append(fillColor + "\n");
                 // An interior colour turns a stroke into fill and stroke (B), or on its own into a
                 // fill (f).
                 if (p == "S")
