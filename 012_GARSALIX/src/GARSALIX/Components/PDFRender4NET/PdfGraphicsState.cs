@@ -182,7 +182,7 @@ namespace GARSALIX.Components.PDFRender4NET {
 
         private bool fillAlphaChanged;
 
-        private double miterLimit;
+        private double miterLimit = 10.0;
         internal double GetMiterLimit() {
             return miterLimit;
         }
