@@ -102,7 +102,7 @@ namespace GARSALIX.Components.PDFRender4NET
             else if (this.tintTransform != null && this.tintTransform.pdfrender4net_symbol01() == this.names.pdfrender4net_symbol01())
             {
                 // An output count of 4 is read as CMYK and 3 as RGB; any other combination leaves
-                // black, which is still cached.
+                // black, which, like any result, is cached only for a single ink.
                 if (this.tintTransform.pdfrender4net_symbol02() == 4 && (this.alternateType == "/DeviceCMYK" || this.alternateType == "/ICCBased"))
                 {
                     double[] result = this.tintTransform.pdfrender4net_symbol00(components);
