@@ -469,23 +469,31 @@ namespace GARSALIX.Components.PDF4NET
 			}
 			this.fields.ResolvePartition = false;
 		}
+		/// <summary>
+		/// Returns the page's Contents as an array. A missing Contents entry or a single stream
+		/// is replaced by a stored array that holds it.
+		/// </summary>
+		internal GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray ContentsArray()
+		{
+			GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray pdfCosArray = base.ContentStreamContainer[GARSALIX.Components.PDF4NET.Core.PDFNames.Contents] as GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray;
+			if (pdfCosArray == null)
+			{
+				pdfCosArray = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray();
+				if (base.ContentStreamContainer[GARSALIX.Components.PDF4NET.Core.PDFNames.Contents] != null)
+				{
+					pdfCosArray.Add(base.ContentStreamContainer[GARSALIX.Components.PDF4NET.Core.PDFNames.Contents]);
+				}
+				base.ContentStreamContainer[GARSALIX.Components.PDF4NET.Core.PDFNames.Contents] = pdfCosArray;
+			}
+			return pdfCosArray;
+		}
 		internal void UncheckAddin(bool option)
 		{
 			GARSALIX.Components.PDF4NET.Core.Cos.PDFCosStream pdfCosStream = null;
 			bool flag = true;
 			if (base.ContentStreamContainer != null)
 			{
-				GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray pdfCosArray = base.ContentStreamContainer[GARSALIX.Components.PDF4NET.Core.PDFNames.Contents] as GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray;
-				// A missing Contents entry or a single stream is replaced by an array that holds it.
-				if (pdfCosArray == null)
-				{
-					pdfCosArray = new GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray();
-					if (base.ContentStreamContainer[GARSALIX.Components.PDF4NET.Core.PDFNames.Contents] != null)
-					{
-						pdfCosArray.Add(base.ContentStreamContainer[GARSALIX.Components.PDF4NET.Core.PDFNames.Contents]);
-					}
-					base.ContentStreamContainer[GARSALIX.Components.PDF4NET.Core.PDFNames.Contents] = pdfCosArray;
-				}
+				GARSALIX.Components.PDF4NET.Core.Cos.PDFCosArray pdfCosArray = this.ContentsArray();
 				for (int i = 0; i < pdfCosArray.Length; i++)
 				{
 					GARSALIX.Components.PDF4NET.Core.Cos.PDFCosStream pdfCosStream2 = pdfCosArray[i] as GARSALIX.Components.PDF4NET.Core.Cos.PDFCosStream;

@@ -688,14 +688,7 @@ namespace GARSALIX.Components.PDF4NET.Annotations
                 bool contentNotFound = true;
                 // This assumes the annotation has a page; otherwise a null reference occurs. A
                 // missing Contents entry or a single stream is replaced by an array that holds it.
-                PDFCosArray contentStreams = this.Page.ContentStreamContainer[PDFNames.Contents] as PDFCosArray;
-                if (contentStreams == null)
-                {
-                    contentStreams = new PDFCosArray();
-                    if (this.Page.ContentStreamContainer[PDFNames.Contents] != null)
-                        contentStreams.Add(this.Page.ContentStreamContainer[PDFNames.Contents]);
-                    this.Page.ContentStreamContainer[PDFNames.Contents] = contentStreams;
-                }
+                PDFCosArray contentStreams = this.Page.ContentsArray();
                 for (int i = 0; i < contentStreams.Length; i++)
                 {
                     PDFCosStream currentStream = contentStreams[i] as PDFCosStream;
