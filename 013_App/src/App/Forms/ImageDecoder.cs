@@ -493,13 +493,13 @@ namespace App.Forms
 					}
 					if (hasAlpha && !hadChromaKey)
 					{
+						if (toBgra && image.BitsPerComponent != 8)
+						{
+							ImageDecoder.SwapPaletteRedBlue(palette);
+						}
 						switch (image.BitsPerComponent)
 						{
 						case 8:
-							if (!toBgra)
-							{
-								ImageDecoder.SwapPaletteRedBlue(palette);
-							}
 							image = ImageDecoder.MapIndexed8ToBgra(image, palette);
 							break;
 						case 1:
@@ -538,10 +538,6 @@ namespace App.Forms
 						}
 						if (hasAlpha)
 						{
-							if (!toBgra)
-							{
-								ImageDecoder.SwapPaletteRedBlue(palette);
-							}
 							image = ImageDecoder.MapIndexed8ToBgra(image, palette);
 							break;
 						}
@@ -620,10 +616,6 @@ namespace App.Forms
 					}
 					if (hasAlpha)
 					{
-						if (!toBgra)
-						{
-							ImageDecoder.SwapPaletteRedBlue(palette);
-						}
 						image = ImageDecoder.MapIndexed8ToBgra(image, palette);
 						break;
 					}
