@@ -266,6 +266,26 @@ namespace PDFRender4NET.Tests
 		}
 
 		[Fact]
+		public void GetPageImage_DrawsOneTwoAndFourBitIndexedImagesWithASoftMaskInTheirColours()
+		{
+			// 2x1 indexed red, blue at 1, 2 and 4 bits a sample, each with an opaque soft mask; one
+			// 50-point cell a pixel.
+			string image = "<< /Type /XObject /Subtype /Image /Width 2 /Height 1 /ColorSpace [/Indexed /DeviceRGB 1 <FF00000000FF>] /BitsPerComponent {0} /SMask 8 0 R /Filter /ASCIIHexDecode /Length 3 >>\nstream\n{1}\nendstream";
+			using (PDFFile file = OpenPage("/Resources << /XObject << /A 5 0 R /B 6 0 R /C 7 0 R >> >>",
+				"q 100 0 0 50 100 600 cm /A Do Q q 100 0 0 50 100 500 cm /B Do Q q 100 0 0 50 100 400 cm /C Do Q",
+				string.Format(image, 1, "40>"), string.Format(image, 2, "10>"), string.Format(image, 4, "01>"),
+				"<< /Type /XObject /Subtype /Image /Width 2 /Height 1 /ColorSpace /DeviceGray /BitsPerComponent 8 /Filter /ASCIIHexDecode /Length 5 >>\nstream\nFFFF>\nendstream"))
+			using (Bitmap page = file.GetPageImage(0, 72))
+			{
+				for (int y = 167; y <= 367; y += 100)
+				{
+					Color red = page.GetPixel(125, y), blue = page.GetPixel(175, y);
+					Assert.True(red.R > 200 && red.B < 60 && blue.R < 60 && blue.B > 200, y + ": " + red + " " + blue);
+				}
+			}
+		}
+
+		[Fact]
 		public void GetPageImage_Draws16BitRgbImagesWithASoftMaskUnsheared()
 		{
 			// 4x2 at 16 bits a sample, rows red, green, blue, red over green, blue, red, green, with an
