@@ -776,7 +776,7 @@ namespace PdfAppearance
                 // and the 10pt box height.
                 builder.Append("1 0 0 1 1 2 Tm\n");
                 builder.Append("/Helvetica 10 Tf\n");
-                builder.Append("(" + label.Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)") + ") Tj\n");
+                builder.Append(global::PdfUtilities.PdfStringUtilities.ToHexLiteral(Encoding.GetEncoding("windows-1252").GetBytes(label)) + " Tj\n");
                 builder.Append("ET\n");
                 builder.Append("Q\n");
             }
