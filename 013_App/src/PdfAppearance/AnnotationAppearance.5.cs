@@ -237,7 +237,7 @@ namespace PdfAppearance
                 {
                     paintOperator = "f";
                 }
-                else if (hasBorderColor)
+                else
                 {
                     builder.AppendFormat(CultureInfo.InvariantCulture, "{0:0.#####} w\n", new object[] { borderWidth });
                     if (!hasBackground)
