@@ -343,11 +343,14 @@ namespace EvmeLix.Tests
             Assert.Equal("attached", Encoding.ASCII.GetString(saved.FileAttachments[0].Data));
         }
 
-        [Fact]
-        public void Save_WithEncryption_NeedsTheUserPassword()
+        [Theory]
+        [InlineData(EncryptionKeySize.Use128BitKey, true)]
+        // Unencrypted metadata needs V4/R4, whose key is 128 bits.
+        [InlineData(EncryptionKeySize.Use40BitKey, false)]
+        public void Save_WithEncryption_NeedsTheUserPassword(EncryptionKeySize keySize, bool encryptMetadata)
         {
             PDFDocument document = Open("doc.pdf");
-            document.SecurityManager = new PDFSecurityManager { UserPassword = "user", OwnerPassword = "owner" };
+            document.SecurityManager = new PDFSecurityManager { UserPassword = "user", OwnerPassword = "owner", KeySize = keySize, EncryptMetadata = encryptMetadata };
             byte[] data = Save(document);
             Assert.Throws<InvalidPasswordException>(() => Reload(data, "other"));
             Assert.StartsWith("Hello EvmeLix page one", Reload(data, "user").Pages[0].ExtractText());
@@ -364,16 +367,6 @@ namespace EvmeLix.Tests
             Match xref = Regex.Match(Encoding.ASCII.GetString(data), @"xref\n0 (\d+)\n((?:\d{10} \d{5} [fn] \n)*)");
             Assert.Equal(int.Parse(xref.Groups[1].Value), Regex.Matches(xref.Groups[2].Value, "\n").Count);
             Assert.StartsWith("Hello EvmeLix page one", Reload(data).Pages[0].ExtractText());
-        }
-
-        [Fact]
-        public void Save_WithRc4Of40BitsAndClearMetadata_OpensWithTheUserPassword()
-        {
-            PDFDocument document = Open("doc.pdf");
-            document.SecurityManager = new PDFSecurityManager { UserPassword = "user", OwnerPassword = "owner", KeySize = EncryptionKeySize.Use40BitKey, EncryptMetadata = false };
-            byte[] data = Save(document);
-            // Unencrypted metadata needs V4/R4, whose key is 128 bits.
-            Assert.StartsWith("Hello EvmeLix page one", Reload(data, "user").Pages[0].ExtractText());
         }
 
         [Fact]
