@@ -196,11 +196,15 @@ namespace PDF4NET.Tests
             Assert.Equal(part.Height, part.ParagraphHeights.Sum());
         }
 
-        [Fact]
-        public void RadialGradientWithDefaultsIsCentredOnItsShape()
+        [Theory]
+        // Radial: focus and centre both default to the middle of the rectangle; the radius is half its width.
+        [InlineData("radialGradient", "fill='url(#g)'", new[] { 50.0, 30.0, 0.0, 50.0, 30.0, 30.0 })]
+        // Linear, named in the style: with no x1, y1, x2 or y2 the gradient runs from the left edge to the right edge.
+        [InlineData("linearGradient", "style='fill:url(#g)'", new[] { 20.0, 10.0, 80.0, 10.0 })]
+        public void GradientWithDefaultsIsPaintedAcrossItsShape(string gradient, string fill, double[] expected)
         {
-            string svg = "<svg xmlns='http://www.w3.org/2000/svg' width='100' height='100'><defs><radialGradient id='g'><stop offset='0' stop-color='red'/><stop offset='1' stop-color='blue'/></radialGradient></defs>"
-                + "<rect x='20' y='10' width='60' height='40' fill='url(#g)'/></svg>";
+            string svg = "<svg xmlns='http://www.w3.org/2000/svg' width='100' height='100'><defs><" + gradient + " id='g'><stop offset='0' stop-color='red'/><stop offset='1' stop-color='blue'/></" + gradient + "></defs>"
+                + "<rect x='20' y='10' width='60' height='40' " + fill + "/></svg>";
             PDFFixedDocument document = new PDFFixedDocument();
             document.Pages.Add().Canvas.DrawFormXObject(new PDFSvgDrawing(new MemoryStream(Encoding.UTF8.GetBytes(svg))), 0, 0, 100, 100);
             MemoryStream ms = new MemoryStream();
@@ -208,24 +212,7 @@ namespace PDF4NET.Tests
 
             string coords = System.Text.RegularExpressions.Regex.Match(Encoding.ASCII.GetString(ms.ToArray()), @"/Coords\s*\[([^\]]*)\]").Groups[1].Value;
             double[] c = coords.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
-            // Focus and centre both default to the middle of the rectangle; the radius is half its width.
-            Assert.Equal(new[] { 50.0, 30.0, 0.0, 50.0, 30.0, 30.0 }, c);
-        }
-
-        [Fact]
-        public void LinearGradientNamedInTheStyleIsPaintedAcrossItsShape()
-        {
-            string svg = "<svg xmlns='http://www.w3.org/2000/svg' width='100' height='100'><defs><linearGradient id='g'><stop offset='0' stop-color='red'/><stop offset='1' stop-color='blue'/></linearGradient></defs>"
-                + "<rect x='20' y='10' width='60' height='40' style='fill:url(#g)'/></svg>";
-            PDFFixedDocument document = new PDFFixedDocument();
-            document.Pages.Add().Canvas.DrawFormXObject(new PDFSvgDrawing(new MemoryStream(Encoding.UTF8.GetBytes(svg))), 0, 0, 100, 100);
-            MemoryStream ms = new MemoryStream();
-            document.Save(ms);
-
-            string coords = System.Text.RegularExpressions.Regex.Match(Encoding.ASCII.GetString(ms.ToArray()), @"/Coords\s*\[([^\]]*)\]").Groups[1].Value;
-            double[] c = coords.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
-            // With no x1, y1, x2 or y2 the gradient runs from the left edge to the right edge.
-            Assert.Equal(new[] { 20.0, 10.0, 80.0, 10.0 }, c);
+            Assert.Equal(expected, c);
         }
 
         [Fact]
