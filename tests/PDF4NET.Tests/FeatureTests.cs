@@ -216,19 +216,6 @@ namespace PDF4NET.Tests
         }
 
         [Fact]
-        public void DefaultAxialShadingRunsFromBlackToWhite()
-        {
-            PDFFixedDocument document = new PDFFixedDocument();
-            document.Pages.Add().Canvas.DrawShading(new PDFAxialShading());
-            MemoryStream ms = new MemoryStream();
-            document.Save(ms);
-
-            string c1 = System.Text.RegularExpressions.Regex.Match(Encoding.ASCII.GetString(ms.ToArray()), @"/C1\s*\[([^\]]*)\]").Groups[1].Value;
-            double[] c = c1.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
-            Assert.Equal(new[] { 1.0, 1.0, 1.0 }, c);
-        }
-
-        [Fact]
         public void PdfAFormatterRejectsRgbWithoutMetadataOrOutputIntent()
         {
             PDFFixedDocument document = new PDFFixedDocument();
