@@ -207,8 +207,8 @@ namespace Obnevio.WebtoolsAgent.PluginContainer
                     {
                         // Wait for either the global Exit method or a parent process exit
                         int waitResult = WaitForExit();
-                        // 258 is WaitHandle.WaitTimeout; the loop simply waits again.
-                        if (waitResult == 258)
+                        // On a timeout the loop simply waits again.
+                        if (waitResult == WaitHandle.WaitTimeout)
                         {
                             // Wake every 30 seconds to check on parent process
                         }
