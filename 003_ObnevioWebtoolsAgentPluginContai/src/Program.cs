@@ -214,12 +214,12 @@ namespace Obnevio.WebtoolsAgent.PluginContainer
                         }
                         else if (waitResult == 0)
                         {
-                            bParentExit = true;
+                            bExit = true;
                             Logger.LogInfoMessage("Exiting because Exit() was called");
                         }
                         else if (waitResult == 1)
                         {
-                            bExit = true;
+                            bParentExit = true;
                             Logger.LogInfoMessage("Exiting because parent process exited");
                         }
                     }
