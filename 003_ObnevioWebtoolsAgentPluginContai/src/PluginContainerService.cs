@@ -581,7 +581,7 @@ namespace Obnevio.WebtoolsAgent.PluginContainer
 
             for (int i = 0; i < plist.Length; i++)
             {
-                var objFromJson = (object)null;
+                object objFromJson = null;
                 // A parameter missing from the JSON is passed as null; for a value type like int,
                 // the later DynamicInvoke throws.
                 objDict.TryGetValue(plist[i].Name, out objFromJson);
