@@ -70,7 +70,7 @@ namespace DevExpress.XtraBars
         protected virtual void OnClick() { ItemClick?.Invoke(this, new ItemClickEventArgs(this, new BarItemLink { Item = this })); }
         internal virtual ToolStripItem Create(bool inMenu)
         {
-            ToolStripItem t = inMenu ? (ToolStripItem)new ToolStripMenuItem(caption) : new ToolStripButton(caption);
+            ToolStripItem t = inMenu ? new ToolStripMenuItem(caption) : new ToolStripButton(caption);
             ImageCollection images = (Manager?.Images as SharedImageCollection)?.ImageSource ?? Manager?.Images as ImageCollection;
             Image img = ImageOptions.Image ?? (images != null && ImageOptions.ImageIndex >= 0 && ImageOptions.ImageIndex < images.Images.Count ? images.Images[ImageOptions.ImageIndex] : null);
             t.Image = img;
@@ -185,7 +185,7 @@ namespace DevExpress.XtraBars
         public event EventHandler Popup;
         internal override ToolStripItem Create(bool inMenu)
         {
-            ToolStripDropDownItem t = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem(Caption) : new ToolStripDropDownButton(Caption);
+            ToolStripDropDownItem t = inMenu ? new ToolStripMenuItem(Caption) : new ToolStripDropDownButton(Caption);
             LinksPersistInfo.Fill(t.DropDownItems, true);
             t.DropDownOpening += (s, e) => Popup?.Invoke(this, EventArgs.Empty);
             Shown.Add(t);
