@@ -316,11 +316,11 @@ public class ScanTests : IDisposable
         {
             main.AddPages(Pages("a", "b"));
             // Runs at the first message pump of the save, with the progress dialog up.
-            main.BeginInvoke((Action)(() =>
+            main.BeginInvoke(() =>
             {
                 try { Application.OpenForms.OfType<FormProgressbar>().Single(f => f.Visible).ButtonClose.PerformClick(); }
                 catch (Exception ex) { failure = ex; }
-            }));
+            });
             Assert.False(main.SavePages(pdf));
             Assert.True(ModuleGlobal.abort);
             Assert.Equal(Cursors.Default, main.PictureBox2.Cursor);
