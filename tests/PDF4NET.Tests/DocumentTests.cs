@@ -104,7 +104,7 @@ namespace PDF4NET.Tests
         [InlineData(false)]
         public void EncryptedDocumentOpensOnlyWithItsPassword(bool aes)
         {
-            PDFStandardSecurityHandler security = aes ? (PDFStandardSecurityHandler)new PDFAesSecurityHandler() : new PDFRc4SecurityHandler();
+            PDFStandardSecurityHandler security = aes ? new PDFAesSecurityHandler() : new PDFRc4SecurityHandler();
             security.UserPassword = "user";
             security.OwnerPassword = "owner";
             MemoryStream ms = new MemoryStream();
