@@ -33,7 +33,7 @@ namespace PDF4NET.Tests
             MemoryStream file = new MemoryStream();
             bitmap.Save(file, format == "png" ? ImageFormat.Png : format == "jpeg" ? ImageFormat.Jpeg : ImageFormat.Gif);
             file.Position = 0;
-            PDFImage image = format == "png" ? (PDFImage)new PDFPngImage(file) : format == "jpeg" ? (PDFImage)new PDFJpegImage(file) : new PDFGifImage(file);
+            PDFImage image = format == "png" ? new PDFPngImage(file) : format == "jpeg" ? new PDFJpegImage(file) : new PDFGifImage(file);
             PDFFixedDocument document = new PDFFixedDocument();
             document.Pages.Add().Canvas.DrawImage(image, 10, 10, 40, 30);
 
