@@ -1009,9 +1009,7 @@ namespace Obnevio.Client.ClientHelper
                         }
                 }
                 //skip blank values
-                var fieldDataArray = arrayOfStringFromObject.ToList().Where(s => !string.IsNullOrWhiteSpace(s)).ToList();
-
-                return fieldDataArray;
+                return arrayOfStringFromObject.ToList().Where(s => !string.IsNullOrWhiteSpace(s)).ToList();
             }
             catch (Exception ex)
             {
