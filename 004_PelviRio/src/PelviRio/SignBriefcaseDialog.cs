@@ -261,9 +261,7 @@ namespace PelviRio
         {
             string xmlSig = GetXMLSignatureAsString();
             // The signed XML string is returned as UTF-8 bytes.
-            byte[] bytes = Encoding.UTF8.GetBytes(xmlSig);
-
-            return bytes;
+            return Encoding.UTF8.GetBytes(xmlSig);
         }
 
         private static string BuildBriefcaseManifest(string briefcaseHash, string imageHash, string commentHash)
