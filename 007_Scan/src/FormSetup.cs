@@ -126,70 +126,70 @@ namespace Scan
                     // are ignored.
                     try
                     {
-                        var SerialFormat = objectValue.Key.ToString();
-                        if (Operators.CompareString(SerialFormat, "SerialFormat", false) == 0)
+                        var key = objectValue.Key.ToString();
+                        if (Operators.CompareString(key, "SerialFormat", false) == 0)
                         {
                             TextBoxSerialFormat.Text = objectValue.Value.ToString();
                             if (Operators.CompareString(TextBoxSerialFormat.Text, "", false) == 0)
                                 TextBoxSerialFormat.Text = "_00001";
                         }
-                        else if (Operators.CompareString(SerialFormat, "LaunchApp", false) == 0)
+                        else if (Operators.CompareString(key, "LaunchApp", false) == 0)
                         {
                             LabelLaunchApp.Text = objectValue.Value.ToString();
                         }
-                        else if (Operators.CompareString(SerialFormat, "LaunchAppB", false) == 0)
+                        else if (Operators.CompareString(key, "LaunchAppB", false) == 0)
                         {
                             LabelLaunchAppB.Text = objectValue.Value.ToString();
                         }
-                        else if (Operators.CompareString(SerialFormat, "LaunchAppC", false) == 0)
+                        else if (Operators.CompareString(key, "LaunchAppC", false) == 0)
                         {
                             LabelLaunchAppC.Text = objectValue.Value.ToString();
                         }
-                        else if (Operators.CompareString(SerialFormat, "ScannerProgressbar", false) == 0)
+                        else if (Operators.CompareString(key, "ScannerProgressbar", false) == 0)
                         {
                             // The global is updated as soon as the file is read, not only on save.
                             ModuleGlobal.showprogressbar = Conversions.ToBoolean(objectValue.Value.ToString());
                             CheckBoxScannerProgressbar.Checked = ModuleGlobal.showprogressbar;
                         }
-                        else if (Operators.CompareString(SerialFormat, "ExcludeBlanks", false) == 0)
+                        else if (Operators.CompareString(key, "ExcludeBlanks", false) == 0)
                         {
                             CheckBoxExcludeBlanks.Checked = Conversions.ToBoolean(objectValue.Value.ToString());
                         }
-                        else if (Operators.CompareString(SerialFormat, "AutoInvert", false) == 0)
+                        else if (Operators.CompareString(key, "AutoInvert", false) == 0)
                         {
                             CheckBoxInvert.Checked = Conversions.ToBoolean(objectValue.Value.ToString());
                         }
-                        else if (Operators.CompareString(SerialFormat, "Duplex", false) == 0)
+                        else if (Operators.CompareString(key, "Duplex", false) == 0)
                         {
                             CheckBoxDuplex.Checked = Conversions.ToBoolean(objectValue.Value.ToString());
                         }
-                        else if (Operators.CompareString(SerialFormat, "SeparatorPage", false) == 0)
+                        else if (Operators.CompareString(key, "SeparatorPage", false) == 0)
                         {
                             CheckBoxSeparatorpage.Checked = Conversions.ToBoolean(objectValue.Value.ToString());
                         }
-                        else if (Operators.CompareString(SerialFormat, "Deskew", false) == 0)
+                        else if (Operators.CompareString(key, "Deskew", false) == 0)
                         {
                             CheckBoxDeskew.Checked = Conversions.ToBoolean(objectValue.Value.ToString());
                         }
-                        else if (Operators.CompareString(SerialFormat, "Despeckle", false) == 0)
+                        else if (Operators.CompareString(key, "Despeckle", false) == 0)
                         {
                             CheckBoxDespeckle.Checked = Conversions.ToBoolean(objectValue.Value.ToString());
                         }
-                        else if (Operators.CompareString(SerialFormat, "NoiseLevel", false) == 0)
+                        else if (Operators.CompareString(key, "NoiseLevel", false) == 0)
                         {
                             ModuleGlobal.noiselevel = Conversions.ToSingle(objectValue.Value.ToString());
                         }
-                        else if (Operators.CompareString(SerialFormat, "AutoFile", false) == 0)
+                        else if (Operators.CompareString(key, "AutoFile", false) == 0)
                         {
                             ModuleGlobal.autofilenaming = Conversions.ToBoolean(objectValue.Value.ToString());
                         }
-                        else if (Operators.CompareString(SerialFormat, "Increment", false) == 0)
+                        else if (Operators.CompareString(key, "Increment", false) == 0)
                         {
                             TextBoxIncrement.Text = objectValue.Value.ToString();
                             if (Conversions.ToDouble(TextBoxIncrement.Text) < 1)
                                 TextBoxIncrement.Text = Conversions.ToString(1);
                         }
-                        else if (Operators.CompareString(SerialFormat, "CustomSeparator", false) == 0)
+                        else if (Operators.CompareString(key, "CustomSeparator", false) == 0)
                         {
                             TextBoxCustomSeparator.Text = objectValue.Value.ToString();
                         }
