@@ -80,7 +80,6 @@ namespace Scan
             {
                 // Any failure is swallowed, leaving the dialog open with Tag unchanged.
                 ProjectData.SetProjectError(ex);
-                var ex1 = ex;
                 ProjectData.ClearProjectError();
             }
         }
@@ -162,7 +161,6 @@ namespace Scan
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex1 = ex;
                 ProjectData.ClearProjectError();
             }
         }
@@ -180,7 +178,6 @@ namespace Scan
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex1 = ex;
                 ProjectData.ClearProjectError();
             }
         }
@@ -201,7 +198,6 @@ namespace Scan
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex1 = ex;
                 ProjectData.ClearProjectError();
             }
         }
