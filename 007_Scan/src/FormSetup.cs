@@ -197,7 +197,6 @@ namespace Scan
                     catch (Exception ex)
                     {
                         ProjectData.SetProjectError(ex);
-                        Exception ex2 = ex;
                         ProjectData.ClearProjectError();
                     }
                 }
@@ -761,7 +760,6 @@ namespace Scan
             catch (System.Exception exception1)
             {
                 ProjectData.SetProjectError(exception1);
-                System.Exception excep = exception1;
                 ProjectData.ClearProjectError();
             }
         }
@@ -776,7 +774,6 @@ namespace Scan
             catch (System.Exception exception1)
             {
                 ProjectData.SetProjectError(exception1);
-                System.Exception excep = exception1;
                 ProjectData.ClearProjectError();
             }
         }
@@ -792,7 +789,6 @@ namespace Scan
             catch (System.Exception exception1)
             {
                 ProjectData.SetProjectError(exception1);
-                System.Exception excep = exception1;
                 ProjectData.ClearProjectError();
             }
         }
