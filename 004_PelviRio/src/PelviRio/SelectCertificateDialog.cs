@@ -113,7 +113,7 @@ namespace PelviRio
         {
             // View Details is enabled only with a selection, so the argument here is not null.
             var certDlg = new CertificateInfoDialog(this.GetSelectedCertificateInfo());
-            var dlgResult = certDlg.ShowDialog();
+            certDlg.ShowDialog();
         }
 
         private CertificateInfo GetSelectedCertificateInfo()
