@@ -336,7 +336,7 @@ namespace Scan
             string resxString;
             int i;
             System.Exception excep;
-            int iej;
+            int lastSlot;
 
             // The comma check runs first because a comma in the name would add a field to the
             // stored record.
@@ -440,8 +440,8 @@ namespace Scan
                             resSetupFile.AddResource("Template" + Conversions.ToString(ComboBox1.SelectedIndex), resxString);
                             templatearray2[ComboBox1.SelectedIndex] = resxString;
                             int index12 = checked(ComboBox1.SelectedIndex + 1);
-                            iej = 12;
-                            for (i = index12; i <= iej; i++)
+                            lastSlot = 12;
+                            for (i = index12; i <= lastSlot; i++)
                             {
                                 resxString = templatearray2[i];
                                 if (Operators.CompareString(resxString, "", false) != 0)
@@ -642,8 +642,8 @@ namespace Scan
                 // their positions on the next read.
                 resSetupFile.AddResource("Template" + Conversions.ToString(ComboBox1.SelectedIndex), "");
                 index12 = checked(ComboBox1.SelectedIndex + 1);
-                int switchExpr = 12;
-                for (i = index12; i <= switchExpr; i++)
+                int lastSlot = 12;
+                for (i = index12; i <= lastSlot; i++)
                 {
                     resxString = templatearray2[i];
                     if (Operators.CompareString(resxString, "", false) != 0)
@@ -926,7 +926,7 @@ namespace Scan
                 if (ComboBox1.Items.Count == 1)
                 {
                     j = 1;
-                    int switchExpr = 12;
+                    int lastSlot = 12;
                     do
                     {
                         resxString = templatearray2[j];
@@ -942,7 +942,7 @@ namespace Scan
                         }
                         j = checked(j + 1);
                     }
-                    while (j <= switchExpr);
+                    while (j <= lastSlot);
                 }
                 // Returns to "[SELECT]", which clears and disables the fields when the index
                 // changes. The default values below are then shown in the disabled boxes.
@@ -988,7 +988,7 @@ namespace Scan
                 if (ComboBox2.Items.Count == 1)
                 {
                     j = 1;
-                    int switchExpr1 = 12;
+                    int lastSlot = 12;
                     do
                     {
                         resxString = folderarray2[j];
@@ -1004,7 +1004,7 @@ namespace Scan
                         }
                         j = checked(j + 1);
                     }
-                    while (j <= switchExpr1);
+                    while (j <= lastSlot);
                 }
 
 
