@@ -538,8 +538,7 @@ namespace Scan
                         }
                     }
                     int index15 = 1;
-                    var withBlock = folder_Count;
-                    for (i = index15; i <= withBlock; i++)
+                    for (i = index15; i <= folder_Count; i++)
                     {
                         resxString = newFolderarray[i];
                         if (!(Operators.CompareString(resxString, "", false) == 0))
