@@ -450,8 +450,7 @@ namespace Scan
                                     resSetupFile.AddResource("Template" + Conversions.ToString(i), "");
                             }
                             resSetupFile.Close();
-                            var withBlock = ComboBox1;
-                            withBlock.Items[withBlock.SelectedIndex] = TextBoxDescription.Text;
+                            ComboBox1.Items[ComboBox1.SelectedIndex] = TextBoxDescription.Text;
                             System.Windows.Forms.MessageBox.Show("Settings saved\r\n\r\nFor the specifications to take effect, you must restart the program.", "Setup", MessageBoxButtons.OK);
                             Close();
                         }
@@ -652,10 +651,9 @@ namespace Scan
                 }
                 resSetupFile.Close();
                 templatearray2[ComboBox1.SelectedIndex] = "";
-                var withBlock = ComboBox1;
                 // Matches the placeholder label used when the list is first filled, so a deleted
                 // slot looks like one never saved.
-                withBlock.Items[withBlock.SelectedIndex] = "Scanning preset # " + Conversions.ToString(withBlock.SelectedIndex);
+                ComboBox1.Items[ComboBox1.SelectedIndex] = "Scanning preset # " + Conversions.ToString(ComboBox1.SelectedIndex);
                 System.Windows.Forms.MessageBox.Show("Settings saved\r\n\r\nFor the specifications to take effect, you must restart the program.", "Setup", MessageBoxButtons.OK);
             }
             catch (System.Exception exception1)
