@@ -406,13 +406,12 @@ namespace Scan
                         {
                             setup5_localFilename = ModuleGlobal.setup5;
                             resSetupFile = new ResXResourceWriter(setup5_localFilename);
-                            int index1 = 1;
                             // The file is rewritten from scratch, so every other slot is written
                             // back around the edited one, in ascending slot order. That order
                             // matters because the reader assigns slots by position. When slot 1 is
                             // selected this loop does not run.
                             int index2 = checked(ComboBox1.SelectedIndex - 1);
-                            for (i = index1; i <= index2; i++)
+                            for (i = 1; i <= index2; i++)
                             {
                                 resxString = templatearray2[i];
                                 if (Operators.CompareString(resxString, "", false) != 0)
@@ -479,7 +478,6 @@ namespace Scan
             string setup_localfilename;
             ResXResourceWriter resSetupFile;
             int i;
-            int index12;
             int upperlimit;
             string resxString;
             System.Exception excep;
@@ -516,9 +514,8 @@ namespace Scan
                     // are written.
                     newFolderarray = folderarray2;
                     resSetupFile = new ResXResourceWriter(setup_localfilename);
-                    index12 = 1;
                     upperlimit = folderarray2.GetUpperBound(0);
-                    for (i = index12; i <= upperlimit; i++)
+                    for (i = 1; i <= upperlimit; i++)
                     {
                         if (ComboBox2.SelectedIndex == i)
                         {
@@ -536,8 +533,7 @@ namespace Scan
                             newFolderarray[folder_Count] = folderarray2[i];
                         }
                     }
-                    int index15 = 1;
-                    for (i = index15; i <= folder_Count; i++)
+                    for (i = 1; i <= folder_Count; i++)
                     {
                         resxString = newFolderarray[i];
                         if (!(Operators.CompareString(resxString, "", false) == 0))
@@ -626,9 +622,8 @@ namespace Scan
             {
                 setup5_localFilename = ModuleGlobal.setup5;
                 resSetupFile = new ResXResourceWriter(setup5_localFilename);
-                int index1 = 1;
                 int index2 = checked(ComboBox1.SelectedIndex - 1);
-                for (i = index1; i <= index2; i++)
+                for (i = 1; i <= index2; i++)
                 {
                     resxString = templatearray2[i];
                     if (Operators.CompareString(resxString, "", false) != 0)
