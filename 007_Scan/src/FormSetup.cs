@@ -410,8 +410,8 @@ namespace Scan
                             // back around the edited one, in ascending slot order. That order
                             // matters because the reader assigns slots by position. When slot 1 is
                             // selected this loop does not run.
-                            int index2 = checked(ComboBox1.SelectedIndex - 1);
-                            for (i = 1; i <= index2; i++)
+                            int previousSlot = checked(ComboBox1.SelectedIndex - 1);
+                            for (i = 1; i <= previousSlot; i++)
                             {
                                 resxString = templatearray2[i];
                                 if (Operators.CompareString(resxString, "", false) != 0)
@@ -622,8 +622,8 @@ namespace Scan
             {
                 setup5_localFilename = ModuleGlobal.setup5;
                 resSetupFile = new ResXResourceWriter(setup5_localFilename);
-                int index2 = checked(ComboBox1.SelectedIndex - 1);
-                for (i = 1; i <= index2; i++)
+                int previousSlot = checked(ComboBox1.SelectedIndex - 1);
+                for (i = 1; i <= previousSlot; i++)
                 {
                     resxString = templatearray2[i];
                     if (Operators.CompareString(resxString, "", false) != 0)
