@@ -438,9 +438,9 @@ namespace Scan
                             resxString = resxString + Conversions.ToString(ComboBoxScanSize.SelectedIndex);                         // size spec
                             resSetupFile.AddResource("Template" + Conversions.ToString(ComboBox1.SelectedIndex), resxString);
                             templatearray2[ComboBox1.SelectedIndex] = resxString;
-                            int index12 = checked(ComboBox1.SelectedIndex + 1);
+                            int nextSlot = checked(ComboBox1.SelectedIndex + 1);
                             lastSlot = 12;
-                            for (i = index12; i <= lastSlot; i++)
+                            for (i = nextSlot; i <= lastSlot; i++)
                             {
                                 resxString = templatearray2[i];
                                 if (Operators.CompareString(resxString, "", false) != 0)
@@ -602,7 +602,7 @@ namespace Scan
             ResXResourceWriter resSetupFile;
             int i;
             string resxString;
-            int index12;
+            int nextSlot;
             System.Exception excep;
 
             msg = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject("OK to delete ", ComboBox1.SelectedItem), "?"));
@@ -634,9 +634,9 @@ namespace Scan
                 // An empty entry is written for the deleted slot. This keeps the later presets at
                 // their positions on the next read.
                 resSetupFile.AddResource("Template" + Conversions.ToString(ComboBox1.SelectedIndex), "");
-                index12 = checked(ComboBox1.SelectedIndex + 1);
+                nextSlot = checked(ComboBox1.SelectedIndex + 1);
                 int lastSlot = 12;
-                for (i = index12; i <= lastSlot; i++)
+                for (i = nextSlot; i <= lastSlot; i++)
                 {
                     resxString = templatearray2[i];
                     if (Operators.CompareString(resxString, "", false) != 0)
