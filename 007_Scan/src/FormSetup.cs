@@ -126,70 +126,70 @@ namespace Scan
                     // are ignored.
                     try
                     {
-                        var SerialFormat = objectValue.Key.ToString();
-                        if (Operators.CompareString(SerialFormat, "SerialFormat", false) == 0)
+                        var key = objectValue.Key.ToString();
+                        if (Operators.CompareString(key, "SerialFormat", false) == 0)
                         {
                             TextBoxSerialFormat.Text = objectValue.Value.ToString();
                             if (Operators.CompareString(TextBoxSerialFormat.Text, "", false) == 0)
                                 TextBoxSerialFormat.Text = "_00001";
                         }
-                        else if (Operators.CompareString(SerialFormat, "LaunchApp", false) == 0)
+                        else if (Operators.CompareString(key, "LaunchApp", false) == 0)
                         {
                             LabelLaunchApp.Text = objectValue.Value.ToString();
                         }
-                        else if (Operators.CompareString(SerialFormat, "LaunchAppB", false) == 0)
+                        else if (Operators.CompareString(key, "LaunchAppB", false) == 0)
                         {
                             LabelLaunchAppB.Text = objectValue.Value.ToString();
                         }
-                        else if (Operators.CompareString(SerialFormat, "LaunchAppC", false) == 0)
+                        else if (Operators.CompareString(key, "LaunchAppC", false) == 0)
                         {
                             LabelLaunchAppC.Text = objectValue.Value.ToString();
                         }
-                        else if (Operators.CompareString(SerialFormat, "ScannerProgressbar", false) == 0)
+                        else if (Operators.CompareString(key, "ScannerProgressbar", false) == 0)
                         {
                             // The global is updated as soon as the file is read, not only on save.
                             ModuleGlobal.showprogressbar = Conversions.ToBoolean(objectValue.Value.ToString());
                             CheckBoxScannerProgressbar.Checked = ModuleGlobal.showprogressbar;
                         }
-                        else if (Operators.CompareString(SerialFormat, "ExcludeBlanks", false) == 0)
+                        else if (Operators.CompareString(key, "ExcludeBlanks", false) == 0)
                         {
                             CheckBoxExcludeBlanks.Checked = Conversions.ToBoolean(objectValue.Value.ToString());
                         }
-                        else if (Operators.CompareString(SerialFormat, "AutoInvert", false) == 0)
+                        else if (Operators.CompareString(key, "AutoInvert", false) == 0)
                         {
                             CheckBoxInvert.Checked = Conversions.ToBoolean(objectValue.Value.ToString());
                         }
-                        else if (Operators.CompareString(SerialFormat, "Duplex", false) == 0)
+                        else if (Operators.CompareString(key, "Duplex", false) == 0)
                         {
                             CheckBoxDuplex.Checked = Conversions.ToBoolean(objectValue.Value.ToString());
                         }
-                        else if (Operators.CompareString(SerialFormat, "SeparatorPage", false) == 0)
+                        else if (Operators.CompareString(key, "SeparatorPage", false) == 0)
                         {
                             CheckBoxSeparatorpage.Checked = Conversions.ToBoolean(objectValue.Value.ToString());
                         }
-                        else if (Operators.CompareString(SerialFormat, "Deskew", false) == 0)
+                        else if (Operators.CompareString(key, "Deskew", false) == 0)
                         {
                             CheckBoxDeskew.Checked = Conversions.ToBoolean(objectValue.Value.ToString());
                         }
-                        else if (Operators.CompareString(SerialFormat, "Despeckle", false) == 0)
+                        else if (Operators.CompareString(key, "Despeckle", false) == 0)
                         {
                             CheckBoxDespeckle.Checked = Conversions.ToBoolean(objectValue.Value.ToString());
                         }
-                        else if (Operators.CompareString(SerialFormat, "NoiseLevel", false) == 0)
+                        else if (Operators.CompareString(key, "NoiseLevel", false) == 0)
                         {
                             ModuleGlobal.noiselevel = Conversions.ToSingle(objectValue.Value.ToString());
                         }
-                        else if (Operators.CompareString(SerialFormat, "AutoFile", false) == 0)
+                        else if (Operators.CompareString(key, "AutoFile", false) == 0)
                         {
                             ModuleGlobal.autofilenaming = Conversions.ToBoolean(objectValue.Value.ToString());
                         }
-                        else if (Operators.CompareString(SerialFormat, "Increment", false) == 0)
+                        else if (Operators.CompareString(key, "Increment", false) == 0)
                         {
                             TextBoxIncrement.Text = objectValue.Value.ToString();
                             if (Conversions.ToDouble(TextBoxIncrement.Text) < 1)
                                 TextBoxIncrement.Text = Conversions.ToString(1);
                         }
-                        else if (Operators.CompareString(SerialFormat, "CustomSeparator", false) == 0)
+                        else if (Operators.CompareString(key, "CustomSeparator", false) == 0)
                         {
                             TextBoxCustomSeparator.Text = objectValue.Value.ToString();
                         }
@@ -197,7 +197,6 @@ namespace Scan
                     catch (Exception ex)
                     {
                         ProjectData.SetProjectError(ex);
-                        Exception ex2 = ex;
                         ProjectData.ClearProjectError();
                     }
                 }
@@ -337,7 +336,7 @@ namespace Scan
             string resxString;
             int i;
             System.Exception excep;
-            int iej;
+            int lastSlot;
 
             // The comma check runs first because a comma in the name would add a field to the
             // stored record.
@@ -407,13 +406,12 @@ namespace Scan
                         {
                             setup5_localFilename = ModuleGlobal.setup5;
                             resSetupFile = new ResXResourceWriter(setup5_localFilename);
-                            int index1 = 1;
                             // The file is rewritten from scratch, so every other slot is written
                             // back around the edited one, in ascending slot order. That order
                             // matters because the reader assigns slots by position. When slot 1 is
                             // selected this loop does not run.
-                            int index2 = checked(ComboBox1.SelectedIndex - 1);
-                            for (i = index1; i <= index2; i++)
+                            int previousSlot = checked(ComboBox1.SelectedIndex - 1);
+                            for (i = 1; i <= previousSlot; i++)
                             {
                                 resxString = templatearray2[i];
                                 if (Operators.CompareString(resxString, "", false) != 0)
@@ -440,9 +438,9 @@ namespace Scan
                             resxString = resxString + Conversions.ToString(ComboBoxScanSize.SelectedIndex);                         // size spec
                             resSetupFile.AddResource("Template" + Conversions.ToString(ComboBox1.SelectedIndex), resxString);
                             templatearray2[ComboBox1.SelectedIndex] = resxString;
-                            int index12 = checked(ComboBox1.SelectedIndex + 1);
-                            iej = 12;
-                            for (i = index12; i <= iej; i++)
+                            int nextSlot = checked(ComboBox1.SelectedIndex + 1);
+                            lastSlot = 12;
+                            for (i = nextSlot; i <= lastSlot; i++)
                             {
                                 resxString = templatearray2[i];
                                 if (Operators.CompareString(resxString, "", false) != 0)
@@ -451,8 +449,7 @@ namespace Scan
                                     resSetupFile.AddResource("Template" + Conversions.ToString(i), "");
                             }
                             resSetupFile.Close();
-                            var withBlock = ComboBox1;
-                            withBlock.Items[withBlock.SelectedIndex] = TextBoxDescription.Text;
+                            ComboBox1.Items[ComboBox1.SelectedIndex] = TextBoxDescription.Text;
                             System.Windows.Forms.MessageBox.Show("Settings saved\r\n\r\nFor the specifications to take effect, you must restart the program.", "Setup", MessageBoxButtons.OK);
                             Close();
                         }
@@ -481,7 +478,6 @@ namespace Scan
             string setup_localfilename;
             ResXResourceWriter resSetupFile;
             int i;
-            int index12;
             int upperlimit;
             string resxString;
             System.Exception excep;
@@ -518,9 +514,8 @@ namespace Scan
                     // are written.
                     newFolderarray = folderarray2;
                     resSetupFile = new ResXResourceWriter(setup_localfilename);
-                    index12 = 1;
                     upperlimit = folderarray2.GetUpperBound(0);
-                    for (i = index12; i <= upperlimit; i++)
+                    for (i = 1; i <= upperlimit; i++)
                     {
                         if (ComboBox2.SelectedIndex == i)
                         {
@@ -538,9 +533,7 @@ namespace Scan
                             newFolderarray[folder_Count] = folderarray2[i];
                         }
                     }
-                    int index15 = 1;
-                    var withBlock = folder_Count;
-                    for (i = index15; i <= withBlock; i++)
+                    for (i = 1; i <= folder_Count; i++)
                     {
                         resxString = newFolderarray[i];
                         if (!(Operators.CompareString(resxString, "", false) == 0))
@@ -609,7 +602,7 @@ namespace Scan
             ResXResourceWriter resSetupFile;
             int i;
             string resxString;
-            int index12;
+            int nextSlot;
             System.Exception excep;
 
             msg = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject("OK to delete ", ComboBox1.SelectedItem), "?"));
@@ -629,9 +622,8 @@ namespace Scan
             {
                 setup5_localFilename = ModuleGlobal.setup5;
                 resSetupFile = new ResXResourceWriter(setup5_localFilename);
-                int index1 = 1;
-                int index2 = checked(ComboBox1.SelectedIndex - 1);
-                for (i = index1; i <= index2; i++)
+                int previousSlot = checked(ComboBox1.SelectedIndex - 1);
+                for (i = 1; i <= previousSlot; i++)
                 {
                     resxString = templatearray2[i];
                     if (Operators.CompareString(resxString, "", false) != 0)
@@ -642,9 +634,9 @@ namespace Scan
                 // An empty entry is written for the deleted slot. This keeps the later presets at
                 // their positions on the next read.
                 resSetupFile.AddResource("Template" + Conversions.ToString(ComboBox1.SelectedIndex), "");
-                index12 = checked(ComboBox1.SelectedIndex + 1);
-                int switchExpr = 12;
-                for (i = index12; i <= switchExpr; i++)
+                nextSlot = checked(ComboBox1.SelectedIndex + 1);
+                int lastSlot = 12;
+                for (i = nextSlot; i <= lastSlot; i++)
                 {
                     resxString = templatearray2[i];
                     if (Operators.CompareString(resxString, "", false) != 0)
@@ -654,10 +646,9 @@ namespace Scan
                 }
                 resSetupFile.Close();
                 templatearray2[ComboBox1.SelectedIndex] = "";
-                var withBlock = ComboBox1;
                 // Matches the placeholder label used when the list is first filled, so a deleted
                 // slot looks like one never saved.
-                withBlock.Items[withBlock.SelectedIndex] = "Scanning preset # " + Conversions.ToString(withBlock.SelectedIndex);
+                ComboBox1.Items[ComboBox1.SelectedIndex] = "Scanning preset # " + Conversions.ToString(ComboBox1.SelectedIndex);
                 System.Windows.Forms.MessageBox.Show("Settings saved\r\n\r\nFor the specifications to take effect, you must restart the program.", "Setup", MessageBoxButtons.OK);
             }
             catch (System.Exception exception1)
@@ -761,7 +752,6 @@ namespace Scan
             catch (System.Exception exception1)
             {
                 ProjectData.SetProjectError(exception1);
-                System.Exception excep = exception1;
                 ProjectData.ClearProjectError();
             }
         }
@@ -776,7 +766,6 @@ namespace Scan
             catch (System.Exception exception1)
             {
                 ProjectData.SetProjectError(exception1);
-                System.Exception excep = exception1;
                 ProjectData.ClearProjectError();
             }
         }
@@ -792,7 +781,6 @@ namespace Scan
             catch (System.Exception exception1)
             {
                 ProjectData.SetProjectError(exception1);
-                System.Exception excep = exception1;
                 ProjectData.ClearProjectError();
             }
         }
@@ -930,7 +918,7 @@ namespace Scan
                 if (ComboBox1.Items.Count == 1)
                 {
                     j = 1;
-                    int switchExpr = 12;
+                    int lastSlot = 12;
                     do
                     {
                         resxString = templatearray2[j];
@@ -946,7 +934,7 @@ namespace Scan
                         }
                         j = checked(j + 1);
                     }
-                    while (j <= switchExpr);
+                    while (j <= lastSlot);
                 }
                 // Returns to "[SELECT]", which clears and disables the fields when the index
                 // changes. The default values below are then shown in the disabled boxes.
@@ -992,7 +980,7 @@ namespace Scan
                 if (ComboBox2.Items.Count == 1)
                 {
                     j = 1;
-                    int switchExpr1 = 12;
+                    int lastSlot = 12;
                     do
                     {
                         resxString = folderarray2[j];
@@ -1008,7 +996,7 @@ namespace Scan
                         }
                         j = checked(j + 1);
                     }
-                    while (j <= switchExpr1);
+                    while (j <= lastSlot);
                 }
 
 
