@@ -32,7 +32,7 @@ namespace ColorModels
             double[] output = new double[outputValueCount];
             for (int i = 0; i < input.Length; i++)
             {
-                stack.method_0(input[i]);
+                stack.Push(input[i]);
             }
             int position = 0;
             while (position < this.code.Length && PdfLexer.IsWhiteSpace(this.code[position]))
@@ -90,82 +90,82 @@ namespace ColorModels
                 {
                     double right = stack.method_2();
                     double left = stack.method_2();
-                    stack.method_0(left + right);
+                    stack.Push(left + right);
                 }
                 else if (token == "sub")
                 {
                     double right = stack.method_2();
                     double left = stack.method_2();
-                    stack.method_0(left - right);
+                    stack.Push(left - right);
                 }
                 else if (token == "mul")
                 {
                     double right = stack.method_2();
                     double left = stack.method_2();
-                    stack.method_0(left * right);
+                    stack.Push(left * right);
                 }
                 else if (token == "div")
                 {
                     double right = stack.method_2();
                     double left = stack.method_2();
-                    stack.method_0(left / right);
+                    stack.Push(left / right);
                 }
                 else if (token == "idiv")
                 {
                     double right = stack.method_2();
                     double left = stack.method_2();
-                    stack.method_0((int)left / (int)right);
+                    stack.Push((int)left / (int)right);
                 }
                 else if (token == "mod")
                 {
                     double right = stack.method_2();
                     double left = stack.method_2();
-                    stack.method_0((int)left % (int)right);
+                    stack.Push((int)left % (int)right);
                 }
                 else if (token == "neg")
                 {
                     double left = stack.method_2();
-                    stack.method_0(-left);
+                    stack.Push(-left);
                 }
                 else if (token == "abs")
                 {
                     double left = stack.method_2();
-                    stack.method_0((float)Math.Abs(left));
+                    stack.Push((float)Math.Abs(left));
                 }
                 else if (token == "ceiling")
                 {
                     double left = stack.method_2();
-                    stack.method_0((float)Math.Ceiling(left));
+                    stack.Push((float)Math.Ceiling(left));
                 }
                 else if (token == "floor")
                 {
                     double left = stack.method_2();
-                    stack.method_0((float)Math.Floor(left));
+                    stack.Push((float)Math.Floor(left));
                 }
                 else if (token == "round")
                 {
                     double left = stack.method_2();
-                    stack.method_0((float)Math.Round(left));
+                    stack.Push((float)Math.Round(left));
                 }
                 else if (token == "truncate")
                 {
                     double left = stack.method_2();
-                    stack.method_0((float)Math.Truncate(left));
+                    stack.Push((float)Math.Truncate(left));
                 }
                 else if (token == "sqrt")
                 {
                     double left = stack.method_2();
-                    stack.method_0((float)Math.Sqrt(left));
+                    stack.Push((float)Math.Sqrt(left));
                 }
                 else if (token == "sin")
                 {
                     double left = (float)((double)stack.method_2() * Math.PI / 180.0);
-                    stack.method_0((float)Math.Sin(left));
+                    stack.Push((float)Math.Sin(left));
                 }
                 else if (token == "cos")
                 {
                     double left = (float)((double)stack.method_2() * Math.PI / 180.0);
-                    stack.method_0((float)Math.Cos(left));
+                    stack.Push((float)Math.Cos(left));
                 }
                 else if (token == "atan")
                 {
@@ -176,102 +176,102 @@ namespace ColorModels
                     {
                         angle += 360.0;
                     }
-                    stack.method_0((float)angle);
+                    stack.Push((float)angle);
                 }
                 else if (token == "exp")
                 {
                     double right = stack.method_2();
                     double left = stack.method_2();
-                    stack.method_0((float)Math.Pow(left, right));
+                    stack.Push((float)Math.Pow(left, right));
                 }
                 else if (token == "ln")
                 {
                     double left = stack.method_2();
-                    stack.method_0((float)Math.Log(left));
+                    stack.Push((float)Math.Log(left));
                 }
                 else if (token == "log")
                 {
                     double left = stack.method_2();
-                    stack.method_0((float)Math.Log10(left));
+                    stack.Push((float)Math.Log10(left));
                 }
                 else if (token == "cvi")
                 {
                     double left = stack.method_2();
-                    stack.method_0((float)Math.Truncate(left));
+                    stack.Push((float)Math.Truncate(left));
                 }
                 else if (token == "cvr")
                 {
                     double left = stack.method_2();
-                    stack.method_0(left);
+                    stack.Push(left);
                 }
                 else if (token == "eq")
                 {
                     double right = stack.method_2();
                     double left = stack.method_2();
-                    stack.method_0((left == right) ? 1 : 0);
+                    stack.Push((left == right) ? 1 : 0);
                 }
                 else if (token == "ne")
                 {
                     double right = stack.method_2();
                     double left = stack.method_2();
-                    stack.method_0((left != right) ? 1 : 0);
+                    stack.Push((left != right) ? 1 : 0);
                 }
                 else if (token == "gt")
                 {
                     double right = stack.method_2();
                     double left = stack.method_2();
-                    stack.method_0((left > right) ? 1 : 0);
+                    stack.Push((left > right) ? 1 : 0);
                 }
                 else if (token == "ge")
                 {
                     double right = stack.method_2();
                     double left = stack.method_2();
-                    stack.method_0((left >= right) ? 1 : 0);
+                    stack.Push((left >= right) ? 1 : 0);
                 }
                 else if (token == "lt")
                 {
                     double right = stack.method_2();
                     double left = stack.method_2();
-                    stack.method_0((left < right) ? 1 : 0);
+                    stack.Push((left < right) ? 1 : 0);
                 }
                 else if (token == "le")
                 {
                     double right = stack.method_2();
                     double left = stack.method_2();
-                    stack.method_0((left <= right) ? 1 : 0);
+                    stack.Push((left <= right) ? 1 : 0);
                 }
                 else if (token == "and")
                 {
                     double right = stack.method_2();
                     double left = stack.method_2();
                     int result = (int)left & (int)right;
-                    stack.method_0(result);
+                    stack.Push(result);
                 }
                 else if (token == "or")
                 {
                     double right = stack.method_2();
                     double left = stack.method_2();
                     int result = (int)left | (int)right;
-                    stack.method_0(result);
+                    stack.Push(result);
                 }
                 else if (token == "xor")
                 {
                     double right = stack.method_2();
                     double left = stack.method_2();
                     int result = (int)left ^ (int)right;
-                    stack.method_0(result);
+                    stack.Push(result);
                 }
                 else if (token == "not")
                 {
                     double left = stack.method_2();
                     if (left == 0.0 || left == 1.0)
                     {
-                        stack.method_0(1.0 - left);
+                        stack.Push(1.0 - left);
                     }
                     else
                     {
                         int result = ~(int)left;
-                        stack.method_0(result);
+                        stack.Push(result);
                     }
                 }
                 else if (token == "bitshift")
@@ -280,20 +280,20 @@ namespace ColorModels
                     int value = (int)stack.method_2();
                     if (shift > 0)
                     {
-                        stack.method_0(value << shift);
+                        stack.Push(value << shift);
                     }
                     else
                     {
-                        stack.method_0(value >> -shift);
+                        stack.Push(value >> -shift);
                     }
                 }
                 else if (token == "true")
                 {
-                    stack.method_0(1.0);
+                    stack.Push(1.0);
                 }
                 else if (token == "false")
                 {
-                    stack.method_0(0.0);
+                    stack.Push(0.0);
                 }
                 else if (token == "if")
                 {
@@ -333,13 +333,13 @@ namespace ColorModels
                 {
                     double right = stack.method_2();
                     double left = stack.method_2();
-                    stack.method_0(right);
-                    stack.method_0(left);
+                    stack.Push(right);
+                    stack.Push(left);
                 }
                 else if (token == "dup")
                 {
                     double left = stack.method_1();
-                    stack.method_0(left);
+                    stack.Push(left);
                 }
                 else if (token == "copy")
                 {
@@ -347,13 +347,13 @@ namespace ColorModels
                     int start = stack.Count - count;
                     for (int j = 0; j < count; j++)
                     {
-                        stack.method_0(stack[start + j]);
+                        stack.Push(stack[start + j]);
                     }
                 }
                 else if (token == "index")
                 {
                     int count = (int)stack.method_2();
-                    stack.method_0(stack[stack.Count - count - 1]);
+                    stack.Push(stack[stack.Count - count - 1]);
                 }
                 else if (token == "roll")
                 {
@@ -366,7 +366,7 @@ namespace ColorModels
                     double value = 0.0;
                     if (double.TryParse(token, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
                     {
-                        stack.method_0((float)value);
+                        stack.Push((float)value);
                     }
                 }
             }

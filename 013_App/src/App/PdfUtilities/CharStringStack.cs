@@ -86,8 +86,6 @@ namespace App.PdfUtilities
 			}
 		}
 
-		internal void method_0(double value) { this.Push(value); }
-
 		internal double method_1() { return this.Peek(); }
 
 		internal double method_2() { return this.Pop(); }

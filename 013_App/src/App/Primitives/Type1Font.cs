@@ -750,11 +750,11 @@ namespace App.Primitives
             double second = stack.method_2();
             if ((second != 0.0) && (first != 0.0))
             {
-                stack.method_0(1.0);
+                stack.Push(1.0);
             }
             else
             {
-                stack.method_0(0.0);
+                stack.Push(0.0);
             }
         }
 
@@ -774,7 +774,7 @@ namespace App.Primitives
                     // One-byte operand: bytes 32..246 map to -107..107, e.g. byte 139 pushes 0 and
                     // byte 32 pushes -107.
                     value = op - 0x8b;
-                    stack.method_0(value);
+                    stack.Push(value);
                 }
                 else if ((op >= 0xf7) && (op <= 250))
                 {
@@ -782,7 +782,7 @@ namespace App.Primitives
                     // Two-byte operand: 247..250 lead bytes give 108..1131, e.g. bytes 247,0 push
                     // 108 and 250,255 push 1131.
                     value = (((op - 0xf7) * 0x100) + nextByte) + 0x6c;
-                    stack.method_0(value);
+                    stack.Push(value);
                     i++;
                 }
                 else if ((op >= 0xfb) && (op <= 0xfe))
@@ -791,7 +791,7 @@ namespace App.Primitives
                     // Negative counterpart of the two-byte operand: 251..254 lead bytes give
                     // -108..-1131, e.g. 254,255 pushes -1131.
                     value = -((op - 0xfb) * 0x100) - nextByte - 0x6c;
-                    stack.method_0(value);
+                    stack.Push(value);
                     i++;
                 }
                 else
@@ -986,7 +986,7 @@ namespace App.Primitives
                             // Signed 16-bit operand from the next two bytes, big-endian; the short
                             // cast makes 0xFF,0xFF become -1.
                             number = (short) ((charString[i + 1] << 8) + charString[i + 2]);
-                            stack.method_0(number);
+                            stack.Push(number);
                             i += 2;
                             break;
 
@@ -1009,7 +1009,7 @@ namespace App.Primitives
                             integerPart = (short) ((charString[i + 1] << 8) + charString[i + 2]);
                             nextByte = (charString[i + 3] << 8) + charString[i + 4];
                             number = integerPart + (nextByte / 65536f);
-                            stack.method_0(number);
+                            stack.Push(number);
                             i += 4;
                             break;
                         }
@@ -1023,11 +1023,11 @@ namespace App.Primitives
             double first = stack.method_2();
             if ((stack.method_2() != 0.0) || (first != 0.0))
             {
-                stack.method_0(1.0);
+                stack.Push(1.0);
             }
             else
             {
-                stack.method_0(0.0);
+                stack.Push(0.0);
             }
         }
 
@@ -1035,11 +1035,11 @@ namespace App.Primitives
         {
             if (stack.method_2() != 0.0)
             {
-                stack.method_0(0.0);
+                stack.Push(0.0);
             }
             else
             {
-                stack.method_0(1.0);
+                stack.Push(1.0);
             }
         }
 
@@ -1048,11 +1048,11 @@ namespace App.Primitives
             double first = stack.method_2();
             if (stack.method_2() == first)
             {
-                stack.method_0(1.0);
+                stack.Push(1.0);
             }
             else
             {
-                stack.method_0(0.0);
+                stack.Push(0.0);
             }
         }
 
@@ -1065,11 +1065,11 @@ namespace App.Primitives
             // Pushes s1 when v1 <= v2, otherwise s2.
             if (v1 <= v2)
             {
-                stack.method_0(s1);
+                stack.Push(s1);
             }
             else
             {
-                stack.method_0(s2);
+                stack.Push(s2);
             }
         }
 
@@ -1090,28 +1090,28 @@ namespace App.Primitives
             // An out-of-range index pushes nothing, so the stack shrinks by one.
             if ((index >= 0) && (index < this.transientArray.Length))
             {
-                stack.method_0(this.transientArray[index]);
+                stack.Push(this.transientArray[index]);
             }
         }
 
         private void OperatorAbs(CharStringStack stack)
         {
             double x = stack.method_2();
-            stack.method_0(Math.Abs(x));
+            stack.Push(Math.Abs(x));
         }
 
         private void OperatorAdd(CharStringStack stack)
         {
             double second = stack.method_2();
             double first = stack.method_2();
-            stack.method_0(first + second);
+            stack.Push(first + second);
         }
 
         private void OperatorSub(CharStringStack stack)
         {
             double second = stack.method_2();
             double first = stack.method_2();
-            stack.method_0(first - second);
+            stack.Push(first - second);
         }
 
         private void OperatorDiv(CharStringStack stack)
@@ -1121,18 +1121,18 @@ namespace App.Primitives
             // Division by zero yields 0 rather than infinity so later coordinates stay finite.
             if (divisor == 0.0)
             {
-                stack.method_0(0.0);
+                stack.Push(0.0);
             }
             else
             {
-                stack.method_0(dividend / divisor);
+                stack.Push(dividend / divisor);
             }
         }
 
         private void OperatorNeg(CharStringStack stack)
         {
             double value = stack.method_2();
-            stack.method_0(-value);
+            stack.Push(-value);
         }
 
         private void OperatorRandom(CharStringStack stack)
@@ -1144,14 +1144,14 @@ namespace App.Primitives
             {
                 value = 1.0;
             }
-            stack.method_0(value);
+            stack.Push(value);
         }
 
         private void OperatorMul(CharStringStack stack)
         {
             double second = stack.method_2();
             double first = stack.method_2();
-            stack.method_0(first * second);
+            stack.Push(first * second);
         }
 
         private void OperatorSqrt(CharStringStack stack)
@@ -1162,7 +1162,7 @@ namespace App.Primitives
             {
                 value = 0.0;
             }
-            stack.method_0((float) Math.Sqrt(value));
+            stack.Push((float) Math.Sqrt(value));
         }
 
         private void OperatorDrop(CharStringStack stack)
@@ -1174,8 +1174,8 @@ namespace App.Primitives
         {
             double top = stack.method_2();
             double below = stack.method_2();
-            stack.method_0(top);
-            stack.method_0(below);
+            stack.Push(top);
+            stack.Push(below);
         }
 
         private void OperatorIndex(CharStringStack stack)
@@ -1186,7 +1186,7 @@ namespace App.Primitives
             {
                 index = 0;
             }
-            stack.method_0(stack[(stack.Count - index) - 1]);
+            stack.Push(stack[(stack.Count - index) - 1]);
         }
 
         private void OperatorRoll(CharStringStack stack)
@@ -1201,7 +1201,7 @@ namespace App.Primitives
 
         private void OperatorDup(CharStringStack stack)
         {
-            stack.method_0(stack.method_1());
+            stack.Push(stack.method_1());
         }
 
         internal override double ScaleFactorX
