@@ -338,7 +338,7 @@ namespace ColorModels
                 }
                 else if (token == "dup")
                 {
-                    double left = stack.method_1();
+                    double left = stack.Peek();
                     stack.Push(left);
                 }
                 else if (token == "copy")

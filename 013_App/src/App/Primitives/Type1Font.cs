@@ -1201,7 +1201,7 @@ namespace App.Primitives
 
         private void OperatorDup(CharStringStack stack)
         {
-            stack.Push(stack.method_1());
+            stack.Push(stack.Peek());
         }
 
         internal override double ScaleFactorX
