@@ -49,7 +49,7 @@ namespace ColorModels
             }
             for (int j = 0; j < outputValueCount; j++)
             {
-                output[outputValueCount - 1 - j] = stack.method_2();
+                output[outputValueCount - 1 - j] = stack.Pop();
              }
             return output;
         }
@@ -88,89 +88,89 @@ namespace ColorModels
                 }
                 if (token == "add")
                 {
-                    double right = stack.method_2();
-                    double left = stack.method_2();
+                    double right = stack.Pop();
+                    double left = stack.Pop();
                     stack.Push(left + right);
                 }
                 else if (token == "sub")
                 {
-                    double right = stack.method_2();
-                    double left = stack.method_2();
+                    double right = stack.Pop();
+                    double left = stack.Pop();
                     stack.Push(left - right);
                 }
                 else if (token == "mul")
                 {
-                    double right = stack.method_2();
-                    double left = stack.method_2();
+                    double right = stack.Pop();
+                    double left = stack.Pop();
                     stack.Push(left * right);
                 }
                 else if (token == "div")
                 {
-                    double right = stack.method_2();
-                    double left = stack.method_2();
+                    double right = stack.Pop();
+                    double left = stack.Pop();
                     stack.Push(left / right);
                 }
                 else if (token == "idiv")
                 {
-                    double right = stack.method_2();
-                    double left = stack.method_2();
+                    double right = stack.Pop();
+                    double left = stack.Pop();
                     stack.Push((int)left / (int)right);
                 }
                 else if (token == "mod")
                 {
-                    double right = stack.method_2();
-                    double left = stack.method_2();
+                    double right = stack.Pop();
+                    double left = stack.Pop();
                     stack.Push((int)left % (int)right);
                 }
                 else if (token == "neg")
                 {
-                    double left = stack.method_2();
+                    double left = stack.Pop();
                     stack.Push(-left);
                 }
                 else if (token == "abs")
                 {
-                    double left = stack.method_2();
+                    double left = stack.Pop();
                     stack.Push((float)Math.Abs(left));
                 }
                 else if (token == "ceiling")
                 {
-                    double left = stack.method_2();
+                    double left = stack.Pop();
                     stack.Push((float)Math.Ceiling(left));
                 }
                 else if (token == "floor")
                 {
-                    double left = stack.method_2();
+                    double left = stack.Pop();
                     stack.Push((float)Math.Floor(left));
                 }
                 else if (token == "round")
                 {
-                    double left = stack.method_2();
+                    double left = stack.Pop();
                     stack.Push((float)Math.Round(left));
                 }
                 else if (token == "truncate")
                 {
-                    double left = stack.method_2();
+                    double left = stack.Pop();
                     stack.Push((float)Math.Truncate(left));
                 }
                 else if (token == "sqrt")
                 {
-                    double left = stack.method_2();
+                    double left = stack.Pop();
                     stack.Push((float)Math.Sqrt(left));
                 }
                 else if (token == "sin")
                 {
-                    double left = (float)((double)stack.method_2() * Math.PI / 180.0);
+                    double left = (float)((double)stack.Pop() * Math.PI / 180.0);
                     stack.Push((float)Math.Sin(left));
                 }
                 else if (token == "cos")
                 {
-                    double left = (float)((double)stack.method_2() * Math.PI / 180.0);
+                    double left = (float)((double)stack.Pop() * Math.PI / 180.0);
                     stack.Push((float)Math.Cos(left));
                 }
                 else if (token == "atan")
                 {
-                    double right = stack.method_2();
-                    double left = stack.method_2();
+                    double right = stack.Pop();
+                    double left = stack.Pop();
                     double angle = Math.Atan2(left, right) * 180.0 / Math.PI;
                     if (angle < 0.0)
                     {
@@ -180,90 +180,90 @@ namespace ColorModels
                 }
                 else if (token == "exp")
                 {
-                    double right = stack.method_2();
-                    double left = stack.method_2();
+                    double right = stack.Pop();
+                    double left = stack.Pop();
                     stack.Push((float)Math.Pow(left, right));
                 }
                 else if (token == "ln")
                 {
-                    double left = stack.method_2();
+                    double left = stack.Pop();
                     stack.Push((float)Math.Log(left));
                 }
                 else if (token == "log")
                 {
-                    double left = stack.method_2();
+                    double left = stack.Pop();
                     stack.Push((float)Math.Log10(left));
                 }
                 else if (token == "cvi")
                 {
-                    double left = stack.method_2();
+                    double left = stack.Pop();
                     stack.Push((float)Math.Truncate(left));
                 }
                 else if (token == "cvr")
                 {
-                    double left = stack.method_2();
+                    double left = stack.Pop();
                     stack.Push(left);
                 }
                 else if (token == "eq")
                 {
-                    double right = stack.method_2();
-                    double left = stack.method_2();
+                    double right = stack.Pop();
+                    double left = stack.Pop();
                     stack.Push((left == right) ? 1 : 0);
                 }
                 else if (token == "ne")
                 {
-                    double right = stack.method_2();
-                    double left = stack.method_2();
+                    double right = stack.Pop();
+                    double left = stack.Pop();
                     stack.Push((left != right) ? 1 : 0);
                 }
                 else if (token == "gt")
                 {
-                    double right = stack.method_2();
-                    double left = stack.method_2();
+                    double right = stack.Pop();
+                    double left = stack.Pop();
                     stack.Push((left > right) ? 1 : 0);
                 }
                 else if (token == "ge")
                 {
-                    double right = stack.method_2();
-                    double left = stack.method_2();
+                    double right = stack.Pop();
+                    double left = stack.Pop();
                     stack.Push((left >= right) ? 1 : 0);
                 }
                 else if (token == "lt")
                 {
-                    double right = stack.method_2();
-                    double left = stack.method_2();
+                    double right = stack.Pop();
+                    double left = stack.Pop();
                     stack.Push((left < right) ? 1 : 0);
                 }
                 else if (token == "le")
                 {
-                    double right = stack.method_2();
-                    double left = stack.method_2();
+                    double right = stack.Pop();
+                    double left = stack.Pop();
                     stack.Push((left <= right) ? 1 : 0);
                 }
                 else if (token == "and")
                 {
-                    double right = stack.method_2();
-                    double left = stack.method_2();
+                    double right = stack.Pop();
+                    double left = stack.Pop();
                     int result = (int)left & (int)right;
                     stack.Push(result);
                 }
                 else if (token == "or")
                 {
-                    double right = stack.method_2();
-                    double left = stack.method_2();
+                    double right = stack.Pop();
+                    double left = stack.Pop();
                     int result = (int)left | (int)right;
                     stack.Push(result);
                 }
                 else if (token == "xor")
                 {
-                    double right = stack.method_2();
-                    double left = stack.method_2();
+                    double right = stack.Pop();
+                    double left = stack.Pop();
                     int result = (int)left ^ (int)right;
                     stack.Push(result);
                 }
                 else if (token == "not")
                 {
-                    double left = stack.method_2();
+                    double left = stack.Pop();
                     if (left == 0.0 || left == 1.0)
                     {
                         stack.Push(1.0 - left);
@@ -276,8 +276,8 @@ namespace ColorModels
                 }
                 else if (token == "bitshift")
                 {
-                    int shift = (int)stack.method_2();
-                    int value = (int)stack.method_2();
+                    int shift = (int)stack.Pop();
+                    int value = (int)stack.Pop();
                     if (shift > 0)
                     {
                         stack.Push(value << shift);
@@ -297,7 +297,7 @@ namespace ColorModels
                 }
                 else if (token == "if")
                 {
-                    if ((int)stack.method_2() == 1)
+                    if ((int)stack.Pop() == 1)
                     {
                         if (procedures.Count > 0)
                         {
@@ -309,7 +309,7 @@ namespace ColorModels
                 }
                 else if (token == "ifelse")
                 {
-                    int condition = (int)stack.method_2();
+                    int condition = (int)stack.Pop();
                     if (procedures.Count > 1)
                     {
                         byte[] procedure = null;
@@ -327,12 +327,12 @@ namespace ColorModels
                 }
                 else if (token == "pop")
                 {
-                    stack.method_2();
+                    stack.Pop();
                 }
                 else if (token == "exch")
                 {
-                    double right = stack.method_2();
-                    double left = stack.method_2();
+                    double right = stack.Pop();
+                    double left = stack.Pop();
                     stack.Push(right);
                     stack.Push(left);
                 }
@@ -343,7 +343,7 @@ namespace ColorModels
                 }
                 else if (token == "copy")
                 {
-                    int count = (int)stack.method_2();
+                    int count = (int)stack.Pop();
                     int start = stack.Count - count;
                     for (int j = 0; j < count; j++)
                     {
@@ -352,13 +352,13 @@ namespace ColorModels
                 }
                 else if (token == "index")
                 {
-                    int count = (int)stack.method_2();
+                    int count = (int)stack.Pop();
                     stack.Push(stack[stack.Count - count - 1]);
                 }
                 else if (token == "roll")
                 {
-                    int shift = (int)stack.method_2();
-                    int count = (int)stack.method_2();
+                    int shift = (int)stack.Pop();
+                    int count = (int)stack.Pop();
                     stack.method_5(count, shift);
                 }
                 else

@@ -86,8 +86,6 @@ namespace App.PdfUtilities
 			}
 		}
 
-		internal double method_2() { return this.Pop(); }
-
 		internal double method_3() { return this.PopFront(); }
 
 		internal void method_4() { this.Clear(); }

@@ -210,8 +210,8 @@ namespace App.Primitives
             while (stack.Count > 0)
             {
                 stemCount++;
-                stack.method_2();
-                stack.method_2();
+                stack.Pop();
+                stack.Pop();
             }
         }
 
@@ -225,8 +225,8 @@ namespace App.Primitives
             while (stack.Count > 0)
             {
                 stemCount++;
-                stack.method_2();
-                stack.method_2();
+                stack.Pop();
+                stack.Pop();
             }
         }
 
@@ -472,7 +472,7 @@ namespace App.Primitives
                 double lastDelta = 0.0;
                 if (count == 5)
                 {
-                    lastDelta = stack.method_2();
+                    lastDelta = stack.Pop();
                 }
                 path.CubicRelative(0.0, stack.method_3(), stack.method_3(), stack.method_3(), stack.method_3(), lastDelta);
                 while (stack.Count >= 8)
@@ -481,7 +481,7 @@ namespace App.Primitives
                     lastDelta = 0.0;
                     if (stack.Count == 5)
                     {
-                        lastDelta = stack.method_2();
+                        lastDelta = stack.Pop();
                     }
                     path.CubicRelative(0.0, stack.method_3(), stack.method_3(), stack.method_3(), stack.method_3(), lastDelta);
                 }
@@ -494,7 +494,7 @@ namespace App.Primitives
                     double lastDelta = 0.0;
                     if (stack.Count == 5)
                     {
-                        lastDelta = stack.method_2();
+                        lastDelta = stack.Pop();
                     }
                     path.CubicRelative(stack.method_3(), 0.0, stack.method_3(), stack.method_3(), lastDelta, stack.method_3());
                 }
@@ -512,7 +512,7 @@ namespace App.Primitives
                 double lastDelta = 0.0;
                 if (count == 5)
                 {
-                    lastDelta = stack.method_2();
+                    lastDelta = stack.Pop();
                 }
                 path.CubicRelative(stack.method_3(), 0.0, stack.method_3(), stack.method_3(), lastDelta, stack.method_3());
                 while (stack.Count >= 8)
@@ -521,7 +521,7 @@ namespace App.Primitives
                     lastDelta = 0.0;
                     if (stack.Count == 5)
                     {
-                        lastDelta = stack.method_2();
+                        lastDelta = stack.Pop();
                     }
                     path.CubicRelative(stack.method_3(), 0.0, stack.method_3(), stack.method_3(), lastDelta, stack.method_3());
                 }
@@ -534,7 +534,7 @@ namespace App.Primitives
                     double lastDelta = 0.0;
                     if (stack.Count == 5)
                     {
-                        lastDelta = stack.method_2();
+                        lastDelta = stack.Pop();
                     }
                     path.CubicRelative(0.0, stack.method_3(), stack.method_3(), stack.method_3(), stack.method_3(), lastDelta);
                 }
@@ -726,7 +726,7 @@ namespace App.Primitives
         private void CallLocalSubroutine(int fontDictIndex, CharStringStack stack, ref int stemCount, PathBuilder path)
         {
             // The subroutine index is the top operand; it is used as given, without any bias.
-            int index = (int)stack.method_2();
+            int index = (int)stack.Pop();
             byte[] subroutine = this.fontProgram.method_18(fontDictIndex, index, true);
             if (subroutine != null)
             {
@@ -736,7 +736,7 @@ namespace App.Primitives
 
         private void CallGlobalSubroutine(int fontDictIndex, CharStringStack stack, ref int stemCount, PathBuilder path)
         {
-            int index = (int)stack.method_2();
+            int index = (int)stack.Pop();
             byte[] subroutine = this.fontProgram.method_17(index, true);
             if (subroutine != null)
             {
@@ -746,8 +746,8 @@ namespace App.Primitives
 
         private void OperatorAnd(CharStringStack stack)
         {
-            double first = stack.method_2();
-            double second = stack.method_2();
+            double first = stack.Pop();
+            double second = stack.Pop();
             if ((second != 0.0) && (first != 0.0))
             {
                 stack.Push(1.0);
@@ -1020,8 +1020,8 @@ namespace App.Primitives
 
         private void OperatorOr(CharStringStack stack)
         {
-            double first = stack.method_2();
-            if ((stack.method_2() != 0.0) || (first != 0.0))
+            double first = stack.Pop();
+            if ((stack.Pop() != 0.0) || (first != 0.0))
             {
                 stack.Push(1.0);
             }
@@ -1033,7 +1033,7 @@ namespace App.Primitives
 
         private void OperatorNot(CharStringStack stack)
         {
-            if (stack.method_2() != 0.0)
+            if (stack.Pop() != 0.0)
             {
                 stack.Push(0.0);
             }
@@ -1045,8 +1045,8 @@ namespace App.Primitives
 
         private void OperatorEq(CharStringStack stack)
         {
-            double first = stack.method_2();
-            if (stack.method_2() == first)
+            double first = stack.Pop();
+            if (stack.Pop() == first)
             {
                 stack.Push(1.0);
             }
@@ -1058,10 +1058,10 @@ namespace App.Primitives
 
         private void OperatorIfElse(CharStringStack stack)
         {
-            double v2 = stack.method_2();
-            double v1 = stack.method_2();
-            double s2 = stack.method_2();
-            double s1 = stack.method_2();
+            double v2 = stack.Pop();
+            double v1 = stack.Pop();
+            double s2 = stack.Pop();
+            double s1 = stack.Pop();
             // Pushes s1 when v1 <= v2, otherwise s2.
             if (v1 <= v2)
             {
@@ -1075,8 +1075,8 @@ namespace App.Primitives
 
         private void OperatorPut(CharStringStack stack)
         {
-            int index = (int) stack.method_2();
-            double value = stack.method_2();
+            int index = (int) stack.Pop();
+            double value = stack.Pop();
             // Out-of-range indexes are ignored; the value is still consumed from the stack.
             if ((index >= 0) && (index < this.transientArray.Length))
             {
@@ -1086,7 +1086,7 @@ namespace App.Primitives
 
         private void OperatorGet(CharStringStack stack)
         {
-            int index = (int) stack.method_2();
+            int index = (int) stack.Pop();
             // An out-of-range index pushes nothing, so the stack shrinks by one.
             if ((index >= 0) && (index < this.transientArray.Length))
             {
@@ -1096,28 +1096,28 @@ namespace App.Primitives
 
         private void OperatorAbs(CharStringStack stack)
         {
-            double x = stack.method_2();
+            double x = stack.Pop();
             stack.Push(Math.Abs(x));
         }
 
         private void OperatorAdd(CharStringStack stack)
         {
-            double second = stack.method_2();
-            double first = stack.method_2();
+            double second = stack.Pop();
+            double first = stack.Pop();
             stack.Push(first + second);
         }
 
         private void OperatorSub(CharStringStack stack)
         {
-            double second = stack.method_2();
-            double first = stack.method_2();
+            double second = stack.Pop();
+            double first = stack.Pop();
             stack.Push(first - second);
         }
 
         private void OperatorDiv(CharStringStack stack)
         {
-            double divisor = stack.method_2();
-            double dividend = stack.method_2();
+            double divisor = stack.Pop();
+            double dividend = stack.Pop();
             // Division by zero yields 0 rather than infinity so later coordinates stay finite.
             if (divisor == 0.0)
             {
@@ -1131,7 +1131,7 @@ namespace App.Primitives
 
         private void OperatorNeg(CharStringStack stack)
         {
-            double value = stack.method_2();
+            double value = stack.Pop();
             stack.Push(-value);
         }
 
@@ -1149,14 +1149,14 @@ namespace App.Primitives
 
         private void OperatorMul(CharStringStack stack)
         {
-            double second = stack.method_2();
-            double first = stack.method_2();
+            double second = stack.Pop();
+            double first = stack.Pop();
             stack.Push(first * second);
         }
 
         private void OperatorSqrt(CharStringStack stack)
         {
-            double value = stack.method_2();
+            double value = stack.Pop();
             // Negative inputs are clamped to 0 to avoid NaN.
             if (value < 0.0)
             {
@@ -1167,20 +1167,20 @@ namespace App.Primitives
 
         private void OperatorDrop(CharStringStack stack)
         {
-            stack.method_2();
+            stack.Pop();
         }
 
         private void OperatorExch(CharStringStack stack)
         {
-            double top = stack.method_2();
-            double below = stack.method_2();
+            double top = stack.Pop();
+            double below = stack.Pop();
             stack.Push(top);
             stack.Push(below);
         }
 
         private void OperatorIndex(CharStringStack stack)
         {
-            int index = (int) stack.method_2();
+            int index = (int) stack.Pop();
             // Out-of-range indexes fall back to 0, which duplicates the top element.
             if ((index < 0) || (index >= stack.Count))
             {
@@ -1191,8 +1191,8 @@ namespace App.Primitives
 
         private void OperatorRoll(CharStringStack stack)
         {
-            int shift = (int) stack.method_2();
-            int count = (int) stack.method_2();
+            int shift = (int) stack.Pop();
+            int count = (int) stack.Pop();
             if (count > 0)
             {
                 stack.method_5(count, shift);
