@@ -204,7 +204,7 @@ namespace App.Primitives
             // is dropped from the bottom so pairs stay aligned.
             if (widthPending && ((stack.Count % 2) == 1))
             {
-                stack.method_3();
+                stack.PopFront();
                 widthPending = false;
             }
             while (stack.Count > 0)
@@ -219,7 +219,7 @@ namespace App.Primitives
         {
             if (widthPending && ((stack.Count % 2) == 1))
             {
-                stack.method_3();
+                stack.PopFront();
                 widthPending = false;
             }
             while (stack.Count > 0)
@@ -270,11 +270,11 @@ namespace App.Primitives
             // first.
             if (widthPending && ((stack.Count % 2) == 1))
             {
-                stack.method_3();
+                stack.PopFront();
                 widthPending = false;
             }
-            double dx = stack.method_3();
-            double dy = stack.method_3();
+            double dx = stack.PopFront();
+            double dy = stack.PopFront();
             path.MoveRelative(dx, dy);
             stack.method_4();
         }
@@ -285,10 +285,10 @@ namespace App.Primitives
             // the bottom of the stack.
             if (widthPending && ((stack.Count % 2) == 0))
             {
-                stack.method_3();
+                stack.PopFront();
                 widthPending = false;
             }
-            double dx = stack.method_3();
+            double dx = stack.PopFront();
             path.MoveRelative(dx, 0.0);
             stack.method_4();
         }
@@ -297,10 +297,10 @@ namespace App.Primitives
         {
             if (widthPending && ((stack.Count % 2) == 0))
             {
-                stack.method_3();
+                stack.PopFront();
                 widthPending = false;
             }
-            double dy = stack.method_3();
+            double dy = stack.PopFront();
             path.MoveRelative(0.0, dy);
             stack.method_4();
         }
@@ -309,8 +309,8 @@ namespace App.Primitives
         {
             while (stack.Count >= 2)
             {
-                double dx = stack.method_3();
-                double dy = stack.method_3();
+                double dx = stack.PopFront();
+                double dy = stack.PopFront();
                 path.LineRelative(dx, dy);
             }
             stack.method_4();
@@ -321,13 +321,13 @@ namespace App.Primitives
             if ((stack.Count % 2) == 1)
             {
                 double dy;
-                double dx = stack.method_3();
+                double dx = stack.PopFront();
                 path.LineRelative(dx, 0.0);
                 while (stack.Count > 0)
                 {
-                    dy = stack.method_3();
+                    dy = stack.PopFront();
                     path.LineRelative(0.0, dy);
-                    dx = stack.method_3();
+                    dx = stack.PopFront();
                     path.LineRelative(dx, 0.0);
                 }
             }
@@ -335,9 +335,9 @@ namespace App.Primitives
             {
                 while (stack.Count > 0)
                 {
-                    double dx = stack.method_3();
+                    double dx = stack.PopFront();
                     path.LineRelative(dx, 0.0);
-                    double dy = stack.method_3();
+                    double dy = stack.PopFront();
                     path.LineRelative(0.0, dy);
                 }
             }
@@ -348,13 +348,13 @@ namespace App.Primitives
             if ((stack.Count % 2) == 1)
             {
                 double dx;
-                double dy = stack.method_3();
+                double dy = stack.PopFront();
                 path.LineRelative(0.0, dy);
                 while (stack.Count > 0)
                 {
-                    dx = stack.method_3();
+                    dx = stack.PopFront();
                     path.LineRelative(dx, 0.0);
-                    dy = stack.method_3();
+                    dy = stack.PopFront();
                     path.LineRelative(0.0, dy);
                 }
             }
@@ -362,9 +362,9 @@ namespace App.Primitives
             {
                 while (stack.Count > 0)
                 {
-                    double dy = stack.method_3();
+                    double dy = stack.PopFront();
                     path.LineRelative(0.0, dy);
-                    double dx = stack.method_3();
+                    double dx = stack.PopFront();
                     path.LineRelative(dx, 0.0);
                 }
             }
@@ -374,12 +374,12 @@ namespace App.Primitives
         {
             while (stack.Count >= 6)
             {
-                double dxa = stack.method_3();
-                double dya = stack.method_3();
-                double dxb = stack.method_3();
-                double dyb = stack.method_3();
-                double dxc = stack.method_3();
-                double dyc = stack.method_3();
+                double dxa = stack.PopFront();
+                double dya = stack.PopFront();
+                double dxb = stack.PopFront();
+                double dyb = stack.PopFront();
+                double dxc = stack.PopFront();
+                double dyc = stack.PopFront();
                 path.CubicRelative(dxa, dya, dxb, dyb, dxc, dyc);
             }
             stack.method_4();
@@ -389,16 +389,16 @@ namespace App.Primitives
         {
             while (stack.Count >= 8)
             {
-                double dxa = stack.method_3();
-                double dya = stack.method_3();
-                double dxb = stack.method_3();
-                double dyb = stack.method_3();
-                double dxc = stack.method_3();
-                double dyc = stack.method_3();
+                double dxa = stack.PopFront();
+                double dya = stack.PopFront();
+                double dxb = stack.PopFront();
+                double dyb = stack.PopFront();
+                double dxc = stack.PopFront();
+                double dyc = stack.PopFront();
                 path.CubicRelative(dxa, dya, dxb, dyb, dxc, dyc);
             }
-            double x = stack.method_3();
-            double y = stack.method_3();
+            double x = stack.PopFront();
+            double y = stack.PopFront();
             path.LineRelative(x, y);
             stack.method_4();
         }
@@ -407,16 +407,16 @@ namespace App.Primitives
         {
             while (stack.Count >= 8)
             {
-                double dx = stack.method_3();
-                double dy = stack.method_3();
+                double dx = stack.PopFront();
+                double dy = stack.PopFront();
                 path.LineRelative(dx, dy);
             }
-            double dxa = stack.method_3();
-            double dya = stack.method_3();
-            double dxb = stack.method_3();
-            double dyb = stack.method_3();
-            double dxc = stack.method_3();
-            double dyc = stack.method_3();
+            double dxa = stack.PopFront();
+            double dya = stack.PopFront();
+            double dxb = stack.PopFront();
+            double dyb = stack.PopFront();
+            double dxc = stack.PopFront();
+            double dyc = stack.PopFront();
             path.CubicRelative(dxa, dya, dxb, dyb, dxc, dyc);
             stack.method_4();
         }
@@ -428,14 +428,14 @@ namespace App.Primitives
             // resets to zero.
             if ((stack.Count % 2) == 1)
             {
-                dx1 = stack.method_3();
+                dx1 = stack.PopFront();
             }
             while (stack.Count >= 4)
             {
-                double dya = stack.method_3();
-                double dxb = stack.method_3();
-                double dyb = stack.method_3();
-                double dyc = stack.method_3();
+                double dya = stack.PopFront();
+                double dxb = stack.PopFront();
+                double dyb = stack.PopFront();
+                double dyc = stack.PopFront();
                 path.CubicRelative(dx1, dya, dxb, dyb, 0.0, dyc);
                 dx1 = 0.0;
             }
@@ -447,14 +447,14 @@ namespace App.Primitives
             double dy1 = 0.0;
             if ((stack.Count % 2) == 1)
             {
-                dy1 = stack.method_3();
+                dy1 = stack.PopFront();
             }
             while (stack.Count >= 4)
             {
-                double dxa = stack.method_3();
-                double dxb = stack.method_3();
-                double dyb = stack.method_3();
-                double dxc = stack.method_3();
+                double dxa = stack.PopFront();
+                double dxb = stack.PopFront();
+                double dyb = stack.PopFront();
+                double dxc = stack.PopFront();
                 path.CubicRelative(dxa, dy1, dxb, dyb, dxc, 0.0);
                 dy1 = 0.0;
             }
@@ -474,29 +474,29 @@ namespace App.Primitives
                 {
                     lastDelta = stack.Pop();
                 }
-                path.CubicRelative(0.0, stack.method_3(), stack.method_3(), stack.method_3(), stack.method_3(), lastDelta);
+                path.CubicRelative(0.0, stack.PopFront(), stack.PopFront(), stack.PopFront(), stack.PopFront(), lastDelta);
                 while (stack.Count >= 8)
                 {
-                    path.CubicRelative(stack.method_3(), 0.0, stack.method_3(), stack.method_3(), 0.0, stack.method_3());
+                    path.CubicRelative(stack.PopFront(), 0.0, stack.PopFront(), stack.PopFront(), 0.0, stack.PopFront());
                     lastDelta = 0.0;
                     if (stack.Count == 5)
                     {
                         lastDelta = stack.Pop();
                     }
-                    path.CubicRelative(0.0, stack.method_3(), stack.method_3(), stack.method_3(), stack.method_3(), lastDelta);
+                    path.CubicRelative(0.0, stack.PopFront(), stack.PopFront(), stack.PopFront(), stack.PopFront(), lastDelta);
                 }
             }
             else if (((count % 8) == 0) || ((count % 8) == 1))
             {
                 while (stack.Count >= 8)
                 {
-                    path.CubicRelative(0.0, stack.method_3(), stack.method_3(), stack.method_3(), stack.method_3(), 0.0);
+                    path.CubicRelative(0.0, stack.PopFront(), stack.PopFront(), stack.PopFront(), stack.PopFront(), 0.0);
                     double lastDelta = 0.0;
                     if (stack.Count == 5)
                     {
                         lastDelta = stack.Pop();
                     }
-                    path.CubicRelative(stack.method_3(), 0.0, stack.method_3(), stack.method_3(), lastDelta, stack.method_3());
+                    path.CubicRelative(stack.PopFront(), 0.0, stack.PopFront(), stack.PopFront(), lastDelta, stack.PopFront());
                 }
             }
             stack.method_4();
@@ -514,29 +514,29 @@ namespace App.Primitives
                 {
                     lastDelta = stack.Pop();
                 }
-                path.CubicRelative(stack.method_3(), 0.0, stack.method_3(), stack.method_3(), lastDelta, stack.method_3());
+                path.CubicRelative(stack.PopFront(), 0.0, stack.PopFront(), stack.PopFront(), lastDelta, stack.PopFront());
                 while (stack.Count >= 8)
                 {
-                    path.CubicRelative(0.0, stack.method_3(), stack.method_3(), stack.method_3(), stack.method_3(), 0.0);
+                    path.CubicRelative(0.0, stack.PopFront(), stack.PopFront(), stack.PopFront(), stack.PopFront(), 0.0);
                     lastDelta = 0.0;
                     if (stack.Count == 5)
                     {
                         lastDelta = stack.Pop();
                     }
-                    path.CubicRelative(stack.method_3(), 0.0, stack.method_3(), stack.method_3(), lastDelta, stack.method_3());
+                    path.CubicRelative(stack.PopFront(), 0.0, stack.PopFront(), stack.PopFront(), lastDelta, stack.PopFront());
                 }
             }
             else if (((count % 8) == 0) || ((count % 8) == 1))
             {
                 while (stack.Count >= 8)
                 {
-                    path.CubicRelative(stack.method_3(), 0.0, stack.method_3(), stack.method_3(), 0.0, stack.method_3());
+                    path.CubicRelative(stack.PopFront(), 0.0, stack.PopFront(), stack.PopFront(), 0.0, stack.PopFront());
                     double lastDelta = 0.0;
                     if (stack.Count == 5)
                     {
                         lastDelta = stack.Pop();
                     }
-                    path.CubicRelative(0.0, stack.method_3(), stack.method_3(), stack.method_3(), stack.method_3(), lastDelta);
+                    path.CubicRelative(0.0, stack.PopFront(), stack.PopFront(), stack.PopFront(), stack.PopFront(), lastDelta);
                 }
             }
             stack.method_4();
@@ -544,32 +544,32 @@ namespace App.Primitives
 
         private void Flex(CharStringStack stack, PathBuilder path)
         {
-            double x = stack.method_3();
-            double y = stack.method_3();
-            double dx2 = stack.method_3();
-            double dy2 = stack.method_3();
-            double dx3 = stack.method_3();
-            double dy3 = stack.method_3();
+            double x = stack.PopFront();
+            double y = stack.PopFront();
+            double dx2 = stack.PopFront();
+            double dy2 = stack.PopFront();
+            double dx3 = stack.PopFront();
+            double dy3 = stack.PopFront();
             path.CubicRelative(x, y, dx2, dy2, dx3, dy3);
-            x = stack.method_3();
-            y = stack.method_3();
-            dx2 = stack.method_3();
-            dy2 = stack.method_3();
-            dx3 = stack.method_3();
-            dy3 = stack.method_3();
+            x = stack.PopFront();
+            y = stack.PopFront();
+            dx2 = stack.PopFront();
+            dy2 = stack.PopFront();
+            dx3 = stack.PopFront();
+            dy3 = stack.PopFront();
             path.CubicRelative(x, y, dx2, dy2, dx3, dy3);
             stack.method_4();
         }
 
         private void HFlex(CharStringStack stack, PathBuilder path)
         {
-            double x = stack.method_3();
-            double dx2 = stack.method_3();
-            double dy2 = stack.method_3();
-            double dx3 = stack.method_3();
-            double dx4 = stack.method_3();
-            double dx5 = stack.method_3();
-            double dx6 = stack.method_3();
+            double x = stack.PopFront();
+            double dx2 = stack.PopFront();
+            double dy2 = stack.PopFront();
+            double dx3 = stack.PopFront();
+            double dx4 = stack.PopFront();
+            double dx5 = stack.PopFront();
+            double dx6 = stack.PopFront();
             path.CubicRelative(x, 0.0, dx2, dy2, dx3, 0.0);
             path.CubicRelative(dx4, 0.0, dx5, -dy2, dx6, 0.0);
             stack.method_4();
@@ -577,19 +577,19 @@ namespace App.Primitives
 
         private void Flex1(CharStringStack stack, PathBuilder path)
         {
-            double x = stack.method_3();
-            double y = stack.method_3();
-            double dx2 = stack.method_3();
-            double dy2 = stack.method_3();
-            double dx3 = stack.method_3();
-            double dy3 = stack.method_3();
-            double dx4 = stack.method_3();
-            double dy4 = stack.method_3();
-            double dx5 = stack.method_3();
-            double dy5 = stack.method_3();
+            double x = stack.PopFront();
+            double y = stack.PopFront();
+            double dx2 = stack.PopFront();
+            double dy2 = stack.PopFront();
+            double dx3 = stack.PopFront();
+            double dy3 = stack.PopFront();
+            double dx4 = stack.PopFront();
+            double dy4 = stack.PopFront();
+            double dx5 = stack.PopFront();
+            double dy5 = stack.PopFront();
             double sumX = (((x + dx2) + dx3) + dx4) + dx5;
             double sumY = (((y + dy2) + dy3) + dy4) + dy5;
-            double last = stack.method_3();
+            double last = stack.PopFront();
             double dx6 = 0.0;
             double dy6 = 0.0;
             // The sixth point moves along whichever axis the first five deltas moved furthest in;
@@ -611,15 +611,15 @@ namespace App.Primitives
 
         private void HFlex1(CharStringStack stack, PathBuilder path)
         {
-            double x = stack.method_3();
-            double y = stack.method_3();
-            double dx2 = stack.method_3();
-            double dy2 = stack.method_3();
-            double dx3 = stack.method_3();
-            double dx4 = stack.method_3();
-            double dx5 = stack.method_3();
-            double dy5 = stack.method_3();
-            double dx6 = stack.method_3();
+            double x = stack.PopFront();
+            double y = stack.PopFront();
+            double dx2 = stack.PopFront();
+            double dy2 = stack.PopFront();
+            double dx3 = stack.PopFront();
+            double dx4 = stack.PopFront();
+            double dx5 = stack.PopFront();
+            double dy5 = stack.PopFront();
+            double dx6 = stack.PopFront();
             path.CubicRelative(x, y, dx2, dy2, dx3, 0.0);
             path.CubicRelative(dx4, 0.0, dx5, dy5, dx6, -((y + dy2) + dy5));
             stack.method_4();
@@ -694,12 +694,12 @@ namespace App.Primitives
             {
                 while (stack.Count >= 5)
                 {
-                    stack.method_3();
+                    stack.PopFront();
                 }
-                accentX = stack.method_3();
-                accentY = stack.method_3();
-                baseCode = (int)stack.method_3();
-                accentCode = (int)stack.method_3();
+                accentX = stack.PopFront();
+                accentY = stack.PopFront();
+                baseCode = (int)stack.PopFront();
+                accentCode = (int)stack.PopFront();
                 // Codes are found in the name table as "name*code|"; the name is the text between
                 // the preceding "|" and the "*".
                 int position = Type1GlyphSource.GlyphNameTable.IndexOf("*" + accentCode.ToString() + "|");
