@@ -86,8 +86,6 @@ namespace App.PdfUtilities
 			}
 		}
 
-		internal void method_4() { this.Clear(); }
-
 		internal void method_5(int count, int shift) { this.Roll(count, shift); }
 	}
 }

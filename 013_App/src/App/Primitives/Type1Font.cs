@@ -245,7 +245,7 @@ namespace App.Primitives
                 // need 2 bytes and 8 stems need 1.
                 maskBytes = ((stemCount - 1) / 8) + 1;
             }
-            stack.method_4();
+            stack.Clear();
             return maskBytes;
         }
 
@@ -260,7 +260,7 @@ namespace App.Primitives
             {
                 maskBytes = ((stemCount - 1) / 8) + 1;
             }
-            stack.method_4();
+            stack.Clear();
             return maskBytes;
         }
 
@@ -276,7 +276,7 @@ namespace App.Primitives
             double dx = stack.PopFront();
             double dy = stack.PopFront();
             path.MoveRelative(dx, dy);
-            stack.method_4();
+            stack.Clear();
         }
 
         private void HMoveTo(CharStringStack stack, PathBuilder path, ref bool widthPending)
@@ -290,7 +290,7 @@ namespace App.Primitives
             }
             double dx = stack.PopFront();
             path.MoveRelative(dx, 0.0);
-            stack.method_4();
+            stack.Clear();
         }
 
         private void VMoveTo(CharStringStack stack, PathBuilder path, ref bool widthPending)
@@ -302,7 +302,7 @@ namespace App.Primitives
             }
             double dy = stack.PopFront();
             path.MoveRelative(0.0, dy);
-            stack.method_4();
+            stack.Clear();
         }
 
         private void RLineTo(CharStringStack stack, PathBuilder path)
@@ -313,7 +313,7 @@ namespace App.Primitives
                 double dy = stack.PopFront();
                 path.LineRelative(dx, dy);
             }
-            stack.method_4();
+            stack.Clear();
         }
 
         private void HLineTo(CharStringStack stack, PathBuilder path)
@@ -382,7 +382,7 @@ namespace App.Primitives
                 double dyc = stack.PopFront();
                 path.CubicRelative(dxa, dya, dxb, dyb, dxc, dyc);
             }
-            stack.method_4();
+            stack.Clear();
         }
 
         private void RCurveLine(CharStringStack stack, PathBuilder path)
@@ -400,7 +400,7 @@ namespace App.Primitives
             double x = stack.PopFront();
             double y = stack.PopFront();
             path.LineRelative(x, y);
-            stack.method_4();
+            stack.Clear();
         }
 
         private void RLineCurve(CharStringStack stack, PathBuilder path)
@@ -418,7 +418,7 @@ namespace App.Primitives
             double dxc = stack.PopFront();
             double dyc = stack.PopFront();
             path.CubicRelative(dxa, dya, dxb, dyb, dxc, dyc);
-            stack.method_4();
+            stack.Clear();
         }
 
         private void VVCurveTo(CharStringStack stack, PathBuilder path)
@@ -439,7 +439,7 @@ namespace App.Primitives
                 path.CubicRelative(dx1, dya, dxb, dyb, 0.0, dyc);
                 dx1 = 0.0;
             }
-            stack.method_4();
+            stack.Clear();
         }
 
         private void HHCurveTo(CharStringStack stack, PathBuilder path)
@@ -458,7 +458,7 @@ namespace App.Primitives
                 path.CubicRelative(dxa, dy1, dxb, dyb, dxc, 0.0);
                 dy1 = 0.0;
             }
-            stack.method_4();
+            stack.Clear();
         }
 
         private void VHCurveTo(CharStringStack stack, PathBuilder path)
@@ -499,7 +499,7 @@ namespace App.Primitives
                     path.CubicRelative(stack.PopFront(), 0.0, stack.PopFront(), stack.PopFront(), lastDelta, stack.PopFront());
                 }
             }
-            stack.method_4();
+            stack.Clear();
         }
 
         private void HVCurveTo(CharStringStack stack, PathBuilder path)
@@ -539,7 +539,7 @@ namespace App.Primitives
                     path.CubicRelative(0.0, stack.PopFront(), stack.PopFront(), stack.PopFront(), stack.PopFront(), lastDelta);
                 }
             }
-            stack.method_4();
+            stack.Clear();
         }
 
         private void Flex(CharStringStack stack, PathBuilder path)
@@ -558,7 +558,7 @@ namespace App.Primitives
             dx3 = stack.PopFront();
             dy3 = stack.PopFront();
             path.CubicRelative(x, y, dx2, dy2, dx3, dy3);
-            stack.method_4();
+            stack.Clear();
         }
 
         private void HFlex(CharStringStack stack, PathBuilder path)
@@ -572,7 +572,7 @@ namespace App.Primitives
             double dx6 = stack.PopFront();
             path.CubicRelative(x, 0.0, dx2, dy2, dx3, 0.0);
             path.CubicRelative(dx4, 0.0, dx5, -dy2, dx6, 0.0);
-            stack.method_4();
+            stack.Clear();
         }
 
         private void Flex1(CharStringStack stack, PathBuilder path)
@@ -606,7 +606,7 @@ namespace App.Primitives
             }
             path.CubicRelative(x, y, dx2, dy2, dx3, dy3);
             path.CubicRelative(dx4, dy4, dx5, dy5, dx6, dy6);
-            stack.method_4();
+            stack.Clear();
         }
 
         private void HFlex1(CharStringStack stack, PathBuilder path)
@@ -622,7 +622,7 @@ namespace App.Primitives
             double dx6 = stack.PopFront();
             path.CubicRelative(x, y, dx2, dy2, dx3, 0.0);
             path.CubicRelative(dx4, 0.0, dx5, dy5, dx6, -((y + dy2) + dy5));
-            stack.method_4();
+            stack.Clear();
         }
 
         private void EndChar(int fontDictIndex, CharStringStack stack, ref int stemCount, PathBuilder path)
