@@ -359,7 +359,7 @@ namespace ColorModels
                 {
                     int shift = (int)stack.Pop();
                     int count = (int)stack.Pop();
-                    stack.method_5(count, shift);
+                    stack.Roll(count, shift);
                 }
                 else
                 {

@@ -86,6 +86,5 @@ namespace App.PdfUtilities
 			}
 		}
 
-		internal void method_5(int count, int shift) { this.Roll(count, shift); }
 	}
 }

@@ -1195,7 +1195,7 @@ namespace App.Primitives
             int count = (int) stack.Pop();
             if (count > 0)
             {
-                stack.method_5(count, shift);
+                stack.Roll(count, shift);
             }
         }
 
