@@ -85,6 +85,5 @@ namespace App.PdfUtilities
 				this.items[start + (i + shift) % count] = window[i];
 			}
 		}
-
 	}
 }
