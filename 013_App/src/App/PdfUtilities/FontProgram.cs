@@ -109,7 +109,7 @@ namespace App.PdfUtilities
 		/// The charstring of a glyph by name, or by "CID:n" (a CID in a CID-keyed font, else a glyph
 		/// index); fontDictIndex is the font dictionary whose subroutines the glyph calls.
 		/// </summary>
-		internal byte[] method_16(string glyphName, out int fontDictIndex)
+		internal byte[] GetCharString(string glyphName, out int fontDictIndex)
 		{
 			fontDictIndex = -1;
 			int glyphId = this.GetGlyphId(glyphName);

@@ -59,7 +59,7 @@ namespace App.Primitives
                 if ((path == null) && (glyphName != ".notdef"))
                 {
                     int fontDictIndex = -1;
-                    byte[] charString = this.fontProgram.method_16(glyphName, out fontDictIndex);
+                    byte[] charString = this.fontProgram.GetCharString(glyphName, out fontDictIndex);
                     try
                     {
                         PathBuilder builder = this.ParseCharString(charString, fontDictIndex);
@@ -170,7 +170,7 @@ namespace App.Primitives
             if (glyphName != ".notdef")
             {
                 int fontDictIndex = -1;
-                byte[] charString = this.fontProgram.method_16(glyphName, out fontDictIndex);
+                byte[] charString = this.fontProgram.GetCharString(glyphName, out fontDictIndex);
                 try
                 {
                     outline = this.ParseCharString(charString, fontDictIndex);
@@ -717,8 +717,8 @@ namespace App.Primitives
                 if ((accentName.Length > 0) && (baseName.Length > 0))
                 {
                     int fontDictIndex = 0;
-                    accentCharString = this.fontProgram.method_16(accentName, out fontDictIndex);
-                    baseCharString = this.fontProgram.method_16(baseName, out fontDictIndex);
+                    accentCharString = this.fontProgram.GetCharString(accentName, out fontDictIndex);
+                    baseCharString = this.fontProgram.GetCharString(baseName, out fontDictIndex);
                 }
             }
         }
