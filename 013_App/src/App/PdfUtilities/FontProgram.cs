@@ -121,7 +121,7 @@ namespace App.PdfUtilities
 			return this.charStrings[glyphId];
 		}
 
-		internal byte[] method_17(int index, bool addBias)
+		internal byte[] GetGlobalSubroutine(int index, bool addBias)
 		{
 			return GetSubroutine(this.globalSubrs, index, addBias);
 		}
@@ -198,7 +198,7 @@ namespace App.PdfUtilities
 				{
 					int index = (int)operands[operands.Count - 1];
 					operands.RemoveAt(operands.Count - 1);
-					int op = this.FirstOperator(b0 == 10 ? this.method_18(fontDict, index, true) : this.method_17(index, true), fontDict, operands, depth + 1);
+					int op = this.FirstOperator(b0 == 10 ? this.method_18(fontDict, index, true) : this.GetGlobalSubroutine(index, true), fontDict, operands, depth + 1);
 					// A subroutine that returns (11) hands its operands back to the caller.
 					if (op != 11 && op != -1)
 					{

@@ -737,7 +737,7 @@ namespace App.Primitives
         private void CallGlobalSubroutine(int fontDictIndex, CharStringStack stack, ref int stemCount, PathBuilder path)
         {
             int index = (int)stack.Pop();
-            byte[] subroutine = this.fontProgram.method_17(index, true);
+            byte[] subroutine = this.fontProgram.GetGlobalSubroutine(index, true);
             if (subroutine != null)
             {
                 this.ExecuteSubroutine(subroutine, fontDictIndex, stack, ref stemCount, path);
