@@ -126,7 +126,7 @@ namespace App.PdfUtilities
 			return GetSubroutine(this.globalSubrs, index, addBias);
 		}
 
-		internal byte[] method_18(int fontDictIndex, int index, bool addBias)
+		internal byte[] GetLocalSubroutine(int fontDictIndex, int index, bool addBias)
 		{
 			return GetSubroutine(this.localSubrs[fontDictIndex < 0 ? 0 : fontDictIndex], index, addBias);
 		}
@@ -198,7 +198,7 @@ namespace App.PdfUtilities
 				{
 					int index = (int)operands[operands.Count - 1];
 					operands.RemoveAt(operands.Count - 1);
-					int op = this.FirstOperator(b0 == 10 ? this.method_18(fontDict, index, true) : this.GetGlobalSubroutine(index, true), fontDict, operands, depth + 1);
+					int op = this.FirstOperator(b0 == 10 ? this.GetLocalSubroutine(fontDict, index, true) : this.GetGlobalSubroutine(index, true), fontDict, operands, depth + 1);
 					// A subroutine that returns (11) hands its operands back to the caller.
 					if (op != 11 && op != -1)
 					{

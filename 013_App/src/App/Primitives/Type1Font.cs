@@ -727,7 +727,7 @@ namespace App.Primitives
         {
             // The subroutine index is the top operand; it is used as given, without any bias.
             int index = (int)stack.Pop();
-            byte[] subroutine = this.fontProgram.method_18(fontDictIndex, index, true);
+            byte[] subroutine = this.fontProgram.GetLocalSubroutine(fontDictIndex, index, true);
             if (subroutine != null)
             {
                 this.ExecuteSubroutine(subroutine, fontDictIndex, stack, ref stemCount, path);
