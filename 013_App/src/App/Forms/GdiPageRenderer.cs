@@ -912,8 +912,8 @@ namespace App.Forms
                     return;
                 }
             }
-            AffineMatrix rasterMatrix = AffineMatrix.CreateTranslation(-area.int_0, -area.int_1);
-            double[] corners = rasterMatrix.GetBoundingBox(area.int_0, area.int_1, area.int_2, area.int_3);
+            AffineMatrix rasterMatrix = AffineMatrix.CreateTranslation(-area.Left, -area.int_1);
+            double[] corners = rasterMatrix.GetBoundingBox(area.Left, area.int_1, area.int_2, area.int_3);
             PixelRect target = new PixelRect(corners[0], corners[1], corners[2], corners[3]);
             int[] pixels = new int[target.Width * target.Height];
             rasterMatrix.Multiply(shadingMatrix);
@@ -951,7 +951,7 @@ namespace App.Forms
                 {
                     IntPtr pixelPointer = Marshal.UnsafeAddrOfPinnedArrayElement(pixels, 0);
                     Bitmap bitmap = new Bitmap(target.Width, target.Height, target.Width * 4, PixelFormat.Format32bppArgb, pixelPointer);
-                    canvas.DrawImageUnscaled(bitmap, area.int_0, area.int_1);
+                    canvas.DrawImageUnscaled(bitmap, area.Left, area.int_1);
                     bitmap.Dispose();
                 }
                 pixelHandle.Free();
@@ -1065,7 +1065,7 @@ namespace App.Forms
                     }
                     AffineMatrix inverseMatrix = new AffineMatrix(patternMatrix);
                     inverseMatrix.Invert();
-                    double[] patternArea = inverseMatrix.GetBoundingBox(clipArea.int_0, clipArea.int_1, clipArea.int_2, clipArea.int_3);
+                    double[] patternArea = inverseMatrix.GetBoundingBox(clipArea.Left, clipArea.int_1, clipArea.int_2, clipArea.int_3);
                     int firstColumn = (int)Math.Ceiling((patternArea[0] - pattern.Bbox[2]) / pattern.XStep);
                     int lastColumn = (int)Math.Floor((patternArea[2] - pattern.Bbox[0]) / pattern.XStep);
                     int firstRow = (int)Math.Ceiling((patternArea[1] - pattern.Bbox[3]) / pattern.YStep);
@@ -1074,8 +1074,8 @@ namespace App.Forms
                     {
                         int offsetX = (int)Math.Round(patternMatrix.TX);
                         int offsetY = (int)Math.Round(patternMatrix.TY);
-                        firstColumn = (clipArea.int_0 - offsetX) / tileWidth;
-                        if (clipArea.int_0 < offsetX)
+                        firstColumn = (clipArea.Left - offsetX) / tileWidth;
+                        if (clipArea.Left < offsetX)
                         {
                             firstColumn--;
                         }
@@ -1096,7 +1096,7 @@ namespace App.Forms
                         }
                     }
                     int startX = (int)(patternMatrix.TX + (double)firstColumn * tileStepX + 0.5);
-                    if (startX > clipArea.int_0)
+                    if (startX > clipArea.Left)
                     {
                         firstColumn--;
                         startX = (int)(patternMatrix.TX + (double)firstColumn * tileStepX + 0.5);
