@@ -912,8 +912,8 @@ namespace App.Forms
                     return;
                 }
             }
-            AffineMatrix rasterMatrix = AffineMatrix.CreateTranslation(-area.Left, -area.int_1);
-            double[] corners = rasterMatrix.GetBoundingBox(area.Left, area.int_1, area.int_2, area.int_3);
+            AffineMatrix rasterMatrix = AffineMatrix.CreateTranslation(-area.Left, -area.Top);
+            double[] corners = rasterMatrix.GetBoundingBox(area.Left, area.Top, area.int_2, area.int_3);
             PixelRect target = new PixelRect(corners[0], corners[1], corners[2], corners[3]);
             int[] pixels = new int[target.Width * target.Height];
             rasterMatrix.Multiply(shadingMatrix);
@@ -951,7 +951,7 @@ namespace App.Forms
                 {
                     IntPtr pixelPointer = Marshal.UnsafeAddrOfPinnedArrayElement(pixels, 0);
                     Bitmap bitmap = new Bitmap(target.Width, target.Height, target.Width * 4, PixelFormat.Format32bppArgb, pixelPointer);
-                    canvas.DrawImageUnscaled(bitmap, area.Left, area.int_1);
+                    canvas.DrawImageUnscaled(bitmap, area.Left, area.Top);
                     bitmap.Dispose();
                 }
                 pixelHandle.Free();
@@ -1065,7 +1065,7 @@ namespace App.Forms
                     }
                     AffineMatrix inverseMatrix = new AffineMatrix(patternMatrix);
                     inverseMatrix.Invert();
-                    double[] patternArea = inverseMatrix.GetBoundingBox(clipArea.Left, clipArea.int_1, clipArea.int_2, clipArea.int_3);
+                    double[] patternArea = inverseMatrix.GetBoundingBox(clipArea.Left, clipArea.Top, clipArea.int_2, clipArea.int_3);
                     int firstColumn = (int)Math.Ceiling((patternArea[0] - pattern.Bbox[2]) / pattern.XStep);
                     int lastColumn = (int)Math.Floor((patternArea[2] - pattern.Bbox[0]) / pattern.XStep);
                     int firstRow = (int)Math.Ceiling((patternArea[1] - pattern.Bbox[3]) / pattern.YStep);
@@ -1084,8 +1084,8 @@ namespace App.Forms
                         {
                             lastColumn--;
                         }
-                        firstRow = (clipArea.int_1 - offsetY) / tileHeight;
-                        if (clipArea.int_1 < offsetY)
+                        firstRow = (clipArea.Top - offsetY) / tileHeight;
+                        if (clipArea.Top < offsetY)
                         {
                             firstRow--;
                         }
@@ -1102,7 +1102,7 @@ namespace App.Forms
                         startX = (int)(patternMatrix.TX + (double)firstColumn * tileStepX + 0.5);
                     }
                     int startY = (int)(patternMatrix.TY + (double)firstRow * tileStepY + 0.5);
-                    if (startY > clipArea.int_1)
+                    if (startY > clipArea.Top)
                     {
                         firstRow--;
                         startY = (int)(patternMatrix.TY + (double)firstRow * tileStepY + 0.5);

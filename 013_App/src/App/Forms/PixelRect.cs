@@ -9,14 +9,14 @@ namespace App.Forms
 	internal class PixelRect
 	{
 		internal int Left;
-		internal int int_1;
+		internal int Top;
 		internal int int_2;
 		internal int int_3;
 
 		internal PixelRect(double left, double top, double right, double bottom)
 		{
 			this.Left = (int)Math.Floor(Math.Min(left, right));
-			this.int_1 = (int)Math.Floor(Math.Min(top, bottom));
+			this.Top = (int)Math.Floor(Math.Min(top, bottom));
 			this.int_2 = (int)Math.Ceiling(Math.Max(left, right));
 			this.int_3 = (int)Math.Ceiling(Math.Max(top, bottom));
 		}
@@ -28,17 +28,17 @@ namespace App.Forms
 
 		internal int Height
 		{
-			get { return this.int_3 - this.int_1; }
+			get { return this.int_3 - this.Top; }
 		}
 
 		/// <summary>The intersection of two rectangles; empty (zero size) when they do not meet.</summary>
 		internal static PixelRect smethod_0(PixelRect a, PixelRect b)
 		{
-			PixelRect result = new PixelRect(Math.Max(a.Left, b.Left), Math.Max(a.int_1, b.int_1), Math.Min(a.int_2, b.int_2), Math.Min(a.int_3, b.int_3));
-			if (result.int_2 < result.Left || result.int_3 < result.int_1 || Math.Max(a.Left, b.Left) > Math.Min(a.int_2, b.int_2) || Math.Max(a.int_1, b.int_1) > Math.Min(a.int_3, b.int_3))
+			PixelRect result = new PixelRect(Math.Max(a.Left, b.Left), Math.Max(a.Top, b.Top), Math.Min(a.int_2, b.int_2), Math.Min(a.int_3, b.int_3));
+			if (result.int_2 < result.Left || result.int_3 < result.Top || Math.Max(a.Left, b.Left) > Math.Min(a.int_2, b.int_2) || Math.Max(a.Top, b.Top) > Math.Min(a.int_3, b.int_3))
 			{
 				result.int_2 = result.Left;
-				result.int_3 = result.int_1;
+				result.int_3 = result.Top;
 			}
 			return result;
 		}
