@@ -913,7 +913,7 @@ namespace App.Forms
                 }
             }
             AffineMatrix rasterMatrix = AffineMatrix.CreateTranslation(-area.Left, -area.Top);
-            double[] corners = rasterMatrix.GetBoundingBox(area.Left, area.Top, area.int_2, area.int_3);
+            double[] corners = rasterMatrix.GetBoundingBox(area.Left, area.Top, area.Right, area.int_3);
             PixelRect target = new PixelRect(corners[0], corners[1], corners[2], corners[3]);
             int[] pixels = new int[target.Width * target.Height];
             rasterMatrix.Multiply(shadingMatrix);
@@ -1065,7 +1065,7 @@ namespace App.Forms
                     }
                     AffineMatrix inverseMatrix = new AffineMatrix(patternMatrix);
                     inverseMatrix.Invert();
-                    double[] patternArea = inverseMatrix.GetBoundingBox(clipArea.Left, clipArea.Top, clipArea.int_2, clipArea.int_3);
+                    double[] patternArea = inverseMatrix.GetBoundingBox(clipArea.Left, clipArea.Top, clipArea.Right, clipArea.int_3);
                     int firstColumn = (int)Math.Ceiling((patternArea[0] - pattern.Bbox[2]) / pattern.XStep);
                     int lastColumn = (int)Math.Floor((patternArea[2] - pattern.Bbox[0]) / pattern.XStep);
                     int firstRow = (int)Math.Ceiling((patternArea[1] - pattern.Bbox[3]) / pattern.YStep);
@@ -1079,8 +1079,8 @@ namespace App.Forms
                         {
                             firstColumn--;
                         }
-                        lastColumn = (clipArea.int_2 - offsetX) / tileWidth;
-                        if (clipArea.int_2 <= offsetX)
+                        lastColumn = (clipArea.Right - offsetX) / tileWidth;
+                        if (clipArea.Right <= offsetX)
                         {
                             lastColumn--;
                         }
