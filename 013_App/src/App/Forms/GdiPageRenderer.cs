@@ -913,7 +913,7 @@ namespace App.Forms
                 }
             }
             AffineMatrix rasterMatrix = AffineMatrix.CreateTranslation(-area.Left, -area.Top);
-            double[] corners = rasterMatrix.GetBoundingBox(area.Left, area.Top, area.Right, area.int_3);
+            double[] corners = rasterMatrix.GetBoundingBox(area.Left, area.Top, area.Right, area.Bottom);
             PixelRect target = new PixelRect(corners[0], corners[1], corners[2], corners[3]);
             int[] pixels = new int[target.Width * target.Height];
             rasterMatrix.Multiply(shadingMatrix);
@@ -1065,7 +1065,7 @@ namespace App.Forms
                     }
                     AffineMatrix inverseMatrix = new AffineMatrix(patternMatrix);
                     inverseMatrix.Invert();
-                    double[] patternArea = inverseMatrix.GetBoundingBox(clipArea.Left, clipArea.Top, clipArea.Right, clipArea.int_3);
+                    double[] patternArea = inverseMatrix.GetBoundingBox(clipArea.Left, clipArea.Top, clipArea.Right, clipArea.Bottom);
                     int firstColumn = (int)Math.Ceiling((patternArea[0] - pattern.Bbox[2]) / pattern.XStep);
                     int lastColumn = (int)Math.Floor((patternArea[2] - pattern.Bbox[0]) / pattern.XStep);
                     int firstRow = (int)Math.Ceiling((patternArea[1] - pattern.Bbox[3]) / pattern.YStep);
@@ -1089,8 +1089,8 @@ namespace App.Forms
                         {
                             firstRow--;
                         }
-                        lastRow = (clipArea.int_3 - offsetY) / tileHeight;
-                        if (clipArea.int_3 <= offsetY)
+                        lastRow = (clipArea.Bottom - offsetY) / tileHeight;
+                        if (clipArea.Bottom <= offsetY)
                         {
                             lastRow--;
                         }

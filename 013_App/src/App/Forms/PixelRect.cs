@@ -11,14 +11,14 @@ namespace App.Forms
 		internal int Left;
 		internal int Top;
 		internal int Right;
-		internal int int_3;
+		internal int Bottom;
 
 		internal PixelRect(double left, double top, double right, double bottom)
 		{
 			this.Left = (int)Math.Floor(Math.Min(left, right));
 			this.Top = (int)Math.Floor(Math.Min(top, bottom));
 			this.Right = (int)Math.Ceiling(Math.Max(left, right));
-			this.int_3 = (int)Math.Ceiling(Math.Max(top, bottom));
+			this.Bottom = (int)Math.Ceiling(Math.Max(top, bottom));
 		}
 
 		internal int Width
@@ -28,17 +28,17 @@ namespace App.Forms
 
 		internal int Height
 		{
-			get { return this.int_3 - this.Top; }
+			get { return this.Bottom - this.Top; }
 		}
 
 		/// <summary>The intersection of two rectangles; empty (zero size) when they do not meet.</summary>
 		internal static PixelRect smethod_0(PixelRect a, PixelRect b)
 		{
-			PixelRect result = new PixelRect(Math.Max(a.Left, b.Left), Math.Max(a.Top, b.Top), Math.Min(a.Right, b.Right), Math.Min(a.int_3, b.int_3));
-			if (result.Right < result.Left || result.int_3 < result.Top || Math.Max(a.Left, b.Left) > Math.Min(a.Right, b.Right) || Math.Max(a.Top, b.Top) > Math.Min(a.int_3, b.int_3))
+			PixelRect result = new PixelRect(Math.Max(a.Left, b.Left), Math.Max(a.Top, b.Top), Math.Min(a.Right, b.Right), Math.Min(a.Bottom, b.Bottom));
+			if (result.Right < result.Left || result.Bottom < result.Top || Math.Max(a.Left, b.Left) > Math.Min(a.Right, b.Right) || Math.Max(a.Top, b.Top) > Math.Min(a.Bottom, b.Bottom))
 			{
 				result.Right = result.Left;
-				result.int_3 = result.Top;
+				result.Bottom = result.Top;
 			}
 			return result;
 		}
