@@ -906,7 +906,7 @@ namespace App.Forms
             {
                 double[] box = shadingMatrix.GetBoundingBox(shading.Bbox[0], shading.Bbox[1], shading.Bbox[2], shading.Bbox[3]);
                 PixelRect boxArea = new PixelRect(box[0], box[1], box[2], box[3]);
-                area = PixelRect.smethod_0(area, boxArea);
+                area = PixelRect.Intersect(area, boxArea);
                 if (area.Width == 0 || area.Height == 0)
                 {
                     return;
@@ -929,7 +929,7 @@ namespace App.Forms
             switch (shading.CosShading.GetInt("/ShadingType", 0))
             {
                 case 1:
-                    ShadingRasterizer.smethod_0(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
+                    ShadingRasterizer.PaintFunctionBased(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
                     break;
                 case 2:
                     ShadingRasterizer.smethod_1(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);

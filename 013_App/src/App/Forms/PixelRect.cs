@@ -32,7 +32,7 @@ namespace App.Forms
 		}
 
 		/// <summary>The intersection of two rectangles; empty (zero size) when they do not meet.</summary>
-		internal static PixelRect smethod_0(PixelRect a, PixelRect b)
+		internal static PixelRect Intersect(PixelRect a, PixelRect b)
 		{
 			PixelRect result = new PixelRect(Math.Max(a.Left, b.Left), Math.Max(a.Top, b.Top), Math.Min(a.Right, b.Right), Math.Min(a.Bottom, b.Bottom));
 			if (result.Right < result.Left || result.Bottom < result.Top || Math.Max(a.Left, b.Left) > Math.Min(a.Right, b.Right) || Math.Max(a.Top, b.Top) > Math.Min(a.Bottom, b.Bottom))

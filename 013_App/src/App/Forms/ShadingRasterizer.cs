@@ -17,7 +17,7 @@ namespace App.Forms
 	internal static class ShadingRasterizer
 	{
 		/// <summary>Type 1: function-based, F(x, y) over /Domain, placed by /Matrix.</summary>
-		internal static void smethod_0(ShadingData shading, int[] pixels, int width, int height, AffineMatrix matrix, int alpha)
+		internal static void PaintFunctionBased(ShadingData shading, int[] pixels, int width, int height, AffineMatrix matrix, int alpha)
 		{
 			double[] domain = ReadArray(shading.CosShading, "/Domain", new double[] { 0, 1, 0, 1 });
 			AffineMatrix toDomain = new AffineMatrix(matrix);
