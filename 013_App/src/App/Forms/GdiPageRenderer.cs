@@ -932,7 +932,7 @@ namespace App.Forms
                     ShadingRasterizer.PaintFunctionBased(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
                     break;
                 case 2:
-                    ShadingRasterizer.smethod_1(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
+                    ShadingRasterizer.PaintAxial(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
                     break;
                 case 3:
                     ShadingRasterizer.smethod_2(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);

@@ -42,7 +42,7 @@ namespace App.Forms
 		}
 
 		/// <summary>Type 2: axial, t along /Coords [x0 y0 x1 y1], /Extend past the ends.</summary>
-		internal static void smethod_1(ShadingData shading, int[] pixels, int width, int height, AffineMatrix matrix, int alpha)
+		internal static void PaintAxial(ShadingData shading, int[] pixels, int width, int height, AffineMatrix matrix, int alpha)
 		{
 			double[] c = ReadArray(shading.CosShading, "/Coords", new double[4]);
 			PaintParametric(shading, pixels, width, height, matrix, alpha, (px, py) =>
