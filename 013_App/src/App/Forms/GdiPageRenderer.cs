@@ -935,7 +935,7 @@ namespace App.Forms
                     ShadingRasterizer.PaintAxial(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
                     break;
                 case 3:
-                    ShadingRasterizer.smethod_2(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
+                    ShadingRasterizer.PaintRadial(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
                     break;
                 case 4:
                     ShadingRasterizer.smethod_3(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);

@@ -54,7 +54,7 @@ namespace App.Forms
 		}
 
 		/// <summary>Type 3: radial, between the circles of /Coords [x0 y0 r0 x1 y1 r1]; the larger s wins.</summary>
-		internal static void smethod_2(ShadingData shading, int[] pixels, int width, int height, AffineMatrix matrix, int alpha)
+		internal static void PaintRadial(ShadingData shading, int[] pixels, int width, int height, AffineMatrix matrix, int alpha)
 		{
 			double[] c = ReadArray(shading.CosShading, "/Coords", new double[6]);
 			bool[] extend = ReadExtend(shading.CosShading);
