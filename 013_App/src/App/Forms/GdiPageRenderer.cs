@@ -938,7 +938,7 @@ namespace App.Forms
                     ShadingRasterizer.PaintRadial(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
                     break;
                 case 4:
-                    ShadingRasterizer.smethod_3(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
+                    ShadingRasterizer.PaintFreeFormMesh(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
                     break;
                 case 5:
                     ShadingRasterizer.smethod_4(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);

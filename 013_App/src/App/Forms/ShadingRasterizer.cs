@@ -92,7 +92,7 @@ namespace App.Forms
 		}
 
 		/// <summary>Type 4: free-form Gouraud-shaded triangle mesh.</summary>
-		internal static void smethod_3(ShadingData shading, int[] pixels, int width, int height, AffineMatrix matrix, int alpha)
+		internal static void PaintFreeFormMesh(ShadingData shading, int[] pixels, int width, int height, AffineMatrix matrix, int alpha)
 		{
 			PaintMesh(shading, pixels, width, height, matrix, alpha, 0);
 		}
