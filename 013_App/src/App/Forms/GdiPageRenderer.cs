@@ -941,7 +941,7 @@ namespace App.Forms
                     ShadingRasterizer.PaintFreeFormMesh(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
                     break;
                 case 5:
-                    ShadingRasterizer.smethod_4(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
+                    ShadingRasterizer.PaintLatticeFormMesh(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
                     break;
             }
             GCHandle pixelHandle = GCHandle.Alloc(pixels, GCHandleType.Pinned);

@@ -98,7 +98,7 @@ namespace App.Forms
 		}
 
 		/// <summary>Type 5: lattice-form Gouraud-shaded triangle mesh.</summary>
-		internal static void smethod_4(ShadingData shading, int[] pixels, int width, int height, AffineMatrix matrix, int alpha)
+		internal static void PaintLatticeFormMesh(ShadingData shading, int[] pixels, int width, int height, AffineMatrix matrix, int alpha)
 		{
 			PaintMesh(shading, pixels, width, height, matrix, alpha, shading.CosShading.GetInt("/VerticesPerRow", 2));
 		}
