@@ -465,7 +465,7 @@ namespace PdfAppearance
                     }
                     index--;
                 }
-                contour.method_9(startX, startY);
+                contour.MoveTo(startX, startY);
                 while (index < lastPoint)
                 {
                     index++;

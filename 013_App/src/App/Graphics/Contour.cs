@@ -36,7 +36,7 @@ namespace App.Graphics
 
 		internal void RelativeMoveTo(double dx, double dy)
 		{
-			this.method_9(this.x + dx, this.y + dy);
+			this.MoveTo(this.x + dx, this.y + dy);
 		}
 
 		internal void RelativeLineTo(double dx, double dy)
@@ -70,7 +70,7 @@ namespace App.Graphics
 			}
 		}
 
-		internal void method_9(double px, double py)
+		internal void MoveTo(double px, double py)
 		{
 			this.x = px;
 			this.y = py;

@@ -59,7 +59,7 @@ namespace Compression.Buffers
 					int type = types[i] & 7;
 					if (type == 0)
 					{
-						contour.method_9(points[i].X, points[i].Y);
+						contour.MoveTo(points[i].X, points[i].Y);
 					}
 					else if (type == 1)
 					{
