@@ -472,7 +472,7 @@ namespace PdfAppearance
                     pointType = (byte)(flags[index] & 3);
                     if (pointType == 1)
                     {
-                        contour.method_11(points[index].X, points[index].Y);
+                        contour.LineTo(points[index].X, points[index].Y);
                     }
                     else if (pointType == 0)
                     {
@@ -540,7 +540,7 @@ namespace PdfAppearance
                 }
                 if (closeContour)
                 {
-                    contour.method_11(startX, startY);
+                    contour.LineTo(startX, startY);
                 }
                 // Moves to the first point of the next contour no matter where the inner loop
                 // stopped.

@@ -41,7 +41,7 @@ namespace App.Graphics
 
 		internal void RelativeLineTo(double dx, double dy)
 		{
-			this.method_11(this.x + dx, this.y + dy);
+			this.LineTo(this.x + dx, this.y + dy);
 		}
 
 		internal void RelativeCurveTo(double dx1, double dy1, double dx2, double dy2, double dx3, double dy3)
@@ -77,7 +77,7 @@ namespace App.Graphics
 			this.Append(1, px, py);
 		}
 
-		internal void method_11(double px, double py)
+		internal void LineTo(double px, double py)
 		{
 			this.x = px;
 			this.y = py;

@@ -63,7 +63,7 @@ namespace Compression.Buffers
 					}
 					else if (type == 1)
 					{
-						contour.method_11(points[i].X, points[i].Y);
+						contour.LineTo(points[i].X, points[i].Y);
 					}
 					else if (i + 2 < points.Length)
 					{
