@@ -529,11 +529,11 @@ namespace PdfAppearance
                         {
                             double x = points[index].X;
                             double y = points[index].Y;
-                            contour.method_13(control1X, control1Y, control2X, control2Y, x, y);
+                            contour.CurveTo(control1X, control1Y, control2X, control2Y, x, y);
                         }
                         else
                         {
-                            contour.method_13(control1X, control1Y, control2X, control2Y, startX, startY);
+                            contour.CurveTo(control1X, control1Y, control2X, control2Y, startX, startY);
                             closeContour = false;
                         }
                     }

@@ -48,7 +48,7 @@ namespace App.Graphics
 		{
 			double x1 = this.x + dx1, y1 = this.y + dy1;
 			double x2 = x1 + dx2, y2 = y1 + dy2;
-			this.method_13(x1, y1, x2, y2, x2 + dx3, y2 + dy3);
+			this.CurveTo(x1, y1, x2, y2, x2 + dx3, y2 + dy3);
 		}
 
 		internal void ClosePath()
@@ -84,7 +84,7 @@ namespace App.Graphics
 			this.Append(2, px, py);
 		}
 
-		internal void method_13(double x1, double y1, double x2, double y2, double x3, double y3)
+		internal void CurveTo(double x1, double y1, double x2, double y2, double x3, double y3)
 		{
 			this.x = x3;
 			this.y = y3;
@@ -94,7 +94,7 @@ namespace App.Graphics
 		/// <summary>Quadratic curve, appended as the equal cubic.</summary>
 		internal void method_15(double cx, double cy, double x3, double y3)
 		{
-			this.method_13(this.x + 2.0 * (cx - this.x) / 3.0, this.y + 2.0 * (cy - this.y) / 3.0, x3 + 2.0 * (cx - x3) / 3.0, y3 + 2.0 * (cy - y3) / 3.0, x3, y3);
+			this.CurveTo(this.x + 2.0 * (cx - this.x) / 3.0, this.y + 2.0 * (cy - this.y) / 3.0, x3 + 2.0 * (cx - x3) / 3.0, y3 + 2.0 * (cy - y3) / 3.0, x3, y3);
 		}
 
 		internal void method_16(App.Primitives.AffineMatrix matrix)

@@ -67,7 +67,7 @@ namespace Compression.Buffers
 					}
 					else if (i + 2 < points.Length)
 					{
-						contour.method_13(points[i].X, points[i].Y, points[i + 1].X, points[i + 1].Y, points[i + 2].X, points[i + 2].Y);
+						contour.CurveTo(points[i].X, points[i].Y, points[i + 1].X, points[i + 1].Y, points[i + 2].X, points[i + 2].Y);
 						i += 2;
 					}
 					if ((types[i] & 0x80) != 0)
