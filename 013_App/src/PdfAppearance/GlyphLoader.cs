@@ -487,7 +487,7 @@ namespace PdfAppearance
                             double nextY = points[index].Y;
                             if (pointType == 1)
                             {
-                                contour.method_15(controlX, controlY, nextX, nextY);
+                                contour.QuadraticCurveTo(controlX, controlY, nextX, nextY);
                                 reachedOnCurve = true;
                                 break;
                             }
@@ -500,7 +500,7 @@ namespace PdfAppearance
                             // x 20.
                             double midX = (controlX + nextX) / 2.0;
                             double midY = (controlY + nextY) / 2.0;
-                            contour.method_15(controlX, controlY, midX, midY);
+                            contour.QuadraticCurveTo(controlX, controlY, midX, midY);
                             controlX = nextX;
                             controlY = nextY;
                         }
@@ -508,7 +508,7 @@ namespace PdfAppearance
                         // start point, which already closes it.
                         if (!reachedOnCurve)
                         {
-                            contour.method_15(controlX, controlY, startX, startY);
+                            contour.QuadraticCurveTo(controlX, controlY, startX, startY);
                             closeContour = false;
                         }
                     }

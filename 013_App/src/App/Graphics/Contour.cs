@@ -92,7 +92,7 @@ namespace App.Graphics
 		}
 
 		/// <summary>Quadratic curve, appended as the equal cubic.</summary>
-		internal void method_15(double cx, double cy, double x3, double y3)
+		internal void QuadraticCurveTo(double cx, double cy, double x3, double y3)
 		{
 			this.CurveTo(this.x + 2.0 * (cx - this.x) / 3.0, this.y + 2.0 * (cy - this.y) / 3.0, x3 + 2.0 * (cx - x3) / 3.0, y3 + 2.0 * (cy - y3) / 3.0, x3, y3);
 		}
