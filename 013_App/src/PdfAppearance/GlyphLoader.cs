@@ -547,7 +547,7 @@ namespace PdfAppearance
                 index = endPoints[contourIndex] + 1;
             }
             contour.method_6();
-            contour.method_4();
+            contour.DropLeadingMarker();
             return contour;
         }
         private byte[] buffer;

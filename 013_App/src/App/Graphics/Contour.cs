@@ -62,7 +62,7 @@ namespace App.Graphics
 		}
 
 		/// <summary>Drops a leading marker step, so the path begins with its first move.</summary>
-		internal void method_4()
+		internal void DropLeadingMarker()
 		{
 			if (this.Start != null && this.Start.ItemCommand == 0xff && this.Start.Next != null)
 			{
