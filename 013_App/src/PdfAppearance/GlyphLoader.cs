@@ -546,7 +546,7 @@ namespace PdfAppearance
                 // stopped.
                 index = endPoints[contourIndex] + 1;
             }
-            contour.method_6();
+            contour.ClosePath();
             contour.DropLeadingMarker();
             return contour;
         }

@@ -56,11 +56,6 @@ namespace App.Graphics
 			this.Append(6);
 		}
 
-		internal void method_6()
-		{
-			this.ClosePath();
-		}
-
 		/// <summary>Drops a leading marker step, so the path begins with its first move.</summary>
 		internal void DropLeadingMarker()
 		{
