@@ -122,7 +122,7 @@ namespace PdfAppearance
                         // including those of components, have been gathered.
                         for (int contourIndex = 0; contourIndex < outline.Contours.Count; contourIndex++)
                         {
-                            outline.Contours[contourIndex].method_16(matrix);
+                            outline.Contours[contourIndex].Transform(matrix);
                         }
                     }
                 }

@@ -91,10 +91,5 @@ namespace App.Graphics
 		{
 			this.CurveTo(this.x + 2.0 * (cx - this.x) / 3.0, this.y + 2.0 * (cy - this.y) / 3.0, x3 + 2.0 * (cx - x3) / 3.0, y3 + 2.0 * (cy - y3) / 3.0, x3, y3);
 		}
-
-		internal void method_16(App.Primitives.AffineMatrix matrix)
-		{
-			this.Transform(matrix);
-		}
 	}
 }
