@@ -4,7 +4,7 @@ namespace PdfAppearance
 	internal class CompositeComponent
 	{
 		/// <summary>Component flags.</summary>
-		internal int int_0;
+		internal int Flags;
 		/// <summary>Glyph index of the component.</summary>
 		internal int int_1;
 		/// <summary>X and y offset (argument 1 and 2).</summary>

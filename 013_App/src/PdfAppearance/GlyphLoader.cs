@@ -306,7 +306,7 @@ namespace PdfAppearance
                 // Each record holds flags and a glyph index; flag bit 1 selects 16-bit offsets
                 // instead of signed bytes.
                 componentFlags = CidGidReader.smethod_6(glyphStream, buffer);
-                component.int_0 = componentFlags;
+                component.Flags = componentFlags;
                 component.int_1 = CidGidReader.smethod_6(glyphStream, buffer);
                 component.double_0 = 1.0;
                 component.double_1 = 1.0;
@@ -354,17 +354,17 @@ namespace PdfAppearance
             {
                 component = components[i];
                 int componentGlyph = component.int_1;
-                if ((component.int_0 & 2) == 2)
+                if ((component.Flags & 2) == 2)
                 {
                     offsetX = component.int_2;
                     offsetY = component.int_3;
                 }
-                if (((component.int_0 & 8) == 8) || ((component.int_0 & 0x40) == 0x40))
+                if (((component.Flags & 8) == 8) || ((component.Flags & 0x40) == 0x40))
                 {
                     scaleX = component.double_0;
                     scaleY = component.double_1;
                 }
-                if (((component.int_0 & 0x80) == 0x80) || (component.int_0 == 0x110F))
+                if (((component.Flags & 0x80) == 0x80) || (component.Flags == 0x110F))
                 {
                     offsetX = component.int_2;
                     offsetY = component.int_3;
