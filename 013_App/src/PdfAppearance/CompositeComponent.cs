@@ -6,7 +6,7 @@ namespace PdfAppearance
 		/// <summary>Component flags.</summary>
 		internal int Flags;
 		/// <summary>Glyph index of the component.</summary>
-		internal int int_1;
+		internal int GlyphIndex;
 		/// <summary>X and y offset (argument 1 and 2).</summary>
 		internal int int_2;
 		internal int int_3;

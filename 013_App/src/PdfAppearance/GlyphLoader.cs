@@ -307,7 +307,7 @@ namespace PdfAppearance
                 // instead of signed bytes.
                 componentFlags = CidGidReader.smethod_6(glyphStream, buffer);
                 component.Flags = componentFlags;
-                component.int_1 = CidGidReader.smethod_6(glyphStream, buffer);
+                component.GlyphIndex = CidGidReader.smethod_6(glyphStream, buffer);
                 component.double_0 = 1.0;
                 component.double_1 = 1.0;
                 if ((componentFlags & 1) == 1)
@@ -353,7 +353,7 @@ namespace PdfAppearance
             for (int i = 0; i < components.Count; i++)
             {
                 component = components[i];
-                int componentGlyph = component.int_1;
+                int componentGlyph = component.GlyphIndex;
                 if ((component.Flags & 2) == 2)
                 {
                     offsetX = component.int_2;
