@@ -8,7 +8,7 @@ namespace PdfAppearance
 		/// <summary>Glyph index of the component.</summary>
 		internal int GlyphIndex;
 		/// <summary>X and y offset (argument 1 and 2).</summary>
-		internal int int_2;
+		internal int OffsetX;
 		internal int int_3;
 		/// <summary>Transform: x scale, y scale, xy and yx.</summary>
 		internal double double_0;

@@ -312,12 +312,12 @@ namespace PdfAppearance
                 component.double_1 = 1.0;
                 if ((componentFlags & 1) == 1)
                 {
-                    component.int_2 = CidGidReader.smethod_7(glyphStream, buffer);
+                    component.OffsetX = CidGidReader.smethod_7(glyphStream, buffer);
                     component.int_3 = CidGidReader.smethod_7(glyphStream, buffer);
                 }
                 else
                 {
-                    component.int_2 = (sbyte)CidGidReader.smethod_0(glyphStream);
+                    component.OffsetX = (sbyte)CidGidReader.smethod_0(glyphStream);
                     component.int_3 = (sbyte)CidGidReader.smethod_0(glyphStream);
                 }
                 // Bit 8 gives one uniform scale, bit 0x40 separate x and y scales, and bit 0x80 a
@@ -356,7 +356,7 @@ namespace PdfAppearance
                 int componentGlyph = component.GlyphIndex;
                 if ((component.Flags & 2) == 2)
                 {
-                    offsetX = component.int_2;
+                    offsetX = component.OffsetX;
                     offsetY = component.int_3;
                 }
                 if (((component.Flags & 8) == 8) || ((component.Flags & 0x40) == 0x40))
@@ -366,7 +366,7 @@ namespace PdfAppearance
                 }
                 if (((component.Flags & 0x80) == 0x80) || (component.Flags == 0x110F))
                 {
-                    offsetX = component.int_2;
+                    offsetX = component.OffsetX;
                     offsetY = component.int_3;
                     scaleX = component.double_0;
                     scale01 = component.double_2;
