@@ -9,7 +9,7 @@ namespace PdfAppearance
 		internal int GlyphIndex;
 		/// <summary>X and y offset (argument 1 and 2).</summary>
 		internal int OffsetX;
-		internal int int_3;
+		internal int OffsetY;
 		/// <summary>Transform: x scale, y scale, xy and yx.</summary>
 		internal double double_0;
 		internal double double_1;

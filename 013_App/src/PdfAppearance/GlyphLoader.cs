@@ -313,12 +313,12 @@ namespace PdfAppearance
                 if ((componentFlags & 1) == 1)
                 {
                     component.OffsetX = CidGidReader.smethod_7(glyphStream, buffer);
-                    component.int_3 = CidGidReader.smethod_7(glyphStream, buffer);
+                    component.OffsetY = CidGidReader.smethod_7(glyphStream, buffer);
                 }
                 else
                 {
                     component.OffsetX = (sbyte)CidGidReader.smethod_0(glyphStream);
-                    component.int_3 = (sbyte)CidGidReader.smethod_0(glyphStream);
+                    component.OffsetY = (sbyte)CidGidReader.smethod_0(glyphStream);
                 }
                 // Bit 8 gives one uniform scale, bit 0x40 separate x and y scales, and bit 0x80 a
                 // full two by two matrix; the matrix is read as xx, xy, yx, yy.
@@ -357,7 +357,7 @@ namespace PdfAppearance
                 if ((component.Flags & 2) == 2)
                 {
                     offsetX = component.OffsetX;
-                    offsetY = component.int_3;
+                    offsetY = component.OffsetY;
                 }
                 if (((component.Flags & 8) == 8) || ((component.Flags & 0x40) == 0x40))
                 {
@@ -367,7 +367,7 @@ namespace PdfAppearance
                 if (((component.Flags & 0x80) == 0x80) || (component.Flags == 0x110F))
                 {
                     offsetX = component.OffsetX;
-                    offsetY = component.int_3;
+                    offsetY = component.OffsetY;
                     scaleX = component.double_0;
                     scale01 = component.double_2;
                     scale10 = component.double_3;
