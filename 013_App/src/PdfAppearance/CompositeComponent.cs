@@ -11,7 +11,7 @@ namespace PdfAppearance
 		internal int OffsetX;
 		internal int OffsetY;
 		/// <summary>Transform: x scale, y scale, xy and yx.</summary>
-		internal double double_0;
+		internal double ScaleX;
 		internal double double_1;
 		internal double double_2;
 		internal double double_3;

@@ -308,7 +308,7 @@ namespace PdfAppearance
                 componentFlags = CidGidReader.smethod_6(glyphStream, buffer);
                 component.Flags = componentFlags;
                 component.GlyphIndex = CidGidReader.smethod_6(glyphStream, buffer);
-                component.double_0 = 1.0;
+                component.ScaleX = 1.0;
                 component.double_1 = 1.0;
                 if ((componentFlags & 1) == 1)
                 {
@@ -324,17 +324,17 @@ namespace PdfAppearance
                 // full two by two matrix; the matrix is read as xx, xy, yx, yy.
                 if ((componentFlags & 8) == 8)
                 {
-                    component.double_0 = CidGidReader.smethod_1(glyphStream, buffer);
-                    component.double_1 = component.double_0;
+                    component.ScaleX = CidGidReader.smethod_1(glyphStream, buffer);
+                    component.double_1 = component.ScaleX;
                 }
                 else if ((componentFlags & 0x40) == 0x40)
                 {
-                    component.double_0 = CidGidReader.smethod_1(glyphStream, buffer);
+                    component.ScaleX = CidGidReader.smethod_1(glyphStream, buffer);
                     component.double_1 = CidGidReader.smethod_1(glyphStream, buffer);
                 }
                 else if (((componentFlags & 0x80) == 0x80) || (componentFlags == 0x110F))
                 {
-                    component.double_0 = CidGidReader.smethod_1(glyphStream, buffer);
+                    component.ScaleX = CidGidReader.smethod_1(glyphStream, buffer);
                     component.double_2 = CidGidReader.smethod_1(glyphStream, buffer);
                     component.double_3 = CidGidReader.smethod_1(glyphStream, buffer);
                     component.double_1 = CidGidReader.smethod_1(glyphStream, buffer);
@@ -361,14 +361,14 @@ namespace PdfAppearance
                 }
                 if (((component.Flags & 8) == 8) || ((component.Flags & 0x40) == 0x40))
                 {
-                    scaleX = component.double_0;
+                    scaleX = component.ScaleX;
                     scaleY = component.double_1;
                 }
                 if (((component.Flags & 0x80) == 0x80) || (component.Flags == 0x110F))
                 {
                     offsetX = component.OffsetX;
                     offsetY = component.OffsetY;
-                    scaleX = component.double_0;
+                    scaleX = component.ScaleX;
                     scale01 = component.double_2;
                     scale10 = component.double_3;
                     scaleY = component.double_1;
