@@ -12,7 +12,7 @@ namespace PdfAppearance
 		internal int OffsetY;
 		/// <summary>Transform: x scale, y scale, xy and yx.</summary>
 		internal double ScaleX;
-		internal double double_1;
+		internal double ScaleY;
 		internal double double_2;
 		internal double double_3;
 	}

@@ -309,7 +309,7 @@ namespace PdfAppearance
                 component.Flags = componentFlags;
                 component.GlyphIndex = CidGidReader.smethod_6(glyphStream, buffer);
                 component.ScaleX = 1.0;
-                component.double_1 = 1.0;
+                component.ScaleY = 1.0;
                 if ((componentFlags & 1) == 1)
                 {
                     component.OffsetX = CidGidReader.smethod_7(glyphStream, buffer);
@@ -325,19 +325,19 @@ namespace PdfAppearance
                 if ((componentFlags & 8) == 8)
                 {
                     component.ScaleX = CidGidReader.smethod_1(glyphStream, buffer);
-                    component.double_1 = component.ScaleX;
+                    component.ScaleY = component.ScaleX;
                 }
                 else if ((componentFlags & 0x40) == 0x40)
                 {
                     component.ScaleX = CidGidReader.smethod_1(glyphStream, buffer);
-                    component.double_1 = CidGidReader.smethod_1(glyphStream, buffer);
+                    component.ScaleY = CidGidReader.smethod_1(glyphStream, buffer);
                 }
                 else if (((componentFlags & 0x80) == 0x80) || (componentFlags == 0x110F))
                 {
                     component.ScaleX = CidGidReader.smethod_1(glyphStream, buffer);
                     component.double_2 = CidGidReader.smethod_1(glyphStream, buffer);
                     component.double_3 = CidGidReader.smethod_1(glyphStream, buffer);
-                    component.double_1 = CidGidReader.smethod_1(glyphStream, buffer);
+                    component.ScaleY = CidGidReader.smethod_1(glyphStream, buffer);
                 }
             }
             while ((componentFlags & 0x20) != 0);
@@ -362,7 +362,7 @@ namespace PdfAppearance
                 if (((component.Flags & 8) == 8) || ((component.Flags & 0x40) == 0x40))
                 {
                     scaleX = component.ScaleX;
-                    scaleY = component.double_1;
+                    scaleY = component.ScaleY;
                 }
                 if (((component.Flags & 0x80) == 0x80) || (component.Flags == 0x110F))
                 {
@@ -371,7 +371,7 @@ namespace PdfAppearance
                     scaleX = component.ScaleX;
                     scale01 = component.double_2;
                     scale10 = component.double_3;
-                    scaleY = component.double_1;
+                    scaleY = component.ScaleY;
                 }
                 App.Primitives.AffineMatrix matrix = new App.Primitives.AffineMatrix(scaleX, scale01, scale10, scaleY, offsetX, offsetY);
                 if (parentMatrix != null)
