@@ -13,7 +13,7 @@ namespace PdfAppearance
 		/// <summary>Transform: x scale, y scale, xy and yx.</summary>
 		internal double ScaleX;
 		internal double ScaleY;
-		internal double double_2;
+		internal double Scale01;
 		internal double double_3;
 	}
 }

@@ -335,7 +335,7 @@ namespace PdfAppearance
                 else if (((componentFlags & 0x80) == 0x80) || (componentFlags == 0x110F))
                 {
                     component.ScaleX = CidGidReader.smethod_1(glyphStream, buffer);
-                    component.double_2 = CidGidReader.smethod_1(glyphStream, buffer);
+                    component.Scale01 = CidGidReader.smethod_1(glyphStream, buffer);
                     component.double_3 = CidGidReader.smethod_1(glyphStream, buffer);
                     component.ScaleY = CidGidReader.smethod_1(glyphStream, buffer);
                 }
@@ -369,7 +369,7 @@ namespace PdfAppearance
                     offsetX = component.OffsetX;
                     offsetY = component.OffsetY;
                     scaleX = component.ScaleX;
-                    scale01 = component.double_2;
+                    scale01 = component.Scale01;
                     scale10 = component.double_3;
                     scaleY = component.ScaleY;
                 }
