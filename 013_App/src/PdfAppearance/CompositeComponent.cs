@@ -14,6 +14,6 @@ namespace PdfAppearance
 		internal double ScaleX;
 		internal double ScaleY;
 		internal double Scale01;
-		internal double double_3;
+		internal double Scale10;
 	}
 }

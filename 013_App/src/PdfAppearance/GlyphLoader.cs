@@ -336,7 +336,7 @@ namespace PdfAppearance
                 {
                     component.ScaleX = CidGidReader.smethod_1(glyphStream, buffer);
                     component.Scale01 = CidGidReader.smethod_1(glyphStream, buffer);
-                    component.double_3 = CidGidReader.smethod_1(glyphStream, buffer);
+                    component.Scale10 = CidGidReader.smethod_1(glyphStream, buffer);
                     component.ScaleY = CidGidReader.smethod_1(glyphStream, buffer);
                 }
             }
@@ -370,7 +370,7 @@ namespace PdfAppearance
                     offsetY = component.OffsetY;
                     scaleX = component.ScaleX;
                     scale01 = component.Scale01;
-                    scale10 = component.double_3;
+                    scale10 = component.Scale10;
                     scaleY = component.ScaleY;
                 }
                 App.Primitives.AffineMatrix matrix = new App.Primitives.AffineMatrix(scaleX, scale01, scale10, scaleY, offsetX, offsetY);
