@@ -164,9 +164,9 @@ namespace PdfAppearance
                         ushort[] endPoints = new ushort[contourCount];
                         for (index = 0; index < contourCount; index++)
                         {
-                            endPoints[index] = CidGidReader.smethod_6(glyphStream, buffer);
+                            endPoints[index] = CidGidReader.ReadUInt16(glyphStream, buffer);
                         }
-                        int instructionLength = CidGidReader.smethod_6(glyphStream, buffer);
+                        int instructionLength = CidGidReader.ReadUInt16(glyphStream, buffer);
                         // The hinting instructions are skipped; points are drawn unhinted.
                         glyphStream.Seek(instructionLength, SeekOrigin.Current);
                         // The last contour's end index fixes the total point count; four extra
@@ -305,9 +305,9 @@ namespace PdfAppearance
                 components.Add(component);
                 // Each record holds flags and a glyph index; flag bit 1 selects 16-bit offsets
                 // instead of signed bytes.
-                componentFlags = CidGidReader.smethod_6(glyphStream, buffer);
+                componentFlags = CidGidReader.ReadUInt16(glyphStream, buffer);
                 component.Flags = componentFlags;
-                component.GlyphIndex = CidGidReader.smethod_6(glyphStream, buffer);
+                component.GlyphIndex = CidGidReader.ReadUInt16(glyphStream, buffer);
                 component.ScaleX = 1.0;
                 component.ScaleY = 1.0;
                 if ((componentFlags & 1) == 1)

@@ -688,7 +688,7 @@ namespace Compression.Constants
                     fm.CidToGid = new ushort[inputStream.Length / 2L];
                     for (int i = 0; i < fm.CidToGid.Length; i++)
                     {
-                        fm.CidToGid[i] = App.Pdf.PageMerging.CidGidReader.smethod_6(inputStream, temp);
+                        fm.CidToGid[i] = App.Pdf.PageMerging.CidGidReader.ReadUInt16(inputStream, temp);
                     }
                 }
 

@@ -71,11 +71,6 @@ namespace App.Pdf.PageMerging
 			return ReadInt16(stream, buffer) / 16384.0;
 		}
 
-		internal static ushort smethod_6(Stream stream, byte[] buffer)
-		{
-			return ReadUInt16(stream, buffer);
-		}
-
 		internal static short smethod_7(Stream stream, byte[] buffer)
 		{
 			return ReadInt16(stream, buffer);
