@@ -61,7 +61,7 @@ namespace PdfAppearance
                     if (((uint)(font.GlyphOffsets[glyphIndex + 1] - offset)) > 10)
                     {
                         font.GlyphStream.Seek((long)font.GlyphOffsets[glyphIndex], SeekOrigin.Begin);
-                        short contourCount = CidGidReader.smethod_7(font.GlyphStream, buffer);
+                        short contourCount = CidGidReader.ReadInt16(font.GlyphStream, buffer);
                         // Maps font units to a unit em box; with UnitsPerEm 2048, a point at x
                         // 1024 becomes 0.5.
                         App.Primitives.AffineMatrix matrix = new App.Primitives.AffineMatrix(1d / font.UnitsPerEm, 0.0, 0.0, 1d / font.UnitsPerEm, 0.0, 0.0);
@@ -150,15 +150,15 @@ namespace PdfAppearance
                 if (((uint)(font.GlyphOffsets[glyphIndex + 1] - offset)) > 10)
                 {
                     font.GlyphStream.Seek((long)font.GlyphOffsets[glyphIndex], SeekOrigin.Begin);
-                    short contourCount = CidGidReader.smethod_7(font.GlyphStream, buffer);
+                    short contourCount = CidGidReader.ReadInt16(font.GlyphStream, buffer);
                     // Only glyphs with 1 to 128 contours are read; anything else adds no contour.
                     if ((contourCount > 0) && (contourCount <= 0x80))
                     {
                         // Skips the four bounding box values, which the outline does not use.
-                        CidGidReader.smethod_7(font.GlyphStream, buffer);
-                        CidGidReader.smethod_7(font.GlyphStream, buffer);
-                        CidGidReader.smethod_7(font.GlyphStream, buffer);
-                        CidGidReader.smethod_7(font.GlyphStream, buffer);
+                        CidGidReader.ReadInt16(font.GlyphStream, buffer);
+                        CidGidReader.ReadInt16(font.GlyphStream, buffer);
+                        CidGidReader.ReadInt16(font.GlyphStream, buffer);
+                        CidGidReader.ReadInt16(font.GlyphStream, buffer);
                         PdfPoint[] phantomPoints = new PdfPoint[] { new PdfPoint(), new PdfPoint(), new PdfPoint(), new PdfPoint() };
                         int index = 0;
                         ushort[] endPoints = new ushort[contourCount];
@@ -214,7 +214,7 @@ namespace PdfAppearance
                             }
                             else if ((flags[index] & 0x10) == 0)
                             {
-                                delta = CidGidReader.smethod_7(glyphStream, buffer);
+                                delta = CidGidReader.ReadInt16(glyphStream, buffer);
                             }
                             // Coordinates are stored as deltas from the previous point, so the
                             // running sum gives absolute positions.
@@ -242,7 +242,7 @@ namespace PdfAppearance
                             }
                             else if ((flags[index] & 0x20) == 0)
                             {
-                                delta = CidGidReader.smethod_7(glyphStream, buffer);
+                                delta = CidGidReader.ReadInt16(glyphStream, buffer);
                             }
                             coordinate += delta;
                             points[index].Y = coordinate;
@@ -295,10 +295,10 @@ namespace PdfAppearance
             List<CompositeComponent> components = new List<CompositeComponent>();
             // Skips the contour count and the first three bounds values; the fourth bounds value
             // is taken by the seek-back in GetGlyph leaving the stream two bytes earlier.
-            CidGidReader.smethod_7(font.GlyphStream, buffer);
-            CidGidReader.smethod_7(font.GlyphStream, buffer);
-            CidGidReader.smethod_7(font.GlyphStream, buffer);
-            CidGidReader.smethod_7(font.GlyphStream, buffer);
+            CidGidReader.ReadInt16(font.GlyphStream, buffer);
+            CidGidReader.ReadInt16(font.GlyphStream, buffer);
+            CidGidReader.ReadInt16(font.GlyphStream, buffer);
+            CidGidReader.ReadInt16(font.GlyphStream, buffer);
             do
             {
                 component = new CompositeComponent();
@@ -312,8 +312,8 @@ namespace PdfAppearance
                 component.ScaleY = 1.0;
                 if ((componentFlags & 1) == 1)
                 {
-                    component.OffsetX = CidGidReader.smethod_7(glyphStream, buffer);
-                    component.OffsetY = CidGidReader.smethod_7(glyphStream, buffer);
+                    component.OffsetX = CidGidReader.ReadInt16(glyphStream, buffer);
+                    component.OffsetY = CidGidReader.ReadInt16(glyphStream, buffer);
                 }
                 else
                 {
@@ -386,7 +386,7 @@ namespace PdfAppearance
                     if ((offsets[componentGlyph + 1] - componentOffset) > 10)
                     {
                         glyphStream.Seek(offsets[componentGlyph], SeekOrigin.Begin);
-                        if (CidGidReader.smethod_7(glyphStream, buffer) > 0)
+                        if (CidGidReader.ReadInt16(glyphStream, buffer) > 0)
                         {
                             glyphStream.Seek(-2L, SeekOrigin.Current);
                             ReadSimpleGlyph(componentGlyph, outline, matrix);

@@ -70,10 +70,5 @@ namespace App.Pdf.PageMerging
 		{
 			return ReadInt16(stream, buffer) / 16384.0;
 		}
-
-		internal static short smethod_7(Stream stream, byte[] buffer)
-		{
-			return ReadInt16(stream, buffer);
-		}
 	}
 }
