@@ -176,7 +176,7 @@ namespace PdfAppearance
                         byte[] flags = new byte[pointCount + 4];
                         for (index = 0; index < pointCount; index++)
                         {
-                            byte flag = (byte)CidGidReader.smethod_0(glyphStream);
+                            byte flag = (byte)CidGidReader.ReadUInt8(glyphStream);
                             flags[index] = flag;
                             points[index] = new PdfPoint();
                             // Flag bit 8 means the next byte says how many more points repeat this
@@ -185,7 +185,7 @@ namespace PdfAppearance
                             if ((flags[index] & 8) == 8)
                             {
                                 byte repeat;
-                                for (repeat = (byte)CidGidReader.smethod_0(glyphStream); repeat > 0; repeat = (byte)(repeat - 1))
+                                for (repeat = (byte)CidGidReader.ReadUInt8(glyphStream); repeat > 0; repeat = (byte)(repeat - 1))
                                 {
                                     index++;
                                     if (index < pointCount)
@@ -206,7 +206,7 @@ namespace PdfAppearance
                             // signed 16-bit delta follows.
                             if ((flags[index] & 2) != 0)
                             {
-                                delta = CidGidReader.smethod_0(glyphStream);
+                                delta = CidGidReader.ReadUInt8(glyphStream);
                                 if ((flags[index] & 0x10) == 0)
                                 {
                                     delta = -delta;
@@ -234,7 +234,7 @@ namespace PdfAppearance
                             delta = 0;
                             if ((flags[index] & 4) != 0)
                             {
-                                delta = CidGidReader.smethod_0(glyphStream);
+                                delta = CidGidReader.ReadUInt8(glyphStream);
                                 if ((flags[index] & 0x20) == 0)
                                 {
                                     delta = -delta;
@@ -317,8 +317,8 @@ namespace PdfAppearance
                 }
                 else
                 {
-                    component.OffsetX = (sbyte)CidGidReader.smethod_0(glyphStream);
-                    component.OffsetY = (sbyte)CidGidReader.smethod_0(glyphStream);
+                    component.OffsetX = (sbyte)CidGidReader.ReadUInt8(glyphStream);
+                    component.OffsetY = (sbyte)CidGidReader.ReadUInt8(glyphStream);
                 }
                 // Bit 8 gives one uniform scale, bit 0x40 separate x and y scales, and bit 0x80 a
                 // full two by two matrix; the matrix is read as xx, xy, yx, yy.

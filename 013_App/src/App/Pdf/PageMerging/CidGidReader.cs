@@ -60,11 +60,6 @@ namespace App.Pdf.PageMerging
 			return ReadInt32(stream, buffer) / 65536.0;
 		}
 
-		internal static int smethod_0(Stream stream)
-		{
-			return ReadUInt8(stream);
-		}
-
 		/// <summary>A 2.14 fixed-point number (composite glyph scales).</summary>
 		internal static double smethod_1(Stream stream, byte[] buffer)
 		{
