@@ -324,20 +324,20 @@ namespace PdfAppearance
                 // full two by two matrix; the matrix is read as xx, xy, yx, yy.
                 if ((componentFlags & 8) == 8)
                 {
-                    component.ScaleX = CidGidReader.smethod_1(glyphStream, buffer);
+                    component.ScaleX = CidGidReader.ReadF2Dot14(glyphStream, buffer);
                     component.ScaleY = component.ScaleX;
                 }
                 else if ((componentFlags & 0x40) == 0x40)
                 {
-                    component.ScaleX = CidGidReader.smethod_1(glyphStream, buffer);
-                    component.ScaleY = CidGidReader.smethod_1(glyphStream, buffer);
+                    component.ScaleX = CidGidReader.ReadF2Dot14(glyphStream, buffer);
+                    component.ScaleY = CidGidReader.ReadF2Dot14(glyphStream, buffer);
                 }
                 else if (((componentFlags & 0x80) == 0x80) || (componentFlags == 0x110F))
                 {
-                    component.ScaleX = CidGidReader.smethod_1(glyphStream, buffer);
-                    component.Scale01 = CidGidReader.smethod_1(glyphStream, buffer);
-                    component.Scale10 = CidGidReader.smethod_1(glyphStream, buffer);
-                    component.ScaleY = CidGidReader.smethod_1(glyphStream, buffer);
+                    component.ScaleX = CidGidReader.ReadF2Dot14(glyphStream, buffer);
+                    component.Scale01 = CidGidReader.ReadF2Dot14(glyphStream, buffer);
+                    component.Scale10 = CidGidReader.ReadF2Dot14(glyphStream, buffer);
+                    component.ScaleY = CidGidReader.ReadF2Dot14(glyphStream, buffer);
                 }
             }
             while ((componentFlags & 0x20) != 0);

@@ -61,7 +61,7 @@ namespace App.Pdf.PageMerging
 		}
 
 		/// <summary>A 2.14 fixed-point number (composite glyph scales).</summary>
-		internal static double smethod_1(Stream stream, byte[] buffer)
+		internal static double ReadF2Dot14(Stream stream, byte[] buffer)
 		{
 			return ReadInt16(stream, buffer) / 16384.0;
 		}
