@@ -176,7 +176,7 @@ namespace PdfAppearance
                         byte[] flags = new byte[pointCount + 4];
                         for (index = 0; index < pointCount; index++)
                         {
-                            byte flag = (byte)CidGidReader.ReadUInt8(glyphStream);
+                            byte flag = CidGidReader.ReadUInt8(glyphStream);
                             flags[index] = flag;
                             points[index] = new PdfPoint();
                             // Flag bit 8 means the next byte says how many more points repeat this
@@ -185,7 +185,7 @@ namespace PdfAppearance
                             if ((flags[index] & 8) == 8)
                             {
                                 byte repeat;
-                                for (repeat = (byte)CidGidReader.ReadUInt8(glyphStream); repeat > 0; repeat = (byte)(repeat - 1))
+                                for (repeat = CidGidReader.ReadUInt8(glyphStream); repeat > 0; repeat = (byte)(repeat - 1))
                                 {
                                     index++;
                                     if (index < pointCount)
