@@ -19,7 +19,7 @@ namespace App.Graphics
 
 		private readonly MemoryStream pending = new MemoryStream();
 
-		internal void method_0(bool forEncryption, byte[] iv, byte[] key)
+		internal void Init(bool forEncryption, byte[] iv, byte[] key)
 		{
 			this.forEncryption = forEncryption;
 			this.iv = iv;

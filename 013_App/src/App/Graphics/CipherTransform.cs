@@ -17,7 +17,7 @@ namespace App.Graphics
 		public CipherTransform(bool forEncryption, byte[] key, byte[] iv)
 		{
 			this.engine = new CipherEngine();
-			this.engine.method_0(forEncryption, iv, key);
+			this.engine.Init(forEncryption, iv, key);
 			// When encrypting, the IV is fed through first. Its processed output is discarded
 			// here.
 			if (forEncryption)
