@@ -28,7 +28,7 @@ namespace App.Graphics
 		}
 
 		/// <summary>Upper bound of the bytes the final call writes after length more input bytes.</summary>
-		internal int method_1(int length)
+		internal int GetOutputSize(int length)
 		{
 			return (int)this.pending.Length + length + 16;
 		}

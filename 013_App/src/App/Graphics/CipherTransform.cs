@@ -42,7 +42,7 @@ namespace App.Graphics
 		{
 			// The final block can be shorter than its upper bound, for example when padding is
 			// stripped on decryption, so the result is trimmed to the bytes actually written.
-			byte[] output = new byte[this.engine.method_1(0)];
+			byte[] output = new byte[this.engine.GetOutputSize(0)];
 			int written = 0;
 			written = this.engine.method_5(output, 0);
 			byte[] result;
