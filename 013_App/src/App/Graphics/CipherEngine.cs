@@ -7,7 +7,7 @@ namespace App.Graphics
 	/// <summary>
 	/// The AES-CBC block cipher with PKCS#7 padding that CipherTransform drives (PDF AESV2/AESV3
 	/// streams). Input is gathered by method_4 and run through System.Security.Cryptography.Aes by
-	/// method_5, so method_2 reports no output before the final call.
+	/// method_5, so GetUpdateOutputSize reports no output before the final call.
 	/// </summary>
 	internal class CipherEngine
 	{
@@ -34,7 +34,7 @@ namespace App.Graphics
 		}
 
 		/// <summary>Bytes written by method_4 for length input bytes: none, the output comes at the end.</summary>
-		internal int method_2(int length)
+		internal int GetUpdateOutputSize(int length)
 		{
 			return 0;
 		}

@@ -28,7 +28,7 @@ namespace App.Graphics
 
 		private byte[] ProcessBlock(byte[] input, int offset, int length)
 		{
-			int outputLength = this.engine.method_2(length);
+			int outputLength = this.engine.GetUpdateOutputSize(length);
 			byte[] output = null;
 			if (outputLength > 0)
 			{
