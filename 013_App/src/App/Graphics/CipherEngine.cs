@@ -6,7 +6,7 @@ namespace App.Graphics
 {
 	/// <summary>
 	/// The AES-CBC block cipher with PKCS#7 padding that CipherTransform drives (PDF AESV2/AESV3
-	/// streams). Input is gathered by method_4 and run through System.Security.Cryptography.Aes by
+	/// streams). Input is gathered by ProcessBytes and run through System.Security.Cryptography.Aes by
 	/// method_5, so GetUpdateOutputSize reports no output before the final call.
 	/// </summary>
 	internal class CipherEngine
@@ -33,13 +33,13 @@ namespace App.Graphics
 			return (int)this.pending.Length + length + 16;
 		}
 
-		/// <summary>Bytes written by method_4 for length input bytes: none, the output comes at the end.</summary>
+		/// <summary>Bytes written by ProcessBytes for length input bytes: none, the output comes at the end.</summary>
 		internal int GetUpdateOutputSize(int length)
 		{
 			return 0;
 		}
 
-		internal int method_4(byte[] input, int offset, int length, byte[] output, int outputOffset)
+		internal int ProcessBytes(byte[] input, int offset, int length, byte[] output, int outputOffset)
 		{
 			this.pending.Write(input, offset, length);
 			return 0;

@@ -34,7 +34,7 @@ namespace App.Graphics
 			{
 				output = new byte[outputLength];
 			}
-			this.engine.method_4(input, offset, length, output, 0);
+			this.engine.ProcessBytes(input, offset, length, output, 0);
 			return output;
 		}
 
