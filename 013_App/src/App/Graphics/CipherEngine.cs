@@ -7,7 +7,7 @@ namespace App.Graphics
 	/// <summary>
 	/// The AES-CBC block cipher with PKCS#7 padding that CipherTransform drives (PDF AESV2/AESV3
 	/// streams). Input is gathered by ProcessBytes and run through System.Security.Cryptography.Aes by
-	/// method_5, so GetUpdateOutputSize reports no output before the final call.
+	/// DoFinal, so GetUpdateOutputSize reports no output before the final call.
 	/// </summary>
 	internal class CipherEngine
 	{
@@ -45,7 +45,7 @@ namespace App.Graphics
 			return 0;
 		}
 
-		internal int method_5(byte[] output, int outputOffset)
+		internal int DoFinal(byte[] output, int outputOffset)
 		{
 			using (Aes aes = Aes.Create())
 			{

@@ -44,7 +44,7 @@ namespace App.Graphics
 			// stripped on decryption, so the result is trimmed to the bytes actually written.
 			byte[] output = new byte[this.engine.GetOutputSize(0)];
 			int written = 0;
-			written = this.engine.method_5(output, 0);
+			written = this.engine.DoFinal(output, 0);
 			byte[] result;
 			if (written != output.Length)
 			{
