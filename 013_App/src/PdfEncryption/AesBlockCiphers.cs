@@ -10,7 +10,7 @@ namespace PdfEncryption
 	{
 		private ICryptoTransform transform;
 
-		internal void method_1(bool forEncryption, byte[] iv, byte[] key)
+		internal void Init(bool forEncryption, byte[] iv, byte[] key)
 		{
 			Aes aes = Aes.Create();
 			aes.Mode = CipherMode.CBC;

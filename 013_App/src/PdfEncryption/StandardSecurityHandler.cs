@@ -518,7 +518,7 @@ namespace PdfEncryption
 			}
 			byte[] iv = new byte[16];
 			AesCbcCipher cipher = new AesCbcCipher();
-			cipher.method_1(true, iv, hash);
+			cipher.Init(true, iv, hash);
 			userEncryptedKey = new byte[32];
 			cipher.method_3(key, 0, userEncryptedKey, 0);
 			cipher.method_3(key, 16, userEncryptedKey, 16);
@@ -555,7 +555,7 @@ namespace PdfEncryption
 			}
 			byte[] iv = new byte[16];
 			AesCbcCipher cipher = new AesCbcCipher();
-			cipher.method_1(true, iv, hash);
+			cipher.Init(true, iv, hash);
 			ownerEncryptedKey = new byte[32];
 			cipher.method_3(key, 0, ownerEncryptedKey, 0);
 			cipher.method_3(key, 16, ownerEncryptedKey, 16);
@@ -1033,7 +1033,7 @@ namespace PdfEncryption
 			}
 			byte[] iv = new byte[16];
 			AesCbcCipher cbcCipher = new AesCbcCipher();
-			cbcCipher.method_1(false, iv, hash);
+			cbcCipher.Init(false, iv, hash);
 			fileKey = new byte[32];
 			cbcCipher.method_3(encryptedKey, 0, fileKey, 0);
 			cbcCipher.method_3(encryptedKey, 16, fileKey, 16);
@@ -1076,7 +1076,7 @@ namespace PdfEncryption
 				Buffer.BlockCopy(hash, 0, key, 0, 16);
 				Buffer.BlockCopy(hash, 16, iv, 0, 16);
 				AesCbcCipher cipher = new AesCbcCipher();
-				cipher.method_1(true, iv, key);
+				cipher.Init(true, iv, key);
 				for (position = 0; position < blockLength; position += 16)
 				{
 					cipher.method_3(block, position, encrypted, position);
