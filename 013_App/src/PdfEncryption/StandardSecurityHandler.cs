@@ -520,8 +520,8 @@ namespace PdfEncryption
 			AesCbcCipher cipher = new AesCbcCipher();
 			cipher.Init(true, iv, hash);
 			userEncryptedKey = new byte[32];
-			cipher.method_3(key, 0, userEncryptedKey, 0);
-			cipher.method_3(key, 16, userEncryptedKey, 16);
+			cipher.ProcessBlock(key, 0, userEncryptedKey, 0);
+			cipher.ProcessBlock(key, 16, userEncryptedKey, 16);
 		}
 
 		private void ComputeAesOwnerValues(byte[] key)
@@ -557,8 +557,8 @@ namespace PdfEncryption
 			AesCbcCipher cipher = new AesCbcCipher();
 			cipher.Init(true, iv, hash);
 			ownerEncryptedKey = new byte[32];
-			cipher.method_3(key, 0, ownerEncryptedKey, 0);
-			cipher.method_3(key, 16, ownerEncryptedKey, 16);
+			cipher.ProcessBlock(key, 0, ownerEncryptedKey, 0);
+			cipher.ProcessBlock(key, 16, ownerEncryptedKey, 16);
 		}
 
 		private void ComputeAesPerms(byte[] key)
@@ -1035,8 +1035,8 @@ namespace PdfEncryption
 			AesCbcCipher cbcCipher = new AesCbcCipher();
 			cbcCipher.Init(false, iv, hash);
 			fileKey = new byte[32];
-			cbcCipher.method_3(encryptedKey, 0, fileKey, 0);
-			cbcCipher.method_3(encryptedKey, 16, fileKey, 16);
+			cbcCipher.ProcessBlock(encryptedKey, 0, fileKey, 0);
+			cbcCipher.ProcessBlock(encryptedKey, 16, fileKey, 16);
 			AesEcbCipher ecbCipher = new AesEcbCipher();
 			ecbCipher.method_5(false, fileKey);
 			ecbCipher.method_7(permsEntry, 0, decryptedPerms, 0);
@@ -1079,7 +1079,7 @@ namespace PdfEncryption
 				cipher.Init(true, iv, key);
 				for (position = 0; position < blockLength; position += 16)
 				{
-					cipher.method_3(block, position, encrypted, position);
+					cipher.ProcessBlock(block, position, encrypted, position);
 				}
 				int selector = 0;
 				for (int j = 0; j < 16; j++)
