@@ -33,7 +33,7 @@ namespace PdfEncryption
 	{
 		private ICryptoTransform transform;
 
-		internal void method_5(bool forEncryption, byte[] key)
+		internal void Init(bool forEncryption, byte[] key)
 		{
 			Aes aes = Aes.Create();
 			aes.Mode = CipherMode.ECB;

@@ -581,7 +581,7 @@ namespace PdfEncryption
 			}
 			permsValue = new byte[16];
 			AesEcbCipher cipher = new AesEcbCipher();
-			cipher.method_5(true, key);
+			cipher.Init(true, key);
 			cipher.method_7(block, 0, permsValue, 0);
 		}
 
@@ -1038,7 +1038,7 @@ namespace PdfEncryption
 			cbcCipher.ProcessBlock(encryptedKey, 0, fileKey, 0);
 			cbcCipher.ProcessBlock(encryptedKey, 16, fileKey, 16);
 			AesEcbCipher ecbCipher = new AesEcbCipher();
-			ecbCipher.method_5(false, fileKey);
+			ecbCipher.Init(false, fileKey);
 			ecbCipher.method_7(permsEntry, 0, decryptedPerms, 0);
 		}
 
