@@ -42,7 +42,7 @@ namespace PdfEncryption
 			this.transform = forEncryption ? aes.CreateEncryptor() : aes.CreateDecryptor();
 		}
 
-		internal int method_7(byte[] input, int inputOffset, byte[] output, int outputOffset)
+		internal int ProcessBlock(byte[] input, int inputOffset, byte[] output, int outputOffset)
 		{
 			return this.transform.TransformBlock(input, inputOffset, 16, output, outputOffset);
 		}

@@ -582,7 +582,7 @@ namespace PdfEncryption
 			permsValue = new byte[16];
 			AesEcbCipher cipher = new AesEcbCipher();
 			cipher.Init(true, key);
-			cipher.method_7(block, 0, permsValue, 0);
+			cipher.ProcessBlock(block, 0, permsValue, 0);
 		}
 
 		private void PadPasswords()
@@ -1039,7 +1039,7 @@ namespace PdfEncryption
 			cbcCipher.ProcessBlock(encryptedKey, 16, fileKey, 16);
 			AesEcbCipher ecbCipher = new AesEcbCipher();
 			ecbCipher.Init(false, fileKey);
-			ecbCipher.method_7(permsEntry, 0, decryptedPerms, 0);
+			ecbCipher.ProcessBlock(permsEntry, 0, decryptedPerms, 0);
 		}
 
 		protected byte[] ComputeHardenedHash(byte[] password, byte[] hash, byte[] userEntry)
