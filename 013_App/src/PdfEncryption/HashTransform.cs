@@ -9,7 +9,7 @@ namespace PdfEncryption
 	{
 		private MD5 md5 = MD5.Create();
 
-		internal byte[] method_2(byte[] data)
+		internal byte[] ComputeHash(byte[] data)
 		{
 			return this.md5.ComputeHash(data);
 		}

@@ -639,13 +639,13 @@ namespace PdfEncryption
 				memoryStream.WriteByte(byte.MaxValue);
 				memoryStream.WriteByte(byte.MaxValue);
 			}
-			byte[] hash = hashTransform.method_2(memoryStream.ToArray());
+			byte[] hash = hashTransform.ComputeHash(memoryStream.ToArray());
 			Array.Copy(hash, 0, encryptionKey, 0, encryptionKey.Length);
 			if (keySize == SizeLimits.HalfBlockSize || sourceRevision == 3)
 			{
 				for (int i = 0; i < 50; i++)
 				{
-					Array.Copy(hashTransform.method_2(encryptionKey), 0, encryptionKey, 0, encryptionKey.Length);
+					Array.Copy(hashTransform.ComputeHash(encryptionKey), 0, encryptionKey, 0, encryptionKey.Length);
 					hashTransform.vmethod_0();
 				}
 			}
@@ -655,12 +655,12 @@ namespace PdfEncryption
 		{
 			if (ownerEntry == null)
 			{
-				byte[] hash = hashTransform.method_2(paddedOwnerPassword);
+				byte[] hash = hashTransform.ComputeHash(paddedOwnerPassword);
 				if (keySize == SizeLimits.HalfBlockSize || sourceRevision == 3)
 				{
 					for (int i = 0; i < 50; i++)
 					{
-						hash = hashTransform.method_2(hash);
+						hash = hashTransform.ComputeHash(hash);
 					}
 				}
 				byte[] key = new byte[keyLength];
@@ -696,7 +696,7 @@ namespace PdfEncryption
 				{
 					memoryStream.Write(documentId, 0, documentId.Length);
 				}
-				byte[] hash = hashTransform.method_2(memoryStream.ToArray());
+				byte[] hash = hashTransform.ComputeHash(memoryStream.ToArray());
 				Array.Copy(hash, 0, userValue, 0, 16);
 				InitializeRc4(encryptionKey, 0, encryptionKey.Length);
 				ApplyRc4(userValue, 0, userValue.Length, userValue);
@@ -740,7 +740,7 @@ namespace PdfEncryption
 			{
 				memoryStream.Write(aesSalt, 0, aesSalt.Length);
 			}
-			byte[] hash = hashTransform.method_2(memoryStream.ToArray());
+			byte[] hash = hashTransform.ComputeHash(memoryStream.ToArray());
 			byte[] key = new byte[objectKeyLength];
 			Array.Copy(hash, 0, key, 0, objectKeyLength);
 			return key;
@@ -889,12 +889,12 @@ namespace PdfEncryption
 			}
 			hashTransform = new HashTransform();
 			PadPasswords();
-			byte[] ownerHash = hashTransform.method_2(paddedOwnerPassword);
+			byte[] ownerHash = hashTransform.ComputeHash(paddedOwnerPassword);
 			if (keySize == SizeLimits.HalfBlockSize || sourceRevision == 3)
 			{
 				for (int j = 0; j < 50; j++)
 				{
-					ownerHash = hashTransform.method_2(ownerHash);
+					ownerHash = hashTransform.ComputeHash(ownerHash);
 				}
 			}
 			byte[] key = new byte[(keySize == SizeLimits.HalfBlockSize) ? 16 : 5];
