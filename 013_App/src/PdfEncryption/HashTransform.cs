@@ -15,7 +15,7 @@ namespace PdfEncryption
 		}
 
 		/// <summary>Starts a fresh digest.</summary>
-		internal virtual void vmethod_0()
+		internal virtual void Reset()
 		{
 			this.md5.Initialize();
 		}

@@ -646,7 +646,7 @@ namespace PdfEncryption
 				for (int i = 0; i < 50; i++)
 				{
 					Array.Copy(hashTransform.ComputeHash(encryptionKey), 0, encryptionKey, 0, encryptionKey.Length);
-					hashTransform.vmethod_0();
+					hashTransform.Reset();
 				}
 			}
 		}
