@@ -9,13 +9,13 @@ namespace App.Primitives
     /// </summary>
     internal class RgbColor : ColorSpace
     {
-        private double double_0;
+        private double red;
         private double double_1;
         private double double_2;
 
         public RgbColor()
         {
-            double_0 = double_1 = double_2 =  0;
+            red = double_1 = double_2 =  0;
         }
 
         public RgbColor(double r,double g,double b)
@@ -29,13 +29,13 @@ namespace App.Primitives
         {
             get
             {
-                return double_0;
+                return red;
             }
             set
             {
                 // Out-of-range values are clamped rather than rejected: -0.2 becomes 0 and 1.5
                 // becomes 1.
-                double_0 = value < 0 ? 0 : (value > 1 ? 1 : value);
+                red = value < 0 ? 0 : (value > 1 ? 1 : value);
             }
         }
 
@@ -65,7 +65,7 @@ namespace App.Primitives
 
         public override string ToString()
         {
-            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.######} {1:0.######} {2:0.######}", double_0, double_1, double_2);
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.######} {1:0.######} {2:0.######}", red, double_1, double_2);
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace App.Primitives
         /// </summary>
         public override Color ToColor(double alpha)
         {
-            int r = (int)Math.Round(255 * double_0);
+            int r = (int)Math.Round(255 * red);
             int g = (int)Math.Round(255 * double_1);
             int b = (int)Math.Round(255 * double_2);
 
@@ -89,14 +89,14 @@ namespace App.Primitives
         /// </summary>
         internal override void WriteBytes(byte[] bData, int pByte)
         {
-            bData[pByte] = (byte)Math.Round(255 * double_0);
+            bData[pByte] = (byte)Math.Round(255 * red);
             bData[pByte + 1] = (byte)Math.Round(255 * double_1);
             bData[pByte + 2] = (byte)Math.Round(255 * double_2);
         }
 
         internal override ColorSpace Clone()
         {
-            return new RgbColor(double_0,double_1,double_2);
+            return new RgbColor(red,double_1,double_2);
         }
     }
 }
