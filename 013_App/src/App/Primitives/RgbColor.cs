@@ -10,12 +10,12 @@ namespace App.Primitives
     internal class RgbColor : ColorSpace
     {
         private double red;
-        private double double_1;
+        private double green;
         private double double_2;
 
         public RgbColor()
         {
-            red = double_1 = double_2 =  0;
+            red = green = double_2 =  0;
         }
 
         public RgbColor(double r,double g,double b)
@@ -43,11 +43,11 @@ namespace App.Primitives
         {
             get
             {
-                return double_1;
+                return green;
             }
             set
             {
-                double_1 = value < 0 ? 0 : (value > 1 ? 1 : value);
+                green = value < 0 ? 0 : (value > 1 ? 1 : value);
             }
         }
 
@@ -65,7 +65,7 @@ namespace App.Primitives
 
         public override string ToString()
         {
-            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.######} {1:0.######} {2:0.######}", red, double_1, double_2);
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.######} {1:0.######} {2:0.######}", red, green, double_2);
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace App.Primitives
         public override Color ToColor(double alpha)
         {
             int r = (int)Math.Round(255 * red);
-            int g = (int)Math.Round(255 * double_1);
+            int g = (int)Math.Round(255 * green);
             int b = (int)Math.Round(255 * double_2);
 
             byte alphaByte = (byte)Math.Round(255 * alpha);
@@ -90,13 +90,13 @@ namespace App.Primitives
         internal override void WriteBytes(byte[] bData, int pByte)
         {
             bData[pByte] = (byte)Math.Round(255 * red);
-            bData[pByte + 1] = (byte)Math.Round(255 * double_1);
+            bData[pByte + 1] = (byte)Math.Round(255 * green);
             bData[pByte + 2] = (byte)Math.Round(255 * double_2);
         }
 
         internal override ColorSpace Clone()
         {
-            return new RgbColor(red,double_1,double_2);
+            return new RgbColor(red,green,double_2);
         }
     }
 }
