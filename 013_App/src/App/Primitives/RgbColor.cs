@@ -11,11 +11,11 @@ namespace App.Primitives
     {
         private double red;
         private double green;
-        private double double_2;
+        private double blue;
 
         public RgbColor()
         {
-            red = green = double_2 =  0;
+            red = green = blue =  0;
         }
 
         public RgbColor(double r,double g,double b)
@@ -55,17 +55,17 @@ namespace App.Primitives
         {
             get
             {
-                return double_2;
+                return blue;
             }
             set
             {
-                double_2 = value < 0 ? 0 : (value > 1 ? 1 : value);
+                blue = value < 0 ? 0 : (value > 1 ? 1 : value);
             }
         }
 
         public override string ToString()
         {
-            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.######} {1:0.######} {2:0.######}", red, green, double_2);
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.######} {1:0.######} {2:0.######}", red, green, blue);
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace App.Primitives
         {
             int r = (int)Math.Round(255 * red);
             int g = (int)Math.Round(255 * green);
-            int b = (int)Math.Round(255 * double_2);
+            int b = (int)Math.Round(255 * blue);
 
             byte alphaByte = (byte)Math.Round(255 * alpha);
             return Color.FromArgb(alphaByte, (byte)r, (byte)g, (byte)b);
@@ -91,12 +91,12 @@ namespace App.Primitives
         {
             bData[pByte] = (byte)Math.Round(255 * red);
             bData[pByte + 1] = (byte)Math.Round(255 * green);
-            bData[pByte + 2] = (byte)Math.Round(255 * double_2);
+            bData[pByte + 2] = (byte)Math.Round(255 * blue);
         }
 
         internal override ColorSpace Clone()
         {
-            return new RgbColor(red,green,double_2);
+            return new RgbColor(red,green,blue);
         }
     }
 }
