@@ -37,7 +37,7 @@ namespace PdfCMaps
 			throw new NotSupportedException("Predefined CMap not found: " + name);
 		}
 
-		private static CMap smethod_6() { return LoadPredefinedCMap("Adobe-CNS1-UCS2"); }
+		private static CMap LoadAdobeCns1Ucs2() { return LoadPredefinedCMap("Adobe-CNS1-UCS2"); }
 		private static CMap smethod_7() { return LoadPredefinedCMap("Adobe-GB1-UCS2"); }
 		private static CMap smethod_8() { return LoadPredefinedCMap("Adobe-Japan1-UCS2"); }
 		private static CMap smethod_9() { return LoadPredefinedCMap("Adobe-Korea1-UCS2"); }

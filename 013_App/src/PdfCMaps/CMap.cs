@@ -543,7 +543,7 @@ namespace PdfCMaps
 				cMap = smethod_14();
 				break;
 			case "/Adobe-CNS1-UCS2":
-				cMap = smethod_6();
+				cMap = LoadAdobeCns1Ucs2();
 				break;
 			case "/UniJIS-UCS2-HW-H":
 				cMap = CreateUniJisHorizontal();
