@@ -537,7 +537,7 @@ namespace PdfCMaps
 				cMap = smethod_13();
 				break;
 			case "/Adobe-GB1-UCS2":
-				cMap = smethod_7();
+				cMap = LoadAdobeGb1Ucs2();
 				break;
 			case "/UniCNS-UTF16-H":
 				cMap = smethod_14();
