@@ -553,7 +553,7 @@ namespace PdfCMaps
 				break;
 			case "/Adobe-Japan1-UCS2":
 			case "/Adobe-Japan2-UCS2":
-				cMap = smethod_8();
+				cMap = LoadAdobeJapan1Ucs2();
 				break;
 			default:
 				throw new NotSupportedException();
