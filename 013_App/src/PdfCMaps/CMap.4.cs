@@ -40,7 +40,7 @@ namespace PdfCMaps
 		private static CMap LoadAdobeCns1Ucs2() { return LoadPredefinedCMap("Adobe-CNS1-UCS2"); }
 		private static CMap LoadAdobeGb1Ucs2() { return LoadPredefinedCMap("Adobe-GB1-UCS2"); }
 		private static CMap LoadAdobeJapan1Ucs2() { return LoadPredefinedCMap("Adobe-Japan1-UCS2"); }
-		private static CMap smethod_9() { return LoadPredefinedCMap("Adobe-Korea1-UCS2"); }
+		private static CMap LoadAdobeKorea1Ucs2() { return LoadPredefinedCMap("Adobe-Korea1-UCS2"); }
 		private static CMap smethod_10() { return LoadPredefinedCMap("83pv-RKSJ-H"); }
 		private static CMap smethod_11() { return LoadPredefinedCMap("90ms-RKSJ-H"); }
 		private static CMap smethod_12() { return LoadPredefinedCMap("90msp-RKSJ-H"); }

@@ -549,7 +549,7 @@ namespace PdfCMaps
 				cMap = CreateUniJisHorizontal();
 				break;
 			case "/Adobe-Korea1-UCS2":
-				cMap = smethod_9();
+				cMap = LoadAdobeKorea1Ucs2();
 				break;
 			case "/Adobe-Japan1-UCS2":
 			case "/Adobe-Japan2-UCS2":
