@@ -41,7 +41,7 @@ namespace PdfCMaps
 		private static CMap LoadAdobeGb1Ucs2() { return LoadPredefinedCMap("Adobe-GB1-UCS2"); }
 		private static CMap LoadAdobeJapan1Ucs2() { return LoadPredefinedCMap("Adobe-Japan1-UCS2"); }
 		private static CMap LoadAdobeKorea1Ucs2() { return LoadPredefinedCMap("Adobe-Korea1-UCS2"); }
-		private static CMap smethod_10() { return LoadPredefinedCMap("83pv-RKSJ-H"); }
+		private static CMap Load83pvRksjH() { return LoadPredefinedCMap("83pv-RKSJ-H"); }
 		private static CMap smethod_11() { return LoadPredefinedCMap("90ms-RKSJ-H"); }
 		private static CMap smethod_12() { return LoadPredefinedCMap("90msp-RKSJ-H"); }
 		private static CMap smethod_13() { return LoadPredefinedCMap("UniCNS-UCS2-H"); }

@@ -505,7 +505,7 @@ namespace PdfCMaps
 				cMap = smethod_25();
 				break;
 			case "/83pv-RKSJ-H":
-				cMap = smethod_10();
+				cMap = Load83pvRksjH();
 				break;
 			case "/90ms-RKSJ-H":
 			case "/90ms-RKSJ-V":
