@@ -509,7 +509,7 @@ namespace PdfCMaps
 				break;
 			case "/90ms-RKSJ-H":
 			case "/90ms-RKSJ-V":
-				cMap = smethod_11();
+				cMap = Load90msRksjH();
 				break;
 			case "/90msp-RKSJ-H":
 				cMap = smethod_12();
