@@ -512,7 +512,7 @@ namespace PdfCMaps
 				cMap = Load90msRksjH();
 				break;
 			case "/90msp-RKSJ-H":
-				cMap = smethod_12();
+				cMap = Load90mspRksjH();
 				break;
 			case "/UniKS-UCS2-H":
 				cMap = smethod_27();
