@@ -534,7 +534,7 @@ namespace PdfCMaps
 				cMap = smethod_26();
 				break;
 			case "/UniCNS-UCS2-H":
-				cMap = smethod_13();
+				cMap = LoadUniCnsUcs2H();
 				break;
 			case "/Adobe-GB1-UCS2":
 				cMap = LoadAdobeGb1Ucs2();
