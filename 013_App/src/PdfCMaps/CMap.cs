@@ -540,7 +540,7 @@ namespace PdfCMaps
 				cMap = LoadAdobeGb1Ucs2();
 				break;
 			case "/UniCNS-UTF16-H":
-				cMap = smethod_14();
+				cMap = LoadUniCnsUtf16H();
 				break;
 			case "/Adobe-CNS1-UCS2":
 				cMap = LoadAdobeCns1Ucs2();
