@@ -46,7 +46,7 @@ namespace PdfCMaps
 		private static CMap Load90mspRksjH() { return LoadPredefinedCMap("90msp-RKSJ-H"); }
 		private static CMap LoadUniCnsUcs2H() { return LoadPredefinedCMap("UniCNS-UCS2-H"); }
 		private static CMap LoadUniCnsUtf16H() { return LoadPredefinedCMap("UniCNS-UTF16-H"); }
-		private static CMap smethod_15() { return LoadPredefinedCMap("UniGB-UCS2-H"); }
+		private static CMap LoadUniGbUcs2H() { return LoadPredefinedCMap("UniGB-UCS2-H"); }
 		private static CMap smethod_17() { return LoadPredefinedCMap("UniGB-UTF16-H"); }
 		private static CMap smethod_18() { return LoadPredefinedCMap("GBK-EUC-H"); }
 		private static CMap smethod_19() { return LoadPredefinedCMap("GBK2K-H"); }

@@ -518,7 +518,7 @@ namespace PdfCMaps
 				cMap = smethod_27();
 				break;
 			case "/UniGB-UCS2-H":
-				cMap = smethod_15();
+				cMap = LoadUniGbUcs2H();
 				break;
 			case "/UniGB-UCS2-V":
 				cMap = CreateCMap();
