@@ -524,7 +524,7 @@ namespace PdfCMaps
 				cMap = CreateCMap();
 				break;
 			case "/UniGB-UTF16-H":
-				cMap = smethod_17();
+				cMap = LoadUniGbUtf16H();
 				break;
 			case "/UniJIS-UCS2-H":
 			case "/UniJIS-UTF16-H":
