@@ -48,7 +48,7 @@ namespace PdfCMaps
 		private static CMap LoadUniCnsUtf16H() { return LoadPredefinedCMap("UniCNS-UTF16-H"); }
 		private static CMap LoadUniGbUcs2H() { return LoadPredefinedCMap("UniGB-UCS2-H"); }
 		private static CMap LoadUniGbUtf16H() { return LoadPredefinedCMap("UniGB-UTF16-H"); }
-		private static CMap smethod_18() { return LoadPredefinedCMap("GBK-EUC-H"); }
+		private static CMap LoadGbkEucH() { return LoadPredefinedCMap("GBK-EUC-H"); }
 		private static CMap smethod_19() { return LoadPredefinedCMap("GBK2K-H"); }
 		private static CMap smethod_20() { return LoadPredefinedCMap("UniJIS-UCS2-H"); }
 		private static CMap smethod_23() { return LoadPredefinedCMap("KSCpc-EUC-H"); }

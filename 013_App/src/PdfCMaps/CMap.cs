@@ -496,7 +496,7 @@ namespace PdfCMaps
 				break;
 			case "/GBK-EUC-H":
 			case "/GBKp-EUC-H":
-				cMap = smethod_18();
+				cMap = LoadGbkEucH();
 				break;
 			case "/KSCpc-EUC-H":
 				cMap = smethod_23();
