@@ -49,7 +49,7 @@ namespace PdfCMaps
 		private static CMap LoadUniGbUcs2H() { return LoadPredefinedCMap("UniGB-UCS2-H"); }
 		private static CMap LoadUniGbUtf16H() { return LoadPredefinedCMap("UniGB-UTF16-H"); }
 		private static CMap LoadGbkEucH() { return LoadPredefinedCMap("GBK-EUC-H"); }
-		private static CMap smethod_19() { return LoadPredefinedCMap("GBK2K-H"); }
+		private static CMap LoadGbk2kH() { return LoadPredefinedCMap("GBK2K-H"); }
 		private static CMap smethod_20() { return LoadPredefinedCMap("UniJIS-UCS2-H"); }
 		private static CMap smethod_23() { return LoadPredefinedCMap("KSCpc-EUC-H"); }
 		private static CMap smethod_24() { return LoadPredefinedCMap("KSC-EUC-H"); }

@@ -489,7 +489,7 @@ namespace PdfCMaps
 			{
 			case "/GBK2K-V":
 			case "/GBK2K-H":
-				cMap = smethod_19();
+				cMap = LoadGbk2kH();
 				break;
 			case "/KSC-EUC-H":
 				cMap = smethod_24();
