@@ -528,7 +528,7 @@ namespace PdfCMaps
 				break;
 			case "/UniJIS-UCS2-H":
 			case "/UniJIS-UTF16-H":
-				cMap = smethod_20();
+				cMap = LoadUniJisUcs2H();
 				break;
 			case "/UniKS-UTF16-H":
 				cMap = smethod_26();
