@@ -499,7 +499,7 @@ namespace PdfCMaps
 				cMap = LoadGbkEucH();
 				break;
 			case "/KSCpc-EUC-H":
-				cMap = smethod_23();
+				cMap = LoadKscpcEucH();
 				break;
 			case "/KSCms-UHC-H":
 				cMap = smethod_25();
