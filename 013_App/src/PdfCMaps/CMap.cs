@@ -492,7 +492,7 @@ namespace PdfCMaps
 				cMap = LoadGbk2kH();
 				break;
 			case "/KSC-EUC-H":
-				cMap = smethod_24();
+				cMap = LoadKscEucH();
 				break;
 			case "/GBK-EUC-H":
 			case "/GBKp-EUC-H":
