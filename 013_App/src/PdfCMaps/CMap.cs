@@ -502,7 +502,7 @@ namespace PdfCMaps
 				cMap = LoadKscpcEucH();
 				break;
 			case "/KSCms-UHC-H":
-				cMap = smethod_25();
+				cMap = LoadKscmsUhcH();
 				break;
 			case "/83pv-RKSJ-H":
 				cMap = Load83pvRksjH();
