@@ -531,7 +531,7 @@ namespace PdfCMaps
 				cMap = LoadUniJisUcs2H();
 				break;
 			case "/UniKS-UTF16-H":
-				cMap = smethod_26();
+				cMap = LoadUniKsUtf16H();
 				break;
 			case "/UniCNS-UCS2-H":
 				cMap = LoadUniCnsUcs2H();
