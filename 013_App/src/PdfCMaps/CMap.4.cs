@@ -55,6 +55,6 @@ namespace PdfCMaps
 		private static CMap LoadKscEucH() { return LoadPredefinedCMap("KSC-EUC-H"); }
 		private static CMap LoadKscmsUhcH() { return LoadPredefinedCMap("KSCms-UHC-H"); }
 		private static CMap LoadUniKsUtf16H() { return LoadPredefinedCMap("UniKS-UTF16-H"); }
-		private static CMap smethod_27() { return LoadPredefinedCMap("UniKS-UCS2-H"); }
+		private static CMap LoadUniKsUcs2H() { return LoadPredefinedCMap("UniKS-UCS2-H"); }
 	}
 }

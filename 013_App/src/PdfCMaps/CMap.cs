@@ -515,7 +515,7 @@ namespace PdfCMaps
 				cMap = Load90mspRksjH();
 				break;
 			case "/UniKS-UCS2-H":
-				cMap = smethod_27();
+				cMap = LoadUniKsUcs2H();
 				break;
 			case "/UniGB-UCS2-H":
 				cMap = LoadUniGbUcs2H();
