@@ -8,7 +8,7 @@ namespace ColorModels
 	/// </summary>
 	internal class CidRange
 	{
-		internal static readonly Comparison<CidRange> smethod_0 = (a, b) => a.Low.CompareTo(b.Low);
+		internal static readonly Comparison<CidRange> CompareByLow = (a, b) => a.Low.CompareTo(b.Low);
 
 		internal CidRange()
 		{

@@ -118,7 +118,7 @@ namespace PdfCMaps
 			{
 				return;
 			}
-			rangeList.Sort(CidRange.smethod_0);
+			rangeList.Sort(CidRange.CompareByLow);
 			int last = 0;
 			CidRange secondRange = rangeList[1];
 			for (int i = 1; i < rangeList.Count; i++)
