@@ -24,7 +24,7 @@ namespace PdfCMaps
 		/// The page box taken into pattern space (through the inverse pattern matrix), as the cell box
 		/// to use when the pattern cell reaches beyond the page.
 		/// </summary>
-		internal double[] method_0(App.Pdf.PageMerging.PageBox pageBox)
+		internal double[] GetPageBoxInPatternSpace(App.Pdf.PageMerging.PageBox pageBox)
 		{
 			App.Primitives.AffineMatrix inverse = new App.Primitives.AffineMatrix(this.Matrix);
 			inverse.Invert();

@@ -972,7 +972,7 @@ namespace App.Forms
             bounds = pattern.Matrix.GetBoundingBox(bounds[0], bounds[1], bounds[2], bounds[3]);
             if (bounds[2] > pageBox.Right || bounds[3] > pageBox.Top)
             {
-                bounds = pattern.method_0(pageBox);
+                bounds = pattern.GetPageBoxInPatternSpace(pageBox);
                 bounds = pattern.Matrix.GetBoundingBox(bounds[0], bounds[1], bounds[2], bounds[3]);
                 clippedToPage = true;
             }
@@ -980,7 +980,7 @@ namespace App.Forms
             double[] tileBox = pattern.Bbox;
             if (clippedToPage)
             {
-                tileBox = pattern.method_0(pageBox);
+                tileBox = pattern.GetPageBoxInPatternSpace(pageBox);
             }
             double[] tileBounds = patternMatrix.GetBoundingBox(tileBox[0], tileBox[1], tileBox[2], tileBox[3]);
             tileBounds[2] -= tileBounds[0];
