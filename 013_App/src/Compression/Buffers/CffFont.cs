@@ -18,7 +18,7 @@ namespace Compression.Buffers
 
 		private App.Primitives.Type1Font interpreter;
 
-		internal void method_3(Stream stream, bool isEmbedded)
+		internal void LoadCffProgram(Stream stream, bool isEmbedded)
 		{
 			this.program = new App.PdfUtilities.FontProgram(stream, 1000.0);
 			this.program.Read();

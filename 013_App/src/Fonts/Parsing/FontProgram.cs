@@ -345,7 +345,7 @@ namespace Fonts.Parsing
 					{
 						MemoryStream cffStream = new MemoryStream(cffData);
 						CffFont embeddedCffFont = new CffFont();
-						embeddedCffFont.method_3(cffStream, true);
+						embeddedCffFont.LoadCffProgram(cffStream, true);
 						result = embeddedCffFont;
 					}
 				}
@@ -363,7 +363,7 @@ namespace Fonts.Parsing
 					{
 						fontStream.Position = position;
 						CffFont cffFont = new CffFont();
-						cffFont.method_3(fontStream, true);
+						cffFont.LoadCffProgram(fontStream, true);
 						result = cffFont;
 					}
 					else if (fontSubtype == "/CIDFontType0")
