@@ -64,7 +64,7 @@ namespace PdfAppearance
 			this.FamilyName = standardName.Split('-')[0];
 			this.FaceFlags = index >= 12 ? 4 : 0;
 			this.standardFace = new SubstituteFont();
-			this.standardFace.method_3(fontName);
+			this.standardFace.LoadStandardFont(fontName);
 			this.UnitsPerEm = this.standardFace.UnitsPerEm;
 			this.NumberOfGlyphs = this.standardFace.NumberOfGlyphs;
 			this.Bbox = this.standardFace.Bbox;

@@ -53,7 +53,7 @@ namespace App.Rendering
 			}
 		}
 
-		internal void method_3(string fontName)
+		internal void LoadStandardFont(string fontName)
 		{
 			OptionFlags options;
 			string name = fontName.StartsWith("/") ? fontName.Substring(1) : fontName;

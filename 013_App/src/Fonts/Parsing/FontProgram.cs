@@ -376,7 +376,7 @@ namespace Fonts.Parsing
 					else
 					{
 						SubstituteFont substituteFont = new SubstituteFont();
-						substituteFont.method_3(fontName);
+						substituteFont.LoadStandardFont(fontName);
 						result = substituteFont;
 					}
 				}
@@ -394,7 +394,7 @@ namespace Fonts.Parsing
 			else
 			{
 				SubstituteFont fallbackFont = new SubstituteFont();
-				fallbackFont.method_3(fontName);
+				fallbackFont.LoadStandardFont(fontName);
 				result = fallbackFont;
 			}
 			return result;
