@@ -57,7 +57,7 @@ namespace PdfAppearance
 		}
 
 		/// <summary>Loads the standard face; Symbol and ZapfDingbats are symbolic (flag bit 3).</summary>
-		internal void method_3(string fontName)
+		internal void LoadStandardFace(string fontName)
 		{
 			int index = StandardIndex(fontName);
 			string standardName = GlyphListTable.StandardFontPatterns[index].Split('*')[0];

@@ -388,7 +388,7 @@ namespace Fonts.Parsing
 			else if (TrueTypeFace.smethod_6(fontName) && !forceSubstitute && fontSubtype != "/TrueType" && useSystemFonts)
 			{
 				TrueTypeFace systemFace = new TrueTypeFace();
-				systemFace.method_3(fontName);
+				systemFace.LoadStandardFace(fontName);
 				result = systemFace;
 			}
 			else
