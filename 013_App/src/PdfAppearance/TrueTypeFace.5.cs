@@ -18,7 +18,7 @@ namespace PdfAppearance
 		private SubstituteFont standardFace;
 
 		/// <summary>True for the name of a standard font or of one of its aliases (Arial for Helvetica, ...).</summary>
-		internal static bool smethod_6(string fontName)
+		internal static bool IsStandardFontName(string fontName)
 		{
 			return StandardIndex(fontName) >= 0;
 		}

@@ -168,7 +168,7 @@ namespace Compression.Constants
                 metrics.FontFile = substitutions.ParsedFontMappings["/Default"].FontFile;
                 metrics.IsEmbedded = false;
             }
-            else if (!isCidFont && PdfAppearance.TrueTypeFace.smethod_6(fontName) && subtype != "/TrueType")
+            else if (!isCidFont && PdfAppearance.TrueTypeFace.IsStandardFontName(fontName) && subtype != "/TrueType")
             {
                 LoadStandardFont(metrics, baseFont, true, false);
             }

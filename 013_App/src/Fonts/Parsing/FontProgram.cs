@@ -385,7 +385,7 @@ namespace Fonts.Parsing
 			{
 				result = new Type3Font();
 			}
-			else if (TrueTypeFace.smethod_6(fontName) && !forceSubstitute && fontSubtype != "/TrueType" && useSystemFonts)
+			else if (TrueTypeFace.IsStandardFontName(fontName) && !forceSubstitute && fontSubtype != "/TrueType" && useSystemFonts)
 			{
 				TrueTypeFace systemFace = new TrueTypeFace();
 				systemFace.LoadStandardFace(fontName);
