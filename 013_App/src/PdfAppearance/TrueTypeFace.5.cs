@@ -40,7 +40,7 @@ namespace PdfAppearance
 		/// The widths of the standard font that stands for the named font, for the 256 glyph names,
 		/// as (first code, last code, width) triples.
 		/// </summary>
-		internal static int[] smethod_5(string baseFont, string[] charNames)
+		internal static int[] GetStandardFontWidths(string baseFont, string[] charNames)
 		{
 			OptionFlags options;
 			string name = baseFont.StartsWith("/") ? baseFont.Substring(1) : baseFont;

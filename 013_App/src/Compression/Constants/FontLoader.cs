@@ -548,7 +548,7 @@ namespace Compression.Constants
             }
             metrics.DefaultHMetrics = new int[3] { 0, 65535, 1000 };
             string baseName = fontDictionary.GetText("/BaseFont", "");
-            metrics.HMetrics = PdfAppearance.TrueTypeFace.smethod_5(baseName, metrics.FontFile.FontFace.CharNames);
+            metrics.HMetrics = PdfAppearance.TrueTypeFace.GetStandardFontWidths(baseName, metrics.FontFile.FontFace.CharNames);
         }
 
         #region Composite fonts - CID support
