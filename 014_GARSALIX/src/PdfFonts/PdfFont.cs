@@ -322,7 +322,7 @@ namespace PdfFonts
             // Symbol and ZapfDingbats name their codes by their own built-in encodings.
             if ((fontName == "Symbol") || (fontName == "ZapfDingbats"))
             {
-                encoderNames = App.Pdf.PageMerging.EncodingTables.smethod_0("/" + fontName);
+                encoderNames = App.Pdf.PageMerging.EncodingTables.GetGlyphNames("/" + fontName);
             }
             int flags = 0;
             int index = -1;

@@ -300,7 +300,7 @@ namespace Compression.Constants
             PDFName encodingName = fontDictionary["/Encoding"] as PDFName;
             if (encodingName != null)
             {
-                glyphNames = App.Pdf.PageMerging.EncodingTables.smethod_0(encodingName.Value);
+                glyphNames = App.Pdf.PageMerging.EncodingTables.GetGlyphNames(encodingName.Value);
             }
             else
             {
@@ -310,13 +310,13 @@ namespace Compression.Constants
                     PDFName baseEncoding = encodingDictionary["/BaseEncoding"] as PDFName;
                     if (baseEncoding != null)
                     {
-                        glyphNames = App.Pdf.PageMerging.EncodingTables.smethod_0(baseEncoding.Value);
+                        glyphNames = App.Pdf.PageMerging.EncodingTables.GetGlyphNames(baseEncoding.Value);
                     }
                     else
                     {
                         if (!metrics.IsEmbedded && !isSymbolic)
                         {
-                            glyphNames = App.Pdf.PageMerging.EncodingTables.smethod_0("/StandardEncoding");
+                            glyphNames = App.Pdf.PageMerging.EncodingTables.GetGlyphNames("/StandardEncoding");
                         }
                     }
 
@@ -351,15 +351,15 @@ namespace Compression.Constants
                 }
                 else if (!metrics.IsEmbedded && !isSymbolic)
                 {
-                    glyphNames = App.Pdf.PageMerging.EncodingTables.smethod_0("/StandardEncoding");
+                    glyphNames = App.Pdf.PageMerging.EncodingTables.GetGlyphNames("/StandardEncoding");
                 }
                 else if (metrics.FontFile.FontFace.FamilyName == "Symbol")
                 {
-                    glyphNames = App.Pdf.PageMerging.EncodingTables.smethod_0("/Symbol");
+                    glyphNames = App.Pdf.PageMerging.EncodingTables.GetGlyphNames("/Symbol");
                 }
                 else if (metrics.FontFile.FontFace.FamilyName == "ZapfDingbats")
                 {
-                    glyphNames = App.Pdf.PageMerging.EncodingTables.smethod_0("/ZapfDingbats");
+                    glyphNames = App.Pdf.PageMerging.EncodingTables.GetGlyphNames("/ZapfDingbats");
                 }
             }
             fontFace.CharNames = glyphNames;

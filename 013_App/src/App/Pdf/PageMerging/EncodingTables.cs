@@ -21,7 +21,7 @@ namespace App.Pdf.PageMerging
 		/// Returns a new 256-entry array of the glyph names of the named encoding ("/WinAnsiEncoding",
 		/// "/Symbol", ...), which the caller may change; an unknown name gives an array of nulls.
 		/// </summary>
-		internal static string[] smethod_0(string encodingName)
+		internal static string[] GetGlyphNames(string encodingName)
 		{
 			switch (encodingName)
 			{
