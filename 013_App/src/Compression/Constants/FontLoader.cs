@@ -459,7 +459,7 @@ namespace Compression.Constants
                     {
                         if (glyphNames[i] != null)
                         {
-                            code = Array.IndexOf(App.Pdf.PageMerging.EncodingTables.string_2, glyphNames[i] as string);
+                            code = Array.IndexOf(App.Pdf.PageMerging.EncodingTables.MacRomanNames, glyphNames[i] as string);
                             if (code <= 0)
                             {
                                 glyphIds[i] = (ushort)fontFace.GetGlyphIdByName(glyphNames[i] as string);

@@ -9,7 +9,7 @@ namespace App.Pdf.PageMerging
 	internal static class EncodingTables
 	{
 		/// <summary>MacRomanEncoding, by code; FontLoader maps names to codes of a Mac (platform 1) cmap with it.</summary>
-		internal static readonly string[] string_2 = ToNames(MacRomanEncoding.Instance);
+		internal static readonly string[] MacRomanNames = ToNames(MacRomanEncoding.Instance);
 
 		/// <summary>WinAnsiEncoding, by code; FontLoader names a code the font has no name for with it.</summary>
 		internal static readonly string[] string_4 = ToNames(WinAnsiEncoding.Instance);
