@@ -497,7 +497,7 @@ namespace Compression.Constants
                     }
                     else
                     {
-                        glyphNames[i] = App.Pdf.PageMerging.EncodingTables.string_4[i];
+                        glyphNames[i] = App.Pdf.PageMerging.EncodingTables.WinAnsiNames[i];
                     }
                 }
             }
