@@ -16,7 +16,7 @@ namespace CMapMapping
 	/// </summary>
 	internal static class FontFaceFactory
 	{
-		internal static FontFile smethod_0(Stream fontData, string subtype, string fontName, int faceIndex, bool useSystemFonts, bool isCidFont, bool isSymbolic)
+		internal static FontFile LoadFontFile(Stream fontData, string subtype, string fontName, int faceIndex, bool useSystemFonts, bool isCidFont, bool isSymbolic)
 		{
 			Fonts.Parsing.FontProgram face = Fonts.Parsing.FontProgram.LoadFont(fontData, subtype, fontName, faceIndex, false, useSystemFonts);
 			return face == null ? null : new FontFile { FontFace = face };

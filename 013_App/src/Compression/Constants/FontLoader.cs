@@ -190,7 +190,7 @@ namespace Compression.Constants
         {
             metrics.IsEmbedded = false;
 
-            metrics.FontFile = CMapMapping.FontFaceFactory.smethod_0(null,
+            metrics.FontFile = CMapMapping.FontFaceFactory.LoadFontFile(null,
                 "",
                 fontName,
                 0,
@@ -205,7 +205,7 @@ namespace Compression.Constants
         {
             metrics.IsEmbedded = false;
 
-            metrics.FontFile = CMapMapping.FontFaceFactory.smethod_0(null, subtype, fontName, 0,
+            metrics.FontFile = CMapMapping.FontFaceFactory.LoadFontFile(null, subtype, fontName, 0,
                 true,
                 isCidFont,
                 false);
@@ -231,7 +231,7 @@ namespace Compression.Constants
 
             metrics.IsEmbedded = isEmbedded;
 
-            metrics.FontFile = CMapMapping.FontFaceFactory.smethod_0(fontData, subtype, fontName,
+            metrics.FontFile = CMapMapping.FontFaceFactory.LoadFontFile(fontData, subtype, fontName,
                 0,
                 true,
                 isCidFont,
@@ -833,7 +833,7 @@ namespace Compression.Constants
         {
             PathOperations.FontDefinition m = new PathOperations.FontDefinition();
 
-            m.FontFile = CMapMapping.FontFaceFactory.smethod_0(null,
+            m.FontFile = CMapMapping.FontFaceFactory.LoadFontFile(null,
                 "/Type3",
                 "",
                 0,
