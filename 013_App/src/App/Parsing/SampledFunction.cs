@@ -210,22 +210,22 @@ namespace App.Parsing
                 switch (this.bitsPerSample)
                 {
                     case 1:
-                        BitReader.smethod_0(1, reader, ref currentByte, ref bitsLeft, out bits);
+                        BitReader.ReadBitsFromReader(1, reader, ref currentByte, ref bitsLeft, out bits);
                         value = (double)bits;
                         break;
                     case 2:
-                        BitReader.smethod_0(2, reader, ref currentByte, ref bitsLeft, out bits);
+                        BitReader.ReadBitsFromReader(2, reader, ref currentByte, ref bitsLeft, out bits);
                         value = (double)bits / 3.0;
                         break;
                     case 4:
-                        BitReader.smethod_0(4, reader, ref currentByte, ref bitsLeft, out bits);
+                        BitReader.ReadBitsFromReader(4, reader, ref currentByte, ref bitsLeft, out bits);
                         value = (double)bits / 15.0;
                         break;
                     case 8:
                         value = stream.ReadByte() / 255.0;
                         break;
                     case 12:
-                        BitReader.smethod_0(12, reader, ref currentByte, ref bitsLeft, out bits);
+                        BitReader.ReadBitsFromReader(12, reader, ref currentByte, ref bitsLeft, out bits);
                         value = (double)bits / 4095.0;
                         break;
                     case 16:

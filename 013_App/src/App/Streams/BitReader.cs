@@ -23,7 +23,7 @@ namespace App.Streams
 		/// Reads bitCount bits, most significant first, from a reader whose state the caller keeps:
 		/// bitsLeft is 8 when the next byte is still to be read.
 		/// </summary>
-		internal static void smethod_0(int bitCount, BinaryReader reader, ref byte currentByte, ref int bitsLeft, out int bits)
+		internal static void ReadBitsFromReader(int bitCount, BinaryReader reader, ref byte currentByte, ref int bitsLeft, out int bits)
 		{
 			bits = 0;
 			for (int i = 0; i < bitCount; i++)
