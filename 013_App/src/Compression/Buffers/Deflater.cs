@@ -9,7 +9,7 @@ namespace Compression.Buffers
 	/// The zlib (RFC 1950) stream for the FlateDecode filter, handing on to
 	/// System.IO.Compression.DeflateStream: with BufferMode.Fixed the bytes written are compressed
 	/// into the output (2-byte header, deflate data, Adler-32), with BufferMode.Growable they are
-	/// inflated into it. method_1 writes, method_2 finishes, method_3 closes.
+	/// inflated into it. Write writes, method_2 finishes, method_3 closes.
 	/// </summary>
 	internal class Deflater
 	{
@@ -28,7 +28,7 @@ namespace Compression.Buffers
 			this.level = level;
 		}
 
-		internal void method_1(byte[] buffer, int offset, int count)
+		internal void Write(byte[] buffer, int offset, int count)
 		{
 			this.input.Write(buffer, offset, count);
 		}

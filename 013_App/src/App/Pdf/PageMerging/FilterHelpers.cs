@@ -449,7 +449,7 @@ namespace App.Pdf.PageMerging
 				Deflater deflater = new Deflater(memoryStream, BufferMode.Growable, SymbolKind.Symbol8);
 				try
 				{
-					deflater.method_1(data, 0, data.Length);
+					deflater.Write(data, 0, data.Length);
 					deflater.method_2();
 					deflater.method_3();
 				}
@@ -840,7 +840,7 @@ namespace App.Pdf.PageMerging
 				Deflater deflater = new Deflater(memoryStream, BufferMode.Fixed, SymbolKind.Symbol8);
 				try
 				{
-					deflater.method_1(data, 0, data.Length);
+					deflater.Write(data, 0, data.Length);
 					deflater.method_2();
 					deflater.method_3();
 				}
