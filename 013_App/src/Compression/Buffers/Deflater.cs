@@ -9,7 +9,7 @@ namespace Compression.Buffers
 	/// The zlib (RFC 1950) stream for the FlateDecode filter, handing on to
 	/// System.IO.Compression.DeflateStream: with BufferMode.Fixed the bytes written are compressed
 	/// into the output (2-byte header, deflate data, Adler-32), with BufferMode.Growable they are
-	/// inflated into it. Write writes, method_2 finishes, method_3 closes.
+	/// inflated into it. Write writes, Finish finishes, method_3 closes.
 	/// </summary>
 	internal class Deflater
 	{
@@ -33,7 +33,7 @@ namespace Compression.Buffers
 			this.input.Write(buffer, offset, count);
 		}
 
-		internal void method_2()
+		internal void Finish()
 		{
 			byte[] data = this.input.ToArray();
 			this.input.SetLength(0);

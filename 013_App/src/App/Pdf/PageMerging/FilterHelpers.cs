@@ -450,7 +450,7 @@ namespace App.Pdf.PageMerging
 				try
 				{
 					deflater.Write(data, 0, data.Length);
-					deflater.method_2();
+					deflater.Finish();
 					deflater.method_3();
 				}
 				catch
@@ -841,7 +841,7 @@ namespace App.Pdf.PageMerging
 				try
 				{
 					deflater.Write(data, 0, data.Length);
-					deflater.method_2();
+					deflater.Finish();
 					deflater.method_3();
 				}
 				catch
