@@ -451,7 +451,7 @@ namespace App.Pdf.PageMerging
 				{
 					deflater.Write(data, 0, data.Length);
 					deflater.Finish();
-					deflater.method_3();
+					deflater.Close();
 				}
 				catch
 				{
@@ -842,7 +842,7 @@ namespace App.Pdf.PageMerging
 				{
 					deflater.Write(data, 0, data.Length);
 					deflater.Finish();
-					deflater.method_3();
+					deflater.Close();
 				}
 				catch
 				{
