@@ -9,7 +9,7 @@ namespace Compression.Buffers
 	/// The zlib (RFC 1950) stream for the FlateDecode filter, handing on to
 	/// System.IO.Compression.DeflateStream: with BufferMode.Fixed the bytes written are compressed
 	/// into the output (2-byte header, deflate data, Adler-32), with BufferMode.Growable they are
-	/// inflated into it. Write writes, Finish finishes, Close closes.
+	/// inflated into it. Write gathers the bytes, Finish runs them through, Close flushes the output.
 	/// </summary>
 	internal class Deflater
 	{
