@@ -8,7 +8,7 @@ namespace Compression.Levels
 	/// use of the native engine fails with DllNotFoundException. Select the GDI+ engine with
 	/// PDFFile.GraphicEngine = PDFGraphicEngine.GdiPlus.
 	/// </summary>
-	internal static class Class10
+	internal static class NativeLibraryLoader
 	{
 		internal static IntPtr smethod_0<T>(string libraryName)
 		{

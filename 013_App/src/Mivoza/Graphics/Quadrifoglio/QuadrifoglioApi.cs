@@ -38,7 +38,7 @@ namespace Mivoza.Graphics.Quadrifoglio
 		{
 			// Reading Value here is what forces the library to load. A failure to load surfaces
 			// from this call during type initialization.
-			return Compression.Levels.Class10.smethod_2<T>(QuadrifoglioApi.libraryHandle.Value, functionName);
+			return Compression.Levels.NativeLibraryLoader.smethod_2<T>(QuadrifoglioApi.libraryHandle.Value, functionName);
 		}
 
 
@@ -789,7 +789,7 @@ namespace Mivoza.Graphics.Quadrifoglio
 			{
 				// The QuadrifoglioApi type argument and LibraryName are the only inputs to the
 				// lookup here. Renaming the constant changes which native binary is requested.
-				return Compression.Levels.Class10.smethod_0<QuadrifoglioApi>(QuadrifoglioApi.LibraryName);
+				return Compression.Levels.NativeLibraryLoader.smethod_0<QuadrifoglioApi>(QuadrifoglioApi.LibraryName);
 			}
 		}
 	}
