@@ -10,7 +10,7 @@ namespace Compression.Levels
 	/// </summary>
 	internal static class NativeLibraryLoader
 	{
-		internal static IntPtr smethod_0<T>(string libraryName)
+		internal static IntPtr LoadLibrary<T>(string libraryName)
 		{
 			throw new DllNotFoundException("The native drawing engine '" + libraryName + "' is not available; use PDFGraphicEngine.GdiPlus.");
 		}

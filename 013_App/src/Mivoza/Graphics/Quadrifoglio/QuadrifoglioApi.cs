@@ -789,7 +789,7 @@ namespace Mivoza.Graphics.Quadrifoglio
 			{
 				// The QuadrifoglioApi type argument and LibraryName are the only inputs to the
 				// lookup here. Renaming the constant changes which native binary is requested.
-				return Compression.Levels.NativeLibraryLoader.smethod_0<QuadrifoglioApi>(QuadrifoglioApi.LibraryName);
+				return Compression.Levels.NativeLibraryLoader.LoadLibrary<QuadrifoglioApi>(QuadrifoglioApi.LibraryName);
 			}
 		}
 	}
