@@ -15,7 +15,7 @@ namespace Compression.Levels
 			throw new DllNotFoundException("The native drawing engine '" + libraryName + "' is not available; use PDFGraphicEngine.GdiPlus.");
 		}
 
-		internal static T smethod_2<T>(IntPtr library, string functionName) where T : Delegate
+		internal static T GetFunction<T>(IntPtr library, string functionName) where T : Delegate
 		{
 			throw new DllNotFoundException("The native drawing engine is not loaded.");
 		}

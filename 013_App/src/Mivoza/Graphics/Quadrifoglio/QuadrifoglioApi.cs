@@ -38,7 +38,7 @@ namespace Mivoza.Graphics.Quadrifoglio
 		{
 			// Reading Value here is what forces the library to load. A failure to load surfaces
 			// from this call during type initialization.
-			return Compression.Levels.NativeLibraryLoader.smethod_2<T>(QuadrifoglioApi.libraryHandle.Value, functionName);
+			return Compression.Levels.NativeLibraryLoader.GetFunction<T>(QuadrifoglioApi.libraryHandle.Value, functionName);
 		}
 
 
