@@ -17,11 +17,11 @@ namespace Compression.Buffers
 
 		private readonly BufferMode mode;
 
-		private readonly SymbolKind level;
+		private readonly ZlibCompressionLevel level;
 
 		private readonly MemoryStream input = new MemoryStream();
 
-		internal Deflater(Stream output, BufferMode mode, SymbolKind level)
+		internal Deflater(Stream output, BufferMode mode, ZlibCompressionLevel level)
 		{
 			this.output = output;
 			this.mode = mode;

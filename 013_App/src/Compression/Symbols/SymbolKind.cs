@@ -3,7 +3,7 @@ namespace Compression.Symbols
     /// <summary>
     /// Several names share a value, so converting a number back to a name returns only one of them.
     /// </summary>
-    internal enum SymbolKind : int
+    internal enum ZlibCompressionLevel : int
     {
         Symbol0 = 0,
         Symbol1 = 0,
