@@ -5,7 +5,7 @@ namespace Compression.Symbols
     /// </summary>
     internal enum ZlibCompressionLevel : int
     {
-        Symbol0 = 0,
+        None = 0,
         Symbol1 = 0,
         Symbol2 = 1,
         Symbol3 = 1,
