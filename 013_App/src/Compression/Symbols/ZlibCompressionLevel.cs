@@ -6,7 +6,7 @@ namespace Compression.Symbols
     internal enum ZlibCompressionLevel : int
     {
         None = 0,
-        Symbol1 = 0,
+        Level0 = 0,
         Symbol2 = 1,
         Symbol3 = 1,
         Symbol4 = 2,
