@@ -7,7 +7,7 @@ namespace Compression.Symbols
     {
         None = 0,
         Level0 = 0,
-        Symbol2 = 1,
+        BestSpeed = 1,
         Symbol3 = 1,
         Symbol4 = 2,
         Symbol5 = 3,
