@@ -8,7 +8,7 @@ namespace Compression.Symbols
         None = 0,
         Level0 = 0,
         BestSpeed = 1,
-        Symbol3 = 1,
+        Level1 = 1,
         Symbol4 = 2,
         Symbol5 = 3,
         Symbol6 = 4,
