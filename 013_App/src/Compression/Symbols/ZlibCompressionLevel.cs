@@ -9,7 +9,7 @@ namespace Compression.Symbols
         Level0 = 0,
         BestSpeed = 1,
         Level1 = 1,
-        Symbol4 = 2,
+        Level2 = 2,
         Symbol5 = 3,
         Symbol6 = 4,
         Symbol7 = 5,
