@@ -10,7 +10,7 @@ namespace Compression.Symbols
         BestSpeed = 1,
         Level1 = 1,
         Level2 = 2,
-        Symbol5 = 3,
+        Level3 = 3,
         Symbol6 = 4,
         Symbol7 = 5,
         Symbol8 = 6,
