@@ -11,7 +11,7 @@ namespace Compression.Symbols
         Level1 = 1,
         Level2 = 2,
         Level3 = 3,
-        Symbol6 = 4,
+        Level4 = 4,
         Symbol7 = 5,
         Symbol8 = 6,
         Symbol9 = 6,
