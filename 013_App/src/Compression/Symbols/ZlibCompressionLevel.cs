@@ -12,7 +12,7 @@ namespace Compression.Symbols
         Level2 = 2,
         Level3 = 3,
         Level4 = 4,
-        Symbol7 = 5,
+        Level5 = 5,
         Symbol8 = 6,
         Symbol9 = 6,
         Symbol10 = 7,
