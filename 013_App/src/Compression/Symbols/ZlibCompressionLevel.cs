@@ -13,7 +13,7 @@ namespace Compression.Symbols
         Level3 = 3,
         Level4 = 4,
         Level5 = 5,
-        Symbol8 = 6,
+        Default = 6,
         Symbol9 = 6,
         Symbol10 = 7,
         Symbol11 = 8,
