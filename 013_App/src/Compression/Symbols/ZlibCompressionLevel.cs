@@ -14,7 +14,7 @@ namespace Compression.Symbols
         Level4 = 4,
         Level5 = 5,
         Default = 6,
-        Symbol9 = 6,
+        Level6 = 6,
         Symbol10 = 7,
         Symbol11 = 8,
         Symbol12 = 9,
