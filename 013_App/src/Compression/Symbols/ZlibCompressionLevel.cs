@@ -15,7 +15,7 @@ namespace Compression.Symbols
         Level5 = 5,
         Default = 6,
         Level6 = 6,
-        Symbol10 = 7,
+        Level7 = 7,
         Symbol11 = 8,
         Symbol12 = 9,
         Symbol13 = 9
