@@ -16,7 +16,7 @@ namespace Compression.Symbols
         Default = 6,
         Level6 = 6,
         Level7 = 7,
-        Symbol11 = 8,
+        Level8 = 8,
         Symbol12 = 9,
         Symbol13 = 9
     }
