@@ -17,7 +17,7 @@ namespace Compression.Symbols
         Level6 = 6,
         Level7 = 7,
         Level8 = 8,
-        Symbol12 = 9,
+        BestCompression = 9,
         Symbol13 = 9
     }
 }
