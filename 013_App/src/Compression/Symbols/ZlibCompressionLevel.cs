@@ -18,6 +18,6 @@ namespace Compression.Symbols
         Level7 = 7,
         Level8 = 8,
         BestCompression = 9,
-        Symbol13 = 9
+        Level9 = 9
     }
 }
