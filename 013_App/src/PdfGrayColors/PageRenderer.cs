@@ -196,7 +196,7 @@ namespace PdfGrayColors
             // resources. The resources include the XObject entries added while appending.
             Pens.ContentStreamProcessor processor = new Pens.ContentStreamProcessor(contentStream.ToArray(), true, resources, this.resourceCache, null, new App.Graphics.PdfGraphicsState(), operators, true);
             processor.ContentStreamProcessingError += new EventHandler<PageRenderingErrorEventArgs>(this.OnRenderingError);
-            processor.method_2();
+            processor.ReadContent();
             processor.aj();
             processor.ContentStreamProcessingError -= new EventHandler<PageRenderingErrorEventArgs>(this.OnRenderingError);
             // The cache is cleared once parsing is finished, so resources loaded for this page do

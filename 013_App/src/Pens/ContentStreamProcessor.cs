@@ -81,7 +81,7 @@ namespace Pens
 		/// Reads the whole stream. A fault ends the reading and is reported through
 		/// ContentStreamProcessingError; what was read before it stays in the list.
 		/// </summary>
-		internal void method_2()
+		internal void ReadContent()
 		{
 			try
 			{
@@ -553,7 +553,7 @@ namespace Pens
 				byte[] cellContent = App.Pdf.PageMerging.FilterHelpers.ApplyFilters(cell.Stream, cell.GetText("/Filter", ""));
 				ContentStreamProcessor processor = new ContentStreamProcessor(cellContent, this.decodeForNextGen, pattern["/Resources"] as PDFDictionary ?? this.resources, this.resourceCache, this.formKeys, cellState, this.operators, false);
 				processor.ContentStreamProcessingError += this.ContentStreamProcessingError;
-				processor.method_2();
+				processor.ReadContent();
 				processor.aj();
 				this.operators.Add(new Compression.Constants.PatternFillOperation(state, tile));
 				this.operators.Add(new App.Pdf.PageMerging.StrokePatternOperation(state, tile));
@@ -796,7 +796,7 @@ namespace Pens
 			byte[] glyphContent = App.Pdf.PageMerging.FilterHelpers.ApplyFilters(procedure.Stream, procedure.GetText("/Filter", ""));
 			ContentStreamProcessor processor = new ContentStreamProcessor(glyphContent, this.decodeForNextGen, font.Resources ?? this.resources, this.resourceCache, this.formKeys, glyphState, this.operators, false);
 			processor.ContentStreamProcessingError += this.ContentStreamProcessingError;
-			processor.method_2();
+			processor.ReadContent();
 			processor.aj();
 			this.operators.Add(new App.Primitives.ContentOperator { OperatorType = OperatorType.RestoreState });
 		}
@@ -854,7 +854,7 @@ namespace Pens
 			ContentStreamProcessor processor = new ContentStreamProcessor(formContent, this.decodeForNextGen, formResources, this.resourceCache, keys, new PdfGraphicsState(state), this.operators, false);
 			processor.SubstituteFonts = this.SubstituteFonts;
 			processor.ContentStreamProcessingError += this.ContentStreamProcessingError;
-			processor.method_2();
+			processor.ReadContent();
 			processor.aj();
 			this.RestoreState();
 		}

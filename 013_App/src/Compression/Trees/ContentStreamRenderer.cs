@@ -51,7 +51,7 @@ namespace Compression.Trees
 			Pens.ContentStreamProcessor processor = new Pens.ContentStreamProcessor(this.content, false, this.resources, this.resourceCache, null, state, this.operators, true);
 			processor.SubstituteFonts = this.SubstituteFonts;
 			processor.ContentStreamProcessingError += this.OnError;
-			processor.method_2();
+			processor.ReadContent();
 			processor.aj();
 			using (App.Parsing.PageRenderer renderer = new App.Parsing.PageRenderer(this.operators, 0.0, 0.0, this.ignoreBlendModes, this.printing))
 			{
