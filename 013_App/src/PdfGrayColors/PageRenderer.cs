@@ -121,7 +121,7 @@ namespace PdfGrayColors
             GraphicsState gstate = graphics.Save();
             Compression.Trees.ContentStreamRenderer renderer = new Compression.Trees.ContentStreamRenderer(App.Pdf.PageMerging.PageTransforms.GetPageContents(this.document.CosFile, this.page.PageDictionary), App.Pdf.PageMerging.PageTransforms.GetInheritedResources(this.document.CosFile, this.page.PageDictionary), this.resourceCache, graphics, 1.0, 0.0, false, true);
             renderer.SubstituteFonts = this.substituteFonts;
-            renderer.method_1();
+            renderer.Render();
             renderer.aj();
             graphics.Restore(gstate);
         }
@@ -140,7 +140,7 @@ namespace PdfGrayColors
                 // detached afterwards so the renderer does not keep this object alive.
                 renderer.ContentStreamRenderingError += new EventHandler<PageRenderingErrorEventArgs>(this.OnRenderingError);
                 renderer.SubstituteFonts = this.substituteFonts;
-                renderer.method_1();
+                renderer.Render();
                 renderer.aj();
                 renderer.ContentStreamRenderingError -= new EventHandler<PageRenderingErrorEventArgs>(this.OnRenderingError);
                 graphics.Restore(gstate);
@@ -777,7 +777,7 @@ namespace PdfGrayColors
             }
 
             Compression.Trees.ContentStreamRenderer renderer = new Compression.Trees.ContentStreamRenderer(contentData, resources, this.resourceCache, graphics, shapeOutSmoothValue, 0, true, false);
-            renderer.method_1();
+            renderer.Render();
 
             renderer.aj();
         }

@@ -194,7 +194,7 @@ namespace App.Parsing
                 ContentStreamRenderer cmdList = new ContentStreamRenderer(streamBytes,
                     resDic, null, g, 1, 0, true, false);
 
-                cmdList.method_1();
+                cmdList.Render();
                 g.Dispose();
             }
             return retValue;

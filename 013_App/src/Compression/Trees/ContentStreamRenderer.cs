@@ -42,7 +42,7 @@ namespace Compression.Trees
 			this.printing = printing;
 		}
 
-		internal void method_1()
+		internal void Render()
 		{
 			App.Graphics.PdfGraphicsState state = new App.Graphics.PdfGraphicsState();
 			state.FillAlpha = this.alpha;
