@@ -229,7 +229,7 @@ namespace PdfGrayColors
             // Each parsed operator is released after drawing, and then the list is emptied.
             for (int i = 0; i < operators.Count; i++)
             {
-                operators[i].aj();
+                operators[i].Release();
             }
             operators.Clear();
         }

@@ -1,7 +1,7 @@
 namespace App.Primitives
 {
 	/// <summary>
-	/// Base of a parsed content operation; OperatorType tells its kind, aj() frees what it holds.
+	/// Base of a parsed content operation; OperatorType tells its kind, Release() frees what it holds.
 	/// </summary>
 	internal class ContentOperator
 	{
@@ -10,7 +10,7 @@ namespace App.Primitives
 		// Cleared by the content processor when the operation lies wholly outside the clip.
 		internal bool IsOutputVisible { get; set; } = true;
 
-		internal void aj()
+		internal void Release()
 		{
 			this.ReleaseResources();
 		}

@@ -64,7 +64,7 @@ namespace Compression.Trees
 		{
 			for (int i = 0; i < this.operators.Count; i++)
 			{
-				this.operators[i].aj();
+				this.operators[i].Release();
 			}
 			this.operators.Clear();
 			this.content = null;
