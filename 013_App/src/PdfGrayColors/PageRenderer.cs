@@ -122,7 +122,7 @@ namespace PdfGrayColors
             Compression.Trees.ContentStreamRenderer renderer = new Compression.Trees.ContentStreamRenderer(App.Pdf.PageMerging.PageTransforms.GetPageContents(this.document.CosFile, this.page.PageDictionary), App.Pdf.PageMerging.PageTransforms.GetInheritedResources(this.document.CosFile, this.page.PageDictionary), this.resourceCache, graphics, 1.0, 0.0, false, true);
             renderer.SubstituteFonts = this.substituteFonts;
             renderer.Render();
-            renderer.aj();
+            renderer.Release();
             graphics.Restore(gstate);
         }
 
@@ -141,7 +141,7 @@ namespace PdfGrayColors
                 renderer.ContentStreamRenderingError += new EventHandler<PageRenderingErrorEventArgs>(this.OnRenderingError);
                 renderer.SubstituteFonts = this.substituteFonts;
                 renderer.Render();
-                renderer.aj();
+                renderer.Release();
                 renderer.ContentStreamRenderingError -= new EventHandler<PageRenderingErrorEventArgs>(this.OnRenderingError);
                 graphics.Restore(gstate);
             }
@@ -779,7 +779,7 @@ namespace PdfGrayColors
             Compression.Trees.ContentStreamRenderer renderer = new Compression.Trees.ContentStreamRenderer(contentData, resources, this.resourceCache, graphics, shapeOutSmoothValue, 0, true, false);
             renderer.Render();
 
-            renderer.aj();
+            renderer.Release();
         }
 
     }

@@ -60,7 +60,7 @@ namespace Compression.Trees
 			}
 		}
 
-		internal void aj()
+		internal void Release()
 		{
 			for (int i = 0; i < this.operators.Count; i++)
 			{
