@@ -197,7 +197,7 @@ namespace PdfGrayColors
             Pens.ContentStreamProcessor processor = new Pens.ContentStreamProcessor(contentStream.ToArray(), true, resources, this.resourceCache, null, new App.Graphics.PdfGraphicsState(), operators, true);
             processor.ContentStreamProcessingError += new EventHandler<PageRenderingErrorEventArgs>(this.OnRenderingError);
             processor.ReadContent();
-            processor.aj();
+            processor.Release();
             processor.ContentStreamProcessingError -= new EventHandler<PageRenderingErrorEventArgs>(this.OnRenderingError);
             // The cache is cleared once parsing is finished, so resources loaded for this page do
             // not build up across pages.

@@ -155,7 +155,7 @@ namespace Pens
 		}
 
 		/// <summary>Releases what the reading holds; the operations stay with the list.</summary>
-		internal void aj()
+		internal void Release()
 		{
 			this.path.Dispose();
 			this.operands.Clear();
@@ -554,7 +554,7 @@ namespace Pens
 				ContentStreamProcessor processor = new ContentStreamProcessor(cellContent, this.decodeForNextGen, pattern["/Resources"] as PDFDictionary ?? this.resources, this.resourceCache, this.formKeys, cellState, this.operators, false);
 				processor.ContentStreamProcessingError += this.ContentStreamProcessingError;
 				processor.ReadContent();
-				processor.aj();
+				processor.Release();
 				this.operators.Add(new Compression.Constants.PatternFillOperation(state, tile));
 				this.operators.Add(new App.Pdf.PageMerging.StrokePatternOperation(state, tile));
 			}
@@ -797,7 +797,7 @@ namespace Pens
 			ContentStreamProcessor processor = new ContentStreamProcessor(glyphContent, this.decodeForNextGen, font.Resources ?? this.resources, this.resourceCache, this.formKeys, glyphState, this.operators, false);
 			processor.ContentStreamProcessingError += this.ContentStreamProcessingError;
 			processor.ReadContent();
-			processor.aj();
+			processor.Release();
 			this.operators.Add(new App.Primitives.ContentOperator { OperatorType = OperatorType.RestoreState });
 		}
 
@@ -855,7 +855,7 @@ namespace Pens
 			processor.SubstituteFonts = this.SubstituteFonts;
 			processor.ContentStreamProcessingError += this.ContentStreamProcessingError;
 			processor.ReadContent();
-			processor.aj();
+			processor.Release();
 			this.RestoreState();
 		}
 

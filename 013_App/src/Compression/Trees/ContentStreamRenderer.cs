@@ -52,7 +52,7 @@ namespace Compression.Trees
 			processor.SubstituteFonts = this.SubstituteFonts;
 			processor.ContentStreamProcessingError += this.OnError;
 			processor.ReadContent();
-			processor.aj();
+			processor.Release();
 			using (App.Parsing.PageRenderer renderer = new App.Parsing.PageRenderer(this.operators, 0.0, 0.0, this.ignoreBlendModes, this.printing))
 			{
 				renderer.ContentStreamRenderingError += this.OnError;
