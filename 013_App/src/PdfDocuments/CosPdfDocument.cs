@@ -32,7 +32,7 @@ namespace PdfDocuments
 		/// Parses the file. False when its structure is not readable or the password request was
 		/// cancelled; a wrong password with no handler throws InvalidPasswordException.
 		/// </summary>
-		internal bool method_0(Stream stream, byte[] password)
+		internal bool Load(Stream stream, byte[] password)
 		{
 			this.cosFile = new PdfDocument(stream);
 			this.cosFile.PasswordRequired += this.OnPasswordRequired;

@@ -372,7 +372,7 @@ namespace GARSALIX.Components.PDFRender4NET
 		{
             CosPdfDocument corePdfFile = new CosPdfDocument();
 			corePdfFile.PasswordRequired += this.OnPasswordRequired;
-			bool result = corePdfFile.method_0(stream, password);
+			bool result = corePdfFile.Load(stream, password);
 			corePdfFile.PasswordRequired -= this.OnPasswordRequired;
 			if (result)
 			{
