@@ -59,7 +59,7 @@ namespace PdfDocuments
 		}
 
 		/// <summary>The dictionary of one page, copied or shared as the flags ask.</summary>
-		internal PDFDictionary method_2(int pageIndex, bool copyPage, bool shareXref)
+		internal PDFDictionary GetPageDictionary(int pageIndex, bool copyPage, bool shareXref)
 		{
 			return this.cosFile.GetPageDictionaries(new int[] { pageIndex }, copyPage, shareXref)[0];
 		}

@@ -543,7 +543,7 @@ namespace GARSALIX.Components.PDFRender4NET
         {
             if (this.pages[pageIndex] == null)
             {
-                PDFDictionary dictionary = this.corePdfFile.method_2(pageIndex, true, true);
+                PDFDictionary dictionary = this.corePdfFile.GetPageDictionary(pageIndex, true, true);
                 this.pages[pageIndex] = new AnnotatedPage(dictionary);
             }
             return this.pages[pageIndex];
@@ -710,12 +710,12 @@ namespace GARSALIX.Components.PDFRender4NET
             // fresh AnnotatedPage is used and the cache is not touched.
             if (this.isPrinting)
             {
-                PDFDictionary dictionary = this.corePdfFile.method_2(pageIndex, true, true);
+                PDFDictionary dictionary = this.corePdfFile.GetPageDictionary(pageIndex, true, true);
                 corePdfPage = new AnnotatedPage(dictionary);
             }
             else
             {
-                PDFDictionary dictionary2 = this.corePdfFile.method_2(pageIndex, true, false);
+                PDFDictionary dictionary2 = this.corePdfFile.GetPageDictionary(pageIndex, true, false);
                 corePdfPage = new AnnotatedPage(dictionary2);
             }
 
@@ -772,12 +772,12 @@ namespace GARSALIX.Components.PDFRender4NET
             AnnotatedPage corePdfPage;
             if (this.isPrinting)
             {
-                PDFDictionary dictionary = this.corePdfFile.method_2(pageIndex, true, true);
+                PDFDictionary dictionary = this.corePdfFile.GetPageDictionary(pageIndex, true, true);
                 corePdfPage = new AnnotatedPage(dictionary);
             }
             else
             {
-                PDFDictionary dictionary2 = this.corePdfFile.method_2(pageIndex, true, false);
+                PDFDictionary dictionary2 = this.corePdfFile.GetPageDictionary(pageIndex, true, false);
                 corePdfPage = new AnnotatedPage(dictionary2);
             }
 			PDFDictionary acroForm = this.corePdfFile.CosFile.GetResolvedValue(this.corePdfFile.CosFile.DocumentCatalog, "/AcroForm", null) as PDFDictionary;
@@ -832,7 +832,7 @@ namespace GARSALIX.Components.PDFRender4NET
             AnnotatedPage corePdfPage = null;
 			if (releaseAfterDraw)
 			{
-				PDFDictionary dictionary = this.corePdfFile.method_2(pageIndex, true, false);
+				PDFDictionary dictionary = this.corePdfFile.GetPageDictionary(pageIndex, true, false);
 				this.pages[pageIndex] = new AnnotatedPage(dictionary);
 				corePdfPage = this.pages[pageIndex];
 			}
@@ -840,7 +840,7 @@ namespace GARSALIX.Components.PDFRender4NET
 			{
 				if (this.pages[pageIndex] == null)
 				{
-					PDFDictionary dictionary2 = this.corePdfFile.method_2(pageIndex, true, true);
+					PDFDictionary dictionary2 = this.corePdfFile.GetPageDictionary(pageIndex, true, true);
 					this.pages[pageIndex] = new AnnotatedPage(dictionary2);
 				}
 				corePdfPage = this.pages[pageIndex];
@@ -1099,7 +1099,7 @@ namespace GARSALIX.Components.PDFRender4NET
 			{
 				if (this.printPages[n] != -1 && this.pages[this.printPages[n]] == null)
 				{
-					PDFDictionary dictionary = this.corePdfFile.method_2(this.printPages[n], true, true);
+					PDFDictionary dictionary = this.corePdfFile.GetPageDictionary(this.printPages[n], true, true);
 					this.pages[this.printPages[n]] = new AnnotatedPage(dictionary);
 				}
 			}
