@@ -611,7 +611,7 @@ namespace PdfAppearance
 			procSet.Add(new PDFName("/Text"));
 			procSet.Add(new PDFName("/ImageB"));
 			procSet.Add(new PDFName("/ImageC"));
-			PDFCosObject image = BitmapImageFactory.smethod_1(bitmap);
+			PDFCosObject image = BitmapImageFactory.CreateImageXObject(bitmap);
 			PDFDictionary xObjects = new PDFDictionary();
 			xObjects["/ImageStamp"] = image;
 			PDFDictionary resources = new PDFDictionary();

@@ -17,7 +17,7 @@ namespace GARSALIX.Components.PDFRender4NET
 		}
 
 		/// <summary>An uncompressed 8-bit DeviceRGB image XObject of the bitmap's pixels.</summary>
-		internal static PDFCosObject smethod_1(Bitmap bitmap)
+		internal static PDFCosObject CreateImageXObject(Bitmap bitmap)
 		{
 			byte[] samples = new byte[bitmap.Width * bitmap.Height * 3];
 			int index = 0;

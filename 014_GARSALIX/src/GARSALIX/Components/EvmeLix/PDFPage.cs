@@ -197,7 +197,7 @@ public class PDFPage : PDFGraphicsContainer, ISerializable, ICloneable, INotifyP
 		string content = "q 612 0 0 792 0 0 cm /DropImage Do Q\n";
 		PDFCosObject contentObject = new PDFCosObject();
 		contentObject.Stream = System.Text.Encoding.ASCII.GetBytes(content);
-		PDFCosObject imageObject = GARSALIX.Components.PDFRender4NET.BitmapImageFactory.smethod_1(bitmap);
+		PDFCosObject imageObject = GARSALIX.Components.PDFRender4NET.BitmapImageFactory.CreateImageXObject(bitmap);
 		PDFDictionary xObjects = new PDFDictionary();
 		xObjects.SetCosObject("/DropImage", imageObject);
 		PDFDictionary resources = new PDFDictionary();
