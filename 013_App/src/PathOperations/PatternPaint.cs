@@ -7,7 +7,7 @@ namespace PathOperations
 	{
 		#region Fields
 
-		private byte[] byte_0;
+		private byte[] patternData;
 
 		#endregion
 
@@ -15,7 +15,7 @@ namespace PathOperations
 
 		public PatternPaint(byte[] bData)
 		{
-			byte_0= bData;
+			patternData= bData;
 		}
 
 		#endregion
@@ -24,7 +24,7 @@ namespace PathOperations
 
 		public byte[] PatternData
 		{
-			get{ return byte_0;}
+			get{ return patternData;}
 		}
 
 		#endregion
@@ -40,7 +40,7 @@ namespace PathOperations
 		/// </summary>
 		internal override ColorCore.ColorSpace Clone()
 		{
-			return new PatternPaint(byte_0);
+			return new PatternPaint(patternData);
 		}
 
 		#endregion
