@@ -2,7 +2,7 @@ namespace PdfCMaps;
 
 internal partial class CMap
 {
-    private static CMap CreateCMap()
+    private static CMap CreateUniGbVertical()
     {
         CMap cMap = new CMap();
         cMap.Name = "UniGB-UCS2-V";

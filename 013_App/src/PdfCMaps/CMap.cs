@@ -521,7 +521,7 @@ namespace PdfCMaps
 				cMap = LoadUniGbUcs2H();
 				break;
 			case "/UniGB-UCS2-V":
-				cMap = CreateCMap();
+				cMap = CreateUniGbVertical();
 				break;
 			case "/UniGB-UTF16-H":
 				cMap = LoadUniGbUtf16H();
