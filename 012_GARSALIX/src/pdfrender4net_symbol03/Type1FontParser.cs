@@ -5,7 +5,7 @@ using System.Text;
 using App.Rendering;
 using System.IO;
 
-namespace pdfrender4net_symbol03
+namespace PdfFonts
 {
     class Type1FontParser
     {

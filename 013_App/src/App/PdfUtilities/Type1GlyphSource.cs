@@ -16,7 +16,7 @@ namespace App.PdfUtilities
 	/// </summary>
 	internal class Type1GlyphSource : FontBase
 	{
-		internal Type1GlyphSource(pdfrender4net_symbol03.Type1FontParser fontFile)
+		internal Type1GlyphSource(PdfFonts.Type1FontParser fontFile)
 		{
 			this.fontFile = fontFile;
 			base.outlineCache = new Hashtable();
@@ -1110,7 +1110,7 @@ namespace App.PdfUtilities
 
 		private object syncRoot;
 
-		private pdfrender4net_symbol03.Type1FontParser fontFile;
+		private PdfFonts.Type1FontParser fontFile;
 
 		/// <summary>
 		/// Standard encoding as "|name*code|" entries, searched by CallOtherSubroutine's seac

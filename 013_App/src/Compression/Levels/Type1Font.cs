@@ -10,7 +10,7 @@ namespace Compression.Levels
 	internal class Type1Font : Fonts.Parsing.FontProgram
 	{
 		private static string[] standardEncoding;
-		private pdfrender4net_symbol03.Type1FontParser parser;
+		private PdfFonts.Type1FontParser parser;
 
 		/// <summary>A Type 1 font starts with "%!" (PFA) or with the PFB segment marker 0x80.</summary>
 		internal static bool IsType1Header(Stream stream)
@@ -22,7 +22,7 @@ namespace Compression.Levels
 
 		internal void ParseFontData(Stream stream)
 		{
-			this.parser = new pdfrender4net_symbol03.Type1FontParser(stream);
+			this.parser = new PdfFonts.Type1FontParser(stream);
 			this.parser.Parse();
 			this.charNameTable = this.parser.EncodingVector;
 			this.emUnits = 1000;

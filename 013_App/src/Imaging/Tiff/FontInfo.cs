@@ -672,7 +672,7 @@ namespace Imaging.Tiff
 					{
 						PDFCosObject fontStreamObject = descriptor["/FontFile"] as PDFCosObject;
 						MemoryStream memoryStream = new MemoryStream(FilterHelpers.ApplyFilters(fontStreamObject.Stream, fontStreamObject.Dictionary.GetText("/Filter", "")));
-						pdfrender4net_symbol03.Type1FontParser type1File = new pdfrender4net_symbol03.Type1FontParser(memoryStream);
+						PdfFonts.Type1FontParser type1File = new PdfFonts.Type1FontParser(memoryStream);
 						type1File.Parse();
 						memoryStream.Close();
 						Type1GlyphSource glyphSource = new Type1GlyphSource(type1File);
