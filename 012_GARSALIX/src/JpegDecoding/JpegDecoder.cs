@@ -192,7 +192,7 @@ namespace JpegDecoding
                         {
                             this.colorTransform = 1;
                         }
-                        else if ((this.frameComponents[0].Field0 == 0x52) && ((this.frameComponents[1].Field0 == 0x47) && (this.frameComponents[2].Field0 == 0x42)))
+                        else if ((this.frameComponents[0].Id == 0x52) && ((this.frameComponents[1].Id == 0x47) && (this.frameComponents[2].Id == 0x42)))
                         {
                             this.colorTransform = 0;
                         }
@@ -1223,7 +1223,7 @@ namespace JpegDecoding
             for (int i = 0; i < this.componentCount; i++)
             {
                 this.frameComponents[i] = new ComponentInfo();
-                this.frameComponents[i].Field0 = this.ReadByte();
+                this.frameComponents[i].Id = this.ReadByte();
                 int sampling = this.ReadByte();
                 this.frameComponents[i].Field1 = (sampling >> 4) & 15;
                 this.frameComponents[i].Field2 = sampling & 15;
@@ -1256,7 +1256,7 @@ namespace JpegDecoding
             for (int i = 0; i < this.componentCount; i++)
             {
                 this.frameComponents[i] = new ComponentInfo();
-                this.frameComponents[i].Field0 = this.ReadByte();
+                this.frameComponents[i].Id = this.ReadByte();
                 int sampling = this.ReadByte();
                 this.frameComponents[i].Field1 = (sampling >> 4) & 15;
                 this.frameComponents[i].Field2 = sampling & 15;
@@ -1309,7 +1309,7 @@ namespace JpegDecoding
             {
                 int index;
                 int componentId = this.ReadByte();
-                if (componentId == this.frameComponents[i].Field0)
+                if (componentId == this.frameComponents[i].Id)
                 {
                     index = i;
                 }
@@ -1317,7 +1317,7 @@ namespace JpegDecoding
                 {
                     for (index = 0; index < this.componentCount; index++)
                     {
-                        if (componentId == this.frameComponents[index].Field0)
+                        if (componentId == this.frameComponents[index].Id)
                         {
                             break;
                         }

@@ -6,7 +6,7 @@ namespace PDFRender4NET.Decoding.Components {
     /// zero rather than failing.
     /// </summary>
     internal class ComponentInfo {
-        internal int Field0 = 0;
+        internal int Id = 0;
         internal int Field1 = 0;
         internal int Field2 = 0;
         internal int Field3 = 0;
