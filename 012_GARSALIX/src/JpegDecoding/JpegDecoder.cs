@@ -167,15 +167,15 @@ namespace JpegDecoding
             {
                 if (this.componentCount == 1)
                 {
-                    this.frameComponents[0].Field2 = this.frameComponents[0].Field1 = 1;
+                    this.frameComponents[0].Field2 = this.frameComponents[0].HorizontalSampling = 1;
                 }
-                this.mcuWidth = this.frameComponents[0].Field1;
+                this.mcuWidth = this.frameComponents[0].HorizontalSampling;
                 this.mcuHeight = this.frameComponents[0].Field2;
                 for (int i = 1; i < this.componentCount; i++)
                 {
-                    if (this.frameComponents[i].Field1 > this.mcuWidth)
+                    if (this.frameComponents[i].HorizontalSampling > this.mcuWidth)
                     {
-                        this.mcuWidth = this.frameComponents[i].Field1;
+                        this.mcuWidth = this.frameComponents[i].HorizontalSampling;
                     }
                     if (this.frameComponents[i].Field2 > this.mcuHeight)
                     {
@@ -328,7 +328,7 @@ namespace JpegDecoding
                 }
                 for (int component = 0; component < this.componentCount; component++)
                 {
-                    int horizontalSampling = this.frameComponents[component].Field1;
+                    int horizontalSampling = this.frameComponents[component].HorizontalSampling;
                     int verticalSampling = this.frameComponents[component].Field2;
                     int blockWidth = this.mcuWidth / horizontalSampling;
                     int blockHeight = this.mcuHeight / verticalSampling;
@@ -457,7 +457,7 @@ namespace JpegDecoding
                         break;
                     }
                 }
-                unitWidth = this.mcuWidth / this.frameComponents[first].Field1;
+                unitWidth = this.mcuWidth / this.frameComponents[first].HorizontalSampling;
                 unitHeight = this.mcuHeight / this.frameComponents[first].Field2;
             }
             else
@@ -488,7 +488,7 @@ namespace JpegDecoding
                         {
                             continue;
                         }
-                        int blockWidth = this.mcuWidth / this.frameComponents[component].Field1;
+                        int blockWidth = this.mcuWidth / this.frameComponents[component].HorizontalSampling;
                         int blockHeight = this.mcuHeight / this.frameComponents[component].Field2;
                         int scaleY = blockHeight / 8;
                         for (int y = 0; y < unitHeight; y += blockHeight)
@@ -761,7 +761,7 @@ namespace JpegDecoding
                     for (int component = 0; component < this.componentCount; component++)
                     {
                         short[] quantTable = this.quantTables[this.frameComponents[component].Field3];
-                        int horizontalSampling = this.frameComponents[component].Field1;
+                        int horizontalSampling = this.frameComponents[component].HorizontalSampling;
                         int verticalSampling = this.frameComponents[component].Field2;
                         int blockWidth = this.mcuWidth / horizontalSampling;
                         int blockHeight = this.mcuHeight / verticalSampling;
@@ -1225,7 +1225,7 @@ namespace JpegDecoding
                 this.frameComponents[i] = new ComponentInfo();
                 this.frameComponents[i].Id = this.ReadByte();
                 int sampling = this.ReadByte();
-                this.frameComponents[i].Field1 = (sampling >> 4) & 15;
+                this.frameComponents[i].HorizontalSampling = (sampling >> 4) & 15;
                 this.frameComponents[i].Field2 = sampling & 15;
                 this.frameComponents[i].Field3 = this.ReadByte();
                 if (!this.HasValidComponentParameters(this.frameComponents[i]))
@@ -1258,7 +1258,7 @@ namespace JpegDecoding
                 this.frameComponents[i] = new ComponentInfo();
                 this.frameComponents[i].Id = this.ReadByte();
                 int sampling = this.ReadByte();
-                this.frameComponents[i].Field1 = (sampling >> 4) & 15;
+                this.frameComponents[i].HorizontalSampling = (sampling >> 4) & 15;
                 this.frameComponents[i].Field2 = sampling & 15;
                 this.frameComponents[i].Field3 = this.ReadByte();
                 if (!this.HasValidComponentParameters(this.frameComponents[i]))
@@ -1278,7 +1278,7 @@ namespace JpegDecoding
             }
             if (this.componentCount > 1)
             {
-                if ((component.Field1 < 1) || (component.Field1 > 4) || (component.Field2 < 1) || (component.Field2 > 4))
+                if ((component.HorizontalSampling < 1) || (component.HorizontalSampling > 4) || (component.Field2 < 1) || (component.Field2 > 4))
                 {
                     return false;
                 }

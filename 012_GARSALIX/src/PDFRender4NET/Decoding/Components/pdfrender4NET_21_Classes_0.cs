@@ -7,7 +7,7 @@ namespace PDFRender4NET.Decoding.Components {
     /// </summary>
     internal class ComponentInfo {
         internal int Id = 0;
-        internal int Field1 = 0;
+        internal int HorizontalSampling = 0;
         internal int Field2 = 0;
         internal int Field3 = 0;
         internal int Field4 = 0;
