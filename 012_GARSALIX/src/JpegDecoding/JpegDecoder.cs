@@ -167,19 +167,19 @@ namespace JpegDecoding
             {
                 if (this.componentCount == 1)
                 {
-                    this.frameComponents[0].Field2 = this.frameComponents[0].HorizontalSampling = 1;
+                    this.frameComponents[0].VerticalSampling = this.frameComponents[0].HorizontalSampling = 1;
                 }
                 this.mcuWidth = this.frameComponents[0].HorizontalSampling;
-                this.mcuHeight = this.frameComponents[0].Field2;
+                this.mcuHeight = this.frameComponents[0].VerticalSampling;
                 for (int i = 1; i < this.componentCount; i++)
                 {
                     if (this.frameComponents[i].HorizontalSampling > this.mcuWidth)
                     {
                         this.mcuWidth = this.frameComponents[i].HorizontalSampling;
                     }
-                    if (this.frameComponents[i].Field2 > this.mcuHeight)
+                    if (this.frameComponents[i].VerticalSampling > this.mcuHeight)
                     {
-                        this.mcuHeight = this.frameComponents[i].Field2;
+                        this.mcuHeight = this.frameComponents[i].VerticalSampling;
                     }
                 }
                 this.mcuWidth *= 8;
@@ -329,7 +329,7 @@ namespace JpegDecoding
                 for (int component = 0; component < this.componentCount; component++)
                 {
                     int horizontalSampling = this.frameComponents[component].HorizontalSampling;
-                    int verticalSampling = this.frameComponents[component].Field2;
+                    int verticalSampling = this.frameComponents[component].VerticalSampling;
                     int blockWidth = this.mcuWidth / horizontalSampling;
                     int blockHeight = this.mcuHeight / verticalSampling;
                     int scaleX = blockWidth / 8;
@@ -458,7 +458,7 @@ namespace JpegDecoding
                     }
                 }
                 unitWidth = this.mcuWidth / this.frameComponents[first].HorizontalSampling;
-                unitHeight = this.mcuHeight / this.frameComponents[first].Field2;
+                unitHeight = this.mcuHeight / this.frameComponents[first].VerticalSampling;
             }
             else
             {
@@ -489,7 +489,7 @@ namespace JpegDecoding
                             continue;
                         }
                         int blockWidth = this.mcuWidth / this.frameComponents[component].HorizontalSampling;
-                        int blockHeight = this.mcuHeight / this.frameComponents[component].Field2;
+                        int blockHeight = this.mcuHeight / this.frameComponents[component].VerticalSampling;
                         int scaleY = blockHeight / 8;
                         for (int y = 0; y < unitHeight; y += blockHeight)
                         {
@@ -762,7 +762,7 @@ namespace JpegDecoding
                     {
                         short[] quantTable = this.quantTables[this.frameComponents[component].Field3];
                         int horizontalSampling = this.frameComponents[component].HorizontalSampling;
-                        int verticalSampling = this.frameComponents[component].Field2;
+                        int verticalSampling = this.frameComponents[component].VerticalSampling;
                         int blockWidth = this.mcuWidth / horizontalSampling;
                         int blockHeight = this.mcuHeight / verticalSampling;
                         int scaleX = blockWidth / 8;
@@ -1226,7 +1226,7 @@ namespace JpegDecoding
                 this.frameComponents[i].Id = this.ReadByte();
                 int sampling = this.ReadByte();
                 this.frameComponents[i].HorizontalSampling = (sampling >> 4) & 15;
-                this.frameComponents[i].Field2 = sampling & 15;
+                this.frameComponents[i].VerticalSampling = sampling & 15;
                 this.frameComponents[i].Field3 = this.ReadByte();
                 if (!this.HasValidComponentParameters(this.frameComponents[i]))
                 {
@@ -1259,7 +1259,7 @@ namespace JpegDecoding
                 this.frameComponents[i].Id = this.ReadByte();
                 int sampling = this.ReadByte();
                 this.frameComponents[i].HorizontalSampling = (sampling >> 4) & 15;
-                this.frameComponents[i].Field2 = sampling & 15;
+                this.frameComponents[i].VerticalSampling = sampling & 15;
                 this.frameComponents[i].Field3 = this.ReadByte();
                 if (!this.HasValidComponentParameters(this.frameComponents[i]))
                 {
@@ -1278,7 +1278,7 @@ namespace JpegDecoding
             }
             if (this.componentCount > 1)
             {
-                if ((component.HorizontalSampling < 1) || (component.HorizontalSampling > 4) || (component.Field2 < 1) || (component.Field2 > 4))
+                if ((component.HorizontalSampling < 1) || (component.HorizontalSampling > 4) || (component.VerticalSampling < 1) || (component.VerticalSampling > 4))
                 {
                     return false;
                 }

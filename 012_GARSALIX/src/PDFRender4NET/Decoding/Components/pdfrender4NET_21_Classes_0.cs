@@ -8,7 +8,7 @@ namespace PDFRender4NET.Decoding.Components {
     internal class ComponentInfo {
         internal int Id = 0;
         internal int HorizontalSampling = 0;
-        internal int Field2 = 0;
+        internal int VerticalSampling = 0;
         internal int Field3 = 0;
         internal int Field4 = 0;
     }
