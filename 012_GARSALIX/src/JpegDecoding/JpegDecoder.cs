@@ -342,7 +342,7 @@ namespace JpegDecoding
                             {
                                 return false;
                             }
-                            this.InverseDct(this.quantTables[this.frameComponents[component].Field3], coefficients, samples);
+                            this.InverseDct(this.quantTables[this.frameComponents[component].QuantTableIndex], coefficients, samples);
                             if ((scaleX == 1) && (scaleY == 1))
                             {
                                 int offset = 0;
@@ -760,7 +760,7 @@ namespace JpegDecoding
                 {
                     for (int component = 0; component < this.componentCount; component++)
                     {
-                        short[] quantTable = this.quantTables[this.frameComponents[component].Field3];
+                        short[] quantTable = this.quantTables[this.frameComponents[component].QuantTableIndex];
                         int horizontalSampling = this.frameComponents[component].HorizontalSampling;
                         int verticalSampling = this.frameComponents[component].VerticalSampling;
                         int blockWidth = this.mcuWidth / horizontalSampling;
@@ -1227,7 +1227,7 @@ namespace JpegDecoding
                 int sampling = this.ReadByte();
                 this.frameComponents[i].HorizontalSampling = (sampling >> 4) & 15;
                 this.frameComponents[i].VerticalSampling = sampling & 15;
-                this.frameComponents[i].Field3 = this.ReadByte();
+                this.frameComponents[i].QuantTableIndex = this.ReadByte();
                 if (!this.HasValidComponentParameters(this.frameComponents[i]))
                 {
                     return false;
@@ -1260,7 +1260,7 @@ namespace JpegDecoding
                 int sampling = this.ReadByte();
                 this.frameComponents[i].HorizontalSampling = (sampling >> 4) & 15;
                 this.frameComponents[i].VerticalSampling = sampling & 15;
-                this.frameComponents[i].Field3 = this.ReadByte();
+                this.frameComponents[i].QuantTableIndex = this.ReadByte();
                 if (!this.HasValidComponentParameters(this.frameComponents[i]))
                 {
                     return false;
@@ -1272,7 +1272,7 @@ namespace JpegDecoding
 
         private bool HasValidComponentParameters(ComponentInfo component)
         {
-            if ((component.Field3 < 0) || (component.Field3 >= 4))
+            if ((component.QuantTableIndex < 0) || (component.QuantTableIndex >= 4))
             {
                 return false;
             }

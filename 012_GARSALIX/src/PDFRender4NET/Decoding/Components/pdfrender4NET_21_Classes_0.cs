@@ -9,7 +9,7 @@ namespace PDFRender4NET.Decoding.Components {
         internal int Id = 0;
         internal int HorizontalSampling = 0;
         internal int VerticalSampling = 0;
-        internal int Field3 = 0;
+        internal int QuantTableIndex = 0;
         internal int Field4 = 0;
     }
 
