@@ -302,7 +302,7 @@ namespace JpegDecoding
             this.mcusUntilRestart = this.restartInterval;
             for (int i = 0; i < this.componentCount; i++)
             {
-                this.frameComponents[i].Field4 = 0;
+                this.frameComponents[i].DcPredictor = 0;
             }
             this.endOfBandRun = 0;
         }
@@ -338,7 +338,7 @@ namespace JpegDecoding
                     {
                         for (int x = 0; x < this.mcuWidth; x += blockWidth)
                         {
-                            if (!this.DecodeBaselineBlock(this.dcTables[this.scan.TableIndexesA[component]], this.acTables[this.scan.TableIndexesB[component]], ref this.frameComponents[component].Field4, coefficients))
+                            if (!this.DecodeBaselineBlock(this.dcTables[this.scan.TableIndexesA[component]], this.acTables[this.scan.TableIndexesB[component]], ref this.frameComponents[component].DcPredictor, coefficients))
                             {
                                 return false;
                             }
@@ -509,11 +509,11 @@ namespace JpegDecoding
                                 bool decoded;
                                 if (this.isProgressive)
                                 {
-                                    decoded = this.DecodeProgressiveBlock(this.dcTables[this.scan.TableIndexesA[component]], this.acTables[this.scan.TableIndexesB[component]], ref this.frameComponents[component].Field4, coefficients);
+                                    decoded = this.DecodeProgressiveBlock(this.dcTables[this.scan.TableIndexesA[component]], this.acTables[this.scan.TableIndexesB[component]], ref this.frameComponents[component].DcPredictor, coefficients);
                                 }
                                 else
                                 {
-                                    decoded = this.DecodeBaselineBlock(this.dcTables[this.scan.TableIndexesA[component]], this.acTables[this.scan.TableIndexesB[component]], ref this.frameComponents[component].Field4, coefficients);
+                                    decoded = this.DecodeBaselineBlock(this.dcTables[this.scan.TableIndexesA[component]], this.acTables[this.scan.TableIndexesB[component]], ref this.frameComponents[component].DcPredictor, coefficients);
                                 }
                                 if (!decoded)
                                 {

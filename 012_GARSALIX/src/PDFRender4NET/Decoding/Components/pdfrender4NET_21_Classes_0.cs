@@ -10,7 +10,7 @@ namespace PDFRender4NET.Decoding.Components {
         internal int HorizontalSampling = 0;
         internal int VerticalSampling = 0;
         internal int QuantTableIndex = 0;
-        internal int Field4 = 0;
+        internal int DcPredictor = 0;
     }
 
     internal class ScanInfo {
