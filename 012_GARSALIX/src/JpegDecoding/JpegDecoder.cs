@@ -447,7 +447,7 @@ namespace JpegDecoding
             int[] coefficients = new int[0x40];
             int unitWidth;
             int unitHeight;
-            if (this.scan.Setting0 == 1)
+            if (this.scan.ComponentCount == 1)
             {
                 int first;
                 for (first = 0; first < this.componentCount; first++)
@@ -1289,23 +1289,23 @@ namespace JpegDecoding
         private bool ReadScanHeader()
         {
             int length = this.ReadUInt16() - 2;
-            this.scan.Setting0 = this.ReadByte();
-            if ((this.scan.Setting0 <= 0) || (this.scan.Setting0 > 4) || (this.scan.Setting0 > this.componentCount))
+            this.scan.ComponentCount = this.ReadByte();
+            if ((this.scan.ComponentCount <= 0) || (this.scan.ComponentCount > 4) || (this.scan.ComponentCount > this.componentCount))
             {
-                this.scan.Setting0 = 0;
+                this.scan.ComponentCount = 0;
                 return false;
             }
             length--;
-            if (length != ((2 * this.scan.Setting0) + 3))
+            if (length != ((2 * this.scan.ComponentCount) + 3))
             {
                 return false;
             }
-            this.scanHasAllComponents = this.scan.Setting0 == this.componentCount;
+            this.scanHasAllComponents = this.scan.ComponentCount == this.componentCount;
             for (int i = 0; i < this.componentCount; i++)
             {
                 this.scan.Flags[i] = false;
             }
-            for (int i = 0; i < this.scan.Setting0; i++)
+            for (int i = 0; i < this.scan.ComponentCount; i++)
             {
                 int index;
                 int componentId = this.ReadByte();
