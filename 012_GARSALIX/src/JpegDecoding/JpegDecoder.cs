@@ -599,7 +599,7 @@ namespace JpegDecoding
 
         private bool DecodeProgressiveBlock(HuffmanTable dcTable, HuffmanTable acTable, ref int predictor, int[] block)
         {
-            int index = this.scan.Setting1;
+            int index = this.scan.SpectralStart;
             if (index == 0)
             {
                 if (this.scan.Setting3 == 0)
@@ -1336,12 +1336,12 @@ namespace JpegDecoding
                     return false;
                 }
             }
-            this.scan.Setting1 = this.ReadByte();
+            this.scan.SpectralStart = this.ReadByte();
             this.scan.Setting2 = this.ReadByte();
             int approximation = this.ReadByte();
             this.scan.Setting3 = (approximation >> 4) & 15;
             this.scan.Setting4 = approximation & 15;
-            if (this.isProgressive && ((this.scan.Setting1 < 0) || (this.scan.Setting2 >= 0x40) || (this.scan.Setting1 > this.scan.Setting2)))
+            if (this.isProgressive && ((this.scan.SpectralStart < 0) || (this.scan.Setting2 >= 0x40) || (this.scan.SpectralStart > this.scan.Setting2)))
             {
                 return false;
             }
