@@ -631,13 +631,13 @@ namespace JpegDecoding
                 }
                 index++;
             }
-            if (this.scan.Setting2 == 0)
+            if (this.scan.SpectralEnd == 0)
             {
                 return true;
             }
             if (this.endOfBandRun > 0)
             {
-                while (index <= this.scan.Setting2)
+                while (index <= this.scan.SpectralEnd)
                 {
                     int coefficient = zigZag[index++];
                     if (block[coefficient] != 0)
@@ -656,7 +656,7 @@ namespace JpegDecoding
                 this.endOfBandRun--;
                 return true;
             }
-            while (index <= this.scan.Setting2)
+            while (index <= this.scan.SpectralEnd)
             {
                 int coefficient;
                 int bit;
@@ -728,7 +728,7 @@ namespace JpegDecoding
                     this.endOfBandRun = (this.endOfBandRun << 1) | bit;
                 }
                 this.endOfBandRun += 1 << runBits;
-                while (index <= this.scan.Setting2)
+                while (index <= this.scan.SpectralEnd)
                 {
                     coefficient = zigZag[index++];
                     if (block[coefficient] != 0)
@@ -1337,11 +1337,11 @@ namespace JpegDecoding
                 }
             }
             this.scan.SpectralStart = this.ReadByte();
-            this.scan.Setting2 = this.ReadByte();
+            this.scan.SpectralEnd = this.ReadByte();
             int approximation = this.ReadByte();
             this.scan.Setting3 = (approximation >> 4) & 15;
             this.scan.Setting4 = approximation & 15;
-            if (this.isProgressive && ((this.scan.SpectralStart < 0) || (this.scan.Setting2 >= 0x40) || (this.scan.SpectralStart > this.scan.Setting2)))
+            if (this.isProgressive && ((this.scan.SpectralStart < 0) || (this.scan.SpectralEnd >= 0x40) || (this.scan.SpectralStart > this.scan.SpectralEnd)))
             {
                 return false;
             }
