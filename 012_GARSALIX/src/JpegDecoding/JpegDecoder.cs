@@ -602,7 +602,7 @@ namespace JpegDecoding
             int index = this.scan.SpectralStart;
             if (index == 0)
             {
-                if (this.scan.Setting3 == 0)
+                if (this.scan.SuccessiveHigh == 0)
                 {
                     int size = this.DecodeHuffman(dcTable);
                     if (size == 0x270f)
@@ -1339,7 +1339,7 @@ namespace JpegDecoding
             this.scan.SpectralStart = this.ReadByte();
             this.scan.SpectralEnd = this.ReadByte();
             int approximation = this.ReadByte();
-            this.scan.Setting3 = (approximation >> 4) & 15;
+            this.scan.SuccessiveHigh = (approximation >> 4) & 15;
             this.scan.Setting4 = approximation & 15;
             if (this.isProgressive && ((this.scan.SpectralStart < 0) || (this.scan.SpectralEnd >= 0x40) || (this.scan.SpectralStart > this.scan.SpectralEnd)))
             {

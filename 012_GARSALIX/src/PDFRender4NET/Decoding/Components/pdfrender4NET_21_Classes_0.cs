@@ -15,7 +15,7 @@ namespace PDFRender4NET.Decoding.Components {
 
     internal class ScanInfo {
 
-        internal int ComponentCount = 0, SpectralStart = 0, SpectralEnd = 0, Setting3 = 0;
+        internal int ComponentCount = 0, SpectralStart = 0, SpectralEnd = 0, SuccessiveHigh = 0;
         internal int Setting4 = 0;
 
         /// <summary>
