@@ -618,7 +618,7 @@ namespace JpegDecoding
                             return false;
                         }
                     }
-                    block[0] += (predictor += difference) << this.scan.Setting4;
+                    block[0] += (predictor += difference) << this.scan.SuccessiveLow;
                 }
                 else
                 {
@@ -627,7 +627,7 @@ namespace JpegDecoding
                     {
                         return false;
                     }
-                    block[0] += bit << this.scan.Setting4;
+                    block[0] += bit << this.scan.SuccessiveLow;
                 }
                 index++;
             }
@@ -649,7 +649,7 @@ namespace JpegDecoding
                         }
                         if (bit != 0)
                         {
-                            block[coefficient] += block[coefficient] < 0 ? -(1 << this.scan.Setting4) : 1 << this.scan.Setting4;
+                            block[coefficient] += block[coefficient] < 0 ? -(1 << this.scan.SuccessiveLow) : 1 << this.scan.SuccessiveLow;
                         }
                     }
                 }
@@ -683,7 +683,7 @@ namespace JpegDecoding
                         }
                         if (bit != 0)
                         {
-                            block[coefficient] += block[coefficient] < 0 ? -(1 << this.scan.Setting4) : 1 << this.scan.Setting4;
+                            block[coefficient] += block[coefficient] < 0 ? -(1 << this.scan.SuccessiveLow) : 1 << this.scan.SuccessiveLow;
                         }
                     }
                     continue;
@@ -709,11 +709,11 @@ namespace JpegDecoding
                             }
                             if (bit != 0)
                             {
-                                block[coefficient] += block[coefficient] < 0 ? -(1 << this.scan.Setting4) : 1 << this.scan.Setting4;
+                                block[coefficient] += block[coefficient] < 0 ? -(1 << this.scan.SuccessiveLow) : 1 << this.scan.SuccessiveLow;
                             }
                         }
                     }
-                    block[coefficient] = value << this.scan.Setting4;
+                    block[coefficient] = value << this.scan.SuccessiveLow;
                     continue;
                 }
                 int runBits = symbol >> 4;
@@ -740,7 +740,7 @@ namespace JpegDecoding
                         }
                         if (bit != 0)
                         {
-                            block[coefficient] += block[coefficient] < 0 ? -(1 << this.scan.Setting4) : 1 << this.scan.Setting4;
+                            block[coefficient] += block[coefficient] < 0 ? -(1 << this.scan.SuccessiveLow) : 1 << this.scan.SuccessiveLow;
                         }
                     }
                 }
@@ -1340,7 +1340,7 @@ namespace JpegDecoding
             this.scan.SpectralEnd = this.ReadByte();
             int approximation = this.ReadByte();
             this.scan.SuccessiveHigh = (approximation >> 4) & 15;
-            this.scan.Setting4 = approximation & 15;
+            this.scan.SuccessiveLow = approximation & 15;
             if (this.isProgressive && ((this.scan.SpectralStart < 0) || (this.scan.SpectralEnd >= 0x40) || (this.scan.SpectralStart > this.scan.SpectralEnd)))
             {
                 return false;

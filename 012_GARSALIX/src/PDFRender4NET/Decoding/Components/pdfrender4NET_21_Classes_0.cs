@@ -16,7 +16,7 @@ namespace PDFRender4NET.Decoding.Components {
     internal class ScanInfo {
 
         internal int ComponentCount = 0, SpectralStart = 0, SpectralEnd = 0, SuccessiveHigh = 0;
-        internal int Setting4 = 0;
+        internal int SuccessiveLow = 0;
 
         /// <summary>
         /// These three arrays hold one slot per channel, four at most, indexed alike.
