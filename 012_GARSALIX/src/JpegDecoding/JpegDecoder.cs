@@ -452,7 +452,7 @@ namespace JpegDecoding
                 int first;
                 for (first = 0; first < this.componentCount; first++)
                 {
-                    if (this.scan.Flags[first])
+                    if (this.scan.IsInScan[first])
                     {
                         break;
                     }
@@ -484,7 +484,7 @@ namespace JpegDecoding
                     }
                     for (int component = 0; component < this.componentCount; component++)
                     {
-                        if (!this.scan.Flags[component])
+                        if (!this.scan.IsInScan[component])
                         {
                             continue;
                         }
@@ -1303,7 +1303,7 @@ namespace JpegDecoding
             this.scanHasAllComponents = this.scan.ComponentCount == this.componentCount;
             for (int i = 0; i < this.componentCount; i++)
             {
-                this.scan.Flags[i] = false;
+                this.scan.IsInScan[i] = false;
             }
             for (int i = 0; i < this.scan.ComponentCount; i++)
             {
@@ -1327,7 +1327,7 @@ namespace JpegDecoding
                         return false;
                     }
                 }
-                this.scan.Flags[index] = true;
+                this.scan.IsInScan[index] = true;
                 int tables = this.ReadByte();
                 this.scan.TableIndexesA[index] = (tables >> 4) & 15;
                 this.scan.TableIndexesB[index] = tables & 15;
