@@ -22,7 +22,7 @@ namespace PDFRender4NET.Decoding.Components {
         /// These three arrays hold one slot per channel, four at most, indexed alike.
         /// </summary>
         internal bool[] IsInScan = new bool[4];
-        internal int[] TableIndexesA = new int[4];
+        internal int[] DcTableIndexes = new int[4];
         internal int[] TableIndexesB = new int[4];
     }
 }
