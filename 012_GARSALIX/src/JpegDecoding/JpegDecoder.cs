@@ -338,7 +338,7 @@ namespace JpegDecoding
                     {
                         for (int x = 0; x < this.mcuWidth; x += blockWidth)
                         {
-                            if (!this.DecodeBaselineBlock(this.dcTables[this.scan.DcTableIndexes[component]], this.acTables[this.scan.TableIndexesB[component]], ref this.frameComponents[component].DcPredictor, coefficients))
+                            if (!this.DecodeBaselineBlock(this.dcTables[this.scan.DcTableIndexes[component]], this.acTables[this.scan.AcTableIndexes[component]], ref this.frameComponents[component].DcPredictor, coefficients))
                             {
                                 return false;
                             }
@@ -509,11 +509,11 @@ namespace JpegDecoding
                                 bool decoded;
                                 if (this.isProgressive)
                                 {
-                                    decoded = this.DecodeProgressiveBlock(this.dcTables[this.scan.DcTableIndexes[component]], this.acTables[this.scan.TableIndexesB[component]], ref this.frameComponents[component].DcPredictor, coefficients);
+                                    decoded = this.DecodeProgressiveBlock(this.dcTables[this.scan.DcTableIndexes[component]], this.acTables[this.scan.AcTableIndexes[component]], ref this.frameComponents[component].DcPredictor, coefficients);
                                 }
                                 else
                                 {
-                                    decoded = this.DecodeBaselineBlock(this.dcTables[this.scan.DcTableIndexes[component]], this.acTables[this.scan.TableIndexesB[component]], ref this.frameComponents[component].DcPredictor, coefficients);
+                                    decoded = this.DecodeBaselineBlock(this.dcTables[this.scan.DcTableIndexes[component]], this.acTables[this.scan.AcTableIndexes[component]], ref this.frameComponents[component].DcPredictor, coefficients);
                                 }
                                 if (!decoded)
                                 {
@@ -1330,8 +1330,8 @@ namespace JpegDecoding
                 this.scan.IsInScan[index] = true;
                 int tables = this.ReadByte();
                 this.scan.DcTableIndexes[index] = (tables >> 4) & 15;
-                this.scan.TableIndexesB[index] = tables & 15;
-                if ((this.scan.DcTableIndexes[index] >= 4) || (this.scan.TableIndexesB[index] >= 4))
+                this.scan.AcTableIndexes[index] = tables & 15;
+                if ((this.scan.DcTableIndexes[index] >= 4) || (this.scan.AcTableIndexes[index] >= 4))
                 {
                     return false;
                 }

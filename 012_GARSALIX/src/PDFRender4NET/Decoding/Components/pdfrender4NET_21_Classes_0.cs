@@ -23,6 +23,6 @@ namespace PDFRender4NET.Decoding.Components {
         /// </summary>
         internal bool[] IsInScan = new bool[4];
         internal int[] DcTableIndexes = new int[4];
-        internal int[] TableIndexesB = new int[4];
+        internal int[] AcTableIndexes = new int[4];
     }
 }
