@@ -23,7 +23,7 @@ namespace App.Graphics
     {
         internal IntPtr Handle;
 
-        internal NativeBrush(Color2 color)
+        internal NativeBrush(NativeColor color)
         {
             Handle = QuadrifoglioApi.CreateBrush(color.Rgba);
             if (Handle == IntPtr.Zero)
@@ -73,7 +73,7 @@ namespace App.Graphics
 
 namespace PdfEncryption
 {
-    internal class Color2
+    internal class NativeColor
     {
         /// <summary>
         /// Stored as a field so the struct can be passed to native calls. Changes made through Rgba
@@ -81,7 +81,7 @@ namespace PdfEncryption
         /// </summary>
         internal RgbaData Rgba;
 
-        internal Color2(double r, double g, double b, double a)
+        internal NativeColor(double r, double g, double b, double a)
         {
             Rgba = new RgbaData();
             Rgba.Red = r;
@@ -260,7 +260,7 @@ namespace GraphicStateOperations
         {
         }
 
-        internal virtual void FillGradient(double x, double y, double width, double height, Color2 color1, Color2 color2, bool rect)
+        internal virtual void FillGradient(double x, double y, double width, double height, NativeColor color1, NativeColor color2, bool rect)
         {
         }
 
@@ -495,8 +495,8 @@ namespace App.Parsing
             QuadrifoglioApi.Draw8BitIndexedImageAffinePointer(Handle, image, width, height, stride, mask, matr);
         }
 
-        internal override void FillGradient(double x, double y, double width, double height, Color2 color1, 
-            Color2 color2, bool rect)
+        internal override void FillGradient(double x, double y, double width, double height, NativeColor color1, 
+            NativeColor color2, bool rect)
         {
             // Colors cross the boundary as packed RGBA integers. rect maps to 1 or 0 for the
             // native flag.
@@ -632,7 +632,7 @@ namespace Pens
     {
         internal IntPtr Handle;
 
-        internal NativePen(Color2 color, double penw)
+        internal NativePen(NativeColor color, double penw)
         {
             Handle = QuadrifoglioApi.CreatePen(color.Rgba, penw);
             if (Handle == IntPtr.Zero)
