@@ -66,7 +66,7 @@ namespace App.Parsing
 		/// </summary>
 		internal PDFArray ParseArray(byte[] buffer, long objectId, int generation)
 		{
-			// Up to two const_0 values are held back because they may turn out to be the id and
+			// Up to two Integer values are held back because they may turn out to be the id and
 			// generation of a reference. pending counts how many are held.
 			int first = 0;
 			int second = 0;
@@ -76,10 +76,10 @@ namespace App.Parsing
 			PdfTokenType tokenType;
 			while ((length = this.lexer.ReadToken(buffer, out tokenType)) >= 0)
 			{
-				// Any token other than const_0 or const_2 shows that the held values were plain
+				// Any token other than Integer or const_2 shows that the held values were plain
 				// numbers. They are flushed in order before that token is handled, including the
 				// closing const_19.
-				if (tokenType != PdfTokenType.const_0 && tokenType != PdfTokenType.const_2)
+				if (tokenType != PdfTokenType.Integer && tokenType != PdfTokenType.const_2)
 				{
 					if (pending > 0)
 					{
@@ -91,10 +91,10 @@ namespace App.Parsing
 					}
 					pending = 0;
 				}
-				// A third const_0 in a row means the oldest held value cannot start a reference,
+				// A third Integer in a row means the oldest held value cannot start a reference,
 				// so it is emitted and the window shifts. For example, "1 2 3 R" yields the number
 				// 1, then a reference with values 2 and 3.
-				if (tokenType == PdfTokenType.const_0 && pending == 2)
+				if (tokenType == PdfTokenType.Integer && pending == 2)
 				{
 					result.Add(new PDFNumber((double)first));
 					first = second;
@@ -102,7 +102,7 @@ namespace App.Parsing
 				}
 				switch (tokenType)
 				{
-				case PdfTokenType.const_0:
+				case PdfTokenType.Integer:
 					if (pending == 0)
 					{
 						first = (int)global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length);
@@ -233,9 +233,9 @@ namespace App.Parsing
 					PDFObject pDFObject;
 					switch (tokenType)
 					{
-					case PdfTokenType.const_0:
+					case PdfTokenType.Integer:
 					{
-						// A const_0 value may start an "n g R" reference, so up to two more tokens
+						// A Integer value may start an "n g R" reference, so up to two more tokens
 						// are read ahead.
 						long number = (long)global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length);
 						length = this.lexer.ReadToken(buffer, out tokenType);
@@ -243,7 +243,7 @@ namespace App.Parsing
 						{
 							return null;
 						}
-						if (tokenType == PdfTokenType.const_0)
+						if (tokenType == PdfTokenType.Integer)
 						{
 							long referenceGeneration = (long)global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length);
 							length = this.lexer.ReadToken(buffer, out tokenType);
@@ -349,7 +349,7 @@ namespace App.Parsing
 			switch (tokenType)
 			{
 			// Both number token types become a PDFNumber. No reference look-ahead is done here.
-			case PdfTokenType.const_0:
+			case PdfTokenType.Integer:
 			case PdfTokenType.const_1:
 				return new PDFNumber(global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length));
 			case PdfTokenType.const_3:
@@ -395,7 +395,7 @@ namespace App.Parsing
 			{
 				return null;
 			}
-			if (tokenType != PdfTokenType.const_0)
+			if (tokenType != PdfTokenType.Integer)
 			{
 				return null;
 			}
@@ -406,7 +406,7 @@ namespace App.Parsing
 			{
 				return null;
 			}
-			if (tokenType != PdfTokenType.const_0)
+			if (tokenType != PdfTokenType.Integer)
 			{
 				return null;
 			}
@@ -426,13 +426,13 @@ namespace App.Parsing
 				return null;
 			}
 			bool tokenPending = false;
-			if (expectedType == "number" && tokenType != PdfTokenType.const_1 && tokenType != PdfTokenType.const_0)
+			if (expectedType == "number" && tokenType != PdfTokenType.const_1 && tokenType != PdfTokenType.Integer)
 			{
 				return null;
 			}
 			switch (tokenType)
 			{
-			case PdfTokenType.const_0:
+			case PdfTokenType.Integer:
 			{
 				int number = (int)global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length);
 				length = this.lexer.ReadToken(buffer, out tokenType);
@@ -448,7 +448,7 @@ namespace App.Parsing
 					tokenPending = true;
 					break;
 				}
-				if (tokenType != PdfTokenType.const_0)
+				if (tokenType != PdfTokenType.Integer)
 				{
 					return null;
 				}
