@@ -113,7 +113,7 @@ namespace App.Parsing
 					}
 					pending++;
 					break;
-				case PdfTokenType.const_1:
+				case PdfTokenType.Real:
 					result.Add(new PDFNumber(global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length)));
 					break;
 				case PdfTokenType.const_2:
@@ -271,7 +271,7 @@ namespace App.Parsing
 						reprocess = true;
 						continue;
 					}
-					case PdfTokenType.const_1:
+					case PdfTokenType.Real:
 						pDFObject = new PDFNumber(global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length));
 						break;
 					case PdfTokenType.const_3:
@@ -350,7 +350,7 @@ namespace App.Parsing
 			{
 			// Both number token types become a PDFNumber. No reference look-ahead is done here.
 			case PdfTokenType.Integer:
-			case PdfTokenType.const_1:
+			case PdfTokenType.Real:
 				return new PDFNumber(global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length));
 			case PdfTokenType.const_3:
 				return new PDFBoolean(true);
@@ -426,7 +426,7 @@ namespace App.Parsing
 				return null;
 			}
 			bool tokenPending = false;
-			if (expectedType == "number" && tokenType != PdfTokenType.const_1 && tokenType != PdfTokenType.Integer)
+			if (expectedType == "number" && tokenType != PdfTokenType.Real && tokenType != PdfTokenType.Integer)
 			{
 				return null;
 			}
@@ -465,7 +465,7 @@ namespace App.Parsing
 				pDFObject = new PDFIndirectReference(number, referenceGeneration);
 				break;
 			}
-			case PdfTokenType.const_1:
+			case PdfTokenType.Real:
 				pDFObject = new PDFNumber(global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length));
 				break;
 			case PdfTokenType.const_3:
