@@ -76,10 +76,10 @@ namespace App.Parsing
 			PdfTokenType tokenType;
 			while ((length = this.lexer.ReadToken(buffer, out tokenType)) >= 0)
 			{
-				// Any token other than Integer or const_2 shows that the held values were plain
+				// Any token other than Integer or Reference shows that the held values were plain
 				// numbers. They are flushed in order before that token is handled, including the
 				// closing const_19.
-				if (tokenType != PdfTokenType.Integer && tokenType != PdfTokenType.const_2)
+				if (tokenType != PdfTokenType.Integer && tokenType != PdfTokenType.Reference)
 				{
 					if (pending > 0)
 					{
@@ -116,8 +116,8 @@ namespace App.Parsing
 				case PdfTokenType.Real:
 					result.Add(new PDFNumber(global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length)));
 					break;
-				case PdfTokenType.const_2:
-					// const_2 is only accepted directly after two held values.
+				case PdfTokenType.Reference:
+					// Reference is only accepted directly after two held values.
 					if (pending != 2)
 					{
 						return null;
@@ -251,9 +251,9 @@ namespace App.Parsing
 							{
 								return null;
 							}
-							// Two numbers that are not followed by const_2 end parsing, and this
+							// Two numbers that are not followed by Reference end parsing, and this
 							// key is dropped.
-							if (tokenType != PdfTokenType.const_2)
+							if (tokenType != PdfTokenType.Reference)
 							{
 								return dictionary;
 							}
@@ -458,7 +458,7 @@ namespace App.Parsing
 				{
 					return null;
 				}
-				if (tokenType != PdfTokenType.const_2)
+				if (tokenType != PdfTokenType.Reference)
 				{
 					return null;
 				}
