@@ -125,7 +125,7 @@ namespace App.Parsing
 					result.Add(new PDFIndirectReference(first, second));
 					pending = 0;
 					break;
-				case PdfTokenType.const_3:
+				case PdfTokenType.True:
 					result.Add(new PDFBoolean(true));
 					break;
 				case PdfTokenType.const_4:
@@ -274,7 +274,7 @@ namespace App.Parsing
 					case PdfTokenType.Real:
 						pDFObject = new PDFNumber(global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length));
 						break;
-					case PdfTokenType.const_3:
+					case PdfTokenType.True:
 						pDFObject = new PDFBoolean(true);
 						break;
 					case PdfTokenType.const_4:
@@ -352,7 +352,7 @@ namespace App.Parsing
 			case PdfTokenType.Integer:
 			case PdfTokenType.Real:
 				return new PDFNumber(global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length));
-			case PdfTokenType.const_3:
+			case PdfTokenType.True:
 				return new PDFBoolean(true);
 			case PdfTokenType.const_4:
 				return new PDFBoolean(false);
@@ -468,7 +468,7 @@ namespace App.Parsing
 			case PdfTokenType.Real:
 				pDFObject = new PDFNumber(global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length));
 				break;
-			case PdfTokenType.const_3:
+			case PdfTokenType.True:
 				pDFObject = new PDFBoolean(true);
 				break;
 			case PdfTokenType.const_4:
