@@ -128,7 +128,7 @@ namespace App.Parsing
 				case PdfTokenType.True:
 					result.Add(new PDFBoolean(true));
 					break;
-				case PdfTokenType.const_4:
+				case PdfTokenType.False:
 					result.Add(new PDFBoolean(false));
 					break;
 				case PdfTokenType.const_8:
@@ -277,7 +277,7 @@ namespace App.Parsing
 					case PdfTokenType.True:
 						pDFObject = new PDFBoolean(true);
 						break;
-					case PdfTokenType.const_4:
+					case PdfTokenType.False:
 						pDFObject = new PDFBoolean(false);
 						break;
 					case PdfTokenType.const_8:
@@ -354,7 +354,7 @@ namespace App.Parsing
 				return new PDFNumber(global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length));
 			case PdfTokenType.True:
 				return new PDFBoolean(true);
-			case PdfTokenType.const_4:
+			case PdfTokenType.False:
 				return new PDFBoolean(false);
 			case PdfTokenType.const_8:
 				return new PDFNull();
@@ -471,7 +471,7 @@ namespace App.Parsing
 			case PdfTokenType.True:
 				pDFObject = new PDFBoolean(true);
 				break;
-			case PdfTokenType.const_4:
+			case PdfTokenType.False:
 				pDFObject = new PDFBoolean(false);
 				break;
 			// No value before const_7: null is stored and the token is kept for the check below.
