@@ -379,7 +379,7 @@ namespace App.Parsing
 		}
 
 		/// <summary>
-		/// Expects "id generation const_6" followed by one object, and returns null for any other
+		/// Expects "id generation Obj" followed by one object, and returns null for any other
 		/// shape. An expectedType of "number" rejects non-numeric values early.
 		/// </summary>
 		internal PDFObject ParseIndirectObject(byte[] buffer, bool readStreamData = true, string expectedType = "")
@@ -416,7 +416,7 @@ namespace App.Parsing
 			{
 				return null;
 			}
-			if (tokenType != PdfTokenType.const_6)
+			if (tokenType != PdfTokenType.Obj)
 			{
 				return null;
 			}
