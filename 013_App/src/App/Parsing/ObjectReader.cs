@@ -440,9 +440,9 @@ namespace App.Parsing
 				{
 					return null;
 				}
-				// A number followed directly by const_9 or const_7 is the whole object.
+				// A number followed directly by const_9 or EndObj is the whole object.
 				// tokenPending keeps the token already read so it is not read twice.
-				if (tokenType == PdfTokenType.const_9 || tokenType == PdfTokenType.const_7)
+				if (tokenType == PdfTokenType.const_9 || tokenType == PdfTokenType.EndObj)
 				{
 					pDFObject = new PDFNumber((double)number);
 					tokenPending = true;
@@ -474,8 +474,8 @@ namespace App.Parsing
 			case PdfTokenType.False:
 				pDFObject = new PDFBoolean(false);
 				break;
-			// No value before const_7: null is stored and the token is kept for the check below.
-			case PdfTokenType.const_7:
+			// No value before EndObj: null is stored and the token is kept for the check below.
+			case PdfTokenType.EndObj:
 				pDFObject = PDFNull.Null;
 				tokenPending = true;
 				break;
