@@ -131,7 +131,7 @@ namespace App.Parsing
 				case PdfTokenType.False:
 					result.Add(new PDFBoolean(false));
 					break;
-				case PdfTokenType.const_8:
+				case PdfTokenType.Null:
 					result.Add(PDFNull.Null);
 					break;
 				case PdfTokenType.const_16:
@@ -280,7 +280,7 @@ namespace App.Parsing
 					case PdfTokenType.False:
 						pDFObject = new PDFBoolean(false);
 						break;
-					case PdfTokenType.const_8:
+					case PdfTokenType.Null:
 						pDFObject = PDFNull.Null;
 						break;
 					case PdfTokenType.const_16:
@@ -356,7 +356,7 @@ namespace App.Parsing
 				return new PDFBoolean(true);
 			case PdfTokenType.False:
 				return new PDFBoolean(false);
-			case PdfTokenType.const_8:
+			case PdfTokenType.Null:
 				return new PDFNull();
 			case PdfTokenType.const_16:
 			{
@@ -479,7 +479,7 @@ namespace App.Parsing
 				pDFObject = PDFNull.Null;
 				tokenPending = true;
 				break;
-			case PdfTokenType.const_8:
+			case PdfTokenType.Null:
 				pDFObject = PDFNull.Null;
 				break;
 			case PdfTokenType.const_16:
