@@ -440,9 +440,9 @@ namespace App.Parsing
 				{
 					return null;
 				}
-				// A number followed directly by const_9 or EndObj is the whole object.
+				// A number followed directly by Stream or EndObj is the whole object.
 				// tokenPending keeps the token already read so it is not read twice.
-				if (tokenType == PdfTokenType.const_9 || tokenType == PdfTokenType.EndObj)
+				if (tokenType == PdfTokenType.Stream || tokenType == PdfTokenType.EndObj)
 				{
 					pDFObject = new PDFNumber((double)number);
 					tokenPending = true;
@@ -531,7 +531,7 @@ namespace App.Parsing
 			}
 			// Skips spaces and the line end after the keyword. CR LF and LF are consumed; after a
 			// lone CR the next byte is put back.
-			if (tokenType == PdfTokenType.const_9)
+			if (tokenType == PdfTokenType.Stream)
 			{
 				// Only a dictionary can come before stream data.
 				if (!(pDFObject is PDFDictionary))

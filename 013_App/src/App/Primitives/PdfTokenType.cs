@@ -32,7 +32,6 @@ namespace App.Primitives
 		EndOfFile,
 		Invalid,
 		Number = Integer,
-		const_9 = Stream,
 		const_10 = Invalid,
 		const_13 = Keyword,
 		const_14 = EndOfFile,
