@@ -214,9 +214,9 @@ namespace App.Parsing
 					{
 						return dictionary;
 					}
-					// A const_13 token spelled "ID" ends the entries. This is the operator that
+					// A Keyword token spelled "ID" ends the entries. This is the operator that
 					// starts inline image data.
-					if (tokenType == PdfTokenType.const_13 && length == 2 && buffer[0] == 73 && buffer[1] == 68)
+					if (tokenType == PdfTokenType.Keyword && length == 2 && buffer[0] == 73 && buffer[1] == 68)
 					{
 						return dictionary;
 					}
@@ -260,7 +260,7 @@ namespace App.Parsing
 							pDFObject = new PDFIndirectReference((int)number, (int)referenceGeneration);
 							break;
 						}
-						bool isInlineImageData = tokenType == PdfTokenType.const_13 && length == 2 && buffer[0] == 73 && buffer[1] == 68;
+						bool isInlineImageData = tokenType == PdfTokenType.Keyword && length == 2 && buffer[0] == 73 && buffer[1] == 68;
 						// After a lone number, only a key, the closing token or "ID" may follow.
 						// The loop re-examines that token as the next key or terminator.
 						if (tokenType != PdfTokenType.const_17 && tokenType != PdfTokenType.const_22 && !isInlineImageData)

@@ -32,7 +32,6 @@ namespace App.Primitives
 		EndOfFile,
 		Invalid,
 		Number = Integer,
-		const_13 = Keyword,
 		const_14 = EndOfFile,
 		const_16 = DictionaryStart,
 		const_17 = DictionaryEnd,
