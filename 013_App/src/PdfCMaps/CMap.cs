@@ -342,7 +342,7 @@ namespace PdfCMaps
 			int count = 0;
 			ushort[] values = new ushort[128];
 			PdfCharacterHelper parser = new PdfCharacterHelper(new ByteArrayStream(decodedStream));
-			PdfTokenType tokenType = PdfTokenType.const_14;
+			PdfTokenType tokenType = PdfTokenType.EndOfFile;
 			while (!done)
 			{
 				length = parser.ReadToken(tokenBuffer, out tokenType);
@@ -351,7 +351,7 @@ namespace PdfCMaps
 					done = true;
 					break;
 				}
-				if (tokenType == PdfTokenType.const_14)
+				if (tokenType == PdfTokenType.EndOfFile)
 				{
 					done = true;
 					break;

@@ -32,7 +32,6 @@ namespace App.Primitives
 		EndOfFile,
 		Invalid,
 		Number = Integer,
-		const_14 = EndOfFile,
 		const_16 = DictionaryStart,
 		const_17 = DictionaryEnd,
 		const_18 = ArrayStart,
