@@ -134,7 +134,7 @@ namespace App.Parsing
 				case PdfTokenType.Null:
 					result.Add(PDFNull.Null);
 					break;
-				case PdfTokenType.const_16:
+				case PdfTokenType.DictionaryStart:
 				{
 					PDFDictionary dictionary = this.ParseDictionary(buffer, objectId, generation);
 					if (dictionary == null)
@@ -283,7 +283,7 @@ namespace App.Parsing
 					case PdfTokenType.Null:
 						pDFObject = PDFNull.Null;
 						break;
-					case PdfTokenType.const_16:
+					case PdfTokenType.DictionaryStart:
 						pDFObject = this.ParseDictionary(buffer, objectId, generation);
 						if (pDFObject == null)
 						{
@@ -358,7 +358,7 @@ namespace App.Parsing
 				return new PDFBoolean(false);
 			case PdfTokenType.Null:
 				return new PDFNull();
-			case PdfTokenType.const_16:
+			case PdfTokenType.DictionaryStart:
 			{
 				Dictionary<string, PDFObject> dictionary = this.ParseDictionaryEntries(buffer, 0L, 0);
 				if (dictionary == null)
@@ -482,7 +482,7 @@ namespace App.Parsing
 			case PdfTokenType.Null:
 				pDFObject = PDFNull.Null;
 				break;
-			case PdfTokenType.const_16:
+			case PdfTokenType.DictionaryStart:
 				pDFObject = this.ParseDictionary(buffer, objectId, generation);
 				if (pDFObject == null)
 				{

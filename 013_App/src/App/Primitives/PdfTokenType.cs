@@ -32,7 +32,6 @@ namespace App.Primitives
 		EndOfFile,
 		Invalid,
 		Number = Integer,
-		const_16 = DictionaryStart,
 		const_17 = DictionaryEnd,
 		const_18 = ArrayStart,
 		const_19 = ArrayEnd,
