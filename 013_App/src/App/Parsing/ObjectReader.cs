@@ -193,7 +193,7 @@ namespace App.Parsing
 		}
 
 		/// <summary>
-		/// Reads key/value pairs until const_17. On an unexpected token it returns the entries
+		/// Reads key/value pairs until DictionaryEnd. On an unexpected token it returns the entries
 		/// gathered so far. It returns null only when input ends inside an entry or a nested parse
 		/// fails. Keys get a leading "/", and a repeated key keeps its last value.
 		/// </summary>
@@ -210,7 +210,7 @@ namespace App.Parsing
 				while (reprocess)
 				{
 					reprocess = false;
-					if (tokenType == PdfTokenType.const_17)
+					if (tokenType == PdfTokenType.DictionaryEnd)
 					{
 						return dictionary;
 					}
@@ -263,7 +263,7 @@ namespace App.Parsing
 						bool isInlineImageData = tokenType == PdfTokenType.Keyword && length == 2 && buffer[0] == 73 && buffer[1] == 68;
 						// After a lone number, only a key, the closing token or "ID" may follow.
 						// The loop re-examines that token as the next key or terminator.
-						if (tokenType != PdfTokenType.const_17 && tokenType != PdfTokenType.const_22 && !isInlineImageData)
+						if (tokenType != PdfTokenType.DictionaryEnd && tokenType != PdfTokenType.const_22 && !isInlineImageData)
 						{
 							return dictionary;
 						}

@@ -32,7 +32,6 @@ namespace App.Primitives
 		EndOfFile,
 		Invalid,
 		Number = Integer,
-		const_17 = DictionaryEnd,
 		const_18 = ArrayStart,
 		const_19 = ArrayEnd,
 		const_22 = Name,
