@@ -144,7 +144,7 @@ namespace App.Parsing
 					result.Add(dictionary);
 					break;
 				}
-				case PdfTokenType.const_18:
+				case PdfTokenType.ArrayStart:
 				{
 					PDFArray nested = this.ParseArray(buffer, objectId, generation);
 					if (nested == null)
@@ -290,7 +290,7 @@ namespace App.Parsing
 							return null;
 						}
 						break;
-					case PdfTokenType.const_18:
+					case PdfTokenType.ArrayStart:
 						pDFObject = this.ParseArray(buffer, objectId, generation);
 						if (pDFObject == null)
 						{
@@ -367,7 +367,7 @@ namespace App.Parsing
 				}
 				return new PDFCosObject(new PDFDictionary(dictionary));
 			}
-			case PdfTokenType.const_18:
+			case PdfTokenType.ArrayStart:
 				return this.ParseArray(buffer, 0L, 0);
 			case PdfTokenType.const_22:
 				return new PDFName("/" + Encoding.ASCII.GetString(buffer, 0, length));
@@ -489,7 +489,7 @@ namespace App.Parsing
 					return null;
 				}
 				break;
-			case PdfTokenType.const_18:
+			case PdfTokenType.ArrayStart:
 				pDFObject = this.ParseArray(buffer, objectId, generation);
 				if (pDFObject == null)
 				{
