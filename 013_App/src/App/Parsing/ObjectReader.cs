@@ -60,7 +60,7 @@ namespace App.Parsing
 		}
 
 		/// <summary>
-		/// Parses array elements until a const_19 token. Returns null on end of input, on an
+		/// Parses array elements until a ArrayEnd token. Returns null on end of input, on an
 		/// unexpected token, or when a nested parse fails. The same buffer is reused for every
 		/// token, so token bytes are only valid until the next read.
 		/// </summary>
@@ -78,7 +78,7 @@ namespace App.Parsing
 			{
 				// Any token other than Integer or Reference shows that the held values were plain
 				// numbers. They are flushed in order before that token is handled, including the
-				// closing const_19.
+				// closing ArrayEnd.
 				if (tokenType != PdfTokenType.Integer && tokenType != PdfTokenType.Reference)
 				{
 					if (pending > 0)
@@ -154,7 +154,7 @@ namespace App.Parsing
 					result.Add(nested);
 					break;
 				}
-				case PdfTokenType.const_19:
+				case PdfTokenType.ArrayEnd:
 					return result;
 				case PdfTokenType.const_22:
 					result.Add(new PDFName("/" + PdfBytesConverter.DecodeBytes(buffer, 0, length)));
