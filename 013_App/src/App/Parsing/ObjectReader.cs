@@ -156,7 +156,7 @@ namespace App.Parsing
 				}
 				case PdfTokenType.ArrayEnd:
 					return result;
-				case PdfTokenType.const_22:
+				case PdfTokenType.Name:
 					result.Add(new PDFName("/" + PdfBytesConverter.DecodeBytes(buffer, 0, length)));
 					break;
 				case PdfTokenType.const_23:
@@ -220,7 +220,7 @@ namespace App.Parsing
 					{
 						return dictionary;
 					}
-					if (tokenType != PdfTokenType.const_22)
+					if (tokenType != PdfTokenType.Name)
 					{
 						return dictionary;
 					}
@@ -263,7 +263,7 @@ namespace App.Parsing
 						bool isInlineImageData = tokenType == PdfTokenType.Keyword && length == 2 && buffer[0] == 73 && buffer[1] == 68;
 						// After a lone number, only a key, the closing token or "ID" may follow.
 						// The loop re-examines that token as the next key or terminator.
-						if (tokenType != PdfTokenType.DictionaryEnd && tokenType != PdfTokenType.const_22 && !isInlineImageData)
+						if (tokenType != PdfTokenType.DictionaryEnd && tokenType != PdfTokenType.Name && !isInlineImageData)
 						{
 							return dictionary;
 						}
@@ -297,7 +297,7 @@ namespace App.Parsing
 							return null;
 						}
 						break;
-					case PdfTokenType.const_22:
+					case PdfTokenType.Name:
 						pDFObject = new PDFName("/" + Encoding.ASCII.GetString(buffer, 0, length));
 						break;
 					case PdfTokenType.const_23:
@@ -369,7 +369,7 @@ namespace App.Parsing
 			}
 			case PdfTokenType.ArrayStart:
 				return this.ParseArray(buffer, 0L, 0);
-			case PdfTokenType.const_22:
+			case PdfTokenType.Name:
 				return new PDFName("/" + Encoding.ASCII.GetString(buffer, 0, length));
 			case PdfTokenType.const_23:
 				return new PDFString(global::PdfUtilities.PdfStringUtilities.DecodeText(buffer, 0, length));
@@ -496,7 +496,7 @@ namespace App.Parsing
 					return null;
 				}
 				break;
-			case PdfTokenType.const_22:
+			case PdfTokenType.Name:
 				pDFObject = new PDFName("/" + Encoding.ASCII.GetString(buffer, 0, length));
 				break;
 			case PdfTokenType.const_23:
