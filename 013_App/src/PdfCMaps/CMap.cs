@@ -396,7 +396,7 @@ namespace PdfCMaps
 				}
 				else if (inCidChar || inCidRange)
 				{
-					if (tokenType == PdfTokenType.const_23)
+					if (tokenType == PdfTokenType.String)
 					{
 						values[count++] = (ushort)BytesToUShort(tokenBuffer, length);
 					}

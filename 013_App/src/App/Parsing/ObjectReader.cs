@@ -159,7 +159,7 @@ namespace App.Parsing
 				case PdfTokenType.Name:
 					result.Add(new PDFName("/" + PdfBytesConverter.DecodeBytes(buffer, 0, length)));
 					break;
-				case PdfTokenType.const_23:
+				case PdfTokenType.String:
 				{
 					byte[] data = new byte[length];
 					Array.Copy(buffer, data, length);
@@ -300,7 +300,7 @@ namespace App.Parsing
 					case PdfTokenType.Name:
 						pDFObject = new PDFName("/" + Encoding.ASCII.GetString(buffer, 0, length));
 						break;
-					case PdfTokenType.const_23:
+					case PdfTokenType.String:
 					{
 						byte[] data = new byte[length];
 						Array.Copy(buffer, data, length);
@@ -371,7 +371,7 @@ namespace App.Parsing
 				return this.ParseArray(buffer, 0L, 0);
 			case PdfTokenType.Name:
 				return new PDFName("/" + Encoding.ASCII.GetString(buffer, 0, length));
-			case PdfTokenType.const_23:
+			case PdfTokenType.String:
 				return new PDFString(global::PdfUtilities.PdfStringUtilities.DecodeText(buffer, 0, length));
 			default:
 				return null;
@@ -499,7 +499,7 @@ namespace App.Parsing
 			case PdfTokenType.Name:
 				pDFObject = new PDFName("/" + Encoding.ASCII.GetString(buffer, 0, length));
 				break;
-			case PdfTokenType.const_23:
+			case PdfTokenType.String:
 			{
 				byte[] data = new byte[length];
 				Array.Copy(buffer, data, length);

@@ -31,7 +31,6 @@ namespace App.Primitives
 		String,
 		EndOfFile,
 		Invalid,
-		Number = Integer,
-		const_23 = String
+		Number = Integer
 	}
 }
