@@ -1,8 +1,7 @@
 namespace App.Primitives
 {
 	/// <summary>
-	/// Kind of a token read by the PDF tokenizer (PdfCharacterHelper). The const_N names are the ones
-	/// the object reader and content parser test; each stands for the readable kind it is set to.
+	/// Kind of a token read by the PDF tokenizer (PdfCharacterHelper).
 	/// </summary>
 	internal enum PdfTokenType
 	{
