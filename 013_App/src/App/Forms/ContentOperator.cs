@@ -5,7 +5,7 @@ namespace App.Forms
 	/// </summary>
 	internal enum ContentOperator
 	{
-		const_0,
+		EndOfContent,
 		const_4,
 		const_5,
 		const_37,
@@ -63,7 +63,6 @@ namespace App.Forms
 		const_74,
 		const_75,
 		const_76,
-		EndOfContent = const_0,
 		SaveState = const_4,
 		RestoreState = const_5,
 		DrawXObject = const_33,

@@ -222,7 +222,7 @@ namespace App.Forms
                     int count = PendingItems.Count;
                     while (index < count)
                     {
-                        if (PendingItems[index].OperatorType == OperatorType.const_0)
+                        if (PendingItems[index].OperatorType == OperatorType.EndOfContent)
                         {
                             endReached = true;
                             break;
