@@ -6,7 +6,7 @@ namespace App.Forms
 	internal enum ContentOperator
 	{
 		EndOfContent,
-		const_4,
+		SaveState,
 		const_5,
 		const_37,
 		const_38,
@@ -63,7 +63,6 @@ namespace App.Forms
 		const_74,
 		const_75,
 		const_76,
-		SaveState = const_4,
 		RestoreState = const_5,
 		DrawXObject = const_33,
 		Stroke = const_37,

@@ -329,7 +329,7 @@ namespace App.Forms
                 case OperatorType.const_5:
                     RestoreState();
                     break;
-                case OperatorType.const_4:
+                case OperatorType.SaveState:
                     SaveState();
                     break;
                 case OperatorType.const_60:
