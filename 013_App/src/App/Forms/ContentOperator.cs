@@ -7,7 +7,7 @@ namespace App.Forms
 	{
 		EndOfContent,
 		SaveState,
-		const_5,
+		RestoreState,
 		const_37,
 		const_38,
 		const_39,
@@ -63,7 +63,6 @@ namespace App.Forms
 		const_74,
 		const_75,
 		const_76,
-		RestoreState = const_5,
 		DrawXObject = const_33,
 		Stroke = const_37,
 		CloseStroke = const_38,

@@ -326,7 +326,7 @@ namespace App.Forms
         {
             switch (contentOperator.OperatorType)
             {
-                case OperatorType.const_5:
+                case OperatorType.RestoreState:
                     RestoreState();
                     break;
                 case OperatorType.SaveState:
