@@ -359,7 +359,7 @@ namespace App.Forms
                 case OperatorType.const_25:
                     DrawShading(contentOperator as ShadingOperation);
                     break;
-                case OperatorType.const_33:
+                case OperatorType.DrawXObject:
                     try
                     {
                         DrawImage(contentOperator as ImageOperation);
