@@ -368,7 +368,7 @@ namespace App.Forms
                     {
                     }
                     break;
-                case OperatorType.const_37:
+                case OperatorType.Stroke:
                     StrokeOperation(contentOperator as PathOperation);
                     break;
                 case OperatorType.const_38:
