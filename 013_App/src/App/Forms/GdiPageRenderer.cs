@@ -371,7 +371,7 @@ namespace App.Forms
                 case OperatorType.Stroke:
                     StrokeOperation(contentOperator as PathOperation);
                     break;
-                case OperatorType.const_38:
+                case OperatorType.CloseStroke:
                     CloseAndStrokeOperation(contentOperator as PathOperation);
                     break;
                 case OperatorType.const_39:
