@@ -374,7 +374,7 @@ namespace App.Forms
                 case OperatorType.CloseStroke:
                     CloseAndStrokeOperation(contentOperator as PathOperation);
                     break;
-                case OperatorType.const_39:
+                case OperatorType.Fill:
                     FillOperation(contentOperator as PathOperation);
                     break;
                 case OperatorType.const_40:
