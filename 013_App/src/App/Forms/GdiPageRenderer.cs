@@ -377,7 +377,7 @@ namespace App.Forms
                 case OperatorType.Fill:
                     FillOperation(contentOperator as PathOperation);
                     break;
-                case OperatorType.const_40:
+                case OperatorType.FillEvenOdd:
                     FillEvenOddOperation(contentOperator as PathOperation);
                     break;
                 case OperatorType.const_41:
