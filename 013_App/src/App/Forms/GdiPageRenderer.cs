@@ -380,7 +380,7 @@ namespace App.Forms
                 case OperatorType.FillEvenOdd:
                     FillEvenOddOperation(contentOperator as PathOperation);
                     break;
-                case OperatorType.const_41:
+                case OperatorType.FillStroke:
                     FillAndStrokeOperation(contentOperator as PathOperation);
                     break;
                 case OperatorType.const_42:
