@@ -383,7 +383,7 @@ namespace App.Forms
                 case OperatorType.FillStroke:
                     FillAndStrokeOperation(contentOperator as PathOperation);
                     break;
-                case OperatorType.const_42:
+                case OperatorType.CloseFillStroke:
                     CloseFillAndStrokeOperation(contentOperator as PathOperation);
                     break;
                 case OperatorType.const_43:
