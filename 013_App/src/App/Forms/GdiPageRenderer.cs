@@ -386,7 +386,7 @@ namespace App.Forms
                 case OperatorType.CloseFillStroke:
                     CloseFillAndStrokeOperation(contentOperator as PathOperation);
                     break;
-                case OperatorType.const_43:
+                case OperatorType.FillStrokeEvenOdd:
                     FillAndStrokeEvenOddOperation(contentOperator as PathOperation);
                     break;
                 case OperatorType.const_44:
