@@ -389,7 +389,7 @@ namespace App.Forms
                 case OperatorType.FillStrokeEvenOdd:
                     FillAndStrokeEvenOddOperation(contentOperator as PathOperation);
                     break;
-                case OperatorType.const_44:
+                case OperatorType.CloseFillStrokeEvenOdd:
                     CloseFillAndStrokeEvenOddOperation(contentOperator as PathOperation);
                     break;
                 case OperatorType.const_45:
