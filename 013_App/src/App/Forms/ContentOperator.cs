@@ -16,7 +16,7 @@ namespace App.Forms
 		CloseFillStroke,
 		FillStrokeEvenOdd,
 		CloseFillStrokeEvenOdd,
-		const_45,
+		Clip,
 		const_46,
 		const_69,
 		const_72,
@@ -63,7 +63,6 @@ namespace App.Forms
 		const_74,
 		const_75,
 		const_76,
-		Clip = const_45,
 		ClipEvenOdd = const_46,
 		TextPath = const_60,
 	}

@@ -392,7 +392,7 @@ namespace App.Forms
                 case OperatorType.CloseFillStrokeEvenOdd:
                     CloseFillAndStrokeEvenOddOperation(contentOperator as PathOperation);
                     break;
-                case OperatorType.const_45:
+                case OperatorType.Clip:
                     ClipOperation(contentOperator as PathOperation);
                     break;
                 case OperatorType.const_46:
