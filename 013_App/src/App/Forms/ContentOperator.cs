@@ -17,7 +17,7 @@ namespace App.Forms
 		FillStrokeEvenOdd,
 		CloseFillStrokeEvenOdd,
 		Clip,
-		const_46,
+		ClipEvenOdd,
 		const_69,
 		const_72,
 		const_6,
@@ -63,7 +63,6 @@ namespace App.Forms
 		const_74,
 		const_75,
 		const_76,
-		ClipEvenOdd = const_46,
 		TextPath = const_60,
 	}
 }

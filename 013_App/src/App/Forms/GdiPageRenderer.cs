@@ -395,7 +395,7 @@ namespace App.Forms
                 case OperatorType.Clip:
                     ClipOperation(contentOperator as PathOperation);
                     break;
-                case OperatorType.const_46:
+                case OperatorType.ClipEvenOdd:
                     ClipEvenOddOperation(contentOperator as PathOperation);
                     break;
             }
