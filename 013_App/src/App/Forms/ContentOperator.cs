@@ -52,7 +52,7 @@ namespace App.Forms
 		const_56,
 		const_57,
 		const_58,
-		const_60,
+		TextPath,
 		const_61,
 		const_62,
 		const_63,
@@ -63,6 +63,5 @@ namespace App.Forms
 		const_74,
 		const_75,
 		const_76,
-		TextPath = const_60,
 	}
 }

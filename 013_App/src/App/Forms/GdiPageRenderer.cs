@@ -332,7 +332,7 @@ namespace App.Forms
                 case OperatorType.SaveState:
                     SaveState();
                     break;
-                case OperatorType.const_60:
+                case OperatorType.TextPath:
                     DrawText(contentOperator as PathOperation);
                     break;
                 case OperatorType.const_68:
