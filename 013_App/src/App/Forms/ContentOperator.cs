@@ -34,7 +34,7 @@ namespace App.Forms
 		const_18,
 		const_19,
 		const_20,
-		const_25,
+		Shading,
 		const_26,
 		const_27,
 		const_28,

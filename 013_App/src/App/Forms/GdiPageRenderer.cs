@@ -356,7 +356,7 @@ namespace App.Forms
                 case OperatorType.const_74:
                     ApplySoftMaskState(contentOperator as SoftMaskStateOperation);
                     break;
-                case OperatorType.const_25:
+                case OperatorType.Shading:
                     DrawShading(contentOperator as ShadingOperation);
                     break;
                 case OperatorType.DrawXObject:
