@@ -9,7 +9,7 @@ namespace ClipAndBlendOperations {
 		#endregion
 		#region Constructor
 		internal BlendModeOperation(string blendMode) {
-			OperatorType = App.Forms.ContentOperator.const_68;
+			OperatorType = App.Forms.ContentOperator.BlendMode;
 			mode = blendMode;
 		}
 		#endregion

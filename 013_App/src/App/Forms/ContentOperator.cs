@@ -56,7 +56,7 @@ namespace App.Forms
 		const_61,
 		const_62,
 		const_63,
-		const_68,
+		BlendMode,
 		const_70,
 		const_71,
 		const_73,

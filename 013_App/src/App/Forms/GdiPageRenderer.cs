@@ -335,7 +335,7 @@ namespace App.Forms
                 case OperatorType.TextPath:
                     DrawText(contentOperator as PathOperation);
                     break;
-                case OperatorType.const_68:
+                case OperatorType.BlendMode:
                     ApplyBlendMode(contentOperator as BlendModeOperation);
                     break;
                 case OperatorType.const_69:
