@@ -541,7 +541,7 @@ namespace Pens
 			else if (cell != null && cell.Stream != null && pattern["/BBox"] is PDFArray)
 			{
 				PdfCMaps.PatternData tile = new PdfCMaps.PatternData { Bbox = ((PDFArray)pattern["/BBox"]).ToDoubleArray(), XStep = pattern.GetNumber("/XStep", 0.0), YStep = pattern.GetNumber("/YStep", 0.0), Matrix = matrix };
-				this.operators.Add(new App.Forms.PatternOperator { OperatorType = OperatorType.const_69, Pattern = tile });
+				this.operators.Add(new App.Forms.PatternOperator { OperatorType = OperatorType.BeginPatternTile, Pattern = tile });
 				PdfGraphicsState cellState = new PdfGraphicsState();
 				cellState.CurrentTransformationMatrix = new AffineMatrix(matrix);
 				if (pattern.GetInt("/PaintType", 1) == 2)

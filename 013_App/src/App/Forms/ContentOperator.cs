@@ -18,7 +18,7 @@ namespace App.Forms
 		CloseFillStrokeEvenOdd,
 		Clip,
 		ClipEvenOdd,
-		const_69,
+		BeginPatternTile,
 		const_72,
 		const_6,
 		const_7,

@@ -338,7 +338,7 @@ namespace App.Forms
                 case OperatorType.BlendMode:
                     ApplyBlendMode(contentOperator as BlendModeOperation);
                     break;
-                case OperatorType.const_69:
+                case OperatorType.BeginPatternTile:
                     BeginPatternTile(contentOperator as PatternOperator);
                     break;
                 case OperatorType.const_70:
