@@ -57,7 +57,7 @@ namespace App.Forms
 		const_62,
 		const_63,
 		BlendMode,
-		const_70,
+		EndPatternTile,
 		const_71,
 		const_73,
 		const_74,

@@ -341,7 +341,7 @@ namespace App.Forms
                 case OperatorType.BeginPatternTile:
                     BeginPatternTile(contentOperator as PatternOperator);
                     break;
-                case OperatorType.const_70:
+                case OperatorType.EndPatternTile:
                     EndPatternTile(contentOperator as PatternFillOperation);
                     break;
                 case OperatorType.const_71:
