@@ -58,7 +58,7 @@ namespace App.Forms
 		const_63,
 		BlendMode,
 		EndPatternTile,
-		const_71,
+		FillWithPattern,
 		const_73,
 		const_74,
 		const_75,

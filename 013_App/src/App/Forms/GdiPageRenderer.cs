@@ -344,7 +344,7 @@ namespace App.Forms
                 case OperatorType.EndPatternTile:
                     EndPatternTile(contentOperator as PatternFillOperation);
                     break;
-                case OperatorType.const_71:
+                case OperatorType.FillWithPattern:
                     FillWithPattern(contentOperator as StrokePatternOperation);
                     break;
                 case OperatorType.const_72:
