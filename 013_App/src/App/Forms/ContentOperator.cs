@@ -19,7 +19,7 @@ namespace App.Forms
 		Clip,
 		ClipEvenOdd,
 		BeginPatternTile,
-		const_72,
+		Skipped,
 		const_6,
 		const_7,
 		const_8,

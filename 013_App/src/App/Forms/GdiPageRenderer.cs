@@ -347,7 +347,7 @@ namespace App.Forms
                 case OperatorType.FillWithPattern:
                     FillWithPattern(contentOperator as StrokePatternOperation);
                     break;
-                case OperatorType.const_72:
+                case OperatorType.Skipped:
                     SkipOperator(contentOperator as SkippedOperator);
                     break;
                 case OperatorType.const_73:
