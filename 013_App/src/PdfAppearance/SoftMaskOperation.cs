@@ -18,7 +18,7 @@ namespace PdfAppearance {
         /// </summary>
         internal SoftMaskOperation(App.Graphics.PdfGraphicsState gstate, PdfEncryption.SoftMaskData softMask)
         {
-            this.OperatorType = App.Forms.ContentOperator.const_73;
+            this.OperatorType = App.Forms.ContentOperator.SoftMask;
             graphicState = gstate;
             currentSoftMask = softMask;
         }

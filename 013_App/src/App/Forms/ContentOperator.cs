@@ -59,7 +59,7 @@ namespace App.Forms
 		BlendMode,
 		EndPatternTile,
 		FillWithPattern,
-		const_73,
+		SoftMask,
 		const_74,
 		const_75,
 		const_76,

@@ -350,7 +350,7 @@ namespace App.Forms
                 case OperatorType.Skipped:
                     SkipOperator(contentOperator as SkippedOperator);
                     break;
-                case OperatorType.const_73:
+                case OperatorType.SoftMask:
                     ApplySoftMask(contentOperator as SoftMaskOperation);
                     break;
                 case OperatorType.const_74:
