@@ -60,7 +60,7 @@ namespace App.Forms
 		EndPatternTile,
 		FillWithPattern,
 		SoftMask,
-		const_74,
+		SoftMaskState,
 		const_75,
 		const_76,
 	}

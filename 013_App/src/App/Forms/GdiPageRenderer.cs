@@ -353,7 +353,7 @@ namespace App.Forms
                 case OperatorType.SoftMask:
                     ApplySoftMask(contentOperator as SoftMaskOperation);
                     break;
-                case OperatorType.const_74:
+                case OperatorType.SoftMaskState:
                     ApplySoftMaskState(contentOperator as SoftMaskStateOperation);
                     break;
                 case OperatorType.Shading:
