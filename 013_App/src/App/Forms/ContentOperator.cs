@@ -61,7 +61,7 @@ namespace App.Forms
 		FillWithPattern,
 		SoftMask,
 		SoftMaskState,
-		const_75,
+		TransparencyGroup,
 		const_76,
 	}
 }
