@@ -13,7 +13,7 @@ namespace GraphicStateOperations {
 		#region Constructor
         internal GraphicStateOperation(App.Graphics.PdfGraphicsState gstate)
         {
-            this.OperatorType = App.Forms.ContentOperator.const_76;
+            this.OperatorType = App.Forms.ContentOperator.GraphicState;
             graphicState = gstate;
         }
         #endregion

@@ -62,6 +62,6 @@ namespace App.Forms
 		SoftMask,
 		SoftMaskState,
 		TransparencyGroup,
-		const_76,
+		GraphicState,
 	}
 }
