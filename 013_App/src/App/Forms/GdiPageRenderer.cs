@@ -666,7 +666,7 @@ namespace App.Forms
             }
             switch (operation.GraphicState.TextRenderingMode)
             {
-                case TextRenderingMode.const_0:
+                case TextRenderingMode.Fill:
                     FillPath(operation.GraphicState, operation.Path, operation.PDFPath, true);
                     break;
                 case TextRenderingMode.const_1:
