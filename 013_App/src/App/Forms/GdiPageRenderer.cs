@@ -669,7 +669,7 @@ namespace App.Forms
                 case TextRenderingMode.Fill:
                     FillPath(operation.GraphicState, operation.Path, operation.PDFPath, true);
                     break;
-                case TextRenderingMode.const_1:
+                case TextRenderingMode.Stroke:
                     StrokePath(operation.GraphicState, operation.Path, operation.PDFPath, true);
                     break;
                 case TextRenderingMode.const_2:
