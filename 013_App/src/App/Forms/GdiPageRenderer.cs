@@ -672,7 +672,7 @@ namespace App.Forms
                 case TextRenderingMode.Stroke:
                     StrokePath(operation.GraphicState, operation.Path, operation.PDFPath, true);
                     break;
-                case TextRenderingMode.const_2:
+                case TextRenderingMode.FillStroke:
                     FillPath(operation.GraphicState, operation.Path, operation.PDFPath, true);
                     StrokePath(operation.GraphicState, operation.Path, operation.PDFPath, true);
                     break;
