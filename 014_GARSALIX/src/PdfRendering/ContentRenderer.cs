@@ -1616,7 +1616,7 @@ namespace PdfRendering
 			PdfFonts.PdfFont font = fontState.GetFont();
 			if (font != null && fontState.FontSize != 0.0)
 			{
-				if (fontState.GetBlendMode() != TextRenderingMode.const_3)
+				if (fontState.GetBlendMode() != TextRenderingMode.Invisible)
 				{
 					if (font.FontProgram is PdfFonts.Type3Font)
 					{
