@@ -2145,7 +2145,7 @@ namespace AnnotationAppearance
 			{
 				this.StrokePath(state, this.graphics, textPath, true);
 			}
-			if (state.method_37() == TextRenderingMode.Fill || state.method_37() == TextRenderingMode.const_4)
+			if (state.method_37() == TextRenderingMode.Fill || state.method_37() == TextRenderingMode.FillClip)
 			{
 				this.FillPath(state, this.graphics, textPath);
 			}

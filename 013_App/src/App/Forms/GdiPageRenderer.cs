@@ -676,7 +676,7 @@ namespace App.Forms
                     FillPath(operation.GraphicState, operation.Path, operation.PDFPath, true);
                     StrokePath(operation.GraphicState, operation.Path, operation.PDFPath, true);
                     break;
-                case TextRenderingMode.const_4:
+                case TextRenderingMode.FillClip:
                     FillPath(operation.GraphicState, operation.Path, operation.PDFPath, true);
                     ClipPath(operation.GraphicState, operation.Path, operation.PDFPath, false, true);
                     break;
