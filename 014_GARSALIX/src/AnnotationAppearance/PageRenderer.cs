@@ -2141,7 +2141,7 @@ namespace AnnotationAppearance
 			textPath.Transform(matrix);
 			matrix.Dispose();
 			textPath.FillMode = FillMode.Winding;
-			if (state.method_37() == TextRenderingMode.Stroke || state.method_37() == TextRenderingMode.const_5)
+			if (state.method_37() == TextRenderingMode.Stroke || state.method_37() == TextRenderingMode.StrokeClip)
 			{
 				this.StrokePath(state, this.graphics, textPath, true);
 			}

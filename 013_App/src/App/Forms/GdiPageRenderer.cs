@@ -680,7 +680,7 @@ namespace App.Forms
                     FillPath(operation.GraphicState, operation.Path, operation.PDFPath, true);
                     ClipPath(operation.GraphicState, operation.Path, operation.PDFPath, false, true);
                     break;
-                case TextRenderingMode.const_5:
+                case TextRenderingMode.StrokeClip:
                     StrokePath(operation.GraphicState, operation.Path, operation.PDFPath, true);
                     ClipPath(operation.GraphicState, operation.Path, operation.PDFPath, false, true);
                     break;
