@@ -2149,7 +2149,7 @@ namespace AnnotationAppearance
 			{
 				this.FillPath(state, this.graphics, textPath);
 			}
-			if (state.method_37() == TextRenderingMode.FillStroke || state.method_37() == TextRenderingMode.const_6)
+			if (state.method_37() == TextRenderingMode.FillStroke || state.method_37() == TextRenderingMode.FillStrokeClip)
 			{
 				this.FillPath(state, this.graphics, textPath);
 				this.StrokePath(state, this.graphics, textPath, true);

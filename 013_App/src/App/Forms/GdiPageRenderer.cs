@@ -684,7 +684,7 @@ namespace App.Forms
                     StrokePath(operation.GraphicState, operation.Path, operation.PDFPath, true);
                     ClipPath(operation.GraphicState, operation.Path, operation.PDFPath, false, true);
                     break;
-                case TextRenderingMode.const_6:
+                case TextRenderingMode.FillStrokeClip:
                     FillPath(operation.GraphicState, operation.Path, operation.PDFPath, true);
                     StrokePath(operation.GraphicState, operation.Path, operation.PDFPath, true);
                     ClipPath(operation.GraphicState, operation.Path, operation.PDFPath, false, true);

@@ -36,7 +36,6 @@ namespace App.Rendering
 		StrokeClip = 5,
 		FillStrokeClip = 6,
 		Clip = 7,
-		const_6 = 6,
 		const_7 = 7
 	}
 }
