@@ -689,7 +689,7 @@ namespace App.Forms
                     StrokePath(operation.GraphicState, operation.Path, operation.PDFPath, true);
                     ClipPath(operation.GraphicState, operation.Path, operation.PDFPath, false, true);
                     break;
-                case TextRenderingMode.const_7:
+                case TextRenderingMode.Clip:
                     ClipPath(operation.GraphicState, operation.Path, operation.PDFPath, false, true);
                     break;
             }

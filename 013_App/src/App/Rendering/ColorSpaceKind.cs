@@ -35,7 +35,6 @@ namespace App.Rendering
 		FillClip = 4,
 		StrokeClip = 5,
 		FillStrokeClip = 6,
-		Clip = 7,
-		const_7 = 7
+		Clip = 7
 	}
 }
