@@ -24,7 +24,7 @@ namespace App.Rendering
 	}
 
 	/// <summary>
-	/// Text rendering mode set by the Tr operator (PDF 1.7, 9.3.6); const_N is mode N.
+	/// Text rendering mode set by the Tr operator (PDF 1.7, 9.3.6).
 	/// </summary>
 	internal enum TextRenderingMode
 	{
