@@ -718,7 +718,7 @@ namespace PdfAppearance
                 textWidth = 0.0;
                 // The widths are per 1000 units. Characters beyond the table contribute nothing.
                 // At size 10 with 2pt of padding, a width sum of 2500 gives 27.
-                glyphNames = GlyphListTable.GetEncodingNames(EncodingKind.const_0);
+                glyphNames = GlyphListTable.GetEncodingNames(EncodingKind.Standard);
                 glyphWidths = GlyphListTable.GetStandardWidths(0, glyphNames);
                 for (index = 0; index < label.Length; index++)
                 {

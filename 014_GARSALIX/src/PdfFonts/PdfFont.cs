@@ -228,7 +228,7 @@ namespace PdfFonts
             }
             string fontName = "Helvetica";
             font.FontName = fontName;
-            font.FontEncoding = EncodingKind.const_0;
+            font.FontEncoding = EncodingKind.Standard;
             font.Subtype = fontDictionary.GetText("/Subtype", "");
             string baseFont = fontDictionary.GetText("/BaseFont", "");
             int plusIndex;
@@ -297,7 +297,7 @@ namespace PdfFonts
             if ((fontName == "Symbol") || (fontName == "ZapfDingbats") ||
                 (fontName.IndexOf("Wingdings") != -1 && font.FontEncoding != EncodingKind.IdentityH))
             {
-                font.FontEncoding = EncodingKind.const_0;
+                font.FontEncoding = EncodingKind.Standard;
             }
 
             string subtype = fontDictionary.GetText("/Subtype", "");
@@ -996,7 +996,7 @@ namespace PdfFonts
                 }
 
                 if ((((this.fontEncoding == EncodingKind.Default) || (this.fontEncoding == EncodingKind.MacExpert)) || (
-                     (this.fontEncoding == EncodingKind.const_0) || (this.fontEncoding == EncodingKind.MacRoman))) ||
+                     (this.fontEncoding == EncodingKind.Standard) || (this.fontEncoding == EncodingKind.MacRoman))) ||
                     (this.fontEncoding == EncodingKind.WinAnsi))
                 {
                     // Index 0 of each token is skipped, so decoding starts at k = 1. Codes outside

@@ -1793,7 +1793,7 @@ namespace PdfRendering
 						{
 							advance += state.GetWordSpacing() * scale / state.FontSize;
 						}
-						if (font.FontEncoding == Compression.Levels.EncodingKind.const_0 && !font.HasDifferences)
+						if (font.FontEncoding == Compression.Levels.EncodingKind.Standard && !font.HasDifferences)
 						{
 							AnnotationAppearance.Class94 glyph = font.FontProgram.vmethod_1(font.Encoding[(int)text[k]]);
 							this.AppendGlyph(textPath, glyph, x / font.FontProgram.vmethod_6(), state.GetTextRise() * scale / state.FontSize / font.FontProgram.vmethod_6() + y / font.FontProgram.vmethod_6());

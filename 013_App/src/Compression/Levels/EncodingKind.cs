@@ -16,7 +16,6 @@ namespace Compression.Levels
 		ShiftJis,
 		Ucs2,
 		UniGbUcs2H,
-		UniGbUcs2V,
-		const_0 = Standard
+		UniGbUcs2V
 	}
 }
