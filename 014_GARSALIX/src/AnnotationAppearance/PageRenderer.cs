@@ -233,11 +233,11 @@ namespace AnnotationAppearance
 			PdfGraphicOperator currentOperator = PdfGraphicOperator.UnknownOp;
 			try
 			{
-				App.Rendering.ColorSpaceKind tokenKind = App.Rendering.PdfLexer.PeekTokenType(this.content, position);
-				while (tokenKind != App.Rendering.ColorSpaceKind.EndOfData && !this.cancelled)
+				App.Rendering.PdfObjectKind tokenKind = App.Rendering.PdfLexer.PeekTokenType(this.content, position);
+				while (tokenKind != App.Rendering.PdfObjectKind.EndOfData && !this.cancelled)
 				{
 					byte[] token = App.Rendering.PdfLexer.ParseTypedToken(tokenKind, this.content, position, out position);
-					if (tokenKind == App.Rendering.ColorSpaceKind.Operator)
+					if (tokenKind == App.Rendering.PdfObjectKind.Operator)
 					{
 						currentOperator = Compression.Modes.OperatorParser.ParseOperator(token);
 						if (currentOperator != PdfGraphicOperator.UnknownOp)
@@ -254,7 +254,7 @@ namespace AnnotationAppearance
 							this.operandStack.Push(token);
 						}
 					}
-					else if (tokenKind != App.Rendering.ColorSpaceKind.Unknown)
+					else if (tokenKind != App.Rendering.PdfObjectKind.Unknown)
 					{
 						this.operandStack.Push(token);
 					}
@@ -1972,7 +1972,7 @@ namespace AnnotationAppearance
 			for (int i = 0; i < segments.Count; i++)
 			{
 				text = (byte[])segments[i];
-				if (App.Rendering.PdfLexer.GetTokenType(text) == App.Rendering.ColorSpaceKind.Number)
+				if (App.Rendering.PdfLexer.GetTokenType(text) == App.Rendering.PdfObjectKind.Number)
 				{
 					try
 					{
@@ -2183,7 +2183,7 @@ namespace AnnotationAppearance
 			for (int i = 0; i < segments.Count; i++)
 			{
 				text = (byte[])segments[i];
-				if (App.Rendering.PdfLexer.GetTokenType(text) == App.Rendering.ColorSpaceKind.Number)
+				if (App.Rendering.PdfLexer.GetTokenType(text) == App.Rendering.PdfObjectKind.Number)
 				{
 					try
 					{

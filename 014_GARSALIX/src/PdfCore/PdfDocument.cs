@@ -703,12 +703,12 @@ namespace PdfCore
 				PdfLexer.ReadObjectId(data, out referenceNumber, out referenceGeneration);
 				objectData = this.GetObjectBytes(data);
 			}
-			ColorSpaceKind kind = PdfLexer.GetTokenType(objectData);
-			if (kind == ColorSpaceKind.ObjectStart)
+			PdfObjectKind kind = PdfLexer.GetTokenType(objectData);
+			if (kind == PdfObjectKind.ObjectStart)
 			{
 				byte[] body = PdfLexer.ParseOperandBytes(objectData);
 				kind = PdfLexer.GetTokenType(body);
-				if (kind == ColorSpaceKind.Dictionary)
+				if (kind == PdfObjectKind.Dictionary)
 				{
 					int position = 0;
 					PDFCosObject cosObject = new PDFCosObject();
@@ -753,16 +753,16 @@ namespace PdfCore
 			{
 				switch (kind)
 				{
-				case ColorSpaceKind.Null:
+				case PdfObjectKind.Null:
 					result = new PDFNull();
 					break;
-				case ColorSpaceKind.Name:
+				case PdfObjectKind.Name:
 				{
 					string name = Encoding.ASCII.GetString(objectData);
 					result = new PDFName(name);
 					break;
 				}
-				case ColorSpaceKind.Number:
+				case PdfObjectKind.Number:
 				{
 					string s = Encoding.ASCII.GetString(objectData);
 					double number = 0.0;
@@ -770,20 +770,20 @@ namespace PdfCore
 					result = new PDFNumber(number);
 					break;
 				}
-				case ColorSpaceKind.String:
+				case PdfObjectKind.String:
 				{
 					byte[] stringBytes = this.DecryptString(objectData, "", (int)objectNumber, (int)generation);
 					result = new PDFString(PdfStringUtilities.DecodeText(stringBytes));
 					(result as PDFString).BinaryValue = stringBytes;
 					break;
 				}
-				case ColorSpaceKind.Boolean:
+				case PdfObjectKind.Boolean:
 				{
 					bool value = Encoding.ASCII.GetString(objectData) == "true";
 					result = new PDFBoolean(value);
 					break;
 				}
-				case ColorSpaceKind.Array:
+				case PdfObjectKind.Array:
 				{
 					List<object> rawItems = PdfLexer.ParseArrayElements(objectData);
 					List<PDFObject> items = new List<PDFObject>();
@@ -820,7 +820,7 @@ namespace PdfCore
 					result = new PDFArray(items);
 					break;
 				}
-				case ColorSpaceKind.Dictionary:
+				case PdfObjectKind.Dictionary:
 				{
 					PDFCosObject dictionaryObject = null;
 					Dictionary<string, PDFObject> entries = new Dictionary<string, PDFObject>();
@@ -1405,8 +1405,8 @@ namespace PdfCore
 					break;
 				}
 				lineStart = i;
-				ColorSpaceKind kind = PdfLexer.GetTokenTypeAt(data, i, 0);
-				if (kind == ColorSpaceKind.ObjectStart)
+				PdfObjectKind kind = PdfLexer.GetTokenTypeAt(data, i, 0);
+				if (kind == PdfObjectKind.ObjectStart)
 				{
 					objectNumber = PdfLexer.ParseIntAt(data, i, out i);
 					generation = PdfLexer.ParseIntAt(data, i, out i);
@@ -1418,7 +1418,7 @@ namespace PdfCore
 					entry[3] = null;
 					offsets.Add(lineStart);
 				}
-				if (kind != ColorSpaceKind.Trailer)
+				if (kind != PdfObjectKind.Trailer)
 				{
 					while (i < data.Length && data[i] != 10 && data[i] != 13)
 					{
@@ -1429,7 +1429,7 @@ namespace PdfCore
 				{
 					PdfLexer.ParseTokenAt(data, i, out i);
 					kind = PdfLexer.GetTokenTypeAt(data, i, 0);
-					if (kind == ColorSpaceKind.Dictionary)
+					if (kind == PdfObjectKind.Dictionary)
 					{
 						byte[] trailer = PdfLexer.ParseDictionaryAt(data, i, out i);
 						trailers.Add(trailer);

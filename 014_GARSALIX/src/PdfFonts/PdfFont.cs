@@ -968,7 +968,7 @@ namespace PdfFonts
             for (int i = 0; i < tokens.Count; i++)
             {
                 byte[] token = (byte[])tokens[i];
-                if (App.Rendering.PdfLexer.GetTokenType(token) == App.Rendering.ColorSpaceKind.Number)
+                if (App.Rendering.PdfLexer.GetTokenType(token) == App.Rendering.PdfObjectKind.Number)
                 {
                     double offset = App.Rendering.PdfLexer.ParseDouble(token);
                     // A kerning offset is in thousandths of text space. Only a negative offset

@@ -142,11 +142,11 @@ namespace PdfRendering
 			{
 				this.isRunning = true;
 				int position = 0;
-				App.Rendering.ColorSpaceKind tokenKind = App.Rendering.PdfLexer.PeekTokenType(this.content, 0);
-				while (tokenKind != App.Rendering.ColorSpaceKind.EndOfData && !this.stopRequested && !this.abortRequested)
+				App.Rendering.PdfObjectKind tokenKind = App.Rendering.PdfLexer.PeekTokenType(this.content, 0);
+				while (tokenKind != App.Rendering.PdfObjectKind.EndOfData && !this.stopRequested && !this.abortRequested)
 				{
 					byte[] token = App.Rendering.PdfLexer.ParseTypedToken(tokenKind, this.content, position, out position);
-					if (tokenKind == App.Rendering.ColorSpaceKind.Operator)
+					if (tokenKind == App.Rendering.PdfObjectKind.Operator)
 					{
 						GraphicOperator graphicOperator = OperatorToken.ClassifyOperator(token);
 						if (graphicOperator != GraphicOperator.const_2)
@@ -163,7 +163,7 @@ namespace PdfRendering
 							this.operands.Push(token);
 						}
 					}
-					else if (tokenKind != App.Rendering.ColorSpaceKind.Unknown)
+					else if (tokenKind != App.Rendering.PdfObjectKind.Unknown)
 					{
 						this.operands.Push(token);
 					}
@@ -1660,7 +1660,7 @@ namespace PdfRendering
 			for (int i = 0; i < segments.Count; i++)
 			{
 				text = (byte[])segments[i];
-				if (App.Rendering.PdfLexer.GetTokenType(text) == App.Rendering.ColorSpaceKind.Number)
+				if (App.Rendering.PdfLexer.GetTokenType(text) == App.Rendering.PdfObjectKind.Number)
 				{
 					try
 					{
@@ -1870,7 +1870,7 @@ namespace PdfRendering
 			for (int i = 0; i < segments.Count; i++)
 			{
 				text = (byte[])segments[i];
-				if (App.Rendering.PdfLexer.GetTokenType(text) == App.Rendering.ColorSpaceKind.Number)
+				if (App.Rendering.PdfLexer.GetTokenType(text) == App.Rendering.PdfObjectKind.Number)
 				{
 					try
 					{

@@ -87,13 +87,13 @@ namespace PdfTextExtraction
                 int position = 0;
                 // Reading starts at offset 0, and each later peek uses the position left by the
                 // previous read. const_1 ends the loop and is never pushed.
-                App.Rendering.ColorSpaceKind tokenKind = App.Rendering.PdfLexer.PeekTokenType(this.content, 0);
-                while (tokenKind != App.Rendering.ColorSpaceKind.EndOfData)
+                App.Rendering.PdfObjectKind tokenKind = App.Rendering.PdfLexer.PeekTokenType(this.content, 0);
+                while (tokenKind != App.Rendering.PdfObjectKind.EndOfData)
                 {
                     byte[] contentByte = App.Rendering.PdfLexer.ParseTypedToken(tokenKind, this.content, position, out position);
                     // Only operator tokens are acted on. Every other token kind except the default
                     // value is kept as a raw operand for the next operator.
-                    if (tokenKind == App.Rendering.ColorSpaceKind.Operator)
+                    if (tokenKind == App.Rendering.PdfObjectKind.Operator)
                     {
                         PdfGraphicOperator val =
                             Compression.Modes.OperatorParser.ParseOperator(contentByte);
@@ -106,7 +106,7 @@ namespace PdfTextExtraction
                             this.SkipInlineImage(this.content, ref position);
                         }
                     }
-                    else if (tokenKind != default(App.Rendering.ColorSpaceKind))
+                    else if (tokenKind != default(App.Rendering.PdfObjectKind))
                     {
                         this.operands.Push(contentByte);
                     }
@@ -701,7 +701,7 @@ namespace PdfTextExtraction
             for (int segmentIndex = 0; segmentIndex < segments.Count; segmentIndex++)
             {
                 textBytes = (byte[])segments[segmentIndex];
-                if (App.Rendering.PdfLexer.GetTokenType(textBytes) == App.Rendering.ColorSpaceKind.Number)
+                if (App.Rendering.PdfLexer.GetTokenType(textBytes) == App.Rendering.PdfObjectKind.Number)
                 {
                     double adjustment = App.Rendering.PdfLexer.ParseDouble(textBytes);
                     // A TJ number moves the pen back by its value in thousandths. For example,

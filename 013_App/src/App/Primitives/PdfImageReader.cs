@@ -1279,9 +1279,9 @@ namespace App.Primitives
             PdfAppearance.ColorSpace colorSpace = isImageMask ? new DeviceColorSpace("/DeviceGray") : PdfAppearance.ColorSpace.FromPdfObject("", imageObject["/ColorSpace"]);
             string filter = imageObject.Dictionary.GetText("/Filter", "");
             byte[] filterBytes = Encoding.ASCII.GetBytes(filter);
-            ColorSpaceKind tokenType = PdfLexer.GetTokenType(filterBytes);
+            PdfObjectKind tokenType = PdfLexer.GetTokenType(filterBytes);
             List<object> filters = null;
-            if (tokenType == ColorSpaceKind.Array)
+            if (tokenType == PdfObjectKind.Array)
             {
                 filters = PdfLexer.ParseArrayElements(filterBytes);
             }

@@ -3,7 +3,7 @@ namespace App.Rendering
 	/// <summary>
 	/// Kind of the object that PdfLexer.GetTokenType finds at the start of a byte run.
 	/// </summary>
-	internal enum ColorSpaceKind
+	internal enum PdfObjectKind
 	{
 		Unknown,
 		EndOfData,

@@ -57,7 +57,7 @@ namespace App.Rendering {
       return true;
     }
     public static bool IsIndirectReference(byte[] data) {
-      return PdfLexer.GetTokenType(data) == ColorSpaceKind.Reference;
+      return PdfLexer.GetTokenType(data) == PdfObjectKind.Reference;
     }
     /// <summary>
     /// Both values stay -1 when data is null.
@@ -78,13 +78,13 @@ namespace App.Rendering {
     /// </summary>
     public static List<object> ParseArrayElements(byte[] data) {
       List<object> list = new List<object>();
-      if (PdfLexer.GetTokenType(data) == ColorSpaceKind.Array) {
+      if (PdfLexer.GetTokenType(data) == PdfObjectKind.Array) {
         int position;
         for (position = 0; data[position] != 91; ++position) {
         }
         ++position;
-        while (PdfLexer.GetTokenTypeAt(data, position, 0) != ColorSpaceKind.EndOfData) {
-          if (PdfLexer.GetTokenTypeAt(data, position, 0) != ColorSpaceKind.Unknown) {
+        while (PdfLexer.GetTokenTypeAt(data, position, 0) != PdfObjectKind.EndOfData) {
+          if (PdfLexer.GetTokenTypeAt(data, position, 0) != PdfObjectKind.Unknown) {
             byte[] element = PdfLexer.ParseObjectAt(data, position, out position);
             if (element != null && element.Length > 0)
             list.Add(element);
@@ -146,7 +146,7 @@ namespace App.Rendering {
       bottom = top;
       top = swapVertical;
     }
-    public static ColorSpaceKind GetTokenType(byte[] data) {
+    public static PdfObjectKind GetTokenType(byte[] data) {
       return PdfLexer.GetTokenTypeAt(data, 0, 0);
     }
     /// <summary>
@@ -154,44 +154,44 @@ namespace App.Rendering {
     /// look-ahead for numbers: callers pass 0, and the method calls itself with 1 and 2 to look at
     /// the next two tokens.
     /// </summary>
-    public static ColorSpaceKind GetTokenTypeAt(byte[] data, int start, int depth) {
+    public static PdfObjectKind GetTokenTypeAt(byte[] data, int start, int depth) {
       if (data == null)
-      return ColorSpaceKind.EndOfData;
+      return PdfObjectKind.EndOfData;
       int index;
       for (index = start; index < data.Length && PdfLexer.IsWhiteSpace(data[index]); ++index) {
       }
       if (index >= data.Length)
-      return ColorSpaceKind.EndOfData;
-      ColorSpaceKind kind;
+      return PdfObjectKind.EndOfData;
+      PdfObjectKind kind;
       switch (data[index]) {
         // 35 is treated as a string because ParseStringAt prefixes its result with 35. This lets
         // an already parsed string be classified again as String.
         case 35:
         case 40:
-        kind = ColorSpaceKind.String;
+        kind = PdfObjectKind.String;
         break;
         case 37:
-        kind = ColorSpaceKind.Comment;
+        kind = PdfObjectKind.Comment;
         break;
         case 47:
-        kind = ColorSpaceKind.Name;
+        kind = PdfObjectKind.Name;
         break;
         // A single < opens a hex string and << opens a dictionary. A < as the last byte cannot be
         // told apart and is Unknown.
         case 60:
         if (index + 1 < data.Length) {
           if (data[index + 1] == 60)
-          kind = ColorSpaceKind.Dictionary;
+          kind = PdfObjectKind.Dictionary;
           else
-          kind = ColorSpaceKind.String;
+          kind = PdfObjectKind.String;
         } else
-        kind = ColorSpaceKind.Unknown;
+        kind = PdfObjectKind.Unknown;
         break;
         case 91:
-        kind = ColorSpaceKind.Array;
+        kind = PdfObjectKind.Array;
         break;
         case 123:
-        kind = ColorSpaceKind.PostScriptFunction;
+        kind = PdfObjectKind.PostScriptFunction;
         break;
         // A number may begin an indirect reference ("12 0 R") or an object header ("12 0 obj").
         // The method looks ahead up to two tokens. For "12 0 R", depth 0 reads 12, depth 1 reads
@@ -215,37 +215,37 @@ namespace App.Rendering {
         // directly followed by a delimiter, or that ends the buffer, is always a plain Number.
         if (index != data.Length && !PdfLexer.IsDelimiter(data[index]) && depth < 2) {
           kind = PdfLexer.GetTokenTypeAt(data, index, depth + 1);
-          if (kind != ColorSpaceKind.Number && kind != ColorSpaceKind.Reference && kind != ColorSpaceKind.ObjectStart)
-          kind = ColorSpaceKind.Number;
+          if (kind != PdfObjectKind.Number && kind != PdfObjectKind.Reference && kind != PdfObjectKind.ObjectStart)
+          kind = PdfObjectKind.Number;
         } else
-        kind = ColorSpaceKind.Number;
+        kind = PdfObjectKind.Number;
         break;
         // A bare R or r counts as a reference only as the third token of a look-ahead. At depth 0
         // it is Unknown.
         case 82:
         case 114:
         if (depth == 2)
-        kind = ColorSpaceKind.Reference;
+        kind = PdfObjectKind.Reference;
         else
-        kind = ColorSpaceKind.Unknown;
+        kind = PdfObjectKind.Unknown;
         break;
         case 101:
         if (index + 5 < data.Length && data[index + 1] == 110 && data[index + 2] == 100 && data[index + 3] == 111 && data[index + 4] == 98 && data[index + 5] == 106)
-        kind = ColorSpaceKind.ObjectEnd;
+        kind = PdfObjectKind.ObjectEnd;
         else
-        kind = ColorSpaceKind.Unknown;
+        kind = PdfObjectKind.Unknown;
         break;
         case 110:
         if (index + 3 < data.Length && data[index + 1] == 117 && data[index + 2] == 108 && data[index + 3] == 108)
-        kind = ColorSpaceKind.Null;
+        kind = PdfObjectKind.Null;
         else
-        kind = ColorSpaceKind.Unknown;
+        kind = PdfObjectKind.Unknown;
         break;
         case 111:
         if (index + 2 < data.Length && data[index + 1] == 98 && data[index + 2] == 106)
-        kind = ColorSpaceKind.ObjectStart;
+        kind = PdfObjectKind.ObjectStart;
         else
-        kind = ColorSpaceKind.Unknown;
+        kind = PdfObjectKind.Unknown;
         break;
         // Upper-case T and F enter this branch, but only the lower-case spellings "true", "false"
         // and "trailer" match. Anything else here is Unknown.
@@ -257,14 +257,14 @@ namespace App.Rendering {
         bool isFalse = index + 4 < data.Length && data[index] == 102 && data[index + 1] == 97 && data[index + 2] == 108 && data[index + 3] == 115 && data[index + 4] == 101;
         bool isTrailer = index + 6 < data.Length && data[index] == 116 && data[index + 1] == 114 && data[index + 2] == 97 && data[index + 3] == 105 && data[index + 4] == 108 && data[index + 5] == 101 && data[index + 6] == 114;
         if (isTrue || isFalse)
-        kind = ColorSpaceKind.Boolean;
+        kind = PdfObjectKind.Boolean;
         else if (isTrailer)
-        kind = ColorSpaceKind.Trailer;
+        kind = PdfObjectKind.Trailer;
         else
-        kind = ColorSpaceKind.Unknown;
+        kind = PdfObjectKind.Unknown;
         break;
         default:
-        kind = ColorSpaceKind.Unknown;
+        kind = PdfObjectKind.Unknown;
         break;
       }
       return kind;
@@ -274,24 +274,24 @@ namespace App.Rendering {
     /// accepts a leading + as a number, which GetTokenTypeAt does not. Any unrecognised token that
     /// is not true or false is reported as Operator rather than Unknown.
     /// </summary>
-    public static ColorSpaceKind PeekTokenType(byte[] data, int start) {
+    public static PdfObjectKind PeekTokenType(byte[] data, int start) {
       if (data == null)
-      return ColorSpaceKind.EndOfData;
+      return PdfObjectKind.EndOfData;
       int index;
       for (index = start; index < data.Length && PdfLexer.IsWhiteSpace(data[index]); ++index) {
       }
       if (index >= data.Length)
-      return ColorSpaceKind.EndOfData;
-      ColorSpaceKind kind;
+      return PdfObjectKind.EndOfData;
+      PdfObjectKind kind;
       switch (data[index]) {
         case 37:
-        kind = ColorSpaceKind.Comment;
+        kind = PdfObjectKind.Comment;
         break;
         case 40:
-        kind = ColorSpaceKind.String;
+        kind = PdfObjectKind.String;
         break;
         case 41:
-        kind = ColorSpaceKind.Unknown;
+        kind = PdfObjectKind.Unknown;
         break;
         case 43:
         case 45:
@@ -306,32 +306,32 @@ namespace App.Rendering {
         case 55:
         case 56:
         case 57:
-        kind = ColorSpaceKind.Number;
+        kind = PdfObjectKind.Number;
         break;
         case 47:
-        kind = ColorSpaceKind.Name;
+        kind = PdfObjectKind.Name;
         break;
         case 60:
         if (index + 1 < data.Length) {
           if (data[index + 1] == 60)
-          kind = ColorSpaceKind.Dictionary;
+          kind = PdfObjectKind.Dictionary;
           else
-          kind = ColorSpaceKind.String;
+          kind = PdfObjectKind.String;
         } else
-        kind = ColorSpaceKind.Unknown;
+        kind = PdfObjectKind.Unknown;
         break;
         case 62:
-        kind = ColorSpaceKind.Unknown;
+        kind = PdfObjectKind.Unknown;
         break;
         case 91:
-        kind = ColorSpaceKind.Array;
+        kind = PdfObjectKind.Array;
         break;
         default:
         if (data[index] == 102 && index + 4 < data.Length && (data[index + 1] == 97 && data[index + 2] == 108 && data[index + 3] == 115) && data[index + 4] == 101 || data[index] == 116 && index + 3 < data.Length && (data[index + 1] == 114 && data[index + 2] == 117 && data[index + 3] == 101)) {
-          kind = ColorSpaceKind.Boolean;
+          kind = PdfObjectKind.Boolean;
           break;
         }
-        kind = ColorSpaceKind.Operator;
+        kind = PdfObjectKind.Operator;
         break;
       }
       return kind;
@@ -416,24 +416,24 @@ namespace App.Rendering {
       for (begin = start; begin < data.Length && PdfLexer.IsWhiteSpace(data[begin]); ++begin) {
       }
       end = begin;
-      ColorSpaceKind kind = PdfLexer.GetTokenTypeAt(data, begin, 0);
-      if (kind == ColorSpaceKind.Array) {
+      PdfObjectKind kind = PdfLexer.GetTokenTypeAt(data, begin, 0);
+      if (kind == PdfObjectKind.Array) {
         byte[] token = PdfLexer.ParseArrayAt(data, begin, out end);
         return Encoding.ASCII.GetString(token).Trim();
       }
-      if (kind == ColorSpaceKind.PostScriptFunction) {
+      if (kind == PdfObjectKind.PostScriptFunction) {
         byte[] token = PdfLexer.ParsePostScriptAt(data, begin, out end);
         return Encoding.ASCII.GetString(token).Trim();
       }
-      if (kind == ColorSpaceKind.Reference) {
+      if (kind == PdfObjectKind.Reference) {
         byte[] token = PdfLexer.ParseReferenceAt(data, begin, out end);
         return Encoding.ASCII.GetString(token).Trim();
       }
-      if (kind == ColorSpaceKind.ObjectStart) {
+      if (kind == PdfObjectKind.ObjectStart) {
         byte[] token = PdfLexer.ParseObjKeywordAt(data, begin, out end);
         return Encoding.ASCII.GetString(token).Trim();
       }
-      if (kind == ColorSpaceKind.Dictionary) {
+      if (kind == PdfObjectKind.Dictionary) {
         byte[] token = PdfLexer.ParseDictionaryAt(data, begin, out end);
         return Encoding.ASCII.GetString(token).Trim();
       }
@@ -442,7 +442,7 @@ namespace App.Rendering {
       while (end < data.Length && !PdfLexer.IsWhiteSpace(data[end]) && !PdfLexer.IsDelimiter(data[end]))
       ++end;
       // A number token is cut at a %, so "12%c" yields "12".
-      if (kind == ColorSpaceKind.Number) {
+      if (kind == PdfObjectKind.Number) {
         int index = begin;
         for (; index < end && data[index] != 37 && !PdfLexer.IsWhiteSpace(data[index]) && !PdfLexer.IsDelimiter(data[index]); ++index) {
         }
@@ -618,14 +618,14 @@ namespace App.Rendering {
         return null;
       }
       end = begin;
-      ColorSpaceKind kind = PdfLexer.GetTokenTypeAt(data, begin, 0);
-      if (kind == ColorSpaceKind.Array)
+      PdfObjectKind kind = PdfLexer.GetTokenTypeAt(data, begin, 0);
+      if (kind == PdfObjectKind.Array)
       return PdfLexer.ParseArrayAt(data, begin, out end);
-      if (kind == ColorSpaceKind.Reference)
+      if (kind == PdfObjectKind.Reference)
       return PdfLexer.ParseReferenceAt(data, begin, out end);
-      if (kind == ColorSpaceKind.Dictionary)
+      if (kind == PdfObjectKind.Dictionary)
       return PdfLexer.ParseDictionaryAt(data, begin, out end);
-      if (kind == ColorSpaceKind.String)
+      if (kind == PdfObjectKind.String)
       return PdfLexer.ParseStringAt(data, begin, out end);
       if (data[end] == 47)
       ++end;
@@ -640,8 +640,8 @@ namespace App.Rendering {
     /// progresses. In the default branch, an empty token is widened to one byte for the same
     /// reason.
     /// </summary>
-    public static byte[] ParseTypedToken(ColorSpaceKind kind, byte[] data, int start, out int end) {
-      if (kind == ColorSpaceKind.Unknown) {
+    public static byte[] ParseTypedToken(PdfObjectKind kind, byte[] data, int start, out int end) {
+      if (kind == PdfObjectKind.Unknown) {
         end = start + 1;
         return null;
       }
@@ -651,19 +651,19 @@ namespace App.Rendering {
       end = begin;
       byte[] token = null;
       switch (kind) {
-        case ColorSpaceKind.String:
+        case PdfObjectKind.String:
         token = PdfLexer.ParseStringAt(data, begin, out end);
         break;
-        case ColorSpaceKind.Array:
+        case PdfObjectKind.Array:
         token = PdfLexer.ParseArrayAt(data, begin, out end);
         break;
-        case ColorSpaceKind.Dictionary:
+        case PdfObjectKind.Dictionary:
         token = PdfLexer.ParseDictionaryAt(data, begin, out end);
         break;
-        case ColorSpaceKind.Reference:
+        case PdfObjectKind.Reference:
         token = PdfLexer.ParseReferenceAt(data, begin, out end);
         break;
-        case ColorSpaceKind.Comment:
+        case PdfObjectKind.Comment:
         token = PdfLexer.ParseLineAt(data, begin, out end);
         break;
         default:
@@ -851,21 +851,21 @@ namespace App.Rendering {
       while (position < data.Length && PdfLexer.IsWhiteSpace(data[position]))
       ++position;
       position += 2;
-      for (ColorSpaceKind kind = PdfLexer.GetTokenTypeAt(data, position, 0); kind != ColorSpaceKind.EndOfData; kind = PdfLexer.GetTokenTypeAt(data, position, 0)) {
-        if (kind == ColorSpaceKind.Name && key == "") {
+      for (PdfObjectKind kind = PdfLexer.GetTokenTypeAt(data, position, 0); kind != PdfObjectKind.EndOfData; kind = PdfLexer.GetTokenTypeAt(data, position, 0)) {
+        if (kind == PdfObjectKind.Name && key == "") {
           key = PdfLexer.ParseNameAt(data, position, out next);
           position = next;
         } else {
           string text;
           switch (kind) {
-            case ColorSpaceKind.Null:
+            case PdfObjectKind.Null:
             PdfLexer.ParseNameAt(data, position, out next);
             position = next;
             key = "";
             break;
             // When a key is already pending, a name that is also listed in keyNames replaces the
             // pending key instead of becoming its value. Any other name becomes the value.
-            case ColorSpaceKind.Name:
+            case PdfObjectKind.Name:
             text = PdfLexer.ParseNameAt(data, position, out next);
             if (keyNames != null && keyNames[text] != null) {
               key = text;
@@ -875,25 +875,25 @@ namespace App.Rendering {
             value = Encoding.ASCII.GetBytes(text);
             position = next;
             break;
-            case ColorSpaceKind.Number:
+            case PdfObjectKind.Number:
             text = PdfLexer.ParseNameAt(data, position, out next);
             position = next;
             value = Encoding.ASCII.GetBytes(text);
             break;
-            case ColorSpaceKind.String:
+            case PdfObjectKind.String:
             value = PdfLexer.ParseStringAt(data, position, out next);
             position = next;
             break;
-            case ColorSpaceKind.Boolean:
+            case PdfObjectKind.Boolean:
             text = PdfLexer.ParseNameAt(data, position, out next);
             position = next;
             value = Encoding.ASCII.GetBytes(text);
             break;
-            case ColorSpaceKind.Array:
+            case PdfObjectKind.Array:
             value = PdfLexer.ParseArrayAt(data, position, out next);
             position = next;
             break;
-            case ColorSpaceKind.Dictionary:
+            case PdfObjectKind.Dictionary:
             if (key != "") {
               value = PdfLexer.ParseDictionaryAt(data, position, out next);
               position = next;
@@ -903,21 +903,21 @@ namespace App.Rendering {
             // key/value tokens.
             position += 2;
             break;
-            case ColorSpaceKind.Reference:
+            case PdfObjectKind.Reference:
             value = PdfLexer.ParseReferenceAt(data, position, out next);
             position = next;
             break;
-            case ColorSpaceKind.Unknown:
-            case ColorSpaceKind.ObjectStart:
-            case ColorSpaceKind.ObjectEnd:
-            case ColorSpaceKind.PostScriptFunction:
+            case PdfObjectKind.Unknown:
+            case PdfObjectKind.ObjectStart:
+            case PdfObjectKind.ObjectEnd:
+            case PdfObjectKind.PostScriptFunction:
             PdfLexer.ParseTokenAt(data, position, out next);
             position = next;
             key = "";
             break;
             // Comments are skipped without storing a pair, so the pending key still waits for its
             // value.
-            case ColorSpaceKind.Comment:
+            case PdfObjectKind.Comment:
             PdfLexer.ParseLineAt(data, position, out next);
             position = next;
             continue;
@@ -933,11 +933,11 @@ namespace App.Rendering {
       }
       return parameters;
     }
-    public static ColorSpaceKind ParseOperator(byte[] data) {
+    public static PdfObjectKind ParseOperator(byte[] data) {
       int end = 0;
       return PdfLexer.ParseOperator(data, out end);
     }
-    public static ColorSpaceKind ParseOperator(byte[] data, out int end) {
+    public static PdfObjectKind ParseOperator(byte[] data, out int end) {
       return PdfLexer.ParseOperatorAt(data, 0, out end);
     }
     /// <summary>
@@ -945,35 +945,35 @@ namespace App.Rendering {
     /// returns the kind of the first token after "obj", with comments skipped. The first two
     /// numbers are not validated as integers.
     /// </summary>
-    public static ColorSpaceKind ParseOperatorAt(byte[] data, int start, out int end) {
+    public static PdfObjectKind ParseOperatorAt(byte[] data, int start, out int end) {
       int position = start;
       int next = start;
-      ColorSpaceKind kind = PdfLexer.GetTokenTypeAt(data, position, 0);
-      if (kind != ColorSpaceKind.Number && kind != ColorSpaceKind.ObjectStart)
+      PdfObjectKind kind = PdfLexer.GetTokenTypeAt(data, position, 0);
+      if (kind != PdfObjectKind.Number && kind != PdfObjectKind.ObjectStart)
       PdfLexer.ThrowParseError("Unexpected token found on first position.", data, position);
-      if (kind == ColorSpaceKind.Number) {
+      if (kind == PdfObjectKind.Number) {
         PdfLexer.ParseNameAt(data, position, out next);
         position = next;
         kind = PdfLexer.GetTokenTypeAt(data, position, 0);
-        if (kind != ColorSpaceKind.Number && kind != ColorSpaceKind.ObjectStart)
+        if (kind != PdfObjectKind.Number && kind != PdfObjectKind.ObjectStart)
         PdfLexer.ThrowParseError("Unexpected token found on second position.", data, position);
-        if (kind == ColorSpaceKind.Number) {
+        if (kind == PdfObjectKind.Number) {
           PdfLexer.ParseNameAt(data, position, out next);
           position = next;
-          if (PdfLexer.GetTokenTypeAt(data, position, 0) != ColorSpaceKind.ObjectStart)
+          if (PdfLexer.GetTokenTypeAt(data, position, 0) != PdfObjectKind.ObjectStart)
           PdfLexer.ThrowParseError("Unexpected token found on third position.", data, position);
           PdfLexer.ParseNameAt(data, position, out end);
-          for (kind = PdfLexer.GetTokenTypeAt(data, end, 0); kind == ColorSpaceKind.Comment; kind = PdfLexer.GetTokenTypeAt(data, end, 0))
+          for (kind = PdfLexer.GetTokenTypeAt(data, end, 0); kind == PdfObjectKind.Comment; kind = PdfLexer.GetTokenTypeAt(data, end, 0))
           PdfLexer.ParseLineAt(data, end, out end);
           return PdfLexer.GetTokenTypeAt(data, end, 0);
         }
         PdfLexer.ParseNameAt(data, position, out end);
-        for (kind = PdfLexer.GetTokenTypeAt(data, end, 0); kind == ColorSpaceKind.Comment; kind = PdfLexer.GetTokenTypeAt(data, end, 0))
+        for (kind = PdfLexer.GetTokenTypeAt(data, end, 0); kind == PdfObjectKind.Comment; kind = PdfLexer.GetTokenTypeAt(data, end, 0))
         PdfLexer.ParseLineAt(data, end, out end);
         return kind;
       }
       PdfLexer.ParseNameAt(data, position, out end);
-      for (kind = PdfLexer.GetTokenTypeAt(data, end, 0); kind == ColorSpaceKind.Comment; kind = PdfLexer.GetTokenTypeAt(data, end, 0))
+      for (kind = PdfLexer.GetTokenTypeAt(data, end, 0); kind == PdfObjectKind.Comment; kind = PdfLexer.GetTokenTypeAt(data, end, 0))
       PdfLexer.ParseLineAt(data, end, out end);
       return kind;
     }
@@ -987,22 +987,22 @@ namespace App.Rendering {
       return null;
       int position = 0;
       byte[] result = null;
-      ColorSpaceKind kind = PdfLexer.GetTokenType(data);
-      while (kind == ColorSpaceKind.Comment) {
+      PdfObjectKind kind = PdfLexer.GetTokenType(data);
+      while (kind == PdfObjectKind.Comment) {
         PdfLexer.ParseLineAt(data, position, out position);
         kind = PdfLexer.GetTokenTypeAt(data, position, 0);
       }
-      if (PdfLexer.GetTokenTypeAt(data, position, 0) == ColorSpaceKind.ObjectStart) {
+      if (PdfLexer.GetTokenTypeAt(data, position, 0) == PdfObjectKind.ObjectStart) {
         kind = PdfLexer.ParseOperatorAt(data, position, out position);
-        if (kind == ColorSpaceKind.Array)
+        if (kind == PdfObjectKind.Array)
         result = PdfLexer.ParseArrayAt(data, position, out position);
-        if (kind == ColorSpaceKind.Dictionary)
+        if (kind == PdfObjectKind.Dictionary)
         result = PdfLexer.ParseDictionaryAt(data, position, out position);
-        if (kind == ColorSpaceKind.Reference)
+        if (kind == PdfObjectKind.Reference)
         result = PdfLexer.ParseReferenceAt(data, position, out position);
-        if (kind == ColorSpaceKind.String)
+        if (kind == PdfObjectKind.String)
         result = PdfLexer.ParseStringAt(data, position, out position);
-        if (kind == ColorSpaceKind.Boolean || kind == ColorSpaceKind.Name || kind == ColorSpaceKind.Null || kind == ColorSpaceKind.Number) {
+        if (kind == PdfObjectKind.Boolean || kind == PdfObjectKind.Name || kind == PdfObjectKind.Null || kind == PdfObjectKind.Number) {
           string text = PdfLexer.ParseNameAt(data, position, out position);
           result = Encoding.ASCII.GetBytes(text);
         }

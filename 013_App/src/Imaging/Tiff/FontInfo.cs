@@ -1090,7 +1090,7 @@ namespace Imaging.Tiff
 			for (int i = 0; i < tokens.Count; i++)
 			{
 				byte[] token = (byte[])tokens[i];
-				if (PdfLexer.GetTokenType(token) == ColorSpaceKind.Number)
+				if (PdfLexer.GetTokenType(token) == PdfObjectKind.Number)
 				{
 					double offset = PdfLexer.ParseDouble(token);
 					// A negative adjustment larger than 200 thousandths of an em, for example
