@@ -20,7 +20,7 @@ namespace CMapMapping
 	/// Mutable drawing state for one level of the page renderer's save/restore stack. The copy
 	/// constructor clones a level, and the GDI+ brush it caches is disposed with it.
 	/// </summary>
-	internal class GraphicsState2 : IDisposable
+	internal class GdiGraphicsState : IDisposable
 	{
 		private bool ignoreBlendModes;
 
@@ -729,7 +729,7 @@ namespace CMapMapping
 		/// <summary>
 		/// Defaults: black, opaque, a width-1 solid line and identity matrices.
 		/// </summary>
-		internal GraphicsState2()
+		internal GdiGraphicsState()
 		{
 			strokeColorSpace = new DeviceColorSpace("/DeviceGray");
 			strokeColorComponents = new double[1];
@@ -776,7 +776,7 @@ namespace CMapMapping
 		/// are shared by reference. The font dictionary, font definition, text rendering matrix,
 		/// text run, blend-mode switch and tag count keep their default values.
 		/// </summary>
-		internal GraphicsState2(GraphicsState2 other)
+		internal GdiGraphicsState(GdiGraphicsState other)
 		{
 			gdiMatrix = new AffineMatrix(other.GdiMatrix);
 			currentTransformationMatrix = new AffineMatrix(other.CurrentTransformationMatrix);

@@ -118,7 +118,7 @@ namespace App.PdfUtilities
             }
         }
 
-        internal GraphicsState2 GraphicState
+        internal GdiGraphicsState GraphicState
         {
             get
             {
@@ -162,7 +162,7 @@ namespace App.PdfUtilities
         protected double matrixScaling;
         protected Hashtable outlineCache;
         protected Hashtable glyphCache;
-        protected GraphicsState2 graphicStateValue;
+        protected GdiGraphicsState graphicStateValue;
         protected EncodingKind encodingValue;
         private string fontNameValue;
     }
