@@ -43,8 +43,7 @@ namespace App.Graphics
 			// The final block can be shorter than its upper bound, for example when padding is
 			// stripped on decryption, so the result is trimmed to the bytes actually written.
 			byte[] output = new byte[this.engine.GetOutputSize(0)];
-			int written = 0;
-			written = this.engine.DoFinal(output, 0);
+			int written = this.engine.DoFinal(output, 0);
 			byte[] result;
 			if (written != output.Length)
 			{
