@@ -159,7 +159,7 @@ namespace App.Fonts
 		{
 			string[] names = (string[])glyphNames.Clone();
 			int code = 0;
-			for (int i = 0; i < (int)differences.Length; i++)
+			for (int i = 0; i < differences.Length; i++)
 			{
 				PDFNumber number = differences[i] as PDFNumber;
 				PDFName name = differences[i] as PDFName;
