@@ -323,7 +323,7 @@ namespace Compression.Constants
                     PDFArray differences = encodingDictionary["/Differences"] as PDFArray;
                     if (differences != null)
                     {
-                        for (i = 0; i < (int)differences.Length; i++)
+                        for (i = 0; i < differences.Length; i++)
                         {
                             PDFNumber codeNumber = differences[i] as PDFNumber;
                             if (codeNumber != null)
