@@ -43,13 +43,13 @@ namespace App.Streams
 			if (bitCount <= this.bitsRemaining)
 			{
 				this.bitsRemaining -= bitCount;
-				num = (this.currentByte >> this.bitsRemaining) & ((((int)1) << bitCount) - 1);
+				num = (this.currentByte >> this.bitsRemaining) & ((1 << bitCount) - 1);
 			}
 			else
 			{
 				// A field that crosses bytes takes the remaining bits first, then whole bytes,
 				// then the high bits of one more byte.
-				num = this.currentByte & ((((int)1) << this.bitsRemaining) - 1);
+				num = this.currentByte & ((1 << this.bitsRemaining) - 1);
 				bitCount -= this.bitsRemaining;
 				this.bitsRemaining = 0;
 				while (bitCount > 8)
