@@ -9,7 +9,7 @@ namespace ClipAndBlendOperations {
 		#endregion
 		#region Constructor
 		internal BlendModeOperation(string blendMode) {
-			OperatorType = App.Forms.ContentOperator.BlendMode;
+			OperatorType = App.Forms.OperatorKind.BlendMode;
 			mode = blendMode;
 		}
 		#endregion

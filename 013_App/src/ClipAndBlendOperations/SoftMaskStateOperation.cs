@@ -14,7 +14,7 @@ namespace ClipAndBlendOperations {
 		#region Constructor
         internal SoftMaskStateOperation(App.Graphics.PdfGraphicsState gstate, PdfEncryption.SoftMaskData softMask)
         {
-            this.OperatorType = App.Forms.ContentOperator.SoftMaskState;
+            this.OperatorType = App.Forms.OperatorKind.SoftMaskState;
             graphicState = gstate;
             currentSoftMask = softMask;
         }

@@ -13,7 +13,7 @@ namespace GraphicStateOperations {
 		#region Constructor
         internal GraphicStateOperation(App.Graphics.PdfGraphicsState gstate)
         {
-            this.OperatorType = App.Forms.ContentOperator.GraphicState;
+            this.OperatorType = App.Forms.OperatorKind.GraphicState;
             graphicState = gstate;
         }
         #endregion

@@ -20,7 +20,7 @@ namespace PathOperations {
 		/// </summary>
 		internal PathOperation() {
 		}
-		internal PathOperation(App.Forms.ContentOperator kind, GraphicsPath path, Compression.Filters.PathData pdfPath, App.Graphics.PdfGraphicsState gstate) {
+		internal PathOperation(App.Forms.OperatorKind kind, GraphicsPath path, Compression.Filters.PathData pdfPath, App.Graphics.PdfGraphicsState gstate) {
 			this.OperatorType = kind;
 			gdiPath = path;
 			pathData = pdfPath;

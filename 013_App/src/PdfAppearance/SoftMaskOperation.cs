@@ -18,7 +18,7 @@ namespace PdfAppearance {
         /// </summary>
         internal SoftMaskOperation(App.Graphics.PdfGraphicsState gstate, PdfEncryption.SoftMaskData softMask)
         {
-            this.OperatorType = App.Forms.ContentOperator.SoftMask;
+            this.OperatorType = App.Forms.OperatorKind.SoftMask;
             graphicState = gstate;
             currentSoftMask = softMask;
         }

@@ -21,7 +21,7 @@ using GARSALIX.Components.PDFRender4NET.Exceptions;
 using GARSALIX.Components.PDFRender4NET.Images;
 using Imaging.Tiff;
 using PathOperations;
-using OperatorType = App.Forms.ContentOperator;
+using OperatorType = App.Forms.OperatorKind;
 using PathData = Compression.Filters.PathData;
 
 namespace Pens

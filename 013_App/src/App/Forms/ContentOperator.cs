@@ -3,7 +3,7 @@ namespace App.Forms
 	/// <summary>
 	/// Kind of a parsed content operation (the display-list entry a ContentOperator object holds).
 	/// </summary>
-	internal enum ContentOperator
+	internal enum OperatorKind
 	{
 		EndOfContent,
 		SaveState,

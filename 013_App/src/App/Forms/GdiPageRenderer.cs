@@ -22,7 +22,7 @@ namespace App.Forms
     using PathOperations;
     using PdfAppearance;
     using PdfCMaps;
-    using OperatorType = App.Forms.ContentOperator;
+    using OperatorType = App.Forms.OperatorKind;
 
     internal class GdiPageRenderer : PageRendererBase
     {

@@ -173,7 +173,7 @@ namespace App.Parsing
 					int count = this.operators.Count;
 					for (; i < count; i++)
 					{
-						if (this.operators[i].OperatorType == App.Forms.ContentOperator.EndOfContent)
+						if (this.operators[i].OperatorType == App.Forms.OperatorKind.EndOfContent)
 						{
 							endReached = true;
 							break;
@@ -261,14 +261,14 @@ namespace App.Parsing
 		{
 			switch (contentOperator.OperatorType)
 			{
-			case App.Forms.ContentOperator.RestoreState:
+			case App.Forms.OperatorKind.RestoreState:
 				this.RestoreGraphicsState();
 				return;
-			case App.Forms.ContentOperator.SaveState:
+			case App.Forms.OperatorKind.SaveState:
 				this.SaveGraphicsState();
 				return;
 			// Image failures are swallowed, so one bad image does not end the page.
-			case App.Forms.ContentOperator.DrawXObject:
+			case App.Forms.OperatorKind.DrawXObject:
 				Matrix savedImageTransform = this.canvas.Transform;
 				InterpolationMode savedInterpolationMode = this.canvas.InterpolationMode;
 				try
@@ -282,37 +282,37 @@ namespace App.Parsing
 				}
 				savedImageTransform.Dispose();
 				return;
-			case App.Forms.ContentOperator.Stroke:
+			case App.Forms.OperatorKind.Stroke:
 				this.Stroke(contentOperator as PathOperation);
 				return;
-			case App.Forms.ContentOperator.CloseStroke:
+			case App.Forms.OperatorKind.CloseStroke:
 				this.CloseAndStroke(contentOperator as PathOperation);
 				return;
-			case App.Forms.ContentOperator.Fill:
+			case App.Forms.OperatorKind.Fill:
 				this.Fill(contentOperator as PathOperation);
 				return;
-			case App.Forms.ContentOperator.FillEvenOdd:
+			case App.Forms.OperatorKind.FillEvenOdd:
 				this.FillEvenOdd(contentOperator as PathOperation);
 				return;
-			case App.Forms.ContentOperator.FillStroke:
+			case App.Forms.OperatorKind.FillStroke:
 				this.FillAndStroke(contentOperator as PathOperation);
 				return;
-			case App.Forms.ContentOperator.FillStrokeEvenOdd:
+			case App.Forms.OperatorKind.FillStrokeEvenOdd:
 				this.FillAndStrokeEvenOdd(contentOperator as PathOperation);
 				return;
-			case App.Forms.ContentOperator.CloseFillStroke:
+			case App.Forms.OperatorKind.CloseFillStroke:
 				this.CloseFillAndStroke(contentOperator as PathOperation);
 				return;
-			case App.Forms.ContentOperator.CloseFillStrokeEvenOdd:
+			case App.Forms.OperatorKind.CloseFillStrokeEvenOdd:
 				this.CloseFillAndStrokeEvenOdd(contentOperator as PathOperation);
 				return;
-			case App.Forms.ContentOperator.Clip:
+			case App.Forms.OperatorKind.Clip:
 				this.Clip(contentOperator as PathOperation);
 				return;
-			case App.Forms.ContentOperator.ClipEvenOdd:
+			case App.Forms.OperatorKind.ClipEvenOdd:
 				this.ClipEvenOdd(contentOperator as PathOperation);
 				return;
-			case App.Forms.ContentOperator.TextPath:
+			case App.Forms.OperatorKind.TextPath:
 				this.DrawTextPath(contentOperator as PathOperation);
 				return;
 			default:

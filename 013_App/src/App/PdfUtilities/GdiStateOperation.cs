@@ -10,7 +10,7 @@ namespace App.PdfUtilities {
 		private GraphicsState gdiState;
         #endregion
 		#region Constructors
-		internal GdiStateOperation(App.Forms.ContentOperator oper_type, int id) {
+		internal GdiStateOperation(App.Forms.OperatorKind oper_type, int id) {
 			OperatorType = oper_type;
 			operatorId = id;
 		}

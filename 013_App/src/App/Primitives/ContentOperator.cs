@@ -5,7 +5,7 @@ namespace App.Primitives
 	/// </summary>
 	internal class ContentOperator
 	{
-		internal App.Forms.ContentOperator OperatorType { get; set; }
+		internal App.Forms.OperatorKind OperatorType { get; set; }
 
 		// Cleared by the content processor when the operation lies wholly outside the clip.
 		internal bool IsOutputVisible { get; set; } = true;

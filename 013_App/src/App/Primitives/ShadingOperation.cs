@@ -13,7 +13,7 @@ namespace App.Primitives {
 		#region Constructor
         internal ShadingOperation(App.Graphics.PdfGraphicsState gstate, App.Streams.ShadingData shading)
         {
-            this.OperatorType = App.Forms.ContentOperator.Shading;
+            this.OperatorType = App.Forms.OperatorKind.Shading;
             graphicState = gstate;
             currentShading = shading;
         }

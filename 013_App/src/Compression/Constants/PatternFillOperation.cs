@@ -17,7 +17,7 @@ namespace Compression.Constants {
         /// </summary>
         internal PatternFillOperation(App.Graphics.PdfGraphicsState gstate, PdfCMaps.PatternData pattern)
         {
-            this.OperatorType = App.Forms.ContentOperator.EndPatternTile;
+            this.OperatorType = App.Forms.OperatorKind.EndPatternTile;
             graphicState = gstate;
             currentPattern = pattern;
         }

@@ -66,7 +66,7 @@ namespace Compression.Policies
 		{
 			// Tags this operator so code reading the list can tell a transparency group from other
 			// operators without a type check.
-			base.OperatorType = App.Forms.ContentOperator.TransparencyGroup;
+			base.OperatorType = App.Forms.OperatorKind.TransparencyGroup;
 			this.graphicState = graphicState;
 		}
 	}

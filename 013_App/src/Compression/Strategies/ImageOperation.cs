@@ -24,7 +24,7 @@ namespace Compression.Strategies {
 		/// until they are assigned.
 		/// </summary>
 		internal ImageOperation() {
-			OperatorType = App.Forms.ContentOperator.DrawXObject;
+			OperatorType = App.Forms.OperatorKind.DrawXObject;
 		}
         internal ImageOperation(PDFDictionary imgDic, Bitmap img, PDFVisualImage visualImage, bool isMask, App.Graphics.PdfGraphicsState gState)
             : this()

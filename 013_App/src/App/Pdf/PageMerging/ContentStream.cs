@@ -41,7 +41,7 @@ namespace App.Pdf.PageMerging
 		/// <summary>
 		/// The operator type argument is not stored; every stream starts with an empty list.
 		/// </summary>
-		internal ContentStream(App.Forms.ContentOperator operatorType)
+		internal ContentStream(App.Forms.OperatorKind operatorType)
 		{
 			this.operators = new List<ContentOperator>();
 		}

@@ -14,7 +14,7 @@ namespace App.Pdf.PageMerging {
 		#region Constructor
         internal StrokePatternOperation(App.Graphics.PdfGraphicsState gstate, PdfCMaps.PatternData pattern)
         {
-            this.OperatorType = App.Forms.ContentOperator.FillWithPattern;
+            this.OperatorType = App.Forms.OperatorKind.FillWithPattern;
             graphicState = gstate;
             currentPattern = pattern;
         }
