@@ -10,8 +10,8 @@ namespace App.PdfUtilities {
 		private GraphicsState gdiState;
         #endregion
 		#region Constructors
-		internal GdiStateOperation(App.Forms.OperatorKind oper_type, int id) {
-			OperatorType = oper_type;
+		internal GdiStateOperation(App.Forms.OperatorKind operatorType, int id) {
+			OperatorType = operatorType;
 			operatorId = id;
 		}
 		#endregion
