@@ -19,7 +19,7 @@ namespace App.PdfUtilities
 	{
 		private FontFileParser fontFile;
 
-		private App.Primitives.Type1Font cffGlyphs;
+		private App.Primitives.CffGlyphSource cffGlyphs;
 
 		private FontDefinition definition;
 
@@ -44,7 +44,7 @@ namespace App.PdfUtilities
 			this.isCidFont = fontDictionary.GetText("/Subtype", "").StartsWith("/CIDFontType");
 			if (fontFile.CffOutlines)
 			{
-				this.cffGlyphs = new App.Primitives.Type1Font(fontFile.CffParser);
+				this.cffGlyphs = new App.Primitives.CffGlyphSource(fontFile.CffParser);
 			}
 		}
 

@@ -10,7 +10,7 @@ namespace App.PdfUtilities
 	/// <summary>
 	/// A CFF font program (a FontFile3 /Type1C or /CIDFontType0C stream, or the CFF table of an
 	/// OpenType font): its charstrings, subroutines, charset, encoding and font matrix, read for
-	/// the Type 2 charstring interpreter (App.Primitives.Type1Font).
+	/// the Type 2 charstring interpreter (App.Primitives.CffGlyphSource).
 	/// </summary>
 	internal class FontProgram
 	{

@@ -13,10 +13,10 @@ namespace App.Primitives
     using System.Drawing;
     using System.Drawing.Drawing2D;
 
-    internal class Type1Font : FontBase
+    internal class CffGlyphSource : FontBase
     {
         // Methods
-        internal Type1Font(FontProgram fontProgram)
+        internal CffGlyphSource(FontProgram fontProgram)
         {
             this.fontProgram = fontProgram;
             this.outlineCache = new Hashtable();

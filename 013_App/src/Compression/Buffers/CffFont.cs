@@ -16,13 +16,13 @@ namespace Compression.Buffers
 	{
 		private App.PdfUtilities.FontProgram program;
 
-		private App.Primitives.Type1Font interpreter;
+		private App.Primitives.CffGlyphSource interpreter;
 
 		internal void LoadCffProgram(Stream stream, bool isEmbedded)
 		{
 			this.program = new App.PdfUtilities.FontProgram(stream, 1000.0);
 			this.program.Read();
-			this.interpreter = new App.Primitives.Type1Font(this.program);
+			this.interpreter = new App.Primitives.CffGlyphSource(this.program);
 			this.charNameTable = this.program.Encoding;
 			this.emUnits = 1000;
 			this.NumberOfGlyphs = this.program.GlyphCount;

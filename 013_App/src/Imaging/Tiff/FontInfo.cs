@@ -11,7 +11,6 @@ using App.PdfUtilities;
 using App.Primitives;
 using App.Rendering;
 using Compression.Levels;
-using Type1Font = App.Primitives.Type1Font;
 using Compression.Options;
 using Compression.Policies;
 using Compression.Symbols;
@@ -594,7 +593,7 @@ namespace Imaging.Tiff
 								{
 									glyphNames = fontProgram.Encoding;
 								}
-								rasterizer = new Type1Font(fontProgram);
+								rasterizer = new CffGlyphSource(fontProgram);
 							}
 							catch
 							{
@@ -732,7 +731,7 @@ namespace Imaging.Tiff
 								{
 									glyphNames = fontProgram.Encoding;
 								}
-								rasterizer = new Type1Font(fontProgram);
+								rasterizer = new CffGlyphSource(fontProgram);
 							}
 							catch
 							{
