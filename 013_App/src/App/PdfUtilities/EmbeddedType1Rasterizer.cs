@@ -15,7 +15,7 @@ namespace App.PdfUtilities
 	/// as "CID:code"): in a CID font n is the CID, through the CIDToGIDMap when one is set; in a
 	/// simple font n is the code, looked up in the font's cmaps.
 	/// </summary>
-	internal class EmbeddedType1Rasterizer : FontBase
+	internal class FontFileRasterizer : FontBase
 	{
 		private FontFileParser fontFile;
 
@@ -31,7 +31,7 @@ namespace App.PdfUtilities
 
 		private bool isCidFont;
 
-		internal EmbeddedType1Rasterizer(FontFileParser fontFile, int flags, PDFDictionary fontDictionary, string fontName, bool embedded)
+		internal FontFileRasterizer(FontFileParser fontFile, int flags, PDFDictionary fontDictionary, string fontName, bool embedded)
 		{
 			this.fontFile = fontFile;
 			this.symbolic = (flags & 4) == 4;

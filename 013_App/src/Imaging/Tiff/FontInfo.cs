@@ -524,7 +524,7 @@ namespace Imaging.Tiff
 							}
 							if (!fontFile.CffOutlines)
 							{
-								EmbeddedType1Rasterizer trueType = new EmbeddedType1Rasterizer(fontFile, flags, fontDictionary, font.FontName, true);
+								FontFileRasterizer trueType = new FontFileRasterizer(fontFile, flags, fontDictionary, font.FontName, true);
 								font.Rasterizer = trueType;
 								if (trueType.IsSymbolicFont && font.FontEncoding != EncodingKind.Standard)
 								{
@@ -779,7 +779,7 @@ namespace Imaging.Tiff
 							// Standard fonts from index 12 onward are flagged as symbolic (flag
 							// bit 4).
 							flags = ((standardIndex >= 12) ? 4 : 0);
-							font.Rasterizer = new EmbeddedType1Rasterizer(standardFile, flags, fontDictionary, font.FontName, false);
+							font.Rasterizer = new FontFileRasterizer(standardFile, flags, fontDictionary, font.FontName, false);
 							font.Rasterizer.Encoding = font.FontEncoding;
 						}
 					}
@@ -834,7 +834,7 @@ namespace Imaging.Tiff
 				if (font.Rasterizer != null)
 				{
 					font.Rasterizer.Encoding = fontEncoding;
-					EmbeddedType1Rasterizer trueType = font.Rasterizer as EmbeddedType1Rasterizer;
+					FontFileRasterizer trueType = font.Rasterizer as FontFileRasterizer;
 					if (trueType != null)
 					{
 						trueType.CidToGidTable = null;
@@ -899,7 +899,7 @@ namespace Imaging.Tiff
 						throw new FontParserException("Error parsing font: " + baseFontName + ", " + subtype, ex7);
 					}
 				}
-				font.Rasterizer = new EmbeddedType1Rasterizer(substituteFile, flags, fontDictionary, font.FontName, false);
+				font.Rasterizer = new FontFileRasterizer(substituteFile, flags, fontDictionary, font.FontName, false);
 				font.Rasterizer.Encoding = font.FontEncoding;
 				font.Widths = new double[256];
 				for (int l = 0; l < font.Widths.Length; l++)
