@@ -16,7 +16,7 @@ namespace App.Fonts
 {
 	/// <summary>
 	/// Glyph list, encodings and metrics of the 14 standard fonts (written from the uses in FontInfo,
-	/// AcroFormFont, Type1Font and AnnotationAppearance; the Adobe glyph list, the encodings and the
+	/// AcroFormFont, CffGlyphSource and AnnotationAppearance; the Adobe glyph list, the encodings and the
 	/// Adobe font metrics come from the PdfPig package, the font programs from the machine's fonts).
 	/// </summary>
 	internal static class GlyphListTable
