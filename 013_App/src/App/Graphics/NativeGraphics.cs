@@ -71,7 +71,7 @@ namespace App.Graphics
     }
 }
 
-namespace PdfEncryption
+namespace App.Graphics
 {
     internal class NativeColor
     {

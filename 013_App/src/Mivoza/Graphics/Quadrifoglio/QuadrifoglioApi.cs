@@ -274,7 +274,7 @@ namespace Mivoza.Graphics.Quadrifoglio
 		/// The RgbaData struct is passed by value. Its managed layout must match the native struct
 		/// field for field. CreatePen depends on the same layout.
 		/// </summary>
-		internal static IntPtr CreateBrush(global::PdfEncryption.NativeColor.RgbaData color)
+		internal static IntPtr CreateBrush(global::App.Graphics.NativeColor.RgbaData color)
 		{
 			return QuadrifoglioApi.createBrush.Invoke(color);
 		}
@@ -353,7 +353,7 @@ namespace Mivoza.Graphics.Quadrifoglio
 			QuadrifoglioApi.releasePattern.Invoke(pattern);
 		}
 
-		internal static IntPtr CreatePen(global::PdfEncryption.NativeColor.RgbaData color, double width)
+		internal static IntPtr CreatePen(global::App.Graphics.NativeColor.RgbaData color, double width)
 		{
 			return QuadrifoglioApi.createPen.Invoke(color, width);
 		}
@@ -698,7 +698,7 @@ namespace Mivoza.Graphics.Quadrifoglio
 			internal delegate void BlendSurfaceDelegate(IntPtr graphics, IntPtr surface, double alpha);
 
 			[UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
-			internal delegate IntPtr CreateBrushDelegate(global::PdfEncryption.NativeColor.RgbaData color);
+			internal delegate IntPtr CreateBrushDelegate(global::App.Graphics.NativeColor.RgbaData color);
 
 			[UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
 			internal delegate void ReleaseBrushDelegate(IntPtr brush);
@@ -737,7 +737,7 @@ namespace Mivoza.Graphics.Quadrifoglio
 			internal delegate void ReleasePatternDelegate(IntPtr pattern);
 
 			[UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
-			internal delegate IntPtr CreatePenDelegate(global::PdfEncryption.NativeColor.RgbaData color, double width);
+			internal delegate IntPtr CreatePenDelegate(global::App.Graphics.NativeColor.RgbaData color, double width);
 
 			[UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
 			internal delegate void ReleasePenDelegate(IntPtr pen);
