@@ -119,7 +119,7 @@ namespace App.Graphics
     }
 }
 
-namespace GraphicStateOperations
+namespace App.Graphics
 {
     /// <summary>
     /// The base renderer does nothing. Every draw call is an empty no-op, and the getters return a
