@@ -270,7 +270,7 @@ namespace App.Graphics
     }
 }
 
-namespace App.Parsing
+namespace App.Graphics
 {
     /// <summary>
     /// Wraps one native graphics context that draws into the given surface. Disposal follows the
