@@ -580,7 +580,7 @@ namespace App.Graphics
     }
 }
 
-namespace Compression.Filters
+namespace App.Graphics
 {
     [SuppressUnmanagedCodeSecurity]
     internal class NativePattern : IDisposable
