@@ -625,7 +625,7 @@ namespace App.Graphics
     }
 }
 
-namespace Pens
+namespace App.Graphics
 {
     [SuppressUnmanagedCodeSecurity]
     internal class NativePen : IDisposable
