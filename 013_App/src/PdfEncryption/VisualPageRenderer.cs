@@ -18,7 +18,7 @@ namespace PdfEncryption
 
 		internal override void DrawTileOverlay(double x, double y, double width, double height, int rotation, Bitmap bitmap, double scaleX, double scaleY)
 		{
-			using (new Compression.Modes.Surface(0, 0, bitmap.Width, bitmap.Height))
+			using (new App.Graphics.Surface(0, 0, bitmap.Width, bitmap.Height))
 			{
 			}
 		}

@@ -682,7 +682,7 @@ namespace App.Graphics
     }
 }
 
-namespace Compression.Modes
+namespace App.Graphics
 {
     [SuppressUnmanagedCodeSecurity]
     internal class Surface : IDisposable
