@@ -7,7 +7,7 @@ namespace CMapCodespace
     /// Example: HalfBlockSize 0x80 is 128, half of BlockSize 0x100, which is 256; MinBlockSize 0x28
     /// is 40.
     /// </summary>
-    internal enum SizeLimits : int
+    internal enum EncryptionKeyBits : int
     {
         MinBlockSize = 0x28,
         HalfBlockSize = 0x80,

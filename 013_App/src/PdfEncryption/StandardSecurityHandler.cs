@@ -31,7 +31,7 @@ namespace PdfEncryption
 
 		private string unicodeOwnerPassword;
 
-		private SizeLimits keySize;
+		private EncryptionKeyBits keySize;
 
 		private byte[] fileKey;
 
@@ -154,11 +154,11 @@ namespace PdfEncryption
 					encryptionAlgorithm = value;
 					if (encryptionAlgorithm == TableKind.Literal)
 					{
-						KeySize = SizeLimits.HalfBlockSize;
+						KeySize = EncryptionKeyBits.HalfBlockSize;
 					}
-					if (encryptionAlgorithm == TableKind.Code && keySize == SizeLimits.BlockSize)
+					if (encryptionAlgorithm == TableKind.Code && keySize == EncryptionKeyBits.BlockSize)
 					{
-						KeySize = SizeLimits.HalfBlockSize;
+						KeySize = EncryptionKeyBits.HalfBlockSize;
 					}
 				}
 			}
@@ -212,7 +212,7 @@ namespace PdfEncryption
 			}
 		}
 
-		public SizeLimits KeySize
+		public EncryptionKeyBits KeySize
 		{
 			get
 			{
@@ -220,11 +220,11 @@ namespace PdfEncryption
 			}
 			set
 			{
-				if (encryptionAlgorithm == TableKind.Literal && value == SizeLimits.MinBlockSize)
+				if (encryptionAlgorithm == TableKind.Literal && value == EncryptionKeyBits.MinBlockSize)
 				{
 					throw new ArgumentOutOfRangeException("KeySize", "AES encryption supports only 128bit and 256bit keys.");
 				}
-				if (encryptionAlgorithm == TableKind.Code && value == SizeLimits.BlockSize)
+				if (encryptionAlgorithm == TableKind.Code && value == EncryptionKeyBits.BlockSize)
 				{
 					throw new ArgumentOutOfRangeException("KeySize", "RC4 encryption supports only 40bit and 128bit keys.");
 				}
@@ -448,7 +448,7 @@ namespace PdfEncryption
 			allowAccessibilityExtractContent = true;
 			userPassword = null;
 			ownerPassword = null;
-			keySize = SizeLimits.HalfBlockSize;
+			keySize = EncryptionKeyBits.HalfBlockSize;
 			encryptionAlgorithm = TableKind.Code;
 			keyLength = 16;
 			encryptMetadata = true;
@@ -469,9 +469,9 @@ namespace PdfEncryption
 			// RC4 with metadata left clear is written as V4/R4 with a 128-bit key.
 			if (encryptionAlgorithm == TableKind.Code && !encryptMetadata)
 			{
-				KeySize = SizeLimits.HalfBlockSize;
+				KeySize = EncryptionKeyBits.HalfBlockSize;
 			}
-			if (keySize != SizeLimits.BlockSize)
+			if (keySize != EncryptionKeyBits.BlockSize)
 			{
 				PadPasswords();
 				ComputeOwnerValue(ownerEntry);
@@ -641,7 +641,7 @@ namespace PdfEncryption
 			}
 			byte[] hash = hashTransform.ComputeHash(memoryStream.ToArray());
 			Array.Copy(hash, 0, encryptionKey, 0, encryptionKey.Length);
-			if (keySize == SizeLimits.HalfBlockSize || sourceRevision == 3)
+			if (keySize == EncryptionKeyBits.HalfBlockSize || sourceRevision == 3)
 			{
 				for (int i = 0; i < 50; i++)
 				{
@@ -656,7 +656,7 @@ namespace PdfEncryption
 			if (ownerEntry == null)
 			{
 				byte[] hash = hashTransform.ComputeHash(paddedOwnerPassword);
-				if (keySize == SizeLimits.HalfBlockSize || sourceRevision == 3)
+				if (keySize == EncryptionKeyBits.HalfBlockSize || sourceRevision == 3)
 				{
 					for (int i = 0; i < 50; i++)
 					{
@@ -667,7 +667,7 @@ namespace PdfEncryption
 				Array.Copy(hash, 0, key, 0, key.Length);
 				InitializeRc4(key, 0, key.Length);
 				ApplyRc4(paddedUserPassword, 0, ownerValue.Length, ownerValue);
-				if (keySize == SizeLimits.HalfBlockSize || sourceRevision == 3)
+				if (keySize == EncryptionKeyBits.HalfBlockSize || sourceRevision == 3)
 				{
 					for (int j = 1; j < 20; j++)
 					{
@@ -688,7 +688,7 @@ namespace PdfEncryption
 
 		private void ComputeUserValue()
 		{
-			if (keySize == SizeLimits.HalfBlockSize || sourceRevision == 3)
+			if (keySize == EncryptionKeyBits.HalfBlockSize || sourceRevision == 3)
 			{
 				MemoryStream memoryStream = new MemoryStream();
 				memoryStream.Write(passwordPadding, 0, passwordPadding.Length);
@@ -786,7 +786,7 @@ namespace PdfEncryption
 		internal bool ValidateUserPassword(byte[] userEntry, byte[] ownerEntry)
 		{
 			bool result = true;
-			if (keySize == SizeLimits.BlockSize)
+			if (keySize == EncryptionKeyBits.BlockSize)
 			{
 				byte[] validationSalt = new byte[8];
 				byte[] keySalt = new byte[8];
@@ -826,7 +826,7 @@ namespace PdfEncryption
 					userPassword = Encoding.UTF8.GetBytes(unicodeUserPassword);
 				}
 				PrepareKeys(ownerEntry);
-				int compareLength = ((keySize == SizeLimits.HalfBlockSize || sourceRevision == 3) ? 16 : 32);
+				int compareLength = ((keySize == EncryptionKeyBits.HalfBlockSize || sourceRevision == 3) ? 16 : 32);
 				for (int j = 0; j < compareLength; j++)
 				{
 					if (userEntry[j] != userValue[j])
@@ -841,7 +841,7 @@ namespace PdfEncryption
 
 		internal bool ValidateOwnerPassword(byte[] userEntry, byte[] ownerEntry)
 		{
-			if (keySize == SizeLimits.BlockSize)
+			if (keySize == EncryptionKeyBits.BlockSize)
 			{
 				byte[] validationSalt = new byte[8];
 				byte[] keySalt = new byte[8];
@@ -890,17 +890,17 @@ namespace PdfEncryption
 			hashTransform = new HashTransform();
 			PadPasswords();
 			byte[] ownerHash = hashTransform.ComputeHash(paddedOwnerPassword);
-			if (keySize == SizeLimits.HalfBlockSize || sourceRevision == 3)
+			if (keySize == EncryptionKeyBits.HalfBlockSize || sourceRevision == 3)
 			{
 				for (int j = 0; j < 50; j++)
 				{
 					ownerHash = hashTransform.ComputeHash(ownerHash);
 				}
 			}
-			byte[] key = new byte[(keySize == SizeLimits.HalfBlockSize) ? 16 : 5];
+			byte[] key = new byte[(keySize == EncryptionKeyBits.HalfBlockSize) ? 16 : 5];
 			Array.Copy(ownerHash, 0, key, 0, key.Length);
 			byte[] decrypted = new byte[32];
-			if (keySize == SizeLimits.MinBlockSize && sourceRevision != 3)
+			if (keySize == EncryptionKeyBits.MinBlockSize && sourceRevision != 3)
 			{
 				InitializeRc4(key, 0, key.Length);
 				ApplyRc4(ownerEntry, 0, ownerEntry.Length, decrypted);
@@ -936,7 +936,7 @@ namespace PdfEncryption
 			{
 				byte[] iv = new byte[16];
 				FillRandom(iv);
-				byte[] key = ((keySize == SizeLimits.HalfBlockSize) ? ComputeObjectKey(objectNumber, generation) : fileKey);
+				byte[] key = ((keySize == EncryptionKeyBits.HalfBlockSize) ? ComputeObjectKey(objectNumber, generation) : fileKey);
 				CipherTransform transform = new CipherTransform(true, key, iv);
 				result = transform.Transform(data);
 			}
@@ -961,7 +961,7 @@ namespace PdfEncryption
 					Array.Copy(data, 0, iv, 0, iv.Length);
 					byte[] cipherText = new byte[data.Length - iv.Length];
 					Array.Copy(data, iv.Length, cipherText, 0, cipherText.Length);
-					byte[] key = ((keySize == SizeLimits.HalfBlockSize) ? ComputeObjectKey(objectNumber, generation) : fileKey);
+					byte[] key = ((keySize == EncryptionKeyBits.HalfBlockSize) ? ComputeObjectKey(objectNumber, generation) : fileKey);
 					CipherTransform transform = new CipherTransform(false, key, iv);
 					try
 					{
@@ -1116,7 +1116,7 @@ namespace PdfEncryption
 					version = 4;
 					revision = 4;
 				}
-				else if (keySize == SizeLimits.HalfBlockSize)
+				else if (keySize == EncryptionKeyBits.HalfBlockSize)
 				{
 					length = 128;
 					version = 2;
@@ -1129,7 +1129,7 @@ namespace PdfEncryption
 					revision = 2;
 				}
 			}
-			else if (keySize == SizeLimits.BlockSize)
+			else if (keySize == EncryptionKeyBits.BlockSize)
 			{
 				length = 256;
 				version = 5;
@@ -1292,20 +1292,20 @@ namespace PdfEncryption
 			handler.AllowAssembleDocument = (handler.ImportedPermissions & 0x400) == 1024;
 			if (version == 1)
 			{
-				handler.KeySize = SizeLimits.MinBlockSize;
+				handler.KeySize = EncryptionKeyBits.MinBlockSize;
 				keyBits = 40;
 			}
 			else if (keyBits == 256)
 			{
-				handler.KeySize = SizeLimits.BlockSize;
+				handler.KeySize = EncryptionKeyBits.BlockSize;
 			}
 			else if (keyBits == 128)
 			{
-				handler.KeySize = SizeLimits.HalfBlockSize;
+				handler.KeySize = EncryptionKeyBits.HalfBlockSize;
 			}
 			else if (keyBits == 40)
 			{
-				handler.KeySize = SizeLimits.MinBlockSize;
+				handler.KeySize = EncryptionKeyBits.MinBlockSize;
 			}
 			handler.KeyLength = keyBits / 8;
 			bool isUserPassword = handler.ValidateUserPassword(userEntry, ownerEntry);
@@ -1313,7 +1313,7 @@ namespace PdfEncryption
 			{
 				throw new InvalidPasswordException("Can not decrypt pdf file. Invalid password.");
 			}
-			if (handler.KeySize == SizeLimits.BlockSize)
+			if (handler.KeySize == EncryptionKeyBits.BlockSize)
 			{
 				handler.RecoverFileKey(isUserPassword, userEntry, userKeyEntry, ownerEntry, ownerKeyEntry, permsEntry);
 			}

@@ -2075,20 +2075,20 @@ namespace PdfCore
 			handler.AllowAssembleDocument = ((handler.ImportedPermissions & 1024L) == 1024L);
 			if (version == 1)
 			{
-				handler.KeySize = CMapCodespace.SizeLimits.MinBlockSize;
+				handler.KeySize = CMapCodespace.EncryptionKeyBits.MinBlockSize;
 			}
 			else
 			{
 				switch (keyLength)
 				{
 				case 40:
-					handler.KeySize = CMapCodespace.SizeLimits.MinBlockSize;
+					handler.KeySize = CMapCodespace.EncryptionKeyBits.MinBlockSize;
 					break;
 				case 128:
-					handler.KeySize = CMapCodespace.SizeLimits.HalfBlockSize;
+					handler.KeySize = CMapCodespace.EncryptionKeyBits.HalfBlockSize;
 					break;
 				case 256:
-					handler.KeySize = CMapCodespace.SizeLimits.BlockSize;
+					handler.KeySize = CMapCodespace.EncryptionKeyBits.BlockSize;
 					break;
 				}
 			}
@@ -2098,7 +2098,7 @@ namespace PdfCore
 			{
 				throw new PdfPasswordException("Can not decrypt pdf file. Invalid password.");
 			}
-			if (handler.KeySize == CMapCodespace.SizeLimits.BlockSize)
+			if (handler.KeySize == CMapCodespace.EncryptionKeyBits.BlockSize)
 			{
 				handler.RecoverFileKey(isUserPassword, userKey, userEncryptionKey, ownerKey, ownerEncryptionKey, permissions);
 			}

@@ -64,7 +64,7 @@ namespace GARSALIX.Components.EvmeLix
 				int bits = (int)this.securityHandler.KeySize;
 				return bits <= 40 ? EncryptionKeySize.Use40BitKey : (bits <= 128 ? EncryptionKeySize.Use128BitKey : EncryptionKeySize.Use256BitKey);
 			}
-			set { this.securityHandler.KeySize = (CMapCodespace.SizeLimits)(value == EncryptionKeySize.Use40BitKey ? 40 : (value == EncryptionKeySize.Use128BitKey ? 128 : 256)); }
+			set { this.securityHandler.KeySize = (CMapCodespace.EncryptionKeyBits)(value == EncryptionKeySize.Use40BitKey ? 40 : (value == EncryptionKeySize.Use128BitKey ? 128 : 256)); }
 		}
 
 		public bool EncryptMetadata
