@@ -9,7 +9,7 @@ namespace CMapCodespace
     /// </summary>
     internal enum EncryptionKeyBits : int
     {
-        MinBlockSize = 0x28,
+        Bits40 = 0x28,
         HalfBlockSize = 0x80,
         BlockSize = 0x100
     }

@@ -220,7 +220,7 @@ namespace PdfEncryption
 			}
 			set
 			{
-				if (encryptionAlgorithm == TableKind.Literal && value == EncryptionKeyBits.MinBlockSize)
+				if (encryptionAlgorithm == TableKind.Literal && value == EncryptionKeyBits.Bits40)
 				{
 					throw new ArgumentOutOfRangeException("KeySize", "AES encryption supports only 128bit and 256bit keys.");
 				}
@@ -900,7 +900,7 @@ namespace PdfEncryption
 			byte[] key = new byte[(keySize == EncryptionKeyBits.HalfBlockSize) ? 16 : 5];
 			Array.Copy(ownerHash, 0, key, 0, key.Length);
 			byte[] decrypted = new byte[32];
-			if (keySize == EncryptionKeyBits.MinBlockSize && sourceRevision != 3)
+			if (keySize == EncryptionKeyBits.Bits40 && sourceRevision != 3)
 			{
 				InitializeRc4(key, 0, key.Length);
 				ApplyRc4(ownerEntry, 0, ownerEntry.Length, decrypted);
@@ -1292,7 +1292,7 @@ namespace PdfEncryption
 			handler.AllowAssembleDocument = (handler.ImportedPermissions & 0x400) == 1024;
 			if (version == 1)
 			{
-				handler.KeySize = EncryptionKeyBits.MinBlockSize;
+				handler.KeySize = EncryptionKeyBits.Bits40;
 				keyBits = 40;
 			}
 			else if (keyBits == 256)
@@ -1305,7 +1305,7 @@ namespace PdfEncryption
 			}
 			else if (keyBits == 40)
 			{
-				handler.KeySize = EncryptionKeyBits.MinBlockSize;
+				handler.KeySize = EncryptionKeyBits.Bits40;
 			}
 			handler.KeyLength = keyBits / 8;
 			bool isUserPassword = handler.ValidateUserPassword(userEntry, ownerEntry);

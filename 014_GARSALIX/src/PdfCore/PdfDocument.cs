@@ -2075,14 +2075,14 @@ namespace PdfCore
 			handler.AllowAssembleDocument = ((handler.ImportedPermissions & 1024L) == 1024L);
 			if (version == 1)
 			{
-				handler.KeySize = CMapCodespace.EncryptionKeyBits.MinBlockSize;
+				handler.KeySize = CMapCodespace.EncryptionKeyBits.Bits40;
 			}
 			else
 			{
 				switch (keyLength)
 				{
 				case 40:
-					handler.KeySize = CMapCodespace.EncryptionKeyBits.MinBlockSize;
+					handler.KeySize = CMapCodespace.EncryptionKeyBits.Bits40;
 					break;
 				case 128:
 					handler.KeySize = CMapCodespace.EncryptionKeyBits.HalfBlockSize;
