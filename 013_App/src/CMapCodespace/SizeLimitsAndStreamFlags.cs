@@ -10,7 +10,7 @@ namespace CMapCodespace
     internal enum EncryptionKeyBits : int
     {
         Bits40 = 0x28,
-        HalfBlockSize = 0x80,
+        Bits128 = 0x80,
         BlockSize = 0x100
     }
 

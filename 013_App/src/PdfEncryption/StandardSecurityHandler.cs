@@ -154,11 +154,11 @@ namespace PdfEncryption
 					encryptionAlgorithm = value;
 					if (encryptionAlgorithm == TableKind.Literal)
 					{
-						KeySize = EncryptionKeyBits.HalfBlockSize;
+						KeySize = EncryptionKeyBits.Bits128;
 					}
 					if (encryptionAlgorithm == TableKind.Code && keySize == EncryptionKeyBits.BlockSize)
 					{
-						KeySize = EncryptionKeyBits.HalfBlockSize;
+						KeySize = EncryptionKeyBits.Bits128;
 					}
 				}
 			}
@@ -448,7 +448,7 @@ namespace PdfEncryption
 			allowAccessibilityExtractContent = true;
 			userPassword = null;
 			ownerPassword = null;
-			keySize = EncryptionKeyBits.HalfBlockSize;
+			keySize = EncryptionKeyBits.Bits128;
 			encryptionAlgorithm = TableKind.Code;
 			keyLength = 16;
 			encryptMetadata = true;
@@ -469,7 +469,7 @@ namespace PdfEncryption
 			// RC4 with metadata left clear is written as V4/R4 with a 128-bit key.
 			if (encryptionAlgorithm == TableKind.Code && !encryptMetadata)
 			{
-				KeySize = EncryptionKeyBits.HalfBlockSize;
+				KeySize = EncryptionKeyBits.Bits128;
 			}
 			if (keySize != EncryptionKeyBits.BlockSize)
 			{
@@ -641,7 +641,7 @@ namespace PdfEncryption
 			}
 			byte[] hash = hashTransform.ComputeHash(memoryStream.ToArray());
 			Array.Copy(hash, 0, encryptionKey, 0, encryptionKey.Length);
-			if (keySize == EncryptionKeyBits.HalfBlockSize || sourceRevision == 3)
+			if (keySize == EncryptionKeyBits.Bits128 || sourceRevision == 3)
 			{
 				for (int i = 0; i < 50; i++)
 				{
@@ -656,7 +656,7 @@ namespace PdfEncryption
 			if (ownerEntry == null)
 			{
 				byte[] hash = hashTransform.ComputeHash(paddedOwnerPassword);
-				if (keySize == EncryptionKeyBits.HalfBlockSize || sourceRevision == 3)
+				if (keySize == EncryptionKeyBits.Bits128 || sourceRevision == 3)
 				{
 					for (int i = 0; i < 50; i++)
 					{
@@ -667,7 +667,7 @@ namespace PdfEncryption
 				Array.Copy(hash, 0, key, 0, key.Length);
 				InitializeRc4(key, 0, key.Length);
 				ApplyRc4(paddedUserPassword, 0, ownerValue.Length, ownerValue);
-				if (keySize == EncryptionKeyBits.HalfBlockSize || sourceRevision == 3)
+				if (keySize == EncryptionKeyBits.Bits128 || sourceRevision == 3)
 				{
 					for (int j = 1; j < 20; j++)
 					{
@@ -688,7 +688,7 @@ namespace PdfEncryption
 
 		private void ComputeUserValue()
 		{
-			if (keySize == EncryptionKeyBits.HalfBlockSize || sourceRevision == 3)
+			if (keySize == EncryptionKeyBits.Bits128 || sourceRevision == 3)
 			{
 				MemoryStream memoryStream = new MemoryStream();
 				memoryStream.Write(passwordPadding, 0, passwordPadding.Length);
@@ -826,7 +826,7 @@ namespace PdfEncryption
 					userPassword = Encoding.UTF8.GetBytes(unicodeUserPassword);
 				}
 				PrepareKeys(ownerEntry);
-				int compareLength = ((keySize == EncryptionKeyBits.HalfBlockSize || sourceRevision == 3) ? 16 : 32);
+				int compareLength = ((keySize == EncryptionKeyBits.Bits128 || sourceRevision == 3) ? 16 : 32);
 				for (int j = 0; j < compareLength; j++)
 				{
 					if (userEntry[j] != userValue[j])
@@ -890,14 +890,14 @@ namespace PdfEncryption
 			hashTransform = new HashTransform();
 			PadPasswords();
 			byte[] ownerHash = hashTransform.ComputeHash(paddedOwnerPassword);
-			if (keySize == EncryptionKeyBits.HalfBlockSize || sourceRevision == 3)
+			if (keySize == EncryptionKeyBits.Bits128 || sourceRevision == 3)
 			{
 				for (int j = 0; j < 50; j++)
 				{
 					ownerHash = hashTransform.ComputeHash(ownerHash);
 				}
 			}
-			byte[] key = new byte[(keySize == EncryptionKeyBits.HalfBlockSize) ? 16 : 5];
+			byte[] key = new byte[(keySize == EncryptionKeyBits.Bits128) ? 16 : 5];
 			Array.Copy(ownerHash, 0, key, 0, key.Length);
 			byte[] decrypted = new byte[32];
 			if (keySize == EncryptionKeyBits.Bits40 && sourceRevision != 3)
@@ -936,7 +936,7 @@ namespace PdfEncryption
 			{
 				byte[] iv = new byte[16];
 				FillRandom(iv);
-				byte[] key = ((keySize == EncryptionKeyBits.HalfBlockSize) ? ComputeObjectKey(objectNumber, generation) : fileKey);
+				byte[] key = ((keySize == EncryptionKeyBits.Bits128) ? ComputeObjectKey(objectNumber, generation) : fileKey);
 				CipherTransform transform = new CipherTransform(true, key, iv);
 				result = transform.Transform(data);
 			}
@@ -961,7 +961,7 @@ namespace PdfEncryption
 					Array.Copy(data, 0, iv, 0, iv.Length);
 					byte[] cipherText = new byte[data.Length - iv.Length];
 					Array.Copy(data, iv.Length, cipherText, 0, cipherText.Length);
-					byte[] key = ((keySize == EncryptionKeyBits.HalfBlockSize) ? ComputeObjectKey(objectNumber, generation) : fileKey);
+					byte[] key = ((keySize == EncryptionKeyBits.Bits128) ? ComputeObjectKey(objectNumber, generation) : fileKey);
 					CipherTransform transform = new CipherTransform(false, key, iv);
 					try
 					{
@@ -1116,7 +1116,7 @@ namespace PdfEncryption
 					version = 4;
 					revision = 4;
 				}
-				else if (keySize == EncryptionKeyBits.HalfBlockSize)
+				else if (keySize == EncryptionKeyBits.Bits128)
 				{
 					length = 128;
 					version = 2;
@@ -1301,7 +1301,7 @@ namespace PdfEncryption
 			}
 			else if (keyBits == 128)
 			{
-				handler.KeySize = EncryptionKeyBits.HalfBlockSize;
+				handler.KeySize = EncryptionKeyBits.Bits128;
 			}
 			else if (keyBits == 40)
 			{

@@ -2085,7 +2085,7 @@ namespace PdfCore
 					handler.KeySize = CMapCodespace.EncryptionKeyBits.Bits40;
 					break;
 				case 128:
-					handler.KeySize = CMapCodespace.EncryptionKeyBits.HalfBlockSize;
+					handler.KeySize = CMapCodespace.EncryptionKeyBits.Bits128;
 					break;
 				case 256:
 					handler.KeySize = CMapCodespace.EncryptionKeyBits.BlockSize;
