@@ -11,7 +11,7 @@ namespace CMapCodespace
     {
         Bits40 = 0x28,
         Bits128 = 0x80,
-        BlockSize = 0x100
+        Bits256 = 0x100
     }
 
     /// <summary>

@@ -156,7 +156,7 @@ namespace PdfEncryption
 					{
 						KeySize = EncryptionKeyBits.Bits128;
 					}
-					if (encryptionAlgorithm == TableKind.Code && keySize == EncryptionKeyBits.BlockSize)
+					if (encryptionAlgorithm == TableKind.Code && keySize == EncryptionKeyBits.Bits256)
 					{
 						KeySize = EncryptionKeyBits.Bits128;
 					}
@@ -224,7 +224,7 @@ namespace PdfEncryption
 				{
 					throw new ArgumentOutOfRangeException("KeySize", "AES encryption supports only 128bit and 256bit keys.");
 				}
-				if (encryptionAlgorithm == TableKind.Code && value == EncryptionKeyBits.BlockSize)
+				if (encryptionAlgorithm == TableKind.Code && value == EncryptionKeyBits.Bits256)
 				{
 					throw new ArgumentOutOfRangeException("KeySize", "RC4 encryption supports only 40bit and 128bit keys.");
 				}
@@ -471,7 +471,7 @@ namespace PdfEncryption
 			{
 				KeySize = EncryptionKeyBits.Bits128;
 			}
-			if (keySize != EncryptionKeyBits.BlockSize)
+			if (keySize != EncryptionKeyBits.Bits256)
 			{
 				PadPasswords();
 				ComputeOwnerValue(ownerEntry);
@@ -786,7 +786,7 @@ namespace PdfEncryption
 		internal bool ValidateUserPassword(byte[] userEntry, byte[] ownerEntry)
 		{
 			bool result = true;
-			if (keySize == EncryptionKeyBits.BlockSize)
+			if (keySize == EncryptionKeyBits.Bits256)
 			{
 				byte[] validationSalt = new byte[8];
 				byte[] keySalt = new byte[8];
@@ -841,7 +841,7 @@ namespace PdfEncryption
 
 		internal bool ValidateOwnerPassword(byte[] userEntry, byte[] ownerEntry)
 		{
-			if (keySize == EncryptionKeyBits.BlockSize)
+			if (keySize == EncryptionKeyBits.Bits256)
 			{
 				byte[] validationSalt = new byte[8];
 				byte[] keySalt = new byte[8];
@@ -1129,7 +1129,7 @@ namespace PdfEncryption
 					revision = 2;
 				}
 			}
-			else if (keySize == EncryptionKeyBits.BlockSize)
+			else if (keySize == EncryptionKeyBits.Bits256)
 			{
 				length = 256;
 				version = 5;
@@ -1297,7 +1297,7 @@ namespace PdfEncryption
 			}
 			else if (keyBits == 256)
 			{
-				handler.KeySize = EncryptionKeyBits.BlockSize;
+				handler.KeySize = EncryptionKeyBits.Bits256;
 			}
 			else if (keyBits == 128)
 			{
@@ -1313,7 +1313,7 @@ namespace PdfEncryption
 			{
 				throw new InvalidPasswordException("Can not decrypt pdf file. Invalid password.");
 			}
-			if (handler.KeySize == EncryptionKeyBits.BlockSize)
+			if (handler.KeySize == EncryptionKeyBits.Bits256)
 			{
 				handler.RecoverFileKey(isUserPassword, userEntry, userKeyEntry, ownerEntry, ownerKeyEntry, permsEntry);
 			}

@@ -2088,7 +2088,7 @@ namespace PdfCore
 					handler.KeySize = CMapCodespace.EncryptionKeyBits.Bits128;
 					break;
 				case 256:
-					handler.KeySize = CMapCodespace.EncryptionKeyBits.BlockSize;
+					handler.KeySize = CMapCodespace.EncryptionKeyBits.Bits256;
 					break;
 				}
 			}
@@ -2098,7 +2098,7 @@ namespace PdfCore
 			{
 				throw new PdfPasswordException("Can not decrypt pdf file. Invalid password.");
 			}
-			if (handler.KeySize == CMapCodespace.EncryptionKeyBits.BlockSize)
+			if (handler.KeySize == CMapCodespace.EncryptionKeyBits.Bits256)
 			{
 				handler.RecoverFileKey(isUserPassword, userKey, userEncryptionKey, ownerKey, ownerEncryptionKey, permissions);
 			}
