@@ -4,8 +4,7 @@ using System.Collections.Generic;
 namespace CMapCodespace
 {
     /// <summary>
-    /// Example: HalfBlockSize 0x80 is 128, half of BlockSize 0x100, which is 256; MinBlockSize 0x28
-    /// is 40.
+    /// The key length of the standard security handler in bits: 0x28 is 40, 0x80 is 128, 0x100 is 256.
     /// </summary>
     internal enum EncryptionKeyBits : int
     {
