@@ -3,7 +3,7 @@ namespace ClipAndBlendOperations
     /// <summary>
     /// Literal is zero and so the default table kind.
     /// </summary>
-    internal enum TableKind : int
+    internal enum CipherKind : int
     {
         Literal = 0,
         Distance = 1,

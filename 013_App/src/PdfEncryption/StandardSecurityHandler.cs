@@ -21,7 +21,7 @@ namespace PdfEncryption
 	{
 		private bool encryptMetadata;
 
-		private TableKind encryptionAlgorithm;
+		private CipherKind encryptionAlgorithm;
 
 		private byte[] userPassword;
 
@@ -141,7 +141,7 @@ namespace PdfEncryption
 			}
 		}
 
-		public TableKind EncryptionAlgorithm
+		public CipherKind EncryptionAlgorithm
 		{
 			get
 			{
@@ -152,11 +152,11 @@ namespace PdfEncryption
 				if (encryptionAlgorithm != value)
 				{
 					encryptionAlgorithm = value;
-					if (encryptionAlgorithm == TableKind.Literal)
+					if (encryptionAlgorithm == CipherKind.Literal)
 					{
 						KeySize = EncryptionKeyBits.Bits128;
 					}
-					if (encryptionAlgorithm == TableKind.Code && keySize == EncryptionKeyBits.Bits256)
+					if (encryptionAlgorithm == CipherKind.Code && keySize == EncryptionKeyBits.Bits256)
 					{
 						KeySize = EncryptionKeyBits.Bits128;
 					}
@@ -220,11 +220,11 @@ namespace PdfEncryption
 			}
 			set
 			{
-				if (encryptionAlgorithm == TableKind.Literal && value == EncryptionKeyBits.Bits40)
+				if (encryptionAlgorithm == CipherKind.Literal && value == EncryptionKeyBits.Bits40)
 				{
 					throw new ArgumentOutOfRangeException("KeySize", "AES encryption supports only 128bit and 256bit keys.");
 				}
-				if (encryptionAlgorithm == TableKind.Code && value == EncryptionKeyBits.Bits256)
+				if (encryptionAlgorithm == CipherKind.Code && value == EncryptionKeyBits.Bits256)
 				{
 					throw new ArgumentOutOfRangeException("KeySize", "RC4 encryption supports only 40bit and 128bit keys.");
 				}
@@ -449,7 +449,7 @@ namespace PdfEncryption
 			userPassword = null;
 			ownerPassword = null;
 			keySize = EncryptionKeyBits.Bits128;
-			encryptionAlgorithm = TableKind.Code;
+			encryptionAlgorithm = CipherKind.Code;
 			keyLength = 16;
 			encryptMetadata = true;
 			syncRoot = new object();
@@ -467,7 +467,7 @@ namespace PdfEncryption
 		{
 			hashTransform = new HashTransform();
 			// RC4 with metadata left clear is written as V4/R4 with a 128-bit key.
-			if (encryptionAlgorithm == TableKind.Code && !encryptMetadata)
+			if (encryptionAlgorithm == CipherKind.Code && !encryptMetadata)
 			{
 				KeySize = EncryptionKeyBits.Bits128;
 			}
@@ -501,7 +501,7 @@ namespace PdfEncryption
 			Array.Copy(salts, 0, input, length, 8);
 			SHA256Managed sha256 = new SHA256Managed();
 			byte[] hash = sha256.ComputeHash(input);
-			if (encryptionAlgorithm == TableKind.Distance)
+			if (encryptionAlgorithm == CipherKind.Distance)
 			{
 				hash = ComputeHardenedHash(passwordBytes, hash, null);
 			}
@@ -512,7 +512,7 @@ namespace PdfEncryption
 			Array.Copy(passwordBytes, 0, input, 0, length);
 			Array.Copy(salts, 8, input, length, 8);
 			hash = sha256.ComputeHash(input);
-			if (encryptionAlgorithm == TableKind.Distance)
+			if (encryptionAlgorithm == CipherKind.Distance)
 			{
 				hash = ComputeHardenedHash(passwordBytes, hash, null);
 			}
@@ -537,7 +537,7 @@ namespace PdfEncryption
 			Array.Copy(userValue, 0, input, length + 8, userValue.Length);
 			SHA256Managed sha256 = new SHA256Managed();
 			byte[] hash = sha256.ComputeHash(input);
-			if (encryptionAlgorithm == TableKind.Distance)
+			if (encryptionAlgorithm == CipherKind.Distance)
 			{
 				hash = ComputeHardenedHash(passwordBytes, hash, userValue);
 			}
@@ -549,7 +549,7 @@ namespace PdfEncryption
 			Array.Copy(salts, 8, input, length, 8);
 			Array.Copy(userValue, 0, input, length + 8, userValue.Length);
 			hash = sha256.ComputeHash(input);
-			if (encryptionAlgorithm == TableKind.Distance)
+			if (encryptionAlgorithm == CipherKind.Distance)
 			{
 				hash = ComputeHardenedHash(passwordBytes, hash, userValue);
 			}
@@ -736,7 +736,7 @@ namespace PdfEncryption
 			MemoryStream memoryStream = new MemoryStream();
 			memoryStream.Write(encryptionKey, 0, encryptionKey.Length);
 			memoryStream.Write(objectId, 0, objectId.Length);
-			if (encryptionAlgorithm == TableKind.Literal)
+			if (encryptionAlgorithm == CipherKind.Literal)
 			{
 				memoryStream.Write(aesSalt, 0, aesSalt.Length);
 			}
@@ -925,14 +925,14 @@ namespace PdfEncryption
 		internal byte[] Encrypt(byte[] data, int objectNumber, int generation)
 		{
 			byte[] result = null;
-			if (encryptionAlgorithm == TableKind.Code)
+			if (encryptionAlgorithm == CipherKind.Code)
 			{
 				byte[] objectKey = ComputeObjectKey(objectNumber, generation);
 				InitializeRc4(objectKey, 0, objectKey.Length);
 				result = new byte[data.Length];
 				ApplyRc4(data, 0, data.Length, result);
 			}
-			else if (encryptionAlgorithm == TableKind.Literal || encryptionAlgorithm == TableKind.Distance)
+			else if (encryptionAlgorithm == CipherKind.Literal || encryptionAlgorithm == CipherKind.Distance)
 			{
 				byte[] iv = new byte[16];
 				FillRandom(iv);
@@ -946,14 +946,14 @@ namespace PdfEncryption
 		internal byte[] Decrypt(byte[] data, int objectNumber, int generation)
 		{
 			byte[] result = null;
-			if (encryptionAlgorithm == TableKind.Code)
+			if (encryptionAlgorithm == CipherKind.Code)
 			{
 				byte[] objectKey = ComputeObjectKey(objectNumber, generation);
 				InitializeRc4(objectKey, 0, objectKey.Length);
 				result = new byte[data.Length];
 				ApplyRc4(data, 0, data.Length, result);
 			}
-			else if (encryptionAlgorithm == TableKind.Literal || encryptionAlgorithm == TableKind.Distance)
+			else if (encryptionAlgorithm == CipherKind.Literal || encryptionAlgorithm == CipherKind.Distance)
 			{
 				if (data.Length > 16)
 				{
@@ -1107,7 +1107,7 @@ namespace PdfEncryption
 			int version;
 			int revision;
 			string method;
-			if (encryptionAlgorithm == TableKind.Code)
+			if (encryptionAlgorithm == CipherKind.Code)
 			{
 				method = "/V2";
 				if (!encryptMetadata)
@@ -1133,7 +1133,7 @@ namespace PdfEncryption
 			{
 				length = 256;
 				version = 5;
-				if (encryptionAlgorithm == TableKind.Distance)
+				if (encryptionAlgorithm == CipherKind.Distance)
 				{
 					revision = 6;
 				}
@@ -1253,11 +1253,11 @@ namespace PdfEncryption
 						{
 							if (version == 5 && revision == 6)
 							{
-								handler.EncryptionAlgorithm = TableKind.Distance;
+								handler.EncryptionAlgorithm = CipherKind.Distance;
 							}
 							else
 							{
-								handler.EncryptionAlgorithm = TableKind.Literal;
+								handler.EncryptionAlgorithm = CipherKind.Literal;
 							}
 							if (password != null)
 							{
@@ -1272,7 +1272,7 @@ namespace PdfEncryption
 						}
 						else
 						{
-							handler.EncryptionAlgorithm = TableKind.Code;
+							handler.EncryptionAlgorithm = CipherKind.Code;
 						}
 					}
 				}

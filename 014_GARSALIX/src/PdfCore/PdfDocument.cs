@@ -2055,11 +2055,11 @@ namespace PdfCore
 						string method = cryptFilter.GetText("/CFM", "");
 						if (method == "/AESV2" || method == "/AESV3")
 						{
-							handler.EncryptionAlgorithm = ClipAndBlendOperations.TableKind.Literal;
+							handler.EncryptionAlgorithm = ClipAndBlendOperations.CipherKind.Literal;
 						}
 						else
 						{
-							handler.EncryptionAlgorithm = ClipAndBlendOperations.TableKind.Code;
+							handler.EncryptionAlgorithm = ClipAndBlendOperations.CipherKind.Code;
 						}
 					}
 				}
