@@ -5,7 +5,7 @@ namespace ClipAndBlendOperations
     /// </summary>
     internal enum CipherKind : int
     {
-        Literal = 0,
+        Aes = 0,
         Distance = 1,
         Code = 2
     }

@@ -152,7 +152,7 @@ namespace PdfEncryption
 				if (encryptionAlgorithm != value)
 				{
 					encryptionAlgorithm = value;
-					if (encryptionAlgorithm == CipherKind.Literal)
+					if (encryptionAlgorithm == CipherKind.Aes)
 					{
 						KeySize = EncryptionKeyBits.Bits128;
 					}
@@ -220,7 +220,7 @@ namespace PdfEncryption
 			}
 			set
 			{
-				if (encryptionAlgorithm == CipherKind.Literal && value == EncryptionKeyBits.Bits40)
+				if (encryptionAlgorithm == CipherKind.Aes && value == EncryptionKeyBits.Bits40)
 				{
 					throw new ArgumentOutOfRangeException("KeySize", "AES encryption supports only 128bit and 256bit keys.");
 				}
@@ -736,7 +736,7 @@ namespace PdfEncryption
 			MemoryStream memoryStream = new MemoryStream();
 			memoryStream.Write(encryptionKey, 0, encryptionKey.Length);
 			memoryStream.Write(objectId, 0, objectId.Length);
-			if (encryptionAlgorithm == CipherKind.Literal)
+			if (encryptionAlgorithm == CipherKind.Aes)
 			{
 				memoryStream.Write(aesSalt, 0, aesSalt.Length);
 			}
@@ -932,7 +932,7 @@ namespace PdfEncryption
 				result = new byte[data.Length];
 				ApplyRc4(data, 0, data.Length, result);
 			}
-			else if (encryptionAlgorithm == CipherKind.Literal || encryptionAlgorithm == CipherKind.Distance)
+			else if (encryptionAlgorithm == CipherKind.Aes || encryptionAlgorithm == CipherKind.Distance)
 			{
 				byte[] iv = new byte[16];
 				FillRandom(iv);
@@ -953,7 +953,7 @@ namespace PdfEncryption
 				result = new byte[data.Length];
 				ApplyRc4(data, 0, data.Length, result);
 			}
-			else if (encryptionAlgorithm == CipherKind.Literal || encryptionAlgorithm == CipherKind.Distance)
+			else if (encryptionAlgorithm == CipherKind.Aes || encryptionAlgorithm == CipherKind.Distance)
 			{
 				if (data.Length > 16)
 				{
@@ -1257,7 +1257,7 @@ namespace PdfEncryption
 							}
 							else
 							{
-								handler.EncryptionAlgorithm = CipherKind.Literal;
+								handler.EncryptionAlgorithm = CipherKind.Aes;
 							}
 							if (password != null)
 							{

@@ -2055,7 +2055,7 @@ namespace PdfCore
 						string method = cryptFilter.GetText("/CFM", "");
 						if (method == "/AESV2" || method == "/AESV3")
 						{
-							handler.EncryptionAlgorithm = ClipAndBlendOperations.CipherKind.Literal;
+							handler.EncryptionAlgorithm = ClipAndBlendOperations.CipherKind.Aes;
 						}
 						else
 						{

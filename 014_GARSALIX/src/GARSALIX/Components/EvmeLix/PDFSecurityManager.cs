@@ -51,7 +51,7 @@ namespace GARSALIX.Components.EvmeLix
 		public EncryptionAlgorithm EncryptionAlgorithm
 		{
 			get { return this.securityHandler.EncryptionAlgorithm == ClipAndBlendOperations.CipherKind.Code ? EncryptionAlgorithm.RC4 : EncryptionAlgorithm.Aes; }
-			set { this.securityHandler.EncryptionAlgorithm = value == EncryptionAlgorithm.RC4 ? ClipAndBlendOperations.CipherKind.Code : ClipAndBlendOperations.CipherKind.Literal; }
+			set { this.securityHandler.EncryptionAlgorithm = value == EncryptionAlgorithm.RC4 ? ClipAndBlendOperations.CipherKind.Code : ClipAndBlendOperations.CipherKind.Aes; }
 		}
 
 		/// <summary>
