@@ -6,7 +6,7 @@ namespace ClipAndBlendOperations
     internal enum CipherKind : int
     {
         Aes = 0,
-        Distance = 1,
+        AesRevision6 = 1,
         Code = 2
     }
 }

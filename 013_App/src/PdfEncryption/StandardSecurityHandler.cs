@@ -501,7 +501,7 @@ namespace PdfEncryption
 			Array.Copy(salts, 0, input, length, 8);
 			SHA256Managed sha256 = new SHA256Managed();
 			byte[] hash = sha256.ComputeHash(input);
-			if (encryptionAlgorithm == CipherKind.Distance)
+			if (encryptionAlgorithm == CipherKind.AesRevision6)
 			{
 				hash = ComputeHardenedHash(passwordBytes, hash, null);
 			}
@@ -512,7 +512,7 @@ namespace PdfEncryption
 			Array.Copy(passwordBytes, 0, input, 0, length);
 			Array.Copy(salts, 8, input, length, 8);
 			hash = sha256.ComputeHash(input);
-			if (encryptionAlgorithm == CipherKind.Distance)
+			if (encryptionAlgorithm == CipherKind.AesRevision6)
 			{
 				hash = ComputeHardenedHash(passwordBytes, hash, null);
 			}
@@ -537,7 +537,7 @@ namespace PdfEncryption
 			Array.Copy(userValue, 0, input, length + 8, userValue.Length);
 			SHA256Managed sha256 = new SHA256Managed();
 			byte[] hash = sha256.ComputeHash(input);
-			if (encryptionAlgorithm == CipherKind.Distance)
+			if (encryptionAlgorithm == CipherKind.AesRevision6)
 			{
 				hash = ComputeHardenedHash(passwordBytes, hash, userValue);
 			}
@@ -549,7 +549,7 @@ namespace PdfEncryption
 			Array.Copy(salts, 8, input, length, 8);
 			Array.Copy(userValue, 0, input, length + 8, userValue.Length);
 			hash = sha256.ComputeHash(input);
-			if (encryptionAlgorithm == CipherKind.Distance)
+			if (encryptionAlgorithm == CipherKind.AesRevision6)
 			{
 				hash = ComputeHardenedHash(passwordBytes, hash, userValue);
 			}
@@ -932,7 +932,7 @@ namespace PdfEncryption
 				result = new byte[data.Length];
 				ApplyRc4(data, 0, data.Length, result);
 			}
-			else if (encryptionAlgorithm == CipherKind.Aes || encryptionAlgorithm == CipherKind.Distance)
+			else if (encryptionAlgorithm == CipherKind.Aes || encryptionAlgorithm == CipherKind.AesRevision6)
 			{
 				byte[] iv = new byte[16];
 				FillRandom(iv);
@@ -953,7 +953,7 @@ namespace PdfEncryption
 				result = new byte[data.Length];
 				ApplyRc4(data, 0, data.Length, result);
 			}
-			else if (encryptionAlgorithm == CipherKind.Aes || encryptionAlgorithm == CipherKind.Distance)
+			else if (encryptionAlgorithm == CipherKind.Aes || encryptionAlgorithm == CipherKind.AesRevision6)
 			{
 				if (data.Length > 16)
 				{
@@ -1133,7 +1133,7 @@ namespace PdfEncryption
 			{
 				length = 256;
 				version = 5;
-				if (encryptionAlgorithm == CipherKind.Distance)
+				if (encryptionAlgorithm == CipherKind.AesRevision6)
 				{
 					revision = 6;
 				}
@@ -1253,7 +1253,7 @@ namespace PdfEncryption
 						{
 							if (version == 5 && revision == 6)
 							{
-								handler.EncryptionAlgorithm = CipherKind.Distance;
+								handler.EncryptionAlgorithm = CipherKind.AesRevision6;
 							}
 							else
 							{
