@@ -7,6 +7,6 @@ namespace ClipAndBlendOperations
     {
         Aes = 0,
         AesRevision6 = 1,
-        Code = 2
+        Rc4 = 2
     }
 }

@@ -156,7 +156,7 @@ namespace PdfEncryption
 					{
 						KeySize = EncryptionKeyBits.Bits128;
 					}
-					if (encryptionAlgorithm == CipherKind.Code && keySize == EncryptionKeyBits.Bits256)
+					if (encryptionAlgorithm == CipherKind.Rc4 && keySize == EncryptionKeyBits.Bits256)
 					{
 						KeySize = EncryptionKeyBits.Bits128;
 					}
@@ -224,7 +224,7 @@ namespace PdfEncryption
 				{
 					throw new ArgumentOutOfRangeException("KeySize", "AES encryption supports only 128bit and 256bit keys.");
 				}
-				if (encryptionAlgorithm == CipherKind.Code && value == EncryptionKeyBits.Bits256)
+				if (encryptionAlgorithm == CipherKind.Rc4 && value == EncryptionKeyBits.Bits256)
 				{
 					throw new ArgumentOutOfRangeException("KeySize", "RC4 encryption supports only 40bit and 128bit keys.");
 				}
@@ -449,7 +449,7 @@ namespace PdfEncryption
 			userPassword = null;
 			ownerPassword = null;
 			keySize = EncryptionKeyBits.Bits128;
-			encryptionAlgorithm = CipherKind.Code;
+			encryptionAlgorithm = CipherKind.Rc4;
 			keyLength = 16;
 			encryptMetadata = true;
 			syncRoot = new object();
@@ -467,7 +467,7 @@ namespace PdfEncryption
 		{
 			hashTransform = new HashTransform();
 			// RC4 with metadata left clear is written as V4/R4 with a 128-bit key.
-			if (encryptionAlgorithm == CipherKind.Code && !encryptMetadata)
+			if (encryptionAlgorithm == CipherKind.Rc4 && !encryptMetadata)
 			{
 				KeySize = EncryptionKeyBits.Bits128;
 			}
@@ -925,7 +925,7 @@ namespace PdfEncryption
 		internal byte[] Encrypt(byte[] data, int objectNumber, int generation)
 		{
 			byte[] result = null;
-			if (encryptionAlgorithm == CipherKind.Code)
+			if (encryptionAlgorithm == CipherKind.Rc4)
 			{
 				byte[] objectKey = ComputeObjectKey(objectNumber, generation);
 				InitializeRc4(objectKey, 0, objectKey.Length);
@@ -946,7 +946,7 @@ namespace PdfEncryption
 		internal byte[] Decrypt(byte[] data, int objectNumber, int generation)
 		{
 			byte[] result = null;
-			if (encryptionAlgorithm == CipherKind.Code)
+			if (encryptionAlgorithm == CipherKind.Rc4)
 			{
 				byte[] objectKey = ComputeObjectKey(objectNumber, generation);
 				InitializeRc4(objectKey, 0, objectKey.Length);
@@ -1107,7 +1107,7 @@ namespace PdfEncryption
 			int version;
 			int revision;
 			string method;
-			if (encryptionAlgorithm == CipherKind.Code)
+			if (encryptionAlgorithm == CipherKind.Rc4)
 			{
 				method = "/V2";
 				if (!encryptMetadata)
@@ -1272,7 +1272,7 @@ namespace PdfEncryption
 						}
 						else
 						{
-							handler.EncryptionAlgorithm = CipherKind.Code;
+							handler.EncryptionAlgorithm = CipherKind.Rc4;
 						}
 					}
 				}

@@ -2059,7 +2059,7 @@ namespace PdfCore
 						}
 						else
 						{
-							handler.EncryptionAlgorithm = ClipAndBlendOperations.CipherKind.Code;
+							handler.EncryptionAlgorithm = ClipAndBlendOperations.CipherKind.Rc4;
 						}
 					}
 				}
