@@ -1,7 +1,7 @@
 namespace ClipAndBlendOperations
 {
     /// <summary>
-    /// Literal is zero and so the default table kind.
+    /// Aes is zero and so the default cipher.
     /// </summary>
     internal enum CipherKind : int
     {
