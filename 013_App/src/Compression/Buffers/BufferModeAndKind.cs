@@ -3,7 +3,7 @@ namespace Compression.Buffers
     /// <summary>
     /// Fixed is zero, so buffers are fixed size unless Growable is set.
     /// </summary>
-    internal enum BufferMode : int
+    internal enum ZlibMode : int
     {
         Fixed = 0,
         Growable = 1        

@@ -7,21 +7,21 @@ namespace Compression.Buffers
 {
 	/// <summary>
 	/// The zlib (RFC 1950) stream for the FlateDecode filter, handing on to
-	/// System.IO.Compression.DeflateStream: with BufferMode.Fixed the bytes written are compressed
-	/// into the output (2-byte header, deflate data, Adler-32), with BufferMode.Growable they are
+	/// System.IO.Compression.DeflateStream: with ZlibMode.Fixed the bytes written are compressed
+	/// into the output (2-byte header, deflate data, Adler-32), with ZlibMode.Growable they are
 	/// inflated into it. Write gathers the bytes, Finish runs them through, Close flushes the output.
 	/// </summary>
 	internal class Deflater
 	{
 		private readonly Stream output;
 
-		private readonly BufferMode mode;
+		private readonly ZlibMode mode;
 
 		private readonly ZlibCompressionLevel level;
 
 		private readonly MemoryStream input = new MemoryStream();
 
-		internal Deflater(Stream output, BufferMode mode, ZlibCompressionLevel level)
+		internal Deflater(Stream output, ZlibMode mode, ZlibCompressionLevel level)
 		{
 			this.output = output;
 			this.mode = mode;
@@ -37,7 +37,7 @@ namespace Compression.Buffers
 		{
 			byte[] data = this.input.ToArray();
 			this.input.SetLength(0);
-			if (this.mode == BufferMode.Fixed)
+			if (this.mode == ZlibMode.Fixed)
 			{
 				this.output.WriteByte(0x78);
 				this.output.WriteByte(0x9C);

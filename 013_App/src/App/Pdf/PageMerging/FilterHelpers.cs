@@ -446,7 +446,7 @@ namespace App.Pdf.PageMerging
 			else
 			{
 				MemoryStream memoryStream = new MemoryStream();
-				Deflater deflater = new Deflater(memoryStream, BufferMode.Growable, ZlibCompressionLevel.Default);
+				Deflater deflater = new Deflater(memoryStream, ZlibMode.Growable, ZlibCompressionLevel.Default);
 				try
 				{
 					deflater.Write(data, 0, data.Length);
@@ -837,7 +837,7 @@ namespace App.Pdf.PageMerging
 			else
 			{
 				MemoryStream memoryStream = new MemoryStream();
-				Deflater deflater = new Deflater(memoryStream, BufferMode.Fixed, ZlibCompressionLevel.Default);
+				Deflater deflater = new Deflater(memoryStream, ZlibMode.Fixed, ZlibCompressionLevel.Default);
 				try
 				{
 					deflater.Write(data, 0, data.Length);
