@@ -5,7 +5,7 @@ namespace Compression.Buffers
     /// </summary>
     internal enum ZlibMode : int
     {
-        Fixed = 0,
+        Compress = 0,
         Growable = 1        
     }
     internal enum BufferKind : int

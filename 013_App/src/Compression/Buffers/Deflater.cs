@@ -7,7 +7,7 @@ namespace Compression.Buffers
 {
 	/// <summary>
 	/// The zlib (RFC 1950) stream for the FlateDecode filter, handing on to
-	/// System.IO.Compression.DeflateStream: with ZlibMode.Fixed the bytes written are compressed
+	/// System.IO.Compression.DeflateStream: with ZlibMode.Compress the bytes written are compressed
 	/// into the output (2-byte header, deflate data, Adler-32), with ZlibMode.Growable they are
 	/// inflated into it. Write gathers the bytes, Finish runs them through, Close flushes the output.
 	/// </summary>
@@ -37,7 +37,7 @@ namespace Compression.Buffers
 		{
 			byte[] data = this.input.ToArray();
 			this.input.SetLength(0);
-			if (this.mode == ZlibMode.Fixed)
+			if (this.mode == ZlibMode.Compress)
 			{
 				this.output.WriteByte(0x78);
 				this.output.WriteByte(0x9C);

@@ -837,7 +837,7 @@ namespace App.Pdf.PageMerging
 			else
 			{
 				MemoryStream memoryStream = new MemoryStream();
-				Deflater deflater = new Deflater(memoryStream, ZlibMode.Fixed, ZlibCompressionLevel.Default);
+				Deflater deflater = new Deflater(memoryStream, ZlibMode.Compress, ZlibCompressionLevel.Default);
 				try
 				{
 					deflater.Write(data, 0, data.Length);
