@@ -6,7 +6,7 @@ namespace Compression.Buffers
     internal enum ZlibMode : int
     {
         Compress = 0,
-        Growable = 1        
+        Decompress = 1        
     }
     internal enum BufferKind : int
     {

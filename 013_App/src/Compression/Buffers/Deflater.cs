@@ -8,7 +8,7 @@ namespace Compression.Buffers
 	/// <summary>
 	/// The zlib (RFC 1950) stream for the FlateDecode filter, handing on to
 	/// System.IO.Compression.DeflateStream: with ZlibMode.Compress the bytes written are compressed
-	/// into the output (2-byte header, deflate data, Adler-32), with ZlibMode.Growable they are
+	/// into the output (2-byte header, deflate data, Adler-32), with ZlibMode.Decompress they are
 	/// inflated into it. Write gathers the bytes, Finish runs them through, Close flushes the output.
 	/// </summary>
 	internal class Deflater

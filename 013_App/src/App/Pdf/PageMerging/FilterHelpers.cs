@@ -446,7 +446,7 @@ namespace App.Pdf.PageMerging
 			else
 			{
 				MemoryStream memoryStream = new MemoryStream();
-				Deflater deflater = new Deflater(memoryStream, ZlibMode.Growable, ZlibCompressionLevel.Default);
+				Deflater deflater = new Deflater(memoryStream, ZlibMode.Decompress, ZlibCompressionLevel.Default);
 				try
 				{
 					deflater.Write(data, 0, data.Length);
