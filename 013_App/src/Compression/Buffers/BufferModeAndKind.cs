@@ -1,7 +1,7 @@
 namespace Compression.Buffers
 {
     /// <summary>
-    /// Fixed is zero, so buffers are fixed size unless Growable is set.
+    /// Compress is zero, so the default.
     /// </summary>
     internal enum ZlibMode : int
     {
