@@ -249,7 +249,7 @@ namespace Pens
 				state.LineCap = (Compression.Modes.ModeKind)(int)this.Number(0);
 				break;
 			case PdfGraphicOperator.j:
-				state.LineJoin = (StrategyKind)(int)this.Number(0);
+				state.LineJoin = (LineJoinStyle)(int)this.Number(0);
 				break;
 			case PdfGraphicOperator.M:
 				state.MiterLimit = this.Number(0);
@@ -570,7 +570,7 @@ namespace Pens
 			PdfGraphicsState state = this.State;
 			state.LineWidth = extGState.GetNumber("/LW", state.LineWidth);
 			state.LineCap = (Compression.Modes.ModeKind)extGState.GetInt("/LC", (int)state.LineCap);
-			state.LineJoin = (StrategyKind)extGState.GetInt("/LJ", (int)state.LineJoin);
+			state.LineJoin = (LineJoinStyle)extGState.GetInt("/LJ", (int)state.LineJoin);
 			state.MiterLimit = extGState.GetNumber("/ML", state.MiterLimit);
 			state.StrokeAlpha = extGState.GetNumber("/CA", state.StrokeAlpha);
 			state.FillAlpha = extGState.GetNumber("/ca", state.FillAlpha);

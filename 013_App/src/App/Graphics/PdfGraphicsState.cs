@@ -69,7 +69,7 @@ namespace App.Graphics
 
 		private ModeKind lineCap = ModeKind.Default;
 
-		private StrategyKind lineJoin = StrategyKind.Normal;
+		private LineJoinStyle lineJoin = LineJoinStyle.Normal;
 
 		private double[] dashPattern;
 
@@ -490,7 +490,7 @@ namespace App.Graphics
 			}
 		}
 
-		internal StrategyKind LineJoin
+		internal LineJoinStyle LineJoin
 		{
 			get
 			{
@@ -841,13 +841,13 @@ namespace App.Graphics
 				System.Drawing.Drawing2D.LineJoin result = System.Drawing.Drawing2D.LineJoin.Miter;
 				switch (lineJoin)
 				{
-				case StrategyKind.Normal:
+				case LineJoinStyle.Normal:
 					result = System.Drawing.Drawing2D.LineJoin.Miter;
 					break;
-				case StrategyKind.Filtered:
+				case LineJoinStyle.Filtered:
 					result = System.Drawing.Drawing2D.LineJoin.Round;
 					break;
-				case StrategyKind.HuffmanOnly:
+				case LineJoinStyle.HuffmanOnly:
 					result = System.Drawing.Drawing2D.LineJoin.Bevel;
 					break;
 				}

@@ -3,7 +3,7 @@ namespace Compression.Strategies
     /// <summary>
     /// Normal is zero and so the default strategy.
     /// </summary>
-    internal enum StrategyKind : int
+    internal enum LineJoinStyle : int
     {
         Normal = 0,
         Filtered = 1,
