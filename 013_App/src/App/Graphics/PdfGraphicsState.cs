@@ -69,7 +69,7 @@ namespace App.Graphics
 
 		private ModeKind lineCap = ModeKind.Default;
 
-		private LineJoinStyle lineJoin = LineJoinStyle.Normal;
+		private LineJoinStyle lineJoin = LineJoinStyle.Miter;
 
 		private double[] dashPattern;
 
@@ -841,7 +841,7 @@ namespace App.Graphics
 				System.Drawing.Drawing2D.LineJoin result = System.Drawing.Drawing2D.LineJoin.Miter;
 				switch (lineJoin)
 				{
-				case LineJoinStyle.Normal:
+				case LineJoinStyle.Miter:
 					result = System.Drawing.Drawing2D.LineJoin.Miter;
 					break;
 				case LineJoinStyle.Filtered:

@@ -5,7 +5,7 @@ namespace Compression.Strategies
     /// </summary>
     internal enum LineJoinStyle : int
     {
-        Normal = 0,
+        Miter = 0,
         Filtered = 1,
         HuffmanOnly = 2
     }
