@@ -844,7 +844,7 @@ namespace App.Graphics
 				case LineJoinStyle.Miter:
 					result = System.Drawing.Drawing2D.LineJoin.Miter;
 					break;
-				case LineJoinStyle.Filtered:
+				case LineJoinStyle.Round:
 					result = System.Drawing.Drawing2D.LineJoin.Round;
 					break;
 				case LineJoinStyle.HuffmanOnly:

@@ -6,7 +6,7 @@ namespace Compression.Strategies
     internal enum LineJoinStyle : int
     {
         Miter = 0,
-        Filtered = 1,
+        Round = 1,
         HuffmanOnly = 2
     }
 }
