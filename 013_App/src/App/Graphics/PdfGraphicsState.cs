@@ -847,7 +847,7 @@ namespace App.Graphics
 				case LineJoinStyle.Round:
 					result = System.Drawing.Drawing2D.LineJoin.Round;
 					break;
-				case LineJoinStyle.HuffmanOnly:
+				case LineJoinStyle.Bevel:
 					result = System.Drawing.Drawing2D.LineJoin.Bevel;
 					break;
 				}

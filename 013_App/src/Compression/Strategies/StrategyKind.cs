@@ -7,6 +7,6 @@ namespace Compression.Strategies
     {
         Miter = 0,
         Round = 1,
-        HuffmanOnly = 2
+        Bevel = 2
     }
 }
