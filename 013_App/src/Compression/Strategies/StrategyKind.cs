@@ -1,7 +1,7 @@
 namespace Compression.Strategies
 {
     /// <summary>
-    /// Normal is zero and so the default strategy.
+    /// Miter is zero and so the default join.
     /// </summary>
     internal enum LineJoinStyle : int
     {
