@@ -246,7 +246,7 @@ namespace Pens
 				state.LineWidth = this.Number(0);
 				break;
 			case PdfGraphicOperator.J:
-				state.LineCap = (Compression.Modes.ModeKind)(int)this.Number(0);
+				state.LineCap = (Compression.Modes.LineCapStyle)(int)this.Number(0);
 				break;
 			case PdfGraphicOperator.j:
 				state.LineJoin = (LineJoinStyle)(int)this.Number(0);
@@ -569,7 +569,7 @@ namespace Pens
 			}
 			PdfGraphicsState state = this.State;
 			state.LineWidth = extGState.GetNumber("/LW", state.LineWidth);
-			state.LineCap = (Compression.Modes.ModeKind)extGState.GetInt("/LC", (int)state.LineCap);
+			state.LineCap = (Compression.Modes.LineCapStyle)extGState.GetInt("/LC", (int)state.LineCap);
 			state.LineJoin = (LineJoinStyle)extGState.GetInt("/LJ", (int)state.LineJoin);
 			state.MiterLimit = extGState.GetNumber("/ML", state.MiterLimit);
 			state.StrokeAlpha = extGState.GetNumber("/CA", state.StrokeAlpha);

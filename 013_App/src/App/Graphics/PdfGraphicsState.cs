@@ -67,7 +67,7 @@ namespace App.Graphics
 
 		private double lineWidth = 1.0;
 
-		private ModeKind lineCap = ModeKind.Default;
+		private LineCapStyle lineCap = LineCapStyle.Default;
 
 		private LineJoinStyle lineJoin = LineJoinStyle.Miter;
 
@@ -474,7 +474,7 @@ namespace App.Graphics
 			}
 		}
 
-		internal ModeKind LineCap
+		internal LineCapStyle LineCap
 		{
 			get
 			{
@@ -862,13 +862,13 @@ namespace App.Graphics
 				System.Drawing.Drawing2D.LineCap result = System.Drawing.Drawing2D.LineCap.Flat;
 				switch (lineCap)
 				{
-				case ModeKind.Default:
+				case LineCapStyle.Default:
 					result = System.Drawing.Drawing2D.LineCap.Flat;
 					break;
-				case ModeKind.Fast:
+				case LineCapStyle.Fast:
 					result = System.Drawing.Drawing2D.LineCap.Round;
 					break;
-				case ModeKind.Best:
+				case LineCapStyle.Best:
 					result = System.Drawing.Drawing2D.LineCap.Square;
 					break;
 				}
@@ -885,13 +885,13 @@ namespace App.Graphics
 				System.Drawing.Drawing2D.DashCap result = System.Drawing.Drawing2D.DashCap.Flat;
 				switch (lineCap)
 				{
-				case ModeKind.Default:
+				case LineCapStyle.Default:
 					result = System.Drawing.Drawing2D.DashCap.Flat;
 					break;
-				case ModeKind.Fast:
+				case LineCapStyle.Fast:
 					result = System.Drawing.Drawing2D.DashCap.Round;
 					break;
-				case ModeKind.Best:
+				case LineCapStyle.Best:
 					result = System.Drawing.Drawing2D.DashCap.Flat;
 					break;
 				}

@@ -15,7 +15,7 @@ namespace Compression.Modes
     /// <summary>
     /// Default is zero, so an uninitialized mode reads as Default.
     /// </summary>
-    internal enum ModeKind : int
+    internal enum LineCapStyle : int
     {
         Default = 0,
         Fast = 1,
