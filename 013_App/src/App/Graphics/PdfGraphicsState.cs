@@ -67,7 +67,7 @@ namespace App.Graphics
 
 		private double lineWidth = 1.0;
 
-		private LineCapStyle lineCap = LineCapStyle.Default;
+		private LineCapStyle lineCap = LineCapStyle.Butt;
 
 		private LineJoinStyle lineJoin = LineJoinStyle.Miter;
 
@@ -862,7 +862,7 @@ namespace App.Graphics
 				System.Drawing.Drawing2D.LineCap result = System.Drawing.Drawing2D.LineCap.Flat;
 				switch (lineCap)
 				{
-				case LineCapStyle.Default:
+				case LineCapStyle.Butt:
 					result = System.Drawing.Drawing2D.LineCap.Flat;
 					break;
 				case LineCapStyle.Fast:
@@ -885,7 +885,7 @@ namespace App.Graphics
 				System.Drawing.Drawing2D.DashCap result = System.Drawing.Drawing2D.DashCap.Flat;
 				switch (lineCap)
 				{
-				case LineCapStyle.Default:
+				case LineCapStyle.Butt:
 					result = System.Drawing.Drawing2D.DashCap.Flat;
 					break;
 				case LineCapStyle.Fast:

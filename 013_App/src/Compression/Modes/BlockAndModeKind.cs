@@ -17,7 +17,7 @@ namespace Compression.Modes
     /// </summary>
     internal enum LineCapStyle : int
     {
-        Default = 0,
+        Butt = 0,
         Fast = 1,
         Best = 2
     }
