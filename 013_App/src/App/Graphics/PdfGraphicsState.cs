@@ -865,7 +865,7 @@ namespace App.Graphics
 				case LineCapStyle.Butt:
 					result = System.Drawing.Drawing2D.LineCap.Flat;
 					break;
-				case LineCapStyle.Fast:
+				case LineCapStyle.Round:
 					result = System.Drawing.Drawing2D.LineCap.Round;
 					break;
 				case LineCapStyle.Best:
@@ -888,7 +888,7 @@ namespace App.Graphics
 				case LineCapStyle.Butt:
 					result = System.Drawing.Drawing2D.DashCap.Flat;
 					break;
-				case LineCapStyle.Fast:
+				case LineCapStyle.Round:
 					result = System.Drawing.Drawing2D.DashCap.Round;
 					break;
 				case LineCapStyle.Best:

@@ -18,7 +18,7 @@ namespace Compression.Modes
     internal enum LineCapStyle : int
     {
         Butt = 0,
-        Fast = 1,
+        Round = 1,
         Best = 2
     }
 }
