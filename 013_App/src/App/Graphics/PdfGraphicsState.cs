@@ -868,7 +868,7 @@ namespace App.Graphics
 				case LineCapStyle.Round:
 					result = System.Drawing.Drawing2D.LineCap.Round;
 					break;
-				case LineCapStyle.Best:
+				case LineCapStyle.ProjectingSquare:
 					result = System.Drawing.Drawing2D.LineCap.Square;
 					break;
 				}
@@ -891,7 +891,7 @@ namespace App.Graphics
 				case LineCapStyle.Round:
 					result = System.Drawing.Drawing2D.DashCap.Round;
 					break;
-				case LineCapStyle.Best:
+				case LineCapStyle.ProjectingSquare:
 					result = System.Drawing.Drawing2D.DashCap.Flat;
 					break;
 				}

@@ -19,6 +19,6 @@ namespace Compression.Modes
     {
         Butt = 0,
         Round = 1,
-        Best = 2
+        ProjectingSquare = 2
     }
 }
