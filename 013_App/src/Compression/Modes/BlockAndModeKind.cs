@@ -13,7 +13,7 @@ namespace Compression.Modes
     }
 
     /// <summary>
-    /// Default is zero, so an uninitialized mode reads as Default.
+    /// Butt is zero, so an unset cap reads as Butt.
     /// </summary>
     internal enum LineCapStyle : int
     {
