@@ -167,19 +167,19 @@ namespace JpegDecoding
             {
                 if (this.componentCount == 1)
                 {
-                    this.frameComponents[0].Field2 = this.frameComponents[0].Field1 = 1;
+                    this.frameComponents[0].VerticalSampling = this.frameComponents[0].HorizontalSampling = 1;
                 }
-                this.mcuWidth = this.frameComponents[0].Field1;
-                this.mcuHeight = this.frameComponents[0].Field2;
+                this.mcuWidth = this.frameComponents[0].HorizontalSampling;
+                this.mcuHeight = this.frameComponents[0].VerticalSampling;
                 for (int i = 1; i < this.componentCount; i++)
                 {
-                    if (this.frameComponents[i].Field1 > this.mcuWidth)
+                    if (this.frameComponents[i].HorizontalSampling > this.mcuWidth)
                     {
-                        this.mcuWidth = this.frameComponents[i].Field1;
+                        this.mcuWidth = this.frameComponents[i].HorizontalSampling;
                     }
-                    if (this.frameComponents[i].Field2 > this.mcuHeight)
+                    if (this.frameComponents[i].VerticalSampling > this.mcuHeight)
                     {
-                        this.mcuHeight = this.frameComponents[i].Field2;
+                        this.mcuHeight = this.frameComponents[i].VerticalSampling;
                     }
                 }
                 this.mcuWidth *= 8;
@@ -192,7 +192,7 @@ namespace JpegDecoding
                         {
                             this.colorTransform = 1;
                         }
-                        else if ((this.frameComponents[0].Field0 == 0x52) && ((this.frameComponents[1].Field0 == 0x47) && (this.frameComponents[2].Field0 == 0x42)))
+                        else if ((this.frameComponents[0].Id == 0x52) && ((this.frameComponents[1].Id == 0x47) && (this.frameComponents[2].Id == 0x42)))
                         {
                             this.colorTransform = 0;
                         }
@@ -302,7 +302,7 @@ namespace JpegDecoding
             this.mcusUntilRestart = this.restartInterval;
             for (int i = 0; i < this.componentCount; i++)
             {
-                this.frameComponents[i].Field4 = 0;
+                this.frameComponents[i].DcPredictor = 0;
             }
             this.endOfBandRun = 0;
         }
@@ -328,8 +328,8 @@ namespace JpegDecoding
                 }
                 for (int component = 0; component < this.componentCount; component++)
                 {
-                    int horizontalSampling = this.frameComponents[component].Field1;
-                    int verticalSampling = this.frameComponents[component].Field2;
+                    int horizontalSampling = this.frameComponents[component].HorizontalSampling;
+                    int verticalSampling = this.frameComponents[component].VerticalSampling;
                     int blockWidth = this.mcuWidth / horizontalSampling;
                     int blockHeight = this.mcuHeight / verticalSampling;
                     int scaleX = blockWidth / 8;
@@ -338,11 +338,11 @@ namespace JpegDecoding
                     {
                         for (int x = 0; x < this.mcuWidth; x += blockWidth)
                         {
-                            if (!this.DecodeBaselineBlock(this.dcTables[this.scan.TableIndexesA[component]], this.acTables[this.scan.TableIndexesB[component]], ref this.frameComponents[component].Field4, coefficients))
+                            if (!this.DecodeBaselineBlock(this.dcTables[this.scan.DcTableIndexes[component]], this.acTables[this.scan.AcTableIndexes[component]], ref this.frameComponents[component].DcPredictor, coefficients))
                             {
                                 return false;
                             }
-                            this.InverseDct(this.quantTables[this.frameComponents[component].Field3], coefficients, samples);
+                            this.InverseDct(this.quantTables[this.frameComponents[component].QuantTableIndex], coefficients, samples);
                             if ((scaleX == 1) && (scaleY == 1))
                             {
                                 int offset = 0;
@@ -447,18 +447,18 @@ namespace JpegDecoding
             int[] coefficients = new int[0x40];
             int unitWidth;
             int unitHeight;
-            if (this.scan.Setting0 == 1)
+            if (this.scan.ComponentCount == 1)
             {
                 int first;
                 for (first = 0; first < this.componentCount; first++)
                 {
-                    if (this.scan.Flags[first])
+                    if (this.scan.IsInScan[first])
                     {
                         break;
                     }
                 }
-                unitWidth = this.mcuWidth / this.frameComponents[first].Field1;
-                unitHeight = this.mcuHeight / this.frameComponents[first].Field2;
+                unitWidth = this.mcuWidth / this.frameComponents[first].HorizontalSampling;
+                unitHeight = this.mcuHeight / this.frameComponents[first].VerticalSampling;
             }
             else
             {
@@ -484,12 +484,12 @@ namespace JpegDecoding
                     }
                     for (int component = 0; component < this.componentCount; component++)
                     {
-                        if (!this.scan.Flags[component])
+                        if (!this.scan.IsInScan[component])
                         {
                             continue;
                         }
-                        int blockWidth = this.mcuWidth / this.frameComponents[component].Field1;
-                        int blockHeight = this.mcuHeight / this.frameComponents[component].Field2;
+                        int blockWidth = this.mcuWidth / this.frameComponents[component].HorizontalSampling;
+                        int blockHeight = this.mcuHeight / this.frameComponents[component].VerticalSampling;
                         int scaleY = blockHeight / 8;
                         for (int y = 0; y < unitHeight; y += blockHeight)
                         {
@@ -509,11 +509,11 @@ namespace JpegDecoding
                                 bool decoded;
                                 if (this.isProgressive)
                                 {
-                                    decoded = this.DecodeProgressiveBlock(this.dcTables[this.scan.TableIndexesA[component]], this.acTables[this.scan.TableIndexesB[component]], ref this.frameComponents[component].Field4, coefficients);
+                                    decoded = this.DecodeProgressiveBlock(this.dcTables[this.scan.DcTableIndexes[component]], this.acTables[this.scan.AcTableIndexes[component]], ref this.frameComponents[component].DcPredictor, coefficients);
                                 }
                                 else
                                 {
-                                    decoded = this.DecodeBaselineBlock(this.dcTables[this.scan.TableIndexesA[component]], this.acTables[this.scan.TableIndexesB[component]], ref this.frameComponents[component].Field4, coefficients);
+                                    decoded = this.DecodeBaselineBlock(this.dcTables[this.scan.DcTableIndexes[component]], this.acTables[this.scan.AcTableIndexes[component]], ref this.frameComponents[component].DcPredictor, coefficients);
                                 }
                                 if (!decoded)
                                 {
@@ -599,10 +599,10 @@ namespace JpegDecoding
 
         private bool DecodeProgressiveBlock(HuffmanTable dcTable, HuffmanTable acTable, ref int predictor, int[] block)
         {
-            int index = this.scan.Setting1;
+            int index = this.scan.SpectralStart;
             if (index == 0)
             {
-                if (this.scan.Setting3 == 0)
+                if (this.scan.SuccessiveHigh == 0)
                 {
                     int size = this.DecodeHuffman(dcTable);
                     if (size == 0x270f)
@@ -618,7 +618,7 @@ namespace JpegDecoding
                             return false;
                         }
                     }
-                    block[0] += (predictor += difference) << this.scan.Setting4;
+                    block[0] += (predictor += difference) << this.scan.SuccessiveLow;
                 }
                 else
                 {
@@ -627,17 +627,17 @@ namespace JpegDecoding
                     {
                         return false;
                     }
-                    block[0] += bit << this.scan.Setting4;
+                    block[0] += bit << this.scan.SuccessiveLow;
                 }
                 index++;
             }
-            if (this.scan.Setting2 == 0)
+            if (this.scan.SpectralEnd == 0)
             {
                 return true;
             }
             if (this.endOfBandRun > 0)
             {
-                while (index <= this.scan.Setting2)
+                while (index <= this.scan.SpectralEnd)
                 {
                     int coefficient = zigZag[index++];
                     if (block[coefficient] != 0)
@@ -649,14 +649,14 @@ namespace JpegDecoding
                         }
                         if (bit != 0)
                         {
-                            block[coefficient] += block[coefficient] < 0 ? -(1 << this.scan.Setting4) : 1 << this.scan.Setting4;
+                            block[coefficient] += block[coefficient] < 0 ? -(1 << this.scan.SuccessiveLow) : 1 << this.scan.SuccessiveLow;
                         }
                     }
                 }
                 this.endOfBandRun--;
                 return true;
             }
-            while (index <= this.scan.Setting2)
+            while (index <= this.scan.SpectralEnd)
             {
                 int coefficient;
                 int bit;
@@ -683,7 +683,7 @@ namespace JpegDecoding
                         }
                         if (bit != 0)
                         {
-                            block[coefficient] += block[coefficient] < 0 ? -(1 << this.scan.Setting4) : 1 << this.scan.Setting4;
+                            block[coefficient] += block[coefficient] < 0 ? -(1 << this.scan.SuccessiveLow) : 1 << this.scan.SuccessiveLow;
                         }
                     }
                     continue;
@@ -709,11 +709,11 @@ namespace JpegDecoding
                             }
                             if (bit != 0)
                             {
-                                block[coefficient] += block[coefficient] < 0 ? -(1 << this.scan.Setting4) : 1 << this.scan.Setting4;
+                                block[coefficient] += block[coefficient] < 0 ? -(1 << this.scan.SuccessiveLow) : 1 << this.scan.SuccessiveLow;
                             }
                         }
                     }
-                    block[coefficient] = value << this.scan.Setting4;
+                    block[coefficient] = value << this.scan.SuccessiveLow;
                     continue;
                 }
                 int runBits = symbol >> 4;
@@ -728,7 +728,7 @@ namespace JpegDecoding
                     this.endOfBandRun = (this.endOfBandRun << 1) | bit;
                 }
                 this.endOfBandRun += 1 << runBits;
-                while (index <= this.scan.Setting2)
+                while (index <= this.scan.SpectralEnd)
                 {
                     coefficient = zigZag[index++];
                     if (block[coefficient] != 0)
@@ -740,7 +740,7 @@ namespace JpegDecoding
                         }
                         if (bit != 0)
                         {
-                            block[coefficient] += block[coefficient] < 0 ? -(1 << this.scan.Setting4) : 1 << this.scan.Setting4;
+                            block[coefficient] += block[coefficient] < 0 ? -(1 << this.scan.SuccessiveLow) : 1 << this.scan.SuccessiveLow;
                         }
                     }
                 }
@@ -760,9 +760,9 @@ namespace JpegDecoding
                 {
                     for (int component = 0; component < this.componentCount; component++)
                     {
-                        short[] quantTable = this.quantTables[this.frameComponents[component].Field3];
-                        int horizontalSampling = this.frameComponents[component].Field1;
-                        int verticalSampling = this.frameComponents[component].Field2;
+                        short[] quantTable = this.quantTables[this.frameComponents[component].QuantTableIndex];
+                        int horizontalSampling = this.frameComponents[component].HorizontalSampling;
+                        int verticalSampling = this.frameComponents[component].VerticalSampling;
                         int blockWidth = this.mcuWidth / horizontalSampling;
                         int blockHeight = this.mcuHeight / verticalSampling;
                         int scaleX = blockWidth / 8;
@@ -1223,11 +1223,11 @@ namespace JpegDecoding
             for (int i = 0; i < this.componentCount; i++)
             {
                 this.frameComponents[i] = new ComponentInfo();
-                this.frameComponents[i].Field0 = this.ReadByte();
+                this.frameComponents[i].Id = this.ReadByte();
                 int sampling = this.ReadByte();
-                this.frameComponents[i].Field1 = (sampling >> 4) & 15;
-                this.frameComponents[i].Field2 = sampling & 15;
-                this.frameComponents[i].Field3 = this.ReadByte();
+                this.frameComponents[i].HorizontalSampling = (sampling >> 4) & 15;
+                this.frameComponents[i].VerticalSampling = sampling & 15;
+                this.frameComponents[i].QuantTableIndex = this.ReadByte();
                 if (!this.HasValidComponentParameters(this.frameComponents[i]))
                 {
                     return false;
@@ -1256,11 +1256,11 @@ namespace JpegDecoding
             for (int i = 0; i < this.componentCount; i++)
             {
                 this.frameComponents[i] = new ComponentInfo();
-                this.frameComponents[i].Field0 = this.ReadByte();
+                this.frameComponents[i].Id = this.ReadByte();
                 int sampling = this.ReadByte();
-                this.frameComponents[i].Field1 = (sampling >> 4) & 15;
-                this.frameComponents[i].Field2 = sampling & 15;
-                this.frameComponents[i].Field3 = this.ReadByte();
+                this.frameComponents[i].HorizontalSampling = (sampling >> 4) & 15;
+                this.frameComponents[i].VerticalSampling = sampling & 15;
+                this.frameComponents[i].QuantTableIndex = this.ReadByte();
                 if (!this.HasValidComponentParameters(this.frameComponents[i]))
                 {
                     return false;
@@ -1272,13 +1272,13 @@ namespace JpegDecoding
 
         private bool HasValidComponentParameters(ComponentInfo component)
         {
-            if ((component.Field3 < 0) || (component.Field3 >= 4))
+            if ((component.QuantTableIndex < 0) || (component.QuantTableIndex >= 4))
             {
                 return false;
             }
             if (this.componentCount > 1)
             {
-                if ((component.Field1 < 1) || (component.Field1 > 4) || (component.Field2 < 1) || (component.Field2 > 4))
+                if ((component.HorizontalSampling < 1) || (component.HorizontalSampling > 4) || (component.VerticalSampling < 1) || (component.VerticalSampling > 4))
                 {
                     return false;
                 }
@@ -1289,27 +1289,27 @@ namespace JpegDecoding
         private bool ReadScanHeader()
         {
             int length = this.ReadUInt16() - 2;
-            this.scan.Setting0 = this.ReadByte();
-            if ((this.scan.Setting0 <= 0) || (this.scan.Setting0 > 4) || (this.scan.Setting0 > this.componentCount))
+            this.scan.ComponentCount = this.ReadByte();
+            if ((this.scan.ComponentCount <= 0) || (this.scan.ComponentCount > 4) || (this.scan.ComponentCount > this.componentCount))
             {
-                this.scan.Setting0 = 0;
+                this.scan.ComponentCount = 0;
                 return false;
             }
             length--;
-            if (length != ((2 * this.scan.Setting0) + 3))
+            if (length != ((2 * this.scan.ComponentCount) + 3))
             {
                 return false;
             }
-            this.scanHasAllComponents = this.scan.Setting0 == this.componentCount;
+            this.scanHasAllComponents = this.scan.ComponentCount == this.componentCount;
             for (int i = 0; i < this.componentCount; i++)
             {
-                this.scan.Flags[i] = false;
+                this.scan.IsInScan[i] = false;
             }
-            for (int i = 0; i < this.scan.Setting0; i++)
+            for (int i = 0; i < this.scan.ComponentCount; i++)
             {
                 int index;
                 int componentId = this.ReadByte();
-                if (componentId == this.frameComponents[i].Field0)
+                if (componentId == this.frameComponents[i].Id)
                 {
                     index = i;
                 }
@@ -1317,7 +1317,7 @@ namespace JpegDecoding
                 {
                     for (index = 0; index < this.componentCount; index++)
                     {
-                        if (componentId == this.frameComponents[index].Field0)
+                        if (componentId == this.frameComponents[index].Id)
                         {
                             break;
                         }
@@ -1327,21 +1327,21 @@ namespace JpegDecoding
                         return false;
                     }
                 }
-                this.scan.Flags[index] = true;
+                this.scan.IsInScan[index] = true;
                 int tables = this.ReadByte();
-                this.scan.TableIndexesA[index] = (tables >> 4) & 15;
-                this.scan.TableIndexesB[index] = tables & 15;
-                if ((this.scan.TableIndexesA[index] >= 4) || (this.scan.TableIndexesB[index] >= 4))
+                this.scan.DcTableIndexes[index] = (tables >> 4) & 15;
+                this.scan.AcTableIndexes[index] = tables & 15;
+                if ((this.scan.DcTableIndexes[index] >= 4) || (this.scan.AcTableIndexes[index] >= 4))
                 {
                     return false;
                 }
             }
-            this.scan.Setting1 = this.ReadByte();
-            this.scan.Setting2 = this.ReadByte();
+            this.scan.SpectralStart = this.ReadByte();
+            this.scan.SpectralEnd = this.ReadByte();
             int approximation = this.ReadByte();
-            this.scan.Setting3 = (approximation >> 4) & 15;
-            this.scan.Setting4 = approximation & 15;
-            if (this.isProgressive && ((this.scan.Setting1 < 0) || (this.scan.Setting2 >= 0x40) || (this.scan.Setting1 > this.scan.Setting2)))
+            this.scan.SuccessiveHigh = (approximation >> 4) & 15;
+            this.scan.SuccessiveLow = approximation & 15;
+            if (this.isProgressive && ((this.scan.SpectralStart < 0) || (this.scan.SpectralEnd >= 0x40) || (this.scan.SpectralStart > this.scan.SpectralEnd)))
             {
                 return false;
             }

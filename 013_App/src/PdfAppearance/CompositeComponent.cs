@@ -4,16 +4,16 @@ namespace PdfAppearance
 	internal class CompositeComponent
 	{
 		/// <summary>Component flags.</summary>
-		internal int int_0;
+		internal int Flags;
 		/// <summary>Glyph index of the component.</summary>
-		internal int int_1;
+		internal int GlyphIndex;
 		/// <summary>X and y offset (argument 1 and 2).</summary>
-		internal int int_2;
-		internal int int_3;
+		internal int OffsetX;
+		internal int OffsetY;
 		/// <summary>Transform: x scale, y scale, xy and yx.</summary>
-		internal double double_0;
-		internal double double_1;
-		internal double double_2;
-		internal double double_3;
+		internal double ScaleX;
+		internal double ScaleY;
+		internal double Scale01;
+		internal double Scale10;
 	}
 }

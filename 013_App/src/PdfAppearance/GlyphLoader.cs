@@ -61,7 +61,7 @@ namespace PdfAppearance
                     if (((uint)(font.GlyphOffsets[glyphIndex + 1] - offset)) > 10)
                     {
                         font.GlyphStream.Seek((long)font.GlyphOffsets[glyphIndex], SeekOrigin.Begin);
-                        short contourCount = CidGidReader.smethod_7(font.GlyphStream, buffer);
+                        short contourCount = CidGidReader.ReadInt16(font.GlyphStream, buffer);
                         // Maps font units to a unit em box; with UnitsPerEm 2048, a point at x
                         // 1024 becomes 0.5.
                         App.Primitives.AffineMatrix matrix = new App.Primitives.AffineMatrix(1d / font.UnitsPerEm, 0.0, 0.0, 1d / font.UnitsPerEm, 0.0, 0.0);
@@ -122,7 +122,7 @@ namespace PdfAppearance
                         // including those of components, have been gathered.
                         for (int contourIndex = 0; contourIndex < outline.Contours.Count; contourIndex++)
                         {
-                            outline.Contours[contourIndex].method_16(matrix);
+                            outline.Contours[contourIndex].Transform(matrix);
                         }
                     }
                 }
@@ -150,23 +150,23 @@ namespace PdfAppearance
                 if (((uint)(font.GlyphOffsets[glyphIndex + 1] - offset)) > 10)
                 {
                     font.GlyphStream.Seek((long)font.GlyphOffsets[glyphIndex], SeekOrigin.Begin);
-                    short contourCount = CidGidReader.smethod_7(font.GlyphStream, buffer);
+                    short contourCount = CidGidReader.ReadInt16(font.GlyphStream, buffer);
                     // Only glyphs with 1 to 128 contours are read; anything else adds no contour.
                     if ((contourCount > 0) && (contourCount <= 0x80))
                     {
                         // Skips the four bounding box values, which the outline does not use.
-                        CidGidReader.smethod_7(font.GlyphStream, buffer);
-                        CidGidReader.smethod_7(font.GlyphStream, buffer);
-                        CidGidReader.smethod_7(font.GlyphStream, buffer);
-                        CidGidReader.smethod_7(font.GlyphStream, buffer);
+                        CidGidReader.ReadInt16(font.GlyphStream, buffer);
+                        CidGidReader.ReadInt16(font.GlyphStream, buffer);
+                        CidGidReader.ReadInt16(font.GlyphStream, buffer);
+                        CidGidReader.ReadInt16(font.GlyphStream, buffer);
                         PdfPoint[] phantomPoints = new PdfPoint[] { new PdfPoint(), new PdfPoint(), new PdfPoint(), new PdfPoint() };
                         int index = 0;
                         ushort[] endPoints = new ushort[contourCount];
                         for (index = 0; index < contourCount; index++)
                         {
-                            endPoints[index] = CidGidReader.smethod_6(glyphStream, buffer);
+                            endPoints[index] = CidGidReader.ReadUInt16(glyphStream, buffer);
                         }
-                        int instructionLength = CidGidReader.smethod_6(glyphStream, buffer);
+                        int instructionLength = CidGidReader.ReadUInt16(glyphStream, buffer);
                         // The hinting instructions are skipped; points are drawn unhinted.
                         glyphStream.Seek(instructionLength, SeekOrigin.Current);
                         // The last contour's end index fixes the total point count; four extra
@@ -176,7 +176,7 @@ namespace PdfAppearance
                         byte[] flags = new byte[pointCount + 4];
                         for (index = 0; index < pointCount; index++)
                         {
-                            byte flag = (byte)CidGidReader.smethod_0(glyphStream);
+                            byte flag = CidGidReader.ReadUInt8(glyphStream);
                             flags[index] = flag;
                             points[index] = new PdfPoint();
                             // Flag bit 8 means the next byte says how many more points repeat this
@@ -185,7 +185,7 @@ namespace PdfAppearance
                             if ((flags[index] & 8) == 8)
                             {
                                 byte repeat;
-                                for (repeat = (byte)CidGidReader.smethod_0(glyphStream); repeat > 0; repeat = (byte)(repeat - 1))
+                                for (repeat = CidGidReader.ReadUInt8(glyphStream); repeat > 0; repeat = (byte)(repeat - 1))
                                 {
                                     index++;
                                     if (index < pointCount)
@@ -206,7 +206,7 @@ namespace PdfAppearance
                             // signed 16-bit delta follows.
                             if ((flags[index] & 2) != 0)
                             {
-                                delta = CidGidReader.smethod_0(glyphStream);
+                                delta = CidGidReader.ReadUInt8(glyphStream);
                                 if ((flags[index] & 0x10) == 0)
                                 {
                                     delta = -delta;
@@ -214,7 +214,7 @@ namespace PdfAppearance
                             }
                             else if ((flags[index] & 0x10) == 0)
                             {
-                                delta = CidGidReader.smethod_7(glyphStream, buffer);
+                                delta = CidGidReader.ReadInt16(glyphStream, buffer);
                             }
                             // Coordinates are stored as deltas from the previous point, so the
                             // running sum gives absolute positions.
@@ -234,7 +234,7 @@ namespace PdfAppearance
                             delta = 0;
                             if ((flags[index] & 4) != 0)
                             {
-                                delta = CidGidReader.smethod_0(glyphStream);
+                                delta = CidGidReader.ReadUInt8(glyphStream);
                                 if ((flags[index] & 0x20) == 0)
                                 {
                                     delta = -delta;
@@ -242,7 +242,7 @@ namespace PdfAppearance
                             }
                             else if ((flags[index] & 0x20) == 0)
                             {
-                                delta = CidGidReader.smethod_7(glyphStream, buffer);
+                                delta = CidGidReader.ReadInt16(glyphStream, buffer);
                             }
                             coordinate += delta;
                             points[index].Y = coordinate;
@@ -295,49 +295,49 @@ namespace PdfAppearance
             List<CompositeComponent> components = new List<CompositeComponent>();
             // Skips the contour count and the first three bounds values; the fourth bounds value
             // is taken by the seek-back in GetGlyph leaving the stream two bytes earlier.
-            CidGidReader.smethod_7(font.GlyphStream, buffer);
-            CidGidReader.smethod_7(font.GlyphStream, buffer);
-            CidGidReader.smethod_7(font.GlyphStream, buffer);
-            CidGidReader.smethod_7(font.GlyphStream, buffer);
+            CidGidReader.ReadInt16(font.GlyphStream, buffer);
+            CidGidReader.ReadInt16(font.GlyphStream, buffer);
+            CidGidReader.ReadInt16(font.GlyphStream, buffer);
+            CidGidReader.ReadInt16(font.GlyphStream, buffer);
             do
             {
                 component = new CompositeComponent();
                 components.Add(component);
                 // Each record holds flags and a glyph index; flag bit 1 selects 16-bit offsets
                 // instead of signed bytes.
-                componentFlags = CidGidReader.smethod_6(glyphStream, buffer);
-                component.int_0 = componentFlags;
-                component.int_1 = CidGidReader.smethod_6(glyphStream, buffer);
-                component.double_0 = 1.0;
-                component.double_1 = 1.0;
+                componentFlags = CidGidReader.ReadUInt16(glyphStream, buffer);
+                component.Flags = componentFlags;
+                component.GlyphIndex = CidGidReader.ReadUInt16(glyphStream, buffer);
+                component.ScaleX = 1.0;
+                component.ScaleY = 1.0;
                 if ((componentFlags & 1) == 1)
                 {
-                    component.int_2 = CidGidReader.smethod_7(glyphStream, buffer);
-                    component.int_3 = CidGidReader.smethod_7(glyphStream, buffer);
+                    component.OffsetX = CidGidReader.ReadInt16(glyphStream, buffer);
+                    component.OffsetY = CidGidReader.ReadInt16(glyphStream, buffer);
                 }
                 else
                 {
-                    component.int_2 = (sbyte)CidGidReader.smethod_0(glyphStream);
-                    component.int_3 = (sbyte)CidGidReader.smethod_0(glyphStream);
+                    component.OffsetX = (sbyte)CidGidReader.ReadUInt8(glyphStream);
+                    component.OffsetY = (sbyte)CidGidReader.ReadUInt8(glyphStream);
                 }
                 // Bit 8 gives one uniform scale, bit 0x40 separate x and y scales, and bit 0x80 a
                 // full two by two matrix; the matrix is read as xx, xy, yx, yy.
                 if ((componentFlags & 8) == 8)
                 {
-                    component.double_0 = CidGidReader.smethod_1(glyphStream, buffer);
-                    component.double_1 = component.double_0;
+                    component.ScaleX = CidGidReader.ReadF2Dot14(glyphStream, buffer);
+                    component.ScaleY = component.ScaleX;
                 }
                 else if ((componentFlags & 0x40) == 0x40)
                 {
-                    component.double_0 = CidGidReader.smethod_1(glyphStream, buffer);
-                    component.double_1 = CidGidReader.smethod_1(glyphStream, buffer);
+                    component.ScaleX = CidGidReader.ReadF2Dot14(glyphStream, buffer);
+                    component.ScaleY = CidGidReader.ReadF2Dot14(glyphStream, buffer);
                 }
                 else if (((componentFlags & 0x80) == 0x80) || (componentFlags == 0x110F))
                 {
-                    component.double_0 = CidGidReader.smethod_1(glyphStream, buffer);
-                    component.double_2 = CidGidReader.smethod_1(glyphStream, buffer);
-                    component.double_3 = CidGidReader.smethod_1(glyphStream, buffer);
-                    component.double_1 = CidGidReader.smethod_1(glyphStream, buffer);
+                    component.ScaleX = CidGidReader.ReadF2Dot14(glyphStream, buffer);
+                    component.Scale01 = CidGidReader.ReadF2Dot14(glyphStream, buffer);
+                    component.Scale10 = CidGidReader.ReadF2Dot14(glyphStream, buffer);
+                    component.ScaleY = CidGidReader.ReadF2Dot14(glyphStream, buffer);
                 }
             }
             while ((componentFlags & 0x20) != 0);
@@ -353,25 +353,25 @@ namespace PdfAppearance
             for (int i = 0; i < components.Count; i++)
             {
                 component = components[i];
-                int componentGlyph = component.int_1;
-                if ((component.int_0 & 2) == 2)
+                int componentGlyph = component.GlyphIndex;
+                if ((component.Flags & 2) == 2)
                 {
-                    offsetX = component.int_2;
-                    offsetY = component.int_3;
+                    offsetX = component.OffsetX;
+                    offsetY = component.OffsetY;
                 }
-                if (((component.int_0 & 8) == 8) || ((component.int_0 & 0x40) == 0x40))
+                if (((component.Flags & 8) == 8) || ((component.Flags & 0x40) == 0x40))
                 {
-                    scaleX = component.double_0;
-                    scaleY = component.double_1;
+                    scaleX = component.ScaleX;
+                    scaleY = component.ScaleY;
                 }
-                if (((component.int_0 & 0x80) == 0x80) || (component.int_0 == 0x110F))
+                if (((component.Flags & 0x80) == 0x80) || (component.Flags == 0x110F))
                 {
-                    offsetX = component.int_2;
-                    offsetY = component.int_3;
-                    scaleX = component.double_0;
-                    scale01 = component.double_2;
-                    scale10 = component.double_3;
-                    scaleY = component.double_1;
+                    offsetX = component.OffsetX;
+                    offsetY = component.OffsetY;
+                    scaleX = component.ScaleX;
+                    scale01 = component.Scale01;
+                    scale10 = component.Scale10;
+                    scaleY = component.ScaleY;
                 }
                 App.Primitives.AffineMatrix matrix = new App.Primitives.AffineMatrix(scaleX, scale01, scale10, scaleY, offsetX, offsetY);
                 if (parentMatrix != null)
@@ -386,7 +386,7 @@ namespace PdfAppearance
                     if ((offsets[componentGlyph + 1] - componentOffset) > 10)
                     {
                         glyphStream.Seek(offsets[componentGlyph], SeekOrigin.Begin);
-                        if (CidGidReader.smethod_7(glyphStream, buffer) > 0)
+                        if (CidGidReader.ReadInt16(glyphStream, buffer) > 0)
                         {
                             glyphStream.Seek(-2L, SeekOrigin.Current);
                             ReadSimpleGlyph(componentGlyph, outline, matrix);
@@ -465,14 +465,14 @@ namespace PdfAppearance
                     }
                     index--;
                 }
-                contour.method_9(startX, startY);
+                contour.MoveTo(startX, startY);
                 while (index < lastPoint)
                 {
                     index++;
                     pointType = (byte)(flags[index] & 3);
                     if (pointType == 1)
                     {
-                        contour.method_11(points[index].X, points[index].Y);
+                        contour.LineTo(points[index].X, points[index].Y);
                     }
                     else if (pointType == 0)
                     {
@@ -487,7 +487,7 @@ namespace PdfAppearance
                             double nextY = points[index].Y;
                             if (pointType == 1)
                             {
-                                contour.method_15(controlX, controlY, nextX, nextY);
+                                contour.QuadraticCurveTo(controlX, controlY, nextX, nextY);
                                 reachedOnCurve = true;
                                 break;
                             }
@@ -500,7 +500,7 @@ namespace PdfAppearance
                             // x 20.
                             double midX = (controlX + nextX) / 2.0;
                             double midY = (controlY + nextY) / 2.0;
-                            contour.method_15(controlX, controlY, midX, midY);
+                            contour.QuadraticCurveTo(controlX, controlY, midX, midY);
                             controlX = nextX;
                             controlY = nextY;
                         }
@@ -508,7 +508,7 @@ namespace PdfAppearance
                         // start point, which already closes it.
                         if (!reachedOnCurve)
                         {
-                            contour.method_15(controlX, controlY, startX, startY);
+                            contour.QuadraticCurveTo(controlX, controlY, startX, startY);
                             closeContour = false;
                         }
                     }
@@ -529,25 +529,25 @@ namespace PdfAppearance
                         {
                             double x = points[index].X;
                             double y = points[index].Y;
-                            contour.method_13(control1X, control1Y, control2X, control2Y, x, y);
+                            contour.CurveTo(control1X, control1Y, control2X, control2Y, x, y);
                         }
                         else
                         {
-                            contour.method_13(control1X, control1Y, control2X, control2Y, startX, startY);
+                            contour.CurveTo(control1X, control1Y, control2X, control2Y, startX, startY);
                             closeContour = false;
                         }
                     }
                 }
                 if (closeContour)
                 {
-                    contour.method_11(startX, startY);
+                    contour.LineTo(startX, startY);
                 }
                 // Moves to the first point of the next contour no matter where the inner loop
                 // stopped.
                 index = endPoints[contourIndex] + 1;
             }
-            contour.method_6();
-            contour.method_4();
+            contour.ClosePath();
+            contour.DropLeadingMarker();
             return contour;
         }
         private byte[] buffer;

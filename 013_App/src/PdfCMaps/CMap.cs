@@ -118,7 +118,7 @@ namespace PdfCMaps
 			{
 				return;
 			}
-			rangeList.Sort(CidRange.smethod_0);
+			rangeList.Sort(CidRange.CompareByLow);
 			int last = 0;
 			CidRange secondRange = rangeList[1];
 			for (int i = 1; i < rangeList.Count; i++)
@@ -342,7 +342,7 @@ namespace PdfCMaps
 			int count = 0;
 			ushort[] values = new ushort[128];
 			PdfCharacterHelper parser = new PdfCharacterHelper(new ByteArrayStream(decodedStream));
-			PdfTokenType tokenType = PdfTokenType.const_14;
+			PdfTokenType tokenType = PdfTokenType.EndOfFile;
 			while (!done)
 			{
 				length = parser.ReadToken(tokenBuffer, out tokenType);
@@ -351,7 +351,7 @@ namespace PdfCMaps
 					done = true;
 					break;
 				}
-				if (tokenType == PdfTokenType.const_14)
+				if (tokenType == PdfTokenType.EndOfFile)
 				{
 					done = true;
 					break;
@@ -396,7 +396,7 @@ namespace PdfCMaps
 				}
 				else if (inCidChar || inCidRange)
 				{
-					if (tokenType == PdfTokenType.const_23)
+					if (tokenType == PdfTokenType.String)
 					{
 						values[count++] = (ushort)BytesToUShort(tokenBuffer, length);
 					}
@@ -489,71 +489,71 @@ namespace PdfCMaps
 			{
 			case "/GBK2K-V":
 			case "/GBK2K-H":
-				cMap = smethod_19();
+				cMap = LoadGbk2kH();
 				break;
 			case "/KSC-EUC-H":
-				cMap = smethod_24();
+				cMap = LoadKscEucH();
 				break;
 			case "/GBK-EUC-H":
 			case "/GBKp-EUC-H":
-				cMap = smethod_18();
+				cMap = LoadGbkEucH();
 				break;
 			case "/KSCpc-EUC-H":
-				cMap = smethod_23();
+				cMap = LoadKscpcEucH();
 				break;
 			case "/KSCms-UHC-H":
-				cMap = smethod_25();
+				cMap = LoadKscmsUhcH();
 				break;
 			case "/83pv-RKSJ-H":
-				cMap = smethod_10();
+				cMap = Load83pvRksjH();
 				break;
 			case "/90ms-RKSJ-H":
 			case "/90ms-RKSJ-V":
-				cMap = smethod_11();
+				cMap = Load90msRksjH();
 				break;
 			case "/90msp-RKSJ-H":
-				cMap = smethod_12();
+				cMap = Load90mspRksjH();
 				break;
 			case "/UniKS-UCS2-H":
-				cMap = smethod_27();
+				cMap = LoadUniKsUcs2H();
 				break;
 			case "/UniGB-UCS2-H":
-				cMap = smethod_15();
+				cMap = LoadUniGbUcs2H();
 				break;
 			case "/UniGB-UCS2-V":
-				cMap = CreateCMap();
+				cMap = CreateUniGbVertical();
 				break;
 			case "/UniGB-UTF16-H":
-				cMap = smethod_17();
+				cMap = LoadUniGbUtf16H();
 				break;
 			case "/UniJIS-UCS2-H":
 			case "/UniJIS-UTF16-H":
-				cMap = smethod_20();
+				cMap = LoadUniJisUcs2H();
 				break;
 			case "/UniKS-UTF16-H":
-				cMap = smethod_26();
+				cMap = LoadUniKsUtf16H();
 				break;
 			case "/UniCNS-UCS2-H":
-				cMap = smethod_13();
+				cMap = LoadUniCnsUcs2H();
 				break;
 			case "/Adobe-GB1-UCS2":
-				cMap = smethod_7();
+				cMap = LoadAdobeGb1Ucs2();
 				break;
 			case "/UniCNS-UTF16-H":
-				cMap = smethod_14();
+				cMap = LoadUniCnsUtf16H();
 				break;
 			case "/Adobe-CNS1-UCS2":
-				cMap = smethod_6();
+				cMap = LoadAdobeCns1Ucs2();
 				break;
 			case "/UniJIS-UCS2-HW-H":
 				cMap = CreateUniJisHorizontal();
 				break;
 			case "/Adobe-Korea1-UCS2":
-				cMap = smethod_9();
+				cMap = LoadAdobeKorea1Ucs2();
 				break;
 			case "/Adobe-Japan1-UCS2":
 			case "/Adobe-Japan2-UCS2":
-				cMap = smethod_8();
+				cMap = LoadAdobeJapan1Ucs2();
 				break;
 			default:
 				throw new NotSupportedException();

@@ -32,7 +32,7 @@ namespace PdfDocuments
 		/// Parses the file. False when its structure is not readable or the password request was
 		/// cancelled; a wrong password with no handler throws InvalidPasswordException.
 		/// </summary>
-		internal bool method_0(Stream stream, byte[] password)
+		internal bool Load(Stream stream, byte[] password)
 		{
 			this.cosFile = new PdfDocument(stream);
 			this.cosFile.PasswordRequired += this.OnPasswordRequired;
@@ -59,7 +59,7 @@ namespace PdfDocuments
 		}
 
 		/// <summary>The dictionary of one page, copied or shared as the flags ask.</summary>
-		internal PDFDictionary method_2(int pageIndex, bool copyPage, bool shareXref)
+		internal PDFDictionary GetPageDictionary(int pageIndex, bool copyPage, bool shareXref)
 		{
 			return this.cosFile.GetPageDictionaries(new int[] { pageIndex }, copyPage, shareXref)[0];
 		}

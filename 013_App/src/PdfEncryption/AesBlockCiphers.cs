@@ -10,7 +10,7 @@ namespace PdfEncryption
 	{
 		private ICryptoTransform transform;
 
-		internal void method_1(bool forEncryption, byte[] iv, byte[] key)
+		internal void Init(bool forEncryption, byte[] iv, byte[] key)
 		{
 			Aes aes = Aes.Create();
 			aes.Mode = CipherMode.CBC;
@@ -20,7 +20,7 @@ namespace PdfEncryption
 			this.transform = forEncryption ? aes.CreateEncryptor() : aes.CreateDecryptor();
 		}
 
-		internal int method_3(byte[] input, int inputOffset, byte[] output, int outputOffset)
+		internal int ProcessBlock(byte[] input, int inputOffset, byte[] output, int outputOffset)
 		{
 			return this.transform.TransformBlock(input, inputOffset, 16, output, outputOffset);
 		}
@@ -33,7 +33,7 @@ namespace PdfEncryption
 	{
 		private ICryptoTransform transform;
 
-		internal void method_5(bool forEncryption, byte[] key)
+		internal void Init(bool forEncryption, byte[] key)
 		{
 			Aes aes = Aes.Create();
 			aes.Mode = CipherMode.ECB;
@@ -42,7 +42,7 @@ namespace PdfEncryption
 			this.transform = forEncryption ? aes.CreateEncryptor() : aes.CreateDecryptor();
 		}
 
-		internal int method_7(byte[] input, int inputOffset, byte[] output, int outputOffset)
+		internal int ProcessBlock(byte[] input, int inputOffset, byte[] output, int outputOffset)
 		{
 			return this.transform.TransformBlock(input, inputOffset, 16, output, outputOffset);
 		}

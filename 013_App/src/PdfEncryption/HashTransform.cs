@@ -9,13 +9,13 @@ namespace PdfEncryption
 	{
 		private MD5 md5 = MD5.Create();
 
-		internal byte[] method_2(byte[] data)
+		internal byte[] ComputeHash(byte[] data)
 		{
 			return this.md5.ComputeHash(data);
 		}
 
 		/// <summary>Starts a fresh digest.</summary>
-		internal virtual void vmethod_0()
+		internal virtual void Reset()
 		{
 			this.md5.Initialize();
 		}

@@ -21,7 +21,7 @@ namespace PdfEncryption
 	{
 		private bool encryptMetadata;
 
-		private TableKind encryptionAlgorithm;
+		private CipherKind encryptionAlgorithm;
 
 		private byte[] userPassword;
 
@@ -31,7 +31,7 @@ namespace PdfEncryption
 
 		private string unicodeOwnerPassword;
 
-		private SizeLimits keySize;
+		private EncryptionKeyBits keySize;
 
 		private byte[] fileKey;
 
@@ -141,7 +141,7 @@ namespace PdfEncryption
 			}
 		}
 
-		public TableKind EncryptionAlgorithm
+		public CipherKind EncryptionAlgorithm
 		{
 			get
 			{
@@ -152,13 +152,13 @@ namespace PdfEncryption
 				if (encryptionAlgorithm != value)
 				{
 					encryptionAlgorithm = value;
-					if (encryptionAlgorithm == TableKind.Literal)
+					if (encryptionAlgorithm == CipherKind.Aes)
 					{
-						KeySize = SizeLimits.HalfBlockSize;
+						KeySize = EncryptionKeyBits.Bits128;
 					}
-					if (encryptionAlgorithm == TableKind.Code && keySize == SizeLimits.BlockSize)
+					if (encryptionAlgorithm == CipherKind.Rc4 && keySize == EncryptionKeyBits.Bits256)
 					{
-						KeySize = SizeLimits.HalfBlockSize;
+						KeySize = EncryptionKeyBits.Bits128;
 					}
 				}
 			}
@@ -212,7 +212,7 @@ namespace PdfEncryption
 			}
 		}
 
-		public SizeLimits KeySize
+		public EncryptionKeyBits KeySize
 		{
 			get
 			{
@@ -220,11 +220,11 @@ namespace PdfEncryption
 			}
 			set
 			{
-				if (encryptionAlgorithm == TableKind.Literal && value == SizeLimits.MinBlockSize)
+				if (encryptionAlgorithm == CipherKind.Aes && value == EncryptionKeyBits.Bits40)
 				{
 					throw new ArgumentOutOfRangeException("KeySize", "AES encryption supports only 128bit and 256bit keys.");
 				}
-				if (encryptionAlgorithm == TableKind.Code && value == SizeLimits.BlockSize)
+				if (encryptionAlgorithm == CipherKind.Rc4 && value == EncryptionKeyBits.Bits256)
 				{
 					throw new ArgumentOutOfRangeException("KeySize", "RC4 encryption supports only 40bit and 128bit keys.");
 				}
@@ -448,8 +448,8 @@ namespace PdfEncryption
 			allowAccessibilityExtractContent = true;
 			userPassword = null;
 			ownerPassword = null;
-			keySize = SizeLimits.HalfBlockSize;
-			encryptionAlgorithm = TableKind.Code;
+			keySize = EncryptionKeyBits.Bits128;
+			encryptionAlgorithm = CipherKind.Rc4;
 			keyLength = 16;
 			encryptMetadata = true;
 			syncRoot = new object();
@@ -467,11 +467,11 @@ namespace PdfEncryption
 		{
 			hashTransform = new HashTransform();
 			// RC4 with metadata left clear is written as V4/R4 with a 128-bit key.
-			if (encryptionAlgorithm == TableKind.Code && !encryptMetadata)
+			if (encryptionAlgorithm == CipherKind.Rc4 && !encryptMetadata)
 			{
-				KeySize = SizeLimits.HalfBlockSize;
+				KeySize = EncryptionKeyBits.Bits128;
 			}
-			if (keySize != SizeLimits.BlockSize)
+			if (keySize != EncryptionKeyBits.Bits256)
 			{
 				PadPasswords();
 				ComputeOwnerValue(ownerEntry);
@@ -501,7 +501,7 @@ namespace PdfEncryption
 			Array.Copy(salts, 0, input, length, 8);
 			SHA256Managed sha256 = new SHA256Managed();
 			byte[] hash = sha256.ComputeHash(input);
-			if (encryptionAlgorithm == TableKind.Distance)
+			if (encryptionAlgorithm == CipherKind.AesRevision6)
 			{
 				hash = ComputeHardenedHash(passwordBytes, hash, null);
 			}
@@ -512,16 +512,16 @@ namespace PdfEncryption
 			Array.Copy(passwordBytes, 0, input, 0, length);
 			Array.Copy(salts, 8, input, length, 8);
 			hash = sha256.ComputeHash(input);
-			if (encryptionAlgorithm == TableKind.Distance)
+			if (encryptionAlgorithm == CipherKind.AesRevision6)
 			{
 				hash = ComputeHardenedHash(passwordBytes, hash, null);
 			}
 			byte[] iv = new byte[16];
 			AesCbcCipher cipher = new AesCbcCipher();
-			cipher.method_1(true, iv, hash);
+			cipher.Init(true, iv, hash);
 			userEncryptedKey = new byte[32];
-			cipher.method_3(key, 0, userEncryptedKey, 0);
-			cipher.method_3(key, 16, userEncryptedKey, 16);
+			cipher.ProcessBlock(key, 0, userEncryptedKey, 0);
+			cipher.ProcessBlock(key, 16, userEncryptedKey, 16);
 		}
 
 		private void ComputeAesOwnerValues(byte[] key)
@@ -537,7 +537,7 @@ namespace PdfEncryption
 			Array.Copy(userValue, 0, input, length + 8, userValue.Length);
 			SHA256Managed sha256 = new SHA256Managed();
 			byte[] hash = sha256.ComputeHash(input);
-			if (encryptionAlgorithm == TableKind.Distance)
+			if (encryptionAlgorithm == CipherKind.AesRevision6)
 			{
 				hash = ComputeHardenedHash(passwordBytes, hash, userValue);
 			}
@@ -549,16 +549,16 @@ namespace PdfEncryption
 			Array.Copy(salts, 8, input, length, 8);
 			Array.Copy(userValue, 0, input, length + 8, userValue.Length);
 			hash = sha256.ComputeHash(input);
-			if (encryptionAlgorithm == TableKind.Distance)
+			if (encryptionAlgorithm == CipherKind.AesRevision6)
 			{
 				hash = ComputeHardenedHash(passwordBytes, hash, userValue);
 			}
 			byte[] iv = new byte[16];
 			AesCbcCipher cipher = new AesCbcCipher();
-			cipher.method_1(true, iv, hash);
+			cipher.Init(true, iv, hash);
 			ownerEncryptedKey = new byte[32];
-			cipher.method_3(key, 0, ownerEncryptedKey, 0);
-			cipher.method_3(key, 16, ownerEncryptedKey, 16);
+			cipher.ProcessBlock(key, 0, ownerEncryptedKey, 0);
+			cipher.ProcessBlock(key, 16, ownerEncryptedKey, 16);
 		}
 
 		private void ComputeAesPerms(byte[] key)
@@ -581,8 +581,8 @@ namespace PdfEncryption
 			}
 			permsValue = new byte[16];
 			AesEcbCipher cipher = new AesEcbCipher();
-			cipher.method_5(true, key);
-			cipher.method_7(block, 0, permsValue, 0);
+			cipher.Init(true, key);
+			cipher.ProcessBlock(block, 0, permsValue, 0);
 		}
 
 		private void PadPasswords()
@@ -639,14 +639,14 @@ namespace PdfEncryption
 				memoryStream.WriteByte(byte.MaxValue);
 				memoryStream.WriteByte(byte.MaxValue);
 			}
-			byte[] hash = hashTransform.method_2(memoryStream.ToArray());
+			byte[] hash = hashTransform.ComputeHash(memoryStream.ToArray());
 			Array.Copy(hash, 0, encryptionKey, 0, encryptionKey.Length);
-			if (keySize == SizeLimits.HalfBlockSize || sourceRevision == 3)
+			if (keySize == EncryptionKeyBits.Bits128 || sourceRevision == 3)
 			{
 				for (int i = 0; i < 50; i++)
 				{
-					Array.Copy(hashTransform.method_2(encryptionKey), 0, encryptionKey, 0, encryptionKey.Length);
-					hashTransform.vmethod_0();
+					Array.Copy(hashTransform.ComputeHash(encryptionKey), 0, encryptionKey, 0, encryptionKey.Length);
+					hashTransform.Reset();
 				}
 			}
 		}
@@ -655,19 +655,19 @@ namespace PdfEncryption
 		{
 			if (ownerEntry == null)
 			{
-				byte[] hash = hashTransform.method_2(paddedOwnerPassword);
-				if (keySize == SizeLimits.HalfBlockSize || sourceRevision == 3)
+				byte[] hash = hashTransform.ComputeHash(paddedOwnerPassword);
+				if (keySize == EncryptionKeyBits.Bits128 || sourceRevision == 3)
 				{
 					for (int i = 0; i < 50; i++)
 					{
-						hash = hashTransform.method_2(hash);
+						hash = hashTransform.ComputeHash(hash);
 					}
 				}
 				byte[] key = new byte[keyLength];
 				Array.Copy(hash, 0, key, 0, key.Length);
 				InitializeRc4(key, 0, key.Length);
 				ApplyRc4(paddedUserPassword, 0, ownerValue.Length, ownerValue);
-				if (keySize == SizeLimits.HalfBlockSize || sourceRevision == 3)
+				if (keySize == EncryptionKeyBits.Bits128 || sourceRevision == 3)
 				{
 					for (int j = 1; j < 20; j++)
 					{
@@ -688,7 +688,7 @@ namespace PdfEncryption
 
 		private void ComputeUserValue()
 		{
-			if (keySize == SizeLimits.HalfBlockSize || sourceRevision == 3)
+			if (keySize == EncryptionKeyBits.Bits128 || sourceRevision == 3)
 			{
 				MemoryStream memoryStream = new MemoryStream();
 				memoryStream.Write(passwordPadding, 0, passwordPadding.Length);
@@ -696,7 +696,7 @@ namespace PdfEncryption
 				{
 					memoryStream.Write(documentId, 0, documentId.Length);
 				}
-				byte[] hash = hashTransform.method_2(memoryStream.ToArray());
+				byte[] hash = hashTransform.ComputeHash(memoryStream.ToArray());
 				Array.Copy(hash, 0, userValue, 0, 16);
 				InitializeRc4(encryptionKey, 0, encryptionKey.Length);
 				ApplyRc4(userValue, 0, userValue.Length, userValue);
@@ -736,11 +736,11 @@ namespace PdfEncryption
 			MemoryStream memoryStream = new MemoryStream();
 			memoryStream.Write(encryptionKey, 0, encryptionKey.Length);
 			memoryStream.Write(objectId, 0, objectId.Length);
-			if (encryptionAlgorithm == TableKind.Literal)
+			if (encryptionAlgorithm == CipherKind.Aes)
 			{
 				memoryStream.Write(aesSalt, 0, aesSalt.Length);
 			}
-			byte[] hash = hashTransform.method_2(memoryStream.ToArray());
+			byte[] hash = hashTransform.ComputeHash(memoryStream.ToArray());
 			byte[] key = new byte[objectKeyLength];
 			Array.Copy(hash, 0, key, 0, objectKeyLength);
 			return key;
@@ -786,7 +786,7 @@ namespace PdfEncryption
 		internal bool ValidateUserPassword(byte[] userEntry, byte[] ownerEntry)
 		{
 			bool result = true;
-			if (keySize == SizeLimits.BlockSize)
+			if (keySize == EncryptionKeyBits.Bits256)
 			{
 				byte[] validationSalt = new byte[8];
 				byte[] keySalt = new byte[8];
@@ -826,7 +826,7 @@ namespace PdfEncryption
 					userPassword = Encoding.UTF8.GetBytes(unicodeUserPassword);
 				}
 				PrepareKeys(ownerEntry);
-				int compareLength = ((keySize == SizeLimits.HalfBlockSize || sourceRevision == 3) ? 16 : 32);
+				int compareLength = ((keySize == EncryptionKeyBits.Bits128 || sourceRevision == 3) ? 16 : 32);
 				for (int j = 0; j < compareLength; j++)
 				{
 					if (userEntry[j] != userValue[j])
@@ -841,7 +841,7 @@ namespace PdfEncryption
 
 		internal bool ValidateOwnerPassword(byte[] userEntry, byte[] ownerEntry)
 		{
-			if (keySize == SizeLimits.BlockSize)
+			if (keySize == EncryptionKeyBits.Bits256)
 			{
 				byte[] validationSalt = new byte[8];
 				byte[] keySalt = new byte[8];
@@ -889,18 +889,18 @@ namespace PdfEncryption
 			}
 			hashTransform = new HashTransform();
 			PadPasswords();
-			byte[] ownerHash = hashTransform.method_2(paddedOwnerPassword);
-			if (keySize == SizeLimits.HalfBlockSize || sourceRevision == 3)
+			byte[] ownerHash = hashTransform.ComputeHash(paddedOwnerPassword);
+			if (keySize == EncryptionKeyBits.Bits128 || sourceRevision == 3)
 			{
 				for (int j = 0; j < 50; j++)
 				{
-					ownerHash = hashTransform.method_2(ownerHash);
+					ownerHash = hashTransform.ComputeHash(ownerHash);
 				}
 			}
-			byte[] key = new byte[(keySize == SizeLimits.HalfBlockSize) ? 16 : 5];
+			byte[] key = new byte[(keySize == EncryptionKeyBits.Bits128) ? 16 : 5];
 			Array.Copy(ownerHash, 0, key, 0, key.Length);
 			byte[] decrypted = new byte[32];
-			if (keySize == SizeLimits.MinBlockSize && sourceRevision != 3)
+			if (keySize == EncryptionKeyBits.Bits40 && sourceRevision != 3)
 			{
 				InitializeRc4(key, 0, key.Length);
 				ApplyRc4(ownerEntry, 0, ownerEntry.Length, decrypted);
@@ -925,18 +925,18 @@ namespace PdfEncryption
 		internal byte[] Encrypt(byte[] data, int objectNumber, int generation)
 		{
 			byte[] result = null;
-			if (encryptionAlgorithm == TableKind.Code)
+			if (encryptionAlgorithm == CipherKind.Rc4)
 			{
 				byte[] objectKey = ComputeObjectKey(objectNumber, generation);
 				InitializeRc4(objectKey, 0, objectKey.Length);
 				result = new byte[data.Length];
 				ApplyRc4(data, 0, data.Length, result);
 			}
-			else if (encryptionAlgorithm == TableKind.Literal || encryptionAlgorithm == TableKind.Distance)
+			else if (encryptionAlgorithm == CipherKind.Aes || encryptionAlgorithm == CipherKind.AesRevision6)
 			{
 				byte[] iv = new byte[16];
 				FillRandom(iv);
-				byte[] key = ((keySize == SizeLimits.HalfBlockSize) ? ComputeObjectKey(objectNumber, generation) : fileKey);
+				byte[] key = ((keySize == EncryptionKeyBits.Bits128) ? ComputeObjectKey(objectNumber, generation) : fileKey);
 				CipherTransform transform = new CipherTransform(true, key, iv);
 				result = transform.Transform(data);
 			}
@@ -946,14 +946,14 @@ namespace PdfEncryption
 		internal byte[] Decrypt(byte[] data, int objectNumber, int generation)
 		{
 			byte[] result = null;
-			if (encryptionAlgorithm == TableKind.Code)
+			if (encryptionAlgorithm == CipherKind.Rc4)
 			{
 				byte[] objectKey = ComputeObjectKey(objectNumber, generation);
 				InitializeRc4(objectKey, 0, objectKey.Length);
 				result = new byte[data.Length];
 				ApplyRc4(data, 0, data.Length, result);
 			}
-			else if (encryptionAlgorithm == TableKind.Literal || encryptionAlgorithm == TableKind.Distance)
+			else if (encryptionAlgorithm == CipherKind.Aes || encryptionAlgorithm == CipherKind.AesRevision6)
 			{
 				if (data.Length > 16)
 				{
@@ -961,7 +961,7 @@ namespace PdfEncryption
 					Array.Copy(data, 0, iv, 0, iv.Length);
 					byte[] cipherText = new byte[data.Length - iv.Length];
 					Array.Copy(data, iv.Length, cipherText, 0, cipherText.Length);
-					byte[] key = ((keySize == SizeLimits.HalfBlockSize) ? ComputeObjectKey(objectNumber, generation) : fileKey);
+					byte[] key = ((keySize == EncryptionKeyBits.Bits128) ? ComputeObjectKey(objectNumber, generation) : fileKey);
 					CipherTransform transform = new CipherTransform(false, key, iv);
 					try
 					{
@@ -1033,13 +1033,13 @@ namespace PdfEncryption
 			}
 			byte[] iv = new byte[16];
 			AesCbcCipher cbcCipher = new AesCbcCipher();
-			cbcCipher.method_1(false, iv, hash);
+			cbcCipher.Init(false, iv, hash);
 			fileKey = new byte[32];
-			cbcCipher.method_3(encryptedKey, 0, fileKey, 0);
-			cbcCipher.method_3(encryptedKey, 16, fileKey, 16);
+			cbcCipher.ProcessBlock(encryptedKey, 0, fileKey, 0);
+			cbcCipher.ProcessBlock(encryptedKey, 16, fileKey, 16);
 			AesEcbCipher ecbCipher = new AesEcbCipher();
-			ecbCipher.method_5(false, fileKey);
-			ecbCipher.method_7(permsEntry, 0, decryptedPerms, 0);
+			ecbCipher.Init(false, fileKey);
+			ecbCipher.ProcessBlock(permsEntry, 0, decryptedPerms, 0);
 		}
 
 		protected byte[] ComputeHardenedHash(byte[] password, byte[] hash, byte[] userEntry)
@@ -1076,10 +1076,10 @@ namespace PdfEncryption
 				Buffer.BlockCopy(hash, 0, key, 0, 16);
 				Buffer.BlockCopy(hash, 16, iv, 0, 16);
 				AesCbcCipher cipher = new AesCbcCipher();
-				cipher.method_1(true, iv, key);
+				cipher.Init(true, iv, key);
 				for (position = 0; position < blockLength; position += 16)
 				{
-					cipher.method_3(block, position, encrypted, position);
+					cipher.ProcessBlock(block, position, encrypted, position);
 				}
 				int selector = 0;
 				for (int j = 0; j < 16; j++)
@@ -1107,7 +1107,7 @@ namespace PdfEncryption
 			int version;
 			int revision;
 			string method;
-			if (encryptionAlgorithm == TableKind.Code)
+			if (encryptionAlgorithm == CipherKind.Rc4)
 			{
 				method = "/V2";
 				if (!encryptMetadata)
@@ -1116,7 +1116,7 @@ namespace PdfEncryption
 					version = 4;
 					revision = 4;
 				}
-				else if (keySize == SizeLimits.HalfBlockSize)
+				else if (keySize == EncryptionKeyBits.Bits128)
 				{
 					length = 128;
 					version = 2;
@@ -1129,11 +1129,11 @@ namespace PdfEncryption
 					revision = 2;
 				}
 			}
-			else if (keySize == SizeLimits.BlockSize)
+			else if (keySize == EncryptionKeyBits.Bits256)
 			{
 				length = 256;
 				version = 5;
-				if (encryptionAlgorithm == TableKind.Distance)
+				if (encryptionAlgorithm == CipherKind.AesRevision6)
 				{
 					revision = 6;
 				}
@@ -1253,11 +1253,11 @@ namespace PdfEncryption
 						{
 							if (version == 5 && revision == 6)
 							{
-								handler.EncryptionAlgorithm = TableKind.Distance;
+								handler.EncryptionAlgorithm = CipherKind.AesRevision6;
 							}
 							else
 							{
-								handler.EncryptionAlgorithm = TableKind.Literal;
+								handler.EncryptionAlgorithm = CipherKind.Aes;
 							}
 							if (password != null)
 							{
@@ -1272,7 +1272,7 @@ namespace PdfEncryption
 						}
 						else
 						{
-							handler.EncryptionAlgorithm = TableKind.Code;
+							handler.EncryptionAlgorithm = CipherKind.Rc4;
 						}
 					}
 				}
@@ -1292,20 +1292,20 @@ namespace PdfEncryption
 			handler.AllowAssembleDocument = (handler.ImportedPermissions & 0x400) == 1024;
 			if (version == 1)
 			{
-				handler.KeySize = SizeLimits.MinBlockSize;
+				handler.KeySize = EncryptionKeyBits.Bits40;
 				keyBits = 40;
 			}
 			else if (keyBits == 256)
 			{
-				handler.KeySize = SizeLimits.BlockSize;
+				handler.KeySize = EncryptionKeyBits.Bits256;
 			}
 			else if (keyBits == 128)
 			{
-				handler.KeySize = SizeLimits.HalfBlockSize;
+				handler.KeySize = EncryptionKeyBits.Bits128;
 			}
 			else if (keyBits == 40)
 			{
-				handler.KeySize = SizeLimits.MinBlockSize;
+				handler.KeySize = EncryptionKeyBits.Bits40;
 			}
 			handler.KeyLength = keyBits / 8;
 			bool isUserPassword = handler.ValidateUserPassword(userEntry, ownerEntry);
@@ -1313,7 +1313,7 @@ namespace PdfEncryption
 			{
 				throw new InvalidPasswordException("Can not decrypt pdf file. Invalid password.");
 			}
-			if (handler.KeySize == SizeLimits.BlockSize)
+			if (handler.KeySize == EncryptionKeyBits.Bits256)
 			{
 				handler.RecoverFileKey(isUserPassword, userEntry, userKeyEntry, ownerEntry, ownerKeyEntry, permsEntry);
 			}

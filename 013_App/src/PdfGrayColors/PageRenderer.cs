@@ -121,8 +121,8 @@ namespace PdfGrayColors
             GraphicsState gstate = graphics.Save();
             Compression.Trees.ContentStreamRenderer renderer = new Compression.Trees.ContentStreamRenderer(App.Pdf.PageMerging.PageTransforms.GetPageContents(this.document.CosFile, this.page.PageDictionary), App.Pdf.PageMerging.PageTransforms.GetInheritedResources(this.document.CosFile, this.page.PageDictionary), this.resourceCache, graphics, 1.0, 0.0, false, true);
             renderer.SubstituteFonts = this.substituteFonts;
-            renderer.method_1();
-            renderer.aj();
+            renderer.Render();
+            renderer.Release();
             graphics.Restore(gstate);
         }
 
@@ -140,8 +140,8 @@ namespace PdfGrayColors
                 // detached afterwards so the renderer does not keep this object alive.
                 renderer.ContentStreamRenderingError += new EventHandler<PageRenderingErrorEventArgs>(this.OnRenderingError);
                 renderer.SubstituteFonts = this.substituteFonts;
-                renderer.method_1();
-                renderer.aj();
+                renderer.Render();
+                renderer.Release();
                 renderer.ContentStreamRenderingError -= new EventHandler<PageRenderingErrorEventArgs>(this.OnRenderingError);
                 graphics.Restore(gstate);
             }
@@ -196,8 +196,8 @@ namespace PdfGrayColors
             // resources. The resources include the XObject entries added while appending.
             Pens.ContentStreamProcessor processor = new Pens.ContentStreamProcessor(contentStream.ToArray(), true, resources, this.resourceCache, null, new App.Graphics.PdfGraphicsState(), operators, true);
             processor.ContentStreamProcessingError += new EventHandler<PageRenderingErrorEventArgs>(this.OnRenderingError);
-            processor.method_2();
-            processor.aj();
+            processor.ReadContent();
+            processor.Release();
             processor.ContentStreamProcessingError -= new EventHandler<PageRenderingErrorEventArgs>(this.OnRenderingError);
             // The cache is cleared once parsing is finished, so resources loaded for this page do
             // not build up across pages.
@@ -229,7 +229,7 @@ namespace PdfGrayColors
             // Each parsed operator is released after drawing, and then the list is emptied.
             for (int i = 0; i < operators.Count; i++)
             {
-                operators[i].aj();
+                operators[i].Release();
             }
             operators.Clear();
         }
@@ -777,9 +777,9 @@ namespace PdfGrayColors
             }
 
             Compression.Trees.ContentStreamRenderer renderer = new Compression.Trees.ContentStreamRenderer(contentData, resources, this.resourceCache, graphics, shapeOutSmoothValue, 0, true, false);
-            renderer.method_1();
+            renderer.Render();
 
-            renderer.aj();
+            renderer.Release();
         }
 
     }

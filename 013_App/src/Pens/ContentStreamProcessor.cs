@@ -21,7 +21,7 @@ using GARSALIX.Components.PDFRender4NET.Exceptions;
 using GARSALIX.Components.PDFRender4NET.Images;
 using Imaging.Tiff;
 using PathOperations;
-using OperatorType = App.Forms.ContentOperator;
+using OperatorType = App.Forms.OperatorKind;
 using PathData = Compression.Filters.PathData;
 
 namespace Pens
@@ -81,7 +81,7 @@ namespace Pens
 		/// Reads the whole stream. A fault ends the reading and is reported through
 		/// ContentStreamProcessingError; what was read before it stays in the list.
 		/// </summary>
-		internal void method_2()
+		internal void ReadContent()
 		{
 			try
 			{
@@ -155,7 +155,7 @@ namespace Pens
 		}
 
 		/// <summary>Releases what the reading holds; the operations stay with the list.</summary>
-		internal void aj()
+		internal void Release()
 		{
 			this.path.Dispose();
 			this.operands.Clear();
@@ -246,10 +246,10 @@ namespace Pens
 				state.LineWidth = this.Number(0);
 				break;
 			case PdfGraphicOperator.J:
-				state.LineCap = (Compression.Modes.ModeKind)(int)this.Number(0);
+				state.LineCap = (Compression.Modes.LineCapStyle)(int)this.Number(0);
 				break;
 			case PdfGraphicOperator.j:
-				state.LineJoin = (StrategyKind)(int)this.Number(0);
+				state.LineJoin = (LineJoinStyle)(int)this.Number(0);
 				break;
 			case PdfGraphicOperator.M:
 				state.MiterLimit = this.Number(0);
@@ -541,7 +541,7 @@ namespace Pens
 			else if (cell != null && cell.Stream != null && pattern["/BBox"] is PDFArray)
 			{
 				PdfCMaps.PatternData tile = new PdfCMaps.PatternData { Bbox = ((PDFArray)pattern["/BBox"]).ToDoubleArray(), XStep = pattern.GetNumber("/XStep", 0.0), YStep = pattern.GetNumber("/YStep", 0.0), Matrix = matrix };
-				this.operators.Add(new App.Forms.PatternOperator { OperatorType = OperatorType.const_69, Pattern = tile });
+				this.operators.Add(new App.Forms.PatternOperator { OperatorType = OperatorType.BeginPatternTile, Pattern = tile });
 				PdfGraphicsState cellState = new PdfGraphicsState();
 				cellState.CurrentTransformationMatrix = new AffineMatrix(matrix);
 				if (pattern.GetInt("/PaintType", 1) == 2)
@@ -553,8 +553,8 @@ namespace Pens
 				byte[] cellContent = App.Pdf.PageMerging.FilterHelpers.ApplyFilters(cell.Stream, cell.GetText("/Filter", ""));
 				ContentStreamProcessor processor = new ContentStreamProcessor(cellContent, this.decodeForNextGen, pattern["/Resources"] as PDFDictionary ?? this.resources, this.resourceCache, this.formKeys, cellState, this.operators, false);
 				processor.ContentStreamProcessingError += this.ContentStreamProcessingError;
-				processor.method_2();
-				processor.aj();
+				processor.ReadContent();
+				processor.Release();
 				this.operators.Add(new Compression.Constants.PatternFillOperation(state, tile));
 				this.operators.Add(new App.Pdf.PageMerging.StrokePatternOperation(state, tile));
 			}
@@ -569,8 +569,8 @@ namespace Pens
 			}
 			PdfGraphicsState state = this.State;
 			state.LineWidth = extGState.GetNumber("/LW", state.LineWidth);
-			state.LineCap = (Compression.Modes.ModeKind)extGState.GetInt("/LC", (int)state.LineCap);
-			state.LineJoin = (StrategyKind)extGState.GetInt("/LJ", (int)state.LineJoin);
+			state.LineCap = (Compression.Modes.LineCapStyle)extGState.GetInt("/LC", (int)state.LineCap);
+			state.LineJoin = (LineJoinStyle)extGState.GetInt("/LJ", (int)state.LineJoin);
 			state.MiterLimit = extGState.GetNumber("/ML", state.MiterLimit);
 			state.StrokeAlpha = extGState.GetNumber("/CA", state.StrokeAlpha);
 			state.FillAlpha = extGState.GetNumber("/ca", state.FillAlpha);
@@ -796,8 +796,8 @@ namespace Pens
 			byte[] glyphContent = App.Pdf.PageMerging.FilterHelpers.ApplyFilters(procedure.Stream, procedure.GetText("/Filter", ""));
 			ContentStreamProcessor processor = new ContentStreamProcessor(glyphContent, this.decodeForNextGen, font.Resources ?? this.resources, this.resourceCache, this.formKeys, glyphState, this.operators, false);
 			processor.ContentStreamProcessingError += this.ContentStreamProcessingError;
-			processor.method_2();
-			processor.aj();
+			processor.ReadContent();
+			processor.Release();
 			this.operators.Add(new App.Primitives.ContentOperator { OperatorType = OperatorType.RestoreState });
 		}
 
@@ -854,8 +854,8 @@ namespace Pens
 			ContentStreamProcessor processor = new ContentStreamProcessor(formContent, this.decodeForNextGen, formResources, this.resourceCache, keys, new PdfGraphicsState(state), this.operators, false);
 			processor.SubstituteFonts = this.SubstituteFonts;
 			processor.ContentStreamProcessingError += this.ContentStreamProcessingError;
-			processor.method_2();
-			processor.aj();
+			processor.ReadContent();
+			processor.Release();
 			this.RestoreState();
 		}
 

@@ -228,7 +228,7 @@ namespace PdfFonts
             }
             string fontName = "Helvetica";
             font.FontName = fontName;
-            font.FontEncoding = EncodingKind.const_0;
+            font.FontEncoding = EncodingKind.Standard;
             font.Subtype = fontDictionary.GetText("/Subtype", "");
             string baseFont = fontDictionary.GetText("/BaseFont", "");
             int plusIndex;
@@ -297,7 +297,7 @@ namespace PdfFonts
             if ((fontName == "Symbol") || (fontName == "ZapfDingbats") ||
                 (fontName.IndexOf("Wingdings") != -1 && font.FontEncoding != EncodingKind.IdentityH))
             {
-                font.FontEncoding = EncodingKind.const_0;
+                font.FontEncoding = EncodingKind.Standard;
             }
 
             string subtype = fontDictionary.GetText("/Subtype", "");
@@ -322,7 +322,7 @@ namespace PdfFonts
             // Symbol and ZapfDingbats name their codes by their own built-in encodings.
             if ((fontName == "Symbol") || (fontName == "ZapfDingbats"))
             {
-                encoderNames = App.Pdf.PageMerging.EncodingTables.smethod_0("/" + fontName);
+                encoderNames = App.Pdf.PageMerging.EncodingTables.GetGlyphNames("/" + fontName);
             }
             int flags = 0;
             int index = -1;
@@ -968,7 +968,7 @@ namespace PdfFonts
             for (int i = 0; i < tokens.Count; i++)
             {
                 byte[] token = (byte[])tokens[i];
-                if (App.Rendering.PdfLexer.GetTokenType(token) == App.Rendering.ColorSpaceKind.Number)
+                if (App.Rendering.PdfLexer.GetTokenType(token) == App.Rendering.PdfObjectKind.Number)
                 {
                     double offset = App.Rendering.PdfLexer.ParseDouble(token);
                     // A kerning offset is in thousandths of text space. Only a negative offset
@@ -996,7 +996,7 @@ namespace PdfFonts
                 }
 
                 if ((((this.fontEncoding == EncodingKind.Default) || (this.fontEncoding == EncodingKind.MacExpert)) || (
-                     (this.fontEncoding == EncodingKind.const_0) || (this.fontEncoding == EncodingKind.MacRoman))) ||
+                     (this.fontEncoding == EncodingKind.Standard) || (this.fontEncoding == EncodingKind.MacRoman))) ||
                     (this.fontEncoding == EncodingKind.WinAnsi))
                 {
                     // Index 0 of each token is skipped, so decoding starts at k = 1. Codes outside

@@ -142,11 +142,11 @@ namespace PdfRendering
 			{
 				this.isRunning = true;
 				int position = 0;
-				App.Rendering.ColorSpaceKind tokenKind = App.Rendering.PdfLexer.PeekTokenType(this.content, 0);
-				while (tokenKind != App.Rendering.ColorSpaceKind.EndOfData && !this.stopRequested && !this.abortRequested)
+				App.Rendering.PdfObjectKind tokenKind = App.Rendering.PdfLexer.PeekTokenType(this.content, 0);
+				while (tokenKind != App.Rendering.PdfObjectKind.EndOfData && !this.stopRequested && !this.abortRequested)
 				{
 					byte[] token = App.Rendering.PdfLexer.ParseTypedToken(tokenKind, this.content, position, out position);
-					if (tokenKind == App.Rendering.ColorSpaceKind.Operator)
+					if (tokenKind == App.Rendering.PdfObjectKind.Operator)
 					{
 						GraphicOperator graphicOperator = OperatorToken.ClassifyOperator(token);
 						if (graphicOperator != GraphicOperator.const_2)
@@ -163,7 +163,7 @@ namespace PdfRendering
 							this.operands.Push(token);
 						}
 					}
-					else if (tokenKind != App.Rendering.ColorSpaceKind.Unknown)
+					else if (tokenKind != App.Rendering.PdfObjectKind.Unknown)
 					{
 						this.operands.Push(token);
 					}
@@ -1616,7 +1616,7 @@ namespace PdfRendering
 			PdfFonts.PdfFont font = fontState.GetFont();
 			if (font != null && fontState.FontSize != 0.0)
 			{
-				if (fontState.GetBlendMode() != TextRenderingMode.const_3)
+				if (fontState.GetBlendMode() != TextRenderingMode.Invisible)
 				{
 					if (font.FontProgram is PdfFonts.Type3Font)
 					{
@@ -1660,7 +1660,7 @@ namespace PdfRendering
 			for (int i = 0; i < segments.Count; i++)
 			{
 				text = (byte[])segments[i];
-				if (App.Rendering.PdfLexer.GetTokenType(text) == App.Rendering.ColorSpaceKind.Number)
+				if (App.Rendering.PdfLexer.GetTokenType(text) == App.Rendering.PdfObjectKind.Number)
 				{
 					try
 					{
@@ -1793,7 +1793,7 @@ namespace PdfRendering
 						{
 							advance += state.GetWordSpacing() * scale / state.FontSize;
 						}
-						if (font.FontEncoding == Compression.Levels.EncodingKind.const_0 && !font.HasDifferences)
+						if (font.FontEncoding == Compression.Levels.EncodingKind.Standard && !font.HasDifferences)
 						{
 							AnnotationAppearance.Class94 glyph = font.FontProgram.vmethod_1(font.Encoding[(int)text[k]]);
 							this.AppendGlyph(textPath, glyph, x / font.FontProgram.vmethod_6(), state.GetTextRise() * scale / state.FontSize / font.FontProgram.vmethod_6() + y / font.FontProgram.vmethod_6());
@@ -1870,7 +1870,7 @@ namespace PdfRendering
 			for (int i = 0; i < segments.Count; i++)
 			{
 				text = (byte[])segments[i];
-				if (App.Rendering.PdfLexer.GetTokenType(text) == App.Rendering.ColorSpaceKind.Number)
+				if (App.Rendering.PdfLexer.GetTokenType(text) == App.Rendering.PdfObjectKind.Number)
 				{
 					try
 					{

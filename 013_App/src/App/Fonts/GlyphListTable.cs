@@ -16,7 +16,7 @@ namespace App.Fonts
 {
 	/// <summary>
 	/// Glyph list, encodings and metrics of the 14 standard fonts (written from the uses in FontInfo,
-	/// AcroFormFont, Type1Font and AnnotationAppearance; the Adobe glyph list, the encodings and the
+	/// AcroFormFont, CffGlyphSource and AnnotationAppearance; the Adobe glyph list, the encodings and the
 	/// Adobe font metrics come from the PdfPig package, the font programs from the machine's fonts).
 	/// </summary>
 	internal static class GlyphListTable
@@ -159,7 +159,7 @@ namespace App.Fonts
 		{
 			string[] names = (string[])glyphNames.Clone();
 			int code = 0;
-			for (int i = 0; i < (int)differences.Length; i++)
+			for (int i = 0; i < differences.Length; i++)
 			{
 				PDFNumber number = differences[i] as PDFNumber;
 				PDFName name = differences[i] as PDFName;

@@ -22,7 +22,7 @@ namespace App.Forms
     using PathOperations;
     using PdfAppearance;
     using PdfCMaps;
-    using OperatorType = App.Forms.ContentOperator;
+    using OperatorType = App.Forms.OperatorKind;
 
     internal class GdiPageRenderer : PageRendererBase
     {
@@ -222,7 +222,7 @@ namespace App.Forms
                     int count = PendingItems.Count;
                     while (index < count)
                     {
-                        if (PendingItems[index].OperatorType == OperatorType.const_0)
+                        if (PendingItems[index].OperatorType == OperatorType.EndOfContent)
                         {
                             endReached = true;
                             break;
@@ -326,40 +326,40 @@ namespace App.Forms
         {
             switch (contentOperator.OperatorType)
             {
-                case OperatorType.const_5:
+                case OperatorType.RestoreState:
                     RestoreState();
                     break;
-                case OperatorType.const_4:
+                case OperatorType.SaveState:
                     SaveState();
                     break;
-                case OperatorType.const_60:
+                case OperatorType.TextPath:
                     DrawText(contentOperator as PathOperation);
                     break;
-                case OperatorType.const_68:
+                case OperatorType.BlendMode:
                     ApplyBlendMode(contentOperator as BlendModeOperation);
                     break;
-                case OperatorType.const_69:
+                case OperatorType.BeginPatternTile:
                     BeginPatternTile(contentOperator as PatternOperator);
                     break;
-                case OperatorType.const_70:
+                case OperatorType.EndPatternTile:
                     EndPatternTile(contentOperator as PatternFillOperation);
                     break;
-                case OperatorType.const_71:
+                case OperatorType.FillWithPattern:
                     FillWithPattern(contentOperator as StrokePatternOperation);
                     break;
-                case OperatorType.const_72:
+                case OperatorType.Skipped:
                     SkipOperator(contentOperator as SkippedOperator);
                     break;
-                case OperatorType.const_73:
+                case OperatorType.SoftMask:
                     ApplySoftMask(contentOperator as SoftMaskOperation);
                     break;
-                case OperatorType.const_74:
+                case OperatorType.SoftMaskState:
                     ApplySoftMaskState(contentOperator as SoftMaskStateOperation);
                     break;
-                case OperatorType.const_25:
+                case OperatorType.Shading:
                     DrawShading(contentOperator as ShadingOperation);
                     break;
-                case OperatorType.const_33:
+                case OperatorType.DrawXObject:
                     try
                     {
                         DrawImage(contentOperator as ImageOperation);
@@ -368,34 +368,34 @@ namespace App.Forms
                     {
                     }
                     break;
-                case OperatorType.const_37:
+                case OperatorType.Stroke:
                     StrokeOperation(contentOperator as PathOperation);
                     break;
-                case OperatorType.const_38:
+                case OperatorType.CloseStroke:
                     CloseAndStrokeOperation(contentOperator as PathOperation);
                     break;
-                case OperatorType.const_39:
+                case OperatorType.Fill:
                     FillOperation(contentOperator as PathOperation);
                     break;
-                case OperatorType.const_40:
+                case OperatorType.FillEvenOdd:
                     FillEvenOddOperation(contentOperator as PathOperation);
                     break;
-                case OperatorType.const_41:
+                case OperatorType.FillStroke:
                     FillAndStrokeOperation(contentOperator as PathOperation);
                     break;
-                case OperatorType.const_42:
+                case OperatorType.CloseFillStroke:
                     CloseFillAndStrokeOperation(contentOperator as PathOperation);
                     break;
-                case OperatorType.const_43:
+                case OperatorType.FillStrokeEvenOdd:
                     FillAndStrokeEvenOddOperation(contentOperator as PathOperation);
                     break;
-                case OperatorType.const_44:
+                case OperatorType.CloseFillStrokeEvenOdd:
                     CloseFillAndStrokeEvenOddOperation(contentOperator as PathOperation);
                     break;
-                case OperatorType.const_45:
+                case OperatorType.Clip:
                     ClipOperation(contentOperator as PathOperation);
                     break;
-                case OperatorType.const_46:
+                case OperatorType.ClipEvenOdd:
                     ClipEvenOddOperation(contentOperator as PathOperation);
                     break;
             }
@@ -666,30 +666,30 @@ namespace App.Forms
             }
             switch (operation.GraphicState.TextRenderingMode)
             {
-                case TextRenderingMode.const_0:
+                case TextRenderingMode.Fill:
                     FillPath(operation.GraphicState, operation.Path, operation.PDFPath, true);
                     break;
-                case TextRenderingMode.const_1:
+                case TextRenderingMode.Stroke:
                     StrokePath(operation.GraphicState, operation.Path, operation.PDFPath, true);
                     break;
-                case TextRenderingMode.const_2:
+                case TextRenderingMode.FillStroke:
                     FillPath(operation.GraphicState, operation.Path, operation.PDFPath, true);
                     StrokePath(operation.GraphicState, operation.Path, operation.PDFPath, true);
                     break;
-                case TextRenderingMode.const_4:
+                case TextRenderingMode.FillClip:
                     FillPath(operation.GraphicState, operation.Path, operation.PDFPath, true);
                     ClipPath(operation.GraphicState, operation.Path, operation.PDFPath, false, true);
                     break;
-                case TextRenderingMode.const_5:
+                case TextRenderingMode.StrokeClip:
                     StrokePath(operation.GraphicState, operation.Path, operation.PDFPath, true);
                     ClipPath(operation.GraphicState, operation.Path, operation.PDFPath, false, true);
                     break;
-                case TextRenderingMode.const_6:
+                case TextRenderingMode.FillStrokeClip:
                     FillPath(operation.GraphicState, operation.Path, operation.PDFPath, true);
                     StrokePath(operation.GraphicState, operation.Path, operation.PDFPath, true);
                     ClipPath(operation.GraphicState, operation.Path, operation.PDFPath, false, true);
                     break;
-                case TextRenderingMode.const_7:
+                case TextRenderingMode.Clip:
                     ClipPath(operation.GraphicState, operation.Path, operation.PDFPath, false, true);
                     break;
             }
@@ -906,14 +906,14 @@ namespace App.Forms
             {
                 double[] box = shadingMatrix.GetBoundingBox(shading.Bbox[0], shading.Bbox[1], shading.Bbox[2], shading.Bbox[3]);
                 PixelRect boxArea = new PixelRect(box[0], box[1], box[2], box[3]);
-                area = PixelRect.smethod_0(area, boxArea);
+                area = PixelRect.Intersect(area, boxArea);
                 if (area.Width == 0 || area.Height == 0)
                 {
                     return;
                 }
             }
-            AffineMatrix rasterMatrix = AffineMatrix.CreateTranslation(-area.int_0, -area.int_1);
-            double[] corners = rasterMatrix.GetBoundingBox(area.int_0, area.int_1, area.int_2, area.int_3);
+            AffineMatrix rasterMatrix = AffineMatrix.CreateTranslation(-area.Left, -area.Top);
+            double[] corners = rasterMatrix.GetBoundingBox(area.Left, area.Top, area.Right, area.Bottom);
             PixelRect target = new PixelRect(corners[0], corners[1], corners[2], corners[3]);
             int[] pixels = new int[target.Width * target.Height];
             rasterMatrix.Multiply(shadingMatrix);
@@ -929,19 +929,19 @@ namespace App.Forms
             switch (shading.CosShading.GetInt("/ShadingType", 0))
             {
                 case 1:
-                    ShadingRasterizer.smethod_0(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
+                    ShadingRasterizer.PaintFunctionBased(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
                     break;
                 case 2:
-                    ShadingRasterizer.smethod_1(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
+                    ShadingRasterizer.PaintAxial(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
                     break;
                 case 3:
-                    ShadingRasterizer.smethod_2(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
+                    ShadingRasterizer.PaintRadial(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
                     break;
                 case 4:
-                    ShadingRasterizer.smethod_3(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
+                    ShadingRasterizer.PaintFreeFormMesh(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
                     break;
                 case 5:
-                    ShadingRasterizer.smethod_4(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
+                    ShadingRasterizer.PaintLatticeFormMesh(shading, pixels, target.Width, target.Height, rasterMatrix, alpha);
                     break;
             }
             GCHandle pixelHandle = GCHandle.Alloc(pixels, GCHandleType.Pinned);
@@ -951,7 +951,7 @@ namespace App.Forms
                 {
                     IntPtr pixelPointer = Marshal.UnsafeAddrOfPinnedArrayElement(pixels, 0);
                     Bitmap bitmap = new Bitmap(target.Width, target.Height, target.Width * 4, PixelFormat.Format32bppArgb, pixelPointer);
-                    canvas.DrawImageUnscaled(bitmap, area.int_0, area.int_1);
+                    canvas.DrawImageUnscaled(bitmap, area.Left, area.Top);
                     bitmap.Dispose();
                 }
                 pixelHandle.Free();
@@ -972,7 +972,7 @@ namespace App.Forms
             bounds = pattern.Matrix.GetBoundingBox(bounds[0], bounds[1], bounds[2], bounds[3]);
             if (bounds[2] > pageBox.Right || bounds[3] > pageBox.Top)
             {
-                bounds = pattern.method_0(pageBox);
+                bounds = pattern.GetPageBoxInPatternSpace(pageBox);
                 bounds = pattern.Matrix.GetBoundingBox(bounds[0], bounds[1], bounds[2], bounds[3]);
                 clippedToPage = true;
             }
@@ -980,7 +980,7 @@ namespace App.Forms
             double[] tileBox = pattern.Bbox;
             if (clippedToPage)
             {
-                tileBox = pattern.method_0(pageBox);
+                tileBox = pattern.GetPageBoxInPatternSpace(pageBox);
             }
             double[] tileBounds = patternMatrix.GetBoundingBox(tileBox[0], tileBox[1], tileBox[2], tileBox[3]);
             tileBounds[2] -= tileBounds[0];
@@ -1065,7 +1065,7 @@ namespace App.Forms
                     }
                     AffineMatrix inverseMatrix = new AffineMatrix(patternMatrix);
                     inverseMatrix.Invert();
-                    double[] patternArea = inverseMatrix.GetBoundingBox(clipArea.int_0, clipArea.int_1, clipArea.int_2, clipArea.int_3);
+                    double[] patternArea = inverseMatrix.GetBoundingBox(clipArea.Left, clipArea.Top, clipArea.Right, clipArea.Bottom);
                     int firstColumn = (int)Math.Ceiling((patternArea[0] - pattern.Bbox[2]) / pattern.XStep);
                     int lastColumn = (int)Math.Floor((patternArea[2] - pattern.Bbox[0]) / pattern.XStep);
                     int firstRow = (int)Math.Ceiling((patternArea[1] - pattern.Bbox[3]) / pattern.YStep);
@@ -1074,35 +1074,35 @@ namespace App.Forms
                     {
                         int offsetX = (int)Math.Round(patternMatrix.TX);
                         int offsetY = (int)Math.Round(patternMatrix.TY);
-                        firstColumn = (clipArea.int_0 - offsetX) / tileWidth;
-                        if (clipArea.int_0 < offsetX)
+                        firstColumn = (clipArea.Left - offsetX) / tileWidth;
+                        if (clipArea.Left < offsetX)
                         {
                             firstColumn--;
                         }
-                        lastColumn = (clipArea.int_2 - offsetX) / tileWidth;
-                        if (clipArea.int_2 <= offsetX)
+                        lastColumn = (clipArea.Right - offsetX) / tileWidth;
+                        if (clipArea.Right <= offsetX)
                         {
                             lastColumn--;
                         }
-                        firstRow = (clipArea.int_1 - offsetY) / tileHeight;
-                        if (clipArea.int_1 < offsetY)
+                        firstRow = (clipArea.Top - offsetY) / tileHeight;
+                        if (clipArea.Top < offsetY)
                         {
                             firstRow--;
                         }
-                        lastRow = (clipArea.int_3 - offsetY) / tileHeight;
-                        if (clipArea.int_3 <= offsetY)
+                        lastRow = (clipArea.Bottom - offsetY) / tileHeight;
+                        if (clipArea.Bottom <= offsetY)
                         {
                             lastRow--;
                         }
                     }
                     int startX = (int)(patternMatrix.TX + (double)firstColumn * tileStepX + 0.5);
-                    if (startX > clipArea.int_0)
+                    if (startX > clipArea.Left)
                     {
                         firstColumn--;
                         startX = (int)(patternMatrix.TX + (double)firstColumn * tileStepX + 0.5);
                     }
                     int startY = (int)(patternMatrix.TY + (double)firstRow * tileStepY + 0.5);
-                    if (startY > clipArea.int_1)
+                    if (startY > clipArea.Top)
                     {
                         firstRow--;
                         startY = (int)(patternMatrix.TY + (double)firstRow * tileStepY + 0.5);

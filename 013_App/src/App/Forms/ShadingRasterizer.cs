@@ -17,7 +17,7 @@ namespace App.Forms
 	internal static class ShadingRasterizer
 	{
 		/// <summary>Type 1: function-based, F(x, y) over /Domain, placed by /Matrix.</summary>
-		internal static void smethod_0(ShadingData shading, int[] pixels, int width, int height, AffineMatrix matrix, int alpha)
+		internal static void PaintFunctionBased(ShadingData shading, int[] pixels, int width, int height, AffineMatrix matrix, int alpha)
 		{
 			double[] domain = ReadArray(shading.CosShading, "/Domain", new double[] { 0, 1, 0, 1 });
 			AffineMatrix toDomain = new AffineMatrix(matrix);
@@ -42,7 +42,7 @@ namespace App.Forms
 		}
 
 		/// <summary>Type 2: axial, t along /Coords [x0 y0 x1 y1], /Extend past the ends.</summary>
-		internal static void smethod_1(ShadingData shading, int[] pixels, int width, int height, AffineMatrix matrix, int alpha)
+		internal static void PaintAxial(ShadingData shading, int[] pixels, int width, int height, AffineMatrix matrix, int alpha)
 		{
 			double[] c = ReadArray(shading.CosShading, "/Coords", new double[4]);
 			PaintParametric(shading, pixels, width, height, matrix, alpha, (px, py) =>
@@ -54,7 +54,7 @@ namespace App.Forms
 		}
 
 		/// <summary>Type 3: radial, between the circles of /Coords [x0 y0 r0 x1 y1 r1]; the larger s wins.</summary>
-		internal static void smethod_2(ShadingData shading, int[] pixels, int width, int height, AffineMatrix matrix, int alpha)
+		internal static void PaintRadial(ShadingData shading, int[] pixels, int width, int height, AffineMatrix matrix, int alpha)
 		{
 			double[] c = ReadArray(shading.CosShading, "/Coords", new double[6]);
 			bool[] extend = ReadExtend(shading.CosShading);
@@ -92,13 +92,13 @@ namespace App.Forms
 		}
 
 		/// <summary>Type 4: free-form Gouraud-shaded triangle mesh.</summary>
-		internal static void smethod_3(ShadingData shading, int[] pixels, int width, int height, AffineMatrix matrix, int alpha)
+		internal static void PaintFreeFormMesh(ShadingData shading, int[] pixels, int width, int height, AffineMatrix matrix, int alpha)
 		{
 			PaintMesh(shading, pixels, width, height, matrix, alpha, 0);
 		}
 
 		/// <summary>Type 5: lattice-form Gouraud-shaded triangle mesh.</summary>
-		internal static void smethod_4(ShadingData shading, int[] pixels, int width, int height, AffineMatrix matrix, int alpha)
+		internal static void PaintLatticeFormMesh(ShadingData shading, int[] pixels, int width, int height, AffineMatrix matrix, int alpha)
 		{
 			PaintMesh(shading, pixels, width, height, matrix, alpha, shading.CosShading.GetInt("/VerticesPerRow", 2));
 		}

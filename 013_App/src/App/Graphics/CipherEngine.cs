@@ -6,8 +6,8 @@ namespace App.Graphics
 {
 	/// <summary>
 	/// The AES-CBC block cipher with PKCS#7 padding that CipherTransform drives (PDF AESV2/AESV3
-	/// streams). Input is gathered by method_4 and run through System.Security.Cryptography.Aes by
-	/// method_5, so method_2 reports no output before the final call.
+	/// streams). Input is gathered by ProcessBytes and run through System.Security.Cryptography.Aes by
+	/// DoFinal, so GetUpdateOutputSize reports no output before the final call.
 	/// </summary>
 	internal class CipherEngine
 	{
@@ -19,7 +19,7 @@ namespace App.Graphics
 
 		private readonly MemoryStream pending = new MemoryStream();
 
-		internal void method_0(bool forEncryption, byte[] iv, byte[] key)
+		internal void Init(bool forEncryption, byte[] iv, byte[] key)
 		{
 			this.forEncryption = forEncryption;
 			this.iv = iv;
@@ -28,24 +28,24 @@ namespace App.Graphics
 		}
 
 		/// <summary>Upper bound of the bytes the final call writes after length more input bytes.</summary>
-		internal int method_1(int length)
+		internal int GetOutputSize(int length)
 		{
 			return (int)this.pending.Length + length + 16;
 		}
 
-		/// <summary>Bytes written by method_4 for length input bytes: none, the output comes at the end.</summary>
-		internal int method_2(int length)
+		/// <summary>Bytes written by ProcessBytes for length input bytes: none, the output comes at the end.</summary>
+		internal int GetUpdateOutputSize(int length)
 		{
 			return 0;
 		}
 
-		internal int method_4(byte[] input, int offset, int length, byte[] output, int outputOffset)
+		internal int ProcessBytes(byte[] input, int offset, int length, byte[] output, int outputOffset)
 		{
 			this.pending.Write(input, offset, length);
 			return 0;
 		}
 
-		internal int method_5(byte[] output, int outputOffset)
+		internal int DoFinal(byte[] output, int outputOffset)
 		{
 			using (Aes aes = Aes.Create())
 			{

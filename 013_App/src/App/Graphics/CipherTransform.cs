@@ -17,7 +17,7 @@ namespace App.Graphics
 		public CipherTransform(bool forEncryption, byte[] key, byte[] iv)
 		{
 			this.engine = new CipherEngine();
-			this.engine.method_0(forEncryption, iv, key);
+			this.engine.Init(forEncryption, iv, key);
 			// When encrypting, the IV is fed through first. Its processed output is discarded
 			// here.
 			if (forEncryption)
@@ -28,13 +28,13 @@ namespace App.Graphics
 
 		private byte[] ProcessBlock(byte[] input, int offset, int length)
 		{
-			int outputLength = this.engine.method_2(length);
+			int outputLength = this.engine.GetUpdateOutputSize(length);
 			byte[] output = null;
 			if (outputLength > 0)
 			{
 				output = new byte[outputLength];
 			}
-			this.engine.method_4(input, offset, length, output, 0);
+			this.engine.ProcessBytes(input, offset, length, output, 0);
 			return output;
 		}
 
@@ -42,9 +42,8 @@ namespace App.Graphics
 		{
 			// The final block can be shorter than its upper bound, for example when padding is
 			// stripped on decryption, so the result is trimmed to the bytes actually written.
-			byte[] output = new byte[this.engine.method_1(0)];
-			int written = 0;
-			written = this.engine.method_5(output, 0);
+			byte[] output = new byte[this.engine.GetOutputSize(0)];
+			int written = this.engine.DoFinal(output, 0);
 			byte[] result;
 			if (written != output.Length)
 			{

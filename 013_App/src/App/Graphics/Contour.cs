@@ -36,19 +36,19 @@ namespace App.Graphics
 
 		internal void RelativeMoveTo(double dx, double dy)
 		{
-			this.method_9(this.x + dx, this.y + dy);
+			this.MoveTo(this.x + dx, this.y + dy);
 		}
 
 		internal void RelativeLineTo(double dx, double dy)
 		{
-			this.method_11(this.x + dx, this.y + dy);
+			this.LineTo(this.x + dx, this.y + dy);
 		}
 
 		internal void RelativeCurveTo(double dx1, double dy1, double dx2, double dy2, double dx3, double dy3)
 		{
 			double x1 = this.x + dx1, y1 = this.y + dy1;
 			double x2 = x1 + dx2, y2 = y1 + dy2;
-			this.method_13(x1, y1, x2, y2, x2 + dx3, y2 + dy3);
+			this.CurveTo(x1, y1, x2, y2, x2 + dx3, y2 + dy3);
 		}
 
 		internal void ClosePath()
@@ -56,13 +56,8 @@ namespace App.Graphics
 			this.Append(6);
 		}
 
-		internal void method_6()
-		{
-			this.ClosePath();
-		}
-
 		/// <summary>Drops a leading marker step, so the path begins with its first move.</summary>
-		internal void method_4()
+		internal void DropLeadingMarker()
 		{
 			if (this.Start != null && this.Start.ItemCommand == 0xff && this.Start.Next != null)
 			{
@@ -70,21 +65,21 @@ namespace App.Graphics
 			}
 		}
 
-		internal void method_9(double px, double py)
+		internal void MoveTo(double px, double py)
 		{
 			this.x = px;
 			this.y = py;
 			this.Append(1, px, py);
 		}
 
-		internal void method_11(double px, double py)
+		internal void LineTo(double px, double py)
 		{
 			this.x = px;
 			this.y = py;
 			this.Append(2, px, py);
 		}
 
-		internal void method_13(double x1, double y1, double x2, double y2, double x3, double y3)
+		internal void CurveTo(double x1, double y1, double x2, double y2, double x3, double y3)
 		{
 			this.x = x3;
 			this.y = y3;
@@ -92,14 +87,9 @@ namespace App.Graphics
 		}
 
 		/// <summary>Quadratic curve, appended as the equal cubic.</summary>
-		internal void method_15(double cx, double cy, double x3, double y3)
+		internal void QuadraticCurveTo(double cx, double cy, double x3, double y3)
 		{
-			this.method_13(this.x + 2.0 * (cx - this.x) / 3.0, this.y + 2.0 * (cy - this.y) / 3.0, x3 + 2.0 * (cx - x3) / 3.0, y3 + 2.0 * (cy - y3) / 3.0, x3, y3);
-		}
-
-		internal void method_16(App.Primitives.AffineMatrix matrix)
-		{
-			this.Transform(matrix);
+			this.CurveTo(this.x + 2.0 * (cx - this.x) / 3.0, this.y + 2.0 * (cy - this.y) / 3.0, x3 + 2.0 * (cx - x3) / 3.0, y3 + 2.0 * (cy - y3) / 3.0, x3, y3);
 		}
 	}
 }

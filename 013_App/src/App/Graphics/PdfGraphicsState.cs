@@ -67,9 +67,9 @@ namespace App.Graphics
 
 		private double lineWidth = 1.0;
 
-		private ModeKind lineCap = ModeKind.Default;
+		private LineCapStyle lineCap = LineCapStyle.Butt;
 
-		private StrategyKind lineJoin = StrategyKind.Normal;
+		private LineJoinStyle lineJoin = LineJoinStyle.Miter;
 
 		private double[] dashPattern;
 
@@ -474,7 +474,7 @@ namespace App.Graphics
 			}
 		}
 
-		internal ModeKind LineCap
+		internal LineCapStyle LineCap
 		{
 			get
 			{
@@ -490,7 +490,7 @@ namespace App.Graphics
 			}
 		}
 
-		internal StrategyKind LineJoin
+		internal LineJoinStyle LineJoin
 		{
 			get
 			{
@@ -841,13 +841,13 @@ namespace App.Graphics
 				System.Drawing.Drawing2D.LineJoin result = System.Drawing.Drawing2D.LineJoin.Miter;
 				switch (lineJoin)
 				{
-				case StrategyKind.Normal:
+				case LineJoinStyle.Miter:
 					result = System.Drawing.Drawing2D.LineJoin.Miter;
 					break;
-				case StrategyKind.Filtered:
+				case LineJoinStyle.Round:
 					result = System.Drawing.Drawing2D.LineJoin.Round;
 					break;
-				case StrategyKind.HuffmanOnly:
+				case LineJoinStyle.Bevel:
 					result = System.Drawing.Drawing2D.LineJoin.Bevel;
 					break;
 				}
@@ -862,13 +862,13 @@ namespace App.Graphics
 				System.Drawing.Drawing2D.LineCap result = System.Drawing.Drawing2D.LineCap.Flat;
 				switch (lineCap)
 				{
-				case ModeKind.Default:
+				case LineCapStyle.Butt:
 					result = System.Drawing.Drawing2D.LineCap.Flat;
 					break;
-				case ModeKind.Fast:
+				case LineCapStyle.Round:
 					result = System.Drawing.Drawing2D.LineCap.Round;
 					break;
-				case ModeKind.Best:
+				case LineCapStyle.ProjectingSquare:
 					result = System.Drawing.Drawing2D.LineCap.Square;
 					break;
 				}
@@ -885,13 +885,13 @@ namespace App.Graphics
 				System.Drawing.Drawing2D.DashCap result = System.Drawing.Drawing2D.DashCap.Flat;
 				switch (lineCap)
 				{
-				case ModeKind.Default:
+				case LineCapStyle.Butt:
 					result = System.Drawing.Drawing2D.DashCap.Flat;
 					break;
-				case ModeKind.Fast:
+				case LineCapStyle.Round:
 					result = System.Drawing.Drawing2D.DashCap.Round;
 					break;
-				case ModeKind.Best:
+				case LineCapStyle.ProjectingSquare:
 					result = System.Drawing.Drawing2D.DashCap.Flat;
 					break;
 				}

@@ -60,13 +60,13 @@ namespace App.Parsing
 		}
 
 		/// <summary>
-		/// Parses array elements until a const_19 token. Returns null on end of input, on an
+		/// Parses array elements until a ArrayEnd token. Returns null on end of input, on an
 		/// unexpected token, or when a nested parse fails. The same buffer is reused for every
 		/// token, so token bytes are only valid until the next read.
 		/// </summary>
 		internal PDFArray ParseArray(byte[] buffer, long objectId, int generation)
 		{
-			// Up to two const_0 values are held back because they may turn out to be the id and
+			// Up to two Integer values are held back because they may turn out to be the id and
 			// generation of a reference. pending counts how many are held.
 			int first = 0;
 			int second = 0;
@@ -76,10 +76,10 @@ namespace App.Parsing
 			PdfTokenType tokenType;
 			while ((length = this.lexer.ReadToken(buffer, out tokenType)) >= 0)
 			{
-				// Any token other than const_0 or const_2 shows that the held values were plain
+				// Any token other than Integer or Reference shows that the held values were plain
 				// numbers. They are flushed in order before that token is handled, including the
-				// closing const_19.
-				if (tokenType != PdfTokenType.const_0 && tokenType != PdfTokenType.const_2)
+				// closing ArrayEnd.
+				if (tokenType != PdfTokenType.Integer && tokenType != PdfTokenType.Reference)
 				{
 					if (pending > 0)
 					{
@@ -91,10 +91,10 @@ namespace App.Parsing
 					}
 					pending = 0;
 				}
-				// A third const_0 in a row means the oldest held value cannot start a reference,
+				// A third Integer in a row means the oldest held value cannot start a reference,
 				// so it is emitted and the window shifts. For example, "1 2 3 R" yields the number
 				// 1, then a reference with values 2 and 3.
-				if (tokenType == PdfTokenType.const_0 && pending == 2)
+				if (tokenType == PdfTokenType.Integer && pending == 2)
 				{
 					result.Add(new PDFNumber((double)first));
 					first = second;
@@ -102,7 +102,7 @@ namespace App.Parsing
 				}
 				switch (tokenType)
 				{
-				case PdfTokenType.const_0:
+				case PdfTokenType.Integer:
 					if (pending == 0)
 					{
 						first = (int)global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length);
@@ -113,11 +113,11 @@ namespace App.Parsing
 					}
 					pending++;
 					break;
-				case PdfTokenType.const_1:
+				case PdfTokenType.Real:
 					result.Add(new PDFNumber(global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length)));
 					break;
-				case PdfTokenType.const_2:
-					// const_2 is only accepted directly after two held values.
+				case PdfTokenType.Reference:
+					// Reference is only accepted directly after two held values.
 					if (pending != 2)
 					{
 						return null;
@@ -125,16 +125,16 @@ namespace App.Parsing
 					result.Add(new PDFIndirectReference(first, second));
 					pending = 0;
 					break;
-				case PdfTokenType.const_3:
+				case PdfTokenType.True:
 					result.Add(new PDFBoolean(true));
 					break;
-				case PdfTokenType.const_4:
+				case PdfTokenType.False:
 					result.Add(new PDFBoolean(false));
 					break;
-				case PdfTokenType.const_8:
+				case PdfTokenType.Null:
 					result.Add(PDFNull.Null);
 					break;
-				case PdfTokenType.const_16:
+				case PdfTokenType.DictionaryStart:
 				{
 					PDFDictionary dictionary = this.ParseDictionary(buffer, objectId, generation);
 					if (dictionary == null)
@@ -144,7 +144,7 @@ namespace App.Parsing
 					result.Add(dictionary);
 					break;
 				}
-				case PdfTokenType.const_18:
+				case PdfTokenType.ArrayStart:
 				{
 					PDFArray nested = this.ParseArray(buffer, objectId, generation);
 					if (nested == null)
@@ -154,12 +154,12 @@ namespace App.Parsing
 					result.Add(nested);
 					break;
 				}
-				case PdfTokenType.const_19:
+				case PdfTokenType.ArrayEnd:
 					return result;
-				case PdfTokenType.const_22:
+				case PdfTokenType.Name:
 					result.Add(new PDFName("/" + PdfBytesConverter.DecodeBytes(buffer, 0, length)));
 					break;
-				case PdfTokenType.const_23:
+				case PdfTokenType.String:
 				{
 					byte[] data = new byte[length];
 					Array.Copy(buffer, data, length);
@@ -193,7 +193,7 @@ namespace App.Parsing
 		}
 
 		/// <summary>
-		/// Reads key/value pairs until const_17. On an unexpected token it returns the entries
+		/// Reads key/value pairs until DictionaryEnd. On an unexpected token it returns the entries
 		/// gathered so far. It returns null only when input ends inside an entry or a nested parse
 		/// fails. Keys get a leading "/", and a repeated key keeps its last value.
 		/// </summary>
@@ -210,17 +210,17 @@ namespace App.Parsing
 				while (reprocess)
 				{
 					reprocess = false;
-					if (tokenType == PdfTokenType.const_17)
+					if (tokenType == PdfTokenType.DictionaryEnd)
 					{
 						return dictionary;
 					}
-					// A const_13 token spelled "ID" ends the entries. This is the operator that
+					// A Keyword token spelled "ID" ends the entries. This is the operator that
 					// starts inline image data.
-					if (tokenType == PdfTokenType.const_13 && length == 2 && buffer[0] == 73 && buffer[1] == 68)
+					if (tokenType == PdfTokenType.Keyword && length == 2 && buffer[0] == 73 && buffer[1] == 68)
 					{
 						return dictionary;
 					}
-					if (tokenType != PdfTokenType.const_22)
+					if (tokenType != PdfTokenType.Name)
 					{
 						return dictionary;
 					}
@@ -233,9 +233,9 @@ namespace App.Parsing
 					PDFObject pDFObject;
 					switch (tokenType)
 					{
-					case PdfTokenType.const_0:
+					case PdfTokenType.Integer:
 					{
-						// A const_0 value may start an "n g R" reference, so up to two more tokens
+						// A Integer value may start an "n g R" reference, so up to two more tokens
 						// are read ahead.
 						long number = (long)global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length);
 						length = this.lexer.ReadToken(buffer, out tokenType);
@@ -243,7 +243,7 @@ namespace App.Parsing
 						{
 							return null;
 						}
-						if (tokenType == PdfTokenType.const_0)
+						if (tokenType == PdfTokenType.Integer)
 						{
 							long referenceGeneration = (long)global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length);
 							length = this.lexer.ReadToken(buffer, out tokenType);
@@ -251,19 +251,19 @@ namespace App.Parsing
 							{
 								return null;
 							}
-							// Two numbers that are not followed by const_2 end parsing, and this
+							// Two numbers that are not followed by Reference end parsing, and this
 							// key is dropped.
-							if (tokenType != PdfTokenType.const_2)
+							if (tokenType != PdfTokenType.Reference)
 							{
 								return dictionary;
 							}
 							pDFObject = new PDFIndirectReference((int)number, (int)referenceGeneration);
 							break;
 						}
-						bool isInlineImageData = tokenType == PdfTokenType.const_13 && length == 2 && buffer[0] == 73 && buffer[1] == 68;
+						bool isInlineImageData = tokenType == PdfTokenType.Keyword && length == 2 && buffer[0] == 73 && buffer[1] == 68;
 						// After a lone number, only a key, the closing token or "ID" may follow.
 						// The loop re-examines that token as the next key or terminator.
-						if (tokenType != PdfTokenType.const_17 && tokenType != PdfTokenType.const_22 && !isInlineImageData)
+						if (tokenType != PdfTokenType.DictionaryEnd && tokenType != PdfTokenType.Name && !isInlineImageData)
 						{
 							return dictionary;
 						}
@@ -271,36 +271,36 @@ namespace App.Parsing
 						reprocess = true;
 						continue;
 					}
-					case PdfTokenType.const_1:
+					case PdfTokenType.Real:
 						pDFObject = new PDFNumber(global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length));
 						break;
-					case PdfTokenType.const_3:
+					case PdfTokenType.True:
 						pDFObject = new PDFBoolean(true);
 						break;
-					case PdfTokenType.const_4:
+					case PdfTokenType.False:
 						pDFObject = new PDFBoolean(false);
 						break;
-					case PdfTokenType.const_8:
+					case PdfTokenType.Null:
 						pDFObject = PDFNull.Null;
 						break;
-					case PdfTokenType.const_16:
+					case PdfTokenType.DictionaryStart:
 						pDFObject = this.ParseDictionary(buffer, objectId, generation);
 						if (pDFObject == null)
 						{
 							return null;
 						}
 						break;
-					case PdfTokenType.const_18:
+					case PdfTokenType.ArrayStart:
 						pDFObject = this.ParseArray(buffer, objectId, generation);
 						if (pDFObject == null)
 						{
 							return null;
 						}
 						break;
-					case PdfTokenType.const_22:
+					case PdfTokenType.Name:
 						pDFObject = new PDFName("/" + Encoding.ASCII.GetString(buffer, 0, length));
 						break;
-					case PdfTokenType.const_23:
+					case PdfTokenType.String:
 					{
 						byte[] data = new byte[length];
 						Array.Copy(buffer, data, length);
@@ -349,16 +349,16 @@ namespace App.Parsing
 			switch (tokenType)
 			{
 			// Both number token types become a PDFNumber. No reference look-ahead is done here.
-			case PdfTokenType.const_0:
-			case PdfTokenType.const_1:
+			case PdfTokenType.Integer:
+			case PdfTokenType.Real:
 				return new PDFNumber(global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length));
-			case PdfTokenType.const_3:
+			case PdfTokenType.True:
 				return new PDFBoolean(true);
-			case PdfTokenType.const_4:
+			case PdfTokenType.False:
 				return new PDFBoolean(false);
-			case PdfTokenType.const_8:
+			case PdfTokenType.Null:
 				return new PDFNull();
-			case PdfTokenType.const_16:
+			case PdfTokenType.DictionaryStart:
 			{
 				Dictionary<string, PDFObject> dictionary = this.ParseDictionaryEntries(buffer, 0L, 0);
 				if (dictionary == null)
@@ -367,11 +367,11 @@ namespace App.Parsing
 				}
 				return new PDFCosObject(new PDFDictionary(dictionary));
 			}
-			case PdfTokenType.const_18:
+			case PdfTokenType.ArrayStart:
 				return this.ParseArray(buffer, 0L, 0);
-			case PdfTokenType.const_22:
+			case PdfTokenType.Name:
 				return new PDFName("/" + Encoding.ASCII.GetString(buffer, 0, length));
-			case PdfTokenType.const_23:
+			case PdfTokenType.String:
 				return new PDFString(global::PdfUtilities.PdfStringUtilities.DecodeText(buffer, 0, length));
 			default:
 				return null;
@@ -379,7 +379,7 @@ namespace App.Parsing
 		}
 
 		/// <summary>
-		/// Expects "id generation const_6" followed by one object, and returns null for any other
+		/// Expects "id generation Obj" followed by one object, and returns null for any other
 		/// shape. An expectedType of "number" rejects non-numeric values early.
 		/// </summary>
 		internal PDFObject ParseIndirectObject(byte[] buffer, bool readStreamData = true, string expectedType = "")
@@ -395,7 +395,7 @@ namespace App.Parsing
 			{
 				return null;
 			}
-			if (tokenType != PdfTokenType.const_0)
+			if (tokenType != PdfTokenType.Integer)
 			{
 				return null;
 			}
@@ -406,7 +406,7 @@ namespace App.Parsing
 			{
 				return null;
 			}
-			if (tokenType != PdfTokenType.const_0)
+			if (tokenType != PdfTokenType.Integer)
 			{
 				return null;
 			}
@@ -416,7 +416,7 @@ namespace App.Parsing
 			{
 				return null;
 			}
-			if (tokenType != PdfTokenType.const_6)
+			if (tokenType != PdfTokenType.Obj)
 			{
 				return null;
 			}
@@ -426,13 +426,13 @@ namespace App.Parsing
 				return null;
 			}
 			bool tokenPending = false;
-			if (expectedType == "number" && tokenType != PdfTokenType.const_1 && tokenType != PdfTokenType.const_0)
+			if (expectedType == "number" && tokenType != PdfTokenType.Real && tokenType != PdfTokenType.Integer)
 			{
 				return null;
 			}
 			switch (tokenType)
 			{
-			case PdfTokenType.const_0:
+			case PdfTokenType.Integer:
 			{
 				int number = (int)global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length);
 				length = this.lexer.ReadToken(buffer, out tokenType);
@@ -440,15 +440,15 @@ namespace App.Parsing
 				{
 					return null;
 				}
-				// A number followed directly by const_9 or const_7 is the whole object.
+				// A number followed directly by Stream or EndObj is the whole object.
 				// tokenPending keeps the token already read so it is not read twice.
-				if (tokenType == PdfTokenType.const_9 || tokenType == PdfTokenType.const_7)
+				if (tokenType == PdfTokenType.Stream || tokenType == PdfTokenType.EndObj)
 				{
 					pDFObject = new PDFNumber((double)number);
 					tokenPending = true;
 					break;
 				}
-				if (tokenType != PdfTokenType.const_0)
+				if (tokenType != PdfTokenType.Integer)
 				{
 					return null;
 				}
@@ -458,48 +458,48 @@ namespace App.Parsing
 				{
 					return null;
 				}
-				if (tokenType != PdfTokenType.const_2)
+				if (tokenType != PdfTokenType.Reference)
 				{
 					return null;
 				}
 				pDFObject = new PDFIndirectReference(number, referenceGeneration);
 				break;
 			}
-			case PdfTokenType.const_1:
+			case PdfTokenType.Real:
 				pDFObject = new PDFNumber(global::PdfUtilities.PdfStringUtilities.ParseNumber(buffer, 0, length));
 				break;
-			case PdfTokenType.const_3:
+			case PdfTokenType.True:
 				pDFObject = new PDFBoolean(true);
 				break;
-			case PdfTokenType.const_4:
+			case PdfTokenType.False:
 				pDFObject = new PDFBoolean(false);
 				break;
-			// No value before const_7: null is stored and the token is kept for the check below.
-			case PdfTokenType.const_7:
+			// No value before EndObj: null is stored and the token is kept for the check below.
+			case PdfTokenType.EndObj:
 				pDFObject = PDFNull.Null;
 				tokenPending = true;
 				break;
-			case PdfTokenType.const_8:
+			case PdfTokenType.Null:
 				pDFObject = PDFNull.Null;
 				break;
-			case PdfTokenType.const_16:
+			case PdfTokenType.DictionaryStart:
 				pDFObject = this.ParseDictionary(buffer, objectId, generation);
 				if (pDFObject == null)
 				{
 					return null;
 				}
 				break;
-			case PdfTokenType.const_18:
+			case PdfTokenType.ArrayStart:
 				pDFObject = this.ParseArray(buffer, objectId, generation);
 				if (pDFObject == null)
 				{
 					return null;
 				}
 				break;
-			case PdfTokenType.const_22:
+			case PdfTokenType.Name:
 				pDFObject = new PDFName("/" + Encoding.ASCII.GetString(buffer, 0, length));
 				break;
-			case PdfTokenType.const_23:
+			case PdfTokenType.String:
 			{
 				byte[] data = new byte[length];
 				Array.Copy(buffer, data, length);
@@ -531,7 +531,7 @@ namespace App.Parsing
 			}
 			// Skips spaces and the line end after the keyword. CR LF and LF are consumed; after a
 			// lone CR the next byte is put back.
-			if (tokenType == PdfTokenType.const_9)
+			if (tokenType == PdfTokenType.Stream)
 			{
 				// Only a dictionary can come before stream data.
 				if (!(pDFObject is PDFDictionary))

@@ -85,17 +85,5 @@ namespace App.PdfUtilities
 				this.items[start + (i + shift) % count] = window[i];
 			}
 		}
-
-		internal void method_0(double value) { this.Push(value); }
-
-		internal double method_1() { return this.Peek(); }
-
-		internal double method_2() { return this.Pop(); }
-
-		internal double method_3() { return this.PopFront(); }
-
-		internal void method_4() { this.Clear(); }
-
-		internal void method_5(int count, int shift) { this.Roll(count, shift); }
 	}
 }

@@ -10,7 +10,7 @@ namespace App.PdfUtilities
 	/// <summary>
 	/// A CFF font program (a FontFile3 /Type1C or /CIDFontType0C stream, or the CFF table of an
 	/// OpenType font): its charstrings, subroutines, charset, encoding and font matrix, read for
-	/// the Type 2 charstring interpreter (App.Primitives.Type1Font).
+	/// the Type 2 charstring interpreter (App.Primitives.CffGlyphSource).
 	/// </summary>
 	internal class FontProgram
 	{
@@ -109,7 +109,7 @@ namespace App.PdfUtilities
 		/// The charstring of a glyph by name, or by "CID:n" (a CID in a CID-keyed font, else a glyph
 		/// index); fontDictIndex is the font dictionary whose subroutines the glyph calls.
 		/// </summary>
-		internal byte[] method_16(string glyphName, out int fontDictIndex)
+		internal byte[] GetCharString(string glyphName, out int fontDictIndex)
 		{
 			fontDictIndex = -1;
 			int glyphId = this.GetGlyphId(glyphName);
@@ -121,12 +121,12 @@ namespace App.PdfUtilities
 			return this.charStrings[glyphId];
 		}
 
-		internal byte[] method_17(int index, bool addBias)
+		internal byte[] GetGlobalSubroutine(int index, bool addBias)
 		{
 			return GetSubroutine(this.globalSubrs, index, addBias);
 		}
 
-		internal byte[] method_18(int fontDictIndex, int index, bool addBias)
+		internal byte[] GetLocalSubroutine(int fontDictIndex, int index, bool addBias)
 		{
 			return GetSubroutine(this.localSubrs[fontDictIndex < 0 ? 0 : fontDictIndex], index, addBias);
 		}
@@ -198,7 +198,7 @@ namespace App.PdfUtilities
 				{
 					int index = (int)operands[operands.Count - 1];
 					operands.RemoveAt(operands.Count - 1);
-					int op = this.FirstOperator(b0 == 10 ? this.method_18(fontDict, index, true) : this.method_17(index, true), fontDict, operands, depth + 1);
+					int op = this.FirstOperator(b0 == 10 ? this.GetLocalSubroutine(fontDict, index, true) : this.GetGlobalSubroutine(index, true), fontDict, operands, depth + 1);
 					// A subroutine that returns (11) hands its operands back to the caller.
 					if (op != 11 && op != -1)
 					{

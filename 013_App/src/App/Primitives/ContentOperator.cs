@@ -1,16 +1,16 @@
 namespace App.Primitives
 {
 	/// <summary>
-	/// Base of a parsed content operation; OperatorType tells its kind, aj() frees what it holds.
+	/// Base of a parsed content operation; OperatorType tells its kind, Release() frees what it holds.
 	/// </summary>
 	internal class ContentOperator
 	{
-		internal App.Forms.ContentOperator OperatorType { get; set; }
+		internal App.Forms.OperatorKind OperatorType { get; set; }
 
 		// Cleared by the content processor when the operation lies wholly outside the clip.
 		internal bool IsOutputVisible { get; set; } = true;
 
-		internal void aj()
+		internal void Release()
 		{
 			this.ReleaseResources();
 		}

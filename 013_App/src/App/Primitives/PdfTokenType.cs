@@ -1,8 +1,7 @@
 namespace App.Primitives
 {
 	/// <summary>
-	/// Kind of a token read by the PDF tokenizer (PdfCharacterHelper). The const_N names are the ones
-	/// the object reader and content parser test; each stands for the readable kind it is set to.
+	/// Kind of a token read by the PDF tokenizer (PdfCharacterHelper).
 	/// </summary>
 	internal enum PdfTokenType
 	{
@@ -31,24 +30,6 @@ namespace App.Primitives
 		String,
 		EndOfFile,
 		Invalid,
-		Number = Integer,
-		const_0 = Integer,
-		const_1 = Real,
-		const_2 = Reference,
-		const_3 = True,
-		const_4 = False,
-		const_6 = Obj,
-		const_7 = EndObj,
-		const_8 = Null,
-		const_9 = Stream,
-		const_10 = Invalid,
-		const_13 = Keyword,
-		const_14 = EndOfFile,
-		const_16 = DictionaryStart,
-		const_17 = DictionaryEnd,
-		const_18 = ArrayStart,
-		const_19 = ArrayEnd,
-		const_22 = Name,
-		const_23 = String
+		Number = Integer
 	}
 }

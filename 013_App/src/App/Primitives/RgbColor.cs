@@ -9,13 +9,13 @@ namespace App.Primitives
     /// </summary>
     internal class RgbColor : ColorSpace
     {
-        private double double_0;
-        private double double_1;
-        private double double_2;
+        private double red;
+        private double green;
+        private double blue;
 
         public RgbColor()
         {
-            double_0 = double_1 = double_2 =  0;
+            red = green = blue =  0;
         }
 
         public RgbColor(double r,double g,double b)
@@ -29,13 +29,13 @@ namespace App.Primitives
         {
             get
             {
-                return double_0;
+                return red;
             }
             set
             {
                 // Out-of-range values are clamped rather than rejected: -0.2 becomes 0 and 1.5
                 // becomes 1.
-                double_0 = value < 0 ? 0 : (value > 1 ? 1 : value);
+                red = value < 0 ? 0 : (value > 1 ? 1 : value);
             }
         }
 
@@ -43,11 +43,11 @@ namespace App.Primitives
         {
             get
             {
-                return double_1;
+                return green;
             }
             set
             {
-                double_1 = value < 0 ? 0 : (value > 1 ? 1 : value);
+                green = value < 0 ? 0 : (value > 1 ? 1 : value);
             }
         }
 
@@ -55,17 +55,17 @@ namespace App.Primitives
         {
             get
             {
-                return double_2;
+                return blue;
             }
             set
             {
-                double_2 = value < 0 ? 0 : (value > 1 ? 1 : value);
+                blue = value < 0 ? 0 : (value > 1 ? 1 : value);
             }
         }
 
         public override string ToString()
         {
-            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.######} {1:0.######} {2:0.######}", double_0, double_1, double_2);
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.######} {1:0.######} {2:0.######}", red, green, blue);
         }
 
         /// <summary>
@@ -75,9 +75,9 @@ namespace App.Primitives
         /// </summary>
         public override Color ToColor(double alpha)
         {
-            int r = (int)Math.Round(255 * double_0);
-            int g = (int)Math.Round(255 * double_1);
-            int b = (int)Math.Round(255 * double_2);
+            int r = (int)Math.Round(255 * red);
+            int g = (int)Math.Round(255 * green);
+            int b = (int)Math.Round(255 * blue);
 
             byte alphaByte = (byte)Math.Round(255 * alpha);
             return Color.FromArgb(alphaByte, (byte)r, (byte)g, (byte)b);
@@ -89,14 +89,14 @@ namespace App.Primitives
         /// </summary>
         internal override void WriteBytes(byte[] bData, int pByte)
         {
-            bData[pByte] = (byte)Math.Round(255 * double_0);
-            bData[pByte + 1] = (byte)Math.Round(255 * double_1);
-            bData[pByte + 2] = (byte)Math.Round(255 * double_2);
+            bData[pByte] = (byte)Math.Round(255 * red);
+            bData[pByte + 1] = (byte)Math.Round(255 * green);
+            bData[pByte + 2] = (byte)Math.Round(255 * blue);
         }
 
         internal override ColorSpace Clone()
         {
-            return new RgbColor(double_0,double_1,double_2);
+            return new RgbColor(red,green,blue);
         }
     }
 }

@@ -23,7 +23,7 @@ namespace App.Streams
 		/// Reads bitCount bits, most significant first, from a reader whose state the caller keeps:
 		/// bitsLeft is 8 when the next byte is still to be read.
 		/// </summary>
-		internal static void smethod_0(int bitCount, BinaryReader reader, ref byte currentByte, ref int bitsLeft, out int bits)
+		internal static void ReadBitsFromReader(int bitCount, BinaryReader reader, ref byte currentByte, ref int bitsLeft, out int bits)
 		{
 			bits = 0;
 			for (int i = 0; i < bitCount; i++)
@@ -43,13 +43,13 @@ namespace App.Streams
 			if (bitCount <= this.bitsRemaining)
 			{
 				this.bitsRemaining -= bitCount;
-				num = (this.currentByte >> this.bitsRemaining) & ((((int)1) << bitCount) - 1);
+				num = (this.currentByte >> this.bitsRemaining) & ((1 << bitCount) - 1);
 			}
 			else
 			{
 				// A field that crosses bytes takes the remaining bits first, then whole bytes,
 				// then the high bits of one more byte.
-				num = this.currentByte & ((((int)1) << this.bitsRemaining) - 1);
+				num = this.currentByte & ((1 << this.bitsRemaining) - 1);
 				bitCount -= this.bitsRemaining;
 				this.bitsRemaining = 0;
 				while (bitCount > 8)

@@ -16,13 +16,13 @@ namespace Compression.Buffers
 	{
 		private App.PdfUtilities.FontProgram program;
 
-		private App.Primitives.Type1Font interpreter;
+		private App.Primitives.CffGlyphSource interpreter;
 
-		internal void method_3(Stream stream, bool isEmbedded)
+		internal void LoadCffProgram(Stream stream, bool isEmbedded)
 		{
 			this.program = new App.PdfUtilities.FontProgram(stream, 1000.0);
 			this.program.Read();
-			this.interpreter = new App.Primitives.Type1Font(this.program);
+			this.interpreter = new App.Primitives.CffGlyphSource(this.program);
 			this.charNameTable = this.program.Encoding;
 			this.emUnits = 1000;
 			this.NumberOfGlyphs = this.program.GlyphCount;
@@ -59,15 +59,15 @@ namespace Compression.Buffers
 					int type = types[i] & 7;
 					if (type == 0)
 					{
-						contour.method_9(points[i].X, points[i].Y);
+						contour.MoveTo(points[i].X, points[i].Y);
 					}
 					else if (type == 1)
 					{
-						contour.method_11(points[i].X, points[i].Y);
+						contour.LineTo(points[i].X, points[i].Y);
 					}
 					else if (i + 2 < points.Length)
 					{
-						contour.method_13(points[i].X, points[i].Y, points[i + 1].X, points[i + 1].Y, points[i + 2].X, points[i + 2].Y);
+						contour.CurveTo(points[i].X, points[i].Y, points[i + 1].X, points[i + 1].Y, points[i + 2].X, points[i + 2].Y);
 						i += 2;
 					}
 					if ((types[i] & 0x80) != 0)

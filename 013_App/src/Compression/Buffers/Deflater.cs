@@ -7,37 +7,37 @@ namespace Compression.Buffers
 {
 	/// <summary>
 	/// The zlib (RFC 1950) stream for the FlateDecode filter, handing on to
-	/// System.IO.Compression.DeflateStream: with BufferMode.Fixed the bytes written are compressed
-	/// into the output (2-byte header, deflate data, Adler-32), with BufferMode.Growable they are
-	/// inflated into it. method_1 writes, method_2 finishes, method_3 closes.
+	/// System.IO.Compression.DeflateStream: with ZlibMode.Compress the bytes written are compressed
+	/// into the output (2-byte header, deflate data, Adler-32), with ZlibMode.Decompress they are
+	/// inflated into it. Write gathers the bytes, Finish runs them through, Close flushes the output.
 	/// </summary>
 	internal class Deflater
 	{
 		private readonly Stream output;
 
-		private readonly BufferMode mode;
+		private readonly ZlibMode mode;
 
-		private readonly SymbolKind level;
+		private readonly ZlibCompressionLevel level;
 
 		private readonly MemoryStream input = new MemoryStream();
 
-		internal Deflater(Stream output, BufferMode mode, SymbolKind level)
+		internal Deflater(Stream output, ZlibMode mode, ZlibCompressionLevel level)
 		{
 			this.output = output;
 			this.mode = mode;
 			this.level = level;
 		}
 
-		internal void method_1(byte[] buffer, int offset, int count)
+		internal void Write(byte[] buffer, int offset, int count)
 		{
 			this.input.Write(buffer, offset, count);
 		}
 
-		internal void method_2()
+		internal void Finish()
 		{
 			byte[] data = this.input.ToArray();
 			this.input.SetLength(0);
-			if (this.mode == BufferMode.Fixed)
+			if (this.mode == ZlibMode.Compress)
 			{
 				this.output.WriteByte(0x78);
 				this.output.WriteByte(0x9C);
@@ -62,7 +62,7 @@ namespace Compression.Buffers
 			}
 		}
 
-		internal void method_3()
+		internal void Close()
 		{
 			this.output.Flush();
 		}

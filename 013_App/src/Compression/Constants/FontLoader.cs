@@ -168,7 +168,7 @@ namespace Compression.Constants
                 metrics.FontFile = substitutions.ParsedFontMappings["/Default"].FontFile;
                 metrics.IsEmbedded = false;
             }
-            else if (!isCidFont && PdfAppearance.TrueTypeFace.smethod_6(fontName) && subtype != "/TrueType")
+            else if (!isCidFont && PdfAppearance.TrueTypeFace.IsStandardFontName(fontName) && subtype != "/TrueType")
             {
                 LoadStandardFont(metrics, baseFont, true, false);
             }
@@ -190,7 +190,7 @@ namespace Compression.Constants
         {
             metrics.IsEmbedded = false;
 
-            metrics.FontFile = CMapMapping.FontFaceFactory.smethod_0(null,
+            metrics.FontFile = CMapMapping.FontFaceFactory.LoadFontFile(null,
                 "",
                 fontName,
                 0,
@@ -205,7 +205,7 @@ namespace Compression.Constants
         {
             metrics.IsEmbedded = false;
 
-            metrics.FontFile = CMapMapping.FontFaceFactory.smethod_0(null, subtype, fontName, 0,
+            metrics.FontFile = CMapMapping.FontFaceFactory.LoadFontFile(null, subtype, fontName, 0,
                 true,
                 isCidFont,
                 false);
@@ -231,7 +231,7 @@ namespace Compression.Constants
 
             metrics.IsEmbedded = isEmbedded;
 
-            metrics.FontFile = CMapMapping.FontFaceFactory.smethod_0(fontData, subtype, fontName,
+            metrics.FontFile = CMapMapping.FontFaceFactory.LoadFontFile(fontData, subtype, fontName,
                 0,
                 true,
                 isCidFont,
@@ -300,7 +300,7 @@ namespace Compression.Constants
             PDFName encodingName = fontDictionary["/Encoding"] as PDFName;
             if (encodingName != null)
             {
-                glyphNames = App.Pdf.PageMerging.EncodingTables.smethod_0(encodingName.Value);
+                glyphNames = App.Pdf.PageMerging.EncodingTables.GetGlyphNames(encodingName.Value);
             }
             else
             {
@@ -310,20 +310,20 @@ namespace Compression.Constants
                     PDFName baseEncoding = encodingDictionary["/BaseEncoding"] as PDFName;
                     if (baseEncoding != null)
                     {
-                        glyphNames = App.Pdf.PageMerging.EncodingTables.smethod_0(baseEncoding.Value);
+                        glyphNames = App.Pdf.PageMerging.EncodingTables.GetGlyphNames(baseEncoding.Value);
                     }
                     else
                     {
                         if (!metrics.IsEmbedded && !isSymbolic)
                         {
-                            glyphNames = App.Pdf.PageMerging.EncodingTables.smethod_0("/StandardEncoding");
+                            glyphNames = App.Pdf.PageMerging.EncodingTables.GetGlyphNames("/StandardEncoding");
                         }
                     }
 
                     PDFArray differences = encodingDictionary["/Differences"] as PDFArray;
                     if (differences != null)
                     {
-                        for (i = 0; i < (int)differences.Length; i++)
+                        for (i = 0; i < differences.Length; i++)
                         {
                             PDFNumber codeNumber = differences[i] as PDFNumber;
                             if (codeNumber != null)
@@ -351,15 +351,15 @@ namespace Compression.Constants
                 }
                 else if (!metrics.IsEmbedded && !isSymbolic)
                 {
-                    glyphNames = App.Pdf.PageMerging.EncodingTables.smethod_0("/StandardEncoding");
+                    glyphNames = App.Pdf.PageMerging.EncodingTables.GetGlyphNames("/StandardEncoding");
                 }
                 else if (metrics.FontFile.FontFace.FamilyName == "Symbol")
                 {
-                    glyphNames = App.Pdf.PageMerging.EncodingTables.smethod_0("/Symbol");
+                    glyphNames = App.Pdf.PageMerging.EncodingTables.GetGlyphNames("/Symbol");
                 }
                 else if (metrics.FontFile.FontFace.FamilyName == "ZapfDingbats")
                 {
-                    glyphNames = App.Pdf.PageMerging.EncodingTables.smethod_0("/ZapfDingbats");
+                    glyphNames = App.Pdf.PageMerging.EncodingTables.GetGlyphNames("/ZapfDingbats");
                 }
             }
             fontFace.CharNames = glyphNames;
@@ -459,7 +459,7 @@ namespace Compression.Constants
                     {
                         if (glyphNames[i] != null)
                         {
-                            code = Array.IndexOf(App.Pdf.PageMerging.EncodingTables.string_2, glyphNames[i] as string);
+                            code = Array.IndexOf(App.Pdf.PageMerging.EncodingTables.MacRomanNames, glyphNames[i] as string);
                             if (code <= 0)
                             {
                                 glyphIds[i] = (ushort)fontFace.GetGlyphIdByName(glyphNames[i] as string);
@@ -497,7 +497,7 @@ namespace Compression.Constants
                     }
                     else
                     {
-                        glyphNames[i] = App.Pdf.PageMerging.EncodingTables.string_4[i];
+                        glyphNames[i] = App.Pdf.PageMerging.EncodingTables.WinAnsiNames[i];
                     }
                 }
             }
@@ -548,7 +548,7 @@ namespace Compression.Constants
             }
             metrics.DefaultHMetrics = new int[3] { 0, 65535, 1000 };
             string baseName = fontDictionary.GetText("/BaseFont", "");
-            metrics.HMetrics = PdfAppearance.TrueTypeFace.smethod_5(baseName, metrics.FontFile.FontFace.CharNames);
+            metrics.HMetrics = PdfAppearance.TrueTypeFace.GetStandardFontWidths(baseName, metrics.FontFile.FontFace.CharNames);
         }
 
         #region Composite fonts - CID support
@@ -688,7 +688,7 @@ namespace Compression.Constants
                     fm.CidToGid = new ushort[inputStream.Length / 2L];
                     for (int i = 0; i < fm.CidToGid.Length; i++)
                     {
-                        fm.CidToGid[i] = App.Pdf.PageMerging.CidGidReader.smethod_6(inputStream, temp);
+                        fm.CidToGid[i] = App.Pdf.PageMerging.CidGidReader.ReadUInt16(inputStream, temp);
                     }
                 }
 
@@ -833,7 +833,7 @@ namespace Compression.Constants
         {
             PathOperations.FontDefinition m = new PathOperations.FontDefinition();
 
-            m.FontFile = CMapMapping.FontFaceFactory.smethod_0(null,
+            m.FontFile = CMapMapping.FontFaceFactory.LoadFontFile(null,
                 "/Type3",
                 "",
                 0,

@@ -42,7 +42,7 @@ namespace Compression.Trees
 			this.printing = printing;
 		}
 
-		internal void method_1()
+		internal void Render()
 		{
 			App.Graphics.PdfGraphicsState state = new App.Graphics.PdfGraphicsState();
 			state.FillAlpha = this.alpha;
@@ -51,8 +51,8 @@ namespace Compression.Trees
 			Pens.ContentStreamProcessor processor = new Pens.ContentStreamProcessor(this.content, false, this.resources, this.resourceCache, null, state, this.operators, true);
 			processor.SubstituteFonts = this.SubstituteFonts;
 			processor.ContentStreamProcessingError += this.OnError;
-			processor.method_2();
-			processor.aj();
+			processor.ReadContent();
+			processor.Release();
 			using (App.Parsing.PageRenderer renderer = new App.Parsing.PageRenderer(this.operators, 0.0, 0.0, this.ignoreBlendModes, this.printing))
 			{
 				renderer.ContentStreamRenderingError += this.OnError;
@@ -60,11 +60,11 @@ namespace Compression.Trees
 			}
 		}
 
-		internal void aj()
+		internal void Release()
 		{
 			for (int i = 0; i < this.operators.Count; i++)
 			{
-				this.operators[i].aj();
+				this.operators[i].Release();
 			}
 			this.operators.Clear();
 			this.content = null;

@@ -345,7 +345,7 @@ namespace Fonts.Parsing
 					{
 						MemoryStream cffStream = new MemoryStream(cffData);
 						CffFont embeddedCffFont = new CffFont();
-						embeddedCffFont.method_3(cffStream, true);
+						embeddedCffFont.LoadCffProgram(cffStream, true);
 						result = embeddedCffFont;
 					}
 				}
@@ -363,7 +363,7 @@ namespace Fonts.Parsing
 					{
 						fontStream.Position = position;
 						CffFont cffFont = new CffFont();
-						cffFont.method_3(fontStream, true);
+						cffFont.LoadCffProgram(fontStream, true);
 						result = cffFont;
 					}
 					else if (fontSubtype == "/CIDFontType0")
@@ -376,7 +376,7 @@ namespace Fonts.Parsing
 					else
 					{
 						SubstituteFont substituteFont = new SubstituteFont();
-						substituteFont.method_3(fontName);
+						substituteFont.LoadStandardFont(fontName);
 						result = substituteFont;
 					}
 				}
@@ -385,16 +385,16 @@ namespace Fonts.Parsing
 			{
 				result = new Type3Font();
 			}
-			else if (TrueTypeFace.smethod_6(fontName) && !forceSubstitute && fontSubtype != "/TrueType" && useSystemFonts)
+			else if (TrueTypeFace.IsStandardFontName(fontName) && !forceSubstitute && fontSubtype != "/TrueType" && useSystemFonts)
 			{
 				TrueTypeFace systemFace = new TrueTypeFace();
-				systemFace.method_3(fontName);
+				systemFace.LoadStandardFace(fontName);
 				result = systemFace;
 			}
 			else
 			{
 				SubstituteFont fallbackFont = new SubstituteFont();
-				fallbackFont.method_3(fontName);
+				fallbackFont.LoadStandardFont(fontName);
 				result = fallbackFont;
 			}
 			return result;

@@ -11,7 +11,6 @@ using App.PdfUtilities;
 using App.Primitives;
 using App.Rendering;
 using Compression.Levels;
-using Type1Font = App.Primitives.Type1Font;
 using Compression.Options;
 using Compression.Policies;
 using Compression.Symbols;
@@ -525,7 +524,7 @@ namespace Imaging.Tiff
 							}
 							if (!fontFile.CffOutlines)
 							{
-								EmbeddedType1Rasterizer trueType = new EmbeddedType1Rasterizer(fontFile, flags, fontDictionary, font.FontName, true);
+								FontFileRasterizer trueType = new FontFileRasterizer(fontFile, flags, fontDictionary, font.FontName, true);
 								font.Rasterizer = trueType;
 								if (trueType.IsSymbolicFont && font.FontEncoding != EncodingKind.Standard)
 								{
@@ -594,7 +593,7 @@ namespace Imaging.Tiff
 								{
 									glyphNames = fontProgram.Encoding;
 								}
-								rasterizer = new Type1Font(fontProgram);
+								rasterizer = new CffGlyphSource(fontProgram);
 							}
 							catch
 							{
@@ -672,7 +671,7 @@ namespace Imaging.Tiff
 					{
 						PDFCosObject fontStreamObject = descriptor["/FontFile"] as PDFCosObject;
 						MemoryStream memoryStream = new MemoryStream(FilterHelpers.ApplyFilters(fontStreamObject.Stream, fontStreamObject.Dictionary.GetText("/Filter", "")));
-						pdfrender4net_symbol03.Type1FontParser type1File = new pdfrender4net_symbol03.Type1FontParser(memoryStream);
+						PdfFonts.Type1FontParser type1File = new PdfFonts.Type1FontParser(memoryStream);
 						type1File.Parse();
 						memoryStream.Close();
 						Type1GlyphSource glyphSource = new Type1GlyphSource(type1File);
@@ -732,7 +731,7 @@ namespace Imaging.Tiff
 								{
 									glyphNames = fontProgram.Encoding;
 								}
-								rasterizer = new Type1Font(fontProgram);
+								rasterizer = new CffGlyphSource(fontProgram);
 							}
 							catch
 							{
@@ -780,7 +779,7 @@ namespace Imaging.Tiff
 							// Standard fonts from index 12 onward are flagged as symbolic (flag
 							// bit 4).
 							flags = ((standardIndex >= 12) ? 4 : 0);
-							font.Rasterizer = new EmbeddedType1Rasterizer(standardFile, flags, fontDictionary, font.FontName, false);
+							font.Rasterizer = new FontFileRasterizer(standardFile, flags, fontDictionary, font.FontName, false);
 							font.Rasterizer.Encoding = font.FontEncoding;
 						}
 					}
@@ -835,7 +834,7 @@ namespace Imaging.Tiff
 				if (font.Rasterizer != null)
 				{
 					font.Rasterizer.Encoding = fontEncoding;
-					EmbeddedType1Rasterizer trueType = font.Rasterizer as EmbeddedType1Rasterizer;
+					FontFileRasterizer trueType = font.Rasterizer as FontFileRasterizer;
 					if (trueType != null)
 					{
 						trueType.CidToGidTable = null;
@@ -900,7 +899,7 @@ namespace Imaging.Tiff
 						throw new FontParserException("Error parsing font: " + baseFontName + ", " + subtype, ex7);
 					}
 				}
-				font.Rasterizer = new EmbeddedType1Rasterizer(substituteFile, flags, fontDictionary, font.FontName, false);
+				font.Rasterizer = new FontFileRasterizer(substituteFile, flags, fontDictionary, font.FontName, false);
 				font.Rasterizer.Encoding = font.FontEncoding;
 				font.Widths = new double[256];
 				for (int l = 0; l < font.Widths.Length; l++)
@@ -1090,7 +1089,7 @@ namespace Imaging.Tiff
 			for (int i = 0; i < tokens.Count; i++)
 			{
 				byte[] token = (byte[])tokens[i];
-				if (PdfLexer.GetTokenType(token) == ColorSpaceKind.Number)
+				if (PdfLexer.GetTokenType(token) == PdfObjectKind.Number)
 				{
 					double offset = PdfLexer.ParseDouble(token);
 					// A negative adjustment larger than 200 thousandths of an em, for example

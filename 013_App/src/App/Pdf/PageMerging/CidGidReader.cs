@@ -60,25 +60,10 @@ namespace App.Pdf.PageMerging
 			return ReadInt32(stream, buffer) / 65536.0;
 		}
 
-		internal static int smethod_0(Stream stream)
-		{
-			return ReadUInt8(stream);
-		}
-
 		/// <summary>A 2.14 fixed-point number (composite glyph scales).</summary>
-		internal static double smethod_1(Stream stream, byte[] buffer)
+		internal static double ReadF2Dot14(Stream stream, byte[] buffer)
 		{
 			return ReadInt16(stream, buffer) / 16384.0;
-		}
-
-		internal static ushort smethod_6(Stream stream, byte[] buffer)
-		{
-			return ReadUInt16(stream, buffer);
-		}
-
-		internal static short smethod_7(Stream stream, byte[] buffer)
-		{
-			return ReadInt16(stream, buffer);
 		}
 	}
 }

@@ -446,12 +446,12 @@ namespace App.Pdf.PageMerging
 			else
 			{
 				MemoryStream memoryStream = new MemoryStream();
-				Deflater deflater = new Deflater(memoryStream, BufferMode.Growable, SymbolKind.Symbol8);
+				Deflater deflater = new Deflater(memoryStream, ZlibMode.Decompress, ZlibCompressionLevel.Default);
 				try
 				{
-					deflater.method_1(data, 0, data.Length);
-					deflater.method_2();
-					deflater.method_3();
+					deflater.Write(data, 0, data.Length);
+					deflater.Finish();
+					deflater.Close();
 				}
 				catch
 				{
@@ -837,12 +837,12 @@ namespace App.Pdf.PageMerging
 			else
 			{
 				MemoryStream memoryStream = new MemoryStream();
-				Deflater deflater = new Deflater(memoryStream, BufferMode.Fixed, SymbolKind.Symbol8);
+				Deflater deflater = new Deflater(memoryStream, ZlibMode.Compress, ZlibCompressionLevel.Default);
 				try
 				{
-					deflater.method_1(data, 0, data.Length);
-					deflater.method_2();
-					deflater.method_3();
+					deflater.Write(data, 0, data.Length);
+					deflater.Finish();
+					deflater.Close();
 				}
 				catch
 				{

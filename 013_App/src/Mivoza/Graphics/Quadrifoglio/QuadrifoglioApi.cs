@@ -38,7 +38,7 @@ namespace Mivoza.Graphics.Quadrifoglio
 		{
 			// Reading Value here is what forces the library to load. A failure to load surfaces
 			// from this call during type initialization.
-			return Compression.Levels.Class10.smethod_2<T>(QuadrifoglioApi.libraryHandle.Value, functionName);
+			return Compression.Levels.NativeLibraryLoader.GetFunction<T>(QuadrifoglioApi.libraryHandle.Value, functionName);
 		}
 
 
@@ -274,7 +274,7 @@ namespace Mivoza.Graphics.Quadrifoglio
 		/// The RgbaData struct is passed by value. Its managed layout must match the native struct
 		/// field for field. CreatePen depends on the same layout.
 		/// </summary>
-		internal static IntPtr CreateBrush(global::PdfEncryption.Color2.RgbaData color)
+		internal static IntPtr CreateBrush(global::App.Graphics.NativeColor.RgbaData color)
 		{
 			return QuadrifoglioApi.createBrush.Invoke(color);
 		}
@@ -353,7 +353,7 @@ namespace Mivoza.Graphics.Quadrifoglio
 			QuadrifoglioApi.releasePattern.Invoke(pattern);
 		}
 
-		internal static IntPtr CreatePen(global::PdfEncryption.Color2.RgbaData color, double width)
+		internal static IntPtr CreatePen(global::App.Graphics.NativeColor.RgbaData color, double width)
 		{
 			return QuadrifoglioApi.createPen.Invoke(color, width);
 		}
@@ -698,7 +698,7 @@ namespace Mivoza.Graphics.Quadrifoglio
 			internal delegate void BlendSurfaceDelegate(IntPtr graphics, IntPtr surface, double alpha);
 
 			[UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
-			internal delegate IntPtr CreateBrushDelegate(global::PdfEncryption.Color2.RgbaData color);
+			internal delegate IntPtr CreateBrushDelegate(global::App.Graphics.NativeColor.RgbaData color);
 
 			[UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
 			internal delegate void ReleaseBrushDelegate(IntPtr brush);
@@ -737,7 +737,7 @@ namespace Mivoza.Graphics.Quadrifoglio
 			internal delegate void ReleasePatternDelegate(IntPtr pattern);
 
 			[UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
-			internal delegate IntPtr CreatePenDelegate(global::PdfEncryption.Color2.RgbaData color, double width);
+			internal delegate IntPtr CreatePenDelegate(global::App.Graphics.NativeColor.RgbaData color, double width);
 
 			[UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
 			internal delegate void ReleasePenDelegate(IntPtr pen);
@@ -789,7 +789,7 @@ namespace Mivoza.Graphics.Quadrifoglio
 			{
 				// The QuadrifoglioApi type argument and LibraryName are the only inputs to the
 				// lookup here. Renaming the constant changes which native binary is requested.
-				return Compression.Levels.Class10.smethod_0<QuadrifoglioApi>(QuadrifoglioApi.LibraryName);
+				return Compression.Levels.NativeLibraryLoader.LoadLibrary<QuadrifoglioApi>(QuadrifoglioApi.LibraryName);
 			}
 		}
 	}

@@ -50,8 +50,8 @@ namespace GARSALIX.Components.EvmeLix
 		/// </summary>
 		public EncryptionAlgorithm EncryptionAlgorithm
 		{
-			get { return this.securityHandler.EncryptionAlgorithm == ClipAndBlendOperations.TableKind.Code ? EncryptionAlgorithm.RC4 : EncryptionAlgorithm.Aes; }
-			set { this.securityHandler.EncryptionAlgorithm = value == EncryptionAlgorithm.RC4 ? ClipAndBlendOperations.TableKind.Code : ClipAndBlendOperations.TableKind.Literal; }
+			get { return this.securityHandler.EncryptionAlgorithm == ClipAndBlendOperations.CipherKind.Rc4 ? EncryptionAlgorithm.RC4 : EncryptionAlgorithm.Aes; }
+			set { this.securityHandler.EncryptionAlgorithm = value == EncryptionAlgorithm.RC4 ? ClipAndBlendOperations.CipherKind.Rc4 : ClipAndBlendOperations.CipherKind.Aes; }
 		}
 
 		/// <summary>
@@ -64,7 +64,7 @@ namespace GARSALIX.Components.EvmeLix
 				int bits = (int)this.securityHandler.KeySize;
 				return bits <= 40 ? EncryptionKeySize.Use40BitKey : (bits <= 128 ? EncryptionKeySize.Use128BitKey : EncryptionKeySize.Use256BitKey);
 			}
-			set { this.securityHandler.KeySize = (CMapCodespace.SizeLimits)(value == EncryptionKeySize.Use40BitKey ? 40 : (value == EncryptionKeySize.Use128BitKey ? 128 : 256)); }
+			set { this.securityHandler.KeySize = (CMapCodespace.EncryptionKeyBits)(value == EncryptionKeySize.Use40BitKey ? 40 : (value == EncryptionKeySize.Use128BitKey ? 128 : 256)); }
 		}
 
 		public bool EncryptMetadata

@@ -18,7 +18,7 @@ namespace PdfAppearance
 		private SubstituteFont standardFace;
 
 		/// <summary>True for the name of a standard font or of one of its aliases (Arial for Helvetica, ...).</summary>
-		internal static bool smethod_6(string fontName)
+		internal static bool IsStandardFontName(string fontName)
 		{
 			return StandardIndex(fontName) >= 0;
 		}
@@ -40,7 +40,7 @@ namespace PdfAppearance
 		/// The widths of the standard font that stands for the named font, for the 256 glyph names,
 		/// as (first code, last code, width) triples.
 		/// </summary>
-		internal static int[] smethod_5(string baseFont, string[] charNames)
+		internal static int[] GetStandardFontWidths(string baseFont, string[] charNames)
 		{
 			OptionFlags options;
 			string name = baseFont.StartsWith("/") ? baseFont.Substring(1) : baseFont;
@@ -57,14 +57,14 @@ namespace PdfAppearance
 		}
 
 		/// <summary>Loads the standard face; Symbol and ZapfDingbats are symbolic (flag bit 3).</summary>
-		internal void method_3(string fontName)
+		internal void LoadStandardFace(string fontName)
 		{
 			int index = StandardIndex(fontName);
 			string standardName = GlyphListTable.StandardFontPatterns[index].Split('*')[0];
 			this.FamilyName = standardName.Split('-')[0];
 			this.FaceFlags = index >= 12 ? 4 : 0;
 			this.standardFace = new SubstituteFont();
-			this.standardFace.method_3(fontName);
+			this.standardFace.LoadStandardFont(fontName);
 			this.UnitsPerEm = this.standardFace.UnitsPerEm;
 			this.NumberOfGlyphs = this.standardFace.NumberOfGlyphs;
 			this.Bbox = this.standardFace.Bbox;

@@ -1,12 +1,12 @@
 namespace Compression.Buffers
 {
     /// <summary>
-    /// Fixed is zero, so buffers are fixed size unless Growable is set.
+    /// Compress is zero, so the default.
     /// </summary>
-    internal enum BufferMode : int
+    internal enum ZlibMode : int
     {
-        Fixed = 0,
-        Growable = 1        
+        Compress = 0,
+        Decompress = 1        
     }
     internal enum BufferKind : int
     {

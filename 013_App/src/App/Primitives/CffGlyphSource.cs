@@ -13,10 +13,10 @@ namespace App.Primitives
     using System.Drawing;
     using System.Drawing.Drawing2D;
 
-    internal class Type1Font : FontBase
+    internal class CffGlyphSource : FontBase
     {
         // Methods
-        internal Type1Font(FontProgram fontProgram)
+        internal CffGlyphSource(FontProgram fontProgram)
         {
             this.fontProgram = fontProgram;
             this.outlineCache = new Hashtable();
@@ -59,7 +59,7 @@ namespace App.Primitives
                 if ((path == null) && (glyphName != ".notdef"))
                 {
                     int fontDictIndex = -1;
-                    byte[] charString = this.fontProgram.method_16(glyphName, out fontDictIndex);
+                    byte[] charString = this.fontProgram.GetCharString(glyphName, out fontDictIndex);
                     try
                     {
                         PathBuilder builder = this.ParseCharString(charString, fontDictIndex);
@@ -170,7 +170,7 @@ namespace App.Primitives
             if (glyphName != ".notdef")
             {
                 int fontDictIndex = -1;
-                byte[] charString = this.fontProgram.method_16(glyphName, out fontDictIndex);
+                byte[] charString = this.fontProgram.GetCharString(glyphName, out fontDictIndex);
                 try
                 {
                     outline = this.ParseCharString(charString, fontDictIndex);
@@ -204,14 +204,14 @@ namespace App.Primitives
             // is dropped from the bottom so pairs stay aligned.
             if (widthPending && ((stack.Count % 2) == 1))
             {
-                stack.method_3();
+                stack.PopFront();
                 widthPending = false;
             }
             while (stack.Count > 0)
             {
                 stemCount++;
-                stack.method_2();
-                stack.method_2();
+                stack.Pop();
+                stack.Pop();
             }
         }
 
@@ -219,14 +219,14 @@ namespace App.Primitives
         {
             if (widthPending && ((stack.Count % 2) == 1))
             {
-                stack.method_3();
+                stack.PopFront();
                 widthPending = false;
             }
             while (stack.Count > 0)
             {
                 stemCount++;
-                stack.method_2();
-                stack.method_2();
+                stack.Pop();
+                stack.Pop();
             }
         }
 
@@ -245,7 +245,7 @@ namespace App.Primitives
                 // need 2 bytes and 8 stems need 1.
                 maskBytes = ((stemCount - 1) / 8) + 1;
             }
-            stack.method_4();
+            stack.Clear();
             return maskBytes;
         }
 
@@ -260,7 +260,7 @@ namespace App.Primitives
             {
                 maskBytes = ((stemCount - 1) / 8) + 1;
             }
-            stack.method_4();
+            stack.Clear();
             return maskBytes;
         }
 
@@ -270,13 +270,13 @@ namespace App.Primitives
             // first.
             if (widthPending && ((stack.Count % 2) == 1))
             {
-                stack.method_3();
+                stack.PopFront();
                 widthPending = false;
             }
-            double dx = stack.method_3();
-            double dy = stack.method_3();
+            double dx = stack.PopFront();
+            double dy = stack.PopFront();
             path.MoveRelative(dx, dy);
-            stack.method_4();
+            stack.Clear();
         }
 
         private void HMoveTo(CharStringStack stack, PathBuilder path, ref bool widthPending)
@@ -285,35 +285,35 @@ namespace App.Primitives
             // the bottom of the stack.
             if (widthPending && ((stack.Count % 2) == 0))
             {
-                stack.method_3();
+                stack.PopFront();
                 widthPending = false;
             }
-            double dx = stack.method_3();
+            double dx = stack.PopFront();
             path.MoveRelative(dx, 0.0);
-            stack.method_4();
+            stack.Clear();
         }
 
         private void VMoveTo(CharStringStack stack, PathBuilder path, ref bool widthPending)
         {
             if (widthPending && ((stack.Count % 2) == 0))
             {
-                stack.method_3();
+                stack.PopFront();
                 widthPending = false;
             }
-            double dy = stack.method_3();
+            double dy = stack.PopFront();
             path.MoveRelative(0.0, dy);
-            stack.method_4();
+            stack.Clear();
         }
 
         private void RLineTo(CharStringStack stack, PathBuilder path)
         {
             while (stack.Count >= 2)
             {
-                double dx = stack.method_3();
-                double dy = stack.method_3();
+                double dx = stack.PopFront();
+                double dy = stack.PopFront();
                 path.LineRelative(dx, dy);
             }
-            stack.method_4();
+            stack.Clear();
         }
 
         private void HLineTo(CharStringStack stack, PathBuilder path)
@@ -321,13 +321,13 @@ namespace App.Primitives
             if ((stack.Count % 2) == 1)
             {
                 double dy;
-                double dx = stack.method_3();
+                double dx = stack.PopFront();
                 path.LineRelative(dx, 0.0);
                 while (stack.Count > 0)
                 {
-                    dy = stack.method_3();
+                    dy = stack.PopFront();
                     path.LineRelative(0.0, dy);
-                    dx = stack.method_3();
+                    dx = stack.PopFront();
                     path.LineRelative(dx, 0.0);
                 }
             }
@@ -335,9 +335,9 @@ namespace App.Primitives
             {
                 while (stack.Count > 0)
                 {
-                    double dx = stack.method_3();
+                    double dx = stack.PopFront();
                     path.LineRelative(dx, 0.0);
-                    double dy = stack.method_3();
+                    double dy = stack.PopFront();
                     path.LineRelative(0.0, dy);
                 }
             }
@@ -348,13 +348,13 @@ namespace App.Primitives
             if ((stack.Count % 2) == 1)
             {
                 double dx;
-                double dy = stack.method_3();
+                double dy = stack.PopFront();
                 path.LineRelative(0.0, dy);
                 while (stack.Count > 0)
                 {
-                    dx = stack.method_3();
+                    dx = stack.PopFront();
                     path.LineRelative(dx, 0.0);
-                    dy = stack.method_3();
+                    dy = stack.PopFront();
                     path.LineRelative(0.0, dy);
                 }
             }
@@ -362,9 +362,9 @@ namespace App.Primitives
             {
                 while (stack.Count > 0)
                 {
-                    double dy = stack.method_3();
+                    double dy = stack.PopFront();
                     path.LineRelative(0.0, dy);
-                    double dx = stack.method_3();
+                    double dx = stack.PopFront();
                     path.LineRelative(dx, 0.0);
                 }
             }
@@ -374,51 +374,51 @@ namespace App.Primitives
         {
             while (stack.Count >= 6)
             {
-                double dxa = stack.method_3();
-                double dya = stack.method_3();
-                double dxb = stack.method_3();
-                double dyb = stack.method_3();
-                double dxc = stack.method_3();
-                double dyc = stack.method_3();
+                double dxa = stack.PopFront();
+                double dya = stack.PopFront();
+                double dxb = stack.PopFront();
+                double dyb = stack.PopFront();
+                double dxc = stack.PopFront();
+                double dyc = stack.PopFront();
                 path.CubicRelative(dxa, dya, dxb, dyb, dxc, dyc);
             }
-            stack.method_4();
+            stack.Clear();
         }
 
         private void RCurveLine(CharStringStack stack, PathBuilder path)
         {
             while (stack.Count >= 8)
             {
-                double dxa = stack.method_3();
-                double dya = stack.method_3();
-                double dxb = stack.method_3();
-                double dyb = stack.method_3();
-                double dxc = stack.method_3();
-                double dyc = stack.method_3();
+                double dxa = stack.PopFront();
+                double dya = stack.PopFront();
+                double dxb = stack.PopFront();
+                double dyb = stack.PopFront();
+                double dxc = stack.PopFront();
+                double dyc = stack.PopFront();
                 path.CubicRelative(dxa, dya, dxb, dyb, dxc, dyc);
             }
-            double x = stack.method_3();
-            double y = stack.method_3();
+            double x = stack.PopFront();
+            double y = stack.PopFront();
             path.LineRelative(x, y);
-            stack.method_4();
+            stack.Clear();
         }
 
         private void RLineCurve(CharStringStack stack, PathBuilder path)
         {
             while (stack.Count >= 8)
             {
-                double dx = stack.method_3();
-                double dy = stack.method_3();
+                double dx = stack.PopFront();
+                double dy = stack.PopFront();
                 path.LineRelative(dx, dy);
             }
-            double dxa = stack.method_3();
-            double dya = stack.method_3();
-            double dxb = stack.method_3();
-            double dyb = stack.method_3();
-            double dxc = stack.method_3();
-            double dyc = stack.method_3();
+            double dxa = stack.PopFront();
+            double dya = stack.PopFront();
+            double dxb = stack.PopFront();
+            double dyb = stack.PopFront();
+            double dxc = stack.PopFront();
+            double dyc = stack.PopFront();
             path.CubicRelative(dxa, dya, dxb, dyb, dxc, dyc);
-            stack.method_4();
+            stack.Clear();
         }
 
         private void VVCurveTo(CharStringStack stack, PathBuilder path)
@@ -428,18 +428,18 @@ namespace App.Primitives
             // resets to zero.
             if ((stack.Count % 2) == 1)
             {
-                dx1 = stack.method_3();
+                dx1 = stack.PopFront();
             }
             while (stack.Count >= 4)
             {
-                double dya = stack.method_3();
-                double dxb = stack.method_3();
-                double dyb = stack.method_3();
-                double dyc = stack.method_3();
+                double dya = stack.PopFront();
+                double dxb = stack.PopFront();
+                double dyb = stack.PopFront();
+                double dyc = stack.PopFront();
                 path.CubicRelative(dx1, dya, dxb, dyb, 0.0, dyc);
                 dx1 = 0.0;
             }
-            stack.method_4();
+            stack.Clear();
         }
 
         private void HHCurveTo(CharStringStack stack, PathBuilder path)
@@ -447,18 +447,18 @@ namespace App.Primitives
             double dy1 = 0.0;
             if ((stack.Count % 2) == 1)
             {
-                dy1 = stack.method_3();
+                dy1 = stack.PopFront();
             }
             while (stack.Count >= 4)
             {
-                double dxa = stack.method_3();
-                double dxb = stack.method_3();
-                double dyb = stack.method_3();
-                double dxc = stack.method_3();
+                double dxa = stack.PopFront();
+                double dxb = stack.PopFront();
+                double dyb = stack.PopFront();
+                double dxc = stack.PopFront();
                 path.CubicRelative(dxa, dy1, dxb, dyb, dxc, 0.0);
                 dy1 = 0.0;
             }
-            stack.method_4();
+            stack.Clear();
         }
 
         private void VHCurveTo(CharStringStack stack, PathBuilder path)
@@ -472,34 +472,34 @@ namespace App.Primitives
                 double lastDelta = 0.0;
                 if (count == 5)
                 {
-                    lastDelta = stack.method_2();
+                    lastDelta = stack.Pop();
                 }
-                path.CubicRelative(0.0, stack.method_3(), stack.method_3(), stack.method_3(), stack.method_3(), lastDelta);
+                path.CubicRelative(0.0, stack.PopFront(), stack.PopFront(), stack.PopFront(), stack.PopFront(), lastDelta);
                 while (stack.Count >= 8)
                 {
-                    path.CubicRelative(stack.method_3(), 0.0, stack.method_3(), stack.method_3(), 0.0, stack.method_3());
+                    path.CubicRelative(stack.PopFront(), 0.0, stack.PopFront(), stack.PopFront(), 0.0, stack.PopFront());
                     lastDelta = 0.0;
                     if (stack.Count == 5)
                     {
-                        lastDelta = stack.method_2();
+                        lastDelta = stack.Pop();
                     }
-                    path.CubicRelative(0.0, stack.method_3(), stack.method_3(), stack.method_3(), stack.method_3(), lastDelta);
+                    path.CubicRelative(0.0, stack.PopFront(), stack.PopFront(), stack.PopFront(), stack.PopFront(), lastDelta);
                 }
             }
             else if (((count % 8) == 0) || ((count % 8) == 1))
             {
                 while (stack.Count >= 8)
                 {
-                    path.CubicRelative(0.0, stack.method_3(), stack.method_3(), stack.method_3(), stack.method_3(), 0.0);
+                    path.CubicRelative(0.0, stack.PopFront(), stack.PopFront(), stack.PopFront(), stack.PopFront(), 0.0);
                     double lastDelta = 0.0;
                     if (stack.Count == 5)
                     {
-                        lastDelta = stack.method_2();
+                        lastDelta = stack.Pop();
                     }
-                    path.CubicRelative(stack.method_3(), 0.0, stack.method_3(), stack.method_3(), lastDelta, stack.method_3());
+                    path.CubicRelative(stack.PopFront(), 0.0, stack.PopFront(), stack.PopFront(), lastDelta, stack.PopFront());
                 }
             }
-            stack.method_4();
+            stack.Clear();
         }
 
         private void HVCurveTo(CharStringStack stack, PathBuilder path)
@@ -512,84 +512,84 @@ namespace App.Primitives
                 double lastDelta = 0.0;
                 if (count == 5)
                 {
-                    lastDelta = stack.method_2();
+                    lastDelta = stack.Pop();
                 }
-                path.CubicRelative(stack.method_3(), 0.0, stack.method_3(), stack.method_3(), lastDelta, stack.method_3());
+                path.CubicRelative(stack.PopFront(), 0.0, stack.PopFront(), stack.PopFront(), lastDelta, stack.PopFront());
                 while (stack.Count >= 8)
                 {
-                    path.CubicRelative(0.0, stack.method_3(), stack.method_3(), stack.method_3(), stack.method_3(), 0.0);
+                    path.CubicRelative(0.0, stack.PopFront(), stack.PopFront(), stack.PopFront(), stack.PopFront(), 0.0);
                     lastDelta = 0.0;
                     if (stack.Count == 5)
                     {
-                        lastDelta = stack.method_2();
+                        lastDelta = stack.Pop();
                     }
-                    path.CubicRelative(stack.method_3(), 0.0, stack.method_3(), stack.method_3(), lastDelta, stack.method_3());
+                    path.CubicRelative(stack.PopFront(), 0.0, stack.PopFront(), stack.PopFront(), lastDelta, stack.PopFront());
                 }
             }
             else if (((count % 8) == 0) || ((count % 8) == 1))
             {
                 while (stack.Count >= 8)
                 {
-                    path.CubicRelative(stack.method_3(), 0.0, stack.method_3(), stack.method_3(), 0.0, stack.method_3());
+                    path.CubicRelative(stack.PopFront(), 0.0, stack.PopFront(), stack.PopFront(), 0.0, stack.PopFront());
                     double lastDelta = 0.0;
                     if (stack.Count == 5)
                     {
-                        lastDelta = stack.method_2();
+                        lastDelta = stack.Pop();
                     }
-                    path.CubicRelative(0.0, stack.method_3(), stack.method_3(), stack.method_3(), stack.method_3(), lastDelta);
+                    path.CubicRelative(0.0, stack.PopFront(), stack.PopFront(), stack.PopFront(), stack.PopFront(), lastDelta);
                 }
             }
-            stack.method_4();
+            stack.Clear();
         }
 
         private void Flex(CharStringStack stack, PathBuilder path)
         {
-            double x = stack.method_3();
-            double y = stack.method_3();
-            double dx2 = stack.method_3();
-            double dy2 = stack.method_3();
-            double dx3 = stack.method_3();
-            double dy3 = stack.method_3();
+            double x = stack.PopFront();
+            double y = stack.PopFront();
+            double dx2 = stack.PopFront();
+            double dy2 = stack.PopFront();
+            double dx3 = stack.PopFront();
+            double dy3 = stack.PopFront();
             path.CubicRelative(x, y, dx2, dy2, dx3, dy3);
-            x = stack.method_3();
-            y = stack.method_3();
-            dx2 = stack.method_3();
-            dy2 = stack.method_3();
-            dx3 = stack.method_3();
-            dy3 = stack.method_3();
+            x = stack.PopFront();
+            y = stack.PopFront();
+            dx2 = stack.PopFront();
+            dy2 = stack.PopFront();
+            dx3 = stack.PopFront();
+            dy3 = stack.PopFront();
             path.CubicRelative(x, y, dx2, dy2, dx3, dy3);
-            stack.method_4();
+            stack.Clear();
         }
 
         private void HFlex(CharStringStack stack, PathBuilder path)
         {
-            double x = stack.method_3();
-            double dx2 = stack.method_3();
-            double dy2 = stack.method_3();
-            double dx3 = stack.method_3();
-            double dx4 = stack.method_3();
-            double dx5 = stack.method_3();
-            double dx6 = stack.method_3();
+            double x = stack.PopFront();
+            double dx2 = stack.PopFront();
+            double dy2 = stack.PopFront();
+            double dx3 = stack.PopFront();
+            double dx4 = stack.PopFront();
+            double dx5 = stack.PopFront();
+            double dx6 = stack.PopFront();
             path.CubicRelative(x, 0.0, dx2, dy2, dx3, 0.0);
             path.CubicRelative(dx4, 0.0, dx5, -dy2, dx6, 0.0);
-            stack.method_4();
+            stack.Clear();
         }
 
         private void Flex1(CharStringStack stack, PathBuilder path)
         {
-            double x = stack.method_3();
-            double y = stack.method_3();
-            double dx2 = stack.method_3();
-            double dy2 = stack.method_3();
-            double dx3 = stack.method_3();
-            double dy3 = stack.method_3();
-            double dx4 = stack.method_3();
-            double dy4 = stack.method_3();
-            double dx5 = stack.method_3();
-            double dy5 = stack.method_3();
+            double x = stack.PopFront();
+            double y = stack.PopFront();
+            double dx2 = stack.PopFront();
+            double dy2 = stack.PopFront();
+            double dx3 = stack.PopFront();
+            double dy3 = stack.PopFront();
+            double dx4 = stack.PopFront();
+            double dy4 = stack.PopFront();
+            double dx5 = stack.PopFront();
+            double dy5 = stack.PopFront();
             double sumX = (((x + dx2) + dx3) + dx4) + dx5;
             double sumY = (((y + dy2) + dy3) + dy4) + dy5;
-            double last = stack.method_3();
+            double last = stack.PopFront();
             double dx6 = 0.0;
             double dy6 = 0.0;
             // The sixth point moves along whichever axis the first five deltas moved furthest in;
@@ -606,23 +606,23 @@ namespace App.Primitives
             }
             path.CubicRelative(x, y, dx2, dy2, dx3, dy3);
             path.CubicRelative(dx4, dy4, dx5, dy5, dx6, dy6);
-            stack.method_4();
+            stack.Clear();
         }
 
         private void HFlex1(CharStringStack stack, PathBuilder path)
         {
-            double x = stack.method_3();
-            double y = stack.method_3();
-            double dx2 = stack.method_3();
-            double dy2 = stack.method_3();
-            double dx3 = stack.method_3();
-            double dx4 = stack.method_3();
-            double dx5 = stack.method_3();
-            double dy5 = stack.method_3();
-            double dx6 = stack.method_3();
+            double x = stack.PopFront();
+            double y = stack.PopFront();
+            double dx2 = stack.PopFront();
+            double dy2 = stack.PopFront();
+            double dx3 = stack.PopFront();
+            double dx4 = stack.PopFront();
+            double dx5 = stack.PopFront();
+            double dy5 = stack.PopFront();
+            double dx6 = stack.PopFront();
             path.CubicRelative(x, y, dx2, dy2, dx3, 0.0);
             path.CubicRelative(dx4, 0.0, dx5, dy5, dx6, -((y + dy2) + dy5));
-            stack.method_4();
+            stack.Clear();
         }
 
         private void EndChar(int fontDictIndex, CharStringStack stack, ref int stemCount, PathBuilder path)
@@ -694,12 +694,12 @@ namespace App.Primitives
             {
                 while (stack.Count >= 5)
                 {
-                    stack.method_3();
+                    stack.PopFront();
                 }
-                accentX = stack.method_3();
-                accentY = stack.method_3();
-                baseCode = (int)stack.method_3();
-                accentCode = (int)stack.method_3();
+                accentX = stack.PopFront();
+                accentY = stack.PopFront();
+                baseCode = (int)stack.PopFront();
+                accentCode = (int)stack.PopFront();
                 // Codes are found in the name table as "name*code|"; the name is the text between
                 // the preceding "|" and the "*".
                 int position = Type1GlyphSource.GlyphNameTable.IndexOf("*" + accentCode.ToString() + "|");
@@ -717,8 +717,8 @@ namespace App.Primitives
                 if ((accentName.Length > 0) && (baseName.Length > 0))
                 {
                     int fontDictIndex = 0;
-                    accentCharString = this.fontProgram.method_16(accentName, out fontDictIndex);
-                    baseCharString = this.fontProgram.method_16(baseName, out fontDictIndex);
+                    accentCharString = this.fontProgram.GetCharString(accentName, out fontDictIndex);
+                    baseCharString = this.fontProgram.GetCharString(baseName, out fontDictIndex);
                 }
             }
         }
@@ -726,8 +726,8 @@ namespace App.Primitives
         private void CallLocalSubroutine(int fontDictIndex, CharStringStack stack, ref int stemCount, PathBuilder path)
         {
             // The subroutine index is the top operand; it is used as given, without any bias.
-            int index = (int)stack.method_2();
-            byte[] subroutine = this.fontProgram.method_18(fontDictIndex, index, true);
+            int index = (int)stack.Pop();
+            byte[] subroutine = this.fontProgram.GetLocalSubroutine(fontDictIndex, index, true);
             if (subroutine != null)
             {
                 this.ExecuteSubroutine(subroutine, fontDictIndex, stack, ref stemCount, path);
@@ -736,8 +736,8 @@ namespace App.Primitives
 
         private void CallGlobalSubroutine(int fontDictIndex, CharStringStack stack, ref int stemCount, PathBuilder path)
         {
-            int index = (int)stack.method_2();
-            byte[] subroutine = this.fontProgram.method_17(index, true);
+            int index = (int)stack.Pop();
+            byte[] subroutine = this.fontProgram.GetGlobalSubroutine(index, true);
             if (subroutine != null)
             {
                 this.ExecuteSubroutine(subroutine, fontDictIndex, stack, ref stemCount, path);
@@ -746,15 +746,15 @@ namespace App.Primitives
 
         private void OperatorAnd(CharStringStack stack)
         {
-            double first = stack.method_2();
-            double second = stack.method_2();
+            double first = stack.Pop();
+            double second = stack.Pop();
             if ((second != 0.0) && (first != 0.0))
             {
-                stack.method_0(1.0);
+                stack.Push(1.0);
             }
             else
             {
-                stack.method_0(0.0);
+                stack.Push(0.0);
             }
         }
 
@@ -774,7 +774,7 @@ namespace App.Primitives
                     // One-byte operand: bytes 32..246 map to -107..107, e.g. byte 139 pushes 0 and
                     // byte 32 pushes -107.
                     value = op - 0x8b;
-                    stack.method_0(value);
+                    stack.Push(value);
                 }
                 else if ((op >= 0xf7) && (op <= 250))
                 {
@@ -782,7 +782,7 @@ namespace App.Primitives
                     // Two-byte operand: 247..250 lead bytes give 108..1131, e.g. bytes 247,0 push
                     // 108 and 250,255 push 1131.
                     value = (((op - 0xf7) * 0x100) + nextByte) + 0x6c;
-                    stack.method_0(value);
+                    stack.Push(value);
                     i++;
                 }
                 else if ((op >= 0xfb) && (op <= 0xfe))
@@ -791,7 +791,7 @@ namespace App.Primitives
                     // Negative counterpart of the two-byte operand: 251..254 lead bytes give
                     // -108..-1131, e.g. 254,255 pushes -1131.
                     value = -((op - 0xfb) * 0x100) - nextByte - 0x6c;
-                    stack.method_0(value);
+                    stack.Push(value);
                     i++;
                 }
                 else
@@ -986,7 +986,7 @@ namespace App.Primitives
                             // Signed 16-bit operand from the next two bytes, big-endian; the short
                             // cast makes 0xFF,0xFF become -1.
                             number = (short) ((charString[i + 1] << 8) + charString[i + 2]);
-                            stack.method_0(number);
+                            stack.Push(number);
                             i += 2;
                             break;
 
@@ -1009,7 +1009,7 @@ namespace App.Primitives
                             integerPart = (short) ((charString[i + 1] << 8) + charString[i + 2]);
                             nextByte = (charString[i + 3] << 8) + charString[i + 4];
                             number = integerPart + (nextByte / 65536f);
-                            stack.method_0(number);
+                            stack.Push(number);
                             i += 4;
                             break;
                         }
@@ -1020,63 +1020,63 @@ namespace App.Primitives
 
         private void OperatorOr(CharStringStack stack)
         {
-            double first = stack.method_2();
-            if ((stack.method_2() != 0.0) || (first != 0.0))
+            double first = stack.Pop();
+            if ((stack.Pop() != 0.0) || (first != 0.0))
             {
-                stack.method_0(1.0);
+                stack.Push(1.0);
             }
             else
             {
-                stack.method_0(0.0);
+                stack.Push(0.0);
             }
         }
 
         private void OperatorNot(CharStringStack stack)
         {
-            if (stack.method_2() != 0.0)
+            if (stack.Pop() != 0.0)
             {
-                stack.method_0(0.0);
+                stack.Push(0.0);
             }
             else
             {
-                stack.method_0(1.0);
+                stack.Push(1.0);
             }
         }
 
         private void OperatorEq(CharStringStack stack)
         {
-            double first = stack.method_2();
-            if (stack.method_2() == first)
+            double first = stack.Pop();
+            if (stack.Pop() == first)
             {
-                stack.method_0(1.0);
+                stack.Push(1.0);
             }
             else
             {
-                stack.method_0(0.0);
+                stack.Push(0.0);
             }
         }
 
         private void OperatorIfElse(CharStringStack stack)
         {
-            double v2 = stack.method_2();
-            double v1 = stack.method_2();
-            double s2 = stack.method_2();
-            double s1 = stack.method_2();
+            double v2 = stack.Pop();
+            double v1 = stack.Pop();
+            double s2 = stack.Pop();
+            double s1 = stack.Pop();
             // Pushes s1 when v1 <= v2, otherwise s2.
             if (v1 <= v2)
             {
-                stack.method_0(s1);
+                stack.Push(s1);
             }
             else
             {
-                stack.method_0(s2);
+                stack.Push(s2);
             }
         }
 
         private void OperatorPut(CharStringStack stack)
         {
-            int index = (int) stack.method_2();
-            double value = stack.method_2();
+            int index = (int) stack.Pop();
+            double value = stack.Pop();
             // Out-of-range indexes are ignored; the value is still consumed from the stack.
             if ((index >= 0) && (index < this.transientArray.Length))
             {
@@ -1086,53 +1086,53 @@ namespace App.Primitives
 
         private void OperatorGet(CharStringStack stack)
         {
-            int index = (int) stack.method_2();
+            int index = (int) stack.Pop();
             // An out-of-range index pushes nothing, so the stack shrinks by one.
             if ((index >= 0) && (index < this.transientArray.Length))
             {
-                stack.method_0(this.transientArray[index]);
+                stack.Push(this.transientArray[index]);
             }
         }
 
         private void OperatorAbs(CharStringStack stack)
         {
-            double x = stack.method_2();
-            stack.method_0(Math.Abs(x));
+            double x = stack.Pop();
+            stack.Push(Math.Abs(x));
         }
 
         private void OperatorAdd(CharStringStack stack)
         {
-            double second = stack.method_2();
-            double first = stack.method_2();
-            stack.method_0(first + second);
+            double second = stack.Pop();
+            double first = stack.Pop();
+            stack.Push(first + second);
         }
 
         private void OperatorSub(CharStringStack stack)
         {
-            double second = stack.method_2();
-            double first = stack.method_2();
-            stack.method_0(first - second);
+            double second = stack.Pop();
+            double first = stack.Pop();
+            stack.Push(first - second);
         }
 
         private void OperatorDiv(CharStringStack stack)
         {
-            double divisor = stack.method_2();
-            double dividend = stack.method_2();
+            double divisor = stack.Pop();
+            double dividend = stack.Pop();
             // Division by zero yields 0 rather than infinity so later coordinates stay finite.
             if (divisor == 0.0)
             {
-                stack.method_0(0.0);
+                stack.Push(0.0);
             }
             else
             {
-                stack.method_0(dividend / divisor);
+                stack.Push(dividend / divisor);
             }
         }
 
         private void OperatorNeg(CharStringStack stack)
         {
-            double value = stack.method_2();
-            stack.method_0(-value);
+            double value = stack.Pop();
+            stack.Push(-value);
         }
 
         private void OperatorRandom(CharStringStack stack)
@@ -1144,64 +1144,64 @@ namespace App.Primitives
             {
                 value = 1.0;
             }
-            stack.method_0(value);
+            stack.Push(value);
         }
 
         private void OperatorMul(CharStringStack stack)
         {
-            double second = stack.method_2();
-            double first = stack.method_2();
-            stack.method_0(first * second);
+            double second = stack.Pop();
+            double first = stack.Pop();
+            stack.Push(first * second);
         }
 
         private void OperatorSqrt(CharStringStack stack)
         {
-            double value = stack.method_2();
+            double value = stack.Pop();
             // Negative inputs are clamped to 0 to avoid NaN.
             if (value < 0.0)
             {
                 value = 0.0;
             }
-            stack.method_0((float) Math.Sqrt(value));
+            stack.Push((float) Math.Sqrt(value));
         }
 
         private void OperatorDrop(CharStringStack stack)
         {
-            stack.method_2();
+            stack.Pop();
         }
 
         private void OperatorExch(CharStringStack stack)
         {
-            double top = stack.method_2();
-            double below = stack.method_2();
-            stack.method_0(top);
-            stack.method_0(below);
+            double top = stack.Pop();
+            double below = stack.Pop();
+            stack.Push(top);
+            stack.Push(below);
         }
 
         private void OperatorIndex(CharStringStack stack)
         {
-            int index = (int) stack.method_2();
+            int index = (int) stack.Pop();
             // Out-of-range indexes fall back to 0, which duplicates the top element.
             if ((index < 0) || (index >= stack.Count))
             {
                 index = 0;
             }
-            stack.method_0(stack[(stack.Count - index) - 1]);
+            stack.Push(stack[(stack.Count - index) - 1]);
         }
 
         private void OperatorRoll(CharStringStack stack)
         {
-            int shift = (int) stack.method_2();
-            int count = (int) stack.method_2();
+            int shift = (int) stack.Pop();
+            int count = (int) stack.Pop();
             if (count > 0)
             {
-                stack.method_5(count, shift);
+                stack.Roll(count, shift);
             }
         }
 
         private void OperatorDup(CharStringStack stack)
         {
-            stack.method_0(stack.method_1());
+            stack.Push(stack.Peek());
         }
 
         internal override double ScaleFactorX

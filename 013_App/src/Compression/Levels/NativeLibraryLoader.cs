@@ -8,14 +8,14 @@ namespace Compression.Levels
 	/// use of the native engine fails with DllNotFoundException. Select the GDI+ engine with
 	/// PDFFile.GraphicEngine = PDFGraphicEngine.GdiPlus.
 	/// </summary>
-	internal static class Class10
+	internal static class NativeLibraryLoader
 	{
-		internal static IntPtr smethod_0<T>(string libraryName)
+		internal static IntPtr LoadLibrary<T>(string libraryName)
 		{
 			throw new DllNotFoundException("The native drawing engine '" + libraryName + "' is not available; use PDFGraphicEngine.GdiPlus.");
 		}
 
-		internal static T smethod_2<T>(IntPtr library, string functionName) where T : Delegate
+		internal static T GetFunction<T>(IntPtr library, string functionName) where T : Delegate
 		{
 			throw new DllNotFoundException("The native drawing engine is not loaded.");
 		}

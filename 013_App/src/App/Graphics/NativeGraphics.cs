@@ -23,7 +23,7 @@ namespace App.Graphics
     {
         internal IntPtr Handle;
 
-        internal NativeBrush(Color2 color)
+        internal NativeBrush(NativeColor color)
         {
             Handle = QuadrifoglioApi.CreateBrush(color.Rgba);
             if (Handle == IntPtr.Zero)
@@ -71,9 +71,9 @@ namespace App.Graphics
     }
 }
 
-namespace PdfEncryption
+namespace App.Graphics
 {
-    internal class Color2
+    internal class NativeColor
     {
         /// <summary>
         /// Stored as a field so the struct can be passed to native calls. Changes made through Rgba
@@ -81,7 +81,7 @@ namespace PdfEncryption
         /// </summary>
         internal RgbaData Rgba;
 
-        internal Color2(double r, double g, double b, double a)
+        internal NativeColor(double r, double g, double b, double a)
         {
             Rgba = new RgbaData();
             Rgba.Red = r;
@@ -119,7 +119,7 @@ namespace PdfEncryption
     }
 }
 
-namespace GraphicStateOperations
+namespace App.Graphics
 {
     /// <summary>
     /// The base renderer does nothing. Every draw call is an empty no-op, and the getters return a
@@ -260,7 +260,7 @@ namespace GraphicStateOperations
         {
         }
 
-        internal virtual void FillGradient(double x, double y, double width, double height, Color2 color1, Color2 color2, bool rect)
+        internal virtual void FillGradient(double x, double y, double width, double height, NativeColor color1, NativeColor color2, bool rect)
         {
         }
 
@@ -270,7 +270,7 @@ namespace GraphicStateOperations
     }
 }
 
-namespace App.Parsing
+namespace App.Graphics
 {
     /// <summary>
     /// Wraps one native graphics context that draws into the given surface. Disposal follows the
@@ -495,8 +495,8 @@ namespace App.Parsing
             QuadrifoglioApi.Draw8BitIndexedImageAffinePointer(Handle, image, width, height, stride, mask, matr);
         }
 
-        internal override void FillGradient(double x, double y, double width, double height, Color2 color1, 
-            Color2 color2, bool rect)
+        internal override void FillGradient(double x, double y, double width, double height, NativeColor color1, 
+            NativeColor color2, bool rect)
         {
             // Colors cross the boundary as packed RGBA integers. rect maps to 1 or 0 for the
             // native flag.
@@ -580,7 +580,7 @@ namespace App.Graphics
     }
 }
 
-namespace Compression.Filters
+namespace App.Graphics
 {
     [SuppressUnmanagedCodeSecurity]
     internal class NativePattern : IDisposable
@@ -625,14 +625,14 @@ namespace Compression.Filters
     }
 }
 
-namespace Pens
+namespace App.Graphics
 {
     [SuppressUnmanagedCodeSecurity]
     internal class NativePen : IDisposable
     {
         internal IntPtr Handle;
 
-        internal NativePen(Color2 color, double penw)
+        internal NativePen(NativeColor color, double penw)
         {
             Handle = QuadrifoglioApi.CreatePen(color.Rgba, penw);
             if (Handle == IntPtr.Zero)
@@ -682,7 +682,7 @@ namespace Pens
     }
 }
 
-namespace Compression.Modes
+namespace App.Graphics
 {
     [SuppressUnmanagedCodeSecurity]
     internal class Surface : IDisposable

@@ -13,12 +13,12 @@ namespace Compression.Modes
     }
 
     /// <summary>
-    /// Default is zero, so an uninitialized mode reads as Default.
+    /// Butt is zero, so an unset cap reads as Butt.
     /// </summary>
-    internal enum ModeKind : int
+    internal enum LineCapStyle : int
     {
-        Default = 0,
-        Fast = 1,
-        Best = 2
+        Butt = 0,
+        Round = 1,
+        ProjectingSquare = 2
     }
 }

@@ -3,7 +3,7 @@ namespace App.Rendering
 	/// <summary>
 	/// Kind of the object that PdfLexer.GetTokenType finds at the start of a byte run.
 	/// </summary>
-	internal enum ColorSpaceKind
+	internal enum PdfObjectKind
 	{
 		Unknown,
 		EndOfData,
@@ -24,7 +24,7 @@ namespace App.Rendering
 	}
 
 	/// <summary>
-	/// Text rendering mode set by the Tr operator (PDF 1.7, 9.3.6); const_N is mode N.
+	/// Text rendering mode set by the Tr operator (PDF 1.7, 9.3.6).
 	/// </summary>
 	internal enum TextRenderingMode
 	{
@@ -35,14 +35,6 @@ namespace App.Rendering
 		FillClip = 4,
 		StrokeClip = 5,
 		FillStrokeClip = 6,
-		Clip = 7,
-		const_0 = 0,
-		const_1 = 1,
-		const_2 = 2,
-		const_3 = 3,
-		const_4 = 4,
-		const_5 = 5,
-		const_6 = 6,
-		const_7 = 7
+		Clip = 7
 	}
 }
