@@ -4,7 +4,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// The one-component grey colour space: the default colour space of the graphics state, of the
 	/// colour operators and of images, and the alternate that a profile-based space with one
 	/// component falls back to (Methods.cs). Its callers name it DiskContext, which in the other
-	/// files is the output buffer (Gaps/BitmapEventArgs.cs); written beside PaneContext and
+	/// files is the output buffer (BitmapEventArgs.cs); written beside PaneContext and
 	/// BookmarkFactory, the three- and four-component device spaces.
 	/// </summary>
 	public class GrayColorSpace : BitmapInvoker
