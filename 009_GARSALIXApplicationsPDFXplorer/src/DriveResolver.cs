@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
 {
     class DriveResolver : ToolboxEditor
     {
-        private ControlResolver nestedResolver;
+        private ContentExtractor nestedResolver;
         private ComponentDictionary target;
 
         /// <summary>
@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.target = target;
             if (target.EnableWindow)
             {
-                this.nestedResolver = new ControlResolver(file, QueueHelper.SearchFile(6904), data);
+                this.nestedResolver = new ContentExtractor(file, QueueHelper.SearchFile(6904), data);
                 DirectorySite directorySite = new DirectorySite(null);
                 // The directory site takes its view value from the file, and its two flags come
                 // from nonzero lookups.

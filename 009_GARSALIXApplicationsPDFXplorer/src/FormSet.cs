@@ -16,7 +16,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Graphics-state recorder; stays null unless the view builder's HideNode flag was set at
         /// construction, so every use below must check for null.
         /// </summary>
-        private ControlResolver keywordsID;
+        private ContentExtractor keywordsID;
         private ControlQueue optionsToken;
         private StubHelper colorCount;
 
@@ -33,7 +33,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // the handler forwards operators without any recorded state.
             if (windowAvailable.HideNode)
             {
-                this.keywordsID = new ControlResolver(keywordsID, QueueHelper.SearchFile(2641981), firstCategory);
+                this.keywordsID = new ContentExtractor(keywordsID, QueueHelper.SearchFile(2641981), firstCategory);
 
                 // The directory settings are filled in before being attached, so the recorder
                 // never holds a half-configured DirectorySite.

@@ -104,7 +104,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ReferenceType pagesOfSelectedDocsDict = this.windowAvailable.GenerateView[AspectSettings.timerToken] as ReferenceType;
             if (pagesOfSelectedDocsDict != null)
             {
-                ControlResolver docQuery = new ControlResolver(
+                ContentExtractor docQuery = new ContentExtractor(
                     this.windowAvailable, QueueHelper.SearchFile(2633064),
                     this.keywordsID);
                 // All five settings must be assigned before AttachDirectory hands them to

@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 namespace GARSALIX.Applications.PDFXplorer
 {
 	/// <summary>
-	/// An item that the content extractor ControlResolver gives for a page: its kind (FindDialog)
+	/// An item that the content extractor ContentExtractor gives for a page: its kind (FindDialog)
 	/// tells which subclass it is. Written from ImageLayout, FileService and FormSet.
 	/// </summary>
 	public abstract class ComponentConverter

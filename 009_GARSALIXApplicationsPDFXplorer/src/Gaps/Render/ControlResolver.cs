@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// DriveResolver, ImageLayout) take the entries after each operator and clear the list.
 	/// Written from those callers.
 	/// </summary>
-	internal class ControlResolver : ToolboxEditor
+	internal class ContentExtractor : ToolboxEditor
 	{
 		private List<ComponentConverter> keywordsID = new List<ComponentConverter>();
 		private List<MemoryDictionary> windowAvailable = new List<MemoryDictionary>();
@@ -19,7 +19,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private PartitionCollection previousLock;
 		private int uriSet;
 
-		internal ControlResolver(FileManager keywordsID, int windowAvailable, byte[] firstCategory)
+		internal ContentExtractor(FileManager keywordsID, int windowAvailable, byte[] firstCategory)
 			: base(keywordsID, firstCategory)
 		{
 			uriSet = windowAvailable;
