@@ -958,7 +958,7 @@ namespace GARSALIX.Applications.PDFXplorer
         previousLock,
         uriSet,
         urlCollection,
-        // Names that callers use (MenuItem.2); no file shows which kind each one is, so each matches no other member.
+        // Names that callers use (CcittFaxDecoder); no file shows which kind each one is, so each matches no other member.
         WriteData = 7,
         DisplayXSLT = 8,
         ExitGtk = 9,

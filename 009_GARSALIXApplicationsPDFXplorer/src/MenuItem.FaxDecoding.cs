@@ -1,5 +1,5 @@
 namespace GARSALIX.Applications.PDFXplorer {
-    internal partial class MenuItem {
+    internal partial class CcittFaxDecoder {
         #region Methods
 
         //  static methods

@@ -4,7 +4,7 @@ using GARSALIX.Components.PDF4NET.Core.Cos;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-	internal partial class MenuItem
+	internal partial class CcittFaxDecoder
 	{
 		/// <summary>
 		/// Decodes one block of CCITT fax data (a TIFF strip) into packed 1-bit rows. The PDF

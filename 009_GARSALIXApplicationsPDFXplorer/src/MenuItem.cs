@@ -1,6 +1,6 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
-	internal partial class MenuItem
+	internal partial class CcittFaxDecoder
 	{
 		private const int firstValues = 8;
 
@@ -88,7 +88,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Builds the working state from a settings object; a null settings object is replaced by a
 		/// new default ConnectionList, so every value below falls back to its defaults.
 		/// </summary>
-		internal MenuItem(ConnectionList keywordsID)
+		internal CcittFaxDecoder(ConnectionList keywordsID)
 		{
 			if (keywordsID == null)
 			{

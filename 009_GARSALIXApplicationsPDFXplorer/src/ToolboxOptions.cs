@@ -734,7 +734,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             {
                                 parameters[AspectSettings.wrapperCollection] = new ImageLoader((double)rowsPerBlock);
                             }
-                            MenuItem blockDecoder = new MenuItem(parameters);
+                            CcittFaxDecoder blockDecoder = new CcittFaxDecoder(parameters);
                             for (int i = QueueHelper.SearchFile(1272053); i < visualHeader.Count; i += QueueHelper.SearchFile(1272061))
                             {
                                 source.Seek((long)preiodEventCounts[i], (SeekOrigin)QueueHelper.SearchFile(1272057));
