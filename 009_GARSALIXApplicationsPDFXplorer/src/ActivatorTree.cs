@@ -126,8 +126,8 @@ namespace GARSALIX.Applications.PDFXplorer
             System.Array.Copy(bytePath, QueueHelper.SearchFile(1686654), bInV, QueueHelper.SearchFile(1686658), length);  
             System.Array.Copy(bRndV   , QueueHelper.SearchFile(1686662), bInV, length, QueueHelper.SearchFile(1686666));  
 
-            ReferenceToken cRijndael = new ReferenceToken();
-            byte[] bCipher = cRijndael.PublishReference(bInV);
+            System.Security.Cryptography.SHA256 cRijndael = System.Security.Cryptography.SHA256.Create();
+            byte[] bCipher = cRijndael.ComputeHash(bInV);
 
             if(DisableAddin == true)
             {
@@ -143,7 +143,7 @@ namespace GARSALIX.Applications.PDFXplorer
             System.Array.Copy(bytePath, QueueHelper.SearchFile(1686690), bInV, QueueHelper.SearchFile(1686694), length);  
             System.Array.Copy(bRndV   , QueueHelper.SearchFile(1686698), bInV, length, QueueHelper.SearchFile(1686702));  
 
-            bCipher = cRijndael.PublishReference(bInV);            
+            bCipher = cRijndael.ComputeHash(bInV);            
 
 
             if(DisableAddin == true)
@@ -194,8 +194,8 @@ namespace GARSALIX.Applications.PDFXplorer
             System.Array.Copy(bRndV   , QueueHelper.SearchFile(1686782), bInV, length, QueueHelper.SearchFile(1686786));  
             System.Array.Copy(lineID  , QueueHelper.SearchFile(1686790), bInV, length + QueueHelper.SearchFile(1686794), lineID.Length);  
 
-            ReferenceToken cRijndael = new ReferenceToken();
-            byte[] bCipher = cRijndael.PublishReference(bInV);
+            System.Security.Cryptography.SHA256 cRijndael = System.Security.Cryptography.SHA256.Create();
+            byte[] bCipher = cRijndael.ComputeHash(bInV);
 
             if(DisableAddin == true)
             {
@@ -212,7 +212,7 @@ namespace GARSALIX.Applications.PDFXplorer
             System.Array.Copy(bRndV   , QueueHelper.SearchFile(1686826), bInV, length, QueueHelper.SearchFile(1686830));  
             System.Array.Copy(lineID  , QueueHelper.SearchFile(1686834), bInV, length + QueueHelper.SearchFile(1686838), lineID.Length);  
 
-            bCipher = cRijndael.PublishReference(bInV);
+            bCipher = cRijndael.ComputeHash(bInV);
 
             if(DisableAddin == true)
             {
@@ -549,8 +549,8 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 			
 			
-            ReferenceToken cRijndael = new ReferenceToken();
-            byte[] bCipher = cRijndael.PublishReference(KeyCounter);
+            System.Security.Cryptography.SHA256 cRijndael = System.Security.Cryptography.SHA256.Create();
+            byte[] bCipher = cRijndael.ComputeHash(KeyCounter);
 
             if(CheckDeployment == QueueHelper.SearchFile(1687806))
             {
