@@ -246,7 +246,7 @@ namespace GARSALIX.Applications.PDFXplorer
             for (int i = QueueHelper.SearchFile(1686938); i < bInV.Length; i += QueueHelper.SearchFile(1686946)){bInV[i] = (byte)rn.Next(QueueHelper.SearchFile(1686942));}
             
             urlCollection = new byte[QueueHelper.SearchFile(1686950)];
-            SymbolEventArgs k = new SymbolEventArgs();            
+            AesBlockCipher k = new AesBlockCipher();            
             k.NavigateAssembly(QueueHelper.SearchFile(1686954) != 0, keywordsID);
             int y = k.EnableWindow(bInV, QueueHelper.SearchFile(1686958), urlCollection, QueueHelper.SearchFile(1686962));
         }
@@ -573,7 +573,7 @@ namespace GARSALIX.Applications.PDFXplorer
             int z = cTest.ToggleBitmap(KeyCounter2, QueueHelper.SearchFile(1687830), this.firstCategory, QueueHelper.SearchFile(1687834));
             
             
-            SymbolEventArgs k = new SymbolEventArgs();            
+            AesBlockCipher k = new AesBlockCipher();            
             k.NavigateAssembly(QueueHelper.SearchFile(1687838) != 0, this.firstCategory);
             int y = k.EnableWindow(uriSet, QueueHelper.SearchFile(1687842), bResult, QueueHelper.SearchFile(1687846));
         }

@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// The block cipher.
         /// </summary>
-        private SymbolEventArgs previousLock;
+        private AesBlockCipher previousLock;
 
         /// <summary>
         /// Whether the chain encrypts.
@@ -44,7 +44,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // The chain and the cipher it wraps are one pair for the object's lifetime. BuildFile
             // hands out this same instance.
-            this.previousLock = new SymbolEventArgs();
+            this.previousLock = new AesBlockCipher();
             // Every buffer below is sized from the cipher's block size. The bounds checks and
             // loops in OpenNetwork and ListActivity rely on that size.
             this.lastHandler = this.previousLock.AllocateNode();
@@ -62,7 +62,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Gets the underlying block cipher.
         /// </summary>
         /// <returns>The block cipher.</returns>
-        public SymbolEventArgs BuildFile()
+        public AesBlockCipher BuildFile()
         {
             return this.previousLock;
         }

@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// The AES block cipher, one block at a time (MethodLoader chains the blocks).
     /// </summary>
-    internal class SymbolEventArgs
+    internal class AesBlockCipher
     {
         private ICryptoTransform transform;
         private bool encrypting;
