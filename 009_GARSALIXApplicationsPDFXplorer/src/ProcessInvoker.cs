@@ -266,13 +266,13 @@ namespace GARSALIX.Applications.PDFXplorer
 	internal class BookmarkDictionary
 	{
 		private Stream keywordsID;
-		private ProjectFactory windowAvailable;
+		private ZlibStream windowAvailable;
 		private byte[] firstCategory = new byte[QueueHelper.SearchFile(1836449)];
 
 		internal BookmarkDictionary(Stream keywordsID)
 		{
 			this.keywordsID = keywordsID;
-			windowAvailable = new ProjectFactory(keywordsID, (BitmapList)QueueHelper.SearchFile(1836453), (GroupContext)QueueHelper.SearchFile(1836457));
+			windowAvailable = new ZlibStream(keywordsID, (BitmapList)QueueHelper.SearchFile(1836453), (GroupContext)QueueHelper.SearchFile(1836457));
 		}
 
 		/// <summary>

@@ -4,7 +4,7 @@ using System.IO.Compression;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-	/// <summary>Direction of a ProjectFactory: keywordsID inflates, windowAvailable (the default)
+	/// <summary>Direction of a ZlibStream: keywordsID inflates, windowAvailable (the default)
 	/// deflates, as PathEditor passes them; TemplateResolver's encoders pass the default.</summary>
 	internal enum BitmapList
 	{
@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// TemplateResolver, ToolboxOptions and BookmarkDictionary, on the framework's DeflateStream.
 	/// Inflated data reaches the output when ListActivity finishes the stream.
 	/// </summary>
-	internal class ProjectFactory
+	internal class ZlibStream
 	{
 		private Stream keywordsID;
 		private BitmapList windowAvailable;
@@ -27,7 +27,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private uint previousLock = 1;
 		private bool uriSet;
 
-		internal ProjectFactory(Stream keywordsID, BitmapList windowAvailable, GroupContext firstCategory)
+		internal ZlibStream(Stream keywordsID, BitmapList windowAvailable, GroupContext firstCategory)
 		{
 			this.keywordsID = keywordsID;
 			this.windowAvailable = windowAvailable;

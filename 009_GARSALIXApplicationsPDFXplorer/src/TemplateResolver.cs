@@ -183,7 +183,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             long startPos = output.Position;
             int bufferSize = 16384;
             byte[] buffer = new byte[ bufferSize ];
-            ProjectFactory encoder = new ProjectFactory( output, comparer, default( GroupContext ) );
+            ZlibStream encoder = new ZlibStream( output, comparer, default( GroupContext ) );
 
             long inputLength;
 
@@ -224,7 +224,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             int bufferSize = 16384;
             int check = 0;
             byte[] buffer = new byte[ bufferSize ];
-            ProjectFactory encoder = new ProjectFactory( output, BitmapList.keywordsID, default( GroupContext ) );
+            ZlibStream encoder = new ZlibStream( output, BitmapList.keywordsID, default( GroupContext ) );
             int count = input.Read( buffer, 0, bufferSize );
 
             while( count > 0 ) {

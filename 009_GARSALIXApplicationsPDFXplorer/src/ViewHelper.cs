@@ -469,13 +469,13 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         /// <summary>
-        /// Passes every segment through a deflating ProjectFactory into a new BitmapEventArgs;
+        /// Passes every segment through a deflating ZlibStream into a new BitmapEventArgs;
         /// AttachView is called after the last segment.
         /// </summary>
         public BitmapResolver AddEditor()
         {
             BitmapEventArgs result = new BitmapEventArgs();
-            ProjectFactory writer = new ProjectFactory(result, BitmapList.windowAvailable, GroupContext.firstPropStore);
+            ZlibStream writer = new ZlibStream(result, BitmapList.windowAvailable, GroupContext.firstPropStore);
             Segment segment = prefixSegment;
             if (segment == null)
             {
