@@ -272,7 +272,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal BookmarkDictionary(Stream keywordsID)
 		{
 			this.keywordsID = keywordsID;
-			windowAvailable = new ZlibStream(keywordsID, (BitmapList)QueueHelper.SearchFile(1836453), (GroupContext)QueueHelper.SearchFile(1836457));
+			windowAvailable = new ZlibStream(keywordsID, (ZlibDirection)QueueHelper.SearchFile(1836453), (GroupContext)QueueHelper.SearchFile(1836457));
 		}
 
 		/// <summary>

@@ -179,7 +179,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             outputStream.Position = 0;
         }
 
-        private static long DeleteDomain( Stream input, Stream output, BitmapList comparer ) {
+        private static long DeleteDomain( Stream input, Stream output, ZlibDirection comparer ) {
             long startPos = output.Position;
             int bufferSize = 16384;
             byte[] buffer = new byte[ bufferSize ];
@@ -224,7 +224,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             int bufferSize = 16384;
             int check = 0;
             byte[] buffer = new byte[ bufferSize ];
-            ZlibStream encoder = new ZlibStream( output, BitmapList.keywordsID, default( GroupContext ) );
+            ZlibStream encoder = new ZlibStream( output, ZlibDirection.keywordsID, default( GroupContext ) );
             int count = input.Read( buffer, 0, bufferSize );
 
             while( count > 0 ) {
@@ -248,7 +248,7 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// </summary>
         internal static BitmapEventArgs LoadOutline( Stream input ) {
             BitmapEventArgs answer = new BitmapEventArgs();
-            long num = DeleteDomain( input, answer, default( BitmapList ) );
+            long num = DeleteDomain( input, answer, default( ZlibDirection ) );
             return answer;
         }
 
@@ -256,13 +256,13 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// Encodes the input stream into the output stream.
         /// </summary>
         internal static void LoadOutline( Stream input, BitmapResolver output ) {
-            DeleteDomain( input, output, default( BitmapList ) );
+            DeleteDomain( input, output, default( ZlibDirection ) );
         }
 
         internal static BitmapEventArgs ToggleBitmap( Stream input ) {
             input.Position = 0;
             BitmapEventArgs answer = new BitmapEventArgs();
-            DeleteDomain( input, answer, default( BitmapList ) );
+            DeleteDomain( input, answer, default( ZlibDirection ) );
             return answer;
         }
 
@@ -275,7 +275,7 @@ namespace GARSALIX.Applications.PDFXplorer {
         [EditorBrowsable( EditorBrowsableState.Never )]
         public static long ToggleBitmap( Stream input, Stream output ) {
             input.Position = 0;
-            return DeleteDomain( input, output, default( BitmapList ) );
+            return DeleteDomain( input, output, default( ZlibDirection ) );
         }
 
         /// <summary>

@@ -513,7 +513,7 @@ namespace GARSALIX.Applications.PDFXplorer
             byte[] rowBuffer = new byte[QueueHelper.SearchFile(1271405)];
             byte[] outputBuffer = new byte[QueueHelper.SearchFile(1271409)];
             MemoryStream outputStream = new MemoryStream(outputBuffer);
-            ZlibStream writer = new ZlibStream(outputStream, (BitmapList)QueueHelper.SearchFile(1271413), (GroupContext)QueueHelper.SearchFile(1271417));
+            ZlibStream writer = new ZlibStream(outputStream, (ZlibDirection)QueueHelper.SearchFile(1271413), (GroupContext)QueueHelper.SearchFile(1271417));
             int rowLength = QueueHelper.SearchFile(1271421);
             int readCount = QueueHelper.SearchFile(1271425);
 
@@ -766,7 +766,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         byte[] data = null;
                         long length = QueueHelper.SearchFile(1271529);
                         DialogAttribute inflated = new DialogAttribute(QueueHelper.SearchFile(1271533));
-                        ZlibStream inflater = new ZlibStream(inflated, (BitmapList)QueueHelper.SearchFile(1271537), (GroupContext)QueueHelper.SearchFile(1271541));
+                        ZlibStream inflater = new ZlibStream(inflated, (ZlibDirection)QueueHelper.SearchFile(1271537), (GroupContext)QueueHelper.SearchFile(1271541));
                         target.ToggleBitmap.GenerateRegistry((int)objectNumber, QueueHelper.SearchFile(1271545));
                         for (int i = QueueHelper.SearchFile(1271549); i < preiodEventCounts.Length; i += QueueHelper.SearchFile(1271713))
                         {
@@ -876,7 +876,7 @@ namespace GARSALIX.Applications.PDFXplorer
             int channelLength = QueueHelper.SearchFile(1272085);
             byte[] outputBuffer = new byte[QueueHelper.SearchFile(1272089)];
             MemoryStream outputStream = new MemoryStream(outputBuffer);
-            ZlibStream writer = new ZlibStream(outputStream, (BitmapList)QueueHelper.SearchFile(1272093), (GroupContext)QueueHelper.SearchFile(1272097));
+            ZlibStream writer = new ZlibStream(outputStream, (ZlibDirection)QueueHelper.SearchFile(1272093), (GroupContext)QueueHelper.SearchFile(1272097));
             int readCount = QueueHelper.SearchFile(1272101);
 
             int mode = (int)updateStamp - QueueHelper.SearchFile(1272105);
@@ -1005,7 +1005,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         byte[] data = null;
                         long length = QueueHelper.SearchFile(1272181);
                         DialogAttribute inflated = new DialogAttribute(QueueHelper.SearchFile(1272185));
-                        ZlibStream inflater = new ZlibStream(inflated, (BitmapList)QueueHelper.SearchFile(1272189), (GroupContext)QueueHelper.SearchFile(1272193));
+                        ZlibStream inflater = new ZlibStream(inflated, (ZlibDirection)QueueHelper.SearchFile(1272189), (GroupContext)QueueHelper.SearchFile(1272193));
                         target.ToggleBitmap.GenerateRegistry((int)objectNumber, QueueHelper.SearchFile(1272197));
                         for (int i = QueueHelper.SearchFile(1272201); i < preiodEventCounts.Length; i += QueueHelper.SearchFile(1272309))
                         {

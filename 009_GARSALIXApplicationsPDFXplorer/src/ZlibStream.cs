@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
 {
 	/// <summary>Direction of a ZlibStream: keywordsID inflates, windowAvailable (the default)
 	/// deflates, as PathEditor passes them; TemplateResolver's encoders pass the default.</summary>
-	internal enum BitmapList
+	internal enum ZlibDirection
 	{
 		windowAvailable = 0,
 		keywordsID = 1
@@ -21,17 +21,17 @@ namespace GARSALIX.Applications.PDFXplorer
 	internal class ZlibStream
 	{
 		private Stream keywordsID;
-		private BitmapList windowAvailable;
+		private ZlibDirection windowAvailable;
 		private MemoryStream firstCategory;
 		private DeflateStream lastHandler;
 		private uint previousLock = 1;
 		private bool uriSet;
 
-		internal ZlibStream(Stream keywordsID, BitmapList windowAvailable, GroupContext firstCategory)
+		internal ZlibStream(Stream keywordsID, ZlibDirection windowAvailable, GroupContext firstCategory)
 		{
 			this.keywordsID = keywordsID;
 			this.windowAvailable = windowAvailable;
-			if (windowAvailable == BitmapList.keywordsID)
+			if (windowAvailable == ZlibDirection.keywordsID)
 			{
 				this.firstCategory = new MemoryStream();
 				return;
@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// the compressed data (always 0 here: the whole input is taken).</summary>
 		internal int OpenNetwork(byte[] keywordsID, int windowAvailable, int firstCategory)
 		{
-			if (this.windowAvailable == BitmapList.keywordsID)
+			if (this.windowAvailable == ZlibDirection.keywordsID)
 			{
 				this.firstCategory.Write(keywordsID, windowAvailable, firstCategory);
 				return 0;
@@ -74,7 +74,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				return;
 			}
 			uriSet = true;
-			if (windowAvailable == BitmapList.keywordsID)
+			if (windowAvailable == ZlibDirection.keywordsID)
 			{
 				byte[] data = firstCategory.ToArray();
 				// a zlib header (CMF 8, check bits) is skipped; gzip data (the compressed SVG documents
