@@ -224,7 +224,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             int bufferSize = 16384;
             int check = 0;
             byte[] buffer = new byte[ bufferSize ];
-            ZlibStream encoder = new ZlibStream( output, ZlibDirection.keywordsID, default( GroupContext ) );
+            ZlibStream encoder = new ZlibStream( output, ZlibDirection.Inflate, default( GroupContext ) );
             int count = input.Read( buffer, 0, bufferSize );
 
             while( count > 0 ) {

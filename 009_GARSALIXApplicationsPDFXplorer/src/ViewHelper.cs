@@ -475,7 +475,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public BitmapResolver AddEditor()
         {
             BitmapEventArgs result = new BitmapEventArgs();
-            ZlibStream writer = new ZlibStream(result, ZlibDirection.windowAvailable, GroupContext.firstPropStore);
+            ZlibStream writer = new ZlibStream(result, ZlibDirection.Deflate, GroupContext.firstPropStore);
             Segment segment = prefixSegment;
             if (segment == null)
             {

@@ -4,12 +4,12 @@ using System.IO.Compression;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-	/// <summary>Direction of a ZlibStream: keywordsID inflates, windowAvailable (the default)
+	/// <summary>Direction of a ZlibStream: Inflate inflates, Deflate (the default)
 	/// deflates, as PathEditor passes them; TemplateResolver's encoders pass the default.</summary>
 	internal enum ZlibDirection
 	{
-		windowAvailable = 0,
-		keywordsID = 1
+		Deflate = 0,
+		Inflate = 1
 	}
 
 	/// <summary>
@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			this.keywordsID = keywordsID;
 			this.windowAvailable = windowAvailable;
-			if (windowAvailable == ZlibDirection.keywordsID)
+			if (windowAvailable == ZlibDirection.Inflate)
 			{
 				this.firstCategory = new MemoryStream();
 				return;
@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// the compressed data (always 0 here: the whole input is taken).</summary>
 		internal int OpenNetwork(byte[] keywordsID, int windowAvailable, int firstCategory)
 		{
-			if (this.windowAvailable == ZlibDirection.keywordsID)
+			if (this.windowAvailable == ZlibDirection.Inflate)
 			{
 				this.firstCategory.Write(keywordsID, windowAvailable, firstCategory);
 				return 0;
@@ -74,7 +74,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				return;
 			}
 			uriSet = true;
-			if (windowAvailable == ZlibDirection.keywordsID)
+			if (windowAvailable == ZlibDirection.Inflate)
 			{
 				byte[] data = firstCategory.ToArray();
 				// a zlib header (CMF 8, check bits) is skipped; gzip data (the compressed SVG documents
