@@ -3,7 +3,7 @@ using System.IO;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-    public class ActivatorTree: ConditionEditor
+    public class ActivatorTree: StandardSecurityHandler
     {
         /// <summary>
         /// Flag in order to track the disable addin state.

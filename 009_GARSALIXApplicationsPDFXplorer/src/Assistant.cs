@@ -61,7 +61,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ReferenceType keywords = urlLength[0][LineManager.ExtractControl(24943)] as ReferenceType;
                 if (keywords != null && keywords.JoinTextFile > 0)
                     bitmap = (keywords[0] as SolutionService).AttachDirectory;
-                firstCategory = ConditionEditor.QuoteRegistry(connection, bitmap, keywordsID);
+                firstCategory = StandardSecurityHandler.QuoteRegistry(connection, bitmap, keywordsID);
                 windowAvailable.ToggleAssistant = firstCategory;
             }
         }
@@ -84,8 +84,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (keywords != null && keywords.JoinTextFile > 0)
                         bitmap = (keywords[0] as SolutionService).AttachDirectory;
 
-                    firstCategory = ConditionEditor.TestNetwork(root, bitmap, keywordsID, out byte[] assemblyImage, out byte[] commonImage, out byte[] windowsImage, out byte[] modelImage, out byte[] busImage);
-                    ConditionEditor deployConfig = firstCategory as ConditionEditor;
+                    firstCategory = StandardSecurityHandler.TestNetwork(root, bitmap, keywordsID, out byte[] assemblyImage, out byte[] commonImage, out byte[] windowsImage, out byte[] modelImage, out byte[] busImage);
+                    StandardSecurityHandler deployConfig = firstCategory as StandardSecurityHandler;
 
                     switch (windowAvailable)
                     {

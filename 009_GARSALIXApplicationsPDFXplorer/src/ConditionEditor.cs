@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// the per-object keys, checked and made by the algorithms of the PDF format. MenuSite adds the
 	/// RC4 cipher, ActivatorTree the AES cipher and the keys of revisions 5 and 6.
 	/// </summary>
-	public abstract class ConditionEditor : StubScope
+	public abstract class StandardSecurityHandler : StubScope
 	{
 		/// <summary>The padding string of the format, added to passwords shorter than 32 bytes.</summary>
 		private static readonly byte[] padding =
@@ -68,7 +68,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal static StubScope QuoteRegistry(ConnectionList encryption, byte[] documentId, string password)
 		{
 			byte[] o, u, oe, ue, perms;
-			ConditionEditor handler = TestNetwork(encryption, documentId, password, out o, out u, out oe, out ue, out perms);
+			StandardSecurityHandler handler = TestNetwork(encryption, documentId, password, out o, out u, out oe, out ue, out perms);
 			if (!handler.SplitActivator(o, u))
 			{
 				handler.SaveConfig(o, u);
@@ -80,7 +80,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// The handler for an encryption dictionary, holding its entries and the password; the
 		/// password is checked by SplitActivator (as user) or SaveConfig (as owner).
 		/// </summary>
-		internal static ConditionEditor TestNetwork(ConnectionList encryption, byte[] documentId, string password, out byte[] ownerEntry, out byte[] userEntry, out byte[] ownerKeyEntry, out byte[] userKeyEntry, out byte[] permsEntry)
+		internal static StandardSecurityHandler TestNetwork(ConnectionList encryption, byte[] documentId, string password, out byte[] ownerEntry, out byte[] userEntry, out byte[] ownerKeyEntry, out byte[] userKeyEntry, out byte[] permsEntry)
 		{
 			int version = encryption.ToggleMemory("V", 0);
 			ConnectionList filters = encryption["CF"] as ConnectionList;
@@ -88,7 +88,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			string cipher = filter == null ? "" : filter.BuildEmulator("CFM", "");
 			bool aes = version >= 5 || (version == 4 && cipher == "AESV2");
 
-			ConditionEditor handler = aes ? (ConditionEditor)new ActivatorTree() : new MenuSite();
+			StandardSecurityHandler handler = aes ? (StandardSecurityHandler)new ActivatorTree() : new MenuSite();
 			handler.keyBits = version >= 5 ? 256 : version == 4 ? 128 : encryption.ToggleMemory("Length", 40);
 			handler.CheckDeployment = encryption.ToggleMemory("R", 2);
 			handler.TestCondition = encryption.ToggleMemory("P", 0);

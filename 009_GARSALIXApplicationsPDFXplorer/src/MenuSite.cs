@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// RC4 stream cipher used for PDF encryption.
     /// </summary>
-    public class MenuSite : ConditionEditor
+    public class MenuSite : StandardSecurityHandler
     {
         /// <summary>
         /// Index i of the RC4 state, kept across DisconnectBitmap calls so chunked writes continue
