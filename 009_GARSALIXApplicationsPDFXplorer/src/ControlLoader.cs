@@ -204,10 +204,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
         public FileLayout ToggleDialog()
         {
-            return ToggleDialog(PartitionFactory.lineCache);
+            return ToggleDialog(PageSize.lineCache);
         }
 
-        public FileLayout ToggleDialog(PartitionFactory kind)
+        public FileLayout ToggleDialog(PageSize kind)
         {
             FileLayout layout = new FileLayout(kind);
             this.Add(layout);

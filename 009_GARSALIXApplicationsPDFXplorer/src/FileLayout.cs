@@ -87,7 +87,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Default constructor.
         /// </summary>
         public FileLayout()
-            : this(PartitionFactory.lineCache)
+            : this(PageSize.lineCache)
         {
         }
 
@@ -95,7 +95,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Creates a new blank page. The box is built from the given size, or from the built-in
         /// defaults when vector is null.
         /// </summary>
-        public FileLayout(PartitionFactory vector)
+        public FileLayout(PageSize vector)
             : base(new ReferenceManager())
         {
             // The partition is created before the content list so its stream can be added as the
@@ -800,7 +800,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public PartitionFactory LoadReference
+        public PageSize LoadReference
         {
             get
             {
@@ -809,7 +809,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     pageSizeDefinition = this.nextUrl;
 
                 // Reports the size of the effective box, not its position.
-                return PartitionFactory.AllocateView(pageSizeDefinition.DeployEditor, pageSizeDefinition.LoadOutline);
+                return PageSize.AllocateView(pageSizeDefinition.DeployEditor, pageSizeDefinition.LoadOutline);
             }
             // Sets the page size while keeping the current origin. Example: with origin (10,20)
             // and size 100x50, the box becomes (10,20,110,70). The secondary box is then reset to
