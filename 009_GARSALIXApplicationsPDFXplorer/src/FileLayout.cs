@@ -111,8 +111,8 @@ namespace GARSALIX.Applications.PDFXplorer
             double b = QueueHelper.ToggleAssistant(5676), e = QueueHelper.ToggleAssistant(5684);
             if (vector != null)
             {
-                b = vector.AttachProcess;
-                e = vector.JoinEmulator;
+                b = vector.Width;
+                e = vector.Height;
             }
             // This goes through the LoadDeployment setter, so the box is also written into the
             // dictionary and pushed to the partitions.
@@ -820,9 +820,9 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentNullException(LineManager.ExtractControl(14719), LineManager.ExtractControl(14730));
 
                 if (this.nextUrl == null)
-                    this.nextUrl = new DomainDesigner(QueueHelper.ToggleAssistant(5312), QueueHelper.ToggleAssistant(5320), value.AttachProcess, value.JoinEmulator);
+                    this.nextUrl = new DomainDesigner(QueueHelper.ToggleAssistant(5312), QueueHelper.ToggleAssistant(5320), value.Width, value.Height);
                 else
-                    this.nextUrl = new DomainDesigner(this.nextUrl.SearchFile, this.nextUrl.RebuildToolbar, this.nextUrl.SearchFile + value.AttachProcess, this.nextUrl.RebuildToolbar + value.JoinEmulator);
+                    this.nextUrl = new DomainDesigner(this.nextUrl.SearchFile, this.nextUrl.RebuildToolbar, this.nextUrl.SearchFile + value.Width, this.nextUrl.RebuildToolbar + value.Height);
 
                 this.firstCategory[AspectSettings.reasonHandle] = (ComponentLoader)this.nextUrl.ExtractControl;
 

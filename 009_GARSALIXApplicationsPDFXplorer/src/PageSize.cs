@@ -28,9 +28,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>Width.</summary>
-		internal double AttachProcess { get { return this.width; } }
+		internal double Width { get { return this.width; } }
 
 		/// <summary>Height.</summary>
-		internal double JoinEmulator { get { return this.height; } }
+		internal double Height { get { return this.height; } }
 	}
 }
