@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
 {
     public partial class Assistant
     {
-        private MenuHelper keywordsID;
+        private PdfFileReader keywordsID;
         private ReferenceService windowAvailable;
         private StubScope firstCategory;
         private string lastHandler;
@@ -32,7 +32,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal Assistant(Stream keywordsID)
         {
-            this.keywordsID = new MenuHelper(keywordsID);
+            this.keywordsID = new PdfFileReader(keywordsID);
             windowAvailable = new ReferenceService(this.keywordsID);
         }
 

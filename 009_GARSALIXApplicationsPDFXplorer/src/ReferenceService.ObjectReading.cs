@@ -72,9 +72,9 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// The opened file's bytes, read like a stream by the parser.
 	/// </summary>
-	public class MenuHelper : BitmapResolver
+	public class PdfFileReader : BitmapResolver
 	{
-		public MenuHelper( System.IO.Stream source )
+		public PdfFileReader( System.IO.Stream source )
 		{
 			source.CopyTo( this );
 			Position = 0;
