@@ -8,11 +8,11 @@ namespace GARSALIX.Applications.PDFXplorer
     /// order. Its encoding (tag, length, the children's encodings) is made again on every change
     /// and before it is written.
     /// </summary>
-    public class AssistantInfo : TreeNodeFactory, IList<TreeNodeFactory>
+    public class DerSequence : TreeNodeFactory, IList<TreeNodeFactory>
     {
         private readonly List<TreeNodeFactory> items = new List<TreeNodeFactory>();
 
-        internal AssistantInfo()
+        internal DerSequence()
         {
             this.lastHandler = (FormInfo)0x30;
             this.DeployEditor();
@@ -92,7 +92,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // A nested container is encoded again, as a subclass may have set its tag after
                 // its first encoding.
-                AssistantInfo nested = item as AssistantInfo;
+                DerSequence nested = item as DerSequence;
                 if (nested != null)
                 {
                     nested.DeployEditor();

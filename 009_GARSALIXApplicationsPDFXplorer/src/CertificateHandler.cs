@@ -353,7 +353,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				return null;
 			}
 
-			X509Certificate2 result = AllocateNode(keywordsID[QueueHelper.SearchFile(24413)] as AssistantInfo);
+			X509Certificate2 result = AllocateNode(keywordsID[QueueHelper.SearchFile(24413)] as DerSequence);
 			return result;
 		}
 
@@ -363,7 +363,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// expected. The out parameter is set to the inner sequence that was reached, or null, so
 		/// callers can look up further entries in it.
 		/// </summary>
-		private AssistantInfo UncheckTextFile(AssistantInfo keywordsID, out AssistantInfo windowAvailable)
+		private DerSequence UncheckTextFile(DerSequence keywordsID, out DerSequence windowAvailable)
 		{
 			windowAvailable = null;
 
@@ -382,7 +382,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (tsaEntry == null ? QueueHelper.SearchFile(24437) != 0 : (uint)tsaEntry.OpenNetwork > (uint)QueueHelper.SearchFile(24433))
 				return null;
 
-			windowAvailable = tsaEntry[QueueHelper.SearchFile(24441)] as AssistantInfo;
+			windowAvailable = tsaEntry[QueueHelper.SearchFile(24441)] as DerSequence;
 			if (windowAvailable == null ? QueueHelper.SearchFile(24449) != 0 : windowAvailable.Count < QueueHelper.SearchFile(24445))
 				return null;
 
@@ -392,7 +392,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (UnauthAttributes == null ? QueueHelper.SearchFile(24465) != 0 : (UnauthAttributes.Count == QueueHelper.SearchFile(24457) ? 1 : 0) == QueueHelper.SearchFile(24461))
 				return null;
 
-			AssistantInfo keywordsIDs = UnauthAttributes[QueueHelper.SearchFile(24469)] as AssistantInfo;
+			DerSequence keywordsIDs = UnauthAttributes[QueueHelper.SearchFile(24469)] as DerSequence;
 			if (keywordsIDs == null || keywordsIDs.Count < QueueHelper.SearchFile(24473) ? QueueHelper.SearchFile(24481) != 0 : keywordsIDs.Count > QueueHelper.SearchFile(24477))
 				return null;
 
@@ -405,11 +405,11 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// scans the embedded certificate list for the first certificate whose matching field is
 		/// equal, then builds an X509Certificate2 from that entry's encoded bytes.
 		/// </summary>
-		private X509Certificate2 AllocateNode(AssistantInfo keywordsID)
+		private X509Certificate2 AllocateNode(DerSequence keywordsID)
 		{
 			X509Certificate2 result = null;
 
-			AssistantInfo windowAvailable;
+			DerSequence windowAvailable;
 			 var firstCategory = UncheckTextFile(keywordsID, out windowAvailable);
 			if (firstCategory == null)
 				return null;
@@ -421,7 +421,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 			}
 			 else {
-				AssistantInfo tstCertsEntry = firstCategory[QueueHelper.SearchFile(24493)] as AssistantInfo;
+				DerSequence tstCertsEntry = firstCategory[QueueHelper.SearchFile(24493)] as DerSequence;
 				if (tstCertsEntry == null ? QueueHelper.SearchFile(24505) != 0 : (tstCertsEntry.Count == QueueHelper.SearchFile(24497) ? 1 : 0) == QueueHelper.SearchFile(24501))	{
 					return null;
 				}
@@ -436,9 +436,9 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 
 				for (int i = QueueHelper.SearchFile(24525); i < derEncodedCertsEntry.Count; i += QueueHelper.SearchFile(24545)) {
-					AssistantInfo chain = derEncodedCertsEntry[i] as AssistantInfo;
+					DerSequence chain = derEncodedCertsEntry[i] as DerSequence;
 					if (chain == null ? QueueHelper.SearchFile(24533) != 0 : chain.Count > QueueHelper.SearchFile(24529)) {
-						AssistantInfo certificate1 = chain[QueueHelper.SearchFile(24537)] as AssistantInfo;
+						DerSequence certificate1 = chain[QueueHelper.SearchFile(24537)] as DerSequence;
 						if (certificate1 != null) {
 							OutlineOptions value1 = certificate1[QueueHelper.SearchFile(24541)] as OutlineOptions;
 							if (value1 != null) {
@@ -463,7 +463,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				return (ActionOptions)QueueHelper.SearchFile(24557);
 			}
 
-			ActionOptions result = SearchLine(keywordsID[QueueHelper.SearchFile(24561)] as AssistantInfo);
+			ActionOptions result = SearchLine(keywordsID[QueueHelper.SearchFile(24561)] as DerSequence);
 			return result;
 		}
 
@@ -472,16 +472,16 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// unknown identifier, or any failure to reach it, returns the default value set on the
 		/// first line.
 		/// </summary>
-		private ActionOptions SearchLine(AssistantInfo keywordsID)
+		private ActionOptions SearchLine(DerSequence keywordsID)
 		{
 			ActionOptions result = (ActionOptions)QueueHelper.SearchFile(24569);
 
-			AssistantInfo windowAvailable;
+			DerSequence windowAvailable;
 			 var firstCategory = UncheckTextFile(keywordsID, out windowAvailable);
 			if (firstCategory == null)
 				return result;
 
-			AssistantInfo tstCertsEntry = firstCategory[QueueHelper.SearchFile(24573)] as AssistantInfo;
+			DerSequence tstCertsEntry = firstCategory[QueueHelper.SearchFile(24573)] as DerSequence;
 			if (tstCertsEntry == null ? QueueHelper.SearchFile(24585) != 0 : (tstCertsEntry.Count == QueueHelper.SearchFile(24577) ? 1 : 0) == QueueHelper.SearchFile(24581))	{
 				return result;
 			}

@@ -129,7 +129,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // As with the other collection cases, the cast is trusted to succeed for
                         // this resource type, and AddChildNodes relies on the same pairing to read
                         // the items back.
-                        AssistantInfo packages = resource as AssistantInfo;
+                        DerSequence packages = resource as DerSequence;
                         suffix = packages.Count == QueueHelper.SearchFile(2663391) ? LineManager.ExtractControl(341388) : LineManager.ExtractControl(666274);
                         nodeText = string.Format(LineManager.ExtractControl(666492), packages.Count, suffix);
                         valueText = LineManager.ExtractControl(666529);
@@ -186,7 +186,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 int resourceType = (int)resource.ExitProject;
                 if (resourceType == QueueHelper.SearchFile(2663447))
                 {
-                    AssistantInfo packages = resource as AssistantInfo;
+                    DerSequence packages = resource as DerSequence;
                     for (int i = QueueHelper.SearchFile(2663455); i < packages.Count; i += QueueHelper.SearchFile(2663459))
                         AddNode(parentNode, packages[i]);
                 }

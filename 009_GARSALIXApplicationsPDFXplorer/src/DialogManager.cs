@@ -177,7 +177,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // when the constructed flag is set.
                 if ((int)type == QueueHelper.SearchFile(47737))
                 {
-                    AssistantInfo unis = new AssistantInfo();
+                    DerSequence unis = new DerSequence();
                     lastHandler.Add(unis);
                     if (isEditing == true)
                     {
@@ -227,7 +227,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     if ((int)unWrappTyp == QueueHelper.SearchFile(47785))
                     {
-                        AssistantInfo unis = new AssistantInfo();
+                        DerSequence unis = new DerSequence();
                         windowAvailable.Add(unis);
                         ToggleDialog(keywordsID[i].DeployEditor, unis);
                     }

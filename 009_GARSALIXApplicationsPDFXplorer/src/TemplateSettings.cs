@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Container node whose type code is set in the constructor; loading is delegated unchanged to
     /// the base class.
     /// </summary>
-    public class TemplateSettings : AssistantInfo
+    public class TemplateSettings : DerSequence
     {
          #region MID-LOW-LEVEL METHODS
         internal TemplateSettings()

@@ -71,7 +71,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
     }
 
-    public class TextFileFactory : AssistantInfo
+    public class TextFileFactory : DerSequence
     {
         internal TextFileFactory(int tagNumber, bool applyOffset = true)
         {
