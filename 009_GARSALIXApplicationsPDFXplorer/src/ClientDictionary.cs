@@ -9,11 +9,11 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// when it is RTF, as plain text otherwise. The layout switches that the viewer sets are kept and
 	/// change nothing here.
 	/// </summary>
-	public class ClientDictionary : RichTextBox
+	public class RichTextView : RichTextBox
 	{
 		private BookmarkInvoker source;
 
-		public ClientDictionary()
+		public RichTextView()
 		{
 			ReadOnly = true;
 		}

@@ -315,7 +315,7 @@ namespace GARSALIX.Applications.PDFXplorer {
       this.nextUrl = new BarDockControl();
       this.activePropStore = new BarDockControl();
       this.reasonList = new DevExpress.Utils.ImageCollection(this.previousLock);
-      this.rootVariable = new ClientDictionary();
+      this.rootVariable = new RichTextView();
       this.versionMap = new SyntaxEditor();
       this.logCount = new SaveFileDialog();
       this.nodeInitialized = new PictureEdit();
@@ -515,7 +515,7 @@ namespace GARSALIX.Applications.PDFXplorer {
     private DevExpress.XtraBars.BarDockControl activePropStore;
     private BitmapResolver windowAvailable;
     private bool firstCategory;
-    private ClientDictionary rootVariable;
+    private RichTextView rootVariable;
     private ViewEditor lastHandler;
     private ActiproSoftware.SyntaxEditor.SyntaxEditor versionMap;
     private DevExpress.XtraBars.BarButtonItem pathCollection;
