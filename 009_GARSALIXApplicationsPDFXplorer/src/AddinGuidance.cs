@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
     #region Members
     IconProvider keywordsID;
     ReferenceContext windowAvailable;
-    AddinScope firstCategory;
+    GlyphBuffer firstCategory;
     int lastHandler;
     #endregion //Members
 
@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Standard constructor
     /// </summary>
-    public MemoryCollection(IconProvider keywordsID, ReferenceContext windowAvailable, AddinScope firstCategory)
+    public MemoryCollection(IconProvider keywordsID, ReferenceContext windowAvailable, GlyphBuffer firstCategory)
     {
       this.keywordsID = keywordsID;
       this.windowAvailable = windowAvailable;
@@ -172,7 +172,7 @@ namespace GARSALIX.Applications.PDFXplorer
       this.keywordsID = keywordsID;
       this.windowAvailable = windowAvailable;
     }
-    internal void SearchFile(ReferenceContext keywordsID, AddinScope windowAvailable, int firstCategory, bool lastHandler)
+    internal void SearchFile(ReferenceContext keywordsID, GlyphBuffer windowAvailable, int firstCategory, bool lastHandler)
     {
       // The scope is reset before a new DiskSite is built over it, so the walk begins from a known
       // state.
@@ -298,7 +298,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
   public class DiskSite
   {
-    private AddinScope keywordsID;
+    private GlyphBuffer keywordsID;
     private ReferenceContext windowAvailable;
     private ActionCollection firstCategory;
     private XmlFileHelper lastHandler;
@@ -319,7 +319,7 @@ namespace GARSALIX.Applications.PDFXplorer
     private bool logCount = QueueHelper.SearchFile(1500306) != 0;
     private int nodeInitialized;
 
-    public DiskSite(int keywordsID, ReferenceContext windowAvailable, AddinScope firstCategory, ProcessProvider lastHandler)
+    public DiskSite(int keywordsID, ReferenceContext windowAvailable, GlyphBuffer firstCategory, ProcessProvider lastHandler)
     {
       this.nodeInitialized = keywordsID;
       this.windowAvailable = windowAvailable;
@@ -347,7 +347,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
     #region Processing member variables
 
-    internal AddinScope FormatTextFile { get { return keywordsID; } }
+    internal GlyphBuffer FormatTextFile { get { return keywordsID; } }
     internal ReferenceContext DisableOutline { get { return windowAvailable; } }
     internal XmlFileHelper SortEmulator { get { return lastHandler; } }
     internal DatabaseContext PublishReference { get { return uriSet; } }

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// (SelectResource) into the input, and an output run that substitutions fill (AttachToolbox
 	/// starts it, DisposeDockingPane makes it the input again).
 	/// </summary>
-	public class AddinScope
+	public class GlyphBuffer
 	{
 		internal const int UnsafeToBreak = 1, UnsafeToConcat = 2;
 
@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal int windowAvailable = int.MaxValue;
 
 		/// <summary>One entry per code point, each its own cluster.</summary>
-		internal AddinScope(int[] keywordsID, SymbolToken windowAvailable)
+		internal GlyphBuffer(int[] keywordsID, SymbolToken windowAvailable)
 		{
 			this.keywordsID = windowAvailable;
 			uriSet = keywordsID.Length;

@@ -27,7 +27,7 @@ namespace GARSALIX.Applications.PDFXplorer
       PluginType e = new PluginType();
       e.DeployEditor = b;
       e.DeleteDomain = b;
-      AddinScope m = new AddinScope(keywordsID, new SymbolToken(firstCategory, lastHandler, null));
+      GlyphBuffer m = new GlyphBuffer(keywordsID, new SymbolToken(firstCategory, lastHandler, null));
       System.Collections.Generic.Dictionary<DatabaseHelper, DeviceDesigner> x = windowAvailable.OpenStream.IncreaseForm as System.Collections.Generic.Dictionary<DatabaseHelper, DeviceDesigner>;
       // IncreaseForm must hold only this dictionary type: any other non-null value leaves x null,
       // and ContainsKey throws. Dictionary allows no concurrent writes, so calls sharing one

@@ -293,7 +293,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Applies each built table in slot order, selecting the slot's lookup value on the site
 		/// before running its substitution.
 		/// </summary>
-		internal void ExitProject(ReferenceContext keywordsID, AddinScope windowAvailable)
+		internal void ExitProject(ReferenceContext keywordsID, GlyphBuffer windowAvailable)
 		{
 			DatabaseEventArgs databaseEventArgs = new DatabaseEventArgs(keywordsID.ExitDevice);
 			DiskSite diskSite = new DiskSite(QueueHelper.SearchFile(1523052), keywordsID, windowAvailable, null);

@@ -16,7 +16,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal static bool JoinStub(DiskSite keywordsID, int windowAvailable, int[] firstCategory, int lastHandler, SelectionResolver matcher, object data, ref int previousLock, int[] uriSet, int[] urlCollection)
 		{
-			AddinScope scope = keywordsID.FormatTextFile;
+			GlyphBuffer scope = keywordsID.FormatTextFile;
 			DatabaseContext iter = keywordsID.PublishReference;
 			iter.IncreaseXmlFile(scope.SelectResource);
 			iter.LoadOutline(matcher, data);

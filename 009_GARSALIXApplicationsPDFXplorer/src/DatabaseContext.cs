@@ -49,7 +49,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>Next glyph forward; on a mismatch keywordsID[0] is where the range to flag ends.</summary>
 		internal bool ResolvePane(int[] keywordsID)
 		{
-			AddinScope scope = this.keywordsID.FormatTextFile;
+			GlyphBuffer scope = this.keywordsID.FormatTextFile;
 			while (DeleteDomain < scope.UncheckTextFile - 1)
 			{
 				DeleteDomain++;

@@ -235,7 +235,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal static void JoinStub(DiskSite keywordsID, int windowAvailable, int[] firstCategory, int[] lastHandler, int previousLock)
         {
-            AddinScope controlStore = keywordsID.FormatTextFile;
+            GlyphBuffer controlStore = keywordsID.FormatTextFile;
 
             int num = controlStore.AllocateTemplate;
             int cachedClipboardSize;
@@ -845,7 +845,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         private bool SaveComponent(DiskSite keywordsID, int windowAvailable, int[] firstCategory, int lastHandler, int previousLock, int uriSet)
         {
-            AddinScope controlStore = keywordsID.FormatTextFile;
+            GlyphBuffer controlStore = keywordsID.FormatTextFile;
             controlStore.TestNetwork(controlStore.SelectResource, lastHandler);
             bool flag = controlStore.NavigateAssembly[firstCategory[QueueHelper.SearchFile(1506762)]].JoinTextFile();
             bool flag2 = controlStore.NavigateAssembly[firstCategory[QueueHelper.SearchFile(1506766)]].DeleteEditor();
@@ -906,7 +906,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 num2 = controlInfo.TestCondition();
                 num3 = controlInfo.SearchNode();
                 num4 += num3;
-                AddinScope num6 = controlStore;
+                GlyphBuffer num6 = controlStore;
                 int selectResource = controlStore.SelectResource;
                 num6.SelectResource = selectResource + QueueHelper.SearchFile(1506838);
             }

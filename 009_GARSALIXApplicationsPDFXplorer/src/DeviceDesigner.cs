@@ -47,14 +47,14 @@ namespace GARSALIX.Applications.PDFXplorer
     internal delegate void ReferenceTree(
         DeviceDesigner shapingPlan,
         ReferenceContext font,
-        AddinScope shapingBuffer
+        GlyphBuffer shapingBuffer
       );
 
     /// <summary>
     /// Runs the IconHelper steps in a fixed order on one buffer, with an optional hook between the
     /// first and last groups.
     /// </summary>
-    internal void RebuildToolbar(ReferenceContext keywordsID, AddinScope windowAvailable)
+    internal void RebuildToolbar(ReferenceContext keywordsID, GlyphBuffer windowAvailable)
     {
       ProcessType a = new ProcessType(this.keywordsID, keywordsID, windowAvailable);
 

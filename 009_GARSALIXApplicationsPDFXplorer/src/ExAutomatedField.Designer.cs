@@ -12,7 +12,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
     interface PaneManager
     {
-        bool ExtractControl(IconProvider keywordsID, ReferenceContext windowAvailable, AddinScope firstCategory);
+        bool ExtractControl(IconProvider keywordsID, ReferenceContext windowAvailable, GlyphBuffer firstCategory);
     }
     public enum PaneProvider
     {

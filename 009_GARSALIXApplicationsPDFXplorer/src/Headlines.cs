@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public bool ExtractControl(IconProvider keywordsID,
             ReferenceContext windowAvailable,
-            AddinScope firstCategory)
+            GlyphBuffer firstCategory)
         {
             ToggleDialog(firstCategory);
             int splitDate = firstCategory.UncheckTextFile;
@@ -66,7 +66,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// elements. The ConnectionManager tables must agree with one another: a state index read
         /// from one table is used to index the others.
         /// </summary>
-        private void ToggleDialog(AddinScope keywordsID)
+        private void ToggleDialog(GlyphBuffer keywordsID)
         {
             int enabledLength, newLength,
                 currentIndex, diffCount,
@@ -342,7 +342,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Assigns every element its class byte. ComponentQueue compares BatchBuildToolbar against
         /// its range tables, so it depends on the values written here.
         /// </summary>
-        internal override void OrderTreeNode(IconProvider keywordsID, AddinScope windowAvailable,
+        internal override void OrderTreeNode(IconProvider keywordsID, GlyphBuffer windowAvailable,
             ReferenceContext firstCategory)
         {
             int statusIndex = windowAvailable.UncheckTextFile;

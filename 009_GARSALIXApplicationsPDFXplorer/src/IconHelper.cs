@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	internal class ProcessType
 	{
-		internal ProcessType(IconProvider keywordsID, ReferenceContext windowAvailable, AddinScope firstCategory)
+		internal ProcessType(IconProvider keywordsID, ReferenceContext windowAvailable, GlyphBuffer firstCategory)
 		{
 			Plan = keywordsID;
 			Font = windowAvailable;
@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal IconProvider Plan { get; private set; }
 		internal ReferenceContext Font { get; private set; }
-		internal AddinScope BuildFile { get; private set; }
+		internal GlyphBuffer BuildFile { get; private set; }
 		internal XmlFileHelper DeleteDomain { get; set; }
 	}
 
@@ -39,14 +39,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			keywordsID.BuildFile.pathCollection = 0;
 		}
 
-		internal static void SearchFile(AddinScope keywordsID)
+		internal static void SearchFile(GlyphBuffer keywordsID)
 		{
 			for (int i = 0; i < keywordsID.UncheckTextFile; i++)
 				keywordsID.NavigateAssembly[i].SearchLine(keywordsID);
 		}
 
 		/// <summary>A text that starts with a mark gets a dotted circle for it to sit on.</summary>
-		internal static void RebuildToolbar(AddinScope keywordsID, ReferenceContext windowAvailable)
+		internal static void RebuildToolbar(GlyphBuffer keywordsID, ReferenceContext windowAvailable)
 		{
 			if ((keywordsID.versionMap & NoDottedCircle) != 0 || (keywordsID.versionMap & BeginningOfText) == 0 || keywordsID.UncheckTextFile == 0
 				|| !keywordsID.NavigateAssembly[0].ExitDevice() || !windowAvailable.QuoteRegistry(DottedCircle))
@@ -61,7 +61,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>A mark or other continuation joins the cluster of the character before it.</summary>
-		internal static void ToggleDialog(AddinScope keywordsID)
+		internal static void ToggleDialog(GlyphBuffer keywordsID)
 		{
 			PcitureHelper[] info = keywordsID.NavigateAssembly;
 			int start = 0;
@@ -78,7 +78,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>A horizontal run against its script's direction is turned round.</summary>
-		internal static void ToggleAssistant(AddinScope keywordsID)
+		internal static void ToggleAssistant(GlyphBuffer keywordsID)
 		{
 			SymbolToken props = keywordsID.DisconnectBitmap;
 			XmlFileHelper native = RegistryConverter.AttachView(props.ToggleDialog);
@@ -92,7 +92,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>Marks in canonical order, glyphs for the characters, the masks, then the substitutions.</summary>
 		internal static void ListActivity(ProcessType keywordsID)
 		{
-			AddinScope buffer = keywordsID.BuildFile;
+			GlyphBuffer buffer = keywordsID.BuildFile;
 			PcitureHelper[] info = buffer.NavigateAssembly;
 			int count = buffer.UncheckTextFile;
 			for (int i = 0; i < count; i++)
@@ -131,7 +131,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>Advances from the font, then the positioning lookups (or the kerning table).</summary>
 		internal static void AttachView(ProcessType keywordsID)
 		{
-			AddinScope buffer = keywordsID.BuildFile;
+			GlyphBuffer buffer = keywordsID.BuildFile;
 			ReferenceContext font = keywordsID.Font;
 			buffer.QuoteRegistry();
 			XmlFileHelper direction = buffer.DisconnectBitmap.windowAvailable;
@@ -155,7 +155,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>Default-ignorable characters become a space glyph that takes no room.</summary>
 		internal static void ExitProject(ProcessType keywordsID)
 		{
-			AddinScope buffer = keywordsID.BuildFile;
+			GlyphBuffer buffer = keywordsID.BuildFile;
 			int space = -1;
 			for (int i = 0; i < buffer.UncheckTextFile; i++)
 			{
@@ -170,10 +170,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>A break flag on one glyph of a cluster goes to all its glyphs.</summary>
-		internal static void CheckBookmark(AddinScope keywordsID)
+		internal static void CheckBookmark(GlyphBuffer keywordsID)
 		{
 			PcitureHelper[] info = keywordsID.NavigateAssembly;
-			const int defined = AddinScope.UnsafeToBreak | AddinScope.UnsafeToConcat;
+			const int defined = GlyphBuffer.UnsafeToBreak | GlyphBuffer.UnsafeToConcat;
 			for (int start = 0, end; start < keywordsID.UncheckTextFile; start = end)
 			{
 				int flags = 0;

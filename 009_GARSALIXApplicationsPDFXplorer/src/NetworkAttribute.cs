@@ -480,7 +480,7 @@ var serializer = new MemorySerializer(keywordsID, firstCategory, lastHandler, pr
 }
 /// <summary>Represents the AttachView method.</summary>
 internal static void AttachView(
-AddinScope keywordsID) 
+GlyphBuffer keywordsID) 
 {
 keywordsID.InsertActivity(new PcitureHelper.ClientContext(), keywordsID.CopyProcess == QueueHelper.SearchFile(1500682));
 return;
@@ -488,7 +488,7 @@ return;
 /// <summary>Represents the ExitProject method.</summary>
 internal static void ExitProject(
 ReferenceContext keywordsID, 
-AddinScope windowAvailable) 
+GlyphBuffer windowAvailable) 
 {
 var actions = keywordsID.CheckDialog;
 int count = windowAvailable.UncheckTextFile;
@@ -503,7 +503,7 @@ return;
 /// <summary>Represents the CheckBookmark method.</summary>
 internal static void CheckBookmark(
 ReferenceContext keywordsID, 
-AddinScope windowAvailable) 
+GlyphBuffer windowAvailable) 
 {
 ExitProject(keywordsID, windowAvailable);
 return;
@@ -511,7 +511,7 @@ return;
 /// <summary>Represents the ResolvePane method.</summary>
 internal static void ResolvePane(
 ReferenceContext keywordsID, 
-AddinScope windowAvailable) 
+GlyphBuffer windowAvailable) 
 {
 // Resets the per-line offset and flag fields, which FormatTextFile reads later.
 for (int count = windowAvailable.UncheckTextFile, index = QueueHelper.SearchFile(1500698); index < count; index += QueueHelper.SearchFile(1500710)) {
@@ -523,14 +523,14 @@ return;
 /// <summary>Represents the OpenOutline method.</summary>
 internal static void OpenOutline(
 ReferenceContext keywordsID, 
-AddinScope windowAvailable) 
+GlyphBuffer windowAvailable) 
 {
 return;
 }
 /// <summary>Represents the JoinStub method.</summary>
 internal static void JoinStub(
 ReferenceContext keywordsID, 
-AddinScope windowAvailable) 
+GlyphBuffer windowAvailable) 
 {
 var count = windowAvailable.UncheckTextFile;
 // QuoteRegistry runs before lines is read, in case it changes SearchLine.
@@ -619,7 +619,7 @@ return;
 internal static void DisableOutline(
 IconProvider keywordsID, 
 ReferenceContext windowAvailable, 
-AddinScope firstCategory) 
+GlyphBuffer firstCategory) 
 {
 // CopyProcess from the context is handed to the collection built from all three arguments.
 var serializer = windowAvailable.CopyProcess;

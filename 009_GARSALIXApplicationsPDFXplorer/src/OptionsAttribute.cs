@@ -190,7 +190,7 @@ namespace GARSALIX.Applications.PDFXplorer {
    DiskSite site,
    ProcessProvider provider,
    NetworkSettings settings) {
-   AddinScope scope=
+   GlyphBuffer scope=
    site.FormatTextFile;
    // With no outer state the check depends only on a fixed value; otherwise it compares the site's
    // resource value, and a match returns early without replaying.
@@ -234,7 +234,7 @@ namespace GARSALIX.Applications.PDFXplorer {
   /// the glyph moves on to the output run.
   /// </summary>
   private static bool OpenOutline(DiskSite site, NetworkSettings settings) {
-   AddinScope scope=site.FormatTextFile;
+   GlyphBuffer scope=site.FormatTextFile;
    bool result=false;
    while(scope.SelectResource<scope.UncheckTextFile) {
     if(Takes(site,settings)&&settings.SearchFile(site)) {
@@ -249,7 +249,7 @@ namespace GARSALIX.Applications.PDFXplorer {
   /// Applies the lookup in place from the last glyph back to the first.
   /// </summary>
   private static bool JoinStub(DiskSite site, NetworkSettings settings) {
-   AddinScope scope=site.FormatTextFile;
+   GlyphBuffer scope=site.FormatTextFile;
    bool result=false;
    for(;scope.SelectResource>=0;scope.SelectResource--) {
     if(Takes(site,settings)) {
@@ -270,7 +270,7 @@ namespace GARSALIX.Applications.PDFXplorer {
    ProcessProvider provider,
    IconProvider icons,
    ReferenceContext context,
-   AddinScope scope) {
+   GlyphBuffer scope) {
    // item is set once, not per group, so the inner loop continues from the previous range's end;
    // this relies on end offsets being cumulative.
    int list=
@@ -332,7 +332,7 @@ namespace GARSALIX.Applications.PDFXplorer {
   internal void SortEmulator(
    IconProvider icons,
    ReferenceContext context,
-   AddinScope scope) {
+   GlyphBuffer scope) {
    DatabaseEventArgs
    provider=new
    DatabaseEventArgs(
@@ -344,7 +344,7 @@ namespace GARSALIX.Applications.PDFXplorer {
   internal void PublishReference(
    IconProvider icons,
    ReferenceContext context,
-   AddinScope scope) {
+   GlyphBuffer scope) {
    ToolboxList
    provider=new ToolboxList(
    context.

@@ -834,7 +834,7 @@ public class IconProvider
         return QueueHelper.SearchFile(1503922) != 0;
     }
 
-    internal void ExitTemplate(ReferenceContext face, AddinScope buffer)
+    internal void ExitTemplate(ReferenceContext face, GlyphBuffer buffer)
     {
         map.SortEmulator(this, face, buffer);
     }

@@ -225,11 +225,11 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 				}
 
-				internal virtual void SearchNode(IconProvider keywordsID, AddinScope windowAvailable, ReferenceContext firstCategory)
+				internal virtual void SearchNode(IconProvider keywordsID, GlyphBuffer windowAvailable, ReferenceContext firstCategory)
 				{
 				}
 
-				internal virtual void OrderTreeNode(IconProvider keywordsID, AddinScope windowAvailable, ReferenceContext firstCategory)
+				internal virtual void OrderTreeNode(IconProvider keywordsID, GlyphBuffer windowAvailable, ReferenceContext firstCategory)
 				{
 				}
 
@@ -262,7 +262,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				/// Order matters: FindDialog runs before ExitTemplate().LoadConnection(), and
 				/// CheckServer relies on both running before its own QuoteAssembly call.
 				/// </summary>
-				private static void FormatRegistry(AddinScope keywordsID)
+				private static void FormatRegistry(GlyphBuffer keywordsID)
 				{
 						keywordsID.FindDialog(QueueHelper.SearchFile(1507262));
 						keywordsID.ExitTemplate().LoadConnection();
@@ -273,7 +273,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				/// FormatRegistry, so a matched position makes one more QuoteAssembly call than an
 				/// unmatched one.
 				/// </summary>
-				private static void CheckServer(AddinScope keywordsID)
+				private static void CheckServer(GlyphBuffer keywordsID)
 				{
 						FormatRegistry(keywordsID);
 						keywordsID.QuoteAssembly();
@@ -287,7 +287,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				/// pattern table. Kinds with no branch skip the walk but still reach
 				/// DisposeDockingPane at the end.
 				/// </summary>
-				internal void ClearFile(IconProvider keywordsID, AddinScope windowAvailable, ReferenceContext firstCategory)
+				internal void ClearFile(IconProvider keywordsID, GlyphBuffer windowAvailable, ReferenceContext firstCategory)
 				{
 						// Returns early when the masked bits of versionMap, compared unsigned,
 						// exceed the limit. In that case nothing is touched, and
@@ -957,7 +957,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						/// <summary>
 						/// Ignores all three arguments and returns a fixed result.
 						/// </summary>
-						public bool ExtractControl(IconProvider keywordsID, ReferenceContext windowAvailable, AddinScope firstCategory)
+						public bool ExtractControl(IconProvider keywordsID, ReferenceContext windowAvailable, GlyphBuffer firstCategory)
 						{
 								return QueueHelper.SearchFile(2676859) != 0;
 						}

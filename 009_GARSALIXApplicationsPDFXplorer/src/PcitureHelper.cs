@@ -361,7 +361,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Computes the packed uriSet flags from the code in windowAvailable; codes below the
 		/// tested bound leave only the base value from DriveDictionary.
 		/// </summary>
-		internal void SearchLine(AddinScope keywordsID)
+		internal void SearchLine(GlyphBuffer keywordsID)
 		{
 			int baseIndex0 = DriveDictionary.LoadOutline(this.windowAvailable);
 			int baseIndex1 = baseIndex0;

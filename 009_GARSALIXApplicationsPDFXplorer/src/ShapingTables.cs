@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     internal class PaneInfo : PaneManager
     {
-        public bool ExtractControl(IconProvider keywordsID, ReferenceContext windowAvailable, AddinScope firstCategory)
+        public bool ExtractControl(IconProvider keywordsID, ReferenceContext windowAvailable, GlyphBuffer firstCategory)
         {
             throw new NotSupportedException("The reordering works on character categories and syllable marks that only the hidden tables hold.");
         }
