@@ -181,7 +181,7 @@ namespace GARSALIX.Applications.PDFXplorer
       keywordsID1.DisconnectBitmap(firstCategory, QueueHelper.SearchFile(1500070) != 0);
       keywordsID1.UncheckDevice(QueueHelper.SearchFile(1500074));
 
-      DatabaseContext keywordsIDerator = keywordsID1.PublishReference;
+      SkippingCursor keywordsIDerator = keywordsID1.PublishReference;
       bool activeRowexist = RegistryConverter.IncreaseXmlFile(windowAvailable.DisconnectBitmap.windowAvailable);
       int attachmentCount = windowAvailable.UncheckTextFile;
       PcitureHelper[] IconProvider = windowAvailable.NavigateAssembly;
@@ -303,8 +303,8 @@ namespace GARSALIX.Applications.PDFXplorer
     private ActionCollection firstCategory;
     private XmlFileHelper lastHandler;
     private bool previousLock;
-    private DatabaseContext uriSet;
-    private DatabaseContext urlCollection;
+    private SkippingCursor uriSet;
+    private SkippingCursor urlCollection;
     private int urlLength;
     private int firstPropStore;
     private bool linePosition;
@@ -328,8 +328,8 @@ namespace GARSALIX.Applications.PDFXplorer
       this.lastHandler = firstCategory.DisconnectBitmap.windowAvailable;
       previousLock = this.firstCategory.DisconnectBookmark;
 
-      uriSet = new DatabaseContext();
-      urlCollection = new DatabaseContext();
+      uriSet = new SkippingCursor();
+      urlCollection = new SkippingCursor();
 
       versionMap = QueueHelper.SearchFile(1500310);
       pathCollection = QueueHelper.SearchFile(1500314) != 0;
@@ -350,8 +350,8 @@ namespace GARSALIX.Applications.PDFXplorer
     internal GlyphBuffer FormatTextFile { get { return keywordsID; } }
     internal ReferenceContext DisableOutline { get { return windowAvailable; } }
     internal XmlFileHelper SortEmulator { get { return lastHandler; } }
-    internal DatabaseContext PublishReference { get { return uriSet; } }
-    internal DatabaseContext BatchBuildToolbar { get { return urlCollection; } }
+    internal SkippingCursor PublishReference { get { return uriSet; } }
+    internal SkippingCursor BatchBuildToolbar { get { return urlCollection; } }
 
     internal int BuildDevice
     {

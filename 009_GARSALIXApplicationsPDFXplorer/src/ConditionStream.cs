@@ -17,7 +17,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal static bool JoinStub(DiskSite keywordsID, int windowAvailable, int[] firstCategory, int lastHandler, SelectionResolver matcher, object data, ref int previousLock, int[] uriSet, int[] urlCollection)
 		{
 			GlyphBuffer scope = keywordsID.FormatTextFile;
-			DatabaseContext iter = keywordsID.PublishReference;
+			SkippingCursor iter = keywordsID.PublishReference;
 			iter.IncreaseXmlFile(scope.SelectResource);
 			iter.LoadOutline(matcher, data);
 			iter.ToggleBitmap(firstCategory, lastHandler);

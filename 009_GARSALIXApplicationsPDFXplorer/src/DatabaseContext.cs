@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// a rule's values. ResolvePane moves forward over the input, CheckBookmark backward over the
 	/// output run; DeleteDomain is the position reached.
 	/// </summary>
-	public class DatabaseContext
+	public class SkippingCursor
 	{
 		private DiskSite keywordsID;
 		private bool windowAvailable;

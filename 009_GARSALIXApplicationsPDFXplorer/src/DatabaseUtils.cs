@@ -183,7 +183,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         protected bool OpenOutline(DiskSite keywordsID, DialogConverter windowAvailable, int[] firstCategory, int lastHandler, int previousLock, ref int uriSet)
         {
-            DatabaseContext routingEmulator = keywordsID.BatchBuildToolbar;
+            SkippingCursor routingEmulator = keywordsID.BatchBuildToolbar;
             // The scan starts one step before the first input position, so the glyph under the
             // cursor is not tested again as backtrack context.
             routingEmulator.IncreaseXmlFile(previousLock - QueueHelper.SearchFile(1506166));
@@ -210,7 +210,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         protected virtual bool LoadOutline(DiskSite keywordsID, DialogConverter windowAvailable, int[] firstCategory, int lastHandler, ref int previousLock)
         {
-            DatabaseContext routingEmulator = keywordsID.BatchBuildToolbar;
+            SkippingCursor routingEmulator = keywordsID.BatchBuildToolbar;
             routingEmulator.IncreaseXmlFile(keywordsID.FormatTextFile.AllocateTemplate);
             routingEmulator.LoadOutline(windowAvailable.BuildFile, windowAvailable.DeleteDomain);
             routingEmulator.ToggleBitmap(firstCategory, QueueHelper.SearchFile(1506206));
