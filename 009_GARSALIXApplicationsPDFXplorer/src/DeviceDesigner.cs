@@ -51,19 +51,19 @@ namespace GARSALIX.Applications.PDFXplorer
       );
 
     /// <summary>
-    /// Runs the IconHelper steps in a fixed order on one buffer, with an optional hook between the
+    /// Runs the ShapingSteps steps in a fixed order on one buffer, with an optional hook between the
     /// first and last groups.
     /// </summary>
     internal void RebuildToolbar(ReferenceContext keywordsID, GlyphBuffer windowAvailable)
     {
       ProcessType a = new ProcessType(this.keywordsID, keywordsID, windowAvailable);
 
-      IconHelper.ExtractControl(a);
-      IconHelper.SearchFile(windowAvailable);
+      ShapingSteps.ExtractControl(a);
+      ShapingSteps.SearchFile(windowAvailable);
 
-      IconHelper.RebuildToolbar(windowAvailable, keywordsID);
-      IconHelper.ToggleDialog(windowAvailable);
-      IconHelper.ToggleAssistant(windowAvailable);
+      ShapingSteps.RebuildToolbar(windowAvailable, keywordsID);
+      ShapingSteps.ToggleDialog(windowAvailable);
+      ShapingSteps.ToggleAssistant(windowAvailable);
 
       // The hook runs only when ClearDomain is set, after the first group of steps and before
       // ListActivity.
@@ -72,10 +72,10 @@ namespace GARSALIX.Applications.PDFXplorer
         this.keywordsID.UncheckTextFile.SearchNode(this.keywordsID, windowAvailable, keywordsID);
       }
 
-      IconHelper.ListActivity(a);
-      IconHelper.AttachView(a);
-      IconHelper.ExitProject(a);
-      IconHelper.CheckBookmark(windowAvailable);
+      ShapingSteps.ListActivity(a);
+      ShapingSteps.AttachView(a);
+      ShapingSteps.ExitProject(a);
+      ShapingSteps.CheckBookmark(windowAvailable);
       // Runs after every step, copying ProcessType's DeleteDomain into the buffer's token.
       a.BuildFile.DisconnectBitmap.windowAvailable = a.DeleteDomain;
     }

@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// spreading the break flags over clusters. The lookups themselves are the map's
 	/// (OptionsAttribute) and NetworkAttribute's.
 	/// </summary>
-	internal static class IconHelper
+	internal static class ShapingSteps
 	{
 		private const int BeginningOfText = 1, NoDottedCircle = 0x10, DottedCircle = 0x25CC, Space = 0x20;
 
