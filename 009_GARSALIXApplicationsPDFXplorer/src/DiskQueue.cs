@@ -36,7 +36,7 @@ namespace GARSALIX.Applications.PDFXplorer
         ControlSettings text;
         DatabaseService diskModified;
         AssemblySettings imageRes;
-        WindowOptions imageAA;
+        RasterizerCellStore imageAA;
         ControlEditor internalState;
         PluginQueue activeMethod;
         ImageAttribute qualityLevel;
@@ -62,7 +62,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.imageClipBox = new StoreScope();
             this.text = new ControlSettings();
             this.imageRes = new AssemblySettings();
-            this.imageAA = new WindowOptions(imageRes);
+            this.imageAA = new RasterizerCellStore(imageRes);
             this.internalState = new ControlEditor();
             this.activeMethod = new PluginQueue();
             // The quality helper shares internalState, which each draw call resets before reuse.

@@ -43,13 +43,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
     private int currentY;
 
-    internal WindowOptions nodeInitialized;
+    internal RasterizerCellStore nodeInitialized;
 
     /// <summary>
     /// The outline passed in receives every cell this rasterizer emits; pluginQueue and
     /// optionsManager are shared with outlineTable.
     /// </summary>
-    internal QueueAttribute(WindowOptions outline) {
+    internal QueueAttribute(RasterizerCellStore outline) {
       fillRule = (TextFileInfo)QueueHelper.SearchFile(88409);
       startX = QueueHelper.SearchFile(88413);
       startY = QueueHelper.SearchFile(88417);

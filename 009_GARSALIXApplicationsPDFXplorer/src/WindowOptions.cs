@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// the pool given to the constructor (cell x, y, cover, area as GroupEventArgs' four fields).
 	/// The subpixel unit is the scale the callers multiply coordinates by before handing them in.
 	/// </summary>
-	internal class WindowOptions
+	internal class RasterizerCellStore
 	{
 		private readonly AssemblySettings pool;
 		private readonly List<GroupEventArgs> cells = new List<GroupEventArgs>();
@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>The sorted rows (first cell of each row from uriSet on); null while no cell is stored.</summary>
 		internal GroupEventArgs[] AttachView;
 
-		internal WindowOptions(AssemblySettings pool)
+		internal RasterizerCellStore(AssemblySettings pool)
 		{
 			this.pool = pool;
 			// Same fixed-point scale that QueueAttribute applies to every point.
