@@ -3,7 +3,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// A vertex source of the rasterizer (ImageAttribute, ToolbarProvider and the generators):
 	/// ToggleBitmap rewinds to the given path, IncreaseXmlFile gives the next point and its command
-	/// (MenuItemProvider), the end command when no point is left.
+	/// (PathCommands), the end command when no point is left.
 	/// </summary>
 	internal abstract class ActivityFactory
 	{

@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				for (int i = 0; i < p.Count; i++)
 				{
-					Emit(p[i][0], p[i][1], i == 0 ? MenuItemProvider.MoveTo : MenuItemProvider.LineTo);
+					Emit(p[i][0], p[i][1], i == 0 ? PathCommands.MoveTo : PathCommands.LineTo);
 				}
 				return;
 			}
@@ -77,14 +77,14 @@ namespace GARSALIX.Applications.PDFXplorer
 					bool dash = index % 2 == 0;
 					if (dash && !open)
 					{
-						Emit(x + dx * done / len, y + dy * done / len, MenuItemProvider.MoveTo);
+						Emit(x + dx * done / len, y + dy * done / len, PathCommands.MoveTo);
 						open = true;
 					}
 					done += step;
 					left -= step;
 					if (dash)
 					{
-						Emit(x + dx * done / len, y + dy * done / len, MenuItemProvider.LineTo);
+						Emit(x + dx * done / len, y + dy * done / len, PathCommands.LineTo);
 					}
 					if (left <= 0)
 					{

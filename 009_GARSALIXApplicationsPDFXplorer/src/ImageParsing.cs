@@ -140,12 +140,12 @@ namespace GARSALIX.Applications.PDFXplorer
             int pointFlags = QueueHelper.SearchFile(89549);
 
             curve.DeployEditor();
-            while ((MenuItemProvider.ExitProject(flags = curve.ToggleBitmap(ref x, ref y, ref pointFlags)) ? 1 : 0) == QueueHelper.SearchFile(89565))
+            while ((PathCommands.ExitProject(flags = curve.ToggleBitmap(ref x, ref y, ref pointFlags)) ? 1 : 0) == QueueHelper.SearchFile(89565))
             {
                 // When joinStart applies and points already exist, the point's own flag is
                 // replaced by a fixed value merged with pointFlags. This keeps the curve's first
                 // point from starting a new subpath.
-                if ((byte)(!(MenuItemProvider.CheckBookmark(flags) & joinStart) ? QueueHelper.SearchFile(89557) : (this.firstPropStore.Count > QueueHelper.SearchFile(89553) ? 1 : 0)) != 0)
+                if ((byte)(!(PathCommands.CheckBookmark(flags) & joinStart) ? QueueHelper.SearchFile(89557) : (this.firstPropStore.Count > QueueHelper.SearchFile(89553) ? 1 : 0)) != 0)
                 {
                     flags = QueueHelper.SearchFile(89561) | pointFlags;
                 }
@@ -162,7 +162,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (this.firstPropStore.Count > QueueHelper.SearchFile(89569))
             {
-                if (MenuItemProvider.ListActivity(ListActivity(this.firstPropStore.Count - QueueHelper.SearchFile(89573))))
+                if (PathCommands.ListActivity(ListActivity(this.firstPropStore.Count - QueueHelper.SearchFile(89573))))
                 {
                     this.OpenOutline(QueueHelper.ToggleAssistant(89577), QueueHelper.ToggleAssistant(89585), QueueHelper.SearchFile(89593));
                 }

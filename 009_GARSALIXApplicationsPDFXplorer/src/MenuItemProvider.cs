@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// ToolbarProvider). The command values are the ones ImageAttribute stores for a move, a line,
 	/// a close and the end of the points (hidden numbers, read through the same lookups).
 	/// </summary>
-	internal static class MenuItemProvider
+	internal static class PathCommands
 	{
 		internal static int Stop { get { return QueueHelper.SearchFile(89493); } }
 

@@ -182,9 +182,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			for (int k = 0; k < n; k++)
 			{
 				int i = area > 0 ? k : n - 1 - k;
-				Emit(c[2 * i], c[2 * i + 1], k == 0 ? MenuItemProvider.MoveTo : MenuItemProvider.LineTo);
+				Emit(c[2 * i], c[2 * i + 1], k == 0 ? PathCommands.MoveTo : PathCommands.LineTo);
 			}
-			Emit(0, 0, MenuItemProvider.Close);
+			Emit(0, 0, PathCommands.Close);
 		}
 	}
 }

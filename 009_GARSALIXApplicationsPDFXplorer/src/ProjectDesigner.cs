@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// control points and the end point are given, the pieces are short enough that the chord
 	/// departs from the curve by no more than the tolerance. DeployEditor rewinds, ToggleBitmap
 	/// gives the next point with its command: a move for the start, lines after it, then the end
-	/// command (MenuItemProvider). The points are taken from the curve pool. Written from its
+	/// command (PathCommands). The points are taken from the curve pool. Written from its
 	/// caller, ImageAttribute.DisableOutline.
 	/// </summary>
 	internal class ProjectDesigner
@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				double t = (double)i / count, s = 1 - t;
 				double x = s * s * s * x1 + 3 * s * s * t * x2 + 3 * s * t * t * x3 + t * t * t * x4;
 				double y = s * s * s * y1 + 3 * s * s * t * y2 + 3 * s * t * t * y3 + t * t * t * y4;
-				int command = i == 0 ? MenuItemProvider.MoveTo : MenuItemProvider.LineTo;
+				int command = i == 0 ? PathCommands.MoveTo : PathCommands.LineTo;
 				points.Add(pool != null ? pool.SearchFile(x, y, command) : new DeploymentLayout(x, y, command));
 			}
 		}
@@ -47,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal int ToggleBitmap(ref double x, ref double y, ref int flags)
 		{
 			if (read >= points.Count)
-				return MenuItemProvider.Stop;
+				return PathCommands.Stop;
 			DeploymentLayout point = points[read++];
 			x = point.keywordsID;
 			y = point.windowAvailable;

@@ -100,13 +100,13 @@ namespace GARSALIX.Applications.PDFXplorer
     /// line extends it; any other command is ignored.
     /// </summary>
     internal void PublishReference(double x, double y, int command) {
-      if (MenuItemProvider.SortEmulator(command)) {
+      if (PathCommands.SortEmulator(command)) {
         IncreaseForm();
       } else {
-        if (MenuItemProvider.CheckBookmark(command)) {
+        if (PathCommands.CheckBookmark(command)) {
           BatchBuildToolbar((int)(x * QueueHelper.ToggleAssistant(87697)), (int)(y * QueueHelper.ToggleAssistant(87705)));
         } else {
-          if (MenuItemProvider.ListActivity(command)) {
+          if (PathCommands.ListActivity(command)) {
             BuildDevice((int)(x * QueueHelper.ToggleAssistant(87713)), (int)(y * QueueHelper.ToggleAssistant(87721)));
           }
         }
@@ -269,7 +269,7 @@ namespace GARSALIX.Applications.PDFXplorer
       source.ToggleBitmap(pathId);
       int command;
       // Reads commands until the source reports the end of the path.
-      while ((MenuItemProvider.ExitProject(command = source.IncreaseXmlFile(ref x, ref y)) ? 1 : 0) == QueueHelper.SearchFile(87873)) {
+      while ((PathCommands.ExitProject(command = source.IncreaseXmlFile(ref x, ref y)) ? 1 : 0) == QueueHelper.SearchFile(87873)) {
         PublishReference(x, y, command);
       }
     }
@@ -279,7 +279,7 @@ namespace GARSALIX.Applications.PDFXplorer
       double y = QueueHelper.ToggleAssistant(87885);
       source.ToggleBitmap(pathId);
       int command;
-      while ((MenuItemProvider.ExitProject(command = source.IncreaseXmlFile(ref x, ref y)) ? 1 : 0) == QueueHelper.SearchFile(87893)) {
+      while ((PathCommands.ExitProject(command = source.IncreaseXmlFile(ref x, ref y)) ? 1 : 0) == QueueHelper.SearchFile(87893)) {
         PublishReference(x, y, command);
       }
     }
@@ -292,7 +292,7 @@ namespace GARSALIX.Applications.PDFXplorer
       double y = QueueHelper.ToggleAssistant(87905);
       source.ToggleBitmap(pathId);
       int command;
-      while ((MenuItemProvider.ExitProject(command = source.IncreaseXmlFile(ref x, ref y)) ? 1 : 0) == QueueHelper.SearchFile(87913)) {
+      while ((PathCommands.ExitProject(command = source.IncreaseXmlFile(ref x, ref y)) ? 1 : 0) == QueueHelper.SearchFile(87913)) {
         transform.BatchBuildToolbar(ref x, ref y);
         PublishReference(x, y, command);
       }

@@ -31,11 +31,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal void AddVertex(double x, double y, int command)
 		{
-			if (MenuItemProvider.SortEmulator(command))
+			if (PathCommands.SortEmulator(command))
 			{
 				closed = true;
 			}
-			else if (MenuItemProvider.ListActivity(command))
+			else if (PathCommands.ListActivity(command))
 			{
 				// Repeated points add nothing to an outline.
 				double[] last = points.Count > 0 ? points[points.Count - 1] : null;
@@ -65,7 +65,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			if (read >= output.Count)
 			{
-				return MenuItemProvider.Stop;
+				return PathCommands.Stop;
 			}
 			DeploymentLayout v = output[read++];
 			x = v.keywordsID;
@@ -106,29 +106,29 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (generating)
 				{
 					int command = generator.IncreaseXmlFile(ref x, ref y);
-					if (!MenuItemProvider.ExitProject(command))
+					if (!PathCommands.ExitProject(command))
 					{
 						return command;
 					}
 					generating = false;
 				}
-				if (MenuItemProvider.ExitProject(lastCommand))
+				if (PathCommands.ExitProject(lastCommand))
 				{
 					return lastCommand;
 				}
 				// Takes the points up to the next move (which starts the next subpath) or the end.
 				generator.RemoveAll();
-				generator.AddVertex(startX, startY, MenuItemProvider.MoveTo);
+				generator.AddVertex(startX, startY, PathCommands.MoveTo);
 				while (true)
 				{
 					lastCommand = source.IncreaseXmlFile(ref x, ref y);
-					if (MenuItemProvider.CheckBookmark(lastCommand))
+					if (PathCommands.CheckBookmark(lastCommand))
 					{
 						startX = x;
 						startY = y;
 						break;
 					}
-					if (MenuItemProvider.ExitProject(lastCommand))
+					if (PathCommands.ExitProject(lastCommand))
 					{
 						break;
 					}
