@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// ToggleBitmap rewinds to the given path, IncreaseXmlFile gives the next point and its command
 	/// (PathCommands), the end command when no point is left.
 	/// </summary>
-	internal abstract class ActivityFactory
+	internal abstract class VertexSource
 	{
 		internal abstract void ToggleBitmap(int pathId);
 

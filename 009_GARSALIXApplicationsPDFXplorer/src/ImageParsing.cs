@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace GARSALIX.Applications.PDFXplorer
 {
     #region Bezier
-    internal class ImageAttribute : ActivityFactory
+    internal class ImageAttribute : VertexSource
     {
         /// <summary>
         /// Shared pool that supplies the nodes stored in firstPropStore. Entries therefore alias
@@ -53,7 +53,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         #endregion
 
-        #region ActivityFactory Members
+        #region VertexSource Members
 
         /// <summary>
         /// Sequential reader over the stored points. It returns the point's flags and fills x and

@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// subpath at a time through RemoveAll/AddVertex and gives the points it makes from it through
 	/// the vertex-source members.
 	/// </summary>
-	internal abstract class VertexGenerator : ActivityFactory
+	internal abstract class VertexGenerator : VertexSource
 	{
 		private readonly List<DeploymentLayout> output = new List<DeploymentLayout>();
 		private readonly PluginQueue pool;
@@ -78,15 +78,15 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Runs a source path through a generator one subpath at a time (QueueAttribute.DeleteEditor:
 	/// the path through the dasher, then through the stroker).
 	/// </summary>
-	internal class ToolbarProvider : ActivityFactory
+	internal class ToolbarProvider : VertexSource
 	{
-		private ActivityFactory source;
+		private VertexSource source;
 		private VertexGenerator generator;
 		private bool generating;
 		private int lastCommand;
 		private double startX, startY;
 
-		internal void OpenNetwork(ActivityFactory source, VertexGenerator generator)
+		internal void OpenNetwork(VertexSource source, VertexGenerator generator)
 		{
 			this.source = source;
 			this.generator = generator;
