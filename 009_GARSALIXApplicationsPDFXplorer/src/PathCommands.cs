@@ -2,7 +2,7 @@ namespace GARSALIX.Applications.PDFXplorer
 {
 	/// <summary>
 	/// Tests on the path commands that vertex sources give (ImageAttribute, QueueAttribute,
-	/// ToolbarProvider). The command values are the ones ImageAttribute stores for a move, a line,
+	/// PathGeneratorAdaptor). The command values are the ones ImageAttribute stores for a move, a line,
 	/// a close and the end of the points (hidden numbers, read through the same lookups).
 	/// </summary>
 	internal static class PathCommands

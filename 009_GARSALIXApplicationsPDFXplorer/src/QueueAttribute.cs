@@ -11,7 +11,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
     private OutlineTable outlineTable;
 
-    private ToolbarProvider toolbarProvider;
+    private PathGeneratorAdaptor toolbarProvider;
 
     private const int StatusInitial = 0;
 
@@ -60,7 +60,7 @@ namespace GARSALIX.Applications.PDFXplorer
       pluginQueue = new PluginQueue();
       optionsManager = new OptionsManager();
       outlineTable = new OutlineTable(pluginQueue, optionsManager);
-      toolbarProvider = new ToolbarProvider();
+      toolbarProvider = new PathGeneratorAdaptor();
     }
 
     internal void FormatTextFile(TextFileInfo rule) {
@@ -263,7 +263,7 @@ namespace GARSALIX.Applications.PDFXplorer
       return found;
     }
 
-    internal void AllocateNode(ToolbarProvider source, int pathId = 0) {
+    internal void AllocateNode(PathGeneratorAdaptor source, int pathId = 0) {
       double x = QueueHelper.ToggleAssistant(87857);
       double y = QueueHelper.ToggleAssistant(87865);
       source.ToggleBitmap(pathId);
@@ -287,7 +287,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// As above, but each point is mapped through the transform before rasterizing.
     /// </summary>
-    internal void EnableWindow(ToolbarProvider source, StoreScope transform, int pathId = 0) {
+    internal void EnableWindow(PathGeneratorAdaptor source, StoreScope transform, int pathId = 0) {
       double x = QueueHelper.ToggleAssistant(87897);
       double y = QueueHelper.ToggleAssistant(87905);
       source.ToggleBitmap(pathId);
@@ -535,7 +535,7 @@ namespace GARSALIX.Applications.PDFXplorer
         outlineTable.ToggleMenu = pen.firstCategory;
         outlineTable.CopyProcess = (float)pen.previousLock;
         outlineTable.DeleteEditor = (float)width;
-        ToolbarProvider dashedSource = new ToolbarProvider();
+        PathGeneratorAdaptor dashedSource = new PathGeneratorAdaptor();
         dashedSource.OpenNetwork(source, dashGenerator);
         toolbarProvider.OpenNetwork(dashedSource, outlineTable);
         EnableWindow(toolbarProvider, transform, QueueHelper.SearchFile(88405));

@@ -78,7 +78,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Runs a source path through a generator one subpath at a time (QueueAttribute.DeleteEditor:
 	/// the path through the dasher, then through the stroker).
 	/// </summary>
-	internal class ToolbarProvider : VertexSource
+	internal class PathGeneratorAdaptor : VertexSource
 	{
 		private VertexSource source;
 		private VertexGenerator generator;

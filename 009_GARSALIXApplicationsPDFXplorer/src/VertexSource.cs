@@ -1,7 +1,7 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
 	/// <summary>
-	/// A vertex source of the rasterizer (ImageAttribute, ToolbarProvider and the generators):
+	/// A vertex source of the rasterizer (ImageAttribute, PathGeneratorAdaptor and the generators):
 	/// ToggleBitmap rewinds to the given path, IncreaseXmlFile gives the next point and its command
 	/// (PathCommands), the end command when no point is left.
 	/// </summary>
