@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace GARSALIX.Applications.PDFXplorer
 {
 	/// <summary>
-	/// Holds the points of the subpath that the stroker OutlineTable works on; QueueAttribute
+	/// Holds the points of the subpath that the stroker Stroker works on; QueueAttribute
 	/// empties it with RebuildToolbar before each path.
 	/// </summary>
 	internal class OptionsManager
@@ -24,7 +24,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// outline is given as closed pieces (one per segment, join and cap), all turning the same way,
 	/// so that a nonzero fill gives their union. Output points come from the PluginQueue.
 	/// </summary>
-	internal class OutlineTable : VertexGenerator
+	internal class Stroker : VertexGenerator
 	{
 		private readonly OptionsManager store;
 
@@ -33,7 +33,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal float CopyProcess;
 		internal float DeleteEditor;
 
-		internal OutlineTable(PluginQueue pool, OptionsManager store) : base(pool)
+		internal Stroker(PluginQueue pool, OptionsManager store) : base(pool)
 		{
 			this.store = store;
 		}

@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
     private OptionsManager optionsManager;
 
-    private OutlineTable outlineTable;
+    private Stroker outlineTable;
 
     private PathGeneratorAdaptor toolbarProvider;
 
@@ -59,7 +59,7 @@ namespace GARSALIX.Applications.PDFXplorer
       nodeInitialized = outline;
       pluginQueue = new PluginQueue();
       optionsManager = new OptionsManager();
-      outlineTable = new OutlineTable(pluginQueue, optionsManager);
+      outlineTable = new Stroker(pluginQueue, optionsManager);
       toolbarProvider = new PathGeneratorAdaptor();
     }
 
