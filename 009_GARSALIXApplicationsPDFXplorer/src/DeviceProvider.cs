@@ -8,12 +8,12 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// given by GenerateRegistry (dash and gap lengths, in turn), starting DisconnectBitmap into the
 	/// pattern at the start of every subpath. Each dash is given as an open subpath.
 	/// </summary>
-	internal class DeviceProvider : VertexGenerator
+	internal class Dasher : VertexGenerator
 	{
 		private readonly List<double> pattern = new List<double>();
 		private double phase;
 
-		internal DeviceProvider() : base(null)
+		internal Dasher() : base(null)
 		{
 		}
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace GARSALIX.Applications.PDFXplorer
 {
 	/// <summary>
-	/// A vertex generator (the stroker Stroker, the dasher DeviceProvider): it takes one
+	/// A vertex generator (the stroker Stroker, the dasher Dasher): it takes one
 	/// subpath at a time through RemoveAll/AddVertex and gives the points it makes from it through
 	/// the vertex-source members.
 	/// </summary>

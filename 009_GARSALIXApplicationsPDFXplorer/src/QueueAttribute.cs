@@ -509,7 +509,7 @@ namespace GARSALIX.Applications.PDFXplorer
         toolbarProvider.OpenNetwork(source, outlineTable);
         EnableWindow(toolbarProvider, transform, QueueHelper.SearchFile(88329));
       } else {
-        DeviceProvider dashGenerator = new DeviceProvider();
+        Dasher dashGenerator = new Dasher();
         double[] dashes = pen.managerCache;
         // An odd dash array is repeated once so entries always pair into dash and gap.
         if (dashes.Length % QueueHelper.SearchFile(88333) == QueueHelper.SearchFile(88337)) {
