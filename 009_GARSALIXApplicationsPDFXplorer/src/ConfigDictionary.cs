@@ -16,7 +16,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// by seeking to an offset that the header holds.
 		/// </summary>
 		internal TextFileDictionary ExtractControl(Stream keywordsID) {
-            MemoryList queue = new MemoryList(keywordsID);
+            LittleEndianNumberReader queue = new LittleEndianNumberReader(keywordsID);
 
             // read header
            SelectionSerializer header = SearchFile(queue);

@@ -35,7 +35,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		
 		internal bool OpenNetwork (Stream stream)
 		{
-			MemoryList reader = new MemoryList (stream);
+			LittleEndianNumberReader reader = new LittleEndianNumberReader (stream);
 			left = reader.RebuildToolbar ();
 			top = reader.RebuildToolbar ();
 			width = reader.RebuildToolbar ();

@@ -4,7 +4,7 @@ namespace GARSALIX.Applications.PDFXplorer
 {
 	/// <summary>
 	/// Reader of the binary numbers of an image or font file over its stream. The subclasses give
-	/// the byte order: MemoryList reads least significant byte first (GIF, PFM and "II" TIFF
+	/// the byte order: LittleEndianNumberReader reads least significant byte first (GIF, PFM and "II" TIFF
 	/// files), ConfigType most significant byte first (PNG and "MM" TIFF files).
 	/// </summary>
 	internal abstract class PartitionQueue
@@ -81,9 +81,9 @@ namespace GARSALIX.Applications.PDFXplorer
 	}
 
 	/// <summary>Reader of numbers stored least significant byte first.</summary>
-	internal class MemoryList : PartitionQueue
+	internal class LittleEndianNumberReader : PartitionQueue
 	{
-		internal MemoryList(Stream stream) : base(stream)
+		internal LittleEndianNumberReader(Stream stream) : base(stream)
 		{
 		}
 

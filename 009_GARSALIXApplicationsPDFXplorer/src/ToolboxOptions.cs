@@ -226,7 +226,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
 
                     bool swapBytes = (edgesCounts != null && (int)edgesCounts[QueueHelper.SearchFile(1270589)] == QueueHelper.SearchFile(1270593))
-                        ? catalogContext is MemoryList
+                        ? catalogContext is LittleEndianNumberReader
                         : QueueHelper.SearchFile(1270597) != 0;
                     if (swapBytes)
                     {

@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
 		private byte[] buffer;
 		
-		private MemoryList reader;
+		private LittleEndianNumberReader reader;
 		private int width;
 		private int height;
 		private byte[] globalPalette;
@@ -27,7 +27,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		public void DeployEditor (Stream stream)
 		{
-			reader = new MemoryList (stream);
+			reader = new LittleEndianNumberReader (stream);
 
 			if ((LoadOutline (stream) ? 1 : 0) == QueueHelper.SearchFile (1117120)) {
 				throw new DialogSite (LineManager.ExtractControl (365716));
@@ -109,7 +109,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return result != 0;
 		}
 		
-		private void ReadScreenDescriptor (MemoryList source)
+		private void ReadScreenDescriptor (LittleEndianNumberReader source)
 		{
 			width = source.RebuildToolbar ();
 			height = source.RebuildToolbar ();

@@ -40,7 +40,7 @@ internal class PcitureInfo {
     // The first two bytes select the reader variant. If neither pair matches, the stream is
     // rejected before any directory is read.
     if ((byte)(controlPanel != QueueHelper.SearchFile(1269321) ? QueueHelper.SearchFile(1269329) : marker == QueueHelper.SearchFile(1269325) ? 1 : 0) != 0) {
-      luQueue = new MemoryList(keywordsID);
+      luQueue = new LittleEndianNumberReader(keywordsID);
     }
     else if ((byte)(controlPanel != QueueHelper.SearchFile(1269333) ? QueueHelper.SearchFile(1269341) : marker == QueueHelper.SearchFile(1269337) ? 1 : 0) != 0) {
       luQueue = new ConfigType(keywordsID);
