@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
             decodeParms[AspectSettings.previousCaption] = new ImageLoader(QueueHelper.ToggleAssistant(1115922));
             ImageLoader colors = new ImageLoader(QueueHelper.ToggleAssistant(1115930));
             decodeParms[AspectSettings.fontToken] = colors;
-            var reader = new ConfigType(stream);
+            var reader = new BigEndianNumberReader(stream);
             var count = buffer.Length;
             var bytesRead = QueueHelper.SearchFile(1115938);
             var interlaceMethod = QueueHelper.SearchFile(1115942);

@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Reader of the binary numbers of an image or font file over its stream. The subclasses give
 	/// the byte order: LittleEndianNumberReader reads least significant byte first (GIF, PFM and "II" TIFF
-	/// files), ConfigType most significant byte first (PNG and "MM" TIFF files).
+	/// files), BigEndianNumberReader most significant byte first (PNG and "MM" TIFF files).
 	/// </summary>
 	internal abstract class PartitionQueue
 	{
@@ -94,9 +94,9 @@ namespace GARSALIX.Applications.PDFXplorer
 	}
 
 	/// <summary>Reader of numbers stored most significant byte first.</summary>
-	internal class ConfigType : PartitionQueue
+	internal class BigEndianNumberReader : PartitionQueue
 	{
-		internal ConfigType(Stream stream) : base(stream)
+		internal BigEndianNumberReader(Stream stream) : base(stream)
 		{
 		}
 

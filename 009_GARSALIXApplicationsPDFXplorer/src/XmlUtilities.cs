@@ -43,7 +43,7 @@ internal class PcitureInfo {
       luQueue = new LittleEndianNumberReader(keywordsID);
     }
     else if ((byte)(controlPanel != QueueHelper.SearchFile(1269333) ? QueueHelper.SearchFile(1269341) : marker == QueueHelper.SearchFile(1269337) ? 1 : 0) != 0) {
-      luQueue = new ConfigType(keywordsID);
+      luQueue = new BigEndianNumberReader(keywordsID);
     }
     else
       throw new WindowList(LineManager.ExtractControl(365955));
