@@ -73,7 +73,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Fields are read in file order, so the initializer order must match the header layout
 		/// exactly; moving one entry shifts every later field.
 		/// </summary>
-		private SelectionSerializer SearchFile(PartitionQueue keywordsID) {
+		private SelectionSerializer SearchFile(BinaryNumberReader keywordsID) {
             SelectionSerializer header = (new SelectionSerializer {
                 keywordsID = keywordsID.RebuildToolbar(),
                 windowAvailable = keywordsID.ToggleAssistant(),
@@ -119,7 +119,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// The seek moves the shared stream, so callers must not rely on its position after this
 		/// call.
 		/// </summary>
-		private TreeNodeSerializer RebuildToolbar(PartitionQueue keywordsID, long windowAvailable) {
+		private TreeNodeSerializer RebuildToolbar(BinaryNumberReader keywordsID, long windowAvailable) {
             long offset = (long)keywordsID.DeleteDomain.Seek(windowAvailable, (SeekOrigin)QueueHelper.SearchFile(1427970));
             return new TreeNodeSerializer {
                 keywordsID = keywordsID.RebuildToolbar(),
@@ -142,7 +142,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Reads a fixed-size block and decodes it only up to the first terminator byte; with no
 		/// terminator the whole block is decoded.
 		/// </summary>
-		private string ToggleDialog(PartitionQueue keywordsID, long windowAvailable) {
+		private string ToggleDialog(BinaryNumberReader keywordsID, long windowAvailable) {
             long offset = (long)keywordsID.DeleteDomain.Seek(windowAvailable, (SeekOrigin)QueueHelper.SearchFile(1427978));
 
             byte[] dataBuffer = keywordsID.DeployEditor(QueueHelper.SearchFile(1427982));
@@ -161,7 +161,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Array length is lastHandler - firstCategory plus an adjustment, which gives an inclusive
 		/// count; lastHandler below firstCategory can yield a negative length and throw.
 		/// </summary>
-		private int[] ToggleAssistant(PartitionQueue keywordsID, long windowAvailable, byte firstCategory, byte lastHandler) {
+		private int[] ToggleAssistant(BinaryNumberReader keywordsID, long windowAvailable, byte firstCategory, byte lastHandler) {
             int[] matches = new int[lastHandler - firstCategory + QueueHelper.SearchFile(1428006)];
 
             long offset = (long)keywordsID.DeleteDomain.Seek(windowAvailable, (SeekOrigin)QueueHelper.SearchFile(1428010));

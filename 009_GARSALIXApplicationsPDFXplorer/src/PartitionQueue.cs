@@ -7,11 +7,11 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// the byte order: LittleEndianNumberReader reads least significant byte first (GIF, PFM and "II" TIFF
 	/// files), BigEndianNumberReader most significant byte first (PNG and "MM" TIFF files).
 	/// </summary>
-	internal abstract class PartitionQueue
+	internal abstract class BinaryNumberReader
 	{
 		private Stream stream;
 
-		protected PartitionQueue(Stream stream)
+		protected BinaryNumberReader(Stream stream)
 		{
 			this.stream = stream;
 		}
@@ -81,7 +81,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	}
 
 	/// <summary>Reader of numbers stored least significant byte first.</summary>
-	internal class LittleEndianNumberReader : PartitionQueue
+	internal class LittleEndianNumberReader : BinaryNumberReader
 	{
 		internal LittleEndianNumberReader(Stream stream) : base(stream)
 		{
@@ -94,7 +94,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	}
 
 	/// <summary>Reader of numbers stored most significant byte first.</summary>
-	internal class BigEndianNumberReader : PartitionQueue
+	internal class BigEndianNumberReader : BinaryNumberReader
 	{
 		internal BigEndianNumberReader(Stream stream) : base(stream)
 		{

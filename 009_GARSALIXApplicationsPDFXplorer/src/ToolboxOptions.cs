@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         int maxSequenceId;
 
-        PartitionQueue catalogContext;
+        BinaryNumberReader catalogContext;
 
         System.Collections.Generic.Dictionary<ToolbarType, LineTree> enterTab;
 
@@ -41,7 +41,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="allResources">All the resources.</param>
         /// <param name="append">if set to <c>true</c> [append].</param>
-        internal ToolboxOptions(PartitionQueue allResources, bool append)
+        internal ToolboxOptions(BinaryNumberReader allResources, bool append)
         {
             catalogContext = allResources;
             this.firstOverlap = append;

@@ -34,7 +34,7 @@ internal class PcitureInfo {
   }
 
   internal void SearchFile (System.IO.Stream keywordsID, long windowAvailable, bool firstCategory, bool lastHandler) {
-    PartitionQueue luQueue = null;
+    BinaryNumberReader luQueue = null;
     var controlPanel = keywordsID.ReadByte();
     var marker = keywordsID.ReadByte();
     // The first two bytes select the reader variant. If neither pair matches, the stream is
@@ -94,7 +94,7 @@ internal class PcitureInfo {
         this.keywordsID[i].UncheckTextFile();
   }
 
-  private LineTree RebuildToolbar (PartitionQueue keywordsID) {
+  private LineTree RebuildToolbar (BinaryNumberReader keywordsID) {
     var windowAvailable = keywordsID.RebuildToolbar();
 
     if ((windowAvailable > QueueHelper.SearchFile(1269421) ? 1 : 0) == QueueHelper.SearchFile(1269425))
