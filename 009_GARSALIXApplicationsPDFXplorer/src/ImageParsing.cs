@@ -132,7 +132,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Flattens a curve into points and appends them to the point list.
         /// </summary>
-        private void DisableOutline(ProjectDesigner curve, int reserved = 0, bool joinStart = true)
+        private void DisableOutline(CurveFlattener curve, int reserved = 0, bool joinStart = true)
         {
             double x = QueueHelper.ToggleAssistant(89533);
             double y = QueueHelper.ToggleAssistant(89541);
@@ -233,7 +233,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             transform.BatchBuildToolbar(ref endX, ref endY);
                             // The curve starts at the already transformed current point, so only
                             // the control points and end point need transforming here.
-                            ProjectDesigner curve = new ProjectDesigner(currentX, currentY, ctrl1X, ctrl1Y, ctrl2X, ctrl2Y, endX, endY, tolerance, curvePool);
+                            CurveFlattener curve = new CurveFlattener(currentX, currentY, ctrl1X, ctrl1Y, ctrl2X, ctrl2Y, endX, endY, tolerance, curvePool);
                             this.DisableOutline(curve, QueueHelper.SearchFile(89653), QueueHelper.SearchFile(89657) != 0);
 
                             // The end becomes the current point for the next segment.
@@ -257,7 +257,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             // Here the first control point is the current point itself, so only
                             // the second control point and the end are read. That is four
                             // coordinates in total.
-                            ProjectDesigner curve = new ProjectDesigner(currentX, currentY, currentX, currentY, ctrl2X, ctrl2Y, endX, endY, tolerance, curvePool);
+                            CurveFlattener curve = new CurveFlattener(currentX, currentY, currentX, currentY, ctrl2X, ctrl2Y, endX, endY, tolerance, curvePool);
                             this.DisableOutline(curve, QueueHelper.SearchFile(89677), QueueHelper.SearchFile(89681) != 0);
 
                             currentX = endX;
@@ -279,7 +279,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             transform.BatchBuildToolbar(ref endX, ref endY);
                             // Here the second control point equals the end point, so only the
                             // first control point and the end are read.
-                            ProjectDesigner curve = new ProjectDesigner(currentX, currentY, ctrl1X, ctrl1Y, endX, endY, endX, endY, tolerance, curvePool);
+                            CurveFlattener curve = new CurveFlattener(currentX, currentY, ctrl1X, ctrl1Y, endX, endY, endX, endY, tolerance, curvePool);
                             this.DisableOutline(curve, QueueHelper.SearchFile(89701), QueueHelper.SearchFile(89705) != 0);
 
                             currentX = endX;
@@ -353,7 +353,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             coordIndex += QueueHelper.SearchFile(89761);
                             endY = path.UncheckDevice[coordIndex];
                             coordIndex += QueueHelper.SearchFile(89765);
-                            ProjectDesigner curve = new ProjectDesigner(currentX, currentY, ctrl1X, ctrl1Y, ctrl2X, ctrl2Y, endX, endY, tolerance, curvePool);
+                            CurveFlattener curve = new CurveFlattener(currentX, currentY, ctrl1X, ctrl1Y, ctrl2X, ctrl2Y, endX, endY, tolerance, curvePool);
                             this.DisableOutline(curve, QueueHelper.SearchFile(89769), QueueHelper.SearchFile(89773) != 0);
 
                             currentX = endX;
@@ -371,7 +371,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             coordIndex += QueueHelper.SearchFile(89785);
                             endY = path.UncheckDevice[coordIndex];
                             coordIndex += QueueHelper.SearchFile(89789);
-                            ProjectDesigner curve = new ProjectDesigner(currentX, currentY, currentX, currentY, ctrl2X, ctrl2Y, endX, endY, tolerance, curvePool);
+                            CurveFlattener curve = new CurveFlattener(currentX, currentY, currentX, currentY, ctrl2X, ctrl2Y, endX, endY, tolerance, curvePool);
                             this.DisableOutline(curve, QueueHelper.SearchFile(89793), QueueHelper.SearchFile(89797) != 0);
 
                             currentX = endX;
@@ -389,7 +389,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             coordIndex += QueueHelper.SearchFile(89809);
                             endY = path.UncheckDevice[coordIndex];
                             coordIndex += QueueHelper.SearchFile(89813);
-                            ProjectDesigner curve = new ProjectDesigner(currentX, currentY, ctrl1X, ctrl1Y, endX, endY, endX, endY, tolerance, curvePool);
+                            CurveFlattener curve = new CurveFlattener(currentX, currentY, ctrl1X, ctrl1Y, endX, endY, endX, endY, tolerance, curvePool);
                             this.DisableOutline(curve, QueueHelper.SearchFile(89817), QueueHelper.SearchFile(89821) != 0);
 
                             currentX = endX;

@@ -11,12 +11,12 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// command (PathCommands). The points are taken from the curve pool. Written from its
 	/// caller, ImageAttribute.DisableOutline.
 	/// </summary>
-	internal class ProjectDesigner
+	internal class CurveFlattener
 	{
 		private readonly List<DeploymentLayout> points = new List<DeploymentLayout>();
 		private int read;
 
-		internal ProjectDesigner(double x1, double y1, double x2, double y2, double x3, double y3, double x4, double y4, double tolerance, PluginQueue pool)
+		internal CurveFlattener(double x1, double y1, double x2, double y2, double x3, double y3, double x4, double y4, double tolerance, PluginQueue pool)
 		{
 			// The largest second difference of the control polygon bounds the distance between
 			// the curve and its chords; the number of pieces grows with its square root.
