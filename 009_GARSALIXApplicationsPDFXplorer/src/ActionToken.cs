@@ -626,7 +626,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>
-		/// Packs a 1-bit bitmap into tightly packed rows and has ConfigStream encode them, adding
+		/// Packs a 1-bit bitmap into tightly packed rows and has Group4Encoder encode them, adding
 		/// decode parameters that give its width and height.
 		/// </summary>
 		[SecuritySafeCritical]
@@ -698,7 +698,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			imgViewEditor [AspectSettings.childPath] = (ComponentLoader)AspectSettings.filterLength;
 			imgViewEditor [AspectSettings.propStoreLength] = (ComponentLoader)eventArgs;
 
-			ConfigStream configStream = new ConfigStream(width,
+			Group4Encoder configStream = new Group4Encoder(width,
 				height, new MemoryStream(gray), 
 				QueueHelper.SearchFile (65049) != 0);
 

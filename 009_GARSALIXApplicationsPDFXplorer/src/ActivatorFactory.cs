@@ -511,7 +511,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 // After conversion the data is wrapped as indexed, and a palette is derived from
                 // it. The format, index and extra settings then come from the options.
-                ConfigStream indexed = new ConfigStream(keywordsID.urlLength, keywordsID.firstPropStore, source, QueueHelper.SearchFile(76877) != 0);
+                Group4Encoder indexed = new Group4Encoder(keywordsID.urlLength, keywordsID.firstPropStore, source, QueueHelper.SearchFile(76877) != 0);
                 fmt = indexed.NavigateAssembly();
                 lastHandler = QueueHelper.SearchFile(76881);
                 idx = (int)windowAvailable.SelectResource;

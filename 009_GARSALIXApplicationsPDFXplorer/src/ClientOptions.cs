@@ -114,7 +114,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				MemoryStream bitmapStream = new MemoryStream(bitmap[i]);
 				// Each row is encoded on its own as a picture one row high, which lets rows be
 				// located separately through the recorded offsets and lengths.
-				ConfigStream bitmapAlpha = new ConfigStream(urlLength, 1, bitmapStream, false);
+				Group4Encoder bitmapAlpha = new Group4Encoder(urlLength, 1, bitmapStream, false);
 				BitmapEventArgs bitmapChannel = bitmapAlpha.NavigateAssembly() as BitmapEventArgs;
 				// The length is read before writing, so it reports the encoded size of this row
 				// alone.

@@ -8,11 +8,11 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// of the 1-bit TIFF strips). The PDF library's encoder does the work; with the flag set the
 	/// rows are inverted first.
 	/// </summary>
-	internal class ConfigStream
+	internal class Group4Encoder
 	{
 		private readonly CcittEncoder encoder;
 
-		internal ConfigStream(int width, int height, Stream data, bool invert)
+		internal Group4Encoder(int width, int height, Stream data, bool invert)
 		{
 			encoder = new CcittEncoder(width, height, data, invert);
 		}

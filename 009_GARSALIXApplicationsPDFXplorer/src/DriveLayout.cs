@@ -415,7 +415,7 @@ namespace GARSALIX.Applications.PDFXplorer
          {
             // The raw bytes are decoded first. The encoder is then given the decoded stream, not
             // the source.
-            ConfigStream decoder = new ConfigStream(lastHandler, previousLock, keywordsID, false);
+            Group4Encoder decoder = new Group4Encoder(lastHandler, previousLock, keywordsID, false);
             BitmapResolver iDecoded = decoder.NavigateAssembly();
             decoder = null;
             short algorithm = (short)NativeList.InstantiateForm;

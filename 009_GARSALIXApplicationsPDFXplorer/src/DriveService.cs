@@ -696,7 +696,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					target = lineSet;
 				}
 
-				ConfigStream pixelStream = new ConfigStream(target.urlLength, target.firstPropStore, pixels, QueueHelper.SearchFile(68201) != 0);
+				Group4Encoder pixelStream = new Group4Encoder(target.urlLength, target.firstPropStore, pixels, QueueHelper.SearchFile(68201) != 0);
 				pixelSource = pixelStream.NavigateAssembly();
 
 				bleed = QueueHelper.SearchFile(68205);

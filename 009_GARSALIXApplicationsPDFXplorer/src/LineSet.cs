@@ -96,7 +96,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal override void JoinEmulator(Stream keywordsID, int[] windowAvailable, int[] firstCategory) {
 			byte[] bitmap = JoinTextFile;
 			MemoryStream bitmapStream = new MemoryStream(bitmap);
-			ConfigStream bitmapAlpha = new ConfigStream(managerCache.ToggleDialog, managerCache.ToggleAssistant, bitmapStream, false);
+			Group4Encoder bitmapAlpha = new Group4Encoder(managerCache.ToggleDialog, managerCache.ToggleAssistant, bitmapStream, false);
 			BitmapResolver bitmapChannel = bitmapAlpha.NavigateAssembly();
 			bitmapChannel.WriteTo(keywordsID);
 		}

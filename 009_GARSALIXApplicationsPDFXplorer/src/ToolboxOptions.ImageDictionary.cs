@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Builds the image dictionary of the frame (SearchLine adds the colour space). The data is
 		/// written when the dictionary is saved (DisconnectBitmap), the extra channel as its soft mask
-		/// (CheckDialog); fax data is written re-coded in Group 4 (ConfigStream). The source is closed
+		/// (CheckDialog); fax data is written re-coded in Group 4 (Group4Encoder). The source is closed
 		/// after writing when asked, unless a soft mask still reads from it.
 		/// </summary>
 		private ViewEditor SelectResource(AspectStream compression, int predictor, DeploymentSite photometric, bool closeSource)

@@ -748,7 +748,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
 
                         encoded.Position = QueueHelper.SearchFile(1272065);
-                        ConfigStream converter = new ConfigStream(JoinStub, FormatTextFile, encoded, QueueHelper.SearchFile(1272069) != 0);
+                        Group4Encoder converter = new Group4Encoder(JoinStub, FormatTextFile, encoded, QueueHelper.SearchFile(1272069) != 0);
                         encoded = (BitmapEventArgs)converter.NavigateAssembly();
                         encoded = (BitmapEventArgs)target.ToggleBitmap.SearchLine(encoded, (int)objectNumber, QueueHelper.SearchFile(1272073));
                         encoded.WriteTo(target.LoadOutline);
