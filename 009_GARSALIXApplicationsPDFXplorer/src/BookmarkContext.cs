@@ -7,14 +7,14 @@ namespace GARSALIX.Applications.PDFXplorer
     /// PcitureSettings reads the first format's one record. Written from its caller,
     /// DomainContext.UpdateXmlFile.
     /// </summary>
-    internal class BookmarkContext : DomainContext
+    internal class SingleAdjustmentFormat2 : DomainContext
     {
         private PluginProvider[] records;
 
-        internal static BookmarkContext NavigateView(Stream stream)
+        internal static SingleAdjustmentFormat2 NavigateView(Stream stream)
         {
             long start = stream.Position;
-            BookmarkContext result = new BookmarkContext();
+            SingleAdjustmentFormat2 result = new SingleAdjustmentFormat2();
             result.lastWindow = ViewFactory.BatchBuildDomain(stream, ref result.logToken);
             ushort coverage = ViewFactory.AllocateOptions(stream, ref result.logToken);
             result.containerList = ViewFactory.BatchBuildDomain(stream, ref result.logToken);

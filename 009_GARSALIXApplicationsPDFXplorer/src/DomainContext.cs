@@ -81,7 +81,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else if (format == QueueHelper.SearchFile(1666603))
                 {
-                    table = BookmarkContext.NavigateView(stream);
+                    table = SingleAdjustmentFormat2.NavigateView(stream);
                 }
             }
             return table;
