@@ -173,8 +173,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			byte[] rawChunk = new byte [QueueHelper.SearchFile(1856768)];
 
 			// Setup the output coder.
-			BitmapSerializer bitCoder =
-				new BitmapSerializer(windowAvailable);
+			LzwOutputBuffer bitCoder =
+				new LzwOutputBuffer(windowAvailable);
 			// The coder writes through the bit serializer into the caller's output stream; nothing
 			// is written until data is appended.
 			XmlFileCollection outCoder =

@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// WindowList in XmlUtilities.cs): keywordsID holds the bytes, windowAvailable is its size, firstCategory the next
     /// write position, lastHandler the count of bytes ready; ToggleAssistant writes those bytes to the stream.
     /// </summary>
-    internal class BitmapSerializer
+    internal class LzwOutputBuffer
     {
         internal byte[] keywordsID;
         internal int windowAvailable;
@@ -15,7 +15,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal int lastHandler;
         readonly Stream output;
 
-        internal BitmapSerializer(Stream output)
+        internal LzwOutputBuffer(Stream output)
         {
             this.output = output;
             this.windowAvailable = 8192;

@@ -37,9 +37,9 @@ namespace GARSALIX.Applications.PDFXplorer
         private int bitsOut;
         private int flushLimit;
         private HashEntry[] hashTable;
-        private BitmapSerializer serializer;
+        private LzwOutputBuffer serializer;
 
-        internal XmlFileCollection(BitmapSerializer serializer, string name)
+        internal XmlFileCollection(LzwOutputBuffer serializer, string name)
         {
             this.checkRemainingBits = QueueHelper.SearchFile(1856568) != 0;
 

@@ -467,7 +467,7 @@ public class GroupSettings : StoreDictionary {
       }
       else {
         if (this.bookmark != null) {
-          var dataConverter = new BitmapSerializer(keywordsID.BaseStream);
+          var dataConverter = new LzwOutputBuffer(keywordsID.BaseStream);
           var processingUnit = new XmlFileCollection(dataConverter, "");
           var processElement = processingUnit.AllocateTemplate();
           processingUnit.DeleteEditor();
