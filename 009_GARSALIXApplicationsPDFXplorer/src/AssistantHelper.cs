@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		#region Members
 
 		private DriveInvoker keywordsID;
-		private BuilderCollection windowAvailable;
+		private BitReader windowAvailable;
 
 		private int firstCategory = 0;
 		private int lastHandler;
@@ -109,14 +109,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.keywordsID.ExitProject = QueueHelper.SearchFile(1856632);
 			this.keywordsID.AttachView = QueueHelper.SearchFile(1856636);
 			// The flag picks the concrete output type, either ControlManager or the base
-			// BuilderCollection, for the lifetime of this helper.
+			// BitReader, for the lifetime of this helper.
 			if (windowAvailable)
 			{
 				this.windowAvailable = new ControlManager();
 			}
 			else
 			{
-				this.windowAvailable = new BuilderCollection();
+				this.windowAvailable = new BitReader();
 			}
 		}
 

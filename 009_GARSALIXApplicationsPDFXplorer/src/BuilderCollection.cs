@@ -7,17 +7,17 @@ namespace GARSALIX.Applications.PDFXplorer
     /// of a sampled function in ImageFunctions.cs, packed image rows in WindowLoader.cs). AssistantHelper.LoadOutline
     /// also makes one (or a ControlManager) without a stream; nothing reads from that one.
     /// </summary>
-    public class BuilderCollection
+    public class BitReader
     {
         readonly Stream source;
         int bits;
         int count;
 
-        public BuilderCollection()
+        public BitReader()
         {
         }
 
-        public BuilderCollection(Stream source)
+        public BitReader(Stream source)
         {
             this.source = source;
         }
@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
     }
 
     /// <summary>The other output kind that AssistantHelper.LoadOutline picks by its flag; nothing reads a member of it.</summary>
-    public class ControlManager : BuilderCollection
+    public class ControlManager : BitReader
     {
     }
 }

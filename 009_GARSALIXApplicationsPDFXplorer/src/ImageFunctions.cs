@@ -203,7 +203,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             this.m_Samples = new double[total];
             Stream stream = (this.IncreaseXmlFile as ViewEditor).Enable;
-            BuilderCollection reader = new BuilderCollection(stream);
+            BitReader reader = new BitReader(stream);
             int bitsPerSample = this.BatchBuildToolbar;
             double sample = QueueHelper.ToggleAssistant(16193);
             uint raw;
