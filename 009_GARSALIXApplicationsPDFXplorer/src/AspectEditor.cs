@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// (ResourceToken.RebuildMethod, ChunkQueue.cs). Its callers only cast numbers from the hidden number table
     /// (QueueHelper.SearchFile) to it, so it names no values here.
     /// </summary>
-    public enum AspectEditor
+    public enum OrientationKind
     {
     }
 }

@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         private ViewEditor lastHandler;
 
-        private AspectEditor previousLock;
+        private OrientationKind previousLock;
 
         protected BitmapInvoker uriSet;
 
@@ -37,7 +37,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             lastHandler = new ViewEditor();
             lastHandler[AspectSettings.logDisposed] = AspectSettings.propStoreMap;
-            previousLock = (AspectEditor)QueueHelper.SearchFile(1428550);
+            previousLock = (OrientationKind)QueueHelper.SearchFile(1428550);
         }
 
         public QueueService(string keywordsID) : this(keywordsID, QueueHelper.SearchFile(1428554))
@@ -51,7 +51,7 @@ namespace GARSALIX.Applications.PDFXplorer
             System.Drawing.Bitmap bitmap = new Bitmap(keywordsID);
             lastHandler = ActionToken.SearchFile(bitmap, windowAvailable);
             bitmap.Dispose();
-            previousLock = (AspectEditor)QueueHelper.SearchFile(1428558);
+            previousLock = (OrientationKind)QueueHelper.SearchFile(1428558);
         }
 
         public QueueService(System.IO.Stream keywordsID) : this(keywordsID, QueueHelper.SearchFile(1428562))
@@ -67,7 +67,7 @@ namespace GARSALIX.Applications.PDFXplorer
             System.Drawing.Bitmap bitmap = new Bitmap(keywordsID);
             lastHandler = ActionToken.SearchFile(bitmap, windowAvailable);
             bitmap.Dispose();
-            previousLock = (AspectEditor)QueueHelper.SearchFile(1428566);
+            previousLock = (OrientationKind)QueueHelper.SearchFile(1428566);
         }
 
         public QueueService(System.Drawing.Bitmap keywordsID) : this(keywordsID, QueueHelper.SearchFile(1428570))
@@ -81,7 +81,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public QueueService(System.Drawing.Bitmap keywordsID, int windowAvailable)
         {
             lastHandler = ActionToken.SearchFile(keywordsID, windowAvailable);
-            previousLock = (AspectEditor)QueueHelper.SearchFile(1428574);
+            previousLock = (OrientationKind)QueueHelper.SearchFile(1428574);
         }
 
         internal ViewEditor FormatTextFile
@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer
             set => lastHandler = value;
         }
 
-        public AspectEditor DisableOutline
+        public OrientationKind DisableOutline
         {
             get => previousLock;
             internal set => previousLock = value;
@@ -563,7 +563,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             FormatTextFile[AspectSettings.categoryLength] = ranges;
-            DisableOutline = (AspectEditor)header.SaveSymbol;
+            DisableOutline = (OrientationKind)header.SaveSymbol;
             // Assigned through the validating setters, so header dimensions outside the allowed
             // range throw from the constructor.
             OpenNetwork = header.ExitTemplate;

@@ -112,8 +112,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			// The orientation flag is reset for the drawing and put back afterwards, so the source
 			// object is left as it was found.
-			AspectEditor aspectEditor = keywordsID.DisableOutline;
-			keywordsID.DisableOutline = (AspectEditor)QueueHelper.SearchFile(1429450);
+			OrientationKind aspectEditor = keywordsID.DisableOutline;
+			keywordsID.DisableOutline = (OrientationKind)QueueHelper.SearchFile(1429450);
 			// Each orientation case passes its own position and size arguments; some cases swap
 			// width and height so that rotated output fits the page.
 			switch ((int)aspectEditor - QueueHelper.SearchFile(1429454))
