@@ -4,7 +4,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Block padding of VectorSettings' cipher mode (PKCS #7): the tail of the last block is filled
 	/// with bytes that each hold the pad length, and unpadding reads that length back.
 	/// </summary>
-	internal class QueueSettings
+	internal class Pkcs7Padding
 	{
 		/// <summary>Pads the block from the given offset to its end; returns the pad length.</summary>
 		internal int ExtractControl(byte[] keywordsID, int windowAvailable)

@@ -8,14 +8,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		
 		private bool firstCategory;
 		
-		private QueueSettings lastHandler;
+		private Pkcs7Padding lastHandler;
     
 		private MethodLoader previousLock;
 		
 		internal VectorSettings()
 		{
 			previousLock = new MethodLoader();
-			lastHandler = new QueueSettings();
+			lastHandler = new Pkcs7Padding();
 			// The buffer holds exactly one block of the wrapped cipher.
 			keywordsID = new byte[previousLock.LoadOutline()];
 			windowAvailable = QueueHelper.SearchFile(1686574);
