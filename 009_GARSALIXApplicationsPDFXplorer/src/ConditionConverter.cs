@@ -9,11 +9,11 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// callers in QueueService; the header is parsed by BitMiracle.LibJpeg.NET. The stream's
 	/// position is put back after reading.
 	/// </summary>
-	internal partial class ConditionConverter
+	internal partial class JpegReader
 	{
 		private readonly Stream stream;
 
-		internal ConditionConverter(Stream stream)
+		internal JpegReader(Stream stream)
 		{
 			this.stream = stream;
 			this.SaveSymbol = 1;

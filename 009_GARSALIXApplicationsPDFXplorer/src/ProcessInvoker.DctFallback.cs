@@ -19,7 +19,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// used (written from that caller). What the flag and the two numbers select, and where the
     /// pixels go in a layer buffer, are in no file, so both members throw.
     /// </summary>
-    internal partial class ConditionConverter
+    internal partial class JpegReader
     {
         internal bool FindDialog(bool flag, int first, int second)
         {

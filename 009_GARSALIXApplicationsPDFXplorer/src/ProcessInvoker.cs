@@ -106,7 +106,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 
 			// When the flags select it, the data is decoded through System.Drawing; otherwise it
-			// goes to ConditionConverter.
+			// goes to JpegReader.
 			if ((byte)(!(!this.windowAvailable && !previousLock) ? QueueHelper.SearchFile(1836261) : ((lastHandler ? 1 : 0) == QueueHelper.SearchFile(1836257) ? 1 : 0)) != 0)
 			{
 
@@ -209,7 +209,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				bi.Dispose();
 			}
 			else{
-				ConditionConverter raw = new ConditionConverter(keywordsID);
+				JpegReader raw = new JpegReader(keywordsID);
 
 				if (raw.FindDialog(this.windowAvailable, this.firstCategory, this.lastHandler))
 				{

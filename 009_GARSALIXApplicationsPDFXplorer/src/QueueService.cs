@@ -534,8 +534,8 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             FormatTextFile[AspectSettings.outputInitialized] = AspectSettings.reasonAvailable;
-            ConditionConverter header;
-            header = new ConditionConverter(FormatTextFile.UnregisterActivator);
+            JpegReader header;
+            header = new JpegReader(FormatTextFile.UnregisterActivator);
             // Throws when header parsing gives the failing result, before anything derived from
             // the header is stored.
             if ((header.EditPage() ? 1 : 0) == QueueHelper.SearchFile(1428762))
