@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		ReferenceStream colorInitialized;
 		PartitionCollection childCaption;
 		TextFileStack idInstance;
-		PackageTable currentCategory;
+		VerticalAlignmentKind currentCategory;
 		public AddinResolver() {
 			wrapperSet = new SymbolList((AspectInfo)FileStream.ProcessOutline(2400053), FileStream.AllocateMenu(2400057));
 			colorInitialized = new ReferenceStream((BookmarkSerializer)new VectorService());
@@ -60,7 +60,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 				idInstance = value;
 			}
 		}
-		public PackageTable AddPage {
+		public VerticalAlignmentKind AddPage {
 			get {
 				return currentCategory;
 			}

@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// both left out, pass and compare it). Its callers only cast numbers from the hidden number
     /// table (FileStream.ProcessOutline) to it and compare it as an int, so it names no values here.
     /// </summary>
-    public enum PackageTable
+    public enum VerticalAlignmentKind
     {
     }
 }
