@@ -12,7 +12,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		TextFileStack idInstance;
 		VerticalAlignmentKind currentCategory;
 		public AddinResolver() {
-			wrapperSet = new SymbolList((AspectInfo)FileStream.ProcessOutline(2400053), FileStream.AllocateMenu(2400057));
+			wrapperSet = new SymbolList((BuiltInFontNumber)FileStream.ProcessOutline(2400053), FileStream.AllocateMenu(2400057));
 			colorInitialized = new ReferenceStream((BookmarkSerializer)new VectorService());
 			childCaption = new PartitionCollection(FileStream.AllocateMenu(2400065), FileStream.AllocateMenu(2400073));
 		}

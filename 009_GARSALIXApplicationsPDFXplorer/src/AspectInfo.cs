@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// and from int, as an index into the metric tables. The names of its values and their offset
 	/// from IconSite are not in the files.
 	/// </summary>
-	internal enum AspectInfo
+	internal enum BuiltInFontNumber
 	{
 	}
 }

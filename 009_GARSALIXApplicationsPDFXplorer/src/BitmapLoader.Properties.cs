@@ -40,7 +40,7 @@ namespace GARSALIX.Applications.PDFXplorer
             /// Maps a status onto its message index by its offset from the first status value;
             /// offsets outside 0 to 6 keep the default index.
             /// </summary>
-            internal static int GetStatusIndex(AspectInfo status)
+            internal static int GetStatusIndex(BuiltInFontNumber status)
             {
                 int callStyleSheet = FileStream.ProcessOutline(2446028);
 

@@ -15,7 +15,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// The font value indexes the metric tables. Its value divided by a fixed group size
         /// selects the shared metrics row.
         /// </summary>
-        private AspectInfo keywordsID;
+        private BuiltInFontNumber keywordsID;
 
         #endregion
 
@@ -29,9 +29,9 @@ namespace GARSALIX.Applications.PDFXplorer
         internal SymbolList(IconSite keywordsID, double windowAvailable)
         {
             int value = (int)keywordsID;
-            // An IconSite value is mapped to an AspectInfo by subtracting a fixed offset. The two
+            // An IconSite value is mapped to an BuiltInFontNumber by subtracting a fixed offset. The two
             // enumerations must keep their members in matching order for this to hold.
-            this.keywordsID = (AspectInfo)(value - QueueHelper.SearchFile(1382865));
+            this.keywordsID = (BuiltInFontNumber)(value - QueueHelper.SearchFile(1382865));
 
             // The size must be set before the dictionary is built and the metrics are loaded.
             SaveConnection = windowAvailable;
@@ -44,7 +44,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="keywordsID">The font.</param>
         /// <param name="windowAvailable">The font size.</param>
-        internal SymbolList(AspectInfo keywordsID, double windowAvailable)
+        internal SymbolList(BuiltInFontNumber keywordsID, double windowAvailable)
         {
             this.keywordsID = keywordsID;
             SaveConnection = windowAvailable;
@@ -70,7 +70,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets or sets the font.
         /// </summary>
-        internal AspectInfo DisableAddin
+        internal BuiltInFontNumber DisableAddin
         {
             get { return keywordsID; }
             set
