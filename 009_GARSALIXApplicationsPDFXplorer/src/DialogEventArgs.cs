@@ -4,7 +4,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// The shaper kind for every script PathScope.SplitActivator does not name (written from that
 	/// caller): it has no hooks of its own, so the base's behaviour applies.
 	/// </summary>
-	internal class DialogEventArgs : PathScope
+	internal class FallbackShaper : PathScope
 	{
 	}
 }

@@ -47,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				/// Picks the handler subclass for an item from its kind value. Each kind is tested
 				/// in turn and the first match wins. Two kinds share PartitionEditor and a long
 				/// list shares PageSerializer, so adding a kind means adding it to one branch only.
-				/// Any unlisted kind falls through to DialogEventArgs, so this never returns null.
+				/// Any unlisted kind falls through to FallbackShaper, so this never returns null.
 				/// </summary>
 				internal static PathScope SplitActivator(ActionConverter keywordsID)
 				{
@@ -91,7 +91,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						{
 								// Fallback for every kind not named above, including values that
 								// may be added later.
-								windowAvailable = new DialogEventArgs();
+								windowAvailable = new FallbackShaper();
 						}
 
 						return windowAvailable;
