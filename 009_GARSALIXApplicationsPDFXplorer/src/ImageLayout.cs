@@ -798,7 +798,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             this.keywordsID = firstCategory.firstCategory;
 
-            List<PageSite> paragraphs = new List<PageSite>();
+            List<TextSearchHit> paragraphs = new List<TextSearchHit>();
 
             //Create full text.
             StringBuilder fullText = new StringBuilder();
@@ -960,7 +960,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     pagesContainingStg.Add(xfc[i]);
                 }
 
-                PageSite curSearchedWord = new PageSite(keywordsID);
+                TextSearchHit curSearchedWord = new TextSearchHit(keywordsID);
                 curSearchedWord.RebuildToolbar = new XmlFileContext(pagesContainingStg);
                 paragraphs.Add(curSearchedWord);
             }

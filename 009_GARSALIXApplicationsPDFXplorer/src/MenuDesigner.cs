@@ -8,10 +8,10 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class MenuDesigner
 	{
-		private PageSite keywordID;
+		private TextSearchHit keywordID;
 		private StubContext manager;
 
-		public MenuDesigner(PageSite keywordID, StubContext manager)
+		public MenuDesigner(TextSearchHit keywordID, StubContext manager)
 		{
             if (keywordID == null)
 			{

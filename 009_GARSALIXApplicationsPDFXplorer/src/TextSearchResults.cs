@@ -7,12 +7,12 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// One hit of a text search (ImageLayout.ResolvePane): the searched text and the page parts
 	/// that hold its words.
 	/// </summary>
-	public class PageSite
+	public class TextSearchHit
 	{
 		private string text;
 		private XmlFileContext pages;
 
-		internal PageSite(string text)
+		internal TextSearchHit(string text)
 		{
 			this.text = text;
 		}
@@ -54,9 +54,9 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// The hits of a text search (ImageLayout.ResolvePane).
 	/// </summary>
-	public sealed class TemplateCollection : ReadOnlyCollection<PageSite>
+	public sealed class TemplateCollection : ReadOnlyCollection<TextSearchHit>
 	{
-		internal TemplateCollection(IList<PageSite> hits) : base(hits)
+		internal TemplateCollection(IList<TextSearchHit> hits) : base(hits)
 		{
 		}
 	}
