@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// filled from the graphics state by NodeStack and OutlineProvider and read by the rasterizer
 	/// (QueueAttribute.DeleteEditor, DiskQueue).
 	/// </summary>
-	public class BitmapFactory
+	public class LineStyleSnapshot
 	{
 		public NetworkSerializer windowAvailable;
 		public ServerDesigner firstCategory;

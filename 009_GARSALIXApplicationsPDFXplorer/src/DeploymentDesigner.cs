@@ -27,7 +27,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public GroupStack			firstPropStore;
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public BitmapFactory linePosition;
+		public LineStyleSnapshot linePosition;
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public PDFBlendMode	managerCache;
 		[EditorBrowsable(EditorBrowsableState.Never)]

@@ -260,7 +260,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Strokes a path: resets the shared helpers, sets the line width, clips to the current
         /// rectangle and then renders with the current clip mask, if any.
         /// </summary>
-        internal void SearchLine(ToolbarStream paint, BitmapFactory path, bool option, byte[] color)
+        internal void SearchLine(ToolbarStream paint, LineStyleSnapshot path, bool option, byte[] color)
         {
             // These resets must come first because the helper objects are shared by every draw
             // call.
@@ -340,7 +340,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Renders a stroke or fill outline into a clip bitmap and records it as the new clip in
         /// the top state; strokePath takes priority over fillPath.
         /// </summary>
-        internal void GenerateRegistry(ToolbarStream paint, BitmapFactory strokePath, TextFileInfo fillPath, bool clip)
+        internal void GenerateRegistry(ToolbarStream paint, LineStyleSnapshot strokePath, TextFileInfo fillPath, bool clip)
         {
             this.imageRes.RebuildToolbar();
             this.internalState.RebuildToolbar();

@@ -296,7 +296,7 @@ namespace GARSALIX.Applications.PDFXplorer
             IconSet item;
             item = new IconSet((ContextTree)QueueHelper.SearchFile(79645), this, capacity);
             item.previousLock = new StoreScope();
-            item.linePosition = new BitmapFactory();
+            item.linePosition = new LineStyleSnapshot();
             queue.Enqueue(item);
         }
 
@@ -324,7 +324,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // and only a missing one is created. For every other kind the test always yields a new
             // one.
             if ((int)kind == QueueHelper.SearchFile(79629) || (int)kind == QueueHelper.SearchFile(79633) || (int)kind == QueueHelper.SearchFile(79637) ? item.linePosition == null : QueueHelper.SearchFile(79641) != 0)
-                item.linePosition = new BitmapFactory();
+                item.linePosition = new LineStyleSnapshot();
 
             return item;
         }

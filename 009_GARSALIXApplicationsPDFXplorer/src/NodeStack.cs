@@ -123,7 +123,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			a.firstPropStore = windowAvailable.EditMenu;
 			// The line-style snapshot is a new object per record, so later changes to the shared
 			// state do not alter records already in the chain.
-			a.linePosition = new BitmapFactory();
+			a.linePosition = new LineStyleSnapshot();
 			a.linePosition.windowAvailable = windowAvailable.ClearDomain;
 			a.linePosition.firstCategory = windowAvailable.SaveConnection;
 			a.linePosition.lastHandler = windowAvailable.IncreaseDomain;
@@ -232,7 +232,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			a.uriSet = windowAvailable.OrderTreeNode;
 			a.urlCollection = windowAvailable.AllocateView;
 			a.urlLength = windowAvailable.QuoteCondition;
-			a.linePosition = new BitmapFactory();
+			a.linePosition = new LineStyleSnapshot();
 			a.linePosition.windowAvailable = windowAvailable.ClearDomain;
 			a.linePosition.firstCategory = windowAvailable.SaveConnection;
 			a.linePosition.lastHandler = windowAvailable.IncreaseDomain;
@@ -339,7 +339,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			a.lastHandler = e;
 			a.previousLock = new StoreScope(windowAvailable.FormatRegistry);
 			a.nextUrl = (uint) (!lastHandler ? QueueHelper.SearchFile(90945) : QueueHelper.SearchFile(90949));
-			a.linePosition = new BitmapFactory();
+			a.linePosition = new LineStyleSnapshot();
 			a.linePosition.lastHandler = windowAvailable.IncreaseDomain;
 			a.linePosition.previousLock = windowAvailable.EditPage;
 			a.urlLength = lastHandler ? windowAvailable.QuoteCondition : windowAvailable.PublishImage;

@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			pathCollection = keywordsID;
 			firstPropStore = windowAvailable;
-			rootVariable.linePosition = new BitmapFactory();
+			rootVariable.linePosition = new LineStyleSnapshot();
 		}
 
 		internal OutlineStack ReplaceFunction
