@@ -7,13 +7,13 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Time node of the certificate structure reader (DialogManager's primitive types, beside the
     /// ASCII string nodes DockingPaneSerializer and BuilderType): the content is the ASCII time
     /// text (DER UTCTime, universal tag 23). Written from its caller; the other files name an enum
-    /// AspectContext, which none of the built files use.
+    /// DerUtcTime, which none of the built files use.
     /// </summary>
-    internal class AspectContext : TreeNodeFactory
+    internal class DerUtcTime : TreeNodeFactory
     {
         private readonly string text;
 
-        internal AspectContext(byte[] data)
+        internal DerUtcTime(byte[] data)
         {
             this.lastHandler = (FormInfo)23;
             this.text = data == null ? "" : Encoding.ASCII.GetString(data);

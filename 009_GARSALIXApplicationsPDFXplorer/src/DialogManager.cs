@@ -327,7 +327,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                     }
                                 case 4:
                                     {
-                                        AspectContext node = new AspectContext(keywordsID[i].DeleteDomain);
+                                        DerUtcTime node = new DerUtcTime(keywordsID[i].DeleteDomain);
                                         windowAvailable.Add(node);
                                         break;
                                     }
