@@ -10,8 +10,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		private const int windowAvailable = 256;
 
 		private StoreScope firstCategory;
-		private PcitureAttribute lastHandler;
-		private PcitureAttribute previousLock;
+		private SegmentAxisStepper lastHandler;
+		private SegmentAxisStepper previousLock;
 
 		internal PaneInvoker(StoreScope keywordsID)
 		{
@@ -49,8 +49,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			int destinationX = (int)(tmpDouble * 256.0+ 0.5);
 			int destinationY = (int)(tmpWidth * 256.0 +0.5);
 
-			lastHandler = new PcitureAttribute(topX, destinationX, firstCategory);
-			previousLock = new PcitureAttribute(topY, destinationY, firstCategory);
+			lastHandler = new SegmentAxisStepper(topX, destinationX, firstCategory);
+			previousLock = new SegmentAxisStepper(topY, destinationY, firstCategory);
 		} 
 		/// <summary>
 		/// overloading this method serves to grab a part out of an image.
@@ -63,8 +63,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.firstCategory.BatchBuildToolbar(ref keywordsID, ref windowAvailable);
 
 			// Keeps the current position as the start and replaces only the end point.
-			lastHandler = new PcitureAttribute(lastHandler.DeployEditor, (int)(keywordsID * 256.0+0.5), firstCategory);
-			previousLock = new PcitureAttribute(previousLock.DeployEditor, (int)(windowAvailable * 256.0+0.5), firstCategory);
+			lastHandler = new SegmentAxisStepper(lastHandler.DeployEditor, (int)(keywordsID * 256.0+0.5), firstCategory);
+			previousLock = new SegmentAxisStepper(previousLock.DeployEditor, (int)(windowAvailable * 256.0+0.5), firstCategory);
 		}
 	
 		/// <summary>
@@ -73,8 +73,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		public static PaneInvoker DeployEditor(PaneInvoker keywordsID)
 		{
-			keywordsID.lastHandler = PcitureAttribute.LoadOutline(keywordsID.lastHandler);
-			keywordsID.previousLock = PcitureAttribute.LoadOutline(keywordsID.previousLock);
+			keywordsID.lastHandler = SegmentAxisStepper.LoadOutline(keywordsID.lastHandler);
+			keywordsID.previousLock = SegmentAxisStepper.LoadOutline(keywordsID.previousLock);
 			return keywordsID;
 		} // Next
 

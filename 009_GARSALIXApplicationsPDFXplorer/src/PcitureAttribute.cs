@@ -5,13 +5,13 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// a start to an end in a given number of equal steps, carrying the remainder so that the last
 	/// step lands exactly on the end.
 	/// </summary>
-	internal class PcitureAttribute
+	internal class SegmentAxisStepper
 	{
 		private int current;
 		private readonly int steps, quotient, remainder;
 		private int error;
 
-		internal PcitureAttribute(int start, int end, int steps)
+		internal SegmentAxisStepper(int start, int end, int steps)
 		{
 			current = start;
 			this.steps = steps;
@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>Takes one step in place and returns the same instance.</summary>
-		internal static PcitureAttribute LoadOutline(PcitureAttribute keywordsID)
+		internal static SegmentAxisStepper LoadOutline(SegmentAxisStepper keywordsID)
 		{
 			keywordsID.current += keywordsID.quotient;
 			keywordsID.error += keywordsID.remainder;
