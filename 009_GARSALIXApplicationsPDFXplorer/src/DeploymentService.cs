@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 	internal class DriveSet : PcitureCollection {
 		private AspectLoader cancelHandle;
 		private ushort previousValues;
-		private CommandSite syncObjectAvailable;
+		private ScriptTable syncObjectAvailable;
 		internal DriveSet() : base() {
 		}
 		internal AspectLoader LoadDirectory {
@@ -62,7 +62,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 				previousValues = value;
 			}
 		}
-		internal CommandSite QuoteBitmap {
+		internal ScriptTable QuoteBitmap {
 			get {
 				return syncObjectAvailable;
 			}
@@ -85,7 +85,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			// the next record rather than inside the referenced data.
 			long returnPosition = wrapperSet.Position;
 			wrapperSet.Seek(childCaption + result.previousValues, (System.IO.SeekOrigin)FileStream.ProcessOutline(1436628));
-			result.syncObjectAvailable = CommandSite.ToggleDirectory(wrapperSet, FileStream.ProcessOutline(1436632));
+			result.syncObjectAvailable = ScriptTable.ToggleDirectory(wrapperSet, FileStream.ProcessOutline(1436632));
 			wrapperSet.Position = returnPosition;
 			return result;
 		}

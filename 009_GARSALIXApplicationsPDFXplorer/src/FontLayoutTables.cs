@@ -7,15 +7,15 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// language system and the language-system records (tag and offset), kept as read; the length is not read.
 	/// Written from its caller in Resources7.cs.
 	/// </summary>
-	internal class CommandSite : PcitureCollection
+	internal class ScriptTable : PcitureCollection
 	{
 		private ushort defaultLanguage;
 		private uint[] languageTags;
 		private ushort[] languageOffsets;
 
-		internal static CommandSite ToggleDirectory(Stream stream, int length)
+		internal static ScriptTable ToggleDirectory(Stream stream, int length)
 		{
-			CommandSite script = new CommandSite();
+			ScriptTable script = new ScriptTable();
 			script.defaultLanguage = PcitureCollection.ExitNetwork(stream, ref script.lockLength);
 			ushort count = PcitureCollection.ExitNetwork(stream, ref script.lockLength);
 			script.languageTags = new uint[count];
