@@ -754,11 +754,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			JoinEmulator[AspectSettings.userDataList] = AspectSettings.userDataCount;
 		}
 
-		public RegistryQueue DeleteEditor
+		public ListNumberingKind DeleteEditor
 		{
 			get
 			{
-				return ToolboxSettings.ToggleBitmap<RegistryQueue>(JoinEmulator.BuildEmulator(AspectSettings.windowMap, ""), (RegistryQueue)QueueHelper.SearchFile(14296));
+				return ToolboxSettings.ToggleBitmap<ListNumberingKind>(JoinEmulator.BuildEmulator(AspectSettings.windowMap, ""), (ListNumberingKind)QueueHelper.SearchFile(14296));
 			}
 			set
 			{
