@@ -103,10 +103,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				// parameter.
 				if(pdfParser.GenerateView is NodeType)
 					ret = (ToolbarStack)QueueHelper.SearchFile(1669336);
-				else if(pdfParser.GenerateView is MenuSite)
+				else if(pdfParser.GenerateView is Rc4SecurityHandler)
 				{
 					ret = (ToolbarStack)QueueHelper.SearchFile(1669340);
-					windowAvailable = (pdfParser.GenerateView as MenuSite).AllocateNode;
+					windowAvailable = (pdfParser.GenerateView as Rc4SecurityHandler).AllocateNode;
 				}
 				else if(pdfParser.GenerateView is ActivatorTree)
 				{

@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// RC4 stream cipher used for PDF encryption.
     /// </summary>
-    public class MenuSite : StandardSecurityHandler
+    public class Rc4SecurityHandler : StandardSecurityHandler
     {
         /// <summary>
         /// Index i of the RC4 state, kept across DisconnectBitmap calls so chunked writes continue
@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         int linePosition = 0;
 
-        public MenuSite(): base()
+        public Rc4SecurityHandler(): base()
         {
             // Default key length is 8; the setter below enforces the allowed values.
             base.AllocateNode = 8;

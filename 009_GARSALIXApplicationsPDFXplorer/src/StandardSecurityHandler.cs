@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
 {
 	/// <summary>
 	/// The standard security handler of a PDF: the passwords, the O and U entries, the file key and
-	/// the per-object keys, checked and made by the algorithms of the PDF format. MenuSite adds the
+	/// the per-object keys, checked and made by the algorithms of the PDF format. Rc4SecurityHandler adds the
 	/// RC4 cipher, ActivatorTree the AES cipher and the keys of revisions 5 and 6.
 	/// </summary>
 	public abstract class StandardSecurityHandler : StubScope
@@ -88,7 +88,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			string cipher = filter == null ? "" : filter.BuildEmulator("CFM", "");
 			bool aes = version >= 5 || (version == 4 && cipher == "AESV2");
 
-			StandardSecurityHandler handler = aes ? (StandardSecurityHandler)new ActivatorTree() : new MenuSite();
+			StandardSecurityHandler handler = aes ? (StandardSecurityHandler)new ActivatorTree() : new Rc4SecurityHandler();
 			handler.keyBits = version >= 5 ? 256 : version == 4 ? 128 : encryption.ToggleMemory("Length", 40);
 			handler.CheckDeployment = encryption.ToggleMemory("R", 2);
 			handler.TestCondition = encryption.ToggleMemory("P", 0);

@@ -10,7 +10,7 @@ using Xunit;
 
 public class RuleTests
 {
-    // The RC4 handler (MenuSite) encrypts a saved stream in chunks with DisconnectBitmap, one
+    // The RC4 handler (Rc4SecurityHandler) encrypts a saved stream in chunks with DisconnectBitmap, one
     // keystream running on over the calls, and decrypts an opened stream with SelectResource,
     // which starts a fresh keystream from the object's key: MD5 of the file key, three bytes of
     // the object number and two of the generation, cut to the file key's length + 5 (here no file
@@ -18,7 +18,7 @@ public class RuleTests
     [Fact]
     public void TheRc4HandlerEncryptsInChunksAndDecryptsEachObjectWithItsOwnKey()
     {
-        MenuSite cipher = new MenuSite();
+        Rc4SecurityHandler cipher = new Rc4SecurityHandler();
         cipher.OrderTreeNode(Encoding.ASCII.GetBytes("Key"), 0, 3);
         byte[] plain = Encoding.ASCII.GetBytes("Plaintext");
         MemoryStream encrypted = new MemoryStream();
@@ -31,7 +31,7 @@ public class RuleTests
         {
             objectKey = md5.ComputeHash(new byte[] { 0x2C, 0x01, 0x00, 0x02, 0x00 }); // object 300, generation 2
         }
-        MenuSite reference = new MenuSite();
+        Rc4SecurityHandler reference = new Rc4SecurityHandler();
         reference.OrderTreeNode(objectKey, 0, 5);
         byte[] content = Encoding.ASCII.GetBytes("BT /F1 12 Tf (Secret) Tj ET");
         MemoryStream stored = new MemoryStream();
