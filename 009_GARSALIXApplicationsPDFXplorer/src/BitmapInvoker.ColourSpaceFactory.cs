@@ -23,7 +23,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (family == null) return null;
 			if (family.Equals(AspectSettings.wrapperCount)) return new ActivityOptions(array);
 			if (family.Equals(AspectSettings.variableCollection)) return new IconSettings(array, cacheCount);
-			if (family.Equals(new GroupEditor(LineManager.ExtractControl(22718)))) return new DialogType(array, cacheCount);
+			if (family.Equals(new GroupEditor(LineManager.ExtractControl(22718)))) return new DeviceNColorSpace(array, cacheCount);
 			if (family.Equals(AspectSettings.addressEnabled)) return new DomainLoader(array);
 			if (family.Equals(AspectSettings.propStore)) return new PageTree(array);
 			if (family.Equals(AspectSettings.syncObjectInstance)) return new ActionType(array);

@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	{
 		private double[] components;
 
-		public DeploymentStream(DialogType colorSpace) : base(colorSpace)
+		public DeploymentStream(DeviceNColorSpace colorSpace) : base(colorSpace)
 		{
 			// The colour space supplies the colourant count used to validate components.
 			if (colorSpace == null)
@@ -32,7 +32,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					throw new ArgumentNullException(LineManager.ExtractControl(371772), LineManager.ExtractControl(371803));
 				}
-				DialogType colorSpace = NavigateAssembly as DialogType;
+				DeviceNColorSpace colorSpace = NavigateAssembly as DeviceNColorSpace;
 				// Rejects arrays whose length differs from the number of colourants.
 				if ((value.Length == colorSpace.UncheckDevice.Count ? 1 : 0) == QueueHelper.SearchFile(1336753))
 				{
@@ -96,7 +96,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public override MethodSerializer ResolvePane()
 		{
 			// Copies the component array so the clone does not share it.
-			DeploymentStream copy = new DeploymentStream(NavigateAssembly as DialogType);
+			DeploymentStream copy = new DeploymentStream(NavigateAssembly as DeviceNColorSpace);
 			copy.UncheckTextFile = new double[components.Length];
 			System.Array.Copy(components, copy.UncheckTextFile, components.Length);
 			return copy;

@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Colour space of named colourants mapped through a tint function to an alternate colour
 	/// space, caching results.
 	/// </summary>
-	public class DialogType : BitmapInvoker
+	public class DeviceNColorSpace : BitmapInvoker
 	{
 		private VectorDictionary transform;
 
@@ -23,7 +23,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private double[] normalizedComponents;
 
-		internal DialogType(ReferenceType array, int cacheCount) : base(array)
+		internal DeviceNColorSpace(ReferenceType array, int cacheCount) : base(array)
 		{
 			ReferenceType namesArray = CopyProcess[QueueHelper.SearchFile(1337009)] as ReferenceType;
 			colorants = new PackageStack(namesArray);
@@ -58,7 +58,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Builds a new space with a default alternate and a sampled tint function, registering
 		/// each part in the array.
 		/// </summary>
-		public DialogType() : base(new ReferenceType())
+		public DeviceNColorSpace() : base(new ReferenceType())
 		{
 			CopyProcess.CheckDeployment(new GroupEditor(LineManager.ExtractControl(22718)));
 			ReferenceType namesArray = new ReferenceType();

@@ -587,13 +587,13 @@ namespace GARSALIX.Applications.PDFXplorer
 						for (int i = 0; i < buf.Length; i += 1)
 							this.reasonList[i] = buf[i] / 255.0;
 						break;
-					// Each entry is expanded to the width of the DialogType's inner space, not the
+					// Each entry is expanded to the width of the DeviceNColorSpace's inner space, not the
 					// palette width. The stride into the table follows that inner width.
 					case StoreStream.PdfDeviceNCodec:
 						int n = this.RegisterConfig;
 						byte[] map = this.ExitTemplate;
-						DialogType hb = (
-							this.versionMap as DialogType);
+						DeviceNColorSpace hb = (
+							this.versionMap as DeviceNColorSpace);
 						int pigIHFormatTextFile =
 							hb.ToggleMenu.FormatTextFile;
 						int c = this.versionMap.FormatTextFile;

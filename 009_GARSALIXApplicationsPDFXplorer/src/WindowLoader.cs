@@ -627,7 +627,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 case 9:
                     {
-                        DialogType converter = colorSpace as DialogType;
+                        DeviceNColorSpace converter = colorSpace as DeviceNColorSpace;
                         double[] components = new double[converter.FormatTextFile];
                         palette = new byte[QueueHelper.SearchFile(1113398)];
 
