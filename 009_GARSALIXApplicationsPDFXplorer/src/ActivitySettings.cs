@@ -164,7 +164,7 @@ namespace GARSALIX.Applications.PDFXplorer
             BuildAssistant();
         }
 
-        protected override GroupManager ProcessActivity(int keywordsID, double windowAvailable, OutlineStream firstCategory)
+        protected override GroupManager ProcessActivity(int keywordsID, double windowAvailable, PathBuilder firstCategory)
         {
             ToolbarService a = new ToolbarService(this);
             bool padbitsRequired = (CloseVector.JoinStub & QueueHelper.SearchFile(1088998)) == QueueHelper.SearchFile(1089002);

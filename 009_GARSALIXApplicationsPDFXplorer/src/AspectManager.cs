@@ -11,7 +11,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		private int childLock;
 		private AddinType lastHandler;
 		private List<PaneAttribute> parentPath;
-		private OutlineStream outputPosition;
+		private PathBuilder outputPosition;
 		private AspectOptions variableLength;
 		private AspectOptions urlCache;
 
@@ -166,7 +166,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			}
 		}
 
-		internal OutlineStream ClosePage {
+		internal PathBuilder ClosePage {
 			get {
 				return outputPosition;
 			}

@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	{
 		#region Fields
 
-		private OutlineStream menu;
+		private PathBuilder menu;
 		private bool changed;
 		private int currentPage;
 		private byte[] _SignHandler;
@@ -69,7 +69,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			_ExceptionList = currentPage;
 			_SignHandler = new byte[QueueHelper.SearchFile(69481)];
 
-			this.menu = new OutlineStream();
+			this.menu = new PathBuilder();
 		}
 
 		#endregion
@@ -444,7 +444,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Draws one overlay group. The group is drawn with its own state only when its type
 		/// matches and it holds a group object; otherwise the plain path is used.
 		/// </summary>
-		private void UncheckTextFile(OutlineStream menu, ConditionFactory processContext, bool useEmulator)
+		private void UncheckTextFile(PathBuilder menu, ConditionFactory processContext, bool useEmulator)
 		{
 			if (processContext.OrderTreeNode != null)
 			{
@@ -484,7 +484,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// The same as UncheckTextFile, but for the other overlay slot, and it also passes the
 		/// base-page and first-page arguments.
 		/// </summary>
-		private void AllocateNode(OutlineStream menu, ConditionFactory processContext, TextFileInfo realBasePage, bool isFirstPage)
+		private void AllocateNode(PathBuilder menu, ConditionFactory processContext, TextFileInfo realBasePage, bool isFirstPage)
 		{
 			if (processContext.AttachToolbox != null)
 			{
@@ -522,7 +522,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Draws both overlay slots. The page rotation is changed only for the second slot and is
 		/// restored afterwards, so later drawing sees the original value.
 		/// </summary>
-		private void EnableWindow(OutlineStream menu, ConditionFactory processContext, TextFileInfo realBasePage, bool isFirstPage)
+		private void EnableWindow(PathBuilder menu, ConditionFactory processContext, TextFileInfo realBasePage, bool isFirstPage)
 		{
 			AllocateNode( menu,  processContext,  realBasePage, isFirstPage);
 			
@@ -541,7 +541,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				processContext.EditPage = rotation;
 			}
 		}
-		private void SearchLine(OutlineStream menu, ConditionFactory processContext, TextFileInfo realBasePage, bool isFirstPage)
+		private void SearchLine(PathBuilder menu, ConditionFactory processContext, TextFileInfo realBasePage, bool isFirstPage)
 		{
 			menu.OpenOutline();
 			managerCache.SortEmulator( menu,  processContext,  realBasePage,  isFirstPage);
@@ -594,7 +594,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// indexes into them.
 				if ((box.Length < QueueHelper.SearchFile(68985) ? 1 : 0) == QueueHelper.SearchFile(68989))
 				{
-					OutlineStream originalData = new ServerService(box);
+					PathBuilder originalData = new ServerService(box);
 					if (processContext.PublishSolution != 0
                         ? QueueHelper.SearchFile(68993) != 0
                         : processContext.SaveSymbol != null)
@@ -864,7 +864,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 
 				StoreScope _ExitToolStripMenuItem = null;
-				// The shared OutlineStream is cleared before each run, so the resources are not
+				// The shared PathBuilder is cleared before each run, so the resources are not
 				// appended to the previous run.
 				menu.DisableOutline();
 				int _RenderingIntent = QueueHelper.SearchFile(69269);
@@ -938,7 +938,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						}
 						else
 						{
-							processContext.TestCondition = new OutlineStream(menu);
+							processContext.TestCondition = new PathBuilder(menu);
 						}
 						break;
 					default:

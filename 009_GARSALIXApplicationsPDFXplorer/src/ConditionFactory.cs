@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private int plural;
         private ReferenceAttribute parameterNames;
         private List<PathDictionary> exception;
-        private OutlineStream isHandler;
+        private PathBuilder isHandler;
         private StoreScope enumBuilders;
         private StoreScope collectionBuilders;
 
@@ -204,7 +204,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal OutlineStream TestCondition
+        internal PathBuilder TestCondition
         {
             get
             {

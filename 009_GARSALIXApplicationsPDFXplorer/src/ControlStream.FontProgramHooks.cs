@@ -16,7 +16,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Builds the glyph object for a code, which ChangeConfig caches; the font kinds that
 		/// read a font program build it from their outlines. None here.
 		/// </summary>
-		protected virtual GroupManager ProcessActivity(int keywordsID, double windowAvailable, OutlineStream firstCategory)
+		protected virtual GroupManager ProcessActivity(int keywordsID, double windowAvailable, PathBuilder firstCategory)
 		{
 			return null;
 		}

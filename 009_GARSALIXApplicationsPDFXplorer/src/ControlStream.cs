@@ -340,7 +340,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Builds or returns the object for a code; the cache is keyed by code alone, so on a hit
 		/// the other arguments are ignored and the earlier object comes back.
 		/// </summary>
-		internal GroupManager ChangeConfig(int keywordsID, ReferenceAttribute windowAvailable, double firstCategory, OutlineStream lastHandler)
+		internal GroupManager ChangeConfig(int keywordsID, ReferenceAttribute windowAvailable, double firstCategory, PathBuilder lastHandler)
 		{
 			// Stored before the cache check so the latest reference is kept even when a cached
 			// object is returned.

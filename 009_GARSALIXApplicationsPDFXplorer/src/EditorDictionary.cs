@@ -19,8 +19,8 @@ namespace GARSALIX.Applications.PDFXplorer
         int fileSize;
         List<ImageList> fileLength;
         private Stack<ConditionFactory> conditionPool;
-        private OutlineStream foreColorList;
-        private OutlineStream secondaryOutline;
+        private PathBuilder foreColorList;
+        private PathBuilder secondaryOutline;
         protected OutlineLayout categoryCount;
         private IconInvoker documentCache;
         Dictionary<string, BitmapInvoker> driverAttached;
@@ -57,7 +57,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // instance through Peek.
             this.captionDisposed.Pop();
             this.captionDisposed.Push(new ConditionFactory());
-            this.foreColorList = new OutlineStream();
+            this.foreColorList = new PathBuilder();
             this.driverAttached = new Dictionary<string, BitmapInvoker>();
             this.detectData = new Dictionary<string, object>();
             this.resourceObjects = documentId;
@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The new top is built from windowId, so state changes made while reading this content
             // do not write back into the caller's object.
             this.captionDisposed.Push(this.BatchBuildPciture(windowId));
-            this.foreColorList = new OutlineStream();
+            this.foreColorList = new PathBuilder();
             this.driverAttached = new Dictionary<string, BitmapInvoker>();
             this.detectData = new Dictionary<string, object>();
             this.resourceObjects = lastState;

@@ -932,7 +932,7 @@ namespace GARSALIX.Applications.PDFXplorer
         linePosition = 32,
         managerCache = 64,
     }
-    delegate void TemplateSite(OutlineStream path, ConditionFactory gs, bool isTextPath);
+    delegate void TemplateSite(PathBuilder path, ConditionFactory gs, bool isTextPath);
     enum TextFileDesigner
     {
         keywordsID,

@@ -216,27 +216,27 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]
-        internal virtual void FormatTextFile(OutlineStream keywordsID, ConditionFactory windowAvailable, bool firstCategory)
+        internal virtual void FormatTextFile(PathBuilder keywordsID, ConditionFactory windowAvailable, bool firstCategory)
         {
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]
-        internal virtual void DisableOutline(OutlineStream keywordsID, ConditionFactory windowAvailable, TextFileInfo firstCategory, bool lastHandler)
+        internal virtual void DisableOutline(PathBuilder keywordsID, ConditionFactory windowAvailable, TextFileInfo firstCategory, bool lastHandler)
         {
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]
-        internal virtual void CheckDialog(OutlineStream keywordsID, ConditionFactory windowAvailable, TextFileInfo firstCategory, bool lastHandler)
+        internal virtual void CheckDialog(PathBuilder keywordsID, ConditionFactory windowAvailable, TextFileInfo firstCategory, bool lastHandler)
         {
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]
-        internal virtual void SortEmulator(OutlineStream keywordsID, ConditionFactory windowAvailable, TextFileInfo firstCategory, bool lastHandler)
+        internal virtual void SortEmulator(PathBuilder keywordsID, ConditionFactory windowAvailable, TextFileInfo firstCategory, bool lastHandler)
         {
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]
-        internal virtual void PublishReference(OutlineStream keywordsID, ConditionFactory windowAvailable)
+        internal virtual void PublishReference(PathBuilder keywordsID, ConditionFactory windowAvailable)
         {
         }
 
@@ -271,7 +271,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]
-        internal virtual void UncheckTextFile(OutlineStream keywordsID, ConditionFactory windowAvailable, StoreScope firstCategory, bool lastHandler)
+        internal virtual void UncheckTextFile(PathBuilder keywordsID, ConditionFactory windowAvailable, StoreScope firstCategory, bool lastHandler)
         {
         }
 

@@ -448,7 +448,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// start offset and activePropStore as the count in use.
     /// </summary>
     [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-    public class OutlineStream : ToolbarStream
+    public class PathBuilder : ToolbarStream
     {
         public const byte keywordsID = 0;
 
@@ -466,7 +466,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private double offsetY;
 
-        internal OutlineStream()
+        internal PathBuilder()
         {
             rootVariable = new double[QueueHelper.SearchFile(80101)];
             activeWrapper = new byte[QueueHelper.SearchFile(80105)];
@@ -476,7 +476,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Sized constructor for fixed-size paths. It starts empty with no pending offset.
         /// </summary>
-        protected OutlineStream(int size)
+        protected PathBuilder(int size)
         {
             rootVariable = new double[size];
             pathCollection = QueueHelper.SearchFile(80109);
@@ -490,7 +490,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Copy constructor. The counts are set before ResolvePane appends the source data.
         /// </summary>
-        internal OutlineStream(ToolbarStream source)
+        internal PathBuilder(ToolbarStream source)
             : this()
         {
             pathCollection = QueueHelper.SearchFile(80133);
@@ -799,7 +799,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Fixed closed outline built from four corner points given as eight coordinates.
     /// </summary>
-    internal class ServerService : OutlineStream
+    internal class ServerService : PathBuilder
     {
         internal ServerService(double[] corners)
             : base(QueueHelper.SearchFile(80141))

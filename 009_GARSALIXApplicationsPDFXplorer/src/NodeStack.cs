@@ -82,7 +82,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		internal override void FormatTextFile(OutlineStream keywordsID, ConditionFactory windowAvailable, bool firstCategory)
+		internal override void FormatTextFile(PathBuilder keywordsID, ConditionFactory windowAvailable, bool firstCategory)
 		{
 			var a = new DeploymentDesigner((ContextTree) QueueHelper.SearchFile(90769));
 			keywordsID.OpenStream(ref a.activePropStore, ref a.rootVariable, ref a.versionMap,
@@ -145,7 +145,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		internal override void DisableOutline(OutlineStream keywordsID, ConditionFactory windowAvailable,
+		internal override void DisableOutline(PathBuilder keywordsID, ConditionFactory windowAvailable,
 			TextFileInfo firstCategory, bool lastHandler)
 		{
 			// Unlike FormatTextFile, the box is not padded before transformation, so fill records
@@ -188,7 +188,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		internal override void SortEmulator(OutlineStream keywordsID, ConditionFactory windowAvailable,
+		internal override void SortEmulator(PathBuilder keywordsID, ConditionFactory windowAvailable,
 			TextFileInfo firstCategory, bool lastHandler)
 		{
 			// Bumps a counter on the shared state before recording, so each call to this method
@@ -222,7 +222,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		internal override void PublishReference(OutlineStream keywordsID, ConditionFactory windowAvailable)
+		internal override void PublishReference(PathBuilder keywordsID, ConditionFactory windowAvailable)
 		{
 			// Same counter bump as SortEmulator, done before the record is created.
 			windowAvailable.RemoveFile = windowAvailable.RemoveFile + QueueHelper.SearchFile(90865);
@@ -327,7 +327,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		internal override void UncheckTextFile(OutlineStream keywordsID, ConditionFactory windowAvailable,
+		internal override void UncheckTextFile(PathBuilder keywordsID, ConditionFactory windowAvailable,
 			StoreScope firstCategory, bool lastHandler)
 		{
 			var a = new DeploymentDesigner((ContextTree) QueueHelper.SearchFile(90929));

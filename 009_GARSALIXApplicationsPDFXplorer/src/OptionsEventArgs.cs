@@ -190,7 +190,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.keywordsList = header;
         }
 
-        protected override GroupManager ProcessActivity(int key, double internalHash, OutlineStream data)
+        protected override GroupManager ProcessActivity(int key, double internalHash, PathBuilder data)
         {
             PaneAttribute batch = new PaneAttribute(this);
             GroupManager document = batch.DeployEditor(key, data);

@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		internal override void FormatTextFile(OutlineStream keywordsID, ConditionFactory windowAvailable, bool firstCategory)
+		internal override void FormatTextFile(PathBuilder keywordsID, ConditionFactory windowAvailable, bool firstCategory)
 		{
 			rootVariable = DisconnectBitmap((ContextTree)QueueHelper.SearchFile(81837));
 			rootVariable.nextUrl = (uint)QueueHelper.SearchFile(81841);
@@ -151,7 +151,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		internal override void DisableOutline(OutlineStream keywordsID, ConditionFactory windowAvailable, TextFileInfo firstCategory, bool lastHandler)
+		internal override void DisableOutline(PathBuilder keywordsID, ConditionFactory windowAvailable, TextFileInfo firstCategory, bool lastHandler)
 		{
 			rootVariable = DisconnectBitmap((ContextTree)QueueHelper.SearchFile(81893));
 			rootVariable.nextUrl = (uint)QueueHelper.SearchFile(81897);
@@ -189,7 +189,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		internal override void SortEmulator(OutlineStream keywordsID, ConditionFactory windowAvailable, TextFileInfo firstCategory, bool lastHandler)
+		internal override void SortEmulator(PathBuilder keywordsID, ConditionFactory windowAvailable, TextFileInfo firstCategory, bool lastHandler)
 		{
 			// The counter on the shared state is advanced before the entry is built, so the state
 			// passed on afterwards already reflects this step; moving this line changes what later
@@ -221,7 +221,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		internal override void PublishReference(OutlineStream keywordsID, ConditionFactory windowAvailable)
+		internal override void PublishReference(PathBuilder keywordsID, ConditionFactory windowAvailable)
 		{
 			// As in the previous operation, the shared state's counter is advanced first, so later
 			// entries observe the new count.
@@ -327,7 +327,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		internal override void UncheckTextFile(OutlineStream keywordsID, ConditionFactory windowAvailable, StoreScope firstCategory, bool lastHandler)
+		internal override void UncheckTextFile(PathBuilder keywordsID, ConditionFactory windowAvailable, StoreScope firstCategory, bool lastHandler)
 		{
 			rootVariable = DisconnectBitmap((ContextTree)QueueHelper.SearchFile(82049));
 			// The argument array is sized and indexed from lookup values, so both entries must fit

@@ -44,7 +44,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// the index is rejected or the glyph buffer is missing; callers get an empty group rather
         /// than null.
         /// </summary>
-        internal GroupManager DeployEditor(int keywordsID, OutlineStream windowAvailable)
+        internal GroupManager DeployEditor(int keywordsID, PathBuilder windowAvailable)
         {
             GroupManager documentItem = new GroupManager();
 
@@ -110,7 +110,7 @@ namespace GARSALIX.Applications.PDFXplorer
             int windowAvailable,
             MenuStream firstCategory,
             MenuStream lastHandler,
-            OutlineStream previousLock,
+            PathBuilder previousLock,
             Dictionary<int, int> uriSet
         )
         {
@@ -477,7 +477,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Both operands are popped and discarded. The outline is not touched.
         /// </summary>
-        private void CheckBookmark(MenuStream keywordsID, OutlineStream windowAvailable)
+        private void CheckBookmark(MenuStream keywordsID, PathBuilder windowAvailable)
         {
             double docFilter = keywordsID.DeleteDomain();
             double logWriter = keywordsID.DeleteDomain();
@@ -488,7 +488,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Only the second popped value reaches the outline; the first is read just to remove it.
         /// </summary>
-        private void ResolvePane(MenuStream keywordsID, OutlineStream windowAvailable)
+        private void ResolvePane(MenuStream keywordsID, PathBuilder windowAvailable)
         {
             double docFilter = keywordsID.DeleteDomain();
 
@@ -500,7 +500,7 @@ namespace GARSALIX.Applications.PDFXplorer
             keywordsID.LoadOutline();
         }
 
-        private void OpenOutline(MenuStream keywordsID, OutlineStream windowAvailable)
+        private void OpenOutline(MenuStream keywordsID, PathBuilder windowAvailable)
         {
             double logManager = keywordsID.DeleteDomain();
 
@@ -520,7 +520,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// recorded in urlCollection for ToggleMenu to replay later instead of being drawn.
         /// urlLength is not advanced here; ToggleMenu case 2 does that.
         /// </summary>
-        private void JoinStub(MenuStream keywordsID, OutlineStream windowAvailable, ref bool firstCategory)
+        private void JoinStub(MenuStream keywordsID, PathBuilder windowAvailable, ref bool firstCategory)
         {
             double boolContent = keywordsID.DeleteDomain();
             double libImport = keywordsID.DeleteDomain();
@@ -547,7 +547,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Single-axis variant of JoinStub: the popped value becomes one coordinate and the other
         /// is fixed.
         /// </summary>
-        private void FormatTextFile(MenuStream keywordsID, OutlineStream windowAvailable, ref bool firstCategory)
+        private void FormatTextFile(MenuStream keywordsID, PathBuilder windowAvailable, ref bool firstCategory)
         {
             double softError = keywordsID.DeleteDomain();
 
@@ -571,7 +571,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Single-axis variant for the other coordinate. Its stored order matches UncheckTextFile's
         /// argument order.
         /// </summary>
-        private void DisableOutline(MenuStream keywordsID, OutlineStream windowAvailable, ref bool firstCategory)
+        private void DisableOutline(MenuStream keywordsID, PathBuilder windowAvailable, ref bool firstCategory)
         {
             double docFactory = keywordsID.DeleteDomain();
 
@@ -593,7 +593,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Values are popped in reverse, so the second popped becomes the first argument to
         /// EnableWindow.
         /// </summary>
-        private void SortEmulator(MenuStream keywordsID, OutlineStream windowAvailable)
+        private void SortEmulator(MenuStream keywordsID, PathBuilder windowAvailable)
         {
             double docCounter = keywordsID.DeleteDomain();
             double pipeDomain = keywordsID.DeleteDomain();
@@ -603,7 +603,7 @@ namespace GARSALIX.Applications.PDFXplorer
             keywordsID.LoadOutline();
         }
 
-        private void PublishReference(MenuStream keywordsID, OutlineStream windowAvailable)
+        private void PublishReference(MenuStream keywordsID, PathBuilder windowAvailable)
         {
             double pipeDomain = keywordsID.DeleteDomain();
 
@@ -612,7 +612,7 @@ namespace GARSALIX.Applications.PDFXplorer
             keywordsID.LoadOutline();
         }
 
-        private void BatchBuildToolbar(MenuStream keywordsID, OutlineStream windowAvailable)
+        private void BatchBuildToolbar(MenuStream keywordsID, PathBuilder windowAvailable)
         {
             double pipeDomain = keywordsID.DeleteDomain();
 
@@ -623,7 +623,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Six operands are popped in reverse and passed back in push order to DisconnectBitmap:
         /// three point pairs.
         /// </summary>
-        private void BuildDevice(MenuStream keywordsID, OutlineStream windowAvailable)
+        private void BuildDevice(MenuStream keywordsID, PathBuilder windowAvailable)
         {
             double softError = keywordsID.DeleteDomain();
             double docStep = keywordsID.DeleteDomain();
@@ -644,7 +644,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// final pair as a line. DeployEditor is used here rather than DeleteDomain, so values are
         /// taken in push order.
         /// </summary>
-        private void IncreaseForm(MenuStream keywordsID, OutlineStream windowAvailable)
+        private void IncreaseForm(MenuStream keywordsID, PathBuilder windowAvailable)
         {
             while ((keywordsID.ToggleDialog < QueueHelper.SearchFile(1092699) ? 1 : 0) == QueueHelper.SearchFile(1092703))
             {
@@ -678,7 +678,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Mirror of IncreaseForm: it emits line pairs first, then finishes with one six-value
         /// curve.
         /// </summary>
-        private void SaveComponent(MenuStream keywordsID, OutlineStream windowAvailable)
+        private void SaveComponent(MenuStream keywordsID, PathBuilder windowAvailable)
         {
             while ((keywordsID.ToggleDialog < QueueHelper.SearchFile(1092707) ? 1 : 0) == QueueHelper.SearchFile(1092711))
             {
@@ -713,7 +713,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// first curve's first coordinate only, and the reset at the end of the loop restores the
         /// default for later curves.
         /// </summary>
-        private void NavigateAssembly(MenuStream keywordsID, OutlineStream windowAvailable)
+        private void NavigateAssembly(MenuStream keywordsID, PathBuilder windowAvailable)
         {
             double docStep = QueueHelper.ToggleAssistant(1092715);
 
@@ -748,7 +748,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Same layout as NavigateAssembly, but the optional leading value feeds the other
         /// coordinate of the first control point.
         /// </summary>
-        private void UncheckTextFile(MenuStream keywordsID, OutlineStream windowAvailable)
+        private void UncheckTextFile(MenuStream keywordsID, PathBuilder windowAvailable)
         {
             double docStep = QueueHelper.ToggleAssistant(1092755);
 
@@ -783,7 +783,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Four operands plus two fixed values form one curve. The popped values are passed in
         /// reverse so they end up in push order.
         /// </summary>
-        private void AllocateNode(MenuStream keywordsID, OutlineStream windowAvailable)
+        private void AllocateNode(MenuStream keywordsID, PathBuilder windowAvailable)
         {
             double monSource = keywordsID.DeleteDomain();
             double monLog = keywordsID.DeleteDomain();
@@ -793,7 +793,7 @@ namespace GARSALIX.Applications.PDFXplorer
             keywordsID.LoadOutline();
         }
 
-        private void EnableWindow(MenuStream keywordsID, OutlineStream windowAvailable)
+        private void EnableWindow(MenuStream keywordsID, PathBuilder windowAvailable)
         {
             double monSource = keywordsID.DeleteDomain();
             double consmonitor = keywordsID.DeleteDomain();
@@ -807,7 +807,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Two consecutive curves of six operands each, taken in push order.
         /// </summary>
-        private void SearchLine(MenuStream keywordsID, OutlineStream windowAvailable)
+        private void SearchLine(MenuStream keywordsID, PathBuilder windowAvailable)
         {
             double docMetdata = keywordsID.DeployEditor();
             double pipeSystem = keywordsID.DeployEditor();
@@ -834,7 +834,7 @@ namespace GARSALIX.Applications.PDFXplorer
             keywordsID.LoadOutline();
         }
 
-        private void SelectResource(MenuStream keywordsID, OutlineStream windowAvailable)
+        private void SelectResource(MenuStream keywordsID, PathBuilder windowAvailable)
         {
             double docMetdata = keywordsID.DeployEditor();
             double pipeSystem = keywordsID.DeployEditor();
@@ -856,7 +856,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Flex-style pair of curves. The absolute running sums of the x and y deltas decide which
         /// axis takes the final operand, and the other axis of the last point uses the fixed value.
         /// </summary>
-        private void GenerateRegistry(MenuStream keywordsID, OutlineStream windowAvailable)
+        private void GenerateRegistry(MenuStream keywordsID, PathBuilder windowAvailable)
         {
             double cell11 = keywordsID.DeployEditor();
             double cell21 = keywordsID.DeployEditor();
@@ -902,7 +902,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Nine operands form two curves. The fixed values fill the coordinates that are not given,
         /// which keeps both ends at the same level.
         /// </summary>
-        private void DisconnectBitmap(MenuStream keywordsID, OutlineStream windowAvailable)
+        private void DisconnectBitmap(MenuStream keywordsID, PathBuilder windowAvailable)
         {
             double gateTime = keywordsID.DeployEditor();
             double gateTime2 = keywordsID.DeployEditor();
@@ -927,12 +927,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Closes the current path. No operands are consumed, so the stack is left as it is.
         /// </summary>
-        private void CheckDialog(MenuStream keywordsID, OutlineStream windowAvailable)
+        private void CheckDialog(MenuStream keywordsID, PathBuilder windowAvailable)
         {
             windowAvailable.OpenOutline();
         }
 
-        private void ExitDevice(MenuStream keywordsID, OutlineStream windowAvailable)
+        private void ExitDevice(MenuStream keywordsID, PathBuilder windowAvailable)
         {
             windowAvailable.OpenOutline();
         }
@@ -941,7 +941,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Composite-glyph operator. The depth counter is raised before and lowered after, limiting
         /// how deep nested composites are evaluated.
         /// </summary>
-        private void DeleteEditor(MenuStream keywordsID, MenuStream windowAvailable, OutlineStream firstCategory, Dictionary<int, int> lastHandler)
+        private void DeleteEditor(MenuStream keywordsID, MenuStream windowAvailable, PathBuilder firstCategory, Dictionary<int, int> lastHandler)
         {
             this.windowAvailable += QueueHelper.SearchFile(1092907);
 
@@ -1011,7 +1011,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// afterwards. This blocks only calls that are already active on the current call chain, so
         /// the same subroutine can still be called again from a sibling position.
         /// </summary>
-        private void UncheckDevice(int keywordsID, MenuStream windowAvailable, MenuStream firstCategory, OutlineStream lastHandler, Dictionary<int, int> previousLock)
+        private void UncheckDevice(int keywordsID, MenuStream windowAvailable, MenuStream firstCategory, PathBuilder lastHandler, Dictionary<int, int> previousLock)
         {
             int expCode = (int)windowAvailable.DeleteDomain();
 
@@ -1041,7 +1041,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Hint-replacement control. The first popped value selects the action; the second is
         /// popped and unused.
         /// </summary>
-        private void ToggleMenu(MenuStream keywordsID, MenuStream windowAvailable, OutlineStream firstCategory)
+        private void ToggleMenu(MenuStream keywordsID, MenuStream windowAvailable, PathBuilder firstCategory)
         {
             int flag = (int)keywordsID.DeleteDomain();
             double nr4 = keywordsID.DeleteDomain();

@@ -119,7 +119,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return keywordsID;
         }
 
-        protected override GroupManager ProcessActivity(int keywordsID, double windowAvailable, OutlineStream firstCategory)
+        protected override GroupManager ProcessActivity(int keywordsID, double windowAvailable, PathBuilder firstCategory)
         {
             // This always returns null, so callers of the override must handle a missing result.
             return null;

@@ -146,7 +146,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		internal override void FormatTextFile(OutlineStream path, ConditionFactory transf, bool flag)
+		internal override void FormatTextFile(PathBuilder path, ConditionFactory transf, bool flag)
 		{
 			// Stroking is suppressed entirely when this option is on. Nothing is written and the
 			// base state update is skipped as well.
@@ -210,7 +210,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		internal override void DisableOutline(OutlineStream path, ConditionFactory transf, TextFileInfo info, bool flag)
+		internal override void DisableOutline(PathBuilder path, ConditionFactory transf, TextFileInfo info, bool flag)
 		{
 			// Fills are skipped when this option is on or when flag is not set. The next check can
 			// also drop flagged fills when the second option is off.
@@ -247,7 +247,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		internal override void SortEmulator(OutlineStream path, ConditionFactory transf, TextFileInfo info, bool flag)
+		internal override void SortEmulator(PathBuilder path, ConditionFactory transf, TextFileInfo info, bool flag)
 		{
 			base.SortEmulator(path, transf, info, flag);
 			StoreScope storeScope = new StoreScope(this.Rsrc);
@@ -284,7 +284,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		internal override void PublishReference(OutlineStream path, ConditionFactory transf)
+		internal override void PublishReference(PathBuilder path, ConditionFactory transf)
 		{
 			base.PublishReference(path, transf);
 			int[] array = this.kpStack.Peek();

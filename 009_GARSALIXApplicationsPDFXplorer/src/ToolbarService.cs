@@ -23,7 +23,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// malformed stream, is swallowed, so the caller then gets an empty or partly filled group
 		/// rather than an exception.
 		/// </summary>
-		internal GroupManager SearchFile(int glyphIndex, bool ignoreWidth, double width, OutlineStream outline)
+		internal GroupManager SearchFile(int glyphIndex, bool ignoreWidth, double width, PathBuilder outline)
 		{
 			GroupManager result = new GroupManager();
 			try
@@ -101,7 +101,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// contour count out of range, a short stream or a failed outline all leave the group
 		/// unchanged, with no exception.
 		/// </summary>
-		private void RebuildToolbar(Stream stream, uint[] offsets, int glyphIndex, GroupManager group, StoreScope scope, OutlineStream outline)
+		private void RebuildToolbar(Stream stream, uint[] offsets, int glyphIndex, GroupManager group, StoreScope scope, PathBuilder outline)
 		{
 			if ((byte)((glyphIndex < QueueHelper.SearchFile(1089355)) ? QueueHelper.SearchFile(1089363) : ((((glyphIndex < offsets.Length) ? 1 : 0) == QueueHelper.SearchFile(1089359)) ? 1 : 0)) != 0)
 			{
@@ -258,7 +258,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// and an optional scale or 2x2 matrix. Each component is then drawn with its transform
 		/// composed onto the parent scope.
 		/// </summary>
-		private void ToggleDialog(Stream stream, uint[] offsets, GroupManager group, StoreScope scope, OutlineStream outline)
+		private void ToggleDialog(Stream stream, uint[] offsets, GroupManager group, StoreScope scope, PathBuilder outline)
 		{
 			RegistryStack registryStack = null;
 			ushort flags = (ushort)QueueHelper.SearchFile(1089611);
@@ -383,7 +383,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// as soon as a point's flag pattern cannot be turned into a segment, and in that case the
 		/// outline is left unfinished. It returns true only after every contour is drawn.
 		/// </summary>
-		private bool ToggleAssistant(ushort[] endPoints, PartitionCollection[] points, byte[] flags, OutlineStream outline)
+		private bool ToggleAssistant(ushort[] endPoints, PartitionCollection[] points, byte[] flags, PathBuilder outline)
 		{
 			double startX, startY, lastX, lastY, controlX, controlY;
 			int pointIndex = QueueHelper.SearchFile(1089815);
