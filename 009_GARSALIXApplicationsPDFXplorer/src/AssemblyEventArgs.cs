@@ -75,7 +75,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				stream.Write (data, QueueHelper.SearchFile (1116578), data.Length);
 			}
 			
-			ActivityManager crc = new ActivityManager ();
+			CrcRegister crc = new CrcRegister ();
 			crc.ToggleBitmap (typeBytes, QueueHelper.SearchFile (1116582), typeBytes.Length);
 			if (data != null) {
 				crc.ToggleBitmap (data, QueueHelper.SearchFile (1116586), data.Length);
@@ -91,7 +91,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private void WriteImageData (Stream stream, int componentCount)
 		{
 			byte[] lengthPlaceholder = new byte[QueueHelper.SearchFile (1116618)];
-			ActivityManager crc = new ActivityManager ();
+			CrcRegister crc = new CrcRegister ();
 			
 			long lengthPosition = stream.Position;
 			stream.Write (lengthPlaceholder, QueueHelper.SearchFile (1116622), QueueHelper.SearchFile (1116626));
@@ -158,7 +158,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			stream.Position = position;
 		}
 
-		private long CompressFromStream (Stream stream, byte[] rowBuffer, byte[] outputBuffer, MemoryStream output, ActivityManager crc, ref uint adlerA, ref uint adlerB)
+		private long CompressFromStream (Stream stream, byte[] rowBuffer, byte[] outputBuffer, MemoryStream output, CrcRegister crc, ref uint adlerA, ref uint adlerB)
 		{
 			long compressedSize = QueueHelper.SearchFile (1116803);
 			using (DeflateStream compressionStream = new DeflateStream (output, CompressionMode.Compress, QueueHelper.SearchFile (1116811) != 0)) {
@@ -179,7 +179,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return compressedSize;
 		}
 
-		private long CompressFromSource (Stream stream, byte[] rowBuffer, byte[] outputBuffer, MemoryStream output, ActivityManager crc, ref uint adlerA, ref uint adlerB)
+		private long CompressFromSource (Stream stream, byte[] rowBuffer, byte[] outputBuffer, MemoryStream output, CrcRegister crc, ref uint adlerA, ref uint adlerB)
 		{
 			long compressedSize = QueueHelper.SearchFile (1116863);
 			using (DeflateStream compressionStream = new DeflateStream (output, CompressionMode.Compress, QueueHelper.SearchFile (1116871) != 0)) {

@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Table-driven CRC register; echo picks the left-shifting table layout, otherwise the
 	/// right-shifting one.
 	/// </summary>
-	internal class ActivityManager
+	internal class CrcRegister
 	{
        
         private uint id;
@@ -15,12 +15,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		private bool echo;
 		private uint[] checkState;
 		private const int detail = 0x2000;
-        internal ActivityManager()
+        internal CrcRegister()
             : this(QueueHelper.SearchFile(1111631) != 0)
         {
         }
 
-		internal ActivityManager(bool echo)
+		internal CrcRegister(bool echo)
             : this(QueueHelper.SearchFile(1111635), echo)
 		{
 		}
@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Field initializer, so every constructor path starts the register from this value.
         /// </summary>
         private uint crc = (uint)QueueHelper.SearchFile(1111639);
-		internal ActivityManager(int item, bool echo)
+		internal CrcRegister(int item, bool echo)
 		{
 			this.echo = echo;
 
