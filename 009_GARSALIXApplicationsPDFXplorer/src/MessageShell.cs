@@ -78,7 +78,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private int threadCount;
 
-        private ActionTree[] workers;
+        private WorkerThread[] workers;
 
         private System.Threading.ManualResetEventSlim[] doneEvents;
 
@@ -123,7 +123,7 @@ namespace GARSALIX.Applications.PDFXplorer
             parts = region.ToggleBitmap(threadCount);
 
             ReferenceInfo[] bands = parts;
-            workers = new ActionTree[threadCount];
+            workers = new WorkerThread[threadCount];
             
             // The number of bands must be at least threadCount, otherwise bands[worker] runs past
             // the end.
@@ -138,7 +138,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // therefore hold threadCount plus that offset, with the lower slots left for other
                 // uses. Each event starts out unsignalled here.
                 doneEvents[worker + QueueHelper.SearchFile(79541)] = new System.Threading.ManualResetEventSlim(QueueHelper.SearchFile(79545) != 0);
-                workers[worker] = new ActionTree(stack, pageIndex, resolver, doneEvents[worker + QueueHelper.SearchFile(79549)]);
+                workers[worker] = new WorkerThread(stack, pageIndex, resolver, doneEvents[worker + QueueHelper.SearchFile(79549)]);
                 workers[worker].LoadOutline = LineManager.ExtractControl(350784) + worker.ToString();
                 // The thread is started last, after its name and done event are set.
                 workers[worker].ToggleBitmap();
@@ -339,7 +339,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// A single worker thread that consumes work items from its own queue until the end marker
     /// arrives.
     /// </summary>
-    internal class ActionTree
+    internal class WorkerThread
     {
         private int pageIndex;
         private OutlineStack stack;
@@ -350,7 +350,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private ImageList error;
 
-        internal ActionTree( OutlineStack stack,  int pageIndex,  AssistantResolver resolver,  System.Threading.ManualResetEventSlim doneEvent)
+        internal WorkerThread( OutlineStack stack,  int pageIndex,  AssistantResolver resolver,  System.Threading.ManualResetEventSlim doneEvent)
         {
             this.stack = stack;
             this.pageIndex = pageIndex;
