@@ -1801,7 +1801,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.nodeHeader = new DevExpress.XtraBars.Docking2010.DocumentManager(this.components);
             this.lineCache = new DevExpress.XtraBars.Docking2010.Views.Tabbed.TabbedView(this.components);
             this.childLog = new System.Windows.Forms.SaveFileDialog();
-            this.messageLength = new DevExpress.XtraSplashScreen.SplashScreenManager(this, typeof(CommandHelper), true, true);
+            this.messageLength = new DevExpress.XtraSplashScreen.SplashScreenManager(this, typeof(PageRenderWaitForm), true, true);
             this.firstReason = new DevExpress.Utils.SvgImageCollection(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.linePosition)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.managerCache)).BeginInit();
