@@ -315,7 +315,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             {
                                 case 0:
                                     {
-                                        DockingPaneSerializer node = new DockingPaneSerializer(keywordsID[i].DeleteDomain);
+                                        DerAsciiString node = new DerAsciiString(keywordsID[i].DeleteDomain);
                                         windowAvailable.Add(node);
                                         break;
                                     }

@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Node holding an ASCII string value with its encoded form rebuilt by DeployEditor.
     /// </summary>
-    public class DockingPaneSerializer : TreeNodeFactory
+    public class DerAsciiString : TreeNodeFactory
     {
         #region HIGH-LEVEL METHODS
 
@@ -15,7 +15,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// A null string is rejected; the byte constructor instead maps null to an empty value.
         /// </summary>
-        internal DockingPaneSerializer(string keywordsID)
+        internal DerAsciiString(string keywordsID)
         {
             if (keywordsID == null)
             {
@@ -26,7 +26,7 @@ namespace GARSALIX.Applications.PDFXplorer
             DeployEditor();
         }
 
-        internal DockingPaneSerializer(byte[] keywordsID)
+        internal DerAsciiString(byte[] keywordsID)
         {
             lastHandler = (FormInfo)QueueHelper.SearchFile(47389);
 			// Null or empty input both give an empty string rather than throwing.
