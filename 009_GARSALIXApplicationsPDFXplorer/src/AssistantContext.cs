@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Node holding a UTF-8 string, built the same way as the ASCII string node but with UTF-8
     /// encoding.
     /// </summary>
-    public class AssistantContext : TreeNodeFactory
+    public class DerUtf8String : TreeNodeFactory
     {
         #region HIGH-LEVEL METHODS
         private string keywordsID;
@@ -16,7 +16,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Null text is rejected here, while null or empty bytes in the other constructor become an
         /// empty value.
         /// </summary>
-        internal AssistantContext(string keywordsID)
+        internal DerUtf8String(string keywordsID)
         {
             if (keywordsID == null)
             {
@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
             DeployEditor();
         }
 
-        internal AssistantContext(byte[] keywordsID)
+        internal DerUtf8String(byte[] keywordsID)
         {
             lastHandler = (FormInfo)QueueHelper.SearchFile(47549);
 

@@ -293,7 +293,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             }
                         case 11:
                             {
-                                AssistantContext node = new AssistantContext(keywordsID[i].DeleteDomain);
+                                DerUtf8String node = new DerUtf8String(keywordsID[i].DeleteDomain);
                                 windowAvailable.Add(node);
                                 break;
                             }
