@@ -1,6 +1,6 @@
 namespace GARSALIX.Applications.PDFXplorer{
 	/// <summary>
-	/// Maintains a pool of <see cref="GroupEventArgs"/> instances.
+	/// Maintains a pool of <see cref="PooledRectangle"/> instances.
 	/// Instantiating large number of rectangle instances
 	/// and then discarding them can get expensive.
 	/// An AssemblySettings object can help in this situation by giving you a way
@@ -10,8 +10,8 @@ namespace GARSALIX.Applications.PDFXplorer{
 	/// </summary>
 	internal class AssemblySettings
 	{
-		private GroupEventArgs keywordsID;
-		private GroupEventArgs windowAvailable;
+		private PooledRectangle keywordsID;
+		private PooledRectangle windowAvailable;
 
 
 		internal AssemblySettings()
@@ -25,12 +25,12 @@ namespace GARSALIX.Applications.PDFXplorer{
 		/// Reuses the node after the cursor, or appends a new one when the list ends, then moves
 		/// the cursor forward. Instances stay owned by the pool and change on reuse.
 		/// </summary>
-		internal GroupEventArgs SearchFile(int keywordsID, int windowAvailable, int firstCategory, int lastHandler)
+		internal PooledRectangle SearchFile(int keywordsID, int windowAvailable, int firstCategory, int lastHandler)
 		{
-			GroupEventArgs retRect = this.windowAvailable .uriSet;
+			PooledRectangle retRect = this.windowAvailable .uriSet;
 			if (retRect == null)
 			{
-				retRect = new GroupEventArgs(keywordsID, windowAvailable, firstCategory, lastHandler);
+				retRect = new PooledRectangle(keywordsID, windowAvailable, firstCategory, lastHandler);
 				this.windowAvailable .uriSet= retRect;
 			}
 			else
@@ -58,7 +58,7 @@ namespace GARSALIX.Applications.PDFXplorer{
 		{
 			// The head is a fixed sentinel that is never returned; new instances are chained after
 			// it.
-			this.keywordsID = this.windowAvailable = new GroupEventArgs(8,8,8,8);
+			this.keywordsID = this.windowAvailable = new PooledRectangle(8,8,8,8);
 		}
 	}
 }

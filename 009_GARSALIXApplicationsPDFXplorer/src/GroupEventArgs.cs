@@ -1,9 +1,9 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
 	/// <summary>
-	/// A rectangle that can be kept in a pool of <see cref="GroupEventArgs"/> objects.
+	/// A rectangle that can be kept in a pool of <see cref="PooledRectangle"/> objects.
 	/// </summary>
-	internal class GroupEventArgs
+	internal class PooledRectangle
 	{
 		/// <summary>
 		/// x and y at corner near the origin.
@@ -14,17 +14,17 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal int lastHandler;
 
 		/// <summary>
-		/// Internal data - used by classes that implement a pool of <see cref="GroupEventArgs" /> objects.
+		/// Internal data - used by classes that implement a pool of <see cref="PooledRectangle" /> objects.
 		/// </summary>
-		internal GroupEventArgs previousLock;
+		internal PooledRectangle previousLock;
 
 		/// <summary>
-		/// Internal data - used by classes that implement a pool of <see cref="GroupEventArgs" /> objects.
+		/// Internal data - used by classes that implement a pool of <see cref="PooledRectangle" /> objects.
 		/// </summary>
-		internal GroupEventArgs uriSet;
-		internal GroupEventArgs urlCollection;
+		internal PooledRectangle uriSet;
+		internal PooledRectangle urlCollection;
 	
-		internal GroupEventArgs(int keywordsID, int windowAvailable, int firstCategory, int lastHandler)
+		internal PooledRectangle(int keywordsID, int windowAvailable, int firstCategory, int lastHandler)
 		{
 			this.keywordsID = keywordsID;
 			this.windowAvailable = windowAvailable;

@@ -214,7 +214,7 @@ namespace GARSALIX.Applications.PDFXplorer
           found = QueueHelper.SearchFile(87805) != 0;
         } else {
           scanline.CheckBookmark(currentY);
-          GroupEventArgs cell = nodeInitialized.PublishReference((uint)currentY);
+          PooledRectangle cell = nodeInitialized.PublishReference((uint)currentY);
           int cover = QueueHelper.SearchFile(87809);
           // Cells sharing an x are merged, so area and cover add up before one alpha is computed
           // for that pixel.

@@ -7,13 +7,13 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// DisableOutline trace an outline given in subpixel units into pixel cells, each carrying the
 	/// cover (height crossed) and area its edges leave; SortEmulator orders the cells by row and x,
 	/// and PublishReference gives one row as a chain linked through previousLock. Cells come from
-	/// the pool given to the constructor (cell x, y, cover, area as GroupEventArgs' four fields).
+	/// the pool given to the constructor (cell x, y, cover, area as PooledRectangle' four fields).
 	/// The subpixel unit is the scale the callers multiply coordinates by before handing them in.
 	/// </summary>
 	internal class RasterizerCellStore
 	{
 		private readonly AssemblySettings pool;
-		private readonly List<GroupEventArgs> cells = new List<GroupEventArgs>();
+		private readonly List<PooledRectangle> cells = new List<PooledRectangle>();
 		private readonly int shift;
 		private readonly int scale;
 		private readonly int mask;
@@ -27,7 +27,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal bool OpenNetwork;
 
 		/// <summary>The sorted rows (first cell of each row from uriSet on); null while no cell is stored.</summary>
-		internal GroupEventArgs[] AttachView;
+		internal PooledRectangle[] AttachView;
 
 		internal RasterizerCellStore(AssemblySettings pool)
 		{
@@ -88,10 +88,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				return;
 			}
 			cells.Sort((a, b) => a.windowAvailable != b.windowAvailable ? a.windowAvailable.CompareTo(b.windowAvailable) : a.keywordsID.CompareTo(b.keywordsID));
-			AttachView = new GroupEventArgs[urlLength - uriSet + 1];
+			AttachView = new PooledRectangle[urlLength - uriSet + 1];
 			for (int i = cells.Count - 1; i >= 0; i--)
 			{
-				GroupEventArgs cell = cells[i];
+				PooledRectangle cell = cells[i];
 				int row = cell.windowAvailable - uriSet;
 				cell.previousLock = AttachView[row];
 				AttachView[row] = cell;
@@ -105,7 +105,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>The first cell of row y (null when the row is empty or out of range).</summary>
-		internal GroupEventArgs PublishReference(uint y)
+		internal PooledRectangle PublishReference(uint y)
 		{
 			long row = (long)(int)y - uriSet;
 			return AttachView == null || row < 0 || row >= AttachView.Length ? null : AttachView[row];
