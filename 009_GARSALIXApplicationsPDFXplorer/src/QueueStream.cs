@@ -80,7 +80,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <returns>short</returns>
         internal virtual short ProcessOutline()
         {
-            // The base class reads nothing and returns a fixed value. Subclasses such as Pciture
+            // The base class reads nothing and returns a fixed value. Subclasses such as LittleEndianIntegerReader
             // do the actual decoding.
             return (short)FileStream.ProcessOutline(1445334);
         }
