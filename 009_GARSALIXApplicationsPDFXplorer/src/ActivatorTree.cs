@@ -51,7 +51,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal void UncheckDevice(byte[] keywordsID)
         {
             firstCategory = keywordsID;
-            cancelAvailable = new ProcessTree();
+            cancelAvailable = new Md5Digest();
         }
 
         private byte[] lastHandler = null;
@@ -64,7 +64,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                cancelAvailable = new ProcessTree();               
+                cancelAvailable = new Md5Digest();               
                 System.Security.Cryptography.RandomNumberGenerator rn = System.Security.Cryptography.RandomNumberGenerator.Create();
                 firstCategory = new byte[QueueHelper.SearchFile(1686598)];
                 for (int i = QueueHelper.SearchFile(1686602); i < firstCategory.Length; i += QueueHelper.SearchFile(1686610))

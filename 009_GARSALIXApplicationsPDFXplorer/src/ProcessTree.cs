@@ -3,7 +3,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Message digest algorithm.
     /// </summary>
-    internal class ProcessTree
+    internal class Md5Digest
     {
         /// <summary>
         /// The s1.
@@ -111,9 +111,9 @@ namespace GARSALIX.Applications.PDFXplorer
         private byte[] nodeInitialized = new byte[QueueHelper.SearchFile(1686482)];
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="ProcessTree"/> class.
+        /// Initializes a new instance of the <see cref="Md5Digest"/> class.
         /// </summary>
-        internal ProcessTree()
+        internal Md5Digest()
         {
             // A new instance starts from the initial digest state, so the first call needs no
             // separate reset.
@@ -121,9 +121,9 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         /// <summary>
-        /// Initializes static members of the <see cref="ProcessTree"/> class.
+        /// Initializes static members of the <see cref="Md5Digest"/> class.
         /// </summary>
-        static ProcessTree()
+        static Md5Digest()
         {
             // Builds the shared padding source once for all instances. It is only read, through
             // SelectResource, which feeds a prefix of it into the digest.
@@ -371,7 +371,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Fills the rest of the pending block and compresses it, then processes the
                 // remaining full blocks directly from the input without buffering.
-                ProcessTree.ExitDevice(this.nodeInitialized, bufferIndex, keywordsID, windowAvailable, partLength);
+                Md5Digest.ExitDevice(this.nodeInitialized, bufferIndex, keywordsID, windowAvailable, partLength);
                 this.GenerateRegistry(this.nodeInitialized, QueueHelper.SearchFile(1685406));
                 offset = partLength;
                 while (offset + QueueHelper.SearchFile(1685414) < firstCategory - windowAvailable)
@@ -391,7 +391,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // Keeps the leftover bytes, which are fewer than a block, in the buffer for the next
             // call or for finishing.
-            ProcessTree.ExitDevice(this.nodeInitialized, bufferIndex, keywordsID, windowAvailable + offset, firstCategory - windowAvailable - offset);
+            Md5Digest.ExitDevice(this.nodeInitialized, bufferIndex, keywordsID, windowAvailable + offset, firstCategory - windowAvailable - offset);
         }
 
         /// <summary>
@@ -404,7 +404,7 @@ namespace GARSALIX.Applications.PDFXplorer
             byte[] lengthBytes = new byte[QueueHelper.SearchFile(1685430)];
             // Captures the message length before padding, because the SearchLine calls below
             // increase the bit count.
-            ProcessTree.DisconnectBitmap(lengthBytes, QueueHelper.SearchFile(1685434), this.logCount, QueueHelper.SearchFile(1685438), QueueHelper.SearchFile(1685442));
+            Md5Digest.DisconnectBitmap(lengthBytes, QueueHelper.SearchFile(1685434), this.logCount, QueueHelper.SearchFile(1685438), QueueHelper.SearchFile(1685442));
             int bufferIndex = (int)(this.logCount[QueueHelper.SearchFile(1685446)] >> QueueHelper.SearchFile(1685450)) & QueueHelper.SearchFile(1685454);
             // The pad length depends on the buffer fill level. When the fill is at or past the
             // threshold, the padding runs into an extra block so the length field still fits at
@@ -415,7 +415,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The buffer ends empty.
             this.SearchLine(lengthBytes, QueueHelper.SearchFile(1685474), QueueHelper.SearchFile(1685478));
             // Serializes the state words in little-endian order as the digest bytes.
-            ProcessTree.DisconnectBitmap(digest, QueueHelper.SearchFile(1685482), this.reasonList, QueueHelper.SearchFile(1685486), QueueHelper.SearchFile(1685490));
+            Md5Digest.DisconnectBitmap(digest, QueueHelper.SearchFile(1685482), this.reasonList, QueueHelper.SearchFile(1685486), QueueHelper.SearchFile(1685490));
             int lowIndex = QueueHelper.SearchFile(1685494);
             int highIndex = QueueHelper.SearchFile(1685498);
             uint initialCount = (uint)QueueHelper.SearchFile(1685502);
@@ -445,74 +445,74 @@ namespace GARSALIX.Applications.PDFXplorer
             uint stateD = this.reasonList[QueueHelper.SearchFile(1685550)];
             uint[] block = new uint[QueueHelper.SearchFile(1685554)];
             // Decodes one block of input bytes into little-endian message words.
-            ProcessTree.CheckDialog(block, QueueHelper.SearchFile(1685558), keywordsID, windowAvailable, QueueHelper.SearchFile(1685562));
+            Md5Digest.CheckDialog(block, QueueHelper.SearchFile(1685558), keywordsID, windowAvailable, QueueHelper.SearchFile(1685562));
             // Four rounds of sixteen steps. Each step updates one state word and passes the roles
             // along A, D, C, B. The order, the word indices, the shifts and the constants must
             // stay exactly as written, or the digest changes.
-            ProcessTree.SaveComponent(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1685566)], (byte)QueueHelper.SearchFile(1685570), (uint)QueueHelper.SearchFile(1685574));
-            ProcessTree.SaveComponent(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1685578)], (byte)QueueHelper.SearchFile(1685582), (uint)QueueHelper.SearchFile(1685586));
-            ProcessTree.SaveComponent(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1685590)], (byte)QueueHelper.SearchFile(1685594), (uint)QueueHelper.SearchFile(1685598));
-            ProcessTree.SaveComponent(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1685602)], (byte)QueueHelper.SearchFile(1685606), (uint)QueueHelper.SearchFile(1685610));
-            ProcessTree.SaveComponent(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1685614)], (byte)QueueHelper.SearchFile(1685618), (uint)QueueHelper.SearchFile(1685622));
-            ProcessTree.SaveComponent(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1685626)], (byte)QueueHelper.SearchFile(1685630), (uint)QueueHelper.SearchFile(1685634));
-            ProcessTree.SaveComponent(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1685638)], (byte)QueueHelper.SearchFile(1685642), (uint)QueueHelper.SearchFile(1685646));
-            ProcessTree.SaveComponent(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1685650)], (byte)QueueHelper.SearchFile(1685654), (uint)QueueHelper.SearchFile(1685658));
-            ProcessTree.SaveComponent(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1685662)], (byte)QueueHelper.SearchFile(1685666), (uint)QueueHelper.SearchFile(1685670));
-            ProcessTree.SaveComponent(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1685674)], (byte)QueueHelper.SearchFile(1685678), (uint)QueueHelper.SearchFile(1685682));
-            ProcessTree.SaveComponent(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1685686)], (byte)QueueHelper.SearchFile(1685690), (uint)QueueHelper.SearchFile(1685694));
-            ProcessTree.SaveComponent(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1685698)], (byte)QueueHelper.SearchFile(1685702), (uint)QueueHelper.SearchFile(1685706));
-            ProcessTree.SaveComponent(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1685710)], (byte)QueueHelper.SearchFile(1685714), (uint)QueueHelper.SearchFile(1685718));
-            ProcessTree.SaveComponent(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1685722)], (byte)QueueHelper.SearchFile(1685726), (uint)QueueHelper.SearchFile(1685730));
-            ProcessTree.SaveComponent(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1685734)], (byte)QueueHelper.SearchFile(1685738), (uint)QueueHelper.SearchFile(1685742));
-            ProcessTree.SaveComponent(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1685746)], (byte)QueueHelper.SearchFile(1685750), (uint)QueueHelper.SearchFile(1685754));
-            ProcessTree.NavigateAssembly(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1685758)], (byte)QueueHelper.SearchFile(1685762), (uint)QueueHelper.SearchFile(1685766));
-            ProcessTree.NavigateAssembly(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1685770)], (byte)QueueHelper.SearchFile(1685774), (uint)QueueHelper.SearchFile(1685778));
-            ProcessTree.NavigateAssembly(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1685782)], (byte)QueueHelper.SearchFile(1685786), (uint)QueueHelper.SearchFile(1685790));
-            ProcessTree.NavigateAssembly(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1685794)], (byte)QueueHelper.SearchFile(1685798), (uint)QueueHelper.SearchFile(1685802));
-            ProcessTree.NavigateAssembly(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1685806)], (byte)QueueHelper.SearchFile(1685810), (uint)QueueHelper.SearchFile(1685814));
-            ProcessTree.NavigateAssembly(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1685818)], (byte)QueueHelper.SearchFile(1685822), (uint)QueueHelper.SearchFile(1685826));
-            ProcessTree.NavigateAssembly(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1685830)], (byte)QueueHelper.SearchFile(1685834), (uint)QueueHelper.SearchFile(1685838));
-            ProcessTree.NavigateAssembly(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1685842)], (byte)QueueHelper.SearchFile(1685846), (uint)QueueHelper.SearchFile(1685850));
-            ProcessTree.NavigateAssembly(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1685854)], (byte)QueueHelper.SearchFile(1685858), (uint)QueueHelper.SearchFile(1685862));
-            ProcessTree.NavigateAssembly(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1685866)], (byte)QueueHelper.SearchFile(1685870), (uint)QueueHelper.SearchFile(1685874));
-            ProcessTree.NavigateAssembly(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1685878)], (byte)QueueHelper.SearchFile(1685882), (uint)QueueHelper.SearchFile(1685886));
-            ProcessTree.NavigateAssembly(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1685890)], (byte)QueueHelper.SearchFile(1685894), (uint)QueueHelper.SearchFile(1685898));
-            ProcessTree.NavigateAssembly(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1685902)], (byte)QueueHelper.SearchFile(1685906), (uint)QueueHelper.SearchFile(1685910));
-            ProcessTree.NavigateAssembly(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1685914)], (byte)QueueHelper.SearchFile(1685918), (uint)QueueHelper.SearchFile(1685922));
-            ProcessTree.NavigateAssembly(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1685926)], (byte)QueueHelper.SearchFile(1685930), (uint)QueueHelper.SearchFile(1685934));
-            ProcessTree.NavigateAssembly(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1685938)], (byte)QueueHelper.SearchFile(1685942), (uint)QueueHelper.SearchFile(1685946));
-            ProcessTree.UncheckTextFile(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1685950)], (byte)QueueHelper.SearchFile(1685954), (uint)QueueHelper.SearchFile(1685958));
-            ProcessTree.UncheckTextFile(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1685962)], (byte)QueueHelper.SearchFile(1685966), (uint)QueueHelper.SearchFile(1685970));
-            ProcessTree.UncheckTextFile(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1685974)], (byte)QueueHelper.SearchFile(1685978), (uint)QueueHelper.SearchFile(1685982));
-            ProcessTree.UncheckTextFile(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1685986)], (byte)QueueHelper.SearchFile(1685990), (uint)QueueHelper.SearchFile(1685994));
-            ProcessTree.UncheckTextFile(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1685998)], (byte)QueueHelper.SearchFile(1686002), (uint)QueueHelper.SearchFile(1686006));
-            ProcessTree.UncheckTextFile(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1686010)], (byte)QueueHelper.SearchFile(1686014), (uint)QueueHelper.SearchFile(1686018));
-            ProcessTree.UncheckTextFile(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1686022)], (byte)QueueHelper.SearchFile(1686026), (uint)QueueHelper.SearchFile(1686030));
-            ProcessTree.UncheckTextFile(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1686034)], (byte)QueueHelper.SearchFile(1686038), (uint)QueueHelper.SearchFile(1686042));
-            ProcessTree.UncheckTextFile(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1686046)], (byte)QueueHelper.SearchFile(1686050), (uint)QueueHelper.SearchFile(1686054));
-            ProcessTree.UncheckTextFile(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1686058)], (byte)QueueHelper.SearchFile(1686062), (uint)QueueHelper.SearchFile(1686066));
-            ProcessTree.UncheckTextFile(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1686070)], (byte)QueueHelper.SearchFile(1686074), (uint)QueueHelper.SearchFile(1686078));
-            ProcessTree.UncheckTextFile(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1686082)], (byte)QueueHelper.SearchFile(1686086), (uint)QueueHelper.SearchFile(1686090));
-            ProcessTree.UncheckTextFile(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1686094)], (byte)QueueHelper.SearchFile(1686098), (uint)QueueHelper.SearchFile(1686102));
-            ProcessTree.UncheckTextFile(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1686106)], (byte)QueueHelper.SearchFile(1686110), (uint)QueueHelper.SearchFile(1686114));
-            ProcessTree.UncheckTextFile(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1686118)], (byte)QueueHelper.SearchFile(1686122), (uint)QueueHelper.SearchFile(1686126));
-            ProcessTree.UncheckTextFile(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1686130)], (byte)QueueHelper.SearchFile(1686134), (uint)QueueHelper.SearchFile(1686138));
-            ProcessTree.AllocateNode(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1686142)], (byte)QueueHelper.SearchFile(1686146), (uint)QueueHelper.SearchFile(1686150));
-            ProcessTree.AllocateNode(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1686154)], (byte)QueueHelper.SearchFile(1686158), (uint)QueueHelper.SearchFile(1686162));
-            ProcessTree.AllocateNode(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1686166)], (byte)QueueHelper.SearchFile(1686170), (uint)QueueHelper.SearchFile(1686174));
-            ProcessTree.AllocateNode(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1686178)], (byte)QueueHelper.SearchFile(1686182), (uint)QueueHelper.SearchFile(1686186));
-            ProcessTree.AllocateNode(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1686190)], (byte)QueueHelper.SearchFile(1686194), (uint)QueueHelper.SearchFile(1686198));
-            ProcessTree.AllocateNode(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1686202)], (byte)QueueHelper.SearchFile(1686206), (uint)QueueHelper.SearchFile(1686210));
-            ProcessTree.AllocateNode(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1686214)], (byte)QueueHelper.SearchFile(1686218), (uint)QueueHelper.SearchFile(1686222));
-            ProcessTree.AllocateNode(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1686226)], (byte)QueueHelper.SearchFile(1686230), (uint)QueueHelper.SearchFile(1686234));
-            ProcessTree.AllocateNode(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1686238)], (byte)QueueHelper.SearchFile(1686242), (uint)QueueHelper.SearchFile(1686246));
-            ProcessTree.AllocateNode(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1686250)], (byte)QueueHelper.SearchFile(1686254), (uint)QueueHelper.SearchFile(1686258));
-            ProcessTree.AllocateNode(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1686262)], (byte)QueueHelper.SearchFile(1686266), (uint)QueueHelper.SearchFile(1686270));
-            ProcessTree.AllocateNode(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1686274)], (byte)QueueHelper.SearchFile(1686278), (uint)QueueHelper.SearchFile(1686282));
-            ProcessTree.AllocateNode(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1686286)], (byte)QueueHelper.SearchFile(1686290), (uint)QueueHelper.SearchFile(1686294));
-            ProcessTree.AllocateNode(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1686298)], (byte)QueueHelper.SearchFile(1686302), (uint)QueueHelper.SearchFile(1686306));
-            ProcessTree.AllocateNode(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1686310)], (byte)QueueHelper.SearchFile(1686314), (uint)QueueHelper.SearchFile(1686318));
-            ProcessTree.AllocateNode(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1686322)], (byte)QueueHelper.SearchFile(1686326), (uint)QueueHelper.SearchFile(1686330));
+            Md5Digest.SaveComponent(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1685566)], (byte)QueueHelper.SearchFile(1685570), (uint)QueueHelper.SearchFile(1685574));
+            Md5Digest.SaveComponent(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1685578)], (byte)QueueHelper.SearchFile(1685582), (uint)QueueHelper.SearchFile(1685586));
+            Md5Digest.SaveComponent(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1685590)], (byte)QueueHelper.SearchFile(1685594), (uint)QueueHelper.SearchFile(1685598));
+            Md5Digest.SaveComponent(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1685602)], (byte)QueueHelper.SearchFile(1685606), (uint)QueueHelper.SearchFile(1685610));
+            Md5Digest.SaveComponent(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1685614)], (byte)QueueHelper.SearchFile(1685618), (uint)QueueHelper.SearchFile(1685622));
+            Md5Digest.SaveComponent(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1685626)], (byte)QueueHelper.SearchFile(1685630), (uint)QueueHelper.SearchFile(1685634));
+            Md5Digest.SaveComponent(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1685638)], (byte)QueueHelper.SearchFile(1685642), (uint)QueueHelper.SearchFile(1685646));
+            Md5Digest.SaveComponent(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1685650)], (byte)QueueHelper.SearchFile(1685654), (uint)QueueHelper.SearchFile(1685658));
+            Md5Digest.SaveComponent(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1685662)], (byte)QueueHelper.SearchFile(1685666), (uint)QueueHelper.SearchFile(1685670));
+            Md5Digest.SaveComponent(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1685674)], (byte)QueueHelper.SearchFile(1685678), (uint)QueueHelper.SearchFile(1685682));
+            Md5Digest.SaveComponent(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1685686)], (byte)QueueHelper.SearchFile(1685690), (uint)QueueHelper.SearchFile(1685694));
+            Md5Digest.SaveComponent(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1685698)], (byte)QueueHelper.SearchFile(1685702), (uint)QueueHelper.SearchFile(1685706));
+            Md5Digest.SaveComponent(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1685710)], (byte)QueueHelper.SearchFile(1685714), (uint)QueueHelper.SearchFile(1685718));
+            Md5Digest.SaveComponent(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1685722)], (byte)QueueHelper.SearchFile(1685726), (uint)QueueHelper.SearchFile(1685730));
+            Md5Digest.SaveComponent(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1685734)], (byte)QueueHelper.SearchFile(1685738), (uint)QueueHelper.SearchFile(1685742));
+            Md5Digest.SaveComponent(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1685746)], (byte)QueueHelper.SearchFile(1685750), (uint)QueueHelper.SearchFile(1685754));
+            Md5Digest.NavigateAssembly(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1685758)], (byte)QueueHelper.SearchFile(1685762), (uint)QueueHelper.SearchFile(1685766));
+            Md5Digest.NavigateAssembly(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1685770)], (byte)QueueHelper.SearchFile(1685774), (uint)QueueHelper.SearchFile(1685778));
+            Md5Digest.NavigateAssembly(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1685782)], (byte)QueueHelper.SearchFile(1685786), (uint)QueueHelper.SearchFile(1685790));
+            Md5Digest.NavigateAssembly(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1685794)], (byte)QueueHelper.SearchFile(1685798), (uint)QueueHelper.SearchFile(1685802));
+            Md5Digest.NavigateAssembly(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1685806)], (byte)QueueHelper.SearchFile(1685810), (uint)QueueHelper.SearchFile(1685814));
+            Md5Digest.NavigateAssembly(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1685818)], (byte)QueueHelper.SearchFile(1685822), (uint)QueueHelper.SearchFile(1685826));
+            Md5Digest.NavigateAssembly(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1685830)], (byte)QueueHelper.SearchFile(1685834), (uint)QueueHelper.SearchFile(1685838));
+            Md5Digest.NavigateAssembly(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1685842)], (byte)QueueHelper.SearchFile(1685846), (uint)QueueHelper.SearchFile(1685850));
+            Md5Digest.NavigateAssembly(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1685854)], (byte)QueueHelper.SearchFile(1685858), (uint)QueueHelper.SearchFile(1685862));
+            Md5Digest.NavigateAssembly(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1685866)], (byte)QueueHelper.SearchFile(1685870), (uint)QueueHelper.SearchFile(1685874));
+            Md5Digest.NavigateAssembly(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1685878)], (byte)QueueHelper.SearchFile(1685882), (uint)QueueHelper.SearchFile(1685886));
+            Md5Digest.NavigateAssembly(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1685890)], (byte)QueueHelper.SearchFile(1685894), (uint)QueueHelper.SearchFile(1685898));
+            Md5Digest.NavigateAssembly(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1685902)], (byte)QueueHelper.SearchFile(1685906), (uint)QueueHelper.SearchFile(1685910));
+            Md5Digest.NavigateAssembly(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1685914)], (byte)QueueHelper.SearchFile(1685918), (uint)QueueHelper.SearchFile(1685922));
+            Md5Digest.NavigateAssembly(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1685926)], (byte)QueueHelper.SearchFile(1685930), (uint)QueueHelper.SearchFile(1685934));
+            Md5Digest.NavigateAssembly(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1685938)], (byte)QueueHelper.SearchFile(1685942), (uint)QueueHelper.SearchFile(1685946));
+            Md5Digest.UncheckTextFile(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1685950)], (byte)QueueHelper.SearchFile(1685954), (uint)QueueHelper.SearchFile(1685958));
+            Md5Digest.UncheckTextFile(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1685962)], (byte)QueueHelper.SearchFile(1685966), (uint)QueueHelper.SearchFile(1685970));
+            Md5Digest.UncheckTextFile(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1685974)], (byte)QueueHelper.SearchFile(1685978), (uint)QueueHelper.SearchFile(1685982));
+            Md5Digest.UncheckTextFile(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1685986)], (byte)QueueHelper.SearchFile(1685990), (uint)QueueHelper.SearchFile(1685994));
+            Md5Digest.UncheckTextFile(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1685998)], (byte)QueueHelper.SearchFile(1686002), (uint)QueueHelper.SearchFile(1686006));
+            Md5Digest.UncheckTextFile(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1686010)], (byte)QueueHelper.SearchFile(1686014), (uint)QueueHelper.SearchFile(1686018));
+            Md5Digest.UncheckTextFile(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1686022)], (byte)QueueHelper.SearchFile(1686026), (uint)QueueHelper.SearchFile(1686030));
+            Md5Digest.UncheckTextFile(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1686034)], (byte)QueueHelper.SearchFile(1686038), (uint)QueueHelper.SearchFile(1686042));
+            Md5Digest.UncheckTextFile(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1686046)], (byte)QueueHelper.SearchFile(1686050), (uint)QueueHelper.SearchFile(1686054));
+            Md5Digest.UncheckTextFile(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1686058)], (byte)QueueHelper.SearchFile(1686062), (uint)QueueHelper.SearchFile(1686066));
+            Md5Digest.UncheckTextFile(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1686070)], (byte)QueueHelper.SearchFile(1686074), (uint)QueueHelper.SearchFile(1686078));
+            Md5Digest.UncheckTextFile(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1686082)], (byte)QueueHelper.SearchFile(1686086), (uint)QueueHelper.SearchFile(1686090));
+            Md5Digest.UncheckTextFile(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1686094)], (byte)QueueHelper.SearchFile(1686098), (uint)QueueHelper.SearchFile(1686102));
+            Md5Digest.UncheckTextFile(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1686106)], (byte)QueueHelper.SearchFile(1686110), (uint)QueueHelper.SearchFile(1686114));
+            Md5Digest.UncheckTextFile(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1686118)], (byte)QueueHelper.SearchFile(1686122), (uint)QueueHelper.SearchFile(1686126));
+            Md5Digest.UncheckTextFile(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1686130)], (byte)QueueHelper.SearchFile(1686134), (uint)QueueHelper.SearchFile(1686138));
+            Md5Digest.AllocateNode(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1686142)], (byte)QueueHelper.SearchFile(1686146), (uint)QueueHelper.SearchFile(1686150));
+            Md5Digest.AllocateNode(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1686154)], (byte)QueueHelper.SearchFile(1686158), (uint)QueueHelper.SearchFile(1686162));
+            Md5Digest.AllocateNode(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1686166)], (byte)QueueHelper.SearchFile(1686170), (uint)QueueHelper.SearchFile(1686174));
+            Md5Digest.AllocateNode(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1686178)], (byte)QueueHelper.SearchFile(1686182), (uint)QueueHelper.SearchFile(1686186));
+            Md5Digest.AllocateNode(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1686190)], (byte)QueueHelper.SearchFile(1686194), (uint)QueueHelper.SearchFile(1686198));
+            Md5Digest.AllocateNode(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1686202)], (byte)QueueHelper.SearchFile(1686206), (uint)QueueHelper.SearchFile(1686210));
+            Md5Digest.AllocateNode(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1686214)], (byte)QueueHelper.SearchFile(1686218), (uint)QueueHelper.SearchFile(1686222));
+            Md5Digest.AllocateNode(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1686226)], (byte)QueueHelper.SearchFile(1686230), (uint)QueueHelper.SearchFile(1686234));
+            Md5Digest.AllocateNode(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1686238)], (byte)QueueHelper.SearchFile(1686242), (uint)QueueHelper.SearchFile(1686246));
+            Md5Digest.AllocateNode(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1686250)], (byte)QueueHelper.SearchFile(1686254), (uint)QueueHelper.SearchFile(1686258));
+            Md5Digest.AllocateNode(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1686262)], (byte)QueueHelper.SearchFile(1686266), (uint)QueueHelper.SearchFile(1686270));
+            Md5Digest.AllocateNode(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1686274)], (byte)QueueHelper.SearchFile(1686278), (uint)QueueHelper.SearchFile(1686282));
+            Md5Digest.AllocateNode(ref stateA, stateB, stateC, stateD, block[QueueHelper.SearchFile(1686286)], (byte)QueueHelper.SearchFile(1686290), (uint)QueueHelper.SearchFile(1686294));
+            Md5Digest.AllocateNode(ref stateD, stateA, stateB, stateC, block[QueueHelper.SearchFile(1686298)], (byte)QueueHelper.SearchFile(1686302), (uint)QueueHelper.SearchFile(1686306));
+            Md5Digest.AllocateNode(ref stateC, stateD, stateA, stateB, block[QueueHelper.SearchFile(1686310)], (byte)QueueHelper.SearchFile(1686314), (uint)QueueHelper.SearchFile(1686318));
+            Md5Digest.AllocateNode(ref stateB, stateC, stateD, stateA, block[QueueHelper.SearchFile(1686322)], (byte)QueueHelper.SearchFile(1686326), (uint)QueueHelper.SearchFile(1686330));
             // Adds the block result to the running state (feed-forward) instead of replacing it.
             this.reasonList[QueueHelper.SearchFile(1686334)] += stateA;
             this.reasonList[QueueHelper.SearchFile(1686338)] += stateB;

@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		protected byte[] rootReason;
 
 		/// <summary>Hash that ActivatorTree draws its random bytes through.</summary>
-		internal ProcessTree cancelAvailable;
+		internal Md5Digest cancelAvailable;
 
 		/// <summary>Name of the crypt filter, and of its cipher.</summary>
 		protected string priorityMark = "StdCF";
