@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// String constants for standard structure-type names used when tagging document content.
     /// </summary>
-    public class PathTree
+    public class StructureTypeNames
     {
         /// <summary>
         /// These values are written into files as names, so they must match the spelling exactly,
