@@ -56,7 +56,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     internal void RebuildToolbar(ReferenceContext keywordsID, GlyphBuffer windowAvailable)
     {
-      ProcessType a = new ProcessType(this.keywordsID, keywordsID, windowAvailable);
+      ShapingCall a = new ShapingCall(this.keywordsID, keywordsID, windowAvailable);
 
       ShapingSteps.ExtractControl(a);
       ShapingSteps.SearchFile(windowAvailable);
@@ -76,7 +76,7 @@ namespace GARSALIX.Applications.PDFXplorer
       ShapingSteps.AttachView(a);
       ShapingSteps.ExitProject(a);
       ShapingSteps.CheckBookmark(windowAvailable);
-      // Runs after every step, copying ProcessType's DeleteDomain into the buffer's token.
+      // Runs after every step, copying ShapingCall's DeleteDomain into the buffer's token.
       a.BuildFile.DisconnectBitmap.windowAvailable = a.DeleteDomain;
     }
   }

@@ -7,9 +7,9 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// buffer, and the direction the buffer had when the call began (DeleteDomain), which the
 	/// buffer gets back at the end.
 	/// </summary>
-	internal class ProcessType
+	internal class ShapingCall
 	{
-		internal ProcessType(IconProvider keywordsID, ReferenceContext windowAvailable, GlyphBuffer firstCategory)
+		internal ShapingCall(IconProvider keywordsID, ReferenceContext windowAvailable, GlyphBuffer firstCategory)
 		{
 			Plan = keywordsID;
 			Font = windowAvailable;
@@ -33,7 +33,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	{
 		private const int BeginningOfText = 1, NoDottedCircle = 0x10, DottedCircle = 0x25CC, Space = 0x20;
 
-		internal static void ExtractControl(ProcessType keywordsID)
+		internal static void ExtractControl(ShapingCall keywordsID)
 		{
 			keywordsID.DeleteDomain = keywordsID.BuildFile.DisconnectBitmap.windowAvailable;
 			keywordsID.BuildFile.pathCollection = 0;
@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>Marks in canonical order, glyphs for the characters, the masks, then the substitutions.</summary>
-		internal static void ListActivity(ProcessType keywordsID)
+		internal static void ListActivity(ShapingCall keywordsID)
 		{
 			GlyphBuffer buffer = keywordsID.BuildFile;
 			PcitureHelper[] info = buffer.NavigateAssembly;
@@ -129,7 +129,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>Advances from the font, then the positioning lookups (or the kerning table).</summary>
-		internal static void AttachView(ProcessType keywordsID)
+		internal static void AttachView(ShapingCall keywordsID)
 		{
 			GlyphBuffer buffer = keywordsID.BuildFile;
 			ReferenceContext font = keywordsID.Font;
@@ -153,7 +153,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>Default-ignorable characters become a space glyph that takes no room.</summary>
-		internal static void ExitProject(ProcessType keywordsID)
+		internal static void ExitProject(ShapingCall keywordsID)
 		{
 			GlyphBuffer buffer = keywordsID.BuildFile;
 			int space = -1;
