@@ -135,7 +135,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		#region Internal Methods
 
-		internal virtual byte[] BuildFile(DialogFactory keywordsID) { return null; }
+		internal virtual byte[] BuildFile(SubStream keywordsID) { return null; }
 
 		internal virtual int DeleteDomain() { return QueueHelper.SearchFile(24249); }
 
@@ -234,7 +234,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public byte[] PublishReference(Stream keywordsID)
 		{
 			long[] certOffset = IncreaseForm();
-			var lastHandler = new DialogFactory(keywordsID, certOffset);
+			var lastHandler = new SubStream(keywordsID, certOffset);
 			return lastHandler.ToggleDialog();
 		}
 
@@ -271,7 +271,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return contents.AttachDirectory ?? TreeNodeAttribute.RebuildToolbar(contents.EditPage);
 		}
 
-		private byte[] BuildDevice(DialogFactory keywordsID,
+		private byte[] BuildDevice(SubStream keywordsID,
 			HashAlgorithm windowAvailable)
 		{
 			byte[] result = null;
@@ -787,7 +787,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Implements a view onto a substream.
 	/// </summary>
-	public class DialogFactory : Stream
+	public class SubStream : Stream
 	{
 		#region Private Fields
 		private Stream keywordsID;
@@ -804,7 +804,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// An ordered collection that contains the offset and length values for consequtive substream.
 		/// The offsets are relative to the underlying stream.
 		/// </param>
-		internal DialogFactory(Stream keywordsID, long[] windowAvailable)
+		internal SubStream(Stream keywordsID, long[] windowAvailable)
 		{
 			// The range array must be non-null and non-empty. The constructor seeks the underlying
 			// stream to the first offset straight away, so that stream has to be seekable.

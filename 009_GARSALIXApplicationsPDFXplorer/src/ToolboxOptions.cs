@@ -530,7 +530,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         for (int i = QueueHelper.SearchFile(1271441); i < preiodEventCounts.Length; i += QueueHelper.SearchFile(1271517))
                         {
                             source.Seek((long)preiodEventCounts[i], (SeekOrigin)QueueHelper.SearchFile(1271445));
-                            DialogFactory strip = new DialogFactory(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
+                            SubStream strip = new SubStream(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
                             readCount = strip.Read(readBuffer, QueueHelper.SearchFile(1271449), readBuffer.Length);
                             while (readCount > QueueHelper.SearchFile(1271513))
                             {
@@ -599,7 +599,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             decoder.LoadOutline(null, QueueHelper.SearchFile(1271805) != 0);
                             decoder.IncreaseXmlFile();
                             source.Seek((long)preiodEventCounts[i], (SeekOrigin)QueueHelper.SearchFile(1271809));
-                            DialogFactory strip = new DialogFactory(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
+                            SubStream strip = new SubStream(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
                             readCount = strip.Read(readBuffer, QueueHelper.SearchFile(1271813), readBuffer.Length);
                             while (readCount > QueueHelper.SearchFile(1271945))
                             {
@@ -738,7 +738,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             for (int i = QueueHelper.SearchFile(1272053); i < visualHeader.Count; i += QueueHelper.SearchFile(1272061))
                             {
                                 source.Seek((long)preiodEventCounts[i], (SeekOrigin)QueueHelper.SearchFile(1272057));
-                                DialogFactory strip = new DialogFactory(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
+                                SubStream strip = new SubStream(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
                                 BitmapEventArgs decodedBlock = new BitmapEventArgs();
                                 blockDecoder.ExitTemplate(strip, decodedBlock);
                                 decodedBlock.WriteTo(encoded);
@@ -771,7 +771,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         for (int i = QueueHelper.SearchFile(1271549); i < preiodEventCounts.Length; i += QueueHelper.SearchFile(1271713))
                         {
                             source.Seek((long)preiodEventCounts[i], (SeekOrigin)QueueHelper.SearchFile(1271553));
-                            DialogFactory strip = new DialogFactory(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
+                            SubStream strip = new SubStream(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
                             readCount = strip.Read(readBuffer, QueueHelper.SearchFile(1271557), readBuffer.Length);
                             while (readCount > QueueHelper.SearchFile(1271637))
                             {
@@ -895,7 +895,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         for (int i = QueueHelper.SearchFile(1272117); i < preiodEventCounts.Length; i += QueueHelper.SearchFile(1272169))
                         {
                             source.Seek((long)preiodEventCounts[i], (SeekOrigin)QueueHelper.SearchFile(1272121));
-                            DialogFactory strip = new DialogFactory(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
+                            SubStream strip = new SubStream(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
                             readCount = strip.Read(readBuffer, QueueHelper.SearchFile(1272125), readBuffer.Length);
                             while (readCount > QueueHelper.SearchFile(1272165))
                             {
@@ -943,7 +943,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             decoder.LoadOutline(null, QueueHelper.SearchFile(1272385) != 0);
                             decoder.IncreaseXmlFile();
                             source.Seek((long)preiodEventCounts[i], (SeekOrigin)QueueHelper.SearchFile(1272389));
-                            DialogFactory strip = new DialogFactory(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
+                            SubStream strip = new SubStream(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
                             readCount = strip.Read(readBuffer, QueueHelper.SearchFile(1272393), readBuffer.Length);
                             while (readCount > QueueHelper.SearchFile(1272497))
                             {
@@ -1010,7 +1010,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         for (int i = QueueHelper.SearchFile(1272201); i < preiodEventCounts.Length; i += QueueHelper.SearchFile(1272309))
                         {
                             source.Seek((long)preiodEventCounts[i], (SeekOrigin)QueueHelper.SearchFile(1272205));
-                            DialogFactory strip = new DialogFactory(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
+                            SubStream strip = new SubStream(source, new long[] { (long)preiodEventCounts[i], completeWavesHeaderLength[i] });
                             readCount = strip.Read(readBuffer, QueueHelper.SearchFile(1272209), readBuffer.Length);
                             while (readCount > QueueHelper.SearchFile(1272261))
                             {
