@@ -1168,7 +1168,7 @@ namespace GARSALIX.Applications.PDFXplorer
             double p = QueueHelper.ToggleAssistant(1335701);
             double i1 = QueueHelper.ToggleAssistant(1335709);
             double t = QueueHelper.ToggleAssistant(1335717);
-            MenuItemSerializer.ExtractControl(keywordsID, windowAvailable, ref p, ref i1, ref t);
+            CmykConversion.ExtractControl(keywordsID, windowAvailable, ref p, ref i1, ref t);
 
             // Each channel is scaled, offset and cast to a byte; the three bytes follow one
             // another, starting at lastHandler.

@@ -6,9 +6,9 @@ namespace GARSALIX.Applications.PDFXplorer {
 /// Helpers converting between subtractive four-channel values and screen colour components.
 /// </summary>
 [EditorBrowsable(EditorBrowsableState.Never)]
-public class MenuItemSerializer
+public class CmykConversion
 {
-	public MenuItemSerializer()
+	public CmykConversion()
 	{
 	}
 

@@ -330,7 +330,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 components[QueueHelper.SearchFile(1112659)] = colorRange[QueueHelper.SearchFile(1112663)] / QueueHelper.ToggleAssistant(1112667);
                                 components[QueueHelper.SearchFile(1112675)] = colorRange[QueueHelper.SearchFile(1112679)] / QueueHelper.ToggleAssistant(1112683);
 
-                                MenuItemSerializer.ExtractControl(components, QueueHelper.SearchFile(1112691), ref red, ref green, ref blue);
+                                CmykConversion.ExtractControl(components, QueueHelper.SearchFile(1112691), ref red, ref green, ref blue);
 
                                 converted[QueueHelper.SearchFile(1112695)] = (int)(red * QueueHelper.ToggleAssistant(1112699) + QueueHelper.ToggleAssistant(1112707));
                                 converted[QueueHelper.SearchFile(1112715)] = (int)(green * QueueHelper.ToggleAssistant(1112719) + QueueHelper.ToggleAssistant(1112727));
@@ -341,7 +341,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 components[QueueHelper.SearchFile(1112787)] = colorRange[QueueHelper.SearchFile(1112791)] / QueueHelper.ToggleAssistant(1112795);
                                 components[QueueHelper.SearchFile(1112803)] = colorRange[QueueHelper.SearchFile(1112807)] / QueueHelper.ToggleAssistant(1112811);
 
-                                MenuItemSerializer.ExtractControl(components, QueueHelper.SearchFile(1112819), ref red, ref green, ref blue);
+                                CmykConversion.ExtractControl(components, QueueHelper.SearchFile(1112819), ref red, ref green, ref blue);
 
                                 converted[QueueHelper.SearchFile(1112823)] = (int)(red * QueueHelper.ToggleAssistant(1112827) + QueueHelper.ToggleAssistant(1112835));
                                 converted[QueueHelper.SearchFile(1112843)] = (int)(green * QueueHelper.ToggleAssistant(1112847) + QueueHelper.ToggleAssistant(1112855));
@@ -1255,7 +1255,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                     // Each CMYK pixel is normalised and converted to RGB, then scaled back to
                     // bytes.
-                    MenuItemSerializer.ExtractControl(components, QueueHelper.SearchFile(1114726), ref red, ref green, ref blue);
+                    CmykConversion.ExtractControl(components, QueueHelper.SearchFile(1114726), ref red, ref green, ref blue);
 
                     pixel[QueueHelper.SearchFile(1114730)] = (byte)(red * QueueHelper.ToggleAssistant(1114734) + QueueHelper.ToggleAssistant(1114742));
                     pixel[QueueHelper.SearchFile(1114750)] = (byte)(green * QueueHelper.ToggleAssistant(1114754) + QueueHelper.ToggleAssistant(1114762));
