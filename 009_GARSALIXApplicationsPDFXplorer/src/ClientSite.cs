@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Splits a segmented binary font file into its parts. Each segment has a marker byte, a type
     /// byte and a four-byte length, and the segment bodies are written to one output in order.
     /// </summary>
-    internal class ClientSite
+    internal class PfbSegmentSplitter
     {
         internal static BitmapEventArgs ExtractControl(Stream stream, out int[] segmentLengths)
         {
