@@ -66,7 +66,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // The image is built only from the trimmed memo text, encoded as UTF-8. The path
                 // field is checked only for being non-blank and is otherwise used later by
                 // ToggleMenu.
-                ReferenceService service = new ReferenceService(new DialogAttribute(Encoding.UTF8.GetBytes(text)));
+                ReferenceService service = new ReferenceService(new FixedCapacityStream(Encoding.UTF8.GetBytes(text)));
                 imageObject = service.BuildFile(new byte[0], 0, 0);
                 // On a null result the dialog stays open and the earlier image is replaced by
                 // null, so a failed retry discards a previous success.

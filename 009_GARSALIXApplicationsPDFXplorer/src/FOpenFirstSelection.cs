@@ -64,7 +64,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     query = query.Substring((int)QueueHelper.SearchFile(2672159));
                 }
                   
-                ReferenceService doc = new ReferenceService(new DialogAttribute(System.Text.Encoding.UTF8.GetBytes(query)));
+                ReferenceService doc = new ReferenceService(new FixedCapacityStream(System.Text.Encoding.UTF8.GetBytes(query)));
                 ForQueue = doc.DeleteDomain(new byte[(int)QueueHelper.SearchFile(2672163)], (int)QueueHelper.SearchFile(2672167), (int)QueueHelper.SearchFile(2672171));
 
                 // A null result means the text did not parse; the dialog stays open so the user

@@ -117,7 +117,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private BitmapResolver DecodeImage ()
 		{
-			DialogAttribute output = new DialogAttribute (width * height);
+			FixedCapacityStream output = new FixedCapacityStream (width * height);
 			
 			int pixelCount = width * height;
 			int codeSize = minCodeSize + QueueHelper.SearchFile (1117440);

@@ -87,7 +87,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				value = value.Substring(5);
 			}
-			ReferenceService parser = new ReferenceService(new DialogAttribute(Encoding.UTF8.GetBytes(value)));
+			ReferenceService parser = new ReferenceService(new FixedCapacityStream(Encoding.UTF8.GetBytes(value)));
 			ConnectionList dictionary = parser.DeleteDomain(new byte[16], 0, 0);
 			if (dictionary == null)
 			{

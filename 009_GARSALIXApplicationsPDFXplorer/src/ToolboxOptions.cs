@@ -570,7 +570,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 case 4:
                     {
                         MemoryStream inputStream = new MemoryStream(readBuffer);
-                        DialogAttribute decoded = new DialogAttribute(QueueHelper.SearchFile(1271725));
+                        FixedCapacityStream decoded = new FixedCapacityStream(QueueHelper.SearchFile(1271725));
                         AssistantHelper decoder = new AssistantHelper((ConnectionList)null, QueueHelper.SearchFile(1271729) != 0);
                         int[] previous = new int[QueueHelper.SearchFile(1271733)];
                         int position = QueueHelper.SearchFile(1271737);
@@ -765,7 +765,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                         byte[] data = null;
                         long length = QueueHelper.SearchFile(1271529);
-                        DialogAttribute inflated = new DialogAttribute(QueueHelper.SearchFile(1271533));
+                        FixedCapacityStream inflated = new FixedCapacityStream(QueueHelper.SearchFile(1271533));
                         ZlibStream inflater = new ZlibStream(inflated, (ZlibDirection)QueueHelper.SearchFile(1271537), (GroupContext)QueueHelper.SearchFile(1271541));
                         target.ToggleBitmap.GenerateRegistry((int)objectNumber, QueueHelper.SearchFile(1271545));
                         for (int i = QueueHelper.SearchFile(1271549); i < preiodEventCounts.Length; i += QueueHelper.SearchFile(1271713))
@@ -922,7 +922,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 case 4:
                     {
                         MemoryStream inputStream = new MemoryStream(readBuffer);
-                        DialogAttribute decoded = new DialogAttribute(QueueHelper.SearchFile(1272321));
+                        FixedCapacityStream decoded = new FixedCapacityStream(QueueHelper.SearchFile(1272321));
                         AssistantHelper decoder = new AssistantHelper((ConnectionList)null, QueueHelper.SearchFile(1272325) != 0);
                         int[] previous = new int[QueueHelper.SearchFile(1272329)];
                         int position = QueueHelper.SearchFile(1272333);
@@ -1004,7 +1004,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                         byte[] data = null;
                         long length = QueueHelper.SearchFile(1272181);
-                        DialogAttribute inflated = new DialogAttribute(QueueHelper.SearchFile(1272185));
+                        FixedCapacityStream inflated = new FixedCapacityStream(QueueHelper.SearchFile(1272185));
                         ZlibStream inflater = new ZlibStream(inflated, (ZlibDirection)QueueHelper.SearchFile(1272189), (GroupContext)QueueHelper.SearchFile(1272193));
                         target.ToggleBitmap.GenerateRegistry((int)objectNumber, QueueHelper.SearchFile(1272197));
                         for (int i = QueueHelper.SearchFile(1272201); i < preiodEventCounts.Length; i += QueueHelper.SearchFile(1272309))

@@ -895,7 +895,7 @@ namespace GARSALIX.Applications.PDFXplorer
             byte red, green, blue;
             // The bit reader is reset at each row, because packed source rows start on byte
             // boundaries.
-            BitReader bits = new BitReader(new DialogAttribute(image.GenerateView[QueueHelper.SearchFile(1113886)]));
+            BitReader bits = new BitReader(new FixedCapacityStream(image.GenerateView[QueueHelper.SearchFile(1113886)]));
 
             for (int row = QueueHelper.SearchFile(1113890); row < keywordsID.SaveComponent; row += QueueHelper.SearchFile(1113938))
             {
