@@ -6,11 +6,11 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Tokenizer over a BitmapResolver; every method advances that shared reader, so calls have to
     /// be made in token order.
     /// </summary>
-    internal class ImageInfo
+    internal class PdfTokenizer
     {
         private BitmapResolver reader;
 
-        internal ImageInfo(BitmapResolver reader)
+        internal PdfTokenizer(BitmapResolver reader)
         {
             this.reader = reader;
         }

@@ -92,7 +92,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 operations = new List<Operation>();
                 byte[] buffer = new byte[QueueHelper.SearchFile(14733)];
-                ImageInfo lexer = new ImageInfo(((ViewEditor)IncreaseXmlFile).Enable);
+                PdfTokenizer lexer = new PdfTokenizer(((ViewEditor)IncreaseXmlFile).Enable);
                 ParseOperations(operations, lexer, buffer);
                 if (operations.Count == 1 && operations[0].Type == OperationType.Procedure)
                 {
@@ -129,7 +129,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return output;
         }
 
-        private bool ParseOperations(List<Operation> operations, ImageInfo lexer, byte[] buffer)
+        private bool ParseOperations(List<Operation> operations, PdfTokenizer lexer, byte[] buffer)
         {
             bool success = true;
             ProjectSite tokenType;

@@ -362,7 +362,7 @@ namespace GARSALIX.Applications.PDFXplorer
       int size = QueueHelper.SearchFile(1890258);
       int num = QueueHelper.SearchFile(1890262);
       ushort[] numArray = new ushort[QueueHelper.SearchFile(1890266)];
-      ImageInfo dataReader = new ImageInfo(source);
+      PdfTokenizer dataReader = new PdfTokenizer(source);
       ProjectSite index1 = (ProjectSite) QueueHelper.SearchFile(1890270);
       while ((flag4 ? 1 : 0) == QueueHelper.SearchFile(1890426))
       {

@@ -19,7 +19,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private BitmapResolver pdfInfoFieldsStore;
 
-		private ImageInfo renderingContext;
+		private PdfTokenizer renderingContext;
 
 		/// <summary>
 		/// This field contains a custom filter for using it in some contexts of the System.IO core.
@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			// The tokenizer shares the same data source as this service, so reads through either
 			// one advance the same input.
-			renderingContext = new ImageInfo( pdfInfoFieldsStore );
+			renderingContext = new PdfTokenizer( pdfInfoFieldsStore );
 
 			// This is only the default stream filter. ToggleAssistant can replace it, and the new
 			// filter is used by every later stream read in BuildFile and DeployEditor.
@@ -66,7 +66,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		internal ImageInfo ToggleDialog
+		internal PdfTokenizer ToggleDialog
 		{
 			get
 			{

@@ -604,7 +604,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				else if (remove)
 				{
-					coding = (coding << QueueHelper.SearchFile(2638205)) + ImageInfo.SearchFile(buffer[j]);
+					coding = (coding << QueueHelper.SearchFile(2638205)) + PdfTokenizer.SearchFile(buffer[j]);
 					++inner;
 					if (inner == QueueHelper.SearchFile(2638213) && ignore)
 					{
@@ -698,7 +698,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				else if (remove)
 				{
-					coding = (coding << QueueHelper.SearchFile(2638385)) + ImageInfo.SearchFile(buffer[j]);
+					coding = (coding << QueueHelper.SearchFile(2638385)) + PdfTokenizer.SearchFile(buffer[j]);
 					++inner;
 					if (inner == QueueHelper.SearchFile(2638393) && ignore)
 					{
@@ -765,7 +765,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				else if (remove)
 				{
-					coding = (coding << QueueHelper.SearchFile(2638517)) + ImageInfo.SearchFile(buffer[j]);
+					coding = (coding << QueueHelper.SearchFile(2638517)) + PdfTokenizer.SearchFile(buffer[j]);
 					++inner;
 					if (inner == QueueHelper.SearchFile(2638525) && ignore)
 					{

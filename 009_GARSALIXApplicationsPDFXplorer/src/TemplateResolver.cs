@@ -86,12 +86,12 @@ namespace GARSALIX.Applications.PDFXplorer {
             bool mark = true;
 
             while( ( code = imageData.ReadByte() ) >= 0 ) {
-                if( ImageInfo.ExtractControl( code ) ) {
+                if( PdfTokenizer.ExtractControl( code ) ) {
                     if( mark ) {
-                        pre = ImageInfo.SearchFile( code );
+                        pre = PdfTokenizer.SearchFile( code );
                         mark = false;
                     } else {
-                        dat = ImageInfo.SearchFile( code );
+                        dat = PdfTokenizer.SearchFile( code );
                         dat = ( pre << 4 ) | dat;
                         outputData.WriteByte( (byte)dat );
                         mark = true;
