@@ -12,7 +12,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		firstCategory,
 	}
 
-	/// <summary>Kind that Program.2's property switches on.</summary>
+	/// <summary>Kind that FormSerializer's property (StreamResolver.cs) switches on.</summary>
 	public enum ActivatorCollection
 	{
 		keywordsID,
@@ -85,7 +85,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	{
 	}
 
-	/// <summary>Option kept as a text entry by DiskLoader.NavigateAssembly (256_to_3840.cs); members as its
+	/// <summary>Option kept as a text entry by DiskLoader.NavigateAssembly (DiskLoader.cs); members as its
 	/// switch names them.</summary>
 	public enum ActionDesigner
 	{
@@ -122,7 +122,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	{
 	}
 
-	/// <summary>Kind kept by dsSource and its subclasses (TemplateEventArgs, ProjectCollection), cast from hidden numbers; no caller names a member.</summary>
+	/// <summary>Kind kept by ImageFactory and its subclasses (TemplateEventArgs, ProjectCollection), cast from hidden numbers; no caller names a member.</summary>
 	public enum ActionFactory
 	{
 	}
@@ -142,12 +142,12 @@ namespace GARSALIX.Applications.PDFXplorer
 	{
 	}
 
-	/// <summary>Kind read into Resources7.LoadDirectory, cast from hidden numbers; no caller names a member.</summary>
+	/// <summary>Kind read into DriveSet.LoadDirectory (DeploymentService.cs), cast from hidden numbers; no caller names a member.</summary>
 	public enum AspectLoader
 	{
 	}
 
-	/// <summary>Kind read by name in DiskLoader.BuildFile (256_to_3840.cs), cast from hidden numbers; no caller names a member.</summary>
+	/// <summary>Kind read by name in DiskLoader.BuildFile (DiskLoader.cs), cast from hidden numbers; no caller names a member.</summary>
 	public enum ActionEventArgs
 	{
 	}

@@ -523,7 +523,7 @@ namespace GARSALIX.Applications.PDFXplorer
         CreatePart = PdfJpxCodec,
         // ActionProvider.cs:126's three accepted colour kinds (written there as PlotSetup.*), a set test as in 005 PDFCircleAnnotation.cs:97-99 (Gray, Rgb, Cmyk).
         A4 = PdfVectorCodec, LETTER = PdfJpxCodec, LEGAL = PdfDctCodec,
-        // Names that callers use (DatabaseEditor.2, DirectoryQueue, FILESERVICE_DELETEDOMAIN, FileService, FileService.4, PcitureType, SymbolDictionary, ToolboxEditor); no file shows which kind each one is, so each matches no other member.
+        // Names that callers use (DatabaseEditor, DirectoryQueue, FileService.TextDetails, FileService, FileService.ShadingDetails, PcitureType, SymbolDictionary, ToolboxEditor); no file shows which kind each one is, so each matches no other member.
         Up = 12,
         Wipe = 13,
         Down = 14,
@@ -1254,7 +1254,7 @@ namespace GARSALIX.Applications.PDFXplorer
         nodeInitialized,
         firstValues,
         categoryCount,
-        // Names that callers use (3.0_Library_Filing_3.0_XMPnode, ActionProvider, BuilderSet, ConnectionQueue, DirectoryQueue, FileResolver, IconConverter, SelectionType, ServerLayout, SymbolDictionary); no file shows which kind each one is, so each matches no other member.
+        // Names that callers use (NodeInvoker, ActionProvider, BuilderSet, ConnectionQueue, DirectoryQueue, FileResolver, IconConverter, SelectionType, ServerLayout, SymbolDictionary); no file shows which kind each one is, so each matches no other member.
         My = 22,
         Architecture = 23,
         Created = 24,

@@ -3,9 +3,9 @@ using System.IO;
 namespace GARSALIX.Applications.PDFXplorer
 {
 	/// <summary>
-	/// Script table that a DriveSet record of Resources7 points at: the offset of the default
+	/// Script table that a DriveSet record (DeploymentService.cs) points at: the offset of the default
 	/// language system and the language-system records (tag and offset), kept as read; the length is not read.
-	/// Written from its caller in Resources7.cs.
+	/// Written from its caller in DeploymentService.cs.
 	/// </summary>
 	internal class ScriptTable : PcitureCollection
 	{

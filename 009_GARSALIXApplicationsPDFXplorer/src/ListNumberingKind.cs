@@ -1,6 +1,6 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
-	/// <summary>Kind read by name in ConditionQueue.DeleteEditor (256_to_3840.cs), cast from hidden numbers; no caller names a member.</summary>
+	/// <summary>Kind read by name in ConditionQueue.DeleteEditor (DiskLoader.cs), cast from hidden numbers; no caller names a member.</summary>
 	public enum ListNumberingKind
 	{
 	}

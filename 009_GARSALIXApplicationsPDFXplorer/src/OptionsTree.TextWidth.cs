@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Width of a text in this font: the glyph widths (BuildDevice, in thousandths of the text
 		/// size) times the width multiplier SaveComponent. Written from its callers, which lay out
-		/// field text, fit lines and size cells with it (ConnectionList.cs, ComponentCollection,
+		/// field text, fit lines and size cells with it (OptionsTree.cs, ComponentCollection,
 		/// ConditionSite, SymbolTree and others).
 		/// </summary>
 		internal double DisconnectBitmap(string text)

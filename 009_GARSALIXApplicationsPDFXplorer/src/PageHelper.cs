@@ -1,7 +1,7 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
     /// <summary>
-    /// The FormSerializer entries of a FunctionTree (FunctionTree's constructors in Program.2.cs; ServerLayout adds to
+    /// The FormSerializer entries of a FunctionTree (FunctionTree's constructors in StreamResolver.cs; ServerLayout adds to
     /// it and reads entry 0 through FunctionTree.ToggleDialog), the level above CommandList. No file names the key under
     /// which FunctionTree's dictionary would hold them, so the entries live in this list only and nothing is loaded
     /// from a read dictionary.

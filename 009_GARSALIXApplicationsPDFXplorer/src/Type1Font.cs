@@ -2,7 +2,7 @@ namespace GARSALIX.Applications.PDFXplorer
 {
 	/// <summary>
 	/// A simple font whose program is embedded in the file: the branch of OptionsTree.PublishImage
-	/// (ConnectionList.cs) that is neither a standard font (FileDesigner) nor a TrueType font. It
+	/// (OptionsTree.cs) that is neither a standard font (FileDesigner) nor a TrueType font. It
 	/// keeps the font dictionary; its metrics are OptionsTree's defaults.
 	/// </summary>
 	internal class Type1Font : OptionsTree
