@@ -569,8 +569,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal static Dictionary<char, int> ExitDevice(int keywordsID)
         {
             Dictionary<char, int> retval = null;
-            // The value is already an int, so this conversion leaves it unchanged.
-            switch ((Convert.ToInt32(keywordsID)))
+            switch (keywordsID)
             {
                 case 0:
                     retval = windowAvailable;
