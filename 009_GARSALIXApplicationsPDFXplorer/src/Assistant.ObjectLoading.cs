@@ -11,7 +11,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// use (strings and streams read through the given filter); null when the entry is missing.
         /// The flag and the text that the callers hand in change nothing here.
         /// </summary>
-        internal ComponentLoader OrderTreeNode(NodeService reference, StubScope filter, bool delayLoading, string context)
+        internal ComponentLoader OrderTreeNode(ObjectReference reference, StubScope filter, bool delayLoading, string context)
         {
             if (reference == null || nextUrl == null || reference.BatchBuildEditor < 0 || reference.BatchBuildEditor >= nextUrl.Length)
             {
@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 foreach (GroupEditor key in new List<GroupEditor>(dictionary.QuoteCondition.Keys))
                 {
-                    ComponentLoader value = OrderTreeNode(dictionary[key] as NodeService, firstCategory, delayLoading, "");
+                    ComponentLoader value = OrderTreeNode(dictionary[key] as ObjectReference, firstCategory, delayLoading, "");
                     if (value != null)
                     {
                         dictionary[key] = value;
@@ -56,7 +56,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 for (int index = 0; index < array.JoinTextFile; index++)
                 {
-                    ComponentLoader value = OrderTreeNode(array[index] as NodeService, firstCategory, delayLoading, "");
+                    ComponentLoader value = OrderTreeNode(array[index] as ObjectReference, firstCategory, delayLoading, "");
                     if (value != null)
                     {
                         array[index] = value;

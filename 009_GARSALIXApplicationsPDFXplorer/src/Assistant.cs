@@ -45,7 +45,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             ConnectionList connection = null;
             firstCategory = new NodeType();
-            NodeService RefNameSymbol = urlLength[0][LineManager.ExtractControl(496211)] as NodeService;
+            ObjectReference RefNameSymbol = urlLength[0][LineManager.ExtractControl(496211)] as ObjectReference;
             if (RefNameSymbol != null)
             {
                 connection = OrderTreeNode(RefNameSymbol, firstCategory, false, "") as ConnectionList;
@@ -71,7 +71,7 @@ namespace GARSALIX.Applications.PDFXplorer
             bool valid = true;
 
             firstCategory = new NodeType();
-            NodeService RefNameSymbol = urlLength[0][LineManager.ExtractControl(496211)] as NodeService;
+            ObjectReference RefNameSymbol = urlLength[0][LineManager.ExtractControl(496211)] as ObjectReference;
             if (RefNameSymbol != null)
             {
                 ReferenceManager root = OrderTreeNode(RefNameSymbol, firstCategory, false, "") as ReferenceManager;
@@ -104,7 +104,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void JoinStub()
         {
-            NodeService RefNameSymbol = urlLength[0][AspectSettings.rootNode] as NodeService;
+            ObjectReference RefNameSymbol = urlLength[0][AspectSettings.rootNode] as ObjectReference;
             if (RefNameSymbol == null)
             {
                 throw new ServerDictionary(LineManager.ExtractControl(496228));
@@ -128,7 +128,7 @@ namespace GARSALIX.Applications.PDFXplorer
             linePosition = firstPropStore[AspectSettings.colorPosition] as ConnectionList;
             if (linePosition == null)
             {
-                NodeService reference = firstPropStore[AspectSettings.colorPosition] as NodeService;
+                ObjectReference reference = firstPropStore[AspectSettings.colorPosition] as ObjectReference;
                 if (reference != null)
                 {
                     linePosition = OrderTreeNode(reference, firstCategory, false, "") as ConnectionList;
@@ -139,7 +139,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ConnectionList header = linePosition[AspectSettings.generatorHeader] as ConnectionList;
                 if (header == null)
                 {
-                    NodeService headerReference = linePosition[AspectSettings.generatorHeader] as NodeService;
+                    ObjectReference headerReference = linePosition[AspectSettings.generatorHeader] as ObjectReference;
                     if (headerReference != null)
                     {
                         header = OrderTreeNode(headerReference, firstCategory, false, "") as ConnectionList;
@@ -154,7 +154,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     ReferenceType values = header[AspectSettings.lastValues] as ReferenceType;
                     if (values == null)
                     {
-                        NodeService valuesReference = header[AspectSettings.lastValues] as NodeService;
+                        ObjectReference valuesReference = header[AspectSettings.lastValues] as ObjectReference;
                         if (valuesReference != null)
                         {
                             values = OrderTreeNode(valuesReference, firstCategory, false, "") as ReferenceType;
@@ -170,7 +170,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     childAddress = header[AspectSettings.childAddress] as ReferenceType;
                     if (childAddress == null)
                     {
-                        NodeService childReference = header[AspectSettings.childAddress] as NodeService;
+                        ObjectReference childReference = header[AspectSettings.childAddress] as ObjectReference;
                         if (childReference != null)
                         {
                             childAddress = OrderTreeNode(childReference, firstCategory, false, "") as ReferenceType;
@@ -186,7 +186,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     options = header[AspectSettings.previousOptions] as ReferenceType;
                     if (options == null)
                     {
-                        NodeService optionsReference = header[AspectSettings.previousOptions] as NodeService;
+                        ObjectReference optionsReference = header[AspectSettings.previousOptions] as ObjectReference;
                         if (optionsReference != null)
                         {
                             options = OrderTreeNode(optionsReference, firstCategory, false, "") as ReferenceType;
@@ -206,7 +206,7 @@ namespace GARSALIX.Applications.PDFXplorer
             managerCache = firstPropStore[AspectSettings.keywordsSet] as ConnectionList;
             if (managerCache == null)
             {
-                NodeService reference = firstPropStore[AspectSettings.keywordsSet] as NodeService;
+                ObjectReference reference = firstPropStore[AspectSettings.keywordsSet] as ObjectReference;
                 if (reference != null)
                 {
                     managerCache = OrderTreeNode(reference, firstCategory, false, "") as ConnectionList;
@@ -217,7 +217,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ConnectionList graphics = managerCache[AspectSettings.versionPosition] as ConnectionList;
                 if (graphics == null)
                 {
-                    NodeService graphicsReference = managerCache[AspectSettings.versionPosition] as NodeService;
+                    ObjectReference graphicsReference = managerCache[AspectSettings.versionPosition] as ObjectReference;
                     if (graphicsReference != null)
                     {
                         graphics = OrderTreeNode(graphicsReference, firstCategory, false, "") as ConnectionList;
@@ -232,7 +232,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     ConnectionList graphic = graphics[AspectSettings.addressInstance] as ConnectionList;
                     if (graphic == null)
                     {
-                        NodeService graphicReference = graphics[AspectSettings.addressInstance] as NodeService;
+                        ObjectReference graphicReference = graphics[AspectSettings.addressInstance] as ObjectReference;
                         if (graphicReference != null)
                         {
                             graphic = OrderTreeNode(graphicReference, firstCategory, false, "") as ConnectionList;
@@ -252,7 +252,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void SortEmulator()
         {
-            NodeService RefNameSymbol = urlLength[0][AspectSettings.parentVersion] as NodeService;
+            ObjectReference RefNameSymbol = urlLength[0][AspectSettings.parentVersion] as ObjectReference;
             if (RefNameSymbol != null)
             {
                 activeWrapper = OrderTreeNode(RefNameSymbol, firstCategory, false, "") as ReferenceManager;
@@ -274,7 +274,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal ConnectionList BatchBuildToolbar()
         {
 
-            NodeService RefNameSymbol = firstPropStore[AspectSettings.versionInstance] as NodeService;
+            ObjectReference RefNameSymbol = firstPropStore[AspectSettings.versionInstance] as ObjectReference;
             if (RefNameSymbol == null)
             {
                 throw new ServerDictionary(LineManager.ExtractControl(496376));
@@ -304,7 +304,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // can be lazy loaded
             if (Tasks[AspectSettings.urlToken] != null && Tasks[AspectSettings.urlToken].ToggleXmlFile == SymbolEditor.keywordsID)
             {
-                ComponentLoader child = OrderTreeNode(Tasks[AspectSettings.urlToken] as NodeService, firstCategory, false, "");
+                ComponentLoader child = OrderTreeNode(Tasks[AspectSettings.urlToken] as ObjectReference, firstCategory, false, "");
                 Tasks[AspectSettings.urlToken] = child;
             }
 
@@ -326,7 +326,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ReferenceType kids = page[AspectSettings.filterToken] as ReferenceType;
             if (kids == null)
             {
-                NodeService kidsReference = page[AspectSettings.filterToken] as NodeService;
+                ObjectReference kidsReference = page[AspectSettings.filterToken] as ObjectReference;
                 if (kidsReference != null)
                 {
                     kids = OrderTreeNode(kidsReference, firstCategory, false, "") as ReferenceType;
@@ -341,7 +341,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     for (int index = 0; index < kids.JoinTextFile; index += 2)
                     {
-                        NodeService kidReference = kids[index] as NodeService;
+                        ObjectReference kidReference = kids[index] as ObjectReference;
                         if (kidReference != null)
                         {
                             ConnectionList kid = OrderTreeNode(kidReference, firstCategory, false, "") as ConnectionList;
@@ -396,14 +396,14 @@ namespace GARSALIX.Applications.PDFXplorer
                 ReferenceType kids = page[AspectSettings.filterToken] as ReferenceType;
                 if (kids == null)
                 {
-                    NodeService kidsReference = page[AspectSettings.filterToken] as NodeService;
+                    ObjectReference kidsReference = page[AspectSettings.filterToken] as ObjectReference;
                     if (kidsReference != null)
                     {
                         kids = OrderTreeNode(kidsReference, firstCategory, false, "") as ReferenceType;
                     }
                 }
 
-                NodeService parentReference = page[AspectSettings.userDataInitialized] as NodeService;
+                ObjectReference parentReference = page[AspectSettings.userDataInitialized] as ObjectReference;
                 if (parentReference != null)
                 {
                     page[AspectSettings.userDataInitialized] = OrderTreeNode(parentReference, firstCategory, false, "");
@@ -417,7 +417,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         ConnectionList kid = kids[index] as ConnectionList;
                         if (kid == null)
                         {
-                            NodeService kidReference = kids[index] as NodeService;
+                            ObjectReference kidReference = kids[index] as ObjectReference;
                             if (kidReference != null)
                             {
                                 kid = OrderTreeNode(kidReference, firstCategory, false, "") as ConnectionList;
@@ -453,7 +453,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 parent = current[AspectSettings.userDataInitialized] as ConnectionList;
                                 if (parent == null)
                                 {
-                                    NodeService ancestorReference = current[AspectSettings.userDataInitialized] as NodeService;
+                                    ObjectReference ancestorReference = current[AspectSettings.userDataInitialized] as ObjectReference;
                                     if (ancestorReference != null)
                                     {
                                         parent = OrderTreeNode(ancestorReference, firstCategory, false, "") as ConnectionList;
@@ -525,7 +525,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ReferenceType kids = page[AspectSettings.filterToken] as ReferenceType;
                 if (kids == null)
                 {
-                    NodeService kidsReference = page[AspectSettings.filterToken] as NodeService;
+                    ObjectReference kidsReference = page[AspectSettings.filterToken] as ObjectReference;
                     if (kidsReference != null)
                     {
                         kids = OrderTreeNode(kidsReference, firstCategory, false, "") as ReferenceType;
@@ -540,7 +540,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         ConnectionList kid = kids[index] as ConnectionList;
                         if (kid == null)
                         {
-                            NodeService kidReference = kids[index] as NodeService;
+                            ObjectReference kidReference = kids[index] as ObjectReference;
                             if (kidReference != null)
                             {
                                 kid = OrderTreeNode(kidReference, firstCategory, false, "") as ConnectionList;
@@ -597,7 +597,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         ViewEditor resource = nextUrl[index].DeleteDomain as ViewEditor;
                         if (resource != null && resource.ExtractOptions > -1 && (resource.UnregisterActivator == null))
                         {
-                            NodeService schema = resource[AspectSettings.timer] as NodeService;
+                            ObjectReference schema = resource[AspectSettings.timer] as ObjectReference;
                             if (schema != null)
                             {
                                 ImageLoader size = OrderTreeNode(schema, firstCategory, false, "") as ImageLoader;
@@ -621,7 +621,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                     else if (kind == QueueHelper.SearchFile(1667403))
                     {
-                        NodeService reference = new NodeService((int)nextUrl[index].ToggleDialog, (char)1);
+                        ObjectReference reference = new ObjectReference((int)nextUrl[index].ToggleDialog, (char)1);
                         ViewEditor objectStream = OrderTreeNode(reference, firstCategory, false, "") as ViewEditor;
 
                         if (objectStream != null)
@@ -663,13 +663,13 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                     else if (kind == QueueHelper.SearchFile(1667475))
                     {
-                        NodeService reference = new NodeService((int)nextUrl[index].ToggleDialog, (char)1);
+                        ObjectReference reference = new ObjectReference((int)nextUrl[index].ToggleDialog, (char)1);
                         ViewEditor objectStream = OrderTreeNode(reference, firstCategory, false, "") as ViewEditor;
                         if (objectStream != null)
                         {
                             if (objectStream.UnregisterActivator == null)
                             {
-                                NodeService schema = objectStream[AspectSettings.timer] as NodeService;
+                                ObjectReference schema = objectStream[AspectSettings.timer] as ObjectReference;
                                 if (schema != null)
                                 {
                                     ImageLoader size = OrderTreeNode(schema, firstCategory, false, "") as ImageLoader;
@@ -712,7 +712,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 string filter = resource.BuildEmulator(LineManager.ExtractControl(2322), "");
 
                 ImageLoader size = null;
-                NodeService sizeReference = resource[AspectSettings.timer] as NodeService;
+                ObjectReference sizeReference = resource[AspectSettings.timer] as ObjectReference;
                 if (sizeReference != null)
                 {
                     size = OrderTreeNode(sizeReference, firstCategory, false, "") as ImageLoader;
@@ -831,7 +831,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ConnectionList RESOURCES = STORE[AspectSettings.nodeDisposed] as ConnectionList;
                 if (RESOURCES == null)
                 {
-                    NodeService OBJREF2 = firstPropStore[AspectSettings.nodeDisposed] as NodeService;
+                    ObjectReference OBJREF2 = firstPropStore[AspectSettings.nodeDisposed] as ObjectReference;
                     if (OBJREF2 != null)
                     {
                         RESOURCES = OrderTreeNode(OBJREF2, firstCategory, false, "") as ConnectionList;
@@ -851,7 +851,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (OBJREF != null && OBJREF.ToggleXmlFile == SymbolEditor.keywordsID)
             {
                 // probably lazy loaded; go get it
-                OBJREF = OrderTreeNode(OBJREF as NodeService, firstCategory, false, "");
+                OBJREF = OrderTreeNode(OBJREF as ObjectReference, firstCategory, false, "");
             }
 
 
@@ -875,7 +875,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ConnectionList CONTENT = firstPropStore[AspectSettings.nameSet] as ConnectionList;
             if (CONTENT == null)
             {
-                NodeService OBJREF = firstPropStore[AspectSettings.nameSet] as NodeService;
+                ObjectReference OBJREF = firstPropStore[AspectSettings.nameSet] as ObjectReference;
                 if (OBJREF != null)
                 {
                     CONTENT = OrderTreeNode(OBJREF, firstCategory, false, "") as ConnectionList;
@@ -895,7 +895,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ConnectionList RESOURCES = firstPropStore[AspectSettings.nodeDisposed] as ConnectionList;
             if (RESOURCES == null)
             {
-                NodeService OBJREF2 = firstPropStore[AspectSettings.nodeDisposed] as NodeService;
+                ObjectReference OBJREF2 = firstPropStore[AspectSettings.nodeDisposed] as ObjectReference;
                 if (OBJREF2 != null)
                 {
                     RESOURCES = OrderTreeNode(OBJREF2, firstCategory, false, "") as ConnectionList;
@@ -911,7 +911,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ConnectionList IMAGES = RESOURCES[AspectSettings.nameLength] as ConnectionList;
                 if (IMAGES == null)
                 {
-                    NodeService OBJREF = RESOURCES[AspectSettings.nameLength] as NodeService;
+                    ObjectReference OBJREF = RESOURCES[AspectSettings.nameLength] as ObjectReference;
                     if (OBJREF != null)
                     {
                         IMAGES = OrderTreeNode(OBJREF, firstCategory, false, "") as ConnectionList;
@@ -931,7 +931,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ConnectionList RESOURCES = firstPropStore[AspectSettings.nodeDisposed] as ConnectionList;
             if (RESOURCES == null)
             {
-                NodeService OBJREF2 = firstPropStore[AspectSettings.nodeDisposed] as NodeService;
+                ObjectReference OBJREF2 = firstPropStore[AspectSettings.nodeDisposed] as ObjectReference;
                 if (OBJREF2 != null)
                 {
                     RESOURCES = OrderTreeNode(OBJREF2, firstCategory, false, "") as ConnectionList;
@@ -947,7 +947,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ConnectionList IMAGES = RESOURCES[AspectSettings.lockDisposed] as ConnectionList;
                 if (IMAGES == null)
                 {
-                    NodeService OBJREF = RESOURCES[AspectSettings.lockDisposed] as NodeService;
+                    ObjectReference OBJREF = RESOURCES[AspectSettings.lockDisposed] as ObjectReference;
                     if (OBJREF != null)
                     {
                         IMAGES = OrderTreeNode(OBJREF, firstCategory, false, "") as ConnectionList;
@@ -967,7 +967,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ConnectionList RESOURCES = firstPropStore[AspectSettings.nodeDisposed] as ConnectionList;
             if (RESOURCES == null)
             {
-                NodeService OBJREF2 = firstPropStore[AspectSettings.nodeDisposed] as NodeService;
+                ObjectReference OBJREF2 = firstPropStore[AspectSettings.nodeDisposed] as ObjectReference;
                 if (OBJREF2 != null)
                 {
                     RESOURCES = OrderTreeNode(OBJREF2, firstCategory, false, "") as ConnectionList;
@@ -983,7 +983,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ConnectionList STRINGS = RESOURCES[AspectSettings.valuesToken] as ConnectionList;
                 if (STRINGS == null)
                 {
-                    NodeService OBJREF = RESOURCES[AspectSettings.valuesToken] as NodeService;
+                    ObjectReference OBJREF = RESOURCES[AspectSettings.valuesToken] as ObjectReference;
                     if (OBJREF != null)
                     {
                         STRINGS = OrderTreeNode(OBJREF, firstCategory, false, "") as ConnectionList;
@@ -1024,7 +1024,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         ComponentLoader RESOURCE = TASK[AspectSettings.timerToken];
                         if (RESOURCE.ToggleXmlFile == SymbolEditor.keywordsID)
                         {
-                            NodeService OBJREF = RESOURCE as NodeService;
+                            ObjectReference OBJREF = RESOURCE as ObjectReference;
                             long ORDER = OBJREF.BatchBuildEditor;
 
                             RESOURCE = OrderTreeNode(OBJREF, this.firstCategory, false, "");
@@ -1050,7 +1050,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     ComponentLoader baseTask = TASK[AspectSettings.captionHeader];
                     if (baseTask.ToggleXmlFile == SymbolEditor.keywordsID)
                     {
-                        baseTask = OrderTreeNode(baseTask as NodeService, this.firstCategory, false, "");
+                        baseTask = OrderTreeNode(baseTask as ObjectReference, this.firstCategory, false, "");
                     }
 
                     if (baseTask != null)
@@ -1058,32 +1058,32 @@ namespace GARSALIX.Applications.PDFXplorer
                         TASK[AspectSettings.captionHeader] = baseTask;
                         ConnectionList baseList = baseTask as ConnectionList;
 
-                        NodeService addressInstance = baseList[AspectSettings.addressInstance] as NodeService;
+                        ObjectReference addressInstance = baseList[AspectSettings.addressInstance] as ObjectReference;
                         if (addressInstance != null)
                         {
                             baseList[AspectSettings.addressInstance] = OrderTreeNode(addressInstance, this.firstCategory, false, "");
                         }
-                        NodeService lineInstance = baseList[AspectSettings.lineInstance] as NodeService;
+                        ObjectReference lineInstance = baseList[AspectSettings.lineInstance] as ObjectReference;
                         if (lineInstance != null)
                         {
                             baseList[AspectSettings.lineInstance] = OrderTreeNode(lineInstance, this.firstCategory, false, "");
                         }
-                        NodeService childPath = baseList[AspectSettings.childPath] as NodeService;
+                        ObjectReference childPath = baseList[AspectSettings.childPath] as ObjectReference;
                         if (childPath != null)
                         {
                             baseList[AspectSettings.childPath] = OrderTreeNode(childPath, this.firstCategory, false, "");
                         }
-                        NodeService addressEnabled = baseList[AspectSettings.addressEnabled] as NodeService;
+                        ObjectReference addressEnabled = baseList[AspectSettings.addressEnabled] as ObjectReference;
                         if (addressEnabled != null)
                         {
                             baseList[AspectSettings.addressEnabled] = OrderTreeNode(addressEnabled, this.firstCategory, false, "");
                         }
-                        NodeService lineDisposed = baseList[AspectSettings.lineDisposed] as NodeService;
+                        ObjectReference lineDisposed = baseList[AspectSettings.lineDisposed] as ObjectReference;
                         if (lineDisposed != null)
                         {
                             baseList[AspectSettings.lineDisposed] = OrderTreeNode(lineDisposed, this.firstCategory, false, "");
                         }
-                        NodeService handlerCollection = baseList[AspectSettings.handlerCollection] as NodeService;
+                        ObjectReference handlerCollection = baseList[AspectSettings.handlerCollection] as ObjectReference;
                         if (handlerCollection != null)
                         {
                             baseList[AspectSettings.handlerCollection] = OrderTreeNode(handlerCollection, this.firstCategory, false, "");
@@ -1096,7 +1096,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     ComponentLoader child = TASK[tag];
                     if (child.ToggleXmlFile == SymbolEditor.keywordsID)
                     {
-                        child = OrderTreeNode(child as NodeService, this.firstCategory, false, "");
+                        child = OrderTreeNode(child as ObjectReference, this.firstCategory, false, "");
                         TASK[tag] = child;
                     }
                 }
@@ -1190,7 +1190,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 //----------------------------------
                 if (TASK[AspectSettings.userDataInitialized] != null)
                 {
-                    NodeService oid = TASK[AspectSettings.userDataInitialized] as NodeService;
+                    ObjectReference oid = TASK[AspectSettings.userDataInitialized] as ObjectReference;
                     while (oid != null)
                     {
                         DiskManager Disk = this.nextUrl[(int)(oid).BatchBuildEditor];
@@ -1206,7 +1206,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             break;
                         }
-                        oid = TASK2[AspectSettings.userDataInitialized] as NodeService;
+                        oid = TASK2[AspectSettings.userDataInitialized] as ObjectReference;
                     } // while (oid != null)
 
                     ConnectionList TASK3 = TASK[AspectSettings.userDataInitialized] as ConnectionList;
@@ -1215,7 +1215,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         copy = TASK3[resource_type] as ReferenceType;
                         if (copy == null)
                         {
-                            NodeService curente = TASK3[resource_type] as NodeService;
+                            ObjectReference curente = TASK3[resource_type] as ObjectReference;
                             if (curente != null)
                             {
                                 DiskManager Disk = this.nextUrl[(int)curente.BatchBuildEditor];
@@ -1255,7 +1255,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 //--------------------------------
                 if (TASK[AspectSettings.userDataInitialized] != null)
                 {
-                    NodeService oid = TASK[AspectSettings.userDataInitialized] as NodeService;
+                    ObjectReference oid = TASK[AspectSettings.userDataInitialized] as ObjectReference;
                     while (oid != null)
                     {
                         DiskManager Disk = this.nextUrl[(int)(oid).BatchBuildEditor];
@@ -1271,7 +1271,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             break;
                         }
-                        oid = TASK2[AspectSettings.userDataInitialized] as NodeService;
+                        oid = TASK2[AspectSettings.userDataInitialized] as ObjectReference;
                     } // while (oid != null)
 
                     ConnectionList TASK3 = TASK[AspectSettings.userDataInitialized] as ConnectionList;
@@ -1280,7 +1280,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         copy = TASK3[AspectSettings.queryList] as ImageLoader;
                         if (copy == null)
                         {
-                            NodeService curente = TASK3[AspectSettings.queryList] as NodeService;
+                            ObjectReference curente = TASK3[AspectSettings.queryList] as ObjectReference;
                             if (curente != null)
                             {
                                 DiskManager Disk = this.nextUrl[(int)curente.BatchBuildEditor];
@@ -1318,7 +1318,7 @@ namespace GARSALIX.Applications.PDFXplorer
             //---------------------------------------------
             if (TASK[AspectSettings.userDataInitialized] != null)
             {
-                NodeService oid = TASK[AspectSettings.userDataInitialized] as NodeService;
+                ObjectReference oid = TASK[AspectSettings.userDataInitialized] as ObjectReference;
                 while (oid != null)
                 {
                     DiskManager Disk = this.nextUrl[(int)(oid).BatchBuildEditor];
@@ -1334,7 +1334,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         break;
                     }
-                    oid = TASK2[AspectSettings.userDataInitialized] as NodeService;
+                    oid = TASK2[AspectSettings.userDataInitialized] as ObjectReference;
                 } // while (oid != null)
 
                 ConnectionList TASK3 = TASK[AspectSettings.userDataInitialized] as ConnectionList;
@@ -1343,7 +1343,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     proc = TASK3[AspectSettings.captionHeader] as ConnectionList;
                     if (proc == null)
                     {
-                        NodeService curente = TASK3[AspectSettings.captionHeader] as NodeService;
+                        ObjectReference curente = TASK3[AspectSettings.captionHeader] as ObjectReference;
                         if (curente != null)
                         {
                             DiskManager Disk = this.nextUrl[(int)curente.BatchBuildEditor];
@@ -1371,7 +1371,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ConnectionList copy = TASK[AspectSettings.captionHeader] as ConnectionList;
             if (copy == null)
             {
-                NodeService curente = TASK[AspectSettings.captionHeader] as NodeService;
+                ObjectReference curente = TASK[AspectSettings.captionHeader] as ObjectReference;
                 if (curente != null)
                 {
                     DiskManager Disk = this.nextUrl[(int)curente.BatchBuildEditor];
@@ -1437,7 +1437,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private void ToggleMenu(GroupEditor keywords, ConnectionList BASE_TASK)
         {
-            NodeService input = BASE_TASK[keywords] as NodeService;
+            ObjectReference input = BASE_TASK[keywords] as ObjectReference;
             if (input != null)
             {
                 DiskManager Disk = this.nextUrl[(int)input.BatchBuildEditor];
@@ -1599,7 +1599,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // load the ROOT
                 ReferenceManager Root = null;
-                NodeService OBJREF = this.urlLength[0][AspectSettings.rootNode] as NodeService;
+                ObjectReference OBJREF = this.urlLength[0][AspectSettings.rootNode] as ObjectReference;
                 if (OBJREF != null)
                 {
                     Root = OrderTreeNode(OBJREF, this.firstCategory, false, "") as ReferenceManager;
@@ -1609,7 +1609,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 disksValid = (Root != null);
                 if (disksValid)
                 {
-                    NodeService RefNameSymbol = Root[AspectSettings.versionInstance] as NodeService;
+                    ObjectReference RefNameSymbol = Root[AspectSettings.versionInstance] as ObjectReference;
                     disksValid = (RefNameSymbol != null);
                     if (disksValid && getNormalized)
                     {
@@ -2037,7 +2037,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     case SymbolEditor.keywordsID:
                         {
-                            ComponentLoader pdfbuf = OrderTreeNode(TASK[tag] as NodeService, firstCategory, false, "");
+                            ComponentLoader pdfbuf = OrderTreeNode(TASK[tag] as ObjectReference, firstCategory, false, "");
                             if (pdfbuf == null)
                             {
                                 // read error
@@ -2066,7 +2066,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     case SymbolEditor.keywordsID:
                         {
-                            ComponentLoader item = OrderTreeNode(items[index] as NodeService, firstCategory, false, "");
+                            ComponentLoader item = OrderTreeNode(items[index] as ObjectReference, firstCategory, false, "");
                             if (item == null)
                             {
                                 // read error
@@ -2125,7 +2125,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ReferenceType RESOURCE = TASKS[AspectSettings.filterToken] as ReferenceType;
                 if (RESOURCE == null)
                 {
-                    NodeService Tasks = TASKS[AspectSettings.filterToken] as NodeService;
+                    ObjectReference Tasks = TASKS[AspectSettings.filterToken] as ObjectReference;
                     if (Tasks != null)
                     {
                         RESOURCE = OrderTreeNode(Tasks, this.firstCategory, false, "") as ReferenceType;
@@ -2142,7 +2142,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     Task = RESOURCE[index] as ConnectionList;
                     if (Task == null)
                     {
-                        NodeService reference = RESOURCE[index] as NodeService;
+                        ObjectReference reference = RESOURCE[index] as ObjectReference;
                         if (reference != null)
                         {
                             Task = OrderTreeNode(reference, this.firstCategory, false, "") as ConnectionList;
@@ -2365,7 +2365,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // load the main application reference
             //------------------------------------
-            NodeService RefNameSymbol = Tasks[AspectSettings.rootNode] as NodeService;
+            ObjectReference RefNameSymbol = Tasks[AspectSettings.rootNode] as ObjectReference;
             if (RefNameSymbol != null)
             {
                 // load main disk

@@ -379,8 +379,8 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.iocontext.ExitTemplate.
                             Count; k += QueueHelper.SearchFile(20141))
                     {
-                        // Each owner's root entry may be a ReferenceType or a NodeService; a
-                        // NodeService is resolved through OrderTreeNode first.
+                        // Each owner's root entry may be a ReferenceType or a ObjectReference; a
+                        // ObjectReference is resolved through OrderTreeNode first.
                         ConnectionList level =
                             this.iocontext.ExitTemplate[k].
                                 GenerateView;
@@ -389,9 +389,9 @@ namespace GARSALIX.Applications.PDFXplorer
                             ReferenceType;
                         if (temp == null)
                         {
-                            NodeService node =
+                            ObjectReference node =
                                 level[AspectSettings.rootName]
-                                    as NodeService;
+                                    as ObjectReference;
                             if (node != null)
                             {
                                 temp =
@@ -433,7 +433,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                         ReferenceManager;
                                 if (activator != null)
                                 {
-                                    NodeService node =
+                                    ObjectReference node =
                                         null;
                                     for (int l = QueueHelper.SearchFile(20121);
                                         l <
@@ -443,7 +443,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                         node =
                                             temp[l]
                                                 as
-                                                NodeService;
+                                                ObjectReference;
                                         if (
                                             (byte) (
                                              node ==

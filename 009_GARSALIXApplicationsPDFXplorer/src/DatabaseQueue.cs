@@ -215,7 +215,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// resolved to a stream when needed.
 			if(extra==null) 
 			{
-				NodeService node = this.urlCollection.JoinEmulator[AspectSettings.uriInstance] as NodeService;
+				ObjectReference node = this.urlCollection.JoinEmulator[AspectSettings.uriInstance] as ObjectReference;
 				if(node != null)
 					extra = this.urlCollection.OrderTreeNode(node, this.uriSet,
                         QueueHelper.SearchFile(1669388)!=0, "") as ViewEditor;
@@ -651,8 +651,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				TemplateEventArgs pin = ret[cntr].OpenNetwork as TemplateEventArgs;
 				if(pin!=null)
 				{
-					NodeService rpin = pin.DeleteDomain[QueueHelper.SearchFile(1669852)]
-						as NodeService;
+					ObjectReference rpin = pin.DeleteDomain[QueueHelper.SearchFile(1669852)]
+						as ObjectReference;
 					if(rpin!=null)
 					{
 						int pipId 
@@ -756,8 +756,8 @@ namespace GARSALIX.Applications.PDFXplorer
 					if(pin!=null)
 					{
 						long pageId = QueueHelper.SearchFile(1669760);
-                        NodeService rpin = pin.DeleteDomain[QueueHelper.SearchFile(1669764)]
-                            as NodeService;
+                        ObjectReference rpin = pin.DeleteDomain[QueueHelper.SearchFile(1669764)]
+                            as ObjectReference;
                         if (rpin != null)
 							pageId = rpin.BatchBuildEditor;
 						else
@@ -816,8 +816,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				if(pin!=null)
 				{
 					long pageId = QueueHelper.SearchFile(1669812);
-					NodeService rpin = pin.DeleteDomain[QueueHelper.SearchFile(1669816)]
-                        as NodeService;
+					ObjectReference rpin = pin.DeleteDomain[QueueHelper.SearchFile(1669816)]
+                        as ObjectReference;
 					if(rpin != null)
 						pageId = rpin.BatchBuildEditor;
 					else
@@ -858,8 +858,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				TemplateEventArgs pin = item.ListActivity as TemplateEventArgs;
 				if(pin!=null)
 				{
-					NodeService rpin = pin.DeleteDomain[QueueHelper.SearchFile(1669876)]
-						as NodeService;
+					ObjectReference rpin = pin.DeleteDomain[QueueHelper.SearchFile(1669876)]
+						as ObjectReference;
 					if(rpin!=null)
 					{
 						int pipId 
@@ -884,8 +884,8 @@ namespace GARSALIX.Applications.PDFXplorer
 						pin = action.ResolvePane as TemplateEventArgs;
 						if(pin!=null)
 						{
-							NodeService rpin = pin.DeleteDomain[QueueHelper.SearchFile(1669892)]
-								as NodeService;
+							ObjectReference rpin = pin.DeleteDomain[QueueHelper.SearchFile(1669892)]
+								as ObjectReference;
 							if(rpin!=null)
 							{
 								int pipId 

@@ -342,7 +342,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (dispose != null)
                 for (int i = 0; i < dispose.JoinTextFile; i++)
                 {
-                    NodeService font = dispose[i] as NodeService;
+                    ObjectReference font = dispose[i] as ObjectReference;
                     if (font != null && font.BatchBuildEditor == height.ProcessActivity)
                         navigateSound.DeleteDomain = (ControlService)QueueHelper.SearchFile(5016);
                 }
@@ -352,7 +352,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (toggleMemory != null)
                 for (int i = 0; i < toggleMemory.JoinTextFile; i++)
                 {
-                    NodeService resource = toggleMemory[i] as NodeService;
+                    ObjectReference resource = toggleMemory[i] as ObjectReference;
                     if (resource != null && resource.BatchBuildEditor == height.ProcessActivity)
                         navigateSound.DeleteDomain = (ControlService)QueueHelper.SearchFile(5036);
                 }
@@ -360,7 +360,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (pdfHandler != null)
                 for (int i = 0; i < pdfHandler.JoinTextFile; i++)
                 {
-                    NodeService content = pdfHandler[i] as NodeService;
+                    ObjectReference content = pdfHandler[i] as ObjectReference;
                     if (content != null && content.BatchBuildEditor == height.ProcessActivity)
                         navigateSound.DeployEditor = QueueHelper.SearchFile(5052) != 0;
                 }
@@ -392,7 +392,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     timerDocuments.CheckDeployment(viewer);
                 else
                 {
-                    NodeService navigator = this.GenerateView[AspectSettings.timerToken] as NodeService;
+                    ObjectReference navigator = this.GenerateView[AspectSettings.timerToken] as ObjectReference;
                     if (navigator != null)
                         timerDocuments.CheckDeployment(navigator);
                 }
@@ -450,7 +450,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ReferenceType documentList = this.GenerateView[AspectSettings.rootName] as ReferenceType;
             if (documentList == null)
             {
-                NodeService document = this.GenerateView[AspectSettings.rootName] as NodeService;
+                ObjectReference document = this.GenerateView[AspectSettings.rootName] as ObjectReference;
                 if (document != null)
                     documentList = navigateSound.OrderTreeNode(document, navigateSound.GenerateView, QueueHelper.SearchFile(5120) != 0, "") as ReferenceType;
             }
@@ -462,7 +462,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     ConnectionList document = documentList[i] as ConnectionList;
                     if (document == null)
                     {
-                        NodeService documentNavigator = documentList[i] as NodeService;
+                        ObjectReference documentNavigator = documentList[i] as ObjectReference;
                         if (documentNavigator != null)
                             document = navigateSound.OrderTreeNode(documentNavigator, navigateSound.GenerateView, QueueHelper.SearchFile(5128) != 0, "") as ConnectionList;
                     }

@@ -707,7 +707,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		/// <summary>
 		/// Child lists are copied one level down. Any element that is neither a ConnectionList nor
-		/// a NodeService is dropped from the new array.
+		/// a ObjectReference is dropped from the new array.
 		/// </summary>
 		internal static void RebuildToolbar(ConnectionList keywordsID)
 		{
@@ -728,7 +728,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						continue;
 					}
 
-					NodeService rootTextInfo = rootFilter[i] as NodeService;
+					ObjectReference rootTextInfo = rootFilter[i] as ObjectReference;
 
 					if (rootTextInfo != null)
 					{

@@ -100,7 +100,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// Integer tokens are not added right away. imageHeight and imageWidth hold up to two
 			// pending integers, and remainigSpace counts how many are pending. The next token
-			// decides whether they stay plain numbers or are combined into one NodeService.
+			// decides whether they stay plain numbers or are combined into one ObjectReference.
 			int imageHeight = QueueHelper.SearchFile( 1804879 ), imageWidth = QueueHelper.SearchFile( 1804883 ), remainigSpace = QueueHelper.SearchFile( 1804887 );
 			int streamIdentifier;
 			ProjectSite resultStream;
@@ -156,7 +156,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					}
 					// Combines the two pending integers into one element. Without two pending
 					// values the array is rejected instead.
-					RenderDocument.CheckDeployment( new NodeService( imageHeight, imageWidth ) );
+					RenderDocument.CheckDeployment( new ObjectReference( imageHeight, imageWidth ) );
 					remainigSpace = QueueHelper.SearchFile( 1804967 );
 					continue;
 					case ProjectSite.windowAvailable:
@@ -361,10 +361,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
 							if ( (int)resultStream == QueueHelper.SearchFile( 1805167 ) )
 							{
-								// A pair only becomes NodeService when two numbers are followed by
+								// A pair only becomes ObjectReference when two numbers are followed by
 								// the matching token. Any other third token rejects the
 								// dictionary. Both longs are narrowed to int here.
-								loader = new NodeService( (int)( width ), (int)( height ) );
+								loader = new ObjectReference( (int)( width ), (int)( height ) );
 								break;
 							}
 						}

@@ -295,7 +295,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Object holding an id number and a generation number.
 	/// </summary>
-	public class NodeService : ComponentLoader
+	public class ObjectReference : ComponentLoader
 	{
 		/// <summary>
 		/// idNumber for export.idnumber[c] operator.
@@ -310,7 +310,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// NumberLoader constructor.
 		/// </summary>
-		public NodeService()
+		public ObjectReference()
 		{
 			dataMap = SymbolEditor.LINEHASH;
 		}
@@ -320,7 +320,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		/// <param name="BatchBuildEditor">id to use for export.idnumber[c].</param>
 		/// <param name="CheckButton">id to use for export.idnumber[b].</param>
-		public NodeService(int BatchBuildEditor, int CheckButton) : this()
+		public ObjectReference(int BatchBuildEditor, int CheckButton) : this()
 		{
 			urlLength = BatchBuildEditor;
 			logCount = CheckButton;
@@ -368,7 +368,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		protected internal override bool ExitTemplate(ComponentLoader src)
 		{
-			var num = src as NodeService;
+			var num = src as ObjectReference;
 			if (num == null)
 			{
 				return false;
