@@ -44,17 +44,17 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 
 				softMask = new ViewEditor ();
-				softMask [AspectSettings.rootFont] = (ComponentLoader)new ImageLoader ((double)width);
-				softMask [AspectSettings.valuesHeader] = (ComponentLoader)new ImageLoader ((double)height);
-				softMask [AspectSettings.addressDisposed] = (ComponentLoader)new ImageLoader (
+				softMask [AspectSettings.rootFont] = (PdfObject)new ImageLoader ((double)width);
+				softMask [AspectSettings.valuesHeader] = (PdfObject)new ImageLoader ((double)height);
+				softMask [AspectSettings.addressDisposed] = (PdfObject)new ImageLoader (
 					QueueHelper.ToggleAssistant (64501));
-				softMask [AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
-				softMask [AspectSettings.logDisposed] = (ComponentLoader)AspectSettings.propStoreMap;
-				softMask [AspectSettings.childPath] = (ComponentLoader)AspectSettings.filterLength;
+				softMask [AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
+				softMask [AspectSettings.logDisposed] = (PdfObject)AspectSettings.propStoreMap;
+				softMask [AspectSettings.childPath] = (PdfObject)AspectSettings.filterLength;
 				// The data is passed through TemplateResolver.ToggleBitmap before its length is
 				// read, so the length entry describes the stored bytes, not the raw ones.
 				softMask.UnregisterActivator = TemplateResolver.ToggleBitmap (maskStream);
-				softMask [AspectSettings.timer] = (ComponentLoader)new ImageLoader (
+				softMask [AspectSettings.timer] = (PdfObject)new ImageLoader (
 					(double)softMask.GenerateDatabase.Length);
 				dictionary [AspectSettings.valuesList] = softMask;
 			}
@@ -84,7 +84,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				// The length entry is set again because the recompressed data can differ in size
 				// from what was stored before.
-				softMask [AspectSettings.timer] = (ComponentLoader)new ImageLoader (
+				softMask [AspectSettings.timer] = (PdfObject)new ImageLoader (
 					(double)softMask.GenerateDatabase.Length);
 			}
 		}
@@ -187,14 +187,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			int height = image.Height;
 
 			ViewEditor imgViewEditor = new ViewEditor ();
-			imgViewEditor [AspectSettings.rootFont] = (ComponentLoader)new ImageLoader ((double)width);
-			imgViewEditor [AspectSettings.valuesHeader] = (ComponentLoader)new ImageLoader ((double)height);
-			imgViewEditor [AspectSettings.addressDisposed] = (ComponentLoader)new ImageLoader (
+			imgViewEditor [AspectSettings.rootFont] = (PdfObject)new ImageLoader ((double)width);
+			imgViewEditor [AspectSettings.valuesHeader] = (PdfObject)new ImageLoader ((double)height);
+			imgViewEditor [AspectSettings.addressDisposed] = (PdfObject)new ImageLoader (
 				QueueHelper.ToggleAssistant (64601));
 
-			imgViewEditor [AspectSettings.logDisposed] = (ComponentLoader)AspectSettings.propStoreMap;
-			imgViewEditor [AspectSettings.childPath] = (ComponentLoader)AspectSettings.idToken;
-			imgViewEditor [AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.reasonAvailable;
+			imgViewEditor [AspectSettings.logDisposed] = (PdfObject)AspectSettings.propStoreMap;
+			imgViewEditor [AspectSettings.childPath] = (PdfObject)AspectSettings.idToken;
+			imgViewEditor [AspectSettings.outputInitialized] = (PdfObject)AspectSettings.reasonAvailable;
 
 			BitmapEventArgs stream = new BitmapEventArgs ();
 
@@ -242,15 +242,15 @@ namespace GARSALIX.Applications.PDFXplorer
 			int height = image.Height;
 
 			ViewEditor imgViewEditor = new ViewEditor ();
-			imgViewEditor [AspectSettings.rootFont] = (ComponentLoader)new ImageLoader ((double)width);
-			imgViewEditor [AspectSettings.valuesHeader] = (ComponentLoader)new ImageLoader ((double)height);
-			imgViewEditor [AspectSettings.addressDisposed] = (ComponentLoader)new ImageLoader (
+			imgViewEditor [AspectSettings.rootFont] = (PdfObject)new ImageLoader ((double)width);
+			imgViewEditor [AspectSettings.valuesHeader] = (PdfObject)new ImageLoader ((double)height);
+			imgViewEditor [AspectSettings.addressDisposed] = (PdfObject)new ImageLoader (
 				QueueHelper.ToggleAssistant (64629));
-			imgViewEditor [AspectSettings.categoryLength] = (ComponentLoader)new MenuLayout (
+			imgViewEditor [AspectSettings.categoryLength] = (PdfObject)new MenuLayout (
 				LineManager.ExtractControl (347930));
-			imgViewEditor [AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
-			imgViewEditor [AspectSettings.logDisposed] = (ComponentLoader)AspectSettings.propStoreMap;
-			imgViewEditor [AspectSettings.childPath] = (ComponentLoader)AspectSettings.filterLength;
+			imgViewEditor [AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
+			imgViewEditor [AspectSettings.logDisposed] = (PdfObject)AspectSettings.propStoreMap;
+			imgViewEditor [AspectSettings.childPath] = (PdfObject)AspectSettings.filterLength;
 
 			BitmapEventArgs eventArgs = new BitmapEventArgs ();
 			Rectangle rect = 
@@ -313,12 +313,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			int height = image.Height;
 
 			ViewEditor imgViewEditor = new ViewEditor ();
-			imgViewEditor [AspectSettings.rootFont] = (ComponentLoader)new ImageLoader ((double)width);
-			imgViewEditor [AspectSettings.valuesHeader] = (ComponentLoader)new ImageLoader ((double)height);
-			imgViewEditor [AspectSettings.addressDisposed] = (ComponentLoader)new ImageLoader (
+			imgViewEditor [AspectSettings.rootFont] = (PdfObject)new ImageLoader ((double)width);
+			imgViewEditor [AspectSettings.valuesHeader] = (PdfObject)new ImageLoader ((double)height);
+			imgViewEditor [AspectSettings.addressDisposed] = (PdfObject)new ImageLoader (
 				QueueHelper.ToggleAssistant (64693));
-			imgViewEditor [AspectSettings.logDisposed] = (ComponentLoader)AspectSettings.propStoreMap;
-			imgViewEditor [AspectSettings.childPath] = (ComponentLoader)AspectSettings.idToken;
+			imgViewEditor [AspectSettings.logDisposed] = (PdfObject)AspectSettings.propStoreMap;
+			imgViewEditor [AspectSettings.childPath] = (PdfObject)AspectSettings.idToken;
 
 			BitmapEventArgs eventArgs = new BitmapEventArgs ();
 			BitmapEventArgs alphaArgs = new BitmapEventArgs ();
@@ -371,7 +371,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// already copied.
 			image.UnlockBits(data);
 
-			imgViewEditor [AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
+			imgViewEditor [AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
 			imgViewEditor.UnregisterActivator = TemplateResolver.ToggleBitmap (eventArgs);
 
 			// An alpha mask is added only if some alpha byte meets the test below; if none does,
@@ -400,15 +400,15 @@ namespace GARSALIX.Applications.PDFXplorer
 					// hold the alpha channel data in its own image
 					ViewEditor imageViewEditor =
 						new ViewEditor ();
-					imageViewEditor [AspectSettings.rootFont] = (ComponentLoader)new ImageLoader ((double)width);
-					imageViewEditor [AspectSettings.valuesHeader] = (ComponentLoader)new ImageLoader ((double)height);
-					imageViewEditor [AspectSettings.addressDisposed] = (ComponentLoader)new ImageLoader (
+					imageViewEditor [AspectSettings.rootFont] = (PdfObject)new ImageLoader ((double)width);
+					imageViewEditor [AspectSettings.valuesHeader] = (PdfObject)new ImageLoader ((double)height);
+					imageViewEditor [AspectSettings.addressDisposed] = (PdfObject)new ImageLoader (
 						QueueHelper.ToggleAssistant (64793));
-					imageViewEditor [AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
-					imageViewEditor [AspectSettings.logDisposed] = (ComponentLoader)AspectSettings.propStoreMap;
-					imageViewEditor [AspectSettings.childPath] = (ComponentLoader)AspectSettings.filterLength;
+					imageViewEditor [AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
+					imageViewEditor [AspectSettings.logDisposed] = (PdfObject)AspectSettings.propStoreMap;
+					imageViewEditor [AspectSettings.childPath] = (PdfObject)AspectSettings.filterLength;
 					imageViewEditor.UnregisterActivator = TemplateResolver.ToggleBitmap (alphaArgs);
-					imgViewEditor [AspectSettings.valuesList] = (ComponentLoader)imageViewEditor;
+					imgViewEditor [AspectSettings.valuesList] = (PdfObject)imageViewEditor;
 				}
 			}
 			return imgViewEditor;
@@ -447,7 +447,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			ViewEditor paletteViewEditor = new ViewEditor ();
 			paletteViewEditor.UnregisterActivator = TemplateResolver.ToggleBitmap (eventArgs);
-			paletteViewEditor [AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
+			paletteViewEditor [AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
 
 			ReferenceType colorSpace = new ReferenceType ();
 			colorSpace.CheckDeployment (AspectSettings.wrapperCount);
@@ -463,14 +463,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			int height = image.Height;
 
 			ViewEditor imgViewEditor = new ViewEditor ();
-			imgViewEditor [AspectSettings.rootFont] = (ComponentLoader)new ImageLoader ((double)width);
-			imgViewEditor [AspectSettings.valuesHeader] = (ComponentLoader)new ImageLoader ((double)height);
-			imgViewEditor [AspectSettings.addressDisposed] = (ComponentLoader)new ImageLoader (
+			imgViewEditor [AspectSettings.rootFont] = (PdfObject)new ImageLoader ((double)width);
+			imgViewEditor [AspectSettings.valuesHeader] = (PdfObject)new ImageLoader ((double)height);
+			imgViewEditor [AspectSettings.addressDisposed] = (PdfObject)new ImageLoader (
 				QueueHelper.ToggleAssistant (
 				64825));
-			imgViewEditor [AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
-			imgViewEditor [AspectSettings.logDisposed] = (ComponentLoader)AspectSettings.propStoreMap;
-			imgViewEditor [AspectSettings.childPath] = (ComponentLoader)colorSpace;
+			imgViewEditor [AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
+			imgViewEditor [AspectSettings.logDisposed] = (PdfObject)AspectSettings.propStoreMap;
+			imgViewEditor [AspectSettings.childPath] = (PdfObject)colorSpace;
 
 			// if the palette contains a transparent entry then mask it
 			if ((transparentIndex ==
@@ -488,7 +488,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					QueueHelper.SearchFile (64849)] = transparentIndex;
 
 				ReferenceType alphaHistogram = new ReferenceType (alphaArray);
-				imgViewEditor [AspectSettings.activeValues] = (ComponentLoader)alphaHistogram;
+				imgViewEditor [AspectSettings.activeValues] = (PdfObject)alphaHistogram;
 			}
 
 			BitmapEventArgs stream = new BitmapEventArgs ();
@@ -567,14 +567,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			int width = image.Width;
 			int height = image.Height;
 			ViewEditor imgViewEditor = new ViewEditor ();
-			imgViewEditor [AspectSettings.rootFont] = (ComponentLoader)new ImageLoader ((double)width);
-			imgViewEditor [AspectSettings.valuesHeader] = (ComponentLoader)new ImageLoader ((double)height);
-			imgViewEditor [AspectSettings.addressDisposed] = (ComponentLoader)new ImageLoader (
+			imgViewEditor [AspectSettings.rootFont] = (PdfObject)new ImageLoader ((double)width);
+			imgViewEditor [AspectSettings.valuesHeader] = (PdfObject)new ImageLoader ((double)height);
+			imgViewEditor [AspectSettings.addressDisposed] = (PdfObject)new ImageLoader (
 				QueueHelper.ToggleAssistant (
 				64905));
-			imgViewEditor [AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
-			imgViewEditor [AspectSettings.logDisposed] = (ComponentLoader)AspectSettings.propStoreMap;
-			imgViewEditor [AspectSettings.childPath] = (ComponentLoader)colorSpace;
+			imgViewEditor [AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
+			imgViewEditor [AspectSettings.logDisposed] = (PdfObject)AspectSettings.propStoreMap;
+			imgViewEditor [AspectSettings.childPath] = (PdfObject)colorSpace;
 
 			if ((transparentIndex ==
 				QueueHelper.SearchFile (64913) ? 1 : 0) ==
@@ -589,7 +589,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					QueueHelper.SearchFile (64929)] = transparentIndex;
 
 				ReferenceType alphaHistogram = new ReferenceType (alphaArray);
-				imgViewEditor [AspectSettings.activeValues] = (ComponentLoader)alphaHistogram;
+				imgViewEditor [AspectSettings.activeValues] = (PdfObject)alphaHistogram;
 			}
 
 			// Rounds the pixel count of a row up to whole packed bytes; with 8 pixels per byte a
@@ -664,17 +664,17 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 
 			ViewEditor imgViewEditor = new ViewEditor ();
-			imgViewEditor [AspectSettings.logDisposed] = (ComponentLoader)AspectSettings.propStoreMap;
-			imgViewEditor [AspectSettings.rootFont] = (ComponentLoader)new ImageLoader ((double)width);
-			imgViewEditor [AspectSettings.valuesHeader] = (ComponentLoader)new ImageLoader ((double)height);
-			imgViewEditor [AspectSettings.addressDisposed] = (ComponentLoader)new ImageLoader (
+			imgViewEditor [AspectSettings.logDisposed] = (PdfObject)AspectSettings.propStoreMap;
+			imgViewEditor [AspectSettings.rootFont] = (PdfObject)new ImageLoader ((double)width);
+			imgViewEditor [AspectSettings.valuesHeader] = (PdfObject)new ImageLoader ((double)height);
+			imgViewEditor [AspectSettings.addressDisposed] = (PdfObject)new ImageLoader (
 				QueueHelper.ToggleAssistant (
 				65005));
 
 			ConnectionList eventArgs = new ConnectionList ();
-			eventArgs [AspectSettings.messageCache] = (ComponentLoader)new ImageLoader ((double)width);
-			eventArgs [AspectSettings.wrapperCollection] = (ComponentLoader)new ImageLoader ((double)height);
-			eventArgs [AspectSettings.queryCollection] = (ComponentLoader)new ImageLoader (
+			eventArgs [AspectSettings.messageCache] = (PdfObject)new ImageLoader ((double)width);
+			eventArgs [AspectSettings.wrapperCollection] = (PdfObject)new ImageLoader ((double)height);
+			eventArgs [AspectSettings.queryCollection] = (PdfObject)new ImageLoader (
 				QueueHelper.ToggleAssistant (65013));
 
 			// The polarity flag is set from the red channel of the first palette entry, so it
@@ -683,7 +683,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				QueueHelper.SearchFile (65021)].R ==
 				QueueHelper.SearchFile (65025))
 			{
-				eventArgs [AspectSettings.messageAvailable] = (ComponentLoader)new ClientResolver (
+				eventArgs [AspectSettings.messageAvailable] = (PdfObject)new ClientResolver (
 					QueueHelper.SearchFile (65029) != 0);
 			}
 			double[] alpha = new double[QueueHelper.SearchFile (
@@ -692,11 +692,11 @@ namespace GARSALIX.Applications.PDFXplorer
 				QueueHelper.ToggleAssistant (65041);
 
 			ReferenceType alphaHistogram = new ReferenceType (alpha);
-			imgViewEditor [AspectSettings.categoryLength] = (ComponentLoader)alphaHistogram;
+			imgViewEditor [AspectSettings.categoryLength] = (PdfObject)alphaHistogram;
 
-			imgViewEditor [AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.childGenerator;
-			imgViewEditor [AspectSettings.childPath] = (ComponentLoader)AspectSettings.filterLength;
-			imgViewEditor [AspectSettings.propStoreLength] = (ComponentLoader)eventArgs;
+			imgViewEditor [AspectSettings.outputInitialized] = (PdfObject)AspectSettings.childGenerator;
+			imgViewEditor [AspectSettings.childPath] = (PdfObject)AspectSettings.filterLength;
+			imgViewEditor [AspectSettings.propStoreLength] = (PdfObject)eventArgs;
 
 			Group4Encoder configStream = new Group4Encoder(width,
 				height, new MemoryStream(gray), 

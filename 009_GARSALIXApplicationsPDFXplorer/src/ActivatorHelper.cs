@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			set { windowAvailable = value; }
 		}
 
-		internal override ComponentLoader RebuildToolbar( ) {
+		internal override PdfObject RebuildToolbar( ) {
             ReferenceType blendField = null;
 
 			// A blend is produced only when both sources are present; otherwise null is returned.

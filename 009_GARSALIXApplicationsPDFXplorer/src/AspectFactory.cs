@@ -27,7 +27,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>Inserts an item at an index.</summary>
-		public void IncreaseControl(int index, ComponentLoader value)
+		public void IncreaseControl(int index, PdfObject value)
 		{
 			TestCondition(index, value);
 		}

@@ -130,11 +130,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets the actions object, if any, which created by the control
         /// </summary>
-        public ComponentLoader[] ToggleMenu()
+        public PdfObject[] ToggleMenu()
         {
             // The array length comes from a lookup. Any slot not filled below stays null, so the
             // caller has to allow null entries.
-            ComponentLoader[] a = new ComponentLoader[QueueHelper.SearchFile(2673219)];
+            PdfObject[] a = new PdfObject[QueueHelper.SearchFile(2673219)];
             // The category-dependent action goes into its own slot, separate from the slot chosen
             // for the link kind, so both can be returned together.
             if (windowAvailable == QueueHelper.SearchFile(2673223))

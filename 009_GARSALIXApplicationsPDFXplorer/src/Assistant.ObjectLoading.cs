@@ -11,7 +11,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// use (strings and streams read through the given filter); null when the entry is missing.
         /// The flag and the text that the callers hand in change nothing here.
         /// </summary>
-        internal ComponentLoader OrderTreeNode(ObjectReference reference, StubScope filter, bool delayLoading, string context)
+        internal PdfObject OrderTreeNode(ObjectReference reference, StubScope filter, bool delayLoading, string context)
         {
             if (reference == null || nextUrl == null || reference.BatchBuildEditor < 0 || reference.BatchBuildEditor >= nextUrl.Length)
             {
@@ -36,14 +36,14 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Replaces the references held directly in a dictionary or an array by the objects they
         /// point at; references that lead nowhere stay. Nested containers are left as they are.
         /// </summary>
-        internal void EditPage(ComponentLoader container, bool nested, bool delayLoading)
+        internal void EditPage(PdfObject container, bool nested, bool delayLoading)
         {
             ConnectionList dictionary = container as ConnectionList;
             if (dictionary != null)
             {
                 foreach (GroupEditor key in new List<GroupEditor>(dictionary.QuoteCondition.Keys))
                 {
-                    ComponentLoader value = OrderTreeNode(dictionary[key] as ObjectReference, firstCategory, delayLoading, "");
+                    PdfObject value = OrderTreeNode(dictionary[key] as ObjectReference, firstCategory, delayLoading, "");
                     if (value != null)
                     {
                         dictionary[key] = value;
@@ -56,7 +56,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 for (int index = 0; index < array.JoinTextFile; index++)
                 {
-                    ComponentLoader value = OrderTreeNode(array[index] as ObjectReference, firstCategory, delayLoading, "");
+                    PdfObject value = OrderTreeNode(array[index] as ObjectReference, firstCategory, delayLoading, "");
                     if (value != null)
                     {
                         array[index] = value;

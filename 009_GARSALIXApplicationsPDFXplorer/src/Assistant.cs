@@ -281,7 +281,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             ReferenceManager Tasks = null;
-            ComponentLoader loaded = OrderTreeNode(RefNameSymbol, firstCategory, false, "");
+            PdfObject loaded = OrderTreeNode(RefNameSymbol, firstCategory, false, "");
 
             if (loaded == null || loaded.ToggleXmlFile == SymbolEditor.keywordsID || loaded.ToggleXmlFile == SymbolEditor.previousLock)
             {
@@ -304,7 +304,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // can be lazy loaded
             if (Tasks[AspectSettings.urlToken] != null && Tasks[AspectSettings.urlToken].ToggleXmlFile == SymbolEditor.keywordsID)
             {
-                ComponentLoader child = OrderTreeNode(Tasks[AspectSettings.urlToken] as ObjectReference, firstCategory, false, "");
+                PdfObject child = OrderTreeNode(Tasks[AspectSettings.urlToken] as ObjectReference, firstCategory, false, "");
                 Tasks[AspectSettings.urlToken] = child;
             }
 
@@ -825,7 +825,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             ConnectionList STORE = firstPropStore;
 
-            ComponentLoader OBJREF = STORE[keywordsID];
+            PdfObject OBJREF = STORE[keywordsID];
             if (OBJREF == null)
             {
                 ConnectionList RESOURCES = STORE[AspectSettings.nodeDisposed] as ConnectionList;
@@ -1021,7 +1021,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     if (allowExtra)
                     {
-                        ComponentLoader RESOURCE = TASK[AspectSettings.timerToken];
+                        PdfObject RESOURCE = TASK[AspectSettings.timerToken];
                         if (RESOURCE.ToggleXmlFile == SymbolEditor.keywordsID)
                         {
                             ObjectReference OBJREF = RESOURCE as ObjectReference;
@@ -1047,7 +1047,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else if (tag == LineManager.ExtractControl(496630))
                 {
-                    ComponentLoader baseTask = TASK[AspectSettings.captionHeader];
+                    PdfObject baseTask = TASK[AspectSettings.captionHeader];
                     if (baseTask.ToggleXmlFile == SymbolEditor.keywordsID)
                     {
                         baseTask = OrderTreeNode(baseTask as ObjectReference, this.firstCategory, false, "");
@@ -1093,7 +1093,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else
                 {
-                    ComponentLoader child = TASK[tag];
+                    PdfObject child = TASK[tag];
                     if (child.ToggleXmlFile == SymbolEditor.keywordsID)
                     {
                         child = OrderTreeNode(child as ObjectReference, this.firstCategory, false, "");
@@ -1983,7 +1983,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 weblogDSN.Seek(databaseLength + offsets[index], SeekOrigin.Begin);
 
-                ComponentLoader resource = reader.LoadOutline(pathCollection, numbers[index]);
+                PdfObject resource = reader.LoadOutline(pathCollection, numbers[index]);
 
                 if (nextUrl[numbers[index]] != null)
                 {
@@ -2037,7 +2037,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     case SymbolEditor.keywordsID:
                         {
-                            ComponentLoader pdfbuf = OrderTreeNode(TASK[tag] as ObjectReference, firstCategory, false, "");
+                            PdfObject pdfbuf = OrderTreeNode(TASK[tag] as ObjectReference, firstCategory, false, "");
                             if (pdfbuf == null)
                             {
                                 // read error
@@ -2066,7 +2066,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     case SymbolEditor.keywordsID:
                         {
-                            ComponentLoader item = OrderTreeNode(items[index] as ObjectReference, firstCategory, false, "");
+                            PdfObject item = OrderTreeNode(items[index] as ObjectReference, firstCategory, false, "");
                             if (item == null)
                             {
                                 // read error
@@ -2185,11 +2185,11 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             // temp variables
-            ComponentLoader keywordsEntry = null;
-            ComponentLoader outputEntry = null;
-            ComponentLoader rootEntry = null;
-            ComponentLoader versionEntry = null;
-            ComponentLoader idEntry = null;
+            PdfObject keywordsEntry = null;
+            PdfObject outputEntry = null;
+            PdfObject rootEntry = null;
+            PdfObject versionEntry = null;
+            PdfObject idEntry = null;
 
             long position = 0L;
             long previousOffset = 0;

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// class's default constructor writes; cacheCount goes to the spaces that take it. An
 		/// object that matches no family gives null.
 		/// </summary>
-		public static BitmapInvoker DeleteEditor(ComponentLoader loader, int cacheCount)
+		public static BitmapInvoker DeleteEditor(PdfObject loader, int cacheCount)
 		{
 			GroupEditor name = loader as GroupEditor;
 			if (name != null)

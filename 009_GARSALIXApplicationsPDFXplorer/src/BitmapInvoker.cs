@@ -12,13 +12,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		protected string previousLock;
 
-		private ComponentLoader loader;
+		private PdfObject loader;
 
 		protected string urlCollection;
 
 		protected StoreStream urlLength;
 
-		internal BitmapInvoker(ComponentLoader loader)
+		internal BitmapInvoker(PdfObject loader)
 		{
 			this.loader = loader;
 			urlLength = (StoreStream)QueueHelper.SearchFile(1335961);
@@ -46,7 +46,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		internal ComponentLoader DisconnectBitmap
+		internal PdfObject DisconnectBitmap
 		{
 			get
 			{
@@ -58,7 +58,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		public ComponentLoader CheckDialog
+		public PdfObject CheckDialog
 		{
 			get
 			{
@@ -142,7 +142,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Builds a colour space from its underlying object using the default cache setting.
 		/// </summary>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public static BitmapInvoker DeleteEditor(ComponentLoader loader)
+		public static BitmapInvoker DeleteEditor(PdfObject loader)
 		{
 			return DeleteEditor(loader, QueueHelper.SearchFile(1335873));
 		}

@@ -227,10 +227,10 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             ViewEditor image = new ViewEditor();
 
-            image[AspectSettings.logDisposed] = (ComponentLoader)AspectSettings.propStoreMap;
-            image[AspectSettings.rootFont] = (ComponentLoader)new ImageLoader(keywordsID);
-            image[AspectSettings.valuesHeader] = (ComponentLoader)new ImageLoader(windowAvailable);
-            image[AspectSettings.addressDisposed] = (ComponentLoader)new ImageLoader(firstCategory > 8 ? 8 : firstCategory);
+            image[AspectSettings.logDisposed] = (PdfObject)AspectSettings.propStoreMap;
+            image[AspectSettings.rootFont] = (PdfObject)new ImageLoader(keywordsID);
+            image[AspectSettings.valuesHeader] = (PdfObject)new ImageLoader(windowAvailable);
+            image[AspectSettings.addressDisposed] = (PdfObject)new ImageLoader(firstCategory > 8 ? 8 : firstCategory);
 
             uriSet.Position = 0;
             switch (firstCategory)
@@ -248,7 +248,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 case 16:
                 case 24:
                 case 32:
-                    image[AspectSettings.childPath] = (ComponentLoader)AspectSettings.idToken;
+                    image[AspectSettings.childPath] = (PdfObject)AspectSettings.idToken;
                     break;
                 case 1:
                     {
@@ -257,26 +257,26 @@ namespace GARSALIX.Applications.PDFXplorer
                         colorSpace.CheckDeployment(AspectSettings.idToken);
                         colorSpace.CheckDeployment(new ImageLoader(1));
                         colorSpace.CheckDeployment(new StubConverter(lastHandler));
-                        image[AspectSettings.childPath] = (ComponentLoader)colorSpace;
+                        image[AspectSettings.childPath] = (PdfObject)colorSpace;
                         break;
                     }
             }
 
-            image[AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
+            image[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
             image.UnregisterActivator = TemplateResolver.ToggleBitmap((System.IO.Stream)uriSet);
 
             if (previousLock != null)
             {
                 ViewEditor mask = new ViewEditor();
-                mask[AspectSettings.rootFont] = (ComponentLoader)new ImageLoader(keywordsID);
-                mask[AspectSettings.valuesHeader] = (ComponentLoader)new ImageLoader(windowAvailable);
-                mask[AspectSettings.addressDisposed] = (ComponentLoader)new ImageLoader(8);
-                mask[AspectSettings.logDisposed] = (ComponentLoader)AspectSettings.propStoreMap;
-                mask[AspectSettings.childPath] = (ComponentLoader)AspectSettings.filterLength;
-                mask[AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
+                mask[AspectSettings.rootFont] = (PdfObject)new ImageLoader(keywordsID);
+                mask[AspectSettings.valuesHeader] = (PdfObject)new ImageLoader(windowAvailable);
+                mask[AspectSettings.addressDisposed] = (PdfObject)new ImageLoader(8);
+                mask[AspectSettings.logDisposed] = (PdfObject)AspectSettings.propStoreMap;
+                mask[AspectSettings.childPath] = (PdfObject)AspectSettings.filterLength;
+                mask[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
                 mask.UnregisterActivator = TemplateResolver.ToggleBitmap((System.IO.Stream)previousLock);
 
-                image[AspectSettings.valuesList] = (ComponentLoader)mask;
+                image[AspectSettings.valuesList] = (PdfObject)mask;
             }
 
             return image;

@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal BookmarkType(ConnectionList objectMetadata)
             : base(objectMetadata)
         {
-            ComponentLoader recorderOffset = objectMetadata[AspectSettings.propStoreDisposed];
+            PdfObject recorderOffset = objectMetadata[AspectSettings.propStoreDisposed];
             if (recorderOffset != null)
             {
                 observableEditor = BitmapInvoker.DeleteEditor(recorderOffset);

@@ -1004,7 +1004,7 @@ namespace GARSALIX.Applications.PDFXplorer
             (ReferenceType target,
                 ConnectionList source)
         {
-            ComponentLoader
+            PdfObject
                 preference = source[AspectSettings.currentFilter];
             if (preference != null)
             {

@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// <summary>
 		/// Returns null by default; subclasses supply the parameter object.
 		/// </summary>
-		internal virtual ComponentLoader RebuildToolbar( ) {
+		internal virtual PdfObject RebuildToolbar( ) {
 			return null;
 		}
 	} // BuilderScope

@@ -15,7 +15,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Contains the XRef section handler to use
         /// </summary>
-        private ComponentLoader urlLength;
+        private PdfObject urlLength;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="BuilderService" /> class
@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="keywordsID">Cross reference handler instance containing new file content</param>
         /// <param name="windowAvailable">Cross reference handler instance containing update file content</param>
-        public BuilderService(GroupEditor keywordsID, ComponentLoader windowAvailable)
+        public BuilderService(GroupEditor keywordsID, PdfObject windowAvailable)
             : base((GARSALIX.Components.PDF4NET.Graphics.Operators.PDFContentStreamOperatorType)QueueHelper.SearchFile(1653301))
         {
             // Stored as given. Either handler may be null here even though both setters reject
@@ -65,7 +65,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <remarks>Value should represent cross reference section or stream type
         /// only (regular type).</remarks>
-        public ComponentLoader LoadReference
+        public PdfObject LoadReference
         {
             get
             {

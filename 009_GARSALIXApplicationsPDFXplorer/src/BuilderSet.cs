@@ -520,7 +520,7 @@ namespace GARSALIX.Applications.PDFXplorer
             double buildFile = domainDesigner.BuildFile;
             numArray[index4] = buildFile;
             ReferenceType referenceType = new ReferenceType(numArray);
-            copyMenu[versionInitialized] = (ComponentLoader) referenceType;
+            copyMenu[versionInitialized] = (PdfObject) referenceType;
             keyValuePair.Key.CheckPlugin.UncheckTextFile(clearDisk, iconCollection1);
           }
         }

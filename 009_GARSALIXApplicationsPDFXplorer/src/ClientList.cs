@@ -11,7 +11,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class ClientList : ConfigSettings
 	{
-		public ClientList(ComponentLoader keywordsID, ComponentLoader windowAvailable, int firstCategory) : base(keywordsID, windowAvailable)
+		public ClientList(PdfObject keywordsID, PdfObject windowAvailable, int firstCategory) : base(keywordsID, windowAvailable)
 		{
 			Index = firstCategory;
 			Type = (char)QueueHelper.SearchFile(2671435);

@@ -3,7 +3,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Boolean object. SaveConnection and ClearDomain are shared true and false instances.
 	/// </summary>
-	public class ClientResolver : ComponentLoader
+	public class ClientResolver : PdfObject
 	{
 		private static ClientResolver trueValue;
 
@@ -51,13 +51,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			ConnectionList.WriteText(src, ToString());
 		}
 
-		protected internal override bool ExitTemplate(ComponentLoader src)
+		protected internal override bool ExitTemplate(PdfObject src)
 		{
 			ClientResolver other = src as ClientResolver;
 			return other != null && other.value == value;
 		}
 
-		internal override ComponentLoader RegisterConfig()
+		internal override PdfObject RegisterConfig()
 		{
 			return new ClientResolver(value);
 		}

@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // The move happens only when the source holds the item. The source slot is cleared
             // before the target is set, so when both lists are the same the item stays in place.
-            ComponentLoader reuse = windowAvailable[keywordsID];
+            PdfObject reuse = windowAvailable[keywordsID];
             if (reuse != null)
             {
                 windowAvailable[keywordsID] = null;

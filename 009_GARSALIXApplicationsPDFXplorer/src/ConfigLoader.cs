@@ -33,7 +33,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets the stored value for this ConfigLoader.
         /// </summary>
-        public ComponentLoader ExitProject
+        public PdfObject ExitProject
         {
             get
             {

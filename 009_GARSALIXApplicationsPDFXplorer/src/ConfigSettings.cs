@@ -8,17 +8,17 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class ConfigSettings
 	{
-		public ConfigSettings(ComponentLoader keywordsID, ComponentLoader windowAvailable)
+		public ConfigSettings(PdfObject keywordsID, PdfObject windowAvailable)
 		{
 			Owner = keywordsID;
 			Data = windowAvailable;
 		}
-		public ComponentLoader Owner
+		public PdfObject Owner
 		{
 			get;
 			set;
 		}
-		public ComponentLoader Data
+		public PdfObject Data
 		{
 			get;
 			set;

@@ -98,7 +98,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal ComponentLoader DisableOutline
+        internal PdfObject DisableOutline
         {
             get { return uriSet[AspectSettings.lockCollection]; }
             // Sets a raw parent entry and drops the typed parent link, so FormatTextFile returns
@@ -111,7 +111,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public ComponentLoader ExitProject
+        public PdfObject ExitProject
         {
             get { return uriSet; }
         }
@@ -333,7 +333,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// sorted by its type entry ("Q", "N" or anything else as a child element), and any other
         /// entry gives null.
         /// </summary>
-        internal static DeploymentQueue CopyProcess(ConnectionContext keywordsID, ComponentLoader windowAvailable, ClientSerializer firstCategory)
+        internal static DeploymentQueue CopyProcess(ConnectionContext keywordsID, PdfObject windowAvailable, ClientSerializer firstCategory)
         {
             DeploymentQueue result = null;
             ImageLoader number = windowAvailable as ImageLoader;

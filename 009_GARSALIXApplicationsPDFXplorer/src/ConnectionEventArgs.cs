@@ -86,7 +86,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     // is not already connected. It is then stamped with the owner's registry as
                     // its user data.
                     filters.CheckDeployment(newItem.BuildAssistant);
-                    newItem.BuildAssistant[AspectSettings.userDataInitialized] = (ComponentLoader)owner.GenerateRegistry;
+                    newItem.BuildAssistant[AspectSettings.userDataInitialized] = (PdfObject)owner.GenerateRegistry;
                 }
             }
 
@@ -105,7 +105,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (filters.ConnectAction(newItem.BuildAssistant) == QueueHelper.SearchFile(20001))
                     {
                         filters.CheckDeployment(newItem.BuildAssistant);
-                        newItem.BuildAssistant[AspectSettings.userDataInitialized] = (ComponentLoader)owner.GenerateRegistry;
+                        newItem.BuildAssistant[AspectSettings.userDataInitialized] = (PdfObject)owner.GenerateRegistry;
                     }
                 }
 

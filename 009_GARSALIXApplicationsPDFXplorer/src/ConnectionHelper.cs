@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	public class ConnectionHelper : System.Collections.ObjectModel.Collection<ConnectionContext>, PcitureDesigner
 	{
 		private ReferenceType nextUrl;
-		private ComponentLoader activePropStore;
+		private PdfObject activePropStore;
 
 		public ConnectionHelper()
 		{
@@ -27,18 +27,18 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		internal ComponentLoader DisableAddin
+		internal PdfObject DisableAddin
 		{
 			get { return nextUrl; }
 		}
 
-		internal ComponentLoader DisableOutline
+		internal PdfObject DisableOutline
 		{
 			get { return activePropStore; }
 			set { activePropStore = value; }
 		}
 
-		public ComponentLoader UncheckDevice
+		public PdfObject UncheckDevice
 		{
 			get { return nextUrl; }
 		}

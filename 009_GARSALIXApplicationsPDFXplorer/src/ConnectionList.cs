@@ -9,9 +9,9 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Dictionary object: name keys, in the order they were added, each with a value object.
 	/// A null value removes its key.
 	/// </summary>
-	public partial class ConnectionList : ComponentLoader
+	public partial class ConnectionList : PdfObject
 	{
-		private Dictionary<GroupEditor, ComponentLoader> entries = new Dictionary<GroupEditor, ComponentLoader>();
+		private Dictionary<GroupEditor, PdfObject> entries = new Dictionary<GroupEditor, PdfObject>();
 
 		private bool direct;
 
@@ -20,9 +20,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			dataMap = SymbolEditor.MAINSETTING;
 		}
 
-		internal ConnectionList(Dictionary<GroupEditor, ComponentLoader> keywordsID) : this()
+		internal ConnectionList(Dictionary<GroupEditor, PdfObject> keywordsID) : this()
 		{
-			foreach (KeyValuePair<GroupEditor, ComponentLoader> entry in keywordsID)
+			foreach (KeyValuePair<GroupEditor, PdfObject> entry in keywordsID)
 			{
 				this[entry.Key] = entry.Value;
 			}
@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Takes keys and values in turn: name, value, name, value.
 		/// </summary>
-		internal ConnectionList(params ComponentLoader[] keywordsID) : this()
+		internal ConnectionList(params PdfObject[] keywordsID) : this()
 		{
 			for (int i = 0; i + 1 < keywordsID.Length; i += 2)
 			{
@@ -39,11 +39,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		public ComponentLoader this[GroupEditor key]
+		public PdfObject this[GroupEditor key]
 		{
 			get
 			{
-				ComponentLoader value;
+				PdfObject value;
 				return entries.TryGetValue(key, out value) ? value : null;
 			}
 			set
@@ -59,14 +59,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		public ComponentLoader this[string key]
+		public PdfObject this[string key]
 		{
 			get { return this[new GroupEditor(key)]; }
 			set { this[new GroupEditor(key)] = value; }
 		}
 
 		/// <summary>The entries, by key.</summary>
-		internal Dictionary<GroupEditor, ComponentLoader> QuoteCondition
+		internal Dictionary<GroupEditor, PdfObject> QuoteCondition
 		{
 			get { return entries; }
 		}
@@ -112,7 +112,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>A name or string value as text.</summary>
 		public string BuildEmulator(GroupEditor key, string defaultValue)
 		{
-			ComponentLoader value = this[key];
+			PdfObject value = this[key];
 			GroupEditor name = value as GroupEditor;
 			if (name != null)
 			{
@@ -201,7 +201,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>A new stream object holding the same entries.</summary>
 		public ViewEditor RemoveFile()
 		{
-			return new ViewEditor(new Dictionary<GroupEditor, ComponentLoader>(entries));
+			return new ViewEditor(new Dictionary<GroupEditor, PdfObject>(entries));
 		}
 
 		/// <summary>A new direct dictionary holding the same entries.</summary>
@@ -210,10 +210,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			return new ConnectionList(entries);
 		}
 
-		internal override ComponentLoader RegisterConfig()
+		internal override PdfObject RegisterConfig()
 		{
 			ConnectionList copy = new ConnectionList();
-			foreach (KeyValuePair<GroupEditor, ComponentLoader> entry in entries)
+			foreach (KeyValuePair<GroupEditor, PdfObject> entry in entries)
 			{
 				copy[entry.Key] = entry.Value is TreeNodeStream ? entry.Value : entry.Value.RegisterConfig();
 			}
@@ -222,22 +222,22 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal override void AllocateView()
 		{
-			foreach (ComponentLoader value in entries.Values)
+			foreach (PdfObject value in entries.Values)
 			{
 				value.AllocateView();
 			}
 		}
 
-		protected internal override bool ExitTemplate(ComponentLoader src)
+		protected internal override bool ExitTemplate(PdfObject src)
 		{
 			ConnectionList other = src as ConnectionList;
 			if (other == null || other.entries.Count != entries.Count)
 			{
 				return false;
 			}
-			foreach (KeyValuePair<GroupEditor, ComponentLoader> entry in entries)
+			foreach (KeyValuePair<GroupEditor, PdfObject> entry in entries)
 			{
-				ComponentLoader value = other[entry.Key];
+				PdfObject value = other[entry.Key];
 				if (value == null || !(ReferenceEquals(value, entry.Value) || entry.Value.ExitTemplate(value)))
 				{
 					return false;
@@ -261,7 +261,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal void DeleteIcon(MethodStream src, long nextPropStore)
 		{
 			ConnectionList.WriteText(src, "<<");
-			foreach (KeyValuePair<GroupEditor, ComponentLoader> entry in entries)
+			foreach (KeyValuePair<GroupEditor, PdfObject> entry in entries)
 			{
 				entry.Key.NavigateTextFile(src, nextPropStore);
 				ConnectionList.WriteText(src, " ");
@@ -278,7 +278,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>Writes a value in a container: an indirect object as "number 0 R", others in place.</summary>
-		internal static void WriteValue(MethodStream src, ComponentLoader value, long nextPropStore)
+		internal static void WriteValue(MethodStream src, PdfObject value, long nextPropStore)
 		{
 			TreeNodeStream indirect = value as TreeNodeStream;
 			ConnectionList dictionary = value as ConnectionList;

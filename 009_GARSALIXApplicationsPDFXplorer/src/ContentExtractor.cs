@@ -32,7 +32,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>Numeric operands start at index 1; index 0 holds their count.</summary>
-		public override void LoadReference(PDFContentStreamOperatorType keywordsID, double[] windowAvailable, List<ComponentLoader> firstCategory)
+		public override void LoadReference(PDFContentStreamOperatorType keywordsID, double[] windowAvailable, List<PdfObject> firstCategory)
 		{
 			MethodConverter state = captionDisposed.Peek();
 			switch (keywordsID)

@@ -36,7 +36,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets the property store for this ControlOptions.
         /// </summary>
-        internal ComponentLoader SearchFile
+        internal PdfObject SearchFile
         {
             get
             {

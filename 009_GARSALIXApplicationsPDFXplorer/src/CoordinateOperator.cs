@@ -82,7 +82,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				DisposeContainerCollection[AspectSettings.lineInstance] = dockPanel;
 			}
 			string ItemProcessorXmlRequestIds = "";
-			foreach (KeyValuePair<GroupEditor, ComponentLoader> TARGET_APPLICATION_ROLES6 in dockPanel.QuoteCondition)
+			foreach (KeyValuePair<GroupEditor, PdfObject> TARGET_APPLICATION_ROLES6 in dockPanel.QuoteCondition)
 			{
 				// Entries are matched by reference identity, not equality, so registering the same
 				// object twice returns its existing name, while an equal but distinct object gets
@@ -132,7 +132,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				DisposeContainerCollection[AspectSettings.childPath] = dockPanel;
 			}
 			string ItemProcessorXmlRequestIds = "";
-			foreach (KeyValuePair<GroupEditor, ComponentLoader> TARGET_APPLICATION_ROLES6 in dockPanel.QuoteCondition)
+			foreach (KeyValuePair<GroupEditor, PdfObject> TARGET_APPLICATION_ROLES6 in dockPanel.QuoteCondition)
 			{
 				if ((object)TARGET_APPLICATION_ROLES6.Value == (object)ConvertConnectionToResource.DisconnectBitmap)
 				{
@@ -168,7 +168,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				DisposeContainerCollection[AspectSettings.addressInstance] = dockPanel;
 			}
 			string ItemProcessorXmlRequestIds = "";
-			foreach (KeyValuePair<GroupEditor, ComponentLoader> TARGET_APPLICATION_ROLES6 in dockPanel.QuoteCondition)
+			foreach (KeyValuePair<GroupEditor, PdfObject> TARGET_APPLICATION_ROLES6 in dockPanel.QuoteCondition)
 			{
 				if ((object)TARGET_APPLICATION_ROLES6.Value == (object)ConvertConnectionToResource.TestNetwork)
 				{
@@ -185,7 +185,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					TARGET_APPLICATION_ROLES8 += QueueHelper.SearchFile(4096);
 					ItemProcessorXmlRequestIds = string.Format(LineManager.ExtractControl(13928), TARGET_APPLICATION_ROLES8);
 				}
-				dockPanel[ItemProcessorXmlRequestIds] = (ComponentLoader)ConvertConnectionToResource.TestNetwork;
+				dockPanel[ItemProcessorXmlRequestIds] = (PdfObject)ConvertConnectionToResource.TestNetwork;
 			}
 			return ItemProcessorXmlRequestIds;
 		}
@@ -207,7 +207,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// call builds a name from the prefix and the running counter and stores the value, so
 			// the same object registered twice gets two names.
 			string ItemProcessorXmlRequestIds = string.Concat(LineManager.ExtractControl(13939), this.path, DropFilesForTemplates.ToString());
-			dockPanel[ItemProcessorXmlRequestIds] = (ComponentLoader)ConvertConnectionToResource.ExtractControl;
+			dockPanel[ItemProcessorXmlRequestIds] = (PdfObject)ConvertConnectionToResource.ExtractControl;
 			// The counter lives in this instance, so names stay unique only among calls on the
 			// same object; the key is assigned directly and would replace an entry already under
 			// that name.
@@ -229,7 +229,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				DisposeContainerCollection[AspectSettings.addressEnabled] = dockPanel;
 			}
 			string ItemProcessorXmlRequestIds = "";
-			foreach (KeyValuePair<GroupEditor, ComponentLoader> TARGET_APPLICATION_ROLES6 in dockPanel.QuoteCondition)
+			foreach (KeyValuePair<GroupEditor, PdfObject> TARGET_APPLICATION_ROLES6 in dockPanel.QuoteCondition)
 			{
 				if ((object)TARGET_APPLICATION_ROLES6.Value == (object)ConvertConnectionToResource.RebuildToolbar)
 				{
@@ -246,7 +246,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					TARGET_APPLICATION_ROLES8 += QueueHelper.SearchFile(4112);
 					ItemProcessorXmlRequestIds = string.Format(LineManager.ExtractControl(13946), TARGET_APPLICATION_ROLES8);
 				}
-				dockPanel[ItemProcessorXmlRequestIds] = (ComponentLoader)ConvertConnectionToResource.RebuildToolbar;
+				dockPanel[ItemProcessorXmlRequestIds] = (PdfObject)ConvertConnectionToResource.RebuildToolbar;
 			}
 			return ItemProcessorXmlRequestIds;
 		}
@@ -265,7 +265,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				DisposeContainerCollection[AspectSettings.lineDisposed] = dockPanel;
 			}
 			string ItemProcessorXmlRequestIds = "";
-			foreach (KeyValuePair<GroupEditor, ComponentLoader> TARGET_APPLICATION_ROLES6 in dockPanel.QuoteCondition)
+			foreach (KeyValuePair<GroupEditor, PdfObject> TARGET_APPLICATION_ROLES6 in dockPanel.QuoteCondition)
 			{
 				if ((object)TARGET_APPLICATION_ROLES6.Value == (object)ConvertConnectionToResource.JoinStub)
 				{
@@ -282,7 +282,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					TARGET_APPLICATION_ROLES8 += QueueHelper.SearchFile(4124);
 					ItemProcessorXmlRequestIds = string.Format(LineManager.ExtractControl(13961), TARGET_APPLICATION_ROLES8);
 				}
-				dockPanel[ItemProcessorXmlRequestIds] = (ComponentLoader)ConvertConnectionToResource.JoinStub;
+				dockPanel[ItemProcessorXmlRequestIds] = (PdfObject)ConvertConnectionToResource.JoinStub;
 			}
 			return ItemProcessorXmlRequestIds;
 		}
@@ -301,7 +301,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				DisposeContainerCollection[AspectSettings.handlerCollection] = dockPanel;
 			}
 			string ItemProcessorXmlRequestIds = "";
-			foreach (KeyValuePair<GroupEditor, ComponentLoader> TARGET_APPLICATION_ROLES6 in dockPanel.QuoteCondition)
+			foreach (KeyValuePair<GroupEditor, PdfObject> TARGET_APPLICATION_ROLES6 in dockPanel.QuoteCondition)
 			{
 				if ((object)TARGET_APPLICATION_ROLES6.Value == (object)ConvertConnectionToResource)
 				{
@@ -339,7 +339,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				DisposeContainerCollection[AspectSettings.handlerCollection] = dockPanel;
 			}
 			string ItemProcessorXmlRequestIds = "";
-			foreach (KeyValuePair<GroupEditor, ComponentLoader> TARGET_APPLICATION_ROLES6 in dockPanel.QuoteCondition)
+			foreach (KeyValuePair<GroupEditor, PdfObject> TARGET_APPLICATION_ROLES6 in dockPanel.QuoteCondition)
 			{
 				if ((object)TARGET_APPLICATION_ROLES6.Value == (object)ConvertConnectionToResource.RebuildToolbar)
 				{
@@ -356,7 +356,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					TARGET_APPLICATION_ROLES8 += QueueHelper.SearchFile(4148);
 					ItemProcessorXmlRequestIds = string.Format(LineManager.ExtractControl(13991), TARGET_APPLICATION_ROLES8);
 				}
-				dockPanel[ItemProcessorXmlRequestIds] = (ComponentLoader)ConvertConnectionToResource.RebuildToolbar;
+				dockPanel[ItemProcessorXmlRequestIds] = (PdfObject)ConvertConnectionToResource.RebuildToolbar;
 			}
 			return ItemProcessorXmlRequestIds;
 		}
@@ -386,9 +386,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Looks up a named resource of one category, first in the given dictionary, then in each
 		/// parent in turn; returns null when nothing is found.
 		/// </summary>
-		internal static ComponentLoader JoinTextFile(ConnectionList ConvertConnectionToResource, GroupEditor ConvertConnectionToResource1, GroupEditor ConvertConnectionToResource2)
+		internal static PdfObject JoinTextFile(ConnectionList ConvertConnectionToResource, GroupEditor ConvertConnectionToResource1, GroupEditor ConvertConnectionToResource2)
 		{
-			ComponentLoader trackAction = null;
+			PdfObject trackAction = null;
 			ConnectionList DisposeContainerCollection = null;
 			ConnectionList ConvertConnectionToResource4 = ConvertConnectionToResource[AspectSettings.captionHeader] as ConnectionList;
 			ConnectionList TARGET_APPLICATION_ROLES = ConvertConnectionToResource;
@@ -433,7 +433,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return JoinTextFile(this.firstCategory, AspectSettings.addressSet, ConvertConnectionToResource) as ConnectionList;
 		}
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public ComponentLoader CheckDeployment(GroupEditor ConvertConnectionToResource)
+		public PdfObject CheckDeployment(GroupEditor ConvertConnectionToResource)
 		{
 			return JoinTextFile(this.firstCategory, AspectSettings.lineInstance, ConvertConnectionToResource);
 		}
@@ -443,7 +443,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return JoinTextFile(this.firstCategory, AspectSettings.addressInstance, ConvertConnectionToResource) as ConnectionList;
 		}
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public ComponentLoader TestCondition(GroupEditor ConvertConnectionToResource)
+		public PdfObject TestCondition(GroupEditor ConvertConnectionToResource)
 		{
 			return JoinTextFile(this.firstCategory, AspectSettings.childPath, ConvertConnectionToResource);
 		}

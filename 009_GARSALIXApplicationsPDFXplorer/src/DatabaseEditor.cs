@@ -8,11 +8,11 @@ namespace GARSALIX.Applications.PDFXplorer
         protected byte[] m_Buffer;
         protected string m_Id;
         protected string m_IdToSave;
-        private ComponentLoader m_Descriptor;
+        private PdfObject m_Descriptor;
         protected string m_UniqueId;
         protected StoreStream m_NodeType;
 
-        internal DatabaseEditor(ComponentLoader descriptor)
+        internal DatabaseEditor(PdfObject descriptor)
         {
             m_Descriptor = descriptor;
             m_NodeType = StoreStream.None;
@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal ComponentLoader RegisterSymbol
+        internal PdfObject RegisterSymbol
         {
             get
             {
@@ -58,7 +58,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets the descriptor of the serializer.
         /// </summary>
-        public ComponentLoader DisconnectBitmap
+        public PdfObject DisconnectBitmap
         {
             get
             {
@@ -176,7 +176,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="descriptor">The descriptor.</param>
         /// <returns>The serializer.</returns>
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public static DatabaseEditor ToggleCommand(ComponentLoader descriptor)
+        public static DatabaseEditor ToggleCommand(PdfObject descriptor)
         {
             return ToggleCommand(descriptor, FileStream.ProcessOutline(1319549));
         }

@@ -1,10 +1,10 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
     /// <summary>
-    /// Exposes a single read-only ComponentLoader property.
+    /// Exposes a single read-only PdfObject property.
     /// </summary>
     public interface DeploymentQueue
     {
-        ComponentLoader ExitProject { get; }
+        PdfObject ExitProject { get; }
     }
 }

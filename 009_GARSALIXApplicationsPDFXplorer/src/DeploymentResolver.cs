@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Field for Info dictionary
         /// </summary>
-        private ComponentLoader lastHandler;
+        private PdfObject lastHandler;
 
         /// <summary>
         /// Field for ID arrays
@@ -112,7 +112,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets or sets an information dictionary
         /// </summary>
-        public ComponentLoader FormatRegistry
+        public PdfObject FormatRegistry
         {
             get
             {
@@ -167,7 +167,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // Overwrites the dictionary entry with the encrypt dictionary. This must run
                     // before the loop below, so the written dictionary carries the replaced entry.
-                    windowAvailable[AspectSettings.childPath] = (ComponentLoader)firstCategory;
+                    windowAvailable[AspectSettings.childPath] = (PdfObject)firstCategory;
                 }
                 // Write out dictionary beginning
                 PaneSerializer.SearchFile(keywordsID, LineManager.ExtractControl(423405));
@@ -180,7 +180,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     QueueHelper.SearchFile(1653205) != 0);
 
                 // Update dictionary
-                foreach (KeyValuePair<GroupEditor, ComponentLoader> pair in windowAvailable.QuoteCondition)
+                foreach (KeyValuePair<GroupEditor, PdfObject> pair in windowAvailable.QuoteCondition)
                 {
                     // Write out
                     PaneSerializer.SearchFile(keywordsID, pair.Key.EditPage);

@@ -387,10 +387,10 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Looks up a key on the node, then climbs the parent chain. A node that is its own parent
         /// ends the search with null instead of looping.
         /// </summary>
-        internal static ComponentLoader DeployEditor(ConnectionList keywordsID, GroupEditor windowAvailable)
+        internal static PdfObject DeployEditor(ConnectionList keywordsID, GroupEditor windowAvailable)
         {
             ConnectionList windowType = null;
-            ComponentLoader szActual = keywordsID[windowAvailable];
+            PdfObject szActual = keywordsID[windowAvailable];
             if (szActual == null)
             {
                 windowType = keywordsID[AspectSettings.userDataInitialized] as ConnectionList;

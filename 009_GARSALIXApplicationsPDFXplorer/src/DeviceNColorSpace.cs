@@ -27,7 +27,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			ReferenceType namesArray = CopyProcess[QueueHelper.SearchFile(1337009)] as ReferenceType;
 			colorants = new PackageStack(namesArray);
-			ComponentLoader alternateObject = CopyProcess.QuoteAssembly(QueueHelper.SearchFile(1337013));
+			PdfObject alternateObject = CopyProcess.QuoteAssembly(QueueHelper.SearchFile(1337013));
 			alternate = BitmapInvoker.DeleteEditor(alternateObject);
 			ConnectionList transformObject = CopyProcess[QueueHelper.SearchFile(1337017)] as ConnectionList;
 			if (transformObject != null)

@@ -125,7 +125,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ReferenceType assialstArray = this.keywordsID.GenerateView[AspectSettings.rootName] as ReferenceType;
             // The stored array is reordered in the same way as the list, keeping both in the same
             // order.
-            ComponentLoader temp = assialstArray[index];
+            PdfObject temp = assialstArray[index];
 
             assialstArray.DisposeDockingPane(index);
 

@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             this.keywordsID = new ConnectionList();
             // A new instance starts with a default entry stored under the dataCount key.
-            this.keywordsID[AspectSettings.dataCount] = (ComponentLoader)AspectSettings.activeKeywords;
+            this.keywordsID[AspectSettings.dataCount] = (PdfObject)AspectSettings.activeKeywords;
         }
         /// <summary>
         /// Initializes an instance of DirectoryAttribute.
@@ -104,7 +104,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         windowAvailable.CheckDeployment(
                             new ClientResolver(value[i]));
                     }
-                    this.keywordsID[AspectSettings.idHeader] = (ComponentLoader)windowAvailable;
+                    this.keywordsID[AspectSettings.idHeader] = (PdfObject)windowAvailable;
                 }
             }
         }
@@ -164,7 +164,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     windowAvailable.CheckDeployment(
                         new GroupEditor(prefix));
                 }
-                this.keywordsID[AspectSettings.managerHeader] = (ComponentLoader)windowAvailable;
+                this.keywordsID[AspectSettings.managerHeader] = (PdfObject)windowAvailable;
             }
         }
     }

@@ -93,8 +93,8 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// Each slot is filled only when its condition holds; slots with no match stay null, and
         /// callers get the array as is.
         /// </summary>
-        public ComponentLoader[] ToggleMenu() {
-            ComponentLoader[] results = new ComponentLoader[FileStream.ProcessOutline(2442272)];
+        public PdfObject[] ToggleMenu() {
+            PdfObject[] results = new PdfObject[FileStream.ProcessOutline(2442272)];
             // The declaration entry depends on the mode character stored by PrintNode, not on the
             // chosen type.
             if (this.colorInitialized == FileStream.ProcessOutline(2442276)) {

@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		// Constructor
 		public DiskDictionary()
 		{
-			keywordsID[AspectSettings.dataCount] = (ComponentLoader)AspectSettings.idList;
+			keywordsID[AspectSettings.dataCount] = (PdfObject)AspectSettings.idList;
 		}
 
 		/// <summary>

@@ -60,7 +60,7 @@ namespace GARSALIX.Applications.PDFXplorer
             keywordsID = ToolboxSettings.ToggleAssistant(keywordsID, true);
             // The control's own store is linked under the name, so later edits to the control
             // appear here.
-            this.keywordsID[keywordsID] = (ComponentLoader)windowAvailable.JoinEmulator;
+            this.keywordsID[keywordsID] = (PdfObject)windowAvailable.JoinEmulator;
         }
         /// <summary>
         /// Registers a control under the specified name.

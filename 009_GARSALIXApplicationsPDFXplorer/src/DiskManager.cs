@@ -37,6 +37,6 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>The object of the entry, once loaded.</summary>
-		public ComponentLoader DeleteDomain { get; set; }
+		public PdfObject DeleteDomain { get; set; }
 	}
 }

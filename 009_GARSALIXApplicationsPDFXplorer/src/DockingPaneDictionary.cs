@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 
-		internal ComponentLoader FindCondition
+		internal PdfObject FindCondition
 		{
 			get{return wrapperSet;}
 		}

@@ -40,7 +40,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			
 			if (relative[QueueHelper.SearchFile(1434886)] > relative[QueueHelper.SearchFile(1434890)])
 			{
-				ComponentLoader file_handle = path[QueueHelper.SearchFile(1434894)];
+				PdfObject file_handle = path[QueueHelper.SearchFile(1434894)];
 				
 				path[QueueHelper.SearchFile(1434898)] = path[QueueHelper.SearchFile(1434902)];
 				path[QueueHelper.SearchFile(1434906)] = file_handle;
@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			
 			if (relative[QueueHelper.SearchFile(1434910)] > relative[QueueHelper.SearchFile(1434914)])
 			{
-				ComponentLoader file_handle = path[QueueHelper.SearchFile(1434918)];
+				PdfObject file_handle = path[QueueHelper.SearchFile(1434918)];
 				
 				path[QueueHelper.SearchFile(1434922)] = path[QueueHelper.SearchFile(1434926)];
 				path[QueueHelper.SearchFile(1434930)] = file_handle;

@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.keywordsID = keywordsID;
 		}
 
-		internal ComponentLoader ExtractControl
+		internal PdfObject ExtractControl
 		{
 			get { return keywordsID; }
 		}

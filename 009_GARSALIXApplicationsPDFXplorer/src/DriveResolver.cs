@@ -36,7 +36,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// The nested resolver sees the instruction first, so any state it collects for this
         /// instruction is already in its ViewToolbox when the branches below read it.
         /// </summary>
-        public override void LoadReference(PDFContentStreamOperatorType operatorType, double[] operands, List<ComponentLoader> resources)
+        public override void LoadReference(PDFContentStreamOperatorType operatorType, double[] operands, List<PdfObject> resources)
         {
             // The nested resolver exists only when the target had EnableWindow set at
             // construction. Every branch that reads ViewToolbox checks it for null and falls back
@@ -249,7 +249,7 @@ namespace GARSALIX.Applications.PDFXplorer
             else if ((int)operatorType == QueueHelper.SearchFile(6584))
             {
                 GroupEditor name = null;
-                ComponentLoader resource = null;
+                PdfObject resource = null;
                 if (resources.Count > QueueHelper.SearchFile(6588))
                 {
                     name = resources[QueueHelper.SearchFile(6592)] as GroupEditor;
@@ -272,7 +272,7 @@ namespace GARSALIX.Applications.PDFXplorer
             else if ((int)operatorType == QueueHelper.SearchFile(6596))
             {
                 GroupEditor name = null;
-                ComponentLoader resource = null;
+                PdfObject resource = null;
                 if (resources.Count > QueueHelper.SearchFile(6600))
                 {
                     name = resources[QueueHelper.SearchFile(6604)] as GroupEditor;
@@ -529,7 +529,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                     GroupEditor name = connections[AspectSettings.propStoreDisposed] as GroupEditor;
                     DriveLayout layout = CopyMenu(timerMap as FileManager, connections, QueueHelper.SearchFile(6892) != 0, null);
-                    ComponentLoader child = connections[AspectSettings.childPath];
+                    PdfObject child = connections[AspectSettings.childPath];
 
                     // The buffer is sized to the exact stream length so WriteTo fills it with no
                     // slack at the end.

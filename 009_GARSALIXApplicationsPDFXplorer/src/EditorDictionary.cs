@@ -227,7 +227,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Names that match none of the fixed values are looked up through the owning
                 // FileManager. This cast throws if timerMap is something else, and it fails with a
                 // null reference if timerMap is null.
-                ComponentLoader solutionInstance = (this.timerMap as FileManager).TestCondition(windowId);
+                PdfObject solutionInstance = (this.timerMap as FileManager).TestCondition(windowId);
                 maintenanceUtils.OrderTreeNode = BitmapInvoker.DeleteEditor(solutionInstance, this.respectEncryption);
             }
 
@@ -315,7 +315,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                ComponentLoader solutionInstance = (this.timerMap as FileManager).TestCondition(windowId);
+                PdfObject solutionInstance = (this.timerMap as FileManager).TestCondition(windowId);
                 bundleMonitor.AttachToolbox = BitmapInvoker.DeleteEditor(solutionInstance, this.respectEncryption);
             }
 
@@ -435,7 +435,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Handles one text operand. Nothing happens while CheckDeployment is null. ChangeResource
         /// is reset on every call, so entries from the previous operand do not carry over.
         /// </summary>
-        private void FindDatabase(ComponentLoader windowId)
+        private void FindDatabase(PdfObject windowId)
         {
             ConditionFactory fileReaderFilter = captionDisposed.Peek() as ConditionFactory;
             if (fileReaderFilter.CheckDeployment == null)

@@ -57,7 +57,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Gets a handler. By key.
         /// </summary>
         [System.Runtime.CompilerServices.IndexerName("SearchFile")]
-        public ComponentLoader this[string key]
+        public PdfObject this[string key]
         {
             get
             {

@@ -1,10 +1,10 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
     /// <summary>
-    /// Returns an array of ComponentLoader instances.
+    /// Returns an array of PdfObject instances.
     /// </summary>
     internal interface EmulatorContext
     {
-        ComponentLoader[] ToggleMenu();
+        PdfObject[] ToggleMenu();
     }
 }

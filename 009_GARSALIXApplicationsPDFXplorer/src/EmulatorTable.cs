@@ -87,9 +87,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Entry 1 is the image from the last load, or null if no load ran or the last one failed.
         /// Callers must handle both nulls.
         /// </summary>
-        public ComponentLoader[] ToggleMenu()
+        public PdfObject[] ToggleMenu()
         {
-            ComponentLoader[] entries = new ComponentLoader[2];
+            PdfObject[] entries = new PdfObject[2];
             if (mode == 1)
             {
                 // The reference text is a fixed prefix followed by the path exactly as typed,

@@ -94,9 +94,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Call only after the dialog closed successfully; before that, the document slot holds
         /// null.
         /// </summary>
-        public ComponentLoader[] ToggleMenu()
+        public PdfObject[] ToggleMenu()
         {
-            ComponentLoader[] nPDFDocument = new ComponentLoader[(int)QueueHelper.SearchFile(2672183)];
+            PdfObject[] nPDFDocument = new PdfObject[(int)QueueHelper.SearchFile(2672183)];
 
             if (sourceFile == QueueHelper.SearchFile(2672187))
             {

@@ -467,16 +467,16 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 //Create a special keyword instance for this format with the necessary data
                 references = new ReferenceManager();
-                references[AspectSettings.dataCount] = (ComponentLoader)AspectSettings.addressInstance;
-                references[AspectSettings.logDisposed] = (ComponentLoader)AspectSettings.childValues;
+                references[AspectSettings.dataCount] = (PdfObject)AspectSettings.addressInstance;
+                references[AspectSettings.logDisposed] = (PdfObject)AspectSettings.childValues;
 
                 // The currentNode entry is only added for the lower part of the table-driven id
                 // range.
                 if (num < QueueHelper.SearchFile(1386878))
-                    references[AspectSettings.currentNode] = (ComponentLoader)AspectSettings.colorToken;
+                    references[AspectSettings.currentNode] = (PdfObject)AspectSettings.colorToken;
 
                 //Set the format to use based upon the search ID
-                references[AspectSettings.rootOptions] = (ComponentLoader)new GroupEditor(FileConverter.keywordsID[num]);
+                references[AspectSettings.rootOptions] = (PdfObject)new GroupEditor(FileConverter.keywordsID[num]);
 
                 activeWrapper = new StreamInfo();
             }

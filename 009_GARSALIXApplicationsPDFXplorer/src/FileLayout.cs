@@ -101,10 +101,10 @@ namespace GARSALIX.Applications.PDFXplorer
             // The partition is created before the content list so its stream can be added as the
             // page's only content entry.
             this.activeWrapper = new PartitionType(this, QueueHelper.SearchFile(5668) != 0, QueueHelper.SearchFile(5672) != 0);
-            this.GenerateView[AspectSettings.dataCount] = (ComponentLoader)AspectSettings.lastData;
-            this.GenerateView[AspectSettings.captionHeader] = (ComponentLoader)new ConnectionList();
+            this.GenerateView[AspectSettings.dataCount] = (PdfObject)AspectSettings.lastData;
+            this.GenerateView[AspectSettings.captionHeader] = (PdfObject)new ConnectionList();
             ReferenceType a = new ReferenceType();
-            this.GenerateView[AspectSettings.timerToken] = (ComponentLoader)a;
+            this.GenerateView[AspectSettings.timerToken] = (PdfObject)a;
             a.CheckDeployment(this.activeWrapper.OpenNetwork);
 
             // Default extent. It is replaced by vector's size when one is given.
@@ -145,12 +145,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 throw new ArgumentNullException(LineManager.ExtractControl(15607));
 
             this.firstCategory = new ReferenceManager();
-            System.Collections.Generic.Dictionary<GroupEditor, ComponentLoader>.Enumerator enumerator = elementWidth.GenerateView.QuoteCondition.GetEnumerator();
+            System.Collections.Generic.Dictionary<GroupEditor, PdfObject>.Enumerator enumerator = elementWidth.GenerateView.QuoteCondition.GetEnumerator();
             try
             {
                 while (enumerator.MoveNext())
                 {
-                    KeyValuePair<GroupEditor, ComponentLoader> entry = enumerator.Current;
+                    KeyValuePair<GroupEditor, PdfObject> entry = enumerator.Current;
                     this.firstCategory[entry.Key] = entry.Value.RegisterConfig();
                 }
             }
@@ -162,11 +162,11 @@ namespace GARSALIX.Applications.PDFXplorer
             // Box and orientation may be inherited in the source rather than stored on it. The
             // effective values are written explicitly so the copy stands alone.
             if (this.firstCategory[AspectSettings.reasonHandle] == null && elementWidth.LoadDeployment != null)
-                this.firstCategory[AspectSettings.reasonHandle] = (ComponentLoader)elementWidth.LoadDeployment.ExtractControl;
+                this.firstCategory[AspectSettings.reasonHandle] = (PdfObject)elementWidth.LoadDeployment.ExtractControl;
             if (this.firstCategory[AspectSettings.reasonMap] == null && elementWidth.ToggleMemory != null)
-                this.firstCategory[AspectSettings.reasonMap] = (ComponentLoader)elementWidth.ToggleMemory.ExtractControl;
+                this.firstCategory[AspectSettings.reasonMap] = (PdfObject)elementWidth.ToggleMemory.ExtractControl;
             if (this.firstCategory[AspectSettings.queryList] == null)
-                this.firstCategory[AspectSettings.queryList] = (ComponentLoader)new ImageLoader((double)elementWidth.OpenStream);
+                this.firstCategory[AspectSettings.queryList] = (PdfObject)new ImageLoader((double)elementWidth.OpenStream);
 
             this.OrderTreeNode(this.GenerateView);
 
@@ -225,7 +225,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The captionHeader dictionary must not carry its own dataCount marker, so that key is
             // cleared on every load.
             if (trailer != null)
-                trailer[AspectSettings.dataCount] = (ComponentLoader)null;
+                trailer[AspectSettings.dataCount] = (PdfObject)null;
 
             ReferenceType reasonField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.reasonHandle) as ReferenceType;
             if (reasonField != null)
@@ -377,7 +377,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (this.GenerateView[AspectSettings.timerToken] == null)
             {
                 timerDocuments = new ReferenceType();
-                GenerateView[AspectSettings.timerToken] = (ComponentLoader)timerDocuments;
+                GenerateView[AspectSettings.timerToken] = (PdfObject)timerDocuments;
             }
             else
                 timerDocuments = this.GenerateView[AspectSettings.timerToken] as ReferenceType;
@@ -396,7 +396,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (navigator != null)
                         timerDocuments.CheckDeployment(navigator);
                 }
-                this.GenerateView[AspectSettings.timerToken] = (ComponentLoader)timerDocuments;
+                this.GenerateView[AspectSettings.timerToken] = (PdfObject)timerDocuments;
             }
 
             // Every existing content stream is given FunctionToken.firstCategory treatment before
@@ -470,7 +470,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         // Each item gets a back link to this page dictionary before it is
                         // classified.
-                        document[AspectSettings.lockCollection] = (ComponentLoader)this.GenerateView;
+                        document[AspectSettings.lockCollection] = (PdfObject)this.GenerateView;
                         string a = document.BuildEmulator(AspectSettings.logDisposed, "");
 
                         if (a == "" && document.BuildEmulator(AspectSettings.dataCount, "") != LineManager.ExtractControl(14625))
@@ -576,18 +576,18 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (signatureField == null)
                 {
                     signatureField = new ConnectionList();
-                    this.firstCategory[AspectSettings.firstName] = (ComponentLoader)signatureField;
+                    this.firstCategory[AspectSettings.firstName] = (PdfObject)signatureField;
                 }
-                signatureField[navigateSound] = (ComponentLoader)dispose.ToggleBitmap;
+                signatureField[navigateSound] = (PdfObject)dispose.ToggleBitmap;
             }
             else
             {
                 ConnectionList signatureField = this.firstCategory[AspectSettings.firstName] as ConnectionList;
                 if (signatureField != null)
                 {
-                    signatureField[navigateSound] = (ComponentLoader)null;
+                    signatureField[navigateSound] = (PdfObject)null;
                     if (signatureField.PublishImage == 0)
-                        this.firstCategory[AspectSettings.firstName] = (ComponentLoader)null;
+                        this.firstCategory[AspectSettings.firstName] = (PdfObject)null;
                 }
             }
         }
@@ -608,7 +608,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     ConnectionList memory = ConditionLayout.ToggleAssistant(this.urlLength[i].BuildAssistant, navigateSound);
                     if (memory != null)
                     {
-                        memory[AspectSettings.keywordsSet] = (ComponentLoader)navigateSound;
+                        memory[AspectSettings.keywordsSet] = (PdfObject)navigateSound;
                         AssemblyInvoker nodes = ConditionLayout.DeployEditor(memory, QueueHelper.SearchFile(5216) != 0, QueueHelper.SearchFile(5220) != 0);
                         // Only the first built item replaces the old entry. The remaining built
                         // items are still registered with firstPropStore.
@@ -712,7 +712,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                         string a = dirtyField.BuildEmulator(AspectSettings.logDisposed, "") as string;
                         if (a == LineManager.ExtractControl(14706))
-                            dirtyFields[name] = (ComponentLoader)null;
+                            dirtyFields[name] = (PdfObject)null;
 
                         ConnectionList fontMap = dirtyField[AspectSettings.captionHeader] as ConnectionList;
                         if (fontMap != null)
@@ -758,9 +758,9 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 this.urlCollection = value;
                 if (this.urlCollection != null)
-                    this.firstCategory[AspectSettings.uriInstance] = (ComponentLoader)this.urlCollection.ToggleBitmap;
+                    this.firstCategory[AspectSettings.uriInstance] = (PdfObject)this.urlCollection.ToggleBitmap;
                 else
-                    this.firstCategory[AspectSettings.uriInstance] = (ComponentLoader)null;
+                    this.firstCategory[AspectSettings.uriInstance] = (PdfObject)null;
             }
         }
 
@@ -824,7 +824,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 else
                     this.nextUrl = new DomainDesigner(this.nextUrl.SearchFile, this.nextUrl.RebuildToolbar, this.nextUrl.SearchFile + value.Width, this.nextUrl.RebuildToolbar + value.Height);
 
-                this.firstCategory[AspectSettings.reasonHandle] = (ComponentLoader)this.nextUrl.ExtractControl;
+                this.firstCategory[AspectSettings.reasonHandle] = (PdfObject)this.nextUrl.ExtractControl;
 
                 this.ToggleMemory = new DomainDesigner(this.nextUrl.SearchFile, this.nextUrl.RebuildToolbar, this.nextUrl.ToggleAssistant, this.nextUrl.BuildFile);
             }
@@ -871,7 +871,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (this.nextUrl != value)
                 {
                     this.nextUrl = value;
-                    this.GenerateView[AspectSettings.reasonHandle] = (ComponentLoader)this.nextUrl.ExtractControl;
+                    this.GenerateView[AspectSettings.reasonHandle] = (PdfObject)this.nextUrl.ExtractControl;
                 }
                 // Partitions follow nextUrl only while no secondary box overrides it.
                 if (this.activePropStore == null)
@@ -904,7 +904,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (this.activePropStore != value)
                     {
                         this.activePropStore = value;
-                        this.GenerateView[AspectSettings.reasonMap] = (ComponentLoader)this.activePropStore.ExtractControl;
+                        this.GenerateView[AspectSettings.reasonMap] = (PdfObject)this.activePropStore.ExtractControl;
                     }
                 }
                 // Partitions are refreshed on every assignment, even when the same instance is
@@ -935,7 +935,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (this.rootVariable != value)
                     {
                         this.rootVariable = value;
-                        this.GenerateView[AspectSettings.logLength] = (ComponentLoader)this.rootVariable.ExtractControl;
+                        this.GenerateView[AspectSettings.logLength] = (PdfObject)this.rootVariable.ExtractControl;
                     }
                 }
             }
@@ -959,7 +959,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (this.versionMap != value)
                     {
                         this.versionMap = value;
-                        this.GenerateView[AspectSettings.currentQuery] = (ComponentLoader)this.versionMap.ExtractControl;
+                        this.GenerateView[AspectSettings.currentQuery] = (PdfObject)this.versionMap.ExtractControl;
                     }
                 }
             }
@@ -983,7 +983,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (this.pathCollection != value)
                     {
                         this.pathCollection = value;
-                        this.GenerateView[AspectSettings.windowInitialized] = (ComponentLoader)this.pathCollection.ExtractControl;
+                        this.GenerateView[AspectSettings.windowInitialized] = (PdfObject)this.pathCollection.ExtractControl;
                     }
                 }
             }
@@ -1093,7 +1093,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // actually changes.
                 if (this.OpenStream != value)
                 {
-                    this.GenerateView[AspectSettings.queryList] = (ComponentLoader)new ImageLoader((double)value);
+                    this.GenerateView[AspectSettings.queryList] = (PdfObject)new ImageLoader((double)value);
                     if (this.managerCache != null)
                         this.managerCache.NavigateStub(this.activePropStore != null ? this.activePropStore : this.nextUrl);
                     if (this.activeWrapper != null)
@@ -1117,7 +1117,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (value <= 1.0 / 144.0)
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14968));
-                this.GenerateView[AspectSettings.categoryToken] = (ComponentLoader)new ImageLoader(value);
+                this.GenerateView[AspectSettings.categoryToken] = (PdfObject)new ImageLoader(value);
             }
         }
 
@@ -1131,9 +1131,9 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 this.reasonList = value;
                 if (this.reasonList != null)
-                    this.HideNode[AspectSettings.colorCount] = (ComponentLoader)this.reasonList.ExtractControl;
+                    this.HideNode[AspectSettings.colorCount] = (PdfObject)this.reasonList.ExtractControl;
                 else
-                    this.HideNode[AspectSettings.colorCount] = (ComponentLoader)null;
+                    this.HideNode[AspectSettings.colorCount] = (PdfObject)null;
             }
         }
 
@@ -1235,8 +1235,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 temp.UnregisterActivator = TemplateResolver.ToggleBitmap(imageHandler);
                 // The merged stream is marked with the fontMap filter value, and it replaces the
                 // whole array.
-                temp[AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
-                this.HideNode[AspectSettings.timerToken] = (ComponentLoader)temp;
+                temp[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
+                this.HideNode[AspectSettings.timerToken] = (PdfObject)temp;
             }
         }
 
@@ -1289,13 +1289,13 @@ namespace GARSALIX.Applications.PDFXplorer
             this.activeWrapper = null;
             this.linePosition = null;
             ConnectionList pdfUserDataCollection = this.firstCategory[AspectSettings.captionHeader] as ConnectionList;
-            ComponentLoader pdfPassPhrase = this.firstCategory[AspectSettings.userDataInitialized];
+            PdfObject pdfPassPhrase = this.firstCategory[AspectSettings.userDataInitialized];
             // Clears the dictionary and then restores the only two entries that survive, plus the
             // dataCount marker.
             this.firstCategory.AllocateView();
             this.firstCategory[AspectSettings.userDataInitialized] = pdfPassPhrase;
-            this.firstCategory[AspectSettings.captionHeader] = (ComponentLoader)pdfUserDataCollection;
-            this.firstCategory[AspectSettings.dataCount] = (ComponentLoader)AspectSettings.lastData;
+            this.firstCategory[AspectSettings.captionHeader] = (PdfObject)pdfUserDataCollection;
+            this.firstCategory[AspectSettings.dataCount] = (PdfObject)AspectSettings.lastData;
             if (pdfUserDataCollection != null)
             {
                 Dictionary<ViewEditor, bool> table2 = new Dictionary<ViewEditor, bool>();

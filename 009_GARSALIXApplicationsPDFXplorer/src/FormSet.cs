@@ -75,7 +75,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// IndexOutOfRangeException.
         /// </summary>
         public override void LoadReference(PDFContentStreamOperatorType keywordsID,
-            double[] windowAvailable, List<ComponentLoader> firstCategory)
+            double[] windowAvailable, List<PdfObject> firstCategory)
         {
             // The recorder sees the operator before the view builder does, so the state it
             // produces is ready for the cases below that read it back.
@@ -457,7 +457,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 case PDFContentStreamOperatorType.op_x:
                     {
                         GroupEditor tempLastItemRef = null;
-                        ComponentLoader tempItemModel = null;
+                        PdfObject tempItemModel = null;
                         if (firstCategory.Count > QueueHelper.SearchFile(2641717))
                         {
                             tempLastItemRef = firstCategory[QueueHelper.SearchFile(2641721)] as GroupEditor;
@@ -477,7 +477,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 case PDFContentStreamOperatorType.op_y1:
                     {
                         GroupEditor tempLastItemRef = null;
-                        ComponentLoader tempItemModel = null;
+                        PdfObject tempItemModel = null;
                         if (firstCategory.Count > QueueHelper.SearchFile(2641725))
                         {
                             tempLastItemRef = firstCategory[QueueHelper.SearchFile(2641729)] as GroupEditor;
@@ -731,7 +731,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             ConnectionList tempItemRef = fontCount.DeleteDomain(parentNames, QueueHelper.SearchFile(2641953), QueueHelper.SearchFile(2641957));
                             GroupEditor tempItemRef2 = tempItemRef[AspectSettings.propStoreDisposed] as GroupEditor;
                             DriveLayout tempDriveLayout = CopyMenu(timerMap as FileManager, tempItemRef, QueueHelper.SearchFile(2641961) != 0, null);
-                            ComponentLoader tempItemModel = tempItemRef[AspectSettings.childPath];
+                            PdfObject tempItemModel = tempItemRef[AspectSettings.childPath];
 
                             // The buffer is sized to the stream's length, so WriteTo fills it
                             // exactly; a fixed-size MemoryStream throws if the source grows past

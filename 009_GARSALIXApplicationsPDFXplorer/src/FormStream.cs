@@ -85,11 +85,11 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			ViewEditor image = new ViewEditor ();
 			
-			image[AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
-			image[AspectSettings.logDisposed] = (ComponentLoader)AspectSettings.propStoreMap;
-			image[AspectSettings.rootFont] = (ComponentLoader)new ImageLoader ((double)ToggleBitmap);
-			image[AspectSettings.valuesHeader] = (ComponentLoader)new ImageLoader ((double)IncreaseXmlFile);
-			image[AspectSettings.addressDisposed] = (ComponentLoader)new ImageLoader (QueueHelper.ToggleAssistant (1117416));
+			image[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
+			image[AspectSettings.logDisposed] = (PdfObject)AspectSettings.propStoreMap;
+			image[AspectSettings.rootFont] = (PdfObject)new ImageLoader ((double)ToggleBitmap);
+			image[AspectSettings.valuesHeader] = (PdfObject)new ImageLoader ((double)IncreaseXmlFile);
+			image[AspectSettings.addressDisposed] = (PdfObject)new ImageLoader (QueueHelper.ToggleAssistant (1117416));
 
 			image.UnregisterActivator = TemplateResolver.ToggleBitmap (DecodeImage ());
 			
@@ -98,11 +98,11 @@ namespace GARSALIX.Applications.PDFXplorer
 				mask.CheckDeployment (new ImageLoader ((double)transparentIndex));
 				mask.CheckDeployment (new ImageLoader ((double)transparentIndex));
 				
-				image[AspectSettings.activeValues] = (ComponentLoader)mask;
+				image[AspectSettings.activeValues] = (PdfObject)mask;
 			}
 
 			ViewEditor paletteData = new ViewEditor ();
-			paletteData[AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
+			paletteData[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
 			paletteData.UnregisterActivator = TemplateResolver.ToggleBitmap (new MemoryStream (palette));
 
 			ReferenceType colorSpace = new ReferenceType ();
@@ -110,7 +110,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			colorSpace.CheckDeployment (AspectSettings.idToken);
 			colorSpace.CheckDeployment (new ImageLoader ((double)(palette.Length / QueueHelper.SearchFile (1117432) - QueueHelper.SearchFile (1117436))));
 			colorSpace.CheckDeployment (paletteData);
-			image[AspectSettings.childPath] = (ComponentLoader)colorSpace;
+			image[AspectSettings.childPath] = (PdfObject)colorSpace;
 			
 			return image;
 		}

@@ -60,7 +60,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (this.firstCategory.ListActivity)
 			{
 				ConnectionList mime = new ConnectionList();
-				mime[AspectSettings.logID] = (ComponentLoader)new SolutionService(uriSet);
+				mime[AspectSettings.logID] = (PdfObject)new SolutionService(uriSet);
 				ClientHelper.SplitActivator(keywordsID, LineManager.ExtractControl(416888), mime);
 			}
 

@@ -10,11 +10,11 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	internal class FunctionEditor : IDisposable
 	{
-		private ComponentLoader loader;
+		private PdfObject loader;
 		private TreeListNode node;
 		private string caption;
 		private bool disposed;
-		internal FunctionEditor(ComponentLoader loader, TreeListNode node, string caption)
+		internal FunctionEditor(PdfObject loader, TreeListNode node, string caption)
 		{
 			this.loader = loader;
 			this.loader.activeLog += new EventHandler<EventArgs>(ToggleAssistant);

@@ -37,19 +37,19 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// lists of every merged input. CheckBookmark writes each one back only if it collected
 		/// something.
 		/// </summary>
-		private StubFactory windowAvailable = new StubFactory(new ReferenceManager(new ComponentLoader[]
+		private StubFactory windowAvailable = new StubFactory(new ReferenceManager(new PdfObject[]
 		{
 			AspectSettings.nodeDisposed,
 			new ReferenceType()
 		}));
 
-		private StubFactory firstCategory = new StubFactory(new ReferenceManager(new ComponentLoader[]
+		private StubFactory firstCategory = new StubFactory(new ReferenceManager(new PdfObject[]
 		{
 			AspectSettings.nodeDisposed,
 			new ReferenceType()
 		}));
 
-		private StubFactory lastHandler = new StubFactory(new ReferenceManager(new ComponentLoader[]
+		private StubFactory lastHandler = new StubFactory(new ReferenceManager(new PdfObject[]
 		{
 			AspectSettings.nodeDisposed,
 			new ReferenceType()
@@ -339,8 +339,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private void ListActivity(ConnectionList keywordsID, ConnectionList windowAvailable, GroupEditor firstCategory)
 		{
-			ComponentLoader keywordsIDInfo = keywordsID[firstCategory];
-			ComponentLoader mainTabIndex = windowAvailable[firstCategory];
+			PdfObject keywordsIDInfo = keywordsID[firstCategory];
+			PdfObject mainTabIndex = windowAvailable[firstCategory];
 			if (mainTabIndex != null && keywordsIDInfo == null)
 			{
 				keywordsID[firstCategory] = mainTabIndex;
@@ -697,7 +697,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			ConnectionList output = keywordsID is ReferenceManager ? new ReferenceManager() : new ConnectionList();
 
-			foreach (KeyValuePair<GroupEditor, ComponentLoader> obj in keywordsID.QuoteCondition)
+			foreach (KeyValuePair<GroupEditor, PdfObject> obj in keywordsID.QuoteCondition)
 			{
 				output[obj.Key] = obj.Value;
 			}

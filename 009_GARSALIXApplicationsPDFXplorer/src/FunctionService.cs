@@ -3,7 +3,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Placeholder object that writes nothing to the output stream.
 	/// </summary>
-	internal class FunctionService : ComponentLoader
+	internal class FunctionService : PdfObject
 	{
 		private object urlCollection;
 

@@ -38,7 +38,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			set { urlCollection = value; }
 		}
 
-		public ComponentLoader ExitProject
+		public PdfObject ExitProject
 		{
 			get { return rootVariable; }
 		}

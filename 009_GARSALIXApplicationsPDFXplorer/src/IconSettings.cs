@@ -35,7 +35,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // The underlying invoker is built from an entry in the object's own data, and the
             // property store from another entry when that entry is a dictionary.
-            ComponentLoader separatorMenuItemEditBitmap = CheckDeployment.QuoteAssembly(QueueHelper.SearchFile(1382270));
+            PdfObject separatorMenuItemEditBitmap = CheckDeployment.QuoteAssembly(QueueHelper.SearchFile(1382270));
             managerCache = BitmapInvoker.DeleteEditor(separatorMenuItemEditBitmap);
 
             ConnectionList mementoSymbol = CheckDeployment[QueueHelper.SearchFile(1382274)] as ConnectionList;

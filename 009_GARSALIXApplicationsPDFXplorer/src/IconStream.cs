@@ -46,7 +46,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		public ComponentLoader RebuildToolbar
+		public PdfObject RebuildToolbar
 		{
 			get { return keywordsID[AspectSettings.propStoreCollection]; }
 			set

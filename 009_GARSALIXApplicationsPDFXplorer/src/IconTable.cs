@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             this.windowAvailable = new ReferenceManager();
             this.windowAvailable[AspectSettings.dataCount] =
-                (ComponentLoader)AspectSettings.captionList;
+                (PdfObject)AspectSettings.captionList;
         }
         /// <summary>
         /// Initializes an instance of IconTable.
@@ -47,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets the PropertyStore for this IconTable.
         /// </summary>
-        public ComponentLoader ExitProject
+        public PdfObject ExitProject
         {
             get
             {
@@ -69,7 +69,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.firstCategory = value;
                 // The options' own store is linked under currentLock. Null removes the link.
                 this.windowAvailable[AspectSettings.currentLock] =
-                    (ComponentLoader)(this.firstCategory == null ? null :
+                    (PdfObject)(this.firstCategory == null ? null :
                     this.firstCategory.HideNode);
             }
         }
@@ -87,7 +87,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 this.lastHandler = value;
                 this.windowAvailable[AspectSettings.lastWindow] =
-                    (ComponentLoader)(this.lastHandler == null ? null :
+                    (PdfObject)(this.lastHandler == null ? null :
                     this.lastHandler.HideNode);
             }
         }
@@ -107,7 +107,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Stored as a double. Any int is accepted, including negative values.
                 this.windowAvailable[AspectSettings.currentLine] =
-                    (ComponentLoader)new ImageLoader((double)value);
+                    (PdfObject)new ImageLoader((double)value);
             }
         }
     }

@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
         #region HIGH-LEVEL METHODS
 
         ConnectionList generator;
-        ComponentLoader lastHandler;
+        PdfObject lastHandler;
         ImageFactory previousLock;
 
 
@@ -96,7 +96,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get { return generator; }
         }
 
-        internal ComponentLoader ToggleBitmap
+        internal PdfObject ToggleBitmap
         {
             get
             {

@@ -334,13 +334,13 @@ namespace GARSALIX.Applications.PDFXplorer
                     firstPageQuery.Enable.Position = (long)QueueHelper.SearchFile(2633320);
                     ViewEditor stm = new ViewEditor();
                     stm.UnregisterActivator = TemplateResolver.ToggleBitmap(firstPageQuery.Enable);
-                    stm[AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
+                    stm[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
                     // The new document reuses three of the source document's entries, so both
                     // documents refer to the same entry objects.
                     ConnectionList allDocument = new ConnectionList();
-                    allDocument[AspectSettings.timerToken] = (ComponentLoader)stm;
+                    allDocument[AspectSettings.timerToken] = (PdfObject)stm;
                     allDocument[AspectSettings.captionHeader] =
-                        (ComponentLoader)firstPageQuery.GenerateDatabase;
+                        (PdfObject)firstPageQuery.GenerateDatabase;
                     allDocument[AspectSettings.reasonHandle] =
                         windowAvailable.GenerateView[AspectSettings.reasonHandle];
                     allDocument[AspectSettings.reasonMap] =

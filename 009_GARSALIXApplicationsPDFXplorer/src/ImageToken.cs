@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Adds a key/value pair. A root that holds pairs directly is updated in place; otherwise
         /// the child path for the key is found first.
         /// </summary>
-        internal void SearchFile(int keywordsID, ComponentLoader windowAvailable)
+        internal void SearchFile(int keywordsID, PdfObject windowAvailable)
         {
             if (this.keywordsID[AspectSettings.messageEnabled] != null)
             {
@@ -113,9 +113,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Returns the value stored for a key, or null when the key is absent or no child range
         /// holds it.
         /// </summary>
-        internal ComponentLoader ToggleDialog(int keywordsID)
+        internal PdfObject ToggleDialog(int keywordsID)
         {
-            ComponentLoader eventData = null;
+            PdfObject eventData = null;
 
             if (this.keywordsID[AspectSettings.messageEnabled] != null)
             {
@@ -147,7 +147,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// replaced.
         /// </summary>
         private void ToggleAssistant(ReferenceType keywordsID, int windowAvailable,
-            ComponentLoader firstCategory)
+            PdfObject firstCategory)
         {
             int index = QueueHelper.SearchFile(1872702);
             index = QueueHelper.SearchFile(1872706);
@@ -197,9 +197,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Linear scan over key slots only; the value follows its key in the next slot.
         /// </summary>
-        private ComponentLoader DeleteDomain(ReferenceType keywordsID, int windowAvailable)
+        private PdfObject DeleteDomain(ReferenceType keywordsID, int windowAvailable)
         {
-            ComponentLoader value = null;
+            PdfObject value = null;
 
             for (int index = QueueHelper.SearchFile(1872734); index < keywordsID.JoinTextFile; index += QueueHelper.SearchFile(1872742))
             {

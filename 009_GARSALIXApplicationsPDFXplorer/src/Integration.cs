@@ -247,7 +247,7 @@ namespace GARSALIX.Applications.PDFXplorer {
                         int componentID = valid.ReplaceFunction;
                         ImageToken imageToken = rootPageService.OpenNetwork;
                         if ((imageToken != null) && (componentID != QueueHelper.SearchFile(2638729))) {
-                            ComponentLoader origin = imageToken.ToggleDialog(componentID);
+                            PdfObject origin = imageToken.ToggleDialog(componentID);
                             ConnectionList streamObj = origin as ConnectionList;
                             ReferenceType array = origin as ReferenceType;
                             // An array result is indexed only when AllocateNode is inside its

@@ -532,7 +532,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				for (Int32 i = 0; i < widthsCount; )
 				{
 					firstCode = (UInt16)widths.OrderTreeNode(i);
-					ComponentLoader obj = widths[i + 1];
+					PdfObject obj = widths[i + 1];
 					charWidths = (obj as ReferenceType);
 					if (charWidths != null)
 					{

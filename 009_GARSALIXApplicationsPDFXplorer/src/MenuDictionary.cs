@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class MenuDictionary : DatabaseEditor
 	{
-		public MenuDictionary() : base((ComponentLoader)null)
+		public MenuDictionary() : base((PdfObject)null)
 		{
 		}
 

@@ -11,7 +11,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	internal class MenuItemLayout : ConfigSettings
 	{
-		public MenuItemLayout(ComponentLoader keywordsID, ComponentLoader windowAvailable, GroupEditor firstCategory) : base(keywordsID, windowAvailable)
+		public MenuItemLayout(PdfObject keywordsID, PdfObject windowAvailable, GroupEditor firstCategory) : base(keywordsID, windowAvailable)
 		{
 			Key = firstCategory;
 			Type = (char)QueueHelper.SearchFile(2671499);

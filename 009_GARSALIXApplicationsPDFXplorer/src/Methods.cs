@@ -101,7 +101,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// The profile stream's dictionary is slot 1. When it names an alternate space, that
 			// space is used. Otherwise an alternate is picked from the component count: 1, 3 or 4.
 			ViewEditor parent = AllocateTemplate[1] as ViewEditor;
-			ComponentLoader bucketEntry = parent[AspectSettings.managerSet];
+			PdfObject bucketEntry = parent[AspectSettings.managerSet];
 
 			if (bucketEntry != null)
 				this.managerCache = BitmapInvoker.DeleteEditor(bucketEntry);
@@ -338,7 +338,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal ActivityOptions(ReferenceType keywordsID)
 			: base(keywordsID)
 			{
-			ComponentLoader bucketEntry = this.NavigateTextFile.QuoteAssembly(1);
+			PdfObject bucketEntry = this.NavigateTextFile.QuoteAssembly(1);
 			this.versionMap = BitmapInvoker.DeleteEditor(bucketEntry);
 			// A profile-based base space is replaced by the device space that matches its
 			// alternate's kind. Other base spaces are kept as loaded.

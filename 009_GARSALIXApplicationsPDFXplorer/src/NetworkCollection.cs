@@ -68,7 +68,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             firstCategory = ActionToken.SearchFile(keywordsID, QueueHelper.SearchFile(1428302));
 		} // NetworkCollection
 
-		internal override ComponentLoader RebuildToolbar() {
+		internal override PdfObject RebuildToolbar() {
 			return firstCategory;
 		}
 	} // NetworkCollection

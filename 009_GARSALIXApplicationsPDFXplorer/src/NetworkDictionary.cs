@@ -17,11 +17,11 @@ namespace GARSALIX.Applications.PDFXplorer
             // New status bar settings start with a default entry under managerHeader and a column
             // entry that names a default image.
             this.keywordsID[AspectSettings.managerHeader] =
-                (ComponentLoader)AspectSettings.sessionMap;
+                (PdfObject)AspectSettings.sessionMap;
             ConnectionList columns = new ConnectionList();
-            columns[AspectSettings.lastOutput] = (ComponentLoader)
+            columns[AspectSettings.lastOutput] = (PdfObject)
                 new SolutionService("MessageMonitor.png");
-            this.keywordsID[AspectSettings.lockCollection] = (ComponentLoader)columns;
+            this.keywordsID[AspectSettings.lockCollection] = (PdfObject)columns;
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // A null value is still wrapped and stored. Unlike the pane caption, it does not
                 // remove the entry.
                 this.keywordsID[AspectSettings.containerDisposed] =
-                    (ComponentLoader)new SolutionService(value);
+                    (PdfObject)new SolutionService(value);
             }
         }
         /// <summary>
@@ -73,7 +73,7 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 this.keywordsID[AspectSettings.firstKeywords] =
-                    (ComponentLoader)new SolutionService(value);
+                    (PdfObject)new SolutionService(value);
             }
         }
         /// <summary>
@@ -93,7 +93,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (this.windowAvailable != null)
                 {
                     this.keywordsID[AspectSettings.generatorHeader] =
-                        (ComponentLoader)this.windowAvailable.SearchFile;
+                        (PdfObject)this.windowAvailable.SearchFile;
                 }
                 else
                 {

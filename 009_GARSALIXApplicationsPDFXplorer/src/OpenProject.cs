@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		public ViewEditor() { }
 
-		internal ViewEditor(Dictionary<GroupEditor, ComponentLoader> keywordsID)
+		internal ViewEditor(Dictionary<GroupEditor, PdfObject> keywordsID)
 			: base(keywordsID)
 		{ }
 
@@ -158,12 +158,12 @@ namespace GARSALIX.Applications.PDFXplorer
 				case IconType.IncreaseStart:
 					// The entry under AspectSettings.outputInitialized is set before the content
 					// is read, so it always matches the branch that produced the content.
-					this[AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
+					this[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
 					UnregisterActivator = TemplateResolver.ToggleBitmap(keywordsID);
 					break;
 
 				case IconType.Web:
-					this[AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.idSet;
+					this[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.idSet;
 					// The raw stream is copied through AssistantHelper into a fresh
 					// BitmapEventArgs, which then becomes the stored content.
 					AssistantHelper docType = new AssistantHelper(new ConnectionList());
@@ -227,7 +227,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				// The length entry is set from the processed content, so it matches the bytes that
 				// WriteTo emits below, not the stored bytes.
-				this[LineManager.ExtractControl(496860)] = (ComponentLoader)new ImageLoader(bitmap.Length);
+				this[LineManager.ExtractControl(496860)] = (PdfObject)new ImageLoader(bitmap.Length);
 			}
 
 			// Save the objects offset
@@ -238,7 +238,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			// The header goes out after the object mark and before DeleteIcon, so the entries
 			// DeleteIcon writes follow it.
-			compiler.LoadOutline.Write(ComponentLoader.categoryCount, QueueHelper.SearchFile(1872042), ComponentLoader.cancelAvailable);
+			compiler.LoadOutline.Write(PdfObject.categoryCount, QueueHelper.SearchFile(1872042), PdfObject.cancelAvailable);
 
 			DeleteIcon(compiler, BatchBuildEditor);
 
@@ -246,18 +246,18 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (bitmap != null)
 			{
 				// Write the contents of the bitmap
-				compiler.LoadOutline.Write(ComponentLoader.wrapperInitialized, QueueHelper.SearchFile(1872046), ComponentLoader.lineID);
+				compiler.LoadOutline.Write(PdfObject.wrapperInitialized, QueueHelper.SearchFile(1872046), PdfObject.lineID);
 				bitmap.WriteTo(compiler.LoadOutline);
-				compiler.LoadOutline.Write(ComponentLoader.keywordsList, QueueHelper.SearchFile(1872050), ComponentLoader.captionPosition);
+				compiler.LoadOutline.Write(PdfObject.keywordsList, QueueHelper.SearchFile(1872050), PdfObject.captionPosition);
 			}
 
 			// Write the 'end' tag
-			compiler.LoadOutline.Write(ComponentLoader.windowMap, QueueHelper.SearchFile(1872054), ComponentLoader.rootReason);
+			compiler.LoadOutline.Write(PdfObject.windowMap, QueueHelper.SearchFile(1872054), PdfObject.rootReason);
 		}
 
-		protected internal override bool ExitTemplate(ComponentLoader keywordsID)
+		protected internal override bool ExitTemplate(PdfObject keywordsID)
 		{
-			// Compares equal only to another ViewEditor; any other ComponentLoader, including
+			// Compares equal only to another ViewEditor; any other PdfObject, including
 			// null, gets the constant answer.
 			ViewEditor propType = keywordsID as ViewEditor;
 
@@ -294,7 +294,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		#endregion Methods
 	}
 
-	public class SolutionService : ComponentLoader
+	public class SolutionService : PdfObject
 	{
 		#region Constructors
 
@@ -445,7 +445,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			keywordsID.WriteByte((byte)QueueHelper.SearchFile(1872190));
 		}
 
-		protected internal override bool ExitTemplate(ComponentLoader keywordsID)
+		protected internal override bool ExitTemplate(PdfObject keywordsID)
 		{
 			SolutionService docType = keywordsID as SolutionService;
 
@@ -464,7 +464,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Returns a copy of the current object
 		/// </summary>
 		/// <returns>A copy of the current object</returns>
-		internal override ComponentLoader RegisterConfig()
+		internal override PdfObject RegisterConfig()
 		{
 			// The copy takes both the text and any bytes set through AttachDirectory.
 			SolutionService copy = new SolutionService(this.lastHandler);
@@ -487,7 +487,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			keywordsID[AspectSettings.nodeDisposed] = new ReferenceType();
 
 			ReferenceManager windowAvailable = keywordsID;
-			ComponentLoader[] limits = new ComponentLoader[QueueHelper.SearchFile(1872678)];
+			PdfObject[] limits = new PdfObject[QueueHelper.SearchFile(1872678)];
 			limits[QueueHelper.SearchFile(1872682)] = new SolutionService("");
 			limits[QueueHelper.SearchFile(1872686)] = new SolutionService("");
 			windowAvailable[AspectSettings.keywordsHeader] = new ReferenceType(limits);
@@ -530,7 +530,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		/// <param name="keywordsID">The name under which the value is included.</param>
 		/// <param name="windowAvailable">The value to be added.</param>
-		internal void SearchFile(string keywordsID, ComponentLoader windowAvailable)
+		internal void SearchFile(string keywordsID, PdfObject windowAvailable)
 		{
 			// A root that holds its own entry list is treated as a single leaf; otherwise the
 			// entry goes to a leaf found by walking down the children.
@@ -601,9 +601,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		/// <param name="keywordsID">The component to look for</param>
 		/// <returns>The requested component. NULL if it could not be located</returns>
-		internal ComponentLoader ToggleDialog(string keywordsID)
+		internal PdfObject ToggleDialog(string keywordsID)
 		{
-			ComponentLoader keywords = null;
+			PdfObject keywords = null;
 
 			// Same lookup path as removal; a name outside every range returns null without
 			// reaching a leaf.
@@ -658,7 +658,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Names and values are kept side by side in one list; the name goes in first and its value
 		/// right after it.
 		/// </summary>
-		private void BuildFile(ReferenceType keywordsID, string windowAvailable, ComponentLoader firstCategory)
+		private void BuildFile(ReferenceType keywordsID, string windowAvailable, PdfObject firstCategory)
 		{
 			int compiler = QueueHelper.SearchFile(1872214);
 
@@ -702,9 +702,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		private ComponentLoader DeployEditor(ReferenceType keywordsID, string windowAvailable)
+		private PdfObject DeployEditor(ReferenceType keywordsID, string windowAvailable)
 		{
-			ComponentLoader keywords = null;
+			PdfObject keywords = null;
 
 			for (int compiler = QueueHelper.SearchFile(1872254); compiler < keywordsID.JoinTextFile; compiler += QueueHelper.SearchFile(1872266))
 			{
@@ -865,7 +865,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						 sizeType += QueueHelper.SearchFile(1872406))
 				{
 					SolutionService firstCategory = compiler[QueueHelper.SearchFile(1872390) * sizeType] as SolutionService;
-					ComponentLoader line = compiler[QueueHelper.SearchFile(1872394) * sizeType + QueueHelper.SearchFile(1872398)];
+					PdfObject line = compiler[QueueHelper.SearchFile(1872394) * sizeType + QueueHelper.SearchFile(1872398)];
 
 					// A pair is copied only when both name and value are present.
 					bool pairFound = firstCategory == null
@@ -920,7 +920,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					if (string.CompareOrdinal((keywords[propType - QueueHelper.SearchFile(1872434)] as SolutionService).EditPage,
 													(keywords[propType] as SolutionService).EditPage) > QueueHelper.SearchFile(1872438))
 					{
-						ComponentLoader sizeType = keywords[propType - QueueHelper.SearchFile(1872442)];
+						PdfObject sizeType = keywords[propType - QueueHelper.SearchFile(1872442)];
 						keywords[propType - QueueHelper.SearchFile(1872446)] = keywords[propType];
 						keywords[propType] = sizeType;
 
@@ -951,7 +951,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			ReferenceType firstCategory = new ReferenceType();
 
-			ComponentLoader[] leafItems = new ComponentLoader[QueueHelper.SearchFile(1872482)];
+			PdfObject[] leafItems = new PdfObject[QueueHelper.SearchFile(1872482)];
 			leafItems[QueueHelper.SearchFile(1872486)] = AspectSettings.nodeDisposed;
 			leafItems[QueueHelper.SearchFile(1872490)] = firstCategory;
 			ReferenceManager line = new ReferenceManager(leafItems);
@@ -968,7 +968,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				if (startLeaf)
 				{
-					ComponentLoader[] leafLimits = new ComponentLoader[QueueHelper.SearchFile(1872506)];
+					PdfObject[] leafLimits = new PdfObject[QueueHelper.SearchFile(1872506)];
 					// A leaf's limits are its first name and the name in the last name position of
 					// its list.
 					leafLimits[QueueHelper.SearchFile(1872510)] = firstCategory[QueueHelper.SearchFile(1872514)];
@@ -977,7 +977,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 					propType.Add(line);
 					firstCategory = new ReferenceType();
-					leafItems = new ComponentLoader[QueueHelper.SearchFile(1872526)];
+					leafItems = new PdfObject[QueueHelper.SearchFile(1872526)];
 					leafItems[QueueHelper.SearchFile(1872530)] = AspectSettings.nodeDisposed;
 					leafItems[QueueHelper.SearchFile(1872534)] = firstCategory;
 					line = new ReferenceManager(leafItems);
@@ -990,7 +990,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					keywords[QueueHelper.SearchFile(1872542) * calendar + QueueHelper.SearchFile(1872546)]);
 			}
 
-			ComponentLoader[] lastLimits = new ComponentLoader[QueueHelper.SearchFile(1872554)];
+			PdfObject[] lastLimits = new PdfObject[QueueHelper.SearchFile(1872554)];
 			lastLimits[QueueHelper.SearchFile(1872558)] = firstCategory[QueueHelper.SearchFile(1872562)];
 			lastLimits[QueueHelper.SearchFile(1872566)] = firstCategory[firstCategory.JoinTextFile - QueueHelper.SearchFile(1872570)];
 			line[AspectSettings.keywordsHeader] = new ReferenceType(lastLimits);
@@ -1002,7 +1002,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			while (propType.Count > QueueHelper.SearchFile(1872670))
 			{
 				ReferenceType tree = new ReferenceType();
-				ComponentLoader[] kidItems = new ComponentLoader[QueueHelper.SearchFile(1872574)];
+				PdfObject[] kidItems = new PdfObject[QueueHelper.SearchFile(1872574)];
 				kidItems[QueueHelper.SearchFile(1872578)] = AspectSettings.filterToken;
 				kidItems[QueueHelper.SearchFile(1872582)] = tree;
 				line = new ReferenceManager(kidItems);
@@ -1025,7 +1025,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						ReferenceType lastKidLimits = lastKid[AspectSettings.keywordsHeader] as ReferenceType;
 						SolutionService highName = lastKidLimits[QueueHelper.SearchFile(1872610)] as SolutionService;
 
-						ComponentLoader[] nodeLimits = new ComponentLoader[QueueHelper.SearchFile(1872614)];
+						PdfObject[] nodeLimits = new PdfObject[QueueHelper.SearchFile(1872614)];
 						nodeLimits[QueueHelper.SearchFile(1872618)] = lowName;
 						nodeLimits[QueueHelper.SearchFile(1872622)] = highName;
 						line[AspectSettings.keywordsHeader] = new ReferenceType(nodeLimits);
@@ -1037,7 +1037,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						if (coordinates < propType.Count)
 						{
 							tree = new ReferenceType();
-							kidItems = new ComponentLoader[QueueHelper.SearchFile(1872626)];
+							kidItems = new PdfObject[QueueHelper.SearchFile(1872626)];
 							kidItems[QueueHelper.SearchFile(1872630)] = AspectSettings.filterToken;
 							kidItems[QueueHelper.SearchFile(1872634)] = tree;
 							line = new ReferenceManager(kidItems);
@@ -1057,7 +1057,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					ReferenceType tailLimits = tailKid[AspectSettings.keywordsHeader] as ReferenceType;
 					SolutionService tailName = tailLimits[QueueHelper.SearchFile(1872654)] as SolutionService;
 
-					ComponentLoader[] restLimits = new ComponentLoader[QueueHelper.SearchFile(1872658)];
+					PdfObject[] restLimits = new PdfObject[QueueHelper.SearchFile(1872658)];
 					restLimits[QueueHelper.SearchFile(1872662)] = headName;
 					restLimits[QueueHelper.SearchFile(1872666)] = tailName;
 					line[AspectSettings.keywordsHeader] = new ReferenceType(restLimits);

@@ -275,7 +275,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (this.streamObject != null)
 			{
 				this.streamObject.QuoteCondition.Clear();
-				foreach (KeyValuePair<GroupEditor, ComponentLoader> keyValuePair in dictionary.QuoteCondition)
+				foreach (KeyValuePair<GroupEditor, PdfObject> keyValuePair in dictionary.QuoteCondition)
 				{
 					this.streamObject.QuoteCondition[keyValuePair.Key] = keyValuePair.Value;
 				}
@@ -320,7 +320,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			StringBuilder stringBuilder = new StringBuilder();
 			stringBuilder.Append(Resources.App_Page_11);
-			foreach (KeyValuePair<GroupEditor, ComponentLoader> keyValuePair in dictionary.QuoteCondition)
+			foreach (KeyValuePair<GroupEditor, PdfObject> keyValuePair in dictionary.QuoteCondition)
 			{
 				stringBuilder.Append(Resources.App_Page_12 + keyValuePair.Key.ToString() + Resources.App_Page_13 + keyValuePair.Value.ToString() + Resources.App_Page_14);
 			}
@@ -332,9 +332,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Slot 0 holds a key object only in mode 'I' and stays null otherwise. Slot 1 is the built
 		/// stream, which is null if none was created.
 		/// </summary>
-		public ComponentLoader[] ToggleMenu()
+		public PdfObject[] ToggleMenu()
 		{
-			ComponentLoader[] array = new ComponentLoader[2];
+			PdfObject[] array = new PdfObject[2];
 			if (this.entryMode == 'I')
 			{
 				array[0] = new GroupEditor(Resources.App_Page_16 + this.keyTextEdit.Text);

@@ -115,9 +115,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// fixed mode; otherwise that slot stays null. The second slot holds the last focused
 		/// ConnectionList, which may be null.
 		/// </summary>
-		public ComponentLoader[] ToggleMenu()
+		public PdfObject[] ToggleMenu()
 		{
-			ComponentLoader[] result = new ComponentLoader[FileStream.ProcessOutline(2441624)];
+			PdfObject[] result = new PdfObject[FileStream.ProcessOutline(2441624)];
 			if (colorInitialized == FileStream.ProcessOutline(2441628))
 			{
 				// The entry text is a fixed prefix joined to the raw name; the name is not trimmed

@@ -15,9 +15,9 @@ namespace GARSALIX.Applications.PDFXplorer
         internal PartitionList() : this(new ReferenceManager())
         {
             this.keywordsID[AspectSettings.dataCount] =
-                (ComponentLoader)AspectSettings.currentGenerator;
+                (PdfObject)AspectSettings.currentGenerator;
             this.keywordsID[AspectSettings.managerHeader] =
-                (ComponentLoader)AspectSettings.containerCollection;
+                (PdfObject)AspectSettings.containerCollection;
             this.ToggleDialog = new NetworkDictionary();
             // This runs after the defaults. Because the getter already returns false, the setter
             // sees no change and writes nothing.
@@ -58,7 +58,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // A null caption removes the entry rather than storing an empty string.
                     this.keywordsID[AspectSettings.containerDisposed] =
-                        (ComponentLoader)new SolutionService(value);
+                        (PdfObject)new SolutionService(value);
                 }
                 else
                 {
@@ -83,7 +83,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (this.windowAvailable != null)
                 {
                     this.keywordsID[AspectSettings.namesCache] =
-                        (ComponentLoader)this.windowAvailable.SearchFile;
+                        (PdfObject)this.windowAvailable.SearchFile;
                 }
                 else
                 {
@@ -125,18 +125,18 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (opts == null)
                     {
                         opts = new ConnectionList();
-                        this.keywordsID[AspectSettings.lockCollection] = (ComponentLoader)opts;
+                        this.keywordsID[AspectSettings.lockCollection] = (PdfObject)opts;
                     }
                     ConnectionList opts2 = opts[AspectSettings.generatorSet]
                         as ConnectionList;
                     if (opts2 == null)
                     {
                         opts2 = new ConnectionList();
-                        opts[AspectSettings.generatorSet] = (ComponentLoader)opts2;
+                        opts[AspectSettings.generatorSet] = (PdfObject)opts2;
                     }
                     // This writes under namesCache, while the getter reads ".Visible". Both keys
                     // belong to the same nested store.
-                    opts2[AspectSettings.namesCache] = (ComponentLoader)new ClientResolver(value);
+                    opts2[AspectSettings.namesCache] = (PdfObject)new ClientResolver(value);
                 }
             }
         }
@@ -202,14 +202,14 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (opts == null)
                     {
                         opts = new ConnectionList();
-                        this.keywordsID[AspectSettings.lockCollection] = (ComponentLoader)opts;
+                        this.keywordsID[AspectSettings.lockCollection] = (PdfObject)opts;
                     }
                     ConnectionList opts2 = opts[AspectSettings.generatorSet]
                         as ConnectionList;
                     if (opts2 == null)
                     {
                         opts2 = new ConnectionList();
-                        opts[AspectSettings.generatorSet] = (ComponentLoader)opts2;
+                        opts[AspectSettings.generatorSet] = (PdfObject)opts2;
                     }
                     ConnectionList opts3 = opts2[AspectSettings.generatorHeader]
                         as ConnectionList;
@@ -220,7 +220,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         if (value != (double)-1)
                         {
                             opts3 = new ConnectionList();
-                            opts2[AspectSettings.generatorHeader] = (ComponentLoader)opts3;
+                            opts2[AspectSettings.generatorHeader] = (PdfObject)opts3;
                         }
                     }
                     else
@@ -239,13 +239,13 @@ namespace GARSALIX.Applications.PDFXplorer
                         if (value == -2)
                         {
                             opts3[AspectSettings.managerHeader] =
-                                (ComponentLoader)AspectSettings.previousVersion;
+                                (PdfObject)AspectSettings.previousVersion;
                             opts3[AspectSettings.currentFilter] = null;
                         }
                         else
                         {
                             opts3[AspectSettings.managerHeader] =
-                                (ComponentLoader)AspectSettings.currentFilter;
+                                (PdfObject)AspectSettings.currentFilter;
                             ConnectionList opts4 = opts3[AspectSettings.currentFilter]
                                 as ConnectionList;
                             if (opts4 == null)
@@ -254,11 +254,11 @@ namespace GARSALIX.Applications.PDFXplorer
                                 // before it is attached.
                                 opts4 = new ConnectionList();
                                 opts4[AspectSettings.managerHeader] =
-                                    (ComponentLoader)AspectSettings.managerHeader;
-                                opts3[AspectSettings.currentFilter] = (ComponentLoader)opts4;
+                                    (PdfObject)AspectSettings.managerHeader;
+                                opts3[AspectSettings.currentFilter] = (PdfObject)opts4;
                             }
                             opts4[AspectSettings.propStoreCollection] =
-                                (ComponentLoader)new ImageLoader(value);
+                                (PdfObject)new ImageLoader(value);
                         }
                     }
                 }

@@ -64,7 +64,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// JoinEmulator must run before NavigateTextFile replaces the activator, or the stored
 			// state misses the closing step.
 			control.ListConfig();
-			OpenNetwork[AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
+			OpenNetwork[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
 			OpenNetwork.UnregisterActivator = control.AddEditor();
 			ReferenceType reference = lastHandler.GenerateView[AspectSettings.timerToken] as ReferenceType;
 			int index = reference.ConnectAction(OpenNetwork);
@@ -83,7 +83,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			ViewHelper control = OpenNetwork.UnregisterActivator as ViewHelper;
 			if (control != null)
 			{
-				previousLock[AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
+				previousLock[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
 				previousLock.UnregisterActivator = control.AddEditor();
 			}
 		}
@@ -107,9 +107,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			OpenNetwork.UnregisterActivator = new ViewHelper(QueueHelper.SearchFile(1434562) != 0, QueueHelper.SearchFile(1434566) != 0, QueueHelper.SearchFile(1434570) != 0);
 			OpenNetwork.OpenVector = QueueHelper.SearchFile(1434574) != 0;
 			ReferenceType reference = new ReferenceType();
-			lastHandler.GenerateView[AspectSettings.timerToken] = (ComponentLoader)reference;
+			lastHandler.GenerateView[AspectSettings.timerToken] = (PdfObject)reference;
 			reference.CheckDeployment(OpenNetwork);
-			lastHandler.GenerateView[AspectSettings.captionHeader] = (ComponentLoader)new ConnectionList();
+			lastHandler.GenerateView[AspectSettings.captionHeader] = (PdfObject)new ConnectionList();
 		}
 
 		/// <summary>

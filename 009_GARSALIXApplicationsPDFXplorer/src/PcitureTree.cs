@@ -108,7 +108,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         int featureEntry, locationOfEntry, lengthOfEntry, segmentPos;
                         int i, j, last;
-                        ComponentLoader tempEntry;
+                        PdfObject tempEntry;
                         ReferenceType nRef = null;
                         last = syncList.JoinTextFile;
                         // The list is read as a start code, then either an array of widths or a
@@ -117,7 +117,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         for (i = 0; i < last; i += 2)
                         {
                             featureEntry = (int)syncList.OrderTreeNode(i);
-                            tempEntry = (ComponentLoader)syncList[i + 1];
+                            tempEntry = (PdfObject)syncList[i + 1];
                             nRef = tempEntry as ReferenceType;
                             if (nRef != null)
                             {

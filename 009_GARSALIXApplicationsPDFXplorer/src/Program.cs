@@ -97,7 +97,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
     internal static void ExtractControl(Assistant keywordsID)
     {
-      Dictionary<string, ComponentLoader> dictionary = new Dictionary<string, ComponentLoader>();
+      Dictionary<string, PdfObject> dictionary = new Dictionary<string, PdfObject>();
       HashSet<ReferenceManager> hashSet = new HashSet<ReferenceManager>();
       ConnectionList node = keywordsID.JoinEmulator[AspectSettings.versionInstance] as ConnectionList;
       keywordsID.EditMenu.Clear();
@@ -114,7 +114,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
     internal static void ExtractControl(ClientSerializer keywordsID)
     {
-      Dictionary<string, ComponentLoader> dictionary = new Dictionary<string, ComponentLoader>();
+      Dictionary<string, PdfObject> dictionary = new Dictionary<string, PdfObject>();
       HashSet<ReferenceManager> hashSet = new HashSet<ReferenceManager>();
       for (int i = QueueHelper.SearchFile(60713); i < keywordsID.ExitTemplate.Count; i += QueueHelper.SearchFile(60717))
       {
@@ -127,7 +127,7 @@ namespace GARSALIX.Applications.PDFXplorer
       }
     }
 
-    private static void SearchFile(ConnectionList keywordsID, Dictionary<string, ComponentLoader> windowAvailable, HashSet<ReferenceManager> firstCategory)
+    private static void SearchFile(ConnectionList keywordsID, Dictionary<string, PdfObject> windowAvailable, HashSet<ReferenceManager> firstCategory)
     {
       ConnectionList connectionList = keywordsID[AspectSettings.childPath] as ConnectionList;
       string[] array;
@@ -137,9 +137,9 @@ namespace GARSALIX.Applications.PDFXplorer
         for (int i = QueueHelper.SearchFile(60721); i < array.Length; i += QueueHelper.SearchFile(60737))
         {
           string key = array[i];
-          ComponentLoader loaderAddinController = connectionList[key];
+          PdfObject loaderAddinController = connectionList[key];
           bool flag = QueueHelper.SearchFile(60725) != 0;
-          foreach (KeyValuePair<string, ComponentLoader> keyValuePair in windowAvailable)
+          foreach (KeyValuePair<string, PdfObject> keyValuePair in windowAvailable)
           {
             if (RebuildToolbar(keyValuePair.Value, loaderAddinController))
             {
@@ -182,7 +182,7 @@ namespace GARSALIX.Applications.PDFXplorer
       }
     }
 
-    private static bool RebuildToolbar(ComponentLoader keywordsID, ComponentLoader windowAvailable)
+    private static bool RebuildToolbar(PdfObject keywordsID, PdfObject windowAvailable)
     {
       return keywordsID.ExitTemplate(windowAvailable);
     }

@@ -67,7 +67,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public override void LoadReference(
             PDFContentStreamOperatorType keywordsID,
             double[] windowAvailable,
-            List<ComponentLoader> firstCategory)
+            List<PdfObject> firstCategory)
         {
             // The stack of graphics states mirrors the page's save/restore nesting: a save pushes
             // a copy of the current top, so later changes stay local until the matching restore.
@@ -130,7 +130,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                         cloneEditor = new DriveLayout();
                                         cloneEditor.ExitDevice = dataDestination.ToggleMemory(
                                             AspectSettings.addressDisposed, QueueHelper.SearchFile(2631936));
-                                        ComponentLoader currentSite = dataDestination[AspectSettings.childPath];
+                                        PdfObject currentSite = dataDestination[AspectSettings.childPath];
                                         if ((currentSite != null))
                                         {
                                             cloneEditor.DeleteEditor = BitmapInvoker.DeleteEditor(currentSite);
@@ -294,7 +294,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 }
                                 else
                                 {
-                                    ComponentLoader currentSite = formContent[AspectSettings.childPath];
+                                    PdfObject currentSite = formContent[AspectSettings.childPath];
                                     if ((currentSite == null))
                                     {
                                         currentSite = formContent[LineManager.ExtractControl(500462)];

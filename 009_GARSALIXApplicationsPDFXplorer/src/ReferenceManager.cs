@@ -33,14 +33,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Copies the entries through the base constructor and then sets the same defaults as the
 		/// parameterless constructor.
 		/// </summary>
-		internal ReferenceManager(System.Collections.Generic.Dictionary<GroupEditor, ComponentLoader> keywordsID)
+		internal ReferenceManager(System.Collections.Generic.Dictionary<GroupEditor, PdfObject> keywordsID)
 		:base(keywordsID)
 		{
 			linePosition = QueueHelper.SearchFile(1871370);
 			dataMap = (SymbolEditor)QueueHelper.SearchFile(1871374);
 		}
 			
-		internal ReferenceManager(params ComponentLoader[] keywordsID)
+		internal ReferenceManager(params PdfObject[] keywordsID)
 		:base(keywordsID)
 		{
 			linePosition = QueueHelper.SearchFile(1871378);
@@ -226,14 +226,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			long[] ids = new long[QueueHelper.SearchFile(1871342)];
 			ids[QueueHelper.SearchFile(1871346)] = urlLength;
 			PaneSerializer.ToggleDialog(keywordsID_.LoadOutline, ids);
-			keywordsID_.LoadOutline.Write(ComponentLoader.categoryCount, QueueHelper.SearchFile(1871350), ComponentLoader.cancelAvailable);
+			keywordsID_.LoadOutline.Write(PdfObject.categoryCount, QueueHelper.SearchFile(1871350), PdfObject.cancelAvailable);
 			// The body is written between the header and trailer bytes, using the object number
 			// and not the caller's offset.
 			base.NavigateTextFile(keywordsID_, urlLength);
-			keywordsID_.LoadOutline.Write(ComponentLoader.windowMap, QueueHelper.SearchFile(1871354), ComponentLoader.rootReason);
+			keywordsID_.LoadOutline.Write(PdfObject.windowMap, QueueHelper.SearchFile(1871354), PdfObject.rootReason);
 		}
 
-		protected internal override bool ExitTemplate(ComponentLoader keywordsID)
+		protected internal override bool ExitTemplate(PdfObject keywordsID)
 		{
 			ReferenceManager enumerationBase = keywordsID as ReferenceManager;
 			// Non-references always compare by the fixed result; only two references reach the

@@ -11,7 +11,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// data is kept (ExtractOptions) for the caller to read once the length is known. Null when
 		/// the header is not there. The flag and text that the callers hand in change nothing here.
 		/// </summary>
-		internal ComponentLoader ToggleBitmap( byte[] pdfInfoFieldsStore, bool rawData, string context )
+		internal PdfObject ToggleBitmap( byte[] pdfInfoFieldsStore, bool rawData, string context )
 		{
 			ProjectSite resultStream;
 			int streamIdentifier = this.renderingContext.ToggleBitmap( pdfInfoFieldsStore, out resultStream );
@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			int generation = (int)TreeNodeAttribute.DeleteDomain( pdfInfoFieldsStore, 0, streamIdentifier );
 			this.renderingContext.ToggleBitmap( pdfInfoFieldsStore, out resultStream );
 
-			ComponentLoader loader = LoadOutline( pdfInfoFieldsStore, number );
+			PdfObject loader = LoadOutline( pdfInfoFieldsStore, number );
 			ReferenceManager dictionary = loader as ReferenceManager;
 			if ( dictionary == null )
 			{

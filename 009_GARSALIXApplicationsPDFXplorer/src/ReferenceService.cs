@@ -244,7 +244,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal ConnectionList DeleteDomain( byte[] pdfInfoFieldsStore, long renderingContext, int magickImage )
 		{
 			
-			Dictionary<GroupEditor, ComponentLoader> loaderDictionary = DeployEditor( pdfInfoFieldsStore, renderingContext, magickImage );
+			Dictionary<GroupEditor, PdfObject> loaderDictionary = DeployEditor( pdfInfoFieldsStore, renderingContext, magickImage );
 
 			if ( loaderDictionary == null )
 			{
@@ -261,13 +261,13 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// earlier value through the indexer, so the last occurrence wins. Any malformed pair makes
 		/// the whole result null.
 		/// </summary>
-		internal Dictionary<GroupEditor, ComponentLoader> DeployEditor( byte[] pdfInfoFieldsStore, long renderingContext, int magickImage )
+		internal Dictionary<GroupEditor, PdfObject> DeployEditor( byte[] pdfInfoFieldsStore, long renderingContext, int magickImage )
 		{
 			ProjectSite resultStream;
 
 			string CurrentEditor = null;
 
-			ComponentLoader loader;
+			PdfObject loader;
 
 			Int32 streamIdentifier;
 
@@ -275,7 +275,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			bool loopChain;
 
-			Dictionary<GroupEditor, ComponentLoader> Content = new Dictionary<GroupEditor, ComponentLoader>();
+			Dictionary<GroupEditor, PdfObject> Content = new Dictionary<GroupEditor, PdfObject>();
 			
 			while ( true )
 			{
@@ -463,11 +463,11 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// fixed values in place of the caller's context. renderingContext is stored only on the
 		/// resulting dictionary object.
 		/// </summary>
-		internal ComponentLoader LoadOutline( byte[] pdfInfoFieldsStore, int renderingContext )
+		internal PdfObject LoadOutline( byte[] pdfInfoFieldsStore, int renderingContext )
 		{
 			ProjectSite resultStream;
 
-			ComponentLoader loader = null;
+			PdfObject loader = null;
 
 			int streamIdentifier = this.renderingContext.ToggleBitmap( pdfInfoFieldsStore, out resultStream );
 
@@ -511,7 +511,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				else if ( (int)resultStream == QueueHelper.SearchFile( 1805183 ) )
 				{
-					Dictionary<GroupEditor, ComponentLoader> dictionary = DeployEditor( pdfInfoFieldsStore, QueueHelper.SearchFile( 1805207 ), QueueHelper.SearchFile( 1805211 ) );
+					Dictionary<GroupEditor, PdfObject> dictionary = DeployEditor( pdfInfoFieldsStore, QueueHelper.SearchFile( 1805207 ), QueueHelper.SearchFile( 1805211 ) );
 
 					if ( dictionary == null )
 					{

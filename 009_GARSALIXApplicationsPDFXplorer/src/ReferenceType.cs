@@ -7,9 +7,9 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Array object: a list of value objects.
 	/// </summary>
-	public class ReferenceType : ComponentLoader
+	public class ReferenceType : PdfObject
 	{
-		private List<ComponentLoader> items = new List<ComponentLoader>();
+		private List<PdfObject> items = new List<PdfObject>();
 
 		private bool direct;
 
@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			dataMap = SymbolEditor.BITDLG;
 		}
 
-		public ReferenceType(params ComponentLoader[] values) : this()
+		public ReferenceType(params PdfObject[] values) : this()
 		{
 			items.AddRange(values);
 		}
@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		public ComponentLoader this[int index]
+		public PdfObject this[int index]
 		{
 			get { return items[index]; }
 			set { items[index] = value; }
@@ -68,7 +68,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>Adds an item.</summary>
-		public void CheckDeployment(ComponentLoader value)
+		public void CheckDeployment(PdfObject value)
 		{
 			items.Add(value);
 		}
@@ -80,13 +80,13 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>Inserts an item.</summary>
-		public void TestCondition(int index, ComponentLoader value)
+		public void TestCondition(int index, PdfObject value)
 		{
 			items.Insert(index, value);
 		}
 
 		/// <summary>Sets an item, or adds it when the index is the count.</summary>
-		public void QuoteRegistry(int index, ComponentLoader value, bool grow)
+		public void QuoteRegistry(int index, PdfObject value, bool grow)
 		{
 			if (index == items.Count && grow)
 			{
@@ -105,7 +105,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>Removes an item.</summary>
-		public void ExitIcon(ComponentLoader value)
+		public void ExitIcon(PdfObject value)
 		{
 			items.Remove(value);
 		}
@@ -117,13 +117,13 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>Index of an item, -1 if absent.</summary>
-		public int ConnectAction(ComponentLoader value)
+		public int ConnectAction(PdfObject value)
 		{
 			return items.IndexOf(value);
 		}
 
 		/// <summary>The item at an index.</summary>
-		public ComponentLoader QuoteAssembly(int index)
+		public PdfObject QuoteAssembly(int index)
 		{
 			return items[index];
 		}
@@ -151,7 +151,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>The text of a name or string at an index.</summary>
 		public string SaveConfig(int index)
 		{
-			ComponentLoader value = items[index];
+			PdfObject value = items[index];
 			GroupEditor name = value as GroupEditor;
 			if (name != null)
 			{
@@ -183,10 +183,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			return values;
 		}
 
-		internal override ComponentLoader RegisterConfig()
+		internal override PdfObject RegisterConfig()
 		{
 			ReferenceType copy = new ReferenceType();
-			foreach (ComponentLoader value in items)
+			foreach (PdfObject value in items)
 			{
 				copy.items.Add(value is TreeNodeStream ? value : value.RegisterConfig());
 			}
@@ -195,13 +195,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal override void AllocateView()
 		{
-			foreach (ComponentLoader value in items)
+			foreach (PdfObject value in items)
 			{
 				value.AllocateView();
 			}
 		}
 
-		protected internal override bool ExitTemplate(ComponentLoader src)
+		protected internal override bool ExitTemplate(PdfObject src)
 		{
 			ReferenceType other = src as ReferenceType;
 			if (other == null || other.items.Count != items.Count)

@@ -140,7 +140,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// give a differences array, in which a number sets the current code and each later name is
 		/// mapped to the next code in turn.
 		/// </summary>
-		internal static ActivityScope EnableWindow(ComponentLoader keywordsID)
+		internal static ActivityScope EnableWindow(PdfObject keywordsID)
 		{
 			ActivityScope activityScope = new StreamInfo();
 			GroupEditor groupEditor = keywordsID as GroupEditor;

@@ -46,7 +46,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // The source entry may be missing, a plain string or already a stream; a string is
             // moved into a new stream so the getter can always cast to ViewEditor.
-            ComponentLoader value = source[AspectSettings.activeColor];
+            PdfObject value = source[AspectSettings.activeColor];
             if (value == null)
             {
                 value = new ViewEditor();

@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 				windowAvailable = value;
                 // Each assignment re-stores the source's parameters under the same key and
                 // overwrites the previous entry.
-                keywordsID[AspectSettings.propStoreMap] = (ComponentLoader)windowAvailable.FormatTextFile;
+                keywordsID[AspectSettings.propStoreMap] = (PdfObject)windowAvailable.FormatTextFile;
 			}
 		} // RebuildToolbar
 

@@ -39,17 +39,17 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		/// <param name="hook">Object from where to start.</param>
 		/// <returns>Dictionary containing all visited objects.</returns>
-		internal static Dictionary<TreeNodeStream, bool> FreeBitmap(ComponentLoader hook)
+		internal static Dictionary<TreeNodeStream, bool> FreeBitmap(PdfObject hook)
 		{
 			// Depth-first walk with an explicit stack, so deep object graphs cannot overflow the
 			// call stack.
-			Stack<ComponentLoader> todo = new Stack<ComponentLoader>();
+			Stack<PdfObject> todo = new Stack<PdfObject>();
 			todo.Push(hook);
 			Dictionary<TreeNodeStream, bool> history = new Dictionary<TreeNodeStream, bool>();
 
 			while (todo.Count > 0)
 			{
-				ComponentLoader elem = todo.Pop();
+				PdfObject elem = todo.Pop();
 
 				// Only four kinds are followed. Objects of any other kind are popped and ignored.
 				switch (elem.ToggleXmlFile)
@@ -172,7 +172,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <returns>Dictionary containing all visited objects.</returns>
 		internal Dictionary<TreeNodeStream, bool> FindDatabase(ConnectionList keywordsId)
 		{
-			Stack<ComponentLoader> todo = new Stack<ComponentLoader>();
+			Stack<PdfObject> todo = new Stack<PdfObject>();
 			todo.Push(keywordsId);
 			// This entry is cleared for the duration of the walk so that its target is not
 			// followed. It is set to AspectSettings.lastData at the end, which is not necessarily
@@ -183,7 +183,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			while (todo.Count > 0)
 			{
-				ComponentLoader elem = todo.Pop();
+				PdfObject elem = todo.Pop();
 
 				switch (elem.ToggleXmlFile)
 				{
@@ -295,7 +295,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Object holding an id number and a generation number.
 	/// </summary>
-	public class ObjectReference : ComponentLoader
+	public class ObjectReference : PdfObject
 	{
 		/// <summary>
 		/// idNumber for export.idnumber[c] operator.
@@ -366,7 +366,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal override bool ExitTemplate(ComponentLoader src)
+		protected internal override bool ExitTemplate(PdfObject src)
 		{
 			var num = src as ObjectReference;
 			if (num == null)
@@ -381,7 +381,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Name object.
 	/// </summary>
-	public class GroupEditor : ComponentLoader
+	public class GroupEditor : PdfObject
 	{
 		/// <summary>
 		/// Name for the export.name[c] operator.
@@ -453,7 +453,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal override bool ExitTemplate(ComponentLoader src)
+		protected internal override bool ExitTemplate(PdfObject src)
 		{
 			var num = src as GroupEditor;
 
@@ -467,7 +467,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Creates a copy of the object.
 		/// </summary>
-		internal override ComponentLoader RegisterConfig()
+		internal override PdfObject RegisterConfig()
 		{
 			return new GroupEditor(lastHandler);
 		}
@@ -546,7 +546,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Null object.
 	/// </summary>
-	public class ActivitySet : ComponentLoader
+	public class ActivitySet : PdfObject
 	{
 		/// <summary>
 		/// Backing variable for the default object.
@@ -597,7 +597,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal override bool ExitTemplate(ComponentLoader src)
+		protected internal override bool ExitTemplate(PdfObject src)
 		{
 			var num = src as ActivitySet;
 			// Any null object matches any other null object, including the unwritten subclass.
@@ -644,7 +644,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Real number object.
 	/// </summary>
-	public class ImageLoader : ComponentLoader
+	public class ImageLoader : PdfObject
 	{
 		/// <summary>
 		/// Number for export.number[c] operator.
@@ -705,7 +705,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal override bool ExitTemplate(ComponentLoader src)
+		protected internal override bool ExitTemplate(PdfObject src)
 		{
 			var num = src as ImageLoader;
 			if (num == null)
@@ -719,7 +719,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Creates a copy of the object.
 		/// </summary>
-		internal override ComponentLoader RegisterConfig()
+		internal override PdfObject RegisterConfig()
 		{
 			return new ImageLoader(lastHandler);
 		}
@@ -775,7 +775,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Base class of all objects.
 	/// </summary>
-	public abstract class ComponentLoader
+	public abstract class PdfObject
 	{
 		/// <summary>
 		/// Backing field for DisableEmulator property.
@@ -790,7 +790,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Base constructor.
 		/// </summary>
-		public ComponentLoader()
+		public PdfObject()
 		{
 			// Every object starts with DisableEmulator set to true.
 			propStoreInitialized = true;
@@ -915,7 +915,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Method for deep copy serialObjs.
 		/// </summary>
 		/// <returns>this</returns>
-		internal virtual ComponentLoader RegisterConfig()
+		internal virtual PdfObject RegisterConfig()
 		{
 			// By default the same instance is returned, so types that do not override this share
 			// one object between copies.
@@ -925,7 +925,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal virtual bool ExitTemplate(ComponentLoader src)
+		protected internal virtual bool ExitTemplate(PdfObject src)
 		{
 			// By default an object never matches another. Types that support comparison override
 			// this.
@@ -935,12 +935,12 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Indirect object wrapping a value.
 	/// </summary>
-	internal class ViewToken : ComponentLoader, TreeNodeStream
+	internal class ViewToken : PdfObject, TreeNodeStream
 	{
 		/// <summary>
 		/// Value type context.
 		/// </summary>
-		private ComponentLoader handlerEnabled;
+		private PdfObject handlerEnabled;
 
 		/// <summary>
 		/// See <see cref="OpenStream"/>.
@@ -970,7 +970,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Internal constructor.
 		/// </summary>
-		internal ViewToken(ComponentLoader value)
+		internal ViewToken(PdfObject value)
 		{
 			dataMap = SymbolEditor.DICTIONARY;
 			handlerEnabled = value;
@@ -979,7 +979,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Gets the reference to the child DictionaryLoader.
 		/// </summary>
-		internal ComponentLoader InsertPath
+		internal PdfObject InsertPath
 		{
 			get
 			{
@@ -1268,7 +1268,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Literal string object.
 	/// </summary>
-	public class MenuLayout : ComponentLoader
+	public class MenuLayout : PdfObject
 	{
 		/// <summary>
 		/// String for export.String[c] operator.
@@ -1331,7 +1331,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Compares this object with another one.
 		/// </summary>
-		protected internal override bool ExitTemplate(ComponentLoader src)
+		protected internal override bool ExitTemplate(PdfObject src)
 		{
 			var num = src as MenuLayout;
 			if (num == null)

@@ -80,7 +80,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// Both arguments are checked before anything is written. A rejected call leaves the stream
 		/// untouched, so no half-written command is left behind.
 		/// </summary>
-		public void LoadOutline(GroupEditor keywordsID, ComponentLoader windowAvailable) {
+		public void LoadOutline(GroupEditor keywordsID, PdfObject windowAvailable) {
 			if (keywordsID == null) { throw new ArgumentNullException(LineManager.ExtractControl(366433)); }
 			if (windowAvailable == null) { throw new ArgumentNullException(LineManager.ExtractControl(366440)); }
 			// The second argument's mode is validated before the writer is built. The same
@@ -218,7 +218,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// <summary>
 		/// Same structure and validation as LoadOutline, but ends with a different operator token.
 		/// </summary>
-		public void DisableOutline(GroupEditor keywordsID, ComponentLoader windowAvailable) {
+		public void DisableOutline(GroupEditor keywordsID, PdfObject windowAvailable) {
 			if (keywordsID == null) { throw new ArgumentNullException(LineManager.ExtractControl(366433)); }
 			if (windowAvailable == null) { throw new ArgumentNullException(LineManager.ExtractControl(366440)); }
 			// This mode check must stay identical to the one in LoadOutline, or the two methods

@@ -25,7 +25,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			CheckPlugin = src.LoadOutline.Position;
 			ConnectionList.WriteText(src, "<<");
-			foreach (KeyValuePair<GroupEditor, ComponentLoader> entry in QuoteCondition)
+			foreach (KeyValuePair<GroupEditor, PdfObject> entry in QuoteCondition)
 			{
 				entry.Key.NavigateTextFile(src, nextPropStore);
 				ConnectionList.WriteText(src, " ");

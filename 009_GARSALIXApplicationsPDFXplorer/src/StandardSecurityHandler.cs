@@ -104,7 +104,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return handler;
 		}
 
-		private static byte[] Bytes(ComponentLoader value)
+		private static byte[] Bytes(PdfObject value)
 		{
 			SolutionService text = value as SolutionService;
 			return text == null ? new byte[0] : text.AttachDirectory ?? Encoding.GetEncoding(28591).GetBytes(text.EditPage ?? "");

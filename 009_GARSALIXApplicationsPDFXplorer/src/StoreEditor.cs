@@ -89,7 +89,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private void AddNodes(TreeListNode parent)
 		{
-			ComponentLoader pdfxObject = parent.Tag as ComponentLoader;
+			PdfObject pdfxObject = parent.Tag as PdfObject;
 			ReferenceManager pdfxReferenceTable;
 			ConnectionList pdfxTable;
 			switch (pdfxObject.ToggleXmlFile)
@@ -124,7 +124,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		private void AddTable(TreeListNode parent, string name, ComponentLoader availableNode)
+		private void AddTable(TreeListNode parent, string name, PdfObject availableNode)
 		{
 			bool hasChildren = false;
 			string typeName = "";
@@ -188,7 +188,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// Reference rows get a read-only editor.
 			if (e.Column.FieldName == "Length")
 			{
-				ComponentLoader pdfxObject = e.Node.Tag as ComponentLoader;
+				PdfObject pdfxObject = e.Node.Tag as PdfObject;
 				if (pdfxObject != null)
 				{
 					switch (pdfxObject.ToggleXmlFile)
@@ -217,7 +217,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private void OnCellValueChanged(object sender, CellValueChangedEventArgs e)
 		{
-			ComponentLoader currentDetail = e.Node.Tag as ComponentLoader;
+			PdfObject currentDetail = e.Node.Tag as PdfObject;
 			if (currentDetail != null)
 			{
 				switch (currentDetail.ToggleXmlFile)
@@ -255,7 +255,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				TreeListNode node = e.Node.ParentNode;
 				while (node != null)
 				{
-					currentDetail = node.Tag as ComponentLoader;
+					currentDetail = node.Tag as PdfObject;
 					if (currentDetail != null)
 					{
 						if (currentDetail.ToggleXmlFile == SymbolEditor.Dictionary)
@@ -285,7 +285,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				Brush fBrush = e.Appearance.GetForeBrush(e.Cache);
 				e.Cache.FillRectangle(bkBrush, e.Bounds);
 
-				ComponentLoader pdfxObject = e.Node.Tag as ComponentLoader;
+				PdfObject pdfxObject = e.Node.Tag as PdfObject;
 				int imageIndex = PartitionOptions.DiskService.UncheckTextFile(pdfxObject.ToggleXmlFile);
 				Image image = PackageContext.ExtractControl.ChangeResource.ImageSource.Images[imageIndex];
 				Rectangle rectangle = e.Bounds;

@@ -23,7 +23,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal StreamCollection(ConnectionList keywordsID)
         {
             lastHandler = keywordsID;
-            ComponentLoader eSetting = keywordsID[AspectSettings.childPath];
+            PdfObject eSetting = keywordsID[AspectSettings.childPath];
             // On load, FormatTextFile stays null unless the tree holds the child setting. Derived
             // constructors check for this.
             if (eSetting != null) { previousLock = BitmapInvoker.DeleteEditor(eSetting); }

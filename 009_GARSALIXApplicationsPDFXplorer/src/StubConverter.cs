@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Holds a raw byte string; it is written as hex digits between two delimiter bytes, and each
 	/// byte becomes exactly two characters.
 	/// </summary>
-	public class StubConverter : ComponentLoader
+	public class StubConverter : PdfObject
 	{
 		private byte[] lastHandler;
 
@@ -66,12 +66,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			keywordsID.LoadOutline.WriteByte((byte)QueueHelper.SearchFile(1871118));
 		}
 
-		protected internal override bool ExitTemplate(ComponentLoader keywordsID)
+		protected internal override bool ExitTemplate(PdfObject keywordsID)
 		{
 			return QueueHelper.SearchFile(1871122) != 0;
 		}
 			
-		internal override ComponentLoader RegisterConfig()
+		internal override PdfObject RegisterConfig()
 		{
 			// The clone shares the same byte array; changes to its contents show in both.
 			return new StubConverter(lastHandler);

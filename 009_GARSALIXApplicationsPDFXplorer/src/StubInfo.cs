@@ -59,14 +59,14 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets the stored items for this StubInfo.
         /// </summary>
-        internal ComponentLoader SearchFile
+        internal PdfObject SearchFile
         {
             get
             {
                 // Returns whichever form is current: the single caption until the items are
                 // changed, and the list afterwards.
-                return this.keywordsID == null ? (ComponentLoader)this.windowAvailable :
-                    (ComponentLoader)this.keywordsID;
+                return this.keywordsID == null ? (PdfObject)this.windowAvailable :
+                    (PdfObject)this.keywordsID;
             }
         }
 

@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer {
     /// Name object identified by a non-empty string. Equality compares the strings and ignores
     /// object identity.
     /// </summary>
-    class SymbolTable : ComponentLoader {
+    class SymbolTable : PdfObject {
 		string idInstance;
 		internal SymbolTable() {
 			this.dataMap = (SymbolEditor)FileStream.ProcessOutline(1643339);
@@ -33,7 +33,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		internal override void NavigateTextFile(MethodStream wrapperSet, long colorInitialized) {
 			GARSALIX.Applications.PDFXplorer.PaneSerializer.SearchFile(wrapperSet.LoadOutline, this.ToString());
 		}
-		protected internal override bool ExitTemplate(ComponentLoader wrapperSet) {
+		protected internal override bool ExitTemplate(PdfObject wrapperSet) {
 			SymbolTable serverCollection = wrapperSet as SymbolTable;
 			// A value of any other type is never equal to a name, so the result is the constant in
 			// place of a cast failure.

@@ -8,8 +8,8 @@ namespace GARSALIX.Applications.PDFXplorer
         /// name or an array of names) and the DecodeParms entry (a dictionary, an array, or none).
         /// </summary>
         internal static void ExtractControl( ConnectionList stream, ReferenceType filters, ReferenceType parameters ) {
-            ComponentLoader filter = stream[ "Filter" ];
-            ComponentLoader parms = stream[ "DecodeParms" ];
+            PdfObject filter = stream[ "Filter" ];
+            PdfObject parms = stream[ "DecodeParms" ];
             ReferenceType filterArray = filter as ReferenceType;
             ReferenceType parmsArray = parms as ReferenceType;
             int count = filterArray != null ? filterArray.JoinTextFile : filter != null ? 1 : 0;

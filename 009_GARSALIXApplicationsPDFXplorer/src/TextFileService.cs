@@ -35,7 +35,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			this.keywordsID = new System.Collections.Generic.Dictionary<ConnectionList, ConnectionContext>();
 
-			ComponentLoader queueEntry = keywordsID[AspectSettings.queryCollection];
+			PdfObject queueEntry = keywordsID[AspectSettings.queryCollection];
 			if (queueEntry != null)
 			{
 				ConnectionList queueDictionary = queueEntry as ConnectionList;

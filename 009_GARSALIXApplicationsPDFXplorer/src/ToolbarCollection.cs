@@ -85,7 +85,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 if (value != null)
                 {
-                    this.keywordsID[columnIndex] = (ComponentLoader)new GroupEditor(prefix +
+                    this.keywordsID[columnIndex] = (PdfObject)new GroupEditor(prefix +
                         ToolboxSettings.ToggleAssistant(value, addAmpersand));
                 }
                 else

@@ -16,7 +16,7 @@ public class ToolboxCollection
 	/// </summary>
 	internal static void ExtractControl(Assistant keywordsID)
 	{
-		Dictionary<string, ComponentLoader> dictionary = new Dictionary<string, ComponentLoader>();
+		Dictionary<string, PdfObject> dictionary = new Dictionary<string, PdfObject>();
 		HashSet<ReferenceManager> hashSet = new HashSet<ReferenceManager>();
 		ConnectionList connectionList = keywordsID.JoinEmulator[AspectSettings.versionInstance] as ConnectionList;
 		keywordsID.EditMenu.Clear();
@@ -34,7 +34,7 @@ public class ToolboxCollection
 
 	internal static void ExtractControl(ClientSerializer keywordsID)
 	{
-		Dictionary<string, ComponentLoader> dictionary = new Dictionary<string, ComponentLoader>();
+		Dictionary<string, PdfObject> dictionary = new Dictionary<string, PdfObject>();
 		HashSet<ReferenceManager> hashSet = new HashSet<ReferenceManager>();
 		for (int i = QueueHelper.SearchFile(61085); i < keywordsID.ExitTemplate.Count; i += QueueHelper.SearchFile(61089))
 		{
@@ -50,7 +50,7 @@ public class ToolboxCollection
 	/// Each entry is compared with every kept resource, so the cost grows with the square of the
 	/// number of distinct resources.
 	/// </summary>
-	private static void SearchFile(ConnectionList keywordsID, Dictionary<string, ComponentLoader> windowAvailable, HashSet<ReferenceManager> firstCategory)
+	private static void SearchFile(ConnectionList keywordsID, Dictionary<string, PdfObject> windowAvailable, HashSet<ReferenceManager> firstCategory)
 	{
 		ConnectionList connectionList = keywordsID[AspectSettings.addressSet] as ConnectionList;
 		ConnectionList connectionList3;
@@ -61,13 +61,13 @@ public class ToolboxCollection
 			for (int i = QueueHelper.SearchFile(61093); i < array.Length; i += QueueHelper.SearchFile(61109))
 			{
 				string text = array[i];
-				ComponentLoader componentLoader = connectionList[text];
+				PdfObject componentLoader = connectionList[text];
 				bool flag = QueueHelper.SearchFile(61097) != 0;
-				using (Dictionary<string, ComponentLoader>.Enumerator enumerator = windowAvailable.GetEnumerator())
+				using (Dictionary<string, PdfObject>.Enumerator enumerator = windowAvailable.GetEnumerator())
 				{
 					while (enumerator.MoveNext())
 					{
-						KeyValuePair<string, ComponentLoader> current = enumerator.Current;
+						KeyValuePair<string, PdfObject> current = enumerator.Current;
 						// The first equal resource wins; the entry is redirected to it and the
 						// search stops.
 						if (RebuildToolbar(current.Value, componentLoader))
@@ -119,7 +119,7 @@ public class ToolboxCollection
 		}
 	}
 
-	private static bool RebuildToolbar(ComponentLoader keywordsID, ComponentLoader windowAvailable)
+	private static bool RebuildToolbar(PdfObject keywordsID, PdfObject windowAvailable)
 	{
 		return keywordsID.ExitTemplate(windowAvailable);
 	}

@@ -33,7 +33,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Operands of the current operator
 		/// </summary>
-		private List<ComponentLoader> previousQuery;
+		private List<PdfObject> previousQuery;
 		/// <summary>
 		/// Numeric operands, the first item holds their count
 		/// </summary>
@@ -52,7 +52,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			this.captionDisposed = new Stack<MethodConverter>();
 			this.captionDisposed.Push(new MethodConverter());
-			previousQuery = new List<ComponentLoader>();
+			previousQuery = new List<PdfObject>();
 			// Numeric operand buffer: index 0 holds the count and the numbers follow from index 1.
 			// It starts with room for 18 numbers and grows in JoinAction.
 			this.timerInstance = new double[19];
@@ -80,7 +80,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// changes do not alter the caller's object.
 			window.NavigateTextFile(windowAvailable);
 			this.captionDisposed.Push(window);
-			previousQuery = new List<ComponentLoader>();
+			previousQuery = new List<PdfObject>();
 			this.timerInstance = new double[19];
 			timerInstance[18] = 0;
 			if (firstCategory == null)
@@ -119,7 +119,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				previousQuery.Clear();
 				timerInstance[0] = 0;
 			}
-			ComponentLoader psObj = null;
+			PdfObject psObj = null;
 			fontCount = new ReferenceService(keywordsID);
 			while (!parseEnded)
 			{
@@ -227,7 +227,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <param name="windowAvailable">Numeric operands</param>
 		/// <param name="firstCategory">Other operands</param>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public virtual void LoadReference(PDFContentStreamOperatorType keywordsID, double[] windowAvailable, List<ComponentLoader> firstCategory) { }
+		public virtual void LoadReference(PDFContentStreamOperatorType keywordsID, double[] windowAvailable, List<PdfObject> firstCategory) { }
 
 
 
@@ -263,7 +263,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Checks whether the operands fit the operator
 		/// </summary>
-		protected bool CloneIcon(PDFContentStreamOperatorType keywordsID, double[] windowAvailable, List<ComponentLoader> firstCategory)
+		protected bool CloneIcon(PDFContentStreamOperatorType keywordsID, double[] windowAvailable, List<PdfObject> firstCategory)
 		{
 			bool isVersioned = false;
 			switch (keywordsID)
@@ -519,7 +519,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			keywordsID.SaveConfig = firstCategory.EditPage;
 			// Look the name up among the resources. When it is not found, the else branch falls
 			// back to comparing the name directly.
-			ComponentLoader pathFont = FileManager.JoinTextFile(windowAvailable, AspectSettings.childPath, firstCategory);
+			PdfObject pathFont = FileManager.JoinTextFile(windowAvailable, AspectSettings.childPath, firstCategory);
 			if (pathFont != null)
 			{
 				keywordsID.OrderTreeNode = BitmapInvoker.DeleteEditor(pathFont);
@@ -606,7 +606,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// Mirror of CheckPlugin for the second set of state members: TestNetwork,
 			// AttachToolbox and RegisterConfig.
 			keywordsID.TestNetwork = firstCategory.EditPage;
-			ComponentLoader pathFont = FileManager.JoinTextFile(windowAvailable, AspectSettings.childPath, firstCategory);
+			PdfObject pathFont = FileManager.JoinTextFile(windowAvailable, AspectSettings.childPath, firstCategory);
 			if (pathFont != null)
 			{
 				keywordsID.AttachToolbox = BitmapInvoker.DeleteEditor(pathFont);
@@ -765,7 +765,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			keywordsID.ClearDomain = (NetworkSerializer)(int)windowAvailable[0];
 		}
 
-		protected void HideClient(MethodConverter keywordsID, double[] windowAvailable, List<ComponentLoader> firstCategory)
+		protected void HideClient(MethodConverter keywordsID, double[] windowAvailable, List<PdfObject> firstCategory)
 		{
 			// The first number is taken only when the count in slot 0 is positive.
 			if (windowAvailable[0] > 0.0d)
@@ -900,7 +900,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (typeNode != null)
 			{
 				// When the resolved value is not null, it replaces the name stored under the key.
-				ComponentLoader baseNode = keywordsID.TestCondition(typeNode);
+				PdfObject baseNode = keywordsID.TestCondition(typeNode);
 				if (baseNode != null)
 				{
 					protectionNode[AspectSettings.childPath] = baseNode;
@@ -982,7 +982,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					int typeLen = QueueHelper.SearchFile(2635532);
 					if (protectionNode[AspectSettings.childPath] != null)
 					{
-						BitmapInvoker baseInfo = BitmapInvoker.DeleteEditor((ComponentLoader)protectionNode[AspectSettings.childPath]);
+						BitmapInvoker baseInfo = BitmapInvoker.DeleteEditor((PdfObject)protectionNode[AspectSettings.childPath]);
 						typeLen = baseInfo.FormatTextFile;
 					}
 

@@ -8,12 +8,12 @@ namespace GARSALIX.Applications.PDFXplorer
     public class TreeNodeLoader : ConfigTable
     {
         private GroupEditor urlCollection;
-        private ComponentLoader urlLength;
+        private PdfObject urlLength;
         public TreeNodeLoader() :
             base((GARSALIX.Components.PDF4NET.Graphics.Operators.PDFContentStreamOperatorType)QueueHelper.SearchFile(1653773))
         {
         }
-        public TreeNodeLoader(GroupEditor keywordsID, ComponentLoader windowAvailable) :
+        public TreeNodeLoader(GroupEditor keywordsID, PdfObject windowAvailable) :
             base((GARSALIX.Components.PDF4NET.Graphics.Operators.PDFContentStreamOperatorType)QueueHelper.SearchFile(1653777))
         {
             urlCollection = keywordsID;
@@ -32,7 +32,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 urlCollection = value;
             }
         }
-        public ComponentLoader LoadReference
+        public PdfObject LoadReference
         {
             get
             {

@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.previousLock = new ReferenceManager();
             // A new instance starts with a default entry under dataCount.
             this.previousLock[AspectSettings.dataCount] =
-                (ComponentLoader)AspectSettings.pathSet;
+                (PdfObject)AspectSettings.pathSet;
         }
         /// <summary>
         /// Initializes an instance of TreeNodeOptions.
@@ -33,7 +33,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets the PropertyStore for this TreeNodeOptions.
         /// </summary>
-        public ComponentLoader ExitProject
+        public PdfObject ExitProject
         {
             get
             {
@@ -54,7 +54,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 this.firstCategory = value;
                 this.previousLock[AspectSettings.currentLock] =
-                    (ComponentLoader)(this.firstCategory == null ? null :
+                    (PdfObject)(this.firstCategory == null ? null :
                     this.firstCategory.HideNode);
             }
         }
@@ -70,7 +70,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                this.previousLock[AspectSettings.namesMap] = (ComponentLoader)value;
+                this.previousLock[AspectSettings.namesMap] = (PdfObject)value;
             }
         }
     }

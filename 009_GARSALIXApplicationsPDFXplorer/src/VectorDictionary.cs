@@ -64,7 +64,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					throw new ArgumentNullException(LineManager.ExtractControl(26093));
 				}
-				IncreaseXmlFile[AspectSettings.colorSet] = (ComponentLoader)new ReferenceType(value);
+				IncreaseXmlFile[AspectSettings.colorSet] = (PdfObject)new ReferenceType(value);
 			}
 		}
 
@@ -82,11 +82,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			set {
 				if (value != null)
 				{
-					IncreaseXmlFile[AspectSettings.pathInstance] = (ComponentLoader)new ReferenceType(value);
+					IncreaseXmlFile[AspectSettings.pathInstance] = (PdfObject)new ReferenceType(value);
 				}
 				else
 				{
-					IncreaseXmlFile[AspectSettings.pathInstance] = (ComponentLoader)null;
+					IncreaseXmlFile[AspectSettings.pathInstance] = (PdfObject)null;
 				}
 			}
 		}

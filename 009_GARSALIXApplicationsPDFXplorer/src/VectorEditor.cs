@@ -112,7 +112,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				while (i < num)
 				{
 					SolutionService solutionService = referenceType[QueueHelper.SearchFile(47885) * i] as SolutionService;
-					ComponentLoader componentLoader = referenceType[QueueHelper.SearchFile(47889) * i + QueueHelper.SearchFile(47893)] as ConnectionList;
+					PdfObject componentLoader = referenceType[QueueHelper.SearchFile(47889) * i + QueueHelper.SearchFile(47893)] as ConnectionList;
 					if (componentLoader == null)
 					{
 						componentLoader = referenceType[QueueHelper.SearchFile(47897) * i + QueueHelper.SearchFile(47901)] as ReferenceType;

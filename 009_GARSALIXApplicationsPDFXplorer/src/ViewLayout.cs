@@ -788,8 +788,8 @@ namespace GARSALIX.Applications.PDFXplorer
       if (document != null)
       {
         ReferenceManager trailer = new ReferenceManager();
-        trailer[AspectSettings.rootNode] = (ComponentLoader)document.DisconnectBitmap;
-        trailer[AspectSettings.parentVersion] = (ComponentLoader)document.CheckDialog;
+        trailer[AspectSettings.rootNode] = (PdfObject)document.DisconnectBitmap;
+        trailer[AspectSettings.parentVersion] = (PdfObject)document.CheckDialog;
         editor.SetCurrentObject(trailer, e.Node);
         lastHandler.Caption = LineManager.ExtractControl(657203);
       }
@@ -1071,9 +1071,9 @@ namespace GARSALIX.Applications.PDFXplorer
       ViewEditor merged = new ViewEditor();
       merged.UnregisterActivator = new BitmapEventArgs();
       TemplateResolver.ToggleBitmap(buffer, merged.UnregisterActivator);
-      merged[AspectSettings.outputInitialized] = (ComponentLoader)AspectSettings.fontMap;
-      merged[AspectSettings.timer] = (ComponentLoader)new ImageLoader((double)merged.UnregisterActivator.Length);
-      owner[AspectSettings.timerToken] = (ComponentLoader)merged;
+      merged[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
+      merged[AspectSettings.timer] = (PdfObject)new ImageLoader((double)merged.UnregisterActivator.Length);
+      owner[AspectSettings.timerToken] = (PdfObject)merged;
       // The old element nodes are dropped, and the node is retagged as a single stream entry of
       // the owner.
       node.Nodes.Clear();
@@ -1162,7 +1162,7 @@ namespace GARSALIX.Applications.PDFXplorer
       }
       if (dialog.ShowDialog() == (DialogResult)QueueHelper.SearchFile(2660591))
       {
-        ComponentLoader[] values = editor.ToggleMenu();
+        PdfObject[] values = editor.ToggleMenu();
         MenuItemLayout item = node.Tag as MenuItemLayout;
         if (item.Owner == null)
         {
@@ -1230,7 +1230,7 @@ namespace GARSALIX.Applications.PDFXplorer
       }
       if (dialog.ShowDialog() == (DialogResult)QueueHelper.SearchFile(2660647))
       {
-        ComponentLoader[] values = editor.ToggleMenu();
+        PdfObject[] values = editor.ToggleMenu();
         MenuItemLayout item = node.Tag as MenuItemLayout;
         ConnectionList list = item.Data as ConnectionList;
         GroupEditor key = (GroupEditor)values[QueueHelper.SearchFile(2660651)];
@@ -1263,7 +1263,7 @@ namespace GARSALIX.Applications.PDFXplorer
         LineManager.ExtractControl(658047), (MessageBoxButtons)QueueHelper.SearchFile(2660687));
       if (answer == (DialogResult)QueueHelper.SearchFile(2660691))
       {
-        list[item.Key] = (ComponentLoader)null;
+        list[item.Key] = (PdfObject)null;
         node.Remove();
       }
     }
@@ -1317,7 +1317,7 @@ namespace GARSALIX.Applications.PDFXplorer
       }
       if (dialog.ShowDialog() == (DialogResult)QueueHelper.SearchFile(2660723))
       {
-        ComponentLoader[] values = editor.ToggleMenu();
+        PdfObject[] values = editor.ToggleMenu();
         ClientList item = node.Tag as ClientList;
         int index = activeLog.GetNodeIndex(node);
         ReferenceType array = item.Owner as ReferenceType;
@@ -1379,7 +1379,7 @@ namespace GARSALIX.Applications.PDFXplorer
       }
       if (dialog.ShowDialog() == (DialogResult)QueueHelper.SearchFile(2660779))
       {
-        ComponentLoader[] values = editor.ToggleMenu();
+        PdfObject[] values = editor.ToggleMenu();
         ConfigSettings settings = node.Tag as ConfigSettings;
         ReferenceType array = settings.Data as ReferenceType;
         array.TestCondition(QueueHelper.SearchFile(2660783), values[QueueHelper.SearchFile(2660787)]);

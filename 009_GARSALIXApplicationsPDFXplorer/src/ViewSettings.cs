@@ -16,8 +16,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // The default constructor fills in fixed entries and a two-value array, then sets the
             // category; nothing is attached to view, plug-in or zoom objects.
-            BuildAssistant[AspectSettings.logDisposed] = (ComponentLoader)AspectSettings.valuesDisposed;
-            BuildAssistant[AspectSettings.wrapperID] = (ComponentLoader)AspectSettings.filterHandle;
+            BuildAssistant[AspectSettings.logDisposed] = (PdfObject)AspectSettings.valuesDisposed;
+            BuildAssistant[AspectSettings.wrapperID] = (PdfObject)AspectSettings.filterHandle;
             double[] size = { QueueHelper.ToggleAssistant(2650066), QueueHelper.ToggleAssistant(2650078) };
             BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(size);
 
@@ -175,7 +175,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 nextCancel = value;
                 if (nextCancel != null)
                 {
-                    BuildAssistant[AspectSettings.idCollection] = (ComponentLoader)nextCancel.RebuildToolbar;
+                    BuildAssistant[AspectSettings.idCollection] = (PdfObject)nextCancel.RebuildToolbar;
                     nextCancel.ToggleDialog = this;
                     FormatRegistry(QueueHelper.SearchFile(2649482) != 0);
                 }
@@ -391,7 +391,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         private void ListConnection(XmlWriter keywordsID, ImageFactory windowAvailable)
         {
-            ComponentLoader option = windowAvailable.DeleteDomain;
+            PdfObject option = windowAvailable.DeleteDomain;
             GroupEditor item = option as GroupEditor;
             if (item != null)
             {
@@ -612,7 +612,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if ( keywordsID.ChildNodes[index].Name.Value == LineManager.ExtractControl(637036) && keywordsID.ChildNodes[index].ChildNodes.Count > QueueHelper.SearchFile(2649894))
                 {
-                    ComponentLoader plugin = RemoveContext(keywordsID.ChildNodes[index].ChildNodes[QueueHelper.SearchFile(2649902)], windowAvailable);
+                    PdfObject plugin = RemoveContext(keywordsID.ChildNodes[index].ChildNodes[QueueHelper.SearchFile(2649902)], windowAvailable);
                     // Writes the plug-in entry directly, so the typed plug-in field is not updated
                     // here.
                     BuildAssistant[AspectSettings.fontCache] = plugin;
@@ -630,9 +630,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// any other name to a new SolutionService, and an empty name or unknown element returns
         /// null.
         /// </summary>
-        private ComponentLoader RemoveContext(Components.PDF4NET.Core.Xml.XmlNode keywordsID, Components.PDF4NET.Core.Xml.XmlNameCache windowAvailable)
+        private PdfObject RemoveContext(Components.PDF4NET.Core.Xml.XmlNode keywordsID, Components.PDF4NET.Core.Xml.XmlNameCache windowAvailable)
         {
-            ComponentLoader control = null;
+            PdfObject control = null;
             ProjectCollection dynamic = new ProjectCollection();
             string nodeName = keywordsID.Name.Value;
             if (nodeName == LineManager.ExtractControl(637070))
@@ -728,7 +728,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (node.ChildNodes.Count > QueueHelper.SearchFile(2650010))
                     {
                         Components.PDF4NET.Core.Xml.XmlNode pluginNode = node.ChildNodes[QueueHelper.SearchFile(2650014)];
-                        ComponentLoader plugin = RemoveContext(pluginNode, windowAvailable);
+                        PdfObject plugin = RemoveContext(pluginNode, windowAvailable);
                         control.ToggleBitmap[AspectSettings.fontCache] = plugin;
                     }
                 }
@@ -744,7 +744,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         if (node.ChildNodes[child].Name.Value == LineManager.ExtractControl(637036))
                         {
-                            ComponentLoader plugin = RemoveContext(node.ChildNodes[child], windowAvailable);
+                            PdfObject plugin = RemoveContext(node.ChildNodes[child], windowAvailable);
                             control.ToggleBitmap[AspectSettings.fontCache] = plugin;
                         }
                         if (node.ChildNodes[child].Name.Value == LineManager.ExtractControl(637198))

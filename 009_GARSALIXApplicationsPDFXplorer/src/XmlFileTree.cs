@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal XmlFileTree(FileManager fileManager, MethodConverter converter, int timerValue, byte[] content) : base(fileManager, converter, timerValue, content)
         {
         }
-        public override void LoadReference(PDFContentStreamOperatorType operatorType, double[] operands, List<ComponentLoader> components)
+        public override void LoadReference(PDFContentStreamOperatorType operatorType, double[] operands, List<PdfObject> components)
         {
             // When CloneIcon reports the operator as handled, nothing more is done here.
             if ((CloneIcon(operatorType, operands, components) ? 1 : 0) == QueueHelper.SearchFile(2637104))
