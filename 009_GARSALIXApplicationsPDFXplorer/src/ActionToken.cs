@@ -683,7 +683,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				QueueHelper.SearchFile (65021)].R ==
 				QueueHelper.SearchFile (65025))
 			{
-				eventArgs [AspectSettings.messageAvailable] = (PdfObject)new ClientResolver (
+				eventArgs [AspectSettings.messageAvailable] = (PdfObject)new PdfBoolean (
 					QueueHelper.SearchFile (65029) != 0);
 			}
 			double[] alpha = new double[QueueHelper.SearchFile (

@@ -628,7 +628,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if((this.AttachProcess ? 1 : 0) == QueueHelper.SearchFile(1687874))
             {
-                xc[LineManager.ExtractControl(501135)]= new ClientResolver(QueueHelper.SearchFile(1687878) != 0);
+                xc[LineManager.ExtractControl(501135)]= new PdfBoolean(QueueHelper.SearchFile(1687878) != 0);
             }
 
             return xc;

@@ -26,7 +26,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			set
 			{
-				ToggleBitmap[AspectSettings.wrapperID] = new ClientResolver(value);
+				ToggleBitmap[AspectSettings.wrapperID] = new PdfBoolean(value);
 			}
 		}
 

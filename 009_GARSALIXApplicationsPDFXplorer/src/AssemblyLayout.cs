@@ -149,7 +149,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // This is true when the radio group sits at the index given by the lookup. Its
                 // items are "within same document" and "to other document".
-                a[QueueHelper.SearchFile(2673231)] = new ClientResolver(firstValues.SelectedIndex == QueueHelper.SearchFile(2673235));
+                a[QueueHelper.SearchFile(2673231)] = new PdfBoolean(firstValues.SelectedIndex == QueueHelper.SearchFile(2673235));
             }
             else if (keywordsID == LineManager.ExtractControl(25531))
             {

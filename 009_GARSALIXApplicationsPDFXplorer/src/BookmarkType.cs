@@ -62,7 +62,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             set
             {
-                keywordsID[AspectSettings.filterHandle] = new ClientResolver(value);
+                keywordsID[AspectSettings.filterHandle] = new PdfBoolean(value);
             }
         }
 
@@ -75,7 +75,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             set
             {
-                keywordsID[AspectSettings.queryCollection] = new ClientResolver(value);
+                keywordsID[AspectSettings.queryCollection] = new PdfBoolean(value);
             }
         }
     }

@@ -123,7 +123,7 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 this.parent[AspectSettings.windowID] =
-                    new ClientResolver(value);
+                    new PdfBoolean(value);
             }
         }//AttachView
 

@@ -154,7 +154,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                this.ToggleBitmap[AspectSettings.containerMap] = new ClientResolver(value);
+                this.ToggleBitmap[AspectSettings.containerMap] = new PdfBoolean(value);
             }
         }
 

@@ -3,32 +3,32 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Boolean object. SaveConnection and ClearDomain are shared true and false instances.
 	/// </summary>
-	public class ClientResolver : PdfObject
+	public class PdfBoolean : PdfObject
 	{
-		private static ClientResolver trueValue;
+		private static PdfBoolean trueValue;
 
-		private static ClientResolver falseValue;
+		private static PdfBoolean falseValue;
 
 		private bool value;
 
-		public ClientResolver()
+		public PdfBoolean()
 		{
 			dataMap = SymbolEditor.Boolean;
 		}
 
-		public ClientResolver(bool value) : this()
+		public PdfBoolean(bool value) : this()
 		{
 			this.value = value;
 		}
 
-		internal static ClientResolver SaveConnection
+		internal static PdfBoolean SaveConnection
 		{
-			get { return trueValue ?? (trueValue = new ClientResolver(true)); }
+			get { return trueValue ?? (trueValue = new PdfBoolean(true)); }
 		}
 
-		internal static ClientResolver ClearDomain
+		internal static PdfBoolean ClearDomain
 		{
-			get { return falseValue ?? (falseValue = new ClientResolver(false)); }
+			get { return falseValue ?? (falseValue = new PdfBoolean(false)); }
 		}
 
 		public bool EditPage
@@ -53,13 +53,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		protected internal override bool ExitTemplate(PdfObject src)
 		{
-			ClientResolver other = src as ClientResolver;
+			PdfBoolean other = src as PdfBoolean;
 			return other != null && other.value == value;
 		}
 
 		internal override PdfObject RegisterConfig()
 		{
-			return new ClientResolver(value);
+			return new PdfBoolean(value);
 		}
 	}
 }

@@ -167,7 +167,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>A boolean value.</summary>
 		public bool SelectFile(GroupEditor key, bool defaultValue)
 		{
-			ClientResolver value = this[key] as ClientResolver;
+			PdfBoolean value = this[key] as PdfBoolean;
 			return value == null ? defaultValue : value.EditPage;
 		}
 

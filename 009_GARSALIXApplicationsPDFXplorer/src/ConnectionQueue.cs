@@ -83,7 +83,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                BuildAssistant[AspectSettings.lineToken] = new ClientResolver(value);
+                BuildAssistant[AspectSettings.lineToken] = new PdfBoolean(value);
             }
         }
 

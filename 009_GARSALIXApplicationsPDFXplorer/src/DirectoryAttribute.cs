@@ -60,8 +60,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // A single stored flag is wrapped in a one-element list so that both shapes
                     // read the same way.
-                    ClientResolver apply = this.keywordsID[AspectSettings.idHeader]
-                        as ClientResolver;
+                    PdfBoolean apply = this.keywordsID[AspectSettings.idHeader]
+                        as PdfBoolean;
                     if (apply != null)
                     {
                         windowAvailable = new ReferenceType();
@@ -75,7 +75,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     showKeywords = new bool[windowAvailable.JoinTextFile];
                     for (int i = 0; i < showKeywords.Length; i++)
                     {
-                        ClientResolver profile = windowAvailable[i] as ClientResolver;
+                        PdfBoolean profile = windowAvailable[i] as PdfBoolean;
                         if (profile != null)
                         {
                             showKeywords[i] = profile.EditPage;
@@ -102,7 +102,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     for (int i = 0; i < value.Length; i++)
                     {
                         windowAvailable.CheckDeployment(
-                            new ClientResolver(value[i]));
+                            new PdfBoolean(value[i]));
                     }
                     this.keywordsID[AspectSettings.idHeader] = (PdfObject)windowAvailable;
                 }

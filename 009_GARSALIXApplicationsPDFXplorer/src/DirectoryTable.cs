@@ -105,7 +105,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             // type was ever chosen, no value entry is made.
             string type = this.wrapperSet;
             if (type == DeploymentProvider.FindCondition(600562)) {
-                results[FileStream.ProcessOutline(2442284)] = new ClientResolver(this.namesToken.SelectedIndex == FileStream.ProcessOutline(2442288));
+                results[FileStream.ProcessOutline(2442284)] = new PdfBoolean(this.namesToken.SelectedIndex == FileStream.ProcessOutline(2442288));
             } else if (type == DeploymentProvider.FindCondition(25707)) {
                 results[FileStream.ProcessOutline(2442292)] = new GroupEditor(DeploymentProvider.FindCondition(2002) + this.activeLog.Text);
             } else if (type == DeploymentProvider.FindCondition(449900)) {

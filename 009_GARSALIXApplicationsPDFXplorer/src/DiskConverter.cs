@@ -53,7 +53,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                this.keywordsID[AspectSettings.syncObjectToken] = (PdfObject)new ClientResolver(value);
+                this.keywordsID[AspectSettings.syncObjectToken] = (PdfObject)new PdfBoolean(value);
             }
         }
         /// <summary>
@@ -67,7 +67,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                this.keywordsID[AspectSettings.rootUserData] = (PdfObject)new ClientResolver(value);
+                this.keywordsID[AspectSettings.rootUserData] = (PdfObject)new PdfBoolean(value);
             }
         }
         /// <summary>
@@ -81,7 +81,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                this.keywordsID[AspectSettings.fontCount] = (PdfObject)new ClientResolver(value);
+                this.keywordsID[AspectSettings.fontCount] = (PdfObject)new PdfBoolean(value);
             }
         }
     }

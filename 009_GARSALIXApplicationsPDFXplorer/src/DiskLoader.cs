@@ -775,7 +775,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			set
 			{
-				JoinEmulator[AspectSettings.cancelAvailable] = new ClientResolver(value);
+				JoinEmulator[AspectSettings.cancelAvailable] = new PdfBoolean(value);
 			}
 		}
 

@@ -201,12 +201,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 // AspectSettings.namesList. Both must name the same node or the setter's value is
                 // never read back.
                 ReferenceType mArea = JoinStub.InsertActivity(LineManager.ExtractControl(416361), null);
-                if (mArea != null && (mArea.JoinTextFile < QueueHelper.SearchFile(1435250) ? 1 : 0) == QueueHelper.SearchFile(1435254)) { ClientResolver aOpen = mArea[QueueHelper.SearchFile(1435262)] as ClientResolver; if (aOpen != null) { open = aOpen.EditPage; } }
+                if (mArea != null && (mArea.JoinTextFile < QueueHelper.SearchFile(1435250) ? 1 : 0) == QueueHelper.SearchFile(1435254)) { PdfBoolean aOpen = mArea[QueueHelper.SearchFile(1435262)] as PdfBoolean; if (aOpen != null) { open = aOpen.EditPage; } }
                 return open;
             }
             // Creates the list with two default entries if it is missing, and adds one more if it
             // is still short. After that the slot index always exists before it is written.
-            set { ReferenceType cArea = JoinStub[AspectSettings.namesList] as ReferenceType; if (cArea == null) { cArea = new ReferenceType(); cArea.CheckDeployment(new ClientResolver(QueueHelper.SearchFile(1435266) != 0)); cArea.CheckDeployment(new ClientResolver(QueueHelper.SearchFile(1435270) != 0)); JoinStub[AspectSettings.namesList] = cArea; }; if (cArea.JoinTextFile == QueueHelper.SearchFile(1435274)) { cArea.CheckDeployment(new ClientResolver(QueueHelper.SearchFile(1435278) != 0)); } if (cArea != null) { cArea[QueueHelper.SearchFile(1435282)] = new ClientResolver(value); } }
+            set { ReferenceType cArea = JoinStub[AspectSettings.namesList] as ReferenceType; if (cArea == null) { cArea = new ReferenceType(); cArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435266) != 0)); cArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435270) != 0)); JoinStub[AspectSettings.namesList] = cArea; }; if (cArea.JoinTextFile == QueueHelper.SearchFile(1435274)) { cArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435278) != 0)); } if (cArea != null) { cArea[QueueHelper.SearchFile(1435282)] = new PdfBoolean(value); } }
         }
 
         /// <summary>
@@ -219,10 +219,10 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 bool mem = QueueHelper.SearchFile(1435286) != 0;
                 ReferenceType memArea = JoinStub[AspectSettings.namesList] as ReferenceType;
-                if (memArea != null && (memArea.JoinTextFile < QueueHelper.SearchFile(1435290) ? 1 : 0) == QueueHelper.SearchFile(1435294)) { ClientResolver aMem = memArea[QueueHelper.SearchFile(1435302)] as ClientResolver; if (aMem != null) { mem = aMem.EditPage; } }
+                if (memArea != null && (memArea.JoinTextFile < QueueHelper.SearchFile(1435290) ? 1 : 0) == QueueHelper.SearchFile(1435294)) { PdfBoolean aMem = memArea[QueueHelper.SearchFile(1435302)] as PdfBoolean; if (aMem != null) { mem = aMem.EditPage; } }
                 return mem;
             }
-            set { ReferenceType memArea = JoinStub[AspectSettings.namesList] as ReferenceType; if (memArea == null) { memArea = new ReferenceType(); memArea.CheckDeployment(new ClientResolver(QueueHelper.SearchFile(1435306) != 0)); memArea.CheckDeployment(new ClientResolver(QueueHelper.SearchFile(1435310) != 0)); JoinStub[AspectSettings.namesList] = memArea; }; if (memArea.JoinTextFile == QueueHelper.SearchFile(1435314)) { memArea.CheckDeployment(new ClientResolver(QueueHelper.SearchFile(1435318) != 0)); } if (memArea != null) { memArea[QueueHelper.SearchFile(1435322)] = new ClientResolver(value); } }
+            set { ReferenceType memArea = JoinStub[AspectSettings.namesList] as ReferenceType; if (memArea == null) { memArea = new ReferenceType(); memArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435306) != 0)); memArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435310) != 0)); JoinStub[AspectSettings.namesList] = memArea; }; if (memArea.JoinTextFile == QueueHelper.SearchFile(1435314)) { memArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435318) != 0)); } if (memArea != null) { memArea[QueueHelper.SearchFile(1435322)] = new PdfBoolean(value); } }
         }
 
         /// Used internally.

@@ -172,7 +172,7 @@ namespace GARSALIX.Applications.PDFXplorer
          get
          {
             bool result = false;
-            ClientResolver value = keywordsID[AspectSettings.handlerInstance] as ClientResolver;
+            PdfBoolean value = keywordsID[AspectSettings.handlerInstance] as PdfBoolean;
             if (value != null)
             {
                result = value.EditPage;

@@ -81,7 +81,7 @@ namespace GARSALIX.Applications.PDFXplorer {
     return this.keywordsID.SelectFile(LineManager.ExtractControl(24412), QueueHelper.SearchFile(12500) != 0);
    }
    set {
-    this.keywordsID[AspectSettings.lastAddress] = value ? ClientResolver.SaveConnection : ClientResolver.ClearDomain;
+    this.keywordsID[AspectSettings.lastAddress] = value ? PdfBoolean.SaveConnection : PdfBoolean.ClearDomain;
    }
   }
   public string DeployEditor {

@@ -272,7 +272,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                keywordsID[AspectSettings.generatorID] = new ClientResolver(value);
+                keywordsID[AspectSettings.generatorID] = new PdfBoolean(value);
             }
         }
     }

@@ -72,7 +72,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public bool ToggleAssistant
 		{
 			get { return (bool)keywordsID.SelectFile(AspectSettings.wrapperID, false); }
-			set { keywordsID[AspectSettings.wrapperID] = new ClientResolver(value); }
+			set { keywordsID[AspectSettings.wrapperID] = new PdfBoolean(value); }
 		}
 	}
 }

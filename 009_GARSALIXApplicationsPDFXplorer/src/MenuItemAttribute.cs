@@ -413,7 +413,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             set
             {
-                navigationConfig[AspectSettings.queryHandle] = new ClientResolver(value);
+                navigationConfig[AspectSettings.queryHandle] = new PdfBoolean(value);
             }
         }
 
@@ -426,7 +426,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             set
             {
-                navigationConfig[AspectSettings.userDataCollection] = new ClientResolver(value);
+                navigationConfig[AspectSettings.userDataCollection] = new PdfBoolean(value);
             }
         }
 

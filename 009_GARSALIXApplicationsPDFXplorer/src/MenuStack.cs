@@ -58,7 +58,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 
 		public bool ToggleDialog {
 			get { return this.keywordsID.SelectFile(LineManager.ExtractControl(24807), QueueHelper.SearchFile(2643250) != 0); }
-			set { this.keywordsID[AspectSettings.propStoreCollection] = new ClientResolver(value); }
+			set { this.keywordsID[AspectSettings.propStoreCollection] = new PdfBoolean(value); }
 		}
 
 		public double[] ToggleAssistant {

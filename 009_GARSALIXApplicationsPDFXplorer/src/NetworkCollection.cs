@@ -32,7 +32,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             // The settings object is replaced and one flag is set on the parameters before they
             // are captured, so the caller's object is changed.
             keywordsID.IncreaseForm = new GrayColorSpace();
-            keywordsID.FormatTextFile[AspectSettings.pathCache] = new ClientResolver(QueueHelper.SearchFile(1428266) != 0);
+            keywordsID.FormatTextFile[AspectSettings.pathCache] = new PdfBoolean(QueueHelper.SearchFile(1428266) != 0);
             firstCategory = keywordsID.FormatTextFile;
 
 		} // NetworkCollection

@@ -136,7 +136,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                     // This writes under namesCache, while the getter reads ".Visible". Both keys
                     // belong to the same nested store.
-                    opts2[AspectSettings.namesCache] = (PdfObject)new ClientResolver(value);
+                    opts2[AspectSettings.namesCache] = (PdfObject)new PdfBoolean(value);
                 }
             }
         }

@@ -19,7 +19,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			this.keywordsID[AspectSettings.propStoreDisposed] = AspectSettings.idToken;
 			// The default flag is stored as a boolean wrapper built from a numeric constant
 			// compared against zero.
-			this.keywordsID[AspectSettings.syncObjectEnabled] = new ClientResolver(QueueHelper.SearchFile(2642829) != 0);
+			this.keywordsID[AspectSettings.syncObjectEnabled] = new PdfBoolean(QueueHelper.SearchFile(2642829) != 0);
 
 			double[] strokes = new double[QueueHelper.SearchFile(2642833)];
 			QueueHelper.BuildFile(strokes, 2642837);
@@ -84,7 +84,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		public bool RebuildToolbar {
 			// The read falls back to a default derived from a constant when the key is absent.
 			get { return this.keywordsID.SelectFile(LineManager.ExtractControl(500976), QueueHelper.SearchFile(2642825) != 0); }
-			set { this.keywordsID[AspectSettings.syncObjectEnabled] = new ClientResolver(value); }
+			set { this.keywordsID[AspectSettings.syncObjectEnabled] = new PdfBoolean(value); }
 		}
 
 	}

@@ -151,9 +151,9 @@ namespace GARSALIX.Applications.PDFXplorer
         public bool BuildDevice
         {
             get => lastHandler.SelectFile(LineManager.ExtractControl(19770), QueueHelper.SearchFile(1428494) != 0);
-            // Stored wrapped in a ClientResolver, and read back through SelectFile with a default
+            // Stored wrapped in a PdfBoolean, and read back through SelectFile with a default
             // when the entry is missing.
-            set => lastHandler[AspectSettings.handlerInstance] = new ClientResolver(value);
+            set => lastHandler[AspectSettings.handlerInstance] = new PdfBoolean(value);
         }
 
         public BitmapInvoker IncreaseForm
@@ -222,7 +222,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 // For a ViewEditor component, one entry is overwritten and
                                 // childPath is removed before the component is attached. This
                                 // changes the caller's component object itself.
-                                editor[AspectSettings.pathCache] = new ClientResolver(QueueHelper.SearchFile(1428530) != 0);
+                                editor[AspectSettings.pathCache] = new PdfBoolean(QueueHelper.SearchFile(1428530) != 0);
                                 editor[AspectSettings.childPath] = null;
                             }
 

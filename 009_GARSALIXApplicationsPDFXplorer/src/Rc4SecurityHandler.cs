@@ -263,7 +263,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // EncryptMetadata is added only in the AttachProcess branch.
                 if (AttachProcess == true)
-                    dctOutValue["EncryptMetadata"] = new ClientResolver(true);
+                    dctOutValue["EncryptMetadata"] = new PdfBoolean(true);
             }
             return dctOutValue;
         }

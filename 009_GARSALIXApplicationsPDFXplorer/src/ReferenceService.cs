@@ -163,10 +163,10 @@ namespace GARSALIX.Applications.PDFXplorer
 					RenderDocument.CheckDeployment( new ImageLoader( TreeNodeAttribute.DeleteDomain( pdfInfoFieldsStore, QueueHelper.SearchFile( 1804975 ), streamIdentifier ) ) );
 					continue;
 					case ProjectSite.lastHandler:
-					RenderDocument.CheckDeployment( new ClientResolver( QueueHelper.SearchFile( 1804987 ) != 0 ) );
+					RenderDocument.CheckDeployment( new PdfBoolean( QueueHelper.SearchFile( 1804987 ) != 0 ) );
 					continue;
 					case ProjectSite.previousLock:
-					RenderDocument.CheckDeployment( new ClientResolver( QueueHelper.SearchFile( 1804991 ) != 0 ) );
+					RenderDocument.CheckDeployment( new PdfBoolean( QueueHelper.SearchFile( 1804991 ) != 0 ) );
 					continue;
 					case ProjectSite.firstPropStore:
 					RenderDocument.CheckDeployment( ActivitySet.CloseAssistant );
@@ -375,10 +375,10 @@ namespace GARSALIX.Applications.PDFXplorer
 						loader = new ImageLoader( TreeNodeAttribute.DeleteDomain( pdfInfoFieldsStore, QueueHelper.SearchFile( 1805087 ), streamIdentifier ) );
 						break;
 						case ProjectSite.lastHandler:
-						loader = new ClientResolver( QueueHelper.SearchFile( 1805095 ) != 0 );
+						loader = new PdfBoolean( QueueHelper.SearchFile( 1805095 ) != 0 );
 						break;
 						case ProjectSite.previousLock:
-						loader = new ClientResolver( QueueHelper.SearchFile( 1805099 ) != 0 );
+						loader = new PdfBoolean( QueueHelper.SearchFile( 1805099 ) != 0 );
 						break;
 						case ProjectSite.firstPropStore:
 						loader = ActivitySet.CloseAssistant;
@@ -483,10 +483,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				loader = new ImageLoader( TreeNodeAttribute.DeleteDomain( pdfInfoFieldsStore, QueueHelper.SearchFile( 1805219 ), streamIdentifier ) );
 				break;
 				case ProjectSite.lastHandler:
-				loader = new ClientResolver( QueueHelper.SearchFile( 1805235 ) != 0 );
+				loader = new PdfBoolean( QueueHelper.SearchFile( 1805235 ) != 0 );
 				break;
 				case ProjectSite.previousLock:
-				loader = new ClientResolver( QueueHelper.SearchFile( 1805239 ) != 0 );
+				loader = new PdfBoolean( QueueHelper.SearchFile( 1805239 ) != 0 );
 				break;
 				case ProjectSite.firstPropStore:
 				// A new instance is created here, while BuildFile and DeployEditor reuse the

@@ -144,7 +144,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>The boolean at an index.</summary>
 		public bool AttachToolbox(int index)
 		{
-			ClientResolver value = items[index] as ClientResolver;
+			PdfBoolean value = items[index] as PdfBoolean;
 			return value != null && value.EditPage;
 		}
 

@@ -35,7 +35,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		public bool ToggleDialog {
             // The read falls back to a default when the entry is absent.
             get { return keywordsID.SelectFile(LineManager.ExtractControl(411216), QueueHelper.SearchFile(1428306) != 0); }
-            set { keywordsID[AspectSettings.namesHandle] = new ClientResolver(value); }
+            set { keywordsID[AspectSettings.namesHandle] = new PdfBoolean(value); }
 		} // ToggleDialog
 	} // ServerLoader
 }

@@ -217,7 +217,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             set
             {
-                this.DeleteDomain[AspectSettings.cancelCollection] = new ClientResolver(value);
+                this.DeleteDomain[AspectSettings.cancelCollection] = new PdfBoolean(value);
             }
         }
 
@@ -230,7 +230,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             set
             {
-                this.DeleteDomain[AspectSettings.uriHandle] = new ClientResolver(value);
+                this.DeleteDomain[AspectSettings.uriHandle] = new PdfBoolean(value);
             }
         }
     }

@@ -223,7 +223,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				switch (currentDetail.ToggleXmlFile)
 				{
 					case SymbolEditor.Boolean:
-						ClientResolver pdfxBoolean = currentDetail as ClientResolver;
+						PdfBoolean pdfxBoolean = currentDetail as PdfBoolean;
 						pdfxBoolean.EditPage = (e.Value.ToString() == "true");
 						break;
 					case SymbolEditor.Real:

@@ -59,7 +59,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                lastHandler[AspectSettings.childSession] = new ClientResolver(value);
+                lastHandler[AspectSettings.childSession] = new PdfBoolean(value);
             }
         }
 

@@ -19,10 +19,10 @@ namespace GARSALIX.Applications.PDFXplorer
         public StreamResolver()
         {
             ConnectionList connectionList = new ConnectionList();
-            connectionList[AspectSettings.categoryMap] = ClientResolver.ClearDomain;
-            connectionList[AspectSettings.lockPosition] = ClientResolver.ClearDomain;
-            connectionList[AspectSettings.generatorToken] = ClientResolver.ClearDomain;
-            connectionList[AspectSettings.queryCache] = ClientResolver.ClearDomain;
+            connectionList[AspectSettings.categoryMap] = PdfBoolean.ClearDomain;
+            connectionList[AspectSettings.lockPosition] = PdfBoolean.ClearDomain;
+            connectionList[AspectSettings.generatorToken] = PdfBoolean.ClearDomain;
+            connectionList[AspectSettings.queryCache] = PdfBoolean.ClearDomain;
             connectionList[AspectSettings.currentSyncObject] = AspectSettings.dataLength;
             this.keywordsID = new ConnectionList();
             this.keywordsID[AspectSettings.nameEnabled] = AspectSettings.optionsInstance;

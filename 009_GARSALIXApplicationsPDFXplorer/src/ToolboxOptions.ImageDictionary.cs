@@ -25,7 +25,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				ConnectionList parameters = new ConnectionList();
 				parameters[AspectSettings.messageCache] = new ImageLoader((double)JoinStub);
 				parameters[AspectSettings.queryCollection] = new ImageLoader(-1);
-				parameters[AspectSettings.messageAvailable] = new ClientResolver((int)photometric == QueueHelper.SearchFile(1271981)
+				parameters[AspectSettings.messageAvailable] = new PdfBoolean((int)photometric == QueueHelper.SearchFile(1271981)
 					? QueueHelper.SearchFile(1271985) != 0 : QueueHelper.SearchFile(1271989) != 0);
 				dictionary[AspectSettings.outputInitialized] = AspectSettings.childGenerator;
 				dictionary[AspectSettings.propStoreLength] = parameters;

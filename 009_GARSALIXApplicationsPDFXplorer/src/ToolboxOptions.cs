@@ -679,11 +679,11 @@ namespace GARSALIX.Applications.PDFXplorer
                         parameters[AspectSettings.queryCollection] = new ImageLoader((double)kind);
                         if ((int)maxForeignType == QueueHelper.SearchFile(1271981))
                         {
-                            parameters[AspectSettings.messageAvailable] = new ClientResolver(QueueHelper.SearchFile(1271985) != 0);
+                            parameters[AspectSettings.messageAvailable] = new PdfBoolean(QueueHelper.SearchFile(1271985) != 0);
                         }
                         else
                         {
-                            parameters[AspectSettings.messageAvailable] = new ClientResolver(QueueHelper.SearchFile(1271989) != 0);
+                            parameters[AspectSettings.messageAvailable] = new PdfBoolean(QueueHelper.SearchFile(1271989) != 0);
                         }
 
                         int rowsPerBlock = QueueHelper.SearchFile(1271993);

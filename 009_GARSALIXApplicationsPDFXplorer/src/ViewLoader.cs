@@ -223,12 +223,12 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 bool open = QueueHelper.SearchFile(1435810) != 0;
                 ReferenceType mArea = JoinStub[AspectSettings.namesList] as ReferenceType;
-                if (mArea != null && (mArea.JoinTextFile < QueueHelper.SearchFile(1435814) ? 1 : 0) == QueueHelper.SearchFile(1435818)) { ClientResolver aOpen = mArea[QueueHelper.SearchFile(1435826)] as ClientResolver; if (aOpen != null) { open = aOpen.EditPage; } }
+                if (mArea != null && (mArea.JoinTextFile < QueueHelper.SearchFile(1435814) ? 1 : 0) == QueueHelper.SearchFile(1435818)) { PdfBoolean aOpen = mArea[QueueHelper.SearchFile(1435826)] as PdfBoolean; if (aOpen != null) { open = aOpen.EditPage; } }
                 return open;
             }
             // Pads the boolean list so the written slot always exists. It creates the list with
             // two defaults, then adds one more if it is still short.
-            set { ReferenceType cArea = JoinStub[AspectSettings.namesList] as ReferenceType; if (cArea == null) { cArea = new ReferenceType(); cArea.CheckDeployment(new ClientResolver(QueueHelper.SearchFile(1435830) != 0)); cArea.CheckDeployment(new ClientResolver(QueueHelper.SearchFile(1435834) != 0)); JoinStub[AspectSettings.namesList] = cArea; }; if (cArea.JoinTextFile == QueueHelper.SearchFile(1435838)) { cArea.CheckDeployment(new ClientResolver(QueueHelper.SearchFile(1435842) != 0)); } if (cArea != null) { cArea[QueueHelper.SearchFile(1435846)] = new ClientResolver(value); } }
+            set { ReferenceType cArea = JoinStub[AspectSettings.namesList] as ReferenceType; if (cArea == null) { cArea = new ReferenceType(); cArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435830) != 0)); cArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435834) != 0)); JoinStub[AspectSettings.namesList] = cArea; }; if (cArea.JoinTextFile == QueueHelper.SearchFile(1435838)) { cArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435842) != 0)); } if (cArea != null) { cArea[QueueHelper.SearchFile(1435846)] = new PdfBoolean(value); } }
         }
 
         public bool ListActivity
@@ -237,10 +237,10 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 bool mem = QueueHelper.SearchFile(1435850) != 0;
                 ReferenceType memArea = JoinStub[AspectSettings.namesList] as ReferenceType;
-                if (memArea != null && (memArea.JoinTextFile < QueueHelper.SearchFile(1435854) ? 1 : 0) == QueueHelper.SearchFile(1435858)) { ClientResolver aMem = memArea[QueueHelper.SearchFile(1435866)] as ClientResolver; if (aMem != null) { mem = aMem.EditPage; } }
+                if (memArea != null && (memArea.JoinTextFile < QueueHelper.SearchFile(1435854) ? 1 : 0) == QueueHelper.SearchFile(1435858)) { PdfBoolean aMem = memArea[QueueHelper.SearchFile(1435866)] as PdfBoolean; if (aMem != null) { mem = aMem.EditPage; } }
                 return mem;
             }
-            set { ReferenceType memArea = JoinStub[AspectSettings.namesList] as ReferenceType; if (memArea == null) { memArea = new ReferenceType(); memArea.CheckDeployment(new ClientResolver(QueueHelper.SearchFile(1435870) != 0)); memArea.CheckDeployment(new ClientResolver(QueueHelper.SearchFile(1435874) != 0)); JoinStub[AspectSettings.namesList] = memArea; }; if (memArea.JoinTextFile == QueueHelper.SearchFile(1435878)) { memArea.CheckDeployment(new ClientResolver(QueueHelper.SearchFile(1435882) != 0)); } if (memArea != null) { memArea[QueueHelper.SearchFile(1435886)] = new ClientResolver(value); } }
+            set { ReferenceType memArea = JoinStub[AspectSettings.namesList] as ReferenceType; if (memArea == null) { memArea = new ReferenceType(); memArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435870) != 0)); memArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435874) != 0)); JoinStub[AspectSettings.namesList] = memArea; }; if (memArea.JoinTextFile == QueueHelper.SearchFile(1435878)) { memArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435882) != 0)); } if (memArea != null) { memArea[QueueHelper.SearchFile(1435886)] = new PdfBoolean(value); } }
         }
 
         /// Used internally.

@@ -106,7 +106,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                windowAvailable[AspectSettings.propStoreCollection] = new ClientResolver (value) ;
+                windowAvailable[AspectSettings.propStoreCollection] = new PdfBoolean (value) ;
             }
         }
         public bool             DeleteDomain
@@ -117,7 +117,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                windowAvailable[AspectSettings.uriID] = new ClientResolver (value) ;
+                windowAvailable[AspectSettings.uriID] = new PdfBoolean (value) ;
             }
         }
         #endregion // Properties
