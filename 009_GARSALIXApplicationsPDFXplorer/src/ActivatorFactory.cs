@@ -461,7 +461,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             short n = (short)QueueHelper.SearchFile(76817);
             int format = QueueHelper.SearchFile(76821);
-            BitmapResolver fmt = null;
+            StreamBuffer fmt = null;
             int idx = QueueHelper.SearchFile(76825);
             int m = QueueHelper.SearchFile(76829);
             // The value of n depends on the source image's pixel format, and it is read before any

@@ -122,7 +122,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     var inflated = TemplateResolver.DeployEditor((Stream)imageData);
                     imageData.UncheckDevice(QueueHelper.SearchFile(1116102), QueueHelper.SearchFile(1116106) != 0);
-                    TemplateResolver.IncreaseXmlFile((Stream)inflated, decodeParms, (BitmapResolver)imageData);
+                    TemplateResolver.IncreaseXmlFile((Stream)inflated, decodeParms, (StreamBuffer)imageData);
                 }
             }
             else

@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private static byte[] signature;
 
 		[EditorBrowsable (EditorBrowsableState.Never)]
-		public AssemblyEventArgs (int width, int height, BitmapResolver data) : base (width, height, data)
+		public AssemblyEventArgs (int width, int height, StreamBuffer data) : base (width, height, data)
 		{
 			this.x = QueueHelper.SearchFile (1117099);
 			dataLength = data.Length;

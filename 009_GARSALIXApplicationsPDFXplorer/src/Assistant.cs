@@ -789,7 +789,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             resource.UnregisterActivator.SetLength(0);
                         if (resource.UnregisterActivator.Length <= 0 || !(this.firstCategory is NodeType))
                         {
-                            resource.UnregisterActivator = this.firstCategory.SelectResource(resource.UnregisterActivator, (int)resource.BatchBuildPciture, (int)resource.CheckContext) as BitmapResolver;
+                            resource.UnregisterActivator = this.firstCategory.SelectResource(resource.UnregisterActivator, (int)resource.BatchBuildPciture, (int)resource.CheckContext) as StreamBuffer;
                         }
                     }
                     else

@@ -5,13 +5,13 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Byte data of a stream object: a growable buffer read and written like a stream.
 	/// </summary>
-	public class BitmapResolver : MemoryStream
+	public class StreamBuffer : MemoryStream
 	{
-		public BitmapResolver()
+		public StreamBuffer()
 		{
 		}
 
-		public BitmapResolver(byte[] data) : base(data.Length)
+		public StreamBuffer(byte[] data) : base(data.Length)
 		{
 			Write(data, 0, data.Length);
 			Position = 0;
@@ -50,14 +50,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// The data as it is written for one object: passed through the cipher of the document, or
 		/// unchanged when the cipher gives nothing for streams.
 		/// </summary>
-		public BitmapResolver CheckDialog(StubScope filter, int number, int generation)
+		public StreamBuffer CheckDialog(StubScope filter, int number, int generation)
 		{
 			Stream encoded = filter.SearchLine(GenerateRegistry(), number, generation);
 			if (encoded == null)
 			{
 				return this;
 			}
-			BitmapResolver result = encoded as BitmapResolver;
+			StreamBuffer result = encoded as StreamBuffer;
 			if (result == null)
 			{
 				result = new BitmapEventArgs();
@@ -68,16 +68,16 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>A copy of the data, positioned at its start.</summary>
-		public virtual BitmapResolver GenerateRegistry()
+		public virtual StreamBuffer GenerateRegistry()
 		{
-			return new BitmapResolver(ToArray());
+			return new StreamBuffer(ToArray());
 		}
 	}
 
 	/// <summary>
 	/// Byte buffer that new data is built in.
 	/// </summary>
-	public class BitmapEventArgs : BitmapResolver
+	public class BitmapEventArgs : StreamBuffer
 	{
 		public BitmapEventArgs()
 		{

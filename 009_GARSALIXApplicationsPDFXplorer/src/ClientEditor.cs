@@ -235,7 +235,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			for (int i = 0; i < parts.JoinTextFile; i++)
 			{
 				ViewEditor part = parts[i] as ViewEditor;
-				BitmapResolver data = part != null ? part.Enable : null;
+				StreamBuffer data = part != null ? part.Enable : null;
 				if (data != null)
 				{
 					data.WriteTo(content);
@@ -977,7 +977,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				childContext.FormatRegistry.GenerateRegistry(processContext.FormatRegistry);
 				childContext.FormatRegistry.OpenOutline(rect);
 				StoreScope scale = toggleScalingMatrix.DeployComponent;
-				BitmapResolver temp
+				StreamBuffer temp
 					= toggleScalingMatrix.SelectConnection(childContext.ChangeResource[i].LoadOutline);
 				
 				if (temp != null)

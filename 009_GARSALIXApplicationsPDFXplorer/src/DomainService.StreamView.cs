@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer {
     /// </summary>
     internal void BatchBuildToolbar(ViewEditor stream, TreeListNode node) {
       this.lastHandler = stream;
-      BitmapResolver data = stream.Enable;
+      StreamBuffer data = stream.Enable;
       this.windowAvailable = data == null ? null : new BitmapEventArgs(Encoding.Unicode.GetBytes(TreeNodeAttribute.ToggleDialog(data.DisconnectBitmap(), 0, (int)data.Length)));
       this.firstCategory = false;
       this.keywordsID = "pdf";

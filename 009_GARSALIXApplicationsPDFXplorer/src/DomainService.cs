@@ -513,7 +513,7 @@ namespace GARSALIX.Applications.PDFXplorer {
     private DevExpress.XtraBars.BarDockControl activeWrapper;
     private DevExpress.XtraBars.BarDockControl nextUrl;
     private DevExpress.XtraBars.BarDockControl activePropStore;
-    private BitmapResolver windowAvailable;
+    private StreamBuffer windowAvailable;
     private bool firstCategory;
     private RichTextView rootVariable;
     private ViewEditor lastHandler;

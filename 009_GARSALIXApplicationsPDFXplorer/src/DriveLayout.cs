@@ -59,7 +59,7 @@ namespace GARSALIX.Applications.PDFXplorer
       /// <summary>
       /// The image stream.
       /// </summary>
-      private BitmapResolver activeWrapper;
+      private StreamBuffer activeWrapper;
       /// <summary>
       /// The soft mask when the image has alpha.
       /// </summary>
@@ -284,9 +284,9 @@ namespace GARSALIX.Applications.PDFXplorer
       /// <summary>
       /// Gets or sets the image stream.
       /// </summary>
-      /// <value>A value of type <see cref="BitmapResolver" />.</value>
+      /// <value>A value of type <see cref="StreamBuffer" />.</value>
       [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-      public BitmapResolver GenerateRegistry
+      public StreamBuffer GenerateRegistry
       {
          get { return activeWrapper; }
          set { activeWrapper = value; }
@@ -360,7 +360,7 @@ namespace GARSALIX.Applications.PDFXplorer
          }
          else
          {
-            BitmapResolver iStream = activeWrapper;
+            StreamBuffer iStream = activeWrapper;
             // For Flate-encoded data, the decoded image is rebuilt from the attributes table and
             // its stream is used in place of the raw one.
             if (firstCategory == VectorList.FlateVector || firstCategory == VectorList.FlateVectorLossy)
@@ -396,7 +396,7 @@ namespace GARSALIX.Applications.PDFXplorer
       /// <param name="keywordsID">The source stream.</param>
       /// <param name="windowAvailable">The destination stream.</param>
       /// <param name="firstCategory">The copy mode.</param>
-      private void UncheckDevice(BitmapResolver keywordsID, Stream windowAvailable, int firstCategory)
+      private void UncheckDevice(StreamBuffer keywordsID, Stream windowAvailable, int firstCategory)
       {
          const int DEFAULT_CAPACITY = 32768;
          StoreStream validator = StoreStream.InputFile;
@@ -416,7 +416,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The raw bytes are decoded first. The encoder is then given the decoded stream, not
             // the source.
             Group4Encoder decoder = new Group4Encoder(lastHandler, previousLock, keywordsID, false);
-            BitmapResolver iDecoded = decoder.NavigateAssembly();
+            StreamBuffer iDecoded = decoder.NavigateAssembly();
             decoder = null;
             short algorithm = (short)NativeList.InstantiateForm;
             if (this.keywordsID[AspectSettings.pathCache] != null)
@@ -499,10 +499,10 @@ namespace GARSALIX.Applications.PDFXplorer
       /// </summary>
       /// <param name="keywordsID">The source stream.</param>
       /// <param name="windowAvailable">The destination stream.</param>
-      private void ToggleMenu(BitmapResolver keywordsID, Stream windowAvailable)
+      private void ToggleMenu(StreamBuffer keywordsID, Stream windowAvailable)
       {
          bool flag = true;
-         BitmapResolver softMask = null;
+         StreamBuffer softMask = null;
          if (nextUrl != null)
          {
             // The soft mask is used only when it matches the image width and height and its

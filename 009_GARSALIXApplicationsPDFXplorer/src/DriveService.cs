@@ -653,7 +653,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			short orientation = (short)QueueHelper.SearchFile(68149);
 			int colorMode = QueueHelper.SearchFile(68153);
-			BitmapResolver pixelSource = null;
+			StreamBuffer pixelSource = null;
 			if ((int)target.ConnectAction == QueueHelper.SearchFile(68157))
 			{
 				orientation = (short)QueueHelper.SearchFile(68161);

@@ -638,7 +638,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// This class performs the operation of the read-only stream.
     /// </summary>
-    internal abstract class ReferenceStack : BitmapResolver
+    internal abstract class ReferenceStack : StreamBuffer
     {
         //--------------------------------------------------------------------------
         protected ActivatorFactory windowAvailable;

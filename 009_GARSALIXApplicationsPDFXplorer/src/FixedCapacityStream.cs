@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// SetLength replaces it.
     /// </summary>
     [EditorBrowsable(EditorBrowsableState.Never)]
-    public class FixedCapacityStream : BitmapResolver
+    public class FixedCapacityStream : StreamBuffer
     {
         private byte[] data;
         private long position;
@@ -165,7 +165,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// The copy shares the same array, so writes through either stream are seen by both. Only
         /// the position is separate.
         /// </summary>
-        public override BitmapResolver GenerateRegistry() => new FixedCapacityStream(this.data)
+        public override StreamBuffer GenerateRegistry() => new FixedCapacityStream(this.data)
         {
             position = QueueHelper.SearchFile(1672607)
         };

@@ -115,7 +115,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return image;
 		}
 
-		private BitmapResolver DecodeImage ()
+		private StreamBuffer DecodeImage ()
 		{
 			FixedCapacityStream output = new FixedCapacityStream (width * height);
 			

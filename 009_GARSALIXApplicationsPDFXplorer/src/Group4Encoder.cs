@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>The coded data, positioned at its start.</summary>
-		internal BitmapResolver NavigateAssembly()
+		internal StreamBuffer NavigateAssembly()
 		{
 			return new BitmapEventArgs(encoder.Encode());
 		}

@@ -432,7 +432,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     // append doc stream to pagesAggregated stream.
                     if (pages != null)
                     {
-                        BitmapResolver bts = pages.Enable;
+                        StreamBuffer bts = pages.Enable;
                         // Unlike the other aggregation loops, this one also skips a ViewEditor
                         // whose stream is null.
                         if (bts != null)

@@ -306,7 +306,7 @@ namespace GARSALIX.Applications.PDFXplorer {
                         bitmap = grandPa[AspectSettings.timerHeader] as ViewEditor;
                     }
                     if (bitmap != null) {
-                        BitmapResolver data = bitmap.Enable;
+                        StreamBuffer data = bitmap.Enable;
                         buffer = new byte[data.Length];
                         // The read count is not checked; the buffer is sized to the stream length
                         // and the position is reset so later readers start at the beginning.

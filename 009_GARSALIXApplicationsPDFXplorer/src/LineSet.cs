@@ -97,7 +97,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			byte[] bitmap = JoinTextFile;
 			MemoryStream bitmapStream = new MemoryStream(bitmap);
 			Group4Encoder bitmapAlpha = new Group4Encoder(managerCache.ToggleDialog, managerCache.ToggleAssistant, bitmapStream, false);
-			BitmapResolver bitmapChannel = bitmapAlpha.NavigateAssembly();
+			StreamBuffer bitmapChannel = bitmapAlpha.NavigateAssembly();
 			bitmapChannel.WriteTo(keywordsID);
 		}
 

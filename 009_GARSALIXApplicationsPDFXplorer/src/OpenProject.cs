@@ -57,19 +57,19 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private long idLength;
 
-		private BitmapResolver dataInitialized;
+		private StreamBuffer dataInitialized;
 
 		#endregion Fields
 		#region Properties
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public BitmapResolver UnregisterActivator
+		public StreamBuffer UnregisterActivator
 		{
 			get { return dataInitialized; }
 			set { dataInitialized = value; }
 		}
 
-		public BitmapResolver Enable
+		public StreamBuffer Enable
 		{
 			get
 			{
@@ -82,7 +82,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				// Processing works on the copy returned by GenerateRegistry, so the stored content
 				// keeps its bytes.
-				BitmapResolver keywordsID = dataInitialized.GenerateRegistry();
+				StreamBuffer keywordsID = dataInitialized.GenerateRegistry();
 
 				if ((this.colorHeader ? 1 : 0) == QueueHelper.SearchFile(1871986))
 				{
@@ -102,7 +102,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					keywordsID.Position = dataInitialized.Position;
 				}
 
-				BitmapResolver result = TemplateResolver.SearchFile(keywordsID, codeType, agreement, this.colorHeader);
+				StreamBuffer result = TemplateResolver.SearchFile(keywordsID, codeType, agreement, this.colorHeader);
 
 				// The copy's final position is written back to the stored content, so a later read
 				// continues where this one stopped.
@@ -118,7 +118,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public byte[] GenerateDatabase
 		{
 			// The cast assumes the stored content is a BitmapEventArgs, as the setter and
-			// HideWindow create it; another BitmapResolver set through UnregisterActivator gives
+			// HideWindow create it; another StreamBuffer set through UnregisterActivator gives
 			// null here and the call then throws.
 			get { return dataInitialized != null ? (dataInitialized as BitmapEventArgs).DisconnectBitmap() : null; }
 			set
@@ -214,7 +214,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// compare against it on later calls.
 			activePropStore = compiler.DeployEditor;
 
-			BitmapResolver bitmap = dataInitialized;
+			StreamBuffer bitmap = dataInitialized;
 
 			if (bitmap != null)
 			{

@@ -270,10 +270,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// A constructor sets only one of bmp or bookmark; the other stays null.
 		/// </summary>
-		protected BitmapResolver bmp;
+		protected StreamBuffer bmp;
 		protected BookmarkResolver bookmark;
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public StoreDictionary(int type, int y, BitmapResolver bmp) 
+		public StoreDictionary(int type, int y, StreamBuffer bmp) 
 		{
 			this.type = type;
 			this.y = y;
@@ -301,7 +301,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{ get {return x;} set {x = value;}}
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public BitmapResolver DisableOutline
+		public StreamBuffer DisableOutline
 		{ get {return bmp;} set {bmp = value;}}
 
 

@@ -3,14 +3,14 @@ using System.IO;
 namespace GARSALIX.Applications.PDFXplorer
 {
     /// <summary>
-    /// Tokenizer over a BitmapResolver; every method advances that shared reader, so calls have to
+    /// Tokenizer over a StreamBuffer; every method advances that shared reader, so calls have to
     /// be made in token order.
     /// </summary>
     internal class PdfTokenizer
     {
-        private BitmapResolver reader;
+        private StreamBuffer reader;
 
-        internal PdfTokenizer(BitmapResolver reader)
+        internal PdfTokenizer(StreamBuffer reader)
         {
             this.reader = reader;
         }

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     class PluginDictionary : ControlStream
     {
         #region 属性变量
-        Dictionary<int, BitmapResolver> lastKeywords;
+        Dictionary<int, StreamBuffer> lastKeywords;
         /// <summary>
         /// 插件集合
         /// </summary>
@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
             length.userDataHeader = b;
             // The cache starts empty and is only filled by OpenSelection. Until that has run,
             // SelectConnection returns null for every identifier.
-            lastKeywords = new Dictionary<int, BitmapResolver>();
+            lastKeywords = new Dictionary<int, StreamBuffer>();
             // The tab array is created with a looked-up length and is never filled here, so every
             // element starts as null.
             pathCollection = new ConnectionInfo[QueueHelper.SearchFile(1093347)];
@@ -88,11 +88,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="keywordsID">序列化ID</param>
         /// <returns>导入插件实体</returns>
-        internal BitmapResolver SelectConnection(int keywordsID)
+        internal StreamBuffer SelectConnection(int keywordsID)
         {
             // An identifier that OpenSelection never stored gives null rather than throwing
             // KeyNotFoundException, so callers must check for null.
-            BitmapResolver plugin = null;
+            StreamBuffer plugin = null;
             if (lastKeywords.ContainsKey(keywordsID))
             {
                 plugin = lastKeywords[keywordsID];

@@ -26,7 +26,7 @@ namespace GARSALIX.Applications.PDFXplorer
             throw new NotSupportedException("The fallback DCT decoding settings are in no file.");
         }
 
-        internal void CheckDeployment(BitmapResolver output, bool toLayer)
+        internal void CheckDeployment(StreamBuffer output, bool toLayer)
         {
             throw new NotSupportedException("The fallback DCT decoding settings are in no file.");
         }

@@ -47,17 +47,17 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		[System.Security.SecuritySafeCritical]
-		internal BitmapResolver DeleteDomain(Stream keywordsID, bool windowAvailable, bool firstCategory)
+		internal StreamBuffer DeleteDomain(Stream keywordsID, bool windowAvailable, bool firstCategory)
 		{
 			BitmapEventArgs ms = new BitmapEventArgs();
 			// Decodes into a fresh buffer and returns it, so callers need not supply an output
 			// stream.
-			DeleteDomain(keywordsID, (BitmapResolver)ms, windowAvailable, firstCategory);
+			DeleteDomain(keywordsID, (StreamBuffer)ms, windowAvailable, firstCategory);
 			return ms;
 		}
 
 		[System.Security.SecuritySafeCritical]
-		internal void DeleteDomain(System.IO.Stream keywordsID, BitmapResolver windowAvailable, bool firstCategory, bool lastHandler)
+		internal void DeleteDomain(System.IO.Stream keywordsID, StreamBuffer windowAvailable, bool firstCategory, bool lastHandler)
 		{
 			// shift down nested byte buffers
 			BitmapEventArgs nb = (keywordsID as BitmapEventArgs);

@@ -94,7 +94,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="keywordsID">Data to be decrypted</param>
         /// <returns>Decrypted Data</returns>
-        private BitmapResolver AllocateTemplate(Stream keywordsID)
+        private StreamBuffer AllocateTemplate(Stream keywordsID)
         {
             BitmapEventArgs outstream = new BitmapEventArgs();
             AllocateTemplate(keywordsID, outstream);

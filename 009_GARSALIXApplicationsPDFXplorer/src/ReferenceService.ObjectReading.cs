@@ -72,7 +72,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// The opened file's bytes, read like a stream by the parser.
 	/// </summary>
-	public class PdfFileReader : BitmapResolver
+	public class PdfFileReader : StreamBuffer
 	{
 		public PdfFileReader( System.IO.Stream source )
 		{

@@ -17,7 +17,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		///	This field contains the instance of the main data source for the current object.
 		/// </summary>
-		private BitmapResolver pdfInfoFieldsStore;
+		private StreamBuffer pdfInfoFieldsStore;
 
 		private PdfTokenizer renderingContext;
 
@@ -37,7 +37,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <param name="pdfInfoFieldsStore">
 		/// This parameter is the main source data for the current object.
 		/// </param>
-		internal ReferenceService( BitmapResolver pdfInfoFieldsStore )
+		internal ReferenceService( StreamBuffer pdfInfoFieldsStore )
 		{
 			this.pdfInfoFieldsStore = pdfInfoFieldsStore;
 
@@ -58,7 +58,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// This property provides access to the main data source.
 		/// </summary>
-		internal BitmapResolver RebuildToolbar
+		internal StreamBuffer RebuildToolbar
 		{
 			get
 			{

@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>The text held in the viewer's buffer (UTF-16, as the viewer keeps it).</summary>
 	public class BookmarkInvoker
 	{
-		internal BookmarkInvoker(BitmapResolver data)
+		internal BookmarkInvoker(StreamBuffer data)
 		{
 			Text = data == null ? "" : Encoding.Unicode.GetString(data.DisconnectBitmap());
 		}

@@ -67,12 +67,12 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// the declared range, falls through to the first token.
 		/// </summary>
 		public void DeleteDomain(TextFileInfo keywordsID) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			PaneSerializer.SearchFile(output, (int)keywordsID != QueueHelper.SearchFile(1272517) ? LineManager.ExtractControl(366409) : LineManager.ExtractControl(366416));
 		}
 
 		public void DeployEditor(TextFileInfo keywordsID) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			PaneSerializer.SearchFile(output, (int)keywordsID != QueueHelper.SearchFile(1272521) ? LineManager.ExtractControl(366421) : LineManager.ExtractControl(366428));
 		}
 
@@ -128,7 +128,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// operator expects, since nothing here validates them.
 		/// </summary>
 		public void AttachView(double keywordsID, double windowAvailable, double firstCategory, double lastHandler, double previousLock, double uriSet) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1272561)];
 			values[QueueHelper.SearchFile(1272565)] = keywordsID;
 			values[QueueHelper.SearchFile(1272569)] = windowAvailable;
@@ -145,7 +145,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		}
 
 		public void ExitProject(double keywordsID, double windowAvailable, double firstCategory, double lastHandler, double previousLock, double uriSet) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1272589)];
 			values[QueueHelper.SearchFile(1272593)] = keywordsID;
 			values[QueueHelper.SearchFile(1272597)] = windowAvailable;
@@ -190,7 +190,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			// The closing token is written even when the array was skipped, so the opening and
 			// closing tokens always come as a pair.
 			PaneSerializer.SearchFile(this.keywordsID.OpenNetwork.UnregisterActivator, LineManager.ExtractControl(366668));
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1272625)];
 			values[QueueHelper.SearchFile(1272629)] = keywordsID;
 			PaneSerializer.RebuildToolbar(output, values);
@@ -251,7 +251,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// one.
 		/// </summary>
 		public void IncreaseForm(TextFileInfo keywordsID) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			PaneSerializer.SearchFile(output, (int)keywordsID != QueueHelper.SearchFile(1272665) ? LineManager.ExtractControl(366724) : LineManager.ExtractControl(366731));
 		}
 
@@ -264,7 +264,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			// upper bound by another. Values in range pass through unchanged. NaN fails both
 			// comparisons and so passes through as is.
 			keywordsID = keywordsID < QueueHelper.ToggleAssistant(1272669) ? QueueHelper.ToggleAssistant(1272693) : (keywordsID > QueueHelper.ToggleAssistant(1272677) ? QueueHelper.ToggleAssistant(1272685) : keywordsID);
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1272701)];
 			values[QueueHelper.SearchFile(1272705)] = keywordsID;
 			PaneSerializer.RebuildToolbar(output, values);
@@ -276,7 +276,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// </summary>
 		public void NavigateAssembly(double keywordsID) {
 			keywordsID = keywordsID < QueueHelper.ToggleAssistant(1272709) ? QueueHelper.ToggleAssistant(1272733) : (keywordsID > QueueHelper.ToggleAssistant(1272717) ? QueueHelper.ToggleAssistant(1272725) : keywordsID);
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1272741)];
 			values[QueueHelper.SearchFile(1272745)] = keywordsID;
 			PaneSerializer.RebuildToolbar(output, values);
@@ -297,7 +297,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// </summary>
 		public void EnableWindow(double keywordsID) {
 			keywordsID = keywordsID < QueueHelper.ToggleAssistant(1272749) ? QueueHelper.ToggleAssistant(1272773) : (keywordsID > QueueHelper.ToggleAssistant(1272757) ? QueueHelper.ToggleAssistant(1272765) : keywordsID);
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1272781)];
 			values[QueueHelper.SearchFile(1272785)] = keywordsID;
 			PaneSerializer.RebuildToolbar(output, values);
@@ -313,7 +313,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// for any int value.
 		/// </summary>
 		public void SelectResource(NetworkSerializer keywordsID) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1272789)];
 			// Casting to int first writes the underlying value rather than a name.
 			values[QueueHelper.SearchFile(1272793)] = (int) keywordsID;
@@ -325,7 +325,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// Writes the enum's underlying integer, as SelectResource does.
 		/// </summary>
 		public void GenerateRegistry(ServerDesigner keywordsID) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1272797)];
 			values[QueueHelper.SearchFile(1272801)] = (int) keywordsID;
 			PaneSerializer.RebuildToolbar(output, values);
@@ -333,7 +333,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		}
 
 		public void DisconnectBitmap(double keywordsID, double windowAvailable, double firstCategory, double lastHandler) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1272805)];
 			values[QueueHelper.SearchFile(1272809)] = keywordsID;
 			values[QueueHelper.SearchFile(1272813)] = windowAvailable;
@@ -344,7 +344,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		}
 
 		public void CheckDialog(double keywordsID, double windowAvailable, double firstCategory, double lastHandler) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1272825)];
 			values[QueueHelper.SearchFile(1272829)] = keywordsID;
 			values[QueueHelper.SearchFile(1272833)] = windowAvailable;
@@ -355,7 +355,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		}
 
 		public void ExitDevice(double keywordsID, double windowAvailable) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1272845)];
 			values[QueueHelper.SearchFile(1272849)] = keywordsID;
 			values[QueueHelper.SearchFile(1272853)] = windowAvailable;
@@ -364,7 +364,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		}
 
 		public void DeleteEditor(double keywordsID, double windowAvailable) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1272857)];
 			values[QueueHelper.SearchFile(1272861)] = keywordsID;
 			values[QueueHelper.SearchFile(1272865)] = windowAvailable;
@@ -373,7 +373,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		}
 
 		public void CopyProcess(double keywordsID) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1272869)];
 			values[QueueHelper.SearchFile(1272873)] = keywordsID;
 			PaneSerializer.RebuildToolbar(output, values);
@@ -403,7 +403,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		}
 
 		public void OpenStream(double keywordsID, double windowAvailable, double firstCategory, double lastHandler) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1272881)];
 			values[QueueHelper.SearchFile(1272885)] = keywordsID;
 			values[QueueHelper.SearchFile(1272889)] = windowAvailable;
@@ -414,7 +414,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		}
 
 		public void GenerateView(double keywordsID, double windowAvailable, double firstCategory) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1272901)];
 			values[QueueHelper.SearchFile(1272905)] = keywordsID;
 			values[QueueHelper.SearchFile(1272909)] = windowAvailable;
@@ -424,7 +424,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		}
 
 		public void AllocateTemplate(double keywordsID, double windowAvailable, double firstCategory) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1272917)];
 			values[QueueHelper.SearchFile(1272921)] = keywordsID;
 			values[QueueHelper.SearchFile(1272925)] = windowAvailable;
@@ -527,7 +527,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		}
 
 		public void NavigateStub(double keywordsID) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1272933)];
 			values[QueueHelper.SearchFile(1272937)] = keywordsID;
 			PaneSerializer.RebuildToolbar(output, values);
@@ -535,7 +535,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		}
 
 		public void SaveSymbol(double keywordsID, double windowAvailable) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1272941)];
 			values[QueueHelper.SearchFile(1272945)] = keywordsID;
 			values[QueueHelper.SearchFile(1272949)] = windowAvailable;
@@ -544,7 +544,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		}
 
 		public void JoinTextFile(double keywordsID, double windowAvailable) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1272953)];
 			values[QueueHelper.SearchFile(1272957)] = keywordsID;
 			values[QueueHelper.SearchFile(1272961)] = windowAvailable;
@@ -561,7 +561,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			string firstCategory = this.keywordsID.IncreaseXmlFile.NavigateTextFile(keywordsID);
 			// A separator follows the name so that the number that follows does not run into it.
 			PaneSerializer.SearchFile(this.keywordsID.OpenNetwork.UnregisterActivator, firstCategory + LineManager.ExtractControl(1317));
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1272965)];
 			values[QueueHelper.SearchFile(1272969)] = windowAvailable;
 			PaneSerializer.RebuildToolbar(output, values);
@@ -590,7 +590,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		}
 
 		public void TestCondition(double keywordsID) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1272997)];
 			values[QueueHelper.SearchFile(1273001)] = keywordsID;
 			PaneSerializer.RebuildToolbar(output, values);
@@ -598,7 +598,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		}
 
 		public void SearchNode(double keywordsID, double windowAvailable, double firstCategory, double lastHandler, double previousLock, double uriSet) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1273005)];
 			values[QueueHelper.SearchFile(1273009)] = keywordsID;
 			values[QueueHelper.SearchFile(1273013)] = windowAvailable;
@@ -615,7 +615,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// keeps it out of the floating-point formatting used elsewhere.
 		/// </summary>
 		public void DisposeDockingPane(QueueQueue keywordsID) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			long[] values = new long[QueueHelper.SearchFile(1273033)];
 			// The enum is cast to int and then widened to long, so the value stays exact.
 			values[QueueHelper.SearchFile(1273037)] = (int) keywordsID;
@@ -624,7 +624,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		}
 
 		public void ExitIcon(double keywordsID) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1273041)];
 			values[QueueHelper.SearchFile(1273045)] = keywordsID;
 			PaneSerializer.RebuildToolbar(output, values);
@@ -632,7 +632,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		}
 
 		public void ConnectAction(double keywordsID) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1273049)];
 			values[QueueHelper.SearchFile(1273053)] = keywordsID;
 			PaneSerializer.RebuildToolbar(output, values);
@@ -640,7 +640,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		}
 
 		public void QuoteAssembly(double keywordsID) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1273057)];
 			values[QueueHelper.SearchFile(1273061)] = keywordsID;
 			PaneSerializer.RebuildToolbar(output, values);
@@ -648,7 +648,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		}
 
 		public void OrderTreeNode(double keywordsID, double windowAvailable, double firstCategory, double lastHandler) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1273065)];
 			values[QueueHelper.SearchFile(1273069)] = keywordsID;
 			values[QueueHelper.SearchFile(1273073)] = windowAvailable;
@@ -659,7 +659,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		}
 
 		public void SplitActivator(double keywordsID) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1273085)];
 			values[QueueHelper.SearchFile(1273089)] = keywordsID;
 			PaneSerializer.RebuildToolbar(output, values);
@@ -671,12 +671,12 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// second one.
 		/// </summary>
 		public void SaveConfig(TextFileInfo keywordsID) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			PaneSerializer.SearchFile(output, (int)keywordsID != QueueHelper.SearchFile(1273093) ? LineManager.ExtractControl(367041) : LineManager.ExtractControl(367048));
 		}
 
 		public void AttachToolbox(double keywordsID, double windowAvailable, double firstCategory, double lastHandler) {
-			BitmapResolver output = this.keywordsID.OpenNetwork.UnregisterActivator;
+			StreamBuffer output = this.keywordsID.OpenNetwork.UnregisterActivator;
 			double[] values = new double[QueueHelper.SearchFile(1273097)];
 			values[QueueHelper.SearchFile(1273101)] = keywordsID;
 			values[QueueHelper.SearchFile(1273105)] = windowAvailable;

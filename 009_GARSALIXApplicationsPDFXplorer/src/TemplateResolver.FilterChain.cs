@@ -25,8 +25,8 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Flate data is inflated by DeployEditor (LoadOutline and ToggleBitmap encode); continuing
         /// is not read: the whole input is taken.
         /// </summary>
-        internal static BitmapResolver SearchFile( BitmapResolver data, ReferenceType filters, ReferenceType parameters, bool continuing ) {
-            BitmapResolver current = data;
+        internal static StreamBuffer SearchFile( StreamBuffer data, ReferenceType filters, ReferenceType parameters, bool continuing ) {
+            StreamBuffer current = data;
             for( int i = 0 ; i < filters.JoinTextFile ; i++ ) {
                 GroupEditor name = filters[ i ] as GroupEditor;
                 string filter = name == null ? "" : name.EditPage;

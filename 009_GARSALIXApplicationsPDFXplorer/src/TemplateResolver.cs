@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// <summary>
         /// Decoder for run-length encoded data
         /// </summary>
-        internal static void ToggleDialog( Stream lzwdata, BitmapResolver outputStream ) {
+        internal static void ToggleDialog( Stream lzwdata, StreamBuffer outputStream ) {
             byte[] buffer = new byte[ 8192 ];
             int num_bytes = 1;
             int actual_bytes = 0;
@@ -79,7 +79,7 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// <summary>
         /// Decoder for hexadecimal encoded data
         /// </summary>
-        internal static void ToggleAssistant( Stream imageData, BitmapResolver outputData ) {
+        internal static void ToggleAssistant( Stream imageData, StreamBuffer outputData ) {
             int code;
             int pre = 0;
             int dat = 0;
@@ -121,7 +121,7 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// <summary>
         /// Decoder for base-85 encoded data
         /// </summary>
-        internal static void BuildFile( Stream imageData, BitmapResolver outputStream ) {
+        internal static void BuildFile( Stream imageData, StreamBuffer outputStream ) {
             int cnt = 0, val = 0;
 
             while( true ) {
@@ -208,7 +208,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 
         /// <summary>
         /// Feeds the input through the decoder until it reports a following block.
-        /// Stream out to a BitmapResolver
+        /// Stream out to a StreamBuffer
         /// </summary>
         internal static BitmapEventArgs DeployEditor( Stream input ) {
             BitmapEventArgs answer = new BitmapEventArgs();
@@ -218,9 +218,9 @@ namespace GARSALIX.Applications.PDFXplorer {
 
         /// <summary>
         /// Feeds the input through the decoder until it reports a following block.
-        /// Stream out to a BitmapResolver
+        /// Stream out to a StreamBuffer
         /// </summary>
-        private static void DeployEditor( Stream input, BitmapResolver output ) {
+        private static void DeployEditor( Stream input, StreamBuffer output ) {
             int bufferSize = 16384;
             int check = 0;
             byte[] buffer = new byte[ bufferSize ];
@@ -255,7 +255,7 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// <summary>
         /// Encodes the input stream into the output stream.
         /// </summary>
-        internal static void LoadOutline( Stream input, BitmapResolver output ) {
+        internal static void LoadOutline( Stream input, StreamBuffer output ) {
             DeleteDomain( input, output, default( ZlibDirection ) );
         }
 
@@ -281,7 +281,7 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// <summary>
         /// Reverses the predictor applied to the input stream.
         /// </summary>
-        internal static BitmapResolver IncreaseXmlFile( Stream input, ConnectionList output ) {
+        internal static StreamBuffer IncreaseXmlFile( Stream input, ConnectionList output ) {
             BitmapEventArgs answer = new BitmapEventArgs();
             IncreaseXmlFile( input, output, answer );
             return answer;
@@ -290,7 +290,7 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// <summary>
         /// Reverses the predictor applied to the input stream and streams out to output.
         /// </summary>
-        internal static void IncreaseXmlFile( Stream input, ConnectionList Tblhdr, BitmapResolver output ) {
+        internal static void IncreaseXmlFile( Stream input, ConnectionList Tblhdr, StreamBuffer output ) {
 
             int bH = Tblhdr.ToggleMemory( LineManager.ExtractControl( 503408 ), 0 );
             int wth = Tblhdr.ToggleMemory( LineManager.ExtractControl( 411518 ), 0 );
@@ -350,7 +350,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             return pixelBits <= int.MaxValue - 7 && pixelBits * columns <= int.MaxValue - 7;
         }
 
-        private static void OpenNetwork( Stream input, int bytesAcross, int columns, int channels, int samplesize, BitmapResolver output ) {
+        private static void OpenNetwork( Stream input, int bytesAcross, int columns, int channels, int samplesize, StreamBuffer output ) {
             byte[] inBuffer = new byte[ bytesAcross ];
             byte[] curBuffer = new byte[ bytesAcross ];
             int bytesRead = 0;
@@ -412,7 +412,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             }
         }
 
-        private static void ListActivity( Stream input, int bytesAcross, int bitsActual, BitmapResolver output ) {
+        private static void ListActivity( Stream input, int bytesAcross, int bitsActual, StreamBuffer output ) {
             byte[] inBuffer = new byte[ bytesAcross ];
             byte[] curBuffer = new byte[ bytesAcross ];
             byte[] prevBuffer = new byte[ bytesAcross ];
@@ -697,7 +697,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             return pa <= pb && pa <= pp ? a : pb <= pp ? b : c;
         }
 
-        private static void CheckBookmark( BitmapResolver output, BitmapResolver input,
+        private static void CheckBookmark( StreamBuffer output, StreamBuffer input,
           int rowCount, int colCount, int bytesAcross ) {
             int sp, op, val, currPass, pixel;
 
@@ -728,7 +728,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             }
         }
 
-        private static void ResolvePane( BitmapResolver output, BitmapResolver input,
+        private static void ResolvePane( StreamBuffer output, StreamBuffer input,
           int rowCount, int colCount, int bytesAcross ) {
             int sp, op, val, currPass, pixel;
 
@@ -759,7 +759,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             }
         }
 
-        private static void OpenOutline( BitmapResolver output, BitmapResolver input,
+        private static void OpenOutline( StreamBuffer output, StreamBuffer input,
           int rowCount, int colCount, int bytesAcross ) {
 
             int sp, op, val, currPass, pixel;
@@ -813,7 +813,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             }
         }
 
-        private static void JoinStub( BitmapResolver output, BitmapResolver input,
+        private static void JoinStub( StreamBuffer output, StreamBuffer input,
           int rowCount, int colCount, int bytesAcross ) {
             int sp, op, val, currPass, pixel;
 
@@ -864,7 +864,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             }
         }
 
-        private static void FormatTextFile( BitmapResolver output, BitmapResolver input,
+        private static void FormatTextFile( StreamBuffer output, StreamBuffer input,
           int rowCount, int colCount, int bytesAcross ) {
             #region Define repetition shortcuts
 
@@ -932,7 +932,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             }
         }
 
-        private static void DisableOutline( BitmapResolver output, BitmapResolver input,
+        private static void DisableOutline( StreamBuffer output, StreamBuffer input,
           int rowCount, int colCount, int bytesAcross ) {
             #region Define repetition shortcuts
 
@@ -1000,7 +1000,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             }
         }
 
-        private static void SortEmulator( BitmapResolver output, BitmapResolver input,
+        private static void SortEmulator( StreamBuffer output, StreamBuffer input,
           int rowCount, int colCount, int bytesAcross ) {
             byte[] buffer = new byte[ bytesAcross ];
 

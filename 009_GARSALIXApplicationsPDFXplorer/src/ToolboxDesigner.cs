@@ -4,7 +4,7 @@ using System.IO;
 namespace GARSALIX.Applications.PDFXplorer
 {
     [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-    public class ToolboxDesigner : BitmapResolver
+    public class ToolboxDesigner : StreamBuffer
     {
         #region -----[ Private members ]----------------------------------------------
         private int _blocks;
@@ -281,7 +281,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public override BitmapResolver GenerateRegistry()
+        public override StreamBuffer GenerateRegistry()
         {
             ToolboxDesigner v = new ToolboxDesigner(this);
             return v;

@@ -106,7 +106,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Parses a content stream
 		/// </summary>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public void JoinAction(BitmapResolver keywordsID, bool windowAvailable, bool firstCategory)
+		public void JoinAction(StreamBuffer keywordsID, bool windowAvailable, bool firstCategory)
 		{
 			ProjectSite op;
 			int opLength = 0;

@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// In-memory stream made of linked segments: an optional prefix, an optional replaceable header,
     /// the body written by the caller and a suffix.
     /// </summary>
-    internal class ViewHelper : BitmapResolver
+    internal class ViewHelper : StreamBuffer
     {
         /// <summary>
         /// Prefix and suffix arrays are shared by every instance and linked directly as segment
@@ -437,7 +437,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public override BitmapResolver GenerateRegistry()
+        public override StreamBuffer GenerateRegistry()
         {
             return new ViewHelper(this);
         }
@@ -451,7 +451,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Feeds every segment from the chain start into the table and collects the output in a new
         /// BitmapEventArgs.
         /// </summary>
-        public BitmapResolver UncheckDomain(StubScope table, int start, int length)
+        public StreamBuffer UncheckDomain(StubScope table, int start, int length)
         {
             BitmapEventArgs result = new BitmapEventArgs();
             table.GenerateRegistry(start, length);
@@ -472,7 +472,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Passes every segment through a deflating ZlibStream into a new BitmapEventArgs;
         /// AttachView is called after the last segment.
         /// </summary>
-        public BitmapResolver AddEditor()
+        public StreamBuffer AddEditor()
         {
             BitmapEventArgs result = new BitmapEventArgs();
             ZlibStream writer = new ZlibStream(result, ZlibDirection.Deflate, GroupContext.firstPropStore);

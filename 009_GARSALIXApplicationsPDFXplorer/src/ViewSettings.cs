@@ -260,7 +260,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // call must come before anything else is written to the stream.
                 int length = iconDialog.OpenOutline(inputIndices, QueueHelper.SearchFile(2649570));
                 PaneSerializer.ExtractControl(gorgonAssistant.UnregisterActivator, inputIndices, QueueHelper.SearchFile(2649574), length, QueueHelper.SearchFile(2649578) != 0);
-                BitmapResolver nativeWidth = gorgonAssistant.UnregisterActivator;
+                StreamBuffer nativeWidth = gorgonAssistant.UnregisterActivator;
                 double[] naturalWidth = {size};
                 PaneSerializer.RebuildToolbar(nativeWidth, naturalWidth);
                 PaneSerializer.SearchFile(gorgonAssistant.UnregisterActivator, LineManager.ExtractControl(347601));
@@ -272,12 +272,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 // block.
                 if ((int)zoomMode == QueueHelper.SearchFile(2649590))
                 {
-                    BitmapResolver nativeHeight = gorgonAssistant.UnregisterActivator;
+                    StreamBuffer nativeHeight = gorgonAssistant.UnregisterActivator;
                     double[] naturalHeight = {size / QueueHelper.ToggleAssistant(2649602)};
                     PaneSerializer.RebuildToolbar(nativeHeight, naturalHeight);
                     PaneSerializer.SearchFile(gorgonAssistant.UnregisterActivator, LineManager.ExtractControl(636986));
 
-                    BitmapResolver screenName = gorgonAssistant.UnregisterActivator;
+                    StreamBuffer screenName = gorgonAssistant.UnregisterActivator;
                     // Pairs the possibly swapped page width with a fraction of size, so it depends
                     // on the swap done earlier.
                     double[] name = { useQueue, (size / QueueHelper.ToggleAssistant(2649622))};
@@ -300,7 +300,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         PaneSerializer.RebuildToolbar(gorgonAssistant.UnregisterActivator, referral);
                         PaneSerializer.SearchFile(gorgonAssistant.UnregisterActivator, LineManager.ExtractControl(628445));
                     }
-                    BitmapResolver displayMode = gorgonAssistant.UnregisterActivator;
+                    StreamBuffer displayMode = gorgonAssistant.UnregisterActivator;
                     // The last two operands are the page width and height minus size; a size
                     // larger than the page makes them negative.
                     double[] percent = {size / QueueHelper.ToggleAssistant(2649670), size / QueueHelper.ToggleAssistant(2649682), useQueue - size, useMap - size};

@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         private static ToolboxDesigner SearchFile(ViewEditor keywordsID, int windowAvailable, bool firstCategory, bool lastHandler, ref int previousLock, ref int uriSet)
         {
-            BitmapResolver source = keywordsID.UnregisterActivator.GenerateRegistry();
+            StreamBuffer source = keywordsID.UnregisterActivator.GenerateRegistry();
 
             // The starting position is reset only when the condition flag matches the expected
             // value.

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// An in-memory stream that keeps its data in fixed-size blocks.
     /// </summary>
     [EditorBrowsable(EditorBrowsableState.Never)]
-    public class XmlFileManager : BitmapResolver
+    public class XmlFileManager : StreamBuffer
     {
         /// <summary>
         /// Size of each block in bytes.
@@ -401,7 +401,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Creates a copy that shares this instance's blocks.
         /// </summary>
         /// <returns>XmlFileManager</returns>
-        public override BitmapResolver GenerateRegistry()
+        public override StreamBuffer GenerateRegistry()
         {
             // The copy shares the blocks and restarts at its own position. It does not duplicate
             // the data.

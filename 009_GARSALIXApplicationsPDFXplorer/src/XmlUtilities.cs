@@ -156,7 +156,7 @@ public class GroupSettings : StoreDictionary {
   #region Initialization
 
   [EditorBrowsable(EditorBrowsableState.Never)]
-  public GroupSettings (int keywordsID, int windowAvailable, BitmapResolver firstCategory)
+  public GroupSettings (int keywordsID, int windowAvailable, StreamBuffer firstCategory)
     : base(keywordsID, windowAvailable, firstCategory) {
     linePosition = QueueHelper.SearchFile(1270281);
     managerCache = QueueHelper.SearchFile(1270285);

@@ -18,7 +18,7 @@ public class ChunkedBufferTests
         buffer.SetLength(data.Length);
         buffer.Write(data, 0, data.Length);
 
-        BitmapResolver copy = buffer.GenerateRegistry();
+        StreamBuffer copy = buffer.GenerateRegistry();
         byte[] read = new byte[data.Length];
         Assert.Equal(data.Length, copy.Read(read, 0, read.Length));
         Assert.Equal(data, read);
