@@ -34,11 +34,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			ViewEditor previousLock = null;
 			firstCategory = QueueHelper.SearchFile(1670580) != 0;
 			ConnectionList m_hoverEffect = CopyProcess.IncreaseDomain(lastHandler);
-			ReferenceType hoverBrush = m_hoverEffect[AspectSettings.timerToken] as ReferenceType;
-			// If the timerToken value exists but is not a ReferenceType, it is wrapped as the
+			PdfArray hoverBrush = m_hoverEffect[AspectSettings.timerToken] as PdfArray;
+			// If the timerToken value exists but is not a PdfArray, it is wrapped as the
 			// first item of a new list, so no existing value is lost.
 			if (( (hoverBrush == null) ? 1 : 0) == 1) {
-				hoverBrush = new ReferenceType();
+				hoverBrush = new PdfArray();
 				hoverBrush.CheckDeployment(m_hoverEffect[AspectSettings.timerToken]);
 			}
 			
@@ -63,7 +63,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			
 			bool outlineData = QueueHelper.SearchFile(1670600) != 0;
 			int i = QueueHelper.SearchFile(1670604);
-			ReferenceType hmpPath = m_hoverEffect[AspectSettings.rootName] as ReferenceType;
+			PdfArray hmpPath = m_hoverEffect[AspectSettings.rootName] as PdfArray;
 			if ((hmpPath == null ? QueueHelper.SearchFile(1670612) : (hmpPath.JoinTextFile > QueueHelper.SearchFile(1670608) ? 1 : 0)) != 0) {
 				// The index advances only when the current item is kept. Removing an item shifts
 				// the next one into the same index, so advancing after a removal would skip it.
@@ -166,7 +166,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			ConnectionList annot = lastHandler.UncheckDevice[windowAvailable].BuildAssistant[AspectSettings.lockCollection] as ConnectionList;
 			if ((annot == null ? QueueHelper.SearchFile(1670668) : (widget != null ? 1 : 0)) != 0) {
 				int previousLock = QueueHelper.SearchFile(1670672);
-				ReferenceType ap = DeploymentSettings.LoadOutline(annot);
+				PdfArray ap = DeploymentSettings.LoadOutline(annot);
 				
 				ImageLoader data = DeploymentSettings.DeployEditor(annot, AspectSettings.queryList) as ImageLoader;
 				if (data != null) {
@@ -296,7 +296,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			m_managerCache = new BuilderEditor(null, new ConnectionList());
 			ConnectionList firstCategory = CopyProcess.JoinEmulator[AspectSettings.keywordsSet] as ConnectionList;
 			if (firstCategory != null) {
-				ReferenceType lastHandler = firstCategory[AspectSettings.categoryCache] as ReferenceType;
+				PdfArray lastHandler = firstCategory[AspectSettings.categoryCache] as PdfArray;
 				for (int previousLock = QueueHelper.SearchFile(1670788); lastHandler != null && previousLock < lastHandler.JoinTextFile; previousLock += QueueHelper.SearchFile(1670796)) {
 					ConnectionList m_hoverEffect = lastHandler[previousLock] as ConnectionList;
 					if (m_hoverEffect != null) {
@@ -324,7 +324,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	private void IncreaseDomain() {
 		ConnectionList firstCategory = CopyProcess.JoinEmulator[AspectSettings.keywordsSet] as ConnectionList;
 		if (firstCategory != null) {
-			ReferenceType lastHandler = firstCategory[AspectSettings.categoryCache] as ReferenceType;
+			PdfArray lastHandler = firstCategory[AspectSettings.categoryCache] as PdfArray;
 			for (int previousLock = QueueHelper.SearchFile(1670804); lastHandler != null && previousLock < lastHandler.JoinTextFile; previousLock += QueueHelper.SearchFile(1670812)) {
 				ConnectionList m_hoverEffect = lastHandler[previousLock] as ConnectionList;
 				if (m_hoverEffect != null) {

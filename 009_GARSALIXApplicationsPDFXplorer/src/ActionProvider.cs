@@ -19,9 +19,9 @@ namespace GARSALIX.Applications.PDFXplorer
         public ActionProvider() : base()
         {
             BuildAssistant[AspectSettings.logDisposed] = AspectSettings.optionsToken;
-            BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(new double[2] { 1.5, 1.5 });
-            BuildAssistant[AspectSettings.namesCache] = new ReferenceType(new double[3]);
-            BuildAssistant[AspectSettings.reasonCollection] = new ReferenceType(new double[3]);
+            BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(new double[2] { 1.5, 1.5 });
+            BuildAssistant[AspectSettings.namesCache] = new PdfArray(new double[3]);
+            BuildAssistant[AspectSettings.reasonCollection] = new PdfArray(new double[3]);
             category = VectorToken.Created;
             FormatRegistry(false);
         }
@@ -47,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get {
                 ConditionContext categoryout = null;
-                ReferenceType point = BuildAssistant[AspectSettings.reasonCollection] as ReferenceType;
+                PdfArray point = BuildAssistant[AspectSettings.reasonCollection] as PdfArray;
 
                 if (point != null)
                 {
@@ -77,7 +77,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (value != null)
                     {
                         double[] retVal = value.UncheckTextFile;
-                        BuildAssistant[AspectSettings.reasonCollection] = new ReferenceType(retVal);
+                        BuildAssistant[AspectSettings.reasonCollection] = new PdfArray(retVal);
                     }
                     else
                     {
@@ -95,7 +95,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get { 
                 MethodSerializer categoryout = null;
-                ReferenceType point = BuildAssistant[AspectSettings.namesCache] as ReferenceType;
+                PdfArray point = BuildAssistant[AspectSettings.namesCache] as PdfArray;
 
                 if (point != null)
                 {
@@ -128,7 +128,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         throw new System.ArgumentOutOfRangeException("thumbSize", "Must have values defined for A4 page");
                     }
                     double[] retVal = value.UncheckTextFile;
-                    BuildAssistant[AspectSettings.namesCache] = new ReferenceType(retVal);
+                    BuildAssistant[AspectSettings.namesCache] = new PdfArray(retVal);
                 }
                 else
                 {
@@ -218,7 +218,7 @@ namespace GARSALIX.Applications.PDFXplorer
             docsPathquery[AspectSettings.dataCount] = AspectSettings.lineInstance;
             docsPathquery[AspectSettings.logDisposed] = AspectSettings.rootNames;
             docsPathquery[AspectSettings.addressAvailable] = new ImageLoader(0);
-            ReferenceType versionList = new ReferenceType();
+            PdfArray versionList = new PdfArray();
             versionList.CheckDeployment(AspectSettings.nextGenerator);
             ConnectionList _captionHeader = new ConnectionList();
             _captionHeader[AspectSettings.versionList] = versionList;
@@ -259,10 +259,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 default: break;
             }
             double[] rangeFrame = new double[] { x, y };
-            docsPathquery[AspectSettings.sessionHandle] = new ReferenceType(rangeFrame);
+            docsPathquery[AspectSettings.sessionHandle] = new PdfArray(rangeFrame);
 
             double[] canvasRect = ClientHelper.RebuildToolbar(rangeFrame, orientation);
-            docsPathquery[AspectSettings.lineList] = new ReferenceType(canvasRect);
+            docsPathquery[AspectSettings.lineList] = new PdfArray(canvasRect);
 
             docsPathquery.UnregisterActivator = new BitmapEventArgs();
             PaneSerializer.SearchFile(docsPathquery.UnregisterActivator, toggleFilter);
@@ -314,7 +314,7 @@ namespace GARSALIX.Applications.PDFXplorer
             docsPathquery[AspectSettings.dataCount] = AspectSettings.lineInstance;
             docsPathquery[AspectSettings.logDisposed] = AspectSettings.rootNames;
             docsPathquery[AspectSettings.addressAvailable] = new ImageLoader(0);
-            ReferenceType versionList = new ReferenceType();
+            PdfArray versionList = new PdfArray();
             versionList.CheckDeployment(AspectSettings.nextGenerator);
             ConnectionList _captionHeader = new ConnectionList();
             _captionHeader[AspectSettings.versionList] = versionList;
@@ -338,10 +338,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 default: break;
             }
             double[] rangeFrame = new double[] { x, y };
-            docsPathquery[AspectSettings.sessionHandle] = new ReferenceType(rangeFrame);
+            docsPathquery[AspectSettings.sessionHandle] = new PdfArray(rangeFrame);
 
             double[] canvasRect = ClientHelper.RebuildToolbar(rangeFrame, toggleTempFile);
-            docsPathquery[AspectSettings.lineList] = new ReferenceType(canvasRect);
+            docsPathquery[AspectSettings.lineList] = new PdfArray(canvasRect);
 
             docsPathquery.UnregisterActivator = new BitmapEventArgs();
             if (_category != null)
@@ -433,7 +433,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else
                 {
-                    ReferenceType arrTypes = DeleteTemplate.GenerateView[AspectSettings.outputInitialized] as ReferenceType;
+                    PdfArray arrTypes = DeleteTemplate.GenerateView[AspectSettings.outputInitialized] as PdfArray;
                     if (arrTypes != null)
                     {
                         // With an array, the names are joined, each followed by hyphenechn, so the

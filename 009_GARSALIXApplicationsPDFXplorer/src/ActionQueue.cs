@@ -106,7 +106,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     saveController[AspectSettings.logDisposed] = AspectSettings.rootNames;
                     saveController[AspectSettings.addressAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(0x285065));
 
-                    ReferenceType paytableList = new ReferenceType();
+                    PdfArray paytableList = new PdfArray();
                     paytableList.CheckDeployment(AspectSettings.nextGenerator);
 
                     ConnectionList controllerList = new ConnectionList();
@@ -186,9 +186,9 @@ namespace GARSALIX.Applications.PDFXplorer
                     // Size is stored after any swap, so later mark positions use the rotated
                     // dimensions.
                     double[] borderSwitch = new double[]{ imageCount, compoundCount };
-                    saveController[AspectSettings.sessionHandle] = new ReferenceType(borderSwitch);
+                    saveController[AspectSettings.sessionHandle] = new PdfArray(borderSwitch);
                     double[] guidesFiletype = ClientHelper.RebuildToolbar(borderSwitch, contextHandle);
-                    saveController[AspectSettings.lineList] = new ReferenceType(guidesFiletype);
+                    saveController[AspectSettings.lineList] = new PdfArray(guidesFiletype);
 
                     RegistryType configurator = new RegistryType(saveController);
                     configurator.CopyProcess();
@@ -231,7 +231,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     printList = new PathLoader(this.ShowConnection);
                 }
 
-                ReferenceType Medialist = this.BuildAssistant[AspectSettings.addressID] as ReferenceType;
+                PdfArray Medialist = this.BuildAssistant[AspectSettings.addressID] as PdfArray;
 
                 // Marks are placed only when the stored position array is present and non-empty.
                 if (Medialist!=null && Medialist.JoinTextFile > QueueHelper.SearchFile(0x2850e9))

@@ -46,7 +46,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// An array whose first element is a number loads as an integer holder; any other array
 			// loads as geometry.
-			if (keywordsID[AspectSettings.generatorHeader] is ReferenceType referenceType)
+			if (keywordsID[AspectSettings.generatorHeader] is PdfArray referenceType)
 			{
 				if (referenceType[QueueHelper.SearchFile(48449)] is ImageLoader)
 				{

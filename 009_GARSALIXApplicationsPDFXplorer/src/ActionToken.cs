@@ -449,7 +449,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			paletteViewEditor.UnregisterActivator = TemplateResolver.ToggleBitmap (eventArgs);
 			paletteViewEditor [AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
 
-			ReferenceType colorSpace = new ReferenceType ();
+			PdfArray colorSpace = new PdfArray ();
 			colorSpace.CheckDeployment (AspectSettings.wrapperCount);
 			colorSpace.CheckDeployment (AspectSettings.idToken);
 			// The colour space records the highest index, which is one less than the number of
@@ -487,7 +487,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				alphaArray [
 					QueueHelper.SearchFile (64849)] = transparentIndex;
 
-				ReferenceType alphaHistogram = new ReferenceType (alphaArray);
+				PdfArray alphaHistogram = new PdfArray (alphaArray);
 				imgViewEditor [AspectSettings.activeValues] = (PdfObject)alphaHistogram;
 			}
 
@@ -556,7 +556,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// TemplateResolver.ToggleBitmap as in BuildFile.
 			paletteViewEditor.UnregisterActivator = eventArgs;
 
-			ReferenceType colorSpace = new ReferenceType ();
+			PdfArray colorSpace = new PdfArray ();
 			colorSpace.CheckDeployment (AspectSettings.wrapperCount);
 			colorSpace.CheckDeployment (AspectSettings.idToken);
 			colorSpace.CheckDeployment (new ImageLoader ((double)(
@@ -588,7 +588,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				alphaArray [
 					QueueHelper.SearchFile (64929)] = transparentIndex;
 
-				ReferenceType alphaHistogram = new ReferenceType (alphaArray);
+				PdfArray alphaHistogram = new PdfArray (alphaArray);
 				imgViewEditor [AspectSettings.activeValues] = (PdfObject)alphaHistogram;
 			}
 
@@ -691,7 +691,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			alpha [QueueHelper.SearchFile (65037)] =
 				QueueHelper.ToggleAssistant (65041);
 
-			ReferenceType alphaHistogram = new ReferenceType (alpha);
+			PdfArray alphaHistogram = new PdfArray (alpha);
 			imgViewEditor [AspectSettings.categoryLength] = (PdfObject)alphaHistogram;
 
 			imgViewEditor [AspectSettings.outputInitialized] = (PdfObject)AspectSettings.childGenerator;

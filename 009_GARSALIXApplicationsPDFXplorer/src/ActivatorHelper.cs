@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		}
 
 		internal override PdfObject RebuildToolbar( ) {
-            ReferenceType blendField = null;
+            PdfArray blendField = null;
 
 			// A blend is produced only when both sources are present; otherwise null is returned.
 			if ( ( keywordsID == null ? QueueHelper.SearchFile(1428022) : ( windowAvailable != null ? 1 : 0 ) ) != 0 ) {
@@ -57,7 +57,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 					points2 = points2p;
 				}
 
-				blendField = new ReferenceType( );
+				blendField = new PdfArray( );
 				// Uses the shorter of the two component lists, so extra components on the longer
 				// side are dropped.
 				int min = System.Math.Min( points1.Length, points2.Length );

@@ -35,7 +35,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			ConnectionList kidsDisplay = source[AspectSettings.generatorDisposed] as ConnectionList;
 			if (kidsDisplay != null)
 			{
-				ReferenceType kidsArray = new ReferenceType(); 
+				PdfArray kidsArray = new PdfArray(); 
 				kidsArray.CheckDeployment(AspectSettings.namesPosition); 
 				kidsArray.CheckDeployment(kidsDisplay); 
 				this.children = new ToolboxResolver(kidsArray); 

@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
             keywordsID = new ViewEditor();
             keywordsID[AspectSettings.dataCount] = AspectSettings.childContainer;
             keywordsID[AspectSettings.logDisposed] = AspectSettings.generatorHandle;
-            ReferenceType rc1 = new ReferenceType();
+            PdfArray rc1 = new PdfArray();
             keywordsID[AspectSettings.uriCollection] = rc1;
             firstCategory = new WindowInfo(rc1);
         }
@@ -30,10 +30,10 @@ namespace GARSALIX.Applications.PDFXplorer
             this.keywordsID = keywordsID;
             // When the array is missing from an existing dictionary it is added here, which
             // changes the dictionary just by wrapping it.
-            ReferenceType rc1 = keywordsID[AspectSettings.uriCollection] as ReferenceType;
+            PdfArray rc1 = keywordsID[AspectSettings.uriCollection] as PdfArray;
             if (rc1 == null)
             {
-                rc1 = new ReferenceType();
+                rc1 = new PdfArray();
                 keywordsID[AspectSettings.uriCollection] = rc1;
             }
             firstCategory = new WindowInfo(rc1);

@@ -157,7 +157,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         var record = new ViewEditor();
                         record.UnregisterActivator = TemplateResolver.ToggleBitmap((Stream)paletteData);
                         record[AspectSettings.outputInitialized] = AspectSettings.fontMap;
-                        var list = new ReferenceType();
+                        var list = new PdfArray();
                         list.CheckDeployment(AspectSettings.wrapperCount);
                         list.CheckDeployment(AspectSettings.idToken);
                         list.CheckDeployment(new ImageLoader((double)(paletteData.Length / QueueHelper.SearchFile(1116130) - QueueHelper.SearchFile(1116134))));

@@ -1,10 +1,10 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
 	/// <summary>
-	/// Array object as its callers name it: the items and readers of ReferenceType under the
+	/// Array object as its callers name it: the items and readers of PdfArray under the
 	/// names these callers use.
 	/// </summary>
-	public class AspectFactory : ReferenceType
+	public class AspectFactory : PdfArray
 	{
 		public AspectFactory()
 		{

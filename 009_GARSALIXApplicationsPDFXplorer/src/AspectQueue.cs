@@ -22,13 +22,13 @@ namespace GARSALIX.Applications.PDFXplorer
             double[] values = new double[QueueHelper.SearchFile(2652554)];
             values[QueueHelper.SearchFile(2652558)] = QueueHelper.ToggleAssistant(2652562);
             values[QueueHelper.SearchFile(2652570)] = QueueHelper.ToggleAssistant(2652574);
-            BuildAssistant[versionInitialized] = new ReferenceType(values);
+            BuildAssistant[versionInitialized] = new PdfArray(values);
             GroupEditor namesCache = AspectSettings.namesCache;
             // The colour array is built with its own length, so FormatPlugin has a known component
             // count to read back from this entry.
             double[] components = new double[QueueHelper.SearchFile(2652582)];
             components[QueueHelper.SearchFile(2652586)] = QueueHelper.ToggleAssistant(2652590);
-            BuildAssistant[namesCache] = new ReferenceType(components);
+            BuildAssistant[namesCache] = new PdfArray(components);
 
             // The parameterless and loading constructors each set category to their own
             // constant.
@@ -93,7 +93,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 MethodSerializer panelInitialized = null;
 
-                ReferenceType boundsName = BuildAssistant[AspectSettings.namesCache] as ReferenceType;
+                PdfArray boundsName = BuildAssistant[AspectSettings.namesCache] as PdfArray;
                 if (boundsName != null)
                 {
                     double[] sessions = boundsName.IncreaseDomain();
@@ -132,7 +132,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
 
                     double[] complexContent = value.UncheckTextFile;
-                    BuildAssistant[AspectSettings.namesCache] = new ReferenceType(complexContent);
+                    BuildAssistant[AspectSettings.namesCache] = new PdfArray(complexContent);
                 }
                 else
                 {
@@ -204,7 +204,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ConnectionList tableSection = new ConnectionList();
                 tableSection[LineManager.ExtractControl(637988)] = tdcInfo.GenerateView;
 
-                ReferenceType connectButtonTable = new ReferenceType();
+                PdfArray connectButtonTable = new PdfArray();
                 connectButtonTable.CheckDeployment(AspectSettings.nextGenerator);
 
                 ConnectionList shapeValueWrapper = new ConnectionList();
@@ -252,13 +252,13 @@ namespace GARSALIX.Applications.PDFXplorer
                     complexShape[QueueHelper.SearchFile(2652266)] = complexShape[QueueHelper.SearchFile(2652270)];
                     complexShape[QueueHelper.SearchFile(2652274)] = elements;
                 }
-                visualIndicatorPack[AspectSettings.sessionHandle] = new ReferenceType(complexShape);
+                visualIndicatorPack[AspectSettings.sessionHandle] = new PdfArray(complexShape);
 
                 // The matrix comes from the size after the swap together with ClearFile. Building
                 // it from the size before the swap would place the stamp wrongly on a rotated
                 // page.
                 double[] shape = ClientHelper.RebuildToolbar(complexShape, ClearFile);
-                visualIndicatorPack[AspectSettings.lineList] = new ReferenceType(shape);
+                visualIndicatorPack[AspectSettings.lineList] = new PdfArray(shape);
 
                 // Without a colour there is no border or text drawn. Only the empty form and its
                 // resources are stored.
@@ -334,10 +334,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     complexShape[QueueHelper.SearchFile(2652518)] = complexShape[QueueHelper.SearchFile(2652522)];
                     complexShape[QueueHelper.SearchFile(2652526)] = elements;
                 }
-                tdcInfo.HideNode[AspectSettings.sessionHandle] = new ReferenceType(complexShape);
+                tdcInfo.HideNode[AspectSettings.sessionHandle] = new PdfArray(complexShape);
 
                 double[] shape = ClientHelper.RebuildToolbar(complexShape, ClearFile);
-                tdcInfo.HideNode[AspectSettings.lineList] = new ReferenceType(shape);
+                tdcInfo.HideNode[AspectSettings.lineList] = new PdfArray(shape);
 
                 ConnectionList aboutButton = new ConnectionList();
                 aboutButton[AspectSettings.containerDisposed] = tdcInfo.HideNode;

@@ -105,7 +105,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						current = parent;
 					// The ancestor that owns a children array is checked before insertion, so it
 					// is never added to the list.
-					ReferenceType children = current[AspectSettings.categoryCache] as ReferenceType;
+					PdfArray children = current[AspectSettings.categoryCache] as PdfArray;
 					if (children != null)
 						break;
 					url.Insert(QueueHelper.SearchFile(18425), current);
@@ -398,7 +398,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					// The parent's collection is updated only when an index was found, so a node
 					// absent from that list never overwrites another slot.
 					if ((url == QueueHelper.SearchFile(18533) ? 1 : 0) == QueueHelper.SearchFile(18537)) {
-						ReferenceType entries = previousLock[QueueHelper.SearchFile(18541)].ViewToolbox.GenerateView[AspectSettings.rootName] as ReferenceType;
+						PdfArray entries = previousLock[QueueHelper.SearchFile(18541)].ViewToolbox.GenerateView[AspectSettings.rootName] as PdfArray;
 						entries[url] = entry;
 					}
 				}
@@ -432,7 +432,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				GroupQueue group = FindDialog(this.keywordsID, keywordsID);
 				previousLock.Add(group);
 			} else {
-				ReferenceType children = this.keywordsID[AspectSettings.filterToken] as ReferenceType;
+				PdfArray children = this.keywordsID[AspectSettings.filterToken] as PdfArray;
 				if (children != null) {
 					for (int i = QueueHelper.SearchFile(18565); i < children.JoinTextFile; i += QueueHelper.SearchFile(18569)) {
 						ConnectionList child = children[i] as ConnectionList;

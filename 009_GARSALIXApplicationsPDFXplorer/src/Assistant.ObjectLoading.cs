@@ -51,7 +51,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
 
-            ReferenceType array = container as ReferenceType;
+            PdfArray array = container as PdfArray;
             if (array != null)
             {
                 for (int index = 0; index < array.JoinTextFile; index++)

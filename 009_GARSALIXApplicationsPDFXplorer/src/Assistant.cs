@@ -58,7 +58,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 EditPage(connection, false, false);
                 byte[] bitmap = null;
-                ReferenceType keywords = urlLength[0][LineManager.ExtractControl(24943)] as ReferenceType;
+                PdfArray keywords = urlLength[0][LineManager.ExtractControl(24943)] as PdfArray;
                 if (keywords != null && keywords.JoinTextFile > 0)
                     bitmap = (keywords[0] as SolutionService).AttachDirectory;
                 firstCategory = StandardSecurityHandler.QuoteRegistry(connection, bitmap, keywordsID);
@@ -80,7 +80,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     EditPage(root, false, false);
 
                     byte[] bitmap = null;
-                    ReferenceType keywords = urlLength[0][LineManager.ExtractControl(24943)] as ReferenceType;
+                    PdfArray keywords = urlLength[0][LineManager.ExtractControl(24943)] as PdfArray;
                     if (keywords != null && keywords.JoinTextFile > 0)
                         bitmap = (keywords[0] as SolutionService).AttachDirectory;
 
@@ -151,13 +151,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 if (header != null)
                 {
-                    ReferenceType values = header[AspectSettings.lastValues] as ReferenceType;
+                    PdfArray values = header[AspectSettings.lastValues] as PdfArray;
                     if (values == null)
                     {
                         ObjectReference valuesReference = header[AspectSettings.lastValues] as ObjectReference;
                         if (valuesReference != null)
                         {
-                            values = OrderTreeNode(valuesReference, firstCategory, false, "") as ReferenceType;
+                            values = OrderTreeNode(valuesReference, firstCategory, false, "") as PdfArray;
                             if (values != null)
                             {
                                 header[AspectSettings.lastValues] = values;
@@ -165,15 +165,15 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                     }
 
-                    ReferenceType childAddress;
+                    PdfArray childAddress;
 
-                    childAddress = header[AspectSettings.childAddress] as ReferenceType;
+                    childAddress = header[AspectSettings.childAddress] as PdfArray;
                     if (childAddress == null)
                     {
                         ObjectReference childReference = header[AspectSettings.childAddress] as ObjectReference;
                         if (childReference != null)
                         {
-                            childAddress = OrderTreeNode(childReference, firstCategory, false, "") as ReferenceType;
+                            childAddress = OrderTreeNode(childReference, firstCategory, false, "") as PdfArray;
                             if (childAddress != null)
                             {
                                 header[AspectSettings.childAddress] = childAddress;
@@ -181,15 +181,15 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                     }
 
-                    ReferenceType options;
+                    PdfArray options;
 
-                    options = header[AspectSettings.previousOptions] as ReferenceType;
+                    options = header[AspectSettings.previousOptions] as PdfArray;
                     if (options == null)
                     {
                         ObjectReference optionsReference = header[AspectSettings.previousOptions] as ObjectReference;
                         if (optionsReference != null)
                         {
-                            options = OrderTreeNode(optionsReference, firstCategory, false, "") as ReferenceType;
+                            options = OrderTreeNode(optionsReference, firstCategory, false, "") as PdfArray;
                             if (options != null)
                             {
                                 header[AspectSettings.previousOptions] = options;
@@ -323,13 +323,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 page[LineManager.ExtractControl(496536)] = ActivitySet.CloseAssistant;
             }
 
-            ReferenceType kids = page[AspectSettings.filterToken] as ReferenceType;
+            PdfArray kids = page[AspectSettings.filterToken] as PdfArray;
             if (kids == null)
             {
                 ObjectReference kidsReference = page[AspectSettings.filterToken] as ObjectReference;
                 if (kidsReference != null)
                 {
-                    kids = OrderTreeNode(kidsReference, firstCategory, false, "") as ReferenceType;
+                    kids = OrderTreeNode(kidsReference, firstCategory, false, "") as PdfArray;
                 }
             }
 
@@ -393,13 +393,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 page[LineManager.ExtractControl(496536)] = ActivitySet.CloseAssistant;
 
-                ReferenceType kids = page[AspectSettings.filterToken] as ReferenceType;
+                PdfArray kids = page[AspectSettings.filterToken] as PdfArray;
                 if (kids == null)
                 {
                     ObjectReference kidsReference = page[AspectSettings.filterToken] as ObjectReference;
                     if (kidsReference != null)
                     {
-                        kids = OrderTreeNode(kidsReference, firstCategory, false, "") as ReferenceType;
+                        kids = OrderTreeNode(kidsReference, firstCategory, false, "") as PdfArray;
                     }
                 }
 
@@ -477,7 +477,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         ReferenceManager parent = Page[AspectSettings.userDataInitialized] as ReferenceManager;
                         if (parent != null)
                         {
-                            ReferenceType siblings = parent[AspectSettings.filterToken] as ReferenceType;
+                            PdfArray siblings = parent[AspectSettings.filterToken] as PdfArray;
                             if (siblings != null)
                             {
                                 int slot = siblings.ConnectAction(page);
@@ -522,13 +522,13 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 page[LineManager.ExtractControl(496536)] = ActivitySet.CloseAssistant;
 
-                ReferenceType kids = page[AspectSettings.filterToken] as ReferenceType;
+                PdfArray kids = page[AspectSettings.filterToken] as PdfArray;
                 if (kids == null)
                 {
                     ObjectReference kidsReference = page[AspectSettings.filterToken] as ObjectReference;
                     if (kidsReference != null)
                     {
-                        kids = OrderTreeNode(kidsReference, firstCategory, false, "") as ReferenceType;
+                        kids = OrderTreeNode(kidsReference, firstCategory, false, "") as PdfArray;
                     }
                 }
 
@@ -1032,7 +1032,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             if (RESOURCE.ToggleXmlFile == SymbolEditor.previousLock)
                             {
                                 this.nextUrl[ORDER].DeleteDomain = null;
-                                ReferenceType NEW_RESOURCE = new ReferenceType();
+                                PdfArray NEW_RESOURCE = new PdfArray();
                                 NEW_RESOURCE.CheckDeployment(OBJREF);
 
                                 TASK[AspectSettings.timerToken] = NEW_RESOURCE;
@@ -1153,10 +1153,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
                     EditPage(task, false, false);
 
-                    ReferenceType rootage = task[AspectSettings.rootName] as ReferenceType;
+                    PdfArray rootage = task[AspectSettings.rootName] as PdfArray;
                     if (rootage != null)
                     {
-                        ReferenceType copy = new ReferenceType();
+                        PdfArray copy = new PdfArray();
                         for (int i = 0; i < rootage.JoinTextFile; i++)
                         {
                             copy.CheckDeployment(rootage[i]);
@@ -1184,7 +1184,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (TASK[resource_type] == null)
             {
-                ReferenceType copy = null;
+                PdfArray copy = null;
 
                 // load parent element lazy loaded
                 //----------------------------------
@@ -1201,7 +1201,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         //null test
                         if (TASK2 == null)
                             break;
-                        copy = TASK2[resource_type] as ReferenceType;
+                        copy = TASK2[resource_type] as PdfArray;
                         if (copy != null)
                         {
                             break;
@@ -1212,7 +1212,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     ConnectionList TASK3 = TASK[AspectSettings.userDataInitialized] as ConnectionList;
                     while (TASK3 != null)
                     {
-                        copy = TASK3[resource_type] as ReferenceType;
+                        copy = TASK3[resource_type] as PdfArray;
                         if (copy == null)
                         {
                             ObjectReference curente = TASK3[resource_type] as ObjectReference;
@@ -1224,9 +1224,9 @@ namespace GARSALIX.Applications.PDFXplorer
                                     break;
                                 if (Disk.DeleteDomain == null)
                                 {
-                                    Disk.DeleteDomain = OrderTreeNode(curente, this.firstCategory, false, "") as ReferenceType;
+                                    Disk.DeleteDomain = OrderTreeNode(curente, this.firstCategory, false, "") as PdfArray;
                                 }
-                                copy = Disk.DeleteDomain as ReferenceType;
+                                copy = Disk.DeleteDomain as PdfArray;
                             }
                         }
 
@@ -1289,7 +1289,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                     break;
                                 if (Disk.DeleteDomain == null)
                                 {
-                                    Disk.DeleteDomain = OrderTreeNode(curente, this.firstCategory, false, "") as ReferenceType;
+                                    Disk.DeleteDomain = OrderTreeNode(curente, this.firstCategory, false, "") as PdfArray;
                                 }
                                 copy = Disk.DeleteDomain as ImageLoader;
                             }
@@ -1485,10 +1485,10 @@ namespace GARSALIX.Applications.PDFXplorer
             CopyProcess(TempTask, AspectSettings.reasonHandle);
             CopyProcess(TempTask, AspectSettings.reasonMap);
 
-            ReferenceType rootage = TempTask[AspectSettings.rootName] as ReferenceType;
+            PdfArray rootage = TempTask[AspectSettings.rootName] as PdfArray;
             if (rootage != null)
             {
-                ReferenceType copy = new ReferenceType();
+                PdfArray copy = new PdfArray();
                 for (int index = 0; index < rootage.JoinTextFile; index++)
                 {
                     copy.CheckDeployment(rootage[index]);
@@ -1871,7 +1871,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             bool loaded = false;
 
-            ReferenceType widths = section[LineManager.ExtractControl(14995)] as ReferenceType;
+            PdfArray widths = section[LineManager.ExtractControl(14995)] as PdfArray;
             if (widths != null)
             {
                 int typeWidth = widths.SplitActivator(0);
@@ -1879,7 +1879,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 int generationWidth = widths.SplitActivator(8);
 
                 BitmapEventArgs weblogDSN = section.Enable as BitmapEventArgs;
-                ReferenceType ExtraWidgets = section[LineManager.ExtractControl(496679)] as ReferenceType;
+                PdfArray ExtraWidgets = section[LineManager.ExtractControl(496679)] as PdfArray;
                 if (ExtraWidgets == null)
                 {
                     loaded = QuoteAssembly(weblogDSN, 0, windowAvailable, typeWidth, offsetWidth, generationWidth, firstCategory);
@@ -2014,7 +2014,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             break;
 
                         case SymbolEditor.previousLock:
-                            QuoteRegistry(nextUrl[index].DeleteDomain as ReferenceType);
+                            QuoteRegistry(nextUrl[index].DeleteDomain as PdfArray);
                             break;
                     }
                 }
@@ -2052,13 +2052,13 @@ namespace GARSALIX.Applications.PDFXplorer
                         break;
 
                     case SymbolEditor.previousLock:
-                        QuoteRegistry(TASK[tag] as ReferenceType);
+                        QuoteRegistry(TASK[tag] as PdfArray);
                         break;
                 }
             }
         }
 
-        private void QuoteRegistry(ReferenceType items)
+        private void QuoteRegistry(PdfArray items)
         {
             for (int index = 0; index < items.JoinTextFile; index++)
             {
@@ -2081,7 +2081,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         break;
 
                     case SymbolEditor.previousLock:
-                        QuoteRegistry(items[index] as ReferenceType);
+                        QuoteRegistry(items[index] as PdfArray);
                         break;
                 }
             }
@@ -2122,13 +2122,13 @@ namespace GARSALIX.Applications.PDFXplorer
             // current object has asked task; return it
             if (windowAvailable >= firstCategory && windowAvailable < (firstCategory + tasksCount))
             {
-                ReferenceType RESOURCE = TASKS[AspectSettings.filterToken] as ReferenceType;
+                PdfArray RESOURCE = TASKS[AspectSettings.filterToken] as PdfArray;
                 if (RESOURCE == null)
                 {
                     ObjectReference Tasks = TASKS[AspectSettings.filterToken] as ObjectReference;
                     if (Tasks != null)
                     {
-                        RESOURCE = OrderTreeNode(Tasks, this.firstCategory, false, "") as ReferenceType;
+                        RESOURCE = OrderTreeNode(Tasks, this.firstCategory, false, "") as PdfArray;
                     }
                 }
                 if (RESOURCE == null)

@@ -52,7 +52,7 @@ namespace GARSALIX.Applications.PDFXplorer
             double[] position = new double[QueueHelper.SearchFile(2644534)];
             position[QueueHelper.SearchFile(2644538)] = QueueHelper.ToggleAssistant(2644542);
             position[QueueHelper.SearchFile(2644550)] = QueueHelper.ToggleAssistant(2644554);
-            this.xmlTemplateTable[AspectSettings.versionInitialized] = new ReferenceType(position);
+            this.xmlTemplateTable[AspectSettings.versionInitialized] = new PdfArray(position);
 
             // The decorator starts with fixed defaults until a resource or a position read from a
             // file replaces it.
@@ -709,7 +709,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // returned object does not change the action until it is assigned back through
                 // this setter.
                 DomainDesigner result = null;
-                ReferenceType firstWindow = this.xmlTemplateTable[AspectSettings.versionInitialized] as ReferenceType;
+                PdfArray firstWindow = this.xmlTemplateTable[AspectSettings.versionInitialized] as PdfArray;
                 if (firstWindow != null)
                 {   
                     result = new DomainDesigner(firstWindow);
@@ -1006,7 +1006,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(29211), LineManager.ExtractControl(29234));
                 }
                 double[] inputGuard = option.UncheckTextFile; 
-                this.BuildAssistant[AspectSettings.namesCache] = new ReferenceType(inputGuard); 
+                this.BuildAssistant[AspectSettings.namesCache] = new PdfArray(inputGuard); 
             }
             else
             {
@@ -1024,7 +1024,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal virtual MethodSerializer BatchBuildPciture()
         {
             MethodSerializer result = null;
-            ReferenceType inputGuard = this.BuildAssistant[AspectSettings.namesCache] as ReferenceType;
+            PdfArray inputGuard = this.BuildAssistant[AspectSettings.namesCache] as PdfArray;
             if (inputGuard != null)
             {
                 double[] mark = inputGuard.IncreaseDomain();
@@ -1207,14 +1207,14 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal ReferenceType RemovePage()
+        internal PdfArray RemovePage()
         {
             // The default vector is used for any category not listed below. The listed categories
             // extend it with one or both position values taken from SelectFile.
             double[] defaultValues = new double[QueueHelper.SearchFile(2644142)];
             defaultValues[QueueHelper.SearchFile(2644146)] = QueueHelper.ToggleAssistant(2644150);
             defaultValues[QueueHelper.SearchFile(2644158)] = QueueHelper.ToggleAssistant(2644162);
-            ReferenceType FirstVersion = new ReferenceType(defaultValues);
+            PdfArray FirstVersion = new PdfArray(defaultValues);
             // Each branch accepts two category values, so both forms of a category give the same
             // vector.
             int kind = this.ClearFile;
@@ -1224,7 +1224,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 values[QueueHelper.SearchFile(2644202)] = QueueHelper.ToggleAssistant(2644206);
                 values[QueueHelper.SearchFile(2644214)] = QueueHelper.ToggleAssistant(2644218);
                 values[QueueHelper.SearchFile(2644226)] = this.SelectFile.DeployEditor;
-                FirstVersion = new ReferenceType(values);
+                FirstVersion = new PdfArray(values);
             }
             else if (kind == QueueHelper.SearchFile(2644178) || kind == QueueHelper.SearchFile(2644190))
             {
@@ -1233,7 +1233,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 values[QueueHelper.SearchFile(2644246)] = QueueHelper.ToggleAssistant(2644250);
                 values[QueueHelper.SearchFile(2644258)] = this.SelectFile.DeployEditor;
                 values[QueueHelper.SearchFile(2644262)] = this.SelectFile.LoadOutline;
-                FirstVersion = new ReferenceType(values);
+                FirstVersion = new PdfArray(values);
             }
             else if (kind == QueueHelper.SearchFile(2644182) || kind == QueueHelper.SearchFile(2644194))
             {
@@ -1241,7 +1241,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 values[QueueHelper.SearchFile(2644270)] = QueueHelper.ToggleAssistant(2644274);
                 values[QueueHelper.SearchFile(2644282)] = QueueHelper.ToggleAssistant(2644286);
                 values[QueueHelper.SearchFile(2644294)] = this.SelectFile.LoadOutline;
-                FirstVersion = new ReferenceType(values);
+                FirstVersion = new PdfArray(values);
             }
             return FirstVersion;
         }

@@ -13,8 +13,8 @@ namespace GARSALIX.Applications.PDFXplorer
         /// The first field is an optional outside list that mirrors the settings of the entries;
         /// the second is the flat store of key and settings pairs.
         /// </summary>
-        private ReferenceType workspace;
-        private ReferenceType key;
+        private PdfArray workspace;
+        private PdfArray key;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="AssistantSet"/>
@@ -38,10 +38,10 @@ namespace GARSALIX.Applications.PDFXplorer
             
             if (this.key == null)
             {
-                this.key = new ReferenceType();
+                this.key = new PdfArray();
             }
             
-            this.workspace = reader[LineManager.ExtractControl(2014)] as ReferenceType;
+            this.workspace = reader[LineManager.ExtractControl(2014)] as PdfArray;
             // The store holds entries as pairs, the node store at an even slot and its settings
             // right after, so entry n sits at slots 2n and 2n+1.
             for (
@@ -64,7 +64,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Gets the stored preferences.
         /// </summary>
         /// <value>The stored preferences.</value>
-        internal ReferenceType SearchFile
+        internal PdfArray SearchFile
         {
             get { return this.key; }
         }
@@ -75,9 +75,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="reader">The preferences.</param>
         /// <returns>An entity store instance representing
         /// the same information as <paramref name="reader"/>.</returns>
-        private ReferenceType RebuildToolbar(ConnectionList reader)
+        private PdfArray RebuildToolbar(ConnectionList reader)
         {
-            ReferenceType editorPreferences = new ReferenceType();
+            PdfArray editorPreferences = new PdfArray();
             this.ToggleDialog(editorPreferences, reader);
             return editorPreferences;
         }
@@ -93,12 +93,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="keywordsID">
         /// The preferences.
         /// </param>
-        private void ToggleDialog(ReferenceType windowAvailable, ConnectionList keywordsID)
+        private void ToggleDialog(PdfArray windowAvailable, ConnectionList keywordsID)
         {
             // Flattens a nested tree: pairs at this level are copied first, then each child list
             // is walked recursively, so output order is depth-first.
-            ReferenceType editorRestarting = 
-                keywordsID[AspectSettings.nodeDisposed] as ReferenceType;
+            PdfArray editorRestarting = 
+                keywordsID[AspectSettings.nodeDisposed] as PdfArray;
             if (editorRestarting != null)
             {
                 for (
@@ -121,8 +121,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
 
-            ReferenceType data = keywordsID[
-                AspectSettings.filterToken] as ReferenceType;
+            PdfArray data = keywordsID[
+                AspectSettings.filterToken] as PdfArray;
             if (data != null)
             {
                 for (

@@ -37,7 +37,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // Initialize viewport.
             //
-            ReferenceType   viewportID = keywordsID[AspectSettings.sessionHandle] as ReferenceType ;
+            PdfArray   viewportID = keywordsID[AspectSettings.sessionHandle] as PdfArray ;
             if (viewportID != null)
             {
                 windowAvailable = new DomainDesigner () ;

@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (name.Equals(AspectSettings.optionsCollection)) return new BookmarkFactory();
 				return null;
 			}
-			ReferenceType array = loader as ReferenceType;
+			PdfArray array = loader as PdfArray;
 			GroupEditor family = array != null && array.JoinTextFile > 0 ? array[0] as GroupEditor : null;
 			if (family == null) return null;
 			if (family.Equals(AspectSettings.wrapperCount)) return new ActivityOptions(array);

@@ -6,13 +6,13 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class         BookmarkConverter : System.Collections.ObjectModel.Collection < BitmapHelper >
     {
-        private ReferenceType           keywordsID ;
+        private PdfArray           keywordsID ;
 
         public BookmarkConverter ()
         {
-            keywordsID = new ReferenceType () ;
+            keywordsID = new PdfArray () ;
         }
-        internal BookmarkConverter (ReferenceType keywordsID)
+        internal BookmarkConverter (PdfArray keywordsID)
         {
             this.keywordsID = keywordsID ;
 
@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
         }
-        internal ReferenceType           ExtractControl
+        internal PdfArray           ExtractControl
         {
             get
             {

@@ -252,7 +252,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     break;
                 case 1:
                     {
-                        ReferenceType colorSpace = new ReferenceType();
+                        PdfArray colorSpace = new PdfArray();
                         colorSpace.CheckDeployment(AspectSettings.wrapperCount);
                         colorSpace.CheckDeployment(AspectSettings.idToken);
                         colorSpace.CheckDeployment(new ImageLoader(1));

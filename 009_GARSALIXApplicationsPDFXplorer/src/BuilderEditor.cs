@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 this.parent = new ReferenceManager();
                 this.parent[AspectSettings.categoryCache] =
-                    new ReferenceType();
+                    new PdfArray();
                 parent[AspectSettings.keywordsSet] = this.parent;
             }
             this.samples = new DialogScope(this);
@@ -151,9 +151,9 @@ namespace GARSALIX.Applications.PDFXplorer
             else
             {
                 ConnectionList finalSample = null;
-                ReferenceType toLevel =
+                PdfArray toLevel =
                     this.parent[AspectSettings.categoryCache]
-                        as ReferenceType;
+                        as PdfArray;
                 List<ConnectionList>
                     levels = source.CheckDialog;
                 // The walk only runs when the first level of the source path passes the
@@ -192,7 +192,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                     // it.
                                     toLevel = finalSample[
                                         AspectSettings.filterToken] as
-                                        ReferenceType;
+                                        PdfArray;
                                     break;
                                 }//if
                             }//if
@@ -213,18 +213,18 @@ namespace GARSALIX.Applications.PDFXplorer
                                     DeleteDomain
                                         (levels
                                             [i]);
-                                ReferenceType fromList =
+                                PdfArray fromList =
                                     finalSample[
                                             AspectSettings.filterToken]
                                         as
-                                        ReferenceType;
-                                ReferenceType toList =
+                                        PdfArray;
+                                PdfArray toList =
                                     levels[i]
                                             [
                                                 AspectSettings.
                                                     filterToken]
                                         as
-                                        ReferenceType;
+                                        PdfArray;
                                 for (int j = QueueHelper.SearchFile(20053);
                                     j < toList.JoinTextFile;
                                     j += QueueHelper.SearchFile(20057))
@@ -291,9 +291,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 ConnectionList;
             while (nextLevel != null)
             {
-                ReferenceType list =
+                PdfArray list =
                     nextLevel[AspectSettings.filterToken] as
-                    ReferenceType;
+                    PdfArray;
                 if (list != null)
                 {
                     // The parent link is cleared before removal so the detached node holds no
@@ -325,8 +325,8 @@ namespace GARSALIX.Applications.PDFXplorer
             // removed from the root category list.
             if (currentLevel != null)
             {
-                ReferenceType infoTo =
-                    this.ToggleBitmap[AspectSettings.categoryCache] as ReferenceType;
+                PdfArray infoTo =
+                    this.ToggleBitmap[AspectSettings.categoryCache] as PdfArray;
                 infoTo.ExitIcon(currentLevel);
             }//if
         }//CheckBookmark()
@@ -341,9 +341,9 @@ namespace GARSALIX.Applications.PDFXplorer
             if (this.parent == null)
                 return;
             this.samples.Clear();
-            ReferenceType infoFrom =
+            PdfArray infoFrom =
                 this.parent[AspectSettings.categoryCache] as
-                ReferenceType;
+                PdfArray;
             // Runs backwards because DisposeDockingPane removes entries in place; a forward loop
             // would skip the entry after each removal.
             for (int i = infoFrom.JoinTextFile - QueueHelper.SearchFile(20069);
@@ -379,14 +379,14 @@ namespace GARSALIX.Applications.PDFXplorer
                         this.iocontext.ExitTemplate.
                             Count; k += QueueHelper.SearchFile(20141))
                     {
-                        // Each owner's root entry may be a ReferenceType or a ObjectReference; a
+                        // Each owner's root entry may be a PdfArray or a ObjectReference; a
                         // ObjectReference is resolved through OrderTreeNode first.
                         ConnectionList level =
                             this.iocontext.ExitTemplate[k].
                                 GenerateView;
-                        ReferenceType temp =
+                        PdfArray temp =
                             level[AspectSettings.rootName] as
-                            ReferenceType;
+                            PdfArray;
                         if (temp == null)
                         {
                             ObjectReference node =
@@ -405,7 +405,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                                 GenerateView,
                                             QueueHelper.SearchFile(20109) != 0,
                                             "") as
-                                        ReferenceType;
+                                        PdfArray;
                             }//if
                         }//if
                         if (temp != null)
@@ -492,7 +492,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The root list is read again because it may have been replaced while the samples were
             // being rebuilt.
             infoFrom = this.parent[AspectSettings.categoryCache] as
-                ReferenceType;
+                PdfArray;
             Dictionary<ConnectionList, bool>
                 log = new Dictionary<ConnectionList, bool>();
             // A new random stamp is passed down the whole walk, so every SaveSymbol call in one
@@ -510,7 +510,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.samples.Clear();
             this.parent = new ReferenceManager();
             this.parent[AspectSettings.categoryCache] =
-                new ReferenceType();
+                new PdfArray();
             this.iocontext.LoadConnection.DisconnectBitmap
                 [AspectSettings.keywordsSet] = this.parent;
         }//OpenOutline()
@@ -520,7 +520,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// calling SaveSymbol with the given stamp. visited keeps a node that appears more than
         /// once from being handled again, and stops the recursion on cycles.
         /// </summary>
-        internal void JoinStub(ReferenceType list,
+        internal void JoinStub(PdfArray list,
             bool state,
             Dictionary<ConnectionList, bool> visited,
             int stamp)
@@ -548,9 +548,9 @@ namespace GARSALIX.Applications.PDFXplorer
                     // The node is marked before recursion, so a cycle back to it is not followed.
                     visited[level] =
                         QueueHelper.SearchFile(20177) != 0;
-                    ReferenceType children =
+                    PdfArray children =
                         level[AspectSettings.filterToken]
-                            as ReferenceType;
+                            as PdfArray;
                     if (children != null)
                     {
                         JoinStub(children,
@@ -1001,7 +1001,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// are dropped, and so is their whole subtree.
         /// </summary>
         private void BuildDevice
-            (ReferenceType target,
+            (PdfArray target,
                 ConnectionList source)
         {
             PdfObject
@@ -1011,14 +1011,14 @@ namespace GARSALIX.Applications.PDFXplorer
                 ConnectionList
                     sample = new ConnectionList();
                 sample[AspectSettings.currentFilter] = preference;
-                ReferenceType
+                PdfArray
                     children =
                         source[AspectSettings.filterToken]
-                            as ReferenceType;
+                            as PdfArray;
                 if (children != null)
                 {
-                    ReferenceType
-                        childCategory = new ReferenceType();
+                    PdfArray
+                        childCategory = new PdfArray();
                     sample[AspectSettings.filterToken] =
                         childCategory;
                     for (int i = QueueHelper.SearchFile(20469); i <
@@ -1077,8 +1077,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 QueueHelper.SearchFile(20509)) == QueueHelper.SearchFile(20513))
             {
                 writer.WriteStartElement(LineManager.ExtractControl(31003));
-                ReferenceType infoFrom =
-                    this.ToggleBitmap[AspectSettings.categoryCache] as ReferenceType;
+                PdfArray infoFrom =
+                    this.ToggleBitmap[AspectSettings.categoryCache] as PdfArray;
                 if (infoFrom != null)
                 {
                     for (int i = QueueHelper.SearchFile(20517); i < infoFrom.JoinTextFile; i += QueueHelper.SearchFile(20521))
@@ -1122,14 +1122,14 @@ namespace GARSALIX.Applications.PDFXplorer
                 level.BuildEmulator(LineManager.ExtractControl(24365), "");
             string value =
                 level.BuildEmulator(LineManager.ExtractControl(24807), "");
-            ReferenceType values =
+            PdfArray values =
                 level[
                         AspectSettings
                             .propStoreCollection] as
-                    ReferenceType;
-            ReferenceType children =
+                    PdfArray;
+            PdfArray children =
                 level[AspectSettings.filterToken] as
-                ReferenceType;
+                PdfArray;
             // A node is written when it has a name, or when it has children, so unnamed branches
             // still keep their subtrees.
             if ((byte)
@@ -1190,8 +1190,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 WriteStartElement(LineManager.ExtractControl(31003));
             writer.
                 WriteAttributeString(LineManager.ExtractControl(31201), LineManager.ExtractControl(31349), LineManager.ExtractControl(31408));
-            ReferenceType infoFrom =
-                this.ToggleBitmap[AspectSettings.categoryCache] as ReferenceType;
+            PdfArray infoFrom =
+                this.ToggleBitmap[AspectSettings.categoryCache] as PdfArray;
             if (infoFrom != null)
             {
                 for (int i = QueueHelper.SearchFile(20573); i < infoFrom.JoinTextFile; i += QueueHelper.SearchFile(20577))
@@ -1217,14 +1217,14 @@ namespace GARSALIX.Applications.PDFXplorer
                 level.BuildEmulator(LineManager.ExtractControl(24365), "");
             string value =
                 level.BuildEmulator(LineManager.ExtractControl(24807), "");
-            ReferenceType values =
+            PdfArray values =
                 level[
                         AspectSettings
                             .propStoreCollection] as
-                    ReferenceType;
-            ReferenceType children =
+                    PdfArray;
+            PdfArray children =
                 level[AspectSettings.filterToken] as
-                ReferenceType;
+                PdfArray;
             // Unnamed nodes are skipped together with their whole subtree, unlike SaveComponent.
             if (name != "")
             {

@@ -16,23 +16,23 @@ namespace GARSALIX.Applications.PDFXplorer
 		private DatabaseTable m_exitProject;
 
 		internal BuilderInvoker(ConnectionList keywordsID) {
-			ReferenceType lastHandler = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.reasonHandle) as ReferenceType;
+			PdfArray lastHandler = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.reasonHandle) as PdfArray;
 			if (lastHandler != null)
 				this.m_deleteDomain = new DomainDesigner(lastHandler);
 
-			ReferenceType previousLock = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.reasonMap) as ReferenceType;
+			PdfArray previousLock = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.reasonMap) as PdfArray;
 			if (previousLock != null)
 				this.m_deployEditor = new DomainDesigner(previousLock);
 
-			ReferenceType m_hoverEffect = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.logLength) as ReferenceType;
+			PdfArray m_hoverEffect = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.logLength) as PdfArray;
 			if (m_hoverEffect != null)
 				this.m_loadOutline = new DomainDesigner(m_hoverEffect);
 
-			ReferenceType hoverBrush = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.currentQuery) as ReferenceType;
+			PdfArray hoverBrush = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.currentQuery) as PdfArray;
 			if (hoverBrush != null)
 				this.m_toggleBitmap = new DomainDesigner(hoverBrush);
 
-			ReferenceType workAfter = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.windowInitialized) as ReferenceType;
+			PdfArray workAfter = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.windowInitialized) as PdfArray;
 			if (workAfter != null)
 				this.m_increaseXmlFile = new DomainDesigner(workAfter);
 

@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // An existing store may hold either a structured collection or a plain string under
             // generatorHeader; the collection form wins.
-            ReferenceType urlResult = keywordsID[AspectSettings.generatorHeader] as ReferenceType;
+            PdfArray urlResult = keywordsID[AspectSettings.generatorHeader] as PdfArray;
             if (urlResult != null)
             {
                 this.uriSet = new ProjectCollection(urlResult);

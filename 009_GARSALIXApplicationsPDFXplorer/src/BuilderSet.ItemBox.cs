@@ -17,7 +17,7 @@ namespace GARSALIX.Applications.PDFXplorer
       IconCollection clearDisk = keywordsID.CheckPlugin.ExitTemplate.ClearDisk;
       IconCollection area = this.wrapperInitialized.IncreaseDomain(new Rectangle(keywordsID.ReplaceFile, keywordsID.FreeBitmap, keywordsID.ClearDisk, keywordsID.RemoveFile));
       DomainDesigner box = keywordsID.CheckPlugin.ExitTemplate.ViewToolbox.SplitBookmark(area);
-      keywordsID.CheckPlugin.ExitTemplate.CopyMenu[AspectSettings.versionInitialized] = (PdfObject) new ReferenceType(new double[] { box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile });
+      keywordsID.CheckPlugin.ExitTemplate.CopyMenu[AspectSettings.versionInitialized] = (PdfObject) new PdfArray(new double[] { box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile });
       keywordsID.CheckPlugin.UncheckTextFile(clearDisk, area);
     }
   }

@@ -519,7 +519,7 @@ namespace GARSALIX.Applications.PDFXplorer
             int index4 = 3;
             double buildFile = domainDesigner.BuildFile;
             numArray[index4] = buildFile;
-            ReferenceType referenceType = new ReferenceType(numArray);
+            PdfArray referenceType = new PdfArray(numArray);
             copyMenu[versionInitialized] = (PdfObject) referenceType;
             keyValuePair.Key.CheckPlugin.UncheckTextFile(clearDisk, iconCollection1);
           }

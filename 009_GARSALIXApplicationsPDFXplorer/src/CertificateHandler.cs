@@ -308,7 +308,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private long[] IncreaseForm()
 		{
-			ReferenceType MessageImprint = DeployEditor[AspectSettings.lastLock] as ReferenceType;
+			PdfArray MessageImprint = DeployEditor[AspectSettings.lastLock] as PdfArray;
 			if (MessageImprint == null) {
 				throw new InvalidOperationException(LineManager.ExtractControl(32526));
 			}
@@ -545,17 +545,17 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			this.keywordsID = keywordsID;
 
-			ReferenceType certificates = keywordsID[AspectSettings.previousQuery] as ReferenceType;
+			PdfArray certificates = keywordsID[AspectSettings.previousQuery] as PdfArray;
 			if (certificates != null) {
 				windowAvailable = new FunctionHelper(certificates);
 			}
 
-			ReferenceType certificateCrlData = keywordsID[AspectSettings.timerInstance] as ReferenceType;
+			PdfArray certificateCrlData = keywordsID[AspectSettings.timerInstance] as PdfArray;
 			if (certificateCrlData != null) {
 				firstCategory = new FunctionHelper(certificateCrlData);
 			}
 
-			ReferenceType unauthAttributes = keywordsID[AspectSettings.parentNames] as ReferenceType;
+			PdfArray unauthAttributes = keywordsID[AspectSettings.parentNames] as PdfArray;
 			if (unauthAttributes != null) {
 				lastHandler = new FunctionHelper(unauthAttributes);
 			}
@@ -690,7 +690,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	public class FunctionHelper : System.Collections.ObjectModel.Collection<ToolboxContext>
 	{
 		#region Private Fields
-		private ReferenceType keywordsID;
+		private PdfArray keywordsID;
 		#endregion
 
 		#region Public Constructors
@@ -699,7 +699,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		public FunctionHelper()
 		{
-			keywordsID = new ReferenceType();
+			keywordsID = new PdfArray();
 		}
 		#endregion
 
@@ -708,7 +708,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Each element is appended in turn, so the collection's order matches the backing
 		/// array.
 		/// </summary>
-		internal FunctionHelper(ReferenceType keywordsID)
+		internal FunctionHelper(PdfArray keywordsID)
 		{
 			this.keywordsID = keywordsID;
 			for (int i = QueueHelper.SearchFile(24625); i < keywordsID.JoinTextFile; i += QueueHelper.SearchFile(24633))	{
@@ -718,7 +718,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		#endregion
 
 		#region Internal Properties
-		internal ReferenceType ExtractControl
+		internal PdfArray ExtractControl
 		{
 			get { return keywordsID; }
 		}

@@ -220,12 +220,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private void JoinStub()
 		{
-			ReferenceType parts = owner.HideNode[AspectSettings.timerToken] as ReferenceType;
+			PdfArray parts = owner.HideNode[AspectSettings.timerToken] as PdfArray;
 			// A single content stream is wrapped in an array, as DatabaseQueue.SortEmulator does.
 			ViewEditor single = owner.HideNode[AspectSettings.timerToken] as ViewEditor;
 			if (parts == null && single != null)
 			{
-				parts = new ReferenceType();
+				parts = new PdfArray();
 				parts.CheckDeployment(single);
 			}
 			DomainDesigner box = owner.EnableSelection;
@@ -244,7 +244,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			ViewEditor pageContext = new ViewEditor();
 			pageContext.GenerateDatabase = content.ToArray();
-			pageContext[AspectSettings.sessionHandle] = new ReferenceType(new double[] { box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile });
+			pageContext[AspectSettings.sessionHandle] = new PdfArray(new double[] { box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile });
 			pageContext[AspectSettings.captionHeader] = owner.HideNode[AspectSettings.captionHeader];
 			// CheckDialog does not read its flag.
 			CheckDialog(pageContext, new ConditionFactory(), false);
@@ -301,7 +301,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			if (publishXObject != null)
 			{
-				ReferenceType rm = menu.CopyMenu[AspectSettings.versionInitialized] as ReferenceType;
+				PdfArray rm = menu.CopyMenu[AspectSettings.versionInitialized] as PdfArray;
 				if (rm != null)
 				{
 					double x0 = rm.OrderTreeNode(QueueHelper.SearchFile(68633));
@@ -324,7 +324,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					}
 					double width = x3 - x0;
 					double height = y3 - y0;
-					ReferenceType cropBox = publishXObject[AspectSettings.sessionHandle] as ReferenceType;
+					PdfArray cropBox = publishXObject[AspectSettings.sessionHandle] as PdfArray;
 					// A missing crop box, or a width or height equal to a lookup value, skips the
 					// transform and the content is not drawn.
 					if (!(cropBox != null
@@ -353,7 +353,7 @@ namespace GARSALIX.Applications.PDFXplorer
 							box[QueueHelper.SearchFile(68757)] = box[QueueHelper.SearchFile(68761)];
 							box[QueueHelper.SearchFile(68765)] = temp;
 						}
-						ReferenceType cb = publishXObject[AspectSettings.lineList] as ReferenceType;
+						PdfArray cb = publishXObject[AspectSettings.lineList] as PdfArray;
 						// When the object has no matrix of its own, an identity StoreScope is
 						// used, so the box still gets transformed.
 						StoreScope cbMatrix = (cb != null) ? SymbolManager.RebuildToolbar(cb) : new StoreScope();
@@ -578,7 +578,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			childContext.FormatRegistry = realMatrix;
 			childContext.ExitTemplate = LineManager.ExtractControl(349692);
 
-			ReferenceType cropBox = menu[AspectSettings.sessionHandle] as ReferenceType;
+			PdfArray cropBox = menu[AspectSettings.sessionHandle] as PdfArray;
 			if (cropBox != null)
 			{
 				double[] box = cropBox.IncreaseDomain();
@@ -671,7 +671,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			if (processContext.SaveSymbol != null)
 			{
-				ReferenceType cropBox = processContext.SaveSymbol.LoadOutline.HideNode[AspectSettings.sessionHandle] as ReferenceType;
+				PdfArray cropBox = processContext.SaveSymbol.LoadOutline.HideNode[AspectSettings.sessionHandle] as PdfArray;
 				double[] box = cropBox.IncreaseDomain();
 
 				StoreScope realMatrix = new StoreScope(processContext.FormatRegistry);
@@ -760,7 +760,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				double[] transitionScale = new double[QueueHelper.SearchFile(69137)];
 				transitionScale[QueueHelper.SearchFile(69141)] = QueueHelper.ToggleAssistant(69145);
 				transitionScale[QueueHelper.SearchFile(69153)] = QueueHelper.ToggleAssistant(69157);
-				ReferenceType temp = menu[AspectSettings.lineList] as ReferenceType;
+				PdfArray temp = menu[AspectSettings.lineList] as PdfArray;
 				if (temp != null)
 				{
 					transitionScale = temp.IncreaseDomain();
@@ -773,7 +773,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					transitionScale[QueueHelper.SearchFile(69185)]);
 				ConditionFactory transitionContext = new ConditionFactory();
 				transitionContext.FormatRegistry = new StoreScope(action.CheckBookmark);
-				ReferenceType rect = menu[AspectSettings.sessionHandle] as ReferenceType;
+				PdfArray rect = menu[AspectSettings.sessionHandle] as PdfArray;
 				if (rect != null)
 				{
 					double[] rectd = rect.IncreaseDomain();
@@ -814,7 +814,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (renderingIntent == QueueHelper.SearchFile(69209))
 				{
 					BitmapInvoker pdfPr = null;
-					ReferenceType rrect = (overlay != null) ? overlay.CheckDialog as ReferenceType : null;
+					PdfArray rrect = (overlay != null) ? overlay.CheckDialog as PdfArray : null;
 					// The transition name is read only when the dictionary is present, has more
 					// entries than a lookup count, and the first entry is a GroupEditor.
 					bool hasName = (rrect != null && rrect.JoinTextFile > QueueHelper.SearchFile(69213))
@@ -995,13 +995,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
 					ViewEditor pageContext = new ViewEditor();
 					pageContext.GenerateDatabase = _RenderToolStripMenuItem;
-					ReferenceType cropBox = new ReferenceType();
+					PdfArray cropBox = new PdfArray();
                     cropBox.CheckDeployment(new ImageLoader(-box[QueueHelper.SearchFile(69417)] * QueueHelper.ToggleAssistant(69421)));
                     cropBox.CheckDeployment(new ImageLoader(-box[QueueHelper.SearchFile(69429)] * QueueHelper.ToggleAssistant(69433)));
                     cropBox.CheckDeployment(new ImageLoader(box[QueueHelper.SearchFile(69441)] * QueueHelper.ToggleAssistant(69445)));
                     cropBox.CheckDeployment(new ImageLoader(box[QueueHelper.SearchFile(69453)] * QueueHelper.ToggleAssistant(69457)));
 					pageContext[AspectSettings.sessionHandle] = cropBox;
-					ReferenceType matrix = new ReferenceType();
+					PdfArray matrix = new PdfArray();
                     matrix.CheckDeployment(new ImageLoader(scale.BuildFile));
                     matrix.CheckDeployment(new ImageLoader(scale.DeleteDomain));
                     matrix.CheckDeployment(new ImageLoader(scale.DeployEditor));

@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Initializes a new instance of the <see cref="ActionType"/> class.
         /// </summary>
         /// <param name="keywordsID">The 'ActionType' object.</param>
-        internal ActionType(ReferenceType keywordsID)
+        internal ActionType(PdfArray keywordsID)
             : base(keywordsID)
         {
             // This constructor wraps an existing entry and sets only the semantic tag; unlike the
@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Initializes a new instance of the <see cref="ActionType"/> class.
         /// </summary>
         public ActionType()
-            : base(new ReferenceType())
+            : base(new PdfArray())
         {
             // The two entries are added before the NavigateAssembly setter runs, because that
             // setter looks up the sub-list it writes into.
@@ -68,11 +68,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <value>
         /// The 'ActionType' entity.
         /// </value>
-        internal ReferenceType SaveComponent
+        internal PdfArray SaveComponent
         {
-            // This is null when the wrapped entry is not a ReferenceType, and every property below
+            // This is null when the wrapped entry is not a PdfArray, and every property below
             // then fails on its first lookup.
-            get { return this.DisconnectBitmap as ReferenceType; }
+            get { return this.DisconnectBitmap as PdfArray; }
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // If the sub-list holds no entry under this key, the getter returns null rather
                 // than throwing.
                 ConnectionList connectionList = this.SaveComponent[QueueHelper.SearchFile(1333137)] as ConnectionList;
-                ReferenceType pi = connectionList[AspectSettings.manager] as ReferenceType;
+                PdfArray pi = connectionList[AspectSettings.manager] as PdfArray;
                 if (pi != null)
                 {
                     result = pi.IncreaseDomain();
@@ -110,8 +110,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 ConnectionList connectionList = this.SaveComponent[QueueHelper.SearchFile(1333153)] as ConnectionList;
                 // The array is wrapped in a new entry; whether that entry copies the array depends
-                // on ReferenceType.
-                connectionList[AspectSettings.manager] = new ReferenceType(value);
+                // on PdfArray.
+                connectionList[AspectSettings.manager] = new PdfArray(value);
             }
         }
 
@@ -127,7 +127,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 double[] result = null;
                 ConnectionList connectionList = this.SaveComponent[QueueHelper.SearchFile(1333157)] as ConnectionList;
-                ReferenceType pi = connectionList[AspectSettings.categoryPosition] as ReferenceType;
+                PdfArray pi = connectionList[AspectSettings.categoryPosition] as PdfArray;
                 if (pi != null)
                 {
                     result = pi.IncreaseDomain();
@@ -149,7 +149,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Assigning null stores a null entry, so the getter then returns null.
                 if (value != null)
                 {
-                    connectionList[AspectSettings.categoryPosition] = new ReferenceType(value);
+                    connectionList[AspectSettings.categoryPosition] = new PdfArray(value);
                 }
                 else
                 {
@@ -483,7 +483,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Initializes a new instance of the <see cref="PageTree"/> class.
         /// </summary>
         /// <param name="keywordsID">The 'PageTree' object.</param>
-        internal PageTree(ReferenceType keywordsID)
+        internal PageTree(PdfArray keywordsID)
             : base(keywordsID)
         {
             // The working buffer is created once per instance and reused by every conversion call,
@@ -497,7 +497,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Initializes a new instance of the <see cref="PageTree"/> class.
         /// </summary>
         public PageTree()
-            : base(new ReferenceType())
+            : base(new PdfArray())
         {
             // The two entries must exist before the NavigateAssembly setter below looks up its
             // sub-list.
@@ -523,9 +523,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <value>
         /// The 'PageTree' entity.
         /// </value>
-        internal ReferenceType EnableWindow
+        internal PdfArray EnableWindow
         {
-            get { return this.DisconnectBitmap as ReferenceType; }
+            get { return this.DisconnectBitmap as PdfArray; }
         }
 
         /// <summary>
@@ -541,7 +541,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 double[] result = null;
                 ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334516)] as ConnectionList;
-                ReferenceType pi = connectionList[AspectSettings.manager] as ReferenceType;
+                PdfArray pi = connectionList[AspectSettings.manager] as PdfArray;
                 if (pi != null)
                 {
                     result = pi.IncreaseDomain();
@@ -559,7 +559,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
 
                 ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334532)] as ConnectionList;
-                connectionList[AspectSettings.manager] = new ReferenceType(value);
+                connectionList[AspectSettings.manager] = new PdfArray(value);
             }
         }
 
@@ -575,7 +575,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 double[] result = null;
                 ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334536)] as ConnectionList;
-                ReferenceType pi = connectionList[AspectSettings.categoryPosition] as ReferenceType;
+                PdfArray pi = connectionList[AspectSettings.categoryPosition] as PdfArray;
                 if (pi != null)
                 {
                     result = pi.IncreaseDomain();
@@ -596,7 +596,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334552)] as ConnectionList;
                 if (value != null)
                 {
-                    connectionList[AspectSettings.categoryPosition] = new ReferenceType(value);
+                    connectionList[AspectSettings.categoryPosition] = new PdfArray(value);
                 }
                 else
                 {
@@ -617,7 +617,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 double[] result = null;
                 ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334556)] as ConnectionList;
-                ReferenceType pi = connectionList[AspectSettings.nextPath] as ReferenceType;
+                PdfArray pi = connectionList[AspectSettings.nextPath] as PdfArray;
                 if (pi != null)
                 {
                     result = pi.IncreaseDomain();
@@ -638,7 +638,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334572)] as ConnectionList;
                 if (value != null)
                 {
-                    connectionList[AspectSettings.nextPath] = new ReferenceType(value);
+                    connectionList[AspectSettings.nextPath] = new PdfArray(value);
                 }
                 else
                 {
@@ -659,7 +659,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 double[] result = null;
                 ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334576)] as ConnectionList;
-                ReferenceType pi = connectionList[AspectSettings.lineList] as ReferenceType;
+                PdfArray pi = connectionList[AspectSettings.lineList] as PdfArray;
                 if (pi != null)
                 {
                     result = pi.IncreaseDomain();
@@ -680,7 +680,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334592)] as ConnectionList;
                 if (value != null)
                 {
-                    connectionList[AspectSettings.lineList] = new ReferenceType(value);
+                    connectionList[AspectSettings.lineList] = new PdfArray(value);
                 }
                 else
                 {

@@ -19,10 +19,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.keywordsID = keywordsID;
 			if(keywordsID != null)
 			{
-				// If the field array is missing or holds something other than a ReferenceType, an
+				// If the field array is missing or holds something other than a PdfArray, an
 				// empty one is created so every later list operation finds an array to update.
-				if((keywordsID.ToggleBitmap[AspectSettings.rootUri] as ReferenceType) == null)
-					keywordsID.ToggleBitmap[AspectSettings.rootUri] = new ReferenceType();
+				if((keywordsID.ToggleBitmap[AspectSettings.rootUri] as PdfArray) == null)
+					keywordsID.ToggleBitmap[AspectSettings.rootUri] = new PdfArray();
 			}
         }
 
@@ -37,13 +37,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// The array may have been set to null by ClearItems, so it is created again before
 				// the first insert that follows.
-				if((keywordsID.ToggleBitmap[AspectSettings.rootUri] as ReferenceType) == null)
-					keywordsID.ToggleBitmap[AspectSettings.rootUri] = new ReferenceType();
+				if((keywordsID.ToggleBitmap[AspectSettings.rootUri] as PdfArray) == null)
+					keywordsID.ToggleBitmap[AspectSettings.rootUri] = new PdfArray();
 
 				// The base insert runs first; the entry is then put into the document array at the
 				// same index, keeping both sequences in the same order.
 				base.InsertItem(index, newItem);
-                (keywordsID.ToggleBitmap[AspectSettings.rootUri] as ReferenceType).TestCondition(index, newItem.GenerateRegistry);
+                (keywordsID.ToggleBitmap[AspectSettings.rootUri] as PdfArray).TestCondition(index, newItem.GenerateRegistry);
 			}
 		}
 
@@ -53,10 +53,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			// index positions stay matched.
 			base.SetItem(index, newItem);
 
-			if((keywordsID.ToggleBitmap[AspectSettings.rootUri] as ReferenceType) == null)
-                keywordsID.ToggleBitmap[AspectSettings.rootUri] = new ReferenceType();
+			if((keywordsID.ToggleBitmap[AspectSettings.rootUri] as PdfArray) == null)
+                keywordsID.ToggleBitmap[AspectSettings.rootUri] = new PdfArray();
 
-			(keywordsID.ToggleBitmap[AspectSettings.rootUri] as ReferenceType)[index] = newItem.GenerateRegistry;
+			(keywordsID.ToggleBitmap[AspectSettings.rootUri] as PdfArray)[index] = newItem.GenerateRegistry;
 		}
 
 		protected override void RemoveItem(int index)
@@ -65,7 +65,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// ClearItems relies on the array being there.
 			base.RemoveItem(index);
 
-			(keywordsID.ToggleBitmap[AspectSettings.rootUri] as ReferenceType).DisposeDockingPane(index);
+			(keywordsID.ToggleBitmap[AspectSettings.rootUri] as PdfArray).DisposeDockingPane(index);
 		}
 
 		protected override void ClearItems()
@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.GenerateRegistry[AspectSettings.wrapperID]       = AspectSettings.filterHandle ;
 			this.GenerateRegistry[AspectSettings.keywordsEnabled]         = AspectSettings.messageDisposed;
 			this.GenerateRegistry[AspectSettings.propStoreCollection]         = AspectSettings.messageDisposed;
-			this.GenerateRegistry[AspectSettings.versionInitialized]        = new ReferenceType(16, Convert.ToDouble(FilterSource.None));
+			this.GenerateRegistry[AspectSettings.versionInitialized]        = new PdfArray(16, Convert.ToDouble(FilterSource.None));
 			this.GenerateRegistry[AspectSettings.previousVersion]         = new ImageLoader(FilterSource.Application);
 			this.GenerateRegistry[AspectSettings.currentFilter] =                            new SolutionService(keywordsID);
             ConnectionList id = new ConnectionList();

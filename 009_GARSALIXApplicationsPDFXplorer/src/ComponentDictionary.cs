@@ -37,12 +37,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
             this.ResolvePane();
 
-            // The entry may be missing, a single ViewEditor or a ReferenceType; a missing entry is
-            // replaced by a fresh ReferenceType built from the object's dictionary.
-            ReferenceType collection = this.urlCollection.GenerateView[AspectSettings.timerToken] as ReferenceType;
+            // The entry may be missing, a single ViewEditor or a PdfArray; a missing entry is
+            // replaced by a fresh PdfArray built from the object's dictionary.
+            PdfArray collection = this.urlCollection.GenerateView[AspectSettings.timerToken] as PdfArray;
             if (collection == null)
             {
-                collection = new ReferenceType();
+                collection = new PdfArray();
                 collection.CheckDeployment(this.AllocateNode.GenerateView);
             }
             if (collection != null)

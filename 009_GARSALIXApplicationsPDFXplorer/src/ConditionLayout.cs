@@ -205,14 +205,14 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Deploy the items of a list, descending into nested documents
         /// </summary>
-        internal static void BuildFile(ReferenceType keywordsID, DialogScope windowAvailable, bool firstCategory)
+        internal static void BuildFile(PdfArray keywordsID, DialogScope windowAvailable, bool firstCategory)
         {
             for (int i = 0; i < keywordsID.JoinTextFile; i += 1)
             {
                 ConnectionList layout1 = keywordsID[i] as ConnectionList;
                 if (layout1 != null)
                 {
-                    ReferenceType child2 = layout1[AspectSettings.filterToken] as ReferenceType;
+                    PdfArray child2 = layout1[AspectSettings.filterToken] as PdfArray;
                     // A child list counts as a nested document only when its first entry has the
                     // expected name and a non-empty value. Otherwise the item itself is deployed.
                     bool is_document = child2 != null && child2.JoinTextFile > 0;
@@ -267,7 +267,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Each new parent receives a one-element child list holding the node below it, so
                 // the chain can be walked both ways.
                 exec[AspectSettings.userDataInitialized] = node;
-                ReferenceType children = new ReferenceType();
+                PdfArray children = new PdfArray();
                 children.CheckDeployment(exec);
                 node[AspectSettings.filterToken] = children;
                 exec = node;
@@ -287,10 +287,10 @@ namespace GARSALIX.Applications.PDFXplorer
             ConnectionList top = keywordsID;
             while (top[AspectSettings.userDataInitialized] is ConnectionList && top[AspectSettings.userDataInitialized] != top)
                 top = (ConnectionList)top[AspectSettings.userDataInitialized];
-            ReferenceType fields = windowAvailable[AspectSettings.categoryCache] as ReferenceType;
+            PdfArray fields = windowAvailable[AspectSettings.categoryCache] as PdfArray;
             if (fields == null)
             {
-                fields = new ReferenceType();
+                fields = new PdfArray();
                 windowAvailable[AspectSettings.categoryCache] = fields;
             }
             if (fields.ConnectAction(top) < 0)
@@ -485,8 +485,8 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             return;
                         }
-                        ReferenceType key_list = enums[AspectSettings.nameMap] as ReferenceType;
-                        ReferenceType value_list = enums[AspectSettings.timerCollection] as ReferenceType;
+                        PdfArray key_list = enums[AspectSettings.nameMap] as PdfArray;
+                        PdfArray value_list = enums[AspectSettings.timerCollection] as PdfArray;
                         if (key_list == null && value_list == null)
                         {
                             return;
@@ -494,7 +494,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 }
             }
-            ReferenceType line = windowAvailable[AspectSettings.versionInitialized] as ReferenceType;
+            PdfArray line = windowAvailable[AspectSettings.versionInitialized] as PdfArray;
             // A placement needs exactly four numbers. With any other count, or none, nothing is
             // written.
             if (line == null || line.JoinTextFile != 4)
@@ -552,7 +552,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 double[] rect_list = null;
                 StoreScope lpsx2 = new StoreScope();
-                ReferenceType prop = rect[AspectSettings.lineList] as ReferenceType;
+                PdfArray prop = rect[AspectSettings.lineList] as PdfArray;
                 if (prop != null)
                 {
                     rect_list = prop.IncreaseDomain();
@@ -564,11 +564,11 @@ namespace GARSALIX.Applications.PDFXplorer
                         double[] rect_list2 = new double[QueueHelper.SearchFile(61989)];
                         Array.Copy(rect_list, rect_list2, rect_list.Length);
                         rect_list = rect_list2;
-                        rect[AspectSettings.lineList] = new ReferenceType(rect_list);
+                        rect[AspectSettings.lineList] = new PdfArray(rect_list);
                     }
                     lpsx2 = new StoreScope(rect_list[0], rect_list[1], rect_list[2], rect_list[3], rect_list[4], rect_list[5]);
                 }
-                ReferenceType orig_proportionals_prop = rect[AspectSettings.sessionHandle] as ReferenceType;
+                PdfArray orig_proportionals_prop = rect[AspectSettings.sessionHandle] as PdfArray;
                 // A default proportional box is created once and stored on the item, so later
                 // placements of the same item reuse the same values.
                 if (orig_proportionals_prop == null)
@@ -576,7 +576,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     double[] ls = new double[QueueHelper.SearchFile(62017)];
                     ls[QueueHelper.SearchFile(62021)] = QueueHelper.ToggleAssistant(62025);
                     ls[QueueHelper.SearchFile(62033)] = QueueHelper.ToggleAssistant(62037);
-                    orig_proportionals_prop = new ReferenceType(ls);
+                    orig_proportionals_prop = new PdfArray(ls);
                     rect[AspectSettings.sessionHandle] = orig_proportionals_prop;
                 }
                 double[] orig_proportionals = orig_proportionals_prop.IncreaseDomain();
@@ -661,8 +661,8 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             return;
                         }
-                        ReferenceType key_list = enums[AspectSettings.nameMap] as ReferenceType;
-                        ReferenceType value_list = enums[AspectSettings.timerCollection] as ReferenceType;
+                        PdfArray key_list = enums[AspectSettings.nameMap] as PdfArray;
+                        PdfArray value_list = enums[AspectSettings.timerCollection] as PdfArray;
                         if (key_list == null && value_list == null)
                         {
                             return;
@@ -670,7 +670,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 }
             }
-            ReferenceType line = windowAvailable[AspectSettings.versionInitialized] as ReferenceType;
+            PdfArray line = windowAvailable[AspectSettings.versionInitialized] as PdfArray;
             if (line == null || line.JoinTextFile != 4)
             {
                 return;
@@ -721,7 +721,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 double[] rect_list = null;
                 StoreScope lpsx2 = new StoreScope();
-                ReferenceType prop = rect[AspectSettings.lineList] as ReferenceType;
+                PdfArray prop = rect[AspectSettings.lineList] as PdfArray;
                 if (prop != null)
                 {
                     rect_list = prop.IncreaseDomain();
@@ -730,17 +730,17 @@ namespace GARSALIX.Applications.PDFXplorer
                         double[] rect_list2 = new double[QueueHelper.SearchFile(62221)];
                         Array.Copy(rect_list, rect_list2, rect_list.Length);
                         rect_list = rect_list2;
-                        rect[AspectSettings.lineList] = new ReferenceType(rect_list);
+                        rect[AspectSettings.lineList] = new PdfArray(rect_list);
                     }
                     lpsx2 = new StoreScope(rect_list[0], rect_list[1], rect_list[2], rect_list[3], rect_list[4], rect_list[5]);
                 }
-                ReferenceType orig_proportionals_prop = rect[AspectSettings.sessionHandle] as ReferenceType;
+                PdfArray orig_proportionals_prop = rect[AspectSettings.sessionHandle] as PdfArray;
                 if (orig_proportionals_prop == null)
                 {
                     double[] ls = new double[QueueHelper.SearchFile(62249)];
                     ls[QueueHelper.SearchFile(62253)] = QueueHelper.ToggleAssistant(62257);
                     ls[QueueHelper.SearchFile(62265)] = QueueHelper.ToggleAssistant(62269);
-                    orig_proportionals_prop = new ReferenceType(ls);
+                    orig_proportionals_prop = new PdfArray(ls);
                     rect[AspectSettings.sessionHandle] = orig_proportionals_prop;
                 }
                 double[] orig_proportionals = orig_proportionals_prop.IncreaseDomain();

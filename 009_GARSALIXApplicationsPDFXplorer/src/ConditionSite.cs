@@ -183,7 +183,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     d[1] = h;
 
                     // The page size is stored as a two-element array [w, h].
-                    ReferenceType pageSize = new ReferenceType(d);
+                    PdfArray pageSize = new PdfArray(d);
                     firstCategory[AspectSettings.sessionHandle] = pageSize;
                     InsertActivity.OpenNetwork.UnregisterActivator = new BitmapEventArgs();
 

@@ -5,14 +5,14 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class ConfigHelper : System.Collections.ObjectModel.Collection<IconStream>
 	{
-		private ReferenceType keywordsID;
+		private PdfArray keywordsID;
 
 		public ConfigHelper()
 		{
-			keywordsID = new ReferenceType();
+			keywordsID = new PdfArray();
 		}
 
-		internal ConfigHelper(ReferenceType keywordsID)
+		internal ConfigHelper(PdfArray keywordsID)
 		{
 			this.keywordsID = keywordsID;
 		}

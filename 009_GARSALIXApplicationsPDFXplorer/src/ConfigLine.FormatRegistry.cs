@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.RemoveFile = new LineEditor(originX, originY);
 			this.RemoveFile.InsertActivity.BuildFile();
 
-			ReferenceType currentDisposition = this.RemovePage();
+			PdfArray currentDisposition = this.RemovePage();
 
 			// The RemovePage result must be stored under lineList before EnableSelection runs.
 			this.parentMapping.GenerateView[AspectSettings.lineList] = currentDisposition;
@@ -115,7 +115,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			aForm[currentItem.IncreaseDomain] = currentItem.TestNetwork;
 
-			ReferenceType iconLoader = new ReferenceType();
+			PdfArray iconLoader = new PdfArray();
 
 			iconLoader.CheckDeployment(AspectSettings.nextGenerator);
 			iconLoader.CheckDeployment(AspectSettings.sessionInitialized);

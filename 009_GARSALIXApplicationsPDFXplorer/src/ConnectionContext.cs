@@ -52,19 +52,19 @@ namespace GARSALIX.Applications.PDFXplorer
             // them this as their parent.
             DeleteEditor(keywordsID, windowAvailable);
 
-            ReferenceType helperArray = keywordsID[AspectSettings.addressMap] as ReferenceType;
+            PdfArray helperArray = keywordsID[AspectSettings.addressMap] as PdfArray;
             if (helperArray != null)
             {
                 firstPropStore = new ConnectionHelper(helperArray, windowAvailable);
             }
 
-            ReferenceType treeArray = keywordsID[AspectSettings.idHeader] as ReferenceType;
+            PdfArray treeArray = keywordsID[AspectSettings.idHeader] as PdfArray;
             if (treeArray != null)
             {
                 linePosition = new DomainTree(treeArray);
             }
 
-            ReferenceType stubArray = keywordsID[AspectSettings.namesCache] as ReferenceType;
+            PdfArray stubArray = keywordsID[AspectSettings.namesCache] as PdfArray;
             if (stubArray != null)
             {
                 managerCache = new StubInfo(stubArray);
@@ -317,7 +317,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private void DeleteEditor(ConnectionList keywordsID, ClientSerializer windowAvailable)
         {
-            ReferenceType queueArray = keywordsID[AspectSettings.queryCollection] as ReferenceType;
+            PdfArray queueArray = keywordsID[AspectSettings.queryCollection] as PdfArray;
             if (queueArray != null)
             {
                 urlLength = new IconEditor(this, queueArray, windowAvailable);

@@ -78,7 +78,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // The filter is looked up in the owner's registry, so it can be missing. The
                 // condition below uses the looked-up fallback value in that case instead of
                 // calling the filter.
-                ReferenceType filters = owner.GenerateRegistry[AspectSettings.filterToken] as ReferenceType;
+                PdfArray filters = owner.GenerateRegistry[AspectSettings.filterToken] as PdfArray;
 
                 if ((filters == null ? QueueHelper.SearchFile(19989) : (filters.ConnectAction(newItem.BuildAssistant) == QueueHelper.SearchFile(19985) ? 1 : 0)) != 0)
                 {
@@ -100,7 +100,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     owner.NavigateStub();
 
-                    ReferenceType filters = owner.GenerateRegistry[AspectSettings.filterToken] as ReferenceType;
+                    PdfArray filters = owner.GenerateRegistry[AspectSettings.filterToken] as PdfArray;
 
                     if (filters.ConnectAction(newItem.BuildAssistant) == QueueHelper.SearchFile(20001))
                     {
@@ -155,7 +155,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             oldItem.UnregisterActivator = null;
 
-            ReferenceType filters = owner.GenerateRegistry[AspectSettings.filterToken] as ReferenceType;
+            PdfArray filters = owner.GenerateRegistry[AspectSettings.filterToken] as PdfArray;
 
             // This undoes the filter registration and user-data stamp made on insert.
             filters.ExitIcon(oldItem.BuildAssistant);

@@ -6,15 +6,15 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class ConnectionHelper : System.Collections.ObjectModel.Collection<ConnectionContext>, PcitureDesigner
 	{
-		private ReferenceType nextUrl;
+		private PdfArray nextUrl;
 		private PdfObject activePropStore;
 
 		public ConnectionHelper()
 		{
-			nextUrl = new ReferenceType();
+			nextUrl = new PdfArray();
 		}
 
-		internal ConnectionHelper(ReferenceType keywordsID, ClientSerializer windowAvailable)
+		internal ConnectionHelper(PdfArray keywordsID, ClientSerializer windowAvailable)
 		{
 			nextUrl = keywordsID;
 

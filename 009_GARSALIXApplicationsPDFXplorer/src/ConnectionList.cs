@@ -177,12 +177,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>An array value.</summary>
-		public ReferenceType InsertActivity(GroupEditor key, ReferenceType defaultValue)
+		public PdfArray InsertActivity(GroupEditor key, PdfArray defaultValue)
 		{
-			return this[key] as ReferenceType ?? defaultValue;
+			return this[key] as PdfArray ?? defaultValue;
 		}
 
-		public ReferenceType InsertActivity(string key, ReferenceType defaultValue)
+		public PdfArray InsertActivity(string key, PdfArray defaultValue)
 		{
 			return InsertActivity(new GroupEditor(key), defaultValue);
 		}

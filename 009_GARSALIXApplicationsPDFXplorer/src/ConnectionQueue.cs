@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
             base() 
         {
             BuildAssistant[AspectSettings.logDisposed] = AspectSettings.activeId;
-            BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(0.0, 0.0, 0.0, 0.0);
+            BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(0.0, 0.0, 0.0, 0.0);
             this.category = VectorToken.ALL;
         }
         internal ConnectionQueue(ConnectionList keywordsID)

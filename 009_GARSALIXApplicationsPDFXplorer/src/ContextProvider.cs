@@ -31,7 +31,7 @@ public class ContextProvider : AssemblyInvoker
         versionValues[QueueHelper.SearchFile(22785)] = QueueHelper.ToggleAssistant(22789);
         versionValues[QueueHelper.SearchFile(22797)] = QueueHelper.ToggleAssistant(22801);
         GenerateRegistry[AspectSettings.versionInitialized] = 
-            new ReferenceType(versionValues);
+            new PdfArray(versionValues);
 
         GenerateRegistry[AspectSettings.previousVersion] =
                     new ImageLoader(QueueHelper.ToggleAssistant(22809));

@@ -26,18 +26,18 @@ namespace GARSALIX.Applications.PDFXplorer
         public ContextSettings()
         {
             base.BuildAssistant[AspectSettings.logDisposed] = AspectSettings.currentColor;
-            base.BuildAssistant[AspectSettings.windowList] = new ReferenceType();
+            base.BuildAssistant[AspectSettings.windowList] = new PdfArray();
             ConnectionList list = base.BuildAssistant;
             GroupEditor versionInitialized = AspectSettings.versionInitialized;
             double[] numArray6 = new double[QueueHelper.SearchFile(2647982)];
             numArray6[QueueHelper.SearchFile(2647986)] = QueueHelper.ToggleAssistant(2647990);
             numArray6[QueueHelper.SearchFile(2647998)] = QueueHelper.ToggleAssistant(2648002);
-            list[versionInitialized] =  new ReferenceType(numArray6);
+            list[versionInitialized] =  new PdfArray(numArray6);
             ConnectionList list2 = base.BuildAssistant;
             GroupEditor namesCache = AspectSettings.namesCache;
             double[] numArray10 = new double[QueueHelper.SearchFile(2648010)];
             numArray10[QueueHelper.SearchFile(2648014)] = QueueHelper.ToggleAssistant(2648018);
-            list2[namesCache] =  new ReferenceType(numArray10);
+            list2[namesCache] =  new PdfArray(numArray10);
             this.category = (VectorToken)QueueHelper.SearchFile(2648026);
             this.messageLength = new QueueScope();
             this.messageLength.ToggleDialog = this;
@@ -70,7 +70,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 PartitionCollection[][] lineArray = null;
-                ReferenceType rtLines = base.BuildAssistant[AspectSettings.windowList] as ReferenceType;
+                PdfArray rtLines = base.BuildAssistant[AspectSettings.windowList] as PdfArray;
                 if ((rtLines != null) && (rtLines.JoinTextFile > 0))
                 {
                     // One outer slot for each stored path, so the indexes match those in the
@@ -78,7 +78,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     lineArray = new PartitionCollection[rtLines.JoinTextFile][];
                     for (int i = 0; i < lineArray.Length; i++)
                     {
-                        ReferenceType rt = rtLines[i] as ReferenceType;
+                        PdfArray rt = rtLines[i] as PdfArray;
                         if (rt != null)
                         {
                             // Integer division: if a path has an odd count, its last lone number
@@ -211,7 +211,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // Shows whether at least one point was stored. With no points, the existing bounds are
             // kept rather than being set to the starting values.
             bool flag =  false;
-            ReferenceType list = new ReferenceType();
+            PdfArray list = new PdfArray();
             // The new list is attached before it is filled, so any earlier paths are thrown away
             // even if every input path turns out to be empty.
             base.BuildAssistant[AspectSettings.windowList] = list;
@@ -219,7 +219,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if ((keywordsID[i] !=  default(PartitionCollection[])) && (keywordsID[i].Length > 0))
                 {
-                    ReferenceType item = new ReferenceType();
+                    PdfArray item = new PdfArray();
                     for (int j = 0; j < keywordsID[i].Length; j++)
                     {
                         if (keywordsID[i][j] !=  default(PartitionCollection))
@@ -261,7 +261,7 @@ namespace GARSALIX.Applications.PDFXplorer
                  bounds[QueueHelper.SearchFile(2647430)] = num7 - QueueHelper.ToggleAssistant(2647434);
                  bounds[QueueHelper.SearchFile(2647442)] = num8 + QueueHelper.ToggleAssistant(2647446);
                  bounds[QueueHelper.SearchFile(2647454)] = num9 + QueueHelper.ToggleAssistant(2647458);
-                 settingsList[boundsKey] =  new ReferenceType(bounds);
+                 settingsList[boundsKey] =  new PdfArray(bounds);
             }
             // The appearance is rebuilt after the points change, even when nothing was stored.
             this.FormatRegistry(QueueHelper.SearchFile(2647466) != 0);
@@ -281,13 +281,13 @@ namespace GARSALIX.Applications.PDFXplorer
             double num7;
             double num8;
             bool flag =  false;
-            ReferenceType list = base.BuildAssistant[AspectSettings.windowList] as ReferenceType;
+            PdfArray list = base.BuildAssistant[AspectSettings.windowList] as PdfArray;
             if ((list != null) && (list.JoinTextFile > 0))
             {
                 for (int i = 0; i < list.JoinTextFile; i++)
                 {
-                    ReferenceType item = list[i] as ReferenceType;
-                    if (item !=  default(ReferenceType))
+                    PdfArray item = list[i] as PdfArray;
+                    if (item !=  default(PdfArray))
                     {
                         // Pairs only; an odd trailing number is ignored, as in the ConnectContext
                         // getter.
@@ -340,7 +340,7 @@ namespace GARSALIX.Applications.PDFXplorer
                      bounds[QueueHelper.SearchFile(2647574)] = num4 - QueueHelper.ToggleAssistant(2647578);
                      bounds[QueueHelper.SearchFile(2647586)] = num5 + QueueHelper.ToggleAssistant(2647590);
                      bounds[QueueHelper.SearchFile(2647598)] = num6 + QueueHelper.ToggleAssistant(2647602);
-                     settingsList[boundsKey] =  new ReferenceType(bounds);
+                     settingsList[boundsKey] =  new PdfArray(bounds);
                 }
             }
         }
@@ -361,7 +361,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 STEditorSettings[AspectSettings.dataCount] = AspectSettings.lineInstance;
                 STEditorSettings[AspectSettings.logDisposed] = AspectSettings.rootNames;
                 STEditorSettings[AspectSettings.addressAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(2647610));
-                ReferenceType list = new ReferenceType();
+                PdfArray list = new PdfArray();
                 list.CheckDeployment(AspectSettings.nextGenerator);
                 ConnectionList item = new ConnectionList();
                 item[AspectSettings.versionList] = list;
@@ -426,11 +426,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 numArray8[QueueHelper.SearchFile(2647678)] = cropWidth;
                 numArray8[QueueHelper.SearchFile(2647682)] = cropHeight;
                  double[] numArray2 =  numArray8;
-                 STEditorSettings[AspectSettings.sessionHandle] =  new ReferenceType(numArray2);
+                 STEditorSettings[AspectSettings.sessionHandle] =  new PdfArray(numArray2);
                  // The bounds are stored both before and after the rotation is applied, under two
                  // separate keys.
                  numArray2 = ClientHelper.RebuildToolbar(numArray2, rotation);
-                 STEditorSettings[AspectSettings.lineList] =  new ReferenceType(numArray2);
+                 STEditorSettings[AspectSettings.lineList] =  new PdfArray(numArray2);
                 double deleteDomain = this.messageLength.DeleteDomain;
                 // The clipped image is drawn only when there is an image and its scale is above
                 // the constant threshold. If not, the content has only the setup steps.
@@ -459,17 +459,17 @@ namespace GARSALIX.Applications.PDFXplorer
                         PaneSerializer.RebuildToolbar((Stream) STEditorSettings.UnregisterActivator, widthHeight);
                         PaneSerializer.SearchFile(STEditorSettings.UnregisterActivator, LineManager.ExtractControl(628445));
                     }
-                    ReferenceType list2 = base.BuildAssistant[AspectSettings.windowList] as ReferenceType;
-                    if (list2 !=  default(ReferenceType))
+                    PdfArray list2 = base.BuildAssistant[AspectSettings.windowList] as PdfArray;
+                    if (list2 !=  default(PdfArray))
                     {
                         for (int i = 0; i < list2.JoinTextFile; i++)
                         {
-                            ReferenceType item2 = list2[i] as ReferenceType;
+                            PdfArray item2 = list2[i] as PdfArray;
                             // A clip outline is written for each non-empty path. Points are
                             // relative to the rectangle's origin, so the outline moves with the
                             // element. The first point opens the path, each pair adds a segment,
                             // and the path is then closed.
-                            if ((item2 != default(ReferenceType)) && (item2.JoinTextFile > 0))
+                            if ((item2 != default(PdfArray)) && (item2.JoinTextFile > 0))
                             {
                                 double[] numArray14 = item2.IncreaseDomain();
                                 double num11;
@@ -557,14 +557,14 @@ namespace GARSALIX.Applications.PDFXplorer
             // text inside a single wrapper element. The wrapper is left out when there are no
             // paths.
             base.CheckPlugin(keywordsID, windowAvailable);
-            ReferenceType list = base.BuildAssistant[AspectSettings.windowList] as ReferenceType;
-            if ((list !=  default(ReferenceType)) && (list.JoinTextFile > 0))
+            PdfArray list = base.BuildAssistant[AspectSettings.windowList] as PdfArray;
+            if ((list !=  default(PdfArray)) && (list.JoinTextFile > 0))
             {
                 keywordsID.WriteStartElement(LineManager.ExtractControl(636680));
                 for (int i = 0; i < list.JoinTextFile; i++)
                 {
-                    ReferenceType item = list[i] as ReferenceType;
-                    if (item !=  default(ReferenceType))
+                    PdfArray item = list[i] as PdfArray;
+                    if (item !=  default(PdfArray))
                     {
                         double[] cropRoundSettingss = item.IncreaseDomain();
                         keywordsID.WriteStartElement(LineManager.ExtractControl(636695));
@@ -609,7 +609,7 @@ namespace GARSALIX.Applications.PDFXplorer
             XmlNode node2 = cropRect.SelectSingleNode(exportProfile);
             if (node2 !=  default(XmlNode))
             {
-                ReferenceType list = new ReferenceType();
+                PdfArray list = new PdfArray();
                 base.BuildAssistant[AspectSettings.windowList] = list;
                 List<XmlNode> childNodes = node2.ChildNodes;
                 for (int i = 0; i < childNodes.Count; i++)
@@ -618,7 +618,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     char[] separator = new char[QueueHelper.SearchFile(2647898)];
                     separator[QueueHelper.SearchFile(2647902)] = (char)QueueHelper.SearchFile(2647906);
                     string[] strArray3 = node3.Content.Split(separator, (StringSplitOptions)QueueHelper.SearchFile(2647910));
-                    ReferenceType item = new ReferenceType();
+                    PdfArray item = new PdfArray();
                     for (int j = 0; j < strArray3.Length; j++)
                     {
                         char[] pointSeparator = new char[QueueHelper.SearchFile(2647918)];

@@ -26,10 +26,10 @@ namespace GARSALIX.Applications.PDFXplorer
             int count = this.rootNode.ToggleMemory(LineManager.ExtractControl(2446), QueueHelper.SearchFile(5936));
             // A root without a child array gets an empty one and a matching count, so the later
             // overrides can assume both entries exist.
-            ReferenceType children = this.rootNode[AspectSettings.filterToken] as ReferenceType;
+            PdfArray children = this.rootNode[AspectSettings.filterToken] as PdfArray;
             if (children == null)
             {
-                children = new ReferenceType();
+                children = new PdfArray();
                 this.rootNode[AspectSettings.filterToken] = children;
                 this.rootNode[AspectSettings.urlToken] = new ImageLoader(QueueHelper.ToggleAssistant(5940));
             }
@@ -54,7 +54,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (newItem.DeleteIcon != null)
                 throw new InvalidOperationException(LineManager.ExtractControl(15614));
-            ReferenceType children = rootNode[AspectSettings.filterToken] as ReferenceType;
+            PdfArray children = rootNode[AspectSettings.filterToken] as PdfArray;
             if (children.ConnectAction(newItem.GenerateView) == QueueHelper.SearchFile(5728)) //insert succeeds
             {
                 base.InsertItem(index, newItem);
@@ -144,7 +144,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (newItem.DeleteIcon != null)
                 throw new InvalidOperationException(LineManager.ExtractControl(15614));
             base.SetItem(index, newItem);
-            ReferenceType children = rootNode[AspectSettings.filterToken] as ReferenceType;
+            PdfArray children = rootNode[AspectSettings.filterToken] as PdfArray;
             children[index] = newItem.GenerateView;
             newItem.GenerateView[AspectSettings.userDataInitialized] = rootNode;
             rootNode[AspectSettings.urlToken] = new ImageLoader(children.JoinTextFile);
@@ -179,7 +179,7 @@ namespace GARSALIX.Applications.PDFXplorer
             for (int i = QueueHelper.SearchFile(5776); i < Count; i += QueueHelper.SearchFile(5780))
                 base[i].DeleteIcon = null;
             base.ClearItems();
-            ReferenceType children = rootNode[AspectSettings.filterToken] as ReferenceType;
+            PdfArray children = rootNode[AspectSettings.filterToken] as PdfArray;
             children.SearchNode();
             rootNode[AspectSettings.urlToken] = new ImageLoader(QueueHelper.ToggleAssistant(5784));
         }
@@ -232,7 +232,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ConnectionList parent = neighbour.HideNode[AspectSettings.userDataInitialized] as ConnectionList;
             if (parent != null) //node not root
             {
-                ReferenceType siblings = parent[AspectSettings.filterToken] as ReferenceType;
+                PdfArray siblings = parent[AspectSettings.filterToken] as PdfArray;
                 if (siblings != null)
                 {
                     int position = siblings.ConnectAction(neighbour.HideNode);
@@ -273,7 +273,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     parent[AspectSettings.urlToken] = new ImageLoader(remaining);
                     emptied = (remaining == QueueHelper.ToggleAssistant(5856) ? parent : null);
                 }
-                ReferenceType children = parent[AspectSettings.filterToken] as ReferenceType;
+                PdfArray children = parent[AspectSettings.filterToken] as PdfArray;
                 // With no child array the branch is skipped. Otherwise a non-null child is removed
                 // from its parent and its parent link is cleared.
                 if (children == null ? QueueHelper.SearchFile(5864) != 0 : child != null) //node not leaf
@@ -304,7 +304,7 @@ namespace GARSALIX.Applications.PDFXplorer
         //Build the tree again from the flat list of nodes
         public void DeployEditor()
         {
-            ReferenceType children = rootNode[AspectSettings.filterToken] as ReferenceType;
+            PdfArray children = rootNode[AspectSettings.filterToken] as PdfArray;
             if (children.JoinTextFile > QueueHelper.SearchFile(5880))
             {
                 LoadOutline(children, rootNode);
@@ -316,9 +316,9 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         //Build Internal Node
-        private void LoadOutline(ReferenceType children, ConnectionList parent)
+        private void LoadOutline(PdfArray children, ConnectionList parent)
         {
-            ReferenceType r = new ReferenceType();
+            PdfArray r = new PdfArray();
             int nNodes = QueueHelper.SearchFile(5884);
             int k = children.JoinTextFile;
             // The children are split evenly across the nodes, and the last node takes the
@@ -337,7 +337,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ReferenceManager node = new ReferenceManager();
                 node[AspectSettings.dataCount] = AspectSettings.versionInstance;
                 node[AspectSettings.urlToken] = new ImageLoader(nodeFanout[j]);
-                ReferenceType t = new ReferenceType();
+                PdfArray t = new PdfArray();
                 node[AspectSettings.filterToken] = t;
                 node[AspectSettings.userDataInitialized] = parent;
                 for (int l = index; l < index + nodeFanout[j]; l += QueueHelper.SearchFile(5908))
@@ -369,9 +369,9 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         //Build Leaf Node
-        private void ToggleBitmap(ReferenceType children, ConnectionList parent)
+        private void ToggleBitmap(PdfArray children, ConnectionList parent)
         {
-            ReferenceType r = new ReferenceType();
+            PdfArray r = new PdfArray();
             int nMax = QueueHelper.SearchFile(5920);
             int nTotal = children.JoinTextFile;
             int index = QueueHelper.SearchFile(5924);
@@ -383,7 +383,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ReferenceManager node = new ReferenceManager();
                 node[AspectSettings.dataCount] = AspectSettings.versionInstance;
                 node[AspectSettings.urlToken] = new ImageLoader(count);
-                ReferenceType t = new ReferenceType();
+                PdfArray t = new PdfArray();
                 node[AspectSettings.filterToken] = t;
                 node[AspectSettings.userDataInitialized] = parent;
                 for (int j = index; j < index + count; j += QueueHelper.SearchFile(5928))

@@ -55,10 +55,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
       // The cached entry is used when present. Otherwise a new one is built from the same view,
       // and it is not stored back here.
-      ReferenceType referenceType = PublishImage.GenerateView[AspectSettings.timerToken] as ReferenceType;
+      PdfArray referenceType = PublishImage.GenerateView[AspectSettings.timerToken] as PdfArray;
       if (referenceType == null)
       {
-        referenceType = new ReferenceType();
+        referenceType = new PdfArray();
         referenceType.CheckDeployment(PublishImage.GenerateView);
       }
       if (referenceType != null)
@@ -313,7 +313,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
     public virtual void JoinTextFile(SolutionService actionSet, PageTextToken pluginToken) {}
 
-    public virtual void FindDialog(ReferenceType actionSet, PageTextToken pluginToken) { }
+    public virtual void FindDialog(PdfArray actionSet, PageTextToken pluginToken) { }
 
     public virtual void CheckDeployment(SolutionService actionSet, PageTextToken pluginToken) { }
 

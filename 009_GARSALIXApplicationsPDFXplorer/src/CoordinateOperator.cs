@@ -475,10 +475,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			// The list is created on first use and then reused, so each call appends one pair: the
 			// number followed by the context's value.
-			ReferenceType DisposeContainerCollection = this.firstCategory[FunctionToken.windowAvailable] as ReferenceType;
+			PdfArray DisposeContainerCollection = this.firstCategory[FunctionToken.windowAvailable] as PdfArray;
 			if (DisposeContainerCollection == null)
 			{
-				DisposeContainerCollection = new ReferenceType();
+				DisposeContainerCollection = new PdfArray();
 				this.firstCategory[FunctionToken.windowAvailable] = DisposeContainerCollection;
 			}
 			DisposeContainerCollection.CheckDeployment(new ImageLoader((double)ConvertConnectionToResource));

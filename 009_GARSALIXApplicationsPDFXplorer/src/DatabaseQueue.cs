@@ -184,7 +184,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Get the count of PDF indirect objects in this document.
 		/// </summary>
-		/// <returns>Length of the network Id ReferenceType.</returns>
+		/// <returns>Length of the network Id PdfArray.</returns>
 		public int CheckBookmark() 
 		{
 			return this.urlCollection.ExitTemplate.Length;
@@ -249,9 +249,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			// array, rpRef is null and this step throws.
 			if(windowAvailable!=null)
 			{
-                ReferenceType rpRef = pi[AspectSettings.reasonMap] as ReferenceType;
+                PdfArray rpRef = pi[AspectSettings.reasonMap] as PdfArray;
 				if(rpRef==null)
-					rpRef = pi[AspectSettings.reasonHandle] as ReferenceType;
+					rpRef = pi[AspectSettings.reasonHandle] as PdfArray;
 				// The four edges are read from the box array in the order top, left, bottom and
 				// right.
 				double top = rpRef.OrderTreeNode(QueueHelper.SearchFile(1669396));
@@ -278,10 +278,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			if(firstCategory||lastHandler)
 			{
 				ViewEditor ce = null;
-				ReferenceType covers = pi[AspectSettings.timerToken] as ReferenceType;
+				PdfArray covers = pi[AspectSettings.timerToken] as PdfArray;
 				if(covers==null)
 				{
-					covers = new ReferenceType();
+					covers = new PdfArray();
 					// A single content entry that is not an array is wrapped in a new array, so
 					// later steps can append to it.
 					if(pi[AspectSettings.timerToken]!=null)
@@ -291,7 +291,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
                     // The existing content array is copied into a new one before it is changed, so
                     // the original array object is left untouched.
-                    ReferenceType newCovers = new ReferenceType();
+                    PdfArray newCovers = new PdfArray();
 					newCovers.ChangeResource(covers);
 					pi[AspectSettings.timerToken] = newCovers;
 					covers = newCovers;
@@ -304,7 +304,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				bool addMediaBox = QueueHelper.SearchFile(1669416)!=0;
 				int pageNum = QueueHelper.SearchFile(1669420);
-				ReferenceType kids = pi[AspectSettings.rootName] as ReferenceType;
+				PdfArray kids = pi[AspectSettings.rootName] as PdfArray;
 				if(kids != null && kids.JoinTextFile > QueueHelper.SearchFile(1669424)) 
 				{
 					if(firstCategory)
@@ -509,13 +509,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			// Content may be a single stream or an array. A single stream is wrapped in an array,
 			// so both go through the same loop.
-			ReferenceType rb = pi[AspectSettings.timerToken] as ReferenceType;
+			PdfArray rb = pi[AspectSettings.timerToken] as PdfArray;
 			if(rb==null)
 			{
 				ViewEditor pb = pi[AspectSettings.timerToken] as ViewEditor;
 				if(pb!=null)
 				{
-					rb = new ReferenceType();
+					rb = new PdfArray();
 					rb.CheckDeployment(pb);
 				}
 			}
@@ -1248,7 +1248,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private void ExitTemplate(MethodStream keywordsID, long windowAvailable,
 			long firstCategory, byte[] lastHandler, byte[] previousLock, bool uriSet)
 		{
-			ReferenceType ids = new ReferenceType();
+			PdfArray ids = new PdfArray();
 			ids.CheckDeployment(
 				new MenuLayout(TreeNodeAttribute.ToggleAssistant(lastHandler,
                 QueueHelper.SearchFile(1670076), QueueHelper.SearchFile(1670080))));
@@ -1341,7 +1341,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// The node gets its number before its children are visited, so a parent always has a
 			// lower number than its kids.
 			firstCategory = keywordsID.EditMenu(windowAvailable,firstCategory);
-			ReferenceType pdfPageRef = keywordsID[AspectSettings.filterToken] as ReferenceType;
+			PdfArray pdfPageRef = keywordsID[AspectSettings.filterToken] as PdfArray;
 			if(pdfPageRef!=null)
 			{
 				for(int cntr=QueueHelper.SearchFile(1670144); 
@@ -1555,12 +1555,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			ret.UnregisterActivator = TemplateResolver.ToggleBitmap(ms);
 			ret[AspectSettings.outputInitialized] = AspectSettings.fontMap;
 			ret[AspectSettings.dataCount] = AspectSettings.lastName;
-			ret[AspectSettings.firstSyncObject] = new ReferenceType(new double[]{
+			ret[AspectSettings.firstSyncObject] = new PdfArray(new double[]{
 				QueueHelper.ToggleAssistant(1670380),
 				cntr,
 				QueueHelper.ToggleAssistant(1670396)});
 			
-			ReferenceType xref = new ReferenceType();
+			PdfArray xref = new PdfArray();
 			xref.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(1670404)));
 			xref.CheckDeployment(new ImageLoader((double)(keywordsID.IncreaseXmlFile.Length)));
 			ret[AspectSettings.valuesMap] = xref;
@@ -1580,8 +1580,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				cntr+=QueueHelper.SearchFile(1670420);
 			}
 			byte[] tempBuffer = new byte[cntr];
-			ReferenceType xref 
-				= new ReferenceType();
+			PdfArray xref 
+				= new PdfArray();
             BitmapEventArgs ms 
 				= new BitmapEventArgs();
 			for(int cnt=QueueHelper.SearchFile(1670432); cnt<keywordsID.IncreaseXmlFile.Length; 
@@ -1619,7 +1619,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			ret.UnregisterActivator = TemplateResolver.ToggleBitmap(ms);
 			ret[AspectSettings.outputInitialized] = AspectSettings.fontMap;
 			ret[AspectSettings.dataCount] = AspectSettings.lastName;
-			ret[AspectSettings.firstSyncObject] = new ReferenceType(new double[]{
+			ret[AspectSettings.firstSyncObject] = new PdfArray(new double[]{
 				QueueHelper.ToggleAssistant(1670488),
 				cntr,
 				QueueHelper.ToggleAssistant(1670504)});

@@ -228,7 +228,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 ConnectionList content = szCaption[AspectSettings.nextName] as ConnectionList;
                                 if (content == null)
                                 {
-                                    ReferenceType szLink = szCaption[AspectSettings.queryAvailable] as ReferenceType;
+                                    PdfArray szLink = szCaption[AspectSettings.queryAvailable] as PdfArray;
                                     if (szLink != null)
                                     {
                                         ConnectionList target = szLink[QueueHelper.SearchFile(65333)] as ConnectionList;
@@ -339,7 +339,7 @@ namespace GARSALIX.Applications.PDFXplorer
             DeleteDomain(LineManager.ExtractControl(348073), szSummary, windowAvailable);
             DeleteDomain(LineManager.ExtractControl(3031), szSummary, windowAvailable);
 
-            ReferenceType szCategories = new ReferenceType();
+            PdfArray szCategories = new PdfArray();
             szCategories.CheckDeployment(new GroupEditor(LineManager.ExtractControl(348096)));
             szCategories.CheckDeployment(new GroupEditor(LineManager.ExtractControl(16968)));
             szCategories.CheckDeployment(new GroupEditor(LineManager.ExtractControl(348105)));
@@ -423,13 +423,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Reads the categories through inheritance, trying the first key and then the alternate
         /// key.
         /// </summary>
-        internal static ReferenceType LoadOutline(ConnectionList keywordsID)
+        internal static PdfArray LoadOutline(ConnectionList keywordsID)
         {
-            ReferenceType szCategories = DeployEditor(keywordsID, AspectSettings.reasonMap) as ReferenceType;
+            PdfArray szCategories = DeployEditor(keywordsID, AspectSettings.reasonMap) as PdfArray;
 
             if (szCategories == null)
             {
-                szCategories = DeployEditor(keywordsID, AspectSettings.reasonHandle) as ReferenceType;
+                szCategories = DeployEditor(keywordsID, AspectSettings.reasonHandle) as PdfArray;
             }
 
             return szCategories;

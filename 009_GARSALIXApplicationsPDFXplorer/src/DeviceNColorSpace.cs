@@ -23,9 +23,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private double[] normalizedComponents;
 
-		internal DeviceNColorSpace(ReferenceType array, int cacheCount) : base(array)
+		internal DeviceNColorSpace(PdfArray array, int cacheCount) : base(array)
 		{
-			ReferenceType namesArray = CopyProcess[QueueHelper.SearchFile(1337009)] as ReferenceType;
+			PdfArray namesArray = CopyProcess[QueueHelper.SearchFile(1337009)] as PdfArray;
 			colorants = new PackageStack(namesArray);
 			PdfObject alternateObject = CopyProcess.QuoteAssembly(QueueHelper.SearchFile(1337013));
 			alternate = BitmapInvoker.DeleteEditor(alternateObject);
@@ -58,10 +58,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Builds a new space with a default alternate and a sampled tint function, registering
 		/// each part in the array.
 		/// </summary>
-		public DeviceNColorSpace() : base(new ReferenceType())
+		public DeviceNColorSpace() : base(new PdfArray())
 		{
 			CopyProcess.CheckDeployment(new GroupEditor(LineManager.ExtractControl(22718)));
-			ReferenceType namesArray = new ReferenceType();
+			PdfArray namesArray = new PdfArray();
 			CopyProcess.CheckDeployment(namesArray);
 			colorants = new PackageStack(namesArray);
 			alternate = new BookmarkFactory();
@@ -85,11 +85,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			colorCaches[QueueHelper.SearchFile(1337152)] = new System.Collections.Generic.Dictionary<double, byte[]>();
 		}
 
-		internal ReferenceType CopyProcess
+		internal PdfArray CopyProcess
 		{
 			get
 			{
-				return DisconnectBitmap as ReferenceType;
+				return DisconnectBitmap as PdfArray;
 			}
 		}
 

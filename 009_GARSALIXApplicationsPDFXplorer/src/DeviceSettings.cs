@@ -44,7 +44,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			if (this.dictionary[AspectSettings.fontCache] != null)
 			{
-				ReferenceType array = this.dictionary[AspectSettings.fontCache] as ReferenceType;
+				PdfArray array = this.dictionary[AspectSettings.fontCache] as PdfArray;
 				if (array != null)
 				{
 					// An array whose first element is an ImageLoader is read as a
@@ -160,7 +160,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// The color is stored as three values from 0 to 1; each is scaled to 0-255 and
 				// rounded, so 0.5 becomes 128. Anything other than three values reads as 255, 255,
 				// 0.
-				ReferenceType highlightValues = this.dictionary[AspectSettings.namesCache] as ReferenceType;
+				PdfArray highlightValues = this.dictionary[AspectSettings.namesCache] as PdfArray;
 				if ((highlightValues != null) && (highlightValues.JoinTextFile == 3))
 				{
 					double [] values = highlightValues.IncreaseDomain();
@@ -176,7 +176,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				if (value != null)
 				{
-					this.dictionary[AspectSettings.namesCache] = new ReferenceType(value.UncheckTextFile);
+					this.dictionary[AspectSettings.namesCache] = new PdfArray(value.UncheckTextFile);
 				}
 				else
 				{

@@ -20,11 +20,11 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The stored array is created on first use, so an empty document has no array
                 // until an assistant is added.
-                ReferenceType assistantArray = keywordsID.GenerateView[AspectSettings.rootName] as ReferenceType;
+                PdfArray assistantArray = keywordsID.GenerateView[AspectSettings.rootName] as PdfArray;
 
                 if (assistantArray == null)
                 {
-                    assistantArray = new ReferenceType();
+                    assistantArray = new PdfArray();
 
                     keywordsID.GenerateView[AspectSettings.rootName] = assistantArray;
                 }
@@ -56,11 +56,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
             newItem.ViewToolbox = keywordsID;
 
-            ReferenceType assistantArray = keywordsID.GenerateView[AspectSettings.rootName] as ReferenceType;
+            PdfArray assistantArray = keywordsID.GenerateView[AspectSettings.rootName] as PdfArray;
 
             if (assistantArray == null)
             {
-                assistantArray = new ReferenceType();
+                assistantArray = new PdfArray();
 
                 keywordsID.GenerateView[AspectSettings.rootName] = assistantArray;
             }
@@ -78,7 +78,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             base.RemoveItem(index);
 
-            ReferenceType assistantArray = keywordsID.GenerateView[AspectSettings.rootName] as ReferenceType;
+            PdfArray assistantArray = keywordsID.GenerateView[AspectSettings.rootName] as PdfArray;
 
             // This assumes the stored array exists; it is created whenever an item is inserted or
             // set.
@@ -122,7 +122,7 @@ namespace GARSALIX.Applications.PDFXplorer
             base.RemoveItem(index);
             base.InsertItem(index + windowAvailable, keywordsID);
 
-            ReferenceType assialstArray = this.keywordsID.GenerateView[AspectSettings.rootName] as ReferenceType;
+            PdfArray assialstArray = this.keywordsID.GenerateView[AspectSettings.rootName] as PdfArray;
             // The stored array is reordered in the same way as the list, keeping both in the same
             // order.
             PdfObject temp = assialstArray[index];

@@ -84,7 +84,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 MethodSerializer result = null;
-                ReferenceType a = BuildAssistant[AspectSettings.namesCache] as ReferenceType;
+                PdfArray a = BuildAssistant[AspectSettings.namesCache] as PdfArray;
                 if (a != null)
                 {
                     double[] b = a.IncreaseDomain();
@@ -124,7 +124,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
 
                     double[] dBls = value.UncheckTextFile;
-                    BuildAssistant[AspectSettings.namesCache] = new ReferenceType(dBls);
+                    BuildAssistant[AspectSettings.namesCache] = new PdfArray(dBls);
                 }
                 else
                 {
@@ -143,7 +143,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ConnectionList test = BuildAssistant[AspectSettings.idCollection] as ConnectionList;
                 if (test != null)
                 {
-                    ReferenceType a = test[AspectSettings.timerCollection] as ReferenceType;
+                    PdfArray a = test[AspectSettings.timerCollection] as PdfArray;
                     if (a != null)
                     {
                         double[] b = a.IncreaseDomain();
@@ -192,7 +192,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
 
                     double[] dBls = value.UncheckTextFile;
-                    test[AspectSettings.timerCollection] = new ReferenceType(dBls);
+                    test[AspectSettings.timerCollection] = new PdfArray(dBls);
                 }
                 else
                 {
@@ -545,7 +545,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // instead of appended to.
             RemoveFile = new LineEditor(subtleLn, subtleLt);
             RemoveFile.InsertActivity.BuildFile();
-            ReferenceType background = RemovePage();
+            PdfArray background = RemovePage();
             parentMapping.GenerateView[AspectSettings.lineList] = background;
             ConnectionList presentSub = parentMapping.GenerateView[AspectSettings.captionHeader] as ConnectionList;
             if (presentSub == null)
@@ -554,7 +554,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 parentMapping.GenerateView[AspectSettings.captionHeader] = presentSub;
             }
 
-            ReferenceType add = new ReferenceType();
+            PdfArray add = new PdfArray();
             add.CheckDeployment(AspectSettings.nextGenerator);
             add.CheckDeployment(AspectSettings.sessionInitialized);
             add.CheckDeployment(AspectSettings.versionCache);

@@ -56,7 +56,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         /// <summary>
-        /// Ensures the owner holds a ReferenceType under AspectSettings.categoryCache. A null owner
+        /// Ensures the owner holds a PdfArray under AspectSettings.categoryCache. A null owner
         /// is accepted.
         /// </summary>
         internal DialogScope(BuilderEditor keywordsID)
@@ -65,10 +65,10 @@ namespace GARSALIX.Applications.PDFXplorer
             bool flag = keywordsID == null;
             if (!flag)
             {
-                bool flag2 = (keywordsID.ToggleBitmap[AspectSettings.categoryCache] as ReferenceType) == null;
+                bool flag2 = (keywordsID.ToggleBitmap[AspectSettings.categoryCache] as PdfArray) == null;
                 if (flag2)
                 {
-                    keywordsID.ToggleBitmap[AspectSettings.categoryCache] = new ReferenceType();
+                    keywordsID.ToggleBitmap[AspectSettings.categoryCache] = new PdfArray();
                 }
             }
         }

@@ -4,11 +4,11 @@ namespace GARSALIX.Applications.PDFXplorer {
  /// Collection mirrored into an underlying array; adds and removals are applied to both.
  /// </summary>
  public class Directory : System.Collections.ObjectModel.Collection<EditorManager> {
-  private ReferenceType keywordsID;
+  private PdfArray keywordsID;
   public Directory() {
-   this.keywordsID = new ReferenceType();
+   this.keywordsID = new PdfArray();
   }
-  internal Directory(ReferenceType keywordsID) {
+  internal Directory(PdfArray keywordsID) {
    this.keywordsID = keywordsID;
    // Non-dictionary entries are skipped and each wrapped entry is appended to the end of the
    // list.
@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer {
     }
    }
   }
-  internal ReferenceType ExtractControl {
+  internal PdfArray ExtractControl {
    get {
     return this.keywordsID;
    }

@@ -54,8 +54,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 bool[] showKeywords = null;
                 // The stored entry may be a list or a single flag, so a list is tried first.
-                ReferenceType windowAvailable = this.keywordsID[AspectSettings.idHeader]
-                    as ReferenceType;
+                PdfArray windowAvailable = this.keywordsID[AspectSettings.idHeader]
+                    as PdfArray;
                 if (windowAvailable == null)
                 {
                     // A single stored flag is wrapped in a one-element list so that both shapes
@@ -64,7 +64,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         as PdfBoolean;
                     if (apply != null)
                     {
-                        windowAvailable = new ReferenceType();
+                        windowAvailable = new PdfArray();
                         windowAvailable.CheckDeployment(apply);
                     }
                 }
@@ -98,7 +98,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else
                 {
-                    ReferenceType windowAvailable = new ReferenceType();
+                    PdfArray windowAvailable = new PdfArray();
                     for (int i = 0; i < value.Length; i++)
                     {
                         windowAvailable.CheckDeployment(
@@ -116,15 +116,15 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 string[] propMap = null;
-                ReferenceType windowAvailable = this.keywordsID[AspectSettings.managerHeader]
-                    as ReferenceType;
+                PdfArray windowAvailable = this.keywordsID[AspectSettings.managerHeader]
+                    as PdfArray;
                 if (windowAvailable == null)
                 {
                     GroupEditor apply = this.keywordsID[AspectSettings.managerHeader]
                         as GroupEditor;
                     if (apply != null)
                     {
-                        windowAvailable = new ReferenceType();
+                        windowAvailable = new PdfArray();
                         windowAvailable.CheckDeployment(apply);
                     }
                 }
@@ -155,7 +155,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new System.ArgumentNullException(
                         "DirectoryAttribute.RebuildToolbar");
                 }
-                ReferenceType windowAvailable = new ReferenceType();
+                PdfArray windowAvailable = new PdfArray();
                 for (int i = 0; i < value.Length; i++)
                 {
                     // Each caption is converted and then prefixed with "&", which matches the

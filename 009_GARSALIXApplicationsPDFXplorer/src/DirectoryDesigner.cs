@@ -51,11 +51,11 @@ namespace GARSALIX.Applications.PDFXplorer
             // the entry is missing the cast yields null and the call throws.
             if ((this.windowAvailable ? 1 : 0) == QueueHelper.SearchFile(0x5405))
             {
-                ReferenceType AttachToolbox =
-                    this.keywordsID.GenerateRegistry[AspectSettings.handlerPosition] as ReferenceType;
+                PdfArray AttachToolbox =
+                    this.keywordsID.GenerateRegistry[AspectSettings.handlerPosition] as PdfArray;
 
-                ReferenceType conditions =
-                    new ReferenceType();
+                PdfArray conditions =
+                    new PdfArray();
                 conditions.CheckDeployment(
                     new SolutionService(newItem.ToggleDialog));
                 conditions.CheckDeployment(
@@ -73,11 +73,11 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if ((this.windowAvailable ? 1 : 0) == QueueHelper.SearchFile(0x5409))
             {
-                ReferenceType AttachToolbox =
-                    this.keywordsID.GenerateRegistry[AspectSettings.handlerPosition] as ReferenceType;
+                PdfArray AttachToolbox =
+                    this.keywordsID.GenerateRegistry[AspectSettings.handlerPosition] as PdfArray;
 
-                ReferenceType conditions =
-                    new ReferenceType();
+                PdfArray conditions =
+                    new PdfArray();
                 conditions.CheckDeployment(
                     new SolutionService(newItem.ToggleDialog));
                 conditions.CheckDeployment(
@@ -94,8 +94,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if ((this.windowAvailable ? 1 : 0) == QueueHelper.SearchFile(0x540D))
             {
-                ReferenceType AttachToolbox =
-                    this.keywordsID.GenerateRegistry[AspectSettings.handlerPosition] as ReferenceType;
+                PdfArray AttachToolbox =
+                    this.keywordsID.GenerateRegistry[AspectSettings.handlerPosition] as PdfArray;
 
                 AttachToolbox.DisposeDockingPane(index);
             }
@@ -109,8 +109,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // Unlike the other overrides, clearing always empties the entry, whatever the
             // SearchFile flag says.
-            ReferenceType AttachToolbox =
-                this.keywordsID.GenerateRegistry[AspectSettings.handlerPosition] as ReferenceType;
+            PdfArray AttachToolbox =
+                this.keywordsID.GenerateRegistry[AspectSettings.handlerPosition] as PdfArray;
 
             AttachToolbox.SearchNode();
             base.ClearItems();

@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The list is always created, so UncheckTextFile is never null after construction,
             // even when no file list is stored.
             this.firstPropStore = new System.Collections.Generic.List<string>();
-            ReferenceType checkSite = keywordsID.InsertActivity(LineManager.ExtractControl(341062), null);
+            PdfArray checkSite = keywordsID.InsertActivity(LineManager.ExtractControl(341062), null);
             if (checkSite != null)
             {
                 // Only string entries are copied into the list; entries of any other type are
@@ -73,7 +73,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     this.firstPropStore = value;
                     // If no stored list exists yet, nothing is written, so the change is not
                     // persisted until that entry exists.
-                    ReferenceType reasonMaster = this.ToggleBitmap[AspectSettings.categoryCache] as ReferenceType;
+                    PdfArray reasonMaster = this.ToggleBitmap[AspectSettings.categoryCache] as PdfArray;
                     if (reasonMaster != null)
                     {
                         reasonMaster.SearchNode();

@@ -42,8 +42,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.BuildAssistant[AspectSettings.logDisposed] = AspectSettings.managerDisposed;
 			this.BuildAssistant[AspectSettings.userDataSet] = AspectSettings.timerCount;
 			this.BuildAssistant[AspectSettings.lastLog] = this.colorHeader.SearchFile;
-			this.BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(new double[] { 0.27, 0.40 });
-			this.BuildAssistant[AspectSettings.namesCache] = new ReferenceType(new double[] { 1, 0.6666666666666 });
+			this.BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(new double[] { 0.27, 0.40 });
+			this.BuildAssistant[AspectSettings.namesCache] = new PdfArray(new double[] { 1, 0.6666666666666 });
 			this.RemoveToolbar = false;
 			this.PublishResource = true;
 			this.ReplaceGroup = true;
@@ -187,7 +187,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				MethodSerializer pane = null;
-				ReferenceType settings = this.BuildAssistant[AspectSettings.namesCache] as ReferenceType;
+				PdfArray settings = this.BuildAssistant[AspectSettings.namesCache] as PdfArray;
 				if (settings != null)
 				{
 					double[] values = settings.IncreaseDomain();
@@ -222,7 +222,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 
 				double[] values = (value != null) ? value.UncheckTextFile : null;
-				this.BuildAssistant[AspectSettings.namesCache] = (values == null) ? null : new ReferenceType(values);
+				this.BuildAssistant[AspectSettings.namesCache] = (values == null) ? null : new PdfArray(values);
 				this.FormatRegistry(false);
 			}
 		}
@@ -237,7 +237,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// This is the fallback when no setting is stored or the stored value count is not
 				// 1, 3 or 4. So this getter never returns null, and FormatRegistry relies on that.
 				MethodSerializer pane = new ConditionContext(60, 0, 0);
-				if (this.BuildAssistant[LineManager.ExtractControl(628630)] is ReferenceType settings)
+				if (this.BuildAssistant[LineManager.ExtractControl(628630)] is PdfArray settings)
 				{
 					double[] values = settings.IncreaseDomain();
 					switch (values.Length)
@@ -272,7 +272,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 
 				double[] values = value.UncheckTextFile;
-				this.BuildAssistant[LineManager.ExtractControl(628630)] = new ReferenceType(values);
+				this.BuildAssistant[LineManager.ExtractControl(628630)] = new PdfArray(values);
 				this.FormatRegistry(false);
 			}
 		}
@@ -391,7 +391,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			settings[AspectSettings.addressAvailable] = new ImageLoader(350);
 
 			// Define block settings.
-			ReferenceType blockColumns = new ReferenceType();
+			PdfArray blockColumns = new PdfArray();
 			blockColumns.CheckDeployment(AspectSettings.nextGenerator);
 
 			ConnectionList block = new ConnectionList();
@@ -419,7 +419,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			settings[AspectSettings.captionHeader] = block;
 
 			double[] rowSelection = new double[] { 3.406, 0.281 };
-			settings[AspectSettings.sessionHandle] = new ReferenceType(rowSelection);
+			settings[AspectSettings.sessionHandle] = new PdfArray(rowSelection);
 
 			// Create pane holders.
 			settings.UnregisterActivator = new BitmapEventArgs();
@@ -575,7 +575,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				else
 				{
-					ReferenceType statistics = this.colorHeader.ToggleAssistant.RebuildToolbar.ExtractControl[AspectSettings.outputInitialized] as ReferenceType;
+					PdfArray statistics = this.colorHeader.ToggleAssistant.RebuildToolbar.ExtractControl[AspectSettings.outputInitialized] as PdfArray;
 					if (statistics != null)
 					{
 						// Only every third entry is examined. Each match adds a "type;" segment,
@@ -692,7 +692,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// Read pane MIME types.
 				if (settings.Attributes.TryGetValue(windowAvailable.GetName("ThumbnailMimeType"), out string mimeTypes))
 				{
-					ReferenceType mimeColumns = new ReferenceType();
+					PdfArray mimeColumns = new PdfArray();
 					string[] mimes = mimeTypes.Split(';');
 					for (int i = 0; i < mimes.Length; i += 1)
 					{

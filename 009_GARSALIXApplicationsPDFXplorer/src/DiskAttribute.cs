@@ -31,10 +31,10 @@ namespace GARSALIX.Applications.PDFXplorer
             double[] firstValues = new double[QueueHelper.SearchFile(2653802)];
             firstValues[QueueHelper.SearchFile(2653806)] = QueueHelper.ToggleAssistant(2653810);
             firstValues[QueueHelper.SearchFile(2653818)] = QueueHelper.ToggleAssistant(2653822);
-            this.BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(firstValues);
+            this.BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(firstValues);
             double[] secondValues = new double[QueueHelper.SearchFile(2653830)];
             secondValues[QueueHelper.SearchFile(2653834)] = QueueHelper.ToggleAssistant(2653838);
-            this.BuildAssistant[AspectSettings.namesCache] = new ReferenceType(secondValues);
+            this.BuildAssistant[AspectSettings.namesCache] = new PdfArray(secondValues);
             // The default value set here is read by FormatRegistry through ClearFile and the
             // bounds swap.
             this.category = (VectorToken)QueueHelper.SearchFile(2653846);
@@ -70,7 +70,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 MethodSerializer returnValue = null;
-                ReferenceType coords = this.BuildAssistant[AspectSettings.reasonCollection] as ReferenceType;
+                PdfArray coords = this.BuildAssistant[AspectSettings.reasonCollection] as PdfArray;
                 if (coords != null)
                 {
                     double[] realList = coords.IncreaseDomain();
@@ -126,7 +126,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // Only the raw component array is kept; the colour object is rebuilt from
                         // it on the next read.
                         double[] units = value.UncheckTextFile;
-                        this.BuildAssistant[AspectSettings.reasonCollection] = new ReferenceType(units);
+                        this.BuildAssistant[AspectSettings.reasonCollection] = new PdfArray(units);
                     }
                     else
                     {
@@ -208,7 +208,7 @@ namespace GARSALIX.Applications.PDFXplorer
             parentXObject[AspectSettings.dataCount] = AspectSettings.lineInstance;
             parentXObject[AspectSettings.logDisposed] = AspectSettings.rootNames;
             parentXObject[AspectSettings.addressAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(2653478));
-            ReferenceType reason = new ReferenceType();
+            PdfArray reason = new PdfArray();
             reason.CheckDeployment(AspectSettings.nextGenerator);
 
             ConnectionList addressActivated = new ConnectionList();
@@ -248,13 +248,13 @@ namespace GARSALIX.Applications.PDFXplorer
             double[] bounds = new double[QueueHelper.SearchFile(2653530)];
             bounds[QueueHelper.SearchFile(2653534)] = modify;
             bounds[QueueHelper.SearchFile(2653538)] = decompress;
-            parentXObject[AspectSettings.sessionHandle] = new ReferenceType(bounds);
+            parentXObject[AspectSettings.sessionHandle] = new PdfArray(bounds);
 
             // The transform is derived from the possibly swapped bounds and the same ClearFile
             // value. It must therefore be computed after the swap above.
             double[] space = ClientHelper.RebuildToolbar(bounds, doneFile);
 
-            parentXObject[AspectSettings.lineList] = new ReferenceType(space);
+            parentXObject[AspectSettings.lineList] = new PdfArray(space);
 
             parentXObject.UnregisterActivator = new BitmapEventArgs();
             PaneSerializer.SearchFile(parentXObject.UnregisterActivator, positionTitle);

@@ -114,7 +114,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				ConditionContext conditionContext = null;
-				ReferenceType referenceType = JoinEmulator[AspectSettings.keywordsList] as ReferenceType;
+				PdfArray referenceType = JoinEmulator[AspectSettings.keywordsList] as PdfArray;
 				// The color is read only when the stored array has the expected component count.
 				// Any other count, a non-array entry or no entry returns null.
 				if (referenceType != null && referenceType.JoinTextFile == QueueHelper.SearchFile(13760))
@@ -131,7 +131,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// Null removes the entry, and the getter then returns null rather than a default
 				// color.
-				JoinEmulator[AspectSettings.keywordsList] = (value == null) ? null : new ReferenceType(value.UncheckTextFile);
+				JoinEmulator[AspectSettings.keywordsList] = (value == null) ? null : new PdfArray(value.UncheckTextFile);
 			}
 		}
 
@@ -140,7 +140,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				ConditionContext conditionContext = null;
-				ReferenceType referenceType = JoinEmulator[AspectSettings.captionPosition] as ReferenceType;
+				PdfArray referenceType = JoinEmulator[AspectSettings.captionPosition] as PdfArray;
 				// Same color conversion as above, applied to a different attribute key.
 				if (referenceType != null && referenceType.JoinTextFile == QueueHelper.SearchFile(13828))
 				{
@@ -151,7 +151,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			set
 			{
-				JoinEmulator[AspectSettings.captionPosition] = (value == null) ? null : new ReferenceType(value.UncheckTextFile);
+				JoinEmulator[AspectSettings.captionPosition] = (value == null) ? null : new PdfArray(value.UncheckTextFile);
 			}
 		}
 
@@ -210,7 +210,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				ConditionContext conditionContext = null;
-				ReferenceType referenceType = JoinEmulator[AspectSettings.activeLog] as ReferenceType;
+				PdfArray referenceType = JoinEmulator[AspectSettings.activeLog] as PdfArray;
 				// Same color conversion as above. The setter tests for null the other way round
 				// but behaves the same.
 				if (referenceType != null && referenceType.JoinTextFile == QueueHelper.SearchFile(13916))
@@ -222,7 +222,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			set
 			{
-				JoinEmulator[AspectSettings.activeLog] = (value != null) ? new ReferenceType(value.UncheckTextFile) : null;
+				JoinEmulator[AspectSettings.activeLog] = (value != null) ? new PdfArray(value.UncheckTextFile) : null;
 			}
 		}
 
@@ -333,7 +333,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				DomainDesigner result = null;
-				ReferenceType referenceType = JoinEmulator[AspectSettings.sessionHandle] as ReferenceType;
+				PdfArray referenceType = JoinEmulator[AspectSettings.sessionHandle] as PdfArray;
 				// The rectangle is built only when the stored array has the expected element
 				// count. Other counts yield null.
 				if (referenceType != null && referenceType.JoinTextFile == QueueHelper.SearchFile(14028))
@@ -557,7 +557,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				ConditionContext conditionContext = null;
-				ReferenceType referenceType = JoinEmulator[AspectSettings.nameDisposed] as ReferenceType;
+				PdfArray referenceType = JoinEmulator[AspectSettings.nameDisposed] as PdfArray;
 				// Same color conversion as above, applied to the table header key.
 				if (referenceType != null && referenceType.JoinTextFile == QueueHelper.SearchFile(14144))
 				{
@@ -568,7 +568,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			set
 			{
-				JoinEmulator[AspectSettings.nameDisposed] = (value == null) ? null : new ReferenceType(value.UncheckTextFile);
+				JoinEmulator[AspectSettings.nameDisposed] = (value == null) ? null : new PdfArray(value.UncheckTextFile);
 			}
 		}
 
@@ -715,7 +715,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					// Any other entry type, or no entry at all, gives null rather than an empty
 					// array.
-					ReferenceType referenceType = JoinEmulator[AspectSettings.firstReason] as ReferenceType;
+					PdfArray referenceType = JoinEmulator[AspectSettings.firstReason] as PdfArray;
 					if (referenceType != null)
 					{
 						result = referenceType.IncreaseDomain();
@@ -740,7 +740,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					JoinEmulator[AspectSettings.firstReason] = new ImageLoader(value[QueueHelper.SearchFile(14292)]);
 					return;
 				}
-				JoinEmulator[AspectSettings.firstReason] = new ReferenceType(value);
+				JoinEmulator[AspectSettings.firstReason] = new PdfArray(value);
 			}
 		}
 	}

@@ -53,7 +53,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public double[] DeployEditor {
 			get {
 				double[] result = null;
-				ReferenceType gdkWindowByPath = ((VectorDictionary)this).IncreaseXmlFile[AspectSettings.syncObjectInitialized] as ReferenceType;
+				PdfArray gdkWindowByPath = ((VectorDictionary)this).IncreaseXmlFile[AspectSettings.syncObjectInitialized] as PdfArray;
 				if (gdkWindowByPath != null)
 				{
 					result = gdkWindowByPath.IncreaseDomain();
@@ -64,7 +64,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			set {
 				if (value != null)
 				{
-					((VectorDictionary)this).IncreaseXmlFile[AspectSettings.syncObjectInitialized] = (PdfObject)new ReferenceType(value);
+					((VectorDictionary)this).IncreaseXmlFile[AspectSettings.syncObjectInitialized] = (PdfObject)new PdfArray(value);
 				}
 				else
 				{
@@ -76,7 +76,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public double[] LoadOutline {
 			get {
 				double[] result = null;
-				ReferenceType gdkWindowByPath = ((VectorDictionary)this).IncreaseXmlFile[AspectSettings.reasonSet] as ReferenceType;
+				PdfArray gdkWindowByPath = ((VectorDictionary)this).IncreaseXmlFile[AspectSettings.reasonSet] as PdfArray;
 				if (gdkWindowByPath != null)
 				{
 					result = gdkWindowByPath.IncreaseDomain();
@@ -87,7 +87,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			set {
 				if (value != null)
 				{
-					((VectorDictionary)this).IncreaseXmlFile[AspectSettings.reasonSet] = (PdfObject)new ReferenceType(value);
+					((VectorDictionary)this).IncreaseXmlFile[AspectSettings.reasonSet] = (PdfObject)new PdfArray(value);
 				}
 				else
 				{

@@ -32,7 +32,7 @@ namespace GARSALIX.Applications.PDFXplorer
             IncreaseXmlFile   = new ConditionContext((byte)QueueHelper.SearchFile(1435374), (byte)QueueHelper.SearchFile(1435378), (byte)QueueHelper.SearchFile(1435382));
             // Creates the numeric area that DeleteDomain and DeployEditor index into. The
             // DeployEditor setter has no null check on this area and depends on it being here.
-            JoinStub[AspectSettings.dataEnabled] = new ReferenceType(new double[QueueHelper.SearchFile(1435386)]);
+            JoinStub[AspectSettings.dataEnabled] = new PdfArray(new double[QueueHelper.SearchFile(1435386)]);
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 PartitionCollection area=null;
-                ReferenceType cArea = JoinStub[AspectSettings.dataEnabled] as ReferenceType;
+                PdfArray cArea = JoinStub[AspectSettings.dataEnabled] as PdfArray;
                 if (cArea != null){double[] ba=cArea.IncreaseDomain();area=new PartitionCollection(ba[QueueHelper.SearchFile(1435110)], ba[QueueHelper.SearchFile(1435114)]);}
                 return area;
             }
@@ -88,8 +88,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new System.ArgumentNullException(LineManager.ExtractControl(415698));
                 }
                 // The area is created here when it is missing, as after loading a tree without it.
-                ReferenceType cArea = JoinStub[AspectSettings.dataEnabled] as ReferenceType;
-                if (cArea == null) { cArea = new ReferenceType(new double[QueueHelper.SearchFile(1435386)]); JoinStub[AspectSettings.dataEnabled] = cArea; }
+                PdfArray cArea = JoinStub[AspectSettings.dataEnabled] as PdfArray;
+                if (cArea == null) { cArea = new PdfArray(new double[QueueHelper.SearchFile(1435386)]); JoinStub[AspectSettings.dataEnabled] = cArea; }
                 cArea[QueueHelper.SearchFile(1435118)] = new ImageLoader(value.SearchFile);cArea[QueueHelper.SearchFile(1435122)]=new ImageLoader(value.RebuildToolbar);
             }
         }
@@ -103,7 +103,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 PartitionCollection area=null;
-                ReferenceType cArea = JoinStub[AspectSettings.dataEnabled] as ReferenceType;
+                PdfArray cArea = JoinStub[AspectSettings.dataEnabled] as PdfArray;
                 if (cArea != null){double[] ba=cArea.IncreaseDomain();area=new PartitionCollection(ba[QueueHelper.SearchFile(1435126)], ba[QueueHelper.SearchFile(1435130)]);}
                 return area;
             }
@@ -113,7 +113,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     throw new System.ArgumentNullException(LineManager.ExtractControl(415751));
                 }
-                ReferenceType cArea = JoinStub[AspectSettings.dataEnabled] as ReferenceType;
+                PdfArray cArea = JoinStub[AspectSettings.dataEnabled] as PdfArray;
                 cArea[QueueHelper.SearchFile(1435134)] = new ImageLoader(value.SearchFile); cArea[QueueHelper.SearchFile(1435138)] = new ImageLoader(value.RebuildToolbar);
             }
         }
@@ -128,7 +128,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] data = null;
-                ReferenceType aData = JoinStub[AspectSettings.colorSet] as ReferenceType;
+                PdfArray aData = JoinStub[AspectSettings.colorSet] as PdfArray;
                 if (aData != null) { data = aData.IncreaseDomain(); }
                 return data;
             }
@@ -143,7 +143,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (value[QueueHelper.SearchFile(1435174)] > QueueHelper.ToggleAssistant(1435178)) { value[QueueHelper.SearchFile(1435186)] = QueueHelper.ToggleAssistant(1435190); }
                     if (value[QueueHelper.SearchFile(1435198)] < QueueHelper.ToggleAssistant(1435202)) { value[QueueHelper.SearchFile(1435210)] = QueueHelper.ToggleAssistant(1435214); }
                     if (value[QueueHelper.SearchFile(1435222)] > QueueHelper.ToggleAssistant(1435226)) { value[QueueHelper.SearchFile(1435234)] = QueueHelper.ToggleAssistant(1435238); }
-                    JoinStub[AspectSettings.colorSet] = new ReferenceType(value);
+                    JoinStub[AspectSettings.colorSet] = new PdfArray(value);
                 }
                 else
                 {
@@ -200,13 +200,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Reads the list by its text key, while the setter writes it by
                 // AspectSettings.namesList. Both must name the same node or the setter's value is
                 // never read back.
-                ReferenceType mArea = JoinStub.InsertActivity(LineManager.ExtractControl(416361), null);
+                PdfArray mArea = JoinStub.InsertActivity(LineManager.ExtractControl(416361), null);
                 if (mArea != null && (mArea.JoinTextFile < QueueHelper.SearchFile(1435250) ? 1 : 0) == QueueHelper.SearchFile(1435254)) { PdfBoolean aOpen = mArea[QueueHelper.SearchFile(1435262)] as PdfBoolean; if (aOpen != null) { open = aOpen.EditPage; } }
                 return open;
             }
             // Creates the list with two default entries if it is missing, and adds one more if it
             // is still short. After that the slot index always exists before it is written.
-            set { ReferenceType cArea = JoinStub[AspectSettings.namesList] as ReferenceType; if (cArea == null) { cArea = new ReferenceType(); cArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435266) != 0)); cArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435270) != 0)); JoinStub[AspectSettings.namesList] = cArea; }; if (cArea.JoinTextFile == QueueHelper.SearchFile(1435274)) { cArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435278) != 0)); } if (cArea != null) { cArea[QueueHelper.SearchFile(1435282)] = new PdfBoolean(value); } }
+            set { PdfArray cArea = JoinStub[AspectSettings.namesList] as PdfArray; if (cArea == null) { cArea = new PdfArray(); cArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435266) != 0)); cArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435270) != 0)); JoinStub[AspectSettings.namesList] = cArea; }; if (cArea.JoinTextFile == QueueHelper.SearchFile(1435274)) { cArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435278) != 0)); } if (cArea != null) { cArea[QueueHelper.SearchFile(1435282)] = new PdfBoolean(value); } }
         }
 
         /// <summary>
@@ -218,11 +218,11 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 bool mem = QueueHelper.SearchFile(1435286) != 0;
-                ReferenceType memArea = JoinStub[AspectSettings.namesList] as ReferenceType;
+                PdfArray memArea = JoinStub[AspectSettings.namesList] as PdfArray;
                 if (memArea != null && (memArea.JoinTextFile < QueueHelper.SearchFile(1435290) ? 1 : 0) == QueueHelper.SearchFile(1435294)) { PdfBoolean aMem = memArea[QueueHelper.SearchFile(1435302)] as PdfBoolean; if (aMem != null) { mem = aMem.EditPage; } }
                 return mem;
             }
-            set { ReferenceType memArea = JoinStub[AspectSettings.namesList] as ReferenceType; if (memArea == null) { memArea = new ReferenceType(); memArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435306) != 0)); memArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435310) != 0)); JoinStub[AspectSettings.namesList] = memArea; }; if (memArea.JoinTextFile == QueueHelper.SearchFile(1435314)) { memArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435318) != 0)); } if (memArea != null) { memArea[QueueHelper.SearchFile(1435322)] = new PdfBoolean(value); } }
+            set { PdfArray memArea = JoinStub[AspectSettings.namesList] as PdfArray; if (memArea == null) { memArea = new PdfArray(); memArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435306) != 0)); memArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435310) != 0)); JoinStub[AspectSettings.namesList] = memArea; }; if (memArea.JoinTextFile == QueueHelper.SearchFile(1435314)) { memArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435318) != 0)); } if (memArea != null) { memArea[QueueHelper.SearchFile(1435322)] = new PdfBoolean(value); } }
         }
 
         /// Used internally.

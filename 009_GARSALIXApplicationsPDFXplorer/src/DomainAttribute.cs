@@ -26,8 +26,8 @@ namespace GARSALIX.Applications.PDFXplorer
             this.ResolvePane();
 
             // Unlike the base class, nothing is written back when the entry under timerToken is
-            // missing or not a ReferenceType; the pushed buffer and hooks still run.
-            ReferenceType collectionEntry = this.urlCollection.GenerateView[AspectSettings.timerToken] as ReferenceType;
+            // missing or not a PdfArray; the pushed buffer and hooks still run.
+            PdfArray collectionEntry = this.urlCollection.GenerateView[AspectSettings.timerToken] as PdfArray;
             if (collectionEntry != null)
             {
                 DriveResolver itemManager = new DriveResolver(null, this, this.urlLength);

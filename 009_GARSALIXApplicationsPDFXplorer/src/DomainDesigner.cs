@@ -6,11 +6,11 @@ namespace GARSALIX.Applications.PDFXplorer
 {
 	public partial class DomainDesigner
 	{
-		private ReferenceType ImageDefines;
+		private PdfArray ImageDefines;
 
 		public DomainDesigner()
 		{
-			ImageDefines = new ReferenceType(new double[QueueHelper.SearchFile(1434862)]);
+			ImageDefines = new PdfArray(new double[QueueHelper.SearchFile(1434862)]);
 		}
 
 		public DomainDesigner(PartitionCollection path, PartitionCollection path_extent) : this()
@@ -32,9 +32,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		/// <summary>
 		/// Swaps entries so that the smaller value of each pair comes first; this reorders the
-		/// passed ReferenceType in place.
+		/// passed PdfArray in place.
 		/// </summary>
-		internal DomainDesigner(ReferenceType path)
+		internal DomainDesigner(PdfArray path)
 		{
 			double[] relative = path.IncreaseDomain();
 			
@@ -79,10 +79,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				path[QueueHelper.SearchFile(1434978)] = file_handle;
 			}
 			
-			ImageDefines = new ReferenceType(path);
+			ImageDefines = new PdfArray(path);
 		}
 
-		internal ReferenceType ExtractControl
+		internal PdfArray ExtractControl
 		{
 			get
 			{

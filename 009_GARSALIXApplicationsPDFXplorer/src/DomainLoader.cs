@@ -8,10 +8,10 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         private MenuItemAttribute logCount;
         /// <summary>
-        /// The public constructor also registers two settings on the shared ReferenceType; the
+        /// The public constructor also registers two settings on the shared PdfArray; the
         /// internal one below does not.
         /// </summary>
-        public DomainLoader(MenuItemAttribute keywordsID) : base(new ReferenceType())
+        public DomainLoader(MenuItemAttribute keywordsID) : base(new PdfArray())
         {
             logCount = keywordsID;
             urlLength = (StoreStream)QueueHelper.SearchFile(1379962);
@@ -22,13 +22,13 @@ namespace GARSALIX.Applications.PDFXplorer
         }
         /// <summary>
         /// Sets the same three defaults as the public constructor, but keeps the passed
-        /// ReferenceType and stores no MenuItemAttribute.
+        /// PdfArray and stores no MenuItemAttribute.
         /// </summary>
-        internal DomainLoader(ReferenceType keywordsID) : base(keywordsID) { urlLength = (StoreStream)QueueHelper.SearchFile(1379966); lastHandler = LineManager.ExtractControl(372348); previousLock = LineManager.ExtractControl(372355); }
+        internal DomainLoader(PdfArray keywordsID) : base(keywordsID) { urlLength = (StoreStream)QueueHelper.SearchFile(1379966); lastHandler = LineManager.ExtractControl(372348); previousLock = LineManager.ExtractControl(372355); }
         /// <summary>
-        /// Null when the base object is not a ReferenceType, because of the "as" cast.
+        /// Null when the base object is not a PdfArray, because of the "as" cast.
         /// </summary>
-        internal ReferenceType JoinTextFile { get { return DisconnectBitmap as ReferenceType; } }
+        internal PdfArray JoinTextFile { get { return DisconnectBitmap as PdfArray; } }
         public MenuItemAttribute FindDialog { get { return logCount; } }
         /// <summary>
         /// The argument is not used; every call returns a new object tied to this loader.

@@ -38,7 +38,7 @@ va_Serializer = ac_Damper;
 }
 this.RemoveFile = new LineEditor(bc_Configuration, va_Serializer);
 this.RemoveFile.InsertActivity.BuildFile();
-ReferenceType bl_Manager = this.RemovePage();
+PdfArray bl_Manager = this.RemovePage();
 this.parentMapping.GenerateView[AspectSettings.lineList] = bl_Manager;
 this.EnableSelection(this.parentMapping);
 double[] fr_Stream = this.LoadDeployment(this.parentMapping, QueueHelper.SearchFile(18217) != 0);
@@ -105,7 +105,7 @@ ad_Helper = new ConnectionList();
 dd_Item[AspectSettings.addressInstance] = ad_Helper;
 }
 ad_Helper[ld_Provider.IncreaseDomain] = ld_Provider.TestNetwork;
-ReferenceType mo_Pane = new ReferenceType();
+PdfArray mo_Pane = new PdfArray();
 mo_Pane.CheckDeployment(AspectSettings.nextGenerator);
 mo_Pane.CheckDeployment(AspectSettings.sessionInitialized);
 mo_Pane.CheckDeployment(AspectSettings.versionCache);

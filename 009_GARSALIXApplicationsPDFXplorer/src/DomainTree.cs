@@ -6,14 +6,14 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class DomainTree : System.Collections.ObjectModel.Collection<MenuInvoker>
 	{
-		private ReferenceType keywordsID;
+		private PdfArray keywordsID;
 
 		public DomainTree()
 		{
-			keywordsID = new ReferenceType();
+			keywordsID = new PdfArray();
 		}
 
-		internal DomainTree(ReferenceType keywordsID)
+		internal DomainTree(PdfArray keywordsID)
 		{
 			this.keywordsID = keywordsID;
 		}

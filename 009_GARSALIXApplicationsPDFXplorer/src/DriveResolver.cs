@@ -365,13 +365,13 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else if ((int)operatorType == QueueHelper.SearchFile(6700))
             {
-                ReferenceType array = null;
+                PdfArray array = null;
                 if (resources.Count > QueueHelper.SearchFile(6704))
                 {
-                    array = resources[QueueHelper.SearchFile(6708)] as ReferenceType;
+                    array = resources[QueueHelper.SearchFile(6708)] as PdfArray;
                 }
 
-                // IncreaseDomain is called only when the resource is a ReferenceType, and a null
+                // IncreaseDomain is called only when the resource is a PdfArray, and a null
                 // value array is passed otherwise.
                 double[] values = array != null ? array.IncreaseDomain() : null;
                 cached = new ProcessFactory(values, operands[QueueHelper.SearchFile(6712)]);
@@ -460,10 +460,10 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else if ((int)operatorType == QueueHelper.SearchFile(6788))
             {
-                ReferenceType reference = null;
+                PdfArray reference = null;
                 if (resources.Count > QueueHelper.SearchFile(6792))
                 {
-                    reference = resources[QueueHelper.SearchFile(6796)] as ReferenceType;
+                    reference = resources[QueueHelper.SearchFile(6796)] as PdfArray;
                 }
 
                 PageTextToken token = null;

@@ -466,7 +466,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// The crop box entry is temporarily replaced by one moved to the origin: min/max make
 			// it valid even when the corners are reversed. For example, corners (100,50)-(400,300)
 			// become 0,0,300,250. The original entry is put back after drawing.
-			ReferenceType cropBox = converter.CopyMenu[AspectSettings.versionInitialized] as ReferenceType;
+			PdfArray cropBox = converter.CopyMenu[AspectSettings.versionInitialized] as PdfArray;
 			if (cropBox != null)
 			{
 				double[] values = new double[QueueHelper.SearchFile(67909)];
@@ -487,7 +487,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				normalized[QueueHelper.SearchFile(67989)] = bottom;
 				normalized[QueueHelper.SearchFile(67993)] = right;
 				normalized[QueueHelper.SearchFile(67997)] = top;
-				converter.CopyMenu[AspectSettings.versionInitialized] = new ReferenceType(normalized);
+				converter.CopyMenu[AspectSettings.versionInitialized] = new PdfArray(normalized);
 			}
 
 			StoreType store = new StoreType(designer);

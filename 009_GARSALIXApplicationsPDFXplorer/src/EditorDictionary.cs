@@ -387,7 +387,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // lineDisposed, so the object itself is built from that inner dictionary.
                 if (lastState[AspectSettings.nextFilter] != null)
                 {
-                    ReferenceType localValue = lastState[AspectSettings.lineList] as ReferenceType;
+                    PdfArray localValue = lastState[AspectSettings.lineList] as PdfArray;
                     if (localValue != null)
                     {
                         // The six values are taken from fixed indexes of the array. The array must
@@ -446,7 +446,7 @@ namespace GARSALIX.Applications.PDFXplorer
             fileReaderFilter.ChangeResource = new List<PathDictionary>();
             if ((int)windowId.ToggleXmlFile == QueueHelper.SearchFile(67121))
             {
-                ReferenceType textElements = windowId as ReferenceType;
+                PdfArray textElements = windowId as PdfArray;
                 for (int i = QueueHelper.SearchFile(67125); i < textElements.JoinTextFile; i += QueueHelper.SearchFile(67145))
                 {
                     if ((int)textElements[i].ToggleXmlFile == QueueHelper.SearchFile(67129))
@@ -541,16 +541,16 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else if (linkBrowser == LineManager.ExtractControl(14352))
                 {
-                    ReferenceType operators = windowId[AspectSettings.sessionHeader] as ReferenceType;
+                    PdfArray operators = windowId[AspectSettings.sessionHeader] as PdfArray;
                     if (operators == null)
                     {
                         // The member list may be stored as a single dictionary instead of an
-                        // array. In that case it is wrapped in a one-element ReferenceType so both
+                        // array. In that case it is wrapped in a one-element PdfArray so both
                         // forms go through the same loop.
                         ConnectionList changedFlag = windowId[AspectSettings.sessionHeader] as ConnectionList;
                         if (changedFlag != null)
                         {
-                            operators = new ReferenceType();
+                            operators = new PdfArray();
                             operators.CheckDeployment(changedFlag);
                         }
                     }

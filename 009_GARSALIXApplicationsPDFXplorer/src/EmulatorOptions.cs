@@ -21,15 +21,15 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.BuildAssistant[AspectSettings.logDisposed] = AspectSettings.lastUrl;
 			double[] borderValues = new double[QueueHelper.SearchFile(2649358)];
 			borderValues[QueueHelper.SearchFile(2649362)] = QueueHelper.ToggleAssistant(2649366);
-			this.BuildAssistant[AspectSettings.namesCache] = new ReferenceType(borderValues);
+			this.BuildAssistant[AspectSettings.namesCache] = new PdfArray(borderValues);
 			double[] rectangleValues = new double[QueueHelper.SearchFile(2649374)];
 			rectangleValues[QueueHelper.SearchFile(2649378)] = QueueHelper.ToggleAssistant(2649382);
 			rectangleValues[QueueHelper.SearchFile(2649390)] = QueueHelper.ToggleAssistant(2649394);
-			this.BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(rectangleValues);
+			this.BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(rectangleValues);
 			double[] coordinateValues = new double[QueueHelper.SearchFile(2649402)];
 			coordinateValues[QueueHelper.SearchFile(2649406)] = QueueHelper.ToggleAssistant(2649410);
 			coordinateValues[QueueHelper.SearchFile(2649418)] = QueueHelper.ToggleAssistant(2649422);
-			this.BuildAssistant[AspectSettings.wrapperHeader] = new ReferenceType(coordinateValues);
+			this.BuildAssistant[AspectSettings.wrapperHeader] = new PdfArray(coordinateValues);
 			this.category = (VectorToken)QueueHelper.SearchFile(2649430);
 			this.lineStyle = new QueueScope();
 			this.lineStyle.ToggleDialog = this;
@@ -59,7 +59,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				MethodSerializer color = null;
-				ReferenceType colorArray = this.BuildAssistant[AspectSettings.reasonCollection] as ReferenceType;
+				PdfArray colorArray = this.BuildAssistant[AspectSettings.reasonCollection] as PdfArray;
 				if (colorArray != null)
 				{
 					double[] components = colorArray.IncreaseDomain();
@@ -116,7 +116,7 @@ namespace GARSALIX.Applications.PDFXplorer
 							throw new ArgumentOutOfRangeException(LineManager.ExtractControl(628328), LineManager.ExtractControl(628355));
 						}
 						double[] components = value.UncheckTextFile;
-						this.BuildAssistant[AspectSettings.reasonCollection] = new ReferenceType(components);
+						this.BuildAssistant[AspectSettings.reasonCollection] = new PdfArray(components);
 					}
 					else
 					{
@@ -162,7 +162,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// Each ending defaults to the value set here when no ending array exists or its
 				// name matches none of the four known names.
 				DirectoryList ending = (DirectoryList)QueueHelper.SearchFile(2648154);
-				ReferenceType endings = this.BuildAssistant.InsertActivity(LineManager.ExtractControl(502331), null);
+				PdfArray endings = this.BuildAssistant.InsertActivity(LineManager.ExtractControl(502331), null);
 				if (endings != null)
 				{
 					GroupEditor endingName = endings[QueueHelper.SearchFile(2648158)] as GroupEditor;
@@ -194,12 +194,12 @@ namespace GARSALIX.Applications.PDFXplorer
 				// avoids a needless redraw.
 				if ((value == this.CloneDirectory ? 1 : 0) == QueueHelper.SearchFile(2648178))
 				{
-					ReferenceType endings = this.BuildAssistant[AspectSettings.queryEnabled] as ReferenceType;
+					PdfArray endings = this.BuildAssistant[AspectSettings.queryEnabled] as PdfArray;
 					if (endings == null)
 					{
 						// A new ending array is filled with two entries of the same default name
 						// so that either slot can be assigned by index below.
-						endings = new ReferenceType();
+						endings = new PdfArray();
 						endings.CheckDeployment(new GroupEditor(LineManager.ExtractControl(3453)));
 						endings.CheckDeployment(new GroupEditor(LineManager.ExtractControl(3453)));
 						this.BuildAssistant[AspectSettings.queryEnabled] = endings;
@@ -217,7 +217,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				DirectoryList ending = (DirectoryList)QueueHelper.SearchFile(2648190);
-				ReferenceType endings = this.BuildAssistant.InsertActivity(LineManager.ExtractControl(502331), null);
+				PdfArray endings = this.BuildAssistant.InsertActivity(LineManager.ExtractControl(502331), null);
 				if (endings != null)
 				{
 					GroupEditor endingName = endings[QueueHelper.SearchFile(2648194)] as GroupEditor;
@@ -245,10 +245,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				if ((value == this.UnregisterReference ? 1 : 0) == QueueHelper.SearchFile(2648214))
 				{
-					ReferenceType endings = this.BuildAssistant[AspectSettings.queryEnabled] as ReferenceType;
+					PdfArray endings = this.BuildAssistant[AspectSettings.queryEnabled] as PdfArray;
 					if (endings == null)
 					{
-						endings = new ReferenceType();
+						endings = new PdfArray();
 						endings.CheckDeployment(new GroupEditor(LineManager.ExtractControl(3453)));
 						endings.CheckDeployment(new GroupEditor(LineManager.ExtractControl(3453)));
 						this.BuildAssistant[AspectSettings.queryEnabled] = endings;
@@ -287,10 +287,10 @@ namespace GARSALIX.Applications.PDFXplorer
 					this.endPoint.SearchFile += offsetX;
 					this.endPoint.RebuildToolbar += offsetY;
 				}
-				ReferenceType coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as ReferenceType;
+				PdfArray coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as PdfArray;
 				if ((coordinates == null ? QueueHelper.SearchFile(2648234) : ((coordinates.JoinTextFile == QueueHelper.SearchFile(2648226) ? 1 : 0) == QueueHelper.SearchFile(2648230) ? 1 : 0)) != 0)
 				{
-					coordinates = new ReferenceType();
+					coordinates = new PdfArray();
 					coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648238)));
 					coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648246)));
 					coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648254)));
@@ -313,7 +313,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				rectangle[QueueHelper.SearchFile(2648330)] = Math.Max(x2, x1) + QueueHelper.ToggleAssistant(2648334) * lineWidth;
 				rectangle[QueueHelper.SearchFile(2648342)] = Math.Max(y2, y1) + QueueHelper.ToggleAssistant(2648346) * lineWidth;
 				// Unlike the endpoint setters, this setter does not redraw the appearance.
-				this.BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(rectangle);
+				this.BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(rectangle);
 			}
 		}
 
@@ -321,7 +321,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				ReferenceType coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as ReferenceType;
+				PdfArray coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as PdfArray;
 				bool hasPoint;
 				// The cached point is rebuilt only when the coordinates array has the expected
 				// length; otherwise the last value set is returned, which may be null.
@@ -355,10 +355,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				// the annotation is placed on a page.
 				if (this.activityResource != null)
 				{
-					ReferenceType coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as ReferenceType;
+					PdfArray coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as PdfArray;
 					if ((coordinates == null ? QueueHelper.SearchFile(2648378) : ((coordinates.JoinTextFile == QueueHelper.SearchFile(2648370) ? 1 : 0) == QueueHelper.SearchFile(2648374) ? 1 : 0)) != 0)
 					{
-						coordinates = new ReferenceType();
+						coordinates = new PdfArray();
 						coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648382)));
 						coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648390)));
 						coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648398)));
@@ -377,7 +377,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					rectangle[QueueHelper.SearchFile(2648446)] = Math.Min(point.RebuildToolbar, otherY) - QueueHelper.ToggleAssistant(2648450) * lineWidth;
 					rectangle[QueueHelper.SearchFile(2648458)] = Math.Max(point.SearchFile, otherX) + QueueHelper.ToggleAssistant(2648462) * lineWidth;
 					rectangle[QueueHelper.SearchFile(2648470)] = Math.Max(point.RebuildToolbar, otherY) + QueueHelper.ToggleAssistant(2648474) * lineWidth;
-					this.BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(rectangle);
+					this.BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(rectangle);
 					this.FormatRegistry(QueueHelper.SearchFile(2648482) != 0);
 				}
 			}
@@ -387,7 +387,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				ReferenceType coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as ReferenceType;
+				PdfArray coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as PdfArray;
 				bool hasPoint;
 				if (coordinates != null && coordinates.JoinTextFile == QueueHelper.SearchFile(2648486))
 				{
@@ -415,10 +415,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				this.endPoint = value;
 				if (this.activityResource != null)
 				{
-					ReferenceType coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as ReferenceType;
+					PdfArray coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as PdfArray;
 					if ((coordinates == null ? QueueHelper.SearchFile(2648510) : ((coordinates.JoinTextFile == QueueHelper.SearchFile(2648502) ? 1 : 0) == QueueHelper.SearchFile(2648506) ? 1 : 0)) != 0)
 					{
-						coordinates = new ReferenceType();
+						coordinates = new PdfArray();
 						coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648514)));
 						coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648522)));
 						coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648530)));
@@ -437,7 +437,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					rectangle[QueueHelper.SearchFile(2648578)] = Math.Min(point.RebuildToolbar, otherY) - QueueHelper.ToggleAssistant(2648582) * lineWidth;
 					rectangle[QueueHelper.SearchFile(2648590)] = Math.Max(point.SearchFile, otherX) + QueueHelper.ToggleAssistant(2648594) * lineWidth;
 					rectangle[QueueHelper.SearchFile(2648602)] = Math.Max(point.RebuildToolbar, otherY) + QueueHelper.ToggleAssistant(2648606) * lineWidth;
-					this.BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(rectangle);
+					this.BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(rectangle);
 					this.FormatRegistry(QueueHelper.SearchFile(2648614) != 0);
 				}
 			}
@@ -471,12 +471,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			// keeps the value already stored in the coordinates array.
 			if ((this.startPoint != null ? QueueHelper.SearchFile(2648618) : (this.endPoint != null ? 1 : 0)) != 0)
 			{
-				ReferenceType coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as ReferenceType;
+				PdfArray coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as PdfArray;
 				// A missing array, or one of the wrong length, is replaced with a fresh four-slot
 				// array so the indexed writes below cannot go out of range.
 				if ((coordinates == null ? QueueHelper.SearchFile(2648630) : ((coordinates.JoinTextFile == QueueHelper.SearchFile(2648622) ? 1 : 0) == QueueHelper.SearchFile(2648626) ? 1 : 0)) != 0)
 				{
-					coordinates = new ReferenceType();
+					coordinates = new PdfArray();
 					coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648634)));
 					coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648642)));
 					coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648650)));
@@ -508,7 +508,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				rectangle[QueueHelper.SearchFile(2648714)] = Math.Min(y2, y1) - QueueHelper.ToggleAssistant(2648718) * lineWidth;
 				rectangle[QueueHelper.SearchFile(2648726)] = Math.Max(x2, x1) + QueueHelper.ToggleAssistant(2648730) * lineWidth;
 				rectangle[QueueHelper.SearchFile(2648738)] = Math.Max(y2, y1) + QueueHelper.ToggleAssistant(2648742) * lineWidth;
-				this.BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(rectangle);
+				this.BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(rectangle);
 				this.FormatRegistry(QueueHelper.SearchFile(2648750) != 0);
 			}
 		}
@@ -527,7 +527,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				form[AspectSettings.dataCount] = AspectSettings.lineInstance;
 				form[AspectSettings.logDisposed] = AspectSettings.rootNames;
 				form[AspectSettings.addressAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(2648754));
-				ReferenceType procedureSet = new ReferenceType();
+				PdfArray procedureSet = new PdfArray();
 				procedureSet.CheckDeployment(AspectSettings.nextGenerator);
 				ConnectionList resources = new ConnectionList();
 				resources[AspectSettings.versionList] = procedureSet;
@@ -575,11 +575,11 @@ namespace GARSALIX.Applications.PDFXplorer
 				double[] boundingBox = new double[QueueHelper.SearchFile(2648818)];
 				boundingBox[QueueHelper.SearchFile(2648822)] = width;
 				boundingBox[QueueHelper.SearchFile(2648826)] = height;
-				form[AspectSettings.sessionHandle] = new ReferenceType(boundingBox);
+				form[AspectSettings.sessionHandle] = new PdfArray(boundingBox);
 				// The form matrix is built from the final box and rotation, so it must come after
 				// the swap above.
 				double[] matrix = ClientHelper.RebuildToolbar(boundingBox, rotation);
-				form[AspectSettings.lineList] = new ReferenceType(matrix);
+				form[AspectSettings.lineList] = new PdfArray(matrix);
 				double lineWidth = this.lineStyle.DeleteDomain;
 				// Entry zero is left empty so that with neither stroke nor fill the path is
 				// emitted without a paint word.
@@ -612,7 +612,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					PaneSerializer.RebuildToolbar((Stream)form.UnregisterActivator, widthOperands);
 					PaneSerializer.SearchFile(form.UnregisterActivator, LineManager.ExtractControl(347601));
 				}
-				ReferenceType coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as ReferenceType;
+				PdfArray coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as PdfArray;
 				if ((coordinates == null ? QueueHelper.SearchFile(2648918) : (coordinates.JoinTextFile == QueueHelper.SearchFile(2648914) ? 1 : 0)) != 0)
 				{
 					// Endpoints are shifted by the box origin so the appearance stream is drawn in
@@ -855,7 +855,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			widthArguments[QueueHelper.SearchFile(2649222)] = this.lineStyle.DeleteDomain;
 			// Numbers use the invariant culture so the text reads back the same on any locale.
 			writer.WriteAttributeString(LineManager.ExtractControl(413164), string.Format(CultureInfo.InvariantCulture, LineManager.ExtractControl(628498), widthArguments));
-			ReferenceType coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as ReferenceType;
+			PdfArray coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as PdfArray;
 			// Coordinates are written only when the array has the expected length, so a partial
 			// array produces no start or end attribute.
 			if ((coordinates == null ? QueueHelper.SearchFile(2649230) : (coordinates.JoinTextFile == QueueHelper.SearchFile(2649226) ? 1 : 0)) != 0)
@@ -913,7 +913,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				double.TryParse(parts[QueueHelper.SearchFile(2649302)], (NumberStyles)QueueHelper.SearchFile(2649306), CultureInfo.InvariantCulture, out y);
 				// The coordinates array is assumed to exist here; the cast yields null if the
 				// entry is missing or of another type.
-				ReferenceType coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as ReferenceType;
+				PdfArray coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as PdfArray;
 				coordinates[QueueHelper.SearchFile(2649310)] = new ImageLoader(x);
 				coordinates[QueueHelper.SearchFile(2649314)] = new ImageLoader(y);
 			}
@@ -927,7 +927,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				double.TryParse(parts[QueueHelper.SearchFile(2649334)], (NumberStyles)QueueHelper.SearchFile(2649338), CultureInfo.InvariantCulture, out x);
 				double y;
 				double.TryParse(parts[QueueHelper.SearchFile(2649342)], (NumberStyles)QueueHelper.SearchFile(2649346), CultureInfo.InvariantCulture, out y);
-				ReferenceType coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as ReferenceType;
+				PdfArray coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as PdfArray;
 				coordinates[QueueHelper.SearchFile(2649350)] = new ImageLoader(x);
 				coordinates[QueueHelper.SearchFile(2649354)] = new ImageLoader(y);
 			}

@@ -250,7 +250,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         #region ControlVariables
         char mode;
-		ReferenceType imageObject;
+		PdfArray imageObject;
 		private DevExpress.XtraEditors.LabelControl labelTitle;
 		private DevExpress.XtraEditors.LabelControl labelHint;
 		private DevExpress.XtraEditors.LabelControl labelPath;

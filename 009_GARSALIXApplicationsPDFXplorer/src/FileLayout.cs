@@ -74,7 +74,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (colorPartition != null)
                 this.urlCollection = new AspectDesigner(colorPartition);
 
-            ReferenceType dirtyFields = navigateSound[AspectSettings.colorCount] as ReferenceType;
+            PdfArray dirtyFields = navigateSound[AspectSettings.colorCount] as PdfArray;
             if (dirtyFields != null)
                 this.reasonList = new BookmarkConverter(dirtyFields);
 
@@ -103,7 +103,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.activeWrapper = new PartitionType(this, QueueHelper.SearchFile(5668) != 0, QueueHelper.SearchFile(5672) != 0);
             this.GenerateView[AspectSettings.dataCount] = (PdfObject)AspectSettings.lastData;
             this.GenerateView[AspectSettings.captionHeader] = (PdfObject)new ConnectionList();
-            ReferenceType a = new ReferenceType();
+            PdfArray a = new PdfArray();
             this.GenerateView[AspectSettings.timerToken] = (PdfObject)a;
             a.CheckDeployment(this.activeWrapper.OpenNetwork);
 
@@ -182,7 +182,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (colorPartition != null)
                 this.urlCollection = new AspectDesigner(colorPartition);
 
-            ReferenceType dirtyFields = this.firstCategory[AspectSettings.colorCount] as ReferenceType;
+            PdfArray dirtyFields = this.firstCategory[AspectSettings.colorCount] as PdfArray;
             if (dirtyFields != null)
                 this.reasonList = new BookmarkConverter(dirtyFields);
 
@@ -227,7 +227,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (trailer != null)
                 trailer[AspectSettings.dataCount] = (PdfObject)null;
 
-            ReferenceType reasonField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.reasonHandle) as ReferenceType;
+            PdfArray reasonField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.reasonHandle) as PdfArray;
             if (reasonField != null)
             {
                 // A box needs at least four numbers. More are allowed; SplitActivator uses only
@@ -242,7 +242,7 @@ namespace GARSALIX.Applications.PDFXplorer
             else
                 this.LoadDeployment = new DomainDesigner(QueueHelper.ToggleAssistant(4772), QueueHelper.ToggleAssistant(4780), QueueHelper.ToggleAssistant(4788), QueueHelper.ToggleAssistant(4796));
 
-            ReferenceType pageField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.reasonMap) as ReferenceType;
+            PdfArray pageField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.reasonMap) as PdfArray;
             if (pageField != null)
             {
                 if (pageField.JoinTextFile >= 4)
@@ -269,16 +269,16 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ServerDictionary(LineManager.ExtractControl(14495));
             }
 
-            ReferenceType driveField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.logLength) as ReferenceType;
+            PdfArray driveField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.logLength) as PdfArray;
             // Unlike the two boxes above, these optional boxes must have exactly four entries.
             // Anything else is ignored rather than rejected.
             if (driveField != null && driveField.JoinTextFile == 4)
                 this.rootVariable = new DomainDesigner(driveField);
-            ReferenceType versionField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.currentQuery) as ReferenceType;
+            PdfArray versionField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.currentQuery) as PdfArray;
             if (versionField != null && versionField.JoinTextFile == 4)
                 versionMap = new DomainDesigner(versionField);
 
-            ReferenceType sizeField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.windowInitialized) as ReferenceType;
+            PdfArray sizeField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.windowInitialized) as PdfArray;
             if (sizeField != null && sizeField.JoinTextFile == 4)
                 pathCollection = new DomainDesigner(sizeField);
 
@@ -301,7 +301,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Builds a box from the first numeric entries in the array. Non-numeric entries are
         /// skipped, and slots that are never filled keep the defaults set above.
         /// </summary>
-        private DomainDesigner SplitActivator(ReferenceType navigateSound)
+        private DomainDesigner SplitActivator(PdfArray navigateSound)
         {
             double[] margins = new double[QueueHelper.SearchFile(4872)];
             margins[QueueHelper.SearchFile(4876)] = QueueHelper.ToggleAssistant(4880);
@@ -333,7 +333,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Sets flags on the target when the current page appears in any of the three given arrays.
         /// Entries are matched by reference identity against the page's own ProcessActivity.
         /// </summary>
-        private void AttachToolbox(StubInvoker navigateSound, ReferenceType dispose, ReferenceType toggleMemory, ReferenceType pdfHandler)
+        private void AttachToolbox(StubInvoker navigateSound, PdfArray dispose, PdfArray toggleMemory, PdfArray pdfHandler)
         {
             ReferenceManager height = navigateSound.RebuildToolbar as ReferenceManager;
 
@@ -373,20 +373,20 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void QuoteRegistry(int navigateSound)
         {
-            ReferenceType timerDocuments = null;
+            PdfArray timerDocuments = null;
             if (this.GenerateView[AspectSettings.timerToken] == null)
             {
-                timerDocuments = new ReferenceType();
+                timerDocuments = new PdfArray();
                 GenerateView[AspectSettings.timerToken] = (PdfObject)timerDocuments;
             }
             else
-                timerDocuments = this.GenerateView[AspectSettings.timerToken] as ReferenceType;
+                timerDocuments = this.GenerateView[AspectSettings.timerToken] as PdfArray;
 
             // The entry existed but was not an array: it is wrapped as the only element, and the
             // array replaces it.
             if (timerDocuments == null)
             {
-                timerDocuments = new ReferenceType();
+                timerDocuments = new PdfArray();
                 ViewEditor viewer = this.GenerateView[AspectSettings.timerToken] as ViewEditor;
                 if (viewer != null)
                     timerDocuments.CheckDeployment(viewer);
@@ -447,12 +447,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void TestNetwork(Assistant navigateSound)
         {
-            ReferenceType documentList = this.GenerateView[AspectSettings.rootName] as ReferenceType;
+            PdfArray documentList = this.GenerateView[AspectSettings.rootName] as PdfArray;
             if (documentList == null)
             {
                 ObjectReference document = this.GenerateView[AspectSettings.rootName] as ObjectReference;
                 if (document != null)
-                    documentList = navigateSound.OrderTreeNode(document, navigateSound.GenerateView, QueueHelper.SearchFile(5120) != 0, "") as ReferenceType;
+                    documentList = navigateSound.OrderTreeNode(document, navigateSound.GenerateView, QueueHelper.SearchFile(5120) != 0, "") as PdfArray;
             }
             if (documentList != null)
             {
@@ -475,7 +475,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                         if (a == "" && document.BuildEmulator(AspectSettings.dataCount, "") != LineManager.ExtractControl(14625))
                         {
-                            ReferenceType referencesArray = document[AspectSettings.filterToken] as ReferenceType;
+                            PdfArray referencesArray = document[AspectSettings.filterToken] as PdfArray;
                             if (referencesArray != null)
                             {
                                 int k = 0;
@@ -630,9 +630,9 @@ namespace GARSALIX.Applications.PDFXplorer
         internal void SaveConfig(ConnectionList navigateSound)
         {
             ConnectionList config = navigateSound[AspectSettings.generatorHeader] as ConnectionList;
-            ReferenceType on = config != null ? config[AspectSettings.lastValues] as ReferenceType : null;
-            ReferenceType off = config != null ? config[AspectSettings.childAddress] as ReferenceType : null;
-            ReferenceType locked = config != null ? config[AspectSettings.previousOptions] as ReferenceType : null;
+            PdfArray on = config != null ? config[AspectSettings.lastValues] as PdfArray : null;
+            PdfArray off = config != null ? config[AspectSettings.childAddress] as PdfArray : null;
+            PdfArray locked = config != null ? config[AspectSettings.previousOptions] as PdfArray : null;
             ConnectionList resources = this.SaveSymbol();
             ConnectionList names = resources != null ? resources[AspectSettings.handlerCollection] as ConnectionList : null;
             if (names == null)
@@ -1220,7 +1220,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void CheckPlugin()
         {
-            ReferenceType timerDocuments = this.HideNode[AspectSettings.timerToken] as ReferenceType;
+            PdfArray timerDocuments = this.HideNode[AspectSettings.timerToken] as PdfArray;
             if (timerDocuments != null)
             {
                 BitmapEventArgs imageHandler = new BitmapEventArgs();
@@ -1362,10 +1362,10 @@ namespace GARSALIX.Applications.PDFXplorer
             if (this.uriSet.JoinEmulator == null)
                 throw new InvalidOperationException(LineManager.ExtractControl(15433));
             long offset = this.uriSet.JoinEmulator.OpenNetwork;
-            ReferenceType timerDocuments = this.firstCategory[AspectSettings.timerToken] as ReferenceType;
+            PdfArray timerDocuments = this.firstCategory[AspectSettings.timerToken] as PdfArray;
             if (timerDocuments == null)
             {
-                timerDocuments = new ReferenceType();
+                timerDocuments = new PdfArray();
                 ViewEditor singleDocument = this.firstCategory[AspectSettings.timerToken] as ViewEditor;
                 if (singleDocument != null)
                     timerDocuments.CheckDeployment(singleDocument);

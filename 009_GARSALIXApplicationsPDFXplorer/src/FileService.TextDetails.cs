@@ -163,10 +163,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			// one of the three keys below is found.
 			string codeChecked = LineManager.ExtractControl(26349);
 
-			// By default the lookup runs on JoinTextFile itself. A ReferenceType at queryAvailable
+			// By default the lookup runs on JoinTextFile itself. A PdfArray at queryAvailable
 			// redirects it to the element at index 4 of that reference.
 			ConnectionList referenceList = keywordsID.JoinTextFile;
-			ReferenceType referenceType = keywordsID.JoinTextFile[AspectSettings.queryAvailable] as ReferenceType;
+			PdfArray referenceType = keywordsID.JoinTextFile[AspectSettings.queryAvailable] as PdfArray;
 
 			if (referenceType != null)
 			{

@@ -24,30 +24,30 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <exclude/>
 		private void OpenVector(ConnectionList keywordsID)
 		{
-			ReferenceType referenceType3 = null;
+			PdfArray referenceType3 = null;
 			// Page content may be a single stream or an array of streams; both are normalized into
 			// one array here, and a missing entry becomes one empty stream.
 			ViewEditor c1 = keywordsID[AspectSettings.timerToken] as ViewEditor;
 			if (c1 == null)
 			{
-				referenceType3 = keywordsID[AspectSettings.timerToken] as ReferenceType;
+				referenceType3 = keywordsID[AspectSettings.timerToken] as PdfArray;
 				if (referenceType3 == null)
 				{
 					c1 = new ViewEditor();
 					c1.UnregisterActivator = new BitmapEventArgs();
-					referenceType3 = new ReferenceType();
+					referenceType3 = new PdfArray();
 					referenceType3.CheckDeployment(c1);
 				}
 			}
 			else
 			{
-				referenceType3 = new ReferenceType();
+				referenceType3 = new PdfArray();
 				referenceType3.CheckDeployment(c1);
 			}
 
-			ReferenceType referenceType2 = keywordsID[AspectSettings.reasonHandle] as ReferenceType;
+			PdfArray referenceType2 = keywordsID[AspectSettings.reasonHandle] as PdfArray;
 			// Prefers the crop box and falls back to the media box when it is absent.
-			ReferenceType referenceType = keywordsID[AspectSettings.reasonMap] as ReferenceType;
+			PdfArray referenceType = keywordsID[AspectSettings.reasonMap] as PdfArray;
 			if (referenceType == null)
 				referenceType = referenceType2;
 			
@@ -172,8 +172,8 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             // Stored as a box anchored at the original corners, while the matrix carries the
             // rotation and offset.
-            c[AspectSettings.sessionHandle] = new ReferenceType(numberArray);
-            c[AspectSettings.lineList] = new ReferenceType(numberArray2);
+            c[AspectSettings.sessionHandle] = new PdfArray(numberArray);
+            c[AspectSettings.lineList] = new PdfArray(numberArray2);
 		}
 		public override double ToggleMenu
 		{

@@ -35,7 +35,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.firstPropStore = new System.Collections.Generic.List<string>();
             // As in the other file-list settings, only string entries from the stored list are
             // copied.
-            ReferenceType checkSite = keywordsID.InsertActivity(LineManager.ExtractControl(341062), null);
+            PdfArray checkSite = keywordsID.InsertActivity(LineManager.ExtractControl(341062), null);
             if (checkSite != null)
             {
                 for (int Xml = QueueHelper.SearchFile(48973); Xml < checkSite.JoinTextFile; Xml += QueueHelper.SearchFile(48977))
@@ -180,7 +180,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 else
                 {
                     this.firstPropStore = value;
-                    ReferenceType reasonMaster = this.ToggleBitmap[AspectSettings.categoryCache] as ReferenceType;
+                    PdfArray reasonMaster = this.ToggleBitmap[AspectSettings.categoryCache] as PdfArray;
                     if (reasonMaster != null)
                     {
                         reasonMaster.SearchNode();

@@ -336,14 +336,14 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 case PDFContentStreamOperatorType.SetLineDashPattern:
                     {
-                        ReferenceType tempDataTableVirt = null;
+                        PdfArray tempDataTableVirt = null;
                         // Object operands are optional here: if the list is too short, null is
                         // passed on rather than an exception being thrown.
                         if (firstCategory.Count > QueueHelper.SearchFile(2641529))
                         {
-                            tempDataTableVirt = firstCategory[QueueHelper.SearchFile(2641533)] as ReferenceType;
+                            tempDataTableVirt = firstCategory[QueueHelper.SearchFile(2641533)] as PdfArray;
                         }
-                        // A null operand, or one that is not a ReferenceType, gives a null array
+                        // A null operand, or one that is not a PdfArray, gives a null array
                         // to LoadConnection.
                         double[] tempBmpVirt = null != tempDataTableVirt ? tempDataTableVirt.IncreaseDomain() : null;
 
@@ -616,10 +616,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 case PDFContentStreamOperatorType.ShowText2:
                     {
-                        ReferenceType tempDataLibScheme = null;
+                        PdfArray tempDataLibScheme = null;
                         if (firstCategory.Count > QueueHelper.SearchFile(2641865))
                         {
-                            tempDataLibScheme = firstCategory[QueueHelper.SearchFile(2641869)] as ReferenceType;
+                            tempDataLibScheme = firstCategory[QueueHelper.SearchFile(2641869)] as PdfArray;
                         }
 
                         if (null != this.keywordsID)

@@ -94,7 +94,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			image.UnregisterActivator = TemplateResolver.ToggleBitmap (DecodeImage ());
 			
 			if ((transparentIndex == QueueHelper.SearchFile (1117424) ? 1 : 0) == QueueHelper.SearchFile (1117428)) {
-				ReferenceType mask = new ReferenceType ();
+				PdfArray mask = new PdfArray ();
 				mask.CheckDeployment (new ImageLoader ((double)transparentIndex));
 				mask.CheckDeployment (new ImageLoader ((double)transparentIndex));
 				
@@ -105,7 +105,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			paletteData[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
 			paletteData.UnregisterActivator = TemplateResolver.ToggleBitmap (new MemoryStream (palette));
 
-			ReferenceType colorSpace = new ReferenceType ();
+			PdfArray colorSpace = new PdfArray ();
 			colorSpace.CheckDeployment (AspectSettings.wrapperCount);
 			colorSpace.CheckDeployment (AspectSettings.idToken);
 			colorSpace.CheckDeployment (new ImageLoader ((double)(palette.Length / QueueHelper.SearchFile (1117432) - QueueHelper.SearchFile (1117436))));

@@ -254,7 +254,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{}
 		public override void JoinTextFile(SolutionService keywordsID, PageTextToken windowAvailable)
 		{}
-		public override void FindDialog(ReferenceType keywordsID, PageTextToken windowAvailable)
+		public override void FindDialog(PdfArray keywordsID, PageTextToken windowAvailable)
 		{}
 		public override void CheckDeployment(SolutionService keywordsID, PageTextToken windowAvailable)
 		{}

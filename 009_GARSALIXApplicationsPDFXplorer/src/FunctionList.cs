@@ -23,13 +23,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			firstValues[QueueHelper.SearchFile(2650242)] = QueueHelper.ToggleAssistant(2650246);
 			// The array length and indices come from QueueHelper.SearchFile, so each index must
 			// fall below the length returned for 2650226.
-			firstList[firstKey] = (PdfObject)new ReferenceType(firstValues);
+			firstList[firstKey] = (PdfObject)new PdfArray(firstValues);
 
 			ConnectionList secondList = BuildAssistant;
 			GroupEditor secondKey = AspectSettings.namesCache;
 			double[] secondValues = new double[QueueHelper.SearchFile(2650254)];
 			secondValues[QueueHelper.SearchFile(2650258)] = QueueHelper.ToggleAssistant(2650262);
-			secondList[secondKey] = (PdfObject)new ReferenceType(secondValues);
+			secondList[secondKey] = (PdfObject)new PdfArray(secondValues);
 
 			category = (VectorToken)QueueHelper.SearchFile(2650270);
 			FormatRegistry(QueueHelper.SearchFile(2650274) != 0);

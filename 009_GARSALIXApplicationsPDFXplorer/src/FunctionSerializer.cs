@@ -40,19 +40,19 @@ namespace GARSALIX.Applications.PDFXplorer
 		private StubFactory windowAvailable = new StubFactory(new ReferenceManager(new PdfObject[]
 		{
 			AspectSettings.nodeDisposed,
-			new ReferenceType()
+			new PdfArray()
 		}));
 
 		private StubFactory firstCategory = new StubFactory(new ReferenceManager(new PdfObject[]
 		{
 			AspectSettings.nodeDisposed,
-			new ReferenceType()
+			new PdfArray()
 		}));
 
 		private StubFactory lastHandler = new StubFactory(new ReferenceManager(new PdfObject[]
 		{
 			AspectSettings.nodeDisposed,
-			new ReferenceType()
+			new PdfArray()
 		}));
 
 		private ActivityAttribute previousLock;
@@ -161,7 +161,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					[AspectSettings.urlToken] = new ImageLoader(newInfo.ToggleMemory(AspectSettings.urlToken))
 				};
 
-				ReferenceType dataFilter = new ReferenceType();
+				PdfArray dataFilter = new PdfArray();
 				dataFilter.CheckDeployment(newInfo);
 				dataInfo[AspectSettings.filterToken] = dataFilter;
 
@@ -210,7 +210,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			keywordsIDInfo[AspectSettings.urlToken] = new ImageLoader(sizeMocker);
 			keywordsID.CopyProcess.NavigateStub = sizeMocker;
 
-			ReferenceType serializer = keywordsIDInfo[AspectSettings.filterToken] as ReferenceType;
+			PdfArray serializer = keywordsIDInfo[AspectSettings.filterToken] as PdfArray;
 			serializer.CheckDeployment(windowAvailableInfo);
 			windowAvailableInfo[AspectSettings.userDataInitialized] = keywordsIDInfo;
 		}
@@ -282,8 +282,8 @@ namespace GARSALIX.Applications.PDFXplorer
 					keywordsID.DisconnectBitmap[AspectSettings.colorPosition] = windowAvailableInfo;
 				else
 				{
-					ReferenceType keywordsIDDisplayCondition = keywordsIDInfo[AspectSettings.sessionHeader] as ReferenceType;
-					ReferenceType windowAvailableDisplayCondition = windowAvailableInfo[AspectSettings.sessionHeader] as ReferenceType;
+					PdfArray keywordsIDDisplayCondition = keywordsIDInfo[AspectSettings.sessionHeader] as PdfArray;
+					PdfArray windowAvailableDisplayCondition = windowAvailableInfo[AspectSettings.sessionHeader] as PdfArray;
 
 					if (windowAvailableDisplayCondition != null)
 					{
@@ -304,9 +304,9 @@ namespace GARSALIX.Applications.PDFXplorer
 							this.OpenNetwork(keywordsIDSortExpression, windowAvailableSortExpression);
 					}
 
-					ReferenceType nextID = keywordsIDInfo[AspectSettings.activeWrapper] as ReferenceType;
+					PdfArray nextID = keywordsIDInfo[AspectSettings.activeWrapper] as PdfArray;
 
-					ReferenceType keywordNodeId = windowAvailableInfo[AspectSettings.activeWrapper] as ReferenceType;
+					PdfArray keywordNodeId = windowAvailableInfo[AspectSettings.activeWrapper] as PdfArray;
 
 					if (keywordNodeId != null)
 					{
@@ -353,8 +353,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private void AttachView(ConnectionList keywordsID, ConnectionList windowAvailable, GroupEditor firstCategory)
 		{
-			ReferenceType keywordsIDInfo = keywordsID[firstCategory] as ReferenceType;
-			ReferenceType windowAvailableInfo = windowAvailable[firstCategory] as ReferenceType;
+			PdfArray keywordsIDInfo = keywordsID[firstCategory] as PdfArray;
+			PdfArray windowAvailableInfo = windowAvailable[firstCategory] as PdfArray;
 			if (windowAvailableInfo != null)
 			{
 				if (keywordsIDInfo == null)
@@ -426,15 +426,15 @@ namespace GARSALIX.Applications.PDFXplorer
 					keywordsID.DisconnectBitmap[AspectSettings.keywordsSet] = windowAvailableInfo;
 				else
 				{
-					ReferenceType keywordsIDCache = keywordsIDInfo[AspectSettings.categoryCache] as ReferenceType;
+					PdfArray keywordsIDCache = keywordsIDInfo[AspectSettings.categoryCache] as PdfArray;
 
 					if (keywordsIDCache == null)
 					{
-						keywordsIDCache = new ReferenceType();
+						keywordsIDCache = new PdfArray();
 						keywordsIDInfo[AspectSettings.categoryCache] = keywordsIDCache;
 					}
 
-					ReferenceType new2keywordsIDCache = windowAvailableInfo[AspectSettings.categoryCache] as ReferenceType;
+					PdfArray new2keywordsIDCache = windowAvailableInfo[AspectSettings.categoryCache] as PdfArray;
 
 					if (new2keywordsIDCache != null && new2keywordsIDCache.JoinTextFile > 0)
 					{
@@ -451,7 +451,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Inserts one node into the array at its name. An unnamed node is always appended. For a
 		/// named node, only the first node with the same name is used.
 		/// </summary>
-		private void OpenOutline(ConnectionList keywordsID, ReferenceType windowAvailable)
+		private void OpenOutline(ConnectionList keywordsID, PdfArray windowAvailable)
 		{
 			if (keywordsID == null)
 				return;
@@ -474,8 +474,8 @@ namespace GARSALIX.Applications.PDFXplorer
 					if (nameWithPath == keywordsIDName)
 					{
 
-						ReferenceType keywordsIDFilter = keywordsID[AspectSettings.filterToken] as ReferenceType;
-						ReferenceType capsuleScriptFilter = capsuleScript[AspectSettings.filterToken] as ReferenceType;
+						PdfArray keywordsIDFilter = keywordsID[AspectSettings.filterToken] as PdfArray;
+						PdfArray capsuleScriptFilter = capsuleScript[AspectSettings.filterToken] as PdfArray;
 
 						// When both nodes have children, the children are merged recursively by
 						// name.
@@ -495,8 +495,8 @@ namespace GARSALIX.Applications.PDFXplorer
 							ConnectionList xxx = ConditionLayout.DeleteDomain(keywordsID);
 							JoinStub(keywordsID);
 
-							keywordsIDFilter = keywordsID[AspectSettings.filterToken] as ReferenceType;
-							capsuleScriptFilter = capsuleScript[AspectSettings.filterToken] as ReferenceType;
+							keywordsIDFilter = keywordsID[AspectSettings.filterToken] as PdfArray;
+							capsuleScriptFilter = capsuleScript[AspectSettings.filterToken] as PdfArray;
 
 							capsuleScriptFilter.ChangeResource(keywordsIDFilter);
 						}
@@ -505,7 +505,7 @@ namespace GARSALIX.Applications.PDFXplorer
 							ConnectionList xxx = ConditionLayout.DeleteDomain(keywordsID);
 							JoinStub(keywordsID);
 
-							keywordsIDFilter = keywordsID[AspectSettings.filterToken] as ReferenceType;
+							keywordsIDFilter = keywordsID[AspectSettings.filterToken] as PdfArray;
 							capsuleScriptFilter.ChangeResource(keywordsIDFilter);
 						}
 						else
@@ -513,7 +513,7 @@ namespace GARSALIX.Applications.PDFXplorer
 							ConnectionList caption = ConditionLayout.DeleteDomain(capsuleScript);
 							JoinStub(capsuleScript);
 
-							capsuleScriptFilter = capsuleScript[AspectSettings.filterToken] as ReferenceType;
+							capsuleScriptFilter = capsuleScript[AspectSettings.filterToken] as PdfArray;
 							capsuleScriptFilter.ChangeResource(keywordsIDFilter);
 						}
 
@@ -537,7 +537,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private void JoinStub(ConnectionList keywordsID)
 		{
-			ReferenceType componentIDInfo = keywordsID[AspectSettings.filterToken] as ReferenceType;
+			PdfArray componentIDInfo = keywordsID[AspectSettings.filterToken] as PdfArray;
 
 			ConnectionList targetInfo = componentIDInfo[0] as ConnectionList;
 
@@ -546,11 +546,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			if (stubInfo != null)
 			{
-				ReferenceType stubFilter = stubInfo[AspectSettings.rootName] as ReferenceType;
+				PdfArray stubFilter = stubInfo[AspectSettings.rootName] as PdfArray;
 
 				if (stubFilter == null)
 				{
-					stubFilter = new ReferenceType();
+					stubFilter = new PdfArray();
 					stubInfo[AspectSettings.rootName] = stubFilter;
 				}
 
@@ -655,7 +655,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			ConnectionList displayProperties = keywordsID[AspectSettings.nextName] as ConnectionList;
 			if (displayProperties == null)
 			{
-				ReferenceType displayCondition = keywordsID[AspectSettings.queryAvailable] as ReferenceType;
+				PdfArray displayCondition = keywordsID[AspectSettings.queryAvailable] as PdfArray;
 
 				if (displayCondition != null)
 				{
@@ -711,11 +711,11 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal static void RebuildToolbar(ConnectionList keywordsID)
 		{
-			ReferenceType rootFilter = keywordsID[AspectSettings.rootName] as ReferenceType;
+			PdfArray rootFilter = keywordsID[AspectSettings.rootName] as PdfArray;
 
 			if (rootFilter != null)
 			{
-				ReferenceType newFilter = new ReferenceType();
+				PdfArray newFilter = new PdfArray();
 
 				for (int i = 0; i < rootFilter.JoinTextFile; i += 1)
 				{
@@ -746,11 +746,11 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal static void ToggleDialog(ConnectionList keywordsID)
 		{
-			ReferenceType queryFilter = keywordsID[AspectSettings.timerToken] as ReferenceType;
+			PdfArray queryFilter = keywordsID[AspectSettings.timerToken] as PdfArray;
 
 			if (queryFilter != null)
 			{
-				ReferenceType newFilter = new ReferenceType();
+				PdfArray newFilter = new PdfArray();
 
 				for (int i = 0; i < queryFilter.JoinTextFile; i += 1)
 				{

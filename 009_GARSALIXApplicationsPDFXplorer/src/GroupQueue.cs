@@ -103,7 +103,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				ConnectionList instance = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
 				if (instance != null)
 				{
-					ReferenceType imageList = instance.InsertActivity(LineManager.ExtractControl(29204), null);
+					PdfArray imageList = instance.InsertActivity(LineManager.ExtractControl(29204), null);
 					if (imageList != null)
 					{
 						double[] integers = imageList.IncreaseDomain();
@@ -153,7 +153,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						BuildAssistant[AspectSettings.outputEnabled] = instance;
 					}
 					double[] scannedComputers = value.UncheckTextFile;
-					ReferenceType imageList = new ReferenceType(scannedComputers);
+					PdfArray imageList = new PdfArray(scannedComputers);
 					instance[AspectSettings.timerCollection] = imageList;
 				}
 				else
@@ -226,7 +226,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				ConnectionList instance = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
 				if (instance != null)
 				{
-					ReferenceType imageList1 = instance.InsertActivity(LineManager.ExtractControl(29334), null);
+					PdfArray imageList1 = instance.InsertActivity(LineManager.ExtractControl(29334), null);
 					if (imageList1 != null)
 					{
 						double[] integers2 = imageList1.IncreaseDomain();
@@ -271,7 +271,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						BuildAssistant[AspectSettings.outputEnabled] = instance;
 					}
 					double[] scannedComputers = value.UncheckTextFile;
-					ReferenceType imageList = new ReferenceType(scannedComputers);
+					PdfArray imageList = new PdfArray(scannedComputers);
 					instance[AspectSettings.nameMap] = imageList;
 				}
 				else

@@ -8,20 +8,20 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class GroupStream : Collection<PageResolver>
 	{
-		private ReferenceType keywordsID;
+		private PdfArray keywordsID;
 
-		internal ReferenceType ExtractControl => keywordsID;
+		internal PdfArray ExtractControl => keywordsID;
 
 		public GroupStream()
 		{
-			keywordsID = new ReferenceType();
+			keywordsID = new PdfArray();
 		}
 
 		/// <summary>
 		/// The shared map makes a dictionary that is referenced more than once resolve to one
 		/// action object, and it keeps cycles from recursing without end.
 		/// </summary>
-		internal GroupStream(ReferenceType keywordsID, Dictionary<ConnectionList, PageResolver> windowAvailable)
+		internal GroupStream(PdfArray keywordsID, Dictionary<ConnectionList, PageResolver> windowAvailable)
 		{
 			PageResolver pageResolver = null;
 			this.keywordsID = keywordsID;

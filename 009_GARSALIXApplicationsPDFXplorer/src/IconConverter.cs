@@ -13,8 +13,8 @@ namespace GARSALIX.Applications.PDFXplorer {
 
 		public IconConverter() {
 			BuildAssistant[AspectSettings.logDisposed] = AspectSettings.rootColor;
-			BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(new double[] {0.25, 0.75});
-			BuildAssistant[AspectSettings.namesCache] = new ReferenceType(new double[] {0.25});
+			BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(new double[] {0.25, 0.75});
+			BuildAssistant[AspectSettings.namesCache] = new PdfArray(new double[] {0.25});
 
 			// The public constructor and the loading constructor start from different categories.
 			category = VectorToken.FilterByKey;
@@ -44,7 +44,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		public MethodSerializer ShowConnection {
 			get {
 				MethodSerializer interpolationFunction = null;
-				ReferenceType reference = BuildAssistant[AspectSettings.reasonCollection] as ReferenceType;
+				PdfArray reference = BuildAssistant[AspectSettings.reasonCollection] as PdfArray;
 				if (reference != null) {
 					double[] help = reference.IncreaseDomain();
 					// The component count decides the colour kind: 1 gives gray, 3 gives RGB and 4
@@ -77,7 +77,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 						if (value.NavigateAssembly.ExitDevice != StoreStream.PdfJpxCodec && value.NavigateAssembly.ExitDevice != StoreStream.PdfDctCodec && value.NavigateAssembly.ExitDevice != StoreStream.PdfVectorCodec) 
 							throw new System.ArgumentOutOfRangeException("colorType", "Color operation done in the specified color type.");
 						double[] help = value.UncheckTextFile;
-						BuildAssistant[AspectSettings.reasonCollection] = new ReferenceType(help);
+						BuildAssistant[AspectSettings.reasonCollection] = new PdfArray(help);
 					} else {
 						BuildAssistant[AspectSettings.reasonCollection] = null;
 					}
@@ -128,7 +128,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			parseError[AspectSettings.logDisposed] = AspectSettings.rootNames;
 			parseError[AspectSettings.addressAvailable] = new ImageLoader(1);
 
-			ReferenceType extendStart = new ReferenceType();
+			PdfArray extendStart = new PdfArray();
 			extendStart.CheckDeployment(AspectSettings.nextGenerator);
 			ConnectionList extendEnd = new ConnectionList();
 			extendEnd[AspectSettings.versionList] = extendStart;
@@ -157,10 +157,10 @@ namespace GARSALIX.Applications.PDFXplorer {
 				dy1 = end.DeployEditor;
 			}
 			double[] dx = {dx1, dy1};
-			parseError[AspectSettings.sessionHandle] = new ReferenceType(dx);
+			parseError[AspectSettings.sessionHandle] = new PdfArray(dx);
 
 			double[] xy = ClientHelper.RebuildToolbar(dx, extendKind);
-			parseError[AspectSettings.lineList] = new ReferenceType(xy);
+			parseError[AspectSettings.lineList] = new PdfArray(xy);
 
 			parseError.UnregisterActivator = new BitmapEventArgs();
 			PaneSerializer.SearchFile(parseError.UnregisterActivator, extend);

@@ -101,7 +101,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] result = null;
-                ReferenceType rc1 = keywordsID[AspectSettings.outputID] as ReferenceType;
+                PdfArray rc1 = keywordsID[AspectSettings.outputID] as PdfArray;
                 if (rc1 != null)
                     result = rc1.IncreaseDomain();
                 return result;
@@ -112,7 +112,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     if (value.Length != QueueHelper.SearchFile(2643798))
                         throw new System.ArgumentOutOfRangeException(LineManager.ExtractControl(627342), LineManager.ExtractControl(627381));
-                    ReferenceType rc1 = new ReferenceType(value);
+                    PdfArray rc1 = new PdfArray(value);
                     keywordsID[AspectSettings.outputID] = rc1;
                     keywordsID[AspectSettings.currentVariable] = AspectSettings.timerList;
                 }

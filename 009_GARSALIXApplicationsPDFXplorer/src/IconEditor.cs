@@ -7,15 +7,15 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class IconEditor : System.Collections.ObjectModel.Collection<DeploymentQueue>, PcitureDesigner, DeploymentQueue
 	{
-		private ReferenceType rootVariable;
+		private PdfArray rootVariable;
 		private ConnectionContext urlCollection;
 
 		public IconEditor()
 		{
-			rootVariable = new ReferenceType();
+			rootVariable = new PdfArray();
 		}
 
-		internal IconEditor(ConnectionContext keywordsID, ReferenceType windowAvailable, ClientSerializer firstCategory)
+		internal IconEditor(ConnectionContext keywordsID, PdfArray windowAvailable, ClientSerializer firstCategory)
 		{
 			urlCollection = keywordsID;
 			rootVariable = windowAvailable;

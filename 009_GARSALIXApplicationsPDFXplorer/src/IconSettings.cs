@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="keywordsID">The data.</param>
         /// <param name="windowAvailable">The number of instances.</param>
-        internal IconSettings(ReferenceType keywordsID, int windowAvailable) : base(keywordsID)
+        internal IconSettings(PdfArray keywordsID, int windowAvailable) : base(keywordsID)
         {
             // The underlying invoker is built from an entry in the object's own data, and the
             // property store from another entry when that entry is a dictionary.
@@ -63,7 +63,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Initializes a new instance of the <see cref="IconSettings"/> class.
         /// </summary>
-        public IconSettings() : base(new ReferenceType())
+        public IconSettings() : base(new PdfArray())
         {
             // The default constructor builds its own data. The entries are added in this order,
             // followed by the invoker's data and then the store's data.
@@ -104,9 +104,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets the object properties.
         /// </summary>
-        internal ReferenceType CheckDeployment
+        internal PdfArray CheckDeployment
         {
-            get { return DisconnectBitmap as ReferenceType; }
+            get { return DisconnectBitmap as PdfArray; }
         }
 
         /// <summary>

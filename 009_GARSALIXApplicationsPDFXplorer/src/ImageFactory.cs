@@ -14,12 +14,12 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public abstract class ImageFactory
     {
-        private ReferenceType firstCategory;
+        private PdfArray firstCategory;
         protected ActionFactory windowAvailable;
 
         public ImageFactory()
         {
-            firstCategory = new ReferenceType();
+            firstCategory = new PdfArray();
 
             firstCategory.CheckDeployment(ActivitySet.CloseAssistant);
             firstCategory.CheckDeployment(AspectSettings.reasonEnabled);
@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
             firstCategory.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(47825)));
         }
 
-        internal ReferenceType DeleteDomain
+        internal PdfArray DeleteDomain
         {
             get { return firstCategory; }
             set { firstCategory = value; }
@@ -71,7 +71,7 @@ namespace GARSALIX.Applications.PDFXplorer
             DeleteDomain = null;
             generator = keywordsID;
 
-            ReferenceType ExtensionList = keywordsID[AspectSettings.generatorHeader] as ReferenceType;
+            PdfArray ExtensionList = keywordsID[AspectSettings.generatorHeader] as PdfArray;
             // Without that entry, or with an empty one, no child source is created and OpenNetwork
             // stays null.
             if (ExtensionList == null ? QueueHelper.SearchFile(47865) != 0 : ExtensionList.JoinTextFile > QueueHelper.SearchFile(47861))

@@ -330,7 +330,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 int[] nTemp = null;
-                ReferenceType type = this.IncreaseXmlFile[AspectSettings.uriEnabled] as ReferenceType;
+                PdfArray type = this.IncreaseXmlFile[AspectSettings.uriEnabled] as PdfArray;
                 if (type != null)
                 {
                     nTemp = type.TestNetwork();
@@ -343,7 +343,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     throw new ArgumentNullException(LineManager.ExtractControl(26559));
                 }
-                this.IncreaseXmlFile[AspectSettings.uriEnabled] = new ReferenceType(value);
+                this.IncreaseXmlFile[AspectSettings.uriEnabled] = new PdfArray(value);
             }
         }
 
@@ -352,7 +352,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] numArray = null;
-                ReferenceType type = this.IncreaseXmlFile[AspectSettings.variableSet] as ReferenceType;
+                PdfArray type = this.IncreaseXmlFile[AspectSettings.variableSet] as PdfArray;
                 if (type != null)
                 {
                     numArray = type.IncreaseDomain();
@@ -363,7 +363,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (value != null)
                 {
-                    this.IncreaseXmlFile[AspectSettings.variableSet] = new ReferenceType(value);
+                    this.IncreaseXmlFile[AspectSettings.variableSet] = new PdfArray(value);
                 }
                 else
                 {
@@ -377,7 +377,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] numArray = null;
-                ReferenceType type = this.IncreaseXmlFile[AspectSettings.categoryLength] as ReferenceType;
+                PdfArray type = this.IncreaseXmlFile[AspectSettings.categoryLength] as PdfArray;
                 if (type != null)
                 {
                     numArray = type.IncreaseDomain();
@@ -388,7 +388,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (value != null)
                 {
-                    this.IncreaseXmlFile[AspectSettings.categoryLength] = new ReferenceType(value);
+                    this.IncreaseXmlFile[AspectSettings.categoryLength] = new PdfArray(value);
                 }
                 else
                 {
@@ -431,10 +431,10 @@ namespace GARSALIX.Applications.PDFXplorer
             : base(dict)
         {
             this.m_Calculators = null;
-            ReferenceType type = this.IncreaseXmlFile[AspectSettings.lastGenerator] as ReferenceType;
+            PdfArray type = this.IncreaseXmlFile[AspectSettings.lastGenerator] as PdfArray;
             if (type == null)
             {
-                type = new ReferenceType();
+                type = new PdfArray();
                 this.IncreaseXmlFile[AspectSettings.lastGenerator] = type;
             }
             this.m_Calculators = new PackageLoader(type);
@@ -444,7 +444,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public OutlineList()
         {
             this.m_Calculators = null;
-            ReferenceType type = new ReferenceType();
+            PdfArray type = new PdfArray();
             this.IncreaseXmlFile[AspectSettings.lastGenerator] = type;
             this.m_Calculators = new PackageLoader(type);
             this.IncreaseXmlFile[AspectSettings.rootAddress] = new ImageLoader(QueueHelper.ToggleAssistant(16841));
@@ -545,7 +545,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] numArray = null;
-                ReferenceType type = this.IncreaseXmlFile[AspectSettings.pathMap] as ReferenceType;
+                PdfArray type = this.IncreaseXmlFile[AspectSettings.pathMap] as PdfArray;
                 if (type != null)
                 {
                     numArray = type.IncreaseDomain();
@@ -558,7 +558,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     throw new ArgumentNullException(LineManager.ExtractControl(24573));
                 }
-                this.IncreaseXmlFile[AspectSettings.pathMap] = new ReferenceType(value);
+                this.IncreaseXmlFile[AspectSettings.pathMap] = new PdfArray(value);
             }
         }
 
@@ -567,7 +567,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] numArray = null;
-                ReferenceType type = this.IncreaseXmlFile[AspectSettings.variableSet] as ReferenceType;
+                PdfArray type = this.IncreaseXmlFile[AspectSettings.variableSet] as PdfArray;
                 if (type != null)
                 {
                     numArray = type.IncreaseDomain();
@@ -580,7 +580,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     throw new ArgumentNullException(LineManager.ExtractControl(26610));
                 }
-                this.IncreaseXmlFile[AspectSettings.variableSet] = new ReferenceType(value);
+                this.IncreaseXmlFile[AspectSettings.variableSet] = new PdfArray(value);
             }
         }
     }

@@ -101,7 +101,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.keywordsID = firstCategory.firstCategory;
             BuilderLayout result = new BuilderLayout(new List<ComponentConverter>());
 
-            ReferenceType pagesOfSelectedDocsDict = this.windowAvailable.GenerateView[AspectSettings.timerToken] as ReferenceType;
+            PdfArray pagesOfSelectedDocsDict = this.windowAvailable.GenerateView[AspectSettings.timerToken] as PdfArray;
             if (pagesOfSelectedDocsDict != null)
             {
                 ContentExtractor docQuery = new ContentExtractor(
@@ -257,7 +257,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             NodeAttribute result = new NodeAttribute(new List<DriveLayout>());
 
-            ReferenceType pagesOfSelectedDocsDict = windowAvailable.GenerateView[AspectSettings.timerToken] as ReferenceType;
+            PdfArray pagesOfSelectedDocsDict = windowAvailable.GenerateView[AspectSettings.timerToken] as PdfArray;
             if (pagesOfSelectedDocsDict != null)
             {
                 QueueInfo docOutline = new QueueInfo(
@@ -307,7 +307,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             CommandEditor firstPage = null;
 
-            ReferenceType pagesOfSelectedDocsDict = windowAvailable.GenerateView[AspectSettings.timerToken] as ReferenceType;
+            PdfArray pagesOfSelectedDocsDict = windowAvailable.GenerateView[AspectSettings.timerToken] as PdfArray;
             if (pagesOfSelectedDocsDict != null)
             {
                 AssemblyToken firstPageQuery = new AssemblyToken(
@@ -407,7 +407,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             XmlFileContext result = new XmlFileContext(new List<DiskDesigner>());
 
-            ReferenceType pagesOfSelectedDocsDict = this.windowAvailable.GenerateView[AspectSettings.timerToken] as ReferenceType;
+            PdfArray pagesOfSelectedDocsDict = this.windowAvailable.GenerateView[AspectSettings.timerToken] as PdfArray;
             if (pagesOfSelectedDocsDict != null)
             {
                 if (windowAvailable.RebuildToolbar.IncreaseXmlFile != null
@@ -513,7 +513,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             List<string> pages = new List<string>();
 
-            ReferenceType pagesOfSelectedDocsDict = windowAvailable.GenerateView[AspectSettings.timerToken] as ReferenceType;
+            PdfArray pagesOfSelectedDocsDict = windowAvailable.GenerateView[AspectSettings.timerToken] as PdfArray;
             if (pagesOfSelectedDocsDict != null)
             {
                 GroupProvider textQueryDomain = new GroupProvider(this.keywordsID);

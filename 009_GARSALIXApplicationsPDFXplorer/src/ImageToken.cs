@@ -18,15 +18,15 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             ReferenceManager atom = new ReferenceManager();
 
-            atom[AspectSettings.messageEnabled] = new ReferenceType();
+            atom[AspectSettings.messageEnabled] = new PdfArray();
 
-            ReferenceType keywordsHeader = new ReferenceType();
+            PdfArray keywordsHeader = new PdfArray();
             keywordsHeader.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(1872838)));
             keywordsHeader.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(1872846)));
 
             atom[AspectSettings.keywordsHeader] = keywordsHeader;
 
-            ReferenceType filterToken = new ReferenceType();
+            PdfArray filterToken = new PdfArray();
             filterToken.CheckDeployment(atom);
 
             keywordsID = new ReferenceManager();
@@ -54,11 +54,11 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (this.keywordsID[AspectSettings.messageEnabled] != null)
             {
-                ToggleAssistant(this.keywordsID[AspectSettings.messageEnabled] as ReferenceType, keywordsID, windowAvailable);
+                ToggleAssistant(this.keywordsID[AspectSettings.messageEnabled] as PdfArray, keywordsID, windowAvailable);
             }
             else
             {
-                ReferenceType rowCount = this.keywordsID[AspectSettings.filterToken] as ReferenceType;
+                PdfArray rowCount = this.keywordsID[AspectSettings.filterToken] as PdfArray;
                 // The path runs from the root down to the leaf that should hold the key. The range
                 // bounds along it are widened before the pair is added.
                 List<ConnectionList> stack = DeployEditor(rowCount, keywordsID);
@@ -68,12 +68,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 // one.
                 ConnectionList current = stack[stack.Count - QueueHelper.SearchFile(1872690)];
 
-                ReferenceType data = current[AspectSettings.messageEnabled]
-                    as ReferenceType;
+                PdfArray data = current[AspectSettings.messageEnabled]
+                    as PdfArray;
 
                 if (data == null)
                 {
-                    data = new ReferenceType();
+                    data = new PdfArray();
                     current[AspectSettings.messageEnabled] = data;
                 }
 
@@ -88,11 +88,11 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (this.keywordsID[AspectSettings.messageEnabled] != null)
             {
-                BuildFile(this.keywordsID[AspectSettings.messageEnabled] as ReferenceType, keywordsID);
+                BuildFile(this.keywordsID[AspectSettings.messageEnabled] as PdfArray, keywordsID);
             }
             else
             {
-                ReferenceType nextPane = this.keywordsID[AspectSettings.filterToken] as ReferenceType;
+                PdfArray nextPane = this.keywordsID[AspectSettings.filterToken] as PdfArray;
 
                 List<ConnectionList> range = ToggleBitmap(nextPane, keywordsID);
                 // The path ends in null when no child range holds the key; nothing is removed
@@ -101,8 +101,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 if (target != null)
                 {
-                    ReferenceType pane = target[AspectSettings.messageEnabled]
-                        as ReferenceType;
+                    PdfArray pane = target[AspectSettings.messageEnabled]
+                        as PdfArray;
 
                     BuildFile(pane, keywordsID);
                 }
@@ -120,19 +120,19 @@ namespace GARSALIX.Applications.PDFXplorer
             if (this.keywordsID[AspectSettings.messageEnabled] != null)
             {
                 eventData = DeleteDomain(this.keywordsID[AspectSettings.messageEnabled]
-                    as ReferenceType, keywordsID);
+                    as PdfArray, keywordsID);
             }
             else
             {
-                ReferenceType windowAvailable = this.keywordsID[AspectSettings.filterToken]
-                    as ReferenceType;
+                PdfArray windowAvailable = this.keywordsID[AspectSettings.filterToken]
+                    as PdfArray;
 
                 List<ConnectionList> firstCategory = ToggleBitmap(windowAvailable, keywordsID);
                 ConnectionList end = firstCategory[firstCategory.Count - QueueHelper.SearchFile(1872698)];
 
                 if (end != null)
                 {
-                    ReferenceType name = end[AspectSettings.messageEnabled] as ReferenceType;
+                    PdfArray name = end[AspectSettings.messageEnabled] as PdfArray;
 
                     eventData = DeleteDomain(name, keywordsID);
                 }
@@ -146,7 +146,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// so the list stays sorted by key. A key that is already present is inserted again, not
         /// replaced.
         /// </summary>
-        private void ToggleAssistant(ReferenceType keywordsID, int windowAvailable,
+        private void ToggleAssistant(PdfArray keywordsID, int windowAvailable,
             PdfObject firstCategory)
         {
             int index = QueueHelper.SearchFile(1872702);
@@ -171,7 +171,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Only the first matching pair is removed. The value goes first, so the key's index is
         /// still right when the key itself is removed.
         /// </summary>
-        private void BuildFile(ReferenceType keywordsID, int windowAvailable)
+        private void BuildFile(PdfArray keywordsID, int windowAvailable)
         {
             int index = QueueHelper.SearchFile(1872718);
             index = QueueHelper.SearchFile(1872722);
@@ -197,7 +197,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Linear scan over key slots only; the value follows its key in the next slot.
         /// </summary>
-        private PdfObject DeleteDomain(ReferenceType keywordsID, int windowAvailable)
+        private PdfObject DeleteDomain(PdfArray keywordsID, int windowAvailable)
         {
             PdfObject value = null;
 
@@ -217,7 +217,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return value;
         }
 
-        private List<ConnectionList> DeployEditor(ReferenceType keywordsID,
+        private List<ConnectionList> DeployEditor(PdfArray keywordsID,
             int windowAvailable)
         {
             List<ConnectionList> state =
@@ -232,7 +232,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Walks down by taking the first child whose upper bound is not below the key. When the
         /// key is above every child, the last child is taken, so an insert always finds a leaf.
         /// </summary>
-        private void DeployEditor(ReferenceType keywordsID, int windowAvailable,
+        private void DeployEditor(PdfArray keywordsID, int windowAvailable,
           List<ConnectionList> firstCategory)
         {
             ConnectionList aR = null;
@@ -244,8 +244,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 ConnectionList range = keywordsID[index]
                     as ConnectionList;
 
-                ReferenceType number = range[AspectSettings.keywordsHeader]
-                    as ReferenceType;
+                PdfArray number = range[AspectSettings.keywordsHeader]
+                    as PdfArray;
 
                 // Each child's range array holds the lower bound then the upper bound.
                 int rangeArgs = (int)(number[QueueHelper.SearchFile(1872750)] as ImageLoader).EditPage;
@@ -263,7 +263,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     firstCategory.Add(aR);
 
-                    ReferenceType bd = aR[AspectSettings.filterToken] as ReferenceType;
+                    PdfArray bd = aR[AspectSettings.filterToken] as PdfArray;
 
                     if (bd != null) { DeployEditor(bd, windowAvailable, firstCategory); }
 
@@ -280,8 +280,8 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             for (int index = QueueHelper.SearchFile(1872770); index < keywordsID.Count; index += QueueHelper.SearchFile(1872798))
             {
-                ReferenceType citation = keywordsID[index][AspectSettings.keywordsHeader]
-                    as ReferenceType;
+                PdfArray citation = keywordsID[index][AspectSettings.keywordsHeader]
+                    as PdfArray;
 
                 int eventData = (int)(citation[QueueHelper.SearchFile(1872774)] as ImageLoader).EditPage;
                 int wrapEnabled = (int)(citation[QueueHelper.SearchFile(1872778)] as ImageLoader).EditPage;
@@ -300,7 +300,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        private List<ConnectionList> ToggleBitmap(ReferenceType keywordsID,
+        private List<ConnectionList> ToggleBitmap(PdfArray keywordsID,
             int windowAvailable)
         {
             List<ConnectionList> data =
@@ -315,7 +315,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Unlike the insert path, only a child whose range actually contains the key is followed.
         /// If none matches, null is added at the end as a not-found marker.
         /// </summary>
-        private void ToggleBitmap(ReferenceType keywordsID, int windowAvailable,
+        private void ToggleBitmap(PdfArray keywordsID, int windowAvailable,
            List<ConnectionList> firstCategory)
         {
             bool next = QueueHelper.SearchFile(1872802) != 0;
@@ -324,8 +324,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 ConnectionList archetype = keywordsID[index]
                     as ConnectionList;
 
-                ReferenceType bF = archetype[AspectSettings.keywordsHeader]
-                    as ReferenceType;
+                PdfArray bF = archetype[AspectSettings.keywordsHeader]
+                    as PdfArray;
 
                 int wizardInfo = (int)(bF[QueueHelper.SearchFile(1872810)] as ImageLoader).EditPage;
                 int eventData = (int)(bF[QueueHelper.SearchFile(1872814)] as ImageLoader).EditPage;
@@ -334,8 +334,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     firstCategory.Add(archetype);
 
-                    ReferenceType pane = archetype[AspectSettings.filterToken]
-                        as ReferenceType;
+                    PdfArray pane = archetype[AspectSettings.filterToken]
+                        as PdfArray;
 
                     if (pane != null)
                     {

@@ -249,7 +249,7 @@ namespace GARSALIX.Applications.PDFXplorer {
                         if ((imageToken != null) && (componentID != QueueHelper.SearchFile(2638729))) {
                             PdfObject origin = imageToken.ToggleDialog(componentID);
                             ConnectionList streamObj = origin as ConnectionList;
-                            ReferenceType array = origin as ReferenceType;
+                            PdfArray array = origin as PdfArray;
                             // An array result is indexed only when AllocateNode is inside its
                             // bounds; otherwise the entry itself is tried as a dictionary.
                             if ((array != null) && (activeWrapper >= 0) && (activeWrapper < array.JoinTextFile)) {
@@ -290,7 +290,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             byte[] buffer = null;
             ConnectionList parent = activePropStore;
             // Throws if SearchLine was never set, since the entry is read before any null check.
-            ReferenceType parentArr = parent[AspectSettings.queryAvailable] as ReferenceType;
+            PdfArray parentArr = parent[AspectSettings.queryAvailable] as PdfArray;
             if ((parentArr != null) && (parentArr.JoinTextFile > QueueHelper.SearchFile(2638749))) {
                 parent = parentArr[QueueHelper.SearchFile(2638757)] as ConnectionList;
             }

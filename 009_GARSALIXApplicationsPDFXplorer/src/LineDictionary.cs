@@ -183,12 +183,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // The document's index entry is written as a one-item array, or removed (set to
                 // null) when nothing is selected.
-                ReferenceType AttachView = null;
+                PdfArray AttachView = null;
                 if ((this.reasonList < QueueHelper.SearchFile(21221) ? 1 : 0) == QueueHelper.SearchFile(21225))
                 {
                     double[] indexValues = new double[QueueHelper.SearchFile(21229)];
                     indexValues[QueueHelper.SearchFile(21233)] = this.reasonList;
-                    AttachView = new ReferenceType(indexValues);
+                    AttachView = new PdfArray(indexValues);
                 }
                 this.GenerateRegistry[AspectSettings.filterHandle] = AttachView;
             }
@@ -206,8 +206,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 this.rootVariable = QueueHelper.SearchFile(21237) != 0;
 
-                ReferenceType AttachView = null;
-                ReferenceType AttachToolbox = null;
+                PdfArray AttachView = null;
+                PdfArray AttachToolbox = null;
 
                 System.Collections.Generic.List<int> enumValues = new System.Collections.Generic.List<int>();
                 if (value != null)
@@ -215,8 +215,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     // Sort the indices so that we can rely on ordering.
                     System.Array.Sort(value);
 
-                    AttachView = new ReferenceType();
-                    AttachToolbox = new ReferenceType();
+                    AttachView = new PdfArray();
+                    AttachToolbox = new PdfArray();
                     for (int i = QueueHelper.SearchFile(21241); i < value.Length; i += QueueHelper.SearchFile(21253))
                     {
                         int keywordsID = value[i];
@@ -399,7 +399,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         protected void AttachToolbox()
         {
-            ReferenceType indices = this.GenerateRegistry[AspectSettings.filterHandle] as ReferenceType;
+            PdfArray indices = this.GenerateRegistry[AspectSettings.filterHandle] as PdfArray;
             if (indices != null && indices.JoinTextFile > 0)
             {
                 this.logCount = indices.TestNetwork();

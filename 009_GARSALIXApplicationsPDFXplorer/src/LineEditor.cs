@@ -27,7 +27,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The last two coordinates of every branch come from this array, so rebuilding the
                 // line depends on the element's current bounding values at the moment of the set.
-                double[] fullOutput = (GenerateView[AspectSettings.sessionHandle] as ReferenceType).IncreaseDomain();
+                double[] fullOutput = (GenerateView[AspectSettings.sessionHandle] as PdfArray).IncreaseDomain();
                 double[] numArray = null;
                 // Each branch builds four coordinates. Only the signs of the last two differ
                 // between branches: negative-negative, positive-negative, positive-positive or
@@ -77,8 +77,8 @@ namespace GARSALIX.Applications.PDFXplorer
                         numArray = lineColor4;
                 }
                 // When the value matches none of the branches, numArray is still null here and the
-                // line entry is replaced with a ReferenceType built from null.
-                GenerateView[AspectSettings.lineList] = new ReferenceType(numArray);
+                // line entry is replaced with a PdfArray built from null.
+                GenerateView[AspectSettings.lineList] = new PdfArray(numArray);
             }
         }
     }

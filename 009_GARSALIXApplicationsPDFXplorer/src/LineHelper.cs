@@ -4,14 +4,14 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// <summary>
 		/// Mirrors the list's items so both stay in the same order.
 		/// </summary>
-		private ReferenceType keywordsID;
+		private PdfArray keywordsID;
 
 		public LineHelper( )
         {
-			keywordsID = new ReferenceType( );
+			keywordsID = new PdfArray( );
 		} // LineHelper
 
-		internal ReferenceType ExtractControl {
+		internal PdfArray ExtractControl {
 			get { return keywordsID; }
 		}
 

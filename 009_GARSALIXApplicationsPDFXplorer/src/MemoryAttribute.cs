@@ -40,14 +40,14 @@ namespace GARSALIX.Applications.PDFXplorer
             double[] boundsPoints = new double[QueueHelper.SearchFile(2655679)];
             boundsPoints[QueueHelper.SearchFile(2655683)] = QueueHelper.ToggleAssistant(2655687);
             boundsPoints[QueueHelper.SearchFile(2655695)] = QueueHelper.ToggleAssistant(2655699);
-            BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(boundsPoints);
+            BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(boundsPoints);
 
             // Default color entry. Its length selects the color kind in DisconnectAddin, so this
             // array length decides which branch the getter takes.
             double[] colorPoints = new double[QueueHelper.SearchFile(2655707)];
             colorPoints[QueueHelper.SearchFile(2655711)] = QueueHelper.ToggleAssistant(2655715);
             colorPoints[QueueHelper.SearchFile(2655723)] = QueueHelper.ToggleAssistant(2655727);
-            BuildAssistant[AspectSettings.namesCache] = new ReferenceType(colorPoints);
+            BuildAssistant[AspectSettings.namesCache] = new PdfArray(colorPoints);
 
             category = (VectorToken)QueueHelper.SearchFile(2655735);
 
@@ -153,7 +153,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         points[QueueHelper.SearchFile(2654555)] = value.RebuildToolbar;
                         points[QueueHelper.SearchFile(2654559)] = value.ToggleAssistant;
                         points[QueueHelper.SearchFile(2654563)] = value.RebuildToolbar;
-                        BuildAssistant[AspectSettings.wrapperLength] = new ReferenceType(points);
+                        BuildAssistant[AspectSettings.wrapperLength] = new PdfArray(points);
                     }
                     else if (rotation == QueueHelper.SearchFile(2654519))
                     {
@@ -166,7 +166,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         points[QueueHelper.SearchFile(2654591)] = value.RebuildToolbar;
                         points[QueueHelper.SearchFile(2654595)] = value.ToggleAssistant;
                         points[QueueHelper.SearchFile(2654599)] = value.BuildFile;
-                        BuildAssistant[AspectSettings.wrapperLength] = new ReferenceType(points);
+                        BuildAssistant[AspectSettings.wrapperLength] = new PdfArray(points);
                     }
                 }
                 else if (rotation == QueueHelper.SearchFile(2654523))
@@ -180,7 +180,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     points[QueueHelper.SearchFile(2654627)] = value.BuildFile;
                     points[QueueHelper.SearchFile(2654631)] = value.SearchFile;
                     points[QueueHelper.SearchFile(2654635)] = value.BuildFile;
-                    BuildAssistant[AspectSettings.wrapperLength] = new ReferenceType(points);
+                    BuildAssistant[AspectSettings.wrapperLength] = new PdfArray(points);
                 }
                 else if (rotation == QueueHelper.SearchFile(2654527))
                 {
@@ -193,7 +193,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     points[QueueHelper.SearchFile(2654663)] = value.BuildFile;
                     points[QueueHelper.SearchFile(2654667)] = value.SearchFile;
                     points[QueueHelper.SearchFile(2654671)] = value.RebuildToolbar;
-                    BuildAssistant[AspectSettings.wrapperLength] = new ReferenceType(points);
+                    BuildAssistant[AspectSettings.wrapperLength] = new PdfArray(points);
                 }
                	
                 // Runs whatever rotation was found, so the appearance always follows the new
@@ -215,7 +215,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 PartitionCollection[] lines = null;
 
-				ReferenceType pointsList = BuildAssistant[AspectSettings.wrapperLength] as ReferenceType;
+				PdfArray pointsList = BuildAssistant[AspectSettings.wrapperLength] as PdfArray;
                 if (pointsList != null)
                 {
                     // Integer division drops a trailing incomplete group, so a point list whose
@@ -274,7 +274,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // values. Any other length returns null.
                 MethodSerializer coord = null;
 
-				ReferenceType pointsList = BuildAssistant[AspectSettings.namesCache] as ReferenceType;
+				PdfArray pointsList = BuildAssistant[AspectSettings.namesCache] as PdfArray;
                 if (pointsList != null)
                 {
                     double[] points = pointsList.IncreaseDomain();
@@ -329,7 +329,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
 
                     double[] points = value.UncheckTextFile;
-                    BuildAssistant[AspectSettings.namesCache] = new ReferenceType(points);
+                    BuildAssistant[AspectSettings.namesCache] = new PdfArray(points);
                 }
                 else
                 {
@@ -371,7 +371,7 @@ namespace GARSALIX.Applications.PDFXplorer
     		double minY1 = QueueHelper.ToggleAssistant(2654843);
     		double maxY1 = QueueHelper.ToggleAssistant(2654851);
 
-			ReferenceType pointsList = new ReferenceType();
+			PdfArray pointsList = new PdfArray();
 
             for (int lineIndex = QueueHelper.SearchFile(2654859); lineIndex < e.Length; lineIndex += QueueHelper.SearchFile(2654863))
             {
@@ -410,7 +410,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			bounds[QueueHelper.SearchFile(2654875)] = minY1;
 			bounds[QueueHelper.SearchFile(2654879)] = maxX1;
 			bounds[QueueHelper.SearchFile(2654883)] = maxY1;
-			BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(bounds);
+			BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(bounds);
             FormatRegistry(QueueHelper.SearchFile(2654887) != 0);
         }
 
@@ -431,7 +431,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			serializationInfo[AspectSettings.logDisposed] = AspectSettings.rootNames;
 			serializationInfo[AspectSettings.addressAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(2654891));
 
-			ReferenceType points = new ReferenceType();
+			PdfArray points = new PdfArray();
 			points.CheckDeployment(AspectSettings.nextGenerator);
 
 			ConnectionList points1 = new ConnectionList();
@@ -463,7 +463,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			boundingBox[QueueHelper.SearchFile(2654915)] = rect.RebuildToolbar;
 			boundingBox[QueueHelper.SearchFile(2654919)] = rect.ToggleAssistant;
 			boundingBox[QueueHelper.SearchFile(2654923)] = rect.BuildFile;
-			serializationInfo[AspectSettings.sessionHandle] = new ReferenceType(boundingBox);
+			serializationInfo[AspectSettings.sessionHandle] = new PdfArray(boundingBox);
 
 			// The translation holds minus the rectangle origin. Page-space points in the stream
 			// then land at the form's origin. For example, a rectangle at (100, 200) moves a point
@@ -473,13 +473,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			matrix[QueueHelper.SearchFile(2654943)] = QueueHelper.ToggleAssistant(2654947);
 			matrix[QueueHelper.SearchFile(2654955)] = -rect.SearchFile;
 			matrix[QueueHelper.SearchFile(2654959)] = -rect.RebuildToolbar;
-			serializationInfo[AspectSettings.lineList] = new ReferenceType(matrix);
+			serializationInfo[AspectSettings.lineList] = new PdfArray(matrix);
 
 			serializationInfo.UnregisterActivator = new BitmapEventArgs();
 			PaneSerializer.SearchFile(serializationInfo.UnregisterActivator, pdfValue);
 			
 			MethodSerializer style = DisconnectAddin;
-			ReferenceType pointsList = BuildAssistant[AspectSettings.wrapperLength] as ReferenceType;
+			PdfArray pointsList = BuildAssistant[AspectSettings.wrapperLength] as PdfArray;
 			double[] lineCoords = null;
 			int numberOfLines = QueueHelper.SearchFile(2654963);
 			if (pointsList != null)
@@ -763,7 +763,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				writer.WriteAttributeString(LineManager.ExtractControl(628487), style.JoinStub().AddControl());
 			}
 
-			ReferenceType pointsList = BuildAssistant[AspectSettings.wrapperLength] as ReferenceType;
+			PdfArray pointsList = BuildAssistant[AspectSettings.wrapperLength] as PdfArray;
 			if (pointsList != null)
 			{
 				double[] points = pointsList.IncreaseDomain();
@@ -813,7 +813,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				double minY1 = QueueHelper.ToggleAssistant(2655627);
 				double maxY1 = QueueHelper.ToggleAssistant(2655635);
 
-				ReferenceType pointsList = new ReferenceType();
+				PdfArray pointsList = new PdfArray();
 				for (int i = QueueHelper.SearchFile(2655643); i < points.Length; i += QueueHelper.SearchFile(2655655))
 				{
 					// Even and odd positions go to the x and y ranges, so the list is read as x/y
@@ -852,7 +852,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				bounds[QueueHelper.SearchFile(2655667)] = minY1;
 				bounds[QueueHelper.SearchFile(2655671)] = maxX1;
 				bounds[QueueHelper.SearchFile(2655675)] = maxY1;
-				BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(bounds);
+				BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(bounds);
 			}
 		}
 

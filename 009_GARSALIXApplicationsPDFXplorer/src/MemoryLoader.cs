@@ -295,7 +295,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     iadf = TestNetwork[AspectSettings.nextName] as ConnectionList;
 				else
 				{
-					ReferenceType desc = TestNetwork[AspectSettings.queryAvailable] as ReferenceType;
+					PdfArray desc = TestNetwork[AspectSettings.queryAvailable] as PdfArray;
 					ConnectionList tsub = desc[0] as ConnectionList;
 					iadf = tsub[AspectSettings.nextName] as ConnectionList;
 				}
@@ -431,7 +431,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			ConnectionList m = (TestNetwork[AspectSettings.nextName] as ConnectionList);
 			if (m == null)
 			{
-				ReferenceType desc = (TestNetwork[AspectSettings.queryAvailable] as ReferenceType);
+				PdfArray desc = (TestNetwork[AspectSettings.queryAvailable] as PdfArray);
 				if (desc != null)
 				{
 					ConnectionList tsub = (desc[0] as ConnectionList);
@@ -446,12 +446,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				String file = ToolboxSettings.BuildFile(m.BuildEmulator(LineManager.ExtractControl(405681), LineManager.ExtractControl(2002)).
 					Substring(0));
-				ReferenceType bbox = (m[AspectSettings.nextId] as ReferenceType);
+				PdfArray bbox = (m[AspectSettings.nextId] as PdfArray);
 				if (bbox == null)
 				{
 					// A missing bounding box is replaced by four zeros, so the metrics object
 					// always receives one.
-					bbox = new ReferenceType(new Double[4]);
+					bbox = new PdfArray(new Double[4]);
 				}
 				Double capHeight = m.EnableSelection(LineManager.ExtractControl(405700), 0);
 				Double xHeight = m.EnableSelection(LineManager.ExtractControl(405715), 0);
@@ -474,22 +474,22 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// Users command
 			List<UInt16>	notiaceParams = new List<UInt16>();
-			ReferenceType widths = null;
+			PdfArray widths = null;
 			ImageLoader firstChar = null;
 
 			// Look for embedded font data streams and create fonts from them
-			ReferenceType w = (TestNetwork[AspectSettings.lastNode] as ReferenceType);
+			PdfArray w = (TestNetwork[AspectSettings.lastNode] as PdfArray);
 			// The descendant dictionary is consulted only when the top-level dictionary has no
 			// widths of its own.
 			if (w == null)
 			{
-				ReferenceType desc = (TestNetwork[AspectSettings.queryAvailable] as ReferenceType);
+				PdfArray desc = (TestNetwork[AspectSettings.queryAvailable] as PdfArray);
 				if (desc != null)
 				{
 					ConnectionList tsub = (desc[0] as ConnectionList);
 					if (tsub != null)
 					{
-						widths = (tsub[AspectSettings.firstSyncObject] as ReferenceType);
+						widths = (tsub[AspectSettings.firstSyncObject] as PdfArray);
 						firstChar = (tsub[AspectSettings.syncObjectCount] as ImageLoader);
 					}
 				}
@@ -523,7 +523,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				UInt16 firstCode;
 				Int32 widthsCount = widths.JoinTextFile;
 
-				ReferenceType charWidths = null;
+				PdfArray charWidths = null;
 
 				// There are two forms of entry. "c [w1 w2 ...]" covers consecutive codes from c
 				// and advances i by 2. "c1 c2 w" gives one width for the whole range and advances
@@ -533,7 +533,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					firstCode = (UInt16)widths.OrderTreeNode(i);
 					PdfObject obj = widths[i + 1];
-					charWidths = (obj as ReferenceType);
+					charWidths = (obj as PdfArray);
 					if (charWidths != null)
 					{
 						Int32 charWidthsCount = charWidths.JoinTextFile;
@@ -843,9 +843,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			windowAvailable.ClearDomain(keywordsID);
 			if (!NavigateAssembly)
 			{
-				ReferenceType desc = (TestNetwork[AspectSettings.queryAvailable] as ReferenceType);
+				PdfArray desc = (TestNetwork[AspectSettings.queryAvailable] as PdfArray);
 				ConnectionList tsub = desc[0] as ConnectionList;
-				ReferenceType widths = (tsub[AspectSettings.firstSyncObject] as ReferenceType);
+				PdfArray widths = (tsub[AspectSettings.firstSyncObject] as PdfArray);
 				
 				NavigateStub(keywordsID, widths);
 			}
@@ -857,9 +857,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			windowAvailable.ClearDomain(keywordsID);
 			if (!NavigateAssembly)
 			{
-				ReferenceType desc = (TestNetwork[AspectSettings.queryAvailable] as ReferenceType);
+				PdfArray desc = (TestNetwork[AspectSettings.queryAvailable] as PdfArray);
 				ConnectionList tsub = desc[0] as ConnectionList;
-				ReferenceType widths = (tsub[AspectSettings.firstSyncObject] as ReferenceType);
+				PdfArray widths = (tsub[AspectSettings.firstSyncObject] as PdfArray);
 									
 				for (Int32 i = 0; i < keywordsID.Length; i ++)
 					NavigateStub(keywordsID[i], widths);
@@ -868,7 +868,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		protected void NavigateStub
 		(Int32    keywordsID, 
-		ReferenceType windowAvailable)
+		PdfArray windowAvailable)
 		{
 			Boolean isExist = false;
 			// Negative codes are ignored. Otherwise the code is appended as "code [width]" only if
@@ -898,7 +898,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 					// An array next to the start code marks the "c [w...]" form, which covers the
 					// array's length of codes from c and spans two entries.
-					ReferenceType currRange = (windowAvailable[i + 1] as ReferenceType);
+					PdfArray currRange = (windowAvailable[i + 1] as PdfArray);
 					if (currRange != null)
 					{
 						if (currNum <= keywordsID && keywordsID < currNum + currRange.JoinTextFile)
@@ -917,7 +917,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (!isExist)
 				{
 					Double to = this.windowAvailable.ExitIcon(keywordsID);
-					ReferenceType rangeWidth = new ReferenceType(new Double[] { to });
+					PdfArray rangeWidth = new PdfArray(new Double[] { to });
 					windowAvailable.CheckDeployment(new ImageLoader(keywordsID));
 					windowAvailable.CheckDeployment(rangeWidth); 
 				}
@@ -1021,7 +1021,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			innerDomain[AspectSettings.rootOptions] = keywordsID;
 
 			// Set Font
-			ReferenceType desc = (innerDomain[AspectSettings.queryAvailable] as ReferenceType);
+			PdfArray desc = (innerDomain[AspectSettings.queryAvailable] as PdfArray);
 			if (desc != null)
 			{
 				innerDomain = (desc[0] as ConnectionList);

@@ -133,7 +133,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 StoreScope partitionScope = null;
-                ReferenceType renderRepository = windowMin[AspectSettings.lineList] as ReferenceType;
+                PdfArray renderRepository = windowMin[AspectSettings.lineList] as PdfArray;
                 if (renderRepository != null)
                 {
                     double[] buses = renderRepository.IncreaseDomain();
@@ -146,7 +146,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // which must match what StoreScope(double[]) expects when reading them back.
             set
             {
-                ReferenceType renderRepository = null;
+                PdfArray renderRepository = null;
                 if (value != null)
                 {
                     double[] buses = new double[QueueHelper.SearchFile(1430150)];
@@ -156,7 +156,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     buses[QueueHelper.SearchFile(1430166)] = value.LoadOutline;
                     buses[QueueHelper.SearchFile(1430170)] = value.ToggleBitmap;
                     buses[QueueHelper.SearchFile(1430174)] = value.IncreaseXmlFile;
-                    renderRepository = new ReferenceType(buses);
+                    renderRepository = new PdfArray(buses);
                 }
                 windowMin[AspectSettings.lineList] = renderRepository;
             }
@@ -279,7 +279,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 StoreScope partitionScope = null;
-                ReferenceType renderRepository = pageContext.GenerateView[AspectSettings.lineList] as ReferenceType;
+                PdfArray renderRepository = pageContext.GenerateView[AspectSettings.lineList] as PdfArray;
                 if (renderRepository != null)
                 {
                     double[] buses = renderRepository.IncreaseDomain();
@@ -290,7 +290,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             set
             {
-                ReferenceType renderRepository = null;
+                PdfArray renderRepository = null;
                 if (value != null)
                 {
                     double[] buses = new double[QueueHelper.SearchFile(1430202)];
@@ -300,7 +300,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     buses[QueueHelper.SearchFile(1430218)] = value.LoadOutline;
                     buses[QueueHelper.SearchFile(1430222)] = value.ToggleBitmap;
                     buses[QueueHelper.SearchFile(1430226)] = value.IncreaseXmlFile;
-                    renderRepository = new ReferenceType(buses);
+                    renderRepository = new PdfArray(buses);
                 }
                 pageContext.GenerateView[AspectSettings.lineList] = renderRepository;
             }

@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	public class MenuItemLoader : Collection<ActivatorSerializer>
 	{
 		#region Fields
-		private ReferenceType array = null; 
+		private PdfArray array = null; 
 		#endregion // Fields 
 
 		#region Construction 
@@ -19,14 +19,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		public MenuItemLoader()
 			: base()
 		{
-			this.array = new ReferenceType(); 
+			this.array = new PdfArray(); 
 		}
 
 		/// <summary>
 		/// The source array is used in place; only even positions are read and anything that is not
 		/// a ConnectionList is skipped.
 		/// </summary>
-		internal MenuItemLoader(ReferenceType source)
+		internal MenuItemLoader(PdfArray source)
 		{
 			this.array = source; 
 
@@ -44,7 +44,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		#endregion // Construction
 
 		#region Properties
-		internal ReferenceType ExtractControl
+		internal PdfArray ExtractControl
 		{
 			get { return this.array; }
 			set { this.array = value; }

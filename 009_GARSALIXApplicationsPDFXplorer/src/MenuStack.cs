@@ -64,7 +64,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		public double[] ToggleAssistant {
 			get {
 				double[] result = null;
-				ReferenceType strokesList = this.keywordsID[AspectSettings.timerList] as ReferenceType;
+				PdfArray strokesList = this.keywordsID[AspectSettings.timerList] as PdfArray;
 				if (strokesList != null)
 					result = strokesList.IncreaseDomain();
 				return result;
@@ -74,7 +74,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 					// Only arrays of one exact length are accepted; null clears the stored list.
 					if (value.Length != QueueHelper.SearchFile(2643254))
 						throw new ArgumentOutOfRangeException(LineManager.ExtractControl(371462), LineManager.ExtractControl(626485));
-					ReferenceType strokesList = new ReferenceType(value);
+					PdfArray strokesList = new PdfArray(value);
 					this.keywordsID[AspectSettings.timerList] = strokesList;
 				}
 				else {

@@ -95,7 +95,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 		private BitmapInvoker managerCache;
 
-		internal ToolboxResolver(ReferenceType keywordsID)
+		internal ToolboxResolver(PdfArray keywordsID)
 			: base(keywordsID)
 			{
 			// The profile stream's dictionary is slot 1. When it names an alternate space, that
@@ -126,7 +126,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 
 		public ToolboxResolver()
-			: base(new ReferenceType())
+			: base(new PdfArray())
 			{
 			// A new profile space is built as a Profile name plus an empty stream with three
 			// components and a default alternate.
@@ -140,11 +140,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.previousLock = @"Profile based";
 			}
 
-		internal ReferenceType AllocateTemplate
+		internal PdfArray AllocateTemplate
 			{
 			get
 				{
-				return(this.DisconnectBitmap as ReferenceType);
+				return(this.DisconnectBitmap as PdfArray);
 				}
 			}
 
@@ -208,7 +208,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				ViewEditor policy = AllocateTemplate[1] as ViewEditor;
 				// The range exists only when the dictionary holds an array under that key. Without
 				// one, the getter returns null.
-				if (policy[AspectSettings.pathInstance] is ReferenceType rangeEntry)
+				if (policy[AspectSettings.pathInstance] is PdfArray rangeEntry)
 					ret = rangeEntry.IncreaseDomain();
 				return ret;
 				}
@@ -216,7 +216,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 				ViewEditor policy = AllocateTemplate[1] as ViewEditor;
 				if (value != null)
-					policy[AspectSettings.pathInstance] = new ReferenceType(value);
+					policy[AspectSettings.pathInstance] = new PdfArray(value);
 				else
 					policy[AspectSettings.pathInstance] = null;
 				}
@@ -335,7 +335,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private byte[] pathCollection;
 		private double[] reasonList;
 
-		internal ActivityOptions(ReferenceType keywordsID)
+		internal ActivityOptions(PdfArray keywordsID)
 			: base(keywordsID)
 			{
 			PdfObject bucketEntry = this.NavigateTextFile.QuoteAssembly(1);
@@ -361,7 +361,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 
 		public ActivityOptions()
-			: base(new ReferenceType())
+			: base(new PdfArray())
 			{
 			// The slot order matters, because the getters read slots by position: slot 1 holds the
 			// base space, slot 2 the highest index, and slot 3 the palette bytes.
@@ -377,11 +377,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.urlLength = StoreStream.PdfIndexedCodec;
 			}
 
-		internal ReferenceType NavigateTextFile
+		internal PdfArray NavigateTextFile
 			{
 			get
 				{
-				return(this.DisconnectBitmap as ReferenceType);
+				return(this.DisconnectBitmap as PdfArray);
 				}
 			}
 

@@ -32,7 +32,7 @@ namespace GARSALIX.Applications.PDFXplorer
             shapeValues[QueueHelper.SearchFile(0x5135)] = QueueHelper.ToggleAssistant(0x5139);
             shapeValues[QueueHelper.SearchFile(0x5141)] = QueueHelper.ToggleAssistant(0x5145);
             this.GenerateRegistry[AspectSettings.versionInitialized] =
-                new ReferenceType(shapeValues);
+                new PdfArray(shapeValues);
             this.GenerateRegistry[AspectSettings.previousVersion] =
                 new ImageLoader(
                     QueueHelper.ToggleAssistant(0x514D));
@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // Starts with an empty item list; DirectoryDesigner reads this same entry on every
             // insert, replace, remove and clear, so it must exist before any item is added.
             this.GenerateRegistry[AspectSettings.handlerPosition] =
-                new ReferenceType();
+                new PdfArray();
 
             // The nested list is built in full before it is stored, so the entry never holds a
             // partial list.
@@ -86,12 +86,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // Existing field data may lack the item list; one is created and written back, because
             // DirectoryDesigner casts this entry and calls it without a null check.
-            ReferenceType AttachToolbox =
+            PdfArray AttachToolbox =
                 windowAvailable[AspectSettings.handlerPosition]
-                as ReferenceType;
+                as PdfArray;
             if (AttachToolbox == null)
             {
-                AttachToolbox = new ReferenceType();
+                AttachToolbox = new PdfArray();
                 windowAvailable[AspectSettings.handlerPosition] =
                     AttachToolbox;
             }

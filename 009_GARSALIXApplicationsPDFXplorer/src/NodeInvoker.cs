@@ -26,8 +26,8 @@ namespace GARSALIX.Applications.PDFXplorer
             // node.
             this.BuildAssistant[AspectSettings.logDisposed] = AspectSettings.cancelHeader;
             this.BuildAssistant[AspectSettings.userDataSet] = AspectSettings.fontHandle;
-            this.BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(new double[] { 0, 1 });
-            this.BuildAssistant[AspectSettings.namesCache] = new ReferenceType(new double[0]);
+            this.BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(new double[] { 0, 1 });
+            this.BuildAssistant[AspectSettings.namesCache] = new PdfArray(new double[0]);
             lastWindow = new ViewEditor();
             this.BuildAssistant[AspectSettings.cancelHeader] = lastWindow;
             lastWindow[AspectSettings.dataCount] = AspectSettings.cancelHeader;
@@ -80,7 +80,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 MethodSerializer cnvID = null;
-                ReferenceType attributeInfo = this.BuildAssistant[AspectSettings.namesCache] as ReferenceType;
+                PdfArray attributeInfo = this.BuildAssistant[AspectSettings.namesCache] as PdfArray;
                 if (attributeInfo != null)
                 {
                     double[] wholeID = attributeInfo.IncreaseDomain();
@@ -121,7 +121,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         throw new System.ArgumentOutOfRangeException(LineManager.ExtractControl(628328), LineManager.ExtractControl(628355));
                     }
                     double[] wholeID = value.UncheckTextFile;
-                    this.BuildAssistant[AspectSettings.namesCache] = new ReferenceType(wholeID);
+                    this.BuildAssistant[AspectSettings.namesCache] = new PdfArray(wholeID);
                 }
                 else
                 {
@@ -145,7 +145,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // When the entry is missing or has an unsupported length, the default is a
                 // three-component value of zeros. The result is never null.
                 MethodSerializer cnvID = new ConditionContext((byte)(0), (byte)(0), (byte)(0));
-                ReferenceType attributeInfo = this.BuildAssistant[LineManager.ExtractControl(628630)] as ReferenceType;
+                PdfArray attributeInfo = this.BuildAssistant[LineManager.ExtractControl(628630)] as PdfArray;
                 if (attributeInfo != null)
                 {
                     double[] wholeID = attributeInfo.IncreaseDomain();
@@ -183,7 +183,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new System.ArgumentOutOfRangeException(LineManager.ExtractControl(345378), LineManager.ExtractControl(628649));
                 }
                 double[] wholeID = value.UncheckTextFile;
-                this.BuildAssistant[LineManager.ExtractControl(628630)] = new ReferenceType(wholeID);
+                this.BuildAssistant[LineManager.ExtractControl(628630)] = new PdfArray(wholeID);
                 this.FormatRegistry(true);
             }
 
@@ -422,7 +422,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                ReferenceType attributeInfo = lastWindow[AspectSettings.outputInitialized] as ReferenceType;
+                PdfArray attributeInfo = lastWindow[AspectSettings.outputInitialized] as PdfArray;
                 if (attributeInfo != null)
                 {
                     // Every position is read in turn.
@@ -551,7 +551,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 if (node.Attributes.TryGetValue(image_availla.GetName(LineManager.ExtractControl(628860)), out sizeValue))
                 {
-                    ReferenceType colores = new ReferenceType();
+                    PdfArray colores = new PdfArray();
                     // The list is split on commas, and only names equal to a single value are
                     // kept. Empty pieces, including the one after a trailing separator, are
                     // ignored.

@@ -59,7 +59,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 ConditionContext result = null;
-                ReferenceType rc1 = keywordsID[AspectSettings.nextManager] as ReferenceType;
+                PdfArray rc1 = keywordsID[AspectSettings.nextManager] as PdfArray;
                 if (rc1 != null && rc1.JoinTextFile == QueueHelper.SearchFile(2643430))
                 {
                     // Each component is scaled and offset from the stored number, then cast to
@@ -79,7 +79,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (value != null)
                 {
-                    ReferenceType rc1 = new ReferenceType();
+                    PdfArray rc1 = new PdfArray();
                     rc1.CheckDeployment(AspectSettings.idToken);
                     rc1.CheckDeployment(new ImageLoader(value.CleanToolbar / QueueHelper.ToggleAssistant(2643498)));
                     rc1.CheckDeployment(new ImageLoader(value.EnableWindow / QueueHelper.ToggleAssistant(2643506)));
@@ -103,7 +103,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 ConditionContext result = null;
-                ReferenceType rc1 = keywordsID[AspectSettings.propStoreHeader] as ReferenceType;
+                PdfArray rc1 = keywordsID[AspectSettings.propStoreHeader] as PdfArray;
                 if (rc1 != null && rc1.JoinTextFile == QueueHelper.SearchFile(2643522))
                 {
                     byte a = (byte)(rc1.OrderTreeNode(QueueHelper.SearchFile(2643530)) * QueueHelper.ToggleAssistant(2643534) + QueueHelper.ToggleAssistant(2643542));
@@ -117,7 +117,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (value != null)
                 {
-                    ReferenceType rc1 = new ReferenceType();
+                    PdfArray rc1 = new PdfArray();
                     rc1.CheckDeployment(AspectSettings.idToken);
                     rc1.CheckDeployment(new ImageLoader(value.CleanToolbar / QueueHelper.ToggleAssistant(2643590)));
                     rc1.CheckDeployment(new ImageLoader(value.EnableWindow / QueueHelper.ToggleAssistant(2643598)));

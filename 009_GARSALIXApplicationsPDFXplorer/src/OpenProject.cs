@@ -73,7 +73,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				// With no stored content there is nothing to process, so no ReferenceType lists
+				// With no stored content there is nothing to process, so no PdfArray lists
 				// are built and no position is touched.
 				if (dataInitialized == null)
 				{
@@ -89,8 +89,8 @@ namespace GARSALIX.Applications.PDFXplorer
 					keywordsID.Position = QueueHelper.SearchFile(1871990);
 				}
 
-				ReferenceType codeType = new ReferenceType();
-				ReferenceType agreement = new ReferenceType();
+				PdfArray codeType = new PdfArray();
+				PdfArray agreement = new PdfArray();
 				// ExtractControl fills codeType and agreement from this object; they are handed to
 				// TemplateResolver.SearchFile below.
 				TemplateResolver.ExtractControl(this, codeType, agreement);
@@ -484,15 +484,15 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal StubFactory()
 		{
 			ReferenceManager keywordsID = new ReferenceManager();
-			keywordsID[AspectSettings.nodeDisposed] = new ReferenceType();
+			keywordsID[AspectSettings.nodeDisposed] = new PdfArray();
 
 			ReferenceManager windowAvailable = keywordsID;
 			PdfObject[] limits = new PdfObject[QueueHelper.SearchFile(1872678)];
 			limits[QueueHelper.SearchFile(1872682)] = new SolutionService("");
 			limits[QueueHelper.SearchFile(1872686)] = new SolutionService("");
-			windowAvailable[AspectSettings.keywordsHeader] = new ReferenceType(limits);
+			windowAvailable[AspectSettings.keywordsHeader] = new PdfArray(limits);
 
-			ReferenceType firstCategory = new ReferenceType();
+			PdfArray firstCategory = new PdfArray();
 			firstCategory.CheckDeployment(keywordsID);
 
 			this.keywordsID = new ReferenceManager();
@@ -536,11 +536,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			// entry goes to a leaf found by walking down the children.
 			if (this.keywordsID[AspectSettings.nodeDisposed] != null)
 			{
-				BuildFile(this.keywordsID[AspectSettings.nodeDisposed] as ReferenceType, keywordsID, windowAvailable);
+				BuildFile(this.keywordsID[AspectSettings.nodeDisposed] as PdfArray, keywordsID, windowAvailable);
 			}
 			else
 			{
-				ReferenceType sizeType = this.keywordsID[AspectSettings.filterToken] as ReferenceType;
+				PdfArray sizeType = this.keywordsID[AspectSettings.filterToken] as PdfArray;
 
 				// The path ends at the leaf the name falls into, or at the last child when the
 				// name is past every range.
@@ -552,13 +552,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				ConnectionList line = firstCategory[firstCategory.Count - QueueHelper.SearchFile(1872202)];
 
-				ReferenceType calendar = line[AspectSettings.nodeDisposed] as ReferenceType;
+				PdfArray calendar = line[AspectSettings.nodeDisposed] as PdfArray;
 
 				// A leaf without an entry list gets an empty one here, so the insert below always
 				// has a list to add to.
 				if (calendar == null)
 				{
-					calendar = new ReferenceType();
+					calendar = new PdfArray();
 					line[AspectSettings.nodeDisposed] = calendar;
 				}
 
@@ -576,11 +576,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			// names that are gone.
 			if (this.keywordsID[AspectSettings.nodeDisposed] != null)
 			{
-				DeleteDomain(this.keywordsID[AspectSettings.nodeDisposed] as ReferenceType, keywordsID);
+				DeleteDomain(this.keywordsID[AspectSettings.nodeDisposed] as PdfArray, keywordsID);
 			}
 			else
 			{
-				ReferenceType sizeType = this.keywordsID[AspectSettings.filterToken] as ReferenceType;
+				PdfArray sizeType = this.keywordsID[AspectSettings.filterToken] as PdfArray;
 
 				List<ConnectionList> firstCategory = IncreaseXmlFile(sizeType, keywordsID);
 
@@ -590,7 +590,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				if (line != null)
 				{
-					ReferenceType calendar = line[AspectSettings.nodeDisposed] as ReferenceType;
+					PdfArray calendar = line[AspectSettings.nodeDisposed] as PdfArray;
 					DeleteDomain(calendar, keywordsID);
 				}
 			}
@@ -609,11 +609,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			// reaching a leaf.
 			if (this.keywordsID[AspectSettings.nodeDisposed] != null)
 			{
-				keywords = DeployEditor(this.keywordsID[AspectSettings.nodeDisposed] as ReferenceType, keywordsID);
+				keywords = DeployEditor(this.keywordsID[AspectSettings.nodeDisposed] as PdfArray, keywordsID);
 			}
 			else
 			{
-				ReferenceType sizeType = this.keywordsID[AspectSettings.filterToken] as ReferenceType;
+				PdfArray sizeType = this.keywordsID[AspectSettings.filterToken] as PdfArray;
 
 				List<ConnectionList> firstCategory = IncreaseXmlFile(sizeType, keywordsID);
 
@@ -621,7 +621,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				if (line != null)
 				{
-					ReferenceType calendar = line[AspectSettings.nodeDisposed] as ReferenceType;
+					PdfArray calendar = line[AspectSettings.nodeDisposed] as PdfArray;
 					keywords = DeployEditor(calendar, keywordsID);
 				}
 			}
@@ -636,8 +636,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal void ToggleAssistant(StubFactory keywordsID)
 		{
 			// Only the entry lists are merged; the child nodes of the other tree are ignored.
-			ReferenceType oldStub = this.keywordsID[AspectSettings.nodeDisposed] as ReferenceType;
-			ReferenceType newStub = keywordsID.ExtractControl[AspectSettings.nodeDisposed] as ReferenceType;
+			PdfArray oldStub = this.keywordsID[AspectSettings.nodeDisposed] as PdfArray;
+			PdfArray newStub = keywordsID.ExtractControl[AspectSettings.nodeDisposed] as PdfArray;
 
 			if (newStub != null)
 			{
@@ -658,7 +658,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Names and values are kept side by side in one list; the name goes in first and its value
 		/// right after it.
 		/// </summary>
-		private void BuildFile(ReferenceType keywordsID, string windowAvailable, PdfObject firstCategory)
+		private void BuildFile(PdfArray keywordsID, string windowAvailable, PdfObject firstCategory)
 		{
 			int compiler = QueueHelper.SearchFile(1872214);
 
@@ -681,7 +681,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			keywordsID.TestCondition(compiler + QueueHelper.SearchFile(1872230), firstCategory);
 		}
 
-		private void DeleteDomain(ReferenceType keywordsID, string windowAvailable)
+		private void DeleteDomain(PdfArray keywordsID, string windowAvailable)
 		{
 			int compiler = QueueHelper.SearchFile(1872234);
 
@@ -702,7 +702,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		private PdfObject DeployEditor(ReferenceType keywordsID, string windowAvailable)
+		private PdfObject DeployEditor(PdfArray keywordsID, string windowAvailable)
 		{
 			PdfObject keywords = null;
 
@@ -722,14 +722,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			return keywords;
 		}
 
-		private List<ConnectionList> LoadOutline(ReferenceType keywordsID, string windowAvailable)
+		private List<ConnectionList> LoadOutline(PdfArray keywordsID, string windowAvailable)
 		{
 			List<ConnectionList> comparison = new List<ConnectionList>();
 			LoadOutline(keywordsID, windowAvailable, comparison);
 			return comparison;
 		}
 
-		private void LoadOutline(ReferenceType keywordsID, string windowAvailable, List<ConnectionList> firstCategory)
+		private void LoadOutline(PdfArray keywordsID, string windowAvailable, List<ConnectionList> firstCategory)
 		{
 			ConnectionList compiler = null;
 
@@ -739,7 +739,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				ConnectionList docType = keywordsID[propType] as ConnectionList;
 
-				ReferenceType sizeType = docType[AspectSettings.keywordsHeader] as ReferenceType;
+				PdfArray sizeType = docType[AspectSettings.keywordsHeader] as PdfArray;
 
 				string line = (sizeType[QueueHelper.SearchFile(1872274)] as SolutionService).EditPage;
 				string calendar = (sizeType[QueueHelper.SearchFile(1872278)] as SolutionService).EditPage;
@@ -758,7 +758,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (compiler != null)
 				{
 					firstCategory.Add(compiler);
-					ReferenceType tree = compiler[AspectSettings.filterToken] as ReferenceType;
+					PdfArray tree = compiler[AspectSettings.filterToken] as PdfArray;
 					if (tree != null)
 					{
 						LoadOutline(tree, windowAvailable, firstCategory);
@@ -774,7 +774,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				compiler < keywordsID.Count;
 				compiler += QueueHelper.SearchFile(1872334))
 			{
-				ReferenceType propType = keywordsID[compiler][AspectSettings.keywordsHeader] as ReferenceType;
+				PdfArray propType = keywordsID[compiler][AspectSettings.keywordsHeader] as PdfArray;
 
 				string sizeType = (propType[QueueHelper.SearchFile(1872302)] as SolutionService).EditPage;
 				string firstCategory = (propType[QueueHelper.SearchFile(1872306)] as SolutionService).EditPage;
@@ -794,14 +794,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		private List<ConnectionList> IncreaseXmlFile(ReferenceType keywordsID, string windowAvailable)
+		private List<ConnectionList> IncreaseXmlFile(PdfArray keywordsID, string windowAvailable)
 		{
 			List<ConnectionList> comparison = new List<ConnectionList>();
 			IncreaseXmlFile(keywordsID, windowAvailable, comparison);
 			return comparison;
 		}
 
-		private void IncreaseXmlFile(ReferenceType keywordsID, string windowAvailable, List<ConnectionList> firstCategory)
+		private void IncreaseXmlFile(PdfArray keywordsID, string windowAvailable, List<ConnectionList> firstCategory)
 		{
 			// The flag stays set only when no child range holds the name; a null is then added to
 			// mark the miss.
@@ -813,7 +813,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				ConnectionList propType = keywordsID[compiler] as ConnectionList;
 
-				ReferenceType sizeType = propType[AspectSettings.keywordsHeader] as ReferenceType;
+				PdfArray sizeType = propType[AspectSettings.keywordsHeader] as PdfArray;
 
 				string line = (sizeType[QueueHelper.SearchFile(1872346)] as SolutionService).EditPage;
 				string calendar = (sizeType[QueueHelper.SearchFile(1872350)] as SolutionService).EditPage;
@@ -827,7 +827,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (inRange)
 				{
 					firstCategory.Add(propType);
-					ReferenceType tree = propType[AspectSettings.filterToken] as ReferenceType;
+					PdfArray tree = propType[AspectSettings.filterToken] as PdfArray;
 					if (tree != null)
 					{
 						IncreaseXmlFile(tree, windowAvailable, firstCategory);
@@ -849,14 +849,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal void OpenNetwork()
 		{
-			ReferenceType keywords = new ReferenceType();
+			PdfArray keywords = new PdfArray();
 			ListActivity(keywords, this.keywordsID);
 			this.keywordsID[AspectSettings.nodeDisposed] = keywords;
 		}
 
-		private void ListActivity(ReferenceType keywordsID, ConnectionList windowAvailable)
+		private void ListActivity(PdfArray keywordsID, ConnectionList windowAvailable)
 		{
-			ReferenceType compiler = windowAvailable[AspectSettings.nodeDisposed] as ReferenceType;
+			PdfArray compiler = windowAvailable[AspectSettings.nodeDisposed] as PdfArray;
 			if (compiler != null)
 			{
 				int propType = compiler.JoinTextFile / QueueHelper.SearchFile(1872382);
@@ -880,7 +880,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 			}
 
-			ReferenceType calendar = windowAvailable[AspectSettings.filterToken] as ReferenceType;
+			PdfArray calendar = windowAvailable[AspectSettings.filterToken] as PdfArray;
 			if (calendar != null)
 			{
 				for (int tree = QueueHelper.SearchFile(1872410);
@@ -895,7 +895,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal bool AttachView()
 		{
-			ReferenceType keywords = this.keywordsID[AspectSettings.nodeDisposed] as ReferenceType;
+			PdfArray keywords = this.keywordsID[AspectSettings.nodeDisposed] as PdfArray;
 			return keywords.JoinTextFile == QueueHelper.SearchFile(1872418);
 		}
 
@@ -905,7 +905,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal void ExitProject()
 		{
-			ReferenceType keywords = this.keywordsID[AspectSettings.nodeDisposed] as ReferenceType;
+			PdfArray keywords = this.keywordsID[AspectSettings.nodeDisposed] as PdfArray;
 
 			bool compiler = QueueHelper.SearchFile(1872422) != 0;
 
@@ -943,13 +943,13 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal void CheckBookmark(int keywordsID)
 		{
-			ReferenceType keywords = this.keywordsID[AspectSettings.nodeDisposed] as ReferenceType;
+			PdfArray keywords = this.keywordsID[AspectSettings.nodeDisposed] as PdfArray;
 			int compiler = keywords.JoinTextFile / QueueHelper.SearchFile(1872478);
 
 			List<ReferenceManager> propType = new List<ReferenceManager>();
 			List<ReferenceManager> sizeType = new List<ReferenceManager>();
 
-			ReferenceType firstCategory = new ReferenceType();
+			PdfArray firstCategory = new PdfArray();
 
 			PdfObject[] leafItems = new PdfObject[QueueHelper.SearchFile(1872482)];
 			leafItems[QueueHelper.SearchFile(1872486)] = AspectSettings.nodeDisposed;
@@ -973,10 +973,10 @@ namespace GARSALIX.Applications.PDFXplorer
 					// its list.
 					leafLimits[QueueHelper.SearchFile(1872510)] = firstCategory[QueueHelper.SearchFile(1872514)];
 					leafLimits[QueueHelper.SearchFile(1872518)] = firstCategory[firstCategory.JoinTextFile - QueueHelper.SearchFile(1872522)];
-					line[AspectSettings.keywordsHeader] = new ReferenceType(leafLimits);
+					line[AspectSettings.keywordsHeader] = new PdfArray(leafLimits);
 
 					propType.Add(line);
-					firstCategory = new ReferenceType();
+					firstCategory = new PdfArray();
 					leafItems = new PdfObject[QueueHelper.SearchFile(1872526)];
 					leafItems[QueueHelper.SearchFile(1872530)] = AspectSettings.nodeDisposed;
 					leafItems[QueueHelper.SearchFile(1872534)] = firstCategory;
@@ -993,7 +993,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			PdfObject[] lastLimits = new PdfObject[QueueHelper.SearchFile(1872554)];
 			lastLimits[QueueHelper.SearchFile(1872558)] = firstCategory[QueueHelper.SearchFile(1872562)];
 			lastLimits[QueueHelper.SearchFile(1872566)] = firstCategory[firstCategory.JoinTextFile - QueueHelper.SearchFile(1872570)];
-			line[AspectSettings.keywordsHeader] = new ReferenceType(lastLimits);
+			line[AspectSettings.keywordsHeader] = new PdfArray(lastLimits);
 
 			propType.Add(line);
 
@@ -1001,7 +1001,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// root.
 			while (propType.Count > QueueHelper.SearchFile(1872670))
 			{
-				ReferenceType tree = new ReferenceType();
+				PdfArray tree = new PdfArray();
 				PdfObject[] kidItems = new PdfObject[QueueHelper.SearchFile(1872574)];
 				kidItems[QueueHelper.SearchFile(1872578)] = AspectSettings.filterToken;
 				kidItems[QueueHelper.SearchFile(1872582)] = tree;
@@ -1018,17 +1018,17 @@ namespace GARSALIX.Applications.PDFXplorer
 					if (startNode)
 					{
 						ConnectionList firstKid = tree[QueueHelper.SearchFile(1872598)] as ConnectionList;
-						ReferenceType firstKidLimits = firstKid[AspectSettings.keywordsHeader] as ReferenceType;
+						PdfArray firstKidLimits = firstKid[AspectSettings.keywordsHeader] as PdfArray;
 						SolutionService lowName = firstKidLimits[QueueHelper.SearchFile(1872602)] as SolutionService;
 
 						ConnectionList lastKid = tree[tree.JoinTextFile - QueueHelper.SearchFile(1872606)] as ConnectionList;
-						ReferenceType lastKidLimits = lastKid[AspectSettings.keywordsHeader] as ReferenceType;
+						PdfArray lastKidLimits = lastKid[AspectSettings.keywordsHeader] as PdfArray;
 						SolutionService highName = lastKidLimits[QueueHelper.SearchFile(1872610)] as SolutionService;
 
 						PdfObject[] nodeLimits = new PdfObject[QueueHelper.SearchFile(1872614)];
 						nodeLimits[QueueHelper.SearchFile(1872618)] = lowName;
 						nodeLimits[QueueHelper.SearchFile(1872622)] = highName;
-						line[AspectSettings.keywordsHeader] = new ReferenceType(nodeLimits);
+						line[AspectSettings.keywordsHeader] = new PdfArray(nodeLimits);
 
 						sizeType.Add(line);
 						line = null;
@@ -1036,7 +1036,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						// started after one is closed.
 						if (coordinates < propType.Count)
 						{
-							tree = new ReferenceType();
+							tree = new PdfArray();
 							kidItems = new PdfObject[QueueHelper.SearchFile(1872626)];
 							kidItems[QueueHelper.SearchFile(1872630)] = AspectSettings.filterToken;
 							kidItems[QueueHelper.SearchFile(1872634)] = tree;
@@ -1050,17 +1050,17 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (line != null)
 				{
 					ConnectionList headKid = tree[QueueHelper.SearchFile(1872642)] as ConnectionList;
-					ReferenceType headLimits = headKid[AspectSettings.keywordsHeader] as ReferenceType;
+					PdfArray headLimits = headKid[AspectSettings.keywordsHeader] as PdfArray;
 					SolutionService headName = headLimits[QueueHelper.SearchFile(1872646)] as SolutionService;
 
 					ConnectionList tailKid = tree[tree.JoinTextFile - QueueHelper.SearchFile(1872650)] as ConnectionList;
-					ReferenceType tailLimits = tailKid[AspectSettings.keywordsHeader] as ReferenceType;
+					PdfArray tailLimits = tailKid[AspectSettings.keywordsHeader] as PdfArray;
 					SolutionService tailName = tailLimits[QueueHelper.SearchFile(1872654)] as SolutionService;
 
 					PdfObject[] restLimits = new PdfObject[QueueHelper.SearchFile(1872658)];
 					restLimits[QueueHelper.SearchFile(1872662)] = headName;
 					restLimits[QueueHelper.SearchFile(1872666)] = tailName;
-					line[AspectSettings.keywordsHeader] = new ReferenceType(restLimits);
+					line[AspectSettings.keywordsHeader] = new PdfArray(restLimits);
 
 					sizeType.Add(line);
 				}

@@ -612,7 +612,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // Only the first element of the looked-up collection is examined to choose the
                     // subclass.
-                    ReferenceType forms = keywordsID.InsertActivity(LineManager.ExtractControl(408262), null);
+                    PdfArray forms = keywordsID.InsertActivity(LineManager.ExtractControl(408262), null);
                     if (forms != null)
                     {
                         ConnectionList versionCollection = forms[QueueHelper.SearchFile(1385605)] as ConnectionList;

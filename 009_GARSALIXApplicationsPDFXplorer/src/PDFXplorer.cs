@@ -389,7 +389,7 @@ namespace GARSALIX.Applications.PDFXplorer
       propertyVectorMin.RebuildToolbar += num2;
       propertyVectorMax = uriSet.DeployEditor.FormatControl(propertyVectorMax);
       propertyVectorMin = uriSet.DeployEditor.FormatControl(propertyVectorMin);
-      ReferenceType referenceType = (ReferenceType) pathCollection.CopyMenu[AspectSettings.wrapperHeader];
+      PdfArray referenceType = (PdfArray) pathCollection.CopyMenu[AspectSettings.wrapperHeader];
       referenceType[QueueHelper.SearchFile(60257)] = new ImageLoader(propertyVectorMax.SearchFile);
       referenceType[QueueHelper.SearchFile(60261)] = new ImageLoader(propertyVectorMax.RebuildToolbar);
       referenceType[QueueHelper.SearchFile(60265)] = new ImageLoader(propertyVectorMin.SearchFile);
@@ -406,7 +406,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                              QueueHelper.ToggleAssistant(60305) * valuePackageVector;
       array[QueueHelper.SearchFile(60313)] = Math.Max(propertyVectorMin.RebuildToolbar, propertyVectorMax.RebuildToolbar) +
                                              QueueHelper.ToggleAssistant(60317) * valuePackageVector;
-      copyMenu[propertyPackageNodes] = new ReferenceType(array);
+      copyMenu[propertyPackageNodes] = new PdfArray(array);
     }
   }
 

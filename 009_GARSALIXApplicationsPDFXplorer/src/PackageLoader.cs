@@ -7,9 +7,9 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class PackageLoader : Collection<VectorDictionary>
 	{
-		private ReferenceType keywordsID;
+		private PdfArray keywordsID;
 		
-		internal PackageLoader(ReferenceType keywordsID)
+		internal PackageLoader(PdfArray keywordsID)
 		{
 			this.keywordsID = keywordsID;
 			for (int i = QueueHelper.SearchFile(14725); i < keywordsID.JoinTextFile; i += QueueHelper.SearchFile(14729))

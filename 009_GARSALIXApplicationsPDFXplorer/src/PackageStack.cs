@@ -5,9 +5,9 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class PackageStack : System.Collections.ObjectModel.Collection<string>
 	{
-		private ReferenceType names;
+		private PdfArray names;
 
-		internal PackageStack(ReferenceType names)
+		internal PackageStack(PdfArray names)
 		{
 			this.names = names;
 			int index = QueueHelper.SearchFile(1336829);

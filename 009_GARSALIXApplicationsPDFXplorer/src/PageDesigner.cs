@@ -17,7 +17,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			this.keywordsID = keywordsID;
 
 			// Rebuilds items from the stored list, skipping entries that are not property stores.
-			ReferenceType demoList = this.keywordsID.InsertActivity(LineManager.ExtractControl(502733), null);
+			PdfArray demoList = this.keywordsID.InsertActivity(LineManager.ExtractControl(502733), null);
 			if (demoList != null) {
 				for (int i = QueueHelper.SearchFile(2643278); i < demoList.JoinTextFile; i += QueueHelper.SearchFile(2643282)) {
 					ConnectionList demoState = demoList[i] as ConnectionList;
@@ -36,9 +36,9 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// <param name="newItem">The new item to insert.</param>
 		protected override void InsertItem(int index, MenuStack newItem) {
 			// The stored list is created lazily on the first insert.
-			ReferenceType demoList = this.keywordsID.InsertActivity(LineManager.ExtractControl(502733), null);
+			PdfArray demoList = this.keywordsID.InsertActivity(LineManager.ExtractControl(502733), null);
 			if (demoList == null) {
-				demoList = new ReferenceType();
+				demoList = new PdfArray();
 				this.keywordsID[AspectSettings.rootCategory] = demoList;
 			}
 
@@ -56,9 +56,9 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// <param name="index">The zero-based index at which the item will be set.</param>
 		/// <param name="newItem">The new item to set.</param>
 		protected override void SetItem(int index, MenuStack newItem) {
-			ReferenceType demoList = this.keywordsID.InsertActivity(LineManager.ExtractControl(502733), null);
+			PdfArray demoList = this.keywordsID.InsertActivity(LineManager.ExtractControl(502733), null);
 			if (demoList == null) {
-				demoList = new ReferenceType();
+				demoList = new PdfArray();
 				this.keywordsID[AspectSettings.rootCategory] = demoList;
 			}
 
@@ -78,7 +78,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			MenuStack oldItem = base[index];
 			base.RemoveItem(index);
 
-			ReferenceType demoList = this.keywordsID.InsertActivity(LineManager.ExtractControl(502733), null);
+			PdfArray demoList = this.keywordsID.InsertActivity(LineManager.ExtractControl(502733), null);
 			if (demoList != null) {
 				demoList.ExitIcon(oldItem.ExtractControl);
 				// When the stored list becomes empty the key is cleared rather than kept as an

@@ -20,13 +20,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			// replaces this entry.
 			firstCategory[windowAvailable] = this;
 			
-			ReferenceType thememanager = windowAvailable[AspectSettings.wrapperSet] as ReferenceType;
+			PdfArray thememanager = windowAvailable[AspectSettings.wrapperSet] as PdfArray;
 			if (thememanager == null) {
 				// A plain setting list stored under the key is turned into a theme manager once
 				// and written back, so later resolvers on the same list reuse it.
 				ConnectionList container = windowAvailable[AspectSettings.wrapperSet] as ConnectionList;
 				if (container != null) {
-					thememanager = new ReferenceType();
+					thememanager = new PdfArray();
 					thememanager.CheckDeployment (container);
 					windowAvailable[AspectSettings.wrapperSet] = thememanager;
 				}

@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer {
   public PartitionCollection[] LoadOutline {
    get {
     PartitionCollection[] result = null;
-    ReferenceType array = this.firstCategory[AspectSettings.pathMap] as ReferenceType;
+    PdfArray array = this.firstCategory[AspectSettings.pathMap] as PdfArray;
     if (array != null) {
      double[] rectangle = array.IncreaseDomain();
      result = new PartitionCollection[rectangle.Length / QueueHelper.SearchFile(12092)];
@@ -46,7 +46,7 @@ namespace GARSALIX.Applications.PDFXplorer {
       array[QueueHelper.SearchFile(12124) * i] = value[i].SearchFile;
       array[QueueHelper.SearchFile(12128) * i + QueueHelper.SearchFile(12132)] = value[i].RebuildToolbar;
      }
-     this.firstCategory[AspectSettings.pathMap] = new ReferenceType(array);
+     this.firstCategory[AspectSettings.pathMap] = new PdfArray(array);
     } else this.firstCategory[AspectSettings.pathMap] = null;
    }
   }
@@ -79,7 +79,7 @@ namespace GARSALIX.Applications.PDFXplorer {
   public ResourceTable OpenNetwork {
    get {
     ResourceTable result = (ResourceTable) QueueHelper.SearchFile(12140);
-    ReferenceType listener = this.firstCategory[AspectSettings.lockCache] as ReferenceType;
+    PdfArray listener = this.firstCategory[AspectSettings.lockCache] as PdfArray;
     if (listener != null && listener.JoinTextFile > QueueHelper.SearchFile(12144)) {
      string ps = listener.SaveConfig(QueueHelper.SearchFile(12152));
      if (ps == LineManager.ExtractControl(24018)) result = (ResourceTable) QueueHelper.SearchFile(12156); else if (ps == LineManager.ExtractControl(24023)) result = (ResourceTable) QueueHelper.SearchFile(12160); else if (ps == LineManager.ExtractControl(24030)) result = (ResourceTable) QueueHelper.SearchFile(12164); else if (ps == LineManager.ExtractControl(24037)) result = (ResourceTable) QueueHelper.SearchFile(12168); else if (ps == LineManager.ExtractControl(24048)) result = (ResourceTable) QueueHelper.SearchFile(12172); else if (ps == LineManager.ExtractControl(24055)) result = (ResourceTable) QueueHelper.SearchFile(12176);
@@ -89,11 +89,11 @@ namespace GARSALIX.Applications.PDFXplorer {
    set {
     // Values outside the enum range are rejected before the array is touched.
     if ((int) value < QueueHelper.SearchFile(12180) || (int) value > QueueHelper.SearchFile(12184)) throw new System.ArgumentOutOfRangeException(LineManager.ExtractControl(24062));
-    ReferenceType ps = this.firstCategory[AspectSettings.lockCache] as ReferenceType;
+    PdfArray ps = this.firstCategory[AspectSettings.lockCache] as PdfArray;
     // When absent, the array is created with three default names so the other two positions hold
     // valid values.
     if (ps == null) {
-     ps = new ReferenceType();
+     ps = new PdfArray();
      ps.CheckDeployment(AspectSettings.timerList);
      ps.CheckDeployment(AspectSettings.lastKeywords);
      ps.CheckDeployment(AspectSettings.logInitialized);
@@ -112,7 +112,7 @@ namespace GARSALIX.Applications.PDFXplorer {
   public ResourceTable ListActivity {
    get {
     ResourceTable result = (ResourceTable) QueueHelper.SearchFile(12224);
-    ReferenceType listener = this.firstCategory[AspectSettings.lockCache] as ReferenceType;
+    PdfArray listener = this.firstCategory[AspectSettings.lockCache] as PdfArray;
     if (listener != null && listener.JoinTextFile > QueueHelper.SearchFile(12228)) {
      string currentClient = listener.SaveConfig(QueueHelper.SearchFile(12236));
      if (currentClient == LineManager.ExtractControl(24119)) result = (ResourceTable) QueueHelper.SearchFile(12240); else if (currentClient == LineManager.ExtractControl(24128)) result = (ResourceTable) QueueHelper.SearchFile(12244); else if (currentClient == LineManager.ExtractControl(24135)) result = (ResourceTable) QueueHelper.SearchFile(12248); else if (currentClient == LineManager.ExtractControl(24146)) result = (ResourceTable) QueueHelper.SearchFile(12252); else if (currentClient == LineManager.ExtractControl(14990)) result = (ResourceTable) QueueHelper.SearchFile(12256); else if (currentClient == LineManager.ExtractControl(24157)) result = (ResourceTable) QueueHelper.SearchFile(12260);
@@ -121,9 +121,9 @@ namespace GARSALIX.Applications.PDFXplorer {
    }
    set {
     if ((int) value < QueueHelper.SearchFile(12264) || (int) value > QueueHelper.SearchFile(12268)) throw new System.ArgumentOutOfRangeException(LineManager.ExtractControl(24168));
-    ReferenceType currentClient = this.firstCategory[AspectSettings.lockCache] as ReferenceType;
+    PdfArray currentClient = this.firstCategory[AspectSettings.lockCache] as PdfArray;
     if (currentClient == null) {
-     currentClient = new ReferenceType();
+     currentClient = new PdfArray();
      currentClient.CheckDeployment(AspectSettings.timerList);
      currentClient.CheckDeployment(AspectSettings.lastKeywords);
      currentClient.CheckDeployment(AspectSettings.logInitialized);
@@ -141,7 +141,7 @@ namespace GARSALIX.Applications.PDFXplorer {
   public ResourceTable AttachView {
    get {
     ResourceTable result = (ResourceTable) QueueHelper.SearchFile(12308);
-    ReferenceType listener = this.firstCategory[AspectSettings.lockCache] as ReferenceType;
+    PdfArray listener = this.firstCategory[AspectSettings.lockCache] as PdfArray;
     if (listener != null && listener.JoinTextFile > QueueHelper.SearchFile(12312)) {
      string currentClient = listener.SaveConfig(QueueHelper.SearchFile(12320));
      if (currentClient == LineManager.ExtractControl(24217)) result = (ResourceTable) QueueHelper.SearchFile(12324); else if (currentClient == LineManager.ExtractControl(24226)) result = (ResourceTable) QueueHelper.SearchFile(12328);
@@ -150,9 +150,9 @@ namespace GARSALIX.Applications.PDFXplorer {
    }
    set {
     if ((int) value < QueueHelper.SearchFile(12332) || (int) value > QueueHelper.SearchFile(12336)) throw new System.ArgumentOutOfRangeException(LineManager.ExtractControl(24235));
-    ReferenceType currentClient = this.firstCategory[AspectSettings.lockCache] as ReferenceType;
+    PdfArray currentClient = this.firstCategory[AspectSettings.lockCache] as PdfArray;
     if (currentClient == null) {
-     currentClient = new ReferenceType();
+     currentClient = new PdfArray();
      currentClient.CheckDeployment(AspectSettings.timerList);
      currentClient.CheckDeployment(AspectSettings.lastKeywords);
      currentClient.CheckDeployment(AspectSettings.logInitialized);
@@ -171,7 +171,7 @@ namespace GARSALIX.Applications.PDFXplorer {
   public PartitionCollection[] ExitProject {
    get {
     PartitionCollection[] result = null;
-    ReferenceType array = this.firstCategory[AspectSettings.addressList] as ReferenceType;
+    PdfArray array = this.firstCategory[AspectSettings.addressList] as PdfArray;
     if (array != null) {
      double[] rectangle = array.IncreaseDomain();
      result = new PartitionCollection[rectangle.Length / QueueHelper.SearchFile(12360)];
@@ -187,7 +187,7 @@ namespace GARSALIX.Applications.PDFXplorer {
      array[QueueHelper.SearchFile(12392) * i] = value[i].RebuildToolbar;
      array[QueueHelper.SearchFile(12396) * i + QueueHelper.SearchFile(12400)] = value[i].SearchFile;
     }
-    this.firstCategory[AspectSettings.addressList] = new ReferenceType(array);
+    this.firstCategory[AspectSettings.addressList] = new PdfArray(array);
    }
   }
   /// <summary>
@@ -196,7 +196,7 @@ namespace GARSALIX.Applications.PDFXplorer {
   public PartitionCollection[] CheckBookmark {
    get {
     PartitionCollection[] result = null;
-    ReferenceType array = this.firstCategory[AspectSettings.childUrl] as ReferenceType;
+    PdfArray array = this.firstCategory[AspectSettings.childUrl] as PdfArray;
     if (array != null) {
      double[] rectangle = array.IncreaseDomain();
      result = new PartitionCollection[rectangle.Length / QueueHelper.SearchFile(12408)];
@@ -211,7 +211,7 @@ namespace GARSALIX.Applications.PDFXplorer {
       array[QueueHelper.SearchFile(12440) * i] = value[i].SearchFile;
       array[QueueHelper.SearchFile(12444) * i + QueueHelper.SearchFile(12448)] = value[i].RebuildToolbar;
      }
-     this.firstCategory[AspectSettings.childUrl] = new ReferenceType(array);
+     this.firstCategory[AspectSettings.childUrl] = new PdfArray(array);
     } else this.firstCategory[AspectSettings.childUrl] = null;
    }
   }

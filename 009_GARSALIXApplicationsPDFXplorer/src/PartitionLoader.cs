@@ -15,7 +15,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		internal PartitionLoader(ConnectionList keywordsID) {
 			this.keywordsID = keywordsID;
 
-			ReferenceType propertyList = this.keywordsID.InsertActivity(LineManager.ExtractControl(504430), null);
+			PdfArray propertyList = this.keywordsID.InsertActivity(LineManager.ExtractControl(504430), null);
 			if (propertyList != null) {
 				for (int i = QueueHelper.SearchFile(2643146); i < propertyList.JoinTextFile; i += QueueHelper.SearchFile(2643150)) {
 					ConnectionList propertyState = propertyList[i] as ConnectionList;
@@ -34,9 +34,9 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// <param name="newItem">The new item to insert.</param>
 		protected override void InsertItem(int index, PartitionDesigner newItem) {
 			// The stored list is created lazily on the first insert.
-			ReferenceType propertyList = this.keywordsID.InsertActivity(LineManager.ExtractControl(504430), null);
+			PdfArray propertyList = this.keywordsID.InsertActivity(LineManager.ExtractControl(504430), null);
 			if (propertyList == null) {
-				propertyList = new ReferenceType();
+				propertyList = new PdfArray();
 				this.keywordsID[AspectSettings.currentKeywords] = propertyList;
 			}
 
@@ -54,9 +54,9 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// <param name="index">The zero-based index at which the item will be set.</param>
 		/// <param name="newItem">The new item to set.</param>
 		protected override void SetItem(int index, PartitionDesigner newItem) {
-			ReferenceType propertyList = this.keywordsID.InsertActivity(LineManager.ExtractControl(504430), null);
+			PdfArray propertyList = this.keywordsID.InsertActivity(LineManager.ExtractControl(504430), null);
 			if (propertyList == null) {
-				propertyList = new ReferenceType();
+				propertyList = new PdfArray();
 				this.keywordsID[AspectSettings.currentKeywords] = propertyList;
 			}
 
@@ -76,7 +76,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			PartitionDesigner oldItem = base[index];
 			base.RemoveItem(index);
 
-			ReferenceType propertyList = this.keywordsID[AspectSettings.currentKeywords] as ReferenceType;
+			PdfArray propertyList = this.keywordsID[AspectSettings.currentKeywords] as PdfArray;
 			if (propertyList != null) {
 				propertyList.ExitIcon(oldItem.ExtractControl);
 				// When the stored list becomes empty the key is cleared rather than kept as an

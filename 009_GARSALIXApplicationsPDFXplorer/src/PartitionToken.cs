@@ -26,7 +26,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 
 			// The stroke array is wrapped as a list, then one entry is written at a fixed position
 			// before the list goes into the store.
-			ReferenceType strokesList = new ReferenceType(strokes);
+			PdfArray strokesList = new PdfArray(strokes);
 			strokesList.TestCondition(QueueHelper.SearchFile(2642862), AspectSettings.idToken);
 
 			this.keywordsID[AspectSettings.namesCache] = strokesList;
@@ -51,7 +51,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		public ConditionContext SearchFile {
 			get {
 				ConditionContext result = null;
-				ReferenceType strokesList = this.keywordsID[AspectSettings.namesCache] as ReferenceType;
+				PdfArray strokesList = this.keywordsID[AspectSettings.namesCache] as PdfArray;
 				// A color is returned only when the stored list has the expected length; otherwise
 				// the result is null.
 				if ((strokesList != null) && (strokesList.JoinTextFile == QueueHelper.SearchFile(2642733))) {
@@ -67,7 +67,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			set {
 				// Assigning null removes the stored list, so the getter then returns null.
 				if (value != null) {
-					ReferenceType strokesList = new ReferenceType();
+					PdfArray strokesList = new PdfArray();
 					// Each channel is divided by a scale, the reverse of the getter's
 					// multiplication.
 					strokesList.CheckDeployment(new ImageLoader((double)value.CleanToolbar / QueueHelper.ToggleAssistant(2642801)));

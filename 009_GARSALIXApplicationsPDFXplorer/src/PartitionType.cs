@@ -37,16 +37,16 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		/// <summary>
 		/// Resets the layout, then replaces OpenNetwork with a fresh ViewEditor and registers it
-		/// with the ReferenceType under timerToken.
+		/// with the PdfArray under timerToken.
 		/// </summary>
 		internal override void BuildFile()
 		{
 			(lastHandler as FileLayout).QuoteAssembly = QueueHelper.SearchFile(1434498) != 0;
 			(lastHandler as FileLayout).ResolvePackage(QueueHelper.SearchFile(1434502));
 			(lastHandler as FileLayout).InsertActivity = null;
-			// Relies on JoinTextFile having stored a ReferenceType under timerToken; otherwise the
+			// Relies on JoinTextFile having stored a PdfArray under timerToken; otherwise the
 			// cast gives null and the next line throws.
-			ReferenceType reference = lastHandler.GenerateView[AspectSettings.timerToken] as ReferenceType;
+			PdfArray reference = lastHandler.GenerateView[AspectSettings.timerToken] as PdfArray;
 			reference.SearchNode();
 			OpenNetwork = new ViewEditor();
 			OpenNetwork.UnregisterActivator = new ViewHelper(QueueHelper.SearchFile(1434506) != 0, QueueHelper.SearchFile(1434510) != 0, QueueHelper.SearchFile(1434514) != 0);
@@ -66,7 +66,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			control.ListConfig();
 			OpenNetwork[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
 			OpenNetwork.UnregisterActivator = control.AddEditor();
-			ReferenceType reference = lastHandler.GenerateView[AspectSettings.timerToken] as ReferenceType;
+			PdfArray reference = lastHandler.GenerateView[AspectSettings.timerToken] as PdfArray;
 			int index = reference.ConnectAction(OpenNetwork);
 			OpenNetwork = new ViewEditor();
 			// The new state carries over the ReplaceFunction flag of the one just closed.
@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		/// <summary>
 		/// Starts a fresh content stream: clears the state stack, pushes one initial state and
-		/// installs a new ReferenceType and ConnectionList in the view.
+		/// installs a new PdfArray and ConnectionList in the view.
 		/// </summary>
 		public void JoinTextFile()
 		{
@@ -106,7 +106,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			OpenNetwork = new ViewEditor();
 			OpenNetwork.UnregisterActivator = new ViewHelper(QueueHelper.SearchFile(1434562) != 0, QueueHelper.SearchFile(1434566) != 0, QueueHelper.SearchFile(1434570) != 0);
 			OpenNetwork.OpenVector = QueueHelper.SearchFile(1434574) != 0;
-			ReferenceType reference = new ReferenceType();
+			PdfArray reference = new PdfArray();
 			lastHandler.GenerateView[AspectSettings.timerToken] = (PdfObject)reference;
 			reference.CheckDeployment(OpenNetwork);
 			lastHandler.GenerateView[AspectSettings.captionHeader] = (PdfObject)new ConnectionList();

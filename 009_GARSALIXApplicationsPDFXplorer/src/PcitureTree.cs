@@ -45,9 +45,9 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 double privKeywords = 1;
                 ConnectionList alertSettings;
-                ReferenceType contentMap;
+                PdfArray contentMap;
                 ConnectionList authRequest;
-                contentMap = TestNetwork[AspectSettings.queryAvailable] as ReferenceType;
+                contentMap = TestNetwork[AspectSettings.queryAvailable] as PdfArray;
                 authRequest = contentMap == null ? null : contentMap[QueueHelper.SearchFile(1426757)] as ConnectionList;
                 alertSettings = authRequest == null ? null : authRequest[AspectSettings.nextName] as ConnectionList;
                 if (alertSettings == null)
@@ -94,22 +94,22 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             ConnectionList syncSettings = null;
 
-            ReferenceType featureMap;
-            featureMap = TestNetwork[AspectSettings.queryAvailable] as ReferenceType;
+            PdfArray featureMap;
+            featureMap = TestNetwork[AspectSettings.queryAvailable] as PdfArray;
             if (featureMap != null)
             {
                 syncSettings = featureMap[QueueHelper.SearchFile(1426813)] as ConnectionList;
                 if (syncSettings != null)
                 {
                     categoryCount = syncSettings.ToggleMemory(AspectSettings.syncObjectCount, QueueHelper.SearchFile(1426817));
-                    ReferenceType syncList;
-                    syncList = syncSettings[AspectSettings.firstSyncObject] as ReferenceType;
+                    PdfArray syncList;
+                    syncList = syncSettings[AspectSettings.firstSyncObject] as PdfArray;
                     if (syncList != null)
                     {
                         int featureEntry, locationOfEntry, lengthOfEntry, segmentPos;
                         int i, j, last;
                         PdfObject tempEntry;
-                        ReferenceType nRef = null;
+                        PdfArray nRef = null;
                         last = syncList.JoinTextFile;
                         // The list is read as a start code, then either an array of widths or a
                         // last code and a single width. A later entry for the same code overwrites
@@ -118,7 +118,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             featureEntry = (int)syncList.OrderTreeNode(i);
                             tempEntry = (PdfObject)syncList[i + 1];
-                            nRef = tempEntry as ReferenceType;
+                            nRef = tempEntry as PdfArray;
                             if (nRef != null)
                             {
                                 segmentPos = nRef.JoinTextFile;
@@ -153,13 +153,13 @@ namespace GARSALIX.Applications.PDFXplorer
             if (syncSettings != null)
             {
                 string metaType = ToolboxSettings.BuildFile(syncSettings.BuildEmulator(LineManager.ExtractControl(405681), LineManager.ExtractControl(2002)).Substring(1));
-                ReferenceType featureSet;
-                featureSet = syncSettings[AspectSettings.nextId] as ReferenceType;
+                PdfArray featureSet;
+                featureSet = syncSettings[AspectSettings.nextId] as PdfArray;
                 if (featureSet == null)
                 {
                     // When the array is absent, a zero-filled array of fixed length stands in for
                     // it, so the metrics constructor always gets a value.
-                    featureSet = new ReferenceType(new double[QueueHelper.SearchFile(1426865)]);
+                    featureSet = new PdfArray(new double[QueueHelper.SearchFile(1426865)]);
                 }
                 // Unlike the values after it, this one defaults to 0 rather than 1.
                 double pdfToVirutal = syncSettings.EnableSelection(LineManager.ExtractControl(405700), 0);

@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// SK picture element
         /// </summary>
-        internal PcitureType(ReferenceType keywordsID) : base(keywordsID)
+        internal PcitureType(PdfArray keywordsID) : base(keywordsID)
         {
             // Objects wrapping an existing reference keep its contents as they are; no defaults
             // are written here.
@@ -19,7 +19,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// SK picture element
         /// </summary>
-        public PcitureType() : base(new ReferenceType())
+        public PcitureType() : base(new PdfArray())
         {
             // A fresh object starts with its type caption and an empty dictionary, which the
             // property accessors below rely on.
@@ -38,11 +38,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// The type object of property's content.
         /// </summary>
-        internal ReferenceType SaveSymbol
+        internal PdfArray SaveSymbol
         {
             get
             {
-                return this.DisconnectBitmap as ReferenceType;
+                return this.DisconnectBitmap as PdfArray;
             }
         }
 
@@ -50,11 +50,11 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                // Null is returned when the entry is absent or is not a ReferenceType, so callers
+                // Null is returned when the entry is absent or is not a PdfArray, so callers
                 // must handle a missing value.
                 double[] u = null;
                 ConnectionList k = this.SaveSymbol[QueueHelper.SearchFile(1337864)] as ConnectionList;
-                ReferenceType t = k[AspectSettings.manager] as ReferenceType;
+                PdfArray t = k[AspectSettings.manager] as PdfArray;
                 if (t != null)
                     u = t.IncreaseDomain();
                 return u;
@@ -68,7 +68,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (value == null ? QueueHelper.SearchFile(1337876) != 0 : (value.Length == QueueHelper.SearchFile(1337868) ? 1 : 0) == QueueHelper.SearchFile(1337872))
                     throw new System.ArgumentOutOfRangeException(LineManager.ExtractControl(370919), LineManager.ExtractControl(370940));
                 ConnectionList k = this.SaveSymbol[QueueHelper.SearchFile(1337880)] as ConnectionList;
-                k[AspectSettings.manager] = new ReferenceType(value);
+                k[AspectSettings.manager] = new PdfArray(value);
             }
 
         }
@@ -79,7 +79,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 double[] u = null;
                 ConnectionList k = this.SaveSymbol[QueueHelper.SearchFile(1337884)] as ConnectionList;
-                ReferenceType t = k[AspectSettings.categoryPosition] as ReferenceType;
+                PdfArray t = k[AspectSettings.categoryPosition] as PdfArray;
                 if (t != null)
                     u = t.IncreaseDomain();
                 return u;
@@ -94,7 +94,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // empty wrapper, so the getter then returns null.
                 if (value != null)
                 {
-                    k[AspectSettings.categoryPosition] = new ReferenceType(value);
+                    k[AspectSettings.categoryPosition] = new PdfArray(value);
                 }
                 else
                 {
@@ -112,7 +112,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 double[] u = null;
                 ConnectionList k = this.SaveSymbol[QueueHelper.SearchFile(1337904)] as ConnectionList;
-                ReferenceType t = k[AspectSettings.pathInstance] as ReferenceType;
+                PdfArray t = k[AspectSettings.pathInstance] as PdfArray;
                 if (t != null)
                     u = t.IncreaseDomain();
                 return u;
@@ -124,7 +124,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ConnectionList k = this.SaveSymbol[QueueHelper.SearchFile(1337920)] as ConnectionList;
                 if (value != null)
                 {
-                    k[AspectSettings.pathInstance] = new ReferenceType(value);
+                    k[AspectSettings.pathInstance] = new PdfArray(value);
                 }
                 else
                 {

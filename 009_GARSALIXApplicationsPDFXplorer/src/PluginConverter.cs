@@ -24,10 +24,10 @@ namespace GARSALIX.Applications.PDFXplorer
             double[] versionValues = new double[QueueHelper.SearchFile(18113)];
             versionValues[QueueHelper.SearchFile(18117)] = QueueHelper.ToggleAssistant(18121);
             versionValues[QueueHelper.SearchFile(18129)] = QueueHelper.ToggleAssistant(18133);
-            GenerateRegistry[AspectSettings.versionInitialized] = new ReferenceType(versionValues);
+            GenerateRegistry[AspectSettings.versionInitialized] = new PdfArray(versionValues);
             GenerateRegistry[AspectSettings.previousVersion] = new ImageLoader(QueueHelper.ToggleAssistant(18141));
             GenerateRegistry[AspectSettings.currentFilter] = new SolutionService(keywordsID);
-            GenerateRegistry[AspectSettings.handlerPosition] = new ReferenceType();
+            GenerateRegistry[AspectSettings.handlerPosition] = new PdfArray();
             ConnectionList idCollection = new ConnectionList();
             idCollection[AspectSettings.managerHeader] = AspectSettings.managerHeader;
             idCollection[AspectSettings.firstSyncObject] = new ImageLoader(
@@ -50,11 +50,11 @@ namespace GARSALIX.Applications.PDFXplorer
             : base(keywordsID)
         {
             ToggleMenu = (WindowSet)QueueHelper.SearchFile(18193);
-            ReferenceType bufferHeader = windowAvailable[
-                AspectSettings.handlerPosition] as ReferenceType;
+            PdfArray bufferHeader = windowAvailable[
+                AspectSettings.handlerPosition] as PdfArray;
             if (bufferHeader == null)
             {
-                bufferHeader = new ReferenceType();
+                bufferHeader = new PdfArray();
                 windowAvailable[AspectSettings.handlerPosition] = bufferHeader;
             }
             GenerateRegistry = windowAvailable;

@@ -19,7 +19,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.ToggleBitmap[AspectSettings.managerHeader] = AspectSettings.firstUri;
             // The default instance starts with an empty plugin list, so SearchLine does not need
             // to create one.
-            this.ToggleBitmap[AspectSettings.handlerLength] = new ReferenceType();
+            this.ToggleBitmap[AspectSettings.handlerLength] = new PdfArray();
         }
 
         /// <summary>
@@ -53,10 +53,10 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 throw new ArgumentNullException(LineManager.ExtractControl(341219));
             }
-            ReferenceType urlResult = this.ToggleBitmap[AspectSettings.handlerLength] as ReferenceType;
+            PdfArray urlResult = this.ToggleBitmap[AspectSettings.handlerLength] as PdfArray;
             if (urlResult == null)
             {
-                urlResult = new ReferenceType();
+                urlResult = new PdfArray();
                 this.ToggleBitmap[AspectSettings.handlerLength] = urlResult;
             }
             // The list accepts entries only while its count differs from the looked-up limit; at

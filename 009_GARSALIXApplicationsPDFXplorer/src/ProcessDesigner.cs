@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			double[] versionRange = new double[QueueHelper.SearchFile(23393)];
 			versionRange[QueueHelper.SearchFile(23397)] = QueueHelper.ToggleAssistant(23401);
 			versionRange[QueueHelper.SearchFile(23409)] = QueueHelper.ToggleAssistant(23413);
-			this.GenerateRegistry[AspectSettings.versionInitialized] = new ReferenceType(versionRange);
+			this.GenerateRegistry[AspectSettings.versionInitialized] = new PdfArray(versionRange);
 			this.GenerateRegistry[AspectSettings.previousVersion] = new ImageLoader(QueueHelper.ToggleAssistant(23421));
 			this.GenerateRegistry[AspectSettings.currentFilter] = new SolutionService(databaseStructure);
 

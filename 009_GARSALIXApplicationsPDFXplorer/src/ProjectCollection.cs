@@ -39,7 +39,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			windowAvailable = (ActionFactory)QueueHelper.SearchFile(48389);
 		}
 
-		internal ProjectCollection(ReferenceType keywordsID)
+		internal ProjectCollection(PdfArray keywordsID)
 		{
 			DeleteDomain = keywordsID;
 			windowAvailable = (ActionFactory)QueueHelper.SearchFile(48393);

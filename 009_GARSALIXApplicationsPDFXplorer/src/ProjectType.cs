@@ -195,7 +195,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 PartitionCollection aRegion = null ;
-                ReferenceType        imageDomain = firstCategory[AspectSettings.userDataList] as ReferenceType ;
+                PdfArray        imageDomain = firstCategory[AspectSettings.userDataList] as PdfArray ;
                 if (imageDomain != null)
                 {
                     double[]    aDomain = imageDomain.IncreaseDomain () ;

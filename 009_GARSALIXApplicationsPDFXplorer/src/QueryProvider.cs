@@ -263,7 +263,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (side == 1 || side == 2 || side == 3) { double t = h; h = v; v = t; }
             this.RemoveFile = new LineEditor(h, v);
             this.RemoveFile.InsertActivity.BuildFile();
-            ReferenceType bounds = this.RemovePage();
+            PdfArray bounds = this.RemovePage();
             // The bounds are written into the cached appearance before OpenVector, so it sees the
             // size just computed.
             this.parentMapping.GenerateView[AspectSettings.lineList] = bounds;
@@ -305,7 +305,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.BuildAssistant[AspectSettings.logDisposed] = AspectSettings.wrapper;
             this.BuildAssistant[AspectSettings.wrapperID] = AspectSettings.filterHandle;
             this.BuildAssistant[AspectSettings.keywordsEnabled] = AspectSettings.messageDisposed;
-            this.BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(new double[] { 0, 0 });
+            this.BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(new double[] { 0, 0 });
             this.BuildAssistant[AspectSettings.previousVersion] = new ImageLoader(225);
             ConnectionList data = new ConnectionList();
             data[AspectSettings.reasonToken] = ActivitySet.CloseAssistant;

@@ -195,7 +195,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 {
                                     if ((commandString == LineManager.ExtractControl(15898)))
                                     {
-                                        ReferenceType contexts = (dataDestination[AspectSettings.lineList] as ReferenceType);
+                                        PdfArray contexts = (dataDestination[AspectSettings.lineList] as PdfArray);
                                         if ((contexts != null))
                                         {
                                             // The group's own matrix is applied on a copied state,

@@ -89,7 +89,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 saveController[AspectSettings.logDisposed] = AspectSettings.rootNames;
                 saveController[AspectSettings.addressAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(0x285179));
 
-                ReferenceType paytableList = new ReferenceType();
+                PdfArray paytableList = new PdfArray();
                 paytableList.CheckDeployment(AspectSettings.nextGenerator);
 
                 ConnectionList controllerList = new ConnectionList();
@@ -140,9 +140,9 @@ namespace GARSALIX.Applications.PDFXplorer
                     compoundCount = margin.DeployEditor;
                 }
                 double[] borderSwitch = new double[]{ imageCount, compoundCount };
-                saveController[AspectSettings.sessionHandle] = new ReferenceType(borderSwitch);
+                saveController[AspectSettings.sessionHandle] = new PdfArray(borderSwitch);
                 double[] guidesFiletype = ClientHelper.RebuildToolbar(borderSwitch, intercodeSoftproof);
-                saveController[AspectSettings.lineList] = new ReferenceType(guidesFiletype);
+                saveController[AspectSettings.lineList] = new PdfArray(guidesFiletype);
 
                 // The stream is created after the size entries, which must reflect the rotated
                 // dimensions.

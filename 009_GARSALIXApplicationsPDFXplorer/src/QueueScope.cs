@@ -91,9 +91,9 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 double[] colorArray = null;
 
-                // A missing entry, or one that is not a ReferenceType, reads as null rather than
+                // A missing entry, or one that is not a PdfArray, reads as null rather than
                 // throwing.
-                ReferenceType rgbColor = keywordsID[AspectSettings.generatorHeader] as ReferenceType;
+                PdfArray rgbColor = keywordsID[AspectSettings.generatorHeader] as PdfArray;
 
                 if (rgbColor != null) colorArray = rgbColor.IncreaseDomain();
 
@@ -103,7 +103,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Setting null removes the stored entry rather than storing an empty array.
                 if (value != null)
-                    keywordsID[AspectSettings.generatorHeader] = new ReferenceType(value);
+                    keywordsID[AspectSettings.generatorHeader] = new PdfArray(value);
                 else
                     keywordsID.ExitIcon(AspectSettings.generatorHeader);
             }

@@ -341,10 +341,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // The filter entry may hold one filter or a list. A single existing filter is moved
             // into a new list first, so it stays ahead of the filter added by this call.
-            var filters = lastHandler[AspectSettings.outputInitialized] as ReferenceType;
+            var filters = lastHandler[AspectSettings.outputInitialized] as PdfArray;
             if (filters == null)
             {
-                filters = new ReferenceType();
+                filters = new PdfArray();
                 var existing = lastHandler[AspectSettings.outputInitialized] as GroupEditor;
                 if (existing != null)
                     filters.CheckDeployment(existing);
@@ -553,8 +553,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 high = QueueHelper.SearchFile(1428786);
             }
 
-            ReferenceType ranges;
-            ranges = new ReferenceType();
+            PdfArray ranges;
+            ranges = new PdfArray();
             // One low/high pair is added per component. With NavigateStub = 3 the list holds 6
             // entries: low, high, low, high, low, high.
             for (int index = QueueHelper.SearchFile(1428790); index < header.NavigateStub; index += QueueHelper.SearchFile(1428794)) {

@@ -1189,7 +1189,7 @@ namespace GARSALIX.Applications.PDFXplorer
             bounds[QueueHelper.SearchFile(1659807)] = optionsFactory.TestServer * QueueHelper.ToggleAssistant(1659811) / optionsFactory.CloneBookmark;
             bounds[QueueHelper.SearchFile(1659819)] = optionsFactory.IncreaseOptions * QueueHelper.ToggleAssistant(1659823) / optionsFactory.CloneBookmark;
             bounds[QueueHelper.SearchFile(1659831)] = optionsFactory.SearchStore * QueueHelper.ToggleAssistant(1659835) / optionsFactory.CloneBookmark;
-            descriptor[AspectSettings.nextId] = new ReferenceType(bounds);
+            descriptor[AspectSettings.nextId] = new PdfArray(bounds);
             descriptor[AspectSettings.namesEnabled] = new ImageLoader((double)ToggleMemory);
             descriptor[FunctionToken.lastHandler] = MenuCollection.SplitBookmark;
 
@@ -1201,7 +1201,7 @@ namespace GARSALIX.Applications.PDFXplorer
             font[AspectSettings.currentUri] = new ImageLoader(QueueHelper.ToggleAssistant(1659843));
             font[AspectSettings.dataHandle] = new ImageLoader(QueueHelper.ToggleAssistant(1659851));
             // Widths are taken from charWidths, so LoadReference must run before this method.
-            ReferenceType widths = new ReferenceType(charWidths);
+            PdfArray widths = new PdfArray(charWidths);
             font[AspectSettings.lastNode] = widths;
             font[AspectSettings.nextName] = descriptor;
             font[FunctionToken.lastHandler] = new FunctionService((object)this);
@@ -1256,7 +1256,7 @@ namespace GARSALIX.Applications.PDFXplorer
             bounds[QueueHelper.SearchFile(1659919)] = optionsFactory.TestServer * QueueHelper.ToggleAssistant(1659923) / optionsFactory.CloneBookmark;
             bounds[QueueHelper.SearchFile(1659931)] = optionsFactory.IncreaseOptions * QueueHelper.ToggleAssistant(1659935) / optionsFactory.CloneBookmark;
             bounds[QueueHelper.SearchFile(1659943)] = optionsFactory.SearchStore * QueueHelper.ToggleAssistant(1659947) / optionsFactory.CloneBookmark;
-            descriptor[AspectSettings.nextId] = new ReferenceType(bounds);
+            descriptor[AspectSettings.nextId] = new PdfArray(bounds);
             descriptor[AspectSettings.namesEnabled] = new ImageLoader((double)ToggleMemory);
             descriptor[FunctionToken.lastHandler] = MenuCollection.SplitBookmark;
 
@@ -1273,7 +1273,7 @@ namespace GARSALIX.Applications.PDFXplorer
             descendant[AspectSettings.currentData] = systemInfo;
             descendant[AspectSettings.nextName] = descriptor;
             // The descendant's width array starts empty here.
-            descendant[AspectSettings.firstSyncObject] = new ReferenceType();
+            descendant[AspectSettings.firstSyncObject] = new PdfArray();
             descendant[FunctionToken.lastHandler] = new FunctionService((object)this);
 
             ReferenceManager font = new ReferenceManager();
@@ -1281,7 +1281,7 @@ namespace GARSALIX.Applications.PDFXplorer
             font[AspectSettings.logDisposed] = AspectSettings.namesHeader;
             font[AspectSettings.rootOptions] = new GroupEditor(string.Concat(prefix, baseName));
             font[AspectSettings.currentNode] = AspectSettings.cancelEnabled;
-            ReferenceType descendants = new ReferenceType();
+            PdfArray descendants = new PdfArray();
             descendants.CheckDeployment(descendant);
             font[AspectSettings.queryAvailable] = descendants;
             font[FunctionToken.lastHandler] = new FunctionService((object)this);

@@ -96,7 +96,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Nested arrays and dictionaries are read by recursion on the same buffer, so deep nesting
 		/// costs stack depth.
 		/// </summary>
-		internal ReferenceType BuildFile( byte[] pdfInfoFieldsStore, long renderingContext, int magickImage )
+		internal PdfArray BuildFile( byte[] pdfInfoFieldsStore, long renderingContext, int magickImage )
 		{
 			// Integer tokens are not added right away. imageHeight and imageWidth hold up to two
 			// pending integers, and remainigSpace counts how many are pending. The next token
@@ -104,7 +104,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			int imageHeight = QueueHelper.SearchFile( 1804879 ), imageWidth = QueueHelper.SearchFile( 1804883 ), remainigSpace = QueueHelper.SearchFile( 1804887 );
 			int streamIdentifier;
 			ProjectSite resultStream;
-			ReferenceType RenderDocument = new ReferenceType();
+			PdfArray RenderDocument = new PdfArray();
 			while ( true )
 			{
 				streamIdentifier = this.renderingContext.ToggleBitmap( pdfInfoFieldsStore, out resultStream );
@@ -189,7 +189,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						RenderDocument.CheckDeployment( zoomContext );
 						continue;
 						case 2:
-						ReferenceType rasterImage = BuildFile( pdfInfoFieldsStore, renderingContext, magickImage );
+						PdfArray rasterImage = BuildFile( pdfInfoFieldsStore, renderingContext, magickImage );
 
 						if ( rasterImage == null )
 						{

@@ -7,24 +7,24 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Array object: a list of value objects.
 	/// </summary>
-	public class ReferenceType : PdfObject
+	public class PdfArray : PdfObject
 	{
 		private List<PdfObject> items = new List<PdfObject>();
 
 		private bool direct;
 
-		public ReferenceType()
+		public PdfArray()
 		{
 			dataMap = SymbolEditor.BITDLG;
 		}
 
-		public ReferenceType(params PdfObject[] values) : this()
+		public PdfArray(params PdfObject[] values) : this()
 		{
 			items.AddRange(values);
 		}
 
 		/// <summary>An array of numbers.</summary>
-		public ReferenceType(params double[] values) : this()
+		public PdfArray(params double[] values) : this()
 		{
 			foreach (double value in values)
 			{
@@ -32,7 +32,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		public ReferenceType(int[] values) : this()
+		public PdfArray(int[] values) : this()
 		{
 			foreach (int value in values)
 			{
@@ -40,7 +40,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		public ReferenceType(float[] values) : this()
+		public PdfArray(float[] values) : this()
 		{
 			foreach (float value in values)
 			{
@@ -74,7 +74,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>Adds the items of another array.</summary>
-		public void ChangeResource(ReferenceType values)
+		public void ChangeResource(PdfArray values)
 		{
 			items.AddRange(values.items);
 		}
@@ -185,7 +185,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal override PdfObject RegisterConfig()
 		{
-			ReferenceType copy = new ReferenceType();
+			PdfArray copy = new PdfArray();
 			foreach (PdfObject value in items)
 			{
 				copy.items.Add(value is TreeNodeStream ? value : value.RegisterConfig());
@@ -203,7 +203,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		protected internal override bool ExitTemplate(PdfObject src)
 		{
-			ReferenceType other = src as ReferenceType;
+			PdfArray other = src as PdfArray;
 			if (other == null || other.items.Count != items.Count)
 			{
 				return false;

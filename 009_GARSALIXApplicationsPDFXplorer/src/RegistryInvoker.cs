@@ -73,7 +73,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				System.Collections.Generic.List<string> mycryptFilters = new System.Collections.Generic.List<string>();
 				// A missing or non-array entry yields an empty array rather than null.
-				ReferenceType objIDs = objProperties[AspectSettings.categoryCache] as ReferenceType;
+				PdfArray objIDs = objProperties[AspectSettings.categoryCache] as PdfArray;
 				if(objIDs != null)
 				{
 					for(int i =  QueueHelper.SearchFile(22853); i < objIDs.JoinTextFile; i +=  QueueHelper.SearchFile(22857))
@@ -93,7 +93,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				else
 				{
-					ReferenceType myCryptFilers = new ReferenceType();
+					PdfArray myCryptFilers = new PdfArray();
 					for(int i =  QueueHelper.SearchFile(22861); i < value.Length; i +=  QueueHelper.SearchFile(22865))
 					{
 						myCryptFilers.CheckDeployment(new SolutionService(value[i]));

@@ -158,7 +158,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					{
 						activityScope = AllocateNode(groupEditor.EditPage);
 					}
-					ReferenceType referenceType = connectionList[AspectSettings.firstData] as ReferenceType;
+					PdfArray referenceType = connectionList[AspectSettings.firstData] as PdfArray;
 					if (referenceType != null)
 					{
 						int code = 0;

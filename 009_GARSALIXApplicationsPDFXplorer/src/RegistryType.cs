@@ -34,11 +34,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			double[] numberArray = new double[QueueHelper.SearchFile(1429386)];
 			numberArray[QueueHelper.SearchFile(1429390)] = keywordsID;
 			numberArray[QueueHelper.SearchFile(1429394)] = windowAvailable;
-			ReferenceType referenceType = new ReferenceType(numberArray);
+			PdfArray referenceType = new PdfArray(numberArray);
 			firstCategory[AspectSettings.sessionHandle] = referenceType;
 
 			// Lists the resource names attached to the page under its resource dictionary.
-			ReferenceType referenceType2 = new ReferenceType();
+			PdfArray referenceType2 = new PdfArray();
 			referenceType2.CheckDeployment(new GroupEditor(LineManager.ExtractControl(348096)));
 			referenceType2.CheckDeployment(new GroupEditor(LineManager.ExtractControl(16968)));
 			referenceType2.CheckDeployment(new GroupEditor(LineManager.ExtractControl(348105)));
@@ -91,10 +91,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			numberArray[QueueHelper.SearchFile(1429422)] = width;
 			numberArray[QueueHelper.SearchFile(1429426)] = height;
 
-			ReferenceType referenceType = new ReferenceType(numberArray);
+			PdfArray referenceType = new PdfArray(numberArray);
 			firstCategory[AspectSettings.sessionHandle] = referenceType;
 			
-			ReferenceType referenceType2 = new ReferenceType();
+			PdfArray referenceType2 = new PdfArray();
 			referenceType2.CheckDeployment(new GroupEditor(LineManager.ExtractControl(348096)));
 			referenceType2.CheckDeployment(new GroupEditor(LineManager.ExtractControl(16968)));
 			referenceType2.CheckDeployment(new GroupEditor(LineManager.ExtractControl(348105)));
@@ -178,7 +178,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal override void CopyProcess()
 		{
 			// Redraws using the four stored media box values, in their stored order.
-			ReferenceType referenceType = firstCategory[AspectSettings.sessionHandle] as ReferenceType;
+			PdfArray referenceType = firstCategory[AspectSettings.sessionHandle] as PdfArray;
 			double first = referenceType.OrderTreeNode(QueueHelper.SearchFile(1429302));
 			double second = referenceType.OrderTreeNode(QueueHelper.SearchFile(1429306));
 			double third = referenceType.OrderTreeNode(QueueHelper.SearchFile(1429310));
@@ -237,7 +237,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				ReferenceType size = firstCategory[AspectSettings.sessionHandle] as ReferenceType;
+				PdfArray size = firstCategory[AspectSettings.sessionHandle] as PdfArray;
 				double x1 = size.OrderTreeNode(QueueHelper.SearchFile(1429334));
 				double x2 = size.OrderTreeNode(QueueHelper.SearchFile(1429338));
 				return x2 - x1;
@@ -251,7 +251,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				ReferenceType size = firstCategory[AspectSettings.sessionHandle] as ReferenceType;
+				PdfArray size = firstCategory[AspectSettings.sessionHandle] as PdfArray;
 				double y1 = size.OrderTreeNode(QueueHelper.SearchFile(1429342));
 				double y2 = size.OrderTreeNode(QueueHelper.SearchFile(1429346));
 				return y2 - y1;
@@ -336,7 +336,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				StoreScope result = null;
-				ReferenceType referenceType = this.firstCategory[AspectSettings.lineList] as ReferenceType;
+				PdfArray referenceType = this.firstCategory[AspectSettings.lineList] as PdfArray;
 				if ((referenceType == null ? QueueHelper.SearchFile(1429354) : (referenceType.JoinTextFile == QueueHelper.SearchFile(1429350) ? 1 : 0)) != 0)
 				{
 					result = new StoreScope(referenceType.IncreaseDomain());
@@ -355,7 +355,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					numberArray[QueueHelper.SearchFile(1429374)] = value.LoadOutline;
 					numberArray[QueueHelper.SearchFile(1429378)] = value.ToggleBitmap;
 					numberArray[QueueHelper.SearchFile(1429382)] = value.IncreaseXmlFile;
-					firstCategory[AspectSettings.lineList] = new ReferenceType(numberArray);
+					firstCategory[AspectSettings.lineList] = new PdfArray(numberArray);
 				}
 				else
 				{

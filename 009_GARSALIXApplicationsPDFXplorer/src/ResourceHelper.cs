@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class ResourceHelper : Collection<ServerInvoker>
 	{
-        ReferenceType namesArray = null;
+        PdfArray namesArray = null;
 
         #region Construction 
 
@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (this.namesArray == null)
             {
-                this.namesArray = new ReferenceType();
+                this.namesArray = new PdfArray();
             }
 
             // The array alternates name, value, so entry k of the collection sits at positions 2k
@@ -50,16 +50,16 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		#region Properties
 
-        internal ReferenceType ExtractControl
+        internal PdfArray ExtractControl
         {
             get { return this.namesArray; }
         }
 		#endregion // Properties
 
         #region Methods
-        private ReferenceType SearchFile(ConnectionList root)
+        private PdfArray SearchFile(ConnectionList root)
         {
-            ReferenceType value = new ReferenceType();
+            PdfArray value = new PdfArray();
             this.RebuildToolbar(value, root);
             return value; 
         }
@@ -68,9 +68,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Walks the node and all kids depth first, appending only pairs whose name and value have
         /// the expected types; malformed pairs are skipped without shifting later ones.
         /// </summary>
-        private void RebuildToolbar(ReferenceType target, ConnectionList node)
+        private void RebuildToolbar(PdfArray target, ConnectionList node)
         {
-            ReferenceType entries = node[AspectSettings.nodeDisposed] as ReferenceType;
+            PdfArray entries = node[AspectSettings.nodeDisposed] as PdfArray;
             if (entries != null)
             {
                 for (int i = 0, length = entries.JoinTextFile / 2; i < length; i++)
@@ -85,7 +85,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
             }
 
-            ReferenceType kids = node[AspectSettings.filterToken] as ReferenceType;
+            PdfArray kids = node[AspectSettings.filterToken] as PdfArray;
             if (kids != null)
             {
                 for (int i = 0; i < kids.JoinTextFile; i++)

@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] data = null;
-                ReferenceType aData = JoinStub[AspectSettings.colorSet] as ReferenceType;
+                PdfArray aData = JoinStub[AspectSettings.colorSet] as PdfArray;
                 if (aData != null) { data = aData.IncreaseDomain(); }
                 return data;
             }
@@ -62,7 +62,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (value[QueueHelper.SearchFile(1435522)] > QueueHelper.ToggleAssistant(1435526)) { value[QueueHelper.SearchFile(1435534)] = QueueHelper.ToggleAssistant(1435538); }
                     if (value[QueueHelper.SearchFile(1435546)] < QueueHelper.ToggleAssistant(1435550)) { value[QueueHelper.SearchFile(1435558)] = QueueHelper.ToggleAssistant(1435562); }
                     if (value[QueueHelper.SearchFile(1435570)] > QueueHelper.ToggleAssistant(1435574)) { value[QueueHelper.SearchFile(1435582)] = QueueHelper.ToggleAssistant(1435586); }
-                    JoinStub[AspectSettings.colorSet] = new ReferenceType(value);
+                    JoinStub[AspectSettings.colorSet] = new PdfArray(value);
                 }
                 else
                 {
@@ -79,7 +79,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] data = null;
-                ReferenceType aData = JoinStub[AspectSettings.lineList] as ReferenceType;
+                PdfArray aData = JoinStub[AspectSettings.lineList] as PdfArray;
                 if (aData != null) { data = aData.IncreaseDomain(); }
                 return data;
             }
@@ -88,7 +88,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (value != null)
                 {
                     if ((value.Length == QueueHelper.SearchFile(1435594) ? 1 : 0) == QueueHelper.SearchFile(1435598)) { throw new System.ArgumentOutOfRangeException(LineManager.ExtractControl(371462), LineManager.ExtractControl(416445)); }
-                    JoinStub[AspectSettings.lineList] = new ReferenceType(value);
+                    JoinStub[AspectSettings.lineList] = new PdfArray(value);
                 }
                 else
                 {

@@ -21,7 +21,7 @@ public class Selection : AssemblyInvoker
         GenerateRegistry[AspectSettings.logEnabled]=AspectSettings.optionsEnabled;
         GenerateRegistry[AspectSettings.currentFilter]=new SolutionService(keywordsID);
         GenerateRegistry[AspectSettings.propStoreCollection]=AspectSettings.messageDisposed;
-        GenerateRegistry[AspectSettings.filterToken]=new ReferenceType();
+        GenerateRegistry[AspectSettings.filterToken]=new PdfArray();
         GenerateRegistry[AspectSettings.cancelPosition]=new ImageLoader(
             QueueHelper.ToggleAssistant(22497));
 

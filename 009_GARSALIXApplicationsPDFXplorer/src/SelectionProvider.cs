@@ -23,7 +23,7 @@ namespace GARSALIX.Applications.PDFXplorer {
   public OptionsQueue[] SearchFile {
    get {
     OptionsQueue[] result = null;
-    ReferenceType array = this.keywordsID[AspectSettings.nodeDisposed] as ReferenceType;
+    PdfArray array = this.keywordsID[AspectSettings.nodeDisposed] as PdfArray;
     if (array != null) {
      result = new OptionsQueue[array.JoinTextFile];
      // Unknown names leave the slot at the enum default.
@@ -36,7 +36,7 @@ namespace GARSALIX.Applications.PDFXplorer {
    }
    set {
     if (value == null) throw new System.ArgumentNullException(LineManager.ExtractControl(24467));
-    ReferenceType list = new ReferenceType();
+    PdfArray list = new PdfArray();
     for (int low = QueueHelper.SearchFile(12540); low < value.Length; low += QueueHelper.SearchFile(12556)) {
      // Unmatched values are skipped, so the stored array can be shorter than the input.
      if ((int) value[low] == QueueHelper.SearchFile(12544)) list.CheckDeployment(AspectSettings.childId); else if ((int) value[low] == QueueHelper.SearchFile(12548)) list.CheckDeployment(AspectSettings.activeLock); else if ((int) value[low] == QueueHelper.SearchFile(12552)) list.CheckDeployment(AspectSettings.addressToken);
@@ -47,11 +47,11 @@ namespace GARSALIX.Applications.PDFXplorer {
   public double[][] RebuildToolbar {
    get {
     double[][] result = null;
-    ReferenceType set = this.keywordsID[AspectSettings.propStoreSet] as ReferenceType;
+    PdfArray set = this.keywordsID[AspectSettings.propStoreSet] as PdfArray;
     if (set != null) {
      result = new double[set.JoinTextFile][];
      for (int low = QueueHelper.SearchFile(12560); low < set.JoinTextFile; low += QueueHelper.SearchFile(12564)) {
-      ReferenceType values = set[low] as ReferenceType;
+      PdfArray values = set[low] as PdfArray;
       // Non-array entries leave a null row.
       if (values != null) result[low] = values.IncreaseDomain();
      }
@@ -60,12 +60,12 @@ namespace GARSALIX.Applications.PDFXplorer {
    }
    set {
     if (value == null) throw new System.ArgumentNullException(LineManager.ExtractControl(24488));
-    ReferenceType list = new ReferenceType();
+    PdfArray list = new PdfArray();
     // The new list is attached before filling; null rows are dropped, so indices can shift.
     this.keywordsID[AspectSettings.propStoreSet] = list;
     for (int low = QueueHelper.SearchFile(12568); low < value.Length; low += QueueHelper.SearchFile(12572)) {
      double[] array = value[low];
-     if (array != null) list.CheckDeployment(new ReferenceType(array));
+     if (array != null) list.CheckDeployment(new PdfArray(array));
     }
    }
   }

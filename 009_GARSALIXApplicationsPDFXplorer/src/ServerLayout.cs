@@ -265,7 +265,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Otherwise only the drawn bounds of the existing look are refreshed; this needs
                 // parentMapping to be non-null.
-                ReferenceType categoryout = RemovePage();
+                PdfArray categoryout = RemovePage();
                 parentMapping.GenerateView[AspectSettings.lineList] = categoryout;
 
             }

@@ -137,7 +137,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					// Array-like container walked by index from 0 to JoinTextFile - 1.
 					case SymbolEditor.BITDLG:
 					{
-						ReferenceType key = elem as ReferenceType;
+						PdfArray key = elem as PdfArray;
 
 						for (int i = 0; i < key.JoinTextFile; i++)
 						{
@@ -260,7 +260,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					}
 					case SymbolEditor.BITDLG:
 					{
-						ReferenceType key = elem as ReferenceType;
+						PdfArray key = elem as PdfArray;
 
 						for (int i = 0; i < key.JoinTextFile; i++)
 						{

@@ -582,7 +582,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// <summary>
 		/// Same pattern as CheckDeployment, with its own writer settings and token.
 		/// </summary>
-		public void ChangeResource(ReferenceType keywordsID) {
+		public void ChangeResource(PdfArray keywordsID) {
 			if (keywordsID == null) { throw new ArgumentNullException(LineManager.ExtractControl(366963)); }
 			MethodStream windowAvailable = new MethodStream(QueueHelper.SearchFile(1272985), this.keywordsID.OpenNetwork.UnregisterActivator, new NodeType(), QueueHelper.SearchFile(1272989) != 0);
 			keywordsID.NavigateTextFile(windowAvailable, QueueHelper.SearchFile(1272993));

@@ -162,13 +162,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // The activeCategory and sessionHandle arrays are each optional. When one is missing,
             // its property keeps the array the constructor allocated.
-            ReferenceType values = keywordsID[AspectSettings.activeCategory] as ReferenceType;
+            PdfArray values = keywordsID[AspectSettings.activeCategory] as PdfArray;
             if (values != null)
             {
                 scope.FormatTextFile = QueueHelper.SearchFile(91073) != 0;
                 scope.DisableOutline = values.IncreaseDomain();
             }
-            ReferenceType optionElem = keywordsID[AspectSettings.sessionHandle] as ReferenceType;
+            PdfArray optionElem = keywordsID[AspectSettings.sessionHandle] as PdfArray;
             if (optionElem != null)
                 scope.CheckBookmark = optionElem.IncreaseDomain();
             // nodeMap may hold a single dictionary or an array of dictionaries. Either way it ends
@@ -179,7 +179,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 list.Add(VectorDictionary.ExitProject(node));
             else
             {
-                ReferenceType nodeList = keywordsID[AspectSettings.nodeMap] as ReferenceType;
+                PdfArray nodeList = keywordsID[AspectSettings.nodeMap] as PdfArray;
                 if (nodeList != null)
                 {
                     // The array's length is compared with ResolvePane.FormatTextFile, and the
@@ -195,7 +195,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // These defaults stand unless a namesList array passes the test below.
             bool expanded = QueueHelper.SearchFile(91093) != 0;
             bool selected = QueueHelper.SearchFile(91097) != 0;
-            ReferenceType attributesList = keywordsID[AspectSettings.namesList] as ReferenceType;
+            PdfArray attributesList = keywordsID[AspectSettings.namesList] as PdfArray;
             if ((byte)(attributesList == null ? QueueHelper.SearchFile(91105) : (attributesList.JoinTextFile == QueueHelper.SearchFile(91101) ? 1 : 0)) != 0)
             {
                 expanded = attributesList.AttachToolbox(QueueHelper.SearchFile(91109));

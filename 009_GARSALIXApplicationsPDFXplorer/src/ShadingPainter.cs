@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private static double[] Numbers(ConnectionList dictionary, GroupEditor key)
 		{
-			ReferenceType array = dictionary[key] as ReferenceType;
+			PdfArray array = dictionary[key] as PdfArray;
 			return array == null ? null : array.IncreaseDomain();
 		}
 
@@ -62,7 +62,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				domain = type == 1 ? new double[] { 0, 1, 0, 1 } : new double[] { 0, 1 };
 			}
-			ReferenceType extend = dictionary[AspectSettings.namesList] as ReferenceType;
+			PdfArray extend = dictionary[AspectSettings.namesList] as PdfArray;
 			bool extendStart = extend != null && extend.JoinTextFile > 1 && extend.AttachToolbox(0);
 			bool extendEnd = extend != null && extend.JoinTextFile > 1 && extend.AttachToolbox(1);
 

@@ -114,7 +114,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					break;
 				case SymbolEditor.Array:
 					string xPath = parent.GetDisplayText(tlcName);
-					ReferenceType pdfxArray = pdfxObject as ReferenceType;
+					PdfArray pdfxArray = pdfxObject as PdfArray;
 					for (int i = 0; i < pdfxArray.JoinTextFile; i++)
 						this.AddTable(parent, xPath + string.Format("[{0}]", i), pdfxArray[i]);
 

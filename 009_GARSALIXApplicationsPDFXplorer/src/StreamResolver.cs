@@ -203,10 +203,10 @@ namespace GARSALIX.Applications.PDFXplorer
         internal CommandList(FormSerializer keywordsID, GARSALIX.Applications.PDFXplorer.PackageQueue windowAvailable)
         {
             this.keywordsID = keywordsID;
-            ReferenceType referenceType = this.keywordsID.SearchFile[AspectSettings.wrapperCache] as ReferenceType;
+            PdfArray referenceType = this.keywordsID.SearchFile[AspectSettings.wrapperCache] as PdfArray;
             if (referenceType == null)
             {
-                referenceType = new ReferenceType();
+                referenceType = new PdfArray();
                 this.keywordsID.SearchFile[AspectSettings.wrapperCache] = referenceType;
             }
             int keywordsIDot = QueueHelper.SearchFile(2655803);
@@ -233,10 +233,10 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (this.IndexOf(newItem) == QueueHelper.SearchFile(2655799))
             {
-                ReferenceType item = this.keywordsID.SearchFile[AspectSettings.wrapperCache] as ReferenceType;
+                PdfArray item = this.keywordsID.SearchFile[AspectSettings.wrapperCache] as PdfArray;
                 if (item == null)
                 {
-                    item = new ReferenceType();
+                    item = new PdfArray();
                     this.keywordsID.SearchFile[AspectSettings.wrapperCache] = item;
                 }
                 // The list is updated first and the dictionary is then inserted at the same index
@@ -253,10 +253,10 @@ namespace GARSALIX.Applications.PDFXplorer
         protected override void SetItem(int index, GARSALIX.Applications.PDFXplorer.AddinAttribute newItem)
         {
             base.SetItem(index, newItem);
-            ReferenceType referenceType = this.keywordsID.SearchFile[AspectSettings.wrapperCache] as ReferenceType;
+            PdfArray referenceType = this.keywordsID.SearchFile[AspectSettings.wrapperCache] as PdfArray;
             if (referenceType == null)
             {
-                referenceType = new ReferenceType();
+                referenceType = new PdfArray();
                 this.keywordsID.SearchFile[AspectSettings.wrapperCache] = referenceType;
             }
             referenceType[index] = newItem.RebuildToolbar;
@@ -269,7 +269,7 @@ namespace GARSALIX.Applications.PDFXplorer
         protected override void RemoveItem(int index)
         {
             base.RemoveItem(index);
-            ReferenceType item1 = this.keywordsID.SearchFile[AspectSettings.wrapperCache] as ReferenceType;
+            PdfArray item1 = this.keywordsID.SearchFile[AspectSettings.wrapperCache] as PdfArray;
             item1.DisposeDockingPane(index);
         }
 
@@ -300,15 +300,15 @@ namespace GARSALIX.Applications.PDFXplorer
         internal PackageQueue()
         {
             this.keywordsID = new ReferenceManager();
-            this.keywordsID[AspectSettings.nodeDisposed] = new ReferenceType();
+            this.keywordsID[AspectSettings.nodeDisposed] = new PdfArray();
         }
         internal PackageQueue(ConnectionList keywordsID)
         {
             this.keywordsID = keywordsID;
-            ReferenceType referenceType = this.keywordsID[AspectSettings.nodeDisposed] as ReferenceType;
+            PdfArray referenceType = this.keywordsID[AspectSettings.nodeDisposed] as PdfArray;
             if (referenceType == null)
             {
-                referenceType = new ReferenceType();
+                referenceType = new PdfArray();
                 this.keywordsID[AspectSettings.nodeDisposed] = referenceType;
             }
             int keywordsIDot = QueueHelper.SearchFile(2655863);
@@ -351,7 +351,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         protected override void InsertItem(int index, GARSALIX.Applications.PDFXplorer.File newItem)
         {
-            ReferenceType item = this.keywordsID[AspectSettings.nodeDisposed] as ReferenceType;
+            PdfArray item = this.keywordsID[AspectSettings.nodeDisposed] as PdfArray;
             if (item.ConnectAction(newItem.FindCondition.SearchFile) == QueueHelper.SearchFile(2655819))
             {
                 // The name slot is inserted before the value slot so that the second computed
@@ -368,7 +368,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         protected override void SetItem(int index, GARSALIX.Applications.PDFXplorer.File newItem)
         {
-            ReferenceType item = this.keywordsID[AspectSettings.nodeDisposed] as ReferenceType;
+            PdfArray item = this.keywordsID[AspectSettings.nodeDisposed] as PdfArray;
             if (item.ConnectAction(newItem.FindCondition.SearchFile) == QueueHelper.SearchFile(2655835))
             {
                 item[QueueHelper.SearchFile(2655839) * index] = new SolutionService(newItem.ProcessOutline);
@@ -380,7 +380,7 @@ namespace GARSALIX.Applications.PDFXplorer
         protected override void RemoveItem(int index)
         {
             base.RemoveItem(index);
-            ReferenceType item = this.keywordsID[AspectSettings.nodeDisposed] as ReferenceType;
+            PdfArray item = this.keywordsID[AspectSettings.nodeDisposed] as PdfArray;
             // The offset slot is removed before the plain multiple. With a positive offset,
             // removing it does not shift the other slot's position.
             item.DisposeDockingPane(QueueHelper.SearchFile(2655851) * index + QueueHelper.SearchFile(2655855));
@@ -391,7 +391,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // SearchNode is called on the array before the list is cleared, so array and list are
             // emptied together.
-            ReferenceType item = this.keywordsID[AspectSettings.nodeDisposed] as ReferenceType;
+            PdfArray item = this.keywordsID[AspectSettings.nodeDisposed] as PdfArray;
             item.SearchNode();
             base.ClearItems();
         }

@@ -294,7 +294,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // When isLoading is not set, only the matrix of the existing appearance is
                 // refreshed. This assumes parentMapping is not null.
-                ReferenceType objChange = this.RemovePage();
+                PdfArray objChange = this.RemovePage();
                 parentMapping.GenerateView[AspectSettings.lineList] = objChange;
             }
         }

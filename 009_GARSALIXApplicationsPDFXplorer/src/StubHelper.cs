@@ -223,7 +223,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			if (name != LineManager.ExtractControl(347960) || watermark == null)
 			{
-				ReferenceType encodingArray = watermarkrefNode[AspectSettings.queryAvailable] as ReferenceType;
+				PdfArray encodingArray = watermarkrefNode[AspectSettings.queryAvailable] as PdfArray;
 				if (encodingArray != null)
 				{
 					watermarkrefNode = encodingArray[QueueHelper.SearchFile(2637428)] as ConnectionList;
@@ -316,7 +316,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				encodeDict = AspectSettings.colorToken;
 			}
 			ToggleAssistant(encodeDict, QueueHelper.SearchFile(2637588) != 0);
-			ReferenceType diffArray = watermarkrefNode[AspectSettings.firstData] as ReferenceType;
+			PdfArray diffArray = watermarkrefNode[AspectSettings.firstData] as PdfArray;
 			if (diffArray != null)
 			{
 				int firstNode = QueueHelper.SearchFile(2637592);

@@ -12,7 +12,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Only one of the two fields is used at a time: a list of captions, or a single stored
         /// caption. Any change to the items switches from the single caption to a list.
         /// </summary>
-        private ReferenceType keywordsID = null;
+        private PdfArray keywordsID = null;
         private GroupEditor windowAvailable = null;
 
         /// <summary>
@@ -20,12 +20,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public StubInfo()
         {
-            this.keywordsID = new ReferenceType();
+            this.keywordsID = new PdfArray();
         }
         /// <summary>
         /// Initializes an instance of StubInfo from a stored list of captions.
         /// </summary>
-        internal StubInfo(ReferenceType keywordsID)
+        internal StubInfo(PdfArray keywordsID)
         {
             this.keywordsID = keywordsID;
             for (int i = 0; i < keywordsID.JoinTextFile; i++)
@@ -140,7 +140,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if ((this.keywordsID == null)&&(this.windowAvailable != null))
             {
-                this.keywordsID = new ReferenceType();
+                this.keywordsID = new PdfArray();
                 this.keywordsID.CheckDeployment(this.windowAvailable);
                 this.windowAvailable = null;
             }

@@ -47,8 +47,8 @@ namespace GARSALIX.Applications.PDFXplorer
             // A new object starts with an empty bounding box and unit scale, then builds its
             // content once so it never exists without content.
             BuildAssistant[AspectSettings.logDisposed] = AspectSettings.previousHandler;
-            BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(0.0, 0.0, 0.0, 0.0);
-            BuildAssistant[AspectSettings.namesCache] = new ReferenceType(1.0, 1.0);
+            BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(0.0, 0.0, 0.0, 0.0);
+            BuildAssistant[AspectSettings.namesCache] = new PdfArray(1.0, 1.0);
             this.category = VectorToken.ALL;
             this.userDataCount = 1.0;
             this.FormatRegistry(false);
@@ -83,7 +83,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 PartitionCollection[] colors = null;
-                ReferenceType values = BuildAssistant[AspectSettings.addressID] as ReferenceType;
+                PdfArray values = BuildAssistant[AspectSettings.addressID] as PdfArray;
 
                 // Points are stored flat as x,y pairs. An odd trailing value is dropped by the
                 // integer division, so 5 stored numbers give 2 points.
@@ -181,7 +181,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 MethodSerializer color = null;
-                ReferenceType value = BuildAssistant[AspectSettings.reasonCollection] as ReferenceType;
+                PdfArray value = BuildAssistant[AspectSettings.reasonCollection] as PdfArray;
 
                 if (value != null)
                 {
@@ -234,7 +234,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
 
                         double[] values = value.UncheckTextFile;
-                        BuildAssistant[AspectSettings.reasonCollection] = new ReferenceType(values);
+                        BuildAssistant[AspectSettings.reasonCollection] = new PdfArray(values);
                     }
                     else
                     {
@@ -296,7 +296,7 @@ namespace GARSALIX.Applications.PDFXplorer
             x2 = y2 = 0.0;
 
             bool flag = false;
-            ReferenceType values = new ReferenceType();
+            PdfArray values = new PdfArray();
             // The new array is attached before it is filled, so old points are discarded even if
             // every input entry is null.
             BuildAssistant[AspectSettings.addressID] = values;
@@ -348,7 +348,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // For example, points spanning x 10..50 with a margin of 2 give a box from 8 to 52
                 // on x.
-                BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(
+                BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(
                     x1 - userDataCount,
                     y1 - userDataCount,
                     x2 + userDataCount,
@@ -375,7 +375,7 @@ namespace GARSALIX.Applications.PDFXplorer
             info[AspectSettings.logDisposed] = AspectSettings.rootNames;
             info[AspectSettings.addressAvailable] = new ImageLoader(10002.0);
 
-            ReferenceType array = new ReferenceType();
+            PdfArray array = new PdfArray();
             array.CheckDeployment(AspectSettings.nextGenerator);
 
             ConnectionList list = new ConnectionList();
@@ -424,10 +424,10 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             double[] values = new double[] { width, height };
-            info[AspectSettings.sessionHandle] = new ReferenceType(values);
+            info[AspectSettings.sessionHandle] = new PdfArray(values);
 
             double[] m = ClientHelper.RebuildToolbar(values, lev);
-            info[AspectSettings.lineList] = new ReferenceType(m);
+            info[AspectSettings.lineList] = new PdfArray(m);
 
             string[] shading2DStrings = new string[] 
                 {
@@ -491,7 +491,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 PaneSerializer.SearchFile(info.UnregisterActivator, LineManager.ExtractControl(628445));
             }
 
-            ReferenceType values1 = BuildAssistant[AspectSettings.addressID] as ReferenceType;
+            PdfArray values1 = BuildAssistant[AspectSettings.addressID] as PdfArray;
 
             if (values1 != null && values1.JoinTextFile > 0)
             {
@@ -632,7 +632,7 @@ namespace GARSALIX.Applications.PDFXplorer
         protected override void CheckPlugin(XmlWriter keywordsID, int windowAvailable)
         {
             base.CheckPlugin(keywordsID, windowAvailable);
-            ReferenceType values = BuildAssistant[AspectSettings.addressID] as ReferenceType;
+            PdfArray values = BuildAssistant[AspectSettings.addressID] as PdfArray;
 
             if (values != null)
             {
@@ -754,7 +754,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Points are comma-separated x,y pairs separated by spaces. A missing or
                 // unparsable half is stored as 0.
-                ReferenceType value = new ReferenceType();
+                PdfArray value = new PdfArray();
                 BuildAssistant[AspectSettings.addressID] = value;
 
                 string[] strValues = typeCollection.Content.Split(

@@ -173,7 +173,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // depends on this nesting.
             snapshotDescriptor[AspectSettings.currentNode] = new GroupEditor(PluginService.firstCategory[index]);
             snapshotDescriptor[AspectSettings.rootOptions] = new GroupEditor(PluginService.keywordsID[value]);
-            ReferenceType snapshotCondition = new ReferenceType();
+            PdfArray snapshotCondition = new PdfArray();
             snapshotCondition.CheckDeployment(returnValue);
             snapshotDescriptor[AspectSettings.queryAvailable] = snapshotCondition;
 
@@ -187,13 +187,13 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // This walks back down through the array, the font dictionary and the descriptor. Any
             // missing level ends in a NullReferenceException.
-            ReferenceType symbolDescriptor = TestNetwork[AspectSettings.queryAvailable] as ReferenceType;
+            PdfArray symbolDescriptor = TestNetwork[AspectSettings.queryAvailable] as PdfArray;
             ConnectionList symbolCondition = symbolDescriptor[QueueHelper.SearchFile(1382483)] as ConnectionList;
             ConnectionList descriptor = symbolCondition[AspectSettings.nextName] as ConnectionList;
             // The name is read with a fallback and a fixed-length prefix is cut off, so the stored
             // name must be at least that long.
             string value = ToolboxSettings.BuildFile(descriptor.BuildEmulator(LineManager.ExtractControl(405681), LineManager.ExtractControl(2002)).Substring(QueueHelper.SearchFile(1382487)));
-            ReferenceType collection = descriptor[AspectSettings.nextId] as ReferenceType;
+            PdfArray collection = descriptor[AspectSettings.nextId] as PdfArray;
             if (collection == null)
             {
                 MenuLayout stringCollection = descriptor[AspectSettings.nextId] as MenuLayout;
@@ -206,7 +206,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     string[] tokens = stringCollection.EditPage.Split(separators, (StringSplitOptions)QueueHelper.SearchFile(1382502));
                     if (tokens.Length == QueueHelper.SearchFile(1382506))
                     {
-                        collection = new ReferenceType();
+                        collection = new PdfArray();
                         double node = QueueHelper.ToggleAssistant(1382510);
                         for (int i = QueueHelper.SearchFile(1382518); i < tokens.Length; i += QueueHelper.SearchFile(1382526))
                         {
@@ -225,7 +225,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 double[] defaults = new double[QueueHelper.SearchFile(1382530)];
                 defaults[QueueHelper.SearchFile(1382534)] = QueueHelper.ToggleAssistant(1382538);
                 defaults[QueueHelper.SearchFile(1382546)] = QueueHelper.ToggleAssistant(1382550);
-                collection = new ReferenceType(defaults);
+                collection = new PdfArray(defaults);
             }
             // Each metric falls back to a fixed default when the descriptor lacks its key.
             double red = descriptor.EnableSelection(LineManager.ExtractControl(405700), QueueHelper.ToggleAssistant(1382558));

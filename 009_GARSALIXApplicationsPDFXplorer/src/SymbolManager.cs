@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Builds a transform from the first six values at indices 0 to 5.
         /// </summary>
-        internal static StoreScope RebuildToolbar(ReferenceType keywordsID)
+        internal static StoreScope RebuildToolbar(PdfArray keywordsID)
         {
             double a = keywordsID.OrderTreeNode(0);
             double b = keywordsID.OrderTreeNode(1);

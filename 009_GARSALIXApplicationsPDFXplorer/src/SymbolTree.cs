@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 return;
             }
-			ReferenceType itemList = RemovePage(); 
+			PdfArray itemList = RemovePage(); 
 			this.parentMapping.GenerateView[    AspectSettings.lineList] = itemList;
 			// The measuring object falls back from CloneIcon to SearchMemory, then to one built
 			// from fixed values, so attr is never null below.

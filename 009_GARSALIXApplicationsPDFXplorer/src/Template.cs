@@ -123,7 +123,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 // When timerCollection is missing, OpenNetwork becomes an all-zero array, one slot
                 // per FormatTextFile of the chosen BitmapInvoker.
-                ReferenceType pageElem = keywordsID[AspectSettings.timerCollection] as ReferenceType;
+                PdfArray pageElem = keywordsID[AspectSettings.timerCollection] as PdfArray;
                 if (pageElem != null)
                     template.OpenNetwork = pageElem.IncreaseDomain();
                 else

@@ -96,7 +96,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			windowAvailable = (ActionFactory)QueueHelper.SearchFile(48365);
 		}
 
-		internal TemplateEventArgs(ReferenceType keywordsID)
+		internal TemplateEventArgs(PdfArray keywordsID)
 		{
 			DeleteDomain = keywordsID;
 			windowAvailable = (ActionFactory)QueueHelper.SearchFile(48369);

@@ -7,11 +7,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Collects the filters of a stream and their parameters, in order: the Filter entry (a
         /// name or an array of names) and the DecodeParms entry (a dictionary, an array, or none).
         /// </summary>
-        internal static void ExtractControl( ConnectionList stream, ReferenceType filters, ReferenceType parameters ) {
+        internal static void ExtractControl( ConnectionList stream, PdfArray filters, PdfArray parameters ) {
             PdfObject filter = stream[ "Filter" ];
             PdfObject parms = stream[ "DecodeParms" ];
-            ReferenceType filterArray = filter as ReferenceType;
-            ReferenceType parmsArray = parms as ReferenceType;
+            PdfArray filterArray = filter as PdfArray;
+            PdfArray parmsArray = parms as PdfArray;
             int count = filterArray != null ? filterArray.JoinTextFile : filter != null ? 1 : 0;
             for( int i = 0 ; i < count ; i++ ) {
                 filters.CheckDeployment( filterArray != null ? filterArray[ i ] : filter );
@@ -25,7 +25,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Flate data is inflated by DeployEditor (LoadOutline and ToggleBitmap encode); continuing
         /// is not read: the whole input is taken.
         /// </summary>
-        internal static StreamBuffer SearchFile( StreamBuffer data, ReferenceType filters, ReferenceType parameters, bool continuing ) {
+        internal static StreamBuffer SearchFile( StreamBuffer data, PdfArray filters, PdfArray parameters, bool continuing ) {
             StreamBuffer current = data;
             for( int i = 0 ; i < filters.JoinTextFile ; i++ ) {
                 GroupEditor name = filters[ i ] as GroupEditor;

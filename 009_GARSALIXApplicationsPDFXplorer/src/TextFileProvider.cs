@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
     public class TextFileProvider : GroupQueue
     {
         private int columnTabNav;
-        private ReferenceType bodyAppend;
+        private PdfArray bodyAppend;
         protected string firstCategory;
         private LineEditor batchCache;
         private LineEditor propertiesCache;
@@ -58,7 +58,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             // this substring undoes that prefix.
                             firstCategory = key.Substring(QueueHelper.SearchFile(17889));
                             this.bodyAppend = BuildAssistant[
-                                AspectSettings.handlerPosition] as ReferenceType;
+                                AspectSettings.handlerPosition] as PdfArray;
                             // The option list is looked for first on the widget itself and then on
                             // the dictionary reached through userDataInitialized. This means an
                             // option list stored on either level is found.
@@ -69,7 +69,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 if (rootRegistry != null)
                                 {
                                     this.bodyAppend = rootRegistry[
-                                        AspectSettings.handlerPosition] as ReferenceType;
+                                        AspectSettings.handlerPosition] as PdfArray;
                                 }
                             }
                             if (this.bodyAppend != null)
@@ -580,7 +580,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The same size array is shared by both streams, so the on and off states always have
             // identical bounds.
             SplitBookmark.InsertActivity.BuildFile();
-            ReferenceType sizes = RemovePage();
+            PdfArray sizes = RemovePage();
             parentMapping.GenerateView[AspectSettings.lineList] = sizes;
             OpenVector(parentMapping, LineManager.ExtractControl(16753), QueueHelper.SearchFile(17397) != 0);
             DisableEmulator = new LineEditor(upperPosition, lowerPosition);

@@ -45,7 +45,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				else
 				{
-					ReferenceType queueArray = queueEntry as ReferenceType;
+					PdfArray queueArray = queueEntry as PdfArray;
 					if (queueArray != null)
 					{
 						lastHandler = new ConnectionHelper(queueArray, windowAvailable);
@@ -221,7 +221,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private void OpenOutline(ConnectionList keywordsID, ref int windowAvailable)
 		{
-			ReferenceType entries = keywordsID[FunctionToken.windowAvailable] as ReferenceType;
+			PdfArray entries = keywordsID[FunctionToken.windowAvailable] as PdfArray;
 			if (entries != null)
 			{
 				// Clearing the entry before merging means a later pass finds nothing and skips
@@ -242,10 +242,10 @@ namespace GARSALIX.Applications.PDFXplorer
 					key = (int)keywordsID.ToggleMemory(AspectSettings.currentCategory, 0);
 				}
 
-				ReferenceType tree = uriSet.ToggleDialog(key) as ReferenceType;
+				PdfArray tree = uriSet.ToggleDialog(key) as PdfArray;
 				if (tree == null)
 				{
-					tree = new ReferenceType();
+					tree = new PdfArray();
 				}
 
 				// Entries come as pairs of number and value; an odd length or a non-number in a

@@ -69,10 +69,10 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class EmulatorLoader : ConfigTable
 	{
-		private ReferenceType childNode;
+		private PdfArray childNode;
 		private PageTextToken variableMap;
 
-		internal EmulatorLoader(ReferenceType stubID, PageTextToken displaySymbol)
+		internal EmulatorLoader(PdfArray stubID, PageTextToken displaySymbol)
 			: base(PDFContentStreamOperatorType.ShowText2)
 		{
 			childNode = stubID;

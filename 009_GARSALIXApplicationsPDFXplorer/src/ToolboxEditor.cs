@@ -320,7 +320,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					isVersioned = (windowAvailable[0] == 12.0d && firstCategory.Count == 3 && ((firstCategory[0] is GroupEditor)));
 					break;
 				case PDFContentStreamOperatorType.generator:
-					isVersioned = (windowAvailable[0] == 13.0d && firstCategory.Count == 3 && ((firstCategory[0] is ReferenceType)));
+					isVersioned = (windowAvailable[0] == 13.0d && firstCategory.Count == 3 && ((firstCategory[0] is PdfArray)));
 					break;
 				case PDFContentStreamOperatorType.drawLine:
 					isVersioned = (windowAvailable[0] == 13.0d && firstCategory.Count == 3 && ((firstCategory[0] is SolutionService)));
@@ -774,9 +774,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			if (firstCategory.Count > 0)
 			{
-				// Assumes the first non-numeric operand is a ReferenceType. Its elements are
+				// Assumes the first non-numeric operand is a PdfArray. Its elements are
 				// copied into a new double array.
-				ReferenceType arr = firstCategory[0] as ReferenceType;
+				PdfArray arr = firstCategory[0] as PdfArray;
 				double[] darr = new double[arr.JoinTextFile];
 				for (int i = 0; i < darr.Length; i += 1)
 				{

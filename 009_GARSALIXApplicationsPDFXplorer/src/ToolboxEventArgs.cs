@@ -8,18 +8,18 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class ToolboxEventArgs : Collection<string>
     {
-        private ReferenceType keywordsID;
+        private PdfArray keywordsID;
 
         public ToolboxEventArgs()
         {
-            keywordsID = new ReferenceType();
+            keywordsID = new PdfArray();
         }
 
         /// <summary>
         /// Fills the list from an existing array. Entries that are not string objects show up as
         /// null, so the two sizes stay equal.
         /// </summary>
-        internal ToolboxEventArgs(ReferenceType keywordsID)
+        internal ToolboxEventArgs(PdfArray keywordsID)
         {
             this.keywordsID = keywordsID;
 

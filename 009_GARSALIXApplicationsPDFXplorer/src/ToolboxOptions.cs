@@ -418,7 +418,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         ViewEditor lookup = new ViewEditor();
                         lookup[AspectSettings.outputInitialized] = AspectSettings.fontMap;
                         lookup.UnregisterActivator = TemplateResolver.ToggleBitmap(new MemoryStream(platformLlc));
-                        ReferenceType space = new ReferenceType();
+                        PdfArray space = new PdfArray();
                         space.CheckDeployment(AspectSettings.wrapperCount);
                         space.CheckDeployment(AspectSettings.idToken);
                         space.CheckDeployment(new ImageLoader((double)(platformLlc.Length / QueueHelper.SearchFile(1270937) - QueueHelper.SearchFile(1270941))));

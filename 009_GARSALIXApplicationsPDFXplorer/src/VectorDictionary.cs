@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public double[] ListActivity {
 			get {
 				double[] result = null;
-				ReferenceType gdkWindowByPath = IncreaseXmlFile[AspectSettings.colorSet] as ReferenceType;
+				PdfArray gdkWindowByPath = IncreaseXmlFile[AspectSettings.colorSet] as PdfArray;
 				if (gdkWindowByPath != null)
 				{
 					result = gdkWindowByPath.IncreaseDomain();
@@ -64,14 +64,14 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					throw new ArgumentNullException(LineManager.ExtractControl(26093));
 				}
-				IncreaseXmlFile[AspectSettings.colorSet] = (PdfObject)new ReferenceType(value);
+				IncreaseXmlFile[AspectSettings.colorSet] = (PdfObject)new PdfArray(value);
 			}
 		}
 
 		public double[] AttachView {
 			get {
 				double[] result = null;
-				ReferenceType gdkWindowByPath = IncreaseXmlFile[AspectSettings.pathInstance] as ReferenceType;
+				PdfArray gdkWindowByPath = IncreaseXmlFile[AspectSettings.pathInstance] as PdfArray;
 				if (gdkWindowByPath != null)
 				{
 					result = gdkWindowByPath.IncreaseDomain();
@@ -82,7 +82,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			set {
 				if (value != null)
 				{
-					IncreaseXmlFile[AspectSettings.pathInstance] = (PdfObject)new ReferenceType(value);
+					IncreaseXmlFile[AspectSettings.pathInstance] = (PdfObject)new PdfArray(value);
 				}
 				else
 				{

@@ -14,9 +14,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private Dictionary<string, QueueSite> windowAvailable;
 
-		private ReferenceType firstCategory;
+		private PdfArray firstCategory;
 
-		internal ReferenceType RebuildToolbar => firstCategory;
+		internal PdfArray RebuildToolbar => firstCategory;
 
 		/// <summary>
 		/// Reads the entries either from a flat table under one key or from a nested tree under
@@ -27,7 +27,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			ConnectionList connectionList = keywordsID[AspectSettings.valuesToken] as ConnectionList;
 			if (connectionList != null)
 			{
-				firstCategory = new ReferenceType();
+				firstCategory = new PdfArray();
 				foreach (var entry in connectionList.QuoteCondition)
 				{
 					GroupEditor groupEditor = entry.Key;
@@ -54,7 +54,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// always write to it.
 			if (firstCategory == null)
 			{
-				firstCategory = new ReferenceType();
+				firstCategory = new PdfArray();
 			}
 			var num = QueueHelper.SearchFile(48009);
 			var num2 = QueueHelper.SearchFile(48013);
@@ -63,7 +63,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				ConnectionList connectionList3 = firstCategory[num2 + QueueHelper.SearchFile(48017)] as ConnectionList;
 				// A bare array value is wrapped in a new dictionary so every pair still yields an
 				// entry.
-				if (connectionList3 == null && firstCategory[num2 + QueueHelper.SearchFile(48021)] is ReferenceType referenceType4)
+				if (connectionList3 == null && firstCategory[num2 + QueueHelper.SearchFile(48021)] is PdfArray referenceType4)
 				{
 					connectionList3 = new ConnectionList();
 					connectionList3[AspectSettings.generatorHeader] = referenceType4;
@@ -92,9 +92,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.keywordsID = QueueHelper.SearchFile(48041) != 0;
 		}
 
-		private ReferenceType ToggleDialog(ConnectionList keywordsID)
+		private PdfArray ToggleDialog(ConnectionList keywordsID)
 		{
-			ReferenceType referenceType = new ReferenceType();
+			PdfArray referenceType = new PdfArray();
 			ToggleAssistant(referenceType, keywordsID);
 			return referenceType;
 		}
@@ -103,9 +103,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Copies only the pairs that have both a name and a value, then recurses into any child
 		/// nodes in order.
 		/// </summary>
-		private void ToggleAssistant(ReferenceType keywordsID, ConnectionList windowAvailable)
+		private void ToggleAssistant(PdfArray keywordsID, ConnectionList windowAvailable)
 		{
-			if (windowAvailable[AspectSettings.nodeDisposed] is ReferenceType referenceType)
+			if (windowAvailable[AspectSettings.nodeDisposed] is PdfArray referenceType)
 			{
 				var num = referenceType.JoinTextFile / QueueHelper.SearchFile(47877);
 				var i = QueueHelper.SearchFile(47881);
@@ -115,7 +115,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					PdfObject componentLoader = referenceType[QueueHelper.SearchFile(47889) * i + QueueHelper.SearchFile(47893)] as ConnectionList;
 					if (componentLoader == null)
 					{
-						componentLoader = referenceType[QueueHelper.SearchFile(47897) * i + QueueHelper.SearchFile(47901)] as ReferenceType;
+						componentLoader = referenceType[QueueHelper.SearchFile(47897) * i + QueueHelper.SearchFile(47901)] as PdfArray;
 					}
 					if ((solutionService == null ? QueueHelper.SearchFile(47905) : (componentLoader != null ? 1 : 0)) != 0)
 					{
@@ -125,7 +125,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					i += QueueHelper.SearchFile(47909);
 				}
 			}
-			if (windowAvailable[AspectSettings.filterToken] is ReferenceType referenceType2)
+			if (windowAvailable[AspectSettings.filterToken] is PdfArray referenceType2)
 			{
 				var i = QueueHelper.SearchFile(47913);
 				while (i < referenceType2.JoinTextFile)

@@ -12,7 +12,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private long m_RefStub = QueueHelper.RebuildToolbar(16873);
         private long m_RefText = QueueHelper.RebuildToolbar(16881);
         private long m_RefVersion = QueueHelper.RebuildToolbar(16889);
-        private ReferenceType m_TypeToken = null;
+        private PdfArray m_TypeToken = null;
 
         // Methods
         internal ViewAttribute()
@@ -128,7 +128,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal ReferenceType JoinStub
+        internal PdfArray JoinStub
         {
             get
             {

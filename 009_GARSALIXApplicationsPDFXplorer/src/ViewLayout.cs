@@ -116,7 +116,7 @@ namespace GARSALIX.Applications.PDFXplorer
           string prefix = node.GetDisplayText((object)handlerEnabled);
           int position = prefix.IndexOf(LineManager.ExtractControl(347636));
           prefix = prefix.Substring(QueueHelper.SearchFile(2659603), position - QueueHelper.SearchFile(2659607));
-          ReferenceType array = settings.Data as ReferenceType;
+          PdfArray array = settings.Data as PdfArray;
           for (int i = QueueHelper.SearchFile(2659611); i < array.JoinTextFile; i += QueueHelper.SearchFile(2659615))
           {
             string text = prefix + string.Format(LineManager.ExtractControl(656660), i);
@@ -142,7 +142,7 @@ namespace GARSALIX.Applications.PDFXplorer
         if ((int)settings.Data.ToggleXmlFile == QueueHelper.SearchFile(2659579))
         {
           string prefix = item.Key.ToString();
-          ReferenceType array = settings.Data as ReferenceType;
+          PdfArray array = settings.Data as PdfArray;
           for (int i = QueueHelper.SearchFile(2659583); i < array.JoinTextFile; i += QueueHelper.SearchFile(2659587))
           {
             string text = prefix + string.Format(LineManager.ExtractControl(656660), i);
@@ -218,7 +218,7 @@ namespace GARSALIX.Applications.PDFXplorer
           imageIndex = QueueHelper.SearchFile(2659683);
           break;
         case 2:
-          int count = (settings.Data as ReferenceType).JoinTextFile;
+          int count = (settings.Data as PdfArray).JoinTextFile;
           text += string.Format(LineManager.ExtractControl(656671), count);
           hasChildren = QueueHelper.SearchFile(2659663) != 0;
           imageIndex = QueueHelper.SearchFile(2659667);
@@ -269,7 +269,7 @@ namespace GARSALIX.Applications.PDFXplorer
       {
         text = text.Substring(QueueHelper.SearchFile(2659723), position);
       }
-      ReferenceType array = (node.Tag as ConfigSettings).Data as ReferenceType;
+      PdfArray array = (node.Tag as ConfigSettings).Data as PdfArray;
       node.SetValue((object)QueueHelper.SearchFile(2659727), text + string.Format(LineManager.ExtractControl(656671), array.JoinTextFile));
       for (int i = QueueHelper.SearchFile(2659731); i < node.Nodes.Count; i += QueueHelper.SearchFile(2659735))
       {
@@ -1057,7 +1057,7 @@ namespace GARSALIX.Applications.PDFXplorer
       TreeListNode node = item.Tag as TreeListNode;
       TreeListNode parent = node.ParentNode;
       ConnectionList owner = (parent.Tag as ConfigSettings).Data as ConnectionList;
-      ReferenceType array = (node.Tag as ConfigSettings).Data as ReferenceType;
+      PdfArray array = (node.Tag as ConfigSettings).Data as PdfArray;
       BitmapEventArgs buffer = new BitmapEventArgs();
       for (int i = QueueHelper.SearchFile(2660527); i < array.JoinTextFile; i += QueueHelper.SearchFile(2660535))
       {
@@ -1320,7 +1320,7 @@ namespace GARSALIX.Applications.PDFXplorer
         PdfObject[] values = editor.ToggleMenu();
         ClientList item = node.Tag as ClientList;
         int index = activeLog.GetNodeIndex(node);
-        ReferenceType array = item.Owner as ReferenceType;
+        PdfArray array = item.Owner as PdfArray;
         array.TestCondition(index + QueueHelper.SearchFile(2660727), values[QueueHelper.SearchFile(2660731)]);
         OrderTreeNode(node.ParentNode,
           string.Format(LineManager.ExtractControl(656660), index + QueueHelper.SearchFile(2660735)),
@@ -1381,7 +1381,7 @@ namespace GARSALIX.Applications.PDFXplorer
       {
         PdfObject[] values = editor.ToggleMenu();
         ConfigSettings settings = node.Tag as ConfigSettings;
-        ReferenceType array = settings.Data as ReferenceType;
+        PdfArray array = settings.Data as PdfArray;
         array.TestCondition(QueueHelper.SearchFile(2660783), values[QueueHelper.SearchFile(2660787)]);
         if (node.Expanded || node.Nodes.Count > QueueHelper.SearchFile(2660791))
         {
@@ -1409,7 +1409,7 @@ namespace GARSALIX.Applications.PDFXplorer
         name = name.Substring(QueueHelper.SearchFile(2660823), position);
       }
       TreeListNode parent = node.ParentNode;
-      ReferenceType array = (parent.Tag as ConfigSettings).Data as ReferenceType;
+      PdfArray array = (parent.Tag as ConfigSettings).Data as PdfArray;
       DialogResult answer = XtraMessageBox.Show(LineManager.ExtractControl(658114) + name + LineManager.ExtractControl(658042),
         LineManager.ExtractControl(658047), (MessageBoxButtons)QueueHelper.SearchFile(2660827));
       if (answer == (DialogResult)QueueHelper.SearchFile(2660831))

@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The shared numeric area read by ExitProject, CheckBookmark, ResolvePane and
             // OpenOutline. Each uses its own slots, and their setters, except ExitProject's, assume
             // this area exists.
-            JoinStub[AspectSettings.dataEnabled] = new ReferenceType(new double[QueueHelper.SearchFile(1435950)]);
+            JoinStub[AspectSettings.dataEnabled] = new PdfArray(new double[QueueHelper.SearchFile(1435950)]);
         }
 
         internal ViewLoader(ConnectionList keywordsID) :
@@ -67,7 +67,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 PartitionCollection area=null;
-                ReferenceType cArea = JoinStub[AspectSettings.dataEnabled] as ReferenceType;
+                PdfArray cArea = JoinStub[AspectSettings.dataEnabled] as PdfArray;
                 if (cArea != null){double[] ba=cArea.IncreaseDomain();area=new PartitionCollection(ba[QueueHelper.SearchFile(1435610)], ba[QueueHelper.SearchFile(1435614)]);}
                 return area;
             }
@@ -77,8 +77,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     throw new System.ArgumentNullException(LineManager.ExtractControl(416514));
                 }
-                ReferenceType cArea = JoinStub[AspectSettings.dataEnabled] as ReferenceType;
-                if (cArea == null) { cArea = new ReferenceType(new double[QueueHelper.SearchFile(1435950)]); JoinStub[AspectSettings.dataEnabled] = cArea; }
+                PdfArray cArea = JoinStub[AspectSettings.dataEnabled] as PdfArray;
+                if (cArea == null) { cArea = new PdfArray(new double[QueueHelper.SearchFile(1435950)]); JoinStub[AspectSettings.dataEnabled] = cArea; }
                 cArea[QueueHelper.SearchFile(1435618)] = new ImageLoader(value.SearchFile);cArea[QueueHelper.SearchFile(1435622)]=new ImageLoader(value.RebuildToolbar);
             }
         }
@@ -91,7 +91,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double visible = QueueHelper.ToggleAssistant(1435626);
-                ReferenceType cArea = JoinStub[AspectSettings.dataEnabled] as ReferenceType;
+                PdfArray cArea = JoinStub[AspectSettings.dataEnabled] as PdfArray;
                 if (cArea != null) { double[] ba = cArea.IncreaseDomain(); visible = ba[QueueHelper.SearchFile(1435634)]; }
                 return visible;
             }
@@ -100,7 +100,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Values below the lower bound are raised to a fixed minimum before they are
                 // stored, so the tree never keeps a value under that limit.
                 if (value < QueueHelper.ToggleAssistant(1435638)) { value = QueueHelper.ToggleAssistant(1435646); }
-                ReferenceType cArea = JoinStub[AspectSettings.dataEnabled] as ReferenceType;cArea[QueueHelper.SearchFile(1435654)] = new ImageLoader(value);
+                PdfArray cArea = JoinStub[AspectSettings.dataEnabled] as PdfArray;cArea[QueueHelper.SearchFile(1435654)] = new ImageLoader(value);
             }
         }
 
@@ -113,7 +113,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 PartitionCollection area=null;
-                ReferenceType cArea = JoinStub[AspectSettings.dataEnabled] as ReferenceType;
+                PdfArray cArea = JoinStub[AspectSettings.dataEnabled] as PdfArray;
                 if (cArea != null){double[] ba=cArea.IncreaseDomain();area=new PartitionCollection(ba[QueueHelper.SearchFile(1435658)], ba[QueueHelper.SearchFile(1435662)]);}
                 return area;
             }
@@ -123,7 +123,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     throw new System.ArgumentNullException(LineManager.ExtractControl(416581));
                 }
-                ReferenceType cArea = JoinStub[AspectSettings.dataEnabled] as ReferenceType;
+                PdfArray cArea = JoinStub[AspectSettings.dataEnabled] as PdfArray;
                 cArea[QueueHelper.SearchFile(1435666)] = new ImageLoader(value.SearchFile); cArea[QueueHelper.SearchFile(1435670)] = new ImageLoader(value.RebuildToolbar);
             }
         }
@@ -136,14 +136,14 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double restored = QueueHelper.ToggleAssistant(1435674);
-                ReferenceType cArea = JoinStub[AspectSettings.dataEnabled] as ReferenceType;
+                PdfArray cArea = JoinStub[AspectSettings.dataEnabled] as PdfArray;
                 if (cArea != null) { double[] ba = cArea.IncreaseDomain(); restored = ba[QueueHelper.SearchFile(1435682)]; }
                 return restored;
             }
             set
             {
                 if (value < QueueHelper.ToggleAssistant(1435686)) { value = QueueHelper.ToggleAssistant(1435694); }
-                ReferenceType cArea = JoinStub[AspectSettings.dataEnabled] as ReferenceType;cArea[QueueHelper.SearchFile(1435702)] = new ImageLoader(value);
+                PdfArray cArea = JoinStub[AspectSettings.dataEnabled] as PdfArray;cArea[QueueHelper.SearchFile(1435702)] = new ImageLoader(value);
             }
         }
 
@@ -156,7 +156,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] data = null;
-                ReferenceType aData = JoinStub[AspectSettings.colorSet] as ReferenceType;
+                PdfArray aData = JoinStub[AspectSettings.colorSet] as PdfArray;
                 if (aData != null) { data = aData.IncreaseDomain(); }
                 return data;
             }
@@ -169,7 +169,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (value[QueueHelper.SearchFile(1435738)] > QueueHelper.ToggleAssistant(1435742)) { value[QueueHelper.SearchFile(1435750)] = QueueHelper.ToggleAssistant(1435754); }
                     if (value[QueueHelper.SearchFile(1435762)] < QueueHelper.ToggleAssistant(1435766)) { value[QueueHelper.SearchFile(1435774)] = QueueHelper.ToggleAssistant(1435778); }
                     if (value[QueueHelper.SearchFile(1435786)] > QueueHelper.ToggleAssistant(1435790)) { value[QueueHelper.SearchFile(1435798)] = QueueHelper.ToggleAssistant(1435802); }
-                    JoinStub[AspectSettings.colorSet] = new ReferenceType(value);
+                    JoinStub[AspectSettings.colorSet] = new PdfArray(value);
                 }
                 else
                 {
@@ -222,13 +222,13 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 bool open = QueueHelper.SearchFile(1435810) != 0;
-                ReferenceType mArea = JoinStub[AspectSettings.namesList] as ReferenceType;
+                PdfArray mArea = JoinStub[AspectSettings.namesList] as PdfArray;
                 if (mArea != null && (mArea.JoinTextFile < QueueHelper.SearchFile(1435814) ? 1 : 0) == QueueHelper.SearchFile(1435818)) { PdfBoolean aOpen = mArea[QueueHelper.SearchFile(1435826)] as PdfBoolean; if (aOpen != null) { open = aOpen.EditPage; } }
                 return open;
             }
             // Pads the boolean list so the written slot always exists. It creates the list with
             // two defaults, then adds one more if it is still short.
-            set { ReferenceType cArea = JoinStub[AspectSettings.namesList] as ReferenceType; if (cArea == null) { cArea = new ReferenceType(); cArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435830) != 0)); cArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435834) != 0)); JoinStub[AspectSettings.namesList] = cArea; }; if (cArea.JoinTextFile == QueueHelper.SearchFile(1435838)) { cArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435842) != 0)); } if (cArea != null) { cArea[QueueHelper.SearchFile(1435846)] = new PdfBoolean(value); } }
+            set { PdfArray cArea = JoinStub[AspectSettings.namesList] as PdfArray; if (cArea == null) { cArea = new PdfArray(); cArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435830) != 0)); cArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435834) != 0)); JoinStub[AspectSettings.namesList] = cArea; }; if (cArea.JoinTextFile == QueueHelper.SearchFile(1435838)) { cArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435842) != 0)); } if (cArea != null) { cArea[QueueHelper.SearchFile(1435846)] = new PdfBoolean(value); } }
         }
 
         public bool ListActivity
@@ -236,11 +236,11 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 bool mem = QueueHelper.SearchFile(1435850) != 0;
-                ReferenceType memArea = JoinStub[AspectSettings.namesList] as ReferenceType;
+                PdfArray memArea = JoinStub[AspectSettings.namesList] as PdfArray;
                 if (memArea != null && (memArea.JoinTextFile < QueueHelper.SearchFile(1435854) ? 1 : 0) == QueueHelper.SearchFile(1435858)) { PdfBoolean aMem = memArea[QueueHelper.SearchFile(1435866)] as PdfBoolean; if (aMem != null) { mem = aMem.EditPage; } }
                 return mem;
             }
-            set { ReferenceType memArea = JoinStub[AspectSettings.namesList] as ReferenceType; if (memArea == null) { memArea = new ReferenceType(); memArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435870) != 0)); memArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435874) != 0)); JoinStub[AspectSettings.namesList] = memArea; }; if (memArea.JoinTextFile == QueueHelper.SearchFile(1435878)) { memArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435882) != 0)); } if (memArea != null) { memArea[QueueHelper.SearchFile(1435886)] = new PdfBoolean(value); } }
+            set { PdfArray memArea = JoinStub[AspectSettings.namesList] as PdfArray; if (memArea == null) { memArea = new PdfArray(); memArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435870) != 0)); memArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435874) != 0)); JoinStub[AspectSettings.namesList] = memArea; }; if (memArea.JoinTextFile == QueueHelper.SearchFile(1435878)) { memArea.CheckDeployment(new PdfBoolean(QueueHelper.SearchFile(1435882) != 0)); } if (memArea != null) { memArea[QueueHelper.SearchFile(1435886)] = new PdfBoolean(value); } }
         }
 
         /// Used internally.

@@ -19,7 +19,7 @@ namespace GARSALIX.Applications.PDFXplorer
             BuildAssistant[AspectSettings.logDisposed] = (PdfObject)AspectSettings.valuesDisposed;
             BuildAssistant[AspectSettings.wrapperID] = (PdfObject)AspectSettings.filterHandle;
             double[] size = { QueueHelper.ToggleAssistant(2650066), QueueHelper.ToggleAssistant(2650078) };
-            BuildAssistant[AspectSettings.versionInitialized] = new ReferenceType(size);
+            BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(size);
 
             category = (VectorToken)QueueHelper.SearchFile(2650086);
         }
@@ -37,7 +37,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             // The plug-in entry may hold an array, a SolutionService or a GroupEditor; the array
             // case is split further on the type of the element it checks.
-            ReferenceType array = BuildAssistant[AspectSettings.fontCache] as ReferenceType;
+            PdfArray array = BuildAssistant[AspectSettings.fontCache] as PdfArray;
             if (array != null)
             {
                 if (array[QueueHelper.SearchFile(2650094)] is ImageLoader)
@@ -212,7 +212,7 @@ namespace GARSALIX.Applications.PDFXplorer
             gorgonAssistant[AspectSettings.dataCount] = AspectSettings.lineInstance;
             gorgonAssistant[AspectSettings.logDisposed] = AspectSettings.rootNames;
             gorgonAssistant[AspectSettings.addressAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(2649490));
-            ReferenceType whitespace = new ReferenceType();
+            PdfArray whitespace = new PdfArray();
             whitespace.CheckDeployment(AspectSettings.nextGenerator);
             ConnectionList filename = new ConnectionList();
             filename[AspectSettings.versionList] = whitespace;
@@ -228,11 +228,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 useMap = (double)pages.DeployEditor;
             }
             double[] page = { useQueue, useMap };
-            gorgonAssistant[AspectSettings.sessionHandle] = new ReferenceType(page);
+            gorgonAssistant[AspectSettings.sessionHandle] = new PdfArray(page);
             // The second array is derived from the possibly swapped page size and the same
             // ClearFile value, so it must be computed after the swap above.
             double[] thumbnail = ClientHelper.RebuildToolbar(page, roaming);
-            gorgonAssistant[AspectSettings.lineList] = new ReferenceType(thumbnail);
+            gorgonAssistant[AspectSettings.lineList] = new PdfArray(thumbnail);
             gorgonAssistant.UnregisterActivator = new BitmapEventArgs();
             double size = QueueHelper.ToggleAssistant(2649530);
             VectorManager fileURLCounter = (VectorManager)QueueHelper.SearchFile(2649538);
@@ -247,7 +247,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                ReferenceType executeResult = BuildAssistant[AspectSettings.lockHeader] as ReferenceType;
+                PdfArray executeResult = BuildAssistant[AspectSettings.lockHeader] as PdfArray;
                 if ((executeResult != null) && (executeResult.JoinTextFile >= QueueHelper.SearchFile(2649542)))
                     size = executeResult.OrderTreeNode(QueueHelper.SearchFile(2649554));
             }

@@ -25,7 +25,7 @@ public class ViewTable : AssemblyInvoker
         double[] versionValues = new double[QueueHelper.SearchFile(21553)];
         versionValues[QueueHelper.SearchFile(21557)] = QueueHelper.ToggleAssistant(21561);
         versionValues[QueueHelper.SearchFile(21569)] = QueueHelper.ToggleAssistant(21573);
-        GenerateRegistry[AspectSettings.versionInitialized] = new ReferenceType(versionValues);
+        GenerateRegistry[AspectSettings.versionInitialized] = new PdfArray(versionValues);
 
         GenerateRegistry[AspectSettings.previousVersion] = new ImageLoader(QueueHelper.ToggleAssistant(21581));
         GenerateRegistry[AspectSettings.currentFilter] = new SolutionService(keywordsID);

@@ -10,9 +10,9 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class WindowInfo : Collection<IconDictionary>
     {
-        private ReferenceType keywordsID;
+        private PdfArray keywordsID;
 
-        internal WindowInfo(ReferenceType keywordsID)
+        internal WindowInfo(PdfArray keywordsID)
         {
             this.keywordsID = keywordsID;
             // Array elements that are not dictionaries are skipped, so after loading, list indices

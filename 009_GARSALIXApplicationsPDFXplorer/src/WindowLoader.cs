@@ -31,8 +31,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 source.Position = QueueHelper.SearchFile(1112223);
             }
 
-            ReferenceType filters = new ReferenceType();
-            ReferenceType filterParams = new ReferenceType();
+            PdfArray filters = new PdfArray();
+            PdfArray filterParams = new PdfArray();
             // Filter names and parameters are gathered first, because RebuildToolbar needs both
             // lists to decode.
             TemplateResolver.ExtractControl(keywordsID, filters, filterParams);
@@ -60,7 +60,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private static double[] RebuildToolbar(ViewEditor keywordsID, BitmapInvoker windowAvailable, int firstCategory, int lastHandler)
         {
             double[] decode = new double[QueueHelper.SearchFile(1112227)];
-            ReferenceType entry = keywordsID[AspectSettings.categoryLength] as ReferenceType;
+            PdfArray entry = keywordsID[AspectSettings.categoryLength] as PdfArray;
 
             if (entry != null)
             {
@@ -105,7 +105,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private static int[] ToggleDialog(ViewEditor keywordsID, int windowAvailable)
         {
             int[] mask = null;
-            ReferenceType entry = keywordsID[AspectSettings.activeValues] as ReferenceType;
+            PdfArray entry = keywordsID[AspectSettings.activeValues] as PdfArray;
 
             if (entry != null)
             {

@@ -71,12 +71,12 @@ namespace GARSALIX.Applications.PDFXplorer
             ConnectionList style1 = node.JoinEmulator[AspectSettings.previousManager] as ConnectionList;
             if (style1 != null)
             {
-                ReferenceType idxNode = style1[AspectSettings.categoryCache] as ReferenceType;
+                PdfArray idxNode = style1[AspectSettings.categoryCache] as PdfArray;
                 if (idxNode != null)
                 {
                     this.OpenNetwork(idxNode, "", this.MenuStrip_InternalOrder);
                 }
-                ReferenceType _Folders = style1[AspectSettings.rootName] as ReferenceType;
+                PdfArray _Folders = style1[AspectSettings.rootName] as PdfArray;
                 if (_Folders != null)
                 {
                     for (int i = QueueHelper.SearchFile(16909); i < _Folders.JoinTextFile; i += QueueHelper.SearchFile(16913))
@@ -97,7 +97,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal void OpenNetwork(ReferenceType XmlPageConfigs, string xmlFile, MenuItemSite MenuStrip_InternalOrder)
+        internal void OpenNetwork(PdfArray XmlPageConfigs, string xmlFile, MenuItemSite MenuStrip_InternalOrder)
         {
             for (int i = QueueHelper.SearchFile(16917); i < XmlPageConfigs.JoinTextFile; i += QueueHelper.SearchFile(16985))
             {
@@ -107,7 +107,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     str = xmlFile + LineManager.ExtractControl(26623) + str;
                 }
-                ReferenceType type = style[AspectSettings.filterToken] as ReferenceType;
+                PdfArray type = style[AspectSettings.filterToken] as PdfArray;
                 bool flag = (type != null) && (type.JoinTextFile > QueueHelper.SearchFile(16921));
                 if (flag)
                 {
@@ -117,7 +117,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     ViewAttribute item = new ViewAttribute();
                     item.ToggleBitmap = str;
-                    ReferenceType type2 = style[AspectSettings.propStoreCollection] as ReferenceType;
+                    PdfArray type2 = style[AspectSettings.propStoreCollection] as PdfArray;
                     if (type2 != null)
                     {
                         item.OpenNetwork = new string[type2.JoinTextFile];
