@@ -168,7 +168,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				int previousLock = QueueHelper.SearchFile(1670672);
 				PdfArray ap = DeploymentSettings.LoadOutline(annot);
 				
-				ImageLoader data = DeploymentSettings.DeployEditor(annot, AspectSettings.queryList) as ImageLoader;
+				PdfNumber data = DeploymentSettings.DeployEditor(annot, AspectSettings.queryList) as PdfNumber;
 				if (data != null) {
 					previousLock = (int)data.EditPage;
 					// A negative value keeps a negative remainder after %, so it is shifted up to

@@ -169,7 +169,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         BuildAssistant[AspectSettings.idCollection] = point;
                         point[AspectSettings.managerHeader] = AspectSettings.managerHeader;
                     }
-                    point[AspectSettings.firstSyncObject] = new ImageLoader(value);
+                    point[AspectSettings.firstSyncObject] = new PdfNumber(value);
                     FormatRegistry(false);
                 }
             }
@@ -217,7 +217,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ViewEditor docsPathquery = new ViewEditor();
             docsPathquery[AspectSettings.dataCount] = AspectSettings.lineInstance;
             docsPathquery[AspectSettings.logDisposed] = AspectSettings.rootNames;
-            docsPathquery[AspectSettings.addressAvailable] = new ImageLoader(0);
+            docsPathquery[AspectSettings.addressAvailable] = new PdfNumber(0);
             PdfArray versionList = new PdfArray();
             versionList.CheckDeployment(AspectSettings.nextGenerator);
             ConnectionList _captionHeader = new ConnectionList();
@@ -230,8 +230,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 ReferenceManager toggleEditor = new ReferenceManager();
                 toggleEditor[AspectSettings.dataCount] = AspectSettings.addressSet;
-                toggleEditor[AspectSettings.lineEnabled] = new ImageLoader(ResolvePackage);
-                toggleEditor[AspectSettings.optionsInitialized] = new ImageLoader(ResolvePackage);
+                toggleEditor[AspectSettings.lineEnabled] = new PdfNumber(ResolvePackage);
+                toggleEditor[AspectSettings.optionsInitialized] = new PdfNumber(ResolvePackage);
                 ConnectionList _rowObject = new ConnectionList();
                 _rowObject["template"] = toggleEditor;
                 _captionHeader[AspectSettings.addressSet] = _rowObject;
@@ -313,7 +313,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ViewEditor docsPathquery = new ViewEditor();
             docsPathquery[AspectSettings.dataCount] = AspectSettings.lineInstance;
             docsPathquery[AspectSettings.logDisposed] = AspectSettings.rootNames;
-            docsPathquery[AspectSettings.addressAvailable] = new ImageLoader(0);
+            docsPathquery[AspectSettings.addressAvailable] = new PdfNumber(0);
             PdfArray versionList = new PdfArray();
             versionList.CheckDeployment(AspectSettings.nextGenerator);
             ConnectionList _captionHeader = new ConnectionList();

@@ -23,7 +23,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.category = (VectorToken)QueueHelper.SearchFile(0x285139);
             ConnectionList tgtProps = new ConnectionList();
             tgtProps[AspectSettings.managerHeader] = AspectSettings.namesCache;
-            tgtProps[AspectSettings.filterHandle] = new ImageLoader(QueueHelper.ToggleAssistant(0x28513d));
+            tgtProps[AspectSettings.filterHandle] = new PdfNumber(QueueHelper.ToggleAssistant(0x28513d));
             this.BuildAssistant[AspectSettings.generatorSet] = tgtProps;
             this.BuildAssistant[AspectSettings.nodeToken] = new GroupEditor(LineManager.ExtractControl(0x98dd7));
             this.userDataCount = QueueHelper.ToggleAssistant(0x285145);
@@ -85,7 +85,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     this.BuildAssistant[AspectSettings.generatorSet] = src;
                 }
 
-                src[AspectSettings.filterHandle] = new ImageLoader((double)value);
+                src[AspectSettings.filterHandle] = new PdfNumber((double)value);
 
                 // Every change rebuilds the page content so the stored stream never lags behind
                 // the mode.
@@ -104,7 +104,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     ViewEditor saveController = new ViewEditor();
                     saveController[AspectSettings.dataCount] = AspectSettings.lineInstance;
                     saveController[AspectSettings.logDisposed] = AspectSettings.rootNames;
-                    saveController[AspectSettings.addressAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(0x285065));
+                    saveController[AspectSettings.addressAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(0x285065));
 
                     PdfArray paytableList = new PdfArray();
                     paytableList.CheckDeployment(AspectSettings.nextGenerator);
@@ -129,8 +129,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         ReferenceManager addressMap = new ReferenceManager();
                         addressMap[AspectSettings.dataCount] = AspectSettings.addressSet;
-                        addressMap[AspectSettings.lineEnabled] = new ImageLoader(this.ResolvePackage);
-                        addressMap[AspectSettings.optionsInitialized] = new ImageLoader(this.ResolvePackage);
+                        addressMap[AspectSettings.lineEnabled] = new PdfNumber(this.ResolvePackage);
+                        addressMap[AspectSettings.optionsInitialized] = new PdfNumber(this.ResolvePackage);
 
 
                         ConnectionList canvasList = new ConnectionList();

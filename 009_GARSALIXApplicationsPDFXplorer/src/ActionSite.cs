@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// loads as geometry.
 			if (keywordsID[AspectSettings.generatorHeader] is PdfArray referenceType)
 			{
-				if (referenceType[QueueHelper.SearchFile(48449)] is ImageLoader)
+				if (referenceType[QueueHelper.SearchFile(48449)] is PdfNumber)
 				{
 					uriSet = new ProjectCollection(referenceType);
 				}

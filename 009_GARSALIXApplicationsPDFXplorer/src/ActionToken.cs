@@ -44,9 +44,9 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 
 				softMask = new ViewEditor ();
-				softMask [AspectSettings.rootFont] = (PdfObject)new ImageLoader ((double)width);
-				softMask [AspectSettings.valuesHeader] = (PdfObject)new ImageLoader ((double)height);
-				softMask [AspectSettings.addressDisposed] = (PdfObject)new ImageLoader (
+				softMask [AspectSettings.rootFont] = (PdfObject)new PdfNumber ((double)width);
+				softMask [AspectSettings.valuesHeader] = (PdfObject)new PdfNumber ((double)height);
+				softMask [AspectSettings.addressDisposed] = (PdfObject)new PdfNumber (
 					QueueHelper.ToggleAssistant (64501));
 				softMask [AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
 				softMask [AspectSettings.logDisposed] = (PdfObject)AspectSettings.propStoreMap;
@@ -54,7 +54,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// The data is passed through TemplateResolver.ToggleBitmap before its length is
 				// read, so the length entry describes the stored bytes, not the raw ones.
 				softMask.UnregisterActivator = TemplateResolver.ToggleBitmap (maskStream);
-				softMask [AspectSettings.timer] = (PdfObject)new ImageLoader (
+				softMask [AspectSettings.timer] = (PdfObject)new PdfNumber (
 					(double)softMask.GenerateDatabase.Length);
 				dictionary [AspectSettings.valuesList] = softMask;
 			}
@@ -84,7 +84,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				// The length entry is set again because the recompressed data can differ in size
 				// from what was stored before.
-				softMask [AspectSettings.timer] = (PdfObject)new ImageLoader (
+				softMask [AspectSettings.timer] = (PdfObject)new PdfNumber (
 					(double)softMask.GenerateDatabase.Length);
 			}
 		}
@@ -187,9 +187,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			int height = image.Height;
 
 			ViewEditor imgViewEditor = new ViewEditor ();
-			imgViewEditor [AspectSettings.rootFont] = (PdfObject)new ImageLoader ((double)width);
-			imgViewEditor [AspectSettings.valuesHeader] = (PdfObject)new ImageLoader ((double)height);
-			imgViewEditor [AspectSettings.addressDisposed] = (PdfObject)new ImageLoader (
+			imgViewEditor [AspectSettings.rootFont] = (PdfObject)new PdfNumber ((double)width);
+			imgViewEditor [AspectSettings.valuesHeader] = (PdfObject)new PdfNumber ((double)height);
+			imgViewEditor [AspectSettings.addressDisposed] = (PdfObject)new PdfNumber (
 				QueueHelper.ToggleAssistant (64601));
 
 			imgViewEditor [AspectSettings.logDisposed] = (PdfObject)AspectSettings.propStoreMap;
@@ -242,9 +242,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			int height = image.Height;
 
 			ViewEditor imgViewEditor = new ViewEditor ();
-			imgViewEditor [AspectSettings.rootFont] = (PdfObject)new ImageLoader ((double)width);
-			imgViewEditor [AspectSettings.valuesHeader] = (PdfObject)new ImageLoader ((double)height);
-			imgViewEditor [AspectSettings.addressDisposed] = (PdfObject)new ImageLoader (
+			imgViewEditor [AspectSettings.rootFont] = (PdfObject)new PdfNumber ((double)width);
+			imgViewEditor [AspectSettings.valuesHeader] = (PdfObject)new PdfNumber ((double)height);
+			imgViewEditor [AspectSettings.addressDisposed] = (PdfObject)new PdfNumber (
 				QueueHelper.ToggleAssistant (64629));
 			imgViewEditor [AspectSettings.categoryLength] = (PdfObject)new MenuLayout (
 				LineManager.ExtractControl (347930));
@@ -313,9 +313,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			int height = image.Height;
 
 			ViewEditor imgViewEditor = new ViewEditor ();
-			imgViewEditor [AspectSettings.rootFont] = (PdfObject)new ImageLoader ((double)width);
-			imgViewEditor [AspectSettings.valuesHeader] = (PdfObject)new ImageLoader ((double)height);
-			imgViewEditor [AspectSettings.addressDisposed] = (PdfObject)new ImageLoader (
+			imgViewEditor [AspectSettings.rootFont] = (PdfObject)new PdfNumber ((double)width);
+			imgViewEditor [AspectSettings.valuesHeader] = (PdfObject)new PdfNumber ((double)height);
+			imgViewEditor [AspectSettings.addressDisposed] = (PdfObject)new PdfNumber (
 				QueueHelper.ToggleAssistant (64693));
 			imgViewEditor [AspectSettings.logDisposed] = (PdfObject)AspectSettings.propStoreMap;
 			imgViewEditor [AspectSettings.childPath] = (PdfObject)AspectSettings.idToken;
@@ -400,9 +400,9 @@ namespace GARSALIX.Applications.PDFXplorer
 					// hold the alpha channel data in its own image
 					ViewEditor imageViewEditor =
 						new ViewEditor ();
-					imageViewEditor [AspectSettings.rootFont] = (PdfObject)new ImageLoader ((double)width);
-					imageViewEditor [AspectSettings.valuesHeader] = (PdfObject)new ImageLoader ((double)height);
-					imageViewEditor [AspectSettings.addressDisposed] = (PdfObject)new ImageLoader (
+					imageViewEditor [AspectSettings.rootFont] = (PdfObject)new PdfNumber ((double)width);
+					imageViewEditor [AspectSettings.valuesHeader] = (PdfObject)new PdfNumber ((double)height);
+					imageViewEditor [AspectSettings.addressDisposed] = (PdfObject)new PdfNumber (
 						QueueHelper.ToggleAssistant (64793));
 					imageViewEditor [AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
 					imageViewEditor [AspectSettings.logDisposed] = (PdfObject)AspectSettings.propStoreMap;
@@ -454,7 +454,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			colorSpace.CheckDeployment (AspectSettings.idToken);
 			// The colour space records the highest index, which is one less than the number of
 			// palette entries; a 256-entry palette gives 255.
-			colorSpace.CheckDeployment (new ImageLoader ((double)(
+			colorSpace.CheckDeployment (new PdfNumber ((double)(
 				image.Palette.Entries.Length - QueueHelper.SearchFile (
 				64821))));
 			colorSpace.CheckDeployment (paletteViewEditor);
@@ -463,9 +463,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			int height = image.Height;
 
 			ViewEditor imgViewEditor = new ViewEditor ();
-			imgViewEditor [AspectSettings.rootFont] = (PdfObject)new ImageLoader ((double)width);
-			imgViewEditor [AspectSettings.valuesHeader] = (PdfObject)new ImageLoader ((double)height);
-			imgViewEditor [AspectSettings.addressDisposed] = (PdfObject)new ImageLoader (
+			imgViewEditor [AspectSettings.rootFont] = (PdfObject)new PdfNumber ((double)width);
+			imgViewEditor [AspectSettings.valuesHeader] = (PdfObject)new PdfNumber ((double)height);
+			imgViewEditor [AspectSettings.addressDisposed] = (PdfObject)new PdfNumber (
 				QueueHelper.ToggleAssistant (
 				64825));
 			imgViewEditor [AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
@@ -559,7 +559,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			PdfArray colorSpace = new PdfArray ();
 			colorSpace.CheckDeployment (AspectSettings.wrapperCount);
 			colorSpace.CheckDeployment (AspectSettings.idToken);
-			colorSpace.CheckDeployment (new ImageLoader ((double)(
+			colorSpace.CheckDeployment (new PdfNumber ((double)(
 				image.Palette.Entries.Length - QueueHelper.SearchFile (
 				64901))));
 			colorSpace.CheckDeployment (paletteViewEditor);
@@ -567,9 +567,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			int width = image.Width;
 			int height = image.Height;
 			ViewEditor imgViewEditor = new ViewEditor ();
-			imgViewEditor [AspectSettings.rootFont] = (PdfObject)new ImageLoader ((double)width);
-			imgViewEditor [AspectSettings.valuesHeader] = (PdfObject)new ImageLoader ((double)height);
-			imgViewEditor [AspectSettings.addressDisposed] = (PdfObject)new ImageLoader (
+			imgViewEditor [AspectSettings.rootFont] = (PdfObject)new PdfNumber ((double)width);
+			imgViewEditor [AspectSettings.valuesHeader] = (PdfObject)new PdfNumber ((double)height);
+			imgViewEditor [AspectSettings.addressDisposed] = (PdfObject)new PdfNumber (
 				QueueHelper.ToggleAssistant (
 				64905));
 			imgViewEditor [AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
@@ -665,16 +665,16 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			ViewEditor imgViewEditor = new ViewEditor ();
 			imgViewEditor [AspectSettings.logDisposed] = (PdfObject)AspectSettings.propStoreMap;
-			imgViewEditor [AspectSettings.rootFont] = (PdfObject)new ImageLoader ((double)width);
-			imgViewEditor [AspectSettings.valuesHeader] = (PdfObject)new ImageLoader ((double)height);
-			imgViewEditor [AspectSettings.addressDisposed] = (PdfObject)new ImageLoader (
+			imgViewEditor [AspectSettings.rootFont] = (PdfObject)new PdfNumber ((double)width);
+			imgViewEditor [AspectSettings.valuesHeader] = (PdfObject)new PdfNumber ((double)height);
+			imgViewEditor [AspectSettings.addressDisposed] = (PdfObject)new PdfNumber (
 				QueueHelper.ToggleAssistant (
 				65005));
 
 			ConnectionList eventArgs = new ConnectionList ();
-			eventArgs [AspectSettings.messageCache] = (PdfObject)new ImageLoader ((double)width);
-			eventArgs [AspectSettings.wrapperCollection] = (PdfObject)new ImageLoader ((double)height);
-			eventArgs [AspectSettings.queryCollection] = (PdfObject)new ImageLoader (
+			eventArgs [AspectSettings.messageCache] = (PdfObject)new PdfNumber ((double)width);
+			eventArgs [AspectSettings.wrapperCollection] = (PdfObject)new PdfNumber ((double)height);
+			eventArgs [AspectSettings.queryCollection] = (PdfObject)new PdfNumber (
 				QueueHelper.ToggleAssistant (65013));
 
 			// The polarity flag is set from the red channel of the first palette entry, so it

@@ -65,8 +65,8 @@ namespace GARSALIX.Applications.PDFXplorer {
 				// Each step adds the first source's value before the second's, so the result
 				// alternates between the two, starting with the first.
 				for ( int i = QueueHelper.SearchFile(1428186); i < min; i += QueueHelper.SearchFile(1428190) ) {
-					blendField.CheckDeployment( new ImageLoader( points1[i] ) );
-					blendField.CheckDeployment( new ImageLoader( points2[i] ) );
+					blendField.CheckDeployment( new PdfNumber( points1[i] ) );
+					blendField.CheckDeployment( new PdfNumber( points2[i] ) );
 				}
 			}
 

@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public ActivatorScope(double fromLeft, double fromTop)
             : base(fromLeft, fromTop)
         {
-            DeleteDomain.GenerateView[AspectSettings.syncObjectAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(1430086));
+            DeleteDomain.GenerateView[AspectSettings.syncObjectAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(1430086));
         }
     }
 }

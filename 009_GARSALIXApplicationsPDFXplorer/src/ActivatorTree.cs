@@ -612,15 +612,15 @@ namespace GARSALIX.Applications.PDFXplorer
                 xc[LineManager.ExtractControl(503298)]= new SolutionService(urlCollection);
             }
             
-            xc[LineManager.ExtractControl(24807)]  = new ImageLoader(iconTypeKey);
-            xc[LineManager.ExtractControl(14985)]  = new ImageLoader(iconValueKey);
+            xc[LineManager.ExtractControl(24807)]  = new PdfNumber(iconTypeKey);
+            xc[LineManager.ExtractControl(14985)]  = new PdfNumber(iconValueKey);
             xc[LineManager.ExtractControl(504691)] = new GroupEditor(LineManager.ExtractControl(504678));
             xc[LineManager.ExtractControl(504702)] = new GroupEditor(LineManager.ExtractControl(504678));
 
             ConnectionList bi = new ConnectionList();
             bi[LineManager.ExtractControl(499931)]=new GroupEditor(groupPathString);
             bi[LineManager.ExtractControl(499399)]=new GroupEditor(LineManager.ExtractControl(500886));
-            bi[LineManager.ExtractControl(496860)]=new ImageLoader(base.AllocateNode);
+            bi[LineManager.ExtractControl(496860)]=new PdfNumber(base.AllocateNode);
 
             ConnectionList bl = new ConnectionList();
             bl[LineManager.ExtractControl(504678)]=bi;

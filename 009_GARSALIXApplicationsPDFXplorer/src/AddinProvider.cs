@@ -172,7 +172,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                keywordsID[AspectSettings.sessionPosition] = new ImageLoader(value);
+                keywordsID[AspectSettings.sessionPosition] = new PdfNumber(value);
             }
         }
 

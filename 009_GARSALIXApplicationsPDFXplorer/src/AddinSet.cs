@@ -28,8 +28,8 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             var decodeParms = new ConnectionList();
-            decodeParms[AspectSettings.previousCaption] = new ImageLoader(QueueHelper.ToggleAssistant(1115922));
-            ImageLoader colors = new ImageLoader(QueueHelper.ToggleAssistant(1115930));
+            decodeParms[AspectSettings.previousCaption] = new PdfNumber(QueueHelper.ToggleAssistant(1115922));
+            PdfNumber colors = new PdfNumber(QueueHelper.ToggleAssistant(1115930));
             decodeParms[AspectSettings.fontToken] = colors;
             var reader = new BigEndianNumberReader(stream);
             var count = buffer.Length;
@@ -71,10 +71,10 @@ namespace GARSALIX.Applications.PDFXplorer
                         else if (chunkType == QueueHelper.SearchFile(1115990))
                         {
                             width = reader.ToggleDialog();
-                            decodeParms[AspectSettings.messageCache] = new ImageLoader((double)width);
+                            decodeParms[AspectSettings.messageCache] = new PdfNumber((double)width);
                             height = reader.ToggleDialog();
                             bitDepth = reader.BuildFile();
-                            decodeParms[AspectSettings.addressDisposed] = new ImageLoader((double)bitDepth);
+                            decodeParms[AspectSettings.addressDisposed] = new PdfNumber((double)bitDepth);
                             colorType = reader.BuildFile();
                             switch (colorType)
                             {
@@ -138,9 +138,9 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             var data = new ViewEditor();
             data[AspectSettings.logDisposed] = AspectSettings.propStoreMap;
-            data[AspectSettings.rootFont] = new ImageLoader((double)width);
-            data[AspectSettings.valuesHeader] = new ImageLoader((double)height);
-            data[AspectSettings.addressDisposed] = new ImageLoader((double)bitDepth);
+            data[AspectSettings.rootFont] = new PdfNumber((double)width);
+            data[AspectSettings.valuesHeader] = new PdfNumber((double)height);
+            data[AspectSettings.addressDisposed] = new PdfNumber((double)bitDepth);
             imageData.Position = QueueHelper.SearchFile(1116126);
 
             BitmapEventArgs maskData = null;
@@ -160,7 +160,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         var list = new PdfArray();
                         list.CheckDeployment(AspectSettings.wrapperCount);
                         list.CheckDeployment(AspectSettings.idToken);
-                        list.CheckDeployment(new ImageLoader((double)(paletteData.Length / QueueHelper.SearchFile(1116130) - QueueHelper.SearchFile(1116134))));
+                        list.CheckDeployment(new PdfNumber((double)(paletteData.Length / QueueHelper.SearchFile(1116130) - QueueHelper.SearchFile(1116134))));
                         list.CheckDeployment(record);
                         data[AspectSettings.childPath] = list;
                         if (transparencyData != null)
@@ -254,10 +254,10 @@ namespace GARSALIX.Applications.PDFXplorer
             if (colorType == QueueHelper.SearchFile(1116258) & passThrough)
             {
                 ConnectionList decodeParms = new ConnectionList();
-                decodeParms[AspectSettings.previousCaption] = new ImageLoader(QueueHelper.ToggleAssistant(1116262));
-                decodeParms[AspectSettings.fontToken] = new ImageLoader(QueueHelper.ToggleAssistant(1116270));
-                decodeParms[AspectSettings.messageCache] = new ImageLoader((double)width);
-                decodeParms[AspectSettings.addressDisposed] = new ImageLoader((double)bitDepth);
+                decodeParms[AspectSettings.previousCaption] = new PdfNumber(QueueHelper.ToggleAssistant(1116262));
+                decodeParms[AspectSettings.fontToken] = new PdfNumber(QueueHelper.ToggleAssistant(1116270));
+                decodeParms[AspectSettings.messageCache] = new PdfNumber((double)width);
+                decodeParms[AspectSettings.addressDisposed] = new PdfNumber((double)bitDepth);
                 data[AspectSettings.propStoreLength] = decodeParms;
                 data.UnregisterActivator = imageData;
             }
@@ -268,9 +268,9 @@ namespace GARSALIX.Applications.PDFXplorer
             if ((byte)(maskData == null ? QueueHelper.SearchFile(1116282) : maskData.Length > QueueHelper.SearchFile(1116278) ? 1 : 0) != 0)
             {
                 ViewEditor maskRecord = new ViewEditor();
-                maskRecord[AspectSettings.rootFont] = new ImageLoader((double)width);
-                maskRecord[AspectSettings.valuesHeader] = new ImageLoader((double)height);
-                maskRecord[AspectSettings.addressDisposed] = new ImageLoader(QueueHelper.ToggleAssistant(1116286));
+                maskRecord[AspectSettings.rootFont] = new PdfNumber((double)width);
+                maskRecord[AspectSettings.valuesHeader] = new PdfNumber((double)height);
+                maskRecord[AspectSettings.addressDisposed] = new PdfNumber(QueueHelper.ToggleAssistant(1116286));
                 maskRecord[AspectSettings.outputInitialized] = AspectSettings.fontMap;
                 maskRecord[AspectSettings.logDisposed] = AspectSettings.propStoreMap;
                 maskRecord[AspectSettings.childPath] = AspectSettings.filterLength;

@@ -199,7 +199,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ViewEditor visualIndicatorPack = new ViewEditor();
                 visualIndicatorPack[AspectSettings.dataCount] = AspectSettings.lineInstance;
                 visualIndicatorPack[AspectSettings.logDisposed] = AspectSettings.rootNames;
-                visualIndicatorPack[AspectSettings.addressAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(2652182));
+                visualIndicatorPack[AspectSettings.addressAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(2652182));
 
                 ConnectionList tableSection = new ConnectionList();
                 tableSection[LineManager.ExtractControl(637988)] = tdcInfo.GenerateView;
@@ -220,8 +220,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     ReferenceManager queueCache = new ReferenceManager();
                     queueCache[AspectSettings.dataCount] = AspectSettings.addressSet;
-                    queueCache[AspectSettings.lineEnabled] = new ImageLoader(ResolvePackage);
-                    queueCache[AspectSettings.optionsInitialized] = new ImageLoader(ResolvePackage);
+                    queueCache[AspectSettings.lineEnabled] = new PdfNumber(ResolvePackage);
+                    queueCache[AspectSettings.optionsInitialized] = new PdfNumber(ResolvePackage);
 
                     ConnectionList extSheetWrapper = new ConnectionList();
                     extSheetWrapper[LineManager.ExtractControl(626006)] = queueCache;

@@ -121,7 +121,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			set {
 				// Flags are stored as a numeric object built from the integer, replacing any
 				// previous flags entry.
-				keywordsID[AspectSettings.cancelPosition] = new ImageLoader((double)value);
+				keywordsID[AspectSettings.cancelPosition] = new PdfNumber((double)value);
 			}
 		}
 

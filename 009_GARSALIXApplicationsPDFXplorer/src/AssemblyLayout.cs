@@ -163,7 +163,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The cast needs EditValue to be a boxed double. The control starts at 0d,
                 // disallows null input and uses a numeric mask.
-                a[QueueHelper.SearchFile(2673247)] = new ImageLoader((double)logCount.EditValue);
+                a[QueueHelper.SearchFile(2673247)] = new PdfNumber((double)logCount.EditValue);
             }
             else if (keywordsID == LineManager.ExtractControl(675939))
             {

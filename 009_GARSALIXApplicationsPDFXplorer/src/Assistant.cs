@@ -447,7 +447,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 if (order != 0)
                                 {
                                     order--;
-                                    current[AspectSettings.urlToken] = new ImageLoader(order);
+                                    current[AspectSettings.urlToken] = new PdfNumber(order);
                                 }
 
                                 parent = current[AspectSettings.userDataInitialized] as ConnectionList;
@@ -600,13 +600,13 @@ namespace GARSALIX.Applications.PDFXplorer
                             ObjectReference schema = resource[AspectSettings.timer] as ObjectReference;
                             if (schema != null)
                             {
-                                ImageLoader size = OrderTreeNode(schema, firstCategory, false, "") as ImageLoader;
+                                PdfNumber size = OrderTreeNode(schema, firstCategory, false, "") as PdfNumber;
 
                                 if (size == null)
                                 {
                                     int width = resource.ToggleMemory(AspectSettings.rootFont, 0);
                                     int height = resource.ToggleMemory(AspectSettings.valuesHeader, 0);
-                                    size = new ImageLoader(width * height * 4);
+                                    size = new PdfNumber(width * height * 4);
                                 }
 
                                 if (size != null)
@@ -672,7 +672,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 ObjectReference schema = objectStream[AspectSettings.timer] as ObjectReference;
                                 if (schema != null)
                                 {
-                                    ImageLoader size = OrderTreeNode(schema, firstCategory, false, "") as ImageLoader;
+                                    PdfNumber size = OrderTreeNode(schema, firstCategory, false, "") as PdfNumber;
                                     if (size != null)
                                     {
                                         keywordsID.Seek(objectStream.ExtractOptions, SeekOrigin.Begin);
@@ -711,20 +711,20 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 string filter = resource.BuildEmulator(LineManager.ExtractControl(2322), "");
 
-                ImageLoader size = null;
+                PdfNumber size = null;
                 ObjectReference sizeReference = resource[AspectSettings.timer] as ObjectReference;
                 if (sizeReference != null)
                 {
-                    size = OrderTreeNode(sizeReference, firstCategory, false, "") as ImageLoader;
+                    size = OrderTreeNode(sizeReference, firstCategory, false, "") as PdfNumber;
                 }
                 else
                 {
-                    size = resource[AspectSettings.timer] as ImageLoader;
+                    size = resource[AspectSettings.timer] as PdfNumber;
                 }
 
                 if (size == null)
                 {
-                    size = new ImageLoader(96);
+                    size = new PdfNumber(96);
                 }
                 bool reset = false;
 
@@ -1249,7 +1249,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (TASK[AspectSettings.queryList] == null)
             {
-                ImageLoader copy = null;
+                PdfNumber copy = null;
 
                 // load parent element lazy loaded
                 //--------------------------------
@@ -1266,7 +1266,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         //null test
                         if (TASK2 == null)
                             break;
-                        copy = TASK2[AspectSettings.queryList] as ImageLoader;
+                        copy = TASK2[AspectSettings.queryList] as PdfNumber;
                         if (copy != null)
                         {
                             break;
@@ -1277,7 +1277,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     ConnectionList TASK3 = TASK[AspectSettings.userDataInitialized] as ConnectionList;
                     while (TASK3 != null)
                     {
-                        copy = TASK3[AspectSettings.queryList] as ImageLoader;
+                        copy = TASK3[AspectSettings.queryList] as PdfNumber;
                         if (copy == null)
                         {
                             ObjectReference curente = TASK3[AspectSettings.queryList] as ObjectReference;
@@ -1291,7 +1291,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 {
                                     Disk.DeleteDomain = OrderTreeNode(curente, this.firstCategory, false, "") as PdfArray;
                                 }
-                                copy = Disk.DeleteDomain as ImageLoader;
+                                copy = Disk.DeleteDomain as PdfNumber;
                             }
                         }
 
@@ -2259,7 +2259,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                         ViewEditor Page = new ViewEditor(found.QuoteCondition);
 
-                        Page[AspectSettings.uriEnabled] = new ImageLoader(maxOffset + 1);
+                        Page[AspectSettings.uriEnabled] = new PdfNumber(maxOffset + 1);
 
                         ViewEditor Edit = found as ViewEditor;
                         if (Edit != null)
@@ -2307,7 +2307,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                     ConnectionList section = new ConnectionList();
 
-                    section[AspectSettings.uriEnabled] = new ImageLoader(maxOffset + 1);
+                    section[AspectSettings.uriEnabled] = new PdfNumber(maxOffset + 1);
                     section[AspectSettings.rootNode] = rootEntry;
                     section[AspectSettings.keywordsCollection] = keywordsEntry;
                     section[AspectSettings.parentVersion] = versionEntry;

@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.identifier = Guid.NewGuid();
             this.xmlTemplateTable = new ReferenceManager();
             this.xmlTemplateTable[AspectSettings.dataCount] = AspectSettings.parentColor;
-            this.xmlTemplateTable[AspectSettings.previousVersion] = new ImageLoader(QueueHelper.ToggleAssistant(2644526));
+            this.xmlTemplateTable[AspectSettings.previousVersion] = new PdfNumber(QueueHelper.ToggleAssistant(2644526));
             // The creation time is written to the table here, and ChangeDomain below writes it
             // again through its own key.
             this.xmlTemplateTable[AspectSettings.timerList] = new SolutionService(TreeNodeAttribute.ToggleBitmap(DateTime.Now));
@@ -440,7 +440,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 // The new category is written to the table first and then copied to the parent
                 // mapping, so the two stay equal while a parent mapping exists.
-                this.xmlTemplateTable[AspectSettings.queryList] = new ImageLoader(value);
+                this.xmlTemplateTable[AspectSettings.queryList] = new PdfNumber(value);
                 if (this.parentMapping != null)
                 {
                     this.parentMapping.OpenStream = value;
@@ -1302,7 +1302,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // flag never adds an entry to the table.
             int appearance = QueueHelper.SearchFile(2644306);
             
-            ImageLoader scaleLoader = this.xmlTemplateTable[AspectSettings.previousVersion] as ImageLoader;
+            PdfNumber scaleLoader = this.xmlTemplateTable[AspectSettings.previousVersion] as PdfNumber;
             if (scaleLoader != null)
             {
                 appearance = (int)scaleLoader.EditPage;
@@ -1324,10 +1324,10 @@ namespace GARSALIX.Applications.PDFXplorer
             // If the table has no appearance entry, one is created and stored before any change.
             // The entry is then changed in place, so later reads through DetachReference see the
             // update.
-            ImageLoader scaleLoader = this.xmlTemplateTable[AspectSettings.previousVersion] as ImageLoader;
+            PdfNumber scaleLoader = this.xmlTemplateTable[AspectSettings.previousVersion] as PdfNumber;
             if (scaleLoader == null)
             {
-                scaleLoader = new ImageLoader();
+                scaleLoader = new PdfNumber();
                 this.xmlTemplateTable[AspectSettings.previousVersion] = scaleLoader;
             }
             int appearance = (int)scaleLoader.EditPage;
@@ -1503,7 +1503,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 int tableId = QueueHelper.SearchFile(2644334);
                 if (int.TryParse(xatt, out tableId))
                 {
-                    this.BuildAssistant[AspectSettings.lastData] = new ImageLoader(tableId);
+                    this.BuildAssistant[AspectSettings.lastData] = new PdfNumber(tableId);
                 }
             }
             if (node.Attributes.TryGetValue(nameCache.GetName(LineManager.ExtractControl(627894)), out xatt))

@@ -228,9 +228,9 @@ namespace GARSALIX.Applications.PDFXplorer
             ViewEditor image = new ViewEditor();
 
             image[AspectSettings.logDisposed] = (PdfObject)AspectSettings.propStoreMap;
-            image[AspectSettings.rootFont] = (PdfObject)new ImageLoader(keywordsID);
-            image[AspectSettings.valuesHeader] = (PdfObject)new ImageLoader(windowAvailable);
-            image[AspectSettings.addressDisposed] = (PdfObject)new ImageLoader(firstCategory > 8 ? 8 : firstCategory);
+            image[AspectSettings.rootFont] = (PdfObject)new PdfNumber(keywordsID);
+            image[AspectSettings.valuesHeader] = (PdfObject)new PdfNumber(windowAvailable);
+            image[AspectSettings.addressDisposed] = (PdfObject)new PdfNumber(firstCategory > 8 ? 8 : firstCategory);
 
             uriSet.Position = 0;
             switch (firstCategory)
@@ -255,7 +255,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         PdfArray colorSpace = new PdfArray();
                         colorSpace.CheckDeployment(AspectSettings.wrapperCount);
                         colorSpace.CheckDeployment(AspectSettings.idToken);
-                        colorSpace.CheckDeployment(new ImageLoader(1));
+                        colorSpace.CheckDeployment(new PdfNumber(1));
                         colorSpace.CheckDeployment(new StubConverter(lastHandler));
                         image[AspectSettings.childPath] = (PdfObject)colorSpace;
                         break;
@@ -268,9 +268,9 @@ namespace GARSALIX.Applications.PDFXplorer
             if (previousLock != null)
             {
                 ViewEditor mask = new ViewEditor();
-                mask[AspectSettings.rootFont] = (PdfObject)new ImageLoader(keywordsID);
-                mask[AspectSettings.valuesHeader] = (PdfObject)new ImageLoader(windowAvailable);
-                mask[AspectSettings.addressDisposed] = (PdfObject)new ImageLoader(8);
+                mask[AspectSettings.rootFont] = (PdfObject)new PdfNumber(keywordsID);
+                mask[AspectSettings.valuesHeader] = (PdfObject)new PdfNumber(windowAvailable);
+                mask[AspectSettings.addressDisposed] = (PdfObject)new PdfNumber(8);
                 mask[AspectSettings.logDisposed] = (PdfObject)AspectSettings.propStoreMap;
                 mask[AspectSettings.childPath] = (PdfObject)AspectSettings.filterLength;
                 mask[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;

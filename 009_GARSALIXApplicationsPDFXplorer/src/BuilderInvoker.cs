@@ -36,7 +36,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (workAfter != null)
 				this.m_increaseXmlFile = new DomainDesigner(workAfter);
 
-			ImageLoader scopeKeyword = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.queryList) as ImageLoader;
+			PdfNumber scopeKeyword = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.queryList) as PdfNumber;
 			// The rotation is stored raw here and is not normalised, unlike values assigned
 			// through the AttachView setter.
 			if (scopeKeyword != null)

@@ -996,18 +996,18 @@ namespace GARSALIX.Applications.PDFXplorer
 					ViewEditor pageContext = new ViewEditor();
 					pageContext.GenerateDatabase = _RenderToolStripMenuItem;
 					PdfArray cropBox = new PdfArray();
-                    cropBox.CheckDeployment(new ImageLoader(-box[QueueHelper.SearchFile(69417)] * QueueHelper.ToggleAssistant(69421)));
-                    cropBox.CheckDeployment(new ImageLoader(-box[QueueHelper.SearchFile(69429)] * QueueHelper.ToggleAssistant(69433)));
-                    cropBox.CheckDeployment(new ImageLoader(box[QueueHelper.SearchFile(69441)] * QueueHelper.ToggleAssistant(69445)));
-                    cropBox.CheckDeployment(new ImageLoader(box[QueueHelper.SearchFile(69453)] * QueueHelper.ToggleAssistant(69457)));
+                    cropBox.CheckDeployment(new PdfNumber(-box[QueueHelper.SearchFile(69417)] * QueueHelper.ToggleAssistant(69421)));
+                    cropBox.CheckDeployment(new PdfNumber(-box[QueueHelper.SearchFile(69429)] * QueueHelper.ToggleAssistant(69433)));
+                    cropBox.CheckDeployment(new PdfNumber(box[QueueHelper.SearchFile(69441)] * QueueHelper.ToggleAssistant(69445)));
+                    cropBox.CheckDeployment(new PdfNumber(box[QueueHelper.SearchFile(69453)] * QueueHelper.ToggleAssistant(69457)));
 					pageContext[AspectSettings.sessionHandle] = cropBox;
 					PdfArray matrix = new PdfArray();
-                    matrix.CheckDeployment(new ImageLoader(scale.BuildFile));
-                    matrix.CheckDeployment(new ImageLoader(scale.DeleteDomain));
-                    matrix.CheckDeployment(new ImageLoader(scale.DeployEditor));
-                    matrix.CheckDeployment(new ImageLoader(scale.LoadOutline));
-                    matrix.CheckDeployment(new ImageLoader(scale.ToggleBitmap));
-                    matrix.CheckDeployment(new ImageLoader(scale.IncreaseXmlFile));
+                    matrix.CheckDeployment(new PdfNumber(scale.BuildFile));
+                    matrix.CheckDeployment(new PdfNumber(scale.DeleteDomain));
+                    matrix.CheckDeployment(new PdfNumber(scale.DeployEditor));
+                    matrix.CheckDeployment(new PdfNumber(scale.LoadOutline));
+                    matrix.CheckDeployment(new PdfNumber(scale.ToggleBitmap));
+                    matrix.CheckDeployment(new PdfNumber(scale.IncreaseXmlFile));
 					pageContext[AspectSettings.lineList] = matrix;
 
 					pageContext[AspectSettings.captionHeader] = childContext.CheckServer[AspectSettings.captionHeader];

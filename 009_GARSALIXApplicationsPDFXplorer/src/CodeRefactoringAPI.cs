@@ -181,7 +181,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ConnectionList connectionList = this.SaveComponent[QueueHelper.SearchFile(1333189)] as ConnectionList;
 
                 // set steepness
-                connectionList[AspectSettings.nextPath] = new ImageLoader(value);
+                connectionList[AspectSettings.nextPath] = new PdfNumber(value);
             }
         }
         #endregion

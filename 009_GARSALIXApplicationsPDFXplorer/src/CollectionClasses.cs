@@ -91,11 +91,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.GenerateRegistry[AspectSettings.keywordsEnabled]         = AspectSettings.messageDisposed;
 			this.GenerateRegistry[AspectSettings.propStoreCollection]         = AspectSettings.messageDisposed;
 			this.GenerateRegistry[AspectSettings.versionInitialized]        = new PdfArray(16, Convert.ToDouble(FilterSource.None));
-			this.GenerateRegistry[AspectSettings.previousVersion]         = new ImageLoader(FilterSource.Application);
+			this.GenerateRegistry[AspectSettings.previousVersion]         = new PdfNumber(FilterSource.Application);
 			this.GenerateRegistry[AspectSettings.currentFilter] =                            new SolutionService(keywordsID);
             ConnectionList id = new ConnectionList();
             id[AspectSettings.managerHeader] = AspectSettings.managerHeader;
-            id[AspectSettings.firstSyncObject] = new ImageLoader(FilterSource.ObjectwithFolder);
+            id[AspectSettings.firstSyncObject] = new PdfNumber(FilterSource.ObjectwithFolder);
             this.GenerateRegistry[AspectSettings.idCollection] = id;
             ConnectionList objectProperty = new ConnectionList();
             objectProperty[AspectSettings.reasonToken] = ActivitySet.CloseAssistant;

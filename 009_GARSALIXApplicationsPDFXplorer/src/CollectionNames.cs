@@ -13,7 +13,7 @@ namespace GARSALIX.Applications.PDFXplorer
     }
 
     /// <summary>
-    /// Numbers DomainStack passes to the double parameters of PdfArray, ImageLoader, FileDesigner and LineEditor.
+    /// Numbers DomainStack passes to the double parameters of PdfArray, PdfNumber, FileDesigner and LineEditor.
     /// </summary>
     internal static class FilterSource
     {

@@ -5,14 +5,14 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class ConfigLoader : DeploymentQueue
     {
-        private ImageLoader keywordsID = null;
+        private PdfNumber keywordsID = null;
 
         /// <summary>
         /// Initializes an instance of ConfigLoader.
         /// </summary>
         public ConfigLoader()
         {
-            this.keywordsID = new ImageLoader();
+            this.keywordsID = new PdfNumber();
         }
         /// <summary>
         /// Initializes an instance of ConfigLoader.
@@ -21,12 +21,12 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // The number is stored as a double. CheckBookmark truncates it back to an int when
             // read.
-            this.keywordsID = new ImageLoader((double)keywordsID);
+            this.keywordsID = new PdfNumber((double)keywordsID);
         }
         /// <summary>
         /// Initializes an instance of ConfigLoader.
         /// </summary>
-        internal ConfigLoader(ImageLoader keywordsID)
+        internal ConfigLoader(PdfNumber keywordsID)
         {
             this.keywordsID = keywordsID;
         }

@@ -236,7 +236,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get { return (int)uriSet.ToggleMemory(AspectSettings.querySet, 0); }
             // A negative value removes the entry and zero is kept; a missing entry reads back as
             // 0.
-            set { uriSet[AspectSettings.querySet] = value < 0 ? null : new ImageLoader(value); }
+            set { uriSet[AspectSettings.querySet] = value < 0 ? null : new PdfNumber(value); }
         }
 
         public string UncheckTextFile
@@ -336,7 +336,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal static DeploymentQueue CopyProcess(ConnectionContext keywordsID, PdfObject windowAvailable, ClientSerializer firstCategory)
         {
             DeploymentQueue result = null;
-            ImageLoader number = windowAvailable as ImageLoader;
+            PdfNumber number = windowAvailable as PdfNumber;
             if (number != null)
             {
                 result = new ConfigLoader(number);

@@ -134,7 +134,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>A number value.</summary>
 		public double EnableSelection(GroupEditor key, double defaultValue)
 		{
-			ImageLoader number = this[key] as ImageLoader;
+			PdfNumber number = this[key] as PdfNumber;
 			return number == null ? defaultValue : number.EditPage;
 		}
 

@@ -34,12 +34,12 @@ public class ContextProvider : AssemblyInvoker
             new PdfArray(versionValues);
 
         GenerateRegistry[AspectSettings.previousVersion] =
-                    new ImageLoader(QueueHelper.ToggleAssistant(22809));
+                    new PdfNumber(QueueHelper.ToggleAssistant(22809));
 
         ConnectionList positionDepth =  new ConnectionList();
 
         positionDepth[AspectSettings.managerHeader]    = AspectSettings.managerHeader;
-        positionDepth[AspectSettings.firstSyncObject] = new ImageLoader(QueueHelper.ToggleAssistant(22817));
+        positionDepth[AspectSettings.firstSyncObject] = new PdfNumber(QueueHelper.ToggleAssistant(22817));
 
         GenerateRegistry[AspectSettings.idCollection]     = positionDepth;
 

@@ -225,8 +225,8 @@ namespace GARSALIX.Applications.PDFXplorer
                         if (keywordsID[i][j] !=  default(PartitionCollection))
                         {
                             PartitionCollection lineArray = DeploymentSettings.SearchFile(keywordsID[i][j], this.activityResource);
-                            item.CheckDeployment(new ImageLoader(lineArray.SearchFile));
-                            item.CheckDeployment(new ImageLoader(lineArray.RebuildToolbar));
+                            item.CheckDeployment(new PdfNumber(lineArray.SearchFile));
+                            item.CheckDeployment(new PdfNumber(lineArray.RebuildToolbar));
                             if (lineArray.SearchFile < num6)
                             {
                                 num6 = lineArray.SearchFile;
@@ -360,7 +360,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ViewEditor STEditorSettings = new ViewEditor();
                 STEditorSettings[AspectSettings.dataCount] = AspectSettings.lineInstance;
                 STEditorSettings[AspectSettings.logDisposed] = AspectSettings.rootNames;
-                STEditorSettings[AspectSettings.addressAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(2647610));
+                STEditorSettings[AspectSettings.addressAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(2647610));
                 PdfArray list = new PdfArray();
                 list.CheckDeployment(AspectSettings.nextGenerator);
                 ConnectionList item = new ConnectionList();
@@ -382,8 +382,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     ReferenceManager manager = new ReferenceManager();
                     manager[AspectSettings.dataCount] = AspectSettings.addressSet;
-                    manager[AspectSettings.lineEnabled] = new ImageLoader(this.ResolvePackage);
-                    manager[AspectSettings.optionsInitialized] = new ImageLoader(this.ResolvePackage);
+                    manager[AspectSettings.lineEnabled] = new PdfNumber(this.ResolvePackage);
+                    manager[AspectSettings.optionsInitialized] = new PdfNumber(this.ResolvePackage);
                     ConnectionList parameters = new ConnectionList();
                     parameters[LineManager.ExtractControl(626006)] = manager;
                     item[AspectSettings.addressSet] = parameters;
@@ -634,8 +634,8 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             double.TryParse(strArray4[QueueHelper.SearchFile(2647966)], (NumberStyles)QueueHelper.SearchFile(2647970), CultureInfo.InvariantCulture, out num2);
                         }
-                        item.CheckDeployment(new ImageLoader(num));
-                        item.CheckDeployment(new ImageLoader(num2));
+                        item.CheckDeployment(new PdfNumber(num));
+                        item.CheckDeployment(new PdfNumber(num2));
                     }
                     // Each child adds a path even when it holds no points, so the path count
                     // matches the child count.

@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 children = new PdfArray();
                 this.rootNode[AspectSettings.filterToken] = children;
-                this.rootNode[AspectSettings.urlToken] = new ImageLoader(QueueHelper.ToggleAssistant(5940));
+                this.rootNode[AspectSettings.urlToken] = new PdfNumber(QueueHelper.ToggleAssistant(5940));
             }
             if (owner.LoadConnection.CopyProcess != null)
                 count = owner.LoadConnection.CopyProcess.EditMenu.Count;
@@ -65,7 +65,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     children.TestCondition(index, newItem.GenerateView);
                     newItem.GenerateView[AspectSettings.userDataInitialized] = rootNode;
-                    rootNode[AspectSettings.urlToken] = new ImageLoader(children.JoinTextFile);
+                    rootNode[AspectSettings.urlToken] = new PdfNumber(children.JoinTextFile);
                 }
                 else
                 {
@@ -147,7 +147,7 @@ namespace GARSALIX.Applications.PDFXplorer
             PdfArray children = rootNode[AspectSettings.filterToken] as PdfArray;
             children[index] = newItem.GenerateView;
             newItem.GenerateView[AspectSettings.userDataInitialized] = rootNode;
-            rootNode[AspectSettings.urlToken] = new ImageLoader(children.JoinTextFile);
+            rootNode[AspectSettings.urlToken] = new PdfNumber(children.JoinTextFile);
             newItem.DeleteIcon = owner;
         }
 
@@ -181,7 +181,7 @@ namespace GARSALIX.Applications.PDFXplorer
             base.ClearItems();
             PdfArray children = rootNode[AspectSettings.filterToken] as PdfArray;
             children.SearchNode();
-            rootNode[AspectSettings.urlToken] = new ImageLoader(QueueHelper.ToggleAssistant(5784));
+            rootNode[AspectSettings.urlToken] = new PdfNumber(QueueHelper.ToggleAssistant(5784));
         }
 
         /// <summary>
@@ -247,10 +247,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 // all pages beneath it.
                 while (parent != null) //accomodate ancestor
                 {
-                    ImageLoader count = parent[AspectSettings.urlToken] as ImageLoader;
+                    PdfNumber count = parent[AspectSettings.urlToken] as PdfNumber;
                     if (count != null)
                     {
-                        parent[AspectSettings.urlToken] = new ImageLoader(count.EditPage + QueueHelper.ToggleAssistant(5840));
+                        parent[AspectSettings.urlToken] = new PdfNumber(count.EditPage + QueueHelper.ToggleAssistant(5840));
                     }
                     parent = parent[AspectSettings.userDataInitialized] as ConnectionList;
                 }
@@ -266,11 +266,11 @@ namespace GARSALIX.Applications.PDFXplorer
             while (parent != null)
             {
                 emptied = null;
-                ImageLoader count = parent[AspectSettings.urlToken] as ImageLoader;
+                PdfNumber count = parent[AspectSettings.urlToken] as PdfNumber;
                 if (count != null)
                 {
                     double remaining = count.EditPage - QueueHelper.ToggleAssistant(5848);
-                    parent[AspectSettings.urlToken] = new ImageLoader(remaining);
+                    parent[AspectSettings.urlToken] = new PdfNumber(remaining);
                     emptied = (remaining == QueueHelper.ToggleAssistant(5856) ? parent : null);
                 }
                 PdfArray children = parent[AspectSettings.filterToken] as PdfArray;
@@ -336,7 +336,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 ReferenceManager node = new ReferenceManager();
                 node[AspectSettings.dataCount] = AspectSettings.versionInstance;
-                node[AspectSettings.urlToken] = new ImageLoader(nodeFanout[j]);
+                node[AspectSettings.urlToken] = new PdfNumber(nodeFanout[j]);
                 PdfArray t = new PdfArray();
                 node[AspectSettings.filterToken] = t;
                 node[AspectSettings.userDataInitialized] = parent;
@@ -382,7 +382,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 int count = Math.Min(nTotal, nMax);
                 ReferenceManager node = new ReferenceManager();
                 node[AspectSettings.dataCount] = AspectSettings.versionInstance;
-                node[AspectSettings.urlToken] = new ImageLoader(count);
+                node[AspectSettings.urlToken] = new PdfNumber(count);
                 PdfArray t = new PdfArray();
                 node[AspectSettings.filterToken] = t;
                 node[AspectSettings.userDataInitialized] = parent;

@@ -481,7 +481,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				DisposeContainerCollection = new PdfArray();
 				this.firstCategory[FunctionToken.windowAvailable] = DisposeContainerCollection;
 			}
-			DisposeContainerCollection.CheckDeployment(new ImageLoader((double)ConvertConnectionToResource));
+			DisposeContainerCollection.CheckDeployment(new PdfNumber((double)ConvertConnectionToResource));
 			DisposeContainerCollection.CheckDeployment(context.JoinStub);
 		}
 		internal virtual double[] UncheckDevice(double ConvertConnectionToResource, double ConvertConnectionToResource0, double ConvertConnectionToResource1, double ConvertConnectionToResource2)

@@ -74,7 +74,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         value = FileStream.AllocateMenu(2419603);
                     }
-                    BuildAssistant[AspectSettings.lineEnabled] = new ImageLoader(value);
+                    BuildAssistant[AspectSettings.lineEnabled] = new PdfNumber(value);
                     FormatRegistry(true);
                 }
 

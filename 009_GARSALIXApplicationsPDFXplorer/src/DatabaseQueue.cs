@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// dummy structure for streams.
 			ReferenceManager first = new ReferenceManager();
 			first[AspectSettings.dataCount] = AspectSettings.versionInstance;
-			first[AspectSettings.urlToken] = new ImageLoader(QueueHelper.ToggleAssistant(1670572));
+			first[AspectSettings.urlToken] = new PdfNumber(QueueHelper.ToggleAssistant(1670572));
 			this.firstCategory = new ServerProvider();
 			this.firstCategory[AspectSettings.dataCount] = AspectSettings.filterAvailable;
 			this.firstCategory[AspectSettings.parentCaption] 
@@ -660,7 +660,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						if(pipId>=QueueHelper.SearchFile(1669856))
 						{
 							pin.DeleteDomain[QueueHelper.SearchFile(1669864)]
-								= new ImageLoader((double)pipId);
+								= new PdfNumber((double)pipId);
 							ProjectCollection iaia
 								= new ProjectCollection(pin.DeleteDomain);
 							ret[cntr].OpenNetwork = iaia;
@@ -717,7 +717,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				if(pp[AspectSettings.reasonMap]==null)
 					pp[AspectSettings.reasonMap] = pp[AspectSettings.reasonHandle];
 				if(pp[AspectSettings.queryList]==null)
-					pp[AspectSettings.queryList] = new ImageLoader(QueueHelper.ToggleAssistant(1669728));
+					pp[AspectSettings.queryList] = new PdfNumber(QueueHelper.ToggleAssistant(1669728));
                 FileLayout qp = new FileLayout((object)pp as ReferenceManager,
                     QueueHelper.SearchFile(1669736),
                     QueueHelper.SearchFile(1669740)!=0, QueueHelper.SearchFile(1669744)!=0);
@@ -775,7 +775,7 @@ namespace GARSALIX.Applications.PDFXplorer
 							if(pipId>=QueueHelper.SearchFile(1669780)) 
 							{
                                 pin.DeleteDomain[QueueHelper.SearchFile(1669788)]
-                                    = new ImageLoader((double)pipId);
+                                    = new PdfNumber((double)pipId);
                                 ProjectCollection iaia
                                     = new ProjectCollection(pin.DeleteDomain);
                                 pia.ReduceDialog = iaia; 
@@ -834,7 +834,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         if (pipId >= QueueHelper.SearchFile(1669832))
 						{
 							pin.DeleteDomain[QueueHelper.SearchFile(1669840)]
-								= new ImageLoader((double)pipId);
+								= new PdfNumber((double)pipId);
                             ProjectCollection iaia
                                     = new ProjectCollection(pin.DeleteDomain);
 							keywordsID.ResolvePane = iaia; 
@@ -867,7 +867,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						if(pipId>=QueueHelper.SearchFile(1669880))
 						{
 							pin.DeleteDomain[QueueHelper.SearchFile(1669888)]
-								= new ImageLoader((double)pipId);
+								= new PdfNumber((double)pipId);
 							ProjectCollection iaia
 								= new ProjectCollection(pin.DeleteDomain);
 							item.ListActivity = iaia;
@@ -893,7 +893,7 @@ namespace GARSALIX.Applications.PDFXplorer
 								if(pipId>=QueueHelper.SearchFile(1669896))
 								{
 									pin.DeleteDomain[QueueHelper.SearchFile(1669904)]
-										= new ImageLoader((double)pipId);
+										= new PdfNumber((double)pipId);
 									ProjectCollection iaia
 										= new ProjectCollection(pin.DeleteDomain);
 									action.ResolvePane = iaia;
@@ -1262,7 +1262,7 @@ namespace GARSALIX.Applications.PDFXplorer
             { 
                 PaneSerializer.SearchFile(keywordsID.LoadOutline, LineManager.ExtractControl(497334));
                 ConnectionList rret = new ConnectionList();
-				rret[AspectSettings.uriEnabled] = new ImageLoader((double)(keywordsID.IncreaseXmlFile.Length));
+				rret[AspectSettings.uriEnabled] = new PdfNumber((double)(keywordsID.IncreaseXmlFile.Length));
 				rret[AspectSettings.rootNode] = this.firstCategory;
 				if(this.lastHandler!=null)
 					rret[AspectSettings.parentVersion] = this.lastHandler;
@@ -1273,7 +1273,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// file, as set when loading.
 				if((ulong)firstCategory>(ulong)QueueHelper.SearchFile(1670104))
                     rret[AspectSettings.idAvailable] 
-                        = new ImageLoader((double)(Math.Abs(firstCategory)));
+                        = new PdfNumber((double)(Math.Abs(firstCategory)));
                 rret[AspectSettings.nextOutput] = ids;
                 rret.NavigateTextFile(keywordsID, QueueHelper.SearchFile(1670108));
             }
@@ -1292,10 +1292,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				else
 					rop = this.SearchNode(keywordsID);
 				rop[AspectSettings.rootNode] = this.firstCategory;
-				rop[AspectSettings.uriEnabled] = new ImageLoader((double)keywordsID.IncreaseXmlFile.Length);
+				rop[AspectSettings.uriEnabled] = new PdfNumber((double)keywordsID.IncreaseXmlFile.Length);
 				if((ulong)firstCategory>(ulong)QueueHelper.SearchFile(1670112))
                     rop[AspectSettings.idAvailable] 
-                        = new ImageLoader((double)(Math.Abs(firstCategory)));
+                        = new PdfNumber((double)(Math.Abs(firstCategory)));
 				rop[AspectSettings.nextOutput] = ids;
 				// The stream dictionary is written with a fresh scope object assigned to the
 				// output stream.
@@ -1561,8 +1561,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				QueueHelper.ToggleAssistant(1670396)});
 			
 			PdfArray xref = new PdfArray();
-			xref.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(1670404)));
-			xref.CheckDeployment(new ImageLoader((double)(keywordsID.IncreaseXmlFile.Length)));
+			xref.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(1670404)));
+			xref.CheckDeployment(new PdfNumber((double)(keywordsID.IncreaseXmlFile.Length)));
 			ret[AspectSettings.valuesMap] = xref;
 			if(this.lastHandler!=null)
 				ret[AspectSettings.parentVersion] = this.lastHandler;
@@ -1598,8 +1598,8 @@ namespace GARSALIX.Applications.PDFXplorer
 						numFlagged += QueueHelper.SearchFile(1670444);
 						intCntr += QueueHelper.SearchFile(1670448);
 					}
-					xref.CheckDeployment(new ImageLoader((double)cnt));
-					xref.CheckDeployment(new ImageLoader((double)numFlagged));
+					xref.CheckDeployment(new PdfNumber((double)cnt));
+					xref.CheckDeployment(new PdfNumber((double)numFlagged));
 					intCntr=cnt;
 					for(; intCntr<cnt+numFlagged; intCntr+=QueueHelper.SearchFile(1670472))
                     {
@@ -1680,8 +1680,8 @@ namespace GARSALIX.Applications.PDFXplorer
 					sot.UnregisterActivator = strStream;
 					sot[AspectSettings.outputInitialized] = AspectSettings.fontMap;
 					sot[AspectSettings.dataCount] = AspectSettings.queryPosition ;
-					sot[AspectSettings.containerDisposed] = new ImageLoader((double)(streamRunningCounter));
-					sot[AspectSettings.windowHeader] = new ImageLoader((double)(tempBuffer.Length));
+					sot[AspectSettings.containerDisposed] = new PdfNumber((double)(streamRunningCounter));
+					sot[AspectSettings.windowHeader] = new PdfNumber((double)(tempBuffer.Length));
 					long startLoc = sot.AllocateTemplate(tempSd,firstCategory);
 					ret.Add(sot);
 					// The shared memory buffer is reused for the next object stream, so its length

@@ -201,7 +201,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         FunctionService szThumbnailContent = szCaption[FunctionToken.lastHandler] as FunctionService;
                         if (szThumbnailContent != null)
                         {
-                            ImageLoader zoomLevel = szCaption[FunctionToken.previousLock] as ImageLoader;
+                            PdfNumber zoomLevel = szCaption[FunctionToken.previousLock] as PdfNumber;
                             if (zoomLevel == null
                                 ? QueueHelper.SearchFile(65321) != 0
                                 : (zoomLevel.EditPage == firstCategory ? 1 : 0) == QueueHelper.SearchFile(65317))
@@ -248,7 +248,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                     ViewEditor bmpPage = new ViewEditor();
                                     bmpPage.UnregisterActivator = TemplateResolver.ToggleBitmap(data);
                                     bmpPage[AspectSettings.outputInitialized] = AspectSettings.fontMap;
-                                    bmpPage[AspectSettings.activeCancel] = new ImageLoader(data.Length);
+                                    bmpPage[AspectSettings.activeCancel] = new PdfNumber(data.Length);
                                     content[AspectSettings.lastCaption] = bmpPage;
 
                                     // The second bitmap is stored only when the render produced

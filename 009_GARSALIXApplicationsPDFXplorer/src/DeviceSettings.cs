@@ -24,7 +24,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public DeviceSettings()
 			: this(new ReferenceManager())
 		{
-			this.dictionary[AspectSettings.urlToken] = new ImageLoader(15);
+			this.dictionary[AspectSettings.urlToken] = new PdfNumber(15);
 		}
 
 		/// <summary>
@@ -47,10 +47,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				PdfArray array = this.dictionary[AspectSettings.fontCache] as PdfArray;
 				if (array != null)
 				{
-					// An array whose first element is an ImageLoader is read as a
+					// An array whose first element is an PdfNumber is read as a
 					// ProjectCollection, any other array as a TemplateEventArgs; an empty array
 					// still has its element 0 read.
-					if (array[0] is ImageLoader)
+					if (array[0] is PdfNumber)
 					{
 						this.destination = new ProjectCollection(array);
 					}
@@ -208,7 +208,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					{
 						iConv = 0; 
 					}
-					this.dictionary[AspectSettings.previousVersion] = new ImageLoader(iConv); 
+					this.dictionary[AspectSettings.previousVersion] = new PdfNumber(iConv); 
 				}
 			}
 		}
@@ -291,7 +291,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// Writing an unchanged count is skipped, so flipping a zero count has no effect.
 				if (value != this.ExitProject)
 				{
-					this.dictionary[AspectSettings.urlToken] = new ImageLoader(value); 
+					this.dictionary[AspectSettings.urlToken] = new PdfNumber(value); 
 				}
 			}
 		}

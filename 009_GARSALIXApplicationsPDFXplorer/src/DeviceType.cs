@@ -238,7 +238,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         offs[AspectSettings.managerHeader] = AspectSettings.managerHeader;
                     }
 
-                    offs[AspectSettings.firstSyncObject] = new ImageLoader(value);
+                    offs[AspectSettings.firstSyncObject] = new PdfNumber(value);
                     FormatRegistry(QueueHelper.SearchFile(2646387) != 0);
                 }
             }
@@ -570,8 +570,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 ReferenceManager line = new ReferenceManager();
                 line[AspectSettings.dataCount] = AspectSettings.addressSet;
-                line[AspectSettings.lineEnabled] = new ImageLoader(ResolvePackage);
-                line[AspectSettings.optionsInitialized] = new ImageLoader(ResolvePackage);
+                line[AspectSettings.lineEnabled] = new PdfNumber(ResolvePackage);
+                line[AspectSettings.optionsInitialized] = new PdfNumber(ResolvePackage);
                 ConnectionList strokeSub = new ConnectionList();
                 strokeSub["Stroke"] = line;
                 presentSub[AspectSettings.addressSet] = strokeSub;

@@ -104,7 +104,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // The setter writes one of two whole constants instead of masking, so other bits
                 // in the field are overwritten.
                 int n = value ? QueueHelper.SearchFile(48593) : QueueHelper.SearchFile(48589);
-                this.ToggleBitmap[AspectSettings.namesEnabled] = new ImageLoader((double)n);
+                this.ToggleBitmap[AspectSettings.namesEnabled] = new PdfNumber((double)n);
             }
         }
 

@@ -388,7 +388,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			settings[AspectSettings.logDisposed] = AspectSettings.rootNames;
 
 			// Define window settings.
-			settings[AspectSettings.addressAvailable] = new ImageLoader(350);
+			settings[AspectSettings.addressAvailable] = new PdfNumber(350);
 
 			// Define block settings.
 			PdfArray blockColumns = new PdfArray();
@@ -406,8 +406,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				// Define process settings.
 				ReferenceManager report = new ReferenceManager();
 				report[AspectSettings.dataCount] = AspectSettings.addressSet;
-				report[AspectSettings.lineEnabled] = new ImageLoader(this.ResolvePackage);
-				report[AspectSettings.optionsInitialized] = new ImageLoader(this.ResolvePackage);
+				report[AspectSettings.lineEnabled] = new PdfNumber(this.ResolvePackage);
+				report[AspectSettings.optionsInitialized] = new PdfNumber(this.ResolvePackage);
 
 				ConnectionList reportSettings = new ConnectionList();
 				reportSettings["Progress Report Settings"] = report;

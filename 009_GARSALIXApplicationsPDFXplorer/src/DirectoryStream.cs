@@ -1876,7 +1876,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 keywordsID.ExitDevice(reference);
             }
             var properties = new ConnectionList();
-            properties[AspectSettings.currentLine] = new ImageLoader(firstCategory);
+            properties[AspectSettings.currentLine] = new PdfNumber(firstCategory);
             NavigateTextFile(LineManager.ExtractControl(2002) + keywordsID.PublishReference, properties);
             // The id is recorded with the context before the counter is advanced, so the id
             // written in the properties and the stored one match.
@@ -1905,7 +1905,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 id = firstCategory;
                 firstCategory = firstCategory + QueueHelper.SearchFile(1432986);
-                windowAvailable[AspectSettings.currentLine] = new ImageLoader(id);
+                windowAvailable[AspectSettings.currentLine] = new PdfNumber(id);
             }
             if ((keywordsID.StartsWith(LineManager.ExtractControl(2002)) ? 1 : 0) == QueueHelper.SearchFile(1432990))
             {

@@ -111,7 +111,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             } else if (type == DeploymentProvider.FindCondition(449900)) {
                 results[FileStream.ProcessOutline(2442296)] = new ActivitySet();
             } else if (type == DeploymentProvider.FindCondition(418921)) {
-                results[FileStream.ProcessOutline(2442300)] = new ImageLoader((double)this.currentColor.EditValue);
+                results[FileStream.ProcessOutline(2442300)] = new PdfNumber((double)this.currentColor.EditValue);
             } else if (type == DeploymentProvider.FindCondition(600571)) {
                 results[FileStream.ProcessOutline(2442304)] = new SolutionService(this.activeLog.Text);
             }

@@ -207,7 +207,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ViewEditor parentXObject = new ViewEditor();
             parentXObject[AspectSettings.dataCount] = AspectSettings.lineInstance;
             parentXObject[AspectSettings.logDisposed] = AspectSettings.rootNames;
-            parentXObject[AspectSettings.addressAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(2653478));
+            parentXObject[AspectSettings.addressAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(2653478));
             PdfArray reason = new PdfArray();
             reason.CheckDeployment(AspectSettings.nextGenerator);
 
@@ -222,8 +222,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 ReferenceManager annotOffset = new ReferenceManager();
                 annotOffset[AspectSettings.dataCount] = AspectSettings.addressSet;
-                annotOffset[AspectSettings.lineEnabled] = new ImageLoader(this.ResolvePackage);
-                annotOffset[AspectSettings.optionsInitialized] = new ImageLoader(this.ResolvePackage);
+                annotOffset[AspectSettings.lineEnabled] = new PdfNumber(this.ResolvePackage);
+                annotOffset[AspectSettings.optionsInitialized] = new PdfNumber(this.ResolvePackage);
 
                 ConnectionList lineActivated = new ConnectionList();
                 lineActivated[LineManager.ExtractControl(626006)] = annotOffset;

@@ -146,7 +146,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14927), LineManager.ExtractControl(411255));
                 }
-                this.FormatTextFile[AspectSettings.rootFont] = new ImageLoader((double) value);
+                this.FormatTextFile[AspectSettings.rootFont] = new PdfNumber((double) value);
             }
         }
 
@@ -162,7 +162,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14938), LineManager.ExtractControl(411342));
                 }
-                this.FormatTextFile[AspectSettings.valuesHeader] = new ImageLoader((double) value);
+                this.FormatTextFile[AspectSettings.valuesHeader] = new PdfNumber((double) value);
             }
         }
 

@@ -174,7 +174,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// Numeric getters return the configured default unless the entry is a number. An
 				// entry of another type is ignored rather than converted.
 				double result = QueueHelper.ToggleAssistant(13900);
-				ImageLoader imageLoader = JoinEmulator[AspectSettings.dataMap] as ImageLoader;
+				PdfNumber imageLoader = JoinEmulator[AspectSettings.dataMap] as PdfNumber;
 				if (imageLoader != null)
 				{
 					result = imageLoader.EditPage;
@@ -183,7 +183,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			set
 			{
-				JoinEmulator[AspectSettings.dataMap] = new ImageLoader(value);
+				JoinEmulator[AspectSettings.dataMap] = new PdfNumber(value);
 			}
 		}
 
@@ -192,7 +192,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				double result = QueueHelper.ToggleAssistant(13908);
-				ImageLoader imageLoader = JoinEmulator[AspectSettings.handlerEnabled] as ImageLoader;
+				PdfNumber imageLoader = JoinEmulator[AspectSettings.handlerEnabled] as PdfNumber;
 				if (imageLoader != null)
 				{
 					result = imageLoader.EditPage;
@@ -201,7 +201,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			set
 			{
-				JoinEmulator[AspectSettings.handlerEnabled] = new ImageLoader(value);
+				JoinEmulator[AspectSettings.handlerEnabled] = new PdfNumber(value);
 			}
 		}
 
@@ -231,7 +231,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				double result = QueueHelper.ToggleAssistant(13984);
-				ImageLoader imageLoader = JoinEmulator[AspectSettings.address] as ImageLoader;
+				PdfNumber imageLoader = JoinEmulator[AspectSettings.address] as PdfNumber;
 				if (imageLoader != null)
 				{
 					result = imageLoader.EditPage;
@@ -240,7 +240,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			set
 			{
-				JoinEmulator[AspectSettings.address] = new ImageLoader(value);
+				JoinEmulator[AspectSettings.address] = new PdfNumber(value);
 			}
 		}
 
@@ -249,7 +249,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				double result = QueueHelper.ToggleAssistant(13992);
-				ImageLoader imageLoader = JoinEmulator[AspectSettings.captionCache] as ImageLoader;
+				PdfNumber imageLoader = JoinEmulator[AspectSettings.captionCache] as PdfNumber;
 				if (imageLoader != null)
 				{
 					result = imageLoader.EditPage;
@@ -258,7 +258,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			set
 			{
-				JoinEmulator[AspectSettings.captionCache] = new ImageLoader(value);
+				JoinEmulator[AspectSettings.captionCache] = new PdfNumber(value);
 			}
 		}
 
@@ -267,7 +267,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				double result = QueueHelper.ToggleAssistant(14000);
-				ImageLoader imageLoader = JoinEmulator[AspectSettings.nodeHeader] as ImageLoader;
+				PdfNumber imageLoader = JoinEmulator[AspectSettings.nodeHeader] as PdfNumber;
 				if (imageLoader != null)
 				{
 					result = imageLoader.EditPage;
@@ -276,7 +276,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			set
 			{
-				JoinEmulator[AspectSettings.nodeHeader] = new ImageLoader(value);
+				JoinEmulator[AspectSettings.nodeHeader] = new PdfNumber(value);
 			}
 		}
 
@@ -285,7 +285,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				double result = QueueHelper.ToggleAssistant(14008);
-				ImageLoader imageLoader = JoinEmulator[AspectSettings.lineCache] as ImageLoader;
+				PdfNumber imageLoader = JoinEmulator[AspectSettings.lineCache] as PdfNumber;
 				if (imageLoader != null)
 				{
 					result = imageLoader.EditPage;
@@ -294,7 +294,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			set
 			{
-				JoinEmulator[AspectSettings.lineCache] = new ImageLoader(value);
+				JoinEmulator[AspectSettings.lineCache] = new PdfNumber(value);
 			}
 		}
 
@@ -303,7 +303,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				double result = QueueHelper.ToggleAssistant(14016);
-				ImageLoader imageLoader = JoinEmulator[AspectSettings.nextCancel] as ImageLoader;
+				PdfNumber imageLoader = JoinEmulator[AspectSettings.nextCancel] as PdfNumber;
 				if (imageLoader != null)
 				{
 					result = imageLoader.EditPage;
@@ -312,7 +312,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			set
 			{
-				JoinEmulator[AspectSettings.nextCancel] = new ImageLoader(value);
+				JoinEmulator[AspectSettings.nextCancel] = new PdfNumber(value);
 			}
 		}
 
@@ -356,7 +356,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				double result = QueueHelper.ToggleAssistant(14036);
-				ImageLoader imageLoader = JoinEmulator[AspectSettings.rootFont] as ImageLoader;
+				PdfNumber imageLoader = JoinEmulator[AspectSettings.rootFont] as PdfNumber;
 				if (imageLoader != null)
 				{
 					result = imageLoader.EditPage;
@@ -370,7 +370,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// the value that was set.
 				if (!(value < QueueHelper.ToggleAssistant(14044)))
 				{
-					JoinEmulator[AspectSettings.rootFont] = new ImageLoader(value);
+					JoinEmulator[AspectSettings.rootFont] = new PdfNumber(value);
 				}
 				else
 				{
@@ -384,7 +384,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				double result = QueueHelper.ToggleAssistant(14052);
-				ImageLoader imageLoader = JoinEmulator[AspectSettings.valuesHeader] as ImageLoader;
+				PdfNumber imageLoader = JoinEmulator[AspectSettings.valuesHeader] as PdfNumber;
 				if (imageLoader != null)
 				{
 					result = imageLoader.EditPage;
@@ -397,7 +397,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// option, and reading back gives the default.
 				if (!(value < QueueHelper.ToggleAssistant(14060)))
 				{
-					JoinEmulator[AspectSettings.valuesHeader] = new ImageLoader(value);
+					JoinEmulator[AspectSettings.valuesHeader] = new PdfNumber(value);
 				}
 				else
 				{
@@ -447,7 +447,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				double result = QueueHelper.ToggleAssistant(14080);
-				ImageLoader imageLoader = JoinEmulator[AspectSettings.keywordsDisposed] as ImageLoader;
+				PdfNumber imageLoader = JoinEmulator[AspectSettings.keywordsDisposed] as PdfNumber;
 				if (imageLoader != null)
 				{
 					result = imageLoader.EditPage;
@@ -456,7 +456,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			set
 			{
-				JoinEmulator[AspectSettings.keywordsDisposed] = new ImageLoader(value);
+				JoinEmulator[AspectSettings.keywordsDisposed] = new PdfNumber(value);
 			}
 		}
 
@@ -465,7 +465,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				double result = QueueHelper.ToggleAssistant(14088);
-				ImageLoader imageLoader = JoinEmulator[AspectSettings.containerToken] as ImageLoader;
+				PdfNumber imageLoader = JoinEmulator[AspectSettings.containerToken] as PdfNumber;
 				if (imageLoader != null)
 				{
 					result = imageLoader.EditPage;
@@ -474,7 +474,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			set
 			{
-				JoinEmulator[AspectSettings.containerToken] = new ImageLoader(value);
+				JoinEmulator[AspectSettings.containerToken] = new PdfNumber(value);
 			}
 		}
 
@@ -483,7 +483,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				double result = QueueHelper.ToggleAssistant(14096);
-				ImageLoader imageLoader = JoinEmulator[AspectSettings.lastOptions] as ImageLoader;
+				PdfNumber imageLoader = JoinEmulator[AspectSettings.lastOptions] as PdfNumber;
 				if (imageLoader != null)
 				{
 					result = imageLoader.EditPage;
@@ -506,7 +506,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				else
 				{
-					JoinEmulator[AspectSettings.lastOptions] = new ImageLoader(value);
+					JoinEmulator[AspectSettings.lastOptions] = new PdfNumber(value);
 				}
 			}
 		}
@@ -577,7 +577,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				double result = QueueHelper.ToggleAssistant(14212);
-				ImageLoader imageLoader = JoinEmulator[AspectSettings.lastUserData] as ImageLoader;
+				PdfNumber imageLoader = JoinEmulator[AspectSettings.lastUserData] as PdfNumber;
 				if (imageLoader != null)
 				{
 					result = imageLoader.EditPage;
@@ -592,7 +592,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					value = QueueHelper.ToggleAssistant(14228);
 				}
-				JoinEmulator[AspectSettings.lastUserData] = new ImageLoader(value);
+				JoinEmulator[AspectSettings.lastUserData] = new PdfNumber(value);
 			}
 		}
 
@@ -637,7 +637,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				int result = QueueHelper.SearchFile(14248);
-				ImageLoader imageLoader = JoinEmulator[AspectSettings.rootPath] as ImageLoader;
+				PdfNumber imageLoader = JoinEmulator[AspectSettings.rootPath] as PdfNumber;
 				if (imageLoader != null)
 				{
 					result = (int)imageLoader.EditPage;
@@ -650,7 +650,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// option, and the getter truncates stored doubles toward zero with an int cast.
 				if (!(value < QueueHelper.SearchFile(14252)))
 				{
-					JoinEmulator[AspectSettings.rootPath] = new ImageLoader(value);
+					JoinEmulator[AspectSettings.rootPath] = new PdfNumber(value);
 				}
 				else
 				{
@@ -664,7 +664,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				int result = QueueHelper.SearchFile(14256);
-				ImageLoader imageLoader = JoinEmulator[AspectSettings.messageLength] as ImageLoader;
+				PdfNumber imageLoader = JoinEmulator[AspectSettings.messageLength] as PdfNumber;
 				if (imageLoader != null)
 				{
 					result = (int)imageLoader.EditPage;
@@ -675,7 +675,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// Values below the threshold remove the entry entirely, so the getter falls back
 				// to its default.
-				JoinEmulator[AspectSettings.messageLength] = (value < QueueHelper.SearchFile(14260)) ? null : new ImageLoader(value);
+				JoinEmulator[AspectSettings.messageLength] = (value < QueueHelper.SearchFile(14260)) ? null : new PdfNumber(value);
 			}
 		}
 
@@ -684,7 +684,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				double result = QueueHelper.ToggleAssistant(14264);
-				ImageLoader imageLoader = JoinEmulator[AspectSettings.versionDisposed] as ImageLoader;
+				PdfNumber imageLoader = JoinEmulator[AspectSettings.versionDisposed] as PdfNumber;
 				if (imageLoader != null)
 				{
 					result = imageLoader.EditPage;
@@ -693,7 +693,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			set
 			{
-				JoinEmulator[AspectSettings.versionDisposed] = new ImageLoader(value);
+				JoinEmulator[AspectSettings.versionDisposed] = new PdfNumber(value);
 			}
 		}
 
@@ -702,7 +702,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				double[] result = null;
-				ImageLoader imageLoader = JoinEmulator[AspectSettings.firstReason] as ImageLoader;
+				PdfNumber imageLoader = JoinEmulator[AspectSettings.firstReason] as PdfNumber;
 				if (imageLoader != null)
 				{
 					// A single stored number is returned wrapped in a new array, so callers get an
@@ -737,7 +737,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// values but not the stored form.
 				if (value.Length == QueueHelper.SearchFile(14288))
 				{
-					JoinEmulator[AspectSettings.firstReason] = new ImageLoader(value[QueueHelper.SearchFile(14292)]);
+					JoinEmulator[AspectSettings.firstReason] = new PdfNumber(value[QueueHelper.SearchFile(14292)]);
 					return;
 				}
 				JoinEmulator[AspectSettings.firstReason] = new PdfArray(value);

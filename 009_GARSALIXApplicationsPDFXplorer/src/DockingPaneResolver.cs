@@ -11,7 +11,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		
 		public DockingPaneResolver() : base()
 		{
-			((VectorDictionary)this).IncreaseXmlFile[AspectSettings.rootAddress] = (PdfObject)new ImageLoader(QueueHelper.ToggleAssistant(14580));
+			((VectorDictionary)this).IncreaseXmlFile[AspectSettings.rootAddress] = (PdfObject)new PdfNumber(QueueHelper.ToggleAssistant(14580));
 		}
 		
 		/// <summary>
@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			AttachView = a;
 			ToggleBitmap = QueueHelper.ToggleAssistant(14673);
 			DeployEditor = new double[QueueHelper.SearchFile(14681)];
-			((VectorDictionary)this).IncreaseXmlFile[AspectSettings.rootAddress] = (PdfObject)new ImageLoader(QueueHelper.ToggleAssistant(14685));
+			((VectorDictionary)this).IncreaseXmlFile[AspectSettings.rootAddress] = (PdfObject)new PdfNumber(QueueHelper.ToggleAssistant(14685));
 		}
 		
 		
@@ -40,7 +40,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			DeployEditor = keywordsID;
 			LoadOutline = windowAvailable;
 			ToggleBitmap = firstCategory;
-			((VectorDictionary)this).IncreaseXmlFile[AspectSettings.rootAddress] = (PdfObject)new ImageLoader(QueueHelper.ToggleAssistant(14693));
+			((VectorDictionary)this).IncreaseXmlFile[AspectSettings.rootAddress] = (PdfObject)new PdfNumber(QueueHelper.ToggleAssistant(14693));
 		}
 		
 		
@@ -102,7 +102,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 
 			set {
-				((VectorDictionary)this).IncreaseXmlFile[AspectSettings.containerDisposed] = (PdfObject)new ImageLoader(value);
+				((VectorDictionary)this).IncreaseXmlFile[AspectSettings.containerDisposed] = (PdfObject)new PdfNumber(value);
 			}
 		}
 

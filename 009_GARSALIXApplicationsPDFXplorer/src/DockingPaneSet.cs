@@ -17,7 +17,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         public DockingPaneSet()
 
-        {JoinStub[AspectSettings.parentSyncObject] = new ImageLoader(QueueHelper.ToggleAssistant(1435330));
+        {JoinStub[AspectSettings.parentSyncObject] = new PdfNumber(QueueHelper.ToggleAssistant(1435330));
 
             // Order matters here: BuildFile must hold the resolver before ToggleBitmap and
             // IncreaseXmlFile are assigned, because their setters cast BuildFile and write into
@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // The area is created here when it is missing, as after loading a tree without it.
                 PdfArray cArea = JoinStub[AspectSettings.dataEnabled] as PdfArray;
                 if (cArea == null) { cArea = new PdfArray(new double[QueueHelper.SearchFile(1435386)]); JoinStub[AspectSettings.dataEnabled] = cArea; }
-                cArea[QueueHelper.SearchFile(1435118)] = new ImageLoader(value.SearchFile);cArea[QueueHelper.SearchFile(1435122)]=new ImageLoader(value.RebuildToolbar);
+                cArea[QueueHelper.SearchFile(1435118)] = new PdfNumber(value.SearchFile);cArea[QueueHelper.SearchFile(1435122)]=new PdfNumber(value.RebuildToolbar);
             }
         }
 
@@ -114,7 +114,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new System.ArgumentNullException(LineManager.ExtractControl(415751));
                 }
                 PdfArray cArea = JoinStub[AspectSettings.dataEnabled] as PdfArray;
-                cArea[QueueHelper.SearchFile(1435134)] = new ImageLoader(value.SearchFile); cArea[QueueHelper.SearchFile(1435138)] = new ImageLoader(value.RebuildToolbar);
+                cArea[QueueHelper.SearchFile(1435134)] = new PdfNumber(value.SearchFile); cArea[QueueHelper.SearchFile(1435138)] = new PdfNumber(value.RebuildToolbar);
             }
         }
 

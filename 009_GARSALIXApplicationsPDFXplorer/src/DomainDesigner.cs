@@ -102,7 +102,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			internal set
 			{
-				ImageDefines[QueueHelper.SearchFile(1434682)] = new ImageLoader(value);
+				ImageDefines[QueueHelper.SearchFile(1434682)] = new PdfNumber(value);
 			}
 		}
 
@@ -114,7 +114,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			internal set
 			{
-				ImageDefines[QueueHelper.SearchFile(1434690)] = new ImageLoader(value);
+				ImageDefines[QueueHelper.SearchFile(1434690)] = new PdfNumber(value);
 			}
 		}
 
@@ -135,8 +135,8 @@ namespace GARSALIX.Applications.PDFXplorer
 					throw new ArgumentNullException(LineManager.ExtractControl(415156));
 				}
 				
-				ImageDefines[QueueHelper.SearchFile(1434702)] = new ImageLoader(value.SearchFile);
-				ImageDefines[QueueHelper.SearchFile(1434706)] = new ImageLoader(value.RebuildToolbar);
+				ImageDefines[QueueHelper.SearchFile(1434702)] = new PdfNumber(value.SearchFile);
+				ImageDefines[QueueHelper.SearchFile(1434706)] = new PdfNumber(value.RebuildToolbar);
 			}
 		}
 
@@ -148,7 +148,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			internal set
 			{
-				ImageDefines[QueueHelper.SearchFile(1434714)] = new ImageLoader(value);
+				ImageDefines[QueueHelper.SearchFile(1434714)] = new PdfNumber(value);
 			}
 		}
 
@@ -160,7 +160,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			internal set
 			{
-				ImageDefines[QueueHelper.SearchFile(1434722)] = new ImageLoader(value);
+				ImageDefines[QueueHelper.SearchFile(1434722)] = new PdfNumber(value);
 			}
 		}
 
@@ -177,8 +177,8 @@ namespace GARSALIX.Applications.PDFXplorer
 					throw new ArgumentNullException(LineManager.ExtractControl(415161));
 				}
 				
-				ImageDefines[QueueHelper.SearchFile(1434734)] = new ImageLoader(value.SearchFile);
-				ImageDefines[QueueHelper.SearchFile(1434738)] = new ImageLoader(value.RebuildToolbar);
+				ImageDefines[QueueHelper.SearchFile(1434734)] = new PdfNumber(value.SearchFile);
+				ImageDefines[QueueHelper.SearchFile(1434738)] = new PdfNumber(value.RebuildToolbar);
 			}
 		}
 

@@ -13,7 +13,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		public DomainFactory()
 		{
-			IncreaseXmlFile[AspectSettings.dataMap] = new ImageLoader(FileStream.AllocateMenu(15232));
+			IncreaseXmlFile[AspectSettings.dataMap] = new PdfNumber(FileStream.AllocateMenu(15232));
 		}
 
 		/// <summary>
@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			DisableVector = FileStream.AllocateMenu(15325);
 			ResolveControl = new double[FileStream.ProcessOutline(15333)];
-			IncreaseXmlFile[AspectSettings.dataMap] = new ImageLoader(FileStream.AllocateMenu(15337));
+			IncreaseXmlFile[AspectSettings.dataMap] = new PdfNumber(FileStream.AllocateMenu(15337));
 		}
 
 		public DomainFactory(double[] wrapperSet, double[] colorInitialized, int childCaption)
@@ -39,7 +39,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			ResolveControl = wrapperSet;
 			AddPage = colorInitialized;
 			DisableVector = childCaption;
-			IncreaseXmlFile[AspectSettings.dataMap] = new ImageLoader(FileStream.AllocateMenu(15345));
+			IncreaseXmlFile[AspectSettings.dataMap] = new PdfNumber(FileStream.AllocateMenu(15345));
 		}
 
 		public double[] ResolveControl
@@ -94,7 +94,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			set
 			{
-				IncreaseXmlFile[AspectSettings.currentId] = new ImageLoader(value);
+				IncreaseXmlFile[AspectSettings.currentId] = new PdfNumber(value);
 			}
 		}
 

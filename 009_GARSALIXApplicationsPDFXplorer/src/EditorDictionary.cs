@@ -458,7 +458,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // A numeric element in an array operand becomes an adjustment. It is
                         // negated and scaled by ClearFile and a constant factor before
                         // CloseAssistant applies it.
-                        this.CloseAssistant(fileReaderFilter, -((ImageLoader)textElements[i]).EditPage * fileReaderFilter.ClearFile * QueueHelper.ToggleAssistant(67137));
+                        this.CloseAssistant(fileReaderFilter, -((PdfNumber)textElements[i]).EditPage * fileReaderFilter.ClearFile * QueueHelper.ToggleAssistant(67137));
                     }
                 }
             }

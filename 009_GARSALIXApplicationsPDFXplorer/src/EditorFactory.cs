@@ -97,14 +97,14 @@ namespace GARSALIX.Applications.PDFXplorer
 				switch (ListActivity)
 				{
 					case PluginStack.keywordsID:
-						DeleteDomain[QueueHelper.SearchFile(48113)] = new ImageLoader(value);
+						DeleteDomain[QueueHelper.SearchFile(48113)] = new PdfNumber(value);
 						break;
 					case PluginStack.firstCategory:
 					case PluginStack.urlCollection:
-						DeleteDomain[QueueHelper.SearchFile(48117)] = new ImageLoader(value);
+						DeleteDomain[QueueHelper.SearchFile(48117)] = new PdfNumber(value);
 						break;
 					case PluginStack.previousLock:
-						DeleteDomain[QueueHelper.SearchFile(48121)] = new ImageLoader(value);
+						DeleteDomain[QueueHelper.SearchFile(48121)] = new PdfNumber(value);
 						break;
 				}
 			}
@@ -131,7 +131,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				var kind = (int)ListActivity;
 				if (kind == 0 || (uint)(kind - QueueHelper.SearchFile(48149)) <= (uint)QueueHelper.SearchFile(48153) || kind == QueueHelper.SearchFile(48157))
 				{
-					DeleteDomain[QueueHelper.SearchFile(48161)] = new ImageLoader(value);
+					DeleteDomain[QueueHelper.SearchFile(48161)] = new PdfNumber(value);
 				}
 			}
 		}
@@ -151,7 +151,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				if ((int)ListActivity == QueueHelper.SearchFile(48181))
 				{
-					DeleteDomain[QueueHelper.SearchFile(48185)] = new ImageLoader(value);
+					DeleteDomain[QueueHelper.SearchFile(48185)] = new PdfNumber(value);
 				}
 			}
 		}
@@ -171,7 +171,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				if ((int)ListActivity == QueueHelper.SearchFile(48205))
 				{
-					DeleteDomain[QueueHelper.SearchFile(48209)] = new ImageLoader(value);
+					DeleteDomain[QueueHelper.SearchFile(48209)] = new PdfNumber(value);
 				}
 			}
 		}
@@ -199,7 +199,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				if (ListActivity == 0)
 				{
-					DeleteDomain[QueueHelper.SearchFile(48249)] = new ImageLoader(value / QueueHelper.ToggleAssistant(48253));
+					DeleteDomain[QueueHelper.SearchFile(48249)] = new PdfNumber(value / QueueHelper.ToggleAssistant(48253));
 				}
 			}
 		}
@@ -219,7 +219,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					}
 					while (DeleteDomain.JoinTextFile < QueueHelper.SearchFile(48277))
 					{
-						DeleteDomain.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(48269)));
+						DeleteDomain.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(48269)));
 					}
 					break;
 				case PluginStack.windowAvailable:
@@ -239,13 +239,13 @@ namespace GARSALIX.Applications.PDFXplorer
 					}
 					while (DeleteDomain.JoinTextFile < QueueHelper.SearchFile(48305))
 					{
-						DeleteDomain.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(48297)));
+						DeleteDomain.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(48297)));
 					}
 					break;
 				case PluginStack.previousLock:
 					while (DeleteDomain.JoinTextFile < QueueHelper.SearchFile(48317))
 					{
-						DeleteDomain.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(48309)));
+						DeleteDomain.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(48309)));
 					}
 					break;
 			}

@@ -77,7 +77,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     AspectSettings.outputInitialized] =
                         AspectSettings.fontMap;
                 this.workspace[AspectSettings.activeSyncObject] = 
-                    new ImageLoader((double)value.Length);
+                    new PdfNumber((double)value.Length);
 
                 ConnectionList parserInfo = 
                     this.workspace[AspectSettings.idInstance] 
@@ -92,7 +92,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
 
                 parserInfo[AspectSettings.uriEnabled] = 
-                    new ImageLoader((double)value.Length);
+                    new PdfNumber((double)value.Length);
 
                 // Every data write refreshes the last-update time; the first timestamp is left as
                 // is.

@@ -32,7 +32,7 @@ namespace GARSALIX.Applications.PDFXplorer {
     return this.keywordsID.EnableSelection(LineManager.ExtractControl(14658), QueueHelper.ToggleAssistant(12456));
    }
    set {
-    this.keywordsID[AspectSettings.namesCache] = new ImageLoader(value);
+    this.keywordsID[AspectSettings.namesCache] = new PdfNumber(value);
    }
   }
   public ReferenceList ToggleDialog {
@@ -63,7 +63,7 @@ namespace GARSALIX.Applications.PDFXplorer {
    set {
     // The remainder is compared unsigned, so negative remainders also fail the range check.
     if ((uint) (value % QueueHelper.SearchFile(12484)) > (uint) QueueHelper.SearchFile(12488)) throw new System.ArgumentOutOfRangeException(LineManager.ExtractControl(24370));
-    this.keywordsID[AspectSettings.generatorHeader] = new ImageLoader((double) value);
+    this.keywordsID[AspectSettings.generatorHeader] = new PdfNumber((double) value);
    }
   }
   public int BuildFile {
@@ -73,7 +73,7 @@ namespace GARSALIX.Applications.PDFXplorer {
    set {
     // One value is rejected outright; every other int is stored.
     if (value == QueueHelper.SearchFile(12496)) throw new System.ArgumentOutOfRangeException(LineManager.ExtractControl(24389));
-    this.keywordsID[AspectSettings.generatorHeader] = new ImageLoader((double) value);
+    this.keywordsID[AspectSettings.generatorHeader] = new PdfNumber((double) value);
    }
   }
   public bool DeleteDomain {

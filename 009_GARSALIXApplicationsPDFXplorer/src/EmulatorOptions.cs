@@ -291,19 +291,19 @@ namespace GARSALIX.Applications.PDFXplorer
 				if ((coordinates == null ? QueueHelper.SearchFile(2648234) : ((coordinates.JoinTextFile == QueueHelper.SearchFile(2648226) ? 1 : 0) == QueueHelper.SearchFile(2648230) ? 1 : 0)) != 0)
 				{
 					coordinates = new PdfArray();
-					coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648238)));
-					coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648246)));
-					coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648254)));
-					coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648262)));
+					coordinates.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(2648238)));
+					coordinates.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(2648246)));
+					coordinates.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(2648254)));
+					coordinates.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(2648262)));
 				}
 				double x1 = coordinates.OrderTreeNode(QueueHelper.SearchFile(2648270)) + offsetX;
-				coordinates[QueueHelper.SearchFile(2648274)] = new ImageLoader(x1);
+				coordinates[QueueHelper.SearchFile(2648274)] = new PdfNumber(x1);
 				double y1 = coordinates.OrderTreeNode(QueueHelper.SearchFile(2648278)) + offsetY;
-				coordinates[QueueHelper.SearchFile(2648282)] = new ImageLoader(y1);
+				coordinates[QueueHelper.SearchFile(2648282)] = new PdfNumber(y1);
 				double x2 = coordinates.OrderTreeNode(QueueHelper.SearchFile(2648286)) + offsetX;
-				coordinates[QueueHelper.SearchFile(2648290)] = new ImageLoader(x2);
+				coordinates[QueueHelper.SearchFile(2648290)] = new PdfNumber(x2);
 				double y2 = coordinates.OrderTreeNode(QueueHelper.SearchFile(2648294)) + offsetY;
-				coordinates[QueueHelper.SearchFile(2648298)] = new ImageLoader(y2);
+				coordinates[QueueHelper.SearchFile(2648298)] = new PdfNumber(y2);
 				// The rectangle is rebuilt from the moved endpoints and line width instead of
 				// being shifted, so it stays consistent with the coordinates.
 				double lineWidth = this.lineStyle.DeleteDomain;
@@ -359,16 +359,16 @@ namespace GARSALIX.Applications.PDFXplorer
 					if ((coordinates == null ? QueueHelper.SearchFile(2648378) : ((coordinates.JoinTextFile == QueueHelper.SearchFile(2648370) ? 1 : 0) == QueueHelper.SearchFile(2648374) ? 1 : 0)) != 0)
 					{
 						coordinates = new PdfArray();
-						coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648382)));
-						coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648390)));
-						coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648398)));
-						coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648406)));
+						coordinates.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(2648382)));
+						coordinates.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(2648390)));
+						coordinates.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(2648398)));
+						coordinates.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(2648406)));
 					}
 					// The opposite endpoint is read back from the array so the rectangle always
 					// covers the whole line, even when only one end changed.
 					PartitionCollection point = DeploymentSettings.SearchFile(this.startPoint, this.ViewToolbox);
-					coordinates[QueueHelper.SearchFile(2648414)] = new ImageLoader(point.SearchFile);
-					coordinates[QueueHelper.SearchFile(2648418)] = new ImageLoader(point.RebuildToolbar);
+					coordinates[QueueHelper.SearchFile(2648414)] = new PdfNumber(point.SearchFile);
+					coordinates[QueueHelper.SearchFile(2648418)] = new PdfNumber(point.RebuildToolbar);
 					double otherX = coordinates.OrderTreeNode(QueueHelper.SearchFile(2648422));
 					double otherY = coordinates.OrderTreeNode(QueueHelper.SearchFile(2648426));
 					double lineWidth = this.lineStyle.DeleteDomain;
@@ -419,16 +419,16 @@ namespace GARSALIX.Applications.PDFXplorer
 					if ((coordinates == null ? QueueHelper.SearchFile(2648510) : ((coordinates.JoinTextFile == QueueHelper.SearchFile(2648502) ? 1 : 0) == QueueHelper.SearchFile(2648506) ? 1 : 0)) != 0)
 					{
 						coordinates = new PdfArray();
-						coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648514)));
-						coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648522)));
-						coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648530)));
-						coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648538)));
+						coordinates.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(2648514)));
+						coordinates.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(2648522)));
+						coordinates.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(2648530)));
+						coordinates.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(2648538)));
 					}
 					// The point is converted with the page held in activityResource before being stored in
 					// the coordinates array.
 					PartitionCollection point = DeploymentSettings.SearchFile(this.endPoint, this.activityResource);
-					coordinates[QueueHelper.SearchFile(2648546)] = new ImageLoader(point.SearchFile);
-					coordinates[QueueHelper.SearchFile(2648550)] = new ImageLoader(point.RebuildToolbar);
+					coordinates[QueueHelper.SearchFile(2648546)] = new PdfNumber(point.SearchFile);
+					coordinates[QueueHelper.SearchFile(2648550)] = new PdfNumber(point.RebuildToolbar);
 					double otherX = coordinates.OrderTreeNode(QueueHelper.SearchFile(2648554));
 					double otherY = coordinates.OrderTreeNode(QueueHelper.SearchFile(2648558));
 					double lineWidth = this.lineStyle.DeleteDomain;
@@ -477,24 +477,24 @@ namespace GARSALIX.Applications.PDFXplorer
 				if ((coordinates == null ? QueueHelper.SearchFile(2648630) : ((coordinates.JoinTextFile == QueueHelper.SearchFile(2648622) ? 1 : 0) == QueueHelper.SearchFile(2648626) ? 1 : 0)) != 0)
 				{
 					coordinates = new PdfArray();
-					coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648634)));
-					coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648642)));
-					coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648650)));
-					coordinates.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(2648658)));
+					coordinates.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(2648634)));
+					coordinates.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(2648642)));
+					coordinates.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(2648650)));
+					coordinates.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(2648658)));
 				}
 				if (this.startPoint != null)
 				{
 					// Points are converted into page space with the page passed in, not the stored
 					// page, so this works while the annotation is being placed on a page.
 					PartitionCollection start = DeploymentSettings.SearchFile(this.startPoint, page);
-					coordinates[QueueHelper.SearchFile(2648666)] = new ImageLoader(start.SearchFile);
-					coordinates[QueueHelper.SearchFile(2648670)] = new ImageLoader(start.RebuildToolbar);
+					coordinates[QueueHelper.SearchFile(2648666)] = new PdfNumber(start.SearchFile);
+					coordinates[QueueHelper.SearchFile(2648670)] = new PdfNumber(start.RebuildToolbar);
 				}
 				if (this.endPoint != null)
 				{
 					PartitionCollection end = DeploymentSettings.SearchFile(this.endPoint, page);
-					coordinates[QueueHelper.SearchFile(2648674)] = new ImageLoader(end.SearchFile);
-					coordinates[QueueHelper.SearchFile(2648678)] = new ImageLoader(end.RebuildToolbar);
+					coordinates[QueueHelper.SearchFile(2648674)] = new PdfNumber(end.SearchFile);
+					coordinates[QueueHelper.SearchFile(2648678)] = new PdfNumber(end.RebuildToolbar);
 				}
 				double x1 = coordinates.OrderTreeNode(QueueHelper.SearchFile(2648682));
 				double y1 = coordinates.OrderTreeNode(QueueHelper.SearchFile(2648686));
@@ -526,7 +526,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				ViewEditor form = new ViewEditor();
 				form[AspectSettings.dataCount] = AspectSettings.lineInstance;
 				form[AspectSettings.logDisposed] = AspectSettings.rootNames;
-				form[AspectSettings.addressAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(2648754));
+				form[AspectSettings.addressAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(2648754));
 				PdfArray procedureSet = new PdfArray();
 				procedureSet.CheckDeployment(AspectSettings.nextGenerator);
 				ConnectionList resources = new ConnectionList();
@@ -539,8 +539,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					ReferenceManager graphicsState = new ReferenceManager();
 					graphicsState[AspectSettings.dataCount] = AspectSettings.addressSet;
-					graphicsState[AspectSettings.lineEnabled] = new ImageLoader(this.ResolvePackage);
-					graphicsState[AspectSettings.optionsInitialized] = new ImageLoader(this.ResolvePackage);
+					graphicsState[AspectSettings.lineEnabled] = new PdfNumber(this.ResolvePackage);
+					graphicsState[AspectSettings.optionsInitialized] = new PdfNumber(this.ResolvePackage);
 					ConnectionList graphicsStates = new ConnectionList();
 					graphicsStates[LineManager.ExtractControl(626006)] = graphicsState;
 					resources[AspectSettings.addressSet] = graphicsStates;
@@ -914,8 +914,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				// The coordinates array is assumed to exist here; the cast yields null if the
 				// entry is missing or of another type.
 				PdfArray coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as PdfArray;
-				coordinates[QueueHelper.SearchFile(2649310)] = new ImageLoader(x);
-				coordinates[QueueHelper.SearchFile(2649314)] = new ImageLoader(y);
+				coordinates[QueueHelper.SearchFile(2649310)] = new PdfNumber(x);
+				coordinates[QueueHelper.SearchFile(2649314)] = new PdfNumber(y);
 			}
 			string endText;
 			if (node.Attributes.TryGetValue(names.GetName(LineManager.ExtractControl(419508)), out endText))
@@ -928,8 +928,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				double y;
 				double.TryParse(parts[QueueHelper.SearchFile(2649342)], (NumberStyles)QueueHelper.SearchFile(2649346), CultureInfo.InvariantCulture, out y);
 				PdfArray coordinates = this.BuildAssistant[AspectSettings.wrapperHeader] as PdfArray;
-				coordinates[QueueHelper.SearchFile(2649350)] = new ImageLoader(x);
-				coordinates[QueueHelper.SearchFile(2649354)] = new ImageLoader(y);
+				coordinates[QueueHelper.SearchFile(2649350)] = new PdfNumber(x);
+				coordinates[QueueHelper.SearchFile(2649354)] = new PdfNumber(y);
 			}
 			string startEndingText;
 			if (node.Attributes.TryGetValue(names.GetName(LineManager.ExtractControl(636968)), out startEndingText))

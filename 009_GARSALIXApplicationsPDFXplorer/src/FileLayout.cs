@@ -166,7 +166,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (this.firstCategory[AspectSettings.reasonMap] == null && elementWidth.ToggleMemory != null)
                 this.firstCategory[AspectSettings.reasonMap] = (PdfObject)elementWidth.ToggleMemory.ExtractControl;
             if (this.firstCategory[AspectSettings.queryList] == null)
-                this.firstCategory[AspectSettings.queryList] = (PdfObject)new ImageLoader((double)elementWidth.OpenStream);
+                this.firstCategory[AspectSettings.queryList] = (PdfObject)new PdfNumber((double)elementWidth.OpenStream);
 
             this.OrderTreeNode(this.GenerateView);
 
@@ -282,7 +282,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (sizeField != null && sizeField.JoinTextFile == 4)
                 pathCollection = new DomainDesigner(sizeField);
 
-            ImageLoader modeField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.queryList) as ImageLoader;
+            PdfNumber modeField = DeploymentSettings.DeployEditor(navigateSound, AspectSettings.queryList) as PdfNumber;
             if (modeField != null)
             {
                 // Normalizes a possibly negative value into 0..3. Example: -5 % 4 = -1, and adding
@@ -310,7 +310,7 @@ namespace GARSALIX.Applications.PDFXplorer
             int j = 0;
             for (int i = 0; i < navigateSound.JoinTextFile; i++)
             {
-                ImageLoader number = navigateSound[i] as ImageLoader;
+                PdfNumber number = navigateSound[i] as PdfNumber;
                 if (number != null)
                 {
                     margins[j] = number.EditPage;
@@ -1076,7 +1076,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The value may be inherited from a parent. It is always normalized to 0..3, so a
                 // stored -1 reads as 3.
-                ImageLoader documentOrientation = DeploymentSettings.DeployEditor(this.firstCategory, AspectSettings.queryList) as ImageLoader;
+                PdfNumber documentOrientation = DeploymentSettings.DeployEditor(this.firstCategory, AspectSettings.queryList) as PdfNumber;
                 int value = documentOrientation != null ? (int)documentOrientation.EditPage : 0;
 
                 value = value % 4;
@@ -1093,7 +1093,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // actually changes.
                 if (this.OpenStream != value)
                 {
-                    this.GenerateView[AspectSettings.queryList] = (PdfObject)new ImageLoader((double)value);
+                    this.GenerateView[AspectSettings.queryList] = (PdfObject)new PdfNumber((double)value);
                     if (this.managerCache != null)
                         this.managerCache.NavigateStub(this.activePropStore != null ? this.activePropStore : this.nextUrl);
                     if (this.activeWrapper != null)
@@ -1106,7 +1106,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get
             {
-                ImageLoader documentRotation = DeploymentSettings.DeployEditor(this.firstCategory, AspectSettings.categoryToken) as ImageLoader;
+                PdfNumber documentRotation = DeploymentSettings.DeployEditor(this.firstCategory, AspectSettings.categoryToken) as PdfNumber;
                 // Missing or negative stored values read as 0.
                 double value = documentRotation != null ? (double)documentRotation.EditPage : 0;
                 if (value < 0.0)
@@ -1117,7 +1117,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (value <= 1.0 / 144.0)
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14968));
-                this.GenerateView[AspectSettings.categoryToken] = (PdfObject)new ImageLoader(value);
+                this.GenerateView[AspectSettings.categoryToken] = (PdfObject)new PdfNumber(value);
             }
         }
 

@@ -132,8 +132,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 // moves the box origin to zero; for a box from (10,20) to (610,820) that gives a
                 // translation of (-10,-20).
                 case 0:
-                    c[LineManager.ExtractControl(411899)]= new ImageLoader(Math.Abs(x2 - x1));
-                    c[LineManager.ExtractControl(411940)] = new ImageLoader(Math.Abs(y2 - y1));
+                    c[LineManager.ExtractControl(411899)]= new PdfNumber(Math.Abs(x2 - x1));
+                    c[LineManager.ExtractControl(411940)] = new PdfNumber(Math.Abs(y2 - y1));
                     numberArray2 = new double[QueueHelper.SearchFile(1429714)];
                     numberArray2[QueueHelper.SearchFile(1429718)] = QueueHelper.ToggleAssistant(1429722);
                     numberArray2[QueueHelper.SearchFile(1429730)] = QueueHelper.ToggleAssistant(1429734);
@@ -143,8 +143,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 // For quarter turns, width and height swap so the form's size matches the page as
                 // it is displayed.
                 case 1:
-                	c[LineManager.ExtractControl(411899)]= new ImageLoader(Math.Abs(y2 - y1));
-                    c[LineManager.ExtractControl(411940)] = new ImageLoader(Math.Abs(x2 - x1));
+                	c[LineManager.ExtractControl(411899)]= new PdfNumber(Math.Abs(y2 - y1));
+                    c[LineManager.ExtractControl(411940)] = new PdfNumber(Math.Abs(x2 - x1));
                     numberArray2 = new double[QueueHelper.SearchFile(1429750)];
                     numberArray2[QueueHelper.SearchFile(1429754)] = QueueHelper.ToggleAssistant(1429758);
                     numberArray2[QueueHelper.SearchFile(1429766)] = QueueHelper.ToggleAssistant(1429770);
@@ -152,8 +152,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     numberArray2[QueueHelper.SearchFile(1429782)] = x2;
                     break;
                 case 2:
-                	c[LineManager.ExtractControl(411899)]= new ImageLoader(Math.Abs(x2 - x1));
-                    c[LineManager.ExtractControl(411940)] = new ImageLoader(Math.Abs(y2 - y1));
+                	c[LineManager.ExtractControl(411899)]= new PdfNumber(Math.Abs(x2 - x1));
+                    c[LineManager.ExtractControl(411940)] = new PdfNumber(Math.Abs(y2 - y1));
                     numberArray2 = new double[QueueHelper.SearchFile(1429786)];
                     numberArray2[QueueHelper.SearchFile(1429790)] = QueueHelper.ToggleAssistant(1429794);
                     numberArray2[QueueHelper.SearchFile(1429802)] = QueueHelper.ToggleAssistant(1429806);
@@ -161,8 +161,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     numberArray2[QueueHelper.SearchFile(1429818)] = y2;
                     break;
                 case 3:
-                    c[LineManager.ExtractControl(411899)]= new ImageLoader(Math.Abs(y2 - y1));
-                    c[LineManager.ExtractControl(411940)] = new ImageLoader(Math.Abs(x2 - x1));
+                    c[LineManager.ExtractControl(411899)]= new PdfNumber(Math.Abs(y2 - y1));
+                    c[LineManager.ExtractControl(411940)] = new PdfNumber(Math.Abs(x2 - x1));
                     numberArray2 = new double[QueueHelper.SearchFile(1429822)];
                     numberArray2[QueueHelper.SearchFile(1429826)] = QueueHelper.ToggleAssistant(1429830);
                     numberArray2[QueueHelper.SearchFile(1429838)] = QueueHelper.ToggleAssistant(1429842);

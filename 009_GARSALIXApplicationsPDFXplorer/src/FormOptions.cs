@@ -156,7 +156,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 // The whole field is written back as a double, which replaces the stored bit
                 // field.
-                this.ToggleBitmap[AspectSettings.namesEnabled] = new ImageLoader((double)n);
+                this.ToggleBitmap[AspectSettings.namesEnabled] = new PdfNumber((double)n);
             }
         }
 
@@ -216,7 +216,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     n = n | QueueHelper.SearchFile(48761);
                 }
-                this.ToggleBitmap[AspectSettings.namesEnabled] = new ImageLoader((double)n);
+                this.ToggleBitmap[AspectSettings.namesEnabled] = new PdfNumber((double)n);
             }
         }
 
@@ -240,7 +240,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     n = n & QueueHelper.SearchFile(48785);
                 }
-                this.ToggleBitmap[AspectSettings.namesEnabled] = new ImageLoader((double)n);
+                this.ToggleBitmap[AspectSettings.namesEnabled] = new PdfNumber((double)n);
             }
         }
 
@@ -262,7 +262,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     n = n & QueueHelper.SearchFile(48809);
                 }
-                this.ToggleBitmap[AspectSettings.namesEnabled] = new ImageLoader((double)n);
+                this.ToggleBitmap[AspectSettings.namesEnabled] = new PdfNumber((double)n);
             }
         }
 
@@ -284,7 +284,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     n = n & QueueHelper.SearchFile(48833);
                 }
-                this.ToggleBitmap[AspectSettings.namesEnabled] = new ImageLoader((double)n);
+                this.ToggleBitmap[AspectSettings.namesEnabled] = new PdfNumber((double)n);
             }
         }
 
@@ -306,7 +306,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     n = n & QueueHelper.SearchFile(48857);
                 }
-                this.ToggleBitmap[AspectSettings.namesEnabled] = new ImageLoader((double)n);
+                this.ToggleBitmap[AspectSettings.namesEnabled] = new PdfNumber((double)n);
             }
         }
 
@@ -328,7 +328,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     n = n & QueueHelper.SearchFile(48881);
                 }
-                this.ToggleBitmap[AspectSettings.namesEnabled] = new ImageLoader((double)n);
+                this.ToggleBitmap[AspectSettings.namesEnabled] = new PdfNumber((double)n);
             }
         }
 
@@ -350,7 +350,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     n = n & QueueHelper.SearchFile(48905);
                 }
-                this.ToggleBitmap[AspectSettings.namesEnabled] = new ImageLoader((double)n);
+                this.ToggleBitmap[AspectSettings.namesEnabled] = new PdfNumber((double)n);
             }
         }
 
@@ -372,7 +372,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     n = n & QueueHelper.SearchFile(48929);
                 }
-                this.ToggleBitmap[AspectSettings.namesEnabled] = new ImageLoader((double)n);
+                this.ToggleBitmap[AspectSettings.namesEnabled] = new PdfNumber((double)n);
             }
         }
 
@@ -394,7 +394,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     n = n & QueueHelper.SearchFile(48953);
                 }
-                this.ToggleBitmap[AspectSettings.namesEnabled] = new ImageLoader((double)n);
+                this.ToggleBitmap[AspectSettings.namesEnabled] = new PdfNumber((double)n);
             }
         }
 

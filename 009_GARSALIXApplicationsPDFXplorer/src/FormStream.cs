@@ -87,16 +87,16 @@ namespace GARSALIX.Applications.PDFXplorer
 			
 			image[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
 			image[AspectSettings.logDisposed] = (PdfObject)AspectSettings.propStoreMap;
-			image[AspectSettings.rootFont] = (PdfObject)new ImageLoader ((double)ToggleBitmap);
-			image[AspectSettings.valuesHeader] = (PdfObject)new ImageLoader ((double)IncreaseXmlFile);
-			image[AspectSettings.addressDisposed] = (PdfObject)new ImageLoader (QueueHelper.ToggleAssistant (1117416));
+			image[AspectSettings.rootFont] = (PdfObject)new PdfNumber ((double)ToggleBitmap);
+			image[AspectSettings.valuesHeader] = (PdfObject)new PdfNumber ((double)IncreaseXmlFile);
+			image[AspectSettings.addressDisposed] = (PdfObject)new PdfNumber (QueueHelper.ToggleAssistant (1117416));
 
 			image.UnregisterActivator = TemplateResolver.ToggleBitmap (DecodeImage ());
 			
 			if ((transparentIndex == QueueHelper.SearchFile (1117424) ? 1 : 0) == QueueHelper.SearchFile (1117428)) {
 				PdfArray mask = new PdfArray ();
-				mask.CheckDeployment (new ImageLoader ((double)transparentIndex));
-				mask.CheckDeployment (new ImageLoader ((double)transparentIndex));
+				mask.CheckDeployment (new PdfNumber ((double)transparentIndex));
+				mask.CheckDeployment (new PdfNumber ((double)transparentIndex));
 				
 				image[AspectSettings.activeValues] = (PdfObject)mask;
 			}
@@ -108,7 +108,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			PdfArray colorSpace = new PdfArray ();
 			colorSpace.CheckDeployment (AspectSettings.wrapperCount);
 			colorSpace.CheckDeployment (AspectSettings.idToken);
-			colorSpace.CheckDeployment (new ImageLoader ((double)(palette.Length / QueueHelper.SearchFile (1117432) - QueueHelper.SearchFile (1117436))));
+			colorSpace.CheckDeployment (new PdfNumber ((double)(palette.Length / QueueHelper.SearchFile (1117432) - QueueHelper.SearchFile (1117436))));
 			colorSpace.CheckDeployment (paletteData);
 			image[AspectSettings.childPath] = (PdfObject)colorSpace;
 			

@@ -16,7 +16,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			this.keywordsID = new ReferenceManager();
 			this.keywordsID[AspectSettings.logDisposed] = new SolutionService(LineManager.ExtractControl(2798));
 			this.keywordsID[AspectSettings.propStoreDisposed] = new GroupEditor(LineManager.ExtractControl(626556));
-			this.keywordsID[AspectSettings.valuesEnabled] = new ImageLoader(QueueHelper.ToggleAssistant(2643422));
+			this.keywordsID[AspectSettings.valuesEnabled] = new PdfNumber(QueueHelper.ToggleAssistant(2643422));
 		}
 
 		internal FunctionScope(ConnectionList keywordsID) {
@@ -58,12 +58,12 @@ namespace GARSALIX.Applications.PDFXplorer {
 
 		public double ToggleDialog {
 			get { return this.keywordsID.EnableSelection(LineManager.ExtractControl(2346), QueueHelper.ToggleAssistant(2643306)); }
-			set { this.keywordsID[AspectSettings.previousVersion] = new ImageLoader(value); }
+			set { this.keywordsID[AspectSettings.previousVersion] = new PdfNumber(value); }
 		}
 
 		public double ToggleAssistant {
 			get { return this.keywordsID.EnableSelection(LineManager.ExtractControl(16753), QueueHelper.ToggleAssistant(2643314)); }
-			set { this.keywordsID[AspectSettings.containerDisposed] = new ImageLoader(value); }
+			set { this.keywordsID[AspectSettings.containerDisposed] = new PdfNumber(value); }
 		}
 
 		public double BuildFile {
@@ -75,7 +75,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 					value = QueueHelper.ToggleAssistant(2643338);
 				if (value < QueueHelper.ToggleAssistant(2643346))
 					value = QueueHelper.ToggleAssistant(2643354);
-				this.keywordsID[AspectSettings.valuesEnabled] = new ImageLoader(value);
+				this.keywordsID[AspectSettings.valuesEnabled] = new PdfNumber(value);
 			}
 		}
 
@@ -95,9 +95,9 @@ namespace GARSALIX.Applications.PDFXplorer {
 					value = QueueHelper.ToggleAssistant(2643390);
 
 				if ((int)SearchFile == QueueHelper.SearchFile(2643398))
-					this.keywordsID[AspectSettings.parentKeywords] = new ImageLoader(value);
+					this.keywordsID[AspectSettings.parentKeywords] = new PdfNumber(value);
 				else
-					this.keywordsID[AspectSettings.windowLength] = new ImageLoader(value);
+					this.keywordsID[AspectSettings.windowLength] = new PdfNumber(value);
 			}
 		}
 

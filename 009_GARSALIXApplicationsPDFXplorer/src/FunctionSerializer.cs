@@ -158,7 +158,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				ReferenceManager dataInfo = new ReferenceManager
 				{
 					[AspectSettings.dataCount] = AspectSettings.versionInstance,
-					[AspectSettings.urlToken] = new ImageLoader(newInfo.ToggleMemory(AspectSettings.urlToken))
+					[AspectSettings.urlToken] = new PdfNumber(newInfo.ToggleMemory(AspectSettings.urlToken))
 				};
 
 				PdfArray dataFilter = new PdfArray();
@@ -207,7 +207,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			sizeMocker = sizeMocker + windowAvailableSize;
 
-			keywordsIDInfo[AspectSettings.urlToken] = new ImageLoader(sizeMocker);
+			keywordsIDInfo[AspectSettings.urlToken] = new PdfNumber(sizeMocker);
 			keywordsID.CopyProcess.NavigateStub = sizeMocker;
 
 			PdfArray serializer = keywordsIDInfo[AspectSettings.filterToken] as PdfArray;
@@ -248,7 +248,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 						sizeMocker = sizeMocker + windowAvailableSize;
 
-						keywordsIDDependencies[AspectSettings.urlToken] = new ImageLoader(sizeMocker);
+						keywordsIDDependencies[AspectSettings.urlToken] = new PdfNumber(sizeMocker);
 						// Links are set both ways: the base end points forward to the appended
 						// start, and the appended start points back to the base end.
 						targetStorageIndex[AspectSettings.wrapperSet] = newDependencies;

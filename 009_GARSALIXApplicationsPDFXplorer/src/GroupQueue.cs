@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			BuildAssistant[AspectSettings.logDisposed] = AspectSettings.wrapper;
 			ConnectionList instance = new ConnectionList();
 			instance[AspectSettings.managerHeader] = AspectSettings.managerHeader;
-			instance[AspectSettings.firstSyncObject] = new ImageLoader(QueueHelper.ToggleAssistant(19925));
+			instance[AspectSettings.firstSyncObject] = new PdfNumber(QueueHelper.ToggleAssistant(19925));
 			BuildAssistant[AspectSettings.idCollection] = instance;
 			category = (VectorToken)QueueHelper.SearchFile(19933);
 		}
@@ -208,7 +208,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						// matching the layout the constructor makes.
 						instance[AspectSettings.managerHeader] = AspectSettings.managerHeader;
 					}
-					instance[AspectSettings.firstSyncObject] = new ImageLoader(value);
+					instance[AspectSettings.firstSyncObject] = new PdfNumber(value);
 					FormatRegistry(QueueHelper.SearchFile(19005) != 0);
 				}
 			}
@@ -443,7 +443,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						instance = new ConnectionList();
 						BuildAssistant[AspectSettings.outputEnabled] = instance;
 					}
-					instance[AspectSettings.querySet] = new ImageLoader((double)value);
+					instance[AspectSettings.querySet] = new PdfNumber((double)value);
 					FormatRegistry(QueueHelper.SearchFile(19432) != 0);
 				}
 			}
@@ -529,7 +529,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			set
 			{
-				BuildAssistant[AspectSettings.previousVersion] = new ImageLoader((double)(int)value);
+				BuildAssistant[AspectSettings.previousVersion] = new PdfNumber((double)(int)value);
 			}
 		}
 

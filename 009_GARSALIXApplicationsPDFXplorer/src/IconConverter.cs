@@ -126,7 +126,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			ViewEditor parseError = new ViewEditor();
 			parseError[AspectSettings.dataCount] = AspectSettings.lineInstance;
 			parseError[AspectSettings.logDisposed] = AspectSettings.rootNames;
-			parseError[AspectSettings.addressAvailable] = new ImageLoader(1);
+			parseError[AspectSettings.addressAvailable] = new PdfNumber(1);
 
 			PdfArray extendStart = new PdfArray();
 			extendStart.CheckDeployment(AspectSettings.nextGenerator);
@@ -138,8 +138,8 @@ namespace GARSALIX.Applications.PDFXplorer {
 			if (ResolvePackage >= 2) {
 				ReferenceManager wrapper = new ReferenceManager();
 				wrapper[AspectSettings.dataCount] = AspectSettings.addressSet;
-				wrapper[AspectSettings.lineEnabled] = new ImageLoader(ResolvePackage);
-				wrapper[AspectSettings.optionsInitialized] = new ImageLoader(ResolvePackage);
+				wrapper[AspectSettings.lineEnabled] = new PdfNumber(ResolvePackage);
+				wrapper[AspectSettings.optionsInitialized] = new PdfNumber(ResolvePackage);
 				ConnectionList coords = new ConnectionList();
 				coords["wrapper"] = wrapper;
 				extendEnd[AspectSettings.addressSet] = coords;

@@ -160,7 +160,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                keywordsID[AspectSettings.rootUri] = new ImageLoader(value);
+                keywordsID[AspectSettings.rootUri] = new PdfNumber(value);
             }
         }
 

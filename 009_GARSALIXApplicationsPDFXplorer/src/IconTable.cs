@@ -107,7 +107,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Stored as a double. Any int is accepted, including negative values.
                 this.windowAvailable[AspectSettings.currentLine] =
-                    (PdfObject)new ImageLoader((double)value);
+                    (PdfObject)new PdfNumber((double)value);
             }
         }
     }

@@ -24,9 +24,9 @@ namespace GARSALIX.Applications.PDFXplorer
             firstCategory.CheckDeployment(ActivitySet.CloseAssistant);
             firstCategory.CheckDeployment(AspectSettings.reasonEnabled);
 
-            firstCategory.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(47809)));
-            firstCategory.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(47817)));
-            firstCategory.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(47825)));
+            firstCategory.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(47809)));
+            firstCategory.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(47817)));
+            firstCategory.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(47825)));
         }
 
         internal PdfArray DeleteDomain
@@ -77,7 +77,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (ExtensionList == null ? QueueHelper.SearchFile(47865) != 0 : ExtensionList.JoinTextFile > QueueHelper.SearchFile(47861))
             {
                 // The type of the first entry decides which child source type wraps the list.
-                if (ExtensionList[QueueHelper.SearchFile(47869)] is ImageLoader)
+                if (ExtensionList[QueueHelper.SearchFile(47869)] is PdfNumber)
                 {
                     previousLock = new ProjectCollection(ExtensionList);
                 }

@@ -17,7 +17,7 @@ namespace GARSALIX.Applications.PDFXplorer
         // Methods
         public GroupFactory()
         {
-            this.IncreaseXmlFile[AspectSettings.rootAddress] = new ImageLoader(QueueHelper.ToggleAssistant(16581));
+            this.IncreaseXmlFile[AspectSettings.rootAddress] = new PdfNumber(QueueHelper.ToggleAssistant(16581));
         }
 
         public GroupFactory(int[] grid_xsize, int in_chan, ImageProvider _interp, double[] in_min, double[] in_max, byte[] indata)
@@ -405,7 +405,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                this.IncreaseXmlFile[AspectSettings.keywordsCount] = new ImageLoader((double)value);
+                this.IncreaseXmlFile[AspectSettings.keywordsCount] = new PdfNumber((double)value);
             }
         }
 
@@ -417,7 +417,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                this.IncreaseXmlFile[AspectSettings.versionCount] = new ImageLoader((double)((int)value));
+                this.IncreaseXmlFile[AspectSettings.versionCount] = new PdfNumber((double)((int)value));
             }
         }
     }
@@ -447,7 +447,7 @@ namespace GARSALIX.Applications.PDFXplorer
             PdfArray type = new PdfArray();
             this.IncreaseXmlFile[AspectSettings.lastGenerator] = type;
             this.m_Calculators = new PackageLoader(type);
-            this.IncreaseXmlFile[AspectSettings.rootAddress] = new ImageLoader(QueueHelper.ToggleAssistant(16841));
+            this.IncreaseXmlFile[AspectSettings.rootAddress] = new PdfNumber(QueueHelper.ToggleAssistant(16841));
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]

@@ -21,8 +21,8 @@ namespace GARSALIX.Applications.PDFXplorer
             atom[AspectSettings.messageEnabled] = new PdfArray();
 
             PdfArray keywordsHeader = new PdfArray();
-            keywordsHeader.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(1872838)));
-            keywordsHeader.CheckDeployment(new ImageLoader(QueueHelper.ToggleAssistant(1872846)));
+            keywordsHeader.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(1872838)));
+            keywordsHeader.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(1872846)));
 
             atom[AspectSettings.keywordsHeader] = keywordsHeader;
 
@@ -154,15 +154,15 @@ namespace GARSALIX.Applications.PDFXplorer
 
             while (index < keywordsID.JoinTextFile)
             {
-                ImageLoader data = keywordsID[index]
-                    as ImageLoader;
+                PdfNumber data = keywordsID[index]
+                    as PdfNumber;
 
                 if (data.EditPage > windowAvailable) { break; }
 
                 index += QueueHelper.SearchFile(1872710);
             }
 
-            keywordsID.TestCondition(index, new ImageLoader(windowAvailable));
+            keywordsID.TestCondition(index, new PdfNumber(windowAvailable));
 
             keywordsID.TestCondition(index + QueueHelper.SearchFile(1872714), firstCategory);
         }
@@ -178,8 +178,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
             while (index < keywordsID.JoinTextFile)
             {
-                ImageLoader data = keywordsID[index]
-                    as ImageLoader;
+                PdfNumber data = keywordsID[index]
+                    as PdfNumber;
 
                 if (data.EditPage == windowAvailable)
                 {
@@ -203,8 +203,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
             for (int index = QueueHelper.SearchFile(1872734); index < keywordsID.JoinTextFile; index += QueueHelper.SearchFile(1872742))
             {
-                ImageLoader wrapEnabled = keywordsID[index]
-                    as ImageLoader;
+                PdfNumber wrapEnabled = keywordsID[index]
+                    as PdfNumber;
 
                 if (wrapEnabled.EditPage == windowAvailable)
                 {
@@ -248,8 +248,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     as PdfArray;
 
                 // Each child's range array holds the lower bound then the upper bound.
-                int rangeArgs = (int)(number[QueueHelper.SearchFile(1872750)] as ImageLoader).EditPage;
-                int que = (int)(number[QueueHelper.SearchFile(1872754)] as ImageLoader).EditPage;
+                int rangeArgs = (int)(number[QueueHelper.SearchFile(1872750)] as PdfNumber).EditPage;
+                int que = (int)(number[QueueHelper.SearchFile(1872754)] as PdfNumber).EditPage;
 
                 if ((windowAvailable > que ? 1 : 0) == QueueHelper.SearchFile(1872758))
                 { aR = range; }
@@ -283,18 +283,18 @@ namespace GARSALIX.Applications.PDFXplorer
                 PdfArray citation = keywordsID[index][AspectSettings.keywordsHeader]
                     as PdfArray;
 
-                int eventData = (int)(citation[QueueHelper.SearchFile(1872774)] as ImageLoader).EditPage;
-                int wrapEnabled = (int)(citation[QueueHelper.SearchFile(1872778)] as ImageLoader).EditPage;
+                int eventData = (int)(citation[QueueHelper.SearchFile(1872774)] as PdfNumber).EditPage;
+                int wrapEnabled = (int)(citation[QueueHelper.SearchFile(1872778)] as PdfNumber).EditPage;
 
                 if (windowAvailable < eventData)
                 {
-                    (citation[QueueHelper.SearchFile(1872782)] as ImageLoader).EditPage = windowAvailable;
+                    (citation[QueueHelper.SearchFile(1872782)] as PdfNumber).EditPage = windowAvailable;
                     citation.NavigateStub = QueueHelper.SearchFile(1872786) != 0;
                 }
 
                 if (windowAvailable > wrapEnabled)
                 {
-                    (citation[QueueHelper.SearchFile(1872790)] as ImageLoader).EditPage = windowAvailable;
+                    (citation[QueueHelper.SearchFile(1872790)] as PdfNumber).EditPage = windowAvailable;
                     citation.NavigateStub = QueueHelper.SearchFile(1872794) != 0;
                 }
             }
@@ -327,8 +327,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 PdfArray bF = archetype[AspectSettings.keywordsHeader]
                     as PdfArray;
 
-                int wizardInfo = (int)(bF[QueueHelper.SearchFile(1872810)] as ImageLoader).EditPage;
-                int eventData = (int)(bF[QueueHelper.SearchFile(1872814)] as ImageLoader).EditPage;
+                int wizardInfo = (int)(bF[QueueHelper.SearchFile(1872810)] as PdfNumber).EditPage;
+                int eventData = (int)(bF[QueueHelper.SearchFile(1872814)] as PdfNumber).EditPage;
 
                 if ((windowAvailable < wizardInfo ? QueueHelper.SearchFile(1872822) : ((windowAvailable > eventData ? 1 : 0) == QueueHelper.SearchFile(1872818) ? 1 : 0)) != 0)
                 {

@@ -222,7 +222,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         int keywordsID = value[i];
                         if ((byte)(keywordsID < QueueHelper.SearchFile(21245) ? QueueHelper.SearchFile(21249) : keywordsID < this.pathCollection.Count ? 1 : 0) != 0)
                         {
-                            AttachView.CheckDeployment(new ImageLoader(keywordsID));
+                            AttachView.CheckDeployment(new PdfNumber(keywordsID));
                             // The item names are stored next to the indices and in the same order,
                             // so the two entries line up.
                             AttachToolbox.CheckDeployment(new SolutionService(

@@ -397,8 +397,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     maxY1 = line.RebuildToolbar;
                 }
 
-                pointsList.CheckDeployment(new ImageLoader(line.SearchFile)); 
-                pointsList.CheckDeployment(new ImageLoader(line.RebuildToolbar));
+                pointsList.CheckDeployment(new PdfNumber(line.SearchFile)); 
+                pointsList.CheckDeployment(new PdfNumber(line.RebuildToolbar));
             }
 
 			// The points entry is written before the bounds entry, and both are written before the
@@ -429,7 +429,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			ViewEditor serializationInfo = new ViewEditor();
 			serializationInfo[AspectSettings.dataCount] = AspectSettings.lineInstance;
 			serializationInfo[AspectSettings.logDisposed] = AspectSettings.rootNames;
-			serializationInfo[AspectSettings.addressAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(2654891));
+			serializationInfo[AspectSettings.addressAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(2654891));
 
 			PdfArray points = new PdfArray();
 			points.CheckDeployment(AspectSettings.nextGenerator);
@@ -443,8 +443,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			// carries no graphics-state opacity.
 			if (ResolvePackage < QueueHelper.ToggleAssistant(2654899))
 			{
-				lines1[AspectSettings.lineEnabled] = new ImageLoader(ResolvePackage);
-				lines1[AspectSettings.optionsInitialized] = new ImageLoader(ResolvePackage);
+				lines1[AspectSettings.lineEnabled] = new PdfNumber(ResolvePackage);
+				lines1[AspectSettings.optionsInitialized] = new PdfNumber(ResolvePackage);
 
 			}
 			lines1[AspectSettings.parentLog] = AspectSettings.uriCache;
@@ -841,7 +841,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						}
 					}
 
-					pointsList.CheckDeployment(new ImageLoader(points[i]));
+					pointsList.CheckDeployment(new PdfNumber(points[i]));
 				}
 				// The points list and bounds are replaced together. The appearance is not rebuilt
 				// here, so the loaded stream stays as it was read.

@@ -475,7 +475,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// Users command
 			List<UInt16>	notiaceParams = new List<UInt16>();
 			PdfArray widths = null;
-			ImageLoader firstChar = null;
+			PdfNumber firstChar = null;
 
 			// Look for embedded font data streams and create fonts from them
 			PdfArray w = (TestNetwork[AspectSettings.lastNode] as PdfArray);
@@ -490,7 +490,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					if (tsub != null)
 					{
 						widths = (tsub[AspectSettings.firstSyncObject] as PdfArray);
-						firstChar = (tsub[AspectSettings.syncObjectCount] as ImageLoader);
+						firstChar = (tsub[AspectSettings.syncObjectCount] as PdfNumber);
 					}
 				}
 			}
@@ -879,9 +879,9 @@ namespace GARSALIX.Applications.PDFXplorer
 				for (Int32 i = 0; i < windowAvailable.JoinTextFile; i ++)
 				{
 					Double currNum = windowAvailable.OrderTreeNode(i);
-					// An ImageLoader next to the start code marks the "c1 c2 w" range form, which
+					// An PdfNumber next to the start code marks the "c1 c2 w" range form, which
 					// covers the range inclusively and spans three entries.
-					ImageLoader currVal = (windowAvailable.QuoteAssembly(i + 1) as ImageLoader);
+					PdfNumber currVal = (windowAvailable.QuoteAssembly(i + 1) as PdfNumber);
 					if (currVal != null)
 					{
 						Double valValue = currVal.EditPage;
@@ -918,7 +918,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					Double to = this.windowAvailable.ExitIcon(keywordsID);
 					PdfArray rangeWidth = new PdfArray(new Double[] { to });
-					windowAvailable.CheckDeployment(new ImageLoader(keywordsID));
+					windowAvailable.CheckDeployment(new PdfNumber(keywordsID));
 					windowAvailable.CheckDeployment(rangeWidth); 
 				}
 			}

@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer {
    }
    set {
     // The int is stored as a double-backed number object.
-    this.keywordsID[AspectSettings.versionLength] = new ImageLoader((double) value);
+    this.keywordsID[AspectSettings.versionLength] = new PdfNumber((double) value);
    }
   }
   public string RebuildToolbar {

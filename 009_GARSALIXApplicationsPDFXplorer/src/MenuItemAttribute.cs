@@ -78,7 +78,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             windowMin = new ReferenceManager();
             windowMin[AspectSettings.dataCount] = AspectSettings.addressEnabled;
-            windowMin[AspectSettings.nextFilter] = new ImageLoader(QueueHelper.ToggleAssistant(1430178));
+            windowMin[AspectSettings.nextFilter] = new PdfNumber(QueueHelper.ToggleAssistant(1430178));
         }
 
 
@@ -184,10 +184,10 @@ namespace GARSALIX.Applications.PDFXplorer
             pageContext = new RegistryType(fromLeft, fromTop);
             pageContext.GenerateView[AspectSettings.dataCount] = AspectSettings.addressEnabled;
             pageContext.GenerateView[AspectSettings.logDisposed] = null;
-            pageContext.GenerateView[AspectSettings.nextFilter] = new ImageLoader(QueueHelper.ToggleAssistant(1430230));
-            pageContext.GenerateView[AspectSettings.queryHeader] = new ImageLoader(QueueHelper.ToggleAssistant(1430238));
-            pageContext.GenerateView[AspectSettings.parentPath] = new ImageLoader(fromLeft);
-            pageContext.GenerateView[AspectSettings.childMessage] = new ImageLoader(fromTop);
+            pageContext.GenerateView[AspectSettings.nextFilter] = new PdfNumber(QueueHelper.ToggleAssistant(1430230));
+            pageContext.GenerateView[AspectSettings.queryHeader] = new PdfNumber(QueueHelper.ToggleAssistant(1430238));
+            pageContext.GenerateView[AspectSettings.parentPath] = new PdfNumber(fromLeft);
+            pageContext.GenerateView[AspectSettings.childMessage] = new PdfNumber(fromTop);
         }
 
         /// <summary>
@@ -257,7 +257,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             set
             {
-                pageContext.GenerateView[AspectSettings.parentPath] = new ImageLoader(value);
+                pageContext.GenerateView[AspectSettings.parentPath] = new PdfNumber(value);
             }
         }
 
@@ -270,7 +270,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             set
             {
-                pageContext.GenerateView[AspectSettings.childMessage] = new ImageLoader(value);
+                pageContext.GenerateView[AspectSettings.childMessage] = new PdfNumber(value);
             }
         }
 
@@ -312,7 +312,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public MenuLoader(double fromLeft, double fromTop)
             : base(fromLeft, fromTop)
         {
-            DeleteDomain.GenerateView[AspectSettings.syncObjectAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(1430246));
+            DeleteDomain.GenerateView[AspectSettings.syncObjectAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(1430246));
         }
     }
 
@@ -439,7 +439,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             set
             {
-                navigationConfig[AspectSettings.nextTimer] = new ImageLoader((double)value);
+                navigationConfig[AspectSettings.nextTimer] = new PdfNumber((double)value);
             }
         }
 
@@ -560,7 +560,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         value = QueueHelper.ToggleAssistant(1430390);
                     }
 
-                    navigationConfig[AspectSettings.lineEnabled] = new ImageLoader(value);
+                    navigationConfig[AspectSettings.lineEnabled] = new PdfNumber(value);
                 }
             }
         }
@@ -591,7 +591,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         value = QueueHelper.ToggleAssistant(1430438);
                     }
 
-                    navigationConfig[AspectSettings.optionsInitialized] = new ImageLoader(value);
+                    navigationConfig[AspectSettings.optionsInitialized] = new PdfNumber(value);
                 }
             }
         }

@@ -17,7 +17,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.keywordsID = new ReferenceManager();
             this.keywordsID[AspectSettings.dataCount] = AspectSettings.urlDisposed;
             this.keywordsID[AspectSettings.logDisposed] = AspectSettings.userDataID;
-            this.keywordsID[AspectSettings.activeGenerator] = new ImageLoader(QueueHelper.ToggleAssistant(0x285319));
+            this.keywordsID[AspectSettings.activeGenerator] = new PdfNumber(QueueHelper.ToggleAssistant(0x285319));
         }
 
         internal MenuQueue(ConnectionList keywordsID)
@@ -83,7 +83,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                this.keywordsID[AspectSettings.parentLine] = new ImageLoader((double)value);
+                this.keywordsID[AspectSettings.parentLine] = new PdfNumber((double)value);
             }
         }
 
@@ -102,7 +102,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     value = QueueHelper.ToggleAssistant(0x285311);
                 }
 
-                this.keywordsID[AspectSettings.activeGenerator] = new ImageLoader(value);
+                this.keywordsID[AspectSettings.activeGenerator] = new PdfNumber(value);
             }
         }
 

@@ -52,7 +52,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 					value = QueueHelper.ToggleAssistant(2643226);
 				if (value > QueueHelper.ToggleAssistant(2643234))
 					value = QueueHelper.ToggleAssistant(2643242);
-				this.keywordsID[AspectSettings.userDataList] = new ImageLoader(value);
+				this.keywordsID[AspectSettings.userDataList] = new PdfNumber(value);
 			}
 		}
 

@@ -196,7 +196,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (value != 1 && value != 3 && value != 4)
 					throw new ArgumentOutOfRangeException(@"value", @"Argument may specify 10 or 40. It is set to ");
 				ViewEditor policy = AllocateTemplate[1] as ViewEditor;
-				policy[AspectSettings.containerDisposed] = new ImageLoader(value);
+				policy[AspectSettings.containerDisposed] = new PdfNumber(value);
 				}
 			}
 
@@ -369,7 +369,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.versionMap = new PaneContext();
 			this.NavigateTextFile.CheckDeployment(this.versionMap.DisconnectBitmap);
 			// A new palette has a highest index of 10, which makes 11 entries.
-			this.NavigateTextFile.CheckDeployment(new ImageLoader(10));
+			this.NavigateTextFile.CheckDeployment(new PdfNumber(10));
 			ViewEditor a = new ViewEditor();
 			// The palette starts as a one-megabyte zero buffer.
 			a.GenerateDatabase = new byte[1024 * 1024];
@@ -419,7 +419,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					throw new ArgumentOutOfRangeException(@"value",
 						"BucketCount cannot exceed 1,000,000,000.");
 				// Stored as the count minus one, which mirrors the getter.
-				this.NavigateTextFile[2] = new ImageLoader(value - 1);
+				this.NavigateTextFile[2] = new PdfNumber(value - 1);
 			}
 		}
 

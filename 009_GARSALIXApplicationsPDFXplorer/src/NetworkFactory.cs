@@ -34,7 +34,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.GenerateRegistry[AspectSettings.versionInitialized] =
                 new PdfArray(shapeValues);
             this.GenerateRegistry[AspectSettings.previousVersion] =
-                new ImageLoader(
+                new PdfNumber(
                     QueueHelper.ToggleAssistant(0x514D));
             // The field's own identifier is stored as a name entry, so the document data and the
             // instance agree from the start.
@@ -51,7 +51,7 @@ namespace GARSALIX.Applications.PDFXplorer
             AttachView[AspectSettings.managerHeader] =
                 AspectSettings.managerHeader;
             AttachView[AspectSettings.firstSyncObject] =
-                new ImageLoader(
+                new PdfNumber(
                     QueueHelper.ToggleAssistant(0x5155));
             this.GenerateRegistry[AspectSettings.idCollection] =
                 AttachView;

@@ -252,7 +252,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     throw new System.ArgumentOutOfRangeException(LineManager.ExtractControl(638584), LineManager.ExtractControl(638609));
                 }
-                lastWindow[AspectSettings.querySet] = new ImageLoader(value);
+                lastWindow[AspectSettings.querySet] = new PdfNumber(value);
             }
         }
 
@@ -274,7 +274,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     throw new System.ArgumentOutOfRangeException(LineManager.ExtractControl(638686), LineManager.ExtractControl(638713));
                 }
-                lastWindow[AspectSettings.namesCache] = new ImageLoader((double) value);
+                lastWindow[AspectSettings.namesCache] = new PdfNumber((double) value);
             }
         }
 
@@ -295,7 +295,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     throw new System.ArgumentOutOfRangeException(LineManager.ExtractControl(638786), LineManager.ExtractControl(638813));
                 }
-                lastWindow[AspectSettings.queryID] = new ImageLoader((double) value);
+                lastWindow[AspectSettings.queryID] = new PdfNumber((double) value);
             }
         }
 

@@ -21,8 +21,8 @@ namespace GARSALIX.Applications.PDFXplorer
             keywordsID = new ReferenceManager();
             keywordsID[AspectSettings.dataCount] = AspectSettings.activeContainer;
             keywordsID[AspectSettings.logDisposed] = AspectSettings.HideOutline(LineManager.ExtractControl(626593));
-            keywordsID[AspectSettings.userDataList] = new ImageLoader(QueueHelper.ToggleAssistant(2643758));
-            keywordsID[AspectSettings.pathHeader] = new ImageLoader(QueueHelper.ToggleAssistant(2643766));
+            keywordsID[AspectSettings.userDataList] = new PdfNumber(QueueHelper.ToggleAssistant(2643758));
+            keywordsID[AspectSettings.pathHeader] = new PdfNumber(QueueHelper.ToggleAssistant(2643766));
         }
 
         /// <summary>
@@ -81,9 +81,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     PdfArray rc1 = new PdfArray();
                     rc1.CheckDeployment(AspectSettings.idToken);
-                    rc1.CheckDeployment(new ImageLoader(value.CleanToolbar / QueueHelper.ToggleAssistant(2643498)));
-                    rc1.CheckDeployment(new ImageLoader(value.EnableWindow / QueueHelper.ToggleAssistant(2643506)));
-                    rc1.CheckDeployment(new ImageLoader(value.DisconnectBitmap / QueueHelper.ToggleAssistant(2643514)));
+                    rc1.CheckDeployment(new PdfNumber(value.CleanToolbar / QueueHelper.ToggleAssistant(2643498)));
+                    rc1.CheckDeployment(new PdfNumber(value.EnableWindow / QueueHelper.ToggleAssistant(2643506)));
+                    rc1.CheckDeployment(new PdfNumber(value.DisconnectBitmap / QueueHelper.ToggleAssistant(2643514)));
                     keywordsID[AspectSettings.nextManager] = rc1;
                 }
                 else
@@ -119,9 +119,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     PdfArray rc1 = new PdfArray();
                     rc1.CheckDeployment(AspectSettings.idToken);
-                    rc1.CheckDeployment(new ImageLoader(value.CleanToolbar / QueueHelper.ToggleAssistant(2643590)));
-                    rc1.CheckDeployment(new ImageLoader(value.EnableWindow / QueueHelper.ToggleAssistant(2643598)));
-                    rc1.CheckDeployment(new ImageLoader(value.DisconnectBitmap / QueueHelper.ToggleAssistant(2643606)));
+                    rc1.CheckDeployment(new PdfNumber(value.CleanToolbar / QueueHelper.ToggleAssistant(2643590)));
+                    rc1.CheckDeployment(new PdfNumber(value.EnableWindow / QueueHelper.ToggleAssistant(2643598)));
+                    rc1.CheckDeployment(new PdfNumber(value.DisconnectBitmap / QueueHelper.ToggleAssistant(2643606)));
                     keywordsID[AspectSettings.propStoreHeader] = rc1;
                 }
                 else
@@ -200,7 +200,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     value = QueueHelper.ToggleAssistant(2643694);
                 if (value > QueueHelper.ToggleAssistant(2643702))
                     value = QueueHelper.ToggleAssistant(2643710);
-                keywordsID[AspectSettings.userDataList] = new ImageLoader(value);
+                keywordsID[AspectSettings.userDataList] = new PdfNumber(value);
             }
         }
 
@@ -220,7 +220,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     value = QueueHelper.ToggleAssistant(2643734);
                 if (value > QueueHelper.ToggleAssistant(2643742))
                     value = QueueHelper.ToggleAssistant(2643750);
-                keywordsID[AspectSettings.pathHeader] = new ImageLoader(value);
+                keywordsID[AspectSettings.pathHeader] = new PdfNumber(value);
             }
         }
     }

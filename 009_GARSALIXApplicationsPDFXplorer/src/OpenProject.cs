@@ -227,7 +227,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				// The length entry is set from the processed content, so it matches the bytes that
 				// WriteTo emits below, not the stored bytes.
-				this[LineManager.ExtractControl(496860)] = (PdfObject)new ImageLoader(bitmap.Length);
+				this[LineManager.ExtractControl(496860)] = (PdfObject)new PdfNumber(bitmap.Length);
 			}
 
 			// Save the objects offset

@@ -261,7 +261,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			// The length is taken after the optional compression, so it records the stored size.
 			// For example, 1000 bytes compressed to 300 record 300.
-			this.streamObject[AspectSettings.timer] = new ImageLoader((double)this.streamObject.UnregisterActivator.Length);
+			this.streamObject[AspectSettings.timer] = new PdfNumber((double)this.streamObject.UnregisterActivator.Length);
 			return false;
 		}
 
@@ -299,7 +299,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						this.streamObject.UnregisterActivator = TemplateResolver.ToggleBitmap(this.streamObject.UnregisterActivator);
 						this.streamObject[AspectSettings.outputInitialized] = AspectSettings.fontMap;
 					}
-					this.streamObject[AspectSettings.timer] = new ImageLoader((double)this.streamObject.UnregisterActivator.Length);
+					this.streamObject[AspectSettings.timer] = new PdfNumber((double)this.streamObject.UnregisterActivator.Length);
 				}
 			}
 			catch (Exception ex)

@@ -390,10 +390,10 @@ namespace GARSALIX.Applications.PDFXplorer
       propertyVectorMax = uriSet.DeployEditor.FormatControl(propertyVectorMax);
       propertyVectorMin = uriSet.DeployEditor.FormatControl(propertyVectorMin);
       PdfArray referenceType = (PdfArray) pathCollection.CopyMenu[AspectSettings.wrapperHeader];
-      referenceType[QueueHelper.SearchFile(60257)] = new ImageLoader(propertyVectorMax.SearchFile);
-      referenceType[QueueHelper.SearchFile(60261)] = new ImageLoader(propertyVectorMax.RebuildToolbar);
-      referenceType[QueueHelper.SearchFile(60265)] = new ImageLoader(propertyVectorMin.SearchFile);
-      referenceType[QueueHelper.SearchFile(60269)] = new ImageLoader(propertyVectorMin.RebuildToolbar);
+      referenceType[QueueHelper.SearchFile(60257)] = new PdfNumber(propertyVectorMax.SearchFile);
+      referenceType[QueueHelper.SearchFile(60261)] = new PdfNumber(propertyVectorMax.RebuildToolbar);
+      referenceType[QueueHelper.SearchFile(60265)] = new PdfNumber(propertyVectorMin.SearchFile);
+      referenceType[QueueHelper.SearchFile(60269)] = new PdfNumber(propertyVectorMin.RebuildToolbar);
       double valuePackageVector = DeleteIcon.DeleteDomain;
       ConnectionList copyMenu = pathCollection.CopyMenu;
       GroupEditor propertyPackageNodes = AspectSettings.versionInitialized;

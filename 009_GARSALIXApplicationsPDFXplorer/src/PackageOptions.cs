@@ -63,14 +63,14 @@ namespace GARSALIX.Applications.PDFXplorer
         public PackageOptions()
             : base(new ViewEditor())
         {
-            IncreaseXmlFile[AspectSettings.rootAddress] = new ImageLoader(QueueHelper.ToggleAssistant(15549));
+            IncreaseXmlFile[AspectSettings.rootAddress] = new PdfNumber(QueueHelper.ToggleAssistant(15549));
         }
 
         public PackageOptions(byte[] keywordsID)
             : this()
         {
             CheckBookmark = keywordsID;
-            IncreaseXmlFile[AspectSettings.rootAddress] = new ImageLoader(QueueHelper.ToggleAssistant(15557));
+            IncreaseXmlFile[AspectSettings.rootAddress] = new PdfNumber(QueueHelper.ToggleAssistant(15557));
         }
 
         public byte[] CheckBookmark

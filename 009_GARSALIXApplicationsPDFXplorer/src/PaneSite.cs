@@ -46,7 +46,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// stores nothing and skips the redraw.
 				if (value != this.PublishSymbol)
 				{
-                    this.BuildAssistant[AspectSettings.rootUrl] = new ImageLoader((double)(int)value);
+                    this.BuildAssistant[AspectSettings.rootUrl] = new PdfNumber((double)(int)value);
                     this.FormatRegistry(QueueHelper.SearchFile(23517) != 0);
 				}
 			}

@@ -258,7 +258,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 opts3[AspectSettings.currentFilter] = (PdfObject)opts4;
                             }
                             opts4[AspectSettings.propStoreCollection] =
-                                (PdfObject)new ImageLoader(value);
+                                (PdfObject)new PdfNumber(value);
                         }
                     }
                 }

@@ -70,9 +70,9 @@ namespace GARSALIX.Applications.PDFXplorer {
 					PdfArray strokesList = new PdfArray();
 					// Each channel is divided by a scale, the reverse of the getter's
 					// multiplication.
-					strokesList.CheckDeployment(new ImageLoader((double)value.CleanToolbar / QueueHelper.ToggleAssistant(2642801)));
-					strokesList.CheckDeployment(new ImageLoader((double)value.EnableWindow / QueueHelper.ToggleAssistant(2642809)));
-					strokesList.CheckDeployment(new ImageLoader((double)value.DisconnectBitmap / QueueHelper.ToggleAssistant(2642817)));
+					strokesList.CheckDeployment(new PdfNumber((double)value.CleanToolbar / QueueHelper.ToggleAssistant(2642801)));
+					strokesList.CheckDeployment(new PdfNumber((double)value.EnableWindow / QueueHelper.ToggleAssistant(2642809)));
+					strokesList.CheckDeployment(new PdfNumber((double)value.DisconnectBitmap / QueueHelper.ToggleAssistant(2642817)));
 					this.keywordsID[AspectSettings.namesCache] = strokesList;
 				}
 				else {

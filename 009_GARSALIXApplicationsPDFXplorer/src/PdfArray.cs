@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			foreach (double value in values)
 			{
-				items.Add(new ImageLoader(value));
+				items.Add(new PdfNumber(value));
 			}
 		}
 
@@ -36,7 +36,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			foreach (int value in values)
 			{
-				items.Add(new ImageLoader(value));
+				items.Add(new PdfNumber(value));
 			}
 		}
 
@@ -44,7 +44,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			foreach (float value in values)
 			{
-				items.Add(new ImageLoader(value));
+				items.Add(new PdfNumber(value));
 			}
 		}
 
@@ -131,7 +131,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>The number at an index.</summary>
 		public double OrderTreeNode(int index)
 		{
-			ImageLoader number = items[index] as ImageLoader;
+			PdfNumber number = items[index] as PdfNumber;
 			return number == null ? 0 : number.EditPage;
 		}
 

@@ -18,19 +18,19 @@ namespace GARSALIX.Applications.PDFXplorer
             SaveSymbol(keywordsID);
             ToggleMenu = (WindowSet)QueueHelper.SearchFile(18101);
             GenerateRegistry[AspectSettings.logEnabled] = AspectSettings.colorCollection;
-            GenerateRegistry[AspectSettings.cancelPosition] = new ImageLoader(QueueHelper.ToggleAssistant(18105));
+            GenerateRegistry[AspectSettings.cancelPosition] = new PdfNumber(QueueHelper.ToggleAssistant(18105));
             GenerateRegistry[AspectSettings.dataCount] = AspectSettings.parentColor;
             GenerateRegistry[AspectSettings.logDisposed] = AspectSettings.wrapper;
             double[] versionValues = new double[QueueHelper.SearchFile(18113)];
             versionValues[QueueHelper.SearchFile(18117)] = QueueHelper.ToggleAssistant(18121);
             versionValues[QueueHelper.SearchFile(18129)] = QueueHelper.ToggleAssistant(18133);
             GenerateRegistry[AspectSettings.versionInitialized] = new PdfArray(versionValues);
-            GenerateRegistry[AspectSettings.previousVersion] = new ImageLoader(QueueHelper.ToggleAssistant(18141));
+            GenerateRegistry[AspectSettings.previousVersion] = new PdfNumber(QueueHelper.ToggleAssistant(18141));
             GenerateRegistry[AspectSettings.currentFilter] = new SolutionService(keywordsID);
             GenerateRegistry[AspectSettings.handlerPosition] = new PdfArray();
             ConnectionList idCollection = new ConnectionList();
             idCollection[AspectSettings.managerHeader] = AspectSettings.managerHeader;
-            idCollection[AspectSettings.firstSyncObject] = new ImageLoader(
+            idCollection[AspectSettings.firstSyncObject] = new PdfNumber(
                 QueueHelper.ToggleAssistant(18149));
             GenerateRegistry[AspectSettings.idCollection] = idCollection;
             DisconnectBitmap = ConditionLayout.DeleteDomain(GenerateRegistry);

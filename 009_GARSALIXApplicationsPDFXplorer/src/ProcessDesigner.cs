@@ -22,12 +22,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			versionRange[QueueHelper.SearchFile(23397)] = QueueHelper.ToggleAssistant(23401);
 			versionRange[QueueHelper.SearchFile(23409)] = QueueHelper.ToggleAssistant(23413);
 			this.GenerateRegistry[AspectSettings.versionInitialized] = new PdfArray(versionRange);
-			this.GenerateRegistry[AspectSettings.previousVersion] = new ImageLoader(QueueHelper.ToggleAssistant(23421));
+			this.GenerateRegistry[AspectSettings.previousVersion] = new PdfNumber(QueueHelper.ToggleAssistant(23421));
 			this.GenerateRegistry[AspectSettings.currentFilter] = new SolutionService(databaseStructure);
 
 			ConnectionList permissions = new ConnectionList();
 			permissions[AspectSettings.managerHeader] = AspectSettings.managerHeader;
-			permissions[AspectSettings.firstSyncObject] = new ImageLoader(QueueHelper.ToggleAssistant(23429));
+			permissions[AspectSettings.firstSyncObject] = new PdfNumber(QueueHelper.ToggleAssistant(23429));
 			this.GenerateRegistry[AspectSettings.idCollection] = permissions;
 
             QuoteCondition = QueueHelper.SearchFile(23437) != 0;
@@ -270,7 +270,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// one.
 				if ((ClearFile == value ? 1 : 0) == QueueHelper.SearchFile(23177))
 				{
-                    this.GenerateRegistry[AspectSettings.previousUserData] = new ImageLoader(value);
+                    this.GenerateRegistry[AspectSettings.previousUserData] = new PdfNumber(value);
 				}
 			}
 		}

@@ -43,7 +43,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				if ((value < QueueHelper.SearchFile(48417) ? 1 : 0) == QueueHelper.SearchFile(48421))
 				{
-					ToggleBitmap[AspectSettings.propStoreCollection] = new ImageLoader(value);
+					ToggleBitmap[AspectSettings.propStoreCollection] = new PdfNumber(value);
 				}
 				else
 				{

@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get
 			{
-				var obj = DeleteDomain[QueueHelper.SearchFile(48373)] as ImageLoader;
+				var obj = DeleteDomain[QueueHelper.SearchFile(48373)] as PdfNumber;
 				return (int)obj.EditPage;
 			}
 			// Values below the minimum throw before anything is written.
@@ -24,10 +24,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					throw new ArgumentOutOfRangeException(LineManager.ExtractControl(340699), LineManager.ExtractControl(340720));
 				}
-				var obj = DeleteDomain[QueueHelper.SearchFile(48381)] as ImageLoader;
+				var obj = DeleteDomain[QueueHelper.SearchFile(48381)] as PdfNumber;
 				if (obj == null)
 				{
-					obj = new ImageLoader();
+					obj = new PdfNumber();
 					DeleteDomain[QueueHelper.SearchFile(48385)] = obj;
 				}
 				obj.EditPage = value;

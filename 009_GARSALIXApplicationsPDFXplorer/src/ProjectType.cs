@@ -220,7 +220,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                firstCategory[AspectSettings.nodePosition] = new ImageLoader (value) ;
+                firstCategory[AspectSettings.nodePosition] = new PdfNumber (value) ;
             }
         }
         #endregion // Properties.NotSerialized

@@ -207,7 +207,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         conn = new ConnectionList();
                         this.BuildAssistant[AspectSettings.outputEnabled] = conn;
                     }
-                    conn[AspectSettings.previousAddress] = new ImageLoader((double)((int)value));
+                    conn[AspectSettings.previousAddress] = new PdfNumber((double)((int)value));
                     this.FormatRegistry(true);
                 }
             }
@@ -219,7 +219,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (value != this.PublishSymbol)
                 {
-                    this.BuildAssistant[AspectSettings.rootUrl] = new ImageLoader((double)((int)value));
+                    this.BuildAssistant[AspectSettings.rootUrl] = new PdfNumber((double)((int)value));
                     this.FormatRegistry(true);
                 }
             }
@@ -306,7 +306,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.BuildAssistant[AspectSettings.wrapperID] = AspectSettings.filterHandle;
             this.BuildAssistant[AspectSettings.keywordsEnabled] = AspectSettings.messageDisposed;
             this.BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(new double[] { 0, 0 });
-            this.BuildAssistant[AspectSettings.previousVersion] = new ImageLoader(225);
+            this.BuildAssistant[AspectSettings.previousVersion] = new PdfNumber(225);
             ConnectionList data = new ConnectionList();
             data[AspectSettings.reasonToken] = ActivitySet.CloseAssistant;
             ConnectionList conn = new ConnectionList();

@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.category = (VectorToken)QueueHelper.SearchFile(0x285275);
             ConnectionList tgtProps = new ConnectionList();
             tgtProps[AspectSettings.managerHeader] = AspectSettings.namesCache;
-            tgtProps[AspectSettings.filterHandle] = new ImageLoader(QueueHelper.ToggleAssistant(0x285279));
+            tgtProps[AspectSettings.filterHandle] = new PdfNumber(QueueHelper.ToggleAssistant(0x285279));
             this.BuildAssistant[AspectSettings.generatorSet] = tgtProps;
         }
 
@@ -71,7 +71,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     this.BuildAssistant[AspectSettings.generatorSet] = src;
                 }
 
-                src[AspectSettings.filterHandle] = new ImageLoader((double)value);
+                src[AspectSettings.filterHandle] = new PdfNumber((double)value);
                 // Changing the mode rebuilds the content immediately.
                 this.FormatRegistry(QueueHelper.SearchFile(0x285175) != 0);
             }
@@ -87,7 +87,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ViewEditor saveController = new ViewEditor();
                 saveController[AspectSettings.dataCount] = AspectSettings.lineInstance;
                 saveController[AspectSettings.logDisposed] = AspectSettings.rootNames;
-                saveController[AspectSettings.addressAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(0x285179));
+                saveController[AspectSettings.addressAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(0x285179));
 
                 PdfArray paytableList = new PdfArray();
                 paytableList.CheckDeployment(AspectSettings.nextGenerator);
@@ -107,8 +107,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     ReferenceManager addressMap = new ReferenceManager();
                     addressMap[AspectSettings.dataCount] = AspectSettings.addressSet;
-                    addressMap[AspectSettings.lineEnabled] = new ImageLoader(this.ResolvePackage);
-                    addressMap[AspectSettings.optionsInitialized] = new ImageLoader(this.ResolvePackage);
+                    addressMap[AspectSettings.lineEnabled] = new PdfNumber(this.ResolvePackage);
+                    addressMap[AspectSettings.optionsInitialized] = new PdfNumber(this.ResolvePackage);
 
                     ConnectionList canvasList = new ConnectionList();
                     canvasList[LineManager.ExtractControl(0x98d56)] = addressMap;

@@ -141,7 +141,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Only negative values are rejected; values above 1 are stored as given.
                 if (value < (double)0) throw new ArgumentOutOfRangeException("o");
 
-                keywordsID[AspectSettings.firstSyncObject] = new ImageLoader(value);
+                keywordsID[AspectSettings.firstSyncObject] = new PdfNumber(value);
             }
         }
 

@@ -191,7 +191,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (invalid != 0)
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(411553), 
                         LineManager.ExtractControl(411586));
-                FormatTextFile[AspectSettings.addressDisposed] = new ImageLoader(value);
+                FormatTextFile[AspectSettings.addressDisposed] = new PdfNumber(value);
             }
         }
 
@@ -409,9 +409,9 @@ namespace GARSALIX.Applications.PDFXplorer
             // Rewinds again because the scan advanced the position past the header.
             FormatTextFile.UnregisterActivator.Position = QueueHelper.SearchFile(1428614);
             FormatTextFile[AspectSettings.outputInitialized] = AspectSettings.logInstance;
-            FormatTextFile[AspectSettings.rootFont] = new ImageLoader(horizontal);
-            FormatTextFile[AspectSettings.valuesHeader] = new ImageLoader(vertical);
-            FormatTextFile[AspectSettings.addressDisposed] = new ImageLoader(QueueHelper.ToggleAssistant(1428618));
+            FormatTextFile[AspectSettings.rootFont] = new PdfNumber(horizontal);
+            FormatTextFile[AspectSettings.valuesHeader] = new PdfNumber(vertical);
+            FormatTextFile[AspectSettings.addressDisposed] = new PdfNumber(QueueHelper.ToggleAssistant(1428618));
             // Only three component counts set childPath. Any other count leaves it unset.
             switch (components - QueueHelper.SearchFile(1428626))
             {
@@ -445,7 +445,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if ((value > QueueHelper.SearchFile(1428634) ? 1 : 0) == QueueHelper.SearchFile(1428638))
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14927),
                         LineManager.ExtractControl(411255));
-                FormatTextFile[AspectSettings.rootFont] = new ImageLoader(value);
+                FormatTextFile[AspectSettings.rootFont] = new PdfNumber(value);
             }
         }
 
@@ -458,7 +458,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if ((value > QueueHelper.SearchFile(1428646) ? 1 : 0) == QueueHelper.SearchFile(1428650))
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14938),
                         LineManager.ExtractControl(411342));
-                FormatTextFile[AspectSettings.valuesHeader] = new ImageLoader(value);
+                FormatTextFile[AspectSettings.valuesHeader] = new PdfNumber(value);
             }
         }
 
@@ -558,8 +558,8 @@ namespace GARSALIX.Applications.PDFXplorer
             // One low/high pair is added per component. With NavigateStub = 3 the list holds 6
             // entries: low, high, low, high, low, high.
             for (int index = QueueHelper.SearchFile(1428790); index < header.NavigateStub; index += QueueHelper.SearchFile(1428794)) {
-                ranges.CheckDeployment(new ImageLoader(low));
-                ranges.CheckDeployment(new ImageLoader(high));
+                ranges.CheckDeployment(new PdfNumber(low));
+                ranges.CheckDeployment(new PdfNumber(high));
             }
 
             FormatTextFile[AspectSettings.categoryLength] = ranges;
@@ -568,7 +568,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // range throw from the constructor.
             OpenNetwork = header.ExitTemplate;
             ListActivity = header.EditMenu;
-            FormatTextFile[AspectSettings.addressDisposed] = new ImageLoader(QueueHelper.ToggleAssistant(1428798));
+            FormatTextFile[AspectSettings.addressDisposed] = new PdfNumber(QueueHelper.ToggleAssistant(1428798));
             switch (header.NavigateStub - QueueHelper.SearchFile(1428806))
             {
                 case 0:
@@ -599,7 +599,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if ((value > QueueHelper.SearchFile(1428814) ? 1 : 0) == QueueHelper.SearchFile(1428818))
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14927),
                         LineManager.ExtractControl(411255));
-                FormatTextFile[AspectSettings.rootFont] = new ImageLoader(value);
+                FormatTextFile[AspectSettings.rootFont] = new PdfNumber(value);
             }
         }
 
@@ -612,7 +612,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if ((value > QueueHelper.SearchFile(1428826) ? 1 : 0) == QueueHelper.SearchFile(1428830))
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14938),
                         LineManager.ExtractControl(411342));
-                FormatTextFile[AspectSettings.valuesHeader] = new ImageLoader(value);
+                FormatTextFile[AspectSettings.valuesHeader] = new PdfNumber(value);
             }
         }
 
@@ -686,7 +686,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if ((value > QueueHelper.SearchFile(1428942) ? 1 : 0) == QueueHelper.SearchFile(1428946))
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14927),
                         LineManager.ExtractControl(411255));
-                FormatTextFile[AspectSettings.rootFont] = new ImageLoader(value);
+                FormatTextFile[AspectSettings.rootFont] = new PdfNumber(value);
             }
         }
 
@@ -699,7 +699,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if ((value > QueueHelper.SearchFile(1428954) ? 1 : 0) == QueueHelper.SearchFile(1428958))
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14938),
                         LineManager.ExtractControl(411342));
-                FormatTextFile[AspectSettings.valuesHeader] = new ImageLoader(value);
+                FormatTextFile[AspectSettings.valuesHeader] = new PdfNumber(value);
             }
         }
 
@@ -768,7 +768,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if ((value > QueueHelper.SearchFile(1428986) ? 1 : 0) == QueueHelper.SearchFile(1428990))
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14927),
                         LineManager.ExtractControl(411255));
-                FormatTextFile[AspectSettings.rootFont] = new ImageLoader(value);
+                FormatTextFile[AspectSettings.rootFont] = new PdfNumber(value);
             }
         }
 
@@ -781,7 +781,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if ((value > QueueHelper.SearchFile(1428998) ? 1 : 0) == QueueHelper.SearchFile(1429002))
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14938),
                         LineManager.ExtractControl(411342));
-                FormatTextFile[AspectSettings.valuesHeader] = new ImageLoader(value);
+                FormatTextFile[AspectSettings.valuesHeader] = new PdfNumber(value);
             }
         }
     }

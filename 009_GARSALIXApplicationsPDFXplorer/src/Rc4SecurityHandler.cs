@@ -240,9 +240,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
             dctOutValue["P"] = new SolutionService(rootReason);
             dctOutValue["CF"] = new SolutionService(lineID);
-            dctOutValue["Length"] = new ImageLoader((double)(int)TestCondition);
-            dctOutValue["O"] = new ImageLoader((double)intPrint);
-            dctOutValue["V"] = new ImageLoader((double)temp);
+            dctOutValue["Length"] = new PdfNumber((double)(int)TestCondition);
+            dctOutValue["O"] = new PdfNumber((double)intPrint);
+            dctOutValue["V"] = new PdfNumber((double)temp);
 
             // True for the AttachProcess branch and for 40; only the remaining case skips the
             // crypt filter entries.
@@ -254,7 +254,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 ConnectionList dctTempValue = new ConnectionList();
                 dctTempValue["CFM"] = new SolutionService(detailNode);                  //  Cipher name
                 dctTempValue["AuthEvent"] = new SolutionService(priorityMark);// Authorization Event
-                dctTempValue["Length"] = new ImageLoader(intCopyFlag);			// Length in bits
+                dctTempValue["Length"] = new PdfNumber(intCopyFlag);			// Length in bits
 
                 ConnectionList dctTempKey = new ConnectionList();
                 dctTempKey["StmF"] = dctTempValue;

@@ -1163,7 +1163,7 @@ namespace GARSALIX.Applications.PDFXplorer
             descriptor[AspectSettings.lockList] = new GroupEditor(string.Concat(prefix, baseName));
             // Metrics are scaled from font units by the units-per-em value and truncated to whole
             // numbers.
-            descriptor[AspectSettings.fontPosition] = new ImageLoader((double)(int)(ascent * QueueHelper.SearchFile(1659751) / (double)optionsFactory.CloneBookmark));
+            descriptor[AspectSettings.fontPosition] = new PdfNumber((double)(int)(ascent * QueueHelper.SearchFile(1659751) / (double)optionsFactory.CloneBookmark));
             int capValue = (int)(capHeight * QueueHelper.SearchFile(1659755) / (double)optionsFactory.CloneBookmark);
             // A zero cap height is replaced by the ascent so the descriptor never states a zero
             // value.
@@ -1171,17 +1171,17 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 capValue = (int)(ascent * QueueHelper.SearchFile(1659763) / (double)optionsFactory.CloneBookmark);
             }
-            descriptor[AspectSettings.parentWindow] = new ImageLoader((double)capValue);
-            descriptor[AspectSettings.versionToken] = new ImageLoader((double)(int)(descent * QueueHelper.SearchFile(1659767) / (double)optionsFactory.CloneBookmark));
-            descriptor[AspectSettings.activeUrl] = new ImageLoader((double)(int)(xHeight * QueueHelper.SearchFile(1659771) / (double)optionsFactory.CloneBookmark));
-            descriptor[AspectSettings.valuesInstance] = new ImageLoader(QueueHelper.ToggleAssistant(1659775));
+            descriptor[AspectSettings.parentWindow] = new PdfNumber((double)capValue);
+            descriptor[AspectSettings.versionToken] = new PdfNumber((double)(int)(descent * QueueHelper.SearchFile(1659767) / (double)optionsFactory.CloneBookmark));
+            descriptor[AspectSettings.activeUrl] = new PdfNumber((double)(int)(xHeight * QueueHelper.SearchFile(1659771) / (double)optionsFactory.CloneBookmark));
+            descriptor[AspectSettings.valuesInstance] = new PdfNumber(QueueHelper.ToggleAssistant(1659775));
             if (deploymentOptions != null)
             {
-                descriptor[AspectSettings.pathAvailable] = new ImageLoader(deploymentOptions.SearchResource);
+                descriptor[AspectSettings.pathAvailable] = new PdfNumber(deploymentOptions.SearchResource);
             }
             else
             {
-                descriptor[AspectSettings.pathAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(1659783));
+                descriptor[AspectSettings.pathAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(1659783));
             }
             // The bounding box is scaled the same way but not truncated.
             double[] bounds = new double[QueueHelper.SearchFile(1659791)];
@@ -1190,7 +1190,7 @@ namespace GARSALIX.Applications.PDFXplorer
             bounds[QueueHelper.SearchFile(1659819)] = optionsFactory.IncreaseOptions * QueueHelper.ToggleAssistant(1659823) / optionsFactory.CloneBookmark;
             bounds[QueueHelper.SearchFile(1659831)] = optionsFactory.SearchStore * QueueHelper.ToggleAssistant(1659835) / optionsFactory.CloneBookmark;
             descriptor[AspectSettings.nextId] = new PdfArray(bounds);
-            descriptor[AspectSettings.namesEnabled] = new ImageLoader((double)ToggleMemory);
+            descriptor[AspectSettings.namesEnabled] = new PdfNumber((double)ToggleMemory);
             descriptor[FunctionToken.lastHandler] = MenuCollection.SplitBookmark;
 
             ReferenceManager font = new ReferenceManager();
@@ -1198,8 +1198,8 @@ namespace GARSALIX.Applications.PDFXplorer
             font[AspectSettings.logDisposed] = AspectSettings.activeSession;
             font[AspectSettings.rootOptions] = new GroupEditor(string.Concat(prefix, baseName));
             font[AspectSettings.currentNode] = AspectSettings.colorToken;
-            font[AspectSettings.currentUri] = new ImageLoader(QueueHelper.ToggleAssistant(1659843));
-            font[AspectSettings.dataHandle] = new ImageLoader(QueueHelper.ToggleAssistant(1659851));
+            font[AspectSettings.currentUri] = new PdfNumber(QueueHelper.ToggleAssistant(1659843));
+            font[AspectSettings.dataHandle] = new PdfNumber(QueueHelper.ToggleAssistant(1659851));
             // Widths are taken from charWidths, so LoadReference must run before this method.
             PdfArray widths = new PdfArray(charWidths);
             font[AspectSettings.lastNode] = widths;
@@ -1233,23 +1233,23 @@ namespace GARSALIX.Applications.PDFXplorer
             ReferenceManager descriptor = new ReferenceManager();
             descriptor[AspectSettings.dataCount] = AspectSettings.nextName;
             descriptor[AspectSettings.lockList] = new GroupEditor(string.Concat(prefix, baseName));
-            descriptor[AspectSettings.fontPosition] = new ImageLoader((double)(int)(ascent * QueueHelper.SearchFile(1659863) / (double)optionsFactory.CloneBookmark));
+            descriptor[AspectSettings.fontPosition] = new PdfNumber((double)(int)(ascent * QueueHelper.SearchFile(1659863) / (double)optionsFactory.CloneBookmark));
             int capValue = (int)(capHeight * QueueHelper.SearchFile(1659867) / (double)optionsFactory.CloneBookmark);
             if (capValue == QueueHelper.SearchFile(1659871))
             {
                 capValue = (int)(ascent * QueueHelper.SearchFile(1659875) / (double)optionsFactory.CloneBookmark);
             }
-            descriptor[AspectSettings.parentWindow] = new ImageLoader((double)capValue);
-            descriptor[AspectSettings.versionToken] = new ImageLoader((double)(int)(descent * QueueHelper.SearchFile(1659879) / (double)optionsFactory.CloneBookmark));
-            descriptor[AspectSettings.activeUrl] = new ImageLoader((double)(int)(xHeight * QueueHelper.SearchFile(1659883) / (double)optionsFactory.CloneBookmark));
-            descriptor[AspectSettings.valuesInstance] = new ImageLoader(QueueHelper.ToggleAssistant(1659887));
+            descriptor[AspectSettings.parentWindow] = new PdfNumber((double)capValue);
+            descriptor[AspectSettings.versionToken] = new PdfNumber((double)(int)(descent * QueueHelper.SearchFile(1659879) / (double)optionsFactory.CloneBookmark));
+            descriptor[AspectSettings.activeUrl] = new PdfNumber((double)(int)(xHeight * QueueHelper.SearchFile(1659883) / (double)optionsFactory.CloneBookmark));
+            descriptor[AspectSettings.valuesInstance] = new PdfNumber(QueueHelper.ToggleAssistant(1659887));
             if (deploymentOptions != null)
             {
-                descriptor[AspectSettings.pathAvailable] = new ImageLoader(deploymentOptions.SearchResource);
+                descriptor[AspectSettings.pathAvailable] = new PdfNumber(deploymentOptions.SearchResource);
             }
             else
             {
-                descriptor[AspectSettings.pathAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(1659895));
+                descriptor[AspectSettings.pathAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(1659895));
             }
             double[] bounds = new double[QueueHelper.SearchFile(1659903)];
             bounds[QueueHelper.SearchFile(1659907)] = optionsFactory.InsertVector * QueueHelper.ToggleAssistant(1659911) / optionsFactory.CloneBookmark;
@@ -1257,13 +1257,13 @@ namespace GARSALIX.Applications.PDFXplorer
             bounds[QueueHelper.SearchFile(1659931)] = optionsFactory.IncreaseOptions * QueueHelper.ToggleAssistant(1659935) / optionsFactory.CloneBookmark;
             bounds[QueueHelper.SearchFile(1659943)] = optionsFactory.SearchStore * QueueHelper.ToggleAssistant(1659947) / optionsFactory.CloneBookmark;
             descriptor[AspectSettings.nextId] = new PdfArray(bounds);
-            descriptor[AspectSettings.namesEnabled] = new ImageLoader((double)ToggleMemory);
+            descriptor[AspectSettings.namesEnabled] = new PdfNumber((double)ToggleMemory);
             descriptor[FunctionToken.lastHandler] = MenuCollection.SplitBookmark;
 
             ConnectionList systemInfo = new ConnectionList();
             systemInfo[AspectSettings.fontSet] = new SolutionService(LineManager.ExtractControl(407271));
             systemInfo[AspectSettings.nextLine] = new SolutionService(LineManager.ExtractControl(494193));
-            systemInfo[AspectSettings.lastQuery] = new ImageLoader(QueueHelper.ToggleAssistant(1659955));
+            systemInfo[AspectSettings.lastQuery] = new PdfNumber(QueueHelper.ToggleAssistant(1659955));
 
             ReferenceManager descendant = new ReferenceManager();
             descendant[AspectSettings.dataCount] = AspectSettings.addressInstance;

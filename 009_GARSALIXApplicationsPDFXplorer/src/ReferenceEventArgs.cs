@@ -104,7 +104,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The integer is stored as a double, and the getter reads it back through
                 // ToggleMemory.
-                this.ToggleBitmap[AspectSettings.queryHandle] = new ImageLoader((double)value);
+                this.ToggleBitmap[AspectSettings.queryHandle] = new PdfNumber((double)value);
             }
         }
 

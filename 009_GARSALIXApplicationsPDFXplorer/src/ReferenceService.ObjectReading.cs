@@ -60,7 +60,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			stream.CheckContext = generation;
 			stream.ExtractOptions = this.pdfInfoFieldsStore.Position;
 
-			ImageLoader length = stream[AspectSettings.timer] as ImageLoader;
+			PdfNumber length = stream[AspectSettings.timer] as PdfNumber;
 			if ( length != null )
 			{
 				stream.UnregisterActivator = IncreaseXmlFile( (int)length.EditPage, number, generation, this.streamFilter, new byte[4096] );

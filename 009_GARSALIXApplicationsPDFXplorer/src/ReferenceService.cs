@@ -118,11 +118,11 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					if ( remainigSpace > QueueHelper.SearchFile( 1804907 ) )
 					{
-						RenderDocument.CheckDeployment( new ImageLoader( (double)imageHeight ) );
+						RenderDocument.CheckDeployment( new PdfNumber( (double)imageHeight ) );
 					}
 					if ( remainigSpace > QueueHelper.SearchFile( 1804911 ) )
 					{
-						RenderDocument.CheckDeployment( new ImageLoader( (double)imageWidth ) );
+						RenderDocument.CheckDeployment( new PdfNumber( (double)imageWidth ) );
 					}
 					remainigSpace = QueueHelper.SearchFile( 1804915 );
 				}
@@ -130,7 +130,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// the second moves up. This keeps the window at two values.
 				if ( ( (int)resultStream != 0 ? QueueHelper.SearchFile( 1804923 ) : remainigSpace == QueueHelper.SearchFile( 1804919 ) ? 1 : 0 ) != 0 )
 				{
-					RenderDocument.CheckDeployment( new ImageLoader( (double)imageHeight ) );
+					RenderDocument.CheckDeployment( new PdfNumber( (double)imageHeight ) );
 					imageHeight = imageWidth;
 					remainigSpace -= QueueHelper.SearchFile( 1804927 );
 				}
@@ -160,7 +160,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					remainigSpace = QueueHelper.SearchFile( 1804967 );
 					continue;
 					case ProjectSite.windowAvailable:
-					RenderDocument.CheckDeployment( new ImageLoader( TreeNodeAttribute.DeleteDomain( pdfInfoFieldsStore, QueueHelper.SearchFile( 1804975 ), streamIdentifier ) ) );
+					RenderDocument.CheckDeployment( new PdfNumber( TreeNodeAttribute.DeleteDomain( pdfInfoFieldsStore, QueueHelper.SearchFile( 1804975 ), streamIdentifier ) ) );
 					continue;
 					case ProjectSite.lastHandler:
 					RenderDocument.CheckDeployment( new PdfBoolean( QueueHelper.SearchFile( 1804987 ) != 0 ) );
@@ -341,7 +341,7 @@ namespace GARSALIX.Applications.PDFXplorer
 							// next key, without reading a new one.
 							GroupEditor valueKey = AspectSettings.HideOutline( string.Concat( LineManager.ExtractControl( 2002 ), CurrentEditor ) );
 
-							Content[valueKey] = new ImageLoader( (double)width );
+							Content[valueKey] = new PdfNumber( (double)width );
 
 							loopChain = QueueHelper.SearchFile( 1805151 ) != 0;
 
@@ -372,7 +372,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						return null;
 
 						case ProjectSite.windowAvailable:
-						loader = new ImageLoader( TreeNodeAttribute.DeleteDomain( pdfInfoFieldsStore, QueueHelper.SearchFile( 1805087 ), streamIdentifier ) );
+						loader = new PdfNumber( TreeNodeAttribute.DeleteDomain( pdfInfoFieldsStore, QueueHelper.SearchFile( 1805087 ), streamIdentifier ) );
 						break;
 						case ProjectSite.lastHandler:
 						loader = new PdfBoolean( QueueHelper.SearchFile( 1805095 ) != 0 );
@@ -480,7 +480,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				case ProjectSite.keywordsID:
 				case ProjectSite.windowAvailable:
-				loader = new ImageLoader( TreeNodeAttribute.DeleteDomain( pdfInfoFieldsStore, QueueHelper.SearchFile( 1805219 ), streamIdentifier ) );
+				loader = new PdfNumber( TreeNodeAttribute.DeleteDomain( pdfInfoFieldsStore, QueueHelper.SearchFile( 1805219 ), streamIdentifier ) );
 				break;
 				case ProjectSite.lastHandler:
 				loader = new PdfBoolean( QueueHelper.SearchFile( 1805235 ) != 0 );

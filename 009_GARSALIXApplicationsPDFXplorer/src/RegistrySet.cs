@@ -164,7 +164,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						int code = 0;
 						for (int i = 0; i < referenceType.JoinTextFile; i++)
 						{
-							ImageLoader imageLoader = referenceType[i] as ImageLoader;
+							PdfNumber imageLoader = referenceType[i] as PdfNumber;
 							if (imageLoader != null)
 							{
 								code = (int)imageLoader.EditPage;

@@ -12,7 +12,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private VectorDictionary keywordsID;
 
-        public ResourceStream() {JoinStub[AspectSettings.parentSyncObject] = new ImageLoader(QueueHelper.ToggleAssistant(1435602));}
+        public ResourceStream() {JoinStub[AspectSettings.parentSyncObject] = new PdfNumber(QueueHelper.ToggleAssistant(1435602));}
 
         /// <summary>
         /// Rebuilds the resolver only when the tree holds its node. Otherwise BuildFile stays null.

@@ -22,7 +22,7 @@ public class Selection : AssemblyInvoker
         GenerateRegistry[AspectSettings.currentFilter]=new SolutionService(keywordsID);
         GenerateRegistry[AspectSettings.propStoreCollection]=AspectSettings.messageDisposed;
         GenerateRegistry[AspectSettings.filterToken]=new PdfArray();
-        GenerateRegistry[AspectSettings.cancelPosition]=new ImageLoader(
+        GenerateRegistry[AspectSettings.cancelPosition]=new PdfNumber(
             QueueHelper.ToggleAssistant(22497));
 
         DisconnectBitmap=ConditionLayout.DeleteDomain(GenerateRegistry);

@@ -96,7 +96,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					exitVal -= 1;
 				}
-				exitDict[AspectSettings.urlToken] = new ImageLoader(exitVal); 
+				exitDict[AspectSettings.urlToken] = new PdfNumber(exitVal); 
 			}
 		}
 
@@ -191,7 +191,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				exitVal += 1;
 			}
-			exitDict[AspectSettings.urlToken] = new ImageLoader(exitVal); 
+			exitDict[AspectSettings.urlToken] = new PdfNumber(exitVal); 
 			item.DeployEditor = null;
 		}
 
@@ -210,7 +210,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			exitDict[AspectSettings.windowHeader] = null;
 			exitDict[AspectSettings.fontInstance] = null;
 			// Resets the count to 1 before clearing, whatever its sign was.
-			exitDict[AspectSettings.urlToken] = new ImageLoader(1); 
+			exitDict[AspectSettings.urlToken] = new PdfNumber(1); 
 
 			// Clear nested references
 			foreach (DeviceSettings exit in this.Items)

@@ -644,7 +644,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Real number object.
 	/// </summary>
-	public class ImageLoader : PdfObject
+	public class PdfNumber : PdfObject
 	{
 		/// <summary>
 		/// Number for export.number[c] operator.
@@ -654,7 +654,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// RealLoader constructor.
 		/// </summary>
-		public ImageLoader()
+		public PdfNumber()
 		{
 			dataMap = SymbolEditor.NUMBER;
 		}
@@ -663,7 +663,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Constructor for RealLoader.
 		/// </summary>
 		/// <param name="CellHandling">number to use for export.number[c].</param>
-		public ImageLoader(double CellHandling) : this()
+		public PdfNumber(double CellHandling) : this()
 		{
 			lastHandler = CellHandling;
 		}
@@ -707,7 +707,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		protected internal override bool ExitTemplate(PdfObject src)
 		{
-			var num = src as ImageLoader;
+			var num = src as PdfNumber;
 			if (num == null)
 			{
 				return false;
@@ -721,7 +721,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal override PdfObject RegisterConfig()
 		{
-			return new ImageLoader(lastHandler);
+			return new PdfNumber(lastHandler);
 		}
 
 		/// <summary>
@@ -730,7 +730,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <returns>True if both numbers are equal.</returns>
 		public override bool Equals(object obj)
 		{
-			ImageLoader num = obj as ImageLoader;
+			PdfNumber num = obj as PdfNumber;
 
 			if (num == null)
 			{
@@ -753,7 +753,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Real number object that is not written.
 	/// </summary>
-	public class ComponentFactory : ImageLoader
+	public class ComponentFactory : PdfNumber
 	{
 		/// <summary>
 		/// Constructor for RealLoader.
@@ -1174,7 +1174,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// The length entry is an indirect object holding a number. This lets the stream's
 			// dictionary refer to it before the data size is known; the number is filled in after
 			// the data is written.
-			ImageLoader TemplateType = new ImageLoader();
+			PdfNumber TemplateType = new PdfNumber();
 			ViewToken viewItem = new ViewToken(TemplateType);
 			this[AspectSettings.timer] = viewItem;
 		}
@@ -1251,7 +1251,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			var valueDict = this[AspectSettings.timer] as ViewToken;
 
-			var realValue = valueDict.InsertPath as ImageLoader;
+			var realValue = valueDict.InsertPath as PdfNumber;
 			// Example: positions 1000 and 1250 give a length of 250. The value is set only after
 			// the data is written. A length object written earlier in the output keeps the value
 			// it had when it was written.

@@ -183,10 +183,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			ReferenceManager dictionary = new ReferenceManager();
 			dictionary["Filter"] = new GroupEditor("Standard");
-			dictionary["R"] = new ImageLoader(CheckDeployment);
+			dictionary["R"] = new PdfNumber(CheckDeployment);
 			dictionary["O"] = new SolutionService(rootReason);
 			dictionary["U"] = new SolutionService(lineID);
-			dictionary["P"] = new ImageLoader(TestCondition);
+			dictionary["P"] = new PdfNumber(TestCondition);
 			return dictionary;
 		}
 

@@ -227,7 +227,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						pdfxBoolean.EditPage = (e.Value.ToString() == "true");
 						break;
 					case SymbolEditor.Real:
-						ImageLoader pdfxReal = currentDetail as ImageLoader;
+						PdfNumber pdfxReal = currentDetail as PdfNumber;
 						// The spin editor returns a boxed Decimal, so it must be unboxed as
 						// Decimal before converting to Double.
 						pdfxReal.EditPage = (Double)(Decimal)e.Value;

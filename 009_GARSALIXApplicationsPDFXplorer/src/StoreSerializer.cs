@@ -20,13 +20,13 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			get { return (int)JoinEmulator.ToggleMemory(AspectSettings.reasonList, 0); }
 			// Zero or a negative value removes the key, and the getter then reads it back as 0.
-			set { JoinEmulator[AspectSettings.reasonList] = value > 0 ? new ImageLoader(value) : null; }
+			set { JoinEmulator[AspectSettings.reasonList] = value > 0 ? new PdfNumber(value) : null; }
 		}
 
 		public int GenerateView
 		{
 			get { return (int)JoinEmulator.ToggleMemory(AspectSettings.logCount, 0); }
-			set { JoinEmulator[AspectSettings.logCount] = value > 0 ? new ImageLoader(value) : null; }
+			set { JoinEmulator[AspectSettings.logCount] = value > 0 ? new PdfNumber(value) : null; }
 		}
 
 		public ToolboxEventArgs AllocateTemplate

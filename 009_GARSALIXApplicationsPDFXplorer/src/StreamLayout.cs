@@ -119,7 +119,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     if ((value > QueueHelper.SearchFile(1428414) ? 1 : 0) == QueueHelper.SearchFile(1428418))
                         throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14927), LineManager.ExtractControl(411255));
-                    FormatTextFile[AspectSettings.rootFont] = new ImageLoader(value);
+                    FormatTextFile[AspectSettings.rootFont] = new PdfNumber(value);
                 }
             }
 
@@ -133,7 +133,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     if ((value > QueueHelper.SearchFile(1428426) ? 1 : 0) == QueueHelper.SearchFile(1428430))
                         throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14938), LineManager.ExtractControl(411342));
-                    FormatTextFile[AspectSettings.valuesHeader] = new ImageLoader(value);
+                    FormatTextFile[AspectSettings.valuesHeader] = new PdfNumber(value);
                 }
             }
 #endregion

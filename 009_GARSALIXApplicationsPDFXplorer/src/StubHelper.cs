@@ -373,7 +373,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					}
 					else
 					{
-						ImageLoader num = diffArray[count] as ImageLoader;
+						PdfNumber num = diffArray[count] as PdfNumber;
 						if (num != null)
 						{
 							firstNode = (int)num.EditPage;

@@ -309,8 +309,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     PartitionCollection cell =
                         DeploymentSettings.SearchFile(keywordsID[index], this.ViewToolbox);
 
-                    values.CheckDeployment(new ImageLoader(cell.SearchFile));
-                    values.CheckDeployment(new ImageLoader(cell.RebuildToolbar));
+                    values.CheckDeployment(new PdfNumber(cell.SearchFile));
+                    values.CheckDeployment(new PdfNumber(cell.RebuildToolbar));
 
                     if (cell.SearchFile < x1)
                     {
@@ -373,7 +373,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ViewEditor info = new ViewEditor();
             info[AspectSettings.dataCount] = AspectSettings.lineInstance;
             info[AspectSettings.logDisposed] = AspectSettings.rootNames;
-            info[AspectSettings.addressAvailable] = new ImageLoader(10002.0);
+            info[AspectSettings.addressAvailable] = new PdfNumber(10002.0);
 
             PdfArray array = new PdfArray();
             array.CheckDeployment(AspectSettings.nextGenerator);
@@ -389,8 +389,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 ReferenceManager color = new ReferenceManager();
                 color[AspectSettings.dataCount] = AspectSettings.addressSet;
-                color[AspectSettings.lineEnabled] = new ImageLoader((double)this.ResolvePackage);
-                color[AspectSettings.optionsInitialized] = new ImageLoader((double)this.ResolvePackage);
+                color[AspectSettings.lineEnabled] = new PdfNumber((double)this.ResolvePackage);
+                color[AspectSettings.optionsInitialized] = new PdfNumber((double)this.ResolvePackage);
 
                 ConnectionList subinfo = new ConnectionList();
                 subinfo[LineManager.ExtractControl(626006)] = color;
@@ -785,8 +785,8 @@ namespace GARSALIX.Applications.PDFXplorer
                            out v2);
                     }
 
-                    value.CheckDeployment(new ImageLoader(v1));
-                    value.CheckDeployment(new ImageLoader(v2));
+                    value.CheckDeployment(new PdfNumber(v1));
+                    value.CheckDeployment(new PdfNumber(v2));
                 }
             }
         }

@@ -140,19 +140,19 @@ namespace GARSALIX.Applications.PDFXplorer
             ReferenceManager obsoleteMemento = new ReferenceManager();
             obsoleteMemento[AspectSettings.dataCount] = AspectSettings.nextName;
             obsoleteMemento[AspectSettings.lockList] = new GroupEditor(PluginService.keywordsID[value]);
-            obsoleteMemento[AspectSettings.namesEnabled] = new ImageLoader((double)PluginService.previousLock[index]);
+            obsoleteMemento[AspectSettings.namesEnabled] = new PdfNumber((double)PluginService.previousLock[index]);
             obsoleteMemento[AspectSettings.nextId] = new MenuLayout(PluginService.uriSet[index]);
-            obsoleteMemento[AspectSettings.pathAvailable] = new ImageLoader(PluginService.urlCollection[index][QueueHelper.SearchFile(1382419)]);
-            obsoleteMemento[AspectSettings.parentWindow] = new ImageLoader(PluginService.urlCollection[index][QueueHelper.SearchFile(1382423)]);
-            obsoleteMemento[AspectSettings.versionToken] = new ImageLoader(PluginService.urlCollection[index][QueueHelper.SearchFile(1382427)]);
-            obsoleteMemento[AspectSettings.activeUrl] = new ImageLoader(PluginService.urlCollection[index][QueueHelper.SearchFile(1382431)]);
-            obsoleteMemento[AspectSettings.fontPosition] = new ImageLoader(PluginService.urlCollection[index][QueueHelper.SearchFile(1382435)]);
-            obsoleteMemento[AspectSettings.wrapperInstance] = new ImageLoader(PluginService.urlCollection[index][QueueHelper.SearchFile(1382439)]);
-            obsoleteMemento[AspectSettings.valuesInstance] = new ImageLoader(PluginService.urlCollection[index][QueueHelper.SearchFile(1382443)]);
-            obsoleteMemento[AspectSettings.namesDisposed] = new ImageLoader(PluginService.urlCollection[index][QueueHelper.SearchFile(1382447)]);
-            obsoleteMemento[AspectSettings.syncObject] = new ImageLoader(PluginService.urlCollection[index][QueueHelper.SearchFile(1382451)]);
-            obsoleteMemento[AspectSettings.activeFont] = new ImageLoader(PluginService.urlCollection[index][QueueHelper.SearchFile(1382455)]);
-            obsoleteMemento[AspectSettings.firstQuery] = new ImageLoader(PluginService.urlCollection[index][QueueHelper.SearchFile(1382459)]);
+            obsoleteMemento[AspectSettings.pathAvailable] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382419)]);
+            obsoleteMemento[AspectSettings.parentWindow] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382423)]);
+            obsoleteMemento[AspectSettings.versionToken] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382427)]);
+            obsoleteMemento[AspectSettings.activeUrl] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382431)]);
+            obsoleteMemento[AspectSettings.fontPosition] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382435)]);
+            obsoleteMemento[AspectSettings.wrapperInstance] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382439)]);
+            obsoleteMemento[AspectSettings.valuesInstance] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382443)]);
+            obsoleteMemento[AspectSettings.namesDisposed] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382447)]);
+            obsoleteMemento[AspectSettings.syncObject] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382451)]);
+            obsoleteMemento[AspectSettings.activeFont] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382455)]);
+            obsoleteMemento[AspectSettings.firstQuery] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382459)]);
             obsoleteMemento[AspectSettings.currentSyncObject] = editMap;
             ConnectionList groupTable = new ConnectionList();
             groupTable[AspectSettings.fontSet] = new SolutionService(PluginService.windowAvailable[index][QueueHelper.SearchFile(1382463)]);
@@ -165,7 +165,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ((ReferenceManager)returnValue)[AspectSettings.currentData] = groupTable;
             ((ReferenceManager)returnValue)[AspectSettings.nextName] = obsoleteMemento;
             ((ReferenceManager)returnValue)[AspectSettings.firstSyncObject] = new MenuLayout(PluginService.lastHandler[index]);
-            ((ReferenceManager)returnValue)[AspectSettings.syncObjectCount] = new ImageLoader(QueueHelper.ToggleAssistant(1382475));
+            ((ReferenceManager)returnValue)[AspectSettings.syncObjectCount] = new PdfNumber(QueueHelper.ToggleAssistant(1382475));
             ReferenceManager snapshotDescriptor = new ReferenceManager();
             snapshotDescriptor[AspectSettings.dataCount] = AspectSettings.addressInstance;
             snapshotDescriptor[AspectSettings.logDisposed] = AspectSettings.namesHeader;
@@ -213,7 +213,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             // A token that fails to parse becomes 0, since TryParse sets its out
                             // value to 0 on failure. Such a token does not reject the list.
                             double.TryParse(tokens[i], (NumberStyles)QueueHelper.SearchFile(1382522), CultureInfo.InvariantCulture, out node);
-                            collection.CheckDeployment(new ImageLoader(node));
+                            collection.CheckDeployment(new PdfNumber(node));
                         }
                     }
                 }

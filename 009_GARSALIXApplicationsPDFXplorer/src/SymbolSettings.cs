@@ -51,7 +51,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     // Values above the limit are rejected before anything is stored.
                     if ((value > QueueHelper.SearchFile(1428318) ? 1 : 0) == QueueHelper.SearchFile(1428322))
                         throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14927), LineManager.ExtractControl(411255));
-                    FormatTextFile[AspectSettings.rootFont] = new ImageLoader(value);
+                    FormatTextFile[AspectSettings.rootFont] = new PdfNumber(value);
                 }
             }
 
@@ -65,7 +65,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     if ((value > QueueHelper.SearchFile(1428330) ? 1 : 0) == QueueHelper.SearchFile(1428334))
                         throw new ArgumentOutOfRangeException(LineManager.ExtractControl(14938), LineManager.ExtractControl(411342));
-                    FormatTextFile[AspectSettings.valuesHeader] = new ImageLoader(value);
+                    FormatTextFile[AspectSettings.valuesHeader] = new PdfNumber(value);
                 }
             }
 #endregion

@@ -23,7 +23,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			windowAvailable = new ReferenceManager();
 			windowAvailable[AspectSettings.dataCount] = AspectSettings.sessionSet;
 			// The counter for the next free key starts at 1.
-			windowAvailable[AspectSettings.sessionCount] = new ImageLoader(1);
+			windowAvailable[AspectSettings.sessionCount] = new PdfNumber(1);
 			uriSet = new ImageToken();
 			windowAvailable[AspectSettings.firstLine] = uriSet.ExtractControl;
 
@@ -148,7 +148,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal int ListActivity
 		{
 			get { return (int)windowAvailable.ToggleMemory(AspectSettings.sessionCount, 0); }
-			set { windowAvailable[AspectSettings.sessionCount] = new ImageLoader(value); }
+			set { windowAvailable[AspectSettings.sessionCount] = new PdfNumber(value); }
 		}
 
 		public ToolbarCollection AttachView
@@ -200,7 +200,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				ConnectionList key = pair.Key;
 
-				key[AspectSettings.nextCaption] = new ImageLoader(nextKey);
+				key[AspectSettings.nextCaption] = new PdfNumber(nextKey);
 				uriSet.SearchFile(nextKey, pair.Value.JoinStub);
 				nextKey += 1;
 			}
@@ -235,7 +235,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					key = windowAvailable;
 					windowAvailable += 1;
-					keywordsID[AspectSettings.currentCategory] = new ImageLoader(key);
+					keywordsID[AspectSettings.currentCategory] = new PdfNumber(key);
 				}
 				else
 				{
@@ -252,7 +252,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// key slot throws.
 				for (int index = 0; index < entries.JoinTextFile; index += 2)
 				{
-					ImageLoader number = entries[index] as ImageLoader;
+					PdfNumber number = entries[index] as PdfNumber;
 					tree.QuoteRegistry((int)number.EditPage, entries[index + 1], true);
 				}
 

@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				for (int i = 0; i < childNode.JoinTextFile; i++)
 				{
 					// Only numbers and strings are written; other items are skipped.
-					ImageLoader number = childNode[i] as ImageLoader;
+					PdfNumber number = childNode[i] as PdfNumber;
 					SolutionService text = childNode[i] as SolutionService;
 					if (number != null)
 					{

@@ -16,15 +16,15 @@ namespace GARSALIX.Applications.PDFXplorer
 			CommandSerializer dictionary = new CommandSerializer(source, edgesCountsReadOrderInverse == null && closeSource);
 			dictionary.nodeHeader = DisconnectBitmap;
 			dictionary[AspectSettings.logDisposed] = AspectSettings.propStoreMap;
-			dictionary[AspectSettings.rootFont] = new ImageLoader((double)JoinStub);
-			dictionary[AspectSettings.valuesHeader] = new ImageLoader((double)FormatTextFile);
-			dictionary[AspectSettings.addressDisposed] = new ImageLoader(edgesCounts != null ? (double)edgesCounts[0] : 1);
+			dictionary[AspectSettings.rootFont] = new PdfNumber((double)JoinStub);
+			dictionary[AspectSettings.valuesHeader] = new PdfNumber((double)FormatTextFile);
+			dictionary[AspectSettings.addressDisposed] = new PdfNumber(edgesCounts != null ? (double)edgesCounts[0] : 1);
 			int mode = (int)compression - QueueHelper.SearchFile(1271429);
 			if (mode >= 1 && mode <= 3)
 			{
 				ConnectionList parameters = new ConnectionList();
-				parameters[AspectSettings.messageCache] = new ImageLoader((double)JoinStub);
-				parameters[AspectSettings.queryCollection] = new ImageLoader(-1);
+				parameters[AspectSettings.messageCache] = new PdfNumber((double)JoinStub);
+				parameters[AspectSettings.queryCollection] = new PdfNumber(-1);
 				parameters[AspectSettings.messageAvailable] = new PdfBoolean((int)photometric == QueueHelper.SearchFile(1271981)
 					? QueueHelper.SearchFile(1271985) != 0 : QueueHelper.SearchFile(1271989) != 0);
 				dictionary[AspectSettings.outputInitialized] = AspectSettings.childGenerator;
@@ -39,9 +39,9 @@ namespace GARSALIX.Applications.PDFXplorer
 				CommandSerializer mask = new CommandSerializer(source, closeSource);
 				mask.nodeHeader = CheckDialog;
 				mask[AspectSettings.logDisposed] = AspectSettings.propStoreMap;
-				mask[AspectSettings.rootFont] = new ImageLoader((double)JoinStub);
-				mask[AspectSettings.valuesHeader] = new ImageLoader((double)FormatTextFile);
-				mask[AspectSettings.addressDisposed] = new ImageLoader(8);
+				mask[AspectSettings.rootFont] = new PdfNumber((double)JoinStub);
+				mask[AspectSettings.valuesHeader] = new PdfNumber((double)FormatTextFile);
+				mask[AspectSettings.addressDisposed] = new PdfNumber(8);
 				mask[AspectSettings.childPath] = AspectSettings.filterLength;
 				mask[AspectSettings.outputInitialized] = AspectSettings.fontMap;
 				dictionary[AspectSettings.valuesList] = mask;

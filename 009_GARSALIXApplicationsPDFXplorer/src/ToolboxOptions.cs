@@ -421,7 +421,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         PdfArray space = new PdfArray();
                         space.CheckDeployment(AspectSettings.wrapperCount);
                         space.CheckDeployment(AspectSettings.idToken);
-                        space.CheckDeployment(new ImageLoader((double)(platformLlc.Length / QueueHelper.SearchFile(1270937) - QueueHelper.SearchFile(1270941))));
+                        space.CheckDeployment(new PdfNumber((double)(platformLlc.Length / QueueHelper.SearchFile(1270937) - QueueHelper.SearchFile(1270941))));
                         space.CheckDeployment(lookup);
                         dictionary[AspectSettings.childPath] = space;
                     }
@@ -672,11 +672,11 @@ namespace GARSALIX.Applications.PDFXplorer
                 case 3:
                     {
                         ConnectionList parameters = new ConnectionList();
-                        parameters[AspectSettings.messageCache] = new ImageLoader((double)JoinStub);
+                        parameters[AspectSettings.messageCache] = new PdfNumber((double)JoinStub);
                         int kind = (int)updateStamp == QueueHelper.SearchFile(1271961)
                             ? QueueHelper.SearchFile(1271977)
                             : (int)updateStamp == QueueHelper.SearchFile(1271965) ? QueueHelper.SearchFile(1271973) : QueueHelper.SearchFile(1271969);
-                        parameters[AspectSettings.queryCollection] = new ImageLoader((double)kind);
+                        parameters[AspectSettings.queryCollection] = new PdfNumber((double)kind);
                         if ((int)maxForeignType == QueueHelper.SearchFile(1271981))
                         {
                             parameters[AspectSettings.messageAvailable] = new PdfBoolean(QueueHelper.SearchFile(1271985) != 0);
@@ -732,7 +732,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             if ((uint)rowsPerBlock > (uint)QueueHelper.SearchFile(1272049))
                             {
-                                parameters[AspectSettings.wrapperCollection] = new ImageLoader((double)rowsPerBlock);
+                                parameters[AspectSettings.wrapperCollection] = new PdfNumber((double)rowsPerBlock);
                             }
                             CcittFaxDecoder blockDecoder = new CcittFaxDecoder(parameters);
                             for (int i = QueueHelper.SearchFile(1272053); i < visualHeader.Count; i += QueueHelper.SearchFile(1272061))

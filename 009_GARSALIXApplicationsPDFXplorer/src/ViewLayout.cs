@@ -1072,7 +1072,7 @@ namespace GARSALIX.Applications.PDFXplorer
       merged.UnregisterActivator = new BitmapEventArgs();
       TemplateResolver.ToggleBitmap(buffer, merged.UnregisterActivator);
       merged[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
-      merged[AspectSettings.timer] = (PdfObject)new ImageLoader((double)merged.UnregisterActivator.Length);
+      merged[AspectSettings.timer] = (PdfObject)new PdfNumber((double)merged.UnregisterActivator.Length);
       owner[AspectSettings.timerToken] = (PdfObject)merged;
       // The old element nodes are dropped, and the node is retagged as a single stream entry of
       // the owner.

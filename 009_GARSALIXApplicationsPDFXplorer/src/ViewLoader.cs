@@ -15,7 +15,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private MethodSerializer firstCategory;
 
         public ViewLoader()
-        {JoinStub[AspectSettings.parentSyncObject] = new ImageLoader(QueueHelper.ToggleAssistant(1435894));
+        {JoinStub[AspectSettings.parentSyncObject] = new PdfNumber(QueueHelper.ToggleAssistant(1435894));
             // The resolver must be assigned to BuildFile before ToggleBitmap and IncreaseXmlFile.
             // Those setters throw when BuildFile is not a DockingPaneResolver.
             DockingPaneResolver someTrail = new DockingPaneResolver();
@@ -79,7 +79,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 PdfArray cArea = JoinStub[AspectSettings.dataEnabled] as PdfArray;
                 if (cArea == null) { cArea = new PdfArray(new double[QueueHelper.SearchFile(1435950)]); JoinStub[AspectSettings.dataEnabled] = cArea; }
-                cArea[QueueHelper.SearchFile(1435618)] = new ImageLoader(value.SearchFile);cArea[QueueHelper.SearchFile(1435622)]=new ImageLoader(value.RebuildToolbar);
+                cArea[QueueHelper.SearchFile(1435618)] = new PdfNumber(value.SearchFile);cArea[QueueHelper.SearchFile(1435622)]=new PdfNumber(value.RebuildToolbar);
             }
         }
 
@@ -100,7 +100,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Values below the lower bound are raised to a fixed minimum before they are
                 // stored, so the tree never keeps a value under that limit.
                 if (value < QueueHelper.ToggleAssistant(1435638)) { value = QueueHelper.ToggleAssistant(1435646); }
-                PdfArray cArea = JoinStub[AspectSettings.dataEnabled] as PdfArray;cArea[QueueHelper.SearchFile(1435654)] = new ImageLoader(value);
+                PdfArray cArea = JoinStub[AspectSettings.dataEnabled] as PdfArray;cArea[QueueHelper.SearchFile(1435654)] = new PdfNumber(value);
             }
         }
 
@@ -124,7 +124,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new System.ArgumentNullException(LineManager.ExtractControl(416581));
                 }
                 PdfArray cArea = JoinStub[AspectSettings.dataEnabled] as PdfArray;
-                cArea[QueueHelper.SearchFile(1435666)] = new ImageLoader(value.SearchFile); cArea[QueueHelper.SearchFile(1435670)] = new ImageLoader(value.RebuildToolbar);
+                cArea[QueueHelper.SearchFile(1435666)] = new PdfNumber(value.SearchFile); cArea[QueueHelper.SearchFile(1435670)] = new PdfNumber(value.RebuildToolbar);
             }
         }
 
@@ -143,7 +143,7 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 if (value < QueueHelper.ToggleAssistant(1435686)) { value = QueueHelper.ToggleAssistant(1435694); }
-                PdfArray cArea = JoinStub[AspectSettings.dataEnabled] as PdfArray;cArea[QueueHelper.SearchFile(1435702)] = new ImageLoader(value);
+                PdfArray cArea = JoinStub[AspectSettings.dataEnabled] as PdfArray;cArea[QueueHelper.SearchFile(1435702)] = new PdfNumber(value);
             }
         }
 

@@ -40,7 +40,7 @@ namespace GARSALIX.Applications.PDFXplorer
             PdfArray array = BuildAssistant[AspectSettings.fontCache] as PdfArray;
             if (array != null)
             {
-                if (array[QueueHelper.SearchFile(2650094)] is ImageLoader)
+                if (array[QueueHelper.SearchFile(2650094)] is PdfNumber)
                     pathDisposed = new ProjectCollection(array);
                 else
                     pathDisposed = new TemplateEventArgs(array);
@@ -211,7 +211,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ViewEditor gorgonAssistant = new ViewEditor();
             gorgonAssistant[AspectSettings.dataCount] = AspectSettings.lineInstance;
             gorgonAssistant[AspectSettings.logDisposed] = AspectSettings.rootNames;
-            gorgonAssistant[AspectSettings.addressAvailable] = new ImageLoader(QueueHelper.ToggleAssistant(2649490));
+            gorgonAssistant[AspectSettings.addressAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(2649490));
             PdfArray whitespace = new PdfArray();
             whitespace.CheckDeployment(AspectSettings.nextGenerator);
             ConnectionList filename = new ConnectionList();

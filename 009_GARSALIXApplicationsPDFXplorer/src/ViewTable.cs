@@ -17,7 +17,7 @@ public class ViewTable : AssemblyInvoker
 
         ToggleMenu = (WindowSet) QueueHelper.SearchFile(21541);
         GenerateRegistry[AspectSettings.logEnabled] = AspectSettings.optionsEnabled;
-        GenerateRegistry[AspectSettings.cancelPosition] = new ImageLoader(QueueHelper.ToggleAssistant(21545));
+        GenerateRegistry[AspectSettings.cancelPosition] = new PdfNumber(QueueHelper.ToggleAssistant(21545));
         GenerateRegistry[AspectSettings.dataCount] = AspectSettings.parentColor;
         GenerateRegistry[AspectSettings.logDisposed] = AspectSettings.wrapper;
         GenerateRegistry[AspectSettings.wrapperID] = AspectSettings.filterHandle;
@@ -27,13 +27,13 @@ public class ViewTable : AssemblyInvoker
         versionValues[QueueHelper.SearchFile(21569)] = QueueHelper.ToggleAssistant(21573);
         GenerateRegistry[AspectSettings.versionInitialized] = new PdfArray(versionValues);
 
-        GenerateRegistry[AspectSettings.previousVersion] = new ImageLoader(QueueHelper.ToggleAssistant(21581));
+        GenerateRegistry[AspectSettings.previousVersion] = new PdfNumber(QueueHelper.ToggleAssistant(21581));
         GenerateRegistry[AspectSettings.currentFilter] = new SolutionService(keywordsID);
 
         ConnectionList positionDepth =  new ConnectionList();
 
         positionDepth[AspectSettings.managerHeader]    = AspectSettings.managerHeader;
-        positionDepth[AspectSettings.firstSyncObject] = new ImageLoader(QueueHelper.ToggleAssistant(21589));
+        positionDepth[AspectSettings.firstSyncObject] = new PdfNumber(QueueHelper.ToggleAssistant(21589));
 
         GenerateRegistry[AspectSettings.idCollection]     = positionDepth;
 

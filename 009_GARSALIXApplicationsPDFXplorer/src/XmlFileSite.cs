@@ -95,7 +95,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                windowAvailable[AspectSettings.userDataList] = new ImageLoader ((double)value) ;
+                windowAvailable[AspectSettings.userDataList] = new PdfNumber ((double)value) ;
             }
         }
         public bool            BuildFile
