@@ -33,7 +33,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		for (int windowAvailable = LoadConnection, lastHandler = QueueHelper.SearchFile(1670584); lastHandler < windowAvailable; lastHandler += QueueHelper.SearchFile(1670652)) {
 			ViewEditor previousLock = null;
 			firstCategory = QueueHelper.SearchFile(1670580) != 0;
-			ConnectionList m_hoverEffect = CopyProcess.IncreaseDomain(lastHandler);
+			PdfDictionary m_hoverEffect = CopyProcess.IncreaseDomain(lastHandler);
 			PdfArray hoverBrush = m_hoverEffect[AspectSettings.timerToken] as PdfArray;
 			// If the timerToken value exists but is not a PdfArray, it is wrapped as the
 			// first item of a new list, so no existing value is lost.
@@ -68,7 +68,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// The index advances only when the current item is kept. Removing an item shifts
 				// the next one into the same index, so advancing after a removal would skip it.
 				while (!( i >= hmpPath.JoinTextFile )) {
-					ConnectionList category = hmpPath[i] as ConnectionList;
+					PdfDictionary category = hmpPath[i] as PdfDictionary;
 					if (category != null) {
 						string workingList = category.BuildEmulator(AspectSettings.logDisposed, string.Empty);
 						if (workingList == LineManager.ExtractControl(14638)) {
@@ -163,7 +163,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			
 			DomainDesigner widget = lastHandler.UncheckDevice[windowAvailable].SelectFile;
-			ConnectionList annot = lastHandler.UncheckDevice[windowAvailable].BuildAssistant[AspectSettings.lockCollection] as ConnectionList;
+			PdfDictionary annot = lastHandler.UncheckDevice[windowAvailable].BuildAssistant[AspectSettings.lockCollection] as PdfDictionary;
 			if ((annot == null ? QueueHelper.SearchFile(1670668) : (widget != null ? 1 : 0)) != 0) {
 				int previousLock = QueueHelper.SearchFile(1670672);
 				PdfArray ap = DeploymentSettings.LoadOutline(annot);
@@ -232,14 +232,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		Assistant firstCategory = CopyProcess;
 		int[] lastHandler = new int[QueueHelper.SearchFile(1670716)];
 		lastHandler[QueueHelper.SearchFile(1670720)] = keywordsID;
-		ConnectionList[] previousLock = firstCategory.DeleteEditor(lastHandler, QueueHelper.SearchFile(1670724) != 0, QueueHelper.SearchFile(1670728) != 0);
+		PdfDictionary[] previousLock = firstCategory.DeleteEditor(lastHandler, QueueHelper.SearchFile(1670724) != 0, QueueHelper.SearchFile(1670728) != 0);
 		
 		FileLayout i = new FileLayout(previousLock[QueueHelper.SearchFile(1670732)] as ReferenceManager, QueueHelper.SearchFile(1670736), QueueHelper.SearchFile(1670740) != 0, QueueHelper.SearchFile(1670744) != 0);
 		i.ResolvePackage(windowAvailable);
 		return i.InsertActivity;
 	}
 
-	public ConnectionList AttachToolbox(int keywordsID) {
+	public PdfDictionary AttachToolbox(int keywordsID) {
 		if ((keywordsID < QueueHelper.SearchFile(1670748) ? QueueHelper.SearchFile(1670756) : ((keywordsID < CopyProcess.NavigateStub ? 1 : 0) == QueueHelper.SearchFile(1670752) ? 1 : 0)) != 0) {
 			throw new ArgumentOutOfRangeException(LineManager.ExtractControl(496590));
 		}
@@ -247,7 +247,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		Assistant firstCategory = CopyProcess;
 		int[] lastHandler = new int[QueueHelper.SearchFile(1670760)];
 		lastHandler[QueueHelper.SearchFile(1670764)] = keywordsID;
-		ConnectionList[] previousLock = firstCategory.DeleteEditor(lastHandler, QueueHelper.SearchFile(1670768) != 0, QueueHelper.SearchFile(1670772) != 0);
+		PdfDictionary[] previousLock = firstCategory.DeleteEditor(lastHandler, QueueHelper.SearchFile(1670768) != 0, QueueHelper.SearchFile(1670772) != 0);
 		return previousLock[QueueHelper.SearchFile(1670776)];
 	}
 
@@ -293,12 +293,12 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     private void TestNetwork() {
 		if (m_managerCache == null) {
-			m_managerCache = new BuilderEditor(null, new ConnectionList());
-			ConnectionList firstCategory = CopyProcess.JoinEmulator[AspectSettings.keywordsSet] as ConnectionList;
+			m_managerCache = new BuilderEditor(null, new PdfDictionary());
+			PdfDictionary firstCategory = CopyProcess.JoinEmulator[AspectSettings.keywordsSet] as PdfDictionary;
 			if (firstCategory != null) {
 				PdfArray lastHandler = firstCategory[AspectSettings.categoryCache] as PdfArray;
 				for (int previousLock = QueueHelper.SearchFile(1670788); lastHandler != null && previousLock < lastHandler.JoinTextFile; previousLock += QueueHelper.SearchFile(1670796)) {
-					ConnectionList m_hoverEffect = lastHandler[previousLock] as ConnectionList;
+					PdfDictionary m_hoverEffect = lastHandler[previousLock] as PdfDictionary;
 					if (m_hoverEffect != null) {
 						if (m_hoverEffect[AspectSettings.userDataInitialized] == null) {
 							m_hoverEffect[AspectSettings.userDataInitialized] = firstCategory;
@@ -322,11 +322,11 @@ namespace GARSALIX.Applications.PDFXplorer
 	}
 
 	private void IncreaseDomain() {
-		ConnectionList firstCategory = CopyProcess.JoinEmulator[AspectSettings.keywordsSet] as ConnectionList;
+		PdfDictionary firstCategory = CopyProcess.JoinEmulator[AspectSettings.keywordsSet] as PdfDictionary;
 		if (firstCategory != null) {
 			PdfArray lastHandler = firstCategory[AspectSettings.categoryCache] as PdfArray;
 			for (int previousLock = QueueHelper.SearchFile(1670804); lastHandler != null && previousLock < lastHandler.JoinTextFile; previousLock += QueueHelper.SearchFile(1670812)) {
-				ConnectionList m_hoverEffect = lastHandler[previousLock] as ConnectionList;
+				PdfDictionary m_hoverEffect = lastHandler[previousLock] as PdfDictionary;
 				if (m_hoverEffect != null) {
 					m_hoverEffect[AspectSettings.userDataInitialized] = null;
 					m_hoverEffect.NavigateStub = QueueHelper.SearchFile(1670808) != 0;

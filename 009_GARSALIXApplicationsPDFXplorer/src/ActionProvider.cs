@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Loading path: settings come from the dictionary as read, so the look is not rebuilt
         /// here; only a stored template view is wrapped again.
         /// </summary>
-        internal ActionProvider(ConnectionList dictionary) : base(dictionary)
+        internal ActionProvider(PdfDictionary dictionary) : base(dictionary)
         {
             category = VectorToken.Loaded;
             ViewEditor categoryin = dictionary[AspectSettings.firstCaption] as ViewEditor;
@@ -144,7 +144,7 @@ namespace GARSALIX.Applications.PDFXplorer
         public double AttachDirectory{
             get {
                 double category = 0;
-                ConnectionList point = BuildAssistant[AspectSettings.idCollection] as ConnectionList;
+                PdfDictionary point = BuildAssistant[AspectSettings.idCollection] as PdfDictionary;
                 if (point != null)
                 {
                     category = point.EnableSelection("space", 0);
@@ -160,12 +160,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 if (value != AttachDirectory)
                 {
-                    ConnectionList point = BuildAssistant[AspectSettings.idCollection] as ConnectionList;
+                    PdfDictionary point = BuildAssistant[AspectSettings.idCollection] as PdfDictionary;
                     // The id dictionary is created only when first needed and tagged with its own
                     // header name.
                     if (point == null)
                     {
-                        point = new ConnectionList();
+                        point = new PdfDictionary();
                         BuildAssistant[AspectSettings.idCollection] = point;
                         point[AspectSettings.managerHeader] = AspectSettings.managerHeader;
                     }
@@ -220,7 +220,7 @@ namespace GARSALIX.Applications.PDFXplorer
             docsPathquery[AspectSettings.addressAvailable] = new PdfNumber(0);
             PdfArray versionList = new PdfArray();
             versionList.CheckDeployment(AspectSettings.nextGenerator);
-            ConnectionList _captionHeader = new ConnectionList();
+            PdfDictionary _captionHeader = new PdfDictionary();
             _captionHeader[AspectSettings.versionList] = versionList;
 
             string toggleFilter = "";
@@ -232,7 +232,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 toggleEditor[AspectSettings.dataCount] = AspectSettings.addressSet;
                 toggleEditor[AspectSettings.lineEnabled] = new PdfNumber(ResolvePackage);
                 toggleEditor[AspectSettings.optionsInitialized] = new PdfNumber(ResolvePackage);
-                ConnectionList _rowObject = new ConnectionList();
+                PdfDictionary _rowObject = new PdfDictionary();
                 _rowObject["template"] = toggleEditor;
                 _captionHeader[AspectSettings.addressSet] = _rowObject;
                 toggleFilter = "sprite";
@@ -294,7 +294,7 @@ namespace GARSALIX.Applications.PDFXplorer
             docsPathquery.UnregisterActivator = TemplateResolver.ToggleBitmap(docsPathquery.UnregisterActivator);
             docsPathquery[AspectSettings.outputInitialized] = AspectSettings.fontMap;
 
-            ConnectionList categoryout = new ConnectionList();
+            PdfDictionary categoryout = new PdfDictionary();
             categoryout[AspectSettings.containerDisposed] = docsPathquery;
             // One object is stored under both keys, so a change to it shows in both.
             ViewEditor param = QuoteSymbol();
@@ -316,7 +316,7 @@ namespace GARSALIX.Applications.PDFXplorer
             docsPathquery[AspectSettings.addressAvailable] = new PdfNumber(0);
             PdfArray versionList = new PdfArray();
             versionList.CheckDeployment(AspectSettings.nextGenerator);
-            ConnectionList _captionHeader = new ConnectionList();
+            PdfDictionary _captionHeader = new PdfDictionary();
             _captionHeader[AspectSettings.versionList] = versionList;
             docsPathquery[AspectSettings.captionHeader] = _captionHeader;
 
@@ -346,7 +346,7 @@ namespace GARSALIX.Applications.PDFXplorer
             docsPathquery.UnregisterActivator = new BitmapEventArgs();
             if (_category != null)
             {
-                ConnectionList _rowObject = new ConnectionList();
+                PdfDictionary _rowObject = new PdfDictionary();
                 _captionHeader[AspectSettings.lineInstance] = _rowObject;
                 _rowObject["template"] = _category.GenerateView;
                 // Scale factors are page size over template size; a template with zero width or

@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
             : base()
         {
             this.category = (VectorToken)QueueHelper.SearchFile(0x285139);
-            ConnectionList tgtProps = new ConnectionList();
+            PdfDictionary tgtProps = new PdfDictionary();
             tgtProps[AspectSettings.managerHeader] = AspectSettings.namesCache;
             tgtProps[AspectSettings.filterHandle] = new PdfNumber(QueueHelper.ToggleAssistant(0x28513d));
             this.BuildAssistant[AspectSettings.generatorSet] = tgtProps;
@@ -34,7 +34,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Loading from an existing dictionary keeps its stored entries and does not rebuild the
         /// content.
         /// </summary>
-        internal ActionQueue(ConnectionList keywordsID)
+        internal ActionQueue(PdfDictionary keywordsID)
             : base(keywordsID)
         {
             this.category = (VectorToken)QueueHelper.SearchFile(0x285151);
@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 int value = QueueHelper.SearchFile(0x285049);
-                ConnectionList src = this.BuildAssistant[AspectSettings.generatorSet] as ConnectionList;
+                PdfDictionary src = this.BuildAssistant[AspectSettings.generatorSet] as PdfDictionary;
 
                 if (null != src)
                 {
@@ -74,13 +74,13 @@ namespace GARSALIX.Applications.PDFXplorer
                     value = QueueHelper.SearchFile(0x28505d);
                 }
 
-                ConnectionList src =this.BuildAssistant[AspectSettings.generatorSet] as ConnectionList;
+                PdfDictionary src =this.BuildAssistant[AspectSettings.generatorSet] as PdfDictionary;
 
                 // The sub-dictionary is created on demand so a setter call works on objects loaded
                 // without it.
                 if (null == src)
                 {
-                    src = new ConnectionList();
+                    src = new PdfDictionary();
                     src[AspectSettings.managerHeader] = AspectSettings.namesCache;
                     this.BuildAssistant[AspectSettings.generatorSet] = src;
                 }
@@ -109,7 +109,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     PdfArray paytableList = new PdfArray();
                     paytableList.CheckDeployment(AspectSettings.nextGenerator);
 
-                    ConnectionList controllerList = new ConnectionList();
+                    PdfDictionary controllerList = new PdfDictionary();
                     controllerList[AspectSettings.versionList] = paytableList;
                     String windowHandle = "";
                     DomainDesigner assertionList = this.SelectFile;
@@ -133,7 +133,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         addressMap[AspectSettings.optionsInitialized] = new PdfNumber(this.ResolvePackage);
 
 
-                        ConnectionList canvasList = new ConnectionList();
+                        PdfDictionary canvasList = new PdfDictionary();
                         canvasList[LineManager.ExtractControl(0x98d56)] = addressMap;
                         controllerList[AspectSettings.addressSet] = canvasList;
 
@@ -266,7 +266,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 saveController.UnregisterActivator = TemplateResolver.ToggleBitmap(saveController.UnregisterActivator);
                 saveController[AspectSettings.outputInitialized] = AspectSettings.fontMap;
 
-                ConnectionList optsItems = new ConnectionList();
+                PdfDictionary optsItems = new PdfDictionary();
                 optsItems[AspectSettings.containerDisposed] = saveController;
                 this.BuildAssistant[AspectSettings.previousNames] = optsItems;
 

@@ -41,7 +41,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			ToggleBitmap[AspectSettings.managerHeader] = AspectSettings.currentUserData;
 		}
 
-		internal ActionSite(ConnectionList keywordsID, System.Collections.Generic.Dictionary<ConnectionList, PageResolver> windowAvailable)
+		internal ActionSite(PdfDictionary keywordsID, System.Collections.Generic.Dictionary<PdfDictionary, PageResolver> windowAvailable)
 			: base((DriveStack)QueueHelper.SearchFile(48445), keywordsID, windowAvailable)
 		{
 			// An array whose first element is a number loads as an integer holder; any other array

@@ -671,7 +671,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				QueueHelper.ToggleAssistant (
 				65005));
 
-			ConnectionList eventArgs = new ConnectionList ();
+			PdfDictionary eventArgs = new PdfDictionary ();
 			eventArgs [AspectSettings.messageCache] = (PdfObject)new PdfNumber ((double)width);
 			eventArgs [AspectSettings.wrapperCollection] = (PdfObject)new PdfNumber ((double)height);
 			eventArgs [AspectSettings.queryCollection] = (PdfObject)new PdfNumber (

@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <exclude/>
 	public class Activator
 	{
-		protected ConnectionList keywordsID;
+		protected PdfDictionary keywordsID;
 
 
 		internal Activator() : base()
@@ -15,14 +15,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.keywordsID[AspectSettings.dataCount] = AspectSettings.nextSyncObject;
 		}
 
-		internal Activator(ConnectionList keywordsID) : base()
+		internal Activator(PdfDictionary keywordsID) : base()
 		{
 			this.keywordsID = keywordsID;
 		}
 
 
 		/// <exclude/>
-		internal ConnectionList SearchFile
+		internal PdfDictionary SearchFile
 		{
 			get 
 			{
@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <exclude/>
-		internal static Activator RebuildToolbar(ConnectionList keywordsID)
+		internal static Activator RebuildToolbar(PdfDictionary keywordsID)
 		{
 			Activator layout = null;
 			if (keywordsID.BuildEmulator(AspectSettings.managerHeader, "") == LineManager.ExtractControl(19331))

@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	public class ActivatorSerializer
 	{
 		#region Fields
-		private ConnectionList dictionary;
+		private PdfDictionary dictionary;
 		private ToolboxResolver children = null;
 		#endregion // Fields 
 		
@@ -26,13 +26,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.ToggleAssistant = LineManager.ExtractControl(2778);
 		}
 
-		internal ActivatorSerializer(ConnectionList source)
+		internal ActivatorSerializer(PdfDictionary source)
 		{
 			this.dictionary = source;
 
 			// Children found under generatorDisposed are wrapped in a two-entry array,
 			// namesPosition then the list, matching what DeployEditor stores back from position 1.
-			ConnectionList kidsDisplay = source[AspectSettings.generatorDisposed] as ConnectionList;
+			PdfDictionary kidsDisplay = source[AspectSettings.generatorDisposed] as PdfDictionary;
 			if (kidsDisplay != null)
 			{
 				PdfArray kidsArray = new PdfArray(); 
@@ -45,7 +45,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	
 		#region Properties
 
-		internal ConnectionList SearchFile
+		internal PdfDictionary SearchFile
 		{
 			get { return this.dictionary; }
 			set { this.dictionary = value; }

@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     internal class ActivatorSettings
     {
-        private ConnectionList workspace;
+        private PdfDictionary workspace;
         private EditorInfo key;
 
         /// <summary>
@@ -15,7 +15,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal ActivatorSettings()
         {
             // A new instance gets an empty store and no view until one is assigned.
-            this.workspace = new ConnectionList();
+            this.workspace = new PdfDictionary();
         }
 
         /// <summary>
@@ -24,7 +24,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// using a specific store.
         /// </summary>
         /// <param name="preferences">The preferences.</param>
-        internal ActivatorSettings(ConnectionList preferences)
+        internal ActivatorSettings(PdfDictionary preferences)
         {
             this.workspace = preferences;
 
@@ -42,7 +42,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Gets the stored preferences.
         /// </summary>
         /// <value>The stored preferences.</value>
-        internal ConnectionList SearchFile
+        internal PdfDictionary SearchFile
         {
             get { return this.workspace; }
         }

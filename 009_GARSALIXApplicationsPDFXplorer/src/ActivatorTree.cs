@@ -617,12 +617,12 @@ namespace GARSALIX.Applications.PDFXplorer
             xc[LineManager.ExtractControl(504691)] = new GroupEditor(LineManager.ExtractControl(504678));
             xc[LineManager.ExtractControl(504702)] = new GroupEditor(LineManager.ExtractControl(504678));
 
-            ConnectionList bi = new ConnectionList();
+            PdfDictionary bi = new PdfDictionary();
             bi[LineManager.ExtractControl(499931)]=new GroupEditor(groupPathString);
             bi[LineManager.ExtractControl(499399)]=new GroupEditor(LineManager.ExtractControl(500886));
             bi[LineManager.ExtractControl(496860)]=new PdfNumber(base.AllocateNode);
 
-            ConnectionList bl = new ConnectionList();
+            PdfDictionary bl = new PdfDictionary();
             bl[LineManager.ExtractControl(504678)]=bi;
             xc[LineManager.ExtractControl(499924)]=bl;
 

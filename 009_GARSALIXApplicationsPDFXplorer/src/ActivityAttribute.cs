@@ -53,7 +53,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Gets the stored settings.
         /// </summary>
         /// <value>The stored settings.</value>
-        public ConnectionList SearchFile
+        public PdfDictionary SearchFile
         {
             get { return this.workspace; }
         }

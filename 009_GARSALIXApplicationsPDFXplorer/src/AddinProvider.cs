@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class AddinProvider
     {
-        private ConnectionList keywordsID;
+        private PdfDictionary keywordsID;
         private ServerInvoker windowAvailable;
         private WindowInfo firstCategory;
         private IconDictionary lastHandler;
@@ -25,7 +25,7 @@ namespace GARSALIX.Applications.PDFXplorer
             firstCategory = new WindowInfo(rc1);
         }
 
-        internal AddinProvider(ConnectionList keywordsID)
+        internal AddinProvider(PdfDictionary keywordsID)
         {
             this.keywordsID = keywordsID;
             // When the array is missing from an existing dictionary it is added here, which
@@ -37,14 +37,14 @@ namespace GARSALIX.Applications.PDFXplorer
                 keywordsID[AspectSettings.uriCollection] = rc1;
             }
             firstCategory = new WindowInfo(rc1);
-            ConnectionList rc2 = keywordsID[AspectSettings.childColor] as ConnectionList;
+            PdfDictionary rc2 = keywordsID[AspectSettings.childColor] as PdfDictionary;
             // The child wrapper is built only when the entry is a dictionary; otherwise
             // ListActivity stays null.
             if (rc2 != null)
                 previousLock = new MenuQueue(rc2);
         }
 
-        internal ConnectionList ToggleAssistant
+        internal PdfDictionary ToggleAssistant
         {
             get
             {
@@ -124,7 +124,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // Only the referenced object's dictionary is stored, so the wrapper field and
                     // the file entry can refer to the same object from two sides.
-                    ConnectionList rc1 = windowAvailable.SearchFile[AspectSettings.activeColor] as ConnectionList;
+                    PdfDictionary rc1 = windowAvailable.SearchFile[AspectSettings.activeColor] as PdfDictionary;
                     keywordsID[AspectSettings.reasonCount] = rc1;
                 }
                 else

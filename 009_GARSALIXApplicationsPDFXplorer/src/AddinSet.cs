@@ -27,7 +27,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 throw new DriveCollection(LineManager.ExtractControl(365452));
             }
 
-            var decodeParms = new ConnectionList();
+            var decodeParms = new PdfDictionary();
             decodeParms[AspectSettings.previousCaption] = new PdfNumber(QueueHelper.ToggleAssistant(1115922));
             PdfNumber colors = new PdfNumber(QueueHelper.ToggleAssistant(1115930));
             decodeParms[AspectSettings.fontToken] = colors;
@@ -253,7 +253,7 @@ namespace GARSALIX.Applications.PDFXplorer
             data[AspectSettings.outputInitialized] = AspectSettings.fontMap;
             if (colorType == QueueHelper.SearchFile(1116258) & passThrough)
             {
-                ConnectionList decodeParms = new ConnectionList();
+                PdfDictionary decodeParms = new PdfDictionary();
                 decodeParms[AspectSettings.previousCaption] = new PdfNumber(QueueHelper.ToggleAssistant(1116262));
                 decodeParms[AspectSettings.fontToken] = new PdfNumber(QueueHelper.ToggleAssistant(1116270));
                 decodeParms[AspectSettings.messageCache] = new PdfNumber((double)width);

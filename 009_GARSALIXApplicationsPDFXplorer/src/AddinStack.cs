@@ -1,10 +1,10 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
 	/// <summary>
-	/// Dictionary object as its callers name it: the entries and typed readers of ConnectionList
+	/// Dictionary object as its callers name it: the entries and typed readers of PdfDictionary
 	/// under the names these callers use.
 	/// </summary>
-	public class AddinStack : ConnectionList
+	public class AddinStack : PdfDictionary
 	{
 		/// <summary>The key names.</summary>
 		public string[] ReplaceAssembly

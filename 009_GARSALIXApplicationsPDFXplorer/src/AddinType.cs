@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     internal class AddinType
     {
-        private ConnectionList workspace;
+        private PdfDictionary workspace;
         private ActivatorSettings key;
 
         /// <summary>
@@ -28,13 +28,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// using a specific entity store.
         /// </summary>
         /// <param name="preferences">The preferences.</param>
-        internal AddinType(ConnectionList preferences)
+        internal AddinType(PdfDictionary preferences)
         {
             this.workspace = preferences;
             // The nested preferences are only wrapped if present; otherwise they stay null until
             // assigned.
-            ConnectionList preferencesData = preferences[
-                AspectSettings.categoryList] as ConnectionList;
+            PdfDictionary preferencesData = preferences[
+                AspectSettings.categoryList] as PdfDictionary;
             if (preferencesData != null)
             {
                 this.key = new ActivatorSettings(preferencesData);
@@ -45,7 +45,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Gets the stored preferences.
         /// </summary>
         /// <value>The stored preferences.</value>
-        internal ConnectionList SearchFile
+        internal PdfDictionary SearchFile
         {
             get { return this.workspace; }
         }

@@ -36,7 +36,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			ToggleBitmap[AspectSettings.managerHeader] = AspectSettings.lastCancel;
 		}
 
-		internal AspectEventArgs(ConnectionList keywordsID, System.Collections.Generic.Dictionary<ConnectionList, PageResolver> windowAvailable)
+		internal AspectEventArgs(PdfDictionary keywordsID, System.Collections.Generic.Dictionary<PdfDictionary, PageResolver> windowAvailable)
 			: base((DriveStack)QueueHelper.SearchFile(48461), keywordsID, windowAvailable)
 		{
 		}

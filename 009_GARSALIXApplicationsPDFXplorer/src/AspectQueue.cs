@@ -39,7 +39,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Creates a new instance of the <b>AspectQueue</b> class from existing data.
         /// </summary>
         /// <param name="data">The existing data.</param>
-        internal AspectQueue(ConnectionList data) : base(data)
+        internal AspectQueue(PdfDictionary data) : base(data)
         {
             // This constructor writes no dictionary entries of its own, so a loaded stamp keeps
             // whatever the existing data already holds.
@@ -201,13 +201,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 visualIndicatorPack[AspectSettings.logDisposed] = AspectSettings.rootNames;
                 visualIndicatorPack[AspectSettings.addressAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(2652182));
 
-                ConnectionList tableSection = new ConnectionList();
+                PdfDictionary tableSection = new PdfDictionary();
                 tableSection[LineManager.ExtractControl(637988)] = tdcInfo.GenerateView;
 
                 PdfArray connectButtonTable = new PdfArray();
                 connectButtonTable.CheckDeployment(AspectSettings.nextGenerator);
 
-                ConnectionList shapeValueWrapper = new ConnectionList();
+                PdfDictionary shapeValueWrapper = new PdfDictionary();
                 shapeValueWrapper[AspectSettings.versionList] = connectButtonTable;
                 shapeValueWrapper[AspectSettings.lineInstance] = tableSection;
 
@@ -223,7 +223,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     queueCache[AspectSettings.lineEnabled] = new PdfNumber(ResolvePackage);
                     queueCache[AspectSettings.optionsInitialized] = new PdfNumber(ResolvePackage);
 
-                    ConnectionList extSheetWrapper = new ConnectionList();
+                    PdfDictionary extSheetWrapper = new PdfDictionary();
                     extSheetWrapper[LineManager.ExtractControl(626006)] = queueCache;
 
                     shapeValueWrapper[AspectSettings.addressSet] = extSheetWrapper;
@@ -283,7 +283,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     visualIndicatorPack[AspectSettings.outputInitialized] = AspectSettings.fontMap;
                 }
 
-                ConnectionList aboutButton = new ConnectionList();
+                PdfDictionary aboutButton = new PdfDictionary();
                 aboutButton[AspectSettings.containerDisposed] = visualIndicatorPack;
                 BuildAssistant[AspectSettings.previousNames] = aboutButton;
 
@@ -339,7 +339,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 double[] shape = ClientHelper.RebuildToolbar(complexShape, ClearFile);
                 tdcInfo.HideNode[AspectSettings.lineList] = new PdfArray(shape);
 
-                ConnectionList aboutButton = new ConnectionList();
+                PdfDictionary aboutButton = new PdfDictionary();
                 aboutButton[AspectSettings.containerDisposed] = tdcInfo.HideNode;
                 BuildAssistant[AspectSettings.previousNames] = aboutButton;
 

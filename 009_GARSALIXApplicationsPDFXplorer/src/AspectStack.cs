@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Internal, so only this assembly can pass connections; both arguments go unchanged to the
         /// base.
         /// </summary>
-        internal AspectStack(ConnectionList keywordsID, bool windowAvailable) : base(keywordsID, windowAvailable)
+        internal AspectStack(PdfDictionary keywordsID, bool windowAvailable) : base(keywordsID, windowAvailable)
         {
         }
         //}}}}

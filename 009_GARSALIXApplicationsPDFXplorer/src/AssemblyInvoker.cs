@@ -6,8 +6,8 @@ namespace GARSALIX.Applications.PDFXplorer
 {
 	public class AssemblyInvoker
 	{
-		private ConnectionList keywordsID;
-		private ConnectionList windowAvailable;
+		private PdfDictionary keywordsID;
+		private PdfDictionary windowAvailable;
 		protected bool firstCategory;
 		private BuilderEditor lastHandler;
 		private ConnectionEventArgs previousLock;		   
@@ -36,7 +36,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			urlCollection = (NodeQueue)QueueHelper.SearchFile(18705);
 		}
 
-		internal ConnectionList GenerateRegistry {
+		internal PdfDictionary GenerateRegistry {
 			get {
 				return keywordsID;
 			}
@@ -44,7 +44,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				keywordsID = value;
 
 				string url = "";
-				ConnectionList current = keywordsID;
+				PdfDictionary current = keywordsID;
 				bool isFirst = QueueHelper.SearchFile(18397) != 0;
 				// Walks from this node up through its parent entries, prepending each name with a
 				// separator, so the result is the full path from the topmost named ancestor down
@@ -60,7 +60,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						url = name + LineManager.ExtractControl(26623) + url;
 					else
 						url = name;
-					ConnectionList parent = current[AspectSettings.userDataInitialized] as ConnectionList;
+					PdfDictionary parent = current[AspectSettings.userDataInitialized] as PdfDictionary;
 					isFirst = QueueHelper.SearchFile(18409) != 0;
 					// A missing parent or a parent that points back to itself ends the walk; the
 					// self check keeps a self-referencing entry from looping forever.
@@ -79,7 +79,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		internal ConnectionList DisconnectBitmap {
+		internal PdfDictionary DisconnectBitmap {
 			get {
 				return windowAvailable;
 			}
@@ -92,13 +92,13 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Builds the chain of entries from this node upward, stopping at the first ancestor that
 		/// holds a children array or at a missing or self-referencing parent.
 		/// </summary>
-		internal List<ConnectionList> CheckDialog {
+		internal List<PdfDictionary> CheckDialog {
 			get {
-				List<ConnectionList> url = new List<ConnectionList>();
+				List<PdfDictionary> url = new List<PdfDictionary>();
 				url.Add(keywordsID);
-				ConnectionList current = keywordsID;
+				PdfDictionary current = keywordsID;
 				while (true) {
-					ConnectionList parent = current[AspectSettings.userDataInitialized] as ConnectionList;
+					PdfDictionary parent = current[AspectSettings.userDataInitialized] as PdfDictionary;
 					if (parent == null ? QueueHelper.SearchFile(18421) != 0 : parent == current)
 						break;
 					else
@@ -134,7 +134,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		public ConnectionList CopyProcess
+		public PdfDictionary CopyProcess
 		{
 			get {
 				return keywordsID;
@@ -391,7 +391,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				if (previousLock[QueueHelper.SearchFile(18509)].ViewToolbox == null ? QueueHelper.SearchFile(18517) != 0 : previousLock[QueueHelper.SearchFile(18513)].ViewToolbox.CheckServer != null) {
 					url = previousLock[QueueHelper.SearchFile(18521)].ViewToolbox.CheckServer.IndexOf((AssistantConverter)previousLock[QueueHelper.SearchFile(18525)]);
 				}
-				ConnectionList entry = ConditionLayout.DeleteDomain(keywordsID);
+				PdfDictionary entry = ConditionLayout.DeleteDomain(keywordsID);
 				if (entry != null) {
 					previousLock[QueueHelper.SearchFile(18529)].BuildAssistant = entry;
 
@@ -435,7 +435,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				PdfArray children = this.keywordsID[AspectSettings.filterToken] as PdfArray;
 				if (children != null) {
 					for (int i = QueueHelper.SearchFile(18565); i < children.JoinTextFile; i += QueueHelper.SearchFile(18569)) {
-						ConnectionList child = children[i] as ConnectionList;
+						PdfDictionary child = children[i] as PdfDictionary;
 						if (child != null) {
 							GroupQueue childGroup = FindDialog(child, keywordsID);
 							previousLock.Add(childGroup);
@@ -449,7 +449,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// The view class follows the node's kind; a kind with no case yields null, and that null
 		/// is added to the collection as it is.
 		/// </summary>
-		private GroupQueue FindDialog(ConnectionList keywordsID, bool windowAvailable) {
+		private GroupQueue FindDialog(PdfDictionary keywordsID, bool windowAvailable) {
 			GroupQueue url = null;
 			switch (uriSet) {
 				case WindowSet.keywordsID:
@@ -485,21 +485,21 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// previously cached table in place instead of clearing it.
 		/// </summary>
 		private void CheckDeployment() {
-			ConnectionList url = GenerateRegistry[AspectSettings.firstName] as ConnectionList;
+			PdfDictionary url = GenerateRegistry[AspectSettings.firstName] as PdfDictionary;
 			if (url != null) {
-				ConnectionList namesEntry = url[AspectSettings.namesCache] as ConnectionList;
+				PdfDictionary namesEntry = url[AspectSettings.namesCache] as PdfDictionary;
 				if (namesEntry != null) {
 					activePropStore = new MenuItemTable(namesEntry);
 				}
-				ConnectionList versionEntry = url[AspectSettings.previousVersion] as ConnectionList;
+				PdfDictionary versionEntry = url[AspectSettings.previousVersion] as PdfDictionary;
 				if (versionEntry != null) {
 					activeWrapper = new MenuItemTable(versionEntry);
 				}
-				ConnectionList storeEntry = url[AspectSettings.propStoreCollection] as ConnectionList;
+				PdfDictionary storeEntry = url[AspectSettings.propStoreCollection] as PdfDictionary;
 				if (storeEntry != null) {
 					nextUrl = new MenuItemTable(storeEntry);
 				}
-				ConnectionList queryEntry = url[AspectSettings.queryCollection] as ConnectionList;
+				PdfDictionary queryEntry = url[AspectSettings.queryCollection] as PdfDictionary;
 				if (queryEntry != null) {
 					managerCache = new MenuItemTable(queryEntry);
 				}
@@ -513,14 +513,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private void ChangeResource(string keywordsID, PageResolver windowAvailable) {
 			if (windowAvailable != null) {
-				ConnectionList url = GenerateRegistry[AspectSettings.firstName] as ConnectionList;
+				PdfDictionary url = GenerateRegistry[AspectSettings.firstName] as PdfDictionary;
 				if (url == null) {
-					url = new ConnectionList();
+					url = new PdfDictionary();
 					GenerateRegistry[AspectSettings.firstName] = url;
 				}
 				url[keywordsID] = windowAvailable.ToggleBitmap;
 			} else {
-				ConnectionList table = GenerateRegistry[AspectSettings.firstName] as ConnectionList;
+				PdfDictionary table = GenerateRegistry[AspectSettings.firstName] as PdfDictionary;
 				if (table != null) {
 					table[keywordsID] = null;
 					if (table.PublishImage == QueueHelper.SearchFile(18573)) {

@@ -38,7 +38,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void EditPage(PdfObject container, bool nested, bool delayLoading)
         {
-            ConnectionList dictionary = container as ConnectionList;
+            PdfDictionary dictionary = container as PdfDictionary;
             if (dictionary != null)
             {
                 foreach (GroupEditor key in new List<GroupEditor>(dictionary.QuoteCondition.Keys))

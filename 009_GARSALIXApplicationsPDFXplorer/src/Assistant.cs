@@ -15,13 +15,13 @@ namespace GARSALIX.Applications.PDFXplorer
         private bool urlCollection;
         private byte[] pathCollection = new byte[14];
 
-        private List<ConnectionList> urlLength = new List<ConnectionList>();
+        private List<PdfDictionary> urlLength = new List<PdfDictionary>();
         private HashSet<long> sectionsSeen = new HashSet<long>();
 
         // Solution declarations
         private ServerProvider firstPropStore;
-        private ConnectionList linePosition;
-        private ConnectionList managerCache;
+        private PdfDictionary linePosition;
+        private PdfDictionary managerCache;
         private ReferenceManager activeWrapper;
 
         // Page declarations
@@ -43,16 +43,16 @@ namespace GARSALIX.Applications.PDFXplorer
                 throw new ServerDictionary(LineManager.ExtractControl(496118));
             }
 
-            ConnectionList connection = null;
+            PdfDictionary connection = null;
             firstCategory = new NodeType();
             ObjectReference RefNameSymbol = urlLength[0][LineManager.ExtractControl(496211)] as ObjectReference;
             if (RefNameSymbol != null)
             {
-                connection = OrderTreeNode(RefNameSymbol, firstCategory, false, "") as ConnectionList;
+                connection = OrderTreeNode(RefNameSymbol, firstCategory, false, "") as PdfDictionary;
             }
             else
             {
-                connection = urlLength[0][LineManager.ExtractControl(496211)] as ConnectionList;
+                connection = urlLength[0][LineManager.ExtractControl(496211)] as PdfDictionary;
             }
             if (connection != null)
             {
@@ -125,24 +125,24 @@ namespace GARSALIX.Applications.PDFXplorer
         internal void FormatTextFile()
         {
             //check first in current object, if not get it from the reference
-            linePosition = firstPropStore[AspectSettings.colorPosition] as ConnectionList;
+            linePosition = firstPropStore[AspectSettings.colorPosition] as PdfDictionary;
             if (linePosition == null)
             {
                 ObjectReference reference = firstPropStore[AspectSettings.colorPosition] as ObjectReference;
                 if (reference != null)
                 {
-                    linePosition = OrderTreeNode(reference, firstCategory, false, "") as ConnectionList;
+                    linePosition = OrderTreeNode(reference, firstCategory, false, "") as PdfDictionary;
                 }
             }
             if (linePosition != null)
             {
-                ConnectionList header = linePosition[AspectSettings.generatorHeader] as ConnectionList;
+                PdfDictionary header = linePosition[AspectSettings.generatorHeader] as PdfDictionary;
                 if (header == null)
                 {
                     ObjectReference headerReference = linePosition[AspectSettings.generatorHeader] as ObjectReference;
                     if (headerReference != null)
                     {
-                        header = OrderTreeNode(headerReference, firstCategory, false, "") as ConnectionList;
+                        header = OrderTreeNode(headerReference, firstCategory, false, "") as PdfDictionary;
                         if (header != null)
                         {
                             linePosition[AspectSettings.generatorHeader] = header;
@@ -203,24 +203,24 @@ namespace GARSALIX.Applications.PDFXplorer
         internal void DisableOutline()
         {
             //check first in current object, if not get it from the reference
-            managerCache = firstPropStore[AspectSettings.keywordsSet] as ConnectionList;
+            managerCache = firstPropStore[AspectSettings.keywordsSet] as PdfDictionary;
             if (managerCache == null)
             {
                 ObjectReference reference = firstPropStore[AspectSettings.keywordsSet] as ObjectReference;
                 if (reference != null)
                 {
-                    managerCache = OrderTreeNode(reference, firstCategory, false, "") as ConnectionList;
+                    managerCache = OrderTreeNode(reference, firstCategory, false, "") as PdfDictionary;
                 }
             }
             if (managerCache != null)
             {
-                ConnectionList graphics = managerCache[AspectSettings.versionPosition] as ConnectionList;
+                PdfDictionary graphics = managerCache[AspectSettings.versionPosition] as PdfDictionary;
                 if (graphics == null)
                 {
                     ObjectReference graphicsReference = managerCache[AspectSettings.versionPosition] as ObjectReference;
                     if (graphicsReference != null)
                     {
-                        graphics = OrderTreeNode(graphicsReference, firstCategory, false, "") as ConnectionList;
+                        graphics = OrderTreeNode(graphicsReference, firstCategory, false, "") as PdfDictionary;
                         if (graphics != null)
                         {
                             managerCache[AspectSettings.versionPosition] = graphics;
@@ -229,13 +229,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 if (graphics != null)
                 {
-                    ConnectionList graphic = graphics[AspectSettings.addressInstance] as ConnectionList;
+                    PdfDictionary graphic = graphics[AspectSettings.addressInstance] as PdfDictionary;
                     if (graphic == null)
                     {
                         ObjectReference graphicReference = graphics[AspectSettings.addressInstance] as ObjectReference;
                         if (graphicReference != null)
                         {
-                            graphic = OrderTreeNode(graphicReference, firstCategory, false, "") as ConnectionList;
+                            graphic = OrderTreeNode(graphicReference, firstCategory, false, "") as PdfDictionary;
                             if (graphic != null)
                             {
                                 graphics[AspectSettings.addressInstance] = graphic;
@@ -261,7 +261,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void PublishReference()
         {
-            ConnectionList Page = firstPropStore[AspectSettings.versionInstance] as ConnectionList;
+            PdfDictionary Page = firstPropStore[AspectSettings.versionInstance] as PdfDictionary;
 
             // Root page
             BuildDevice(Page);
@@ -271,7 +271,7 @@ namespace GARSALIX.Applications.PDFXplorer
             IncreaseForm(Page);
         }
 
-        internal ConnectionList BatchBuildToolbar()
+        internal PdfDictionary BatchBuildToolbar()
         {
 
             ObjectReference RefNameSymbol = firstPropStore[AspectSettings.versionInstance] as ObjectReference;
@@ -289,7 +289,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             if (loaded.ToggleXmlFile == SymbolEditor.lastHandler)
             {
-                Tasks = new ReferenceManager(loaded as ConnectionList);
+                Tasks = new ReferenceManager(loaded as PdfDictionary);
                 Tasks.BatchBuildPciture = RefNameSymbol.BatchBuildEditor;
                 Tasks.ProcessActivity = RefNameSymbol.BatchBuildEditor;
             }
@@ -312,7 +312,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return Tasks;
         }
 
-        private void BuildDevice(ConnectionList page)
+        private void BuildDevice(PdfDictionary page)
         {
             if (page[LineManager.ExtractControl(496536)] != null)
             {
@@ -344,7 +344,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         ObjectReference kidReference = kids[index] as ObjectReference;
                         if (kidReference != null)
                         {
-                            ConnectionList kid = OrderTreeNode(kidReference, firstCategory, false, "") as ConnectionList;
+                            PdfDictionary kid = OrderTreeNode(kidReference, firstCategory, false, "") as PdfDictionary;
 
                             if (kid != null)
                             {
@@ -361,7 +361,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     for (int index = 1; index < kids.JoinTextFile; index += 2)
                     {
-                        ConnectionList kid = (kids[index] as ConnectionList);
+                        PdfDictionary kid = (kids[index] as PdfDictionary);
 
                         if (kid != null)
                         {
@@ -381,7 +381,7 @@ namespace GARSALIX.Applications.PDFXplorer
             page.NavigateStub = false;
         }
 
-        internal void IncreaseForm(ConnectionList page)
+        internal void IncreaseForm(PdfDictionary page)
         {
             if (page[LineManager.ExtractControl(496536)] != null)
             {
@@ -414,13 +414,13 @@ namespace GARSALIX.Applications.PDFXplorer
                     // Nested pages
                     for (int index = 0; index < kids.JoinTextFile; index += 2)
                     {
-                        ConnectionList kid = kids[index] as ConnectionList;
+                        PdfDictionary kid = kids[index] as PdfDictionary;
                         if (kid == null)
                         {
                             ObjectReference kidReference = kids[index] as ObjectReference;
                             if (kidReference != null)
                             {
-                                kid = OrderTreeNode(kidReference, firstCategory, false, "") as ConnectionList;
+                                kid = OrderTreeNode(kidReference, firstCategory, false, "") as PdfDictionary;
                             }
                         }
 
@@ -438,8 +438,8 @@ namespace GARSALIX.Applications.PDFXplorer
                             index -= 2;
 
                             // Update parent order information
-                            ConnectionList current = page;
-                            ConnectionList parent = page;
+                            PdfDictionary current = page;
+                            PdfDictionary parent = page;
 
                             while (current != null)
                             {
@@ -450,13 +450,13 @@ namespace GARSALIX.Applications.PDFXplorer
                                     current[AspectSettings.urlToken] = new PdfNumber(order);
                                 }
 
-                                parent = current[AspectSettings.userDataInitialized] as ConnectionList;
+                                parent = current[AspectSettings.userDataInitialized] as PdfDictionary;
                                 if (parent == null)
                                 {
                                     ObjectReference ancestorReference = current[AspectSettings.userDataInitialized] as ObjectReference;
                                     if (ancestorReference != null)
                                     {
-                                        parent = OrderTreeNode(ancestorReference, firstCategory, false, "") as ConnectionList;
+                                        parent = OrderTreeNode(ancestorReference, firstCategory, false, "") as PdfDictionary;
                                     }
                                 }
                                 current = parent;
@@ -506,13 +506,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void SaveComponent()
         {
-            ConnectionList Page = firstPropStore[AspectSettings.versionInstance] as ConnectionList;
+            PdfDictionary Page = firstPropStore[AspectSettings.versionInstance] as PdfDictionary;
 
             // Root page
             SaveComponent(Page);
         }
 
-        private void SaveComponent(ConnectionList page)
+        private void SaveComponent(PdfDictionary page)
         {
             if (page[LineManager.ExtractControl(496536)] != null)
             {
@@ -537,13 +537,13 @@ namespace GARSALIX.Applications.PDFXplorer
                     // Nested pages
                     for (int index = 0; index < kids.JoinTextFile; index += 2)
                     {
-                        ConnectionList kid = kids[index] as ConnectionList;
+                        PdfDictionary kid = kids[index] as PdfDictionary;
                         if (kid == null)
                         {
                             ObjectReference kidReference = kids[index] as ObjectReference;
                             if (kidReference != null)
                             {
-                                kid = OrderTreeNode(kidReference, firstCategory, false, "") as ConnectionList;
+                                kid = OrderTreeNode(kidReference, firstCategory, false, "") as PdfDictionary;
                             }
 
                         }
@@ -823,18 +823,18 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void SearchLine(string keywordsID)
         {
-            ConnectionList STORE = firstPropStore;
+            PdfDictionary STORE = firstPropStore;
 
             PdfObject OBJREF = STORE[keywordsID];
             if (OBJREF == null)
             {
-                ConnectionList RESOURCES = STORE[AspectSettings.nodeDisposed] as ConnectionList;
+                PdfDictionary RESOURCES = STORE[AspectSettings.nodeDisposed] as PdfDictionary;
                 if (RESOURCES == null)
                 {
                     ObjectReference OBJREF2 = firstPropStore[AspectSettings.nodeDisposed] as ObjectReference;
                     if (OBJREF2 != null)
                     {
-                        RESOURCES = OrderTreeNode(OBJREF2, firstCategory, false, "") as ConnectionList;
+                        RESOURCES = OrderTreeNode(OBJREF2, firstCategory, false, "") as PdfDictionary;
                         if (RESOURCES != null)
                         {
                             firstPropStore[AspectSettings.nodeDisposed] = RESOURCES;
@@ -868,17 +868,17 @@ namespace GARSALIX.Applications.PDFXplorer
 
         }
 
-        internal ConnectionList SelectResource()
+        internal PdfDictionary SelectResource()
         {
-            BuildDevice(firstPropStore[AspectSettings.versionInstance] as ConnectionList);
+            BuildDevice(firstPropStore[AspectSettings.versionInstance] as PdfDictionary);
 
-            ConnectionList CONTENT = firstPropStore[AspectSettings.nameSet] as ConnectionList;
+            PdfDictionary CONTENT = firstPropStore[AspectSettings.nameSet] as PdfDictionary;
             if (CONTENT == null)
             {
                 ObjectReference OBJREF = firstPropStore[AspectSettings.nameSet] as ObjectReference;
                 if (OBJREF != null)
                 {
-                    CONTENT = OrderTreeNode(OBJREF, firstCategory, false, "") as ConnectionList;
+                    CONTENT = OrderTreeNode(OBJREF, firstCategory, false, "") as PdfDictionary;
                 }
             }
 
@@ -892,13 +892,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void GenerateRegistry()
         {
-            ConnectionList RESOURCES = firstPropStore[AspectSettings.nodeDisposed] as ConnectionList;
+            PdfDictionary RESOURCES = firstPropStore[AspectSettings.nodeDisposed] as PdfDictionary;
             if (RESOURCES == null)
             {
                 ObjectReference OBJREF2 = firstPropStore[AspectSettings.nodeDisposed] as ObjectReference;
                 if (OBJREF2 != null)
                 {
-                    RESOURCES = OrderTreeNode(OBJREF2, firstCategory, false, "") as ConnectionList;
+                    RESOURCES = OrderTreeNode(OBJREF2, firstCategory, false, "") as PdfDictionary;
                     if (RESOURCES != null)
                     {
                         firstPropStore[AspectSettings.nodeDisposed] = RESOURCES;
@@ -908,13 +908,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (RESOURCES != null)
             {
-                ConnectionList IMAGES = RESOURCES[AspectSettings.nameLength] as ConnectionList;
+                PdfDictionary IMAGES = RESOURCES[AspectSettings.nameLength] as PdfDictionary;
                 if (IMAGES == null)
                 {
                     ObjectReference OBJREF = RESOURCES[AspectSettings.nameLength] as ObjectReference;
                     if (OBJREF != null)
                     {
-                        IMAGES = OrderTreeNode(OBJREF, firstCategory, false, "") as ConnectionList;
+                        IMAGES = OrderTreeNode(OBJREF, firstCategory, false, "") as PdfDictionary;
                     }
                 }
 
@@ -928,13 +928,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void DisconnectBitmap(bool delayImgLoading)
         {
-            ConnectionList RESOURCES = firstPropStore[AspectSettings.nodeDisposed] as ConnectionList;
+            PdfDictionary RESOURCES = firstPropStore[AspectSettings.nodeDisposed] as PdfDictionary;
             if (RESOURCES == null)
             {
                 ObjectReference OBJREF2 = firstPropStore[AspectSettings.nodeDisposed] as ObjectReference;
                 if (OBJREF2 != null)
                 {
-                    RESOURCES = OrderTreeNode(OBJREF2, firstCategory, false, "") as ConnectionList;
+                    RESOURCES = OrderTreeNode(OBJREF2, firstCategory, false, "") as PdfDictionary;
                     if (RESOURCES != null)
                     {
                         firstPropStore[AspectSettings.nodeDisposed] = RESOURCES;
@@ -944,13 +944,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (RESOURCES != null)
             {
-                ConnectionList IMAGES = RESOURCES[AspectSettings.lockDisposed] as ConnectionList;
+                PdfDictionary IMAGES = RESOURCES[AspectSettings.lockDisposed] as PdfDictionary;
                 if (IMAGES == null)
                 {
                     ObjectReference OBJREF = RESOURCES[AspectSettings.lockDisposed] as ObjectReference;
                     if (OBJREF != null)
                     {
-                        IMAGES = OrderTreeNode(OBJREF, firstCategory, false, "") as ConnectionList;
+                        IMAGES = OrderTreeNode(OBJREF, firstCategory, false, "") as PdfDictionary;
                     }
                 }
 
@@ -964,13 +964,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void CheckDialog()
         {
-            ConnectionList RESOURCES = firstPropStore[AspectSettings.nodeDisposed] as ConnectionList;
+            PdfDictionary RESOURCES = firstPropStore[AspectSettings.nodeDisposed] as PdfDictionary;
             if (RESOURCES == null)
             {
                 ObjectReference OBJREF2 = firstPropStore[AspectSettings.nodeDisposed] as ObjectReference;
                 if (OBJREF2 != null)
                 {
-                    RESOURCES = OrderTreeNode(OBJREF2, firstCategory, false, "") as ConnectionList;
+                    RESOURCES = OrderTreeNode(OBJREF2, firstCategory, false, "") as PdfDictionary;
                     if (RESOURCES != null)
                     {
                         firstPropStore[AspectSettings.nodeDisposed] = RESOURCES;
@@ -980,13 +980,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (RESOURCES != null)
             {
-                ConnectionList STRINGS = RESOURCES[AspectSettings.valuesToken] as ConnectionList;
+                PdfDictionary STRINGS = RESOURCES[AspectSettings.valuesToken] as PdfDictionary;
                 if (STRINGS == null)
                 {
                     ObjectReference OBJREF = RESOURCES[AspectSettings.valuesToken] as ObjectReference;
                     if (OBJREF != null)
                     {
-                        STRINGS = OrderTreeNode(OBJREF, firstCategory, false, "") as ConnectionList;
+                        STRINGS = OrderTreeNode(OBJREF, firstCategory, false, "") as PdfDictionary;
                     }
                 }
 
@@ -998,13 +998,13 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal ConnectionList ExitDevice(int keywordsID, bool getNormalized, bool allowExtra)
+        internal PdfDictionary ExitDevice(int keywordsID, bool getNormalized, bool allowExtra)
         {
             if (keywordsID < 0 || keywordsID >= versionMap)
             {
                 throw new ArgumentOutOfRangeException(LineManager.ExtractControl(496590));
             }
-            ConnectionList TASK = IncreaseDomain(keywordsID);
+            PdfDictionary TASK = IncreaseDomain(keywordsID);
 
             // iterate through all child objects; de-reference referenced objects
             string[] typesArray = TASK.HideNode;
@@ -1056,7 +1056,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (baseTask != null)
                     {
                         TASK[AspectSettings.captionHeader] = baseTask;
-                        ConnectionList baseList = baseTask as ConnectionList;
+                        PdfDictionary baseList = baseTask as PdfDictionary;
 
                         ObjectReference addressInstance = baseList[AspectSettings.addressInstance] as ObjectReference;
                         if (addressInstance != null)
@@ -1107,7 +1107,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return TASK;
         }
 
-        internal ConnectionList[] DeleteEditor(int[] keywordsID, bool getNormalized, bool allowExtra)
+        internal PdfDictionary[] DeleteEditor(int[] keywordsID, bool getNormalized, bool allowExtra)
         {
             DiskManager[] backup = nextUrl;
 
@@ -1126,12 +1126,12 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
 
-            ConnectionList[] tasks = new ConnectionList[keywordsID.Length];
+            PdfDictionary[] tasks = new PdfDictionary[keywordsID.Length];
 
             // find all Tasks at once, in single loop
             for (int index = 0; index < keywordsID.Length; index++)
             {
-                ConnectionList task = null;
+                PdfDictionary task = null;
 
                 if (keywordsID[index] < this.activePropStore.Count)
                 {
@@ -1180,7 +1180,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return tasks;
         }
 
-        private void CopyProcess(ConnectionList TASK, GroupEditor resource_type)
+        private void CopyProcess(PdfDictionary TASK, GroupEditor resource_type)
         {
             if (TASK[resource_type] == null)
             {
@@ -1197,7 +1197,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         //null test
                         if (Disk == null)
                             break;
-                        ConnectionList TASK2 = Disk.DeleteDomain as ConnectionList;
+                        PdfDictionary TASK2 = Disk.DeleteDomain as PdfDictionary;
                         //null test
                         if (TASK2 == null)
                             break;
@@ -1209,7 +1209,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         oid = TASK2[AspectSettings.userDataInitialized] as ObjectReference;
                     } // while (oid != null)
 
-                    ConnectionList TASK3 = TASK[AspectSettings.userDataInitialized] as ConnectionList;
+                    PdfDictionary TASK3 = TASK[AspectSettings.userDataInitialized] as PdfDictionary;
                     while (TASK3 != null)
                     {
                         copy = TASK3[resource_type] as PdfArray;
@@ -1234,7 +1234,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             break;
                         }
-                        TASK3 = TASK3[AspectSettings.userDataInitialized] as ConnectionList;
+                        TASK3 = TASK3[AspectSettings.userDataInitialized] as PdfDictionary;
                     }
                 }
                 // copy the referenced parent to current element
@@ -1245,7 +1245,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        private void DisableAddin(ConnectionList TASK)
+        private void DisableAddin(PdfDictionary TASK)
         {
             if (TASK[AspectSettings.queryList] == null)
             {
@@ -1262,7 +1262,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         //null test
                         if (Disk == null)
                             break;
-                        ConnectionList TASK2 = Disk.DeleteDomain as ConnectionList;
+                        PdfDictionary TASK2 = Disk.DeleteDomain as PdfDictionary;
                         //null test
                         if (TASK2 == null)
                             break;
@@ -1274,7 +1274,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         oid = TASK2[AspectSettings.userDataInitialized] as ObjectReference;
                     } // while (oid != null)
 
-                    ConnectionList TASK3 = TASK[AspectSettings.userDataInitialized] as ConnectionList;
+                    PdfDictionary TASK3 = TASK[AspectSettings.userDataInitialized] as PdfDictionary;
                     while (TASK3 != null)
                     {
                         copy = TASK3[AspectSettings.queryList] as PdfNumber;
@@ -1299,7 +1299,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             break;
                         }
-                        TASK3 = TASK3[AspectSettings.userDataInitialized] as ConnectionList;
+                        TASK3 = TASK3[AspectSettings.userDataInitialized] as PdfDictionary;
                     }
                 }
                 // copy the referenced parent to current element
@@ -1310,9 +1310,9 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        private void UncheckDevice(ConnectionList TASK)
+        private void UncheckDevice(PdfDictionary TASK)
         {
-            ConnectionList proc = null;
+            PdfDictionary proc = null;
 
             // copy the lazy loaded parent to local object
             //---------------------------------------------
@@ -1325,11 +1325,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     //null test
                     if (Disk == null)
                         break;
-                    ConnectionList TASK2 = Disk.DeleteDomain as ConnectionList;
+                    PdfDictionary TASK2 = Disk.DeleteDomain as PdfDictionary;
                     //null test
                     if (TASK2 == null)
                         break;
-                    proc = TASK2[AspectSettings.captionHeader] as ConnectionList;
+                    proc = TASK2[AspectSettings.captionHeader] as PdfDictionary;
                     if (proc != null)
                     {
                         break;
@@ -1337,10 +1337,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     oid = TASK2[AspectSettings.userDataInitialized] as ObjectReference;
                 } // while (oid != null)
 
-                ConnectionList TASK3 = TASK[AspectSettings.userDataInitialized] as ConnectionList;
+                PdfDictionary TASK3 = TASK[AspectSettings.userDataInitialized] as PdfDictionary;
                 while (TASK3 != null)
                 {
-                    proc = TASK3[AspectSettings.captionHeader] as ConnectionList;
+                    proc = TASK3[AspectSettings.captionHeader] as PdfDictionary;
                     if (proc == null)
                     {
                         ObjectReference curente = TASK3[AspectSettings.captionHeader] as ObjectReference;
@@ -1354,7 +1354,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 {
                                     Disk.DeleteDomain = OrderTreeNode(curente, this.firstCategory, false, "");
                                 }
-                                proc = Disk.DeleteDomain as ConnectionList;
+                                proc = Disk.DeleteDomain as PdfDictionary;
                             }
                         }
                     }
@@ -1362,13 +1362,13 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         break;
                     }
-                    TASK3 = TASK3[AspectSettings.userDataInitialized] as ConnectionList;
+                    TASK3 = TASK3[AspectSettings.userDataInitialized] as PdfDictionary;
                 }
             }
 
             // copy the lazy loaded child to local object
             //-------------------------------------------
-            ConnectionList copy = TASK[AspectSettings.captionHeader] as ConnectionList;
+            PdfDictionary copy = TASK[AspectSettings.captionHeader] as PdfDictionary;
             if (copy == null)
             {
                 ObjectReference curente = TASK[AspectSettings.captionHeader] as ObjectReference;
@@ -1381,7 +1381,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             Disk.DeleteDomain = OrderTreeNode(curente, this.firstCategory, false, "");
                         }
-                        copy = Disk.DeleteDomain as ConnectionList;
+                        copy = Disk.DeleteDomain as PdfDictionary;
                         if (copy != null)
                         {
                             copy[AspectSettings.dataCount] = null;
@@ -1428,14 +1428,14 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (copy.ToggleXmlFile == SymbolEditor.keywordsID)
                 {
-                    copy = new ConnectionList(copy.QuoteCondition);
+                    copy = new PdfDictionary(copy.QuoteCondition);
                 }
 
                 TASK[AspectSettings.captionHeader] = copy;
             }
         }
 
-        private void ToggleMenu(GroupEditor keywords, ConnectionList BASE_TASK)
+        private void ToggleMenu(GroupEditor keywords, PdfDictionary BASE_TASK)
         {
             ObjectReference input = BASE_TASK[keywords] as ObjectReference;
             if (input != null)
@@ -1447,7 +1447,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         Disk.DeleteDomain = OrderTreeNode(input, this.firstCategory, false, "");
                     }
-                    ConnectionList TASK = Disk.DeleteDomain as ConnectionList;
+                    PdfDictionary TASK = Disk.DeleteDomain as PdfDictionary;
                     if (TASK != null)
                         TASK.DisableEmulator = false;
                     BASE_TASK[keywords] = Disk.DeleteDomain;
@@ -1458,19 +1458,19 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Creates a new subset holding the declarations required by the given task.
         /// </summary>
-        internal ConnectionList LoadConnection(int keywordsID)
+        internal PdfDictionary LoadConnection(int keywordsID)
         {
             if (keywordsID < 0 || keywordsID >= versionMap)
             {
                 throw new ArgumentOutOfRangeException(LineManager.ExtractControl(496590));
             }
-            ConnectionList TASK = IncreaseDomain(keywordsID);
+            PdfDictionary TASK = IncreaseDomain(keywordsID);
 
             // copy the disks
             CopyProcess(TASK, AspectSettings.reasonHandle);
             CopyProcess(TASK, AspectSettings.reasonMap);
 
-            ConnectionList TempTask = new ConnectionList();
+            PdfDictionary TempTask = new PdfDictionary();
 
             TempTask[AspectSettings.reasonHandle] = TASK[AspectSettings.reasonHandle];
             TempTask[AspectSettings.reasonMap] = TASK[AspectSettings.reasonMap];
@@ -1524,11 +1524,11 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get { return firstPropStore; }
         }
-        internal ConnectionList NavigateTextFile
+        internal PdfDictionary NavigateTextFile
         {
             get { return linePosition; }
         }
-        internal ConnectionList AllocateView
+        internal PdfDictionary AllocateView
         {
             get { return managerCache; }
         }
@@ -1613,7 +1613,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     disksValid = (RefNameSymbol != null);
                     if (disksValid && getNormalized)
                     {
-                        ConnectionList Tasks = OrderTreeNode(RefNameSymbol, firstCategory, false, "") as ReferenceManager;
+                        PdfDictionary Tasks = OrderTreeNode(RefNameSymbol, firstCategory, false, "") as ReferenceManager;
                         disksValid = (Tasks != null);
                     }
                 } // if (Root != null)
@@ -1667,7 +1667,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (SearchNode(keywordsID, windowAvailable, firstCategory))
             {
-                ConnectionList Section = urlLength[urlLength.Count - 1];
+                PdfDictionary Section = urlLength[urlLength.Count - 1];
                 long Solution = (long)Section.EnableSelection(LineManager.ExtractControl(496651), -1);
                 if (Solution > 0)
                 {
@@ -1831,7 +1831,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 return false;
             }
 
-            ConnectionList trailer = this.windowAvailable.DeleteDomain(keywordsID, QueueHelper.SearchFile(1668433), QueueHelper.SearchFile(1668437));
+            PdfDictionary trailer = this.windowAvailable.DeleteDomain(keywordsID, QueueHelper.SearchFile(1668433), QueueHelper.SearchFile(1668437));
             if (trailer == null)
             {
                 return false;
@@ -2010,7 +2010,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         case SymbolEditor.lastHandler:
                         case SymbolEditor.frameDirectory:
                         case SymbolEditor.windowTemplate:
-                            AttachToolbox(nextUrl[index].DeleteDomain as ConnectionList);
+                            AttachToolbox(nextUrl[index].DeleteDomain as PdfDictionary);
                             break;
 
                         case SymbolEditor.previousLock:
@@ -2028,7 +2028,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        private void AttachToolbox(ConnectionList TASK)
+        private void AttachToolbox(PdfDictionary TASK)
         {
             string[] tags = TASK.HideNode;
             foreach (string tag in tags)
@@ -2048,7 +2048,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         break;
 
                     case SymbolEditor.lastHandler:
-                        AttachToolbox(TASK[tag] as ConnectionList);
+                        AttachToolbox(TASK[tag] as PdfDictionary);
                         break;
 
                     case SymbolEditor.previousLock:
@@ -2077,7 +2077,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         break;
 
                     case SymbolEditor.lastHandler:
-                        AttachToolbox(items[index] as ConnectionList);
+                        AttachToolbox(items[index] as PdfDictionary);
                         break;
 
                     case SymbolEditor.previousLock:
@@ -2094,19 +2094,19 @@ namespace GARSALIX.Applications.PDFXplorer
             return rootVariable.IndexOf(seekPos);
         }
 
-        internal ConnectionList IncreaseDomain(int keywordsID)
+        internal PdfDictionary IncreaseDomain(int keywordsID)
         {
             if (keywordsID < 0 || keywordsID >= versionMap)
             {
                 throw new ArgumentOutOfRangeException(LineManager.ExtractControl(496590));
             }
-            ConnectionList Tasks = this.firstPropStore[AspectSettings.versionInstance] as ConnectionList;
+            PdfDictionary Tasks = this.firstPropStore[AspectSettings.versionInstance] as PdfDictionary;
             int level = 0;
-            ConnectionList TASK = IncreaseDomain(Tasks, keywordsID, ref level);
+            PdfDictionary TASK = IncreaseDomain(Tasks, keywordsID, ref level);
             return TASK;
         }
 
-        private ConnectionList IncreaseDomain(ConnectionList TASKS, int windowAvailable, ref int firstCategory)
+        private PdfDictionary IncreaseDomain(PdfDictionary TASKS, int windowAvailable, ref int firstCategory)
         {
             // if is is a task and asked index is equal to current count, stop discovering
             if (TASKS.BuildEmulator(LineManager.ExtractControl(25211), "") == LineManager.ExtractControl(496776) || TASKS[AspectSettings.filterToken] == null)
@@ -2136,16 +2136,16 @@ namespace GARSALIX.Applications.PDFXplorer
                     return null;
                 }
 
-                ConnectionList Task = null;
+                PdfDictionary Task = null;
                 for (int index = 0; index < RESOURCE.JoinTextFile; index += 2)
                 {
-                    Task = RESOURCE[index] as ConnectionList;
+                    Task = RESOURCE[index] as PdfDictionary;
                     if (Task == null)
                     {
                         ObjectReference reference = RESOURCE[index] as ObjectReference;
                         if (reference != null)
                         {
-                            Task = OrderTreeNode(reference, this.firstCategory, false, "") as ConnectionList;
+                            Task = OrderTreeNode(reference, this.firstCategory, false, "") as PdfDictionary;
                         }
                     }
 
@@ -2229,7 +2229,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         maxOffset = previousOffset;
                     }
 
-                    ConnectionList found = ClearDomain(ref keywordsEntry, ref outputEntry);
+                    PdfDictionary found = ClearDomain(ref keywordsEntry, ref outputEntry);
                     if (found != null && found.BuildEmulator(AspectSettings.dataCount, "") == LineManager.ExtractControl(496800))
                     {
                         if (found[AspectSettings.keywordsCollection] != null)
@@ -2279,7 +2279,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 if (token == ProjectSite.availableResource)
                 {
-                    ConnectionList dictionary = windowAvailable.DeleteDomain(pathCollection, 0, 0);
+                    PdfDictionary dictionary = windowAvailable.DeleteDomain(pathCollection, 0, 0);
                     if (dictionary[AspectSettings.keywordsCollection] != null)
                     {
                         keywordsEntry = dictionary[AspectSettings.keywordsCollection];
@@ -2305,7 +2305,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         idEntry = dictionary[AspectSettings.idAvailable];
                     }
 
-                    ConnectionList section = new ConnectionList();
+                    PdfDictionary section = new PdfDictionary();
 
                     section[AspectSettings.uriEnabled] = new PdfNumber(maxOffset + 1);
                     section[AspectSettings.rootNode] = rootEntry;
@@ -2361,7 +2361,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal void PublishSolution()
         {
-            ConnectionList Tasks = urlLength[1];
+            PdfDictionary Tasks = urlLength[1];
 
             // load the main application reference
             //------------------------------------
@@ -2371,7 +2371,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // load main disk
                 DiskManager Disk = nextUrl[(int)RefNameSymbol.BatchBuildEditor];
 
-                firstPropStore = new ServerProvider(Disk.DeleteDomain as ConnectionList);
+                firstPropStore = new ServerProvider(Disk.DeleteDomain as PdfDictionary);
             }
         }
     }

@@ -16,7 +16,7 @@ namespace GARSALIX.Applications.PDFXplorer
         protected bool isLoading;
         protected VectorToken category;
         private Guid identifier;
-        protected ConnectionList xmlTemplateTable;
+        protected PdfDictionary xmlTemplateTable;
         protected bool initialized;
         private PageResolver startingCondition;
         private PageResolver handlingCondition;
@@ -67,7 +67,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="source"> An instance from which settings are copied. </param>
         /// <param name="copyResult"> A value indicates whether result of other instance is copied or not. </param>
-        internal AssistantConverter(ConnectionList source, bool copyResult)
+        internal AssistantConverter(PdfDictionary source, bool copyResult)
         {
             this.identifier = Guid.NewGuid();
             // The given table is used directly, not copied, so later changes made through this
@@ -112,7 +112,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets or sets the settings table of action of diagram.
         /// </summary>
-        internal ConnectionList BuildAssistant
+        internal PdfDictionary BuildAssistant
         {
             get
             {
@@ -139,7 +139,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets Settings table of the action.
         /// </summary>
-        public ConnectionList CopyMenu
+        public PdfDictionary CopyMenu
         {
             get
             {
@@ -354,7 +354,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // A new settings table, holding only the mapping's view, replaces any
                         // earlier parent entry. Setting null removes the entry, so the table never
                         // points to a mapping that has been dropped.
-                        ConnectionList actualSettings = new ConnectionList();
+                        PdfDictionary actualSettings = new PdfDictionary();
                         actualSettings[AspectSettings.containerDisposed] = this.parentMapping.GenerateView;
                         this.xmlTemplateTable[AspectSettings.previousNames] = actualSettings;
                         this.initialized = QueueHelper.SearchFile(2643950) != 0;
@@ -807,7 +807,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="value"> A value indicates whether the change is done deeply or not. </param>
         public void SortBitmap(bool value)
         {
-            ConnectionList actualSettings = this.xmlTemplateTable[AspectSettings.previousNames] as ConnectionList;
+            PdfDictionary actualSettings = this.xmlTemplateTable[AspectSettings.previousNames] as PdfDictionary;
             // The style is refreshed when there is no parent settings entry, or when a deep change
             // is requested. In other cases the parent is left to drive the refresh.
             if (actualSettings == null || value == true)
@@ -840,7 +840,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="source">Setting table of the node.</param>
         /// <returns>Created action.</returns>
-        internal static AssistantConverter ExitPackage(ConnectionList source)
+        internal static AssistantConverter ExitPackage(PdfDictionary source)
         {
             // Builds the concrete action for a settings table, based on its kind string. A missing
             // kind reads as an empty string, matches no branch, and falls through to a plain
@@ -868,7 +868,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Two kinds pick their subclass from a value inside a nested table. If that table
                 // is missing, the value stays empty and the second subclass is used.
                 string documentMethodCheck = string.Empty;
-                ConnectionList associationTable = source[AspectSettings.generatorSet] as ConnectionList;
+                PdfDictionary associationTable = source[AspectSettings.generatorSet] as PdfDictionary;
                 if (associationTable != null)
                 {
                     documentMethodCheck = associationTable.BuildEmulator(AspectSettings.managerHeader, string.Empty);
@@ -934,7 +934,7 @@ namespace GARSALIX.Applications.PDFXplorer
             else if (documentCheck == LineManager.ExtractControl(503353))
             {
                 string documentMethodCheck = string.Empty;
-                ConnectionList associationTable = source[AspectSettings.generatorSet] as ConnectionList;
+                PdfDictionary associationTable = source[AspectSettings.generatorSet] as PdfDictionary;
                 if (associationTable != null)
                 {
                     documentMethodCheck = associationTable.BuildEmulator(AspectSettings.managerHeader, string.Empty);
@@ -1073,7 +1073,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal virtual void DeleteIcon()
         {
-            ConnectionList actualSettings = this.xmlTemplateTable[AspectSettings.previousNames] as ConnectionList;
+            PdfDictionary actualSettings = this.xmlTemplateTable[AspectSettings.previousNames] as PdfDictionary;
             if (actualSettings != null)
             {
                 ViewEditor path = actualSettings[AspectSettings.containerDisposed] as ViewEditor;
@@ -1097,7 +1097,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal virtual void LoadReference()
         {
-            ConnectionList parentSetting = this.xmlTemplateTable[AspectSettings.firstName] as ConnectionList;
+            PdfDictionary parentSetting = this.xmlTemplateTable[AspectSettings.firstName] as PdfDictionary;
             if (parentSetting != null)
             {   
                 this.CopyCommand(parentSetting, LineManager.ExtractControl(24812), ref this.startingCondition);
@@ -1112,7 +1112,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // This step runs after the nested condition table is read. An entry stored under the
             // separate key therefore takes precedence over the unsuccessful-ending condition
             // loaded above.
-            ConnectionList unintializedObjectList = this.BuildAssistant[AspectSettings.idHeader] as ConnectionList;
+            PdfDictionary unintializedObjectList = this.BuildAssistant[AspectSettings.idHeader] as PdfDictionary;
             if (unintializedObjectList != null)
             {
                 this.unsuccessfulEndingCondition = PageResolver.OpenNetwork(unintializedObjectList);
@@ -1125,11 +1125,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="source">Setting table in which reference is read to.</param>
         /// <param name="key">Key of reference.</param>
         /// <param name="target">Copied reference being copied to.</param>
-        protected void CopyCommand(ConnectionList source, string key, ref PageResolver target)
+        protected void CopyCommand(PdfDictionary source, string key, ref PageResolver target)
         {
             // A missing key, or a key whose value is not a table, leaves the target unchanged.
             // Conditions that are absent from the settings keep any value they already had.
-            ConnectionList rule = source[key] as ConnectionList;
+            PdfDictionary rule = source[key] as PdfDictionary;
             if (rule != null)
             {
                 target = PageResolver.OpenNetwork(rule);
@@ -1147,10 +1147,10 @@ namespace GARSALIX.Applications.PDFXplorer
             // created on first use, so actions with no conditions carry no nested entry.
             if (target != null)
             {
-                ConnectionList parent = this.xmlTemplateTable[AspectSettings.firstName] as ConnectionList;
+                PdfDictionary parent = this.xmlTemplateTable[AspectSettings.firstName] as PdfDictionary;
                 if (parent == null)
                 {
-                    parent = new ConnectionList();
+                    parent = new PdfDictionary();
                     this.xmlTemplateTable[AspectSettings.firstName] = parent;
                 }
                 parent[source] = target.ToggleBitmap;
@@ -1160,7 +1160,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Clearing a condition removes its key. When the nested table's count reaches the
                 // checked value, the table itself is removed, so an empty condition table is never
                 // left behind.
-                ConnectionList parent = this.xmlTemplateTable[AspectSettings.firstName] as ConnectionList;
+                PdfDictionary parent = this.xmlTemplateTable[AspectSettings.firstName] as PdfDictionary;
                 if (parent != null)
                 {
                     parent[source] = null;
@@ -1189,7 +1189,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="tableId">Identifier of setting table.</param>
         internal void UnregisterEditor(int tableId)
         {
-            ConnectionList configuration = this.xmlTemplateTable[AspectSettings.previousNames] as ConnectionList;
+            PdfDictionary configuration = this.xmlTemplateTable[AspectSettings.previousNames] as PdfDictionary;
             if (configuration != null)
             {
                 string[] subKeys = configuration.HideNode;
@@ -1198,7 +1198,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 for (int index = QueueHelper.SearchFile(2644134); index < subKeys.Length; index += QueueHelper.SearchFile(2644138))
                 {
                     GroupEditor key = AspectSettings.HideOutline(subKeys[index]);
-                    ConnectionList value = configuration[key] as ConnectionList;
+                    PdfDictionary value = configuration[key] as PdfDictionary;
                     if (value != null) 
                     {
                         this.OpenReference(value, tableId);
@@ -1255,16 +1255,16 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="source">Setting table presenting an action were removed. </param>
         /// <param name="tableId">Identifier of setting table.</param>
-        private void OpenReference(ConnectionList source, int tableId)
+        private void OpenReference(PdfDictionary source, int tableId)
         {
-            Dictionary<ConnectionList, ConnectionList> replacedSettings = new Dictionary<ConnectionList, ConnectionList>();
+            Dictionary<PdfDictionary, PdfDictionary> replacedSettings = new Dictionary<PdfDictionary, PdfDictionary>();
             // A shape-kind table is handled directly. Any other table is treated as a container,
             // and the shape of each of its child tables is handled. The dictionary is shared
             // across all children in one call.
             string kind = source.BuildEmulator(AspectSettings.logDisposed, string.Empty);
             if (kind == LineManager.ExtractControl(15898))
             {
-                ConnectionList shapeSetting = source[AspectSettings.captionHeader] as ConnectionList;
+                PdfDictionary shapeSetting = source[AspectSettings.captionHeader] as PdfDictionary;
                 if (shapeSetting != null)
                 {
                     DeploymentSettings.ToggleAssistant(shapeSetting, replacedSettings, tableId);
@@ -1277,10 +1277,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 for (int index = QueueHelper.SearchFile(2644298); index < keyList.Length; index += QueueHelper.SearchFile(2644302))
                 {
                     key = AspectSettings.HideOutline(keyList[index]);
-                    ConnectionList value = source[key] as ConnectionList;
+                    PdfDictionary value = source[key] as PdfDictionary;
                     if (value != null)
                     {
-                        ConnectionList shapeSetting = value[AspectSettings.captionHeader] as ConnectionList;
+                        PdfDictionary shapeSetting = value[AspectSettings.captionHeader] as PdfDictionary;
                         if (shapeSetting != null) 
                         {
                             DeploymentSettings.ToggleAssistant(shapeSetting, replacedSettings, tableId);

@@ -24,13 +24,13 @@ namespace GARSALIX.Applications.PDFXplorer
 		#region Constructors
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public AssistantHelper(ConnectionList keywordsID) : this(keywordsID, QueueHelper.SearchFile(1856788) == 0 ? false : true)
+		public AssistantHelper(PdfDictionary keywordsID) : this(keywordsID, QueueHelper.SearchFile(1856788) == 0 ? false : true)
 		{}
 		
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		internal AssistantHelper(ConnectionList keywordsID, bool windowAvailable)
+		internal AssistantHelper(PdfDictionary keywordsID, bool windowAvailable)
 		{
 			// The starting value is read before LoadOutline runs, because LoadOutline copies it
 			// into the settings object.
@@ -65,7 +65,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal void LoadOutline
 			(
-			ConnectionList keywordsID,
+			PdfDictionary keywordsID,
 			bool windowAvailable
 			)
 		{

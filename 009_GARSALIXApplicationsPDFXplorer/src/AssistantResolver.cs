@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
     public class AssistantResolver
     {
         private System.Collections.Generic.Dictionary<long, object> properties;
-        private ConnectionList propertyValues;
+        private PdfDictionary propertyValues;
         private bool documentIsLoaded;
         private int stackField;
         private double delField;
@@ -86,7 +86,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal ConnectionList NavigateAssembly
+        internal PdfDictionary NavigateAssembly
         {
             get {
                 return this.propertyValues;

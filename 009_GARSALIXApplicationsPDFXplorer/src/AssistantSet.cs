@@ -21,15 +21,15 @@ namespace GARSALIX.Applications.PDFXplorer
         /// class.
         /// </summary>
         /// <param name="reader">The reader.</param>
-        internal AssistantSet(ConnectionList reader)
+        internal AssistantSet(PdfDictionary reader)
         {
             // The store is read from a fixed two-level path; when either level is missing the
             // collection starts with an empty store.
-            ConnectionList preferences = reader[AspectSettings.nodeDisposed] as ConnectionList;
+            PdfDictionary preferences = reader[AspectSettings.nodeDisposed] as PdfDictionary;
             if (preferences != null)
             {
-                ConnectionList preferencesData = preferences[
-                    AspectSettings.lockDisposed] as ConnectionList;
+                PdfDictionary preferencesData = preferences[
+                    AspectSettings.lockDisposed] as PdfDictionary;
                 if (preferencesData != null)
                 {
                     this.key = this.RebuildToolbar(preferencesData);
@@ -49,9 +49,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 u < this.key.JoinTextFile; 
                 u += QueueHelper.SearchFile(2932))
             {
-                ConnectionList text = 
+                PdfDictionary text = 
                     this.key[u + 
-                        QueueHelper.SearchFile(2924)] as ConnectionList;
+                        QueueHelper.SearchFile(2924)] as PdfDictionary;
                 DirectoryInfo image = new DirectoryInfo(text);
                 image.RebuildToolbar = this.key[u] as SolutionService;
                 // base.InsertItem is called directly because the override would write the pair
@@ -75,7 +75,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="reader">The preferences.</param>
         /// <returns>An entity store instance representing
         /// the same information as <paramref name="reader"/>.</returns>
-        private PdfArray RebuildToolbar(ConnectionList reader)
+        private PdfArray RebuildToolbar(PdfDictionary reader)
         {
             PdfArray editorPreferences = new PdfArray();
             this.ToggleDialog(editorPreferences, reader);
@@ -93,7 +93,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="keywordsID">
         /// The preferences.
         /// </param>
-        private void ToggleDialog(PdfArray windowAvailable, ConnectionList keywordsID)
+        private void ToggleDialog(PdfArray windowAvailable, PdfDictionary keywordsID)
         {
             // Flattens a nested tree: pairs at this level are copied first, then each child list
             // is walked recursively, so output order is depth-first.
@@ -108,9 +108,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     SolutionService text = 
                         editorRestarting[u] as SolutionService;
-                    ConnectionList image = 
+                    PdfDictionary image = 
                         editorRestarting[
-                            u + QueueHelper.SearchFile(2776)] as ConnectionList;
+                            u + QueueHelper.SearchFile(2776)] as PdfDictionary;
                     // A pair whose settings part is not a list is skipped entirely, so key and
                     // settings stay aligned in the output.
                     if (image != null)
@@ -130,8 +130,8 @@ namespace GARSALIX.Applications.PDFXplorer
                     u < data.JoinTextFile; 
                     u += QueueHelper.SearchFile(2788))
                 {
-                    ConnectionList workspace = 
-                        data[u] as ConnectionList;
+                    PdfDictionary workspace = 
+                        data[u] as PdfDictionary;
                     this.ToggleDialog(windowAvailable, workspace);
                 }
             }

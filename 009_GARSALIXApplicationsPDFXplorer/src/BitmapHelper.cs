@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         #region Members
 
-        ConnectionList          keywordsID ;
+        PdfDictionary          keywordsID ;
         DomainDesigner             windowAvailable ;
         TextFileOptions          firstCategory ;
         SelectionProvider              lastHandler ;
@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Child wrappers are created only for entries of the expected type; anything else is left
         /// null rather than rejected.
         /// </summary>
-        internal BitmapHelper (ConnectionList keywordsID)
+        internal BitmapHelper (PdfDictionary keywordsID)
         {
             this.keywordsID = keywordsID ;
 
@@ -45,14 +45,14 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             // Initialize text file.
             //
-            ConnectionList    textFileID = keywordsID[AspectSettings.activeOutput] as ConnectionList ;
+            PdfDictionary    textFileID = keywordsID[AspectSettings.activeOutput] as PdfDictionary ;
             if (textFileID != null)
             {
                 firstCategory = TextFileOptions.OpenOutline (textFileID) ;
             }
             // Initialize prop store.
             //
-            ConnectionList    propStoreID = keywordsID[AspectSettings.currentPropStore] as ConnectionList ;
+            PdfDictionary    propStoreID = keywordsID[AspectSettings.currentPropStore] as PdfDictionary ;
             if (propStoreID != null)
             {
                 lastHandler = new SelectionProvider (propStoreID) ;
@@ -61,7 +61,7 @@ namespace GARSALIX.Applications.PDFXplorer
         #endregion // Initialization
 
         #region Properties
-        internal ConnectionList     ToggleDialog
+        internal PdfDictionary     ToggleDialog
         {
             get
             {

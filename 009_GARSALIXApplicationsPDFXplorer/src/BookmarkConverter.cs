@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
             //
             for (int   i = QueueHelper.SearchFile (12632) ; i < keywordsID.JoinTextFile ; i += QueueHelper.SearchFile (12636))
             {
-                ConnectionList    viewportID = keywordsID[i] as ConnectionList ;
+                PdfDictionary    viewportID = keywordsID[i] as PdfDictionary ;
                 if (viewportID != null)
                 {
                     BitmapHelper     viewport = new BitmapHelper (viewportID) ;

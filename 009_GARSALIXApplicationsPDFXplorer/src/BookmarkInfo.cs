@@ -5,9 +5,9 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class BookmarkInfo
 	{
-		private ConnectionList dictionary;
+		private PdfDictionary dictionary;
 
-		internal BookmarkInfo(ConnectionList dictionary)
+		internal BookmarkInfo(PdfDictionary dictionary)
 		{
 			this.dictionary = dictionary;
 		}
@@ -16,7 +16,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 		}
 
-		internal ConnectionList ExtractControl
+		internal PdfDictionary ExtractControl
 		{
 			get
 			{

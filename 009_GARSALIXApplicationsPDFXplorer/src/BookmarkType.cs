@@ -17,7 +17,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Loads the optional propStoreDisposed entry. When it is absent, ToggleDialog stays null.
         /// </summary>
-        internal BookmarkType(ConnectionList objectMetadata)
+        internal BookmarkType(PdfDictionary objectMetadata)
             : base(objectMetadata)
         {
             PdfObject recorderOffset = objectMetadata[AspectSettings.propStoreDisposed];

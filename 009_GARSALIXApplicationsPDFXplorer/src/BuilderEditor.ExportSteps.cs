@@ -12,12 +12,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 	}
 
-	public partial class ConnectionList
+	public partial class PdfDictionary
 	{
 		/// <summary>Called with the walk's state and one random stamp on each field's entries during the reset walk.</summary>
 		internal void SaveSymbol(bool state, int stamp)
 		{
-			throw new NotSupportedException("ConnectionList.SaveSymbol: what it does with the state and stamp is in no file.");
+			throw new NotSupportedException("PdfDictionary.SaveSymbol: what it does with the state and stamp is in no file.");
 		}
 	}
 

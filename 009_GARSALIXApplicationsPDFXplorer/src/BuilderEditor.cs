@@ -13,18 +13,18 @@ namespace GARSALIX.Applications.PDFXplorer
         private bool disableSort = false;
         private Dictionary<string, object> nameAvailable = null;
         private FormLayout layoutFirst = null;
-        private ConnectionList parent = null;
+        private PdfDictionary parent = null;
         private ClientSerializer iocontext = null;
         private DialogScope samples = null;
         private ImageSet imageSet = null;
 
         internal BuilderEditor(ClientSerializer iocontext,
-            ConnectionList parent)
+            PdfDictionary parent)
         {
             this.iocontext = iocontext;
             this.parent =
                 parent[AspectSettings.keywordsSet] as
-                ConnectionList;
+                PdfDictionary;
             if (this.parent == null)
             {
                 this.parent = new ReferenceManager();
@@ -77,7 +77,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }//LoadOutline
 
-        public ConnectionList ToggleBitmap
+        public PdfDictionary ToggleBitmap
         {
             get
             {
@@ -150,11 +150,11 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                ConnectionList finalSample = null;
+                PdfDictionary finalSample = null;
                 PdfArray toLevel =
                     this.parent[AspectSettings.categoryCache]
                         as PdfArray;
-                List<ConnectionList>
+                List<PdfDictionary>
                     levels = source.CheckDialog;
                 // The walk only runs when the first level of the source path passes the
                 // ConnectAction check against the root list.
@@ -173,9 +173,9 @@ namespace GARSALIX.Applications.PDFXplorer
                         for (int j = QueueHelper.SearchFile(20037); j < toLevel.JoinTextFile;
                             j += QueueHelper.SearchFile(20045))
                         {
-                            ConnectionList level =
+                            PdfDictionary level =
                                 toLevel[j]
-                                    as ConnectionList;
+                                    as PdfDictionary;
                             if (level != null)
                             {
                                 string fromLevel =
@@ -203,11 +203,11 @@ namespace GARSALIX.Applications.PDFXplorer
                             // under the existing node instead of adding the node a second time.
                             if (i + QueueHelper.SearchFile(20049) == levels.Count)
                             {
-                                ConnectionList
+                                PdfDictionary
                                     matchLevel = ConditionLayout.
                                     DeleteDomain
                                     (finalSample);
-                                ConnectionList
+                                PdfDictionary
                                     matchValue =
                                     ConditionLayout.
                                     DeleteDomain
@@ -229,9 +229,9 @@ namespace GARSALIX.Applications.PDFXplorer
                                     j < toList.JoinTextFile;
                                     j += QueueHelper.SearchFile(20057))
                                 {
-                                    ConnectionList value =
+                                    PdfDictionary value =
                                         toList[j]
-                                            as ConnectionList;
+                                            as PdfDictionary;
                                     fromList.CheckDeployment(
                                         value);
                                     // Each moved child's parent link is set to the surviving node,
@@ -285,10 +285,10 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void CheckBookmark(AssemblyInvoker sample)
         {
-            ConnectionList currentLevel = sample.GenerateRegistry;
-            ConnectionList nextLevel =
+            PdfDictionary currentLevel = sample.GenerateRegistry;
+            PdfDictionary nextLevel =
                 currentLevel[AspectSettings.userDataInitialized] as
-                ConnectionList;
+                PdfDictionary;
             while (nextLevel != null)
             {
                 PdfArray list =
@@ -314,7 +314,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         currentLevel[
                                 AspectSettings
                                     .userDataInitialized] as
-                            ConnectionList;
+                            PdfDictionary;
                 }//if
                 else
                 {
@@ -350,8 +350,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 (i < QueueHelper.SearchFile(20081) ? 1 : 0) == QueueHelper.SearchFile(20085);
                 i -= QueueHelper.SearchFile(20077))
             {
-                ConnectionList level =
-                    infoFrom[i] as ConnectionList;
+                PdfDictionary level =
+                    infoFrom[i] as PdfDictionary;
                 if (level != null)
                 {
                     level[AspectSettings.userDataInitialized] =
@@ -381,7 +381,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         // Each owner's root entry may be a PdfArray or a ObjectReference; a
                         // ObjectReference is resolved through OrderTreeNode first.
-                        ConnectionList level =
+                        PdfDictionary level =
                             this.iocontext.ExitTemplate[k].
                                 GenerateView;
                         PdfArray temp =
@@ -493,8 +493,8 @@ namespace GARSALIX.Applications.PDFXplorer
             // being rebuilt.
             infoFrom = this.parent[AspectSettings.categoryCache] as
                 PdfArray;
-            Dictionary<ConnectionList, bool>
-                log = new Dictionary<ConnectionList, bool>();
+            Dictionary<PdfDictionary, bool>
+                log = new Dictionary<PdfDictionary, bool>();
             // A new random stamp is passed down the whole walk, so every SaveSymbol call in one
             // reset gets the same value.
             Random rand = new Random();
@@ -522,14 +522,14 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void JoinStub(PdfArray list,
             bool state,
-            Dictionary<ConnectionList, bool> visited,
+            Dictionary<PdfDictionary, bool> visited,
             int stamp)
         {
             for (int i = QueueHelper.SearchFile(20165); i < list.JoinTextFile;
                 i += QueueHelper.SearchFile(20181))
             {
-                ConnectionList level =
-                    list[i] as ConnectionList;
+                PdfDictionary level =
+                    list[i] as PdfDictionary;
                 // Entries that are not category nodes are skipped, and so are nodes already in
                 // visited.
                 if (
@@ -558,9 +558,9 @@ namespace GARSALIX.Applications.PDFXplorer
                             visited,
                             stamp);
                     }//if
-                    ConnectionList value =
+                    PdfDictionary value =
                         level[AspectSettings.previousNames]
-                            as ConnectionList;
+                            as PdfDictionary;
                     // The previous-names entry and its disposed-container entry are updated as
                     // well, so they stay in step with the node.
                     if (value != null)
@@ -570,12 +570,12 @@ namespace GARSALIX.Applications.PDFXplorer
                         value.SaveSymbol(
                             state,
                             stamp);
-                        ConnectionList value2 =
+                        PdfDictionary value2 =
                             value[
                                     AspectSettings
                                         .containerDisposed
                                 ] as
-                                ConnectionList;
+                                PdfDictionary;
                         if (value2 != null)
                         {
                             value2.NavigateStub =
@@ -1002,14 +1002,14 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         private void BuildDevice
             (PdfArray target,
-                ConnectionList source)
+                PdfDictionary source)
         {
             PdfObject
                 preference = source[AspectSettings.currentFilter];
             if (preference != null)
             {
-                ConnectionList
-                    sample = new ConnectionList();
+                PdfDictionary
+                    sample = new PdfDictionary();
                 sample[AspectSettings.currentFilter] = preference;
                 PdfArray
                     children =
@@ -1024,10 +1024,10 @@ namespace GARSALIX.Applications.PDFXplorer
                     for (int i = QueueHelper.SearchFile(20469); i <
                         children.JoinTextFile; i += QueueHelper.SearchFile(20473))
                     {
-                        ConnectionList
+                        PdfDictionary
                             child =
                                 children[i] as
-                                ConnectionList;
+                                PdfDictionary;
                         BuildDevice(childCategory, child);
                     }//for i
                 }//if
@@ -1083,8 +1083,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     for (int i = QueueHelper.SearchFile(20517); i < infoFrom.JoinTextFile; i += QueueHelper.SearchFile(20521))
                     {
-                        ConnectionList level =
-                            infoFrom[i] as ConnectionList;
+                        PdfDictionary level =
+                            infoFrom[i] as PdfDictionary;
                         SaveComponent(writer, level);
                     }//for
                 }//if
@@ -1116,7 +1116,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private void SaveComponent
             (XmlWriter writer,
-                ConnectionList level)
+                PdfDictionary level)
         {
             string name =
                 level.BuildEmulator(LineManager.ExtractControl(24365), "");
@@ -1143,8 +1143,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     for (int i = QueueHelper.SearchFile(20553); i < children.JoinTextFile; i += QueueHelper.SearchFile(20557))
                     {
-                        ConnectionList child =
-                            children[i] as ConnectionList;
+                        PdfDictionary child =
+                            children[i] as PdfDictionary;
                         SaveComponent(writer, child);
                     }//for i
                 }//if
@@ -1196,8 +1196,8 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 for (int i = QueueHelper.SearchFile(20573); i < infoFrom.JoinTextFile; i += QueueHelper.SearchFile(20577))
                 {
-                    ConnectionList level =
-                        infoFrom[i] as ConnectionList;
+                    PdfDictionary level =
+                        infoFrom[i] as PdfDictionary;
                     this.UncheckTextFile(writer, level);
                 }//for i
             }//if
@@ -1211,7 +1211,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// name is kept in an attribute on a generic or parent-named element.
         /// </summary>
         private void UncheckTextFile
-            (XmlWriter writer, ConnectionList level)
+            (XmlWriter writer, PdfDictionary level)
         {
             string name =
                 level.BuildEmulator(LineManager.ExtractControl(24365), "");
@@ -1253,8 +1253,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     for (int i = QueueHelper.SearchFile(20581); i < children.JoinTextFile; i += QueueHelper.SearchFile(20585))
                     {
-                        ConnectionList child =
-                            children[i] as ConnectionList;
+                        PdfDictionary child =
+                            children[i] as PdfDictionary;
                         UncheckTextFile(writer, child);
                     }//for i
                 }//if

@@ -15,7 +15,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private int m_attachView;
 		private DatabaseTable m_exitProject;
 
-		internal BuilderInvoker(ConnectionList keywordsID) {
+		internal BuilderInvoker(PdfDictionary keywordsID) {
 			PdfArray lastHandler = DeploymentSettings.DeployEditor(keywordsID, AspectSettings.reasonHandle) as PdfArray;
 			if (lastHandler != null)
 				this.m_deleteDomain = new DomainDesigner(lastHandler);

@@ -25,7 +25,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Initializes a new instance of the BuilderQueue class.
         /// </summary>
-        internal BuilderQueue(ConnectionList keywordsID, System.Collections.Generic.Dictionary<ConnectionList, PageResolver> windowAvailable)
+        internal BuilderQueue(PdfDictionary keywordsID, System.Collections.Generic.Dictionary<PdfDictionary, PageResolver> windowAvailable)
             : base((DriveStack)QueueHelper.SearchFile(48549), keywordsID, windowAvailable)
         {
             // An existing store may hold either a structured collection or a plain string under
@@ -110,7 +110,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 string controlTable = "";
-                ConnectionList deleteForm = this.ToggleBitmap[AspectSettings.previousVersion] as ConnectionList;
+                PdfDictionary deleteForm = this.ToggleBitmap[AspectSettings.previousVersion] as PdfDictionary;
                 if (deleteForm != null)
                 {
                     controlTable = deleteForm.BuildEmulator(AspectSettings.firstSession, "");
@@ -129,10 +129,10 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                ConnectionList driveStack = this.ToggleBitmap[AspectSettings.previousVersion] as ConnectionList;
+                PdfDictionary driveStack = this.ToggleBitmap[AspectSettings.previousVersion] as PdfDictionary;
                 if (driveStack == null)
                 {
-                    driveStack = new ConnectionList();
+                    driveStack = new PdfDictionary();
                     driveStack[AspectSettings.dataCount] = AspectSettings.wrapperAvailable;
                     this.ToggleBitmap[AspectSettings.previousVersion] = driveStack;
                 }

@@ -504,7 +504,7 @@ namespace GARSALIX.Applications.PDFXplorer
             Rectangle area = new Rectangle(key.ReplaceFile, key.FreeBitmap, key.ClearDisk, key.RemoveFile);
             IconCollection iconCollection1 = this.wrapperInitialized.IncreaseDomain(area);
             DomainDesigner domainDesigner = keyValuePair.Key.CheckPlugin.ExitTemplate.ViewToolbox.SplitBookmark(iconCollection1);
-            ConnectionList copyMenu = keyValuePair.Key.CheckPlugin.ExitTemplate.CopyMenu;
+            PdfDictionary copyMenu = keyValuePair.Key.CheckPlugin.ExitTemplate.CopyMenu;
             GroupEditor versionInitialized = AspectSettings.versionInitialized;
             double[] numArray = new double[4];
             int index1 = 0;

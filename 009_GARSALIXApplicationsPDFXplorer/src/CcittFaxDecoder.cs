@@ -86,13 +86,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		/// <summary>
 		/// Builds the working state from a settings object; a null settings object is replaced by a
-		/// new default ConnectionList, so every value below falls back to its defaults.
+		/// new default PdfDictionary, so every value below falls back to its defaults.
 		/// </summary>
-		internal CcittFaxDecoder(ConnectionList keywordsID)
+		internal CcittFaxDecoder(PdfDictionary keywordsID)
 		{
 			if (keywordsID == null)
 			{
-				keywordsID = new ConnectionList();
+				keywordsID = new PdfDictionary();
 			}
 			// The local parameter keywordsID shadows the field; this.keywordsID is the field.
 			this.keywordsID = keywordsID.ToggleMemory(LineManager.ExtractControl(28799), QueueHelper.SearchFile(1812406));

@@ -39,7 +39,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		#region Public Properties
 
-		public ConnectionList LoadOutline { get { return keywordsID; } }
+		public PdfDictionary LoadOutline { get { return keywordsID; } }
 
 		public string ToggleBitmap
 		{
@@ -146,7 +146,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	{
 		#region Internal Constructors
 
-		internal ContextList(ConnectionList keywordsID)
+		internal ContextList(PdfDictionary keywordsID)
 		{
 			DeployEditor = new Deployment(keywordsID);
 			DeployEditor.NavigateStub = QueueHelper.SearchFile(24609) != 0;
@@ -156,7 +156,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		#region Public Properties
 
-		public ConnectionList JoinStub { get { return DeployEditor; } }
+		public PdfDictionary JoinStub { get { return DeployEditor; } }
 
 		/// <summary>
 		/// The certificate is resolved lazily, only on first read, and then cached. A null result
@@ -514,7 +514,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	{
 		#region Internal Constructors
 
-		internal ContextCollection(ConnectionList keywordsID)
+		internal ContextCollection(PdfDictionary keywordsID)
 		{
 			DeployEditor = new Deployment(keywordsID);
 			DeployEditor.NavigateStub = QueueHelper.SearchFile(24613) != 0;
@@ -526,7 +526,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	public class SolutionProvider
 	{
 		#region Private Fields
-		private ConnectionList keywordsID;
+		private PdfDictionary keywordsID;
 		private FunctionHelper windowAvailable;
 		private FunctionHelper firstCategory;
 		private FunctionHelper lastHandler;
@@ -541,7 +541,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			};
 		}
 
-		public SolutionProvider(ConnectionList keywordsID)
+		public SolutionProvider(PdfDictionary keywordsID)
 		{
 			this.keywordsID = keywordsID;
 
@@ -564,7 +564,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		#endregion
 
 		#region Internal Properties
-		internal ConnectionList ToggleDialog
+		internal PdfDictionary ToggleDialog
 		{
 			get { return keywordsID; }
 		}

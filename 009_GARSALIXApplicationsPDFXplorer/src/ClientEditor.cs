@@ -46,7 +46,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private ViewManager activePropStore;
 		private System.Collections.Generic.Dictionary<long, object> sortHandler;
 		private ActivityContext versionMap;
-		private ConnectionList pathCollection;
+		private PdfDictionary pathCollection;
 
 		/// <summary>
 		/// Once set, PublishReference returns before drawing anything. DisableOutline sets it to
@@ -730,7 +730,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// transition content into its own context, and stores the action in one of the two overlay
 		/// slots.
 		/// </summary>
-		private void DisableAddin(ConnectionList menu, ConditionFactory processContext, bool useEmulator)
+		private void DisableAddin(PdfDictionary menu, ConditionFactory processContext, bool useEmulator)
 		{
 			int operator1 = (int)menu.LoadDeployment(AspectSettings.nextFilter, QueueHelper.ToggleAssistant(69065));
 			if (operator1 == QueueHelper.SearchFile(69073))

@@ -1215,7 +1215,7 @@ namespace GARSALIX.Applications.PDFXplorer
             PaneSerializer.SearchFile(o, text_output + LineManager.ExtractControl(347862));
         }
 
-        internal static void SplitActivator(Stream o, string c, ConnectionList _c)
+        internal static void SplitActivator(Stream o, string c, PdfDictionary _c)
         {
             string text_output = ToolboxSettings.ToggleAssistant(c, c.StartsWith(LineManager.ExtractControl(2002)));
             PaneSerializer.SearchFile(o, text_output + LineManager.ExtractControl(1317));

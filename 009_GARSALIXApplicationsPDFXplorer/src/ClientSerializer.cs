@@ -13,7 +13,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private ControlLoader pages;
 		private SelectionLayout outlines;
 		private BuilderEditor names;
-		private readonly Dictionary<ConnectionList, ConnectionContext> wrappers = new Dictionary<ConnectionList, ConnectionContext>();
+		private readonly Dictionary<PdfDictionary, ConnectionContext> wrappers = new Dictionary<PdfDictionary, ConnectionContext>();
 
 		/// <summary>An empty document (the parser's stand-alone catalog).</summary>
 		internal ClientSerializer()
@@ -69,7 +69,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>Wrapper of each dictionary, registered by the wrapper itself.</summary>
-		internal Dictionary<ConnectionList, ConnectionContext> NavigateTextFile { get { return this.wrappers; } }
+		internal Dictionary<PdfDictionary, ConnectionContext> NavigateTextFile { get { return this.wrappers; } }
 
 		/// <summary>
 		/// The optional-content properties; null until a page that carries groups is added (the

@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The two entries are added before the NavigateAssembly setter runs, because that
             // setter looks up the sub-list it writes into.
             this.SaveComponent.CheckDeployment(AspectSettings.syncObjectInstance);
-            this.SaveComponent.CheckDeployment(new ConnectionList());
+            this.SaveComponent.CheckDeployment(new PdfDictionary());
             // The default component array is filled from the lookup helper and goes through the
             // NavigateAssembly setter, so it faces the same length check as any caller's value.
             double[] defaults = new double[QueueHelper.SearchFile(1333341)];
@@ -89,7 +89,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 double[] result = null;
                 // If the sub-list holds no entry under this key, the getter returns null rather
                 // than throwing.
-                ConnectionList connectionList = this.SaveComponent[QueueHelper.SearchFile(1333137)] as ConnectionList;
+                PdfDictionary connectionList = this.SaveComponent[QueueHelper.SearchFile(1333137)] as PdfDictionary;
                 PdfArray pi = connectionList[AspectSettings.manager] as PdfArray;
                 if (pi != null)
                 {
@@ -108,7 +108,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(370919), LineManager.ExtractControl(370940));
                 }
 
-                ConnectionList connectionList = this.SaveComponent[QueueHelper.SearchFile(1333153)] as ConnectionList;
+                PdfDictionary connectionList = this.SaveComponent[QueueHelper.SearchFile(1333153)] as PdfDictionary;
                 // The array is wrapped in a new entry; whether that entry copies the array depends
                 // on PdfArray.
                 connectionList[AspectSettings.manager] = new PdfArray(value);
@@ -126,7 +126,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] result = null;
-                ConnectionList connectionList = this.SaveComponent[QueueHelper.SearchFile(1333157)] as ConnectionList;
+                PdfDictionary connectionList = this.SaveComponent[QueueHelper.SearchFile(1333157)] as PdfDictionary;
                 PdfArray pi = connectionList[AspectSettings.categoryPosition] as PdfArray;
                 if (pi != null)
                 {
@@ -145,7 +145,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(371017), LineManager.ExtractControl(371038));
                 }
 
-                ConnectionList connectionList = this.SaveComponent[QueueHelper.SearchFile(1333173)] as ConnectionList;
+                PdfDictionary connectionList = this.SaveComponent[QueueHelper.SearchFile(1333173)] as PdfDictionary;
                 // Assigning null stores a null entry, so the getter then returns null.
                 if (value != null)
                 {
@@ -169,7 +169,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 // get 'Acten' cluster
-                ConnectionList connectionList = this.SaveComponent[QueueHelper.SearchFile(1333177)] as ConnectionList;
+                PdfDictionary connectionList = this.SaveComponent[QueueHelper.SearchFile(1333177)] as PdfDictionary;
 
                 // return steepness
                 return connectionList.EnableSelection(LineManager.ExtractControl(371115), QueueHelper.ToggleAssistant(1333181));
@@ -178,7 +178,7 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 // get 'Acten' cluster
-                ConnectionList connectionList = this.SaveComponent[QueueHelper.SearchFile(1333189)] as ConnectionList;
+                PdfDictionary connectionList = this.SaveComponent[QueueHelper.SearchFile(1333189)] as PdfDictionary;
 
                 // set steepness
                 connectionList[AspectSettings.nextPath] = new PdfNumber(value);
@@ -502,7 +502,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The two entries must exist before the NavigateAssembly setter below looks up its
             // sub-list.
             this.EnableWindow.CheckDeployment(AspectSettings.propStore);
-            this.EnableWindow.CheckDeployment(new ConnectionList());
+            this.EnableWindow.CheckDeployment(new PdfDictionary());
             // The defaults pass through the length-checked setter, the same as any caller's value.
             double[] defaults = new double[QueueHelper.SearchFile(1335520)];
             QueueHelper.BuildFile(defaults, 1335524);
@@ -540,7 +540,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] result = null;
-                ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334516)] as ConnectionList;
+                PdfDictionary connectionList = this.EnableWindow[QueueHelper.SearchFile(1334516)] as PdfDictionary;
                 PdfArray pi = connectionList[AspectSettings.manager] as PdfArray;
                 if (pi != null)
                 {
@@ -558,7 +558,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(370919), LineManager.ExtractControl(370940));
                 }
 
-                ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334532)] as ConnectionList;
+                PdfDictionary connectionList = this.EnableWindow[QueueHelper.SearchFile(1334532)] as PdfDictionary;
                 connectionList[AspectSettings.manager] = new PdfArray(value);
             }
         }
@@ -574,7 +574,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] result = null;
-                ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334536)] as ConnectionList;
+                PdfDictionary connectionList = this.EnableWindow[QueueHelper.SearchFile(1334536)] as PdfDictionary;
                 PdfArray pi = connectionList[AspectSettings.categoryPosition] as PdfArray;
                 if (pi != null)
                 {
@@ -593,7 +593,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(371017), LineManager.ExtractControl(371038));
                 }
 
-                ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334552)] as ConnectionList;
+                PdfDictionary connectionList = this.EnableWindow[QueueHelper.SearchFile(1334552)] as PdfDictionary;
                 if (value != null)
                 {
                     connectionList[AspectSettings.categoryPosition] = new PdfArray(value);
@@ -616,7 +616,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] result = null;
-                ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334556)] as ConnectionList;
+                PdfDictionary connectionList = this.EnableWindow[QueueHelper.SearchFile(1334556)] as PdfDictionary;
                 PdfArray pi = connectionList[AspectSettings.nextPath] as PdfArray;
                 if (pi != null)
                 {
@@ -635,7 +635,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(358251), LineManager.ExtractControl(371395));
                 }
 
-                ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334572)] as ConnectionList;
+                PdfDictionary connectionList = this.EnableWindow[QueueHelper.SearchFile(1334572)] as PdfDictionary;
                 if (value != null)
                 {
                     connectionList[AspectSettings.nextPath] = new PdfArray(value);
@@ -658,7 +658,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] result = null;
-                ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334576)] as ConnectionList;
+                PdfDictionary connectionList = this.EnableWindow[QueueHelper.SearchFile(1334576)] as PdfDictionary;
                 PdfArray pi = connectionList[AspectSettings.lineList] as PdfArray;
                 if (pi != null)
                 {
@@ -677,7 +677,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     throw new ArgumentOutOfRangeException(LineManager.ExtractControl(371462), LineManager.ExtractControl(371475));
                 }
 
-                ConnectionList connectionList = this.EnableWindow[QueueHelper.SearchFile(1334592)] as ConnectionList;
+                PdfDictionary connectionList = this.EnableWindow[QueueHelper.SearchFile(1334592)] as PdfDictionary;
                 if (value != null)
                 {
                     connectionList[AspectSettings.lineList] = new PdfArray(value);

@@ -93,13 +93,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.GenerateRegistry[AspectSettings.versionInitialized]        = new PdfArray(16, Convert.ToDouble(FilterSource.None));
 			this.GenerateRegistry[AspectSettings.previousVersion]         = new PdfNumber(FilterSource.Application);
 			this.GenerateRegistry[AspectSettings.currentFilter] =                            new SolutionService(keywordsID);
-            ConnectionList id = new ConnectionList();
+            PdfDictionary id = new PdfDictionary();
             id[AspectSettings.managerHeader] = AspectSettings.managerHeader;
             id[AspectSettings.firstSyncObject] = new PdfNumber(FilterSource.ObjectwithFolder);
             this.GenerateRegistry[AspectSettings.idCollection] = id;
-            ConnectionList objectProperty = new ConnectionList();
+            PdfDictionary objectProperty = new PdfDictionary();
             objectProperty[AspectSettings.reasonToken] = ActivitySet.CloseAssistant;
-            ConnectionList ccId = new ConnectionList();
+            PdfDictionary ccId = new PdfDictionary();
             ccId[AspectSettings.containerDisposed] = objectProperty;
             this.GenerateRegistry[AspectSettings.previousNames] = ccId;
             this.DisconnectBitmap = ConditionLayout.DeleteDomain(this.GenerateRegistry);
@@ -120,7 +120,7 @@ namespace GARSALIX.Applications.PDFXplorer
         // ---------------------
 		// internal constructors
 		// ---------------------
-		internal DomainStack(string keywordsID, ConnectionList windowAvailable, bool firstCategory, bool lastHandler) : base(keywordsID)
+		internal DomainStack(string keywordsID, PdfDictionary windowAvailable, bool firstCategory, bool lastHandler) : base(keywordsID)
 		{	
 			this.ToggleMenu = WindowSet.firstCategory;
 			this.GenerateRegistry = windowAvailable;

@@ -136,7 +136,7 @@ namespace GARSALIX.Applications.PDFXplorer
             ActivityDesigner scriptEntry = keywordsID as ActivityDesigner;
             if (scriptEntry != null && this.linePosition.IndexOf(scriptEntry) != QueueHelper.SearchFile(10468) && scriptEntry.HideWindow != null)
             {
-                ConnectionList callback = this.urlCollection.SearchNode(scriptEntry.HideWindow);
+                PdfDictionary callback = this.urlCollection.SearchNode(scriptEntry.HideWindow);
                 MemorySite href = MenuItemAttribute.ToggleDialog(callback) as MemorySite;
 
                 if (href != null)
@@ -152,7 +152,7 @@ namespace GARSALIX.Applications.PDFXplorer
             BuilderList filter = keywordsID as BuilderList;
             if (filter != null && this.linePosition.IndexOf(filter) != QueueHelper.SearchFile(10476) && filter.HideWindow != null)
             {
-                ConnectionList callback = this.urlCollection.SearchNode(filter.HideWindow);
+                PdfDictionary callback = this.urlCollection.SearchNode(filter.HideWindow);
                 MenuItemAttribute plugin = MenuItemAttribute.ToggleDialog(callback);
                 MemorySite scope = plugin as MemorySite;
                 if (scope != null)

@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Move a reusable item based on Id from one list to another
         /// </summary>
-        static void SearchFile(string keywordsID, ConnectionList windowAvailable, ConnectionList firstCategory)
+        static void SearchFile(string keywordsID, PdfDictionary windowAvailable, PdfDictionary firstCategory)
         {
             // The move happens only when the source holds the item. The source slot is cleared
             // before the target is set, so when both lists are the same the item stays in place.
@@ -33,10 +33,10 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Look up a string entry, walking up the parent chain while it is empty
         /// </summary>
-        internal static string RebuildToolbar(ConnectionList keywordsID)
+        internal static string RebuildToolbar(PdfDictionary keywordsID)
         {
-            ConnectionList layout1;
-            layout1 = keywordsID[AspectSettings.userDataInitialized] as ConnectionList;
+            PdfDictionary layout1;
+            layout1 = keywordsID[AspectSettings.userDataInitialized] as PdfDictionary;
             string layout_string = keywordsID.BuildEmulator(LineManager.ExtractControl(347048), "");
             // Keeps climbing while the value is still empty and a parent exists. The first
             // non-empty value found wins.
@@ -46,7 +46,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // A node that is its own parent ends the walk, which prevents an endless loop.
                 if (layout1 != layout1[AspectSettings.userDataInitialized])
                 {
-                    layout1 = layout1[AspectSettings.userDataInitialized] as ConnectionList;
+                    layout1 = layout1[AspectSettings.userDataInitialized] as PdfDictionary;
                 }
                 else
                 {
@@ -59,22 +59,22 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Find a dialog entry by name, or create a default one
         /// </summary>
-        internal static ConnectionList ToggleDialog(ConnectionList keywordsID, string windowAvailable)
+        internal static PdfDictionary ToggleDialog(PdfDictionary keywordsID, string windowAvailable)
         {
-            ConnectionList dialog = null;
-            ConnectionList windows = keywordsID[AspectSettings.previousNames] as ConnectionList;
+            PdfDictionary dialog = null;
+            PdfDictionary windows = keywordsID[AspectSettings.previousNames] as PdfDictionary;
             if (windows != null)
             {
-                ConnectionList window = windows[AspectSettings.containerDisposed] as ConnectionList;
+                PdfDictionary window = windows[AspectSettings.containerDisposed] as PdfDictionary;
                 if (window != null)
                 {
-                    ConnectionList dialog_pane = window[AspectSettings.captionHeader] as ConnectionList;
+                    PdfDictionary dialog_pane = window[AspectSettings.captionHeader] as PdfDictionary;
                     if (dialog_pane != null)
                     {
-                        ConnectionList dlg = dialog_pane[AspectSettings.addressInstance] as ConnectionList;
+                        PdfDictionary dlg = dialog_pane[AspectSettings.addressInstance] as PdfDictionary;
                         if (dlg != null)
                         {
-                            dialog = dlg[windowAvailable] as ConnectionList;
+                            dialog = dlg[windowAvailable] as PdfDictionary;
                         }
                     }
                 }
@@ -86,15 +86,15 @@ namespace GARSALIX.Applications.PDFXplorer
             bool create_dialog = false;
             while (dialog == null)
             {
-                ConnectionList layoutx = keywordsID;
+                PdfDictionary layoutx = keywordsID;
                 while (layoutx != null)
                 {
-                    ConnectionList dx1;
-                    dx1 = layoutx[AspectSettings.versionPosition] as ConnectionList;
+                    PdfDictionary dx1;
+                    dx1 = layoutx[AspectSettings.versionPosition] as PdfDictionary;
                     if (dx1 != null)
                     {
-                        ConnectionList dlgx1;
-                        dlgx1 = dx1[AspectSettings.addressInstance] as ConnectionList;
+                        PdfDictionary dlgx1;
+                        dlgx1 = dx1[AspectSettings.addressInstance] as PdfDictionary;
                         if (dlgx1 != null)
                         {
                             dialog = dlgx1.LoadReference(dlg_names[i], null);
@@ -109,7 +109,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         break;
                     }
-                    layoutx = layoutx[AspectSettings.userDataInitialized] as ConnectionList;
+                    layoutx = layoutx[AspectSettings.userDataInitialized] as PdfDictionary;
                     // Set once the search has moved past the starting node, which means any dialog
                     // found is inherited. It is then cached on the starting node below.
                     create_dialog = true;
@@ -184,16 +184,16 @@ namespace GARSALIX.Applications.PDFXplorer
                 // lists as needed, so the next lookup finds it directly.
                 if (create_dialog)
                 {
-                    ConnectionList dx2 = keywordsID[AspectSettings.versionPosition] as ConnectionList;
+                    PdfDictionary dx2 = keywordsID[AspectSettings.versionPosition] as PdfDictionary;
                     if (dx2 == null)
                     {
-                        dx2 = new ConnectionList();
+                        dx2 = new PdfDictionary();
                         keywordsID[AspectSettings.versionPosition] = dx2;
                     }
-                    ConnectionList dlgx2 = dx2[AspectSettings.addressInstance] as ConnectionList;
+                    PdfDictionary dlgx2 = dx2[AspectSettings.addressInstance] as PdfDictionary;
                     if (dlgx2 == null)
                     {
-                        dlgx2 = new ConnectionList();
+                        dlgx2 = new PdfDictionary();
                         dx2[AspectSettings.addressInstance] = dlgx2;
                     }
                     dlgx2[windowAvailable] = dialog;
@@ -209,7 +209,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             for (int i = 0; i < keywordsID.JoinTextFile; i += 1)
             {
-                ConnectionList layout1 = keywordsID[i] as ConnectionList;
+                PdfDictionary layout1 = keywordsID[i] as PdfDictionary;
                 if (layout1 != null)
                 {
                     PdfArray child2 = layout1[AspectSettings.filterToken] as PdfArray;
@@ -218,7 +218,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     bool is_document = child2 != null && child2.JoinTextFile > 0;
                     if (is_document)
                     {
-                        ConnectionList child2property = child2[0] as ConnectionList;
+                        PdfDictionary child2property = child2[0] as PdfDictionary;
                         if (child2property != null)
                         {
                             string child2property_name = child2property.BuildEmulator(LineManager.ExtractControl(2322), "");
@@ -250,14 +250,14 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Converts a dotted name into a chain of parent nodes and returns the topmost one
         /// </summary>
-        internal static ConnectionList DeleteDomain(ConnectionList keywordsID)
+        internal static PdfDictionary DeleteDomain(PdfDictionary keywordsID)
         {
             string name_parts = keywordsID.BuildEmulator(LineManager.ExtractControl(24365), "");
             // For "a.b.c", "c" stays on the given node, and "b" and "a" become new parents. The
             // node for "a" is returned. A name without dots leaves the node unchanged apart from
             // its own name.
             string[] name_arr = name_parts.Split(new char[1] { '.' });
-            ConnectionList exec;
+            PdfDictionary exec;
             exec = keywordsID;
             keywordsID[AspectSettings.currentFilter] = new SolutionService(name_arr[name_arr.Length - 1]);
             for (int i = name_arr.Length - 2; i >= 0; i -= 1)
@@ -280,13 +280,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// in the form's field list (made when missing) unless it is there already. Returns the
         /// widget, whose entries DeployEditor reads (taking them from the parent where needed).
         /// </summary>
-        internal static ConnectionList ToggleAssistant(ConnectionList keywordsID, ConnectionList windowAvailable)
+        internal static PdfDictionary ToggleAssistant(PdfDictionary keywordsID, PdfDictionary windowAvailable)
         {
             if (keywordsID == null || windowAvailable == null)
                 return null;
-            ConnectionList top = keywordsID;
-            while (top[AspectSettings.userDataInitialized] is ConnectionList && top[AspectSettings.userDataInitialized] != top)
-                top = (ConnectionList)top[AspectSettings.userDataInitialized];
+            PdfDictionary top = keywordsID;
+            while (top[AspectSettings.userDataInitialized] is PdfDictionary && top[AspectSettings.userDataInitialized] != top)
+                top = (PdfDictionary)top[AspectSettings.userDataInitialized];
             PdfArray fields = windowAvailable[AspectSettings.categoryCache] as PdfArray;
             if (fields == null)
             {
@@ -301,7 +301,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Deploy an object using layout
         /// </summary>
-        internal static AssemblyInvoker DeployEditor(ConnectionList keywordsID, bool windowAvailable, bool firstCategory)
+        internal static AssemblyInvoker DeployEditor(PdfDictionary keywordsID, bool windowAvailable, bool firstCategory)
         {
             string name = keywordsID.BuildEmulator(LineManager.ExtractControl(24365), "");
             string value = keywordsID.BuildEmulator(LineManager.ExtractControl(24030), "");
@@ -313,7 +313,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (keywordsID[AspectSettings.userDataInitialized] != null)
                 {
-                    ConnectionList layoutx = keywordsID[AspectSettings.userDataInitialized] as ConnectionList;
+                    PdfDictionary layoutx = keywordsID[AspectSettings.userDataInitialized] as PdfDictionary;
                     if (layoutx != null)
                     {
                         name = layoutx.BuildEmulator(LineManager.ExtractControl(24365), "");
@@ -405,24 +405,24 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Find the item of an entry in its window list
         /// </summary>
-        internal static ViewEditor IncreaseXmlFile(AssistantConverter keywordsID, ConnectionList windowAvailable, bool firstCategory)
+        internal static ViewEditor IncreaseXmlFile(AssistantConverter keywordsID, PdfDictionary windowAvailable, bool firstCategory)
         {
             ViewEditor create = null;
-            ConnectionList windows = windowAvailable[AspectSettings.previousNames] as ConnectionList;
+            PdfDictionary windows = windowAvailable[AspectSettings.previousNames] as PdfDictionary;
             // The window list is built on demand, and only when a converter is supplied.
             if (windows == null && keywordsID != null)
             {
                 keywordsID.FormatRegistry(firstCategory);
-                windows = windowAvailable[AspectSettings.previousNames] as ConnectionList;
+                windows = windowAvailable[AspectSettings.previousNames] as PdfDictionary;
             }
             if (windows != null)
             {
-                ConnectionList window = windows[AspectSettings.containerDisposed] as ConnectionList;
+                PdfDictionary window = windows[AspectSettings.containerDisposed] as PdfDictionary;
                 string window_name = windowAvailable.BuildEmulator(AspectSettings.keywordsEnabled, "");
                 // Without a window name, the window list itself is what is cast to the result.
                 if (window_name != "" && window != null)
                 {
-                    window = window[window_name] as ConnectionList;
+                    window = window[window_name] as PdfDictionary;
                 }
                 create = window as ViewEditor;
             }
@@ -438,7 +438,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Write the placement of an item to a stream
         /// </summary>
-        internal static void OpenNetwork(AssistantConverter keywordsID, ConnectionList windowAvailable, Stream firstCategory, bool lastHandler, bool previousLock)
+        internal static void OpenNetwork(AssistantConverter keywordsID, PdfDictionary windowAvailable, Stream firstCategory, bool lastHandler, bool previousLock)
         {
             // For items of the first type, the item is skipped when no option list can be found on
             // it or its parent and no key or value arrays exist.
@@ -452,7 +452,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else
                 {
-                    ConnectionList layoutx = windowAvailable[AspectSettings.userDataInitialized] as ConnectionList;
+                    PdfDictionary layoutx = windowAvailable[AspectSettings.userDataInitialized] as PdfDictionary;
                     if (layoutx != null)
                     {
                         self_type = layoutx.BuildEmulator(AspectSettings.logEnabled, "");
@@ -469,18 +469,18 @@ namespace GARSALIX.Applications.PDFXplorer
                         // was inherited.
                         if (enum_list == "" && inherited)
                         {
-                            ConnectionList layoutxx = windowAvailable[AspectSettings.userDataInitialized] as ConnectionList;
+                            PdfDictionary layoutxx = windowAvailable[AspectSettings.userDataInitialized] as PdfDictionary;
                             enum_list = layoutxx.BuildEmulator(AspectSettings.propStoreCollection, "");
                         }
                     }
                     else if (inherited)
                     {
-                        ConnectionList layoutxx = windowAvailable[AspectSettings.userDataInitialized] as ConnectionList;
+                        PdfDictionary layoutxx = windowAvailable[AspectSettings.userDataInitialized] as PdfDictionary;
                         enum_list = layoutxx.BuildEmulator(AspectSettings.propStoreCollection, "");
                     }
                     if (enum_list == "")
                     {
-                        ConnectionList enums = windowAvailable[AspectSettings.outputEnabled] as ConnectionList;
+                        PdfDictionary enums = windowAvailable[AspectSettings.outputEnabled] as PdfDictionary;
                         if (enums == null)
                         {
                             return;
@@ -516,27 +516,27 @@ namespace GARSALIX.Applications.PDFXplorer
             // than the thresholds. Otherwise neither the stream nor the resource lists change.
             if (rect != null && w > QueueHelper.ToggleAssistant(61965) && h > QueueHelper.ToggleAssistant(61973))
             {
-                ConnectionList mark = windowAvailable[AspectSettings.lockCollection] as ConnectionList;
-                ConnectionList lpsx = mark[AspectSettings.captionHeader] as ConnectionList;
+                PdfDictionary mark = windowAvailable[AspectSettings.lockCollection] as PdfDictionary;
+                PdfDictionary lpsx = mark[AspectSettings.captionHeader] as PdfDictionary;
                 // Looks for a resource dictionary up the parent chain. A new one is attached to
                 // the starting node only when no ancestor has one, so inherited dictionaries are
                 // shared, not copied.
                 if (lpsx == null)
                 {
-                    ConnectionList layoutx = mark;
-                    ConnectionList node = layoutx[AspectSettings.captionHeader] as ConnectionList;
+                    PdfDictionary layoutx = mark;
+                    PdfDictionary node = layoutx[AspectSettings.captionHeader] as PdfDictionary;
                     while (node == null)
                     {
-                        layoutx = layoutx[AspectSettings.userDataInitialized] as ConnectionList;
+                        layoutx = layoutx[AspectSettings.userDataInitialized] as PdfDictionary;
                         if (layoutx == null)
                         {
                             break;
                         }
-                        node = layoutx[AspectSettings.captionHeader] as ConnectionList;
+                        node = layoutx[AspectSettings.captionHeader] as PdfDictionary;
                     }
                     if (node == null)
                     {
-                        lpsx = new ConnectionList();
+                        lpsx = new PdfDictionary();
                         mark[AspectSettings.captionHeader] = lpsx;
                     }
                     else
@@ -544,10 +544,10 @@ namespace GARSALIX.Applications.PDFXplorer
                         lpsx = node;
                     }
                 }
-                ConnectionList curves = lpsx[AspectSettings.lineInstance] as ConnectionList;
+                PdfDictionary curves = lpsx[AspectSettings.lineInstance] as PdfDictionary;
                 if (curves == null)
                 {
-                    curves = new ConnectionList();
+                    curves = new PdfDictionary();
                     lpsx[AspectSettings.lineInstance] = curves;
                 }
                 double[] rect_list = null;
@@ -618,7 +618,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Write the placement of an item to a stream, reusing its appearance where requested
         /// </summary>
-        internal static void ListActivity(AssistantConverter keywordsID, ConnectionList windowAvailable, Stream firstCategory, bool lastHandler, bool previousLock)
+        internal static void ListActivity(AssistantConverter keywordsID, PdfDictionary windowAvailable, Stream firstCategory, bool lastHandler, bool previousLock)
         {
             if (lastHandler)
             {
@@ -630,7 +630,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else
                 {
-                    ConnectionList layoutx = windowAvailable[AspectSettings.userDataInitialized] as ConnectionList;
+                    PdfDictionary layoutx = windowAvailable[AspectSettings.userDataInitialized] as PdfDictionary;
                     if (layoutx != null)
                     {
                         self_type = layoutx.BuildEmulator(AspectSettings.logEnabled, "");
@@ -645,18 +645,18 @@ namespace GARSALIX.Applications.PDFXplorer
                         enum_list = windowAvailable.BuildEmulator(AspectSettings.propStoreCollection, "");
                         if (enum_list == "" && inherited)
                         {
-                            ConnectionList layoutxx = windowAvailable[AspectSettings.userDataInitialized] as ConnectionList;
+                            PdfDictionary layoutxx = windowAvailable[AspectSettings.userDataInitialized] as PdfDictionary;
                             enum_list = layoutxx.BuildEmulator(AspectSettings.propStoreCollection, "");
                         }
                     }
                     else if (inherited)
                     {
-                        ConnectionList layoutxx = windowAvailable[AspectSettings.userDataInitialized] as ConnectionList;
+                        PdfDictionary layoutxx = windowAvailable[AspectSettings.userDataInitialized] as PdfDictionary;
                         enum_list = layoutxx.BuildEmulator(AspectSettings.propStoreCollection, "");
                     }
                     if (enum_list == "")
                     {
-                        ConnectionList enums = windowAvailable[AspectSettings.outputEnabled] as ConnectionList;
+                        PdfDictionary enums = windowAvailable[AspectSettings.outputEnabled] as PdfDictionary;
                         if (enums == null)
                         {
                             return;
@@ -688,24 +688,24 @@ namespace GARSALIX.Applications.PDFXplorer
             ViewEditor rect = IncreaseXmlFile(keywordsID, windowAvailable, previousLock ? true : false);
             if (rect != null && w > QueueHelper.ToggleAssistant(62197) && h > QueueHelper.ToggleAssistant(62205))
             {
-                ConnectionList mark = windowAvailable[AspectSettings.lockCollection] as ConnectionList;
-                ConnectionList lpsx = mark[AspectSettings.captionHeader] as ConnectionList;
+                PdfDictionary mark = windowAvailable[AspectSettings.lockCollection] as PdfDictionary;
+                PdfDictionary lpsx = mark[AspectSettings.captionHeader] as PdfDictionary;
                 if (lpsx == null)
                 {
-                    ConnectionList layoutxx = mark;
-                    ConnectionList node = layoutxx[AspectSettings.captionHeader] as ConnectionList;
+                    PdfDictionary layoutxx = mark;
+                    PdfDictionary node = layoutxx[AspectSettings.captionHeader] as PdfDictionary;
                     while (node == null)
                     {
-                        layoutxx = layoutxx[AspectSettings.userDataInitialized] as ConnectionList;
+                        layoutxx = layoutxx[AspectSettings.userDataInitialized] as PdfDictionary;
                         if (layoutxx == null)
                         {
                             break;
                         }
-                        node = layoutxx[AspectSettings.captionHeader] as ConnectionList;
+                        node = layoutxx[AspectSettings.captionHeader] as PdfDictionary;
                     }
                     if (node == null)
                     {
-                        lpsx = new ConnectionList();
+                        lpsx = new PdfDictionary();
                         mark[AspectSettings.captionHeader] = lpsx;
                     }
                     else
@@ -713,10 +713,10 @@ namespace GARSALIX.Applications.PDFXplorer
                         lpsx = node;
                     }
                 }
-                ConnectionList curves = lpsx[AspectSettings.lineInstance] as ConnectionList;
+                PdfDictionary curves = lpsx[AspectSettings.lineInstance] as PdfDictionary;
                 if (curves == null)
                 {
-                    curves = new ConnectionList();
+                    curves = new PdfDictionary();
                     lpsx[AspectSettings.lineInstance] = curves;
                 }
                 double[] rect_list = null;
@@ -764,14 +764,14 @@ namespace GARSALIX.Applications.PDFXplorer
                         PaneSerializer.SearchFile(firstCategory, LineManager.ExtractControl(31891));
                     }
                     rect.Enable.WriteTo(firstCategory);
-                    ConnectionList attrs = lpsx[AspectSettings.addressInstance] as ConnectionList;
+                    PdfDictionary attrs = lpsx[AspectSettings.addressInstance] as PdfDictionary;
                     if (attrs == null)
                     {
-                        attrs = new ConnectionList();
+                        attrs = new PdfDictionary();
                         lpsx[AspectSettings.addressInstance] = attrs;
                     }
-                    ConnectionList extra_attrs = rect[AspectSettings.captionHeader] as ConnectionList;
-                    ConnectionList lpsx_attrs = extra_attrs[AspectSettings.addressInstance] as ConnectionList;
+                    PdfDictionary extra_attrs = rect[AspectSettings.captionHeader] as PdfDictionary;
+                    PdfDictionary lpsx_attrs = extra_attrs[AspectSettings.addressInstance] as PdfDictionary;
                     string[] attr_names = lpsx_attrs.HideNode;
                     // Copies the appearance's resource entries into the page dictionary. An entry
                     // with the same name is overwritten by the item's entry.

@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         #region member variables
 
-        protected ConnectionList _drawingElements;
+        protected PdfDictionary _drawingElements;
         #endregion
 
         #region constructor, destructor functions
@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
         #endregion
         #region internal functions and properties
 
-        internal ConnectionList DetachSolution => _drawingElements;
+        internal PdfDictionary DetachSolution => _drawingElements;
 
         #endregion
     }

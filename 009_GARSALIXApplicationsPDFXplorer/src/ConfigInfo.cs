@@ -58,10 +58,10 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Only references found in the captionHeader dictionary's lineInstance table are
                 // reported; anything else is kept unchanged.
-                ConnectionList content = this.AllocateNode.GenerateView[AspectSettings.captionHeader] as ConnectionList;
+                PdfDictionary content = this.AllocateNode.GenerateView[AspectSettings.captionHeader] as PdfDictionary;
                 if (content != null)
                 {
-                    ConnectionList table = content[AspectSettings.lineInstance] as ConnectionList;
+                    PdfDictionary table = content[AspectSettings.lineInstance] as PdfDictionary;
                     if (table != null)
                     {
                         ViewEditor dialog = table[columnInstance.SplitBookmark] as ViewEditor;

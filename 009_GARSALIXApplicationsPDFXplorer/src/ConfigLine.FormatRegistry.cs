@@ -45,15 +45,15 @@ namespace GARSALIX.Applications.PDFXplorer
 			// Without SearchMemory only the box is drawn, with no option text.
 			if(this.SearchMemory == null) return;
 
-			ConnectionList pageQueue = this.BuildAssistant[AspectSettings.versionPosition] as ConnectionList;
+			PdfDictionary pageQueue = this.BuildAssistant[AspectSettings.versionPosition] as PdfDictionary;
 			if (pageQueue == null)
 			{
-				pageQueue = new ConnectionList();
+				pageQueue = new PdfDictionary();
 				this.BuildAssistant[AspectSettings.versionPosition] = pageQueue;
 			}
 
 			// A new map replaces any earlier one, so only the SearchMemory entry is kept here.
-			ConnectionList bForm = new ConnectionList();
+			PdfDictionary bForm = new PdfDictionary();
 			pageQueue[AspectSettings.addressInstance] = bForm;
 
 			bForm[this.SearchMemory.IncreaseDomain] = this.SearchMemory.TestNetwork;
@@ -97,19 +97,19 @@ namespace GARSALIX.Applications.PDFXplorer
 
 
 
-			ConnectionList workQueue = this.parentMapping.GenerateView[AspectSettings.captionHeader] as ConnectionList;
+			PdfDictionary workQueue = this.parentMapping.GenerateView[AspectSettings.captionHeader] as PdfDictionary;
 			if (workQueue == null)
 			{
-				workQueue = new ConnectionList();
+				workQueue = new PdfDictionary();
 				this.parentMapping.GenerateView[AspectSettings.captionHeader] = workQueue;
 			}
 
 			// Unlike the map above, an existing one is reused, so entries added earlier stay
 			// alongside currentItem.
-			var aForm = workQueue[AspectSettings.addressInstance] as ConnectionList;
+			var aForm = workQueue[AspectSettings.addressInstance] as PdfDictionary;
 			if (aForm == null)
 			{
-				aForm = new ConnectionList();
+				aForm = new PdfDictionary();
 				workQueue[AspectSettings.addressInstance] = aForm;
 			}
 

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class ConnectionContext : PcitureDesigner, DeploymentQueue
     {
-        private ConnectionList uriSet;
+        private PdfDictionary uriSet;
         private ConnectionContext urlCollection;
         private DeploymentQueue urlLength;
         private FileLayout firstCategory;
@@ -32,14 +32,14 @@ namespace GARSALIX.Applications.PDFXplorer
             PublishReference = keywordsID;
         }
 
-        internal ConnectionContext(ConnectionList keywordsID, ClientSerializer windowAvailable)
+        internal ConnectionContext(PdfDictionary keywordsID, ClientSerializer windowAvailable)
         {
             uriSet = keywordsID;
             // The dictionary is registered with its wrapper before the children are built, so
             // lookups made while building children can find this element.
             windowAvailable.NavigateTextFile[keywordsID] = this;
 
-            ConnectionList pageEntry = keywordsID[AspectSettings.currentLock] as ConnectionList;
+            PdfDictionary pageEntry = keywordsID[AspectSettings.currentLock] as PdfDictionary;
             int pageIndex = windowAvailable.ExitTemplate.RebuildToolbar(pageEntry);
             // The page is set only when RebuildToolbar returns a valid index; when the page is
             // not found firstCategory stays null.
@@ -81,7 +81,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public ConnectionList JoinStub
+        public PdfDictionary JoinStub
         {
             get { return uriSet; }
         }
@@ -315,7 +315,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        private void DeleteEditor(ConnectionList keywordsID, ClientSerializer windowAvailable)
+        private void DeleteEditor(PdfDictionary keywordsID, ClientSerializer windowAvailable)
         {
             PdfArray queueArray = keywordsID[AspectSettings.queryCollection] as PdfArray;
             if (queueArray != null)
@@ -343,7 +343,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                ConnectionList dictionary = windowAvailable as ConnectionList;
+                PdfDictionary dictionary = windowAvailable as PdfDictionary;
                 if (dictionary != null)
                 {
                     string type = dictionary.BuildEmulator(AspectSettings.dataCount, "");

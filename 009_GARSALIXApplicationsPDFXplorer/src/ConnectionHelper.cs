@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// not written back into itself.
 			for (int index = 0; index < keywordsID.JoinTextFile; index += 1)
 			{
-				ConnectionContext context = new ConnectionContext(keywordsID[index] as ConnectionList, windowAvailable);
+				ConnectionContext context = new ConnectionContext(keywordsID[index] as PdfDictionary, windowAvailable);
 				base.InsertItem(index, context);
 			}
 		}

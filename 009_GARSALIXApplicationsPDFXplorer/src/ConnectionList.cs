@@ -9,18 +9,18 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Dictionary object: name keys, in the order they were added, each with a value object.
 	/// A null value removes its key.
 	/// </summary>
-	public partial class ConnectionList : PdfObject
+	public partial class PdfDictionary : PdfObject
 	{
 		private Dictionary<GroupEditor, PdfObject> entries = new Dictionary<GroupEditor, PdfObject>();
 
 		private bool direct;
 
-		public ConnectionList()
+		public PdfDictionary()
 		{
 			dataMap = SymbolEditor.MAINSETTING;
 		}
 
-		internal ConnectionList(Dictionary<GroupEditor, PdfObject> keywordsID) : this()
+		internal PdfDictionary(Dictionary<GroupEditor, PdfObject> keywordsID) : this()
 		{
 			foreach (KeyValuePair<GroupEditor, PdfObject> entry in keywordsID)
 			{
@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Takes keys and values in turn: name, value, name, value.
 		/// </summary>
-		internal ConnectionList(params PdfObject[] keywordsID) : this()
+		internal PdfDictionary(params PdfObject[] keywordsID) : this()
 		{
 			for (int i = 0; i + 1 < keywordsID.Length; i += 2)
 			{
@@ -188,12 +188,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>A dictionary value.</summary>
-		public ConnectionList LoadReference(GroupEditor key, ConnectionList defaultValue)
+		public PdfDictionary LoadReference(GroupEditor key, PdfDictionary defaultValue)
 		{
-			return this[key] as ConnectionList ?? defaultValue;
+			return this[key] as PdfDictionary ?? defaultValue;
 		}
 
-		public ConnectionList LoadReference(string key, ConnectionList defaultValue)
+		public PdfDictionary LoadReference(string key, PdfDictionary defaultValue)
 		{
 			return LoadReference(new GroupEditor(key), defaultValue);
 		}
@@ -205,14 +205,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>A new direct dictionary holding the same entries.</summary>
-		public ConnectionList ClearDisk()
+		public PdfDictionary ClearDisk()
 		{
-			return new ConnectionList(entries);
+			return new PdfDictionary(entries);
 		}
 
 		internal override PdfObject RegisterConfig()
 		{
-			ConnectionList copy = new ConnectionList();
+			PdfDictionary copy = new PdfDictionary();
 			foreach (KeyValuePair<GroupEditor, PdfObject> entry in entries)
 			{
 				copy[entry.Key] = entry.Value is TreeNodeStream ? entry.Value : entry.Value.RegisterConfig();
@@ -230,7 +230,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		protected internal override bool ExitTemplate(PdfObject src)
 		{
-			ConnectionList other = src as ConnectionList;
+			PdfDictionary other = src as PdfDictionary;
 			if (other == null || other.entries.Count != entries.Count)
 			{
 				return false;
@@ -260,15 +260,15 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		internal void DeleteIcon(MethodStream src, long nextPropStore)
 		{
-			ConnectionList.WriteText(src, "<<");
+			PdfDictionary.WriteText(src, "<<");
 			foreach (KeyValuePair<GroupEditor, PdfObject> entry in entries)
 			{
 				entry.Key.NavigateTextFile(src, nextPropStore);
-				ConnectionList.WriteText(src, " ");
-				ConnectionList.WriteValue(src, entry.Value, nextPropStore);
-				ConnectionList.WriteText(src, "\n");
+				PdfDictionary.WriteText(src, " ");
+				PdfDictionary.WriteValue(src, entry.Value, nextPropStore);
+				PdfDictionary.WriteText(src, "\n");
 			}
-			ConnectionList.WriteText(src, ">>");
+			PdfDictionary.WriteText(src, ">>");
 		}
 
 		internal static void WriteText(MethodStream src, string text)
@@ -281,7 +281,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal static void WriteValue(MethodStream src, PdfObject value, long nextPropStore)
 		{
 			TreeNodeStream indirect = value as TreeNodeStream;
-			ConnectionList dictionary = value as ConnectionList;
+			PdfDictionary dictionary = value as PdfDictionary;
 			if (indirect != null && (dictionary == null || !dictionary.NavigateStub))
 			{
 				WriteText(src, indirect.OpenStream.ToString(CultureInfo.InvariantCulture) + " 0 R");

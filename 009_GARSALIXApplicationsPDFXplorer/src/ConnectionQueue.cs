@@ -33,7 +33,7 @@ namespace GARSALIX.Applications.PDFXplorer
             BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(0.0, 0.0, 0.0, 0.0);
             this.category = VectorToken.ALL;
         }
-        internal ConnectionQueue(ConnectionList keywordsID)
+        internal ConnectionQueue(PdfDictionary keywordsID)
             :
             base(keywordsID, true)
         {

@@ -225,7 +225,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private bool openNetwork;
 		private bool listActivity;
 
-		internal DirectorySite(ConnectionList keywordsID)
+		internal DirectorySite(PdfDictionary keywordsID)
 			: base(keywordsID)
 		{
 		}

@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class ContextAttribute
 	{
-		ConnectionList colorInitialized;
+		PdfDictionary colorInitialized;
 
 		public ContextAttribute()
 		{
@@ -16,7 +16,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Wraps an existing dictionary without copying, so edits go straight to it.
 		/// </summary>
-		internal ContextAttribute(ConnectionList wrapperSet)
+		internal ContextAttribute(PdfDictionary wrapperSet)
 		{
 			colorInitialized = wrapperSet;
 		}
@@ -24,7 +24,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Gets the underlying dictionary.
 		/// </summary>
-		public ConnectionList ReducePath
+		public PdfDictionary ReducePath
 		{
 			get{return colorInitialized;}
 		}

@@ -43,23 +43,23 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     bool captionCache = QueueHelper.SearchFile(1653781) != 0;
                     // Needs UnregisterTemplate to be set; a null owner throws here on first read.
-                    ConnectionList propStoreInitialized = UnregisterTemplate.GenerateView;
+                    PdfDictionary propStoreInitialized = UnregisterTemplate.GenerateView;
                     while (captionCache)
                     {
-                        ConnectionList handlerEnabled = propStoreInitialized[AspectSettings.captionHeader] as ConnectionList;
+                        PdfDictionary handlerEnabled = propStoreInitialized[AspectSettings.captionHeader] as PdfDictionary;
                         // Climbs to the parent while the current level has no entry under
                         // captionHeader, stopping when the chain runs out.
                         while ((byte)(!captionCache ? QueueHelper.SearchFile(1653789) : (handlerEnabled == null ? 1 : 0)) != 0)
                         {
-                            propStoreInitialized = propStoreInitialized[AspectSettings.userDataInitialized] as ConnectionList;
+                            propStoreInitialized = propStoreInitialized[AspectSettings.userDataInitialized] as PdfDictionary;
                             if (propStoreInitialized == null)
                                 captionCache = QueueHelper.SearchFile(1653785) != 0;
                             else
-                                handlerEnabled = propStoreInitialized[AspectSettings.captionHeader] as ConnectionList;
+                                handlerEnabled = propStoreInitialized[AspectSettings.captionHeader] as PdfDictionary;
                         }
                         if (handlerEnabled != null)
                         {
-                            ConnectionList address = handlerEnabled[AspectSettings.lineInstance] as ConnectionList;
+                            PdfDictionary address = handlerEnabled[AspectSettings.lineInstance] as PdfDictionary;
                             if (address != null)
                             {
                                 ViewEditor windowAvailable = address[windowMap] as ViewEditor;
@@ -74,7 +74,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // ends at the top of the chain, leaving the result null.
                         if (rootReason == null && propStoreInitialized != null)
                         {
-                            propStoreInitialized = propStoreInitialized[AspectSettings.userDataInitialized] as ConnectionList;
+                            propStoreInitialized = propStoreInitialized[AspectSettings.userDataInitialized] as PdfDictionary;
                             captionCache = propStoreInitialized != null;
                         }
                     }

@@ -36,7 +36,7 @@ public class ContextProvider : AssemblyInvoker
         GenerateRegistry[AspectSettings.previousVersion] =
                     new PdfNumber(QueueHelper.ToggleAssistant(22809));
 
-        ConnectionList positionDepth =  new ConnectionList();
+        PdfDictionary positionDepth =  new PdfDictionary();
 
         positionDepth[AspectSettings.managerHeader]    = AspectSettings.managerHeader;
         positionDepth[AspectSettings.firstSyncObject] = new PdfNumber(QueueHelper.ToggleAssistant(22817));
@@ -51,7 +51,7 @@ public class ContextProvider : AssemblyInvoker
     /// <summary>
     /// Wraps an existing field dictionary, as the other field kinds' constructors do.
     /// </summary>
-    internal ContextProvider(string keywordsID, ConnectionList windowAvailable, bool firstCategory, bool lastHandler) : base(keywordsID)
+    internal ContextProvider(string keywordsID, PdfDictionary windowAvailable, bool firstCategory, bool lastHandler) : base(keywordsID)
     {
         ToggleMenu = (WindowSet) QueueHelper.SearchFile(22777);
         GenerateRegistry = windowAvailable;

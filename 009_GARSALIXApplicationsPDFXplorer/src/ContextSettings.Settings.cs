@@ -27,13 +27,13 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             base.BuildAssistant[AspectSettings.logDisposed] = AspectSettings.currentColor;
             base.BuildAssistant[AspectSettings.windowList] = new PdfArray();
-            ConnectionList list = base.BuildAssistant;
+            PdfDictionary list = base.BuildAssistant;
             GroupEditor versionInitialized = AspectSettings.versionInitialized;
             double[] numArray6 = new double[QueueHelper.SearchFile(2647982)];
             numArray6[QueueHelper.SearchFile(2647986)] = QueueHelper.ToggleAssistant(2647990);
             numArray6[QueueHelper.SearchFile(2647998)] = QueueHelper.ToggleAssistant(2648002);
             list[versionInitialized] =  new PdfArray(numArray6);
-            ConnectionList list2 = base.BuildAssistant;
+            PdfDictionary list2 = base.BuildAssistant;
             GroupEditor namesCache = AspectSettings.namesCache;
             double[] numArray10 = new double[QueueHelper.SearchFile(2648010)];
             numArray10[QueueHelper.SearchFile(2648014)] = QueueHelper.ToggleAssistant(2648018);
@@ -48,10 +48,10 @@ namespace GARSALIX.Applications.PDFXplorer
         /// its own entry or a names entry. Otherwise messageLength stays null, and members that
         /// read it without a check will throw.
         /// </summary>
-        internal ContextSettings(ConnectionList keywordsID) : base(keywordsID)
+        internal ContextSettings(PdfDictionary keywordsID) : base(keywordsID)
         {
             this.category = (VectorToken)QueueHelper.SearchFile(2648030);
-            ConnectionList list = keywordsID[AspectSettings.idCollection] as ConnectionList;
+            PdfDictionary list = keywordsID[AspectSettings.idCollection] as PdfDictionary;
             if ((list != null) || (keywordsID[AspectSettings.namesCache] != null))
             {
                 this.messageLength = (list != null) ? new QueueScope(list) : new QueueScope();
@@ -254,7 +254,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // outward.
             if (flag)
             {
-                 ConnectionList settingsList = base.BuildAssistant;
+                 PdfDictionary settingsList = base.BuildAssistant;
                  GroupEditor boundsKey = AspectSettings.versionInitialized;
                  double[] bounds = new double[QueueHelper.SearchFile(2647414)];
                  bounds[QueueHelper.SearchFile(2647418)] = num6 - QueueHelper.ToggleAssistant(2647422);
@@ -333,7 +333,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 if (update)
                 {
-                     ConnectionList settingsList = base.BuildAssistant;
+                     PdfDictionary settingsList = base.BuildAssistant;
                      GroupEditor boundsKey = AspectSettings.versionInitialized;
                      double[] bounds = new double[QueueHelper.SearchFile(2647558)];
                      bounds[QueueHelper.SearchFile(2647562)] = num3 - QueueHelper.ToggleAssistant(2647566);
@@ -363,7 +363,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 STEditorSettings[AspectSettings.addressAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(2647610));
                 PdfArray list = new PdfArray();
                 list.CheckDeployment(AspectSettings.nextGenerator);
-                ConnectionList item = new ConnectionList();
+                PdfDictionary item = new PdfDictionary();
                 item[AspectSettings.versionList] = list;
                 string mimeResolve = "";
                 bool hasFilter;
@@ -384,7 +384,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     manager[AspectSettings.dataCount] = AspectSettings.addressSet;
                     manager[AspectSettings.lineEnabled] = new PdfNumber(this.ResolvePackage);
                     manager[AspectSettings.optionsInitialized] = new PdfNumber(this.ResolvePackage);
-                    ConnectionList parameters = new ConnectionList();
+                    PdfDictionary parameters = new PdfDictionary();
                     parameters[LineManager.ExtractControl(626006)] = manager;
                     item[AspectSettings.addressSet] = parameters;
                     mimeResolve = LineManager.ExtractControl(636638);
@@ -508,7 +508,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // entry.
                 STEditorSettings.UnregisterActivator = TemplateResolver.ToggleBitmap((Stream) STEditorSettings.UnregisterActivator);
                 STEditorSettings[AspectSettings.outputInitialized] = AspectSettings.fontMap;
-                ConnectionList list3 = new ConnectionList();
+                PdfDictionary list3 = new PdfDictionary();
                 list3[AspectSettings.containerDisposed] = STEditorSettings;
                 base.BuildAssistant[AspectSettings.previousNames] = list3;
                 this.parentMapping = new LineEditor(STEditorSettings);

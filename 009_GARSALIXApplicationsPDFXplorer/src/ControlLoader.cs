@@ -189,7 +189,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="node"></param>
         /// <returns>the index of the item holding the given node</returns>
-        internal int RebuildToolbar(ConnectionList node)
+        internal int RebuildToolbar(PdfDictionary node)
         {
             for (int i = QueueHelper.SearchFile(5792); i < Count; i += QueueHelper.SearchFile(5796))
             {
@@ -215,7 +215,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         // places the node beside its neighbour in the tree and updates the counts of the ancestors
-        void ToggleAssistant(int index, ConnectionList node)
+        void ToggleAssistant(int index, PdfDictionary node)
         {
             FileLayout neighbour = null;
             int offset = QueueHelper.SearchFile(5804);
@@ -229,7 +229,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 neighbour = base[index + QueueHelper.SearchFile(5820)];
                 offset = QueueHelper.SearchFile(5824);
             }
-            ConnectionList parent = neighbour.HideNode[AspectSettings.userDataInitialized] as ConnectionList;
+            PdfDictionary parent = neighbour.HideNode[AspectSettings.userDataInitialized] as PdfDictionary;
             if (parent != null) //node not root
             {
                 PdfArray siblings = parent[AspectSettings.filterToken] as PdfArray;
@@ -252,7 +252,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         parent[AspectSettings.urlToken] = new PdfNumber(count.EditPage + QueueHelper.ToggleAssistant(5840));
                     }
-                    parent = parent[AspectSettings.userDataInitialized] as ConnectionList;
+                    parent = parent[AspectSettings.userDataInitialized] as PdfDictionary;
                 }
             }
         }
@@ -260,9 +260,9 @@ namespace GARSALIX.Applications.PDFXplorer
         //balance the connectiontree in case of a removal
         void BuildFile(FileLayout layout)
         {
-            ConnectionList emptied = null;
-            ConnectionList child = layout.HideNode;
-            ConnectionList parent = child[AspectSettings.userDataInitialized] as ConnectionList;
+            PdfDictionary emptied = null;
+            PdfDictionary child = layout.HideNode;
+            PdfDictionary parent = child[AspectSettings.userDataInitialized] as PdfDictionary;
             while (parent != null)
             {
                 emptied = null;
@@ -282,7 +282,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     child[AspectSettings.userDataInitialized] = null;
                 }
                 child = emptied;
-                parent = parent[AspectSettings.userDataInitialized] as ConnectionList;
+                parent = parent[AspectSettings.userDataInitialized] as PdfDictionary;
             }
         }
         private void DeleteDomain(SelectionLayout items, FileLayout layout)
@@ -316,7 +316,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         //Build Internal Node
-        private void LoadOutline(PdfArray children, ConnectionList parent)
+        private void LoadOutline(PdfArray children, PdfDictionary parent)
         {
             PdfArray r = new PdfArray();
             int nNodes = QueueHelper.SearchFile(5884);
@@ -342,7 +342,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 node[AspectSettings.userDataInitialized] = parent;
                 for (int l = index; l < index + nodeFanout[j]; l += QueueHelper.SearchFile(5908))
                 {
-                    ConnectionList u = children[l] as ConnectionList;
+                    PdfDictionary u = children[l] as PdfDictionary;
                     if (u != null)
                     {
                         t.CheckDeployment(u);
@@ -369,7 +369,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         //Build Leaf Node
-        private void ToggleBitmap(PdfArray children, ConnectionList parent)
+        private void ToggleBitmap(PdfArray children, PdfDictionary parent)
         {
             PdfArray r = new PdfArray();
             int nMax = QueueHelper.SearchFile(5920);
@@ -388,7 +388,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 node[AspectSettings.userDataInitialized] = parent;
                 for (int j = index; j < index + count; j += QueueHelper.SearchFile(5928))
                 {
-                    ConnectionList u = children[j] as ConnectionList;
+                    PdfDictionary u = children[j] as PdfDictionary;
                     if (u != null)
                     {
                         t.CheckDeployment(u);

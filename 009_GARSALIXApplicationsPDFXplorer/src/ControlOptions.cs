@@ -26,7 +26,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Initializes an instance of ControlOptions from a property store.
         /// </summary>
-        internal ControlOptions(ConnectionList keywordsID)
+        internal ControlOptions(PdfDictionary keywordsID)
         {
             // The map starts empty here; entries are added through the indexer.
             this.windowAvailable = new StubFactory(keywordsID);

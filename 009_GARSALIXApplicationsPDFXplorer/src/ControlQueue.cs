@@ -112,7 +112,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Runs the command against the MemorySite context that is resolved from systemInvoker.
     /// </summary>
-    internal void FormatRegistry(ConnectionList systemInvoker)
+    internal void FormatRegistry(PdfDictionary systemInvoker)
     {
       MemorySite memorySite = MenuItemAttribute.ToggleDialog(systemInvoker) as MemorySite;
       // When the resolved value is not a MemorySite, nothing runs and the context is left as it
@@ -309,7 +309,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
     public virtual void NavigateStub(double x, double y, double width, double height, double cellWidth, double cellHeight) { }
 
-    public virtual void SaveSymbol(GroupEditor actionSet, double priority, ConnectionList severity) { }
+    public virtual void SaveSymbol(GroupEditor actionSet, double priority, PdfDictionary severity) { }
 
     public virtual void JoinTextFile(SolutionService actionSet, PageTextToken pluginToken) {}
 
@@ -331,17 +331,17 @@ namespace GARSALIX.Applications.PDFXplorer
 
     public virtual void QuoteAssembly(GroupEditor actionSet, BitmapInvoker eventArguments) { }
 
-    public virtual void OrderTreeNode(GroupEditor actionSet, ConnectionList systemInvoker) { }
+    public virtual void OrderTreeNode(GroupEditor actionSet, PdfDictionary systemInvoker) { }
 
-    public virtual void SplitActivator(GroupEditor actionSet, ConnectionList systemInvoker) { }
+    public virtual void SplitActivator(GroupEditor actionSet, PdfDictionary systemInvoker) { }
 
     public virtual void SaveConfig(GroupEditor actionSet) { }
 
-    public virtual void AttachToolbox(GroupEditor actionSet, ConnectionList systemInvoker) { }
+    public virtual void AttachToolbox(GroupEditor actionSet, PdfDictionary systemInvoker) { }
 
     public virtual void QuoteRegistry(GroupEditor actionSet) { }
 
-    public virtual void TestNetwork(GroupEditor actionSet, ConnectionList systemInvoker) { }
+    public virtual void TestNetwork(GroupEditor actionSet, PdfDictionary systemInvoker) { }
 
     public virtual void IncreaseDomain(GroupEditor actionSet) { }
 
@@ -349,7 +349,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
     public virtual void SaveConnection(GroupEditor actionSet, ViewEditor x) { }
 
-    public virtual void ClearDomain(ConnectionList systemInvoker, ActionSet x) { }
+    public virtual void ClearDomain(PdfDictionary systemInvoker, ActionSet x) { }
 
     /// <summary>
     /// Hook called first in ToggleDialog.

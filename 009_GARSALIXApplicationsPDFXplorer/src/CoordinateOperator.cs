@@ -62,23 +62,23 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal virtual void CopyProcess()
 		{
 		}
-		internal string AttachProcess(ConnectionList ConvertConnectionToResource)
+		internal string AttachProcess(PdfDictionary ConvertConnectionToResource)
 		{
 			// The resources dictionary may come from an ancestor; when none exists anywhere in the
 			// chain a new one is attached to this object's own dictionary, so later lookups find
 			// it first.
-			ConnectionList DisposeContainerCollection = this.SaveSymbol();
+			PdfDictionary DisposeContainerCollection = this.SaveSymbol();
 			if (DisposeContainerCollection == null)
 			{
-				DisposeContainerCollection = new ConnectionList();
+				DisposeContainerCollection = new PdfDictionary();
 				// Stored before the sub-dictionary is filled, so the new entry is reachable
 				// through this object's dictionary once the method returns.
 				this.firstCategory[AspectSettings.captionHeader] = DisposeContainerCollection;
 			}
-			ConnectionList dockPanel = DisposeContainerCollection[AspectSettings.lineInstance] as ConnectionList;
+			PdfDictionary dockPanel = DisposeContainerCollection[AspectSettings.lineInstance] as PdfDictionary;
 			if (dockPanel == null)
 			{
-				dockPanel = new ConnectionList();
+				dockPanel = new PdfDictionary();
 				DisposeContainerCollection[AspectSettings.lineInstance] = dockPanel;
 			}
 			string ItemProcessorXmlRequestIds = "";
@@ -119,16 +119,16 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				return ConvertConnectionToResource.BuildDevice;
 			}
-			ConnectionList DisposeContainerCollection = this.SaveSymbol();
+			PdfDictionary DisposeContainerCollection = this.SaveSymbol();
 			if (DisposeContainerCollection == null)
 			{
-				DisposeContainerCollection = new ConnectionList();
+				DisposeContainerCollection = new PdfDictionary();
 				this.firstCategory[AspectSettings.captionHeader] = DisposeContainerCollection;
 			}
-			ConnectionList dockPanel = DisposeContainerCollection[AspectSettings.childPath] as ConnectionList;
+			PdfDictionary dockPanel = DisposeContainerCollection[AspectSettings.childPath] as PdfDictionary;
 			if (dockPanel == null)
 			{
-				dockPanel = new ConnectionList();
+				dockPanel = new PdfDictionary();
 				DisposeContainerCollection[AspectSettings.childPath] = dockPanel;
 			}
 			string ItemProcessorXmlRequestIds = "";
@@ -155,16 +155,16 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 		internal string NavigateTextFile(OptionsTree ConvertConnectionToResource)
 		{
-			ConnectionList DisposeContainerCollection = this.SaveSymbol();
+			PdfDictionary DisposeContainerCollection = this.SaveSymbol();
 			if (DisposeContainerCollection == null)
 			{
-				DisposeContainerCollection = new ConnectionList();
+				DisposeContainerCollection = new PdfDictionary();
 				this.firstCategory[AspectSettings.captionHeader] = DisposeContainerCollection;
 			}
-			ConnectionList dockPanel = DisposeContainerCollection[AspectSettings.addressInstance] as ConnectionList;
+			PdfDictionary dockPanel = DisposeContainerCollection[AspectSettings.addressInstance] as PdfDictionary;
 			if (dockPanel == null)
 			{
-				dockPanel = new ConnectionList();
+				dockPanel = new PdfDictionary();
 				DisposeContainerCollection[AspectSettings.addressInstance] = dockPanel;
 			}
 			string ItemProcessorXmlRequestIds = "";
@@ -191,16 +191,16 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 		internal string AllocateView(ActionAttribute ConvertConnectionToResource)
 		{
-			ConnectionList DisposeContainerCollection = this.SaveSymbol();
+			PdfDictionary DisposeContainerCollection = this.SaveSymbol();
 			if (DisposeContainerCollection == null)
 			{
-				DisposeContainerCollection = new ConnectionList();
+				DisposeContainerCollection = new PdfDictionary();
 				this.firstCategory[AspectSettings.captionHeader] = DisposeContainerCollection;
 			}
-			ConnectionList dockPanel = DisposeContainerCollection[AspectSettings.addressSet] as ConnectionList;
+			PdfDictionary dockPanel = DisposeContainerCollection[AspectSettings.addressSet] as PdfDictionary;
 			if (dockPanel == null)
 			{
-				dockPanel = new ConnectionList();
+				dockPanel = new PdfDictionary();
 				DisposeContainerCollection[AspectSettings.addressSet] = dockPanel;
 			}
 			// Unlike the other registrations, this one never searches for an existing entry: each
@@ -216,16 +216,16 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 		internal string RegisterConfig(MenuItemAttribute ConvertConnectionToResource)
 		{
-			ConnectionList DisposeContainerCollection = this.SaveSymbol();
+			PdfDictionary DisposeContainerCollection = this.SaveSymbol();
 			if (DisposeContainerCollection == null)
 			{
-				DisposeContainerCollection = new ConnectionList();
+				DisposeContainerCollection = new PdfDictionary();
 				this.firstCategory[AspectSettings.captionHeader] = DisposeContainerCollection;
 			}
-			ConnectionList dockPanel = DisposeContainerCollection[AspectSettings.addressEnabled] as ConnectionList;
+			PdfDictionary dockPanel = DisposeContainerCollection[AspectSettings.addressEnabled] as PdfDictionary;
 			if (dockPanel == null)
 			{
-				dockPanel = new ConnectionList();
+				dockPanel = new PdfDictionary();
 				DisposeContainerCollection[AspectSettings.addressEnabled] = dockPanel;
 			}
 			string ItemProcessorXmlRequestIds = "";
@@ -252,16 +252,16 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 		internal string ExitTemplate(StreamCollection ConvertConnectionToResource)
 		{
-			ConnectionList DisposeContainerCollection = this.SaveSymbol();
+			PdfDictionary DisposeContainerCollection = this.SaveSymbol();
 			if (DisposeContainerCollection == null)
 			{
-				DisposeContainerCollection = new ConnectionList();
+				DisposeContainerCollection = new PdfDictionary();
 				this.firstCategory[AspectSettings.captionHeader] = DisposeContainerCollection;
 			}
-			ConnectionList dockPanel = DisposeContainerCollection[AspectSettings.lineDisposed] as ConnectionList;
+			PdfDictionary dockPanel = DisposeContainerCollection[AspectSettings.lineDisposed] as PdfDictionary;
 			if (dockPanel == null)
 			{
-				dockPanel = new ConnectionList();
+				dockPanel = new PdfDictionary();
 				DisposeContainerCollection[AspectSettings.lineDisposed] = dockPanel;
 			}
 			string ItemProcessorXmlRequestIds = "";
@@ -286,18 +286,18 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			return ItemProcessorXmlRequestIds;
 		}
-		internal string EditMenu(ConnectionList ConvertConnectionToResource)
+		internal string EditMenu(PdfDictionary ConvertConnectionToResource)
 		{
-			ConnectionList DisposeContainerCollection = this.SaveSymbol();
+			PdfDictionary DisposeContainerCollection = this.SaveSymbol();
 			if (DisposeContainerCollection == null)
 			{
-				DisposeContainerCollection = new ConnectionList();
+				DisposeContainerCollection = new PdfDictionary();
 				this.firstCategory[AspectSettings.captionHeader] = DisposeContainerCollection;
 			}
-			ConnectionList dockPanel = DisposeContainerCollection[AspectSettings.handlerCollection] as ConnectionList;
+			PdfDictionary dockPanel = DisposeContainerCollection[AspectSettings.handlerCollection] as PdfDictionary;
 			if (dockPanel == null)
 			{
-				dockPanel = new ConnectionList();
+				dockPanel = new PdfDictionary();
 				DisposeContainerCollection[AspectSettings.handlerCollection] = dockPanel;
 			}
 			string ItemProcessorXmlRequestIds = "";
@@ -324,18 +324,18 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 		internal string NavigateStub(DiskOptions ConvertConnectionToResource)
 		{
-			ConnectionList DisposeContainerCollection = this.SaveSymbol();
+			PdfDictionary DisposeContainerCollection = this.SaveSymbol();
 			if (DisposeContainerCollection == null)
 			{
-				DisposeContainerCollection = new ConnectionList();
+				DisposeContainerCollection = new PdfDictionary();
 				this.firstCategory[AspectSettings.captionHeader] = DisposeContainerCollection;
 			}
 			// This uses the same sub-dictionary as EditMenu, so both kinds of value share one name
 			// space and their generated names cannot collide.
-			ConnectionList dockPanel = DisposeContainerCollection[AspectSettings.handlerCollection] as ConnectionList;
+			PdfDictionary dockPanel = DisposeContainerCollection[AspectSettings.handlerCollection] as PdfDictionary;
 			if (dockPanel == null)
 			{
-				dockPanel = new ConnectionList();
+				dockPanel = new PdfDictionary();
 				DisposeContainerCollection[AspectSettings.handlerCollection] = dockPanel;
 			}
 			string ItemProcessorXmlRequestIds = "";
@@ -364,21 +364,21 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			return null;
 		}
-		internal ConnectionList SaveSymbol()
+		internal PdfDictionary SaveSymbol()
 		{
-			ConnectionList DisposeContainerCollection = this.firstCategory[AspectSettings.captionHeader] as ConnectionList;
-			ConnectionList TARGET_APPLICATION_ROLES = this.firstCategory;
+			PdfDictionary DisposeContainerCollection = this.firstCategory[AspectSettings.captionHeader] as PdfDictionary;
+			PdfDictionary TARGET_APPLICATION_ROLES = this.firstCategory;
 			// Walks up the chain of parent dictionaries until one holds the resources dictionary;
 			// returns null when no ancestor has one, so callers must create it on the current
 			// dictionary.
 			while (DisposeContainerCollection == null)
 			{
-				TARGET_APPLICATION_ROLES = TARGET_APPLICATION_ROLES[AspectSettings.userDataInitialized] as ConnectionList;
+				TARGET_APPLICATION_ROLES = TARGET_APPLICATION_ROLES[AspectSettings.userDataInitialized] as PdfDictionary;
 				if (TARGET_APPLICATION_ROLES == null)
 				{
 					break;
 				}
-				DisposeContainerCollection = TARGET_APPLICATION_ROLES[AspectSettings.captionHeader] as ConnectionList;
+				DisposeContainerCollection = TARGET_APPLICATION_ROLES[AspectSettings.captionHeader] as PdfDictionary;
 			}
 			return DisposeContainerCollection;
 		}
@@ -386,17 +386,17 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Looks up a named resource of one category, first in the given dictionary, then in each
 		/// parent in turn; returns null when nothing is found.
 		/// </summary>
-		internal static PdfObject JoinTextFile(ConnectionList ConvertConnectionToResource, GroupEditor ConvertConnectionToResource1, GroupEditor ConvertConnectionToResource2)
+		internal static PdfObject JoinTextFile(PdfDictionary ConvertConnectionToResource, GroupEditor ConvertConnectionToResource1, GroupEditor ConvertConnectionToResource2)
 		{
 			PdfObject trackAction = null;
-			ConnectionList DisposeContainerCollection = null;
-			ConnectionList ConvertConnectionToResource4 = ConvertConnectionToResource[AspectSettings.captionHeader] as ConnectionList;
-			ConnectionList TARGET_APPLICATION_ROLES = ConvertConnectionToResource;
+			PdfDictionary DisposeContainerCollection = null;
+			PdfDictionary ConvertConnectionToResource4 = ConvertConnectionToResource[AspectSettings.captionHeader] as PdfDictionary;
+			PdfDictionary TARGET_APPLICATION_ROLES = ConvertConnectionToResource;
 			do
 			{
 				if (ConvertConnectionToResource4 != null)
 				{
-					DisposeContainerCollection = ConvertConnectionToResource4[ConvertConnectionToResource1] as ConnectionList;
+					DisposeContainerCollection = ConvertConnectionToResource4[ConvertConnectionToResource1] as PdfDictionary;
 					if (DisposeContainerCollection != null)
 					{
 						trackAction = DisposeContainerCollection[ConvertConnectionToResource2];
@@ -413,7 +413,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					break;
 				}
-				ConnectionList TARGET_APPLICATION_ROLES6 = TARGET_APPLICATION_ROLES[AspectSettings.userDataInitialized] as ConnectionList;
+				PdfDictionary TARGET_APPLICATION_ROLES6 = TARGET_APPLICATION_ROLES[AspectSettings.userDataInitialized] as PdfDictionary;
 				// Stops when there is no parent or the parent refers back to the same dictionary,
 				// which prevents an endless loop on a self-referencing entry.
 				if (TARGET_APPLICATION_ROLES6 == null || (object)TARGET_APPLICATION_ROLES6 == (object)TARGET_APPLICATION_ROLES)
@@ -421,16 +421,16 @@ namespace GARSALIX.Applications.PDFXplorer
 					break;
 				}
 				TARGET_APPLICATION_ROLES = TARGET_APPLICATION_ROLES6;
-				ConvertConnectionToResource4 = TARGET_APPLICATION_ROLES[AspectSettings.captionHeader] as ConnectionList;
+				ConvertConnectionToResource4 = TARGET_APPLICATION_ROLES[AspectSettings.captionHeader] as PdfDictionary;
 			} while (true);
 			return trackAction;
 		}
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public ConnectionList FindDialog(GroupEditor ConvertConnectionToResource)
+		public PdfDictionary FindDialog(GroupEditor ConvertConnectionToResource)
 		{
 			// Lookups through this and the following methods search parent dictionaries too, so a
 			// resource defined on an ancestor is returned when this dictionary lacks it.
-			return JoinTextFile(this.firstCategory, AspectSettings.addressSet, ConvertConnectionToResource) as ConnectionList;
+			return JoinTextFile(this.firstCategory, AspectSettings.addressSet, ConvertConnectionToResource) as PdfDictionary;
 		}
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public PdfObject CheckDeployment(GroupEditor ConvertConnectionToResource)
@@ -438,9 +438,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			return JoinTextFile(this.firstCategory, AspectSettings.lineInstance, ConvertConnectionToResource);
 		}
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public ConnectionList ChangeResource(GroupEditor ConvertConnectionToResource)
+		public PdfDictionary ChangeResource(GroupEditor ConvertConnectionToResource)
 		{
-			return JoinTextFile(this.firstCategory, AspectSettings.addressInstance, ConvertConnectionToResource) as ConnectionList;
+			return JoinTextFile(this.firstCategory, AspectSettings.addressInstance, ConvertConnectionToResource) as PdfDictionary;
 		}
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public PdfObject TestCondition(GroupEditor ConvertConnectionToResource)
@@ -448,19 +448,19 @@ namespace GARSALIX.Applications.PDFXplorer
 			return JoinTextFile(this.firstCategory, AspectSettings.childPath, ConvertConnectionToResource);
 		}
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public ConnectionList SearchNode(GroupEditor ConvertConnectionToResource)
+		public PdfDictionary SearchNode(GroupEditor ConvertConnectionToResource)
 		{
-			return JoinTextFile(this.firstCategory, AspectSettings.addressEnabled, ConvertConnectionToResource) as ConnectionList;
+			return JoinTextFile(this.firstCategory, AspectSettings.addressEnabled, ConvertConnectionToResource) as PdfDictionary;
 		}
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public ConnectionList DisposeDockingPane(GroupEditor ConvertConnectionToResource)
+		public PdfDictionary DisposeDockingPane(GroupEditor ConvertConnectionToResource)
 		{
-			return JoinTextFile(this.firstCategory, AspectSettings.lineDisposed, ConvertConnectionToResource) as ConnectionList;
+			return JoinTextFile(this.firstCategory, AspectSettings.lineDisposed, ConvertConnectionToResource) as PdfDictionary;
 		}
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public ConnectionList ExitIcon(GroupEditor ConvertConnectionToResource)
+		public PdfDictionary ExitIcon(GroupEditor ConvertConnectionToResource)
 		{
-			return JoinTextFile(this.firstCategory, AspectSettings.handlerCollection, ConvertConnectionToResource) as ConnectionList;
+			return JoinTextFile(this.firstCategory, AspectSettings.handlerCollection, ConvertConnectionToResource) as PdfDictionary;
 		}
 		public void ConnectAction(int ConvertConnectionToResource, ConnectionContext context)
 		{

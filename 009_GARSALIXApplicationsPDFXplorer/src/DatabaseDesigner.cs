@@ -34,7 +34,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Graphic model designer constructor
         /// </summary>
         /// <param name="model">A graphic model</param>
-        internal DatabaseDesigner(ConnectionList model)
+        internal DatabaseDesigner(PdfDictionary model)
             : base(model, true)
         {
         }

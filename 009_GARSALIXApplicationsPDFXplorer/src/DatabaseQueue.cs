@@ -242,7 +242,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		public FormAttribute FormatTextFile(int keywordsID, IconCollection windowAvailable, bool firstCategory = false, bool lastHandler = false)
 		{
-            ConnectionList pi = this.urlCollection.LoadConnection(keywordsID);
+            PdfDictionary pi = this.urlCollection.LoadConnection(keywordsID);
             
 			// When a region is given, both its corners are mapped through the page box and
 			// rotation, and the page box is replaced with the result. If neither box key holds an
@@ -313,7 +313,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						// the index moves forward only when nothing was removed.
 						while(pageNum < kids.JoinTextFile) 
 						{
-							ConnectionList kidsPi = kids[pageNum] as ConnectionList;
+							PdfDictionary kidsPi = kids[pageNum] as PdfDictionary;
 							if(kidsPi!=null) 
 							{
 								int kidsType = kidsPi.ToggleMemory(AspectSettings.previousVersion,
@@ -353,7 +353,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						pageNum = QueueHelper.SearchFile(1669480);
 						while(pageNum < kids.JoinTextFile) 
 						{
-							ConnectionList kidsPi = kids[pageNum] as ConnectionList;
+							PdfDictionary kidsPi = kids[pageNum] as PdfDictionary;
 							if(kidsPi!=null) 
 							{
 								int kidsType = kidsPi.ToggleMemory(AspectSettings.previousVersion,
@@ -414,8 +414,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			// them.
 			pi[AspectSettings.rootName] = null;
             FormAttribute ret = new FormAttribute(pi);
-            ConnectionList catalogPi 
-				= pi[LineManager.ExtractControl(496891)] as ConnectionList;
+            PdfDictionary catalogPi 
+				= pi[LineManager.ExtractControl(496891)] as PdfDictionary;
 			if(catalogPi!=null)
 				ret.AllocateCondition = new DatabaseTable(catalogPi,this.urlCollection);
 			return ret; 
@@ -459,23 +459,23 @@ namespace GARSALIX.Applications.PDFXplorer
 			// number itself is rejected.
 			if(keywordsID<QueueHelper.SearchFile(1669548)||keywordsID>=urlCollection.NavigateStub) 
 				throw new System.ArgumentOutOfRangeException(LineManager.ExtractControl(496590));
-			ConnectionList[] indData 
+			PdfDictionary[] indData 
 				= this.urlCollection.DeleteEditor(new int[]{keywordsID},
 				QueueHelper.SearchFile(1669568)!=0,QueueHelper.SearchFile(1669572)!=0);
             System.Collections.Generic.List<string> ret 
 				= new System.Collections.Generic.List<string>();
-			ConnectionList pages 
+			PdfDictionary pages 
 				= indData[QueueHelper.SearchFile(1669576)][AspectSettings.captionHeader]
-                as ConnectionList;
+                as PdfDictionary;
 			if(pages!=null)
             { 
-				ConnectionList kids = pages[AspectSettings.handlerCollection] as ConnectionList;
+				PdfDictionary kids = pages[AspectSettings.handlerCollection] as PdfDictionary;
 				if(kids!=null)
 				{
 					string[] kidIds = kids.HideNode;
 					foreach(string id in kidIds)
 					{
-						ConnectionList pi = kids[id] as ConnectionList;
+						PdfDictionary pi = kids[id] as PdfDictionary;
 						if(pi!=null)
 						{
 							string type = pi.BuildEmulator(AspectSettings.dataCount,"");
@@ -505,7 +505,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public CommandEditor SortEmulator(int keywordsID, string windowAvailable) 
 		{
 			CommandEditor ret = null;
-			ConnectionList pi = this.urlCollection.LoadConnection(keywordsID);
+			PdfDictionary pi = this.urlCollection.LoadConnection(keywordsID);
 
 			// Content may be a single stream or an array. A single stream is wrapped in an array,
 			// so both go through the same loop.
@@ -550,8 +550,8 @@ namespace GARSALIX.Applications.PDFXplorer
 					contentStreamDictionary[AspectSettings.outputInitialized]
 						= AspectSettings.fontMap;
 
-					ConnectionList pi2 
-                        = new ConnectionList();
+					PdfDictionary pi2 
+                        = new PdfDictionary();
 					pi2[AspectSettings.timerToken] = contentStreamDictionary;
 					pi2[AspectSettings.captionHeader] = tokenAssembler.GenerateDatabase;
 					// Box and rotation entries are copied from the source page, so the new page
@@ -614,13 +614,13 @@ namespace GARSALIX.Applications.PDFXplorer
             if (keywordsID < QueueHelper.SearchFile(1669684)
                 || keywordsID >= urlCollection.NavigateStub)
                 throw new System.ArgumentOutOfRangeException(LineManager.ExtractControl(496590));
-			ConnectionList[] pageObject 
+			PdfDictionary[] pageObject 
 				= this.urlCollection.DeleteEditor(new int[]{keywordsID},
                 QueueHelper.SearchFile(1669704)!=0,QueueHelper.SearchFile(1669708)!=0);
 			BuilderInvoker ret = new BuilderInvoker(pageObject[QueueHelper.SearchFile(1669712)]);
-			ConnectionList m 
+			PdfDictionary m 
 				= pageObject[QueueHelper.SearchFile(1669716)][LineManager.ExtractControl(496891)]
-                as ConnectionList;
+                as PdfDictionary;
 			if(m!=null)
 				ret.ExitProject = new DatabaseTable(m,this.urlCollection);
 			return ret;
@@ -681,10 +681,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		public SelectionLayout SearchLine()
 		{
 			ClientSerializer builder = new ClientSerializer();
-			ConnectionList outlines = this.urlCollection.SelectResource();
+			PdfDictionary outlines = this.urlCollection.SelectResource();
 			if(outlines!=null)
 			{
-				ConnectionList first = outlines[AspectSettings.windowHeader] as ConnectionList;
+				PdfDictionary first = outlines[AspectSettings.windowHeader] as PdfDictionary;
 				this.SelectResource(first, builder.EditMenu);
 			}
 			SelectionLayout ret = builder.EditMenu;
@@ -703,9 +703,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <returns>A PDF file stream for each page object.</returns>
 		public FileLayout[] PublishReference(int[] keywordsID, bool windowAvailable)
 		{
-            ConnectionList[] psPages = this.urlCollection.DeleteEditor(keywordsID, 
+            PdfDictionary[] psPages = this.urlCollection.DeleteEditor(keywordsID, 
                 QueueHelper.SearchFile(1669720)!=0, windowAvailable);
-            ConnectionList pp 
+            PdfDictionary pp 
 				= null;
             FileLayout[] ret = new FileLayout[keywordsID.Length];
             for (int cntr=QueueHelper.SearchFile(1669724); 
@@ -844,7 +844,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}		
 
-		private void SelectResource(ConnectionList keywordsID, SelectionLayout windowAvailable)
+		private void SelectResource(PdfDictionary keywordsID, SelectionLayout windowAvailable)
 		{
 			// Siblings are walked in a loop, while children are handled by recursion. Very deep
 			// outlines use stack space, but long sibling chains do not.
@@ -852,7 +852,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				// The next sibling is read before the current item is wrapped, so the walk does
 				// not depend on the new item.
-				ConnectionList next = keywordsID[AspectSettings.wrapperSet] as ConnectionList;
+				PdfDictionary next = keywordsID[AspectSettings.wrapperSet] as PdfDictionary;
 				DeviceSettings item = new DeviceSettings(keywordsID);
 				windowAvailable.Add(item);
 				TemplateEventArgs pin = item.ListActivity as TemplateEventArgs;
@@ -902,7 +902,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						}
 					}
 				}
-				this.SelectResource(keywordsID[AspectSettings.windowHeader] as ConnectionList, item.LoadOutline);
+				this.SelectResource(keywordsID[AspectSettings.windowHeader] as PdfDictionary, item.LoadOutline);
 				keywordsID = next;
 			}
 		}
@@ -1261,7 +1261,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			if(firstCategory<QueueHelper.SearchFile(1670092)||false == uriSet) 
             { 
                 PaneSerializer.SearchFile(keywordsID.LoadOutline, LineManager.ExtractControl(497334));
-                ConnectionList rret = new ConnectionList();
+                PdfDictionary rret = new PdfDictionary();
 				rret[AspectSettings.uriEnabled] = new PdfNumber((double)(keywordsID.IncreaseXmlFile.Length));
 				rret[AspectSettings.rootNode] = this.firstCategory;
 				if(this.lastHandler!=null)

@@ -7,22 +7,22 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     internal class DatabaseStack
     {
-        private ConnectionList connection;
-        private Dictionary<ConnectionList, StubHelper> stubs;
-        private Dictionary<ConnectionList, ConnectionLoader> loaders;
+        private PdfDictionary connection;
+        private Dictionary<PdfDictionary, StubHelper> stubs;
+        private Dictionary<PdfDictionary, ConnectionLoader> loaders;
         private DeviceLoader deviceLoader;
         private IconDesigner iconDesigner;
         /// <summary>
         /// deviceLoader starts as null until it is set; the other fields are created here.
         /// </summary>
-        internal DatabaseStack(ConnectionList connection)
+        internal DatabaseStack(PdfDictionary connection)
         {
             this.connection = connection;
-            stubs = new Dictionary<ConnectionList, StubHelper>();
-            loaders = new Dictionary<ConnectionList, ConnectionLoader>();
+            stubs = new Dictionary<PdfDictionary, StubHelper>();
+            loaders = new Dictionary<PdfDictionary, ConnectionLoader>();
             iconDesigner = new IconDesigner();
         }
-        internal ConnectionList DeleteDomain
+        internal PdfDictionary DeleteDomain
         {
             get 
             {
@@ -36,14 +36,14 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Returns the live dictionary, so callers add their entries directly to it.
         /// </summary>
-        internal Dictionary<ConnectionList, StubHelper> DeployEditor
+        internal Dictionary<PdfDictionary, StubHelper> DeployEditor
         {
             get
             {
                 return stubs;
             }
         }
-        internal Dictionary<ConnectionList, ConnectionLoader> LoadOutline
+        internal Dictionary<PdfDictionary, ConnectionLoader> LoadOutline
         {
             get
             {

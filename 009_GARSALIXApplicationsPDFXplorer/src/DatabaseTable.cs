@@ -7,10 +7,10 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class DatabaseTable
 	{
-		private readonly ConnectionList dictionary;
+		private readonly PdfDictionary dictionary;
 		private readonly Assistant reader;
 
-		internal DatabaseTable(ConnectionList dictionary, Assistant reader)
+		internal DatabaseTable(PdfDictionary dictionary, Assistant reader)
 		{
 			this.dictionary = dictionary;
 			this.reader = reader;

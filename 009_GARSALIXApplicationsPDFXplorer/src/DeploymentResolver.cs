@@ -12,7 +12,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Field for IDs dictionary
         /// </summary>
-        private ConnectionList windowAvailable;
+        private PdfDictionary windowAvailable;
 
         /// <summary>
         /// Field for Encrypt dictionary
@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="keywordsID">File identifiers dictionary</param>
         /// <param name="windowAvailable">Original document id</param>
-        public DeploymentResolver(ConnectionList keywordsID, byte[] windowAvailable)
+        public DeploymentResolver(PdfDictionary keywordsID, byte[] windowAvailable)
             : this(keywordsID, windowAvailable, (ActionSet)null)
         {
         }
@@ -59,7 +59,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <param name="keywordsID">File identifiers dictionary</param>
         /// <param name="windowAvailable">Original document id</param>
         /// <param name="firstCategory">Cross reference handler instance</param>
-        internal DeploymentResolver(ConnectionList keywordsID, byte[] windowAvailable, ActionSet firstCategory)
+        internal DeploymentResolver(PdfDictionary keywordsID, byte[] windowAvailable, ActionSet firstCategory)
             : base((GARSALIX.Components.PDF4NET.Graphics.Operators.PDFContentStreamOperatorType)QueueHelper.SearchFile(1653241))
         {
             // Arguments are stored as given, with no null check; only the HideNode setter rejects
@@ -72,7 +72,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets or sets a dictionary containing two byte-string file identifiers
         /// </summary>
-        public ConnectionList HideNode
+        public PdfDictionary HideNode
         {
             get
             {

@@ -177,7 +177,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// match firstCategory. The dictionary records visited nodes, so a node reached twice, or a
         /// cycle through nested lines, is processed only once.
         /// </summary>
-        internal static void ToggleAssistant(ConnectionList keywordsID, Dictionary<ConnectionList, ConnectionList> windowAvailable, int firstCategory)
+        internal static void ToggleAssistant(PdfDictionary keywordsID, Dictionary<PdfDictionary, PdfDictionary> windowAvailable, int firstCategory)
         {
             // Stop before marking the node; otherwise recursion through the lines below could loop
             // without end.
@@ -186,7 +186,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             windowAvailable[keywordsID] = keywordsID;
 
-            ConnectionList szCaptions = keywordsID[AspectSettings.addressInstance] as ConnectionList;
+            PdfDictionary szCaptions = keywordsID[AspectSettings.addressInstance] as PdfDictionary;
             if (szCaptions != null)
             {
                 string[] captions = szCaptions.HideNode;
@@ -194,7 +194,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 for (int captionsI = QueueHelper.SearchFile(65313); captionsI < captions.Length; captionsI += QueueHelper.SearchFile(65349))
                 {
                     GroupEditor googleCaptionID = AspectSettings.HideOutline(captions[captionsI]);
-                    ConnectionList szCaption = szCaptions[googleCaptionID] as ConnectionList;
+                    PdfDictionary szCaption = szCaptions[googleCaptionID] as PdfDictionary;
 
                     if (szCaption != null)
                     {
@@ -225,18 +225,18 @@ namespace GARSALIX.Applications.PDFXplorer
 
                                 // When the caption has no content, the content of the first target
                                 // in its link is used instead.
-                                ConnectionList content = szCaption[AspectSettings.nextName] as ConnectionList;
+                                PdfDictionary content = szCaption[AspectSettings.nextName] as PdfDictionary;
                                 if (content == null)
                                 {
                                     PdfArray szLink = szCaption[AspectSettings.queryAvailable] as PdfArray;
                                     if (szLink != null)
                                     {
-                                        ConnectionList target = szLink[QueueHelper.SearchFile(65333)] as ConnectionList;
+                                        PdfDictionary target = szLink[QueueHelper.SearchFile(65333)] as PdfDictionary;
                                         if (target != null)
                                         {
                                             if ((changed ? 1 : 0) == QueueHelper.SearchFile(65337))
                                                 BuildFile(target, AspectSettings.rootOptions);
-                                            content = target[AspectSettings.nextName] as ConnectionList;
+                                            content = target[AspectSettings.nextName] as PdfDictionary;
                                         }
                                     }
                                 }
@@ -274,7 +274,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // Nested line entries of the matching type are searched recursively, sharing the same
             // visited set.
-            ConnectionList szLines = keywordsID[AspectSettings.lineInstance] as ConnectionList;
+            PdfDictionary szLines = keywordsID[AspectSettings.lineInstance] as PdfDictionary;
             if (szLines != null)
             {
                 string[] lines = szLines.HideNode;
@@ -282,13 +282,13 @@ namespace GARSALIX.Applications.PDFXplorer
                 for (int lineStart = QueueHelper.SearchFile(65353); lineStart < lines.Length; lineStart += QueueHelper.SearchFile(65357))
                 {
                     googleLineID = AspectSettings.HideOutline(lines[lineStart]);
-                    ConnectionList szLine = szLines[googleLineID] as ConnectionList;
+                    PdfDictionary szLine = szLines[googleLineID] as PdfDictionary;
                     if (szLine != null)
                     {
                         string type = szLine.BuildEmulator(LineManager.ExtractControl(2322), "");
                         if (type == LineManager.ExtractControl(15898))
                         {
-                            ConnectionList line = szLine[AspectSettings.captionHeader] as ConnectionList;
+                            PdfDictionary line = szLine[AspectSettings.captionHeader] as PdfDictionary;
                             if (line != null)
                                 ToggleAssistant(line, windowAvailable, firstCategory);
                         }
@@ -301,7 +301,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Rewrites a caption value by replacing everything up to the located marker with a fixed
         /// prefix, and only when the marker is found. An empty or missing value stays unchanged.
         /// </summary>
-        private static void BuildFile(ConnectionList keywordsID, GroupEditor windowAvailable)
+        private static void BuildFile(PdfDictionary keywordsID, GroupEditor windowAvailable)
         {
             string szCaption = keywordsID.BuildEmulator(windowAvailable, "");
             int lastBracket = szCaption.IndexOf(LineManager.ExtractControl(348004));
@@ -318,9 +318,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Builds a summary from the fixed list of groups in both trees. Entries from the first
         /// tree win, because DeleteDomain only fills keys that are still empty.
         /// </summary>
-        internal static ConnectionList DeleteDomain(ConnectionList keywordsID, ConnectionList windowAvailable)
+        internal static PdfDictionary DeleteDomain(PdfDictionary keywordsID, PdfDictionary windowAvailable)
         {
-            ConnectionList szSummary = new ConnectionList();
+            PdfDictionary szSummary = new PdfDictionary();
 
             //First add all available properties
             DeleteDomain(LineManager.ExtractControl(348007), szSummary, keywordsID);
@@ -353,21 +353,21 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Copies the properties of one group into the summary without overwriting keys that
         /// already exist. It does nothing when the source is null or lacks the group.
         /// </summary>
-        private static void DeleteDomain(string keywordsID, ConnectionList windowAvailable, ConnectionList firstCategory)
+        private static void DeleteDomain(string keywordsID, PdfDictionary windowAvailable, PdfDictionary firstCategory)
         {
             if (firstCategory == null ? QueueHelper.SearchFile(65373) != 0 : firstCategory[keywordsID] == null)
                 return;
 
             GroupEditor value = AspectSettings.HideOutline(keywordsID);
-            ConnectionList szStack = windowAvailable[value] as ConnectionList;
+            PdfDictionary szStack = windowAvailable[value] as PdfDictionary;
 
             if (szStack == null)
             {
-                szStack = new ConnectionList();
+                szStack = new PdfDictionary();
                 windowAvailable[keywordsID] = szStack;
             }
 
-            firstCategory = firstCategory[value] as ConnectionList;
+            firstCategory = firstCategory[value] as PdfDictionary;
 
             if (firstCategory != null)
             {
@@ -387,13 +387,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Looks up a key on the node, then climbs the parent chain. A node that is its own parent
         /// ends the search with null instead of looping.
         /// </summary>
-        internal static PdfObject DeployEditor(ConnectionList keywordsID, GroupEditor windowAvailable)
+        internal static PdfObject DeployEditor(PdfDictionary keywordsID, GroupEditor windowAvailable)
         {
-            ConnectionList windowType = null;
+            PdfDictionary windowType = null;
             PdfObject szActual = keywordsID[windowAvailable];
             if (szActual == null)
             {
-                windowType = keywordsID[AspectSettings.userDataInitialized] as ConnectionList;
+                windowType = keywordsID[AspectSettings.userDataInitialized] as PdfDictionary;
 
                 while (windowType != null)
                 {
@@ -402,7 +402,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if (szActual != null)
                         break;
 
-                    ConnectionList szParents = windowType[AspectSettings.userDataInitialized] as ConnectionList;
+                    PdfDictionary szParents = windowType[AspectSettings.userDataInitialized] as PdfDictionary;
 
                     if (ReferenceEquals(szParents, windowType))
                     {
@@ -423,7 +423,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Reads the categories through inheritance, trying the first key and then the alternate
         /// key.
         /// </summary>
-        internal static PdfArray LoadOutline(ConnectionList keywordsID)
+        internal static PdfArray LoadOutline(PdfDictionary keywordsID)
         {
             PdfArray szCategories = DeployEditor(keywordsID, AspectSettings.reasonMap) as PdfArray;
 

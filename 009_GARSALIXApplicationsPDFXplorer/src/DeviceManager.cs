@@ -3,9 +3,9 @@ namespace GARSALIX.Applications.PDFXplorer
     public partial class DeviceManager : MemoryLoader
     {
         /// <summary>
-        /// Internal, so only this assembly can build one from a ConnectionList.
+        /// Internal, so only this assembly can build one from a PdfDictionary.
         /// </summary>
-        internal DeviceManager(ConnectionList keywordsID, bool windowAvailable) : base(keywordsID, windowAvailable)
+        internal DeviceManager(PdfDictionary keywordsID, bool windowAvailable) : base(keywordsID, windowAvailable)
         {
         }
         /// <summary>

@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			colorants = new PackageStack(namesArray);
 			PdfObject alternateObject = CopyProcess.QuoteAssembly(QueueHelper.SearchFile(1337013));
 			alternate = BitmapInvoker.DeleteEditor(alternateObject);
-			ConnectionList transformObject = CopyProcess[QueueHelper.SearchFile(1337017)] as ConnectionList;
+			PdfDictionary transformObject = CopyProcess[QueueHelper.SearchFile(1337017)] as PdfDictionary;
 			if (transformObject != null)
 			{
 				transform = VectorDictionary.ExitProject(transformObject);
@@ -37,7 +37,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// The attributes entry is optional and present only when the array is long enough.
 			if (CopyProcess.JoinTextFile > QueueHelper.SearchFile(1337021))
 			{
-				ConnectionList attributesObject = CopyProcess[QueueHelper.SearchFile(1337025)] as ConnectionList;
+				PdfDictionary attributesObject = CopyProcess[QueueHelper.SearchFile(1337025)] as PdfDictionary;
 				if (attributesObject != null)
 				{
 					attributes = new BookmarkInfo(attributesObject);

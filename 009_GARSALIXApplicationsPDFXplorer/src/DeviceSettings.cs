@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	public class DeviceSettings
 	{
 		#region Fields
-		ConnectionList dictionary = null; 
+		PdfDictionary dictionary = null; 
 		DeviceSettings parent = null; 
 		SelectionLayout children = null; 
 		PageResolver action = null; 
@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Wraps the given dictionary without copying it, so every change made through this item is
 		/// written straight into the document.
 		/// </summary>
-		internal DeviceSettings(ConnectionList source)
+		internal DeviceSettings(PdfDictionary source)
 		{
 			this.children = new SelectionLayout(this); 
 
@@ -39,7 +39,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			if (source[AspectSettings.idHeader] != null)
 			{
-				this.action = PageResolver.OpenNetwork(source[AspectSettings.idHeader] as ConnectionList); 
+				this.action = PageResolver.OpenNetwork(source[AspectSettings.idHeader] as PdfDictionary); 
 			}
 
 			if (this.dictionary[AspectSettings.fontCache] != null)
@@ -85,7 +85,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		#region Properties
 
-		internal ConnectionList ToggleAssistant
+		internal PdfDictionary ToggleAssistant
 		{
 			get { return this.dictionary; }
 			set { this.dictionary = value; }
@@ -94,7 +94,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Provides access to the collection of properties for this item. 
 		/// </summary>
-		public ConnectionList BuildFile
+		public PdfDictionary BuildFile
 		{
 			get { return this.dictionary; }
 		}

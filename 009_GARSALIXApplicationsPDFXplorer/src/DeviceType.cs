@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Used when loading an existing element. DeleteIcon restores the wrapper from the stored
         /// appearance string.
         /// </summary>
-        internal DeviceType(ConnectionList keywordsID) : base(keywordsID)
+        internal DeviceType(PdfDictionary keywordsID) : base(keywordsID)
         {
             category = (VectorToken)QueueHelper.SearchFile(2647286);
             DeleteIcon();
@@ -140,7 +140,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 MethodSerializer result = null;
-                ConnectionList test = BuildAssistant[AspectSettings.idCollection] as ConnectionList;
+                PdfDictionary test = BuildAssistant[AspectSettings.idCollection] as PdfDictionary;
                 if (test != null)
                 {
                     PdfArray a = test[AspectSettings.timerCollection] as PdfArray;
@@ -171,10 +171,10 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // The nested list is created on first use and tagged with its type key before any
                 // entry is added.
-                ConnectionList test = BuildAssistant[AspectSettings.idCollection] as ConnectionList;
+                PdfDictionary test = BuildAssistant[AspectSettings.idCollection] as PdfDictionary;
                 if (test == null)
                 {
-                    test = new ConnectionList();
+                    test = new PdfDictionary();
                     BuildAssistant[AspectSettings.idCollection] = test;
                     test[AspectSettings.managerHeader] = AspectSettings.managerHeader;
                 }
@@ -211,7 +211,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double result = QueueHelper.ToggleAssistant(2646359);
-                ConnectionList offs = BuildAssistant[AspectSettings.idCollection] as ConnectionList;
+                PdfDictionary offs = BuildAssistant[AspectSettings.idCollection] as PdfDictionary;
                 if (offs != null)
                 {
                     result = offs.EnableSelection("windowSize", QueueHelper.ToggleAssistant(2646367));
@@ -230,10 +230,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
                 if ((value == AttachDirectory ? 1 : 0) == QueueHelper.SearchFile(2646383))
                 {
-                    ConnectionList offs = BuildAssistant[AspectSettings.idCollection] as ConnectionList;
+                    PdfDictionary offs = BuildAssistant[AspectSettings.idCollection] as PdfDictionary;
                     if (offs == null)
                     {
-                        offs = new ConnectionList();
+                        offs = new PdfDictionary();
                         BuildAssistant[AspectSettings.idCollection] = offs;
                         offs[AspectSettings.managerHeader] = AspectSettings.managerHeader;
                     }
@@ -433,7 +433,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // Without a recognised inset name, activeWrapper keeps its previous value.
             if (text != "")
             {
-                ConnectionList maskA = ConditionLayout.ToggleDialog(BuildAssistant, text);
+                PdfDictionary maskA = ConditionLayout.ToggleDialog(BuildAssistant, text);
                 if (maskA != null)
                 {
                     activeWrapper = OptionsTree.PublishImage(maskA);
@@ -455,14 +455,14 @@ namespace GARSALIX.Applications.PDFXplorer
             BuildAssistant[AspectSettings.containerList] = new SolutionService(atlas);
             if (keywordsID != null)
             {
-                ConnectionList all = BuildAssistant[AspectSettings.versionPosition] as ConnectionList;
+                PdfDictionary all = BuildAssistant[AspectSettings.versionPosition] as PdfDictionary;
                 if (all == null)
                 {
-                    all = new ConnectionList();
+                    all = new PdfDictionary();
                     BuildAssistant[AspectSettings.versionPosition] = all;
                 }
 
-                ConnectionList targets = new ConnectionList();
+                PdfDictionary targets = new PdfDictionary();
                 targets[keywordsID.IncreaseDomain] = keywordsID.TestNetwork;
                 // The resource map under addressInstance is replaced outright, so only the current
                 // wrapper is referenced.
@@ -547,10 +547,10 @@ namespace GARSALIX.Applications.PDFXplorer
             RemoveFile.InsertActivity.BuildFile();
             PdfArray background = RemovePage();
             parentMapping.GenerateView[AspectSettings.lineList] = background;
-            ConnectionList presentSub = parentMapping.GenerateView[AspectSettings.captionHeader] as ConnectionList;
+            PdfDictionary presentSub = parentMapping.GenerateView[AspectSettings.captionHeader] as PdfDictionary;
             if (presentSub == null)
             {
-                presentSub = new ConnectionList();
+                presentSub = new PdfDictionary();
                 parentMapping.GenerateView[AspectSettings.captionHeader] = presentSub;
             }
 
@@ -572,7 +572,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 line[AspectSettings.dataCount] = AspectSettings.addressSet;
                 line[AspectSettings.lineEnabled] = new PdfNumber(ResolvePackage);
                 line[AspectSettings.optionsInitialized] = new PdfNumber(ResolvePackage);
-                ConnectionList strokeSub = new ConnectionList();
+                PdfDictionary strokeSub = new PdfDictionary();
                 strokeSub["Stroke"] = line;
                 presentSub[AspectSettings.addressSet] = strokeSub;
                 PaneSerializer.SearchFile(parentMapping.InsertActivity.OpenNetwork.UnregisterActivator, "q\n");
@@ -598,14 +598,14 @@ namespace GARSALIX.Applications.PDFXplorer
                 return;
             }
 
-            ConnectionList all = BuildAssistant[AspectSettings.versionPosition] as ConnectionList;
+            PdfDictionary all = BuildAssistant[AspectSettings.versionPosition] as PdfDictionary;
             if (all == null)
             {
-                all = new ConnectionList();
+                all = new PdfDictionary();
                 BuildAssistant[AspectSettings.versionPosition] = all;
             }
 
-            ConnectionList targets = new ConnectionList();
+            PdfDictionary targets = new PdfDictionary();
             all[AspectSettings.addressInstance] = targets;
             targets[SearchMemory.IncreaseDomain] = SearchMemory.TestNetwork;
             string text = CheckServer(SearchMemory, CloseDisk);
@@ -634,10 +634,10 @@ namespace GARSALIX.Applications.PDFXplorer
             // chosen wrapper.
             backFill1.ExitDevice(buildEmulator);
             ResourceLoader cached = ResourceLoader.AttachView(buildEmulator, backFill1, nameDisposed);
-            ConnectionList del = presentSub[AspectSettings.addressInstance] as ConnectionList;
+            PdfDictionary del = presentSub[AspectSettings.addressInstance] as PdfDictionary;
             if (del == null)
             {
-                del = new ConnectionList();
+                del = new PdfDictionary();
                 presentSub[AspectSettings.addressInstance] = del;
             }
 

@@ -286,7 +286,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Returns the first item whose BuildAssistant matches the given list, or null when there
         /// is none.
         /// </summary>
-        internal GroupQueue LoadOutline(ConnectionList keywordsID)
+        internal GroupQueue LoadOutline(PdfDictionary keywordsID)
         {
             for (int i = 0; i < this.Count; i++)
             {

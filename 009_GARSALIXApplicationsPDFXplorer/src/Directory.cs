@@ -13,7 +13,7 @@ namespace GARSALIX.Applications.PDFXplorer {
    // Non-dictionary entries are skipped and each wrapped entry is appended to the end of the
    // list.
    for (int memento = QueueHelper.SearchFile(12512); memento < keywordsID.JoinTextFile; memento += QueueHelper.SearchFile(12516)) {
-    ConnectionList array = keywordsID[memento] as ConnectionList;
+    PdfDictionary array = keywordsID[memento] as PdfDictionary;
     if (array != null) {
      EditorManager port = new EditorManager(array);
      // Calling base here avoids re-inserting into the array the item was read from.

@@ -11,21 +11,21 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Never null after construction: both constructors assign it, and the internal one rejects
         /// null.
         /// </summary>
-        private ConnectionList keywordsID = null;
+        private PdfDictionary keywordsID = null;
 
         /// <summary>
         /// Initializes an instance of DirectoryAttribute.
         /// </summary>
         public DirectoryAttribute()
         {
-            this.keywordsID = new ConnectionList();
+            this.keywordsID = new PdfDictionary();
             // A new instance starts with a default entry stored under the dataCount key.
             this.keywordsID[AspectSettings.dataCount] = (PdfObject)AspectSettings.activeKeywords;
         }
         /// <summary>
         /// Initializes an instance of DirectoryAttribute.
         /// </summary>
-        internal DirectoryAttribute(ConnectionList keywordsID)
+        internal DirectoryAttribute(PdfDictionary keywordsID)
         {
             // Without this check, a null store would only fail later, inside a property accessor.
             if (keywordsID == null)
@@ -38,7 +38,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets the property store for this DirectoryAttribute.
         /// </summary>
-        internal ConnectionList ExtractControl
+        internal PdfDictionary ExtractControl
         {
             get
             {

@@ -41,7 +41,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <see cref="DirectoryInfo"/> class.
         /// </summary>
         /// <param name="preferences">The preferences.</param>
-        internal DirectoryInfo(ConnectionList preferences)
+        internal DirectoryInfo(PdfDictionary preferences)
         {
             // Only the node store is new here; the global preferences wrap the given store and
             // keep whatever it already holds, including the absence of a nested view.

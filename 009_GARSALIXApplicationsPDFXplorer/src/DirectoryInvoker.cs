@@ -25,7 +25,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Initializes a new instance of the DirectoryInvoker class.
         /// </summary>
-        internal DirectoryInvoker(ConnectionList keywordsID, System.Collections.Generic.Dictionary<ConnectionList, PageResolver> windowAvailable)
+        internal DirectoryInvoker(PdfDictionary keywordsID, System.Collections.Generic.Dictionary<PdfDictionary, PageResolver> windowAvailable)
             : base((DriveStack)QueueHelper.SearchFile(48601), keywordsID, windowAvailable)
         {
             // The list is always created, so UncheckTextFile is never null after construction,

@@ -55,15 +55,15 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Initializes a new instance of a DirectoryQueue.
 		/// </summary>
-		/// <param name="keywordsID">A ConnectionList containing settings for the DirectoryQueue.</param>
-		internal DirectoryQueue(ConnectionList keywordsID) : base(keywordsID)
+		/// <param name="keywordsID">A PdfDictionary containing settings for the DirectoryQueue.</param>
+		internal DirectoryQueue(PdfDictionary keywordsID) : base(keywordsID)
 		{
 			// When the settings carry no lastLog list, colorHeader stays null, and members that
 			// dereference it without a check will fail.
 			this.category = VectorToken.None;
 
 			// Retrieve connected behavior settings.
-			ConnectionList connected = keywordsID[AspectSettings.lastLog] as ConnectionList;
+			PdfDictionary connected = keywordsID[AspectSettings.lastLog] as PdfDictionary;
 			if (connected != null)
 			{
 				this.colorHeader = new AddinType(connected);
@@ -295,7 +295,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					this.parentMapping = value;
 					if (this.parentMapping != null)
 					{
-						ConnectionList connection = new ConnectionList();
+						PdfDictionary connection = new PdfDictionary();
 						connection[AspectSettings.containerDisposed] = this.parentMapping.GenerateView;
 						this.BuildAssistant[AspectSettings.previousNames] = connection;
 						this.initialized = true;
@@ -394,7 +394,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			PdfArray blockColumns = new PdfArray();
 			blockColumns.CheckDeployment(AspectSettings.nextGenerator);
 
-			ConnectionList block = new ConnectionList();
+			PdfDictionary block = new PdfDictionary();
 			block[AspectSettings.versionList] = blockColumns;
 
 			string process = string.Empty;
@@ -409,7 +409,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				report[AspectSettings.lineEnabled] = new PdfNumber(this.ResolvePackage);
 				report[AspectSettings.optionsInitialized] = new PdfNumber(this.ResolvePackage);
 
-				ConnectionList reportSettings = new ConnectionList();
+				PdfDictionary reportSettings = new PdfDictionary();
 				reportSettings["Progress Report Settings"] = report;
 
 				block[AspectSettings.addressSet] = reportSettings;
@@ -478,7 +478,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			settings.UnregisterActivator = TemplateResolver.ToggleBitmap(settings.UnregisterActivator);
 			settings[AspectSettings.outputInitialized] = AspectSettings.fontMap;
 
-			ConnectionList serialized = new ConnectionList();
+			PdfDictionary serialized = new PdfDictionary();
 			serialized[AspectSettings.containerDisposed] = settings;
 
 			// The serialized settings and parentMapping are both rebuilt from the same settings object

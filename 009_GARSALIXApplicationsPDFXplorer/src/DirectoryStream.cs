@@ -1212,16 +1212,16 @@ namespace GARSALIX.Applications.PDFXplorer
             var firstLineOffset = lines[QueueHelper.SearchFile(1431754)].ExitProject;
             // Creates the resources and fonts dictionaries on first use, so later font
             // registration always finds them.
-            var resources = this.lastHandler.GenerateView[AspectSettings.captionHeader] as ConnectionList;
+            var resources = this.lastHandler.GenerateView[AspectSettings.captionHeader] as PdfDictionary;
             if (resources == null)
             {
-                resources = new ConnectionList();
+                resources = new PdfDictionary();
                 this.lastHandler.GenerateView[AspectSettings.captionHeader] = resources;
             }
-            var fonts = resources[AspectSettings.addressInstance] as ConnectionList;
+            var fonts = resources[AspectSettings.addressInstance] as PdfDictionary;
             if (fonts == null)
             {
-                fonts = new ConnectionList();
+                fonts = new PdfDictionary();
                 resources[AspectSettings.addressInstance] = fonts;
             }
             // The push on the managed stack pairs with the save operator written next. The Pop and
@@ -1823,7 +1823,7 @@ namespace GARSALIX.Applications.PDFXplorer
             return;
         }
 
-        public void NavigateTextFile(String keywordsID, ConnectionList windowAvailable)
+        public void NavigateTextFile(String keywordsID, PdfDictionary windowAvailable)
         {
             ClientHelper.SplitActivator(previousLock.UnregisterActivator, keywordsID, windowAvailable);
             return;
@@ -1835,7 +1835,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public void AllocateView()
         {
-            var properties = new ConnectionList();
+            var properties = new PdfDictionary();
             properties[AspectSettings.dataCount] = AspectSettings.propStoreCache;
             NavigateTextFile(LineManager.ExtractControl(413525), properties);
             return;
@@ -1875,7 +1875,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 reference.CheckBookmark = firstCategory;
                 keywordsID.ExitDevice(reference);
             }
-            var properties = new ConnectionList();
+            var properties = new PdfDictionary();
             properties[AspectSettings.currentLine] = new PdfNumber(firstCategory);
             NavigateTextFile(LineManager.ExtractControl(2002) + keywordsID.PublishReference, properties);
             // The id is recorded with the context before the counter is advanced, so the id
@@ -1890,7 +1890,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// only when the properties have none. The name is prefixed if it does not already start
         /// with the fixed prefix.
         /// </summary>
-        public ConfigLoader ExitTemplate(String keywordsID, ConnectionList windowAvailable)
+        public ConfigLoader ExitTemplate(String keywordsID, PdfDictionary windowAvailable)
         {
             if (String.IsNullOrEmpty(keywordsID))
             {
@@ -1898,7 +1898,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             if (windowAvailable == null)
             {
-                windowAvailable = new ConnectionList();
+                windowAvailable = new PdfDictionary();
             }
             var id = windowAvailable.ToggleMemory(AspectSettings.currentLine, QueueHelper.SearchFile(1432978));
             if (id == QueueHelper.SearchFile(1432982))

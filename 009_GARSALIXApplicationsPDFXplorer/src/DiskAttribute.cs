@@ -45,11 +45,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Initializes a new instance of the <see cref="DiskAttribute"/> class.
         /// </summary>
         /// <param name="keywordsID">The object dictionary.</param>
-        internal DiskAttribute(ConnectionList keywordsID)
+        internal DiskAttribute(PdfDictionary keywordsID)
             : base(keywordsID)
         {
             this.category = (VectorToken)QueueHelper.SearchFile(2653854);
-            ConnectionList parentXObject = keywordsID[AspectSettings.idCollection] as ConnectionList;
+            PdfDictionary parentXObject = keywordsID[AspectSettings.idCollection] as PdfDictionary;
             if (parentXObject != null)
             {
                 // The QueueScope gets a back-reference to this element so changes made through it
@@ -211,7 +211,7 @@ namespace GARSALIX.Applications.PDFXplorer
             PdfArray reason = new PdfArray();
             reason.CheckDeployment(AspectSettings.nextGenerator);
 
-            ConnectionList addressActivated = new ConnectionList();
+            PdfDictionary addressActivated = new PdfDictionary();
             addressActivated[AspectSettings.versionList] = reason;
             String positionTitle = LineManager.ExtractControl(630744);
             // The extra state dictionary is added only for some ResolvePackage values. In that
@@ -225,7 +225,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 annotOffset[AspectSettings.lineEnabled] = new PdfNumber(this.ResolvePackage);
                 annotOffset[AspectSettings.optionsInitialized] = new PdfNumber(this.ResolvePackage);
 
-                ConnectionList lineActivated = new ConnectionList();
+                PdfDictionary lineActivated = new PdfDictionary();
                 lineActivated[LineManager.ExtractControl(626006)] = annotOffset;
                 addressActivated[AspectSettings.addressSet] = lineActivated;
                 positionTitle = LineManager.ExtractControl(626023);
@@ -348,7 +348,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             parentXObject[AspectSettings.outputInitialized] = AspectSettings.fontMap;
 
-            ConnectionList baseXObject = new ConnectionList();
+            PdfDictionary baseXObject = new PdfDictionary();
             baseXObject[AspectSettings.containerDisposed] = parentXObject;
             // The normal appearance is replaced on every rebuild, so earlier appearance entries
             // are discarded.
@@ -422,7 +422,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
 
                 Boolean directionDeveloped = QueueHelper.SearchFile(2653734) != 0;
-                ConnectionList directionSet = this.BuildAssistant[AspectSettings.generatorSet] as ConnectionList;
+                PdfDictionary directionSet = this.BuildAssistant[AspectSettings.generatorSet] as PdfDictionary;
                 if (directionSet != null)
                 {
                     // The style attribute is written depending on a count taken from the

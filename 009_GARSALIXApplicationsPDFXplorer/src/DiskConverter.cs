@@ -11,20 +11,20 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class DiskConverter
     {
-        private ConnectionList keywordsID = null;
+        private PdfDictionary keywordsID = null;
 
         /// <summary>
         /// Initializes an instance of DiskConverter.
         /// </summary>
         public DiskConverter()
         {
-            // A default instance uses an empty ConnectionList, so all three flags start as false.
-            this.keywordsID = new ConnectionList();
+            // A default instance uses an empty PdfDictionary, so all three flags start as false.
+            this.keywordsID = new PdfDictionary();
         }
         /// <summary>
         /// Initializes an instance of DiskConverter.
         /// </summary>
-        internal DiskConverter(ConnectionList keywordsID)
+        internal DiskConverter(PdfDictionary keywordsID)
         {
             this.keywordsID = keywordsID;
         }
@@ -33,7 +33,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Gets a reference to the properties stored by
         /// this class.
         /// </summary>
-        internal ConnectionList ExtractControl
+        internal PdfDictionary ExtractControl
         {
             get
             {

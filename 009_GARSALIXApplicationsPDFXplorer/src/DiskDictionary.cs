@@ -11,6 +11,6 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Uses the given connection list as is, without reading shared settings.
 		/// </summary>
-		internal DiskDictionary(ConnectionList keywordsID) { this.keywordsID = keywordsID; }
+		internal DiskDictionary(PdfDictionary keywordsID) { this.keywordsID = keywordsID; }
 	}
 }

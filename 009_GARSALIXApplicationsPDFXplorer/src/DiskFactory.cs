@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class DiskFactory
     {
-        private ConnectionList keywordsID = null;
+        private PdfDictionary keywordsID = null;
 
         /// <summary>
         /// Initializes an instance of DiskFactory.
@@ -15,13 +15,13 @@ namespace GARSALIX.Applications.PDFXplorer
         public DiskFactory()
         {
             // A default instance stores into a ReferenceManager, while the internal constructor
-            // accepts any ConnectionList.
+            // accepts any PdfDictionary.
             this.keywordsID = new ReferenceManager();
         }
         /// <summary>
         /// Initializes an instance of DiskFactory.
         /// </summary>
-        internal DiskFactory(ConnectionList keywordsID)
+        internal DiskFactory(PdfDictionary keywordsID)
         {
             this.keywordsID = keywordsID;
         }
@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets the ControlCollection for this DiskFactory.
         /// </summary>
-        public ConnectionList ExtractControl
+        public PdfDictionary ExtractControl
         {
             get
             {

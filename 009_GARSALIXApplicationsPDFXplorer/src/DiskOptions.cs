@@ -10,21 +10,21 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public abstract class DiskOptions
 	{
-		private readonly ConnectionList dictionary;
+		private readonly PdfDictionary dictionary;
 
-		protected DiskOptions(ConnectionList dictionary)
+		protected DiskOptions(PdfDictionary dictionary)
 		{
 			this.dictionary = dictionary;
 		}
 
 		/// <summary>The item's dictionary.</summary>
-		internal ConnectionList RebuildToolbar { get { return this.dictionary; } }
+		internal PdfDictionary RebuildToolbar { get { return this.dictionary; } }
 	}
 
 	/// <summary>An optional-content group.</summary>
 	public class StubInvoker : DiskOptions
 	{
-		internal StubInvoker(ConnectionList dictionary) : base(dictionary)
+		internal StubInvoker(PdfDictionary dictionary) : base(dictionary)
 		{
 		}
 
@@ -40,7 +40,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	{
 		private readonly List<StubInvoker> groups = new List<StubInvoker>();
 
-		internal OutlineSettings(ConnectionList dictionary) : base(dictionary)
+		internal OutlineSettings(PdfDictionary dictionary) : base(dictionary)
 		{
 		}
 
@@ -64,7 +64,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// The item whose dictionary the page's resource names list under the name (the names
 		/// CoordinateOperator.NavigateStub gives), or null. FileLayout.DisableAddin looks up by it.
 		/// </summary>
-		internal DiskOptions this[ConnectionList names, string name]
+		internal DiskOptions this[PdfDictionary names, string name]
 		{
 			get
 			{
@@ -86,10 +86,10 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class AssistantCollection
 	{
-		private readonly ConnectionList dictionary = new ConnectionList();
+		private readonly PdfDictionary dictionary = new PdfDictionary();
 		private readonly PDFOptionalContentGroupList groups = new PDFOptionalContentGroupList();
 
-		internal ConnectionList BuildFile { get { return this.dictionary; } }
+		internal PdfDictionary BuildFile { get { return this.dictionary; } }
 
 		internal PDFOptionalContentGroupList DeleteDomain { get { return this.groups; } }
 	}
@@ -98,7 +98,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	public class PDFOptionalContentGroupList : Collection<StubInvoker>
 	{
 		/// <summary>The group held with the given dictionary, or null.</summary>
-		internal StubInvoker GetOptionalContentGroupForCosObject(ConnectionList dictionary)
+		internal StubInvoker GetOptionalContentGroupForCosObject(PdfDictionary dictionary)
 		{
 			foreach (StubInvoker group in this)
 			{

@@ -4,7 +4,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	public class DockingPaneResolver : VectorDictionary
 	{
 		
-		internal DockingPaneResolver(ConnectionList keywordsID) : base(keywordsID)
+		internal DockingPaneResolver(PdfDictionary keywordsID) : base(keywordsID)
 		{
 		}
 		

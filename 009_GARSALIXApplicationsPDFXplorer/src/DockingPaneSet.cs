@@ -40,11 +40,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// the stored resolver values back into the two MethodSerializer fields. If either part is
         /// missing, both fields stay null.
         /// </summary>
-        internal DockingPaneSet(ConnectionList keywordsID) :
+        internal DockingPaneSet(PdfDictionary keywordsID) :
 
             base(keywordsID)
         {
-            ConnectionList aSession = keywordsID[AspectSettings.nodeMap] as ConnectionList;
+            PdfDictionary aSession = keywordsID[AspectSettings.nodeMap] as PdfDictionary;
             if (aSession != null) { this.keywordsID = VectorDictionary.ExitProject(aSession); }
             // FormatTextFile is set by the base constructor only when the tree holds a child
             // setting, so it can be null here.

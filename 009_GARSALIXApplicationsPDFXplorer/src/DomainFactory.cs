@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class DomainFactory : VectorDictionary
 	{
-		internal DomainFactory(ConnectionList wrapperSet ):base(wrapperSet){}
+		internal DomainFactory(PdfDictionary wrapperSet ):base(wrapperSet){}
 
 		public DomainFactory()
 		{

@@ -7,7 +7,7 @@ public class DomainSet : GroupQueue
 public DomainSet()
 {
 }
-internal DomainSet(ConnectionList keywordsID, bool windowAvailable) : base(keywordsID, windowAvailable)
+internal DomainSet(PdfDictionary keywordsID, bool windowAvailable) : base(keywordsID, windowAvailable)
 {
 }
 internal PluginConverter ExtractOptions
@@ -52,13 +52,13 @@ if (this.SearchMemory == null ? QueueHelper.SearchFile(18257) != 0 : this.Extrac
 {
 return;
 }
-ConnectionList er_Filter = this.BuildAssistant[AspectSettings.versionPosition] as ConnectionList;
+PdfDictionary er_Filter = this.BuildAssistant[AspectSettings.versionPosition] as PdfDictionary;
 if (er_Filter == null)
 {
-er_Filter = new ConnectionList();
+er_Filter = new PdfDictionary();
 this.BuildAssistant[AspectSettings.versionPosition] = er_Filter;
 }
-ConnectionList to_Element = new ConnectionList();
+PdfDictionary to_Element = new PdfDictionary();
 // Each call replaces this entry with a fresh list, dropping anything stored under it before.
 er_Filter[AspectSettings.addressInstance] = to_Element;
 to_Element[this.SearchMemory.IncreaseDomain] = this.SearchMemory.TestNetwork;
@@ -92,16 +92,16 @@ ld_Provider = sd_Info.RegisterConfig();
 }
 // This runs on whichever font was finally chosen, after the choice is made.
 ld_Provider.ExitDevice(se_Provider);
-ConnectionList dd_Item = this.parentMapping.GenerateView[AspectSettings.captionHeader] as ConnectionList;
+PdfDictionary dd_Item = this.parentMapping.GenerateView[AspectSettings.captionHeader] as PdfDictionary;
 if (dd_Item == null)
 {
-dd_Item = new ConnectionList();
+dd_Item = new PdfDictionary();
 this.parentMapping.GenerateView[AspectSettings.captionHeader] = dd_Item;
 }
-ConnectionList ad_Helper = dd_Item[AspectSettings.addressInstance] as ConnectionList;
+PdfDictionary ad_Helper = dd_Item[AspectSettings.addressInstance] as PdfDictionary;
 if (ad_Helper == null)
 {
-ad_Helper = new ConnectionList();
+ad_Helper = new PdfDictionary();
 dd_Item[AspectSettings.addressInstance] = ad_Helper;
 }
 ad_Helper[ld_Provider.IncreaseDomain] = ld_Provider.TestNetwork;

@@ -428,7 +428,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-               ConnectionList local = this.keywordsID[AspectSettings.propStoreLength] as ConnectionList;
+               PdfDictionary local = this.keywordsID[AspectSettings.propStoreLength] as PdfDictionary;
                if (local != null)
                {
                   algorithm = (short)(local.SelectFile(LineManager.ExtractControl(499624), false) ? NativeList.SqlModule : NativeList.ShowDataForm);

@@ -428,7 +428,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     FileManager file = timerMap as FileManager;
                     // The tree is built only when the name resolves to a connection list. With no
                     // resources or no match it stays null.
-                    ConnectionList connections = file.ChangeResource(name);
+                    PdfDictionary connections = file.ChangeResource(name);
                     if (connections != null)
                     {
                         tree = OptionsTree.PublishImage(connections);
@@ -519,13 +519,13 @@ namespace GARSALIX.Applications.PDFXplorer
                     // ActionSet.
                     actions = nestedResolver.ViewToolbox[QueueHelper.SearchFile(6880)] as ActionSet;
                     nestedResolver.ViewToolbox.Clear();
-                    cached = new DeploymentResolver((ConnectionList)actions.DisableAddin.SortEmulator, actions.DisableAddin.GenerateRegistry.DisconnectBitmap(), actions);
+                    cached = new DeploymentResolver((PdfDictionary)actions.DisableAddin.SortEmulator, actions.DisableAddin.GenerateRegistry.DisconnectBitmap(), actions);
                 }
                 else
                 {
                     // Otherwise the data is rebuilt from this instruction's own parameters and its
                     // layout is loaded through CopyMenu.
-                    ConnectionList connections = fontCount.DeleteDomain(parentNames, QueueHelper.SearchFile(6884), QueueHelper.SearchFile(6888));
+                    PdfDictionary connections = fontCount.DeleteDomain(parentNames, QueueHelper.SearchFile(6884), QueueHelper.SearchFile(6888));
 
                     GroupEditor name = connections[AspectSettings.propStoreDisposed] as GroupEditor;
                     DriveLayout layout = CopyMenu(timerMap as FileManager, connections, QueueHelper.SearchFile(6892) != 0, null);

@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Initializes a new instance of the DriveToken class.
         /// </summary>
-        internal DriveToken(ConnectionList keywordsID, System.Collections.Generic.Dictionary<ConnectionList, PageResolver> windowAvailable)
+        internal DriveToken(PdfDictionary keywordsID, System.Collections.Generic.Dictionary<PdfDictionary, PageResolver> windowAvailable)
             : base((DriveStack)QueueHelper.SearchFile(48533), keywordsID, windowAvailable)
         {
         }

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
         #region Constants and Fields
         string docId;
         double[] stackBoundaries;
-        ConnectionList pathRequestor = null;
+        PdfDictionary pathRequestor = null;
         ActivityContext stackSelector;
         TextFileInfo documentInfo;
         int updateStackNumber = 0;
@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         #region Constructors and Destructors
 
-        internal EditorDictionary(Dictionary<long, object> documentId, int fileSize, List<ImageList> datatable, byte[] bytes, ActivityContext keysStack, ConnectionList lastUpdateOn, bool isCreator, int respectForeignKeys)
+        internal EditorDictionary(Dictionary<long, object> documentId, int fileSize, List<ImageList> datatable, byte[] bytes, ActivityContext keysStack, PdfDictionary lastUpdateOn, bool isCreator, int respectForeignKeys)
             : base(null, bytes)
         {
             this.docId = Guid.NewGuid().ToString();
@@ -76,7 +76,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.respectEncryption = respectForeignKeys;
         }
 
-        internal EditorDictionary(ConditionFactory windowId, Dictionary<long, object> lastState, int updateDocumentRequired, List<ImageList> datatable, byte[] bytes, ActivityContext lastEditCurrent, ConnectionList lastUpdateOn, bool isCreator, int respectForeignKeys)
+        internal EditorDictionary(ConditionFactory windowId, Dictionary<long, object> lastState, int updateDocumentRequired, List<ImageList> datatable, byte[] bytes, ActivityContext lastEditCurrent, PdfDictionary lastUpdateOn, bool isCreator, int respectForeignKeys)
             : base(null, windowId, bytes)
         {
             // The pool must exist before the call on line 86, because BatchBuildPciture reads
@@ -368,7 +368,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private ServerType ReplaceFile(MethodConverter windowId, GroupEditor lastState)
         {
-            ConnectionList localObject = (this.timerMap as FileManager).DisposeDockingPane(lastState);
+            PdfDictionary localObject = (this.timerMap as FileManager).DisposeDockingPane(lastState);
             return this.ReplaceFile(windowId, localObject);
         }
 
@@ -376,7 +376,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Builds the form object and, when possible, its placement. A null dictionary, or a
         /// missing target entry, returns null.
         /// </summary>
-        private ServerType ReplaceFile(MethodConverter windowId, ConnectionList lastState)
+        private ServerType ReplaceFile(MethodConverter windowId, PdfDictionary lastState)
         {
             ServerType resultTrace = null;
             StoreScope point = null;
@@ -402,7 +402,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             current[QueueHelper.SearchFile(67097)]);
                     }
 
-                    lastState = lastState[AspectSettings.lineDisposed] as ConnectionList;
+                    lastState = lastState[AspectSettings.lineDisposed] as PdfDictionary;
                 }
 
                 if (lastState != null)
@@ -529,7 +529,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Decides whether content tagged with windowId is visible. When pathRequestor is null, or
         /// the type entry matches neither recognised value, the default from line 462 is returned.
         /// </summary>
-        internal bool DisableEmulator(ConnectionList windowId, ActivityContext lastState)
+        internal bool DisableEmulator(PdfDictionary windowId, ActivityContext lastState)
         {
             bool checkMonitordaemonHandler = QueueHelper.SearchFile(67361) != 0;
             if (pathRequestor != null)
@@ -547,7 +547,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // The member list may be stored as a single dictionary instead of an
                         // array. In that case it is wrapped in a one-element PdfArray so both
                         // forms go through the same loop.
-                        ConnectionList changedFlag = windowId[AspectSettings.sessionHeader] as ConnectionList;
+                        PdfDictionary changedFlag = windowId[AspectSettings.sessionHeader] as PdfDictionary;
                         if (changedFlag != null)
                         {
                             operators = new PdfArray();
@@ -562,7 +562,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         bool[] operatorsValues = new bool[operators.JoinTextFile];
                         for (int i = QueueHelper.SearchFile(67365); i < operators.JoinTextFile; i += QueueHelper.SearchFile(67369))
                         {
-                            operatorsValues[i] = ToggleXmlFile(operators[i] as ConnectionList, lastState);
+                            operatorsValues[i] = ToggleXmlFile(operators[i] as PdfDictionary, lastState);
                         }
 
                         // The policy is read with a default, so when the entry is missing the
@@ -621,7 +621,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Finds the visibility of one content group for the usage context in lastState. For one
         /// context value it returns a fixed answer and skips the dictionary.
         /// </summary>
-        private bool ToggleXmlFile(ConnectionList windowId, ActivityContext lastState)
+        private bool ToggleXmlFile(PdfDictionary windowId, ActivityContext lastState)
         {
             if ((int)lastState == QueueHelper.SearchFile(67429))
             {
@@ -632,10 +632,10 @@ namespace GARSALIX.Applications.PDFXplorer
             // The starting value comes from the group's own entry. The later checks can only
             // overwrite it, so the most specific matching entry wins.
             bool checkHandlerProperties = valueHandling == LineManager.ExtractControl(349088);
-            ConnectionList pathHandling = windowId[AspectSettings.logSet] as ConnectionList;
+            PdfDictionary pathHandling = windowId[AspectSettings.logSet] as PdfDictionary;
             if (pathHandling != null)
             {
-                ConnectionList errorHandling = pathHandling[AspectSettings.filterInstance] as ConnectionList;
+                PdfDictionary errorHandling = pathHandling[AspectSettings.filterInstance] as PdfDictionary;
                 if (errorHandling != null)
                 {
                     string firstOperatorType = errorHandling.BuildEmulator(AspectSettings.lastWrapper, "");
@@ -653,7 +653,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // A context matching neither value keeps the result from the general entry.
                 if ((int)lastState == QueueHelper.SearchFile(67445))
                 {
-                    ConnectionList endorsementHandling = pathHandling[AspectSettings.idInitialized] as ConnectionList;
+                    PdfDictionary endorsementHandling = pathHandling[AspectSettings.idInitialized] as PdfDictionary;
                     if (endorsementHandling != null)
                     {
                         string firstOperatorType = endorsementHandling.BuildEmulator(AspectSettings.nodeEnabled, "");
@@ -669,7 +669,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else if ((int)lastState == QueueHelper.SearchFile(67449))
                 {
-                    ConnectionList errorHandling1 = pathHandling[AspectSettings.handlerHandle] as ConnectionList;
+                    PdfDictionary errorHandling1 = pathHandling[AspectSettings.handlerHandle] as PdfDictionary;
                     if (errorHandling1 != null)
                     {
                         string operatorType = errorHandling1.BuildEmulator(AspectSettings.currentMessage, "");

@@ -79,14 +79,14 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.workspace[AspectSettings.activeSyncObject] = 
                     new PdfNumber((double)value.Length);
 
-                ConnectionList parserInfo = 
+                PdfDictionary parserInfo = 
                     this.workspace[AspectSettings.idInstance] 
-                        as ConnectionList;
+                        as PdfDictionary;
                 // The nested info list is created on first use so the timestamps can be stored
                 // there.
                 if (parserInfo == null)
                 {
-                    parserInfo = new ConnectionList();
+                    parserInfo = new PdfDictionary();
                     this.workspace[AspectSettings.idInstance] = 
                         parserInfo;
                 }
@@ -141,9 +141,9 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 DateTime result = DateTime.MinValue;
-                ConnectionList information = 
+                PdfDictionary information = 
                     this.workspace[AspectSettings.idInstance] 
-                        as ConnectionList;
+                        as PdfDictionary;
 
                 // A missing info list or empty text both read as DateTime.MinValue.
                 if (information != null)
@@ -161,14 +161,14 @@ namespace GARSALIX.Applications.PDFXplorer
 
             set
             {
-                ConnectionList information = 
+                PdfDictionary information = 
                     this.workspace[AspectSettings.idInstance] 
-                        as ConnectionList;
+                        as PdfDictionary;
                 // The info list is created when absent, so setting a time never fails on a new
                 // view.
                 if (information == null)
                 {
-                    information = new ConnectionList();
+                    information = new PdfDictionary();
                     this.workspace[AspectSettings.idInstance] = 
                         information;
                 }
@@ -189,9 +189,9 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 DateTime result = DateTime.MinValue;
-                ConnectionList information = 
+                PdfDictionary information = 
                     this.workspace[AspectSettings.idInstance] 
-                        as ConnectionList;
+                        as PdfDictionary;
 
                 if (information != null)
                 {
@@ -208,12 +208,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
             set
             {
-                ConnectionList information = 
+                PdfDictionary information = 
                     this.workspace[AspectSettings.idInstance] 
-                        as ConnectionList;
+                        as PdfDictionary;
                 if (information == null)
                 {
-                    information = new ConnectionList();
+                    information = new PdfDictionary();
                     this.workspace[AspectSettings.idInstance] = 
                         information;
                 }

@@ -4,15 +4,15 @@ namespace GARSALIX.Applications.PDFXplorer {
  /// Typed view over one format dictionary; wrapping an existing one keeps its entries as they are.
  /// </summary>
  public class EditorManager {
-  private ConnectionList keywordsID;
+  private PdfDictionary keywordsID;
   public EditorManager() {
    this.keywordsID = new ReferenceManager();
    this.keywordsID[AspectSettings.dataCount] = AspectSettings.nextFont;
   }
-  internal EditorManager(ConnectionList keywordsID) {
+  internal EditorManager(PdfDictionary keywordsID) {
    this.keywordsID = keywordsID;
   }
-  internal ConnectionList ExtractControl {
+  internal PdfDictionary ExtractControl {
    get {
     return this.keywordsID;
    }

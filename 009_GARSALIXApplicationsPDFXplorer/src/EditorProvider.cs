@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Container of handlers.
         /// </summary>
-        private ConnectionList cbtNode;
+        private PdfDictionary cbtNode;
         #endregion
 
         #region Constructors
@@ -23,7 +23,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public EditorProvider()
         {
-            this.cbtNode = new ConnectionList();
+            this.cbtNode = new PdfDictionary();
             // A new handler collection tags its node with its type entry.
             this.cbtNode[AspectSettings.dataCount] = AspectSettings.currentSession;
         }
@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Deserializer.
         /// </summary>
-        internal EditorProvider(ConnectionList fileOptions)
+        internal EditorProvider(PdfDictionary fileOptions)
         {
             this.cbtNode = fileOptions;
         }
@@ -42,7 +42,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets the collection's node.
         /// </summary>
-        internal ConnectionList ExtractControl
+        internal PdfDictionary ExtractControl
         {
             get
             {

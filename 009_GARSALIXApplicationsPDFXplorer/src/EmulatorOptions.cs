@@ -38,11 +38,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.FormatRegistry(QueueHelper.SearchFile(2649434) != 0);
 		}
 
-		internal EmulatorOptions(ConnectionList dictionary)
+		internal EmulatorOptions(PdfDictionary dictionary)
 			: base(dictionary)
 		{
 			this.category = (VectorToken)QueueHelper.SearchFile(2649438);
-			ConnectionList styleDictionary = dictionary[AspectSettings.idCollection] as ConnectionList;
+			PdfDictionary styleDictionary = dictionary[AspectSettings.idCollection] as PdfDictionary;
 			// A style is created when a style dictionary exists, or when a border entry is
 			// present, so older files without a style still get one.
 			if ((styleDictionary != null ? QueueHelper.SearchFile(2649442) : (dictionary[AspectSettings.namesCache] != null ? 1 : 0)) != 0)
@@ -529,7 +529,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				form[AspectSettings.addressAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(2648754));
 				PdfArray procedureSet = new PdfArray();
 				procedureSet.CheckDeployment(AspectSettings.nextGenerator);
-				ConnectionList resources = new ConnectionList();
+				PdfDictionary resources = new PdfDictionary();
 				resources[AspectSettings.versionList] = procedureSet;
 				string prefix = "";
 				// An extra graphics state is added only when ResolvePackage is outside the range
@@ -541,7 +541,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					graphicsState[AspectSettings.dataCount] = AspectSettings.addressSet;
 					graphicsState[AspectSettings.lineEnabled] = new PdfNumber(this.ResolvePackage);
 					graphicsState[AspectSettings.optionsInitialized] = new PdfNumber(this.ResolvePackage);
-					ConnectionList graphicsStates = new ConnectionList();
+					PdfDictionary graphicsStates = new PdfDictionary();
 					graphicsStates[LineManager.ExtractControl(626006)] = graphicsState;
 					resources[AspectSettings.addressSet] = graphicsStates;
 					prefix = LineManager.ExtractControl(626023);
@@ -644,7 +644,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// to the old stream after this point.
 				form.UnregisterActivator = TemplateResolver.ToggleBitmap((Stream)form.UnregisterActivator);
 				form[AspectSettings.outputInitialized] = AspectSettings.fontMap;
-				ConnectionList appearance = new ConnectionList();
+				PdfDictionary appearance = new PdfDictionary();
 				appearance[AspectSettings.containerDisposed] = form;
 				// The new form replaces any earlier appearance dictionary; the cached editor is
 				// rebuilt from the same form so both stay in step.

@@ -371,7 +371,7 @@ namespace GARSALIX.Applications.PDFXplorer
         managerSet = 2053205602,
     }
 
-    delegate void RegistryList(ConnectionList cosPattern, ConditionFactory gs, bool isStroke);
+    delegate void RegistryList(PdfDictionary cosPattern, ConditionFactory gs, bool isStroke);
     public enum RegistryToken
     {
         keywordsID,

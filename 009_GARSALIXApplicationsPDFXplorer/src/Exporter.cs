@@ -230,7 +230,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     // A new encoder is created for every row, so no state carries over from one
                     // row to the next.
                     var ms = new System.IO.MemoryStream(rows[i]);
-                    var ld = new AssistantHelper(new ConnectionList());
+                    var ld = new AssistantHelper(new PdfDictionary());
                     ld.ListActivity(ms, stream);
 
                     // Here the length is measured from the stream's movement, not from a returned

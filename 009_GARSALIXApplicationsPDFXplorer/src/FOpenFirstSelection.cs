@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// reference alongside the document.
         /// </summary>
         private char sourceFile;
-        private ConnectionList ForQueue;
+        private PdfDictionary ForQueue;
 
         private string firstExtension = null;
         private System.ComponentModel.IContainer newContentType = null;

@@ -25,7 +25,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Builds on an existing set, so the byte payload comes from that set instead of the
 		/// defaults.
 		/// </summary>
-		internal File(string update, ConnectionList generics)
+		internal File(string update, PdfDictionary generics)
 		{
 			_bitBlt = new AddinType(generics);
 			ProcessOutline = update;

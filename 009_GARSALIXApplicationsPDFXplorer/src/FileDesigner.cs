@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Creates a FileDesigner object that contains information for formatting values
         /// </summary>
         /// <param name="keywordsID">The type of format to use</param>
-        internal FileDesigner(ConnectionList keywordsID)
+        internal FileDesigner(PdfDictionary keywordsID)
         {
             // The keyword set is taken as given rather than built by ToggleMenu, so firstValues
             // stays null here and the table-driven path is used.

@@ -102,7 +102,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // page's only content entry.
             this.activeWrapper = new PartitionType(this, QueueHelper.SearchFile(5668) != 0, QueueHelper.SearchFile(5672) != 0);
             this.GenerateView[AspectSettings.dataCount] = (PdfObject)AspectSettings.lastData;
-            this.GenerateView[AspectSettings.captionHeader] = (PdfObject)new ConnectionList();
+            this.GenerateView[AspectSettings.captionHeader] = (PdfObject)new PdfDictionary();
             PdfArray a = new PdfArray();
             this.GenerateView[AspectSettings.timerToken] = (PdfObject)a;
             a.CheckDeployment(this.activeWrapper.OpenNetwork);
@@ -193,9 +193,9 @@ namespace GARSALIX.Applications.PDFXplorer
             this.TestNetwork(null);
             // Page-level entries are rebound to the target's DeleteIcon data when the source has
             // one, otherwise to an empty list.
-            this.ClearDomain(elementWidth.DeleteIcon != null ? elementWidth.DeleteIcon.NavigateStub.ToggleBitmap : new ConnectionList());
+            this.ClearDomain(elementWidth.DeleteIcon != null ? elementWidth.DeleteIcon.NavigateStub.ToggleBitmap : new PdfDictionary());
 
-            ConnectionList deleteIcon = elementWidth.DeleteIcon != null && elementWidth.DeleteIcon.TestCondition != null ? elementWidth.DeleteIcon.TestCondition.BuildFile : new ConnectionList();
+            PdfDictionary deleteIcon = elementWidth.DeleteIcon != null && elementWidth.DeleteIcon.TestCondition != null ? elementWidth.DeleteIcon.TestCondition.BuildFile : new PdfDictionary();
             this.SaveConfig(deleteIcon);
         }
 
@@ -221,7 +221,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         private void OrderTreeNode(ReferenceManager navigateSound)
         {
-            ConnectionList trailer = navigateSound[AspectSettings.captionHeader] as ConnectionList;
+            PdfDictionary trailer = navigateSound[AspectSettings.captionHeader] as PdfDictionary;
             // The captionHeader dictionary must not carry its own dataCount marker, so that key is
             // cleared on every load.
             if (trailer != null)
@@ -459,12 +459,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 for (int i = 0; i < documentList.JoinTextFile; i++)
                 {
                     AssistantConverter idDocumentsCollection = null;
-                    ConnectionList document = documentList[i] as ConnectionList;
+                    PdfDictionary document = documentList[i] as PdfDictionary;
                     if (document == null)
                     {
                         ObjectReference documentNavigator = documentList[i] as ObjectReference;
                         if (documentNavigator != null)
-                            document = navigateSound.OrderTreeNode(documentNavigator, navigateSound.GenerateView, QueueHelper.SearchFile(5128) != 0, "") as ConnectionList;
+                            document = navigateSound.OrderTreeNode(documentNavigator, navigateSound.GenerateView, QueueHelper.SearchFile(5128) != 0, "") as PdfDictionary;
                     }
                     if (document != null)
                     {
@@ -481,7 +481,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 int k = 0;
                                 for (int j = 0; j < referencesArray.JoinTextFile; j++)
                                 {
-                                    ConnectionList reference = referencesArray[j] as ConnectionList;
+                                    PdfDictionary reference = referencesArray[j] as PdfDictionary;
                                     if (reference != null)
                                     {
                                         // Children are inserted right after position i in order,
@@ -549,7 +549,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void IncreaseDomain()
         {
-            ConnectionList sizeField = this.firstCategory[AspectSettings.firstName] as ConnectionList;
+            PdfDictionary sizeField = this.firstCategory[AspectSettings.firstName] as PdfDictionary;
             if (sizeField != null)
             {
                 this.EditPage(sizeField, LineManager.ExtractControl(14653), ref this.nodeInitialized);
@@ -557,9 +557,9 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        private void EditPage(ConnectionList navigateSound, string dispose, ref PageResolver toggleMemory)
+        private void EditPage(PdfDictionary navigateSound, string dispose, ref PageResolver toggleMemory)
         {
-            ConnectionList valueField = navigateSound[dispose] as ConnectionList;
+            PdfDictionary valueField = navigateSound[dispose] as PdfDictionary;
             if (valueField != null)
                 toggleMemory = PageResolver.OpenNetwork(valueField);
         }
@@ -572,17 +572,17 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (dispose != null)
             {
-                ConnectionList signatureField = this.firstCategory[AspectSettings.firstName] as ConnectionList;
+                PdfDictionary signatureField = this.firstCategory[AspectSettings.firstName] as PdfDictionary;
                 if (signatureField == null)
                 {
-                    signatureField = new ConnectionList();
+                    signatureField = new PdfDictionary();
                     this.firstCategory[AspectSettings.firstName] = (PdfObject)signatureField;
                 }
                 signatureField[navigateSound] = (PdfObject)dispose.ToggleBitmap;
             }
             else
             {
-                ConnectionList signatureField = this.firstCategory[AspectSettings.firstName] as ConnectionList;
+                PdfDictionary signatureField = this.firstCategory[AspectSettings.firstName] as PdfDictionary;
                 if (signatureField != null)
                 {
                     signatureField[navigateSound] = (PdfObject)null;
@@ -597,7 +597,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// list entry with the rebuilt item. The flag is set before and reset after, which brackets
         /// the batch of Add calls.
         /// </summary>
-        internal void ClearDomain(ConnectionList navigateSound)
+        internal void ClearDomain(PdfDictionary navigateSound)
         {
             this.firstPropStore.RebuildToolbar = QueueHelper.SearchFile(5208) != 0;
             for (int i = 0; i < this.urlLength.Count; i++)
@@ -605,7 +605,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 string name = this.urlLength[i].BuildAssistant.BuildEmulator(LineManager.ExtractControl(2322), "");
                 if (name == LineManager.ExtractControl(14638))
                 {
-                    ConnectionList memory = ConditionLayout.ToggleAssistant(this.urlLength[i].BuildAssistant, navigateSound);
+                    PdfDictionary memory = ConditionLayout.ToggleAssistant(this.urlLength[i].BuildAssistant, navigateSound);
                     if (memory != null)
                     {
                         memory[AspectSettings.keywordsSet] = (PdfObject)navigateSound;
@@ -627,14 +627,14 @@ namespace GARSALIX.Applications.PDFXplorer
         /// from the default configuration of the optional-content properties in navigateSound (the
         /// three arrays Assistant.FormatTextFile resolves).
         /// </summary>
-        internal void SaveConfig(ConnectionList navigateSound)
+        internal void SaveConfig(PdfDictionary navigateSound)
         {
-            ConnectionList config = navigateSound[AspectSettings.generatorHeader] as ConnectionList;
+            PdfDictionary config = navigateSound[AspectSettings.generatorHeader] as PdfDictionary;
             PdfArray on = config != null ? config[AspectSettings.lastValues] as PdfArray : null;
             PdfArray off = config != null ? config[AspectSettings.childAddress] as PdfArray : null;
             PdfArray locked = config != null ? config[AspectSettings.previousOptions] as PdfArray : null;
-            ConnectionList resources = this.SaveSymbol();
-            ConnectionList names = resources != null ? resources[AspectSettings.handlerCollection] as ConnectionList : null;
+            PdfDictionary resources = this.SaveSymbol();
+            PdfDictionary names = resources != null ? resources[AspectSettings.handlerCollection] as PdfDictionary : null;
             if (names == null)
                 return;
             foreach (string name in names.HideNode)
@@ -655,10 +655,10 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void QuoteCondition(int navigateSound)
         {
-            ConnectionList signature = this.SaveSymbol();
+            PdfDictionary signature = this.SaveSymbol();
             if (signature != null)
             {
-                Dictionary<ConnectionList, ConnectionList> table = new Dictionary<ConnectionList, ConnectionList>();
+                Dictionary<PdfDictionary, PdfDictionary> table = new Dictionary<PdfDictionary, PdfDictionary>();
                 DeploymentSettings.ToggleAssistant(signature, table, navigateSound);
             }
 
@@ -688,16 +688,16 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal override DiskOptions DisableAddin(string navigateSound)
         {
-            return this.BatchBuildEditor[this.SaveSymbol()?[AspectSettings.handlerCollection] as ConnectionList, navigateSound];
+            return this.BatchBuildEditor[this.SaveSymbol()?[AspectSettings.handlerCollection] as PdfDictionary, navigateSound];
         }
 
         /// <summary>
         /// Walks nested resource dictionaries, removing entries of one kind. dispose records every
         /// visited stream, which stops repeats and endless recursion on shared or cyclic resources.
         /// </summary>
-        private void PublishImage(ConnectionList navigateSound, Dictionary<ViewEditor, bool> dispose)
+        private void PublishImage(PdfDictionary navigateSound, Dictionary<ViewEditor, bool> dispose)
         {
-            ConnectionList dirtyFields = navigateSound[AspectSettings.lineInstance] as ConnectionList;
+            PdfDictionary dirtyFields = navigateSound[AspectSettings.lineInstance] as PdfDictionary;
             if (dirtyFields != null)
             {
                 string[] names = dirtyFields.HideNode;
@@ -714,7 +714,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         if (a == LineManager.ExtractControl(14706))
                             dirtyFields[name] = (PdfObject)null;
 
-                        ConnectionList fontMap = dirtyField[AspectSettings.captionHeader] as ConnectionList;
+                        PdfDictionary fontMap = dirtyField[AspectSettings.captionHeader] as PdfDictionary;
                         if (fontMap != null)
                             this.PublishImage(fontMap, dispose);
                     }
@@ -724,7 +724,7 @@ namespace GARSALIX.Applications.PDFXplorer
         #endregion
 
         #region Properties
-        public ConnectionList HideNode
+        public PdfDictionary HideNode
         {
             get
             {
@@ -1207,9 +1207,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Collects the dictionaries reachable from this page into a new set. Each call starts from
         /// an empty set.
         /// </summary>
-        public HashSet<ConnectionList> UnregisterTemplate(bool navigateSound, bool dispose)
+        public HashSet<PdfDictionary> UnregisterTemplate(bool navigateSound, bool dispose)
         {
-            HashSet<ConnectionList> result = new HashSet<ConnectionList>();
+            HashSet<PdfDictionary> result = new HashSet<PdfDictionary>();
             return MethodSettings.SearchFile(this, navigateSound, dispose, result);
         }
 
@@ -1288,7 +1288,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.managerCache = null;
             this.activeWrapper = null;
             this.linePosition = null;
-            ConnectionList pdfUserDataCollection = this.firstCategory[AspectSettings.captionHeader] as ConnectionList;
+            PdfDictionary pdfUserDataCollection = this.firstCategory[AspectSettings.captionHeader] as PdfDictionary;
             PdfObject pdfPassPhrase = this.firstCategory[AspectSettings.userDataInitialized];
             // Clears the dictionary and then restores the only two entries that survive, plus the
             // dataCount marker.
@@ -1315,11 +1315,11 @@ namespace GARSALIX.Applications.PDFXplorer
             if (this.uriSet.JoinEmulator == null)
                 throw new InvalidOperationException(LineManager.ExtractControl(15433));
             List<TreeNodeStream> streams = new List<TreeNodeStream>();
-            ConnectionList componentUserDataCollection = this.firstCategory[AspectSettings.captionHeader] as ConnectionList;
+            PdfDictionary componentUserDataCollection = this.firstCategory[AspectSettings.captionHeader] as PdfDictionary;
             long offset;
             if (componentUserDataCollection != null)
             {
-                ConnectionList solidDictionary = componentUserDataCollection[AspectSettings.lineInstance] as ConnectionList;
+                PdfDictionary solidDictionary = componentUserDataCollection[AspectSettings.lineInstance] as PdfDictionary;
                 if (solidDictionary != null)
                 {
                     string[] names = solidDictionary.HideNode;

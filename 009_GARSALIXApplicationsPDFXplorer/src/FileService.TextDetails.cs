@@ -121,15 +121,15 @@ namespace GARSALIX.Applications.PDFXplorer
 			// than six characters throws ArgumentOutOfRangeException.
 			TreeListNode replaceNode = rootVariable.AppendNode(new object[] { LineManager.ExtractControl(2519), keywordsID.JoinTextFile.BuildEmulator(AspectSettings.logDisposed, LineManager.ExtractControl(2002)).Substring(6).ToString() }, configNode);
 
-			// This is the default shown when the entry at currentNode is neither a ConnectionList
+			// This is the default shown when the entry at currentNode is neither a PdfDictionary
 			// nor a GroupEditor.
 			string executePath = LineManager.ExtractControl(2778);
 
-			// The ConnectionList test comes first. A value matching both type tests would take
+			// The PdfDictionary test comes first. A value matching both type tests would take
 			// this branch.
-			if (keywordsID.JoinTextFile[AspectSettings.currentNode] is ConnectionList)
+			if (keywordsID.JoinTextFile[AspectSettings.currentNode] is PdfDictionary)
 			{
-				ConnectionList modelCollection = (object)keywordsID.JoinTextFile[AspectSettings.currentNode] as ConnectionList;
+				PdfDictionary modelCollection = (object)keywordsID.JoinTextFile[AspectSettings.currentNode] as PdfDictionary;
 				// Substring(18) assumes the returned text is at least 18 characters long. A
 				// shorter result throws.
 				executePath = modelCollection.BuildEmulator(AspectSettings.fontLength, LineManager.ExtractControl(357479)).Substring(18).ToString();
@@ -165,19 +165,19 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			// By default the lookup runs on JoinTextFile itself. A PdfArray at queryAvailable
 			// redirects it to the element at index 4 of that reference.
-			ConnectionList referenceList = keywordsID.JoinTextFile;
+			PdfDictionary referenceList = keywordsID.JoinTextFile;
 			PdfArray referenceType = keywordsID.JoinTextFile[AspectSettings.queryAvailable] as PdfArray;
 
 			if (referenceType != null)
 			{
-				// If index 4 is not a ConnectionList, the "as" cast yields null and the check
+				// If index 4 is not a PdfDictionary, the "as" cast yields null and the check
 				// below is skipped, leaving codeChecked at its default.
-				referenceList = referenceType[4] as ConnectionList;
+				referenceList = referenceType[4] as PdfDictionary;
 			}
 
 			if (referenceList != null)
 			{
-				ConnectionList nameList = referenceList[AspectSettings.nextName] as ConnectionList;
+				PdfDictionary nameList = referenceList[AspectSettings.nextName] as PdfDictionary;
 
 				// Any one of the three keys being present is enough to switch the text.
 				if (nameList != null && (nameList[AspectSettings.firstNames] != null || nameList[AspectSettings.lastCaption] != null || nameList[AspectSettings.timerHeader] != null))

@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private DatabaseTable lineID;
 
 		/// <exclude/>
-		internal FormAttribute(ConnectionList keywordsID) : base(new ViewEditor())
+		internal FormAttribute(PdfDictionary keywordsID) : base(new ViewEditor())
 		{
 			// A fresh GUID makes each form's name unique, so repeated conversions do not collide.
 			Guid g = Guid.NewGuid();
@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 		
 		/// <exclude/>
-		private void OpenVector(ConnectionList keywordsID)
+		private void OpenVector(PdfDictionary keywordsID)
 		{
 			PdfArray referenceType3 = null;
 			// Page content may be a single stream or an array of streams; both are normalized into
@@ -84,7 +84,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				c[AspectSettings.outputInitialized] = (referenceType3[QueueHelper.SearchFile(1429646)] as ViewEditor)[AspectSettings.outputInitialized];
 			}
 			
-			ConnectionList subDocument = keywordsID[AspectSettings.captionHeader] as ConnectionList;
+			PdfDictionary subDocument = keywordsID[AspectSettings.captionHeader] as PdfDictionary;
 			if (subDocument != null)
 			{
 				c[AspectSettings.captionHeader] = subDocument;

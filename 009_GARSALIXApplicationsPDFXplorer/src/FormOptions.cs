@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Initializes a new instance of the FormOptions class.
         /// </summary>
-        internal FormOptions(ConnectionList keywordsID, System.Collections.Generic.Dictionary<ConnectionList, PageResolver> windowAvailable)
+        internal FormOptions(PdfDictionary keywordsID, System.Collections.Generic.Dictionary<PdfDictionary, PageResolver> windowAvailable)
             : base((DriveStack)QueueHelper.SearchFile(48969), keywordsID, windowAvailable)
         {
             this.firstPropStore = new System.Collections.Generic.List<string>();
@@ -61,7 +61,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 string controlTable = "";
-                ConnectionList deleteForm = this.ToggleBitmap[AspectSettings.previousVersion] as ConnectionList;
+                PdfDictionary deleteForm = this.ToggleBitmap[AspectSettings.previousVersion] as PdfDictionary;
                 if (deleteForm != null)
                 {
                     controlTable = deleteForm.BuildEmulator(LineManager.ExtractControl(2346), "");
@@ -74,10 +74,10 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                ConnectionList driveStack = this.ToggleBitmap[AspectSettings.previousVersion] as ConnectionList;
+                PdfDictionary driveStack = this.ToggleBitmap[AspectSettings.previousVersion] as PdfDictionary;
                 if (driveStack == null)
                 {
-                    driveStack = new ConnectionList();
+                    driveStack = new PdfDictionary();
                     // A new sub-store is tagged under lastLog before it is attached.
                     driveStack[AspectSettings.lastLog] = AspectSettings.childManager;
                     this.ToggleBitmap[AspectSettings.previousVersion] = driveStack;

@@ -411,7 +411,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
 
                         GroupEditor tempItemRef = null;
-                        ConnectionList tempItemMap = null;
+                        PdfDictionary tempItemMap = null;
                         if (firstCategory.Count > QueueHelper.SearchFile(2641677))
                         {
                             tempItemRef = firstCategory[QueueHelper.SearchFile(2641681)] as GroupEditor;
@@ -439,7 +439,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             tempPktChild = CopyOperands(windowAvailable, windowAvailable[QueueHelper.SearchFile(2641697)], QueueHelper.SearchFile(2641701), QueueHelper.SearchFile(2641705));
                         }
                         GroupEditor tempItemRef = null;
-                        ConnectionList tempItemMap = null;
+                        PdfDictionary tempItemMap = null;
                         if (firstCategory.Count > QueueHelper.SearchFile(2641709))
                         {
                             tempItemRef = firstCategory[QueueHelper.SearchFile(2641713)] as GroupEditor;
@@ -508,7 +508,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 case PDFContentStreamOperatorType.SetShading:
                     {
                         GroupEditor tempItemRef = null;
-                        ConnectionList tempItemCollect = null;
+                        PdfDictionary tempItemCollect = null;
                         if (firstCategory.Count > QueueHelper.SearchFile(2641741))
                         {
                             tempItemRef = firstCategory[QueueHelper.SearchFile(2641745)] as GroupEditor;
@@ -578,7 +578,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 case PDFContentStreamOperatorType.SetTextFontAndSize:
                     {
                         GroupEditor tempItemRef = null;
-                        ConnectionList tempItemMap = null;
+                        PdfDictionary tempItemMap = null;
                         if (firstCategory.Count > QueueHelper.SearchFile(2641821))
                         {
                             tempItemRef = firstCategory[QueueHelper.SearchFile(2641825)] as GroupEditor;
@@ -677,7 +677,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // Unlike the guarded read just above, this index is read without a Count
                         // check, so a short object-operand list throws
                         // ArgumentOutOfRangeException.
-                        this.optionsToken.AttachToolbox(tempItemRef, firstCategory[QueueHelper.SearchFile(2641917)] as ConnectionList);
+                        this.optionsToken.AttachToolbox(tempItemRef, firstCategory[QueueHelper.SearchFile(2641917)] as PdfDictionary);
                         break;
                     }
                 case PDFContentStreamOperatorType.op_Y_x:
@@ -700,7 +700,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
 
                         // This second index is also read without a Count check.
-                        this.optionsToken.TestNetwork(tempItemRef, firstCategory[QueueHelper.SearchFile(2641937)] as ConnectionList );
+                        this.optionsToken.TestNetwork(tempItemRef, firstCategory[QueueHelper.SearchFile(2641937)] as PdfDictionary );
                         break;
                     }
 
@@ -728,7 +728,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                         else
                         {
-                            ConnectionList tempItemRef = fontCount.DeleteDomain(parentNames, QueueHelper.SearchFile(2641953), QueueHelper.SearchFile(2641957));
+                            PdfDictionary tempItemRef = fontCount.DeleteDomain(parentNames, QueueHelper.SearchFile(2641953), QueueHelper.SearchFile(2641957));
                             GroupEditor tempItemRef2 = tempItemRef[AspectSettings.propStoreDisposed] as GroupEditor;
                             DriveLayout tempDriveLayout = CopyMenu(timerMap as FileManager, tempItemRef, QueueHelper.SearchFile(2641961) != 0, null);
                             PdfObject tempItemModel = tempItemRef[AspectSettings.childPath];

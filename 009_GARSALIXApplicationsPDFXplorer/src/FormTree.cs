@@ -250,7 +250,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{}
 		public override void NavigateStub(double keywordsID, double windowAvailable, double firstCategory, double lastHandler, double previousLock, double uriSet)
 		{}
-		public override void SaveSymbol(GroupEditor keywordsID, double windowAvailable, ConnectionList firstCategory)
+		public override void SaveSymbol(GroupEditor keywordsID, double windowAvailable, PdfDictionary firstCategory)
 		{}
 		public override void JoinTextFile(SolutionService keywordsID, PageTextToken windowAvailable)
 		{}
@@ -272,23 +272,23 @@ namespace GARSALIX.Applications.PDFXplorer
 		{}
 		public override void QuoteAssembly(GroupEditor keywordsID, BitmapInvoker windowAvailable)
 		{}
-		public override void OrderTreeNode(GroupEditor keywordsID, ConnectionList windowAvailable)
+		public override void OrderTreeNode(GroupEditor keywordsID, PdfDictionary windowAvailable)
 		{}
-		public override void SplitActivator(GroupEditor keywordsID, ConnectionList windowAvailable)
+		public override void SplitActivator(GroupEditor keywordsID, PdfDictionary windowAvailable)
 		{}
 		public override void SaveConfig(GroupEditor keywordsID)
 		{}
-		public override void AttachToolbox(GroupEditor keywordsID, ConnectionList windowAvailable)
+		public override void AttachToolbox(GroupEditor keywordsID, PdfDictionary windowAvailable)
 		{}
 		public override void QuoteRegistry(GroupEditor keywordsID)
 		{}
-		public override void TestNetwork(GroupEditor keywordsID, ConnectionList windowAvailable)
+		public override void TestNetwork(GroupEditor keywordsID, PdfDictionary windowAvailable)
 		{}
 		public override void IncreaseDomain(GroupEditor keywordsID)
 		{}
 		public override void EditPage(GroupEditor keywordsID, ViewEditor windowAvailable, ActionSet firstCategory)
 		{}
-		public override void ClearDomain(ConnectionList keywordsID, ActionSet windowAvailable)
+		public override void ClearDomain(PdfDictionary keywordsID, ActionSet windowAvailable)
 		{}
 		public override void SaveConnection(GroupEditor keywordsID, ViewEditor windowAvailable)
 		{}

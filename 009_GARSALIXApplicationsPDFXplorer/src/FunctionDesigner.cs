@@ -59,7 +59,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			int index = QueueHelper.SearchFile(1436374);
 			if (this.firstCategory.ListActivity)
 			{
-				ConnectionList mime = new ConnectionList();
+				PdfDictionary mime = new PdfDictionary();
 				mime[AspectSettings.logID] = (PdfObject)new SolutionService(uriSet);
 				ClientHelper.SplitActivator(keywordsID, LineManager.ExtractControl(416888), mime);
 			}

@@ -16,7 +16,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			BuildAssistant[AspectSettings.logDisposed] = (PdfObject)AspectSettings.rootTimer;
 
-			ConnectionList firstList = BuildAssistant;
+			PdfDictionary firstList = BuildAssistant;
 			GroupEditor firstKey = AspectSettings.versionInitialized;
 			double[] firstValues = new double[QueueHelper.SearchFile(2650226)];
 			firstValues[QueueHelper.SearchFile(2650230)] = QueueHelper.ToggleAssistant(2650234);
@@ -25,7 +25,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// fall below the length returned for 2650226.
 			firstList[firstKey] = (PdfObject)new PdfArray(firstValues);
 
-			ConnectionList secondList = BuildAssistant;
+			PdfDictionary secondList = BuildAssistant;
 			GroupEditor secondKey = AspectSettings.namesCache;
 			double[] secondValues = new double[QueueHelper.SearchFile(2650254)];
 			secondValues[QueueHelper.SearchFile(2650258)] = QueueHelper.ToggleAssistant(2650262);
@@ -38,7 +38,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Loads from a saved symbols element, so no default entries are added.
 		/// </summary>
-		internal FunctionList(ConnectionList symbolsElement) : 
+		internal FunctionList(PdfDictionary symbolsElement) : 
 				base(symbolsElement)
 		{
 			category = (VectorToken)QueueHelper.SearchFile(2650278);

@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 	/// </summary>
 	public class FunctionScope {
 
-		private ConnectionList keywordsID;
+		private PdfDictionary keywordsID;
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="FunctionScope"/> class.
@@ -19,14 +19,14 @@ namespace GARSALIX.Applications.PDFXplorer {
 			this.keywordsID[AspectSettings.valuesEnabled] = new PdfNumber(QueueHelper.ToggleAssistant(2643422));
 		}
 
-		internal FunctionScope(ConnectionList keywordsID) {
+		internal FunctionScope(PdfDictionary keywordsID) {
 			this.keywordsID = keywordsID;
 		}
 
 		/// <summary>
-		/// Gets the underlying <see cref="ConnectionList"/>.
+		/// Gets the underlying <see cref="PdfDictionary"/>.
 		/// </summary>
-		internal ConnectionList ExtractControl {
+		internal PdfDictionary ExtractControl {
 			get { return this.keywordsID; }
 		}
 

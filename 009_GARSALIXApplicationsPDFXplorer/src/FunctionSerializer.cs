@@ -114,7 +114,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			byte[] data = new byte[32];
 			nextCategory.NextBytes(data);
 
-			ConnectionList input = this.CheckBookmark();
+			PdfDictionary input = this.CheckBookmark();
 			// An empty result is not stored, so the nodeDisposed entry of the base document stays
 			// as it was.
 			if (input.QuoteCondition.Count > 0)
@@ -153,7 +153,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				// The existing root is wrapped in a new root of kind versionInstance. The new root
 				// copies the urlToken count and lists the old root as its only child, so later
 				// inputs can be added beside it. The old root's parent link is set to the wrapper.
-				ConnectionList newInfo = this.keywordsID.DisconnectBitmap[AspectSettings.versionInstance] as ConnectionList;
+				PdfDictionary newInfo = this.keywordsID.DisconnectBitmap[AspectSettings.versionInstance] as PdfDictionary;
 
 				ReferenceManager dataInfo = new ReferenceManager
 				{
@@ -168,7 +168,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				newInfo[AspectSettings.userDataInitialized] = dataInfo;
 				this.keywordsID.DisconnectBitmap[AspectSettings.versionInstance] = dataInfo;
 
-				ConnectionList suffix = keywordsID.DisconnectBitmap[AspectSettings.nodeDisposed] as ConnectionList;
+				PdfDictionary suffix = keywordsID.DisconnectBitmap[AspectSettings.nodeDisposed] as PdfDictionary;
 
 				this.ExitProject(this.windowAvailable, suffix, AspectSettings.valuesToken);
 				this.ExitProject(this.firstCategory, suffix, AspectSettings.nameLength);
@@ -183,7 +183,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				this.ToggleBitmap(this.keywordsID, keywordsID);
 				this.IncreaseXmlFile(this.keywordsID, keywordsID);
 
-				ConnectionList suffix = keywordsID.DisconnectBitmap[AspectSettings.nodeDisposed] as ConnectionList;
+				PdfDictionary suffix = keywordsID.DisconnectBitmap[AspectSettings.nodeDisposed] as PdfDictionary;
 
 				this.ExitProject(this.windowAvailable, suffix, AspectSettings.valuesToken);
 				this.ExitProject(this.firstCategory, suffix, AspectSettings.nameLength);
@@ -199,8 +199,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private void LoadOutline(DatabaseQueue keywordsID, DatabaseQueue windowAvailable)
 		{
-			ConnectionList keywordsIDInfo = keywordsID.DisconnectBitmap[AspectSettings.versionInstance] as ConnectionList;
-			ConnectionList windowAvailableInfo = windowAvailable.DisconnectBitmap[AspectSettings.versionInstance] as ConnectionList;
+			PdfDictionary keywordsIDInfo = keywordsID.DisconnectBitmap[AspectSettings.versionInstance] as PdfDictionary;
+			PdfDictionary windowAvailableInfo = windowAvailable.DisconnectBitmap[AspectSettings.versionInstance] as PdfDictionary;
 
 			int sizeMocker = keywordsIDInfo.ToggleMemory(AspectSettings.urlToken);
 			int windowAvailableSize = windowAvailableInfo.ToggleMemory(AspectSettings.urlToken);
@@ -222,21 +222,21 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private void ToggleBitmap(DatabaseQueue keywordsID, DatabaseQueue windowAvailable)
 		{
-			ConnectionList keywordsIDDependencies = keywordsID.DisconnectBitmap[AspectSettings.nameSet] as ConnectionList;
-			ConnectionList windowAvailableDependencies = windowAvailable.DisconnectBitmap[AspectSettings.nameSet] as ConnectionList;
+			PdfDictionary keywordsIDDependencies = keywordsID.DisconnectBitmap[AspectSettings.nameSet] as PdfDictionary;
+			PdfDictionary windowAvailableDependencies = windowAvailable.DisconnectBitmap[AspectSettings.nameSet] as PdfDictionary;
 
 			if (keywordsIDDependencies == null)
 				keywordsID.DisconnectBitmap[AspectSettings.nameSet] = windowAvailableDependencies;
 			else if (windowAvailableDependencies != null)
 			{
 
-				ConnectionList targetStorageIndex = keywordsIDDependencies[AspectSettings.fontInstance] as ConnectionList;
+				PdfDictionary targetStorageIndex = keywordsIDDependencies[AspectSettings.fontInstance] as PdfDictionary;
 
 				if (targetStorageIndex == null)
 					keywordsID.DisconnectBitmap[AspectSettings.nameSet] = windowAvailableDependencies;
 				else
 				{
-					ConnectionList newDependencies = windowAvailableDependencies[AspectSettings.windowHeader] as ConnectionList;
+					PdfDictionary newDependencies = windowAvailableDependencies[AspectSettings.windowHeader] as PdfDictionary;
 
 					if (newDependencies != null)
 					{
@@ -260,7 +260,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						while (newDependencies != null)
 						{
 							newDependencies[AspectSettings.userDataInitialized] = keywordsIDDependencies;
-							newDependencies = newDependencies[AspectSettings.wrapperSet] as ConnectionList;
+							newDependencies = newDependencies[AspectSettings.wrapperSet] as PdfDictionary;
 						}
 					}
 				}
@@ -273,8 +273,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private void IncreaseXmlFile(DatabaseQueue keywordsID, DatabaseQueue windowAvailable)
 		{
-			ConnectionList keywordsIDInfo = keywordsID.DisconnectBitmap[AspectSettings.colorPosition] as ConnectionList;
-			ConnectionList windowAvailableInfo = windowAvailable.DisconnectBitmap[AspectSettings.colorPosition] as ConnectionList;
+			PdfDictionary keywordsIDInfo = keywordsID.DisconnectBitmap[AspectSettings.colorPosition] as PdfDictionary;
+			PdfDictionary windowAvailableInfo = windowAvailable.DisconnectBitmap[AspectSettings.colorPosition] as PdfDictionary;
 
 			if (windowAvailableInfo != null)
 			{
@@ -293,8 +293,8 @@ namespace GARSALIX.Applications.PDFXplorer
 							keywordsIDDisplayCondition.ChangeResource(windowAvailableDisplayCondition);
 					}
 
-					ConnectionList keywordsIDSortExpression = keywordsIDInfo[AspectSettings.generatorHeader] as ConnectionList;
-					ConnectionList windowAvailableSortExpression = windowAvailableInfo[AspectSettings.generatorHeader] as ConnectionList;
+					PdfDictionary keywordsIDSortExpression = keywordsIDInfo[AspectSettings.generatorHeader] as PdfDictionary;
+					PdfDictionary windowAvailableSortExpression = windowAvailableInfo[AspectSettings.generatorHeader] as PdfDictionary;
 
 					if (windowAvailableSortExpression != null)
 					{
@@ -319,7 +319,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		private void OpenNetwork(ConnectionList keywordsID, ConnectionList windowAvailable)
+		private void OpenNetwork(PdfDictionary keywordsID, PdfDictionary windowAvailable)
 		{
 			this.ListActivity(keywordsID, windowAvailable, AspectSettings.userDataSet);
 			this.ListActivity(keywordsID, windowAvailable, AspectSettings.propStorePosition);
@@ -337,7 +337,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// The base value wins. The second document's value is used only where the base has none.
 		/// </summary>
-		private void ListActivity(ConnectionList keywordsID, ConnectionList windowAvailable, GroupEditor firstCategory)
+		private void ListActivity(PdfDictionary keywordsID, PdfDictionary windowAvailable, GroupEditor firstCategory)
 		{
 			PdfObject keywordsIDInfo = keywordsID[firstCategory];
 			PdfObject mainTabIndex = windowAvailable[firstCategory];
@@ -351,7 +351,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Array values are concatenated, with the base items first. Where the base has no array,
 		/// the second document's array is used as is.
 		/// </summary>
-		private void AttachView(ConnectionList keywordsID, ConnectionList windowAvailable, GroupEditor firstCategory)
+		private void AttachView(PdfDictionary keywordsID, PdfDictionary windowAvailable, GroupEditor firstCategory)
 		{
 			PdfArray keywordsIDInfo = keywordsID[firstCategory] as PdfArray;
 			PdfArray windowAvailableInfo = windowAvailable[firstCategory] as PdfArray;
@@ -367,11 +367,11 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// A null source list or a missing key adds nothing.
 		/// </summary>
-		private void ExitProject(StubFactory keywordsID, ConnectionList windowAvailable, GroupEditor firstCategory)
+		private void ExitProject(StubFactory keywordsID, PdfDictionary windowAvailable, GroupEditor firstCategory)
 		{
 			if (windowAvailable != null)
 			{
-				ConnectionList scopeInfo = windowAvailable[firstCategory] as ConnectionList;
+				PdfDictionary scopeInfo = windowAvailable[firstCategory] as PdfDictionary;
 				if (scopeInfo != null)
 				{
 					StubFactory scope = new StubFactory(scopeInfo);
@@ -381,11 +381,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		private ConnectionList CheckBookmark()
+		private PdfDictionary CheckBookmark()
 		{
 			// Each key is written only when its collector reports content. An empty result means
 			// nothing is stored.
-			ConnectionList output = new ConnectionList();
+			PdfDictionary output = new PdfDictionary();
 
 			if (this.windowAvailable.AttachView())
 			{
@@ -417,8 +417,8 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private void ResolvePane(DatabaseQueue keywordsID, DatabaseQueue windowAvailable)
 		{
-			ConnectionList keywordsIDInfo = keywordsID.DisconnectBitmap[AspectSettings.keywordsSet] as ConnectionList;
-			ConnectionList windowAvailableInfo = windowAvailable.DisconnectBitmap[AspectSettings.keywordsSet] as ConnectionList;
+			PdfDictionary keywordsIDInfo = keywordsID.DisconnectBitmap[AspectSettings.keywordsSet] as PdfDictionary;
+			PdfDictionary windowAvailableInfo = windowAvailable.DisconnectBitmap[AspectSettings.keywordsSet] as PdfDictionary;
 
 			if (windowAvailableInfo != null)
 			{
@@ -440,7 +440,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					{
 						for (int i = 0; i < new2keywordsIDCache.JoinTextFile; i++)
 						{
-							this.OpenOutline(new2keywordsIDCache[i] as ConnectionList, keywordsIDCache);
+							this.OpenOutline(new2keywordsIDCache[i] as PdfDictionary, keywordsIDCache);
 						}
 					}
 				}
@@ -451,7 +451,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Inserts one node into the array at its name. An unnamed node is always appended. For a
 		/// named node, only the first node with the same name is used.
 		/// </summary>
-		private void OpenOutline(ConnectionList keywordsID, PdfArray windowAvailable)
+		private void OpenOutline(PdfDictionary keywordsID, PdfArray windowAvailable)
 		{
 			if (keywordsID == null)
 				return;
@@ -467,7 +467,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				bool notFoundName = true;
 				for (int i = 0; i < windowAvailable.JoinTextFile; i += 1)
 				{
-					ConnectionList capsuleScript = windowAvailable[i] as ConnectionList;
+					PdfDictionary capsuleScript = windowAvailable[i] as PdfDictionary;
 
 					nameWithPath = capsuleScript.BuildEmulator(AspectSettings.currentFilter, "");
 
@@ -483,16 +483,16 @@ namespace GARSALIX.Applications.PDFXplorer
 						{
 							for (int j = 0; j < keywordsIDFilter.JoinTextFile; j += 1)
 							{
-								this.OpenOutline(keywordsIDFilter[j] as ConnectionList, capsuleScriptFilter);
+								this.OpenOutline(keywordsIDFilter[j] as PdfDictionary, capsuleScriptFilter);
 							}
 						}
 						else if (keywordsIDFilter == null && capsuleScriptFilter == null)
 						{
-							ConnectionList caption = ConditionLayout.DeleteDomain(capsuleScript);
+							PdfDictionary caption = ConditionLayout.DeleteDomain(capsuleScript);
 							JoinStub(capsuleScript);
 
 
-							ConnectionList xxx = ConditionLayout.DeleteDomain(keywordsID);
+							PdfDictionary xxx = ConditionLayout.DeleteDomain(keywordsID);
 							JoinStub(keywordsID);
 
 							keywordsIDFilter = keywordsID[AspectSettings.filterToken] as PdfArray;
@@ -502,7 +502,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						}
 						else if (keywordsIDFilter == null && capsuleScriptFilter != null)
 						{
-							ConnectionList xxx = ConditionLayout.DeleteDomain(keywordsID);
+							PdfDictionary xxx = ConditionLayout.DeleteDomain(keywordsID);
 							JoinStub(keywordsID);
 
 							keywordsIDFilter = keywordsID[AspectSettings.filterToken] as PdfArray;
@@ -510,7 +510,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						}
 						else
 						{
-							ConnectionList caption = ConditionLayout.DeleteDomain(capsuleScript);
+							PdfDictionary caption = ConditionLayout.DeleteDomain(capsuleScript);
 							JoinStub(capsuleScript);
 
 							capsuleScriptFilter = capsuleScript[AspectSettings.filterToken] as PdfArray;
@@ -535,14 +535,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// lockCollection owner, the first entry that is the same object as the node is replaced by
 		/// that first child. The match is by reference, not by value.
 		/// </summary>
-		private void JoinStub(ConnectionList keywordsID)
+		private void JoinStub(PdfDictionary keywordsID)
 		{
 			PdfArray componentIDInfo = keywordsID[AspectSettings.filterToken] as PdfArray;
 
-			ConnectionList targetInfo = componentIDInfo[0] as ConnectionList;
+			PdfDictionary targetInfo = componentIDInfo[0] as PdfDictionary;
 
 
-			ConnectionList stubInfo = targetInfo[AspectSettings.lockCollection] as ConnectionList;
+			PdfDictionary stubInfo = targetInfo[AspectSettings.lockCollection] as PdfDictionary;
 
 			if (stubInfo != null)
 			{
@@ -573,9 +573,9 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class MethodSettings
 	{
-		internal static HashSet<ConnectionList> ExtractControl(ClientSerializer keywordsID, bool windowAvailable, bool firstCategory)
+		internal static HashSet<PdfDictionary> ExtractControl(ClientSerializer keywordsID, bool windowAvailable, bool firstCategory)
 		{
-			HashSet<ConnectionList> output = new HashSet<ConnectionList>();
+			HashSet<PdfDictionary> output = new HashSet<PdfDictionary>();
 			for (int i = 0; i < keywordsID.ExitTemplate.Count; i += 1)
 				MethodSettings.SearchFile(keywordsID.ExitTemplate[i], windowAvailable, firstCategory, output);
 
@@ -586,9 +586,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Pages without a captionHeader entry add nothing. The same set is returned, so calls can
 		/// be chained.
 		/// </summary>
-		internal static HashSet<ConnectionList> SearchFile(FileLayout keywordsID, bool windowAvailable, bool firstCategory, HashSet<ConnectionList> lastHandler)
+		internal static HashSet<PdfDictionary> SearchFile(FileLayout keywordsID, bool windowAvailable, bool firstCategory, HashSet<PdfDictionary> lastHandler)
 		{
-			ConnectionList model = keywordsID.HideNode[AspectSettings.captionHeader] as ConnectionList;
+			PdfDictionary model = keywordsID.HideNode[AspectSettings.captionHeader] as PdfDictionary;
 
 			if (model != null)
 				RebuildToolbar(model, windowAvailable, firstCategory, lastHandler);
@@ -596,16 +596,16 @@ namespace GARSALIX.Applications.PDFXplorer
 			return lastHandler;
 		}
 
-		private static void RebuildToolbar(ConnectionList keywordsID, bool windowAvailable, bool firstCategory, HashSet<ConnectionList> lastHandler)
+		private static void RebuildToolbar(PdfDictionary keywordsID, bool windowAvailable, bool firstCategory, HashSet<PdfDictionary> lastHandler)
 		{
-			ConnectionList keywordsType = keywordsID[AspectSettings.addressInstance] as ConnectionList;
+			PdfDictionary keywordsType = keywordsID[AspectSettings.addressInstance] as PdfDictionary;
 
 			if (keywordsType != null)
 			{
 				string[] keys = keywordsType.HideNode;
 				foreach (string key in keys)
 				{
-					ConnectionList @event = keywordsType[key] as ConnectionList;
+					PdfDictionary @event = keywordsType[key] as PdfDictionary;
 
 					if (@event != null)
 					{
@@ -625,17 +625,17 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 
 			// Recurses into every child list that has its own captionHeader entry.
-			ConnectionList captionDependencies = keywordsID[AspectSettings.lineInstance] as ConnectionList;
+			PdfDictionary captionDependencies = keywordsID[AspectSettings.lineInstance] as PdfDictionary;
 
 			if (captionDependencies != null)
 			{
 				string[] keys = captionDependencies.HideNode;
 				foreach (string key in keys)
 				{
-					ConnectionList result = captionDependencies[key] as ConnectionList;
+					PdfDictionary result = captionDependencies[key] as PdfDictionary;
 					if (result != null)
 					{
-						ConnectionList value = result[AspectSettings.captionHeader] as ConnectionList;
+						PdfDictionary value = result[AspectSettings.captionHeader] as PdfDictionary;
 						if (value != null)
 							MethodSettings.RebuildToolbar(value, windowAvailable, firstCategory, lastHandler);
 					}
@@ -648,21 +648,21 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// or timerHeader. When the node has no nextName list of its own, it falls back to the
 		/// first element of its queryAvailable parent.
 		/// </summary>
-		private static bool ToggleDialog(ConnectionList keywordsID)
+		private static bool ToggleDialog(PdfDictionary keywordsID)
 		{
 			bool output = true;
 
-			ConnectionList displayProperties = keywordsID[AspectSettings.nextName] as ConnectionList;
+			PdfDictionary displayProperties = keywordsID[AspectSettings.nextName] as PdfDictionary;
 			if (displayProperties == null)
 			{
 				PdfArray displayCondition = keywordsID[AspectSettings.queryAvailable] as PdfArray;
 
 				if (displayCondition != null)
 				{
-					keywordsID = displayCondition[0] as ConnectionList;
+					keywordsID = displayCondition[0] as PdfDictionary;
 					if (keywordsID != null)
 					{
-						displayProperties = keywordsID[AspectSettings.nextName] as ConnectionList;
+						displayProperties = keywordsID[AspectSettings.nextName] as PdfDictionary;
 					}
 				}
 			}
@@ -679,7 +679,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	internal class StreamStack
 	{
-		internal static ConnectionList ExtractControl(ConnectionList keywordsID)
+		internal static PdfDictionary ExtractControl(PdfDictionary keywordsID)
 		{
 			keywordsID = StreamStack.SearchFile(keywordsID);
 
@@ -693,9 +693,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// The copy is shallow and keeps the ReferenceManager type when the source has it. Values
 		/// are shared with the source, not cloned.
 		/// </summary>
-		internal static ConnectionList SearchFile(ConnectionList keywordsID)
+		internal static PdfDictionary SearchFile(PdfDictionary keywordsID)
 		{
-			ConnectionList output = keywordsID is ReferenceManager ? new ReferenceManager() : new ConnectionList();
+			PdfDictionary output = keywordsID is ReferenceManager ? new ReferenceManager() : new PdfDictionary();
 
 			foreach (KeyValuePair<GroupEditor, PdfObject> obj in keywordsID.QuoteCondition)
 			{
@@ -706,10 +706,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>
-		/// Child lists are copied one level down. Any element that is neither a ConnectionList nor
+		/// Child lists are copied one level down. Any element that is neither a PdfDictionary nor
 		/// a ObjectReference is dropped from the new array.
 		/// </summary>
-		internal static void RebuildToolbar(ConnectionList keywordsID)
+		internal static void RebuildToolbar(PdfDictionary keywordsID)
 		{
 			PdfArray rootFilter = keywordsID[AspectSettings.rootName] as PdfArray;
 
@@ -719,7 +719,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				for (int i = 0; i < rootFilter.JoinTextFile; i += 1)
 				{
-					ConnectionList rootChildInfo = rootFilter[i] as ConnectionList;
+					PdfDictionary rootChildInfo = rootFilter[i] as PdfDictionary;
 
 					if (rootChildInfo != null)
 					{
@@ -744,7 +744,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// A new array is built with the same elements, so adding or removing items does not affect
 		/// the original array.
 		/// </summary>
-		internal static void ToggleDialog(ConnectionList keywordsID)
+		internal static void ToggleDialog(PdfDictionary keywordsID)
 		{
 			PdfArray queryFilter = keywordsID[AspectSettings.timerToken] as PdfArray;
 

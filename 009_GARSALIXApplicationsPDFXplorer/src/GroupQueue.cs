@@ -26,7 +26,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal GroupQueue()
 		{
 			BuildAssistant[AspectSettings.logDisposed] = AspectSettings.wrapper;
-			ConnectionList instance = new ConnectionList();
+			PdfDictionary instance = new PdfDictionary();
 			instance[AspectSettings.managerHeader] = AspectSettings.managerHeader;
 			instance[AspectSettings.firstSyncObject] = new PdfNumber(QueueHelper.ToggleAssistant(19925));
 			BuildAssistant[AspectSettings.idCollection] = instance;
@@ -38,7 +38,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// LoadReference so activeWrapper is filled from the appearance string before anything
 		/// reads SearchMemory.
 		/// </summary>
-		internal GroupQueue(ConnectionList keywordsID, bool windowAvailable) : base(keywordsID, windowAvailable)
+		internal GroupQueue(PdfDictionary keywordsID, bool windowAvailable) : base(keywordsID, windowAvailable)
 		{
 			category = (VectorToken)QueueHelper.SearchFile(19937);
 			DeleteCondition();
@@ -100,7 +100,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				MethodSerializer o = null;
-				ConnectionList instance = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+				PdfDictionary instance = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
 				if (instance != null)
 				{
 					PdfArray imageList = instance.InsertActivity(LineManager.ExtractControl(29204), null);
@@ -146,10 +146,10 @@ namespace GARSALIX.Applications.PDFXplorer
 					{
 						throw new ArgumentOutOfRangeException(LineManager.ExtractControl(29211), LineManager.ExtractControl(29234));
 					}
-					ConnectionList instance = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+					PdfDictionary instance = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
 					if (instance == null)
 					{
-						instance = new ConnectionList();
+						instance = new PdfDictionary();
 						BuildAssistant[AspectSettings.outputEnabled] = instance;
 					}
 					double[] scannedComputers = value.UncheckTextFile;
@@ -158,7 +158,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				else
 				{
-					ConnectionList instance = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+					PdfDictionary instance = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
 					if (instance != null)
 					{
 						instance[AspectSettings.timerCollection] = null;
@@ -182,7 +182,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				double o = QueueHelper.ToggleAssistant(18977);
-				ConnectionList instance = BuildAssistant[AspectSettings.idCollection] as ConnectionList;
+				PdfDictionary instance = BuildAssistant[AspectSettings.idCollection] as PdfDictionary;
 				if (instance != null)
 				{
 					o = instance.EnableSelection(LineManager.ExtractControl(14995), QueueHelper.ToggleAssistant(18985));
@@ -199,10 +199,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				if ((value == AttachDirectory ? 1 : 0) == QueueHelper.SearchFile(19001))
 				{
-					ConnectionList instance = BuildAssistant[AspectSettings.idCollection] as ConnectionList;
+					PdfDictionary instance = BuildAssistant[AspectSettings.idCollection] as PdfDictionary;
 					if (instance == null)
 					{
-						instance = new ConnectionList();
+						instance = new PdfDictionary();
 						BuildAssistant[AspectSettings.idCollection] = instance;
 						// A newly created border dictionary gets its type marker before the width,
 						// matching the layout the constructor makes.
@@ -223,7 +223,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				MethodSerializer o = null;
-				ConnectionList instance = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+				PdfDictionary instance = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
 				if (instance != null)
 				{
 					PdfArray imageList1 = instance.InsertActivity(LineManager.ExtractControl(29334), null);
@@ -264,10 +264,10 @@ namespace GARSALIX.Applications.PDFXplorer
 					{
 						throw new ArgumentOutOfRangeException(LineManager.ExtractControl(29341), LineManager.ExtractControl(29372));
 					}
-					ConnectionList instance = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+					PdfDictionary instance = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
 					if (instance == null)
 					{
-						instance = new ConnectionList();
+						instance = new PdfDictionary();
 						BuildAssistant[AspectSettings.outputEnabled] = instance;
 					}
 					double[] scannedComputers = value.UncheckTextFile;
@@ -276,7 +276,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				else
 				{
-					ConnectionList instance = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+					PdfDictionary instance = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
 					if (instance != null)
 					{
 						instance[AspectSettings.nameMap] = null;
@@ -413,7 +413,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				int o = QueueHelper.SearchFile(19400);
-				ConnectionList instance = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+				PdfDictionary instance = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
 				if (instance != null)
 				{
 					o = instance.ToggleMemory(LineManager.ExtractControl(14985), QueueHelper.SearchFile(19404));
@@ -437,10 +437,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				if ((value == ClearFile ? 1 : 0) == QueueHelper.SearchFile(19428))
 				{
-					ConnectionList instance = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+					PdfDictionary instance = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
 					if (instance == null)
 					{
-						instance = new ConnectionList();
+						instance = new PdfDictionary();
 						BuildAssistant[AspectSettings.outputEnabled] = instance;
 					}
 					instance[AspectSettings.querySet] = new PdfNumber((double)value);
@@ -677,7 +677,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// No font operator, or a name that does not resolve, leaves activeWrapper unchanged.
 			if (str != "")
 			{
-				ConnectionList layout = ConditionLayout.ToggleDialog(BuildAssistant, str);
+				PdfDictionary layout = ConditionLayout.ToggleDialog(BuildAssistant, str);
 				if (layout != null)
 				{
 					activeWrapper = OptionsTree.PublishImage(layout);
@@ -696,7 +696,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal override void LoadReference()
 		{
 			base.LoadReference();
-			ConnectionList instance = BuildAssistant[AspectSettings.firstName] as ConnectionList;
+			PdfDictionary instance = BuildAssistant[AspectSettings.firstName] as PdfDictionary;
 			if (instance != null)
 			{
 				CopyCommand(instance, LineManager.ExtractControl(29190), ref linePosition);
@@ -771,13 +771,13 @@ namespace GARSALIX.Applications.PDFXplorer
 			BuildAssistant[AspectSettings.containerList] = new SolutionService(text);
 			if (keywordsID != null)
 			{
-				ConnectionList instance1 = BuildAssistant[AspectSettings.versionPosition] as ConnectionList;
+				PdfDictionary instance1 = BuildAssistant[AspectSettings.versionPosition] as PdfDictionary;
 				if (instance1 == null)
 				{
-					instance1 = new ConnectionList();
+					instance1 = new PdfDictionary();
 					BuildAssistant[AspectSettings.versionPosition] = instance1;
 				}
-				ConnectionList instance2 = new ConnectionList();
+				PdfDictionary instance2 = new PdfDictionary();
 				instance2[keywordsID.IncreaseDomain] = keywordsID.TestNetwork;
 				instance1[AspectSettings.addressInstance] = instance2;
 			}

@@ -21,13 +21,13 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// The shared map makes a dictionary that is referenced more than once resolve to one
 		/// action object, and it keeps cycles from recursing without end.
 		/// </summary>
-		internal GroupStream(PdfArray keywordsID, Dictionary<ConnectionList, PageResolver> windowAvailable)
+		internal GroupStream(PdfArray keywordsID, Dictionary<PdfDictionary, PageResolver> windowAvailable)
 		{
 			PageResolver pageResolver = null;
 			this.keywordsID = keywordsID;
 			for (var i = QueueHelper.SearchFile(48405); i < keywordsID.JoinTextFile; i += QueueHelper.SearchFile(48409))
 			{
-				if (keywordsID[i] is ConnectionList connectionList)
+				if (keywordsID[i] is PdfDictionary connectionList)
 				{
 					if (windowAvailable.ContainsKey(connectionList))
 					{

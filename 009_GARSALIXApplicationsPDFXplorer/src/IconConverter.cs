@@ -23,10 +23,10 @@ namespace GARSALIX.Applications.PDFXplorer {
 			FormatRegistry(false);
 		}
 
-		internal IconConverter(ConnectionList keywordsID): base(keywordsID) {
+		internal IconConverter(PdfDictionary keywordsID): base(keywordsID) {
 			category = VectorToken.GrayScale;
 
-			ConnectionList cacheBoth = keywordsID[AspectSettings.idCollection] as ConnectionList;
+			PdfDictionary cacheBoth = keywordsID[AspectSettings.idCollection] as PdfDictionary;
 			if (cacheBoth != null) {
 				nextCancel = new QueueScope(cacheBoth);
 				// Links the loaded gradient back to its owner, as the setter does.
@@ -130,7 +130,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 
 			PdfArray extendStart = new PdfArray();
 			extendStart.CheckDeployment(AspectSettings.nextGenerator);
-			ConnectionList extendEnd = new ConnectionList();
+			PdfDictionary extendEnd = new PdfDictionary();
 			extendEnd[AspectSettings.versionList] = extendStart;
 			string extend = "";
 			// A value of 2 or more adds the extra sized entry and switches the stream prefix to
@@ -140,7 +140,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 				wrapper[AspectSettings.dataCount] = AspectSettings.addressSet;
 				wrapper[AspectSettings.lineEnabled] = new PdfNumber(ResolvePackage);
 				wrapper[AspectSettings.optionsInitialized] = new PdfNumber(ResolvePackage);
-				ConnectionList coords = new ConnectionList();
+				PdfDictionary coords = new PdfDictionary();
 				coords["wrapper"] = wrapper;
 				extendEnd[AspectSettings.addressSet] = coords;
 				extend = "S";
@@ -247,7 +247,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			parseError.UnregisterActivator = TemplateResolver.ToggleBitmap(parseError.UnregisterActivator);
 			parseError[AspectSettings.outputInitialized] = AspectSettings.fontMap;
 			
-			ConnectionList decodeExtend = new ConnectionList();
+			PdfDictionary decodeExtend = new PdfDictionary();
 			decodeExtend[AspectSettings.containerDisposed] = parseError;
 			// The rebuilt stream replaces the previous one in the stored settings.
 			BuildAssistant[AspectSettings.previousNames] = decodeExtend;

@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class IconDictionary
     {
-        private ConnectionList keywordsID;
+        private PdfDictionary keywordsID;
         private FunctionScope windowAvailable;
         private PartitionToken firstCategory;
         private NodeSite lastHandler;
@@ -28,26 +28,26 @@ namespace GARSALIX.Applications.PDFXplorer
             urlCollection = new PageDesigner(keywordsID);
         }
 
-        internal IconDictionary(ConnectionList keywordsID)
+        internal IconDictionary(PdfDictionary keywordsID)
         {
             this.keywordsID = keywordsID;
             uriSet = new PartitionLoader(keywordsID);
             urlCollection = new PageDesigner(keywordsID);
-            ConnectionList rc1 = keywordsID[AspectSettings.lockCollection] as ConnectionList;
+            PdfDictionary rc1 = keywordsID[AspectSettings.lockCollection] as PdfDictionary;
             if (rc1 != null)
                 windowAvailable = new FunctionScope(rc1);
-            ConnectionList rc2 = keywordsID[AspectSettings.nameMap] as ConnectionList;
+            PdfDictionary rc2 = keywordsID[AspectSettings.nameMap] as PdfDictionary;
             if (rc2 != null)
                 firstCategory = new PartitionToken(rc2);
-            ConnectionList rc3 = keywordsID[AspectSettings.nameInstance] as ConnectionList;
+            PdfDictionary rc3 = keywordsID[AspectSettings.nameInstance] as PdfDictionary;
             if (rc3 != null)
                 lastHandler = new NodeSite(rc3);
-            ConnectionList rc4 = keywordsID[AspectSettings.previousPath] as ConnectionList;
+            PdfDictionary rc4 = keywordsID[AspectSettings.previousPath] as PdfDictionary;
             if (rc4 != null)
                 previousLock = new ProcessInfo(rc4);
         }
 
-        internal ConnectionList DeleteDomain
+        internal PdfDictionary DeleteDomain
         {
             get
             {

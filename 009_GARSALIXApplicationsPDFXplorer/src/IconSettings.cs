@@ -38,7 +38,7 @@ namespace GARSALIX.Applications.PDFXplorer
             PdfObject separatorMenuItemEditBitmap = CheckDeployment.QuoteAssembly(QueueHelper.SearchFile(1382270));
             managerCache = BitmapInvoker.DeleteEditor(separatorMenuItemEditBitmap);
 
-            ConnectionList mementoSymbol = CheckDeployment[QueueHelper.SearchFile(1382274)] as ConnectionList;
+            PdfDictionary mementoSymbol = CheckDeployment[QueueHelper.SearchFile(1382274)] as PdfDictionary;
             // If the entry is not a dictionary, firstPropStore stays null. In that case the
             // conversion methods cannot run.
             if (mementoSymbol != null)

@@ -7,23 +7,23 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class IconStream
 	{
-		private ConnectionList keywordsID;
+		private PdfDictionary keywordsID;
 
 		public IconStream()
 		{
 			// A new object starts with "id" and "version" set, so both required entries exist from
 			// the start.
-			keywordsID = new ConnectionList();
+			keywordsID = new PdfDictionary();
 			keywordsID[AspectSettings.containerDisposed] = new SolutionService("id");
 			keywordsID[AspectSettings.propStoreCollection] = new SolutionService("version");
 		}
 
-		internal IconStream(ConnectionList keywordsID)
+		internal IconStream(PdfDictionary keywordsID)
 		{
 			this.keywordsID = keywordsID;
 		}
 
-		internal ConnectionList ExtractControl
+		internal PdfDictionary ExtractControl
 		{
 			get { return keywordsID; }
 		}

@@ -11,7 +11,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class IconTable : DeploymentQueue
     {
-        private ConnectionList windowAvailable = null;
+        private PdfDictionary windowAvailable = null;
         private FileLayout firstCategory = null;
         private RegistryType lastHandler = null;
 
@@ -27,11 +27,11 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Initializes an instance of IconTable.
         /// </summary>
-        internal IconTable(ConnectionList keywordsID, ClientSerializer windowAvailable)
+        internal IconTable(PdfDictionary keywordsID, ClientSerializer windowAvailable)
         {
             this.windowAvailable = keywordsID;
-            ConnectionList opts = this.windowAvailable[AspectSettings.currentLock]
-                as ConnectionList;
+            PdfDictionary opts = this.windowAvailable[AspectSettings.currentLock]
+                as PdfDictionary;
             if (opts != null)
             {
                 // Looks up the stored first-column options in the template list. An index of -1

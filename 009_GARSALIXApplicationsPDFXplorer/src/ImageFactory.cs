@@ -49,7 +49,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         #region HIGH-LEVEL METHODS
 
-        ConnectionList generator;
+        PdfDictionary generator;
         PdfObject lastHandler;
         ImageFactory previousLock;
 
@@ -66,7 +66,7 @@ namespace GARSALIX.Applications.PDFXplorer
             windowAvailable = (ActionFactory)QueueHelper.SearchFile(47849);
         }
 
-        internal QueueSite(ConnectionList keywordsID)
+        internal QueueSite(PdfDictionary keywordsID)
         {
             DeleteDomain = null;
             generator = keywordsID;
@@ -91,7 +91,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
         #endregion
 
-        internal ConnectionList LoadOutline
+        internal PdfDictionary LoadOutline
         {
             get { return generator; }
         }

@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
         // Fields
         private double[] m_Samples;
 
-        internal GroupFactory(ConnectionList dict)
+        internal GroupFactory(PdfDictionary dict)
             : base(dict)
         {
         }
@@ -427,7 +427,7 @@ namespace GARSALIX.Applications.PDFXplorer
         // Fields
         protected PackageLoader m_Calculators;
 
-        internal OutlineList(ConnectionList dict)
+        internal OutlineList(PdfDictionary dict)
             : base(dict)
         {
             this.m_Calculators = null;

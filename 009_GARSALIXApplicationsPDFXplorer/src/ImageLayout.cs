@@ -54,16 +54,16 @@ namespace GARSALIX.Applications.PDFXplorer
 
         /// <summary>
         /// Returns an empty ComponentList when either dictionary level is missing or is not a
-        /// ConnectionList; it never returns null.
+        /// PdfDictionary; it never returns null.
         /// </summary>
         public ComponentList BuildFile()
         {
             List<BitmapInvoker> bookmarkList = new List<BitmapInvoker>();
 
-            ConnectionList docList = windowAvailable.GenerateView[AspectSettings.captionHeader] as ConnectionList;
+            PdfDictionary docList = windowAvailable.GenerateView[AspectSettings.captionHeader] as PdfDictionary;
             if (docList != null)
             {
-                ConnectionList dictDoc = docList[AspectSettings.childPath] as ConnectionList;
+                PdfDictionary dictDoc = docList[AspectSettings.childPath] as PdfDictionary;
                 if (dictDoc != null)
                 {
                     string[] allKeys = dictDoc.HideNode;
@@ -337,7 +337,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     stm[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
                     // The new document reuses three of the source document's entries, so both
                     // documents refer to the same entry objects.
-                    ConnectionList allDocument = new ConnectionList();
+                    PdfDictionary allDocument = new PdfDictionary();
                     allDocument[AspectSettings.timerToken] = (PdfObject)stm;
                     allDocument[AspectSettings.captionHeader] =
                         (PdfObject)firstPageQuery.GenerateDatabase;

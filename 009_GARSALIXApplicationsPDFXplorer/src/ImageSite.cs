@@ -80,16 +80,16 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // The nested tables are created on first use, so later calls add to them
                     // instead of replacing them.
-                    ConnectionList ret = UnregisterTemplate.GenerateView[AspectSettings.captionHeader] as ConnectionList;
+                    PdfDictionary ret = UnregisterTemplate.GenerateView[AspectSettings.captionHeader] as PdfDictionary;
                     if (ret == null)
                     {
-                        ret = new ConnectionList();
+                        ret = new PdfDictionary();
                         UnregisterTemplate.GenerateView[AspectSettings.captionHeader] = ret;
                     }
-                    ConnectionList dir = ret[AspectSettings.childPath] as ConnectionList;
+                    PdfDictionary dir = ret[AspectSettings.childPath] as PdfDictionary;
                     if (dir == null)
                     {
-                        dir = new ConnectionList();
+                        dir = new PdfDictionary();
                         ret[AspectSettings.childPath] = dir;
                     }
                     // Keyed by the name object, so assigning the same name again overwrites the

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     internal class ImageToken
     {
-        ConnectionList keywordsID;
+        PdfDictionary keywordsID;
 
         /// <summary>
         /// Builds an empty tree: a root whose single child owns an empty pair list plus a two-entry
@@ -36,12 +36,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Wraps a tree that already exists without checking its shape.
         /// </summary>
-        internal ImageToken(ConnectionList keywordsID)
+        internal ImageToken(PdfDictionary keywordsID)
         {
             this.keywordsID = keywordsID;
         }
 
-        internal ConnectionList ExtractControl
+        internal PdfDictionary ExtractControl
         {
             get { return keywordsID; }
         }
@@ -61,12 +61,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 PdfArray rowCount = this.keywordsID[AspectSettings.filterToken] as PdfArray;
                 // The path runs from the root down to the leaf that should hold the key. The range
                 // bounds along it are widened before the pair is added.
-                List<ConnectionList> stack = DeployEditor(rowCount, keywordsID);
+                List<PdfDictionary> stack = DeployEditor(rowCount, keywordsID);
                 LoadOutline(stack, keywordsID);
 
                 // The last node on the path is the leaf. A leaf without a pair list gets an empty
                 // one.
-                ConnectionList current = stack[stack.Count - QueueHelper.SearchFile(1872690)];
+                PdfDictionary current = stack[stack.Count - QueueHelper.SearchFile(1872690)];
 
                 PdfArray data = current[AspectSettings.messageEnabled]
                     as PdfArray;
@@ -94,10 +94,10 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 PdfArray nextPane = this.keywordsID[AspectSettings.filterToken] as PdfArray;
 
-                List<ConnectionList> range = ToggleBitmap(nextPane, keywordsID);
+                List<PdfDictionary> range = ToggleBitmap(nextPane, keywordsID);
                 // The path ends in null when no child range holds the key; nothing is removed
                 // then.
-                ConnectionList target = range[range.Count - QueueHelper.SearchFile(1872694)];
+                PdfDictionary target = range[range.Count - QueueHelper.SearchFile(1872694)];
 
                 if (target != null)
                 {
@@ -127,8 +127,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 PdfArray windowAvailable = this.keywordsID[AspectSettings.filterToken]
                     as PdfArray;
 
-                List<ConnectionList> firstCategory = ToggleBitmap(windowAvailable, keywordsID);
-                ConnectionList end = firstCategory[firstCategory.Count - QueueHelper.SearchFile(1872698)];
+                List<PdfDictionary> firstCategory = ToggleBitmap(windowAvailable, keywordsID);
+                PdfDictionary end = firstCategory[firstCategory.Count - QueueHelper.SearchFile(1872698)];
 
                 if (end != null)
                 {
@@ -217,11 +217,11 @@ namespace GARSALIX.Applications.PDFXplorer
             return value;
         }
 
-        private List<ConnectionList> DeployEditor(PdfArray keywordsID,
+        private List<PdfDictionary> DeployEditor(PdfArray keywordsID,
             int windowAvailable)
         {
-            List<ConnectionList> state =
-                new List<ConnectionList>();
+            List<PdfDictionary> state =
+                new List<PdfDictionary>();
 
             DeployEditor(keywordsID, windowAvailable, state);
 
@@ -233,16 +233,16 @@ namespace GARSALIX.Applications.PDFXplorer
         /// key is above every child, the last child is taken, so an insert always finds a leaf.
         /// </summary>
         private void DeployEditor(PdfArray keywordsID, int windowAvailable,
-          List<ConnectionList> firstCategory)
+          List<PdfDictionary> firstCategory)
         {
-            ConnectionList aR = null;
+            PdfDictionary aR = null;
 
             for (int index = QueueHelper.SearchFile(1872746); index < keywordsID.JoinTextFile; index += QueueHelper.SearchFile(1872766))
             {
                 aR = null;
 
-                ConnectionList range = keywordsID[index]
-                    as ConnectionList;
+                PdfDictionary range = keywordsID[index]
+                    as PdfDictionary;
 
                 PdfArray number = range[AspectSettings.keywordsHeader]
                     as PdfArray;
@@ -276,7 +276,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Stretches each node's bounds on the path to include the new key and sets the range
         /// array's flag after any change.
         /// </summary>
-        private void LoadOutline(List<ConnectionList> keywordsID, int windowAvailable)
+        private void LoadOutline(List<PdfDictionary> keywordsID, int windowAvailable)
         {
             for (int index = QueueHelper.SearchFile(1872770); index < keywordsID.Count; index += QueueHelper.SearchFile(1872798))
             {
@@ -300,11 +300,11 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        private List<ConnectionList> ToggleBitmap(PdfArray keywordsID,
+        private List<PdfDictionary> ToggleBitmap(PdfArray keywordsID,
             int windowAvailable)
         {
-            List<ConnectionList> data =
-                new List<ConnectionList>();
+            List<PdfDictionary> data =
+                new List<PdfDictionary>();
 
             ToggleBitmap(keywordsID, windowAvailable, data);
 
@@ -316,13 +316,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// If none matches, null is added at the end as a not-found marker.
         /// </summary>
         private void ToggleBitmap(PdfArray keywordsID, int windowAvailable,
-           List<ConnectionList> firstCategory)
+           List<PdfDictionary> firstCategory)
         {
             bool next = QueueHelper.SearchFile(1872802) != 0;
             for (int index = QueueHelper.SearchFile(1872806); index < keywordsID.JoinTextFile; index += QueueHelper.SearchFile(1872830))
             {
-                ConnectionList archetype = keywordsID[index]
-                    as ConnectionList;
+                PdfDictionary archetype = keywordsID[index]
+                    as PdfDictionary;
 
                 PdfArray bF = archetype[AspectSettings.keywordsHeader]
                     as PdfArray;

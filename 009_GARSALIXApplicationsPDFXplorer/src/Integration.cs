@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// </summary>
         private int activeWrapper = QueueHelper.SearchFile(2639185);
         private ConnectionContext nextUrl = null;
-        private ConnectionList activePropStore = null;
+        private PdfDictionary activePropStore = null;
         private bool rootVariable = QueueHelper.SearchFile(2639181) != 0;
         private double versionMap = 0;
         internal DiskDesigner(FileManager valid) {
@@ -248,12 +248,12 @@ namespace GARSALIX.Applications.PDFXplorer {
                         ImageToken imageToken = rootPageService.OpenNetwork;
                         if ((imageToken != null) && (componentID != QueueHelper.SearchFile(2638729))) {
                             PdfObject origin = imageToken.ToggleDialog(componentID);
-                            ConnectionList streamObj = origin as ConnectionList;
+                            PdfDictionary streamObj = origin as PdfDictionary;
                             PdfArray array = origin as PdfArray;
                             // An array result is indexed only when AllocateNode is inside its
                             // bounds; otherwise the entry itself is tried as a dictionary.
                             if ((array != null) && (activeWrapper >= 0) && (activeWrapper < array.JoinTextFile)) {
-                                streamObj = array[activeWrapper] as ConnectionList;
+                                streamObj = array[activeWrapper] as PdfDictionary;
                             }
                             if ((streamObj != null)) {
                                 rootPage.DeleteIcon.NavigateTextFile.TryGetValue(streamObj, out nextUrl);
@@ -264,7 +264,7 @@ namespace GARSALIX.Applications.PDFXplorer {
                 return nextUrl;
             }
         }
-        internal ConnectionList SearchLine {
+        internal PdfDictionary SearchLine {
             get { return activePropStore; }
             set { activePropStore = value; }
         }
@@ -288,14 +288,14 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// <returns></returns>
         public byte[] DisconnectBitmap() {
             byte[] buffer = null;
-            ConnectionList parent = activePropStore;
+            PdfDictionary parent = activePropStore;
             // Throws if SearchLine was never set, since the entry is read before any null check.
             PdfArray parentArr = parent[AspectSettings.queryAvailable] as PdfArray;
             if ((parentArr != null) && (parentArr.JoinTextFile > QueueHelper.SearchFile(2638749))) {
-                parent = parentArr[QueueHelper.SearchFile(2638757)] as ConnectionList;
+                parent = parentArr[QueueHelper.SearchFile(2638757)] as PdfDictionary;
             }
             if (parent != null) {
-                ConnectionList grandPa = parent[AspectSettings.nextName] as ConnectionList;
+                PdfDictionary grandPa = parent[AspectSettings.nextName] as PdfDictionary;
                 if (grandPa != null) {
                     ViewEditor bitmap = grandPa[AspectSettings.firstNames] as ViewEditor;
                     // Keys are tried in a fixed order and the first match wins.

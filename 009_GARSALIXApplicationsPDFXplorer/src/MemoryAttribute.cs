@@ -65,7 +65,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// not rebuilt, so the stored entries stay as read.
         /// </summary>
         internal MemoryAttribute(
-            ConnectionList keywordsID)
+            PdfDictionary keywordsID)
             :
             base(keywordsID)
         {
@@ -434,7 +434,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			PdfArray points = new PdfArray();
 			points.CheckDeployment(AspectSettings.nextGenerator);
 
-			ConnectionList points1 = new ConnectionList();
+			PdfDictionary points1 = new PdfDictionary();
 			points1[AspectSettings.versionList] = points;
 
 			ReferenceManager lines1 = new ReferenceManager();
@@ -449,7 +449,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			lines1[AspectSettings.parentLog] = AspectSettings.uriCache;
 
-			ConnectionList Lines2 = new ConnectionList();
+			PdfDictionary Lines2 = new PdfDictionary();
 			Lines2[LineManager.ExtractControl(656374)] = lines1;
 
 			points1[AspectSettings.addressSet] = Lines2;
@@ -731,7 +731,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			serializationInfo.UnregisterActivator = TemplateResolver.ToggleBitmap(serializationInfo.UnregisterActivator);
 			serializationInfo[AspectSettings.outputInitialized] = AspectSettings.fontMap;
 
-			ConnectionList fontInfo = new ConnectionList();
+			PdfDictionary fontInfo = new PdfDictionary();
 			fontInfo[AspectSettings.containerDisposed] = serializationInfo;
 
 			// Replaces any earlier appearance. parentMapping is refreshed from the same object, so it

@@ -53,7 +53,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Initializes a font instance from a font dictionary
 		/// </summary>
-		internal MemoryLoader(ConnectionList keywordsID,
+		internal MemoryLoader(PdfDictionary keywordsID,
 					       Boolean windowAvailable)
 		{
 			firstCategory = new ConfigSite();
@@ -63,7 +63,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			UInt32 memoryPermanent = 0;
 
 			// look for embedded font data streams and create fonts from them
-			ConnectionList innerADomain = (TestNetwork[AspectSettings.nextName] as ConnectionList);
+			PdfDictionary innerADomain = (TestNetwork[AspectSettings.nextName] as PdfDictionary);
 			if (innerADomain != null)
 			{
 				ViewEditor embFontEntry = (innerADomain[AspectSettings.lastCaption] as ViewEditor);
@@ -93,7 +93,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			GroupEditor fdDesc = (keywordsID[AspectSettings.currentNode] as GroupEditor);
 			if (fdDesc == null)
 			{
-				ConnectionList pDesc = (keywordsID[AspectSettings.currentNode] as ConnectionList);
+				PdfDictionary pDesc = (keywordsID[AspectSettings.currentNode] as PdfDictionary);
 				if (pDesc != null)
 					fdDesc = (pDesc[AspectSettings.fontLength] as GroupEditor);
 			}
@@ -289,15 +289,15 @@ namespace GARSALIX.Applications.PDFXplorer
 			get
 			{
 				Double m = 0;
-				ConnectionList iadf = null;
+				PdfDictionary iadf = null;
 
                 if (NavigateAssembly)
-                    iadf = TestNetwork[AspectSettings.nextName] as ConnectionList;
+                    iadf = TestNetwork[AspectSettings.nextName] as PdfDictionary;
 				else
 				{
 					PdfArray desc = TestNetwork[AspectSettings.queryAvailable] as PdfArray;
-					ConnectionList tsub = desc[0] as ConnectionList;
-					iadf = tsub[AspectSettings.nextName] as ConnectionList;
+					PdfDictionary tsub = desc[0] as PdfDictionary;
+					iadf = tsub[AspectSettings.nextName] as PdfDictionary;
 				}
 
 				m = iadf.EnableSelection(LineManager.ExtractControl(405700), 0);
@@ -428,16 +428,16 @@ namespace GARSALIX.Applications.PDFXplorer
 			AllocateView();        
 
 			// Get Notiace Numbers
-			ConnectionList m = (TestNetwork[AspectSettings.nextName] as ConnectionList);
+			PdfDictionary m = (TestNetwork[AspectSettings.nextName] as PdfDictionary);
 			if (m == null)
 			{
 				PdfArray desc = (TestNetwork[AspectSettings.queryAvailable] as PdfArray);
 				if (desc != null)
 				{
-					ConnectionList tsub = (desc[0] as ConnectionList);
+					PdfDictionary tsub = (desc[0] as PdfDictionary);
 					if (tsub != null)
 					{
-						m = (tsub[AspectSettings.nextName] as ConnectionList);
+						m = (tsub[AspectSettings.nextName] as PdfDictionary);
 					}
 				}
 			}
@@ -486,7 +486,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				PdfArray desc = (TestNetwork[AspectSettings.queryAvailable] as PdfArray);
 				if (desc != null)
 				{
-					ConnectionList tsub = (desc[0] as ConnectionList);
+					PdfDictionary tsub = (desc[0] as PdfDictionary);
 					if (tsub != null)
 					{
 						widths = (tsub[AspectSettings.firstSyncObject] as PdfArray);
@@ -593,7 +593,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			MemoryLoader newFont = this;
 			if (windowAvailable == null)
 			{
-				ConnectionList innerADomain = (TestNetwork[AspectSettings.nextName] as ConnectionList);
+				PdfDictionary innerADomain = (TestNetwork[AspectSettings.nextName] as PdfDictionary);
 				if (innerADomain != null)
 				{
 					ViewEditor embFontEntry = (innerADomain[AspectSettings.lastCaption] as ViewEditor);
@@ -844,7 +844,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (!NavigateAssembly)
 			{
 				PdfArray desc = (TestNetwork[AspectSettings.queryAvailable] as PdfArray);
-				ConnectionList tsub = desc[0] as ConnectionList;
+				PdfDictionary tsub = desc[0] as PdfDictionary;
 				PdfArray widths = (tsub[AspectSettings.firstSyncObject] as PdfArray);
 				
 				NavigateStub(keywordsID, widths);
@@ -858,7 +858,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (!NavigateAssembly)
 			{
 				PdfArray desc = (TestNetwork[AspectSettings.queryAvailable] as PdfArray);
-				ConnectionList tsub = desc[0] as ConnectionList;
+				PdfDictionary tsub = desc[0] as PdfDictionary;
 				PdfArray widths = (tsub[AspectSettings.firstSyncObject] as PdfArray);
 									
 				for (Int32 i = 0; i < keywordsID.Length; i ++)
@@ -1014,7 +1014,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		(GroupEditor    keywordsID)
 		{
 			// Set Broad Orientation
-			ConnectionList innerDomain = activePropStore;
+			PdfDictionary innerDomain = activePropStore;
 			// The same entry is written to the top-level dictionary, to the first descendant if
 			// there is one, and to that dictionary's font-data dictionary. This keeps all three
 			// consistent.
@@ -1024,12 +1024,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			PdfArray desc = (innerDomain[AspectSettings.queryAvailable] as PdfArray);
 			if (desc != null)
 			{
-				innerDomain = (desc[0] as ConnectionList);
+				innerDomain = (desc[0] as PdfDictionary);
 				innerDomain[AspectSettings.rootOptions] = keywordsID;
 			}
 
 			// Set Cmap
-			ConnectionList innerADomain = (innerDomain[AspectSettings.nextName] as ConnectionList);
+			PdfDictionary innerADomain = (innerDomain[AspectSettings.nextName] as PdfDictionary);
 			if (innerADomain != null)
 			{
 				innerADomain[AspectSettings.lockList] = keywordsID;

@@ -5,11 +5,11 @@ namespace GARSALIX.Applications.PDFXplorer {
  /// construction.
  /// </summary>
  public abstract class MemoryService {
-  protected ConnectionList keywordsID;
+  protected PdfDictionary keywordsID;
   public MemoryService() {
-   this.keywordsID = new ConnectionList();
+   this.keywordsID = new PdfDictionary();
   }
-  internal ConnectionList ExtractControl {
+  internal PdfDictionary ExtractControl {
    get {
     return this.keywordsID;
    }
@@ -36,7 +36,7 @@ namespace GARSALIX.Applications.PDFXplorer {
   /// <summary>
   /// Returns null when the type entry is absent, not a GroupEditor, or names neither known subtype.
   /// </summary>
-  internal static MemoryService ToggleDialog(ConnectionList keywordsID) {
+  internal static MemoryService ToggleDialog(PdfDictionary keywordsID) {
    MemoryService result = null;
    GroupEditor identifier = keywordsID[AspectSettings.dataCount] as GroupEditor;
    if (identifier != null) if (identifier.EditPage == LineManager.ExtractControl(23955)) result = new PcitureStream(keywordsID); else if (identifier.EditPage == LineManager.ExtractControl(23970)) result = new DiskDictionary(keywordsID);

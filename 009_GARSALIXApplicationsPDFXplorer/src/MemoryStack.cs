@@ -17,7 +17,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// A wrapped dictionary leaves the list null.
 		/// </summary>
-		internal MemoryStack(ConnectionList keywordsID) : base(keywordsID)
+		internal MemoryStack(PdfDictionary keywordsID) : base(keywordsID)
 		{
 		}
 

@@ -6,19 +6,19 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class MenuInvoker
 	{
-		private ConnectionList windowAvailable;
+		private PdfDictionary windowAvailable;
 
 		public MenuInvoker()
 		{
 			windowAvailable = new ReferenceManager();
 		}
 
-		internal MenuInvoker(ConnectionList keywordsID)
+		internal MenuInvoker(PdfDictionary keywordsID)
 		{
 			windowAvailable = keywordsID;
 		}
 
-		public ConnectionList JoinEmulator
+		public PdfDictionary JoinEmulator
 		{
 			get { return windowAvailable; }
 		}

@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Internal use only.
         /// </summary>
         /// <param name="objectMetadata"></param>
-        static internal MenuItemAttribute ToggleDialog(ConnectionList objectMetadata)
+        static internal MenuItemAttribute ToggleDialog(PdfDictionary objectMetadata)
         {
             MenuItemAttribute memoryRwob = null;
             // Branches on the nextFilter number. An unknown value, or an unknown
@@ -55,9 +55,9 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else if (chapterSortable == QueueHelper.SearchFile(1430102))
             {
-                // If lineDisposed is missing or is not a ConnectionList, the result is null, not
+                // If lineDisposed is missing or is not a PdfDictionary, the result is null, not
                 // an empty PluginHelper.
-                ConnectionList mouseItem = objectMetadata[AspectSettings.lineDisposed] as ConnectionList;
+                PdfDictionary mouseItem = objectMetadata[AspectSettings.lineDisposed] as PdfDictionary;
                 if (mouseItem != null)
                 {
                     StreamCollection surfaceContext = StreamCollection.SortEmulator(mouseItem);
@@ -392,7 +392,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public ConnectionList SearchFile
+        public PdfDictionary SearchFile
         {
             get
             {

@@ -24,7 +24,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		/// <summary>
 		/// The source array is used in place; only even positions are read and anything that is not
-		/// a ConnectionList is skipped.
+		/// a PdfDictionary is skipped.
 		/// </summary>
 		internal MenuItemLoader(PdfArray source)
 		{
@@ -32,7 +32,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			for (int i = 0; i < source.JoinTextFile; i+=2)
 			{
-				ConnectionList item = source[i] as ConnectionList; 
+				PdfDictionary item = source[i] as PdfDictionary; 
 				if (item != null)
 				{
 					ActivatorSerializer item2 = new ActivatorSerializer(item); 

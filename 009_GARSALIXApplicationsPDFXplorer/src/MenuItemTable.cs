@@ -51,12 +51,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			ToggleBitmap[AspectSettings.managerHeader] = AspectSettings.nameLength;
 		}
 
-		internal MenuItemTable(ConnectionList keywordsID)
-			: this(keywordsID, new System.Collections.Generic.Dictionary<ConnectionList, PageResolver>())
+		internal MenuItemTable(PdfDictionary keywordsID)
+			: this(keywordsID, new System.Collections.Generic.Dictionary<PdfDictionary, PageResolver>())
 		{
 		}
 
-		internal MenuItemTable(ConnectionList keywordsID, System.Collections.Generic.Dictionary<ConnectionList, PageResolver> windowAvailable)
+		internal MenuItemTable(PdfDictionary keywordsID, System.Collections.Generic.Dictionary<PdfDictionary, PageResolver> windowAvailable)
 			: base((DriveStack)QueueHelper.SearchFile(48481), keywordsID, windowAvailable)
 		{
 			// A script given as plain text and not as a stream is converted to a stream once at

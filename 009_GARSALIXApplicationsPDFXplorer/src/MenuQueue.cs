@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class MenuQueue
     {
-    private ConnectionList keywordsID;
+    private PdfDictionary keywordsID;
         public MenuQueue()
             : base()
         {
@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.keywordsID[AspectSettings.activeGenerator] = new PdfNumber(QueueHelper.ToggleAssistant(0x285319));
         }
 
-        internal MenuQueue(ConnectionList keywordsID)
+        internal MenuQueue(PdfDictionary keywordsID)
             : base()
         {
             // Shares the given dictionary rather than copying it, so changes show in the caller's
@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.keywordsID = keywordsID;
         }
 
-        internal ConnectionList ExtractControl
+        internal PdfDictionary ExtractControl
         {
             get
             {

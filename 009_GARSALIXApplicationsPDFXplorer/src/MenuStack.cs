@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 	/// </summary>
 	public class MenuStack {
 
-		private ConnectionList keywordsID;
+		private PdfDictionary keywordsID;
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="MenuStack"/> class.
@@ -20,14 +20,14 @@ namespace GARSALIX.Applications.PDFXplorer {
 			this.RebuildToolbar = QueueHelper.ToggleAssistant(2643262);
 		}
 
-		internal MenuStack(ConnectionList keywordsID) {
+		internal MenuStack(PdfDictionary keywordsID) {
 			this.keywordsID = keywordsID;
 		}
 
 		/// <summary>
-		/// Gets/sets the underlying <see cref="ConnectionList"/>.
+		/// Gets/sets the underlying <see cref="PdfDictionary"/>.
 		/// </summary>
-		internal ConnectionList ExtractControl {
+		internal PdfDictionary ExtractControl {
 			get { return this.keywordsID; }
 			set { this.keywordsID = value; }
 		}

@@ -406,7 +406,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public global::GARSALIX.Applications.PDFXplorer.ConnectionList CheckServer
+        public global::GARSALIX.Applications.PDFXplorer.PdfDictionary CheckServer
         {
             get
             {
@@ -626,7 +626,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private StoreScope activeLog;   // Active Log
 
-        private ConnectionList handlerEnabled;   // Handler Enabled
+        private PdfDictionary handlerEnabled;   // Handler Enabled
 
         private StoreScope nodeHeader;   // Node Header
 

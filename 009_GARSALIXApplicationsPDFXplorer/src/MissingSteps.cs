@@ -26,7 +26,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// The object dictionary after an "obj" token of the rescan, its stream data skipped; takes the two
         /// trailer entries of a cross-reference stream into the refs.
         /// </summary>
-        private ConnectionList ClearDomain(ref PdfObject keywordsEntry, ref PdfObject outputEntry)
+        private PdfDictionary ClearDomain(ref PdfObject keywordsEntry, ref PdfObject outputEntry)
         {
             throw new NotSupportedException("Assistant.ClearDomain: the stream-skip step needs token kinds under lost names and a key only the hidden name table holds.");
         }

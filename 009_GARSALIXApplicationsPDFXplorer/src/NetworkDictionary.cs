@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // entry that names a default image.
             this.keywordsID[AspectSettings.managerHeader] =
                 (PdfObject)AspectSettings.sessionMap;
-            ConnectionList columns = new ConnectionList();
+            PdfDictionary columns = new PdfDictionary();
             columns[AspectSettings.lastOutput] = (PdfObject)
                 new SolutionService("MessageMonitor.png");
             this.keywordsID[AspectSettings.lockCollection] = (PdfObject)columns;

@@ -47,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // The nested list is built in full before it is stored, so the entry never holds a
             // partial list.
-            ConnectionList AttachView = new ConnectionList();
+            PdfDictionary AttachView = new PdfDictionary();
             AttachView[AspectSettings.managerHeader] =
                 AspectSettings.managerHeader;
             AttachView[AspectSettings.firstSyncObject] =
@@ -77,7 +77,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Initializes a new instance of the <see cref="NetworkFactory"/> class.
         /// </summary>
-        internal NetworkFactory(string keywordsID, ConnectionList windowAvailable,
+        internal NetworkFactory(string keywordsID, PdfDictionary windowAvailable,
             bool firstCategory, bool lastHandler)
             : base(keywordsID)
         {

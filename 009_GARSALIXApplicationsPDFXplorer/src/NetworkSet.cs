@@ -40,7 +40,7 @@ public class NetworkSet
 	{
 		// The document is opened with the given password string; no extra dictionary is passed.
 		DatabaseQueue databaseQueue = new DatabaseQueue(keywordsID, windowAvailable, (PartitionDictionary)null);
-		ConnectionList connectionList = databaseQueue.DisconnectBitmap[AspectSettings.versionInstance] as ConnectionList;
+		PdfDictionary connectionList = databaseQueue.DisconnectBitmap[AspectSettings.versionInstance] as PdfDictionary;
 		Random random = databaseQueue.OpenStream();
 		// One random buffer is used as both keys passed to JoinEmulator below, so the two are
 		// always equal.

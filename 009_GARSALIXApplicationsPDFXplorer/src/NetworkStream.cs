@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
 {
     public class NetworkStream : MemoryLoader
     {
-        internal NetworkStream(ConnectionList keywordsID, bool windowAvailable)
+        internal NetworkStream(PdfDictionary keywordsID, bool windowAvailable)
             : base(keywordsID, windowAvailable)
         {
         }

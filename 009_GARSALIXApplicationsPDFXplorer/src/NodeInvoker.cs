@@ -38,7 +38,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.FormatRegistry(true);
         }
 
-        internal NodeInvoker(ConnectionList host)
+        internal NodeInvoker(PdfDictionary host)
             : base(host)
         {
             this.category = VectorToken.Architecture;
@@ -205,7 +205,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     this.parentMapping = value;
                     if (this.parentMapping != null)
                     {
-                        ConnectionList packID = new ConnectionList();
+                        PdfDictionary packID = new PdfDictionary();
                         packID[AspectSettings.containerDisposed] = this.parentMapping.GenerateView;
                         this.BuildAssistant[AspectSettings.previousNames] = packID;
                         // The flag is set before the dependent values are copied, and only when a

@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class NodeSite
     {
-        private ConnectionList keywordsID;
+        private PdfDictionary keywordsID;
 
         /// <summary>
         /// A new instance seeds the dictionary with a type entry, a default name entry and two
@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Adopts an existing dictionary as is; nothing is added or checked, so entries that are
         /// absent fall back to the getter defaults.
         /// </summary>
-        internal NodeSite(ConnectionList keywordsID)
+        internal NodeSite(PdfDictionary keywordsID)
         {
             this.keywordsID = keywordsID;
         }
@@ -38,7 +38,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Exposes the underlying dictionary so a parent wrapper can store this object as its own
         /// entry.
         /// </summary>
-        internal ConnectionList ExtractControl
+        internal PdfDictionary ExtractControl
         {
             get
             {

@@ -166,7 +166,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					this[AspectSettings.outputInitialized] = (PdfObject)AspectSettings.idSet;
 					// The raw stream is copied through AssistantHelper into a fresh
 					// BitmapEventArgs, which then becomes the stored content.
-					AssistantHelper docType = new AssistantHelper(new ConnectionList());
+					AssistantHelper docType = new AssistantHelper(new PdfDictionary());
 					BitmapEventArgs compiler = new BitmapEventArgs();
 					docType.ListActivity(keywordsID, compiler);
 					UnregisterActivator = compiler;
@@ -503,7 +503,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Uses the given dictionary as the root; it is not copied, so later changes through this
 		/// tree change that dictionary.
 		/// </summary>
-		internal StubFactory(ConnectionList keywordsID)
+		internal StubFactory(PdfDictionary keywordsID)
 		{
 			this.keywordsID = keywordsID;
 		}
@@ -511,7 +511,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		#endregion Constructors
 		#region Internal Properties
 
-		internal ConnectionList ExtractControl
+		internal PdfDictionary ExtractControl
 		{
 			get { return keywordsID; }
 		}
@@ -520,7 +520,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		#region Fields
 
-		private ConnectionList keywordsID;
+		private PdfDictionary keywordsID;
 
 		#endregion Fields
 		#region Methods
@@ -544,13 +544,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				// The path ends at the leaf the name falls into, or at the last child when the
 				// name is past every range.
-				List<ConnectionList> firstCategory = LoadOutline(sizeType, keywordsID);
+				List<PdfDictionary> firstCategory = LoadOutline(sizeType, keywordsID);
 
 				// Limits on the path are widened before the insert so each node's range still
 				// covers the new name.
 				ToggleBitmap(firstCategory, keywordsID);
 
-				ConnectionList line = firstCategory[firstCategory.Count - QueueHelper.SearchFile(1872202)];
+				PdfDictionary line = firstCategory[firstCategory.Count - QueueHelper.SearchFile(1872202)];
 
 				PdfArray calendar = line[AspectSettings.nodeDisposed] as PdfArray;
 
@@ -582,11 +582,11 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				PdfArray sizeType = this.keywordsID[AspectSettings.filterToken] as PdfArray;
 
-				List<ConnectionList> firstCategory = IncreaseXmlFile(sizeType, keywordsID);
+				List<PdfDictionary> firstCategory = IncreaseXmlFile(sizeType, keywordsID);
 
 				// IncreaseXmlFile adds null when no range at a level holds the name, so a null
 				// last element means the name is not in the tree.
-				ConnectionList line = firstCategory[firstCategory.Count - QueueHelper.SearchFile(1872206)];
+				PdfDictionary line = firstCategory[firstCategory.Count - QueueHelper.SearchFile(1872206)];
 
 				if (line != null)
 				{
@@ -615,9 +615,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				PdfArray sizeType = this.keywordsID[AspectSettings.filterToken] as PdfArray;
 
-				List<ConnectionList> firstCategory = IncreaseXmlFile(sizeType, keywordsID);
+				List<PdfDictionary> firstCategory = IncreaseXmlFile(sizeType, keywordsID);
 
-				ConnectionList line = firstCategory[firstCategory.Count - QueueHelper.SearchFile(1872210)];
+				PdfDictionary line = firstCategory[firstCategory.Count - QueueHelper.SearchFile(1872210)];
 
 				if (line != null)
 				{
@@ -722,22 +722,22 @@ namespace GARSALIX.Applications.PDFXplorer
 			return keywords;
 		}
 
-		private List<ConnectionList> LoadOutline(PdfArray keywordsID, string windowAvailable)
+		private List<PdfDictionary> LoadOutline(PdfArray keywordsID, string windowAvailable)
 		{
-			List<ConnectionList> comparison = new List<ConnectionList>();
+			List<PdfDictionary> comparison = new List<PdfDictionary>();
 			LoadOutline(keywordsID, windowAvailable, comparison);
 			return comparison;
 		}
 
-		private void LoadOutline(PdfArray keywordsID, string windowAvailable, List<ConnectionList> firstCategory)
+		private void LoadOutline(PdfArray keywordsID, string windowAvailable, List<PdfDictionary> firstCategory)
 		{
-			ConnectionList compiler = null;
+			PdfDictionary compiler = null;
 
 			for (int propType = QueueHelper.SearchFile(1872270); propType < keywordsID.JoinTextFile; propType += QueueHelper.SearchFile(1872294))
 			{
 				compiler = null;
 
-				ConnectionList docType = keywordsID[propType] as ConnectionList;
+				PdfDictionary docType = keywordsID[propType] as PdfDictionary;
 
 				PdfArray sizeType = docType[AspectSettings.keywordsHeader] as PdfArray;
 
@@ -768,7 +768,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		private void ToggleBitmap(List<ConnectionList> keywordsID, string windowAvailable)
+		private void ToggleBitmap(List<PdfDictionary> keywordsID, string windowAvailable)
 		{
 			for (int compiler = QueueHelper.SearchFile(1872298);
 				compiler < keywordsID.Count;
@@ -794,14 +794,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		private List<ConnectionList> IncreaseXmlFile(PdfArray keywordsID, string windowAvailable)
+		private List<PdfDictionary> IncreaseXmlFile(PdfArray keywordsID, string windowAvailable)
 		{
-			List<ConnectionList> comparison = new List<ConnectionList>();
+			List<PdfDictionary> comparison = new List<PdfDictionary>();
 			IncreaseXmlFile(keywordsID, windowAvailable, comparison);
 			return comparison;
 		}
 
-		private void IncreaseXmlFile(PdfArray keywordsID, string windowAvailable, List<ConnectionList> firstCategory)
+		private void IncreaseXmlFile(PdfArray keywordsID, string windowAvailable, List<PdfDictionary> firstCategory)
 		{
 			// The flag stays set only when no child range holds the name; a null is then added to
 			// mark the miss.
@@ -811,7 +811,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					compiler < keywordsID.JoinTextFile;
 					compiler += QueueHelper.SearchFile(1872374))
 			{
-				ConnectionList propType = keywordsID[compiler] as ConnectionList;
+				PdfDictionary propType = keywordsID[compiler] as PdfDictionary;
 
 				PdfArray sizeType = propType[AspectSettings.keywordsHeader] as PdfArray;
 
@@ -854,7 +854,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.keywordsID[AspectSettings.nodeDisposed] = keywords;
 		}
 
-		private void ListActivity(PdfArray keywordsID, ConnectionList windowAvailable)
+		private void ListActivity(PdfArray keywordsID, PdfDictionary windowAvailable)
 		{
 			PdfArray compiler = windowAvailable[AspectSettings.nodeDisposed] as PdfArray;
 			if (compiler != null)
@@ -887,7 +887,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						tree < calendar.JoinTextFile;
 						tree += QueueHelper.SearchFile(1872414))
 				{
-					ConnectionList coordinates = calendar[tree] as ConnectionList;
+					PdfDictionary coordinates = calendar[tree] as PdfDictionary;
 					ListActivity(keywordsID, coordinates);
 				}
 			}
@@ -1017,11 +1017,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
 					if (startNode)
 					{
-						ConnectionList firstKid = tree[QueueHelper.SearchFile(1872598)] as ConnectionList;
+						PdfDictionary firstKid = tree[QueueHelper.SearchFile(1872598)] as PdfDictionary;
 						PdfArray firstKidLimits = firstKid[AspectSettings.keywordsHeader] as PdfArray;
 						SolutionService lowName = firstKidLimits[QueueHelper.SearchFile(1872602)] as SolutionService;
 
-						ConnectionList lastKid = tree[tree.JoinTextFile - QueueHelper.SearchFile(1872606)] as ConnectionList;
+						PdfDictionary lastKid = tree[tree.JoinTextFile - QueueHelper.SearchFile(1872606)] as PdfDictionary;
 						PdfArray lastKidLimits = lastKid[AspectSettings.keywordsHeader] as PdfArray;
 						SolutionService highName = lastKidLimits[QueueHelper.SearchFile(1872610)] as SolutionService;
 
@@ -1049,11 +1049,11 @@ namespace GARSALIX.Applications.PDFXplorer
 
 				if (line != null)
 				{
-					ConnectionList headKid = tree[QueueHelper.SearchFile(1872642)] as ConnectionList;
+					PdfDictionary headKid = tree[QueueHelper.SearchFile(1872642)] as PdfDictionary;
 					PdfArray headLimits = headKid[AspectSettings.keywordsHeader] as PdfArray;
 					SolutionService headName = headLimits[QueueHelper.SearchFile(1872646)] as SolutionService;
 
-					ConnectionList tailKid = tree[tree.JoinTextFile - QueueHelper.SearchFile(1872650)] as ConnectionList;
+					PdfDictionary tailKid = tree[tree.JoinTextFile - QueueHelper.SearchFile(1872650)] as PdfDictionary;
 					PdfArray tailLimits = tailKid[AspectSettings.keywordsHeader] as PdfArray;
 					SolutionService tailName = tailLimits[QueueHelper.SearchFile(1872654)] as SolutionService;
 

@@ -13,7 +13,7 @@ namespace GARSALIX.Applications.PDFXplorer
         protected ActivityScope activeWrapper;
 
         protected ConnectionLoader nextUrl;
-        protected ConnectionList activePropStore;
+        protected PdfDictionary activePropStore;
 
         private double rootVariable;
         protected bool versionMap;
@@ -124,7 +124,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public ConnectionList TestNetwork
+        public PdfDictionary TestNetwork
         {
             get
             {
@@ -551,7 +551,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// with key 408158. It returns null when no branch matches, and also when the last branch
         /// finds no entry under key 408262.
         /// </summary>
-        internal static OptionsTree PublishImage(ConnectionList keywordsID)
+        internal static OptionsTree PublishImage(PdfDictionary keywordsID)
         {
             OptionsTree managerNetwork = null;
 
@@ -561,7 +561,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // Convert element to appropriate version
             if (pictureConvert == LineManager.ExtractControl(20919))
             {
-                ConnectionList logItem = keywordsID[AspectSettings.nextName] as ConnectionList;
+                PdfDictionary logItem = keywordsID[AspectSettings.nextName] as PdfDictionary;
                 if (logItem == null)
                 {
                     managerNetwork = new FileDesigner(keywordsID);
@@ -615,7 +615,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     PdfArray forms = keywordsID.InsertActivity(LineManager.ExtractControl(408262), null);
                     if (forms != null)
                     {
-                        ConnectionList versionCollection = forms[QueueHelper.SearchFile(1385605)] as ConnectionList;
+                        PdfDictionary versionCollection = forms[QueueHelper.SearchFile(1385605)] as PdfDictionary;
                         pictureConvert = versionCollection.BuildEmulator(LineManager.ExtractControl(2322), "");
                         if (pictureConvert == LineManager.ExtractControl(21050))
                         {

@@ -88,7 +88,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				value = value.Substring(5);
 			}
 			ReferenceService parser = new ReferenceService(new FixedCapacityStream(Encoding.UTF8.GetBytes(value)));
-			ConnectionList dictionary = parser.DeleteDomain(new byte[16], 0, 0);
+			PdfDictionary dictionary = parser.DeleteDomain(new byte[16], 0, 0);
 			if (dictionary == null)
 			{
 				XtraMessageBox.Show(Resources.App_Page_4, Resources.App_Page_2, MessageBoxButtons.OK);
@@ -218,7 +218,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// caller keeps the dialog open. In hex mode, separators and "0x" prefixes are stripped
 		/// first, so "0x41 0x42" becomes "4142" and yields two bytes.
 		/// </summary>
-		private bool CreateStreamFromText(ConnectionList dictionary)
+		private bool CreateStreamFromText(PdfDictionary dictionary)
 		{
 			byte[] array;
 			string text = this.dataMemoEdit.Text;
@@ -270,7 +270,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// the edited one. Otherwise the named file is copied in 4096-byte chunks. Returns true on
 		/// failure, after clearing the stream.
 		/// </summary>
-		private bool CreateStreamFromFile(ConnectionList dictionary)
+		private bool CreateStreamFromFile(PdfDictionary dictionary)
 		{
 			if (this.streamObject != null)
 			{
@@ -316,7 +316,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Renders the dictionary entries as editable text for the dictionary memo.
 		/// </summary>
-		private string FormatDictionary(ConnectionList dictionary)
+		private string FormatDictionary(PdfDictionary dictionary)
 		{
 			StringBuilder stringBuilder = new StringBuilder();
 			stringBuilder.Append(Resources.App_Page_11);

@@ -395,7 +395,7 @@ namespace GARSALIX.Applications.PDFXplorer
       referenceType[QueueHelper.SearchFile(60265)] = new PdfNumber(propertyVectorMin.SearchFile);
       referenceType[QueueHelper.SearchFile(60269)] = new PdfNumber(propertyVectorMin.RebuildToolbar);
       double valuePackageVector = DeleteIcon.DeleteDomain;
-      ConnectionList copyMenu = pathCollection.CopyMenu;
+      PdfDictionary copyMenu = pathCollection.CopyMenu;
       GroupEditor propertyPackageNodes = AspectSettings.versionInitialized;
       double[] array = new double[QueueHelper.SearchFile(60273)];
       array[QueueHelper.SearchFile(60277)] = Math.Min(propertyVectorMin.SearchFile, propertyVectorMax.SearchFile) -

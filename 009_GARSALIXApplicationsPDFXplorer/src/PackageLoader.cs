@@ -14,12 +14,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.keywordsID = keywordsID;
 			for (int i = QueueHelper.SearchFile(14725); i < keywordsID.JoinTextFile; i += QueueHelper.SearchFile(14729))
 			{
-				ConnectionList xynode = keywordsID[i] as ReferenceManager;
+				PdfDictionary xynode = keywordsID[i] as ReferenceManager;
 				// Array entries may be indirect, so these are resolved to a dictionary before
 				// creating the function.
 				if (xynode == null)
 				{
-					ConnectionList sourceNode = keywordsID.QuoteAssembly(i) as ConnectionList;
+					PdfDictionary sourceNode = keywordsID.QuoteAssembly(i) as PdfDictionary;
 					if (sourceNode != null)
 					{
 						xynode = sourceNode.ClearDisk();

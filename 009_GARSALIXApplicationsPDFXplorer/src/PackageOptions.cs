@@ -54,7 +54,7 @@ namespace GARSALIX.Applications.PDFXplorer
             "",
         };
 
-        internal PackageOptions(ConnectionList keywordsID)
+        internal PackageOptions(PdfDictionary keywordsID)
             : base(keywordsID)
         {
             ResolvePane();

@@ -17,7 +17,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	{
 		private char colorInitialized;
 
-		private ConnectionList valuesCount;
+		private PdfDictionary valuesCount;
 
 		private DevExpress.XtraEditors.LabelControl currentCategory;
 
@@ -113,7 +113,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Builds the result pair. The name entry is created only when colorInitialized equals a
 		/// fixed mode; otherwise that slot stays null. The second slot holds the last focused
-		/// ConnectionList, which may be null.
+		/// PdfDictionary, which may be null.
 		/// </summary>
 		public PdfObject[] ToggleMenu()
 		{
@@ -137,13 +137,13 @@ namespace GARSALIX.Applications.PDFXplorer
 				return;
 			}
 			// A node whose tag is not a MenuItemLayout, or a MenuItemLayout with no Owner, is checked as a
-			// ConnectionList against a fixed SelectToolbar value and left unexpanded when it matches.
+			// PdfDictionary against a fixed SelectToolbar value and left unexpanded when it matches.
 			// A null tag reaches site.Data, so every node built here carries a MenuItemLayout,
 			// ClientList or DatabaseQueue tag.
 			MenuItemLayout site = colorInitialized.Node.Tag as MenuItemLayout;
 			if (site == null ? FileStream.ProcessOutline(2441644) != 0 : site.Owner == null)
 			{
-				ConnectionList stack = site.Data as ConnectionList;
+				PdfDictionary stack = site.Data as PdfDictionary;
 				if (stack.PublishImage == FileStream.ProcessOutline(2441648))
 				{
 					return;
@@ -242,7 +242,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				else
 				{
-					ConnectionList stack = serializer.Data as ConnectionList;
+					PdfDictionary stack = serializer.Data as PdfDictionary;
 					// Dictionary entries are added in the order ListClient returns them, each
 					// keeping the stack as its owner and its own name as key.
 					string[] names = stack.HideNode;
@@ -271,7 +271,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 				else
 				{
-					ConnectionList stack = serializer.Data as ConnectionList;
+					PdfDictionary stack = serializer.Data as PdfDictionary;
 					string[] names = stack.HideNode;
 					foreach (string name in names)
 					{
@@ -375,7 +375,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Follows the focused node. The accept button is enabled only for nodes whose serializer
 		/// has no Owner (or by a fixed rule when there is no serializer), and valuesCount keeps the
-		/// last picked value cast to ConnectionList. A non-ConnectionList value leaves valuesCount null.
+		/// last picked value cast to PdfDictionary. A non-PdfDictionary value leaves valuesCount null.
 		/// </summary>
 		private void UpdateTextFile(object wrapperSet, FocusedNodeChangedEventArgs colorInitialized)
 		{
@@ -387,7 +387,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				managerID.Enabled = serializer == null ? FileStream.ProcessOutline(2441856) != 0 : serializer.Owner == null;
 				if (serializer != null)
 				{
-					valuesCount = serializer.Data as ConnectionList;
+					valuesCount = serializer.Data as PdfDictionary;
 				}
 			}
 		}

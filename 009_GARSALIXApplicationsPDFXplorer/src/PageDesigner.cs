@@ -11,16 +11,16 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// Collection whose items mirror a list kept in the store; every change is written through
 		/// to that list.
 		/// </summary>
-		private ConnectionList keywordsID;
+		private PdfDictionary keywordsID;
 
-		internal PageDesigner(ConnectionList keywordsID) {
+		internal PageDesigner(PdfDictionary keywordsID) {
 			this.keywordsID = keywordsID;
 
 			// Rebuilds items from the stored list, skipping entries that are not property stores.
 			PdfArray demoList = this.keywordsID.InsertActivity(LineManager.ExtractControl(502733), null);
 			if (demoList != null) {
 				for (int i = QueueHelper.SearchFile(2643278); i < demoList.JoinTextFile; i += QueueHelper.SearchFile(2643282)) {
-					ConnectionList demoState = demoList[i] as ConnectionList;
+					PdfDictionary demoState = demoList[i] as PdfDictionary;
 					if (demoState != null) {
 						MenuStack demoInfo = new MenuStack(demoState);
 						this.Add(demoInfo);

@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class PageTextToken : ComponentConverter
 	{
-		internal PageTextToken(DiskDesigner keywordsID, string windowAvailable, ConnectionList firstCategory)
+		internal PageTextToken(DiskDesigner keywordsID, string windowAvailable, PdfDictionary firstCategory)
 			: base(NetworkInvoker.windowAvailable)
 		{
 			AttachProcess = keywordsID;
@@ -24,7 +24,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public string SaveSymbol { get; private set; }
 
 		/// <summary>The font dictionary.</summary>
-		public ConnectionList JoinTextFile { get; private set; }
+		public PdfDictionary JoinTextFile { get; private set; }
 
 		protected override IEnumerable<PartitionCollection> Points()
 		{

@@ -6,12 +6,12 @@ namespace GARSALIX.Applications.PDFXplorer
 	public class PageResolver
 	{
 		protected PageResolver (DriveStack keywordsID)
-			: this(keywordsID, new ConnectionList ()) {}
+			: this(keywordsID, new PdfDictionary ()) {}
 
-		protected PageResolver (DriveStack keywordsID, ConnectionList windowAvailable)
-			: this(keywordsID, windowAvailable, new Dictionary<ConnectionList, PageResolver>()) {}
+		protected PageResolver (DriveStack keywordsID, PdfDictionary windowAvailable)
+			: this(keywordsID, windowAvailable, new Dictionary<PdfDictionary, PageResolver>()) {}
 
-		protected PageResolver (DriveStack keywordsID, ConnectionList windowAvailable, Dictionary<ConnectionList, PageResolver> firstCategory)
+		protected PageResolver (DriveStack keywordsID, PdfDictionary windowAvailable, Dictionary<PdfDictionary, PageResolver> firstCategory)
 		{
 			this.keywordsID = keywordsID;
 			this.windowAvailable = windowAvailable;
@@ -24,7 +24,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			if (thememanager == null) {
 				// A plain setting list stored under the key is turned into a theme manager once
 				// and written back, so later resolvers on the same list reuse it.
-				ConnectionList container = windowAvailable[AspectSettings.wrapperSet] as ConnectionList;
+				PdfDictionary container = windowAvailable[AspectSettings.wrapperSet] as PdfDictionary;
 				if (container != null) {
 					thememanager = new PdfArray();
 					thememanager.CheckDeployment (container);
@@ -42,9 +42,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Each call gets its own lookup, so resolvers from separate calls are never registered
 		/// together.
 		/// </summary>
-		public static PageResolver OpenNetwork (ConnectionList keywordsID)		=>	OpenNetwork (keywordsID, new Dictionary<ConnectionList, PageResolver> ());
+		public static PageResolver OpenNetwork (PdfDictionary keywordsID)		=>	OpenNetwork (keywordsID, new Dictionary<PdfDictionary, PageResolver> ());
 
-		public static PageResolver OpenNetwork (ConnectionList keywordsID, Dictionary<ConnectionList, PageResolver> windowAvailable) {
+		public static PageResolver OpenNetwork (PdfDictionary keywordsID, Dictionary<PdfDictionary, PageResolver> windowAvailable) {
 			PageResolver first = null;
 
 			// A null list yields null rather than a resolver.
@@ -96,7 +96,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get { return keywordsID; }
 		}
 
-		public ConnectionList ToggleBitmap
+		public PdfDictionary ToggleBitmap
 		{
 			get { return windowAvailable; }
 		}
@@ -118,7 +118,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		protected DriveStack keywordsID;
-		private ConnectionList windowAvailable;
+		private PdfDictionary windowAvailable;
 		private GroupStream firstCategory;
 	}
 }

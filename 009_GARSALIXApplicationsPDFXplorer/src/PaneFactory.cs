@@ -11,13 +11,13 @@ namespace GARSALIX.Applications.PDFXplorer {
    // Stamps the subtype entry that TextFileOptions.OpenOutline checks to reconstruct this class.
    this.firstCategory[AspectSettings.logDisposed] = AspectSettings.firstMessage;
   }
-  internal PaneFactory(ConnectionList keywordsID) {
+  internal PaneFactory(PdfDictionary keywordsID) {
    this.firstCategory = keywordsID;
    // Either sub-dictionary may be missing or of an unknown kind; the matching field then stays
    // null.
-   ConnectionList memento = keywordsID[AspectSettings.fontEnabled] as ConnectionList;
+   PdfDictionary memento = keywordsID[AspectSettings.fontEnabled] as PdfDictionary;
    if (memento != null) this.keywordsID = MemoryService.ToggleDialog(memento);
-   memento = keywordsID[AspectSettings.firstCancel] as ConnectionList;
+   memento = keywordsID[AspectSettings.firstCancel] as PdfDictionary;
    if (memento != null) this.windowAvailable = MemoryService.ToggleDialog(memento);
   }
   /// <summary>

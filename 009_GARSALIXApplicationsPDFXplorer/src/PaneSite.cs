@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		#region extra streams
 		public PaneSite() : base(){}
         #region Generate
-		internal PaneSite( ConnectionList blankImage, bool excerptTag)
+		internal PaneSite( PdfDictionary blankImage, bool excerptTag)
 			: base(blankImage, excerptTag)
 		{ }
         #endregion
@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
             get
             { 
-                ConnectionList pageInfo = this.BuildAssistant[AspectSettings.userDataInitialized] as ConnectionList;
+                PdfDictionary pageInfo = this.BuildAssistant[AspectSettings.userDataInitialized] as PdfDictionary;
                 // While the value read equals this marker, the parent chain is climbed for a value
                 // stored higher up.
                 int val = this.BuildAssistant.ToggleMemory(AspectSettings.rootUrl, QueueHelper.SearchFile(23485));
@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     // A node that is its own parent ends the walk instead of looping forever.
                     if (pageInfo != pageInfo[AspectSettings.userDataInitialized])
                     {
-                        pageInfo = pageInfo[AspectSettings.userDataInitialized] as ConnectionList;
+                        pageInfo = pageInfo[AspectSettings.userDataInitialized] as PdfDictionary;
                     }
                     else
                         break;

@@ -6,14 +6,14 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class PartitionDesigner
 	{
-		private readonly ConnectionList dictionary;
+		private readonly PdfDictionary dictionary;
 
-		internal PartitionDesigner(ConnectionList dictionary)
+		internal PartitionDesigner(PdfDictionary dictionary)
 		{
 			this.dictionary = dictionary;
 		}
 
-		internal ConnectionList ExtractControl
+		internal PdfDictionary ExtractControl
 		{
 			get { return dictionary; }
 		}

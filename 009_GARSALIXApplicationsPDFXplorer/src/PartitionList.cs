@@ -101,12 +101,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 // When either nested store is missing, this reads as false. When ".Visible" itself
                 // is missing inside the nested store, it reads as true.
                 bool visible = false;
-                ConnectionList opts = this.keywordsID[AspectSettings.lockCollection]
-                    as ConnectionList;
+                PdfDictionary opts = this.keywordsID[AspectSettings.lockCollection]
+                    as PdfDictionary;
                 if (opts != null)
                 {
-                    ConnectionList opts2 = opts[AspectSettings.generatorSet]
-                        as ConnectionList;
+                    PdfDictionary opts2 = opts[AspectSettings.generatorSet]
+                        as PdfDictionary;
                     if (opts2 != null)
                     {
                         visible = opts2.SelectFile(".Visible", true);
@@ -120,18 +120,18 @@ namespace GARSALIX.Applications.PDFXplorer
                 // create the nested stores.
                 if (value != this.ToggleAssistant)
                 {
-                    ConnectionList opts = this.keywordsID[AspectSettings.lockCollection]
-                        as ConnectionList;
+                    PdfDictionary opts = this.keywordsID[AspectSettings.lockCollection]
+                        as PdfDictionary;
                     if (opts == null)
                     {
-                        opts = new ConnectionList();
+                        opts = new PdfDictionary();
                         this.keywordsID[AspectSettings.lockCollection] = (PdfObject)opts;
                     }
-                    ConnectionList opts2 = opts[AspectSettings.generatorSet]
-                        as ConnectionList;
+                    PdfDictionary opts2 = opts[AspectSettings.generatorSet]
+                        as PdfDictionary;
                     if (opts2 == null)
                     {
-                        opts2 = new ConnectionList();
+                        opts2 = new PdfDictionary();
                         opts[AspectSettings.generatorSet] = (PdfObject)opts2;
                     }
                     // This writes under namesCache, while the getter reads ".Visible". Both keys
@@ -151,23 +151,23 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Reads as -1 unless the image type is "Explicit" and an index is stored. Any
                 // other type also reads as -1.
                 double imageIndex = -1;
-                ConnectionList opts = this.keywordsID[AspectSettings.lockCollection]
-                    as ConnectionList;
+                PdfDictionary opts = this.keywordsID[AspectSettings.lockCollection]
+                    as PdfDictionary;
                 if (opts != null)
                 {
-                    ConnectionList opts2 = opts[AspectSettings.generatorSet]
-                        as ConnectionList;
+                    PdfDictionary opts2 = opts[AspectSettings.generatorSet]
+                        as PdfDictionary;
                     if (opts2 != null)
                     {
-                        ConnectionList opts3 = opts2[AspectSettings.generatorHeader]
-                            as ConnectionList;
+                        PdfDictionary opts3 = opts2[AspectSettings.generatorHeader]
+                            as PdfDictionary;
                         if (opts3 != null)
                         {
                             string imageType = opts3.BuildEmulator(".ImageType", "");
                             if (imageType == "Explicit")
                             {
-                                ConnectionList opts4 = opts3[AspectSettings.currentFilter]
-                                    as ConnectionList;
+                                PdfDictionary opts4 = opts3[AspectSettings.currentFilter]
+                                    as PdfDictionary;
                                 if (opts4 != null)
                                 {
                                     imageIndex = opts4.EnableSelection(".Index", -1);
@@ -197,29 +197,29 @@ namespace GARSALIX.Applications.PDFXplorer
                 // creating empty nested stores.
                 if (value != this.BuildFile)
                 {
-                    ConnectionList opts = this.keywordsID[AspectSettings.lockCollection]
-                        as ConnectionList;
+                    PdfDictionary opts = this.keywordsID[AspectSettings.lockCollection]
+                        as PdfDictionary;
                     if (opts == null)
                     {
-                        opts = new ConnectionList();
+                        opts = new PdfDictionary();
                         this.keywordsID[AspectSettings.lockCollection] = (PdfObject)opts;
                     }
-                    ConnectionList opts2 = opts[AspectSettings.generatorSet]
-                        as ConnectionList;
+                    PdfDictionary opts2 = opts[AspectSettings.generatorSet]
+                        as PdfDictionary;
                     if (opts2 == null)
                     {
-                        opts2 = new ConnectionList();
+                        opts2 = new PdfDictionary();
                         opts[AspectSettings.generatorSet] = (PdfObject)opts2;
                     }
-                    ConnectionList opts3 = opts2[AspectSettings.generatorHeader]
-                        as ConnectionList;
+                    PdfDictionary opts3 = opts2[AspectSettings.generatorHeader]
+                        as PdfDictionary;
                     if (opts3 == null)
                     {
                         // For -1, no image store is created. Missing settings already read as the
                         // default.
                         if (value != (double)-1)
                         {
-                            opts3 = new ConnectionList();
+                            opts3 = new PdfDictionary();
                             opts2[AspectSettings.generatorHeader] = (PdfObject)opts3;
                         }
                     }
@@ -246,13 +246,13 @@ namespace GARSALIX.Applications.PDFXplorer
                         {
                             opts3[AspectSettings.managerHeader] =
                                 (PdfObject)AspectSettings.currentFilter;
-                            ConnectionList opts4 = opts3[AspectSettings.currentFilter]
-                                as ConnectionList;
+                            PdfDictionary opts4 = opts3[AspectSettings.currentFilter]
+                                as PdfDictionary;
                             if (opts4 == null)
                             {
                                 // The index store is created with its own managerHeader entry
                                 // before it is attached.
-                                opts4 = new ConnectionList();
+                                opts4 = new PdfDictionary();
                                 opts4[AspectSettings.managerHeader] =
                                     (PdfObject)AspectSettings.managerHeader;
                                 opts3[AspectSettings.currentFilter] = (PdfObject)opts4;

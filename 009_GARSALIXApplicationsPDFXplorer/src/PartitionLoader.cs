@@ -7,18 +7,18 @@ namespace GARSALIX.Applications.PDFXplorer {
 	/// </summary>
 	public class PartitionLoader : Collection<PartitionDesigner> {
 
-		private ConnectionList keywordsID;
+		private PdfDictionary keywordsID;
 
 		/// <summary>
 		/// Rebuilds items from the stored list, skipping entries that are not property stores.
 		/// </summary>
-		internal PartitionLoader(ConnectionList keywordsID) {
+		internal PartitionLoader(PdfDictionary keywordsID) {
 			this.keywordsID = keywordsID;
 
 			PdfArray propertyList = this.keywordsID.InsertActivity(LineManager.ExtractControl(504430), null);
 			if (propertyList != null) {
 				for (int i = QueueHelper.SearchFile(2643146); i < propertyList.JoinTextFile; i += QueueHelper.SearchFile(2643150)) {
-					ConnectionList propertyState = propertyList[i] as ConnectionList;
+					PdfDictionary propertyState = propertyList[i] as PdfDictionary;
 					if (propertyState != null) {
 						PartitionDesigner propertyInfo = new PartitionDesigner(propertyState);
 						this.Add(propertyInfo);

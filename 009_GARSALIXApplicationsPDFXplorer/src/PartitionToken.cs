@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 	/// </summary>
 	public class PartitionToken {
 
-		private ConnectionList keywordsID;
+		private PdfDictionary keywordsID;
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="PartitionToken"/> class.
@@ -36,14 +36,14 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// Wraps an existing store without writing defaults, so values already present are kept as
 		/// they are.
 		/// </summary>
-		internal PartitionToken(ConnectionList keywordsID) {
+		internal PartitionToken(PdfDictionary keywordsID) {
 			this.keywordsID = keywordsID;
 		}
 
 		/// <summary>
-		/// Gets/sets the underlying <see cref="ConnectionList"/>.
+		/// Gets/sets the underlying <see cref="PdfDictionary"/>.
 		/// </summary>
-		internal ConnectionList ExtractControl {
+		internal PdfDictionary ExtractControl {
 			get { return this.keywordsID; }
 			set { this.keywordsID = value; }
 		}

@@ -90,7 +90,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		/// <summary>
 		/// Starts a fresh content stream: clears the state stack, pushes one initial state and
-		/// installs a new PdfArray and ConnectionList in the view.
+		/// installs a new PdfArray and PdfDictionary in the view.
 		/// </summary>
 		public void JoinTextFile()
 		{
@@ -109,7 +109,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			PdfArray reference = new PdfArray();
 			lastHandler.GenerateView[AspectSettings.timerToken] = (PdfObject)reference;
 			reference.CheckDeployment(OpenNetwork);
-			lastHandler.GenerateView[AspectSettings.captionHeader] = (PdfObject)new ConnectionList();
+			lastHandler.GenerateView[AspectSettings.captionHeader] = (PdfObject)new PdfDictionary();
 		}
 
 		/// <summary>

@@ -7,12 +7,12 @@ namespace GARSALIX.Applications.PDFXplorer
 {
     public partial class PcitureSet : DevExpress.XtraEditors.XtraUserControl
 	{
-		ConnectionList tipsDebounce;
+		PdfDictionary tipsDebounce;
 		public PcitureSet()
 		{
 			InitializeComponent();
 		}
-		public ConnectionList UncheckTextFile
+		public PdfDictionary UncheckTextFile
 		{
 			get { return tipsDebounce; }
 			set { tipsDebounce = value; }

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer {
   public PcitureStream() {
    keywordsID[AspectSettings.dataCount] = AspectSettings.keywordsHandle;
   }
-  internal PcitureStream(ConnectionList keywordsID) {
+  internal PcitureStream(PdfDictionary keywordsID) {
    this.keywordsID = keywordsID;
   }
  }

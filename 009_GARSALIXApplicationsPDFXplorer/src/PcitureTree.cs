@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         private int categoryCount = -1;
 
-        internal PcitureTree(ConnectionList featureSettings)
+        internal PcitureTree(PdfDictionary featureSettings)
         {
             activePropStore = featureSettings;
             // The dictionary must exist before LoadConnection runs, because LoadConnection writes
@@ -44,12 +44,12 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double privKeywords = 1;
-                ConnectionList alertSettings;
+                PdfDictionary alertSettings;
                 PdfArray contentMap;
-                ConnectionList authRequest;
+                PdfDictionary authRequest;
                 contentMap = TestNetwork[AspectSettings.queryAvailable] as PdfArray;
-                authRequest = contentMap == null ? null : contentMap[QueueHelper.SearchFile(1426757)] as ConnectionList;
-                alertSettings = authRequest == null ? null : authRequest[AspectSettings.nextName] as ConnectionList;
+                authRequest = contentMap == null ? null : contentMap[QueueHelper.SearchFile(1426757)] as PdfDictionary;
+                alertSettings = authRequest == null ? null : authRequest[AspectSettings.nextName] as PdfDictionary;
                 if (alertSettings == null)
                 {
                     return SaveConnection * privKeywords / 1;
@@ -92,13 +92,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         private void LoadConnection()
         {
-            ConnectionList syncSettings = null;
+            PdfDictionary syncSettings = null;
 
             PdfArray featureMap;
             featureMap = TestNetwork[AspectSettings.queryAvailable] as PdfArray;
             if (featureMap != null)
             {
-                syncSettings = featureMap[QueueHelper.SearchFile(1426813)] as ConnectionList;
+                syncSettings = featureMap[QueueHelper.SearchFile(1426813)] as PdfDictionary;
                 if (syncSettings != null)
                 {
                     categoryCount = syncSettings.ToggleMemory(AspectSettings.syncObjectCount, QueueHelper.SearchFile(1426817));
@@ -144,7 +144,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                     // The name is now rebound to the nested list. Everything after this reads the
                     // metrics from that list, not from the font itself.
-                    syncSettings = syncSettings[AspectSettings.nextName] as ConnectionList;
+                    syncSettings = syncSettings[AspectSettings.nextName] as PdfDictionary;
                 }
             }
 

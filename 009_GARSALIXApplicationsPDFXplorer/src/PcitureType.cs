@@ -24,7 +24,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // A fresh object starts with its type caption and an empty dictionary, which the
             // property accessors below rely on.
             this.SaveSymbol.CheckDeployment(AspectSettings.caption);
-            this.SaveSymbol.CheckDeployment(new ConnectionList());
+            this.SaveSymbol.CheckDeployment(new PdfDictionary());
 
             // The default array is filled before being assigned through the setter, so it passes
             // the same length check as user-supplied values.
@@ -53,7 +53,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Null is returned when the entry is absent or is not a PdfArray, so callers
                 // must handle a missing value.
                 double[] u = null;
-                ConnectionList k = this.SaveSymbol[QueueHelper.SearchFile(1337864)] as ConnectionList;
+                PdfDictionary k = this.SaveSymbol[QueueHelper.SearchFile(1337864)] as PdfDictionary;
                 PdfArray t = k[AspectSettings.manager] as PdfArray;
                 if (t != null)
                     u = t.IncreaseDomain();
@@ -67,7 +67,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // reaches the dictionary.
                 if (value == null ? QueueHelper.SearchFile(1337876) != 0 : (value.Length == QueueHelper.SearchFile(1337868) ? 1 : 0) == QueueHelper.SearchFile(1337872))
                     throw new System.ArgumentOutOfRangeException(LineManager.ExtractControl(370919), LineManager.ExtractControl(370940));
-                ConnectionList k = this.SaveSymbol[QueueHelper.SearchFile(1337880)] as ConnectionList;
+                PdfDictionary k = this.SaveSymbol[QueueHelper.SearchFile(1337880)] as PdfDictionary;
                 k[AspectSettings.manager] = new PdfArray(value);
             }
 
@@ -78,7 +78,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] u = null;
-                ConnectionList k = this.SaveSymbol[QueueHelper.SearchFile(1337884)] as ConnectionList;
+                PdfDictionary k = this.SaveSymbol[QueueHelper.SearchFile(1337884)] as PdfDictionary;
                 PdfArray t = k[AspectSettings.categoryPosition] as PdfArray;
                 if (t != null)
                     u = t.IncreaseDomain();
@@ -89,7 +89,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 if (value == null ? QueueHelper.SearchFile(1337896) != 0 : (value.Length == QueueHelper.SearchFile(1337888) ? 1 : 0) == QueueHelper.SearchFile(1337892))
                 { throw new System.ArgumentOutOfRangeException(LineManager.ExtractControl(371017), LineManager.ExtractControl(371038)); }
 
-                ConnectionList k = this.SaveSymbol[QueueHelper.SearchFile(1337900)] as ConnectionList;
+                PdfDictionary k = this.SaveSymbol[QueueHelper.SearchFile(1337900)] as PdfDictionary;
                 // This range may be removed: assigning null clears the entry instead of storing an
                 // empty wrapper, so the getter then returns null.
                 if (value != null)
@@ -111,7 +111,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 double[] u = null;
-                ConnectionList k = this.SaveSymbol[QueueHelper.SearchFile(1337904)] as ConnectionList;
+                PdfDictionary k = this.SaveSymbol[QueueHelper.SearchFile(1337904)] as PdfDictionary;
                 PdfArray t = k[AspectSettings.pathInstance] as PdfArray;
                 if (t != null)
                     u = t.IncreaseDomain();
@@ -121,7 +121,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if (value == null ? QueueHelper.SearchFile(1337916) != 0 : (value.Length == QueueHelper.SearchFile(1337908) ? 1 : 0) == QueueHelper.SearchFile(1337912))
                     throw new System.ArgumentOutOfRangeException(LineManager.ExtractControl(373464), LineManager.ExtractControl(373475));
-                ConnectionList k = this.SaveSymbol[QueueHelper.SearchFile(1337920)] as ConnectionList;
+                PdfDictionary k = this.SaveSymbol[QueueHelper.SearchFile(1337920)] as PdfDictionary;
                 if (value != null)
                 {
                     k[AspectSettings.pathInstance] = new PdfArray(value);

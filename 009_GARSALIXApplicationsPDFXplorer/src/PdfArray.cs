@@ -221,16 +221,16 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>Writes the array; an indirect item is written as its reference.</summary>
 		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
 		{
-			ConnectionList.WriteText(src, "[");
+			PdfDictionary.WriteText(src, "[");
 			for (int i = 0; i < items.Count; i++)
 			{
 				if (i > 0)
 				{
-					ConnectionList.WriteText(src, " ");
+					PdfDictionary.WriteText(src, " ");
 				}
-				ConnectionList.WriteValue(src, items[i], nextPropStore);
+				PdfDictionary.WriteValue(src, items[i], nextPropStore);
 			}
-			ConnectionList.WriteText(src, "]");
+			PdfDictionary.WriteText(src, "]");
 		}
 	}
 }

@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
 		{
-			ConnectionList.WriteText(src, ToString());
+			PdfDictionary.WriteText(src, ToString());
 		}
 
 		protected internal override bool ExitTemplate(PdfObject src)

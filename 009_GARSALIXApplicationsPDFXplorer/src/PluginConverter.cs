@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
             GenerateRegistry[AspectSettings.previousVersion] = new PdfNumber(QueueHelper.ToggleAssistant(18141));
             GenerateRegistry[AspectSettings.currentFilter] = new SolutionService(keywordsID);
             GenerateRegistry[AspectSettings.handlerPosition] = new PdfArray();
-            ConnectionList idCollection = new ConnectionList();
+            PdfDictionary idCollection = new PdfDictionary();
             idCollection[AspectSettings.managerHeader] = AspectSettings.managerHeader;
             idCollection[AspectSettings.firstSyncObject] = new PdfNumber(
                 QueueHelper.ToggleAssistant(18149));
@@ -46,7 +46,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// This constructor wraps an existing field dictionary. It adds an empty option list when
         /// the dictionary has none, so that indexed options can always write into it.
         /// </summary>
-        internal PluginConverter(string keywordsID, ConnectionList windowAvailable, bool keywordsInitialized, bool achievementManager)
+        internal PluginConverter(string keywordsID, PdfDictionary windowAvailable, bool keywordsInitialized, bool achievementManager)
             : base(keywordsID)
         {
             ToggleMenu = (WindowSet)QueueHelper.SearchFile(18193);

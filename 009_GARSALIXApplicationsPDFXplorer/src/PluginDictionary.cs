@@ -139,7 +139,7 @@ namespace GARSALIX.Applications.PDFXplorer
         #endregion
         #region 将当前关联的插件存入Dictionary
 
-        internal void OpenSelection(ConnectionList keywordsID)
+        internal void OpenSelection(PdfDictionary keywordsID)
         {
             // The start index and the step both come from QueueHelper. If the step looked up were
             // zero or negative, this loop would not end.

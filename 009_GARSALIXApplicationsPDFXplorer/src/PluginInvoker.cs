@@ -25,7 +25,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Initializes a new instance of the PluginInvoker class.
         /// </summary>
-        internal PluginInvoker(ConnectionList keywordsID, System.Collections.Generic.Dictionary<ConnectionList, PageResolver> windowAvailable)
+        internal PluginInvoker(PdfDictionary keywordsID, System.Collections.Generic.Dictionary<PdfDictionary, PageResolver> windowAvailable)
             : base((DriveStack)QueueHelper.SearchFile(48625), keywordsID, windowAvailable)
         {
         }

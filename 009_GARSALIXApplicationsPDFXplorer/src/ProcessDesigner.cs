@@ -25,7 +25,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.GenerateRegistry[AspectSettings.previousVersion] = new PdfNumber(QueueHelper.ToggleAssistant(23421));
 			this.GenerateRegistry[AspectSettings.currentFilter] = new SolutionService(databaseStructure);
 
-			ConnectionList permissions = new ConnectionList();
+			PdfDictionary permissions = new PdfDictionary();
 			permissions[AspectSettings.managerHeader] = AspectSettings.managerHeader;
 			permissions[AspectSettings.firstSyncObject] = new PdfNumber(QueueHelper.ToggleAssistant(23429));
 			this.GenerateRegistry[AspectSettings.idCollection] = permissions;
@@ -47,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Used when restoring: the given dictionary replaces the defaults outright and nothing is
 		/// seeded.
 		/// </summary>
-		internal ProcessDesigner(string databaseStructure, ConnectionList props, bool restoreSettings, bool applyImmediately)
+		internal ProcessDesigner(string databaseStructure, PdfDictionary props, bool restoreSettings, bool applyImmediately)
 			: base(databaseStructure)
 		{
             ToggleMenu = (WindowSet)QueueHelper.SearchFile(23481);

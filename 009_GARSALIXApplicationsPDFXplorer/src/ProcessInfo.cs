@@ -6,26 +6,26 @@ namespace GARSALIX.Applications.PDFXplorer {
 	/// </summary>
 	public class ProcessInfo {
 
-		private ConnectionList keywordsID;
+		private PdfDictionary keywordsID;
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="ProcessInfo"/> class.
 		/// </summary>
 		public ProcessInfo() {
-			this.keywordsID = new ConnectionList();
+			this.keywordsID = new PdfDictionary();
 			// Writes the default through the property setter so it is stored in the same string
 			// form.
 			this.SearchFile = (RegistryDesigner) QueueHelper.SearchFile(2643206);
 		}
 
-		internal ProcessInfo(ConnectionList keywordsID) {
+		internal ProcessInfo(PdfDictionary keywordsID) {
 			this.keywordsID = keywordsID;
 		}
 
 		/// <summary>
-		/// Gets/sets the underlying <see cref="ConnectionList"/>.
+		/// Gets/sets the underlying <see cref="PdfDictionary"/>.
 		/// </summary>
-		internal ConnectionList ExtractControl {
+		internal PdfDictionary ExtractControl {
 			get { return this.keywordsID; }
 			set { this.keywordsID = value; }
 		}

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Whether the image dictionary sends the data to the System.Drawing path (written from the
         /// constructor's call). Which entries decide it is in no file, so it throws.
         /// </summary>
-        private static bool BuildFile(ConnectionList dictionary)
+        private static bool BuildFile(PdfDictionary dictionary)
         {
             throw new NotSupportedException("The DCT decoder's choice of path is in no file.");
         }

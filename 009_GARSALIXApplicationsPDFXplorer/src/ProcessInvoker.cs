@@ -8,14 +8,14 @@ namespace GARSALIX.Applications.PDFXplorer
 {
 	internal partial class ProcessInvoker
 	{
-		private ConnectionList keywordsID;
+		private PdfDictionary keywordsID;
 		private bool windowAvailable;
 		private int firstCategory;
 		private int lastHandler;
 
 		private bool previousLock;
 
-		internal ProcessInvoker(ConnectionList keywordsID)
+		internal ProcessInvoker(PdfDictionary keywordsID)
 		{
 			this.keywordsID = keywordsID;
 
@@ -30,9 +30,9 @@ namespace GARSALIX.Applications.PDFXplorer
 				windowAvailable = BuildFile(this.keywordsID);
 				firstCategory = this.keywordsID.ToggleMemory(AspectSettings.valuesHeader, QueueHelper.SearchFile(1836393));
 
-				// The nested entry is optional; only when it is a ConnectionList does it override
+				// The nested entry is optional; only when it is a PdfDictionary does it override
 				// the default in lastHandler.
-				ConnectionList c = this.keywordsID[AspectSettings.propStoreLength] as ConnectionList;
+				PdfDictionary c = this.keywordsID[AspectSettings.propStoreLength] as PdfDictionary;
 				if (c != null)
 				{
 					lastHandler = c.ToggleMemory(AspectSettings.firstCategory, QueueHelper.SearchFile(1836397));

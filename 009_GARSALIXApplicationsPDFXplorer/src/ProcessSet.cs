@@ -86,7 +86,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			ToggleBitmap[AspectSettings.managerHeader] = AspectSettings.rootWindow;
 		}
 
-		internal ProcessSet(ConnectionList keywordsID, System.Collections.Generic.Dictionary<ConnectionList, PageResolver> windowAvailable)
+		internal ProcessSet(PdfDictionary keywordsID, System.Collections.Generic.Dictionary<PdfDictionary, PageResolver> windowAvailable)
 			: base((DriveStack)QueueHelper.SearchFile(48433), keywordsID, windowAvailable)
 		{
 		}

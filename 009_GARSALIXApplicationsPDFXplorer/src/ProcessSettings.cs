@@ -35,7 +35,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Initializes a new instance of the ProcessSettings class.
         /// </summary>
-        internal ProcessSettings(ConnectionList keywordsID, System.Collections.Generic.Dictionary<ConnectionList, PageResolver> windowAvailable)
+        internal ProcessSettings(PdfDictionary keywordsID, System.Collections.Generic.Dictionary<PdfDictionary, PageResolver> windowAvailable)
             : base((DriveStack)QueueHelper.SearchFile(48989), keywordsID, windowAvailable)
         {
         }

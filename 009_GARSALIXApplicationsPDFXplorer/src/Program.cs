@@ -99,13 +99,13 @@ namespace GARSALIX.Applications.PDFXplorer
     {
       Dictionary<string, PdfObject> dictionary = new Dictionary<string, PdfObject>();
       HashSet<ReferenceManager> hashSet = new HashSet<ReferenceManager>();
-      ConnectionList node = keywordsID.JoinEmulator[AspectSettings.versionInstance] as ConnectionList;
+      PdfDictionary node = keywordsID.JoinEmulator[AspectSettings.versionInstance] as PdfDictionary;
       keywordsID.EditMenu.Clear();
       keywordsID.IncreaseForm(node);
       for (int i = QueueHelper.SearchFile(60705); i < keywordsID.EditMenu.Count; i += QueueHelper.SearchFile(60709))
       {
-        ConnectionList connectionList = keywordsID.EditMenu[i];
-        if (connectionList[AspectSettings.captionHeader] is ConnectionList node2)
+        PdfDictionary connectionList = keywordsID.EditMenu[i];
+        if (connectionList[AspectSettings.captionHeader] is PdfDictionary node2)
         {
           SearchFile(node2, dictionary, hashSet);
         }
@@ -118,8 +118,8 @@ namespace GARSALIX.Applications.PDFXplorer
       HashSet<ReferenceManager> hashSet = new HashSet<ReferenceManager>();
       for (int i = QueueHelper.SearchFile(60713); i < keywordsID.ExitTemplate.Count; i += QueueHelper.SearchFile(60717))
       {
-        ConnectionList connectionList =
-          keywordsID.ExitTemplate[i].HideNode[AspectSettings.captionHeader] as ConnectionList;
+        PdfDictionary connectionList =
+          keywordsID.ExitTemplate[i].HideNode[AspectSettings.captionHeader] as PdfDictionary;
         if (connectionList != null)
         {
           SearchFile(connectionList, dictionary, hashSet);
@@ -127,9 +127,9 @@ namespace GARSALIX.Applications.PDFXplorer
       }
     }
 
-    private static void SearchFile(ConnectionList keywordsID, Dictionary<string, PdfObject> windowAvailable, HashSet<ReferenceManager> firstCategory)
+    private static void SearchFile(PdfDictionary keywordsID, Dictionary<string, PdfObject> windowAvailable, HashSet<ReferenceManager> firstCategory)
     {
-      ConnectionList connectionList = keywordsID[AspectSettings.childPath] as ConnectionList;
+      PdfDictionary connectionList = keywordsID[AspectSettings.childPath] as PdfDictionary;
       string[] array;
       if (connectionList != null)
       {
@@ -156,7 +156,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
       }
 
-      ConnectionList connectionList2 = keywordsID[AspectSettings.lineInstance] as ConnectionList;
+      PdfDictionary connectionList2 = keywordsID[AspectSettings.lineInstance] as PdfDictionary;
       if (connectionList2 != null)
       {
         array = connectionList2.HideNode;
@@ -166,7 +166,7 @@ namespace GARSALIX.Applications.PDFXplorer
           if (connectionList2[key2] is ReferenceManager listManager && listManager.BuildEmulator(AspectSettings.logDisposed, "") ==
               LineManager.ExtractControl(15898))
           {
-            ConnectionList connectionList3 = listManager[AspectSettings.captionHeader] as ConnectionList;
+            PdfDictionary connectionList3 = listManager[AspectSettings.captionHeader] as PdfDictionary;
             if (firstCategory.Contains(listManager))
             {
               continue;

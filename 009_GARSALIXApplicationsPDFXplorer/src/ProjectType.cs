@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Adopts an existing dictionary as is; the Directory fields stay null until assigned, even
         /// if the dictionary already holds entries for them.
         /// </summary>
-        internal ProjectType (ConnectionList keywordsID)
+        internal ProjectType (PdfDictionary keywordsID)
         {
             firstCategory = keywordsID ;
         }

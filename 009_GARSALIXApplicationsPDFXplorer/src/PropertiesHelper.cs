@@ -100,17 +100,17 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     // Both nested tables are created on first use, so repeated writes reuse the
                     // same tables instead of replacing them.
-                    ConnectionList specificDictionary = UnregisterTemplate.GenerateView[AspectSettings.captionHeader] as ConnectionList;
+                    PdfDictionary specificDictionary = UnregisterTemplate.GenerateView[AspectSettings.captionHeader] as PdfDictionary;
                     if (specificDictionary == null)
                     {
-                        specificDictionary = new ConnectionList();
+                        specificDictionary = new PdfDictionary();
                         UnregisterTemplate.GenerateView[AspectSettings.captionHeader] = specificDictionary;
                     }
 
-                    ConnectionList cityDictionary = specificDictionary[AspectSettings.childPath] as ConnectionList;
+                    PdfDictionary cityDictionary = specificDictionary[AspectSettings.childPath] as PdfDictionary;
                     if (cityDictionary == null)
                     {
-                        cityDictionary = new ConnectionList();
+                        cityDictionary = new PdfDictionary();
                         specificDictionary[AspectSettings.childPath] = cityDictionary;
                     }
                     // The entry is keyed by the dictionary instance, so a later write for the same

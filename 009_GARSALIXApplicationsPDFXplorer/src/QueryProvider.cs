@@ -12,7 +12,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private RegistryType versionMap;
         private AssistantEditor pathCollection;
         public StreamOptions() : base() { this.JoinAction = ConditionContext.EnableBookmark; }
-        internal StreamOptions(ConnectionList keywordsID, bool windowAvailable)
+        internal StreamOptions(PdfDictionary keywordsID, bool windowAvailable)
             : base(keywordsID, windowAvailable) { }
 
         internal ViewTable PublishMethod { get { return this.UnregisterActivator as ViewTable; } }
@@ -28,17 +28,17 @@ namespace GARSALIX.Applications.PDFXplorer
                     this.activePropStore = value;
                     if (this.activePropStore != null)
                     {
-                        ConnectionList conn = this.BuildAssistant[AspectSettings.previousNames] as ConnectionList;
+                        PdfDictionary conn = this.BuildAssistant[AspectSettings.previousNames] as PdfDictionary;
                         if (conn == null)
                         {
-                            conn = new ConnectionList();
+                            conn = new PdfDictionary();
                             this.BuildAssistant[AspectSettings.previousNames] = conn;
                         }
                         conn[AspectSettings.querySet] = this.activePropStore.GenerateView;
                     }
                     else
                     {
-                        ConnectionList conn = this.BuildAssistant[AspectSettings.previousNames] as ConnectionList;
+                        PdfDictionary conn = this.BuildAssistant[AspectSettings.previousNames] as PdfDictionary;
                         if (conn != null)
                         {
                             conn[AspectSettings.querySet] = null;
@@ -60,17 +60,17 @@ namespace GARSALIX.Applications.PDFXplorer
                     this.rootVariable = value;
                     if (this.rootVariable != null)
                     {
-                        ConnectionList conn = this.BuildAssistant[AspectSettings.previousNames] as ConnectionList;
+                        PdfDictionary conn = this.BuildAssistant[AspectSettings.previousNames] as PdfDictionary;
                         if (conn == null)
                         {
-                            conn = new ConnectionList();
+                            conn = new PdfDictionary();
                             this.BuildAssistant[AspectSettings.previousNames] = conn;
                         }
                         conn[AspectSettings.generatorHeader] = this.rootVariable.GenerateView;
                     }
                     else
                     {
-                        ConnectionList conn = this.BuildAssistant[AspectSettings.previousNames] as ConnectionList;
+                        PdfDictionary conn = this.BuildAssistant[AspectSettings.previousNames] as PdfDictionary;
                         if (conn != null)
                         {
                             conn[AspectSettings.generatorHeader] = null;
@@ -106,7 +106,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 string memberID = "";
-                ConnectionList conn = this.BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+                PdfDictionary conn = this.BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
                 if (conn != null) { memberID = conn.BuildEmulator("title", string.Empty); }
                 return memberID;
             }
@@ -116,17 +116,17 @@ namespace GARSALIX.Applications.PDFXplorer
                 // rebuilds the appearance even when the value is unchanged.
                 if (!string.IsNullOrEmpty(value))
                 {
-                    ConnectionList conn = this.BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+                    PdfDictionary conn = this.BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
                     if (conn == null)
                     {
-                        conn = new ConnectionList();
+                        conn = new PdfDictionary();
                         this.BuildAssistant[AspectSettings.outputEnabled] = conn;
                     }
                     conn[AspectSettings.lineEnabled] = new SolutionService(value);
                 }
                 else
                 {
-                    ConnectionList conn = this.BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+                    PdfDictionary conn = this.BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
                     if (conn != null)
                     {
                         conn[AspectSettings.lineEnabled] = null;
@@ -151,17 +151,17 @@ namespace GARSALIX.Applications.PDFXplorer
                         // later IncreasePage change.
                         if (this.pathCollection == null || (this.pathCollection.RebuildToolbar == 0 && this.pathCollection.SearchFile == 0))
                         { this.pathCollection = new AssistantEditor(this.versionMap.ToggleMenu, this.versionMap.LoadConnection); }
-                        ConnectionList conn = this.BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+                        PdfDictionary conn = this.BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
                         if (conn == null)
                         {
-                            conn = new ConnectionList();
+                            conn = new PdfDictionary();
                             this.BuildAssistant[AspectSettings.outputEnabled] = conn;
                         }
                         conn[AspectSettings.filterHandle] = value.GenerateView;
                     }
                     else
                     {
-                        ConnectionList conn = this.BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+                        PdfDictionary conn = this.BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
                         if (conn != null)
                         {
                             conn[AspectSettings.filterHandle] = null;
@@ -189,7 +189,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 IconAttribute range = IconAttribute.up;
-                ConnectionList conn = this.BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+                PdfDictionary conn = this.BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
                 // The value is stored as a number and cast back, so any integer stored there comes
                 // back as an IconAttribute, whether or not a member has that value.
                 if (conn != null) { range = (IconAttribute)conn.ToggleMemory("value", 0); }
@@ -201,10 +201,10 @@ namespace GARSALIX.Applications.PDFXplorer
                 // container exists writes nothing.
                 if (this.HideClient != value)
                 {
-                    ConnectionList conn = this.BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+                    PdfDictionary conn = this.BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
                     if (conn == null)
                     {
-                        conn = new ConnectionList();
+                        conn = new PdfDictionary();
                         this.BuildAssistant[AspectSettings.outputEnabled] = conn;
                     }
                     conn[AspectSettings.previousAddress] = new PdfNumber((double)((int)value));
@@ -231,7 +231,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The cached objects are rebuilt from the stored entries by assigning the fields
             // directly. This bypasses the setters, so loading neither rewrites the entries nor
             // triggers FormatRegistry.
-            ConnectionList conn = this.BuildAssistant[AspectSettings.previousNames] as ConnectionList;
+            PdfDictionary conn = this.BuildAssistant[AspectSettings.previousNames] as PdfDictionary;
             if (conn != null)
             {
                 ViewEditor data = conn[AspectSettings.containerDisposed] as ViewEditor;
@@ -241,7 +241,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 data = conn[AspectSettings.generatorHeader] as ViewEditor;
                 if (data != null) { this.rootVariable = new LineEditor(data); }
             }
-            conn = this.BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+            conn = this.BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
             if (conn != null)
             {
                 ViewEditor data = conn[AspectSettings.filterHandle] as ViewEditor;
@@ -307,9 +307,9 @@ namespace GARSALIX.Applications.PDFXplorer
             this.BuildAssistant[AspectSettings.keywordsEnabled] = AspectSettings.messageDisposed;
             this.BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(new double[] { 0, 0 });
             this.BuildAssistant[AspectSettings.previousVersion] = new PdfNumber(225);
-            ConnectionList data = new ConnectionList();
+            PdfDictionary data = new PdfDictionary();
             data[AspectSettings.reasonToken] = ActivitySet.CloseAssistant;
-            ConnectionList conn = new ConnectionList();
+            PdfDictionary conn = new PdfDictionary();
             conn[AspectSettings.containerDisposed] = data;
             this.BuildAssistant[AspectSettings.previousNames] = conn;
             this.SearchMemory = new FileDesigner(FilterActivator.HandlerToggle, 38);
@@ -317,7 +317,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.SplitBookmark = new LineEditor(195, 195);
             this.DisableEmulator = new LineEditor(75, 45);
         }
-        internal ConditionHelper(ConnectionList keywordsID, bool windowAvailable)
+        internal ConditionHelper(PdfDictionary keywordsID, bool windowAvailable)
             : base(keywordsID, windowAvailable) { }
         internal override void EnableSelection(LineEditor keywordsID)
         {

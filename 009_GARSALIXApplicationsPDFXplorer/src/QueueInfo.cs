@@ -106,7 +106,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             // the page resources and skipped when it does not resolve to a stream
                             // object.
                             GroupEditor lineEditor = firstCategory[QueueHelper.SearchFile(2631920)] as GroupEditor;
-                            object pathDisposed = FileManager.JoinTextFile(timerMap as ConnectionList, AspectSettings.lineInstance, lineEditor);
+                            object pathDisposed = FileManager.JoinTextFile(timerMap as PdfDictionary, AspectSettings.lineInstance, lineEditor);
                             ViewEditor dataDestination = pathDisposed as ViewEditor;
                             if (dataDestination != null)
                             {
@@ -212,7 +212,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                         // The group is tagged with the current resources while it
                                         // is walked, so names inside it can fall back to them; the
                                         // tag is cleared after the walk.
-                                        dataDestination[AspectSettings.userDataInitialized] = timerMap as ConnectionList;
+                                        dataDestination[AspectSettings.userDataInitialized] = timerMap as PdfDictionary;
                                         tableExtractor.AttachDirectory = dataDestination;
                                         tableExtractor.AllocateCondition = isErrored;
                                         tableExtractor.JoinAction(
@@ -237,7 +237,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                 // An inline picture has no resource entry; its dictionary is read
                                 // straight from the content stream, and the record has no resource
                                 // name.
-                                ConnectionList formContent = fontCount.DeleteDomain(parentNames, QueueHelper.SearchFile(2632120), QueueHelper.SearchFile(2632124));
+                                PdfDictionary formContent = fontCount.DeleteDomain(parentNames, QueueHelper.SearchFile(2632120), QueueHelper.SearchFile(2632124));
                                 DriveLayout foundChunks = new DriveLayout();
                                 foundChunks.SearchLine = null;
                                 PartitionCollection[] imageTitle = new PartitionCollection[QueueHelper.SearchFile(2632128)];
@@ -334,21 +334,21 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private BitmapEventArgs pathDisposed;
 
-        private ConnectionList propStoreCache;
+        private PdfDictionary propStoreCache;
 
-        private ConnectionList userDataCount;
+        private PdfDictionary userDataCount;
 
-        private ConnectionList lockAvailable;
+        private PdfDictionary lockAvailable;
 
-        private ConnectionList messageHandle;
+        private PdfDictionary messageHandle;
 
-        private ConnectionList sessionCount;
+        private PdfDictionary sessionCount;
 
-        private ConnectionList session;
+        private PdfDictionary session;
 
-        private ConnectionList lastCategory;
+        private PdfDictionary lastCategory;
 
-        private ConnectionList previousLog;
+        private PdfDictionary previousLog;
 
         /// <summary>
         ///   Constructor
@@ -375,14 +375,14 @@ namespace GARSALIX.Applications.PDFXplorer
             currentValues = new MethodStream(QueueHelper.SearchFile(2633032), pathDisposed, new NodeType(), QueueHelper.SearchFile(2633036) != 0);
             versionDisposed = QueueHelper.SearchFile(2633040);
             rootPath = QueueHelper.SearchFile(2633044) != 0;
-            userDataCount = new ConnectionList();
-            lockAvailable = new ConnectionList();
-            messageHandle = new ConnectionList();
-            sessionCount = new ConnectionList();
-            session = new ConnectionList();
-            lastCategory = new ConnectionList();
-            previousLog = new ConnectionList();
-            propStoreCache = new ConnectionList();
+            userDataCount = new PdfDictionary();
+            lockAvailable = new PdfDictionary();
+            messageHandle = new PdfDictionary();
+            sessionCount = new PdfDictionary();
+            session = new PdfDictionary();
+            lastCategory = new PdfDictionary();
+            previousLog = new PdfDictionary();
+            propStoreCache = new PdfDictionary();
             propStoreCache[AspectSettings.lineInstance] = userDataCount;
             propStoreCache[AspectSettings.addressInstance] = lockAvailable;
             propStoreCache[AspectSettings.childPath] = messageHandle;
@@ -416,7 +416,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal ConnectionList GenerateDatabase
+        internal PdfDictionary GenerateDatabase
         {
             get
             {
@@ -520,7 +520,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
     public class CommandEditor : FormAttribute
     {
-        internal CommandEditor(ConnectionList keywordsID) : base(keywordsID)
+        internal CommandEditor(PdfDictionary keywordsID) : base(keywordsID)
         { }
         
     }

@@ -20,13 +20,13 @@ namespace GARSALIX.Applications.PDFXplorer
             : base()
         {
             this.category = (VectorToken)QueueHelper.SearchFile(0x285275);
-            ConnectionList tgtProps = new ConnectionList();
+            PdfDictionary tgtProps = new PdfDictionary();
             tgtProps[AspectSettings.managerHeader] = AspectSettings.namesCache;
             tgtProps[AspectSettings.filterHandle] = new PdfNumber(QueueHelper.ToggleAssistant(0x285279));
             this.BuildAssistant[AspectSettings.generatorSet] = tgtProps;
         }
 
-        internal QueueManager(ConnectionList keywordsID)
+        internal QueueManager(PdfDictionary keywordsID)
             : base(keywordsID)
         {
             this.category = (VectorToken)QueueHelper.SearchFile(0x285281);
@@ -40,7 +40,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 int value = QueueHelper.SearchFile(0x28515d);
-                ConnectionList src = this.BuildAssistant[AspectSettings.generatorSet] as ConnectionList;
+                PdfDictionary src = this.BuildAssistant[AspectSettings.generatorSet] as PdfDictionary;
 
                 if (null != src)
                 {
@@ -62,11 +62,11 @@ namespace GARSALIX.Applications.PDFXplorer
                     value = QueueHelper.SearchFile(0x285171);
                 }
 
-                ConnectionList src = this.BuildAssistant[AspectSettings.generatorSet] as ConnectionList;
+                PdfDictionary src = this.BuildAssistant[AspectSettings.generatorSet] as PdfDictionary;
 
                 if (null == src)
                 {
-                    src = new ConnectionList();
+                    src = new PdfDictionary();
                     src[AspectSettings.managerHeader] = AspectSettings.namesCache;
                     this.BuildAssistant[AspectSettings.generatorSet] = src;
                 }
@@ -92,7 +92,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 PdfArray paytableList = new PdfArray();
                 paytableList.CheckDeployment(AspectSettings.nextGenerator);
 
-                ConnectionList controllerList = new ConnectionList();
+                PdfDictionary controllerList = new PdfDictionary();
                 controllerList[AspectSettings.versionList] = paytableList;
                 String windowHandle = "";
 
@@ -110,7 +110,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     addressMap[AspectSettings.lineEnabled] = new PdfNumber(this.ResolvePackage);
                     addressMap[AspectSettings.optionsInitialized] = new PdfNumber(this.ResolvePackage);
 
-                    ConnectionList canvasList = new ConnectionList();
+                    PdfDictionary canvasList = new PdfDictionary();
                     canvasList[LineManager.ExtractControl(0x98d56)] = addressMap;
                     controllerList[AspectSettings.addressSet] = canvasList;
 
@@ -214,7 +214,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 saveController.UnregisterActivator = TemplateResolver.ToggleBitmap(saveController.UnregisterActivator);
                 saveController[AspectSettings.outputInitialized] = AspectSettings.fontMap;
 
-                ConnectionList optsItems = new ConnectionList();
+                PdfDictionary optsItems = new PdfDictionary();
                 optsItems[AspectSettings.containerDisposed] = saveController;
                 this.BuildAssistant[AspectSettings.previousNames] = optsItems;
 

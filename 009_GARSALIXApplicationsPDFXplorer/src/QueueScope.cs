@@ -11,22 +11,22 @@ namespace GARSALIX.Applications.PDFXplorer
         /// The wrapped settings store; every public property reads from and writes to it, so
         /// replacing it through RebuildToolbar changes all values at once.
         /// </summary>
-        private ConnectionList keywordsID;
+        private PdfDictionary keywordsID;
         private AssistantConverter windowAvailable;
         private MethodSerializer firstCategory;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="QueueScope"/> class.
         /// </summary>
-        public QueueScope() { this.keywordsID = new ConnectionList(); this.keywordsID[AspectSettings.dataCount] = AspectSettings.lockHeader; }
+        public QueueScope() { this.keywordsID = new PdfDictionary(); this.keywordsID[AspectSettings.dataCount] = AspectSettings.lockHeader; }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="QueueScope"/> class.
         /// </summary>
-        /// <param name="keywordsID">The <see cref="ConnectionList"/> object to wrap.</param>
-        internal QueueScope(ConnectionList keywordsID) { this.keywordsID = keywordsID; }
+        /// <param name="keywordsID">The <see cref="PdfDictionary"/> object to wrap.</param>
+        internal QueueScope(PdfDictionary keywordsID) { this.keywordsID = keywordsID; }
 
-        internal ConnectionList RebuildToolbar { get { return keywordsID; } set { keywordsID = value; } }
+        internal PdfDictionary RebuildToolbar { get { return keywordsID; } set { keywordsID = value; } }
 
         /// <summary>
         /// Assigning a new converter hands it the handler stored while none was attached, so a

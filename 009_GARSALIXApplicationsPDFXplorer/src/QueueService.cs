@@ -129,7 +129,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public ConnectionList BatchBuildToolbar => lastHandler;
+        public PdfDictionary BatchBuildToolbar => lastHandler;
 
         /// <summary>
         /// Subclasses override this with a setter that validates and stores the value. In the base
@@ -333,7 +333,7 @@ namespace GARSALIX.Applications.PDFXplorer
             else if ((int)keywordsID == QueueHelper.SearchFile(1428542))
             {
                 format = AspectSettings.idSet;
-                var assistant = new AssistantHelper(new ConnectionList());
+                var assistant = new AssistantHelper(new PdfDictionary());
                 var output = new BitmapEventArgs();
                 assistant.ListActivity(lastHandler.UnregisterActivator, output);
                 lastHandler.UnregisterActivator = output;

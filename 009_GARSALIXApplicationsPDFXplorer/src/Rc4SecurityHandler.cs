@@ -251,12 +251,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 dctOutValue["StmF"] = new SolutionService(priorityMark);                  // Streams defined
                 dctOutValue["StrF"] = new SolutionService(priorityMark);                  // Strings defined
 
-                ConnectionList dctTempValue = new ConnectionList();
+                PdfDictionary dctTempValue = new PdfDictionary();
                 dctTempValue["CFM"] = new SolutionService(detailNode);                  //  Cipher name
                 dctTempValue["AuthEvent"] = new SolutionService(priorityMark);// Authorization Event
                 dctTempValue["Length"] = new PdfNumber(intCopyFlag);			// Length in bits
 
-                ConnectionList dctTempKey = new ConnectionList();
+                PdfDictionary dctTempKey = new PdfDictionary();
                 dctTempKey["StmF"] = dctTempValue;
                 // Replaces the CF value set a few lines above with the nested filter dictionary.
                 dctOutValue["CF"] = dctTempKey;

@@ -1260,7 +1260,7 @@ namespace GARSALIX.Applications.PDFXplorer
             descriptor[AspectSettings.namesEnabled] = new PdfNumber((double)ToggleMemory);
             descriptor[FunctionToken.lastHandler] = MenuCollection.SplitBookmark;
 
-            ConnectionList systemInfo = new ConnectionList();
+            PdfDictionary systemInfo = new PdfDictionary();
             systemInfo[AspectSettings.fontSet] = new SolutionService(LineManager.ExtractControl(407271));
             systemInfo[AspectSettings.nextLine] = new SolutionService(LineManager.ExtractControl(494193));
             systemInfo[AspectSettings.lastQuery] = new PdfNumber(QueueHelper.ToggleAssistant(1659955));

@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Initializes a new instance of the ReferenceEventArgs class.
         /// </summary>
-        internal ReferenceEventArgs(ConnectionList keywordsID)
+        internal ReferenceEventArgs(PdfDictionary keywordsID)
             : base((DriveStack)QueueHelper.SearchFile(48561), keywordsID)
         {
             // IncreaseForm is rebuilt only when querySet holds a ReferenceManager; otherwise the

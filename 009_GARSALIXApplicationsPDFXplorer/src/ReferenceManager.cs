@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Indirect object whose object number and file offset are tracked per write pass, identified
 	/// by the stream's DeployEditor value.
 	/// </summary>
-	public class ReferenceManager : ConnectionList, TreeNodeStream
+	public class ReferenceManager : PdfDictionary, TreeNodeStream
 	{
 		private long urlLength;
 
@@ -47,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			dataMap = (SymbolEditor)QueueHelper.SearchFile(1871382);
 		}
 
-		public ReferenceManager(ConnectionList keywordsID)
+		public ReferenceManager(PdfDictionary keywordsID)
 		{
 			linePosition = QueueHelper.SearchFile(1871386);
 			dataMap = (SymbolEditor)QueueHelper.SearchFile(1871390);

@@ -371,7 +371,7 @@ namespace GARSALIX.Applications.PDFXplorer
             else
             {
                 MemoryStream input = new MemoryStream(channel);
-                AssistantHelper qer = new AssistantHelper(new ConnectionList());
+                AssistantHelper qer = new AssistantHelper(new PdfDictionary());
                 qer.ListActivity(input, outStream);
             }
         }

@@ -181,7 +181,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						case 0:
 						// The nested dictionary is read from the current buffer position. Its
 						// failure aborts the whole array rather than leaving a partial element.
-						ConnectionList zoomContext = DeleteDomain( pdfInfoFieldsStore, renderingContext, magickImage );
+						PdfDictionary zoomContext = DeleteDomain( pdfInfoFieldsStore, renderingContext, magickImage );
 						if ( zoomContext == null )
 						{
 							return null;
@@ -241,7 +241,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Wraps the key/value pairs from DeployEditor. A null from DeployEditor makes this method
 		/// return null.
 		/// </summary>
-		internal ConnectionList DeleteDomain( byte[] pdfInfoFieldsStore, long renderingContext, int magickImage )
+		internal PdfDictionary DeleteDomain( byte[] pdfInfoFieldsStore, long renderingContext, int magickImage )
 		{
 			
 			Dictionary<GroupEditor, PdfObject> loaderDictionary = DeployEditor( pdfInfoFieldsStore, renderingContext, magickImage );
@@ -251,7 +251,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				return null;
 			}
 
-			ConnectionList loader = new ConnectionList( loaderDictionary );
+			PdfDictionary loader = new PdfDictionary( loaderDictionary );
 
 			return loader;
 		}

@@ -10,18 +10,18 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         #region Members
 
-        ConnectionList                           keywordsID ;
+        PdfDictionary                           keywordsID ;
         Dictionary < string, XmlFileSite >          windowAvailable ;
         #endregion // Members
 
         #region Initialization
         public RegistryAttribute ()
         {
-            keywordsID = new ConnectionList () ;
+            keywordsID = new PdfDictionary () ;
             keywordsID[AspectSettings.dataCount] = AspectSettings.variableHeader ;
             windowAvailable = new Dictionary < string, XmlFileSite >() ;
         }
-        internal RegistryAttribute (ConnectionList keywordsID)
+        internal RegistryAttribute (PdfDictionary keywordsID)
         {
             this.keywordsID = keywordsID ;
             windowAvailable = new Dictionary < string, XmlFileSite >() ;
@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
             string[]    aNames = keywordsID.HideNode ;
             foreach (string name in aNames)
             {
-                ConnectionList    eventID = keywordsID[name] as ConnectionList ;
+                PdfDictionary    eventID = keywordsID[name] as PdfDictionary ;
                 if (eventID != null)
                 {
                     XmlFileSite   obj = new XmlFileSite (eventID) ;
@@ -42,7 +42,7 @@ namespace GARSALIX.Applications.PDFXplorer
         #endregion // Initialization
 
         #region Properties
-        internal ConnectionList       SearchFile
+        internal PdfDictionary       SearchFile
         {
             get
             {

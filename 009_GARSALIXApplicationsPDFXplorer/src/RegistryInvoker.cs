@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class RegistryInvoker
 	{
-		private ConnectionList objProperties;
+		private PdfDictionary objProperties;
 
 		/// <summary>
 		/// The public constructor seeds two default entries; the internal constructor adopts an
@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			objProperties[AspectSettings.idEnabled] = AspectSettings.currentWindow;
 		}
 		#region internal Members
-		internal ConnectionList ExtractControl
+		internal PdfDictionary ExtractControl
 		{
 			get
 			{
@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		internal RegistryInvoker(ConnectionList objProperties)
+		internal RegistryInvoker(PdfDictionary objProperties)
 		{
 			this.objProperties = objProperties;
 		}

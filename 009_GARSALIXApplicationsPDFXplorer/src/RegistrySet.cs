@@ -150,7 +150,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			else
 			{
-				ConnectionList connectionList = keywordsID as ConnectionList;
+				PdfDictionary connectionList = keywordsID as PdfDictionary;
 				if (connectionList != null)
 				{
 					groupEditor = (connectionList[AspectSettings.fontLength] as GroupEditor);

@@ -44,7 +44,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			referenceType2.CheckDeployment(new GroupEditor(LineManager.ExtractControl(348105)));
 			referenceType2.CheckDeployment(new GroupEditor(LineManager.ExtractControl(348120)));
 
-			ConnectionList connectionList = new ConnectionList();
+			PdfDictionary connectionList = new PdfDictionary();
 			connectionList[AspectSettings.versionList] = referenceType2;
 			firstCategory[AspectSettings.captionHeader] = connectionList;
 
@@ -69,7 +69,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			// Annotation lookup is only wired up when the source dictionary already has that
 			// entry.
-			ConnectionList connectionList = firstCategory[AspectSettings.nextSyncObject] as ConnectionList;
+			PdfDictionary connectionList = firstCategory[AspectSettings.nextSyncObject] as PdfDictionary;
 			if (connectionList != null)
 			{
 				rootReason = Activator.RebuildToolbar(connectionList);
@@ -100,7 +100,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			referenceType2.CheckDeployment(new GroupEditor(LineManager.ExtractControl(348105)));
 			referenceType2.CheckDeployment(new GroupEditor(LineManager.ExtractControl(348120)));
 
-			ConnectionList connectionList = new ConnectionList();
+			PdfDictionary connectionList = new PdfDictionary();
 			connectionList[AspectSettings.versionList] = referenceType2;
 			firstCategory[AspectSettings.captionHeader] = connectionList;
 
@@ -191,10 +191,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal override DiskOptions DisableAddin(string keywordsID)
 		{
 			StubInvoker menu = null;
-			ConnectionList connectionList3 = this.GenerateView[AspectSettings.captionHeader] as ConnectionList;
+			PdfDictionary connectionList3 = this.GenerateView[AspectSettings.captionHeader] as PdfDictionary;
 			if (connectionList3 != null)
 			{
-				ConnectionList connectionList4 = connectionList3[AspectSettings.handlerCollection] as ConnectionList;
+				PdfDictionary connectionList4 = connectionList3[AspectSettings.handlerCollection] as PdfDictionary;
 				if (connectionList4 != null)
 				{
 					string[] keys = connectionList4.HideNode;
@@ -210,7 +210,7 @@ namespace GARSALIX.Applications.PDFXplorer
 								string type = member.BuildEmulator(AspectSettings.dataCount, "");
 								if (type == LineManager.ExtractControl(14343))
 								{
-									menu = new StubInvoker((ConnectionList) member);
+									menu = new StubInvoker((PdfDictionary) member);
 									menu.DeleteDomain = (ControlService)QueueHelper.SearchFile(1429326);
 								}
 							}
@@ -221,7 +221,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return menu;
 		}
 
-		public ConnectionList HideNode
+		public PdfDictionary HideNode
 		{
 			get
 			{

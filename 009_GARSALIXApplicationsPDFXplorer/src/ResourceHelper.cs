@@ -16,12 +16,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// The name array is the flattened name/value list found under the root and its kids; when
         /// there is none, an empty array is used so every later edit has a target.
         /// </summary>
-        internal ResourceHelper(ConnectionList source)
+        internal ResourceHelper(PdfDictionary source)
         {
-            ConnectionList dict = source[AspectSettings.nodeDisposed] as ConnectionList;
+            PdfDictionary dict = source[AspectSettings.nodeDisposed] as PdfDictionary;
             if (dict != null)
             {
-                ConnectionList normalDict = dict[AspectSettings.nameLength] as ConnectionList;
+                PdfDictionary normalDict = dict[AspectSettings.nameLength] as PdfDictionary;
                 if (normalDict != null)
                 {
                     this.namesArray = this.SearchFile(normalDict);
@@ -37,7 +37,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // and 2k+1; for example the third resource uses positions 4 and 5.
             for (int i = 0; i < this.namesArray.JoinTextFile; i += 2)
             {
-                ConnectionList value = this.namesArray[i + 1] as ConnectionList;
+                PdfDictionary value = this.namesArray[i + 1] as PdfDictionary;
 				ServerInvoker res = new ServerInvoker(value);
 				res.RebuildToolbar = this.namesArray[i] as SolutionService; 
 				// Calls the base directly so the override does not insert the pair into the array
@@ -57,7 +57,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		#endregion // Properties
 
         #region Methods
-        private PdfArray SearchFile(ConnectionList root)
+        private PdfArray SearchFile(PdfDictionary root)
         {
             PdfArray value = new PdfArray();
             this.RebuildToolbar(value, root);
@@ -68,7 +68,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Walks the node and all kids depth first, appending only pairs whose name and value have
         /// the expected types; malformed pairs are skipped without shifting later ones.
         /// </summary>
-        private void RebuildToolbar(PdfArray target, ConnectionList node)
+        private void RebuildToolbar(PdfArray target, PdfDictionary node)
         {
             PdfArray entries = node[AspectSettings.nodeDisposed] as PdfArray;
             if (entries != null)
@@ -76,7 +76,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 for (int i = 0, length = entries.JoinTextFile / 2; i < length; i++)
                 {
                     SolutionService name = entries[2 * i] as SolutionService;
-                    ConnectionList value = entries[2 * i + 1] as ConnectionList;
+                    PdfDictionary value = entries[2 * i + 1] as PdfDictionary;
                     if ((name != null) && (value != null))
                     {
                         target.CheckDeployment(name);
@@ -90,9 +90,9 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 for (int i = 0; i < kids.JoinTextFile; i++)
                 {
-                    ConnectionList kid = kids[i] as ConnectionList;
+                    PdfDictionary kid = kids[i] as PdfDictionary;
 
-                    // A kid that is not a ConnectionList is passed on as null.
+                    // A kid that is not a PdfDictionary is passed on as null.
                     this.RebuildToolbar(target, kid);
                 }
             }

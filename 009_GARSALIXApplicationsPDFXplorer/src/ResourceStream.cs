@@ -17,9 +17,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Rebuilds the resolver only when the tree holds its node. Otherwise BuildFile stays null.
         /// </summary>
-        internal ResourceStream(ConnectionList keywordsID) : base(keywordsID)
+        internal ResourceStream(PdfDictionary keywordsID) : base(keywordsID)
         {
-            ConnectionList aSession = keywordsID[AspectSettings.nodeMap] as ConnectionList;
+            PdfDictionary aSession = keywordsID[AspectSettings.nodeMap] as PdfDictionary;
             if (aSession != null) { this.keywordsID = VectorDictionary.ExitProject(aSession); }
         }
 

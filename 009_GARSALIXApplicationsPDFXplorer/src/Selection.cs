@@ -27,7 +27,7 @@ public class Selection : AssemblyInvoker
 
         DisconnectBitmap=ConditionLayout.DeleteDomain(GenerateRegistry);
     }
-    internal Selection(string keywordsID,ConnectionList windowAvailable
+    internal Selection(string keywordsID,PdfDictionary windowAvailable
      ,bool firstCategory,bool lastHandler) : base(keywordsID)
      {
         SaveSymbol(keywordsID);

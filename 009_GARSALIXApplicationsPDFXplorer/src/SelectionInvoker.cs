@@ -23,17 +23,17 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Children are created only when their dictionaries exist, otherwise they stay null.
         /// </summary>
-        internal SelectionInvoker(ConnectionList keywordsID)
+        internal SelectionInvoker(PdfDictionary keywordsID)
             : base(keywordsID, QueueHelper.SearchFile(0x285325) != 0)
         {
-            ConnectionList includeObject = this.BuildAssistant[AspectSettings.lastSyncObject] as ConnectionList;
+            PdfDictionary includeObject = this.BuildAssistant[AspectSettings.lastSyncObject] as PdfDictionary;
 
             if (includeObject != null)
             {
                 this._AddinList = new AddinProvider(includeObject);
             }
 
-            ConnectionList includePreamble = this.BuildAssistant[AspectSettings.filterDisposed] as ConnectionList;
+            PdfDictionary includePreamble = this.BuildAssistant[AspectSettings.filterDisposed] as PdfDictionary;
 
             if (includePreamble != null)
             {

@@ -65,7 +65,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// before then or this throws.
 			if (this.owner == null)
 			{
-				ConnectionList bookmarks = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as ConnectionList;
+				PdfDictionary bookmarks = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as PdfDictionary;
 				if (bookmarks != null)
 				{
 					newItem.ToggleAssistant[AspectSettings.userDataInitialized] = bookmarks;
@@ -74,14 +74,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			// Links are set after the base insert so Count and the neighbours already include the
 			// new item.
 			this.BuildFile(index, newItem);
-			ConnectionList exitDict = null;
+			PdfDictionary exitDict = null;
 			if (this.owner != null)
 			{
 				exitDict = this.owner.ToggleAssistant; 
 			}
 			else
 			{
-				exitDict = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as ConnectionList; 
+				exitDict = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as PdfDictionary; 
 			}
 			// The count grows away from zero in either sign, so an open or closed state survives:
 			// 3 becomes 4, -3 becomes -4.
@@ -130,12 +130,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			DeviceSettings item = this.Items[index];
 			base.RemoveItem (index);
-			ConnectionList prevDict = item.ToggleAssistant[AspectSettings.idAvailable] as ConnectionList; 
+			PdfDictionary prevDict = item.ToggleAssistant[AspectSettings.idAvailable] as PdfDictionary; 
 			if (prevDict != null)
 			{
 				prevDict[AspectSettings.wrapperSet] = null;
 			}
-			ConnectionList nextDict = item.ToggleAssistant[AspectSettings.wrapperSet] as ConnectionList;
+			PdfDictionary nextDict = item.ToggleAssistant[AspectSettings.wrapperSet] as PdfDictionary;
 			if (nextDict != null)
 			{
 				nextDict[AspectSettings.idAvailable] = null;
@@ -150,14 +150,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			item.ToggleAssistant[AspectSettings.idAvailable] = null;
 			item.ToggleAssistant[AspectSettings.wrapperSet] = null;
-			ConnectionList exitDict = null;
+			PdfDictionary exitDict = null;
 			if (this.owner != null)
 			{
 				exitDict = this.owner.ToggleAssistant; 
 			}
 			else
 			{
-				exitDict = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as ConnectionList;
+				exitDict = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as PdfDictionary;
 			}
 			if (index == 0)
 			{
@@ -198,14 +198,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		protected override void ClearItems()
 		{
 			// Remove stubs
-			ConnectionList exitDict = null;
+			PdfDictionary exitDict = null;
 			if (this.owner != null)
 			{
 				exitDict = this.owner.ToggleAssistant; 
 			}
 			else
 			{   
-				exitDict = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as ConnectionList;
+				exitDict = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as PdfDictionary;
 			}
 			exitDict[AspectSettings.windowHeader] = null;
 			exitDict[AspectSettings.fontInstance] = null;
@@ -243,14 +243,14 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					item.ToggleAssistant[AspectSettings.wrapperSet] = null;
 				}
-				ConnectionList exitDict = null;
+				PdfDictionary exitDict = null;
 				if (this.owner != null)
 				{
 					exitDict = this.owner.ToggleAssistant; 
 				}
 				else
 				{
-					exitDict = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as ConnectionList;
+					exitDict = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as PdfDictionary;
 				}
 				exitDict[AspectSettings.windowHeader] = item.ToggleAssistant; 
 			}
@@ -269,14 +269,14 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					item.ToggleAssistant[AspectSettings.idAvailable] = null;
 				}
-				ConnectionList exitDict = null;
+				PdfDictionary exitDict = null;
 				if (this.owner != null)
 				{
 					exitDict = this.owner.ToggleAssistant; 
 				}
 				else
 				{
-					exitDict = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as ConnectionList;
+					exitDict = this.document.LoadConnection.DisconnectBitmap[AspectSettings.nameSet] as PdfDictionary;
 				}
 				exitDict[AspectSettings.fontInstance] = item.ToggleAssistant;
 			}

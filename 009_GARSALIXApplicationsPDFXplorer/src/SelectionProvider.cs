@@ -6,16 +6,16 @@ namespace GARSALIX.Applications.PDFXplorer {
  /// Wraps a dictionary with both type and subtype entries set when created from scratch.
  /// </summary>
  public class SelectionProvider {
-  private ConnectionList keywordsID;
+  private PdfDictionary keywordsID;
   public SelectionProvider() {
    this.keywordsID = new ReferenceManager();
    this.keywordsID[AspectSettings.dataCount] = AspectSettings.currentPropStore;
    this.keywordsID[AspectSettings.logDisposed] = AspectSettings.filterMap;
   }
-  internal SelectionProvider(ConnectionList keywordsID) {
+  internal SelectionProvider(PdfDictionary keywordsID) {
    this.keywordsID = keywordsID;
   }
-  internal ConnectionList ExtractControl {
+  internal PdfDictionary ExtractControl {
    get {
     return this.keywordsID;
    }

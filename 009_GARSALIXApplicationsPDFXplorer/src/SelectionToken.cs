@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
     public partial class SelectionToken : GroupQueue
     {
         public SelectionToken() { }
-		internal SelectionToken(ConnectionList keywordsID, bool windowAvailable) : base(keywordsID, windowAvailable) { }
+		internal SelectionToken(PdfDictionary keywordsID, bool windowAvailable) : base(keywordsID, windowAvailable) { }
 		/// <summary>
 		/// Yields null rather than throwing when UnregisterActivator is not a NetworkFactory.
 		/// </summary>

@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	{
         #region Fields
 
-        private ConnectionList dictionary;
+        private PdfDictionary dictionary;
 
         private SolutionService name;
 
@@ -41,7 +41,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// list of key/value pairs provided by the <see cref="ResourceHelper"/> class.
         /// </summary>
         /// <param name="source"></param>
-        internal ServerInvoker(ConnectionList source)
+        internal ServerInvoker(PdfDictionary source)
             : this()
         {
             // The source entry may be missing, a plain string or already a stream; a string is
@@ -71,7 +71,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		#region Properties
 
-        internal ConnectionList SearchFile
+        internal PdfDictionary SearchFile
         {
             get { return this.dictionary; }
         }

@@ -28,10 +28,10 @@ namespace GARSALIX.Applications.PDFXplorer
             BuildAssistant[AspectSettings.cancelCache] = _process.RebuildToolbar;
 
         }
-        internal ServerLayout(ConnectionList dictionary) : base(dictionary, true)
+        internal ServerLayout(PdfDictionary dictionary) : base(dictionary, true)
         {
             category = VectorToken.Loaded;
-            ConnectionList outlineTokt = BuildAssistant[AspectSettings.cancelCache] as ConnectionList;
+            PdfDictionary outlineTokt = BuildAssistant[AspectSettings.cancelCache] as PdfDictionary;
             if (outlineTokt != null)
             {
                 _process = new DeploymentInvoker(outlineTokt);
@@ -41,12 +41,12 @@ namespace GARSALIX.Applications.PDFXplorer
                 _process = new DeploymentInvoker();
                 BuildAssistant[AspectSettings.cancelCache] = _process.RebuildToolbar;
             }
-            ConnectionList categoryout = BuildAssistant[AspectSettings.nextWindow] as ConnectionList;
+            PdfDictionary categoryout = BuildAssistant[AspectSettings.nextWindow] as PdfDictionary;
             if (categoryout != null)
             {
                 _outline = new FunctionTree(categoryout);
             }
-            ConnectionList filtertoken = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+            PdfDictionary filtertoken = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
             if (filtertoken != null)
             {
                 ViewEditor category = filtertoken[AspectSettings.filterHandle] as ViewEditor;
@@ -195,17 +195,17 @@ namespace GARSALIX.Applications.PDFXplorer
                     _category = value;
                     if (_category != null)
                     {
-                        ConnectionList filtertoken = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+                        PdfDictionary filtertoken = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
                         if (filtertoken == null)
                         {
-                            filtertoken = new ConnectionList();
+                            filtertoken = new PdfDictionary();
                             BuildAssistant[AspectSettings.outputEnabled] = filtertoken;
                         }
                         filtertoken[AspectSettings.filterHandle] = _category.GenerateView;
                     }
                     else
                     {
-                        ConnectionList filtertoken = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+                        PdfDictionary filtertoken = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
                         if (filtertoken != null)
                         {
                             filtertoken[AspectSettings.filterHandle] = null;

@@ -4,17 +4,17 @@ namespace GARSALIX.Applications.PDFXplorer {
 
 	/// <seealso cref="LineHelper"/>
 	public class ServerLoader {
-		private ConnectionList keywordsID;
+		private PdfDictionary keywordsID;
 		private QueueService windowAvailable;
 
 		/// <exception cref="ArgumentNullException">The value is null.</exception>
 		public ServerLoader( QueueService keywordsID )
         {
-            this.keywordsID = new ConnectionList();
+            this.keywordsID = new PdfDictionary();
             RebuildToolbar = keywordsID;
 		} // ServerLoader
 
-		internal ConnectionList SearchFile {
+		internal PdfDictionary SearchFile {
 			get { return keywordsID; }
 		} // SearchFile
 

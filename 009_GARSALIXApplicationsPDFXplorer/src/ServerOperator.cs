@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Internal constructor.
 		/// </summary>
 		/// <param name="controlID">controlID</param>
-		internal ServerProvider(ConnectionList controlID) : base (controlID)
+		internal ServerProvider(PdfDictionary controlID) : base (controlID)
 		{
 		}
 
@@ -110,7 +110,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					// time they are reached. A cycle made only of these kinds would never end.
 					case SymbolEditor.MAINSETTING:
 					{
-						ConnectionList key = elem as ConnectionList;
+						PdfDictionary key = elem as PdfDictionary;
 
 						foreach (string kid in key.HideNode)
 						{
@@ -170,7 +170,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Finds reachable data.
 		/// </summary>
 		/// <returns>Dictionary containing all visited objects.</returns>
-		internal Dictionary<TreeNodeStream, bool> FindDatabase(ConnectionList keywordsId)
+		internal Dictionary<TreeNodeStream, bool> FindDatabase(PdfDictionary keywordsId)
 		{
 			Stack<PdfObject> todo = new Stack<PdfObject>();
 			todo.Push(keywordsId);
@@ -234,7 +234,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					}
 					case SymbolEditor.MAINSETTING:
 					{
-						ConnectionList key = elem as ConnectionList;
+						PdfDictionary key = elem as PdfDictionary;
 
 						foreach (string kid in key.HideNode)
 						{

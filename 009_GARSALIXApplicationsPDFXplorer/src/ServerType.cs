@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
     public class ServerType
     {
 
-        private ConnectionList keywordsID;
+        private PdfDictionary keywordsID;
         private int windowAvailable;
         internal const int firstCategory = 32;
         private double[] lastHandler;
@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private VectorDictionary[] activePropStore;
 
 
-        internal ServerType(ConnectionList keywordsID)
+        internal ServerType(PdfDictionary keywordsID)
         {
             this.keywordsID = keywordsID;
             double[] values = new double[QueueHelper.SearchFile(91145)];
@@ -41,7 +41,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public ConnectionList AttachView
+        public PdfDictionary AttachView
         {
             get { return keywordsID; }
             set { keywordsID = value; }
@@ -146,7 +146,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// or when the nodeMap array's length fails the check against ResolvePane. Optional entries
         /// that are missing leave the constructor defaults in place.
         /// </summary>
-        internal static ServerType SaveComponent(ConnectionList keywordsID, int windowAvailable)
+        internal static ServerType SaveComponent(PdfDictionary keywordsID, int windowAvailable)
         {
             System.Collections.Generic.List<VectorDictionary> list = new System.Collections.Generic.List<VectorDictionary>();
             // The scope is made before any checks, so the constructor's defaults are the starting
@@ -174,7 +174,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // nodeMap may hold a single dictionary or an array of dictionaries. Either way it ends
             // up as a list, so IncreaseForm is always an array. It is empty when nodeMap is absent
             // or is neither type.
-            ConnectionList node = keywordsID[AspectSettings.nodeMap] as ConnectionList;
+            PdfDictionary node = keywordsID[AspectSettings.nodeMap] as PdfDictionary;
             if (node != null)
                 list.Add(VectorDictionary.ExitProject(node));
             else
@@ -187,7 +187,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     if ((nodeList.JoinTextFile == scope.ResolvePane.FormatTextFile ? 1 : 0) == QueueHelper.SearchFile(91077))
                         return null;
                     for (int i = QueueHelper.SearchFile(91081); i < nodeList.JoinTextFile; i += QueueHelper.SearchFile(91085))
-                        list.Add(VectorDictionary.ExitProject(nodeList[i] as ConnectionList));
+                        list.Add(VectorDictionary.ExitProject(nodeList[i] as PdfDictionary));
                 }
             }
             scope.IncreaseForm = list.ToArray();

@@ -41,7 +41,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			Paint(shading, target, matrix, alpha, slot);
 		}
 
-		private static double[] Numbers(ConnectionList dictionary, GroupEditor key)
+		private static double[] Numbers(PdfDictionary dictionary, GroupEditor key)
 		{
 			PdfArray array = dictionary[key] as PdfArray;
 			return array == null ? null : array.IncreaseDomain();
@@ -49,7 +49,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private static void Paint(ServerType shading, ActivatorFactory target, StoreScope matrix, int alpha, int slot)
 		{
-			ConnectionList dictionary = shading.AttachView;
+			PdfDictionary dictionary = shading.AttachView;
 			int type = (int)dictionary.LoadDeployment(AspectSettings.parentSyncObject, 0);
 			double[] coords = Numbers(dictionary, AspectSettings.dataEnabled);
 			double[] domain = Numbers(dictionary, AspectSettings.colorSet);

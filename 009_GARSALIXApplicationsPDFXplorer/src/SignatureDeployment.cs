@@ -9,9 +9,9 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// (CheckPlugin), where its ByteRange value starts (ResolvePackage) and where it ends (ReplaceFile).
 	/// Written from its callers in CertificateHandler.
 	/// </summary>
-	public class Deployment : ConnectionList
+	public class Deployment : PdfDictionary
 	{
-		internal Deployment(ConnectionList source) : base(source.QuoteCondition)
+		internal Deployment(PdfDictionary source) : base(source.QuoteCondition)
 		{
 		}
 
@@ -24,19 +24,19 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal override void NavigateTextFile(MethodStream src, long nextPropStore)
 		{
 			CheckPlugin = src.LoadOutline.Position;
-			ConnectionList.WriteText(src, "<<");
+			PdfDictionary.WriteText(src, "<<");
 			foreach (KeyValuePair<GroupEditor, PdfObject> entry in QuoteCondition)
 			{
 				entry.Key.NavigateTextFile(src, nextPropStore);
-				ConnectionList.WriteText(src, " ");
+				PdfDictionary.WriteText(src, " ");
 				if (entry.Key == AspectSettings.lastLock)
 				{
 					ResolvePackage = src.LoadOutline.Position;
 				}
-				ConnectionList.WriteValue(src, entry.Value, nextPropStore);
-				ConnectionList.WriteText(src, "\n");
+				PdfDictionary.WriteValue(src, entry.Value, nextPropStore);
+				PdfDictionary.WriteText(src, "\n");
 			}
-			ConnectionList.WriteText(src, ">>");
+			PdfDictionary.WriteText(src, ">>");
 			ReplaceFile = src.LoadOutline.Position;
 		}
 	}

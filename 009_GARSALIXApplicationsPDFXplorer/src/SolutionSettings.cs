@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Wraps an existing dictionary as is, with no defaults written.
         /// </summary>
-        internal SolutionSettings(ConnectionList keywordsID)
+        internal SolutionSettings(PdfDictionary keywordsID)
             : base(keywordsID)
         {
         }

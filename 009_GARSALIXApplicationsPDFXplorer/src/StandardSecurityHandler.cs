@@ -65,7 +65,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// The handler for an encryption dictionary, opened with the given password as user or
 		/// else as owner password; the file key stays unset when neither fits.
 		/// </summary>
-		internal static StubScope QuoteRegistry(ConnectionList encryption, byte[] documentId, string password)
+		internal static StubScope QuoteRegistry(PdfDictionary encryption, byte[] documentId, string password)
 		{
 			byte[] o, u, oe, ue, perms;
 			StandardSecurityHandler handler = TestNetwork(encryption, documentId, password, out o, out u, out oe, out ue, out perms);
@@ -80,11 +80,11 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// The handler for an encryption dictionary, holding its entries and the password; the
 		/// password is checked by SplitActivator (as user) or SaveConfig (as owner).
 		/// </summary>
-		internal static StandardSecurityHandler TestNetwork(ConnectionList encryption, byte[] documentId, string password, out byte[] ownerEntry, out byte[] userEntry, out byte[] ownerKeyEntry, out byte[] userKeyEntry, out byte[] permsEntry)
+		internal static StandardSecurityHandler TestNetwork(PdfDictionary encryption, byte[] documentId, string password, out byte[] ownerEntry, out byte[] userEntry, out byte[] ownerKeyEntry, out byte[] userKeyEntry, out byte[] permsEntry)
 		{
 			int version = encryption.ToggleMemory("V", 0);
-			ConnectionList filters = encryption["CF"] as ConnectionList;
-			ConnectionList filter = filters == null ? null : filters[encryption.BuildEmulator("StmF", "StdCF")] as ConnectionList;
+			PdfDictionary filters = encryption["CF"] as PdfDictionary;
+			PdfDictionary filter = filters == null ? null : filters[encryption.BuildEmulator("StmF", "StdCF")] as PdfDictionary;
 			string cipher = filter == null ? "" : filter.BuildEmulator("CFM", "");
 			bool aes = version >= 5 || (version == 4 && cipher == "AESV2");
 

@@ -91,7 +91,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			PdfObject pdfxObject = parent.Tag as PdfObject;
 			ReferenceManager pdfxReferenceTable;
-			ConnectionList pdfxTable;
+			PdfDictionary pdfxTable;
 			switch (pdfxObject.ToggleXmlFile)
 			{
 				case SymbolEditor.Reference:
@@ -106,7 +106,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						parent.HasChildren = true;
 						parent.StateImageIndex = 2;
 					}
-					pdfxTable = pdfxObject as ConnectionList;
+					pdfxTable = pdfxObject as PdfDictionary;
 					string[] keys = pdfxTable.HideNode;
 					foreach (string key in keys)
 						this.AddTable(parent, key, pdfxTable[key]);

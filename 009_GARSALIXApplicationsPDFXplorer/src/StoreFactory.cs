@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Initializes a new instance of the StoreFactory class.
         /// </summary>
-        internal StoreFactory(ConnectionList keywordsID, System.Collections.Generic.Dictionary<ConnectionList, PageResolver> windowAvailable)
+        internal StoreFactory(PdfDictionary keywordsID, System.Collections.Generic.Dictionary<PdfDictionary, PageResolver> windowAvailable)
             : base((DriveStack)QueueHelper.SearchFile(48497), keywordsID, windowAvailable)
         {
         }
@@ -39,7 +39,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 string controlTable = "";
-                ConnectionList deleteForm = this.ToggleBitmap[AspectSettings.windowSet] as ConnectionList;
+                PdfDictionary deleteForm = this.ToggleBitmap[AspectSettings.windowSet] as PdfDictionary;
                 if (deleteForm != null)
                 {
                     controlTable = deleteForm.BuildEmulator(LineManager.ExtractControl(2346), "");
@@ -48,7 +48,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // both cases fall through to the next source.
                 if (controlTable == "")
                 {
-                    ConnectionList networkLabel = this.ToggleBitmap[AspectSettings.previousVersion] as ConnectionList;
+                    PdfDictionary networkLabel = this.ToggleBitmap[AspectSettings.previousVersion] as PdfDictionary;
                     if (networkLabel != null)
                     {
                         controlTable = networkLabel.BuildEmulator(LineManager.ExtractControl(2346), "");
@@ -64,20 +64,20 @@ namespace GARSALIX.Applications.PDFXplorer
             // so either lookup path in the getter finds it.
             set
             {
-                ConnectionList driveStack = this.ToggleBitmap[AspectSettings.previousVersion] as ConnectionList;
+                PdfDictionary driveStack = this.ToggleBitmap[AspectSettings.previousVersion] as PdfDictionary;
                 if (driveStack == null)
                 {
-                    driveStack = new ConnectionList();
+                    driveStack = new PdfDictionary();
                     // A newly created previousVersion sub-store is tagged with dataCount before it
                     // is attached to the top-level store.
                     driveStack[AspectSettings.dataCount] = AspectSettings.wrapperAvailable;
                     this.ToggleBitmap[AspectSettings.previousVersion] = driveStack;
                 }
                 driveStack[AspectSettings.previousVersion] = new SolutionService(value);
-                ConnectionList graph = this.ToggleBitmap[AspectSettings.windowSet] as ConnectionList;
+                PdfDictionary graph = this.ToggleBitmap[AspectSettings.windowSet] as PdfDictionary;
                 if (graph == null)
                 {
-                    graph = new ConnectionList();
+                    graph = new PdfDictionary();
                     this.ToggleBitmap[AspectSettings.windowSet] = graph;
                 }
                 graph[AspectSettings.previousVersion] = new SolutionService(value);
@@ -94,7 +94,7 @@ namespace GARSALIX.Applications.PDFXplorer
             get
             {
                 string controlTable = "";
-                ConnectionList deleteForm = this.ToggleBitmap[AspectSettings.windowSet] as ConnectionList;
+                PdfDictionary deleteForm = this.ToggleBitmap[AspectSettings.windowSet] as PdfDictionary;
                 if (deleteForm != null)
                 {
                     controlTable = deleteForm.BuildEmulator(LineManager.ExtractControl(2798), "");
@@ -105,10 +105,10 @@ namespace GARSALIX.Applications.PDFXplorer
             // a fresh store.
             set
             {
-                ConnectionList driveStack = this.ToggleBitmap[AspectSettings.windowSet] as ConnectionList;
+                PdfDictionary driveStack = this.ToggleBitmap[AspectSettings.windowSet] as PdfDictionary;
                 if (driveStack == null)
                 {
-                    driveStack = new ConnectionList();
+                    driveStack = new PdfDictionary();
                     this.ToggleBitmap[AspectSettings.windowSet] = driveStack;
                 }
                 driveStack[AspectSettings.lockCollection] = new SolutionService(value);

@@ -389,7 +389,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         offsets[row] = (int)stream.Position;
                         MemoryStream input = new MemoryStream(rows[row], QueueHelper.SearchFile(77533), rowSize);
-                        AssistantHelper writer = new AssistantHelper(new ConnectionList());
+                        AssistantHelper writer = new AssistantHelper(new PdfDictionary());
                         writer.ListActivity(input, stream);
                         // The length is measured from stream movement, because this writer does
                         // not return a byte count.
@@ -446,7 +446,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
 
                         MemoryStream input = new MemoryStream(buffer);
-                        AssistantHelper writer = new AssistantHelper(new ConnectionList());
+                        AssistantHelper writer = new AssistantHelper(new PdfDictionary());
                         writer.ListActivity(input, stream);
                         lengths[row] = (int)(stream.Position - offsets[row]);
                     }

@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class StreamCollection
     {
-        private ConnectionList lastHandler;
+        private PdfDictionary lastHandler;
         private BitmapInvoker previousLock;
 
         internal StreamCollection()
@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
             FormatTextFile = new PaneContext();
         }
 
-        internal StreamCollection(ConnectionList keywordsID)
+        internal StreamCollection(PdfDictionary keywordsID)
         {
             lastHandler = keywordsID;
             PdfObject eSetting = keywordsID[AspectSettings.childPath];
@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
             if (eSetting != null) { previousLock = BitmapInvoker.DeleteEditor(eSetting); }
         }
 
-        internal ConnectionList JoinStub
+        internal PdfDictionary JoinStub
         {
             get{return lastHandler;}
         }
@@ -68,7 +68,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// builds the matching kind. Unknown tags fall back to a plain StreamCollection, so loading
         /// never fails on a new tag.
         /// </summary>
-        internal static StreamCollection SortEmulator(ConnectionList keywordsID)
+        internal static StreamCollection SortEmulator(PdfDictionary keywordsID)
         {
             StreamCollection aSettings = null;
             int type = (int)keywordsID.LoadDeployment(AspectSettings.parentSyncObject, QueueHelper.ToggleAssistant(1435962));

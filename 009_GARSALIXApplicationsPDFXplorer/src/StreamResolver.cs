@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class StreamResolver
     {
-        ConnectionList keywordsID;
+        PdfDictionary keywordsID;
         FormSerializer windowAvailable;
 
         /// <summary>
@@ -18,13 +18,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public StreamResolver()
         {
-            ConnectionList connectionList = new ConnectionList();
+            PdfDictionary connectionList = new PdfDictionary();
             connectionList[AspectSettings.categoryMap] = PdfBoolean.ClearDomain;
             connectionList[AspectSettings.lockPosition] = PdfBoolean.ClearDomain;
             connectionList[AspectSettings.generatorToken] = PdfBoolean.ClearDomain;
             connectionList[AspectSettings.queryCache] = PdfBoolean.ClearDomain;
             connectionList[AspectSettings.currentSyncObject] = AspectSettings.dataLength;
-            this.keywordsID = new ConnectionList();
+            this.keywordsID = new PdfDictionary();
             this.keywordsID[AspectSettings.nameEnabled] = AspectSettings.optionsInstance;
             this.keywordsID[AspectSettings.lineCollection] = connectionList;
             this.keywordsID[AspectSettings.dataCount] = AspectSettings.nodeCount;
@@ -33,12 +33,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Wraps an existing dictionary without adding defaults.
         /// </summary>
-        internal StreamResolver(ConnectionList keywordsID)
+        internal StreamResolver(PdfDictionary keywordsID)
         {
             this.keywordsID = keywordsID;
         }
 
-        internal ConnectionList SearchFile
+        internal PdfDictionary SearchFile
         {
             get
             {
@@ -104,9 +104,9 @@ namespace GARSALIX.Applications.PDFXplorer
             set
             {
                 this.windowAvailable = value;
-                ConnectionList connectionList = this.keywordsID;
+                PdfDictionary connectionList = this.keywordsID;
                 GroupEditor keywordsID = AspectSettings.addressPosition;
-                ConnectionList searchFile;
+                PdfDictionary searchFile;
                 if (this.windowAvailable != null)
                 {
                     searchFile = this.windowAvailable.SearchFile;
@@ -124,20 +124,20 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class BitmapType
     {
-        ConnectionList keywordsID;
+        PdfDictionary keywordsID;
 
         public BitmapType()
         {
-            this.keywordsID = new ConnectionList();
+            this.keywordsID = new PdfDictionary();
             this.keywordsID[AspectSettings.nameEnabled] = AspectSettings.parentGenerator;
             this.keywordsID[AspectSettings.dataCount] = AspectSettings.cancelLength;
         }
-        internal BitmapType(ConnectionList keywordsID)
+        internal BitmapType(PdfDictionary keywordsID)
         {
             this.keywordsID = keywordsID;
         }
 
-        internal ConnectionList ExtractControl
+        internal PdfDictionary ExtractControl
         {
             get
             {
@@ -196,7 +196,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         /// <summary>
         /// Wraps an existing dictionary and its array under wrapperCache. The array is created and
-        /// stored if it is missing. Each array entry that is a ConnectionList becomes one
+        /// stored if it is missing. Each array entry that is a PdfDictionary becomes one
         /// AddinAttribute. Entries of any other type are skipped, so list positions can fall behind
         /// array positions.
         /// </summary>
@@ -212,7 +212,7 @@ namespace GARSALIX.Applications.PDFXplorer
             int keywordsIDot = QueueHelper.SearchFile(2655803);
             for (int windowAvailablet = QueueHelper.SearchFile(2655807); windowAvailablet < referenceType.JoinTextFile; windowAvailablet = windowAvailablet + QueueHelper.SearchFile(2655815))
             {
-                ConnectionList item = referenceType[windowAvailablet] as ConnectionList;
+                PdfDictionary item = referenceType[windowAvailablet] as PdfDictionary;
                 if (item != null)
                 {
                     GARSALIX.Applications.PDFXplorer.AddinAttribute addinAttribute = new GARSALIX.Applications.PDFXplorer.AddinAttribute(item, windowAvailable);
@@ -291,7 +291,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class PackageQueue : System.Collections.ObjectModel.Collection<GARSALIX.Applications.PDFXplorer.File>
     {
-        ConnectionList keywordsID;
+        PdfDictionary keywordsID;
 
         /// <summary>
         /// A new queue owns a new dictionary with an empty array. A caller must store
@@ -302,7 +302,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.keywordsID = new ReferenceManager();
             this.keywordsID[AspectSettings.nodeDisposed] = new PdfArray();
         }
-        internal PackageQueue(ConnectionList keywordsID)
+        internal PackageQueue(PdfDictionary keywordsID)
         {
             this.keywordsID = keywordsID;
             PdfArray referenceType = this.keywordsID[AspectSettings.nodeDisposed] as PdfArray;
@@ -317,12 +317,12 @@ namespace GARSALIX.Applications.PDFXplorer
             for (int windowAvailablet = QueueHelper.SearchFile(2655867); windowAvailablet < referenceType.JoinTextFile / QueueHelper.SearchFile(2655891); windowAvailablet = windowAvailablet + QueueHelper.SearchFile(2655887))
             {
                 // A pair is loaded only when its name slot holds a SolutionService and its value
-                // slot holds a ConnectionList. Any other pair is skipped without being removed
+                // slot holds a PdfDictionary. Any other pair is skipped without being removed
                 // from the array.
                 SolutionService solutionService = referenceType[QueueHelper.SearchFile(2655871) * windowAvailablet] as SolutionService;
                 if (solutionService != null)
                 {
-                    ConnectionList connectionList = referenceType[QueueHelper.SearchFile(2655875) * windowAvailablet + QueueHelper.SearchFile(2655879)] as ConnectionList;
+                    PdfDictionary connectionList = referenceType[QueueHelper.SearchFile(2655875) * windowAvailablet + QueueHelper.SearchFile(2655879)] as PdfDictionary;
                     if (connectionList != null)
                     {
                         GARSALIX.Applications.PDFXplorer.File activatorType = new GARSALIX.Applications.PDFXplorer.File(solutionService.EditPage, connectionList);
@@ -336,7 +336,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal ConnectionList ExtractControl
+        internal PdfDictionary ExtractControl
         {
             get
             {
@@ -402,7 +402,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class FormSerializer
     {
-        ConnectionList keywordsID;
+        PdfDictionary keywordsID;
         GARSALIX.Applications.PDFXplorer.CommandList windowAvailable;
 
         public FormSerializer()
@@ -418,13 +418,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Wraps an existing dictionary. The shared queue is passed down so each child can resolve
         /// its ActivatorType from it.
         /// </summary>
-        internal FormSerializer(ConnectionList keywordsID, GARSALIX.Applications.PDFXplorer.PackageQueue windowAvailable)
+        internal FormSerializer(PdfDictionary keywordsID, GARSALIX.Applications.PDFXplorer.PackageQueue windowAvailable)
         {
             this.keywordsID = keywordsID;
             this.windowAvailable = new GARSALIX.Applications.PDFXplorer.CommandList(this, windowAvailable);
         }
 
-        internal ConnectionList SearchFile
+        internal PdfDictionary SearchFile
         {
             get
             {
@@ -520,7 +520,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class FunctionTree
     {
-        ConnectionList keywordsID;
+        PdfDictionary keywordsID;
         GARSALIX.Applications.PDFXplorer.PageHelper windowAvailable;
         GARSALIX.Applications.PDFXplorer.PackageQueue firstCategory;
 
@@ -534,10 +534,10 @@ namespace GARSALIX.Applications.PDFXplorer
             // PageHelper is built after the queue because it receives the queue as an argument.
             this.windowAvailable = new GARSALIX.Applications.PDFXplorer.PageHelper(this, this.firstCategory);
         }
-        internal FunctionTree(ConnectionList keywordsID)
+        internal FunctionTree(PdfDictionary keywordsID)
         {
             this.keywordsID = keywordsID;
-            ConnectionList item = this.keywordsID[AspectSettings.wrapperHandle] as ConnectionList;
+            PdfDictionary item = this.keywordsID[AspectSettings.wrapperHandle] as PdfDictionary;
             if (item != null)
             {
                 // The field is set directly because the dictionary already refers to this queue,
@@ -551,7 +551,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.windowAvailable = new GARSALIX.Applications.PDFXplorer.PageHelper(this, this.firstCategory);
         }
 
-        internal ConnectionList RebuildToolbar
+        internal PdfDictionary RebuildToolbar
         {
             get
             {
@@ -598,7 +598,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class AddinAttribute
     {
-        ConnectionList keywordsID;
+        PdfDictionary keywordsID;
         GARSALIX.Applications.PDFXplorer.ViewSite windowAvailable;
         GARSALIX.Applications.PDFXplorer.File firstCategory;
 
@@ -610,17 +610,17 @@ namespace GARSALIX.Applications.PDFXplorer
             // Going through the setter stores the ViewSite's dictionary under idInstance.
             this.ToggleAssistant = new GARSALIX.Applications.PDFXplorer.ViewSite();
         }
-        internal AddinAttribute(ConnectionList keywordsID, GARSALIX.Applications.PDFXplorer.PackageQueue windowAvailable)
+        internal AddinAttribute(PdfDictionary keywordsID, GARSALIX.Applications.PDFXplorer.PackageQueue windowAvailable)
         {
             this.keywordsID = keywordsID;
             // No ViewSite is created when idInstance is absent, so ToggleAssistant can be null for
             // loaded items.
-            ConnectionList item = this.keywordsID[AspectSettings.idInstance] as ConnectionList;
+            PdfDictionary item = this.keywordsID[AspectSettings.idInstance] as PdfDictionary;
             if (item != null)
             {
                 this.windowAvailable = new GARSALIX.Applications.PDFXplorer.ViewSite(item);
             }
-            ConnectionList connectionList = this.keywordsID[AspectSettings.cancelToken] as ConnectionList;
+            PdfDictionary connectionList = this.keywordsID[AspectSettings.cancelToken] as PdfDictionary;
             // Matches queue items by comparing their dictionary with the cancelToken entry using
             // ==. If several match, the last one wins.
             for (int windowAvailablet = QueueHelper.SearchFile(2655943); windowAvailablet < windowAvailable.Count; windowAvailablet = windowAvailablet + QueueHelper.SearchFile(2655947))
@@ -639,7 +639,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal ConnectionList RebuildToolbar
+        internal PdfDictionary RebuildToolbar
         {
             get
             {
@@ -769,7 +769,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class ViewSite
     {
-        ConnectionList keywordsID;
+        PdfDictionary keywordsID;
 
         public ViewSite()
         {
@@ -779,12 +779,12 @@ namespace GARSALIX.Applications.PDFXplorer
             // A new ViewSite starts with an empty string value rather than no entry.
             this.keywordsID[AspectSettings.childPropStore] = new SolutionService("");
         }
-        internal ViewSite(ConnectionList keywordsID)
+        internal ViewSite(PdfDictionary keywordsID)
         {
             this.keywordsID = keywordsID;
         }
 
-        internal ConnectionList ExtractControl
+        internal PdfDictionary ExtractControl
         {
             get
             {
@@ -805,7 +805,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             set
             {
-                ConnectionList connectionList = this.keywordsID;
+                PdfDictionary connectionList = this.keywordsID;
                 GroupEditor groupEditor = AspectSettings.childPropStore;
                 string empty;
                 // Null is stored as an empty string, so the entry is never removed through this
@@ -828,7 +828,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class DeploymentInvoker
     {
-        ConnectionList keywordsID;
+        PdfDictionary keywordsID;
         StreamResolver windowAvailable;
         BitmapType firstCategory;
 
@@ -841,10 +841,10 @@ namespace GARSALIX.Applications.PDFXplorer
             this.ToggleDialog = new StreamResolver();
             this.ToggleAssistant = new BitmapType();
         }
-        internal DeploymentInvoker(ConnectionList keywordsID)
+        internal DeploymentInvoker(PdfDictionary keywordsID)
         {
             this.keywordsID = keywordsID;
-            ConnectionList item = this.keywordsID[AspectSettings.namesToken] as ConnectionList;
+            PdfDictionary item = this.keywordsID[AspectSettings.namesToken] as PdfDictionary;
             if (item != null)
             {
                 this.windowAvailable = new StreamResolver(item);
@@ -855,7 +855,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // The same holds for childSyncObject below.
                 this.ToggleDialog = new StreamResolver();
             }
-            ConnectionList connectionList = this.keywordsID[AspectSettings.childSyncObject] as ConnectionList;
+            PdfDictionary connectionList = this.keywordsID[AspectSettings.childSyncObject] as PdfDictionary;
             if (connectionList != null)
             {
                 this.firstCategory = new BitmapType(connectionList);
@@ -866,7 +866,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal ConnectionList RebuildToolbar
+        internal PdfDictionary RebuildToolbar
         {
             get
             {
@@ -888,9 +888,9 @@ namespace GARSALIX.Applications.PDFXplorer
             internal set
             {
                 this.windowAvailable = value;
-                ConnectionList connectionList = this.keywordsID;
+                PdfDictionary connectionList = this.keywordsID;
                 GroupEditor groupEditor = AspectSettings.namesToken;
-                ConnectionList searchFile;
+                PdfDictionary searchFile;
                 if (this.windowAvailable != null)
                 {
                     searchFile = this.windowAvailable.SearchFile;
@@ -913,9 +913,9 @@ namespace GARSALIX.Applications.PDFXplorer
             internal set
             {
                 this.firstCategory = value;
-                ConnectionList connectionList = this.keywordsID;
+                PdfDictionary connectionList = this.keywordsID;
                 GroupEditor groupEditor = AspectSettings.childSyncObject;
-                ConnectionList searchFile;
+                PdfDictionary searchFile;
                 if (this.firstCategory != null)
                 {
                     searchFile = this.firstCategory.ExtractControl;

@@ -39,18 +39,18 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Creates a new instance of the <b>StreamScope</b> class from existing data.
         /// </summary>
         /// <param name="data">The existing data.</param>
-        internal StreamScope(ConnectionList data)
+        internal StreamScope(PdfDictionary data)
             : base(data, QueueHelper.SearchFile(2652874) != 0)
         {
             // When loading, previousLog stays null if the file specification entry is missing. All
             // the property accessors then return defaults and ignore writes.
-            ConnectionList objTemperatureSettings = data[AspectSettings.idHeader] as ConnectionList;
+            PdfDictionary objTemperatureSettings = data[AspectSettings.idHeader] as PdfDictionary;
             if (objTemperatureSettings != null)
             {
                 this.previousLog = new ReferenceEventArgs(objTemperatureSettings);
                 this.previousLog.SaveComponent = this;
             }
-            ConnectionList objRepresentationSettings = data[AspectSettings.outputEnabled] as ConnectionList;
+            PdfDictionary objRepresentationSettings = data[AspectSettings.outputEnabled] as PdfDictionary;
             if (objRepresentationSettings != null)
             {
                 ViewEditor dataValue = objRepresentationSettings[AspectSettings.filterHandle] as ViewEditor;
@@ -187,17 +187,17 @@ namespace GARSALIX.Applications.PDFXplorer
 
                     if (this.lastCategory != null)
                     {
-                        ConnectionList objRepresentationSettings = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+                        PdfDictionary objRepresentationSettings = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
                         if (objRepresentationSettings == null)
                         {
-                            objRepresentationSettings = new ConnectionList();
+                            objRepresentationSettings = new PdfDictionary();
                             BuildAssistant[AspectSettings.outputEnabled] = objRepresentationSettings;
                         }
                         objRepresentationSettings[AspectSettings.filterHandle] = this.lastCategory.GenerateView;
                     }
                     else
                     {
-                        ConnectionList objRepresentationSettings = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+                        PdfDictionary objRepresentationSettings = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
                         if (objRepresentationSettings != null)
                         {
                             objRepresentationSettings[AspectSettings.filterHandle] = null;

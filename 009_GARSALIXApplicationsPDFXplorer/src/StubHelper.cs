@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			get { return streamDecoder; }
 		}
 
-		internal StubHelper(ConnectionList watermarkrefNode, DeviceLoader colorManager)
+		internal StubHelper(PdfDictionary watermarkrefNode, DeviceLoader colorManager)
 		{
 			streamDecoder = ToggleDialog(watermarkrefNode, colorManager);
 		}
@@ -165,7 +165,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <param name="watermarkrefNode">the stream node</param>
 		/// <param name="colorManager">the encoding boxes</param>
 		/// <returns>The required encoding scheme.</returns>
-		private ActivityScope ToggleDialog(ConnectionList watermarkrefNode, DeviceLoader colorManager)
+		private ActivityScope ToggleDialog(PdfDictionary watermarkrefNode, DeviceLoader colorManager)
 		{
 			this.streamDecoder = null;
 			bool flag1 = QueueHelper.SearchFile(2637396) != 0;
@@ -173,7 +173,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			if (watermarkrefNode[AspectSettings.currentNode] != null)
 			{
-				ConnectionList streamDict = watermarkrefNode[AspectSettings.currentNode] as ConnectionList;
+				PdfDictionary streamDict = watermarkrefNode[AspectSettings.currentNode] as PdfDictionary;
 				if (streamDict != null)
 				{
 					ToggleAssistant(streamDict);
@@ -187,7 +187,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					flag1 = (name == AspectSettings.colorToken.EditPage);
 					if (flag1)
 					{
-						ConnectionList pagenode = watermarkrefNode[AspectSettings.nextName] as ConnectionList;
+						PdfDictionary pagenode = watermarkrefNode[AspectSettings.nextName] as PdfDictionary;
 						if (pagenode != null)
 						{
 							ViewEditor catalog = pagenode[AspectSettings.firstNames] as ViewEditor;
@@ -226,10 +226,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				PdfArray encodingArray = watermarkrefNode[AspectSettings.queryAvailable] as PdfArray;
 				if (encodingArray != null)
 				{
-					watermarkrefNode = encodingArray[QueueHelper.SearchFile(2637428)] as ConnectionList;
+					watermarkrefNode = encodingArray[QueueHelper.SearchFile(2637428)] as PdfDictionary;
 					if (watermarkrefNode != null)
 					{
-						ConnectionList encodingDict = watermarkrefNode[AspectSettings.currentData] as ConnectionList;
+						PdfDictionary encodingDict = watermarkrefNode[AspectSettings.currentData] as PdfDictionary;
 						if (encodingDict != null)
 						{
 							string baseEncoding = encodingDict.BuildEmulator(AspectSettings.fontSet, "");
@@ -308,7 +308,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Sets the encoding scheme in the taken stream node.
 		/// </summary>
 		/// <param name="watermarkrefNode">the stream node whose encoding has to be changed</param>
-		private void ToggleAssistant(ConnectionList watermarkrefNode)
+		private void ToggleAssistant(PdfDictionary watermarkrefNode)
 		{
 			GroupEditor encodeDict = watermarkrefNode[AspectSettings.fontLength] as GroupEditor;
 			if (encodeDict == null)

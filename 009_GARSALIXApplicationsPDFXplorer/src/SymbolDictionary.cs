@@ -53,13 +53,13 @@ namespace GARSALIX.Applications.PDFXplorer
             this.userDataCount = 1.0;
             this.FormatRegistry(false);
         }
-        internal SymbolDictionary(ConnectionList keywordsID)
+        internal SymbolDictionary(PdfDictionary keywordsID)
             :
             base(keywordsID)
         {
             this.category = VectorToken.ALL;
             this.userDataCount = 1.0;
-            ConnectionList info = keywordsID[AspectSettings.idCollection] as ConnectionList;
+            PdfDictionary info = keywordsID[AspectSettings.idCollection] as PdfDictionary;
 
             if (info != null)
             {
@@ -378,7 +378,7 @@ namespace GARSALIX.Applications.PDFXplorer
             PdfArray array = new PdfArray();
             array.CheckDeployment(AspectSettings.nextGenerator);
 
-            ConnectionList list = new ConnectionList();
+            PdfDictionary list = new PdfDictionary();
             list[AspectSettings.versionList] = array;
 
             string type = string.Empty;
@@ -392,7 +392,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 color[AspectSettings.lineEnabled] = new PdfNumber((double)this.ResolvePackage);
                 color[AspectSettings.optionsInitialized] = new PdfNumber((double)this.ResolvePackage);
 
-                ConnectionList subinfo = new ConnectionList();
+                PdfDictionary subinfo = new PdfDictionary();
                 subinfo[LineManager.ExtractControl(626006)] = color;
                 list[AspectSettings.addressSet] = subinfo;
 
@@ -538,7 +538,7 @@ namespace GARSALIX.Applications.PDFXplorer
             info.UnregisterActivator = TemplateResolver.ToggleBitmap(info.UnregisterActivator);
 
             info[AspectSettings.outputInitialized] = AspectSettings.fontMap;
-            ConnectionList template = new ConnectionList();
+            PdfDictionary template = new PdfDictionary();
             template[AspectSettings.containerDisposed] = info;
             BuildAssistant[AspectSettings.previousNames] = template;
             this.parentMapping = new LineEditor(info);
@@ -608,7 +608,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // The cap style is written unless the stored generator dictionary's filterHandle
                 // entry is 0 or less. When that dictionary is missing, it is always written.
                 bool default2LineWidth = true;
-                ConnectionList default2 = BuildAssistant[AspectSettings.generatorSet] as ConnectionList;
+                PdfDictionary default2 = BuildAssistant[AspectSettings.generatorSet] as PdfDictionary;
 
                 if (default2 != null)
                 {

@@ -56,7 +56,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Initializes a new instance of the <see cref="SymbolList" /> class.
         /// </summary>
         /// <param name="keywordsID">The font dictionary.</param>
-        internal SymbolList(ConnectionList keywordsID)
+        internal SymbolList(PdfDictionary keywordsID)
         {
             // No size is set here, so SaveConnection keeps its default until it is assigned.
             activePropStore = keywordsID;
@@ -132,7 +132,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // Fonts in the same group share the descriptor metrics, while the base name is looked
             // up per font value.
             int index = value / QueueHelper.SearchFile(1382411);
-            ConnectionList editMap = new ConnectionList();
+            PdfDictionary editMap = new PdfDictionary();
             // This builds a nested dictionary: a descriptor with metrics and a widths string, a
             // second dictionary, an outer font dictionary, and a wrapper that holds the outer one
             // in an array.
@@ -154,7 +154,7 @@ namespace GARSALIX.Applications.PDFXplorer
             obsoleteMemento[AspectSettings.activeFont] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382455)]);
             obsoleteMemento[AspectSettings.firstQuery] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382459)]);
             obsoleteMemento[AspectSettings.currentSyncObject] = editMap;
-            ConnectionList groupTable = new ConnectionList();
+            PdfDictionary groupTable = new PdfDictionary();
             groupTable[AspectSettings.fontSet] = new SolutionService(PluginService.windowAvailable[index][QueueHelper.SearchFile(1382463)]);
             groupTable[AspectSettings.nextLine] = new SolutionService(PluginService.windowAvailable[index][QueueHelper.SearchFile(1382467)]);
             groupTable[AspectSettings.lastQuery] = new MenuLayout(PluginService.windowAvailable[index][QueueHelper.SearchFile(1382471)]);
@@ -188,8 +188,8 @@ namespace GARSALIX.Applications.PDFXplorer
             // This walks back down through the array, the font dictionary and the descriptor. Any
             // missing level ends in a NullReferenceException.
             PdfArray symbolDescriptor = TestNetwork[AspectSettings.queryAvailable] as PdfArray;
-            ConnectionList symbolCondition = symbolDescriptor[QueueHelper.SearchFile(1382483)] as ConnectionList;
-            ConnectionList descriptor = symbolCondition[AspectSettings.nextName] as ConnectionList;
+            PdfDictionary symbolCondition = symbolDescriptor[QueueHelper.SearchFile(1382483)] as PdfDictionary;
+            PdfDictionary descriptor = symbolCondition[AspectSettings.nextName] as PdfDictionary;
             // The name is read with a fallback and a fixed-length prefix is cut off, so the stored
             // name must be at least that long.
             string value = ToolboxSettings.BuildFile(descriptor.BuildEmulator(LineManager.ExtractControl(405681), LineManager.ExtractControl(2002)).Substring(QueueHelper.SearchFile(1382487)));

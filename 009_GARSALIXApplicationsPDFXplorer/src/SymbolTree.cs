@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public SymbolTree() : base(){}
 
 		#region Generate
-		internal SymbolTree( ConnectionList blankImage, bool excerptTag)
+		internal SymbolTree( PdfDictionary blankImage, bool excerptTag)
 			: base(blankImage, excerptTag)
 		{ }
 		#endregion

@@ -99,7 +99,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Returns null when the messageInstance entry is not a ViewEditor. In that case none of
         /// the other entries are read.
         /// </summary>
-        internal static Template OpenOutline(ConnectionList keywordsID, int windowAvailable)
+        internal static Template OpenOutline(PdfDictionary keywordsID, int windowAvailable)
         {
             Template template = null;
 
@@ -133,8 +133,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 // is absent. The flag is true only on an exact string match.
                 template.IncreaseXmlFile = keywordsID.BuildEmulator(AspectSettings.managerHeader, "") == LineManager.ExtractControl(350922);
 
-                // When valuesPosition is not a ConnectionList, ResolvePane stays null.
-                ConnectionList param = keywordsID[AspectSettings.valuesPosition] as ConnectionList;
+                // When valuesPosition is not a PdfDictionary, ResolvePane stays null.
+                PdfDictionary param = keywordsID[AspectSettings.valuesPosition] as PdfDictionary;
                 if (param != null)
                     template.firstPropStore = VectorDictionary.ExitProject(param);
             }

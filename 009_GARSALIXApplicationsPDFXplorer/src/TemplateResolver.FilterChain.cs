@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Collects the filters of a stream and their parameters, in order: the Filter entry (a
         /// name or an array of names) and the DecodeParms entry (a dictionary, an array, or none).
         /// </summary>
-        internal static void ExtractControl( ConnectionList stream, PdfArray filters, PdfArray parameters ) {
+        internal static void ExtractControl( PdfDictionary stream, PdfArray filters, PdfArray parameters ) {
             PdfObject filter = stream[ "Filter" ];
             PdfObject parms = stream[ "DecodeParms" ];
             PdfArray filterArray = filter as PdfArray;
@@ -30,7 +30,7 @@ namespace GARSALIX.Applications.PDFXplorer
             for( int i = 0 ; i < filters.JoinTextFile ; i++ ) {
                 GroupEditor name = filters[ i ] as GroupEditor;
                 string filter = name == null ? "" : name.EditPage;
-                ConnectionList parms = i < parameters.JoinTextFile ? parameters[ i ] as ConnectionList : null;
+                PdfDictionary parms = i < parameters.JoinTextFile ? parameters[ i ] as PdfDictionary : null;
                 switch( filter ) {
                     case "FlateDecode":
                     case "Fl":

@@ -281,7 +281,7 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// <summary>
         /// Reverses the predictor applied to the input stream.
         /// </summary>
-        internal static StreamBuffer IncreaseXmlFile( Stream input, ConnectionList output ) {
+        internal static StreamBuffer IncreaseXmlFile( Stream input, PdfDictionary output ) {
             BitmapEventArgs answer = new BitmapEventArgs();
             IncreaseXmlFile( input, output, answer );
             return answer;
@@ -290,7 +290,7 @@ namespace GARSALIX.Applications.PDFXplorer {
         /// <summary>
         /// Reverses the predictor applied to the input stream and streams out to output.
         /// </summary>
-        internal static void IncreaseXmlFile( Stream input, ConnectionList Tblhdr, StreamBuffer output ) {
+        internal static void IncreaseXmlFile( Stream input, PdfDictionary Tblhdr, StreamBuffer output ) {
 
             int bH = Tblhdr.ToggleMemory( LineManager.ExtractControl( 503408 ), 0 );
             int wth = Tblhdr.ToggleMemory( LineManager.ExtractControl( 411518 ), 0 );

@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 	/// </summary>
 	public abstract class TextFileEditor {
 
-		private ConnectionList keywordsID;
+		private PdfDictionary keywordsID;
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="TextFileEditor"/> class.
@@ -19,14 +19,14 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// <summary>
 		/// Shares the given store instead of creating one.
 		/// </summary>
-		internal TextFileEditor(ConnectionList keywordsID) {
+		internal TextFileEditor(PdfDictionary keywordsID) {
 			this.keywordsID = keywordsID;
 		}
 
 		/// <summary>
-		/// Gets/sets the underlying <see cref="ConnectionList"/>.
+		/// Gets/sets the underlying <see cref="PdfDictionary"/>.
 		/// </summary>
-		internal ConnectionList DeleteDomain {
+		internal PdfDictionary DeleteDomain {
 			get { return this.keywordsID; }
 			set { this.keywordsID = value; }
 		}

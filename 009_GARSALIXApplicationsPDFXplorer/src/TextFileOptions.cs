@@ -3,12 +3,12 @@ namespace GARSALIX.Applications.PDFXplorer {
  /// Base for option dictionaries; the constructor stamps the shared type entry.
  /// </summary>
  public abstract class TextFileOptions {
-  protected ConnectionList firstCategory;
+  protected PdfDictionary firstCategory;
   public TextFileOptions() {
    this.firstCategory = new ReferenceManager();
    this.firstCategory[AspectSettings.dataCount] = AspectSettings.activeOutput;
   }
-  internal ConnectionList ResolvePane {
+  internal PdfDictionary ResolvePane {
    get {
     return this.firstCategory;
    }
@@ -19,7 +19,7 @@ namespace GARSALIX.Applications.PDFXplorer {
   /// <summary>
   /// Returns null unless the subtype entry is a recognised name, currently only PaneFactory.
   /// </summary>
-  internal static TextFileOptions OpenOutline(ConnectionList keywordsID) {
+  internal static TextFileOptions OpenOutline(PdfDictionary keywordsID) {
    TextFileOptions result = null;
    GroupEditor identifier = keywordsID[AspectSettings.logDisposed] as GroupEditor;
    if (identifier != null) if (identifier.EditPage == LineManager.ExtractControl(24323)) result = new PaneFactory(keywordsID);

@@ -31,17 +31,17 @@ namespace GARSALIX.Applications.PDFXplorer
         /// This constructor rebuilds an option from an existing dictionary. The export value is
         /// taken from the first appearance key that differs from the off-state key.
         /// </summary>
-        internal TextFileProvider(ConnectionList originalBuilder, bool keywordsID)
+        internal TextFileProvider(PdfDictionary originalBuilder, bool keywordsID)
             : base(originalBuilder, keywordsID)
         {
             firstCategory = LineManager.ExtractControl(28717);
             this.columnTabNav = QueueHelper.SearchFile(17881);
-            ConnectionList currentParentBuilder = BuildAssistant[
-                AspectSettings.previousNames] as ConnectionList;
+            PdfDictionary currentParentBuilder = BuildAssistant[
+                AspectSettings.previousNames] as PdfDictionary;
             if (currentParentBuilder != null)
             {
-                ConnectionList designerHeader = currentParentBuilder[
-                    AspectSettings.containerDisposed] as ConnectionList;
+                PdfDictionary designerHeader = currentParentBuilder[
+                    AspectSettings.containerDisposed] as PdfDictionary;
                 if (designerHeader != null)
                 {
                     string[] keys = designerHeader.HideNode;
@@ -64,8 +64,8 @@ namespace GARSALIX.Applications.PDFXplorer
                             // option list stored on either level is found.
                             if (this.bodyAppend == null)
                             {
-                                ConnectionList rootRegistry = BuildAssistant[
-                                    AspectSettings.userDataInitialized] as ConnectionList;
+                                PdfDictionary rootRegistry = BuildAssistant[
+                                    AspectSettings.userDataInitialized] as PdfDictionary;
                                 if (rootRegistry != null)
                                 {
                                     this.bodyAppend = rootRegistry[
@@ -146,7 +146,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // maps back to the value that writes it.
             get
             {
-                ConnectionList balloonHeader = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+                PdfDictionary balloonHeader = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
                 if (balloonHeader == null || balloonHeader[AspectSettings.lineEnabled] == null)
                     return (PartitionSet)QueueHelper.SearchFile(17233);
                 string fieldName = balloonHeader.BuildEmulator(AspectSettings.lineEnabled, "");
@@ -166,10 +166,10 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 if ((int)value > QueueHelper.SearchFile(17233))
                 {
-                    ConnectionList balloonHeader = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+                    PdfDictionary balloonHeader = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
                     if (balloonHeader == null)
                     {
-                        balloonHeader = new ConnectionList();
+                        balloonHeader = new PdfDictionary();
                         BuildAssistant[AspectSettings.outputEnabled] = balloonHeader;
                     }
                     string fieldName = LineManager.ExtractControl(26642);
@@ -189,7 +189,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else
                 {
-                    ConnectionList balloonHeader = BuildAssistant[AspectSettings.outputEnabled] as ConnectionList;
+                    PdfDictionary balloonHeader = BuildAssistant[AspectSettings.outputEnabled] as PdfDictionary;
                     if (balloonHeader != null)
                     {
                         balloonHeader[AspectSettings.lineEnabled] = null;
@@ -223,12 +223,12 @@ namespace GARSALIX.Applications.PDFXplorer
                     // Otherwise the old entries could not be found to be moved.
                     string keyValue = LineManager.ExtractControl(2002) + firstCategory;
                     firstCategory = value;
-                    ConnectionList rootRegistry = BuildAssistant[
-                        AspectSettings.previousNames] as ConnectionList;
+                    PdfDictionary rootRegistry = BuildAssistant[
+                        AspectSettings.previousNames] as PdfDictionary;
                     if (rootRegistry != null)
                     {
-                        ConnectionList designerHeader = rootRegistry[
-                            AspectSettings.containerDisposed] as ConnectionList;
+                        PdfDictionary designerHeader = rootRegistry[
+                            AspectSettings.containerDisposed] as PdfDictionary;
                         if (designerHeader != null)
                         {
                             // Each appearance subdictionary moves its stream from the old key to
@@ -237,16 +237,16 @@ namespace GARSALIX.Applications.PDFXplorer
                             designerHeader.ExitIcon(keyValue);
                             designerHeader[LineManager.ExtractControl(2002) + firstCategory] = data;
                         }
-                        ConnectionList generatorHeader = rootRegistry[
-                            AspectSettings.generatorHeader] as ConnectionList;
+                        PdfDictionary generatorHeader = rootRegistry[
+                            AspectSettings.generatorHeader] as PdfDictionary;
                         if (generatorHeader != null)
                         {
                             var data = generatorHeader[keyValue];
                             generatorHeader.ExitIcon(keyValue);
                             generatorHeader[LineManager.ExtractControl(2002) + firstCategory] = data;
                         }
-                        ConnectionList keywordsInitialized = rootRegistry[
-                            AspectSettings.querySet] as ConnectionList;
+                        PdfDictionary keywordsInitialized = rootRegistry[
+                            AspectSettings.querySet] as PdfDictionary;
                         if (keywordsInitialized != null)
                         {
                             var data = keywordsInitialized[keyValue];
@@ -284,11 +284,11 @@ namespace GARSALIX.Applications.PDFXplorer
             // parent is reset only if it still points at that state.
             set
             {
-                ConnectionList currentParentBuilder = UnregisterActivator.GenerateRegistry;
+                PdfDictionary currentParentBuilder = UnregisterActivator.GenerateRegistry;
                 // When this dictionary has no entry for the field value, the field is its parent,
                 // so the parent is used for the field value.
                 if (currentParentBuilder.BuildEmulator(LineManager.ExtractControl(24365), "") == "")
-                    currentParentBuilder = currentParentBuilder[AspectSettings.userDataInitialized] as ConnectionList;
+                    currentParentBuilder = currentParentBuilder[AspectSettings.userDataInitialized] as PdfDictionary;
                 if (value)
                 {
                     currentParentBuilder[AspectSettings.propStoreCollection] = AspectSettings.messageDisposed;
@@ -431,26 +431,26 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             if (objectToCache != null)
             {
-                ConnectionList rootRegistry = BuildAssistant[AspectSettings.previousNames] as ConnectionList;
+                PdfDictionary rootRegistry = BuildAssistant[AspectSettings.previousNames] as PdfDictionary;
                 if (rootRegistry == null)
                 {
-                    rootRegistry = new ConnectionList();
+                    rootRegistry = new PdfDictionary();
                     BuildAssistant[AspectSettings.previousNames] = rootRegistry;
                 }
-                ConnectionList readData = rootRegistry[keywordsID] as ConnectionList;
+                PdfDictionary readData = rootRegistry[keywordsID] as PdfDictionary;
                 if (readData == null)
                 {
-                    readData = new ConnectionList();
+                    readData = new PdfDictionary();
                     rootRegistry[keywordsID] = readData;
                 }
                 readData[windowAvailable] = objectToCache.GenerateView;
             }
             else
             {
-                ConnectionList rootRegistry = BuildAssistant[AspectSettings.previousNames] as ConnectionList;
+                PdfDictionary rootRegistry = BuildAssistant[AspectSettings.previousNames] as PdfDictionary;
                 if (rootRegistry != null)
                 {
-                    ConnectionList readData = rootRegistry[keywordsID] as ConnectionList;
+                    PdfDictionary readData = rootRegistry[keywordsID] as PdfDictionary;
                     if (readData != null)
                     {
                         readData.ExitIcon(windowAvailable);
@@ -468,10 +468,10 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal override void DeleteIcon()
         {
-            ConnectionList rootRegistry = BuildAssistant[AspectSettings.previousNames] as ConnectionList;
+            PdfDictionary rootRegistry = BuildAssistant[AspectSettings.previousNames] as PdfDictionary;
             if (rootRegistry != null)
             {
-                ConnectionList designerHeader = rootRegistry[AspectSettings.containerDisposed] as ConnectionList;
+                PdfDictionary designerHeader = rootRegistry[AspectSettings.containerDisposed] as PdfDictionary;
                 if (designerHeader != null)
                 {
                     string[] keys = designerHeader.HideNode;
@@ -498,7 +498,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                     }
                 }
-                ConnectionList keywordsInitialized = rootRegistry[AspectSettings.querySet] as ConnectionList;
+                PdfDictionary keywordsInitialized = rootRegistry[AspectSettings.querySet] as PdfDictionary;
                 if (keywordsInitialized != null)
                 {
                     string[] keys = keywordsInitialized.HideNode;
@@ -525,7 +525,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         }
                     }
                 }
-                ConnectionList generatorHeader = rootRegistry[AspectSettings.generatorHeader] as ConnectionList;
+                PdfDictionary generatorHeader = rootRegistry[AspectSettings.generatorHeader] as PdfDictionary;
                 if (generatorHeader != null)
                 {
                     string[] keys = generatorHeader.HideNode;

@@ -8,8 +8,8 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public class TextFileService
 	{
-		private System.Collections.Generic.Dictionary<ConnectionList, ConnectionContext> keywordsID;
-		private ConnectionList windowAvailable;
+		private System.Collections.Generic.Dictionary<PdfDictionary, ConnectionContext> keywordsID;
+		private PdfDictionary windowAvailable;
 		private ClientSerializer firstCategory;
 		private PcitureDesigner lastHandler;
 		private ControlOptions previousLock;
@@ -27,18 +27,18 @@ namespace GARSALIX.Applications.PDFXplorer
 			uriSet = new ImageToken();
 			windowAvailable[AspectSettings.firstLine] = uriSet.ExtractControl;
 
-			keywordsID = new Dictionary<ConnectionList, ConnectionContext>();
+			keywordsID = new Dictionary<PdfDictionary, ConnectionContext>();
 		}
-		internal TextFileService(ConnectionList keywordsID, ClientSerializer windowAvailable)
+		internal TextFileService(PdfDictionary keywordsID, ClientSerializer windowAvailable)
 		{
 			this.windowAvailable = keywordsID;
 
-			this.keywordsID = new System.Collections.Generic.Dictionary<ConnectionList, ConnectionContext>();
+			this.keywordsID = new System.Collections.Generic.Dictionary<PdfDictionary, ConnectionContext>();
 
 			PdfObject queueEntry = keywordsID[AspectSettings.queryCollection];
 			if (queueEntry != null)
 			{
-				ConnectionList queueDictionary = queueEntry as ConnectionList;
+				PdfDictionary queueDictionary = queueEntry as PdfDictionary;
 				if (queueDictionary != null)
 				{
 					lastHandler = new ConnectionContext(queueDictionary, windowAvailable);
@@ -53,7 +53,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				}
 			}
 
-			ConnectionList lineDictionary = keywordsID[AspectSettings.firstLine] as ConnectionList;
+			PdfDictionary lineDictionary = keywordsID[AspectSettings.firstLine] as PdfDictionary;
 			if (lineDictionary != null)
 			{
 				uriSet = new ImageToken(lineDictionary);
@@ -64,26 +64,26 @@ namespace GARSALIX.Applications.PDFXplorer
 				keywordsID[AspectSettings.firstLine] = uriSet.ExtractControl;
 			}
 
-			ConnectionList sessionDictionary = keywordsID[AspectSettings.session] as ConnectionList;
+			PdfDictionary sessionDictionary = keywordsID[AspectSettings.session] as PdfDictionary;
 			if (sessionDictionary != null)
 			{
 				previousLock = new ControlOptions(sessionDictionary);
 			}
 
-			ConnectionList lockDictionary = keywordsID[AspectSettings.lockInstance] as ConnectionList;
+			PdfDictionary lockDictionary = keywordsID[AspectSettings.lockInstance] as PdfDictionary;
 			if (lockDictionary != null)
 			{
 				urlCollection = new ToolbarCollection(lockDictionary);
 			}
 
-			ConnectionList propStoreDictionary = keywordsID[AspectSettings.activePropStore] as ConnectionList;
+			PdfDictionary propStoreDictionary = keywordsID[AspectSettings.activePropStore] as PdfDictionary;
 			if (propStoreDictionary != null)
 			{
 				urlLength = new DiskFactory(propStoreDictionary);
 			}
 		}
 
-		internal ConnectionList DeployEditor
+		internal PdfDictionary DeployEditor
 		{
 			get { return windowAvailable; }
 		}
@@ -196,9 +196,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			int nextKey = ListActivity;
 
-			foreach (System.Collections.Generic.KeyValuePair<ConnectionList, ConnectionContext> pair in keywordsID)
+			foreach (System.Collections.Generic.KeyValuePair<PdfDictionary, ConnectionContext> pair in keywordsID)
 			{
-				ConnectionList key = pair.Key;
+				PdfDictionary key = pair.Key;
 
 				key[AspectSettings.nextCaption] = new PdfNumber(nextKey);
 				uriSet.SearchFile(nextKey, pair.Value.JoinStub);
@@ -219,7 +219,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// dictionary; nested items of the matching type are walked recursively with the same
 		/// counter.
 		/// </summary>
-		private void OpenOutline(ConnectionList keywordsID, ref int windowAvailable)
+		private void OpenOutline(PdfDictionary keywordsID, ref int windowAvailable)
 		{
 			PdfArray entries = keywordsID[FunctionToken.windowAvailable] as PdfArray;
 			if (entries != null)
@@ -259,16 +259,16 @@ namespace GARSALIX.Applications.PDFXplorer
 				uriSet.SearchFile(key, tree);
 			}
 
-			ConnectionList captionDictionary = keywordsID[AspectSettings.captionHeader] as ConnectionList;
+			PdfDictionary captionDictionary = keywordsID[AspectSettings.captionHeader] as PdfDictionary;
 			if (captionDictionary != null)
 			{
-				ConnectionList lineDictionary = captionDictionary[AspectSettings.lineInstance] as ConnectionList;
+				PdfDictionary lineDictionary = captionDictionary[AspectSettings.lineInstance] as PdfDictionary;
 				if (lineDictionary != null)
 				{
 					string[] names = lineDictionary.HideNode;
 					foreach (string name in names)
 					{
-						ConnectionList child = lineDictionary[name] as ConnectionList;
+						PdfDictionary child = lineDictionary[name] as PdfDictionary;
 						if (child != null)
 						{
 							string type = child.BuildEmulator(AspectSettings.logDisposed, "");

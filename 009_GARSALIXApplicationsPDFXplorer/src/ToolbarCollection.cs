@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class ToolbarCollection
     {
-        private ConnectionList keywordsID = null;
+        private PdfDictionary keywordsID = null;
 
         /// <summary>
         /// Initializes an instance of ToolbarCollection.
@@ -17,7 +17,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Initializes an instance of ToolbarCollection.
         /// </summary>
-        internal ToolbarCollection(ConnectionList keywordsID)
+        internal ToolbarCollection(PdfDictionary keywordsID)
         {
             this.keywordsID = keywordsID;
         }
@@ -25,7 +25,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Gets the PropertyStore for this ToolbarCollection.
         /// </summary>
-        internal ConnectionList ExtractControl
+        internal PdfDictionary ExtractControl
         {
             get
             {

@@ -18,13 +18,13 @@ public class ToolboxCollection
 	{
 		Dictionary<string, PdfObject> dictionary = new Dictionary<string, PdfObject>();
 		HashSet<ReferenceManager> hashSet = new HashSet<ReferenceManager>();
-		ConnectionList connectionList = keywordsID.JoinEmulator[AspectSettings.versionInstance] as ConnectionList;
+		PdfDictionary connectionList = keywordsID.JoinEmulator[AspectSettings.versionInstance] as PdfDictionary;
 		keywordsID.EditMenu.Clear();
 		keywordsID.IncreaseForm(connectionList);
 		for (int i = QueueHelper.SearchFile(61077); i < keywordsID.EditMenu.Count; i += QueueHelper.SearchFile(61081))
 		{
-			ConnectionList connectionList2 = keywordsID.EditMenu[i];
-			ConnectionList parent = connectionList2[AspectSettings.captionHeader] as ConnectionList;
+			PdfDictionary connectionList2 = keywordsID.EditMenu[i];
+			PdfDictionary parent = connectionList2[AspectSettings.captionHeader] as PdfDictionary;
 			if (parent != null)
 			{
 				SearchFile(parent, dictionary, hashSet);
@@ -38,7 +38,7 @@ public class ToolboxCollection
 		HashSet<ReferenceManager> hashSet = new HashSet<ReferenceManager>();
 		for (int i = QueueHelper.SearchFile(61085); i < keywordsID.ExitTemplate.Count; i += QueueHelper.SearchFile(61089))
 		{
-			ConnectionList connectionList = keywordsID.ExitTemplate[i].HideNode[AspectSettings.captionHeader] as ConnectionList;
+			PdfDictionary connectionList = keywordsID.ExitTemplate[i].HideNode[AspectSettings.captionHeader] as PdfDictionary;
 			if (connectionList != null)
 			{
 				SearchFile(connectionList, dictionary, hashSet);
@@ -50,10 +50,10 @@ public class ToolboxCollection
 	/// Each entry is compared with every kept resource, so the cost grows with the square of the
 	/// number of distinct resources.
 	/// </summary>
-	private static void SearchFile(ConnectionList keywordsID, Dictionary<string, PdfObject> windowAvailable, HashSet<ReferenceManager> firstCategory)
+	private static void SearchFile(PdfDictionary keywordsID, Dictionary<string, PdfObject> windowAvailable, HashSet<ReferenceManager> firstCategory)
 	{
-		ConnectionList connectionList = keywordsID[AspectSettings.addressSet] as ConnectionList;
-		ConnectionList connectionList3;
+		PdfDictionary connectionList = keywordsID[AspectSettings.addressSet] as PdfDictionary;
+		PdfDictionary connectionList3;
 		if (connectionList != null)
 		{
 			string[] hideNode = connectionList.HideNode;
@@ -86,7 +86,7 @@ public class ToolboxCollection
 				}
 			}
 		}
-		connectionList3 = keywordsID[AspectSettings.lineInstance] as ConnectionList;
+		connectionList3 = keywordsID[AspectSettings.lineInstance] as PdfDictionary;
 		if (connectionList3 == null)
 		{
 			return;
@@ -104,7 +104,7 @@ public class ToolboxCollection
 			string text3 = referenceManager.BuildEmulator(AspectSettings.logDisposed, "");
 			if (text3 == LineManager.ExtractControl(15898))
 			{
-				ConnectionList connectionList4 = referenceManager[AspectSettings.captionHeader] as ConnectionList;
+				PdfDictionary connectionList4 = referenceManager[AspectSettings.captionHeader] as PdfDictionary;
 				// Forms are marked visited only when of the nested-form type, so other object
 				// types can be looked at again on every visit.
 				if (!firstCategory.Contains(referenceManager))

@@ -513,7 +513,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			keywordsID.FormatRegistry.OpenOutline(elem);
 		}
 
-		protected void CheckPlugin(MethodConverter keywordsID, ConnectionList windowAvailable, GroupEditor firstCategory)
+		protected void CheckPlugin(MethodConverter keywordsID, PdfDictionary windowAvailable, GroupEditor firstCategory)
 		{
 			// The name is stored first, so it stays set even when the lookup below finds nothing.
 			keywordsID.SaveConfig = firstCategory.EditPage;
@@ -601,7 +601,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		protected void ResolvePackage(MethodConverter keywordsID, ConnectionList windowAvailable, GroupEditor firstCategory)
+		protected void ResolvePackage(MethodConverter keywordsID, PdfDictionary windowAvailable, GroupEditor firstCategory)
 		{
 			// Mirror of CheckPlugin for the second set of state members: TestNetwork,
 			// AttachToolbox and RegisterConfig.
@@ -859,7 +859,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		#region Private methods
 
-		protected DriveLayout CopyMenu(FileManager keywordsID, ConnectionList windowAvailable, bool firstCategory, OutlineLayout lastHandler)
+		protected DriveLayout CopyMenu(FileManager keywordsID, PdfDictionary windowAvailable, bool firstCategory, OutlineLayout lastHandler)
 		{
 			if (windowAvailable == null)
 			{

@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			int mode = (int)compression - QueueHelper.SearchFile(1271429);
 			if (mode >= 1 && mode <= 3)
 			{
-				ConnectionList parameters = new ConnectionList();
+				PdfDictionary parameters = new PdfDictionary();
 				parameters[AspectSettings.messageCache] = new PdfNumber((double)JoinStub);
 				parameters[AspectSettings.queryCollection] = new PdfNumber(-1);
 				parameters[AspectSettings.messageAvailable] = new PdfBoolean((int)photometric == QueueHelper.SearchFile(1271981)

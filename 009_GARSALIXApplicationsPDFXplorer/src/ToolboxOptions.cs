@@ -571,7 +571,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         MemoryStream inputStream = new MemoryStream(readBuffer);
                         FixedCapacityStream decoded = new FixedCapacityStream(QueueHelper.SearchFile(1271725));
-                        AssistantHelper decoder = new AssistantHelper((ConnectionList)null, QueueHelper.SearchFile(1271729) != 0);
+                        AssistantHelper decoder = new AssistantHelper((PdfDictionary)null, QueueHelper.SearchFile(1271729) != 0);
                         int[] previous = new int[QueueHelper.SearchFile(1271733)];
                         int position = QueueHelper.SearchFile(1271737);
                         int column = QueueHelper.SearchFile(1271741);
@@ -671,7 +671,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 case 2:
                 case 3:
                     {
-                        ConnectionList parameters = new ConnectionList();
+                        PdfDictionary parameters = new PdfDictionary();
                         parameters[AspectSettings.messageCache] = new PdfNumber((double)JoinStub);
                         int kind = (int)updateStamp == QueueHelper.SearchFile(1271961)
                             ? QueueHelper.SearchFile(1271977)
@@ -923,7 +923,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         MemoryStream inputStream = new MemoryStream(readBuffer);
                         FixedCapacityStream decoded = new FixedCapacityStream(QueueHelper.SearchFile(1272321));
-                        AssistantHelper decoder = new AssistantHelper((ConnectionList)null, QueueHelper.SearchFile(1272325) != 0);
+                        AssistantHelper decoder = new AssistantHelper((PdfDictionary)null, QueueHelper.SearchFile(1272325) != 0);
                         int[] previous = new int[QueueHelper.SearchFile(1272329)];
                         int position = QueueHelper.SearchFile(1272333);
                         int column = QueueHelper.SearchFile(1272337);

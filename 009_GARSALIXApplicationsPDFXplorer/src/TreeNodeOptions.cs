@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// </summary>
     public class TreeNodeOptions : DeploymentQueue
     {
-        private ConnectionList previousLock = null;
+        private PdfDictionary previousLock = null;
         /// <summary>
         /// This field is only set through the property. The internal constructor does not restore
         /// it from the store.
@@ -25,7 +25,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Initializes an instance of TreeNodeOptions.
         /// </summary>
-        internal TreeNodeOptions(ConnectionList keywordsID)
+        internal TreeNodeOptions(PdfDictionary keywordsID)
         {
             this.previousLock = keywordsID;
         }

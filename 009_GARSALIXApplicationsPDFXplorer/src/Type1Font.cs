@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	internal class Type1Font : OptionsTree
 	{
-		internal Type1Font(ConnectionList keywordsID)
+		internal Type1Font(PdfDictionary keywordsID)
 		{
 			activePropStore = keywordsID;
 		}

@@ -7,9 +7,9 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	public abstract class VectorDictionary
 	{
-		private ConnectionList keywordsID;
+		private PdfDictionary keywordsID;
 
-		internal VectorDictionary(ConnectionList keywordsID)
+		internal VectorDictionary(PdfDictionary keywordsID)
 		{
 			this.keywordsID = keywordsID;
 		}
@@ -19,7 +19,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			keywordsID = new ReferenceManager();
 		}
 		
-		internal ConnectionList IncreaseXmlFile {
+		internal PdfDictionary IncreaseXmlFile {
 			get {
 				return keywordsID;
 			}
@@ -92,7 +92,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 		
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public static VectorDictionary ExitProject(ConnectionList keywordsID)
+		public static VectorDictionary ExitProject(PdfDictionary keywordsID)
 		{
 			VectorDictionary result = null;
 			// Picks the concrete type from the function type number in the dictionary; an

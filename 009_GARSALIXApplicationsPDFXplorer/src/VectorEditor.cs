@@ -22,9 +22,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Reads the entries either from a flat table under one key or from a nested tree under
 		/// another, and always ends with a non-null backing array.
 		/// </summary>
-		internal VectorEditor(ConnectionList keywordsID, bool windowAvailable)
+		internal VectorEditor(PdfDictionary keywordsID, bool windowAvailable)
 		{
-			ConnectionList connectionList = keywordsID[AspectSettings.valuesToken] as ConnectionList;
+			PdfDictionary connectionList = keywordsID[AspectSettings.valuesToken] as PdfDictionary;
 			if (connectionList != null)
 			{
 				firstCategory = new PdfArray();
@@ -38,10 +38,10 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			else
 			{
-				ConnectionList connectionList2 = keywordsID[AspectSettings.nodeDisposed] as ConnectionList;
+				PdfDictionary connectionList2 = keywordsID[AspectSettings.nodeDisposed] as PdfDictionary;
 				if (connectionList2 != null)
 				{
-					connectionList = (connectionList2[AspectSettings.valuesToken] as ConnectionList);
+					connectionList = (connectionList2[AspectSettings.valuesToken] as PdfDictionary);
 					if (connectionList != null)
 					{
 						// The nested form is flattened into one ordered pair array by walking
@@ -60,12 +60,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			var num2 = QueueHelper.SearchFile(48013);
 			while (num2 < firstCategory.JoinTextFile)
 			{
-				ConnectionList connectionList3 = firstCategory[num2 + QueueHelper.SearchFile(48017)] as ConnectionList;
+				PdfDictionary connectionList3 = firstCategory[num2 + QueueHelper.SearchFile(48017)] as PdfDictionary;
 				// A bare array value is wrapped in a new dictionary so every pair still yields an
 				// entry.
 				if (connectionList3 == null && firstCategory[num2 + QueueHelper.SearchFile(48021)] is PdfArray referenceType4)
 				{
-					connectionList3 = new ConnectionList();
+					connectionList3 = new PdfDictionary();
 					connectionList3[AspectSettings.generatorHeader] = referenceType4;
 				}
 				if (connectionList3 != null)
@@ -92,7 +92,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			this.keywordsID = QueueHelper.SearchFile(48041) != 0;
 		}
 
-		private PdfArray ToggleDialog(ConnectionList keywordsID)
+		private PdfArray ToggleDialog(PdfDictionary keywordsID)
 		{
 			PdfArray referenceType = new PdfArray();
 			ToggleAssistant(referenceType, keywordsID);
@@ -103,7 +103,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Copies only the pairs that have both a name and a value, then recurses into any child
 		/// nodes in order.
 		/// </summary>
-		private void ToggleAssistant(PdfArray keywordsID, ConnectionList windowAvailable)
+		private void ToggleAssistant(PdfArray keywordsID, PdfDictionary windowAvailable)
 		{
 			if (windowAvailable[AspectSettings.nodeDisposed] is PdfArray referenceType)
 			{
@@ -112,7 +112,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				while (i < num)
 				{
 					SolutionService solutionService = referenceType[QueueHelper.SearchFile(47885) * i] as SolutionService;
-					PdfObject componentLoader = referenceType[QueueHelper.SearchFile(47889) * i + QueueHelper.SearchFile(47893)] as ConnectionList;
+					PdfObject componentLoader = referenceType[QueueHelper.SearchFile(47889) * i + QueueHelper.SearchFile(47893)] as PdfDictionary;
 					if (componentLoader == null)
 					{
 						componentLoader = referenceType[QueueHelper.SearchFile(47897) * i + QueueHelper.SearchFile(47901)] as PdfArray;
@@ -130,7 +130,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				var i = QueueHelper.SearchFile(47913);
 				while (i < referenceType2.JoinTextFile)
 				{
-					ConnectionList connectionList = referenceType2[i] as ConnectionList;
+					PdfDictionary connectionList = referenceType2[i] as PdfDictionary;
 					ToggleAssistant(keywordsID, connectionList);
 					i += QueueHelper.SearchFile(47917);
 				}

@@ -125,7 +125,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
         else
         {
-          ConnectionList list = settings.Data as ConnectionList;
+          PdfDictionary list = settings.Data as PdfDictionary;
           string[] keys = list.HideNode;
           for (int i = QueueHelper.SearchFile(2659619); i < keys.Length; i += QueueHelper.SearchFile(2659623))
           {
@@ -151,7 +151,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
         else
         {
-          ConnectionList list = settings.Data as ConnectionList;
+          PdfDictionary list = settings.Data as PdfDictionary;
           string[] keys = list.HideNode;
           for (int i = QueueHelper.SearchFile(2659591); i < keys.Length; i += QueueHelper.SearchFile(2659595))
           {
@@ -482,10 +482,10 @@ namespace GARSALIX.Applications.PDFXplorer
       {
         version = version.Substring(QueueHelper.SearchFile(2659911));
       }
-      ConnectionList extensions = document.DisconnectBitmap[AspectSettings.variableInitialized] as ConnectionList;
+      PdfDictionary extensions = document.DisconnectBitmap[AspectSettings.variableInitialized] as PdfDictionary;
       if (extensions != null)
       {
-        ConnectionList extension = extensions[AspectSettings.propStoreID] as ConnectionList;
+        PdfDictionary extension = extensions[AspectSettings.propStoreID] as PdfDictionary;
         if (extension != null && extension[AspectSettings.optionsPosition] != null)
         {
           version = version + LineManager.ExtractControl(656827) + extension[AspectSettings.optionsPosition].ToString();
@@ -500,7 +500,7 @@ namespace GARSALIX.Applications.PDFXplorer
     private int SaveConnection(DatabaseQueue document)
     {
       int count = QueueHelper.SearchFile(2659919);
-      ConnectionList info = document.DisconnectBitmap[AspectSettings.versionInstance] as ConnectionList;
+      PdfDictionary info = document.DisconnectBitmap[AspectSettings.versionInstance] as PdfDictionary;
       if (info != null)
       {
         count = (int)info.LoadDeployment(AspectSettings.urlToken, QueueHelper.ToggleAssistant(2659923));
@@ -708,7 +708,7 @@ namespace GARSALIX.Applications.PDFXplorer
       MenuItemLayout item = e.Node.Tag as MenuItemLayout;
       if (item != null && item.Owner == null)
       {
-        ConnectionList list = item.Data as ConnectionList;
+        PdfDictionary list = item.Data as PdfDictionary;
         if (list.PublishImage == QueueHelper.SearchFile(2660031))
         {
           return;
@@ -849,7 +849,7 @@ namespace GARSALIX.Applications.PDFXplorer
       bool isDictionary = (int)settings.Data.ToggleXmlFile == QueueHelper.SearchFile(2660123);
       string key = "";
       bool isArray = (int)settings.Data.ToggleXmlFile == QueueHelper.SearchFile(2660131);
-      ConnectionList owner = null;
+      PdfDictionary owner = null;
       MenuItemLayout item = settings as MenuItemLayout;
       if (item != null)
       {
@@ -860,7 +860,7 @@ namespace GARSALIX.Applications.PDFXplorer
         // type entry decides which applies. Compression needs an array of parts.
         if (AspectSettings.timerToken.Equals(item.Key))
         {
-          owner = item.Owner as ConnectionList;
+          owner = item.Owner as PdfDictionary;
           isImage = AspectSettings.lastData.Equals(owner[AspectSettings.dataCount]);
           canCompress = isImage && (int)item.Data.ToggleXmlFile == QueueHelper.SearchFile(2660143);
           canShowContent = AspectSettings.parentTimer.Equals(owner[AspectSettings.dataCount]);
@@ -1056,7 +1056,7 @@ namespace GARSALIX.Applications.PDFXplorer
       DXMenuItem item = sender as DXMenuItem;
       TreeListNode node = item.Tag as TreeListNode;
       TreeListNode parent = node.ParentNode;
-      ConnectionList owner = (parent.Tag as ConfigSettings).Data as ConnectionList;
+      PdfDictionary owner = (parent.Tag as ConfigSettings).Data as PdfDictionary;
       PdfArray array = (node.Tag as ConfigSettings).Data as PdfArray;
       BitmapEventArgs buffer = new BitmapEventArgs();
       for (int i = QueueHelper.SearchFile(2660527); i < array.JoinTextFile; i += QueueHelper.SearchFile(2660535))
@@ -1166,14 +1166,14 @@ namespace GARSALIX.Applications.PDFXplorer
         MenuItemLayout item = node.Tag as MenuItemLayout;
         if (item.Owner == null)
         {
-          ConnectionList list = item.Data as ConnectionList;
+          PdfDictionary list = item.Data as PdfDictionary;
           GroupEditor key = (GroupEditor)values[QueueHelper.SearchFile(2660595)];
           list[key] = values[QueueHelper.SearchFile(2660599)];
           OrderTreeNode(node, key.ToString(), new MenuItemLayout(list, values[QueueHelper.SearchFile(2660603)], key));
         }
         else
         {
-          ConnectionList list = item.Owner as ConnectionList;
+          PdfDictionary list = item.Owner as PdfDictionary;
           GroupEditor key = (GroupEditor)values[QueueHelper.SearchFile(2660607)];
           list[key] = values[QueueHelper.SearchFile(2660611)];
           OrderTreeNode(node.ParentNode, key.ToString(), new MenuItemLayout(list, values[QueueHelper.SearchFile(2660615)], key));
@@ -1232,7 +1232,7 @@ namespace GARSALIX.Applications.PDFXplorer
       {
         PdfObject[] values = editor.ToggleMenu();
         MenuItemLayout item = node.Tag as MenuItemLayout;
-        ConnectionList list = item.Data as ConnectionList;
+        PdfDictionary list = item.Data as PdfDictionary;
         GroupEditor key = (GroupEditor)values[QueueHelper.SearchFile(2660651)];
         list[key] = values[QueueHelper.SearchFile(2660655)];
         if (node.Expanded || node.Nodes.Count > QueueHelper.SearchFile(2660659))
@@ -1257,7 +1257,7 @@ namespace GARSALIX.Applications.PDFXplorer
         name = name.Substring(QueueHelper.SearchFile(2660683), position);
       }
       TreeListNode parent = node.ParentNode;
-      ConnectionList list = (parent.Tag as ConfigSettings).Data as ConnectionList;
+      PdfDictionary list = (parent.Tag as ConfigSettings).Data as PdfDictionary;
       MenuItemLayout item = node.Tag as MenuItemLayout;
       DialogResult answer = XtraMessageBox.Show(LineManager.ExtractControl(657915) + name + LineManager.ExtractControl(658042),
         LineManager.ExtractControl(658047), (MessageBoxButtons)QueueHelper.SearchFile(2660687));

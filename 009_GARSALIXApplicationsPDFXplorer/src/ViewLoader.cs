@@ -32,11 +32,11 @@ namespace GARSALIX.Applications.PDFXplorer
             JoinStub[AspectSettings.dataEnabled] = new PdfArray(new double[QueueHelper.SearchFile(1435950)]);
         }
 
-        internal ViewLoader(ConnectionList keywordsID) :
+        internal ViewLoader(PdfDictionary keywordsID) :
 
             base(keywordsID)
         {
-            ConnectionList aSession = keywordsID[AspectSettings.nodeMap] as ConnectionList;
+            PdfDictionary aSession = keywordsID[AspectSettings.nodeMap] as PdfDictionary;
             if (aSession != null) { this.keywordsID = VectorDictionary.ExitProject(aSession); }
             // FormatTextFile may be null when the stored tree had no child setting. In that case
             // the serializer fields stay null.

@@ -28,9 +28,9 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Wraps an existing dictionary and rebuilds the typed view, plug-in and zoom objects from
         /// whatever entries it already holds.
         /// </summary>
-        internal ViewSettings(ConnectionList keywordsID) : base (keywordsID, QueueHelper.SearchFile(2650090) != 0 )
+        internal ViewSettings(PdfDictionary keywordsID) : base (keywordsID, QueueHelper.SearchFile(2650090) != 0 )
         {
-            ConnectionList dictionary = BuildAssistant[AspectSettings.idHeader] as ConnectionList;
+            PdfDictionary dictionary = BuildAssistant[AspectSettings.idHeader] as PdfDictionary;
             if (dictionary != null)
             {
                 currentValues = PageResolver.OpenNetwork(dictionary);
@@ -65,7 +65,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     }
                 }
             }
-            ConnectionList fhd = BuildAssistant[AspectSettings.idCollection] as ConnectionList;
+            PdfDictionary fhd = BuildAssistant[AspectSettings.idCollection] as PdfDictionary;
             if (fhd != null)
             {
                 // The zoom object gets a back-reference to these settings so that its changes can
@@ -214,7 +214,7 @@ namespace GARSALIX.Applications.PDFXplorer
             gorgonAssistant[AspectSettings.addressAvailable] = new PdfNumber(QueueHelper.ToggleAssistant(2649490));
             PdfArray whitespace = new PdfArray();
             whitespace.CheckDeployment(AspectSettings.nextGenerator);
-            ConnectionList filename = new ConnectionList();
+            PdfDictionary filename = new PdfDictionary();
             filename[AspectSettings.versionList] = whitespace;
             gorgonAssistant[AspectSettings.captionHeader] = filename;
             DomainDesigner pages = SelectFile;
@@ -312,7 +312,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // dictionary is wrapped and stored.
             gorgonAssistant.UnregisterActivator = TemplateResolver.ToggleBitmap(gorgonAssistant.UnregisterActivator);
             gorgonAssistant[AspectSettings.outputInitialized] = AspectSettings.fontMap;
-            ConnectionList tablePart = new ConnectionList();
+            PdfDictionary tablePart = new PdfDictionary();
             tablePart[AspectSettings.containerDisposed] = gorgonAssistant;
             BuildAssistant[AspectSettings.previousNames] = tablePart;
             // parentMapping is rebuilt from the same dictionary just stored, so both always describe

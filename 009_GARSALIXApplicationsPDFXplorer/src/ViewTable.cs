@@ -30,7 +30,7 @@ public class ViewTable : AssemblyInvoker
         GenerateRegistry[AspectSettings.previousVersion] = new PdfNumber(QueueHelper.ToggleAssistant(21581));
         GenerateRegistry[AspectSettings.currentFilter] = new SolutionService(keywordsID);
 
-        ConnectionList positionDepth =  new ConnectionList();
+        PdfDictionary positionDepth =  new PdfDictionary();
 
         positionDepth[AspectSettings.managerHeader]    = AspectSettings.managerHeader;
         positionDepth[AspectSettings.firstSyncObject] = new PdfNumber(QueueHelper.ToggleAssistant(21589));
@@ -52,7 +52,7 @@ public class ViewTable : AssemblyInvoker
     /// Reuses a registry supplied by the caller instead of building defaults; the layout is built
     /// only when firstCategory is set.
     /// </summary>
-    internal ViewTable(string keywordsID, ConnectionList windowAvailable, bool firstCategory, bool lastHandler) : base(keywordsID)
+    internal ViewTable(string keywordsID, PdfDictionary windowAvailable, bool firstCategory, bool lastHandler) : base(keywordsID)
     {
         ToggleMenu = (WindowSet) QueueHelper.SearchFile(21633);
         GenerateRegistry = windowAvailable;

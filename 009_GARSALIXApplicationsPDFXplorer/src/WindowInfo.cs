@@ -19,7 +19,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // can be lower than array indices.
             for (int i = QueueHelper.SearchFile(2643822); i < keywordsID.JoinTextFile; i += QueueHelper.SearchFile(2643826))
             {
-                ConnectionList rc1 = keywordsID[i] as ConnectionList;
+                PdfDictionary rc1 = keywordsID[i] as PdfDictionary;
                 if (rc1 != null)
                 {
                     IconDictionary item = new IconDictionary(rc1);

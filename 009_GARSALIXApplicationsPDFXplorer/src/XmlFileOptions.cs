@@ -422,7 +422,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					firstCategory [j] = (int) keywordsID.Position;
 					var bitmapSource = new MemoryStream (bytes [j]);
 					// A fresh coder is made per row, so no state carries from one row to the next.
-					var coder = new AssistantHelper (new ConnectionList ());
+					var coder = new AssistantHelper (new PdfDictionary ());
 					coder.ListActivity (bitmapSource, keywordsID);
 					// The length is measured as the stream's advance during encoding.
 					lastHandler [j] = (int) (keywordsID.Position - firstCategory [j]);

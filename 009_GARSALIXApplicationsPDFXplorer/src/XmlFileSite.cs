@@ -9,13 +9,13 @@ namespace GARSALIX.Applications.PDFXplorer
     public class             XmlFileSite
     {
         static string[]          keywordsID ;
-        private ConnectionList   windowAvailable ;
+        private PdfDictionary   windowAvailable ;
         public XmlFileSite ()
         {
-            windowAvailable = new ConnectionList () ;
+            windowAvailable = new PdfDictionary () ;
             windowAvailable[AspectSettings.dataCount] = AspectSettings.previousReason ;
         }
-        internal XmlFileSite (ConnectionList keywordsID)
+        internal XmlFileSite (PdfDictionary keywordsID)
         {
             windowAvailable = keywordsID ;
         }
@@ -35,7 +35,7 @@ namespace GARSALIX.Applications.PDFXplorer
             sNames[QueueHelper.SearchFile (13028)] = LineManager.ExtractControl (24817) ;
             keywordsID = sNames ;
         }
-        internal ConnectionList      SearchFile
+        internal PdfDictionary      SearchFile
         {
             get
             {

@@ -68,7 +68,7 @@ namespace GARSALIX.Applications.PDFXplorer
             node.NavigateAssembly();
             node.SaveConfig();
             node.PublishSolution();
-            ConnectionList style1 = node.JoinEmulator[AspectSettings.previousManager] as ConnectionList;
+            PdfDictionary style1 = node.JoinEmulator[AspectSettings.previousManager] as PdfDictionary;
             if (style1 != null)
             {
                 PdfArray idxNode = style1[AspectSettings.categoryCache] as PdfArray;
@@ -81,7 +81,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 {
                     for (int i = QueueHelper.SearchFile(16909); i < _Folders.JoinTextFile; i += QueueHelper.SearchFile(16913))
                     {
-                        ConnectionList style2 = _Folders[i] as ConnectionList;
+                        PdfDictionary style2 = _Folders[i] as PdfDictionary;
                         if (style2 != null)
                         {
                             AssistantConverter item = AssistantConverter.ExitPackage(style2);
@@ -101,7 +101,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             for (int i = QueueHelper.SearchFile(16917); i < XmlPageConfigs.JoinTextFile; i += QueueHelper.SearchFile(16985))
             {
-                ConnectionList style = XmlPageConfigs[i] as ConnectionList;
+                PdfDictionary style = XmlPageConfigs[i] as PdfDictionary;
                 string str = style.BuildEmulator(LineManager.ExtractControl(24365), "");
                 if (xmlFile != "")
                 {

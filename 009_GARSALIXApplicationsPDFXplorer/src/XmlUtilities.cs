@@ -401,7 +401,7 @@ public class GroupSettings : StoreDictionary {
         newPos = TemplateResolver.ToggleBitmap(this.bmp, keywordsID.BaseStream);
       }
       else {
-        var tc = new AssistantHelper(new ConnectionList());
+        var tc = new AssistantHelper(new PdfDictionary());
         tc.ListActivity(this.bmp, keywordsID.BaseStream);
         newPos = keywordsID.BaseStream.Position - lastPos;
       }
@@ -479,7 +479,7 @@ public class GroupSettings : StoreDictionary {
           var rh = processingUnit.CopyProcess();
         }
         else {
-          var tc = new AssistantHelper(new ConnectionList());
+          var tc = new AssistantHelper(new PdfDictionary());
           tc.ListActivity(this.bmp, keywordsID.BaseStream);
         }
 
