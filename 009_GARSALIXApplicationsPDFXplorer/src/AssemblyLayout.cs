@@ -157,7 +157,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else if (keywordsID == LineManager.ExtractControl(527605))
             {
-                a[QueueHelper.SearchFile(2673243)] = new ActivitySet();
+                a[QueueHelper.SearchFile(2673243)] = new PdfNull();
             }
             else if (keywordsID == LineManager.ExtractControl(524464))
             {

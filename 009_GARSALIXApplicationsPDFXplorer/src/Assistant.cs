@@ -320,7 +320,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                page[LineManager.ExtractControl(496536)] = ActivitySet.CloseAssistant;
+                page[LineManager.ExtractControl(496536)] = PdfNull.CloseAssistant;
             }
 
             PdfArray kids = page[AspectSettings.filterToken] as PdfArray;
@@ -391,7 +391,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 bool isExtra = false;
 
-                page[LineManager.ExtractControl(496536)] = ActivitySet.CloseAssistant;
+                page[LineManager.ExtractControl(496536)] = PdfNull.CloseAssistant;
 
                 PdfArray kids = page[AspectSettings.filterToken] as PdfArray;
                 if (kids == null)
@@ -520,7 +520,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
             else
             {
-                page[LineManager.ExtractControl(496536)] = ActivitySet.CloseAssistant;
+                page[LineManager.ExtractControl(496536)] = PdfNull.CloseAssistant;
 
                 PdfArray kids = page[AspectSettings.filterToken] as PdfArray;
                 if (kids == null)
@@ -586,7 +586,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     char kind = nextUrl[index].BuildFile;
                     if (kind == QueueHelper.SearchFile(1667395))
                     {
-                        nextUrl[index].DeleteDomain = ActivitySet.CloseAssistant;
+                        nextUrl[index].DeleteDomain = PdfNull.CloseAssistant;
                     }
                     else if (kind == QueueHelper.SearchFile(1667399))
                     {
@@ -644,7 +644,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     char kind = nextUrl[index].BuildFile;
                     if (kind == QueueHelper.SearchFile(1667467))
                     {
-                        nextUrl[index].DeleteDomain = ActivitySet.CloseAssistant;
+                        nextUrl[index].DeleteDomain = PdfNull.CloseAssistant;
                     }
                     else if (kind == QueueHelper.SearchFile(1667471))
                     {
@@ -2041,7 +2041,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             if (pdfbuf == null)
                             {
                                 // read error
-                                pdfbuf = ActivitySet.CloseAssistant;
+                                pdfbuf = PdfNull.CloseAssistant;
                             }
                             TASK[tag] = pdfbuf;
                         }
@@ -2070,7 +2070,7 @@ namespace GARSALIX.Applications.PDFXplorer
                             if (item == null)
                             {
                                 // read error
-                                item = ActivitySet.CloseAssistant;
+                                item = PdfNull.CloseAssistant;
                             }
                             items[index] = item;
                         }

@@ -98,7 +98,7 @@ namespace GARSALIX.Applications.PDFXplorer
             id[AspectSettings.firstSyncObject] = new PdfNumber(FilterSource.ObjectwithFolder);
             this.GenerateRegistry[AspectSettings.idCollection] = id;
             PdfDictionary objectProperty = new PdfDictionary();
-            objectProperty[AspectSettings.reasonToken] = ActivitySet.CloseAssistant;
+            objectProperty[AspectSettings.reasonToken] = PdfNull.CloseAssistant;
             PdfDictionary ccId = new PdfDictionary();
             ccId[AspectSettings.containerDisposed] = objectProperty;
             this.GenerateRegistry[AspectSettings.previousNames] = ccId;

@@ -109,7 +109,7 @@ namespace GARSALIX.Applications.PDFXplorer {
             } else if (type == DeploymentProvider.FindCondition(25707)) {
                 results[FileStream.ProcessOutline(2442292)] = new GroupEditor(DeploymentProvider.FindCondition(2002) + this.activeLog.Text);
             } else if (type == DeploymentProvider.FindCondition(449900)) {
-                results[FileStream.ProcessOutline(2442296)] = new ActivitySet();
+                results[FileStream.ProcessOutline(2442296)] = new PdfNull();
             } else if (type == DeploymentProvider.FindCondition(418921)) {
                 results[FileStream.ProcessOutline(2442300)] = new PdfNumber((double)this.currentColor.EditValue);
             } else if (type == DeploymentProvider.FindCondition(600571)) {

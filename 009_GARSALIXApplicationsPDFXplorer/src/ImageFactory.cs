@@ -21,7 +21,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             firstCategory = new PdfArray();
 
-            firstCategory.CheckDeployment(ActivitySet.CloseAssistant);
+            firstCategory.CheckDeployment(PdfNull.CloseAssistant);
             firstCategory.CheckDeployment(AspectSettings.reasonEnabled);
 
             firstCategory.CheckDeployment(new PdfNumber(QueueHelper.ToggleAssistant(47809)));

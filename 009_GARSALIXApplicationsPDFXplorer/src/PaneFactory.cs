@@ -99,8 +99,8 @@ namespace GARSALIX.Applications.PDFXplorer {
      ps.CheckDeployment(AspectSettings.logInitialized);
      this.firstCategory[AspectSettings.lockCache] = ps;
     }
-    while (ps.JoinTextFile < QueueHelper.SearchFile(12192)) ps.CheckDeployment(ActivitySet.CloseAssistant);
-    PdfObject cf = ActivitySet.CloseAssistant;
+    while (ps.JoinTextFile < QueueHelper.SearchFile(12192)) ps.CheckDeployment(PdfNull.CloseAssistant);
+    PdfObject cf = PdfNull.CloseAssistant;
     // Any in-range value not matched keeps the placeholder.
     if ((int) value == QueueHelper.SearchFile(12196)) cf = AspectSettings.timerList; else if ((int) value == QueueHelper.SearchFile(12200)) cf = AspectSettings.lastPath; else if ((int) value == QueueHelper.SearchFile(12204)) cf = AspectSettings.logEnabled; else if ((int) value == QueueHelper.SearchFile(12208)) cf = AspectSettings.nextVersion; else if ((int) value == QueueHelper.SearchFile(12212)) cf = AspectSettings.rootFilter; else if ((int) value == QueueHelper.SearchFile(12216)) cf = AspectSettings.firstGenerator;
     ps[QueueHelper.SearchFile(12220)] = cf;
@@ -129,8 +129,8 @@ namespace GARSALIX.Applications.PDFXplorer {
      currentClient.CheckDeployment(AspectSettings.logInitialized);
      this.firstCategory[AspectSettings.lockCache] = currentClient;
     }
-    while (currentClient.JoinTextFile < QueueHelper.SearchFile(12276)) currentClient.CheckDeployment(ActivitySet.CloseAssistant);
-    PdfObject cf = ActivitySet.CloseAssistant;
+    while (currentClient.JoinTextFile < QueueHelper.SearchFile(12276)) currentClient.CheckDeployment(PdfNull.CloseAssistant);
+    PdfObject cf = PdfNull.CloseAssistant;
     if ((int) value == QueueHelper.SearchFile(12280)) cf = AspectSettings.lastKeywords; else if ((int) value == QueueHelper.SearchFile(12284)) cf = AspectSettings.userDataHeader; else if ((int) value == QueueHelper.SearchFile(12288)) cf = AspectSettings.activeNode; else if ((int) value == QueueHelper.SearchFile(12292)) cf = AspectSettings.reasonID; else if ((int) value == QueueHelper.SearchFile(12296)) cf = AspectSettings.idHeader; else if ((int) value == QueueHelper.SearchFile(12300)) cf = AspectSettings.variableHandle;
     currentClient[QueueHelper.SearchFile(12304)] = cf;
    }
@@ -158,8 +158,8 @@ namespace GARSALIX.Applications.PDFXplorer {
      currentClient.CheckDeployment(AspectSettings.logInitialized);
      this.firstCategory[AspectSettings.lockCache] = currentClient;
     }
-    while (currentClient.JoinTextFile < QueueHelper.SearchFile(12344)) currentClient.CheckDeployment(ActivitySet.CloseAssistant);
-    PdfObject cf = ActivitySet.CloseAssistant;
+    while (currentClient.JoinTextFile < QueueHelper.SearchFile(12344)) currentClient.CheckDeployment(PdfNull.CloseAssistant);
+    PdfObject cf = PdfNull.CloseAssistant;
     if ((int) value == QueueHelper.SearchFile(12348)) cf = AspectSettings.logInitialized; else if ((int) value == QueueHelper.SearchFile(12352)) cf = AspectSettings.currentOptions;
     currentClient[QueueHelper.SearchFile(12356)] = cf;
    }

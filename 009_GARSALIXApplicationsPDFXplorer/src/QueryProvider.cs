@@ -308,7 +308,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.BuildAssistant[AspectSettings.versionInitialized] = new PdfArray(new double[] { 0, 0 });
             this.BuildAssistant[AspectSettings.previousVersion] = new PdfNumber(225);
             PdfDictionary data = new PdfDictionary();
-            data[AspectSettings.reasonToken] = ActivitySet.CloseAssistant;
+            data[AspectSettings.reasonToken] = PdfNull.CloseAssistant;
             PdfDictionary conn = new PdfDictionary();
             conn[AspectSettings.containerDisposed] = data;
             this.BuildAssistant[AspectSettings.previousNames] = conn;

@@ -169,7 +169,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					RenderDocument.CheckDeployment( new PdfBoolean( QueueHelper.SearchFile( 1804991 ) != 0 ) );
 					continue;
 					case ProjectSite.firstPropStore:
-					RenderDocument.CheckDeployment( ActivitySet.CloseAssistant );
+					RenderDocument.CheckDeployment( PdfNull.CloseAssistant );
 					continue;
 					case ProjectSite.uriSet:
 					case ProjectSite.urlCollection:
@@ -381,7 +381,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						loader = new PdfBoolean( QueueHelper.SearchFile( 1805099 ) != 0 );
 						break;
 						case ProjectSite.firstPropStore:
-						loader = ActivitySet.CloseAssistant;
+						loader = PdfNull.CloseAssistant;
 						break;
 
 						case ProjectSite.firstCategory:
@@ -490,8 +490,8 @@ namespace GARSALIX.Applications.PDFXplorer
 				break;
 				case ProjectSite.firstPropStore:
 				// A new instance is created here, while BuildFile and DeployEditor reuse the
-				// shared ActivitySet.CloseAssistant.
-				loader = new ActivitySet();
+				// shared PdfNull.CloseAssistant.
+				loader = new PdfNull();
 				break;
 
 				case ProjectSite.firstCategory:

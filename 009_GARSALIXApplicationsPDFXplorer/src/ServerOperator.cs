@@ -546,17 +546,17 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Null object.
 	/// </summary>
-	public class ActivitySet : PdfObject
+	public class PdfNull : PdfObject
 	{
 		/// <summary>
 		/// Backing variable for the default object.
 		/// </summary>
-		private static ActivitySet nodeInitialized;
+		private static PdfNull nodeInitialized;
 
 		/// <summary>
 		/// DefaultLoader's constructor.
 		/// </summary>
-		public ActivitySet()
+		public PdfNull()
 		{
 			dataMap = SymbolEditor.NULLCHR;
 		}
@@ -564,14 +564,14 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Gets a value of a object default.
 		/// </summary>
-		internal static ActivitySet CloseAssistant
+		internal static PdfNull CloseAssistant
 		{
 			get 
 			{
 				// Created on first use and then returned for every later call.
 				if (nodeInitialized == null)
 				{
-					nodeInitialized = new ActivitySet();
+					nodeInitialized = new PdfNull();
 				}
 				return nodeInitialized;
 			}
@@ -599,7 +599,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		protected internal override bool ExitTemplate(PdfObject src)
 		{
-			var num = src as ActivitySet;
+			var num = src as PdfNull;
 			// Any null object matches any other null object, including the unwritten subclass.
 			return (num != null);
 		}
@@ -607,7 +607,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Null object that is not written.
 	/// </summary>
-	public class MenuCollection : ActivitySet
+	public class MenuCollection : PdfNull
 	{
 		/// <summary>
 		/// Internal constructor.

@@ -25,7 +25,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					uriSet = value;
 					if (uriSet == null)
 					{
-						DeleteDomain[QueueHelper.SearchFile(48325)] = new ActivitySet();
+						DeleteDomain[QueueHelper.SearchFile(48325)] = new PdfNull();
 					}
 					else
 					{

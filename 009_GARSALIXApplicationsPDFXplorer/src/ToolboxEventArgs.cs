@@ -46,7 +46,7 @@ namespace GARSALIX.Applications.PDFXplorer
             base.InsertItem(index, newItem);
 
             // A null item is stored as the shared null object rather than a string object.
-            PdfObject provider = newItem == null ? ActivitySet.CloseAssistant : new SolutionService(newItem);
+            PdfObject provider = newItem == null ? PdfNull.CloseAssistant : new SolutionService(newItem);
 
             keywordsID.TestCondition(index, provider);
         }
@@ -55,7 +55,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             base.SetItem(index, newItem);
 
-            PdfObject provider = newItem == null ? ActivitySet.CloseAssistant : new SolutionService(newItem);
+            PdfObject provider = newItem == null ? PdfNull.CloseAssistant : new SolutionService(newItem);
 
             keywordsID[index] = provider;
         }
