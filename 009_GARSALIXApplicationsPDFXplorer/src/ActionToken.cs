@@ -246,7 +246,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			imgViewEditor [AspectSettings.valuesHeader] = (PdfObject)new PdfNumber ((double)height);
 			imgViewEditor [AspectSettings.addressDisposed] = (PdfObject)new PdfNumber (
 				QueueHelper.ToggleAssistant (64629));
-			imgViewEditor [AspectSettings.categoryLength] = (PdfObject)new MenuLayout (
+			imgViewEditor [AspectSettings.categoryLength] = (PdfObject)new PdfString (
 				LineManager.ExtractControl (347930));
 			imgViewEditor [AspectSettings.outputInitialized] = (PdfObject)AspectSettings.fontMap;
 			imgViewEditor [AspectSettings.logDisposed] = (PdfObject)AspectSettings.propStoreMap;

@@ -195,7 +195,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public string FormatTextFile()
 		{
 			string result = null;
-			MenuLayout EditPage = DeployEditor[AspectSettings.timerToken] as MenuLayout;
+			PdfString EditPage = DeployEditor[AspectSettings.timerToken] as PdfString;
 			if (EditPage != null) {
 				result = EditPage.EditPage;
 			}

@@ -1250,10 +1250,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			PdfArray ids = new PdfArray();
 			ids.CheckDeployment(
-				new MenuLayout(TreeNodeAttribute.ToggleAssistant(lastHandler,
+				new PdfString(TreeNodeAttribute.ToggleAssistant(lastHandler,
                 QueueHelper.SearchFile(1670076), QueueHelper.SearchFile(1670080))));
 			ids.CheckDeployment(
-				new MenuLayout(TreeNodeAttribute.ToggleAssistant(previousLock,
+				new PdfString(TreeNodeAttribute.ToggleAssistant(previousLock,
                 QueueHelper.SearchFile(1670084), QueueHelper.SearchFile(1670088))));
 			// A plain trailer dictionary is written when no cross-reference position was given or
 			// when no cross-reference stream is requested. Otherwise the trailer keys are placed

@@ -1268,7 +1268,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Literal string object.
 	/// </summary>
-	public class MenuLayout : PdfObject
+	public class PdfString : PdfObject
 	{
 		/// <summary>
 		/// String for export.String[c] operator.
@@ -1278,7 +1278,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// StringLoader's constructor.
 		/// </summary>
-		internal MenuLayout()
+		internal PdfString()
 		{
 			dataMap = SymbolEditor.IDENTIFIER;
 		}
@@ -1286,7 +1286,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Constructor for StringLoader.
 		/// </summary>
 		/// <param name="KeySounds">string to use for export.String[c].</param>
-		internal MenuLayout(string KeySounds) : this()
+		internal PdfString(string KeySounds) : this()
 		{
 			EditPage = KeySounds;
 		}
@@ -1333,7 +1333,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		protected internal override bool ExitTemplate(PdfObject src)
 		{
-			var num = src as MenuLayout;
+			var num = src as PdfString;
 			if (num == null)
 			{
 				return false;

@@ -141,7 +141,7 @@ namespace GARSALIX.Applications.PDFXplorer
             obsoleteMemento[AspectSettings.dataCount] = AspectSettings.nextName;
             obsoleteMemento[AspectSettings.lockList] = new GroupEditor(PluginService.keywordsID[value]);
             obsoleteMemento[AspectSettings.namesEnabled] = new PdfNumber((double)PluginService.previousLock[index]);
-            obsoleteMemento[AspectSettings.nextId] = new MenuLayout(PluginService.uriSet[index]);
+            obsoleteMemento[AspectSettings.nextId] = new PdfString(PluginService.uriSet[index]);
             obsoleteMemento[AspectSettings.pathAvailable] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382419)]);
             obsoleteMemento[AspectSettings.parentWindow] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382423)]);
             obsoleteMemento[AspectSettings.versionToken] = new PdfNumber(PluginService.urlCollection[index][QueueHelper.SearchFile(1382427)]);
@@ -157,14 +157,14 @@ namespace GARSALIX.Applications.PDFXplorer
             PdfDictionary groupTable = new PdfDictionary();
             groupTable[AspectSettings.fontSet] = new SolutionService(PluginService.windowAvailable[index][QueueHelper.SearchFile(1382463)]);
             groupTable[AspectSettings.nextLine] = new SolutionService(PluginService.windowAvailable[index][QueueHelper.SearchFile(1382467)]);
-            groupTable[AspectSettings.lastQuery] = new MenuLayout(PluginService.windowAvailable[index][QueueHelper.SearchFile(1382471)]);
+            groupTable[AspectSettings.lastQuery] = new PdfString(PluginService.windowAvailable[index][QueueHelper.SearchFile(1382471)]);
             ReferenceManager returnValue = new ReferenceManager();
             ((ReferenceManager)returnValue)[AspectSettings.dataCount] = AspectSettings.addressInstance;
             ((ReferenceManager)returnValue)[AspectSettings.logDisposed] = AspectSettings.categoryInitialized;
             ((ReferenceManager)returnValue)[AspectSettings.rootOptions] = new GroupEditor(PluginService.keywordsID[value]);
             ((ReferenceManager)returnValue)[AspectSettings.currentData] = groupTable;
             ((ReferenceManager)returnValue)[AspectSettings.nextName] = obsoleteMemento;
-            ((ReferenceManager)returnValue)[AspectSettings.firstSyncObject] = new MenuLayout(PluginService.lastHandler[index]);
+            ((ReferenceManager)returnValue)[AspectSettings.firstSyncObject] = new PdfString(PluginService.lastHandler[index]);
             ((ReferenceManager)returnValue)[AspectSettings.syncObjectCount] = new PdfNumber(QueueHelper.ToggleAssistant(1382475));
             ReferenceManager snapshotDescriptor = new ReferenceManager();
             snapshotDescriptor[AspectSettings.dataCount] = AspectSettings.addressInstance;
@@ -196,7 +196,7 @@ namespace GARSALIX.Applications.PDFXplorer
             PdfArray collection = descriptor[AspectSettings.nextId] as PdfArray;
             if (collection == null)
             {
-                MenuLayout stringCollection = descriptor[AspectSettings.nextId] as MenuLayout;
+                PdfString stringCollection = descriptor[AspectSettings.nextId] as PdfString;
                 if (stringCollection != null)
                 {
                     char[] separators = new char[QueueHelper.SearchFile(1382491)];
