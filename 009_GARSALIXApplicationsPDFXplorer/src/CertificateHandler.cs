@@ -247,9 +247,9 @@ namespace GARSALIX.Applications.PDFXplorer
 			TreeNodeFactory[] result = null;
 			byte[] certificatesBuffer = DisableOutline();
 			if (certificatesBuffer != null) {
-				List<NodeSerializer> lastHandler = DialogManager.ExtractControl(certificatesBuffer, QueueHelper.SearchFile(24337));
+				List<NodeSerializer> lastHandler = TlvParser.ExtractControl(certificatesBuffer, QueueHelper.SearchFile(24337));
 				var previousLock = new List<TreeNodeFactory>();
-				DialogManager.ToggleDialog(lastHandler, previousLock);
+				TlvParser.ToggleDialog(lastHandler, previousLock);
 				result = previousLock.ToArray();
 			}
 			return result;

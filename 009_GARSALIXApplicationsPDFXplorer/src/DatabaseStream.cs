@@ -39,9 +39,9 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             // The raw bytes are parsed into a flat list, turned into node descriptions, and only
             // the top level is added here; deeper levels wait until a branch is opened.
-            List<NodeSerializer> result = DialogManager.ExtractControl(data, QueueHelper.SearchFile(2663323));
+            List<NodeSerializer> result = TlvParser.ExtractControl(data, QueueHelper.SearchFile(2663323));
             List<TreeNodeFactory> descriptions = new List<TreeNodeFactory>();
-            DialogManager.ToggleDialog(result, descriptions);
+            TlvParser.ToggleDialog(result, descriptions);
             // Old nodes are cleared after parsing, so a parse that throws leaves the previous tree
             // on screen.
             treeList.Nodes.Clear();

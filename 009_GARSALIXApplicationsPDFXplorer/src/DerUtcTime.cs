@@ -4,7 +4,7 @@ namespace GARSALIX.Applications.PDFXplorer
     using System.Text;
 
     /// <summary>
-    /// Time node of the certificate structure reader (DialogManager's primitive types, beside the
+    /// Time node of the certificate structure reader (TlvParser's primitive types, beside the
     /// ASCII string nodes DerAsciiString and BuilderType): the content is the ASCII time
     /// text (DER UTCTime, universal tag 23). Written from its caller; the other files name an enum
     /// DerUtcTime, which none of the built files use.

@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Parses tag-length-value buffers into flat records or typed node trees.
     /// </summary>
-    class DialogManager
+    class TlvParser
     {
         /// <summary>
         /// Parses a whole buffer into records; the second argument bounds how deep nested content
