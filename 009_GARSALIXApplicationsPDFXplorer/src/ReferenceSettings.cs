@@ -206,9 +206,9 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Parses a text font metrics file in three passes that must run in order: header, character
     /// widths, then the trailing end marker.
     /// </summary>
-    internal class ReferenceSettings
+    internal class FontMetricsParser
     {
-        public ReferenceSettings()
+        public FontMetricsParser()
         {
         }
 
