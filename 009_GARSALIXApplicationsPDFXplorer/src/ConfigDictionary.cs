@@ -15,7 +15,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Reads the header first, because the control block, name and value table are each found
 		/// by seeking to an offset that the header holds.
 		/// </summary>
-		internal TextFileDictionary ExtractControl(Stream keywordsID) {
+		internal FontMetricsData ExtractControl(Stream keywordsID) {
             LittleEndianNumberReader queue = new LittleEndianNumberReader(keywordsID);
 
             // read header
@@ -35,7 +35,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The value table holds one entry for each index from firstValues to categoryCount
             // inclusive, so entry i belongs to index firstValues + i.
             int[] publishStatus = ToggleAssistant(queue, (long)header.activeLog, header.firstValues, header.categoryCount);
-            TextFileDictionary result = new TextFileDictionary {
+            FontMetricsData result = new FontMetricsData {
                 PublishReference = publishPath,
                 NavigateAssembly = ((header.reasonList & QueueHelper.SearchFile(1427878)) == QueueHelper.SearchFile(1427882) || header.logCount == header.nodeInitialized ? QueueHelper.SearchFile(1427890) : QueueHelper.SearchFile(1427886)) != 0,
                 CheckDialog = header.urlLength,

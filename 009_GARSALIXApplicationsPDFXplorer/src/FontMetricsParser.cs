@@ -11,7 +11,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// width table keyed by character code, and the lowest and highest codes and the largest width
     /// seen.
     /// </summary>
-    internal class TextFileDictionary
+    internal class FontMetricsData
     {
         private string publishReference;
         private string batchBuildToolbar;
@@ -40,7 +40,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Every field is set here before parsing starts, so a property whose key never appears in
         /// the file keeps this starting value instead of being left unset.
         /// </summary>
-        internal TextFileDictionary()
+        internal FontMetricsData()
         {
             selectResource = LineManager.ExtractControl(409641);
             publishReference = "";
@@ -217,7 +217,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// the three sections ends without its marker. The reader is not disposed here, so the
         /// caller keeps ownership of the stream.
         /// </summary>
-        internal static TextFileDictionary ExtractControl(Stream stream)
+        internal static FontMetricsData ExtractControl(Stream stream)
         {
             StreamReader reader = new StreamReader(stream, Encoding.UTF8);
 
@@ -234,7 +234,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // The result object is created only after the first line passes the header check, so a
             // rejected file never yields a partially filled instance.
-            TextFileDictionary instance = new TextFileDictionary();
+            FontMetricsData instance = new FontMetricsData();
 
             // The loop below runs until a property line clears this flag or the input ends;
             // running out of lines leaves it unchanged, so the check after the loop can reject a
