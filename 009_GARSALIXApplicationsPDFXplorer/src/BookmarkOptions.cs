@@ -256,7 +256,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         colorSpace.CheckDeployment(AspectSettings.wrapperCount);
                         colorSpace.CheckDeployment(AspectSettings.idToken);
                         colorSpace.CheckDeployment(new PdfNumber(1));
-                        colorSpace.CheckDeployment(new StubConverter(lastHandler));
+                        colorSpace.CheckDeployment(new PdfHexString(lastHandler));
                         image[AspectSettings.childPath] = (PdfObject)colorSpace;
                         break;
                     }

@@ -572,7 +572,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 		/// The argument serializes itself through a fresh writer, and the token is written after
 		/// it.
 		/// </summary>
-		public void CheckDeployment(StubConverter keywordsID) {
+		public void CheckDeployment(PdfHexString keywordsID) {
 			if (keywordsID == null) { throw new ArgumentNullException(LineManager.ExtractControl(366947)); }
 			MethodStream windowAvailable = new MethodStream(QueueHelper.SearchFile(1272973), this.keywordsID.OpenNetwork.UnregisterActivator, new NodeType(), QueueHelper.SearchFile(1272977) != 0);
 			keywordsID.NavigateTextFile(windowAvailable, QueueHelper.SearchFile(1272981));

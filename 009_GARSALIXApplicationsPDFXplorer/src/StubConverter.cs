@@ -6,16 +6,16 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// Holds a raw byte string; it is written as hex digits between two delimiter bytes, and each
 	/// byte becomes exactly two characters.
 	/// </summary>
-	public class StubConverter : PdfObject
+	public class PdfHexString : PdfObject
 	{
 		private byte[] lastHandler;
 
-		public StubConverter()
+		public PdfHexString()
 		{
 			dataMap = (SymbolEditor)QueueHelper.SearchFile(1871126);
 		}
 
-		public StubConverter(byte[] keywordsID)
+		public PdfHexString(byte[] keywordsID)
 		:this()
 		{
 			lastHandler = keywordsID;
@@ -74,7 +74,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal override PdfObject RegisterConfig()
 		{
 			// The clone shares the same byte array; changes to its contents show in both.
-			return new StubConverter(lastHandler);
+			return new PdfHexString(lastHandler);
 		}
 	}
 }
