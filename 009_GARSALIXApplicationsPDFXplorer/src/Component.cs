@@ -3,7 +3,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Three flags that are only read; nothing shown ever sets them, so they stay false.
     /// </summary>
-    internal class Component : ToolboxEditor
+    internal class Component : ContentStreamParser
     {
         private bool firstCategory;
         private bool lastHandler;

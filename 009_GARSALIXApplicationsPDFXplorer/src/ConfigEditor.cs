@@ -1,6 +1,6 @@
 namespace GARSALIX.Applications.PDFXplorer
 {
-	/// <summary>The two names ToolboxEditor gives a MethodConverter (ExitMenuItem, DeleteCondition).</summary>
+	/// <summary>The two names ContentStreamParser gives a MethodConverter (ExitMenuItem, DeleteCondition).</summary>
 	internal static class ConfigEditor
 	{
 		// Its value is only in the hidden tables, which are absent.

@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// DriveResolver, ImageLayout) take the entries after each operator and clear the list.
 	/// Written from those callers.
 	/// </summary>
-	internal class ContentExtractor : ToolboxEditor
+	internal class ContentExtractor : ContentStreamParser
 	{
 		private List<ComponentConverter> keywordsID = new List<ComponentConverter>();
 		private List<MemoryDictionary> windowAvailable = new List<MemoryDictionary>();

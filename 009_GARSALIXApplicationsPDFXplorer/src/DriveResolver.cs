@@ -4,7 +4,7 @@ using GARSALIX.Components.PDF4NET.Graphics.Operators;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-    class DriveResolver : ToolboxEditor
+    class DriveResolver : ContentStreamParser
     {
         private ContentExtractor nestedResolver;
         private ComponentDictionary target;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace GARSALIX.Applications.PDFXplorer
 {
-    internal partial class EditorDictionary : ToolboxEditor
+    internal partial class EditorDictionary : ContentStreamParser
     {
         #region Constants and Fields
         string docId;

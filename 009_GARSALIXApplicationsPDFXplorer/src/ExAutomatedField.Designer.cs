@@ -136,7 +136,7 @@ namespace GARSALIX.Applications.PDFXplorer
         categoryCount,
         cancelAvailable,
         windowMap,
-        // Names ToolboxEditor's content loop uses, seen from the renderer's twin loop (013 PDFContentParser: const_13 operator,
+        // Names ContentStreamParser's content loop uses, seen from the renderer's twin loop (013 PDFContentParser: const_13 operator,
         // const_10/const_14 end (pair, one shared branch), const_16 dictionary, const_18 array, const_22 name, const_23 string), whose
         // const_N match these members by position in 013 ObjectReader.ParseArray and this part's ReferenceService.BuildFile.
         NAVIGATE_TEXTFILE = activePropStore, EXIT_MENUITEM = managerCache, EXIT_TEXTFILE = rootVariable, GROUP_PARSING = pathCollection,
@@ -505,7 +505,7 @@ namespace GARSALIX.Applications.PDFXplorer
         // The colour-space kinds in the order of the PDF creation library's PDFColorSpaceType (Rgb,
         // Cmyk, Gray, DeviceN, IccBased, CalGray, Pattern, CalRgb, Separation, Indexed, Lab,
         // Unknown), under the names Methods.cs uses, seen from the class each one is set in or picks,
-        // and the two that ToolboxEditor's colour operators cast to (Indexed, profile-based).
+        // and the two that ContentStreamParser's colour operators cast to (Indexed, profile-based).
         PdfJpxCodec = keywordsID, PdfDctCodec = windowAvailable, PdfVectorCodec = firstCategory,
         PdfDeviceNCodec = lastHandler, PdfIccCodec = previousLock, PdfImageCodec = uriSet,
         Png = urlLength, PdfIndexedCodec = linePosition, List = linePosition, Dictionary = previousLock,
@@ -523,7 +523,7 @@ namespace GARSALIX.Applications.PDFXplorer
         CreatePart = PdfJpxCodec,
         // ActionProvider.cs:126's three accepted colour kinds (written there as PlotSetup.*), a set test as in 005 PDFCircleAnnotation.cs:97-99 (Gray, Rgb, Cmyk).
         A4 = PdfVectorCodec, LETTER = PdfJpxCodec, LEGAL = PdfDctCodec,
-        // Names that callers use (DatabaseEditor, DirectoryQueue, FileService.TextDetails, FileService, FileService.ShadingDetails, PcitureType, SymbolDictionary, ToolboxEditor); no file shows which kind each one is, so each matches no other member.
+        // Names that callers use (DatabaseEditor, DirectoryQueue, FileService.TextDetails, FileService, FileService.ShadingDetails, PcitureType, SymbolDictionary, ContentStreamParser); no file shows which kind each one is, so each matches no other member.
         Up = 12,
         Wipe = 13,
         Down = 14,

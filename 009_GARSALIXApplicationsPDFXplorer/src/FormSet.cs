@@ -10,7 +10,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// operands, optionally feeds a graphics-state recorder first, and then forwards the operator
     /// to the ControlQueue view builder.
     /// </summary>
-    internal class FormSet : ToolboxEditor
+    internal class FormSet : ContentStreamParser
     {
         /// <summary>
         /// Graphics-state recorder; stays null unless the view builder's HideNode flag was set at

@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// names; the parameterless-owner constructor passes a null FileManager, which SearchXmlFile
     /// can set later.
     /// </summary>
-    internal class GroupProvider : ToolboxEditor
+    internal class GroupProvider : ContentStreamParser
     {
         protected List<DiskDesigner> childNode;
         protected List<string> variableMap;

@@ -5,7 +5,7 @@ using GARSALIX.Components.PDF4NET.Graphics.Operators;
 namespace GARSALIX.Applications.PDFXplorer
 {
 
-    public class QueueInfo : ToolboxEditor
+    public class QueueInfo : ContentStreamParser
     {
         private bool isErrored;
 
@@ -322,7 +322,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
     }
 
-    public class AssemblyToken : ToolboxEditor
+    public class AssemblyToken : ContentStreamParser
     {
         private string firstReason;
 

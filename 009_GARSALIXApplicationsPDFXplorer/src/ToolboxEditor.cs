@@ -12,7 +12,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// Content stream parser
 	/// </summary>
-	public class ToolboxEditor
+	public class ContentStreamParser
 	{
 		protected FileManager lastWindow;
 		protected Stack<MethodConverter> captionDisposed;
@@ -45,10 +45,10 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		//Public members
 		/// <summary>
-		/// Constructs a new instance of ToolboxEditor class
+		/// Constructs a new instance of ContentStreamParser class
 		/// </summary>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public ToolboxEditor(FileManager keywordsID, byte[] windowAvailable)
+		public ContentStreamParser(FileManager keywordsID, byte[] windowAvailable)
 		{
 			this.captionDisposed = new Stack<MethodConverter>();
 			this.captionDisposed.Push(new MethodConverter());
@@ -69,10 +69,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 		//Public members
 		/// <summary>
-		/// Constructs a new instance of ToolboxEditor class
+		/// Constructs a new instance of ContentStreamParser class
 		/// </summary>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public ToolboxEditor(FileManager keywordsID, MethodConverter windowAvailable, byte[] firstCategory)
+		public ContentStreamParser(FileManager keywordsID, MethodConverter windowAvailable, byte[] firstCategory)
 		{
 			this.captionDisposed = new Stack<MethodConverter>();
 			MethodConverter window = new MethodConverter();
