@@ -6,7 +6,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal uint rootVariable;
         internal PartitionCollection versionMap;
         internal uint address;
-        internal StoreScope nextUrl;
+        internal AffineTransform nextUrl;
         internal int activeWrapper;
         internal uint handlerEnabled;
         internal uint keywordsID;

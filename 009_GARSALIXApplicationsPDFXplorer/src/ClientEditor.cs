@@ -34,7 +34,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private List<ImageList> _ExceptionList;
 		private IconInvoker firstPropStore;
 
-		private StoreScope rotatedMap;
+		private AffineTransform rotatedMap;
 		private PartitionManager managerCache;
 
 		/// <summary>
@@ -204,12 +204,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// effective box and orientation, y downwards, as the renderer's EmulatorEventArgs.OpenOutline
 		/// builds it) scaled by sx and sy, read off at the origin and the two unit points.
 		/// </summary>
-		private StoreScope OpenStream(double sx, double sy)
+		private AffineTransform OpenStream(double sx, double sy)
 		{
 			PartitionCollection o = owner.CloseAssistant(new PartitionCollection(0, 0));
 			PartitionCollection px = owner.CloseAssistant(new PartitionCollection(1, 0));
 			PartitionCollection py = owner.CloseAssistant(new PartitionCollection(0, 1));
-			return new StoreScope((px.SearchFile - o.SearchFile) * sx, (px.RebuildToolbar - o.RebuildToolbar) * sy,
+			return new AffineTransform((px.SearchFile - o.SearchFile) * sx, (px.RebuildToolbar - o.RebuildToolbar) * sy,
 				(py.SearchFile - o.SearchFile) * sx, (py.RebuildToolbar - o.RebuildToolbar) * sy, o.SearchFile * sx, o.RebuildToolbar * sy);
 		}
 
@@ -354,9 +354,9 @@ namespace GARSALIX.Applications.PDFXplorer
 							box[QueueHelper.SearchFile(68765)] = temp;
 						}
 						PdfArray cb = publishXObject[AspectSettings.lineList] as PdfArray;
-						// When the object has no matrix of its own, an identity StoreScope is
+						// When the object has no matrix of its own, an identity AffineTransform is
 						// used, so the box still gets transformed.
-						StoreScope cbMatrix = (cb != null) ? SymbolManager.RebuildToolbar(cb) : new StoreScope();
+						AffineTransform cbMatrix = (cb != null) ? SymbolManager.RebuildToolbar(cb) : new AffineTransform();
 						SymbolManager.ToggleDialog(cbMatrix, box);
 						// get the ratio width
 						double ratioWidthX = (box[QueueHelper.SearchFile(68769)] == box[QueueHelper.SearchFile(68773)])
@@ -371,7 +371,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						// get translateY
 						double translateY = y0 - ( box[QueueHelper.SearchFile(68821)] * ratioHeigtY );
 						ConditionFactory transformContext = new ConditionFactory();
-						transformContext.FormatRegistry = new StoreScope(ratioWidthX,
+						transformContext.FormatRegistry = new AffineTransform(ratioWidthX,
 																						QueueHelper.ToggleAssistant(68825),
 																						QueueHelper.ToggleAssistant(68833),
 																						ratioHeigtY,
@@ -564,9 +564,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private void CheckDialog(ViewEditor menu, ConditionFactory processContext, bool useEmulator)
 		{
-			StoreScope realMatrix = new StoreScope(processContext.FormatRegistry);
+			AffineTransform realMatrix = new AffineTransform(processContext.FormatRegistry);
 			RegistryType pageContext = new RegistryType(menu);
-			StoreScope cloned = pageContext.ConnectMethod;
+			AffineTransform cloned = pageContext.ConnectMethod;
 			if (cloned != null)
 			{
 				// The form matrix is combined with the caller's matrix in a copy, so
@@ -674,10 +674,10 @@ namespace GARSALIX.Applications.PDFXplorer
 				PdfArray cropBox = processContext.SaveSymbol.LoadOutline.HideNode[AspectSettings.sessionHandle] as PdfArray;
 				double[] box = cropBox.IncreaseDomain();
 
-				StoreScope realMatrix = new StoreScope(processContext.FormatRegistry);
+				AffineTransform realMatrix = new AffineTransform(processContext.FormatRegistry);
 				// Keeps the original matrix reference, because the branch below may replace
 				// FormatRegistry with the combined copy.
-				StoreScope realMatrix2 = processContext.FormatRegistry;
+				AffineTransform realMatrix2 = processContext.FormatRegistry;
 
 				if (processContext.SaveSymbol.LoadOutline.ConnectMethod != null)
 				{
@@ -765,14 +765,14 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					transitionScale = temp.IncreaseDomain();
 				}
-				action.CheckBookmark = new StoreScope(transitionScale[QueueHelper.SearchFile(69165)],
+				action.CheckBookmark = new AffineTransform(transitionScale[QueueHelper.SearchFile(69165)],
 					transitionScale[QueueHelper.SearchFile(69169)],
 					transitionScale[QueueHelper.SearchFile(69173)],
 					transitionScale[QueueHelper.SearchFile(69177)],
 					transitionScale[QueueHelper.SearchFile(69181)],
 					transitionScale[QueueHelper.SearchFile(69185)]);
 				ConditionFactory transitionContext = new ConditionFactory();
-				transitionContext.FormatRegistry = new StoreScope(action.CheckBookmark);
+				transitionContext.FormatRegistry = new AffineTransform(action.CheckBookmark);
 				PdfArray rect = menu[AspectSettings.sessionHandle] as PdfArray;
 				if (rect != null)
 				{
@@ -863,7 +863,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			else
 			{
 
-				StoreScope _ExitToolStripMenuItem = null;
+				AffineTransform _ExitToolStripMenuItem = null;
 				// The shared PathBuilder is cleared before each run, so the resources are not
 				// appended to the previous run.
 				menu.DisableOutline();
@@ -872,7 +872,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				{
 					// Every resource starts from the same base matrix with only its offset
 					// changed, so offsets do not add up across resources.
-					_ExitToolStripMenuItem = new StoreScope(processContext.SearchNode);
+					_ExitToolStripMenuItem = new AffineTransform(processContext.SearchNode);
 					_ExitToolStripMenuItem.ToggleBitmap = processContext.ChangeResource[i].DeleteDomain;
 					_ExitToolStripMenuItem.IncreaseXmlFile = processContext.ChangeResource[i].DeployEditor;
 
@@ -953,7 +953,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		private void ToggleMenu(ConditionFactory processContext)
 		{
-			StoreScope rect = null;
+			AffineTransform rect = null;
 			PluginDictionary toggleScalingMatrix
 				= processContext.CheckDeployment.IncreaseForm.DeployEditor as PluginDictionary;
 
@@ -971,12 +971,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			for (int i = QueueHelper.SearchFile(69381); i < childContext.ChangeResource.Count; i += QueueHelper.SearchFile(69469))
 			{
-				rect = new StoreScope(childContext.SearchNode);
+				rect = new AffineTransform(childContext.SearchNode);
 				rect.ToggleBitmap = childContext.ChangeResource[i].DeleteDomain;
 				rect.IncreaseXmlFile = childContext.ChangeResource[i].DeployEditor;
 				childContext.FormatRegistry.GenerateRegistry(processContext.FormatRegistry);
 				childContext.FormatRegistry.OpenOutline(rect);
-				StoreScope scale = toggleScalingMatrix.DeployComponent;
+				AffineTransform scale = toggleScalingMatrix.DeployComponent;
 				StreamBuffer temp
 					= toggleScalingMatrix.SelectConnection(childContext.ChangeResource[i].LoadOutline);
 				

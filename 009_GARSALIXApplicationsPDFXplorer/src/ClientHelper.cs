@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         internal static double SearchFile(double[] points)
         {
-            StoreScope store = new StoreScope(points);
+            AffineTransform store = new AffineTransform(points);
             return store.DisconnectBitmap();
         }
 

@@ -19,8 +19,8 @@ namespace GARSALIX.Applications.PDFXplorer
         private ReferenceAttribute parameterNames;
         private List<PathDictionary> exception;
         private PathBuilder isHandler;
-        private StoreScope enumBuilders;
-        private StoreScope collectionBuilders;
+        private AffineTransform enumBuilders;
+        private AffineTransform collectionBuilders;
 
         internal ConditionFactory()
         {
@@ -39,8 +39,8 @@ namespace GARSALIX.Applications.PDFXplorer
         public override void JoinEmulator()
         {
             base.JoinEmulator();
-            this.collectionBuilders = new StoreScope();
-            this.enumBuilders = new StoreScope();
+            this.collectionBuilders = new AffineTransform();
+            this.enumBuilders = new AffineTransform();
             this.overriden = QueueHelper.SearchFile(68333) != 0;
             this.plural = QueueHelper.SearchFile(68337);
         }
@@ -216,7 +216,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal StoreScope SearchNode
+        internal AffineTransform SearchNode
         {
             get
             {
@@ -228,7 +228,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        internal StoreScope DisposeDockingPane
+        internal AffineTransform DisposeDockingPane
         {
             get
             {

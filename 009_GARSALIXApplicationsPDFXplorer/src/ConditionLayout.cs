@@ -551,7 +551,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     lpsx[AspectSettings.lineInstance] = curves;
                 }
                 double[] rect_list = null;
-                StoreScope lpsx2 = new StoreScope();
+                AffineTransform lpsx2 = new AffineTransform();
                 PdfArray prop = rect[AspectSettings.lineList] as PdfArray;
                 if (prop != null)
                 {
@@ -566,7 +566,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         rect_list = rect_list2;
                         rect[AspectSettings.lineList] = new PdfArray(rect_list);
                     }
-                    lpsx2 = new StoreScope(rect_list[0], rect_list[1], rect_list[2], rect_list[3], rect_list[4], rect_list[5]);
+                    lpsx2 = new AffineTransform(rect_list[0], rect_list[1], rect_list[2], rect_list[3], rect_list[4], rect_list[5]);
                 }
                 PdfArray orig_proportionals_prop = rect[AspectSettings.sessionHandle] as PdfArray;
                 // A default proportional box is created once and stored on the item, so later
@@ -720,7 +720,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     lpsx[AspectSettings.lineInstance] = curves;
                 }
                 double[] rect_list = null;
-                StoreScope lpsx2 = new StoreScope();
+                AffineTransform lpsx2 = new AffineTransform();
                 PdfArray prop = rect[AspectSettings.lineList] as PdfArray;
                 if (prop != null)
                 {
@@ -732,7 +732,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         rect_list = rect_list2;
                         rect[AspectSettings.lineList] = new PdfArray(rect_list);
                     }
-                    lpsx2 = new StoreScope(rect_list[0], rect_list[1], rect_list[2], rect_list[3], rect_list[4], rect_list[5]);
+                    lpsx2 = new AffineTransform(rect_list[0], rect_list[1], rect_list[2], rect_list[3], rect_list[4], rect_list[5]);
                 }
                 PdfArray orig_proportionals_prop = rect[AspectSettings.sessionHandle] as PdfArray;
                 if (orig_proportionals_prop == null)

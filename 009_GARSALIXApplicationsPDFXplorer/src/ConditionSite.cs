@@ -351,7 +351,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private void ShowWindow(DirectoryStream keywordsID, XmlNode windowAvailable)
         {
             keywordsID.UncheckDevice();
-            StoreScope font = ToolboxSerializer.FormatTextFile(windowAvailable,
+            AffineTransform font = ToolboxSerializer.FormatTextFile(windowAvailable,
                                                                captionPosition.GetName("Font"));
             if (font != null)
             {
@@ -1133,7 +1133,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 case 'a':
                     double[] curveBuffer = null;
                     double[] p = null;
-                    StoreScope curveBuilder = null;
+                    AffineTransform curveBuilder = null;
                     PartitionCollection curveCollection = null;
 
                     int count = lastHandler/7;
@@ -1189,19 +1189,19 @@ namespace GARSALIX.Applications.PDFXplorer
                         // Three transforms are applied to p in order: translate by the negated
                         // center, rotate by xCurrentPoint, translate back by the center.
                         // Reordering them changes the result.
-                        curveBuilder = new StoreScope();
+                        curveBuilder = new AffineTransform();
 
                         curveBuilder.JoinStub(-curveBuffer[6], -curveBuffer[7]);
 
                         curveBuilder.SortEmulator(p);
 
-                        curveBuilder = new StoreScope();
+                        curveBuilder = new AffineTransform();
                         curveBuilder.FormatTextFile(xCurrentPoint);
 
 
                         curveBuilder.SortEmulator(p);
 
-                        curveBuilder = new StoreScope();
+                        curveBuilder = new AffineTransform();
                         curveBuilder.JoinStub(curveBuffer[6], curveBuffer[7]);
 
 
@@ -1297,7 +1297,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private AssistantEditor QuoteMenuItem(DirectoryStream keywordsID,
                                                   XmlNode windowAvailable, double hOffset, double vOffset)
         {
-            StoreScope sharpCSSFontLine = ToolboxSerializer.FormatTextFile(windowAvailable,
+            AffineTransform sharpCSSFontLine = ToolboxSerializer.FormatTextFile(windowAvailable,
                                                                 captionPosition.GetName("Font"));
             if (sharpCSSFontLine != null)
             {
@@ -1445,7 +1445,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         private void CopyGroup(DirectoryStream keywordsID, XmlNode windowAvailable)
         {
-            StoreScope childNode1 = ToolboxSerializer.FormatTextFile(windowAvailable,
+            AffineTransform childNode1 = ToolboxSerializer.FormatTextFile(windowAvailable,
                                                       captionPosition.GetName("Font"));
             XmlNode bBoxChildNode =
                 ToolboxSerializer.RebuildToolbar(windowAvailable,

@@ -51,7 +51,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				case PDFContentStreamOperatorType.ConcatenateMatrix:
 					if (windowAvailable[0] >= 6)
 					{
-						state.FormatRegistry.OpenOutline(new StoreScope(windowAvailable[1], windowAvailable[2], windowAvailable[3], windowAvailable[4], windowAvailable[5], windowAvailable[6]));
+						state.FormatRegistry.OpenOutline(new AffineTransform(windowAvailable[1], windowAvailable[2], windowAvailable[3], windowAvailable[4], windowAvailable[5], windowAvailable[6]));
 					}
 					break;
 				case PDFContentStreamOperatorType.MoveTo:
@@ -98,7 +98,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						layout.SelectResource = new PartitionCollection[] {
 							state.FormatRegistry.BatchBuildToolbar(0, 0), state.FormatRegistry.BatchBuildToolbar(1, 0),
 							state.FormatRegistry.BatchBuildToolbar(1, 1), state.FormatRegistry.BatchBuildToolbar(0, 1) };
-						this.keywordsID.Add(new ActionSet(layout, new StoreScope(state.FormatRegistry)));
+						this.keywordsID.Add(new ActionSet(layout, new AffineTransform(state.FormatRegistry)));
 					}
 					break;
 				case PDFContentStreamOperatorType.Stroke:
@@ -112,7 +112,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				case PDFContentStreamOperatorType.CloseFillEvenOddStroke:
 				case PDFContentStreamOperatorType.EndPath:
 					CloseSubpath();
-					this.keywordsID.Add(new AspectLayout(new OptionsProvider(this.windowAvailable)) { CheckDeployment = new StoreScope(state.FormatRegistry) });
+					this.keywordsID.Add(new AspectLayout(new OptionsProvider(this.windowAvailable)) { CheckDeployment = new AffineTransform(state.FormatRegistry) });
 					this.windowAvailable = new List<MemoryDictionary>();
 					break;
 			}

@@ -22,7 +22,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		/// <summary>The transform in force when the item was drawn.</summary>
-		public StoreScope CheckDeployment { get; internal set; }
+		public AffineTransform CheckDeployment { get; internal set; }
 
 		/// <summary>The marked content the item lies in (its ListActivity is "" outside any).</summary>
 		public MarkedContentScope ChangeResource { get; internal set; } = new MarkedContentScope();
@@ -152,7 +152,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	{
 		private DriveLayout windowAvailable;
 
-		internal ActionSet(DriveLayout windowAvailable, StoreScope firstCategory)
+		internal ActionSet(DriveLayout windowAvailable, AffineTransform firstCategory)
 			: base(NetworkInvoker.firstCategory)
 		{
 			this.windowAvailable = windowAvailable;

@@ -509,7 +509,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// Expects at least six numbers starting at index 0. Here the array holds the values
 			// themselves, not the count-prefixed buffer.
-			StoreScope elem = new StoreScope(windowAvailable[0], windowAvailable[1], windowAvailable[2], windowAvailable[3], windowAvailable[4], windowAvailable[5]);
+			AffineTransform elem = new AffineTransform(windowAvailable[0], windowAvailable[1], windowAvailable[2], windowAvailable[3], windowAvailable[4], windowAvailable[5]);
 			keywordsID.FormatRegistry.OpenOutline(elem);
 		}
 
@@ -788,16 +788,16 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		protected void PublishSymbol(MethodConverter keywordsID)
 		{
-			keywordsID.LoadReference = new StoreScope();
-			keywordsID.EnableSelection = new StoreScope();
+			keywordsID.LoadReference = new AffineTransform();
+			keywordsID.EnableSelection = new AffineTransform();
 		}
 
 		protected void OrderStub(MethodConverter keywordsID, double[] windowAvailable)
 		{
-			keywordsID.LoadReference = new StoreScope(windowAvailable[0], windowAvailable[1], windowAvailable[2], windowAvailable[3], windowAvailable[4], windowAvailable[5]);
+			keywordsID.LoadReference = new AffineTransform(windowAvailable[0], windowAvailable[1], windowAvailable[2], windowAvailable[3], windowAvailable[4], windowAvailable[5]);
 			// EnableSelection starts as an independent copy of LoadReference, so later changes to
 			// one do not affect the other.
-			keywordsID.EnableSelection = new StoreScope(keywordsID.LoadReference);
+			keywordsID.EnableSelection = new AffineTransform(keywordsID.LoadReference);
 		}
 
 		protected void FreeConnection(MethodConverter keywordsID, double[] windowAvailable)
@@ -805,7 +805,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// Moves LoadReference by the two operands, then resets EnableSelection to a copy of
 			// the result.
 			keywordsID.LoadReference.JoinStub(windowAvailable[0], windowAvailable[1]);
-			keywordsID.EnableSelection = new StoreScope(keywordsID.LoadReference);
+			keywordsID.EnableSelection = new AffineTransform(keywordsID.LoadReference);
 		}
 
 		protected void ClearQueue(MethodConverter keywordsID, double[] windowAvailable)
@@ -820,7 +820,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			// Moves by 0 horizontally and by the negated BuildEmulator vertically.
 			keywordsID.LoadReference.JoinStub(0.0d, -keywordsID.BuildEmulator);
-			keywordsID.EnableSelection = new StoreScope(keywordsID.LoadReference);
+			keywordsID.EnableSelection = new AffineTransform(keywordsID.LoadReference);
 		}
 
 		protected void GeneratePlugin(MethodConverter keywordsID, double[] windowAvailable)

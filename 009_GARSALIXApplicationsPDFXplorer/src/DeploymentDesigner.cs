@@ -17,7 +17,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public object			lastHandler;
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public StoreScope		previousLock;
+		public AffineTransform		previousLock;
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public BitmapInvoker		uriSet;
 		[EditorBrowsable(EditorBrowsableState.Never)]

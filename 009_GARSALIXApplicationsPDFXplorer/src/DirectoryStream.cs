@@ -1229,7 +1229,7 @@ namespace GARSALIX.Applications.PDFXplorer
             var state = MethodConverter.ExitIcon(ListActivity);
             this.uriSet.Push(state);
             ClientHelper.PublishReference(this.previousLock.UnregisterActivator);
-            var transform = new StoreScope(QueueHelper.ToggleAssistant(1431758), QueueHelper.ToggleAssistant(1431766), QueueHelper.ToggleAssistant(1431774), QueueHelper.ToggleAssistant(1431782), windowAvailable, firstCategory);
+            var transform = new AffineTransform(QueueHelper.ToggleAssistant(1431758), QueueHelper.ToggleAssistant(1431766), QueueHelper.ToggleAssistant(1431774), QueueHelper.ToggleAssistant(1431782), windowAvailable, firstCategory);
             transform.FormatTextFile(uriSet);
             // The block transform is followed by a second matrix that shifts by the first line's
             // offset. Both must be written before any line is drawn.

@@ -20,9 +20,9 @@ namespace GARSALIX.Applications.PDFXplorer
         int dpiX;
         int dpiY;
         object current;
-        StoreScope clipBox;
-        StoreScope clipRect;
-        StoreScope imageClipBox;
+        AffineTransform clipBox;
+        AffineTransform clipRect;
+        AffineTransform imageClipBox;
         /// <summary>
         /// Stack of drawing states; the constructor pushes a root entry, so Peek is valid right
         /// after construction.
@@ -57,9 +57,9 @@ namespace GARSALIX.Applications.PDFXplorer
             this.controller = controller;
             this.dpiX = dpiX;
             this.dpiY = dpiY;
-            this.clipBox = new StoreScope();
-            this.clipRect = new StoreScope();
-            this.imageClipBox = new StoreScope();
+            this.clipBox = new AffineTransform();
+            this.clipRect = new AffineTransform();
+            this.imageClipBox = new AffineTransform();
             this.text = new ControlSettings();
             this.imageRes = new AssemblySettings();
             this.imageAA = new RasterizerCellStore(imageRes);
@@ -122,7 +122,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Exposes the clip box that PublishReference combines with a transformation matrix to
         /// produce clipRect.
         /// </summary>
-        internal StoreScope FormatTextFile
+        internal AffineTransform FormatTextFile
         {
             get { return this.clipBox; }
         }
@@ -146,7 +146,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Rebuilds clipRect from clipBox first and then applies the matrix, so clipRect reflects
         /// only the latest clipBox and matrix.
         /// </summary>
-        internal void PublishReference(StoreScope transformationMatrix)
+        internal void PublishReference(AffineTransform transformationMatrix)
         {
             this.clipRect.GenerateRegistry(clipBox);
             this.clipRect.OpenOutline(transformationMatrix);
@@ -155,17 +155,17 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Stores a copy, so later changes to the caller's object do not affect the clip box.
         /// </summary>
-        internal void BatchBuildToolbar(StoreScope clip)
+        internal void BatchBuildToolbar(AffineTransform clip)
         {
-            this.clipBox = new StoreScope(clip);
+            this.clipBox = new AffineTransform(clip);
         }
 
         /// <summary>
         /// Also stores a copy of the caller's object.
         /// </summary>
-        internal void BuildDevice(StoreScope clip)
+        internal void BuildDevice(AffineTransform clip)
         {
-            this.imageClipBox = new StoreScope(clip);
+            this.imageClipBox = new AffineTransform(clip);
         }
 
         /// <summary>
@@ -351,7 +351,7 @@ namespace GARSALIX.Applications.PDFXplorer
             {
                 // Stroked outlines use an empty transform because DeleteEditor below receives
                 // clipRect itself.
-                this.qualityLevel.PublishReference(paint, new StoreScope(), QueueHelper.SearchFile(92986) != 0, this.activeMethod);
+                this.qualityLevel.PublishReference(paint, new AffineTransform(), QueueHelper.SearchFile(92986) != 0, this.activeMethod);
             }
             else
             {
@@ -482,16 +482,16 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         internal void ExitDevice(ConditionStack image, ConditionStack imageMask, bool option)
         {
-            StoreScope rm = new StoreScope(this.clipRect);
+            AffineTransform rm = new AffineTransform(this.clipRect);
             // Dividing by the image dimensions maps pixel coordinates onto the unit square before
             // the clip transform is applied.
-            rm.OpenOutline(StoreScope.SearchLine(QueueHelper.ToggleAssistant(93082) / image.ExitDevice.IncreaseForm, QueueHelper.ToggleAssistant(93090) / image.ExitDevice.SaveComponent));
+            rm.OpenOutline(AffineTransform.SearchLine(QueueHelper.ToggleAssistant(93082) / image.ExitDevice.IncreaseForm, QueueHelper.ToggleAssistant(93090) / image.ExitDevice.SaveComponent));
             rm.ResolvePane();
             image.CheckDialog = new PaneInvoker(rm);
             if (imageMask != null)
             {
-                StoreScope bm = new StoreScope(this.clipRect);
-                bm.OpenOutline(StoreScope.SearchLine(QueueHelper.ToggleAssistant(93098) / imageMask.ExitDevice.IncreaseForm, QueueHelper.ToggleAssistant(93106) / imageMask.ExitDevice.SaveComponent));
+                AffineTransform bm = new AffineTransform(this.clipRect);
+                bm.OpenOutline(AffineTransform.SearchLine(QueueHelper.ToggleAssistant(93098) / imageMask.ExitDevice.IncreaseForm, QueueHelper.ToggleAssistant(93106) / imageMask.ExitDevice.SaveComponent));
                 bm.ResolvePane();
                 imageMask.CheckDialog = new PaneInvoker(bm);
                 // The mask is prepared before the shared helpers are reset for the main image.
@@ -742,7 +742,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.qualityLevel.ExitProject(QueueHelper.ToggleAssistant(93114));
             AddinContext g = this.graphics.Peek();
             ReferenceInfo clip = g.clipState.keywordsID;
-            this.qualityLevel.PublishReference(new ServerService(new double[] { clip.keywordsID, clip.windowAvailable, clip.firstCategory, clip.lastHandler }), new StoreScope(), QueueHelper.SearchFile(93150) != 0, this.activeMethod);
+            this.qualityLevel.PublishReference(new ServerService(new double[] { clip.keywordsID, clip.windowAvailable, clip.firstCategory, clip.lastHandler }), new AffineTransform(), QueueHelper.SearchFile(93150) != 0, this.activeMethod);
             this.dictionaryObject.SortEmulator(clip.keywordsID, clip.windowAvailable, clip.firstCategory, clip.lastHandler);
             this.dictionaryObject.AllocateNode(this.qualityLevel, QueueHelper.SearchFile(93154));
             FormLoader renderer = this.controller.PublishSolution(this.dpiX);

@@ -78,12 +78,12 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// </summary>
 		public static int[] IncreaseXmlFile(DomainDesigner box, int rotation, double resolutionX, double resolutionY)
 		{
-			StoreScope transform = new StoreScope();
+			AffineTransform transform = new AffineTransform();
 			double scaleX = resolutionX / QueueHelper.ToggleAssistant(67537);
 			double scaleY = resolutionY / QueueHelper.ToggleAssistant(67545);
 			transform.JoinStub(-box.SearchFile, -box.BuildFile);
-			transform.OpenOutline(StoreScope.SearchLine(scaleX, -scaleY), QueueHelper.SearchFile(67553) != 0);
-			transform.OpenOutline(StoreScope.EnableWindow(rotation), QueueHelper.SearchFile(67557) != 0);
+			transform.OpenOutline(AffineTransform.SearchLine(scaleX, -scaleY), QueueHelper.SearchFile(67553) != 0);
+			transform.OpenOutline(AffineTransform.EnableWindow(rotation), QueueHelper.SearchFile(67557) != 0);
 
 			double[] rectangle = transform.SelectResource(box.SearchFile, box.RebuildToolbar, box.ToggleAssistant, box.BuildFile);
 			int[] coordinates = new int[QueueHelper.SearchFile(67561)];
@@ -107,14 +107,14 @@ namespace GARSALIX.Applications.PDFXplorer
 
 			// Step order matters: translate the box origin to zero, then scale with Y negated,
 			// then rotate. Reordering these changes the resulting rectangle.
-			this.transform = new StoreScope();
+			this.transform = new AffineTransform();
 			// Resolution is divided by a fixed unit and multiplied by the page's ClearDisk factor,
 			// so the same resolution gives larger bounds when that factor is larger.
 			double scaleX = (scale * resolutionX) / QueueHelper.ToggleAssistant(67597);
 			double scaleY = (scale * resolutionY) / QueueHelper.ToggleAssistant(67605);
 			this.transform.JoinStub(-pageBox.SearchFile, -pageBox.BuildFile);
-			this.transform.OpenOutline(StoreScope.SearchLine(scaleX, -scaleY), QueueHelper.SearchFile(67613) != 0);
-			this.transform.OpenOutline(StoreScope.EnableWindow(this.page.OpenStream), QueueHelper.SearchFile(67617) != 0);
+			this.transform.OpenOutline(AffineTransform.SearchLine(scaleX, -scaleY), QueueHelper.SearchFile(67613) != 0);
+			this.transform.OpenOutline(AffineTransform.EnableWindow(this.page.OpenStream), QueueHelper.SearchFile(67617) != 0);
 
 			double[] rectangle = this.transform.SelectResource(pageBox.SearchFile, pageBox.RebuildToolbar, pageBox.ToggleAssistant, pageBox.BuildFile);
 			ReferenceInfo bounds = new ReferenceInfo(rectangle[QueueHelper.SearchFile(67621)], rectangle[QueueHelper.SearchFile(67625)], rectangle[QueueHelper.SearchFile(67629)], rectangle[QueueHelper.SearchFile(67633)]);
@@ -744,7 +744,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		}
 
 		private FileLayout page;
-		private StoreScope transform;
+		private AffineTransform transform;
 		private ClientEditor processor;
 		private volatile bool cancelled;
 		private LineResolver context;

@@ -379,7 +379,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private ServerType ReplaceFile(MethodConverter windowId, PdfDictionary lastState)
         {
             ServerType resultTrace = null;
-            StoreScope point = null;
+            AffineTransform point = null;
             if (lastState != null)
             {
                 // When the entry at nextFilter is present, the placement is read from lineList
@@ -393,7 +393,7 @@ namespace GARSALIX.Applications.PDFXplorer
                         // The six values are taken from fixed indexes of the array. The array must
                         // hold at least the largest index used, or the indexing throws.
                         double[] current = localValue.IncreaseDomain();
-                        point = new StoreScope(
+                        point = new AffineTransform(
                             current[QueueHelper.SearchFile(67077)],
                             current[QueueHelper.SearchFile(67081)],
                             current[QueueHelper.SearchFile(67085)],
@@ -413,9 +413,9 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (resultTrace != null)
             {
-                // With an explicit placement, the same StoreScope instance is assigned to both
+                // With an explicit placement, the same AffineTransform instance is assigned to both
                 // fields, so changing one changes the other. Without a placement, the first field
-                // gets a default StoreScope and the second is built from windowId.FormatRegistry.
+                // gets a default AffineTransform and the second is built from windowId.FormatRegistry.
                 if (point != null)
                 {
                     resultTrace.OpenOutline = point;
@@ -423,8 +423,8 @@ namespace GARSALIX.Applications.PDFXplorer
                 }
                 else
                 {
-                    resultTrace.OpenOutline = new StoreScope();
-                    resultTrace.JoinStub = new StoreScope(windowId.FormatRegistry);
+                    resultTrace.OpenOutline = new AffineTransform();
+                    resultTrace.JoinStub = new AffineTransform(windowId.FormatRegistry);
                 }
             }
 

@@ -14,8 +14,8 @@ namespace GARSALIX.Applications.PDFXplorer
         private ActivatorFactory linePosition;
         private System.Collections.Generic.Stack<DiskQueue> managerCache;
         private System.Collections.Generic.Stack<ActivatorFactory> activeWrapper;
-        private StoreScope nextUrl;
-        private StoreScope activePropStore;
+        private AffineTransform nextUrl;
+        private AffineTransform activePropStore;
         private byte[] rootVariable;
         private bool versionMap;
         private System.Collections.Generic.Dictionary<string, string> pathCollection;
@@ -41,11 +41,11 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public StoreScope OpenOutline(double keywordsID, double windowAvailable, double firstCategory, double lastHandler, int previousLock)
+        public AffineTransform OpenOutline(double keywordsID, double windowAvailable, double firstCategory, double lastHandler, int previousLock)
         {
             double horizontal = QueueHelper.ToggleAssistant(91250);
             double vertical = QueueHelper.ToggleAssistant(91258);
-            StoreScope result = new StoreScope();
+            AffineTransform result = new AffineTransform();
             int rotation = previousLock;
             int quadrant = -1;
 
@@ -92,7 +92,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Quadrant 0 only translates and flips; it applies no rotation. The other
                 // quadrants rotate first, then shift by a different pair of box edges.
                 result.JoinStub(-keywordsID, -lastHandler);
-                result.OpenOutline(StoreScope.SearchLine(horizontal, -vertical), QueueHelper.SearchFile(91298) != 0);
+                result.OpenOutline(AffineTransform.SearchLine(horizontal, -vertical), QueueHelper.SearchFile(91298) != 0);
             }
             else if (quadrant == 1)
             {
@@ -129,7 +129,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public void FormatTextFile(ActivatorFactory keywordsID, StoreScope windowAvailable, ReferenceInfo firstCategory, ReferenceInfo lastHandler, DomainDesigner previousLock, int uriSet, double urlCollection, double urlLength, bool firstPropStore)
+        public void FormatTextFile(ActivatorFactory keywordsID, AffineTransform windowAvailable, ReferenceInfo firstCategory, ReferenceInfo lastHandler, DomainDesigner previousLock, int uriSet, double urlCollection, double urlLength, bool firstPropStore)
         {
             linePosition = keywordsID;
             this.firstPropStore = new DiskQueue(keywordsID, this.firstCategory, this.lastHandler, this.windowAvailable);
@@ -143,9 +143,9 @@ namespace GARSALIX.Applications.PDFXplorer
                 this.firstPropStore.DisconnectBitmap(keywordsID.managerCache.keywordsID, keywordsID.managerCache.windowAvailable, keywordsID.managerCache.ToggleDialog, keywordsID.managerCache.ToggleAssistant);
             }
 
-            nextUrl = new StoreScope(windowAvailable);
-            nextUrl.OpenOutline(StoreScope.SearchLine(urlCollection, urlLength), QueueHelper.SearchFile(91318) != 0);
-            activePropStore = new StoreScope(nextUrl);
+            nextUrl = new AffineTransform(windowAvailable);
+            nextUrl.OpenOutline(AffineTransform.SearchLine(urlCollection, urlLength), QueueHelper.SearchFile(91318) != 0);
+            activePropStore = new AffineTransform(nextUrl);
             this.firstPropStore.BatchBuildToolbar(nextUrl);
             this.firstPropStore.BuildDevice(activePropStore);
             // Kept for AllocateNode, which only checks whether a fill's bounds stay axis-aligned
@@ -243,7 +243,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     bottom = bounds[QueueHelper.SearchFile(91426)];
                     right = bounds[QueueHelper.SearchFile(91430)];
                     top = bounds[QueueHelper.SearchFile(91434)];
-                    StoreScope transform = new StoreScope(nextUrl);
+                    AffineTransform transform = new AffineTransform(nextUrl);
                     transform.OpenOutline(keywordsID.previousLock);
                     double x1;
                     double y1;
@@ -312,7 +312,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             if (useBounds)
             {
-                StoreScope transform = new StoreScope(nextUrl);
+                AffineTransform transform = new AffineTransform(nextUrl);
                 transform.OpenOutline(keywordsID.previousLock);
                 double x1;
                 double y1;
@@ -392,7 +392,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 return;
             }
 
-            StoreScope transform = new StoreScope(nextUrl);
+            AffineTransform transform = new AffineTransform(nextUrl);
             transform.OpenOutline(server.JoinStub);
             int clipX = QueueHelper.SearchFile(91614);
             int clipY = QueueHelper.SearchFile(91618);
@@ -438,7 +438,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The translation moves the area's corner to the origin of the offscreen surface.
             // Combining it with the shading transform at 445 happens after the device area has
             // been measured, because the area must be measured in untranslated device space.
-            StoreScope pageTransform = StoreScope.AllocateNode(-area.keywordsID, -area.windowAvailable);
+            AffineTransform pageTransform = AffineTransform.AllocateNode(-area.keywordsID, -area.windowAvailable);
             double[] points = pageTransform.SelectResource(area.keywordsID, area.windowAvailable, area.firstCategory, area.lastHandler);
             ReferenceInfo deviceArea = new ReferenceInfo(points[QueueHelper.SearchFile(91710)], points[QueueHelper.SearchFile(91714)], points[QueueHelper.SearchFile(91718)], points[QueueHelper.SearchFile(91722)]);
             ActivatorFactory target = null;
@@ -693,7 +693,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
 
             bounds = nextUrl.SelectResource(bounds[QueueHelper.SearchFile(92294)], bounds[QueueHelper.SearchFile(92298)], bounds[QueueHelper.SearchFile(92302)], bounds[QueueHelper.SearchFile(92306)]);
-            StoreScope groupTransform = new StoreScope(nextUrl);
+            AffineTransform groupTransform = new AffineTransform(nextUrl);
             groupTransform.OpenOutline(group.CheckBookmark);
             double[] box = group.LoadOutline;
 
@@ -710,7 +710,7 @@ namespace GARSALIX.Applications.PDFXplorer
             // The mapping holds only scale and offset per axis. It sends the group box, in current
             // device space, onto the fresh surface, whose origin is at the group's transformed
             // corner. Any rotation or skew in nextUrl is not carried into it.
-            StoreScope mapping = LoadConnection(bounds, points);
+            AffineTransform mapping = LoadConnection(bounds, points);
             mapping.OpenOutline(nextUrl);
             int width = (int)(points[QueueHelper.SearchFile(92374)] - points[QueueHelper.SearchFile(92378)] + QueueHelper.ToggleAssistant(92382));
             int height = (int)(points[QueueHelper.SearchFile(92390)] - points[QueueHelper.SearchFile(92394)] + QueueHelper.ToggleAssistant(92398));
@@ -729,13 +729,13 @@ namespace GARSALIX.Applications.PDFXplorer
         /// to 200 give a scale of 2 and an offset of 0 - 10*2 = -20. An axis whose source span
         /// falls below the threshold gets a fixed scale, which avoids dividing by zero.
         /// </summary>
-        private StoreScope LoadConnection(double[] keywordsID, double[] windowAvailable)
+        private AffineTransform LoadConnection(double[] keywordsID, double[] windowAvailable)
         {
             int xIndex = QueueHelper.SearchFile(92438);
             int yIndex = QueueHelper.SearchFile(92442);
             int xOrigin = QueueHelper.SearchFile(92446);
             int yOrigin = QueueHelper.SearchFile(92450);
-            StoreScope result = new StoreScope();
+            AffineTransform result = new AffineTransform();
             double delta = keywordsID[xIndex] - keywordsID[xOrigin];
             result.BuildFile = System.Math.Abs(delta) < QueueHelper.ToggleAssistant(92454)
                                 ? QueueHelper.ToggleAssistant(92462)
@@ -835,7 +835,7 @@ namespace GARSALIX.Applications.PDFXplorer
             area = ReferenceInfo.ListActivity(area, clip);
             // nextUrl is copied before its offsets are shifted below, so the transform held by the
             // popped queue is left unchanged.
-            nextUrl = new StoreScope(nextUrl);
+            nextUrl = new AffineTransform(nextUrl);
 
             // An empty intersection still pushes a placeholder surface. The matching pop in
             // CopyProcess then stays balanced, and the template entry for this index is
@@ -972,7 +972,7 @@ namespace GARSALIX.Applications.PDFXplorer
             clip.firstCategory = clip.keywordsID + clip.firstCategory;
             clip.lastHandler = clip.windowAvailable + clip.lastHandler;
             area = ReferenceInfo.ListActivity(area, clip);
-            nextUrl = new StoreScope(nextUrl);
+            nextUrl = new AffineTransform(nextUrl);
 
             if (area.ToggleDialog <= QueueHelper.SearchFile(92670)
                 ? QueueHelper.SearchFile(92682) != 0

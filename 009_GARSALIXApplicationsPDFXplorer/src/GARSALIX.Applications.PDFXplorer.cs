@@ -196,7 +196,7 @@ namespace GARSALIX.Applications.PDFXplorer
         internal PartitionManager()
         {
             rootVariable = new DeploymentDesigner((ContextTree)QueueHelper.SearchFile(81809));
-            rootVariable.previousLock = new StoreScope();
+            rootVariable.previousLock = new AffineTransform();
             versionMap = rootVariable;
         }
 
@@ -271,7 +271,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]
-        internal virtual void UncheckTextFile(PathBuilder keywordsID, ConditionFactory windowAvailable, StoreScope firstCategory, bool lastHandler)
+        internal virtual void UncheckTextFile(PathBuilder keywordsID, ConditionFactory windowAvailable, AffineTransform firstCategory, bool lastHandler)
         {
         }
 

@@ -18,7 +18,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private ServerType previousLock;
         private double uriSet;
         private double urlCollection;
-        private StoreScope urlLength;
+        private AffineTransform urlLength;
         private int firstPropStore;
 
         /// <summary>
@@ -83,7 +83,7 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public StoreScope CheckBookmark
+        public AffineTransform CheckBookmark
         {
             get { return urlLength; }
             set { urlLength = value; }

@@ -179,7 +179,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Each operator consumes its own fixed number of coordinates; unknown codes consume none,
         /// which would misalign the reads that follow.
         /// </summary>
-        internal void PublishReference(ToolbarStream path, StoreScope transform, bool closePath, PluginQueue curvePool)
+        internal void PublishReference(ToolbarStream path, AffineTransform transform, bool closePath, PluginQueue curvePool)
         {
             double currentX = QueueHelper.ToggleAssistant(89597);
             double currentY = QueueHelper.ToggleAssistant(89605);

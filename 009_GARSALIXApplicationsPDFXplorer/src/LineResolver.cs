@@ -13,10 +13,10 @@ namespace GARSALIX.Applications.PDFXplorer
         Dictionary<string, string> ResolvePane { get; }
 
         /// <summary>
-        /// Takes four doubles and an int, and returns a StoreScope.
+        /// Takes four doubles and an int, and returns a AffineTransform.
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Never)]
-        StoreScope OpenOutline(double keywordsID, double windowAvailable, double firstCategory, double lastHandler, int previousLock);
+        AffineTransform OpenOutline(double keywordsID, double windowAvailable, double firstCategory, double lastHandler, int previousLock);
 
         /// <summary>
         /// Four-int overload of JoinStub.
@@ -30,11 +30,11 @@ namespace GARSALIX.Applications.PDFXplorer
         ActivatorFactory JoinStub(int[] keywordsID, int windowAvailable, int firstCategory, int lastHandler, int previousLock);
 
         /// <summary>
-        /// Takes nine arguments: an ActivatorFactory, a StoreScope, two ReferenceInfo values, a
+        /// Takes nine arguments: an ActivatorFactory, a AffineTransform, two ReferenceInfo values, a
         /// DomainDesigner, an int, two doubles and a bool.
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Never)]
-        void FormatTextFile(ActivatorFactory keywordsID, StoreScope windowAvailable, ReferenceInfo firstCategory, ReferenceInfo lastHandler, DomainDesigner previousLock, int uriSet, double urlCollection, double urlLength, bool firstPropStore);
+        void FormatTextFile(ActivatorFactory keywordsID, AffineTransform windowAvailable, ReferenceInfo firstCategory, ReferenceInfo lastHandler, DomainDesigner previousLock, int uriSet, double urlCollection, double urlLength, bool firstPropStore);
 
         [EditorBrowsable(EditorBrowsableState.Never)]
         void DisableOutline();

@@ -661,7 +661,7 @@ namespace GARSALIX.Applications.PDFXplorer
 								// point order in the Atan2 arguments sets the direction of the
 								// rotation.
 								double angle = Math.Atan2(lineCoords[i + QueueHelper.SearchFile(2655391)] - lineCoords[i + QueueHelper.SearchFile(2655395)], lineCoords[i + QueueHelper.SearchFile(2655399)] - lineCoords[i + QueueHelper.SearchFile(2655403)]) * QueueHelper.ToggleAssistant(2655407) / QueueHelper.ToggleAssistant(2655415);
-								StoreScope arrowBase = StoreScope.EnableWindow(angle);
+								AffineTransform arrowBase = AffineTransform.EnableWindow(angle);
 
 								double[] rotation = new double[QueueHelper.SearchFile(2655423)];
 								rotation[QueueHelper.SearchFile(2655427)] = arrowBase.BuildFile;

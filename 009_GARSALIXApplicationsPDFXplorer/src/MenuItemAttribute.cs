@@ -125,25 +125,25 @@ namespace GARSALIX.Applications.PDFXplorer
         }
 
         /// <summary>
-        /// Each get builds a new StoreScope from the stored array. Changing the result does not
+        /// Each get builds a new AffineTransform from the stored array. Changing the result does not
         /// touch the dictionary until it is assigned back.
         /// </summary>
-        public StoreScope BuildFile
+        public AffineTransform BuildFile
         {
             get
             {
-                StoreScope partitionScope = null;
+                AffineTransform partitionScope = null;
                 PdfArray renderRepository = windowMin[AspectSettings.lineList] as PdfArray;
                 if (renderRepository != null)
                 {
                     double[] buses = renderRepository.IncreaseDomain();
-                    partitionScope = new StoreScope(buses);
+                    partitionScope = new AffineTransform(buses);
                 }
                 return partitionScope;
             }
 
             // Assigning null removes lineList. Otherwise six values are packed in a fixed order,
-            // which must match what StoreScope(double[]) expects when reading them back.
+            // which must match what AffineTransform(double[]) expects when reading them back.
             set
             {
                 PdfArray renderRepository = null;
@@ -274,16 +274,16 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public StoreScope BuildFile
+        public AffineTransform BuildFile
         {
             get
             {
-                StoreScope partitionScope = null;
+                AffineTransform partitionScope = null;
                 PdfArray renderRepository = pageContext.GenerateView[AspectSettings.lineList] as PdfArray;
                 if (renderRepository != null)
                 {
                     double[] buses = renderRepository.IncreaseDomain();
-                    partitionScope = new StoreScope(buses);
+                    partitionScope = new AffineTransform(buses);
                 }
                 return partitionScope;
             }

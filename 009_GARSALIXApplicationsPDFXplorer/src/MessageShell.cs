@@ -295,7 +295,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.capacity = capacity;
             IconSet item;
             item = new IconSet((ContextTree)QueueHelper.SearchFile(79645), this, capacity);
-            item.previousLock = new StoreScope();
+            item.previousLock = new AffineTransform();
             item.linePosition = new LineStyleSnapshot();
             queue.Enqueue(item);
         }
@@ -315,7 +315,7 @@ namespace GARSALIX.Applications.PDFXplorer
             else
             {
                 item = new IconSet(kind, this, capacity);
-                item.previousLock = new StoreScope();
+                item.previousLock = new AffineTransform();
             }
 
             item.firstCategory = kind;

@@ -61,12 +61,12 @@ namespace GARSALIX.Applications.PDFXplorer
             // ProcessActivity.
             dataMap = null;
             windowMap = global::GARSALIX.Applications.PDFXplorer.QueueHelper.ToggleAssistant(1433070);
-            // The three StoreScope slots are created here and kept afterwards; NavigateTextFile
+            // The three AffineTransform slots are created here and kept afterwards; NavigateTextFile
             // fills them through GenerateRegistry rather than replacing them, so these instances
             // stay owned by this object.
-            activeLog = new global::GARSALIX.Applications.PDFXplorer.StoreScope();
-            nodeHeader = new global::GARSALIX.Applications.PDFXplorer.StoreScope();
-            lineCache = new global::GARSALIX.Applications.PDFXplorer.StoreScope();
+            activeLog = new global::GARSALIX.Applications.PDFXplorer.AffineTransform();
+            nodeHeader = new global::GARSALIX.Applications.PDFXplorer.AffineTransform();
+            lineCache = new global::GARSALIX.Applications.PDFXplorer.AffineTransform();
             nextCancel = global::GARSALIX.Applications.PDFXplorer.QueueHelper.ToggleAssistant(1433078);
             colorHeader = global::GARSALIX.Applications.PDFXplorer.QueueHelper.ToggleAssistant(1433086);
             idLength = global::GARSALIX.Applications.PDFXplorer.QueueHelper.ToggleAssistant(1433094);
@@ -110,7 +110,7 @@ namespace GARSALIX.Applications.PDFXplorer
             propStoreInitialized = keywordsID.HideNode;
             dataMap = keywordsID.DeleteIcon;
             windowMap = keywordsID.EditPage;
-            // The StoreScope objects are not shared: each existing local instance takes its
+            // The AffineTransform objects are not shared: each existing local instance takes its
             // contents from the source through GenerateRegistry. This relies on JoinEmulator
             // having created them, so activeLog, nodeHeader and lineCache must not be null when
             // this runs.
@@ -142,12 +142,12 @@ namespace GARSALIX.Applications.PDFXplorer
 
         /// <summary>
         /// Returns an independent state object: the constructor runs the reset first, then the copy
-        /// overwrites every field. The StoreScope contents are copied, but the arrays and other
+        /// overwrites every field. The AffineTransform contents are copied, but the arrays and other
         /// reference values stay shared with keywordsID.
         /// </summary>
         public static global::GARSALIX.Applications.PDFXplorer.MethodConverter ExitIcon(global::GARSALIX.Applications.PDFXplorer.MethodConverter keywordsID)
         {
-            // The constructor's call to JoinEmulator creates the three StoreScope instances that
+            // The constructor's call to JoinEmulator creates the three AffineTransform instances that
             // NavigateTextFile needs.
             global::GARSALIX.Applications.PDFXplorer.MethodConverter copy = new global::GARSALIX.Applications.PDFXplorer.MethodConverter();
             copy.NavigateTextFile(keywordsID);
@@ -394,7 +394,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public global::GARSALIX.Applications.PDFXplorer.StoreScope FormatRegistry
+        public global::GARSALIX.Applications.PDFXplorer.AffineTransform FormatRegistry
         {
             get
             {
@@ -442,7 +442,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public global::GARSALIX.Applications.PDFXplorer.StoreScope LoadReference
+        public global::GARSALIX.Applications.PDFXplorer.AffineTransform LoadReference
         {
             get
             {
@@ -454,7 +454,7 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public global::GARSALIX.Applications.PDFXplorer.StoreScope EnableSelection
+        public global::GARSALIX.Applications.PDFXplorer.AffineTransform EnableSelection
         {
             get
             {
@@ -624,13 +624,13 @@ namespace GARSALIX.Applications.PDFXplorer
 
         private double windowMap;   // Window Map
 
-        private StoreScope activeLog;   // Active Log
+        private AffineTransform activeLog;   // Active Log
 
         private PdfDictionary handlerEnabled;   // Handler Enabled
 
-        private StoreScope nodeHeader;   // Node Header
+        private AffineTransform nodeHeader;   // Node Header
 
-        private StoreScope lineCache;   // Line Cache
+        private AffineTransform lineCache;   // Line Cache
 
         private double nextCancel;   // Next Cancel
 

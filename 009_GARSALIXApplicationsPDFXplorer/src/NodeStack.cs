@@ -44,7 +44,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			var a = new DeploymentDesigner((ContextTree) QueueHelper.SearchFile(90757));
 			a.lastHandler = keywordsID.ExitTemplate;
-			a.previousLock = new StoreScope(keywordsID.FormatRegistry);
+			a.previousLock = new AffineTransform(keywordsID.FormatRegistry);
 			a.uriSet = keywordsID.OrderTreeNode;
 			a.urlCollection = keywordsID.AllocateView;
 			a.urlLength = keywordsID.QuoteCondition;
@@ -60,7 +60,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			var a = new DeploymentDesigner((ContextTree) QueueHelper.SearchFile(90761));
 			a.lastHandler = keywordsID.ExitTemplate;
-			a.previousLock = new StoreScope(keywordsID.FormatRegistry);
+			a.previousLock = new AffineTransform(keywordsID.FormatRegistry);
 			a.uriSet = keywordsID.OrderTreeNode;
 			a.urlCollection = keywordsID.AllocateView;
 			a.urlLength = keywordsID.QuoteCondition;
@@ -75,7 +75,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal override void JoinStub(ConditionFactory keywordsID)
 		{
 			var a = new DeploymentDesigner((ContextTree) QueueHelper.SearchFile(90765));
-			a.previousLock = new StoreScope(keywordsID.FormatRegistry);
+			a.previousLock = new AffineTransform(keywordsID.FormatRegistry);
 			a.managerCache = keywordsID.PublishSolution;
 			this.versionMap.reasonList = a;
 			this.versionMap = a;
@@ -109,7 +109,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			a.versionMap = Math.Max(e, x);
 			a.pathCollection = Math.Max(m, y);
 			a.lastHandler = keywordsID.ExitDevice();
-			a.previousLock = new StoreScope(windowAvailable.FormatRegistry);
+			a.previousLock = new AffineTransform(windowAvailable.FormatRegistry);
 			// The extra flag bits in nextUrl are added only when the caller passes true; otherwise
 			// the value set by the constructor is kept.
 			if (firstCategory)
@@ -162,7 +162,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			a.versionMap = Math.Max(b, m);
 			a.pathCollection = Math.Max(e, x);
 			a.lastHandler = keywordsID.ExitDevice();
-			a.previousLock = new StoreScope(windowAvailable.FormatRegistry);
+			a.previousLock = new AffineTransform(windowAvailable.FormatRegistry);
 			a.uriSet = windowAvailable.AttachToolbox;
 			a.urlCollection = windowAvailable.RegisterConfig;
 			a.urlLength = windowAvailable.PublishImage;
@@ -196,7 +196,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			windowAvailable.RemoveFile = windowAvailable.RemoveFile + QueueHelper.SearchFile(90833);
 			var a = new DeploymentDesigner((ContextTree) QueueHelper.SearchFile(90837));
 			a.lastHandler = keywordsID.ExitDevice();
-			a.previousLock = new StoreScope(windowAvailable.FormatRegistry);
+			a.previousLock = new AffineTransform(windowAvailable.FormatRegistry);
 			a.uriSet = windowAvailable.AttachToolbox;
 			a.urlCollection = windowAvailable.RegisterConfig;
 			a.urlLength = windowAvailable.PublishImage;
@@ -228,7 +228,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			windowAvailable.RemoveFile = windowAvailable.RemoveFile + QueueHelper.SearchFile(90865);
 			var a = new DeploymentDesigner((ContextTree) QueueHelper.SearchFile(90869));
 			a.lastHandler = keywordsID.ExitDevice();
-			a.previousLock = new StoreScope(windowAvailable.FormatRegistry);
+			a.previousLock = new AffineTransform(windowAvailable.FormatRegistry);
 			a.uriSet = windowAvailable.OrderTreeNode;
 			a.urlCollection = windowAvailable.AllocateView;
 			a.urlLength = windowAvailable.QuoteCondition;
@@ -257,7 +257,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			var a = new DeploymentDesigner((ContextTree) QueueHelper.SearchFile(90901));
 			a.lastHandler = keywordsID;
-			a.previousLock = new StoreScope(windowAvailable.FormatRegistry);
+			a.previousLock = new AffineTransform(windowAvailable.FormatRegistry);
 			// Picks which of the two width/opacity values is stored, depending on lastHandler.
 			a.urlLength = !lastHandler ? windowAvailable.PublishImage : windowAvailable.QuoteCondition;
 			a.managerCache = windowAvailable.PublishSolution;
@@ -276,7 +276,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			var a = new DeploymentDesigner((ContextTree) QueueHelper.SearchFile(90909));
 			a.lastHandler = keywordsID;
-			a.previousLock = new StoreScope(windowAvailable.FormatRegistry);
+			a.previousLock = new AffineTransform(windowAvailable.FormatRegistry);
 			a.urlLength = windowAvailable.PublishImage;
 			a.managerCache = windowAvailable.PublishSolution;
 			a.activeWrapper = windowAvailable.SaveSymbol;
@@ -292,7 +292,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			var a = new DeploymentDesigner((ContextTree) QueueHelper.SearchFile(90917));
 			a.lastHandler = keywordsID;
-			a.previousLock = new StoreScope(windowAvailable.FormatRegistry);
+			a.previousLock = new AffineTransform(windowAvailable.FormatRegistry);
 			a.uriSet = windowAvailable.AttachToolbox;
 			a.urlCollection = windowAvailable.RegisterConfig;
 			a.urlLength = windowAvailable.PublishImage;
@@ -308,7 +308,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			var a = new DeploymentDesigner((ContextTree) QueueHelper.SearchFile(90921));
 			a.lastHandler = keywordsID;
-			a.previousLock = new StoreScope(windowAvailable.FormatRegistry);
+			a.previousLock = new AffineTransform(windowAvailable.FormatRegistry);
 			a.activeWrapper = windowAvailable.SaveSymbol;
 			this.versionMap.reasonList = a;
 			this.versionMap = a;
@@ -319,16 +319,16 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			var a = new DeploymentDesigner((ContextTree) QueueHelper.SearchFile(90925));
 			a.lastHandler = keywordsID;
-			// A StoreScope built without arguments is stored here instead of a snapshot of the
+			// A AffineTransform built without arguments is stored here instead of a snapshot of the
 			// current state.
-			a.previousLock = new StoreScope();
+			a.previousLock = new AffineTransform();
 			this.versionMap.reasonList = a;
 			this.versionMap = a;
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		internal override void UncheckTextFile(PathBuilder keywordsID, ConditionFactory windowAvailable,
-			StoreScope firstCategory, bool lastHandler)
+			AffineTransform firstCategory, bool lastHandler)
 		{
 			var a = new DeploymentDesigner((ContextTree) QueueHelper.SearchFile(90929));
 			// The payload is an object array; readers must index it with the same positions used
@@ -337,7 +337,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			e[QueueHelper.SearchFile(90937)] = keywordsID.ExitDevice();
 			e[QueueHelper.SearchFile(90941)] = lastHandler ? windowAvailable.EditMenu : windowAvailable.NavigateStub;
 			a.lastHandler = e;
-			a.previousLock = new StoreScope(windowAvailable.FormatRegistry);
+			a.previousLock = new AffineTransform(windowAvailable.FormatRegistry);
 			a.nextUrl = (uint) (!lastHandler ? QueueHelper.SearchFile(90945) : QueueHelper.SearchFile(90949));
 			a.linePosition = new LineStyleSnapshot();
 			a.linePosition.lastHandler = windowAvailable.IncreaseDomain;
@@ -364,7 +364,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			x[QueueHelper.SearchFile(90965)] = keywordsID;
 			b.lastHandler = x;
 			b.activeWrapper = windowAvailable.SaveSymbol;
-			b.previousLock = new StoreScope(windowAvailable.FormatRegistry);
+			b.previousLock = new AffineTransform(windowAvailable.FormatRegistry);
 			this.versionMap.reasonList = b;
 			this.versionMap = b;
 		}
@@ -381,7 +381,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			var b = new DeploymentDesigner((ContextTree) QueueHelper.SearchFile(90969));
 			b.lastHandler = keywordsID.SaveSymbol;
 			b.activeWrapper = keywordsID.SaveSymbol;
-			b.previousLock = new StoreScope(keywordsID.FormatRegistry);
+			b.previousLock = new AffineTransform(keywordsID.FormatRegistry);
 			this.versionMap.reasonList = b;
 			this.versionMap = b;
 		}
@@ -392,7 +392,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			var a = new DeploymentDesigner((ContextTree) QueueHelper.SearchFile(90973));
 			a.lastHandler = keywordsID.SaveSymbol;
 			a.activeWrapper = keywordsID.SaveSymbol;
-			a.previousLock = new StoreScope(keywordsID.FormatRegistry);
+			a.previousLock = new AffineTransform(keywordsID.FormatRegistry);
 			this.versionMap.reasonList = a;
 			this.versionMap = a;
 		}
@@ -409,7 +409,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			e[QueueHelper.SearchFile(90989)] = windowAvailable;
 			e[QueueHelper.SearchFile(90993)] = keywordsID;
 			a.lastHandler = e;
-			a.previousLock = new StoreScope(firstCategory.FormatRegistry);
+			a.previousLock = new AffineTransform(firstCategory.FormatRegistry);
 			a.urlLength = firstCategory.PublishImage;
 			a.managerCache = firstCategory.PublishSolution;
 			a.activeWrapper = firstCategory.SaveSymbol;
@@ -428,9 +428,9 @@ namespace GARSALIX.Applications.PDFXplorer
 		{
 			var a = new DeploymentDesigner((ContextTree) QueueHelper.SearchFile(91017));
 			a.lastHandler = windowAvailable;
-			// A StoreScope built without arguments is stored here; the current graphics state is
+			// A AffineTransform built without arguments is stored here; the current graphics state is
 			// not captured.
-			a.previousLock = new StoreScope();
+			a.previousLock = new AffineTransform();
 			a.urlLength = keywordsID.PublishImage;
 			a.managerCache = keywordsID.PublishSolution;
 			a.activeWrapper = keywordsID.SaveSymbol;

@@ -29,7 +29,7 @@ namespace GARSALIX.Applications.PDFXplorer
         };
 
         bool mIsWebApp = false;
-        StoreScope mScreenConfidenceSettings;
+        AffineTransform mScreenConfidenceSettings;
         byte[] mData;
         string[] mBackupKeys;
         string[] mMainKeys;
@@ -40,7 +40,7 @@ namespace GARSALIX.Applications.PDFXplorer
         ConnectionInfo[] mConnectionHeaders;
         internal OptionsEventArgs()
         {
-            mScreenConfidenceSettings = new StoreScope();
+            mScreenConfidenceSettings = new AffineTransform();
             mData = new byte[QueueHelper.SearchFile(1092247)];
             mFileMask = new int[QueueHelper.SearchFile(1092251)];
             mIndex = QueueHelper.SearchFile(1092255);
@@ -468,7 +468,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 double[] matrix = ReadNumberArray(data, index + LineManager.ExtractControl(365178).Length, length, (char)QueueHelper.SearchFile(1091835), (char)QueueHelper.SearchFile(1091839));
                 if ((matrix.Length < QueueHelper.SearchFile(1091843) ? 1 : 0) == QueueHelper.SearchFile(1091847))
                 {
-                    mScreenConfidenceSettings = new StoreScope(matrix[QueueHelper.SearchFile(1091851)], matrix[QueueHelper.SearchFile(1091855)], matrix[QueueHelper.SearchFile(1091859)], matrix[QueueHelper.SearchFile(1091863)], matrix[QueueHelper.SearchFile(1091867)], matrix[QueueHelper.SearchFile(1091871)]);
+                    mScreenConfidenceSettings = new AffineTransform(matrix[QueueHelper.SearchFile(1091851)], matrix[QueueHelper.SearchFile(1091855)], matrix[QueueHelper.SearchFile(1091859)], matrix[QueueHelper.SearchFile(1091863)], matrix[QueueHelper.SearchFile(1091867)], matrix[QueueHelper.SearchFile(1091871)]);
                 }
             }
 

@@ -320,14 +320,14 @@ namespace GARSALIX.Applications.PDFXplorer
 			rootVariable = DisconnectBitmap((ContextTree)QueueHelper.SearchFile(82041));
 			rootVariable.nextUrl = (uint)QueueHelper.SearchFile(82045);
 			rootVariable.lastHandler = keywordsID;
-			// A fresh empty StoreScope is stored instead of copying the current registry, since
+			// A fresh empty AffineTransform is stored instead of copying the current registry, since
 			// this entry has no ConditionFactory to read one from.
-			rootVariable.previousLock = new StoreScope();
+			rootVariable.previousLock = new AffineTransform();
 			pathCollection.ExitProject(rootVariable, firstPropStore);
 		}
 
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		internal override void UncheckTextFile(PathBuilder keywordsID, ConditionFactory windowAvailable, StoreScope firstCategory, bool lastHandler)
+		internal override void UncheckTextFile(PathBuilder keywordsID, ConditionFactory windowAvailable, AffineTransform firstCategory, bool lastHandler)
 		{
 			rootVariable = DisconnectBitmap((ContextTree)QueueHelper.SearchFile(82049));
 			// The argument array is sized and indexed from lookup values, so both entries must fit
@@ -425,8 +425,8 @@ namespace GARSALIX.Applications.PDFXplorer
 			rootVariable = DisconnectBitmap((ContextTree)QueueHelper.SearchFile(82153));
 			rootVariable.nextUrl = (uint)QueueHelper.SearchFile(82157);
 			rootVariable.lastHandler = windowAvailable;
-			// This entry keeps an empty StoreScope rather than the current registry.
-			rootVariable.previousLock = new StoreScope();
+			// This entry keeps an empty AffineTransform rather than the current registry.
+			rootVariable.previousLock = new AffineTransform();
 			rootVariable.urlLength = keywordsID.PublishImage;
 			rootVariable.managerCache = keywordsID.PublishSolution;
 			rootVariable.activeWrapper = keywordsID.SaveSymbol;

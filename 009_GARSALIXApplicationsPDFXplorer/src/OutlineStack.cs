@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private int windowAvailable;
 
-		private StoreScope firstCategory;
+		private AffineTransform firstCategory;
 
 		private int lastHandler;
 
@@ -33,7 +33,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// constructor overrides it right after this runs.
 			this.uriSet = QueueHelper.SearchFile(0x11009) != 0;
 			this.previousLock = new Dictionary<object, object>();
-			this.firstCategory = new StoreScope();
+			this.firstCategory = new AffineTransform();
 			this.firstPropStore = new DeploymentDesigner.MenuItemSettings();
 			this.keywordsID = keywordsID;
 			this.windowAvailable = windowAvailable;
@@ -55,7 +55,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		public OutlineStack(int keywordsID, int windowAvailable, Dictionary<object, object> firstCategory)
 		{
 			this.previousLock = firstCategory;
-			this.firstCategory = new StoreScope();
+			this.firstCategory = new AffineTransform();
 			this.keywordsID = keywordsID;
 			this.windowAvailable = windowAvailable;
 		}
@@ -122,7 +122,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			ti = this.urlLength.JoinStub(windowAvailable, uriSet, urlCollection, urlLength, firstPropStore);
 			this.urlLength.BatchBuildToolbar(this.keywordsID);
 			ti.CopyProcess(nextUrl.AllocateNode);
-			StoreScope fd = this.urlLength.OpenOutline(lastHandler.SearchFile, lastHandler.RebuildToolbar, lastHandler.ToggleAssistant, lastHandler.BuildFile, previousLock);
+			AffineTransform fd = this.urlLength.OpenOutline(lastHandler.SearchFile, lastHandler.RebuildToolbar, lastHandler.ToggleAssistant, lastHandler.BuildFile, previousLock);
 			this.urlLength.FormatTextFile(ti, fd, firstCategory, null, lastHandler, activeWrapper.RebuildToolbar, linePosition, managerCache, QueueHelper.SearchFile(0x10F79) != 0);
 			this.ExitProject(activeWrapper.SearchFile, new AssistantResolver((linePosition * QueueHelper.ToggleAssistant(0x10F7D)), (managerCache * QueueHelper.ToggleAssistant(0x10F85))));
 			this.urlLength.DisableOutline();
@@ -153,7 +153,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 
 			this.urlLength.BatchBuildToolbar(this.keywordsID);
-			StoreScope fd = this.urlLength.OpenOutline(lastHandler.SearchFile, lastHandler.RebuildToolbar, lastHandler.ToggleAssistant, lastHandler.BuildFile, uriSet);
+			AffineTransform fd = this.urlLength.OpenOutline(lastHandler.SearchFile, lastHandler.RebuildToolbar, lastHandler.ToggleAssistant, lastHandler.BuildFile, uriSet);
 			this.urlLength.FormatTextFile(keywordsID, fd, windowAvailable, firstCategory, lastHandler, uriSet, ((urlCollection * previousLock.EnableWindow) / QueueHelper.ToggleAssistant(0x10F9D)), ((urlCollection * previousLock.SearchLine) / QueueHelper.ToggleAssistant(0x10FA5)), previousLock.CheckDialog);
 		}
 

@@ -85,7 +85,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 // Two of the six matrix entries are divided by ReduceDrive, so they scale with
                 // that option while the other four stay fixed. If ReduceDrive is zero, this
                 // floating-point division yields infinity rather than throwing.
-                StoreScope storeScope = new StoreScope(
+                AffineTransform storeScope = new AffineTransform(
                     QueueHelper.ToggleAssistant(1092287) / this.lastHandler.ReduceDrive,
                     QueueHelper.ToggleAssistant(1092295),
                     QueueHelper.ToggleAssistant(1092303),

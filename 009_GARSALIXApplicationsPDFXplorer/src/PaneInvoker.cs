@@ -9,21 +9,21 @@ namespace GARSALIX.Applications.PDFXplorer
 		private const int keywordsID = 8;
 		private const int windowAvailable = 256;
 
-		private StoreScope firstCategory;
+		private AffineTransform firstCategory;
 		private SegmentAxisStepper lastHandler;
 		private SegmentAxisStepper previousLock;
 
-		internal PaneInvoker(StoreScope keywordsID)
+		internal PaneInvoker(AffineTransform keywordsID)
 		{
 			this.firstCategory = keywordsID;
 		}
 
-		private PaneInvoker(StoreScope keywordsID, double windowAvailable, double firstCategory, int lastHandler):this(keywordsID)
+		private PaneInvoker(AffineTransform keywordsID, double windowAvailable, double firstCategory, int lastHandler):this(keywordsID)
 		{
 			BuildFile(windowAvailable, firstCategory, lastHandler);
 		}
 		
-		internal StoreScope ToggleAssistant
+		internal AffineTransform ToggleAssistant
 		{
 			get { return firstCategory;}
 		}

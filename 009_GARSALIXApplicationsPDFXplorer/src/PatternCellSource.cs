@@ -14,16 +14,16 @@ namespace GARSALIX.Applications.PDFXplorer
 	internal class PatternCellSource : ConditionStack
 	{
 		private ComponentInfo cell;
-		private StoreScope toDevice;
-		private StoreScope toPattern;
+		private AffineTransform toDevice;
+		private AffineTransform toPattern;
 		private double boxX, boxY, stepX, stepY, scaleX, scaleY, originX, originY, alpha;
 
-		internal PatternCellSource(GroupStack pattern, StoreScope device, double alpha) : base(null, null, 0)
+		internal PatternCellSource(GroupStack pattern, AffineTransform device, double alpha) : base(null, null, 0)
 		{
 			cell = pattern.IncreaseXmlFile as ComponentInfo;
-			toDevice = new StoreScope(device);
+			toDevice = new AffineTransform(device);
 			toDevice.OpenOutline(pattern.CheckBookmark);
-			toPattern = new StoreScope(toDevice);
+			toPattern = new AffineTransform(toDevice);
 			toPattern.ResolvePane();
 			double[] box = pattern.LoadOutline;
 			boxX = Math.Min(box[0], box[2]);

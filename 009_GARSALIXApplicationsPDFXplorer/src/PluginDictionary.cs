@@ -12,7 +12,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// 插件集合
         /// </summary>
-        private StoreScope propStoreSet;
+        private AffineTransform propStoreSet;
 
 
         private double[] userDataHeader;
@@ -31,7 +31,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.logCount = (ConditionScope)QueueHelper.SearchFile(1093315);
             // The plugin set starts empty but never null. The DeployComponent setter can still
             // replace it with any value, including null.
-            propStoreSet = new StoreScope();
+            propStoreSet = new AffineTransform();
             PluginDictionary length = this;
             // The array length and the two filled slots all come from QueueHelper lookups. Any
             // slot that is not assigned below stays at 0.0.
@@ -54,7 +54,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// 插件集合
         /// </summary>
-        internal StoreScope DeployComponent
+        internal AffineTransform DeployComponent
         {
             get { return propStoreSet; }
             set { propStoreSet = value; }

@@ -287,7 +287,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// As above, but each point is mapped through the transform before rasterizing.
     /// </summary>
-    internal void EnableWindow(PathGeneratorAdaptor source, StoreScope transform, int pathId = 0) {
+    internal void EnableWindow(PathGeneratorAdaptor source, AffineTransform transform, int pathId = 0) {
       double x = QueueHelper.ToggleAssistant(87897);
       double y = QueueHelper.ToggleAssistant(87905);
       source.ToggleBitmap(pathId);
@@ -489,7 +489,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Strokes a path: pen width is raised to a minimum device size, and dashed pens are run
     /// through a dash generator before stroking.
     /// </summary>
-    internal void DeleteEditor(ImageAttribute source, LineStyleSnapshot pen, StoreScope transform, double scale = 1d, bool ignored = false, bool widenThinLines = false) {
+    internal void DeleteEditor(ImageAttribute source, LineStyleSnapshot pen, AffineTransform transform, double scale = 1d, bool ignored = false, bool widenThinLines = false) {
       double transformScale = SymbolManager.ExtractControl(transform);
       double width = pen.lastHandler;
       // Example: a width 0.1 under a transform scale of 2 is 0.2 device units and gets raised to

@@ -32,7 +32,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// Rsrc starts as the rotation and origin transform for the page box. RsrcCurr is a
 			// separate copy, so later changes to Rsrc do not alter it.
 			this.Rsrc = this.UncheckDevice(options.SearchFile, options.RebuildToolbar, options.ToggleAssistant, options.BuildFile, analyzeType);
-			this.RsrcCurr = new StoreScope(this.Rsrc);
+			this.RsrcCurr = new AffineTransform(this.Rsrc);
 			this.cmID = new byte[QueueHelper.SearchFile(70973)];
 			// The bottom frame is pushed here and is never matched by a save. Elements left open
 			// at page level are counted in it and are not closed by OpenOutline.
@@ -72,13 +72,13 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Builds the page-to-output transform for the given rotation. Each branch moves the chosen
 		/// corner of the box to the origin and flips or rotates the axes. The steps are not
 		/// commutative, so each branch keeps its own order. A rotation value that matches no branch
-		/// returns an unchanged new StoreScope.
+		/// returns an unchanged new AffineTransform.
 		/// </summary>
-		internal StoreScope UncheckDevice(double minX, double maxY, double maxX, double minY, int reverse)
+		internal AffineTransform UncheckDevice(double minX, double maxY, double maxX, double minY, int reverse)
 		{
 			double num = QueueHelper.ToggleAssistant(69653);
 			double num2 = QueueHelper.ToggleAssistant(69661);
-			StoreScope storeScope = new StoreScope();
+			AffineTransform storeScope = new AffineTransform();
 			if (reverse == 0)
 			{
 				storeScope.JoinStub(-minX, minY);
@@ -158,7 +158,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// Converts the current colour to the byte triple in cmID, which is written as the
 			// stroke colour below.
 			this.versionMap.uriSet.SortEmulator(this.versionMap.urlCollection, QueueHelper.SearchFile(69761), this.cmID, QueueHelper.SearchFile(69765));
-			StoreScope storeScope = new StoreScope(this.Rsrc);
+			AffineTransform storeScope = new AffineTransform(this.Rsrc);
 			// The element transform is the page transform combined with the current matrix. A copy
 			// of Rsrc is used so the page transform is not changed.
 			storeScope.OpenOutline(this.versionMap.previousLock);
@@ -224,7 +224,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			base.DisableOutline(path, transf, info, flag);
 			this.versionMap.uriSet.SortEmulator(this.versionMap.urlCollection, QueueHelper.SearchFile(69853), this.cmID, QueueHelper.SearchFile(69857));
-			StoreScope storeScope = new StoreScope(this.Rsrc);
+			AffineTransform storeScope = new AffineTransform(this.Rsrc);
 			storeScope.OpenOutline(this.versionMap.previousLock);
 			this.Lwriter.WriteStartElement(LineManager.ExtractControl(349719));
 			this.Lwriter.WriteAttributeString(LineManager.ExtractControl(349728), QueueCollection.LoadConnection(path));
@@ -250,7 +250,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal override void SortEmulator(PathBuilder path, ConditionFactory transf, TextFileInfo info, bool flag)
 		{
 			base.SortEmulator(path, transf, info, flag);
-			StoreScope storeScope = new StoreScope(this.Rsrc);
+			AffineTransform storeScope = new AffineTransform(this.Rsrc);
 			storeScope.OpenOutline(this.versionMap.previousLock);
 			string text = QueueCollection.LoadConnection(path);
 			// For a real clip, the path goes inside a clip element with a fresh id. A group
@@ -306,7 +306,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			{
 				return;
 			}
-			StoreScope storeScope = new StoreScope(this.Rsrc);
+			AffineTransform storeScope = new AffineTransform(this.Rsrc);
 			storeScope.OpenOutline(image.JoinStub);
 			// The visible area starts as the whole state rectangle and is narrowed below to the
 			// transformed image box.
@@ -331,7 +331,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 			// Translates the output so the visible area's corner becomes the origin. The loader is
 			// then sized to that area alone.
-			StoreScope storeScope2 = StoreScope.AllocateNode(-referenceInfo.keywordsID, -referenceInfo.windowAvailable);
+			AffineTransform storeScope2 = AffineTransform.AllocateNode(-referenceInfo.keywordsID, -referenceInfo.windowAvailable);
 			double[] array3 = storeScope2.SelectResource(referenceInfo.keywordsID, referenceInfo.windowAvailable, referenceInfo.firstCategory, referenceInfo.lastHandler);
 			ReferenceInfo referenceInfo3 = new ReferenceInfo(array3[QueueHelper.SearchFile(70001)], array3[QueueHelper.SearchFile(70005)], array3[QueueHelper.SearchFile(70009)], array3[QueueHelper.SearchFile(70013)]);
 			ConditionLoader conditionLoader = new ConditionLoader(referenceInfo3.ToggleDialog, referenceInfo3.ToggleAssistant);
@@ -382,7 +382,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				return;
 			}
 			base.BuildDevice(xObject, transf);
-			StoreScope storeScope = new StoreScope(this.Rsrc);
+			AffineTransform storeScope = new AffineTransform(this.Rsrc);
 			storeScope.OpenOutline(this.versionMap.previousLock);
 			this.versionMap = this.rootVariable;
 		}
@@ -395,7 +395,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				return;
 			}
 			base.IncreaseForm(xObject, transf);
-			StoreScope storeScope = new StoreScope(this.Rsrc);
+			AffineTransform storeScope = new AffineTransform(this.Rsrc);
 			storeScope.OpenOutline(this.versionMap.previousLock);
 			this.versionMap.uriSet.SortEmulator(this.versionMap.urlCollection, QueueHelper.SearchFile(70169), this.cmID, QueueHelper.SearchFile(70173));
 			this.versionMap = this.rootVariable;
@@ -408,7 +408,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// Combines the group matrix with the page transform, then turns the group box into an
 			// origin-anchored box. Its far corner becomes width and height, and the near corner is
 			// set to a fixed value.
-			StoreScope storeScope = new StoreScope(group.CheckBookmark);
+			AffineTransform storeScope = new AffineTransform(group.CheckBookmark);
 			storeScope.OpenOutline(this.Rsrc);
 			double[] selectSourceRect = group.LoadOutline;
 			double[] array = storeScope.SelectResource(selectSourceRect[QueueHelper.SearchFile(70177)], selectSourceRect[QueueHelper.SearchFile(70181)], selectSourceRect[QueueHelper.SearchFile(70185)], selectSourceRect[QueueHelper.SearchFile(70189)]);
@@ -422,7 +422,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			// Replaces Rsrc with a mapping from the group's page-space bounds onto that box,
 			// followed by the old page transform. Content inside the group is placed relative to
 			// the group's own origin.
-			StoreScope storeScope2 = this.ToggleMenu(bounds, array);
+			AffineTransform storeScope2 = this.ToggleMenu(bounds, array);
 			storeScope2.OpenOutline(this.Rsrc);
 			this.Rsrc = storeScope2;
 			this.versionMap = this.rootVariable;
@@ -434,13 +434,13 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// = 2 and offset 50 - 0*2 = 50. An Orig side with near-zero length gets a fixed scale
 		/// instead, to avoid dividing by zero.
 		/// </summary>
-		private StoreScope ToggleMenu(double[] Orig, double[] Dest)
+		private AffineTransform ToggleMenu(double[] Orig, double[] Dest)
 		{
 			int num = QueueHelper.SearchFile(70305);
 			int num2 = QueueHelper.SearchFile(70309);
 			int num3 = QueueHelper.SearchFile(70313);
 			int num4 = QueueHelper.SearchFile(70317);
-			StoreScope storeScope = new StoreScope();
+			AffineTransform storeScope = new AffineTransform();
 			double num5 = Orig[num] - Orig[num3];
 			storeScope.BuildFile = ((Math.Abs(num5) < QueueHelper.ToggleAssistant(70321)) ? QueueHelper.ToggleAssistant(70329) : ((Dest[num] - Dest[num3]) / num5));
 			num5 = Orig[num2] - Orig[num4];
@@ -509,10 +509,10 @@ namespace GARSALIX.Applications.PDFXplorer
 					};
 					// Rsrc is copied before the shift, so earlier holders of the old instance keep
 					// their transform.
-					this.Rsrc = new StoreScope(this.Rsrc);
+					this.Rsrc = new AffineTransform(this.Rsrc);
 					this.Rsrc.ToggleBitmap = this.Rsrc.ToggleBitmap - (double)referenceInfo.keywordsID;
 					this.Rsrc.IncreaseXmlFile = this.Rsrc.IncreaseXmlFile - (double)referenceInfo.windowAvailable;
-					this.RsrcCurr = new StoreScope(this.Rsrc);
+					this.RsrcCurr = new AffineTransform(this.Rsrc);
 				}
 				if (template.IncreaseXmlFile && template.ExitProject != null)
 				{
@@ -653,7 +653,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Formats the transform's six components in the order listed, which is the order the
 		/// matrix attribute expects.
 		/// </summary>
-		private static string OpenStream(StoreScope Rsrc)
+		private static string OpenStream(AffineTransform Rsrc)
 		{
 			return string.Format(System.Globalization.CultureInfo.InvariantCulture, LineManager.ExtractControl(350428), new object[]
 			{
@@ -688,8 +688,8 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private int kpID;
 
-		private StoreScope Rsrc;
+		private AffineTransform Rsrc;
 
-		private StoreScope RsrcCurr;
+		private AffineTransform RsrcCurr;
 	}
 }

@@ -92,7 +92,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     {
                         // The six numeric operands form a transformation matrix, which is combined
                         // into the current state's matrix so later pictures are placed through it.
-                        StoreScope matchInfo = new StoreScope(
+                        AffineTransform matchInfo = new AffineTransform(
                             windowAvailable[QueueHelper.SearchFile(2631892)], windowAvailable[QueueHelper.SearchFile(2631896)], windowAvailable[QueueHelper.SearchFile(2631900)],
                             windowAvailable[QueueHelper.SearchFile(2631904)], windowAvailable[QueueHelper.SearchFile(2631908)], windowAvailable[QueueHelper.SearchFile(2631912)]);
                         MethodConverter loaderData = captionDisposed.Peek();
@@ -201,7 +201,7 @@ namespace GARSALIX.Applications.PDFXplorer
                                             // The group's own matrix is applied on a copied state,
                                             // so it affects only what the group draws and not the
                                             // caller's state.
-                                            StoreScope matchInfo = new StoreScope(contexts.IncreaseDomain());
+                                            AffineTransform matchInfo = new AffineTransform(contexts.IncreaseDomain());
                                             loaderData = MethodConverter.ExitIcon(loaderData);
                                             loaderData.FormatRegistry.OpenOutline(matchInfo);
                                         }

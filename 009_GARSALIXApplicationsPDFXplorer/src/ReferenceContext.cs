@@ -704,7 +704,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
         #region PRIVATE METHODS ----------------------------------------------------------------------
 
-        private void HideNode(Stream stream, uint[] offsets, int glyph, IconInfo outline, StoreScope transform)
+        private void HideNode(Stream stream, uint[] offsets, int glyph, IconInfo outline, AffineTransform transform)
         {
             // A component index outside the location table is ignored, so a bad composite entry
             // drops that one part instead of throwing.
@@ -962,7 +962,7 @@ namespace GARSALIX.Applications.PDFXplorer
                     m21 = component.urlLength;
                     m22 = component.uriSet;
                 }
-                StoreScope transform = new StoreScope(m11, m12, m21, m22, dx, dy);
+                AffineTransform transform = new AffineTransform(m11, m12, m21, m22, dx, dy);
                 // Each component is decoded from its own offset in the location table; HideNode
                 // seeks there itself, so the stream position left by the header does not matter.
                 HideNode(stream, offsets, component.windowAvailable, outline, transform);

@@ -331,15 +331,15 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Returns null unless the stored array exists and has the expected length.
 		/// </summary>
-		public StoreScope ConnectMethod
+		public AffineTransform ConnectMethod
 		{
 			get
 			{
-				StoreScope result = null;
+				AffineTransform result = null;
 				PdfArray referenceType = this.firstCategory[AspectSettings.lineList] as PdfArray;
 				if ((referenceType == null ? QueueHelper.SearchFile(1429354) : (referenceType.JoinTextFile == QueueHelper.SearchFile(1429350) ? 1 : 0)) != 0)
 				{
-					result = new StoreScope(referenceType.IncreaseDomain());
+					result = new AffineTransform(referenceType.IncreaseDomain());
 				}
 				return result;
 			}

@@ -11,8 +11,8 @@ namespace GARSALIX.Applications.PDFXplorer
         internal const int firstCategory = 32;
         private double[] lastHandler;
         private BitmapInvoker previousLock;
-        private StoreScope uriSet;
-        private StoreScope urlCollection;
+        private AffineTransform uriSet;
+        private AffineTransform urlCollection;
         private bool urlLength;
         private double[] firstPropStore;
         private bool linePosition;
@@ -73,7 +73,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public StoreScope OpenOutline
+        public AffineTransform OpenOutline
         {
             get { return uriSet; }
             set { uriSet = value; }
@@ -81,7 +81,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public StoreScope JoinStub
+        public AffineTransform JoinStub
         {
             get { return urlCollection; }
             set { urlCollection = value; }

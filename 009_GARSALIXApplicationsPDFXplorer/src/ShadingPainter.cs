@@ -16,27 +16,27 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// </summary>
 	internal static class ShadingPainter
 	{
-		internal static void RebuildToolbar(ServerType shading, ActivatorFactory target, StoreScope matrix, int alpha, int slot)
+		internal static void RebuildToolbar(ServerType shading, ActivatorFactory target, AffineTransform matrix, int alpha, int slot)
 		{
 			Paint(shading, target, matrix, alpha, slot);
 		}
 
-		internal static void ToggleDialog(ServerType shading, ActivatorFactory target, StoreScope matrix, int alpha, int slot)
+		internal static void ToggleDialog(ServerType shading, ActivatorFactory target, AffineTransform matrix, int alpha, int slot)
 		{
 			Paint(shading, target, matrix, alpha, slot);
 		}
 
-		internal static void ToggleAssistant(ServerType shading, ActivatorFactory target, StoreScope matrix, int alpha, int slot)
+		internal static void ToggleAssistant(ServerType shading, ActivatorFactory target, AffineTransform matrix, int alpha, int slot)
 		{
 			Paint(shading, target, matrix, alpha, slot);
 		}
 
-		internal static void BuildFile(ServerType shading, ActivatorFactory target, StoreScope matrix, int alpha, int slot)
+		internal static void BuildFile(ServerType shading, ActivatorFactory target, AffineTransform matrix, int alpha, int slot)
 		{
 			Paint(shading, target, matrix, alpha, slot);
 		}
 
-		internal static void DeleteDomain(ServerType shading, ActivatorFactory target, StoreScope matrix, int alpha, int slot)
+		internal static void DeleteDomain(ServerType shading, ActivatorFactory target, AffineTransform matrix, int alpha, int slot)
 		{
 			Paint(shading, target, matrix, alpha, slot);
 		}
@@ -47,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			return array == null ? null : array.IncreaseDomain();
 		}
 
-		private static void Paint(ServerType shading, ActivatorFactory target, StoreScope matrix, int alpha, int slot)
+		private static void Paint(ServerType shading, ActivatorFactory target, AffineTransform matrix, int alpha, int slot)
 		{
 			PdfDictionary dictionary = shading.AttachView;
 			int type = (int)dictionary.LoadDeployment(AspectSettings.parentSyncObject, 0);
@@ -66,12 +66,12 @@ namespace GARSALIX.Applications.PDFXplorer
 			bool extendStart = extend != null && extend.JoinTextFile > 1 && extend.AttachToolbox(0);
 			bool extendEnd = extend != null && extend.JoinTextFile > 1 && extend.AttachToolbox(1);
 
-			StoreScope toShading = new StoreScope(matrix);
+			AffineTransform toShading = new AffineTransform(matrix);
 			toShading.ResolvePane();
 			double[] functionMatrix = type == 1 ? Numbers(dictionary, AspectSettings.lineList) : null;
 			if (functionMatrix != null && functionMatrix.Length >= 6)
 			{
-				StoreScope toDomain = new StoreScope(functionMatrix[0], functionMatrix[1], functionMatrix[2], functionMatrix[3], functionMatrix[4], functionMatrix[5]);
+				AffineTransform toDomain = new AffineTransform(functionMatrix[0], functionMatrix[1], functionMatrix[2], functionMatrix[3], functionMatrix[4], functionMatrix[5]);
 				toDomain.ResolvePane();
 				toShading.OpenOutline(toDomain, false);
 			}

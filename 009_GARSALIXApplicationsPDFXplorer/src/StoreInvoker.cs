@@ -71,7 +71,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Works on a clone so that the shared array stays untouched by whatever the scope object
         /// does to its argument. The passed-in array is ignored and replaced.
         /// </summary>
-        internal double[] CheckBookmark(int keywordsID, StoreScope windowAvailable, double[] firstCategory)
+        internal double[] CheckBookmark(int keywordsID, AffineTransform windowAvailable, double[] firstCategory)
         {
             firstCategory = (double[])this.previousLock.Clone();
             windowAvailable.SortEmulator(firstCategory);

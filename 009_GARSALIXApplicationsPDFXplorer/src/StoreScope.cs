@@ -7,7 +7,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// Six-value affine transform laid out as [a b c d e f], mapping (x, y) to (a*x + c*y + e, b*x
     /// + d*y + f). The default state is the identity 1 0 0 1 0 0.
     /// </summary>
-    public class StoreScope
+    public class AffineTransform
     {
         private double keywordsID;
         private double windowAvailable;
@@ -16,7 +16,7 @@ namespace GARSALIX.Applications.PDFXplorer
         private double previousLock;
         private double uriSet;
 
-        public StoreScope()
+        public AffineTransform()
         {
             this.keywordsID = 1;
             this.windowAvailable = 0;
@@ -26,7 +26,7 @@ namespace GARSALIX.Applications.PDFXplorer
             this.uriSet = 0;
         }
 
-        public StoreScope(double keywordsID, double windowAvailable, double firstCategory, double lastHandler,
+        public AffineTransform(double keywordsID, double windowAvailable, double firstCategory, double lastHandler,
                           double previousLock, double uriSet)
         {
             this.keywordsID = keywordsID;
@@ -41,7 +41,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Reads elements 0 to 5 in order, so the array needs at least six entries or this throws
         /// IndexOutOfRangeException.
         /// </summary>
-        internal StoreScope(double[] keywordsID)
+        internal AffineTransform(double[] keywordsID)
         {
             this.keywordsID = keywordsID[0];
             this.windowAvailable = keywordsID[1];
@@ -54,7 +54,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// A null source leaves the identity that the chained parameterless constructor set.
         /// </summary>
-        public StoreScope(StoreScope keywordsID) : this()
+        public AffineTransform(AffineTransform keywordsID) : this()
         {
             if (keywordsID != null)
             {
@@ -250,7 +250,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Defaults to prepending, so the argument is applied to points before this transform.
         /// </summary>
-        public void OpenOutline(StoreScope keywordsID)
+        public void OpenOutline(AffineTransform keywordsID)
         {
             this.OpenOutline(keywordsID, true);
         }
@@ -260,7 +260,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// arg * this, which applies this first. All six results are computed into locals before
         /// any field is overwritten, because every formula reads the old fields.
         /// </summary>
-        public void OpenOutline(StoreScope keywordsID, bool windowAvailable)
+        public void OpenOutline(AffineTransform keywordsID, bool windowAvailable)
         {
             double g00b, g01b, g10b, g11b, t0b, t1b;
             if (windowAvailable == true)
@@ -295,7 +295,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public void JoinStub(double keywordsID, double windowAvailable)
         {
-            StoreScope g = new StoreScope(1, 0, 0, 1, keywordsID, windowAvailable);
+            AffineTransform g = new AffineTransform(1, 0, 0, 1, keywordsID, windowAvailable);
             this.OpenOutline(g, false);
         }
 
@@ -307,7 +307,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             double c = Math.Cos(Math.PI * keywordsID / 180);
             double s = Math.Sin(Math.PI * keywordsID / 180);
-            StoreScope g = new StoreScope(c, s, -s, c, 0, 0);
+            AffineTransform g = new AffineTransform(c, s, -s, c, 0, 0);
             this.OpenOutline(g, false);
         }
 
@@ -316,7 +316,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         public void DisableOutline(double keywordsID, double windowAvailable)
         {
-            StoreScope g = new StoreScope(keywordsID, 0, 0, windowAvailable, 0, 0);
+            AffineTransform g = new AffineTransform(keywordsID, 0, 0, windowAvailable, 0, 0);
             this.OpenOutline(g, false);
         }
 
@@ -465,21 +465,21 @@ namespace GARSALIX.Applications.PDFXplorer
             }
         }
 
-        public static StoreScope AllocateNode(double keywordsID, double windowAvailable)
+        public static AffineTransform AllocateNode(double keywordsID, double windowAvailable)
         {
-            return new StoreScope(1, 0, 0, 1, keywordsID, windowAvailable);
+            return new AffineTransform(1, 0, 0, 1, keywordsID, windowAvailable);
         }
 
-        public static StoreScope EnableWindow(double keywordsID)
+        public static AffineTransform EnableWindow(double keywordsID)
         {
             double c = Math.Cos(Math.PI * keywordsID / 180);
             double s = Math.Sin(Math.PI * keywordsID / 180);
-            return new StoreScope(c, s, -s, c, 0, 0);
+            return new AffineTransform(c, s, -s, c, 0, 0);
         }
 
-        public static StoreScope SearchLine(double keywordsID, double windowAvailable)
+        public static AffineTransform SearchLine(double keywordsID, double windowAvailable)
         {
-            return new StoreScope(keywordsID, 0, 0, windowAvailable, 0, 0);
+            return new AffineTransform(keywordsID, 0, 0, windowAvailable, 0, 0);
         }
 
         /// <summary>
@@ -520,7 +520,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Copies the values of another transform, or resets to identity when given null.
         /// </summary>
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        public void GenerateRegistry(StoreScope keywordsID)
+        public void GenerateRegistry(AffineTransform keywordsID)
         {
             if (keywordsID != null)
             {
@@ -571,7 +571,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             c = 180 * theta / Math.PI;
 
-            StoreScope m = new StoreScope();
+            AffineTransform m = new AffineTransform();
 
             // The float cast drops precision from the angle before the rotation is rebuilt.
             m.FormatTextFile((float)c);

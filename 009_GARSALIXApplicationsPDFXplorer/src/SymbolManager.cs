@@ -12,7 +12,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Square root of the absolute determinant, which is the same value as AttachView.
         /// </summary>
-        internal static double ExtractControl(StoreScope keywordsID)
+        internal static double ExtractControl(AffineTransform keywordsID)
         {
             return Math.Sqrt(Math.Abs(keywordsID.BuildFile * keywordsID.LoadOutline - keywordsID.DeleteDomain * keywordsID.DeployEditor));
         }
@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Same axis-aligned or swap test as ExitProject, using the 1e-5 tolerance.
         /// </summary>
-        internal static bool SearchFile(StoreScope keywordsID)
+        internal static bool SearchFile(AffineTransform keywordsID)
         {
             return (Math.Abs(keywordsID.DeleteDomain) < 1e-5) && (Math.Abs(keywordsID.DeployEditor) < 1e-5) || (Math.Abs(keywordsID.BuildFile) < 1e-5) && (Math.Abs(keywordsID.LoadOutline) < 1e-5);
         }
@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Builds a transform from the first six values at indices 0 to 5.
         /// </summary>
-        internal static StoreScope RebuildToolbar(PdfArray keywordsID)
+        internal static AffineTransform RebuildToolbar(PdfArray keywordsID)
         {
             double a = keywordsID.OrderTreeNode(0);
             double b = keywordsID.OrderTreeNode(1);
@@ -36,7 +36,7 @@ namespace GARSALIX.Applications.PDFXplorer
             double d = keywordsID.OrderTreeNode(3);
             double e = keywordsID.OrderTreeNode(4);
             double f = keywordsID.OrderTreeNode(5);
-            return new StoreScope(a, b, c, d, e, f);
+            return new AffineTransform(a, b, c, d, e, f);
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// corners are mapped. A negative scale first swaps the min and max on that axis so the
         /// corners stay ordered after mirroring.
         /// </summary>
-        internal static void ToggleDialog(StoreScope keywordsID, double[] windowAvailable)
+        internal static void ToggleDialog(AffineTransform keywordsID, double[] windowAvailable)
         {
             if ((Math.Abs(keywordsID.DeleteDomain) < 1e-5) && (Math.Abs(keywordsID.DeployEditor) < 1e-5))
             {

@@ -45,7 +45,7 @@ namespace GARSALIX.Applications.PDFXplorer
 						memoryStream.Seek(buildProcess[glyphIndex], (SeekOrigin)QueueHelper.SearchFile(1089263));
 						short contourCount = EditorEventArgs.DeployEditor(memoryStream, keywordsID);
 						// The base transform scales font units by the font's unit divisor.
-						StoreScope storeScope = new StoreScope((double)QueueHelper.ToggleAssistant(1089267) / (double)windowAvailable.ReduceDrive, QueueHelper.ToggleAssistant(1089275), QueueHelper.ToggleAssistant(1089283), (double)QueueHelper.ToggleAssistant(1089291) / (double)windowAvailable.ReduceDrive, QueueHelper.ToggleAssistant(1089299), QueueHelper.ToggleAssistant(1089307));
+						AffineTransform storeScope = new AffineTransform((double)QueueHelper.ToggleAssistant(1089267) / (double)windowAvailable.ReduceDrive, QueueHelper.ToggleAssistant(1089275), QueueHelper.ToggleAssistant(1089283), (double)QueueHelper.ToggleAssistant(1089291) / (double)windowAvailable.ReduceDrive, QueueHelper.ToggleAssistant(1089299), QueueHelper.ToggleAssistant(1089307));
 						if ((byte)((!ignoreWidth) ? ((width > (double)QueueHelper.ToggleAssistant(1089315)) ? 1 : 0) : QueueHelper.SearchFile(1089323)) != 0)
 						{
 							BookmarkTable bookmarkTable = windowAvailable.PublishResource.AllocateNode;
@@ -101,7 +101,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// contour count out of range, a short stream or a failed outline all leave the group
 		/// unchanged, with no exception.
 		/// </summary>
-		private void RebuildToolbar(Stream stream, uint[] offsets, int glyphIndex, GroupManager group, StoreScope scope, PathBuilder outline)
+		private void RebuildToolbar(Stream stream, uint[] offsets, int glyphIndex, GroupManager group, AffineTransform scope, PathBuilder outline)
 		{
 			if ((byte)((glyphIndex < QueueHelper.SearchFile(1089355)) ? QueueHelper.SearchFile(1089363) : ((((glyphIndex < offsets.Length) ? 1 : 0) == QueueHelper.SearchFile(1089359)) ? 1 : 0)) != 0)
 			{
@@ -258,7 +258,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// and an optional scale or 2x2 matrix. Each component is then drawn with its transform
 		/// composed onto the parent scope.
 		/// </summary>
-		private void ToggleDialog(Stream stream, uint[] offsets, GroupManager group, StoreScope scope, PathBuilder outline)
+		private void ToggleDialog(Stream stream, uint[] offsets, GroupManager group, AffineTransform scope, PathBuilder outline)
 		{
 			RegistryStack registryStack = null;
 			ushort flags = (ushort)QueueHelper.SearchFile(1089611);
@@ -339,7 +339,7 @@ namespace GARSALIX.Applications.PDFXplorer
 					shearY = registryStack.urlLength;
 					scaleY = registryStack.uriSet;
 				}
-				StoreScope storeScope = new StoreScope(scaleX, shearX, shearY, scaleY, offsetX, offsetY);
+				AffineTransform storeScope = new AffineTransform(scaleX, shearX, shearY, scaleY, offsetX, offsetY);
 				if (scope != null)
 				{
 					// The component transform is combined with the enclosing scope, so nested

@@ -209,7 +209,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Transforms the coordinates held in this object.
         /// </summary>
         /// <param name="keywordsID">transformation that will be applied.</param>
-        internal void GenerateView(StoreScope keywordsID)
+        internal void GenerateView(AffineTransform keywordsID)
         {
             GenerateView(keywordsID, 0);
         }
@@ -219,7 +219,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// </summary>
         /// <param name="keywordsID">transformation that will be applied.</param>
         /// <param name="windowAvailable">start entry for the vertex instance</param>
-        internal void GenerateView(StoreScope keywordsID, int windowAvailable)
+        internal void GenerateView(AffineTransform keywordsID, int windowAvailable)
         {
             // Transforms coordinates in place, from the chosen entry to the end of the used range.
             keywordsID.SortEmulator(rootVariable, versionMap + windowAvailable, pathCollection - windowAvailable);

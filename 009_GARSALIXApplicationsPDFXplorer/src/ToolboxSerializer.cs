@@ -47,7 +47,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// The attribute as a transform "a b c d e f" (spaces or commas), or null when the node has no
 		/// such attribute; a missing or unreadable number keeps the identity's value.
 		/// </summary>
-		internal static StoreScope FormatTextFile(XmlNode node, XmlName name)
+		internal static AffineTransform FormatTextFile(XmlNode node, XmlName name)
 		{
 			if (!node.Attributes.ContainsKey(name))
 				return null;
@@ -55,7 +55,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			double[] m = { 1, 0, 0, 1, 0, 0 };
 			for (int i = 0; i < m.Length && i < v.Length; i++)
 				m[i] = ExitProject(v[i], m[i]);
-			return new StoreScope(m);
+			return new AffineTransform(m);
 		}
 
 		internal static double ExitProject(string text, double defaultValue)

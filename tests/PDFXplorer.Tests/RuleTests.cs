@@ -48,9 +48,9 @@ public class RuleTests
     [Fact]
     public void TheTransformationMatrixConcatenatesInvertsAndMapsPointsAndBoxes()
     {
-        StoreScope ctm = new StoreScope();
-        ctm.OpenOutline(new StoreScope(2, 0, 0, 2, 100, 50));
-        ctm.OpenOutline(new StoreScope(0, 1, -1, 0, 0, 0));
+        AffineTransform ctm = new AffineTransform();
+        ctm.OpenOutline(new AffineTransform(2, 0, 0, 2, 100, 50));
+        ctm.OpenOutline(new AffineTransform(0, 1, -1, 0, 0, 0));
         ctm.JoinStub(10, 20);
         Assert.Equal(new double[] { 0, 2, -2, 0, 110, 70 },
             new[] { ctm.BuildFile, ctm.DeleteDomain, ctm.DeployEditor, ctm.LoadOutline, ctm.ToggleBitmap, ctm.IncreaseXmlFile });
@@ -60,7 +60,7 @@ public class RuleTests
         Assert.Equal(new double[] { 110, 72, 102, 76 }, points);
         Assert.Equal(new double[] { 100, 70, 110, 90 }, ctm.SelectResource(0, 0, 10, 5));
 
-        StoreScope inverse = new StoreScope(ctm);
+        AffineTransform inverse = new AffineTransform(ctm);
         inverse.ResolvePane();
         Assert.Equal(new double[] { 0, -0.5, 0.5, 0, -35, 55 },
             new[] { inverse.BuildFile, inverse.DeleteDomain, inverse.DeployEditor, inverse.LoadOutline, inverse.ToggleBitmap, inverse.IncreaseXmlFile });
