@@ -2,7 +2,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 	/// <summary>
 	/// Computes an Adler-style running checksum over a region of a byte array.
 	/// </summary>
-	internal sealed class TemplateList {
+	internal sealed class Adler32Checksum {
 		// modulus applied to both halves of the checksum
 		private static readonly uint modulus = (uint)AspectSettings.DisposeTreeNode(1634222);
 
@@ -27,7 +27,7 @@ namespace GARSALIX.Applications.PDFXplorer {
 			// can overflow.
 			while (length > AspectSettings.DisposeTreeNode(1634214)) {
 				// The last pass takes whatever is left, which may be shorter than blockLimit.
-				int chunk = length < TemplateList.blockLimit ? length : TemplateList.blockLimit;
+				int chunk = length < Adler32Checksum.blockLimit ? length : Adler32Checksum.blockLimit;
 				length -= chunk;
 
 				// Unrolled loop: each pass reads sixteen bytes, so the chunk counter drops by
@@ -117,8 +117,8 @@ namespace GARSALIX.Applications.PDFXplorer {
 				}
 				// Reducing once per chunk rather than per byte is only valid while blockLimit
 				// keeps both sums below the uint range.
-				s1 = s1 % TemplateList.modulus;
-				s2 = s2 % TemplateList.modulus;
+				s1 = s1 % Adler32Checksum.modulus;
+				s2 = s2 % Adler32Checksum.modulus;
 			} // end outer while
 
 			// the s2 half is most significant
