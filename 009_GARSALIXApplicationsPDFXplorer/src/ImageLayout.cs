@@ -708,7 +708,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
             // The search is not run with the regex option. The first argument's pattern and the
             // options cast here decide what counts as a word.
-            TemplateCollection paragraphs = ResolvePane(LineManager.ExtractControl(624812), (DiskTable)QueueHelper.SearchFile(2633560), keywordsID);
+            TextSearchHits paragraphs = ResolvePane(LineManager.ExtractControl(624812), (DiskTable)QueueHelper.SearchFile(2633560), keywordsID);
 
             keywordsID.ToggleDialog.ToggleAssistant = DeskewRect1;
 
@@ -769,12 +769,12 @@ namespace GARSALIX.Applications.PDFXplorer
         /// <summary>
         /// Overloads fill in default search options and a fresh ReferenceScope.
         /// </summary>
-        public TemplateCollection ResolvePane(string keywordsID)
+        public TextSearchHits ResolvePane(string keywordsID)
         {
             return ResolvePane(keywordsID, (DiskTable)QueueHelper.SearchFile(2633628));
         }
 
-        public TemplateCollection ResolvePane(string keywordsID, DiskTable windowAvailable)
+        public TextSearchHits ResolvePane(string keywordsID, DiskTable windowAvailable)
         {
             return ResolvePane(keywordsID, windowAvailable, new ReferenceScope());
         }
@@ -783,7 +783,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// keywordsID is the search text and must not be null or empty. firstCategory must not be
         /// null. Each match is returned with the page parts that hold its words.
         /// </summary>
-        public TemplateCollection ResolvePane(string keywordsID, DiskTable windowAvailable, ReferenceScope firstCategory)
+        public TextSearchHits ResolvePane(string keywordsID, DiskTable windowAvailable, ReferenceScope firstCategory)
         {
             if (firstCategory == null)
             {
@@ -964,7 +964,7 @@ namespace GARSALIX.Applications.PDFXplorer
                 curSearchedWord.RebuildToolbar = new XmlFileContext(pagesContainingStg);
                 paragraphs.Add(curSearchedWord);
             }
-            return new TemplateCollection(paragraphs);
+            return new TextSearchHits(paragraphs);
         }
 
         /// <summary>

@@ -54,9 +54,9 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// <summary>
 	/// The hits of a text search (ImageLayout.ResolvePane).
 	/// </summary>
-	public sealed class TemplateCollection : ReadOnlyCollection<TextSearchHit>
+	public sealed class TextSearchHits : ReadOnlyCollection<TextSearchHit>
 	{
-		internal TemplateCollection(IList<TextSearchHit> hits) : base(hits)
+		internal TextSearchHits(IList<TextSearchHit> hits) : base(hits)
 		{
 		}
 	}
