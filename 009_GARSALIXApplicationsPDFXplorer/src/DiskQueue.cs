@@ -94,7 +94,7 @@ namespace GARSALIX.Applications.PDFXplorer
             engines[QueueHelper.SearchFile(94659)] = new NodeDesigner();
             engines[QueueHelper.SearchFile(94663)] = new TextFileStack();
             engines[QueueHelper.SearchFile(94667)] = new MethodOptions();
-            engines[QueueHelper.SearchFile(94671)] = new TemplateSet();
+            engines[QueueHelper.SearchFile(94671)] = new SoftLightBlend();
             engines[QueueHelper.SearchFile(94675)] = new PaneTable();
             engines[QueueHelper.SearchFile(94679)] = new PackageSerializer();
             engines[QueueHelper.SearchFile(94683)] = new AspectInvoker();

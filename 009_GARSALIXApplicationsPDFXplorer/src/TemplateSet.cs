@@ -8,9 +8,9 @@ namespace GARSALIX.Applications.PDFXplorer
     /// byte. Each overload walks firstCategory pixels, starting at its own offset into each array,
     /// and writes back in place.
     /// </summary>
-    class TemplateSet : RegistryOptions
+    class SoftLightBlend : RegistryOptions
     {
-        public TemplateSet() : base()
+        public SoftLightBlend() : base()
         {
 
         }
