@@ -251,7 +251,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		return previousLock[QueueHelper.SearchFile(1670776)];
 	}
 
-	public void QuoteRegistry(string keywordsID, StubScope windowAvailable = null, bool firstCategory = false) {
+	public void QuoteRegistry(string keywordsID, CipherBase windowAvailable = null, bool firstCategory = false) {
 		// File.Create truncates an existing file. The finally block disposes it even when writing
 		// throws.
 		System.IO.FileStream lastHandler = System.IO.File.Create(keywordsID);
@@ -269,7 +269,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		
 	}
 
-	public void QuoteRegistry(Stream keywordsID, StubScope windowAvailable = null, bool firstCategory = false) {
+	public void QuoteRegistry(Stream keywordsID, CipherBase windowAvailable = null, bool firstCategory = false) {
 		// The same random byte array is passed twice to JoinEmulator and handed to windowAvailable
 		// before its CopyProcess runs.
 		Random workAfter = OpenStream();

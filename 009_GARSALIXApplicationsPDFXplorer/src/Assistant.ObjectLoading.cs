@@ -11,7 +11,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// use (strings and streams read through the given filter); null when the entry is missing.
         /// The flag and the text that the callers hand in change nothing here.
         /// </summary>
-        internal PdfObject OrderTreeNode(ObjectReference reference, StubScope filter, bool delayLoading, string context)
+        internal PdfObject OrderTreeNode(ObjectReference reference, CipherBase filter, bool delayLoading, string context)
         {
             if (reference == null || nextUrl == null || reference.BatchBuildEditor < 0 || reference.BatchBuildEditor >= nextUrl.Length)
             {

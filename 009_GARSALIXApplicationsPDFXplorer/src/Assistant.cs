@@ -8,7 +8,7 @@ namespace GARSALIX.Applications.PDFXplorer
     {
         private PdfFileReader keywordsID;
         private ReferenceService windowAvailable;
-        private StubScope firstCategory;
+        private CipherBase firstCategory;
         private string lastHandler;
         private long previousLock;
         private bool uriSet;
@@ -1503,7 +1503,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
             get { return windowAvailable; }
         }
-        internal StubScope GenerateView
+        internal CipherBase GenerateView
         {
             get { return firstCategory; }
         }

@@ -50,7 +50,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// The data as it is written for one object: passed through the cipher of the document, or
 		/// unchanged when the cipher gives nothing for streams.
 		/// </summary>
-		public StreamBuffer CheckDialog(StubScope filter, int number, int generation)
+		public StreamBuffer CheckDialog(CipherBase filter, int number, int generation)
 		{
 			Stream encoded = filter.SearchLine(GenerateRegistry(), number, generation);
 			if (encoded == null)

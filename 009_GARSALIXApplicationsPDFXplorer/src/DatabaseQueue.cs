@@ -20,7 +20,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		private ServerProvider firstCategory;
 		private ReferenceManager lastHandler;
 		private ReferenceManager previousLock;
-		private StubScope uriSet;
+		private CipherBase uriSet;
 		private Assistant urlCollection;
 		private DiskManager[] urlLength;
 		private byte[] firstPropStore;
@@ -1044,7 +1044,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <param name="saveAllObjs">Flag to determine if all objects should be saved.
 		/// 0 = Save all. 1 = save only converted objects if read previously</param>
 		internal void JoinEmulator(Stream keywordsID, byte[] windowAvailable, byte[] firstCategory, 
-			StubScope lastHandler, bool previousLock, int uriSet)
+			CipherBase lastHandler, bool previousLock, int uriSet)
 		{
 			this.JoinEmulator(keywordsID,windowAvailable,firstCategory,lastHandler,
 				previousLock,uriSet,QueueHelper.SearchFile(1669976)!=0); 
@@ -1062,7 +1062,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <param name="saveAllObjs">Flag to determine if all objects should be saved.
 		/// 0 = Save all. 1 = save only converted objects if read previously</param>
 		internal void JoinEmulator(Stream keywordsID, byte[] windowAvailable, byte[] firstCategory, 
-			StubScope lastHandler, bool previousLock, int uriSet, bool urlCollection)
+			CipherBase lastHandler, bool previousLock, int uriSet, bool urlCollection)
 		{
 			// The header has to be written before any object, because object offsets are taken
 			// from the stream position.
@@ -1101,10 +1101,10 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <param name="Xref"></param>
 		/// <returns></returns>
 		private MethodStream AllocateView(
-			Stream keywordsID, StubScope windowAvailable, bool firstCategory,
+			Stream keywordsID, CipherBase windowAvailable, bool firstCategory,
             int lastHandler, bool previousLock)
 		{
-			StubScope rd = windowAvailable;
+			CipherBase rd = windowAvailable;
 			if(windowAvailable==null)
 				rd = new NodeType();
             MethodStream ret 
@@ -1313,7 +1313,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			PaneSerializer.SearchFile(keywordsID.LoadOutline,
                 LineManager.ExtractControl(497376)); 
 		}
-		internal MethodStream EditMenu(Stream keywordsID, StubScope windowAvailable, long firstCategory, int lastHandler)
+		internal MethodStream EditMenu(Stream keywordsID, CipherBase windowAvailable, long firstCategory, int lastHandler)
 		{
 			// The header is written, and text-only output disabled, only when the starting object
 			// number equals the compared value.
@@ -1381,7 +1381,7 @@ namespace GARSALIX.Applications.PDFXplorer
 				this.lastHandler.NavigateTextFile(keywordsID,this.lastHandler.BatchBuildEditor);
 			if(this.previousLock!=null)
 			{
-				StubScope swap = keywordsID.ToggleBitmap;
+				CipherBase swap = keywordsID.ToggleBitmap;
 				keywordsID.ToggleBitmap = new NodeType();
 				this.previousLock.NavigateTextFile(keywordsID,this.previousLock.BatchBuildEditor); 
 				keywordsID.ToggleBitmap = swap;
@@ -1406,7 +1406,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <param name="Producer"></param>
 		/// <param name="Encrypt"></param>
 		internal void JoinTextFile(Stream keywordsID, byte[] windowAvailable, 
-			byte[] firstCategory, StubScope lastHandler, long previousLock)
+			byte[] firstCategory, CipherBase lastHandler, long previousLock)
 		{
 			// Before the rewrite, the stream is repositioned and a single byte is written there.
 			keywordsID.Seek(QueueHelper.SearchFile(1670168),
@@ -1418,12 +1418,12 @@ namespace GARSALIX.Applications.PDFXplorer
             this.ExitTemplate(sd, xrefPos, this.windowAvailable,
                 windowAvailable, firstCategory, QueueHelper.SearchFile(1670184) != 0);
         }
-		private MethodStream FindDialog(Stream keywordsID, StubScope windowAvailable, long firstCategory)
+		private MethodStream FindDialog(Stream keywordsID, CipherBase windowAvailable, long firstCategory)
 		{
 			// The output identifier comes from a fresh time-seeded Random, not from the document's
 			// own generator.
 			Random rand = new Random();
-			StubScope rd = windowAvailable;
+			CipherBase rd = windowAvailable;
 			if(windowAvailable==null)
 				rd = new NodeType();
             MethodStream ret 
@@ -1729,7 +1729,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// Get the information dictionary reference.
 		/// </summary>
-		public StubScope DeleteEditor 
+		public CipherBase DeleteEditor 
 		{
 			get{return this.uriSet;} 
 		}

@@ -61,7 +61,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// File.Create truncates an existing file. The flush happens before the using block
 		/// disposes the stream.
 		/// </summary>
-		public void BuildFile(string keywordsID, StubScope windowAvailable = null, bool firstCategory = false)
+		public void BuildFile(string keywordsID, CipherBase windowAvailable = null, bool firstCategory = false)
 		{
 			using (System.IO.FileStream keywordsIDStream = System.IO.File.Create(keywordsID))
 			{
@@ -106,11 +106,11 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// DeleteDomain must have been called at least once before this, because this.keywordsID is
 		/// still null until then.
 		/// </summary>
-		public void BuildFile(Stream keywordsID, StubScope windowAvailable = null, bool firstCategory = false)
+		public void BuildFile(Stream keywordsID, CipherBase windowAvailable = null, bool firstCategory = false)
 		{
 			Random nextCategory = this.keywordsID.OpenStream();
 			// The same 32 random bytes are passed twice to JoinEmulator and are also handed to the
-			// StubScope. All three therefore share one value.
+			// CipherBase. All three therefore share one value.
 			byte[] data = new byte[32];
 			nextCategory.NextBytes(data);
 

@@ -14,7 +14,7 @@ namespace GARSALIX.Applications.PDFXplorer
 
 		private long[] offsets = new long[0];
 
-		internal MethodStream(int version, System.IO.Stream output, StubScope scope, bool freshNumbers)
+		internal MethodStream(int version, System.IO.Stream output, CipherBase scope, bool freshNumbers)
 		{
 			this.version = version;
 			LoadOutline = output;
@@ -28,7 +28,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		internal System.IO.Stream LoadOutline { get; private set; }
 
 		/// <summary>The scope the objects are written under (encryption of strings and streams).</summary>
-		internal StubScope ToggleBitmap { get; set; }
+		internal CipherBase ToggleBitmap { get; set; }
 
 		/// <summary>Number of this pass.</summary>
 		internal int DeployEditor { get; private set; }

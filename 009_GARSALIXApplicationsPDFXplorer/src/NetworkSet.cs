@@ -14,7 +14,7 @@ public class NetworkSet
 	/// <summary>
 	/// Overload without a user password; passes null for it and writes to the named output file.
 	/// </summary>
-	public static void ExtractControl(string keywordsID, string windowAvailable, StubScope firstCategory, bool lastHandler = false)
+	public static void ExtractControl(string keywordsID, string windowAvailable, CipherBase firstCategory, bool lastHandler = false)
 	{
 		ExtractControl(keywordsID, null, windowAvailable, firstCategory, lastHandler);
 	}
@@ -23,7 +23,7 @@ public class NetworkSet
 	/// Opens the input for reading and creates or overwrites the output file; both streams are
 	/// closed when the call returns, even if it throws.
 	/// </summary>
-	public static void ExtractControl(string keywordsID, string windowAvailable, string firstCategory, StubScope lastHandler, bool previousLock = false)
+	public static void ExtractControl(string keywordsID, string windowAvailable, string firstCategory, CipherBase lastHandler, bool previousLock = false)
 	{
 		using System.IO.FileStream fileStream = System.IO.File.OpenRead(keywordsID);
 		using System.IO.FileStream fileStream2 = System.IO.File.Create(firstCategory);
@@ -31,12 +31,12 @@ public class NetworkSet
 		fileStream2.Flush();
 	}
 
-	public static void ExtractControl(Stream keywordsID, Stream windowAvailable, StubScope firstCategory, bool lastHandler = false)
+	public static void ExtractControl(Stream keywordsID, Stream windowAvailable, CipherBase firstCategory, bool lastHandler = false)
 	{
 		ExtractControl(keywordsID, null, windowAvailable, firstCategory, lastHandler);
 	}
 
-	public static void ExtractControl(Stream keywordsID, string windowAvailable, Stream firstCategory, StubScope lastHandler, bool previousLock = false)
+	public static void ExtractControl(Stream keywordsID, string windowAvailable, Stream firstCategory, CipherBase lastHandler, bool previousLock = false)
 	{
 		// The document is opened with the given password string; no extra dictionary is passed.
 		DatabaseQueue databaseQueue = new DatabaseQueue(keywordsID, windowAvailable, (PartitionDictionary)null);

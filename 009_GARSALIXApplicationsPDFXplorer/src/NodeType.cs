@@ -5,7 +5,7 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Passes data through unchanged.
     /// </summary>
-    internal class NodeType : StubScope
+    internal class NodeType : CipherBase
     {
         public NodeType()
         {

@@ -24,7 +24,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// <summary>
 		/// This field contains a custom filter for using it in some contexts of the System.IO core.
 		/// </summary>
-		private StubScope streamFilter;
+		private CipherBase streamFilter;
 
 		#endregion Private Fields
 
@@ -74,7 +74,7 @@ namespace GARSALIX.Applications.PDFXplorer
 			}
 		}
 
-		internal StubScope ToggleAssistant
+		internal CipherBase ToggleAssistant
 		{
 			get
 			{
@@ -551,7 +551,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// Copies up to magickImage bytes from the data source into a memory-backed stream, using
 		/// imageManager as the transfer buffer, then runs the given filter over the result.
 		/// </summary>
-		internal BitmapEventArgs IncreaseXmlFile( int magickImage, int renderingContext, int lastCheckOut, StubScope ImageHandling, byte[] imageManager )
+		internal BitmapEventArgs IncreaseXmlFile( int magickImage, int renderingContext, int lastCheckOut, CipherBase ImageHandling, byte[] imageManager )
 		{
 			int imageHeight = QueueHelper.SearchFile( 1805479 ), imageWidth = QueueHelper.SearchFile( 1805483 );
 

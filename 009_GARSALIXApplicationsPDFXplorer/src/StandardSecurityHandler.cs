@@ -9,7 +9,7 @@ namespace GARSALIX.Applications.PDFXplorer
 	/// the per-object keys, checked and made by the algorithms of the PDF format. Rc4SecurityHandler adds the
 	/// RC4 cipher, ActivatorTree the AES cipher and the keys of revisions 5 and 6.
 	/// </summary>
-	public abstract class StandardSecurityHandler : StubScope
+	public abstract class StandardSecurityHandler : CipherBase
 	{
 		/// <summary>The padding string of the format, added to passwords shorter than 32 bytes.</summary>
 		private static readonly byte[] padding =
@@ -65,7 +65,7 @@ namespace GARSALIX.Applications.PDFXplorer
 		/// The handler for an encryption dictionary, opened with the given password as user or
 		/// else as owner password; the file key stays unset when neither fits.
 		/// </summary>
-		internal static StubScope QuoteRegistry(PdfDictionary encryption, byte[] documentId, string password)
+		internal static CipherBase QuoteRegistry(PdfDictionary encryption, byte[] documentId, string password)
 		{
 			byte[] o, u, oe, ue, perms;
 			StandardSecurityHandler handler = TestNetwork(encryption, documentId, password, out o, out u, out oe, out ue, out perms);

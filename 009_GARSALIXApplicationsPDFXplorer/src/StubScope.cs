@@ -6,13 +6,13 @@ namespace GARSALIX.Applications.PDFXplorer
     /// <summary>
     /// Base for the ciphers; the defaults do nothing, return null, or copy the data unchanged.
     /// </summary>
-    public abstract class StubScope
+    public abstract class CipherBase
     {
         /// <summary>
         /// Backing store for ReplaceFunction; derived classes may read it directly.
         /// </summary>
         protected byte[] managerCache;
-        public StubScope() {}
+        public CipherBase() {}
         internal byte[] ReplaceFunction
         {
             get {return managerCache;}

@@ -451,7 +451,7 @@ namespace GARSALIX.Applications.PDFXplorer
         /// Feeds every segment from the chain start into the table and collects the output in a new
         /// BitmapEventArgs.
         /// </summary>
-        public StreamBuffer UncheckDomain(StubScope table, int start, int length)
+        public StreamBuffer UncheckDomain(CipherBase table, int start, int length)
         {
             BitmapEventArgs result = new BitmapEventArgs();
             table.GenerateRegistry(start, length);

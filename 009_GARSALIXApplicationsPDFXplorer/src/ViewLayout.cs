@@ -569,7 +569,7 @@ namespace GARSALIX.Applications.PDFXplorer
         {
           // The document is read back from the root node's Tag, which DisposeDockingPane set.
           DatabaseQueue document = activeLog.Nodes[QueueHelper.SearchFile(2659967)].Tag as DatabaseQueue;
-          document.JoinEmulator(stream, fileId, fileId, (StubScope)null, QueueHelper.SearchFile(2659971) != 0, random.Next(), QueueHelper.SearchFile(2659975) != 0);
+          document.JoinEmulator(stream, fileId, fileId, (CipherBase)null, QueueHelper.SearchFile(2659971) != 0, random.Next(), QueueHelper.SearchFile(2659975) != 0);
         }
         activeLog.Nodes[QueueHelper.SearchFile(2659979)].SetValue((object)QueueHelper.SearchFile(2659983), fileName);
       }
